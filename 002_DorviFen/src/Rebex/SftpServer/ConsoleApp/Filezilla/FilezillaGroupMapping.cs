@@ -1,0 +1,56 @@
+using System.Xml.Linq;
+using System.Xml.XPath;
+using Rebex.SftpServer.Config.RuntimeConfig;
+using Rebex.SftpServer.ConsoleApp.Filezilla;
+ 
+namespace Rebex.SftpServer.ConsoleApp.Filezilla;
+
+public class FilezillaGroupMapping {
+  public required string[] VirtualPaths { get; set; }
+  public FileAccessRights  FileAccess    { get; set; }
+  public required string   PhysicalPath  { get; set; }
+
+  public PathMapping[] ToPathMapping(string user, bool auth) {
+    String Expand(string path) => auth ? path.Replace("{user}", user) : path;
+    return VirtualPaths.Select(virt=>new PathMapping() {
+      FileAccess   = FileAccess,
+      PhysicalPath = Expand(PhysicalPath),
+      VirtualPath  = Expand(virt)
+    }).ToArray();
+  }
+
+  public static FilezillaGroupMapping FromXml(XElement el) {
+    var pn = el.XPathSelectElements("VirtualPath/Part")
+               .Select(z => z.Value).ToArray();
+    return new FilezillaGroupMapping() {
+      VirtualPaths  = pn.Length == 0 ? new string[]{"/"} : pn,
+      PhysicalPath = el.Attribute("Path")?.Value ?? throw new InvalidOperationException("Missing 'Path' attribute on mapping!"),
+      FileAccess   = ToSftpRights(el),
+    };
+  }
+
+  /// <summary>
+  /// Every permission attribute that reads true is folded into SFTP rights. Several source
+  /// permissions map onto one right, so e.g. FileRead plus DirList still gives only AllowRead.
+  /// </summary>
+  private static FileAccessRights ToSftpRights(XElement el) =>
+    ((FilezillaDirectoryPermission[])Enum.GetValues(typeof(FilezillaDirectoryPermission)))
+    .Select(z => el.GetBooleanFromStr(z.ToString(), false) ? (int)z : 0)
+    .Aggregate(FileAccessRights.None, (ret, fp) => {
+                 switch ((FilezillaDirectoryPermission)fp) {
+                   case FilezillaDirectoryPermission.FileDelete:
+                   case FilezillaDirectoryPermission.DirDelete:
+                     return ret | FileAccessRights.DeleteFile;
+                   case FilezillaDirectoryPermission.FileWrite:
+                   case FilezillaDirectoryPermission.DirCreate:
+                     return ret | FileAccessRights.AllowWrite;
+                   case FilezillaDirectoryPermission.FileRead:
+                   case FilezillaDirectoryPermission.DirList:
+                     return ret | FileAccessRights.AllowRead;
+                   // Permissions without an SFTP counterpart, and zero from unset attributes, add
+                   // nothing.
+                   default:
+                     return ret;
+                 }
+               });
+}

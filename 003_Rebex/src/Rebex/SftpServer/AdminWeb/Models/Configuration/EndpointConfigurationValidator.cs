@@ -1,0 +1,90 @@
+using FluentValidation;
+using System.Linq.Expressions;
+
+namespace Rebex.SftpServer.AdminWeb.Models.Configuration
+{
+	/// <summary>
+	/// Checks the binding list as a whole (non-empty, no shared endpoint) and the IP filter; each
+	/// binding is also checked on its own.
+	/// </summary>
+	public class EndpointConfigurationValidator : AbstractValidator<EndpointConfigurationModel>
+	{
+		public EndpointConfigurationValidator()
+		{
+			this.RuleForEach(m => m.Bindings)
+				.SetValidator(new EndpointConfigurationSectionValidator());
+
+			this.RuleFor(m => m.Bindings)
+				.CustomAsync(async (i, context, _) =>
+				{
+					var sectionValidator = new EndpointConfigurationSectionValidator();
+					var validationResults = await Task.WhenAll(i.Select(endpoint => sectionValidator.ValidateAsync(endpoint))).ConfigureAwait(false);
+					// Duplicate detection resolves every address, so it only runs once every
+					// binding passes its own checks; otherwise resolution failures would be
+					// reported twice.
+					if (validationResults.Any(r => !r.IsValid))
+						return;
+
+					var result = (await Task.WhenAll(i.Select(endpoint => endpoint.ToEndPoint().AsResultTask())).ConfigureAwait(false))
+						.Select(m => m.ToNullable())
+						.ToArray();
+
+					// Each duplicate is reported under its binding's index, e.g. "Bindings[2]", so
+					// the error shows next to that entry.
+					var endPoints = result.FindDuplicates();
+
+					foreach (var (endpoint, value) in endPoints)
+					{
+						context.AddFailure($"{nameof(EndpointConfigurationModel.Bindings)}[{endpoint}]", $"Another endpoint is already configured for '{value}'.");
+					}
+				});
+
+			this.RuleFor(m => m.Bindings)
+				.NotEmpty();
+
+			this.RuleFor(m => m.IPFilter)
+				.SetValidator(new IPFilterValidator());
+		}
+
+		public class IPFilterValidator : AbstractValidator<IPFilterModel>
+		{
+			public IPFilterValidator()
+			{
+				this.TestAddress(i => i.Allow);
+				this.TestAddress(i => i.Deny);
+			}
+
+			void TestAddress(Expression<Func<IPFilterModel, IEnumerable<string>>> func)
+			{
+				this.RuleForEach(func)
+					.NotEmpty()
+					.Must(i => IPAddressWithMask.TryParse(i, out _))
+					.WithMessage((_, i) => $"Invalid IP address or subnet: '{i}'");
+			}
+		}
+
+		public class EndpointConfigurationSectionValidator : AbstractValidator<SftpBindingSectionModel>
+		{
+			public EndpointConfigurationSectionValidator()
+			{
+				this.RuleFor(i => i.Address)
+					.CustomAsync(async (i, context, _) =>
+					{
+						// An empty address is left unresolved and not reported here.
+						if (string.IsNullOrWhiteSpace(i))
+					        return;
+
+						var resolvedAddress = await ((HostAddress)i).ResolveAsync(default);
+
+						resolvedAddress.TestEither(context.AddFailure);
+					});
+				
+				// A missing port is allowed; a given one must fit an unsigned 16-bit port, 1 to
+				// 65535.
+				this.RuleFor(i => i.Port)
+					.InclusiveBetween(1, UInt16.MaxValue)
+					.Unless(i => i.Port is null);
+			}
+		}
+	}
+}

@@ -1,0 +1,4 @@
+using System;
+
+[assembly: CLSCompliant(true)]
+[assembly: AssemblyMetadata.AssemblyInfo("Rebex FileTransfer for .NET")]

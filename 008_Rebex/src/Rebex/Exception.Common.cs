@@ -1,0 +1,20 @@
+using System;
+
+namespace Rebex
+{
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the inner message; a null inner throws NullReferenceException.
+		/// </summary>
+		public WrappedException(Exception inner)
+			: this(inner.Message, inner)
+		{
+		}
+
+		public WrappedException(string message, Exception innerException)
+			: base(message, innerException)
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace Rebex
+{
+	/// <summary>
+	/// Three values starting at zero.
+	/// </summary>
+	internal enum OTA
+	{
+		T,
+		D,
+		A
+	}
+}

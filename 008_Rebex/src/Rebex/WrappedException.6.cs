@@ -1,0 +1,19 @@
+using System;
+namespace Rebex
+{
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the inner message; null innerException throws NullReferenceException here.
+		/// </summary>
+		public WrappedException(Exception innerException)
+			: this(innerException.Message, innerException)
+		{
+		}
+
+		public WrappedException(string message, Exception innerException)
+			: base(message, innerException)
+		{
+		}
+	}
+}

@@ -1,0 +1,1 @@
+namespace Rebex.FileSystem.Internal { internal class DirectoryNode : NodeBase, IDirectoryNode, INode, System.Collections.Generic.IEnumerable<INode>, System.Collections.IEnumerable { public DirectoryNode(IDirectoryNode parent, FileSystemProviderBase provider, INode sourceNode, NodeOptions options = null) : base(parent, provider, sourceNode, options) {} } }

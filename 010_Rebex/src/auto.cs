@@ -1,0 +1,1 @@
+global using global::System.Diagnostics.CodeAnalysis;

@@ -1,0 +1,17 @@
+using System;
+
+namespace aymjo
+{
+    /// <summary>
+    /// Disposable contract; it is the base of vtgxn, which adds jdfip.
+    /// </summary>
+    internal interface bmodj : IDisposable
+    {
+        void vrsqu();
+        void italc();
+        int kmemm();
+        void owdai();
+        void dvhwh(string p0);
+        bool fyntp();
+    }
+}

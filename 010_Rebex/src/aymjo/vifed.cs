@@ -1,0 +1,13 @@
+using System;
+
+namespace aymjo
+{
+    internal interface vifed : IDisposable
+    {
+        /// <summary>
+        /// Typed read by string key, paired with an untyped write by key.
+        /// </summary>
+        T uhpur<T>(string p0);
+        void wenpb(string p0, object p1);
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace blqzs {
+public class meikm : yefgf
+{
+    public meikm()
+        : base()
+    {
+    }
+
+    public meikm(string message) : base(message)
+    {
+    }
+
+    /// <summary>
+    /// Passes the cause to the base so it stays reachable through InnerException.
+    /// </summary>
+    public meikm(string message, Exception innerException)
+        : base(message, innerException)
+    {
+    }
+}
+}

@@ -1,0 +1,34 @@
+using System;
+
+namespace bovsh
+{
+    /// <summary>
+    /// Represents errors related to VFS operations.
+    /// </summary>
+    public class osjtv : ptjsi
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="osjtv" /> class.
+        /// </summary>
+        public osjtv()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="osjtv" /> class.
+        /// </summary>
+        /// <param name="message">The message that describes the error.</param>
+        public osjtv(string message) : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="osjtv" /> class.
+        /// </summary>
+        /// <param name="message">The message that describes the error.</param>
+        /// <param name="innerException">The exception that is the cause of the current exception.</param>
+        public osjtv(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}

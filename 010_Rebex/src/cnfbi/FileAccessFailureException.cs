@@ -1,0 +1,29 @@
+namespace cnfbi
+{
+    /// <summary>
+    /// The exception that is thrown when a file system operation fails.
+    /// </summary>
+    public class FileAccessFailureException : vihbm
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FileAccessFailureException" /> class.
+        /// </summary>
+        public FileAccessFailureException() : base()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FileAccessFailureException" /> class with a specified error message.
+        /// </summary>
+        public FileAccessFailureException(string message) : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FileAccessFailureException" /> class with a specified error message and a reference to the inner exception that is the cause of this exception.
+        /// </summary>
+        public FileAccessFailureException(string message, System.Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}

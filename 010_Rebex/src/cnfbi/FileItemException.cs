@@ -1,0 +1,29 @@
+namespace cnfbi
+{
+    /// <summary>
+    /// The exception that is thrown when a file system operation fails.
+    /// </summary>
+    public class FileItemException : vihbm
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FileItemException" /> class.
+        /// </summary>
+        public FileItemException() : base()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FileItemException" /> class with a specified error message.
+        /// </summary>
+        public FileItemException(string message) : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FileItemException" /> class with a specified error message and a reference to the inner exception that is the cause of this exception.
+        /// </summary>
+        public FileItemException(string message, System.Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}

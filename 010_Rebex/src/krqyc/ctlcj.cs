@@ -1,0 +1,31 @@
+namespace krqyc;
+
+/// <summary>
+/// Represents error that occurred during file system operation.
+/// </summary>
+public class ctlcj : ljnjg
+{
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public ctlcj()
+	{
+	}
+
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public ctlcj(string message)
+		: base(message)
+	{
+	}
+
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public ctlcj(string message, global::System.Exception innerException)
+		: base(message, innerException)
+	{
+	}
+
+}

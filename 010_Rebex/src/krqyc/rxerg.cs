@@ -1,0 +1,31 @@
+namespace krqyc;
+
+/// <summary>
+/// Represents error that occurred during file system operation.
+/// </summary>
+public class rxerg : ljnjg
+{
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public rxerg()
+	{
+	}
+
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public rxerg(string message)
+		: base(message)
+	{
+	}
+
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public rxerg(string message, global::System.Exception innerException)
+		: base(message, innerException)
+	{
+	}
+
+}

@@ -1,0 +1,31 @@
+namespace krqyc;
+
+/// <summary>
+/// Represents error that occurred during file system operation.
+/// </summary>
+public class ymgca : ljnjg
+{
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public ymgca()
+	{
+	}
+
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public ymgca(string message)
+		: base(message)
+	{
+	}
+
+	/// <summary>
+	/// Creates new instance of this exception.
+	/// </summary>
+	public ymgca(string message, global::System.Exception innerException)
+		: base(message, innerException)
+	{
+	}
+
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace lowlf
+{
+    /// <summary>
+    /// Derives from FileSystemException, so handlers catching that base type also catch this.
+    /// </summary>
+    internal class InternalFileSystemException : Rebex.IO.FileSystem.FileSystemException
+    {
+
+        public InternalFileSystemException()
+        {
+        }
+
+        public InternalFileSystemException(string message) : base(message)
+        {
+        }
+
+        public InternalFileSystemException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+
+    }
+
+}

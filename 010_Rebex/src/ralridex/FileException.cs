@@ -1,0 +1,24 @@
+using System;
+
+namespace ralridex;
+
+/// <summary>
+/// Catching this misses MemoryFileException and PhysicalDiskFileException, which derive from qwxwo
+/// directly.
+/// </summary>
+public class FileException : qwxwo
+{
+	public FileException()
+	{
+	}
+
+	public FileException(string message)
+		: base(message)
+	{
+	}
+
+	public FileException(string message, Exception innerException)
+		: base(message, innerException)
+	{
+	}
+}

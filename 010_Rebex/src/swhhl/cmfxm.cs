@@ -1,0 +1,8 @@
+namespace swhhl {
+	/// <summary>
+	/// Generates a name for the given owner.
+	/// </summary>
+	interface cmfxm {
+		string fgdip<TA>(TA owner);
+	}
+}

@@ -1,0 +1,10 @@
+namespace swhhl {
+	/// <summary>
+	/// Three-valued enum; the shown code does not use it.
+	/// </summary>
+	enum rirai {
+		hmazw,
+		bwdhr,
+		dtvzp,
+	}
+}

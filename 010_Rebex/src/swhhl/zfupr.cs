@@ -1,0 +1,27 @@
+namespace swhhl {
+    /// <summary>
+    /// Value wrapper with a one-way mark: the flag starts false and vdphu only ever sets it to
+    /// true.
+    /// </summary>
+    internal class zfupr<T0> : nnlvb<T0> {
+        private bool isMarked;
+
+        public zfupr(T0 value) : base(value) {
+            basms = false;
+        }
+
+        public bool basms {
+            get {
+                return isMarked;
+            }
+
+            private set {
+                isMarked = value;
+            }
+        }
+
+        public void vdphu() {
+            basms = true;
+        }
+    }
+}

@@ -1,0 +1,1 @@
+using System;using System.Collections;using System.Collections.Generic;namespace bxolu{internal class DirectoryNode:mckox,pvfsb,vbrhz,System.Collections.Generic.IEnumerable<vbrhz>,System.Collections.IEnumerable{public DirectoryNode(pvfsb fileSystem,ejzhg path,vbrhz parent,aiwcd attributes=null):base(fileSystem,path,parent,attributes){}}}

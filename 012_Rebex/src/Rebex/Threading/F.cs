@@ -1,0 +1,6 @@
+namespace Rebex.Threading {
+    /// <summary>
+    /// Receives the event arguments when an asynchronous operation completes.
+    /// </summary>
+    internal delegate void CompletedHandler<TEventArgs>(TEventArgs arg) where TEventArgs : AsyncCompletedEventArgs;
+}

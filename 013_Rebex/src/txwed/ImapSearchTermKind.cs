@@ -1,0 +1,11 @@
+using Rebex.Net;
+
+namespace txwed
+{
+    internal enum ImapSearchTermKind
+    {
+        Simple,
+        Compound,
+        Negated
+    }
+}

@@ -1,0 +1,19 @@
+namespace Rebex {
+	internal enum MessageSendState {
+		NotProcessed,
+
+		Sent,
+
+		RecipientRejected,
+	}
+
+	internal enum ConnectionMode {
+		NotSet,
+		
+		Coupled,
+		
+		Decoupled,
+		
+		Standalone,
+	}
+}

@@ -1,0 +1,41 @@
+namespace Rebex.Net {
+	/// <summary>
+	/// Localization table for built-in error messages.
+	/// If you need to use localized error messages,
+	/// just modify the content of this class.
+	/// </summary>
+	/// <exclude/>
+	static class ErrorMessages
+	{
+		/// <summary>
+		/// Already connected to the server.
+		/// </summary>
+		public const string AlreadyConnected = "Already connected to the server.";
+
+		/// <summary>
+		/// Server doesn't support Telnet/SSL.
+		/// </summary>
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+
+		/// <summary>
+		/// Server uses unsupported TLS/SSL negotiation routine.
+		/// </summary>
+		public const string UnsupportedSslNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+
+		/// <summary>
+		/// Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.
+		/// </summary>
+		public const string SslNegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+		/// <summary>
+		/// Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.
+		/// </summary>
+		public const string ExplicitSslTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+		/// <summary>
+		/// Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.
+		/// </summary>
+		public const string ImplicitSslTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+
+	}
+}

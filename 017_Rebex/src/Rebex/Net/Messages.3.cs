@@ -1,0 +1,25 @@
+namespace Rebex.Net
+{
+	/// <summary>
+	/// English texts shown to the user for Telnet/SSL connection failures; each const is compiled
+	/// into the call site, so changing a text requires rebuilding every using assembly.
+	/// </summary>
+	internal static class Messages
+	{
+		public const string AlreadyConnected = "Already connected to the server.";
+
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+
+		public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+
+		public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+		/// <summary>
+		/// Explicit and implicit timeout texts differ only in which mode they name and which they
+		/// suggest trying instead.
+		/// </summary>
+		public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+		public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,24 @@
+namespace Rebex.Net;
+
+/// <summary>
+/// Each text is a compile-time constant, so its value is copied into every caller within the
+/// assembly when built; changing a message needs a rebuild of those callers.
+/// </summary>
+internal static class TelnetMessages
+{
+	public const string AlreadyConnected = "Already connected to the server.";
+
+	public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+
+	public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+
+	/// <summary>
+	/// Rejection and explicit-mode time-out both suggest switching to implicit mode, since either
+	/// failure can mean the server only offers the other mode.
+	/// </summary>
+	public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+	public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+	public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+}

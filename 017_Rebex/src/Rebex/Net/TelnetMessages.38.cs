@@ -1,0 +1,25 @@
+namespace Rebex.Net;
+
+/// <summary>
+/// Fixed user-facing texts for the Telnet client's connection and TLS/SSL negotiation failures; the
+/// timeout texts differ only in which security mode they ask the user to check and which to try
+/// instead.
+/// </summary>
+internal static class TelnetMessages
+{
+    public const string AlreadyConnected = "Already connected to the server.";
+
+    public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+
+    public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+
+    public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+    /// <summary>
+    /// Names the explicit mode as expected and suggests implicit mode as the alternative; the
+    /// implicit text below is its mirror image.
+    /// </summary>
+    public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+    public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+}

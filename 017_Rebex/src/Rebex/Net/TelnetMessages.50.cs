@@ -1,0 +1,20 @@
+namespace Rebex.Net
+{
+	/// <summary>
+	/// Fixed texts for Telnet/SSL connection failures; being const, each string is copied into
+	/// calling code at compile time, so edits reach callers only when they are rebuilt.
+	/// </summary>
+	internal static class TelnetMessages
+	{
+		public const string AlreadyConnected = "Already connected to the server.";
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+		public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+		/// <summary>
+		/// The explicit and implicit timeout texts differ only in which mode they suggest, each
+		/// pointing to the other mode.
+		/// </summary>
+		public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,19 @@
+namespace Rebex.Net {
+
+	/// <summary>
+	/// Fixed user-facing texts for the Telnet client; as const fields their values are copied into
+	/// each call site at compile time, so an edit needs the referencing code rebuilt.
+	/// </summary>
+	internal static class TelnetMessages {
+		public const string AlreadyConnected ="Already connected to the server.";
+		public const string SslNotSupported ="Server doesn't support Telnet/SSL.";
+		public const string UnsupportedNegotiation ="Server uses unsupported TLS/SSL negotiation routine.";
+		/// <summary>
+		/// Explicit-mode failures point users to implicit mode, and the implicit timeout below
+		/// points back, so keep each message's advice naming the opposite mode.
+		/// </summary>
+		public const string NegotiationRejected ="Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ExplicitModeTimeout ="Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ImplicitModeTimeout ="Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,21 @@
+#nullable enable
+#pragma warning disable
+#pragma warning restore
+namespace Rebex.Telnet;
+/// <summary>
+/// Fixed error texts for connection and TLS/SSL failures; const strings are copied into callers at
+/// compile time, so changing one needs callers rebuilt.
+/// </summary>
+internal static class TelnetMessages
+{
+ public const string AlreadyConnected = "Already connected to the server.";
+ public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+ public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+ public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+ /// <summary>
+ /// Explicit and implicit timeout texts each suggest switching to the other security mode, so keep
+ /// the two in step.
+ /// </summary>
+ public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+ public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+}

@@ -1,0 +1,20 @@
+namespace Rebex.Telnet
+{
+	/// <summary>
+	/// Fixed user-facing error texts for connection and TLS/SSL session setup; the constants are
+	/// compiled into callers, so changing a value needs those callers rebuilt.
+	/// </summary>
+	internal static class TelnetMessages
+	{
+		public const string AlreadyConnected = "Already connected to the server.";
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+		public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+		public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		/// <summary>
+		/// Explicit and implicit timeout texts differ only in which mode they suggest; each points
+		/// to the other mode.
+		/// </summary>
+		public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,20 @@
+using System.Threading;
+
+namespace Rebex.Telnet {
+    /// <summary>
+    /// Fixed user-facing texts for securing a Telnet connection with TLS/SSL; each is a
+    /// compile-time constant, so callers in other assemblies would keep the old text until rebuilt.
+    /// </summary>
+    internal static class TelnetMessages {
+        public const string AlreadyConnected = "Already connected to the server.";
+        public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+        public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+        public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+        /// <summary>
+        /// The two timeout texts differ only in which security mode is suggested as the
+        /// alternative, so each must match the mode actually attempted.
+        /// </summary>
+        public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+        public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+    }
+}

@@ -1,0 +1,18 @@
+namespace Rebex.Telnet;
+
+/// <summary>
+/// Fixed user-facing error texts for secured connections; const strings are copied into callers at
+/// compile time, so editing one needs the callers rebuilt.
+/// </summary>
+static class TelnetMessages
+{
+	public const string AlreadyConnected = "Already connected to the server.";
+	public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+	public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+	/// <summary>
+	/// Explicit and implicit modes each point to the other as the fallback.
+	/// </summary>
+	public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+	public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+	public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+}

@@ -1,0 +1,25 @@
+namespace Rebex.Telnet
+{
+    /// <summary>
+    /// Fixed English texts for user-facing errors; being const, each value is copied into any
+    /// calling assembly at compile time, so edits need those callers rebuilt.
+    /// </summary>
+    static class TelnetMessages
+    {
+        public const string AlreadyConnected = "Already connected to the server.";
+
+        public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+
+        public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+
+        public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+        /// <summary>
+        /// Each timeout text suggests switching to the opposite security mode from the one that
+        /// timed out.
+        /// </summary>
+        public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+        public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+    }
+}

@@ -1,0 +1,19 @@
+namespace Rebex.Telnet
+{
+	/// <summary>
+	/// Fixed user-facing error texts for connection and TLS/SSL negotiation failures; the timeout
+	/// and rejection texts point the user to the other security mode.
+	/// </summary>
+	static class TelnetMessages
+	{
+		public const string AlreadyConnected = "Already connected to the server.";
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+		public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+		public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		/// <summary>
+		/// Explicit-mode timeout suggests implicit mode; ImplicitModeTimeout below is its mirror.
+		/// </summary>
+		public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,19 @@
+namespace Telnet;
+
+/// <summary>
+/// Shared message text for connection failures, so every caller reports the same wording for the
+/// same condition.
+/// </summary>
+internal static class TelnetMessages
+{
+    public const string AlreadyConnected = "Already connected to the server.";
+    public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+    public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+    public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+    /// <summary>
+    /// Explicit-mode timeout text suggests implicit mode, and the implicit-mode text suggests
+    /// explicit mode; keep each paired with its mode.
+    /// </summary>
+    public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+    public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+}

@@ -1,0 +1,17 @@
+namespace TelnetClient {
+	/// <summary>
+	/// Fixed user-facing texts for connection failures; being const, each value is copied into
+	/// calling code at compile time, so changing one needs those callers rebuilt.
+	/// </summary>
+	internal static class TelnetMessages {
+		public const string AlreadyConnected = "Already connected to the server.";
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+		public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+		public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		/// <summary>
+		/// Each timeout message points the user to the opposite security mode.
+		/// </summary>
+		public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,20 @@
+namespace TelnetPlus
+{
+	/// <summary>
+	/// Fixed user-facing error texts; being const, their values are compiled into every assembly
+	/// that references them, so changing a text needs those callers rebuilt too.
+	/// </summary>
+	static class TelnetMessages
+	{
+		public const string AlreadyConnected = "Already connected to the server.";
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+		public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+		/// <summary>
+		/// The explicit and implicit timeout texts each suggest switching to the other security
+		/// mode, so keep them paired.
+		/// </summary>
+		public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,20 @@
+namespace TelnetSecurity
+{
+	/// <summary>
+	/// Fixed error texts for the secure Telnet client; all are compile-time constants, so their
+	/// values are copied into any assembly that references them when that assembly is built.
+	/// </summary>
+	internal static class TelnetSecurityMessages
+	{
+		public const string AlreadyConnected = "Already connected to the server.";
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+		public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+		public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		/// <summary>
+		/// Explicit-mode text suggests implicit mode, and the implicit-mode text below suggests
+		/// explicit mode; keep each hint pointing at the other mode.
+		/// </summary>
+		public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+		public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,19 @@
+namespace TelnetSecurity;
+
+/// <summary>
+/// Fixed message texts for failures while setting up a Telnet/SSL connection; being const, their
+/// values are copied into any calling assembly at compile time, so edits need callers rebuilt.
+/// </summary>
+static class TelnetSslMessages
+{
+    public const string AlreadyConnected = "Already connected to the server.";
+    public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+    public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+    /// <summary>
+    /// Rejection and explicit-mode timeout both suggest switching to implicit mode, while the
+    /// implicit timeout suggests the reverse.
+    /// </summary>
+    public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+    public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+    public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+}

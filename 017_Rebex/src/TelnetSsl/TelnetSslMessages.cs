@@ -1,0 +1,25 @@
+namespace TelnetSsl
+{
+	/// <summary>
+	/// Fixed English texts for failures while opening a secured Telnet session; the timeout and
+	/// rejection texts steer the user to switch between explicit and implicit security modes.
+	/// </summary>
+	internal static class TelnetSslMessages
+	{
+		public const string AlreadyConnected = "Already connected to the server.";
+
+		public const string SslNotSupported = "Server doesn't support Telnet/SSL.";
+
+		public const string UnsupportedNegotiation = "Server uses unsupported TLS/SSL negotiation routine.";
+
+		public const string NegotiationRejected = "Server didn't accept TLS/SSL negotiation. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+		/// <summary>
+		/// Explicit and implicit timeout texts differ only in which mode to check and which to try
+		/// instead.
+		/// </summary>
+		public const string ExplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in explicit security mode, or try using implicit security mode instead.";
+
+		public const string ImplicitModeTimeout = "Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.";
+	}
+}

@@ -1,0 +1,31 @@
+using System.Threading;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using Microsoft.Win32;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Authentication;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using Microsoft.Win32.SafeHandles;
+using Rebex;
+using Rebex.Net;
+using Rebex.Security.Certificates;
+using Rebex.Security.Cryptography;
+using Rebex.Terminal;
+namespace sgekf
+{
+    internal class TelnetSessionShell : Rebex.TerminalEmulation.Shell
+    {
+        /// <summary>
+        /// The two -1 arguments and the null are passed through unchanged. XON/XOFF flow control
+        /// and local echo are fixed for every session this shell opens.
+        /// </summary>
+        internal TelnetSessionShell(Rebex.Net.ISocketFactory socketFactory, Rebex.Net.Telnet telnet, Rebex.Net.SslMode sslMode, Rebex.Net.TlsParameters tlsParameters) : base(new teyyq(socketFactory, telnet, sslMode, tlsParameters, null, -1, -1, Rebex.TerminalEmulation.ShellChannelOptions.EnableXonXoff | Rebex.TerminalEmulation.ShellChannelOptions.LocalEcho))
+        {
+            // The timeout is copied once at construction, so later changes to telnet.Timeout do
+            // not reach this shell.
+            base.Timeout = telnet.Timeout;
+        }
+    }
+}

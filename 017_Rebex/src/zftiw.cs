@@ -1,0 +1,1 @@
+using System;using Rebex.Net;using Rebex.TerminalEmulation;namespace ityul{internal class TelnetShell:Shell{internal TelnetShell(ISocketFactory socketFactory,Telnet telnet,SslMode sslMode,TlsParameters tlsParameters):base(new mobkc(socketFactory,telnet,sslMode,tlsParameters,null,-1,-1,(ShellChannelOptions)3)){Timeout=telnet.Timeout;}}}

@@ -1,0 +1,20 @@
+using Rebex.Tracing;
+
+namespace Rebex.Net;
+
+internal static class SyslogServerInfo
+{
+    /// <summary>
+    /// Returns application info of this product.
+    /// </summary>
+    public static SyslogApplicationInfo Create()
+    {
+        return new SyslogApplicationInfo(
+            SyslogProductIdentifier.Syslog,
+            "Syslog",
+            9820,
+            "8.0.9820",
+            ".NET 7",
+            ProductDistribution.Release);
+    }
+}

@@ -1,0 +1,753 @@
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.IO;
+using System.Threading.Tasks;
+using Rebex.Security.Cryptography;
+
+namespace tvxml
+{
+	/// <summary>
+	/// Provides a way to encrypt a file so it cannot be read by a third party.
+	/// </summary>
+	/// <remarks>
+	/// This class provides methods <see cref="EncryptFile(string,string)"/> and <see cref="DecryptFile(string,string)"/>
+	/// that can be used to encrypt a file with a given password, and to get back a file that was
+	/// encrypted with a given password.
+	/// </remarks>
+	public class FileEncryption
+    {
+        private const long HeaderMagic = 706948407395772785L;
+        private const int BufferSize = 4096;
+        private isqbt symmetricAlgorithm;
+        private int? keySize;
+        private int? ivSize;
+        private int iterations;
+        private HashingAlgorithmId hashAlgorithm;
+        private PasswordKeyDeriver passwordKey;
+        private bool overwriteFiles;
+
+        public FileEncryption()
+        {
+	        kqosd.xepqg();
+	        this.overwriteFiles = false;
+	        this.passwordKey = null;
+	        this.iterations = 1000;
+	        this.hashAlgorithm = HashingAlgorithmId.SHA1;
+        }
+
+        private static IAsyncResult StartOperation(bool forTask, FileEncryption owner, FileEncryption.Operation operation, AsyncCallback callback, object state, params object[] parameters)
+        {
+	        if (owner != null)
+	        {
+		        return owner.StartInstanceOperation(forTask, operation, callback, state, parameters);
+	        }
+	        gasda asyncResult = new gasda(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new gasda.rluik(FileEncryption.RunOperation)), null, operation, null, callback, state, parameters);
+	        asyncResult.xbmap();
+	        return asyncResult;
+        }
+
+        private IAsyncResult StartInstanceOperation(bool forTask, FileEncryption.Operation operation, AsyncCallback callback, object state, params object[] parameters)
+        {
+	        gasda asyncResult = new gasda(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new gasda.rluik(FileEncryption.RunOperation)), this, operation, null, callback, state, parameters);
+	        asyncResult.xbmap();
+	        return asyncResult;
+        }
+
+        private static object GetResult(IAsyncResult asyncResult, FileEncryption owner, string methodName, out Exception error, params Enum[] operations)
+        {
+	        gasda completed = gasda.nhdbz(asyncResult, owner, methodName, operations);
+	        error = completed.yinot;
+	        return completed.wtfyr;
+        }
+
+        private static object EndOperation(IAsyncResult asyncResult, FileEncryption owner, string methodName, params Enum[] operations)
+        {
+	        Exception ex;
+	        object result = FileEncryption.GetResult(asyncResult, owner, methodName, out ex, operations);
+	        if (ex != null)
+	        {
+		        throw new CryptographicException(ex.Message, ex);
+	        }
+	        return result;
+        }
+
+        private static bool ObserveUnhandled(object owner, FileEncryption.Operation operation)
+        {
+	        return false;
+        }
+
+        [xfinc]
+        public void DecryptFile(string sourcePath, string targetPath)
+        {
+	        this.CheckFiles(sourcePath, targetPath);
+	        this.DecryptFileInternal(sourcePath, targetPath);
+        }
+
+        private void DecryptFileInternal(string sourcePath, string targetPath)
+        {
+	        using (Stream stream = ytawz.vpgyc(sourcePath))
+	        {
+		        using (Stream stream2 = this.CreateCryptoStream(stream, FileEncryption.Mode.Decrypt))
+		        {
+			        using (Stream stream3 = this.CreateTargetFile(targetPath))
+			        {
+				        this.CopyStream(stream2, stream3);
+			        }
+		        }
+	        }
+        }
+
+        [xfinc]
+        public void DecryptFile(Stream sourceStream, Stream targetStream)
+        {
+	        FileEncryption.CheckStreams(sourceStream, targetStream);
+	        this.DecryptStreamInternal(sourceStream, targetStream);
+        }
+
+        private void DecryptStreamInternal(Stream sourceStream, Stream targetStream)
+        {
+	        using (Stream stream = this.CreateCryptoStream(sourceStream, FileEncryption.Mode.Decrypt))
+	        {
+		        this.CopyStream(stream, targetStream);
+	        }
+        }
+
+        [xfinc]
+        public void EncryptFile(string sourcePath, string targetPath)
+        {
+	        this.CheckFiles(sourcePath, targetPath);
+	        this.EncryptFileInternal(sourcePath, targetPath);
+        }
+
+        private void EncryptFileInternal(string sourcePath, string targetPath)
+        {
+	        using (Stream stream = this.OpenFile(sourcePath, FileMode.Open, FileAccess.Read))
+	        {
+		        using (Stream stream2 = this.CreateTargetFile(targetPath))
+		        {
+			        this.EncryptStreamInternal(stream, stream2);
+		        }
+	        }
+        }
+
+        [xfinc]
+        public void EncryptFile(Stream sourceStream, Stream targetStream)
+        {
+	        FileEncryption.CheckStreams(sourceStream, targetStream);
+	        this.EncryptStreamInternal(sourceStream, targetStream);
+        }
+
+        private void EncryptStreamInternal(Stream sourceStream, Stream targetStream)
+        {
+	        using (Stream stream = this.CreateCryptoStream(targetStream, FileEncryption.Mode.Encrypt))
+	        {
+		        this.CopyStream(sourceStream, stream);
+	        }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether to overwrite an existing file.
+        /// </summary>
+        public bool OverwriteFiles
+        {
+	        get
+	        {
+		        return this.overwriteFiles;
+	        }
+	        set
+	        {
+		        this.overwriteFiles = value;
+	        }
+        }
+
+        /// <summary>
+        /// Gets or sets the symmetric algorithm for encryption or decryption.
+        /// </summary>
+        public isqbt SymmetricAlgorithm
+        {
+	        get
+	        {
+		        return this.symmetricAlgorithm;
+	        }
+	        set
+	        {
+		        this.symmetricAlgorithm = value;
+	        }
+        }
+
+        /// <summary>
+        /// Gets or sets the size of the key in bits.
+        /// </summary>		
+        public int? KeySize
+        {
+	        get
+	        {
+		        return this.keySize;
+	        }
+	        set
+	        {
+		        int? num = value;
+		        int num2 = 0;
+		        if ((num.GetValueOrDefault() <= num2) && (num != null))
+		        {
+			        throw wpcsg.noraa("value", value, "Invalid key size.");
+		        }
+		        this.keySize = value;
+	        }
+        }
+
+        /// <summary>
+        /// Gets or sets the initialize vector (IV) size.
+        /// </summary>
+        public int? InitializeVectorSize
+        {
+	        get
+	        {
+		        return this.ivSize;
+	        }
+	        set
+	        {
+		        if (value != null)
+		        {
+			        gdakt.qjbdy(value.Value, "value");
+		        }
+		        this.ivSize = value;
+	        }
+        }
+
+        /// <summary>
+        /// Gets or sets the number of iterations used during derivation from password.
+        /// </summary>
+        public int IterationsCount
+        {
+	        get
+	        {
+		        return this.iterations;
+	        }
+	        set
+	        {
+		        if (value <= 0)
+		        {
+			        throw new ArgumentOutOfRangeException("value", "The number of iterations must be a positive number.");
+		        }
+		        this.iterations = value;
+	        }
+        }
+
+        /// <summary>
+        /// Gets or sets the algorithm used during derivation from password.
+        /// </summary>
+        /// <value>
+        /// An enumeration of type <see cref="T:Rebex.Security.Cryptography.HashingAlgorithmId" />.
+        /// Possible values are:
+        /// <list><item><see cref="F:Rebex.Security.Cryptography.HashingAlgorithmId.SHA1" />.</item>
+        /// <item><see cref="F:Rebex.Security.Cryptography.HashingAlgorithmId.SHA256" />.</item>
+        /// <item><see cref="F:Rebex.Security.Cryptography.HashingAlgorithmId.SHA384" />.</item>
+        /// <item><see cref="F:Rebex.Security.Cryptography.HashingAlgorithmId.SHA512" />.</item></list>
+        /// Other values are not supported.
+        /// </value>
+        public HashingAlgorithmId DerivingType
+        {
+	        get
+	        {
+		        return this.hashAlgorithm;
+	        }
+	        set
+	        {
+		        StrongEncryptionSettings.CheckHashAlgorithm(value, "value");
+		        this.hashAlgorithm = value;
+	        }
+        }
+
+        /// <summary>
+        /// Sets a bytes array as a password used either for encryption or decryption.
+        /// </summary>
+        /// <param name="password">The password.</param>
+        public void SetPassword(byte[] password)
+        {
+	        this.SetPassword(password, uoyic.wydom);
+        }
+
+        /// <summary>
+        /// Sets a password used either for encryption or decryption.
+        /// </summary>
+        /// <param name="password">The password.</param>
+        public void SetPassword(string password)
+        {
+	        this.SetPassword(password, uoyic.wydom);
+        }
+
+        /// <summary>
+        /// Sets a bytes array as a password used either for encryption or decryption.
+        /// </summary>
+        /// <param name="password">The password.</param>
+        /// <param name="derivingType">The deriving algorithm for a key from a password.</param>
+        public void SetPassword(byte[] password, uoyic derivingType)
+        {
+	        if (password == null)
+	        {
+		        throw new ArgumentNullException("password", "Password cannot be null.");
+	        }
+	        this.passwordKey = new PasswordKeyDeriver(password, derivingType);
+        }
+
+        /// <summary>
+        /// Sets a password used either for encryption or decryption.
+        /// </summary>
+        /// <param name="password">The password.</param>
+        /// <param name="derivingType">The deriving algorithm for a key from a password.</param>
+        public void SetPassword(string password, uoyic derivingType)
+        {
+	        if (password == null)
+	        {
+		        throw new ArgumentNullException("password", "Password cannot be null.");
+	        }
+	        this.passwordKey = new PasswordKeyDeriver(password, derivingType);
+        }
+
+        private Stream CreateCryptoStream(Stream stream, FileEncryption.Mode mode)
+        {
+	        stream = new FlushingStream(stream);
+	        if (this.passwordKey == null)
+	        {
+		        throw new InvalidOperationException("Password must be set prior to cryptographic operation.");
+	        }
+	        this.passwordKey.ResetSalt();
+	        if (this.symmetricAlgorithm == default(isqbt))
+	        {
+		        StrongEncryptionSettings settings = new StrongEncryptionSettings();
+		        settings.KeySize = this.keySize.GetValueOrDefault(settings.KeySize);
+		        settings.InitializeVectorSize = this.ivSize.GetValueOrDefault(settings.InitializeVectorSize);
+		        settings.IterationsCount = this.iterations;
+		        settings.HashAlgorithm = this.hashAlgorithm;
+		        return new gdakt(stream, this.passwordKey.Password, settings);
+	        }
+	        this.passwordKey.IterationCount = this.iterations;
+	        this.passwordKey.HashAlgorithm = this.hashAlgorithm;
+	        this.ProcessSalt(stream, mode);
+	        ICryptoTransform cryptoTransform = this.CreateTransform(mode);
+	        Stream result = FileEncryption.WrapStream(stream, cryptoTransform, mode);
+	        this.ProcessHeader(result, mode);
+	        return result;
+        }
+
+        private static void CheckStreams(Stream sourceStream, Stream targetStream)
+        {
+	        if (sourceStream == null)
+	        {
+		        throw new ArgumentNullException("sourceStream");
+	        }
+	        if (targetStream == null)
+	        {
+		        throw new ArgumentNullException("targetStream");
+	        }
+	        if (!sourceStream.CanRead)
+	        {
+		        throw new InvalidOperationException("Cannot read from source stream.");
+	        }
+	        if (!targetStream.CanWrite)
+	        {
+		        throw new InvalidOperationException("Cannot write to target stream.");
+	        }
+        }
+
+        private void CheckFiles(string sourcePath, string targetPath)
+        {
+	        if (!ytawz.ovhwy(sourcePath))
+	        {
+		        throw new FileNotFoundException("Source file not found.");
+	        }
+	        if (ytawz.ovhwy(targetPath) && !this.overwriteFiles)
+	        {
+		        throw new InvalidOperationException(shyef.sbrqz("Target file '{0}' already exists.", targetPath));
+	        }
+        }
+
+        private void CopyStream(Stream source, Stream target)
+        {
+	        byte[] array = new byte[FileEncryption.BufferSize];
+	        int num = StreamHelper.ReadFully(source, array, 0, FileEncryption.BufferSize);
+	        while (num != 0)
+	        {
+		        target.Write(array, 0, num);
+		        num = StreamHelper.ReadFully(source, array, 0, FileEncryption.BufferSize);
+	        }
+        }
+
+        private void ProcessSalt(Stream stream, FileEncryption.Mode mode)
+        {
+	        if (mode == FileEncryption.Mode.Encrypt)
+	        {
+		        if (this.passwordKey.Salt.Length != 40)
+		        {
+			        throw new InvalidOperationException("Salt length is not valid.");
+		        }
+		        stream.Write(this.passwordKey.Salt, 0, this.passwordKey.Salt.Length);
+		        return;
+	        }
+	        else
+	        {
+		        if (mode == FileEncryption.Mode.Decrypt)
+		        {
+			        byte[] array = new byte[40];
+			        if (StreamHelper.ReadFully(stream, array, 0, 40) != 40)
+			        {
+				        throw new CryptographicException("Header of provided stream is not in correct format. It is possible it was not encrypted by this utility.");
+			        }
+			        this.passwordKey.Salt = array;
+			        return;
+		        }
+		        throw new NotSupportedException(shyef.sbrqz("Encryption mode '{0}' is not supported.", mode));
+	        }
+        }
+
+        private void ProcessHeader(Stream stream, FileEncryption.Mode mode)
+        {
+	        HeaderSerializer serializer = new HeaderSerializer();
+	        if (mode == FileEncryption.Mode.Encrypt)
+	        {
+		        serializer.WriteInt64(stream, FileEncryption.HeaderMagic);
+		        serializer.WriteInt64(stream, 0L);
+		        return;
+	        }
+	        if (serializer.ReadInt64(stream) != FileEncryption.HeaderMagic)
+	        {
+		        throw new CryptographicException("Invalid password or corrupt stream.");
+	        }
+	        serializer.ReadInt64(stream);
+        }
+
+        private static Stream WrapStream(Stream stream, ICryptoTransform transform, FileEncryption.Mode mode)
+        {
+	        switch (mode)
+	        {
+	        case FileEncryption.Mode.Encrypt:
+		        return new CryptoStream(stream, transform, CryptoStreamMode.Write);
+	        case FileEncryption.Mode.Decrypt:
+		        return new CryptoStream(stream, transform, CryptoStreamMode.Read);
+	        default:
+		        throw new NotSupportedException(shyef.sbrqz("Encryption mode '{0}' is not supported.", mode));
+	        }
+        }
+
+        private ICryptoTransform CreateTransform(FileEncryption.Mode mode)
+        {
+	        using (zhzwb cipher = FileEncryption.CreateCipher(this.symmetricAlgorithm))
+	        {
+		        cipher.epcde = CipherMode.CBC;
+		        cipher.ybzba = PaddingMode.PKCS7;
+		        int num = this.keySize.GetValueOrDefault(cipher.wvvyd) / 8;
+		        int num2 = cipher.uiimc / 8;
+		        byte[] array = this.passwordKey.DeriveKey(num + num2);
+		        byte[] array2 = new byte[num];
+		        Array.Copy(array, 0, array2, 0, num);
+		        cipher.ukmnq(array2);
+		        byte[] array3 = new byte[num2];
+		        Array.Copy(array, num, array3, 0, num2);
+		        cipher.mustv(array3);
+		        ICryptoTransform result;
+		        switch (mode)
+		        {
+		        case FileEncryption.Mode.Encrypt:
+			        result = cipher.vqtlx();
+			        break;
+		        case FileEncryption.Mode.Decrypt:
+			        result = cipher.rjobf();
+			        break;
+		        default:
+			        throw new NotSupportedException(shyef.sbrqz("Encryption mode '{0}' is not supported.", mode));
+		        }
+		        return result;
+	        }
+        }
+
+        private static zhzwb CreateCipher(isqbt algorithm)
+        {
+	        SymmetricKeyAlgorithmId symmetricKeyAlgorithmId;
+	        switch (algorithm)
+	        {
+	        case isqbt.dgrkd:
+		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.AES;
+		        break;
+	        case isqbt.hipci:
+		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.DES;
+		        break;
+	        case isqbt.anssa:
+		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.TripleDES;
+		        break;
+	        default:
+		        throw new NotSupportedException(shyef.sbrqz("Symmetric algorithm '{0}' is not supported.", algorithm));
+	        }
+	        return new zhzwb(symmetricKeyAlgorithmId);
+        }
+
+        private Stream CreateTargetFile(string path)
+        {
+	        return this.OpenFile(path, this.overwriteFiles ? FileMode.Create : FileMode.CreateNew, FileAccess.Write);
+        }
+
+        private Stream OpenFile(string path, FileMode mode, FileAccess access)
+        {
+	        FileEncryption.FileErrorContext context = new FileEncryption.FileErrorContext();
+	        context.path = path;
+	        return ytawz.onmsk(context.path, mode, access, FileShare.Read, new ytawz.qnrah(context.CreateException));
+        }
+
+        private static object RunOperation(object source, Enum operation, object[] parameters)
+        {
+	        FileEncryption encryption = (FileEncryption)source;
+	        switch ((FileEncryption.Operation)(object)operation)
+	        {
+	        case FileEncryption.Operation.DecryptFile:
+		        encryption.DecryptFileInternal((string)parameters[0], (string)parameters[1]);
+		        return null;
+	        case FileEncryption.Operation.DecryptStream:
+		        encryption.DecryptStreamInternal((Stream)parameters[0], (Stream)parameters[1]);
+		        return null;
+	        case FileEncryption.Operation.EncryptFile:
+		        encryption.EncryptFileInternal((string)parameters[0], (string)parameters[1]);
+		        return null;
+	        case FileEncryption.Operation.EncryptStream:
+		        encryption.EncryptStreamInternal((Stream)parameters[0], (Stream)parameters[1]);
+		        return null;
+	        default:
+		        throw new InvalidOperationException("Invalid asynchronous method.");
+	        }
+        }
+
+        private static Task<TResult> StartTaskCore<TResult, TInnerResult>(FileEncryption owner, FileEncryption.Operation operation, FileEncryption.ResultConverter<TResult, TInnerResult> converter, object state, params object[] parameters)
+        {
+	        TaskCompletionState<TResult, TInnerResult> completion = new TaskCompletionState<TResult, TInnerResult>();
+	        completion.owner = owner;
+	        completion.operation = operation;
+	        completion.converter = converter;
+	        completion.completionSource = new TaskCompletionSource<TResult>(state);
+	        completion.observeException = FileEncryption.ObserveUnhandled(completion.owner, completion.operation);
+	        AsyncCallback callback = new AsyncCallback(completion.OnCompleted);
+	        FileEncryption.StartOperation(true, completion.owner, completion.operation, callback, state, parameters);
+	        return completion.completionSource.Task;
+        }
+
+        private static Task<TResult> StartTask<TResult>(FileEncryption owner, FileEncryption.Operation operation, object state, params object[] parameters)
+        {
+	        return FileEncryption.StartTaskCore<TResult, TResult>(owner, operation, null, state, parameters);
+        }
+
+        internal IAsyncResult BeginDecryptFile(string sourcePath, string targetPath, AsyncCallback callback, object state)
+        {
+	        this.CheckFiles(sourcePath, targetPath);
+	        return FileEncryption.StartOperation(false, this, FileEncryption.Operation.DecryptFile, callback, state, new object[]
+	        {
+		        sourcePath,
+		        targetPath
+	        });
+        }
+
+        /// <summary>
+        /// Starts an asynchronous operation to  decrypt the file from the specified <paramref name="sourcePath" /> to another file at the specified <paramref name="targetPath" />.
+        /// </summary>
+        /// <param name="sourcePath">The file to decrypt.</param>
+        /// <param name="targetPath">The file to decrypt into.</param>
+        /// <param name="state">A user-provided state object.</param>
+        /// <returns>An <see cref="T:System.Threading.Tasks.Task" /> representing the asynchronous operation.</returns>
+        public Task DecryptFileAsync(string sourcePath, string targetPath, object state = null)
+        {
+	        this.CheckFiles(sourcePath, targetPath);
+	        return FileEncryption.StartTask<object>(this, FileEncryption.Operation.DecryptFile, state, new object[]
+	        {
+		        sourcePath,
+		        targetPath
+	        });
+        }
+
+        internal IAsyncResult BeginDecryptStream(Stream sourceStream, Stream targetStream, AsyncCallback callback, object state)
+        {
+	        FileEncryption.CheckStreams(sourceStream, targetStream);
+	        return FileEncryption.StartOperation(false, this, FileEncryption.Operation.DecryptStream, callback, state, new object[]
+	        {
+		        sourceStream,
+		        targetStream
+	        });
+        }
+
+        /// <summary>
+        /// Starts an asynchronous operation to  decrypt the data from the specified <paramref name="sourceStream" /> to the specified <paramref name="targetStream" />.
+        /// </summary>
+        /// <param name="sourceStream">The stream to decrypt.</param>
+        /// <param name="targetStream">The stream to decrypt into.</param>
+        /// <param name="state">A user-provided state object.</param>
+        /// <returns>An <see cref="T:System.Threading.Tasks.Task" /> representing the asynchronous operation.</returns>
+        /// <remarks>Parameter <paramref name="sourceStream"/> should be positioned at the beginning of encrypted stream.</remarks>
+        public Task DecryptFileAsync(Stream sourceStream, Stream targetStream, object state = null)
+        {
+	        FileEncryption.CheckStreams(sourceStream, targetStream);
+	        return FileEncryption.StartTask<object>(this, FileEncryption.Operation.DecryptStream, state, new object[]
+	        {
+		        sourceStream,
+		        targetStream
+	        });
+        }
+
+        internal void EndDecryptOperation(IAsyncResult asyncResult)
+        {
+	        FileEncryption.EndOperation(asyncResult, this, "Decrypt", new Enum[]
+	        {
+		        FileEncryption.Operation.DecryptFile,
+		        FileEncryption.Operation.DecryptStream
+	        });
+        }
+
+        internal IAsyncResult BeginEncryptFile(string sourcePath, string targetPath, AsyncCallback callback, object state)
+        {
+	        this.CheckFiles(sourcePath, targetPath);
+	        return FileEncryption.StartOperation(false, this, FileEncryption.Operation.EncryptFile, callback, state, new object[]
+	        {
+		        sourcePath,
+		        targetPath
+	        });
+        }
+
+        /// <summary>
+        /// Starts an asynchronous operation to encrypt the file from the specified <paramref name="sourcePath" /> to another file at the specified <paramref name="targetPath" />.
+        /// </summary>
+        /// <param name="sourcePath">The file to encrypt.</param>
+        /// <param name="targetPath">The file to encrypt into.</param>
+        /// <param name="state">A user-provided state object.</param>
+        /// <returns>An <see cref="T:System.Threading.Tasks.Task" /> representing the asynchronous operation.</returns>
+        public Task EncryptFileAsync(string sourcePath, string targetPath, object state = null)
+        {
+	        this.CheckFiles(sourcePath, targetPath);
+	        return FileEncryption.StartTask<object>(this, FileEncryption.Operation.EncryptFile, state, new object[]
+	        {
+		        sourcePath,
+		        targetPath
+	        });
+        }
+
+        internal IAsyncResult BeginEncryptStream(Stream sourceStream, Stream targetStream, AsyncCallback callback, object state)
+        {
+	        FileEncryption.CheckStreams(sourceStream, targetStream);
+	        return FileEncryption.StartOperation(false, this, FileEncryption.Operation.EncryptStream, callback, state, new object[]
+	        {
+		        sourceStream,
+		        targetStream
+	        });
+        }
+
+        /// <summary>
+        /// Starts an asynchronous operation to encrypt the data from the specified <paramref name="sourceStream" /> to the specified <paramref name="targetStream" />.
+        /// </summary>
+        /// <param name="sourceStream">The stream to encrypt.</param>
+        /// <param name="targetStream">The stream to encrypt into.</param>
+        /// <param name="state">A user-provided state object.</param>
+        /// <returns>An <see cref="T:System.Threading.Tasks.Task" /> representing the asynchronous operation.</returns>
+        public Task EncryptFileAsync(Stream sourceStream, Stream targetStream, object state = null)
+        {
+	        FileEncryption.CheckStreams(sourceStream, targetStream);
+	        return FileEncryption.StartTask<object>(this, FileEncryption.Operation.EncryptStream, state, new object[]
+	        {
+		        sourceStream,
+		        targetStream
+	        });
+        }
+
+        internal void EndEncryptOperation(IAsyncResult asyncResult)
+        {
+	        FileEncryption.EndOperation(asyncResult, this, "Encrypt", new Enum[]
+	        {
+		        FileEncryption.Operation.EncryptFile,
+		        FileEncryption.Operation.EncryptStream
+	        });
+        }
+
+		private enum Mode
+		{
+			Encrypt,
+			Decrypt
+		}
+
+		private enum Operation
+		{
+			DecryptFile,
+			DecryptStream,
+			EncryptFile,
+			EncryptStream
+		}
+
+		private delegate T0 ResultConverter<out T0, T1>(T1 source);
+
+		private sealed class FileErrorContext
+		{
+			public string path;
+
+			internal Exception CreateException(string message, Exception innerException)
+			{
+				if (!Directory.Exists(this.path) && innerException is DirectoryNotFoundException)
+				{
+					return new DirectoryNotFoundException(message);
+				}
+				return new IOException(message, innerException);
+			}
+		}
+
+		private static class RunnerCache
+		{
+			public static gasda.rluik runner;
+		}
+
+		private sealed class TaskCompletionState<T0, T1>
+		{
+			public FileEncryption owner;
+			public FileEncryption.Operation operation;
+			public FileEncryption.ResultConverter<T0, T1> converter;
+			public TaskCompletionSource<T0> completionSource;
+			public bool observeException;
+
+			internal void OnCompleted(IAsyncResult asyncResult)
+			{
+				try
+				{
+					Exception ex;
+					object arg = FileEncryption.GetResult(asyncResult, this.owner, null, out ex, new Enum[]
+					{
+						this.operation
+					});
+					if (ex == null)
+					{
+						T0 result;
+						if (this.converter != null)
+						{
+							result = this.converter((T1)arg);
+						}
+						else
+						{
+							result = (T0)((object)arg);
+						}
+						this.completionSource.TrySetResult(result);
+					}
+					else if (ex is OperationCanceledException)
+					{
+						this.completionSource.TrySetCanceled();
+					}
+					else
+					{
+						this.completionSource.TrySetException(ex);
+					}
+				}
+				catch (OperationCanceledException)
+				{
+					this.completionSource.TrySetCanceled();
+				}
+				catch (Exception ex2)
+				{
+					this.completionSource.TrySetException(ex2);
+				}
+				if (this.observeException)
+				{
+					_ = this.completionSource.Task.Exception;
+				}
+			}
+		}
+    }
+}

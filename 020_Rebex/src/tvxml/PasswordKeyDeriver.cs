@@ -1,0 +1,109 @@
+using System;
+using System.Text;
+using System.Security.Cryptography;
+
+using Rebex.Security.Cryptography;
+
+namespace tvxml
+{
+	class PasswordKeyDeriver
+	{
+		internal const int SaltLength = 40;
+		private byte[] salt;
+		private byte[] password;
+		private uoyic derivingType;
+		private int iterationCount;
+		private HashingAlgorithmId hashAlgorithm;
+		
+		public PasswordKeyDeriver(string password, uoyic derivingType) : this(hnxfo.vikwv.GetBytes(password), derivingType)
+		{
+		}
+		
+		public PasswordKeyDeriver(byte[] password, uoyic derivingType)
+		{
+			this.Password = password;
+			this.DerivingType = derivingType;
+			this.IterationCount = 1000;
+			this.HashAlgorithm = HashingAlgorithmId.SHA1;
+		}
+
+		internal void ResetSalt()
+		{
+			this.salt = null;
+		}
+
+		public byte[] Salt
+		{
+			get
+			{
+				if (this.salt == null)
+				{
+					this.salt = rzwlg.nqemi(40);
+				}
+				return this.salt;
+			}
+			set
+			{
+				this.salt = value;
+			}
+		}
+		
+		public byte[] Password
+		{
+			get
+			{
+				return this.password;
+			}
+			private set
+			{
+				this.password = value;
+			}
+		}
+
+		public uoyic DerivingType
+		{
+			get
+			{
+				return this.derivingType;
+			}
+			private set
+			{
+				this.derivingType = value;
+			}
+		}
+		
+		public int IterationCount
+		{
+			get
+			{
+				return this.iterationCount;
+			}
+			set
+			{
+				this.iterationCount = value;
+			}
+		}
+		
+		public HashingAlgorithmId HashAlgorithm
+		{
+			get
+			{
+				return this.hashAlgorithm;
+			}
+			set
+			{
+				this.hashAlgorithm = value;
+			}
+		}
+		
+		public byte[] DeriveKey(int length)
+		{
+			if (this.DerivingType == uoyic.wydom)
+			{
+				return izjto.kqfnt(this.Password, this.Salt, this.IterationCount, this.HashAlgorithm, length);
+			}
+			throw new ArgumentException("Algorithm for deriving key is not supported", "algorithm");
+		}
+
+	}
+}

@@ -1,0 +1,13 @@
+namespace tvxml
+{
+	/// <summary>
+	/// Infrastructure. Supports the product infrastructure and is not intended to be used directly from your code.
+	/// </summary>
+	static class ProductInfo
+	{
+		public static ndpfw GetInfo()
+		{
+			return new ndpfw((hgqwm)512, "Security", 9672, "8.0.9672", ".NET 8", (mtrcw)0);
+		}
+	}
+}

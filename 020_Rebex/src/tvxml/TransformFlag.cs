@@ -1,0 +1,10 @@
+namespace tvxml
+{
+	/// <summary>
+	/// The single member has the value zero.
+	/// </summary>
+	public enum TransformFlag
+	{
+		None
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace xeoqy;
+
+[InternalMarkerAttribute]
+internal sealed class InternalMarkerAttribute : System.Attribute
+{
+	public InternalMarkerAttribute()
+	{
+	}
+}

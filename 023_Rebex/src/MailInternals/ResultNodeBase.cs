@@ -1,0 +1,17 @@
+namespace MailInternals
+{
+    internal abstract class ResultNodeBase : NodeBase
+    {
+        /// <summary>
+        /// Adds no state; both arguments go to the base.
+        /// </summary>
+        public ResultNodeBase(NodeContext p0, NodeOptions p1) : base(p0, p1)
+        {
+        }
+
+        /// <summary>
+        /// Every concrete subtype must build its own result.
+        /// </summary>
+        public abstract NodeResult CreateResult();
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace Rebex.Mail.Internal
+{
+    /// <summary>
+    /// Internal, so code outside this assembly can catch it only as Exception.
+    /// </summary>
+    internal class MailInternalException : Exception
+    {
+        public MailInternalException()
+        {
+        }
+
+        public MailInternalException(string message) : base(message)
+        {
+        }
+
+        public MailInternalException(string message, Exception inner) : base(message, inner)
+        {
+        }
+    }
+}

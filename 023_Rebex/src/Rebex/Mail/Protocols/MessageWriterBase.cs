@@ -1,0 +1,18 @@
+using Rebex.Mime;
+using Rebex.Mime.Headers;
+
+namespace Rebex.Mail.Protocols
+{
+    internal abstract class MessageWriterBase : ModelWriter
+    {
+        /// <summary>
+        /// Each concrete writer supplies its own content writer here.
+        /// </summary>
+        public abstract ContentWriter CreateContentWriter();
+        
+        public MessageWriterBase(MessageModel model, FormattingOptions formatting)
+            : base(model, formatting)
+        {
+        }
+    }
+}

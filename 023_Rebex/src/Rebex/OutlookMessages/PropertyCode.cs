@@ -1,0 +1,77 @@
+namespace Rebex.OutlookMessages;
+
+/// <summary>
+/// Member names carry the numeric value they stand for, so a new code must keep name and number in
+/// step. Values are sparse and grouped in ranges of 256. Unknown is -1 so it can never clash with a
+/// real code.
+/// </summary>
+internal enum PropertyCode
+{
+	Code1 = 1,
+	Code3 = 3,
+	Code256 = 256,
+	Code257 = 257,
+	Code258 = 258,
+	Code259 = 259,
+	Code260 = 260,
+	Code261 = 261,
+	Code262 = 262,
+	Code263 = 263,
+	Code264 = 264,
+	Code265 = 265,
+	Code266 = 266,
+	Code267 = 267,
+	Code268 = 268,
+	Code269 = 269,
+	Code270 = 270,
+	Code283 = 283,
+	Code284 = 284,
+	Code313 = 313,
+	Code512 = 512,
+	Code513 = 513,
+	Code768 = 768,
+	Code769 = 769,
+	Code770 = 770,
+	Code771 = 771,
+	Code772 = 772,
+	Code1024 = 1024,
+	Code1025 = 1025,
+	Code1026 = 1026,
+	Code1027 = 1027,
+	Code1028 = 1028,
+	Code1029 = 1029,
+	Code1030 = 1030,
+	Code1031 = 1031,
+	Code1032 = 1032,
+	Code1033 = 1033,
+	Code1280 = 1280,
+	Code1281 = 1281,
+	Code1282 = 1282,
+	Code1283 = 1283,
+	Code1284 = 1284,
+	Code1285 = 1285,
+	Code1286 = 1286,
+	Code1537 = 1537,
+	Code1538 = 1538,
+	Code1539 = 1539,
+	Code1540 = 1540,
+	Code1542 = 1542,
+	Code1543 = 1543,
+	Code1544 = 1544,
+	Code1545 = 1545,
+	Code1546 = 1546,
+	Code1547 = 1547,
+	Code1548 = 1548,
+	Code1549 = 1549,
+	Code1550 = 1550,
+	Code1551 = 1551,
+	Code1552 = 1552,
+	Code1554 = 1554,
+	Code1555 = 1555,
+	Code1556 = 1556,
+	Code1557 = 1557,
+	/// <summary>
+	/// Negative on purpose: every real code here is positive.
+	/// </summary>
+	Unknown = -1
+}

@@ -1,0 +1,1 @@
+namespace xdati{internal abstract class ValueNode:gzmnp{public abstract ffovy GetValue();public ValueNode(imlnb owner,zbeat context):base(owner,context){}}}

@@ -1,0 +1,1 @@
+namespace xdati{internal abstract class FixedValueNode:ValueNode{public abstract ffovy Value{get;}public FixedValueNode(imlnb owner,zbeat context):base(owner,context){}public override ffovy GetValue(){return Value;}}}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using Rebex.Net.Protocols;
+namespace Rebex.Commands
+{
+	/// <summary>
+	/// A runnable command: XF wires its input, output and error streams, BF waits up to a given
+	/// time, and Q signals completion.
+	/// </summary>
+	internal interface CNA
+	{
+		int RF { get; }
+		bool UF { get; }
+		void XF(System.IO.Stream I, System.IO.Stream D, System.IO.Stream A);
+		bool BF(int I);
+		void LF();
+		void GF();
+		event EventHandler Q;
+	}
+	/// <summary>
+	/// What a command sees of its session: host, channel, file system, current directory, variables
+	/// and terminal.
+	/// </summary>
+	internal interface TNA
+	{
+		HZA BF { get; }
+		Rebex.Net.Protocols.Ssh.UEA LF { get; }
+		Rebex.IO.SPA GF { get; }
+		string KF { get; set; }
+		Dictionary<string, string> YF { get; }
+		FPA OF { get; }
+		int HF(CNA I);
+		bool CF(string I);
+	}
+	/// <summary>
+	/// Factory that builds a command for a session from a command line.
+	/// </summary>
+	internal interface WNA
+	{
+		CNA I(TNA I, string D, IZA A);
+	}
+}

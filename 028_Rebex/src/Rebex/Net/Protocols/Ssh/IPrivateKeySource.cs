@@ -1,0 +1,11 @@
+namespace Rebex.Net.Protocols.Ssh
+{
+	internal interface IPrivateKeySource
+	{
+		string Name { get; }
+
+		string GetAlgorithm();
+
+		SshPrivateKey GetPrivateKey();
+	}
+}

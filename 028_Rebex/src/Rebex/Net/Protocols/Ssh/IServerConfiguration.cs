@@ -1,0 +1,9 @@
+namespace Rebex.Net.Protocols.Ssh
+{
+	internal interface IServerConfiguration
+	{
+		IAlgorithmProvider GetAlgorithmProvider();
+
+		IAuthenticator CreateAuthenticator(IServerSshSession session);
+	}
+}

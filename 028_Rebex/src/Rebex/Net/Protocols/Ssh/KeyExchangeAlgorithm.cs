@@ -1,0 +1,897 @@
+using System;
+using Rebex.IO;
+using Rebex.Net.Protocols.Ssh.Packets;
+using Rebex.Security.Cryptography;
+
+namespace Rebex.Net.Protocols.Ssh
+{
+	#region key exchange
+
+	/// <summary>
+	/// Base class for key exchange algorithms.
+	/// </summary>
+	internal abstract class NXN
+	{
+		#region members
+
+		/// <summary>
+		/// Shared inputs to the exchange hash, set by KE: hash algorithm, client and server
+		/// versions, client and server KEXINIT payloads.
+		/// </summary>
+		protected HashingAlgorithm N;
+		protected byte[] M, U, I, Q;
+
+		#endregion
+
+		#region constructor
+
+		/// <summary>
+		/// Initializes a new instance of the key exchange algorithm.
+		/// </summary>
+		protected NXN()
+		{
+		}
+
+		#endregion
+
+		#region methods
+
+		/// <summary>
+		/// Initializes the algorithm.
+		/// </summary>
+		/// <param name="hash"> Hashing algorithm. </param>
+		/// <param name="clientVersion"> Client version string. </param>
+		/// <param name="serverVersion"> Server version string. </param>
+		/// <param name="clientKexInitPacket"> Client KEXINIT packet. </param>
+		/// <param name="serverKexInitPacket"> Server KEXINIT packet. </param>
+		public virtual void KE(Rebex.Security.Cryptography.HashingAlgorithm hash, byte[] clientVersion, byte[] serverVersion, byte[] clientKexInitPacket, byte[] serverKexInitPacket)
+		{
+			// These must be set before WE runs, because every subclass's exchange hash reads them.
+			this.N = hash;
+			this.M = clientVersion;
+			this.U = serverVersion;
+			this.I = clientKexInitPacket;
+			this.Q = serverKexInitPacket;
+		}
+
+		/// <summary>
+		/// Processes the SSH2 key exchange packets received.
+		/// </summary>
+		/// <param name="packetType"> Packet type. </param>
+		/// <param name="packet"> Packet payload. </param>
+		/// <returns> true, if the algorithm has just sent new packet,
+		/// false if the exchange has finished. </returns>
+		public abstract bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet);
+
+		/// <summary>
+		/// Gets the computed shared secret.
+		/// </summary>
+		/// <value> Shared secret. </value>
+		public abstract byte[] SE
+		{
+			get;
+		}
+
+
+		/// <summary>
+		/// Gets the exchange hash value.
+		/// </summary>
+		/// <value> Exchange hash value. </value>
+		public abstract byte[] QE
+		{
+			get;
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// DiffieHellman key exchange algorithms implementation.
+	/// </summary>
+	internal class MXN : NXN
+	{
+		#region members
+
+		/// <summary>
+		/// Client-side Diffie-Hellman. In fixed-group mode the group comes from secretKeyBits; in
+		/// group exchange the server supplies it.
+		/// </summary>
+		private readonly bool groupExchange;
+		private readonly UKN sender;
+		private readonly string serverKeyAlgorithm;
+
+		private int phase;
+		private byte[] publicKey, sharedSecret, exchangeHash;
+		private Rebex.Security.Cryptography.AsymmetricKeyAlgorithm keyAlgorithm;
+		private Rebex.Security.Cryptography.DiffieHellmanParameters parameters;
+		private int requestedKeySize;
+
+		#endregion
+
+		#region constructor
+
+		/// <summary>
+		/// Initializes a new instance of the key exchange algorithm for the client.
+		/// </summary>
+		/// <param name="sender"> Packet sender. </param>
+		/// <param name="serverKeyAlg"> Algorithm for verifying the server. </param>
+		/// <param name="secretKeyBits"> Number of bits of the secret key. </param>
+		public MXN(UKN sender, string serverKeyAlg, int secretKeyBits) : this(sender, serverKeyAlg)
+		{
+			groupExchange = false;
+			// Calls the two-argument constructor first, which sets groupExchange to true; this
+			// line then overrides it to false.
+			parameters = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.EE(secretKeyBits);
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the key exchange algorithm for the client
+		/// using the group exchange.
+		/// </summary>
+		/// <param name="sender"> Packet sender. </param>
+		/// <param name="serverKeyAlg"> Algorithm for verifying the server. </param>
+		public MXN(UKN sender, string serverKeyAlg)
+		{
+			groupExchange = true;
+			this.sender = sender;
+			serverKeyAlgorithm = serverKeyAlg;
+		}
+
+		#endregion
+
+		#region properties
+
+		/// <summary>
+		/// Gets the shared key.
+		/// </summary>
+		/// <value> Shared key. </value>
+		public override byte[] SE
+		{
+			get { return sharedSecret; }
+		}
+
+
+		/// <summary>
+		/// Gets the exchange hash.
+		/// </summary>
+		/// <value> Exchange hash. </value>
+		public override byte[] QE
+		{
+			get { return exchangeHash; }
+		}
+
+		#endregion
+
+		#region methods
+
+		/// <summary>
+		/// Initializes the algorithm.
+		/// </summary>
+		/// <param name="hash"> Hashing algorithm. </param>
+		/// <param name="clientVersion"> Client version string identification. </param>
+		/// <param name="serverVersion"> Server version string identification. </param>
+		/// <param name="clientKexInitPacket"> The KEXINIT packet sent by the client. </param>
+		/// <param name="serverKexInitPacket"> The KEXINIT packet sent by the server. </param>
+		public override void KE(Rebex.Security.Cryptography.HashingAlgorithm hash, byte[] clientVersion, byte[] serverVersion, byte[] clientKexInitPacket, byte[] serverKexInitPacket)
+		{
+			base.KE(hash, clientVersion, serverVersion, clientKexInitPacket, serverKexInitPacket);
+			keyAlgorithm = new Rebex.Security.Cryptography.AsymmetricKeyAlgorithm();
+
+			// In group exchange the first client message is the size request; the DH public key is
+			// sent only after the server's group arrives in WE.
+			if (groupExchange)
+			{
+				// init Diffie - hellman group exchange
+				// send Minimal length
+				this.requestedKeySize = 1024;
+				// The requested size is also written into the exchange hash, so it must stay the
+				// same value that was sent.
+				Rebex.Net.Protocols.Ssh.Packets.FFN packet = new Rebex.Net.Protocols.Ssh.Packets.FFN(this.requestedKeySize);
+				sender.BG(packet);
+			}
+			else
+			{
+				SendInit();
+			}
+		}
+
+		/// <summary>
+		/// Initializes Diffie-Hellman algorithm, exports local public key
+		/// and sends the KEXDH_INIT message.
+		/// </summary>
+		private void SendInit()
+		{
+			try
+			{
+				// init the local key pair
+				keyAlgorithm.ImportKey(parameters);
+				// A failed import or export most likely means the server-supplied group is
+				// unusable, so it is reported as a key exchange failure.
+				publicKey = keyAlgorithm.B();
+			}
+			catch (Exception e)
+			{
+				throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "Unable to import Diffie-Hellman parameters supplied by the server.", e);
+			}
+
+			// parameters accepted, send the Diffie-Hellman init packet
+			Rebex.Net.Protocols.Ssh.Packets.MFN packet;
+			if (groupExchange)
+			{
+				packet = new Rebex.Net.Protocols.Ssh.Packets.SFN(publicKey);
+			}
+			else
+			{
+				packet = new Rebex.Net.Protocols.Ssh.Packets.YFN(publicKey);
+			}
+			sender.BG(packet);
+		}
+
+		/// <summary>
+		/// Processes the SSH2 key exchange packets received.
+		/// </summary>
+		/// <param name="packetType"> Packet type. </param>
+		/// <param name="packet"> Packet payload. </param>
+		/// <returns> true, if there are more parts of the key exchange that are
+		/// supposed to be processed, false when the algorithm has finished. </returns>
+		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet)
+		{
+			// Phase 0 in group exchange expects the server's group; after it, phase 1 expects the
+			// reply. In fixed-group mode there is only the reply step.
+			if (this.phase == 0)
+			{
+				if (groupExchange)
+				{
+					#region diffie hellman group exchange
+
+					if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.J)
+					{
+						throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+					}
+					Rebex.Net.Protocols.Ssh.Packets.KFN request = new Rebex.Net.Protocols.Ssh.Packets.KFN(packet, packetType);
+					this.parameters = new Rebex.Security.Cryptography.DiffieHellmanParameters();
+					this.parameters.P = request.VN;
+					this.parameters.G = request.RN;
+
+					// The size comes from the byte length of P, so a leading zero byte counts. For
+					// example, a 129-byte P counts as 1032 bits.
+					int keySize = this.parameters.P.Length * 8;
+					if (keySize < 1024)
+					{
+						throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.B, "Weak Diffie-Hellman key received.");
+					}
+
+					// phase is incremented only after the init is sent; if sending throws, the
+					// next packet is still treated as the group message.
+					SendInit();
+					this.phase++;
+
+					return true;
+					#endregion
+				}
+			}
+
+			// first phase
+			Rebex.Net.Protocols.Ssh.Packets.UFN kexDHReplyPacket;
+			if (groupExchange)
+			{
+				if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.ZE)
+				{
+					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+				}
+
+				kexDHReplyPacket = new Rebex.Net.Protocols.Ssh.Packets.QFN(packet);
+			}
+			else
+			{
+				if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.J)
+				{
+					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+				}
+				kexDHReplyPacket = new Rebex.Net.Protocols.Ssh.Packets.IFN(packet);
+			}
+
+			byte[] idKey = kexDHReplyPacket.KN;
+			byte[] F = kexDHReplyPacket.SN;
+			byte[] signature = kexDHReplyPacket.LG;
+
+			sharedSecret = keyAlgorithm.ME(F);
+
+			// Compute the exchange hash.
+			Rebex.IO.YM hashWriter = new Rebex.IO.YM();
+			// The field order must match the server's hash exactly: versions, KEXINIT payloads,
+			// host key, the group fields in group exchange, then e, f and K.
+			hashWriter.LE(this.M);
+			hashWriter.LE(this.U);
+			hashWriter.LE(this.I);
+			hashWriter.LE(this.Q);
+			hashWriter.LE(idKey);
+			if (groupExchange)
+			{
+				hashWriter.SE(requestedKeySize);
+				hashWriter.OE(parameters.P);
+				hashWriter.OE(parameters.G);
+			}
+			hashWriter.OE(publicKey);
+			hashWriter.OE(F);
+			hashWriter.OE(sharedSecret);
+			exchangeHash = this.N.ComputeHash(hashWriter.C());
+
+			// check the server signature
+			SshPublicKey serverKey = new SshPublicKey(idKey);
+			// The host key's algorithm must equal the negotiated one before the signature is
+			// checked, so a key of another type cannot be verified with the wrong scheme.
+			if (serverKey.KeyAlgorithmId != serverKeyAlgorithm)
+			{
+				throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "Unexpected server key algorithm.");
+			}
+			if (!serverKey.ZE(signature, QE, serverKeyAlgorithm))
+			{
+				throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "Server signature is not valid.");
+			}
+
+			// accepted!
+			sender.FG(serverKey);
+			return false;
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// DiffieHellman basic key exchange algorithms implementation.
+	/// </summary>
+	internal class YXN : NXN
+	{
+		/// <summary>
+		/// Server-side Diffie-Hellman, either with a fixed group of the given size or with group
+		/// exchange, where the group is picked from the provider's supported sizes.
+		/// </summary>
+		private readonly bool groupExchange;
+		private readonly PXN provider;
+		protected readonly IKN O;
+		protected readonly Rebex.Net.Protocols.Ssh.BHN ME;
+
+		private int phase;
+		private DiffieHellmanParameters parameters;
+		private byte[] sharedSecret, exchangeHash;
+		private Packets.FFN groupRequest;
+
+		#region constructor
+
+		/// <summary>
+		/// Initializes a new instance of the key exchange algorithm using
+		/// a group of the given size.
+		/// </summary>
+		/// <param name="sender"> Parent cExSession. </param>
+		/// <param name="provider"> Algorithm provider. </param>
+		/// <param name="signature"> Algorithm for signing the hash. </param>
+		/// <param name="keySize"> Number of bits of the secret key. </param>
+		public YXN(IKN sender, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature, int keySize) : this(sender, provider, signature)
+		{
+			this.groupExchange = false;
+			// Calls the three-argument constructor first, which sets groupExchange to true; this
+			// constructor then sets it back to false.
+			parameters = AsymmetricKeyAlgorithm.EE(keySize);
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the key exchange algorithm using
+		/// the group exchange.
+		/// </summary>
+		/// <param name="sender"> Parent cExSession. </param>
+		/// <param name="provider"> Algorithm provider. </param>
+		/// <param name="signature"> Algorithm for signing the hash. </param>
+		public YXN(IKN sender, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature)
+		{
+			this.groupExchange = true;
+			this.O = sender;
+			this.provider = provider;
+			this.ME = signature;
+		}
+
+		#endregion
+
+		#region properties
+
+		/// <summary>
+		/// Gets the shared key.
+		/// </summary>
+		/// <value> Shared key. </value>
+		public override byte[] SE
+		{
+			get { return sharedSecret; }
+		}
+
+
+		/// <summary>
+		/// Gets the exchange hash.
+		/// </summary>
+		/// <value> Exchange hash. </value>
+		public override byte[] QE
+		{
+			get { return exchangeHash; }
+		}
+
+		#endregion
+
+		#region methods
+
+		/// <summary>
+		/// Processes the SSH2 key exchange packets received.
+		/// </summary>
+		/// <param name="packetType"> Packet type. </param>
+		/// <param name="packet"> Packet payload. </param>
+		/// <returns> true, if there are more parts of the key exchange that are
+		/// supposed to be processed, false when the algorithm has finished. </returns>
+		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet)
+		{
+			if ((phase == 0) && (groupExchange))
+			{
+				// switch packet type
+				Rebex.Net.Protocols.Ssh.Packets.CFN replyType;
+				// Request types C and GE are answered with a J group packet, and FE is answered
+				// with KE. Any other type in this phase is fatal.
+				switch (packetType)
+				{
+					case Rebex.Net.Protocols.Ssh.Packets.CFN.C:
+					case Rebex.Net.Protocols.Ssh.Packets.CFN.GE:
+						{
+							replyType = Rebex.Net.Protocols.Ssh.Packets.CFN.J;
+							break;
+						}
+					case Rebex.Net.Protocols.Ssh.Packets.CFN.FE:
+						{
+							replyType = Rebex.Net.Protocols.Ssh.Packets.CFN.KE;
+							break;
+						}
+					default:
+						throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+				}
+
+				groupRequest = new Packets.FFN(packet, packetType);
+				// Walks the provider's sizes, keeping the last one within [ON, DN] and stopping at
+				// the first that reaches TN. For sizes {1024, 2048, 4096}, range 1024 to 8192 and
+				// TN 2048, the result is 2048.
+				int[] requestedSizes = provider.L();
+				int minSize = groupRequest.TN;
+				int index = 0;
+				for (int i = 0; i < requestedSizes.Length; i++)
+				{
+					int size = requestedSizes[i];
+					if ((groupRequest.ON <= size) && (size <= groupRequest.DN))
+					{
+						index = size;
+						if (index >= minSize)
+						{
+							break;
+						}
+					}
+				}
+
+				// index stays 0 when no offered size falls in the requested range; that, or a
+				// provider with no group of that size, ends the exchange.
+				if ((index == 0) || !provider.Q(index, out parameters))
+				{
+					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Requested key size is not supported.");
+				}
+
+				Rebex.Net.Protocols.Ssh.Packets.KFN reply = new Rebex.Net.Protocols.Ssh.Packets.KFN(parameters.P, parameters.G, replyType);
+				O.BG(reply);
+				// The group request is kept in groupRequest because its size fields go into the
+				// exchange hash later.
+				phase++;
+				return true;
+			}
+
+			// first phase
+			Rebex.Net.Protocols.Ssh.Packets.MFN dhInitPacket;
+			if (groupExchange)
+			{
+				if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.EE)
+					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+
+				dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.SFN(packet);
+			}
+			else
+			{
+				if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.C)
+					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+
+				dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.YFN(packet);
+			}
+
+
+			// compute the key
+			byte[] otherPublicKey, publicKey;
+			// The shared secret is stored on the instance here; OE below reads it, so this call
+			// must come first.
+			LE(dhInitPacket, out otherPublicKey, out publicKey);
+
+			// send the server host key
+			byte[] idKey = ME.U();
+
+			// compute the exchange hash
+			OE(idKey, otherPublicKey, publicKey);
+
+			// sign the exchange packet
+			byte[] signature = ME.I(QE);
+
+			Rebex.Net.Protocols.Ssh.Packets.UFN responsePacket;
+			if (groupExchange)
+			{
+				responsePacket = new Rebex.Net.Protocols.Ssh.Packets.QFN(idKey, publicKey, signature);
+			}
+			else
+			{
+				responsePacket = new Rebex.Net.Protocols.Ssh.Packets.IFN(idKey, publicKey, signature);
+			}
+
+			O.BG(responsePacket);
+			return false;
+		}
+
+		/// <summary>
+		/// Performs the Diffie-Hellman key negotiation and inicializes
+		/// the shared secret.
+		/// </summary>
+		/// <param name="initPacket"> The Diffie-Hellman init packet. </param>
+		/// <param name="otherPublicKey"> The public key of the other side. </param>
+		/// <param name="publicKey"> The local public key. </param>
+		protected void LE(Rebex.Net.Protocols.Ssh.Packets.MFN initPacket, out byte[] otherPublicKey, out byte[] publicKey)
+		{
+			using (Rebex.Security.Cryptography.AsymmetricKeyAlgorithm key = new AsymmetricKeyAlgorithm())
+			{
+				key.ImportKey(parameters);
+				otherPublicKey = initPacket.FN;
+				// The shared secret is derived before the local public key is exported; the
+				// temporary key pair is disposed when the block ends.
+				sharedSecret = key.ME(otherPublicKey);
+				publicKey = key.B();
+			}
+		}
+
+		/// <summary>
+		/// Computes the exchange hash.
+		/// </summary>
+		/// <param name="idKey"> The public host key. </param>
+		/// <param name="clientKey"> Client's DH key. </param>
+		/// <param name="serverKey"> Server's DH key. </param>
+		protected void OE(byte[] idKey, byte[] clientKey, byte[] serverKey)
+		{
+			// and compute exchange hash
+			Rebex.IO.YM hashWriter = new Rebex.IO.YM();
+			hashWriter.LE(this.M);
+			hashWriter.LE(this.U);
+			hashWriter.LE(this.I);
+			hashWriter.LE(this.Q);
+			hashWriter.LE(idKey);
+
+			if (groupExchange)
+			{
+				// When LN is set, the request carried only the preferred size, so the minimum and
+				// maximum are left out of the hash. Including them would make the hash differ from
+				// the client's.
+				if (!groupRequest.LN)
+				{
+					hashWriter.SE(groupRequest.ON);
+				}
+
+				hashWriter.SE(groupRequest.TN);
+
+				if (!groupRequest.LN)
+				{
+					hashWriter.SE(groupRequest.DN);
+				}
+
+				hashWriter.OE(parameters.P);
+				hashWriter.OE(parameters.G);
+			}
+
+			hashWriter.OE(clientKey);
+			hashWriter.OE(serverKey);
+			hashWriter.OE(sharedSecret);
+			exchangeHash = this.N.ComputeHash(hashWriter.C());
+		}
+
+
+		#endregion
+	}
+
+	/// <summary>
+	/// Diffie Hellman algorithm using SSPI authenticators.
+	/// </summary>
+	internal class UXN : YXN
+	{
+		#region members
+
+		/// <summary>
+		/// Null fields mark the state. otherPublicKey and publicKey are null before the GSS init;
+		/// hostKey is null until the init, after which it is an empty array.
+		/// </summary>
+		private byte[] otherPublicKey, publicKey, hostKey;
+
+		private Rebex.Security.Authentication.SspiAuthentication authentication;
+
+		#endregion
+
+		#region constructor
+
+		/// <summary>
+		/// Creates a new instance of Diffie-Hellman key-exchange
+		/// algorithm extended to use SSPI authenticators.
+		/// </summary>
+		/// <param name="owner"> Owner of the algorithm. </param>
+		/// <param name="sspi"> SSPI Authentication instance to use. </param>
+		/// <param name="provider"> Diffie-Hellman algorithm provider. </param>
+		/// <param name="signature"> Key-signature algorithm. </param>
+		/// <param name="minClientKeySize"> The minimum size of key on the client side. Specified
+		/// in bits. </param>
+		/// <remarks> The <code>sspi</code> authenticator does not have to be
+		/// initialized already. </remarks>
+		public UXN(IKN owner, ZHN sspi, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature, int minClientKeySize) : base(owner, provider, signature, minClientKeySize)
+		{
+			// Each instance takes its own authentication object from sspi.M().
+			authentication = sspi.M();
+		}
+
+		/// <summary>
+		/// Creates a new instance of Diffie-Hellman key-exchange
+		/// algorithm extended to use SSPI authenticators.
+		/// </summary>
+		/// <param name="owner"> Owner of the algorithm. </param>
+		/// <param name="sspi"> SSPI Authentication instance to use. </param>
+		/// <param name="provider"> Diffie-Hellman algorithm provider. </param>
+		/// <param name="signature"> Key-signature algorithm. </param>
+		/// <remarks> The <code>sspi</code> authenticator does not have to be
+		/// initialized already. </remarks>
+		public UXN(IKN owner, ZHN sspi, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature) : base(owner, provider, signature)
+		{
+			authentication = sspi.M();
+		}
+
+		#endregion
+
+		#region methods
+
+		/// <summary>
+		/// Processes the incoming packet and sends the response
+		/// produced by this algorithm.
+		/// </summary>
+		/// <param name="packetType"> Type of incoming packet. </param>
+		/// <param name="packet"> Packet payload. </param>
+		/// <returns> true, if there are more parts of the key exchange that are
+		/// supposed to be processed, false when the algorithm has finished. </returns>
+		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet)
+		{
+			try
+			{
+				byte[] response;
+				bool completed;
+				switch (packetType)
+				{
+					case Rebex.Net.Protocols.Ssh.Packets.CFN.C: // SSH_MSG_KEXGSS_INIT
+						{
+							// A second init after the keys already exist is rejected, so the DH
+							// step runs only once.
+							if (otherPublicKey != null || publicKey != null)
+							{
+								// received a packet in unexpected state
+								throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+							}
+
+							// An empty host key is used, so the exchange hash is computed with an
+							// empty host key field.
+							hostKey = new byte[0];
+							Rebex.Net.Protocols.Ssh.Packets.WFN req = new Rebex.Net.Protocols.Ssh.Packets.WFN(packet);
+							LE(req, out otherPublicKey, out publicKey);
+							response = authentication.GetNextMessage(req.JN, out completed);
+							break;
+						}
+
+					case Rebex.Net.Protocols.Ssh.Packets.CFN.J:
+						{
+							if ((otherPublicKey == null) || (publicKey == null) || (hostKey == null))
+							{
+								// received a packet in unexpected state
+								throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+							}
+
+							Rebex.Net.Protocols.Ssh.Packets.AFN continuePacket = new Rebex.Net.Protocols.Ssh.Packets.AFN(packet);
+							response = authentication.GetNextMessage(continuePacket.JN, out completed);
+							break;
+						}
+					case Rebex.Net.Protocols.Ssh.Packets.CFN.FE:
+						{
+							// The FE group request is handled by the base class, which also
+							// chooses the group and advances its phase.
+							return base.WE(packetType, packet);
+						}
+					default:
+						{
+							// received a packet in unexpected state
+							throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+						}
+				}
+
+				Rebex.Net.Protocols.Ssh.Packets.SHN responsePacket;
+				// When SSPI finishes, the exchange hash is computed and signed by the security
+				// context instead of a host key. Otherwise the token is sent in a continue packet
+				// and more rounds follow.
+				if (completed)
+				{
+					OE(hostKey, otherPublicKey, publicKey);
+					byte[] signature = authentication.MakeSignature(QE);
+					responsePacket = new Rebex.Net.Protocols.Ssh.Packets.LFN(publicKey, signature, response);
+				}
+				else
+				{
+					responsePacket = new Rebex.Net.Protocols.Ssh.Packets.AFN(response);
+				}
+
+				O.BG(responsePacket);
+				return !completed;
+			}
+			catch (Rebex.Security.Authentication.SspiException sspi)
+			{
+				string reason = "Error during SSPI key exchange. ";
+				this.O.VG(Rebex.LogLevel.Error, "{0} Exception: {1}", new object[]
+				{
+					reason, 
+					sspi
+				});
+
+				// Before the fatal exception, the peer is sent an OFN error packet carrying the
+				// reason.
+				this.O.BG(new Rebex.Net.Protocols.Ssh.Packets.OFN(0, 0, reason));
+
+				throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.B, reason);
+			}
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// Diffie-Hellman algorithm using elliptic curve cryptography.
+	/// </summary>
+	internal class IXN : NXN
+	{
+		#region members
+
+		private readonly PXN provider;
+		protected readonly IKN O;
+		protected readonly Rebex.Net.Protocols.Ssh.BHN ME;
+		private readonly string curveName;
+		private readonly int keySize;
+
+		private byte[] sharedSecret, exchangeHash;
+
+		#endregion
+
+		#region constructor
+
+		/// <summary>
+		/// Initializes a new instance of the key exchange algorithm for the server side.
+		/// </summary>
+		/// <param name="sender"> Parent cExSession. </param>
+		/// <param name="provider"> Algorithm provider. </param>
+		/// <param name="signature"> Algorithm for signing the hash. </param>
+		/// <param name="curveName"> Name of the elliptic curve. </param>
+		/// <param name="keySize"> Key size. </param>
+		public IXN(IKN sender, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature, string curveName, int keySize)
+		{
+			this.O = sender;
+			this.provider = provider;
+			this.ME = signature;
+			this.curveName = curveName;
+			this.keySize = keySize;
+		}
+
+		#endregion
+
+		#region properties
+
+		/// <summary>
+		/// Gets the shared key.
+		/// </summary>
+		/// <value> Shared key. </value>
+		public override byte[] SE
+		{
+			get { return sharedSecret; }
+		}
+
+
+		/// <summary>
+		/// Gets the exchange hash.
+		/// </summary>
+		/// <value> Exchange hash. </value>
+		public override byte[] QE
+		{
+			get { return exchangeHash; }
+		}
+
+		#endregion
+
+		#region methods
+
+		/// <summary>
+		/// Processes the SSH2 key exchange packets received.
+		/// </summary>
+		/// <param name="packetType"> Packet type. </param>
+		/// <param name="packet"> Packet payload. </param>
+		/// <returns> true, if there are more parts of the key exchange that are
+		/// supposed to be processed, false when the algorithm has finished. </returns>
+		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet)
+		{
+			// Elliptic-curve exchange takes a single round: one client init and one server reply,
+			// after which WE always returns false.
+			Rebex.Net.Protocols.Ssh.Packets.HFN dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.HFN(packet);
+
+			byte[] otherPublicKey, publicKey;
+			LE(dhInitPacket, out otherPublicKey, out publicKey);
+
+			// send the server host key
+			byte[] idKey = ME.U();
+
+			// compute the exchange hash
+			OE(idKey, otherPublicKey, publicKey);
+
+			// sign the exchange packet
+			byte[] signature = ME.I(QE);
+
+			Rebex.Net.Protocols.Ssh.Packets.XFN responsePacket;
+			responsePacket = new Rebex.Net.Protocols.Ssh.Packets.XFN(idKey, publicKey, signature);
+			O.BG(responsePacket);
+			return false;
+		}
+
+
+		/// <summary>
+		/// Performs the Diffie-Hellman key negotiation and inicializes
+		/// the shared secret.
+		/// </summary>
+		/// <param name="initPacket"> The Diffie-Hellman init packet. </param>
+		/// <param name="otherPublicKey"> The public key of the other side. </param>
+		/// <param name="publicKey"> The local public key. </param>
+		protected void LE(Rebex.Net.Protocols.Ssh.Packets.HFN initPacket, out byte[] otherPublicKey, out byte[] publicKey)
+		{
+			using (Rebex.Security.Cryptography.AsymmetricKeyAlgorithm key = new AsymmetricKeyAlgorithm())
+			{
+				// A new ephemeral key pair on the negotiated curve is generated for every
+				// exchange.
+				key.GenerateKey(AsymmetricKeyAlgorithmId.ECDH, curveName);
+				otherPublicKey = initPacket.QN();
+				publicKey = key.B();
+				sharedSecret = key.ME(otherPublicKey);
+			}
+		}
+
+		/// <summary>
+		/// Computes the exchange hash.
+		/// </summary>
+		/// <param name="idKey"> The public host key. </param>
+		/// <param name="clientKey"> Client's DH key. </param>
+		/// <param name="serverKey"> Server's DH key. </param>
+		protected void OE(byte[] idKey, byte[] clientKey, byte[] serverKey)
+		{
+			// and compute exchange hash
+			Rebex.IO.YM hashWriter = new Rebex.IO.YM();
+			hashWriter.LE(this.M);
+			hashWriter.LE(this.U);
+			hashWriter.LE(this.I);
+			hashWriter.LE(this.Q);
+			hashWriter.LE(idKey);
+			// Unlike the mpint-encoded DH values, both ECDH public keys are hashed with LE, the
+			// same string encoding used for the versions and host key; K is still written with OE.
+			hashWriter.LE(clientKey);
+			hashWriter.LE(serverKey);
+			hashWriter.OE(sharedSecret);
+			exchangeHash = this.N.ComputeHash(hashWriter.C());
+		}
+
+		#endregion
+	}
+
+	#endregion
+}

@@ -1,0 +1,108 @@
+using Rebex.Security.Cryptography;
+using System;
+using System.Text;
+using static cf;
+
+namespace grcdc;
+
+public class ServerUser
+{
+	private string name;
+
+	/// <summary>
+	/// Set only by the copy constructor, so GetOriginal returns the source for copies and the
+	/// object itself otherwise.
+	/// </summary>
+	private readonly ServerUser original;
+
+	private byte[] salt;
+
+	private byte[] passwordHash;
+
+	private const HashingAlgorithmId HashAlgorithm = HashingAlgorithmId.SHA256;
+
+	public string Name
+	{
+		get
+		{
+			return name;
+		}
+		private set
+		{
+			name = value;
+		}
+	}
+
+	internal ServerUser GetOriginal()
+	{
+		return original ?? this;
+	}
+
+	public ServerUser(string userName, string password)
+	{
+		if (userName == null)
+		{
+			throw new ArgumentNullException(cu(19917));
+		}
+		Name = userName;
+		// A null password leaves no hash, and CheckPassword then always returns false.
+		if (password != null)
+		{
+			SetPassword(password);
+		}
+	}
+
+	/// <summary>
+	/// The copy shares the salt and hash arrays with the source rather than cloning them.
+	/// </summary>
+	internal ServerUser(ServerUser source)
+	{
+		original = source;
+		Name = source.Name;
+		salt = source.salt;
+		passwordHash = source.passwordHash;
+	}
+
+	public void SetPassword(string password)
+	{
+		byte[] bytes = Encoding.UTF8.GetBytes(password);
+		using tlhek hmac = new tlhek(HashingAlgorithmId.SHA256);
+		// A fresh 64-byte salt on every call, so setting the same password twice gives different
+		// hashes.
+		salt = ammsg.hrzle(64);
+		hmac.yxkvb = vqpfl.boEr4;
+		hmac.jrfcb(salt);
+		passwordHash = hmac.znila(bytes);
+	}
+
+	public bool CheckPassword(string password)
+	{
+		if (password == null)
+		{
+			return false;
+		}
+		if (passwordHash == null)
+		{
+			return false;
+		}
+		byte[] bytes = Encoding.UTF8.GetBytes(password);
+		using tlhek hmac = new tlhek(HashingAlgorithmId.SHA256);
+		hmac.yxkvb = vqpfl.boEr4;
+		hmac.jrfcb(salt);
+		byte[] hash = hmac.znila(bytes);
+		// Stops at the first mismatch, so the time taken depends on how many leading bytes match.
+		for (int i = 0; i < hash.Length; i++)
+		{
+			if (passwordHash[i] != hash[i])
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	public override string ToString()
+	{
+		return Name;
+	}
+}

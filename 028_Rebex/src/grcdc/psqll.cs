@@ -1,0 +1,11 @@
+namespace grcdc
+{
+	/// <summary>
+	/// Two modes, passed to stzhq.bscbb.
+	/// </summary>
+	internal enum psqll
+	{
+		aenci,
+		cdkyd
+	}
+}

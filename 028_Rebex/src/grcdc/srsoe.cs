@@ -1,0 +1,11 @@
+namespace grcdc
+{
+	/// <summary>
+	/// Two values; jtgyx is the default.
+	/// </summary>
+	internal enum srsoe
+	{
+		jtgyx = 0,
+		vjdzw
+	}
+}

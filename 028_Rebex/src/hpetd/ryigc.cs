@@ -1,0 +1,50 @@
+namespace hpetd
+{
+    internal class ryigc
+    {
+        private readonly object syncRoot;
+
+        private Rebex.Net.Servers.Ftp.FtpState state;
+
+        public Rebex.Net.Servers.Ftp.FtpState iazpo => state;
+
+        /// <summary>
+        /// Relies on the numeric values of FtpState: every state with value 100 or above counts as
+        /// true here.
+        /// </summary>
+        public bool ieicm => (int)state >= 100;
+
+        public ryigc()
+        {
+            this.syncRoot = new object();
+            this.state = Rebex.Net.Servers.Ftp.FtpState.Initializing;
+        }
+
+        /// <summary>
+        /// Returns false when the transition is refused. Closed is final. Once Closing, only Closed
+        /// is accepted. Starting is allowed only from the state with value 0.
+        /// </summary>
+        public bool mubnd(Rebex.Net.Servers.Ftp.FtpState newState)
+        {
+            // The checks and the assignment share one lock so concurrent callers cannot both pass
+            // a check against the same old state.
+            lock (this.syncRoot)
+            {
+                if (this.state == Rebex.Net.Servers.Ftp.FtpState.Closed)
+                {
+                    return false;
+                }
+                if (this.state == Rebex.Net.Servers.Ftp.FtpState.Closing && newState != Rebex.Net.Servers.Ftp.FtpState.Closed)
+                {
+                    return false;
+                }
+                if (newState == Rebex.Net.Servers.Ftp.FtpState.Starting && this.state != 0)
+                {
+                    return false;
+                }
+                this.state = newState;
+            }
+            return true;
+        }
+    }
+}

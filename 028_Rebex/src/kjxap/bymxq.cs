@@ -1,0 +1,9 @@
+namespace kjxap
+{
+    internal enum bymxq
+    {
+        efkei,
+
+        qgowq
+    }
+}

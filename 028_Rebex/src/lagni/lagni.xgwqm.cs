@@ -1,0 +1,13 @@
+namespace lagni
+{
+	internal enum xgwqm
+	{
+		/// <summary>
+		/// Must stay 0: jzzfu compares ckuvb against the literal 0.
+		/// </summary>
+		ktncn = 0,
+		ofhyf,
+		sbchg,
+		klkfe
+	}
+}

@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+
+namespace wvwnv
+{
+    /// <summary>
+    /// A Stream adapter over a packet channel. Writes feed the channel's incoming side. Data the
+    /// channel sends is delivered straight into whichever Read is pending.
+    /// </summary>
+    internal class ChannelStream : Stream, udegh
+    {
+        private readonly izjmk channel;
+        private readonly string name;
+        private bool closed;
+        private ReadRequest readRequest;
+
+        public ChannelStream(izjmk channel, string name)
+        {
+            this.channel = channel;
+            this.name = name ?? "";
+            readRequest = new ReadRequest();
+        }
+
+        int udegh.mmgqm
+        {
+            get
+            {
+                return 0;
+            }
+        }
+
+        bool udegh.fmrzs
+        {
+            get
+            {
+                return closed;
+            }
+        }
+
+        int udegh.ulkao(byte[] p0, int p1, int p2)
+        {
+            if (closed)
+            {
+                throw new InvalidOperationException("Unable to send data over a closed channel.");
+            }
+            // With no read pending, this returns 0 and the sender keeps retrying.
+            return readRequest.Deliver(p0, p1, p2);
+        }
+
+        int udegh.wtuem(int p0, byte[] p1, int p2, int p3)
+        {
+            // Only data type -1 is accepted; any other value throws.
+            if (p0 != -1)
+            {
+                throw new InvalidOperationException("Unable to send this data type.");
+            }
+            if (closed)
+            {
+                throw new InvalidOperationException("Unable to send data over a closed channel.");
+            }
+            return readRequest.Deliver(p1, p2, p3);
+        }
+
+        void udegh.jnahd()
+        {
+        }
+
+        void udegh.tpiek(int? p0)
+        {
+            MarkClosed();
+        }
+
+        void udegh.bcyvb()
+        {
+            MarkClosed();
+        }
+
+        /// <summary>
+        /// Notifies the channel before marking the stream closed, so the channel's shutdown runs
+        /// first.
+        /// </summary>
+        public override void Close()
+        {
+            channel.zsgkp();
+            MarkClosed();
+        }
+
+        private void MarkClosed()
+        {
+            closed = true;
+            base.Close();
+        }
+
+        public override IAsyncResult BeginRead(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
+        {
+            readRequest.Begin(buffer, offset, count, callback, state);
+            return readRequest;
+        }
+
+        public override int EndRead(IAsyncResult asyncResult)
+        {
+            if (asyncResult != readRequest)
+            {
+                throw new InvalidOperationException("Invalid asynchronous request.");
+            }
+            return readRequest.End();
+        }
+
+        public override int Read(byte[] buffer, int offset, int count)
+        {
+            // A synchronous Read blocks until a single delivery arrives. It may return fewer bytes
+            // than requested.
+            BeginRead(buffer, offset, count, null, null);
+            return EndRead(readRequest);
+        }
+
+        public override void Write(byte[] buffer, int offset, int count)
+        {
+            channel.lmdvr(buffer, offset, count);
+        }
+
+        string udegh.trphk
+        {
+            get
+            {
+                return name;
+            }
+        }
+
+        public override bool CanRead
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public override bool CanSeek
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public override bool CanWrite
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        public override void Flush()
+        {
+        }
+
+        public override long Length
+        {
+            get
+            {
+                throw new NotSupportedException();
+            }
+        }
+
+        public override long Position
+        {
+            get
+            {
+                throw new NotSupportedException();
+            }
+            set
+            {
+                throw new NotSupportedException();
+            }
+        }
+
+        public override long Seek(long offset, SeekOrigin origin)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override void SetLength(long value)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using Rebex;
+using Rebex.Net.Protocols.Ssh;
+
+namespace wvwnv
+{
+	class SshUserAuthSuccess : vhsas
+	{
+		protected override void fwvqd(eqbcw dest)
+		{
+		}
+
+		public SshUserAuthSuccess()
+			: base(ggrgr.zkdcd)
+		{
+		}
+	}
+}

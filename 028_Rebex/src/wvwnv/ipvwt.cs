@@ -1,0 +1,13 @@
+using Rebex;
+
+namespace wvwnv
+{
+    /// <summary>
+    /// Two methods that return and transform byte arrays.
+    /// </summary>
+    internal interface ipvwt
+    {
+        byte[] fykrd();
+        byte[] pekjr(byte[] p0);
+    }
+}

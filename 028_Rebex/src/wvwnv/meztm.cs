@@ -1,0 +1,15 @@
+namespace wvwnv
+{
+    /// <summary>
+    /// Six sequential values starting at zero.
+    /// </summary>
+    internal enum meztm
+    {
+        ejcab,
+        edjnf,
+        xbqto,
+        hzkgq,
+        nwiqf,
+        klseg
+    }
+}

@@ -1,0 +1,11 @@
+namespace xaaom {
+	/// <summary>
+	/// Int-backed; Never is 0 and is the default.
+	/// </summary>
+	internal enum SendEventMode : int {
+		Never,
+		Always,
+		Buffered,
+		Indirect
+	}
+}

@@ -1,0 +1,9 @@
+namespace Rebex
+{
+	internal enum HSI
+	{
+		Q,
+		B,
+		W
+	}
+}

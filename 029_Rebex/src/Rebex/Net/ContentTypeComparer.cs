@@ -1,0 +1,77 @@
+using System;
+
+namespace Rebex.Net
+{
+    /// <summary>
+    /// Describes a value pair for comparison purposes.        
+    /// </summary>
+    internal struct ContentTypeComparer : IEquatable<ContentTypeComparer>
+    {
+        public ContentTypeComparer(BufferSegment<byte> actual, BufferSegment<byte> expected)
+        {
+            this = default;
+
+            if (actual.IsNull)
+            {
+                throw new ArgumentNullException(nameof(actual));
+            }
+
+            if (expected.IsNull)
+            {
+                throw new ArgumentNullException(nameof(expected));
+            }
+
+            Actual = actual;
+            Expected = expected;
+            IsComparer = true;
+        }
+
+        private bool isComparer;
+        public bool IsComparer
+        {
+            readonly get => isComparer;
+            private set => isComparer = value;
+        }
+
+        public byte Type => 4;
+
+        private BufferSegment<byte> actual;
+        public BufferSegment<byte> Actual
+        {
+            readonly get => actual;
+            private set => actual = value;
+        }
+
+        private BufferSegment<byte> expected;
+        public BufferSegment<byte> Expected
+        {
+            readonly get => expected;
+            private set => expected = value;
+        }
+
+        #region Comparison
+
+        public bool Equals(ContentTypeComparer other)
+        {
+            return IsComparer == other.IsComparer && Actual.Equals(other.Actual) && Expected.Equals(other.Expected);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is not null && obj is ContentTypeComparer comparer && Equals(comparer);
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                var hashCode = IsComparer.GetHashCode();
+                hashCode = (hashCode * 397) ^ Actual.GetHashCode();
+                hashCode = (hashCode * 397) ^ Expected.GetHashCode();
+                return hashCode;
+            }
+        }
+
+        #endregion Comparison
+    }
+}

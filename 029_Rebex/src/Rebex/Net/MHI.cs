@@ -1,0 +1,33 @@
+namespace Rebex.Net
+{
+	/// <summary>
+	/// Backed by a byte, so each value fits a single octet.
+	/// </summary>
+	internal enum MHI : byte
+	{
+		Q = 0x00,
+		B = 0x0a,
+		W = 0x14,
+		I = 0x15,
+		L = 0x16,
+		N = 0x1e,
+		V = 0x28,
+		U = 0x29,
+		M = 0x2a,
+		A = 0x2b,
+		T = 0x2c,
+		O = 0x2d,
+		R = 0x2e,
+		J = 0x2f,
+		Z = 0x30,
+		C = 0x31,
+		D = 0x32,
+		QB = 0x33,
+		BB = 0x3c,
+		WB = 0x46,
+		GB = 0x47,
+		IB = 0x50,
+		LB = 0x5a,
+		NB = 0x64
+	}
+}

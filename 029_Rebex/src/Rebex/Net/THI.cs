@@ -1,0 +1,9 @@
+namespace Rebex.Net
+{
+	internal enum THI
+	{
+		Q,
+		B,
+		W
+	}
+}

@@ -1,0 +1,10 @@
+namespace Rebex
+{
+	internal enum PSI
+	{
+		Q,
+		B,
+		W,
+		I
+	}
+}

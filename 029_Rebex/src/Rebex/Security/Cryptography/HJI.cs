@@ -1,0 +1,8 @@
+namespace Rebex.Security.Cryptography
+{
+	internal enum HJI
+	{
+		Q,
+		B
+	}
+}

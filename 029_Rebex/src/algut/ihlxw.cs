@@ -1,0 +1,11 @@
+using Rebex.Common;
+
+namespace algut;
+
+/// <summary>
+/// Exposes a single unsigned 64-bit value.
+/// </summary>
+internal interface ihlxw
+{
+	ulong kiyea {get;}
+}

@@ -1,0 +1,7 @@
+namespace belreno
+{
+    interface falpj
+    {
+        mtyfy<byte> rhoja(hhfvf package);
+    }
+}

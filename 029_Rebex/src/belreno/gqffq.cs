@@ -1,0 +1,14 @@
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace belreno
+{
+    interface gqffq
+    {
+        /// <summary>
+        /// The delegate returns bool?, so null is a third outcome besides true and false.
+        /// </summary>
+        Func<string, Task<bool?>> pvljz(out IDictionary<string, object> defaultArguments);
+    }
+}

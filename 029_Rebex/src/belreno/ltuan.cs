@@ -1,0 +1,11 @@
+using System;
+
+namespace belreno
+{
+    interface ltuan : IDisposable
+    {
+        bool sdqwv(mtyfy<byte> message);
+
+        bool xiyjn();
+    }
+}

@@ -1,0 +1,11 @@
+using Rebex.Net;
+
+namespace belreno
+{
+    interface okojo
+    {
+        bool rfbls();
+
+        tgbex lskko { get; }
+    }
+}

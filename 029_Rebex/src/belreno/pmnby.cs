@@ -1,0 +1,9 @@
+namespace belreno
+{
+    interface pmnby
+    {
+        byte[] pirzr();
+
+        byte[] eqnbl(byte[] data);
+    }
+}

@@ -1,0 +1,7 @@
+namespace ccwsx
+{
+	/// <summary>
+	/// Random adds padding of random length.
+	/// </summary>
+	internal enum PaddingPolicy : int { None = 0, Random = 1 }
+}

@@ -1,0 +1,7 @@
+namespace ccwsx
+{
+	/// <summary>
+	/// A general-purpose conversion delegate.
+	/// </summary>
+	internal delegate TOutput Mapping<TInput, TOutput>(TInput input);
+}

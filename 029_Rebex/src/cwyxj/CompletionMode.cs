@@ -1,0 +1,12 @@
+namespace cwyxj
+{
+    /// <summary>
+    /// Distinguishes no, partial and full completion.
+    /// </summary>
+    public enum CompletionMode
+  {
+    None,
+    Partial,
+    Full,
+  }
+}

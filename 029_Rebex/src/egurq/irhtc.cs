@@ -1,0 +1,12 @@
+namespace egurq
+{
+	internal interface irhtc
+	{
+		/// <summary>
+		/// oneow takes the same arguments plus an mfsqe value.
+		/// </summary>
+		rjtbw<ujxbk> myzjv(rncag<byte> p0, eojec p1, kytnk<kkzwa> p2, mrqpf p3);
+
+		rjtbw<ujxbk> oneow(rncag<byte> p0, eojec p1, mfsqe p2, kytnk<kkzwa> p3, mrqpf p4);
+	}
+}

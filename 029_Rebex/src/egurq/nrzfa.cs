@@ -1,0 +1,10 @@
+namespace egurq
+{
+	/// <summary>
+	/// Sole member, value 0.
+	/// </summary>
+	internal enum nrzfa : byte
+	{
+		idobg
+	}
+}

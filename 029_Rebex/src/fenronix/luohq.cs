@@ -1,0 +1,9 @@
+namespace fenronix
+{
+    internal interface luohq : axtob
+    {
+        uiwhe qizvd { get; }
+
+        int ggons { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace fenronix
+{
+    internal interface ngtpe : knqah, ouwwd, IDisposable, txhlu
+    {
+        qjegj<Guid, zbhub> bgyib { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace fenronix
+{
+    internal interface oynsr : hjvsj, pcabk, IDisposable
+    {
+        void axies(hseno handler);
+    }
+}

@@ -1,0 +1,6 @@
+using System;
+
+namespace fenronix
+{
+    internal delegate bool qgsrx(mmidg log, int sessionObjectId, Exception error);
+}

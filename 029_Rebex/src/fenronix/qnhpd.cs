@@ -1,0 +1,7 @@
+namespace fenronix
+{
+    internal interface qnhpd : tnmff
+    {
+        ulong jilsh();
+    }
+}

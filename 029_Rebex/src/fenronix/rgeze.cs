@@ -1,0 +1,9 @@
+namespace fenronix
+{
+    internal interface rgeze
+    {
+        exdps qxsjx(object state);
+
+        exdps ingkg();
+    }
+}

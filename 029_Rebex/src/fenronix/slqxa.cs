@@ -1,0 +1,11 @@
+using System;
+
+namespace fenronix
+{
+    internal interface slqxa : IDisposable
+    {
+        bool rpufv();
+
+        bool aotrx(xmfen<byte> buffer);
+    }
+}

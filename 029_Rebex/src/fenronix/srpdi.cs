@@ -1,0 +1,7 @@
+namespace fenronix
+{
+    internal interface srpdi : wnftk
+    {
+        ulong mdfyy();
+    }
+}

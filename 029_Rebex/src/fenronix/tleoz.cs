@@ -1,0 +1,7 @@
+namespace fenronix
+{
+    internal interface tleoz
+    {
+        xmfen<byte> ngcmr(umcae package);
+    }
+}

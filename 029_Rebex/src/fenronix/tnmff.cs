@@ -1,0 +1,7 @@
+namespace fenronix
+{
+    internal interface tnmff
+    {
+        ulong rprbp { get; }
+    }
+}

@@ -1,0 +1,6 @@
+using System.Net;
+
+namespace fenronix
+{
+    internal delegate taqgv<mgctu> ucmxa(EndPoint targetEndPoint);
+}

@@ -1,0 +1,9 @@
+namespace fenronix
+{
+    internal interface urgmf
+    {
+        byte[] pcqiw();
+
+        byte[] ibozv(byte[] remotePublicKey);
+    }
+}

@@ -1,0 +1,9 @@
+namespace fenronix
+{
+    internal enum wciov
+    {
+        teoak = 0,
+        amqwp,
+        sdahj,
+    }
+}

@@ -1,0 +1,7 @@
+namespace fenronix
+{
+    internal interface wnftk
+    {
+        ulong kammy { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace fenronix
+{
+    internal interface yakwc : IDisposable
+    {
+        void mugpw(oftnh packet);
+
+        oftnh sbily(xmfen<byte> data);
+    }
+}

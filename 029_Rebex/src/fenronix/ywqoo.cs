@@ -1,0 +1,58 @@
+namespace fenronix
+{
+    /// <summary>
+    /// Like lyzxr, this enum has repeated values: 30, 31, 60 and 61 each carry several names.
+    /// Enum.ToString picks only one of them.
+    /// </summary>
+    internal enum ywqoo : byte
+    {
+        rezcg = 1,
+        syton = 2,
+        otgvr = 3,
+        hvxzt = 4,
+        uruzh = 5,
+        nqiui = 6,
+        xkcai = 7,
+        dwdaq = 20,
+        ucobk = 21,
+        gwkeh = 30,
+        ofchn = 31,
+        ashzr = 30,
+        nhjhi = 31,
+        rgwkf = 32,
+        vddxu = 33,
+        dehzk = 34,
+        dtpyy = 30,
+        ezoit = 31,
+        thvqt = 30,
+        jdzcb = 31,
+        cqetv = 50,
+        hfubv = 51,
+        qousn = 52,
+        qbxig = 53,
+        bnovh = 60,
+        vvxpw = 60,
+        wfouw = 60,
+        qzpin = 61,
+        guaar = 60,
+        foppm = 61,
+        gjfgy = 63,
+        rtqop = 64,
+        dazlh = 65,
+        xatyp = 66,
+        fwzkx = 80,
+        kpieo = 81,
+        lgyak = 82,
+        hofne = 90,
+        ivsiz = 91,
+        wrjrb = 92,
+        aqpim = 93,
+        qyied = 94,
+        gsymi = 95,
+        kwebq = 96,
+        rzbzz = 97,
+        lhaeh = 98,
+        cyamr = 99,
+        yjunr = 100,
+    }
+}

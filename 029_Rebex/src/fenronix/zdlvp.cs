@@ -1,0 +1,9 @@
+namespace fenronix
+{
+    internal interface zdlvp
+    {
+        taqgv<int> dkdva();
+
+        string vjnvt { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace fenronix
+{
+    internal interface zkhaj : ivghh, pcabk, IDisposable
+    {
+        void vmcmq(hseno handler);
+    }
+}

@@ -1,0 +1,56 @@
+namespace giecv
+{
+/// <summary>
+/// Several names share one value (30, 31, 60, 61). A switch cannot have two cases for these, and
+/// ToString returns only one name.
+/// </summary>
+internal enum MessageCode : byte
+{
+   Code1 =  1 ,
+   Code2 = 2 ,
+   Code3 = 3 ,
+   Code4 = 4 ,
+   Code5 = 5 ,
+   Code6 = 6 ,
+   Code7 = 7 ,
+   Code20 = 20 ,
+   Code21 = 21 ,
+   Code30 = 30 ,
+   Code31 = 31 ,
+   Code30B =  30 ,
+   Code31B = 31 ,
+   Code32 = 32 ,
+   Code33 = 33 ,
+   Code34 = 34 ,
+   Code30C =  30 ,
+   Code31C = 31 ,
+   Code50 = 50 ,
+   Code51 = 51 ,
+   Code52 = 52 ,
+   Code53 = 53 ,
+   Code60 =  60 ,
+   Code60B = 60 ,
+   Code60C = 60 ,
+   Code61 = 61 ,
+   Code60D =  60 ,
+   Code61B =  61 ,
+   Code63 = 63 ,
+   Code64 = 64 ,
+   Code65 = 65 ,
+   Code66 = 66 ,
+   Code80 = 80 ,
+   Code81 =  81 ,
+   Code82 =  82 ,
+   Code90 =  90 ,
+   Code91 =  91 ,
+   Code92 =  92 ,
+   Code93 =  93 ,
+   Code94 =  94 ,
+   Code95 =  95 ,
+   Code96 =  96 ,
+   Code97 =  97 ,
+   Code98 =  98 ,
+   Code99 =  99 ,
+   Code100 =  100 ,
+}
+}

@@ -1,0 +1,6 @@
+namespace gjgit
+{
+    internal partial class qcrfv : rcgbz
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace gnyis;
+
+/// <summary>
+/// Message handler that exposes the parsed response and its status code.
+/// </summary>
+interface IResponseHandler : IMessageHandler
+{
+	capql Response { get; }
+	int StatusCode { get; }
+}

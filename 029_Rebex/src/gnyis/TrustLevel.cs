@@ -1,0 +1,11 @@
+namespace gnyis;
+
+/// <summary>
+/// Ordered trust grades from None to Full.
+/// </summary>
+enum TrustLevel
+{
+    None = 0,
+    Partial = 1,
+    Full = 2
+}

@@ -1,0 +1,24 @@
+using Rebex;
+using Rebex.Security.Cryptography;
+using Rebex.Net;
+
+namespace idwzl
+{
+	/// <summary>
+	/// The LogWriter property can be both read and written, so callers may swap the writer after
+	/// the authenticator is created.
+	/// </summary>
+	internal interface IAuthenticator
+	{
+
+		AuthenticationState State { get; }
+
+		string MethodName { get; }
+
+		uasit Authenticate(hyohg request);
+
+		uasit Cancel();
+
+		ILogWriter LogWriter { get; set; }
+	}
+}

@@ -1,0 +1,13 @@
+namespace idwzl
+{
+	/// <summary>
+	/// WaitAsync produces an int result, and Description gives a text label for the operation.
+	/// </summary>
+	internal interface IPendingOperation
+	{
+
+		uybxl<int> WaitAsync();
+
+		string Description { get; }
+	}
+}

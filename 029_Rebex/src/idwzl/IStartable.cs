@@ -1,0 +1,13 @@
+namespace idwzl
+{
+	/// <summary>
+	/// Start takes a caller-supplied state object.
+	/// </summary>
+	internal interface IStartable
+	{
+
+		uasit Start(object state);
+
+		uasit Stop();
+	}
+}

@@ -1,0 +1,15 @@
+namespace idwzl
+{
+	/// <summary>
+	/// Peek is listed as its own mode, alongside Blocking and NonBlocking.
+	/// </summary>
+	internal enum ReadMode
+	{
+
+		Blocking,
+
+		NonBlocking,
+
+		Peek,
+	}
+}

@@ -1,0 +1,110 @@
+using System;
+using System.IO;
+
+namespace idwzl {
+
+	internal partial class zwqil : mpfzv, rcyyr, yvszf, mxpya, IDisposable, dfofa
+	{
+		/// <summary>
+		/// The wrapped stream's Begin/End pair is adapted into an awaitable task, with dtqeb
+		/// completing the read.
+		/// </summary>
+		public async uybxl<int> sphyy(ArraySegment<byte> buffer)
+		{
+			kwxpd.mwmcd();
+			uybxl<int> readTask = dwxsl.cvjqt<int>(callback => vmzav.BeginRead(buffer.Array, buffer.Offset, buffer.Count, callback, null), dtqeb);
+			return await cibgh.gkcfi<int>(readTask, false);
+		}
+
+		public async uybxl<int> cfgwv(ArraySegment<byte> buffer)
+		{
+			kwxpd.mwmcd();
+			kwxpd.lkqdq();
+			uybxl<bcxzt> writeTask = dwxsl.cvjqt<bcxzt>(callback => vmzav.BeginWrite(buffer.Array, buffer.Offset, buffer.Count, callback, null), uwejj);
+			await cibgh.gkcfi<bcxzt>(writeTask, false);
+			// The End callback yields only a marker, so a completed write is reported as the whole
+			// segment being written.
+			return buffer.Count;
+		}
+
+		public async uasit ewzeg()
+		{
+			kwxpd.mwmcd();
+			kwxpd.lkqdq();
+			await cibgh.qxheh(kwxpd.afzos(), false);
+		}
+
+		public async uasit fjvuz()
+		{
+			await cibgh.qxheh(CloseAsync(), false);
+		}
+
+		public void Dispose()
+		{
+			// Dispose runs the same close path as fjvuz.
+			cibgh.ormnz(this.fjvuz()).jzikp();
+		}
+
+		protected virtual void hpeur(bool disposing)
+		{
+			if (disposing && this.vmzav != null)
+			{
+				this.vmzav.Dispose();
+				this.vmzav = null;
+			}
+		}
+
+		private async uasit CloseAsync()
+		{
+			try
+			{
+				// Flush runs before release so buffered data reaches the stream before it is
+				// disposed. A failure in either step is swallowed, so closing never throws.
+				await cibgh.qxheh(ogjhp.dkova(new Func<uasit>(ewzeg)), false);
+				await cibgh.qxheh(ogjhp.dkova(new Func<uasit>(ReleaseExclusiveAsync)), false);
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		private async uasit ReleaseStreamAsync()
+		{
+			if (this.disposed)
+			{
+				await cibgh.qxheh(dwxsl.jtzzd, false);
+			}
+			// Repeating this is harmless: hpeur nulls vmzav after disposing it, so a second pass
+			// finds nothing to dispose.
+			this.hpeur(true);
+			this.disposed = true;
+		}
+
+		private bcxzt vrolb(IAsyncResult result)
+		{
+			this.vmzav.EndWrite(result);
+			// EndWrite produces no value, so a marker is returned to fit the typed task helper.
+			return bcxzt.wleup;
+		}
+
+		private uasit ReleaseExclusiveAsync()
+		{
+			return this.kwxpd.pbrvg(new Func<uasit>(ReleaseAsync));
+		}
+
+		private async uasit ReleaseAsync()
+		{
+			await cibgh.qxheh(ReleaseStreamAsync(), false);
+		}
+
+		private Stream vmzav;
+
+		private readonly nbyqf<zwqil> kwxpd;
+
+		private readonly Func<IAsyncResult, int> dtqeb;
+
+		private readonly Func<IAsyncResult, bcxzt> uwejj;
+
+		private bool disposed = false;
+	}
+}

@@ -1,0 +1,8 @@
+namespace ipksn
+{
+	internal interface eihuy
+	{
+		amlje<Rebex.Net.ISocket> gigzl { get; }
+		amlje<System.Net.Sockets.Socket> zxvmk { get; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace ipksn
+{
+	internal interface erjql
+	{
+		nbiiz<byte> kjsrr();
+		bool tvrzw { get; }
+		long zolfk { get; }
+		bool ephgc { get; }
+	}
+}

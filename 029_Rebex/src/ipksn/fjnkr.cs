@@ -1,0 +1,13 @@
+namespace ipksn
+{
+	internal enum fjnkr
+	{
+		wkbfz = 0,
+		hlyfv,
+		lvlfs,
+		sdrfd,
+		biyhd,
+		dcfzm,
+		hknsp
+	}
+}

@@ -1,0 +1,13 @@
+namespace ipksn
+{
+	/// <summary>
+	/// Status flags.
+	/// </summary>
+	internal enum fyhmq
+	{
+		jjdpr,
+		ujaqu,
+		ewekv,
+		xcrfg
+	}
+}

@@ -1,0 +1,9 @@
+namespace ipksn
+{
+	internal enum hsoua
+	{
+		qzaeg,
+		ymfmk,
+		sszgv
+	}
+}

@@ -1,0 +1,9 @@
+namespace ipksn
+{
+	internal enum hubox : byte
+	{
+		ecdoi,
+		felnj,
+		dxuoy
+	}
+}

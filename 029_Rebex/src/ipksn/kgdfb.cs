@@ -1,0 +1,8 @@
+namespace ipksn
+{
+	internal enum kgdfb : byte
+	{
+		cgivg,
+		rxmvs
+	}
+}

@@ -1,0 +1,13 @@
+namespace ipksn
+{
+	/// <summary>
+	/// Represents a container that knows how to calculate another size.
+	/// </summary>
+	internal interface kowrz
+	{
+		ulong wdljz
+		{
+			get;
+		}
+	}
+}

@@ -1,0 +1,7 @@
+namespace ipksn
+{
+	internal interface krwkv : fxovz, System.IDisposable
+	{
+		fouyj<Rebex.Security.Certificates.DistinguishedName> wkdeq(dwkrj p0);
+	}
+}

@@ -1,0 +1,7 @@
+namespace ipksn
+{
+	internal interface mftde
+	{
+		void idnch(qndql p0);
+	}
+}

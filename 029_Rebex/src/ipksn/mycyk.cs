@@ -1,0 +1,7 @@
+namespace ipksn
+{
+	internal enum mycyk : byte
+	{
+		ukowf
+	}
+}

@@ -1,0 +1,8 @@
+namespace ipksn
+{
+	internal interface noeju
+	{
+		bool roigt();
+		Rebex.Net.ISocket Socket { get; }
+	}
+}

@@ -1,0 +1,12 @@
+namespace ipksn
+{
+	/// <summary>
+	/// Provides a cryptographic service that takes the group generator value and a secret
+	/// mpint and computes a Diffie-Hellman public key.
+	/// </summary>
+	internal interface noqoi
+	{
+		byte[] lgmsb();
+		byte[] weysk(byte[] p0);
+	}
+}

@@ -1,0 +1,9 @@
+namespace ipksn
+{
+	internal enum olbss
+	{
+		notjd,
+		ztcoo,
+		bsafp
+	}
+}

@@ -1,0 +1,12 @@
+namespace ipksn
+{
+	internal enum pusku
+	{
+		ipdax,
+		zvgiv,
+		ascdl,
+		cacwl,
+		pksdp,
+		rmclb
+	}
+}

@@ -1,0 +1,35 @@
+namespace ipksn
+{
+	/// <summary>
+	/// Provides support for lifecycle management and interaction with the transport layer.
+	/// </summary>
+	internal interface qsjqj
+	{
+		void sbwim(System.Net.Sockets.Socket p0);
+		System.Threading.Tasks.Task fqcdm(System.Net.Sockets.Socket p0);
+		
+		/// <summary>
+		/// Writes a detailed message to the log
+		/// </summary>
+		/// <param name="level">
+		/// Log level the message should appear as
+		/// </param>
+		/// <param name="message">
+		/// Informational message to write to the log
+		/// </param>
+		/// <param name="ex">
+		/// Exception to include in the log
+		/// </param>
+		///
+		/// <returns>
+		/// none
+		/// </returns>
+		///
+		/// <remarks>
+		/// This method is typically used for internal logging.
+		///
+		/// If an exception info is specified, it is printed out after the message.
+		/// </remarks>
+		void pikwx(Rebex.LogLevel p0, string p1, System.Exception p2);
+	}
+}

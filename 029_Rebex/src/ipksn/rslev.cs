@@ -1,0 +1,9 @@
+namespace ipksn
+{
+	internal enum rslev
+	{
+		phhas,
+		jiboj,
+		bvyam
+	}
+}

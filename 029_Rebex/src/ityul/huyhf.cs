@@ -1,0 +1,11 @@
+namespace ityul
+{
+    /// <summary>
+    /// Binary choice; 0 is the default.
+    /// </summary>
+    internal enum huyhf : int
+    {
+        ivjwa = 0,
+        yqbgf = 1
+    }
+}

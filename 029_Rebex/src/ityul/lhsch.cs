@@ -1,0 +1,11 @@
+namespace ityul
+{
+    /// <summary>
+    /// Produces a byte array, with or without input data.
+    /// </summary>
+    internal interface lhsch
+    {
+        byte[] gwjjt();
+        byte[] oizzz(byte[] data);
+    }
+}

@@ -1,0 +1,12 @@
+using Rebex.Net;
+
+namespace ityul
+{
+    /// <summary>
+    /// Adds a ulong method on top of the ulong property it inherits.
+    /// </summary>
+    internal interface mfhzp : pabwp
+    {
+        ulong ejlth();
+    }
+}

@@ -1,0 +1,17 @@
+using Rebex;
+using Rebex.Net;
+using Rebex.Security.Certificates;
+using Rebex.Security.Cryptography;
+
+namespace ityul
+{
+    /// <summary>
+    /// Supplies a name, a string and an SSH private key.
+    /// </summary>
+    internal interface nhtgi
+    {
+        string cyewv { get; }
+        string yqdhr();
+        SshPrivateKey xense();
+    }
+}

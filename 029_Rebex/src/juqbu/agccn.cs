@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    interface agccn : 
+        jthaf
+    {
+        void luwhq(nxuth p0);
+    }
+}

@@ -1,0 +1,9 @@
+namespace juqbu
+{
+    enum ageti
+    {
+        ibpec = 0,
+        dnlup = 1,
+        taxjy = 2,
+    }
+}

@@ -1,0 +1,9 @@
+namespace juqbu
+{
+    enum alewa
+    {
+        opxan = 0,
+        yqdcx = 1,
+        bvpzq = 2,
+    }
+}

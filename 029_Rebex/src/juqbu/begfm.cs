@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    interface begfm
+    {
+        bool wmmeq();
+        wtmgk pqzvh { get; }
+    }
+}

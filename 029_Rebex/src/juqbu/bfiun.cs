@@ -1,0 +1,9 @@
+namespace juqbu
+{
+    enum bfiun
+    {
+        mioqp = 0,
+        stvmn = 1,
+        rksyg = 2,
+    }
+}

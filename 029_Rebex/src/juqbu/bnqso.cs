@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    enum bnqso : byte
+    {
+        jyflc = 0,
+        fqyur = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace juqbu
+{
+    public interface brmgg
+    {
+        wtmgk abaox();
+    }
+}

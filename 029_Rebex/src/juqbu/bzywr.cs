@@ -1,0 +1,11 @@
+using System;
+
+namespace juqbu
+{
+    interface bzywr :
+        zkngz,
+        IDisposable
+    {
+        zwdyg<cgrls> kward(drjnq p0);
+    }
+}

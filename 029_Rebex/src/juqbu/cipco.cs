@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    interface cipco :
+        xenwb
+    {
+        ulong zkbkg();
+    }
+}

@@ -1,0 +1,10 @@
+namespace juqbu
+{
+    enum cpepi : byte
+    {
+        oxqbh = 20,
+        omruj = 21,
+        nvbpw = 22,
+        qvabo = 23,
+    }
+}

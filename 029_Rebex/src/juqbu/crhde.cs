@@ -1,0 +1,11 @@
+using System;
+
+namespace juqbu
+{
+    [Flags]
+    enum crhde
+    {
+        mqtty = 0,
+        vxbqg = 1,
+    }
+}

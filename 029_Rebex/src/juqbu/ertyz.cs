@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    enum ertyz
+    {
+        mgezz = 0,
+        xfvdr = 1,
+    }
+}

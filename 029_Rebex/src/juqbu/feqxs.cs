@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    interface feqxs :
+        vyded
+    {
+        ulong ilkro();
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace juqbu
+{
+    interface fogsu :
+        IDisposable
+    {
+        cgoct hxfot(zwdyg<byte> p0, tkhyj p1);
+    }
+}

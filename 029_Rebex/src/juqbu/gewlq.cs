@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    enum gewlq : byte
+    {
+        ouxwd = 0,
+        tsjbj = 1,
+    }
+}

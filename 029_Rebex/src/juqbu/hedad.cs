@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    public enum hedad
+    {
+        rjeet = 0x0001,
+        wpmni = 0x0002,
+    }
+}

@@ -1,0 +1,9 @@
+namespace juqbu
+{
+    enum hhqhn : byte
+    {
+        bgbbp = 1,
+        sflyd = 3,
+        tngzw = 4,
+    }
+}

@@ -1,0 +1,9 @@
+namespace juqbu
+{
+    enum jbhuh
+    {
+        secgm = 0,
+        plvbq = 1,
+        igxkt = 2,
+    }
+}

@@ -1,0 +1,7 @@
+using System.Net;
+using System.Threading;
+
+namespace juqbu
+{
+    delegate kaobw jdzdt(EndPoint remoteEndPoint, CancellationToken ct);
+}

@@ -1,0 +1,9 @@
+namespace juqbu
+{
+    enum jkyrs
+    {
+        dprip = 0,
+        qtknh = 2,
+        qdogl = 4,
+    }
+}

@@ -1,0 +1,8 @@
+namespace juqbu
+{
+    interface krdeg :
+        jthaf
+    {
+        void ehgwh(beazb p0);
+    }
+}

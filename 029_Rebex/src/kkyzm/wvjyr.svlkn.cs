@@ -1,0 +1,67 @@
+using System;
+using System.IO;
+
+namespace kkyzm
+{
+
+    /// <summary>
+    /// MemoryStream that exposes its underlying buffer, for indexing and for dropping consumed
+    /// bytes.
+    /// </summary>
+    internal class wvjyr : MemoryStream
+    {
+        public wvjyr()
+        {
+        }
+        public wvjyr(int capacity) : base(capacity)
+        {
+        }
+        public byte this[int index]
+        {
+            get
+            {
+                // The indexer reads the raw buffer without checking Length, so an index past
+                // Length can return stale bytes.
+                return this.GetBuffer()[index];
+            }
+        }
+        /// <summary>
+        /// Removes count bytes from the front and shifts the rest down; for example, with Length 10
+        /// and count 4, 6 bytes remain. The position is not adjusted.
+        /// </summary>
+        public void ggife(int count)
+        {
+            if (count < 0) throw new ArgumentException();
+            if (count > this.Length) throw new ArgumentException();
+            int num = checked((int)this.Length - count);
+            if (num > 0)
+            {
+                byte[] array = this.GetBuffer();
+                Array.Copy(array, count, array, 0, num);
+                this.SetLength(checked(num));
+                return;
+            }
+            this.SetLength(0L);
+        }
+        public byte[] gxwzh(int offset, int count)
+        {
+            checked
+            {
+                // Only the end is checked against Length; a negative offset or count fails inside
+                // Array.Copy or the array allocation.
+                if (offset + count > this.Length)
+                {
+                    throw new ArgumentException();
+                }
+                byte[] buffer = this.GetBuffer();
+                byte[] array = new byte[count];
+                Array.Copy(buffer, offset, array, 0, count);
+                return array;
+            }
+        }
+        public void evakj()
+        {
+            this.SetLength(0L);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace lagni
+{
+	/// <summary>
+	/// Exposes a single unsigned 64-bit value.
+	/// </summary>
+	internal interface wrojs
+	{
+		ulong Value { get; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace ndnmx
+{
+	/// <summary>
+	/// Implementers receive each incoming pjdym item through Handle.
+	/// </summary>
+	internal interface IItemHandler
+	{
+		void Handle(pjdym item);
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+
+namespace njybm {
+	/// <summary>
+	/// TLS alert description codes as one byte each. The numbers are fixed by the protocol, and the
+	/// gaps between them are intended.
+	/// </summary>
+	internal enum AlertDescription : System.Byte {
+		CloseNotify = 0,
+		UnexpectedMessage = 10,
+		BadRecordMac = 20,
+		RecordOverflow = 22,
+		HandshakeFailure = 40,
+		BadCertificate = 42,
+		UnsupportedCertificate = 43,
+		CertificateRevoked = 44,
+		CertificateExpired = 45,
+		CertificateUnknown = 46,
+		IllegalParameter = 47,
+		UnknownCa = 48,
+		AccessDenied = 49,
+		DecodeError = 50,
+		DecryptError = 51,
+		ProtocolVersion = 70,
+		InsufficientSecurity = 71,
+		InternalError = 80,
+		InappropriateFallback = 86,
+		UserCanceled = 90,
+		/// <summary>
+		/// The values from 109 upward come from extensions and TLS 1.3.
+		/// </summary>
+		MissingExtension = 109,
+		UnsupportedExtension = 110,
+		UnrecognizedName = 112,
+		BadCertificateStatusResponse = 113,
+		UnknownPskIdentity = 115,
+		CertificateRequired = 116,
+		NoApplicationProtocol = 120
+	}
+}

@@ -1,0 +1,13 @@
+namespace njybm {
+    /// <summary>
+    /// Members are numbered 0 through 5 without gaps.
+    /// </summary>
+    internal enum PhaseKind : int {
+        Value0 = 0,
+        Value1 = 1,
+        Value2 = 2,
+        Value3 = 3,
+        Value4 = 4,
+        Value5 = 5,
+    }
+}

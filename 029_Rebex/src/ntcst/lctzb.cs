@@ -1,0 +1,15 @@
+using System;
+#nullable enable
+
+namespace ntcst {
+/// <summary>
+/// Implicit values 0, 1 and 2; reordering members changes them.
+/// </summary>
+internal enum lctzb : System.Int32 
+{
+zutnu,
+wanbh,
+hbaqn,
+}
+
+}

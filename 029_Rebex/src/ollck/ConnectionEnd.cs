@@ -1,0 +1,11 @@
+namespace ollck;
+
+/// <summary>
+/// Client is 0, the default value.
+/// </summary>
+internal enum ConnectionEnd
+{
+	Client,
+
+	Server
+}

@@ -1,0 +1,25 @@
+namespace ollck;
+
+/// <summary>
+/// Byte-sized pipeline stages in order. None is the default value.
+/// </summary>
+internal enum ProcessingStep : byte
+{
+	None,
+
+	Receive,
+
+	Parse,
+
+	Validate,
+
+	Process,
+
+	Respond,
+
+	Send,
+
+	Flush,
+
+	Done
+}

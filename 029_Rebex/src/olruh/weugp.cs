@@ -1,0 +1,1 @@
+namespace olruh { internal interface IItemMatcher{bool Matches(jcftg p0,jcftg p1,oaeeh p2);bool MatchesEntries(ngacz p0,ngacz p1,oaeeh p2);bool MatchesEntriesWithOptions(ngacz p0,ngacz p1,jyvcd p2); } }

@@ -1,0 +1,2 @@
+using System;
+namespace olruh { internal interface ITls13CipherFactory:smrqp, System.IDisposable {IRecordEncryptor CreateEncryptor(Rebex.Net.Tls13.StandardCipherSuite p0,dldtn p1,ejyyf p2);IRecordEncryptor CreateEncryptor(Rebex.Net.Tls13.StandardCipherSuite p0,dldtn p1);emvdy CreateDecryptor(Rebex.Net.Tls13.StandardCipherSuite p0,dldtn p1,ejyyf p2);emvdy CreateDecryptor(Rebex.Net.Tls13.StandardCipherSuite p0,dldtn p1); } }

@@ -1,0 +1,1 @@
+namespace olruh { internal static class SshExtendedDataModes { public const Rebex.Net.SshChannelExtendedDataMode Primary=(Rebex.Net.SshChannelExtendedDataMode)2; public const Rebex.Net.SshChannelExtendedDataMode Secondary=(Rebex.Net.SshChannelExtendedDataMode)42; } }

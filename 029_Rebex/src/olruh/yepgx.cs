@@ -1,0 +1,1 @@
+namespace olruh { internal delegate System.Threading.Tasks.Task<fklxq>ConnectHandler(System.Net.EndPoint targetEndPoint); }

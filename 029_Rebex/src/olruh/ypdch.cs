@@ -1,0 +1,1 @@
+namespace olruh { internal interface IAsyncValueSource{System.Threading.Tasks.Task<int>ReadAsync();string Name {get;} } }

@@ -1,0 +1,2 @@
+using System;
+namespace olruh { internal interface ITls13RecordCipherFactory:smrqp, System.IDisposable {poide CreateRecordWriter(Rebex.Net.Tls13.StandardCipherSuite p0,dldtn p1,ejyyf p2);poide CreateRecordWriter(Rebex.Net.Tls13.StandardCipherSuite p0,dldtn p1);sepbf CreateRecordReader(Rebex.Net.Tls13.StandardCipherSuite p0,dldtn p1,ejyyf p2);sepbf CreateRecordReader(Rebex.Net.Tls13.StandardCipherSuite p0,dldtn p1); } }

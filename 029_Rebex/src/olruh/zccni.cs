@@ -1,0 +1,1 @@
+namespace olruh { internal interface IEventSink{void Handle(jvnkx p0); } }

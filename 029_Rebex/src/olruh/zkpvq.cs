@@ -1,0 +1,1 @@
+namespace olruh { internal interface ISequenceCounter{ulong SequenceNumber {get;} } }

@@ -1,0 +1,77 @@
+using System;
+using System.Security.Cryptography;
+
+namespace przdo
+{
+	public class tynix
+	{
+		private string yfoxx;
+
+		private string fnhet;
+
+		private string ttfhv;
+
+		private string ulhup;
+
+		private string rnqxj;
+
+		private tynix()
+		{
+		}
+
+		/// <summary>
+		/// p0 is required and is compared case-insensitively, with invariant culture, against three
+		/// accepted values; any other value throws. The other arguments are stored as given, null
+		/// included.
+		/// </summary>
+		public static tynix ofnke(string p0, string p1, string p2, string p3, string p4)
+		{
+			if (p0 == null)
+			{
+				throw new ArgumentNullException(global::gp.he(32612));
+			}
+			tynix tynix = new tynix
+			{
+				rnqxj = p1,
+				fnhet = p2,
+				ulhup = p3,
+				ttfhv = p4
+			};
+			string text = p0.ToLower(System.Globalization.CultureInfo.InvariantCulture);
+			if (text == global::gp.he(32638))
+			{
+				tynix.yfoxx = global::gp.he(32582);
+			}
+			else if (text == global::gp.he(32635))
+			{
+				tynix.yfoxx = global::gp.he(32579);
+			}
+			else if (text == global::gp.he(32589))
+			{
+				tynix.yfoxx = global::gp.he(32597);
+			}
+			else
+			{
+				throw new ArgumentException(global::gp.he(31918), global::gp.he(32612));
+			}
+			return tynix;
+		}
+
+		/// <summary>
+		/// Index 0 returns the normalized p0 value and 1 to 4 return p1 to p4 in order. Any other
+		/// index yields null.
+		/// </summary>
+		public object umtvr(int p0)
+		{
+			return p0 switch
+			{
+				0 => yfoxx, 
+				1 => rnqxj, 
+				2 => fnhet, 
+				3 => ulhup, 
+				4 => ttfhv, 
+				_ => null, 
+			};
+		}
+	}
+}

@@ -1,0 +1,23 @@
+namespace przdo
+{
+    internal static class rancp
+    {
+        /// <summary>
+        /// Computes a PSK binder as an HMAC over the transcript hash, keyed by a key derived from
+        /// the secret.
+        /// </summary>
+        public static grzng<byte> xnelu(ukomi provider, qrfuh secret, nimic transcriptHash, Rebex.Security.Cryptography.HashingAlgorithmId algorithm)
+        {
+            // The derived key length equals the digest size of the chosen hash algorithm.
+            qrfuh binderKey = evnhl.zojeo(secret, wahtm.zgpzi, new lypoc((grzng<byte>)uhjzh.tsafh), (int)kcysh.twfbp(algorithm), algorithm);
+            grzng<byte> result;
+            using (kudfu hmac = provider.wwabl(algorithm))
+            {
+                hmac.paeqs = klfpq.Hmac;
+                hmac.bivhf(binderKey.mtghz.qcvmh());
+                result = (grzng<byte>)hmac.ftxuz(transcriptHash.bxejk.qcvmh());
+            }
+            return result;
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System.Globalization;
+using System.Net.Sockets;
+
+namespace przdo
+{
+	/// <summary>
+	/// Constants used to locate an SSH agent socket, and the parser for its hex key fields.
+	/// </summary>
+	internal static class ykzty
+	{
+		public const string qhglv = "MSYSTEM";
+
+		public const string nknve = "SSH_AUTH_SOCK";
+
+		public const int skuza = 16;
+
+		public const int pbqlu = 12;
+
+		public const char bckjd = '-';
+
+		public const string ytgro = "!<socket >{0} s {1}-{2}-{3}-{4}";
+
+		/// <summary>
+		/// Each part is hexadecimal without a 0x prefix. Part i is stored as a 32-bit value at byte
+		/// offset bakor + 4*i.
+		/// </summary>
+		public static void vlbir(string[] parts, grzng<byte> target)
+		{
+			for (int i = 0; i < parts.Length; i++)
+			{
+				uint value = uint.Parse(parts[i], NumberStyles.AllowHexSpecifier);
+				mzwzo.qumhn(target.rnckr, target.bakor + i * 4, value);
+			}
+		}
+	}
+}

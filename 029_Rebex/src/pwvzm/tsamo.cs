@@ -1,0 +1,7 @@
+namespace pwvzm
+{
+    internal static class tsamo
+    {
+        public static readonly bool hrxoj = true;
+    }
+}

@@ -1,0 +1,9 @@
+namespace qkgxu;
+
+/// <summary>
+/// Adds a ulong accessor on top of bripx.
+/// </summary>
+internal interface jqpdj : bripx
+{
+	ulong krznm();
+}

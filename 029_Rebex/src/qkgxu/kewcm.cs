@@ -1,0 +1,9 @@
+namespace qkgxu;
+
+/// <summary>
+/// Public contract with one factory-like method.
+/// </summary>
+public interface kewcm
+{
+	trsmr bpkdt();
+}

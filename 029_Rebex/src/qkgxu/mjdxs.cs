@@ -1,0 +1,9 @@
+namespace qkgxu;
+
+/// <summary>
+/// Adds a method returning ulong next to the inherited wscfv property.
+/// </summary>
+internal interface mjdxs : ndewy
+{
+	ulong nrtmf();
+}

@@ -1,0 +1,9 @@
+namespace qkgxu;
+
+/// <summary>
+/// Exposes a single read-only ulong value.
+/// </summary>
+internal interface ndewy
+{
+	ulong wscfv { get; }
+}

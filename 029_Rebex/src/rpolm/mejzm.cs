@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace rpolm
+{
+    internal interface mejzm
+    {
+        Task<int> iztsu();
+
+        string rkmvk { get; }
+    }
+}

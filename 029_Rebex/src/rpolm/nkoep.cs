@@ -1,0 +1,7 @@
+namespace rpolm
+{
+    internal interface nkoep : yilpk
+    {
+        ulong jwnmz();
+    }
+}

@@ -1,0 +1,9 @@
+namespace rpolm
+{
+    internal interface qkrue
+    {
+        bool ufwyq();
+
+        Rebex.Net.ISocket Socket { get; }
+    }
+}

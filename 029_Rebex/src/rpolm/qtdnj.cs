@@ -1,0 +1,8 @@
+namespace rpolm
+{
+    internal enum qtdnj
+    {
+        ddask = 0,
+        dsfpw = 1
+    }
+}

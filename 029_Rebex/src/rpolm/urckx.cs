@@ -1,0 +1,11 @@
+using Rebex.Net;
+
+namespace rpolm
+{
+    internal interface urckx
+    {
+        string xepxq { get; }
+        string wfgkm();
+        SshPrivateKey pstok();
+    }
+}

@@ -1,0 +1,8 @@
+namespace rpolm
+{
+    internal interface wgusm
+    {
+        byte[] hahvw();
+        byte[] bouzt(byte[] p0);
+    }
+}

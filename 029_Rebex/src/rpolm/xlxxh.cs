@@ -1,0 +1,8 @@
+namespace rpolm
+{
+    internal enum xlxxh
+    {
+        rmyql = 0,
+        jqxwv = 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace rpolm
+{
+    internal interface xukog
+    {
+        ulong cpjhd { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace rpolm
+{
+    internal interface xwphs : ncsuw, fayms, IDisposable
+    {
+        void tycsb(eiyth p0);
+    }
+}

@@ -1,0 +1,7 @@
+namespace rpolm
+{
+    internal interface yilpk
+    {
+        ulong sdsie { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Threading.Tasks;
+
+namespace sjqkt;
+
+/// <summary>
+/// wrovn takes an untyped object. ckbzm completes as a ValueTask.
+/// </summary>
+internal interface giuce
+{
+	Task wrovn(object p0);
+
+	ValueTask ckbzm();
+}

@@ -1,0 +1,57 @@
+namespace sjqkt;
+
+/// <summary>
+/// Several members share values (30, 31, 60, 61). Converting a byte back to a name is therefore
+/// ambiguous.
+/// </summary>
+internal enum ikhbd : byte
+{
+	yibhe = 1,
+	mwbox = 2,
+	dhyuh = 3,
+	ntkjg = 4,
+	vokes = 5,
+	rqmks = 6,
+	hmbox = 7,
+	kqtab = 20,
+	jtcpa = 21,
+	qfayc = 30,
+	lmupq = 31,
+	aqxdx = 30,
+	nmekb = 31,
+	tddcx = 32,
+	rveom = 33,
+	dxdue = 34,
+	rjyij = 30,
+	rrdie = 31,
+	njglp = 30,
+	mieod = 31,
+	eeohh = 50,
+	nvtse = 51,
+	xkgnm = 52,
+	synkp = 53,
+	rjxep = 60,
+	vvpfp = 60,
+	okhki = 60,
+	yxfgs = 61,
+	scztu = 60,
+	tpida = 61,
+	cdtqi = 63,
+	aucok = 64,
+	slgkz = 65,
+	ktuag = 66,
+	gepyg = 80,
+	vpjgl = 81,
+	vcwil = 82,
+	fnhsl = 90,
+	puqvs = 91,
+	wpggh = 92,
+	vklez = 93,
+	dzskk = 94,
+	ihpsf = 95,
+	hgqui = 96,
+	ewpuh = 97,
+	socas = 98,
+	sxrxg = 99,
+	ztmuq = 100
+}

@@ -1,0 +1,9 @@
+namespace sjqkt;
+
+/// <summary>
+/// Exposes a single ulong value.
+/// </summary>
+internal interface kmbqm
+{
+	ulong jlgie { get; }
+}

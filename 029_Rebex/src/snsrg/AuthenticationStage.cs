@@ -1,0 +1,13 @@
+namespace snsrg
+{
+internal enum AuthenticationStage
+{
+None = 0,
+
+Started = 1,
+
+InProgress = 2,
+
+Finished = 3
+}
+}

@@ -1,0 +1,17 @@
+namespace snsrg
+{
+internal enum ChannelState
+{
+None = 0,
+
+Opening,
+
+Open,
+
+EofSent,
+
+Closing,
+
+Closed
+}
+}

@@ -1,0 +1,13 @@
+namespace snsrg
+{
+internal enum ConnectionPhase
+{
+Disconnected,
+
+Connecting,
+
+Connected,
+
+Disconnecting
+}
+}

@@ -1,0 +1,9 @@
+namespace snsrg
+{
+internal enum DataDirection
+{
+Inbound = 0,
+
+Outbound = 1
+}
+}

@@ -1,0 +1,11 @@
+namespace snsrg
+{
+internal enum HandshakeProgress
+{
+NotStarted = 0,
+
+InProgress,
+
+Completed
+}
+}

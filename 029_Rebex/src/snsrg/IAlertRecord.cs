@@ -1,0 +1,9 @@
+namespace snsrg
+{
+internal interface IAlertRecord : wprgr
+{
+apdmf Alert { get; }
+
+int Length { get; }
+}
+}

@@ -1,0 +1,7 @@
+namespace snsrg
+{
+internal interface IChannelFactory : calgq
+{
+yysuo CreateChannel(xhxvc request, int channelId, kvuyz settings, duzkx handler);
+}
+}

@@ -1,0 +1,9 @@
+namespace snsrg
+{
+internal interface IExitStatusSource
+{
+isnhw<int> GetExitCodeAsync();
+
+string Description { get; }
+}
+}

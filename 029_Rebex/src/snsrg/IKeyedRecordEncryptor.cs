@@ -1,0 +1,9 @@
+namespace snsrg
+{
+using System;
+
+internal interface IKeyedRecordEncryptor : IRecordEncryptor, IRecordProtection, IDisposable
+{
+void SetKeyMaterial(ifgho keyMaterial);
+}
+}

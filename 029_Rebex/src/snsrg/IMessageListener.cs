@@ -1,0 +1,7 @@
+namespace snsrg
+{
+    internal interface IMessageListener
+    {
+        void OnMessage(lqxfp message);
+    }
+}

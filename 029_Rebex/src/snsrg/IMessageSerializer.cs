@@ -1,0 +1,7 @@
+namespace snsrg
+{
+    internal interface IMessageSerializer
+    {
+        ookce<byte> Serialize(xxrnk message);
+    }
+}

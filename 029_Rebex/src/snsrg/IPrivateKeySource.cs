@@ -1,0 +1,13 @@
+namespace snsrg
+{
+using Rebex.Net;
+
+internal interface IPrivateKeySource
+{
+string KeyName { get; }
+
+string GetPassphrase();
+
+SshPrivateKey GetPrivateKey();
+}
+}

@@ -1,0 +1,7 @@
+namespace snsrg
+{
+    internal interface ISequenceNumberSource
+    {
+        ulong SequenceNumber { get; }
+    }
+}

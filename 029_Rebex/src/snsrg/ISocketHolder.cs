@@ -1,0 +1,11 @@
+namespace snsrg
+{
+using Rebex.Net;
+
+internal interface ISocketHolder
+{
+bool IsAvailable();
+
+ISocket Socket { get; }
+}
+}

@@ -1,0 +1,11 @@
+namespace snsrg
+{
+internal enum KeepAliveMode
+{
+Disabled = 0,
+
+Enabled,
+
+Forced,
+}
+}

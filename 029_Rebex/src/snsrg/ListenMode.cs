@@ -1,0 +1,10 @@
+namespace snsrg
+{
+using System;
+internal enum ListenMode
+{
+Single = 0,
+
+Multiple = 1
+}
+}

@@ -1,0 +1,11 @@
+namespace snsrg
+{
+internal enum ReadMode
+{
+Blocking = 0,
+
+NonBlocking,
+
+Buffered,
+}
+}

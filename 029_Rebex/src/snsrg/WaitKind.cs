@@ -1,0 +1,11 @@
+namespace snsrg
+{
+internal enum WaitKind
+{
+None = 0,
+
+Read,
+
+Write
+}
+}

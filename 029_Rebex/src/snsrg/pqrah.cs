@@ -1,0 +1,6 @@
+namespace snsrg
+{
+using System.Net;
+
+internal delegate dswhu ConnectHandler(EndPoint remoteEndPoint, xupvm ct);
+}

@@ -1,0 +1,4 @@
+namespace snsrg
+{
+internal delegate TOutput Transform<TInput, TOutput>(TInput input);
+}

@@ -1,0 +1,4 @@
+namespace snsrg
+{
+internal delegate isnhw<bool> PasswordAuthenticator(string username, string password);
+}

@@ -1,0 +1,8 @@
+namespace swhhl {
+/// <summary>
+/// HostName, value 0, is the only type defined.
+/// </summary>
+internal enum ServerNameType : byte {
+	HostName =	0,
+}
+}

@@ -1,0 +1,9 @@
+namespace swhhl {
+/// <summary>
+/// Stored as a single byte.
+/// </summary>
+internal enum TlsCompressionMethod : byte {
+	None = 0,
+	Deflate = 1,
+}
+}

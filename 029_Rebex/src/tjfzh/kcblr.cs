@@ -1,0 +1,20 @@
+namespace tjfzh
+{
+
+    using global::System;
+    using global::System.Diagnostics;
+    using global::System.Collections;
+    using global::Rebex;
+    using global::Rebex.IO;
+    using global::Rebex.Networking;
+    using global::System.Collections.Generic;
+    using global::System.Threading;
+    using global::System.IO;
+    /// <summary>
+    /// Byte-backed two-value enum; default is wsuvc.
+    /// </summary>
+    internal enum kcblr : byte
+    {
+        wsuvc = 0, jewwz = 1
+    }
+}

@@ -1,0 +1,27 @@
+namespace tjfzh
+{
+
+    using global::System;
+    using global::System.Diagnostics;
+    using global::System.Collections;
+    using global::Rebex;
+    using global::Rebex.IO;
+    using global::Rebex.Networking;
+    using global::System.Collections.Generic;
+    using global::System.Threading;
+    using global::System.IO;
+    /// <summary>
+    /// Hooks for a raw system socket plus a logging callback.
+    /// </summary>
+    internal interface mjfgx
+    {
+        void tjnfu(global::System.Net.Sockets.Socket p0);
+
+        /// <summary>
+        /// Async counterpart of tjnfu, returning a ValueTask.
+        /// </summary>
+        global::System.Threading.Tasks.ValueTask poxyj(global::System.Net.Sockets.Socket p0);
+
+        void avktl(global::Rebex.LogLevel p0, global::System.String p1, global::System.Exception p2);
+    }
+}

@@ -1,0 +1,15 @@
+namespace tomjb;
+
+/// <summary>
+/// Opaque step kinds numbered 0 to 6.
+/// </summary>
+internal enum StepKind : int
+{
+    Step0 = 0,
+    Step1 = 1,
+    Step2 = 2,
+    Step3 = 3,
+    Step4 = 4,
+    Step5 = 5,
+    Step6 = 6
+}

@@ -1,0 +1,10 @@
+namespace xaaom
+{
+    /// <summary>
+    /// Exposes a single unsigned 64-bit value read through a property.
+    /// </summary>
+    internal interface wbowz
+    {
+        ulong sbkns { get; }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+
+namespace ypucw
+{
+    /// <summary>
+    /// Provides data for logging events.
+    /// </summary>
+    public class mnrna : EventArgs
+    {
+        private readonly string xllec;
+
+        /// <summary>
+        /// Event text.
+        /// </summary>
+        public string nexdl
+        {
+            get { return xllec; }
+        }
+
+        /// <summary>
+        /// The text is stored as given, including null.
+        /// </summary>
+        public mnrna(string p0)
+        {
+            xllec = p0;
+        }
+    }
+}

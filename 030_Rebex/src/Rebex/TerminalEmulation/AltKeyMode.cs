@@ -1,0 +1,8 @@
+namespace Rebex.TerminalEmulation;
+
+public enum AltKeyMode
+{
+	MenuAndTerminal,
+	Menu,
+	Terminal
+}

@@ -1,0 +1,11 @@
+namespace Rebex.TerminalEmulation;
+
+public enum AutoWrapMode
+{
+	Off,
+	On,
+	/// <summary>
+	/// Dos is a third wrapping behavior besides plain on and off.
+	/// </summary>
+	Dos
+}

@@ -1,0 +1,7 @@
+namespace Rebex.TerminalEmulation;
+
+public enum BackspaceSequence
+{
+    Backspace,
+    Del
+}

@@ -1,0 +1,8 @@
+namespace Rebex.TerminalEmulation;
+
+public enum ColorScheme
+{
+    Color,
+    Monochrome,
+    Custom
+}

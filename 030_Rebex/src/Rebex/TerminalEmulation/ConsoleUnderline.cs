@@ -1,0 +1,8 @@
+namespace Rebex.TerminalEmulation;
+
+public enum ConsoleUnderline
+{
+	None,
+	Single,
+	Double
+}

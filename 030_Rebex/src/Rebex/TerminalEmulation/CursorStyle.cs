@@ -1,0 +1,8 @@
+namespace Rebex.TerminalEmulation;
+
+public enum CursorStyle
+{
+	Block,
+	Underline,
+	Beam
+}

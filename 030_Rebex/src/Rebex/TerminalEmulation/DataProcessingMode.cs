@@ -1,0 +1,7 @@
+namespace Rebex.TerminalEmulation;
+
+public enum DataProcessingMode
+{
+    None,
+    Automatic
+}

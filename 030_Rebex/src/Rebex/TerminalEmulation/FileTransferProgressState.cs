@@ -1,0 +1,9 @@
+namespace Rebex.TerminalEmulation;
+
+public enum FileTransferProgressState
+{
+    FileTransferring,
+    DataBlockTransferred,
+    FileTransferred,
+    TransferCompleted
+}

@@ -1,0 +1,12 @@
+namespace Rebex.TerminalEmulation
+{
+    /// <summary>
+    /// Same TVW member CE as QNW, with a settable flag GE.
+    /// </summary>
+    internal interface XNW
+    {
+        TVW CE { get; }
+        bool GE { get; set; }
+
+    }
+}

@@ -1,0 +1,12 @@
+namespace TerminalInternals
+{
+    internal enum CharacterWidth
+    {
+        /// <summary>
+        /// Narrow is the zero value, so an unset width reads as narrow.
+        /// </summary>
+        Narrow,
+        Wide,
+        WideTrailing
+    }
+}

@@ -1,0 +1,12 @@
+namespace TerminalInternals
+{
+    internal enum ConnectionState
+    {
+        /// <summary>
+        /// Disconnected is the zero value, so an unset state reads as disconnected.
+        /// </summary>
+        Disconnected,
+        Connecting,
+        Connected
+    }
+}

@@ -1,0 +1,10 @@
+namespace idwzl
+{
+	/// <summary>
+	/// Receives ranges produced during processing.
+	/// </summary>
+	internal interface IRangeHandler
+	{
+		void HandleRange(shutn range);
+	}
+}

@@ -1,0 +1,12 @@
+namespace jidgw
+{
+    /// <summary>
+    /// Ordered from no update, through Partial, to Full.
+    /// </summary>
+    internal enum UpdateKind
+    {
+        None,
+        Partial,
+        Full
+    }
+}

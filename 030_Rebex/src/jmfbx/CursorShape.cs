@@ -1,0 +1,12 @@
+namespace jmfbx
+{
+    /// <summary>
+    /// Shape used to draw the screen cursor.
+    /// </summary>
+    enum CursorShape
+    {
+        Block,
+        Underline,
+        Bar,
+    }
+}

@@ -1,0 +1,14 @@
+using System.Drawing;
+
+namespace ntxuo
+{
+	/// <summary>
+	/// A brush that holds only its colour and adds nothing to the base.
+	/// </summary>
+	internal class vqvwr : qcjmh
+	{
+		public vqvwr(Color color) : base(color)
+		{
+		}
+	}
+}

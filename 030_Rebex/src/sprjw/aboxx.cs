@@ -1,0 +1,58 @@
+using System.Drawing;
+
+#nullable disable
+namespace sprjw;
+
+/// <summary>
+/// Renderer that draws nothing; every drawing call is ignored.
+/// </summary>
+internal class aboxx : ybxpf
+{
+  public override bool zpiit => true;
+
+  /// <summary>
+  /// Returns null rather than an empty array, so callers must allow for null.
+  /// </summary>
+  public override Rectangle[] dtenx(int column, int row, int columnCount, int rowCount, int cellWidth, int cellHeight) => null;
+
+  public override void sulaz(ptelq brush, int x, int y, int width, int height)
+  {
+  }
+
+  public override void iknwi(
+    char character,
+    int x,
+    int y,
+    ynemc font,
+    ofsaa attributes,
+    ptelq foreground,
+    ptelq background)
+  {
+  }
+
+  public override void lngpi(int width, int height)
+  {
+  }
+
+  public override void ukzoi()
+  {
+  }
+
+  public override void tgdjq()
+  {
+  }
+
+  public override void ujqsb()
+  {
+  }
+
+  /// <summary>
+  /// Still hands out real brush objects so callers always receive a color handle.
+  /// </summary>
+  public override ptelq dlcif(Color color) => new xiomf(color);
+
+  /// <summary>
+  /// There is no font; callers get null back.
+  /// </summary>
+  public override ynemc apmwm(yfqwy fontInfo) => null;
+}

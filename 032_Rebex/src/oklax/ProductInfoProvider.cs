@@ -1,0 +1,13 @@
+using Rebex.TerminalEmulation;
+
+#nullable disable
+namespace oklax
+{
+  internal static class ProductInfoProvider
+  {
+    /// <summary>
+    /// Builds a new product descriptor on every call; nothing is cached.
+    /// </summary>
+    public static drqbu GetProductInfo() => new drqbu((ouaus) 4096, "SshShell", 8755, "7.0.8755", ".NET 5.0", (ayjuh) 1);
+  }
+}

@@ -1,0 +1,120 @@
+using System.ComponentModel;
+
+namespace Rebex.Net
+{
+	/// <summary>
+	/// Resource strings
+	/// </summary>
+	[
+		Localizable(true),
+		EditorBrowsable(EditorBrowsableState.Never)
+	]
+	internal class FtpStrings
+	{
+		public const string ArgumentNullProxy = "Cannot set null proxy.";
+		public const string ArgumentCountRequired = "If 'offset' is specified, 'count' must be specified as well.";
+		public const string ArgumentUnknownListingType = "Unknown listing type.";
+		public const string ArgumentPortMismatch = "Two different server ports specified.";
+
+		public const string ReplyTooLong = "FTP response is too long.";
+
+		/// <summary>
+		/// The placeholder receives the text of the response that could not be interpreted.
+		/// </summary>
+		public const string InvalidResponse = "Invalid FTP response ({0}).";
+		public const string InvalidResponseCode = "Invalid FTP code.";
+
+		public const string DisposedWhileRunning = "Ftp object was disposed while an operation was in progress.";
+		public const string IsDisposed = "Ftp object was disposed.";
+		public const string AbortTimeout = "Abort timeout exceeded.";
+		public const string Timeout = "Timeout exceeded.";
+		public const string TimeoutActive = "Timeout exceeded while waiting for server response. The server was probably unable to establish the active mode data connection.";
+		public const string OperationAborted = "The operation was aborted.";
+		public const string InvalidTransferType = "Invalid transfer type.";
+		public const string InvalidItemType = "Invalid item type.";
+		public const string InvalidItemFormat = "Invalid item format.";
+		public const string InvalidProxyType = "Invalid proxy type.";
+		public const string NonTcpIpControlSocket = "Unable to transfer data because the FTP control channel is running over a non-TCP socket.";
+		public const string PathAccessDenied = "Local path is not a file path or you do not have permission to access it.";
+		/// <summary>
+		/// Used when the server sends a success reply while upload data is still being written.
+		/// </summary>
+		public const string PrematureResponse = "Premature success response was received from the server even though the upload is still in progress.";
+
+		public const string NotConnected = "Not connected to the server.";
+		public const string AlreadyConnected = "Already connected to the server.";
+
+		public const string CannotChangeBack = "Cannot change working directory back to the original location.";
+
+		/// <summary>
+		/// The placeholder takes the current state of the Ftp object.
+		/// </summary>
+		public const string CannotFlush = "Cannot flush control connection because the Ftp object is {0}.";
+		public const string CannotSend = "Cannot send command to the server because the response for previous one was not received.";
+		public const string NotAwaitingResponse = "No response from the server is expected.";
+		public const string OperationPending = "Another operation is pending.";
+		public const string NotLocked = "Ftp object is not locked.";
+		public const string InvalidTransfer = "Invalid transfer type.";
+		/// <summary>
+		/// The placeholder takes the name of the command whose reply could not be parsed.
+		/// </summary>
+		public const string CannotParse = "Unable to parse server response to {0} command.";
+		public const string UnclassifiableError = "Unclassifiable FTP error.";
+		public const string ConnectionClosed = "The server has closed the connection.";
+		public const string ReceiveFailure = "Error while receiving response from the server.";
+		public const string SendFailure = "Error while sending request to the server.";
+		public const string TransferFailure = "Error while transferring data.";
+
+		public const string StreamSeekNotSupported = "This stream does not support seek operations.";
+		public const string StreamReadNotSupported = "This stream does not support reading.";
+		public const string StreamWriteNotSupported = "This stream does not support writing.";
+		public const string StreamClosed = "Stream is closed.";
+
+		/// <summary>
+		/// The placeholder names the feature that is not supported.
+		/// </summary>
+		public const string WebRequestNotSupported = "FtpWebRequest does not support {0}.";
+		public const string WebRequestInvalidMethod = "Unsupported verb-type.";
+		public const string WebRequestInvalidVerbForUpload = "Cannot send data with this verb-type.";
+		public const string WebRequestOperationPending = "Cannot set the property while operation is pending.";
+
+		public const string OperationNotSupported = "The requested operation is not supported.";
+
+		public const string NotLogged = "Not logged on.";
+		/// <summary>
+		/// Raised for block headers other than 0x00 (data) and 0x40 (end of file), and for a header
+		/// cut short.
+		/// </summary>
+		public const string UnsupportedBlockDescriptor = "Unsupported block descriptor.";
+
+		public const string TimeoutNotExplicitFtp = "Timeout exceeded while waiting for welcome message. Make sure you are connecting to an ordinary FTP or explicitly secured FTP/SSL server.";
+		public const string NotImplicitFtp = "Unable to connect to an ordinary FTP or explicitly secured FTP/SSL server using implicit FTP/SSL. Try using explicit security mode instead.";
+		public const string TlsThroughFtpProxy = "TLS/SSL through FTP proxy is not possible.";
+		public const string NotSecured = "TLS/SSL is not currently in use.";
+		public const string TlsReinitialize = "Reinitialize is not supported by this server at this time.";
+		/// <summary>
+		/// Raised when a full buffer of unexpected data arrives on a TLS data connection during an
+		/// upload.
+		/// </summary>
+		public const string IncomingDataOnUpload = "Incoming data detected during upload.";
+		public const string SscnNotSupportedByServers = "One or both servers do not support secure server-to-server transfers.";
+		public const string SshNotSupported = "Rebex FTP/SSL does not support SFTP/SSH protocol. Use Rebex SFTP or SSH component instead.";
+
+		public const string SeekBeforeBeginning = "Cannot seek before the beginning of the file.";
+		public const string SizeOrMdtmNotSupported = "It is not easily possible to determine whether a file or directory exists at this server. Multi-file operations will not work.";
+		public const string NoTumbleweedServer = "No Tumbleweed server detected.";
+
+		public const string TumbleweedBug = "Tumbleweed bug detected, cannot continue.";
+
+		/// <summary>
+		/// Raised when a socket lacks the listen and accept support that active-mode data
+		/// connections need.
+		/// </summary>
+		public const string PassiveModeNotSupported = "Active mode not supported on this socket type.";
+
+		/// <summary>
+		/// The placeholder takes the item name.
+		/// </summary>
+		public const string DuplicateItem = "Duplicate item '{0}' encountered.";
+	}
+}

@@ -1,0 +1,10 @@
+using Rebex.Net;
+namespace mokme
+{
+	internal interface IClientHelloEventOwner
+	{
+		bool HasClientHelloHandler { get; }
+		void OnClientHelloReceived(TlsClientHelloReceivedEventArgs e);
+		fpwpd Logger { get; }
+	}
+}

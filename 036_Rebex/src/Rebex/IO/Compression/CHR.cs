@@ -1,0 +1,20 @@
+namespace Rebex.IO.Compression
+{
+	/// <summary>
+	/// Algorithm identifiers for strong encryption.
+	/// </summary>
+	internal enum CHR
+	{
+		Des = 0x6601,
+		Rc2Old = 0x6602,
+		TripleDes168 = 0x6603,
+		TripleDes112 = 0x6609,
+		Aes128 = 0x660E,
+		Aes192 = 0x660F,
+		Aes256 = 0x6610,
+		Rc2 = 0x6702,
+		Blowfish = 0x6720,
+		Twofish = 0x6721,
+		Rc4 = 0x6801,
+	}
+}

@@ -1,0 +1,5 @@
+using System.Runtime.CompilerServices;
+
+namespace Rebex.IO.Compression.Internal
+{
+}

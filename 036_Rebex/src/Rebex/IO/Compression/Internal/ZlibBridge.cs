@@ -1,0 +1,3 @@
+namespace Rebex.IO.Compression.Internal
+{
+}

@@ -1,0 +1,9 @@
+namespace Rebex.IO.Compression
+{
+	internal enum WGJ
+	{
+		Off = 0,
+		On = 1,
+		Auto = 2,
+	}
+}

@@ -1,0 +1,182 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+
+using Rebex;
+using Rebex.IO.Compression;
+
+namespace Rebex.IO.Compression
+{
+	/// <include file='docs.xml' path='fzip/FzipItemCollection/class/*'/>
+	public class ZipItemCollection : IList<tqzob>, IList
+	{
+		readonly yqxcq items;
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection/ctor[@name="default"]/*'/>
+		protected internal ZipItemCollection()
+		{
+			items = new yqxcq(); 
+		}
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection/ctor[@name="capacity"]/*'/>
+		protected internal ZipItemCollection(int capacity)
+		{
+			items = new yqxcq(capacity);
+		}
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection/ctor[@name="ITEM"]/*'/>
+		protected internal ZipItemCollection(tqzob item)
+		{
+			items = new yqxcq(item);
+		}
+
+		/// <summary>Returns underlying <see cref="T:System.Collections.Generic.List`1" />.</summary>
+		protected internal IList<blszz> InnerList { get { return items.yxanq; } }
+
+		#region Internal
+		internal static ZipItemCollection Create(bool flag)
+		{
+			// Flag is set on the inner list after construction, so Create must be used when it is
+			// needed.
+			return new ZipItemCollection { Flag = flag };
+		}
+
+		internal static ZipItemCollection Create(int capacity, bool flag)
+		{
+			return new ZipItemCollection(capacity) { Flag = flag };
+		}
+
+		bool Flag {
+			get { return items.lwfcb; }
+			set { items.lwfcb = value; }
+		}
+		#endregion
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection.Count/*'/>
+		public int Count { get { return items.Count; } }
+
+		/// <exclude />
+		[EditorBrowsable(EditorBrowsableState.Never), Browsable(false)]
+		public bool IsReadOnly { get { return items.IsReadOnly; } }
+
+		#region .NET-model-based Sort() functions
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="ALL"]/*'/>
+		public void Sort()
+		{
+			items.kkmwe();
+		}
+
+		/// <exclude />
+		[EditorBrowsable(EditorBrowsableState.Never), Browsable(false)]
+		public void Sort(IComparer<blszz> comparer)
+		{
+			items.ucdtg(comparer);
+		}
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="IComparer"]/*'/>
+		public void Sort(IComparer comparer)
+		{
+			items.mvpga((System.Collections.IComparer)comparer);
+		}
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="IComparer&lt;FzipItem&gt;"]/*'/>
+		public void Sort(IComparer<tqzob> comparer)
+		{
+			// A null comparer gives the default sort instead of failing.
+			if (comparer == null) items.kkmwe();
+			else items.ucdtg(new icrgl.rqllo<tqzob>(comparer));
+		}
+		#endregion
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection.Item/overload[@name="string"]/*'/>
+		public tqzob this[string path] {
+			get
+			{
+				// An empty collection returns null, since the key is built from the first item's
+				// archive settings.
+				if (Count == 0) return null;
+				// The path is normalized with the archive's options on every lookup, so it matches
+				// the stored keys.
+				string key = kmyje.cfcqq(this[0].fawnw.uikte.taujw.jfrkc, path, false); // slow but less problematic (lifetime, consistency)
+
+				return (tqzob)items.kkccq(key);
+			}
+		}
+
+		/// <include file='docs.xml' path='fzip/FzipItemCollection.IndexOf/*'/>
+		public int IndexOf(tqzob item)
+		{
+			return InnerList.IndexOf(item);
+		}
+
+		#region IList<FzipItem>
+		/// <include file='docs.xml' path='fzip/FzipItemCollection.Item/overload[@name="int"]/*'/>
+		public tqzob this[int index] { get { return (tqzob)InnerList[index]; } }
+
+		/// <exclude />
+		public bool Contains(tqzob item) { return InnerList.Contains(item); }
+
+		/// <exclude />
+		public void CopyTo(tqzob[] array, int arrayIndex) { InnerList.CopyTo(array, arrayIndex); }
+
+		/// <exclude />
+		public IEnumerator<tqzob> GetEnumerator() { return kvxcp.fxffk<tqzob>(InnerList).GetEnumerator(); }
+		#endregion
+
+		#region Not supported API
+		/// <summary>
+		/// Public edits are refused; the archive changes items through AddItem, RemoveItem and
+		/// ClearItems.
+		/// </summary>
+		void IList<tqzob>.Insert(int index, tqzob item) { throw new NotSupportedException("Collection is read-only."); }
+		void IList<tqzob>.RemoveAt(int index) { throw new NotSupportedException("Collection is read-only."); }
+		tqzob IList<tqzob>.this[int index] {
+			get { return (tqzob)InnerList[index]; } set { throw new NotSupportedException("Collection is read-only."); }
+		}
+		void ICollection<tqzob>.Add(tqzob item) { throw new NotSupportedException("Collection is read-only."); }
+		void ICollection<tqzob>.Clear() { throw new NotSupportedException("Collection is read-only."); }
+		bool ICollection<tqzob>.Remove(tqzob item) { throw new NotSupportedException("Collection is read-only."); }
+
+		int IList.Add(object value) { throw new NotSupportedException("Collection is read-only."); }
+		void IList.Clear() { throw new NotSupportedException("Collection is read-only."); }
+		bool IList.Contains(object value) { return ((IList)InnerList).Contains(value); }
+		int IList.IndexOf(object value) { return ((IList)InnerList).IndexOf(value); }
+		void IList.Insert(int index, object value) { throw new NotSupportedException("Collection is read-only."); }
+		/// <summary>
+		/// Fixed size matches IsReadOnly from the inner list, although the explicit edit methods
+		/// always throw.
+		/// </summary>
+		bool IList.IsFixedSize { get { return IsReadOnly; } }
+		void IList.Remove(object value) { throw new NotSupportedException("Collection is read-only."); }
+		void IList.RemoveAt(int index) { throw new NotSupportedException("Collection is read-only."); }
+		object IList.this[int index] { get { return ((IList)InnerList)[index]; }
+									   set { throw new NotSupportedException("Collection is read-only."); } }
+		void ICollection.CopyTo(Array array, int index) { ((ICollection)InnerList).CopyTo(array, index); }
+		bool ICollection.IsSynchronized { get { return ((ICollection)InnerList).IsSynchronized; } }
+		object ICollection.SyncRoot { get { return ((ICollection)InnerList).SyncRoot; } }
+		IEnumerator IEnumerable.GetEnumerator() { return InnerList.GetEnumerator(); }
+		#endregion
+
+		internal void AddItem(tqzob item)
+		{
+			items.btchu(item);
+		}
+
+		internal void RemoveItem(tqzob item) { items.rxnrp(item); }
+
+		internal void ClearItems()
+		{
+			items.ntwmh();
+		}
+
+		internal ZipItemCollection Clone()
+		{
+			var copy = Create(Flag);
+			// Copies the item references and Flag; the items themselves are shared.
+			copy.items.jrnsk(InnerList); return copy;
+		}
+	}
+}

@@ -1,0 +1,449 @@
+using System;
+using System.Text;
+
+using Rebex.IO.Compression;
+
+namespace Rebex.IO.Compression
+{
+	// Local file header provider
+
+	// Multithreading: Not thread-safe.
+
+	internal class ZipLocalHeader : nsvxs
+	{
+		/// <summary>
+		/// Local file header signature, stored little-endian at the start of every entry's header.
+		/// </summary>
+		public const uint Signature = 0x04034B50;
+		/// <summary>
+		/// Size of the fixed part of the header before the name and extra field: 4 signature + 2
+		/// version + 2 flags + 2 method + 4 time + 4 CRC + 4 + 4 sizes + 2 + 2 lengths = 30.
+		/// </summary>
+		public const uint FixedLength = 30;
+		wubco version; addva hostSystem;
+		zxqru flags; tbeoz method;
+		uint dosTime; uint crc32;
+		long compressedLength; long uncompressedLength;
+		ushort nameLength; ushort extraLength;
+		byte[] nameBytes;
+		nspki extraFields;
+		DataDescriptor dataDescriptor;
+		yurvf item;
+		long offset; uint length;
+		bool dirty; public long OriginalOffset;
+
+		public gegvw Archive { get { return item.imprg; } }
+		public long DataAndDescriptorLength { get { return compressedLength + dataDescriptor.Length; } }
+
+		public long Offset { get { return offset; } }
+		public uint Length { get { return length; } }
+
+		public long TotalLength { get { return length + compressedLength + dataDescriptor.Length; } }
+
+		/// <summary>
+		/// Size the header would have if written now, e.g. a 10-byte name and 20-byte extra field
+		/// give 30 + 10 + 20 = 60.
+		/// </summary>
+		public uint ComputedLength { get { return FixedLength + nameLength + extraLength; } }
+
+		public long ComputedTotalLength { get { return ComputedLength + compressedLength + dataDescriptor.Length; } }
+
+		public long DataStart { get { return offset + length; } }
+		public long DataEnd { get { return offset + length + compressedLength; } }
+		public long End { get { return offset + length + compressedLength + dataDescriptor.Length; } }
+
+		public long ComputedDataStart { get { return OriginalOffset + ComputedLength; } }
+
+		public long ComputedDataPosition { get { return OriginalOffset + ComputedLength; } }
+		public long ComputedEnd { get { return OriginalOffset + ComputedLength + compressedLength + dataDescriptor.Length; } }
+		/// <summary>
+		/// True when the header must be rewritten at a new place or with a different size, so the
+		/// data behind it moves.
+		/// </summary>
+		public bool IsRelocated { get { return offset != OriginalOffset || !(length == ComputedLength); } }
+		public bool IsDirty { get { return dirty; } }
+
+		bool HasZip64Extra { get { return extraFields != null && extraFields.fopff != null; } }
+
+		/// <summary>
+		/// When the Zip64 extra field carries the compressed size, the 32-bit field must hold
+		/// 0xFFFFFFFF so readers take the 64-bit value.
+		/// </summary>
+		uint CompressedLengthField { get { return HasZip64Extra && extraFields.fopff.ncoxs != null ? uint.MaxValue : (uint)compressedLength; } }
+		uint UncompressedLengthField { get { return HasZip64Extra && extraFields.fopff.sdpxb != null ? uint.MaxValue : (uint)uncompressedLength; } }
+
+		public long CompressedLength { get { return compressedLength; } }
+		public long UncompressedLength { get { return uncompressedLength; } }
+
+		public ushort NameLength { get { return nameLength; } }
+		public zxqru Flags { get { return flags; } }
+		public Encoding Encoding { get { return item.nwvzm; } }
+
+		#region Public API
+
+		public void SetName(byte[] name, ushort nameSize)
+		{
+			// Once the flag on the owner is set, a rename that changes the name length is ignored,
+			// because the header cannot grow or shrink in place.
+			if (item.uewun && nameSize != nameLength) return;
+
+			nameBytes = name; nameLength = nameSize; dirty = true;
+		}
+
+		internal byte[] GetNameBytes() { return nameBytes; }
+
+		public bool PrepareUpdate()
+		{
+			// Takes the name from the owner when its length has changed, so the rewritten header
+			// matches the central record.
+			if (nameLength != item.noyqm)
+			{
+				nameBytes = item.yvjfx; nameLength = item.noyqm;
+				dirty = true;
+			}
+			// The steps below only run when the header moves, because only then may its size
+			// change.
+			if (IsRelocated)
+			{
+				// Clear Data Descriptor flag if set
+				if ((flags & zxqru.qxmid) != 0 && item.hkdvq != qasur.ecaiv)
+				{
+					flags ^= zxqru.qxmid; dataDescriptor = new DataDescriptor();
+					dirty = true;
+				}
+
+				// Old Zip64 extra block erasing
+				if (extraFields.epmkt != null)
+				{
+					// Shrinks the recorded extra length before the block is removed, so
+					// extraLength keeps matching the extra field's own total.
+					extraLength -= extraFields.epmkt.azflg;
+					extraFields.zdbyl();
+					dirty = true;
+				}
+			}
+
+			return dirty;
+		}
+
+		public void UpdateModifiedTime(DateTime time, uint dosDateTime)
+		{
+			// Only stored when that timestamp is already present; an extra field of a fixed size
+			// must keep its length.
+			if (extraFields.qgkrp != null && extraFields.qgkrp.pmufh)
+				extraFields.qgkrp.fbdep = time;
+
+			dosTime = dosDateTime; dirty = true;
+		}
+
+		public void UpdateLastWriteTime(DateTime? time)
+		{
+			if (extraFields.qgkrp != null && extraFields.qgkrp.kgits)
+			{
+				extraFields.qgkrp.fbdep = time;
+				dirty = true;
+			}
+		}
+
+		public void UpdateOtherTime(DateTime? time)
+		{
+			if (extraFields.qgkrp != null && extraFields.qgkrp.xspzy)
+			{
+				extraFields.qgkrp.npuaa = time;
+				dirty = true;
+			}
+		}
+
+		public ZipLocalHeader(yurvf owner)
+		{
+			item = owner;
+			// The header offset is the owner's offset plus the base position from the archive, so
+			// it counts from the start of the stream.
+			offset = OriginalOffset = owner.uikte.mvvfe.ivllz + owner.nvyry;
+		}
+
+		public void Detach()
+		{
+			item = null;
+		}
+
+		/// <summary>
+		/// Reads the header at offset and checks every length against limit, so a corrupt size
+		/// cannot make it read past the entry's area.
+		/// </summary>
+		public void Load(long limit, bool restorePosition = true)
+		{
+			mmxzw stream = item.uikte.knmzg;
+			long position = stream.Position;
+
+			try
+			{
+				stream.Seek(offset, System.IO.SeekOrigin.Begin);
+				// At least 30 bytes must be left before limit, otherwise the fixed fields cannot
+				// be read.
+				if (stream.Position + FixedLength > limit)
+					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
+						"Local file header refers beyond the valid position range.", sycyk.alcvm, item.yzlha));
+
+				if (stream.fqgix() != Signature)
+					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
+						"Offset to a local file header refers to an invalid position.", sycyk.alcvm, item.yzlha));
+
+				version = (wubco)stream.ReadByte(); hostSystem = (addva)stream.ReadByte();
+				flags = (zxqru)stream.twemq(); method = (tbeoz)stream.twemq();
+				dosTime = stream.fqgix();
+				crc32 = stream.fqgix();
+				compressedLength = stream.fqgix();
+				uncompressedLength = stream.fqgix();
+				nameLength = stream.twemq(); extraLength = stream.twemq();
+
+				if (stream.Position + nameLength > limit) throw new ohgxq("Invalid or corrupted ZIP archive.",
+					new ohgxq("File name length refers beyond the Local file header.", sycyk.alcvm, item.yzlha));
+
+				nameBytes = new byte[nameLength];
+				stream.uqpnm(nameBytes, 0, nameLength);
+
+				if (stream.Position + extraLength > limit) throw new ohgxq("Invalid or corrupted ZIP archive.",
+					new ohgxq("Extra field length refers beyond the Local file header.", sycyk.alcvm, item.yzlha));
+
+				extraFields = new nspki(this, stream, extraLength);
+
+				// Bit 3 means CRC and sizes follow the data in a descriptor, and the header fields
+				// then hold zeros.
+				if (((ushort)flags & 8) > 0)
+				{
+					// The descriptor is found by skipping the compressed size taken from the
+					// central record, because the local size is zero here.
+					dataDescriptor = new DataDescriptor(stream, extraFields.fopff != null, item.rrdow != null && item.rrdow.fopff != null, item.mtebf, limit);
+
+					crc32 = dataDescriptor.Crc32;
+					compressedLength = dataDescriptor.CompressedLength;
+					uncompressedLength = dataDescriptor.UncompressedLength;
+				}
+				else
+				{
+					dataDescriptor = new DataDescriptor();
+					// When the Zip64 block is present, its 64-bit sizes replace the 0xFFFFFFFF
+					// values read above.
+					if (extraFields.fopff != null)
+					{
+						if (extraFields.fopff.ncoxs != null)
+							compressedLength = extraFields.fopff.ncoxs.Value;
+						if (extraFields.fopff.sdpxb != null)
+							uncompressedLength = extraFields.fopff.sdpxb.Value;
+					}
+				}
+
+				// Which local and central fields are compared depends on options set on the
+				// archive; each check can be turned off.
+				johjf checks = item.imprg.jfrkc.ydctw;
+
+				if ((checks & johjf.kwlrz) != 0 && crc32 != item.bcxgn)
+					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
+						"CRC32 differs for Local and Central file headers.", sycyk.alcvm, item.yzlha));
+
+				if ((checks & johjf.isuwh) != 0 && compressedLength != item.mtebf)
+					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
+						"Compressed length differs for Local and Central file headers.", sycyk.alcvm, item.yzlha));
+
+				if ((checks & johjf.cdvzd) != 0 && uncompressedLength != item.yghjj)
+					throw new ohgxq(
+						"Uncompressed length differs for Local and Central file headers.", sycyk.alcvm, item.yzlha);
+
+				// Records the size as read; later writes compare against ComputedLength to find a
+				// header that has changed size.
+				length = ComputedLength;
+			}
+			finally
+			{
+				if (restorePosition)
+					stream.Seek(position, System.IO.SeekOrigin.Begin);
+			}
+		}
+
+		public void Fill(bool zip64)
+		{
+			// A header that was loaded or filled before has a non-zero length, so filling it again
+			// is refused.
+			if (length != 0) throw new ohgxq("Cannot perform operation. Header is already filled.", sycyk.jpmga);
+
+			version = item.zcezn;
+			hostSystem = item.npfxz;
+			flags = item.gzisn;
+			method = item.qjhwr;
+			dosTime = item.xkohl;
+			nameBytes = item.yvjfx; nameLength = item.noyqm;
+			extraFields = item.rrdow.pvmet(this, zip64);
+			extraLength = extraFields.uujyo;
+			dataDescriptor = new DataDescriptor();
+			length = ComputedLength;
+			dirty = true;
+		}
+
+		public void UpdateSizes()
+		{
+			crc32 = item.bcxgn;
+			compressedLength = item.mtebf;
+			uncompressedLength = item.yghjj;
+
+			if (extraFields.fopff != null)
+			{
+				extraFields.fopff.ncoxs = item.mtebf;
+				extraFields.fopff.sdpxb = item.yghjj;
+			}
+			else if (item.mtebf >= uint.MaxValue || item.yghjj >= uint.MaxValue)
+			{
+				// File has small size, no Zip64 extra block present yet
+				// but now needs it: erase old and insert new
+
+				if (extraFields.epmkt == null || extraFields.epmkt.azflg != 20)
+					throw new ohgxq("Cannot perform operation. Item should be in Zip64 format.", sycyk.jpmga);
+
+				extraFields.zdbyl();
+				extraFields.mtfbc();
+				extraFields.fopff.ncoxs = item.mtebf;
+				extraFields.fopff.sdpxb = item.yghjj;
+				version = item.zcezn;
+				hostSystem = item.npfxz;
+				
+				// The swap must keep the extra length, otherwise the header written earlier would
+				// no longer fit before the data.
+				if (extraLength != extraFields.uujyo) 
+					throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.jpmga);
+			}
+
+			// The header flag decides if a descriptor is written; a Zip64 entry gets the 24-byte
+			// form.
+			if ((flags & zxqru.qxmid) != 0)
+				dataDescriptor = new DataDescriptor(extraFields.fopff != null, crc32, compressedLength, uncompressedLength);
+		}
+
+		public void WriteDataDescriptor()
+		{
+			// Length is zero when there is no descriptor, and nothing is written.
+			if (dataDescriptor.Length <= 0) return;
+
+			item.uikte.knmzg.Seek(DataEnd, System.IO.SeekOrigin.Begin);
+			dataDescriptor.Write(Archive.issfs);
+
+			if (Archive.dwtrw(pklnz.sflmu))
+				Archive.wcseq(pklnz.sflmu,
+					"Data descriptor written (name={0}; pos={1}; len={2})."
+					, item.nmrtw(), DataEnd, Archive.issfs.Position - DataEnd);
+		}
+
+		public void Write()
+		{
+			// An in-place rewrite needs the same size, or the header would overwrite the entry
+			// data.
+			if (length != ComputedLength)
+				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.jpmga);
+
+			Archive.issfs.Seek(offset, System.IO.SeekOrigin.Begin);
+			WriteHeader();
+		}
+
+		public void WriteAt(long newOffset, long dataStart)
+		{
+			// The header must end where the data starts; e.g. a 60-byte header at 1000 needs the
+			// data at 1060.
+			if (newOffset + ComputedLength != dataStart)
+				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.jpmga);
+
+			offset = newOffset;
+			length = ComputedLength;
+			Archive.issfs.Seek(newOffset, System.IO.SeekOrigin.Begin);
+			WriteHeader();
+		}
+
+		void WriteHeader()
+		{
+			if (offset != Archive.issfs.Position)
+				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.jpmga);
+
+			if (nameLength != nameBytes.Length)
+				throw new ohgxq("Cannot perform operation. Unexpected path length.", sycyk.jpmga);
+
+			if (extraLength != extraFields.uujyo)
+				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.jpmga);
+
+			mmxzw stream = Archive.issfs;
+
+			stream.sigqx(Signature);
+			stream.WriteByte((byte)version); stream.WriteByte((byte)hostSystem);
+			stream.lsted((ushort)flags); stream.lsted((ushort)method);
+			stream.sigqx(dosTime);
+
+			// With bit 3 set, CRC and sizes go into the descriptor, so zeros are written here.
+			if (((ushort)flags & 8) > 0)
+			{
+				// Has Data descriptor = must write zeroes instead
+				stream.sigqx(0); stream.sigqx(0); stream.sigqx(0);
+			}
+			else
+			{
+				stream.sigqx(crc32);
+				stream.sigqx(CompressedLengthField);
+				stream.sigqx(UncompressedLengthField);
+			}
+
+			stream.lsted(nameLength);
+			stream.lsted(extraLength);
+			stream.Write(nameBytes, 0, nameLength);
+			
+			if (extraLength > 0)
+				extraFields.vgulx(stream);
+
+			dirty = false; // Header no longer requires updating
+
+			// Checks that the bytes written match the recorded length, so the data start did not
+			// shift.
+			if (offset + length != Archive.issfs.Position)
+				throw new ohgxq("Corrupted header. Unexpected stream position after writing Local file header.", sycyk.jpmga);
+
+			if (Archive.dwtrw(pklnz.sflmu))
+				Archive.wcseq(pklnz.sflmu,
+					"Local file header written (name={0}; pos={1}; len={2}; data-start={3}; data-end={4}; CD-offset={5})."
+					, item.nmrtw(), offset, length, DataStart, DataEnd, item.nvyry);
+		}
+
+		public override string ToString()
+		{
+			return item.yzlha;
+		}
+
+		#endregion
+
+		#region nsvxs API implementation
+
+		bool nsvxs.kljdb { get { return false; } }
+		uint nsvxs.bzbdq { get { return CompressedLengthField; } }
+		uint nsvxs.tqjhv { get { return UncompressedLengthField; } }
+		/// <summary>
+		/// A local header has no offset or disk number; only the central record has them.
+		/// </summary>
+		uint nsvxs.lvhta { get { throw new ohgxq("Cannot perform operation. Local header offset is not present.", 
+							   sycyk.jpmga); } }
+		ushort nsvxs.dqbfg { get { throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.jpmga); } }
+		public void ApplyExtraFields(nspki extra)
+		{
+			if (length != ComputedLength)
+				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.jpmga);
+
+			// Sets the descriptor flag only when the owner requires it, and sets the second flag
+			// every time.
+			if (item.hkdvq == qasur.ecaiv)
+				flags |= zxqru.qxmid;
+			flags |= zxqru.xrpwf;
+
+			method = item.qjhwr;
+			extraFields.ponji(extra);
+			extraLength = extraFields.uujyo;
+			// The extra field may change size, so length is recomputed and the header must then be
+			// written with WriteAt.
+			length = ComputedLength;
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace Rebex.Threading
+{
+	/// <summary>
+	/// Internal Completed Event Handler.
+	/// </summary>
+	/// <typeparam name="TEventArgs">Type of the event arguments.</typeparam>
+	internal delegate void AJB<TEventArgs>(TEventArgs arg) where TEventArgs : AsyncCompletedEventArgs;
+}

@@ -1,0 +1,16 @@
+using System;
+namespace Rebex
+{
+    internal class WrappedException : Exception
+    {
+        /// <summary>
+        /// Reuses the inner message; a null innerException throws NullReferenceException.
+        /// </summary>
+        public WrappedException(Exception innerException) : this(innerException.Message, innerException)
+        {
+        }
+        public WrappedException(string message, Exception innerException) : base(message, innerException)
+        {
+        }
+    }
+}

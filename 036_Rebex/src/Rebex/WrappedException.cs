@@ -1,0 +1,18 @@
+using System;
+
+namespace Rebex
+{
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the cause's message; a null cause throws NullReferenceException.
+		/// </summary>
+		public WrappedException(Exception innerException) : this(innerException.Message, innerException)
+		{
+		}
+        
+		public WrappedException(string message, Exception innerException) : base(message, innerException)
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Rebex.Zip
+{
+	internal enum DirectoryHeaderMode
+	{
+		None,
+		Central,
+		Both
+	}
+}

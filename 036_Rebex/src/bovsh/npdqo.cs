@@ -1,0 +1,15 @@
+using Rebex.IO.Compression;
+using Rebex.Security.Cryptography;
+using Rebex.IO.Compression.Checksums;
+
+namespace bovsh {
+/// <summary>
+/// Three-valued option with zero as the default.
+/// </summary>
+public enum npdqo {
+	tytbq = 0,
+	xwpjn = 1,
+	ricul = 2,
+}
+
+}

@@ -1,0 +1,475 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+
+namespace bovsh
+{
+	public class qqxew
+	{
+		private rgczq timeMode;
+
+		private gbhpa archiveMode;
+
+		private bekjf attributeMode;
+
+		private acjsf pathMode;
+
+		private npdqo encryptionMode;
+
+		private int bufferSize;
+
+		private int threadCount;
+
+		private bool invalidCharsEnabled;
+
+		private bool alternateSeparatorsEnabled;
+
+		private bool firstOption;
+
+		private bool secondOption;
+
+		private int compressionLevel;
+
+		private Encoding textEncoding;
+
+		private bool deleteOnFailure;
+
+		private bool thirdOption;
+
+		private bool fourthOption;
+
+		private shsjc extraSettings;
+
+		private bool fifthOption;
+
+		private qeuol itemMode;
+
+		private bool firstPathFlag;
+
+		private bool secondPathFlag;
+
+		private string directorySeparator;
+
+		private char[] separatorChars;
+
+		private char[] invalidChars;
+
+		private char[] checkedChars;
+
+		public gbhpa swjdh
+		{
+			get
+			{
+				return archiveMode;
+			}
+			set
+			{
+				vbegm.uuhng(value, "value");
+				archiveMode = value;
+			}
+		}
+
+		public rgczq uphsa
+		{
+			get
+			{
+				return timeMode;
+			}
+			set
+			{
+				vbegm.ymdeo(value, "value");
+				timeMode = value;
+			}
+		}
+
+		public bekjf lqpay
+		{
+			get
+			{
+				return attributeMode;
+			}
+			set
+			{
+				kvihj.zqhay(value, "value");
+				attributeMode = value;
+			}
+		}
+
+		public bool ebtqh
+		{
+			get
+			{
+				return firstOption;
+			}
+			set
+			{
+				firstOption = value;
+			}
+		}
+
+		public bool hwrps
+		{
+			get
+			{
+				return secondOption;
+			}
+			set
+			{
+				secondOption = value;
+			}
+		}
+
+		public int ggknv
+		{
+			get
+			{
+				return compressionLevel;
+			}
+			set
+			{
+				compressionLevel = value;
+			}
+		}
+
+		public Encoding dvpev
+		{
+			get
+			{
+				return textEncoding;
+			}
+			set
+			{
+				textEncoding = value;
+			}
+		}
+
+		public bool jrdyj
+		{
+			get
+			{
+				return deleteOnFailure;
+			}
+			set
+			{
+				deleteOnFailure = value;
+			}
+		}
+
+		public acjsf zngxl
+		{
+			get
+			{
+				return pathMode;
+			}
+			set
+			{
+				kvihj.vpmhv(value, "value");
+				pathMode = value;
+			}
+		}
+
+		public npdqo lsjvy
+		{
+			get
+			{
+				return encryptionMode;
+			}
+			set
+			{
+				kvihj.qyldp(value, "value");
+				encryptionMode = value;
+			}
+		}
+
+		public int tykwd
+		{
+			get
+			{
+				if (threadCount == 0)
+				{
+					threadCount = sguoc.tiwcx();
+				}
+				return threadCount;
+			}
+			set
+			{
+				threadCount = Math.Max(1, Math.Min(value, Environment.ProcessorCount));
+			}
+		}
+
+		public int bsxvw
+		{
+			get
+			{
+				return bufferSize;
+			}
+			set
+			{
+				bufferSize = Math.Max(Math.Min(value, 1048576), 65536);
+			}
+		}
+
+		public bool mnwht
+		{
+			get
+			{
+				return thirdOption;
+			}
+			set
+			{
+				thirdOption = value;
+			}
+		}
+
+		public bool fodft
+		{
+			get
+			{
+				return fourthOption;
+			}
+			set
+			{
+				fourthOption = value;
+			}
+		}
+
+		public shsjc fpbpb
+		{
+			get
+			{
+				return extraSettings;
+			}
+			set
+			{
+				extraSettings = value;
+			}
+		}
+
+		public bool dzjsv
+		{
+			get
+			{
+				return fifthOption;
+			}
+			set
+			{
+				fifthOption = value;
+			}
+		}
+
+		public qeuol tinix
+		{
+			get
+			{
+				return itemMode;
+			}
+			set
+			{
+				itemMode = value;
+			}
+		}
+
+		internal bool rkais
+		{
+			get
+			{
+				return firstPathFlag;
+			}
+			private set
+			{
+				firstPathFlag = value;
+			}
+		}
+
+		internal bool sapgy
+		{
+			get
+			{
+				return secondPathFlag;
+			}
+			private set
+			{
+				secondPathFlag = value;
+			}
+		}
+
+		internal bool qbsxo
+		{
+			get
+			{
+				return invalidCharsEnabled;
+			}
+			private set
+			{
+				invalidCharsEnabled = value;
+				if (value)
+				{
+					crwzx = wsuma.qrwqj;
+					pktlr = wsuma.lwbvy;
+				}
+				else
+				{
+					crwzx = new char[0];
+					pktlr = cftwd;
+				}
+			}
+		}
+
+		internal bool favyo
+		{
+			get
+			{
+				return alternateSeparatorsEnabled;
+			}
+			private set
+			{
+				alternateSeparatorsEnabled = value;
+				if (value)
+				{
+					if (sguoc.nzofl == '\\')
+					{
+						cftwd = new char[2]
+						{
+							'\\',
+							'/'
+						};
+					}
+					else
+					{
+						cftwd = new char[2]
+						{
+							'/',
+							'\\'
+						};
+					}
+				}
+				else
+				{
+					cftwd = new char[1]
+					{
+						'/'
+					};
+				}
+				if (!qbsxo)
+				{
+					pktlr = cftwd;
+				}
+				gdmvq = cftwd[0].ToString();
+			}
+		}
+
+		private Stack<StringBuilder> builderPool = new Stack<StringBuilder>();
+
+		internal string gdmvq
+		{
+			get
+			{
+				return directorySeparator;
+			}
+			private set
+			{
+				directorySeparator = value;
+			}
+		}
+
+		internal char[] cftwd
+		{
+			get
+			{
+				return separatorChars;
+			}
+			private set
+			{
+				separatorChars = value;
+			}
+		}
+
+		internal char[] crwzx
+		{
+			get
+			{
+				return invalidChars;
+			}
+			private set
+			{
+				invalidChars = value;
+			}
+		}
+
+		internal char[] pktlr
+		{
+			get
+			{
+				return checkedChars;
+			}
+			private set
+			{
+				checkedChars = value;
+			}
+		}
+
+		private qqxew(gbhpa archiveModeValue, rgczq timeModeValue, bekjf attributeModeValue, bool firstOptionValue, bool secondOptionValue, bool fourthOptionValue, bool deleteOnFailureValue, pgnwo pathFlags, int compressionLevelValue, Encoding encoding, acjsf pathModeValue, npdqo encryptionModeValue)
+		{
+			swjdh = archiveModeValue;
+			uphsa = timeModeValue;
+			lqpay = attributeModeValue;
+			ebtqh = firstOptionValue;
+			hwrps = secondOptionValue;
+			jrdyj = deleteOnFailureValue;
+			lsjvy = encryptionModeValue;
+			bsxvw = 524288;
+			fodft = fourthOptionValue;
+			rkais = (pathFlags & pgnwo.aljyo) != 0;
+			sapgy = (pathFlags & pgnwo.flfre) != 0;
+			qbsxo = (pathFlags & pgnwo.jjsir) != 0;
+			favyo = (pathFlags & pgnwo.zrnwp) != 0;
+			ggknv = compressionLevelValue;
+			dvpev = encoding;
+			zngxl = pathModeValue;
+			tinix = qeuol.qspqi;
+		}
+
+		internal static pgnwo ehhxc()
+		{
+			pgnwo flags = pgnwo.flfre | pgnwo.jjsir;
+			if (sguoc.nzofl == '\\' || sguoc.jnvqz == '\\')
+			{
+				flags |= pgnwo.zrnwp;
+			}
+			return flags;
+		}
+
+		internal static qqxew notru()
+		{
+			return ydxkd(ehhxc());
+		}
+
+		internal static qqxew ydxkd(pgnwo pathFlags)
+		{
+			return new qqxew(default(gbhpa), default(rgczq), (sguoc.mmmrz || sguoc.vxeap) ? default(bekjf) : bekjf.qihut, false, true, false, true, pathFlags, 5, uxaxa.xrufv("windows-1252"), acjsf.qawpv, npdqo.tytbq);
+		}
+
+		internal StringBuilder xncxt()
+		{
+			lock (builderPool)
+			{
+				if (builderPool.Count == 0)
+				{
+					return new StringBuilder(256);
+				}
+				return builderPool.Pop();
+			}
+		}
+
+		internal void qhjkb(StringBuilder builder)
+		{
+			lock (builderPool)
+			{
+				builder.Length = 0;
+				builderPool.Push(builder);
+			}
+		}
+
+		internal static Encoding vcpoi = uxaxa.iloex(437);
+	}
+}

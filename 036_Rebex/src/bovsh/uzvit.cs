@@ -1,0 +1,3861 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace bovsh
+{
+	/// <summary>
+	/// Managing class for ZIP archives.
+	/// </summary>
+	public class uzvit : IDisposable, IEnumerable<jojug>
+	{
+		internal const string wvsli = "ZipArchive";
+		private static int instanceCounter;
+		private readonly int instanceId;
+
+		private readonly string archivePath;
+
+		private readonly StringBuilder pathBuilder;
+
+		private nlhiy saveMode;
+		private nlhiy writeMode;
+		private qqxew options;
+		private iehar accessMode;
+		private bool readOnly;
+		private int compressionLevel;
+		private ujwbq compressionMethod;
+		private yfqgh encryptionAlgorithm;
+		private string password;
+		private rnpvl sourceEntry;
+		private object syncRoot;
+		private bool disposed;
+		private bool busy;
+		private bool streamOpen;
+		private volatile bool cancelRequested;
+		private jfght operationContext;
+		private zbpvl pendingResult;
+		private lenym archiveStream;
+		private cefpy archiveDirectory;
+		private byte[] copyBuffer;
+		private nhnhd logger;
+		private tmgqa operationResult;
+		private long bytesTransferred;
+		private string operationPassword;
+		private const uint MaxDeflatedLength = 4294508544u;
+
+		private EventHandler<dqfwg> problemHandlers;
+		private EventHandler<jsiec> progressHandlers;
+		private EventHandler<rhsmw> itemHandlers;
+		private EventHandler<pymav> passwordNeededHandlers;
+		private EventHandler<mfxpo> addCompletedHandlers;
+		private EventHandler<bhaas> extractCompletedHandlers;
+		private EventHandler<zfvnt> moveCompletedHandlers;
+		private EventHandler<iutvg> deleteCompletedHandlers;
+		private EventHandler<zghwn> saveCompletedHandlers;
+		private EventHandler<aqlik> getItemsCompletedHandlers;
+
+		internal rnpvl djctg
+		{
+			get { return sourceEntry; }
+		}
+
+		internal bool avlrb
+		{
+			get { return sourceEntry != null; }
+		}
+
+		internal lenym ymzxk
+		{
+			get { return archiveStream; }
+		}
+
+		internal long cgmib
+		{
+			get { return bytesTransferred; }
+		}
+
+		internal void rbzqe()
+		{
+			// Archives opened with non-zip data in the file cannot be written back, since
+			// rewriting could destroy that data.
+			if (accessMode == iehar.vhqqm) throw new nuavt("ZIP file cannot be opened for writing because it contains some non-zip data.", ckdoe.vlpyn);
+			readOnly = true;
+		}
+
+		internal bool fmjpl
+		{
+			get { return writeMode == nlhiy.ahuxe; }
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the class, opening the specified ZIP file.
+		/// </summary>
+		public uzvit(string p0)
+			: this(p0, lggzi.jkxmo, iehar.rbndf) { }
+
+		public uzvit(string p0, lggzi p1)
+			: this(p0, p1, iehar.rbndf) { }
+
+		public uzvit(string p0, lggzi p1, iehar p2)
+			: this(p0, p1, p2, (fgzsx) null) { }
+
+		private uzvit(string zipFilePath, lggzi openMode, iehar access, fgzsx settings)
+		{
+			sguoc.tbodc();
+
+			if (zipFilePath == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
+			if (zipFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
+			kvihj.lnjru(openMode, "openMode");
+			kvihj.rjowt(access, "accessMode");
+
+			if (access == iehar.hmwjm)
+			{
+				// The create, create-new and truncate modes have to write the file, so they are
+				// refused when only read access is requested.
+				if (openMode == lggzi.whfnh || openMode == lggzi.myqot || openMode == lggzi.iuczq) throw new ArgumentException(@"Unable to create ZIP archive within read-only file (specify ReadWrite access permission instead).");
+			}
+
+			archivePath = zipFilePath = rbjyh.rqpyb(zipFilePath);
+			accessMode = access;
+
+			FileAccess fileAccess;
+			switch (access)
+			{
+				case iehar.hmwjm:
+					fileAccess = FileAccess.Read;
+					break;
+				case iehar.rbndf:
+				case iehar.vhqqm:
+					fileAccess = FileAccess.ReadWrite;
+					break;
+				default:
+					throw new nuavt("Invalid ArchiveAccessMode value.", ckdoe.lpxrq);
+			}
+
+			Stream zipStream;
+			bool isNew;
+			switch (openMode)
+			{
+				case lggzi.jkxmo:
+					zipStream = OpenArchiveStream(zipFilePath, FileMode.OpenOrCreate, fileAccess);
+					// OpenOrCreate can give an existing but empty file; an empty file is treated
+					// as a new archive, not as a corrupt one.
+					isNew = GetStreamLength(zipStream, true) == 0L;
+					break;
+				case lggzi.cwdjc:
+					zipStream = OpenArchiveStream(zipFilePath, FileMode.Open, fileAccess);
+					isNew = GetStreamLength(zipStream, true) == 0L;
+					break;
+				case lggzi.whfnh:
+					zipStream = OpenArchiveStream(zipFilePath, FileMode.Create, fileAccess);
+					isNew = true;
+					break;
+				case lggzi.myqot:
+					zipStream = OpenArchiveStream(zipFilePath, FileMode.CreateNew, fileAccess);
+					isNew = true;
+					break;
+				case lggzi.iuczq:
+					zipStream = OpenArchiveStream(zipFilePath, FileMode.Truncate, fileAccess);
+					isNew = true;
+					break;
+				default:
+					throw new nuavt("Invalid ArchiveOpenMode value.", ckdoe.lpxrq);
+			}
+
+			instanceId = Interlocked.Increment(ref instanceCounter);
+			pathBuilder = new StringBuilder();
+			Initialize(zipStream, isNew, settings);
+		}
+
+		/// <summary>Opens the archive file with given parameters.</summary>
+		private Stream OpenArchiveStream(string path, FileMode mode, FileAccess access)
+		{
+			// Anything other than plain read-only opening of an existing file uses the requested
+			// access directly.
+			if (accessMode != iehar.hmwjm || mode == FileMode.Create || mode == FileMode.CreateNew || mode == FileMode.Truncate)
+			{
+				return OpenFile(path, mode, access, FileShare.Read);
+			}
+
+			// read-only archive
+			if (access == FileAccess.ReadWrite)
+			{
+				var fileInfo = new fymva(path);
+				// A file marked read-only on disk is opened read-only from the start, instead of
+				// failing and retrying.
+				if (fileInfo.xbnjl && (fileInfo.pypjx & FileAttributes.ReadOnly) != 0) access = FileAccess.Read;
+			}
+
+			// read-only access
+			if (access == FileAccess.Read)
+			{
+				return OpenFile(path, mode, access, FileShare.Read);
+			}
+
+			// read-write access
+			try
+			{
+				return OpenFile(path, mode, access, FileShare.Read);
+			}
+			catch (UnauthorizedAccessException)
+			{
+				// if we had access problems, try to open with read-only access
+				return OpenFile(path, mode, FileAccess.Read, FileShare.Read);
+			}
+		}
+
+		private Stream OpenFile(string path, FileMode mode, FileAccess access, FileShare share)
+		{
+			return rbjyh.ydecf(path, mode, access, share);
+		}
+
+		/// <summary>
+		/// Gets stream length.
+		/// </summary>
+		/// <param name="stream">The stream.</param>
+		/// <param name="whole"><see langword="true"/> to get the whole length of a seekable stream.</param>
+		/// <returns>Length of the <paramref name="stream"/>, or -1 if unknown.</returns>
+		private long GetStreamLength(Stream stream, bool whole)
+		{
+			if (stream.CanSeek)
+			{
+				// For a non-whole length, the result is what remains from the current position. A
+				// caller's stream may already be partly read.
+				return whole ? stream.Length : stream.Length - stream.Position;
+			}
+
+			// getting length from FileStream
+			var fileStream = stream as FileStream;
+			if (fileStream != null)
+				try
+				{
+					// Non-seekable FileStreams can still report a length. Any failure falls back
+					// to -1 (unknown).
+					return fileStream.Length;
+				}
+				catch { }
+
+			return -1; // unknown length
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the class, opening given stream.
+		/// </summary>
+		public uzvit(Stream p0)
+			: this(p0, (fgzsx) null) { }
+
+		public uzvit(Stream p0, ebppw p1)
+			: this(p0, fgzsx.eiwtp(p1)) { }
+
+		public uzvit(Stream p0, fgzsx p1)
+		{
+			sguoc.tbodc();
+
+			if (p0 == null) throw new ArgumentNullException("zipStream", @"Stream cannot be null.");
+			if (!p0.CanSeek) throw new ArgumentException(@"Only seekable streams are supported.", "zipStream");
+			if (!p0.CanRead) throw new ArgumentException(@"Only readable streams are supported.", "zipStream");
+
+			archivePath = rbjyh.uwvhr(p0);
+			instanceId = Interlocked.Increment(ref instanceCounter);
+			pathBuilder = new StringBuilder();
+			Initialize(p0, GetStreamLength(p0, true) == 0L, p1);
+		}
+
+		private void Initialize(Stream zipStream, bool isNew, fgzsx settings)
+		{
+			// With no settings given, defaults are used that leave the caller's stream open.
+			settings = settings ?? fgzsx.eiwtp(ebppw.lgqtn);
+
+			// nastavime vychozi encryption algorithm
+			encryptionAlgorithm = yfqgh.hehxs;
+
+			// nastavime vychozi uroven komprimace
+			compressionLevel = 6;
+
+			// nastavime vychozi kompresni metodu
+			compressionMethod = ujwbq.clanm;
+
+			// inicializujeme zamek
+			syncRoot = new object();
+
+			// inicializace loggeru
+			logger = new nhnhd(GetType(), instanceId, settings.ktsaw ?? fhjsr);
+
+			// rozsirene moznosti
+			options = settings.ftswm ?? qqxew.notru();
+
+			// nastavujeme read-only flag
+			readOnly = !zipStream.CanWrite;
+
+			// inicializace streamu
+			archiveStream = new lenym(zipStream, settings.vmwdf == ebppw.zvbfq);
+
+			// The exception is logged only after the opening message was logged. Errors that
+			// happen before logging is set up are just passed on.
+			bool logged = false;
+			try
+			{
+				// prepare assembly info
+				qxsph assemblyInfo;
+				try
+				{
+					assemblyInfo = hfjii.triog(igndk.bcprd());
+				}
+				catch (qczbf ex)
+				{
+					zgutg(mezcn.Error, ex.Message);
+					throw new nuavt(ex.Message);
+				}
+
+				kzafm.pdueg(axnhr, igndk.bcprd(), assemblyInfo, GetType(), instanceId);
+
+				lrphq(mezcn.Info, "{0} ZIP archive using {1}.",
+					isNew ? "Creating new" : "Opening",
+					archivePath == null ? qwkbt.vrdzh("stream '{0}'", zipStream.GetType()) : qwkbt.vrdzh("file '{0}'", archivePath));
+				logged = true;
+
+				// konstrukce ZIP archivu
+				archiveDirectory = new cefpy(this, isNew);
+			}
+			catch (Exception ex)
+			{
+				// exception - close stream
+				((qsywd) archiveStream).Close();
+				if (logged)
+				{
+					lzcbu(ex);
+				}
+
+				throw;
+			}
+		}
+
+		internal void ptaca<T0>(Action<T0> action, T0 sender)
+		{
+			// Handlers run on the current thread when no asynchronous operation is active or the
+			// synchronous option is set; otherwise they go through the operation context.
+			if (operationContext == null || options.mnwht)
+			{
+				action(sender);
+			}
+			else
+			{
+				operationContext.pjxof(action, sender);
+			}
+		}
+
+		internal void ohibq<T0>(Action<T0> action, T0 sender)
+		{
+			if (operationContext == null || options.mnwht)
+			{
+				action(sender);
+			}
+			else
+			{
+				operationContext.hrqbx(action, sender);
+			}
+		}
+
+		internal bool yalzc
+		{
+			get { return problemHandlers != null; }
+		}
+
+		internal bool wlnsy
+		{
+			get { return progressHandlers != null; }
+		}
+
+		internal bool nhgzr
+		{
+			get { return itemHandlers != null; }
+		}
+
+		internal bool bjbmg
+		{
+			get { return passwordNeededHandlers != null; }
+		}
+
+		internal void dosfn(dqfwg eventData)
+		{
+			// The delegate is copied into a local first, so a handler removed on another thread
+			// between the null check and the call cannot cause a NullReferenceException.
+			EventHandler<dqfwg> handlers = problemHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		internal void lmjho(jsiec eventData)
+		{
+			EventHandler<jsiec> handlers = progressHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		internal void fmrme(rhsmw eventData)
+		{
+			EventHandler<rhsmw> handlers = itemHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		private void OnPasswordNeeded(pymav eventData)
+		{
+			EventHandler<pymav> handlers = passwordNeededHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		private void OnAddCompleted(mfxpo eventData)
+		{
+			EventHandler<mfxpo> handlers = addCompletedHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		private void OnExtractCompleted(bhaas eventData)
+		{
+			EventHandler<bhaas> handlers = extractCompletedHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		private void OnMoveCompleted(zfvnt eventData)
+		{
+			EventHandler<zfvnt> handlers = moveCompletedHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		private void OnDeleteCompleted(iutvg eventData)
+		{
+			EventHandler<iutvg> handlers = deleteCompletedHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		private void OnSaveCompleted(zghwn eventData)
+		{
+			EventHandler<zghwn> handlers = saveCompletedHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		private void OnGetItemsCompleted(aqlik eventData)
+		{
+			EventHandler<aqlik> handlers = getItemsCompletedHandlers;
+			if (handlers != null) handlers(this, eventData);
+		}
+
+		private static bool HasCompletionHandler(uzvit archive, WorkingMethod method)
+		{
+			if (archive == null) return false;
+
+			Delegate handlers;
+			switch (method)
+			{
+				case WorkingMethod.AddFile:
+				case WorkingMethod.AddStream:
+				case WorkingMethod.AddItems:
+					handlers = archive.addCompletedHandlers;
+					break;
+
+				case WorkingMethod.ExtractFile:
+				case WorkingMethod.ExtractToStream:
+				case WorkingMethod.ExtractItems:
+					handlers = archive.extractCompletedHandlers;
+					break;
+
+				case WorkingMethod.Move:
+					handlers = archive.moveCompletedHandlers;
+					break;
+
+				case WorkingMethod.DeleteFile:
+				case WorkingMethod.DeleteItems:
+					handlers = archive.deleteCompletedHandlers;
+					break;
+
+				case WorkingMethod.Save:
+					handlers = archive.saveCompletedHandlers;
+					break;
+
+				case WorkingMethod.GetItems:
+					handlers = archive.getItemsCompletedHandlers;
+					break;
+
+				default:
+					throw new nuavt("Invalid method.", ckdoe.lpxrq);
+			}
+
+			return (handlers != null);
+		}
+
+		private static IAsyncResult BeginOperation(bool async, uzvit archive, WorkingMethod method, AsyncCallback callback, object state, params object[] args)
+		{
+			if (archive != null)
+			{
+				return archive.BeginInstanceOperation(async, method, callback, state, args);
+			}
+
+			// Static operations have no instance, so the busy flag and pending context of an
+			// instance are not used.
+			var result = new zbpvl(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), null, method, null, callback, state, args);
+			result.fetjb();
+			return result;
+		}
+
+		private IAsyncResult BeginInstanceOperation(bool async, WorkingMethod method, AsyncCallback callback, object state, params object[] args)
+		{
+			lock (syncRoot)
+			{
+				// Only one asynchronous operation can run per instance. The context is set under
+				// the lock, so two threads starting at once cannot both pass the check.
+				if (operationContext != null) throw new nuavt("Another operation is pending.", ckdoe.dkrhk);
+				operationContext = jfght.cuoog();
+			}
+
+			pendingResult = new zbpvl(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), this, method, null, callback, state, args);
+			pendingResult.fetjb();
+			return pendingResult;
+		}
+
+		/// <summary>
+		/// Ends the asynchronous operation and raises its completion event.
+		/// </summary>
+		private static object EndOperation(IAsyncResult asyncResult, uzvit archive, string callingMethodName, out Exception error, params Enum[] methods)
+		{
+			var result = zbpvl.hykas(asyncResult, archive, callingMethodName, methods);
+
+			error = result.lcylk;
+			var value = result.snthb;
+			var zipError = error as nuavt;
+			bool canceled = (zipError != null && zipError.nfeom == ckdoe.nmuqe);
+
+			var transferResult = value as tmgqa;
+			var items = value as osrzs;
+
+			if (archive != null)
+			{
+				// The method has to be read before pendingResult is cleared below.
+				var method = (WorkingMethod) archive.pendingResult.nxmyy;
+
+				jfght context;
+				lock (archive.syncRoot)
+				{
+					context = archive.operationContext;
+					archive.operationContext = null;
+					archive.pendingResult = null;
+				}
+
+				bool synchronous = archive.gejsw.mnwht;
+				switch (method)
+				{
+					case WorkingMethod.AddFile:
+					case WorkingMethod.AddStream:
+					case WorkingMethod.AddItems:
+						context.devfc<mfxpo>(synchronous, archive.OnAddCompleted, new mfxpo(transferResult, error, canceled));
+						break;
+
+					case WorkingMethod.ExtractFile:
+					case WorkingMethod.ExtractToStream:
+					case WorkingMethod.ExtractItems:
+						context.devfc<bhaas>(synchronous, archive.OnExtractCompleted, new bhaas(transferResult, error, canceled));
+						break;
+
+					case WorkingMethod.Move:
+						context.devfc<zfvnt>(synchronous, archive.OnMoveCompleted, new zfvnt(error, canceled));
+						break;
+
+					case WorkingMethod.DeleteFile:
+					case WorkingMethod.DeleteItems:
+						context.devfc<iutvg>(synchronous, archive.OnDeleteCompleted, new iutvg(transferResult, error, canceled));
+						break;
+
+					case WorkingMethod.Save:
+						context.devfc<zghwn>(synchronous, archive.OnSaveCompleted, new zghwn(error, canceled));
+						break;
+
+					case WorkingMethod.GetItems:
+						context.devfc<aqlik>(synchronous, archive.OnGetItemsCompleted, new aqlik(items, error, canceled));
+						break;
+
+					default:
+						throw new nuavt("Invalid method.", ckdoe.lpxrq);
+				}
+			}
+
+			// Cancellation is turned into OperationCanceledException, so task callers see a
+			// canceled task instead of a fault.
+			if (canceled) error = new OperationCanceledException(error.Message, error);
+
+			return value;
+		}
+
+		internal void rqvqb()
+		{
+			qagad(false);
+		}
+
+		internal void qagad(bool openingStream)
+		{
+			dkpoc("Another operation is pending.", openingStream);
+		}
+
+		internal void xhyik(string message)
+		{
+			dkpoc(message, false);
+		}
+
+		internal void dkpoc(string message, bool openingStream)
+		{
+			lock (syncRoot)
+			{
+				if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+				// The message names a still-open item stream when that is what keeps the archive
+				// busy, so the caller knows what to close.
+				if (busy) throw new nuavt(streamOpen ? message + " A stream returned by the ZipItem.Open() method was not already closed." : message, ckdoe.dkrhk);
+				busy = true;
+				streamOpen = openingStream;
+				// Each operation works on its own copy of the password, so a prompt can change it
+				// for this operation without changing the archive setting.
+				operationPassword = password;
+			}
+		}
+
+		internal void qynhk()
+		{
+			lock (syncRoot)
+			{
+				if (busy) busy = false;
+				else throw new nuavt("No operation is pending.", ckdoe.lpxrq);
+
+				cancelRequested = false;
+				operationPassword = null;
+				// If the archive was disposed while busy, the directory is released here, at the
+				// end of the operation. wlazy skips the release while busy.
+				if (disposed) ReleaseDirectory();
+			}
+		}
+
+		private void ReleaseDirectory()
+		{
+			if (archiveDirectory == null) return;
+			archiveDirectory.vuiwh();
+			archiveStream = null;
+			archiveDirectory = null;
+		}
+
+		internal bool lpqrb
+		{
+			get { return cancelRequested; }
+		}
+
+		internal void utoqz()
+		{
+			if (cancelRequested) throw wbcpe();
+		}
+
+		internal static nuavt wbcpe()
+		{
+			return new nuavt("Operation was canceled.", ckdoe.nmuqe);
+		}
+
+		internal string uhntt(nuavt error, string itemPath, string targetPath, bool retry)
+		{
+			if (bjbmg)
+			{
+				var args = new pymav(error == null ? zsmja.PasswordRequired : zsmja.PasswordIncorrect, itemPath, targetPath, retry);
+				ptaca<pymav>(OnPasswordNeeded, args);
+				switch (args.rvekf)
+				{
+					case drnbz.wrxju:
+						return null;
+					case drnbz.xxusl:
+						throw wbcpe();
+					case drnbz.wbhlp:
+						string newPassword = args.ophsg;
+						// A password from the handler wins; if it is null, the archive password is
+						// tried. If both are null, the code goes on to throw.
+						if (newPassword != null) return operationPassword = newPassword;
+						newPassword = password;
+						if (newPassword != null) return operationPassword = newPassword;
+						break;
+					default:
+						throw new nuavt("Invalid ArchivePasswordAction", ckdoe.lpxrq);
+				}
+			}
+
+			if (error != null) throw new nuavt(error);
+			throw new nuavt("Password required.", ckdoe.wxtpd, itemPath, targetPath);
+		}
+
+		private void RaiseProgress(tsuhl operation, pojle state, string itemPath, string localPath, long length, DateTime? modified, long transferred)
+		{
+			if (wlnsy) ohibq<jsiec>(lmjho, jsiec.pdfud(operation, state, itemPath, localPath, length, modified, transferred));
+		}
+
+		internal void fqkdi(jsiec progress, long bytes)
+		{
+			if (progress.iuafu(bytes, wlnsy)) ohibq<jsiec>(lmjho, progress.isedf());
+		}
+
+		private void ApplyFileAttributes(string path, jojug item)
+		{
+			rbjyh.nnaxv(path, (uzbag) item, gejsw.lqpay);
+			if (gejsw.ebtqh && item.kwzvt.qpode != 0)
+			{
+				var fileInfo = new FileInfo(path);
+				fileInfo.Attributes = item.kwzvt.qpode;
+			}
+		}
+
+		internal static bool dgxfu(yfqgh algorithm)
+		{
+			int value = (int) algorithm;
+			// The values 2-4 are the algorithms handled by the AES-style stream classes; xbtew
+			// also accepts 5.
+			return value >= 2 && value <= 4;
+		}
+
+		internal static bool xbtew(yfqgh algorithm)
+		{
+			int value = (int) algorithm;
+			return value >= 2 && value <= 5;
+		}
+
+		internal static bool wyqks(wwguc value)
+		{
+			return false;
+		}
+
+		internal static bool uwquj(ujwbq method)
+		{
+			int value = (int) method;
+			// Only methods 0, 8 and 9 are accepted. Setting any other value fails.
+			return value == 0 || value == 8 || value == 9;
+		}
+
+		internal string lwmbl(string path)
+		{
+			if (path == null || path.Length == 0) return gejsw.gdmvq;
+
+			string normalized = wsuma.bjvwe(gejsw, path, gejsw.cftwd[0], true);
+			// A trailing separator in the input is kept, so a directory path stays a directory
+			// after normalization.
+			if (normalized.Length > 0 && path.Length > 0 && Array.IndexOf(gejsw.cftwd, path[path.Length - 1]) >= 0)
+			{
+				normalized += gejsw.cftwd[0];
+			}
+
+			return gejsw.cftwd[0] + normalized;
+		}
+
+		private kmvhp CreateItemSource(idbjl set)
+		{
+			return new kmvhp(set);
+		}
+
+		private kmvhp CreateItemSource(string pathOrMask, jixsf mode, tsuhl operation)
+		{
+			return new kmvhp(gejsw, pathOrMask, mode, operation);
+		}
+
+		private void CopyData(Stream input, Stream output, jsiec progress)
+		{
+			// The buffer is 49152 bytes and is reused across copies. Cancellation is checked once
+			// per block of that size.
+			if (copyBuffer == null) copyBuffer = new byte[49152];
+
+			bytesTransferred = 0L;
+			while (true)
+			{
+				utoqz();
+				int read = input.Read(copyBuffer, 0, copyBuffer.Length);
+				if (read <= 0) break;
+
+				output.Write(copyBuffer, 0, read);
+				bytesTransferred += read;
+				if (progress != null) fqkdi(progress, read);
+			}
+		}
+
+		internal void lzcbu(Exception error)
+		{
+			if (logger.leqdp <= mezcn.Error) logger.vcyfz(mezcn.Error, "Info", error.ToString());
+		}
+
+		internal void zgutg(mezcn level, string message)
+		{
+			logger.vcyfz(level, "ZIP", message);
+		}
+
+		internal void lrphq(mezcn level, string format, params object[] args)
+		{
+			xztzv.wbddr((xzjhl) logger, level, "ZIP", format, args);
+		}
+
+		internal void kggfy(mezcn level, string message, byte[] data, int offset, int count)
+		{
+			logger.pndld(level, "ZIP", message, data, offset, count);
+		}
+
+		internal bool cwtkg(mezcn level)
+		{
+			return logger.leqdp <= level;
+		}
+
+		private static void CheckPathOrMask(string paramName, string pathOrMask, jixsf mode, char[] separators)
+		{
+			CheckPathOrMask(paramName, pathOrMask, mode, separators, false);
+		}
+
+		private static void CheckPathOrMask(string paramName, string pathOrMask, jixsf mode, char[] separators, bool allowNull)
+		{
+			if (pathOrMask == null)
+			{
+				if (!allowNull) throw new ArgumentNullException(paramName, @"Path cannot be null.");
+			}
+			else
+			{
+				if (pathOrMask.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", paramName);
+				if (tctqp.mwnbg(pathOrMask, separators)) throw new ArgumentException(@"Illegal use of wildcards in path.", paramName);
+				if (mode == jixsf.MatchFilesDeep || mode == jixsf.MatchFilesShallow)
+				{
+					if (tctqp.makol(pathOrMask, separators)) throw new ArgumentException(@"Ambiguous usage of path and mode.", paramName);
+				}
+			}
+
+			vbegm.lrusw(mode, "mode");
+		}
+
+		private static void CheckArchivePathAndMask(string zipFilePath, string paramName, string pathOrMask, jixsf mode, char[] separators)
+		{
+			if (zipFilePath == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
+			if (zipFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
+			CheckPathOrMask(paramName, pathOrMask, mode, separators);
+		}
+
+		private void CheckDeleteArguments(string pathOrMask, jixsf mode, nrorr action)
+		{
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, gejsw.cftwd);
+			CheckCanDelete(action);
+		}
+
+		private void CheckDeleteSet(idbjl set, nrorr action)
+		{
+			if (set == null) throw new ArgumentNullException("set", @"Set cannot be null.");
+			CheckCanDelete(action);
+		}
+
+		private void CheckCanDelete(nrorr action)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			kvihj.kdxln(action, "action");
+			if (readOnly) throw new InvalidOperationException(@"Cannot delete items because the ZIP archive is not open for writing.");
+		}
+
+		private void CheckAddArguments(string pathOrMask, string archiveDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action)
+		{
+			CheckPathOrMask("sourcePathOrMask", pathOrMask, mode, wsuma.ttckr);
+			CheckCanAdd(archiveDirectoryPath, transferMethod, action);
+		}
+
+		private void CheckAddSet(idbjl set, string archiveDirectoryPath, aoxbk transferMethod, ckyhk action)
+		{
+			if (set == null) throw new ArgumentNullException("set", @"Set cannot be null.");
+			CheckCanAdd(archiveDirectoryPath, transferMethod, action);
+		}
+
+		private void CheckCanAdd(string archiveDirectoryPath, aoxbk transferMethod, ckyhk action)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (archiveDirectoryPath != null)
+			{
+				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(qwkbt.vrdzh("Path cannot be empty (use '{0}' for the root directory).", gejsw.gdmvq), "archiveDirectoryPath");
+				if (archiveDirectoryPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
+			}
+			vbegm.eomob(transferMethod, "transferMethod");
+			kvihj.knfro(action, "defaultActionOnExistingFiles");
+			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
+		}
+
+		private void CheckExtractArguments(string pathOrMask, string targetDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action)
+		{
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, gejsw.cftwd);
+			CheckCanExtract(targetDirectoryPath, transferMethod, action);
+		}
+
+		private void CheckExtractSet(idbjl set, string targetDirectoryPath, aoxbk transferMethod, ckyhk action)
+		{
+			if (set == null) throw new ArgumentNullException("set", @"Set cannot be null.");
+			CheckCanExtract(targetDirectoryPath, transferMethod, action);
+		}
+
+		private void CheckCanExtract(string targetDirectoryPath, aoxbk transferMethod, ckyhk action)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (targetDirectoryPath == null) throw new ArgumentNullException("targetDirectoryPath", @"Path cannot be null.");
+			if (targetDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
+			vbegm.eomob(transferMethod, "transferMethod");
+			kvihj.knfro(action, "defaultActionOnExistingFiles");
+		}
+
+		private void CheckGetItemsArguments(string pathOrMask, jixsf mode, ohatt types)
+		{
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, gejsw.cftwd, true);
+			CheckItemTypes(types);
+		}
+
+		private void CheckGetItemsSet(idbjl set, ohatt types)
+		{
+			if (set == null) throw new ArgumentNullException("set", @"Set cannot be null.");
+			CheckItemTypes(types);
+		}
+
+		private void CheckItemTypes(ohatt types)
+		{
+			kvihj.okakc(types, "types");
+		}
+
+		public event EventHandler<dqfwg> wfdgr
+		{
+			add
+			{
+				EventHandler<dqfwg> current = problemHandlers;
+				EventHandler<dqfwg> original;
+				do
+				{
+					// Lock-free subscription: Combine builds a new delegate, and CompareExchange
+					// installs it only if no other thread changed the field in the meantime;
+					// otherwise the loop retries with the newer value.
+					original = current;
+					var combined = (EventHandler<dqfwg>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref problemHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<dqfwg> current = problemHandlers;
+				EventHandler<dqfwg> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<dqfwg>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref problemHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		public event EventHandler<jsiec> cndnt
+		{
+			add
+			{
+				EventHandler<jsiec> current = progressHandlers;
+				EventHandler<jsiec> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<jsiec>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref progressHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<jsiec> current = progressHandlers;
+				EventHandler<jsiec> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<jsiec>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref progressHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		public event EventHandler<rhsmw> vdcbb
+		{
+			add
+			{
+				EventHandler<rhsmw> current = itemHandlers;
+				EventHandler<rhsmw> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<rhsmw>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref itemHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<rhsmw> current = itemHandlers;
+				EventHandler<rhsmw> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<rhsmw>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref itemHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		/// <summary>Occurs when a password is needed to decrypt an item.</summary>
+		public event EventHandler<pymav> tspmm
+		{
+			add
+			{
+				EventHandler<pymav> current = passwordNeededHandlers;
+				EventHandler<pymav> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<pymav>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref passwordNeededHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<pymav> current = passwordNeededHandlers;
+				EventHandler<pymav> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<pymav>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref passwordNeededHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		/// <summary>Occurs when an asynchronous add operation completes.</summary>
+		[Browsable(false)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[Obsolete("This event has been deprecated. Use Task API instead.")]
+		public event EventHandler<mfxpo> qfaxy
+		{
+			add
+			{
+				EventHandler<mfxpo> current = addCompletedHandlers;
+				EventHandler<mfxpo> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<mfxpo>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref addCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+			// Same lock-free compare-and-swap pattern as the other event accessors.
+			remove
+			{
+				EventHandler<mfxpo> current = addCompletedHandlers;
+				EventHandler<mfxpo> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<mfxpo>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref addCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		/// <summary>Occurs when an asynchronous extract operation completes.</summary>
+		[Browsable(false)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[Obsolete("This event has been deprecated. Use Task API instead.")]
+		public event EventHandler<bhaas> ihljs
+		{
+			add
+			{
+				EventHandler<bhaas> current = extractCompletedHandlers;
+				EventHandler<bhaas> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<bhaas>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref extractCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<bhaas> current = extractCompletedHandlers;
+				EventHandler<bhaas> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<bhaas>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref extractCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		/// <summary>Occurs when an asynchronous move operation completes.</summary>
+		[Browsable(false)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[Obsolete("This event has been deprecated. Use Task API instead.")]
+		public event EventHandler<zfvnt> grrud
+		{
+			add
+			{
+				EventHandler<zfvnt> current = moveCompletedHandlers;
+				EventHandler<zfvnt> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<zfvnt>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref moveCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<zfvnt> current = moveCompletedHandlers;
+				EventHandler<zfvnt> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<zfvnt>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref moveCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		/// <summary>Occurs when an asynchronous delete operation completes.</summary>
+		[Browsable(false)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[Obsolete("This event has been deprecated. Use Task API instead.")]
+		public event EventHandler<iutvg> vimbf
+		{
+			add
+			{
+				EventHandler<iutvg> current = deleteCompletedHandlers;
+				EventHandler<iutvg> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<iutvg>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref deleteCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<iutvg> current = deleteCompletedHandlers;
+				EventHandler<iutvg> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<iutvg>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref deleteCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		/// <summary>Occurs when an asynchronous save operation completes.</summary>
+		[Browsable(false)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[Obsolete("This event has been deprecated. Use Task API instead.")]
+		public event EventHandler<zghwn> hoede
+		{
+			add
+			{
+				EventHandler<zghwn> current = saveCompletedHandlers;
+				EventHandler<zghwn> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<zghwn>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref saveCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<zghwn> current = saveCompletedHandlers;
+				EventHandler<zghwn> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<zghwn>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref saveCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		/// <summary>Occurs when an asynchronous listing of the archive content completes.</summary>
+		[Browsable(false)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[Obsolete("This event has been deprecated. Use Task API instead.")]
+		public event EventHandler<aqlik> uhtoh
+		{
+			add
+			{
+				EventHandler<aqlik> current = getItemsCompletedHandlers;
+				EventHandler<aqlik> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<aqlik>) Delegate.Combine(original, value);
+					current = Interlocked.CompareExchange(ref getItemsCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+			remove
+			{
+				EventHandler<aqlik> current = getItemsCompletedHandlers;
+				EventHandler<aqlik> original;
+				do
+				{
+					original = current;
+					var combined = (EventHandler<aqlik>) Delegate.Remove(original, value);
+					current = Interlocked.CompareExchange(ref getItemsCompletedHandlers, combined, original);
+				} while (current != original);
+			}
+		}
+
+		/// <summary>Gets or sets default trace writer for all newly created instances. <see langword="Null"/> if messages should not be traced.</summary>
+		public static kiaya fhjsr
+		{
+			get { return defaultTraceWriter; }
+			set { defaultTraceWriter = value; }
+		}
+
+		private static kiaya defaultTraceWriter;
+
+		internal string tqiiu(string path)
+		{
+			if (options.dzjsv)
+			{
+				// let the path contain only slashes (mask all other characters)
+				pathBuilder.Length = 0;
+				pathBuilder.Append(path);
+				for (int i = 0; i < pathBuilder.Length; i++) if (pathBuilder[i] != '/' && pathBuilder[i] != '\\') pathBuilder[i] = '*';
+				path = pathBuilder.ToString();
+				pathBuilder.Length = 0;
+			}
+			return path;
+		}
+
+		/// <summary>
+		/// Gets or sets the trace writer used for event logging.
+		/// </summary>
+		public kiaya axnhr
+		{
+			get { return logger.vskgt; }
+			set { logger.vskgt = value; }
+		}
+
+		/// <summary>
+		/// Gets current extended options for this archive instance.
+		/// </summary>
+		public qqxew gejsw
+		{
+			get { return options; }
+		}
+
+		/// <summary>
+		/// Gets a value indicating whether the archive has already been closed.
+		/// </summary>
+		public bool yewvb
+		{
+			get { return disposed; }
+		}
+
+		/// <summary>
+		/// Gets a value indicating whether the archive is read-only.
+		/// </summary>
+		public bool wmmot
+		{
+			get { return readOnly; }
+		}
+
+		/// <summary>
+		/// Gets a value indicating whether some asynchronous operation is pending.
+		/// </summary>
+		public bool vwocu
+		{
+			get { return operationContext != null; }
+		}
+
+		/// <summary>
+		/// Gets a path to the archive file, or Null when a stream was opened instead of a file.
+		/// </summary>
+		public string ojbll
+		{
+			get { return archivePath; }
+		}
+
+		/// <summary>
+		/// Gets or sets the mode of archive file update.
+		/// </summary>
+		public nlhiy xlgwy
+		{
+			get { return saveMode; }
+			set
+			{
+				if (saveMode == value) return;
+				kvihj.abzxa(value, "value");
+				xhyik(qwkbt.vrdzh("Cannot set the {0} property because another operation is pending.", "SaveMode"));
+				try
+				{
+					// Switching to streaming mode with unsaved changes would lose them, because in
+					// streaming mode only shrinking saves are allowed.
+					if (saveMode != nlhiy.ahuxe && value == nlhiy.ahuxe && archiveDirectory.jvmqe.ryffi && !archiveDirectory.jvmqe.aivxi) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
+					// Both fields are set together. writeMode is later changed for a short time
+					// during operations and is put back to saveMode in their finally blocks.
+					saveMode = writeMode = value;
+				}
+				finally
+				{
+					qynhk();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the level of the compression.
+		/// </summary>
+		/// <value>An integer between 0 and 9 (both inclusive). The default value is 6.</value>
+		public int lvpvc
+		{
+			get { return compressionLevel; }
+			set
+			{
+				if (value < 0 || value > 9) throw lwgoi.splis("value", value, "Invalid compression level. Possible values are 0-9.");
+				compressionLevel = value;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the compression method. The default value is Deflate.
+		/// </summary>
+		public ujwbq rwgse
+		{
+			get { return compressionMethod; }
+			set
+			{
+				kvihj.rbskf(value, "value");
+				if (uwquj(value))
+				{
+					compressionMethod = value;
+					return;
+				}
+				throw new nuavt("Compression method is not supported.", ckdoe.oopuj);
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the encryption algorithm for the items added to the archive.
+		/// </summary>
+		public yfqgh wednj
+		{
+			get { return encryptionAlgorithm; }
+			set
+			{
+				CheckEncryptionAlgorithm(value, "value", true);
+				encryptionAlgorithm = value;
+			}
+		}
+
+		private static void CheckEncryptionAlgorithm(yfqgh algorithm, string paramName, bool allowNone)
+		{
+			kvihj.goczt(algorithm, paramName);
+			// In FIPS mode, traditional encryption is refused before the general support check.
+			if (tqvil.eddll && algorithm == yfqgh.dolvq) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
+			if (algorithm != yfqgh.uibyy && !xbtew(algorithm)) throw new nuavt("Encryption algorithm is not supported.", ckdoe.oopuj);
+			if (!allowNone && algorithm == yfqgh.uibyy) throw new ArgumentException("Encryption algorithm cannot be None.", paramName);
+		}
+
+		/// <summary>
+		/// Gets or sets the password used for archive encryption and decryption.
+		/// </summary>
+		/// <remarks>
+		/// The archive password is not stored anywhere within the archive, so it should be remembered by the caller.
+		/// </remarks>
+		public string jcjxq
+		{
+			get { return password; }
+			set
+			{
+				if (value != null)
+				{
+					// kontrola textu hesla
+					Encoding encoding = options.dvpev;
+					byte[] bytes = encoding.GetBytes(value);
+					string decoded = encoding.GetString(bytes, 0, bytes.Length);
+					// A password that does not survive encoding and decoding would create data
+					// that cannot be decrypted the same way, so it is rejected.
+					if (String.CompareOrdinal(decoded, value) != 0) throw new nuavt("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ckdoe.qvxgj);
+				}
+
+				password = operationPassword = value;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the archive comment.
+		/// </summary>
+		public string meokd
+		{
+			get
+			{
+				lock (syncRoot)
+				{
+					return disposed ? null : archiveDirectory.cloru.dohua;
+				}
+			}
+			set
+			{
+				if (readOnly) throw new InvalidOperationException(qwkbt.vrdzh("Cannot set the {0} property because the ZIP archive is not open for writing.", "Comment"));
+				xhyik(qwkbt.vrdzh("Cannot set the {0} property because another operation is pending.", "Comment"));
+				try
+				{
+					archiveDirectory.cloru.dohua = value;
+				}
+				finally
+				{
+					qynhk();
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets the item with the specified archive path, or Null if it does not exist.
+		/// </summary>
+		public jojug this[string archivePath]
+		{
+			get { return vlrih(archivePath); }
+		}
+
+		/// <summary>
+		/// Interrupts current ZIP operation. Thread-safe.
+		/// </summary>
+		/// <remarks>
+		/// The interruption is checked after every block of 49152 bytes is processed.
+		/// </remarks>
+		public void lqoni()
+		{
+			lock (syncRoot)
+			{
+				// A cancel request made while no operation is running is ignored, so it cannot
+				// cancel the next operation.
+				if (busy) cancelRequested = true;
+			}
+		}
+
+		/// <summary>
+		/// Gets the item with specified archive path, or Null if it does not exist.
+		/// </summary>
+		public jojug vlrih(string p0)
+		{
+			return tqnqn(p0, true);
+		}
+
+		internal jojug tqnqn(string path, bool lockArchive)
+		{
+			if (path == null) throw new ArgumentNullException("archivePath", @"Path cannot be null.");
+			if (path.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archivePath");
+
+			if (lockArchive) rqvqb();
+			try
+			{
+				return archiveDirectory.jvmqe.wxvbk(path);
+			}
+			finally
+			{
+				if (lockArchive) qynhk();
+			}
+		}
+
+		/// <summary>
+		/// Saves the archive file.
+		/// </summary>
+		public void cgpiq()
+		{
+			SaveArchive(tsuhl.nkbhy, nrorr.vdwfn, true);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public void exljq(nrorr p0)
+		{
+			SaveArchive(tsuhl.nkbhy, p0, true);
+		}
+
+		private void CheckCanSave(nrorr action)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			kvihj.kdxln(action, "action");
+			if (readOnly) throw new InvalidOperationException(@"Cannot save the ZIP archive because it is not open for writing.");
+		}
+
+		/// <returns>Whether the archive has been saved. <see langword="False"/> is returned in streaming mode unless shrinking was requested.</returns>
+		[ildhb(EventBasedStyle = true)]
+		private bool SaveArchive(tsuhl operation, nrorr action, bool lockArchive)
+		{
+			CheckCanSave(action);
+			return SaveInternal(operation, action, lockArchive);
+		}
+
+		private bool SaveInternal(tsuhl operation, nrorr action, bool lockArchive)
+		{
+			if (lockArchive) rqvqb();
+			try
+			{
+				// Auto becomes Shrink when the directory is in this state. In streaming mode only
+				// a shrinking save can write anything.
+				if (action == nrorr.vdwfn) if (archiveDirectory.vhkms == sgvba.duabr) action = nrorr.asmdp;
+
+				// In streaming mode a non-shrinking save returns false, and callers use that
+				// result to rewrite the directory themselves.
+				if (fmjpl)
+				{
+					// streaming output mode - only shrinking allowed
+					if (action == nrorr.asmdp) archiveDirectory.kbdjl(operation, ufprz.rxdzk);
+					else return false;
+				}
+				else
+				{
+					// random access save mode
+					if (action == nrorr.asmdp) archiveDirectory.kbdjl(operation, ufprz.nbvxn);
+					else archiveDirectory.jkvnf();
+				}
+
+				lrphq(mezcn.Verbose, "ZIP archive saved (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).",
+					archiveDirectory.cloru.cdovj, archiveDirectory.cloru.qsnzs, archiveDirectory.cloru.dwzqt, ymzxk.Length);
+				return true;
+			}
+			finally
+			{
+				if (lockArchive) qynhk();
+			}
+		}
+
+		/// <summary>
+		/// Checks the structure of the archive and returns the problems found.
+		/// </summary>
+		public xntlz dgxkh()
+		{
+			rqvqb();
+			try
+			{
+				if (!readOnly)
+				{
+					// The check reads the saved bytes on disk, so every kind of pending change is
+					// refused first. The hex code shows which check failed.
+					if (archiveDirectory.vhkms == sgvba.duabr) throw new InvalidOperationException(qwkbt.vrdzh("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
+					if (archiveDirectory.jvmqe.ryffi && !archiveDirectory.jvmqe.aivxi) throw new InvalidOperationException(qwkbt.vrdzh("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
+					for (int i = 0; i < archiveDirectory.jvmqe.platc; i++)
+					{
+						rnpvl entry = archiveDirectory.jvmqe[i];
+						if (entry.lstpw) throw new InvalidOperationException(qwkbt.vrdzh("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
+						if (entry.xpcqy)
+						{
+							if (entry.vlnqh.esplh) throw new InvalidOperationException(qwkbt.vrdzh("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
+						}
+					}
+				}
+				return zvrwm(ymzxk);
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		/// <summary>
+		/// Gets a value that indicates whether a specified archive path refers to an existing file.
+		/// </summary>
+		public bool yosim(string p0)
+		{
+			if (p0 == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
+			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
+
+			rqvqb();
+			try
+			{
+				var item = archiveDirectory.jvmqe.wxvbk(p0);
+				return (item != null && item.kwhzg);
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		/// <summary>
+		/// Gets a value that indicates whether a specified archive path refers to an existing directory.
+		/// </summary>
+		public bool qaiey(string p0)
+		{
+			if (p0 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
+			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
+
+			rqvqb();
+			try
+			{
+				var item = archiveDirectory.jvmqe.wxvbk(p0);
+				return (item != null && item.crfdq);
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		/// <summary>
+		/// Creates a directory within a ZIP archive.
+		/// </summary>
+		public jojug wgbxl(string p0)
+		{
+			if (p0 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
+			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
+			if (p0.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
+			if (readOnly) throw new InvalidOperationException("Cannot create directory because the ZIP archive is not open for writing.");
+
+			rqvqb();
+			try
+			{
+				if (fmjpl)
+				{
+					return ybhjy(p0, null, ufprz.nbvxn);
+				}
+
+				jojug item = ybhjy(p0, null, ufprz.pinei);
+				// The file is cut to the end of the new valid data, so it never keeps stale tail
+				// bytes after the directory entry was added.
+				ymzxk.SetLength(archiveDirectory.cloru.oqstv);
+				return item;
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		internal jojug ybhjy(string path, string sourcePath, ufprz mode)
+		{
+			// kontrola existence
+			jojug item = archiveDirectory.jvmqe.wxvbk(path);
+			if (item != null)
+			{
+				if (item.gugaz) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.itseq);
+				if (item.crfdq) throw new nuavt(qwkbt.vrdzh("Directory with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.itseq);
+				throw new nuavt(qwkbt.vrdzh("File with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.itseq);
+			}
+
+			// vytvareni zaznamu
+			if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Creating new directory in ZIP archive '{0}'.", tqiiu(path));
+			return archiveDirectory.wzsom(path, new sczmh(sourcePath, false), mode);
+		}
+
+		public tmgqa brfmr(string p0)
+		{
+			return kjfvj(p0, nrorr.vdwfn);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa kjfvj(string p0, nrorr p1)
+		{
+			CheckDeleteArguments(p0, jixsf.NonRecursive, p1);
+			return DeleteFileCore(p0, p1);
+		}
+
+		private tmgqa DeleteFileCore(string path, nrorr action)
+		{
+			rqvqb();
+			try
+			{
+				path = lwmbl(path);
+
+				// overeni existence zaznamu
+				jojug item = archiveDirectory.jvmqe.wxvbk(path);
+				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", path), ckdoe.gmrhv, path, null);
+				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot delete file because it is a directory ('{0}').", path));
+				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot delete file because it is not a file ('{0}').", path));
+
+				operationResult = new tmgqa();
+				RaiseProgress(tsuhl.mkzun, pojle.liekj, path, null, -1L, null, 0L);
+				DeleteItem(item, path, action);
+
+				return operationResult;
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		public tmgqa ivbop(string p0)
+		{
+			return ilpni(p0, jixsf.NonRecursive, nrorr.vdwfn);
+		}
+
+		public tmgqa cdaey(string p0, jixsf p1)
+		{
+			return ilpni(p0, p1, nrorr.vdwfn);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa ilpni(string p0, jixsf p1, nrorr p2)
+		{
+			CheckDeleteArguments(p0, p1, p2);
+			var source = CreateItemSource(p0, p1, tsuhl.mkzun);
+			return DeleteItemsCore(source, p2);
+		}
+
+		public tmgqa bvkyi(idbjl p0)
+		{
+			return rqszu(p0, nrorr.vdwfn);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa rqszu(idbjl p0, nrorr p1)
+		{
+			CheckDeleteSet(p0, p1);
+			var source = CreateItemSource(p0);
+			return DeleteItemsCore(source, p1);
+		}
+
+		private tmgqa DeleteItemsCore(yjxaw source, nrorr action)
+		{
+			rqvqb();
+			try
+			{
+				return lmiaz(null, source, action);
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		internal tmgqa lmiaz(jojug parent, yjxaw source, nrorr action)
+		{
+			try
+			{
+				// inicializace
+				writeMode = nlhiy.doizr;
+				operationResult = new tmgqa();
+				var worker = new uuzlp(this);
+
+				// provadime mazani
+				worker.grige(parent, source);
+			}
+			catch (nuavt ex)
+			{
+				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
+				archiveDirectory.jvmqe.dqdit();
+
+				// This checks the configured save mode (xlgwy), not fmjpl, because writeMode has
+				// been switched temporarily at this point.
+				if (xlgwy == nlhiy.ahuxe)
+				{
+					nuavt inner = ex;
+					while (inner.InnerException != null)
+					{
+						if (inner.InnerException is nuavt) inner = (nuavt) inner.InnerException;
+						else throw;
+					}
+
+					archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+				}
+				throw;
+			}
+			finally
+			{
+				writeMode = xlgwy;
+			}
+
+			// save archive if requested
+			if (fmjpl || action == nrorr.asmdp)
+			{
+				bool saved = SaveArchive(tsuhl.mkzun, action, false);
+				// A save that returned false in streaming mode means nothing was written, so the
+				// directory is rewritten here instead.
+				if (fmjpl && !saved) archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+			}
+
+			return operationResult;
+		}
+
+		internal tmgqa dwibf(jojug item, jixsf mode, nrorr action)
+		{
+			return lmiaz(item, CreateItemSource(item.lwjmn, mode, tsuhl.mkzun), action);
+		}
+
+		internal void uwpup(jojug item, bool count)
+		{
+			if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Deleting item from ZIP archive '{0}'.", tqiiu(item.lwjmn));
+
+			archiveDirectory.gtvpr(item.kwzvt, fmjpl ? ufprz.rxdzk : ufprz.pinei);
+			if (item.kwhzg & count)
+			{
+				operationResult.qebdr++;
+				operationResult.iqfpn += item.osrkw;
+				operationResult.fxeam += item.upcix;
+			}
+		}
+
+		private void DeleteItem(jojug item, string path, nrorr action)
+		{
+			// event - item deleting
+			RaiseProgress(tsuhl.mkzun, pojle.ftbqb, path, null, item.upcix, item.sqwnq, 0L);
+
+			pojle state = pojle.azzxk;
+			try
+			{
+				uwpup(item, true);
+				state = pojle.qbxkd;
+			}
+			catch (nuavt ex)
+			{
+				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
+				archiveDirectory.jvmqe.dqdit();
+
+				if (fmjpl)
+				{
+					nuavt inner = ex;
+					while (inner.InnerException != null)
+					{
+						if (inner.InnerException is nuavt) inner = (nuavt) inner.InnerException;
+						else throw;
+					}
+
+					archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+				}
+				throw;
+			}
+			finally
+			{
+				// event - delete completed
+				RaiseProgress(tsuhl.mkzun, state, path, null, item.upcix, item.sqwnq, bytesTransferred);
+			}
+
+			// save archive if requested
+			if (fmjpl || action == nrorr.asmdp)
+			{
+				bool saved = SaveArchive(tsuhl.mkzun, action, false);
+				if (fmjpl && !saved) archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+			}
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public void jofey(string p0, string p1)
+		{
+			CheckMoveArguments(p0, p1);
+			MoveCore(p0, p1);
+		}
+
+		private void MoveCore(string fromPath, string toPath)
+		{
+			rqvqb();
+			try
+			{
+				jojug item = archiveDirectory.jvmqe.wxvbk(fromPath);
+				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.gmrhv);
+				if (item.gugaz) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
+				// A target ending in a separator means a directory, so the source file name is
+				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
+				if (toPath[toPath.Length - 1] == '/' || toPath[toPath.Length - 1] == '\\') toPath += Path.GetFileName(fromPath);
+				toPath = wsuma.bynfm(options, toPath, false);
+				archiveDirectory.mcwfy(item, toPath);
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		private void CheckMoveArguments(string fromPath, string toPath)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (fromPath == null) throw new ArgumentNullException("fromPath", @"Path cannot be null.");
+			if (fromPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "fromPath");
+			if (toPath == null) throw new ArgumentNullException("toPath", @"Path cannot be null.");
+			if (toPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "toPath");
+			if (toPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "toPath");
+			if (readOnly) throw new InvalidOperationException(@"Cannot move or rename items because the ZIP archive is not open for writing.");
+		}
+
+		public tmgqa rsgro(string p0)
+		{
+			return frztu(p0, gejsw.gdmvq);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa frztu(string p0, string p1)
+		{
+			return tvlqz(p0, p1, ckyhk.ThrowException);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa tvlqz(string p0, string p1, ckyhk p2)
+		{
+			CheckAddFileArguments(p0, p1, p2);
+			return AddFileCore(p0, p1, p2);
+		}
+
+		private tmgqa AddFileCore(string sourceFilePath, string archiveFilePath, ckyhk action)
+		{
+			rqvqb();
+			try
+			{
+				// normalizace cest
+				sourceFilePath = rbjyh.rqpyb(sourceFilePath);
+				archiveFilePath = lwmbl(archiveFilePath);
+				// An archive path ending in the separator means a directory, so the source file
+				// name is appended to it.
+				if (archiveFilePath[archiveFilePath.Length - 1] == gejsw.cftwd[0]) archiveFilePath += Path.GetFileName(sourceFilePath);
+
+				// inicializace
+				operationResult = new tmgqa();
+				RaiseProgress(tsuhl.quumb, pojle.liekj, archiveFilePath, sourceFilePath, -1L, null, 0L);
+
+				Stream source;
+				try
+				{
+					source = OpenFile(sourceFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+				}
+				catch (UnauthorizedAccessException ex)
+				{
+					if (rbjyh.biqdc(sourceFilePath)) throw new nuavt(qwkbt.vrdzh("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ckdoe.itseq, archiveFilePath, sourceFilePath);
+					throw;
+				}
+
+				try
+				{
+					// prenos souboru
+					AddEntry(source, GetStreamLength(source, false), sourceFilePath, archiveFilePath, new sczmh(sourceFilePath, true), action);
+				}
+				finally
+				{
+					source.Close();
+				}
+				return operationResult;
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		private void CheckAddFileArguments(string sourceFilePath, string archivePath, ckyhk action)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (sourceFilePath == null) throw new ArgumentNullException("sourceFilePath", @"Path cannot be null.");
+			if (sourceFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "sourceFilePath");
+			kvihj.knfro(action, "defaultActionOnExistingFiles");
+			if (archivePath != null)
+			{
+				if (archivePath.Trim().Length == 0) throw new ArgumentException(qwkbt.vrdzh("Path cannot be empty (use '{0}' for the root directory).", gejsw.gdmvq), "archivePath");
+				if (archivePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archivePath");
+			}
+			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
+			// The comparison ignores case, so the archive cannot add its own file, even when the
+			// path is given in a different letter case.
+			if (this.archivePath != null && this.archivePath.Equals(rbjyh.rqpyb(sourceFilePath), StringComparison.OrdinalIgnoreCase)) throw new InvalidOperationException(@"Cannot add the file that represents the ZIP archive itself.");
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa ralry(Stream p0, string p1)
+		{
+			return jrckf(p0, p1, ckyhk.ThrowException);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa jrckf(Stream p0, string p1, ckyhk p2)
+		{
+			CheckAddStreamArguments(p0, p1, p2);
+			return AddStreamCore(p0, p1, p2);
+		}
+
+		private tmgqa AddStreamCore(Stream input, string archiveFilePath, ckyhk action)
+		{
+			rqvqb();
+			try
+			{
+				// nastaveni vychozi cesty v archivu
+				archiveFilePath = lwmbl(archiveFilePath);
+
+				// inicializace
+				operationResult = new tmgqa();
+				RaiseProgress(tsuhl.quumb, pojle.liekj, archiveFilePath, null, -1L, null, 0L);
+
+				long length = GetStreamLength(input, false);
+
+				// prevzeti casovych udaju ze zdrojove polozky
+				var metadata = new sczmh();
+				if (avlrb)
+				{
+					metadata.pbrmq = sourceEntry.mjqtj;
+					metadata.nzoci = sourceEntry.qpitm;
+					metadata.tjvjx = sourceEntry.znquf;
+				}
+
+				AddEntry(input, length, null, archiveFilePath, metadata, action);
+				return operationResult;
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		private void CheckAddStreamArguments(Stream input, string archiveFilePath, ckyhk action)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (input == null) throw new ArgumentNullException("inputStream", @"Stream cannot be null.");
+			if (!input.CanRead) throw new InvalidOperationException(@"Input stream is not opened for reading.");
+			if (archiveFilePath == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
+			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
+			if (archiveFilePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveFilePath");
+			if (archiveFilePath[archiveFilePath.Length - 1] == '/' || archiveFilePath[archiveFilePath.Length - 1] == '\\') throw new ArgumentException(qwkbt.vrdzh("Invalid path to a file ('{0}').", archiveFilePath), "archiveFilePath");
+			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
+			kvihj.knfro(action, "defaultActionOnExistingFiles");
+
+			// je zadany stream souborovy?
+			string localPath = rbjyh.uwvhr(input);
+			if (localPath != null && archivePath != null && archivePath.Equals(localPath, StringComparison.OrdinalIgnoreCase)) throw new InvalidOperationException(@"Cannot add the file that represents the ZIP archive itself.");
+			// The overwrite rules that compare against the existing item need a local file for
+			// size, date or checksum, so they are not allowed for other streams.
+			if (localPath == null)
+			{
+				switch (action)
+				{
+					case ckyhk.OverwriteDifferentChecksum:
+					case ckyhk.OverwriteDifferentSize:
+					case ckyhk.OverwriteOlder:
+						throw new ArgumentException(qwkbt.vrdzh("ActionOnExistingFiles '{0}' is not allowed when using non-file streams.", action), "defaultActionOnExistingFiles");
+				}
+			}
+		}
+
+		public tmgqa ufztq(string p0)
+		{
+			return kmbnm(p0, null, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public tmgqa rraqs(idbjl p0)
+		{
+			return nwbdp(p0, null, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public tmgqa ujqlq(string p0, string p1)
+		{
+			return kmbnm(p0, p1, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public tmgqa dedxg(idbjl p0, string p1)
+		{
+			return nwbdp(p0, p1, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public tmgqa vayoe(string p0, string p1, jixsf p2)
+		{
+			return kmbnm(p0, p1, p2, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa kmbnm(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4)
+		{
+			CheckAddArguments(p0, p1, p2, p3, p4);
+			var source = CreateItemSource(p0, p2, tsuhl.quumb);
+			return AddItemsCore(source, p1, p3, p4);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa nwbdp(idbjl p0, string p1, aoxbk p2, ckyhk p3)
+		{
+			CheckAddSet(p0, p1, p2, p3);
+			var source = CreateItemSource(p0);
+			return AddItemsCore(source, p1, p2, p3);
+		}
+
+		private tmgqa AddItemsCore(yjxaw source, string archiveDirectoryPath, aoxbk transferMethod, ckyhk action)
+		{
+			rqvqb();
+			try
+			{
+				try
+				{
+					if (archiveDirectoryPath == null) archiveDirectoryPath = gejsw.gdmvq; // default value
+					// In streaming mode, pending changes are written out before new entries are
+					// appended.
+					if (fmjpl) SaveArchive(tsuhl.quumb, nrorr.asmdp, false);
+
+					// inicializace
+					writeMode = nlhiy.doizr;
+					operationResult = new tmgqa();
+					var worker = new uuzlp(this);
+
+					// provadime pridavani zaznamu
+					worker.wkrac(tsuhl.quumb, source, archiveDirectoryPath, transferMethod, action);
+				}
+				catch (nuavt ex)
+				{
+					// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
+					archiveDirectory.jvmqe.dqdit();
+
+					if (xlgwy == nlhiy.ahuxe)
+					{
+						nuavt inner = ex;
+						while (inner.InnerException != null)
+						{
+							if (inner.InnerException is nuavt) inner = (nuavt) inner.InnerException;
+							else throw;
+						}
+
+						archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+					}
+					throw;
+				}
+				finally
+				{
+					writeMode = xlgwy;
+				}
+
+				if (fmjpl)
+				{
+					// zapsat centralni adresar a ulozit zmeny
+					SaveArchive(tsuhl.quumb, nrorr.asmdp, false);
+				}
+				else
+				{
+					// Truncate and flush after adding so the file ends at the end of the valid
+					// archive data.
+					ymzxk.SetLength(archiveDirectory.cloru.oqstv);
+					ymzxk.Flush();
+				}
+
+				return operationResult;
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		private void AddEntry(Stream input, long length, string sourcePath, string archiveFilePath, sczmh metadata, ckyhk action)
+		{
+			// kontrola existence souboru v ZIP archivu
+			jojug existing;
+			pojle state;
+			nuavt error;
+
+			while (true)
+			{
+				// When copying an entry from another archive, the existence check is skipped and
+				// the new entry is always added.
+				existing = avlrb ? null : archiveDirectory.jvmqe.wxvbk(archiveFilePath);
+				if (existing != null)
+				{
+					bool overwrite = false;
+					switch (action)
+					{
+						case ckyhk.ThrowException:
+							break;
+						case ckyhk.Skip:
+							return;
+						case ckyhk.Overwrite:
+							overwrite = true;
+							break;
+						case ckyhk.OverwriteOlder:
+						case ckyhk.OverwriteDifferentSize:
+						case ckyhk.OverwriteDifferentChecksum:
+							string localPath = rbjyh.uwvhr(input);
+							if (localPath == null) throw new nuavt("Invalid ActionOnExistingFiles value - cannot check overwrite condition from a non-file stream.", ckdoe.lpxrq);
+							var fileInfo = new fymva(localPath);
+							switch (action)
+							{
+								case ckyhk.OverwriteDifferentChecksum:
+									// Skips the item when both size and checksum match the local
+									// file. The checksum is only computed when the sizes are
+									// equal, because of the && short-circuit.
+									if (existing.upcix == ((uzbag) fileInfo).upcix && existing.ypgod == fileInfo.cxbza()) return;
+									break;
+								case ckyhk.OverwriteDifferentSize:
+									if (existing.upcix == ((uzbag) fileInfo).upcix) return;
+									break;
+								case ckyhk.OverwriteOlder:
+									int? comparison = sguoc.ejvwy(existing.sqwnq, ((uzbag) fileInfo).bwqey, dsnft.Default);
+									// A null comparison (timestamps that cannot be compared) is
+									// not <= 0, so the item is overwritten in that case.
+									if (comparison <= 0) return;
+									break;
+							}
+							overwrite = true;
+							break;
+
+						case ckyhk.Rename:
+							string fileName = Path.GetFileName(archiveFilePath);
+							archiveFilePath = archiveFilePath.Substring(0, archiveFilePath.Length - fileName.Length) + rbjyh.yzdub(fileName);
+							// Loops again with the new name, because the renamed path may also
+							// exist.
+							continue;
+
+						default:
+							throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.lpxrq);
+					}
+
+					// adresare nepatri do techto akci
+					if (existing.gugaz) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.qshuy, archiveFilePath, sourcePath);
+					if (existing.crfdq) throw new nuavt(qwkbt.vrdzh("Directory with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.qshuy, archiveFilePath, sourcePath);
+
+					if (overwrite)
+					{
+						// mazani
+						try
+						{
+							// The old entry is removed while the write mode is forced to the
+							// non-streaming value. The setting is put back in finally, even if the
+							// delete throws.
+							writeMode = nlhiy.doizr;
+							uwpup(existing, false);
+						}
+						finally
+						{
+							writeMode = xlgwy;
+						}
+
+						// In streaming mode the deletion is saved right away, before the new data
+						// is appended after it.
+						if (fmjpl) SaveArchive(tsuhl.quumb, nrorr.asmdp, false);
+					}
+					else
+					{
+						throw new nuavt(qwkbt.vrdzh("File with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.qshuy, archiveFilePath, sourcePath);
+					}
+				}
+				break;
+			}
+
+			// event - begin
+			RaiseProgress(tsuhl.quumb, pojle.ftbqb, archiveFilePath, sourcePath, length, metadata.pbrmq, 0L);
+
+			state = pojle.azzxk;
+			error = null;
+			try
+			{
+				// kopirovani souboru do ZIP archivu a zapis do centralniho adresare
+				WriteEntry(input, length, sourcePath, archiveFilePath, metadata, fmjpl ? ufprz.rxdzk : ufprz.pinei, jsiec.mqvof(tsuhl.quumb, archiveFilePath, sourcePath, length, metadata.pbrmq));
+
+				state = pojle.txwqj;
+			}
+			catch (nuavt ex)
+			{
+				error = ex;
+
+				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
+				archiveDirectory.jvmqe.dqdit();
+
+				if (fmjpl)
+				{
+					nuavt inner = ex;
+					// In streaming mode the directory is rewritten only if every exception in the
+					// inner chain is a nuavt. Any other inner exception leaves it unchanged.
+					while (true)
+					{
+						if (inner.InnerException == null)
+						{
+							archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+							break;
+						}
+
+						if (!(inner.InnerException is nuavt)) break;
+						inner = (nuavt) inner.InnerException;
+					}
+				}
+			}
+			finally
+			{
+				// event - konec
+				RaiseProgress(tsuhl.quumb, state, archiveFilePath, sourcePath, length, metadata.pbrmq, bytesTransferred);
+			}
+
+			if (error != null) throw new nuavt(error);
+
+			if (!fmjpl)
+			{
+				// The stream is truncated to the end of the valid data, so no leftover bytes from
+				// an earlier, longer archive remain after the central directory.
+				ymzxk.SetLength(archiveDirectory.cloru.oqstv);
+				ymzxk.Flush();
+			}
+		}
+
+		internal long tliik(string sourceFilePath, string archiveFilePath, jsiec progress)
+		{
+			using (Stream source = OpenFile(sourceFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
+			{
+				WriteEntry(source, GetStreamLength(source, false), sourceFilePath, archiveFilePath, new sczmh(sourceFilePath, true), ufprz.pinei, progress);
+			}
+
+			return bytesTransferred;
+		}
+
+		internal jnmzg jufex(rnpvl entry, bool ownsEntry, ujwbq method, yfqgh algorithm, int level, out long dataStart)
+		{
+			string entryPassword = operationPassword;
+			bool isTraditional = true;
+			Stream output;
+			// With no password, the algorithm is ignored and the entry is written without
+			// encryption, even when an algorithm is selected.
+			if (algorithm != yfqgh.uibyy && entryPassword != null)
+			{
+				// kontrola textu hesla
+				Encoding encoding = options.dvpev;
+				byte[] passwordBytes = encoding.GetBytes(entryPassword);
+				string decoded = encoding.GetString(passwordBytes, 0, passwordBytes.Length);
+				if (String.CompareOrdinal(decoded, entryPassword) != 0) throw new nuavt("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ckdoe.qvxgj);
+
+				if (dgxfu(algorithm))
+				{
+					isTraditional = false;
+					// isTraditional was just set to false, so this always passes 2. Method code 99
+					// is written as the entry method, and the real compression method is passed
+					// alongside it.
+					entry.cdhar(algorithm, isTraditional ? 1 : 2, method, (ujwbq) 99);
+					entry.qyiwl();
+
+					dataStart = archiveStream.Position;
+					output = new ffwbz(archiveStream, xyoai.nujvb, algorithm, passwordBytes, true);
+				}
+				else if (algorithm == yfqgh.dolvq)
+				{
+					entry.cdhar(encryptionAlgorithm, 1, method, method);
+					entry.qyiwl();
+
+					dataStart = archiveStream.Position;
+					// The upper 16 bits of the stored value are passed as the check value for the
+					// traditional encryption header. The decryption path reads the same bits back
+					// when bit 3 of the flags is set.
+					output = new mrark(archiveStream, xyoai.nujvb, passwordBytes, entry.glpap << 16, true);
+				}
+				else
+				{
+					throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.lpxrq);
+				}
+			}
+			else
+			{
+				entry.qyiwl();
+
+				dataStart = archiveStream.Position;
+				output = fifru.utlvf(archiveStream);
+			}
+
+			// zajisteni komprimace
+			if (method != ujwbq.yvtdk)
+			{
+				if (method == ujwbq.clanm || method == ujwbq.utmyb)
+				{
+					// A copied entry already holds compressed data, so no compressor is wrapped
+					// around it; wrapping one would compress the data a second time.
+					if (!avlrb)
+					{
+						var settings = new ichyv(wbtir.viane, method, level, logger);
+						settings.labjv = options.tykwd;
+						settings.npbdr = options.bsxvw;
+						output = new vxqpr(output, xyoai.nujvb, settings);
+					}
+				}
+				else
+				{
+					throw new nuavt("Invalid compression method.", ckdoe.lpxrq);
+				}
+			}
+
+			return new jnmzg(this, output, ownsEntry, isTraditional);
+		}
+
+		private void WriteEntry(Stream input, long length, string sourcePath, string archiveFilePath, sczmh metadata, ufprz mode, jsiec progress)
+		{
+			try
+			{
+				int level = compressionLevel;
+				ujwbq method = compressionMethod;
+				yfqgh algorithm = encryptionAlgorithm;
+				// Captured into locals so that property changes made while the entry is written
+				// cannot change it halfway; the entry header, the flags and the output stream must
+				// all agree on the same level, method, algorithm and Zip64 setting.
+				ydhud zip64 = (ydhud) options.lsjvy;
+
+				// When copying an existing entry, its data is passed through as already
+				// compressed, so the method comes from the source entry and not from the current
+				// compression setting.
+				if (avlrb)
+				{
+					method = sourceEntry.ktxqs;
+					switch ((npdqo) zip64)
+					{
+						case npdqo.ricul:
+							break;
+						case npdqo.tytbq:
+							zip64 = ydhud.tlqhq;
+							break;
+						case npdqo.xwpjn:
+							if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.nljal);
+							break;
+						default:
+							throw new nuavt("Invalid Zip64Mode.", ckdoe.lpxrq);
+					}
+				}
+				else
+				{
+					// pokud je vybrana uroven komprimace 0, data se pouze ulozi
+					if (level == 0) method = ujwbq.yvtdk;
+
+					// kontrola zip64 volby
+					switch ((npdqo) zip64)
+					{
+						case npdqo.tytbq:
+							if (sourcePath == null)
+							{
+								// Stream input has a length that may not be known ahead, so the
+								// Zip64 extension is always used when adding from a stream in the
+								// automatic mode.
+								zip64 = ydhud.tlqhq;
+							}
+							else if (method == ujwbq.yvtdk)
+							{
+								// A stored entry grows by nothing, so only the raw length counts.
+								// An entry this close to 4 GiB would not leave room for the 32-bit
+								// size fields.
+								if (length >= 4294967263L) zip64 = ydhud.hmhvo;
+							}
+							else if (method == ujwbq.clanm || method == ujwbq.utmyb)
+							{
+								// Deflate can grow incompressible input a little, so the limit for
+								// compressed methods sits lower than the stored limit. The
+								// difference is 4294967263 - 4294508512 = 458751 bytes of
+								// headroom.
+								if (length >= 4294508512L) zip64 = ydhud.hmhvo;
+							}
+							else
+							{
+								throw new nuavt("Invalid compression method.", ckdoe.lpxrq);
+							}
+							break;
+						case npdqo.xwpjn:
+							if (method == ujwbq.yvtdk)
+							{
+								if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.nljal);
+							}
+							else if (method == ujwbq.clanm || method == ujwbq.utmyb)
+							{
+								if (length >= 4294508512L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.nljal);
+							}
+							else
+							{
+								throw new nuavt("Invalid compression method.", ckdoe.lpxrq);
+							}
+							break;
+						case npdqo.ricul:
+							break;
+						default:
+							throw new nuavt("Invalid Zip64Mode.", ckdoe.lpxrq);
+					}
+				}
+
+				// nastaveni vlajek a metody pro komprimaci
+				wfvvc flags = 0;
+				hgpki compressionInfo;
+				FileAttributes attributes;
+				if (avlrb)
+				{
+					// One flag bit of the copied entry is cleared because it does not apply to the
+					// rewritten record. All other bits, including the compression option bits, are
+					// kept as they are.
+					flags = sourceEntry.lwvfd & ~wfvvc.ysnyi;
+					compressionInfo = sourceEntry.jknfi;
+
+					attributes = (FileAttributes) sourceEntry.bfeaw;
+				}
+				else
+				{
+					attributes = wsuma.solnw(sourcePath, options.hwrps);
+					switch (method)
+					{
+						case ujwbq.yvtdk:
+							compressionInfo = hgpki.uutcj;
+							break;
+						case ujwbq.clanm:
+							flags = GetDeflateFlags(level);
+							compressionInfo = hgpki.emvbg;
+							break;
+						case ujwbq.utmyb:
+							flags = GetDeflateFlags(level);
+							compressionInfo = hgpki.ufrwf;
+							break;
+
+						default:
+							throw new nuavt("Invalid compression method.", ckdoe.lpxrq);
+					}
+				}
+
+				if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Adding new file to ZIP archive '{0}'.", tqiiu(archiveFilePath));
+
+				rnpvl entry = archiveDirectory.wajle(archiveFilePath, zip64, metadata, method, flags, compressionInfo, attributes);
+
+				long dataStart, writtenLength, uncompressedLength;
+				jojug item;
+				using (jnmzg output = jufex(entry, false, method, algorithm, level, out dataStart))
+				{
+					CopyData(input, output, progress);
+
+					// A copied entry arrives already compressed, so the bytes that went through
+					// the copy are the compressed bytes. Its uncompressed length therefore has to
+					// come from the source entry.
+					if (avlrb) uncompressedLength = sourceEntry.ysouk;
+					else uncompressedLength = bytesTransferred;
+
+					writtenLength = output.iwutp;
+				}
+
+				// dopocitani informaci o kompresi
+				entry.dueht(zip64, (uint) writtenLength, archiveStream.Position - dataStart, uncompressedLength);
+
+				// dokonceni ukladani informaci o souboru
+				item = archiveDirectory.fgzlq(entry, mode);
+
+				// overeni CRC
+				if (options.fpbpb == shsjc.dkjon)
+				{
+					zgutg(mezcn.Debug, "Checking CRC of newly added file.");
+					ExtractData(item, Stream.Null, sourcePath, operationPassword, true, null);
+				}
+
+				operationResult.qebdr++;
+				operationResult.iqfpn += entry.isyln;
+				operationResult.fxeam += entry.ysouk;
+			}
+			catch (Exception ex)
+			{
+				lzcbu(ex);
+				throw;
+			}
+		}
+
+		private static wfvvc GetDeflateFlags(int level)
+		{
+			// These are the Deflate option bits written into the general-purpose flags. Levels 0-1
+			// map to the fastest setting, 2-3 to fast, 4-7 to normal (no bits) and 8-9 to maximum.
+			if (level <= 1) return wfvvc.pddnv | wfvvc.koylv;
+			if (level <= 3) return wfvvc.koylv;
+			if (level <= 7) return 0;
+			return wfvvc.pddnv;
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa xbrgt(string p0, string p1)
+		{
+			return gqiui(p0, p1, ckyhk.ThrowException);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa gqiui(string p0, string p1, ckyhk p2)
+		{
+			CheckExtractFileArguments(p0, p1, p2);
+			return ExtractFileCore(p0, p1, p2);
+		}
+
+		private tmgqa ExtractFileCore(string archiveFilePath, string targetPath, ckyhk action)
+		{
+			rqvqb();
+			try
+			{
+				// normalizace cest
+				targetPath = rbjyh.rqpyb(targetPath);
+				archiveFilePath = lwmbl(archiveFilePath);
+
+				// overeni existence v archivu
+				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
+				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.gmrhv, archiveFilePath, targetPath);
+				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
+				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
+				if (targetPath[targetPath.Length - 1] == gejsw.cftwd[0]) targetPath += item.wtpiw;
+
+				// rozbaleni zaznamu
+				return xwfhf(item, ref targetPath, action);
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		private void CheckExtractFileArguments(string archiveFilePath, string targetPath, ckyhk action)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (archiveFilePath == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
+			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
+			if (targetPath == null) throw new ArgumentNullException("targetPath", @"Path cannot be null.");
+			if (targetPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetPath");
+			kvihj.knfro(action, "defaultActionOnExistingFiles");
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa zpygy(string p0, Stream p1)
+		{
+			CheckExtractToStreamArguments(p0, p1);
+			return ExtractToStreamCore(p0, p1);
+		}
+
+		private tmgqa ExtractToStreamCore(string archiveFilePath, Stream output)
+		{
+			rqvqb();
+			try
+			{
+				archiveFilePath = lwmbl(archiveFilePath);
+
+				// overeni existence v archivu
+				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
+				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.gmrhv, archiveFilePath, null);
+				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
+				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
+
+				// rozbaleni zaznamu
+				return voekl(item, output);
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		private void CheckExtractToStreamArguments(string archiveFilePath, Stream output)
+		{
+			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (archiveFilePath == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
+			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
+			if (output == null) throw new ArgumentNullException("outputStream", @"Stream cannot be null.");
+			if (!output.CanWrite) throw new InvalidOperationException(@"Output stream is not opened for writing.");
+		}
+
+		public tmgqa uyldh(string p0)
+		{
+			return fxqpy(gejsw.gdmvq, p0, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public tmgqa hsgmx(string p0, ckyhk p1)
+		{
+			return fxqpy(gejsw.gdmvq, p0, jixsf.Recursive, aoxbk.Copy, p1);
+		}
+
+		public tmgqa qacjx(string p0, aoxbk p1, ckyhk p2)
+		{
+			return fxqpy(gejsw.gdmvq, p0, jixsf.Recursive, p1, p2);
+		}
+
+		public tmgqa ynizf(string p0, string p1)
+		{
+			return fxqpy(p0, p1, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public tmgqa dccjk(idbjl p0, string p1)
+		{
+			return kkxyd(p0, p1, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public tmgqa jgybn(string p0, string p1, jixsf p2)
+		{
+			return fxqpy(p0, p1, p2, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa fxqpy(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4)
+		{
+			CheckExtractArguments(p0, p1, p2, p3, p4);
+			var source = CreateItemSource(p0, p2, tsuhl.zceqj);
+			return ExtractItemsCore(source, p1, p3, p4);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public tmgqa kkxyd(idbjl p0, string p1, aoxbk p2, ckyhk p3)
+		{
+			CheckExtractSet(p0, p1, p2, p3);
+			var source = CreateItemSource(p0);
+			return ExtractItemsCore(source, p1, p2, p3);
+		}
+
+		private tmgqa ExtractItemsCore(yjxaw source, string targetDirectoryPath, aoxbk transferMethod, ckyhk action)
+		{
+			rqvqb();
+			try
+			{
+				// inicializace
+				operationResult = new tmgqa();
+				var worker = new uuzlp(this);
+
+				// vlastni extrahovani archivu
+				worker.wkrac(tsuhl.zceqj, source, targetDirectoryPath, transferMethod, action);
+				return operationResult;
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		internal tmgqa xwfhf(jojug item, ref string targetPath, ckyhk action)
+		{
+			operationResult = new tmgqa();
+
+			// event - begin
+			RaiseProgress(tsuhl.zceqj, pojle.liekj, item.lwjmn, targetPath, -1L, null, 0L);
+
+			item.iixei(targetPath);
+
+			FileMode mode;
+			string itemPassword;
+			Stream output;
+
+			switch (action)
+			{
+				case ckyhk.ThrowException:
+				case ckyhk.Skip:
+				case ckyhk.Rename:
+					// CreateNew makes an existing target fail with an IOException. That exception
+					// is how the Skip and Rename cases below learn that the file exists.
+					mode = FileMode.CreateNew;
+					break;
+				case ckyhk.Overwrite:
+					mode = FileMode.Create;
+					break;
+				case ckyhk.OverwriteOlder:
+				case ckyhk.OverwriteDifferentSize:
+				case ckyhk.OverwriteDifferentChecksum:
+					var fileInfo = new fymva(targetPath);
+					if (fileInfo.xbnjl)
+					{
+						switch (action)
+						{
+							case ckyhk.OverwriteDifferentChecksum:
+								if (item.upcix == ((uzbag) fileInfo).upcix && item.ypgod == fileInfo.cxbza()) return operationResult;
+								break;
+							case ckyhk.OverwriteDifferentSize:
+								if (item.upcix == ((uzbag) fileInfo).upcix) return operationResult;
+								break;
+							case ckyhk.OverwriteOlder:
+								int? comparison = sguoc.ejvwy(item.sqwnq, ((uzbag) fileInfo).bwqey, dsnft.Default);
+								if (comparison <= 0) return operationResult;
+								break;
+						}
+					}
+					mode = FileMode.Create;
+					break;
+				default:
+					throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.lpxrq);
+			}
+
+			itemPassword = GetPassword(item, targetPath);
+			// The handler chose to skip this encrypted item. The method returns before the target
+			// file is opened, so no empty file is left behind.
+			if (item.vnapr && itemPassword == null) return operationResult; // rozbaleni zruseno uzivatelem
+
+			while (true)
+			{
+				try
+				{
+					// otevrit zapisovaci stream
+					output = OpenFile(targetPath, mode, FileAccess.Write, FileShare.Read);
+				}
+				catch (UnauthorizedAccessException ex)
+				{
+					var error = CreateTargetException(ex, item.lwjmn, targetPath);
+					if (error != null) throw error;
+
+					throw;
+				}
+				catch (IOException ex)
+				{
+					// soubor existuje a ma se preskocit
+					if (action == ckyhk.Skip && rbjyh.bccza(targetPath)) return operationResult;
+
+					// soubor existuje a ma se prejmenovat
+					if (action == ckyhk.Rename && rbjyh.bccza(targetPath))
+					{
+						string fileName = Path.GetFileName(targetPath);
+						targetPath = targetPath.Substring(0, targetPath.Length - fileName.Length) + rbjyh.yzdub(fileName);
+						// Loops until a free name is found. Each pass tries to open the file again
+						// with CreateNew under the new name.
+						continue;
+					}
+					var error = CreateTargetException(ex, item.lwjmn, targetPath);
+					if (error != null) throw error;
+					throw;
+				}
+				break;
+			}
+
+			try
+			{
+				try
+				{
+					ExtractEntry(item, output, targetPath, itemPassword);
+				}
+				finally
+				{
+					// The output is closed before the incomplete file is deleted in the outer
+					// handler; deleting a file that is still open would fail.
+					output.Close();
+				}
+			}
+			catch (nuavt ex)
+			{
+				// odmazani nedokonceneho souboru
+				if (ex.nfeom == ckdoe.wxtpd || options.jrdyj) DeleteIncompleteFile(targetPath);
+				throw;
+			}
+			catch
+			{
+				// odmazani nedokonceneho souboru
+				if (options.jrdyj) DeleteIncompleteFile(targetPath);
+				throw;
+			}
+
+			// nastaveni atributu rozbalenemu souboru
+			ApplyFileAttributes(targetPath, item);
+
+			return operationResult;
+		}
+
+		private static nuavt CreateTargetException(Exception error, string itemPath, string targetPath)
+		{
+			if (rbjyh.biqdc(targetPath)) return new nuavt(qwkbt.vrdzh("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ckdoe.itseq, itemPath, targetPath);
+			if (rbjyh.bccza(targetPath)) return new nuavt(qwkbt.vrdzh("Target file already exists ('{0}').", targetPath), error, ckdoe.qshuy, itemPath, targetPath);
+			return null;
+		}
+
+		internal tmgqa voekl(jojug item, Stream output)
+		{
+			operationResult = new tmgqa();
+
+			// event - begin
+			RaiseProgress(tsuhl.zceqj, pojle.liekj, item.lwjmn, null, -1L, null, 0L);
+
+			item.iixei(null);
+
+			string itemPassword = GetPassword(item, null);
+			if (item.vnapr && itemPassword == null) return operationResult; // rozbaleni zruseno uzivatelem
+
+			ExtractEntry(item, output, null, itemPassword);
+
+			return operationResult;
+		}
+
+		private void ExtractEntry(jojug item, Stream output, string targetPath, string itemPassword)
+		{
+			RaiseProgress(tsuhl.zceqj, pojle.ftbqb, item.lwjmn, targetPath, item.upcix, item.sqwnq, 0L);
+			pojle state = pojle.azzxk;
+
+			nuavt error = null;
+			try
+			{
+				ExtractData(item, output, targetPath, itemPassword, false, jsiec.mqvof(tsuhl.zceqj, item.lwjmn, targetPath, item.upcix, item.sqwnq));
+
+				state = pojle.txwqj;
+			}
+			catch (nuavt ex)
+			{
+				error = ex;
+			}
+			finally
+			{
+				// event - end
+				RaiseProgress(tsuhl.zceqj, state, item.lwjmn, targetPath, item.upcix, item.sqwnq, bytesTransferred);
+			}
+
+			if (error != null) throw new nuavt(error);
+		}
+
+		internal tmgqa zzucc(jojug item, string targetDirectoryPath, jixsf mode, ckyhk action)
+		{
+			operationResult = new tmgqa();
+			var worker = new uuzlp(this);
+			worker.nudrt(item, targetDirectoryPath, mode, action);
+			return operationResult;
+		}
+
+		internal long cxdss(jojug item, string targetPath, jsiec progress)
+		{
+			string itemPassword = GetPassword(item, targetPath);
+			if (item.vnapr && itemPassword == null) return 0L; // rozbaleni zruseno uzivatelem
+			try
+			{
+				using (Stream output = OpenFile(targetPath, FileMode.Create, FileAccess.Write, FileShare.Read))
+				{
+					ExtractData(item, output, targetPath, itemPassword, false, progress);
+				}
+			}
+			catch (nuavt ex)
+			{
+				// odmazani nedokonceneho souboru
+				if (ex.nfeom == ckdoe.wxtpd || options.jrdyj) DeleteIncompleteFile(targetPath);
+				throw;
+			}
+			catch
+			{
+				// odmazani nedokonceneho souboru
+				if (options.jrdyj) DeleteIncompleteFile(targetPath);
+				throw;
+			}
+
+			// nastaveni atributu rozbalenemu souboru
+			ApplyFileAttributes(targetPath, item);
+
+			return bytesTransferred;
+		}
+
+		private string GetPassword(jojug item, string targetPath)
+		{
+			string itemPassword = operationPassword;
+			if (item.vnapr && itemPassword == null)
+			{
+				itemPassword = uhntt(null, item.lwjmn, targetPath, false);
+			}
+			return itemPassword;
+		}
+
+		private void DeleteIncompleteFile(string path)
+		{
+			try
+			{
+				fymva fileInfo = new fymva(path);
+				if (((uzbag) fileInfo).kwhzg) fileInfo.tjmis();
+			}
+			catch (UnauthorizedAccessException) { }
+			catch (IOException) { }
+		}
+
+		internal string jzkrb(jojug item)
+		{
+			if (!item.txroh) throw new nuavt("Cannot perform operation. Item is not a link.", ckdoe.lpxrq);
+			if (item.vnapr || !item.kwzvt.uinbn(true)) return null;
+
+			xhyik("Cannot retrieve link target, because another operation is pending.");
+			try
+			{
+				long dataStart;
+				using (Stream input = vavky(item, null, null, false, true, out dataStart))
+				{
+					// Math.Max keeps the buffer size from going negative when the int cast of a
+					// large size wraps around.
+					using (MemoryStream buffer = new MemoryStream(Math.Max(0, (int) item.upcix)))
+					{
+						input.CopyTo(buffer);
+						return item.kwzvt.mqcyq.GetString(buffer.GetBuffer(), 0, (int) buffer.Length);
+					}
+				}
+			}
+			catch (nuavt)
+			{
+				// error extracting link target
+			}
+			catch (IOException)
+			{
+				// error extracting link target
+			}
+			finally
+			{
+				qynhk();
+			}
+
+			return null;
+		}
+
+		internal ozhqn vavky(jojug item, string targetPath, string itemPassword, bool ownsArchive, bool allowLink, out long dataStart)
+		{
+			if (!item.kwzvt.uinbn(allowLink)) throw new nuavt("Cannot perform operation. Cannot extract item.", ckdoe.lpxrq);
+
+			item.kwzvt.qyiwl();
+			dataStart = archiveStream.Position;
+
+			bool checkCrc;
+			Stream input;
+			if (item.vnapr)
+			{
+				input = OpenDecryptionStream(item, targetPath, itemPassword, out checkCrc);
+			}
+			else
+			{
+				input = new jwbbs(archiveStream, item.osrkw, true);
+				checkCrc = true;
+			}
+
+			switch (item.krwvf)
+			{
+				case ujwbq.yvtdk:
+					break;
+				case ujwbq.clanm:
+				case ujwbq.utmyb:
+					input = new cmkxx(input, xyoai.onwrs, wbtir.viane, item.krwvf, logger);
+					break;
+				default:
+					throw new nuavt("Cannot perform operation. Unsupported compression method.", ckdoe.lpxrq);
+			}
+
+			return new ozhqn(this, input, ownsArchive, checkCrc, item, targetPath);
+		}
+
+		private Stream OpenRawDataStream(jojug item, string targetPath, string itemPassword)
+		{
+			item.kwzvt.qyiwl();
+			if (item.vnapr)
+			{
+				bool checkCrc;
+				return OpenDecryptionStream(item, targetPath, itemPassword, out checkCrc);
+			}
+
+			return new jwbbs(archiveStream, item.osrkw, true);
+		}
+
+		private Stream OpenDecryptionStream(jojug item, string targetPath, string itemPassword, out bool checkCrc)
+		{
+			try
+			{
+				checkCrc = true;
+
+				byte[] passwordBytes = options.dvpev.GetBytes(itemPassword);
+
+				yfqgh algorithm = item.btdsm;
+				if (dgxfu(algorithm))
+				{
+					if (item.kwzvt.aqyvz.kndrl == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.lpxrq);
+
+					// The value 1 in the encryption extra field means the entry still carries a
+					// usable CRC. Any other value turns off the CRC check after decryption.
+					checkCrc = item.kwzvt.aqyvz.kndrl.liwrx == 1;
+
+					return new hileu(archiveStream, xyoai.onwrs, item.btdsm, passwordBytes, item.osrkw, true);
+				}
+
+				if (algorithm == yfqgh.dolvq)
+				{
+					// overovaci hodnota (z GPF bitu 3 je-li nastaveno)
+					uint check = ((item.kwzvt.lwvfd & wfvvc.gmifk) != 0) ? item.kwzvt.glpap << 16 : item.kwzvt.lerok;
+
+					return new chyji(archiveStream, xyoai.onwrs, passwordBytes, item.osrkw, check, true);
+				}
+
+				throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.lpxrq);
+			}
+			catch (CryptographicException ex)
+			{
+				throw cxlfm(@"Specified password is incorrect or encrypted data is corrupted.", ex, item, targetPath);
+			}
+		}
+
+		private Stream OpenStoredDataStream(rnpvl entry)
+		{
+			entry.qyiwl();
+
+			return new jwbbs(archiveStream, entry.isyln, true);
+		}
+
+		internal static nuavt cxlfm(string message, Exception inner, jojug item, string targetPath)
+		{
+			if (item.vnapr) return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.wxtpd, item.lwjmn, targetPath);
+			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.ftopg, item.lwjmn, targetPath));
+		}
+
+		private void ExtractData(jojug item, Stream output, string targetPath, string itemPassword, bool testOnly, jsiec progress)
+		{
+			try
+			{
+				int attempts;
+				// An integrity test never prompts for a password. Only real extraction of an
+				// encrypted item gets the configured number of retries.
+				if (testOnly) attempts = 0; // no password attempts in case of archive integrity test
+				else attempts = item.vnapr ? gejsw.ggknv : 0;
+
+				while (true)
+				{
+					try
+					{
+						long dataStart;
+
+						using (ozhqn input = vavky(item, targetPath, itemPassword, false, false, out dataStart))
+						{
+							CopyData(input, output, progress);
+						}
+
+						// Both checks run after the full copy. The first finds a stream that ended
+						// before or after the stored compressed size; the second finds a size
+						// mismatch after decompression.
+						if (archiveStream.Position - dataStart != item.osrkw) throw cxlfm("Compressed data doesn't end properly or stored compressed length is invalid.", null, item, targetPath);
+
+						if (bytesTransferred != item.upcix) throw cxlfm("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, targetPath);
+
+						break;
+					}
+					catch (nuavt ex)
+					{
+						// The retry happens only for password, corruption or the third error kind,
+						// since a wrong password can show up as any of these. The loop runs again
+						// from the start of the entry data with the new password.
+						if (attempts > 0 && (ex.nfeom == ckdoe.wxtpd || ex.nfeom == ckdoe.ftopg || ex.nfeom == ckdoe.vqgyz))
+						{
+							itemPassword = uhntt(ex, item.lwjmn, targetPath, false);
+							// The handler returned no password, which means skip. The method
+							// returns with nothing counted in the result.
+							if (itemPassword == null) return; // user abort
+							--attempts;
+						}
+						else
+						{
+							throw;
+						}
+					}
+				}
+
+				if (!testOnly)
+				{
+					operationResult.qebdr++;
+					operationResult.iqfpn += item.kwzvt.isyln;
+					operationResult.fxeam += item.kwzvt.ysouk;
+				}
+			}
+			catch (Exception ex)
+			{
+				lzcbu(ex);
+				throw;
+			}
+		}
+
+		private void EncryptTo(string targetZipFilePath)
+		{
+			// Encrypting is refused when any item is already encrypted.
+			for (int i = 0; i < archiveDirectory.jvmqe.platc; i++) if (archiveDirectory.jvmqe[i].pnmxb) throw new InvalidOperationException("One or more items are encrypted already.");
+			using (uzvit target = new uzvit(targetZipFilePath, lggzi.myqot, iehar.vhqqm))
+			{
+				target.jcjxq = jcjxq;
+				target.wednj = wednj;
+				target.gejsw.lsjvy = gejsw.lsjvy;
+				target.xlgwy = nlhiy.doizr;
+				for (int i = 0; i < archiveDirectory.jvmqe.platc; i++)
+				{
+					rnpvl entry = archiveDirectory.jvmqe[i];
+					// Each entry is copied as raw stored data through sourceEntry, so it is not
+					// decompressed and compressed again.
+					if (entry.ubwsd && !entry.rygtl)
+					{
+						target.sourceEntry = entry;
+						target.ralry(OpenStoredDataStream(entry), entry.slzrc);
+					}
+				}
+				target.cgpiq();
+			}
+		}
+
+		private void DecryptTo(string targetZipFilePath)
+		{
+			bool anyEncrypted = false;
+			for (int i = 0; i < archiveDirectory.jvmqe.platc; i++)
+				if (archiveDirectory.jvmqe[i].pnmxb)
+				{
+					anyEncrypted = true;
+					break;
+				}
+
+			if (!anyEncrypted) throw new InvalidOperationException("No item is encrypted.");
+			using (uzvit target = new uzvit(targetZipFilePath, lggzi.myqot, iehar.vhqqm))
+			{
+				target.wednj = yfqgh.uibyy;
+				target.gejsw.lsjvy = gejsw.lsjvy;
+				target.xlgwy = nlhiy.doizr;
+				foreach (var item in archiveDirectory.jvmqe.lgqwi())
+				{
+					if (item.kwzvt.ubwsd && !item.zicsm)
+					{
+						target.sourceEntry = item.kwzvt;
+						// The raw stream is decrypted but still compressed. Setting sourceEntry
+						// keeps the original compression method.
+						target.ralry(OpenRawDataStream(item, null, jcjxq), item.lwjmn);
+					}
+				}
+				target.cgpiq();
+			}
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public osrzs tecam()
+		{
+			return ewozi(null, jixsf.Recursive, ohatt.cxcgz);
+		}
+
+		public osrzs kmjkg(string p0, jixsf p1)
+		{
+			return ewozi(p0, p1, ohatt.cxcgz);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public osrzs ewozi(string p0, jixsf p1, ohatt p2)
+		{
+			// kontrola parametru
+			CheckGetItemsArguments(p0, p1, p2);
+			if (p0 == null) p0 = options.gdmvq; // default value
+
+			return GetItemsCore(CreateItemSource(p0, p1, tsuhl.pyffm), p2);
+		}
+
+		public osrzs fcgok(idbjl p0)
+		{
+			return mscdn(p0, ohatt.cxcgz);
+		}
+
+		[ildhb(EventBasedStyle = true)]
+		public osrzs mscdn(idbjl p0, ohatt p1)
+		{
+			// kontrola parametru
+			CheckGetItemsSet(p0, p1);
+
+			var source = CreateItemSource(p0);
+			return GetItemsCore(source, p1);
+		}
+
+		private osrzs GetItemsCore(yjxaw source, ohatt types)
+		{
+			rqvqb();
+			try
+			{
+				var worker = new uuzlp(this);
+
+				return worker.lttgc(source, types);
+			}
+			finally
+			{
+				qynhk();
+			}
+		}
+
+		internal osrzs spwym(string path)
+		{
+			string normalized = lwmbl(path);
+
+			return archiveDirectory.jvmqe.ltsto(normalized);
+		}
+
+		/// <summary>
+		/// Saves the archive if it is not saved yet and closes the underlying stream.
+		/// </summary>
+		public void yrdxo()
+		{
+			tgrab(nrorr.vdwfn);
+		}
+
+		public void tgrab(nrorr p0)
+		{
+			kvihj.kdxln(p0, "action");
+
+			switch (p0)
+			{
+				case nrorr.rzzel:
+					// nic se neuklada
+					wlazy(true);
+					break;
+
+				case nrorr.asmdp:
+					if (readOnly) throw new InvalidOperationException(@"Cannot save the ZIP archive because it is not open for writing.");
+					xhyik(@"Cannot close the archive with 'Shrink' action, because another operation is pending.");
+					try
+					{
+						// ulozit a zkratit
+						archiveDirectory.kbdjl(tsuhl.ivrfr, ufprz.nbvxn);
+					}
+					finally
+					{
+						wlazy(true);
+						qynhk();
+					}
+					break;
+
+				case nrorr.vdwfn:
+					if (readOnly)
+					{
+						// nic se neuklada
+						wlazy(true);
+						break;
+					}
+					xhyik(@"Cannot close the archive with 'Auto' action, because another operation is pending.");
+					try
+					{
+						// ulozit, kdyz jsou zmeny
+						if (archiveDirectory.vhkms == sgvba.duabr || archiveDirectory.jvmqe.ryffi) archiveDirectory.kbdjl(tsuhl.ivrfr, ufprz.nbvxn);
+					}
+					finally
+					{
+						wlazy(true);
+						qynhk();
+					}
+					break;
+
+				default:
+					throw new nuavt("Invalid ArchiveSaveAction.", ckdoe.lpxrq);
+			}
+		}
+
+		/// <summary>
+		/// Releases all resources used by the current instance without saving.
+		/// </summary>
+		/// <param name="p0">Specifies whether to close the underlying stream.</param>
+		protected virtual void wlazy(bool p0)
+		{
+			lock (syncRoot)
+			{
+				// Dispose can be called more than once. Only the first call closes the stream.
+				if (disposed) return;
+				disposed = true;
+				if (p0)
+				{
+					((qsywd) archiveStream).Close();
+					// While an operation is running, the directory is kept; qynhk releases it when
+					// the operation ends.
+					if (!busy) ReleaseDirectory();
+				}
+			}
+		}
+
+		void IDisposable.Dispose()
+		{
+			wlazy(true);
+		}
+
+		/// <summary>
+		/// Checks the structure of the specified ZIP file.
+		/// </summary>
+		public static xntlz lwcdb(string p0)
+		{
+			using (FileStream input = rbjyh.ydecf(p0, FileMode.Open, FileAccess.Read, FileShare.Read))
+			{
+				return zvrwm(input);
+			}
+		}
+
+		/// <summary>
+		/// Checks the structure of the ZIP archive in the input stream.
+		/// </summary>
+		public static xntlz zvrwm(Stream p0)
+		{
+			var report = new xntlz();
+
+			// otevreni archivu
+			uzvit archive;
+			try
+			{
+				archive = new uzvit(p0, ebppw.zvbfq);
+			}
+			catch (Exception ex)
+			{
+				AddError(ex, report);
+				return report; // archiv nelze otevrit
+			}
+
+			try
+			{
+				var directory = archive.archiveDirectory;
+				for (int i = 0; i < directory.jvmqe.platc; i++)
+				{
+					// informace z centralniho adresare
+					var entry = directory.jvmqe[i];
+
+					// pozice dalsiho lokalniho headeru
+					long nextPosition = i + 1 < directory.jvmqe.platc ? directory.jvmqe[i + 1].ydecd : directory.jvmqe[0].zaxnu;
+
+					var localHeader = new dhprg(entry);
+					try
+					{
+						localHeader.dyzoe(nextPosition, false);
+					}
+					catch (Exception ex)
+					{
+						// chyba - zacatek neplatneho archivu nebo jiny druh korupce
+						if (AddError(ex, report)) continue;
+						break;
+					}
+
+					// flags vs LH flags: bit3 - data descriptor switch
+					if (((ushort) localHeader.qpjah & 8) != ((ushort) entry.lwvfd & 8)) report.rmjju.Add(qwkbt.vrdzh("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
+
+					if (localHeader.rjgrk != entry.ysouk) report.rmjju.Add(qwkbt.vrdzh("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
+
+					if (localHeader.vxjxg != entry.ersob || !xmxoc.xrxwy(localHeader.dawsu(), entry.xbiwh)) report.rmjju.Add(qwkbt.vrdzh("{0}: Item path differs for Local and Central file headers.", entry.clajh));
+				}
+			}
+			finally
+			{
+				archive.yrdxo();
+			}
+
+			return report;
+		}
+
+		private static bool AddError(Exception error, xntlz report)
+		{
+			nuavt zipError = null;
+			for (var current = error; current != null; current = current.InnerException)
+			{
+				var candidate = current as nuavt;
+				// The innermost corruption error in the chain is the one reported, because it
+				// carries the most specific message.
+				if (candidate != null && candidate.nfeom == ckdoe.ftopg)
+				{
+					zipError = candidate;
+				}
+			}
+
+			if (zipError != null)
+			{
+				if (String.IsNullOrEmpty(zipError.qoxwh)) report.pctdg.Add(zipError.Message);
+				else report.pctdg.Add(qwkbt.wtjrw("{0}: {1}", zipError.qoxwh, zipError.Message));
+				return true;
+			}
+
+			report.pctdg.Add(qwkbt.vrdzh("An unexpected error occurred: {0}", error));
+			return false;
+		}
+
+		/// <summary>
+		/// Encrypts the previously created archive into a new file.
+		/// </summary>
+		public static void thowz(string p0, string p1, string p2, yfqgh p3)
+		{
+			if (p0 == null) throw new ArgumentNullException("zipFileToEncrypt", @"Path cannot be null.");
+			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFileToEncrypt");
+			if (p1 == null) throw new ArgumentNullException("encryptedZipFile", @"Path cannot be null.");
+			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "encryptedZipFile");
+			if (p2 == null) throw new ArgumentNullException("password", @"Password cannot be null.");
+			if (p2.Length == 0) throw new ArgumentException(@"Password cannot be empty.", "password");
+			CheckEncryptionAlgorithm(p3, "algorithm", false);
+
+			// The source is opened read-only; the result is written to a new file that must not
+			// already exist, because the create-new mode fails on an existing file.
+			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.hmwjm))
+			{
+				archive.jcjxq = p2;
+				archive.wednj = p3;
+				archive.xlgwy = nlhiy.ahuxe;
+				archive.EncryptTo(p1);
+			}
+		}
+
+		/// <summary>
+		/// Decrypts the previously encrypted archive into a new file.
+		/// </summary>
+		public static void bgypv(string p0, string p1, string p2)
+		{
+			if (p0 == null) throw new ArgumentNullException("zipFileToEncrypt", @"Path cannot be null.");
+			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFileToEncrypt");
+			if (p1 == null) throw new ArgumentNullException("encryptedZipFile", @"Path cannot be null.");
+			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "encryptedZipFile");
+			if (p2 == null) throw new ArgumentNullException("password", @"Password cannot be null.");
+			if (p2.Length == 0) throw new ArgumentException(@"Password cannot be empty.", "password");
+			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.hmwjm))
+			{
+				archive.jcjxq = p2;
+				archive.xlgwy = nlhiy.ahuxe;
+				archive.DecryptTo(p1);
+			}
+		}
+
+		/// <summary>
+		/// Creates a directory within the specified ZIP archive.
+		/// </summary>
+		public static void fvvet(string p0, string p1)
+		{
+			if (p0 == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
+			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
+			if (p1 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
+			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
+			if (p1.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
+			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.vhqqm))
+			{
+				archive.wgbxl(p1);
+			}
+		}
+
+		public static tmgqa ynuvd(string p0, string p1)
+		{
+			return rvevf(p0, p1, jixsf.NonRecursive, nrorr.vdwfn);
+		}
+
+		public static tmgqa vjnja(string p0, string p1, jixsf p2)
+		{
+			return rvevf(p0, p1, p2, nrorr.vdwfn);
+		}
+
+		public static tmgqa yfxxn(string p0, string p1, nrorr p2)
+		{
+			return rvevf(p0, p1, jixsf.NonRecursive, p2);
+		}
+
+		public static tmgqa rvevf(string p0, string p1, jixsf p2, nrorr p3)
+		{
+			// kontrola parametru
+			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p2, qqxew.notru().cftwd);
+			kvihj.kdxln(p3, "action");
+
+			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.vhqqm))
+			{
+				return archive.ilpni(p1, p2, p3);
+			}
+		}
+
+		public static void yumkw(string p0, string p1, string p2)
+		{
+			if (p0 == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
+			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
+			if (p1 == null) throw new ArgumentNullException("fromPath", @"Path cannot be null.");
+			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "fromPath");
+			if (p2 == null) throw new ArgumentNullException("toPath", @"Path cannot be null.");
+			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "toPath");
+			if (p2.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "toPath");
+			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.vhqqm))
+			{
+				archive.jofey(p1, p2);
+			}
+		}
+
+		public static tmgqa xybpl(string p0, string p1, string p2)
+		{
+			return jtoyo(p0, p1, p2, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public static tmgqa jtoyo(string p0, string p1, string p2, jixsf p3, aoxbk p4, ckyhk p5)
+		{
+			return AddToArchive(p0, p1, p2, p3, p4, p5, false);
+		}
+
+		private static tmgqa AddToArchive(string zipFilePath, string sourcePathOrMask, string archiveDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action, bool reserved)
+		{
+			// kontrola parametru
+			CheckArchivePathAndMask(zipFilePath, "sourcePathOrMask", sourcePathOrMask, mode, wsuma.ttckr);
+			if (archiveDirectoryPath != null)
+			{
+				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
+				if (archiveDirectoryPath.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
+			}
+			kvihj.knfro(action, "defaultActionOnExistingFiles");
+
+			using (uzvit archive = new uzvit(zipFilePath, lggzi.jkxmo, iehar.vhqqm))
+			{
+				return archive.kmbnm(sourcePathOrMask, archiveDirectoryPath, mode, transferMethod, action);
+			}
+		}
+
+		public static tmgqa rhrqy(string p0, string p1)
+		{
+			return sdfgj(p0, p1, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public static tmgqa sdfgj(string p0, string p1, aoxbk p2, ckyhk p3)
+		{
+			return btxqb(p0, qqxew.notru().gdmvq, p1, jixsf.Recursive, p2, p3);
+		}
+
+		public static tmgqa jyhib(string p0, string p1, string p2)
+		{
+			return btxqb(p0, p1, p2, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+		}
+
+		public static tmgqa btxqb(string p0, string p1, string p2, jixsf p3, aoxbk p4, ckyhk p5)
+		{
+			// kontrola vstupu
+			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p3, qqxew.notru().cftwd);
+			if (p2 == null) throw new ArgumentNullException("targetDirectoryPath", @"Path cannot be null.");
+			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
+			kvihj.knfro(p5, "defaultActionOnExistingFiles");
+
+			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.hmwjm))
+			{
+				return archive.fxqpy(p1, p2, p3, p4, p5);
+			}
+		}
+
+		#region Generic Implementation (IEnumerable<jojug>)
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return archiveDirectory.jvmqe.lgqwi().GetEnumerator();
+		}
+
+		/// <summary>
+		/// Enumerates the items within the ZIP archive.
+		/// </summary>
+		public IEnumerator<jojug> GetEnumerator()
+		{
+			return archiveDirectory.jvmqe.lgqwi().GetEnumerator();
+		}
+		#endregion
+
+		#region Asynchronous subsystem
+
+		private enum WorkingMethod
+		{
+			Save = 0,
+			DeleteFile = 1,
+			DeleteItems = 2,
+			Move = 3,
+			AddFile = 4,
+			AddStream = 5,
+			AddItems = 6,
+			ExtractFile = 7,
+			ExtractToStream = 8,
+			ExtractItems = 9,
+			GetItems = 10
+		}
+
+		private static object InvokeOperation(object target, Enum method, object[] args)
+		{
+			var archive = (uzvit) target;
+
+			switch ((WorkingMethod) method)
+			{
+				case WorkingMethod.Save:
+					return archive.SaveInternal((tsuhl) args[0], (nrorr) args[1], (bool) args[2]);
+				case WorkingMethod.DeleteFile:
+					return archive.DeleteFileCore((string) args[0], (nrorr) args[1]);
+				case WorkingMethod.DeleteItems:
+					return archive.DeleteItemsCore((yjxaw) args[0], (nrorr) args[1]);
+				case WorkingMethod.Move:
+					archive.MoveCore((string) args[0], (string) args[1]);
+					return null;
+				case WorkingMethod.AddFile:
+					return archive.AddFileCore((string) args[0], (string) args[1], (ckyhk) args[2]);
+				case WorkingMethod.AddStream:
+					return archive.AddStreamCore((Stream) args[0], (string) args[1], (ckyhk) args[2]);
+				case WorkingMethod.AddItems:
+					return archive.AddItemsCore((yjxaw) args[0], (string) args[1], (aoxbk) args[2], (ckyhk) args[3]);
+				case WorkingMethod.ExtractFile:
+					return archive.ExtractFileCore((string) args[0], (string) args[1], (ckyhk) args[2]);
+				case WorkingMethod.ExtractToStream:
+					return archive.ExtractToStreamCore((string) args[0], (Stream) args[1]);
+				case WorkingMethod.ExtractItems:
+					return archive.ExtractItemsCore((yjxaw) args[0], (string) args[1], (aoxbk) args[2], (ckyhk) args[3]);
+				case WorkingMethod.GetItems:
+					return archive.GetItemsCore((yjxaw) args[0], (ohatt) args[1]);
+				default:
+					throw new InvalidOperationException("Invalid asynchronous method.");
+			}
+		}
+
+		private delegate T0 ResultConverter<out T0, T1>(T1 source);
+
+		private sealed class TaskState<T0, T1>
+		{
+			public uzvit Archive;
+			public WorkingMethod Method;
+			public ResultConverter<T0, T1> Converter;
+			public TaskCompletionSource<T0> Completion;
+			public bool ObserveException;
+
+			internal void OnCompleted(IAsyncResult asyncResult)
+			{
+				try
+				{
+					Exception error;
+
+					object value = EndOperation(asyncResult, Archive, null, out error, new Enum[] { Method });
+
+					if (error == null)
+					{
+						T0 result;
+						if (Converter != null)
+						{
+							result = Converter((T1) value);
+						}
+						else
+						{
+							result = (T0) value;
+						}
+						Completion.TrySetResult(result);
+					}
+					else
+					{
+						if (error is OperationCanceledException)
+						{
+							Completion.TrySetCanceled();
+						}
+						else
+						{
+							Completion.TrySetException(error);
+						}
+					}
+				}
+				catch (OperationCanceledException)
+				{
+					Completion.TrySetCanceled();
+				}
+				catch (Exception ex)
+				{
+					Completion.TrySetException(ex);
+				}
+
+#pragma warning disable 0219
+				// Reading Exception marks a fault as observed when the completion events already
+				// report errors, so it does not end up as an unobserved task exception.
+				if (ObserveException)
+				{
+					AggregateException unused = Completion.Task.Exception;
+				}
+#pragma warning restore 0219
+			}
+		}
+
+		private static class Callbacks
+		{
+			public static zbpvl.owgay Invoker;
+		}
+
+		private static Task<TResult> StartTask<TResult, TInnerResult>(uzvit archive, WorkingMethod method, ResultConverter<TResult, TInnerResult> converter, object state, params object[] args)
+		{
+			var taskState = new TaskState<TResult, TInnerResult>();
+			taskState.Archive = archive;
+			taskState.Method = method;
+			taskState.Converter = converter;
+			taskState.Completion = new TaskCompletionSource<TResult>(state);
+			// Observation is needed only when completion handlers are subscribed for this method.
+			taskState.ObserveException = HasCompletionHandler(taskState.Archive, taskState.Method);
+			var callback = new AsyncCallback(taskState.OnCompleted);
+
+			BeginOperation(true, taskState.Archive, taskState.Method, callback, state, args);
+
+			return taskState.Completion.Task;
+		}
+
+		private static Task<TResult> StartTask<TResult>(uzvit archive, WorkingMethod method, object state, params object[] args)
+		{
+			return StartTask<TResult, TResult>(archive, method, null, state, args);
+		}
+
+		/// <summary>
+		/// Begins an asynchronous operation to save the archive.
+		/// </summary>
+		/// <param name="p0">The action to perform when saving.</param>
+		/// <param name="p1">A user-defined object that can be used to distinguish the operation among others.</param>
+		/// <returns>A <strong>Task</strong> object that represents the asynchronous operation.</returns>
+		public Task dyffm(nrorr p0, object p1 = null)
+		{
+			return SaveAsyncCore(tsuhl.nkbhy, p0, true, p1);
+		}
+
+		private Task<bool> SaveAsyncCore(tsuhl operation, nrorr action, bool lockArchive, object state = null)
+		{
+			CheckCanSave(action);
+			return StartTask<bool>(this, WorkingMethod.Save, state, operation, action, lockArchive);
+		}
+
+		public Task<tmgqa> unrws(string p0, nrorr p1, object p2 = null)
+		{
+			CheckDeleteArguments(p0, jixsf.NonRecursive, p1);
+			return StartTask<tmgqa>(this, WorkingMethod.DeleteFile, p2, p0, p1);
+		}
+
+		public Task<tmgqa> lwtwf(string p0, jixsf p1, nrorr p2, object p3 = null)
+		{
+			// kontrola parametru
+			CheckDeleteArguments(p0, p1, p2);
+
+			var source = CreateItemSource(p0, p1, tsuhl.mkzun);
+			return StartTask<tmgqa>(this, WorkingMethod.DeleteItems, p3, source, p2);
+		}
+
+		/// <summary>
+		/// Begins an asynchronous deleting of items matched by given set.
+		/// </summary>
+		public Task<tmgqa> lwwpx(idbjl p0, nrorr p1, object p2 = null)
+		{
+			CheckDeleteSet(p0, p1);
+			var source = CreateItemSource(p0);
+			return StartTask<tmgqa>(this, WorkingMethod.DeleteItems, p2, source, p1);
+		}
+
+		public Task ekqni(string p0, string p1, object p2 = null)
+		{
+			CheckMoveArguments(p0, p1);
+			return StartTask<object>(this, WorkingMethod.Move, p2, p0, p1);
+		}
+
+		public Task<tmgqa> pajqz(string p0, string p1, object p2 = null)
+		{
+			return cjnpu(p0, p1, ckyhk.ThrowException, p2);
+		}
+
+		public Task<tmgqa> cjnpu(string p0, string p1, ckyhk p2, object p3 = null)
+		{
+			CheckAddFileArguments(p0, p1, p2);
+			return StartTask<tmgqa>(this, WorkingMethod.AddFile, p3, p0, p1, p2);
+		}
+
+		public Task<tmgqa> ywtgu(Stream p0, string p1, object p2 = null)
+		{
+			return reled(p0, p1, ckyhk.ThrowException, p2);
+		}
+
+		public Task<tmgqa> reled(Stream p0, string p1, ckyhk p2, object p3 = null)
+		{
+			CheckAddStreamArguments(p0, p1, p2);
+			return StartTask<tmgqa>(this, WorkingMethod.AddStream, p3, p0, p1, p2);
+		}
+
+		public Task<tmgqa> kebsf(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4, object p5 = null)
+		{
+			// kontrola parametru
+			CheckAddArguments(p0, p1, p2, p3, p4);
+
+			var source = CreateItemSource(p0, p2, tsuhl.quumb);
+			return StartTask<tmgqa>(this, WorkingMethod.AddItems, p5, source, p1, p3, p4);
+		}
+
+		public Task<tmgqa> pgxnb(idbjl p0, string p1, aoxbk p2, ckyhk p3, object p4 = null)
+		{
+			CheckAddSet(p0, p1, p2, p3);
+			var source = CreateItemSource(p0);
+			return StartTask<tmgqa>(this, WorkingMethod.AddItems, p4, source, p1, p2, p3);
+		}
+
+		public Task<tmgqa> bnnsh(string p0, string p1, object p2 = null)
+		{
+			return wtgfh(p0, p1, ckyhk.ThrowException, p2);
+		}
+
+		public Task<tmgqa> wtgfh(string p0, string p1, ckyhk p2, object p3 = null)
+		{
+			CheckExtractFileArguments(p0, p1, p2);
+			return StartTask<tmgqa>(this, WorkingMethod.ExtractFile, p3, p0, p1, p2);
+		}
+
+		public Task<tmgqa> colps(string p0, Stream p1, object p2 = null)
+		{
+			CheckExtractToStreamArguments(p0, p1);
+			return StartTask<tmgqa>(this, WorkingMethod.ExtractToStream, p2, p0, p1);
+		}
+
+		public Task<tmgqa> cnpyg(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4, object p5 = null)
+		{
+			CheckExtractArguments(p0, p1, p2, p3, p4);
+			var source = CreateItemSource(p0, p2, tsuhl.zceqj);
+			return StartTask<tmgqa>(this, WorkingMethod.ExtractItems, p5, source, p1, p3, p4);
+		}
+
+		public Task<tmgqa> idqac(idbjl p0, string p1, aoxbk p2, ckyhk p3, object p4 = null)
+		{
+			CheckExtractSet(p0, p1, p2, p3);
+			var source = CreateItemSource(p0);
+			return StartTask<tmgqa>(this, WorkingMethod.ExtractItems, p4, source, p1, p2, p3);
+		}
+
+		public Task<osrzs> tgpzp(object p0 = null)
+		{
+			return agxez(null, jixsf.Recursive, ohatt.cxcgz, p0);
+		}
+
+		public Task<osrzs> agxez(string p0, jixsf p1, ohatt p2, object p3 = null)
+		{
+			// kontrola parametru
+			CheckGetItemsArguments(p0, p1, p2);
+			if (p0 == null) p0 = options.gdmvq; // default value
+
+			return StartTask<osrzs>(this, WorkingMethod.GetItems, p3, CreateItemSource(p0, p1, tsuhl.pyffm), p2);
+		}
+
+		public Task<osrzs> qoncv(idbjl p0, ohatt p1, object p2 = null)
+		{
+			// kontrola parametru
+			CheckGetItemsSet(p0, p1);
+
+			var source = CreateItemSource(p0);
+			return StartTask<osrzs>(this, WorkingMethod.GetItems, p2, source, p1);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,15 @@
+using System.IO;
+
+namespace gxmkg
+{
+	/// <summary>
+	/// Exposes the base class's vkvjq as Complete; adds no state of its own.
+	/// </summary>
+	internal sealed class OwnedStreamWrapper: uqtod
+	{
+		public OwnedStreamWrapper(Stream stream) : base(stream, false)
+		{
+		}
+		public void Complete() {this.vkvjq();}
+	}
+}

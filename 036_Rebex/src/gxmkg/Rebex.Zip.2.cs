@@ -1,0 +1,1179 @@
+using System;
+using System.IO;
+using System.Text;
+
+namespace gxmkg {
+	internal class yurvf : nsvxs, global::System.IComparable<yurvf>
+	{
+		/// <summary>
+		/// Loaded lazily from localHeaderPosition on first access, so reading the central directory
+		/// does not touch each local header.
+		/// </summary>
+		internal fdjar jcgja
+		{
+			get
+			{
+				if (localHeader == null)
+				{
+					localHeader = new fdjar(this);
+					localHeader.ynlkf(localHeaderPosition, true);
+				}
+				return localHeader;
+			}
+			set
+			{
+				localHeader = value;
+			}
+		}
+
+		public bool rwpzr => localHeader != null;
+
+		public void mtmdi(long position) {
+			localHeaderPosition = position;
+		}
+
+		/// <summary>
+		/// Moves the local header position and drops any cached header, so the next access rereads
+		/// it from the new place.
+		/// </summary>
+		internal void batqu(long position)
+		{
+			localHeaderPosition = position;
+			if (localHeader != null)
+			{
+				localHeader.ewsxu();
+				localHeader = null;
+			}
+		}
+		public nspki rrdow => extraFields;
+
+		public qyouw uikte => archive;
+
+		public gegvw imprg => archive.taujw;
+
+		/// <summary>
+		/// The UTF-8 flag bit decides how the path and comment bytes are decoded and encoded;
+		/// without it the archive's default encoding is used.
+		/// </summary>
+		public Encoding nwvzm
+		{
+			get
+			{
+				if ((flags & zxqru.ethxs) == 0)
+				{
+					return wxlup.dzyhd;
+				}
+				return Encoding.UTF8;
+			}
+		}
+
+		/// <summary>
+		/// Total size of this central directory record: the fixed 46-byte part plus the path, extra
+		/// field and comment. For example, a 10-byte path with a 28-byte extra field and no comment
+		/// gives 84.
+		/// </summary>
+		public uint fabmb => xinam + pathLength + extraFieldLength + commentLength;
+
+		public long mtebf => compressedLength;
+
+		public long yghjj => uncompressedLength;
+
+		public long nvyry => localHeaderOffset;
+
+		bool nsvxs.kljdb => true;
+
+		uint nsvxs.bzbdq => headerCompressedLength;
+
+		uint nsvxs.tqjhv => headerUncompressedLength;
+
+		uint nsvxs.lvhta => headerLocalHeaderOffset;
+
+		ushort nsvxs.dqbfg => (ushort)this.diskNumberStart;
+
+		private bool hasZip64Field
+		{
+			get
+			{
+				if (extraFields != null)
+				{
+					return extraFields.fopff != null;
+				}
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Returns uint.MaxValue when the Zip64 extra field carries the compressed length, so that
+		/// readers take the real value from that field.
+		/// </summary>
+		private uint headerCompressedLength
+		{
+			get
+			{
+				if (hasZip64Field && extraFields.fopff.ncoxs.HasValue)
+				{
+					return uint.MaxValue;
+				}
+				return (uint)compressedLength;
+			}
+		}
+
+		private uint headerUncompressedLength
+		{
+			get
+			{
+				if (hasZip64Field && extraFields.fopff.sdpxb.HasValue)
+				{
+					return uint.MaxValue;
+				}
+				return (uint)uncompressedLength;
+			}
+		}
+
+		/// <summary>
+		/// Returns uint.MaxValue when the Zip64 extra field carries the local header offset;
+		/// otherwise the offset is truncated to 32 bits.
+		/// </summary>
+		private uint headerLocalHeaderOffset
+		{
+			get
+			{
+				if (hasZip64Field && extraFields.fopff.iilmv.HasValue)
+				{
+					return uint.MaxValue;
+				}
+				return (uint)localHeaderOffset;
+			}
+		}
+
+		/// <summary>
+		/// An entry counts as encrypted when the flag bit is set or when the extra field that
+		/// supplies the real compression method is present.
+		/// </summary>
+		public bool dctvp
+		{
+			get
+			{
+				if ((flags & zxqru.xrpwf) == 0)
+				{
+					if (extraFields != null)
+					{
+						return extraFields.balnp != null;
+					}
+					return false;
+				}
+				return true;
+			}
+		}
+
+		public qasur hkdvq => encryptionAlgorithm;
+
+		public ushort zgrml
+		{
+			get
+			{
+				if (!this.dctvp)
+				{
+					throw new ohgxq("Cannot perform operation. File is not encrypted.", sycyk.jpmga);
+				}
+				return extraFields.balnp.uavos;
+			}
+		}
+
+		public bool xyobc => (flags & zxqru.dfpkr) == zxqru.dfpkr;
+
+		public zxqru gzisn => flags;
+
+		public tbeoz qjhwr => compressionMethod;
+
+		/// <summary>
+		/// For encrypted entries that use that extra field, the header method is only a
+		/// placeholder, and the real method comes from the extra field.
+		/// </summary>
+		public tbeoz vecgv
+		{
+			get
+			{
+				if (!this.dctvp || extraFields.balnp == null)
+				{
+					return compressionMethod;
+				}
+				return extraFields.balnp.fjjio;
+			}
+		}
+
+		public uint xkohl => dosDateTime;
+
+		public uint qwrvr => externalAttributes;
+
+		public uint bcxgn => crc32;
+
+		public ushort noyqm => pathLength;
+
+		public wubco zcezn => versionNeeded;
+
+		public addva npfxz => targetSystem;
+
+		/// <summary>
+		/// versionNeeded only ever rises, so a Zip64 requirement added earlier is never lowered by
+		/// a smaller requested version.
+		/// </summary>
+		private void RaiseVersionNeeded(wubco version) {
+			if (version > versionNeeded) {
+				versionNeeded = version;
+			}
+		}
+
+		public bool uewun => isStored;
+
+		public bool idiad => isRoot;
+
+		public bool ilwel => isModified;
+
+		public long jojff => headerPosition;
+
+		public bool zllqi => isDeleted;
+		
+		/// <summary>
+		/// Marks the item deleted and no longer stored; deleting twice throws.
+		/// </summary>
+		public void zhjei()
+		{
+			if (this.isDeleted) {
+				throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.jpmga);
+			}
+			isDeleted = true;
+			this.isStored = false;
+		}
+		
+		public string zzosd => this.linkTarget;
+
+		/// <summary>
+		/// The source must belong to this item. The link target is taken from the extra field when
+		/// present; otherwise the data is read only when the uncompressed length is at most 32768
+		/// bytes.
+		/// </summary>
+		public void lrhir(tqzob source) {
+			if (source.fawnw != this) {
+				throw new ohgxq("Cannot perform operation. Item is not valid.", sycyk.jpmga);
+			}
+			if (!source.nysjk) {
+				return;
+			}
+			if (extraFields.yzhae != null && extraFields.yzhae.jssya != null) {
+				linkTarget = extraFields.yzhae.jssya;
+			} else if (this.yghjj <= 32768L) {
+				this.linkTarget = archive.taujw.aklwi(source);
+			}
+		}
+		
+		/// <summary>
+		/// The type is worked out once and cached; it stays unresolved until first access.
+		/// </summary>
+		public abgfh lebje
+		{
+			get {
+				if (this.itemType == abgfh.jdlxx) {
+					System.Nullable<int> v = this.anqnb;
+					// Mode bits 61440 (0xF000) hold the Unix file type; when they are absent, the
+					// type is guessed from version and header fields.
+					if (v != null && (v.Value & 61440) != 0) {
+						bool flag = upfeh.gwqrz(v);
+						if (!flag) {
+							bool flag2 = upfeh.xkxpx(v);
+							if (flag2) {
+								this.itemType = abgfh.izkid;
+							} else {
+								bool flag3 = upfeh.ksqtr(v);
+								if (flag3) {
+									this.itemType = abgfh.fvgoe;
+								} else {
+									this.itemType = abgfh.Special;
+								}
+							}
+						} else {
+							this.itemType = abgfh.pfypf;
+						}
+					} else {
+						switch (this.versionNeeded) {
+						case wubco.oxymq:
+						case wubco.jdwdf:
+						case wubco.qnoao:
+							this.itemType = abgfh.Special;
+							break;
+						default:
+							if ((ushort)this.versionNeeded > 63) {
+								this.itemType = abgfh.Special;
+							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == tbeoz.cpsxw && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.jfrkc.wwoqe && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
+								this.itemType = abgfh.izkid;
+							} else {
+								this.itemType = abgfh.pfypf;
+							}
+							break;
+						}
+					}
+				}
+				return this.itemType;
+			}
+		}
+
+		public FileAttributes yzyrp
+		{
+			get
+			{
+				if (this.hostSystem == addva.cjcbn)
+				{
+					return (FileAttributes)this.externalAttributes;
+				}
+				return FileAttributes.None;
+			}
+		}
+		
+		public int? anqnb
+		{
+			get {
+				// A nonzero mode from the extra field wins; otherwise the upper 16 bits of the
+				// external attributes are used, but only for the matching host system.
+				if (this.extraFields.yzhae != null && this.extraFields.yzhae.clkdv != 0) {
+					return new int?((int)this.extraFields.yzhae.clkdv);
+				}
+				if (this.hostSystem == addva.nmvmz && this.externalAttributes != 0U) {
+					return new int?((int)this.externalAttributes >>> 16 & 65535);
+				}
+				return default(int?);
+			}
+		}
+		
+		public long? zmyag
+		{
+			get {
+				if (this.extraFields.yzhae != null) {
+					return this.extraFields.yzhae.zlxhw;
+				}
+				return null;
+			}
+		}
+		
+		public virtual long? pjfoz
+		{
+			get {
+				if (this.extraFields.yzhae != null) {
+					return new long?((long)this.extraFields.yzhae.owdrj);
+				}
+				return null;
+			}
+		}
+		
+		public virtual long? qwbqu
+		{
+			get {
+				if (this.extraFields.yzhae != null) {
+					return new long?((long)this.extraFields.yzhae.myqlx);
+				}
+				return null;
+			}
+		}
+		
+		public DateTime syxdn
+		{
+			get {
+				if (this.extraFields.qgkrp != null && this.extraFields.qgkrp.fbdep != null) {
+					return this.extraFields.qgkrp.fbdep.Value;
+				}
+				// The sentinel value from ogyzz means there is no time, and it is reported as
+				// DateTime.MinValue.
+				if (this.lastWriteTime == ogyzz.gzlhl) {
+					return DateTime.MinValue;
+				}
+				return this.lastWriteTime;
+			}
+			// The in-memory time is always updated. The header, local header and extra length are
+			// rewritten only for stored items.
+			set {
+				if (this.lastWriteTime != value) {
+					this.lastWriteTime = value;
+					if (this.extraFields.qgkrp == null) {
+						this.extraFields.rvfbq();
+					}
+					this.extraFields.qgkrp.fbdep = new DateTime?(value);
+					if (this.uewun) {
+						this.dosDateTime = ogyzz.wtmrn(value);
+						this.jcgja.jqvft(value, this.xkohl);
+						this.UpdateExtraFieldLength();
+					}
+				}
+			}
+		}
+		
+		public DateTime? sjkpa
+		{
+			get {
+				if (this.extraFields.qgkrp != null) {
+					return this.extraFields.qgkrp.rmrud;
+				}
+				return null;
+			}
+			set {
+				if (this.extraFields.qgkrp == null) {
+					this.extraFields.rvfbq();
+				}
+				DateTime? datetime = this.extraFields.qgkrp.rmrud;
+				DateTime? datetime2 = value;
+				// A change counts when the values differ or when only one of the two has a value,
+				// so setting null is detected.
+				if ((datetime.GetValueOrDefault() != datetime2.GetValueOrDefault()) || (datetime != null != (datetime2 != null))) {
+					this.extraFields.qgkrp.rmrud = value;
+					if (this.uewun) {
+						this.jcgja.onvkd(value);
+						this.UpdateExtraFieldLength();
+					}
+				}
+			}
+		}
+		
+		public DateTime? pwsmp
+		{
+			get {
+				if (this.extraFields.qgkrp != null) {
+					return this.extraFields.qgkrp.npuaa;
+				}
+				return null;
+			}
+			set {
+				if (this.extraFields.qgkrp == null) {
+					this.extraFields.rvfbq();
+				}
+				DateTime? datetime = this.extraFields.qgkrp.npuaa;
+				DateTime? datetime2 = value;
+				if ((datetime.GetValueOrDefault() != datetime2.GetValueOrDefault()) || (datetime != null != (datetime2 != null))) {
+					this.extraFields.qgkrp.npuaa = value;
+					if (this.uewun) {
+						this.jcgja.tocxt(value);
+						this.UpdateExtraFieldLength();
+					}
+				}
+			}
+		}
+
+		public string nmrtw()
+		{
+			return this.imprg.nitkq(this.yzlha);
+		}
+
+		public string yzlha
+		{
+			get {
+				return this.path;
+			}
+			// Folder paths regain their trailing slash. The length is checked in the entry's
+			// encoding because the header field is 16-bit.
+			set {
+				if (this.lebje == abgfh.izkid) {
+					value += "/";
+				}
+				int byteCount = this.nwvzm.GetByteCount(value);
+				if (byteCount > 65535) {
+					throw new ohgxq("Absolute path within the ZIP archive is too long.", sycyk.rskpa);
+				}
+				this.path = value;
+				// Every cached form derived from the path is cleared, so each one is rebuilt from
+				// the new value.
+				this.pathBytes = null;
+				this.normalizedPath = null;
+				this.nativePath = null;
+				this.fileName = null;
+				if (this.uewun) {
+					this.jcgja.etpfo(this.yvjfx, (ushort)byteCount);
+					uint num = 0U;
+					// The old record size is captured before pathLength changes, so the archive
+					// can shift the data that follows by the difference.
+					bool flag = (int)this.pathLength != byteCount;
+					if (flag) {
+						num = this.fabmb;
+						this.pathLength = (ushort)byteCount;
+					}
+					this.CommitChange(flag, num);
+				}
+			}
+		}
+
+		public byte[] yvjfx
+		{
+			get {
+				if (this.pathBytes == null) {
+					this.pathBytes = this.nwvzm.GetBytes(this.path);
+				}
+				return this.pathBytes;
+			}
+		}
+
+		public string oznlc
+		{
+			get {
+				if (this.normalizedPath == null) {
+					this.normalizedPath = kmyje.cfcqq(this.uikte.taujw.jfrkc, this.path, false);
+					// A path that normalizes to empty becomes "_" when the option is set, so the
+					// item still has a name.
+					if (this.normalizedPath.Length == 0 && this.archive.taujw.jfrkc.ombmx) {
+						this.normalizedPath = "_";
+					}
+				}
+				return this.normalizedPath;
+			}
+		}
+
+		public string kcomt
+		{
+			get {
+				if (this.nativePath == null) {
+					if (kfftx.nrbch == '/') {
+						this.nativePath = this.oznlc;
+					} else {
+						this.nativePath = this.oznlc.Replace('/', kfftx.nrbch);
+					}
+					// Native paths always start with the platform separator.
+					if (this.nativePath.Length > 0 && this.nativePath[0] != kfftx.nrbch) {
+						string oldValue = this.nativePath;
+						char c = kfftx.nrbch;
+						this.nativePath = c.ToString() + oldValue;
+					}
+				}
+				return this.nativePath;
+			}
+		}
+
+		public string nkdze => this.oznlc;
+
+		public string molmh
+		{
+			get {
+				if (this.fileName == null) {
+					this.fileName = kmyje.irokc(this.oznlc);
+				}
+				return this.fileName;
+			}
+		}
+
+		public string vqbwj
+		{
+			get {
+				return this.comment;
+			}
+			set {
+				// A null comment is stored as empty; an unchanged value causes no rewrite.
+				if (value == null) {
+					value = string.Empty;
+				}
+				if (this.comment != value) {
+					int byteCount = this.nwvzm.GetByteCount(value);
+					if (byteCount > 65535) {
+						throw new ArgumentException("Comment is too long.", "value");
+					}
+					this.comment = value;
+					this.commentBytes = null;
+					if (this.uewun) {
+						uint num = 0U;
+						bool flag = (int)this.commentLength != byteCount;
+						if (flag) {
+							num = this.fabmb;
+							this.commentLength = (ushort)byteCount;
+						}
+						this.CommitChange(flag, num);
+					}
+				}
+			}
+		}
+
+		public byte[] lovbs
+		{
+			get {
+				if (this.commentBytes == null) {
+					this.commentBytes = this.nwvzm.GetBytes(this.comment);
+				}
+				return this.commentBytes;
+			}
+		}
+
+		/// <summary>
+		/// In immediate mode, a same-size change is rewritten in place, while a size change is
+		/// handed to the archive to relocate data. Otherwise the change is only recorded and the
+		/// item is marked modified.
+		/// </summary>
+		private void CommitChange(bool lengthChanged, uint oldLength) {
+			if (archive.taujw.zwepj) {
+				if (lengthChanged) {
+					archive.tuihn.nqpwr(this, lengthChanged, oldLength);
+					archive.tuihn.mbtgf(lpnbn.ynhib);
+				} else {
+					this.bdbra();
+				}
+				jcgja.nxeht();
+			} else {
+				archive.tuihn.nqpwr(this, lengthChanged, oldLength);
+				isModified = true;
+			}
+		}
+
+		/// <summary>
+		/// Keeps the stored extra field length in step with the extra fields; it must run after
+		/// every extra field change on a stored item.
+		/// </summary>
+		private void UpdateExtraFieldLength(){
+			uint oldLength = 0U;
+			bool changed = extraFieldLength != extraFields.uujyo;
+			if (changed){
+				oldLength = fabmb;
+				extraFieldLength = extraFields.uujyo;
+			}
+			CommitChange(changed, oldLength);
+		}
+		
+		public static yurvf eieey(qyouw owner, string itemPath, rbbzq info) {
+			return new yurvf(owner, itemPath, true, info);
+		}
+
+		/// <summary>
+		/// The root item has an empty path and the separator as its name and native path; it is
+		/// never written.
+		/// </summary>
+		internal static yurvf hjunm(qyouw owner)
+		{
+			yurvf root = eieey(owner, string.Empty, new rbbzq());
+			root.normalizedPath = string.Empty;
+			char nrbch = kfftx.nrbch;
+			root.fileName = root.nativePath = nrbch.ToString();
+			root.isRoot = true;
+			return root;
+		}
+
+		public static yurvf lmehh(qyouw owner, string itemPath, rbbzq info)
+		{
+			itemPath = kmyje.cfcqq(owner.taujw.jfrkc, itemPath, false);
+			yurvf item = new yurvf(owner, itemPath, true, info);
+			item.yzxxb();
+			return item;
+		}
+
+		public static yurvf ptirb(qyouw owner, string itemPath, ggqgh zip64Mode, tbeoz method, rbbzq info, zxqru itemFlags, wubco version, FileAttributes attributes)
+		{
+			itemPath = kmyje.cfcqq(owner.taujw.jfrkc, itemPath, false);
+			yurvf item = new yurvf(owner, itemPath, false, info);
+			item.cucem(zip64Mode, method, itemFlags, version, attributes);
+			return item;
+		}
+
+		private yurvf(qyouw owner, string itemPath, bool isDirectory, rbbzq info)
+		{
+			archive = owner;
+			if (isDirectory)
+			{
+				itemType = abgfh.izkid;
+				path = itemPath + "/";
+			}
+			else
+			{
+				itemType = abgfh.pfypf;
+				path = itemPath;
+			}
+			int byteCount = nwvzm.GetByteCount(path);
+			if (byteCount > 65535)
+			{
+				throw grhia.xsizv("Path is too long ({0}).", byteCount);
+			}
+			lastWriteTime = info.cmqej;
+			extraFields = new nspki(this);
+			comment = string.Empty;
+			if (info.wcnez.HasValue || info.pzcgn.HasValue)
+			{
+				extraFields.rvfbq();
+				extraFields.qgkrp.rmrud = info.wcnez;
+				extraFields.qgkrp.npuaa = info.pzcgn;
+			}
+		}
+
+		/// <summary>
+		/// Parses a central directory record. It expects the stream to be positioned just after the
+		/// 4-byte signature, which is why headerPosition subtracts 4.
+		/// </summary>
+		public yurvf(qyouw owner, long endPosition)
+		{
+			archive = owner;
+			isStored = true;
+			headerPosition = archive.knmzg.Position - 4L;
+			versionMadeBy = (wubco)archive.knmzg.ReadByte();
+			hostSystem = (addva)archive.knmzg.ReadByte();
+			versionNeeded = (wubco)archive.knmzg.ReadByte();
+			targetSystem = (addva)archive.knmzg.ReadByte();
+			flags = (zxqru)archive.knmzg.twemq();
+			compressionMethod = (tbeoz)archive.knmzg.twemq();
+			dosDateTime = archive.knmzg.fqgix();
+			ogyzz.xzowj(dosDateTime, out lastWriteTime);
+			crc32 = archive.knmzg.fqgix();
+			compressedLength = archive.knmzg.fqgix();
+			uncompressedLength = archive.knmzg.fqgix();
+			pathLength = archive.knmzg.twemq();
+			extraFieldLength = archive.knmzg.twemq();
+			commentLength = archive.knmzg.twemq();
+			diskNumberStart = archive.knmzg.twemq();
+			internalAttributes = archive.knmzg.twemq();
+			externalAttributes = archive.knmzg.fqgix();
+			localHeaderOffset = archive.knmzg.fqgix();
+			// Each variable-length part is checked against endPosition before reading, so a
+			// corrupt length cannot read past the directory.
+			if (archive.knmzg.Position + pathLength > endPosition) {
+				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("File name length refers beyond the valid position.", sycyk.alcvm));
+			}
+			path = archive.knmzg.htvec(pathLength, nwvzm);
+			if (archive.knmzg.Position + extraFieldLength > endPosition) {
+				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Extra field length refers beyond the valid position.", sycyk.alcvm, path, null));
+			}
+			extraFields = new nspki(this, archive.knmzg, extraFieldLength);
+			// Zip64 values replace the 32-bit placeholders read above.
+			if (extraFields.fopff != null) {
+				if (extraFields.fopff.ncoxs != null) {
+					compressedLength = extraFields.fopff.ncoxs.Value;
+				}
+				if (extraFields.fopff.sdpxb != null) {
+					uncompressedLength = extraFields.fopff.sdpxb.Value;
+				}
+				if (extraFields.fopff.iilmv != null) {
+					localHeaderOffset = extraFields.fopff.iilmv.Value;
+				}
+				if (extraFields.fopff.qkkij != null) {
+					diskNumberStart = extraFields.fopff.qkkij.Value;
+				}
+			}
+			if (extraFields.qgkrp != null && extraFields.qgkrp.fbdep != null) {
+				lastWriteTime = extraFields.qgkrp.fbdep.Value;
+			}
+			if (extraFields.balnp != null) {
+				encryptionAlgorithm = extraFields.balnp.fgrry;
+			} else if (extraFields.hsmur != null) {
+				encryptionAlgorithm = extraFields.hsmur.prbwd;
+			} else if ((flags & zxqru.xrpwf) == zxqru.xrpwf) {
+				encryptionAlgorithm = qasur.ecaiv;
+			}
+			// A stored, unencrypted entry must have equal compressed and uncompressed lengths.
+			if (compressionMethod == tbeoz.cpsxw && !dctvp && compressedLength != uncompressedLength) {
+				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.alcvm, path, null));
+			}
+			if (archive.knmzg.Position + commentLength > endPosition) {
+				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Comment length refers beyond the valid position.", sycyk.alcvm, path, null));
+			}
+			comment = archive.knmzg.xixch(out commentBytes, commentLength, nwvzm);
+			if (diskNumberStart > 0) {
+				throw new ohgxq("Multidisk archives are not supported.", sycyk.maemq);
+			}
+		}
+
+		/// <summary>
+		/// Tells whether the item's data can be processed; folders always pass, and links pass only
+		/// when followLinks is true.
+		/// </summary>
+		public bool zdzav(bool followLinks)
+		{
+			switch (lebje) {
+				case abgfh.izkid:
+					return true;
+				case abgfh.fvgoe:
+					if (!followLinks) {
+						return false;
+					}
+					break;
+				case abgfh.pfypf:
+					break;
+				default:
+					return false;
+			}
+			if (!gegvw.yyouf(vecgv)) {
+				return false;
+			}
+			if (this.dctvp) {
+				if (!gegvw.ksskr(hkdvq)) {
+					return false;
+				}
+				if (extraFields != null && extraFields.balnp == null && extraFields.hsmur != null && !gegvw.khkyb(extraFields.hsmur.djlbk)) {
+					return false;
+				}
+			}
+			return true;
+		}
+
+		
+		public void yzxxb() {
+			if (this.lebje != abgfh.izkid) {
+				throw new ohgxq("Cannot perform operation. Item is not a directory.", sycyk.jpmga);
+			}
+			this.cucem(ggqgh.ekzez, tbeoz.cpsxw, (zxqru)0, wubco.nfnit, FileAttributes.Directory);
+		}
+
+		/// <summary>
+		/// Turns a virtual item into a stored one. It fills in header fields and creates the local
+		/// header; it throws for items that are deleted, root or already stored.
+		/// </summary>
+		public void cucem(ggqgh zip64Mode, tbeoz method, zxqru itemFlags, wubco version, FileAttributes attributes)
+		{
+			if (zllqi) {
+				throw new ohgxq("Cannot perform operation. Item is deleted.", sycyk.jpmga);
+			}
+			if (idiad) {
+				throw new ohgxq("Cannot perform operation. Item is root.", sycyk.jpmga);
+			}
+			if (uewun) {
+				throw new ohgxq("Cannot perform operation. Item is not virtual.", sycyk.jpmga);
+			}
+			if (extraFields.qgkrp == null) {
+				extraFields.rvfbq();
+			}
+			if (extraFields.qgkrp.fbdep == null) {
+				extraFields.qgkrp.fbdep = new DateTime?(lastWriteTime);
+			}
+			bool deferred = false;
+			bool useZip64 = false;
+			switch (zip64Mode)
+			{
+				case ggqgh.yjzry:
+					// Once the archive reaches uint.MaxValue bytes, a 32-bit local header offset
+					// no longer fits.
+					if (archive.mvvfe.ucaow >= uint.MaxValue)
+						throw new ohgxq("Unable to add file without the Zip64 extension (archive is too large).", sycyk.tjrru);
+					break;
+				case ggqgh.rwdpi:
+					useZip64 = true;
+					break;
+				case ggqgh.ekzez:
+					if (archive.mvvfe.ucaow >= uint.MaxValue)
+						useZip64 = true;
+					break;
+				case ggqgh.xeoga:
+					if (archive.mvvfe.ucaow >= uint.MaxValue)
+					{
+						useZip64 = true;
+					}
+					else
+					{
+						// In this mode the Zip64 decision is put off until the sizes are known.
+						deferred = true;
+					}
+					break;
+				default:
+					throw new ohgxq("Invalid Zip64Mode.", sycyk.jpmga);
+			}
+			if (useZip64)
+			{
+				extraFields.mtfbc();
+				// Sizes start at zero in the Zip64 field; gwtsw fills in the real values later.
+				extraFields.fopff.ncoxs = 0L;
+				extraFields.fopff.sdpxb = 0L;
+				RaiseVersionNeeded(wubco.dhhmt);
+				if (archive.mvvfe.ucaow >= uint.MaxValue)
+					extraFields.fopff.iilmv = archive.mvvfe.ucaow;
+			}
+			versionMadeBy = wubco.dhhmt;
+			hostSystem = addva.cjcbn;
+			RaiseVersionNeeded(version);
+			flags = itemFlags;
+			compressionMethod = method;
+			dosDateTime = ogyzz.wtmrn(lastWriteTime);
+			// The UTF-8 flag is set when the path or comment needs it; this must happen before the
+			// lengths below are computed in that encoding.
+			if (kmyje.ysvnu(path) || kmyje.ysvnu(comment)) {
+				flags |= zxqru.ethxs;
+			}
+			int byteCount = nwvzm.GetByteCount(path);
+			if (byteCount > 65535) {
+				throw grhia.xsizv("Path is too long ({0}).", byteCount);
+			}
+			pathLength = (ushort)byteCount;
+			extraFieldLength = extraFields.uujyo;
+			commentLength = (ushort)nwvzm.GetByteCount(comment);
+			externalAttributes = (uint)attributes;
+			localHeaderOffset = archive.mvvfe.ucaow;
+			jcgja = new fdjar(this);
+			jcgja.bmopm(deferred);
+			this.isStored = true;
+			this.isModified = true;
+			if (this.lebje == abgfh.izkid) {
+				jcgja.nxeht();
+				if (this.ohosj != null) {
+					this.archive.tuihn.hvkdi(this);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Records the final checksum and sizes; a Zip64 field is added only when a size reaches
+		/// uint.MaxValue and the mode allows it.
+		/// </summary>
+		public void gwtsw(ggqgh zip64Mode, uint crc, long packedLength, long length)
+		{
+			crc32 = crc;
+			compressedLength = packedLength;
+			uncompressedLength = length;
+			if (extraFields.fopff != null)
+			{
+				extraFields.fopff.ncoxs = packedLength;
+				extraFields.fopff.sdpxb = length;
+			}
+			else if (packedLength >= uint.MaxValue || length >= uint.MaxValue)
+			{
+				if (zip64Mode == ggqgh.yjzry)
+				{
+					throw new ohgxq("Unable to add file without the Zip64 extension (file is too long).", sycyk.tjrru);
+				}
+				extraFields.mtfbc();
+				extraFields.fopff.ncoxs = packedLength;
+				extraFields.fopff.sdpxb = length;
+				extraFieldLength = extraFields.uujyo;
+				RaiseVersionNeeded(wubco.dhhmt);
+			}
+			jcgja.hdtjf();
+		}
+
+		/// <summary>
+		/// Sets the encryption flag, and an extra flag bit for the ecaiv algorithm. It puts the
+		/// header method in the header and keeps the real method in the extra fields.
+		/// </summary>
+		public void jersp(qasur algorithm, int keySize, tbeoz actualMethod, tbeoz headerMethod)
+		{
+			if (algorithm == qasur.ecaiv)
+			{
+				flags |= zxqru.qxmid;
+			}
+			flags |= zxqru.xrpwf;
+			compressionMethod = headerMethod;
+			encryptionAlgorithm = algorithm;
+			extraFields.fhhix(algorithm, keySize, actualMethod);
+			extraFieldLength = extraFields.uujyo;
+			jcgja.eblkd(extraFields);
+		}
+		
+		public void bdbra() {
+			archive.knmzg.Seek(headerPosition, SeekOrigin.Begin);
+			WriteHeader();
+		}
+
+		public void kbzbc()
+		{
+			headerPosition = archive.knmzg.Position;
+			WriteHeader();
+		}
+
+		/// <summary>
+		/// Before writing, the cached lengths must match the bytes actually written, and the stream
+		/// must be at headerPosition; the end position is checked afterwards.
+		/// </summary>
+		private void WriteHeader()
+		{
+			if (!uewun)
+			{
+				throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.jpmga);
+			}
+			if (headerPosition != archive.knmzg.Position)
+			{
+				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.jpmga);
+			}
+			if (pathLength != yvjfx.Length)
+			{
+				throw new ohgxq("Cannot perform operation. Unexpected path length.", sycyk.jpmga);
+			}
+			if (extraFieldLength != extraFields.uujyo)
+			{
+				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.jpmga);
+			}
+			if (commentLength != lovbs.Length)
+			{
+				throw new ohgxq("Cannot perform operation. Unexpected comment length.", sycyk.jpmga);
+			}
+			mmxzw stream = archive.knmzg;
+			stream.sigqx(rlphc);
+			stream.WriteByte((byte)versionMadeBy);
+			stream.WriteByte((byte)hostSystem);
+			stream.WriteByte((byte)versionNeeded);
+			stream.WriteByte((byte)targetSystem);
+			stream.lsted((ushort)flags);
+			stream.lsted((ushort)compressionMethod);
+			stream.sigqx(dosDateTime);
+			stream.sigqx(crc32);
+			stream.sigqx(headerCompressedLength);
+			stream.sigqx(headerUncompressedLength);
+			stream.lsted(pathLength);
+			stream.lsted(extraFieldLength);
+			stream.lsted(commentLength);
+			stream.lsted((ushort)diskNumberStart);
+			stream.lsted(internalAttributes);
+			stream.sigqx(externalAttributes);
+			stream.sigqx(headerLocalHeaderOffset);
+			stream.Write(yvjfx, 0, pathLength);
+			if (extraFieldLength > 0)
+			{
+				extraFields.vgulx(stream);
+			}
+			if (commentLength > 0)
+			{
+				stream.Write(lovbs, 0, commentLength);
+			}
+			isModified = false;
+			if (headerPosition + fabmb != imprg.issfs.Position)
+			{
+				throw new ohgxq("Corrupted header. Unexpected stream position after writing Central file header.", sycyk.jpmga);
+			}
+			if (imprg.dwtrw(pklnz.rkege))
+			{
+				imprg.wcseq(pklnz.rkege, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.rlmtl, jcgja.bjniz, nvyry);
+			}
+		}
+
+		/// <summary>
+		/// Sets the local header offset. The Zip64 offset field is added at or above uint.MaxValue
+		/// and removed below it. It returns true when the presence of that field changed, which
+		/// changes the record size.
+		/// </summary>
+		public bool xdyeb(long offset)
+		{
+			jcgja.bjniz = archive.mvvfe.ivllz + offset;
+			localHeaderOffset = offset;
+			if (offset >= uint.MaxValue)
+			{
+				if (extraFields.fopff == null)
+				{
+					extraFields.mtfbc();
+					RaiseVersionNeeded(wubco.dhhmt);
+				}
+				bool result = !extraFields.fopff.iilmv.HasValue;
+				extraFields.fopff.iilmv = offset;
+				extraFieldLength = extraFields.uujyo;
+				return result;
+			}
+			if (extraFields.fopff != null)
+			{
+				bool result2 = extraFields.fopff.iilmv.HasValue;
+				extraFields.fopff.iilmv = null;
+				extraFieldLength = extraFields.uujyo;
+				return result2;
+			}
+			return false;
+		}
+
+		public bool ziihx()
+		{
+			bool result = jcgja.shjjn();
+			// Clears the flag bit here if the local header no longer has it, so that both headers
+			// agree.
+			if ((jcgja.qufxw & zxqru.qxmid) == 0 && (flags & zxqru.qxmid) != 0)
+			{
+				flags ^= zxqru.qxmid;
+				isModified = true;
+			}
+			return this.isModified | result;
+		}
+
+		public void jsjjw()
+		{
+			archive.knmzg.Seek(jcgja.yxipb, SeekOrigin.Begin);
+		}
+
+		/// <summary>
+		/// Items are sorted by local header offset, which is their order in the file.
+		/// </summary>
+		public int CompareTo(yurvf other)
+		{
+			return nvyry.CompareTo(other.nvyry);
+		}
+
+		public override string ToString()
+		{
+			return path;
+		}
+		
+		public string kaojt()
+		{
+			return ovhae.cijlc("ver:{0} (OS:{1}), vneed:{2} (OS:{3}), flags:{4:X4}, iatt:{5:X4}, eatt:{6:X8}, comp:{7}, enc:{8}, clen:{9}, len:{10}, crc:{11:X8}", (int)versionMadeBy, (int)hostSystem, (int)versionNeeded, (int)targetSystem, (int)flags, internalAttributes, externalAttributes, compressionMethod, encryptionAlgorithm, compressedLength, uncompressedLength, crc32);
+		}
+
+		/// <summary>
+		/// Central file header signature, written little-endian as the bytes "PK\x01\x02".
+		/// </summary>
+		public const uint rlphc = 33639248U;
+
+		public const uint xinam = 46U;
+		
+		public const uint fbxfz = 32768U;
+
+		private wubco versionMadeBy;
+
+		private addva hostSystem;
+
+		private wubco versionNeeded;
+
+		private addva targetSystem;
+
+		private zxqru flags;
+
+		private tbeoz compressionMethod;
+
+		private uint dosDateTime;
+
+		private uint crc32;
+
+		private long compressedLength;
+
+		private long uncompressedLength;
+
+		private ushort pathLength;
+
+		private ushort extraFieldLength;
+
+		private ushort commentLength;
+
+		private uint diskNumberStart;
+
+		private ushort internalAttributes;
+
+		private uint externalAttributes;
+
+		private long localHeaderOffset;
+
+		private nspki extraFields;
+
+		public ubayd.sytem ohosj;
+
+		private qyouw archive;
+
+		private long headerPosition;
+
+		private bool isModified;
+
+		private bool isDeleted;
+
+		private bool isStored;
+
+		private bool isRoot;
+
+		private abgfh itemType;
+
+		private string linkTarget;
+
+		private DateTime lastWriteTime;
+
+		private string path;
+
+		private byte[] pathBytes;
+
+		private string normalizedPath;
+
+		private string nativePath;
+
+		private string fileName;
+
+		private string comment;
+
+		private byte[] commentBytes;
+
+		private long localHeaderPosition;
+
+		private fdjar localHeader;
+
+		private qasur encryptionAlgorithm;
+	}
+}

@@ -1,0 +1,1245 @@
+using System;
+using System.Text;
+using System.Collections.Generic;
+
+namespace gxmkg
+{
+	internal class nspki			// Rebex.IO.Compression.Zip.ZipItemHeader
+	{
+		private const ushort Zip64FieldId = 1;
+		private const ushort NtfsFieldId = 0x000A;
+		private const ushort AesFieldId = 0x9901;
+		private const ushort UnixFieldId = 0x756E;
+		private const ushort PaddingFieldId = 0x5852;
+		private const ushort StrongEncryptionFieldId = 0x0017;
+
+		private nsvxs item;				// parent
+		private byte[] rawData;				// image of raw data
+		private ushort totalLength;				// total length
+		private bool isDirty;
+		private List<wupbi> unknownFields;
+		private sefug[] knownFields;
+
+		public kdblu balnp
+		{
+			get { return knownFields[0] as kdblu; }
+			set { knownFields[0] = value; }
+		}
+		
+		public wnmbt qgkrp
+		{
+			get { return knownFields[1] as wnmbt; }
+			set { knownFields[1] = value; }
+		}
+
+		public rovhi fopff
+		{
+			get { return knownFields[2] as rovhi; }
+			set { knownFields[2] = value; }
+		}
+
+		public rnwrw yzhae
+		{
+			get { return knownFields[3] as rnwrw; }
+			set { knownFields[3] = value; }
+		}
+
+		public ixxwj epmkt
+		{
+			get { return knownFields[4] as ixxwj; }
+			set { knownFields[4] = value; }
+		}
+
+		public cpetl hsmur
+		{
+			get { return knownFields[5] as cpetl; }
+			set { knownFields[5] = value; }
+		}
+
+		public ushort uujyo
+		{
+			get { return totalLength; }
+		}
+
+		private nspki(nsvxs owner, ushort length)
+		{
+			item = owner;
+
+			totalLength = length;
+			rawData = new byte[length];
+
+			unknownFields = new List<wupbi>();
+			knownFields = new sefug[6];
+		}
+
+		public nspki(nsvxs owner)
+			: this(owner, 0)
+		{
+		}
+
+		public nspki(nsvxs owner, mmxzw stream, ushort length)
+			: this(owner, length)
+		{
+			if (length == 0) return;
+
+			stream.uqpnm(rawData, 0, length);
+
+			int offset = 0;
+			while (offset < length) {
+				// signature + length
+				if (offset + 4 > length)
+					throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+
+
+				ushort id = ijbbq.rhfhl(rawData, ref offset);			// extra field signature
+
+				ushort fieldLength = ijbbq.rhfhl(rawData, ref offset);		// extra field data length
+
+				if (offset + fieldLength > length)
+					throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+
+				switch (id) {
+					case AesFieldId:	// AES
+						balnp = new kdblu(this, ref offset, fieldLength);
+						break;
+
+					case NtfsFieldId:	// NTFS
+						qgkrp = new wnmbt(this, ref offset, fieldLength);
+						break;
+
+					case Zip64FieldId:	// Zip64
+						fopff = new rovhi(this, ref offset, fieldLength);
+						break;
+
+					case StrongEncryptionFieldId:	// strong encryption
+						hsmur = new cpetl(this, ref offset, fieldLength);
+						break;
+
+					case UnixFieldId: // Unix (ASi)
+						// The Unix field is also passed the bytes left in the block after its
+						// header, so a length that is 4 short can be detected.
+						yzhae = new rnwrw(this, ref offset, fieldLength, length - offset);
+						break;
+
+					case PaddingFieldId: {
+						int backup = offset;
+
+						epmkt = new ixxwj(this, ref offset, fieldLength);
+						// A padding field without the expected signature is given back as an
+						// unknown field, reparsed from its start so its bytes are kept.
+						if (!epmkt.omjqx) {
+							epmkt = null;
+							offset = backup;
+							unknownFields.Add(new wupbi(this, ref offset, fieldLength));
+						}
+					}
+					break;
+
+					default:
+						unknownFields.Add(new wupbi(this, ref offset, fieldLength));
+						break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Rebuilds rawData from the fields only when something changed. Fields that are not dirty
+		/// are copied from the old image, so it must be replaced only after every field is written.
+		/// </summary>
+		private void Synchronize()			// synchronize raw data
+		{
+			// if nothing has changed...
+			if (isDirty) {
+				isDirty = false;
+			}
+			else {
+				return;
+			}
+
+			// totalLength must equal the sum of every field's azflg, or writes fall short or past
+			// the buffer.
+			byte[] buffer = new byte[totalLength];
+			int offset = 0;
+
+			// Known fields are written first in fixed slot order, then unknown fields in read
+			// order, so their original positions are not kept.
+			for (int i = 0 ; i < knownFields.Length ; i++) {
+				if (knownFields[i] != null) {
+					if (knownFields[i].jndhl == true) {
+						knownFields[i].lbfhh(buffer, ref offset);
+					}
+					else {
+						knownFields[i].augka(buffer, ref offset);
+					}
+				}
+			}
+
+			for (int i = 0 ; i < unknownFields.Count ; i++) {
+				unknownFields[i].augka(buffer, ref offset);
+			}
+
+			rawData = buffer;
+		}
+
+		public byte[] ybknn()
+		{
+			Synchronize();
+
+			return rawData;
+		}
+
+		public void vgulx(mmxzw stream)
+		{
+			Synchronize();
+
+			stream.Write(rawData, 0, rawData.Length);
+		}
+
+		public nspki pvmet(nsvxs owner, bool addPadding)		// copy
+		{
+			// A copy keeps only Zip64 sizes, AES settings and optional padding; all other fields
+			// are dropped.
+			nspki copy = new nspki(owner, 0);
+
+			if (fopff != null) {
+				copy.fopff = fopff.rhfxe(copy);
+				if (copy.fopff != null) {
+					copy.totalLength += copy.fopff.azflg;
+					copy.isDirty = true;
+				}
+			}
+
+			if (balnp != null) {
+				copy.balnp = balnp;
+				copy.totalLength += copy.balnp.azflg;
+				copy.isDirty = true;
+			}
+
+			if (addPadding) {
+				copy.epmkt = ixxwj.kvhej(copy);
+				copy.totalLength += copy.epmkt.azflg;
+				copy.isDirty = true;
+			}
+
+			return copy;
+		}
+
+		/// <summary>
+		/// Takes the AES settings from the other header, replacing this header's own and adjusting
+		/// the total length by both sizes.
+		/// </summary>
+		public void ponji(nspki other)
+		{
+			if (balnp != null) {
+				totalLength -= balnp.azflg;
+			}
+
+			if (other.balnp != null) {
+				kdblu aes = other.balnp;
+				balnp = new kdblu(this, aes.fgrry, aes.uavos, aes.fjjio);
+				totalLength += balnp.azflg;
+			}
+
+			isDirty = true;
+		}
+
+		public void rvfbq()
+		{
+			qgkrp = new wnmbt(this);
+			totalLength += qgkrp.azflg;
+			isDirty = true;
+		}
+
+		public void mtfbc()
+		{
+			fopff = new rovhi(this);
+			totalLength += fopff.azflg;
+			isDirty = true;
+		}
+
+		public void pprep()
+		{
+			epmkt = ixxwj.kvhej(this);
+			totalLength += epmkt.azflg;
+			isDirty = true;
+		}
+
+		public void zdbyl()
+		{
+			// Assumes a padding field is present; epmkt must not be null.
+			totalLength -= epmkt.azflg;
+			epmkt = null;
+			isDirty = true;
+		}
+
+		public void fhhix(qasur algorithm, int vendorVersion, tbeoz compressionMethod)
+		{
+			// ecaiv asks for no AES field, so nothing is added.
+			if (algorithm == qasur.ecaiv) return;
+
+			balnp = new kdblu(this, algorithm, vendorVersion, compressionMethod);
+
+			totalLength += balnp.azflg;
+			isDirty = true;
+		}
+		
+		public abstract class sefug
+		{
+			protected nspki parent;		// parent
+
+			public int zurfo;
+			public ushort azflg;
+			public bool jndhl;
+
+			public sefug(nspki owner, int offset, ushort length, bool dirty)
+			{
+				parent = owner;
+				zurfo = offset;
+				azflg = length;
+				jndhl = dirty;
+			}
+
+			public abstract void lbfhh(byte[] buffer, ref int offset);
+
+			/// <summary>
+			/// Copies the field unchanged from the old image, then records its new position so
+			/// later copies read from the right place.
+			/// </summary>
+			public virtual void augka(byte[] buffer, ref int offset)
+			{
+				Array.Copy(parent.rawData, zurfo, buffer, offset, azflg);
+
+				zurfo = offset;
+				offset += azflg;
+			}
+		}
+
+		public class wupbi : sefug			// ZipItemFieldUnknown
+		{
+			/// <summary>
+			/// Offset points past the 4-byte id and length header, so the field starts 4 bytes
+			/// earlier and spans length + 4.
+			/// </summary>
+			public wupbi(nspki owner, ref int offset, ushort length)
+				: base(owner, offset - 4, (ushort)(length + 4), false)
+			{
+				offset += length;
+			}
+
+			public override void lbfhh(byte[] buffer, ref int offset)
+			{
+				throw new ohgxq("Cannot perform operation on FieldUnknown.", sycyk.jpmga);
+			}
+		}
+
+		public class rovhi : sefug				// ZipItemFieldZip64
+		{
+			private long? uncompressedSize;
+			private long? compressedSize;
+			private long? headerOffset;
+			private uint? diskNumber;
+
+			public long? sdpxb
+			{
+				get { return uncompressedSize; }
+				set {
+					jndhl = parent.isDirty = true;
+					uncompressedSize = value;
+					UpdateLength();
+				}
+			}
+			public long? ncoxs
+			{
+				get { return compressedSize; }
+				set {
+					jndhl = parent.isDirty = true;
+					compressedSize = value;
+					UpdateLength();
+				}
+			}
+			public long? iilmv
+			{
+				get { return headerOffset; }
+				set {
+					jndhl = parent.isDirty = true;
+					headerOffset = value;
+					UpdateLength();
+				}
+			}
+
+			public uint? qkkij
+			{
+				get { return diskNumber; }
+			}
+
+			private void UpdateLength()
+			{
+				ushort length = 4;
+				if (uncompressedSize != null) {
+					length += 8;
+				}
+				if (compressedSize != null) {
+					length += 8;
+				}
+				if (headerOffset != null) {
+					length += 8;
+				}
+				if (diskNumber != null) {
+					length += 4;
+				}
+
+				// Keeps the parent's total in step: the old field size is swapped for the new.
+				// Example: adding one 64-bit value to a 4-byte header gives 12, adding 8 to the
+				// total.
+				parent.totalLength = (ushort)(parent.totalLength - azflg + length);
+				azflg = length;
+			}
+
+			private rovhi(nspki owner, ushort length)
+				: base(owner, 0, length, true)
+			{
+			}
+
+			public rovhi(nspki owner)
+				: this(owner, 0x04)		// header
+			{
+			}
+
+			public rovhi(nspki owner, ref int offset, ushort length)
+				: base(owner, offset - 4, (ushort)(length + 4), false)
+			{
+				nsvxs zipItem = owner.item;		// zip item
+
+				if (length == 0) return;
+
+				byte[] data = owner.rawData;
+
+				if (zipItem.kljdb) {			// central
+					if (length == 0x1C) {
+						uncompressedSize = ijbbq.bhfox(data, ref offset);		// 64b signed integer
+						compressedSize	= ijbbq.bhfox(data, ref offset);
+						headerOffset = ijbbq.bhfox(data, ref offset);
+						diskNumber = ijbbq.lotfi(data, ref offset);			// 32b unsigned integer
+						return;
+					}
+					else if (length == 0x18) {
+						uncompressedSize = ijbbq.bhfox(data, ref offset);
+						compressedSize	= ijbbq.bhfox(data, ref offset);
+						headerOffset = ijbbq.bhfox(data, ref offset);
+						return;
+					}
+					else if (length == 0x04) {
+						diskNumber = ijbbq.lotfi(data, ref offset);
+						return;
+					}
+					else {
+						// For other lengths, only the values whose 32-bit header field holds the
+						// 0xFFFFFFFF (or 0xFFFF) marker are present, in this fixed order; each
+						// read is bounds-checked.
+						if (zipItem.tqjhv == 0xFFFFFFFF) {
+							if (length < 8)
+								throw new ohgxq("Invalid or corrupted ZIP archive.",
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+
+							uncompressedSize = ijbbq.bhfox(data, ref offset);
+							length -= 8;
+						}
+						if (zipItem.bzbdq == 0xFFFFFFFF) {
+							if (length < 8)
+								throw new ohgxq("Invalid or corrupted ZIP archive.",
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+
+							compressedSize = ijbbq.bhfox(data, ref offset);
+							length -= 8;
+						}
+						if (zipItem.lvhta == 0xFFFFFFFF) {
+							if (length < 8)
+								throw new ohgxq("Invalid or corrupted ZIP archive.",
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+
+							headerOffset = ijbbq.bhfox(data, ref offset);
+							length -= 8;
+						}
+						if (zipItem.dqbfg == 0xFFFF) {
+							if (length < 4)
+								throw new ohgxq("Invalid or corrupted ZIP archive.",
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+
+							diskNumber = ijbbq.lotfi(data, ref offset);
+							length -= 4;
+						}
+					}
+				}
+				else {		// local
+					if (length == 0x10) {
+						uncompressedSize = ijbbq.bhfox(data, ref offset);		// 64b signed integer
+						compressedSize = ijbbq.bhfox(data, ref offset);
+						return;
+					}
+					else if (length == 0x08) {
+						long value = ijbbq.bhfox(data, ref offset);
+						// A single 8-byte value in a local header belongs to whichever size is
+						// marked 0xFFFFFFFF; with both marked, one value cannot cover them.
+						if (zipItem.tqjhv == 0xFFFFFFFF && zipItem.bzbdq != 0xFFFFFFFF) {
+							uncompressedSize = value;
+						}
+						else if (zipItem.tqjhv != 0xFFFFFFFF && zipItem.bzbdq == 0xFFFFFFFF) {
+							compressedSize = value;
+						}
+						else if (zipItem.tqjhv == 0xFFFFFFFF && zipItem.bzbdq == 0xFFFFFFFF) {
+							throw new ohgxq("Invalid or corrupted ZIP archive.",
+								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						}
+						else {
+							// if the value in the item (which initialized the file, which exists anyway)
+							// is different from the value that is in the extra field...
+							if (((long)zipItem.tqjhv != value) && ((long)zipItem.bzbdq != value)) {
+								throw new ohgxq("Invalid or corrupted ZIP archive.",
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+							}
+						}
+						return;
+					}
+				}
+
+				// Leftover bytes mean the markers and the field length disagree.
+				if (length != 0) {	// somehow it doesn't match the expectations
+					throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+				}
+			}
+
+			/// <summary>
+			/// Only sizes are carried into a copy; the header offset and disk number belong to the
+			/// original's position. Returns null when nothing would be stored.
+			/// </summary>
+			public nspki.rovhi rhfxe(nspki owner)
+			{
+				ushort length = 4;
+				if (uncompressedSize != null) {
+					length += 8;
+				}
+				if (compressedSize != null) {
+					length += 8;
+				}
+				if (length == 4) return null;
+
+				return new nspki.rovhi(owner, length) { uncompressedSize = uncompressedSize, compressedSize = compressedSize };
+			}
+
+			public override void lbfhh(byte[] buffer, ref int offset)
+			{
+				zurfo = offset;
+				ijbbq.lctdc(Zip64FieldId, buffer, ref offset);
+				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				if (uncompressedSize != null) {
+					ijbbq.rshcl((long)uncompressedSize, buffer, ref offset);
+				}
+				if (compressedSize != null) {
+					ijbbq.rshcl((long)compressedSize, buffer, ref offset);
+				}
+				if (headerOffset != null) {
+					ijbbq.rshcl((long)headerOffset, buffer, ref offset);
+				}
+				if (diskNumber != null) {
+					ijbbq.cdtaw((uint)diskNumber, buffer, ref offset);
+				}
+
+				jndhl = false;
+			}
+		}
+
+		public class ixxwj : sefug
+		{
+			private const uint Signature = 0x31786252;
+			private const ushort EmptySpaceTag = 1;
+
+			private bool hasSignature;
+			private ushort emptySpaceLength;
+
+			public bool omjqx
+			{
+				get { return hasSignature; }
+				private set { hasSignature = value; }
+			}
+
+			public ushort xopod
+			{
+				get { return emptySpaceLength; }
+				set {
+					if (emptySpaceLength == value) return;
+
+					// Empty space may only be resized in central headers; local header sizes must
+					// not change.
+					if (!parent.item.kljdb) {
+						throw new ohgxq("Cannot perform operation. Setting EmptySpaceLength is not valid for local headers.", sycyk.jpmga);
+					}
+
+					jndhl = parent.isDirty = true;
+
+					// The empty-space sub-record has a 4-byte tag header that exists only while
+					// its length is nonzero. Example: 0 to 10 grows the field by 14, and 10 to 0
+					// shrinks it by 14.
+					int delta = value - emptySpaceLength;
+					if (emptySpaceLength == 0) {
+						delta += 4;
+					}
+					else if (value == 0) {
+						delta -= 4;
+					}
+
+					azflg += (ushort)delta;
+					parent.totalLength += (ushort)delta;
+					emptySpaceLength = value;
+				}
+			}
+
+			public ixxwj(nspki owner)
+				: base(owner, 0, 0x08, true)		// header
+			{
+				omjqx = true;
+			}
+
+			public ixxwj(nspki owner, ref int offset, ushort length)
+				: base(owner, offset - 4, (ushort)(length + 4), false)
+			{
+				byte[] data = owner.rawData;
+
+				// signature + id + length
+				while (length >= 0x04) {
+					if (omjqx == false) {
+						// data signature
+						if (Signature != ijbbq.lotfi(data, ref offset)) return;		// none
+						omjqx = true;
+
+						length -= 0x04;
+						if (length < 0x04) break;
+					}
+
+					ushort tag = ijbbq.rhfhl(data, ref offset);			// empty extra field signature
+					ushort tagLength = ijbbq.rhfhl(data, ref offset);			// empty extra field data length
+
+					length -= 0x04;
+					if (tagLength > length) {
+						throw new ohgxq("Invalid or corrupted ZIP archive.",
+								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+					}
+					length -= tagLength;
+
+					if (tag == EmptySpaceTag) {	// empty extra field
+						emptySpaceLength = tagLength;
+						offset += tagLength;
+					}
+					else {
+						// An unknown tag after the signature means the field cannot be rebuilt, so
+						// it is reported as unsigned and kept as raw bytes.
+						omjqx = false;		// signature present, but the rest doesn't fit (not removable)
+						return;
+					}
+				}
+
+				if (length != 0) {	// somehow it doesn't match the expectations
+					throw new ohgxq("Invalid or corrupted ZIP archive.",
+							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+				}
+			}
+
+			public static nspki.ixxwj kvhej(nspki owner)
+			{
+				nspki.ixxwj field = new nspki.ixxwj(owner);
+				// New padding field is 8 bytes (header plus signature), so the empty space is 8
+				// and the field grows by a 4-byte tag header plus 8, to 20 bytes.
+				field.emptySpaceLength = (ushort)(16 - field.azflg);
+				field.azflg += (ushort)(4 + field.emptySpaceLength);
+				return field;
+			}
+
+			public override void lbfhh(byte[] buffer, ref int offset)
+			{
+				zurfo = offset;
+				ijbbq.lctdc(PaddingFieldId, buffer, ref offset);
+				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.cdtaw(Signature, buffer, ref offset);
+
+				if (xopod > 0) {
+					ijbbq.lctdc(EmptySpaceTag, buffer, ref offset);
+					ijbbq.lctdc(xopod, buffer, ref offset);
+
+					// ignoring actual data for now
+					offset += xopod;
+				}
+
+				jndhl = false;
+			}
+		}
+
+		public class wnmbt : sefug			// ZipItemFieldNtfs
+		{
+			private const ushort TimeTag = 0x0001;
+
+			private DateTime? lastModified;
+			private DateTime? lastAccess;
+			private DateTime? creation;
+			private int timesLength;
+			private List<wupbi> otherTags;
+
+
+			public bool pmufh		// has last modification date
+			{
+				get { return timesLength >= 0x08; }
+			}
+
+			public bool kgits		// has last access date
+			{
+				get { return timesLength >= 0x10; }
+			}
+
+			public bool xspzy		// has creation date
+			{
+				get { return timesLength >= 0x18; }
+			}
+
+			public DateTime? fbdep
+			{
+				get { return lastModified; }
+				set {
+					// A local header has a fixed layout, so only times already present may change;
+					// central headers are widened to all three times.
+					if (!parent.item.kljdb && !pmufh) {
+						throw new ohgxq("Cannot perform operation. Last modification date is not present.", sycyk.jpmga);
+					}
+
+					jndhl = parent.isDirty = true;
+
+					// DateTime.MinValue is stored as null, so it is written as a zero file time.
+					lastModified = (((value != null) && (value == DateTime.MinValue)) ? null : value);
+					if (parent.item.kljdb) {
+						EnsureAllTimes();
+					}
+				}
+			}
+
+			public DateTime? rmrud
+			{
+				get { return lastAccess; }
+				set {
+					if (!parent.item.kljdb && !kgits) {
+						throw new ohgxq("Cannot perform operation. Last access date is not present.", sycyk.jpmga);
+					}
+
+					jndhl = parent.isDirty = true;
+
+					lastAccess = (((value != null) && (value == DateTime.MinValue)) ? null : value);
+					if (parent.item.kljdb) {
+						EnsureAllTimes();
+					}
+				}
+			}
+
+			public DateTime? npuaa
+			{
+				get { return creation; }
+				set {
+					if (!parent.item.kljdb && !xspzy) {
+						throw new ohgxq("Cannot perform operation. Creation date is not present.", sycyk.jpmga);
+					}
+
+					jndhl = parent.isDirty = true;
+
+					creation = (((value != null) && (value == DateTime.MinValue)) ? null : value);
+					if (parent.item.kljdb) {
+						EnsureAllTimes();
+					}
+				}
+			}
+
+			private void EnsureAllTimes()
+			{
+				if (timesLength != 0x18) {
+					// -1 means no time tag was read, so the 4-byte tag header is added too: 28
+					// bytes. Otherwise only the missing 8-byte times are added, e.g. 8 to 24 adds
+					// 16.
+					int delta = (timesLength < 0 ? 0x1C : 0x18 - timesLength);
+					azflg += (ushort)delta;
+					parent.totalLength += (ushort)delta;
+					timesLength = 0x18;
+				}
+			}
+
+			public wnmbt(nspki owner)		// our initialization
+				: base(owner, 0, 0x24, true)
+			{
+				timesLength = 0x18;
+			}
+
+			public wnmbt(nspki owner, ref int offset, ushort length)
+				: base(owner, offset - 4, (ushort)(length + 4), false)
+			{
+				byte[] data = owner.rawData;
+
+				int end = offset + length;
+
+				if (length < 0x04) {
+						throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+				}
+
+				// Skips the 4 reserved bytes that open the NTFS field; lbfhh writes them as zero.
+				offset += 0x04;
+
+				timesLength = -1;		// none
+
+				// tag + length
+				while (offset < end) {
+					if (offset + 0x04 > end) {
+						throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+					}
+
+					ushort tag = ijbbq.rhfhl(data, ref offset);			// attribute tag
+					ushort tagLength = ijbbq.rhfhl(data, ref offset);			// attribute size
+
+					if (offset + tagLength > end) {
+						throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+					}
+
+					if (tag == TimeTag) {	// time attribute tag
+						timesLength = tagLength;
+						// Times are 8 bytes each and at most three (modified, access, creation),
+						// so only 0, 8, 16 or 24 are accepted.
+						if ((tagLength > 0x18) || ((tagLength & 0x07) != 0x00)) {
+							throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						}
+
+						if (pmufh) lastModified = ReadFileTime(data, ref offset);
+
+						if (kgits) lastAccess = ReadFileTime(data, ref offset);
+
+						if (xspzy) creation = ReadFileTime(data, ref offset);
+					}
+					else {
+						if (otherTags == null) {
+							otherTags = new List<wupbi>();
+						}
+						otherTags.Add(new wupbi(parent, ref offset, tagLength));
+					}
+				}
+			}
+
+			private static DateTime? ReadFileTime(byte[] data, ref int offset)
+			{
+				long fileTime = ijbbq.bhfox(data, ref offset);
+
+				// A zero file time means the value is not set.
+				return (fileTime != 0) ? (DateTime?)DateTime.FromFileTime(fileTime) : null;
+			}
+
+			public override void lbfhh(byte[] buffer, ref int offset)
+			{
+				zurfo = offset;
+				ijbbq.lctdc(NtfsFieldId, buffer, ref offset);
+				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.cdtaw(0x00000000, buffer, ref offset);
+
+				if (timesLength > 0) {
+					ijbbq.lctdc(TimeTag, buffer, ref offset);
+					ijbbq.lctdc((ushort)timesLength, buffer, ref offset);
+
+					if (pmufh) WriteFileTime(lastModified, buffer, ref offset);
+
+					if (kgits) WriteFileTime(lastAccess, buffer, ref offset);
+
+					if (xspzy) WriteFileTime(creation, buffer, ref offset);
+				}
+
+				if (otherTags != null) {
+					for (int i = 0 ; i < otherTags.Count ; i++) {
+						otherTags[i].augka(buffer, ref offset);
+					}
+				}
+
+				jndhl = false;
+			}
+
+			private static void WriteFileTime(DateTime? value, byte[] buffer, ref int offset)
+			{
+				if (value != null && value != DateTime.MinValue) {
+					DateTime time = (DateTime)value;
+					ijbbq.rshcl(time.ToFileTime(), buffer, ref offset);
+				}
+				else {
+					ijbbq.rshcl(0, buffer, ref offset);
+				}
+			}
+		}
+
+		public class cpetl : sefug			// strong encryption header
+		{
+			private qasur algorithm;
+			private fsqwo keyLength;
+			private int strength;
+
+			public qasur prbwd
+			{
+				get { return algorithm; }
+				private set { algorithm = value; }
+			}
+			public fsqwo djlbk
+			{
+				get { return keyLength; }
+				private set { keyLength = value; }
+			}
+			public int upyii
+			{
+				get { return strength; }
+				private set { strength = value; }
+			}
+
+			private cpetl(nspki owner, ushort length)
+				: base(owner, 0, length, true)
+			{
+			}
+
+			public cpetl(nspki owner, ref int offset, ushort length)
+				: base(owner, offset - 4, (ushort)(length + 4), false)
+			{
+				// Eight bytes: data length, algorithm id, strength, key length.
+				if (length < 0x08)
+					throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+
+				byte[] data = owner.rawData;
+
+				// source extra field data length == 2
+				// data integrity is not checked
+				ijbbq.rhfhl(data, ref offset);							// original extra field data length
+
+				switch ((hfnbd)ijbbq.rhfhl(data, ref offset)) {		// algorithm
+					case hfnbd.subnn:
+						prbwd = qasur.kvdbf;
+						break;
+					case hfnbd.sljir:
+						prbwd = qasur.kqjag;
+						break;
+					case hfnbd.mszhs:
+						prbwd = qasur.rnhgi;
+						break;
+					default:
+						prbwd = qasur.gcclu;
+						break;
+				}
+
+				upyii = ijbbq.rhfhl(data, ref offset);						// strength
+				djlbk =	(fsqwo)ijbbq.rhfhl(data, ref offset);		// key length
+
+				offset += (length - 8);
+			}
+
+			public override void lbfhh(byte[] buffer, ref int offset)
+			{
+				// Bytes after the first 12 are not parsed, so they are copied from the old image
+				// while it still reaches the field's old end.
+				if (parent.rawData.Length >= zurfo + azflg) {
+					// copy unknown part of the extra field
+					Array.Copy(parent.rawData, zurfo + 0x0C, buffer, offset + 0x0C, (azflg - 0x0C));
+				}
+				zurfo = offset;
+				ijbbq.lctdc(StrongEncryptionFieldId, buffer, ref offset);
+				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.lctdc(0x02, buffer, ref offset);
+				ijbbq.lctdc((ushort)prbwd, buffer, ref offset);
+				ijbbq.lctdc((ushort)upyii, buffer, ref offset);
+				ijbbq.lctdc((ushort)djlbk, buffer, ref offset);
+				// Jumps past the copied bytes so the next field follows this one.
+				offset = zurfo + azflg;	// skip unknown part of the extra field
+
+				jndhl = false;
+			}
+		}
+
+
+
+		// id = 0x9901
+		public class kdblu : sefug			// ZipItemFieldAes
+		{
+			private const ushort VendorId = 0x4541;	// "AE"
+
+			private ushort vendorVersion;
+			private qasur algorithm;
+			private tbeoz compressionMethod;
+
+			public ushort uavos
+			{
+				get { return vendorVersion; }
+			}
+
+			public qasur fgrry
+			{
+				get { return algorithm; }
+			}
+
+			public tbeoz fjjio
+			{
+				get { return compressionMethod; }
+			}
+
+			private kdblu(nspki owner, ushort length)
+				: base(owner, 0, length, true)
+			{
+			}
+
+			public kdblu(nspki owner, qasur algorithm, int vendorVersion, tbeoz compressionMethod)
+				: this(owner, 0x0B)	// header
+			{
+				this.algorithm = algorithm;
+				this.vendorVersion = (ushort)vendorVersion;
+				this.compressionMethod = compressionMethod;
+			}
+
+			public kdblu(nspki owner, ref int offset, ushort length)
+				: base(owner, offset - 4, (ushort)(length + 4), false)
+			{
+				// Seven bytes: vendor version, vendor id, strength byte, compression method.
+				if (length < 0x07)
+					throw new ohgxq("Invalid or corrupted ZIP archive.",
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+
+				byte[] data = owner.rawData;
+
+				vendorVersion = ijbbq.rhfhl(data, ref offset);					// vendor version
+				ushort vendor = ijbbq.rhfhl(data, ref offset);			// vendor ID ("AE")
+				byte strengthCode = data[offset++];								// encryption strength
+
+				// The strength byte is read only under the "AE" vendor id; any other vendor leaves
+				// the algorithm at its default.
+				if (vendor == VendorId) {
+					switch (strengthCode) {
+						case 0x01:
+							algorithm = qasur.kvdbf;
+							break;
+						case 0x02:
+							algorithm = qasur.kqjag;
+							break;
+						case 0x03:
+							algorithm = qasur.rnhgi;
+							break;
+						default:
+							algorithm = qasur.gcclu;
+							break;
+					}
+				}
+
+				compressionMethod = (tbeoz)ijbbq.rhfhl(data, ref offset);		// compression method
+
+				offset += (length - 0x07);
+
+			}
+
+			public override void lbfhh(byte[] buffer, ref int offset)
+			{
+				// Bytes past the 11-byte AES field are kept from the old image when it still
+				// covers the field.
+				if (parent.rawData.Length >= zurfo + azflg) {
+					// copy unknown part of the extra field
+					Array.Copy(parent.rawData, zurfo + 0x0B, buffer, offset + 0x0B, (azflg - 0x0B));
+				}
+				zurfo = offset;
+				ijbbq.lctdc(AesFieldId, buffer, ref offset);
+				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.lctdc(vendorVersion, buffer, ref offset);
+				switch (algorithm) {
+					case qasur.kvdbf:
+						ijbbq.lctdc(VendorId, buffer, ref offset);
+						buffer[offset++] = 0x01;
+						break;
+					case qasur.kqjag:
+						ijbbq.lctdc(VendorId, buffer, ref offset);
+						buffer[offset++] = 0x02;
+						break;
+					case qasur.rnhgi:
+						ijbbq.lctdc(VendorId, buffer, ref offset);
+						buffer[offset++] = 0x03;
+						break;
+					// ecaiv writes no vendor id or strength byte; the skip to zurfo + azflg keeps
+					// the field's full declared size.
+					case qasur.ecaiv:
+						break;
+					default:
+						throw new ohgxq("Cannot perform operation. Invalid encryption algorithm.", sycyk.jpmga);
+				}
+				ijbbq.lctdc((ushort)compressionMethod, buffer, ref offset);
+				offset = zurfo + azflg;	// skip unknown part of the extra field
+
+				jndhl = false;
+			}
+		}
+
+		public class rnwrw : sefug		// ZipItemFieldUnix
+		{
+			private uint crc;
+			private ushort mode;
+			private uint sizeOrDevice;
+			private ushort userId;
+			private ushort groupId;
+			private string linkPath;
+
+			public long? zlxhw
+			{
+				get {
+					return (upfeh.uecxf(clkdv)) ? (long?)cckrt : null;
+				}
+			}
+
+			public string jssya
+			{
+				get {
+					return (upfeh.ksqtr(clkdv)) ? iftbm : null;
+				}
+			}
+
+			public ushort clkdv
+			{
+				get { return mode; }
+				private set { mode = value; }
+			}
+
+			public uint cckrt
+			{
+				get { return sizeOrDevice; }
+				private set { sizeOrDevice = value; }
+			}
+
+			public ushort owdrj
+			{
+				get { return userId; }
+				private set { userId = value; }
+			}
+
+			public ushort myqlx
+			{
+				get { return groupId; }
+				private set { groupId = value; }
+			}
+
+			public string iftbm
+			{
+				get { return linkPath; }
+				private set { linkPath = value; }
+			}
+
+			private rnwrw(nspki owner, ushort length)
+				: base(owner, 0, length, true)
+			{
+			}
+
+			public rnwrw(nspki owner, int fileMode, int user, int group, int sizeOrDeviceValue, string path)
+				: this(owner, (ushort)(11 + 3 + path.Length))
+			{
+				if (path.Length + 14 > ushort.MaxValue) {
+					throw new ohgxq("Cannot perform operation. Symlink path is too long.", sycyk.tjrru);
+				}
+
+				clkdv = (ushort)fileMode;
+				owdrj = (ushort)user;
+				myqlx = (ushort)group;
+				cckrt = (uint)sizeOrDeviceValue;
+				iftbm = path;
+			}
+
+			public rnwrw(nspki owner, ref int offset, ushort length, int remaining)
+				: base(owner, offset - 4, (ushort)(length + 4), false)
+			{
+				int start = offset;
+				byte[] data = owner.rawData;
+
+				crc = ijbbq.lotfi(data, ref offset);
+				clkdv =	ijbbq.rhfhl(data, ref offset);
+				cckrt = ijbbq.lotfi(data, ref offset);
+				owdrj = ijbbq.rhfhl(data, ref offset);
+				myqlx = ijbbq.rhfhl(data, ref offset);
+
+				// Tolerates a length field that is 4 short: the field counts if it ends exactly at
+				// the block end or leaves at least 4 bytes after it for a possibly uncounted CRC
+				// word.
+				bool fitsRemaining = (((length + 4) == remaining) || (!((length + 4) > (remaining - 4))));
+
+				bool tooShort = length < 14;
+				if (tooShort) {
+					if (!fitsRemaining) {
+						throw new ohgxq("Invalid or corrupted ZIP archive.",
+							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+					}
+					// A declared length under 14 cannot hold CRC plus fixed fields, so 4 extra
+					// bytes past the declared end are taken into the field, both here and in
+					// azflg.
+					length += 4;
+					azflg += 4;
+				}
+
+				// crc check
+				nannr checksum = new nannr();
+				checksum.etwvc(data, start + 4, length - 4);
+				// The CRC covers the bytes after the CRC word; on mismatch the 4 bytes past the
+				// declared end are folded in as well, for writers that count the length 4 short.
+				if (crc != (uint)~checksum.cqvai) {
+					if (!tooShort && fitsRemaining) {
+						checksum.etwvc(data, start + length, 4);
+					}
+
+					if (crc != (uint)~checksum.cqvai) {
+						throw new ohgxq("Invalid or corrupted ZIP archive. CRC-32 check of the ASi Unix Extra Field failed.",
+							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+					}
+					// The CRC only matched once the trailing 4 bytes were included, so the field
+					// is widened to cover them.
+					length += 4;
+					azflg += 4;
+				}
+
+				// Anything beyond CRC and fixed fields is the link path, decoded with the item's
+				// encoding.
+				if (length > 14) {		// 14 = CRC (4) + fixed fields (10)
+					iftbm = ctuek.ovylp(data, ref offset, length - 14, owner.item.nwvzm);
+				}
+				else {
+					iftbm = string.Empty;
+				}
+			}
+
+			public override void lbfhh(byte[] buffer, ref int offset)
+			{
+				zurfo = offset;
+				ijbbq.lctdc(UnixFieldId, buffer, ref offset);
+				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				// The CRC covers the bytes after it, so it is filled in only after they are
+				// written.
+				offset = offset + 4;		// placeholder for CRC-32 value
+				int dataStart = offset;
+
+				ijbbq.lctdc(clkdv, buffer, ref offset);
+				ijbbq.cdtaw(cckrt, buffer, ref offset);
+				ijbbq.lctdc(owdrj, buffer, ref offset);
+				ijbbq.lctdc(myqlx, buffer, ref offset);
+
+				if (iftbm.Length > 0) {
+					byte[] path = parent.item.nwvzm.GetBytes(iftbm);
+					Array.Copy(path, 0, buffer, offset, path.Length);
+					offset += path.Length;
+				}
+
+				nannr checksum = new nannr();
+				checksum.etwvc(buffer, dataStart, offset - dataStart);
+				crc = (uint)~checksum.cqvai;
+
+				int crcOffset = dataStart - 4;		// go back to the placeholder to write the CRC
+				ijbbq.cdtaw(crc, buffer, ref crcOffset);
+
+				jndhl = false;
+			}
+		}
+	}
+}

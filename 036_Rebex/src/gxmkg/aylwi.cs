@@ -1,0 +1,854 @@
+using gxmkg;
+
+namespace gxmkg {
+  public class tqzob : blszz {
+    private yurvf entry;
+    internal yurvf fawnw {
+      get {
+        return entry;
+      }
+    }
+    internal tqzob(yurvf entry) {
+      this.entry = entry;
+    }
+    internal void sslcb(string targetPath) {
+      if (!fawnw.zdzav(false)) {
+        string reason = fawnw.xyobc ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.";
+        throw new ohgxq("File cannot be extracted: " + reason, sycyk.maemq, fpbue, targetPath);
+      }
+    }
+    /// <summary>
+    /// Swaps a placeholder directory for the real entry that arrives for the same node. Only a
+    /// virtual entry can be replaced, only by a real one, and only when both share one tree node.
+    /// </summary>
+    internal void rrbpd(yurvf realEntry) {
+      if (entry.uewun) {
+        throw new ohgxq("Cannot perform operation. Item already exist.", sycyk.jpmga);
+      }
+      if (!realEntry.uewun) {
+        throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.jpmga);
+      }
+      if (entry.ohosj != realEntry.ohosj) {
+        throw new ohgxq("Cannot perform operation. Items are not equivalent.", sycyk.jpmga);
+      }
+      entry = realEntry;
+    }
+    /// <summary>
+    /// A real entry is marked modified and may notify the archive. A placeholder (virtual)
+    /// directory has nothing of its own to record, so it is skipped.
+    /// </summary>
+    private void MarkModified() {
+      if (entry.uewun) {
+        return;
+      }
+      entry.yzxxb();
+      if (entry.uikte.taujw.zwepj) {
+        entry.uikte.tuihn.mbtgf(lpnbn.ynhib);
+      }
+    }
+    private void CheckCanSetProperty(string propertyName) {
+      if (entry.uikte.taujw.baxvi) {
+        throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
+      }
+      if (entry.uikte.taujw.abdgd) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot set the {0} property because the ZIP archive is not open for writing.", propertyName));
+      }
+      if (entry.zllqi) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot set the {0} property because the item is deleted.", propertyName));
+      }
+      if (entry.idiad) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot set the {0} property of the root directory.", propertyName));
+      }
+    }
+    public override bool iwmmh {
+      get {
+        return entry.idiad;
+      }
+    }
+    public override bool kcrad {
+      get {
+        return entry.zllqi;
+      }
+    }
+    public override bool rrjla {
+      get {
+        return entry.dctvp;
+      }
+    }
+    public override qasur smtah {
+      get {
+        return entry.hkdvq;
+      }
+    }
+    public override abgfh xyzzk {
+      get {
+        return entry.lebje;
+      }
+    }
+    public override bool oierz {
+      get {
+        return entry.lebje == abgfh.pfypf;
+      }
+    }
+    public override bool upmqp {
+      get {
+        return entry.lebje == abgfh.izkid;
+      }
+    }
+    public override bool nysjk {
+      get {
+        return entry.lebje == abgfh.fvgoe;
+      }
+    }
+    public virtual string iijhm {
+      get {
+        return entry.zzosd;
+      }
+    }
+    public virtual int? luour {
+      get {
+        return entry.anqnb;
+      }
+    }
+    public virtual long? bqsdx {
+      get {
+        return entry.pjfoz;
+      }
+    }
+    public virtual long? ktgxw {
+      get {
+        return entry.qwbqu;
+      }
+    }
+    /// <summary>
+    /// A directory with no children in the tree counts as empty. A file never does.
+    /// </summary>
+    public override bool fmzzi {
+      get {
+        var directory = entry.ohosj as ubayd.dsnrj;
+        return directory != null && directory.rwbnw == 0;
+      }
+    }
+    public override string fztkz {
+      get {
+        return entry.molmh;
+      }
+    }
+    public override string fpbue {
+      get {
+        return entry.kcomt;
+      }
+    }
+    internal override string ywuyd {
+      get {
+        return entry.nkdze;
+      }
+    }
+    public override long zvxpl {
+      get {
+        return entry.yghjj;
+      }
+    }
+    public override long mlznu {
+      get {
+        return entry.mtebf;
+      }
+    }
+    public override tbeoz ccrvl {
+      get {
+        return entry.vecgv;
+      }
+    }
+    public override long vlfjh {
+      get {
+        return entry.bcxgn;
+      }
+    }
+    public override bool grkwh {
+      get {
+        return entry.zdzav(false);
+      }
+    }
+    public override System.DateTime? frvhv {
+      get {
+        // MinValue marks that no last write time is set, and it is exposed as null. The setter
+        // stores null back as MinValue.
+        if (entry.syxdn == System.DateTime.MinValue) {
+          return null;
+        }
+        return entry.syxdn;
+      }
+      set {
+        // Every setter reserves the archive for the operation first and releases it in finally, so
+        // a failed check still leaves the archive usable.
+        entry.uikte.taujw.vuzcd(ovhae.bufra("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
+        try {
+          CheckCanSetProperty("LastWriteTime");
+          entry.syxdn = value ?? System.DateTime.MinValue;
+          MarkModified();
+        } finally {
+          entry.uikte.taujw.fbxqa();
+        }
+      }
+    }
+    public override System.DateTime? wiioo {
+      get {
+        return entry.sjkpa;
+      }
+      set {
+        entry.uikte.taujw.vuzcd(ovhae.bufra("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
+        try {
+          CheckCanSetProperty("LastAccessTime");
+          entry.sjkpa = value;
+          MarkModified();
+        } finally {
+          entry.uikte.taujw.fbxqa();
+        }
+      }
+    }
+    public override System.DateTime? kckts {
+      get {
+        return entry.pwsmp;
+      }
+      set {
+        entry.uikte.taujw.vuzcd(ovhae.bufra("Cannot set the {0} property because another operation is pending.", "CreationTime"));
+        try {
+          CheckCanSetProperty("CreationTime");
+          entry.pwsmp = value;
+          MarkModified();
+        } finally {
+          entry.uikte.taujw.fbxqa();
+        }
+      }
+    }
+    public override string pjlri {
+      get {
+        return entry.vqbwj;
+      }
+      set {
+        entry.uikte.taujw.vuzcd(ovhae.bufra("Cannot set the {0} property because another operation is pending.", "Comment"));
+        try {
+          CheckCanSetProperty("Comment");
+          entry.vqbwj = value;
+          MarkModified();
+        } finally {
+          entry.uikte.taujw.fbxqa();
+        }
+      }
+    }
+    public override bleqz scdad(System.IO.Stream outputStream) {
+      if (outputStream == null) {
+        throw new System.ArgumentNullException("outputStream", "Stream cannot be null.");
+      }
+      if (!outputStream.CanWrite) {
+        throw new System.InvalidOperationException("Output stream is not opened for writing.");
+      }
+      if (entry.uikte.taujw.baxvi) {
+        throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
+      }
+      if (upmqp) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract directory to a stream ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+      }
+      if (!oierz) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract item other than file to a stream ('{0}').", fpbue));
+      }
+      if (entry.zllqi) {
+        throw new System.InvalidOperationException("Item is already deleted.");
+      }
+      sslcb(null);
+      entry.uikte.taujw.rsxcl();
+      try {
+        return entry.uikte.taujw.svvrz(this, outputStream);
+      } finally {
+        entry.uikte.taujw.fbxqa();
+      }
+    }
+    public override byte[] lotju() {
+      if (entry.uikte.taujw.baxvi) {
+        throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
+      }
+      if (upmqp) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract directory to a byte array ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+      }
+      if (!oierz) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract item other than file to a byte array ('{0}').", fpbue));
+      }
+      if (entry.zllqi) {
+        throw new System.InvalidOperationException("Item is already deleted.");
+      }
+      // The length is capped at int.MaxValue because a MemoryStream capacity is an int.
+      if (entry.yghjj > 2147483647) {
+        throw new System.InvalidOperationException("File is too large.");
+      }
+      sslcb(null);
+      using (var buffer = new System.IO.MemoryStream(System.Math.Max(0, (int) entry.yghjj))) {
+        entry.uikte.taujw.rsxcl();
+        try {
+          entry.uikte.taujw.svvrz(this, buffer);
+          // When the capacity matched the real size exactly, the internal buffer is returned as it
+          // is to avoid a second copy. Otherwise ToArray trims the unused tail.
+          if (buffer.GetBuffer().Length == buffer.Length) {
+            return buffer.GetBuffer();
+          }
+          return buffer.ToArray();
+        } finally {
+          entry.uikte.taujw.fbxqa();
+        }
+      }
+    }
+    public override bleqz nyaxu(string targetFilePath) {
+      return rktmm(targetFilePath, default(ndyan));
+    }
+    public bleqz rktmm(string targetFilePath, ndyan actionOnExistingFiles) {
+      if (targetFilePath == null) {
+        throw new System.ArgumentNullException("targetFilePath", "Path cannot be null.");
+      }
+      if (targetFilePath.Trim().Length == 0) {
+        throw new System.ArgumentException("Path cannot be empty.", "targetFilePath");
+      }
+      eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
+      if (entry.uikte.taujw.baxvi) {
+        throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
+      }
+      if (upmqp) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+      }
+      if (!oierz) {
+        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract item other than file to a file ('{0}').", fpbue));
+      }
+      if (entry.zllqi) {
+        throw new System.InvalidOperationException("Item is already deleted.");
+      }
+      targetFilePath = grhia.epgzu(targetFilePath);
+      sslcb(targetFilePath);
+      entry.uikte.taujw.rsxcl();
+      try {
+        return entry.uikte.taujw.ocylp(this, ref targetFilePath, actionOnExistingFiles);
+      } finally {
+        entry.uikte.taujw.fbxqa();
+      }
+    }
+    public override bleqz ezbfm(string targetDirectoryPath, vyoqn mode, ndyan actionOnExistingFiles) {
+      if (targetDirectoryPath == null) {
+        throw new System.ArgumentNullException("targetDirectoryPath", "Path cannot be null.");
+      }
+      if (targetDirectoryPath.Trim().Length == 0) {
+        throw new System.ArgumentException("Path cannot be empty.", "targetDirectoryPath");
+      }
+      xxhbw.wuypd(mode, "mode");
+      eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
+      if (entry.uikte.taujw.baxvi) {
+        throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
+      }
+      if (entry.zllqi) {
+        throw new System.InvalidOperationException("Item is already deleted.");
+      }
+      targetDirectoryPath = grhia.epgzu(targetDirectoryPath);
+      sslcb(targetDirectoryPath);
+      entry.uikte.taujw.rsxcl();
+      try {
+        return entry.uikte.taujw.putjh(this, targetDirectoryPath, mode, actionOnExistingFiles);
+      } finally {
+        entry.uikte.taujw.fbxqa();
+      }
+    }
+    public override bleqz zcvua(vyoqn mode, ndvol action) {
+      xxhbw.wuypd(mode, "mode");
+      eroee.vmmqe(action, "action");
+      if (entry.uikte.taujw.baxvi) {
+        throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
+      }
+      if (entry.uikte.taujw.abdgd) {
+        throw new System.InvalidOperationException("Cannot delete items because the ZIP archive is not open for writing.");
+      }
+      if (entry.zllqi) {
+        throw new System.InvalidOperationException("Item is already deleted.");
+      }
+      entry.uikte.taujw.rsxcl();
+      try {
+        return entry.uikte.taujw.jobdh(this, mode, action);
+      } finally {
+        entry.uikte.taujw.fbxqa();
+      }
+    }
+    public override void tngut(string newName) {
+      if (newName == null) {
+        throw new System.ArgumentNullException("newName", "Name cannot be null.");
+      }
+      if (newName.Length == 0) {
+        throw new System.ArgumentException("Name cannot be empty.", "newName");
+      }
+      if (newName.IndexOfAny(entry.uikte.taujw.jfrkc.xljmx) >= 0) {
+        throw new System.ArgumentException("Name contains invalid character.", "newName");
+      }
+      if (entry.uikte.taujw.baxvi) {
+        throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
+      }
+      if (entry.uikte.taujw.abdgd) {
+        throw new System.InvalidOperationException("Cannot move or rename items because the ZIP archive is not open for writing.");
+      }
+      if (entry.zllqi) {
+        throw new System.InvalidOperationException("Item is already deleted.");
+      }
+      if (entry.idiad) {
+        throw new System.InvalidOperationException("Cannot rename root directory.");
+      }
+      entry.uikte.taujw.rsxcl();
+      try {
+        entry.uikte.fyydo(this, kmyje.iuxtu(entry.oznlc, newName));
+      } finally {
+        entry.uikte.taujw.fbxqa();
+      }
+    }
+    /// <summary>
+    /// Opens the item for reading. Unlike the other operations, the archive lock is released here
+    /// only when opening fails. On success it stays held, presumably until the returned stream is
+    /// closed.
+    /// </summary>
+    public override System.IO.Stream xndfg(string password) {
+      if (entry.uikte.taujw.baxvi) {
+        throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
+      }
+      if (upmqp) {
+        throw new System.InvalidOperationException("Cannot open stream from a directory item.");
+      }
+      if (!oierz) {
+        throw new System.InvalidOperationException("Cannot open stream from an item other than file.");
+      }
+      if (entry.zllqi) {
+        throw new System.InvalidOperationException("Item is already deleted.");
+      }
+      sslcb(null);
+      var opened = false;
+      entry.uikte.taujw.rzvno(true);
+      try {
+        System.IO.Stream stream = null;
+        long length;
+        if (rrjla) {
+          // For an encrypted item the password is taken first from the argument, then from the
+          // archive's stored password, and finally from the archive's prompt.
+          if (password == null) {
+            password = entry.uikte.taujw.eodnj;
+          }
+          if (password == null) {
+            password = entry.uikte.taujw.wrxwf(null, fpbue, null, true);
+          }
+          // Only the three password-related error codes trigger a new prompt, up to the configured
+          // number of extra attempts. Any other error, or running out of attempts, rethrows the
+          // error as it was.
+          var attemptsLeft = entry.uikte.taujw.jfrkc.lbcyf;
+          while (stream == null) {
+            try {
+              stream = entry.uikte.taujw.koslc(this, null, password, true, false, out length);
+            } catch (ohgxq ex) {
+              if (attemptsLeft > 0) {
+                if (ex.dgoxj == sycyk.hners || ex.dgoxj == sycyk.alcvm || ex.dgoxj == sycyk.gfvee) {
+                  password = entry.uikte.taujw.wrxwf(ex, fpbue, null, true);
+                  attemptsLeft--;
+                  continue;
+                }
+              }
+              throw ;
+            }
+          }
+        } else {
+          stream = entry.uikte.taujw.koslc(this, null, password, true, false, out length);
+        }
+        opened = true;
+        return stream;
+      } finally {
+        if (!opened) {
+          entry.uikte.taujw.fbxqa();
+        }
+      }
+    }
+  }
+
+  internal class ubayd {
+    private jjadq archive;
+    private dsnrj root;
+    private System.Collections.Generic.Dictionary<string, sytem> nodes;
+    private System.Collections.Generic.Dictionary<string, int> duplicates;
+    public ubayd(jjadq archive) {
+      this.archive = archive;
+      nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.ucgbf.jfrkc.yblbc ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
+      duplicates = new System.Collections.Generic.Dictionary<string, int>();
+      root = new dsnrj(null, archive.vqwqb);
+    }
+    public void playn() {
+      nodes.Clear();
+      duplicates.Clear();
+      root.univo();
+    }
+    private void AddDuplicate(string path) {
+      int count;
+      if (duplicates.TryGetValue(path, out count)) {
+        duplicates[path] = count + 1;
+        return;
+      }
+      duplicates[path] = 1;
+    }
+    /// <summary>
+    /// Registers an archive entry in the directory tree and returns its item, or null when a real
+    /// directory item already holds this path. A file always gets a new leaf node, and a second
+    /// file with the same path only raises the duplicate count, so the first registered node stays
+    /// the lookup target.
+    /// </summary>
+    public tqzob wzksr(yurvf entry) {
+      sytem node;
+      var parent = GetParent(entry);
+      if (entry.lebje != abgfh.izkid) {
+        node = new brwgw(parent, new tqzob(entry));
+        parent.jfloj(node);
+        if (nodes.ContainsKey(entry.nkdze)) {
+          AddDuplicate(entry.nkdze);
+        } else {
+          nodes[entry.nkdze] = node;
+        }
+      } else if (nodes.TryGetValue(entry.nkdze, out node)) {
+        if (!node.Item.upmqp) {
+          node = new dsnrj(parent, new tqzob(entry));
+          AddDuplicate(entry.nkdze);
+          nodes[entry.nkdze] = node;
+          parent.jfloj(node);
+        } else {
+          // The path already has a real directory entry, so the second one is not added to the
+          // tree.
+          if (node.Item.fawnw.uewun) {
+            return null;
+          }
+          entry.ohosj = node;
+          node.Item.rrbpd(entry);
+        }
+      } else {
+        node = new dsnrj(parent, new tqzob(entry));
+        nodes[entry.nkdze] = node;
+        parent.jfloj(node);
+      }
+      return node.Item;
+    }
+    /// <summary>
+    /// Resolves the parent node for an entry and pushes the entry's last write time up the chain of
+    /// placeholder ancestors. Each ancestor's time only moves forward, and the walk stops at the
+    /// first real entry or at the first ancestor that is already as new.
+    /// </summary>
+    private dsnrj GetParent(yurvf entry) {
+      // An entry that is already attached, as during a rename, keeps its current parent.
+      if (entry.ohosj != null && entry.ohosj.uqwyv != null) {
+        return entry.ohosj.uqwyv;
+      }
+      var time = entry.syxdn;
+      var slash = entry.nkdze.LastIndexOf('/');
+      if (slash < 0) {
+        // The root takes the time of its first child, then only later times after that.
+        if (root.rwbnw == 0 || root.Item.frvhv < time) {
+          root.Item.fawnw.syxdn = time;
+        }
+        return root;
+      }
+      var parentPath = entry.nkdze.Substring(0, slash);
+      sytem node;
+      // The parent directory is missing, or its path is held by a file. A placeholder directory is
+      // then created from the entry's own unnormalised path prefix and added through the archive.
+      // For "a/b/c.txt" the prefix is "a/b", and adding it recurses the same way to create "a".
+      if (!nodes.TryGetValue(parentPath, out node) || node is brwgw) {
+        var parentFullPath = entry.oznlc.Substring(0, slash);
+        var parentEntry = archive.ukrtc.uibwd(parentFullPath, new rbbzq(time));
+        archive.fhtkd(parentEntry);
+        return parentEntry.ohosj as dsnrj;
+      }
+      var parent = (dsnrj) node;
+      // The parent is captured before the loop because the loop reuses node to walk upward.
+      do {
+        if (node.Item.fawnw.uewun) {
+          break;
+        }
+        if (node.Item.frvhv >= time) {
+          break;
+        }
+        node.Item.fawnw.syxdn = time;
+      } while ((node = node.uqwyv) != null);
+      return parent;
+    }
+    /// <summary>
+    /// Keeps the path lookup consistent when a node leaves while other nodes share its path. If the
+    /// leaving node is the one the lookup points at, a sibling with the same path takes its place.
+    /// Otherwise only the duplicate count drops, and a count of 1 removes the entry entirely.
+    /// </summary>
+    private void RemoveNode(sytem node, string path) {
+      int count;
+      if (nodes[path] == node) {
+        if (duplicates.TryGetValue(path, out count)) {
+          // A positive duplicate count means another child of the same parent carries this path,
+          // so quoew finds it or throws.
+          nodes[path] = node.uqwyv.quoew(path, node);
+          if (count == 1) {
+            duplicates.Remove(path);
+          } else {
+            duplicates[path] = count - 1;
+          }
+        } else {
+          nodes.Remove(path);
+        }
+      } else {
+        var remaining = duplicates[path];
+        if (remaining == 1) {
+          duplicates.Remove(path);
+        } else {
+          duplicates[path] = remaining - 1;
+        }
+      }
+    }
+    /// <summary>
+    /// Detaches an entry and its whole subtree from the lookup and from its parent. The subtree
+    /// stays linked inside the node, so kfiem can re-add it, as during a move.
+    /// </summary>
+    public void spphs(yurvf entry) {
+      var node = entry.ohosj;
+      RemoveNode(node, entry.nkdze);
+      RemoveChildren(node);
+      node.uqwyv = null;
+    }
+    /// <summary>
+    /// Descendant paths are removed outright, together with their duplicate counts, instead of
+    /// being decremented one by one.
+    /// </summary>
+    private void RemoveChildren(sytem node) {
+      var directory = node as dsnrj;
+      if (directory != null) {
+        for (var i = 0; i < directory.rwbnw; i++) {
+          nodes.Remove(directory[i].Item.fawnw.nkdze);
+          duplicates.Remove(directory[i].Item.fawnw.nkdze);
+          if (directory[i].Item.upmqp) {
+            RemoveChildren(directory[i]);
+          }
+        }
+      }
+    }
+    /// <summary>
+    /// Re-attaches a detached node and its subtree under the parent derived from the entry's
+    /// current path.
+    /// </summary>
+    public void kfiem(yurvf entry) {
+      var node = entry.ohosj;
+      AddNode(node);
+      node.uqwyv = GetParent(entry);
+    }
+    /// <summary>
+    /// On a path clash a directory takes over the lookup while a file only adds to the count. This
+    /// mirrors wzksr, so directory lookups keep resolving to directories.
+    /// </summary>
+    private void AddNode(sytem node) {
+      var path = node.Item.fawnw.nkdze;
+      if (nodes.ContainsKey(path)) {
+        AddDuplicate(path);
+        if (node.Item.upmqp) {
+          nodes[path] = node;
+        }
+      } else {
+        nodes[path] = node;
+      }
+      var directory = node as dsnrj;
+      if (directory != null) {
+        for (var i = 0; i < directory.rwbnw; i++) {
+          AddNode(directory[i]);
+        }
+      }
+    }
+    /// <summary>
+    /// An empty normalised path means the root. A path held by a file is reported as not being a
+    /// directory, unlike a path that is not found at all.
+    /// </summary>
+    public uqayv tpixa(string path) {
+      var normalized = kmyje.cfcqq(archive.ucgbf.jfrkc, path, false);
+      if (normalized.Length == 0) {
+        return root.qvdka;
+      }
+      sytem node;
+      if (!nodes.TryGetValue(normalized, out node)) {
+        throw new ohgxq(ovhae.bufra("Could not find a part of the archive path ('{0}').", path), sycyk.mrxid);
+      }
+      var directory = node as dsnrj;
+      if (directory == null) {
+        throw new ohgxq(ovhae.bufra("Specified path is not a directory '{0}'.", path), sycyk.rskpa);
+      }
+      return directory.qvdka;
+    }
+    public tqzob miwvs(string path) {
+      var normalized = kmyje.cfcqq(archive.ucgbf.jfrkc, path, false);
+      if (normalized.Length == 0) {
+        return root.Item;
+      }
+      sytem node;
+      if (!nodes.TryGetValue(normalized, out node)) {
+        return null;
+      }
+      return node.Item;
+    }
+    internal abstract class sytem {
+      protected tqzob item;
+      protected dsnrj parentNode;
+      public tqzob Item {
+        get {
+          return item;
+        }
+      }
+      /// <summary>
+      /// Setting the parent moves the node between child lists. Setting it to null needs an
+      /// existing parent, because parentNode is dereferenced without a check.
+      /// </summary>
+      public dsnrj uqwyv {
+        get {
+          return parentNode;
+        }
+        set {
+          if (value == null) {
+            parentNode.fygoa(this);
+          } else {
+            if (parentNode != null) {
+              parentNode.fygoa(this);
+            }
+            value.jfloj(this);
+          }
+          parentNode = value;
+        }
+      }
+      /// <summary>
+      /// The constructor links the entry back to this node but does not add the node to the
+      /// parent's children, so callers call jfloj themselves.
+      /// </summary>
+      public sytem(dsnrj parent, tqzob entryItem) {
+        parentNode = parent;
+        item = entryItem;
+        entryItem.fawnw.ohosj = this;
+      }
+      public override string ToString() {
+        return item.ToString();
+      }
+    }
+
+    internal class brwgw : sytem {
+      public brwgw(dsnrj parent, tqzob entryItem) : base(parent, entryItem) {
+      }
+    }
+
+    internal class dsnrj : sytem {
+      private System.Collections.Generic.List<sytem> children;
+      private uqayv childList;
+      public dsnrj(dsnrj parent, tqzob entryItem) : base(parent, entryItem) {
+      }
+      public int rwbnw {
+        get {
+          if (children != null) {
+            return children.Count;
+          }
+          return 0;
+        }
+      }
+      public sytem this[int idx] {
+        get {
+          return children[idx];
+        }
+      }
+      /// <summary>
+      /// The child list is built lazily and then kept in step with every jfloj and fygoa, so it
+      /// must not be rebuilt separately.
+      /// </summary>
+      public uqayv qvdka {
+        get {
+          if (childList == null) {
+            if (children == null) {
+              childList = uqayv.xnmvz(item.fawnw.uikte.taujw.jfrkc.yblbc);
+            } else {
+              childList = uqayv.uivhm(children.Count, item.fawnw.uikte.taujw.jfrkc.yblbc);
+              for (var i = 0; i < children.Count; i++) {
+                childList.svvzm(children[i].Item);
+              }
+            }
+          }
+          return childList;
+        }
+      }
+      public void jfloj(sytem child) {
+        if (childList != null) {
+          childList.svvzm(child.Item);
+        }
+        if (children == null) {
+          children = new System.Collections.Generic.List<sytem>();
+        }
+        children.Add(child);
+      }
+      public void fygoa(sytem child) {
+        if (childList != null) {
+          childList.nfiiw(child.Item);
+        }
+        children.Remove(child);
+      }
+      /// <summary>
+      /// Finds a node other than the excluded one that has the same path. It throws when none
+      /// exists, which means the duplicate bookkeeping and the tree have diverged.
+      /// </summary>
+      public sytem quoew(string path, sytem excluded) {
+        for (var i = 0; i < children.Count; i++) {
+          if (children[i].Item.fawnw.nkdze == path) {
+            if (children[i] != excluded) {
+              return children[i];
+            }
+          }
+        }
+        throw new ohgxq("Cannot perform operation. No such child node.", sycyk.jpmga);
+      }
+      public void univo() {
+        if (children != null) {
+          children.Clear();
+        }
+        if (childList != null) {
+          childList.tbsri();
+        }
+      }
+    }
+  }
+
+  public class eqghk {
+    private heglp currentCloseMode;
+    private bkkjq extraOption;
+    private wxlup optionValue;
+    public heglp mltwx {
+      get {
+        return currentCloseMode;
+      }
+      set {
+        eroee.mqmus(value, "value");
+        currentCloseMode = value;
+      }
+    }
+    public bkkjq dfhvl {
+      get {
+        return extraOption;
+      }
+      set {
+        extraOption = value;
+      }
+    }
+    public wxlup rzgix {
+      get {
+        return optionValue;
+      }
+      set {
+        optionValue = value;
+      }
+    }
+    /// <summary>
+    /// Defaults apply to an archive-close options object created directly. nyopk sets only the
+    /// close mode, after validating it.
+    /// </summary>
+    public eqghk() {
+      currentCloseMode = heglp.auzuv;
+      rzgix = wxlup.cehxc();
+    }
+    internal static eqghk nyopk(heglp closeMode) {
+      eroee.mqmus(closeMode, "closeMode");
+      return new eqghk {currentCloseMode = closeMode};
+    }
+  }
+}

@@ -1,0 +1,50 @@
+namespace gxmkg {
+    /// <summary>
+    /// Adapts archive settings to the batch engine: the operation chosen at construction fixes the
+    /// transfer action, and separator characters and the name come from the settings.
+    /// </summary>
+    internal class dshnz : xcjln {
+
+        private wxlup archiveSettings;
+
+		public dshnz(scxif context) : base(context) {
+		}
+
+        public dshnz(wxlup settings, string path, vyoqn mode, hjwht operation) : base(null) {
+            archiveSettings = settings;
+
+            // Each operation maps to exactly one transfer action; any other value is rejected
+            // before sfojs runs.
+            switch (operation) {
+                case hjwht.qqdum:
+                    base.sfojs(path, mode, Rebex.IO.TransferAction.Uploading);
+                    break;
+                case hjwht.xwwev:
+                    base.sfojs(path, mode, Rebex.IO.TransferAction.Downloading);
+                    break;
+                case hjwht.nyoke:
+                    base.sfojs(path, mode, Rebex.IO.TransferAction.Deleting);
+                    break;
+                case hjwht.ijwow:
+                    base.sfojs(path, mode, Rebex.IO.TransferAction.Listing);
+                    break;
+                default:
+                    throw new ohgxq("Invalid operation ID.", sycyk.jpmga);
+            }
+
+            base.akoyj.eqfsz = settings.yblbc;
+        }
+
+        protected override char[] pyyqe {
+            get {
+                return archiveSettings.yikfy;
+            }
+        }
+
+        protected override string lscto {
+            get {
+                return archiveSettings.exrqd;
+            }
+        }
+    }
+}

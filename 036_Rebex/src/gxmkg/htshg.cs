@@ -1,0 +1,63 @@
+namespace gxmkg {
+    using System;
+    using System.IO;
+
+    /// <summary>
+    /// ZIP64 end-of-central-directory locator: 20 bytes giving the ZIP64 record offset; only
+    /// single-disk archives are accepted.
+    /// </summary>
+    internal class cwofc {
+
+        private const uint LocatorSignature = 0x07064b50;
+        public const Int64 uabye = 20;
+
+        private uint diskNumber;
+        public long xglna;
+        private uint totalDisks;
+
+        private readonly kymwi directory;
+
+        public cwofc(kymwi owner) {
+            directory = owner;
+            totalDisks = 1;
+        }
+
+        public cwofc(kymwi owner, Int64 offset) {
+
+            directory = owner;
+            directory.tqjzf.Seek(offset, SeekOrigin.Begin);
+            if (LocatorSignature != directory.tqjzf.fqgix()) {
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Cannot find ZIP64 end-of-central-directory record.", sycyk.alcvm));
+            }
+
+            diskNumber = directory.tqjzf.fqgix();
+            xglna = directory.tqjzf.wujrn();
+            totalDisks = directory.tqjzf.fqgix();
+
+            // A non-zero disk number or more than one disk means a spanned archive, which is
+            // refused.
+            if (diskNumber > 0 || totalDisks > 1) { // multidisk archive?
+                throw new ohgxq("Multidisk archives are not supported.", sycyk.maemq);
+            }
+        }
+
+        /// <summary>
+        /// Probes for the locator signature; a negative offset means no room before the end record,
+        /// so false without reading.
+        /// </summary>
+        public static Boolean kiaka(kymwi owner, Int64 offset) {
+            if (offset < 0) {
+                return false;
+            }
+            owner.tqjzf.Seek(offset, SeekOrigin.Begin);
+            return LocatorSignature == owner.tqjzf.fqgix();
+        }
+
+        public void sewyw() {
+            directory.tqjzf.sigqx(LocatorSignature);
+            directory.tqjzf.sigqx(diskNumber);
+            directory.tqjzf.rojxk(xglna);
+            directory.tqjzf.sigqx(totalDisks);
+        }
+    }
+}

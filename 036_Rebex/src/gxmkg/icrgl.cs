@@ -1,0 +1,91 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace gxmkg
+{
+	/// <summary>
+	/// Comparer for entries, sorts entries by type suitable for inserting in the ZIP file.
+	/// </summary>
+	internal class icrgl : IComparer<blszz>
+	{
+		/// <summary>
+		/// The lazy singleton is not synchronized; a race only creates an extra stateless instance.
+		/// </summary>
+		private static icrgl jmknm;
+
+		internal static icrgl xzlqj
+		{
+			get
+			{
+				if (jmknm == null)
+					jmknm = new icrgl();
+				return jmknm;
+			}
+		}
+
+		int IComparer<blszz>.Compare(blszz x, blszz y)
+		{
+			// Entries of the same type are ordered by name; otherwise by rank, so lower ranks come
+			// first in the archive.
+			if (x.xyzzk == y.xyzzk)
+				return string.Compare(x.ywuyd, y.ywuyd, StringComparison.CurrentCulture);
+
+			return Comparer<int>.Default.Compare(dvqqx(x.xyzzk), dvqqx(y.xyzzk));
+		}
+
+		private int dvqqx(abgfh type)
+		{
+			switch (type)
+			{
+				case abgfh.izkid:
+					return 10;
+				case abgfh.pfypf:
+					return 20;
+				case abgfh.fvgoe:
+					return 30;
+				case abgfh.chqrf:
+				// Unknown types share rank 99 with this type, which places them before the
+				// rank-100 type.
+				default:
+					return 99;
+				case abgfh.sjjgf:
+					return 100;
+			}
+		}
+
+		/// <summary>
+		/// Adapts a comparer of a derived entry type; a cast throws if the list holds another
+		/// subtype.
+		/// </summary>
+		internal class rqllo<T0> : IComparer<blszz> where T0 : blszz
+		{
+			private IComparer<T0> wvfst;
+
+			public rqllo(IComparer<T0> comparer)
+			{
+				wvfst = comparer;
+			}
+
+			public int Compare(blszz x, blszz y)
+			{
+				return wvfst.Compare((T0)x, (T0)y);
+			}
+		}
+
+		internal class ipwtu : IComparer<blszz>
+		{
+			private IComparer eilnf;
+		
+			public ipwtu(IComparer comparer)
+			{
+				eilnf = comparer;
+			}
+		
+			public int Compare(blszz x, blszz y)
+			{
+				return eilnf.Compare(x, y);
+			}
+		}
+	}
+}

@@ -1,0 +1,76 @@
+using System;
+
+namespace gxmkg
+{
+	/// <summary>
+	/// Zip file header.
+	/// </summary>
+	internal static class ijbbq
+	{
+		public static ushort rhfhl(byte[] buffer, ref int pos)
+		{
+			return ctuek.bjgru(buffer, ref pos);
+		}
+
+		public static uint lotfi(byte[] buffer, ref int pos)
+		{
+			return ctuek.wwmis(buffer, ref pos);
+		}
+
+		public static long bhfox(byte[] buffer, ref int pos)
+		{
+			return ctuek.xlqqi(buffer, ref pos);
+		}
+
+		public static void lctdc(ushort value, byte[] buffer, ref int pos)
+		{
+			ctuek.evlvx(value, buffer, ref pos);
+		}
+
+		public static void cdtaw(uint value, byte[] buffer, ref int pos)
+		{
+			ctuek.xfyoq(value, buffer, ref pos);
+		}
+
+		public static void rshcl(long value, byte[] buffer, ref int pos)
+		{
+			ctuek.fsdpm(value, buffer, ref pos);
+		}
+
+		/// <summary>
+		/// Copies zero bytes from a shared cache buffer that only grows up to 1024 bytes. For
+		/// example, length 3000 uses chunks of 1024+1024+952.
+		/// </summary>
+		public static void czhnt(int length, byte[] outbuf, ref int pos)
+		{
+			// caching filled-up buffer
+			byte[] cachebuf = fybnm;
+
+			// The first buffer is between 64 and 1024 bytes long. The static cache is not
+			// synchronized, but it is never written to, so it always stays zero.
+			if (cachebuf == null)
+				// no buffer
+				cachebuf = fybnm = new byte[Math.Max(1024/16, Math.Min(length, 1024))];
+			else
+			if (length > cachebuf.Length * 2 && cachebuf.Length < 1024)
+				// allocatable buffer is larger than the cached buffer
+				// recreate the cached buffer
+				cachebuf = fybnm = new byte[Math.Min(length, 1024)];
+
+			while (length > 0)
+			{
+				int partLength = Math.Min(length, cachebuf.Length);
+				Array.Copy(cachebuf, 0, outbuf, pos, partLength);
+				pos += partLength;
+				length -= partLength;
+			}
+		}
+
+		public static void eytga(byte[] arr, int start, int end, byte b)
+		{
+			ctuek.kpcwa(arr, start, end, b);
+		}
+		
+		private static byte[] fybnm;
+	}
+}

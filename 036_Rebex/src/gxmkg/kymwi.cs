@@ -1,0 +1,476 @@
+using System;
+using System.IO;
+using Rebex;
+
+namespace gxmkg;
+
+/// <summary>
+/// Reads and writes the archive's end record and its large-archive extension, and tracks the
+/// archive comment. The entry counts, central directory size and offset are kept as 64-bit values;
+/// the 16- and 32-bit views clamp to all-ones once the extension is needed.
+/// </summary>
+internal class kymwi
+{
+    private const uint EndOfCentralDirectorySignature = 101010256u;
+
+    private const uint EndOfCentralDirectoryLength = 22u;
+
+    private const uint MaxUInt16Value = 65535u;
+
+    private readonly qyouw archive;
+
+    private ushort diskNumber;
+
+    private ushort centralDirectoryDisk;
+
+    private long diskEntryCount;
+
+    private long totalEntryCount;
+
+    private long centralDirectorySize;
+
+    private long centralDirectoryOffset;
+
+    private ushort commentLength;
+
+    private string comment;
+
+    private byte[] commentBytes;
+
+    private qeagb zip64Record;
+
+    private cwofc zip64Locator;
+
+    private long recordPosition;
+
+    private bool commentModified;
+
+    private bool hasExtraData;
+
+    public readonly long ivllz;
+
+    internal bool jteqs => hasExtraData;
+
+    internal mmxzw tqjzf => archive.knmzg;
+
+    /// <summary>
+    /// True once any value no longer fits the plain end record. All-ones in a field marks it as
+    /// stored in the extension record, so the limits are reached at the all-ones value itself, not
+    /// one past it.
+    /// </summary>
+    private bool RequiresZip64
+    {
+        get
+        {
+            if (!(centralDirectorySize >= 4294967295L) && !(centralDirectoryOffset >= 4294967295L))
+            {
+                return totalEntryCount >= 65535;
+            }
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// Lazily created. It is refreshed from the current fields on every read so that a write always
+    /// reflects the latest counts and sizes.
+    /// </summary>
+    private qeagb Zip64Record
+    {
+        get
+        {
+            if (zip64Record == null)
+            {
+                zip64Record = new qeagb(this);
+            }
+            zip64Record.sjldd = diskEntryCount;
+            zip64Record.vhsdh = totalEntryCount;
+            zip64Record.ddwjl = centralDirectorySize;
+            zip64Record.nabhp = centralDirectoryOffset;
+            return zip64Record;
+        }
+    }
+
+    /// <summary>
+    /// The locator must point at the extension record, which is written directly after the central
+    /// directory, at xvjef.
+    /// </summary>
+    private cwofc Zip64Locator
+    {
+        get
+        {
+            if (zip64Locator == null)
+            {
+                zip64Locator = new cwofc(this);
+            }
+            zip64Locator.xglna = xvjef;
+            return zip64Locator;
+        }
+    }
+
+    public long pfgad => diskEntryCount;
+
+    /// <summary>
+    /// Clamps to 65535 when the total reaches that limit. The test uses the total count, so both
+    /// count fields switch to the marker together.
+    /// </summary>
+    public ushort nzzos
+    {
+        get
+        {
+            if (!(totalEntryCount >= 65535))
+            {
+                return (ushort)diskEntryCount;
+            }
+            return 65535;
+        }
+    }
+
+    public long ekiuc => totalEntryCount;
+
+    public ushort sdtjw
+    {
+        get
+        {
+            if (!(totalEntryCount >= 65535))
+            {
+                return (ushort)totalEntryCount;
+            }
+            return 65535;
+        }
+    }
+
+    /// <summary>
+    /// Both counts move together; the reader rejects archives where they differ.
+    /// </summary>
+    public void nrpgk(long count)
+    {
+        diskEntryCount += count;
+        totalEntryCount += count;
+    }
+
+    public long ykolu
+    {
+        get
+        {
+            return centralDirectorySize;
+        }
+        set
+        {
+            centralDirectorySize = value;
+        }
+    }
+
+    /// <summary>
+    /// Values of 4294967295 or more are written as uint.MaxValue and carried in the extension
+    /// record instead.
+    /// </summary>
+    public uint fosnp
+    {
+        get
+        {
+            if (!(centralDirectorySize >= 4294967295L))
+            {
+                return (uint)centralDirectorySize;
+            }
+            return uint.MaxValue;
+        }
+    }
+
+    public long ucaow
+    {
+        get
+        {
+            return centralDirectoryOffset;
+        }
+        set
+        {
+            centralDirectoryOffset = value;
+        }
+    }
+
+    public uint zytsx
+    {
+        get
+        {
+            if (!(centralDirectoryOffset >= 4294967295L))
+            {
+                return (uint)centralDirectoryOffset;
+            }
+            return uint.MaxValue;
+        }
+    }
+
+    /// <summary>
+    /// The central directory's absolute stream position, shifted by any data found before the
+    /// archive (ivllz).
+    /// </summary>
+    public long xvzlg => ivllz + ucaow;
+
+    public long xvjef => xvzlg + ykolu;
+
+    /// <summary>
+    /// Where the plain end record starts. With the extension, the extension record (bmonv bytes)
+    /// and the 20-byte locator come first.
+    /// </summary>
+    public long zgxon
+    {
+        get
+        {
+            if (RequiresZip64)
+            {
+                return xvjef + Zip64Record.bmonv + 20;
+            }
+            return xvjef;
+        }
+    }
+
+    /// <summary>
+    /// The end of the archive: the 22-byte fixed end record plus the comment bytes.
+    /// </summary>
+    public long qpsjq => zgxon + 22 + commentLength;
+
+    public bool zukeb => commentModified;
+
+    public string ajzyb
+    {
+        get
+        {
+            return comment;
+        }
+        // Null is stored as an empty string. A value equal to the current one is ignored, so it
+        // neither marks the comment as modified nor triggers a rewrite.
+        set
+        {
+            if (value == null)
+            {
+                value = string.Empty;
+            }
+            if (!(comment == value))
+            {
+                // The length field is 16 bits, so the encoded byte count, not the character count,
+                // must not exceed 65535.
+                int byteCount = wxlup.dzyhd.GetByteCount(value);
+                if (byteCount > 65535)
+                {
+                    throw new ArgumentException("Comment is too long.", "value");
+                }
+                comment = value;
+                // Drops the cached encoding so EncodedComment re-encodes the new text.
+                commentBytes = null;
+                commentLength = (ushort)byteCount;
+                // In this mode the comment is rewritten in the stream at once and the stream
+                // truncated after it. Otherwise it is only flagged for the next save.
+                if (archive.taujw.zwepj)
+                {
+                    vnito(true);
+                }
+                else
+                {
+                    commentModified = true;
+                }
+            }
+        }
+    }
+
+    private byte[] EncodedComment
+    {
+        get
+        {
+            if (commentBytes == null)
+            {
+                commentBytes = wxlup.dzyhd.GetBytes(comment);
+            }
+            return commentBytes;
+        }
+    }
+
+    /// <summary>
+    /// With create set, this starts an empty record. Otherwise it locates and parses the end record
+    /// of an existing stream, throwing ohgxq for streams that are too short, corrupted, multi-disk
+    /// or unsupported.
+    /// </summary>
+    public kymwi(qyouw owner, bool create)
+    {
+        long locatorPosition;
+        archive = owner;
+        if (create)
+        {
+            comment = string.Empty;
+            // In this mode an empty archive is written immediately: an end record at position 0
+            // and nothing else.
+            if (archive.taujw.zwepj && !archive.taujw.abdgd)
+            {
+                tqjzf.Seek(0L, SeekOrigin.Begin);
+                jxmjc(true);
+            }
+        }
+        else
+        {
+            if (tqjzf.Length < 22)
+            {
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive is too short.", sycyk.alcvm));
+            }
+            // Searches backwards from the last possible record start. The window of 65513 = 65535
+            // - 22 allows for a comment of maximum length after the record.
+            recordPosition = tqjzf.mzdrk(EndOfCentralDirectorySignature, tqjzf.Length - 22, 65513L);
+            if (recordPosition < 0)
+            {
+                // Before reporting a missing central directory, checks for the two header bytes
+                // the error message identifies as GZIP, so that case gets a clearer message.
+                if (tqjzf.Length > 2)
+                {
+                    tqjzf.Position = 0L;
+                    int[] header = new int[2] { tqjzf.ReadByte(), tqjzf.ReadByte() };
+                    if (header[0] == 31 && header[1] == 139)
+                    {
+                        throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Archive seems to be using GZIP format. Use Gzip class instead.", sycyk.alcvm));
+                    }
+                }
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive doesn't contain central directory structure.", sycyk.alcvm));
+            }
+            diskNumber = tqjzf.twemq();
+            centralDirectoryDisk = tqjzf.twemq();
+            // Any non-zero disk number means a split archive, which is rejected.
+            if (diskNumber > 0 || centralDirectoryDisk > 0)
+            {
+                throw new ohgxq("Multidisk archives are not supported.", sycyk.maemq);
+            }
+            diskEntryCount = tqjzf.twemq();
+            totalEntryCount = tqjzf.twemq();
+            centralDirectorySize = tqjzf.fqgix();
+            centralDirectoryOffset = tqjzf.fqgix();
+            commentLength = tqjzf.twemq();
+            // Guards against a comment length that runs past the end of the stream, before the
+            // comment is read.
+            if (tqjzf.ayycs < commentLength)
+            {
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP comment length refers beyond the stream.", sycyk.alcvm));
+            }
+            comment = tqjzf.xixch(out commentBytes, commentLength, wxlup.dzyhd);
+            // Bytes after the comment mean the stream holds more than the archive.
+            if (tqjzf.Position != tqjzf.Length)
+            {
+                hasExtraData = true;
+            }
+            // The locator, if present, occupies the 20 bytes right before the end record.
+            locatorPosition = recordPosition - 20;
+            // The extension is read either when a field holds its all-ones marker or when a
+            // locator is detected anyway. Its 64-bit values replace the 16- and 32-bit ones.
+            if (RequiresZip64 || cwofc.kiaka(this, locatorPosition))
+            {
+                zip64Locator = new cwofc(this, locatorPosition);
+                zip64Record = new qeagb(this, zip64Locator.xglna, locatorPosition);
+                diskEntryCount = zip64Record.sjldd;
+                totalEntryCount = zip64Record.vhsdh;
+                centralDirectorySize = zip64Record.ddwjl;
+                centralDirectoryOffset = zip64Record.nabhp;
+            }
+            if (diskEntryCount != totalEntryCount)
+            {
+                // Checks the version first, so an archive from a newer or unsupported format
+                // reports that instead of a generic corruption error.
+                jtcaq();
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("This disk entries count and total entries count differ in the end-of-central-directory record.", sycyk.alcvm));
+            }
+            // Computes the offset of the archive within the stream. The central directory should
+            // end where the next structure begins: the end record, or the extension record when
+            // one exists. The difference is prefix data. Example: with the end record at 1000, a
+            // directory size of 200 and an offset of 700, the prefix is 100.
+            if (zip64Record == null)
+            {
+                ivllz = recordPosition - ykolu - ucaow;
+            }
+            else
+            {
+                ivllz = zip64Locator.xglna - ykolu - ucaow;
+            }
+            // A negative prefix means the recorded size and offset point outside the stream.
+            if (ivllz < 0)
+            {
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive start position refers beyond the stream.", sycyk.alcvm));
+            }
+            if (ivllz > 0)
+            {
+                hasExtraData = true;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Writes the end record, preceded by the extension record and locator when needed. The stream
+    /// must already be positioned exactly where the record belongs.
+    /// </summary>
+    public void jxmjc(bool truncate)
+    {
+        if (RequiresZip64)
+        {
+            // When large-archive support is disabled in this setting, oversized archives cannot be
+            // saved.
+            if (archive.taujw.jfrkc.wiifc == gssuq.kbmxk)
+            {
+                throw new ohgxq("Unable to save file without the Zip64 extension (archive is too large).", sycyk.tjrru);
+            }
+            Zip64Record.hbmic(Zip64Locator);
+        }
+        if (tqjzf.Position != zgxon)
+        {
+            throw new ohgxq("Cannot perform operation. Position within the stream is invalid.", sycyk.jpmga);
+        }
+        recordPosition = zgxon;
+        tqjzf.sigqx(EndOfCentralDirectorySignature);
+        tqjzf.lsted(diskNumber);
+        tqjzf.lsted(centralDirectoryDisk);
+        tqjzf.lsted(nzzos);
+        tqjzf.lsted(sdtjw);
+        tqjzf.sigqx(fosnp);
+        tqjzf.sigqx(zytsx);
+        tqjzf.lsted(commentLength);
+        if (commentLength > 0)
+        {
+            tqjzf.Write(EncodedComment, 0, commentLength);
+        }
+        if (truncate)
+        {
+            // Truncation removes whatever followed the old record, such as an older, longer
+            // comment.
+            tqjzf.SetLength(tqjzf.Position);
+            tqjzf.Flush();
+        }
+        commentModified = false;
+        archive.taujw.wcseq((pklnz)10, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ivllz, zgxon, qpsjq, tqjzf.Length });
+    }
+
+    /// <summary>
+    /// Throws for archives whose extension record declares a format version above 45. Without an
+    /// extension record, dhomt is used as the version.
+    /// </summary>
+    public void jtcaq()
+    {
+        wubco version = ((zip64Record == null) ? wubco.dhomt : zip64Record.gcsuv);
+        if ((ushort)version > 45)
+        {
+            string message = ((version == wubco.qnoao) ? "This file uses PKWARE's proprietary encryption algorithm." : ovhae.bufra("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));
+            throw new ohgxq(message, sycyk.maemq);
+        }
+    }
+
+    /// <summary>
+    /// Rewrites only the comment length and the comment in place. recordPosition + 22 - 2 is the
+    /// offset of the 2-byte comment length field, the last fixed field of the record.
+    /// </summary>
+    public void vnito(bool truncate)
+    {
+        tqjzf.Seek(recordPosition + 22 - 2, SeekOrigin.Begin);
+        tqjzf.lsted(commentLength);
+        if (commentLength > 0)
+        {
+            tqjzf.Write(EncodedComment, 0, commentLength);
+        }
+        if (truncate)
+        {
+            tqjzf.SetLength(tqjzf.Position);
+            tqjzf.Flush();
+        }
+        commentModified = false;
+    }
+}

@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using Rebex.Security.Cryptography;
+
+namespace gxmkg
+{
+    /// <summary>
+    /// Password-based AES decrypting stream; header and footer sizes match the encrypting stream.
+    /// </summary>
+    internal class nwomx : iooln
+    {
+        private readonly int saltLength;
+        private readonly int keyLength;
+        private ICryptoTransform cipher;
+        private uhnlo mac;
+        private byte[] password;
+
+        internal nwomx(Stream inner, emrhw mode, qasur algorithm, byte[] password, long length, bool leaveOpen) : base(inner, mode, length, leaveOpen)
+        {
+            switch (algorithm)
+            {
+                case qasur.kvdbf:
+                {
+                    keyLength = 128 >> 3;
+                    break;
+                }
+                case qasur.rnhgi:
+                {
+                    keyLength = 256 >> 3;
+                    break;
+                }
+                case qasur.kqjag:
+                {
+                    keyLength = 192 >> 3;
+                    break;
+                }
+                default:
+                {
+                    throw zqhss.zgggv("algorithm", algorithm, "Invalid encryption algorithm.");
+                }
+            }
+            saltLength = keyLength >> 1;
+            // Length must hold at least header and footer: 10 + 10 = 20 bytes for the 16-byte key,
+            // 28 for the 32-byte key.
+            if (length < iyvab + wyozi)
+            {
+                throw new CryptographicException("Encrypted data is too short.");
+            }
+            this.password = password;
+            // In read mode the header is read and the password checked in the constructor, so a
+            // wrong password fails before any Read.
+            if (base.CanRead)
+            {
+                ookoi(null, 0, 0);
+            }
+        }
+
+        protected override int iyvab
+        {
+            get { return saltLength + 2; }
+        }
+
+        protected override int wyozi
+        {
+            get { return 10; }
+        }
+
+        protected override void ydrfa(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
+        {
+            // MAC is fed the ciphertext before decryption, matching the encrypting side.
+            mac.etwvc(input, inputOffset, count);
+            if (cipher.TransformBlock(input, inputOffset, count, output, outputOffset) != count)
+            {
+                throw new CryptographicException("Decryption failed.");
+            }
+        }
+
+        protected override void srzfq(byte[] data, int offset, int count)
+        {
+            if (count != iyvab)
+            {
+                throw new InvalidOperationException("Header data has invalid length.");
+            }
+            byte[] salt = new byte[saltLength];
+            Array.Copy(data, 0, salt, 0, saltLength);
+            xwzab.agxlx(password, keyLength, salt, out var encryptionKey, out var macKey, out var verifier);
+            // Two-byte verifier gives an early check of the password before any data is decrypted;
+            // the MAC in the footer is the full check.
+            if (data[saltLength] != verifier[0] || data[saltLength + 1] != verifier[1])
+            {
+                throw new CryptographicException("Specified password is incorrect or encrypted data is corrupted.");
+            }
+            usyvq hmac = new usyvq(HashingAlgorithmId.SHA1);
+            hmac.vmqya = ctshl.Table;
+            hmac.spkou(macKey);
+            mac = hmac.xekgq();
+            cipher = new oaipm(encryptionKey, 16);
+            // Password is dropped once the keys are derived, since it is not needed again.
+            password = null;
+        }
+
+        protected override void udeke(byte[] data, int offset, int count)
+        {
+            if (count != wyozi)
+            {
+                throw new InvalidOperationException("Footer data has invalid length.");
+            }
+            byte[] hash = mac.mcsct();
+            if (hash.Length < 10)
+            {
+                throw new CryptographicException("Cannot retrieve MAC.");
+            }
+            // Only the first 10 bytes of the hash are compared, matching the truncated footer.
+            for (int i = 0; i < 10; i++)
+            {
+                if (hash[i] != data[i])
+                {
+                    throw new CryptographicException("Specified password is incorrect or encrypted data is corrupted.");
+                }
+            }
+        }
+
+        protected override void xodxv()
+        {
+            // Cipher and MAC exist only once a header was processed; before that nothing is
+            // disposed here.
+            if (cipher != null)
+            {
+                cipher.Dispose();
+                ((IDisposable)mac).Dispose();
+            }
+            base.xodxv();
+        }
+    }
+}

@@ -1,0 +1,180 @@
+using System;
+using System.Security.Cryptography;
+
+namespace gxmkg
+{
+	/// <summary>
+	/// AES in counter mode: a little-endian counter block is encrypted with ECB and the keystream
+	/// is XORed with the data, so the same transform both encrypts and decrypts.
+	/// </summary>
+	internal class oaipm : ICryptoTransform
+	{
+		/// <summary>
+		/// Initializes a new instance of the <see cref="oaipm"/> class.
+		/// </summary>
+		/// <param name="key">The master key.</param>
+		/// <param name="blockSize">Initial block (salt) size.</param>
+		public oaipm(byte[] key, int blockSize)
+		{
+			// Starting the keystream position at the block size forces a fresh keystream block
+			// before the first byte is processed.
+			this.darnb = blockSize;
+			this.ztpsz = blockSize;
+
+			soukf = new byte[blockSize];
+			bqwfl = new byte[blockSize];
+
+			using (pirnn symmetricAlgorithm = new pirnn(Rebex.Security.Cryptography.SymmetricKeyAlgorithmId.AES))
+			{
+				symmetricAlgorithm.qmmju = System.Security.Cryptography.CipherMode.ECB;
+				symmetricAlgorithm.mkwux = System.Security.Cryptography.PaddingMode.None;
+				// The AES key size in bits is tied to the block size argument, so 16 gives 128 and
+				// 32 gives 256.
+				symmetricAlgorithm.naery = blockSize * 8;
+				symmetricAlgorithm.otmib(key);
+
+				hwuck = symmetricAlgorithm.ethwb();
+			}
+		}
+
+		/// <summary>
+		/// When overridden in a derived class, transforms the specified region of the input byte array and copies the resulting transform to the specified region of the output byte array.
+		/// </summary>
+		/// <param name="inputBuffer">The input to transform.</param>
+		/// <param name="inputOffset">The offset into the byte array from which to begin using data.</param>
+		/// <param name="inputCount">The number of bytes in the byte array to use as data.</param>
+		/// <param name="outputBuffer">The output to which to write the transform.</param>
+		/// <param name="outputOffset">The offset into the output byte array from which to begin writing data.</param>
+		/// <returns>
+		/// The number of bytes written.
+		/// </returns>
+		public int TransformBlock(byte[] inputBuffer, int inputOffset, int inputCount, byte[] outputBuffer, int outputOffset)
+		{
+			// Works byte by byte, so any count is accepted and the keystream position carries over
+			// between calls.
+			for (int i = inputCount; i > 0; i--)
+			{
+				// The keystream block is used up, so a new one is generated from the next counter
+				// value.
+				if (ztpsz == darnb)
+				{
+					ztpsz = 0;
+
+					// Increments the counter as a little-endian integer, so byte 0 changes
+					// fastest; the carry stops at the first byte that does not wrap to zero. All
+					// 0xFF bytes wrap to all zeros.
+					for (int j = 0; j < bqwfl.Length; j++)
+					{
+						if (++(bqwfl[j]) != 0)
+							break;
+					}
+
+					// The first block uses counter value 1, because the counter starts at zero and
+					// is incremented before encryption.
+					hwuck.TransformBlock(bqwfl, 0, bqwfl.Length, soukf, 0);
+				}
+
+				outputBuffer[outputOffset++] = (byte)(inputBuffer[inputOffset++] ^ soukf[ztpsz++]);
+			}
+
+			return inputCount;
+		}
+
+		/// <summary>
+		/// When overridden in a derived class, transforms the specified region of the specified byte array.
+		/// </summary>
+		/// <param name="inputBuffer">The input for which to compute the transform.</param>
+		/// <param name="inputOffset">The offset into the byte array from which to begin using data.</param>
+		/// <param name="inputCount">The number of bytes in the byte array to use as data.</param>
+		/// <returns>
+		/// The computed transform.
+		/// </returns>
+		public byte[] TransformFinalBlock(byte[] inputBuffer, int inputOffset, int inputCount)
+		{
+			// The output is always the same length as the input, since counter mode adds no
+			// padding.
+			byte[] outputBuffer = new byte[inputCount];
+			TransformBlock(inputBuffer, inputOffset, inputCount, outputBuffer, 0);
+
+			// Resets the counter and keystream position so the instance can be reused for a new
+			// stream, which is what CanReuseTransform promises.
+			Array.Clear(bqwfl, 0, bqwfl.Length);
+			ztpsz = darnb;
+
+			return outputBuffer;
+		}
+
+		/// <summary>
+		/// Gets a value indicating whether the current transform can be reused.
+		/// </summary>
+		public bool CanReuseTransform
+		{
+			get { return true; }
+		}
+
+		/// <summary>
+		/// Gets a value indicating whether multiple blocks can be transformed.
+		/// </summary>
+		public bool CanTransformMultipleBlocks
+		{
+			get { return true; }
+		}
+
+		/// <summary>
+		/// Gets the input block size.
+		/// </summary>
+		public int InputBlockSize
+		{
+			get { return 1; }
+		}
+
+		/// <summary>
+		/// Gets the output block size.
+		/// </summary>
+		public int OutputBlockSize
+		{
+			get { return 1; }
+		}
+
+		/// <summary>
+		/// Releases the unmanaged resources used by the <see cref="oaipm"/> and optionally releases the
+		/// managed resources.
+		/// </summary>
+		/// <param name="disposing"><b>true</b> to release both managed and unmanaged resources; <b>false</b> to release only unmanaged resources.</param>
+		protected virtual void zxggo(bool disposing)
+		{
+			if (disposing)
+			{
+				// The null check makes a second Dispose call do nothing.
+				if (hwuck != null)
+                {
+					hwuck.Dispose();
+					hwuck = null;
+
+					soukf = null;
+					bqwfl = null;
+                }
+			}
+		}
+
+		#region IDisposable Members
+
+		/// <summary>
+		/// Releases all resources used by the <see cref="oaipm"/>.
+		/// </summary>
+		public void Dispose()
+		{
+			zxggo(true);
+			GC.SuppressFinalize(this);
+		}
+
+		private readonly int darnb;
+
+		private ICryptoTransform hwuck = null;
+		private byte[] soukf = null;
+		private byte[] bqwfl = null;
+		private int ztpsz = 0;
+
+		#endregion
+	}
+}

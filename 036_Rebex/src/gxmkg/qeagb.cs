@@ -1,0 +1,143 @@
+namespace gxmkg {
+    using System;
+    using System.IO;
+
+    /// <summary>
+    /// ZIP64 end-of-central-directory record: fixed 56 bytes plus optional extensible data.
+    /// </summary>
+    internal class qeagb {
+
+        private const UInt32 RecordSignature = 0x06064b50;
+        public const Int64 dupdi = 56;
+        private readonly kymwi directory;
+
+        public readonly Int64 bmonv;
+
+        private Int64 recordSize;
+        private wubco versionMadeBy;
+        private addva madeByHost;
+        public wubco gcsuv;
+        private addva neededHost;
+        private UInt32 diskNumber;
+        private UInt32 centralDirectoryDisk;
+
+        public Int64 sjldd;
+        public Int64 vhsdh;
+        public Int64 ddwjl;
+        public Int64 nabhp;
+
+        private byte[] extensibleData;
+
+        public qeagb(kymwi owner) {
+            directory = owner;
+            bmonv = dupdi;
+            // The stored size excludes the 4-byte signature and the 8-byte size field itself, so
+            // 56 - 12 = 44.
+            recordSize = dupdi - 12;
+            versionMadeBy = wubco.dhhmt;
+            gcsuv = wubco.dhhmt;
+            sjldd = owner.pfgad;
+            vhsdh = owner.ekiuc;
+            ddwjl = owner.ykolu;
+            nabhp = owner.ucaow;
+            extensibleData = new Byte[0];
+        }
+
+        public qeagb(kymwi owner, Int64 offset, Int64 end) {
+
+            directory = owner;
+            directory.tqjzf.Seek(offset, SeekOrigin.Begin);
+
+            Int64 recordStart = offset;
+            Int64 lastStart = end - dupdi; // -4(header)-8(head-size)-44(mandatory)
+
+            if (offset > lastStart) {
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Offset in ZIP64 end-of-central-directory record refers to illegal position.", sycyk.alcvm));
+            }
+
+            if (RecordSignature != directory.tqjzf.fqgix()) {
+                // When the offset does not point at the signature, a scan back from the last
+                // possible start is made before giving up.
+                recordStart = directory.tqjzf.mzdrk(RecordSignature, lastStart, lastStart - offset);
+                if (recordStart < 0) {
+                    throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive doesn't contain ZIP64 end-of-central-directory record.", sycyk.alcvm));
+                }
+            }
+
+            // read record
+            recordSize = directory.tqjzf.wujrn();
+            if (recordSize < 44) {
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record is invalid.", sycyk.alcvm));
+            }
+            versionMadeBy = (wubco)directory.tqjzf.ReadByte();
+            madeByHost = (addva)directory.tqjzf.ReadByte();
+            gcsuv = (wubco)directory.tqjzf.ReadByte();
+            neededHost = (addva)directory.tqjzf.ReadByte();
+            diskNumber = directory.tqjzf.fqgix();
+            centralDirectoryDisk = directory.tqjzf.fqgix();
+            sjldd = directory.tqjzf.wujrn();
+            vhsdh = directory.tqjzf.wujrn();
+            ddwjl = directory.tqjzf.wujrn();
+            nabhp = directory.tqjzf.wujrn();
+
+            Int64 recordEnd = recordStart + recordSize;
+            if (recordEnd > end) {
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", sycyk.alcvm));
+            }
+
+            if (recordEnd == end || recordEnd + 12 == end) {
+                extensibleData = new Byte[0];
+                bmonv = dupdi;
+            } else {
+                // A trailing 12 bytes are taken into the record only when more than 12 remain
+                // before end.
+                if (recordEnd + 12 < end) {
+                    recordEnd += 12;
+                }
+
+                bmonv = recordEnd - recordStart;
+
+                // sanity check (otherwise we may allocate a lot of RAM)
+                if (bmonv - dupdi > 8388608) {
+                    throw new ohgxq("ZIP64 end-of-central-directory record is too long.", sycyk.maemq);
+                }
+
+                recordSize = bmonv - 12;
+                extensibleData = new Byte[bmonv - dupdi];
+                directory.tqjzf.ReadExactly(extensibleData, 0, extensibleData.Length);
+            }
+        }
+
+        public void hbmic(cwofc locator) {
+            // The record must be written exactly where the locator says it starts.
+            if (directory.tqjzf.Position != locator.xglna) {
+                throw new ohgxq("Cannot perform operation. Position within the stream is invalid.", sycyk.jpmga);
+            }
+
+            directory.tqjzf.sigqx(RecordSignature);
+            directory.tqjzf.rojxk(recordSize);
+            directory.tqjzf.WriteByte((byte)versionMadeBy);
+            directory.tqjzf.WriteByte((byte)madeByHost);
+            directory.tqjzf.WriteByte((byte)gcsuv);
+            directory.tqjzf.WriteByte((byte)neededHost);
+            directory.tqjzf.sigqx(diskNumber);
+            directory.tqjzf.sigqx(centralDirectoryDisk);
+            directory.tqjzf.rojxk(sjldd);
+            directory.tqjzf.rojxk(vhsdh);
+            directory.tqjzf.rojxk(ddwjl);
+            directory.tqjzf.rojxk(nabhp);
+
+            if (extensibleData.Length > 0) {
+                directory.tqjzf.Write(extensibleData, 0, extensibleData.Length);
+            }
+
+            // The count check comes after the record is written, so the stream already holds it
+            // when this throws.
+            if (vhsdh > Int32.MaxValue) {
+                throw new ohgxq("Too many entries in the ZIP archive.", sycyk.maemq);
+            }
+
+            locator.sewyw();
+        }
+    }
+}

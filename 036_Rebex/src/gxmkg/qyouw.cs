@@ -1,0 +1,295 @@
+namespace gxmkg {
+    using System;
+    using System.IO;
+
+    /// <summary>
+    /// Loads the central directory into tuihn when opening an existing archive and applies adds,
+    /// renames and deletes to it.
+    /// </summary>
+    internal class qyouw {
+
+        public readonly gegvw taujw;
+
+        public kymwi mvvfe;
+        public jjadq tuihn;
+        private kqugd state;
+
+        public mmxzw knmzg {
+            get {
+                return taujw.issfs;
+            }
+        }
+
+        public kqugd pbnkf {
+            get {
+                return state;
+            }
+        }
+
+        public qyouw(gegvw archive, bool isNew) {
+            taujw = archive;
+            tuihn = new jjadq(this);
+
+            mvvfe = new kymwi(this, isNew);
+            // Calls vwmhf when mvvfe reports jteqs after reading the end record.
+            if (mvvfe.jteqs) {
+                taujw.vwmhf();
+            }
+
+            taujw.wcseq(pklnz.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", mvvfe.ivllz, mvvfe.zgxon, mvvfe.qpsjq, knmzg.Length);
+
+            if (!isNew) {
+
+                // read items
+                Int32 itemCount = 0;
+                Int64 directoryEnd = mvvfe.xvjef;
+                knmzg.Seek(mvvfe.xvzlg, SeekOrigin.Begin);
+                // A central directory header is at least 46 bytes, so reading stops when fewer
+                // remain or the signature differs.
+                while (knmzg.Position + 46 < mvvfe.xvjef) {
+                    UInt32 signature = knmzg.fqgix();
+                    if (signature != 0x02014b50) {
+                        break;
+                    }
+
+                    yurvf item = new yurvf(this, directoryEnd);
+
+                    tuihn.fhtkd(item);
+
+                    itemCount++;
+                    if (taujw.dwtrw(pklnz.Debug)) {
+                        taujw.wcseq(pklnz.Debug, " - item read: [{0}] {1}", item.lebje, taujw.nitkq(item.yzlha));
+                        if (taujw.dwtrw(pklnz.Verbose)) {
+                            taujw.wcseq(pklnz.Verbose, " * {0}", item.kaojt());
+                        }
+                    }
+
+                    if (item.rrdow != null && item.rrdow.uujyo > 0) {
+                        taujw.vigrn(pklnz.Verbose, " * extra fields:", item.rrdow.ybknn(), 0, item.rrdow.uujyo);
+                    } else {
+                        taujw.rekfq(pklnz.Verbose, " * no extra fields.");
+                    }
+                }
+                taujw.wcseq(pklnz.Debug, "{0} items read in total.", itemCount);
+
+                // check item count
+                if (itemCount != mvvfe.ekiuc) {
+                    mvvfe.jtcaq();
+                    throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Number of files within the ZIP archive doesn't correspond to the value specified in the ZIP archive header.", sycyk.alcvm));
+                }
+            }
+
+            // When the first item or the directory does not start at offset 0, the stream start is
+            // checked for a local header signature.
+            if (!taujw.abdgd && !isNew) {
+                if (mvvfe.ekiuc == 0) {
+                    if (mvvfe.xvzlg != 0) {
+                        checkArchiveStart();
+                    }
+                } else {
+                    if (tuihn[0].nvyry != 0) {
+                        checkArchiveStart();
+                    }
+                }
+            }
+
+            tuihn.ctksd();
+        }
+
+        private void checkArchiveStart() {
+            if (knmzg.Length == 0) {
+
+                // empty stream, valid
+                return;
+            }
+
+            knmzg.Seek(0, SeekOrigin.Begin);
+            if (0x04034b50 != knmzg.fqgix()) {
+                taujw.vwmhf();
+            }
+        }
+
+		public yurvf uibwd(string path, rbbzq options) {
+			return yurvf.eieey(this, path, options);
+		}
+
+		public tqzob apecy(string path, rbbzq options, lpnbn saveMode) {
+			var entry = yurvf.lmehh(this, path, options);
+			var item = tuihn.fhtkd(entry);
+			tuihn.mbtgf(saveMode);
+			return item;
+		}
+
+		public yurvf wvfaw(string path, ggqgh compression, rbbzq options, tbeoz encryption, zxqru password, wubco version, System.IO.FileAttributes attributes) {
+			if (taujw.zwepj) {
+				pdzph(hjwht.qqdum, lpnbn.nnxdb);
+			}
+
+			return yurvf.ptirb(this, path, compression, encryption, options, password, version, attributes);
+		}
+
+		public tqzob yplcr(yurvf entry, lpnbn saveMode) {
+			entry.jcgja.dpbbx();
+			entry.jcgja.nxeht();
+
+			var item = tuihn.fhtkd(entry);
+			tuihn.mbtgf(saveMode);
+
+			entry.batqu(mvvfe.xvzlg);
+
+			return item;
+		}
+
+        public void qhcql(yurvf entry, lpnbn saveMode) {
+            if (entry.zllqi) {
+                throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.jpmga);
+            }
+
+            // A directory can be removed only when it has no children.
+            if (entry.lebje == abgfh.izkid && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+                throw new ohgxq(ovhae.bufra("Directory ('{0}') is not empty.", entry.kcomt), sycyk.edqjj, entry.kcomt, null);
+            }
+
+            if (entry.idiad) {
+                return;
+            }
+
+            var parent = entry.ohosj.uqwyv;
+
+            // State becomes dufao when jkesr returns true for the removed entry.
+            if (tuihn.jkesr(entry)) {
+                state = kqugd.dufao;
+            }
+
+            // A parent left empty gets its own yzxxb call, so the folder remains in the archive.
+            if (parent.rwbnw == 0 && !parent.Item.iwmmh && !parent.Item.fawnw.uewun) {
+                parent.Item.fawnw.yzxxb();
+            }
+
+            tuihn.mbtgf(saveMode);
+        }
+
+		public void fyydo(tqzob item, string newPath) {
+			if (item.kcrad) {
+				throw new ohgxq("Cannot perform move or rename operation. Item is already deleted.", sycyk.jpmga);
+			}
+
+			if (item.iwmmh) {
+				throw new ohgxq("Cannot perform move or rename operation. Item is a root directory.", sycyk.jpmga);
+			}
+
+			var existing = tuihn.figbf(newPath);
+			if (existing != null && existing != item) {
+				throw new ohgxq("Cannot move or rename an item because another item with the same new name already exists.", sycyk.sfeab);
+			}
+
+			// Lengths are checked for the whole subtree before anything is renamed, so a failure
+			// leaves every name unchanged.
+			checkPathLengths(item.fawnw, item.fawnw.oznlc, newPath);
+
+			var entry = item.fawnw;
+
+			var parent = entry.ohosj.uqwyv;
+
+			// The entry is taken out of the index and reinserted after renaming, so lookups use
+			// the new path.
+			tuihn.qadfd(entry);
+
+			if (renameEntry(entry, entry.oznlc, newPath)) {
+				state = kqugd.dufao;
+			}
+			tuihn.wnpeu(entry);
+
+			if (parent.rwbnw == 0 && !parent.Item.fawnw.uewun) {
+				parent.Item.fawnw.yzxxb();
+			}
+
+			if (taujw.zwepj) {
+				tuihn.mbtgf(lpnbn.ejxgc);
+			}
+		}
+
+        private void checkPathLengths(yurvf entry, string oldPrefix, string newPrefix) {
+            string newPath = newPrefix;
+
+            if (entry.oznlc.Length > oldPrefix.Length) {
+                newPath = newPath + entry.oznlc.Substring(oldPrefix.Length);
+            }
+
+            // ZIP stores name lengths in 16 bits, so an encoded path above 65535 bytes cannot be
+            // written.
+            if (entry.nwvzm.GetByteCount(newPath) > 65535) {
+                throw grhia.xsizv("New path is too long ('{0}').", newPath);
+            }
+
+            var directory = entry.ohosj as ubayd.dsnrj;
+            if (directory != null) {
+                for (Int32 index = 0; index < directory.rwbnw; index++) {
+                    checkPathLengths(directory[index].Item.fawnw, oldPrefix, newPrefix);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Replaces the old prefix with the new one on the entry and its descendants; returns true
+        /// when a stored header name length changed.
+        /// </summary>
+        private Boolean renameEntry(yurvf entry, string oldPrefix, string newPrefix) {
+            bool headerChanged = false;
+            UInt16 oldNameLength = entry.uewun ? entry.jcgja.yyxae : (UInt16)0;
+
+			if (entry.oznlc.Length == oldPrefix.Length) {
+                entry.yzlha = newPrefix;
+            } else {
+                entry.yzlha = newPrefix + entry.oznlc.Substring(oldPrefix.Length);
+            }
+
+            if (entry.uewun && oldNameLength != entry.noyqm) {
+                headerChanged = true;
+            }
+
+            var directory = entry.ohosj as ubayd.dsnrj;
+            if (directory != null) {
+                for (Int32 index = 0; index < directory.rwbnw; index++) {
+                    if (renameEntry(directory[index].Item.fawnw, oldPrefix, newPrefix)) {
+                        headerChanged = true;
+                    }
+                }
+            }
+
+            return headerChanged;
+        }
+
+        public void pdzph(hjwht operation, lpnbn saveMode) {
+            // The ispka step runs only on the first call; later calls only save.
+            if (state == kqugd.teiya) {
+                tuihn.mbtgf(saveMode);
+                return;
+            }
+
+            state = kqugd.teiya;
+            tuihn.ispka(operation);
+            tuihn.mbtgf(saveMode);
+        }
+
+        public void wqgur() {
+            if (taujw.zwepj) {
+                throw new ohgxq("Cannot perform operation. ZIP archive should already be saved.", sycyk.jpmga);
+            }
+
+            if (tuihn.dxffj) {
+                tuihn.mbtgf(lpnbn.ejxgc);
+                return;
+            }
+
+            if (mvvfe.zukeb) {
+                mvvfe.vnito(true);
+            }
+        }
+
+        public void hkvjj() {
+            tuihn = null;
+            mvvfe = null;
+        }
+    }
+}

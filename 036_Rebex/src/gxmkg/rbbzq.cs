@@ -1,0 +1,39 @@
+using System;
+
+namespace gxmkg
+{
+	internal class rbbzq
+	{
+		public DateTime cmqej;
+		public DateTime? wcnez;
+		public DateTime? pzcgn;
+
+		public rbbzq()
+		{
+			cmqej = DateTime.Now;
+		}
+
+		public rbbzq(DateTime time)
+		{
+			cmqej = time;
+		}
+
+		/// <summary>
+		/// Without a path the time is now; otherwise the file's times are used, falling back to now
+		/// when the first one is missing.
+		/// </summary>
+		public rbbzq(string path, bool flag)
+		{
+			if (path == null)
+			{
+				cmqej = DateTime.Now;
+				return;
+			}
+
+			svlgq info = new lcfzw(path);
+			cmqej = info.xplbq.GetValueOrDefault(DateTime.Now);
+			wcnez = info.lydso;
+			pzcgn = info.buoji;
+		}
+	}
+}

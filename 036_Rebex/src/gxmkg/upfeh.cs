@@ -1,0 +1,50 @@
+namespace gxmkg
+{
+	internal static class upfeh
+	{
+		/// <summary>
+		/// The mask 0xF000 selects the file type bits of a Unix mode; a missing mode never matches
+		/// any type.
+		/// </summary>
+		public static bool gwqrz(int? unixMode)
+		{
+			return
+				unixMode.HasValue &&
+				(unixMode.Value & 0xF000) == 0x8000;
+		}
+
+		public static bool xkxpx(int? unixMode)
+		{
+			return
+				unixMode.HasValue &&
+				(unixMode.Value & 0xF000) == 0x4000;
+		}
+
+		public static bool ksqtr(int? unixMode)
+		{
+			return
+				unixMode.HasValue &&
+				(unixMode.Value & 0xF000) == 0xA000;
+		}
+
+		public static bool uecxf(int? unixMode)
+		{
+			return
+				CharDevice(unixMode) || BlockDevice(unixMode);
+		}
+
+		private static bool CharDevice(int? unixMode)
+		{
+			return
+				unixMode.HasValue &&
+				(unixMode.Value & 0xF000) == 0x2000;
+		}
+
+		private static bool BlockDevice(int? unixMode)
+		{
+			return
+				unixMode.HasValue &&
+				(unixMode.Value & 0xF000) == 0x6000;
+		}
+	}
+}

@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Security.Cryptography;
+using Rebex.Security.Cryptography;
+
+namespace gxmkg
+{
+    /// <summary>
+    /// Password-based AES encrypting stream: header is salt plus a 2-byte password verifier, data
+    /// is encrypted, footer is the first 10 bytes of an HMAC-SHA1 over the ciphertext.
+    /// </summary>
+    internal class wtgbo : avtbd
+    {
+        private readonly ICryptoTransform cipher;
+        private readonly uhnlo mac;
+        private readonly byte[] header;
+
+        internal wtgbo(Stream inner, emrhw mode, qasur algorithm, byte[] password, bool leaveOpen) : base(inner, mode, leaveOpen)
+        {
+            int keyLength;
+            switch (algorithm)
+            {
+                case qasur.kvdbf:
+                {
+                    // Key length in bytes: 128 >> 3 = 16; the other cases give 32 and 24.
+                    keyLength = 128 >> 3;
+                    break;
+                }
+                case qasur.rnhgi:
+                {
+                    keyLength = 256 >> 3;
+                    break;
+                }
+                case qasur.kqjag:
+                {
+                    keyLength = 192 >> 3;
+                    break;
+                }
+                default:
+                {
+                    throw zqhss.zgggv("algorithm", algorithm, "Invalid encryption algorithm.");
+                }
+            }
+            // Salt is half the key length: 8, 12 or 16 bytes, so the header is 10, 14 or 18 bytes.
+            int saltLength = keyLength >> 1;
+            byte[] salt = hgcwl.pvjmj(saltLength);
+            xwzab.agxlx(password, keyLength, salt, out var encryptionKey, out var macKey, out var verifier);
+            usyvq hmac = new usyvq(HashingAlgorithmId.SHA1);
+            hmac.vmqya = ctshl.Table;
+            // Separate keys from the derivation drive the MAC and the cipher, so the MAC covers
+            // the ciphertext under its own key.
+            hmac.spkou(macKey);
+            mac = hmac.xekgq();
+            cipher = new oaipm(encryptionKey, 16);
+            header = new byte[saltLength + 2];
+            Array.Copy(salt, 0, header, 0, saltLength);
+            Array.Copy(verifier, 0, header, saltLength, 2);
+            // In write mode the header is written at once, so even an empty entry gets salt and
+            // verifier.
+            if (base.CanWrite)
+            {
+                jvwtg(null, 0, 0);
+            }
+        }
+
+        protected override void bnytr(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
+        {
+            if (cipher.TransformBlock(input, inputOffset, count, output, outputOffset) != count)
+            {
+                throw new CryptographicException("Encryption failed.");
+            }
+            // MAC is fed the encrypted output, not the plain input.
+            mac.etwvc(output, outputOffset, count);
+        }
+
+        protected override byte[] fauid()
+        {
+            return header;
+        }
+
+        protected override byte[] apkez()
+        {
+            byte[] hash = mac.mcsct();
+            if (hash.Length < 10)
+            {
+                throw new CryptographicException("Cannot retrieve MAC.");
+            }
+            // Footer is the hash truncated to 10 bytes; a hash shorter than that is rejected.
+            int destinationIndex = 0;
+            int num = 10;
+            byte[] result = new byte[num];
+            Array.Copy(hash, 0, result, destinationIndex, num);
+            return result;
+        }
+
+        protected override void xodxv()
+        {
+            // Base close runs first because it writes the footer, which still needs the MAC and
+            // cipher.
+            base.xodxv();
+            if (cipher != null)
+            {
+                cipher.Dispose();
+                mac.rmoqd();
+            }
+        }
+    }
+}

@@ -1,0 +1,1110 @@
+using Rebex;
+using Rebex.IO;
+using Rebex.IO.Compression;
+using System;
+using System.IO;
+using System.Text;
+
+namespace gxmkg
+{
+	internal class wviyz : nsvxs
+	{
+		private readonly sitxm owner;
+
+		private wubco version;
+
+		private addva hostSystem;
+
+		private zxqru flags;
+
+		private tbeoz method;
+
+		private uint dosTime;
+
+		private uint crc;
+
+		private long compressedLength;
+
+		private long uncompressedLength;
+
+		private string rawName;
+
+		private string path;
+
+		private string name;
+
+		private abgfh entryKind;
+
+		private nspki extraFields;
+
+		private qasur encryption;
+
+		private System.DateTime lastWriteTime;
+
+		private long headerOffset;
+
+		private uint headerLength;
+
+		public long mujec => headerOffset + headerLength;
+
+		public long qdryl => headerOffset + headerLength + compressedLength;
+
+		public bool vystt
+		{
+			get
+			{
+				if (pjeva)
+				{
+					// With a trailing data descriptor, a zero or all-ones header size counts as a
+					// placeholder; it is trusted only when the Zip64 extra field holds a nonzero
+					// value.
+					if (compressedLength == 0 || compressedLength == uint.MaxValue)
+					{
+						if (yukee)
+						{
+							return extraFields.fopff.ncoxs.GetValueOrDefault() != 0;
+						}
+						return false;
+					}
+					return true;
+				}
+				return true;
+			}
+		}
+
+		public bool shukm
+		{
+			get
+			{
+				if (pjeva)
+				{
+					if (uncompressedLength == 0 || uncompressedLength == uint.MaxValue)
+					{
+						if (yukee)
+						{
+							return extraFields.fopff.sdpxb.GetValueOrDefault() != 0;
+						}
+						return false;
+					}
+					return true;
+				}
+				return true;
+			}
+		}
+
+		public bool kdpbk
+		{
+			get
+			{
+				if (pjeva)
+				{
+					// Under a data descriptor, a zero or all-ones CRC is treated as a placeholder
+					// to be taken from the descriptor.
+					if (crc != 0)
+					{
+						return crc != uint.MaxValue;
+					}
+					return false;
+				}
+				return true;
+			}
+		}
+
+		public long fegbb => compressedLength;
+
+		public long necwn => uncompressedLength;
+
+		public uint kcfqf => crc;
+
+		public uint guwth => dosTime;
+
+		public tbeoz ohlpc
+		{
+			get
+			{
+				// When the entry is encrypted and the encryption extra field is present, its
+				// method wins over the header method, which then names the encryption scheme.
+				if (egqyz)
+				{
+					nspki extra = extraFields;
+					if (extra != null && extra.balnp != null)
+					{
+						return extraFields.balnp.fjjio;
+					}
+				}
+				return method;
+			}
+		}
+
+		public qasur vrtxq => encryption;
+
+		public nspki wprix => extraFields;
+
+		public bool yukee
+		{
+			get
+			{
+				nspki extra = extraFields;
+				if (extra != null)
+				{
+					return extra.fopff != null;
+				}
+				return false;
+			}
+		}
+
+		private uint CompressedLength32
+		{
+			get
+			{
+				// When the Zip64 field carries the size, the 32-bit header slot holds all ones, so
+				// this reports that marker instead of a truncated value.
+				if (yukee && extraFields.fopff.ncoxs.HasValue)
+				{
+					return uint.MaxValue;
+				}
+				return (uint)compressedLength;
+			}
+		}
+
+		private uint UncompressedLength32
+		{
+			get
+			{
+				if (yukee && extraFields.fopff.sdpxb.HasValue)
+				{
+					return uint.MaxValue;
+				}
+				return (uint)uncompressedLength;
+			}
+		}
+
+		private zxqru GeneralFlags => flags;
+
+		/// <summary>
+		/// Bit 3 of the general flags means sizes and CRC follow the data in a data descriptor.
+		/// </summary>
+		public bool pjeva => (((ushort)flags) & 8) > 0;
+
+		public Encoding nwvzm
+		{
+			get
+			{
+				if ((flags & zxqru.ethxs) != 0)
+				{
+					return Encoding.UTF8;
+				}
+				return wxlup.dzyhd;
+			}
+		}
+
+		public bool egqyz
+		{
+			get
+			{
+				if ((flags & zxqru.xrpwf) == 0)
+				{
+					nspki extra = extraFields;
+					if (extra != null)
+					{
+						return extra.balnp != null;
+					}
+					return false;
+				}
+				return true;
+			}
+		}
+
+		public bool wovuw => (flags & zxqru.dfpkr) == zxqru.dfpkr;
+
+		public wviyz(sitxm archive, mmxzw input)
+		{
+			owner = archive;
+			if (((Stream)input).CanSeek)
+			{
+				// The caller has already read the 4-byte signature, so the header starts four
+				// bytes before the current position; on a non-seekable input the offset stays 0.
+				headerOffset = ((Stream)input).Position - 4;
+			}
+			try
+			{
+				version = (wubco)(ushort)((Stream)input).ReadByte();
+				hostSystem = (addva)(byte)((Stream)input).ReadByte();
+				flags = (zxqru)input.twemq();
+				method = (tbeoz)input.twemq();
+				dosTime = input.fqgix();
+				ogyzz.xzowj(dosTime, out lastWriteTime);
+				crc = input.fqgix();
+				compressedLength = input.fqgix();
+				uncompressedLength = input.fqgix();
+				ushort nameLength = input.twemq();
+				ushort extraLength = input.twemq();
+				// 30 is the fixed local-header size before the name and extra field; a 10-byte
+				// name with a 20-byte extra field gives 60.
+				headerLength = 30u + nameLength + extraLength;
+				rawName = input.htvec(nameLength, nwvzm);
+				extraFields = new nspki(this, input, extraLength);
+				// Zip64 values replace the 32-bit sizes read above, so this must follow the
+				// extra-field parse and precede the stored-length check below.
+				nspki.rovhi zip64 = extraFields.fopff;
+				if (zip64 != null)
+				{
+					if (zip64.ncoxs.HasValue)
+					{
+						compressedLength = extraFields.fopff.ncoxs.Value;
+					}
+					if (zip64.sdpxb.HasValue)
+					{
+						uncompressedLength = extraFields.fopff.sdpxb.Value;
+					}
+				}
+				nspki extra = extraFields;
+				if (extra != null && extra.qgkrp != null)
+				{
+					nspki extraTimes = extraFields;
+					if (extraTimes != null && extraTimes.qgkrp.fbdep.HasValue)
+					{
+						lastWriteTime = extraFields.qgkrp.fbdep.Value;
+					}
+				}
+				if (extraFields.balnp != null)
+				{
+					encryption = extraFields.balnp.fgrry;
+				}
+				else if (extraFields.hsmur != null)
+				{
+					encryption = extraFields.hsmur.prbwd;
+				}
+				else if ((flags & zxqru.xrpwf) == zxqru.xrpwf)
+				{
+					encryption = qasur.ecaiv;
+				}
+				// A stored, unencrypted entry must have equal lengths, because no codec or cipher
+				// can change the byte count; encrypted stored data is exempt.
+				if (method == tbeoz.zotzn && !egqyz && compressedLength != uncompressedLength)
+				{
+					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.alcvm));
+				}
+			}
+			catch (EndOfStreamException inner)
+			{
+				throw new ohgxq("Invalid or corrupted ZIP archive.", inner, sycyk.alcvm);
+			}
+		}
+
+		/// <summary>
+		/// Returns whether the entry can be extracted: only files, or directories when asked, with
+		/// a supported method, without the flag tested by wovuw, and with supported encryption when
+		/// encrypted.
+		/// </summary>
+		public bool uesdg(bool includeDirectories)
+		{
+			switch (ijaci)
+			{
+			case abgfh.fvgoe:
+				if (!includeDirectories)
+				{
+					return false;
+				}
+				break;
+			case abgfh.pfypf:
+				break;
+			default:
+				return false;
+			}
+			if (!gegvw.yyouf(ohlpc))
+			{
+				return false;
+			}
+			if (wovuw)
+			{
+				return false;
+			}
+			if (!egqyz)
+			{
+				return true;
+			}
+			if (!gegvw.ksskr(vrtxq))
+			{
+				return false;
+			}
+			nspki extra = extraFields;
+			if (extra == null || extra.balnp != null)
+			{
+				return true;
+			}
+			nspki extraAes = extraFields;
+			if (extraAes != null && extraAes.hsmur != null)
+			{
+				return gegvw.khkyb(extraFields.hsmur.djlbk);
+			}
+			return true;
+		}
+
+		public abgfh ijaci
+		{
+			get
+			{
+				// The kind is computed once and cached; the default value marks "not yet known".
+				if (entryKind == default(abgfh))
+				{
+					// An explicit kind from the extra field takes priority over guessing from the
+					// host version.
+					int? kind = mizoo;
+					if (kind.HasValue)
+					{
+						if (upfeh.gwqrz(kind))
+						{
+							return entryKind = abgfh.pfypf;
+						}
+						if (upfeh.xkxpx(kind))
+						{
+							return entryKind = abgfh.fvgoe;
+						}
+						if (upfeh.ksqtr(kind))
+						{
+							return entryKind = abgfh.pzwgb;
+						}
+						return entryKind = abgfh.yabcd;
+					}
+					switch (version)
+					{
+					case wubco.dhomt:
+					case wubco.nfnit:
+						// For these hosts a directory is a zero-length, zero-CRC stored entry
+						// whose name ends in a slash, or a backslash when the archive options
+						// allow it.
+						if (compressedLength == 0L && uncompressedLength == 0L && crc == 0 && method == tbeoz.zotzn && (rawName.EndsWith("/", StringComparison.Ordinal) || (owner.grapg.wwoqe && rawName.EndsWith("\\", StringComparison.Ordinal))))
+						{
+							return entryKind = abgfh.fvgoe;
+						}
+						return entryKind = abgfh.pfypf;
+					case wubco.oxymq:
+					case wubco.jdwdf:
+					case wubco.qnoao:
+						return entryKind = abgfh.yabcd;
+					default:
+						// Host values above 63 are not known, so such entries get the catch-all
+						// kind.
+						if ((ushort)version > 63)
+						{
+							return entryKind = abgfh.yabcd;
+						}
+						return entryKind = abgfh.pfypf;
+					}
+				}
+				return entryKind;
+			}
+		}
+
+		public int? mizoo
+		{
+			get
+			{
+				nspki extra = extraFields;
+				if (extra != null && extra.yzhae != null && extraFields.yzhae.clkdv != 0)
+				{
+					return (int)extraFields.yzhae.clkdv;
+				}
+				return null;
+			}
+		}
+
+		public long? lkxox
+		{
+			get
+			{
+				nspki extra = extraFields;
+				if (extra != null && extra.yzhae != null)
+				{
+					return extraFields.yzhae.zlxhw;
+				}
+				return null;
+			}
+		}
+
+		public virtual long? wkfci
+		{
+			get
+			{
+				nspki extra = extraFields;
+				if (extra != null && extra.yzhae != null)
+				{
+					return extraFields.yzhae.owdrj;
+				}
+				return null;
+			}
+		}
+
+		public virtual long? xzmtc
+		{
+			get
+			{
+				nspki extra = extraFields;
+				if (extra != null && extra.yzhae != null)
+				{
+					return extraFields.yzhae.myqlx;
+				}
+				return null;
+			}
+		}
+
+		public System.DateTime? rjmae
+		{
+			get
+			{
+				nspki extra = extraFields;
+				if (extra != null && extra.qgkrp != null && extraFields.qgkrp.fbdep.HasValue)
+				{
+					return extraFields.qgkrp.fbdep;
+				}
+				// The sentinel from DOS-time conversion and DateTime.MinValue both mean "no usable
+				// time", so null is returned.
+				if (!(lastWriteTime == ogyzz.gzlhl) && !(lastWriteTime == DateTime.MinValue))
+				{
+					return lastWriteTime;
+				}
+				return null;
+			}
+		}
+
+		public System.DateTime? dwzxr
+		{
+			get
+			{
+				nspki extra = extraFields;
+				if (extra != null && extra.qgkrp != null)
+				{
+					return extraFields.qgkrp.rmrud;
+				}
+				return null;
+			}
+		}
+
+		public System.DateTime? wwbhe
+		{
+			get
+			{
+				nspki extra = extraFields;
+				if (extra != null && extra.qgkrp != null)
+				{
+					return extraFields.qgkrp.npuaa;
+				}
+				return null;
+			}
+		}
+
+		public string ppipm
+		{
+			get
+			{
+				if (path == null)
+				{
+					path = kmyje.cfcqq(owner.grapg, rawName, false);
+					// An entry whose name reduces to an empty path is given "_" when the archive
+					// options ask for it.
+					if (path.Length == 0 && owner.grapg.ombmx)
+					{
+						path = "_";
+					}
+				}
+				return path;
+			}
+		}
+
+		public string joqkc
+		{
+			get
+			{
+				if (name == null)
+				{
+					name = kmyje.irokc(ppipm);
+				}
+				return name;
+			}
+		}
+
+		bool nsvxs.kljdb => false;
+
+		uint nsvxs.bzbdq => CompressedLength32;
+
+		uint nsvxs.tqjhv => UncompressedLength32;
+
+		/// <summary>
+		/// Local headers carry no header offset or disk number, so these members of the shared
+		/// interface always throw here.
+		/// </summary>
+		uint nsvxs.lvhta => throw new ohgxq("Cannot perform operation. Local header offset is not present.", sycyk.jpmga);
+
+		ushort nsvxs.dqbfg => throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.jpmga);
+	}
+	internal class xsvhc
+	{
+		public readonly uint vcjni;
+
+		public readonly long jbwrp;
+
+		public readonly long xgsxp;
+
+		/// <summary>
+		/// Reads a data descriptor, whose layout is not fixed: it may start with a signature and
+		/// may use 32- or 64-bit sizes. Six words are read ahead and the layout is chosen by where
+		/// the next header signature shows up.
+		/// </summary>
+		public xsvhc(zpizt reader, bool zip64)
+		{
+			int last = -1;
+			uint[] values = new uint[8];
+			values[++last] = reader.fqgix();
+			values[++last] = reader.fqgix();
+			values[++last] = reader.fqgix();
+			values[++last] = reader.fqgix();
+			values[++last] = reader.fqgix();
+			values[++last] = reader.fqgix();
+			int index = 0;
+			// If the first word is the descriptor signature, one more word is read so the same
+			// number of fields stays available after skipping it.
+			if (values[0] == 134695760)
+			{
+				values[++last] = reader.fqgix();
+				index++;
+			}
+			if (zip64)
+			{
+				// The next header should follow the sizes; if it appears one word earlier or
+				// later, the size width and signature guess are corrected to match it.
+				if (!IsHeaderSignature(values[index + 5]))
+				{
+					if (IsHeaderSignature(values[index + 4]))
+					{
+						index = 0;
+					}
+					else if (IsHeaderSignature(values[index + 3]))
+					{
+						zip64 = false;
+					}
+					else if (IsHeaderSignature(values[index + 2]))
+					{
+						index = 0;
+						zip64 = false;
+					}
+				}
+			}
+			else if (!IsHeaderSignature(values[index + 3]))
+			{
+				if (IsHeaderSignature(values[index + 2]))
+				{
+					index = 0;
+				}
+				else if (IsHeaderSignature(values[index + 5]))
+				{
+					zip64 = true;
+				}
+				else if (IsHeaderSignature(values[index + 4]))
+				{
+					index = 0;
+					zip64 = true;
+				}
+			}
+			vcjni = values[index++];
+			if (zip64)
+			{
+				jbwrp = mmxzw.povsk(values[index++], values[index++]);
+				xgsxp = mmxzw.povsk(values[index++], values[index++]);
+			}
+			else
+			{
+				jbwrp = values[index++];
+				xgsxp = values[index++];
+			}
+			// Words read beyond the descriptor belong to the next header and are pushed back to
+			// the reader, last first, so it can read them again in order.
+			for (int i = last; i >= index; i--)
+			{
+				reader.dbjrg(values[i]);
+			}
+		}
+
+		/// <summary>
+		/// True for the local-header and central-directory signatures, which are what can follow a
+		/// descriptor.
+		/// </summary>
+		private static bool IsHeaderSignature(uint value)
+		{
+			if (value != 67324752)
+			{
+				return value == 33639248;
+			}
+			return true;
+		}
+	}
+	internal class fnydq : uqtod
+	{
+		private sitxm archive;
+
+		private hexrp compressedCounter;
+
+		private hexrp uncompressedCounter;
+
+		private wviyz entry;
+
+		private string fileName;
+
+		private nannr checksum;
+
+		private bool finished;
+
+		public fnydq(sitxm archive, hexrp uncompressed, hexrp compressed, bool checkCrc, wviyz entry, string fileName)
+			: base((Stream)uncompressed, false)
+		{
+			this.archive = archive;
+			uncompressedCounter = uncompressed;
+			compressedCounter = compressed;
+			this.entry = entry;
+			this.fileName = fileName;
+			if (checkCrc)
+			{
+				checksum = new nannr();
+			}
+		}
+
+		/// <summary>
+		/// Wraps decompressed entry data, checking the CRC and both lengths once the data ends, and
+		/// turns codec and crypto errors into archive errors.
+		/// </summary>
+		public override int Read(byte[] buffer, int offset, int count)
+		{
+			if (finished)
+			{
+				return 0;
+			}
+			try
+			{
+				int result = base.Read(buffer, offset, count);
+				if (entry.shukm)
+				{
+					if (uncompressedCounter.vsvxs > entry.necwn)
+					{
+						throw sitxm.aszju("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, entry, fileName);
+					}
+					// At exactly the declared length one more read is tried, so output longer than
+					// declared is reported as corrupt instead of being silently cut off.
+					if (uncompressedCounter.vsvxs == entry.necwn && base.Read(buffer, offset, count) > 0)
+					{
+						throw sitxm.aszju("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, entry, fileName);
+					}
+				}
+				if (checksum != null && result > 0)
+				{
+					checksum.etwvc(buffer, offset, result);
+				}
+				if (result <= 0 || uncompressedCounter.vsvxs == entry.necwn)
+				{
+					long compressedRead = compressedCounter.vsvxs;
+					long uncompressedRead = uncompressedCounter.vsvxs;
+					long expectedCompressed = entry.fegbb;
+					long expectedUncompressed = entry.necwn;
+					long expectedCrc = entry.kcfqf;
+					infbs inflater = uncompressedCounter.qkmci as infbs;
+					// Deflate can read past the end of its data; unread bytes are subtracted from
+					// the compressed count and handed back to the reader so the descriptor after
+					// them is read correctly.
+					if (inflater != null && inflater.rwdjq.uhtgd == hcyyp.iuggr)
+					{
+						int unused = inflater.rwdjq.pyvfh();
+						compressedRead -= unused;
+						archive.kpnjw.qhixc(inflater.lxsqs, compressedCounter.ymdxt - unused, unused);
+					}
+					if (entry.pjeva)
+					{
+						// The descriptor is read only here, after the data ends, and supplies only
+						// the values that the header left as placeholders.
+						xsvhc descriptor = new xsvhc(archive.kpnjw, entry.yukee);
+						if (!entry.vystt)
+						{
+							expectedCompressed = descriptor.jbwrp;
+						}
+						if (!entry.shukm)
+						{
+							expectedUncompressed = descriptor.xgsxp;
+						}
+						if (!entry.kdpbk)
+						{
+							expectedCrc = descriptor.vcjni;
+						}
+					}
+					if (checksum != null && checksum.cqvai != expectedCrc)
+					{
+						throw new ohgxq("CRC-32 check failed.", sycyk.gfvee, entry.ppipm, fileName);
+					}
+					if (compressedRead != expectedCompressed)
+					{
+						throw sitxm.aszju("Compressed data doesn't end properly or stored compressed length is invalid.", null, entry, fileName);
+					}
+					if (uncompressedRead != expectedUncompressed)
+					{
+						throw sitxm.aszju("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, entry, fileName);
+					}
+					// Once checked, later reads return 0 without reading or checking again.
+					finished = true;
+				}
+				return result;
+			}
+			catch (wcixk innerException)
+			{
+				throw sitxm.aszju("Compressed data is corrupted.", innerException, entry, fileName);
+			}
+			catch (System.Security.Cryptography.CryptographicException innerException2)
+			{
+				throw sitxm.aszju("Specified password is incorrect or encrypted data is corrupted.", innerException2, entry, fileName);
+			}
+		}
+	}
+	internal class kvmcz : uqtod
+	{
+		private readonly System.Action onClose;
+
+		public kvmcz(Stream inner, System.Action callback)
+			: base(inner, false)
+		{
+			onClose = callback;
+		}
+
+		/// <summary>
+		/// The callback runs even if closing the inner stream throws.
+		/// </summary>
+		protected override void xodxv()
+		{
+			try
+			{
+				base.xodxv();
+			}
+			finally
+			{
+				onClose?.Invoke();
+			}
+		}
+	}
+	public class rniuo : Stream
+	{
+		private readonly dkugg inner;
+
+		private readonly emrhw mode;
+
+		private readonly byte[] workBuffer;
+
+		private readonly aytew codec;
+
+		private bool idle;
+
+		private bool disposed;
+
+		public const int hytzk = 6;
+
+		internal aytew ejoek => codec;
+
+		internal dkugg ulvov => inner;
+
+		internal emrhw dgqfz => mode;
+
+		internal bool ngetl
+		{
+			get
+			{
+				return idle;
+			}
+			set
+			{
+				idle = value;
+			}
+		}
+
+		public rniuo(Stream stream, emrhw streamMode, uznkt format, tbeoz method)
+			: this(stream, streamMode, format, method, 6)
+		{
+		}
+
+		public rniuo(Stream stream, emrhw streamMode, uznkt format, tbeoz method, int level)
+			: this(stream, streamMode, new xwefe(format, method, level, null))
+		{
+		}
+
+		internal rniuo(Stream stream, emrhw streamMode, xwefe settings)
+		{
+			if (stream == null)
+			{
+				throw new ArgumentNullException("inner", "Stream cannot be null.");
+			}
+			if (streamMode != emrhw.muqdz && streamMode != emrhw.itkvy)
+			{
+				throw zqhss.zgggv("mode", streamMode, "Specified mode is invalid.");
+			}
+			// The work buffer is one byte larger than the 49152-byte chunk size given to the
+			// codecs.
+			workBuffer = new byte[49153];
+			codec = CreateCodec(settings);
+			inner = new dkugg(stream);
+			mode = streamMode;
+			idle = true;
+		}
+
+		private static aytew CreateCodec(xwefe settings)
+		{
+			bool stored = settings.xyxdn == tbeoz.zotzn;
+			uznkt format = settings.vgtlb;
+			if (format == uznkt.vculo)
+			{
+				switch (settings.xyxdn)
+				{
+				case tbeoz.cpsxw:
+				case tbeoz.gzyga:
+					// With several workers and a positive level, a parallel codec is built; each
+					// worker gets the level plus one.
+					if (settings.gqkdu > 1 && settings.idlys > 0)
+					{
+						uorac[] workers = new uorac[settings.gqkdu];
+						for (int i = 0; i < workers.Length; i++)
+						{
+							int options = settings.idlys + 1;
+							workers[i] = new uorac(stored, options, 49152, 10, settings.ychda);
+						}
+						return new rsyaa(workers, settings.mgajx);
+					}
+					return new uorac(stored, settings.idlys, 49152, 9, settings.ychda);
+				case tbeoz.zotzn:
+					throw new NotSupportedException("Specified compression method is not supported.");
+				}
+				throw zqhss.zgggv("method", settings.xyxdn, "Specified compression method is invalid.");
+			}
+			if (format == uznkt.xpctv)
+			{
+				switch (settings.xyxdn)
+				{
+				case tbeoz.cpsxw:
+				case tbeoz.gzyga:
+					return new ighbn(stored, settings.idlys, 49152, true, true);
+				case tbeoz.zotzn:
+					throw new NotSupportedException("Specified compression method is not supported.");
+				}
+				throw zqhss.zgggv("method", settings.xyxdn, "Specified compression method is invalid.");
+			}
+			if (format == uznkt.cchjo)
+			{
+				switch (settings.xyxdn)
+				{
+				case tbeoz.gzyga:
+					return new gsgiu(settings.idlys);
+				case tbeoz.cpsxw:
+				case tbeoz.zotzn:
+					throw new NotSupportedException("Specified compression method is not supported.");
+				}
+				throw zqhss.zgggv("method", settings.xyxdn, "Specified compression method is invalid.");
+			}
+			throw zqhss.zgggv("format", settings.vgtlb, "Specified format is invalid.");
+		}
+
+		public override int Read(byte[] buffer, int offset, int count)
+		{
+			// Every public member first calls this on the inner stream before doing its own work.
+			inner.flsmz();
+			if (mode != emrhw.muqdz)
+			{
+				throw new NotSupportedException("The stream is not opened for reading.");
+			}
+			if (buffer == null)
+			{
+				throw new ArgumentNullException("buffer", "Output buffer cannot be null.");
+			}
+			if (offset < 0 || offset > buffer.Length)
+			{
+				throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+			}
+			if (count < 0 || offset + count > buffer.Length)
+			{
+				throw new ArgumentException("Count is outside the bounds of an array.", "count");
+			}
+			if (count == 0)
+			{
+				return 0;
+			}
+			int total = 0;
+			while (true)
+			{
+				switch (codec.uhtgd)
+				{
+				case hcyyp.iuggr:
+					return total;
+				// The codec wants input: a read of zero bytes from the inner stream tells it the
+				// input has ended.
+				case hcyyp.zxgdi:
+				{
+					int read = ((Stream)inner).Read(workBuffer, 0, workBuffer.Length);
+					if (read > 0)
+					{
+						codec.umigi(workBuffer, 0, read, ijtvf.mbesw);
+					}
+					else
+					{
+						codec.umigi(workBuffer, 0, 0, ijtvf.qaaig);
+					}
+					break;
+				}
+				// Output is drained into the caller's buffer until it is full or the codec changes
+				// state.
+				case hcyyp.dzpxg:
+				{
+					int read = codec.bwlyg(buffer, offset, count);
+					offset += read;
+					count -= read;
+					total += read;
+					if (count == 0)
+					{
+						return total;
+					}
+					break;
+				}
+				}
+			}
+		}
+
+		public override void Write(byte[] buffer, int offset, int count)
+		{
+			inner.flsmz();
+			if (mode != emrhw.itkvy)
+			{
+				throw new NotSupportedException("The stream is not opened for writing.");
+			}
+			if (buffer == null)
+			{
+				throw new ArgumentNullException("buffer", "Input buffer cannot be null.");
+			}
+			if (offset < 0 || offset > buffer.Length)
+			{
+				throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+			}
+			if (count < 0 || offset + count > buffer.Length)
+			{
+				throw new ArgumentException("Count is outside the bounds of an array.", "count");
+			}
+			// Once the codec has left the input state, no more data can be written.
+			if (codec.uhtgd != hcyyp.zxgdi)
+			{
+				throw new InvalidOperationException("Unable to accept more data because the stream has already been closed.");
+			}
+			if (count != 0)
+			{
+				// While the codec is busy, idle is false, so a Dispose during a failed write skips
+				// the final flush.
+				idle = false;
+				codec.umigi(buffer, offset, count, ijtvf.mbesw);
+				WriteOutput();
+				idle = true;
+			}
+		}
+
+		private void WriteOutput()
+		{
+			while (codec.uhtgd == hcyyp.dzpxg)
+			{
+				int produced = codec.bwlyg(workBuffer, 0, workBuffer.Length);
+				if (produced > 0)
+				{
+					((Stream)inner).Write(workBuffer, 0, produced);
+				}
+			}
+		}
+
+		public override void Flush()
+		{
+			inner.flsmz();
+			if (mode == emrhw.itkvy)
+			{
+				idle = false;
+				// A flush-kind call makes the codec emit everything buffered so far without ending
+				// the stream.
+				codec.umigi(workBuffer, 0, 0, ijtvf.jttgn);
+				WriteOutput();
+				((Stream)inner).Flush();
+				idle = true;
+			}
+		}
+
+		internal void svqwb()
+		{
+			codec.umigi(workBuffer, 0, 0, ijtvf.qaaig);
+			WriteOutput();
+		}
+
+		public override bool CanRead
+		{
+			get
+			{
+				if (((Stream)inner).CanRead)
+				{
+					return mode == emrhw.muqdz;
+				}
+				return false;
+			}
+		}
+
+		public override bool CanSeek
+		{
+			get
+			{
+				inner.flsmz();
+				return false;
+			}
+		}
+
+		public override bool CanWrite
+		{
+			get
+			{
+				if (((Stream)inner).CanWrite)
+				{
+					return mode == emrhw.itkvy;
+				}
+				return false;
+			}
+		}
+
+		public override long Length => throw new NotSupportedException();
+
+		public override long Position
+		{
+			get
+			{
+				throw new NotSupportedException();
+			}
+			set
+			{
+				throw new NotSupportedException();
+			}
+		}
+
+		public override long Seek(long offset, SeekOrigin origin)
+		{
+			throw new NotSupportedException();
+		}
+
+		public override void SetLength(long value)
+		{
+			throw new NotSupportedException();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && !disposed)
+			{
+				disposed = true;
+				// The stream is finished on dispose only when writing and not interrupted
+				// mid-write, so a broken write does not emit a trailer.
+				if (CanWrite && idle)
+				{
+					svqwb();
+				}
+				((nghkj)inner).Close();
+			}
+		}
+	}
+}

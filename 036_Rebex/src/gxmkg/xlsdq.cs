@@ -1,0 +1,56 @@
+using System;
+using System.IO;
+
+namespace gxmkg
+{
+    /// <summary>
+    /// Gzip decompressing stream that exposes the header fields of the current member and can move
+    /// on to the next member.
+    /// </summary>
+    public class xlsdq : infbs
+    {
+        private bwqir Decoder
+        {
+            get { return (bwqir) rwdjq; }
+        }
+
+        public xlsdq(Stream inner, emrhw mode) : base(inner, mode, uznkt.cchjo, tbeoz.gzyga)
+        {
+        }
+
+        public string mybrn
+        {
+            get { return Decoder.qkrdx; }
+        }
+
+        public DateTime? gfmsb
+        {
+            get { return Decoder.mugrl; }
+        }
+
+        public string qtzox
+        {
+            get { return Decoder.hgtmj; }
+        }
+
+        /// <summary>
+        /// Moves to the next gzip member and returns the decoder's result for it.
+        /// </summary>
+        public bool qzvjp()
+        {
+            jqnqj.flsmz();
+            if (jsfpk != emrhw.muqdz)
+            {
+                throw new NotSupportedException("The stream is not opened for reading.");
+            }
+            // Allowed only when the decoder reports it is between members, that is just after
+            // opening or after Read has returned no data.
+            if (!Decoder.vdoul)
+            {
+                throw new InvalidOperationException(
+                    "The method can be called only when the stream was just opened or when the Read method returns no data.");
+            }
+            return Decoder.yizev(jqnqj, lxsqs);
+        }
+    }
+}

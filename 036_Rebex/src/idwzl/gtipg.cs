@@ -1,0 +1,76 @@
+using System;
+
+namespace idwzl
+{
+	internal static class gtipg
+	{
+		/// <summary>
+		/// Shared zero-filled buffer, grown up to 1024 bytes and reused; it is never written to, so
+		/// sharing it is harmless.
+		/// </summary>
+		private static byte[] zeroBuffer;
+
+		public static ushort ieuoj(byte[] buffer, ref int offset)
+		{
+			return yaalf.nvgot(buffer, ref offset);
+		}
+
+		public static uint mkdus(byte[] buffer, ref int offset)
+		{
+			return yaalf.yrvnm(buffer, ref offset);
+		}
+
+		public static long bshgl(byte[] buffer, ref int offset)
+		{
+			return yaalf.obtaq(buffer, ref offset);
+		}
+
+		public static void wspvj(ushort value, byte[] buffer, ref int offset)
+		{
+			yaalf.kxivo(value, buffer, ref offset);
+		}
+
+		public static void luqcy(uint value, byte[] buffer, ref int offset)
+		{
+			yaalf.ufkvw(value, buffer, ref offset);
+		}
+
+		public static void pqowc(long value, byte[] buffer, ref int offset)
+		{
+			yaalf.mfkyk(value, buffer, ref offset);
+		}
+
+		public static void grdzh(int count, byte[] buffer, ref int offset)
+		{
+			byte[] zeros = zeroBuffer;
+			if (zeros == null)
+			{
+				// Initial size is count kept within 64–1024, e.g. count 10 gives 64 and count 5000
+				// gives 1024.
+				int size = Math.Max(64, Math.Min(count, 1024));
+				zeros = new byte[size];
+				zeroBuffer = zeros;
+			}
+			else if (count > zeros.Length << 1 && zeros.Length < 1024)
+			{
+				int newSize = Math.Min(count, 1024);
+				zeros = new byte[newSize];
+				zeroBuffer = zeros;
+			}
+			// Larger requests are written in chunks of the buffer's length, advancing offset by
+			// count in total.
+			while (count > 0)
+			{
+				int chunk = Math.Min(count, zeros.Length);
+				Array.Copy(zeros, 0, buffer, offset, chunk);
+				offset += chunk;
+				count -= chunk;
+			}
+		}
+
+		public static void tafjg(byte[] buffer, int offset, int count, byte value)
+		{
+			yaalf.ckyya(buffer, offset, count, value);
+		}
+	}
+}

@@ -1,0 +1,79 @@
+using System.IO;
+using Rebex.IO.Compression;
+using Rebex.IO.Compression.Streams;
+using Rebex.Security.Cryptography;
+
+namespace idwzl
+{
+	/// <summary>
+	/// Provides a helper class for calculating CRC32 for writing entries
+	/// in non-seekable and non-stored mode.
+	/// </summary>
+	internal class incao
+	{
+		Stream target;
+		CrcStream crcStream;
+
+		public long lspgz
+		{
+			get
+			{
+				return crcStream.Crc.nfqsw;
+			}
+		}
+
+		private class CrcStream : xobhd
+		{
+			private sbqed crc;
+
+			public CrcStream()
+				: base(Stream.Null, false)
+			{
+				Crc = new sbqed();
+			}
+
+			public sbqed Crc
+			{
+				get
+				{
+					return crc;
+				}
+				private set
+				{
+					crc = value;
+				}
+			}
+
+			public override void Write(byte[] buffer, int offset, int count)
+			{
+				// Only computes the CRC; the bytes go nowhere.
+				Crc.Process(buffer, offset, count);
+			}
+		}
+
+		public incao(lpceo settings)
+		{
+			crcStream = new CrcStream();
+			switch (settings.bsfqi)
+			{
+				case CompressionMethod.NoCompression:
+					target = crcStream;
+					break;
+				case CompressionMethod.Deflate:
+				case CompressionMethod.EnhancedDeflate:
+					// The data written here is treated as compressed. It is inflated into
+					// crcStream, so the CRC covers the uncompressed bytes.
+					target = new DecompressionStream(crcStream, OpenMode.Write, CompressionFormat.Deflate, settings.bsfqi);
+					break;
+				// Only stored and Deflate variants can have their CRC recomputed this way.
+				default:
+					throw new ZipException("Cannot perform operation. Unsupported compression method.", ArchiveProblemType.InternalError);
+			}
+		}
+
+		public void rzjnm(byte[] buffer, int offset, int count)
+		{
+			target.Write(buffer, offset, count);
+		}
+	}
+}

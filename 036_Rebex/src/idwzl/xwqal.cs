@@ -1,0 +1,84 @@
+using System.IO;
+using System.Security.Cryptography;
+using Rebex.IO.Compression;
+
+namespace idwzl
+{
+	/// <summary>
+	/// Provides a raw read stream for internal use.
+	/// </summary>
+	internal class xwqal : xobhd
+	{
+		private ZipArchive owner;
+		private bool releaseOwner;
+		private sbqed crc;
+		private ZipItem item;
+		private string archivePath;
+		private long totalRead;
+		private object syncRoot;
+
+		public xwqal(ZipArchive owner, Stream s, bool releaseOnClose, bool calculateCrc32, ZipItem item, string archivePath)
+			: base(s, false)
+		{
+			this.owner = owner;
+			this.releaseOwner = releaseOnClose;
+			this.item = item;
+			this.archivePath = archivePath;
+			this.syncRoot = new object();
+
+			if (calculateCrc32)
+				crc = new sbqed();
+		}
+
+		public override int Read(byte[] buffer, int offset, int count)
+		{
+			try
+			{
+				int read = base.Read(buffer, offset, count);
+				totalRead += read;
+
+				// Reading past the declared length means the stored size or the compressed stream
+				// is wrong.
+				if (totalRead > item.Length)
+					throw ZipArchive.havea("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, archivePath);
+
+				if (crc != null)
+				{
+					if (read > 0)
+						crc.Process(buffer, offset, read);
+					// The CRC is checked once, at the declared length or at end of stream. A short
+					// stream is therefore also compared against the expected CRC.
+					if (read <= 0 || totalRead == item.Length)
+					{
+						if (crc.nfqsw != item.Crc32)
+							throw new ZipException("CRC32 check failed.", ArchiveProblemType.CrcCheckFailed, item.Path, archivePath);
+					}
+				}
+
+				return read;
+			}
+			catch (gvaxb e)
+			{
+				throw ZipArchive.havea("Compressed data is corrupted.", e, item, archivePath);
+			}
+			catch (CryptographicException e)
+			{
+				throw ZipArchive.havea("Specified password is incorrect or encrypted data is corrupted.", e, item, archivePath);
+			}
+		}
+
+		protected override void jemsa()
+		{
+			// Release happens at most once under the lock, even if dispose is reached twice or
+			// from several threads.
+			lock (syncRoot)
+			{
+				if (releaseOwner)
+					owner.oajlr();
+				releaseOwner = false;
+			}
+
+			base.jemsa();
+		}
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace CryptoSupport {
+    internal class WrappedException : Exception {
+        /// <summary>
+        /// Reuses the inner message; a null inner throws NullReferenceException here.
+        /// </summary>
+        public WrappedException(Exception inner) : this(inner.Message, inner) {
+        }
+
+        public WrappedException(string message, Exception inner) : base(message, inner) {
+        }
+    }
+}

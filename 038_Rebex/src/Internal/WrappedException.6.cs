@@ -1,0 +1,17 @@
+using System;
+namespace Internal
+{
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the inner message; a null inner throws NullReferenceException here.
+		/// </summary>
+		public WrappedException(Exception inner) : this(inner.Message, inner)
+		{
+		}
+
+		public WrappedException(string message, Exception inner) : base(message, inner)
+		{
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Internal
+{
+    internal class WrappedException : Exception
+    {
+        /// <summary>
+        /// Reuses inner's message; a null inner throws NullReferenceException.
+        /// </summary>
+        public WrappedException(Exception inner)
+            : this(inner.Message, inner)
+        {
+        }
+        public WrappedException(string message, Exception inner) : base(message, inner) { }
+    }
+
+}

@@ -1,0 +1,18 @@
+namespace Rebex.Common.Exceptions
+{
+	internal class WrappedException : System.Exception
+	{
+		/// <summary>
+		/// Copies the inner error's message; a null innerException throws NullReferenceException.
+		/// </summary>
+		public WrappedException(System.Exception innerException)
+			: this(innerException.Message, innerException)
+		{
+		}
+
+		public WrappedException(string message, System.Exception innerException)
+			: base(message, innerException)
+		{
+		}
+	}
+}

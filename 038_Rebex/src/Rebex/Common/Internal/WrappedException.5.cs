@@ -1,0 +1,9 @@
+namespace Rebex.Common.Internal {
+	internal class WrappedException : System.Exception {
+		/// <summary>
+		/// Reuses the cause's message; a null inner throws NullReferenceException here.
+		/// </summary>
+		public WrappedException(System.Exception inner) : this(inner.Message, inner) {}
+		public WrappedException(string message, System.Exception inner) : base(message, inner) {}
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+
+
+#pragma warning disable 1591 // Missing XML comment for publicly visible type or member
+
+namespace Rebex.Common
+{
+
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the inner error's message; a null inner throws NullReferenceException.
+		/// </summary>
+		public WrappedException(Exception inner) : this(inner.Message, inner)
+		{
+		}
+
+		public WrappedException(string message, Exception inner) : base(message, inner)
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Rebex.Common
+{
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the inner message; a null inner throws NullReferenceException.
+		/// </summary>
+		public WrappedException(Exception inner) : this(inner.Message, inner) { }
+		public WrappedException(string message, Exception inner) : base(message, inner) { }
+	}
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+
+namespace Rebex.Common
+{
+	class WrappedException : Exception
+	{
+        /// <summary>
+        /// Reuses the inner message; a null inner throws NullReferenceException here.
+        /// </summary>
+        public WrappedException(Exception inner)
+            : this(inner.Message, inner)
+        {
+        }
+
+        public WrappedException(string message, Exception inner)
+            : base(message, inner)
+        {
+        }
+	}
+}

@@ -1,0 +1,18 @@
+using System;
+
+namespace Rebex.Common
+{
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the cause's message; a null inner throws NullReferenceException.
+		/// </summary>
+		public WrappedException(Exception inner) : this(inner.Message, inner)
+		{
+		}
+		
+		public WrappedException(string message, Exception inner) : base(message, inner)
+		{
+		}
+	}
+}

@@ -1,0 +1,29 @@
+namespace Rebex.IO
+{
+	/// <summary>
+	/// The values equal the Win32 system error codes of the same names, so they must stay
+	/// unchanged.
+	/// </summary>
+	internal enum Errors
+	{
+		ERROR_FILE_NOT_FOUND = 2,
+		ERROR_PATH_NOT_FOUND = 3,
+		ERROR_ACCESS_DENIED = 5,
+		ERROR_INVALID_HANDLE = 6,
+		ERROR_NO_MORE_FILES = 18,
+		ERROR_SEEK = 25,
+		ERROR_WRITE_FAULT = 29,
+		ERROR_READ_FAULT = 30,
+		ERROR_SHARING_VIOLATION = 32,
+		ERROR_HANDLE_DISK_FULL = 39,
+		ERROR_FILE_EXISTS = 80,
+		ERROR_INVALID_PARAMETER = 87,
+		ERROR_OPEN_FAILED = 110,
+		ERROR_DISK_FULL = 112,
+		ERROR_INVALID_NAME = 123,
+		ERROR_DIR_NOT_EMPTY = 145,
+		ERROR_ALREADY_EXISTS = 183,
+		ERROR_FILENAME_EXCED_RANGE = 206,
+		ERROR_DIRECTORY = 267,
+	}
+}

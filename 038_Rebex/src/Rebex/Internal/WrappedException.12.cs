@@ -1,0 +1,18 @@
+using System;
+
+namespace Rebex.Internal
+{
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the inner error's message; a null innerException throws here.
+		/// </summary>
+		public WrappedException(Exception innerException) : this(innerException.Message, innerException)
+		{
+		}
+
+		public WrappedException(string message, Exception innerException) : base(message, innerException)
+		{
+		}
+	}
+}

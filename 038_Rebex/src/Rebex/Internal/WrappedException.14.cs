@@ -1,0 +1,20 @@
+using System;
+
+namespace Rebex.Internal
+{
+    internal class WrappedException : Exception
+    {
+        /// <summary>
+        /// Reuses the cause's message, so a null inner throws NullReferenceException.
+        /// </summary>
+        public WrappedException(Exception inner)
+            : this(inner.Message, inner)
+        {
+        }
+
+        public WrappedException(string message, Exception inner)
+            : base(message, inner)
+        {
+        }
+    }
+}

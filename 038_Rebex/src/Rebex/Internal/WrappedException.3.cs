@@ -1,0 +1,15 @@
+using System;
+
+#pragma warning disable
+
+namespace Rebex.Internal
+{
+	internal class WrappedException : Exception
+	{
+		/// <summary>
+		/// Reuses the inner message; a null inner exception throws NullReferenceException.
+		/// </summary>
+		public WrappedException(Exception innerException) : this(innerException.Message, innerException) { }
+		public WrappedException(string message, Exception innerException) : base(message, innerException) { }
+	}
+}

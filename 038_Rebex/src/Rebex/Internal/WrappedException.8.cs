@@ -1,0 +1,11 @@
+namespace Rebex.Internal {
+    internal class WrappedException : System.Exception {
+        /// <summary>
+        /// Copies the inner message; a null inner throws NullReferenceException here.
+        /// </summary>
+        public WrappedException(System.Exception inner) : this(inner.Message, inner) {
+        }
+        public WrappedException(string message, System.Exception inner) : base(message, inner) {
+        }
+    }
+}

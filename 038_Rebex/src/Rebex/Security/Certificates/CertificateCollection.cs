@@ -1,0 +1,45 @@
+using przdo;
+
+namespace Rebex.Security.Certificates
+{
+	/// <summary>
+	/// Certificate list that can create empty entries on demand, presumably for the deserialiser.
+	/// </summary>
+	public class CertificateCollection : uoenu<vvfjp>, xhzls
+	{
+		public CertificateCollection() : base(ydwri.pundl)
+		{
+		}
+
+		internal CertificateCollection(bool option) : base((ydwri)(option ? 17 : 16))
+		{
+		}
+
+		xhzls xhzls.rledk(ydwri kind, bool flag, int level)
+		{
+			vvfjp certificate = new vvfjp();
+			base.chbin.Add(certificate);
+			return certificate;
+		}
+
+		/// <summary>
+		/// Compares by the byte value from cdrgx, not by reference; null is never contained.
+		/// </summary>
+		internal bool Contains(vvfjp certificate)
+		{
+			if (certificate == null)
+			{
+				return false;
+			}
+			byte[] array = certificate.cdrgx();
+			for (int i = 0; i < base.Count; i++)
+			{
+				if (henaf.ydvld(array, base[i].cdrgx()))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+	}
+}

@@ -1,0 +1,49 @@
+using przdo;
+
+namespace Rebex.Security.Certificates
+{
+	/// <summary>
+	/// Options and server name passed to a custom engine's Validate. By default there are no
+	/// options and no server name.
+	/// </summary>
+	public class ChainValidationParameters
+	{
+		private hkqkm options;
+
+		private string serverName;
+
+		public hkqkm Options
+		{
+			get
+			{
+				return this.options;
+			}
+			set
+			{
+				this.options = value;
+			}
+		}
+
+		public string ServerName
+		{
+			get
+			{
+				return this.serverName;
+			}
+			set
+			{
+				this.serverName = value;
+			}
+		}
+
+		internal ChainValidationParameters(hkqkm options, string serverName)
+		{
+			this.Options = options;
+			this.ServerName = serverName;
+		}
+
+		public ChainValidationParameters() : this(hkqkm.fxsut, null)
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace Rebex {    
+    class WrappedException : Exception {
+        /// <summary>
+        /// Reuses inner's message; a null inner throws NullReferenceException here.
+        /// </summary>
+        public WrappedException(Exception inner) : this(inner.Message, inner) {}
+
+        public WrappedException(string message, Exception inner) : base(message, inner) {}
+    }
+}

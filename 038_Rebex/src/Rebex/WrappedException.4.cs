@@ -1,0 +1,12 @@
+using System;
+
+namespace Rebex {
+   internal class WrappedException : Exception {
+      /// <summary>
+      /// Reuses the inner message, so a null innerException throws here.
+      /// </summary>
+      public WrappedException(Exception innerException) : this(innerException.Message, innerException) {}
+
+      public WrappedException(string message, Exception innerException) : base(message, innerException) {}
+   }
+}

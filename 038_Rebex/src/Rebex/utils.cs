@@ -1,0 +1,10 @@
+using System.Security.Cryptography.X509Certificates;
+
+namespace Rebex
+{
+	/// <summary>
+	/// Arguments are passed in the same order as the type parameters T1 to T5; the result type
+	/// comes last.
+	/// </summary>
+	internal delegate TResult Function<T1,T2,T3,T4,T5,TResult>(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5);
+}

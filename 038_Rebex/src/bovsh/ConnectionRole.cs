@@ -1,0 +1,9 @@
+namespace bovsh
+{
+	internal enum ConnectionRole
+	{
+		Role0,
+		Role1,
+		Role2
+	}
+}

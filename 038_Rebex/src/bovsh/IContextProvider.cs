@@ -1,0 +1,7 @@
+namespace bovsh
+{
+	internal interface IContextProvider
+	{
+		dvetr Context { get; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace bovsh
+{
+	internal enum MatchResult
+	{
+		Result0,
+		Result1,
+		Result2
+	}
+}

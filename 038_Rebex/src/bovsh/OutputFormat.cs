@@ -1,0 +1,8 @@
+namespace bovsh
+{
+	public enum OutputFormat
+	{
+		Format0,
+		Format1
+	}
+}

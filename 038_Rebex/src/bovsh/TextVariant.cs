@@ -1,0 +1,8 @@
+namespace bovsh
+{
+	public enum TextVariant
+	{
+		Variant0,
+		Variant1
+	}
+}

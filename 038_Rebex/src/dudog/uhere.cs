@@ -1,0 +1,11 @@
+namespace dudog {
+
+	/// <summary>
+	/// Exposes a single read-only flag.
+	/// </summary>
+	internal interface uhere {
+
+        bool litba { get; }
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace egurq;
+
+public enum akdad
+{
+	kowhy,
+	jutyf,
+	deivc
+}

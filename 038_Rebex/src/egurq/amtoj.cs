@@ -1,0 +1,9 @@
+using System;
+using System.Threading.Tasks;
+
+namespace egurq;
+
+internal interface amtoj : khlvh, IDisposable, IAsyncDisposable
+{
+	Task<int> mysaz(ArraySegment<byte> buffer);
+}

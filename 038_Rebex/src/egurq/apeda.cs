@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum apeda
+{
+	iohyy,
+	bjnrk,
+	ihnvd
+}

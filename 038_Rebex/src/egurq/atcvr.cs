@@ -1,0 +1,7 @@
+namespace egurq;
+
+internal enum atcvr
+{
+	iqyty,
+	parcr
+}

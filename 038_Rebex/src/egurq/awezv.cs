@@ -1,0 +1,6 @@
+namespace egurq;
+
+internal interface awezv
+{
+	byte[] hgnga();
+}

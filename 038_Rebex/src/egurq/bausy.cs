@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum bausy
+{
+	zewld,
+	rssdz,
+	dolti
+}

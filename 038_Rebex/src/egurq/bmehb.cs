@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum bmehb
+{
+	jsyil,
+	pioqz,
+	povdt
+}

@@ -1,0 +1,6 @@
+namespace egurq;
+
+internal interface cnojo
+{
+	byte[] bnfaw(byte[] data);
+}

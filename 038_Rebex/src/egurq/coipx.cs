@@ -1,0 +1,8 @@
+namespace egurq;
+
+public enum coipx
+{
+	pcjxa = 1,
+	qnijy,
+	bxhmw
+}

@@ -1,0 +1,7 @@
+namespace egurq;
+
+public enum dhlhi
+{
+	dleui = 0,
+	owdgx = 1
+}

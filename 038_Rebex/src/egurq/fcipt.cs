@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum fcipt
+{
+	ltrqd,
+	jzwys,
+	phtlc
+}

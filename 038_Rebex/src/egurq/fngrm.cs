@@ -1,0 +1,6 @@
+namespace egurq;
+
+internal interface fngrm
+{
+	afjbz vmfhr { get; }
+}

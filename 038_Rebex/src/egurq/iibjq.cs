@@ -1,0 +1,6 @@
+namespace egurq;
+
+internal interface iibjq
+{
+	etnny voemq(byte[] data);
+}

@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal interface iqtrf
+{
+	byte[] ceocc(jvhfc key);
+
+	jvhfc segrj(byte[] data);
+}

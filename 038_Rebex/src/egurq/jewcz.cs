@@ -1,0 +1,7 @@
+namespace egurq;
+
+internal enum jewcz
+{
+	wozhp,
+	smlor
+}

@@ -1,0 +1,7 @@
+namespace egurq;
+
+public enum jewwp
+{
+	vabss = 0,
+	qplsk = 1
+}

@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal struct jkodh
+{
+	public string lnirg;
+
+	public bool jjfwf;
+}

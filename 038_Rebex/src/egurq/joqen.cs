@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum joqen : byte
+{
+	itnez,
+	kqlpq,
+	lvpii
+}

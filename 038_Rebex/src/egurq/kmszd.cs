@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum kmszd
+{
+	unbri,
+	vzjxf,
+	brduo
+}

@@ -1,0 +1,6 @@
+namespace egurq;
+
+internal interface llami
+{
+	TInterface rcbkd<TInterface>() where TInterface : class;
+}

@@ -1,0 +1,8 @@
+namespace egurq;
+
+public enum mjdsg
+{
+	zwfhk = 1,
+	gvobd,
+	xvdpe
+}

@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum nlogx
+{
+	qwfjr = 1,
+	emazx,
+	imglb
+}

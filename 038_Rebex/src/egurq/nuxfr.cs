@@ -1,0 +1,8 @@
+namespace egurq;
+
+public enum nuxfr
+{
+	oarjb = 1,
+	wpmyd,
+	kbymv
+}

@@ -1,0 +1,6 @@
+namespace egurq;
+
+public interface oaqyl
+{
+	wfsmc ywwmd(giqku request, rfjsf options);
+}

@@ -1,0 +1,7 @@
+namespace egurq;
+
+public enum ojnhu
+{
+	korge,
+	jctuc
+}

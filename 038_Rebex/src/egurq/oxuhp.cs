@@ -1,0 +1,7 @@
+namespace egurq;
+
+public enum oxuhp
+{
+	vgvfk = 1,
+	peqki
+}

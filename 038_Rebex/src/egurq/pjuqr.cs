@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum pjuqr : byte
+{
+	pfszs,
+	repbq,
+	qyeoh
+}

@@ -1,0 +1,8 @@
+namespace egurq;
+
+public enum ptfwf
+{
+	srowz,
+	hhtgc,
+	hbdor
+}

@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal interface qvuyr
+{
+	ywlhh oujcr { get; }
+
+	byte[] jrfuj(byte[] data);
+}

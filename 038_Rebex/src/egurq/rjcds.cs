@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum rjcds
+{
+	gmdkb = 0,
+	bafls = 1,
+	yhefr = 2
+}

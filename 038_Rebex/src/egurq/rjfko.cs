@@ -1,0 +1,6 @@
+namespace egurq;
+
+internal interface rjfko
+{
+	void aktrm(chlko key);
+}

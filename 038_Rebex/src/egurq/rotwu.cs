@@ -1,0 +1,11 @@
+namespace egurq;
+
+public enum rotwu
+{
+	pctkz,
+	iwrqd,
+	vrbwu,
+	najgd,
+	lgrnr,
+	sdcky
+}

@@ -1,0 +1,7 @@
+namespace egurq;
+
+public enum sjuvs
+{
+	rgrmh = 0,
+	zdzhw = 1
+}

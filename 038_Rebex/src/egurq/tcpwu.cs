@@ -1,0 +1,6 @@
+namespace egurq;
+
+public interface tcpwu
+{
+	zxbmo ksimn { get; }
+}

@@ -1,0 +1,8 @@
+namespace egurq;
+
+internal enum tcqqi
+{
+	pbrde,
+	dflcn,
+	xuhyy
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Net.Sockets;
+
+namespace fenronix
+{
+	/// <summary>
+	/// Items go in through Add or AddAsync and come out through TakeAsync. The queue must be
+	/// disposed.
+	/// </summary>
+	internal interface IAsyncQueue<T0> : IDisposable
+	{
+		void Add(T0 p0);
+
+		exdps AddAsync(T0 p0);
+
+		taqgv<T0> TakeAsync(exyyp p0);
+
+		T0[] ToArray();
+	}
+}

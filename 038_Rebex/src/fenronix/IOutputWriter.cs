@@ -1,0 +1,18 @@
+namespace fenronix
+{
+	internal interface IOutputWriter
+	{
+		/// <summary>
+		/// Open and CreateChild take the same three arguments.
+		/// </summary>
+		void Open(eprog p0, bool p1, int p2);
+
+		IOutputWriter CreateChild(eprog p0, bool p1, int p2);
+
+		void Write(byte[] p0, int p1, int p2);
+
+		void Flush();
+
+		void Attach(bniog p0);
+	}
+}

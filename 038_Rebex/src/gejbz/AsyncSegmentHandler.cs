@@ -1,0 +1,10 @@
+using System;
+using System.Threading.Tasks;
+
+namespace gejbz
+{
+    /// <summary>
+    /// Async counterpart of SegmentHandler.
+    /// </summary>
+    internal delegate Task<int> AsyncSegmentHandler<T>(ArraySegment<T> segment);
+}

@@ -1,0 +1,10 @@
+namespace gejbz
+{
+    /// <summary>
+    /// Returns a byte array.
+    /// </summary>
+    internal interface IByteArraySource
+    {
+        byte[] GetBytes();
+    }
+}

@@ -1,0 +1,10 @@
+namespace gejbz
+{
+    /// <summary>
+    /// Exposes a read-only collection of properties.
+    /// </summary>
+    internal interface IHasProperties
+    {
+        IReadOnlyPropertyCollection Properties { get; }
+    }
+}

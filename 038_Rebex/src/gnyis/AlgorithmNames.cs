@@ -1,0 +1,82 @@
+namespace gnyis;
+internal static class AlgorithmNames
+{
+    /// <summary>
+    /// Prefix constants let callers classify a name by StartsWith; every ECDSA name below begins
+    /// with this prefix.
+    /// </summary>
+    public const string EcdsaPrefix = "ecdsa-";
+    public const string EcdsaNistP256 = "ecdsa-sha2-nistp256";
+    public const string EcdsaNistP384 = "ecdsa-sha2-nistp384";
+    public const string EcdsaNistP521 = "ecdsa-sha2-nistp521";
+    public const string EcdsaBrainpoolP256R1 = "ecdsa-sha2-brainpoolp256r1";
+    public const string EcdsaBrainpoolP384R1 = "ecdsa-sha2-brainpoolp384r1";
+    public const string EcdsaBrainpoolP512R1 = "ecdsa-sha2-brainpoolp512r1";
+    public const string EcdsaSecp256K1 = "ecdsa-sha2-secp256k1";
+    /// <summary>
+    /// Same curve as EcdsaSecp256K1, named by its object identifier instead of the curve name, so
+    /// both spellings must be accepted.
+    /// </summary>
+    public const string EcdsaSecp256K1Oid = "ecdsa-sha2-1.3.132.0.10";
+    public const string EcdsaCurve25519 = "ecdsa-sha2-curve25519";
+    /// <summary>
+    /// Every ECDH name below begins with this prefix, so a prefix test separates key exchange from
+    /// ECDSA signature names.
+    /// </summary>
+    public const string EcdhPrefix = "ecdh-";
+    public const string EcdhNistP256 = "ecdh-sha2-nistp256";
+    public const string EcdhNistP384 = "ecdh-sha2-nistp384";
+    public const string EcdhNistP521 = "ecdh-sha2-nistp521";
+    public const string EcdhBrainpoolP256R1 = "ecdh-sha2-brainpoolp256r1";
+    public const string EcdhBrainpoolP384R1 = "ecdh-sha2-brainpoolp384r1";
+    public const string EcdhBrainpoolP512R1 = "ecdh-sha2-brainpoolp512r1";
+    public const string EcdhSecp256K1 = "ecdh-sha2-secp256k1";
+    /// <summary>
+    /// Identifier-based spelling of EcdhSecp256K1; keep both forms in sync when adding curves.
+    /// </summary>
+    public const string EcdhSecp256K1Oid = "ecdh-sha2-1.3.132.0.10";
+    public const string EcdhCurve25519 = "ecdh-sha2-curve25519";
+    public const string SshEd25519 = "ssh-ed25519";
+    public const string Curve25519Sha256 = "curve25519-sha256";
+    public const string MlKem = "mlkem";
+    public const string MlKem512 = "mlkem512";
+    public const string MlKem768 = "mlkem768";
+    public const string MlKem1024 = "mlkem1024";
+    public const string MlDsa = "mldsa";
+    public const string MlDsa44 = "mldsa44";
+    public const string MlDsa65 = "mldsa65";
+    public const string MlDsa87 = "mldsa87";
+    /// <summary>
+    /// Composite names use upper case, unlike the other names; string comparisons must account for
+    /// the case.
+    /// </summary>
+    public const string MlDsa44Ed25519 = "MLDSA44-Ed25519-SHA512";
+    public const string MlDsa87EcdsaP384 = "MLDSA87-ECDSA-P384-SHA512";
+    public const string SshMlDsa44 = "ssh-mldsa-44";
+    public const string SshMlDsa65 = "ssh-mldsa-65";
+    public const string SshMlDsa87 = "ssh-mldsa-87";
+    /// <summary>
+    /// Composite SSH names differ from the composite names above, so mapping between them needs an
+    /// explicit table.
+    /// </summary>
+    public const string SshMlDsa44Ed25519 = "ssh-mldsa44-ed25519";
+    public const string SshMlDsa87P384 = "ssh-mldsa87-p384";
+    public const string SshDss = "ssh-dss";
+    public const string SshRsa = "ssh-rsa";
+    public const string Ed25519Sha512 = "ed25519-sha512";
+    public const string Rsa = "rsa";
+    public const string Dsa = "dsa";
+    public const string Dh = "dh";
+    public const string Md5 = "md5";
+    public const string Sha1 = "sha1";
+    public const string Sha2 = "sha2";
+    public const string Sha256 = "sha256";
+    public const string Sha384 = "sha384";
+    public const string Sha512 = "sha512";
+    /// <summary>
+    /// Joins name parts, e.g. EcdsaPrefix trimmed plus Sha2 gives "ecdsa-sha2".
+    /// </summary>
+    public const string Separator = "-";
+    public const string X509SignDss = "x509v3-sign-dss";
+    public const string X509SignRsa = "x509v3-sign-rsa";
+}

@@ -1,0 +1,8 @@
+namespace huxpi;
+/// <summary>
+/// Read-only activity flag.
+/// </summary>
+internal interface IActiveState
+{
+bool IsActive { get; }
+}

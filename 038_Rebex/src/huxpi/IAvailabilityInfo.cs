@@ -1,0 +1,5 @@
+namespace huxpi;
+internal interface IAvailabilityInfo : ckwac
+{
+bool IsAvailable { get; }
+}

@@ -1,0 +1,5 @@
+namespace huxpi;
+internal interface IItemHandler
+{
+void Handle(aoybw item);
+}

@@ -1,0 +1,5 @@
+namespace huxpi;
+/// <summary>
+/// Five-argument form of Function.
+/// </summary>
+internal delegate TResult Function<T1, T2, T3, T4, T5, TResult>(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5);

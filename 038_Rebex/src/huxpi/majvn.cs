@@ -1,0 +1,7 @@
+namespace huxpi
+{
+    /// <summary>
+    /// Five-argument action delegate with no return value.
+    /// </summary>
+    internal delegate void majvn<T0, T1, T2, T3, T4>(T0 arg1, T1 arg2, T2 arg3, T3 arg4, T4 arg5);
+}

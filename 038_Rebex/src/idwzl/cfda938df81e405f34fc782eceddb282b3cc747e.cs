@@ -1,0 +1,15 @@
+namespace idwzl {
+internal interface mwmwl {
+	bool lhaqz { get; }
+
+	/// <summary>
+	/// Asynchronous read into buffer[offset..offset+count]; the int result is the number of bytes
+	/// read.
+	/// </summary>
+	uybxl<int> narmr(byte[] buffer, int offset, int count, hyohg cancellationToken);
+}
+
+internal interface dfofa {
+	uasit fjvuz();
+}
+}

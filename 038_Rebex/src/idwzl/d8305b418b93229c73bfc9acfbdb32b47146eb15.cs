@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using Rebex;
+
+namespace idwzl {
+/// <summary>
+/// Level gives the current threshold; the pgxsy overload also logs buffer[offset..offset+length].
+/// </summary>
+internal interface cjbnu
+{
+    LogLevel Level { get; }
+    void tbmai(LogLevel level, string area, string message);
+    void pgxsy(LogLevel level, string area, string message, byte[] buffer, int offset, int length);
+}
+
+/// <summary>
+/// Each call receives the jizbl source; the paired bool and void members report either a value or
+/// exceptions.
+/// </summary>
+internal interface gwoun<T0>
+{
+    bool tmiwu(T0 value, jizbl<T0> source);
+    void hgeia(T0 value, jizbl<T0> source);
+    bool ogyyo(IEnumerable<Exception> exceptions, jizbl<T0> source);
+    bool ajjaf(Exception exception, jizbl<T0> source);
+    void jbrju(IEnumerable<Exception> exceptions, jizbl<T0> source);
+    void dgthj(Exception exception, jizbl<T0> source);
+    bool lirnr(jizbl<T0> source);
+    void wksxb(jizbl<T0> source);
+}
+}

@@ -1,0 +1,62 @@
+using System;
+
+namespace idwzl
+{
+    /// <summary>
+    /// Обобщеные методы расширения для задач
+    /// </summary>
+    /// <exclude/>
+    internal static class dszva
+    {
+        /// <summary>
+        /// Утилитарный метод
+        /// Устраняет необходимость явной проверки на уже настроенные свойства в обработчике:
+        /// <code>if (!tcs.IsCompleted) SetResult/*or SetException or SetCanceled*/(...);</code>
+        /// </summary>
+        public static void wkngt<TR, TRR>(this clydx<TR> source, uybxl<TRR> sourceTask) where TRR : TR
+        {
+            if (source == null) throw new ArgumentNullException("source");
+            if (sourceTask == null) throw new ArgumentNullException("sourceTask");
+            // Only a finished task can be copied from; a pending one is rejected rather than
+            // waited on.
+            if (!sourceTask.IsCompleted) throw new ArgumentException("sourceTask");
+
+            // Fault or cancellation is checked first, so mqviu is read only from a task that
+            // completed successfully.
+            if (source.TryPropagateFailure(sourceTask)) return;
+
+            source.nitcy(sourceTask.mqviu);
+        }
+
+        /// <summary>
+        /// Утилитарный метод
+        /// Устраняет необходимость явной проверки на уже настроенные свойства в обработчике:
+        /// <code>if (!tcs.IsCompleted) SetResult/*or SetException or SetCanceled*/(...);</code>
+        /// </summary>
+        public static void wwnfl<TR>(this clydx<TR> source, uasit sourceTask)
+        {
+            if (source == null) throw new ArgumentNullException("source");
+            if (sourceTask == null) throw new ArgumentNullException("sourceTask");
+            if (!sourceTask.IsCompleted) throw new ArgumentException("sourceTask");
+
+            if (source.TryPropagateFailure(sourceTask)) return;
+
+            // Only completion is copied from a task without a result, so the value is default(TR).
+            source.nitcy(default(TR));
+        }
+
+        /// <summary>
+        /// Переносит в источник исключения или отмену завершённой задачи.
+        /// Возвращает true, если что-либо было перенесено.
+        /// </summary>
+        private static bool TryPropagateFailure<TR>(this clydx<TR> source, uasit sourceTask)
+        {
+            // A fault takes precedence over cancellation, and all its inner exceptions are passed
+            // on.
+            if (sourceTask.tbmrl)   {source.dzxha(sourceTask.pfwxy.rgdqo);  return true;}
+            if (sourceTask.ancjw)   {source.cunss();                        return true;}
+
+            return false;
+        }
+    }
+}

@@ -1,0 +1,641 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Security;
+using System.Runtime.CompilerServices;
+
+namespace idwzl
+{
+
+#pragma warning disable 1591
+    [DebuggerStepThrough]
+    static class ogjhp
+    {
+
+        public static readonly Func<uasit> wdidp = GetCompletedTask;
+        public static readonly Action gmpzh = DoNothing;
+        public static readonly Func<bool> ihjdl = ReturnFalse;
+
+        public static Func<T> wjxvl<T>(this Func<T> originalFunction)
+        {
+            if (originalFunction == null)
+                throw new ArgumentNullException("originalFunction");
+
+            // The flag is kept apart from the value so that a cached default or null result still
+            // counts as computed. The closure has no lock, so concurrent first calls may each run
+            // originalFunction.
+            bool hasValue = false;
+            T value = default(T);
+            return () =>
+            {
+                if (hasValue)
+                    return value;
+
+                // If originalFunction throws, hasValue stays false and the next call retries.
+                T result = originalFunction();
+                value = result;
+                hasValue = true;
+                return result;
+            };
+        }
+
+        public static Func<TA1, TR> dwrfo<TR, TA1>(this Func<TA1, TR> func)
+        {
+            // Each call to dwrfo creates a separate cache, so only calls through the same returned
+            // delegate share results.
+            var cache = new sdspc<TA1, TR>();
+            return arg =>
+            {
+                TR result;
+                if (cache.TryGetValue(arg, out result))
+                    return result;
+
+                TR computed = func(arg);
+                // The value returned by scfsa is what gets returned, not necessarily the value
+                // computed here, so callers share one stored result per argument.
+                result = cache.scfsa(arg, computed);
+                return result;
+            };
+        }
+
+        public static Func<TR> ecwrc<TR>(this Func<TR> firstFunc, IEnumerable<Func<TR>> otherFuncs) where TR : class
+        {
+            if (firstFunc == null)
+                throw new ArgumentNullException("firstFunc");
+            if (otherFuncs == null)
+                throw new ArgumentNullException("otherFuncs");
+
+            return () =>
+            {
+                TR result = firstFunc();
+                if (result == null)
+                    result = GetFirstNonNull(otherFuncs.ToArray());
+                return result;
+            };
+        }
+
+        public static Func<TR> zihzd<TR>(this Func<TR> firstFunc, params Func<TR>[] otherFuncs) where TR : class
+        {
+            if (firstFunc == null)
+                throw new ArgumentNullException("firstFunc");
+            if (otherFuncs == null)
+                throw new ArgumentNullException("otherFuncs");
+
+            // The length check is done once, when the delegate is built. Changes made later to the
+            // array's length are not possible, but its elements are read on each call.
+            bool hasOtherFuncs = otherFuncs.Length > 0;
+            return () =>
+            {
+                TR result = firstFunc();
+                if (result == null)
+                {
+                    if (!hasOtherFuncs)
+                        return default(TR);
+                    // otherFuncs[0] becomes the first function and the remaining ones become the
+                    // lazy fallbacks, so evaluation goes strictly left to right and stops at the
+                    // first non-null result.
+                    result = otherFuncs[0].ecwrc(otherFuncs.Skip(1))();
+                }
+                return result;
+            };
+        }
+
+        public static Func<TA1, TR> gfeij<TA1, TR>(this Func<TA1, TR> firstFunc, params Func<TA1, TR>[] otherFuncs) where TR : class
+        {
+            if (firstFunc == null)
+                throw new ArgumentNullException("firstFunc");
+            if (otherFuncs == null)
+                throw new ArgumentNullException("otherFuncs");
+
+            // The argument is bound to each function only when the delegate is called, and Select
+            // is lazy, so later functions run only if all earlier ones returned null.
+            return arg => firstFunc.ehzts(arg).ecwrc(otherFuncs.Select(func => func.ehzts(arg)))();
+        }
+
+        public static Func<TR> ehzts<TA1, TR>(this Func<TA1, TR> originalFunc, TA1 arg)
+        {
+            if (originalFunc == null)
+                throw new ArgumentNullException("originalFunc");
+
+            return () => originalFunc(arg);
+        }
+
+        public static Func<bcxzt> hhvew(this Action action)
+        {
+            if (action == null)
+                throw new ArgumentNullException("action");
+
+            return () =>
+            {
+                action();
+                return bcxzt.wleup;
+            };
+        }
+
+        public static Func<TA, bcxzt> avyiu<TA>(this Action<TA> action)
+        {
+            if (action == null)
+                throw new ArgumentNullException("action");
+
+            return arg =>
+            {
+                action(arg);
+                return bcxzt.wleup;
+            };
+        }
+
+        public static Func<TA, TC> omnsh<TA, TB, TC>(this Func<TA, TB> firstFunc, Func<TB, TC> secondFunc)
+        {
+            if (firstFunc == null)
+                throw new ArgumentNullException("firstFunc");
+            if (secondFunc == null)
+                throw new ArgumentNullException("secondFunc");
+
+            return arg => secondFunc(firstFunc(arg));
+        }
+
+        public static TR sclrp<TA1, TR>(this Func<TA1, TR> func, TA1 arg)
+        {
+            if (func == null)
+                throw new ArgumentNullException("func");
+
+            return func(arg);
+        }
+
+        public static Func<TA2, TR> wgdhn<TA1, TA2, TR>(this Func<TA1, TA2, TR> func, TA1 arg1)
+        {
+            if (func == null)
+                throw new ArgumentNullException("func");
+
+            return arg2 => func(arg1, arg2);
+        }
+
+        public static Func<TA2, TA3, TR> qylam<TA1, TA2, TA3, TR>(this Func<TA1, TA2, TA3, TR> func, TA1 arg1)
+        {
+            if (func == null)
+                throw new ArgumentNullException("func");
+
+            return (arg2, arg3) => func(arg1, arg2, arg3);
+        }
+
+        public static Func<TA2, TA3, TA4, TR> mdtlr<TA1, TA2, TA3, TA4, TR>(this Func<TA1, TA2, TA3, TA4, TR> func, TA1 arg1)
+        {
+            if (func == null)
+                throw new ArgumentNullException("func");
+
+            return (arg2, arg3, arg4) => func(arg1, arg2, arg3, arg4);
+        }
+
+        public static Func<TA2, TA3, TA4, TA5, TR> nyhzy<TA1, TA2, TA3, TA4, TA5, TR>(this iehor<TA1, TA2, TA3, TA4, TA5, TR> func, TA1 arg1)
+        {
+            if (func == null)
+                throw new ArgumentNullException("func");
+
+            return (arg2, arg3, arg4, arg5) => func(arg1, arg2, arg3, arg4, arg5);
+        }
+
+        public static Func<bool> fmqvi(this Func<bool> originalCondition, Func<bool> nextCondition)
+        {
+            if (originalCondition == null)
+                throw new ArgumentNullException("originalCondition");
+            if (nextCondition == null)
+                throw new ArgumentNullException("nextCondition");
+
+            // The && operator short-circuits, so nextCondition is not called when
+            // originalCondition returns false.
+            return () => originalCondition() && nextCondition();
+        }
+
+        public static Func<TA1, bool> hhcwn<TA1>(this Func<TA1, bool> originalCondition, Func<TA1, bool> nextCondition)
+        {
+            if (originalCondition == null)
+                throw new ArgumentNullException("originalCondition");
+            if (nextCondition == null)
+                throw new ArgumentNullException("nextCondition");
+
+            return arg => originalCondition(arg) && nextCondition(arg);
+        }
+
+        public static Func<bool> hfvif(this Func<bool> originalCondition, Func<bool> nextCondition)
+        {
+            if (originalCondition == null)
+                throw new ArgumentNullException("originalCondition");
+            if (nextCondition == null)
+                throw new ArgumentNullException("nextCondition");
+
+            // The || operator short-circuits, so nextCondition is not called once
+            // originalCondition returns true.
+            return () => originalCondition() || nextCondition();
+        }
+
+        /// <summary>
+        /// The returned delegate runs originalFunction synchronously on each call and wraps its
+        /// result or exception in an already-finished task, so nothing throws directly to the
+        /// caller.
+        /// </summary>
+        public static Func<uybxl<T>> zqtdy<T>(this Func<T> originalFunction)
+        {
+            if (originalFunction == null)
+                throw new ArgumentNullException("originalFunction");
+
+            return () =>
+            {
+                var completionSource = new jizbl<T>();
+                try
+                {
+                    T result = originalFunction();
+                    completionSource.wuccu(result);
+                }
+                catch (Exception ex)
+                {
+                    completionSource.pzovk(ex);
+                }
+                return completionSource.cuyyz;
+            };
+        }
+
+        /// <summary>
+        /// Any exception, including one thrown by the fallback's own caller chain inside
+        /// originalFunc, is routed to exceptionalFunc, and an exception thrown by exceptionalFunc
+        /// itself propagates.
+        /// </summary>
+        public static TR aiwcu<TR>(this Func<TR> originalFunc, Func<Exception, TR> exceptionalFunc)
+        {
+            if (originalFunc == null)
+                throw new ArgumentNullException("originalFunc");
+            if (exceptionalFunc == null)
+                throw new ArgumentNullException("exceptionalFunc");
+
+            try
+            {
+                return originalFunc();
+            }
+            catch (Exception ex)
+            {
+                return exceptionalFunc(ex);
+            }
+        }
+
+        /// <summary>
+        /// On any exception this returns default(TR), which is null for reference types and zero or
+        /// false for value types, so a failure cannot be told apart from a real default result.
+        /// </summary>
+        public static TR cgczv<TR>(this Func<TR> originalFunc)
+        {
+            return originalFunc.aiwcu(ReturnDefaultOnFailure<TR>);
+        }
+
+        public static void hwwwv(this Action action)
+        {
+            if (action == null)
+                throw new ArgumentNullException("action");
+
+            // The action is wrapped so it has a return value and can reuse the swallowing path;
+            // every exception from the action is discarded.
+            action.hhvew().cgczv();
+        }
+
+        public static Func<TR> vkjyz<TR>(this Func<TR> originalFunc, Func<Exception, TR> exceptionalFunc)
+        {
+            if (originalFunc == null)
+                throw new ArgumentNullException("originalFunc");
+            if (exceptionalFunc == null)
+                throw new ArgumentNullException("exceptionalFunc");
+
+            return () => originalFunc.aiwcu(exceptionalFunc);
+        }
+
+        public static Func<bcxzt> aiods<TR>(this Func<bcxzt> originalFunc, Func<Exception, bcxzt> exceptionalFunc)
+        {
+            if (originalFunc == null)
+                throw new ArgumentNullException("originalFunc");
+            if (exceptionalFunc == null)
+                throw new ArgumentNullException("exceptionalFunc");
+
+            return () => originalFunc.aiwcu(exceptionalFunc);
+        }
+
+        public static Func<bcxzt> fvzes<TR>(this Action originalAction, Action<Exception> exceptionalAction)
+        {
+            if (originalAction == null)
+                throw new ArgumentNullException("originalAction");
+            if (exceptionalAction == null)
+                throw new ArgumentNullException("exceptionalAction");
+
+            // The action's exception is passed to exceptionalAction, and both paths return the
+            // same unit value.
+            return () => originalAction.hhvew().aiwcu(exceptionalAction.avyiu());
+        }
+
+        public static uasit pupon(this Func<uasit> originalFunc, Func<Exception, uasit> exceptionalFunc)
+        {
+            if (originalFunc == null)
+                throw new ArgumentNullException("originalFunc");
+            if (exceptionalFunc == null)
+                throw new ArgumentNullException("exceptionalFunc");
+
+            // Argument checks run in this non-async wrapper so null arguments throw right away
+            // instead of being stored in the returned task.
+            return ExecuteWithFallbackAsync(originalFunc, exceptionalFunc);
+        }
+
+        public static uybxl<TR> aiqkc<TR>(this Func<uybxl<TR>> originalFunc, Func<Exception, uybxl<TR>> exceptionalFunc)
+        {
+            if (originalFunc == null)
+                throw new ArgumentNullException("originalFunc");
+            if (exceptionalFunc == null)
+                throw new ArgumentNullException("exceptionalFunc");
+
+            return ExecuteWithResultFallbackAsync(originalFunc, exceptionalFunc);
+        }
+
+        public static uybxl<TR> izkqi<TR>(this Func<uybxl<TR>> originalFunc)
+        {
+            // A failed task turns into a finished task holding default(TR).
+            return originalFunc.aiqkc(ReturnDefaultTaskOnFailure<TR>);
+        }
+
+        public static async uasit thzsc<TA>(this Func<TA, uasit> originalFunc, TA arg, Func<Exception, uasit> exceptionalFunc)
+        {
+            if (originalFunc == null)
+                throw new ArgumentNullException("originalFunc");
+            if (exceptionalFunc == null)
+                throw new ArgumentNullException("exceptionalFunc");
+
+            Exception exception = null;
+            try
+            {
+                // Both a synchronous throw from originalFunc and a fault of the task it returns
+                // land in the same catch.
+                await cibgh.qxheh(originalFunc(arg), false);
+                return;
+            }
+            catch (Exception ex)
+            {
+                exception = ex;
+            }
+
+            // The fallback runs outside the catch block because await is not allowed inside a
+            // catch clause in older C# versions.
+            await cibgh.qxheh(exceptionalFunc(exception), false);
+        }
+
+        public static async uasit rfrjx<TA1, TA2>(this Func<TA1, TA2, uasit> originalFunc, TA1 arg1, TA2 arg2, Func<Exception, uasit> exceptionalFunc)
+        {
+            if (originalFunc == null)
+                throw new ArgumentNullException("originalFunc");
+            if (exceptionalFunc == null)
+                throw new ArgumentNullException("exceptionalFunc");
+
+            Exception exception = null;
+            try
+            {
+                await cibgh.qxheh(originalFunc(arg1, arg2), false);
+                return;
+            }
+            catch (Exception ex)
+            {
+                exception = ex;
+            }
+
+            await cibgh.qxheh(exceptionalFunc(exception), false);
+        }
+
+        public static uasit zcatt<TA>(this Func<TA, uasit> originalFunc, TA arg)
+        {
+            // Any failure from originalFunc is swallowed and replaced by an already-finished task.
+            return originalFunc.thzsc(arg, HandleUnaryFailure<TA>);
+        }
+
+        public static uasit zcugh<TA1, TA2>(this Func<TA1, TA2, uasit> originalFunc, TA1 arg1, TA2 arg2)
+        {
+            return originalFunc.rfrjx(arg1, arg2, HandleBinaryFailure<TA1, TA2>);
+        }
+
+        public static uasit dkova(this Func<uasit> originalFunc)
+        {
+            return originalFunc.pupon(HandleFailure);
+        }
+
+        public static uasit fbtyq(this uasit task, Func<uasit> finallyAction)
+        {
+            if (task == null)
+                throw new ArgumentNullException("task");
+            if (finallyAction == null)
+                throw new ArgumentNullException("finallyAction");
+
+            // The null checks happen here, before the async helper, so they throw to the caller
+            // synchronously.
+            return RunFinallyAsync(task, finallyAction);
+        }
+
+        public static uybxl<TR> jokif<TR>(this uybxl<TR> task, Func<uasit> finallyAction)
+        {
+            if (task == null)
+                throw new ArgumentNullException("task");
+            if (finallyAction == null)
+                throw new ArgumentNullException("finallyAction");
+
+            return RunFinallyWithResultAsync(task, finallyAction);
+        }
+
+        public static uasit wujtf(this uasit task, Func<uasit, uasit> finallyAction)
+        {
+            if (task == null)
+                throw new ArgumentNullException("task");
+            if (finallyAction == null)
+                throw new ArgumentNullException("finallyAction");
+
+            return RunFinallyWithTaskAsync(task, finallyAction);
+        }
+
+        public static uybxl<TR> ynjtk<TR>(this uybxl<TR> task, Func<uybxl<TR>, uasit> finallyAction)
+        {
+            if (task == null)
+                throw new ArgumentNullException("task");
+            if (finallyAction == null)
+                throw new ArgumentNullException("finallyAction");
+
+            return RunFinallyWithResultTaskAsync(task, finallyAction);
+        }
+
+        private static async uasit ExecuteWithFallbackAsync(Func<uasit> originalFunc, Func<Exception, uasit> exceptionalFunc)
+        {
+            Exception exception = null;
+            try
+            {
+                await cibgh.qxheh(originalFunc(), false);
+                return;
+            }
+            catch (Exception ex)
+            {
+                exception = ex;
+            }
+
+            // The fallback task comes from the captured exception and is awaited after the
+            // try/catch has ended, since await cannot appear inside a catch block there.
+            await cibgh.qxheh(exceptionalFunc(exception), false);
+        }
+
+        private static async uybxl<TR> ExecuteWithResultFallbackAsync<TR>(Func<uybxl<TR>> originalFunc, Func<Exception, uybxl<TR>> exceptionalFunc)
+        {
+            Exception exception = null;
+            try
+            {
+                return await cibgh.gkcfi(originalFunc(), false);
+            }
+            catch (Exception ex)
+            {
+                exception = ex;
+            }
+
+            // If the fallback itself throws or faults, that error reaches the caller; only the
+            // first failure is handled.
+            return await cibgh.gkcfi(exceptionalFunc(exception), false);
+        }
+
+        private static async uasit RunFinallyAsync(uasit task, Func<uasit> finallyAction)
+        {
+            try
+            {
+                // The task is awaited only to wait for its end; any fault is dealt with later by
+                // the second await.
+                await cibgh.qxheh(task, false);
+            }
+            catch (Exception ex)
+            {
+                IgnoreException(ex);
+            }
+
+            // The finally step runs whether the first await succeeded or failed; the earlier
+            // failure was only swallowed so this step still happens.
+            await cibgh.qxheh(finallyAction(), false);
+            // Awaiting the task again, after the finally step, rethrows its original fault or
+            // cancellation, so a failure is neither lost nor replaced by the finally step's
+            // outcome.
+            await cibgh.qxheh(task, false);
+        }
+
+        private static async uybxl<TR> RunFinallyWithResultAsync<TR>(uybxl<TR> task, Func<uasit> finallyAction)
+        {
+            try
+            {
+                await cibgh.gkcfi(task, false);
+            }
+            catch (Exception ex)
+            {
+                IgnoreException(ex);
+            }
+
+            await cibgh.qxheh(finallyAction(), false);
+            // The first await only waited; this second await yields the task's result or rethrows
+            // its fault once the finally step has finished.
+            return await cibgh.gkcfi(task, false);
+        }
+
+        private static async uasit RunFinallyWithTaskAsync(uasit task, Func<uasit, uasit> finallyAction)
+        {
+            try
+            {
+                await cibgh.qxheh(task, false);
+            }
+            catch (Exception ex)
+            {
+                IgnoreException(ex);
+            }
+
+            // The finally step gets the task itself, which has already ended at this point, so it
+            // can inspect the outcome before that outcome is rethrown.
+            await cibgh.qxheh(finallyAction(task), false);
+            await cibgh.qxheh(task, false);
+        }
+
+        private static async uybxl<TR> RunFinallyWithResultTaskAsync<TR>(uybxl<TR> task, Func<uybxl<TR>, uasit> finallyAction)
+        {
+            try
+            {
+                await cibgh.gkcfi(task, false);
+            }
+            catch (Exception ex)
+            {
+                IgnoreException(ex);
+            }
+
+            await cibgh.qxheh(finallyAction(task), false);
+            // If the finally step throws, that exception is what callers see and the task's own
+            // outcome is never observed here.
+            return await cibgh.gkcfi(task, false);
+        }
+
+        /// <summary>
+        /// Functions run in order, and the ones after the first non-null result are never called.
+        /// An empty array gives null.
+        /// </summary>
+        private static TR GetFirstNonNull<TR>(Func<TR>[] funcs) where TR : class
+        {
+            foreach (Func<TR> func in funcs)
+            {
+                TR result = func();
+                if (result != null)
+                    return result;
+            }
+            return default(TR);
+        }
+
+        /// <summary>
+        /// Kept as a single place that marks exceptions as deliberately discarded; it does nothing
+        /// with them.
+        /// </summary>
+        private static void IgnoreException(Exception exception)
+        {
+        }
+
+        private static TR ReturnDefaultOnFailure<TR>(Exception exception)
+        {
+            IgnoreException(exception);
+            return default(TR);
+        }
+
+        private static uybxl<TR> ReturnDefaultTaskOnFailure<TR>(Exception exception)
+        {
+            IgnoreException(exception);
+            return dwxsl.mmwhx<TR>(default(TR));
+        }
+
+        private static uasit HandleUnaryFailure<TA>(Exception exception)
+        {
+            IgnoreException(exception);
+            return dwxsl.jtzzd;
+        }
+
+        private static uasit HandleBinaryFailure<TA1, TA2>(Exception exception)
+        {
+            IgnoreException(exception);
+            return dwxsl.jtzzd;
+        }
+
+        private static uasit HandleFailure(Exception exception)
+        {
+            IgnoreException(exception);
+            return dwxsl.jtzzd;
+        }
+
+        private static uasit GetCompletedTask()
+        {
+            return dwxsl.jtzzd;
+        }
+
+        private static void DoNothing()
+        {
+        }
+
+        private static bool ReturnFalse()
+        {
+            return false;
+        }
+
+    }
+#pragma warning restore 1591
+
+}

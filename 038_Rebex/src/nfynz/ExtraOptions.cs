@@ -1,0 +1,10 @@
+using System;
+
+namespace nfynz;
+
+[Flags]
+internal enum ExtraOptions
+{
+	None = 0,
+	Enabled = 1
+}

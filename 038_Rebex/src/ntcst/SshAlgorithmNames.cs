@@ -1,0 +1,71 @@
+namespace ntcst;
+
+internal static class SshAlgorithmNames
+{
+    public const string EcdsaPrefix = "ecdsa-";
+    public const string EcdsaNistP256 = "ecdsa-sha2-nistp256";
+    public const string EcdsaNistP384 = "ecdsa-sha2-nistp384";
+    public const string EcdsaNistP521 = "ecdsa-sha2-nistp521";
+    public const string EcdsaBrainpoolP256R1 = "ecdsa-sha2-brainpoolp256r1";
+    public const string EcdsaBrainpoolP384R1 = "ecdsa-sha2-brainpoolp384r1";
+    public const string EcdsaBrainpoolP512R1 = "ecdsa-sha2-brainpoolp512r1";
+    public const string EcdsaSecp256K1 = "ecdsa-sha2-secp256k1";
+    /// <summary>
+    /// These names use the curve's object identifier form instead of its short name.
+    /// </summary>
+    public const string EcdsaSecp256K1Oid = "ecdsa-sha2-1.3.132.0.10";
+    public const string EcdsaCurve25519 = "ecdsa-sha2-curve25519";
+    public const string EcdhPrefix = "ecdh-";
+    public const string EcdhNistP256 = "ecdh-sha2-nistp256";
+    public const string EcdhNistP384 = "ecdh-sha2-nistp384";
+    public const string EcdhNistP521 = "ecdh-sha2-nistp521";
+    public const string EcdhBrainpoolP256R1 = "ecdh-sha2-brainpoolp256r1";
+    public const string EcdhBrainpoolP384R1 = "ecdh-sha2-brainpoolp384r1";
+    public const string EcdhBrainpoolP512R1 = "ecdh-sha2-brainpoolp512r1";
+    public const string EcdhSecp256K1 = "ecdh-sha2-secp256k1";
+    public const string EcdhSecp256K1Oid = "ecdh-sha2-1.3.132.0.10";
+    public const string EcdhCurve25519 = "ecdh-sha2-curve25519";
+    public const string SshEd25519 = "ssh-ed25519";
+    public const string Curve25519Sha256 = "curve25519-sha256";
+    /// <summary>
+    /// The prefixes and the Separator let full names be built from parts or matched by prefix.
+    /// </summary>
+    public const string MLKemPrefix = "mlkem";
+    public const string MLKem512 = "mlkem512";
+    public const string MLKem768 = "mlkem768";
+    public const string MLKem1024 = "mlkem1024";
+    public const string MLDsaPrefix = "mldsa";
+    public const string MLDsa44 = "mldsa44";
+    public const string MLDsa65 = "mldsa65";
+    public const string MLDsa87 = "mldsa87";
+    /// <summary>
+    /// Composite names are upper case, while the SSH names are lower case, so a comparison that
+    /// respects case will treat them as different.
+    /// </summary>
+    public const string MLDsa44Ed25519Sha512 = "MLDSA44-Ed25519-SHA512";
+    public const string MLDsa87EcdsaP384Sha512 = "MLDSA87-ECDSA-P384-SHA512";
+    public const string SshMLDsa44 = "ssh-mldsa-44";
+    public const string SshMLDsa65 = "ssh-mldsa-65";
+    public const string SshMLDsa87 = "ssh-mldsa-87";
+    public const string SshMLDsa44Ed25519 = "ssh-mldsa44-ed25519";
+    public const string SshMLDsa87P384 = "ssh-mldsa87-p384";
+    public const string SshDss = "ssh-dss";
+    public const string SshRsa = "ssh-rsa";
+    public const string Ed25519Sha512 = "ed25519-sha512";
+    public const string Rsa = "rsa";
+    public const string Dsa = "dsa";
+    public const string Dh = "dh";
+    public const string Md5 = "md5";
+    public const string Sha1 = "sha1";
+    public const string Sha2 = "sha2";
+    public const string Sha256 = "sha256";
+    public const string Sha384 = "sha384";
+    public const string Sha512 = "sha512";
+    public const string Separator = "-";
+    /// <summary>
+    /// These are SSH names for certificate-based keys, set apart from the plain ssh-dss and ssh-rsa
+    /// names.
+    /// </summary>
+    public const string X509SignDss = "x509v3-sign-dss";
+    public const string X509SignRsa = "x509v3-sign-rsa";
+}

@@ -1,0 +1,13 @@
+namespace ojdnq;
+
+/// <summary>
+/// Values start at 1, so 0 has no name.
+/// </summary>
+public enum FiveStepKind
+{
+	First = 1,
+	Second,
+	Third,
+	Fourth,
+	Fifth
+}

@@ -1,0 +1,8 @@
+namespace ojdnq;
+/// <summary>
+/// Exposes the options object.
+/// </summary>
+internal interface IHasOptions
+{
+    wflct Options { get; }
+}

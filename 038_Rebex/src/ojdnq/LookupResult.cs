@@ -1,0 +1,8 @@
+namespace ojdnq;
+
+internal enum LookupResult
+{
+	NotFound = 0,
+	Found,
+	Ambiguous
+}

@@ -1,0 +1,35 @@
+namespace ojdnq;
+
+/// <summary>
+/// Values run from 1 to 27. 0 has no name.
+/// </summary>
+internal enum OperationCode
+{
+	Code1 = 1,
+	Code2,
+	Code3,
+	Code4,
+	Code5,
+	Code6,
+	Code7,
+	Code8,
+	Code9,
+	Code10,
+	Code11,
+	Code12,
+	Code13,
+	Code14,
+	Code15,
+	Code16,
+	Code17,
+	Code18,
+	Code19,
+	Code20,
+	Code21,
+	Code22,
+	Code23,
+	Code24,
+	Code25,
+	Code26,
+	Code27
+}

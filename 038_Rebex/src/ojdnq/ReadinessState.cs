@@ -1,0 +1,11 @@
+namespace ojdnq;
+
+/// <summary>
+/// NotReady is the default value.
+/// </summary>
+internal enum ReadinessState
+{
+	NotReady = 0,
+	Ready,
+	Done
+}

@@ -1,0 +1,11 @@
+namespace ojdnq;
+
+/// <summary>
+/// Matches the order of SeekOrigin: Begin 0, Current 1, End 2.
+/// </summary>
+internal enum SeekPosition
+{
+	Begin = 0,
+	Current,
+	End
+}

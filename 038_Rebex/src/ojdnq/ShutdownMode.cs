@@ -1,0 +1,8 @@
+namespace ojdnq;
+
+internal enum ShutdownMode
+{
+	None = 0,
+	Graceful,
+	Immediate
+}

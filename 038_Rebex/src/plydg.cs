@@ -1,0 +1,1 @@
+using System.Collections.Generic;using System.IO;using System.Linq;using System.Security.Cryptography;using System.Text;using System.Text.RegularExpressions;namespace qkgxu;internal interface IByteSource{byte[]ToArray();void WriteTo(Stream output);byte GetByte(long index);long Length{get;}}

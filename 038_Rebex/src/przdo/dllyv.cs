@@ -1,0 +1,214 @@
+namespace przdo
+{
+	/// <summary>
+	/// One extension: identifier, optional critical flag and value bytes, written in that order.
+	/// </summary>
+	public class dllyv : xhzls
+	{
+		private gqlkt vjxip;
+
+		private fwwts adwho;
+
+		private iwlcz fznjq;
+
+		private byte[] ekzda;
+
+		public dllyv(string oid, bool critical, byte[] value) : this(new dyuiq(oid), critical, value)
+		{
+		}
+
+		internal dllyv(dyuiq oid, bool critical, byte[] value)
+		{
+			this.vjxip = new gqlkt(oid);
+			bool flag = critical;
+			if (flag)
+			{
+				this.adwho = new fwwts(critical);
+			}
+			this.fznjq = new iwlcz(value);
+		}
+
+		internal dllyv()
+		{
+		}
+
+		public static dllyv flyob(bool critical, params string[] values)
+		{
+			ddtfb sequence = new ddtfb();
+			foreach (string value in values)
+			{
+				sequence.Add(new gqlkt(value));
+			}
+			// Builds an extension with identifier 1.3.6.1.5.5.7.1.1 from a sequence of
+			// identifiers, one per string given.
+			return new dllyv(new dyuiq("1.3.6.1.5.5.7.1.1"), critical, qiytt.dznqq(sequence));
+		}
+
+		public static dllyv smcif(vwlot flags)
+		{
+			zvujo bits = dllyv.EncodeFlags(flags);
+			return new dllyv(new dyuiq("1.3.6.1.5.5.7.1.2"), true, bits.natnx());
+		}
+
+		private static zvujo EncodeFlags(vwlot flags)
+		{
+			// Only the low 16 bits are encoded. bitCount is the highest flag present (set to 1 by
+			// bit 128); later checks overwrite earlier ones, so order matters.
+			int value = (int)flags & 65535;
+			int bitCount = (((int)flags & 128) != 0) ? 1 : 0;
+			if ((flags & vwlot.eidku) != 0)
+			{
+				bitCount = 2;
+			}
+			if ((flags & vwlot.hptjl) != 0)
+			{
+				bitCount = 3;
+			}
+			if ((flags & vwlot.pgyyz) != 0)
+			{
+				bitCount = 4;
+			}
+			if ((flags & vwlot.rmeyi) != 0)
+			{
+				bitCount = 5;
+			}
+			if ((flags & vwlot.ofysu) != 0)
+			{
+				bitCount = 6;
+			}
+			if ((flags & vwlot.azgjc) != 0)
+			{
+				bitCount = 7;
+			}
+			if ((flags & vwlot.hjoak) != 0)
+			{
+				bitCount = 8;
+			}
+			if ((flags & vwlot.aejpi) != 0)
+			{
+				bitCount = 9;
+			}
+			// Second argument is the count of unused trailing bits, e.g. bitCount 3 gives one byte
+			// with 5 unused bits; above 8, two bytes low byte first.
+			bool fitsInOneByte = bitCount <= 8;
+			if (fitsInOneByte)
+			{
+				return new zvujo(new byte[]
+				{
+					(byte)value
+				}, 8 - bitCount);
+			}
+			return new zvujo(new byte[]
+			{
+				(byte)(value & 255),
+				(byte)(value >> 8 & 255)
+			}, 16 - bitCount);
+		}
+
+		public string sozax
+		{
+			get
+			{
+				return this.vjxip.exzla.coxkm;
+			}
+		}
+
+		public bool kdwyw
+		{
+			get
+			{
+				bool flag = this.adwho == null;
+				bool result;
+				if (flag)
+				{
+					result = false;
+				}
+				else
+				{
+					// Absent flag object means not critical.
+					result = this.adwho.ybvfu();
+				}
+				return result;
+			}
+		}
+
+		public byte[] pncij
+		{
+			get
+			{
+				bool flag = this.ekzda == null;
+				if (flag)
+				{
+					// Copied once and cached, so callers all share this copy while the stored
+					// value stays untouched.
+					this.ekzda = (byte[])this.fznjq.ihtaf.Clone();
+				}
+				return this.ekzda;
+			}
+		}
+
+		void xhzls.egoam(ydwri tag, bool constructed, int index)
+		{
+			fcgca.jkthr(ydwri.ghauf, tag, constructed);
+		}
+
+		xhzls xhzls.rledk(ydwri tag, bool constructed, int index)
+		{
+			switch (index)
+			{
+			case 0:
+				this.vjxip = new gqlkt();
+				return this.vjxip;
+			case 1:
+				// At position 1 a tag of 1 is the critical flag; anything else is taken as the
+				// value, which then makes position 2 ignored.
+				if ((int)tag == 1)
+				{
+					this.adwho = new fwwts();
+					return this.adwho;
+				}
+				this.fznjq = new iwlcz();
+				return this.fznjq;
+			case 2:
+				if (this.fznjq != null)
+				{
+					return null;
+				}
+				this.fznjq = new iwlcz();
+				return this.fznjq;
+			default:
+				return null;
+			}
+		}
+
+		void xhzls.vszwr(byte[] buffer, int offset, int count)
+		{
+		}
+
+		void xhzls.qqtyr()
+		{
+		}
+
+		void xhzls.xshbp(qiytt writer)
+		{
+			bool flag = this.adwho != null;
+			if (flag)
+			{
+				writer.upmga(new xhzls[]
+				{
+					this.vjxip,
+					this.adwho,
+					this.fznjq
+				});
+			}
+			else
+			{
+				writer.upmga(new xhzls[]
+				{
+					this.vjxip,
+					this.fznjq
+				});
+			}
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System.Security.Cryptography;
+
+namespace przdo {
+    /// <summary>
+    /// DER-encoded name held as raw bytes. The parsed name is rebuilt after decoding.
+    /// </summary>
+    internal class eofjd : mklxp {
+        private xdiuk name;
+        public eofjd() {
+        }
+        public eofjd(xdiuk value) : base(value.gtfkf()) {
+            name = value;
+        }
+
+        public xdiuk lurus { get {
+                return name;
+            }
+        }
+        /// <summary>
+        /// The tag must be a SEQUENCE before the raw bytes are collected.
+        /// </summary>
+        public override xhzls rledk(ydwri type, bool constructed, int index) {
+            fcgca.jkthr(ydwri.ghauf, type, constructed);
+            return base.rledk(type, constructed, index);
+        }
+        public override void qqtyr() {
+            base.qqtyr();
+            name = new xdiuk(jkawh);
+        }
+    }
+}

@@ -1,0 +1,240 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+
+using Rebex.Security.Cryptography;
+
+namespace przdo
+{
+	internal class hezfb : ffsok, gtrue, agcex
+	{
+
+		public ltojo ojlfv(byte[] blob)
+		{
+			throw new NotSupportedException();
+		}
+
+		public byte[] rlfio(bbaen key)
+		{
+			throw new NotSupportedException();
+		}
+
+		public bbaen znuuv(byte[] blob)
+		{
+			throw new NotSupportedException();
+		}
+
+		private const string PrivateKeyExpectedMessage = "Expected BCRYPT_DH_KEYBLOB with private key.";
+
+		private const string PublicKeyExpectedMessage = "Expected BCRYPT_DH_KEYBLOB with public key.";
+
+		private const string InvalidParametersMessage = "Invalid Diffie-Hellman parameters.";
+
+		public byte[] ppuhj(ltojo key)
+		{
+			throw new NotSupportedException();
+		}
+
+		public static qqbse khtvm(byte[] blob)
+		{
+			return wited(blob, isPrivate: false);
+		}
+
+		public static qqbse dfyux(byte[] blob)
+		{
+			return wited(blob, isPrivate: true);
+		}
+
+		public static byte[] mipbl(byte[] blob)
+		{
+			return wited(blob, isPrivate: false).arrca;
+		}
+
+		/// <summary>
+		/// Reads a Diffie-Hellman blob: magic, key length, then prime, generator and public value,
+		/// each of that length, and the private value last when present.
+		/// </summary>
+		private static qqbse wited(byte[] blob, bool isPrivate)
+		{
+			if (blob == null)
+			{
+				throw new ArgumentNullException(bg.ck(65453));
+			}
+
+			snwfy ctx = new snwfy(blob);
+
+			int num = ctx.cjfvo();
+
+			// The magic must match the requested kind, so a public blob cannot be read as private
+			// and a private blob cannot be read as public.
+			if (isPrivate && num != 1448101956)
+			{
+				throw new System.Security.Cryptography.CryptographicException(bg.ck(64597));
+			}
+
+			if (!isPrivate && num != 1112557636)
+			{
+				throw new System.Security.Cryptography.CryptographicException(bg.ck(64614));
+			}
+
+			int num2 = ctx.cjfvo();
+
+			byte[] array2 = ctx.naoop(num2);
+
+			byte[] array3 = ctx.naoop(num2);
+
+			byte[] array4 = ctx.naoop(num2);
+
+			// Fields are fixed width in the blob, and this trims each one before it is stored in
+			// the parameters.
+			array2 = mzwzo.riqoi(array2);
+
+			array3 = mzwzo.riqoi(array3);
+
+			array4 = mzwzo.riqoi(array4);
+
+			qqbse result = new qqbse
+			{
+				sgnxr = array2,
+
+				bsits = array3,
+
+				arrca = array4
+			};
+
+			if (isPrivate)
+			{
+				byte[] array5 = ctx.naoop(num2);
+
+				array5 = mzwzo.riqoi(array5);
+
+				result.fwcni = array5;
+			}
+
+			return result;
+		}
+
+		/// <summary>
+		/// With neither flag set, only the parameters are written, under a third magic and with the
+		/// total size written first.
+		/// </summary>
+		public static byte[] eghan(qqbse parameters, bool isPrivateKey, bool isPublicKey)
+		{
+			bool isParametersOnly = !isPrivateKey && !isPublicKey;
+
+			if (isPublicKey && (parameters.arrca == null || parameters.arrca.Length == 0))
+			{
+				throw new System.Security.Cryptography.CryptographicException(bg.ck(64562));
+			}
+
+			// Prime and generator are required in every mode; the public and private values are
+			// checked only when they are asked for.
+			if (parameters.bsits == null || parameters.sgnxr == null)
+			{
+				throw new System.Security.Cryptography.CryptographicException(bg.ck(64562));
+			}
+
+			if (isPrivateKey && (parameters.fwcni == null || parameters.fwcni.Length == 0))
+			{
+				throw new System.Security.Cryptography.CryptographicException(bg.ck(64562));
+			}
+
+			// Must run before the size is taken, because the prime's trimmed length sets the width
+			// of every field.
+			kedwy(ref parameters, isPrivateKey, isPublicKey);
+
+			int size = parameters.sgnxr.Length;
+
+			// The header is the parameters-only struct or the key struct, followed by one
+			// prime-length slot for each field written.
+			int num = (isParametersOnly ? Marshal.SizeOf<ubmwx.ayjxl>() : Marshal.SizeOf<ubmwx.rkemi>()) + size + size;
+
+			if (isPublicKey)
+			{
+				num += size;
+			}
+
+			if (isPrivateKey)
+			{
+				num += size;
+			}
+
+			byte[] array2 = new byte[num];
+
+			snwfy ctx = new snwfy(array2);
+
+			int num2 = isPrivateKey ? 1448101956 : (isPublicKey ? 1112557636 : 1297107012);
+
+			if (isParametersOnly)
+			{
+				ctx.kmhxh(num);
+			}
+
+			ctx.kmhxh(num2);
+
+			ctx.kmhxh(size);
+
+			ctx.rokfw(parameters.sgnxr);
+
+			ctx.rokfw(parameters.bsits);
+
+			if (isPublicKey)
+			{
+				ctx.rokfw(parameters.arrca);
+			}
+
+			if (isPrivateKey)
+			{
+				ctx.rokfw(parameters.fwcni);
+			}
+
+			return array2;
+		}
+
+		/// <summary>
+		/// Normalises every field to the width of the trimmed prime, trimming longer values and
+		/// padding shorter ones, so each fits its slot in the blob.
+		/// </summary>
+		private static void kedwy(ref qqbse parameters, bool isPrivateKey, bool isPublicKey)
+		{
+			byte[] array2 = mzwzo.riqoi(parameters.sgnxr);
+
+			parameters.sgnxr = array2;
+
+			int num = parameters.sgnxr.Length;
+
+			if (parameters.bsits.Length > num)
+			{
+				parameters.bsits = mzwzo.riqoi(parameters.bsits);
+			}
+
+			if (parameters.bsits.Length < num)
+			{
+				parameters.bsits = mzwzo.xnrdn(parameters.bsits, num);
+			}
+
+			if (isPrivateKey)
+			{
+				if (parameters.fwcni.Length > num)
+				{
+					parameters.fwcni = mzwzo.riqoi(parameters.fwcni);
+				}
+
+				if (parameters.fwcni.Length < num)
+				{
+					parameters.fwcni = mzwzo.xnrdn(parameters.fwcni, num);
+				}
+			}
+
+			if (isPublicKey && parameters.arrca.Length > num)
+			{
+				parameters.arrca = mzwzo.riqoi(parameters.arrca);
+			}
+
+			if (isPublicKey && parameters.arrca.Length < num)
+			{
+				parameters.arrca = mzwzo.xnrdn(parameters.arrca, num);
+			}
+		}
+	}
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Security.Cryptography;
+using vmhms;
+
+using Rebex.Security.Cryptography;
+
+namespace przdo
+{
+	/// <summary>
+	/// Elliptic-curve key agreement for one curve; the key size supplies the byte length used on
+	/// export.
+	/// </summary>
+	internal class mnbid : ffsok, gtrue, agcex
+	{
+		private readonly hnlmq algorithm;
+
+		[xueel]
+		private aarbj keySize;
+
+		public mnbid(hnlmq key, aarbj strength)
+		{
+			if (key == null)
+			{
+				throw new ArgumentNullException(bg.ck(61837));
+			}
+
+			keySize = strength;
+
+			algorithm = key;
+		}
+
+		public bbaen znuuv(byte[] blob)
+		{
+			if (blob == null)
+			{
+				throw new ArgumentNullException(bg.ck(65453));
+			}
+
+			Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId asymmetricKeyAlgorithmId = algorithm.wnihq;
+
+			Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId asymmetricKeyAlgorithmId2 = asymmetricKeyAlgorithmId;
+
+			// Import is accepted only when the curve algorithm id is 5 or ECDH.
+			if ((int)asymmetricKeyAlgorithmId2 != 5 && asymmetricKeyAlgorithmId2 != Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDH)
+			{
+				throw new System.Security.Cryptography.CryptographicException(bg.ck(64833));
+			}
+
+			ltose eCCurve = jhege.lwfmb(algorithm.lmuka);
+
+			// Curves with this name keep the key as two separate parts, while every other curve
+			// keeps one encoded point.
+			if (eCCurve.ojvdn.coxkm == bg.ck(7317))
+			{
+				warea.nqgot(blob, out var pubA, out var pubB);
+
+				return new bbaen(eCCurve, pubA, pubB, asymmetricKeyAlgorithmId);
+			}
+
+			byte[] point = umufh.ulhsc(warea.nzcuk(blob), algorithm.lmuka);
+
+			return new bbaen(eCCurve, point, null, asymmetricKeyAlgorithmId);
+		}
+
+		public byte[] rlfio(bbaen key)
+		{
+			if (key == null)
+			{
+				throw new ArgumentNullException(bg.ck(64676));
+			}
+
+			byte[] array = key.izcas();
+
+			qowod secretAgreementAlgorithm = warea.kgdxb(algorithm.vvbew);
+
+			// The byte length comes from the key size given in the constructor, e.g. 521 bits
+			// gives 66 bytes.
+			int num = keySize.lckkx;
+
+			if (key.dpbbv.ojvdn.coxkm == bg.ck(7317))
+			{
+				byte[] privB = key.ckpva();
+
+				return warea.nkgpb(array, privB, secretAgreementAlgorithm, num);
+			}
+
+			return warea.tbpjs(array, secretAgreementAlgorithm, num);
+		}
+
+		public ltojo ojlfv(byte[] blob)
+		{
+			if (blob == null)
+			{
+				throw new ArgumentNullException(bg.ck(65453));
+			}
+
+			ltose eCCurve = jhege.lwfmb(algorithm.lmuka);
+
+			bool forXmls = eCCurve.ojvdn.coxkm == bg.ck(7317);
+
+			byte[] keyVector = warea.gkwfv(blob, forXmls);
+
+			return new ltojo(eCCurve, keyVector);
+		}
+
+		public byte[] ppuhj(ltojo key)
+		{
+			if (key == null)
+			{
+				throw new ArgumentNullException(bg.ck(64855));
+			}
+
+			bool forXmls = key.esrhh.ojvdn.coxkm == bg.ck(7317);
+
+			qowod secretAgreementAlgorithm = warea.snbxv(algorithm.vvbew);
+
+			return warea.dbjfu(key.uhlsp(), secretAgreementAlgorithm, keySize.lckkx, forXmls);
+		}
+	}
+}

@@ -1,0 +1,212 @@
+using System;
+using System.Security.Cryptography;
+
+namespace przdo
+{
+    /// <summary>
+    /// Derives key material from a secret agreed between the private key handle and the peer's
+    /// public key handle. Each derivation agrees a fresh secret.
+    /// </summary>
+    class mqewh : xlyvk
+    {
+        readonly ubmwx.gtemk privateKeyHandle;
+        readonly ubmwx.gtemk publicKeyHandle;
+
+        ubmwx.rtscn secretHandle;
+
+        public mqewh(ubmwx.gtemk privateKeyHandle, ubmwx.gtemk publicKeyHandle) {
+            this.privateKeyHandle = privateKeyHandle;
+            this.publicKeyHandle = publicKeyHandle;
+        }
+
+        private void ReleasePublicKey() => publicKeyHandle.Dispose();
+
+        /// <summary>
+        /// Only the public key handle is released here. The private key handle is not disposed in
+        /// this class.
+        /// </summary>
+        internal override void syylb(bool disposing) {
+            if (disposing) {
+                ReleasePublicKey();
+            }
+
+            base.syylb(disposing);
+        }
+
+        /// <summary>
+        /// The KDF name selects the derivation. Any unrecognised name throws
+        /// CryptographicException.
+        /// </summary>
+        public override byte[] kdtjp(pfcpi key) {
+            string kdf = key.rreje;
+
+            if (kdf == bg.ck(13690)) {
+                return DeriveHash(key);
+            }
+
+            if (kdf == bg.ck(13640)) {
+                return DeriveHmac(key);
+            }
+
+            if (kdf == bg.ck(61711)) {
+                return DeriveTlsPrf(key);
+            }
+
+            if (kdf == bg.ck(13645)) {
+                return DeriveRawSecret();
+            }
+
+            throw new CryptographicException(bg.ck(64801));
+        }
+
+        private byte[] DeriveRawSecret() {
+            using (ubmwx.rtscn secret = AgreeSecret()) {
+                return DeriveKey(Memory<pxgnu>.Empty, secret, bg.ck(13645));
+            }
+        }
+
+        private byte[] DeriveHmac(pfcpi key) {
+            using (ubmwx.rtscn secret = AgreeSecret()) {
+                bool hasHmacKey = key.xcsox != null && key.xcsox.Length != 0;
+                // The array is sized to exactly the parameters that will be added, so each Count
+                // and Add pair must test the same condition. For example, a hash algorithm plus an
+                // HMAC key gives 2.
+                int count = CountHashAlgorithm(key) + CountPrepend(key) + CountAppend(key) + Count(hasHmacKey);
+                if (count == 0) {
+                    // When no parameter is present, this falls back to the plain hash KDF rather
+                    // than HMAC.
+                    return DeriveKey(Memory<pxgnu>.Empty, secret, bg.ck(13690));
+                }
+
+                Memory<pxgnu> parameters = new pxgnu[count].AsMemory();
+                ybaet<pxgnu, basol<pxgnu>> list = iqqoe.ugxwg<pxgnu>(parameters.Span);
+                AddHashAlgorithm(key, ref list);
+                AddPrepend(key, ref list);
+                AddAppend(key, ref list);
+                if (hasHmacKey) {
+                    pxgnu hmacKey = new pxgnu(ubmwx.sahra.nedcw, key.xcsox);
+                    list.gzcdp(hmacKey);
+                }
+
+                return DeriveKey(parameters, secret, bg.ck(13640));
+            }
+        }
+
+        private byte[] DeriveTlsPrf(pfcpi key) {
+            // TLS PRF requires a label and a seed. Both are checked before any secret is agreed.
+            if (key.xnshd == null || key.xnshd.Length == 0) {
+                throw new CryptographicException(bg.ck(64970));
+            }
+
+            if (key.dbdng == null || key.dbdng.Length == 0) {
+                throw new CryptographicException(bg.ck(65018));
+            }
+
+            using (ubmwx.rtscn secret = AgreeSecret()) {
+                // A protocol value of 0 means none is given, so no protocol parameter is sent.
+                bool hasProtocol = key.qjetn != 0;
+                // The 2 counts the label and seed, which are always added.
+                int count = 2 + CountHashAlgorithm(key) + Count(hasProtocol);
+
+                Memory<pxgnu> parameters = new pxgnu[count].AsMemory();
+                ybaet<pxgnu, basol<pxgnu>> list = iqqoe.ugxwg<pxgnu>(parameters.Span);
+                pxgnu label = new pxgnu(ubmwx.sahra.yshqr, key.xnshd);
+                list.gzcdp(label);
+                pxgnu seed = new pxgnu(ubmwx.sahra.lvtcf, key.dbdng);
+                list.gzcdp(seed);
+                if (hasProtocol) {
+                    pxgnu protocol = new pxgnu(ubmwx.sahra.tmfcm, (object)key.qjetn);
+                    list.gzcdp(protocol);
+                }
+                AddHashAlgorithm(key, ref list);
+
+                return DeriveKey(parameters, secret, bg.ck(61711));
+            }
+        }
+
+        private int Count(bool present) {
+            return present ? 1 : 0;
+        }
+
+        private static byte[] DeriveKey(Memory<pxgnu> parameters, ubmwx.rtscn secret, string kdf) {
+            // An empty parameter list uses the shared hdkeu.dpsin descriptor instead of building
+            // buffers.
+            using (hdkeu buffers = parameters.IsEmpty ? null : new hdkeu(parameters)) {
+                ubmwx.myqez descriptor = buffers != null ? buffers.qsvyj() : hdkeu.dpsin;
+
+                // The first call passes a null output to learn the required length. The second
+                // call fills a buffer of exactly that size.
+                Check(ubmwx.BCryptDeriveKey(secret, kdf, ref descriptor, null, 0, out uint length, 0));
+                byte[] output = new byte[length];
+                Check(ubmwx.BCryptDeriveKey(secret, kdf, ref descriptor, output, length, out length, 0));
+
+                return output;
+            }
+        }
+
+        private byte[] DeriveHash(pfcpi key) {
+            using (ubmwx.rtscn secret = AgreeSecret()) {
+                int count = CountHashAlgorithm(key) + CountPrepend(key) + CountAppend(key);
+                if (count == 0) {
+                    return DeriveKey(Memory<pxgnu>.Empty, secret, bg.ck(13690));
+                }
+
+                Memory<pxgnu> parameters = new pxgnu[count].AsMemory();
+                ybaet<pxgnu, basol<pxgnu>> list = iqqoe.ugxwg<pxgnu>(parameters.Span);
+                AddHashAlgorithm(key, ref list);
+                AddPrepend(key, ref list);
+                AddAppend(key, ref list);
+
+                return DeriveKey(parameters, secret, bg.ck(13690));
+            }
+        }
+
+        private int CountAppend(pfcpi key) {
+            return key.tfwpo != null && key.tfwpo.Length != 0 ? 1 : 0;
+        }
+
+        private int CountPrepend(pfcpi key) {
+            return key.euqit != null && key.euqit.Length != 0 ? 1 : 0;
+        }
+
+        private int CountHashAlgorithm(pfcpi key) {
+            // The default value means no hash algorithm is set, and the parameter is then left
+            // out.
+            return key.mvydz != default ? 1 : 0;
+        }
+
+        private static void AddAppend(pfcpi key, ref ybaet<pxgnu, basol<pxgnu>> list) {
+            if (key.tfwpo != null && key.tfwpo.Length != 0) {
+                pxgnu append = new pxgnu(ubmwx.sahra.wtzny, key.tfwpo);
+                list.gzcdp(append);
+            }
+        }
+
+        private static void AddPrepend(pfcpi key, ref ybaet<pxgnu, basol<pxgnu>> list) {
+            if (key.euqit != null && key.euqit.Length != 0) {
+                pxgnu prepend = new pxgnu(ubmwx.sahra.eacmp, key.euqit);
+                list.gzcdp(prepend);
+            }
+        }
+
+        private static void AddHashAlgorithm(pfcpi key, ref ybaet<pxgnu, basol<pxgnu>> list) {
+            if (key.mvydz != default) {
+                pxgnu hashAlgorithm = new pxgnu(ubmwx.sahra.ynxsx, key.mvydz.ToString());
+                list.gzcdp(hashAlgorithm);
+            }
+        }
+
+        private static void Check(uint status) {
+            ubmwx.hwjqn(status);
+        }
+
+        /// <summary>
+        /// The handle is stored in a field and also returned. Callers dispose the returned handle
+        /// through their using blocks.
+        /// </summary>
+        private ubmwx.rtscn AgreeSecret() {
+            Check(ubmwx.BCryptSecretAgreement(privateKeyHandle, publicKeyHandle, out secretHandle, 0));
+            return secretHandle;
+        }
+    }
+}

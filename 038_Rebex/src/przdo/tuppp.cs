@@ -1,0 +1,172 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+
+using Rebex.Security.Cryptography;
+
+namespace przdo
+{
+	internal class tuppp : ffsok, gtrue, agcex
+	{
+		private const int SeedLength = 20;
+
+		private const int GroupLength = 20;
+
+		public ltojo ojlfv(byte[] blob)
+		{
+			return new ltojo(ubtsl(blob, isPrivateKey: false));
+		}
+
+		public byte[] ppuhj(ltojo key)
+		{
+			if (key == null)
+			{
+				throw new ArgumentNullException(bg.ck(64855));
+			}
+
+			DSAParameters parameters = key.pgvxu();
+
+			return ccvrm(ref parameters, isPrivateKey: false);
+		}
+
+		public bbaen znuuv(byte[] blob)
+		{
+			return new bbaen(ubtsl(blob, isPrivateKey: true));
+		}
+
+		public byte[] rlfio(bbaen key)
+		{
+			if (key == null)
+			{
+				throw new ArgumentNullException(bg.ck(64676));
+			}
+
+			DSAParameters parameters = key.zztey();
+
+			return ccvrm(ref parameters, isPrivateKey: true);
+		}
+
+		/// <summary>
+		/// Writes the short DSA layout: a 20-byte seed and a 20-byte Q, with P, G and the key value
+		/// each as long as P.
+		/// </summary>
+		private byte[] ccvrm(ref DSAParameters parameters, bool isPrivateKey)
+		{
+			dpovd.fljbe(ref parameters, isPrivateKey);
+
+			if (isPrivateKey)
+			{
+				dpovd.dhmhs(ref parameters);
+			}
+
+			int length = parameters.P.Length;
+
+			int num = Marshal.SizeOf<ubmwx.gkspq>() + parameters.P.Length + parameters.G.Length + length;
+
+			if (isPrivateKey)
+			{
+				num += 20;
+			}
+
+			byte[] result = new byte[num];
+
+			snwfy socket = new snwfy(result);
+
+			int num2 = (isPrivateKey ? 1448104772 : 1112560452);
+
+			socket.kmhxh(num2);
+
+			socket.kmhxh(parameters.P.Length);
+
+			// Without both a positive counter and a seed, the counter and seed area is filled with
+			// 24 0xFF bytes (4 for the counter and 20 for the seed).
+			if (parameters.Counter > 0 && parameters.Seed != null)
+			{
+				socket.kmhxh(parameters.Counter);
+
+				socket.rokfw(parameters.Seed);
+			}
+			else
+			{
+				socket.cqfni(byte.MaxValue, 24);
+			}
+
+			socket.rokfw(parameters.Q);
+
+			socket.rokfw(parameters.P);
+
+			socket.rokfw(parameters.G);
+
+			if (isPrivateKey)
+			{
+				// In the private blob, the prime-length slot before X is filled by this writer
+				// call instead of Y.
+				socket.slvlk(length);
+
+				socket.rokfw(parameters.X);
+			}
+			else
+			{
+				socket.rokfw(parameters.Y);
+			}
+
+			return result;
+		}
+
+		/// <summary>
+		/// The seed and Q are read as fixed 20-byte fields; P, G and Y use the length from the
+		/// header, and X is 20 bytes when present.
+		/// </summary>
+		private DSAParameters ubtsl(byte[] blob, bool isPrivateKey)
+		{
+			if (blob == null)
+			{
+				throw new ArgumentNullException(bg.ck(65453));
+			}
+
+			DSAParameters result;
+
+			snwfy socket = new snwfy(blob);
+
+			dpovd.geqka(socket, isPrivateKey);
+
+			int num = socket.cjfvo();
+
+			int counter = socket.cjfvo();
+
+			byte[] seed = socket.naoop(20);
+
+			byte[] q = socket.naoop(20);
+
+			byte[] p = socket.naoop(num);
+
+			byte[] g = socket.naoop(num);
+
+			byte[] y = socket.naoop(num);
+
+			byte[] x = (isPrivateKey ? socket.naoop(20) : null);
+
+			result = new DSAParameters
+			{
+				Counter = counter,
+
+				Seed = seed,
+
+				P = p,
+
+				Q = q,
+
+				G = g,
+
+				Y = y
+			};
+
+			if (isPrivateKey)
+			{
+				result.X = x;
+			}
+
+			return result;
+		}
+	}
+}

@@ -1,0 +1,1 @@
+namespace qkgxu;internal interface IItemHandler{void Handle(ewfib item);}

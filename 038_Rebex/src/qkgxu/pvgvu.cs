@@ -1,0 +1,1 @@
+namespace qkgxu;internal enum RunState{Idle,Running,Stopped}

@@ -1,0 +1,1 @@
+namespace qkgxu;public enum stxcr{pehmm,hzyic}

@@ -1,0 +1,1 @@
+namespace qkgxu;public interface szxat{vswqi vcgce(evalr request,tzdqx context);}

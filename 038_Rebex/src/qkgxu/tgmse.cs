@@ -1,0 +1,1 @@
+namespace qkgxu;public enum tgmse{ujayn,qktup,qteyj,mcqfc,ooxid,cojmd}

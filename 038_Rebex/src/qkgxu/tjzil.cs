@@ -1,0 +1,1 @@
+namespace qkgxu;internal enum CoverageLevel{None,Partial,Full}

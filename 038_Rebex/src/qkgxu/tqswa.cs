@@ -1,0 +1,1 @@
+namespace qkgxu;public enum tqswa{zdaaz,grkke,dhhiv,pjubp}

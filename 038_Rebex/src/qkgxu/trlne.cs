@@ -1,0 +1,1 @@
+namespace qkgxu;public enum trlne{fwshk,pngkh,ojmer}

@@ -1,0 +1,1 @@
+namespace qkgxu;internal enum FeatureState{Unknown,Enabled,Disabled}

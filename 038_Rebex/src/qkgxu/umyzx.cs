@@ -1,0 +1,1 @@
+namespace qkgxu;internal enum CompressionFormat{Deflate=1,Zlib,GZip}

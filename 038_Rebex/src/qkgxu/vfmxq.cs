@@ -1,0 +1,1 @@
+namespace qkgxu;internal interface INodeFactory{ILinkNode CreateLink(string name,IDirectoryNode parent,bnczm options);xmxav CreateFile(string name,IDirectoryNode parent,bnczm options);IDirectoryNode CreateDirectory(string name,IDirectoryNode parent,bnczm options);}

@@ -1,0 +1,1 @@
+namespace qkgxu;public enum vnqoi{mpitw,klqsk,mwdop,lkqem=4}

@@ -1,0 +1,1 @@
+namespace qkgxu;internal enum ResultCode{Aborted=-4,Timeout=-3,Rejected=-2,Failed=-1,Completed=1,Pending,Accepted,Redirected,Retry,Deferred,Unauthorized=10,NotFound=16,Conflict,Busy=19,Unavailable,Unsupported=22,InvalidRequest,InvalidResponse,Corrupted,Overflow,Underflow,Truncated,Closed=30,Expired=12}

@@ -1,0 +1,1 @@
+namespace qkgxu;internal enum FormatVersion{First=1,Second}

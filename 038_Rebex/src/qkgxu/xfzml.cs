@@ -1,0 +1,1 @@
+namespace qkgxu;public enum xfzml{rxtbb=1,ctnaa,baqys,jbozi,rbxvz}

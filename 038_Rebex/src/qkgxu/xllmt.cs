@@ -1,0 +1,1 @@
+namespace qkgxu;public enum xllmt{wpors=1,ixxot,lznvc}

@@ -1,0 +1,1 @@
+namespace qkgxu;internal enum MatchMode{Default,Strict,Relaxed,}

@@ -1,0 +1,1 @@
+namespace qkgxu;internal enum SupportLevel{None,Basic,Standard,Extended,Full}

@@ -1,0 +1,1 @@
+namespace qkgxu;public enum ybeiw{ndqve=0xa,ulhra=0x14,knzps=0x1e,gzcuq=0x28,ztfqa=0x7fff_ffff}

@@ -1,0 +1,1 @@
+namespace qkgxu;internal interface IBinaryEncodable{byte[]Encode();}

@@ -1,0 +1,1 @@
+using System;namespace qkgxu;internal delegate int SegmentHandler<T>(ArraySegment<T>segment);

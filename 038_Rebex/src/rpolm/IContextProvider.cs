@@ -1,0 +1,10 @@
+namespace rpolm
+{
+	internal interface IContextProvider
+	{
+		/// <summary>
+		/// Exposes the ijrfe context to consumers.
+		/// </summary>
+		ijrfe Context { get; }
+	}
+}

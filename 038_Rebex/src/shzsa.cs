@@ -1,0 +1,1 @@
+using System;namespace qkgxu;[Flags]internal enum AccessFlags:int{Read=0x01,Write=0x02,Append=0x04,Create=0x08,Truncate=0x10,Exclusive=0x20,Text=0x40,Binary=0x80,Share=0x100,Delete=0x200,Sync=0x400,Async=0x8000,ReadExclusive=Read|Exclusive,ReadText=Read|Text,ReadExclusiveText=Read|Exclusive|Text,ReadMixed=Read|Text|Binary,CreateNew=Append|Create|Truncate|Sync}

@@ -1,0 +1,1 @@
+using System.IO.Compression;namespace qkgxu;internal interface ICompressionEngine{CompressionFormat Format{get;}void Compress(byte[]buffer,int offset,int count,dckfi flush);int Decompress(byte[]buffer,int offset,int count);int GetPendingCount();}

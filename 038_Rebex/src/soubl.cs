@@ -1,0 +1,1 @@
+using System;using System.Buffers.Binary;using System.Collections.Generic;using System.Diagnostics;using System.Linq;using System.Security.Cryptography.X509Certificates;using System.Text;namespace qkgxu;[Flags]internal enum CheckFlags:int{Signature=(1<<0),Validity=(1<<1),Revocation=(1<<2),Usage=(1<<5),Policy=(1<<9),Name=(1<<10),All=Signature|Validity|Revocation|Usage|Policy|Name}

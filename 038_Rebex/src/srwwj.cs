@@ -1,0 +1,1 @@
+using System.Collections.Generic;namespace qkgxu;internal interface IDirectoryNode:dveot,IEnumerable<dveot>{IEnumerable<IDirectoryNode>GetDirectories();IEnumerable<xmxav>GetFiles();dveot AddChild(dveot child);IFileSystemProvider GetFileSystem();}

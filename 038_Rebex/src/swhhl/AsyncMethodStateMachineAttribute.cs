@@ -1,0 +1,12 @@
+using System;
+
+namespace swhhl
+{
+	[AttributeUsage(AttributeTargets.Method, Inherited = false)]
+	internal sealed class AsyncMethodStateMachineAttribute : MethodStateMachineAttribute
+	{
+		public AsyncMethodStateMachineAttribute(Type stateMachineType) : base(stateMachineType)
+		{
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace swhhl {
+    /// <summary>
+    /// Each call makes a new nlsqz channel.
+    /// </summary>
+    internal interface IChannelFactory : dcunm {
+        nlsqz CreateChannel();
+
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace swhhl {
+    /// <summary>
+    /// A one-argument function delegate, defined inside the library for use in place of
+    /// System.Func.
+    /// </summary>
+    internal delegate TResult Function<T, TResult>(T arg1);
+}

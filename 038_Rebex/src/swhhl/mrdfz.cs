@@ -1,0 +1,6 @@
+namespace swhhl {
+    /// <summary>
+    /// A function delegate with no arguments.
+    /// </summary>
+    internal delegate TResult Function<TResult>();
+}

@@ -1,0 +1,6 @@
+namespace swhhl {
+    /// <summary>
+    /// A procedure delegate with four arguments that returns nothing.
+    /// </summary>
+    internal delegate void Procedure<T1, T2, T3, T4>(T1 arg1, T2 arg2, T3 arg3, T4 arg4);
+}

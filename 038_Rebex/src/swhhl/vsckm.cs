@@ -1,0 +1,6 @@
+namespace swhhl {
+    /// <summary>
+    /// A function delegate with three arguments.
+    /// </summary>
+    internal delegate TResult Function<T1, T2, T3, TResult>(T1 arg1, T2 arg2, T3 arg3);
+}

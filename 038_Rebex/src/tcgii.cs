@@ -1,0 +1,1 @@
+using System.Collections.Generic;using System.Diagnostics;using System.Linq;namespace qkgxu;internal interface IKeyAlgorithmInfo{string AlgorithmName{get;}Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId AlgorithmId{get;}int KeySize{get;}}

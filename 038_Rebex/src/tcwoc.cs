@@ -1,0 +1,1 @@
+using System;namespace qkgxu;[Flags]internal enum KeyUsages:int{DigitalSignature=1<<7,NonRepudiation=1<<6,KeyEncipherment=1<<5,DataEncipherment=1<<4,KeyAgreement=1<<3,KeyCertSign=1<<2,CrlSign=1<<1,EncipherOnly=1<<0,DecipherOnly=1<<15}

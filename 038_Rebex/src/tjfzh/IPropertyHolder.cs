@@ -1,0 +1,11 @@
+// ReSharper disable once CheckNamespace
+namespace tjfzh
+{
+	internal interface IPropertyHolder
+	{
+		/// <summary>
+		/// Properties are exposed only through a read-only directory.
+		/// </summary>
+		IReadOnlyDirectory Properties { get; }
+	}
+}

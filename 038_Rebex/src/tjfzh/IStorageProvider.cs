@@ -1,0 +1,10 @@
+namespace tjfzh
+{
+	internal interface IStorageProvider
+	{
+		/// <summary>
+		/// Exposes a single IStorage instance.
+		/// </summary>
+		IStorage Storage { get; }
+	}
+}

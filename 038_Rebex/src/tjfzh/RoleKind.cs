@@ -1,0 +1,55 @@
+// ReSharper disable once CheckNamespace
+namespace tjfzh
+{
+	internal enum RoleKind
+	{
+		/// <summary>
+		/// Primary
+		/// </summary>
+		Primary = 1,
+
+		/// <summary>
+		/// Secondary
+		/// </summary>
+		Secondary = 2,
+
+		/// <summary>
+		/// Values 3 to 20 have no names beyond their numbers; they start right after Secondary.
+		/// </summary>
+		Kind3 = 3,
+
+		Kind4 = 4,
+
+		Kind5 = 5,
+
+		Kind6 = 6,
+
+		Kind7 = 7,
+
+		Kind8 = 8,
+
+		Kind9 = 9,
+
+		Kind10 = 10,
+
+		Kind11 = 11,
+
+		Kind12 = 12,
+
+		Kind13 = 13,
+
+		Kind14 = 14,
+
+		Kind15 = 15,
+
+		Kind16 = 16,
+
+		Kind17 = 17,
+
+		Kind18 = 18,
+
+		Kind19 = 19,
+
+		Kind20 = 20,
+	}
+}

@@ -1,0 +1,1 @@
+using System;using System.Collections.Generic;using System.Diagnostics;using System.Security.Cryptography;namespace qkgxu;internal interface IKeyEncoder{shmya Decode(byte[]data);byte[]Encode(shmya key);}

@@ -1,0 +1,10 @@
+namespace tvxml
+{
+    /// <summary>
+    /// Exposes the log writer used by this object.
+    /// </summary>
+    public interface ILogWriterProvider
+    {
+        ILogWriterCore LogWriter { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace tvxml
+{
+    /// <summary>
+    /// Zero is Managed, the default for an unset value.
+    /// </summary>
+    public enum ProviderKind
+    {
+        Managed = 0,
+        Native = 1,
+    }
+}

@@ -1,0 +1,10 @@
+namespace tvxml
+{
+	/// <summary>
+	/// Generic setter that returns a node.
+	/// </summary>
+	internal interface clljw : hfmji
+	{
+		gtrza pxbor<T>(gtrza gpbrz, string rflxo, T khesa);
+	}
+}

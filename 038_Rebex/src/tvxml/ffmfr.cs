@@ -1,0 +1,16 @@
+namespace tvxml
+{
+	/// <summary>
+	/// Values 0 to 3.
+	/// </summary>
+	public enum ffmfr
+	{
+		qldmi,
+
+		usksp,
+
+		tsjyf,
+
+		qqcxg
+	}
+}

@@ -1,0 +1,10 @@
+namespace tvxml
+{
+	/// <summary>
+	/// Extends xwukk with one flag.
+	/// </summary>
+	internal interface ftqsa : xwukk
+	{
+		bool abusa { get; }
+	}
+}

@@ -1,0 +1,10 @@
+namespace tvxml
+{
+	/// <summary>
+	/// Adds a getter to bpoub's setters.
+	/// </summary>
+	internal interface getel : bpoub
+	{
+		haujl dromh();
+	}
+}

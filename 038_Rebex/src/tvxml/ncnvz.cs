@@ -1,0 +1,12 @@
+namespace tvxml
+{
+	/// <summary>
+	/// Values 0 to 2.
+	/// </summary>
+	internal enum ncnvz
+	{
+		wpikx,
+		kwrkg,
+		pmswv,
+	}
+}

@@ -1,0 +1,7 @@
+namespace tzguv;
+
+public enum BinaryChoice
+{
+    No = 0,
+    Yes = 1
+}

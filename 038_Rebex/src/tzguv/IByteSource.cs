@@ -1,0 +1,6 @@
+namespace tzguv;
+
+internal interface IByteSource
+{
+    byte[] ToArray();
+}

@@ -1,0 +1,6 @@
+namespace tzguv;
+
+internal interface IContextOwner
+{
+    binwn Context { get; }
+}

@@ -1,0 +1,6 @@
+namespace tzguv;
+
+internal interface IItemHandler
+{
+    void Handle(cjsck item);
+}

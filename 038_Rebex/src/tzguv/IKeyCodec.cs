@@ -1,0 +1,7 @@
+namespace tzguv;
+
+internal interface IKeyCodec
+{
+    atias Decode(byte[] data);
+    byte[] Encode(atias key);
+}

@@ -1,0 +1,9 @@
+namespace tzguv;
+
+public enum OptionMask
+{
+    None = 0,
+    First = 1,
+    Second = 2,
+    Third = 4
+}

@@ -1,0 +1,5 @@
+namespace tzguv;
+
+using System;
+
+internal delegate int SegmentWriter<T>(ArraySegment<T> segment);

@@ -1,0 +1,8 @@
+namespace tzguv;
+
+public enum SelectionMode
+{
+    Default = 0,
+    First = 1,
+    Second = 2
+}

@@ -1,0 +1,7 @@
+namespace tzguv;
+
+public enum TransferDirection
+{
+    Inbound = 0,
+    Outbound = 1
+}

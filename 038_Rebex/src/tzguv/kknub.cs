@@ -1,0 +1,116 @@
+using Rebex.Security.Certificates;
+
+namespace tzguv
+{
+	/// <summary>
+	/// Locates one double-quoted span in a DN string as inclusive start and end indexes.
+	/// </summary>
+	internal class kknub
+	{
+		private int start;
+
+		private int end;
+
+		/// <summary>
+		/// Returns null when there is no opening quote. Throws when no closing quote follows,
+		/// because end stays -1 and fails the check below.
+		/// </summary>
+		public static kknub kbrku(string text, int startIndex)
+		{
+			int num = FindQuote(text, startIndex);
+			if (num < 0)
+			{
+				return null;
+			}
+			kknub result = new kknub
+			{
+				start = num,
+				end = FindQuote(text, num + 1)
+			};
+			if (result.end > result.start)
+			{
+				return result;
+			}
+			throw new DnParserException("Provided data string is not in correct format, unclosed string quotes found.");
+		}
+
+		private static int FindQuote(string text, int index)
+		{
+			if (index >= text.Length)
+			{
+				return -1;
+			}
+			int num = index;
+			while (true)
+			{
+				num = text.IndexOf('"', num);
+				// A quote at index 0 is returned as is. Quotes preceded by a backslash or followed
+				// by another quote are stepped over, and an unescaped quote in the last position
+				// ends the search.
+				if (num >= 0 && num != 0 && (num != text.Length - 1 || IsEscaped(text, num)) && (IsDoubled(text, num) || IsEscaped(text, num)))
+				{
+					if (IsEscaped(text, num))
+					{
+						num++;
+					}
+					else
+					{
+						if (!IsDoubled(text, num))
+						{
+							throw new DnParserException("This is ");
+						}
+						// A doubled quote skips both characters.
+						num += 2;
+					}
+					if (num < text.Length)
+					{
+						continue;
+					}
+					break;
+				}
+				return num;
+			}
+			return -1;
+		}
+
+		private static bool IsEscaped(string text, int index)
+		{
+			int num = index - 1;
+			if (num >= 0)
+			{
+				return text[num] == '\\';
+			}
+			return false;
+		}
+
+		private static bool IsDoubled(string text, int index)
+		{
+			int num = index + 1;
+			if (num < text.Length)
+			{
+				return text[num] == '"';
+			}
+			return false;
+		}
+
+		public bool xvgdt(int position)
+		{
+			// Both bounds are inclusive, so the quote characters count as inside.
+			if (start <= position)
+			{
+				return position <= end;
+			}
+			return false;
+		}
+
+		public bool hfsbb(int position)
+		{
+			return end < position;
+		}
+
+		public kknub fzbls(string text)
+		{
+			return kbrku(text, end + 1);
+		}
+	}
+}

@@ -1,0 +1,80 @@
+using System;
+
+namespace tzguv
+{
+	/// <summary>
+	/// Every helper tests the level first, so no message is formatted unless it will be logged.
+	/// </summary>
+	internal static class zlnky
+	{
+		public static bool bvvht(this xuyjz logger, jlkih level)
+		{
+			// Enabled when the threshold jadfm is at or below level, so lower thresholds log more.
+			return logger.jadfm <= level;
+		}
+
+		public static bool wzvod(this duwnn logger, jlkih level)
+		{
+			return logger.bvvht(level);
+		}
+
+		public static bool ojvox(this volqe logger, jlkih level)
+		{
+			return logger.jadfm <= level;
+		}
+
+		public static void bfsyh(this xuyjz logger, jlkih level, string area, string format, object arg0)
+		{
+			if (logger.jadfm <= level)
+			{
+				string message = ilden.mviln(format, arg0);
+				logger.duujh(level, area, message);
+			}
+		}
+
+		public static void vcagb(this xuyjz logger, jlkih level, string area, string format, object arg0, object arg1)
+		{
+			if (logger.jadfm <= level)
+			{
+				string message = ilden.pwzla(format, arg0, arg1);
+				logger.duujh(level, area, message);
+			}
+		}
+
+		public static void zrygp(this xuyjz logger, jlkih level, string area, string format, params object[] args)
+		{
+			if (logger.jadfm <= level)
+			{
+				string message = ilden.kvqwz(format, args);
+				logger.duujh(level, area, message);
+			}
+		}
+
+		public static void qjxtn(this xuyjz logger, jlkih level, string area, Func<string> messageFactory)
+		{
+			// The factory runs only when the level passes, which skips costly message building
+			// otherwise.
+			if (logger.jadfm <= level)
+			{
+				logger.duujh(level, area, messageFactory());
+			}
+		}
+
+		public static void zetuh(this xuyjz logger, jlkih level, string area, string message, fccyb<byte> data)
+		{
+			if (logger.jadfm <= level)
+			{
+				logger.qhpxe(level, area, message, data.wjngj, data.mhhym, data.wvulm);
+			}
+		}
+
+		public static void jjadu(this xuyjz logger, jlkih level, string area, string message, Exception exception)
+		{
+			if (logger.jadfm <= level)
+			{
+				// The exception follows the message after one space, in its string form.
+				logger.duujh(level, area, ilden.pwzla("{0} {1}", message, exception));
+			}
+		}
+	}
+}

@@ -1,0 +1,1 @@
+using System;using System.Diagnostics;using System.Linq;using System.Security.Cryptography;using System.Text;namespace qkgxu;internal interface ICipherTransform:bakgv,IDisposable{int Finish(byte[]output,int offset);}

@@ -1,0 +1,14 @@
+namespace velmetor
+{
+	/// <summary>
+	/// Block cipher working on single blocks of BlockSize bytes at the given offsets.
+	/// </summary>
+	internal interface IBlockCipher
+	{
+		int BlockSize { get; }
+
+		void EncryptBlock(byte[] input, int inputOffset, byte[] output, int outputOffset);
+
+		void DecryptBlock(byte[] input, int inputOffset, byte[] output, int outputOffset);
+	}
+}

@@ -1,0 +1,10 @@
+namespace vpgeh
+{
+	/// <summary>
+	/// Adds a readiness flag to the members inherited from ugxev.
+	/// </summary>
+	internal interface ITcpSocketWrapper : ugxev
+	{
+		bool IsReady { get; }
+	}
+}

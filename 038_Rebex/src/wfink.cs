@@ -1,0 +1,1 @@
+using System.IO;namespace qkgxu;internal interface IReadOnlyAware{bool IsReadOnly{get;}}

@@ -1,0 +1,9 @@
+namespace xaaom;
+
+/// <summary>
+/// Exposes a single xwcpb through a get-only property.
+/// </summary>
+internal interface fztnx
+{
+    xwcpb uhcga { get; }
+}

@@ -1,0 +1,9 @@
+namespace xaaom;
+
+/// <summary>
+/// Adds a single bool, pynho, on top of tropz.
+/// </summary>
+internal interface jhpix : tropz
+{
+    bool pynho { get; }
+}

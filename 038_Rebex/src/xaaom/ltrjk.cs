@@ -1,0 +1,30 @@
+using System.Security.Cryptography;
+
+namespace xaaom;
+
+/// <summary>
+/// The shape follows SymmetricAlgorithm: two byte[] properties, a size with legal KeySizes,
+/// transform factories with and without explicit arrays, and two generators.
+/// </summary>
+internal interface ltrjk
+{
+    byte[] yvliz { get; set; }
+
+    byte[] dqvol { get; set; }
+
+    int owder { get; set; }
+
+    KeySizes[] uawza { get; }
+
+    ICryptoTransform dedop();
+
+    ICryptoTransform acorx(byte[] p0, byte[] p1);
+
+    ICryptoTransform zmltp();
+
+    ICryptoTransform tzrty(byte[] p0, byte[] p1);
+
+    void zxksc();
+
+    void qzbex();
+}

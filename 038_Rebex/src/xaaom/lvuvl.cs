@@ -1,0 +1,13 @@
+using Rebex.Security.Cryptography.Pkcs;
+
+namespace xaaom;
+
+/// <summary>
+/// Converts in both directions between PublicKeyInfo and a byte[] form.
+/// </summary>
+internal interface lvuvl
+{
+    PublicKeyInfo qwtpk(byte[] p0);
+
+    byte[] vhxmn(PublicKeyInfo p0);
+}

@@ -1,0 +1,44 @@
+using System;
+
+
+namespace xmsdr
+{
+    /// <summary>
+    /// Bits 15 and 24 are not defined, so any test that combines every member should not assume the
+    /// bits are contiguous.
+    /// </summary>
+    [Flags]
+    internal enum FeatureFlags
+    {
+        Bit0 = 0x1,
+        Bit1 = 0x2,
+        Bit2 = 0x4,
+        Bit3 = 0x8,
+
+        Bit4 = 0x10,
+        Bit5 = 0x20,
+        Bit6 = 0x40,
+        Bit7 = 0x80,
+
+        Bit8 = 0x100,
+        Bit9 = 0x200,
+        Bit10 = 0x400,
+        Bit11 = 0x800,
+        Bit12 = 0x1000,
+        Bit13 = 0x2000,
+        Bit14 = 0x4000,
+
+        Bit16 = 0x10000,
+        Bit17 = 0x20000,
+        Bit18 = 0x40000,
+        Bit19 = 0x80000,
+
+        Bit20 = 0x100000,
+        Bit21 = 0x200000,
+        Bit22 = 0x400000,
+        Bit23 = 0x800000,
+
+        Bit25 = 0x2000000,
+        Bit26 = 0x4000000
+    }
+}

@@ -1,0 +1,1 @@
+using Rebex.Security.Cryptography;namespace qkgxu;internal static class KeyAlgorithmIds{public const AsymmetricKeyAlgorithmId Extended=(AsymmetricKeyAlgorithmId)9;}

@@ -1,0 +1,1 @@
+using System.Collections.Generic;namespace qkgxu;internal interface INodeResolver{IEnumerable<dveot>GetNodes(IEnumerable<oqqju>paths);IEnumerable<TNode>GetNodes<TNode>(IEnumerable<oqqju>paths)where TNode:class,dveot;dveot GetNode(oqqju path);TNode GetNode<TNode>(oqqju path)where TNode:class,dveot;bool PathExists(oqqju path);bool NodeExists(dveot node);IDirectoryNode GetRoot();}

@@ -1,0 +1,1 @@
+using Rebex.Security.Cryptography;namespace qkgxu;internal interface ICryptoFactory{ICipherTransform CreateTransform(byte[]key,lxdrf options);lvbdx CreateMac(byte[]key,lxdrf options);esmvn CreateAead(byte[]key,lxdrf options);fdgsx CreateKeyDerivation(byte[]key,lxdrf options);}

@@ -1,0 +1,1 @@
+using System;using System.Threading;using System.Threading.Tasks;namespace qkgxu;internal interface IAsyncQueue<T>:IDisposable{void Enqueue(T item);Task EnqueueAsync(T item);Task<T>DequeueAsync(CancellationToken cancellationToken);T[]ToArray();}

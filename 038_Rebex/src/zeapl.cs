@@ -1,0 +1,1 @@
+using System;namespace qkgxu;[Flags]public enum zeapl{qmrxe,lcqal,oacex,ibxfc=4,xzlsj=ibxfc+lcqal+oacex,zckpu=1<<3,wnxsh=1<<4,kujum=1<<5,okxvc=1<<7,msfse=1<<8,sdvqw=1<<9,gmkkd=1<<10,jifyf=1<<11,ttcge=msfse+sdvqw+gmkkd+jifyf,fcmec=1<<15,qfzdd=fcmec>>1,lwtzg=1<<28,omexk=1<<29,kfttq=1<<30,ilcnx=1<<27,pkkuv=lwtzg}

@@ -1,0 +1,1 @@
+using System.Linq;namespace qkgxu;internal interface IKeyParser{xqsht Parse(byte[]data);}

@@ -1,0 +1,1 @@
+using System;using System.Diagnostics;using System.Linq;using System.Threading;using System.Threading.Tasks;namespace qkgxu;[Flags]public enum zlrxx{kkfzr=1<<7,ubzoo=1<<6,ytubi=1<<5,vmabt=1<<4,njusq=1<<3,ebhbp=1<<2,vvlth=1<<1,pznlj=1<<0,usqlq=1<<15}

@@ -1,0 +1,12 @@
+namespace Ews
+{
+	/// <summary>
+	/// Exact is zero, so an unset mode compares exactly.
+	/// </summary>
+	internal enum ComparisonMode
+	{
+		Exact,
+		IgnoreCase,
+		Loose
+	}
+}

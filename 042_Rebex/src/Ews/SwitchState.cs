@@ -1,0 +1,11 @@
+namespace Ews
+{
+	/// <summary>
+	/// Off is zero, the value of an unset field.
+	/// </summary>
+	internal enum SwitchState
+	{
+		Off,
+		On
+	}
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Xml;
+using Rebex.Ews;
+namespace Rebex.Ews
+{
+	internal class RegenerationPatternReaderC : dlzjm<zofmm>
+	{
+		private RegeneratingPatternReader regeneratingReader;
+
+		public static RegenerationPatternReaderC GetInstance(string elementName)
+		{
+			RegenerationPatternReaderC instance = tjugs.dcvcu<RegenerationPatternReaderC>(elementName);
+			if (instance == null)
+			{
+				instance = new RegenerationPatternReaderC(elementName);
+				tjugs.bxkbt(instance);
+			}
+			return instance;
+		}
+
+		public RegenerationPatternReaderC(string elementName) : base(elementName)
+		{
+			// Shares the same cached regenerating reader as the other regeneration variants.
+			regeneratingReader = RegeneratingPatternReader.GetInstance(null);
+		}
+
+		public override void pnnag(XmlReader reader, zofmm pattern)
+		{
+			if (lbfyj(reader))
+			{
+				kauyc(reader);
+			}
+			do
+			{
+				if (reader.NodeType == XmlNodeType.Element || reader.NodeType == XmlNodeType.Attribute)
+				{
+					// All elements go to the regenerating reader, which in turn reads Interval.
+					regeneratingReader.ReadElements(reader, pattern);
+				}
+				if (tmjpg)
+				{
+					kauyc(reader);
+				}
+			}
+			while (xjgse(reader));
+		}
+	}
+}

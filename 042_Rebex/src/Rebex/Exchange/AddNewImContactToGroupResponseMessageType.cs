@@ -1,0 +1,10 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Reply carrying the persona created for the new contact.
+	/// </summary>
+	internal class AddNewImContactToGroupResponseMessageType:ResponseMessageType
+	{
+		public PersonaType Persona;
+	}
+}

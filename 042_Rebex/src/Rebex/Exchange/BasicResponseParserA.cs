@@ -1,0 +1,56 @@
+namespace Rebex.Exchange
+{
+    using System;
+    using System.Xml;
+    
+    /// <summary>
+    /// Adds no elements of its own, so every element of this reply goes to the shared base reader.
+    /// </summary>
+    internal class BasicResponseParserA : RO<YQT>
+    {
+        private ZO baseParser;
+        public BasicResponseParserA(string elementName) : 
+                base(elementName)
+        {
+            this.baseParser = ZO.SB(null);
+        }
+        
+        public static BasicResponseParserA GetInstance(string elementName)
+        {
+            BasicResponseParserA parser = FO.B<BasicResponseParserA>(elementName);
+            if ((parser == null))
+            {
+                parser = new BasicResponseParserA(elementName);
+                FO.N(parser);
+            }
+            return parser;
+        }
+        
+        /// <summary>
+        /// The loop runs at least once, so the element the reader starts on is also checked.
+        /// </summary>
+        public override void JB(System.Xml.XmlReader reader, YQT target)
+        {
+            if (this.LB(reader))
+            {
+                this.GB(reader);
+            }
+            bool more;
+            do
+            {
+                if (((reader.NodeType == System.Xml.XmlNodeType.Element) 
+                            || (reader.NodeType == System.Xml.XmlNodeType.Attribute)))
+                {
+                    // The shared base reader takes the whole reply object.
+                    this.baseParser.JB(reader, target);
+                }
+                if (this.YB)
+                {
+                    this.GB(reader);
+                }
+                more = this.FB(reader);
+            }
+            while (more);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Cancellation sent to attendees.
+	/// </summary>
+	internal class CancelCalendarItemType:SmartResponseType
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Regenerates Interval days after each completion.
+	/// </summary>
+	internal class DailyRegeneratingPatternType:RegeneratingPatternBaseType
+	{
+	}
+}

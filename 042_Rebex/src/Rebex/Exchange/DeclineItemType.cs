@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Decline reply; the type alone marks the choice.
+	/// </summary>
+	internal class DeclineItemType:MeetingRegistrationResponseObjectType
+	{
+	}
+}

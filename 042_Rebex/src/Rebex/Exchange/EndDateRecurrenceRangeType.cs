@@ -1,0 +1,12 @@
+using System;
+
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Range that ends on EndDate.
+	/// </summary>
+	internal class EndDateRecurrenceRangeType:RecurrenceRangeBaseType
+	{
+		public DateTime EndDate;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Forward.
+	/// </summary>
+	internal class ForwardItemType:SmartResponseType
+	{
+	}
+}

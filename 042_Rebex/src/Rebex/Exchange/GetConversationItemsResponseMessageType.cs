@@ -1,0 +1,10 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Reply carrying one conversation.
+	/// </summary>
+	internal class GetConversationItemsResponseMessageType:ResponseMessageType
+	{
+		public ConversationResponseType Conversation;
+	}
+}

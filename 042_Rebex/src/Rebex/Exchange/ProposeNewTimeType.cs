@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Proposes a new time; the type alone carries the meaning.
+	/// </summary>
+	internal class ProposeNewTimeType:ResponseObjectType
+	{
+	}
+}

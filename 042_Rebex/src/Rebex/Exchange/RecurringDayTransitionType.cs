@@ -1,0 +1,12 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Transition on the Nth DayOfWeek of the month.
+	/// </summary>
+	internal class RecurringDayTransitionType:RecurringTimeTransitionType
+	{
+		public string DayOfWeek;
+
+		public int Occurrence;
+	}
+}

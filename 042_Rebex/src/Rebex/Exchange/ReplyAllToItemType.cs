@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Reply to all recipients.
+	/// </summary>
+	internal class ReplyAllToItemType:SmartResponseType
+	{
+	}
+}

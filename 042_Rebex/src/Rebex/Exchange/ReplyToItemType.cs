@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Reply to the sender.
+	/// </summary>
+	internal class ReplyToItemType:SmartResponseType
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Reply with no payload beyond the base status fields.
+	/// </summary>
+	internal class SetEncryptionConfigurationResponseMessageType:ResponseMessageType
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Rebex.Exchange
+{
+	/// <summary>
+	/// Base for smart responses.
+	/// </summary>
+	internal class SmartResponseBaseType:ResponseObjectType
+	{
+	}
+}

@@ -1,0 +1,41 @@
+using System.Security.Cryptography.X509Certificates;
+using Rebex.IO;
+using Rebex.Net;
+using Rebex;
+
+namespace Rebex.Net.Serialization
+{
+	/// <summary>
+	/// This response has no fields beyond the base response message, so only the base content is
+	/// written.
+	/// </summary>
+	internal class GetUserAvailabilityResponseTypeSerializer : XmlSerializable<GetUserAvailabilityResponseType> {
+		private ResponseMessageTypeSerializer responseMessageSerializer;
+		
+		public static GetUserAvailabilityResponseTypeSerializer CreateFromTagName(string localName, string ns) {
+			var result = EwsSerializationStore.Get<GetUserAvailabilityResponseTypeSerializer>(ns + "/" + localName);
+			if (result == null) {
+				result = new GetUserAvailabilityResponseTypeSerializer(localName, ns);
+				EwsSerializationStore.Add(result);
+			}
+			return result; 
+		}
+		
+		public GetUserAvailabilityResponseTypeSerializer(string localName, string ns) : base(localName, ns)
+		{
+			// With a null tag, the base writer adds its children inside this element rather than
+			// wrapping them.
+			responseMessageSerializer = ResponseMessageTypeSerializer.CreateFromTagName(null, ns);
+		}
+		
+		public override void WriteContent(System.Xml.XmlWriter writer, GetUserAvailabilityResponseType value) {
+			if (localName != null) {
+				writer.WriteStartElement(EwsNamespaces.GetPrefix(namespaceUri), localName, namespaceUri);
+			}
+			responseMessageSerializer.WriteContent(writer, value);
+			if (localName != null) {
+				writer.WriteEndElement();
+			}
+		}
+	}
+}

@@ -1,0 +1,54 @@
+using System.Net.Mail;
+using System.Xml;
+using Rebex;
+using Rebex.Net;
+using Rebex.Mail;
+using Rebex.Security.Certificates;
+
+namespace alvodor
+{
+	/// <summary>
+	/// Writes a delete-item response message by reusing the shared change-description binder for
+	/// its content.
+	/// </summary>
+	internal class DeleteItemResponseMessageTypeBinder : nchqh<fexhs>
+	{
+		private BaseItemChangeDescriptionTypeBinder changeDescriptionBinder;
+
+		/// <summary>
+		/// Cached under ns + "/" + elementName; a cache miss creates and registers a new instance.
+		/// </summary>
+		public static DeleteItemResponseMessageTypeBinder GetInstance(string elementName, string ns)
+		{
+			DeleteItemResponseMessageTypeBinder binder = cilai./*Tools*/uohqr<DeleteItemResponseMessageTypeBinder>(ns + "/" + elementName);
+			if (binder == null)
+			{
+				binder = new DeleteItemResponseMessageTypeBinder(elementName, ns);
+				cilai./*Tools*/mmgtf(binder);
+			}
+			return binder;
+		}
+
+		public DeleteItemResponseMessageTypeBinder(string elementName, string ns) : base(elementName, ns)
+		{
+			// The nested binder is fetched with a null element name, so it is cached apart from
+			// named instances.
+			this.changeDescriptionBinder = BaseItemChangeDescriptionTypeBinder.GetInstance(null, ns);
+		}
+
+		public override void jsriw/*Write*/(System.Xml.XmlWriter writer, fexhs value)
+		{
+			// The optional wrapper is opened and closed under the same null test on the root
+			// element name.
+			if (this.uhbjz /*loadedRootElementName*/ != null)
+			{
+				writer.WriteStartElement(ugqqb/*StringTools*/.kaynr(this.tjnea /*loadedRootNs*/), this.uhbjz /*loadedRootElementName*/, this.tjnea /*loadedRootNs*/);
+			}
+			changeDescriptionBinder.jsriw/*Write*/(writer, value);
+			if (this.uhbjz != null)
+			{
+				writer.WriteEndElement();
+			}
+		}
+	}
+}

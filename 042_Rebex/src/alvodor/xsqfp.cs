@@ -1,0 +1,60 @@
+using System;
+using System.Xml;
+
+namespace alvodor
+{
+	/// <summary>
+	/// An email message.
+	/// 
+	/// Namespace: http://schemas.microsoft.com/exchange/services/2006/types
+	/// </summary>
+	internal class xsqfp : loqhh<eshtx>
+	{
+		private pcfuv baseParser;
+		/// <summary>
+		/// Gives back the parser registered under this name, or builds and registers one through
+		/// nddso.qovip.
+		/// </summary>
+		public static xsqfp ncohg(string p0)
+		{
+			xsqfp checkme = nddso.peips<xsqfp>(p0);
+			if (checkme == null)
+			{
+				checkme = new xsqfp(p0);
+				nddso.qovip(checkme);
+			}
+			return checkme;
+		}
+
+
+		/// <summary>
+		/// The pcfuv parser is fetched once at construction and reused on every call.
+		/// </summary>
+		public xsqfp(string p0) : base(p0)
+		{
+			baseParser = pcfuv.mnywd(null);
+		}
+
+		/// <summary>
+		/// Every element or attribute node is passed to pcfuv.uyzam with the target object.
+		/// </summary>
+		public override void uyzam(XmlReader p0, eshtx p1)
+		{
+			if (qqgqu(p0))
+			{
+				uzcoh(p0);
+			}
+			do
+			{
+				if (p0.NodeType == XmlNodeType.Element || p0.NodeType == XmlNodeType.Attribute)
+				{
+					baseParser.uyzam(p0, p1);
+				}
+				if (ibdvv)
+				{
+					uzcoh(p0);
+				}
+			} while (ovvrv(p0));
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using System.Xml;
+
+namespace gnyis
+{
+	/// <summary>
+	/// Adds no fields of its own and passes each element or attribute node to the shared wqgof
+	/// proxy.
+	/// </summary>
+	internal class FractionalPageViewXmlSerializationProxy : zfvls<qjkyg>
+	{
+		
+		private wqgof baseProxy;
+
+		
+		public static FractionalPageViewXmlSerializationProxy GetInstance(string elementName)
+		{
+			FractionalPageViewXmlSerializationProxy proxy = ldtsy.mchvn<FractionalPageViewXmlSerializationProxy>(elementName);
+			if (proxy == null)
+			{
+				proxy = new FractionalPageViewXmlSerializationProxy(elementName);
+				ldtsy.pqxye(proxy);
+			}
+			return proxy;
+		}
+
+		
+		public FractionalPageViewXmlSerializationProxy(string elementName)
+			: base(elementName)
+		{
+			// Fetched once here with a null name and reused for every read.
+			baseProxy = wqgof.bltqr(null);
+		}
+
+		
+		public override void sblzi(XmlReader reader, qjkyg target)
+		{
+			if (qlyhz(reader))
+			{
+				dspjo(reader);
+			}
+			do
+			{
+				if (reader.NodeType == XmlNodeType.Element || reader.NodeType == XmlNodeType.Attribute)
+				{
+					// ezhuq on the wqgof proxy handles each element or attribute node.
+					baseProxy.ezhuq(reader, target);
+				}
+				if (rvymr)
+				{
+					dspjo(reader);
+				}
+			}
+			while (kqgdt(reader));
+		}
+	}
+}

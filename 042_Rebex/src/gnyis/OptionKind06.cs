@@ -1,0 +1,12 @@
+namespace gnyis
+{
+	/// <summary>
+	/// Members carry explicit values to keep their numbers fixed.
+	/// </summary>
+	internal enum OptionKind06
+	{
+		Value0 = 0,
+		Value1 = 1,
+		Value2 = 2,
+	}
+}

@@ -1,0 +1,14 @@
+namespace gnyis
+{
+	/// <summary>
+	/// Members carry explicit values to keep their numbers fixed.
+	/// </summary>
+	internal enum OptionKind15
+	{
+		Value0 = 0,
+		Value1 = 1,
+		Value2 = 2,
+		Value3 = 3,
+		Value4 = 4,
+	}
+}

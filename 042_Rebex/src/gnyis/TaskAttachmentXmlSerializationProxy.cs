@@ -1,0 +1,57 @@
+using System;
+using System.Xml;
+
+namespace gnyis
+{
+	/// <summary>
+	/// Adds no fields of its own and passes each element or attribute node to the shared wqgof
+	/// proxy.
+	/// </summary>
+	internal class TaskAttachmentXmlSerializationProxy : zfvls<ccvzt>
+	{
+		
+		private wqgof baseProxy;
+
+		
+		public static TaskAttachmentXmlSerializationProxy GetInstance(string elementName)
+		{
+			TaskAttachmentXmlSerializationProxy proxy = ldtsy.mchvn<TaskAttachmentXmlSerializationProxy>(elementName);
+			if (proxy == null)
+			{
+				proxy = new TaskAttachmentXmlSerializationProxy(elementName);
+				ldtsy.pqxye(proxy);
+			}
+			return proxy;
+		}
+
+		
+		public TaskAttachmentXmlSerializationProxy(string elementName)
+			: base(elementName)
+		{
+			// Fetched once here with a null name and reused for every read.
+			baseProxy = wqgof.bltqr(null);
+		}
+
+		
+		public override void sblzi(XmlReader reader, ccvzt target)
+		{
+			if (qlyhz(reader))
+			{
+				dspjo(reader);
+			}
+			do
+			{
+				if (reader.NodeType == XmlNodeType.Element || reader.NodeType == XmlNodeType.Attribute)
+				{
+					// ezhuq on the wqgof proxy handles each element or attribute node.
+					baseProxy.ezhuq(reader, target);
+				}
+				if (rvymr)
+				{
+					dspjo(reader);
+				}
+			}
+			while (kqgdt(reader));
+		}
+	}
+}

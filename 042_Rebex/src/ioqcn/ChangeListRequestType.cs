@@ -1,0 +1,10 @@
+namespace ioqcn
+{
+	internal class ChangeListRequestType : pyhvi
+	{
+		/// <summary>
+		/// Changes may be null.
+		/// </summary>
+		public uhglz[] Changes;
+	}
+}

@@ -1,0 +1,14 @@
+namespace ioqcn
+{
+	internal class DelegateRequestType : pyhvi
+	{
+		public kmmsu Mailbox;
+
+		public kmmsu[] Delegates;
+
+		/// <summary>
+		/// Delegates may be null or empty.
+		/// </summary>
+		public mfgpv DeliveryScope;
+	}
+}

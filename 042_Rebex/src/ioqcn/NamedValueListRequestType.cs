@@ -1,0 +1,12 @@
+namespace ioqcn
+{
+	internal class NamedValueListRequestType : pyhvi
+	{
+		public string Name;
+
+		/// <summary>
+		/// Values may be null or empty.
+		/// </summary>
+		public string[] Values;
+	}
+}

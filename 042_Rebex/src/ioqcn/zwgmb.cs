@@ -1,0 +1,47 @@
+using System.Xml;
+
+namespace ioqcn
+{
+	/// <summary>
+	/// Adds no content of its own and writes only what the base writer produces.
+	/// </summary>
+	internal class zwgmb : pxlqg<nagyc>
+	{
+		private jpbbc baseSerializer;
+
+		public static zwgmb rovsu(string elementName, string xmlNamespace)
+		{
+			// Reuses the writer cached under namespace + "/" + element name, creating and
+			// registering it on first use.
+			zwgmb serializer = ewxuc.lthpa<zwgmb>(xmlNamespace + "/" + elementName);
+			if (serializer == null)
+			{
+				serializer = new zwgmb(elementName, xmlNamespace);
+				ewxuc.jruif(serializer);
+			}
+			return serializer;
+		}
+
+		public zwgmb(string elementName, string xmlNamespace)
+			: base(elementName, xmlNamespace)
+		{
+			// Null element name so the base writes its content into this element without a
+			// wrapper.
+			baseSerializer = jpbbc.fpwmi(null, xmlNamespace);
+		}
+
+		public override void iatmg(XmlWriter xmlWriter, nagyc value)
+		{
+			if (vxinq != null)
+			{
+				xmlWriter.WriteStartElement(ymydv.ytxcw(pakdc), vxinq, pakdc);
+			}
+			baseSerializer.iatmg(xmlWriter, value);
+			if (vxinq != null)
+			{
+				xmlWriter.WriteEndElement();
+			}
+		}
+
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Xml;
+
+
+namespace kdbmv
+{
+	internal class owsxc : wmkpm<ujccp>
+	{
+		
+		/// <summary>
+		/// Returns the instance that kyvmi.pzgoh finds for this element name, or creates one and
+		/// passes it to kyvmi.dzxae when none is found.
+		/// </summary>
+		public static owsxc rjmdi(string elementName)
+		{
+			owsxc instance = kyvmi.pzgoh<owsxc>(elementName);
+			if (instance == null)
+			{
+				instance = new owsxc(elementName);
+				kyvmi.dzxae(instance);
+			}
+			return instance;
+		}
+
+		
+		private ivldk baseParser;
+
+		
+		/// <summary>
+		/// The nested parser is created with a null element name, so it only handles child nodes of
+		/// whatever element this parser reads.
+		/// </summary>
+		public owsxc( string elementName ) : base( elementName )
+		{
+			this.baseParser = ivldk.lnbva( null );
+		}
+
+		
+		public override void acrsd( XmlReader reader , ujccp outerPropertyGroup )
+		{
+			if ( this.jxunj( reader ) )
+				this.yvdwq( reader );
+			
+			do
+			{
+				if ( reader.NodeType == XmlNodeType.Element || reader.NodeType == XmlNodeType.Attribute )
+				{
+					// Only element and attribute nodes go to ivldk.acrsd; any other node type is
+					// skipped.
+					this.baseParser.acrsd( reader , outerPropertyGroup );
+				}
+			    if ( this.yqwke )
+			        this.yvdwq( reader );
+			}
+			while ( this.mnarx( reader ) );
+		}
+	}
+}

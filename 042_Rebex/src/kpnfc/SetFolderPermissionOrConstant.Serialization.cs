@@ -1,0 +1,48 @@
+using Rebex.IO.Compression;
+using System;
+using System.Xml;
+
+namespace kpnfc
+{
+	internal class SetFolderPermissionOrConstantSerializer :nsmec<pmtys>
+	 {
+		private FieldPathSerializer pathSerializer;
+
+
+		/// <summary>
+		/// Returns the shared instance for this element name, creating and registering it on first
+		/// use.
+		/// </summary>
+		public static SetFolderPermissionOrConstantSerializer GetSerializer(string elementName)
+		{
+			SetFolderPermissionOrConstantSerializer instance = uncxx.nswpx<SetFolderPermissionOrConstantSerializer>(elementName);
+			if (instance == null)
+			{
+				instance = new SetFolderPermissionOrConstantSerializer(elementName);
+				uncxx.zqdne(instance);
+			}
+			return instance;
+		}
+		public SetFolderPermissionOrConstantSerializer(string elementName) : base(elementName)
+		{
+			pathSerializer = FieldPathSerializer.GetSerializer(null);
+		}
+
+		public override void gnaiz(System.Xml.XmlReader reader, pmtys target)
+		{
+			if (kktvj(reader)) iirtp(reader);
+			do
+			{
+				if (reader.NodeType == System.Xml.XmlNodeType.Element || reader.NodeType == System.Xml.XmlNodeType.Attribute)
+				{
+					// Each child element is read as a field path; this type adds no elements of
+					// its own.
+					this.pathSerializer.ReadContent(reader, target);
+				}
+				if (dokxl) iirtp(reader);
+			}
+			while (jrejo(reader));
+		}
+	}
+
+}

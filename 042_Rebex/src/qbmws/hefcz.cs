@@ -1,0 +1,3 @@
+using qbmws;
+using qbmws;
+namespace qbmws{internal class EmptyElementSerializer:dxehg{public static EmptyElementSerializer GetOrCreate(string localName,string ns){EmptyElementSerializer serializer=hcvwu.ciszh<EmptyElementSerializer>(ns+"/"+localName);if(serializer==null){serializer=new EmptyElementSerializer(localName,ns);hcvwu.zrlad(serializer);}return serializer;}public EmptyElementSerializer(string localName,string ns):base(localName,ns){}public void Write(System.Xml.XmlWriter writer,eulvr value){if(ryfhn!=null){writer.WriteStartElement(rrfee.ssxai(ytwcp),ryfhn,ytwcp);}if(ryfhn!=null){writer.WriteEndElement();}}}}

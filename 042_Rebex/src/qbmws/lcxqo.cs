@@ -1,0 +1,3 @@
+using qbmws;
+using qbmws;
+namespace qbmws{internal class MaxEntriesSerializer:dxehg{public static MaxEntriesSerializer GetOrCreate(string localName,string ns){MaxEntriesSerializer serializer=hcvwu.ciszh<MaxEntriesSerializer>(ns+"/"+localName);if(serializer==null){serializer=new MaxEntriesSerializer(localName,ns);hcvwu.zrlad(serializer);}return serializer;}public MaxEntriesSerializer(string localName,string ns):base(localName,ns){}public void Write(System.Xml.XmlWriter writer,qknsk value){if(ryfhn!=null){writer.WriteStartElement(rrfee.ssxai(ytwcp),ryfhn,ytwcp);}if(value.mbhca){qcnxj.juoxp(writer,value.yfnpl,@"MaxEntriesReturned",@"http://schemas.microsoft.com/exchange/services/2006/types",uzhed.djqyh);}if(ryfhn!=null){writer.WriteEndElement();}}}}

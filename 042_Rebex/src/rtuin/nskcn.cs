@@ -1,0 +1,45 @@
+using System.Xml;
+using System.Xml.Serialization;
+
+namespace rtuin {
+    /// <summary>
+    /// Writes only the shared base fields inside this element.
+    /// </summary>
+    internal class nskcn : fsdzc<dzohk> {
+        private wozau baseSerializer;
+        public static nskcn jpzba(string property, string xmlns) {
+            nskcn serializer;
+
+            // Cached by namespace plus "/" plus element name.
+            serializer = wdrjs.pbdvx<nskcn>(xmlns + "/" + property);
+            while (serializer == null) {
+                serializer = new nskcn(property, xmlns);
+                wdrjs.qcusm(serializer);
+                break;
+            }
+
+            return serializer;
+        }
+
+        public nskcn(string elementName, string xmlNamespace)
+            : base(elementName, xmlNamespace) {
+            // Null element name keeps the base fields inside this element instead of a nested
+            // wrapper.
+            baseSerializer = wozau.yxrks(null, xmlNamespace);
+        }
+
+        public override void yybsn(XmlWriter writer, dzohk value) {
+            while (roqst != null) {
+
+                writer.WriteStartElement(fkuaa.qwztb(rzbac), roqst, rzbac);
+                break;
+            }
+            baseSerializer.yybsn(writer, value);
+            while (roqst != null) {
+
+                writer.WriteEndElement();
+                break;
+            }
+        }
+    }
+}

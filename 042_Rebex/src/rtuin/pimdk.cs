@@ -1,0 +1,202 @@
+using rtuin;
+
+namespace rtuin {
+	internal class pimdk {
+		/// <summary>
+		/// Maps a rule field path to its enum member. The prefix is part of the key, so
+		/// "Condition:Importance" and "Exception:Importance" yield different members.
+		/// </summary>
+		public static ktuhw dxyty(string value) {
+			switch (value) {
+			case "RuleId":
+                return ktuhw.gqqpz;
+			case "DisplayName":
+                return ktuhw.wfagy;
+			case "Priority":
+                return ktuhw.mmjjg;
+			case "IsNotSupported":
+                return ktuhw.cvkdo;
+			case "Actions":
+                return ktuhw.qyvie;
+			// Condition and exception entries come in matching pairs with identical suffixes;
+			// adding a field on one side without the other leaves that path unparseable.
+			case "Condition:Categories":
+                return ktuhw.yrxyc;
+			case "Condition:ContainsBodyStrings":
+                return ktuhw.vlqic;
+			case "Condition:ContainsHeaderStrings":
+                return ktuhw.qyhkw;
+			case "Condition:ContainsRecipientStrings":
+                return ktuhw.uzmwi;
+			case "Condition:ContainsSenderStrings":
+                return ktuhw.pvlmj;
+			case "Condition:ContainsSubjectOrBodyStrings":
+                return ktuhw.bpcqu;
+			case "Condition:ContainsSubjectStrings":
+                return ktuhw.iylbo;
+			case "Condition:FlaggedForAction":
+                return ktuhw.nangi;
+			case "Condition:FromAddresses":
+                return ktuhw.eqrib;
+			case "Condition:FromConnectedAccounts":
+                return ktuhw.zgihm;
+			case "Condition:HasAttachments":
+                return ktuhw.fkssq;
+			case "Condition:Importance":
+                return ktuhw.xopvf;
+			case "Condition:IsApprovalRequest":
+                return ktuhw.zgmcp;
+			case "Condition:IsAutomaticForward":
+                return ktuhw.gdehr;
+			case "Condition:IsAutomaticReply":
+                return ktuhw.hwtwo;
+			case "Condition:IsEncrypted":
+                return ktuhw.hnlaj;
+			case "Condition:IsMeetingRequest":
+                return ktuhw.vrrbt;
+			case "Condition:IsMeetingResponse":
+                return ktuhw.tpejq;
+			case "Condition:IsNDR":
+                return ktuhw.ceqls;
+			case "Condition:IsPermissionControlled":
+                return ktuhw.ksuxm;
+			case "Condition:IsReadReceipt":
+                return ktuhw.ylaae;
+			case "Condition:IsSigned":
+                return ktuhw.wqewo;
+			case "Condition:IsVoicemail":
+                return ktuhw.fzpys;
+			case "Condition:ItemClasses":
+                return ktuhw.kawyg;
+			case "Condition:MessageClassifications":
+                return ktuhw.flvyd;
+			case "Condition:NotSentToMe":
+                return ktuhw.zsflf;
+			case "Condition:SentCcMe":
+                return ktuhw.mlkkd;
+			case "Condition:SentOnlyToMe":
+                return ktuhw.yfnoq;
+			case "Condition:SentToAddresses":
+                return ktuhw.nnead;
+			case "Condition:SentToMe":
+                return ktuhw.tfqpd;
+			case "Condition:SentToOrCcMe":
+                return ktuhw.lscqs;
+			case "Condition:Sensitivity":
+                return ktuhw.wlgui;
+			case "Condition:WithinDateRange":
+                return ktuhw.eifxh;
+			case "Condition:WithinSizeRange":
+                return ktuhw.scnlt;
+			case "Exception:Categories":
+                return ktuhw.fhmgk;
+			case "Exception:ContainsBodyStrings":
+                return ktuhw.txebo;
+			case "Exception:ContainsHeaderStrings":
+                return ktuhw.yzrop;
+			case "Exception:ContainsRecipientStrings":
+                return ktuhw.sivvg;
+			case "Exception:ContainsSenderStrings":
+                return ktuhw.qibov;
+			case "Exception:ContainsSubjectOrBodyStrings":
+                return ktuhw.hmgtq;
+			case "Exception:ContainsSubjectStrings":
+                return ktuhw.qcxqz;
+			case "Exception:FlaggedForAction":
+                return ktuhw.lmbsl;
+			case "Exception:FromAddresses":
+                return ktuhw.vvdcd;
+			case "Exception:FromConnectedAccounts":
+                return ktuhw.arjnr;
+			case "Exception:HasAttachments":
+                return ktuhw.slqzj;
+			case "Exception:Importance":
+                return ktuhw.hkkrc;
+			case "Exception:IsApprovalRequest":
+                return ktuhw.ybxqv;
+			case "Exception:IsAutomaticForward":
+                return ktuhw.krdon;
+			case "Exception:IsAutomaticReply":
+                return ktuhw.hqutd;
+			case "Exception:IsEncrypted":
+                return ktuhw.rxati;
+			case "Exception:IsMeetingRequest":
+                return ktuhw.gjwin;
+			case "Exception:IsMeetingResponse":
+                return ktuhw.lglez;
+			case "Exception:IsNDR":
+                return ktuhw.jglcl;
+			case "Exception:IsPermissionControlled":
+                return ktuhw.owzpv;
+			case "Exception:IsReadReceipt":
+                return ktuhw.lbnnx;
+			case "Exception:IsSigned":
+                return ktuhw.hrzxf;
+			case "Exception:IsVoicemail":
+                return ktuhw.ytsqm;
+			case "Exception:ItemClasses":
+                return ktuhw.uyzof;
+			case "Exception:MessageClassifications":
+                return ktuhw.trmjs;
+			case "Exception:NotSentToMe":
+                return ktuhw.nhsye;
+			case "Exception:SentCcMe":
+                return ktuhw.irxfr;
+			case "Exception:SentOnlyToMe":
+                return ktuhw.snimy;
+			case "Exception:SentToAddresses":
+                return ktuhw.mudqe;
+			case "Exception:SentToMe":
+                return ktuhw.bcpjd;
+			case "Exception:SentToOrCcMe":
+                return ktuhw.zdopd;
+			case "Exception:Sensitivity":
+                return ktuhw.otqcn;
+			case "Exception:WithinDateRange":
+                return ktuhw.unids;
+			case "Exception:WithinSizeRange":
+                return ktuhw.riqap;
+			// Action paths have no exception counterpart, unlike conditions.
+			case "Action:AssignCategories":
+                return ktuhw.aewbj;
+			case "Action:CopyToFolder":
+                return ktuhw.qyeyt;
+			case "Action:Delete":
+                return ktuhw.uqhdv;
+			case "Action:ForwardAsAttachmentToRecipients":
+                return ktuhw.kbpul;
+			case "Action:ForwardToRecipients":
+                return ktuhw.avvnn;
+			case "Action:MarkImportance":
+                return ktuhw.gxfwv;
+			case "Action:MarkAsRead":
+                return ktuhw.gudac;
+			case "Action:MoveToFolder":
+                return ktuhw.oirmv;
+			case "Action:PermanentDelete":
+                return ktuhw.mbcjn;
+			case "Action:RedirectToRecipients":
+                return ktuhw.jlslm;
+			case "Action:SendSMSAlertToRecipients":
+                return ktuhw.zkiwj;
+			case "Action:ServerReplyWithMessage":
+                return ktuhw.qnaeo;
+			case "Action:StopProcessingRules":
+                return ktuhw.oakwq;
+			// These names carry no prefix, so "IsEnabled" is distinct from any prefixed field.
+			case "IsEnabled":
+                return ktuhw.karoe;
+			case "IsInError":
+                return ktuhw.npdov;
+			// Plural "Conditions" and "Exceptions" name whole groups, separate from the prefixed
+			// single fields above.
+			case "Conditions":
+                return ktuhw.zjipd;
+			case "Exceptions":
+                return ktuhw.phcql;
+			}
+			// Any path not listed, including a known suffix under the wrong prefix, ends here.
+			throw new System.InvalidOperationException("Could not parse string enum value \'" + value + "\' to enum type \'RuleFieldURIType\'.");
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace Rebex.CmdParse
+{
+	/// <summary>
+	/// Short is a single dash, Long is a double dash.
+	/// </summary>
+	public enum PrefixType
+	{
+		Short,
+		Long
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Net;
+
+namespace Rebex.Net
+{
+	class WebHeaderCollectionHelper
+	{
+		public static WebHeaderCollection Clone(WebHeaderCollection source)
+		{
+			if (source == null)
+				throw new ArgumentNullException("source");
+
+			WebHeaderCollection result = new WebHeaderCollection();
+			result.Add(source);
+			return result;
+		}
+
+		public static string GetConnectionKey(Uri uri, NetworkCredential credentials)
+		{
+			string result = "";
+			// try to guess the context
+			if (credentials != null)
+				result += credentials.Domain + "/" + credentials.UserName + "@";
+			// Port and path are not part of the key, so hosts with the same scheme and user share
+			// entries whatever the port.
+			result += uri.Scheme + "://" + uri.Host;
+			return result;
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Licensing {
+    internal enum LicenseError {
+        UnableToValidate,
+        KeyNotSigned,
+        InvalidKey,
+        UnableToRead,
+        InvalidDate,
+    }
+}

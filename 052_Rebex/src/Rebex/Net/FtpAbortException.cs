@@ -1,0 +1,30 @@
+using System;
+
+namespace Rebex.Net
+{
+    /// <summary>
+    /// This exception carries no message and is used to signal an aborted operation.
+    /// </summary>
+    internal class FtpAbortException : System.Exception
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FtpAbortException"/>
+        /// </summary>
+        public FtpAbortException()
+            : base()
+        { }
+    }
+
+    /// <summary>
+    /// Wraps usual exceptions.
+    /// </summary>
+    internal class FtpTransferException : System.Exception
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FtpTransferException"/>
+        /// </summary>
+        public FtpTransferException(Exception inner)
+            : base(inner.Message, inner)
+        { }
+    }
+}

@@ -1,0 +1,11 @@
+namespace LicenseValidation
+{
+	internal enum LicenseError
+	{
+		UnableToValidate,
+		KeyNotSigned,
+		InvalidKey,
+		UnableToRead,
+		InvalidDate
+	}
+}

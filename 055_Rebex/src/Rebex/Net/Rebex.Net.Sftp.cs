@@ -1,0 +1,4661 @@
+namespace Rebex.Net
+{
+	using System;
+	using System.Net;
+	using System.Net.Sockets;
+	using System.Reflection;
+	using System.IO;
+	using System.Text;
+	using System.Threading;
+	using System.Collections;
+	using System.Runtime.CompilerServices;
+	using System.Text.RegularExpressions;
+
+	/// <include file='CS/Sftp.cs.xml' path='doc/class[@name="Sftp"]/*' />
+	public class Sftp :
+		NetworkSession,
+		IDisposable
+	{
+		/// <summary>
+		/// Default port of the protocol.
+		/// </summary>
+		public const int DefaultPort = 22;
+
+		/// <summary>
+		/// Protocol name used in exceptions.
+		/// </summary>
+		internal const string Name = "Sftp";
+
+		private const int UploadQueueLength = 4;
+		private const int UploadBufferSize = 28672;
+		private const int DownloadQueueLength = 4;
+		private const int DownloadBufferSize = 28672;
+		private const int DownloadBufferSizeLarge = 32768;
+
+		private const uint NoSuchFileStatus = 2;
+
+		internal static char[] InvalidLocalPathChars;
+
+		internal static readonly char[] InvalidRemotePathChars =
+		{
+			'\0', '\u0008', '\u0010', '\u0011', '\u0012', '\u0014', '\u0015', '\u0016', '\u0017', '\u0018', '\u0019'
+		};
+
+		private Encoding _encoding = Encoding.Default;
+		private SftpOptions _options;
+		private SftpTransferType _transferType;
+
+		private ISocketFactory _factory;
+		private int _maxUploadSpeed;
+		private int _maxDownloadSpeed;
+
+		private int _timeout = 60000;
+
+		private SftpServerType _serverType;
+		private SftpState _state;
+
+		private bool _connecting;
+		private bool _connected;
+
+		private SshSession _session;
+		private bool _ownsSession;
+		private SshChannel _channel;
+		private wWGvS.AzRMspZ _channelThrottle;
+		private ISocket _socket;
+
+		private readonly ArrayList _transfers = new ArrayList();
+
+		private wWGvS.APnbEo _ftp;
+		private string _currentPath;
+		private wWGvS.ClxKAR _serverBrand;
+
+		private object _sync = new object();
+
+		private SshMessageEventHandler _bannerReceived;
+		private SshFingerprintEventHandler _fingerprintCheck;
+		private SshAuthenticationRequestEventHandler _authenticationRequest;
+		private SftpResponseReadEventHandler _responseRead;
+		private SftpCommandSentEventHandler _commandSent;
+		private SftpStateChangedEventHandler _stateChanged;
+		private SftpTransferProgressEventHandler _transferProgress;
+		private SftpListItemReceivedEventHandler _listItemReceived;
+		private SftpBatchTransferProblemDetectedEventHandler _batchTransferProblemDetected;
+		private SftpBatchTransferProgressEventHandler _batchTransferProgress;
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="BannerReceived"]/*' />
+		public event SshMessageEventHandler BannerReceived
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _bannerReceived += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _bannerReceived -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="FingerprintCheck"]/*' />
+		public event SshFingerprintEventHandler FingerprintCheck
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _fingerprintCheck += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _fingerprintCheck -= value; }
+		}
+
+		private event SshAuthenticationRequestEventHandler AuthenticationRequestInternal
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _authenticationRequest += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _authenticationRequest -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="AuthenticationRequest"]/*' />
+		public event SshAuthenticationRequestEventHandler AuthenticationRequest
+		{
+			add
+			{
+				bool empty;
+				bool nonempty;
+				lock (_sync)
+				{
+					empty = _authenticationRequest == null;
+					_authenticationRequest += value;
+					nonempty = _authenticationRequest != null;
+					if (empty && nonempty && _session != null)
+					{
+						_session.AuthenticationRequest += OnSessionAuthenticationRequest;
+					}
+				}
+			}
+			remove
+			{
+				bool empty;
+				bool nonempty;
+				lock (_sync)
+				{
+					empty = _authenticationRequest == null;
+					_authenticationRequest -= value;
+					nonempty = _authenticationRequest != null;
+					if (!empty)
+					{
+						if (!nonempty && _session != null)
+						{
+							_session.AuthenticationRequest -= OnSessionAuthenticationRequest;
+						}
+					}
+				}
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="ResponseRead"]/*' />
+		public event SftpResponseReadEventHandler ResponseRead
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _responseRead += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _responseRead -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="CommandSent"]/*' />
+		public event SftpCommandSentEventHandler CommandSent
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _commandSent += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _commandSent -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="StateChanged"]/*' />
+		public event SftpStateChangedEventHandler StateChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _stateChanged += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _stateChanged -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="TransferProgress"]/*' />
+		public event SftpTransferProgressEventHandler TransferProgress
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _transferProgress += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _transferProgress -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="ListItemReceived"]/*' />
+		public event SftpListItemReceivedEventHandler ListItemReceived
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _listItemReceived += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _listItemReceived -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="BatchTransferProblemDetected"]/*' />
+		public event SftpBatchTransferProblemDetectedEventHandler BatchTransferProblemDetected
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _batchTransferProblemDetected += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _batchTransferProblemDetected -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/event[@name="BatchTransferProgress"]/*' />
+		public event SftpBatchTransferProgressEventHandler BatchTransferProgress
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add { _batchTransferProgress += value; }
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove { _batchTransferProgress -= value; }
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="OnResponseRead"]/*' />
+		protected virtual void OnResponseRead(SftpResponseReadEventArgs e)
+		{
+			if (_responseRead != null)
+			{
+				_responseRead(this, e);
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="OnCommandSent"]/*' />
+		protected virtual void OnCommandSent(SftpCommandSentEventArgs e)
+		{
+			if (_commandSent != null)
+			{
+				_commandSent(this, e);
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="OnStateChanged"]/*' />
+		protected virtual void OnStateChanged(SftpStateChangedEventArgs e)
+		{
+			if (_stateChanged != null)
+			{
+				_stateChanged(this, e);
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="OnTransferProgress"]/*' />
+		protected virtual void OnTransferProgress(SftpTransferProgressEventArgs e)
+		{
+			if (_transferProgress != null)
+			{
+				_transferProgress(this, e);
+			}
+		}
+
+		private void OnSessionBannerReceived(Object a, SshMessageEventArgs b)
+		{
+			if (_bannerReceived != null)
+			{
+				_bannerReceived(this, b);
+			}
+		}
+
+		private void OnSessionFingerprintCheck(Object a, SshFingerprintEventArgs b)
+		{
+			if (_fingerprintCheck != null)
+			{
+				_fingerprintCheck(this, b);
+			}
+			else
+			{
+				b.Accept = true;
+			}
+		}
+
+		private void OnSessionAuthenticationRequest(Object a, SshAuthenticationRequestEventArgs b)
+		{
+			if (_authenticationRequest != null)
+			{
+				_authenticationRequest(this, b);
+			}
+		}
+
+		internal void CcsdoI(wWGvS.BBdsJfZ a)
+		{
+			if (LogWriter != null)
+			{
+				var level = (a is wWGvS.BsRwRwZ || a is wWGvS.bpeKZAZ) ? LogLevel.Debug : LogLevel.Info;
+				if (LogWriter.Level <= level)
+				{
+					BYnLei(level, wWGvS.AhrUZIZ.Command, a.ToString());
+				}
+			}
+
+			if (_commandSent != null)
+			{
+				_commandSent(this, new SftpCommandSentEventArgs(a.ToString()));
+			}
+		}
+
+		internal void BeDVqP(Type a, wWGvS.BBdsJfZ b)
+		{
+			if (LogWriter == null && _responseRead == null)
+			{
+				return;
+			}
+
+			var logLevel = LogLevel.Info;
+			if (a == typeof(wWGvS.bpeKZAZ))
+			{
+				var packet = (b as wWGvS.ArYrmpZ);
+				if (packet.BSlBZA == (uint)wWGvS.AOJPmH.Success)
+				{
+					logLevel = LogLevel.Debug;
+				}
+			}
+			else if (a == typeof(wWGvS.BsRwRwZ))
+			{
+				if (b is wWGvS.BpBgSi)
+				{
+					logLevel = LogLevel.Debug;
+				}
+			}
+
+			if (LogWriter != null && LogWriter.Level <= logLevel)
+			{
+				BYnLei(logLevel, wWGvS.AhrUZIZ.Response, b.ToString());
+			}
+
+			if (_responseRead != null)
+			{
+				_responseRead(this, new SftpResponseReadEventArgs(b.ToString()));
+			}
+		}
+
+		internal void BYnLei(LogLevel a, wWGvS.AhrUZIZ b, string c, byte[] d, int e, int f)
+		{
+			if (LogWriter != null && LogWriter.Level <= a)
+			{
+				LogWriter.Write(a, base.GetType(), base.InstanceId, b.ToString(), c, d, e, f);
+			}
+		}
+
+		internal void BYnLei(LogLevel a, wWGvS.AhrUZIZ b, string c, params object[] d)
+		{
+			if (LogWriter != null && LogWriter.Level <= a)
+			{
+				string s;
+				if (d == null || d.Length == 0)
+				{
+					s = c;
+				}
+				else
+				{
+					s = String.Format(c, d);
+				}
+				LogWriter.Write(a, base.GetType(), base.InstanceId, b.ToString(), s);
+			}
+		}
+
+		private void RaiseTransferProgress(object a, SftpTransferState b, bool c, long d, long e, string f, string g, ref long v, ref long w, ref int x)
+		{
+			if (_transferProgress == null)
+			{
+				return;
+			}
+
+			int dif = (int)(d - v);
+			if (dif > 0)
+			{
+				int cur = Environment.TickCount;
+				int elapsed = cur - x;
+
+				// skip update if elapsed less then 100ms (unless forced otherwise)
+				if (elapsed < 100)
+				{
+					if (!c)
+					{
+						return;
+					}
+				}
+				else
+				{
+					x = cur;
+					v = d;
+
+					long newSpeed = dif;
+					newSpeed = (newSpeed * 1000) / elapsed;
+
+					// calculate moving average (with 8 last values weighted)
+					if (w <= 0)
+					{
+						// if no value yet or last was zero, set without average
+						if (w == 0)
+						{
+							newSpeed = -1; // display as N/A
+						}
+						w = newSpeed;
+					}
+					else
+					{
+						w = ((w * 7) + newSpeed) / 8;
+					}
+				}
+			}
+
+			_transferProgress(this, new SftpTransferProgressEventArgs(a, b, f, g, e, c, d, dif, (w > 0) ? w : 0));
+		}
+
+		private string GetAbsolutePath(string a)
+		{
+			if (a.StartsWith("/"))
+			{
+				if (a.Length == 1) return a;
+			}
+			else if (_currentPath == "/")
+			{
+				a = "/" + a;
+			}
+			else
+			{
+				a = _currentPath + '/' + a;
+			}
+			a = a.TrimEnd('/');
+			if (a.Length == 0) return "/";
+			return a;
+		}
+
+		private string GetRemotePathFromLocal(string a)
+		{
+			string win = Path.GetFullPath(a);
+			int colon = win.IndexOf(System.IO.Path.VolumeSeparatorChar);
+			if (colon < 0)
+			{
+				return a;
+			}
+
+			colon++;
+			win = win.Substring(colon, win.Length - colon);
+			win = win.Replace(@"\", "/");
+			if (!win.StartsWith("/"))
+			{
+				win = "/" + win;
+			}
+
+			return win;
+		}
+
+		private string GetRealDirectoryPath(string a)
+		{
+			string full = _ftp.cqzixOZ(a);
+
+			if (full == null)
+			{
+				switch (_serverBrand)
+				{
+					case wWGvS.ClxKAR.CoreFTP:
+					case wWGvS.ClxKAR.ModSftp:
+					case wWGvS.ClxKAR.AxwaySecureTransport:
+						full = GetRemotePathFromLocal(a);
+						break;
+					default:
+						throw new SftpException(NoSuchFileStatus, "No such directory.");
+				}
+			}
+
+			full = full.TrimEnd('/');
+			if (full.Length == 0) full = "/";
+			return full;
+		}
+
+		private void SetState(SftpState a)
+		{
+			if (_state == a)
+			{
+				return;
+			}
+
+			SftpState old = _state;
+			_state = a;
+
+			OnStateChanged(new SftpStateChangedEventArgs(old, a));
+		}
+
+		private void EnsureConnected()
+		{
+			if (_state == SftpState.Disposed)
+			{
+				throw new ObjectDisposedException(Name);
+			}
+
+			if (!_connected)
+			{
+				throw new InvalidOperationException("Not connected to the server.");
+			}
+		}
+
+		private void EnsureAuthenticated()
+		{
+			if (_state == SftpState.Disposed)
+			{
+				throw new ObjectDisposedException(Name);
+			}
+
+			if (_ftp == null)
+			{
+				throw new InvalidOperationException("Not authenticated to the server.");
+			}
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="Sftp"/> class.
+		/// </summary>
+		public Sftp()
+		{
+			if (Environment.OSVersion.Platform == PlatformID.WinCE)
+			{
+				throw new NotSupportedException("This version of Rebex SFTP does not support .NET Compact Framework. Please use the CF version.");
+			}
+
+			if (InvalidLocalPathChars == null)
+				InvalidLocalPathChars = Path.GetInvalidPathChars();
+
+			Cleanup();
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Dispose"]/*' />
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Dispose"]/*' />
+		protected virtual void Dispose(bool disposing)
+		{
+			SftpState old;
+			lock (_sync)
+			{
+				old = _state;
+				if (old != SftpState.Disposed)
+				{
+					_state = SftpState.Disposed;
+				}
+			}
+			if (old != SftpState.Disposed)
+			{
+				OnStateChanged(new SftpStateChangedEventArgs(old, SftpState.Disposed));
+			}
+			if (disposing)
+			{
+				// Dispose managed resources.
+				Disconnect_s();
+			}
+			else
+			{
+				Cleanup();
+			}
+		}
+
+		private void Disconnect_s()
+		{
+			try
+			{
+				switch (_serverBrand)
+				{
+					case wWGvS.ClxKAR.WeOnlyDo1:
+					case wWGvS.ClxKAR.WeOnlyDo2:
+					case wWGvS.ClxKAR.ShellFtp:
+						break;
+					default:
+						{
+							SshChannel ch = _channel;
+							if (ch != null)
+							{
+								ch.Close();
+							}
+						}
+						break;
+				}
+
+				if (_ownsSession)
+				{
+					SshSession session = _session;
+					if (session != null)
+					{
+						session.Close();
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				BYnLei(LogLevel.Error, wWGvS.AhrUZIZ.Info, "Error while shutting down the SSH session: {0}", ex);
+			}
+
+			ISocket socket = _socket;
+			if (socket != null)
+			{
+				socket.Close();
+			}
+
+			_connected = false;
+
+			if (_state != SftpState.Disposed)
+			{
+				Cleanup();
+				SetState(SftpState.Disconnected);
+			}
+		}
+
+		#region Exception conversions
+
+		private Exception ConvertException(ProxySocketException ex)
+		{
+			HandleException(ex);
+
+			SftpExceptionStatus code;
+			switch (ex.Status)
+			{
+				case ProxySocketExceptionStatus.ConnectFailure:
+					code = SftpExceptionStatus.ConnectFailure;
+					break;
+				case ProxySocketExceptionStatus.NameResolutionFailure:
+					code = SftpExceptionStatus.NameResolutionFailure;
+					break;
+				case ProxySocketExceptionStatus.ProxyNameResolutionFailure:
+					code = SftpExceptionStatus.ProxyNameResolutionFailure;
+					break;
+				case ProxySocketExceptionStatus.ConnectionClosed:
+					code = SftpExceptionStatus.ConnectionClosed;
+					break;
+				default:
+					code = SftpExceptionStatus.SocketError;
+					break;
+			}
+			return new SftpException(ex.Message, ex, code);
+		}
+
+		private Exception ConvertException(SshException ex)
+		{
+			HandleException(ex);
+			Disconnect_s();
+			return new SftpException(ex);
+		}
+
+		private Exception ConvertException(SocketException ex)
+		{
+			HandleException(ex);
+			Disconnect_s();
+			return new SftpException(ProxySocketException.GetSocketExceptionMessage(ex), ex, SftpExceptionStatus.SocketError);
+		}
+
+		private void HandleException(Exception ex)
+		{
+			if (LogWriter != null)
+			{
+				BYnLei(LogLevel.Error, wWGvS.AhrUZIZ.Info, ex.ToString());
+			}
+
+			if (_state == SftpState.Disposed && !(ex is ObjectDisposedException))
+			{
+				throw new SftpException("Sftp object was disposed while an operation was in progress.", ex, SftpExceptionStatus.OperationFailure);
+			}
+		}
+
+		#endregion
+
+		private void Cleanup()
+		{
+			lock (_sync)
+			{
+				_session = null;
+				_ownsSession = false;
+				_socket = null;
+				_connected = false;
+				_channel = null;
+				_channelThrottle = null;
+				_ftp = null;
+				_connecting = false;
+				_currentPath = null;
+				_serverBrand = wWGvS.ClxKAR.Unknown;
+
+				ServerName = null;
+				ServerPort = 0;
+				UserName = null;
+
+				_serverType = SftpServerType.Unknown;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/dtor[@name="Sftp"]/*' />
+		~Sftp()
+		{
+			Dispose(false);
+		}
+
+		#region Async framework
+
+		private IAsyncResult BeginOperation(AsyncCallback a, object b, MethodInfo c, params object[] d)
+		{
+			if (d == null)
+			{
+				d = new object[1];
+			}
+
+			var operation = new wWGvS.cLikxD(this, c, a, b, d);
+			operation.BulhMnZ();
+			return operation;
+		}
+
+		private object EndOperation(IAsyncResult a, MethodBase b)
+		{
+			var operation = a as wWGvS.cLikxD;
+			var method = b as MethodInfo;
+
+			object result = operation.BpGzSOZ(this, method);
+
+			Exception ex = result as Exception;
+			if (ex != null)
+			{
+				SftpException sex = ex as SftpException;
+				if (sex != null)
+				{
+					throw new SftpException(sex);
+				}
+				else
+				{
+					throw new SftpException("Asynchronous call exception.", ex, SftpExceptionStatus.AsyncError);
+				}
+			}
+
+			return result;
+		}
+
+		private IAsyncResult BeginOperation(AsyncCallback a, object b, string c, Delegate d, AYPecc e, params object[] f)
+		{
+			if (f == null)
+			{
+				f = new object[1];
+			}
+
+			lock (_transfers)
+			{
+				_transfers.Add(e);
+			}
+
+			bool ok = false;
+			try
+			{
+				var operation = new TransferOperation(e, c, d, a, b, f);
+				operation.BulhMnZ();
+				ok = true;
+				return operation;
+			}
+			finally
+			{
+				if (!ok)
+				{
+					lock (_transfers)
+					{
+						_transfers.Remove(e);
+					}
+				}
+			}
+		}
+
+		private object EndOperation(IAsyncResult a, string b)
+		{
+			var operation = a as TransferOperation;
+			if (operation == null || operation.CeZLkKZ != b)
+			{
+				throw new ArgumentException("The IAsyncResult object supplied to End" + b + " was not returned from the corresponding Begin" + b + " method on this class.", "asyncResult");
+			}
+
+			object result = operation.BpGzSOZ();
+
+			lock (_transfers)
+			{
+				_transfers.Remove(operation.Signal);
+			}
+
+			Exception ex = result as Exception;
+			if (ex != null)
+			{
+				SftpException sex = ex as SftpException;
+				if (sex != null)
+				{
+					throw new SftpException(sex);
+				}
+				else
+				{
+					throw new SftpException("Asynchronous call exception.", ex, SftpExceptionStatus.AsyncError);
+				}
+			}
+
+			return result;
+		}
+		#endregion
+
+		#region Actions
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="AbortTransfer"]/*' />
+		public void AbortTransfer(object state)
+		{
+			bool not_found = false;
+			lock (_sync)
+			{
+				foreach (AYPecc each in _transfers)
+				{
+					if (state == null || each.cLYPqN == state)
+					{
+						BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Operation [{0}] scheduled to abort.", each.TGOUW);
+						each.BBAcam = true;
+						not_found = true;
+					}
+				}
+			}
+			if (!not_found)
+			{
+				BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Not aborting, state not found.");
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="AbortTransfer"]/*' />
+		public void AbortTransfer()
+		{
+			AbortTransfer(null);
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Connect"]/*' />
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Connect_Params"]/*' />
+		public void Connect(string serverName)
+		{
+			Connect(serverName, DefaultPort);
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Connect"]/*' />
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Connect_Params"]/*' />
+		public void Connect(string serverName, int serverPort)
+		{
+			Connect(serverName, serverPort, null);
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Connect"]/*' />
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Connect_Params"]/*' />
+		public void Connect(string serverName, int serverPort, SshParameters parameters)
+		{
+			if (serverName == null)
+			{
+				throw new ArgumentNullException("serverName", "Hostname cannot be null.");
+			}
+
+			serverName = serverName.Trim();
+			if (serverName.Length == 0)
+			{
+				throw new ArgumentException("Hostname cannot be empty.", "serverName");
+			}
+
+			if (!ProxySocket.IsValidHost(serverName))
+			{
+				throw new ArgumentException("Hostname is invalid.", "serverName");
+			}
+
+			if (serverPort < 1 || serverPort > 65535)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("serverPort", serverPort, "Port is out of range of valid values.");
+			}
+
+			try
+			{
+				lock (_sync)
+				{
+					if (_state == SftpState.Disposed)
+					{
+						throw new ObjectDisposedException(Name);
+					}
+
+					if (_connecting)
+					{
+						throw new InvalidOperationException("Already connecting to the server.");
+					}
+
+					_connecting = true;
+				}
+
+				if (_connected)
+				{
+					throw new InvalidOperationException("Already connected to the server.");
+				}
+
+				SetState(SftpState.Connecting);
+
+				var factory = _factory;
+				if (factory == null)
+				{
+					factory = new Proxy();
+				}
+
+				BYnLei(
+					LogLevel.Info, wWGvS.AhrUZIZ.Info, "Connecting to {0}:{1} using {2} {3}.", serverName, serverPort,
+					Name, base.GetType().Assembly.GetName().Version);
+
+				if (_factory != null)
+				{
+					BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Using proxy {0}.", _factory);
+				}
+
+				var socket = factory.CreateSocket();
+
+				if ((_options & SftpOptions.UseLargeBuffers) != 0)
+				{
+					var ps = socket as ProxySocket;
+					if (ps != null)
+					{
+						ps.SendBufferSize = 262144; // 256k
+						ps.ReceiveBufferSize = 4194304; // 4M
+					}
+				}
+
+				socket.Timeout = _timeout;
+				socket.Connect(serverName, serverPort);
+
+				var session = new SshSession(socket);
+				session.BannerReceived += OnSessionBannerReceived;
+				session.FingerprintCheck += OnSessionFingerprintCheck;
+				if (_authenticationRequest != null)
+				{
+					session.AuthenticationRequest += OnSessionAuthenticationRequest;
+				}
+
+				if (LogWriter != null)
+				{
+					session.LogWriter = new cfDEPv.bPzJACZ(LogWriter, base.GetType(), base.InstanceId, null);
+				}
+
+				session.Timeout = _timeout;
+				session.Parameters = parameters;
+				session.Encoding = _encoding;
+
+				if ((_options & SftpOptions.WaitForServerWelcomeMessage) != 0)
+				{
+					session.Options |= SshOptions.WaitForServerIdentification;
+				}
+
+				if ((_options & SftpOptions.UseSmallPackets) != 0)
+				{
+					session.Options |= SshOptions.UsePacketPadding;
+				}
+
+				session.Negotiate();
+
+				_session = session;
+				_ownsSession = true;
+				_connected = true;
+
+				BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Server: {0}", session.ServerIdentification);
+				BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Fingerprint: {0}", session.Fingerprint);
+				BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Cipher info: {0}", session.Cipher);
+
+				DetectServerBrand();
+
+				ServerName = serverName;
+				ServerPort = serverPort;
+
+				SetState(SftpState.Connected);
+			}
+			catch (ProxySocketException psocEx)
+			{
+				throw ConvertException(psocEx);
+			}
+			catch (SocketException sockEx)
+			{
+				throw ConvertException(sockEx);
+			}
+			catch (SshException sshEx)
+			{
+				throw ConvertException(sshEx);
+			}
+			catch (Exception ex)
+			{
+				Disconnect_s();
+				HandleException(ex);
+				throw;
+			}
+			finally
+			{
+				lock (_sync)
+				{
+					_connecting = false;
+				}
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Disconnect"]/*' />
+		public void Disconnect()
+		{
+			lock (_sync)
+			{
+				Disconnect_s();
+			}
+		}
+
+		private void DetectServerBrand()
+		{
+			string id = _session.ServerIdentification;
+
+			if (id.IndexOf("sshlib: WinSSHD 4") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.BitVise34;
+				return;
+			}
+
+			if (id.IndexOf("sshlib: WinSSHD 3") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.BitVise34;
+				return;
+			}
+
+			if (id.IndexOf("sshlib: WinSSHD") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.BitVise5;
+				return;
+			}
+
+			if (id.IndexOf("sshlib: GlobalScape") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.GlobalScapeOld;
+				return;
+			}
+
+			if (id.IndexOf("sshlib GlobalSCAPE") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.GlobalScapeNew;
+				return;
+			}
+
+			if (id.IndexOf("WeOnlyDo 1") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.WeOnlyDo1;
+				return;
+			}
+
+			if (id.IndexOf("WeOnlyDo") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.WeOnlyDo2;
+				return;
+			}
+
+			if (id.IndexOf("FTPshellSSH") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.ShellFtp;
+				return;
+			}
+
+			if (id.IndexOf("-OpenSSH") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.OpenSsh;
+				return;
+			}
+
+			if (id.IndexOf("WS_FTP") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.WsFtp;
+				return;
+			}
+
+			if (id.IndexOf("CoreFTP") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.CoreFTP;
+				return;
+			}
+
+			if (id.IndexOf("JSCAPE") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.JScape;
+				return;
+			}
+
+			if (id.IndexOf("mod_sftp") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.ModSftp;
+				return;
+			}
+
+			if (id.IndexOf("VShell") >= 0)
+			{
+				_serverBrand = wWGvS.ClxKAR.VShell;
+				return;
+			}
+
+			if (id == "SSH-2.0-SSHD")
+			{
+				_serverBrand = wWGvS.ClxKAR.AxwaySecureTransport;
+				return;
+			}
+
+			if (id == "SSH-2.0-0")
+			{
+				_serverBrand = wWGvS.ClxKAR.AxwaySecureTransport;
+				return;
+			}
+
+			_serverBrand = wWGvS.ClxKAR.Unknown;
+		}
+
+		private void InitializeCurrentDirectory()
+		{
+			_currentPath = "/";
+			switch (_serverBrand)
+			{
+				case wWGvS.ClxKAR.WeOnlyDo1:
+				case wWGvS.ClxKAR.WeOnlyDo2:
+					break;
+				default:
+					string path = _ftp.cqzixOZ(".");
+					if (path == null)
+					{
+						BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Unable to determine current directory.", path);
+						break;
+					}
+
+					BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Current directory is '{0}'.", path);
+					path = path.TrimEnd('/');
+					if (path.Length > 0)
+					{
+						_currentPath = path;
+					}
+					break;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Login"]/*' />
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Login_Params"]/*' />
+		public void Login(string userName, string password)
+		{
+			if (password == null)
+			{
+				throw new ArgumentNullException("password");
+			}
+
+			Login(userName, password, null);
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Login"]/*' />
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Login_Params"]/*' />
+		public void Login(string userName, SshPrivateKey privateKey)
+		{
+			if (privateKey == null)
+			{
+				throw new ArgumentNullException("privateKey");
+			}
+
+			Login(userName, null, privateKey);
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Login"]/*' />
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Login_Params"]/*' />
+		public void Login(string userName, string password, SshPrivateKey privateKey)
+		{
+			if (userName == null)
+			{
+				throw new ArgumentNullException("userName");
+			}
+			if (userName.Length == 0)
+			{
+				throw new ArgumentException("String cannot have zero length.", "userName");
+			}
+			if (password == null && privateKey == null)
+			{
+				throw new ArgumentException("Either private key or password must be specified.");
+			}
+
+			lock (_sync)
+			{
+				try
+				{
+					if (_connecting)
+					{
+						throw new InvalidOperationException("Not connected to the server.");
+					}
+
+					if (_channel != null || _socket != null)
+					{
+						throw new InvalidOperationException("Already authenticated to the server.");
+					}
+
+					_session.Authenticate(userName, password, privateKey);
+					base.UserName = _session.UserName;
+
+					OpenSftpChannel();
+				}
+				catch (SocketException sockEx)
+				{
+					throw ConvertException(sockEx);
+				}
+				catch (SshException sshEx)
+				{
+					throw ConvertException(sshEx);
+				}
+				catch (Exception ex)
+				{
+					Disconnect_s();
+					HandleException(ex);
+					throw;
+				}
+			}
+			SetState(SftpState.Ready);
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Login_GSSAPI"]/*' />
+		public void Login(SshGssApiCredentials credentials)
+		{
+			if (credentials == null)
+			{
+				throw new ArgumentNullException("credentials");
+			}
+
+			lock (_sync)
+			{
+				try
+				{
+					if (_state == SftpState.Disposed)
+					{
+						throw new ObjectDisposedException(Name);
+					}
+					if (_connecting)
+					{
+						throw new InvalidOperationException("Not connected to the server.");
+					}
+					if (_channel != null || _socket != null)
+					{
+						throw new InvalidOperationException("Already authenticated to the server.");
+					}
+
+					credentials = credentials.Clone();
+					if (credentials.TargetName == null)
+					{
+						if (ServerName == null)
+						{
+							throw new InvalidOperationException("Target host name needs to be specified for GSSAPI authentication.");
+						}
+						credentials.TargetName = ServerName;
+					}
+
+					_session.Authenticate(credentials);
+					UserName = _session.UserName;
+
+					OpenSftpChannel();
+				}
+				catch (SocketException sockEx)
+				{
+					throw ConvertException(sockEx);
+				}
+				catch (SshException sshEx)
+				{
+					throw ConvertException(sshEx);
+				}
+				catch (Exception ex)
+				{
+					Disconnect_s();
+					HandleException(ex);
+					throw;
+				}
+			}
+			SetState(SftpState.Ready);
+		}
+
+		private void OpenSftpChannel()
+		{
+			int flpair = 0x20000; // channel window size
+			if ((_options & SftpOptions.UseLargeBuffers) != 0)
+				flpair = 0x200000;
+
+			_channel = _session.OpenChannel(SshChannelType.Session, flpair);
+			_channel.RequestSubsystem("sftp");
+			_channelThrottle = new wWGvS.AzRMspZ(_channel);
+			_channelThrottle.bQBCbU = _maxDownloadSpeed;
+			_channelThrottle.AALuim = _maxUploadSpeed;
+
+			_ftp = new wWGvS.APnbEo(this, _encoding, _serverBrand, _options);
+			_ftp.BaRwBL = _timeout;
+
+			SftpServerType eff;
+
+			switch (_serverBrand)
+			{
+				case wWGvS.ClxKAR.GlobalScapeOld:
+					eff = SftpServerType.Windows;
+					break;
+				case wWGvS.ClxKAR.WeOnlyDo1:
+				case wWGvS.ClxKAR.WeOnlyDo2:
+				case wWGvS.ClxKAR.BitVise34:
+				case wWGvS.ClxKAR.CoreFTP:
+				case wWGvS.ClxKAR.GlobalScapeNew:
+				case wWGvS.ClxKAR.BitVise5:
+					eff = SftpServerType.Windows;
+					break;
+				case wWGvS.ClxKAR.OpenSsh:
+					eff = SftpServerType.Unknown;
+					break;
+				default:
+					eff = SftpServerType.Unknown;
+					break;
+			}
+
+			eff = _ftp.kRCyw(_channelThrottle, eff);
+
+			if (_serverType == SftpServerType.Unknown)
+			{
+				_serverType = eff;
+			}
+
+			InitializeCurrentDirectory();
+		}
+		#endregion
+
+		#region Bind/Create
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Bind_Session"]/*' />
+		public void Bind(SshSession session)
+		{
+			if (session == null)
+			{
+				throw new ArgumentNullException("session");
+			}
+
+			if (!session.Authenticated)
+			{
+				throw new InvalidOperationException("Not authenticated to the server.");
+			}
+
+			lock (_sync)
+			{
+				try
+				{
+					if (_state == SftpState.Disposed)
+					{
+						throw new ObjectDisposedException(Name);
+					}
+
+					if (_connected || _connecting || _channel != null || _socket != null)
+					{
+						throw new InvalidOperationException("Already connected to the server.");
+					}
+
+					_session = session;
+					_ownsSession = false;
+
+					_connected = true;
+
+					ServerName = session.ServerName;
+					ServerPort = session.ServerPort;
+					UserName = session.UserName;
+
+					DetectServerBrand();
+					OpenSftpChannel();
+				}
+				catch (SocketException sockEx)
+				{
+					throw ConvertException(sockEx);
+				}
+				catch (SshException sshEx)
+				{
+					throw ConvertException(sshEx);
+				}
+				catch (Exception ex)
+				{
+					Disconnect_s();
+					HandleException(ex);
+					throw;
+				}
+			}
+			SetState(SftpState.Ready);
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Bind_Socket"]/*' />
+		public void Bind(ISocket socket)
+		{
+			lock (_sync)
+			{
+				if (_state == SftpState.Disposed)
+				{
+					throw new ObjectDisposedException(Name);
+				}
+
+				if (_connected || _connecting)
+				{
+					throw new InvalidOperationException("Already connected to the server.");
+				}
+
+				try
+				{
+					_socket = socket;
+					_connected = true;
+
+					_ftp = new wWGvS.APnbEo(this, _encoding, wWGvS.ClxKAR.Unknown, _options);
+					_ftp.BaRwBL = _timeout;
+
+					SftpServerType eff = _ftp.kRCyw(_socket);
+
+					if (_serverType == SftpServerType.Unknown)
+					{
+						_serverType = eff;
+					}
+
+					InitializeCurrentDirectory();
+				}
+				catch (SocketException sockEx)
+				{
+					throw ConvertException(sockEx);
+				}
+				catch (Exception ex)
+				{
+					Disconnect_s();
+					HandleException(ex);
+					throw;
+				}
+			}
+			SetState(SftpState.Ready);
+		}
+		#endregion
+
+		#region File transfer (send/receive)
+
+		internal long cqcMbi(wWGvS.AsNqWa a, AYPecc b, string c, System.IO.Stream d, long e, long f)
+		{
+			if (c == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (c.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (c.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (d == null)
+			{
+				throw new ArgumentNullException("sourceStream", "Stream cannot be null.");
+			}
+			if (e < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", e, "Argument is out of range of valid values.");
+			}
+			if (f < -1)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("length", f, "Argument is out of range of valid values.");
+			}
+
+			string sourcePathForLogging = null;
+			var input = d as FileStream;
+			if (input != null)
+			{
+				sourcePathForLogging = input.Name;
+			}
+
+			bool allowAbort = false;
+			wWGvS.APnbEo ftp;
+
+			try
+			{
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					if (b == null)
+					{
+						allowAbort = true;
+						b = new AYPecc(null);
+						_transfers.Add(b);
+					}
+					c = GetAbsolutePath(c);
+				}
+
+				a |= wWGvS.AsNqWa.Write;
+
+				wWGvS.AqmHBWZ hndl = null;
+				if ((a & wWGvS.AsNqWa.Truncate) == 0 && e > 0 || _serverBrand == wWGvS.ClxKAR.GlobalScapeOld)
+				{
+					hndl = ftp.Nbjil(c, a, false);
+				}
+
+				if (hndl == null)
+				{
+					a |= wWGvS.AsNqWa.Create;
+					hndl = ftp.Nbjil(c, a, true);
+				}
+
+				int maxWriteRequests;
+				if ((_options & SftpOptions.DisableTransferQueue) == 0)
+				{
+					maxWriteRequests = 4;
+				}
+				else
+				{
+					maxWriteRequests = 0;
+					BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Request queuing disabled.");
+				}
+
+				var queue = new Queue();
+
+				long sent = 0;
+				int lastUp = Environment.TickCount;
+				long speed = 0;
+
+				// the progress total is based on the local stream, not on the remote file size
+				long total;
+				if (d.CanSeek && (_options & SftpOptions.DisableProgressPercentage) == 0)
+				{
+					total = d.Length - d.Position;
+					if (f >= 0)
+					{
+						total = Math.Min(total, f);
+					}
+				}
+				else
+				{
+					total = f;
+				}
+
+				int maxBlockSize = 28672;
+				if ((_options & SftpOptions.UseSmallPackets) != 0)
+				{
+					maxBlockSize = 4096;
+				}
+
+				// raise with total, but without time or anything magical
+				RaiseTransferProgress(b.cLYPqN, SftpTransferState.Uploading, false, 0, total, c, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+
+				try
+				{
+					long bytesWritten = 0;
+
+					// one extra byte for the CR held back from the previous block in ASCII mode
+					int bufferLength = maxBlockSize + 1;
+					byte[] data = new byte[bufferLength];
+					int l;
+					bool tempByte = false;
+
+					while (true)
+					{
+						// check wanna abort
+						lock (_sync)
+						{
+							if (b.BBAcam)
+							{
+								BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Aborting operation.");
+								throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted, bytesWritten);
+							}
+						}
+
+						l = maxBlockSize;
+
+						// keep blocks small when the upload speed limit is low
+						if (_maxUploadSpeed > 0 && _maxUploadSpeed < 1024)
+						{
+							l = Math.Min(l, _maxUploadSpeed * 256); // 256 = 1024 / 4
+						}
+
+						int toRead = l;
+
+						if (!tempByte)
+						{
+							if (f >= 0)
+							{
+								toRead = (int)Math.Min(f - bytesWritten, toRead);
+							}
+							if (toRead > 0)
+							{
+								toRead = d.Read(data, 0, toRead);
+							}
+						}
+						else
+						{
+							tempByte = false;
+							if (f >= 0)
+							{
+								toRead = (int)Math.Min(f - bytesWritten, toRead);
+							}
+
+							data[0] = 13;
+							if (toRead > 1)
+							{
+								toRead = 1 + d.Read(data, 1, toRead - 1);
+							}
+
+							if (toRead <= 1)
+							{
+								// write the held back CR; the end of the data was reached
+								uint srs = ftp.BEkjVTZ(hndl, e, data, 0, 1);
+								queue.Enqueue(srs);
+								bytesWritten++;
+								e++;
+
+								RaiseTransferProgress(b.cLYPqN, SftpTransferState.Uploading, false, bytesWritten, total, c, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+								toRead = 0;
+							}
+						}
+
+						if (toRead == 0)
+						{
+							RaiseTransferProgress(b.cLYPqN, SftpTransferState.Uploading, true, bytesWritten, total, c, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+							return bytesWritten;
+						}
+
+						if (_transferType == SftpTransferType.Ascii && _serverType == SftpServerType.Unix)
+						{
+							// replace CRLF pairs with LF
+							for (int i = 1; i < toRead; i++)
+							{
+								if (data[i] == 10 && data[i - 1] == 13)
+								{
+									Array.Copy(data, i, data, i - 1, toRead - i);
+									toRead--;
+								}
+							}
+
+							// if the last character is CR, check the next one first
+							if (data[toRead - 1] == 13)
+							{
+								tempByte = true;
+								toRead--;
+
+								if (toRead == 0)
+								{
+									continue;
+								}
+							}
+						}
+
+						uint rid = ftp.BEkjVTZ(hndl, e, data, 0, toRead);
+						queue.Enqueue(rid);
+
+						// wait for the oldest reply once the queue is full
+						if (queue.Count > maxWriteRequests)
+						{
+							rid = (uint)queue.Dequeue();
+							ftp.AQJlLd(rid);
+						}
+
+						bytesWritten += toRead;
+						e += toRead;
+
+						RaiseTransferProgress(b.cLYPqN, SftpTransferState.Uploading, false, bytesWritten, total, c, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+					}
+				}
+				finally
+				{
+					if (allowAbort)
+					{
+						lock (_sync)
+						{
+							_transfers.Remove(b);
+						}
+					}
+
+					// wait for the remaining replies
+					while (queue.Count > 0)
+					{
+						uint rid = (uint)queue.Dequeue();
+						ftp.AQJlLd(rid);
+					}
+
+					ftp.BioFbnZ(hndl, true);
+				}
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		internal long CipxfYZ(AYPecc a, string b, System.IO.Stream c, long d, long e)
+		{
+			if (b == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (b.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (b.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (c == null)
+			{
+				throw new ArgumentNullException("outputStream", "Stream cannot be null.");
+			}
+			if (d < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", d, "Argument is out of range of valid values.");
+			}
+
+			string targetPathForLogging = null;
+			var output = c as FileStream;
+			if (output != null)
+			{
+				targetPathForLogging = output.Name;
+			}
+
+			bool allowAbort = false;
+			wWGvS.APnbEo ftp;
+
+			try
+			{
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					if (a == null)
+					{
+						allowAbort = true;
+						a = new AYPecc(null);
+						_transfers.Add(a);
+					}
+					b = GetAbsolutePath(b);
+				}
+
+				int maxReadRequests;
+				if ((_options & SftpOptions.DisableTransferQueue) == 0)
+				{
+					maxReadRequests = 4;
+				}
+				else
+				{
+					maxReadRequests = 0;
+					BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Request queuing disabled.");
+				}
+
+				bool textModeConversion = (_transferType == SftpTransferType.Ascii && _serverType == SftpServerType.Unix);
+				var target = new wWGvS.cWscbcZ(c, textModeConversion);
+
+				var queue = new Queue();
+
+				long bytesReadTotal = 0;
+				int lastUp = Environment.TickCount;
+				long speed = 0;
+
+				wWGvS.AsNqWa f = wWGvS.AsNqWa.Read;
+				if ((_options & SftpOptions.UseReadWriteModeForDownloads) != 0)
+				{
+					f |= wWGvS.AsNqWa.Exclusive;
+				}
+
+				wWGvS.AqmHBWZ hndl = ftp.Nbjil(b, f, true);
+
+				long total = -1;
+				if (_transferProgress != null && (_options & SftpOptions.DisableProgressPercentage) == 0)
+				{
+					var att = ftp.heFhx(hndl, wWGvS.hlLnA.SSH_FILEXFER_ATTR_SIZE, false);
+					if (att != null)
+					{
+						total = att.Size - d;
+						if (total < 0)
+						{
+							total = -1;
+						}
+						else if (e >= 0)
+						{
+							total = Math.Min(total, e);
+						}
+					}
+				}
+
+				// raise with total, but without time or anything magical
+				RaiseTransferProgress(a.cLYPqN, SftpTransferState.Downloading, false, 0, total, b, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+
+				try
+				{
+					long remoteOffsetOriginal = d;
+					long bytesRead = 0;
+
+					while (true)
+					{
+						int numberOfBytesToRequest = 28672;
+						if ((_options & SftpOptions.UseLargeBuffers) != 0)
+						{
+							numberOfBytesToRequest = DownloadBufferSizeLarge;
+						}
+
+						// keep requests small when the download speed limit is low
+						if (_maxDownloadSpeed > 0 && _maxDownloadSpeed < 1024)
+						{
+							numberOfBytesToRequest = Math.Min(numberOfBytesToRequest, _maxDownloadSpeed * 256);
+						}
+
+						// check wanna abort
+						lock (_sync)
+						{
+							if (a.BBAcam)
+							{
+								BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Aborting operation.");
+								target.Suspended = true; // don't write completions
+								throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted, bytesRead);
+							}
+						}
+
+						int toRead;
+						if (e >= 0)
+						{
+							// do not request data beyond the requested length
+							long remaining = remoteOffsetOriginal + e - d;
+							toRead = (int)Math.Min(remaining, numberOfBytesToRequest);
+						}
+						else
+						{
+							// no length specified, read until the server runs out of data
+							toRead = numberOfBytesToRequest;
+						}
+
+						int l = queue.Count;
+						if (toRead > 0)
+						{
+							wWGvS.bbbYer rss = new wWGvS.bbbYer(target, d, toRead);
+							ftp.AXKDlv(hndl, d, toRead, rss);
+							queue.Enqueue(rss);
+
+							l++;
+							d += toRead;
+
+							if (l < maxReadRequests) continue;
+						}
+
+						// the request window is full or the last responses are being read
+						wWGvS.bbbYer rri;
+						if (l > 0)
+						{
+							rri = (wWGvS.bbbYer)queue.Dequeue();
+							toRead = ftp.BdgSrC(rri.RequestId);
+						}
+						else
+						{
+							rri = null;
+							toRead = 0;
+						}
+
+						if (toRead == 0)
+						{
+							RaiseTransferProgress(a.cLYPqN, SftpTransferState.Downloading, true, bytesRead, total, b, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+							return bytesRead;
+						}
+						else
+						{
+							bytesRead += toRead;
+						}
+
+						if (rri.Error != null)
+						{
+							throw rri.Error;
+						}
+
+						RaiseTransferProgress(a.cLYPqN, SftpTransferState.Downloading, false, bytesRead, total, b, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+
+						// a short read: drain the outstanding requests and continue right after the received data
+						if (rri.Count != toRead)
+						{
+							maxReadRequests = 0;
+							d = rri.RemoteOffset + toRead;
+							while (queue.Count > 0)
+							{
+								rri = (wWGvS.bbbYer)queue.Dequeue();
+								ftp.BdgSrC(rri.RequestId);
+								if (rri.Error != null)
+								{
+									throw rri.Error;
+								}
+							}
+
+							target.Suspended = false;
+						}
+					}
+				}
+				finally
+				{
+					if (allowAbort)
+					{
+						lock (_sync)
+						{
+							_transfers.Remove(a);
+						}
+					}
+
+					while (queue.Count > 0)
+					{
+						BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Waiting for {0} outstanding read requests to arrive.", queue.Count);
+						wWGvS.bbbYer rri = (wWGvS.bbbYer)queue.Dequeue();
+						ftp.BdgSrC(rri.RequestId);
+					}
+
+					ftp.BioFbnZ(hndl, true);
+				}
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+		#endregion
+
+		#region Directory operations
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="Rename"]/*' />
+		public void Rename(string fromPath, string toPath)
+		{
+			if (fromPath == null)
+			{
+				throw new ArgumentNullException("fromPath", "Path cannot be null.");
+			}
+			if (fromPath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "fromPath");
+			}
+			if (fromPath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "fromPath");
+			}
+			if (toPath == null)
+			{
+				throw new ArgumentNullException("toPath", "Path cannot be null.");
+			}
+			if (toPath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "toPath");
+			}
+			if (toPath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "toPath");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					fromPath = GetAbsolutePath(fromPath);
+					toPath = GetAbsolutePath(toPath);
+				}
+
+				ftp.AFBpeu(fromPath, toPath);
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		private SftpItem OpenDirectory(wWGvS.APnbEo a, string b, Regex c, out wWGvS.AqmHBWZ d)
+		{
+			if (_serverBrand == wWGvS.ClxKAR.WsFtp)
+			{
+				b = a.cqzixOZ(b);
+				if (b == null) throw new SftpException(NoSuchFileStatus, "No such directory.");
+			}
+
+			wWGvS.ArYrmpZ errRsp;
+			d = a.BRivZYZ(b, false, out errRsp);
+			if (d != null) return null;
+
+			// the path might be a single file
+			if (c == null)
+			{
+				wWGvS.ArYrmpZ errItm;
+				SftpItem item = a.BzHJoy(b, true, false, false, _serverType, wWGvS.hlLnA.None, out errItm);
+				if (item != null && item.IsFile)
+				{
+					return item;
+				}
+			}
+
+			throw new SftpException(errRsp);
+		}
+
+		private bool ProcessListItem(out bool abort, string a, SftpItem b, string c, SftpListItemReceivedEventHandler d, AYPecc e, Regex f)
+		{
+			if (e != null)
+			{
+				lock (_sync)
+				{
+					if (e.BBAcam)
+					{
+						BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Aborting operation.");
+						throw new SftpException("The operation was aborted.", SftpExceptionStatus.OperationAborted);
+					}
+				}
+			}
+
+			if (f != null && !f.IsMatch(a))
+			{
+				abort = true;
+				return true;
+			}
+
+			if (d != null)
+			{
+				SftpListItemReceivedEventArgs ee = new SftpListItemReceivedEventArgs(c, b);
+				d(this, ee);
+				abort = ee.CNvTi;
+				if (ee.cSPqaV) return false;
+			}
+			else
+			{
+				abort = false;
+			}
+			return true;
+		}
+
+		internal SftpItemCollection cdseth(string a, Regex b, AYPecc c)
+		{
+			wWGvS.APnbEo ftp;
+			bool allowAbort = false;
+
+			try
+			{
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					if (c == null)
+					{
+						allowAbort = true;
+						c = new AYPecc(null);
+						_transfers.Add(c);
+					}
+
+					if (a == null)
+					{
+						a = _currentPath;
+					}
+					else
+					{
+						a = GetAbsolutePath(a);
+					}
+				}
+
+				SftpItemCollection result = new SftpItemCollection();
+
+				SftpListItemReceivedEventHandler newg = _listItemReceived;
+
+				wWGvS.AqmHBWZ hndl;
+				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
+				if (hndl == null)
+				{
+					if (item != null)
+					{
+						bool abort;
+						ProcessListItem(out abort, item.Name, item, item.czQFVS, newg, null, null);
+						if (!abort) result.BmMkrsZ(item);
+					}
+					return result;
+				}
+
+				bool allowContinue;
+
+				try
+				{
+					allowContinue = true;
+					while (allowContinue)
+					{
+						SftpItem[] itemz = ftp.AyVKLS(hndl);
+						if (itemz == null)
+						{
+							break;
+						}
+
+						for (int i = 0; i < itemz.Length; i++)
+						{
+							item = itemz[i];
+							if (item.Name == ".") continue;
+							if (item.Name == "..") continue;
+
+							if (_serverBrand == wWGvS.ClxKAR.WeOnlyDo1 || _serverBrand == wWGvS.ClxKAR.WeOnlyDo2 || _serverBrand == wWGvS.ClxKAR.CoreFTP)
+							{
+								item.NKPNG(_serverBrand);
+							}
+
+							bool abort;
+							allowContinue = ProcessListItem(out abort, item.Name, item, item.czQFVS, newg, c, b);
+							if (!abort) result.BmMkrsZ(item);
+
+							if (!allowContinue)
+							{
+								break;
+							}
+						}
+					}
+				}
+				finally
+				{
+					if (allowAbort)
+					{
+						lock (_sync)
+						{
+							_transfers.Remove(c);
+						}
+					}
+
+					ftp.BioFbnZ(hndl, true);
+				}
+
+				return result;
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		internal string[] AcqIHsZ(string a, Regex b, AYPecc c)
+		{
+			wWGvS.APnbEo ftp;
+			bool allowAbort = false;
+
+			try
+			{
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					if (c == null)
+					{
+						allowAbort = true;
+						c = new AYPecc(null);
+						_transfers.Add(c);
+					}
+
+					if (a == null)
+					{
+						a = _currentPath;
+					}
+					else
+					{
+						a = GetAbsolutePath(a);
+					}
+				}
+
+				SftpListItemReceivedEventHandler newg = _listItemReceived;
+
+				wWGvS.AqmHBWZ hndl;
+				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
+				if (hndl == null)
+				{
+					throw new SftpException("Server doesn't support retrieving GetRawList for single file, use GetInfo method instead.", SftpExceptionStatus.UnclassifiableError);
+				}
+
+				bool allowContinue;
+				ArrayList result;
+
+				try
+				{
+					result = new ArrayList();
+					allowContinue = true;
+
+					DateTime currentTime = DateTime.Now;
+
+					while (allowContinue)
+					{
+						SftpItem[] itemz = ftp.AyVKLS(hndl);
+						if (itemz == null)
+						{
+							break;
+						}
+
+						for (int i = 0; i < itemz.Length; i++)
+						{
+							item = itemz[i];
+							if (item.Name == ".") continue;
+							if (item.Name == "..") continue;
+
+							string fete = item.fjRlMZ(currentTime);
+
+							bool abort;
+							allowContinue = ProcessListItem(out abort, item.Name, null, fete, newg, c, b);
+							if (!abort) result.Add(fete);
+
+							if (!allowContinue)
+							{
+								break;
+							}
+						}
+					}
+				}
+				finally
+				{
+					if (allowAbort)
+					{
+						lock (_sync)
+						{
+							_transfers.Remove(c);
+						}
+					}
+
+					ftp.BioFbnZ(hndl, true);
+				}
+				return (string[])result.ToArray(typeof(string));
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		internal string[] APhdmN(string a, Regex b, AYPecc c)
+		{
+			wWGvS.APnbEo ftp;
+			bool allowAbort = false;
+
+			try
+			{
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					if (c == null)
+					{
+						allowAbort = true;
+						c = new AYPecc(null);
+						_transfers.Add(c);
+					}
+
+					if (a == null)
+					{
+						a = _currentPath;
+					}
+					else
+					{
+						a = GetAbsolutePath(a);
+					}
+				}
+
+				SftpListItemReceivedEventHandler newg = _listItemReceived;
+
+				wWGvS.AqmHBWZ hndl;
+				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
+
+				if (hndl == null)
+				{
+					if (item != null)
+					{
+						bool abort;
+						ProcessListItem(out abort, item.Name, null, item.Name, newg, null, null);
+						if (!abort)
+						{
+							return new string[] { item.Name };
+						}
+					}
+
+					return new string[] { };
+				}
+
+				bool allowContinue;
+				ArrayList result;
+
+				try
+				{
+					result = new ArrayList();
+					allowContinue = true;
+					while (allowContinue)
+					{
+						SftpItem[] itemz = ftp.AyVKLS(hndl);
+						if (itemz == null)
+						{
+							break;
+						}
+
+						for (int i = 0; i < itemz.Length; i++)
+						{
+							item = itemz[i];
+							if (item.Name == ".") continue;
+							if (item.Name == "..") continue;
+
+							bool abort;
+							allowContinue = ProcessListItem(out abort, item.Name, null, item.Name, newg, c, b);
+							if (!abort) result.Add(item.Name);
+
+							if (!allowContinue)
+							{
+								break;
+							}
+						}
+					}
+				}
+				finally
+				{
+					if (allowAbort)
+					{
+						lock (_sync)
+						{
+							_transfers.Remove(c);
+						}
+					}
+
+					ftp.BioFbnZ(hndl, true);
+				}
+
+				return (string[])result.ToArray(typeof(string));
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="DeleteFile"]/*' />
+		public void DeleteFile(string remotePath)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					remotePath = GetAbsolutePath(remotePath);
+				}
+
+				ftp.BQYzPz(remotePath);
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="ChangeDirectory"]/*' />
+		public void ChangeDirectory(string remotePath)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+
+			try
+			{
+				wWGvS.ArYrmpZ statErrRspnse;
+				SftpItem item;
+
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+
+					if (remotePath == ".")
+					{
+						return;
+					}
+
+					remotePath = GetAbsolutePath(remotePath);
+
+					if (_serverBrand == wWGvS.ClxKAR.WsFtp)
+					{
+						remotePath = remotePath.TrimEnd('/');
+						if (remotePath.Length == 0)
+						{
+							remotePath = "/";
+						}
+					}
+					else
+					{
+						if (!remotePath.EndsWith("/"))
+						{
+							remotePath += "/";
+						}
+					}
+
+					remotePath = GetRealDirectoryPath(remotePath);
+
+					item = _ftp.BzHJoy(remotePath, true, false, true, _serverType, wWGvS.hlLnA.None, out statErrRspnse);
+					if (item == null)
+					{
+						// some servers fail to stat directories; try to open the directory instead
+						if (_serverBrand == wWGvS.ClxKAR.GlobalScapeOld || _serverBrand == wWGvS.ClxKAR.AxwaySecureTransport)
+						{
+							BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Trying SSH_FXP_STAT problem workaround.");
+							wWGvS.ArYrmpZ statpackerr;
+							wWGvS.AqmHBWZ rootink = _ftp.BRivZYZ(remotePath, false, out statpackerr);
+							if (rootink == null)
+							{
+								throw new SftpException(statErrRspnse);
+							}
+							else
+							{
+								_ftp.BioFbnZ(rootink, false);
+							}
+						}
+						else
+						{
+							throw new SftpException(statErrRspnse);
+						}
+					}
+					else if (!item.IsDirectory)
+					{
+						throw new SftpException(NoSuchFileStatus, "No such directory.");
+					}
+
+					_currentPath = remotePath;
+				}
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="CreateDirectory"]/*' />
+		public string CreateDirectory(string remotePath)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					if (!remotePath.StartsWith("/"))
+					{
+						if (_currentPath.EndsWith("/"))
+						{
+							remotePath = _currentPath + remotePath;
+						}
+						else
+						{
+							remotePath = _currentPath + '/' + remotePath;
+						}
+					}
+				}
+
+				ftp.ALRJaI(remotePath);
+
+				return GetRealDirectoryPath(remotePath);
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="RemoveDirectory"]/*' />
+		public void RemoveDirectory(string remotePath)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					remotePath = GetAbsolutePath(remotePath);
+				}
+
+				ftp.bXzdYz(remotePath);
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="ResolveSymlink"]/*' />
+		public string ResolveSymlink(string remotePath)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					remotePath = GetAbsolutePath(remotePath);
+				}
+
+				remotePath = ftp.CEymXbZ(remotePath);
+				if (remotePath == null)
+				{
+					throw new SftpException(NoSuchFileStatus, "No such directory.");
+				}
+
+				remotePath = remotePath.TrimEnd('/');
+				if (remotePath.Length == 0)
+				{
+					remotePath = "/";
+				}
+
+				return remotePath;
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="GetInfo"]/*' />
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="GetInfo_Params"]/*' />
+		public SftpItem GetInfo(string remotePath, bool failIfNotFound)
+		{
+			return bDSUPt(remotePath, failIfNotFound, true);
+		}
+
+		internal SftpItem bDSUPt(string a, bool b, bool c)
+		{
+			if (a == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (a.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (a.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					a = GetAbsolutePath(a);
+				}
+
+				wWGvS.ArYrmpZ error;
+				SftpItem item = ftp.BzHJoy(
+					a, c, b, b || _serverBrand != wWGvS.ClxKAR.WeOnlyDo1, _serverType, wWGvS.hlLnA.Supported4, out error);
+
+				if (item != null)
+				{
+					if (_serverBrand == wWGvS.ClxKAR.WeOnlyDo1 || _serverBrand == wWGvS.ClxKAR.WeOnlyDo2 || _serverBrand == wWGvS.ClxKAR.CoreFTP)
+					{
+						item.NKPNG(_serverBrand);
+					}
+				}
+
+				return item;
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="SetAttributes"]/*' />
+		public void SetAttributes(string remotePath, SftpAttributes attributes)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					remotePath = GetAbsolutePath(remotePath);
+				}
+
+				ftp.Bindhs(remotePath, attributes);
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="SetFileDateTime"]/*' />
+		public void SetFileDateTime(string remotePath, DateTime newDateTime)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (_serverBrand == wWGvS.ClxKAR.GlobalScapeOld || _serverBrand == wWGvS.ClxKAR.GlobalScapeNew)
+			{
+				throw new NotSupportedException("The requested operation is not supported.");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					remotePath = GetAbsolutePath(remotePath);
+				}
+
+				SftpAttributes newAttributes = new SftpAttributes();
+				newAttributes.Modified = newDateTime;
+
+				ftp.Bindhs(remotePath, newAttributes);
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		internal System.IO.Stream caaniz(string a, wWGvS.AsNqWa b)
+		{
+			if (a == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (a.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (a.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			try
+			{
+				wWGvS.APnbEo ftp;
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					ftp = _ftp;
+
+					a = GetAbsolutePath(a);
+				}
+
+				// some servers need the append mode emulated by the stream
+				bool preOpenWriteBadCallback = false;
+				if ((b & wWGvS.AsNqWa.Append) != 0)
+				{
+					switch (_serverBrand)
+					{
+						case wWGvS.ClxKAR.BitVise5:
+							break;
+						case wWGvS.ClxKAR.VShell:
+							b &= ~wWGvS.AsNqWa.Append;
+							preOpenWriteBadCallback = true;
+							break;
+						case wWGvS.ClxKAR.OpenSsh:
+						case wWGvS.ClxKAR.GlobalScapeOld:
+						case wWGvS.ClxKAR.GlobalScapeNew:
+							preOpenWriteBadCallback = true;
+							break;
+					}
+				}
+
+				wWGvS.AqmHBWZ handle = ftp.Nbjil(a, b, true);
+				var hnd = new wWGvS.BlCLrNZ(ftp, handle, b);
+				if (preOpenWriteBadCallback)
+				{
+					hnd.AjMELYZ();
+				}
+				return hnd;
+			}
+			catch (SocketException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (SshException ex)
+			{
+				throw ConvertException(ex);
+			}
+			catch (Exception ex)
+			{
+				HandleException(ex);
+				throw;
+			}
+		}
+
+		internal void bRwYQrZ(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e)
+		{
+			if (b == null)
+			{
+				throw new ArgumentNullException("localPath", "Path cannot be null.");
+			}
+			if (b.IndexOfAny(InvalidLocalPathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "localPath");
+			}
+			if (b.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "localPath");
+			}
+			if (c == null)
+			{
+				throw new ArgumentNullException("remoteDirectoryPath", "Path cannot be null.");
+			}
+			if (c.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remoteDirectoryPath");
+			}
+			if (c.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remoteDirectoryPath");
+			}
+
+			SftpBatchTransferProblemDetectedEventHandler qPe;
+			SftpBatchTransferProgressEventHandler rPe;
+			bool isMultiRunnable = false;
+
+			wWGvS.jzqgbZ operWithAFile;
+			lock (_sync)
+			{
+				EnsureAuthenticated();
+				qPe = _batchTransferProblemDetected;
+				rPe = _batchTransferProgress;
+				c = GetAbsolutePath(c);
+
+				if (a == null)
+				{
+					isMultiRunnable = true;
+					a = new AYPecc(null);
+					_transfers.Add(a);
+				}
+			}
+
+			try
+			{
+				operWithAFile = new wWGvS.jzqgbZ(this, a, qPe, rPe);
+				operWithAFile.bRwYQrZ(b, c, d, e);
+			}
+			finally
+			{
+				if (isMultiRunnable)
+				{
+					lock (_sync)
+					{
+						_transfers.Remove(a);
+					}
+				}
+			}
+		}
+
+		internal void bTGgmEZ(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e)
+		{
+			if (b == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (b.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (b.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (c == null)
+			{
+				throw new ArgumentNullException("localDirectoryPath", "Path cannot be null.");
+			}
+			if (c.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "localDirectoryPath");
+			}
+			if (c.IndexOfAny(InvalidLocalPathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "localDirectoryPath");
+			}
+
+			SftpBatchTransferProblemDetectedEventHandler qPe;
+			SftpBatchTransferProgressEventHandler rPe;
+			bool isMultiRunnable = false;
+
+			wWGvS.jzqgbZ operWithAFile;
+			lock (_sync)
+			{
+				EnsureAuthenticated();
+				qPe = _batchTransferProblemDetected;
+				rPe = _batchTransferProgress;
+				b = GetAbsolutePath(b);
+
+				if (a == null)
+				{
+					isMultiRunnable = true;
+					a = new AYPecc(null);
+					_transfers.Add(a);
+				}
+			}
+
+			try
+			{
+				operWithAFile = new wWGvS.jzqgbZ(this, a, qPe, rPe);
+				operWithAFile.bTGgmEZ(b, c, d, e);
+			}
+			finally
+			{
+				if (isMultiRunnable)
+				{
+					lock (_sync)
+					{
+						_transfers.Remove(a);
+					}
+				}
+			}
+		}
+		#endregion
+
+		#region Connection state
+
+		private SocketException CheckSocket()
+		{
+			if (_state == SftpState.Disposed)
+			{
+				throw new ObjectDisposedException(Name);
+			}
+
+			EnsureConnected();
+
+			ISocket socket;
+			SshSession session = _session;
+			if (session != null)
+			{
+				socket = session.Socket;
+			}
+			else
+			{
+				socket = _socket;
+			}
+
+			ProxySocket proxySocket = socket as ProxySocket;
+			if (proxySocket == null)
+			{
+				if (socket.GetConnectionState() != SocketState.Connected)
+				{
+					return new SocketException(10054);
+				}
+				return null;
+			}
+
+			Socket s = proxySocket.Socket;
+			bool blocking = s.Blocking;
+			try
+			{
+				s.Blocking = false;
+				s.Send(new byte[1], 0, SocketFlags.None);
+			}
+			catch (SocketException ex)
+			{
+				if (ex.NativeErrorCode != 10035)
+				{
+					Disconnect_s();
+					return ex;
+				}
+			}
+
+			s.Blocking = blocking;
+			return null;
+		}
+
+		public void CheckConnectionState()
+		{
+			SocketException error = CheckSocket();
+			if (error == null)
+			{
+				return;
+			}
+
+			SftpExceptionStatus status;
+			if (error.NativeErrorCode == 10054)
+			{
+				status = SftpExceptionStatus.ConnectionClosed;
+			}
+			else
+			{
+				status = SftpExceptionStatus.SocketError;
+			}
+			throw new SftpException(error, status);
+		}
+
+		public SftpConnectionState GetConnectionState()
+		{
+			if (!_connected || _state == SftpState.Disposed)
+			{
+				return new SftpConnectionState(false, 0);
+			}
+
+			SocketException error = CheckSocket();
+			if (error == null)
+			{
+				return SftpConnectionState.OK;
+			}
+			return new SftpConnectionState(false, error.NativeErrorCode);
+		}
+
+		public override string ToString()
+		{
+			return string.Format("{0}({1})", Name, base.InstanceId);
+		}
+		#endregion
+
+		#region Streams
+
+		public System.IO.Stream GetUploadStream(string remotePath)
+		{
+			return caaniz(remotePath, wWGvS.AsNqWa.Write | wWGvS.AsNqWa.Create | wWGvS.AsNqWa.Truncate);
+		}
+
+		public System.IO.Stream GetDownloadStream(string remotePath)
+		{
+			return caaniz(remotePath, wWGvS.AsNqWa.Read);
+		}
+
+		public System.IO.Stream GetStream(string remotePath, FileMode mode)
+		{
+			if (mode == FileMode.Append)
+			{
+				return GetStream(remotePath, mode, FileAccess.Write);
+			}
+			return GetStream(remotePath, mode, FileAccess.ReadWrite);
+		}
+
+		public System.IO.Stream GetStream(string remotePath, FileMode mode, FileAccess access)
+		{
+			if (mode == FileMode.Truncate && access == FileAccess.Read)
+			{
+				throw new ArgumentException("Cannot use Truncate mode with Read access.");
+			}
+			if (mode == FileMode.Append && access != FileAccess.Write)
+			{
+				throw new ArgumentException("Append mode has to be used only with Write access.");
+			}
+
+			wWGvS.AsNqWa flags = wWGvS.AsNqWa.None;
+			switch (mode)
+			{
+				case FileMode.Append:
+					flags |= wWGvS.AsNqWa.Append | wWGvS.AsNqWa.Create;
+					break;
+				case FileMode.Create:
+					flags |= wWGvS.AsNqWa.Create | wWGvS.AsNqWa.Truncate;
+					break;
+				case FileMode.CreateNew:
+					flags |= wWGvS.AsNqWa.Create | wWGvS.AsNqWa.Exclusive;
+					break;
+				case FileMode.OpenOrCreate:
+					flags |= wWGvS.AsNqWa.Create;
+					break;
+				case FileMode.Open:
+				case FileMode.Truncate:
+					break;
+				default:
+					throw wWGvS.CFNjYx.CqgYAsZ("mode", mode, "Argument is out of range of valid values.");
+			}
+
+			switch (access)
+			{
+				case FileAccess.Read:
+					flags |= wWGvS.AsNqWa.Read;
+					break;
+				case FileAccess.ReadWrite:
+					flags |= wWGvS.AsNqWa.Read | wWGvS.AsNqWa.Write;
+					break;
+				case FileAccess.Write:
+					flags |= wWGvS.AsNqWa.Write;
+					break;
+				default:
+					throw wWGvS.CFNjYx.CqgYAsZ("access", access, "Argument is out of range of valid values.");
+			}
+
+			System.IO.Stream stream = caaniz(remotePath, flags);
+			if (mode == FileMode.Truncate)
+			{
+				if (_serverBrand == wWGvS.ClxKAR.BitVise34 || _serverBrand == wWGvS.ClxKAR.GlobalScapeOld || _serverBrand == wWGvS.ClxKAR.GlobalScapeNew)
+				{
+					stream.Close();
+					stream = caaniz(remotePath, flags | wWGvS.AsNqWa.Create | wWGvS.AsNqWa.Truncate);
+				}
+				else
+				{
+					try
+					{
+						stream.SetLength(0);
+					}
+					catch (SftpException ex)
+					{
+						if (ex.Status == SftpExceptionStatus.ProtocolError)
+						{
+							stream.Close();
+						}
+						throw;
+					}
+				}
+			}
+			return stream;
+		}
+		#endregion
+
+		#region Local file transfers
+
+		internal long cqcMbi(wWGvS.AsNqWa a, AYPecc b, string c, string d, long e, long f, long g)
+		{
+			if (d == null)
+			{
+				throw new ArgumentNullException("localPath", "Path cannot be null.");
+			}
+			if (d.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "localPath");
+			}
+			if (d.IndexOfAny(InvalidLocalPathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "localPath");
+			}
+			if (f < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("localOffset", f, "Argument is out of range of valid values.");
+			}
+
+			FileStream input;
+			try
+			{
+				input = File.Open(d, FileMode.Open, FileAccess.Read, FileShare.Read);
+			}
+			catch (UnauthorizedAccessException ex)
+			{
+				throw new SftpException("Local path is not a file path or you do not have permission to access it.", ex, SftpExceptionStatus.OperationFailure);
+			}
+
+			try
+			{
+				if (f > 0)
+				{
+					input.Seek(f, SeekOrigin.Begin);
+				}
+				return cqcMbi(a, b, c, input, e, g);
+			}
+			finally
+			{
+				if (input != null)
+				{
+					input.Close();
+				}
+			}
+		}
+
+		internal long CipxfYZ(FileMode a, AYPecc b, string c, string d, long e, long f, long g)
+		{
+			if (c == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (c.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (c.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (d == null)
+			{
+				throw new ArgumentNullException("localPath", "Path cannot be null.");
+			}
+			if (d.IndexOfAny(InvalidLocalPathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "localPath");
+			}
+			if (d.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "localPath");
+			}
+			if (e < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", e, "Argument is out of range of valid values.");
+			}
+			if (f < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("localOffset", f, "Argument is out of range of valid values.");
+			}
+
+			FileStream output = null;
+
+			lock (_sync)
+			{
+				EnsureAuthenticated();
+			}
+
+			try
+			{
+				try
+				{
+					if (f > 0)
+					{
+						output = File.Open(d, a, FileAccess.Write, FileShare.Read);
+						output.Seek(f, SeekOrigin.Current);
+					}
+					else
+					{
+						output = File.Open(d, FileMode.Create, FileAccess.Write, FileShare.Read);
+					}
+				}
+				catch (UnauthorizedAccessException ex)
+				{
+					throw new SftpException("Local path is not a file path or you do not have permission to access it.", ex, SftpExceptionStatus.OperationFailure);
+				}
+
+				return CipxfYZ(b, c, output, e, g);
+			}
+			finally
+			{
+				if (output != null)
+				{
+					output.Close();
+				}
+			}
+		}
+		#endregion
+
+		#region Convenience methods
+
+		public SftpItem GetInfo(string remotePath)
+		{
+			return GetInfo(remotePath, true);
+		}
+
+		public string GetCurrentDirectory()
+		{
+			return _currentPath;
+		}
+
+		public long GetFileLength(string remotePath)
+		{
+			SftpItem item = GetInfo(remotePath, true);
+			return item.Size;
+		}
+
+		public DateTime GetFileDateTime(string remotePath)
+		{
+			SftpItem item = GetInfo(remotePath, true);
+			return item.Modified;
+		}
+
+		public long PutFile(System.IO.Stream sourceStream, string remotePath)
+		{
+			return cqcMbi(wWGvS.AsNqWa.Truncate, null, remotePath, sourceStream, 0, -1);
+		}
+
+		public long PutFile(string localPath, string remotePath)
+		{
+			return cqcMbi(wWGvS.AsNqWa.Truncate, null, remotePath, localPath, 0, 0, -1);
+		}
+
+		public long PutFile(System.IO.Stream sourceStream, string remotePath, long remoteOffset, long length)
+		{
+			return cqcMbi(wWGvS.AsNqWa.None, null, remotePath, sourceStream, remoteOffset, length);
+		}
+
+		public long PutFile(string localPath, string remotePath, long localOffset, long remoteOffset, long length)
+		{
+			return cqcMbi(wWGvS.AsNqWa.None, null, remotePath, localPath, remoteOffset, localOffset, length);
+		}
+
+		public void PutFiles(string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
+		{
+			bRwYQrZ(null, localPath, remoteDirectoryPath, transferOptions, existingFileMode);
+		}
+
+		public void PutFiles(string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions)
+		{
+			bRwYQrZ(null, localPath, remoteDirectoryPath, transferOptions, SftpActionOnExistingFiles.ThrowException);
+		}
+
+		public long GetFile(string remotePath, System.IO.Stream outputStream)
+		{
+			return CipxfYZ(null, remotePath, outputStream, 0, -1);
+		}
+
+		public long GetFile(string remotePath, string localPath)
+		{
+			return CipxfYZ(FileMode.Create, null, remotePath, localPath, 0, 0, -1);
+		}
+
+		public long GetFile(string remotePath, System.IO.Stream outputStream, long remoteOffset, long length)
+		{
+			return CipxfYZ(null, remotePath, outputStream, remoteOffset, length);
+		}
+
+		public long GetFile(string remotePath, string localPath, long remoteOffset, long localOffset, long length)
+		{
+			return CipxfYZ(FileMode.OpenOrCreate, null, remotePath, localPath, remoteOffset, localOffset, length);
+		}
+
+		public void GetFiles(string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
+		{
+			bTGgmEZ(null, remotePath, localDirectoryPath, transferOptions, existingFileMode);
+		}
+
+		public void GetFiles(string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions)
+		{
+			bTGgmEZ(null, remotePath, localDirectoryPath, transferOptions, SftpActionOnExistingFiles.ThrowException);
+		}
+
+		public SftpItemCollection GetList()
+		{
+			return cdseth(null, null, null);
+		}
+
+		public SftpItemCollection GetList(string path)
+		{
+			return cdseth(path, null);
+		}
+
+		internal SftpItemCollection cdseth(string a, AYPecc b)
+		{
+			Regex mask = null;
+			if (a != null)
+			{
+				if (a.IndexOfAny(InvalidRemotePathChars) >= 0)
+				{
+					throw new ArgumentException("Illegal characters in path.", "path");
+				}
+				if (a.Length == 0)
+				{
+					throw new ArgumentException("Path cannot be empty.", "path");
+				}
+				a = SftpItemCollection.cliwyE(a, out mask, _serverType == SftpServerType.Unix);
+			}
+			return cdseth(a, mask, b);
+		}
+
+		public string[] GetRawList()
+		{
+			return AcqIHsZ(null, null, null);
+		}
+
+		public string[] GetRawList(string path)
+		{
+			Regex mask = null;
+			if (path != null)
+			{
+				if (path.IndexOfAny(InvalidRemotePathChars) >= 0)
+				{
+					throw new ArgumentException("Illegal characters in path.", "path");
+				}
+				if (path.Length == 0)
+				{
+					throw new ArgumentException("Path cannot be empty.", "path");
+				}
+				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+			}
+			return AcqIHsZ(path, mask, null);
+		}
+
+		public string[] GetNameList()
+		{
+			return APhdmN(null, null, null);
+		}
+
+		public string[] GetNameList(string path)
+		{
+			Regex mask = null;
+			if (path != null)
+			{
+				if (path.IndexOfAny(InvalidRemotePathChars) >= 0)
+				{
+					throw new ArgumentException("Illegal characters in path.", "path");
+				}
+				if (path.Length == 0)
+				{
+					throw new ArgumentException("Path cannot be empty.", "path");
+				}
+				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+			}
+			return APhdmN(path, mask, null);
+		}
+
+		public bool FileExists(string remotePath)
+		{
+			SftpItem item = GetInfo(remotePath, false);
+			if (item == null)
+			{
+				return false;
+			}
+			if (item.IsFile)
+			{
+				return true;
+			}
+			return false;
+		}
+
+		public bool DirectoryExists(string remotePath)
+		{
+			SftpItem item = GetInfo(remotePath, false);
+			if (item == null)
+			{
+				if (_serverBrand == wWGvS.ClxKAR.AxwaySecureTransport)
+				{
+					BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Trying SSH_FXP_STAT problem workaround.");
+					wWGvS.ArYrmpZ error;
+					wWGvS.AqmHBWZ handle = _ftp.BRivZYZ(remotePath, false, out error);
+					if (handle == null)
+					{
+						return false;
+					}
+					_ftp.BioFbnZ(handle, false);
+					return true;
+				}
+				return false;
+			}
+			if (item.IsDirectory)
+			{
+				return true;
+			}
+			return false;
+		}
+		#endregion
+
+		#region Properties
+
+		public Proxy Proxy
+		{
+			get
+			{
+				lock (_sync)
+				{
+					if (_factory == null)
+					{
+						_factory = new Proxy();
+					}
+					return _factory as Proxy;
+				}
+			}
+			set
+			{
+				if (value == null)
+				{
+					throw new ArgumentNullException("value");
+				}
+				lock (_sync)
+				{
+					_factory = value;
+				}
+			}
+		}
+
+		public void SetSocketFactory(ISocketFactory factory)
+		{
+			lock (_sync)
+			{
+				_factory = factory;
+			}
+		}
+
+		public System.Text.Encoding Encoding
+		{
+			get
+			{
+				return _encoding;
+			}
+			set
+			{
+				if (value == null)
+				{
+					throw new ArgumentNullException("value");
+				}
+				if (_encoding == value)
+				{
+					return;
+				}
+
+				_encoding = value;
+
+				wWGvS.APnbEo ftp = _ftp;
+				if (ftp != null)
+				{
+					ftp.cwfWoN = value;
+				}
+
+				SshSession session = _session;
+				if (session != null)
+				{
+					session.Encoding = value;
+				}
+			}
+		}
+
+		public SftpTransferType TransferType
+		{
+			get
+			{
+				return _transferType;
+			}
+			set
+			{
+				switch (value)
+				{
+					case SftpTransferType.Binary:
+					case SftpTransferType.Ascii:
+						_transferType = value;
+						return;
+					default:
+						throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+				}
+			}
+		}
+
+		public SftpServerType ServerType
+		{
+			get
+			{
+				return _serverType;
+			}
+			set
+			{
+				switch (value)
+				{
+					case SftpServerType.Unknown:
+					case SftpServerType.Windows:
+					case SftpServerType.Unix:
+						_serverType = value;
+						return;
+					default:
+						throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+				}
+			}
+		}
+
+		public SftpOptions Options
+		{
+			get { return _options; }
+			set { _options = value; }
+		}
+
+		public int MaxDownloadSpeed
+		{
+			get
+			{
+				return _maxDownloadSpeed;
+			}
+			set
+			{
+				if (value < 0)
+				{
+					throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+				}
+
+				lock (_sync)
+				{
+					_maxDownloadSpeed = value;
+					wWGvS.AzRMspZ throttle = _channelThrottle;
+					if (throttle != null)
+					{
+						throttle.bQBCbU = _maxDownloadSpeed;
+					}
+				}
+			}
+		}
+
+		public int MaxUploadSpeed
+		{
+			get
+			{
+				return _maxUploadSpeed;
+			}
+			set
+			{
+				if (value < 0)
+				{
+					throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+				}
+
+				lock (_sync)
+				{
+					_maxUploadSpeed = value;
+					wWGvS.AzRMspZ throttle = _channelThrottle;
+					if (throttle != null)
+					{
+						throttle.AALuim = _maxUploadSpeed;
+					}
+				}
+			}
+		}
+
+		public int Timeout
+		{
+			get
+			{
+				if (_timeout == int.MaxValue)
+				{
+					return -1;
+				}
+				return _timeout;
+			}
+			set
+			{
+				if (value < -1)
+				{
+					throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Timeout is out of range of valid values.");
+				}
+
+				if (value < 1)
+				{
+					value = int.MaxValue;
+				}
+				else if (value < 1000)
+				{
+					value = 1000;
+				}
+
+				lock (_sync)
+				{
+					_timeout = value;
+					if (_session != null)
+					{
+						_session.Timeout = value;
+					}
+					if (_ftp != null)
+					{
+						_ftp.BaRwBL = value;
+					}
+					if (_socket != null)
+					{
+						_socket.Timeout = value;
+					}
+				}
+			}
+		}
+
+		public int ProtocolVersion
+		{
+			get
+			{
+				lock (_sync)
+				{
+					EnsureAuthenticated();
+					return _ftp.Qlbv;
+				}
+			}
+		}
+
+		public SftpState State
+		{
+			get { return _state; }
+		}
+
+		public string Fingerprint
+		{
+			get
+			{
+				lock (_sync)
+				{
+					if (_session == null)
+					{
+						throw new InvalidOperationException("Not connected to the server.");
+					}
+					return _session.Fingerprint.ToString();
+				}
+			}
+		}
+
+		public SshSession Session
+		{
+			get
+			{
+				lock (_sync)
+				{
+					if (_session == null)
+					{
+						throw new InvalidOperationException("Not connected to the server.");
+					}
+					return _session;
+				}
+			}
+		}
+
+		public EndPoint LocalEndPoint
+		{
+			get
+			{
+				lock (_sync)
+				{
+					if (_session == null)
+					{
+						throw new InvalidOperationException("Not connected to the server.");
+					}
+					return _session.Socket.LocalEndPoint;
+				}
+			}
+		}
+
+		public EndPoint RemoteEndPoint
+		{
+			get
+			{
+				lock (_sync)
+				{
+					if (_session == null)
+					{
+						throw new InvalidOperationException("Not connected to the server.");
+					}
+					return _session.Socket.RemoteEndPoint;
+				}
+			}
+		}
+
+		public static System.Version Version
+		{
+			get { return Assembly.GetExecutingAssembly().GetName().Version; }
+		}
+		#endregion
+
+		#region Asynchronous methods
+
+		public IAsyncResult BeginDisconnect(AsyncCallback callback, object state)
+		{
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.Disconnect, new object[0]);
+		}
+
+		public void EndDisconnect(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.Disconnect);
+		}
+
+		public IAsyncResult BeginRename(string fromPath, string toPath, AsyncCallback callback, object state)
+		{
+			if (fromPath == null)
+			{
+				throw new ArgumentNullException("fromPath", "Path cannot be null.");
+			}
+			if (fromPath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "fromPath");
+			}
+			if (fromPath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "fromPath");
+			}
+			if (toPath == null)
+			{
+				throw new ArgumentNullException("toPath", "Path cannot be null.");
+			}
+			if (toPath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "toPath");
+			}
+			if (toPath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "toPath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.Rename, new object[] { fromPath, toPath });
+		}
+
+		public void EndRename(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.Rename);
+		}
+
+		public IAsyncResult BeginGetRawList(string path, AsyncCallback callback, object state)
+		{
+			Regex mask = null;
+			if (path != null)
+			{
+				if (path.IndexOfAny(InvalidRemotePathChars) >= 0)
+				{
+					throw new ArgumentException("Illegal characters in path.", "path");
+				}
+				if (path.Length == 0)
+				{
+					throw new ArgumentException("Path cannot be empty.", "path");
+				}
+				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "GetRawList", new GetRawListCall(AcqIHsZ), signal, new object[] { path, mask, signal });
+		}
+
+		public string[] EndGetRawList(IAsyncResult asyncResult)
+		{
+			return (string[])EndOperation(asyncResult, "GetRawList");
+		}
+
+		public IAsyncResult BeginGetList(string path, AsyncCallback callback, object state)
+		{
+			Regex mask = null;
+			if (path != null)
+			{
+				if (path.IndexOfAny(InvalidRemotePathChars) >= 0)
+				{
+					throw new ArgumentException("Illegal characters in path.", "path");
+				}
+				if (path.Length == 0)
+				{
+					throw new ArgumentException("Path cannot be empty.", "path");
+				}
+				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "GetList", new GetListCall(cdseth), signal, new object[] { path, mask, signal });
+		}
+
+		public SftpItemCollection EndGetList(IAsyncResult asyncResult)
+		{
+			return (SftpItemCollection)EndOperation(asyncResult, "GetList");
+		}
+
+		public IAsyncResult BeginGetNameList(string path, AsyncCallback callback, object state)
+		{
+			Regex mask = null;
+			if (path != null)
+			{
+				if (path.IndexOfAny(InvalidRemotePathChars) >= 0)
+				{
+					throw new ArgumentException("Illegal characters in path.", "path");
+				}
+				if (path.Length == 0)
+				{
+					throw new ArgumentException("Path cannot be empty.", "path");
+				}
+				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "GetNameList", new GetNameListCall(APhdmN), signal, new object[] { path, mask, signal });
+		}
+
+		public string[] EndGetNameList(IAsyncResult asyncResult)
+		{
+			return (string[])EndOperation(asyncResult, "GetNameList");
+		}
+
+		public IAsyncResult BeginLogin(string userName, string password, AsyncCallback callback, object state)
+		{
+			if (userName == null)
+			{
+				throw new ArgumentNullException("userName");
+			}
+			if (password == null)
+			{
+				throw new ArgumentNullException("password");
+			}
+			if (userName.Length == 0)
+			{
+				throw new ArgumentException("String cannot have zero length.", "userName");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.Login, new object[] { userName, password, null });
+		}
+
+		public IAsyncResult BeginLogin(string userName, SshPrivateKey privateKey, AsyncCallback callback, object state)
+		{
+			if (userName == null)
+			{
+				throw new ArgumentNullException("userName");
+			}
+			if (privateKey == null)
+			{
+				throw new ArgumentNullException("privateKey");
+			}
+			if (userName.Length == 0)
+			{
+				throw new ArgumentException("String cannot have zero length.", "userName");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.Login, new object[] { userName, null, privateKey });
+		}
+
+		public IAsyncResult BeginLogin(string userName, string password, SshPrivateKey privateKey, AsyncCallback callback, object state)
+		{
+			if (userName == null)
+			{
+				throw new ArgumentNullException("userName");
+			}
+			if (privateKey == null)
+			{
+				throw new ArgumentNullException("privateKey");
+			}
+			if (userName.Length == 0)
+			{
+				throw new ArgumentException("String cannot have zero length.", "userName");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.Login, new object[] { userName, password, privateKey });
+		}
+
+		public void EndLogin(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.Login);
+		}
+
+		public IAsyncResult BeginConnect(string serverName, int serverPort, AsyncCallback callback, object state)
+		{
+			if (serverName == null)
+			{
+				throw new ArgumentNullException("serverName", "Hostname cannot be null.");
+			}
+			if (serverName.Trim().Length == 0)
+			{
+				throw new ArgumentException("Hostname cannot be empty.", "serverName");
+			}
+			if (serverPort < 1 || serverPort > 65535)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("serverPort", serverPort, "Port is out of range of valid values.");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.Connect, new object[] { serverName, serverPort, null });
+		}
+
+		public IAsyncResult BeginConnect(string serverName, int serverPort, SshParameters parameters, AsyncCallback callback, object state)
+		{
+			if (serverName == null)
+			{
+				throw new ArgumentNullException("serverName", "Hostname cannot be null.");
+			}
+			if (serverName.Trim().Length == 0)
+			{
+				throw new ArgumentException("Hostname cannot be empty.", "serverName");
+			}
+			if (serverPort < 1 || serverPort > 65535)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("serverPort", serverPort, "Port is out of range of valid values.");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.Connect, new object[] { serverName, serverPort, parameters });
+		}
+
+		public void EndConnect(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.Connect);
+		}
+
+		public IAsyncResult BeginDeleteFile(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.DeleteFile, new object[] { remotePath });
+		}
+
+		public void EndDeleteFile(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.DeleteFile);
+		}
+
+		public IAsyncResult BeginChangeDirectory(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.ChangeDirectory, new object[] { remotePath });
+		}
+
+		public void EndChangeDirectory(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.ChangeDirectory);
+		}
+
+		public IAsyncResult BeginCreateDirectory(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.CreateDirectory, new object[] { remotePath });
+		}
+
+		public string EndCreateDirectory(IAsyncResult asyncResult)
+		{
+			return (string)EndOperation(asyncResult, wWGvS.lqPLhZ.CreateDirectory);
+		}
+
+		public IAsyncResult BeginRemoveDirectory(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.RemoveDirectory, new object[] { remotePath });
+		}
+
+		public void EndRemoveDirectory(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.RemoveDirectory);
+		}
+
+		public IAsyncResult BeginGetFileLength(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.GetFileLength, new object[] { remotePath });
+		}
+
+		public long EndGetFileLength(IAsyncResult asyncResult)
+		{
+			return (long)EndOperation(asyncResult, wWGvS.lqPLhZ.GetFileLength);
+		}
+
+		public IAsyncResult BeginGetFileDateTime(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.GetFileDateTime, new object[] { remotePath });
+		}
+
+		public DateTime EndGetFileDateTime(IAsyncResult asyncResult)
+		{
+			return (DateTime)EndOperation(asyncResult, wWGvS.lqPLhZ.GetFileDateTime);
+		}
+
+		public IAsyncResult BeginPutFile(System.IO.Stream sourceStream, string remotePath, long remoteOffset, long length, AsyncCallback callback, object state)
+		{
+			if (sourceStream == null)
+			{
+				throw new ArgumentNullException("sourceStream", "Stream cannot be null.");
+			}
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (remoteOffset < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
+			}
+			if (length < -1)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("length", length, "Argument is out of range of valid values.");
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "PutFile", new PutStreamCall(cqcMbi), signal,
+				new object[] { wWGvS.AsNqWa.None, signal, remotePath, sourceStream, remoteOffset, length });
+		}
+
+		public IAsyncResult BeginPutFile(string localPath, string remotePath, long localOffset, long remoteOffset, long length, AsyncCallback callback, object state)
+		{
+			if (localPath == null)
+			{
+				throw new ArgumentNullException("localPath", "Path cannot be null.");
+			}
+			if (localPath.IndexOfAny(InvalidLocalPathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "localPath");
+			}
+			if (localPath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "localPath");
+			}
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (localOffset < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("localOffset", localOffset, "Argument is out of range of valid values.");
+			}
+			if (remoteOffset < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
+			}
+			if (length < -1)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("length", length, "Argument is out of range of valid values.");
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "PutFile", new PutLocalFileCall(cqcMbi), signal,
+				new object[] { wWGvS.AsNqWa.None, signal, remotePath, localPath, remoteOffset, localOffset, length });
+		}
+
+		public IAsyncResult BeginPutFile(System.IO.Stream sourceStream, string remotePath, AsyncCallback callback, object state)
+		{
+			if (sourceStream == null)
+			{
+				throw new ArgumentNullException("sourceStream", "Stream cannot be null.");
+			}
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "PutFile", new PutStreamCall(cqcMbi), signal,
+				new object[] { wWGvS.AsNqWa.Truncate, signal, remotePath, sourceStream, 0L, -1L });
+		}
+
+		public IAsyncResult BeginPutFile(string localPath, string remotePath, AsyncCallback callback, object state)
+		{
+			if (localPath == null)
+			{
+				throw new ArgumentNullException("localPath", "Path cannot be null.");
+			}
+			if (localPath.IndexOfAny(InvalidLocalPathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "localPath");
+			}
+			if (localPath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "localPath");
+			}
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "PutFile", new PutLocalFileCall(cqcMbi), signal,
+				new object[] { wWGvS.AsNqWa.Truncate, signal, remotePath, localPath, 0L, 0L, -1L });
+		}
+
+		public long EndPutFile(IAsyncResult asyncResult)
+		{
+			return (long)EndOperation(asyncResult, "PutFile");
+		}
+
+		public IAsyncResult BeginGetFile(string remotePath, System.IO.Stream outputStream, long remoteOffset, long length, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (outputStream == null)
+			{
+				throw new ArgumentNullException("outputStream", "Stream cannot be null.");
+			}
+			if (remoteOffset < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "GetFile", new GetStreamCall(CipxfYZ), signal,
+				new object[] { signal, remotePath, outputStream, remoteOffset, length });
+		}
+
+		public IAsyncResult BeginGetFile(string remotePath, string localPath, long remoteOffset, long localOffset, long length, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (localPath == null)
+			{
+				throw new ArgumentNullException("localPath", "Path cannot be null.");
+			}
+			if (localPath.IndexOfAny(InvalidLocalPathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "localPath");
+			}
+			if (localPath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "localPath");
+			}
+			if (remoteOffset < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
+			}
+			if (localOffset < 0)
+			{
+				throw wWGvS.CFNjYx.CqgYAsZ("localOffset", localOffset, "Argument is out of range of valid values.");
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "GetFile", new GetLocalFileCall(CipxfYZ), signal,
+				new object[] { FileMode.OpenOrCreate, signal, remotePath, localPath, remoteOffset, localOffset, length });
+		}
+
+		public IAsyncResult BeginGetFile(string remotePath, System.IO.Stream outputStream, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (outputStream == null)
+			{
+				throw new ArgumentNullException("outputStream", "Stream cannot be null.");
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "GetFile", new GetStreamCall(CipxfYZ), signal,
+				new object[] { signal, remotePath, outputStream, 0L, -1L });
+		}
+
+		public IAsyncResult BeginGetFile(string remotePath, string localPath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (localPath == null)
+			{
+				throw new ArgumentNullException("localPath", "Path cannot be null.");
+			}
+			if (localPath.IndexOfAny(InvalidLocalPathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "localPath");
+			}
+			if (localPath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "localPath");
+			}
+
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "GetFile", new GetLocalFileCall(CipxfYZ), signal,
+				new object[] { FileMode.Create, signal, remotePath, localPath, 0L, 0L, -1L });
+		}
+
+		public long EndGetFile(IAsyncResult asyncResult)
+		{
+			return (long)EndOperation(asyncResult, "GetFile");
+		}
+
+		public IAsyncResult BeginPutFiles(string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode, AsyncCallback callback, object state)
+		{
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "PutFiles", new PutFilesCall(bRwYQrZ), signal,
+				new object[] { signal, localPath, remoteDirectoryPath, transferOptions, existingFileMode });
+		}
+
+		public void EndPutFiles(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, "PutFiles");
+		}
+
+		public IAsyncResult BeginGetFiles(string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode, AsyncCallback callback, object state)
+		{
+			AYPecc signal = new AYPecc(state);
+			return BeginOperation(callback, state, "GetFiles", new GetFilesCall(bTGgmEZ), signal,
+				new object[] { signal, remotePath, localDirectoryPath, transferOptions, existingFileMode });
+		}
+
+		public void EndGetFiles(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, "GetFiles");
+		}
+
+		public IAsyncResult BeginResolveSymlink(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.ResolveSymlink, new object[] { remotePath });
+		}
+
+		public string EndResolveSymlink(IAsyncResult asyncResult)
+		{
+			return (string)EndOperation(asyncResult, wWGvS.lqPLhZ.ResolveSymlink);
+		}
+
+		public IAsyncResult BeginGetInfo(string remotePath, bool failIfNotFound, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.GetInfo, new object[] { remotePath, failIfNotFound });
+		}
+
+		public SftpItem EndGetInfo(IAsyncResult asyncResult)
+		{
+			return (SftpItem)EndOperation(asyncResult, wWGvS.lqPLhZ.GetInfo);
+		}
+
+		public IAsyncResult BeginSetAttributes(string remotePath, SftpAttributes attributes, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.SetAttributes, new object[] { remotePath, attributes });
+		}
+
+		public void EndSetAttributes(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.SetAttributes);
+		}
+
+		public IAsyncResult BeginDirectoryExists(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.DirectoryExists, new object[] { remotePath });
+		}
+
+		public bool EndDirectoryExists(IAsyncResult asyncResult)
+		{
+			return (bool)EndOperation(asyncResult, wWGvS.lqPLhZ.DirectoryExists);
+		}
+
+		public IAsyncResult BeginFileExists(string remotePath, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.FileExists, new object[] { remotePath });
+		}
+
+		public bool EndFileExists(IAsyncResult asyncResult)
+		{
+			return (bool)EndOperation(asyncResult, wWGvS.lqPLhZ.FileExists);
+		}
+
+		public IAsyncResult BeginSetFileDateTime(string remotePath, DateTime newDateTime, AsyncCallback callback, object state)
+		{
+			if (remotePath == null)
+			{
+				throw new ArgumentNullException("remotePath", "Path cannot be null.");
+			}
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
+			{
+				throw new ArgumentException("Illegal characters in path.", "remotePath");
+			}
+			if (remotePath.Length == 0)
+			{
+				throw new ArgumentException("Path cannot be empty.", "remotePath");
+			}
+			if (_serverBrand == wWGvS.ClxKAR.GlobalScapeOld || _serverBrand == wWGvS.ClxKAR.GlobalScapeNew)
+			{
+				throw new NotSupportedException("The requested operation is not supported.");
+			}
+
+			return BeginOperation(callback, state, wWGvS.lqPLhZ.SetFileDateTime, new object[] { remotePath, newDateTime });
+		}
+
+		public void EndSetFileDateTime(IAsyncResult asyncResult)
+		{
+			EndOperation(asyncResult, wWGvS.lqPLhZ.SetFileDateTime);
+		}
+		#endregion
+
+		#region Nested types
+
+		internal class AYPecc
+		{
+			private bool _aborting;
+			private readonly object _state;
+			private int _id;
+			private static int GlobalId;
+
+			public int TGOUW
+			{
+				get { return _id; }
+				set { _id = value; }
+			}
+
+			public bool BBAcam
+			{
+				get { return _aborting; }
+				set { _aborting = value; }
+			}
+
+			public object cLYPqN
+			{
+				get { return _state; }
+			}
+
+			public AYPecc(object state)
+			{
+				_id = Interlocked.Increment(ref GlobalId);
+				_state = state;
+			}
+		}
+
+		private class TransferOperation : wWGvS.cLikxD
+		{
+			private AYPecc _signal;
+
+			public AYPecc Signal
+			{
+				get { return _signal; }
+			}
+
+			public TransferOperation(AYPecc signal, string name, Delegate invoke, AsyncCallback callback, object state, params object[] parameters)
+				: base(name, invoke, callback, state, parameters)
+			{
+				_signal = signal;
+			}
+		}
+
+		private delegate long PutLocalFileCall(wWGvS.AsNqWa a, AYPecc b, string c, string d, long e, long f, long g);
+		private delegate void GetFilesCall(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e);
+		private delegate long PutStreamCall(wWGvS.AsNqWa a, AYPecc b, string c, System.IO.Stream d, long e, long f);
+		private delegate string[] GetNameListCall(string a, Regex b, AYPecc c);
+		private delegate void PutFilesCall(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e);
+		private delegate long GetStreamCall(AYPecc a, string b, System.IO.Stream c, long d, long e);
+		private delegate SftpItemCollection GetListCall(string a, Regex b, AYPecc c);
+		private delegate long GetLocalFileCall(FileMode a, AYPecc b, string c, string d, long e, long f, long g);
+		private delegate string[] GetRawListCall(string a, Regex b, AYPecc c);
+
+		#endregion
+	}
+}

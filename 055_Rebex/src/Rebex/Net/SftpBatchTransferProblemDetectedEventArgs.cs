@@ -1,0 +1,9 @@
+using System;
+
+namespace Rebex.Net
+{
+	/// <summary>
+	///	Delegate for the <see cref="Sftp.ProblemDetected"/> event.
+	/// </summary>
+	public delegate void SftpBatchTransferProblemDetectedEventHandler(object sender, SftpBatchTransferProblemDetectedEventArgs e);
+}

@@ -1,0 +1,1141 @@
+using System;
+using System.Collections;
+using System.Globalization;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using Rebex;
+using Rebex.Net;
+
+#pragma warning disable 1591
+
+// ReSharper disable once CheckNamespace
+namespace wWGvS
+{
+	/// <summary>
+	/// Implements the SFTP packet protocol used by the <see cref="T:Rebex.Net.Sftp"/> object.
+	/// </summary>
+	internal class APnbEo
+	{
+		/// <summary>
+		/// Initial capacity of the receive buffer. EnsureReceived doubles it as needed, so it only
+		/// ever holds whole packets of up to MaxReceiveBufferLength bytes.
+		/// </summary>
+		private const int DefaultReceiveBufferLength = 32768;
+		/// <summary>
+		/// Upper bound on one received packet, counting its 4-byte length prefix. A declared length
+		/// above this is rejected as a protocol violation once the version is known.
+		/// </summary>
+		private const int MaxReceiveBufferLength = 1024 * 1024 * 2;
+
+		/// <summary>
+		/// Status codes compared against the status field of a STATUS reply. Any other code
+		/// reaching CheckResponse becomes an SftpException.
+		/// </summary>
+		private const uint StatusOk = 0;
+		private const uint StatusEof = 1;
+		private const uint StatusNoSuchFile = 2;
+		private const uint StatusPermissionDenied = 3;
+
+		/// <summary>
+		/// Packet type tags, read from the byte that follows the 4-byte length prefix.
+		/// </summary>
+		private const byte PacketVersion = 2;
+		private const byte PacketStatus = 101;
+		private const byte PacketHandle = 102;
+		private const byte PacketData = 103;
+		private const byte PacketName = 104;
+		private const byte PacketAttributes = 105;
+
+		private readonly Sftp _sftp;
+
+		private Encoding _encoding;
+
+		private ClxKAR _serverBrand;
+		private int _latestSupportedVersion;
+
+		private bool _workaroundWsFtp;
+
+		/// <summary>
+		/// SSH wrapper connection.
+		/// </summary>
+		private AzRMspZ _channel;
+
+		/// <summary>
+		/// Socket connection.
+		/// </summary>
+		private ISocket _socket;
+
+		/// <summary>
+		/// Number of bytes in the _receivedBuffer field.
+		/// </summary>
+		private int _receivedBytes;
+
+		/// <summary>
+		/// Milliseconds ReceiveResponse keeps looping before it throws. The deadline is checked
+		/// only after a packet has been received, so a single blocking read can run longer than
+		/// this.
+		/// </summary>
+		private int _timeout = 60000; // 1 minute
+
+		private byte[] _receivedBuffer = new byte[DefaultReceiveBufferLength];
+		private readonly AYeMuF _sendBuffer;
+
+		/// <summary>
+		/// The last ID handed out by NextRequestId. Zero is skipped, so real requests never use 0,
+		/// the ID that ReceivePacket assigns to a VERSION reply.
+		/// </summary>
+		private uint _requestId;
+
+		private readonly object _syncSend = new object();
+		private readonly object _syncReceive = new object();
+		/// <summary>
+		/// Maps a request ID to its pending state. The value is this instance while a synchronous
+		/// reply is awaited, a bbbYer reader for an asynchronous READ, or the parsed reply once it
+		/// has arrived for another waiter.
+		/// </summary>
+		private readonly Hashtable _receivedPackets = new Hashtable();
+
+		private BiFLCw _version;
+
+		/// <summary>
+		/// Sets the number of milliseconds that synchronous receive calls will wait for a reply before timing out.
+		/// </summary>
+		public int BaRwBL
+		{
+			set => _timeout = value;
+		}
+
+		/// <summary>
+		/// Gets the negotiated SFTP protocol version.
+		/// </summary>
+		public int Qlbv => _version.Qlbv;
+
+		/// <summary>
+		/// Sets the encoding used to encode and decode SFTP names and paths.
+		/// </summary>
+		public Encoding cwfWoN
+		{
+			// Once a v4 server is negotiated, Initialize forces UTF-8, but a later assignment here
+			// still overrides it. Only the WsFtp workaround blocks the change.
+			set
+			{
+				// the workaround always uses UTF-8
+				if (_workaroundWsFtp)
+				{
+					return;
+				}
+
+				_encoding = value;
+				_sendBuffer.cwfWoN = value;
+			}
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="APnbEo"/> class.
+		/// </summary>
+		/// <param name="sftp">Associated <see cref="Sftp"/> instance.</param>
+		/// <param name="encoding">Encoding to be used to encode names and paths.</param>
+		/// <param name="brand">Server brand.</param>
+		/// <param name="options">SFTP client options.</param>
+		public APnbEo(Sftp sftp, Encoding encoding, ClxKAR brand, SftpOptions options)
+		{
+			// For these brands the caller's encoding is replaced with UTF-8. Only WsFtp also sets
+			// the flag that makes the encoding setter ignore later changes.
+			switch (brand)
+			{
+				case ClxKAR.WsFtp:
+					_workaroundWsFtp = true;
+					encoding = Encoding.UTF8;
+					break;
+
+				case ClxKAR.JScape:
+					encoding = Encoding.UTF8;
+					break;
+			}
+
+			_sftp = sftp;
+			_encoding = encoding;
+			_sendBuffer = new AYeMuF(encoding);
+
+			// Offers version 4 unless DisableSftp4 is set, in which case it offers 3.
+			_latestSupportedVersion = 0 == (options & SftpOptions.DisableSftp4) ? 4 : 3;
+			_serverBrand = brand;
+		}
+
+		/// <summary>
+		/// Sends the INIT request packet, waits for a reply and negotiates version.
+		/// </summary>
+		/// <param name="channel">Actual channel wrapper.</param>
+		/// <param name="serverType">Server type.</param>
+		public SftpServerType kRCyw(AzRMspZ channel, SftpServerType serverType)
+		{
+			_channel = channel;
+			return Initialize(serverType);
+		}
+
+		/// <summary>
+		/// Sends the INIT request packet, waits for a reply and negotiates version.
+		/// </summary>
+		/// <param name="socket">Actual socket.</param>
+		public SftpServerType kRCyw(ISocket socket)
+		{
+			_socket = socket;
+			return Initialize(SftpServerType.Unknown);
+		}
+
+		/// <summary>
+		/// Sends the INIT request packet, waits for a reply and negotiates version.
+		/// </summary>
+		private SftpServerType Initialize(SftpServerType defaultType)
+		{
+			AQwOjr request = new AQwOjr(_latestSupportedVersion);
+			SendRequest(request);
+
+			BBdsJfZ response;
+			// The VERSION reply has no request ID, so it is read straight off the wire rather than
+			// through the pending-request table. No other request can be outstanding at this
+			// point.
+			ReceivePacket(out response);
+
+			_sftp.BeDVqP(request.GetType(), response);
+
+			CheckResponse(response, typeof(BiFLCw));
+			_version = (BiFLCw)response;
+
+			// The brand is stored on the version object, which is then passed into request
+			// constructors that take _version.
+			_version.cEGqAV = _serverBrand;
+
+			// the server uses v4 -> switch to UTF-8 as the encoding is not used in v4
+			if (_version.Qlbv > 3)
+			{
+				_encoding = Encoding.UTF8;
+				_sendBuffer.cwfWoN = Encoding.UTF8;
+			}
+
+			SftpServerType serverType;
+			string platform = "";
+			// The server's "newline" extension decides the platform. A missing extension keeps the
+			// caller's default, and any other value is reported as Unknown.
+			switch (_version.cnCelEZ("newline"))
+			{
+				case "\r\n":
+					serverType = SftpServerType.Windows;
+					break;
+
+				case "\n":
+					serverType = SftpServerType.Unix;
+					break;
+
+				case null:
+					serverType = defaultType;
+					break;
+
+				default:
+					serverType = SftpServerType.Unknown;
+					platform = " on an unknown platform";
+					break;
+			}
+
+			switch (serverType)
+			{
+				case SftpServerType.Windows:
+					platform = " on a Windows-like platform";
+					break;
+
+				case SftpServerType.Unix:
+					platform = " on a Unix-like platform";
+					break;
+			}
+
+			_sftp.BYnLei(LogLevel.Info, 0, "Using SFTP v{0}{1}.", _version.Qlbv, platform);
+
+			return serverType;
+		}
+
+		/// <summary>
+		/// Sends the OPEN request packet, waits for a reply and returns OPENREPLY packet.
+		/// </summary>
+		/// <returns><see langword="null" /> when the file does not exist and <paramref name="throwIfNotFound" /> is <see langword="false" />. A <see cref="T:wWGvS.AqmHBWZ" /> instance that is associated with the
+		/// newly opened file.</returns>
+		public AqmHBWZ Nbjil(string pathname, AsNqWa openFlags, bool throwIfNotFound)
+		{
+			var requestId = NextRequestId();
+			OZCkqZ request = new OZCkqZ(requestId, pathname, openFlags, _version);
+			var result = SendAndReceive(request, requestId);
+
+			var arp = result as ArYrmpZ;
+			// Only NO_SUCH_FILE is turned into null. Every other status still throws from
+			// CheckResponse.
+			if (arp != null && arp.BSlBZA == StatusNoSuchFile && !throwIfNotFound)
+			{
+				return null;
+			}
+
+			CheckResponse(result, typeof(bwAaat));
+			var reply = (bwAaat)result;
+
+			AqmHBWZ v = new AqmHBWZ(reply.BXYNhq);
+
+			return v;
+		}
+
+		/// <summary>
+		/// Sends the OPENDIR request packet, waits for a reply and returns OPENDIRREPLY packet.
+		/// </summary>
+		/// <returns>
+		/// <see langword="null" /> when the opening has failed and <paramref name="throwOnError" /> is <see langword="false" />. A <see cref="T:wWGvS.AqmHBWZ" /> instance that is associated with the newly opened directory.
+		/// </returns>
+		public AqmHBWZ BRivZYZ(string pathname, bool throwOnError, out ArYrmpZ statusMessage)
+		{
+			var requestId = NextRequestId();
+			WzLnY request = new WzLnY(requestId, pathname);
+			var result = SendAndReceive(request, requestId);
+
+			statusMessage = result as ArYrmpZ;
+			// Unlike Nbjil, any status reply, OK included, returns null here when throwOnError is
+			// false. The status itself is handed back through statusMessage.
+			if (statusMessage != null && !throwOnError)
+			{
+				return null;
+			}
+
+			CheckResponse(result, typeof(bwAaat));
+			var reply = (bwAaat)result;
+
+			AqmHBWZ v = new AqmHBWZ(reply.BXYNhq);
+
+			return v;
+		}
+
+		/// <summary>
+		/// Sends the CLOSE request packet, waits for a reply and checks it.
+		/// </summary>
+		public void BioFbnZ(AqmHBWZ handle, bool ignoreErrors)
+		{
+			var requestId = NextRequestId();
+			RnYluZ request = new RnYluZ(requestId, handle.ctQlMN);
+
+			BBdsJfZ result;
+			// With ignoreErrors set, only failures in sending or receiving are swallowed. An error
+			// status in the reply still throws from CheckResponse.
+			try
+			{
+				result = SendAndReceive(request, requestId);
+			}
+			catch (Exception)
+			{
+				if (ignoreErrors)
+					return;
+				throw;
+			}
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the READ request packet, waits for a reply and returns DATA packet.
+		/// </summary>
+		public byte[] KsZclZ(AqmHBWZ handle, long offset, int length)
+		{
+			var requestId = NextRequestId();
+			BsRwRwZ request = new BsRwRwZ(requestId, handle.ctQlMN, offset, length);
+
+			var result = SendAndReceive(request, requestId);
+
+			var arp = result as ArYrmpZ;
+			// EOF comes back as an empty array, never null, so a caller detects the end by a
+			// length of zero.
+			if (arp != null && arp.BSlBZA == StatusEof)
+			{
+				return new byte[0];
+			}
+
+			CheckResponse(result, typeof(BpBgSi));
+			var reply = (BpBgSi)result;
+			return reply.jQht;
+		}
+
+		/// <summary>
+		/// Sends the READ request packet and wraps the waiting for the reply. Used for internal purposes.
+		/// </summary>
+		public void AXKDlv(AqmHBWZ handle, long offset, int length, bbbYer reader)
+		{
+			var requestId = NextRequestId();
+			// The reader's ID must be set before the request is sent, because WriteDataReply
+			// builds its reply from reader.RequestId.
+			reader.RequestId = requestId;
+			BsRwRwZ request = new BsRwRwZ(requestId, handle.ctQlMN, offset, length);
+
+			// Registers the reader instead of this instance. ReceivePacket uses it to stream DATA
+			// straight into the output.
+			SendRequest(request, requestId, reader);
+		}
+
+		/// <summary>
+		/// Processes the DATA packet received as a reply to an asynchronous READ request. Used for internal purposes.
+		/// </summary>
+		public int BdgSrC(uint requestId)
+		{
+			// The reply returned here is a BpBgSi holding only a byte count, since WriteDataReply
+			// already wrote the data to the output stream.
+			var result = ReceiveResponse(requestId);
+
+			_sftp.BeDVqP(typeof(BsRwRwZ), result);
+
+			var arp = result as ArYrmpZ;
+			if (arp != null && arp.BSlBZA == StatusEof)
+			{
+				return 0;
+			}
+
+			CheckResponse(result, typeof(BpBgSi));
+			var reply = (BpBgSi)result;
+			return reply.bGcUsrZ;
+		}
+
+		/// <summary>
+		/// Sends the WRITE request packet, waits for a reply and checks it.
+		/// </summary>
+		public void ByklbC(AqmHBWZ handle, long filePos, byte[] buf, int bufPos, int count)
+		{
+			var requestId = NextRequestId();
+			bpeKZAZ request = new bpeKZAZ(requestId, handle.ctQlMN, filePos, buf, bufPos, count);
+
+			var result = SendAndReceive(request, requestId);
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the WRITE request packet, and wraps the waiting for the reply. Used for internal purposes.
+		/// </summary>
+		public uint BEkjVTZ(AqmHBWZ handle, long filePos, byte[] buf, int bufPos, int count)
+		{
+			var requestId = NextRequestId();
+			bpeKZAZ request = new bpeKZAZ(requestId, handle.ctQlMN, filePos, buf, bufPos, count);
+
+			// The ID stays in the pending table until AQJlLd is called with it. Until then its
+			// reply is parked there, and the table entry is never cleared by anything else.
+			SendRequest(request, requestId, null);
+
+			return requestId;
+		}
+
+		/// <summary>
+		/// Processes the STATUS packet received as a reply to an asynchronous WRITE request. Used for internal purposes.
+		/// </summary>
+		public void AQJlLd(uint requestId)
+		{
+			var result = ReceiveResponse(requestId);
+
+			_sftp.BeDVqP(typeof(bpeKZAZ), result);
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the FSTAT request packet, waits for a reply and returns SftpItem instance.
+		/// </summary>
+		/// <returns><see langword="null" /> when the server replies with a status and <paramref name="throwOnError" /> is <see langword="false" />. An <see cref="T:Rebex.Net.SftpItem" /> instance that holds the attributes.</returns>
+		public SftpItem heFhx(AqmHBWZ handle, hlLnA flags, bool throwOnError)
+		{
+			var requestId = NextRequestId();
+			HdoUcZ request = new HdoUcZ(requestId, handle.ctQlMN, flags, _version.Qlbv);
+
+			var result = SendAndReceive(request, requestId);
+
+			var arp = result as ArYrmpZ;
+			// Any status, OK included, yields null when throwOnError is false.
+			if (arp != null && !throwOnError)
+			{
+				return null;
+			}
+
+			CheckResponse(result, typeof(bTVOZi));
+			var reply = (bTVOZi)result;
+			SftpItem v = new SftpItem(null, reply.AheumD);
+
+			return v;
+		}
+
+		/// <summary>
+		/// Sends STAT/LSTAT request packet, waits for a reply and returns SftpItem instance.
+		/// </summary>
+		public SftpItem BzHJoy(string path, bool linkFlag, bool throwIfNotFound, bool throwIfDenied, SftpServerType serverType, hlLnA flags, out ArYrmpZ status)
+		{
+			var requestId = NextRequestId();
+			cbwSdl request = new cbwSdl(requestId, path, linkFlag, flags, _version.Qlbv);
+
+			var result = SendAndReceive(request, requestId);
+
+			status = result as ArYrmpZ;
+			if (status != null)
+			{
+				if (status.BSlBZA == StatusNoSuchFile && !throwIfNotFound)
+				{
+					return null;
+				}
+
+				if (status.BSlBZA == StatusPermissionDenied && !throwIfDenied)
+				{
+					return null;
+				}
+			}
+
+			CheckResponse(result, typeof(bTVOZi));
+			var reply = (bTVOZi)result;
+
+			string name;
+
+			int index;
+			// On a Windows-type server the name is cut at the last of either separator. Otherwise
+			// it is cut at the last '/'. Example: "/a/b/c.txt" gives "c.txt". A path with no
+			// separator is used whole.
+			if (serverType == SftpServerType.Windows)
+			{
+				index = path.LastIndexOfAny(BUEiRZZ.WindowsDirectorySeparators);
+			}
+			else
+			{
+				index = path.LastIndexOf('/');
+			}
+
+			if (index >= 0)
+			{
+				name = path.Substring(index + 1);
+			}
+			else
+			{
+				name = path;
+			}
+
+			SftpItem v = new SftpItem(name, reply.AheumD);
+
+			return v;
+		}
+
+		/// <summary>
+		/// Sends the SETSTAT request packet, waits for a reply and checks it.
+		/// </summary>
+		public void Bindhs(string pathname, SftpAttributes attributes)
+		{
+			var requestId = NextRequestId();
+
+			bMMmPn request = new bMMmPn(requestId, pathname, attributes, _version);
+
+			var result = SendAndReceive(request, requestId);
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the FSETSTAT request packet, waits for a reply and checks it.
+		/// </summary>
+		public void AcubYv(AqmHBWZ handle, SftpAttributes attributes)
+		{
+			var requestId = NextRequestId();
+
+			bfORoiZ request = new bfORoiZ(requestId, handle.ctQlMN, attributes, _version);
+
+			var result = SendAndReceive(request, requestId);
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the READDIR request packet, waits for a reply and returns SftpItem(s).
+		/// </summary>
+		/// <returns><see langword="null" /> when end of the stream is reached (no more items to read). An array of <see cref="T:Rebex.Net.SftpItem" /> instances read from the directory.</returns>
+		public SftpItem[] AyVKLS(AqmHBWZ handle)
+		{
+			var requestId = NextRequestId();
+			gXcWUZ request = new gXcWUZ(requestId, handle.ctQlMN);
+
+			var result = SendAndReceive(request, requestId);
+
+			var arp = result as ArYrmpZ;
+			if (arp != null && arp.BSlBZA == StatusEof)
+			{
+				return null;
+			}
+
+			CheckResponse(result, typeof(bAenhK));
+			var reply = (bAenhK)result;
+
+			return reply.bmkYbrZ;
+		}
+
+		/// <summary>
+		/// Sends the REMOVE request packet, waits for a reply and checks it.
+		/// </summary>
+		public void bXzdYz(string pathname)
+		{
+			var requestId = NextRequestId();
+			bropSi request = new bropSi(requestId, pathname);
+
+			var result = SendAndReceive(request, requestId);
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the MKDIR request packet, waits for a reply and checks it.
+		/// </summary>
+		public void ALRJaI(string pathname)
+		{
+			var requestId = NextRequestId();
+			BJujxMZ request = new BJujxMZ(requestId, pathname, _version);
+
+			var result = SendAndReceive(request, requestId);
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the RMDIR request packet, waits for a reply and checks it.
+		/// </summary>
+		public void BQYzPz(string pathname)
+		{
+			var requestId = NextRequestId();
+			Dfsxu request = new Dfsxu(requestId, pathname);
+
+			var result = SendAndReceive(request, requestId);
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the RENAME request packet, waits for a reply and checks it.
+		/// </summary>
+		public void AFBpeu(string oldPath, string newPath)
+		{
+			var requestId = NextRequestId();
+			brYUBtZ request = new brYUBtZ(requestId, oldPath, newPath);
+
+			var result = SendAndReceive(request, requestId);
+
+			CheckResponse(result, null);
+		}
+
+		/// <summary>
+		/// Sends the REALPATH request packet, waits for NAME reply and returns the Sftp path stored in it.
+		/// </summary>
+		public string CEymXbZ(string pathname)
+		{
+			var requestId = NextRequestId();
+			bGgfRmZ request = new bGgfRmZ(requestId, pathname);
+
+			var result = SendAndReceive(request, requestId);
+
+			CheckResponse(result, typeof(bAenhK));
+			var reply = (bAenhK)result;
+
+			var items = reply.bmkYbrZ;
+			// A REALPATH reply has to carry exactly one name. Zero names or several are treated as
+			// a protocol violation.
+			if (items.Length != 1)
+			{
+				throw new SftpException("A name reply with a single item was expected.",
+					SftpExceptionStatus.ServerProtocolViolation);
+			}
+
+			return items[0].Name;
+		}
+
+		/// <summary>
+		/// Sends the READLINK
+		/// request packet, waits for NAME reply and returns the Sftp path stored in it. Null reference is returned when the requested path does not exist.
+		/// </summary>
+		public string cqzixOZ(string pathname)
+		{
+			var requestId = NextRequestId();
+			bmFfoFZ request = new bmFfoFZ(requestId, pathname);
+
+			var result = SendAndReceive(request, requestId);
+
+			var arp = result as ArYrmpZ;
+			// NO_SUCH_FILE becomes null here without any flag, while other statuses still throw.
+			if (arp != null && arp.BSlBZA == StatusNoSuchFile)
+			{
+				return null;
+			}
+
+			CheckResponse(result, typeof(bAenhK));
+			var reply = (bAenhK)result;
+
+			var items = reply.bmkYbrZ;
+			if (items.Length != 1)
+			{
+				throw new SftpException("A name reply with a single item was expected.",
+					SftpExceptionStatus.ServerProtocolViolation);
+			}
+
+			return items[0].Name;
+		}
+
+		/// <summary>
+		/// Checks whether a response packet has an expected type. After this method finishes without exception, code can safely
+		/// cast the response to the expected type.
+		/// </summary>
+		/// <param name="response">Response packet.</param>
+		/// <param name="expected">Expected type. If the response type matches the expected type, this method finishes
+		/// without exception. If the response is an OK status and no type is expected, this method finishes without
+		/// exception as well. If the response is an unexpected non-status reply or an OK status when a type is expected,
+		/// an exception regarding the invalid server response is thrown. If the response is an error,
+		/// an exception containing the error is thrown.</param>
+		private static void CheckResponse(BBdsJfZ response, Type expected)
+		{
+			// Comparing exact types means a subclass of the expected type would not match.
+			if (response.GetType() == expected)
+			{
+				return;
+			}
+
+			if (!(response is ArYrmpZ status))
+			{
+				throw new SftpException(string.Format(CultureInfo.InvariantCulture, "Unexpected reply {0} was received.",
+					response.GetType().Name), SftpExceptionStatus.ServerProtocolViolation);
+			}
+
+			// An OK status is success only when no typed reply was expected. If a HANDLE, DATA or
+			// similar reply was expected, OK counts as a protocol violation.
+			if (status.BSlBZA == StatusOk)
+			{
+				if (expected == null)
+					return;
+
+				throw new SftpException(string.Format(CultureInfo.InvariantCulture,
+					"Unexpected reply {0} was received.", response.GetType().Name),
+					SftpExceptionStatus.ServerProtocolViolation);
+			}
+
+			throw new SftpException(status);
+		}
+
+		/// <summary>
+		/// Serialize a request to _sendBuffer, prepend length and send it.
+		/// </summary>
+		private void SendRequest(BBdsJfZ request)
+		{
+			// The send lock covers filling and writing the shared buffer. Without it, two threads
+			// could interleave their bytes on the wire.
+			lock (_syncSend)
+			{
+				// clear the buffer
+				_sendBuffer.SetLength(0);
+
+				// packet length gets filled later
+				_sendBuffer.WriteByte(0);
+				_sendBuffer.WriteByte(0);
+				_sendBuffer.WriteByte(0);
+				_sendBuffer.WriteByte(0);
+
+				// serialize request
+				request.ByklbC(_sendBuffer);
+
+				// send
+				var array = _sendBuffer.GetBuffer();
+				// The length field excludes its own 4 bytes.
+				var length = (int)_sendBuffer.Length - 4;
+
+				array[0] = (byte)((length >> 24) & 0xff);
+				array[1] = (byte)((length >> 16) & 0xff);
+				array[2] = (byte)((length >> 8) & 0xff);
+				array[3] = (byte)(length & 0xff);
+
+				if (_channel != null)
+				{
+					_channel.KsZBuZ(array, 0, length + 4);
+				}
+				else
+				{
+					_socket.Send(array, 0, length + 4, SocketFlags.None);
+				}
+
+				_sendBuffer.SetLength(0);
+			}
+
+			// Called outside the lock, after the data has gone out.
+			_sftp.CcsdoI(request);
+		}
+
+		/// <summary>
+		/// Serialize a request to _sendBuffer, prepend length and send it.
+		///
+		/// Store the response callback for the request under the given ID. The request is mapped to the
+		/// response using the given ID.
+		/// </summary>
+		private void SendRequest(BBdsJfZ request, uint id, bbbYer onReply)
+		{
+			// The ID is registered before sending so that a reply read by another thread is never
+			// seen as unknown. On a failed send the entry is removed again.
+			lock (_receivedPackets.SyncRoot)
+			{
+				object v = onReply == null ? this : (object)onReply;
+				// Hashtable.Add throws if the ID is already present. That can only happen if a
+				// pending ID is reused after the counter wraps.
+				_receivedPackets.Add(id, v);
+			}
+
+			try
+			{
+				SendRequest(request);
+			}
+			catch (Exception)
+			{
+				lock (_receivedPackets.SyncRoot)
+				{
+					_receivedPackets.Remove(id);
+				}
+
+				throw;
+			}
+		}
+
+		/// <summary>
+		/// Serialize a request to _sendBuffer, prepend length and send it
+		/// and then wait for the response and deserialize it.
+		/// </summary>
+		private BBdsJfZ SendAndReceive(BBdsJfZ request, uint id)
+		{
+			SendRequest(request, id, null);
+
+			var response = ReceiveResponse(id);
+
+			_sftp.BeDVqP(request.GetType(), response);
+
+			return response;
+		}
+
+		/// <summary>
+		/// Wait for the response and deserialize it.
+		/// </summary>
+		private BBdsJfZ ReceiveResponse(uint id)
+		{
+			// initial time
+			var timeStart = Environment.TickCount;
+			BBdsJfZ response;
+
+			for (; ; )
+			{
+				// Only one thread reads from the wire at a time. The others wait here, and on
+				// their next pass they find their reply already parked by the thread that read it.
+				lock (_syncReceive)
+				{
+					lock (_receivedPackets.SyncRoot)
+					{
+						response = _receivedPackets[id] as BBdsJfZ;
+						if (response != null)
+						{
+							_receivedPackets.Remove(id);
+							break;
+						}
+					}
+
+					var receivedId = ReceivePacket(out response);
+
+					lock (_receivedPackets.SyncRoot)
+					{
+						if (receivedId == id)
+						{
+							_receivedPackets.Remove(id);
+							break;
+						}
+
+						var reply = _receivedPackets[receivedId];
+						// A reply with no pending entry, or for an ID that already holds a parked
+						// reply, is rejected.
+						if (reply == null || reply is BBdsJfZ)
+						{
+							throw new SftpException("Reply for an unknown request was received.",
+								SftpExceptionStatus.ServerProtocolViolation);
+						}
+
+						// Parks a reply that belongs to another waiter. This also replaces a
+						// reader entry with its DATA result.
+						_receivedPackets[receivedId] = response;
+					}
+				}
+
+				// see if the time exceeds
+				var timeNow = Environment.TickCount;
+				// Subtracting TickCount values stays correct across the 32-bit wraparound, as long
+				// as the wait is shorter than about 24.8 days.
+				if (timeNow - timeStart > _timeout)
+				{
+					throw new SftpException("Timeout exceeded.", SftpExceptionStatus.ServerProtocolViolation);
+				}
+			}
+
+			return response;
+		}
+
+		/// <summary>
+		/// Increase <see cref="_receivedBuffer" /> if not large enough, receive data.
+		/// </summary>
+		/// <param name="count">Expected number of bytes in <see cref="_receivedBuffer" /> field.</param>
+		private void EnsureReceived(int count)
+		{
+			// increase receiveBuffer if not large enough
+			if (count > _receivedBuffer.Length)
+			{
+				int bufferLength = _receivedBuffer.Length;
+
+				// The buffer doubles until the request fits. Example: 32768 grows to 65536 and
+				// then to 131072 for a 100000-byte packet. Packet size is capped in ReceivePacket,
+				// so the loop always ends.
+				while (bufferLength < count)
+				{
+					bufferLength *= 2;
+				}
+
+				var newBuffer = new byte[bufferLength];
+				Array.Copy(_receivedBuffer, 0, newBuffer, 0, _receivedBytes);
+				_receivedBuffer = newBuffer;
+			}
+
+			// receive data
+			while (_receivedBytes < count)
+			{
+				int r;
+
+				if (_channel != null)
+				{
+					r = _channel.BMJzdYZ(_receivedBuffer, _receivedBytes, _receivedBuffer.Length - _receivedBytes);
+				}
+				else
+				{
+					r = _socket.Receive(_receivedBuffer, _receivedBytes,
+						_receivedBuffer.Length - _receivedBytes,
+						SocketFlags.None);
+				}
+
+				if (r == 0)
+				{
+					throw new SftpException("The server has closed the connection.", SftpExceptionStatus.ConnectionClosed);
+				}
+
+				_receivedBytes += r;
+			}
+		}
+
+		public static uint BVZOFd(byte[] buffer, int offset)
+		{
+			// Reads a big-endian uint32. Example: bytes 00 00 01 02 give 258.
+			var v = ((uint)buffer[offset] << 24) + ((uint)buffer[offset + 1] << 16) + ((uint)buffer[offset + 2] << 8) + buffer[offset + 3];
+			return v;
+		}
+
+		/// <summary>
+		/// Receive response from the server and deserialize it.
+		/// </summary>
+		/// <returns>Response ID.</returns>
+		private uint ReceivePacket(out BBdsJfZ response)
+		{
+			int packetLength;
+
+			for (; ; )
+			{
+				// receive length
+				EnsureReceived(4);
+
+				// read length
+				var streamLength = BVZOFd(_receivedBuffer, 0);
+
+				// check length
+				if (streamLength < 5 || (packetLength = (int)streamLength + 4) > MaxReceiveBufferLength)
+				{
+					// Before the version is negotiated, bad data such as a text banner is logged
+					// and thrown away, and the reader waits for the next packet. After negotiation
+					// the same data is a hard error.
+					if (_version != null)
+					{
+						throw new SftpException(
+							string.Format("Message with invalid length {0} was received.", streamLength),
+							SftpExceptionStatus.ServerProtocolViolation);
+					}
+
+					_sftp.BYnLei(LogLevel.Info, 0, "Received invalid SFTP data, ignoring {0} bytes.", _receivedBytes);
+					_receivedBytes = 0;
+					continue;
+				}
+
+				break;
+			}
+
+			// receive packet
+			EnsureReceived(packetLength);
+
+			// read type
+			var tag = _receivedBuffer[4];
+
+			// read id
+			var id = tag == PacketVersion ? 0 : BVZOFd(_receivedBuffer, 5);
+
+			// special-case asynchronous READ reply - written directly to the output
+			// to save precious memcopy
+			try
+			{
+				// A DATA reply for a registered reader is streamed straight out. A DATA reply for
+				// a synchronous READ falls through and is parsed into a BpBgSi.
+				if (tag == PacketData)
+				{
+					bbbYer reader;
+					lock (_receivedPackets.SyncRoot)
+					{
+						reader = _receivedPackets[id] as bbbYer;
+					}
+
+					if (reader != null)
+					{
+						response = WriteDataReply(reader, _receivedBuffer, 4, packetLength - 4);
+						return id;
+					}
+				}
+
+				switch (tag)
+				{
+					case PacketVersion:
+						response = new BiFLCw(_receivedBuffer, 4, packetLength - 4, _encoding);
+						break;
+
+					case PacketStatus:
+						response = new ArYrmpZ(_receivedBuffer, 4, packetLength - 4, _encoding);
+						break;
+
+					case PacketHandle:
+						response = new bwAaat(_receivedBuffer, 4, packetLength - 4, _encoding);
+						break;
+
+					case PacketData:
+						response = new BpBgSi(_receivedBuffer, 4, packetLength - 4, _encoding);
+						break;
+
+					case PacketName:
+						response = new bAenhK(_receivedBuffer, 4, packetLength - 4, _encoding, _version.Qlbv, _workaroundWsFtp);
+						break;
+
+					case PacketAttributes:
+						response = new bTVOZi(_receivedBuffer, 4, packetLength - 4, _encoding, _version.Qlbv);
+						break;
+
+					default:
+						throw new SftpException(string.Format(CultureInfo.InvariantCulture,
+							"Unsupported reply {0} was received.", tag), SftpExceptionStatus.ServerProtocolViolation);
+				}
+			}
+			finally
+			{
+				// Runs even when parsing throws, so the stream stays aligned on the next packet
+				// boundary.
+				_receivedBytes -= packetLength;
+				Array.Copy(_receivedBuffer, packetLength, _receivedBuffer, 0, _receivedBytes);
+			}
+
+			return id;
+		}
+
+		private BBdsJfZ WriteDataReply(bbbYer reader, byte[] buffer, int offset, int length)
+		{
+			// see Protocol-v3:
+			// packet length  uint32
+			// message type   byte
+			// request id     uint32
+			// data length    uint32
+			// data           byte[data length]
+
+			if (length < 9)
+			{
+				// length + 5 + 4
+				throw new InvalidOperationException("Not enough data.");
+			}
+
+			// skip type + request id
+			offset += 5;
+			length -= 5;
+
+			var count = (int)BVZOFd(buffer, offset);
+			offset += 4;
+			length -= 4;
+
+			// A single DATA payload may be at most 64 KiB. A negative value is what results from a
+			// uint at or above 2^31.
+			if (count > 0x10000 || count < 0)
+			{
+				throw new InvalidOperationException("Data too long.");
+			}
+
+			if (count > length)
+			{
+				throw new InvalidOperationException("Not enough data.");
+			}
+
+			try
+			{
+				var transferInfo = reader.Info;
+
+				if (!transferInfo.Suspended)
+				{
+					var stream = transferInfo.Output;
+
+					// LF becomes CRLF unless the byte before it, possibly from the previous
+					// packet, was already CR. Example: "a\nb" is written as "a\r\nb".
+					if (transferInfo.AddCr)
+					{
+						var start = offset;
+						for (int i = 0; i < count; i++)
+						{
+							int pos = i + offset;
+
+							if ((buffer[pos] == 10) && (transferInfo.LastByte != 13))
+							{
+								stream.Write(buffer, start, pos - start);
+								stream.WriteByte(13); // CR
+								stream.WriteByte(10); // LF
+								start = pos + 1;
+							}
+
+							transferInfo.LastByte = buffer[pos];
+						}
+
+						stream.Write(buffer, start, count + offset - start);
+					}
+					else
+					{
+						stream.Write(buffer, offset, count);
+					}
+
+					// keep up with overall pace
+					if (reader.Count != count)
+					{
+						transferInfo.Suspended = true;
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				reader.Error = ex;
+			}
+
+			return new BpBgSi(reader.RequestId, count);
+		}
+
+		/// <summary>
+		/// Generate the next request ID.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		private uint NextRequestId()
+		{
+			_requestId++;
+			if (_requestId == 0)
+			{
+				_requestId++;
+			}
+
+			return _requestId;
+		}
+	}
+}

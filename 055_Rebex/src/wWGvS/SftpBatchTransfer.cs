@@ -1,0 +1,401 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.IO;
+using Rebex.Net;
+
+namespace wWGvS
+{
+	/// <summary>
+	/// Adapts the shared batch-transfer engine to SFTP: listing, link resolution, file transfer,
+	/// directory creation and event raising all go through the one Sftp session and abort signal
+	/// passed in.
+	/// </summary>
+	internal class SftpBatchTransfer : crxgKKZ
+	{
+		Sftp _sftp;
+		Sftp.AYPecc _abortSignal;
+		SftpBatchTransferProblemDetectedEventHandler _batchTransferProblemDetected;
+		SftpBatchTransferProgressEventHandler _batchTransferProgress;
+		char[] _invalidRemoteFileNameChars;
+
+		public SftpBatchTransfer(Sftp sftp, Sftp.AYPecc abortSignal, SftpBatchTransferProblemDetectedEventHandler batchTransferProblemDetected, SftpBatchTransferProgressEventHandler batchTransferProgress)
+			: base()
+		{
+			_sftp = sftp;
+			_abortSignal = abortSignal;
+			_batchTransferProblemDetected = batchTransferProblemDetected;
+			_batchTransferProgress = batchTransferProgress;
+		}
+
+		public void PutFiles(string localPath, string remotePath, SftpBatchTransferOptions options, SftpActionOnExistingFiles onExistingFiles)
+		{
+			TransferFiles(true, null, new CcBEDL(localPath), remotePath, (BJXzjV)options, (COqSqG)onExistingFiles);
+		}
+
+		public void GetFiles(string localPath, string remotePath, SftpBatchTransferOptions options, SftpActionOnExistingFiles onExistingFiles)
+		{
+			TransferFiles(false, null, new CcBEDL(localPath), remotePath, (BJXzjV)options, (COqSqG)onExistingFiles);
+		}
+
+		protected override void CheckAborted()
+		{
+			// Checked between steps so an abort stops the batch with an OperationAborted status
+			// instead of a generic failure.
+			if (_abortSignal.BBAcam)
+			{
+				throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted);
+			}
+		}
+
+		protected override Exception GetAbortException(Exception ex)
+		{
+			if (ex == null)
+			{
+				return null;
+			}
+
+			// Only an abort wrapped one level deep is unwrapped; any other exception yields null,
+			// so the caller keeps its normal error handling.
+			SftpException innerException = ex.InnerException as SftpException;
+			if (innerException != null && innerException.Status == SftpExceptionStatus.OperationAborted)
+			{
+				return new SftpException(innerException);
+			}
+
+			return null;
+		}
+
+		protected override bool CanResolveLinks
+		{
+			get { return true; }
+		}
+		protected override string GetRemoteFullPath(string path)
+		{
+			// Returning null leaves remote paths as given; links are resolved item by item through
+			// ResolveLink instead.
+			return null;
+		}
+		protected override CLTgiA ResolveLink(string remotePath, bool failIfNotFound, object expectedRemoteItem)
+		{
+			return GetItemInfo(remotePath, failIfNotFound, true, expectedRemoteItem);
+		}
+
+		private CLTgiA GetItemInfo(string remotePath, bool failIfNotFound, bool followSymlinks, object expectedRemoteItem)
+		{
+			try
+			{
+				SftpItem remoteItem = _sftp.bDSUPt(remotePath, failIfNotFound, followSymlinks);
+				if (remoteItem == null)
+				{
+					return null;
+				}
+				return new CLTgiA(remoteItem, remoteItem.Name, remotePath, remoteItem.IsSymlink, remoteItem.IsFile, remoteItem.IsDirectory, remoteItem.Size, remoteItem.Modified);
+			}
+			catch (SftpException ex)
+			{
+				// Protocol errors are rewrapped as BnyVWhZ so the engine can treat them as
+				// per-item problems; other statuses, such as aborts or connection loss, propagate
+				// unchanged.
+				if (ex.Status == SftpExceptionStatus.ProtocolError)
+				{
+					throw new BnyVWhZ(ex);
+				}
+				throw;
+			}
+		}
+		protected override CLTgiA GetRemoteFileItemInfo(string remotePath, object expectedRemoteItem)
+		{
+			// Does not follow symlinks and never fails on a missing item, so a link or an absent
+			// target comes back as itself or as null.
+			return GetItemInfo(remotePath, false, false, expectedRemoteItem);
+		}
+
+		protected override long AppendRemoteFileList(List<bclLdn> dirs, List<cNxcujZ> items, bclLdn remotePathInfo, Regex nameFilter, bool appendDirs, bool isXCopy, string remotePath, string localPath)
+		{
+			long length = 0;
+			SftpItemCollection remoteSubItems;
+			try
+			{
+				remoteSubItems = _sftp.cdseth(remotePathInfo.CboUoBZ, _abortSignal);
+			}
+			catch (SftpException ex)
+			{
+				if (ex.Status == SftpExceptionStatus.ProtocolError)
+				{
+					string message = string.Format(crxgKKZ.BEdPum, "Error when retrieving items from a directory ('{0}'). {1}", remotePathInfo.CboUoBZ, ex.Message);
+					throw new BnyVWhZ(message, ex);
+				}
+				throw;
+			}
+
+			// Files are filtered by name and summed into the returned byte total; directories and
+			// symlinks become entries in dirs to be walked later; anything else goes to the
+			// problem handler, defaulting to throw with skip allowed.
+			for (int i = 0; i < remoteSubItems.Count; i++)
+			{
+				if (remoteSubItems[i].IsFile)
+				{
+					if (nameFilter == null || nameFilter.IsMatch(remoteSubItems[i].Name))
+					{
+						items.Add(new BiWfSP(remoteSubItems[i], remotePathInfo.bNLLKdZ, PathCombine(remotePathInfo.CboUoBZ, remoteSubItems[i].Name, true), remoteSubItems[i].Name, remoteSubItems[i].Size));
+						length += remoteSubItems[i].Size;
+					}
+				}
+				else if (remoteSubItems[i].IsSymlink || remoteSubItems[i].IsDirectory)
+				{
+					// Symlinks are queued even when appendDirs is false, because they may point to
+					// files. In xcopy mode the name filter is not applied to folders, so filtered
+					// files inside non-matching folders are still found.
+					if ((appendDirs || !remoteSubItems[i].IsDirectory) && (nameFilter == null || isXCopy || nameFilter.IsMatch(remoteSubItems[i].Name)))
+					{
+						// A null target path is passed on as null rather than combined, since
+						// there is no mapped destination to extend.
+						if (remotePathInfo.cEvlhRZ == null)
+						{
+							dirs.Add(new bclLdn(remotePathInfo.bNLLKdZ, PathCombine(remotePathInfo.CboUoBZ, remoteSubItems[i].Name, true), remoteSubItems[i].Name, null, remoteSubItems[i].IsSymlink));
+						}
+						else
+						{
+							dirs.Add(new bclLdn(remotePathInfo.bNLLKdZ, PathCombine(remotePathInfo.CboUoBZ, remoteSubItems[i].Name, true), remoteSubItems[i].Name, PathCombine(remotePathInfo.cEvlhRZ, remoteSubItems[i].Name, true), remoteSubItems[i].IsSymlink));
+						}
+					}
+				}
+				else
+				{
+					string s = PathCombine(remotePath, remoteSubItems[i].Name, true);
+					string s2 = PathCombine(localPath, remoteSubItems[i].Name, false);
+					Exception ex = CreateBatchException(string.Format("Item is not a file or directory ('{0}').", s), null, CKXMwa.NotFileOrDirectory, s, s2);
+					cLEjCHZ action;
+					HandleException(ex, CKXMwa.NotFileOrDirectory, cLEjCHZ.ThrowException, cLEjCHZ.Skip, out action);
+				}
+			}
+
+			return length;
+		}
+
+		protected override char ServerDirectorySeparatorChar
+		{
+			get { return '/'; }
+		}
+
+		protected override char ServerAltDirectorySeparatorChar
+		{
+			get
+			{
+				// Windows servers also accept backslash, so it must be treated as a separator and
+				// rejected in file names.
+				if (_sftp.ServerType == SftpServerType.Windows)
+				{
+					return '\\';
+				}
+				return '/';
+			}
+		}
+
+		protected override char[] InvalidRemoteFileNameChars
+		{
+			get
+			{
+				if (_invalidRemoteFileNameChars == null)
+				{
+					int cchars = Sftp.InvalidRemotePathChars.Length;
+
+					// Four extra slots hold '*', '?', ':' and '/'; a fifth holds '\\' only on
+					// Windows servers. For example, 3 base characters give an array of 8 there and
+					// 7 elsewhere.
+					_invalidRemoteFileNameChars = new char[cchars + ((ServerDirectorySeparatorChar != ServerAltDirectorySeparatorChar) ? 5 : 4)];
+					Array.Copy(Sftp.InvalidRemotePathChars, 0, _invalidRemoteFileNameChars, 0, cchars);
+
+					_invalidRemoteFileNameChars[cchars] = '*';
+					_invalidRemoteFileNameChars[cchars + 1] = '?';
+					_invalidRemoteFileNameChars[cchars + 2] = ':';
+					_invalidRemoteFileNameChars[cchars + 3] = ServerDirectorySeparatorChar;
+					if (ServerDirectorySeparatorChar != ServerAltDirectorySeparatorChar)
+					{
+						_invalidRemoteFileNameChars[cchars + 4] = ServerAltDirectorySeparatorChar;
+					}
+				}
+				return _invalidRemoteFileNameChars;
+			}
+		}
+
+		protected override bool IsInnerObjectUsable()
+		{
+			return _sftp.State == SftpState.Ready;
+		}
+
+		protected override Exception CreateException(string message, Exception ex)
+		{
+			SftpException sftpException = ex as SftpException;
+			if (sftpException != null)
+			{
+				// The 0L overload is used for SFTP inner exceptions; other exceptions go through
+				// the plain constructor.
+				return new SftpException(message, sftpException, SftpExceptionStatus.OperationFailure, 0L);
+			}
+
+			return new SftpException(message, ex, SftpExceptionStatus.OperationFailure);
+		}
+
+		protected override Exception CreateBatchException(string message, Exception ex, CKXMwa type, string remotePath, string localPath)
+		{
+			SftpException sftpException = ex as SftpException;
+			if (sftpException != null)
+			{
+				return new SftpBatchTransferException(message, sftpException, (SftpBatchTransferProblemType)type, remotePath, localPath);
+			}
+
+			return new SftpBatchTransferException(message, ex, (SftpBatchTransferProblemType)type, remotePath, localPath);
+		}
+
+		protected override void CreateRemoteDirectory(string remotePath, string localPath)
+		{
+			try
+			{
+				_sftp.CreateDirectory(remotePath);
+			}
+			catch (SftpException ex)
+			{
+				if (ex.Status == SftpExceptionStatus.ProtocolError)
+				{
+					string message = string.Format(crxgKKZ.BEdPum, "Cannot create remote directory ('{0}'). {1}", remotePath, ex.Message);
+					throw new BnyVWhZ(message, ex);
+				}
+				throw;
+			}
+		}
+
+		protected override long PutFile(object localItem, object remoteItem, string localPath, string remotePath, bool overwrite)
+		{
+			// Full upload truncates the remote file and starts both offsets at 0.
+			return UploadFile(AsNqWa.Truncate, localPath, remotePath, 0, 0);
+		}
+
+		protected override long PutFile(object localItem, object remoteItem, string localPath, string remotePath, long localOffset, long remoteOffset)
+		{
+			// Resume upload keeps existing remote content and writes from the given offsets.
+			return UploadFile(AsNqWa.None, localPath, remotePath, localOffset, remoteOffset);
+		}
+
+		long UploadFile(AsNqWa flags, string localPath, string remotePath, long localOffset, long remoteOffset)
+		{
+			try
+			{
+				// -1 means no length limit, so the transfer runs to the end of the source.
+				return _sftp.cqcMbi(flags, _abortSignal, remotePath, localPath, remoteOffset, localOffset, -1);
+			}
+			catch (IOException ex)
+			{
+				string message = string.Format(crxgKKZ.BEdPum, "Cannot read file ('{0}'). {1}", localPath, ex.Message);
+				throw new BnyVWhZ(message, ex);
+			}
+			catch (SftpException ex)
+			{
+				// OperationFailure is wrapped here as well as ProtocolError, so server-side
+				// refusals of a single file become per-item problems.
+				if (ex.Status == SftpExceptionStatus.ProtocolError || ex.Status == SftpExceptionStatus.OperationFailure)
+				{
+					string message = string.Format(crxgKKZ.BEdPum, "Cannot upload file ('{0}'). {1}", localPath, ex.Message);
+					throw new BnyVWhZ(message, ex);
+				}
+				throw;
+			}
+		}
+
+		protected override long GetFile(object remoteItem, object localItem, string remotePath, string localPath, bool overwrite)
+		{
+			// FileMode.Create replaces any existing local file.
+			return DownloadFile(FileMode.Create, remotePath, localPath, 0, 0);
+		}
+
+		protected override long GetFile(object remoteItem, object localItem, string remotePath, string localPath, long remoteOffset, long localOffset)
+		{
+			// OpenOrCreate keeps existing local bytes, so a resume writes from localOffset without
+			// truncating.
+			return DownloadFile(FileMode.OpenOrCreate, remotePath, localPath, remoteOffset, localOffset);
+		}
+
+		long DownloadFile(FileMode fileMode, string remotePath, string localPath, long remoteOffset, long localOffset)
+		{
+			try
+			{
+				return _sftp.CipxfYZ(fileMode, _abortSignal, remotePath, localPath, remoteOffset, localOffset, -1);
+			}
+			catch (IOException ex)
+			{
+				string message = string.Format(crxgKKZ.BEdPum, "Cannot write file ('{0}'). {1}", localPath, ex.Message);
+				throw new BnyVWhZ(message, ex);
+			}
+			catch (SftpException ex)
+			{
+				if (ex.Status == SftpExceptionStatus.ProtocolError || ex.Status == SftpExceptionStatus.OperationFailure)
+				{
+					// The message names the remote path, whereas local write failures name the
+					// local path.
+					string message = string.Format(crxgKKZ.BEdPum, "Cannot download file ('{0}'). {1}", remotePath, ex.Message);
+					throw new BnyVWhZ(message, ex);
+				}
+				throw;
+			}
+		}
+
+		protected override void OnBatchTransferProblemDetected(CpIwrX e, CLTgiA remoteInfo, CLTgiA localInfo)
+		{
+			if (_batchTransferProblemDetected != null)
+			{
+				DateTime remoteModificationTime;
+				long remoteFileSize;
+				// A missing side is reported as size -1 and DateTime.MinValue.
+				if (remoteInfo == null)
+				{
+					remoteFileSize = -1;
+					remoteModificationTime = DateTime.MinValue;
+				}
+				else
+				{
+					remoteFileSize = remoteInfo.bGcUsrZ;
+					remoteModificationTime = remoteInfo.bgtwmUZ;
+				}
+
+				long localFileSize;
+				DateTime localModificationTime = DateTime.MinValue;
+				if (localInfo == null)
+				{
+					localFileSize = -1;
+					localModificationTime = DateTime.MinValue;
+				}
+				else
+				{
+					localFileSize = localInfo.bGcUsrZ;
+					localModificationTime = localInfo.bgtwmUZ;
+				}
+
+				// The invalid-character set matches the destination: remote rules for uploads,
+				// local rules for downloads.
+				SftpBatchTransferProblemDetectedEventArgs arguments = new SftpBatchTransferProblemDetectedEventArgs(((object)e.ctYxgGZ) as SftpBatchTransferException, _putFile ? SftpTransferState.Upload : SftpTransferState.Download, (SftpBatchTransferAction)e.AhwWBiZ, (SftpBatchTransferAction)e.sGRts, remoteFileSize, remoteModificationTime, localFileSize, localModificationTime, _putFile ? InvalidRemoteFileNameChars : crxgKKZ.InvalidLocalFileNameChars);
+				_batchTransferProblemDetected(_sftp, arguments);
+
+				// The handler's chosen action and new name are written back only when a handler
+				// exists; otherwise the engine's defaults in e stay.
+				e.AhwWBiZ = (cLEjCHZ)arguments.Action;
+				e.bbCIuUZ = arguments.NewName;
+			}
+		}
+
+		protected override void OnBatchTransferProgress(pCIvn operation, string remotePath, string localPath)
+		{
+			OnBatchTransferProgress(operation, (CLTgiA)null, remotePath, localPath);
+		}
+
+		protected override void OnBatchTransferProgress(pCIvn operation, CLTgiA transferringFileInfo, string remotePath, string localPath)
+		{
+			if (_batchTransferProgress != null)
+			{
+				// Without file info, size is -1 and time is DateTime.MinValue; counters are
+				// reported as of this call.
+				_batchTransferProgress(_sftp, new SftpBatchTransferProgressEventArgs(_putFile ? SftpTransferState.Upload : SftpTransferState.Download, (SftpBatchTransferOperation)operation, remotePath, localPath, (transferringFileInfo == null) ? -1 : transferringFileInfo.bGcUsrZ, (transferringFileInfo == null) ? DateTime.MinValue : transferringFileInfo.bgtwmUZ, _filesTotal, _filesProcessed, _filesTransferred, _bytesTotal, _bytesProcessed));
+			}
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Text;
+using System.Globalization;
+using System.Collections;
+using Rebex.Net;
+
+namespace wWGvS
+{
+	/// <summary>
+	/// Reply listing names, such as directory entries or a resolved path, each decoded with its
+	/// attributes.
+	/// </summary>
+	internal class SftpNamePacket: BBdsJfZ
+	{
+		private const byte PacketType = 104;
+
+		private uint _requestId;
+		private SftpItem[] _items;
+
+		public uint RequestId
+		{
+			get{ return _requestId;}
+		}
+
+		public SftpItem[] Items
+		{
+			get{ return _items;}
+		}
+
+		public SftpNamePacket( byte[] buffer, int offset, int count, Encoding encoding, int version, bool workaroundWsFtp )
+		{
+			CEztJUZ reader = new CEztJUZ( buffer, offset, count, encoding );
+			byte type = reader.biBEgeZ();
+			if ( type != PacketType)
+			{
+				throw new InvalidOperationException( "Invalid message." );
+			}
+			_requestId = reader.mkBlG();
+			// The entry count comes from the server; each entry is read in sequence, so a count
+			// exceeding the buffer fails inside the reader.
+			uint count_ = reader.mkBlG();
+			ArrayList al = new ArrayList();
+			for ( int i = 0; i < count_; i++ )
+			{
+				// Every entry is decoded with the negotiated version and the workaround flag,
+				// which both change the attribute layout.
+				SftpItem si = new SftpItem( reader, version, workaroundWsFtp );
+				al.Add( si );
+			}
+			_items = (SftpItem[]) al.ToArray( typeof( SftpItem) );
+		}
+
+		public override string ToString()
+		{
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_NAME ({0}, {1} item{2})", _requestId, _items.Length, _items.Length != 1 ? "s" : "");
+		}
+	}
+
+}

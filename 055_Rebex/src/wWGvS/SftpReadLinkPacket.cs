@@ -1,0 +1,33 @@
+using System;
+using System.Globalization;
+
+namespace wWGvS
+{
+	/// <summary>
+	/// Request to resolve the target of a symbolic link; the answer arrives as a name reply.
+	/// </summary>
+	internal class SftpReadLinkPacket: BBdsJfZ
+	{
+		private const byte PacketType = 19;
+
+		private uint _requestId;
+		private string _path;
+
+		public override void ByklbC( AYeMuF writer )
+		{
+			ByklbC( writer, PacketType );
+			ByklbC( writer, _requestId );
+			ByklbC( writer, _path );
+		}
+		public SftpReadLinkPacket( uint requestId, string path )
+		{
+			_requestId = requestId;
+			_path = path;
+		}
+		public override string ToString()
+		{
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_READLINK ({0}, '{1}')", _requestId, _path );
+		}
+	}
+
+}

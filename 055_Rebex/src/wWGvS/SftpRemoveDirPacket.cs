@@ -1,0 +1,33 @@
+using System;
+using System.Globalization;
+
+namespace wWGvS
+{
+	/// <summary>
+	/// Request to remove a directory by path; plain files use the remove request instead.
+	/// </summary>
+	internal class SftpRemoveDirPacket: BBdsJfZ
+	{
+		private const byte PacketType = 15;
+
+		private uint _requestId;
+		private string _path;
+
+		public override void ByklbC( AYeMuF writer )
+		{
+			ByklbC( writer, PacketType );
+			ByklbC( writer, _requestId );
+			ByklbC( writer, _path );
+		}
+		public SftpRemoveDirPacket( uint requestId, string path )
+		{
+			_requestId = requestId;
+			_path = path;
+		}
+		public override string ToString()
+		{
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_RMDIR ({0}, '{1}')", _requestId, _path );
+		}
+	}
+
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Globalization;
+
+namespace wWGvS
+{
+	/// <summary>
+	/// Request to delete a single file by path; directories use the separate remove-directory
+	/// request.
+	/// </summary>
+	internal class SftpRemovePacket : BBdsJfZ
+	{
+		private const byte PacketType = 13;
+
+		private uint _requestId;
+		private string _filename;
+
+		public override void ByklbC( AYeMuF writer )
+		{
+			ByklbC( writer, PacketType );
+			ByklbC( writer, _requestId );
+			ByklbC( writer, _filename );
+		}
+		/// <summary>
+		/// The path argument is stored as the filename field sent to the server.
+		/// </summary>
+		public SftpRemovePacket( uint requestId, string path )
+		{
+			_requestId = requestId;
+			_filename = path;
+		}
+		public override string ToString()
+		{
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_REMOVE ({0}, '{1}')", _requestId, _filename );
+		}
+	}
+
+}

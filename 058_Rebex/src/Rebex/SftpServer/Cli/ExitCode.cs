@@ -1,0 +1,1 @@
+namespace Rebex.SftpServer.Cli;

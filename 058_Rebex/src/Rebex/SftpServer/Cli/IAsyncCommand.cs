@@ -1,0 +1,9 @@
+namespace Rebex.SftpServer.Cli;
+
+public interface IAsyncCommand
+{
+	/// <summary>
+	/// The whole command argument arrives as one string.
+	/// </summary>
+	Task Execute(string argument);
+}

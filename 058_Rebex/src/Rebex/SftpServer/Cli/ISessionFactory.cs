@@ -1,0 +1,11 @@
+using Serilog;
+
+namespace Rebex.SftpServer.Cli;
+
+public interface ISessionFactory
+{
+	/// <summary>
+	/// Each session gets the supplied logger, context and options.
+	/// </summary>
+	SessionHandler Create(ILogger logger, SessionContext context, SessionOptions options);
+}

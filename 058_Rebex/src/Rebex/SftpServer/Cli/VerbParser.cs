@@ -1,0 +1,94 @@
+using Spectre.Console;
+
+namespace Rebex.SftpServer.Cli;
+
+public static class VerbParser
+{
+    private const string ConfigPrefix = "config";
+    private const string ToolName = "server";
+
+    public static ParserResult Parse(Type[] verbTypes, string[] args)
+    {
+        // Unknown arguments are ignored rather than failing the parse, and matching ignores case.
+        var settings = new ParserSettings { CaseSensitive = false, IgnoreUnknownArguments = true, AutoHelp = true };
+        return Parser.ParseArguments(verbTypes, args, settings);
+    }
+
+    public static bool TryGetOptions(ParserResult result, string defaultManPage, out VerbOptionsBase? options)
+    {
+        options = null;
+        var parsedOptions = (VerbOptionsBase)result.Value;
+        // With no parsed value, the default page is shown and false tells the caller to stop.
+        if (parsedOptions == null)
+        {
+            ShowManPage(defaultManPage);
+            return false;
+        }
+
+        // Help is checked before parse status, so a help request still succeeds even if other
+        // arguments failed.
+        if (parsedOptions.Help)
+        {
+            // A page named by the options wins over the default.
+            var manPage = parsedOptions.ManPageFileName != null
+                ? ResolveManPage(parsedOptions.ManPageFileName)
+                : defaultManPage;
+            ShowManPage(manPage);
+            return true;
+        }
+
+        switch (result)
+        {
+            // Warnings are printed but do not stop the command.
+            case Parsed parsed:
+                foreach (var warning in parsed.Warnings)
+                {
+                    ConsoleOutput.Instance.Warning(warning.ToString());
+                }
+
+                options = (VerbOptionsBase)parsed.Value;
+                return true;
+
+            case NotParsed notParsed:
+                foreach (var error in notParsed.Errors.Items)
+                {
+                    ConsoleOutput.Instance.Error(error.ToString());
+                }
+
+                // Verb names are escaped so markup characters in them are not read as Spectre
+                // styling.
+                ConsoleOutput.Instance.Markup(
+                    "Usage: [bold]" + CommandHelp.GetUsage(notParsed.Errors.Verb, ToolName).EscapeMarkup() + "[/]");
+                ConsoleOutput.Instance.Markup(
+                    "For more information run [bold]" + CommandHelp.GetHelpCommand(notParsed.Errors.Verb, ToolName).EscapeMarkup() + "[/]");
+                return false;
+
+            default:
+                // Only Parsed and NotParsed results are handled.
+                throw new NotSupportedException();
+        }
+    }
+
+    public static void ShowManPage(string name)
+    {
+        // A missing page file makes ReadAllText throw.
+        var path = Path.Combine(PathUtils.ManPageFolder, name + ".md");
+        ManPageRenderer.Render(File.ReadAllText(path), null);
+    }
+
+    private static string ResolveManPage(string fileName)
+    {
+        // The config prefix is tried before the tool name, and an unmatched name is returned
+        // unchanged.
+        return TryStripPrefix(ConfigPrefix) ?? TryStripPrefix(ToolName) ?? fileName;
+
+        string? TryStripPrefix(string prefix)
+        {
+            // "config/users" becomes a path under a "config" folder with "users" as the file; the
+            // prefix needs the trailing slash to match.
+            return fileName.StartsWith(prefix + "/")
+                ? Path.Combine(prefix, fileName.Substring(prefix.Length + 1))
+                : null;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Serilog;
+
+namespace Rebex.SftpServer.Core;
+
+/// <summary>
+/// Creates a verifier that checks one credential for one session, logging to the given logger.
+/// </summary>
+public interface ICredentialVerifierFactory
+{
+    CredentialVerifier Create(ILogger log, UserSession session, Credential credential);
+}

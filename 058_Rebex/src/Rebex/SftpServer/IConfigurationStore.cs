@@ -1,0 +1,17 @@
+using System.Threading.Tasks;
+using Rebex.SftpServer.Config.YamlConfig;
+
+namespace Rebex.SftpServer
+{
+    public interface IConfigurationStore
+    {
+        ServerConfiguration Configuration { get; }
+
+        /// <summary>
+        /// The flag chooses whether existing configuration is overwritten.
+        /// </summary>
+        Task Reset(bool overwrite);
+
+        Task Save(ServerConfigurationYaml value);
+    }
+}

@@ -1,0 +1,12 @@
+using Serilog;
+
+namespace Rebex.SftpServer
+{
+    public interface IServerKeyStoreFactory
+    {
+        /// <summary>
+        /// Takes any number of key paths; the logger receives messages from loading.
+        /// </summary>
+        IServerKeyStore Load(ILogger logger, params string[] paths);
+    }
+}

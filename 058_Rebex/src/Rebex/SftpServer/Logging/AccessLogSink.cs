@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Serilog.Core;
+using Serilog.Events;
+
+namespace Rebex.SftpServer.Logging
+{
+    /// <summary>
+    /// Sink that remembers the log events.
+    /// </summary>
+    public class AccessLogSink : ILogEventSink
+    {
+        /// <summary>
+        /// Grows without limit for the life of the sink; nothing is ever removed.
+        /// </summary>
+        private readonly List<LogEvent> logQueue = new List<LogEvent>();
+        private readonly object queueLock = new object();
+
+        public void Emit(LogEvent logEvent)
+        {
+            lock (queueLock)
+            {
+                logQueue.Add(logEvent);
+            }
+        }
+
+        public IReadOnlyList<LogEvent> AllEvents
+        {
+            get
+            {
+                lock (queueLock)
+                {
+                    // The read-only wrapper is a view of the live list, not a copy, so reading it
+                    // later is not under the lock while Emit may still be adding.
+                    return logQueue.AsReadOnly();
+                }
+            }
+        }
+
+        public override string ToString()
+        {
+            var builder = AllEvents.Aggregate(
+                seed: new StringBuilder(),
+                (b, e) => b.AppendLine(e.RenderMessage()));
+
+            return builder.ToString();
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+
+
+namespace SftpServer.Utilities
+{
+    public static class TaskExtensions
+    {
+        /// <summary>
+        /// Returns the same task unchanged; the other arguments are not used.
+        /// </summary>
+        public static Task Observe(this Task task, int id, string service, object owner, [System.Runtime.CompilerServices.CallerMemberName] string methodName = null)
+        {
+            return task;
+        }
+
+        /// <summary>
+        /// Waits for the work or the timeout, whichever finishes first. On timeout the token is
+        /// cancelled before TimeoutException is thrown, so the work can stop. When the work wins,
+        /// its result or fault is not awaited here.
+        /// </summary>
+        public static async Task RunWithTimeout(Func<CancellationToken, Task> action, TimeSpan timeout)
+        {
+            var cancellation = new CancellationTokenSource();
+
+            var work = action(cancellation.Token);
+            var delayer = Task.Delay(timeout, cancellation.Token);
+
+            await Task.WhenAny(work, delayer).ConfigureAwait(false);
+
+            if (work.IsCompleted)
+            {
+                return;
+            }
+
+            cancellation.Cancel();
+
+            throw new TimeoutException();
+        }
+    }
+}

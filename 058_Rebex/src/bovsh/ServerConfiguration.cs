@@ -1,0 +1,170 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using Rebex.SftpServer.Config;
+using Rebex.SftpServer.Terminal;
+using Serilog.Events;
+
+namespace bovsh;
+
+/// <summary>
+/// Root configuration; each section has a default, so only Alp must be set.
+/// </summary>
+public class ServerConfiguration
+{
+	public static readonly string[] DefaultServerKeys = new string[2]
+	{
+		srwck.gbqbz,
+		srwck.vuyjj
+	};
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private readonly jmzjr alp;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private FtpSection ftp = new FtpSection();
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private RuntimeConfig.IPFilter ipFilter = new RuntimeConfig.IPFilter();
+
+	/// <summary>
+	/// Copied so that editing ServerKeys never changes the shared DefaultServerKeys array.
+	/// </summary>
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string[] serverKeys = DefaultServerKeys.ToArray();
+
+	/// <summary>
+	/// The console defaults to Warning and the file to Information, both with the same retention
+	/// limit and no path.
+	/// </summary>
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private LoggingSection logging = new LoggingSection(new LoggingSection.LogTarget(null, LogEventLevel.Warning, yacxj.pxtjd), new LoggingSection.LogTarget(null, LogEventLevel.Information, yacxj.pxtjd));
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private vkmcy security = new vkmcy();
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private SftpBindingSection[] sftpBindings = Array.Empty<SftpBindingSection>();
+
+	/// <summary>
+	/// Shell starts disabled with no shell type, using the same encoding for input and output.
+	/// </summary>
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private ShellSection shell = new ShellSection
+	{
+		Type = ShellType.None,
+		InputEncoding = yacxj.jydpa,
+		OutputEncoding = yacxj.jydpa
+	};
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private oxbvy advanced = new oxbvy();
+
+	public required jmzjr Alp
+	{
+		get
+		{
+			return alp;
+		}
+		init
+		{
+			alp = value;
+		}
+	}
+
+	public FtpSection Ftp
+	{
+		get
+		{
+			return ftp;
+		}
+		set
+		{
+			ftp = value;
+		}
+	}
+
+	public RuntimeConfig.IPFilter IPFilter
+	{
+		get
+		{
+			return ipFilter;
+		}
+		set
+		{
+			ipFilter = value;
+		}
+	}
+
+	public string[] ServerKeys
+	{
+		get
+		{
+			return serverKeys;
+		}
+		set
+		{
+			serverKeys = value;
+		}
+	}
+
+	public LoggingSection Logging
+	{
+		get
+		{
+			return logging;
+		}
+		set
+		{
+			logging = value;
+		}
+	}
+
+	public vkmcy Security
+	{
+		get
+		{
+			return security;
+		}
+		set
+		{
+			security = value;
+		}
+	}
+
+	public SftpBindingSection[] SftpBindings
+	{
+		get
+		{
+			return sftpBindings;
+		}
+		set
+		{
+			sftpBindings = value;
+		}
+	}
+
+	public ShellSection Shell
+	{
+		get
+		{
+			return shell;
+		}
+		set
+		{
+			shell = value;
+		}
+	}
+
+	public oxbvy Advanced
+	{
+		get
+		{
+			return advanced;
+		}
+		set
+		{
+			advanced = value;
+		}
+	}
+}

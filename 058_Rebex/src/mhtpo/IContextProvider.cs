@@ -1,0 +1,8 @@
+namespace mhtpo {
+    public interface IContextProvider {
+        /// <summary>
+        /// Each call creates a new taaar.
+        /// </summary>
+        taaar Create();
+    }
+}

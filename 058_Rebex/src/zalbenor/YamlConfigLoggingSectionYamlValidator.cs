@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using FluentValidation;
+using Rebex.SftpServer.Config.YamlConfig;
+
+namespace zalbenor;
+
+public class LoggingSectionYamlValidator : AbstractValidator<LoggingSectionYaml>
+{
+    public static void AddCustomConfigFailure<T>(bool useCustomConfig, ValidationContext<T> context)
+    {
+        string? failure = ValidateCustomConfig(useCustomConfig);
+
+        if (failure != null)
+            context.AddFailure(failure);
+    }
+    /// <summary>
+    /// Returns null when the custom file is disabled or loads cleanly, otherwise the failure text.
+    /// </summary>
+    public static string? ValidateCustomConfig(bool useCustomConfig)
+    {
+        if(!useCustomConfig)
+            return null;
+
+        if (!File.Exists(dswow.qhjwg))
+        {
+            return $"Custom Serilog configuration file '{dswow.qhjwg}' is missing.";
+        }
+
+        try
+        {
+            mrxcf.lvkrb(dswow.qhjwg);
+        }
+        catch (Exception e)
+        {
+            // The whole exception, including its stack trace, becomes the failure message.
+            return e.ToString();
+        }
+
+        return null;
+    }
+    public static void ValidateUseCustomConfig<T>(bool? useCustomConfig, ValidationContext<T> context)
+    {
+        // An unset flag counts as false, so no file is required.
+        AddCustomConfigFailure(useCustomConfig ?? false, context);
+    }
+    public LoggingSectionYamlValidator()
+    {
+        RuleFor(x => x.Access).SetValidator(new LogSectionYamlValidator()).Unless(x => x.Access == null);
+        RuleFor(x => x.Server).SetValidator(new LogSectionYamlValidator()).Unless(x => x.Server == null);
+        RuleFor(x => x.UseCustomConfig).Custom(ValidateUseCustomConfig<LoggingSectionYaml>);
+    }
+}
+
+public class LogSectionYamlValidator : AbstractValidator<LoggingSectionYaml.LogSection>
+{
+    public LogSectionYamlValidator()
+    {
+        // Zero is accepted; only negative counts fail.
+        RuleFor(x => x.MaxFileCount).GreaterThanOrEqualTo(0).Unless(x => !x.MaxFileCount.HasValue);
+    }
+}
