@@ -1,0 +1,6 @@
+// Stand-in for the string table `k` that the code calls (k.z(n)) and that no file holds.
+// It returns a placeholder made from the number alone ("s" + n), never the hidden text.
+public static class k
+{
+    public static string z(int n) => "s" + n.ToString(System.Globalization.CultureInfo.InvariantCulture);
+}
