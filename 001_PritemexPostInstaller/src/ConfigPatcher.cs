@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using Rebex.SftpServer.Tool;
 
 namespace PritemexPostInstaller;
 

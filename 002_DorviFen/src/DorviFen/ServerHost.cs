@@ -6,6 +6,7 @@ using DasMulli.Win32.ServiceUtils;
 using Nito.Disposables;
 using Rebex.SftpServer;
 using Serilog;
+using ServiceAdapter = NorlenexSftp.Service.RunnerService;
 
 namespace DorviFen;
 

@@ -1,3 +1,4 @@
+using Rebex.IO.FileSystem;
 namespace FileSystemErrors
 {
     /// <summary>

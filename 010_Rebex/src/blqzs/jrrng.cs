@@ -1,3 +1,4 @@
+using yefgf = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace blqzs {

@@ -1,5 +1,5 @@
 using briletia.sbetk;
-using k = briletia.xyfgg.rqdga;
+using k = global::k;
 
 namespace briletia
 {

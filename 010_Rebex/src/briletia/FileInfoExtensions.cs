@@ -1,5 +1,5 @@
 using briletia.ekyba;
-using k = briletia.xyfgg.rqdga;
+using k = global::k;
 
 namespace briletia
 {

@@ -1,7 +1,7 @@
 using briletia.ekyba;
 using briletia.sbetk;
 using System;
-using k = briletia.xyfgg.rqdga;
+using k = global::k;
 
 namespace briletia
 {

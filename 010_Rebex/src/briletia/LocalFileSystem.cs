@@ -1,6 +1,6 @@
 using briletia.ekyba;
 using System.Collections.Generic;
-using k = briletia.xyfgg.rqdga;
+using k = global::k;
 
 namespace briletia
 {

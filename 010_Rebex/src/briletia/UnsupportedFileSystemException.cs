@@ -1,3 +1,4 @@
+using ezevs = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace briletia

@@ -1,6 +1,6 @@
 using briletia.sbetk;
 using System;
-using k = briletia.xyfgg.rqdga;
+using k = global::k;
 
 namespace briletia
 

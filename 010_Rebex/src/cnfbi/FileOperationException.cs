@@ -1,3 +1,4 @@
+using vihbm = Rebex.IO.FileSystem.FileSystemException;
 namespace cnfbi
 {
     /// <summary>

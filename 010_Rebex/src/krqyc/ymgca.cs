@@ -1,3 +1,4 @@
+using ljnjg = Rebex.IO.FileSystem.FileSystemException;
 namespace krqyc;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using qwxwo = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace ralridex;

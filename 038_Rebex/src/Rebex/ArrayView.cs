@@ -239,6 +239,11 @@ namespace Rebex
 		}
 
 		/// <summary>
+		/// Gets a value indicating whether <see cref="ArrayView{T}"/> is one contiguous piece of an array (not chained).
+		/// </summary>
+		public bool IsContiguous => IsNotChained;
+
+		/// <summary>
 		/// Gets the linked list of <see cref="ArrayView{T}">ArrayViews</see> represented by this <see cref="ArrayView{T}"/>.
 		/// </summary>
 		public IEnumerable<ArrayView<T>> Chained

@@ -14,20 +14,4 @@ namespace Rebex
 		/// </summary>
 		void Write(LogLevel level, string area, string message, byte[] buffer, int offset, int length);
 	}
-
-	/// <summary>
-	/// Public sink that also receives the type and numeric id of the object that logged, so output
-	/// from several instances can be told apart.
-	/// </summary>
-	public interface ILogWriter
-	{
-		LogLevel Level { get; set; }
-		void Write(LogLevel level, Type objectType, int objectId, string area, string message);
-		void Write(LogLevel level, Type objectType, int objectId, string area, string message, byte[] buffer, int offset, int length);
-	}
-
-	internal interface INotificationTarget
-	{
-		void Notify(Notification notification);
-	}
 }

@@ -480,7 +480,7 @@ namespace Rebex
 		public static string ToHex(byte[] data)
 		{
 			StringBuilder sb = new StringBuilder();
-			jkfbt.mioqc(sb, data);
+			Rebex.Utils.StringBuilderExtensions.AppendHex(sb, data);
 			return sb.ToString();
 		}
 
@@ -912,12 +912,12 @@ namespace Rebex
 				if ((flags & StringUtil.Base32Flags.NullAsZero) == 0)
 					throw new ArgumentNullException("data");
 				else 
-					return dcssj.thdko;
+					return Array.Empty<byte>();
 			}
 
 			// Setup
 			if (data.Length == 0)
-				return dcssj.thdko;
+				return Array.Empty<byte>();
 
 			// With NullAsZero, "0" decodes to null, which is the inverse of ToBase32(null).
 			// Without the flag, "0" fails the length check below.
@@ -929,20 +929,20 @@ namespace Rebex
 			if ((data.Length & 7) > 0)
 				throw new System.FormatException("Data are not base32 encoded.");
 
-			oezkh<byte, ercbt<byte>> result = mxmef.orwaa<byte>(BlockChars);
+			Rebex.Utils.LightList<byte, Rebex.Utils.ArrayPoolSharedStorageAllocator<byte>> result = Rebex.Utils.LightListFactory.CreateLightList<byte>(BlockChars);
 			var c = new System.ReadOnlySpan<char>(data.ToCharArray());
 
 			// Do conversion
 			for (int i = 0; i < data.Length; i += BlockChars)
 				DecodeBlock(c.Slice(i, BlockChars), ref result);
 
-			return result.bhfph();
+			return result.ToArrayAndReleaseInnerSpan();
 		}
 
 		/// <summary>
 		/// Take 8 characters and convert them back to original bytes (1-5 bytes).
 		/// </summary>
-		private static void DecodeBlock(System.ReadOnlySpan<char> chars, ref oezkh<byte, ercbt<byte>> output)
+		private static void DecodeBlock(System.ReadOnlySpan<char> chars, ref Rebex.Utils.LightList<byte, Rebex.Utils.ArrayPoolSharedStorageAllocator<byte>> output)
 		{
 			long result = 0;
 
@@ -982,7 +982,7 @@ namespace Rebex
 			int j = 32;
 			for (int i = 0; i < max; i++)
 			{
-				output.qfasz((byte)((result >> j) & 0xff));
+				output.Add((byte)((result >> j) & 0xff));
 				j -= 8;
 			}
 		}

@@ -88,7 +88,7 @@ namespace przdo
 					this.basePath = value;
 					return;
 				}
-				throw new ArgumentNullException(global::przdo.bg.ck(22062), global::przdo.bg.ck(32869));
+				throw new ArgumentNullException(global::bg.ck(22062), global::bg.ck(32869));
 			}
 		}
 
@@ -162,11 +162,11 @@ namespace przdo
 		{
 			if (separators == null)
 			{
-				throw new ArgumentNullException(global::przdo.bg.ck(33161), global::przdo.bg.ck(33213));
+				throw new ArgumentNullException(global::bg.ck(33161), global::bg.ck(33213));
 			}
 			if (separators.Length == 0)
 			{
-				throw new ArgumentException(global::przdo.bg.ck(27420), global::przdo.bg.ck(33161));
+				throw new ArgumentException(global::bg.ck(27420), global::bg.ck(33161));
 			}
 			this.BasePath = basePath;
 			this.IncludeMatchedDirectories = true;
@@ -196,11 +196,11 @@ namespace przdo
 		{
 			if (separators == null)
 			{
-				throw new ArgumentNullException(global::przdo.bg.ck(33161), global::przdo.bg.ck(33213));
+				throw new ArgumentNullException(global::bg.ck(33161), global::bg.ck(33213));
 			}
 			if (separators.Length == 0)
 			{
-				throw new ArgumentException(global::przdo.bg.ck(27420), global::przdo.bg.ck(33161));
+				throw new ArgumentException(global::bg.ck(27420), global::bg.ck(33161));
 			}
 			this.separators = new char[separators.Length];
 			Array.Copy(separators, this.separators, separators.Length);
@@ -250,7 +250,7 @@ namespace przdo
 			{
 				this.directoryIncludes.Add(this.CreateRegex(expression, false, true));
 			}
-			int wildcardIndex = expression.IndexOf(global::przdo.bg.ck(40598), StringComparison.Ordinal);
+			int wildcardIndex = expression.IndexOf(global::bg.ck(40598), StringComparison.Ordinal);
 			if (wildcardIndex >= 0)
 			{
 				// Keeps the text up to and including the first two-character wildcard token, so
@@ -328,25 +328,25 @@ namespace przdo
 		{
 			if (path == null)
 			{
-				throw new ArgumentNullException(global::przdo.bg.ck(36440), global::przdo.bg.ck(32869));
+				throw new ArgumentNullException(global::bg.ck(36440), global::bg.ck(32869));
 			}
 			// A path made only of whitespace counts as empty and is rejected.
 			if (path.Trim().Length == 0)
 			{
-				throw new ArgumentException(global::przdo.bg.ck(21999), global::przdo.bg.ck(36440));
+				throw new ArgumentException(global::bg.ck(21999), global::bg.ck(36440));
 			}
 			// Rooted paths are rejected because every compiled regex is anchored to a path
 			// relative to BasePath.
 			if (this.StartsWithSeparator(path))
 			{
-				throw new ArgumentException(global::przdo.bg.ck(36421), global::przdo.bg.ck(36440));
+				throw new ArgumentException(global::bg.ck(36421), global::bg.ck(36440));
 			}
 			string normalized = this.NormalizeSeparators(path);
 			// A single-character path is exempt so that the bare current-folder path used by
 			// GetItems can reach the traverse check.
-			if (normalized.Length > 1 && (this.ContainsSegment(normalized, global::przdo.bg.ck(22393)) || this.ContainsSegment(normalized, global::przdo.bg.ck(21927))))
+			if (normalized.Length > 1 && (this.ContainsSegment(normalized, global::bg.ck(22393)) || this.ContainsSegment(normalized, global::bg.ck(21927))))
 			{
-				throw new ArgumentException(global::przdo.roihn.ihwnc(global::przdo.bg.ck(36457), path), global::przdo.bg.ck(36440));
+				throw new ArgumentException(global::przdo.roihn.ihwnc(global::bg.ck(36457), path), global::bg.ck(36440));
 			}
 			global::System.Collections.Generic.List<Regex> includes;
 			global::System.Collections.Generic.List<Regex> excludes;
@@ -386,7 +386,7 @@ namespace przdo
 				excludes = this.traverseExcludes;
 				break;
 			default:
-				throw new ArgumentException(global::przdo.bg.ck(14201), global::przdo.bg.ck(40647));
+				throw new ArgumentException(global::bg.ck(14201), global::bg.ck(40647));
 			}
 			// With no include regexes nothing matches, so an exclude-only set selects nothing.
 			if (includes.Count == 0)
@@ -417,7 +417,7 @@ namespace przdo
 			// An empty or null base path falls back to the current folder.
 			if (string.IsNullOrEmpty(this.basePath))
 			{
-				rootPath = global::przdo.bg.ck(22393);
+				rootPath = global::bg.ck(22393);
 			}
 			else
 			{
@@ -429,14 +429,14 @@ namespace przdo
 			{
 				// The thrown message reports the raw basePath, which may be empty, not the
 				// substituted rootPath.
-				throw global::przdo.gcjxi.nfcry(global::przdo.bg.ck(36389), new object[] { this.basePath });
+				throw global::przdo.gcjxi.nfcry(global::bg.ck(36389), new object[] { this.basePath });
 			}
 			if (!root.ksiwd)
 			{
-				throw global::przdo.gcjxi.nfcry(global::przdo.bg.ck(36594), new object[] { this.basePath });
+				throw global::przdo.gcjxi.nfcry(global::bg.ck(36594), new object[] { this.basePath });
 			}
 			global::przdo.irwdu items = new global::przdo.irwdu();
-			if (this.IsMatch(global::przdo.bg.ck(22393), global::przdo.vjist.daeyt))
+			if (this.IsMatch(global::bg.ck(22393), global::przdo.vjist.daeyt))
 			{
 				this.CollectItems(items, root);
 			}
@@ -500,17 +500,17 @@ namespace przdo
 		{
 			if (pattern == null)
 			{
-				throw new ArgumentNullException(global::przdo.bg.ck(40686), global::przdo.bg.ck(36508));
+				throw new ArgumentNullException(global::bg.ck(40686), global::bg.ck(36508));
 			}
 			if (pattern.Trim().Length == 0)
 			{
-				throw new ArgumentException(global::przdo.bg.ck(36532), global::przdo.bg.ck(40686));
+				throw new ArgumentException(global::bg.ck(36532), global::bg.ck(40686));
 			}
 			// Rooted patterns are refused, matching the rule IsMatch applies to paths.
 			bool isRooted = this.StartsWithSeparator(pattern);
 			if (isRooted)
 			{
-				throw new ArgumentException(global::przdo.bg.ck(36525), global::przdo.bg.ck(40686));
+				throw new ArgumentException(global::bg.ck(36525), global::bg.ck(40686));
 			}
 			this.ValidateMode(mode);
 		}
@@ -520,15 +520,15 @@ namespace przdo
 			// Separators are normalised before wildcards so that runs of separators collapse first
 			// and wildcard tokens are then compared on the primary separator only.
 			string normalized = this.NormalizeWildcards(this.NormalizeSeparators(pattern));
-			bool hasCurrent = this.ContainsSegment(normalized, global::przdo.bg.ck(22393));
-			bool hasParent = this.ContainsSegment(normalized, global::przdo.bg.ck(21927));
+			bool hasCurrent = this.ContainsSegment(normalized, global::bg.ck(22393));
+			bool hasParent = this.ContainsSegment(normalized, global::bg.ck(21927));
 			if (hasCurrent || hasParent)
 			{
-				throw new ArgumentException(global::przdo.bg.ck(36728), global::przdo.bg.ck(40686));
+				throw new ArgumentException(global::bg.ck(36728), global::bg.ck(40686));
 			}
 			// recursive is read before a trailing separator is trimmed, and the two cases below
 			// may override it.
-			recursive = normalized.EndsWith(global::przdo.bg.ck(40598), StringComparison.Ordinal);
+			recursive = normalized.EndsWith(global::bg.ck(40598), StringComparison.Ordinal);
 			bool endsWithSeparator = normalized.EndsWith(this.separatorText, StringComparison.Ordinal);
 			// A trailing separator marks a folder-only pattern, so no plain file regex is built
 			// from it.
@@ -544,7 +544,7 @@ namespace przdo
 				bool isEmpty = normalized.Length == 0;
 				if (isEmpty)
 				{
-					throw new ArgumentException(global::przdo.bg.ck(36532), global::przdo.bg.ck(40686));
+					throw new ArgumentException(global::bg.ck(36532), global::bg.ck(40686));
 				}
 			}
 			else
@@ -564,7 +564,7 @@ namespace przdo
 				{
 					// A non-recursive pattern in this mode also matches everything below it by
 					// appending separator plus wildcard to both the file and the folder form.
-					fileSuffix = (directorySuffix = this.PrimarySeparator.ToString() + global::przdo.bg.ck(40598));
+					fileSuffix = (directorySuffix = this.PrimarySeparator.ToString() + global::bg.ck(40598));
 				}
 				recursive = true;
 				break;
@@ -579,7 +579,7 @@ namespace przdo
 				// This mode matches files only, so a pattern ending in a separator is refused.
 				if (!matchesFiles)
 				{
-					throw new ArgumentException(global::przdo.bg.ck(36667), global::przdo.bg.ck(40686));
+					throw new ArgumentException(global::bg.ck(36667), global::bg.ck(40686));
 				}
 				break;
 			case global::przdo.tefis.qipsu:
@@ -592,11 +592,11 @@ namespace przdo
 				}
 				else
 				{
-					throw new ArgumentException(global::przdo.bg.ck(36667), global::przdo.bg.ck(40686));
+					throw new ArgumentException(global::bg.ck(36667), global::bg.ck(40686));
 				}
 				break;
 			default:
-				throw new ArgumentException(global::przdo.bg.ck(36828), global::przdo.bg.ck(40647));
+				throw new ArgumentException(global::bg.ck(36828), global::bg.ck(40647));
 			}
 			return normalized;
 		}
@@ -608,9 +608,9 @@ namespace przdo
 			int lastSeparator = pattern.LastIndexOf(this.PrimarySeparator);
 			if (lastSeparator < 0)
 			{
-				return global::przdo.roihn.ozcij(global::przdo.bg.ck(36834), this.PrimarySeparator, pattern);
+				return global::przdo.roihn.ozcij(global::bg.ck(36834), this.PrimarySeparator, pattern);
 			}
-			return global::przdo.roihn.ozcij(global::przdo.bg.ck(36843), pattern.Substring(0, lastSeparator + 1), pattern.Substring(lastSeparator));
+			return global::przdo.roihn.ozcij(global::bg.ck(36843), pattern.Substring(0, lastSeparator + 1), pattern.Substring(lastSeparator));
 		}
 
 		private Regex CreateRegex(string pattern, bool matchWhole, bool matchDescendants)
@@ -618,16 +618,16 @@ namespace przdo
 			string escapedSeparator = Regex.Escape(this.separatorText);
 			// Both ReplaceAll passes repeat until nothing changes, because a single replacement
 			// can create a new occurrence next to itself.
-			pattern = ReplaceAll(pattern, global::przdo.roihn.ihwnc(global::przdo.bg.ck(36752), this.PrimarySeparator), global::przdo.roihn.ihwnc(global::przdo.bg.ck(36767), this.PrimarySeparator));
-			pattern = ReplaceAll(pattern, global::przdo.roihn.ihwnc(global::przdo.bg.ck(36737), this.PrimarySeparator), global::przdo.roihn.ihwnc(global::przdo.bg.ck(36748), this.PrimarySeparator));
-			bool startsWithWildcard = pattern.StartsWith(global::przdo.bg.ck(40598) + this.PrimarySeparator.ToString(), StringComparison.Ordinal);
+			pattern = ReplaceAll(pattern, global::przdo.roihn.ihwnc(global::bg.ck(36752), this.PrimarySeparator), global::przdo.roihn.ihwnc(global::bg.ck(36767), this.PrimarySeparator));
+			pattern = ReplaceAll(pattern, global::przdo.roihn.ihwnc(global::bg.ck(36737), this.PrimarySeparator), global::przdo.roihn.ihwnc(global::bg.ck(36748), this.PrimarySeparator));
+			bool startsWithWildcard = pattern.StartsWith(global::bg.ck(40598) + this.PrimarySeparator.ToString(), StringComparison.Ordinal);
 			if (startsWithWildcard)
 			{
 				// Three characters are removed: the two-character wildcard token and the separator
 				// after it.
 				pattern = pattern.Remove(0, 3);
 			}
-			bool endsWithWildcard = pattern.EndsWith(this.PrimarySeparator.ToString() + global::przdo.bg.ck(40598), StringComparison.Ordinal);
+			bool endsWithWildcard = pattern.EndsWith(this.PrimarySeparator.ToString() + global::bg.ck(40598), StringComparison.Ordinal);
 			if (endsWithWildcard)
 			{
 				pattern = pattern.Remove(pattern.Length - 3, 3);
@@ -636,19 +636,19 @@ namespace przdo
 			// are rewritten, so only the escaped forms of those tokens are turned into regex
 			// syntax.
 			pattern = Regex.Escape(pattern);
-			pattern = pattern.Replace(global::przdo.roihn.ihwnc(global::przdo.bg.ck(36790), escapedSeparator), global::przdo.roihn.ihwnc(global::przdo.bg.ck(36797), escapedSeparator));
-			pattern = pattern.Replace(global::przdo.bg.ck(35920), global::przdo.bg.ck(22391));
-			pattern = pattern.Replace(global::przdo.bg.ck(22384), global::przdo.roihn.ihwnc(global::przdo.bg.ck(35925), escapedSeparator));
-			pattern = pattern.Replace(global::przdo.bg.ck(22394), global::przdo.bg.ck(22393));
+			pattern = pattern.Replace(global::przdo.roihn.ihwnc(global::bg.ck(36790), escapedSeparator), global::przdo.roihn.ihwnc(global::bg.ck(36797), escapedSeparator));
+			pattern = pattern.Replace(global::bg.ck(35920), global::bg.ck(22391));
+			pattern = pattern.Replace(global::bg.ck(22384), global::przdo.roihn.ihwnc(global::bg.ck(35925), escapedSeparator));
+			pattern = pattern.Replace(global::bg.ck(22394), global::bg.ck(22393));
 			// A removed leading wildcard is replaced by a regex prefix built around the separator,
 			// so the rest of the pattern can begin below any folder depth.
 			if (startsWithWildcard)
 			{
-				pattern = global::przdo.roihn.ozcij(global::przdo.bg.ck(35933), escapedSeparator, pattern);
+				pattern = global::przdo.roihn.ozcij(global::bg.ck(35933), escapedSeparator, pattern);
 			}
 			else
 			{
-				pattern = global::przdo.bg.ck(22399) + pattern;
+				pattern = global::bg.ck(22399) + pattern;
 			}
 			// File regexes must cover the whole path; folder regexes also get a tail shaped by the
 			// trailing wildcard and matchDescendants.
@@ -660,7 +660,7 @@ namespace przdo
 				}
 				else
 				{
-					pattern += global::przdo.bg.ck(22397);
+					pattern += global::bg.ck(22397);
 				}
 			}
 			else
@@ -669,16 +669,16 @@ namespace przdo
 				{
 					if (matchDescendants)
 					{
-						pattern = global::przdo.roihn.ozcij(global::przdo.bg.ck(35916), pattern, escapedSeparator);
+						pattern = global::przdo.roihn.ozcij(global::bg.ck(35916), pattern, escapedSeparator);
 					}
 					else
 					{
-						pattern = global::przdo.roihn.ozcij(global::przdo.bg.ck(35942), pattern, escapedSeparator);
+						pattern = global::przdo.roihn.ozcij(global::bg.ck(35942), pattern, escapedSeparator);
 					}
 				}
 				else
 				{
-					pattern = global::przdo.roihn.ozcij(global::przdo.bg.ck(35945), pattern, escapedSeparator);
+					pattern = global::przdo.roihn.ozcij(global::bg.ck(35945), pattern, escapedSeparator);
 				}
 			}
 			// Case sensitivity is fixed when each regex is built, which is why setting
@@ -693,7 +693,7 @@ namespace przdo
 			bool invalid = mode < global::przdo.tefis.zgxtd || mode > global::przdo.tefis.qipsu;
 			if (invalid)
 			{
-				throw new ArgumentException(global::przdo.bg.ck(35862), global::przdo.bg.ck(40647));
+				throw new ArgumentException(global::bg.ck(35862), global::bg.ck(40647));
 			}
 		}
 
@@ -749,7 +749,7 @@ namespace przdo
 
 		private string NormalizeWildcards(string pattern)
 		{
-			return ReplaceAll(pattern, global::przdo.bg.ck(35854), global::przdo.bg.ck(40598));
+			return ReplaceAll(pattern, global::bg.ck(35854), global::bg.ck(40598));
 		}
 
 		private string NormalizeSeparators(string path)
@@ -834,13 +834,13 @@ namespace przdo
 				bool isNull = obj == null;
 				if (isNull)
 				{
-					throw new ArgumentNullException(global::przdo.bg.ck(35890), global::przdo.bg.ck(35894));
+					throw new ArgumentNullException(global::bg.ck(35890), global::bg.ck(35894));
 				}
 				PathPatternSet.PatternEntry other = obj as PathPatternSet.PatternEntry;
 				bool wrongType = other == null;
 				if (wrongType)
 				{
-					throw new ArgumentException(global::przdo.bg.ck(35890), global::przdo.bg.ck(35887));
+					throw new ArgumentException(global::bg.ck(35890), global::bg.ck(35887));
 				}
 				bool sameMode = object.Equals(this.Mode, other.Mode);
 				return sameMode && object.Equals(this.Pattern, other.Pattern);
@@ -860,7 +860,7 @@ namespace przdo
 
 			public override string ToString()
 			{
-				return global::przdo.roihn.ozcij(global::przdo.bg.ck(36039), this.pattern, this.mode);
+				return global::przdo.roihn.ozcij(global::bg.ck(36039), this.pattern, this.mode);
 			}
 
 			private string pattern;

@@ -1,7 +1,7 @@
 using System.Security.Cryptography;
 using Rebex;
 using Rebex.Security.Cryptography;
-using bg = przdo.brrsh;
+using bg = global::bg;
 
 namespace przdo
 {

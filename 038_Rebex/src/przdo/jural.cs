@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using bg = przdo.brrsh;
+using bg = global::bg;
 
 namespace przdo
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Globalization;
 
-using bg = przdo.brrsh;
+using bg = global::bg;
 
 namespace przdo
 {

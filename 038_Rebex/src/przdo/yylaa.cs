@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Rebex.Security.Certificates;
 
-using bg = przdo.brrsh;
+using bg = global::bg;
 
 namespace przdo
 {

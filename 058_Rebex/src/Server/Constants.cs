@@ -1,3 +1,8 @@
+using Path = System.IO.Path;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using System.Reflection;
 using DasMulli.Win32.ServiceUtils;

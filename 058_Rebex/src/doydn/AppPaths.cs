@@ -1,3 +1,4 @@
+using Path = System.IO.Path;
 using DasMulli.Win32.ServiceUtils;
 using Rebex.SftpServer;
 using Serilog;

@@ -1,5 +1,8 @@
 namespace krqyc
 {
+using System;
+using System.Collections.Generic;
+using System.Threading;
     using System.Diagnostics.CodeAnalysis;
 
     using LiteDB;

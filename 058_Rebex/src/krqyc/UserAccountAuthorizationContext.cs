@@ -1,5 +1,6 @@
 namespace krqyc
 {
+using System;
     using System.Diagnostics;
     using System.Net;
 

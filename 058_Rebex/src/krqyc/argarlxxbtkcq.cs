@@ -1,5 +1,7 @@
 namespace krqyc
 {
+using System;
+using System.Linq;
     using System.Diagnostics;
 
     using Rebex.Security.Cryptography;

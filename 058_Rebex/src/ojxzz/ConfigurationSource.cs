@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
 using System.Reactive.Subjects;
 using System.Text;
 using Rebex.SftpServer.Config.YamlConfig;

@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using YamlDotNet.Core;
 using YamlDotNet.Core.Events;

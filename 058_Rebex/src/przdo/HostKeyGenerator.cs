@@ -1,5 +1,6 @@
 namespace przdo;
 
+using Path = System.IO.Path;
 using Rebex.Net;
 using Rebex.Security.Cryptography;
 using Rebex.SftpServer;

@@ -1,3 +1,6 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
 using Rebex.Net.Servers;
 using Rebex.SftpServer;
 using Rebex.SftpServer.Config.RuntimeConfig;

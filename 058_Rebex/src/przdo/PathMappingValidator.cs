@@ -1,3 +1,5 @@
+using System.Linq;
+using System;
 using FluentValidation;
 using Rebex.SftpServer.Config.RuntimeConfig;
 

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Buffers;
 using System.Buffers.Text;
 using System.Text;

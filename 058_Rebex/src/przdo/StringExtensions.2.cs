@@ -1,3 +1,5 @@
+using System;
+
 namespace przdo;
 
 public static class StringExtensions

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using System.ComponentModel;
 
 using Rebex.SftpServer.Service;

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using System;
 using System.Diagnostics;
 using System.IO.Pipes;

@@ -1,3 +1,5 @@
+using System;
+
 namespace przdo;
 
 public class jogof

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Diagnostics;
 using System.Security.AccessControl;
 using System.Security.Principal;

@@ -1,3 +1,5 @@
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
+using System;
 using System.Text;
 using JetBrains.Annotations;
 using Spectre.Console;

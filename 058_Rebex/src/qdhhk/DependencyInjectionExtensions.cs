@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using Castle.MicroKernel.Registration;
 using JetBrains.Annotations;
 

@@ -1,3 +1,5 @@
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
+using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using JetBrains.Annotations;

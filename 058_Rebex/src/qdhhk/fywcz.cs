@@ -1,5 +1,8 @@
 namespace qdhhk;
 
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Diagnostics.CodeAnalysis;
 using System.Net;
 

@@ -1,4 +1,6 @@
 namespace qdhhk;
+using System.Threading;
+using System.Threading.Tasks;
 using nwxcj;
 
 using Spectre.Console.Cli;

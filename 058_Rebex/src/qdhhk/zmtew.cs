@@ -1,5 +1,6 @@
 namespace qdhhk;
 
+using System;
 using System.Net;
 
 public static class zmtew

@@ -1,3 +1,4 @@
+using System;
 using Rebex;
 using Rebex.Net;
 using System.Diagnostics.CodeAnalysis;

@@ -1,3 +1,6 @@
+using System.Linq;
+using System;
+
 namespace uvvnq;
 
 /// <summary>

@@ -1,4 +1,5 @@
 using static DasMulli.Win32.ServiceUtils.Win32ServiceCredentials;
+using System;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Principal;

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Serilog;
 using Serilog.Events;
 using System.Text.RegularExpressions;

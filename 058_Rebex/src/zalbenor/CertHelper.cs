@@ -1,3 +1,4 @@
+using System;
 using Rebex.Security.Cryptography;
 using Rebex.SftpServer.Util;
 

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using Rebex.SftpServer.Cli;
 using Serilog;

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Text;

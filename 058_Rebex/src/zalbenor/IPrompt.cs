@@ -1,3 +1,5 @@
+using System;
+
 namespace zalbenor;
 
 public interface IPrompt

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Rebex.SftpServer.Config.YamlConfig;
 
 namespace zalbenor;

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Collections.Generic;
 using System.Collections;
 using System.Net;
 using System.Net.Sockets;

@@ -1,3 +1,4 @@
+using System;
 using Rebex.SftpServer.Config;
 using Rebex.SftpServer.WebConfig;
 using Serilog.Events;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Rebex.DorviFen.Shared;
 using Rebex.SftpServer.Licensing;
 using System.ComponentModel.DataAnnotations;

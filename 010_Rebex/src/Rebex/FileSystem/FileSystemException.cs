@@ -1,23 +1,23 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace Rebex.FileSystem
+namespace Rebex.IO.FileSystem
 {
 	/// <summary>
 	/// Represents file system exception.
 	/// </summary>
 	[Serializable]
-	public class FileSystemException : ComponentException
+	public class FileSystemException : Exception
 	{
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:Rebex.FileSystem.FileSystemException" /> class.
+		/// Initializes a new instance of the <see cref="T:Rebex.IO.FileSystem.FileSystemException" /> class.
 		/// </summary>
 		public FileSystemException()
 		{
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:Rebex.FileSystem.FileSystemException" /> class.
+		/// Initializes a new instance of the <see cref="T:Rebex.IO.FileSystem.FileSystemException" /> class.
 		/// </summary>
 		/// <param name="message">The exception message.</param>
 		public FileSystemException(string message)
@@ -26,7 +26,7 @@ namespace Rebex.FileSystem
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:Rebex.FileSystem.FileSystemException" /> class.
+		/// Initializes a new instance of the <see cref="T:Rebex.IO.FileSystem.FileSystemException" /> class.
 		/// </summary>
 		/// <param name="message">The exception message.</param>
 		/// <param name="innerException">Inner exception, which caused this exception.</param>
@@ -36,7 +36,7 @@ namespace Rebex.FileSystem
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="T:Rebex.FileSystem.FileSystemException" /> class.
+		/// Initializes a new instance of the <see cref="T:Rebex.IO.FileSystem.FileSystemException" /> class.
 		/// </summary>
 		/// <param name="info">A <see cref="T:System.Runtime.Serialization.SerializationInfo" /> that holds the serialized object data about the exception being thrown.</param>
 		/// <param name="context">A <see cref="T:System.Runtime.Serialization.StreamingContext" /> that contains contextual information about the source or destination.</param>

@@ -1,3 +1,4 @@
+using Rebex.IO.FileSystem;
 using System;
 using System.Collections.Generic;
 using System.IO;

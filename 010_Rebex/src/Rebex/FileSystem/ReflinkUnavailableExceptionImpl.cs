@@ -1,3 +1,4 @@
+using FileSystemExceptionImpl = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace Rebex.FileSystem

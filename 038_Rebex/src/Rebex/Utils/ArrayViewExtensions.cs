@@ -214,7 +214,7 @@ namespace Rebex.Utils
 
             // The new items follow the existing ones. A 3-item view with numberOfItems 2 becomes 5
             // items, and indices 3 and 4 hold default(T).
-            return arrayView.Append(newData);
+            return arrayView.Combine(newData);
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace Rebex.Utils
 
             // The new items come before the existing ones. A 3-item view with numberOfItems 2
             // becomes 5 items, and indices 0 and 1 hold default(T).
-            return arrayView.Prepend(newData);
+            return arrayView.InverseCombine(newData);
         }
 
         /// <summary>

@@ -276,7 +276,7 @@ namespace Rebex.Utils
 			private readonly OneItemOrArray<T> _parent;
 
 			[ReadOnlyField]
-			private ArrayView<T>.ArrayViewEnumerator _innerEnumerator;
+			private ArrayView<T>.Enumerator _innerEnumerator;
 			[ReadOnlyField]
 			private bool _done;
 
@@ -286,7 +286,7 @@ namespace Rebex.Utils
 				_parent = parent;
 				// For a single item or None, the default inner enumerator is created but never
 				// advanced.
-				_innerEnumerator = parent.HasArray ? parent.ItemsView.GetEnumerator() : new ArrayView<T>.ArrayViewEnumerator();
+				_innerEnumerator = parent.HasArray ? parent.ItemsView.GetEnumerator() : new ArrayView<T>.Enumerator();
 				// An empty parent starts as done, so the first MoveNext returns false.
 				_done = parent.IsEmpty;
 			}

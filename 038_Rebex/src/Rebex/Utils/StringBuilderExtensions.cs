@@ -40,5 +40,16 @@ namespace Rebex.Utils
             // the invariant culture.
             SafeAppendFormat(builder, "{0}", value);
         }
+
+        /// <summary>
+        /// Appends each byte as two lowercase hex digits, e.g. bytes 0x0A, 0xFF give "0aff".
+        /// </summary>
+        public static void AppendHex(this StringBuilder builder, byte[] bytes)
+        {
+            for (int i = 0; i < bytes.Length; i++)
+            {
+                builder.AppendFormat(CultureInfo.InvariantCulture, "{0:x2}", bytes[i]);
+            }
+        }
     }
 }

@@ -1,3 +1,6 @@
+using Path = System.IO.Path;
+using System;
+using System.IO;
 using System.Reflection;
 using System.ServiceProcess;
 using DorviFen.Common.Config;

@@ -1,3 +1,6 @@
+using System;
+using System.Threading;
+
 namespace DorviFen.Utils;
 
 public static class LockExtensions

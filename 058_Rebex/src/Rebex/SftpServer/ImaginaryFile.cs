@@ -1,3 +1,4 @@
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using System.IO;
 using System.Reflection;
 using JetBrains.Annotations;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using FluentValidation;
 using FluentValidation.Results;
 using Rebex.SftpServer.Config;

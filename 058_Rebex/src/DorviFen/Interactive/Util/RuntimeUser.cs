@@ -1,3 +1,7 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Diagnostics.CodeAnalysis;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Users;

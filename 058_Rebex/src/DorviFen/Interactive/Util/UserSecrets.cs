@@ -1,3 +1,5 @@
+using System;
+
 namespace DorviFen.Interactive.Util;
 
 public class UserSecrets(string username)

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Runtime.CompilerServices;
 
 namespace Rebex.GlassSftp.Internal;

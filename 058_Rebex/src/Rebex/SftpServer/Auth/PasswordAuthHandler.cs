@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Net;
 using System.Security.Principal;
 using Microsoft.Win32.SafeHandles;

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+
 namespace Rebex.SftpServer.Cli;
 
 public static class CertGenTool

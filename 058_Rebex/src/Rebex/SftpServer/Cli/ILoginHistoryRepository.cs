@@ -1,3 +1,4 @@
+using System;
 using Rebex.SftpServer.Users;
 
 namespace Rebex.SftpServer.Cli;

@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+
 namespace Rebex.SftpServer.Cli;
 
 public interface IManFileProvider

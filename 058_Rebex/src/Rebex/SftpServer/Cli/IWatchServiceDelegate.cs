@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using Rebex.SftpServer.Service;
 
 namespace Rebex.SftpServer.Cli;

@@ -1,3 +1,5 @@
+using System;
+
 namespace Rebex.SftpServer.Cli;
 
 [Flags]

@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using System.Buffers;
 using System.IO.Pipes;
 using Microsoft.Win32.SafeHandles;

@@ -1,3 +1,4 @@
+using System;
 using Rebex.SftpServer.Config.YamlConfig;
 
 namespace Rebex.SftpServer.Config;

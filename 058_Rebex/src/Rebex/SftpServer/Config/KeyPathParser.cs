@@ -1,3 +1,6 @@
+using System.Linq;
+using System;
+using System.IO;
 using System.Security.Cryptography;
 using Serilog;
 

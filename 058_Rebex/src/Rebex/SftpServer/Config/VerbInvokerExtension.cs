@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Rebex.SftpServer.Cli;
 using Rebex.SftpServer.Util;
 

@@ -1,3 +1,4 @@
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using JetBrains.Annotations;
 using Serilog;
 

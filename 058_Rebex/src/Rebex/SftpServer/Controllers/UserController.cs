@@ -1,3 +1,5 @@
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
+using System;
 using JetBrains.Annotations;
 using Serilog;
 

@@ -1,3 +1,4 @@
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using System;
 using System.Diagnostics;
 using System.Linq;

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Rebex.Security.Cryptography;
 using Rebex.SftpServer.Config;
 using System.Security.Cryptography;

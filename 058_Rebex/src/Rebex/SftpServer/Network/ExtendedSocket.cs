@@ -1,3 +1,4 @@
+using System;
 using System.IO.Pipes;
 using System.Net.Security;
 using System.Net.Sockets;

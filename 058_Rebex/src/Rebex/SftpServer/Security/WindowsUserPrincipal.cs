@@ -1,3 +1,4 @@
+using System;
 using System.Security.Principal;
 using DasMulli.Win32.ServiceUtils;
 

@@ -1,3 +1,6 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Diagnostics.CodeAnalysis;
 using System.ServiceProcess;
 using DasMulli.Win32.ServiceUtils;

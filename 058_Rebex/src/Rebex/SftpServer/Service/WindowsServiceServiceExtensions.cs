@@ -1,3 +1,4 @@
+using System;
 using DasMulli.Win32.ServiceUtils;
 
 namespace Rebex.SftpServer.Service;

@@ -1,5 +1,6 @@
 namespace Rebex.SftpServer.Settings;
 
+using System;
 using System.Net;
 using Rebex.SftpServer.Config.RuntimeConfig;
 

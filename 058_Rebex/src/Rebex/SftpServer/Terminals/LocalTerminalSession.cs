@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Diagnostics;
 using System.IO.Pipes;
 using System.Reactive.Linq;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;

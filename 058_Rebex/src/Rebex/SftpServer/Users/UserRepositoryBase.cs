@@ -1,3 +1,5 @@
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
+using System;
 using System.Linq.Expressions;
 using JetBrains.Annotations;
 using LiteDB;

@@ -1,3 +1,4 @@
+using System;
 using Rebex.SftpServer.Native;
 using Rebex.SftpServer.Users;
 using Microsoft.Win32.SafeHandles;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Diagnostics.CodeAnalysis;
 
 using Rebex.SftpServer.Client;

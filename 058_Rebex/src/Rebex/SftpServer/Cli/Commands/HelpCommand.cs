@@ -1,3 +1,4 @@
+using System;
 using Rebex.SftpServer.Cli;
 using Rebex.SftpServer.Client;
 

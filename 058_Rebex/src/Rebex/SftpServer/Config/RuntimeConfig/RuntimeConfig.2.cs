@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Net;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Terminal;

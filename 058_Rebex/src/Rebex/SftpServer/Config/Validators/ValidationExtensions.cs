@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using FluentValidation;
 using FluentValidation.Results;
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using FluentValidation;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Config.YamlConfig;

@@ -1,3 +1,4 @@
+using System;
 using Serilog;
 using Spectre.Console;
 

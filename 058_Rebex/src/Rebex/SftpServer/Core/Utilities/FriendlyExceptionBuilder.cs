@@ -1,3 +1,4 @@
+using System;
 using Rebex.SftpServer.Core.Utilities.Exceptions;
 
 namespace Rebex.SftpServer.Core.Utilities;

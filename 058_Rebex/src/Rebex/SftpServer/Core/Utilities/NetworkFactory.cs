@@ -1,3 +1,7 @@
+using System.Linq;
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Net;
 using System.Net.Sockets;
 

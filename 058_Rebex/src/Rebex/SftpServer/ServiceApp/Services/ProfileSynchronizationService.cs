@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
 using FluentValidation;
 using Rebex.Net;
 using Rebex.SftpServer.Config;

@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using Rebex.DorviFen.Common;
 using Rebex.DorviFen.Common.Data.Settings;
 using Rebex.SftpServer.Licensing;

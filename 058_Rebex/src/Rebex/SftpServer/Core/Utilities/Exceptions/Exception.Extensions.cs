@@ -1,3 +1,4 @@
+using System;
 using Rebex.SftpServer.Core.Logging;
 using Serilog;
 using Serilog.Core;
