@@ -1,3 +1,4 @@
+using tvnjo = Rebex.IO.FileSystem.FileSystemException;
 namespace alrenia
 {
     /// <summary>

@@ -322,9 +322,9 @@ namespace aymjo
 			var r = breaker.jdfip(arg);
 			// When marked, the real function is skipped and the break result returned in its
 			// place.
-			if (r.psnox)
+			if (r.IsSuccessful)
 			{
-				result = r.ilxhr;
+				result = r.Result;
 				return true; // unwind
 			}
 

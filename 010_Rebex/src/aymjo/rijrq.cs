@@ -61,7 +61,7 @@ namespace aymjo
 			private const int FalseValue = 0;    // false
 			private const int TrueValue = 1;    // true
 
-			private readonly Func<T0, sgudh<T1>> breakingFunc;
+			private readonly Func<T0, Rebex.FileSystem.OperationResult<T1>> breakingFunc;
 
 			/// <summary>
 			/// Not interlocked; the count is correct only if each breaker is entered from one
@@ -69,7 +69,7 @@ namespace aymjo
 			/// </summary>
 			private int callCount;
 
-			private static Func<T0, sgudh<T1>> normalFunc;
+			private static Func<T0, Rebex.FileSystem.OperationResult<T1>> normalFunc;
 
 			/// <summary>
 			/// Initializes a new instance of the <see cref="rcspa{T0,T1}"/> class.
@@ -94,7 +94,7 @@ namespace aymjo
 				// rewrites it with the same value.
 				normalFunc = callOriginalFunc;
 				callCount = 0;
-				breakingFunc = p0 => new sgudh<T1>(true, recurseBreakFn(p0));
+				breakingFunc = p0 => new Rebex.FileSystem.OperationResult<T1>(true, recurseBreakFn(p0));
 			}
 
 			/// <summary>
@@ -137,7 +137,7 @@ namespace aymjo
 			/// If the result is marked to unwind, the routine should avoid doing any avoidable
 			/// calls to the routine Enter is breaking.
 			/// </summary>
-			public sgudh<T1> jdfip(T0 p0)
+			public Rebex.FileSystem.OperationResult<T1> jdfip(T0 p0)
 			{
 				// we're in the recursion, run the breaking func
 				if (fyntp())
@@ -195,7 +195,7 @@ namespace aymjo
 			/// <summary>
 			/// Not marked to unwind, so the caller goes on to run the real function.
 			/// </summary>
-			private static readonly Func<T0, sgudh<T1>> callOriginalFunc = p0 => new sgudh<T1>(false, default(T1));
+			private static readonly Func<T0, Rebex.FileSystem.OperationResult<T1>> callOriginalFunc = p0 => new Rebex.FileSystem.OperationResult<T1>(false, default(T1));
 		}
 	}
 }

@@ -1,10 +1,10 @@
 namespace aymjo
 {
     /// <summary>
-    /// jdfip maps a T0 to an sgudh&lt;T1&gt;; everything else comes from bmodj.
+    /// jdfip maps a T0 to an Rebex.FileSystem.OperationResult&lt;T1&gt;; everything else comes from bmodj.
     /// </summary>
     internal interface vtgxn<T0, T1> : bmodj
     {
-        sgudh<T1> jdfip(T0 p0);
+        Rebex.FileSystem.OperationResult<T1> jdfip(T0 p0);
     }
 }

@@ -1,3 +1,4 @@
+using ptjsi = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace bovsh

@@ -1,3 +1,4 @@
+using itsdz = Rebex.IO.FileSystem.FileSystemUnboundedRecursiveCallException;
 namespace grcdc
 {
     using System;

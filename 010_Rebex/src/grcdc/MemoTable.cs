@@ -1,3 +1,4 @@
+using itsdz = Rebex.IO.FileSystem.FileSystemUnboundedRecursiveCallException;
 namespace grcdc
 {
     using System;
@@ -53,7 +54,7 @@ namespace grcdc
             if (result != null) return result;
 
             // create a store
-            __f = __f ?? (args_0 => { throw new itsdz(args.k3y.ToString()); });
+            __f = __f ?? new Func<TA, TR>(args_0 => { throw new itsdz(args.k3y.ToString()); });
 
             var store = Factory.Memoize(__f);
 

@@ -1,3 +1,4 @@
+using jcxvw = Rebex.IO.FileSystem.FileSystemException;
 namespace jtxij;
 
 using System;

@@ -1,3 +1,4 @@
+using wwnop = Rebex.IO.FileSystem.FileSystemException;
 using System;
 using Rebex.IO.FileSystem;
 

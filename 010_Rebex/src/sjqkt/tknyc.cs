@@ -43,7 +43,7 @@ namespace sjqkt
             if (existing != null)
                 return existing;
             // Default break behaviour throws, carrying the key text in the exception message.
-            breakRecursionFunc = breakRecursionFunc ?? (delegate(TA arg) { throw new Rebex.IO.FileSystem.FileSystemUnboundedRecursiveCallException(breakerKey.ToString()); });
+            breakRecursionFunc = breakRecursionFunc ?? new Func<TA, TR>(delegate(TA arg) { throw new Rebex.IO.FileSystem.FileSystemUnboundedRecursiveCallException(breakerKey.ToString()); });
             oxnjj<TA, TR> created = this.breakerFactory.mqgqa(breakRecursionFunc);
             // Check-then-add is not atomic: two racing callers may each create a breaker, and the
             // loser's TryAdd fails so it returns an unstored instance with its own depth.

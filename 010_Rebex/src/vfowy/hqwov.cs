@@ -1,3 +1,4 @@
+using fscml = Rebex.IO.FileSystem.FileSystemException;
 namespace vfowy
 {
     using System;

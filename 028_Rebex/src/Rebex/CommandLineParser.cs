@@ -237,7 +237,7 @@ namespace Rebex
 						int endpos = pos + 1;
 						while (endpos < subString.Length)
 						{
-							var c = CharUtil.ToLower(subString[endpos]);
+							var c = char.ToLowerInvariant(subString[endpos]);
 							if (!((c >= 'a' && c <= 'z') || (c >= '0' && c <= '9') || (c == '?') || (c == '_')))
 								break;
 

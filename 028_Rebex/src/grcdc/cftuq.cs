@@ -426,7 +426,7 @@ class cftuq
 				}
 		}
 
-		private class output_stream : flzvk
+		private class output_stream : Rebex.InternalStreamBase
 		{
 				bool disposed;
 
@@ -513,7 +513,7 @@ class cftuq
 				/// Marks the wrapper closed so later writes throw, and closes the underlying
 				/// stream.
 				/// </summary>
-				protected override void rtlde()
+				protected override void OnDispose()
 				{
 						disposed = true;
 						owner.close_output();

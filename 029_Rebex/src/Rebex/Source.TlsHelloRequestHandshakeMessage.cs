@@ -2,6 +2,7 @@ using System.Net.Security;
 using System.Net.Sockets;
 using Rebex;
 using Rebex.Security.Certificates;
+using TlsHandshakeType = global::Rebex.Networking.Internal.TlsHandshakeType;
 
 namespace rebex
 {

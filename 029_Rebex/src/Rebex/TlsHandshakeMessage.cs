@@ -7,6 +7,8 @@ using System.Security;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
+using TlsHandshakeType = global::pynbi.TlsHandshakeType;
 
 namespace rebex
 {

@@ -3,6 +3,7 @@ using Rebex.IO;
 using Rebex.Net;
 using System.Net.Security;
 using System.Net.Sockets;
+using TlsHandshakeType = global::Rebex.Networking.Internal.TlsHandshakeType;
 
 namespace rebex
 {

@@ -244,6 +244,21 @@ namespace Rebex
 		public bool IsContiguous => IsNotChained;
 
 		/// <summary>
+		/// Gets the items of a non-chained (contiguous) <see cref="ArrayView{T}"/> as a <see cref="Span{T}"/>.
+		/// </summary>
+		public Span<T> Span => this;
+
+		/// <summary>
+		/// Same as <see cref="Skip(int)"/>.
+		/// </summary>
+		public ArrayView<T> Slice(int offset) => Skip(offset);
+
+		/// <summary>
+		/// Same as <see cref="Skip(int, int)"/>.
+		/// </summary>
+		public ArrayView<T> Slice(int offset, int count) => Skip(offset, count);
+
+		/// <summary>
 		/// Gets the linked list of <see cref="ArrayView{T}">ArrayViews</see> represented by this <see cref="ArrayView{T}"/>.
 		/// </summary>
 		public IEnumerable<ArrayView<T>> Chained

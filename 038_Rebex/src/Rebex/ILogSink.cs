@@ -1,7 +1,6 @@
 using Rebex;
 using Rebex.Net;
 using Rebex.IO;
-using Rebex.Net.Dns;
 using Rebex.Security.Cryptography;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography.X509Certificates;

@@ -1,5 +1,4 @@
 using Rebex;
-using Rebex.Net.Dns;
 using System.Net.Http;
 
 namespace Rebex

@@ -9,6 +9,11 @@ internal struct Unit : IEquatable<Unit>, IComparable<Unit>
 
     public static readonly Unit Value;
 
+    /// <summary>
+    /// The same (only) value as <see cref="Value"/>.
+    /// </summary>
+    public static readonly Unit Default;
+
     [DebuggerStepThrough]
     
     public override int GetHashCode()

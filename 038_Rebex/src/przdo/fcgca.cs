@@ -188,14 +188,14 @@ namespace przdo
 			bool constructed;
 			int index;
 			int length = ReadHeader(data, ref position, end, 0, out type, out constructed, out index);
-			DecodeContent(root, type, constructed, length, data, ref position, end);
+			DecodeContent(root, type, constructed, length, data, offset, ref position, end);
 			if (position != end && !qzlps)
 			{
 				throw new CryptographicException("Unexpected data after the end of the ASN.1 value.");
 			}
 		}
 
-		private void DecodeContent(xhzls value, ydwri type, bool constructed, int length, byte[] data, ref int position, int end)
+		private void DecodeContent(xhzls value, ydwri type, bool constructed, int length, byte[] data, int start, ref int position, int end)
 		{
 			if (length < 0 && !ulosu)
 			{
@@ -219,7 +219,7 @@ namespace przdo
 						contentEnd = position;
 						break;
 					}
-					int start = position;
+					int childStart = position;
 					ydwri childType;
 					bool childConstructed;
 					int childIndex;
@@ -227,12 +227,12 @@ namespace przdo
 					xhzls child = value.rledk(childType, childConstructed, childIndex);
 					if (child == null)
 					{
-						position = start;
+						position = childStart;
 						Skip(data, ref position, contentEnd, ulosu);
 					}
 					else
 					{
-						DecodeContent(child, childType, childConstructed, childLength, data, ref position, contentEnd);
+						DecodeContent(child, childType, childConstructed, childLength, data, childStart, ref position, contentEnd);
 					}
 					if (childType != ydwri.jauzs)
 					{
@@ -243,6 +243,11 @@ namespace przdo
 				{
 					throw new CryptographicException("Invalid ASN.1 length.");
 				}
+			}
+			mklxp raw = value as mklxp;
+			if (raw != null)
+			{
+				raw.SetEncoded(data, start, position - start);
 			}
 			value.qqtyr();
 		}

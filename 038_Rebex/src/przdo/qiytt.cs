@@ -139,6 +139,14 @@ namespace przdo
 			output.Write(encoded, start, encoded.Length - start);
 		}
 
+		/// <summary>
+		/// Writes a value that is already encoded.
+		/// </summary>
+		internal void WriteEncoded(byte[] encoded)
+		{
+			output.Write(encoded, 0, encoded.Length);
+		}
+
 		public void gwniw()
 		{
 			output.Flush();

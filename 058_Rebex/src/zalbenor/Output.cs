@@ -30,12 +30,12 @@ public static class Output
     public static string RenderTemplate(string template, object[] values)
     {
         var configuration = new Serilog.LoggerConfiguration();
-        var sink = new enpmv();
+        var sink = new przdo.MemoryLogSink();
         configuration.WriteTo.Sink(sink);
         Serilog.Core.Logger logger = configuration.CreateLogger();
         // Error level keeps the event above a new configuration's default minimum level.
         logger.Error(template, values);
-        return System.Linq.Enumerable.Single(sink.rnzhd).RenderMessage().Trim();
+        return System.Linq.Enumerable.Single(sink.Events).RenderMessage().Trim();
     }
 
     private static void LogEscaped(string message, Serilog.Events.LogEventLevel level)

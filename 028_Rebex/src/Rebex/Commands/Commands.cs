@@ -37,6 +37,6 @@ namespace Rebex.Commands
 	/// </summary>
 	internal interface WNA
 	{
-		CNA I(TNA I, string D, IZA A);
+		CNA I(TNA I, string D, CommandLineParser A);
 	}
 }

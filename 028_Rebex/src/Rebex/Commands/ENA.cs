@@ -13,7 +13,7 @@ namespace Rebex.Commands
 		private readonly TNA _context;
 
 		private readonly string _name;
-		private readonly IZA _options;
+		private readonly CommandLineParser _options;
 		private readonly Net.Protocols.HZA _server;
 
 		private readonly string _currentPath;
@@ -28,7 +28,7 @@ namespace Rebex.Commands
 		/// <param name="context">Context of executing command. (optional)</param>
 		/// <param name="name">Name of the program.</param>
 		/// <param name="options">Options.</param>
-		public ENA(TNA context, string name, IZA options)
+		public ENA(TNA context, string name, CommandLineParser options)
 			: base(context)
 		{
 			_context = context;
@@ -131,7 +131,7 @@ namespace Rebex.Commands
 
 		private void MakeDirectories()
 		{
-			foreach (string folder in _options.U)
+			foreach (string folder in _options.Parameters)
 			{
 				string path = _fs.XD(_currentPath, folder);
 
@@ -141,7 +141,7 @@ namespace Rebex.Commands
 
 		private void RemoveDirectories()
 		{
-			foreach (string folder in _options.U)
+			foreach (string folder in _options.Parameters)
 			{
 				string path = _fs.XD(_currentPath, folder);
 
@@ -154,17 +154,17 @@ namespace Rebex.Commands
 		{
 			// At least one source and one target are required. Either way of taking the target
 			// still leaves at least one source.
-			if (_options.U.Count < 2)
+			if (_options.Parameters.Count < 2)
 			{
 				_errorMessage = "missing operand";
 				_ret = 1;
 				return;
 			}
 
-			string target = _options.C("target-directory");
+			string target = _options.GetNamedArg("target-directory");
 			// "-t" takes the target from the first operand. Giving it together with
 			// "--target-directory" is refused.
-			if (_options.C("t") != null)
+			if (_options.GetNamedArg("t") != null)
 			{
 				if (target != null)
 				{
@@ -172,21 +172,21 @@ namespace Rebex.Commands
 					_ret = 1;
 					return;
 				}
-				target = _options.U[0];
-				_options.U.RemoveAt(0);
+				target = _options.Parameters[0];
+				_options.Parameters.RemoveAt(0);
 			}
 
 			// Without an explicit target, the last operand is the target.
 			if (target == null)
 			{
-				int last = _options.U.Count - 1;
-				target = _options.U[last];
-				_options.U.RemoveAt(last);
+				int last = _options.Parameters.Count - 1;
+				target = _options.Parameters[last];
+				_options.Parameters.RemoveAt(last);
 			}
 
-			var verbosePrint = _options.C("v") != null || _options.C("verbose") != null;
-			var forcePrint = _options.C("f") != null || _options.C("force") != null;
-			var interactive = _options.C("i") != null || _options.C("interactive") != null;
+			var verbosePrint = _options.GetNamedArg("v") != null || _options.GetNamedArg("verbose") != null;
+			var forcePrint = _options.GetNamedArg("f") != null || _options.GetNamedArg("force") != null;
+			var interactive = _options.GetNamedArg("i") != null || _options.GetNamedArg("interactive") != null;
 
 			target = _fs.XD(_currentPath, target);
 			JPA targetInfo = _fs.MD(target);
@@ -194,7 +194,7 @@ namespace Rebex.Commands
 			// be moved to it.
 			if (targetInfo == null || targetInfo.O == default(CPA))
 			{
-				if (_options.U.Count > 1)
+				if (_options.Parameters.Count > 1)
 				{
 					_errorMessage = "cannot move multiple items to a single file";
 					_ret = 1;
@@ -202,7 +202,7 @@ namespace Rebex.Commands
 				}
 			}
 
-			foreach (string item in _options.U)
+			foreach (string item in _options.Parameters)
 			{
 				string sourcePath = _fs.XD(_currentPath, item);
 				JPA sourceInfo = _fs.MD(sourcePath);
@@ -306,11 +306,11 @@ namespace Rebex.Commands
 
 		private void RemoveItems()
 		{
-			var verbosePrint = _options.C("v") != null || _options.C("verbose") != null;
-			var forcePrint = _options.C("f") != null || _options.C("force") != null;
-			var recursive = _options.C("r") != null || _options.C("R") != null || _options.C("recursive") != null;
+			var verbosePrint = _options.GetNamedArg("v") != null || _options.GetNamedArg("verbose") != null;
+			var forcePrint = _options.GetNamedArg("f") != null || _options.GetNamedArg("force") != null;
+			var recursive = _options.GetNamedArg("r") != null || _options.GetNamedArg("R") != null || _options.GetNamedArg("recursive") != null;
 
-			if (_options.U.Count == 0)
+			if (_options.Parameters.Count == 0)
 			{
 				_errorMessage = "missing operand";
 				_ret = 1;
@@ -318,7 +318,7 @@ namespace Rebex.Commands
 			}
 
 			// Stops at the first failure with exit code 1. Operands before it are already removed.
-			foreach (string item in _options.U)
+			foreach (string item in _options.Parameters)
 			{
 				var path = _fs.XD(_currentPath, item);
 				if (!RemoveOne(path, null, verbosePrint, forcePrint, recursive))
@@ -497,23 +497,23 @@ namespace Rebex.Commands
 			// 0 is the short form, 1 is "-l", 2 is "--full-time". "--full-time" wins when both are
 			// given.
 			var listType = 0;
-			if (_options.C("full-time") != null)
+			if (_options.GetNamedArg("full-time") != null)
 			{
 				listType = 2;
 			}
-			else if (_options.C("l") != null)
+			else if (_options.GetNamedArg("l") != null)
 			{
 				listType = 1;
 			}
 
 			IEnumerable<string> positionalArgs;
-			if (_options.U.Count == 0)
+			if (_options.Parameters.Count == 0)
 			{
 				positionalArgs = new[] { _currentPath };
 			}
 			else
 			{
-				positionalArgs = _options.U;
+				positionalArgs = _options.Parameters;
 			}
 
 			// One timestamp for the whole listing, so all entries are formatted against the same

@@ -343,7 +343,7 @@ namespace Rebex.Commands
 		/// Write-only stream that feeds writes through N. Disposing calls C, and any later Write
 		/// throws.
 		/// </summary>
-		sealed class TerminalStream : QD
+		sealed class TerminalStream : InternalStreamBase
 		{
 			private bool _disposed;
 			private readonly FPA _owner;
@@ -408,7 +408,7 @@ namespace Rebex.Commands
 				_owner.N(buffer, offset, count);
 			}
 
-			protected override void KS()
+			protected override void OnDispose()
 			{
 				_disposed = true;
 				_owner.C();

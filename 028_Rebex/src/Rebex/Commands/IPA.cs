@@ -261,8 +261,8 @@ namespace Rebex.Commands
 
 				// Arguments are parsed twice with different flags. The second form goes to the
 				// server handlers, the first to built-in commands.
-				var args = new IZA(s, _context.YF, true);
-				var argsTokenized = new IZA(s, _context.YF, false);
+				var args = new CommandLineParser(s, _context.YF, true);
+				var argsTokenized = new CommandLineParser(s, _context.YF, false);
 
 				CNA subExecutor = null;
 				// Server handlers get the first chance and can override any built-in command.
@@ -369,11 +369,11 @@ namespace Rebex.Commands
 			return true;
 		}
 
-		private void SetVariables(IZA options)
+		private void SetVariables(CommandLineParser options)
 		{
 			// "set" prints the variables only when it has no operands. With operands it does
 			// nothing.
-			if (options.U.Count != 0)
+			if (options.Parameters.Count != 0)
 			{
 				return;
 			}
@@ -384,12 +384,12 @@ namespace Rebex.Commands
 			}
 		}
 
-		private void Echo(IZA options)
+		private void Echo(CommandLineParser options)
 		{
 			// Operands are joined by single spaces and ended with a newline.
-			for (var i = 0; i < options.U.Count; i++)
+			for (var i = 0; i < options.Parameters.Count; i++)
 			{
-				var key = options.U[i];
+				var key = options.Parameters[i];
 
 				if (i > 0)
 				{
@@ -400,19 +400,19 @@ namespace Rebex.Commands
 			YF("");
 		}
 
-		private int ChangeDirectory(IZA options)
+		private int ChangeDirectory(CommandLineParser options)
 		{
 			try
 			{
 				string newDir;
 				// With no operand, the target is the path from BF.T().
-				if (options.U.Count == 0)
+				if (options.Parameters.Count == 0)
 				{
 					newDir = _context.BF.T();
 				}
 				else
 				{
-					newDir = _fs.XD(_context.KF, options.U[0]);
+					newDir = _fs.XD(_context.KF, options.Parameters[0]);
 				}
 
 				var isDir = _fs.MD(newDir);

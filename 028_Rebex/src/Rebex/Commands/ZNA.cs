@@ -16,7 +16,7 @@ namespace Rebex.Commands {
 		string sourcePattern; // used when acting as source (only items matching the pattern are sent to a client)
 		readonly byte[] buffer;
 		int dirLevel;
-		readonly IZA arguments;
+		readonly CommandLineParser arguments;
 		bool preserveTimestamp;
 		bool isDir;
 		bool recursive;
@@ -25,7 +25,7 @@ namespace Rebex.Commands {
 		DateTime atime;
 		bool isWinScp;
 
-		public ZNA(TNA client, IZA arguments) : base(client) {
+		public ZNA(TNA client, CommandLineParser arguments) : base(client) {
 			this.fileSystem = client.GF;
 			this.path = client.KF;
 			this.buffer = new byte[8192];
@@ -73,12 +73,12 @@ namespace Rebex.Commands {
 		protected override void QF() {
 
 			try {
-				bool sink = arguments.C("t") != null;
-				bool source = arguments.C("f") != null;
+				bool sink = arguments.GetNamedArg("t") != null;
+				bool source = arguments.GetNamedArg("f") != null;
 
-				this.preserveTimestamp = arguments.C("p") != null;
-				this.isDir = arguments.C("d") != null;
-				this.recursive = arguments.C("r") != null;
+				this.preserveTimestamp = arguments.GetNamedArg("p") != null;
+				this.isDir = arguments.GetNamedArg("d") != null;
+				this.recursive = arguments.GetNamedArg("r") != null;
 
 				// check parameters
 				if (source == sink) {
@@ -91,20 +91,20 @@ namespace Rebex.Commands {
 					return;
 				}
 
-				if (arguments.U.Count > 1) {
+				if (arguments.Parameters.Count > 1) {
 					ZF(1);
 					SendResponse(2, null, "More than one target or source specified.");
 					return;
 				}
 
-				if (arguments.U.Count == 0) {
+				if (arguments.Parameters.Count == 0) {
 					ZF(1);
 					SendResponse(2, null, "No target or source specified.");
 					return;
 				}
 
 				// check the path
-				string param = arguments.U[0];
+				string param = arguments.Parameters[0];
 				if (param.IndexOfAny(this.invalidPathChars) >= 0) {
 					this.ZF(1);
 					this.SendResponse(2, null, "Invalid path.");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Rebex;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
 
 namespace Rebex.Net
 {

@@ -6,6 +6,7 @@ using System.Globalization;
 using Rebex.Helpers;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Certificates;
+using SshEncryptionMode = global::ollck.SshEncryptionMode;
 
 namespace Rebex.Net
 {

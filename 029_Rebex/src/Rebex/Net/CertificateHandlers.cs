@@ -1,4 +1,5 @@
 using System;
+using CertificateStoreName = global::Rebex.Security.Certificates.CertificateStoreName;
 
 namespace Rebex.Net
 {

@@ -1,3 +1,4 @@
+using ValidationOptions = global::Rebex.Internal.ValidationOptions;
 namespace Rebex.Net
 {
     /// <summary>

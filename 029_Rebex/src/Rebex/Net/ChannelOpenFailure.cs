@@ -2,6 +2,7 @@ using System;
 using Rebex.IO;
 using Rebex.Net;
 using System.Text;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

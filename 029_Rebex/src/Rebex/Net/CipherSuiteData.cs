@@ -1,3 +1,4 @@
+using HashAlgorithmType = global::qgyzs.HashAlgorithmType;
 namespace Rebex.Net
 {
 #pragma warning disable 1591

@@ -1,3 +1,5 @@
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
+using SignatureScheme = global::xaaom.SignatureScheme;
 namespace Rebex.Net {
 	using System;
 	using System.Collections;

@@ -6,6 +6,7 @@ using Rebex.Utils;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net
 {

@@ -1,6 +1,7 @@
 using Rebex.IO;
 using Rebex.Net;
 using System.Text;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Rebex.IO;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

@@ -1,6 +1,7 @@
 #region Using directives
 
 using System;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
 
 #endregion
 

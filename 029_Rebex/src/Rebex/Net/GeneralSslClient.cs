@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 
 using ValidationStatus = Rebex.Security.Certificates.ValidationStatus;
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
 
 namespace Rebex.Net
 {
@@ -337,7 +338,7 @@ namespace Rebex.Net
 
 				case TlsCertificateAcceptance.UnknownAuthority:
 					// SSL 3.0 gets CertificateUnknown in place of UnknownCA.
-					return version == TlsVersion.SSL30 ? TlsAlertDescription.CertificateUnknown : TlsAlertDescription.UnknownCA;
+					return version == TlsVersion.SSL30 ? TlsAlertDescription.CertificateUnknown : TlsAlertDescription.UnknownCa;
 
 				case TlsCertificateAcceptance.BadStatusResponse:
 					return TlsAlertDescription.BadCertificateStatusResponse;

@@ -4,6 +4,7 @@ using Rebex.Net.Tls13.CryptoServices;
 using Rebex.Utils;
 using Rebex.Security.Certificates;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 
 namespace Rebex.Net
 {

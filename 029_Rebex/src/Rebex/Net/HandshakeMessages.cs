@@ -5,6 +5,7 @@ using System.Linq;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 
 
 namespace Rebex.Net

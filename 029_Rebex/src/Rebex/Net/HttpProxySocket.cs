@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using Rebex;
+using SspiDataRepresentation = global::Rebex.Security.Authentication.SspiDataRepresentation;
 
 #pragma warning disable 1591
 

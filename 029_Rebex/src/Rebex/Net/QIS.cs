@@ -8,6 +8,7 @@ using System.Net.Mail;
 using System.Globalization;
 using Rebex;
 using Rebex.Security.Cryptography;
+using SshEncryptionMode = global::ollck.SshEncryptionMode;
 
 namespace Rebex.Net
 {

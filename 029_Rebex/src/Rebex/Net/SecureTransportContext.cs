@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Rebex.Net.Security;
+using TlsSignatureScheme = global::Rebex.Networking.Internal.TlsSignatureScheme;
 
 namespace Rebex.Net
 {

@@ -1,4 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
+using SignatureScheme = global::ipksn.SignatureScheme;
 
 namespace Rebex.Net;
 

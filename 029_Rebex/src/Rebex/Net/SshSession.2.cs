@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 
 using Rebex.Security.Certificates;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

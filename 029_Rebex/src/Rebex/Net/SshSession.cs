@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using SshPacketType = global::idwzl.SshPacketType;
 
 namespace Rebex.Net
 {

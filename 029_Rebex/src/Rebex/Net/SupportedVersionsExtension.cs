@@ -1,4 +1,5 @@
 using System;
+using ProtocolVersion = global::Rebex.Net.Tls13.ProtocolVersion;
 
 namespace Rebex.Net
 {

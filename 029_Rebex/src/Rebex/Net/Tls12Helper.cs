@@ -6,6 +6,7 @@ using Rebex.Utils;
 using Rebex.Utils.Functional;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using TlsSignatureScheme = global::Rebex.Networking.Internal.TlsSignatureScheme;
 
 namespace Rebex.Net
 {

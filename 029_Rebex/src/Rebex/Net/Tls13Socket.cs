@@ -6,6 +6,7 @@ using Rebex;
 using Rebex.Net.Tls13;
 using Rebex.Security.Authentication;
 using Rebex.Security.Certificates;
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
 
 namespace Rebex.Net
 {

@@ -1,6 +1,8 @@
 using Rebex.Security.Authentication;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using TlsProtocolVersion = global::pynbi.TlsProtocolVersion;
 
 namespace Rebex.Net
 {
@@ -264,7 +266,7 @@ namespace Rebex.Net
 					if (version == TlsProtocolVersion.Ssl30)
 						return AlertDescription.CertificateUnknown;
 
-					return AlertDescription.UnknownCA;
+					return AlertDescription.UnknownCa;
 			}
 
 			return AlertDescription.CertificateUnknown;

@@ -1,5 +1,6 @@
 using System;
 using Rebex.Security.Cryptography;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 
 namespace Rebex.Net
 {

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Rebex.Security.Cryptography;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using ServerNameType = global::swhhl.ServerNameType;
 
 namespace Rebex.Net
 {

@@ -4,6 +4,8 @@ using Rebex;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Certificates.Ocsp;
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
+using TlsSignatureScheme = global::Rebex.Networking.Internal.TlsSignatureScheme;
 
 namespace Rebex.Net
 {

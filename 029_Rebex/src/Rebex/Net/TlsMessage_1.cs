@@ -1,5 +1,7 @@
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
+using TlsSignatureScheme = global::Rebex.Networking.Internal.TlsSignatureScheme;
 
 namespace Rebex.Net;
 

@@ -1,4 +1,6 @@
 using System;
+using TlsProtocolVersion = global::Rebex.Networking.Internal.TlsProtocolVersion;
+using TlsSignatureScheme = global::Rebex.Networking.Internal.TlsSignatureScheme;
 
 namespace Rebex.Net
 {

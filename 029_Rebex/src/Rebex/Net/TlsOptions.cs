@@ -10,6 +10,7 @@ using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using Rebex;
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
 
 namespace Rebex.Net
 {

@@ -7,6 +7,8 @@ using StandardCipherSuite = Rebex.Net.Tls13.StandardCipherSuite;
 using AsymmetricKeyAlgorithmId = Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId;
 using SymmetricKeyAlgorithmId = Rebex.Security.Cryptography.SymmetricKeyAlgorithmId;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
+using PskKeyExchangeMode = global::idwzl.PskKeyExchangeMode;
 
 namespace Rebex.Net
 {

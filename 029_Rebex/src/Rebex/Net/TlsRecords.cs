@@ -1,3 +1,4 @@
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
 namespace Rebex.Net
 {
 	/// <summary>
@@ -218,7 +219,7 @@ namespace Rebex.Net
 					return "Certificate unknown";
 				case TlsAlertDescription.IllegalParameter:
 					return "Illegal parameter";
-				case TlsAlertDescription.UnknownCA:
+				case TlsAlertDescription.UnknownCa:
 					return "Unknown CA";
 				case TlsAlertDescription.AccessDenied:
 					return "Access denied";

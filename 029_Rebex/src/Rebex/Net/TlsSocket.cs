@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
 
 namespace Rebex.Net
 {

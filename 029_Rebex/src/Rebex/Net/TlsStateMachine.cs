@@ -1,3 +1,6 @@
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
 namespace Rebex.Net
 {
 	/// <summary>
@@ -104,7 +107,7 @@ namespace Rebex.Net
 
 		private static void ThrowUnexpectedMessage(string messageName)
 		{
-			throw new TlsAlertException(AlertDescription.UnexpectedMessage, StringHelper.Format("Received unexpected {0}.", messageName));
+			throw new TlsAlertException(AlertDescription.Unexpected_Message, StringHelper.Format("Received unexpected {0}.", messageName));
 		}
 
 		protected TlsStateMachine()
@@ -539,7 +542,7 @@ namespace Rebex.Net
 			private TlsStateError Unexpected()
 			{
 				// Every rejected transition gives the same fatal unexpected_message alert.
-				return new TlsStateError(AlertLevel.Fatal, AlertDescription.UnexpectedMessage);
+				return new TlsStateError(AlertLevel.Fatal, AlertDescription.Unexpected_Message);
 			}
 
 			public DefaultStateMachine()

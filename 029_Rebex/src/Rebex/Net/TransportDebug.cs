@@ -1,6 +1,7 @@
 #region Using directives
 
 using System.Text;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 #endregion
 

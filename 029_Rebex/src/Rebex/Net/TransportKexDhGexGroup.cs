@@ -4,6 +4,7 @@ using System.Text;
 using Rebex.IO;
 using Rebex.Net;
 using Rebex.Security.Cryptography;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 #endregion
 

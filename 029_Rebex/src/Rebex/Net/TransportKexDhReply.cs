@@ -2,6 +2,7 @@
 
 using System.Text;
 using Rebex.IO;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 #endregion
 

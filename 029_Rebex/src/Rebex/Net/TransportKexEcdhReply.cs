@@ -1,4 +1,5 @@
 using System.Text;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

@@ -5,6 +5,7 @@ using System.Text;
 using Rebex.IO;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Certificates;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 #endregion
 

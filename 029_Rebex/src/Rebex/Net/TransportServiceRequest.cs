@@ -4,6 +4,7 @@ using System.Text;
 using Rebex;
 using Rebex.IO;
 using Rebex.Security.Cryptography;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 #endregion
 

@@ -1,5 +1,6 @@
 using System.Text;
 using Rebex.IO;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

@@ -1,4 +1,5 @@
 using Rebex.IO;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

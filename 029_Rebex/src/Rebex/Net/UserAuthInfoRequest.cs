@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

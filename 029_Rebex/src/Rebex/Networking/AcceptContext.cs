@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using LogTarget = global::Rebex.SftpServer.LogTarget;
 
 #nullable disable
 namespace Rebex.Networking

@@ -1,5 +1,6 @@
 using System;
 using AlertDescription = Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
 
 #nullable disable
 namespace Rebex.Networking

@@ -1,6 +1,7 @@
 using System;
 using Rebex.Net.Tls13;
 using AlertDescription = Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
 
 #nullable disable
 namespace Rebex.Networking

@@ -2,15 +2,6 @@ using System;
 
 namespace Rebex.Internal
 {
-	internal enum FileOpenMode : int
-	{
-		CreateNew = 1,
-		Create = 2,
-		Open = 3,
-		OpenOrCreate = 4,
-		Truncate = 5,
-	}
-
 	internal enum CompressionFormat : int
 	{
 		Deflate = 1,

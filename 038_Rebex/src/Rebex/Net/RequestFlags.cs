@@ -1,6 +1,5 @@
 using System;
 using Rebex.IO;
-using Rebex.Net.Dns;
 
 namespace Rebex.Net
 {

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Rebex.Utils.Functional;
+using Unit = Rebex.Unit;
 
 namespace System.IO
 {

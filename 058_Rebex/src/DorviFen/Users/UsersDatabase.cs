@@ -111,7 +111,7 @@ public class UsersDatabase : FileDatabase, IUserDatabase, IUserProvider
             {
                 ["Username"] = entity.Username,
                 [FtpEnabledField] = entity.FtpEnabled.HasValue ? entity.FtpEnabled.Value : null,
-                ["PasswordHash"] = entity.PasswordHash is null ? null : PasswordHashCoder.Encode(entity.PasswordHash),
+                ["PasswordHash"] = entity.PasswordHash is null ? null : PasswordHashEncoder.Encode(entity.PasswordHash),
                 ["PublicKeys"] = new BsonArray(entity.PublicKeys.Select(EncodePublicKey)),
                 ["PathMaps"] = new BsonArray(entity.PathMaps.Select(EncodePathMap)),
                 ["IsAdmin"] = entity.IsAdmin,
@@ -148,7 +148,7 @@ public class UsersDatabase : FileDatabase, IUserDatabase, IUserProvider
             // The hash is decoded only after the entity is built; a malformed stored hash makes
             // the whole load throw.
             var password = (string?)document["PasswordHash"];
-            user.PasswordHash = password == null ? null : PasswordHashCoder.Decode(password);
+            user.PasswordHash = password == null ? null : PasswordHashEncoder.Decode(password);
             
             return user;
         }

@@ -4,6 +4,7 @@ namespace Rebex.SftpServer.Users
     using System.Diagnostics;
     using System.Text.RegularExpressions;
     using Rebex.SftpServer.Config;
+    using Rebex.SftpServer.RemoteAdmin;
     using Rebex.Security.Cryptography;
 
     public class SaltedPassword
@@ -90,15 +91,15 @@ namespace Rebex.SftpServer.Users
             // prefix passes the regex but throws here instead of returning a message.
             SaltOrder saltOrder = match.Groups[1].Value.ToLowerInvariant() switch
             {
-                HINF_PWD_FIRST => SaltOrder.PasswordFirst,
-                HINT_SALT_FIRST => SaltOrder.SaltFirst,
+                HINF_PWD_FIRST => SaltOrder.PasswordThenSalt,
+                HINT_SALT_FIRST => SaltOrder.SaltThenPassword,
                 _ => throw new InvalidOperationException(),
             };
 
             // Hash and salt are decoded only after the prefix is known, so a bad prefix throws
             // before any hex error can be reported.
-            if (!HexConverter.TryParseHex(match.Groups[2].Value, out byte[] hash)) return "Invalid hexadecimal string passed as hash value in a given Password-Salt-Hash";
-            if (!HexConverter.TryParseHex(match.Groups[3].Value, out byte[] salt)) return "Invalid hexadecimal string passed as salt value in a given Password-Salt-Hash";
+            if (!HexParser.TryParseHexString(match.Groups[2].Value, out byte[] hash)) return "Invalid hexadecimal string passed as hash value in a given Password-Salt-Hash";
+            if (!HexParser.TryParseHexString(match.Groups[3].Value, out byte[] salt)) return "Invalid hexadecimal string passed as salt value in a given Password-Salt-Hash";
 
             // The algorithm is inferred only from the decoded byte length, so a 64-hex-char
             // SHA-256 digest and any other 32-byte value map to the same algorithm.

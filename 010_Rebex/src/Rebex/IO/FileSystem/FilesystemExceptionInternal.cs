@@ -3,7 +3,7 @@ namespace Rebex.IO.FileSystem
 	/// <summary>
 	/// Subtype of FileSystemException, so handlers catching the base type also catch this one.
 	/// </summary>
-	internal class FileSystemExceptionInternal : IO.FileSystem.FileSystemException
+	internal class FileSystemExceptionInternal : FileSystemException
 	{
 		public FileSystemExceptionInternal()
 			: base()

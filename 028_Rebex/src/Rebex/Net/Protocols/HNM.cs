@@ -60,7 +60,7 @@ namespace Rebex.Net.Protocols
 		/// <summary>
 		/// Returns true when the command is handled, giving back its exit code and command object.
 		/// </summary>
-		bool N(TNA I, JNA D, string A, IZA M, out int V, out CNA R);
+		bool N(TNA I, JNA D, string A, CommandLineParser M, out int V, out CNA R);
 		Encoding Z();
 		void DD(Rebex.Net.Protocols.Ssh.UEA I, Exception D);
 		void FD(LogLevel I, string D, params object[] A);

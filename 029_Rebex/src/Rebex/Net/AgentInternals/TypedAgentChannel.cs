@@ -1,5 +1,6 @@
 using System.Net.Sockets;
 using Rebex.Net;
+using AgentMessage = global::xaaom.AgentMessage;
 
 namespace Rebex.Net.AgentInternals
 {

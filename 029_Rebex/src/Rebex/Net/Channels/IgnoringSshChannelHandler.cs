@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using Rebex.Net;
 using Rebex.Security.Cryptography;
+using SshMessageKind = global::Rebex.Common.Internal.SshMessageKind;
 
 namespace Rebex.Net.Channels
 {

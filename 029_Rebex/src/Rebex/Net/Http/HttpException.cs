@@ -1,6 +1,7 @@
 using System;
 using System.Net.Sockets;
 using System.Runtime.Serialization;
+using Status = global::Codes.Status;
 
 namespace Rebex.Net.Http
 {

@@ -1,6 +1,7 @@
 using System.Net;
 using Rebex.Security.Authentication;
 using Rebex.Security.Cryptography;
+using AuthenticationResult = global::Rebex.Net.Protocols.Ssh.AuthenticationResult;
 
 namespace Rebex.Net.Internal;
 

@@ -1,3 +1,4 @@
+using ChannelOptions = global::snsrg.ChannelOptions;
 namespace Rebex.Net.Internal
 {
 	/// <summary>

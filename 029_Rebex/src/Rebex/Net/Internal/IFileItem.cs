@@ -1,4 +1,5 @@
 using System;
+using ItemAttributes = global::Rebex.IO.Compression.ItemAttributes;
 
 namespace Rebex.Net.Internal
 {

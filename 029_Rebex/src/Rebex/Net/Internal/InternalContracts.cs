@@ -8,6 +8,11 @@ using Rebex.Net.Tls13;
 using Rebex.Security.Authentication;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using HandshakeState = global::Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.HandshakeState;
+using AuthenticationResult = global::Rebex.Net.Protocols.Ssh.AuthenticationResult;
+using HandshakeEvent = global::ollck.HandshakeEvent;
+using HandshakeProgress = global::snsrg.HandshakeProgress;
+using SessionOptions = global::tvxml.SessionOptions;
 
 namespace Rebex.Net.Internal
 {

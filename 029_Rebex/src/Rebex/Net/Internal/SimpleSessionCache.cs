@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using ProtocolOptions = global::Rebex.Common.Internal.ProtocolOptions;
 
 namespace Rebex.Net.Internal
 {

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Rebex.Security.Authentication;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using OperationOutcome = global::pndmn.OperationOutcome;
 
 namespace Rebex.Net.Internal
 {

@@ -1,3 +1,4 @@
+using SshOptions = global::tvxml.SshOptions;
 namespace Rebex.Net.Internal;
 
 /// <summary>

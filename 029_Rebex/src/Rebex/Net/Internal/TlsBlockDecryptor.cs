@@ -1,5 +1,6 @@
 using System;
 using System.Security.Cryptography;
+using TlsSide = global::Rebex.Networking.Internal.TlsSide;
 
 namespace Rebex.Net.Internal
 {

@@ -1,5 +1,6 @@
 using System;
 using Rebex.Security.Certificates;
+using TlsSide = global::Rebex.Networking.Internal.TlsSide;
 
 namespace Rebex.Net.Internal
 {

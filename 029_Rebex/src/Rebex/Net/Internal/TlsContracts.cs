@@ -6,6 +6,7 @@ using Rebex.Net.Tls13;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using HandshakeEvent = global::ollck.HandshakeEvent;
 
 namespace Rebex.Net.Internal
 {

@@ -1,5 +1,6 @@
 using Rebex.Net.Tls13;
 using Rebex.Security.Cryptography;
+using ProtocolState = global::xaaom.ProtocolState;
 
 namespace Rebex.Net.Internal;
 

@@ -1,4 +1,6 @@
 using Rebex.Net;
+using AlertDescription = global::ollck.AlertDescription;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
 
 namespace Rebex.Net.Protocol
 {
@@ -144,7 +146,7 @@ namespace Rebex.Net.Protocol
 				case AlertDescription.IllegalParameter:
 					return "IllegalParameter";
 
-				case AlertDescription.UnknownCA:
+				case AlertDescription.UnknownCa:
 					return "UnknownCA";
 
 				case AlertDescription.AccessDenied:

@@ -1,3 +1,4 @@
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
 namespace Rebex.Net.Protocol
 {
 	internal class TlsChangeCipherSpecRecord : TlsRecord

@@ -1,4 +1,5 @@
 using System;
+using ReadCompletion = global::Rebex.Core.ReadCompletion;
 
 namespace Rebex.Net.ProtocolInterna
 {

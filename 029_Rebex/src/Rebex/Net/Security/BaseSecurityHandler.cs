@@ -1,4 +1,5 @@
 using System.Security.Cryptography;
+using TlsProtocolVersion = global::Rebex.Networking.Internal.TlsProtocolVersion;
 
 namespace Rebex.Net.Security
 {

@@ -1,4 +1,5 @@
 using System.Security.Cryptography;
+using TlsProtocolVersion = global::pynbi.TlsProtocolVersion;
 
 namespace Rebex.Net.Security
 {

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TlsHandshakeType = global::Rebex.Networking.Internal.TlsHandshakeType;
 
 namespace Rebex.Net.Security
 {

@@ -1,4 +1,5 @@
 using System;
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
 
 namespace Rebex.Net.Security
 {

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Rebex;
 using Rebex.Net;
+using ServiceState = global::Rebex.Net.Internal.ServiceState;
 
 namespace Rebex.Net.Servers
 {

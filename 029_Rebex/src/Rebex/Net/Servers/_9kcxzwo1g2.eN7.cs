@@ -2,6 +2,9 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using SshPacketType = global::idwzl.SshPacketType;
+using DisconnectReason = global::Rebex.Net.Protocols.Ssh.Packets.DisconnectReason;
+using ChannelOpenFailureReason = global::Rebex.Net.Protocols.Ssh.Packets.ChannelOpenFailureReason;
 
 namespace Rebex.Net.Servers
 {

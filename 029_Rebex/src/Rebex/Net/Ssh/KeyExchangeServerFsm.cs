@@ -4,6 +4,7 @@ using System;
 using System.Net;
 
 using Rebex.Net;
+using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
 
 #endregion
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Certificates;
+using SignatureScheme = global::xaaom.SignatureScheme;
 
 namespace Rebex.Net.Tls
 {

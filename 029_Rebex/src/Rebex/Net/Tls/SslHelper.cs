@@ -1,3 +1,4 @@
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 namespace Rebex.Net.Tls
 {
 	using System;

@@ -1,3 +1,5 @@
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
+using TlsHandshakeType = global::Rebex.Networking.Internal.TlsHandshakeType;
 namespace Rebex.Net.Tls {
     internal class TlsCertificateMessage : TlsHandshakeMessage {
         private System.Collections.Generic.List<ArraySlice<byte>> certificates;

@@ -1,3 +1,6 @@
+using AlertDescription = global::ollck.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
 namespace Rebex.Net.Tls
 {
     /// <summary>

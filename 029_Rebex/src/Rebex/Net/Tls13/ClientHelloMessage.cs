@@ -4,6 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using ExtensionKind = global::ipksn.ExtensionKind;
 
 namespace Rebex.Net.Tls13
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using Rebex.Security.Cryptography;
 using PskKeyExchangeMode = Rebex.Net.Tls13.HandshakeProtocol.Extensions.PskKeyExchangeMode;
+using NamedGroup = global::xaaom.NamedGroup;
+using EndpointRole = global::velmetor.EndpointRole;
 
 namespace Rebex.Net.Tls13
 {

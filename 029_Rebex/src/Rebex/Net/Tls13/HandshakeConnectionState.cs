@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Rebex;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13
 {

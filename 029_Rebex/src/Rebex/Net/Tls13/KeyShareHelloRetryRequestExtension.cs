@@ -1,3 +1,4 @@
+using NamedGroup = global::xaaom.NamedGroup;
 namespace Rebex.Net.Tls13
 {
 	using System;

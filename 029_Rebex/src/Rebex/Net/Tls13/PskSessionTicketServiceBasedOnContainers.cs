@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Rebex.Security.Cryptography;
+using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13
 {

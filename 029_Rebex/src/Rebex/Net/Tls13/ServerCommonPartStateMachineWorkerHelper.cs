@@ -1,3 +1,6 @@
+using HandshakeState = global::Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.HandshakeState;
+using EndpointRole = global::velmetor.EndpointRole;
+using HandshakeStage = global::ojdnq.HandshakeStage;
 namespace Rebex.Net.Tls13
 {
     using System;

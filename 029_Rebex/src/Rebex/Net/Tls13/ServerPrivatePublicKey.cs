@@ -1,5 +1,7 @@
 using System;
 using Rebex.Security.Cryptography;
+using NamedGroup = global::xaaom.NamedGroup;
+using ConnectionEnd = global::ccwsx.ConnectionEnd;
 
 namespace Rebex.Net.Tls13
 {

@@ -1,5 +1,6 @@
 using System;
 using Rebex.Net.Tls13;
+using Status = global::Codes.Status;
 namespace Rebex.Net.Tls13
 {
     internal class Tls13AlertException : Tls13Exception

@@ -1,3 +1,4 @@
+using EndPointRole = global::swhhl.EndPointRole;
 namespace Rebex.Net.Tls13
 {
     using System;

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Rebex.Net.Tls13.Compatibility;
+using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
+using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
 
 namespace Rebex.Net.Tls13
 {

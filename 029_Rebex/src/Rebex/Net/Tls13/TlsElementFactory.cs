@@ -1,5 +1,7 @@
 using System;
 using Rebex.Security.Cryptography;
+using NamedGroup = global::xaaom.NamedGroup;
+using ConnectionEnd = global::ccwsx.ConnectionEnd;
 
 namespace Rebex.Net.Tls13
 {
@@ -77,11 +79,11 @@ namespace Rebex.Net.Tls13
 
                     return DiffieHellmanHelpers.IsPublicKeyValid(parameters, peerPublicKey);
                 }
-                case NamedGroup.SecP256R1MlKem768:
+                case NamedGroup.Secp256r1MlKem768:
                     return HybridKey.IsValidSecp256r1MlKem768(connectionEnd, peerPublicKey);
                 case NamedGroup.X25519MlKem768:
                     return HybridKey.IsValidX25519MlKem768(connectionEnd, peerPublicKey);
-                case NamedGroup.SecP384R1MlKem1024:
+                case NamedGroup.Secp384r1MlKem1024:
                     return HybridKey.IsValidSecp384r1MlKem1024(connectionEnd, peerPublicKey);
             }
 
@@ -176,8 +178,8 @@ namespace Rebex.Net.Tls13
                     // parsing must use the same order.
                     publicKey = kemKeyExchange.PublicKey.Concat(keyExchange.PublicKey);
                     break;
-                case NamedGroup.SecP256R1MlKem768:
-                case NamedGroup.SecP384R1MlKem1024:
+                case NamedGroup.Secp256r1MlKem768:
+                case NamedGroup.Secp384r1MlKem1024:
                     publicKey = keyExchange.PublicKey.Concat(kemKeyExchange.PublicKey);
                     break;
                 default:

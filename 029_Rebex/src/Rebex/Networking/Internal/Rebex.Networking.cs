@@ -1,3 +1,4 @@
+using ConnectionOptions = global::ollck.ConnectionOptions;
 namespace Rebex.Networking.Internal
 {
     /// <summary>

@@ -1,6 +1,7 @@
 using System.Net;
 using System.Threading.Tasks;
 using Rebex.Net;
+using AuthenticationOutcome = global::tvxml.AuthenticationOutcome;
 
 namespace Rebex.Networking.Internal;
 

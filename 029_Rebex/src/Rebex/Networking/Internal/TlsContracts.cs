@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Rebex.Net;
 using Rebex.Net.Tls13;
 using Rebex.Security.Cryptography;
+using HandshakeStage = global::ojdnq.HandshakeStage;
 
 namespace Rebex.Networking.Internal;
 

@@ -5,6 +5,7 @@ using System.Text;
 using Rebex.IO;
 using Rebex.Net;
 using Rebex.Security.Certificates;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 
 namespace Rebex.Security.Cryptography
 {

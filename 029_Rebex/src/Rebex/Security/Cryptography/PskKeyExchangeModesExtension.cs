@@ -1,5 +1,6 @@
 using System;
 using Rebex.Net.Tls13;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Security.Cryptography
 {

@@ -1,4 +1,5 @@
 using System;
+using ServerNameType = global::swhhl.ServerNameType;
 
 namespace Rebex.Security.Cryptography
 {

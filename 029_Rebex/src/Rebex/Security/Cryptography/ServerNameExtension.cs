@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using Rebex.Net.Tls13;
+using ExtensionType = global::ollck.ExtensionType;
+using MessageType = global::Rebex.Core.MessageType;
+using ServerNameType = global::swhhl.ServerNameType;
 
 namespace Rebex.Security.Cryptography
 {

@@ -1,4 +1,7 @@
 using System;
+using ExtensionType = global::ollck.ExtensionType;
+using MessageType = global::Rebex.Core.MessageType;
+using SignatureScheme = global::xaaom.SignatureScheme;
 
 namespace Rebex.Security.Cryptography
 {

@@ -1,6 +1,9 @@
 using System;
 using System.Security.Cryptography;
 using Rebex.Net.Tls13;
+using ExtensionType = global::ollck.ExtensionType;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
 
 namespace Rebex.Security.Cryptography
 {

@@ -1,4 +1,5 @@
 using System;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Security.Cryptography
 {

@@ -1,3 +1,4 @@
+using MessageType = global::Rebex.Core.MessageType;
 namespace Rebex.Security.Cryptography
 {
     internal class TlsCertificateVerifier : ICertificateVerifier

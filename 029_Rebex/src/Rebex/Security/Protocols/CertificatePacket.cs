@@ -4,6 +4,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
 using Rebex.Net;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 
 namespace Rebex.Security.Protocols
 {

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 
 using Rebex.Net;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using ProtocolVersion = global::Rebex.Net.Tls13.ProtocolVersion;
 
 namespace Rebex.Security.Protocols
 {
@@ -112,7 +114,7 @@ namespace Rebex.Security.Protocols
 			this.certificateTypes = new byte[] { (byte)CertificateType.Rsa, (byte)CertificateType.Dss };
 
 			// signature hash algorithms are only sent for TLS 1.2
-			if (version >= ProtocolVersion.Tls1_2)
+			if (version >= ProtocolVersion.Tls12)
 			{
 				this.hashAlgorithms = new ushort[] { 0x0101, 0x0201, 0x0401, 0x0501, 0x0601, 0x0202 };
 			}
@@ -138,7 +140,7 @@ namespace Rebex.Security.Protocols
 			position += certTypeLength;
 
 			// Signature hash algorithm
-			if(version >= ProtocolVersion.Tls1_2)
+			if(version >= ProtocolVersion.Tls12)
 			{
 				if (offset + length < position + 2)
 					throw new AlertException(AlertDescription.DecodeError, Resources.GetString("Invalid {0} message.", "CertificateRequest"));

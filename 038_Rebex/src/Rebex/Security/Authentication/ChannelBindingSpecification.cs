@@ -79,7 +79,7 @@ namespace Rebex.Security.Authentication
 
 		public override string ToString()
 		{
-			return StringTools.Format("Type: {0}, UniquePrefix: {1}", Type, Prefix);
+			return StringUtil.Format("Type: {0}, UniquePrefix: {1}", Type, Prefix);
 		}
 
 		public static ChannelBindingSpecification TlsUnique

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using Rebex.Tasks;
 using Rebex.Utils.Functional;
+using Unit = Rebex.Unit;
 namespace System.Threading.Tasks;
 
 /// <summary>

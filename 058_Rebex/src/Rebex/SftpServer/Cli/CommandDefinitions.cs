@@ -28,5 +28,7 @@ namespace Rebex.SftpServer.Cli
 		ConfigurationError = 3,
 		ServiceError = 4,
 		Unknown = 5,
+		NoVerb = 6,
+		InvalidLicense = 7,
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Spectre.Console;
+using zalbenor;
 
 namespace Rebex.SftpServer.Cli;
 
@@ -45,7 +46,7 @@ public static class VerbParser
             case Parsed parsed:
                 foreach (var warning in parsed.Warnings)
                 {
-                    ConsoleOutput.Instance.Warning(warning.ToString());
+                    Output.Screen.Warning(warning.ToString());
                 }
 
                 options = (VerbOptionsBase)parsed.Value;
@@ -54,14 +55,14 @@ public static class VerbParser
             case NotParsed notParsed:
                 foreach (var error in notParsed.Errors.Items)
                 {
-                    ConsoleOutput.Instance.Error(error.ToString());
+                    Output.Screen.Error(error.ToString());
                 }
 
                 // Verb names are escaped so markup characters in them are not read as Spectre
                 // styling.
-                ConsoleOutput.Instance.Markup(
+                Output.Screen.Markup(
                     "Usage: [bold]" + CommandHelp.GetUsage(notParsed.Errors.Verb, ToolName).EscapeMarkup() + "[/]");
-                ConsoleOutput.Instance.Markup(
+                Output.Screen.Markup(
                     "For more information run [bold]" + CommandHelp.GetHelpCommand(notParsed.Errors.Verb, ToolName).EscapeMarkup() + "[/]");
                 return false;
 

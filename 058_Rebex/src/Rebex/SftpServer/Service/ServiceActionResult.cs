@@ -1,68 +1,36 @@
-using System.Diagnostics;
+using System;
 
-namespace Rebex.SftpServer.Service
+namespace Rebex.SftpServer.Service;
+
+/// <summary>
+/// The outcome of starting, stopping or restarting a service: the status it was left in and, on
+/// failure, why.
+/// </summary>
+public sealed class ServiceActionResult
 {
-	/// <summary>
-	/// Base for the ways a service account can be described: the built-in system account, a user
-	/// name that failed to parse, or an account taken from a service definition.
-	/// </summary>
-	public abstract class ServiceAccount
-	{
-		public const string NtAuthoritySystem = "SYSTEM";
+    private ServiceActionResult(bool success, ServiceStatus status, string? error, Exception? exception)
+    {
+        Success = success;
+        Status = status;
+        Error = error;
+        Exception = exception;
+    }
 
-		protected ServiceAccount()
-		{
-		}
-	}
+    public bool Success { get; }
 
-	public sealed class LocalSystem : ServiceAccount
-	{
-		public LocalSystem()
-		{
-		}
-	}
+    public ServiceStatus Status { get; }
 
-	/// <summary>
-	/// Carries only the parse error for a user name; no account name is kept.
-	/// </summary>
-	public sealed class UserName : ServiceAccount
-	{
-		[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-		private readonly UserNameError m_parseError;
+    /// <summary>
+    /// Null on success; on failure the given message, or the exception's message.
+    /// </summary>
+    public string? Error { get; }
 
-		public UserName(UserNameError error)
-		{
-			m_parseError = error;
-		}
+    public Exception? Exception { get; }
 
-		public UserNameError ParseError
-		{
-			get
-			{
-				return m_parseError;
-			}
-		}
-	}
+    public static ServiceActionResult Ok(ServiceStatus status) => new(true, status, null, null);
 
-	public sealed class ServiceDefinitionAccount : ServiceAccount
-	{
-		[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-		private readonly DasMulli.Win32.ServiceUtils.ServiceDefinition m_serviceDefinition;
+    public static ServiceActionResult Failed(ServiceStatus status, string error) => new(false, status, error, null);
 
-		/// <summary>
-		/// Requires a definition, so SD is never null.
-		/// </summary>
-		public ServiceDefinitionAccount(DasMulli.Win32.ServiceUtils.ServiceDefinition sd)
-		{
-			m_serviceDefinition = sd ?? throw new System.ArgumentNullException(nameof(sd));
-		}
-
-		public DasMulli.Win32.ServiceUtils.ServiceDefinition SD
-		{
-			get
-			{
-				return m_serviceDefinition;
-			}
-		}
-	}
+    public static ServiceActionResult Failed(ServiceStatus status, Exception exception) =>
+        new(false, status, exception?.Message, exception);
 }

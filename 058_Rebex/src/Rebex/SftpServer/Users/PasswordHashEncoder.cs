@@ -32,7 +32,7 @@ public static class PasswordHashEncoder
 
 		// Three parts is the form without an order, read as prefix salt; a non-numeric order
 		// throws FormatException.
-		return new PasswordHash(Convert.FromBase64String(parts[2]), tryParseHashingAlgorithm(parts[0]), Convert.FromBase64String(parts[1]), parts.Length == 4 ? (SaltOrder)int.Parse(parts[3]) : SaltOrder.Prefix);
+		return new PasswordHash(Convert.FromBase64String(parts[2]), tryParseHashingAlgorithm(parts[0]), Convert.FromBase64String(parts[1]), parts.Length == 4 ? (SaltOrder)int.Parse(parts[3]) : SaltOrder.SaltThenPassword);
 	}
 
 	/// <summary>
@@ -45,7 +45,7 @@ public static class PasswordHashEncoder
 		if (passwordHash is null)
 			throw new ArgumentNullException(nameof(passwordHash));
 
-		// SaltOrder is written as its number ("D"), for example "Sha256$c2FsdA==$aGFzaA==$0",
+		// SaltOrder is written as its number ("D"), for example "SHA256$c2FsdA==$aGFzaA==$0",
 		// which Decode parses with int.Parse.
 		return $"{passwordHash.HashingAlgorithm}${Convert.ToBase64String(passwordHash.SaltBytes)}${Convert.ToBase64String(passwordHash.HashBytes)}${passwordHash.SaltOrder:D}";
 	}
@@ -73,11 +73,11 @@ public static class PasswordHashEncoder
 	{
 		switch (algId)
 		{
-			case HashingAlgorithmId.Md5:
-			case HashingAlgorithmId.Sha1:
-			case HashingAlgorithmId.Sha256:
-			case HashingAlgorithmId.Sha384:
-			case HashingAlgorithmId.Sha512:
+			case HashingAlgorithmId.MD5:
+			case HashingAlgorithmId.SHA1:
+			case HashingAlgorithmId.SHA256:
+			case HashingAlgorithmId.SHA384:
+			case HashingAlgorithmId.SHA512:
 				return true;
 
 			default:

@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using SocksCommand = global::cwyxj.SocksCommand;
 
 #nullable enable
 

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using DisconnectReason = global::Rebex.Net.Protocols.Ssh.Packets.DisconnectReason;
 
 namespace Rebex.Net.ssh.kex
 {

@@ -1,5 +1,7 @@
 using System;
 using Rebex.Security.Certificates;
+using ValidationOptions = global::Rebex.Internal.ValidationOptions;
+using Options = global::Codes.Options;
 
 namespace Rebex.Net.Ssl.Internal
 {

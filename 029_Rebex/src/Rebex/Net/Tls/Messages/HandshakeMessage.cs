@@ -1,6 +1,8 @@
 using System;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using SignatureScheme = global::xaaom.SignatureScheme;
 
 namespace Rebex.Net.Tls.Messages;
 

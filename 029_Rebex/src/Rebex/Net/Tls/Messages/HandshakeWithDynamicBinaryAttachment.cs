@@ -1,3 +1,4 @@
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 namespace Rebex.Net.Tls.Messages;
 
 /// <summary>Abstract class inherited by all handshake messages with dynamic binary attachment.</summary>

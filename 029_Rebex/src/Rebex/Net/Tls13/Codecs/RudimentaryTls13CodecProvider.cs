@@ -5,6 +5,8 @@ using System.Linq;
 using Rebex.Security.Cryptography;
 using CertificateException = Rebex.Security.Certificates.CertificateException;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
 
 namespace Rebex.Net.Tls13.Codecs
 {

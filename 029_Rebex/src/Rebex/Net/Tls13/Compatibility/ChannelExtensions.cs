@@ -3,6 +3,7 @@ using Rebex.AsyncHelpers;
 using Rebex.Net.Channels;
 using Rebex.Net.Tls13.Compatibility.Handshake;
 using Rebex.Utils;
+using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.Compatibility;
 

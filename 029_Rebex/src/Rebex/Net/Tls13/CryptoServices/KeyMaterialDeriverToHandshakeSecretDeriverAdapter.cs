@@ -5,6 +5,7 @@ using Rebex.Net.Tls13.PseudoRandomComputation;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Security.Cryptography;
 using Rebex.Utils;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.CryptoServices
 {

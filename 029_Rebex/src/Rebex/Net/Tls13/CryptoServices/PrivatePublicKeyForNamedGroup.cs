@@ -4,6 +4,7 @@ using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
 using AsymmetricKeyAlgorithm = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.CryptoServices
 {

@@ -17,6 +17,7 @@ using Rebex.Utils.Functional;
 using System.Linq;
 using Rebex.Net.DataFlow;
 using Rebex.Utils.Pool;
+using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.DataFlow
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using SessionState = global::Rebex.Net.Protocols.Ssh.SessionState;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol
 {

@@ -9,6 +9,7 @@ using Rebex.Net.Tls13.RecordProtocol;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol
 {

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Rebex.Net.Tls13.CryptoServices;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.Utils;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol
 {

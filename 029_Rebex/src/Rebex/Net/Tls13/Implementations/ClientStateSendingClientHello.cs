@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using ExtensionType = global::ollck.ExtensionType;
+using NamedGroup = global::xaaom.NamedGroup;
+using ConnectionEnd = global::ccwsx.ConnectionEnd;
 
 namespace Rebex.Net.Tls13.Implementations
 {
@@ -117,7 +120,7 @@ namespace Rebex.Net.Tls13.Implementations
 			}
 			extensions.Add(new SupportedVersionsExtension(GetSupportedVersions(configuration), MessageType.ClientHello));
 			extensions.Add(new SupportedGroupsExtension(configuration.namedGroups, MessageType.ClientHello));
-			extensions.Add(new SignatureAlgorithmsExtension(ExtensionType.signature_algorithms, configuration.signatureSchemes, MessageType.ClientHello));
+			extensions.Add(new SignatureAlgorithmsExtension(ExtensionType.SignatureAlgorithms, configuration.signatureSchemes, MessageType.ClientHello));
 			extensions.Add(new KeyShareExtension(keyShares, MessageType.ClientHello));
 			if (!configuration.suppressServerName)
 			{

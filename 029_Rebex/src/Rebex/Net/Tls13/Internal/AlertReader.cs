@@ -1,4 +1,7 @@
 using System;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using AlertSource = global::Rebex.Net.Tls13.AlertProtocol.AlertSource;
 
 namespace Rebex.Net.Tls13.Internal
 {

@@ -1,4 +1,6 @@
 using System;
+using NamedGroup = global::xaaom.NamedGroup;
+using EndpointRole = global::velmetor.EndpointRole;
 
 namespace Rebex.Net.Tls13.Internal
 {
@@ -84,7 +86,7 @@ namespace Rebex.Net.Tls13.Internal
                 return bytes.Compact();
             }
 
-            if( namedGroup == NamedGroup.SecP256r1MlKem768 || namedGroup == NamedGroup.SecP384r1MlKem1024 )
+            if( namedGroup == NamedGroup.Secp256r1MlKem768 || namedGroup == NamedGroup.Secp384r1MlKem1024 )
             {
                 var bytes = ( (HybridKeyShare)theirPublicKeyInfoInfo ).ClassicalKeyPair.DeriveSharedSecret( theirPublicKeyInfoInfo, namedGroup );
                 bytes = bytes.Concat( m_mlKemKeyPair.DeriveSharedSecret( theirPublicKeyInfoInfo, namedGroup ) );
@@ -100,9 +102,9 @@ namespace Rebex.Net.Tls13.Internal
             {
                 case NamedGroup.X25519MlKem768:
                     return CreateX25519MlKem768( newPublicKey, namedGroup, role );
-                case NamedGroup.SecP256r1MlKem768:
+                case NamedGroup.Secp256r1MlKem768:
                     return CreateSecP256r1MlKem768( newPublicKey, namedGroup, role );
-                case NamedGroup.SecP384r1MlKem1024:
+                case NamedGroup.Secp384r1MlKem1024:
                     return CreateSecP384r1MlKem1024( newPublicKey, namedGroup, role );
                 default:
                     throw new ArgumentOutOfRangeException( nameof( namedGroup ), namedGroup, null );

@@ -1,4 +1,6 @@
 using System;
+using NamedGroup = global::xaaom.NamedGroup;
+using EndpointRole = global::velmetor.EndpointRole;
 
 namespace Rebex.Net.Tls13.Internal
 {

@@ -1,6 +1,9 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using Rebex.Security.Cryptography;
+using NamedGroup = global::xaaom.NamedGroup;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
 
 namespace Rebex.Net.Tls13.Internal
 {

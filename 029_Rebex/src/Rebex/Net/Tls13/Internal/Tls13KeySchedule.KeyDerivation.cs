@@ -1,5 +1,9 @@
 using System;
 using Rebex.Security.Cryptography;
+using NamedGroup = global::xaaom.NamedGroup;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using EndpointRole = global::velmetor.EndpointRole;
 
 namespace Rebex.Net.Tls13.Internal
 {
@@ -46,8 +50,8 @@ namespace Rebex.Net.Tls13.Internal
 			switch( m_keyExchange.Group )
 			{
 				case NamedGroup.X25519MlKem768:
-				case NamedGroup.SecP256r1MlKem768:
-				case NamedGroup.SecP384r1MlKem1024:
+				case NamedGroup.Secp256r1MlKem768:
+				case NamedGroup.Secp384r1MlKem1024:
 				{
 					hybridKeyShare = (HybridKeyShare)m_keyExchange.KeyShare;
 					b = hybridKeyShare.KeyAgreementKey.GetValue().DeriveRawSecret( hybridKeyShare.ClassicalKeyPair.PublicKey.ToArray() );
@@ -77,10 +81,10 @@ namespace Rebex.Net.Tls13.Internal
 						case NamedGroup.X25519MlKem768:
 							combinedSecret = BytesPool.Wrap<byte>( a2 ).Concat( b );
 							break;
-						case NamedGroup.SecP256r1MlKem768:
+						case NamedGroup.Secp256r1MlKem768:
 							combinedSecret = BytesPool.Wrap<byte>( b ).Concat( BytesPool.Wrap<byte>( a2 ) );
 							break;
-						case NamedGroup.SecP384r1MlKem1024:
+						case NamedGroup.Secp384r1MlKem1024:
 							combinedSecret = BytesPool.Wrap<byte>( b ).Concat( BytesPool.Wrap<byte>( a2 ) );
 							break;
 						default:

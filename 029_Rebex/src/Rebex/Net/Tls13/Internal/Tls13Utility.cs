@@ -1,6 +1,15 @@
 using System;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Security.Certificates;
+using ExtensionType = global::ollck.ExtensionType;
+using NamedGroup = global::xaaom.NamedGroup;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using KeyAlgorithm = global::lorrelor.KeyAlgorithm;
+using CertificateType = global::xaaom.CertificateType;
+using CompressionMethod = global::pndmn.CompressionMethod;
+using MessageOrigin = global::ollck.MessageOrigin;
+using NamedCurve = global::giecv.NamedCurve;
 
 namespace Rebex.Net.Tls13.Internal;
 
@@ -129,7 +138,7 @@ internal static class Tls13Utility
 		case SignatureScheme.RsaPssPssSha256:
 		case SignatureScheme.RsaPssPssSha384:
 		case SignatureScheme.RsaPssPssSha512:
-			return KeyAlgorithm.RSA;
+			return KeyAlgorithm.Rsa;
 		case SignatureScheme.EcdsaSha1:
 		case SignatureScheme.EcdsaSecp256r1Sha256:
 		case SignatureScheme.EcdsaSecp384r1Sha384:
@@ -137,7 +146,7 @@ internal static class Tls13Utility
 		case SignatureScheme.EcdsaBrainpoolP256r1Tls13Sha256:
 		case SignatureScheme.EcdsaBrainpoolP384r1Tls13Sha384:
 		case SignatureScheme.EcdsaBrainpoolP512r1Tls13Sha512:
-			return KeyAlgorithm.ECDsa;
+			return KeyAlgorithm.EcDsa;
 		case SignatureScheme.Ed25519:
 			return KeyAlgorithm.EdDsa;
 		default:
@@ -268,7 +277,7 @@ internal static class Tls13Utility
 		switch (alertDescription)
 		{
 		case AlertDescription.CloseNotify:
-		case AlertDescription.UnexpectedMessage:
+		case AlertDescription.Unexpected_Message:
 		case AlertDescription.BadRecordMac:
 		case AlertDescription.RecordOverflow:
 		case AlertDescription.HandshakeFailure:

@@ -1,5 +1,8 @@
 using System;
 using Rebex.Net.Tls13;
+using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
+using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using AlertSource = global::Rebex.Net.Tls13.AlertProtocol.AlertSource;
 
 namespace Rebex.Net.Tls13.Internal
 {
@@ -137,7 +140,7 @@ namespace Rebex.Net.Tls13.Internal
             {
                 case AlertDescription.CloseNotify:
                     return "CloseNotify";
-                case AlertDescription.UnexpectedMessage:
+                case AlertDescription.Unexpected_Message:
                     return "UnexpectedMessage";
                 case AlertDescription.BadRecordMac:
                     return "BadRecordMac";

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Rebex.Net.Tls13.State;
 using Rebex.Security.Cryptography;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.KeyExchange;
 
@@ -114,8 +115,8 @@ internal class KeyExchangeHandler : IKeyExchangeProvider, IDisposable
 			NamedGroup.Ffdhe8192,
 			NamedGroup.X25519,
 			NamedGroup.X25519MlKem768,
-			NamedGroup.SecP256r1MlKem768,
-			NamedGroup.SecP384r1MlKem1024
+			NamedGroup.Secp256r1MlKem768,
+			NamedGroup.Secp384r1MlKem1024
 		};
 	}
 }

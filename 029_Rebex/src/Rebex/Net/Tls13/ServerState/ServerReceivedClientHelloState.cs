@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Security.Cryptography;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.ServerState
 {

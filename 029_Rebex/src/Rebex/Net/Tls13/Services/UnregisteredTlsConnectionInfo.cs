@@ -1,4 +1,5 @@
 using System;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.Services
 {

@@ -6,6 +6,7 @@ using Rebex.Security.Certificates;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
 using Rebex.Net.Tls13.Messages;
 using Rebex.Security.Cryptography;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13.States
 {

@@ -3,6 +3,9 @@ using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ExtensionType = global::ollck.ExtensionType;
+using TlsProtocolVersion = global::Rebex.Networking.Internal.TlsProtocolVersion;
+using TlsSide = global::Rebex.Networking.Internal.TlsSide;
 
 namespace Rebex.Net.Tls13.Streams
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13.Utils {
 	/// <summary>

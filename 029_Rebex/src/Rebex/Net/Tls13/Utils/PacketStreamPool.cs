@@ -73,7 +73,7 @@ namespace Rebex.Net.Tls13.Utils
             Release((PacketStream)bigEndianDataReader);
         }
 
-        IBigEndianDataReader IBigEndianReaderPool.Rent(ArrayView<byte> buffer)
+        IBigEndianDataReader IBigEndianReaderPool.Rent(in ArrayView<byte> buffer)
         {
             return Rent(buffer);
         }

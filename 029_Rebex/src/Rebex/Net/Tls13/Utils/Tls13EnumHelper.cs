@@ -1,3 +1,4 @@
+using ExtensionType = global::ollck.ExtensionType;
 namespace Rebex.Net.Tls13.Utils
 {
     using Rebex.Net.DataFlow;

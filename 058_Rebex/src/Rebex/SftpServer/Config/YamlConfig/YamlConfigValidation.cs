@@ -27,8 +27,8 @@ namespace Rebex.SftpServer.Config.YamlConfig
 				{
 					var section = x.SshTunneling;
 					return section.Enabled && section.Bindings != null && section.Bindings.Length > 0 
-						? Severity.Error 
-						: Severity.Warning;
+						? FluentValidation.Severity.Error 
+						: FluentValidation.Severity.Warning;
 				});
 
 			RuleFor(x => x.Users).SetValidator(new UsersSectionYamlValidator()).Unless(x => x.Users == null);

@@ -1,3 +1,4 @@
+using System.Linq;
 using System;
 using FluentValidation;
 using Rebex.SftpServer.Config.YamlConfig;

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using ExtensionType = global::ollck.ExtensionType;
+using SignatureScheme = global::xaaom.SignatureScheme;
+using ConnectionEnd = global::ccwsx.ConnectionEnd;
 
 namespace Rebex.Net.Implementation.Tls.Messages
 {

@@ -2,6 +2,7 @@ using Rebex.Net.Security.Tls.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ProtocolVersion = global::Rebex.Net.Tls13.ProtocolVersion;
 
 namespace Rebex.Net.Security.Tls.Handshake {
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Security.Tls.Handshake {
 

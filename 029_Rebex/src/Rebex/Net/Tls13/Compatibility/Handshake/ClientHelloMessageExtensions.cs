@@ -5,6 +5,8 @@ using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
+using ExtensionType = global::ollck.ExtensionType;
+using NamedGroup = global::xaaom.NamedGroup;
 namespace Rebex.Net.Tls13.Compatibility.Handshake
 {
 	internal static class ClientHelloMessageExtensions

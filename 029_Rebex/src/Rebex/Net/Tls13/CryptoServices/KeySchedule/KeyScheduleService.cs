@@ -7,6 +7,7 @@ using Rebex.Net.Tls13.Utils;
 using Rebex.Security.Cryptography;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 {

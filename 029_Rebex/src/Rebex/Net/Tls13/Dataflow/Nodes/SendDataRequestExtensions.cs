@@ -1,5 +1,6 @@
 using System;
 using Rebex.Net.Tls13.RecordProtocol;
+using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.DataFlow.Nodes
 {

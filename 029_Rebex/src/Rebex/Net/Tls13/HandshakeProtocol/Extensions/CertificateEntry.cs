@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
+using ExtensionType = global::ollck.ExtensionType;
+using CertificateType = global::xaaom.CertificateType;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {

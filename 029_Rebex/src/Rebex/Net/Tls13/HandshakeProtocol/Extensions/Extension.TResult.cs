@@ -3,6 +3,7 @@ using Rebex.IO;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {

@@ -3,6 +3,7 @@ using Rebex.IO;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {

@@ -2,6 +2,7 @@ using System;
 using Rebex.IO;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {

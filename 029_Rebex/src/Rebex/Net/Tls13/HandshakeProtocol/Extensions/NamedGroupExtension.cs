@@ -3,6 +3,7 @@ using Rebex.IO;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
 using static Rebex.Net.Tls13.HandshakeProtocol.Messages.HandshakeMessageType;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions {
 	/// <summary>

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions {
 	/// <summary>

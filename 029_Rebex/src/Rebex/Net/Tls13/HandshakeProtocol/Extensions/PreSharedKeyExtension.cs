@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using ExtensionType = global::ollck.ExtensionType;
+using TlsHelloExtension = global::Rebex.Net.Internal.TlsHelloExtension;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {
@@ -127,7 +129,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
         private int enl;
 
         public PskKeyExchangeModesExtension(ImmutableEnumArray<PskKeyExchangeMode> keyExchangeModes, TlsSessionOrigin sessionOrigin)
-            : base(ExtensionType.psk_key_exchange_modes, sessionOrigin)
+            : base(ExtensionType.PskKeyExchangeModes, sessionOrigin)
         {
             if (keyExchangeModes.IsEmpty) // conformance: see comment above
                 throw new ArgumentException(nameof(keyExchangeModes));
@@ -136,7 +138,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
         }
 
         public PskKeyExchangeModesExtension(ArraySlice<byte> buffer, TlsSessionOrigin sessionOrigin)
-            : base(ExtensionType.psk_key_exchange_modes, buffer, sessionOrigin)
+            : base(ExtensionType.PskKeyExchangeModes, buffer, sessionOrigin)
         {
             ParseMyData();
         }

@@ -5,6 +5,8 @@ using System.Linq;
 using System.Net.Security;
 using System.Text;
 using Rebex.Net;
+using ExtensionType = global::ollck.ExtensionType;
+using TlsHelloExtension = global::Rebex.Net.Internal.TlsHelloExtension;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {
@@ -120,7 +122,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
         private const string ExceptionMessageInvalidMyDataLength = "SniExtension - invalid name length.";
 
         public ServerNameExtension(ImmutableEnumArray<ServerName> serverNameList, TlsSessionOrigin sessionOrigin)
-            : base(ExtensionType.server_name, sessionOrigin)
+            : base(ExtensionType.ServerName, sessionOrigin)
         {
             using (var bullEnumerator = serverNameList.GetEnumerator())
             {
@@ -133,7 +135,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
         }
 
         public ServerNameExtension(ArraySlice<byte> buffer, TlsSessionOrigin sessionOrigin)
-            : base(ExtensionType.server_name, buffer, sessionOrigin)
+            : base(ExtensionType.ServerName, buffer, sessionOrigin)
         {
             ParseMyData();
         }

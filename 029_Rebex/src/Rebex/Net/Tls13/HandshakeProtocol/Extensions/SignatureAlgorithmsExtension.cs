@@ -1,4 +1,6 @@
 using System;
+using ExtensionType = global::ollck.ExtensionType;
+using TlsHelloExtension = global::Rebex.Net.Internal.TlsHelloExtension;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {
@@ -20,7 +22,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
         public SignatureAlgorithmsExtension(ExtensionType extensionType, ArraySlice<SignatureScheme> signatureSchemes, TlsSessionOrigin sessionOrigin)
             : base(extensionType, sessionOrigin)
         {
-            if (extensionType != ExtensionType.signature_algorithms && extensionType != ExtensionType.signature_algorithms_cert)
+            if (extensionType != ExtensionType.SignatureAlgorithms && extensionType != ExtensionType.SignatureAlgorithmsCert)
                 throw new ArgumentException(StringResources.Get(4249));
 
             // An empty list is rejected because the wire format needs at least one scheme.

@@ -4,6 +4,8 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Rebex.Net.Tls13.AlertProtocol;
+using ExtensionType = global::ollck.ExtensionType;
+using TlsHelloExtension = global::Rebex.Net.Internal.TlsHelloExtension;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {
@@ -28,7 +30,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
         private Optional<OcspResponse> ocspResponse;
 
         public StatusRequestExtension(TlsSessionOrigin sessionOrigin)
-            : base(ExtensionType.status_request, sessionOrigin, ExactMyMessageDataLength)
+            : base(ExtensionType.StatusRequest, sessionOrigin, ExactMyMessageDataLength)
         {
             // The request form holds no response, so HoldsStatusRequest is false for it.
             Response = Optional<OcspResponse>.None;
@@ -36,7 +38,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 
         // Creates a new status request extension with given status request.
         public StatusRequestExtension(TlsSessionOrigin sessionOrigin, OcspResponse ocspResponse)
-            : base(ExtensionType.status_request, sessionOrigin, EmptyMyMessageDataLength)
+            : base(ExtensionType.StatusRequest, sessionOrigin, EmptyMyMessageDataLength)
         {
             // The response form is created with an empty declared data length.
             Response = (Optional<OcspResponse>)ocspResponse;

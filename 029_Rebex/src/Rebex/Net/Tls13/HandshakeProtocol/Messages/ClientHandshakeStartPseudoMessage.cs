@@ -5,6 +5,7 @@ using Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Messages
 {

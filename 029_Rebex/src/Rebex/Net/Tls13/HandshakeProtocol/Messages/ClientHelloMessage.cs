@@ -9,6 +9,7 @@ using Rebex.Net.Tls13.Utils;
 using Rebex.Security.Cryptography;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Messages
 {

@@ -5,6 +5,7 @@ using Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils.Functional;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Messages
 {

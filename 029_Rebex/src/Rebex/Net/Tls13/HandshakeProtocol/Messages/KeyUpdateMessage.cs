@@ -1,6 +1,7 @@
 using System;
 using Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates;
 using Rebex.Net.Tls13.Utils;
+using KeyUpdateRequest = global::ojdnq.KeyUpdateRequest;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Messages
 {

@@ -4,6 +4,7 @@ using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
+using CertificateType = global::xaaom.CertificateType;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Processors
 {

@@ -2,6 +2,7 @@ using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using System;
 using System.Collections.Generic;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Processors
 {
@@ -63,7 +64,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Processors
                     ExtensionType.SignatureAlgorithms,
                     ExtensionType.SignedCertificateTimestamp,
                     ExtensionType.CertificateAuthorities,
-                    ExtensionType.OIDFilters,
+                    ExtensionType.OidFilters,
                     ExtensionType.SignatureAlgorithmsCert
                 }},
                 {HandshakeMessageType.Certificate, new List<ExtensionType>() {

@@ -1,6 +1,7 @@
 using Rebex.IO;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Net.Tls13.Utils;
+using KeyUpdateRequest = global::ojdnq.KeyUpdateRequest;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Processors
 {

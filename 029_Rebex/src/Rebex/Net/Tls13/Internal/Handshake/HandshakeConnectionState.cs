@@ -4,6 +4,8 @@ using System.Linq;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using ExtensionType = global::ollck.ExtensionType;
+using NegotiationResult = global::Rebex.Networking.Internal.NegotiationResult;
 
 namespace Rebex.Net.Tls13.Internal.Handshake
 {

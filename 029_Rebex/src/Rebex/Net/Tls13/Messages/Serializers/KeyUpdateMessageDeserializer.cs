@@ -1,5 +1,6 @@
 using Rebex.Net.Tls13.Messages.Pdu;
 using Rebex.Net.Tls13.Messages.Types;
+using KeyUpdateRequest = global::ojdnq.KeyUpdateRequest;
 
 namespace Rebex.Net.Tls13.Messages.Serializers
 {

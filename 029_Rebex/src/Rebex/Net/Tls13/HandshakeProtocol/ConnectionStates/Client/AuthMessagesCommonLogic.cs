@@ -11,6 +11,8 @@ using Rebex.Utils;
 using Rebex.Utils.Functional;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using ExtensionType = global::ollck.ExtensionType;
+using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.Client
 {

@@ -12,6 +12,7 @@ using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
+using ExtensionType = global::ollck.ExtensionType;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.Client
 {

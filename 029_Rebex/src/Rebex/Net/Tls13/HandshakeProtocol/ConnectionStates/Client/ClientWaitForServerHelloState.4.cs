@@ -13,6 +13,8 @@ using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
 using Rebex.Security.Cryptography;
+using ExtensionType = global::ollck.ExtensionType;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.Client
 {

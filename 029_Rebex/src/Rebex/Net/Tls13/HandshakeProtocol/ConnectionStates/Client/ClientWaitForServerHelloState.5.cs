@@ -12,6 +12,8 @@ using Rebex.Net.Tls13.Utils;
 using Rebex.Security.Cryptography;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
+using ExtensionType = global::ollck.ExtensionType;
+using NamedGroup = global::xaaom.NamedGroup;
 
 // ReSharper disable ConvertClosureToMethodGroup
 

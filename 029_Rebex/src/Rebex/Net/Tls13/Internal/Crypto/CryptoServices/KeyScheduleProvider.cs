@@ -3,6 +3,8 @@ using System.Diagnostics;
 using Rebex.Net.Tls13;
 using Rebex.Security.Cryptography;
 using KeyScheduleType = Rebex.Net.Tls13.CryptoServices.KeySchedule.KeyScheduleType;
+using NamedGroup = global::xaaom.NamedGroup;
+using EndpointRole = global::velmetor.EndpointRole;
 
 namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 {
