@@ -29,7 +29,7 @@ namespace juqbu
 	/// </summary>
 	public class SshFingerprintEventArgs : EventArgs
 	{
-		private readonly juqbu.SshFingerprint fingerprint;
+		private readonly Rebex.Net.SshFingerprint fingerprint;
 
 		private readonly juqbu.brnpl serverKey;
 
@@ -37,7 +37,7 @@ namespace juqbu
 
 		private bool accept;
 
-		public juqbu.SshFingerprint Fingerprint
+		public Rebex.Net.SshFingerprint Fingerprint
 		{
 			get
 			{
@@ -76,7 +76,7 @@ namespace juqbu
 		/// <summary>
 		/// This constructor leaves ServerKey and Context null.
 		/// </summary>
-		public SshFingerprintEventArgs(juqbu.SshFingerprint fingerprint)
+		public SshFingerprintEventArgs(Rebex.Net.SshFingerprint fingerprint)
 		{
 			this.fingerprint = fingerprint;
 		}

@@ -7,7 +7,7 @@ using Rebex.Security.Cryptography;
 using Rebex.Net;
 using juqbu;
 
-namespace juqbu
+namespace Rebex.Net
 {
 	/// <summary>
 	/// Keeps the raw key bytes and hashes them each time a string or array is requested.
@@ -30,16 +30,16 @@ namespace juqbu
 			this.data = data;
 		}
 
-		public static juqbu.SshFingerprint FromBytes(byte[] key)
+		public static SshFingerprint FromBytes(byte[] key)
 		{
 			if (key == null)
 			{
 				throw new ArgumentNullException("key");
 			}
-			return new juqbu.SshFingerprint(key);
+			return new SshFingerprint(key);
 		}
 
-		public static juqbu.SshFingerprint FromBase64(String encodedKey)
+		public static SshFingerprint FromBase64(String encodedKey)
 		{
 			if (encodedKey == null)
 			{
@@ -55,7 +55,7 @@ namespace juqbu
 				// The decoding failure is rethrown as an argument error that names the parameter.
 				throw new ArgumentException("Invalid Base-64 encoding.", "encodedKey");
 			}
-			return new juqbu.SshFingerprint(decoded);
+			return new SshFingerprint(decoded);
 		}
 
 		[Obsolete("ToArray() method has been deprecated. Use ToArray(SignatureHashAlgorithm) instead.", false)]
@@ -106,7 +106,7 @@ namespace juqbu
 					break;
 			}
 			hashId |= RawHashFlag;
-			byte[] hash = new opwhi(hashId).zlzgr(this.data);
+			byte[] hash = new HashingAlgorithm(hashId & ~RawHashFlag, true).ComputeHash(this.data);
 			return hash;
 		}
 

@@ -4,6 +4,7 @@ using System;
 
 using Rebex.Security.Cryptography;
 using Rebex.Net.Tls13;
+using Rebex.Net.Internal;
 
 /// <summary>
 /// A cipher suite is mapped to a hash algorithm through GetHashAlgorithmId; check IsSupported

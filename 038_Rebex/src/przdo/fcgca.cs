@@ -244,7 +244,12 @@ namespace przdo
 					throw new CryptographicException("Invalid ASN.1 length.");
 				}
 			}
-			mklxp raw = value as mklxp;
+			xhzls target = value;
+			while (target is hvhvh)
+			{
+				target = ((hvhvh)target).rakms;
+			}
+			mklxp raw = target as mklxp;
 			if (raw != null)
 			{
 				raw.SetEncoded(data, start, position - start);

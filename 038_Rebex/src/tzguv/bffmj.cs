@@ -94,7 +94,7 @@ namespace tzguv
 						// are skipped, so the result may be empty but is never null.
 						if (current.sbped.xtwrs == "1.2.840.113549.1.9.1")
 						{
-							nhjnz nhjnz = nhjnz.stcku(current.qyaai);
+							nhjnz nhjnz = tzguv.nhjnz.stcku(current.qyaai);
 							if (nhjnz.prsat != null)
 							{
 								list.Add(nhjnz.prsat);

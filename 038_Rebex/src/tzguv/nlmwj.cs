@@ -61,6 +61,23 @@ namespace tzguv
 		}
 
 		/// <summary>
+		/// Writes a primitive value with a universal tag.
+		/// </summary>
+		internal void WritePrimitive(xkjxt tag, byte[] content)
+		{
+			WriteHeader(0x00, (int)tag, content.Length);
+			output.Write(content, 0, content.Length);
+		}
+
+		/// <summary>
+		/// Writes a value that is already encoded.
+		/// </summary>
+		internal void WriteEncoded(byte[] encoded)
+		{
+			output.Write(encoded, 0, encoded.Length);
+		}
+
+		/// <summary>
 		/// Writes a constructed value with a universal tag; null items are left out.
 		/// </summary>
 		public void obqao(xkjxt tag, IEnumerable items)

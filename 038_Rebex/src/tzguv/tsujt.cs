@@ -236,6 +236,16 @@ namespace tzguv
 					throw new CryptographicException("Invalid ASN.1 length.");
 				}
 			}
+			xlbgj target = value;
+			while (target is dltpa)
+			{
+				target = ((dltpa)target).pgzvf;
+			}
+			jqlpp raw = target as jqlpp;
+			if (raw != null)
+			{
+				raw.SetEncoded(data, start, position - start);
+			}
 			value.hkgcg();
 		}
 

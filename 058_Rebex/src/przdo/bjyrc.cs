@@ -1,3 +1,4 @@
+using ServiceController = System.ServiceProcess.ServiceController;
 using System;
 using System.ComponentModel;
 using System.ServiceProcess;

@@ -50,7 +50,7 @@ namespace Rebex.Commands
 
 			// The help hint is shown only when "help" passes CF.
 			var moreHelp = _context.CF("help") ? "\nFor a list of supported commands, type 'help'." : "";
-			_welcomeMessage = _server.O(UFM.P, string.Format(CultureInfo.InvariantCulture, "Welcome to {0}!{1}", _systemName, moreHelp));
+			_welcomeMessage = _server.O(UFM.V, string.Format(CultureInfo.InvariantCulture, "Welcome to {0}!{1}", _systemName, moreHelp));
 
 			var _ = context.YF.TryGetValue("SSH_CLIENT", out var sshClient);
 			if (sshClient != null && sshClient.StartsWith("WinSCP"))

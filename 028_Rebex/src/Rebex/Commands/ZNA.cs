@@ -393,7 +393,7 @@ namespace Rebex.Commands {
 
 		bool ReceiveFile(string path, long length) {
 
-			Rebex.IO.BPA fileStream = this.fileSystem.C(path, Rebex.IO.UB.Create, Rebex.IO.HPA.D);
+			Rebex.IO.BPA fileStream = this.fileSystem.C(path, Rebex.IO.StorageMode.Create, Rebex.IO.HPA.D);
 
 			try {
 
@@ -420,7 +420,7 @@ namespace Rebex.Commands {
 
 				// set the received timestamp
 				if (this.timestampReceived) {
-					((Rebex.IO.MPA)this.fileSystem).SD(path, new Rebex.IO.JPA(default(Rebex.IO.CPA?), default(Rebex.IO.TPA?), null, null, null, mtime, atime));
+					((Rebex.IO.MPA)this.fileSystem).SD(path, new Rebex.IO.JPA(default(Rebex.IO.CPA?), default(Rebex.IO.TPA?), null, null, atime, mtime, null));
 					this.timestampReceived = false;
 				}
 
@@ -588,8 +588,8 @@ namespace Rebex.Commands {
 				// preserve timestamp if the start option is set
 				if (this.preserveTimestamp) {
 
-					this.mtime = item.N;
-					atime = item.Z;
+					this.mtime = item.Z;
+					atime = item.Q;
 
 					// UTC conversion for WinSCP
 					if (isWinScp) {
@@ -608,7 +608,7 @@ namespace Rebex.Commands {
 				}
 
 				long clen;
-				Rebex.IO.BPA streamio = this.fileSystem.C(path, Rebex.IO.UB.Open, Rebex.IO.HPA.I);
+				Rebex.IO.BPA streamio = this.fileSystem.C(path, Rebex.IO.StorageMode.Open, Rebex.IO.HPA.I);
 				bool success = false;
 				try {
 					// send path info

@@ -24,12 +24,12 @@ namespace Rebex.IO
 	internal interface MPA
 	{
 		BPA O(string I, string D);
-		BPA C(string I, UB D, HPA A);
+		BPA C(string I, StorageMode D, HPA A);
 		void T(BPA I);
 		JPA J(BPA I);
 		int Q(BPA I, byte[] D, int A, int M);
 		void N(BPA I, byte[] D, int A, int M);
-		long Z(BPA I, RB D, long A);
+		long Z(BPA I, StorageSeekOrigin D, long A);
 		void DD(string I);
 		void FD(string I);
 		void AD(string I);

@@ -615,9 +615,9 @@ namespace Rebex.Net
         private readonly byte[] _authData;
         private long _sequence;
         [Rebex.Utils.ReadOnlyField]
-        private Rebex.Utils.ArrayView<byte> _nonceView;
+        private Rebex.ArrayView<byte> _nonceView;
         [Rebex.Utils.ReadOnlyField]
-        private Rebex.Utils.ArrayView<byte> _authDataView;
+        private Rebex.ArrayView<byte> _authDataView;
 
         public GcmConnectionStateEncrypt(ConnectionStateBase previousState, IAeadEncryptor transform, byte[] nonce, int? compressionLevel)
 			: base(previousState, null, compressionLevel)
@@ -643,9 +643,9 @@ namespace Rebex.Net
 			_sequence++;
 			// The plaintext 4-byte length is the associated data.
 			Array.Copy(destination, 0, _authData, 0, sizeof(int));
-            Rebex.Utils.ArrayView<byte> input = new Rebex.Utils.ArrayView<byte>(destination, 4, targetLength);
+            Rebex.ArrayView<byte> input = new Rebex.ArrayView<byte>(destination, 4, targetLength);
             // The 16-byte tag is written directly after the ciphertext.
-            Rebex.Utils.ArrayView<byte> tag = new Rebex.Utils.ArrayView<byte>(destination, input.Length + 4, 16);
+            Rebex.ArrayView<byte> tag = new Rebex.ArrayView<byte>(destination, input.Length + 4, 16);
             targetLength = _transform.Encrypt(input, input, _nonceView, tag, _authDataView);
 		    IncrementSequence();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Buffers;
 using System.Linq;
 
 namespace Rebex.Utils

@@ -35,7 +35,7 @@ namespace Rebex.CmdParse
 
 				// An explicit long name or short name is never overwritten by the derived name.
 				if (LongName == null && ShortName == default(char))
-					LongName = Property?.Name.CamelCaseDecompose();
+					LongName = Property?.Name.ToKebabCase();
 			}
 		}
 
@@ -52,7 +52,7 @@ namespace Rebex.CmdParse
 		/// <summary>
 		/// The long form is preferred; the short form is used only when no long name exists.
 		/// </summary>
-		internal string SentinelFlag {
+		internal string HelpRepresentation {
 			get {
 				if (LongName != null)
 					return "--" + LongName;

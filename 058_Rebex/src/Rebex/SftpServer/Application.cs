@@ -4,6 +4,7 @@ using Serilog;
 using Serilog.Events;
 
 namespace Rebex.SftpServer;
+using ILogger = Serilog.ILogger;
 
 public class Application
 {

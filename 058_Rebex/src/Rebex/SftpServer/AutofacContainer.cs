@@ -73,7 +73,7 @@ namespace Rebex.SftpServer
                     .OnlyNewServices(),
                 Component
                     .For<IValidator<ServerConfigurationYaml>>()
-                    .ImplementedBy(typeof(ServerConfigurationYamlValidator))
+                    .ImplementedBy(typeof(global::Rebex.SftpServer.Config.YamlConfig.ServerConfigurationYamlValidator))
                     .LifestyleTransient(),
                 Component
                     .For<LoadedConfiguration>()

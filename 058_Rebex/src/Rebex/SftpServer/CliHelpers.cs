@@ -5,6 +5,7 @@ using Spectre.Console;
 
 namespace Rebex.SftpServer
 {
+	using Path = System.IO.Path;
 	public static class CliHelpers
 	{
 		/// <summary>

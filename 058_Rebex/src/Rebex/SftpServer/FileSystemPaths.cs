@@ -9,6 +9,7 @@ using DasMulli.Win32.ServiceUtils;
 using Serilog;
 
 namespace Rebex.SftpServer;
+using Path = System.IO.Path;
 
 public static class FileSystemPaths
 {

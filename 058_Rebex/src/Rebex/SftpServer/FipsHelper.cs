@@ -9,6 +9,7 @@ using YamlDotNet.Serialization;
 using YamlDotNet.Serialization.NamingConventions;
 
 namespace Rebex.SftpServer;
+using Severity = FluentValidation.Severity;
 
 public static class FipsHelper
 {

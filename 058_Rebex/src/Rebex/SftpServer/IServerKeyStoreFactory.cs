@@ -2,6 +2,7 @@ using Serilog;
 
 namespace Rebex.SftpServer
 {
+    using ILogger = Serilog.ILogger;
     public interface IServerKeyStoreFactory
     {
         /// <summary>

@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using Serilog;
 
 namespace Rebex.SftpServer;
+using Path = System.IO.Path;
 
 /// <summary>
 /// Resolves a location string (path plus optional key=value arguments) into private keys loaded

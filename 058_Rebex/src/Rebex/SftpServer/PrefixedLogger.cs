@@ -4,6 +4,7 @@ using Serilog;
 using Serilog.Events;
 
 namespace Rebex.SftpServer;
+using ILogger = Serilog.ILogger;
 
 /// <summary>
 /// Logger that puts a fixed message template and its properties in front of every event

@@ -1,5 +1,6 @@
 namespace Rebex.SftpServer
 {
+    using Path = System.IO.Path;
     using System;
     using System.Diagnostics;
     using System.IO;

@@ -7,6 +7,7 @@ using Serilog.Parsing;
 
 namespace Rebex.SftpServer
 {
+	using ILogger = Serilog.ILogger;
 	/// <summary>
 	/// Prepends a fixed message template and its properties to every event before passing it to the
 	/// wrapped logger.

@@ -3,6 +3,7 @@ using System;
 using Serilog;
 
 namespace Rebex.SftpServer;
+using ILogger = Serilog.ILogger;
 
 using Rebex.SftpServer.Users;
 

@@ -8,6 +8,7 @@ using Rebex.SftpServer.Users;
 using Serilog.Events;
 
 namespace Rebex.SftpServer;
+using Path = System.IO.Path;
 
 /// <summary>
 /// Defaults that apply when the configuration file leaves a setting out.

@@ -10,6 +10,7 @@ using Serilog;
 
 // ReSharper disable once CheckNamespace
 namespace Rebex.SftpServer;
+using ILogger = Serilog.ILogger;
 
 public delegate IServiceController ServiceControllerFactory( string serviceName );
 

@@ -18,6 +18,7 @@ using Serilog.Formatting;
 using System.Runtime.Loader;
 
 namespace Rebex.SftpServer;
+using Path = System.IO.Path;
 
 /// <summary>
 /// Configures application-wide logging.

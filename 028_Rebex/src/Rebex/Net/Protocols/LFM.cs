@@ -309,19 +309,19 @@ namespace Rebex.Net.Protocols
 		/// Returns 0 for an invalid combination, where truncate or exclusive is given without
 		/// create. The caller rejects 0.
 		/// </summary>
-		private static UB ParseAccessMode(HFM accessMode)
+		private static StorageMode ParseAccessMode(HFM accessMode)
 		{
 			if ((accessMode & HFM.M) != 0)
 			{
 				if ((accessMode & HFM.R) != 0)
 				{
-					return UB.CreateNew;
+					return StorageMode.CreateNew;
 				}
 				if ((accessMode & HFM.V) != 0)
 				{
-					return UB.Create;
+					return StorageMode.Create;
 				}
-				return UB.OpenOrCreate;
+				return StorageMode.OpenOrCreate;
 			}
 
 			if ((accessMode & HFM.R) != 0)
@@ -332,7 +332,7 @@ namespace Rebex.Net.Protocols
 			{
 				return 0;
 			}
-			return UB.Open;
+			return StorageMode.Open;
 		}
 
 		private static HPA ParseFileAccess(HFM accessMode)
@@ -525,7 +525,7 @@ namespace Rebex.Net.Protocols
 
 			PFM attributes = new PFM(reader, m_actualProtocol);
 
-			UB mode = ParseAccessMode(accessMode);
+			StorageMode mode = ParseAccessMode(accessMode);
 			if (mode == 0)
 			{
 				ProtocolError(callId, OFM.V, "Invalid file open mode.");
@@ -587,7 +587,7 @@ namespace Rebex.Net.Protocols
 			// is set, the offset is ignored.
 			if (!handle.NoSeek && seek != handle.Position)
 			{
-				handle.Position = m_hostFilesystem.Z(handle.Stream, RB.Begin, seek);
+				handle.Position = m_hostFilesystem.Z(handle.Stream, StorageSeekOrigin.Begin, seek);
 			}
 			int length = reader.CD();
 
@@ -643,10 +643,10 @@ namespace Rebex.Net.Protocols
 			// In append mode the client's offset is ignored and every write goes to the current
 			// end of the file.
 			if (handle.Append)
-				handle.Position = m_hostFilesystem.Z(handle.Stream, RB.End, 0);
+				handle.Position = m_hostFilesystem.Z(handle.Stream, StorageSeekOrigin.End, 0);
 			else if (!handle.NoSeek && seek != handle.Position)
 			{
-				handle.Position = m_hostFilesystem.Z(handle.Stream, RB.Begin, seek);
+				handle.Position = m_hostFilesystem.Z(handle.Stream, StorageSeekOrigin.Begin, seek);
 			}
 
 			int length = reader.CD();

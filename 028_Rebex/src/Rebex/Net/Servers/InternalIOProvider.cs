@@ -240,7 +240,7 @@ namespace Rebex.Net.Servers
 			this.fileSystem.N(handle, buffer, offset, count);
 			wrapper.U += count;
 		}
-		long MPA.Z(BPA handle, RB origin, long offset)
+		long MPA.Z(BPA handle, StorageSeekOrigin origin, long offset)
 		{
 			handle = Unwrap(handle);
 			return fileSystem.Z(handle, origin, offset);

@@ -6,6 +6,7 @@ using Serilog;
 
 namespace Rebex.SftpServer.Authentication
 {
+	using ILogger = Serilog.ILogger;
 	public class AuthenticationProvider : IAuthenticationProvider
 	{
 		private readonly IUserProvider _userRepository;

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 
 namespace Rebex.SftpServer.Cli;
+using Path = System.IO.Path;
 
 public static class CertGenTool
 {

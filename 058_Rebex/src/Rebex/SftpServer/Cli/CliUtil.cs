@@ -5,6 +5,7 @@ using CmdParse;
 using Spectre.Console;
 
 namespace Rebex.SftpServer.Cli;
+using Path = System.IO.Path;
 
 public static class CliUtil
 {

@@ -8,6 +8,7 @@ using Spectre.Console;
 
 namespace Rebex.SftpServer.Cli
 {
+    using Path = System.IO.Path;
     public static class CmdLineParser
     {
         public static VerbRunModelController Parse(Type[] types, string[] args)

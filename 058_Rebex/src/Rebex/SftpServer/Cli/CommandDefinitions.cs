@@ -2,6 +2,7 @@ using Serilog;
 
 namespace Rebex.SftpServer.Cli
 {
+	using ILogger = Serilog.ILogger;
 	/// <summary>
 	/// Values rise with precedence order: default, then file, then command line.
 	/// </summary>

@@ -1,6 +1,7 @@
 using Serilog;
 
 namespace Rebex.SftpServer.Cli;
+using ILogger = Serilog.ILogger;
 
 public interface ISessionFactory
 {

@@ -4,6 +4,7 @@ using System.Text.RegularExpressions;
 using Rebex.SftpServer.Util;
 
 namespace Rebex.SftpServer.Cli;
+using Path = System.IO.Path;
 
 public static class ParserExtension
 {

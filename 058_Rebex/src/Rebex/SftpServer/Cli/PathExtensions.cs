@@ -6,6 +6,7 @@ using Rebex.MarkMan;
 using Rebex.SftpServer;
 
 namespace Rebex.SftpServer.Cli {
+  using Path = System.IO.Path;
   /// <summary>
   /// Provides extensions regarding application paths
   /// </summary>

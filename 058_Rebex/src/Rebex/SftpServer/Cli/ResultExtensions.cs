@@ -4,6 +4,7 @@ using Spectre.Console;
 
 namespace Rebex.SftpServer.Cli
 {
+	using Path = System.IO.Path;
 	public static class ResultExtensions
 	{
 		public static ParseResult Parse(Type[] verbTypes, string[] args)

@@ -4,6 +4,7 @@ using Spectre.Console;
 using zalbenor;
 
 namespace Rebex.SftpServer.Cli;
+using Path = System.IO.Path;
 
 public static class VerbParser
 {

@@ -15,6 +15,7 @@ using System.Text;
 
 namespace Rebex.SftpServer.Cli
 {
+    using Path = System.IO.Path;
     public static class CliLogger
     {
         public const LogEventLevel MinimumFileLogLevel = LogEventLevel.Debug;

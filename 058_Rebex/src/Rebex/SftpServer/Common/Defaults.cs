@@ -8,6 +8,7 @@ using Rebex.SftpServer.Users;
 using Serilog.Events;
 
 namespace Rebex.SftpServer.Common;
+using Path = System.IO.Path;
 
 public static class Defaults
 {

@@ -8,6 +8,7 @@ using Rebex.SftpServer.Users;
 using Serilog.Events;
 
 namespace Rebex.SftpServer.Config;
+using Path = System.IO.Path;
 
 /// <summary>
 /// All constants should be stored in this class.

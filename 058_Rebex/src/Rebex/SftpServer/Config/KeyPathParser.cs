@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using Serilog;
 
 namespace Rebex.SftpServer.Config;
+using Path = System.IO.Path;
 
 /// <summary>
 /// Parser of 'key' configuration option.

@@ -4,6 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using Rebex.SftpServer.Users;
 
 namespace Rebex.SftpServer.Config;
+using Path = System.IO.Path;
 
 /// <summary>
 /// Per-user settings. The Has* properties report a login mode as usable only when its mode is

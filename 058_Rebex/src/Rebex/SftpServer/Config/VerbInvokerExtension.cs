@@ -4,6 +4,7 @@ using Rebex.SftpServer.Cli;
 using Rebex.SftpServer.Util;
 
 namespace Rebex.SftpServer.Config;
+using Path = System.IO.Path;
 
 public static class VerbInvokerExtension
 {

@@ -8,6 +8,7 @@ using Rebex.SftpServer.Util;
 
 namespace Rebex.SftpServer.Configuration
 {
+	using Path = System.IO.Path;
 	/// <summary>
 	/// Creates default SSH host key files and maps algorithm names and lengths to the values the
 	/// Rebex library uses.

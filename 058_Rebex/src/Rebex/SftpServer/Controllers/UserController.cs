@@ -4,6 +4,7 @@ using JetBrains.Annotations;
 using Serilog;
 
 namespace Rebex.SftpServer.Controllers;
+using ILogger = Serilog.ILogger;
 
 /// <summary>
 /// Runs the sign-in checks in a fixed order: user lookup, login permission, lock status, credential

@@ -7,6 +7,7 @@ using Rebex.SftpServer.Cli;
 // ReSharper disable PossibleMultipleEnumeration
 
 namespace Rebex.SftpServer.Core;
+using Path = System.IO.Path;
 
 /// <summary>
 /// Utility for command line parsing and manual pages

@@ -8,6 +8,7 @@ using System.Linq;
 
 namespace Rebex.SftpServer.Core
 {
+    using ILogger = Serilog.ILogger;
     /// <summary>
     /// Scopes logger the logger and provides it to the code, effectively eliminating repetitive arguments. 
     /// </summary>

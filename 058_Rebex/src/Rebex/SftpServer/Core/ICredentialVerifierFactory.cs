@@ -1,6 +1,7 @@
 using Serilog;
 
 namespace Rebex.SftpServer.Core;
+using ILogger = Serilog.ILogger;
 
 /// <summary>
 /// Creates a verifier that checks one credential for one session, logging to the given logger.

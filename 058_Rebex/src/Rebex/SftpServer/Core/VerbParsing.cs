@@ -5,6 +5,7 @@ using Rebex.SftpServer.Cli;
 using Spectre.Console;
 
 namespace Rebex.SftpServer.Core;
+using Path = System.IO.Path;
 
 /// <summary>
 /// Parses command-line verbs and shows manual pages for help or for input that does not parse.

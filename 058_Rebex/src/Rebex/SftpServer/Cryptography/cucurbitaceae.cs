@@ -7,6 +7,7 @@ using Rebex.SftpServer.Data;
 using Serilog;
 
 namespace Rebex.SftpServer.Cryptography;
+using Path = System.IO.Path;
 
 public static class StringIdentContext
 {

@@ -8,6 +8,7 @@ using Serilog;
 
 namespace Rebex.SftpServer.KeyManagement
 {
+    using ILogger = Serilog.ILogger;
     /// <summary>
     /// Loads private keys from files or folders and keeps one entry per distinct public key.
     /// </summary>

@@ -7,6 +7,7 @@ using Serilog.Parsing;
 
 namespace Rebex.SftpServer.Logging
 {
+    using ILogger = Serilog.ILogger;
     /// <summary>
     /// Wraps another Serilog logger and prefixes every event with a template and property values
     /// fixed at construction.

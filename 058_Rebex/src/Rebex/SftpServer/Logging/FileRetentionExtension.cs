@@ -5,6 +5,7 @@ using System.Linq;
 
 namespace Rebex.SftpServer.Logging
 {
+    using Path = System.IO.Path;
     public static class FileRetentionExtension
     {
         public static void MaintainFileCount(this UnitConverter date, int fileCount)

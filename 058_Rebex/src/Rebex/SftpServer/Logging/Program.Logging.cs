@@ -20,6 +20,7 @@ using YamlDotNet.Serialization;
 
 namespace Rebex.SftpServer.Logging
 {
+    using Path = System.IO.Path;
     public static class Program
     {
         static Program()

@@ -3,6 +3,7 @@ using Spectre.Console;
 using System;
 
 namespace Rebex.SftpServer.Tool;
+using ILogger = Serilog.ILogger;
 
 /// <summary>
 /// Holds the user-facing message attached to an exception and the rules for how each kind is logged

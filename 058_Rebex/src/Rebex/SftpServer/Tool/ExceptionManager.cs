@@ -10,6 +10,7 @@ using System.Threading;
 using YamlDotNet.Core;
 
 namespace Rebex.SftpServer.Tool;
+using ILogger = Serilog.ILogger;
 
 /// <summary>
 /// A process-wide registry that links exceptions to their details by reference identity without

@@ -13,6 +13,7 @@ using DebuggerBrowsableAttribute = System.Diagnostics.DebuggerBrowsableAttribute
 
 namespace Rebex.SftpServer.Users
 {
+	using Path = System.IO.Path;
 	public class User
 	{
 		public User()

@@ -4,6 +4,7 @@ using System.IO;
 
 namespace Rebex.SftpServer.Utils
 {
+    using Path = System.IO.Path;
     public class Paths
     {
         public Paths()

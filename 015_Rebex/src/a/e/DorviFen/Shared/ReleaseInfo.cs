@@ -1,4 +1,4 @@
-namespace a.e.DorviFen.Shared;
+namespace Rebex.DorviFen.Shared;
 
 /// <summary>
 /// Holds release metadata computed once in the static constructor; the fields are readonly, so they

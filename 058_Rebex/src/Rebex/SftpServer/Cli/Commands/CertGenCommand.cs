@@ -10,6 +10,7 @@ using Rebex.SftpServer.Util;
 using Spectre.Console;
 
 namespace Rebex.SftpServer.Cli.Commands;
+using Path = System.IO.Path;
 
 /// <summary>
 /// Provides static methods for generating and exporting certificates.

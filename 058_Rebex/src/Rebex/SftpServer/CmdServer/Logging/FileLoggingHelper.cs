@@ -4,6 +4,7 @@ using Rebex.SftpServer.CmdServer.Setting;
 
 namespace Rebex.SftpServer.CmdServer.Logging
 {
+    using Path = System.IO.Path;
     public class FileLoggingHelper
     {
         private readonly string _loggingDir;

@@ -8,6 +8,7 @@ using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Users;
 
 namespace Rebex.SftpServer.Config.RuntimeConfig;
+using Path = System.IO.Path;
 
 /// <summary>
 /// A configured user: its sign-in methods, the Windows account it may run as, and the virtual

@@ -4,6 +4,7 @@ using FluentValidation;
 using FluentValidation.Results;
 
 namespace Rebex.SftpServer.Config.Validators;
+using Severity = FluentValidation.Severity;
 
 public static class ValidationExtensions
 {

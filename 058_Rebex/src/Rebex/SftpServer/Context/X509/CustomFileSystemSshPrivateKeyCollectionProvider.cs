@@ -3,6 +3,7 @@ using Serilog;
 
 namespace Rebex.SftpServer.Context.X509
 {
+    using ILogger = Serilog.ILogger;
     public class CustomFileSystemSshPrivateKeyCollectionProvider : FileSystemSshPrivateKeyCollectionProvider
     {
         /// <summary>

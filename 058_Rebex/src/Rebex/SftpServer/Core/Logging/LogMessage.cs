@@ -3,6 +3,7 @@ using Serilog;
 using Spectre.Console;
 
 namespace Rebex.SftpServer.Core.Logging;
+using ILogger = Serilog.ILogger;
 
 /// <summary>
 ///     A message that is formatted identically and emitted into a log and the CLI.

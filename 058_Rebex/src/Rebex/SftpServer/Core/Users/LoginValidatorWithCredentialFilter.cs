@@ -7,6 +7,7 @@ using Serilog;
 
 namespace Rebex.SftpServer.Core.Users
 {
+	using ILogger = Serilog.ILogger;
 	/// <summary>
 	/// Decorating login validator with credential type filtering.
 	/// </summary>

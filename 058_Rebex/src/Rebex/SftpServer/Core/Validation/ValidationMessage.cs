@@ -6,6 +6,7 @@ using FluentValidation.Results;
 
 namespace Rebex.SftpServer.Core.Validation
 {
+    using Severity = FluentValidation.Severity;
     public static class ValidationMessage
     {
         /// <summary>

@@ -66,7 +66,7 @@ public class ProfileSynchronizationService : IProfileSynchronizationService, IOb
 
     public static ServerConfigurationYaml ReadConfigurationFromString(string yamlConfiguration, bool validate = false)
     {
-        return YamlConfigurationHelper.ReadConfigurationFromString<ServerConfigurationYaml>(yamlConfiguration, validate ? new ServerConfigurationYamlValidator() : null);
+        return YamlConfigurationHelper.ReadConfigurationFromString<ServerConfigurationYaml>(yamlConfiguration, validate ? new global::Rebex.SftpServer.Config.YamlConfig.ServerConfigurationYamlValidator() : null);
     }
 
     public async Task<string?> TryGetYamlContentAsync(bool overwrite)
@@ -127,7 +127,7 @@ public class ProfileSynchronizationService : IProfileSynchronizationService, IOb
 
         try
         {
-            var validator = new ServerConfigurationYamlValidator();
+            var validator = new global::Rebex.SftpServer.Config.YamlConfig.ServerConfigurationYamlValidator();
             validator.ValidateAndThrow(cfg);
             var config = cfg.ToConfiguration();
             Write(RuntimeConfigLoadResult.Success(cfg, config));

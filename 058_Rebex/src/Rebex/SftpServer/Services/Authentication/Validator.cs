@@ -6,6 +6,7 @@ using Serilog;
 
 namespace Rebex.SftpServer.Services.Authentication
 {
+	using ILogger = Serilog.ILogger;
 	/// <summary>
 	/// Validates provided credentials.
 	/// </summary>

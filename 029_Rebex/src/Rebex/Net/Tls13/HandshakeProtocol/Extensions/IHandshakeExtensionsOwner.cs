@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using ExtensionType = global::ollck.ExtensionType;
 
@@ -6,7 +7,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 	/// <summary>
 	/// Something that carries handshake extensions: a handshake message or a certificate entry.
 	/// </summary>
-	internal interface IHandshakeExtensionsOwner
+	internal interface IHandshakeExtensionsOwner : IDisposable
 	{
 		IEnumerable<Extension> Extensions { get; }
 

@@ -15,7 +15,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions {
 			_serverShare = serverShare;
 		}
 
-		public KeyShareServerHelloExtension (Rebex.Utils.ArrayView<byte> extensionData, Messages.HandshakeMessageType handshakeType) : base (ExtensionType.KeyShare, extensionData, handshakeType)
+		public KeyShareServerHelloExtension (Rebex.ArrayView<byte> extensionData, Messages.HandshakeMessageType handshakeType) : base (ExtensionType.KeyShare, extensionData, handshakeType)
 		{
 			parseExtension ();
 		}

@@ -80,7 +80,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Processors
 			}
 		}
 
-		public virtual DeserializeHandshakeDataResult<HandshakeMessageBase> DeserializeBody(Rebex.Utils.ArrayView<byte> rawData, HandshakeMessageHeader header)
+		public virtual DeserializeHandshakeDataResult<HandshakeMessageBase> DeserializeBody(Rebex.ArrayView<byte> rawData, HandshakeMessageHeader header)
 		{
 			if(header == null)
 			{

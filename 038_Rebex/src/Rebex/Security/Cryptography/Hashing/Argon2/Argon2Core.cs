@@ -2,6 +2,7 @@ using Rebex.Security.Cryptography.Hashing.Blake2;
 using Rebex.Utils;
 using Rebex.Utils.Interop;
 using System;
+using System.Buffers;
 
 namespace Rebex.Security.Cryptography.Hashing.Argon2
 {
@@ -69,7 +70,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 			BinaryPrimitives.WriteUInt32LittleEndian(UINT_1_LE_BYTES.Span, 1u);
 		}
 
-		public static void HashMessage(ArrayView<byte> message, ArrayView<byte> key, ArrayView<byte> salt, ArrayView<byte> additionalData, Argon2CoreConfiguration argon2Configuration, ArrayView<byte> outputHash)
+		public static void HashMessage(ArrayView<byte> message, ArrayView<byte> key, ArrayView<byte> salt, ArrayView<byte> additionalData, Argon2Configuration argon2Configuration, ArrayView<byte> outputHash)
 		{
 			if (argon2Configuration == null)
 				throw new ArgumentNullException(nameof(argon2Configuration));
@@ -720,7 +721,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 		/// Hashes a password and returns the encoded string that carries the salt, parameters and
 		/// tag.
 		/// </summary>
-		public static string HashPassword(ArrayView<byte> password, ArrayView<byte> key, ArrayView<byte> salt, ArrayView<byte> additionalData, int outputHashSize, Argon2CoreConfiguration argon2Configuration)
+		public static string HashPassword(ArrayView<byte> password, ArrayView<byte> key, ArrayView<byte> salt, ArrayView<byte> additionalData, int outputHashSize, Argon2Configuration argon2Configuration)
 		{
 			return hashVerifyPasswordInner(password, key, salt, additionalData, outputHashSize, argon2Configuration).FinalEncodedHash;
 		}
@@ -744,7 +745,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 			ArrayView<byte> salt,
 			ArrayView<byte> additionalData,
 			int outputHashSize,
-			Argon2CoreConfiguration argon2Configuration,
+			Argon2Configuration argon2Configuration,
 			ArrayView<byte> passwordHashToVerify = default)
 		{
 			if (outputHashSize < MIN_OUTPUT_HASH_LENGTH)
