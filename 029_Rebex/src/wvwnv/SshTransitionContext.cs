@@ -82,7 +82,7 @@ namespace wvwnv
 
 	internal class SshHashKeyContext : SshKeyContext
 	{
-		private readonly IHashTransform transform;
+		private readonly Rebex.Security.Cryptography.IHashTransform transform;
 		private readonly byte[] sharedSecret;
 		private readonly byte[] lengthPrefix;
 

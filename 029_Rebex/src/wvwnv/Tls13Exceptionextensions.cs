@@ -17,7 +17,7 @@ namespace wvwnv
             // Any exception that is not a Tls13Exception, or one with no alert, maps to
             // InternalError.
             return exception is Tls13Exception tlsException ? 
-                tlsException.Tls13Alert.qfqeg(alert => alert.tlbrk, () => AlertDescription.InternalError) : 
+                tlsException.Alert.Match(alert => alert.AlertDescription, () => AlertDescription.InternalError) : 
                 AlertDescription.InternalError;
         }
     }

@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 
-namespace gxmkg;
+namespace Rebex.IO.Compression;
 
 /// <summary>
 /// Library error type. The problem type and item paths live in Exception.Data, so they survive
 /// wrapping and serialization of the data dictionary.
 /// </summary>
-public class ohgxq : Exception
+public class ZipException : Exception
 {
     /// <summary>
     /// Adds the problem type after the "Type: Message" prefix, with its trailing period trimmed. If
@@ -16,17 +17,17 @@ public class ohgxq : Exception
     public override string ToString()
     {
         string fullText = base.ToString();
-        string prefix = ovhae.nvwwl("{0}: {1}", GetType().FullName, Message).TrimEnd('.');
+        string prefix = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}: {1}", GetType().FullName, Message).TrimEnd('.');
         if (!fullText.StartsWith(prefix))
         {
             return fullText;
         }
-        return fullText.Insert(prefix.Length, ovhae.bufra(" ({0})", dgoxj));
+        return fullText.Insert(prefix.Length, string.Format(" ({0})", ProblemType));
     }
 
     private static string FormatMessage(string message)
     {
-        return FormatMessage(message, sycyk.tjrru);
+        return FormatMessage(message, sycyk.OperationFailure);
     }
 
     private static string FormatMessage(string message, sycyk problemType)
@@ -37,63 +38,63 @@ public class ohgxq : Exception
     /// <summary>
     /// Falls back to tjrru when no valid problem type is stored.
     /// </summary>
-    public sycyk dgoxj
+    public sycyk ProblemType
     {
         get
         {
             object value = base.Data["ProblemType"];
             if (!(value is sycyk))
             {
-                return sycyk.tjrru;
+                return sycyk.OperationFailure;
             }
             return (sycyk)value;
         }
     }
 
-    public string fzwtd => base.Data["ArchiveItemPath"] as string;
+    public string ArchiveItemPath => base.Data["ArchiveItemPath"] as string;
 
-    public string qgfaw => base.Data["ExternalItemPath"] as string;
+    public string ExternalItemPath => base.Data["ExternalItemPath"] as string;
 
-    public ohgxq()
-        : this((string)null, sycyk.tjrru)
+    public ZipException()
+        : this((string)null, sycyk.OperationFailure)
     {
     }
 
-    public ohgxq(string message)
-        : this(message, sycyk.tjrru)
+    public ZipException(string message)
+        : this(message, sycyk.OperationFailure)
     {
     }
 
-    public ohgxq(string message, Exception innerException)
-        : this(message, innerException, sycyk.tjrru, null, null)
+    public ZipException(string message, Exception innerException)
+        : this(message, innerException, sycyk.OperationFailure, null, null)
     {
     }
 
-    public ohgxq(string message, Exception innerException, sycyk problemType)
+    public ZipException(string message, Exception innerException, sycyk problemType)
         : this(message, innerException, problemType, null, null)
     {
     }
 
     /// <summary>
-    /// Wrapping another ohgxq inherits its problem type and paths, so the outer error still reports
+    /// Wrapping another ZipException inherits its problem type and paths, so the outer error still reports
     /// the inner cause's category.
     /// </summary>
-    public ohgxq(string message, ohgxq innerException)
-        : this(message, innerException, innerException?.dgoxj ?? sycyk.tjrru, innerException?.fzwtd, innerException?.qgfaw)
+    public ZipException(string message, ZipException innerException)
+        : this(message, innerException, innerException?.ProblemType ?? sycyk.OperationFailure, innerException?.ArchiveItemPath, innerException?.ExternalItemPath)
     {
     }
 
-    public ohgxq(string message, sycyk problemType)
+    public ZipException(string message, sycyk problemType)
         : this(message, null, problemType, null, null)
     {
     }
 
-    public ohgxq(string message, sycyk problemType, string archiveItemPath, string externalItemPath)
+    public ZipException(string message, sycyk problemType, string archiveItemPath, string externalItemPath)
         : this(message, null, problemType, archiveItemPath, externalItemPath)
     {
     }
 
-    public ohgxq(string message, Exception innerException, sycyk problemType, string archiveItemPath, string externalItemPath)
+    public ZipException(string message, Exception innerException, sycyk problemType, string archiveItemPath, string externalItemPath)
         : base(FormatMessage(message, problemType), innerException)
     {
         SetData(problemType, archiveItemPath, externalItemPath);
@@ -112,21 +113,21 @@ public class ohgxq : Exception
         {
             return;
         }
-        if (kfftx.nrbch != '/')
+        if (System.IO.Path.DirectorySeparatorChar != '/')
         {
-            archiveItemPath = archiveItemPath.Replace('/', kfftx.nrbch);
+            archiveItemPath = archiveItemPath.Replace('/', System.IO.Path.DirectorySeparatorChar);
         }
         if (archiveItemPath.Length == 0 || archiveItemPath == ".")
         {
-            base.Data["ArchiveItemPath"] = kfftx.nrbch.ToString();
+            base.Data["ArchiveItemPath"] = System.IO.Path.DirectorySeparatorChar.ToString();
         }
-        else if (archiveItemPath.Length > 1 && archiveItemPath[0] == '.' && archiveItemPath[1] == kfftx.nrbch)
+        else if (archiveItemPath.Length > 1 && archiveItemPath[0] == '.' && archiveItemPath[1] == System.IO.Path.DirectorySeparatorChar)
         {
             base.Data["ArchiveItemPath"] = archiveItemPath.Remove(0, 2);
         }
-        else if (archiveItemPath[0] != kfftx.nrbch)
+        else if (archiveItemPath[0] != System.IO.Path.DirectorySeparatorChar)
         {
-            base.Data["ArchiveItemPath"] = kfftx.nrbch + archiveItemPath;
+            base.Data["ArchiveItemPath"] = System.IO.Path.DirectorySeparatorChar + archiveItemPath;
         }
         else
         {
@@ -137,9 +138,9 @@ public class ohgxq : Exception
     /// <summary>
     /// Wraps an existing error with the same message, keeping its stored data.
     /// </summary>
-    internal ohgxq(ohgxq source)
+    internal ZipException(ZipException source)
         : base(source.Message, source)
     {
-        SetData(source.dgoxj, source.fzwtd, source.qgfaw);
+        SetData(source.ProblemType, source.ArchiveItemPath, source.ExternalItemPath);
     }
 }

@@ -24,6 +24,22 @@ namespace Rebex
         {
             return Optional<T>.Empty;
         }
+
+        /// <summary>
+        /// Same as <see cref="From{T}"/>.
+        /// </summary>
+        public static Optional<T> Some<T>(T some)
+        {
+            return From(some);
+        }
+
+        /// <summary>
+        /// Same as <see cref="Empty{T}"/>.
+        /// </summary>
+        public static Optional<T> None<T>()
+        {
+            return Empty<T>();
+        }
 	}
 
     [DebuggerStepThrough]

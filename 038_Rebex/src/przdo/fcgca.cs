@@ -15,6 +15,9 @@ namespace przdo
 	{
 		private const int ContextIndex = 0x10000;
 
+		[ThreadStatic]
+		private static ArraySegment<byte> current;
+
 		private readonly xhzls root;
 		private MemoryStream buffer = new MemoryStream();
 
@@ -113,6 +116,15 @@ namespace przdo
 			{
 				return false;
 			}
+		}
+
+		/// <summary>
+		/// While the decoder finishes a value, gets the bytes of its whole encoding (for values
+		/// that keep it, such as mklxp, also when they sit under an implicit tag).
+		/// </summary>
+		internal static ArraySegment<byte> CurrentEncoding
+		{
+			get { return current; }
 		}
 
 		public override bool CanRead
@@ -244,17 +256,16 @@ namespace przdo
 					throw new CryptographicException("Invalid ASN.1 length.");
 				}
 			}
-			xhzls target = value;
-			while (target is hvhvh)
+			ArraySegment<byte> previous = current;
+			current = new ArraySegment<byte>(data, start, position - start);
+			try
 			{
-				target = ((hvhvh)target).rakms;
+				value.qqtyr();
 			}
-			mklxp raw = target as mklxp;
-			if (raw != null)
+			finally
 			{
-				raw.SetEncoded(data, start, position - start);
+				current = previous;
 			}
-			value.qqtyr();
 		}
 
 		private static bool IsString(ydwri type)

@@ -54,8 +54,16 @@ namespace przdo
 		{
 		}
 
+		/// <summary>
+		/// Takes the whole encoding from the decoder.
+		/// </summary>
 		public virtual void qqtyr()
 		{
+			ArraySegment<byte> encoding = fcgca.CurrentEncoding;
+			if (encoding.Array != null)
+			{
+				SetEncoded(encoding.Array, encoding.Offset, encoding.Count);
+			}
 		}
 
 		public virtual void xshbp(qiytt writer)
@@ -63,10 +71,7 @@ namespace przdo
 			writer.WriteEncoded(encoded);
 		}
 
-		/// <summary>
-		/// Called by the decoder before qqtyr with the bytes of the whole value.
-		/// </summary>
-		internal void SetEncoded(byte[] data, int offset, int count)
+		private void SetEncoded(byte[] data, int offset, int count)
 		{
 			int start = offset + 1;
 			if ((data[offset] & 0x1F) == 0x1F)

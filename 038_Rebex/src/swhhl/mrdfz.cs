@@ -1,6 +1,7 @@
-namespace swhhl {
-    /// <summary>
-    /// A function delegate with no arguments.
-    /// </summary>
-    internal delegate TResult Function<TResult>();
+namespace swhhl
+{
+	/// <summary>
+	/// A function without arguments.
+	/// </summary>
+	internal delegate TR mrdfz<TR>();
 }

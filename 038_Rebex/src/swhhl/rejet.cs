@@ -101,7 +101,7 @@ namespace swhhl
 		/// <param name="thisOpt">The value calling this method.</param>
 		/// <param name="selector">A transformation function to apply if <paramref name="thisOpt"/> is not empty.</param>
 		[nrxir]
-		public static vmlce<TR> kerla<TA1, TR>(this vmlce<TA1> thisOpt, gdwhx<TA1, TR> selector)
+		public static vmlce<TR> kerla<TA1, TR>(this vmlce<TA1> thisOpt, kgbsq<TA1, TR> selector)
 		{
 			// Checked before lhwxa so a null selector throws even when thisOpt is empty.
 			if (selector == null) throw new ArgumentNullException("selector");
@@ -116,7 +116,7 @@ namespace swhhl
 		/// <param name="thisOpt">The value calling this method.</param>
 		/// <param name="predicate">A function to test the value in <paramref name="thisOpt"/>.</param>
 		[nrxir]
-		public static vmlce<TA> svbdb<TA>(this vmlce<TA> thisOpt, gdwhx<TA, bool> predicate)
+		public static vmlce<TA> svbdb<TA>(this vmlce<TA> thisOpt, kgbsq<TA, bool> predicate)
 		{
 			if (predicate == null) throw new ArgumentNullException("predicate");
 
@@ -147,7 +147,7 @@ namespace swhhl
 		/// <param name="optionalSelector">A transformation function to produce a value to apply if <paramref name="thisOpt"/> is not empty.</param>
 		/// <returns>Optional instance of the requested type. The returned value is empty if the source <paramref name="thisOpt" /> is empty.</returns>
 		[nrxir]
-		public static vmlce<TR> jexup<TA1, TR>(this vmlce<TA1> thisOpt, gdwhx<TA1, vmlce<TR>> optionalSelector)
+		public static vmlce<TR> jexup<TA1, TR>(this vmlce<TA1> thisOpt, kgbsq<TA1, vmlce<TR>> optionalSelector)
 		{
 			if (optionalSelector == null)
 				throw new ArgumentNullException("optionalSelector");
@@ -164,7 +164,7 @@ namespace swhhl
 		/// <param name="thisOpt">The value calling this method.</param>
 		/// <param name="optionalSelector">A transformation function to produce a value to apply if <paramref name="thisOpt"/> is not empty.</param>
 		[nrxir]
-		public static vmlce<TR> whhpa<TA1, TR>(this vmlce<TA1> thisOpt, gdwhx<TA1, vmlce<TR>> optionalSelector)
+		public static vmlce<TR> whhpa<TA1, TR>(this vmlce<TA1> thisOpt, kgbsq<TA1, vmlce<TR>> optionalSelector)
 		{
 			// Same as jexup, which does the null check on optionalSelector.
 			return thisOpt.jexup(optionalSelector);
@@ -181,7 +181,7 @@ namespace swhhl
 		/// <param name="resultSelector">A transformation function to apply to the element of <paramref name="thisOpt"/> and to the value that is returned
 		///  by <paramref name="optionalSelector"/>.</param>
 		[nrxir]
-		public static vmlce<TR2> acytp<TA1, TR1, TR2>(this vmlce<TA1> thisOpt, gdwhx<TA1, vmlce<TR1>> optionalSelector, jfpio<TA1, TR1, TR2> resultSelector)
+		public static vmlce<TR2> acytp<TA1, TR1, TR2>(this vmlce<TA1> thisOpt, kgbsq<TA1, vmlce<TR1>> optionalSelector, jfpio<TA1, TR1, TR2> resultSelector)
 		{
 			if (optionalSelector == null)
 				throw new ArgumentNullException("optionalSelector");

@@ -59,8 +59,16 @@ namespace tzguv
 		{
 		}
 
+		/// <summary>
+		/// Takes the whole encoding from the decoder.
+		/// </summary>
 		public virtual void hkgcg()
 		{
+			ArraySegment<byte> encoding = tsujt.CurrentEncoding;
+			if (encoding.Array != null)
+			{
+				SetEncoded(encoding.Array, encoding.Offset, encoding.Count);
+			}
 		}
 
 		public virtual void wgofq(nlmwj writer)
@@ -68,10 +76,7 @@ namespace tzguv
 			writer.WriteEncoded(encoded);
 		}
 
-		/// <summary>
-		/// Called by the decoder before hkgcg with the bytes of the whole value.
-		/// </summary>
-		internal void SetEncoded(byte[] data, int offset, int count)
+		private void SetEncoded(byte[] data, int offset, int count)
 		{
 			int start = offset + 1;
 			if ((data[offset] & 0x1F) == 0x1F)

@@ -15,6 +15,9 @@ namespace tzguv
 	{
 		private const int ContextIndex = 0x10000;
 
+		[ThreadStatic]
+		private static ArraySegment<byte> current;
+
 		private readonly xlbgj root;
 		private MemoryStream buffer = new MemoryStream();
 
@@ -105,6 +108,15 @@ namespace tzguv
 			{
 				return false;
 			}
+		}
+
+		/// <summary>
+		/// While the decoder finishes a value, gets the bytes of its whole encoding (for values
+		/// that keep it, such as jqlpp, also when they sit under an implicit tag).
+		/// </summary>
+		internal static ArraySegment<byte> CurrentEncoding
+		{
+			get { return current; }
 		}
 
 		public override bool CanRead
@@ -236,17 +248,16 @@ namespace tzguv
 					throw new CryptographicException("Invalid ASN.1 length.");
 				}
 			}
-			xlbgj target = value;
-			while (target is dltpa)
+			ArraySegment<byte> previous = current;
+			current = new ArraySegment<byte>(data, start, position - start);
+			try
 			{
-				target = ((dltpa)target).pgzvf;
+				value.hkgcg();
 			}
-			jqlpp raw = target as jqlpp;
-			if (raw != null)
+			finally
 			{
-				raw.SetEncoded(data, start, position - start);
+				current = previous;
 			}
-			value.hkgcg();
 		}
 
 		private static bool IsEndOfContents(byte[] data, int position, int end)

@@ -1,7 +1,7 @@
 // Written from its callers (the SFTP packets in Rebex.Net.Protocols, the SSH session and its
 // compressors): no file declares PX. A growable byte buffer holding SSH wire data: C is the end of
 // the data (the write position), T the read position, J the capacity; numbers are big-endian and
-// strings are preceded by their 32-bit length.
+// strings are preceded by their 32-bit length. Reading past the data throws NX.
 using System;
 using System.Text;
 
@@ -132,7 +132,7 @@ namespace Rebex.IO
 				return;
 
 			byte[] buffer = new byte[Math.Max(size, m_buffer.Length * 2)];
-			Buffer.BlockCopy(m_buffer, 0, buffer, 0, m_end);
+			Buffer.BlockCopy(m_buffer, 0, buffer, 0, m_buffer.Length);
 			m_buffer = buffer;
 		}
 
@@ -152,7 +152,7 @@ namespace Rebex.IO
 		private int Take(int count)
 		{
 			if (count < 0 || m_position + count > m_end)
-				throw new InvalidOperationException("Not enough data in the packet.");
+				throw new NX("Not enough data in the packet.");
 
 			int offset = m_position;
 			m_position += count;

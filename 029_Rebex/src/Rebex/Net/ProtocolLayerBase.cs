@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Rebex.Helpers;
 using Rebex.Net.Protocols.Ssh.Packets;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net {
 internal abstract class ProtocolLayerBase : Layer {

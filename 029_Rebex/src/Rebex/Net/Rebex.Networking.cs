@@ -866,7 +866,7 @@ namespace axqwa
     {
         string Name { get; }
         string GetDescription();
-        Rebex.Net.SshPrivateKey GetPrivateKey();
+        global::ubalp.SshPrivateKey GetPrivateKey();
     }
     internal interface ISignatureProvider : System.IDisposable
     {

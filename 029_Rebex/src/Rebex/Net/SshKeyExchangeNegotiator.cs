@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Rebex.Security.Cryptography;
 using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net
 {

@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using SshPacketType = global::idwzl.SshPacketType;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net
 {

@@ -1,3 +1,4 @@
+using StringHelper = global::Rebex.StringUtil;
 namespace Rebex.Net
 {
     using System;

@@ -1,6 +1,7 @@
 using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
 using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
+using StringHelper = global::Rebex.StringUtil;
 namespace Rebex.Net
 {
 	/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using AlertDescription = Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
+using StringHelper = global::Rebex.StringUtil;
 
 #nullable disable
 namespace Rebex.Networking

@@ -565,7 +565,7 @@ namespace Rebex.Networking {
             get;
         }
         string GetComment();
-        Rebex.Net.SshPrivateKey GetPrivateKey();
+        global::ubalp.SshPrivateKey GetPrivateKey();
     }
     internal enum RetryPolicy : int {
         None = 0,

@@ -12,12 +12,12 @@ namespace Rebex.CmdParse
 
 		public override ConversionResult Convert(string input) {
 			if (TruthyValues.Contains(input, StringComparer.OrdinalIgnoreCase))
-				return new ConvertedResult(true);
+				return new ConversionResultOk(true);
 
 			if (ReservedLower.Contains(input, StringComparer.OrdinalIgnoreCase))
-				return new ConvertedResult(false);
+				return new ConversionResultOk(false);
 
-			return new ErrorResult($"Invalid boolean value '{input}'.");
+			return new ConversionResultFailed($"Invalid boolean value '{input}'.");
 		}
 
 		/// <summary>

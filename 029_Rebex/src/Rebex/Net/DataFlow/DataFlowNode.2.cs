@@ -7,6 +7,7 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Rebex;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.DataFlow
 {

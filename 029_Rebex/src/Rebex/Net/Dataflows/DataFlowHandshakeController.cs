@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.Dataflows
 { /// <summary>

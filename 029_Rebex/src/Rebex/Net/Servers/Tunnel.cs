@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Rebex;
 using Rebex.Net;
 using ServiceState = global::Rebex.Net.Internal.ServiceState;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.Servers
 {

@@ -4,6 +4,7 @@ using System.Linq;
 using Rebex;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
 using ExtensionType = global::ollck.ExtensionType;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.Tls13
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Rebex.Security.Cryptography;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.Tls13
 {

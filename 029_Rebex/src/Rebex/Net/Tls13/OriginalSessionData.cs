@@ -1,5 +1,6 @@
 using System;
 using Rebex.Security.Cryptography;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.Tls13
 {

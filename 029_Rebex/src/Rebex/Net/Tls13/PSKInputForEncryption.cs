@@ -1,7 +1,6 @@
 using System;
 using Rebex.Security.Cryptography;
 using NamedGroup = global::xaaom.NamedGroup;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13
 {

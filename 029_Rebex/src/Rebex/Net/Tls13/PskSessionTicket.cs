@@ -1,4 +1,5 @@
 using System;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.Tls13
 {

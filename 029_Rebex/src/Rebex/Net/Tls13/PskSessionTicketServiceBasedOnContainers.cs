@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Rebex.Security.Cryptography;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13
 {

@@ -1,6 +1,7 @@
 using HandshakeState = global::Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.HandshakeState;
 using EndpointRole = global::velmetor.EndpointRole;
 using HandshakeStage = global::ojdnq.HandshakeStage;
+using StringHelper = global::Rebex.StringUtil;
 namespace Rebex.Net.Tls13
 {
     using System;

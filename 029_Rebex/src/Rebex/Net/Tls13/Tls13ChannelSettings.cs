@@ -1,4 +1,3 @@
-using EndPointRole = global::swhhl.EndPointRole;
 namespace Rebex.Net.Tls13
 {
     using System;

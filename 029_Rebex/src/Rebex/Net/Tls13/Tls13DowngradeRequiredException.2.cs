@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using Rebex.Net.Infrastructure;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13
 {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Rebex;
 using Rebex.Net.Tls13.AlertProtocol;
+using StringHelper = global::Rebex.StringUtil;
 #pragma warning disable 1591
 
 namespace Rebex.Net.Tls13 {

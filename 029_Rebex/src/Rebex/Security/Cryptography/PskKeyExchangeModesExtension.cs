@@ -1,6 +1,7 @@
 using System;
 using Rebex.Net.Tls13;
 using ExtensionType = global::ollck.ExtensionType;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Security.Cryptography
 {

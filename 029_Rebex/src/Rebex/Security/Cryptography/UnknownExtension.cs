@@ -1,5 +1,6 @@
 using System;
 using ExtensionType = global::ollck.ExtensionType;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Security.Cryptography
 {

@@ -56,6 +56,18 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
+		/// Hash length in bytes of the algorithm.
+		/// </summary>
+		public static int GetHashSize(HashingAlgorithmId algorithm)
+		{
+			int? size = HashingAlgorithm.GetHashByteSize(algorithm);
+			if (size == null)
+				throw new CryptographicException(StringUtil.Format("Hashing algorithm '{0}' is not supported.", algorithm));
+
+			return size.Value;
+		}
+
+		/// <summary>
 		/// True when the size (in bits) falls in one of the ranges, on its step.
 		/// </summary>
 		public static bool IsLegalKeySize(KeySizes[] legalKeySizes, int keySize)

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Rebex.Utils.Functional;
+using Unit = Rebex.Unit;
 
 namespace System.IO.Pipes
 {

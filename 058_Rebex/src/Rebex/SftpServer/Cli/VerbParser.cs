@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Rebex.CmdParse;
 using Spectre.Console;
 using zalbenor;
 
@@ -11,17 +12,17 @@ public static class VerbParser
     private const string ConfigPrefix = "config";
     private const string ToolName = "server";
 
-    public static ParserResult Parse(Type[] verbTypes, string[] args)
+    public static ParseResult Parse(Type[] verbTypes, string[] args)
     {
-        // Unknown arguments are ignored rather than failing the parse, and matching ignores case.
-        var settings = new ParserSettings { CaseSensitive = false, IgnoreUnknownArguments = true, AutoHelp = true };
-        return Parser.ParseArguments(verbTypes, args, settings);
+        // Long option names match without regard to case.
+        var settings = new ParserOptions { CaseSensitiveOptionLongNames = false };
+        return Parser.Parse(verbTypes, args, settings);
     }
 
-    public static bool TryGetOptions(ParserResult result, string defaultManPage, out VerbOptionsBase? options)
+    public static bool TryGetOptions(ParseResult result, string defaultManPage, out VerbOptionsBase? options)
     {
         options = null;
-        var parsedOptions = (VerbOptionsBase)result.Value;
+        var parsedOptions = (VerbOptionsBase)result.Instance;
         // With no parsed value, the default page is shown and false tells the caller to stop.
         if (parsedOptions == null)
         {
@@ -50,11 +51,11 @@ public static class VerbParser
                     Output.Screen.Warning(warning.ToString());
                 }
 
-                options = (VerbOptionsBase)parsed.Value;
+                options = (VerbOptionsBase)parsed.Instance;
                 return true;
 
             case NotParsed notParsed:
-                foreach (var error in notParsed.Errors.Items)
+                foreach (var error in notParsed.BindingResult.Errors)
                 {
                     Output.Screen.Error(error.ToString());
                 }
@@ -62,9 +63,9 @@ public static class VerbParser
                 // Verb names are escaped so markup characters in them are not read as Spectre
                 // styling.
                 Output.Screen.Markup(
-                    "Usage: [bold]" + CommandHelp.GetUsage(notParsed.Errors.Verb, ToolName).EscapeMarkup() + "[/]");
+                    "Usage: [bold]" + HelpText.Usage(notParsed.BindingResult.Type, ToolName).EscapeMarkup() + "[/]");
                 Output.Screen.Markup(
-                    "For more information run [bold]" + CommandHelp.GetHelpCommand(notParsed.Errors.Verb, ToolName).EscapeMarkup() + "[/]");
+                    "For more information run [bold]" + HelpText.VerbCommand(notParsed.BindingResult.Type, ToolName).EscapeMarkup() + "[/]");
                 return false;
 
             default:

@@ -3,7 +3,6 @@ using Rebex.AsyncHelpers;
 using Rebex.Net.Channels;
 using Rebex.Net.Tls13.Compatibility.Handshake;
 using Rebex.Utils;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.Compatibility;
 

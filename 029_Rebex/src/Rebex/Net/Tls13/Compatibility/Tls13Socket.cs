@@ -24,7 +24,6 @@ using Rebex;
 using Rebex.Net;
 using Rebex.Net.Tls13;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
-using EndPointRole = global::swhhl.EndPointRole;
 using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
 

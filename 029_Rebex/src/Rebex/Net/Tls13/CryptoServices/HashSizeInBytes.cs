@@ -17,6 +17,23 @@ namespace Rebex.Net.Tls13.CryptoServices {
 
 		public int Value { get; private set; }
 
+		/// <summary>
+		/// A default instance holds no size and is not valid.
+		/// </summary>
+		public bool IsValid {
+			get { return this.Value > 0; }
+		}
+
+		/// <summary>
+		/// Checks validity in DEBUG builds only.
+		/// </summary>
+		[System.Diagnostics.Conditional("DEBUG")]
+		public void ThrowIfNotValid() {
+			if (!IsValid) {
+				Rebex.Net.Tls13.Utils.Tls13Tools.ThrowObjectIsNotValid<HashSizeInBytes>();
+			}
+		}
+
 		public static implicit operator int(HashSizeInBytes @this) {
 			return @this.Value;
 		}

@@ -9,6 +9,7 @@ using Rebex.Net.Tls13.PseudoRandomComputation;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
 using System.Collections.Generic;
+using NamedGroup = global::xaaom.NamedGroup;
 
 namespace Rebex.Net.Tls13.CryptoServices
 {

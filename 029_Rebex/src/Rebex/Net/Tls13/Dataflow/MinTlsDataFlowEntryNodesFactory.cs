@@ -17,7 +17,6 @@ using Rebex.Utils.Functional;
 using System.Linq;
 using Rebex.Net.DataFlow;
 using Rebex.Utils.Pool;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.DataFlow
 {

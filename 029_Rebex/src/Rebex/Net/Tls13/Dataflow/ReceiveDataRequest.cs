@@ -12,7 +12,6 @@ using Rebex.Net.Tls13.CryptoServices;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
 using Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates;
 using Rebex.Net.Tls13.RecordProtocol;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.DataFlow
 {

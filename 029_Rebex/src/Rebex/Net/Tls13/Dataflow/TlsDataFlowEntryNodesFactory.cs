@@ -18,7 +18,6 @@ using Rebex.Net.Tls13.DataFlow.Nodes;
 using Rebex.Net.Tls13.Compatibility.DataFlow;
 using Rebex.Utils;
 using LogExtensions = Rebex.LogExtensions;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.DataFlow
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils;
+using Rebex.Security.Cryptography;
 
 namespace Rebex.Net.Tls13.PseudoRandomComputation
 {

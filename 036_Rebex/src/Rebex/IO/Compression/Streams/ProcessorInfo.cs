@@ -55,7 +55,7 @@ namespace Rebex.IO.Compression.Streams
 				{
 					// Every chunk other than the last is compressed with Flush, so the outputs of
 					// separate chunks can be concatenated in order.
-					Compress(flag == BlockFlag.Finish ? BlockFlag.Finish : BlockFlag.Flush);
+					Compress(flag == BlockFlag.FinalBlock ? BlockFlag.FinalBlock : BlockFlag.FlushBlock);
 				});
 			return false;
 		}

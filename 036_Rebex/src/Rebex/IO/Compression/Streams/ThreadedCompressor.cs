@@ -46,7 +46,7 @@ namespace Rebex.IO.Compression.Streams
 			if (_writer == null)
 				throw new InvalidOperationException("SetInput method can be called only when State is CompressorState.NewInput.");
 			// final block?
-			if (flag == BlockFlag.Finish)
+			if (flag == BlockFlag.FinalBlock)
 				_final = true;
 			// write
 			if (!_writer.Write(input, offset, count, flag))

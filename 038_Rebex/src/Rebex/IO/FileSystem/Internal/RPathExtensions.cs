@@ -1011,7 +1011,7 @@ namespace Rebex.IO.FileSystem.Internal
 
             // read path
             var data = new byte[pathStream.Length];
-            StreamExtensions.ReadExactly(pathStream, data, 0, data.Length);
+            pathStream.ReadExactly(data, 0, data.Length);
 
             return Encoding.UTF8.GetString(data);
         }

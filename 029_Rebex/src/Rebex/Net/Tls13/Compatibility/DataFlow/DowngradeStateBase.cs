@@ -19,7 +19,7 @@ namespace Rebex.Net.Tls13.Compatibility.DataFlow
         {
             // An undefined role has no subclass to decide which hello to inspect, so it is
             // rejected up front.
-            if(endPointRole == EndPointRole.Undefined)
+            if(endPointRole == EndPointRole.None)
                 throw new ArgumentException("endPointRole");
 
             EndPointRole = endPointRole;

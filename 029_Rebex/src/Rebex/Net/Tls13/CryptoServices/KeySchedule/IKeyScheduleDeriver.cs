@@ -1,5 +1,6 @@
 using System;
 using Rebex.Net.Tls13.PseudoRandomComputation;
+using Rebex.Security.Cryptography;
 
 namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 {

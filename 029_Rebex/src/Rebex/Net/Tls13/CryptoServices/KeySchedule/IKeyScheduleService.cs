@@ -6,7 +6,6 @@ using Rebex.Utils.Functional;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.RecordProtocol;
 using NamedGroup = global::xaaom.NamedGroup;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 {

@@ -1,7 +1,6 @@
 using Rebex.Net.Tls13.RecordProtocol;
 using Rebex.Security.Cryptography;
 using Rebex.Utils.Functional;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 {

@@ -63,7 +63,7 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 		/// <param name="recordCounter">Configuration of TLS specific record stats.</param>
 		/// <returns>The key schedule.</returns>
 		/// <exception cref="ArgumentException">Thrown if <paramref name="role"/> is
-		/// <see cref="EndPointRole.NotSpecified"/> or <paramref name="psk"/> is not valid key material.</exception>
+		/// <see cref="EndPointRole.None"/> or <paramref name="psk"/> is not valid key material.</exception>
 		/// <exception cref="ArgumentNullException"><paramref name="hashService"/> is <see langword="null"/>.</exception>
 		public KeyScheduleResultBase GenerateClientEarlyTrafficSecret(
 			EndPointRole role,
@@ -73,7 +73,7 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 		{
 			// A key schedule always needs a concrete endpoint role, because the role decides which
 			// side's keys encrypt and which decrypt.
-			if (role == EndPointRole.NotSpecified)
+			if (role == EndPointRole.None)
 				throw new ArgumentException(nameof(role));
 			if (!psk.IsValid)
 				throw new ArgumentException(nameof(psk));

@@ -7,7 +7,6 @@ using Rebex.Net.Tls13.RecordProtocol;
 using Rebex.Net.Tls13.HandshakeProtocol;
 using Rebex.Net.Tls13.CryptoServices.Extensions;
 using Rebex.Utils;
-using EndPointRole = global::swhhl.EndPointRole;
 using HashingAlgorithmId = global::Rebex.Security.Cryptography.HashingAlgorithmId;
 
 namespace Rebex.Net.Tls13.CryptoServices.PresharedKey

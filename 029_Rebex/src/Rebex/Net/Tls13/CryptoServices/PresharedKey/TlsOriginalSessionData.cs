@@ -37,7 +37,7 @@ namespace Rebex.Net.Tls13.CryptoServices.PresharedKey
                 }
             }
 
-            if (endPointRole == EndPointRole.Unknown)
+            if (endPointRole == EndPointRole.None)
             {
                 throw new ArgumentException("endPointRole");
             }

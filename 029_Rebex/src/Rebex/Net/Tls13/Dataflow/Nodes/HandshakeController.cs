@@ -41,7 +41,7 @@ namespace Rebex.Net.Tls13.DataFlow.Nodes
                 throw new ArgumentNullException("tlsConnectionInfo");
             // The role decides whether a client or a server start message is sent, so it must be
             // known.
-            if (endPointRole == EndPointRole.Undefined)
+            if (endPointRole == EndPointRole.None)
                 throw new ArgumentException("endPointRole");
 
             _tlsDataFlowChannel = tlsDataFlowChannel;

@@ -4,7 +4,6 @@ using Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils.Functional;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.DataFlow.Nodes
 {

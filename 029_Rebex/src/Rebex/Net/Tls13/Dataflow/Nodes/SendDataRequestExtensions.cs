@@ -1,6 +1,5 @@
 using System;
 using Rebex.Net.Tls13.RecordProtocol;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.DataFlow.Nodes
 {

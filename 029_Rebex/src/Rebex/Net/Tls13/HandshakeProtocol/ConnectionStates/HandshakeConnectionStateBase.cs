@@ -14,7 +14,6 @@ using Rebex.Security.Cryptography;
 using Rebex.Utils;
 using Rebex.Utils.Functional;
 using ExtensionType = global::ollck.ExtensionType;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates
 {

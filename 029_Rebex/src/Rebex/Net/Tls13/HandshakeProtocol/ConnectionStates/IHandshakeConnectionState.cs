@@ -7,7 +7,6 @@ using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Utils.Functional;
 using Rebex.Net;
 using Rebex.Net.Tls13;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates
 {

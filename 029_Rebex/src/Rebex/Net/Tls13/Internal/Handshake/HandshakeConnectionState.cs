@@ -6,6 +6,7 @@ using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using ExtensionType = global::ollck.ExtensionType;
 using NegotiationResult = global::Rebex.Networking.Internal.NegotiationResult;
+using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.Tls13.Internal.Handshake
 {
@@ -97,7 +98,7 @@ namespace Rebex.Net.Tls13.Internal.Handshake
 			if ((messageSerializer == null))
 				throw new ArgumentNullException("messageSerializer");
 
-			if ((endPointRole == EndPointRole.Undefined))
+			if ((endPointRole == EndPointRole.None))
 				throw new ArgumentException("endPointRole");
 
 			if ((stateId == StateString.Undefined))

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using PasswordParameterEncoding = Rebex.Security.Cryptography.Hashing.Argon2.ArgonType;
 
 namespace Rebex.Security.Cryptography.Password.Internal
 {

@@ -1,4 +1,5 @@
 using System;
+using PasswordParameterEncoding = Rebex.Security.Cryptography.Hashing.Argon2.ArgonType;
 
 namespace Rebex.Security.Cryptography.Password.Internal
 {

@@ -12,7 +12,6 @@ using Rebex.Utils.Functional;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using ExtensionType = global::ollck.ExtensionType;
-using EndPointRole = global::swhhl.EndPointRole;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.Client
 {

@@ -1,0 +1,12 @@
+using System;
+
+namespace alvodor
+{
+	/// <summary>
+	/// Marks fields that hold the state of their type.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Field, Inherited = false)]
+	internal sealed class nrgioAttribute : Attribute
+	{
+	}
+}

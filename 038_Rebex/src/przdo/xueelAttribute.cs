@@ -1,0 +1,12 @@
+using System;
+
+namespace przdo
+{
+	/// <summary>
+	/// Marks fields that hold the state of their type.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Field, Inherited = false)]
+	internal sealed class xueelAttribute : Attribute
+	{
+	}
+}

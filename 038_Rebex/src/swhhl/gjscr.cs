@@ -1,0 +1,7 @@
+namespace swhhl
+{
+	/// <summary>
+	/// A procedure without arguments.
+	/// </summary>
+	internal delegate void gjscr();
+}
