@@ -2,6 +2,7 @@ using System.IO;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using Rebex.SftpServer.ConsoleApp;
+using Rebex.SftpServer.ConsoleApp.Commands;
 
 namespace DorviFen;
 
@@ -27,6 +28,7 @@ public static class ContainerSetup
             Component.For<StaffHeartbeatEmitter>().UsingFactoryMethod(kernel =>
                 new StaffHeartbeatEmitter(kernel.Resolve<HeartbeatConfiguration>().Interval)).LifestyleTransient(),
             Component.For<ConsoleAppVerbHandler>(),
+            Component.For<UserCommand>().LifestyleTransient(),
             Component.For<ContrivanceAgent>().UsingFactoryMethod(kernel =>
                 new ContrivanceAgent(KernelExtensions.GetNamed<EventChannel>(kernel, "primary"), KernelExtensions.GetNamed<EventChannel>(kernel, "secondary"), KernelExtensions.Get<ConsoleAppVerbHandler>(kernel), KernelExtensions.Get<CommandDispatcher>(kernel))),
             Component.For<ContrivanceCommitter>().UsingFactoryMethod(kernel =>

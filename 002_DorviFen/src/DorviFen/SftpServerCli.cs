@@ -6,6 +6,8 @@ using Rebex.SftpServer.Cli;
 using Rebex.SftpServer.ConsoleApp;
 using Rebex.SftpServer.ConsoleApp.Cli;
 using Spectre.Console;
+using VerbParseResult = Rebex.CmdParse.ParseResult;
+using ParsedVerbResult = Rebex.CmdParse.Parsed;
 
 namespace DorviFen;
 
@@ -32,7 +34,7 @@ internal class SftpServerCli
         // Falls back to baseline options so the colour, output and key-press settings below and in
         // finally are always non-null.
         runtimeConfigOptions =
-            verbForHere.Options as VerbOptionsBase ?? new VerbOptionsBaseline();
+            verbForHere.Instance as VerbOptionsBase ?? new VerbOptionsBaseline();
         bool noColorParamsX = runtimeConfigOptions.NoColor;
         if (noColorParamsX) ConsoleOutput.DisableColors();
         // Output is restricted only when a verb was actually parsed, not for help or parse errors.

@@ -298,9 +298,9 @@ namespace jikdl
                                     for (; variableEnd < part.Length; variableEnd++)
                                     {
                                         // find extent of possible variable name
-                                        var c = wzqcp.eajce(part[variableEnd]);
+                                        var c = char.ToLowerInvariant(part[variableEnd]);
                                         // Name characters are letters, digits, '?' and '_',
-                                        // compared after passing through wzqcp.eajce.
+                                        // compared after lower-casing.
                                         if ((c < 'a' || c > 'z') &&
                                             (c < '0' || c > '9') && c != '?' && c != '_')
                                         {

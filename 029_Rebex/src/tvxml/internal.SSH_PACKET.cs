@@ -44,9 +44,9 @@ namespace tvxml
 		/// </summary>
 		public static bool oohhz(this pisht status)
 		{
-			return (status == pisht.swhgg
-				|| status == pisht.ldztd
-				|| status == pisht.qsyio
+			return (status == pisht.xqozu
+				|| status == pisht.zlmyj
+				|| status == pisht.xuzit
 				|| status == pisht.mwhvv);
 		}
 	}

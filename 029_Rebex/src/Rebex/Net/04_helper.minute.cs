@@ -1,6 +1,5 @@
 using System;
 using Rebex;
-using HandshakeState = global::Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.HandshakeState;
 using HandshakePhase = global::Rebex.Networking.Internal.HandshakePhase;
 
 namespace Rebex.Net

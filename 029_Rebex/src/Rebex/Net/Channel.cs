@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
-using SshMessage = global::Rebex.Net.Protocols.Ssh.Packets.SshMessage;
 
 namespace Rebex.Net
 {

@@ -6,7 +6,6 @@ using Rebex.Net;
 using Rebex.Security.Cryptography;
 using Rebex.Utils;
 using Symmetric = Rebex.Security.Cryptography.Symmetric;
-using SshMessage = global::Rebex.Net.Protocols.Ssh.Packets.SshMessage;
 
 namespace Rebex.Net
 {
@@ -169,7 +168,7 @@ namespace Rebex.Net
 		{
 			if (mode == CipherMode.CBC)
 			{
-				_ignorePacket = new byte[] { SshMessage.Ignore, 0, 0, 0, 0 };
+				_ignorePacket = new byte[] { SshMessage.IGNORE, 0, 0, 0, 0 };
 			}
 
 			_transform = transform;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
 using System.Threading;
-using SshMessage = global::Rebex.Net.Protocols.Ssh.Packets.SshMessage;
 using ChannelState = global::zalbenor.ChannelState;
 namespace Rebex.Net
 {

@@ -656,7 +656,7 @@ namespace Rebex.Net.Servers
 			}
 		}
 
-		private void OnSessionClosed(object sender, FZA<Exception> e)
+		private void OnSessionClosed(object sender, ValueEventArgs<Exception> e)
 		{
 			PEA session = (PEA)sender;
 			int sessionId = session.GF;
@@ -664,9 +664,9 @@ namespace Rebex.Net.Servers
 			{
 				sessions.Remove(sessionId);
 			}
-			if (e.D != null)
+			if (e.Value != null)
 			{
-				server.JD(sessionId, serverType, e.D);
+				server.JD(sessionId, serverType, e.Value);
 			}
 			System.Net.EndPoint remoteEndPoint = session.OF;
 			server.QD(LogLevel.Info, serverType, sessionId, "Closed connection from {0}.", remoteEndPoint);

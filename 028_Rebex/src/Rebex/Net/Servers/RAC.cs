@@ -205,7 +205,7 @@ namespace Rebex.Net.Servers
 			}
 		}
 
-		private void OnDisconnected(object sender, NBC<Exception> args)
+		private void OnDisconnected(object sender, ValueEventArgs<Exception> args)
 		{
 			YNC session = (YNC)sender;
 			int sessionId = session.LH;
@@ -218,8 +218,8 @@ namespace Rebex.Net.Servers
 				this.sessions.Remove(sessionId);
 			}
 
-			if (args.W != null)
-				this.server.KW(sessionId, this.vcType, args.W);
+			if (args.Value != null)
+				this.server.KW(sessionId, this.vcType, args.Value);
 
 			remoteEP = session.IH;
 			server.EW(Rebex.LogLevel.Error,

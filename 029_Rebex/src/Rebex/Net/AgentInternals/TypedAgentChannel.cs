@@ -1,6 +1,5 @@
 using System.Net.Sockets;
 using Rebex.Net;
-using AgentMessage = global::xaaom.AgentMessage;
 
 namespace Rebex.Net.AgentInternals
 {

@@ -1,5 +1,4 @@
 using System;
-using ReadCompletion = global::Rebex.Core.ReadCompletion;
 
 namespace Rebex.Net.ProtocolInterna
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
 using TlsHandshakeType = global::Rebex.Networking.Internal.TlsHandshakeType;
-using ReadCompletion = global::Rebex.Core.ReadCompletion;
 
 namespace Rebex.Net.ProtocolInterna
 {

@@ -1,5 +1,4 @@
 using System;
-using HandshakeState = global::Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.HandshakeState;
 using HandshakeStage = global::snsrg.HandshakeStage;
 
 namespace Rebex.Net.Tls

@@ -1,4 +1,3 @@
-using HandshakeState = global::Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.HandshakeState;
 using EndpointRole = global::velmetor.EndpointRole;
 using HandshakeStage = global::ojdnq.HandshakeStage;
 using StringHelper = global::Rebex.StringUtil;

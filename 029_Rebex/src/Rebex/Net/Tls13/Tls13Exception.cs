@@ -6,7 +6,7 @@ namespace Rebex.Net.Tls13
 	using Rebex.Net.Tls13.AlertProtocol;
 
 	/// <summary>
-	/// The exception that is thrown when the TLS 1.3 subsystem fails. <see cref="Alert"/> holds the
+	/// The exception that is thrown when the TLS 1.3 subsystem fails. <see cref="Tls13Alert"/> holds the
 	/// alert that goes with the failure, if there is one.
 	/// </summary>
 	[Serializable]
@@ -26,14 +26,14 @@ namespace Rebex.Net.Tls13
 
 		public Tls13Exception(string message, Exception innerException, Optional<Alert> alert) : base(message, innerException)
 		{
-			Alert = alert;
+			Tls13Alert = alert;
 		}
 
 		protected Tls13Exception(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 		}
 
-		public Optional<Alert> Alert { get; private set; }
+		public Optional<Alert> Tls13Alert { get; private set; }
 
 		/// <summary>
 		/// A failure of the subsystem, with the message of its cause.

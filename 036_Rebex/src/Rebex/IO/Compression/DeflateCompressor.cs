@@ -48,6 +48,8 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public void Reset()
 		{
+			if (_deflater != null)
+				_deflater.Dispose();
 			_output = new MemoryStream();
 			_deflater = null;
 			_outputPos = 0;

@@ -405,7 +405,7 @@ public class UserCommand
             throw Exceptions.Expected(new KeyNotFoundException($"User '{cliOptions.Username}' does not exist."));
 
         // --unlock with any --lock form is rejected before any change is made.
-        if (cliOptions.Unlock == true && cliOptions.Lock.HasValue)
+        if (cliOptions.Unlock == true && cliOptions.Lock.IsPresent)
         {
             throw new ArgumentException("You cannot use --unlock and --lock options simultaneously.");
         }
@@ -704,7 +704,7 @@ public class UserCommand
     private void ApplyLockOptions(UserUpdateCliOptions cliOptions)
     {
         if (cliOptions.Unlock == true) _Unlock(cliOptions);
-        else if (cliOptions.Lock.HasValue) _Lock(cliOptions);
+        else if (cliOptions.Lock.IsPresent) _Lock(cliOptions);
     }
 
     private void _Lock(UserUpdateCliOptions cliOptions)
@@ -714,8 +714,8 @@ public class UserCommand
         var lockInfo = _usersManager.LockInfo(cliOptions.Username);
         DateTime? lockedUntil;
         // No argument or a blank one locks with no end time.
-        if (cliOptions.Lock.HasArgument && !string.IsNullOrWhiteSpace(cliOptions.Lock.Argument))
-            lockedUntil = HumanReadableTimeSpan.TryParse(cliOptions.Lock.Argument, null).OrThrow(err => Exceptions.Expected(new ArgumentException(err)));
+        if (cliOptions.Lock.HasValue && !string.IsNullOrWhiteSpace(cliOptions.Lock.ValueOrDefault))
+            lockedUntil = HumanReadableTimeSpan.TryParse(cliOptions.Lock.ValueOrDefault, null).OrThrow(err => Exceptions.Expected(new ArgumentException(err)));
         else
             lockedUntil = null;
 

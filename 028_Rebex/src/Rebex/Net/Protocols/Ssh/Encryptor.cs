@@ -74,7 +74,7 @@ namespace Rebex.Net.Protocols.Ssh
 		XEA[] CF();
 		void TF();
 		void WF();
-		event EventHandler<FZA<System.Exception>> MF;
+		event EventHandler<ValueEventArgs<System.Exception>> MF;
 		QEA JF { get; }
 		System.DateTime QF { get; }
 	}

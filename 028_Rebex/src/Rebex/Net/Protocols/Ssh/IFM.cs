@@ -154,7 +154,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 		public event EventHandler AF;
 
-		public event EventHandler<FZA<Exception>> MF;
+		public event EventHandler<ValueEventArgs<Exception>> MF;
 
 		#endregion
 
@@ -1536,8 +1536,8 @@ namespace Rebex.Net.Protocols.Ssh
 				try
 				{
 					// The error is null for orderly closes.
-					EventHandler<FZA<Exception>> eventObj = MF;
-					eventObj?.Invoke(this, new FZA<Exception>(error));
+					EventHandler<ValueEventArgs<Exception>> eventObj = MF;
+					eventObj?.Invoke(this, new ValueEventArgs<Exception>(error));
 				}
 				catch (Exception eventError)
 				{

@@ -22,7 +22,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 		void Abort();
 
-		event EventHandler<NBC<Exception>> Error;
+		event EventHandler<ValueEventArgs<Exception>> Error;
 
 		ConnectionState State { get; }
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Rebex.Security.Certificates;
 using SignatureScheme = global::xaaom.SignatureScheme;
-using HandshakeState = global::Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.HandshakeState;
 using TlsHandshakeType = global::Rebex.Networking.Internal.TlsHandshakeType;
 using TlsProtocolVersion = global::Rebex.Networking.Internal.TlsProtocolVersion;
 using TlsNamedGroup = global::Rebex.Networking.Internal.TlsNamedGroup;

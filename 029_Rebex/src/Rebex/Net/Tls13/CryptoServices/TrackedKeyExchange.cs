@@ -2,7 +2,6 @@ using System;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
 using Rebex.Security.Cryptography;
 using NamedGroup = global::xaaom.NamedGroup;
-using AlertDescription = global::Rebex.Net.Tls13.AlertProtocol.AlertDescription;
 using AlertLevel = global::Rebex.Net.Tls13.AlertProtocol.AlertLevel;
 using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescription;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Buffers;
 using System.Runtime.CompilerServices;
-using ProtocolVersion = global::Rebex.Net.Tls13.ProtocolVersion;
-using ContentType = global::giecv.ContentType;
 
 namespace Rebex.Security.Cryptography.Tls13
 {

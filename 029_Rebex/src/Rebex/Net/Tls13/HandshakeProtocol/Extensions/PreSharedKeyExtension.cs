@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using ExtensionType = global::ollck.ExtensionType;
-using TlsHelloExtension = global::Rebex.Net.Internal.TlsHelloExtension;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {

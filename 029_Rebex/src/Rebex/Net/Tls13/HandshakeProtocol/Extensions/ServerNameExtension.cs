@@ -6,7 +6,6 @@ using System.Net.Security;
 using System.Text;
 using Rebex.Net;
 using ExtensionType = global::ollck.ExtensionType;
-using TlsHelloExtension = global::Rebex.Net.Internal.TlsHelloExtension;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {

@@ -1,6 +1,5 @@
 using System;
 using ExtensionType = global::ollck.ExtensionType;
-using TlsHelloExtension = global::Rebex.Net.Internal.TlsHelloExtension;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {

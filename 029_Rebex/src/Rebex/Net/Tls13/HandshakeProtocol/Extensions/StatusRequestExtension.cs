@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Rebex.Net.Tls13.AlertProtocol;
 using ExtensionType = global::ollck.ExtensionType;
-using TlsHelloExtension = global::Rebex.Net.Internal.TlsHelloExtension;
 
 namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
 {

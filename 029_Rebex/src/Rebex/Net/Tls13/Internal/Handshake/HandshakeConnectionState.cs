@@ -5,7 +5,6 @@ using Rebex.Net.Tls13.CryptoServices.KeySchedule;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using ExtensionType = global::ollck.ExtensionType;
-using NegotiationResult = global::Rebex.Networking.Internal.NegotiationResult;
 using StringHelper = global::Rebex.StringUtil;
 
 namespace Rebex.Net.Tls13.Internal.Handshake

@@ -2,7 +2,6 @@ using System;
 
 using Rebex.Security.Certificates;
 using Rebex.Net.Tls13.CryptoServices.KeySchedule;
-using HandshakeState = global::Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.HandshakeState;
 
 
 namespace Rebex.Net.Tls13.States.Handshake

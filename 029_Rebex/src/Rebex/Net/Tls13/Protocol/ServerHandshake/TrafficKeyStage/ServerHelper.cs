@@ -3,7 +3,6 @@ using System.Linq;
 using Rebex.Security.Cryptography;
 using ExtensionType = global::ollck.ExtensionType;
 using NamedGroup = global::xaaom.NamedGroup;
-using HandshakeStage = global::ojdnq.HandshakeStage;
 
 namespace Rebex.Net.Tls13.Protocol.ServerHandshake.TrafficKeyStage
 {

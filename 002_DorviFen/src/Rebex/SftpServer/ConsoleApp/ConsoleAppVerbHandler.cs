@@ -1,0 +1,76 @@
+using System;
+using Castle.MicroKernel;
+using Rebex.SftpServer.Cli;
+using Rebex.SftpServer.ConsoleApp.Cli;
+using UserCommand = Rebex.SftpServer.ConsoleApp.Commands.UserCommand;
+using KernelExtensions = DorviFen.KernelExtensions;
+using ServerHost = DorviFen.ServerHost;
+
+namespace Rebex.SftpServer.ConsoleApp;
+
+/// <summary>
+/// Does the work of the verb that the command line named. Only run returns a live object, the
+/// running server; every other verb finishes its work and returns null.
+/// </summary>
+public class ConsoleAppVerbHandler
+{
+    /// <summary>
+    /// The verbs of the console program, in the order the parser tries them.
+    /// </summary>
+    public static readonly Type[] SupportedVerbTypes =
+    {
+        typeof(RunCliOptions),
+        typeof(UserAddCliOptions),
+        typeof(UserListCliOptions),
+        typeof(UserDeleteCliOptions),
+        typeof(UserUpdateCliOptions),
+        typeof(UserInspectCliOptions),
+        typeof(UserKeyAddCliOptions),
+        typeof(UserKeyDeleteCliOptions),
+    };
+
+    private readonly IKernel _kernel;
+
+    public ConsoleAppVerbHandler(IKernel kernel)
+    {
+        _kernel = kernel ?? throw new ArgumentNullException(nameof(kernel));
+    }
+
+    public IDisposable HandleVerb(VerbOptionsBase options)
+    {
+        switch (options)
+        {
+            case RunCliOptions:
+                // Disposing the result stops the started plugins, and with them the server.
+                return ServerHost.StartPluginsAsync(_kernel).GetAwaiter().GetResult();
+            case UserAddCliOptions add:
+                Users.AddUser(add);
+                return null;
+            case UserListCliOptions list:
+                Users.ListUsers(list);
+                return null;
+            case UserDeleteCliOptions delete:
+                Users.DeleteUser(delete);
+                return null;
+            case UserUpdateCliOptions update:
+                Users.UpdateUser(update);
+                return null;
+            case UserInspectCliOptions inspect:
+                Users.InspectUser(inspect);
+                return null;
+            case UserKeyAddCliOptions keyAdd:
+                Users.AddUserKey(keyAdd);
+                return null;
+            case UserKeyDeleteCliOptions keyDelete:
+                Users.DeleteUserKey(keyDelete);
+                return null;
+            default:
+                throw new NotSupportedException("Verb " + options?.GetType().Name + " is not supported.");
+        }
+    }
+
+    /// <summary>
+    /// Resolved for each verb, so that a verb that doesn't touch the users doesn't build them.
+    /// </summary>
+    private UserCommand Users => KernelExtensions.Get<UserCommand>(_kernel);
+}
