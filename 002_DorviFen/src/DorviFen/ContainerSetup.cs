@@ -1,6 +1,7 @@
 using System.IO;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
+using Rebex.SftpServer;
 using Rebex.SftpServer.ConsoleApp;
 using Rebex.SftpServer.ConsoleApp.Commands;
 

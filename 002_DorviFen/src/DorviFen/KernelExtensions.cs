@@ -1,4 +1,6 @@
+using Castle.Facilities.TypedFactory;
 using Castle.MicroKernel;
+using Castle.Windsor;
 
 namespace DorviFen;
 
@@ -21,5 +23,16 @@ public static class KernelExtensions
     public static T GetNamed<T>(IKernel kernel, string name)
     {
         return kernel.Resolve<T>(name);
+    }
+
+    /// <summary>
+    /// Adds what every container of the server needs before its components are registered: the
+    /// typed factory facility, so that a component can take a Func&lt;T&gt; of another. Returns the
+    /// same container.
+    /// </summary>
+    public static IWindsorContainer WithDefaults(IWindsorContainer container)
+    {
+        container.AddFacility<TypedFactoryFacility>();
+        return container;
     }
 }

@@ -17,7 +17,7 @@ namespace wvwnv
             // Any exception that is not a Tls13Exception, or one with no alert, maps to
             // InternalError.
             return exception is Tls13Exception tlsException ? 
-                tlsException.Alert.Match(alert => alert.AlertDescription, () => AlertDescription.InternalError) : 
+                tlsException.Tls13Alert.Match(alert => alert.AlertDescription, () => AlertDescription.InternalError) : 
                 AlertDescription.InternalError;
         }
     }

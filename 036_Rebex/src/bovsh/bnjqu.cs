@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using Rebex.IO.Compression;
 using Rebex.Security.Cryptography;
-using Rebex.IO.Compression.Checksums;
 
 namespace bovsh {
 	/// <summary>

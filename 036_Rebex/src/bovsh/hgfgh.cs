@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Rebex.IO.Compression;
 using Rebex.Security.Cryptography;
-using Rebex.IO.Compression.Checksums;
 
 namespace bovsh {
 #line hidden

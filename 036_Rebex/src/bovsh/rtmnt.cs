@@ -5,7 +5,6 @@ using System.Linq;
 using System.Collections.Generic;
 using Rebex.IO.Compression;
 using Rebex.Security.Cryptography;
-using Rebex.IO.Compression.Checksums;
 
 namespace bovsh {
 #line hidden

@@ -1,7 +1,6 @@
 using System.Linq;
 using Rebex.IO.Compression;
 using Rebex.Security.Cryptography;
-using Rebex.IO.Compression.Checksums;
 
 namespace bovsh {
 	/// <summary>

@@ -1,6 +1,5 @@
 using Rebex.IO.Compression;
 using Rebex.Security.Cryptography;
-using Rebex.IO.Compression.Checksums;
 
 namespace bovsh {
 	/// <summary>

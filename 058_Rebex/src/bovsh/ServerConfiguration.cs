@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using Rebex.SftpServer.Config;
+using Rebex.SftpServer.ConsoleApp.Cli;
 using Rebex.SftpServer.Terminal;
 using Serilog.Events;
 
@@ -155,6 +156,11 @@ public class ServerConfiguration
 			shell = value;
 		}
 	}
+
+	/// <summary>
+	/// The run verb's defaults, which the start merges with the run options given on its command line.
+	/// </summary>
+	public RunCliOptions DefaultRunOptions { get; set; } = new RunCliOptions();
 
 	public oxbvy Advanced
 	{

@@ -71,6 +71,15 @@ public static class AppPaths
 
     public static string UsersDatabasePath => Path.Combine(DataDirectory, "users.ldb");
 
+    /// <summary>
+    /// The server's home: the data directory, which holds the configuration, keys and user database.
+    /// </summary>
+    public static string HomeDirectory => DataDirectory;
+
+    public static string ConfigFile => ConfigPath;
+
+    public static string RamDiskPath => Path.Combine(DataDirectory, "ramdisk");
+
     public static string TrialLicensePath => trialLicensePath;
 
     public static string[] DefaultFileNames => defaultFileNames;
@@ -114,7 +123,7 @@ public static class AppPaths
 		defaultFileNames = array;
 		// Maps each default file name to a full path under the data directory, in the same order
 		// as DefaultFileNames.
-		string[] array2 = xjonq.szdhe<string, string>(DefaultFileNames, ToDataPath);
+		string[] array2 = Array.ConvertAll(DefaultFileNames, ToDataPath);
 		string text = Path.Combine(DataDirectory, "logging.json");
 		AppUsersDatabasePath = GetAppPath("users.ldb");
 		defaults = new tyldf();
@@ -217,7 +226,7 @@ public static class AppPaths
 		if (permissions.Count > 0)
 		{
 			// Lists only the rights found, e.g. "read, write".
-			Log.Warning("User \"{UserName}\" has " + string.Join(", ", permissions) + " permissions for the SFTP root directory. Starting the service with this configuration can potentially lead to security breaches since anonymous users have these permissions as well. Be sure to double check your setup if it is secure before starting the service or accepting incoming connections.", nocxz.nwcnr(svc));
+			Log.Warning("User \"{UserName}\" has " + string.Join(", ", permissions) + " permissions for the SFTP root directory. Starting the service with this configuration can potentially lead to security breaches since anonymous users have these permissions as well. Be sure to double check your setup if it is secure before starting the service or accepting incoming connections.", svc.Credentials.UserName ?? "SYSTEM");
 		}
 	}
 }

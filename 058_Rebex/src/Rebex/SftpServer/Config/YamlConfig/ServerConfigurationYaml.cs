@@ -111,7 +111,7 @@ public class SshShellSectionYaml
 public class UsersSectionYaml
 {
     public bool? PasswordHashAutoUpdate { get; set; }
-    public HashingAlgorithmId? PasswordHashAlgorithm { get; set; }
+    public IPasswordHashAlgorithm? PasswordHashAlgorithm { get; set; }
     public int? PasswordSaltSize { get; set; }
     public string? UsernamePattern { get; set; }
 }
