@@ -10,7 +10,9 @@ using Rebex.Security.Cryptography;
 
 #nullable disable
 
-namespace briletia
+using briletia;
+
+namespace Rebex.Net
 {
 	/// <summary>Represents a public key, typically used in SSH communication and authentication. </summary>
 	public class SshPublicKey

@@ -1,7 +1,7 @@
 // Written from the callers: public Rebex.Net enums that many files name and no file declares (SSH algorithm
 // sets and options, channel extended-data modes, TLS debug events, certificate verdicts, socket poll modes). The numbers the
 // callers cast are kept (host keys: RSA 1, DSS 2, Certificate 4, ED25519 8, ECDsa 16/32/64, secp256k1 128,
-// ML-DSA 256/512/1024). Members with the same number are other names that some callers give that value.
+// ML-DSA 256/512/1024, Ed448 2048). Members with the same number are other names that some callers give that value.
 using System;
 
 namespace Rebex.Net
@@ -22,6 +22,18 @@ namespace Rebex.Net
 		MLDsa65 = 512,
 		MLDsa87 = 1024,
 		Any = RSA | DSS | Certificate | ED25519 | ECDsaNistP256 | ECDsaNistP384 | ECDsaNistP521 | ECDsaSecp256k1 | MLDsa44 | MLDsa65 | MLDsa87,
+		ED448 = 2048,
+		Undefined = None,
+		Rsa = RSA,
+		Dss = DSS,
+		DSA = DSS,
+		WithCertificate = Certificate,
+		Ed25519 = ED25519,
+		ECDsa256 = ECDsaNistP256,
+		ECDsa384 = ECDsaNistP384,
+		ECDsa521 = ECDsaNistP521,
+		ECDsaSecp256K1 = ECDsaSecp256k1,
+		ECDsaSecP256K1 = ECDsaSecp256k1,
 	}
 
 	[Flags]

@@ -7,7 +7,9 @@ using System.IO;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 
-namespace ubalp
+using ubalp;
+
+namespace Rebex.Net
 {
 	/// <summary>SSH private key.</summary>
 	public class SshPrivateKey : kbjuq, ddljh

@@ -7,6 +7,17 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using jixsf = Rebex.IO.TraversalMode;
+using aoxbk = Rebex.IO.TransferMethod;
+using ildhb = Rebex.AsyncMethodAttribute;
+using tmgqa = Rebex.IO.Compression.ArchiveOperationResult;
+using osrzs = Rebex.IO.Compression.ZipItemCollection;
+using mfxpo = Rebex.IO.Compression.ZipAddCompletedEventArgs;
+using bhaas = Rebex.IO.Compression.ZipExtractCompletedEventArgs;
+using zfvnt = Rebex.IO.Compression.ZipMoveCompletedEventArgs;
+using iutvg = Rebex.IO.Compression.ZipDeleteCompletedEventArgs;
+using zghwn = Rebex.IO.Compression.ZipSaveCompletedEventArgs;
+using aqlik = Rebex.IO.Compression.ZipGetItemsCompletedEventArgs;
 
 namespace bovsh
 {
@@ -1780,9 +1791,9 @@ namespace bovsh
 			archiveDirectory.gtvpr(item.kwzvt, fmjpl ? ufprz.rxdzk : ufprz.pinei);
 			if (item.kwhzg & count)
 			{
-				operationResult.qebdr++;
-				operationResult.iqfpn += item.osrkw;
-				operationResult.fxeam += item.upcix;
+				operationResult.FilesAffected++;
+				operationResult.FilesCompressedLength += item.osrkw;
+				operationResult.FilesUncompressedLength += item.upcix;
 			}
 		}
 
@@ -2515,9 +2526,9 @@ namespace bovsh
 					ExtractData(item, Stream.Null, sourcePath, operationPassword, true, null);
 				}
 
-				operationResult.qebdr++;
-				operationResult.iqfpn += entry.isyln;
-				operationResult.fxeam += entry.ysouk;
+				operationResult.FilesAffected++;
+				operationResult.FilesCompressedLength += entry.isyln;
+				operationResult.FilesUncompressedLength += entry.ysouk;
 			}
 			catch (Exception ex)
 			{
@@ -3101,9 +3112,9 @@ namespace bovsh
 
 				if (!testOnly)
 				{
-					operationResult.qebdr++;
-					operationResult.iqfpn += item.kwzvt.isyln;
-					operationResult.fxeam += item.kwzvt.ysouk;
+					operationResult.FilesAffected++;
+					operationResult.FilesCompressedLength += item.kwzvt.isyln;
+					operationResult.FilesUncompressedLength += item.kwzvt.ysouk;
 				}
 			}
 			catch (Exception ex)

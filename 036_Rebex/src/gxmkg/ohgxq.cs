@@ -36,7 +36,7 @@ public class ZipException : Exception
     }
 
     /// <summary>
-    /// Falls back to tjrru when no valid problem type is stored.
+    /// Falls back to OperationFailure when no valid problem type is stored.
     /// </summary>
     public sycyk ProblemType
     {

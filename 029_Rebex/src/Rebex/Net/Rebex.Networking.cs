@@ -866,7 +866,7 @@ namespace axqwa
     {
         string Name { get; }
         string GetDescription();
-        global::ubalp.SshPrivateKey GetPrivateKey();
+        global::Rebex.Net.SshPrivateKey GetPrivateKey();
     }
     internal interface ISignatureProvider : System.IDisposable
     {

@@ -9,7 +9,7 @@ using System.Threading;
 
 using Rebex.Security.Certificates;
 using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
-using SshPrivateKey = global::ubalp.SshPrivateKey;
+using SshPrivateKey = global::Rebex.Net.SshPrivateKey;
 
 namespace Rebex.Net
 {

@@ -565,7 +565,7 @@ namespace Rebex.Networking {
             get;
         }
         string GetComment();
-        global::ubalp.SshPrivateKey GetPrivateKey();
+        global::Rebex.Net.SshPrivateKey GetPrivateKey();
     }
     internal enum RetryPolicy : int {
         None = 0,

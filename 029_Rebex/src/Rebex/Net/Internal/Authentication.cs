@@ -2,7 +2,7 @@ using System.Net;
 using Rebex.Security.Authentication;
 using Rebex.Security.Cryptography;
 using AuthenticationResult = global::Rebex.Net.Protocols.Ssh.AuthenticationResult;
-using SshPrivateKey = global::ubalp.SshPrivateKey;
+using SshPrivateKey = global::Rebex.Net.SshPrivateKey;
 
 namespace Rebex.Net.Internal;
 

@@ -2,7 +2,7 @@ using System.Net;
 using System.Threading.Tasks;
 using Rebex.Net;
 using AuthenticationOutcome = global::tvxml.AuthenticationOutcome;
-using SshPrivateKey = global::ubalp.SshPrivateKey;
+using SshPrivateKey = global::Rebex.Net.SshPrivateKey;
 
 namespace Rebex.Networking.Internal;
 

@@ -1,5 +1,7 @@
 using FluentValidation;
 using Rebex.SftpServer.Shell;
+using HashPasswordHashAlgorithmYaml = Rebex.SftpServer.Config.YamlConfig.HashingAlgorithmYaml;
+using KeyDerivationPasswordHashAlgorithmYaml = Rebex.SftpServer.Config.YamlConfig.Argon2ConfigurationYaml;
 
 namespace Rebex.SftpServer.Config.YamlConfig
 {
@@ -37,7 +39,7 @@ namespace Rebex.SftpServer.Config.YamlConfig
 						.Must(
 							p => (p switch
 							{
-								HashPasswordHashAlgorithmYaml hash => hash.SaltSize,
+								HashPasswordHashAlgorithmYaml hash => hash.SaltLength,
 								KeyDerivationPasswordHashAlgorithmYaml keyDerivation => keyDerivation.SaltSize,
 								_ => MinSaltSize,
 							}) is >= MinSaltSize and <= MaxSaltSize)
