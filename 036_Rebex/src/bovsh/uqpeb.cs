@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
+using ckdoe = Rebex.IO.Compression.ArchiveProblemType;
+using nuavt = Rebex.IO.Compression.ZipException;
 
 namespace bovsh
 {
@@ -167,7 +169,7 @@ namespace bovsh
 			if (!CurrentItem.bzqhk(false))
 			{
 				string text = (CurrentItem.rhbzq ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.");
-				throw new nuavt("File cannot be extracted: " + text, ckdoe.oopuj, kcdyj, targetPath);
+				throw new nuavt("File cannot be extracted: " + text, ckdoe.UnsupportedFeature, kcdyj, targetPath);
 			}
 		}
 
@@ -193,11 +195,11 @@ namespace bovsh
 		{
 			if (rbjyh.biqdc(targetPath))
 			{
-				return new nuavt(qwkbt.vrdzh("Target path refers to a directory but file path was expected ('{0}').", (object)targetPath), inner, ckdoe.itseq, itemName, targetPath);
+				return new nuavt(qwkbt.vrdzh("Target path refers to a directory but file path was expected ('{0}').", (object)targetPath), inner, ckdoe.InvalidPath, itemName, targetPath);
 			}
 			if (rbjyh.bccza(targetPath))
 			{
-				return new nuavt(qwkbt.vrdzh("Target file already exists ('{0}').", (object)targetPath), inner, ckdoe.qshuy, itemName, targetPath);
+				return new nuavt(qwkbt.vrdzh("Target file already exists ('{0}').", (object)targetPath), inner, ckdoe.FileExists, itemName, targetPath);
 			}
 			return null;
 		}
@@ -206,9 +208,9 @@ namespace bovsh
 		{
 			if (item.qndwc)
 			{
-				return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.wxtpd, item.iwvsx, targetPath);
+				return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.IncorrectPasswordOrCorruptedData, item.iwvsx, targetPath);
 			}
-			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.ftopg, item.iwvsx, targetPath));
+			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.CorruptedArchive, item.iwvsx, targetPath));
 		}
 
 		public bool bjjja()
@@ -330,7 +332,7 @@ namespace bovsh
 					break;
 				}
 				default:
-					throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.lpxrq);
+					throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.InternalError);
 				}
 				while (true)
 				{
@@ -384,7 +386,7 @@ namespace bovsh
 						stream.Close();
 					}
 				}
-				catch (nuavt ex) when (ex.nfeom == ckdoe.wxtpd || options.jrdyj)
+				catch (nuavt ex) when (ex.ProblemType == ckdoe.IncorrectPasswordOrCorruptedData || options.jrdyj)
 				{
 					TryDeleteFile(targetPath);
 					throw;
@@ -457,7 +459,7 @@ namespace bovsh
 				}
 				catch (InvalidOperationException ex)
 				{
-					throw new nuavt(ex.Message, (Exception)ex, ckdoe.ftopg);
+					throw new nuavt(ex.Message, (Exception)ex, ckdoe.CorruptedArchive);
 				}
 			}
 			extractState = true;
@@ -472,11 +474,11 @@ namespace bovsh
 			{
 				if (!CurrentItem.qdqpw)
 				{
-					throw new nuavt("Data descriptor is not supported for encrypted item.", ckdoe.oopuj);
+					throw new nuavt("Data descriptor is not supported for encrypted item.", ckdoe.UnsupportedFeature);
 				}
 				if (itemPassword == null)
 				{
-					throw new nuavt("Password required.", ckdoe.wxtpd, CurrentItem.iwvsx, targetPath);
+					throw new nuavt("Password required.", ckdoe.IncorrectPasswordOrCorruptedData, CurrentItem.iwvsx, targetPath);
 				}
 				try
 				{
@@ -493,7 +495,7 @@ namespace bovsh
 						}
 						else
 						{
-							throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.lpxrq);
+							throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
 						}
 						break;
 					case yfqgh.dolvq:
@@ -503,7 +505,7 @@ namespace bovsh
 						break;
 					}
 					default:
-						throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.lpxrq);
+						throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.InternalError);
 					}
 				}
 				catch (CryptographicException ex)
@@ -524,7 +526,7 @@ namespace bovsh
 			case ujwbq.zsxmy:
 				if (!CurrentItem.qdqpw)
 				{
-					throw new nuavt("Data descriptor is not supported for uncompressed item.", ckdoe.oopuj);
+					throw new nuavt("Data descriptor is not supported for uncompressed item.", ckdoe.UnsupportedFeature);
 				}
 				break;
 			case ujwbq.lvuzd:
@@ -532,7 +534,7 @@ namespace bovsh
 				stream = new cmkxx(stream, xyoai.onwrs, wbtir.viane, CurrentItem.soihk);
 				break;
 			default:
-				throw new nuavt("Cannot perform operation. Unsupported compression method.", ckdoe.lpxrq);
+				throw new nuavt("Cannot perform operation. Unsupported compression method.", ckdoe.InternalError);
 			}
 			return new zvbuv(this, new wplka(stream, leaveOpen: false), rawStream, flag, CurrentItem, targetPath);
 		}

@@ -18,6 +18,10 @@ using zfvnt = Rebex.IO.Compression.ZipMoveCompletedEventArgs;
 using iutvg = Rebex.IO.Compression.ZipDeleteCompletedEventArgs;
 using zghwn = Rebex.IO.Compression.ZipSaveCompletedEventArgs;
 using aqlik = Rebex.IO.Compression.ZipGetItemsCompletedEventArgs;
+using ckdoe = Rebex.IO.Compression.ArchiveProblemType;
+using nuavt = Rebex.IO.Compression.ZipException;
+using mezcn = Rebex.LogLevel;
+using kiaya = Rebex.ILogWriter;
 
 namespace bovsh
 {
@@ -95,7 +99,7 @@ namespace bovsh
 		{
 			// Archives opened with non-zip data in the file cannot be written back, since
 			// rewriting could destroy that data.
-			if (accessMode == iehar.vhqqm) throw new nuavt("ZIP file cannot be opened for writing because it contains some non-zip data.", ckdoe.vlpyn);
+			if (accessMode == iehar.vhqqm) throw new nuavt("ZIP file cannot be opened for writing because it contains some non-zip data.", ckdoe.CannotOpenArchiveForWriting);
 			readOnly = true;
 		}
 
@@ -146,7 +150,7 @@ namespace bovsh
 					fileAccess = FileAccess.ReadWrite;
 					break;
 				default:
-					throw new nuavt("Invalid ArchiveAccessMode value.", ckdoe.lpxrq);
+					throw new nuavt("Invalid ArchiveAccessMode value.", ckdoe.InternalError);
 			}
 
 			Stream zipStream;
@@ -176,7 +180,7 @@ namespace bovsh
 					isNew = true;
 					break;
 				default:
-					throw new nuavt("Invalid ArchiveOpenMode value.", ckdoe.lpxrq);
+					throw new nuavt("Invalid ArchiveOpenMode value.", ckdoe.InternalError);
 			}
 
 			instanceId = Interlocked.Increment(ref instanceCounter);
@@ -492,7 +496,7 @@ namespace bovsh
 					break;
 
 				default:
-					throw new nuavt("Invalid method.", ckdoe.lpxrq);
+					throw new nuavt("Invalid method.", ckdoe.InternalError);
 			}
 
 			return (handlers != null);
@@ -518,7 +522,7 @@ namespace bovsh
 			{
 				// Only one asynchronous operation can run per instance. The context is set under
 				// the lock, so two threads starting at once cannot both pass the check.
-				if (operationContext != null) throw new nuavt("Another operation is pending.", ckdoe.dkrhk);
+				if (operationContext != null) throw new nuavt("Another operation is pending.", ckdoe.AnotherOperationPending);
 				operationContext = jfght.cuoog();
 			}
 
@@ -537,7 +541,7 @@ namespace bovsh
 			error = result.lcylk;
 			var value = result.snthb;
 			var zipError = error as nuavt;
-			bool canceled = (zipError != null && zipError.nfeom == ckdoe.nmuqe);
+			bool canceled = (zipError != null && zipError.ProblemType == ckdoe.OperationCanceled);
 
 			var transferResult = value as tmgqa;
 			var items = value as osrzs;
@@ -588,7 +592,7 @@ namespace bovsh
 						break;
 
 					default:
-						throw new nuavt("Invalid method.", ckdoe.lpxrq);
+						throw new nuavt("Invalid method.", ckdoe.InternalError);
 				}
 			}
 
@@ -621,7 +625,7 @@ namespace bovsh
 				if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
 				// The message names a still-open item stream when that is what keeps the archive
 				// busy, so the caller knows what to close.
-				if (busy) throw new nuavt(streamOpen ? message + " A stream returned by the ZipItem.Open() method was not already closed." : message, ckdoe.dkrhk);
+				if (busy) throw new nuavt(streamOpen ? message + " A stream returned by the ZipItem.Open() method was not already closed." : message, ckdoe.AnotherOperationPending);
 				busy = true;
 				streamOpen = openingStream;
 				// Each operation works on its own copy of the password, so a prompt can change it
@@ -635,7 +639,7 @@ namespace bovsh
 			lock (syncRoot)
 			{
 				if (busy) busy = false;
-				else throw new nuavt("No operation is pending.", ckdoe.lpxrq);
+				else throw new nuavt("No operation is pending.", ckdoe.InternalError);
 
 				cancelRequested = false;
 				operationPassword = null;
@@ -665,7 +669,7 @@ namespace bovsh
 
 		internal static nuavt wbcpe()
 		{
-			return new nuavt("Operation was canceled.", ckdoe.nmuqe);
+			return new nuavt("Operation was canceled.", ckdoe.OperationCanceled);
 		}
 
 		internal string uhntt(nuavt error, string itemPath, string targetPath, bool retry)
@@ -689,12 +693,12 @@ namespace bovsh
 						if (newPassword != null) return operationPassword = newPassword;
 						break;
 					default:
-						throw new nuavt("Invalid ArchivePasswordAction", ckdoe.lpxrq);
+						throw new nuavt("Invalid ArchivePasswordAction", ckdoe.InternalError);
 				}
 			}
 
 			if (error != null) throw new nuavt(error);
-			throw new nuavt("Password required.", ckdoe.wxtpd, itemPath, targetPath);
+			throw new nuavt("Password required.", ckdoe.IncorrectPasswordOrCorruptedData, itemPath, targetPath);
 		}
 
 		private void RaiseProgress(tsuhl operation, pojle state, string itemPath, string localPath, long length, DateTime? modified, long transferred)
@@ -1341,7 +1345,7 @@ namespace bovsh
 					compressionMethod = value;
 					return;
 				}
-				throw new nuavt("Compression method is not supported.", ckdoe.oopuj);
+				throw new nuavt("Compression method is not supported.", ckdoe.UnsupportedFeature);
 			}
 		}
 
@@ -1363,7 +1367,7 @@ namespace bovsh
 			kvihj.goczt(algorithm, paramName);
 			// In FIPS mode, traditional encryption is refused before the general support check.
 			if (tqvil.eddll && algorithm == yfqgh.dolvq) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
-			if (algorithm != yfqgh.uibyy && !xbtew(algorithm)) throw new nuavt("Encryption algorithm is not supported.", ckdoe.oopuj);
+			if (algorithm != yfqgh.uibyy && !xbtew(algorithm)) throw new nuavt("Encryption algorithm is not supported.", ckdoe.UnsupportedFeature);
 			if (!allowNone && algorithm == yfqgh.uibyy) throw new ArgumentException("Encryption algorithm cannot be None.", paramName);
 		}
 
@@ -1386,7 +1390,7 @@ namespace bovsh
 					string decoded = encoding.GetString(bytes, 0, bytes.Length);
 					// A password that does not survive encoding and decoding would create data
 					// that cannot be decrypted the same way, so it is rejected.
-					if (String.CompareOrdinal(decoded, value) != 0) throw new nuavt("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ckdoe.qvxgj);
+					if (String.CompareOrdinal(decoded, value) != 0) throw new nuavt("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ckdoe.PasswordInconsistence);
 				}
 
 				password = operationPassword = value;
@@ -1639,9 +1643,9 @@ namespace bovsh
 			jojug item = archiveDirectory.jvmqe.wxvbk(path);
 			if (item != null)
 			{
-				if (item.gugaz) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.itseq);
-				if (item.crfdq) throw new nuavt(qwkbt.vrdzh("Directory with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.itseq);
-				throw new nuavt(qwkbt.vrdzh("File with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.itseq);
+				if (item.gugaz) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.InvalidPath);
+				if (item.crfdq) throw new nuavt(qwkbt.vrdzh("Directory with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.InvalidPath);
+				throw new nuavt(qwkbt.vrdzh("File with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.InvalidPath);
 			}
 
 			// vytvareni zaznamu
@@ -1670,7 +1674,7 @@ namespace bovsh
 
 				// overeni existence zaznamu
 				jojug item = archiveDirectory.jvmqe.wxvbk(path);
-				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", path), ckdoe.gmrhv, path, null);
+				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", path), ckdoe.ItemNotFound, path, null);
 				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot delete file because it is a directory ('{0}').", path));
 				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot delete file because it is not a file ('{0}').", path));
 
@@ -1853,7 +1857,7 @@ namespace bovsh
 			try
 			{
 				jojug item = archiveDirectory.jvmqe.wxvbk(fromPath);
-				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.gmrhv);
+				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.ItemNotFound);
 				if (item.gugaz) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
 				// A target ending in a separator means a directory, so the source file name is
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
@@ -1919,7 +1923,7 @@ namespace bovsh
 				}
 				catch (UnauthorizedAccessException ex)
 				{
-					if (rbjyh.biqdc(sourceFilePath)) throw new nuavt(qwkbt.vrdzh("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ckdoe.itseq, archiveFilePath, sourceFilePath);
+					if (rbjyh.biqdc(sourceFilePath)) throw new nuavt(qwkbt.vrdzh("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ckdoe.InvalidPath, archiveFilePath, sourceFilePath);
 					throw;
 				}
 
@@ -2164,7 +2168,7 @@ namespace bovsh
 						case ckyhk.OverwriteDifferentSize:
 						case ckyhk.OverwriteDifferentChecksum:
 							string localPath = rbjyh.uwvhr(input);
-							if (localPath == null) throw new nuavt("Invalid ActionOnExistingFiles value - cannot check overwrite condition from a non-file stream.", ckdoe.lpxrq);
+							if (localPath == null) throw new nuavt("Invalid ActionOnExistingFiles value - cannot check overwrite condition from a non-file stream.", ckdoe.InternalError);
 							var fileInfo = new fymva(localPath);
 							switch (action)
 							{
@@ -2195,12 +2199,12 @@ namespace bovsh
 							continue;
 
 						default:
-							throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.lpxrq);
+							throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.InternalError);
 					}
 
 					// adresare nepatri do techto akci
-					if (existing.gugaz) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.qshuy, archiveFilePath, sourcePath);
-					if (existing.crfdq) throw new nuavt(qwkbt.vrdzh("Directory with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.qshuy, archiveFilePath, sourcePath);
+					if (existing.gugaz) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.FileExists, archiveFilePath, sourcePath);
+					if (existing.crfdq) throw new nuavt(qwkbt.vrdzh("Directory with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.FileExists, archiveFilePath, sourcePath);
 
 					if (overwrite)
 					{
@@ -2224,7 +2228,7 @@ namespace bovsh
 					}
 					else
 					{
-						throw new nuavt(qwkbt.vrdzh("File with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.qshuy, archiveFilePath, sourcePath);
+						throw new nuavt(qwkbt.vrdzh("File with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.FileExists, archiveFilePath, sourcePath);
 					}
 				}
 				break;
@@ -2307,7 +2311,7 @@ namespace bovsh
 				Encoding encoding = options.dvpev;
 				byte[] passwordBytes = encoding.GetBytes(entryPassword);
 				string decoded = encoding.GetString(passwordBytes, 0, passwordBytes.Length);
-				if (String.CompareOrdinal(decoded, entryPassword) != 0) throw new nuavt("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ckdoe.qvxgj);
+				if (String.CompareOrdinal(decoded, entryPassword) != 0) throw new nuavt("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ckdoe.PasswordInconsistence);
 
 				if (dgxfu(algorithm))
 				{
@@ -2334,7 +2338,7 @@ namespace bovsh
 				}
 				else
 				{
-					throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.lpxrq);
+					throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.InternalError);
 				}
 			}
 			else
@@ -2362,7 +2366,7 @@ namespace bovsh
 				}
 				else
 				{
-					throw new nuavt("Invalid compression method.", ckdoe.lpxrq);
+					throw new nuavt("Invalid compression method.", ckdoe.InternalError);
 				}
 			}
 
@@ -2395,10 +2399,10 @@ namespace bovsh
 							zip64 = ydhud.tlqhq;
 							break;
 						case npdqo.xwpjn:
-							if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.nljal);
+							if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.OperationFailure);
 							break;
 						default:
-							throw new nuavt("Invalid Zip64Mode.", ckdoe.lpxrq);
+							throw new nuavt("Invalid Zip64Mode.", ckdoe.InternalError);
 					}
 				}
 				else
@@ -2434,27 +2438,27 @@ namespace bovsh
 							}
 							else
 							{
-								throw new nuavt("Invalid compression method.", ckdoe.lpxrq);
+								throw new nuavt("Invalid compression method.", ckdoe.InternalError);
 							}
 							break;
 						case npdqo.xwpjn:
 							if (method == ujwbq.yvtdk)
 							{
-								if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.nljal);
+								if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.OperationFailure);
 							}
 							else if (method == ujwbq.clanm || method == ujwbq.utmyb)
 							{
-								if (length >= 4294508512L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.nljal);
+								if (length >= 4294508512L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.OperationFailure);
 							}
 							else
 							{
-								throw new nuavt("Invalid compression method.", ckdoe.lpxrq);
+								throw new nuavt("Invalid compression method.", ckdoe.InternalError);
 							}
 							break;
 						case npdqo.ricul:
 							break;
 						default:
-							throw new nuavt("Invalid Zip64Mode.", ckdoe.lpxrq);
+							throw new nuavt("Invalid Zip64Mode.", ckdoe.InternalError);
 					}
 				}
 
@@ -2490,7 +2494,7 @@ namespace bovsh
 							break;
 
 						default:
-							throw new nuavt("Invalid compression method.", ckdoe.lpxrq);
+							throw new nuavt("Invalid compression method.", ckdoe.InternalError);
 					}
 				}
 
@@ -2571,7 +2575,7 @@ namespace bovsh
 
 				// overeni existence v archivu
 				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
-				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.gmrhv, archiveFilePath, targetPath);
+				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, targetPath);
 				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
 				if (targetPath[targetPath.Length - 1] == gejsw.cftwd[0]) targetPath += item.wtpiw;
@@ -2611,7 +2615,7 @@ namespace bovsh
 
 				// overeni existence v archivu
 				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
-				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.gmrhv, archiveFilePath, null);
+				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, null);
 				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
 
@@ -2746,7 +2750,7 @@ namespace bovsh
 					mode = FileMode.Create;
 					break;
 				default:
-					throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.lpxrq);
+					throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.InternalError);
 			}
 
 			itemPassword = GetPassword(item, targetPath);
@@ -2805,7 +2809,7 @@ namespace bovsh
 			catch (nuavt ex)
 			{
 				// odmazani nedokonceneho souboru
-				if (ex.nfeom == ckdoe.wxtpd || options.jrdyj) DeleteIncompleteFile(targetPath);
+				if (ex.ProblemType == ckdoe.IncorrectPasswordOrCorruptedData || options.jrdyj) DeleteIncompleteFile(targetPath);
 				throw;
 			}
 			catch
@@ -2823,8 +2827,8 @@ namespace bovsh
 
 		private static nuavt CreateTargetException(Exception error, string itemPath, string targetPath)
 		{
-			if (rbjyh.biqdc(targetPath)) return new nuavt(qwkbt.vrdzh("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ckdoe.itseq, itemPath, targetPath);
-			if (rbjyh.bccza(targetPath)) return new nuavt(qwkbt.vrdzh("Target file already exists ('{0}').", targetPath), error, ckdoe.qshuy, itemPath, targetPath);
+			if (rbjyh.biqdc(targetPath)) return new nuavt(qwkbt.vrdzh("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ckdoe.InvalidPath, itemPath, targetPath);
+			if (rbjyh.bccza(targetPath)) return new nuavt(qwkbt.vrdzh("Target file already exists ('{0}').", targetPath), error, ckdoe.FileExists, itemPath, targetPath);
 			return null;
 		}
 
@@ -2892,7 +2896,7 @@ namespace bovsh
 			catch (nuavt ex)
 			{
 				// odmazani nedokonceneho souboru
-				if (ex.nfeom == ckdoe.wxtpd || options.jrdyj) DeleteIncompleteFile(targetPath);
+				if (ex.ProblemType == ckdoe.IncorrectPasswordOrCorruptedData || options.jrdyj) DeleteIncompleteFile(targetPath);
 				throw;
 			}
 			catch
@@ -2931,7 +2935,7 @@ namespace bovsh
 
 		internal string jzkrb(jojug item)
 		{
-			if (!item.txroh) throw new nuavt("Cannot perform operation. Item is not a link.", ckdoe.lpxrq);
+			if (!item.txroh) throw new nuavt("Cannot perform operation. Item is not a link.", ckdoe.InternalError);
 			if (item.vnapr || !item.kwzvt.uinbn(true)) return null;
 
 			xhyik("Cannot retrieve link target, because another operation is pending.");
@@ -2967,7 +2971,7 @@ namespace bovsh
 
 		internal ozhqn vavky(jojug item, string targetPath, string itemPassword, bool ownsArchive, bool allowLink, out long dataStart)
 		{
-			if (!item.kwzvt.uinbn(allowLink)) throw new nuavt("Cannot perform operation. Cannot extract item.", ckdoe.lpxrq);
+			if (!item.kwzvt.uinbn(allowLink)) throw new nuavt("Cannot perform operation. Cannot extract item.", ckdoe.InternalError);
 
 			item.kwzvt.qyiwl();
 			dataStart = archiveStream.Position;
@@ -2993,7 +2997,7 @@ namespace bovsh
 					input = new cmkxx(input, xyoai.onwrs, wbtir.viane, item.krwvf, logger);
 					break;
 				default:
-					throw new nuavt("Cannot perform operation. Unsupported compression method.", ckdoe.lpxrq);
+					throw new nuavt("Cannot perform operation. Unsupported compression method.", ckdoe.InternalError);
 			}
 
 			return new ozhqn(this, input, ownsArchive, checkCrc, item, targetPath);
@@ -3022,7 +3026,7 @@ namespace bovsh
 				yfqgh algorithm = item.btdsm;
 				if (dgxfu(algorithm))
 				{
-					if (item.kwzvt.aqyvz.kndrl == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.lpxrq);
+					if (item.kwzvt.aqyvz.kndrl == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
 
 					// The value 1 in the encryption extra field means the entry still carries a
 					// usable CRC. Any other value turns off the CRC check after decryption.
@@ -3039,7 +3043,7 @@ namespace bovsh
 					return new chyji(archiveStream, xyoai.onwrs, passwordBytes, item.osrkw, check, true);
 				}
 
-				throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.lpxrq);
+				throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.InternalError);
 			}
 			catch (CryptographicException ex)
 			{
@@ -3056,8 +3060,8 @@ namespace bovsh
 
 		internal static nuavt cxlfm(string message, Exception inner, jojug item, string targetPath)
 		{
-			if (item.vnapr) return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.wxtpd, item.lwjmn, targetPath);
-			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.ftopg, item.lwjmn, targetPath));
+			if (item.vnapr) return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.IncorrectPasswordOrCorruptedData, item.lwjmn, targetPath);
+			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.CorruptedArchive, item.lwjmn, targetPath));
 		}
 
 		private void ExtractData(jojug item, Stream output, string targetPath, string itemPassword, bool testOnly, jsiec progress)
@@ -3095,7 +3099,7 @@ namespace bovsh
 						// The retry happens only for password, corruption or the third error kind,
 						// since a wrong password can show up as any of these. The loop runs again
 						// from the start of the entry data with the new password.
-						if (attempts > 0 && (ex.nfeom == ckdoe.wxtpd || ex.nfeom == ckdoe.ftopg || ex.nfeom == ckdoe.vqgyz))
+						if (attempts > 0 && (ex.ProblemType == ckdoe.IncorrectPasswordOrCorruptedData || ex.ProblemType == ckdoe.CorruptedArchive || ex.ProblemType == ckdoe.CrcCheckFailed))
 						{
 							itemPassword = uhntt(ex, item.lwjmn, targetPath, false);
 							// The handler returned no password, which means skip. The method
@@ -3292,7 +3296,7 @@ namespace bovsh
 					break;
 
 				default:
-					throw new nuavt("Invalid ArchiveSaveAction.", ckdoe.lpxrq);
+					throw new nuavt("Invalid ArchiveSaveAction.", ckdoe.InternalError);
 			}
 		}
 
@@ -3399,7 +3403,7 @@ namespace bovsh
 				var candidate = current as nuavt;
 				// The innermost corruption error in the chain is the one reported, because it
 				// carries the most specific message.
-				if (candidate != null && candidate.nfeom == ckdoe.ftopg)
+				if (candidate != null && candidate.ProblemType == ckdoe.CorruptedArchive)
 				{
 					zipError = candidate;
 				}
@@ -3407,8 +3411,8 @@ namespace bovsh
 
 			if (zipError != null)
 			{
-				if (String.IsNullOrEmpty(zipError.qoxwh)) report.pctdg.Add(zipError.Message);
-				else report.pctdg.Add(qwkbt.wtjrw("{0}: {1}", zipError.qoxwh, zipError.Message));
+				if (String.IsNullOrEmpty(zipError.ArchiveItemPath)) report.pctdg.Add(zipError.Message);
+				else report.pctdg.Add(qwkbt.wtjrw("{0}: {1}", zipError.ArchiveItemPath, zipError.Message));
 				return true;
 			}
 

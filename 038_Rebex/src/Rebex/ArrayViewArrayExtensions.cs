@@ -14,6 +14,14 @@ namespace Rebex
 		}
 
 		/// <summary>
+		/// Views the whole array; same as <see cref="AsArrayView{T}"/>.
+		/// </summary>
+		public static ArrayView<T> Slice<T>(this T[] array)
+		{
+			return new ArrayView<T>(array);
+		}
+
+		/// <summary>
 		/// Views the array from offset to its end.
 		/// </summary>
 		public static ArrayView<T> Slice<T>(this T[] array, int offset)

@@ -77,17 +77,8 @@ namespace Rebex
 		byte[] ComputeHash(byte[] data);
 	}
 
-	/// <summary>
-	/// Incremental hash: Process feeds data in pieces, Finish returns the digest and Reset starts
-	/// over.
-	/// </summary>
-	public interface IHashTransform : IDisposable
-	{
-		int HashSize { get; }
-		void Process(byte[] buffer, int offset, int count);
-		byte[] Finish();
-		void Reset();
-	}
+	// IHashTransform (the incremental hash) is built once, from Rebex/Security/Cryptography/Rebex.Security.Cryptography.cs,
+	// whose GetHash its callers and implementers use where this copy named it Finish.
 
 	/// <summary>
 	/// Members mirror System.Security.Cryptography.SymmetricAlgorithm; the overloads taking key and

@@ -80,6 +80,13 @@ namespace Rebex
 
         public bool IsNone => !isSome;
         public bool IsSome => isSome;
+        public bool HasValue => isSome;
+        public T Value => GetValue();
+
+        /// <summary>
+        /// Same as <see cref="Empty"/>.
+        /// </summary>
+        public static Optional<T> None => Empty;
 
         /// <summary>
         /// Built with the parameterless constructor, so isSome is false and value is default.
@@ -116,6 +123,21 @@ namespace Rebex
             IsNone
                 ? defaultValue
                 : value!;
+
+        public T GetValueOrElse(T defaultValue) =>
+            OrElse(defaultValue);
+
+        public T GetValueOrDefault(T defaultValue) =>
+            OrElse(defaultValue);
+
+        public T GetValueOrElse(Func<T> func) =>
+            OrThrow(func);
+
+        /// <summary>
+        /// Reads the value without checking; callers test IsSome first. None gives default.
+        /// </summary>
+        public T UnsafeGetValue() =>
+            value!;
 
         /// <summary>
         /// Both delegates are checked even when only one will run, so a null argument always
@@ -209,6 +231,12 @@ namespace Rebex
 				some: someValue => (Optional<TR>)mapping(someValue),
 				none: () => Optional.Empty<TR>()
             );
+
+        /// <summary>
+        /// Same as <see cref="Map{TA1, TR}"/>.
+        /// </summary>
+        public static Optional<TR> Select<TA1, TR>(this Optional<TA1> self, Func<TA1, TR> mapping) =>
+            self.Map(mapping);
 
         public static Optional<TA> Where<TA>(this Optional<TA> self, Func<TA, bool> mapping) =>
             mapping is null

@@ -8,6 +8,6 @@ public class SecuritySectionYamlValidator : AbstractValidator<SecuritySectionYam
     public SecuritySectionYamlValidator()
     {
         // The lockout policy is optional and checked only when present.
-        RuleFor(x => x.AccountLockoutPolicy).SetValidator(new onwun()).Unless(x => x.AccountLockoutPolicy == null);
+        RuleFor(x => x.AccountLockoutPolicy).SetValidator(new AccountLockoutPolicyValidator()).Unless(x => x.AccountLockoutPolicy == null);
     }
 }
