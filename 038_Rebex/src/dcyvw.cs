@@ -1,6 +1,7 @@
 using
 System;using
 System.Diagnostics;using
+System.Security.Cryptography;using
 Rebex.Security.Cryptography;using
 System.Runtime.CompilerServices;namespace
 idwzl

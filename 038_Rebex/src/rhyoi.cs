@@ -1,5 +1,6 @@
 using
 System;using
+System.Security.Cryptography;using
 Rebex.Security.Cryptography;using
 Rebex;namespace
 idwzl

@@ -1,11 +1,13 @@
 namespace Rebex.Net.Internal
 {
 	/// <summary>
-	/// Reason codes start at 1, so no member has the value 0 and default(SshDisconnectReason) is
-	/// unnamed.
+	/// Reason codes on the wire start at 1; None (0) is the default, no reason, and Unspecified
+	/// marks a local failure that has no code of its own.
 	/// </summary>
 	internal enum SshDisconnectReason : int
 	{
+		None = 0,
+		Unspecified = -1,
 		HostNotAllowedToConnect = 1,
 		ProtocolError = 2,
 		KeyExchangeFailed = 3,

@@ -1,7 +1,10 @@
 using System;
 using System.Globalization;
+using Networking;
+using Rebex.Net.Internal;
+using StringFormatter = Rebex.StringUtil;
 
-namespace Rebex.Net.Ssh {
+namespace Rebex.Net {
 
 	/// <summary>
 	/// The exception that is thrown when a blocking operation has completed exceptionally.
@@ -30,8 +33,7 @@ namespace Rebex.Net.Ssh {
 		{
 			get
 			{
-				// No constructor shown stores a value under this key, so this returns None unless
-				// something else writes it.
+				// Only the constructors that take a reason store it; the others leave None.
 				return Data[global::fb.fq(30042)] is SshDisconnectReason reason ? reason : SshDisconnectReason.None;
 			}
 		}
@@ -110,9 +112,20 @@ namespace Rebex.Net.Ssh {
 				case SshDisconnectReason.IllegalUserName: subject = global::fb.fq(30429); break;
 				default: subject = StringFormatter.Format(global::fb.fq(30414), (int)reason); break;
 			}
-			return StringFormatter.FormatMany(global::fb.fq(30394), remote ? global::fb.fq(30561) : global::fb.fq(30587), subject, description);
+			return StringFormatter.Format(global::fb.fq(30394), remote ? global::fb.fq(30561) : global::fb.fq(30587), subject, description);
 		}
 
+
+		SshException(SshDisconnectReason reason, bool remote, string message, Exception inner) : base(message, inner)
+		{
+			SetData(SshExceptionStatus.ProtocolError, remote, reason, inner);
+			Data[global::fb.fq(30042)] = reason;
+		}
+
+		SshException(string message, Exception inner, SshExceptionStatus status) : base(message, inner)
+		{
+			SetData(status, false, SshDisconnectReason.None, inner);
+		}
 
 		internal SshException(SshDisconnectReason reason, bool remote, string description) : this(reason, remote, FormatDisconnectMessage(reason, remote, description), null)
 		{

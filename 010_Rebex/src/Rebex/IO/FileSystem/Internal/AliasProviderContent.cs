@@ -1,4 +1,5 @@
 using Rebex.IO.FileSystem;
+using StringHelper = Rebex.StringUtil;
 
 namespace Rebex.IO.FileSystem.Internal
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Rebex.IO.FileSystem;
+using StringHelper = Rebex.StringUtil;
 
 
 namespace Rebex.IO.FileSystem.Internal

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using StringHelper = Rebex.StringUtil;
 
 namespace Rebex.IO.FileSystem.Internal
 {

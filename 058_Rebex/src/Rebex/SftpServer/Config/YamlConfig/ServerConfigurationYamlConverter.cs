@@ -71,7 +71,7 @@ public sealed class ServerConfigurationYamlConverter : YamlContainer<ServerConfi
 		yaml.Add("ftp", value.Ftp, WriteFtpSection);
 		yaml.Add("bindings", value.SshBindings, WriteSshBinding);
 		yaml.Add("ipFilter", value.IPFilter, WriteIPFilter);
-		yaml.Add("keys", value.Keys);
+		YamlNodeExtensions.Add(yaml, "keys", value.Keys);
 		yaml.Add("logging", value.Logging, WriteLogging);
 		yaml.Add("security", value.Security, WriteSecurity);
 		yaml.Add("ssh", value.Ssh, WriteSsh);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Rebex.IO.FileSystem.Vfs.ProviderBase;
+using StringHelper = Rebex.StringUtil;
 
 namespace Rebex.IO.FileSystem.Vfs.Provider
 {

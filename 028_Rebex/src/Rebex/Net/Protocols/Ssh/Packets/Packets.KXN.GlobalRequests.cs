@@ -11,89 +11,89 @@ namespace Rebex.Net.Protocols.Ssh.Packets
     /// <summary>
     /// Has no body; only its message type matters.
     /// </summary>
-    internal class UserAuthSuccessPacket : SHN
+    internal class BIM : KEA
     {
-        public UserAuthSuccessPacket()
-            : base(CFN.WE)
+        public BIM()
+            : base(YDM.LD)
         {
 
         }
 
-        protected override void MG(YM output)
+        protected override void DA(Rebex.IO.PX output)
         {
         }
     }
 
-    internal class UserAuthBannerPacket : SHN
+    internal class LIM : KEA
     {
         string message;
 
-        public UserAuthBannerPacket(YM input)
-            : base(CFN.AE)
+        public LIM(Rebex.IO.PX input)
+            : base(YDM.GD)
         {
             try {
-                message = input.ZZ();
+                message = input.ZD();
                 // The trailing language field is read and then dropped.
-                string ignore = input.ZZ();
+                string ignore = input.ZD();
             }
             catch (Exception e) {
-                throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+                throw new AFM(false, ODM.D, "Error while parsing packet.", e);
             }
         }
 
-        public UserAuthBannerPacket(string aResponse)
-            : base(CFN.AE)
+        public LIM(string aResponse)
+            : base(YDM.GD)
         {
             message = aResponse;
         }
 
-        protected override void MG(YM output)
+        protected override void DA(Rebex.IO.PX output)
         {
-            output.SE(message);
+            output.UD(message);
             // The language tag is always sent empty.
             var ignore = "";
-            output.SE(ignore);
+            output.UD(ignore);
         }
 
-        public string Message
+        public string TA
         {
             get { return message; }
         }
     }
 
-    internal class UserAuthPublicKeyOkPacket : SHN
+    internal class GIM : KEA
     {
         string      algorithmName;
         byte[]      keyBlob;
 
-        public UserAuthPublicKeyOkPacket(YM input)
-            : base(CFN.LE)
+        public GIM(Rebex.IO.PX input)
+            : base(YDM.KD)
         {
             try {
-                algorithmName  = input.ZZ();
-                keyBlob  = input.PZ();
+                algorithmName  = input.ZD();
+                keyBlob  = input.AD(input.CD());
             }
             catch(Exception e) {
-                throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+                throw new AFM(false, ODM.D, "Error while parsing packet.", e);
             }
         }
 
-        public UserAuthPublicKeyOkPacket(string aAlgName, byte[] aBlob)
-            : base(CFN.LE)
+        public GIM(string aAlgName, byte[] aBlob)
+            : base(YDM.KD)
         {
             algorithmName = aAlgName;
             keyBlob = aBlob;
         }
 
-        protected override void MG(YM output)
+        protected override void DA(Rebex.IO.PX output)
         {
-            output.SE(algorithmName);
-            output.LE(keyBlob);
+            output.UD(algorithmName);
+            output.GD(keyBlob);
         }
     }
 
 	//************** Keyboard Interactive ************************************
-	internal class UserAuthInfoRequestPacket : SHN
+	internal class KIM : KEA
 	{
 		string  name;
 		string  instruction;
@@ -101,15 +101,15 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		string[]prompts;
 		bool[]      echos;
 
-		public UserAuthInfoRequestPacket(YM input)
-			: base(CFN.LE)
+		public KIM(Rebex.IO.PX input)
+			: base(YDM.KD)
 		{
 			try {
-				name = input.ZZ();
-				instruction = input.ZZ();
-				language = input.ZZ();
+				name = input.ZD();
+				instruction = input.ZD();
+				language = input.ZD();
 
-				int count = input.VE();
+				int count = input.CD();
 				// Rejects a negative count read from the wire before any list is built.
 				if (count < 0) {
 					throw new ArgumentOutOfRangeException("count");
@@ -117,19 +117,19 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 				var promptList = new List<string>();
 				var echoList = new List<bool>();
 				for(int i = 0; i < count; i++) {
-					promptList.Add(input.ZZ());
-					echoList.Add(input.DE());
+					promptList.Add(input.ZD());
+					echoList.Add(input.FD() != 0);
 				}
 				prompts = promptList.ToArray();
 				echos = echoList.ToArray();
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
-		public UserAuthInfoRequestPacket(string name, string instruction, string[] prompts, bool[] echos)
-			: base(CFN.LE)
+		public KIM(string name, string instruction, string[] prompts, bool[] echos)
+			: base(YDM.KD)
 		{
 			this.name = name;
 			this.instruction = instruction;
@@ -140,23 +140,23 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 			// The writer indexes echos by the prompt index, so both arrays must have the same
 			// length.
 			if(this.prompts.Length != this.echos.Length) {
-				throw new HKN(false, TFN.B, "Number of prompts and echos mismatch.");
+				throw new AFM(false, ODM.C, "Number of prompts and echos mismatch.");
 			}
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(Rebex.IO.PX output)
 		{
-			output.SE(name);
-			output.SE(instruction);
-			output.SE("");
+			output.UD(name);
+			output.UD(instruction);
+			output.UD("");
 			int count = prompts.Length;
-			output.SE((uint)count);
+			output.UD((uint)count);
 			for(int i = 0; i < count; i++) {
 				var cur = prompts[i];
 				// A null prompt is written as an empty string.
 				if (cur == null) { cur = ""; }
-				output.SE(cur);
-				output.SE(echos[i]);
+				output.UD(cur);
+				output.UD(echos[i]);
 			}
 		}
 
@@ -170,18 +170,18 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 			get { return instruction; }
 		}
 
-		public string[] Prompts
+		public string[] QA
 		{
 			get { return prompts; }
 		}
 
-		public bool[] Echos
+		public bool[] NA
 		{
 			get { return echos; }
 		}
 	}
 
-	internal class UserAuthInfoResponsePacket : SHN
+	internal class YIM : KEA
 	{
 		/// <summary>
 		/// responses to the prompts.
@@ -191,48 +191,48 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		/// <summary>
 		/// protected constructor
 		/// </summary>
-		protected UserAuthInfoResponsePacket()
-			: base(CFN.CE)
+		protected YIM()
+			: base(YDM.HD)
 		{
 		}
 
-		public UserAuthInfoResponsePacket(YM input)
-			: base(CFN.CE)
+		public YIM(Rebex.IO.PX input)
+			: base(YDM.HD)
 		{
 			try {
-				int count = input.VE();
+				int count = input.CD();
 				if (count < 0) {
 					throw new ArgumentOutOfRangeException("count");
 				}
 				var responseList = new List<string>();
 				for(int i = 0; i < count; i++) {
-					responseList.Add(input.ZZ());
+					responseList.Add(input.ZD());
 				}
 				responses = responseList.ToArray();
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 
-		public UserAuthInfoResponsePacket(params string[] responses)
-			: base(CFN.CE)
+		public YIM(params string[] responses)
+			: base(YDM.HD)
 		{
 			this.responses = responses;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(Rebex.IO.PX output)
 		{
 			var count = responses.Length;
-			output.SE ((uint)count);
+			output.UD ((uint)count);
 			for (var i = 0; i < count; i++) {
-				output.SE (responses [i]);
+				output.UD (responses [i]);
 			}
 		}
 
 
-		public string[] Responses
+		public string[] PA
 		{
 			get { return responses; }
 		}
@@ -241,19 +241,19 @@ namespace Rebex.Net.Protocols.Ssh.Packets
     /// <summary>
     /// Always writes exactly one response, ignoring the base class's array.
     /// </summary>
-    internal class UserAuthSingleResponsePacket : UserAuthInfoResponsePacket
+    internal class OIM : YIM
     {
         string response;
 
-        public UserAuthSingleResponsePacket(string aResponse)
+        public OIM(string aResponse)
         {
             response = aResponse;
         }
 
-        protected override void MG(YM output)
+        protected override void DA(Rebex.IO.PX output)
         {
-            output.SE((uint)1);
-            output.SE(response);
+            output.UD((uint)1);
+            output.UD(response);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
     /// <summary>
     /// Login request message; methodName decides which of the other fields are written and read.
     /// </summary>
-    internal class UserAuthRequestPacket : SHN
+    internal class UIM : KEA
     {
         /// <summary>
         /// user to log in as
@@ -38,8 +38,8 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Constructor for 'none' authentication
         /// </summary>
-        public UserAuthRequestPacket(string user, string service)
-            : base(CFN.SE)
+        public UIM(string user, string service)
+            : base(YDM.XD)
         {
             userName = user;
             serviceName = service;
@@ -49,8 +49,8 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Constructor for 'password' authentication
         /// </summary>
-        public UserAuthRequestPacket(string user, string service, string aPassword)
-            : base(CFN.SE)
+        public UIM(string user, string service, string aPassword)
+            : base(YDM.XD)
         {
             userName = user;
             serviceName = service;
@@ -61,8 +61,8 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Constructor for gssapi-keyex authentication
         /// </summary>
-        public UserAuthRequestPacket(string user, string service, byte[] aMic)
-            : base(CFN.SE)
+        public UIM(string user, string service, byte[] aMic)
+            : base(YDM.XD)
         {
             userName = user;
             serviceName = service;
@@ -73,8 +73,8 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Constructor for keyboard-interactive authentication
         /// </summary>
-        public UserAuthRequestPacket(string user, string service, string[] aSubmethods)
-            : base(CFN.SE)
+        public UIM(string user, string service, string[] aSubmethods)
+            : base(YDM.XD)
         {
             userName = user;
             serviceName = service;
@@ -85,8 +85,8 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Constructor for 'publickey' authentication
         /// </summary>
-        public UserAuthRequestPacket(string user, string service, string aAlgorithm, byte[] aBlob, byte[] aSignature)
-            : base(CFN.SE)
+        public UIM(string user, string service, string aAlgorithm, byte[] aBlob, byte[] aSignature)
+            : base(YDM.XD)
         {
             userName = user;
             serviceName = service;
@@ -99,15 +99,15 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Constructor (no data are copied, use only within 'using(mem){ ... }')
         /// </summary>
-        public UserAuthRequestPacket(YM mem)
-            : base(CFN.SE)
+        public UIM(Rebex.IO.PX mem)
+            : base(YDM.XD)
         {
             // Errors from the stream are wrapped into one parse error so the caller sees a single
             // failure type.
             try {
-                userName = mem.ZZ();
-                serviceName = mem.ZZ();
-                methodName = mem.ZZ();
+                userName = mem.ZD();
+                serviceName = mem.ZD();
+                methodName = mem.ZD();
 
                 // Unknown methods, including keyboard-interactive, leave the method-specific
                 // fields null.
@@ -115,10 +115,10 @@ namespace Rebex.Net.Protocols.Ssh.Packets
                 // simple password
                 case "password": {
                         // When this flag is set, a new password follows the current one.
-                        bool firstRequest = mem.DE();
-                        password = mem.ZZ();
+                        bool firstRequest = mem.FD() != 0;
+                        password = mem.ZD();
                         if (firstRequest) {
-                            newPassword = mem.ZZ(); // new password
+                            newPassword = mem.ZD(); // new password
                         }
                         break;
                     }
@@ -127,24 +127,24 @@ namespace Rebex.Net.Protocols.Ssh.Packets
                 case "publickey": {
                         // The signature is present only when this flag is set; without it the
                         // request just asks whether the key would be accepted.
-                        bool hasSignature = mem.DE();
-                        keyAlgorithm = mem.ZZ();
-                        keyBlob = mem.PZ();
+                        bool hasSignature = mem.FD() != 0;
+                        keyAlgorithm = mem.ZD();
+                        keyBlob = mem.AD(mem.CD());
                         if (hasSignature) {
-                            signature = mem.PZ();
+                            signature = mem.AD(mem.CD());
                         }
                         break;
                     }
 
                 // gssapi-keyex authentication
                 case "gssapi-keyex": {
-                        mic = mem.PZ();
+                        mic = mem.AD(mem.CD());
                         break;
                     }
                 }
             }
             catch (Exception e) {
-                throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+                throw new AFM(false, ODM.D, "Error while parsing packet.", e);
             }
         }
 
@@ -152,49 +152,49 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// The flag fields are derived from null checks, so a null newPassword or signature leaves
         /// out both the flag and the field.
         /// </summary>
-        protected override void MG(YM output)
+        protected override void DA(Rebex.IO.PX output)
         {
-            output.SE(userName);
-            output.SE(serviceName);
+            output.UD(userName);
+            output.UD(serviceName);
             switch (methodName) {
             // simple password
             case "password":
-                output.SE(methodName);
-                output.SE(newPassword != null);
-                output.SE(password);
+                output.UD(methodName);
+                output.UD(newPassword != null);
+                output.UD(password);
                 if (newPassword != null) {
-                    output.SE(newPassword);
+                    output.UD(newPassword);
                 }
                 break;
 
             // public key
             case "publickey":
-                output.SE(methodName);
-                output.SE(signature != null);
-                output.SE(keyAlgorithm);
-                output.LE(keyBlob);
+                output.UD(methodName);
+                output.UD(signature != null);
+                output.UD(keyAlgorithm);
+                output.GD(keyBlob);
                 if (signature != null) {
-                    output.LE(signature);
+                    output.GD(signature);
                 }
                 break;
 
             // keyboard-interactive authentication
             case "keyboard-interactive":
-                output.SE(methodName);
+                output.UD(methodName);
                 // The empty string fills the language field that precedes the submethods.
-                output.SE("");
-                output.SE(submethods);
+                output.UD("");
+                output.UD(string.Join(",", submethods));
                 break;
 
             // gssapi-keyex authentication
             case "gssapi-keyex":
-                output.SE(methodName);
-                output.LE(mic);
+                output.UD(methodName);
+                output.GD(mic);
                 break;
 
             // 'none'
             default:
-                output.SE("none");
+                output.UD("none");
                 break;
             }
         }
@@ -202,7 +202,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// string    user name [current]
         /// </summary>
-        public string UserName
+        public string VA
         {
             get { return userName; }
         }
@@ -210,7 +210,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// string    service name [current]
         /// </summary>
-        public string ServiceName
+        public string RA
         {
             get { return serviceName; }
         }
@@ -218,7 +218,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// string    method name [current] [password/publickey/none]
         /// </summary>
-        public string MethodName
+        public string UA
         {
             get { return methodName; }
         }
@@ -226,7 +226,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// password [current]
         /// </summary>
-        public string Password
+        public string XA
         {
             get { return password; }
         }
@@ -234,7 +234,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// new password
         /// </summary>
-        public string NewPassword
+        public string BA
         {
             get { return newPassword; }
         }
@@ -242,7 +242,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// public key algorithm name [current]
         /// </summary>
-        public string KeyAlgorithm
+        public string LA
         {
             get { return keyAlgorithm; }
         }
@@ -250,7 +250,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// public key blob [current]
         /// </summary>
-        public byte[] KeyBlob
+        public byte[] GA
         {
             get { return keyBlob; }
         }
@@ -258,7 +258,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// public key signature [current]
         /// </summary>
-        public byte[] Signature
+        public byte[] KA
         {
             get { return signature; }
         }

@@ -6,26 +6,26 @@ namespace Rebex.Net.Protocols.Ssh.Packets
     /// <summary>
     /// Lists the login methods that may still be tried.
     /// </summary>
-    internal class UserAuthFailurePacket : SHN
+    internal class XIM : KEA
     {
         string[] methods;
         bool partialSuccess;
 
 
-        public UserAuthFailurePacket(YM input)
-            : base(CFN.QE)
+        public XIM(Rebex.IO.PX input)
+            : base(YDM.BD)
         {
             try {
-                methods = input.NZ();
-                partialSuccess = input.DE();
+                methods = input.ZD().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                partialSuccess = input.FD() != 0;
             }
             catch (Exception e) {
-                throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+                throw new AFM(false, ODM.D, "Error while parsing packet.", e);
             }
         }
 
-        public UserAuthFailurePacket(bool aPartialSuccess, params string[] methods)
-            : base(CFN.QE)
+        public XIM(bool aPartialSuccess, params string[] methods)
+            : base(YDM.BD)
         {
             // A null list is stored as an empty array so that writing does not fail.
             if (methods == null) {
@@ -37,15 +37,15 @@ namespace Rebex.Net.Protocols.Ssh.Packets
             partialSuccess = aPartialSuccess;
         }
 
-        protected override void MG(YM output)
+        protected override void DA(Rebex.IO.PX output)
         {
-            output.SE(methods);
-            output.SE(partialSuccess);
+            output.UD(string.Join(",", methods));
+            output.UD(partialSuccess);
         }
         /// <summary>
         /// name-list authentications that can continue
         /// </summary>
-        public string[] Methods
+        public string[] OA
         {
             get { return methods; }
         }
@@ -53,7 +53,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// boolean   partial_success
         /// TRUE if the authentication was successful but the server wants other authentication types
         /// </summary>
-        public bool PartialSuccess
+        public bool HA
         {
             get { return partialSuccess; }
         }
