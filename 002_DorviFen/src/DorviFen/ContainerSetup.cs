@@ -4,6 +4,8 @@ using Castle.Windsor;
 using Rebex.SftpServer;
 using Rebex.SftpServer.ConsoleApp;
 using Rebex.SftpServer.ConsoleApp.Commands;
+using AppPaths = mhtpo.AppPaths;
+using ServerConfiguration = bovsh.ServerConfiguration;
 
 namespace DorviFen;
 

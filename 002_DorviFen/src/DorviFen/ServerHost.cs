@@ -7,6 +7,8 @@ using Nito.Disposables;
 using Rebex.SftpServer;
 using Serilog;
 using ServiceAdapter = NorlenexSftp.Service.RunnerService;
+using ConsoleOutput = zalbenor.Output;
+using Rebex.SftpServer.Cli;
 
 namespace DorviFen;
 
@@ -25,7 +27,7 @@ public static class ServerHost
 
         // Zero accounts only warns; the server still starts.
         if (kernel.Resolve<AccountRegistry>().Count() == 0)
-            ConsoleOutput.Standard.Warning("No user accounts are configured.");
+            ConsoleOutput.Screen.Warning("No user accounts are configured.");
 
         ServerValidator loader = kernel.Resolve<ServerValidator>();
         IServerPlugin[] plugins = await loader.LoadPluginsAsync().ConfigureAwait(false);
@@ -37,7 +39,7 @@ public static class ServerHost
             plugin.Start();
         }
 
-        ConsoleOutput.Status.Success("Plugins started.");
+        ConsoleOutput.Screen.Success("Plugins started.");
 
         // The returned handle disposes every loaded plugin, not just the ones that started.
         return Disposable.Create(() =>

@@ -8,6 +8,9 @@ using Rebex.SftpServer.ConsoleApp.Cli;
 using Spectre.Console;
 using VerbParseResult = Rebex.CmdParse.ParseResult;
 using ParsedVerbResult = Rebex.CmdParse.Parsed;
+using ConsoleOutput = zalbenor.Output;
+using AppPaths = mhtpo.AppPaths;
+using ServerConfiguration = bovsh.ServerConfiguration;
 
 namespace DorviFen;
 
@@ -39,7 +42,7 @@ internal class SftpServerCli
         if (noColorParamsX) ConsoleOutput.DisableColors();
         // Output is restricted only when a verb was actually parsed, not for help or parse errors.
         if (runtimeConfigOptions.OutputRestricted && verbForHere is ParsedVerbResult)
-            ConsoleOutput.RestrictOutput();
+            ConsoleOutput.Screen.Suppress();
         var appSettings = new settings();
         appSettings.ApplyOptions(runtimeConfigOptions);
         // Plugins are registered before the container is built; StartPluginsAsync registers them
@@ -75,12 +78,12 @@ internal class SftpServerCli
                     KernelExtensions.Get<ServerConfiguration>(kernel).DefaultRunOptions);
                 appSettings.Prepare();
 
-                ConsoleOutput.Standard.Markup(
+                ConsoleOutput.Screen.Markup(
                     $"[white]SftpServer × weatherterm~~institutiondemo v'{BuildInfo.Version}' [/][grey89]'{typeof(IServerPlugin).Assembly.GetName().Version}'[/]");
-                ConsoleOutput.Standard.Markup($"User home: [yellow]{AppPaths.HomeDirectory.EscapeMarkup()}[/]\n");
-                ConsoleOutput.Standard.Markup(
+                ConsoleOutput.Screen.Markup($"User home: [yellow]{AppPaths.HomeDirectory.EscapeMarkup()}[/]\n");
+                ConsoleOutput.Screen.Markup(
                     $"FS root: [underline][yellow]{AppPaths.ConfigFile.EscapeMarkup()}[/][/]\n");
-                ConsoleOutput.Standard.Markup(
+                ConsoleOutput.Screen.Markup(
                     $"RAM disk absolute path: [underline][yellow]{AppPaths.RamDiskPath.EscapeMarkup()}[/][/]\n");
 
                 // The license check starts before the server, so an invalid license ends the

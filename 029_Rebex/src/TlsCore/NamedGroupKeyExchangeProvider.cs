@@ -1,3 +1,4 @@
+using StringFormatter = Rebex.StringUtil;
 namespace TlsCore {
 	using System;
 	using System.Collections.Generic;

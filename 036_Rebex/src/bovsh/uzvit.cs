@@ -22,13 +22,19 @@ using ckdoe = Rebex.IO.Compression.ArchiveProblemType;
 using nuavt = Rebex.IO.Compression.ZipException;
 using mezcn = Rebex.LogLevel;
 using kiaya = Rebex.ILogWriter;
+using qwkbt = Rebex.StringUtil;
+using ckyhk = Rebex.IO.ActionOnExistingFiles;
+using lggzi = Rebex.IO.Compression.ArchiveOpenMode;
+using iehar = Rebex.IO.Compression.ArchiveAccessMode;
+using ohatt = Rebex.IO.Compression.ArchiveItemTypes;
+using bovsh;
 
-namespace bovsh
+namespace Rebex.IO.Compression
 {
 	/// <summary>
 	/// Managing class for ZIP archives.
 	/// </summary>
-	public class uzvit : IDisposable, IEnumerable<jojug>
+	public class ZipArchive : IDisposable, IEnumerable<jojug>
 	{
 		internal const string wvsli = "ZipArchive";
 		private static int instanceCounter;
@@ -99,7 +105,7 @@ namespace bovsh
 		{
 			// Archives opened with non-zip data in the file cannot be written back, since
 			// rewriting could destroy that data.
-			if (accessMode == iehar.vhqqm) throw new nuavt("ZIP file cannot be opened for writing because it contains some non-zip data.", ckdoe.CannotOpenArchiveForWriting);
+			if (accessMode == iehar.ReadWrite) throw new nuavt("ZIP file cannot be opened for writing because it contains some non-zip data.", ckdoe.CannotOpenArchiveForWriting);
 			readOnly = true;
 		}
 
@@ -111,16 +117,16 @@ namespace bovsh
 		/// <summary>
 		/// Initializes a new instance of the class, opening the specified ZIP file.
 		/// </summary>
-		public uzvit(string p0)
-			: this(p0, lggzi.jkxmo, iehar.rbndf) { }
+		public ZipArchive(string p0)
+			: this(p0, lggzi.OpenOrCreate, iehar.Auto) { }
 
-		public uzvit(string p0, lggzi p1)
-			: this(p0, p1, iehar.rbndf) { }
+		public ZipArchive(string p0, lggzi p1)
+			: this(p0, p1, iehar.Auto) { }
 
-		public uzvit(string p0, lggzi p1, iehar p2)
+		public ZipArchive(string p0, lggzi p1, iehar p2)
 			: this(p0, p1, p2, (fgzsx) null) { }
 
-		private uzvit(string zipFilePath, lggzi openMode, iehar access, fgzsx settings)
+		private ZipArchive(string zipFilePath, lggzi openMode, iehar access, fgzsx settings)
 		{
 			sguoc.tbodc();
 
@@ -129,11 +135,11 @@ namespace bovsh
 			kvihj.lnjru(openMode, "openMode");
 			kvihj.rjowt(access, "accessMode");
 
-			if (access == iehar.hmwjm)
+			if (access == iehar.Read)
 			{
 				// The create, create-new and truncate modes have to write the file, so they are
 				// refused when only read access is requested.
-				if (openMode == lggzi.whfnh || openMode == lggzi.myqot || openMode == lggzi.iuczq) throw new ArgumentException(@"Unable to create ZIP archive within read-only file (specify ReadWrite access permission instead).");
+				if (openMode == lggzi.Create || openMode == lggzi.CreateNew || openMode == lggzi.Truncate) throw new ArgumentException(@"Unable to create ZIP archive within read-only file (specify ReadWrite access permission instead).");
 			}
 
 			archivePath = zipFilePath = rbjyh.rqpyb(zipFilePath);
@@ -142,11 +148,11 @@ namespace bovsh
 			FileAccess fileAccess;
 			switch (access)
 			{
-				case iehar.hmwjm:
+				case iehar.Read:
 					fileAccess = FileAccess.Read;
 					break;
-				case iehar.rbndf:
-				case iehar.vhqqm:
+				case iehar.Auto:
+				case iehar.ReadWrite:
 					fileAccess = FileAccess.ReadWrite;
 					break;
 				default:
@@ -157,25 +163,25 @@ namespace bovsh
 			bool isNew;
 			switch (openMode)
 			{
-				case lggzi.jkxmo:
+				case lggzi.OpenOrCreate:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.OpenOrCreate, fileAccess);
 					// OpenOrCreate can give an existing but empty file; an empty file is treated
 					// as a new archive, not as a corrupt one.
 					isNew = GetStreamLength(zipStream, true) == 0L;
 					break;
-				case lggzi.cwdjc:
+				case lggzi.Open:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.Open, fileAccess);
 					isNew = GetStreamLength(zipStream, true) == 0L;
 					break;
-				case lggzi.whfnh:
+				case lggzi.Create:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.Create, fileAccess);
 					isNew = true;
 					break;
-				case lggzi.myqot:
+				case lggzi.CreateNew:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.CreateNew, fileAccess);
 					isNew = true;
 					break;
-				case lggzi.iuczq:
+				case lggzi.Truncate:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.Truncate, fileAccess);
 					isNew = true;
 					break;
@@ -193,7 +199,7 @@ namespace bovsh
 		{
 			// Anything other than plain read-only opening of an existing file uses the requested
 			// access directly.
-			if (accessMode != iehar.hmwjm || mode == FileMode.Create || mode == FileMode.CreateNew || mode == FileMode.Truncate)
+			if (accessMode != iehar.Read || mode == FileMode.Create || mode == FileMode.CreateNew || mode == FileMode.Truncate)
 			{
 				return OpenFile(path, mode, access, FileShare.Read);
 			}
@@ -262,13 +268,13 @@ namespace bovsh
 		/// <summary>
 		/// Initializes a new instance of the class, opening given stream.
 		/// </summary>
-		public uzvit(Stream p0)
+		public ZipArchive(Stream p0)
 			: this(p0, (fgzsx) null) { }
 
-		public uzvit(Stream p0, ebppw p1)
+		public ZipArchive(Stream p0, ebppw p1)
 			: this(p0, fgzsx.eiwtp(p1)) { }
 
-		public uzvit(Stream p0, fgzsx p1)
+		public ZipArchive(Stream p0, fgzsx p1)
 		{
 			sguoc.tbodc();
 
@@ -332,7 +338,7 @@ namespace bovsh
 
 				lrphq(mezcn.Info, "{0} ZIP archive using {1}.",
 					isNew ? "Creating new" : "Opening",
-					archivePath == null ? qwkbt.vrdzh("stream '{0}'", zipStream.GetType()) : qwkbt.vrdzh("file '{0}'", archivePath));
+					archivePath == null ? qwkbt.Format("stream '{0}'", zipStream.GetType()) : qwkbt.Format("file '{0}'", archivePath));
 				logged = true;
 
 				// konstrukce ZIP archivu
@@ -459,7 +465,7 @@ namespace bovsh
 			if (handlers != null) handlers(this, eventData);
 		}
 
-		private static bool HasCompletionHandler(uzvit archive, WorkingMethod method)
+		private static bool HasCompletionHandler(ZipArchive archive, WorkingMethod method)
 		{
 			if (archive == null) return false;
 
@@ -502,7 +508,7 @@ namespace bovsh
 			return (handlers != null);
 		}
 
-		private static IAsyncResult BeginOperation(bool async, uzvit archive, WorkingMethod method, AsyncCallback callback, object state, params object[] args)
+		private static IAsyncResult BeginOperation(bool async, ZipArchive archive, WorkingMethod method, AsyncCallback callback, object state, params object[] args)
 		{
 			if (archive != null)
 			{
@@ -534,7 +540,7 @@ namespace bovsh
 		/// <summary>
 		/// Ends the asynchronous operation and raises its completion event.
 		/// </summary>
-		private static object EndOperation(IAsyncResult asyncResult, uzvit archive, string callingMethodName, out Exception error, params Enum[] methods)
+		private static object EndOperation(IAsyncResult asyncResult, ZipArchive archive, string callingMethodName, out Exception error, params Enum[] methods)
 		{
 			var result = zbpvl.hykas(asyncResult, archive, callingMethodName, methods);
 
@@ -883,7 +889,7 @@ namespace bovsh
 			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
 			if (archiveDirectoryPath != null)
 			{
-				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(qwkbt.vrdzh("Path cannot be empty (use '{0}' for the root directory).", gejsw.gdmvq), "archiveDirectoryPath");
+				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", gejsw.gdmvq), "archiveDirectoryPath");
 				if (archiveDirectoryPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
 			vbegm.eomob(transferMethod, "transferMethod");
@@ -1300,7 +1306,7 @@ namespace bovsh
 			{
 				if (saveMode == value) return;
 				kvihj.abzxa(value, "value");
-				xhyik(qwkbt.vrdzh("Cannot set the {0} property because another operation is pending.", "SaveMode"));
+				xhyik(qwkbt.Format("Cannot set the {0} property because another operation is pending.", "SaveMode"));
 				try
 				{
 					// Switching to streaming mode with unsaved changes would lose them, because in
@@ -1400,7 +1406,7 @@ namespace bovsh
 		/// <summary>
 		/// Gets or sets the archive comment.
 		/// </summary>
-		public string meokd
+		public string Comment
 		{
 			get
 			{
@@ -1411,8 +1417,8 @@ namespace bovsh
 			}
 			set
 			{
-				if (readOnly) throw new InvalidOperationException(qwkbt.vrdzh("Cannot set the {0} property because the ZIP archive is not open for writing.", "Comment"));
-				xhyik(qwkbt.vrdzh("Cannot set the {0} property because another operation is pending.", "Comment"));
+				if (readOnly) throw new InvalidOperationException(qwkbt.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", "Comment"));
+				xhyik(qwkbt.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
 				try
 				{
 					archiveDirectory.cloru.dohua = value;
@@ -1547,15 +1553,15 @@ namespace bovsh
 				{
 					// The check reads the saved bytes on disk, so every kind of pending change is
 					// refused first. The hex code shows which check failed.
-					if (archiveDirectory.vhkms == sgvba.duabr) throw new InvalidOperationException(qwkbt.vrdzh("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
-					if (archiveDirectory.jvmqe.ryffi && !archiveDirectory.jvmqe.aivxi) throw new InvalidOperationException(qwkbt.vrdzh("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
+					if (archiveDirectory.vhkms == sgvba.duabr) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
+					if (archiveDirectory.jvmqe.ryffi && !archiveDirectory.jvmqe.aivxi) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
 					for (int i = 0; i < archiveDirectory.jvmqe.platc; i++)
 					{
 						rnpvl entry = archiveDirectory.jvmqe[i];
-						if (entry.lstpw) throw new InvalidOperationException(qwkbt.vrdzh("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
+						if (entry.lstpw) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
 						if (entry.xpcqy)
 						{
-							if (entry.vlnqh.esplh) throw new InvalidOperationException(qwkbt.vrdzh("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
+							if (entry.vlnqh.esplh) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
 						}
 					}
 				}
@@ -1644,8 +1650,8 @@ namespace bovsh
 			if (item != null)
 			{
 				if (item.gugaz) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.InvalidPath);
-				if (item.crfdq) throw new nuavt(qwkbt.vrdzh("Directory with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.InvalidPath);
-				throw new nuavt(qwkbt.vrdzh("File with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.InvalidPath);
+				if (item.crfdq) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.InvalidPath);
+				throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.InvalidPath);
 			}
 
 			// vytvareni zaznamu
@@ -1674,9 +1680,9 @@ namespace bovsh
 
 				// overeni existence zaznamu
 				jojug item = archiveDirectory.jvmqe.wxvbk(path);
-				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", path), ckdoe.ItemNotFound, path, null);
-				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot delete file because it is a directory ('{0}').", path));
-				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot delete file because it is not a file ('{0}').", path));
+				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", path), ckdoe.ItemNotFound, path, null);
+				if (item.crfdq) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is a directory ('{0}').", path));
+				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is not a file ('{0}').", path));
 
 				operationResult = new tmgqa();
 				RaiseProgress(tsuhl.mkzun, pojle.liekj, path, null, -1L, null, 0L);
@@ -1857,7 +1863,7 @@ namespace bovsh
 			try
 			{
 				jojug item = archiveDirectory.jvmqe.wxvbk(fromPath);
-				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.ItemNotFound);
+				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.ItemNotFound);
 				if (item.gugaz) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
 				// A target ending in a separator means a directory, so the source file name is
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
@@ -1923,7 +1929,7 @@ namespace bovsh
 				}
 				catch (UnauthorizedAccessException ex)
 				{
-					if (rbjyh.biqdc(sourceFilePath)) throw new nuavt(qwkbt.vrdzh("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ckdoe.InvalidPath, archiveFilePath, sourceFilePath);
+					if (rbjyh.biqdc(sourceFilePath)) throw new nuavt(qwkbt.Format("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ckdoe.InvalidPath, archiveFilePath, sourceFilePath);
 					throw;
 				}
 
@@ -1952,7 +1958,7 @@ namespace bovsh
 			kvihj.knfro(action, "defaultActionOnExistingFiles");
 			if (archivePath != null)
 			{
-				if (archivePath.Trim().Length == 0) throw new ArgumentException(qwkbt.vrdzh("Path cannot be empty (use '{0}' for the root directory).", gejsw.gdmvq), "archivePath");
+				if (archivePath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", gejsw.gdmvq), "archivePath");
 				if (archivePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archivePath");
 			}
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
@@ -2014,7 +2020,7 @@ namespace bovsh
 			if (archiveFilePath == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
 			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
 			if (archiveFilePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveFilePath");
-			if (archiveFilePath[archiveFilePath.Length - 1] == '/' || archiveFilePath[archiveFilePath.Length - 1] == '\\') throw new ArgumentException(qwkbt.vrdzh("Invalid path to a file ('{0}').", archiveFilePath), "archiveFilePath");
+			if (archiveFilePath[archiveFilePath.Length - 1] == '/' || archiveFilePath[archiveFilePath.Length - 1] == '\\') throw new ArgumentException(qwkbt.Format("Invalid path to a file ('{0}').", archiveFilePath), "archiveFilePath");
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
 			kvihj.knfro(action, "defaultActionOnExistingFiles");
 
@@ -2030,7 +2036,7 @@ namespace bovsh
 					case ckyhk.OverwriteDifferentChecksum:
 					case ckyhk.OverwriteDifferentSize:
 					case ckyhk.OverwriteOlder:
-						throw new ArgumentException(qwkbt.vrdzh("ActionOnExistingFiles '{0}' is not allowed when using non-file streams.", action), "defaultActionOnExistingFiles");
+						throw new ArgumentException(qwkbt.Format("ActionOnExistingFiles '{0}' is not allowed when using non-file streams.", action), "defaultActionOnExistingFiles");
 				}
 			}
 		}
@@ -2159,9 +2165,9 @@ namespace bovsh
 					{
 						case ckyhk.ThrowException:
 							break;
-						case ckyhk.Skip:
+						case ckyhk.SkipAll:
 							return;
-						case ckyhk.Overwrite:
+						case ckyhk.OverwriteAll:
 							overwrite = true;
 							break;
 						case ckyhk.OverwriteOlder:
@@ -2204,7 +2210,7 @@ namespace bovsh
 
 					// adresare nepatri do techto akci
 					if (existing.gugaz) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.FileExists, archiveFilePath, sourcePath);
-					if (existing.crfdq) throw new nuavt(qwkbt.vrdzh("Directory with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.FileExists, archiveFilePath, sourcePath);
+					if (existing.crfdq) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.FileExists, archiveFilePath, sourcePath);
 
 					if (overwrite)
 					{
@@ -2228,7 +2234,7 @@ namespace bovsh
 					}
 					else
 					{
-						throw new nuavt(qwkbt.vrdzh("File with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.FileExists, archiveFilePath, sourcePath);
+						throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.FileExists, archiveFilePath, sourcePath);
 					}
 				}
 				break;
@@ -2575,9 +2581,9 @@ namespace bovsh
 
 				// overeni existence v archivu
 				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
-				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, targetPath);
-				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
-				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
+				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, targetPath);
+				if (item.crfdq) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
+				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
 				if (targetPath[targetPath.Length - 1] == gejsw.cftwd[0]) targetPath += item.wtpiw;
 
 				// rozbaleni zaznamu
@@ -2615,9 +2621,9 @@ namespace bovsh
 
 				// overeni existence v archivu
 				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
-				if (item == null) throw new nuavt(qwkbt.vrdzh("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, null);
-				if (item.crfdq) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
-				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
+				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, null);
+				if (item.crfdq) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
+				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
 
 				// rozbaleni zaznamu
 				return voekl(item, output);
@@ -2718,13 +2724,13 @@ namespace bovsh
 			switch (action)
 			{
 				case ckyhk.ThrowException:
-				case ckyhk.Skip:
+				case ckyhk.SkipAll:
 				case ckyhk.Rename:
 					// CreateNew makes an existing target fail with an IOException. That exception
 					// is how the Skip and Rename cases below learn that the file exists.
 					mode = FileMode.CreateNew;
 					break;
-				case ckyhk.Overwrite:
+				case ckyhk.OverwriteAll:
 					mode = FileMode.Create;
 					break;
 				case ckyhk.OverwriteOlder:
@@ -2775,7 +2781,7 @@ namespace bovsh
 				catch (IOException ex)
 				{
 					// soubor existuje a ma se preskocit
-					if (action == ckyhk.Skip && rbjyh.bccza(targetPath)) return operationResult;
+					if (action == ckyhk.SkipAll && rbjyh.bccza(targetPath)) return operationResult;
 
 					// soubor existuje a ma se prejmenovat
 					if (action == ckyhk.Rename && rbjyh.bccza(targetPath))
@@ -2827,8 +2833,8 @@ namespace bovsh
 
 		private static nuavt CreateTargetException(Exception error, string itemPath, string targetPath)
 		{
-			if (rbjyh.biqdc(targetPath)) return new nuavt(qwkbt.vrdzh("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ckdoe.InvalidPath, itemPath, targetPath);
-			if (rbjyh.bccza(targetPath)) return new nuavt(qwkbt.vrdzh("Target file already exists ('{0}').", targetPath), error, ckdoe.FileExists, itemPath, targetPath);
+			if (rbjyh.biqdc(targetPath)) return new nuavt(qwkbt.Format("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ckdoe.InvalidPath, itemPath, targetPath);
+			if (rbjyh.bccza(targetPath)) return new nuavt(qwkbt.Format("Target file already exists ('{0}').", targetPath), error, ckdoe.FileExists, itemPath, targetPath);
 			return null;
 		}
 
@@ -3132,7 +3138,7 @@ namespace bovsh
 		{
 			// Encrypting is refused when any item is already encrypted.
 			for (int i = 0; i < archiveDirectory.jvmqe.platc; i++) if (archiveDirectory.jvmqe[i].pnmxb) throw new InvalidOperationException("One or more items are encrypted already.");
-			using (uzvit target = new uzvit(targetZipFilePath, lggzi.myqot, iehar.vhqqm))
+			using (ZipArchive target = new ZipArchive(targetZipFilePath, lggzi.CreateNew, iehar.ReadWrite))
 			{
 				target.jcjxq = jcjxq;
 				target.wednj = wednj;
@@ -3164,7 +3170,7 @@ namespace bovsh
 				}
 
 			if (!anyEncrypted) throw new InvalidOperationException("No item is encrypted.");
-			using (uzvit target = new uzvit(targetZipFilePath, lggzi.myqot, iehar.vhqqm))
+			using (ZipArchive target = new ZipArchive(targetZipFilePath, lggzi.CreateNew, iehar.ReadWrite))
 			{
 				target.wednj = yfqgh.uibyy;
 				target.gejsw.lsjvy = gejsw.lsjvy;
@@ -3184,18 +3190,18 @@ namespace bovsh
 		}
 
 		[ildhb(EventBasedStyle = true)]
-		public osrzs tecam()
+		public osrzs GetItems()
 		{
-			return ewozi(null, jixsf.Recursive, ohatt.cxcgz);
+			return GetItems(null, jixsf.Recursive, ohatt.All);
 		}
 
-		public osrzs kmjkg(string p0, jixsf p1)
+		public osrzs GetItems(string p0, jixsf p1)
 		{
-			return ewozi(p0, p1, ohatt.cxcgz);
+			return GetItems(p0, p1, ohatt.All);
 		}
 
 		[ildhb(EventBasedStyle = true)]
-		public osrzs ewozi(string p0, jixsf p1, ohatt p2)
+		public osrzs GetItems(string p0, jixsf p1, ohatt p2)
 		{
 			// kontrola parametru
 			CheckGetItemsArguments(p0, p1, p2);
@@ -3204,13 +3210,13 @@ namespace bovsh
 			return GetItemsCore(CreateItemSource(p0, p1, tsuhl.pyffm), p2);
 		}
 
-		public osrzs fcgok(idbjl p0)
+		public osrzs GetItems(idbjl p0)
 		{
-			return mscdn(p0, ohatt.cxcgz);
+			return GetItems(p0, ohatt.All);
 		}
 
 		[ildhb(EventBasedStyle = true)]
-		public osrzs mscdn(idbjl p0, ohatt p1)
+		public osrzs GetItems(idbjl p0, ohatt p1)
 		{
 			// kontrola parametru
 			CheckGetItemsSet(p0, p1);
@@ -3345,10 +3351,10 @@ namespace bovsh
 			var report = new xntlz();
 
 			// otevreni archivu
-			uzvit archive;
+			ZipArchive archive;
 			try
 			{
-				archive = new uzvit(p0, ebppw.zvbfq);
+				archive = new ZipArchive(p0, ebppw.zvbfq);
 			}
 			catch (Exception ex)
 			{
@@ -3380,11 +3386,11 @@ namespace bovsh
 					}
 
 					// flags vs LH flags: bit3 - data descriptor switch
-					if (((ushort) localHeader.qpjah & 8) != ((ushort) entry.lwvfd & 8)) report.rmjju.Add(qwkbt.vrdzh("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
+					if (((ushort) localHeader.qpjah & 8) != ((ushort) entry.lwvfd & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
 
-					if (localHeader.rjgrk != entry.ysouk) report.rmjju.Add(qwkbt.vrdzh("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
+					if (localHeader.rjgrk != entry.ysouk) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
 
-					if (localHeader.vxjxg != entry.ersob || !xmxoc.xrxwy(localHeader.dawsu(), entry.xbiwh)) report.rmjju.Add(qwkbt.vrdzh("{0}: Item path differs for Local and Central file headers.", entry.clajh));
+					if (localHeader.vxjxg != entry.ersob || !xmxoc.xrxwy(localHeader.dawsu(), entry.xbiwh)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.clajh));
 				}
 			}
 			finally
@@ -3412,11 +3418,11 @@ namespace bovsh
 			if (zipError != null)
 			{
 				if (String.IsNullOrEmpty(zipError.ArchiveItemPath)) report.pctdg.Add(zipError.Message);
-				else report.pctdg.Add(qwkbt.wtjrw("{0}: {1}", zipError.ArchiveItemPath, zipError.Message));
+				else report.pctdg.Add(qwkbt.Format("{0}: {1}", zipError.ArchiveItemPath, zipError.Message));
 				return true;
 			}
 
-			report.pctdg.Add(qwkbt.vrdzh("An unexpected error occurred: {0}", error));
+			report.pctdg.Add(qwkbt.Format("An unexpected error occurred: {0}", error));
 			return false;
 		}
 
@@ -3435,7 +3441,7 @@ namespace bovsh
 
 			// The source is opened read-only; the result is written to a new file that must not
 			// already exist, because the create-new mode fails on an existing file.
-			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.hmwjm))
+			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.Read))
 			{
 				archive.jcjxq = p2;
 				archive.wednj = p3;
@@ -3455,7 +3461,7 @@ namespace bovsh
 			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "encryptedZipFile");
 			if (p2 == null) throw new ArgumentNullException("password", @"Password cannot be null.");
 			if (p2.Length == 0) throw new ArgumentException(@"Password cannot be empty.", "password");
-			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.hmwjm))
+			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.Read))
 			{
 				archive.jcjxq = p2;
 				archive.xlgwy = nlhiy.ahuxe;
@@ -3473,7 +3479,7 @@ namespace bovsh
 			if (p1 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
 			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
 			if (p1.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
-			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.vhqqm))
+			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.ReadWrite))
 			{
 				archive.wgbxl(p1);
 			}
@@ -3500,7 +3506,7 @@ namespace bovsh
 			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p2, qqxew.notru().cftwd);
 			kvihj.kdxln(p3, "action");
 
-			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.vhqqm))
+			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.ReadWrite))
 			{
 				return archive.ilpni(p1, p2, p3);
 			}
@@ -3515,7 +3521,7 @@ namespace bovsh
 			if (p2 == null) throw new ArgumentNullException("toPath", @"Path cannot be null.");
 			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "toPath");
 			if (p2.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "toPath");
-			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.vhqqm))
+			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.ReadWrite))
 			{
 				archive.jofey(p1, p2);
 			}
@@ -3542,7 +3548,7 @@ namespace bovsh
 			}
 			kvihj.knfro(action, "defaultActionOnExistingFiles");
 
-			using (uzvit archive = new uzvit(zipFilePath, lggzi.jkxmo, iehar.vhqqm))
+			using (ZipArchive archive = new ZipArchive(zipFilePath, lggzi.OpenOrCreate, iehar.ReadWrite))
 			{
 				return archive.kmbnm(sourcePathOrMask, archiveDirectoryPath, mode, transferMethod, action);
 			}
@@ -3571,7 +3577,7 @@ namespace bovsh
 			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
 			kvihj.knfro(p5, "defaultActionOnExistingFiles");
 
-			using (uzvit archive = new uzvit(p0, lggzi.cwdjc, iehar.hmwjm))
+			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.Read))
 			{
 				return archive.fxqpy(p1, p2, p3, p4, p5);
 			}
@@ -3611,7 +3617,7 @@ namespace bovsh
 
 		private static object InvokeOperation(object target, Enum method, object[] args)
 		{
-			var archive = (uzvit) target;
+			var archive = (ZipArchive) target;
 
 			switch ((WorkingMethod) method)
 			{
@@ -3647,7 +3653,7 @@ namespace bovsh
 
 		private sealed class TaskState<T0, T1>
 		{
-			public uzvit Archive;
+			public ZipArchive Archive;
 			public WorkingMethod Method;
 			public ResultConverter<T0, T1> Converter;
 			public TaskCompletionSource<T0> Completion;
@@ -3711,7 +3717,7 @@ namespace bovsh
 			public static zbpvl.owgay Invoker;
 		}
 
-		private static Task<TResult> StartTask<TResult, TInnerResult>(uzvit archive, WorkingMethod method, ResultConverter<TResult, TInnerResult> converter, object state, params object[] args)
+		private static Task<TResult> StartTask<TResult, TInnerResult>(ZipArchive archive, WorkingMethod method, ResultConverter<TResult, TInnerResult> converter, object state, params object[] args)
 		{
 			var taskState = new TaskState<TResult, TInnerResult>();
 			taskState.Archive = archive;
@@ -3727,7 +3733,7 @@ namespace bovsh
 			return taskState.Completion.Task;
 		}
 
-		private static Task<TResult> StartTask<TResult>(uzvit archive, WorkingMethod method, object state, params object[] args)
+		private static Task<TResult> StartTask<TResult>(ZipArchive archive, WorkingMethod method, object state, params object[] args)
 		{
 			return StartTask<TResult, TResult>(archive, method, null, state, args);
 		}
@@ -3851,7 +3857,7 @@ namespace bovsh
 
 		public Task<osrzs> tgpzp(object p0 = null)
 		{
-			return agxez(null, jixsf.Recursive, ohatt.cxcgz, p0);
+			return agxez(null, jixsf.Recursive, ohatt.All, p0);
 		}
 
 		public Task<osrzs> agxez(string p0, jixsf p1, ohatt p2, object p3 = null)

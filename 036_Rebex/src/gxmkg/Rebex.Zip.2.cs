@@ -1,3 +1,6 @@
+using ovhae = Rebex.StringUtil;
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.IO;
 using System.Text;
@@ -174,7 +177,7 @@ namespace gxmkg {
 			{
 				if (!this.dctvp)
 				{
-					throw new ohgxq("Cannot perform operation. File is not encrypted.", sycyk.jpmga);
+					throw new ohgxq("Cannot perform operation. File is not encrypted.", sycyk.InternalError);
 				}
 				return extraFields.balnp.uavos;
 			}
@@ -240,7 +243,7 @@ namespace gxmkg {
 		public void zhjei()
 		{
 			if (this.isDeleted) {
-				throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.InternalError);
 			}
 			isDeleted = true;
 			this.isStored = false;
@@ -255,7 +258,7 @@ namespace gxmkg {
 		/// </summary>
 		public void lrhir(tqzob source) {
 			if (source.fawnw != this) {
-				throw new ohgxq("Cannot perform operation. Item is not valid.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Item is not valid.", sycyk.InternalError);
 			}
 			if (!source.nysjk) {
 				return;
@@ -473,7 +476,7 @@ namespace gxmkg {
 				}
 				int byteCount = this.nwvzm.GetByteCount(value);
 				if (byteCount > 65535) {
-					throw new ohgxq("Absolute path within the ZIP archive is too long.", sycyk.rskpa);
+					throw new ohgxq("Absolute path within the ZIP archive is too long.", sycyk.InvalidPath);
 				}
 				this.path = value;
 				// Every cached form derived from the path is cleared, so each one is rebuilt from
@@ -721,11 +724,11 @@ namespace gxmkg {
 			// Each variable-length part is checked against endPosition before reading, so a
 			// corrupt length cannot read past the directory.
 			if (archive.knmzg.Position + pathLength > endPosition) {
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("File name length refers beyond the valid position.", sycyk.alcvm));
+				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("File name length refers beyond the valid position.", sycyk.CorruptedArchive));
 			}
 			path = archive.knmzg.htvec(pathLength, nwvzm);
 			if (archive.knmzg.Position + extraFieldLength > endPosition) {
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Extra field length refers beyond the valid position.", sycyk.alcvm, path, null));
+				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Extra field length refers beyond the valid position.", sycyk.CorruptedArchive, path, null));
 			}
 			extraFields = new nspki(this, archive.knmzg, extraFieldLength);
 			// Zip64 values replace the 32-bit placeholders read above.
@@ -755,14 +758,14 @@ namespace gxmkg {
 			}
 			// A stored, unencrypted entry must have equal compressed and uncompressed lengths.
 			if (compressionMethod == tbeoz.cpsxw && !dctvp && compressedLength != uncompressedLength) {
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.alcvm, path, null));
+				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.CorruptedArchive, path, null));
 			}
 			if (archive.knmzg.Position + commentLength > endPosition) {
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Comment length refers beyond the valid position.", sycyk.alcvm, path, null));
+				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Comment length refers beyond the valid position.", sycyk.CorruptedArchive, path, null));
 			}
 			comment = archive.knmzg.xixch(out commentBytes, commentLength, nwvzm);
 			if (diskNumberStart > 0) {
-				throw new ohgxq("Multidisk archives are not supported.", sycyk.maemq);
+				throw new ohgxq("Multidisk archives are not supported.", sycyk.UnsupportedFeature);
 			}
 		}
 
@@ -802,7 +805,7 @@ namespace gxmkg {
 		
 		public void yzxxb() {
 			if (this.lebje != abgfh.izkid) {
-				throw new ohgxq("Cannot perform operation. Item is not a directory.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Item is not a directory.", sycyk.InternalError);
 			}
 			this.cucem(ggqgh.ekzez, tbeoz.cpsxw, (zxqru)0, wubco.nfnit, FileAttributes.Directory);
 		}
@@ -814,13 +817,13 @@ namespace gxmkg {
 		public void cucem(ggqgh zip64Mode, tbeoz method, zxqru itemFlags, wubco version, FileAttributes attributes)
 		{
 			if (zllqi) {
-				throw new ohgxq("Cannot perform operation. Item is deleted.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Item is deleted.", sycyk.InternalError);
 			}
 			if (idiad) {
-				throw new ohgxq("Cannot perform operation. Item is root.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Item is root.", sycyk.InternalError);
 			}
 			if (uewun) {
-				throw new ohgxq("Cannot perform operation. Item is not virtual.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Item is not virtual.", sycyk.InternalError);
 			}
 			if (extraFields.qgkrp == null) {
 				extraFields.rvfbq();
@@ -836,7 +839,7 @@ namespace gxmkg {
 					// Once the archive reaches uint.MaxValue bytes, a 32-bit local header offset
 					// no longer fits.
 					if (archive.mvvfe.ucaow >= uint.MaxValue)
-						throw new ohgxq("Unable to add file without the Zip64 extension (archive is too large).", sycyk.tjrru);
+						throw new ohgxq("Unable to add file without the Zip64 extension (archive is too large).", sycyk.OperationFailure);
 					break;
 				case ggqgh.rwdpi:
 					useZip64 = true;
@@ -857,7 +860,7 @@ namespace gxmkg {
 					}
 					break;
 				default:
-					throw new ohgxq("Invalid Zip64Mode.", sycyk.jpmga);
+					throw new ohgxq("Invalid Zip64Mode.", sycyk.InternalError);
 			}
 			if (useZip64)
 			{
@@ -919,7 +922,7 @@ namespace gxmkg {
 			{
 				if (zip64Mode == ggqgh.yjzry)
 				{
-					throw new ohgxq("Unable to add file without the Zip64 extension (file is too long).", sycyk.tjrru);
+					throw new ohgxq("Unable to add file without the Zip64 extension (file is too long).", sycyk.OperationFailure);
 				}
 				extraFields.mtfbc();
 				extraFields.fopff.ncoxs = packedLength;
@@ -967,23 +970,23 @@ namespace gxmkg {
 		{
 			if (!uewun)
 			{
-				throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.InternalError);
 			}
 			if (headerPosition != archive.knmzg.Position)
 			{
-				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.InternalError);
 			}
 			if (pathLength != yvjfx.Length)
 			{
-				throw new ohgxq("Cannot perform operation. Unexpected path length.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Unexpected path length.", sycyk.InternalError);
 			}
 			if (extraFieldLength != extraFields.uujyo)
 			{
-				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.InternalError);
 			}
 			if (commentLength != lovbs.Length)
 			{
-				throw new ohgxq("Cannot perform operation. Unexpected comment length.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Unexpected comment length.", sycyk.InternalError);
 			}
 			mmxzw stream = archive.knmzg;
 			stream.sigqx(rlphc);
@@ -1016,7 +1019,7 @@ namespace gxmkg {
 			isModified = false;
 			if (headerPosition + fabmb != imprg.issfs.Position)
 			{
-				throw new ohgxq("Corrupted header. Unexpected stream position after writing Central file header.", sycyk.jpmga);
+				throw new ohgxq("Corrupted header. Unexpected stream position after writing Central file header.", sycyk.InternalError);
 			}
 			if (imprg.dwtrw(pklnz.rkege))
 			{
@@ -1088,7 +1091,7 @@ namespace gxmkg {
 		
 		public string kaojt()
 		{
-			return ovhae.cijlc("ver:{0} (OS:{1}), vneed:{2} (OS:{3}), flags:{4:X4}, iatt:{5:X4}, eatt:{6:X8}, comp:{7}, enc:{8}, clen:{9}, len:{10}, crc:{11:X8}", (int)versionMadeBy, (int)hostSystem, (int)versionNeeded, (int)targetSystem, (int)flags, internalAttributes, externalAttributes, compressionMethod, encryptionAlgorithm, compressedLength, uncompressedLength, crc32);
+			return ovhae.Format("ver:{0} (OS:{1}), vneed:{2} (OS:{3}), flags:{4:X4}, iatt:{5:X4}, eatt:{6:X8}, comp:{7}, enc:{8}, clen:{9}, len:{10}, crc:{11:X8}", (int)versionMadeBy, (int)hostSystem, (int)versionNeeded, (int)targetSystem, (int)flags, internalAttributes, externalAttributes, compressionMethod, encryptionAlgorithm, compressedLength, uncompressedLength, crc32);
 		}
 
 		/// <summary>

@@ -1,3 +1,5 @@
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.Text;
 using System.Collections.Generic;
@@ -89,7 +91,7 @@ namespace gxmkg
 				// signature + length
 				if (offset + 4 > length)
 					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 
 
 				ushort id = ijbbq.rhfhl(rawData, ref offset);			// extra field signature
@@ -98,7 +100,7 @@ namespace gxmkg
 
 				if (offset + fieldLength > length)
 					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 
 				switch (id) {
 					case AesFieldId:	// AES
@@ -330,7 +332,7 @@ namespace gxmkg
 
 			public override void lbfhh(byte[] buffer, ref int offset)
 			{
-				throw new ohgxq("Cannot perform operation on FieldUnknown.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation on FieldUnknown.", sycyk.InternalError);
 			}
 		}
 
@@ -441,7 +443,7 @@ namespace gxmkg
 						if (zipItem.tqjhv == 0xFFFFFFFF) {
 							if (length < 8)
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 
 							uncompressedSize = ijbbq.bhfox(data, ref offset);
 							length -= 8;
@@ -449,7 +451,7 @@ namespace gxmkg
 						if (zipItem.bzbdq == 0xFFFFFFFF) {
 							if (length < 8)
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 
 							compressedSize = ijbbq.bhfox(data, ref offset);
 							length -= 8;
@@ -457,7 +459,7 @@ namespace gxmkg
 						if (zipItem.lvhta == 0xFFFFFFFF) {
 							if (length < 8)
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 
 							headerOffset = ijbbq.bhfox(data, ref offset);
 							length -= 8;
@@ -465,7 +467,7 @@ namespace gxmkg
 						if (zipItem.dqbfg == 0xFFFF) {
 							if (length < 4)
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 
 							diskNumber = ijbbq.lotfi(data, ref offset);
 							length -= 4;
@@ -490,14 +492,14 @@ namespace gxmkg
 						}
 						else if (zipItem.tqjhv == 0xFFFFFFFF && zipItem.bzbdq == 0xFFFFFFFF) {
 							throw new ohgxq("Invalid or corrupted ZIP archive.",
-								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 						}
 						else {
 							// if the value in the item (which initialized the file, which exists anyway)
 							// is different from the value that is in the extra field...
 							if (((long)zipItem.tqjhv != value) && ((long)zipItem.bzbdq != value)) {
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 							}
 						}
 						return;
@@ -507,7 +509,7 @@ namespace gxmkg
 				// Leftover bytes mean the markers and the field length disagree.
 				if (length != 0) {	// somehow it doesn't match the expectations
 					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 				}
 			}
 
@@ -574,7 +576,7 @@ namespace gxmkg
 					// Empty space may only be resized in central headers; local header sizes must
 					// not change.
 					if (!parent.item.kljdb) {
-						throw new ohgxq("Cannot perform operation. Setting EmptySpaceLength is not valid for local headers.", sycyk.jpmga);
+						throw new ohgxq("Cannot perform operation. Setting EmptySpaceLength is not valid for local headers.", sycyk.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
@@ -624,7 +626,7 @@ namespace gxmkg
 					length -= 0x04;
 					if (tagLength > length) {
 						throw new ohgxq("Invalid or corrupted ZIP archive.",
-								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 					}
 					length -= tagLength;
 
@@ -642,7 +644,7 @@ namespace gxmkg
 
 				if (length != 0) {	// somehow it doesn't match the expectations
 					throw new ohgxq("Invalid or corrupted ZIP archive.",
-							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 				}
 			}
 
@@ -708,7 +710,7 @@ namespace gxmkg
 					// A local header has a fixed layout, so only times already present may change;
 					// central headers are widened to all three times.
 					if (!parent.item.kljdb && !pmufh) {
-						throw new ohgxq("Cannot perform operation. Last modification date is not present.", sycyk.jpmga);
+						throw new ohgxq("Cannot perform operation. Last modification date is not present.", sycyk.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
@@ -726,7 +728,7 @@ namespace gxmkg
 				get { return lastAccess; }
 				set {
 					if (!parent.item.kljdb && !kgits) {
-						throw new ohgxq("Cannot perform operation. Last access date is not present.", sycyk.jpmga);
+						throw new ohgxq("Cannot perform operation. Last access date is not present.", sycyk.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
@@ -743,7 +745,7 @@ namespace gxmkg
 				get { return creation; }
 				set {
 					if (!parent.item.kljdb && !xspzy) {
-						throw new ohgxq("Cannot perform operation. Creation date is not present.", sycyk.jpmga);
+						throw new ohgxq("Cannot perform operation. Creation date is not present.", sycyk.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
@@ -783,7 +785,7 @@ namespace gxmkg
 
 				if (length < 0x04) {
 						throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 				}
 
 				// Skips the 4 reserved bytes that open the NTFS field; lbfhh writes them as zero.
@@ -795,7 +797,7 @@ namespace gxmkg
 				while (offset < end) {
 					if (offset + 0x04 > end) {
 						throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 					}
 
 					ushort tag = ijbbq.rhfhl(data, ref offset);			// attribute tag
@@ -803,7 +805,7 @@ namespace gxmkg
 
 					if (offset + tagLength > end) {
 						throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 					}
 
 					if (tag == TimeTag) {	// time attribute tag
@@ -812,7 +814,7 @@ namespace gxmkg
 						// so only 0, 8, 16 or 24 are accepted.
 						if ((tagLength > 0x18) || ((tagLength & 0x07) != 0x00)) {
 							throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 						}
 
 						if (pmufh) lastModified = ReadFileTime(data, ref offset);
@@ -910,7 +912,7 @@ namespace gxmkg
 				// Eight bytes: data length, algorithm id, strength, key length.
 				if (length < 0x08)
 					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 
 				byte[] data = owner.rawData;
 
@@ -1006,7 +1008,7 @@ namespace gxmkg
 				// Seven bytes: vendor version, vendor id, strength byte, compression method.
 				if (length < 0x07)
 					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 
 				byte[] data = owner.rawData;
 
@@ -1069,7 +1071,7 @@ namespace gxmkg
 					case qasur.ecaiv:
 						break;
 					default:
-						throw new ohgxq("Cannot perform operation. Invalid encryption algorithm.", sycyk.jpmga);
+						throw new ohgxq("Cannot perform operation. Invalid encryption algorithm.", sycyk.InternalError);
 				}
 				ijbbq.lctdc((ushort)compressionMethod, buffer, ref offset);
 				offset = zurfo + azflg;	// skip unknown part of the extra field
@@ -1140,7 +1142,7 @@ namespace gxmkg
 				: this(owner, (ushort)(11 + 3 + path.Length))
 			{
 				if (path.Length + 14 > ushort.MaxValue) {
-					throw new ohgxq("Cannot perform operation. Symlink path is too long.", sycyk.tjrru);
+					throw new ohgxq("Cannot perform operation. Symlink path is too long.", sycyk.OperationFailure);
 				}
 
 				clkdv = (ushort)fileMode;
@@ -1171,7 +1173,7 @@ namespace gxmkg
 				if (tooShort) {
 					if (!fitsRemaining) {
 						throw new ohgxq("Invalid or corrupted ZIP archive.",
-							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 					}
 					// A declared length under 14 cannot hold CRC plus fixed fields, so 4 extra
 					// bytes past the declared end are taken into the field, both here and in
@@ -1192,7 +1194,7 @@ namespace gxmkg
 
 					if (crc != (uint)~checksum.cqvai) {
 						throw new ohgxq("Invalid or corrupted ZIP archive. CRC-32 check of the ASi Unix Extra Field failed.",
-							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.alcvm));
+							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 					}
 					// The CRC only matched once the trailing 4 bytes were included, so the field
 					// is widened to cover them.

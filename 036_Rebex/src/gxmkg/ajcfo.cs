@@ -1,3 +1,5 @@
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -27,7 +29,7 @@ namespace gxmkg
 				case tbeoz.pggkj:
 				case tbeoz.mwrpw:
 					this.targetStream = new infbs(this.checksumStream, emrhw.itkvy, uznkt.vculo, entry.vecgv); break;
-				default: throw new ohgxq("Cannot perform operation. Unsupported compression method.", sycyk.jpmga);
+				default: throw new ohgxq("Cannot perform operation. Unsupported compression method.", sycyk.InternalError);
 			}
 		}
 		public void ztffi(Byte[] buffer, Int32 offset, Int32 count)

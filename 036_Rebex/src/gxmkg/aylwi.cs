@@ -1,3 +1,6 @@
+using ovhae = Rebex.StringUtil;
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using gxmkg;
 
 namespace gxmkg {
@@ -14,7 +17,7 @@ namespace gxmkg {
     internal void sslcb(string targetPath) {
       if (!fawnw.zdzav(false)) {
         string reason = fawnw.xyobc ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.";
-        throw new ohgxq("File cannot be extracted: " + reason, sycyk.maemq, fpbue, targetPath);
+        throw new ohgxq("File cannot be extracted: " + reason, sycyk.UnsupportedFeature, fpbue, targetPath);
       }
     }
     /// <summary>
@@ -23,13 +26,13 @@ namespace gxmkg {
     /// </summary>
     internal void rrbpd(yurvf realEntry) {
       if (entry.uewun) {
-        throw new ohgxq("Cannot perform operation. Item already exist.", sycyk.jpmga);
+        throw new ohgxq("Cannot perform operation. Item already exist.", sycyk.InternalError);
       }
       if (!realEntry.uewun) {
-        throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.jpmga);
+        throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.InternalError);
       }
       if (entry.ohosj != realEntry.ohosj) {
-        throw new ohgxq("Cannot perform operation. Items are not equivalent.", sycyk.jpmga);
+        throw new ohgxq("Cannot perform operation. Items are not equivalent.", sycyk.InternalError);
       }
       entry = realEntry;
     }
@@ -51,13 +54,13 @@ namespace gxmkg {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (entry.uikte.taujw.abdgd) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot set the {0} property because the ZIP archive is not open for writing.", propertyName));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", propertyName));
       }
       if (entry.zllqi) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot set the {0} property because the item is deleted.", propertyName));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot set the {0} property because the item is deleted.", propertyName));
       }
       if (entry.idiad) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot set the {0} property of the root directory.", propertyName));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot set the {0} property of the root directory.", propertyName));
       }
     }
     public override bool iwmmh {
@@ -181,7 +184,7 @@ namespace gxmkg {
       set {
         // Every setter reserves the archive for the operation first and releases it in finally, so
         // a failed check still leaves the archive usable.
-        entry.uikte.taujw.vuzcd(ovhae.bufra("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
+        entry.uikte.taujw.vuzcd(ovhae.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
         try {
           CheckCanSetProperty("LastWriteTime");
           entry.syxdn = value ?? System.DateTime.MinValue;
@@ -196,7 +199,7 @@ namespace gxmkg {
         return entry.sjkpa;
       }
       set {
-        entry.uikte.taujw.vuzcd(ovhae.bufra("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
+        entry.uikte.taujw.vuzcd(ovhae.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
         try {
           CheckCanSetProperty("LastAccessTime");
           entry.sjkpa = value;
@@ -211,7 +214,7 @@ namespace gxmkg {
         return entry.pwsmp;
       }
       set {
-        entry.uikte.taujw.vuzcd(ovhae.bufra("Cannot set the {0} property because another operation is pending.", "CreationTime"));
+        entry.uikte.taujw.vuzcd(ovhae.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
         try {
           CheckCanSetProperty("CreationTime");
           entry.pwsmp = value;
@@ -226,7 +229,7 @@ namespace gxmkg {
         return entry.vqbwj;
       }
       set {
-        entry.uikte.taujw.vuzcd(ovhae.bufra("Cannot set the {0} property because another operation is pending.", "Comment"));
+        entry.uikte.taujw.vuzcd(ovhae.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
         try {
           CheckCanSetProperty("Comment");
           entry.vqbwj = value;
@@ -247,10 +250,10 @@ namespace gxmkg {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (upmqp) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract directory to a stream ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a stream ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
       }
       if (!oierz) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract item other than file to a stream ('{0}').", fpbue));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a stream ('{0}').", fpbue));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
@@ -268,10 +271,10 @@ namespace gxmkg {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (upmqp) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract directory to a byte array ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a byte array ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
       }
       if (!oierz) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract item other than file to a byte array ('{0}').", fpbue));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a byte array ('{0}').", fpbue));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
@@ -311,10 +314,10 @@ namespace gxmkg {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (upmqp) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
       }
       if (!oierz) {
-        throw new System.InvalidOperationException(ovhae.bufra("Cannot extract item other than file to a file ('{0}').", fpbue));
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a file ('{0}').", fpbue));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
@@ -442,7 +445,7 @@ namespace gxmkg {
               stream = entry.uikte.taujw.koslc(this, null, password, true, false, out length);
             } catch (ohgxq ex) {
               if (attemptsLeft > 0) {
-                if (ex.dgoxj == sycyk.hners || ex.dgoxj == sycyk.alcvm || ex.dgoxj == sycyk.gfvee) {
+                if (ex.ProblemType == sycyk.IncorrectPasswordOrCorruptedData || ex.ProblemType == sycyk.CorruptedArchive || ex.ProblemType == sycyk.CrcCheckFailed) {
                   password = entry.uikte.taujw.wrxwf(ex, fpbue, null, true);
                   attemptsLeft--;
                   continue;
@@ -666,11 +669,11 @@ namespace gxmkg {
       }
       sytem node;
       if (!nodes.TryGetValue(normalized, out node)) {
-        throw new ohgxq(ovhae.bufra("Could not find a part of the archive path ('{0}').", path), sycyk.mrxid);
+        throw new ohgxq(ovhae.Format("Could not find a part of the archive path ('{0}').", path), sycyk.ItemNotFound);
       }
       var directory = node as dsnrj;
       if (directory == null) {
-        throw new ohgxq(ovhae.bufra("Specified path is not a directory '{0}'.", path), sycyk.rskpa);
+        throw new ohgxq(ovhae.Format("Specified path is not a directory '{0}'.", path), sycyk.InvalidPath);
       }
       return directory.qvdka;
     }
@@ -796,7 +799,7 @@ namespace gxmkg {
             }
           }
         }
-        throw new ohgxq("Cannot perform operation. No such child node.", sycyk.jpmga);
+        throw new ohgxq("Cannot perform operation. No such child node.", sycyk.InternalError);
       }
       public void univo() {
         if (children != null) {

@@ -1,3 +1,5 @@
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
     /// <summary>
     /// Adapts archive settings to the batch engine: the operation chosen at construction fixes the
@@ -29,7 +31,7 @@ namespace gxmkg {
                     base.sfojs(path, mode, Rebex.IO.TransferAction.Listing);
                     break;
                 default:
-                    throw new ohgxq("Invalid operation ID.", sycyk.jpmga);
+                    throw new ohgxq("Invalid operation ID.", sycyk.InternalError);
             }
 
             base.akoyj.eqfsz = settings.yblbc;

@@ -1,3 +1,4 @@
+using ovhae = Rebex.StringUtil;
 using System;
 
 using Rebex;
@@ -267,7 +268,7 @@ namespace gxmkg
 					return;
 				// This member is defined but explicitly rejected as unsupported.
 				case ndyan.umqxw:
-					throw new ArgumentException(ovhae.bufra("Enum value '{0}' is not supported.", value), paramName);
+					throw new ArgumentException(ovhae.Format("Enum value '{0}' is not supported.", value), paramName);
 				default:
 					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
 			}

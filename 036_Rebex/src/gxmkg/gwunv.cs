@@ -1,3 +1,4 @@
+using ovhae = Rebex.StringUtil;
 using System;
 
 namespace gxmkg;
@@ -52,7 +53,7 @@ public class gwunv : EventArgs
             eroee.fuxrm(value, "value");
             if (!dtlmh(value))
             {
-                throw new InvalidOperationException(ovhae.bufra("The specified action ({0}) cannot be selected in the current state. Use the PossibleActions property or the IsActionPossible method to determine whether an action is possible.", value));
+                throw new InvalidOperationException(ovhae.Format("The specified action ({0}) cannot be selected in the current state. Use the PossibleActions property or the IsActionPossible method to determine whether an action is possible.", value));
             }
             action = value;
         }

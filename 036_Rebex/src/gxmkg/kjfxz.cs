@@ -1,3 +1,6 @@
+using ovhae = Rebex.StringUtil;
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
     using System;
     using System.IO;
@@ -34,7 +37,7 @@ namespace gxmkg {
                 // anything that is not a tqzob aborts the listing.
                 tqzob item = ((svlgq)entry).nysjk ? entry.hdjqk as tqzob : entry.Item as tqzob;
 				if (item == null) {
-					throw new ohgxq("A ZipItem expected.", sycyk.jpmga);
+					throw new ohgxq("A ZipItem expected.", sycyk.InternalError);
 				}
 
                 if (eroee.xixuq(filter, item.xyzzk)) {
@@ -73,7 +76,7 @@ namespace gxmkg {
                 case hjwht.ijwow:
                     return Rebex.IO.TransferAction.Listing;
             }
-            throw new ohgxq("Invalid operation ID.", sycyk.jpmga);
+            throw new ohgxq("Invalid operation ID.", sycyk.InternalError);
         }
 
         /// <summary>
@@ -90,7 +93,7 @@ namespace gxmkg {
                 case Rebex.IO.TransferAction.Listing:
                     return hjwht.ijwow;
             }
-            throw new ohgxq("Invalid action.", sycyk.jpmga);
+            throw new ohgxq("Invalid action.", sycyk.InternalError);
         }
 
         /// <summary>
@@ -167,7 +170,7 @@ namespace gxmkg {
             }
 
             var inner = error.InnerException as ohgxq;
-            if (inner != null && inner.dgoxj == sycyk.ukkjy) {
+            if (inner != null && inner.ProblemType == sycyk.ukkjy) {
                 return new ohgxq(inner);
             }
 
@@ -181,18 +184,18 @@ namespace gxmkg {
         protected override bool pvxhv(npepx localEntry, npepx zipEntry) {
             lcfzw localItem = localEntry.Item as lcfzw;
             if (localItem == null || ((svlgq)localItem).upmqp) {
-                throw new ohgxq("Invalid local item to calculate a checksum.", sycyk.jpmga);
+                throw new ohgxq("Invalid local item to calculate a checksum.", sycyk.InternalError);
             }
 
             tqzob zipItem = zipEntry.Item as tqzob;
             if (zipItem == null || zipItem.upmqp) {
-                throw new ohgxq("Invalid zip item to calculate a checksum.", sycyk.jpmga);
+                throw new ohgxq("Invalid zip item to calculate a checksum.", sycyk.InternalError);
             }
 
             try {
                 return zipItem.vlfjh == localItem.nyzca();
             } catch (FileNotFoundException ex) {
-                throw new Rebex.IO.BatchTransferException(ovhae.bufra("Cannot calculate checksum of local file ('{0}').", ((svlgq)localEntry).fpbue), ex);
+                throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot calculate checksum of local file ('{0}').", ((svlgq)localEntry).fpbue), ex);
             }
         }
 
@@ -201,7 +204,7 @@ namespace gxmkg {
         }
 
         protected override npepx eqzqu(string path, bool followLinks, npepx entry) {
-            throw new ohgxq("ResolveLink method not supported.", sycyk.jpmga);
+            throw new ohgxq("ResolveLink method not supported.", sycyk.InternalError);
         }
 
         /// <summary>
@@ -220,7 +223,7 @@ namespace gxmkg {
 
             var existingItem = existing.Item as tqzob;
             if (existingItem == null) {
-                throw new ohgxq("Invalid item.", sycyk.jpmga);
+                throw new ohgxq("Invalid item.", sycyk.InternalError);
             }
 
             if (existingItem.ywuyd == found.ywuyd) {
@@ -253,7 +256,7 @@ namespace gxmkg {
 							lbqkw.norug((svlgq)items[index], sourcePath, targetPath);
 
 							string reason = items[index].fawnw.xyobc ? "This file uses PKWARE's proprietary encryption algorithm." : "Item type or compression method or encryption method is not supported.";
-							var error = gqdhi(ovhae.nvwwl("Item cannot be extracted ('{0}'): {1}", sourcePath, reason), null, jmhxd.CannotExtract);
+							var error = gqdhi(ovhae.Format("Item cannot be extracted ('{0}'): {1}", sourcePath, reason), null, jmhxd.CannotExtract);
 
 							sdoha skipAction;
 							// The jxczc setting decides whether skipping means skipping only the
@@ -266,7 +269,7 @@ namespace gxmkg {
 									skipAction = sdoha.Skip;
 									break;
 								default:
-									throw new ohgxq("Invalid ArchiveUnsupportedFeatureExtractMode.", sycyk.jpmga);
+									throw new ohgxq("Invalid ArchiveUnsupportedFeatureExtractMode.", sycyk.InternalError);
 							}
 
 							eqsor(error, jmhxd.UnsupportedFeature, folder.Item, null, skipAction, sdoha.Skip, ref chosenAction);
@@ -309,7 +312,7 @@ namespace gxmkg {
 		}
 
 		protected override Exception xlomi(string message) {
-			return new ohgxq(message, sycyk.mrxid);
+			return new ohgxq(message, sycyk.ItemNotFound);
 		}
 
 		/// <summary>
@@ -321,9 +324,9 @@ namespace gxmkg {
 			while (current != null) {
 				var zipError = current as ohgxq;
 				if (zipError != null) {
-					var status = zipError.dgoxj;
-					if (status == sycyk.txyqi || status == sycyk.ukkjy || status == sycyk.hners) {
-						return new ohgxq(message, innerError, zipError.dgoxj, lbqkw.utgkm, lbqkw.kjqss);
+					var status = zipError.ProblemType;
+					if (status == sycyk.txyqi || status == sycyk.ukkjy || status == sycyk.IncorrectPasswordOrCorruptedData) {
+						return new ohgxq(message, innerError, zipError.ProblemType, lbqkw.utgkm, lbqkw.kjqss);
 					}
 				}
 
@@ -353,53 +356,53 @@ namespace gxmkg {
 				if (overwrite) {
 					var existing = targetEntry.Item as tqzob;
 					if (existing == null || existing.upmqp) {
-						throw new ohgxq("Invalid item to compress.", sycyk.jpmga);
+						throw new ohgxq("Invalid item to compress.", sycyk.InternalError);
 					}
 					archive.ncygx(existing, false);
 				}
 				return archive.hssbk(sourcePath, targetPath, new tgaqz(hjwht.qqdum, katpy.pcjom, targetPath, sourcePath, ((svlgq)sourceEntry).zvxpl, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
-				throw new Rebex.IO.BatchTransferException(ovhae.bufra("Cannot add file ('{0}'). " + ex.Message, targetPath), ex);
+				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot add file ('{0}'). " + ex.Message, targetPath), ex);
 			} catch (IOException ex) {
-				throw new Rebex.IO.BatchTransferException(ovhae.bufra("Cannot add file ('{0}'). " + ex.Message, targetPath), ex);
+				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot add file ('{0}'). " + ex.Message, targetPath), ex);
 			}
 		}
 
 		protected override long tdgah(npepx sourceEntry, npepx targetEntry, string sourcePath, string targetPath, long sourceOffset, long targetOffset) {
-			throw new ohgxq("Appending data to archive items is not supported.", sycyk.jpmga);
+			throw new ohgxq("Appending data to archive items is not supported.", sycyk.InternalError);
 		}
 
 		protected override long begkj(npepx sourceEntry, npepx targetEntry, string sourcePath, string targetPath, bool overwrite) {
 			try {
 				var item = sourceEntry.Item as tqzob;
 				if (item == null || item.upmqp) {
-					throw new ohgxq("Invalid item to extract.", sycyk.jpmga);
+					throw new ohgxq("Invalid item to extract.", sycyk.InternalError);
 				}
 
 				// An item with no frvhv time passes DateTime.MinValue.
 				return archive.fhicc(item, targetPath, new tgaqz(hjwht.xwwev, katpy.gtewv, sourcePath, targetPath, item.zvxpl, item.frvhv ?? DateTime.MinValue, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
-				throw new Rebex.IO.BatchTransferException(ovhae.bufra("Cannot extract file ('{0}'). " + ex.Message, sourcePath), ex);
+				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot extract file ('{0}'). " + ex.Message, sourcePath), ex);
 			} catch (IOException ex) {
-				throw new Rebex.IO.BatchTransferException(ovhae.bufra("Cannot extract file ('{0}'). " + ex.Message, sourcePath), ex);
+				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot extract file ('{0}'). " + ex.Message, sourcePath), ex);
 			} catch (ohgxq zipError) {
 				// Only zip errors with status alcvm, hners or gfvee become batch errors; others
 				// propagate unchanged.
-				if (zipError.dgoxj == sycyk.alcvm || zipError.dgoxj == sycyk.hners || zipError.dgoxj == sycyk.gfvee) {
-					throw new Rebex.IO.BatchTransferException(ovhae.bufra("Cannot extract file ('{0}'). " + zipError.Message, sourcePath), zipError);
+				if (zipError.ProblemType == sycyk.CorruptedArchive || zipError.ProblemType == sycyk.IncorrectPasswordOrCorruptedData || zipError.ProblemType == sycyk.CrcCheckFailed) {
+					throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot extract file ('{0}'). " + zipError.Message, sourcePath), zipError);
 				}
 				throw;
 			}
 		}
 
 		protected override long ilfey(npepx sourceEntry, npepx targetEntry, string sourcePath, string targetPath, long sourceOffset, long targetOffset) {
-			throw new ohgxq("Appending data from archive items is not supported.", sycyk.jpmga);
+			throw new ohgxq("Appending data from archive items is not supported.", sycyk.InternalError);
 		}
 
 		protected override void wowmq(npepx entry, string path) {
 			var item = entry.Item as tqzob;
 			if (item == null) {
-				throw new ohgxq("Invalid item to extract.", sycyk.jpmga);
+				throw new ohgxq("Invalid item to extract.", sycyk.InternalError);
 			}
 
 			// The second argument is true only while the current action is deleting.

@@ -1,3 +1,6 @@
+using ovhae = Rebex.StringUtil;
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.IO;
 using Rebex;
@@ -308,7 +311,7 @@ internal class kymwi
         {
             if (tqjzf.Length < 22)
             {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive is too short.", sycyk.alcvm));
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive is too short.", sycyk.CorruptedArchive));
             }
             // Searches backwards from the last possible record start. The window of 65513 = 65535
             // - 22 allows for a comment of maximum length after the record.
@@ -323,17 +326,17 @@ internal class kymwi
                     int[] header = new int[2] { tqjzf.ReadByte(), tqjzf.ReadByte() };
                     if (header[0] == 31 && header[1] == 139)
                     {
-                        throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Archive seems to be using GZIP format. Use Gzip class instead.", sycyk.alcvm));
+                        throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Archive seems to be using GZIP format. Use Gzip class instead.", sycyk.CorruptedArchive));
                     }
                 }
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive doesn't contain central directory structure.", sycyk.alcvm));
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive doesn't contain central directory structure.", sycyk.CorruptedArchive));
             }
             diskNumber = tqjzf.twemq();
             centralDirectoryDisk = tqjzf.twemq();
             // Any non-zero disk number means a split archive, which is rejected.
             if (diskNumber > 0 || centralDirectoryDisk > 0)
             {
-                throw new ohgxq("Multidisk archives are not supported.", sycyk.maemq);
+                throw new ohgxq("Multidisk archives are not supported.", sycyk.UnsupportedFeature);
             }
             diskEntryCount = tqjzf.twemq();
             totalEntryCount = tqjzf.twemq();
@@ -344,7 +347,7 @@ internal class kymwi
             // comment is read.
             if (tqjzf.ayycs < commentLength)
             {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP comment length refers beyond the stream.", sycyk.alcvm));
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP comment length refers beyond the stream.", sycyk.CorruptedArchive));
             }
             comment = tqjzf.xixch(out commentBytes, commentLength, wxlup.dzyhd);
             // Bytes after the comment mean the stream holds more than the archive.
@@ -370,7 +373,7 @@ internal class kymwi
                 // Checks the version first, so an archive from a newer or unsupported format
                 // reports that instead of a generic corruption error.
                 jtcaq();
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("This disk entries count and total entries count differ in the end-of-central-directory record.", sycyk.alcvm));
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("This disk entries count and total entries count differ in the end-of-central-directory record.", sycyk.CorruptedArchive));
             }
             // Computes the offset of the archive within the stream. The central directory should
             // end where the next structure begins: the end record, or the extension record when
@@ -387,7 +390,7 @@ internal class kymwi
             // A negative prefix means the recorded size and offset point outside the stream.
             if (ivllz < 0)
             {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive start position refers beyond the stream.", sycyk.alcvm));
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive start position refers beyond the stream.", sycyk.CorruptedArchive));
             }
             if (ivllz > 0)
             {
@@ -408,13 +411,13 @@ internal class kymwi
             // saved.
             if (archive.taujw.jfrkc.wiifc == gssuq.kbmxk)
             {
-                throw new ohgxq("Unable to save file without the Zip64 extension (archive is too large).", sycyk.tjrru);
+                throw new ohgxq("Unable to save file without the Zip64 extension (archive is too large).", sycyk.OperationFailure);
             }
             Zip64Record.hbmic(Zip64Locator);
         }
         if (tqjzf.Position != zgxon)
         {
-            throw new ohgxq("Cannot perform operation. Position within the stream is invalid.", sycyk.jpmga);
+            throw new ohgxq("Cannot perform operation. Position within the stream is invalid.", sycyk.InternalError);
         }
         recordPosition = zgxon;
         tqjzf.sigqx(EndOfCentralDirectorySignature);
@@ -449,8 +452,8 @@ internal class kymwi
         wubco version = ((zip64Record == null) ? wubco.dhomt : zip64Record.gcsuv);
         if ((ushort)version > 45)
         {
-            string message = ((version == wubco.qnoao) ? "This file uses PKWARE's proprietary encryption algorithm." : ovhae.bufra("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));
-            throw new ohgxq(message, sycyk.maemq);
+            string message = ((version == wubco.qnoao) ? "This file uses PKWARE's proprietary encryption algorithm." : ovhae.Format("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));
+            throw new ohgxq(message, sycyk.UnsupportedFeature);
         }
     }
 

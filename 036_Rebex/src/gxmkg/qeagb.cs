@@ -1,3 +1,5 @@
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
     using System;
     using System.IO;
@@ -52,7 +54,7 @@ namespace gxmkg {
             Int64 lastStart = end - dupdi; // -4(header)-8(head-size)-44(mandatory)
 
             if (offset > lastStart) {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Offset in ZIP64 end-of-central-directory record refers to illegal position.", sycyk.alcvm));
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Offset in ZIP64 end-of-central-directory record refers to illegal position.", sycyk.CorruptedArchive));
             }
 
             if (RecordSignature != directory.tqjzf.fqgix()) {
@@ -60,14 +62,14 @@ namespace gxmkg {
                 // possible start is made before giving up.
                 recordStart = directory.tqjzf.mzdrk(RecordSignature, lastStart, lastStart - offset);
                 if (recordStart < 0) {
-                    throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive doesn't contain ZIP64 end-of-central-directory record.", sycyk.alcvm));
+                    throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive doesn't contain ZIP64 end-of-central-directory record.", sycyk.CorruptedArchive));
                 }
             }
 
             // read record
             recordSize = directory.tqjzf.wujrn();
             if (recordSize < 44) {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record is invalid.", sycyk.alcvm));
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record is invalid.", sycyk.CorruptedArchive));
             }
             versionMadeBy = (wubco)directory.tqjzf.ReadByte();
             madeByHost = (addva)directory.tqjzf.ReadByte();
@@ -82,7 +84,7 @@ namespace gxmkg {
 
             Int64 recordEnd = recordStart + recordSize;
             if (recordEnd > end) {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", sycyk.alcvm));
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", sycyk.CorruptedArchive));
             }
 
             if (recordEnd == end || recordEnd + 12 == end) {
@@ -99,7 +101,7 @@ namespace gxmkg {
 
                 // sanity check (otherwise we may allocate a lot of RAM)
                 if (bmonv - dupdi > 8388608) {
-                    throw new ohgxq("ZIP64 end-of-central-directory record is too long.", sycyk.maemq);
+                    throw new ohgxq("ZIP64 end-of-central-directory record is too long.", sycyk.UnsupportedFeature);
                 }
 
                 recordSize = bmonv - 12;
@@ -111,7 +113,7 @@ namespace gxmkg {
         public void hbmic(cwofc locator) {
             // The record must be written exactly where the locator says it starts.
             if (directory.tqjzf.Position != locator.xglna) {
-                throw new ohgxq("Cannot perform operation. Position within the stream is invalid.", sycyk.jpmga);
+                throw new ohgxq("Cannot perform operation. Position within the stream is invalid.", sycyk.InternalError);
             }
 
             directory.tqjzf.sigqx(RecordSignature);
@@ -134,7 +136,7 @@ namespace gxmkg {
             // The count check comes after the record is written, so the stream already holds it
             // when this throws.
             if (vhsdh > Int32.MaxValue) {
-                throw new ohgxq("Too many entries in the ZIP archive.", sycyk.maemq);
+                throw new ohgxq("Too many entries in the ZIP archive.", sycyk.UnsupportedFeature);
             }
 
             locator.sewyw();

@@ -1,3 +1,6 @@
+using ovhae = Rebex.StringUtil;
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 
 namespace gxmkg;
@@ -35,19 +38,19 @@ public class qorzl : EventArgs
     /// <summary>
     /// These read the path data stored in the error and throw if the error was null.
     /// </summary>
-    public string zrjwr => error.fzwtd;
+    public string zrjwr => error.ArchiveItemPath;
 
     public long wbsag => archiveItemLength;
 
     public DateTime yvnvh => archiveItemTime;
 
-    public string lnqmz => error.qgfaw;
+    public string lnqmz => error.ExternalItemPath;
 
     public long cewim => externalItemLength;
 
     public DateTime kuwry => externalItemTime;
 
-    public sycyk tjugh => error.dgoxj;
+    public sycyk tjugh => error.ProblemType;
 
     public xkfha mqqow => possibleActions;
 
@@ -66,7 +69,7 @@ public class qorzl : EventArgs
             eroee.qlcrk(value, "value");
             if (!lalfr(value))
             {
-                throw new InvalidOperationException(ovhae.bufra("The specified action ({0}) cannot be selected in the current state. Use the PossibleActions property or the IsActionPossible method to determine whether an action is possible.", value));
+                throw new InvalidOperationException(ovhae.Format("The specified action ({0}) cannot be selected in the current state. Use the PossibleActions property or the IsActionPossible method to determine whether an action is possible.", value));
             }
             action = value;
         }
@@ -92,7 +95,7 @@ public class qorzl : EventArgs
             }
             if (value.IndexOfAny(invalidChars) >= 0)
             {
-                throw new ArgumentException(ovhae.bufra("NewName ('{0}') contains one or more invalid characters.", value), "value");
+                throw new ArgumentException(ovhae.Format("NewName ('{0}') contains one or more invalid characters.", value), "value");
             }
             newName = value;
         }

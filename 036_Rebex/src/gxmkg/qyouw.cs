@@ -1,3 +1,6 @@
+using ovhae = Rebex.StringUtil;
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
     using System;
     using System.IO;
@@ -75,7 +78,7 @@ namespace gxmkg {
                 // check item count
                 if (itemCount != mvvfe.ekiuc) {
                     mvvfe.jtcaq();
-                    throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Number of files within the ZIP archive doesn't correspond to the value specified in the ZIP archive header.", sycyk.alcvm));
+                    throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Number of files within the ZIP archive doesn't correspond to the value specified in the ZIP archive header.", sycyk.CorruptedArchive));
                 }
             }
 
@@ -142,12 +145,12 @@ namespace gxmkg {
 
         public void qhcql(yurvf entry, lpnbn saveMode) {
             if (entry.zllqi) {
-                throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.jpmga);
+                throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.InternalError);
             }
 
             // A directory can be removed only when it has no children.
             if (entry.lebje == abgfh.izkid && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
-                throw new ohgxq(ovhae.bufra("Directory ('{0}') is not empty.", entry.kcomt), sycyk.edqjj, entry.kcomt, null);
+                throw new ohgxq(ovhae.Format("Directory ('{0}') is not empty.", entry.kcomt), sycyk.CannotDeleteNotEmptyDirectory, entry.kcomt, null);
             }
 
             if (entry.idiad) {
@@ -171,16 +174,16 @@ namespace gxmkg {
 
 		public void fyydo(tqzob item, string newPath) {
 			if (item.kcrad) {
-				throw new ohgxq("Cannot perform move or rename operation. Item is already deleted.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform move or rename operation. Item is already deleted.", sycyk.InternalError);
 			}
 
 			if (item.iwmmh) {
-				throw new ohgxq("Cannot perform move or rename operation. Item is a root directory.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform move or rename operation. Item is a root directory.", sycyk.InternalError);
 			}
 
 			var existing = tuihn.figbf(newPath);
 			if (existing != null && existing != item) {
-				throw new ohgxq("Cannot move or rename an item because another item with the same new name already exists.", sycyk.sfeab);
+				throw new ohgxq("Cannot move or rename an item because another item with the same new name already exists.", sycyk.FileExists);
 			}
 
 			// Lengths are checked for the whole subtree before anything is renamed, so a failure
@@ -274,7 +277,7 @@ namespace gxmkg {
 
         public void wqgur() {
             if (taujw.zwepj) {
-                throw new ohgxq("Cannot perform operation. ZIP archive should already be saved.", sycyk.jpmga);
+                throw new ohgxq("Cannot perform operation. ZIP archive should already be saved.", sycyk.InternalError);
             }
 
             if (tuihn.dxffj) {

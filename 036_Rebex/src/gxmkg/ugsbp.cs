@@ -1,3 +1,4 @@
+using ovhae = Rebex.StringUtil;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -104,7 +105,7 @@ namespace gxmkg
 			if (outputFolder.Length == 0) throw new ArgumentException("Path cannot be empty.", "outputFolder");
 			// The target folder must already exist; only subfolders named inside entries are
 			// created below.
-			if (!grhia.vvojs(outputFolder)) throw new miaci(ovhae.bufra("Could not find target directory ('{0}').", outputFolder));
+			if (!grhia.vvojs(outputFolder)) throw new miaci(ovhae.Format("Could not find target directory ('{0}').", outputFolder));
 			using (var zis = new xlsdq(grhia.inqdh(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read, CreateException), emrhw.muqdz))
 			{
 				while (zis.qzvjp())
@@ -120,7 +121,7 @@ namespace gxmkg
 					// Entry names containing ".." or rooted paths are rejected before anything is
 					// written outside the target folder.
 					if (!IsInsideFolder(outputFolder, itemPath))
-						throw new miaci(ovhae.bufra("Entry '{0}' points outside of the target directory.", filename));
+						throw new miaci(ovhae.Format("Entry '{0}' points outside of the target directory.", filename));
 					var dir = System.IO.Path.GetDirectoryName(itemPath);
 					if (!grhia.vvojs(dir))
 						grhia.yapan(dir);

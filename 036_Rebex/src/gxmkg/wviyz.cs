@@ -1,3 +1,5 @@
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using Rebex;
 using Rebex.IO;
 using Rebex.IO.Compression;
@@ -283,12 +285,12 @@ namespace gxmkg
 				// can change the byte count; encrypted stored data is exempt.
 				if (method == tbeoz.zotzn && !egqyz && compressedLength != uncompressedLength)
 				{
-					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.alcvm));
+					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.CorruptedArchive));
 				}
 			}
 			catch (EndOfStreamException inner)
 			{
-				throw new ohgxq("Invalid or corrupted ZIP archive.", inner, sycyk.alcvm);
+				throw new ohgxq("Invalid or corrupted ZIP archive.", inner, sycyk.CorruptedArchive);
 			}
 		}
 
@@ -534,9 +536,9 @@ namespace gxmkg
 		/// Local headers carry no header offset or disk number, so these members of the shared
 		/// interface always throw here.
 		/// </summary>
-		uint nsvxs.lvhta => throw new ohgxq("Cannot perform operation. Local header offset is not present.", sycyk.jpmga);
+		uint nsvxs.lvhta => throw new ohgxq("Cannot perform operation. Local header offset is not present.", sycyk.InternalError);
 
-		ushort nsvxs.dqbfg => throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.jpmga);
+		ushort nsvxs.dqbfg => throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.InternalError);
 	}
 	internal class xsvhc
 	{
@@ -735,7 +737,7 @@ namespace gxmkg
 					}
 					if (checksum != null && checksum.cqvai != expectedCrc)
 					{
-						throw new ohgxq("CRC-32 check failed.", sycyk.gfvee, entry.ppipm, fileName);
+						throw new ohgxq("CRC-32 check failed.", sycyk.CrcCheckFailed, entry.ppipm, fileName);
 					}
 					if (compressedRead != expectedCompressed)
 					{

@@ -1,3 +1,5 @@
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -73,7 +75,7 @@ namespace gxmkg
 					if (readed <= 0 || this.totalRead == this.fileInfo.zvxpl)
 					{
 						if (this.checksum.cqvai != this.fileInfo.vlfjh)
-							throw new ohgxq("CRC32 check failed.", sycyk.gfvee, this.fileInfo.fpbue, this.archivePath);
+							throw new ohgxq("CRC32 check failed.", sycyk.CrcCheckFailed, this.fileInfo.fpbue, this.archivePath);
 					}
 				}
 				return readed;

@@ -87,6 +87,8 @@ namespace Rebex
         /// Same as <see cref="Empty"/>.
         /// </summary>
         public static Optional<T> None => Empty;
+        public static Optional<T> Nil => Empty;
+        public bool IsEmpty => !isSome;
 
         /// <summary>
         /// Built with the parameterless constructor, so isSome is false and value is default.
@@ -129,9 +131,6 @@ namespace Rebex
 
         public T GetValueOrDefault(T defaultValue) =>
             OrElse(defaultValue);
-
-        public T GetValueOrElse(Func<T> func) =>
-            OrThrow(func);
 
         /// <summary>
         /// Reads the value without checking; callers test IsSome first. None gives default.
@@ -204,6 +203,9 @@ namespace Rebex
                 : IsNone || other.IsNone
                     ? false
                     : EqualityComparer<T>.Default.Equals(value!, other.value!);
+        public bool ValueEquals(Optional<T> other) =>
+            Equals(other);
+
         /// <summary>
         /// The exact type check means an Optional of a different T is never equal, even when the
         /// values match.
@@ -233,6 +235,13 @@ namespace Rebex
             );
 
         /// <summary>
+        /// The value, or the function's result for None. An extension so that GetValueOrElse(null)
+        /// picks the instance form taking a value.
+        /// </summary>
+        public static T GetValueOrElse<T>(this Optional<T> self, Func<T> func) =>
+            self.OrThrow(func);
+
+        /// <summary>
         /// Same as <see cref="Map{TA1, TR}"/>.
         /// </summary>
         public static Optional<TR> Select<TA1, TR>(this Optional<TA1> self, Func<TA1, TR> mapping) =>
@@ -251,6 +260,9 @@ namespace Rebex
                 some: som => som,
                 none: () => Optional.Empty<TR>()
             );
+
+        public static Optional<TR> Join<TR>(this Optional<Optional<TR>> self) =>
+            self.Flatten();
 
         public static Optional<TR> Bind<TA1, TR>(this Optional<TA1> self, Func<TA1, Optional<TR>> func) =>
             func is null

@@ -7,6 +7,7 @@ using Rebex.Helpers;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Certificates;
 using SshEncryptionMode = global::ollck.SshEncryptionMode;
+using SshExceptionCode = Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

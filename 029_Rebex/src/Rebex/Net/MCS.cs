@@ -3,6 +3,7 @@ using Rebex.IO;
 using Rebex.Net;
 using Rebex.Security.Cryptography;
 using Rebex.Helpers;
+using SshExceptionCode = Rebex.Net.Internal.SshDisconnectReason;
 
 namespace Rebex.Net
 {

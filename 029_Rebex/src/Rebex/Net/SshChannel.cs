@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Text;
 using System.Threading;
 using SshDisconnectReason = global::Rebex.Net.Internal.SshDisconnectReason;
+using StringFormatter = Rebex.StringUtil;
 
 namespace Rebex.Net
 {

@@ -1065,12 +1065,12 @@ namespace Rebex.Net
 					SshException sshError = error as SshException;
 					if (sshError != null)
 					{
-						if (!sshError.SendDisconnect)
+						if (!sshError.IsDisconnect)
 							return;
 
-						fromServer = sshError.IsRemoteDisconnect;
-						if ((int)sshError.Reason > 0)
-							reasonCode = (uint)(int)sshError.Reason;
+						fromServer = sshError.IsRemote;
+						if ((int)sshError.DisconnectReason > 0)
+							reasonCode = (uint)(int)sshError.DisconnectReason;
 						description = sshError.Message;
 					}
 					else
@@ -1218,7 +1218,7 @@ namespace Rebex.Net
 				if (sshError == null)
 					sshError = new SshException(SshExceptionStatus.ConnectionClosed, StringTable.Get(19669));
 				else
-					sshError = new SshException(sshError.Reason, sshError.Message, sshError);
+					sshError = new SshException(sshError.DisconnectReason, sshError.Message, sshError);
 				throw sshError;
 			}
 

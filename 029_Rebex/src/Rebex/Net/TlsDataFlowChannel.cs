@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Rebex.Net.Tls13;
+using StringFormatter = Rebex.StringUtil;
 
 namespace Rebex.Net
 {

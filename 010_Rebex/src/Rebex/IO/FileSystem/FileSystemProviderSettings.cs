@@ -34,6 +34,13 @@ namespace Rebex.IO.FileSystem
 		public bool EnableStrictChecks { get; set; }
 
 		/// <summary>
+		/// When set, providers get the metadata feature as their outermost layer, logging to LogWriter.
+		/// </summary>
+		public bool EnableMetadata { get; set; }
+
+		public ILogWriter LogWriter { get; set; }
+
+		/// <summary>
 		/// Not public: a host that sorts names with StringComparer.OrdinalIgnoreCase switches it off.
 		/// </summary>
 		internal bool ExtendedCaseSensitivity { get; set; }

@@ -116,9 +116,9 @@ namespace Rebex.Net {
 		}
 
 
-		SshException(SshDisconnectReason reason, bool remote, string message, Exception inner) : base(message, inner)
+		internal SshException(bool isRemote, SshDisconnectReason reason, string message, Exception inner) : base(message, inner)
 		{
-			SetData(SshExceptionStatus.ProtocolError, remote, reason, inner);
+			SetData(SshExceptionStatus.ProtocolError, isRemote, reason, inner);
 			Data[global::fb.fq(30042)] = reason;
 		}
 
@@ -127,17 +127,17 @@ namespace Rebex.Net {
 			SetData(status, false, SshDisconnectReason.None, inner);
 		}
 
-		internal SshException(SshDisconnectReason reason, bool remote, string description) : this(reason, remote, FormatDisconnectMessage(reason, remote, description), null)
+		internal SshException(bool isRemote, SshDisconnectReason reason, string description) : this(isRemote, reason, FormatDisconnectMessage(reason, isRemote, description), null)
 		{
 		}
 
 
-		internal SshException(SshDisconnectReason reason, string message) : this(reason, false, message, null)
+		internal SshException(SshDisconnectReason reason, string message) : this(false, reason, message, null)
 		{
 		}
 
 
-		internal SshException(SshDisconnectReason reason, string message, Exception inner) : this(reason, false, message, inner)
+		internal SshException(SshDisconnectReason reason, string message, Exception inner) : this(false, reason, message, inner)
 		{
 		}
 

@@ -1,3 +1,5 @@
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using Rebex;
 
 namespace Rebex.IO.Compression
@@ -40,7 +42,7 @@ namespace Rebex.IO.Compression
 			if (stream.Position + compressed + ShortLength > limit)
 				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
 					"Cannot read data descriptor. Compressed size refers beyond the valid position range.",
-					sycyk.alcvm));
+					sycyk.CorruptedArchive));
 
 			stream.Seek(compressed, System.IO.SeekOrigin.Current);
 

@@ -6,6 +6,7 @@ using System.Linq;
 
 using Rebex;
 using Rebex.IO.Compression;
+using gxmkg;
 
 namespace Rebex.IO.Compression
 {

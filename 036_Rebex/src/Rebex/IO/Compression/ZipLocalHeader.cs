@@ -1,3 +1,5 @@
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.Text;
 
@@ -183,11 +185,11 @@ namespace Rebex.IO.Compression
 				// be read.
 				if (stream.Position + FixedLength > limit)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Local file header refers beyond the valid position range.", sycyk.alcvm, item.yzlha));
+						"Local file header refers beyond the valid position range.", sycyk.CorruptedArchive, item.yzlha));
 
 				if (stream.fqgix() != Signature)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Offset to a local file header refers to an invalid position.", sycyk.alcvm, item.yzlha));
+						"Offset to a local file header refers to an invalid position.", sycyk.CorruptedArchive, item.yzlha));
 
 				version = (wubco)stream.ReadByte(); hostSystem = (addva)stream.ReadByte();
 				flags = (zxqru)stream.twemq(); method = (tbeoz)stream.twemq();
@@ -198,13 +200,13 @@ namespace Rebex.IO.Compression
 				nameLength = stream.twemq(); extraLength = stream.twemq();
 
 				if (stream.Position + nameLength > limit) throw new ohgxq("Invalid or corrupted ZIP archive.",
-					new ohgxq("File name length refers beyond the Local file header.", sycyk.alcvm, item.yzlha));
+					new ohgxq("File name length refers beyond the Local file header.", sycyk.CorruptedArchive, item.yzlha));
 
 				nameBytes = new byte[nameLength];
 				stream.uqpnm(nameBytes, 0, nameLength);
 
 				if (stream.Position + extraLength > limit) throw new ohgxq("Invalid or corrupted ZIP archive.",
-					new ohgxq("Extra field length refers beyond the Local file header.", sycyk.alcvm, item.yzlha));
+					new ohgxq("Extra field length refers beyond the Local file header.", sycyk.CorruptedArchive, item.yzlha));
 
 				extraFields = new nspki(this, stream, extraLength);
 
@@ -240,15 +242,15 @@ namespace Rebex.IO.Compression
 
 				if ((checks & johjf.kwlrz) != 0 && crc32 != item.bcxgn)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"CRC32 differs for Local and Central file headers.", sycyk.alcvm, item.yzlha));
+						"CRC32 differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha));
 
 				if ((checks & johjf.isuwh) != 0 && compressedLength != item.mtebf)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Compressed length differs for Local and Central file headers.", sycyk.alcvm, item.yzlha));
+						"Compressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha));
 
 				if ((checks & johjf.cdvzd) != 0 && uncompressedLength != item.yghjj)
 					throw new ohgxq(
-						"Uncompressed length differs for Local and Central file headers.", sycyk.alcvm, item.yzlha);
+						"Uncompressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha);
 
 				// Records the size as read; later writes compare against ComputedLength to find a
 				// header that has changed size.
@@ -265,7 +267,7 @@ namespace Rebex.IO.Compression
 		{
 			// A header that was loaded or filled before has a non-zero length, so filling it again
 			// is refused.
-			if (length != 0) throw new ohgxq("Cannot perform operation. Header is already filled.", sycyk.jpmga);
+			if (length != 0) throw new ohgxq("Cannot perform operation. Header is already filled.", sycyk.InternalError);
 
 			version = item.zcezn;
 			hostSystem = item.npfxz;
@@ -297,7 +299,7 @@ namespace Rebex.IO.Compression
 				// but now needs it: erase old and insert new
 
 				if (extraFields.epmkt == null || extraFields.epmkt.azflg != 20)
-					throw new ohgxq("Cannot perform operation. Item should be in Zip64 format.", sycyk.jpmga);
+					throw new ohgxq("Cannot perform operation. Item should be in Zip64 format.", sycyk.InternalError);
 
 				extraFields.zdbyl();
 				extraFields.mtfbc();
@@ -309,7 +311,7 @@ namespace Rebex.IO.Compression
 				// The swap must keep the extra length, otherwise the header written earlier would
 				// no longer fit before the data.
 				if (extraLength != extraFields.uujyo) 
-					throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.jpmga);
+					throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.InternalError);
 			}
 
 			// The header flag decides if a descriptor is written; a Zip64 entry gets the 24-byte
@@ -337,7 +339,7 @@ namespace Rebex.IO.Compression
 			// An in-place rewrite needs the same size, or the header would overwrite the entry
 			// data.
 			if (length != ComputedLength)
-				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.InternalError);
 
 			Archive.issfs.Seek(offset, System.IO.SeekOrigin.Begin);
 			WriteHeader();
@@ -348,7 +350,7 @@ namespace Rebex.IO.Compression
 			// The header must end where the data starts; e.g. a 60-byte header at 1000 needs the
 			// data at 1060.
 			if (newOffset + ComputedLength != dataStart)
-				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.InternalError);
 
 			offset = newOffset;
 			length = ComputedLength;
@@ -359,13 +361,13 @@ namespace Rebex.IO.Compression
 		void WriteHeader()
 		{
 			if (offset != Archive.issfs.Position)
-				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.InternalError);
 
 			if (nameLength != nameBytes.Length)
-				throw new ohgxq("Cannot perform operation. Unexpected path length.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Unexpected path length.", sycyk.InternalError);
 
 			if (extraLength != extraFields.uujyo)
-				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.InternalError);
 
 			mmxzw stream = Archive.issfs;
 
@@ -399,7 +401,7 @@ namespace Rebex.IO.Compression
 			// Checks that the bytes written match the recorded length, so the data start did not
 			// shift.
 			if (offset + length != Archive.issfs.Position)
-				throw new ohgxq("Corrupted header. Unexpected stream position after writing Local file header.", sycyk.jpmga);
+				throw new ohgxq("Corrupted header. Unexpected stream position after writing Local file header.", sycyk.InternalError);
 
 			if (Archive.dwtrw(pklnz.sflmu))
 				Archive.wcseq(pklnz.sflmu,
@@ -423,12 +425,12 @@ namespace Rebex.IO.Compression
 		/// A local header has no offset or disk number; only the central record has them.
 		/// </summary>
 		uint nsvxs.lvhta { get { throw new ohgxq("Cannot perform operation. Local header offset is not present.", 
-							   sycyk.jpmga); } }
-		ushort nsvxs.dqbfg { get { throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.jpmga); } }
+							   sycyk.InternalError); } }
+		ushort nsvxs.dqbfg { get { throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.InternalError); } }
 		public void ApplyExtraFields(nspki extra)
 		{
 			if (length != ComputedLength)
-				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.jpmga);
+				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.InternalError);
 
 			// Sets the descriptor flag only when the owner requires it, and sets the second flag
 			// every time.

@@ -6,7 +6,6 @@ using System.Reactive.Subjects;
 using FluentValidation;
 using LiteDB;
 using Rebex.Security.Cryptography;
-using Rebex.Security.Permissions;
 using Rebex.SftpServer.Config;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using DebuggerBrowsableAttribute = System.Diagnostics.DebuggerBrowsableAttribute;
@@ -14,6 +13,7 @@ using DebuggerBrowsableAttribute = System.Diagnostics.DebuggerBrowsableAttribute
 namespace Rebex.SftpServer.Users
 {
 	using Path = System.IO.Path;
+	using ClientCredential = CredentialType;
 	public class User
 	{
 		public User()
@@ -38,16 +38,16 @@ namespace Rebex.SftpServer.Users
 		[BsonField("hash")]
 		public string HashString
 		{
-			get => HashStringCodec.Encode(this.HashAlgorithm, this.Salt, this.Hash, this.SaltOrder);
+			get => this.Hash == null ? null : PasswordHashEncoder.Encode(new PasswordHash(this.Hash, this.HashAlgorithm, this.Salt, this.SaltOrder));
 			set
 			{
 				if (value != null)
 				{
-					var tuple = HashStringCodec.Decode(value);
-					this.HashAlgorithm = tuple.Item1;
-					this.Salt = tuple.Item2;
-					this.Hash = tuple.Item3;
-					this.SaltOrder = tuple.Item4;
+					var hash = PasswordHashEncoder.Decode(value);
+					this.HashAlgorithm = hash.HashingAlgorithm;
+					this.Salt = hash.SaltBytes;
+					this.Hash = hash.HashBytes;
+					this.SaltOrder = hash.SaltOrder;
 				}
 				else
 				{

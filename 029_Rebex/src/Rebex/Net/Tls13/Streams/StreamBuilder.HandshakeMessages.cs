@@ -6,6 +6,7 @@ using System.Linq;
 using ExtensionType = global::ollck.ExtensionType;
 using TlsProtocolVersion = global::Rebex.Networking.Internal.TlsProtocolVersion;
 using TlsSide = global::Rebex.Networking.Internal.TlsSide;
+using StringFormatter = Rebex.StringUtil;
 
 namespace Rebex.Net.Tls13.Streams
 {

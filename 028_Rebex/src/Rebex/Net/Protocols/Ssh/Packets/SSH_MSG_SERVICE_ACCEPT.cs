@@ -5,32 +5,32 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 	/// <summary>
 	/// Tells the client the service it asked for is accepted.
 	/// </summary>
-	internal class SSH_MSG_SERVICE_ACCEPT : SshPacket
+	internal class QDM : KEA
 	{
 		private readonly string _serviceName;
 
-		protected override void WriteValue(SshBuffer buf)
+		protected override void DA(Rebex.IO.PX buf)
 		{
-			buf.Write(_serviceName);
+			buf.UD(_serviceName);
 		}
 
-		public SSH_MSG_SERVICE_ACCEPT(SshBuffer buf) : base(SshMessage.SSH_MSG_SERVICE_ACCEPT)
+		public QDM(Rebex.IO.PX buf) : base(YDM.R)
 		{
 			try
 			{
-				_serviceName = buf.ReadString();
+				_serviceName = buf.ZD();
 			}
 			catch (Exception ex)
 			{
-				throw new SshException(false, SshDisconnectReason.PROTOCOL_ERROR, cf.cu(28454), ex);
+				throw new AFM(false, ODM.D, cf.cu(28454), ex);
 			}
 		}
 
-		public SSH_MSG_SERVICE_ACCEPT(string serviceName) : base(SshMessage.SSH_MSG_SERVICE_ACCEPT)
+		public QDM(string serviceName) : base(YDM.R)
 		{
 			_serviceName = serviceName;
 		}
 
-		public string ServiceName => _serviceName;
+		public string RA => _serviceName;
 	}
 }

@@ -1,0 +1,26 @@
+// Written from its callers (Users/User.cs, the user verbs, the path mapping readers and validators): a virtual
+// folder of a user mapped to a physical folder, with the access granted there.
+namespace Rebex.SftpServer.Config.RuntimeConfig;
+
+/// <summary>
+/// Maps a virtual path of a user to a physical path, with the access rights granted there.
+/// </summary>
+public class PathMapping
+{
+	public PathMapping()
+	{
+	}
+
+	public PathMapping(string virtualPath, string physicalPath, FileAccessRights fileAccess)
+	{
+		VirtualPath = virtualPath;
+		PhysicalPath = physicalPath;
+		FileAccess = fileAccess;
+	}
+
+	public string VirtualPath { get; set; }
+
+	public string PhysicalPath { get; set; }
+
+	public FileAccessRights FileAccess { get; set; }
+}
