@@ -23,6 +23,7 @@ using nuavt = Rebex.IO.Compression.ZipException;
 using mezcn = Rebex.LogLevel;
 using kiaya = Rebex.ILogWriter;
 using qwkbt = Rebex.StringUtil;
+using jojug = Rebex.IO.Compression.ZipItem;
 using ckyhk = Rebex.IO.ActionOnExistingFiles;
 using lggzi = Rebex.IO.Compression.ArchiveOpenMode;
 using iehar = Rebex.IO.Compression.ArchiveAccessMode;
@@ -1585,7 +1586,7 @@ namespace Rebex.IO.Compression
 			try
 			{
 				var item = archiveDirectory.jvmqe.wxvbk(p0);
-				return (item != null && item.kwhzg);
+				return (item != null && item.IsFile);
 			}
 			finally
 			{
@@ -1605,7 +1606,7 @@ namespace Rebex.IO.Compression
 			try
 			{
 				var item = archiveDirectory.jvmqe.wxvbk(p0);
-				return (item != null && item.crfdq);
+				return (item != null && item.IsDirectory);
 			}
 			finally
 			{
@@ -1649,9 +1650,9 @@ namespace Rebex.IO.Compression
 			jojug item = archiveDirectory.jvmqe.wxvbk(path);
 			if (item != null)
 			{
-				if (item.gugaz) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.InvalidPath);
-				if (item.crfdq) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.InvalidPath);
-				throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", item.lwjmn), ckdoe.InvalidPath);
+				if (item.iwmmh) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.InvalidPath);
+				if (item.IsDirectory) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", item.Path), ckdoe.InvalidPath);
+				throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", item.Path), ckdoe.InvalidPath);
 			}
 
 			// vytvareni zaznamu
@@ -1681,8 +1682,8 @@ namespace Rebex.IO.Compression
 				// overeni existence zaznamu
 				jojug item = archiveDirectory.jvmqe.wxvbk(path);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", path), ckdoe.ItemNotFound, path, null);
-				if (item.crfdq) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is a directory ('{0}').", path));
-				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is not a file ('{0}').", path));
+				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is a directory ('{0}').", path));
+				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is not a file ('{0}').", path));
 
 				operationResult = new tmgqa();
 				RaiseProgress(tsuhl.mkzun, pojle.liekj, path, null, -1L, null, 0L);
@@ -1791,26 +1792,26 @@ namespace Rebex.IO.Compression
 
 		internal tmgqa dwibf(jojug item, jixsf mode, nrorr action)
 		{
-			return lmiaz(item, CreateItemSource(item.lwjmn, mode, tsuhl.mkzun), action);
+			return lmiaz(item, CreateItemSource(item.Path, mode, tsuhl.mkzun), action);
 		}
 
 		internal void uwpup(jojug item, bool count)
 		{
-			if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Deleting item from ZIP archive '{0}'.", tqiiu(item.lwjmn));
+			if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Deleting item from ZIP archive '{0}'.", tqiiu(item.Path));
 
 			archiveDirectory.gtvpr(item.kwzvt, fmjpl ? ufprz.rxdzk : ufprz.pinei);
-			if (item.kwhzg & count)
+			if (item.IsFile & count)
 			{
 				operationResult.FilesAffected++;
-				operationResult.FilesCompressedLength += item.osrkw;
-				operationResult.FilesUncompressedLength += item.upcix;
+				operationResult.FilesCompressedLength += item.CompressedLength;
+				operationResult.FilesUncompressedLength += item.Length;
 			}
 		}
 
 		private void DeleteItem(jojug item, string path, nrorr action)
 		{
 			// event - item deleting
-			RaiseProgress(tsuhl.mkzun, pojle.ftbqb, path, null, item.upcix, item.sqwnq, 0L);
+			RaiseProgress(tsuhl.mkzun, pojle.ftbqb, path, null, item.Length, item.sqwnq, 0L);
 
 			pojle state = pojle.azzxk;
 			try
@@ -1839,7 +1840,7 @@ namespace Rebex.IO.Compression
 			finally
 			{
 				// event - delete completed
-				RaiseProgress(tsuhl.mkzun, state, path, null, item.upcix, item.sqwnq, bytesTransferred);
+				RaiseProgress(tsuhl.mkzun, state, path, null, item.Length, item.sqwnq, bytesTransferred);
 			}
 
 			// save archive if requested
@@ -1864,7 +1865,7 @@ namespace Rebex.IO.Compression
 			{
 				jojug item = archiveDirectory.jvmqe.wxvbk(fromPath);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.ItemNotFound);
-				if (item.gugaz) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
+				if (item.iwmmh) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
 				// A target ending in a separator means a directory, so the source file name is
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
 				if (toPath[toPath.Length - 1] == '/' || toPath[toPath.Length - 1] == '\\') toPath += Path.GetFileName(fromPath);
@@ -2182,10 +2183,10 @@ namespace Rebex.IO.Compression
 									// Skips the item when both size and checksum match the local
 									// file. The checksum is only computed when the sizes are
 									// equal, because of the && short-circuit.
-									if (existing.upcix == ((uzbag) fileInfo).upcix && existing.ypgod == fileInfo.cxbza()) return;
+									if (existing.Length == ((uzbag) fileInfo).Length && existing.ypgod == fileInfo.cxbza()) return;
 									break;
 								case ckyhk.OverwriteDifferentSize:
-									if (existing.upcix == ((uzbag) fileInfo).upcix) return;
+									if (existing.Length == ((uzbag) fileInfo).Length) return;
 									break;
 								case ckyhk.OverwriteOlder:
 									int? comparison = sguoc.ejvwy(existing.sqwnq, ((uzbag) fileInfo).bwqey, dsnft.Default);
@@ -2209,8 +2210,8 @@ namespace Rebex.IO.Compression
 					}
 
 					// adresare nepatri do techto akci
-					if (existing.gugaz) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.FileExists, archiveFilePath, sourcePath);
-					if (existing.crfdq) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.FileExists, archiveFilePath, sourcePath);
+					if (existing.iwmmh) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.FileExists, archiveFilePath, sourcePath);
+					if (existing.IsDirectory) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", existing.Path), ckdoe.FileExists, archiveFilePath, sourcePath);
 
 					if (overwrite)
 					{
@@ -2234,7 +2235,7 @@ namespace Rebex.IO.Compression
 					}
 					else
 					{
-						throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", existing.lwjmn), ckdoe.FileExists, archiveFilePath, sourcePath);
+						throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", existing.Path), ckdoe.FileExists, archiveFilePath, sourcePath);
 					}
 				}
 				break;
@@ -2582,9 +2583,9 @@ namespace Rebex.IO.Compression
 				// overeni existence v archivu
 				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, targetPath);
-				if (item.crfdq) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
-				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
-				if (targetPath[targetPath.Length - 1] == gejsw.cftwd[0]) targetPath += item.wtpiw;
+				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
+				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
+				if (targetPath[targetPath.Length - 1] == gejsw.cftwd[0]) targetPath += item.Name;
 
 				// rozbaleni zaznamu
 				return xwfhf(item, ref targetPath, action);
@@ -2622,8 +2623,8 @@ namespace Rebex.IO.Compression
 				// overeni existence v archivu
 				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, null);
-				if (item.crfdq) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
-				if (!item.kwhzg) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
+				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
+				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
 
 				// rozbaleni zaznamu
 				return voekl(item, output);
@@ -2713,7 +2714,7 @@ namespace Rebex.IO.Compression
 			operationResult = new tmgqa();
 
 			// event - begin
-			RaiseProgress(tsuhl.zceqj, pojle.liekj, item.lwjmn, targetPath, -1L, null, 0L);
+			RaiseProgress(tsuhl.zceqj, pojle.liekj, item.Path, targetPath, -1L, null, 0L);
 
 			item.iixei(targetPath);
 
@@ -2742,10 +2743,10 @@ namespace Rebex.IO.Compression
 						switch (action)
 						{
 							case ckyhk.OverwriteDifferentChecksum:
-								if (item.upcix == ((uzbag) fileInfo).upcix && item.ypgod == fileInfo.cxbza()) return operationResult;
+								if (item.Length == ((uzbag) fileInfo).Length && item.ypgod == fileInfo.cxbza()) return operationResult;
 								break;
 							case ckyhk.OverwriteDifferentSize:
-								if (item.upcix == ((uzbag) fileInfo).upcix) return operationResult;
+								if (item.Length == ((uzbag) fileInfo).Length) return operationResult;
 								break;
 							case ckyhk.OverwriteOlder:
 								int? comparison = sguoc.ejvwy(item.sqwnq, ((uzbag) fileInfo).bwqey, dsnft.Default);
@@ -2773,7 +2774,7 @@ namespace Rebex.IO.Compression
 				}
 				catch (UnauthorizedAccessException ex)
 				{
-					var error = CreateTargetException(ex, item.lwjmn, targetPath);
+					var error = CreateTargetException(ex, item.Path, targetPath);
 					if (error != null) throw error;
 
 					throw;
@@ -2792,7 +2793,7 @@ namespace Rebex.IO.Compression
 						// with CreateNew under the new name.
 						continue;
 					}
-					var error = CreateTargetException(ex, item.lwjmn, targetPath);
+					var error = CreateTargetException(ex, item.Path, targetPath);
 					if (error != null) throw error;
 					throw;
 				}
@@ -2843,7 +2844,7 @@ namespace Rebex.IO.Compression
 			operationResult = new tmgqa();
 
 			// event - begin
-			RaiseProgress(tsuhl.zceqj, pojle.liekj, item.lwjmn, null, -1L, null, 0L);
+			RaiseProgress(tsuhl.zceqj, pojle.liekj, item.Path, null, -1L, null, 0L);
 
 			item.iixei(null);
 
@@ -2857,13 +2858,13 @@ namespace Rebex.IO.Compression
 
 		private void ExtractEntry(jojug item, Stream output, string targetPath, string itemPassword)
 		{
-			RaiseProgress(tsuhl.zceqj, pojle.ftbqb, item.lwjmn, targetPath, item.upcix, item.sqwnq, 0L);
+			RaiseProgress(tsuhl.zceqj, pojle.ftbqb, item.Path, targetPath, item.Length, item.sqwnq, 0L);
 			pojle state = pojle.azzxk;
 
 			nuavt error = null;
 			try
 			{
-				ExtractData(item, output, targetPath, itemPassword, false, jsiec.mqvof(tsuhl.zceqj, item.lwjmn, targetPath, item.upcix, item.sqwnq));
+				ExtractData(item, output, targetPath, itemPassword, false, jsiec.mqvof(tsuhl.zceqj, item.Path, targetPath, item.Length, item.sqwnq));
 
 				state = pojle.txwqj;
 			}
@@ -2874,7 +2875,7 @@ namespace Rebex.IO.Compression
 			finally
 			{
 				// event - end
-				RaiseProgress(tsuhl.zceqj, state, item.lwjmn, targetPath, item.upcix, item.sqwnq, bytesTransferred);
+				RaiseProgress(tsuhl.zceqj, state, item.Path, targetPath, item.Length, item.sqwnq, bytesTransferred);
 			}
 
 			if (error != null) throw new nuavt(error);
@@ -2923,7 +2924,7 @@ namespace Rebex.IO.Compression
 			string itemPassword = operationPassword;
 			if (item.vnapr && itemPassword == null)
 			{
-				itemPassword = uhntt(null, item.lwjmn, targetPath, false);
+				itemPassword = uhntt(null, item.Path, targetPath, false);
 			}
 			return itemPassword;
 		}
@@ -2933,7 +2934,7 @@ namespace Rebex.IO.Compression
 			try
 			{
 				fymva fileInfo = new fymva(path);
-				if (((uzbag) fileInfo).kwhzg) fileInfo.tjmis();
+				if (((uzbag) fileInfo).IsFile) fileInfo.tjmis();
 			}
 			catch (UnauthorizedAccessException) { }
 			catch (IOException) { }
@@ -2941,7 +2942,7 @@ namespace Rebex.IO.Compression
 
 		internal string jzkrb(jojug item)
 		{
-			if (!item.txroh) throw new nuavt("Cannot perform operation. Item is not a link.", ckdoe.InternalError);
+			if (!item.IsLink) throw new nuavt("Cannot perform operation. Item is not a link.", ckdoe.InternalError);
 			if (item.vnapr || !item.kwzvt.uinbn(true)) return null;
 
 			xhyik("Cannot retrieve link target, because another operation is pending.");
@@ -2952,7 +2953,7 @@ namespace Rebex.IO.Compression
 				{
 					// Math.Max keeps the buffer size from going negative when the int cast of a
 					// large size wraps around.
-					using (MemoryStream buffer = new MemoryStream(Math.Max(0, (int) item.upcix)))
+					using (MemoryStream buffer = new MemoryStream(Math.Max(0, (int) item.Length)))
 					{
 						input.CopyTo(buffer);
 						return item.kwzvt.mqcyq.GetString(buffer.GetBuffer(), 0, (int) buffer.Length);
@@ -2990,7 +2991,7 @@ namespace Rebex.IO.Compression
 			}
 			else
 			{
-				input = new jwbbs(archiveStream, item.osrkw, true);
+				input = new jwbbs(archiveStream, item.CompressedLength, true);
 				checkCrc = true;
 			}
 
@@ -3018,7 +3019,7 @@ namespace Rebex.IO.Compression
 				return OpenDecryptionStream(item, targetPath, itemPassword, out checkCrc);
 			}
 
-			return new jwbbs(archiveStream, item.osrkw, true);
+			return new jwbbs(archiveStream, item.CompressedLength, true);
 		}
 
 		private Stream OpenDecryptionStream(jojug item, string targetPath, string itemPassword, out bool checkCrc)
@@ -3038,7 +3039,7 @@ namespace Rebex.IO.Compression
 					// usable CRC. Any other value turns off the CRC check after decryption.
 					checkCrc = item.kwzvt.aqyvz.kndrl.liwrx == 1;
 
-					return new hileu(archiveStream, xyoai.onwrs, item.btdsm, passwordBytes, item.osrkw, true);
+					return new hileu(archiveStream, xyoai.onwrs, item.btdsm, passwordBytes, item.CompressedLength, true);
 				}
 
 				if (algorithm == yfqgh.dolvq)
@@ -3046,7 +3047,7 @@ namespace Rebex.IO.Compression
 					// overovaci hodnota (z GPF bitu 3 je-li nastaveno)
 					uint check = ((item.kwzvt.lwvfd & wfvvc.gmifk) != 0) ? item.kwzvt.glpap << 16 : item.kwzvt.lerok;
 
-					return new chyji(archiveStream, xyoai.onwrs, passwordBytes, item.osrkw, check, true);
+					return new chyji(archiveStream, xyoai.onwrs, passwordBytes, item.CompressedLength, check, true);
 				}
 
 				throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.InternalError);
@@ -3066,8 +3067,8 @@ namespace Rebex.IO.Compression
 
 		internal static nuavt cxlfm(string message, Exception inner, jojug item, string targetPath)
 		{
-			if (item.vnapr) return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.IncorrectPasswordOrCorruptedData, item.lwjmn, targetPath);
-			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.CorruptedArchive, item.lwjmn, targetPath));
+			if (item.vnapr) return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.IncorrectPasswordOrCorruptedData, item.Path, targetPath);
+			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.CorruptedArchive, item.Path, targetPath));
 		}
 
 		private void ExtractData(jojug item, Stream output, string targetPath, string itemPassword, bool testOnly, jsiec progress)
@@ -3094,9 +3095,9 @@ namespace Rebex.IO.Compression
 						// Both checks run after the full copy. The first finds a stream that ended
 						// before or after the stored compressed size; the second finds a size
 						// mismatch after decompression.
-						if (archiveStream.Position - dataStart != item.osrkw) throw cxlfm("Compressed data doesn't end properly or stored compressed length is invalid.", null, item, targetPath);
+						if (archiveStream.Position - dataStart != item.CompressedLength) throw cxlfm("Compressed data doesn't end properly or stored compressed length is invalid.", null, item, targetPath);
 
-						if (bytesTransferred != item.upcix) throw cxlfm("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, targetPath);
+						if (bytesTransferred != item.Length) throw cxlfm("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, targetPath);
 
 						break;
 					}
@@ -3107,7 +3108,7 @@ namespace Rebex.IO.Compression
 						// from the start of the entry data with the new password.
 						if (attempts > 0 && (ex.ProblemType == ckdoe.IncorrectPasswordOrCorruptedData || ex.ProblemType == ckdoe.CorruptedArchive || ex.ProblemType == ckdoe.CrcCheckFailed))
 						{
-							itemPassword = uhntt(ex, item.lwjmn, targetPath, false);
+							itemPassword = uhntt(ex, item.Path, targetPath, false);
 							// The handler returned no password, which means skip. The method
 							// returns with nothing counted in the result.
 							if (itemPassword == null) return; // user abort
@@ -3182,7 +3183,7 @@ namespace Rebex.IO.Compression
 						target.sourceEntry = item.kwzvt;
 						// The raw stream is decrypted but still compressed. Setting sourceEntry
 						// keeps the original compression method.
-						target.ralry(OpenRawDataStream(item, null, jcjxq), item.lwjmn);
+						target.ralry(OpenRawDataStream(item, null, jcjxq), item.Path);
 					}
 				}
 				target.cgpiq();

@@ -1,3 +1,4 @@
+using tqzob = Rebex.IO.Compression.ZipItem;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
@@ -260,7 +261,7 @@ namespace gxmkg {
 			if (source.fawnw != this) {
 				throw new ohgxq("Cannot perform operation. Item is not valid.", sycyk.InternalError);
 			}
-			if (!source.nysjk) {
+			if (!source.IsLink) {
 				return;
 			}
 			if (extraFields.yzhae != null && extraFields.yzhae.jssya != null) {

@@ -1,23 +1,24 @@
+using tqzob = Rebex.IO.Compression.ZipItem;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using gxmkg;
 
-namespace gxmkg {
-  public class tqzob : blszz {
+namespace Rebex.IO.Compression {
+  public class ZipItem : blszz {
     private yurvf entry;
     internal yurvf fawnw {
       get {
         return entry;
       }
     }
-    internal tqzob(yurvf entry) {
+    internal ZipItem(yurvf entry) {
       this.entry = entry;
     }
     internal void sslcb(string targetPath) {
       if (!fawnw.zdzav(false)) {
         string reason = fawnw.xyobc ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.";
-        throw new ohgxq("File cannot be extracted: " + reason, sycyk.UnsupportedFeature, fpbue, targetPath);
+        throw new ohgxq("File cannot be extracted: " + reason, sycyk.UnsupportedFeature, Path, targetPath);
       }
     }
     /// <summary>
@@ -88,17 +89,17 @@ namespace gxmkg {
         return entry.lebje;
       }
     }
-    public override bool oierz {
+    public override bool IsFile {
       get {
         return entry.lebje == abgfh.pfypf;
       }
     }
-    public override bool upmqp {
+    public override bool IsDirectory {
       get {
         return entry.lebje == abgfh.izkid;
       }
     }
-    public override bool nysjk {
+    public override bool IsLink {
       get {
         return entry.lebje == abgfh.fvgoe;
       }
@@ -132,12 +133,12 @@ namespace gxmkg {
         return directory != null && directory.rwbnw == 0;
       }
     }
-    public override string fztkz {
+    public override string Name {
       get {
         return entry.molmh;
       }
     }
-    public override string fpbue {
+    public override string Path {
       get {
         return entry.kcomt;
       }
@@ -147,12 +148,12 @@ namespace gxmkg {
         return entry.nkdze;
       }
     }
-    public override long zvxpl {
+    public override long Length {
       get {
         return entry.yghjj;
       }
     }
-    public override long mlznu {
+    public override long CompressedLength {
       get {
         return entry.mtebf;
       }
@@ -172,7 +173,7 @@ namespace gxmkg {
         return entry.zdzav(false);
       }
     }
-    public override System.DateTime? frvhv {
+    public override System.DateTime? LastWriteTime {
       get {
         // MinValue marks that no last write time is set, and it is exposed as null. The setter
         // stores null back as MinValue.
@@ -194,7 +195,7 @@ namespace gxmkg {
         }
       }
     }
-    public override System.DateTime? wiioo {
+    public override System.DateTime? LastAccessTime {
       get {
         return entry.sjkpa;
       }
@@ -209,7 +210,7 @@ namespace gxmkg {
         }
       }
     }
-    public override System.DateTime? kckts {
+    public override System.DateTime? CreationTime {
       get {
         return entry.pwsmp;
       }
@@ -224,7 +225,7 @@ namespace gxmkg {
         }
       }
     }
-    public override string pjlri {
+    public override string Comment {
       get {
         return entry.vqbwj;
       }
@@ -249,11 +250,11 @@ namespace gxmkg {
       if (entry.uikte.taujw.baxvi) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (upmqp) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a stream ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+      if (IsDirectory) {
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a stream ('{0}'). Use the ZipArchive.Extract method instead.", Path));
       }
-      if (!oierz) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a stream ('{0}').", fpbue));
+      if (!IsFile) {
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a stream ('{0}').", Path));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
@@ -270,11 +271,11 @@ namespace gxmkg {
       if (entry.uikte.taujw.baxvi) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (upmqp) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a byte array ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+      if (IsDirectory) {
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a byte array ('{0}'). Use the ZipArchive.Extract method instead.", Path));
       }
-      if (!oierz) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a byte array ('{0}').", fpbue));
+      if (!IsFile) {
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a byte array ('{0}').", Path));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
@@ -313,11 +314,11 @@ namespace gxmkg {
       if (entry.uikte.taujw.baxvi) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (upmqp) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", fpbue));
+      if (IsDirectory) {
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", Path));
       }
-      if (!oierz) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a file ('{0}').", fpbue));
+      if (!IsFile) {
+        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a file ('{0}').", Path));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
@@ -412,10 +413,10 @@ namespace gxmkg {
       if (entry.uikte.taujw.baxvi) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (upmqp) {
+      if (IsDirectory) {
         throw new System.InvalidOperationException("Cannot open stream from a directory item.");
       }
-      if (!oierz) {
+      if (!IsFile) {
         throw new System.InvalidOperationException("Cannot open stream from an item other than file.");
       }
       if (entry.zllqi) {
@@ -434,7 +435,7 @@ namespace gxmkg {
             password = entry.uikte.taujw.eodnj;
           }
           if (password == null) {
-            password = entry.uikte.taujw.wrxwf(null, fpbue, null, true);
+            password = entry.uikte.taujw.wrxwf(null, Path, null, true);
           }
           // Only the three password-related error codes trigger a new prompt, up to the configured
           // number of extra attempts. Any other error, or running out of attempts, rethrows the
@@ -446,7 +447,7 @@ namespace gxmkg {
             } catch (ohgxq ex) {
               if (attemptsLeft > 0) {
                 if (ex.ProblemType == sycyk.IncorrectPasswordOrCorruptedData || ex.ProblemType == sycyk.CorruptedArchive || ex.ProblemType == sycyk.CrcCheckFailed) {
-                  password = entry.uikte.taujw.wrxwf(ex, fpbue, null, true);
+                  password = entry.uikte.taujw.wrxwf(ex, Path, null, true);
                   attemptsLeft--;
                   continue;
                 }
@@ -467,6 +468,8 @@ namespace gxmkg {
     }
   }
 
+}
+namespace gxmkg {
   internal class ubayd {
     private jjadq archive;
     private dsnrj root;
@@ -509,7 +512,7 @@ namespace gxmkg {
           nodes[entry.nkdze] = node;
         }
       } else if (nodes.TryGetValue(entry.nkdze, out node)) {
-        if (!node.Item.upmqp) {
+        if (!node.Item.IsDirectory) {
           node = new dsnrj(parent, new tqzob(entry));
           AddDuplicate(entry.nkdze);
           nodes[entry.nkdze] = node;
@@ -544,7 +547,7 @@ namespace gxmkg {
       var slash = entry.nkdze.LastIndexOf('/');
       if (slash < 0) {
         // The root takes the time of its first child, then only later times after that.
-        if (root.rwbnw == 0 || root.Item.frvhv < time) {
+        if (root.rwbnw == 0 || root.Item.LastWriteTime < time) {
           root.Item.fawnw.syxdn = time;
         }
         return root;
@@ -566,7 +569,7 @@ namespace gxmkg {
         if (node.Item.fawnw.uewun) {
           break;
         }
-        if (node.Item.frvhv >= time) {
+        if (node.Item.LastWriteTime >= time) {
           break;
         }
         node.Item.fawnw.syxdn = time;
@@ -622,7 +625,7 @@ namespace gxmkg {
         for (var i = 0; i < directory.rwbnw; i++) {
           nodes.Remove(directory[i].Item.fawnw.nkdze);
           duplicates.Remove(directory[i].Item.fawnw.nkdze);
-          if (directory[i].Item.upmqp) {
+          if (directory[i].Item.IsDirectory) {
             RemoveChildren(directory[i]);
           }
         }
@@ -645,7 +648,7 @@ namespace gxmkg {
       var path = node.Item.fawnw.nkdze;
       if (nodes.ContainsKey(path)) {
         AddDuplicate(path);
-        if (node.Item.upmqp) {
+        if (node.Item.IsDirectory) {
           nodes[path] = node;
         }
       } else {

@@ -1,3 +1,4 @@
+using svlgq = Rebex.IO.FileSystemItem;
 using System;
 using System.IO;
 
@@ -27,13 +28,13 @@ namespace gxmkg
 
 		internal abstract string ywuyd { get; }
 
-		public abstract DateTime? frvhv { get; set; }
+		public abstract DateTime? LastWriteTime { get; set; }
 
-		public abstract DateTime? wiioo { get; set; }
+		public abstract DateTime? LastAccessTime { get; set; }
 
-		public abstract DateTime? kckts { get; set; }
+		public abstract DateTime? CreationTime { get; set; }
 
-		public abstract long mlznu { get; }
+		public abstract long CompressedLength { get; }
 
 		public abstract tbeoz ccrvl { get; }
 
@@ -41,7 +42,7 @@ namespace gxmkg
 
 		public abstract bool grkwh { get; }
 
-		public abstract string pjlri { get; set; }
+		public abstract string Comment { get; set; }
 
 		public abstract bleqz scdad(Stream stream);
 
@@ -57,34 +58,34 @@ namespace gxmkg
 
 		public abstract Stream xndfg(string value);
 
-		public override bool nysjk
+		public override bool IsLink
 		{
 			get { return false; }
 		}
 
-		public override long zvxpl
+		public override long Length
 		{
 			get { throw new NotSupportedException(); }
 		}
 
-		protected override DateTime? jskvu()
+		protected override DateTime? GetLastWriteTime()
 		{
-			return frvhv;
+			return LastWriteTime;
 		}
 
-		protected override DateTime? drzlc()
+		protected override DateTime? GetLastAccessTime()
 		{
-			return wiioo;
+			return LastAccessTime;
 		}
 
-		protected override DateTime? chwrh()
+		protected override DateTime? GetCreationTime()
 		{
-			return kckts;
+			return CreationTime;
 		}
 
 		public override string ToString()
 		{
-			return fpbue;
+			return Path;
 		}
 
 		public virtual bleqz sbmsx(string path)

@@ -1,3 +1,5 @@
+using tqzob = Rebex.IO.Compression.ZipItem;
+using svlgq = Rebex.IO.FileSystemItem;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
@@ -33,9 +35,9 @@ namespace gxmkg {
             for (Int32 index = obwop.Count - 1; index >= 0; index--) {
                 npepx entry = obwop[index].Item;
 
-                // For entries flagged nysjk the archive item is taken from hdjqk instead of Item;
+                // For entries flagged IsLink the archive item is taken from hdjqk instead of Item;
                 // anything that is not a tqzob aborts the listing.
-                tqzob item = ((svlgq)entry).nysjk ? entry.hdjqk as tqzob : entry.Item as tqzob;
+                tqzob item = ((svlgq)entry).IsLink ? entry.hdjqk as tqzob : entry.Item as tqzob;
 				if (item == null) {
 					throw new ohgxq("A ZipItem expected.", sycyk.InternalError);
 				}
@@ -57,12 +59,12 @@ namespace gxmkg {
         public void tavpj(tqzob item, string targetPath, vyoqn mode, ndyan options) {
             // Directories get "." appended to their path so the source refers to the folder's
             // contents rather than the folder entry.
-            string sourcePath = item.upmqp ? Path.Combine(item.fpbue, ".") : item.fpbue;
+            string sourcePath = item.IsDirectory ? Path.Combine(item.Path, ".") : item.Path;
             base.emhbc(Rebex.IO.TransferAction.Downloading, new dshnz(archive.jfrkc, sourcePath, mode, hjwht.xwwev), targetPath, 0, 0, archive.jfrkc.ywhlh, options, createEntry(item));
         }
 
         private npepx createEntry(tqzob item) {
-            return new npepx((svlgq)item, item.fztkz, item.fpbue);
+            return new npepx((svlgq)item, item.Name, item.Path);
         }
 
         private static Rebex.IO.TransferAction toTransferAction(hjwht operation) {
@@ -183,19 +185,19 @@ namespace gxmkg {
         /// </summary>
         protected override bool pvxhv(npepx localEntry, npepx zipEntry) {
             lcfzw localItem = localEntry.Item as lcfzw;
-            if (localItem == null || ((svlgq)localItem).upmqp) {
+            if (localItem == null || ((svlgq)localItem).IsDirectory) {
                 throw new ohgxq("Invalid local item to calculate a checksum.", sycyk.InternalError);
             }
 
             tqzob zipItem = zipEntry.Item as tqzob;
-            if (zipItem == null || zipItem.upmqp) {
+            if (zipItem == null || zipItem.IsDirectory) {
                 throw new ohgxq("Invalid zip item to calculate a checksum.", sycyk.InternalError);
             }
 
             try {
                 return zipItem.vlfjh == localItem.nyzca();
             } catch (FileNotFoundException ex) {
-                throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot calculate checksum of local file ('{0}').", ((svlgq)localEntry).fpbue), ex);
+                throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot calculate checksum of local file ('{0}').", ((svlgq)localEntry).Path), ex);
             }
         }
 
@@ -218,7 +220,7 @@ namespace gxmkg {
             }
 
             if (existing == null || existing.vfvho) {
-                return new npepx((svlgq)found, found.fztkz, path);
+                return new npepx((svlgq)found, found.Name, path);
             }
 
             var existingItem = existing.Item as tqzob;
@@ -227,7 +229,7 @@ namespace gxmkg {
             }
 
             if (existingItem.ywuyd == found.ywuyd) {
-                return new npepx((svlgq)existingItem, existingItem.fztkz, path);
+                return new npepx((svlgq)existingItem, existingItem.Name, path);
             }
 
             return null;
@@ -250,8 +252,8 @@ namespace gxmkg {
 						// With jrldy set, items whose zdzav check fails are reported rather than
 						// queued, with the reason depending on xyobc.
 						if (jrldy && !items[index].fawnw.zdzav(true)) {
-							string sourcePath = yrvon(folder.selwy, items[index].fztkz, true);
-							string targetPath = yrvon(folder.wyjle, items[index].fztkz, false);
+							string sourcePath = yrvon(folder.selwy, items[index].Name, true);
+							string targetPath = yrvon(folder.wyjle, items[index].Name, false);
 
 							lbqkw.norug((svlgq)items[index], sourcePath, targetPath);
 
@@ -273,7 +275,7 @@ namespace gxmkg {
 							}
 
 							eqsor(error, jmhxd.UnsupportedFeature, folder.Item, null, skipAction, sdoha.Skip, ref chosenAction);
-						} else if (!vufdt((svlgq)items[index], true) || folder.xhxwc.qvsfv(items[index].fpbue, fbovj, efcnw.Item)) {
+						} else if (!vufdt((svlgq)items[index], true) || folder.xhxwc.qvsfv(items[index].Path, fbovj, efcnw.Item)) {
 							huruc(folder, createEntry(items[index]));
 						}
 					}
@@ -338,12 +340,12 @@ namespace gxmkg {
 
 		protected override void cwyeg(string path) {
 			// With azfth set every directory is created; otherwise only when there is no current
-			// folder or its item is not oierz.
+			// folder or its item is not IsFile.
 			if (archive.jfrkc.azfth) {
 				archive.fgslt(path, lbqkw.kjqss, lpnbn.nnxdb);
 			} else {
 				vvpzh folder = vtlqm();
-                if (folder == null || !((svlgq)folder.Item).oierz) {
+                if (folder == null || !((svlgq)folder.Item).IsFile) {
 					archive.fgslt(path, lbqkw.kjqss, lpnbn.nnxdb);
 				}
 			}
@@ -355,12 +357,12 @@ namespace gxmkg {
 				// before the new data is added.
 				if (overwrite) {
 					var existing = targetEntry.Item as tqzob;
-					if (existing == null || existing.upmqp) {
+					if (existing == null || existing.IsDirectory) {
 						throw new ohgxq("Invalid item to compress.", sycyk.InternalError);
 					}
 					archive.ncygx(existing, false);
 				}
-				return archive.hssbk(sourcePath, targetPath, new tgaqz(hjwht.qqdum, katpy.pcjom, targetPath, sourcePath, ((svlgq)sourceEntry).zvxpl, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
+				return archive.hssbk(sourcePath, targetPath, new tgaqz(hjwht.qqdum, katpy.pcjom, targetPath, sourcePath, ((svlgq)sourceEntry).Length, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
 				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot add file ('{0}'). " + ex.Message, targetPath), ex);
 			} catch (IOException ex) {
@@ -375,12 +377,12 @@ namespace gxmkg {
 		protected override long begkj(npepx sourceEntry, npepx targetEntry, string sourcePath, string targetPath, bool overwrite) {
 			try {
 				var item = sourceEntry.Item as tqzob;
-				if (item == null || item.upmqp) {
+				if (item == null || item.IsDirectory) {
 					throw new ohgxq("Invalid item to extract.", sycyk.InternalError);
 				}
 
-				// An item with no frvhv time passes DateTime.MinValue.
-				return archive.fhicc(item, targetPath, new tgaqz(hjwht.xwwev, katpy.gtewv, sourcePath, targetPath, item.zvxpl, item.frvhv ?? DateTime.MinValue, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
+				// An item with no LastWriteTime time passes DateTime.MinValue.
+				return archive.fhicc(item, targetPath, new tgaqz(hjwht.xwwev, katpy.gtewv, sourcePath, targetPath, item.Length, item.LastWriteTime ?? DateTime.MinValue, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
 				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot extract file ('{0}'). " + ex.Message, sourcePath), ex);
 			} catch (IOException ex) {
@@ -424,7 +426,7 @@ namespace gxmkg {
 					sourceLength = -1;
 					sourceTime = DateTime.MinValue;
 				} else {
-					sourceLength = ((svlgq)sourceEntry).zvxpl;
+					sourceLength = ((svlgq)sourceEntry).Length;
 					sourceTime = ((svlgq)sourceEntry).xplbq ?? DateTime.MinValue;
 				}
 
@@ -432,7 +434,7 @@ namespace gxmkg {
 					targetLength = -1;
 					targetTime = DateTime.MinValue;
 				} else {
-					targetLength = ((svlgq)targetEntry).zvxpl;
+					targetLength = ((svlgq)targetEntry).Length;
 					targetTime = ((svlgq)targetEntry).xplbq ?? DateTime.MinValue;
 				}
 
@@ -461,7 +463,7 @@ namespace gxmkg {
 				}
 
 				hjwht operation = toOperation(lbqkw.cchmg);
-				var args = new tgaqz(operation, (katpy)eventType, lbqkw.utgkm, lbqkw.kjqss, lbqkw.Item.zvxpl, lbqkw.Item.xplbq ?? DateTime.MinValue, bytesTransferred, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya);
+				var args = new tgaqz(operation, (katpy)eventType, lbqkw.utgkm, lbqkw.kjqss, lbqkw.Item.Length, lbqkw.Item.xplbq ?? DateTime.MinValue, bytesTransferred, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya);
 				archive.owdpf(archive.dvqwb, args);
 			}
 		}

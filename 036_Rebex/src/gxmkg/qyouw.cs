@@ -1,3 +1,4 @@
+using tqzob = Rebex.IO.Compression.ZipItem;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;

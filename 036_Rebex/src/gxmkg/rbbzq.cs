@@ -1,3 +1,4 @@
+using svlgq = Rebex.IO.FileSystemItem;
 using System;
 
 namespace gxmkg

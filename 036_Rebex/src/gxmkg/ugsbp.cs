@@ -62,9 +62,9 @@ namespace gxmkg
 				{
 					// Items failing this check are skipped; if no item passes, no archive file is
 					// created at all.
-					if (item.oierz)
+					if (item.IsFile)
 					{
-						String entryName = item.fpbue;
+						String entryName = item.Path;
 						DateTime? lastWriteTime = item.xplbq;
 						String comment = null;
 						// The first accepted item creates the archive stream with its own entry

@@ -1,3 +1,4 @@
+using tqzob = Rebex.IO.Compression.ZipItem;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
@@ -64,7 +65,7 @@ namespace gxmkg
 				// uncompressed length is rejected as soon as it exceeds it.
 				var readed = base.Read(buffer, offset, count);
 				this.totalRead += readed;
-				if (this.totalRead > this.fileInfo.zvxpl)
+				if (this.totalRead > this.fileInfo.Length)
 					throw gegvw.jwvel("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, this.fileInfo, this.archivePath);
 				if (this.checksum != null)
 				{
@@ -72,10 +73,10 @@ namespace gxmkg
 						checksum.etwvc(buffer, offset, readed);
 					// The checksum is compared either at end of data or on reaching the stored
 					// length, whichever comes first.
-					if (readed <= 0 || this.totalRead == this.fileInfo.zvxpl)
+					if (readed <= 0 || this.totalRead == this.fileInfo.Length)
 					{
 						if (this.checksum.cqvai != this.fileInfo.vlfjh)
-							throw new ohgxq("CRC32 check failed.", sycyk.CrcCheckFailed, this.fileInfo.fpbue, this.archivePath);
+							throw new ohgxq("CRC32 check failed.", sycyk.CrcCheckFailed, this.fileInfo.Path, this.archivePath);
 					}
 				}
 				return readed;

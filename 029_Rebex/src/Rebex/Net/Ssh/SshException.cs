@@ -122,7 +122,7 @@ namespace Rebex.Net {
 			Data[global::fb.fq(30042)] = reason;
 		}
 
-		SshException(string message, Exception inner, SshExceptionStatus status) : base(message, inner)
+		internal SshException(string message, Exception inner, SshExceptionStatus status) : base(message, inner)
 		{
 			SetData(status, false, SshDisconnectReason.None, inner);
 		}

@@ -1,3 +1,4 @@
+using tqzob = Rebex.IO.Compression.ZipItem;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -124,7 +125,7 @@ namespace Rebex.IO.Compression
 		public void CopyTo(tqzob[] array, int arrayIndex) { InnerList.CopyTo(array, arrayIndex); }
 
 		/// <exclude />
-		public IEnumerator<tqzob> GetEnumerator() { return kvxcp.fxffk<tqzob>(InnerList).GetEnumerator(); }
+		public IEnumerator<tqzob> GetEnumerator() { return InnerList.Cast<tqzob>().GetEnumerator(); }
 		#endregion
 
 		#region Not supported API

@@ -87,7 +87,7 @@ public class PublicKeySection {
     /// <summary>
     /// Gets or sets SHA-256 fingerprint as a string
     /// </summary>
-    [LiteDB.BsonIgnore]
+    [global::LiteDB.BsonIgnore]
     [JsonPropertyName("fingerprint")]
     public string FingerprintString {
         // The bytes are written as lowercase hex pairs joined by colons. For example, bytes {0xAB,
@@ -104,7 +104,7 @@ public class PublicKeySection {
     /// <summary>
     /// Gets or sets SHA-256 fingerprint
     /// </summary>
-    [LiteDB.BsonField]
+    [global::LiteDB.BsonField]
     [JsonIgnore]
     public byte[] Fingerprint { get; set; }
 
@@ -122,7 +122,7 @@ public class PublicKeySection {
     /// <summary>
     /// Gets actual <see cref="PublicKeySection.Key"/> as an instance of <see cref="SshPublicKeyData"/>
     /// </summary>
-    [LiteDB.BsonIgnore]
+    [global::LiteDB.BsonIgnore]
     [JsonIgnore]
     public SshPublicKeyData PublicKey {
         // A new key object is decoded from base64 on every read, and invalid base64 throws
