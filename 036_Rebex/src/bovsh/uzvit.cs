@@ -566,7 +566,7 @@ namespace Rebex.IO.Compression
 					archive.pendingResult = null;
 				}
 
-				bool synchronous = archive.gejsw.mnwht;
+				bool synchronous = archive.Options.mnwht;
 				switch (method)
 				{
 					case WorkingMethod.AddFile:
@@ -720,8 +720,8 @@ namespace Rebex.IO.Compression
 
 		private void ApplyFileAttributes(string path, jojug item)
 		{
-			rbjyh.nnaxv(path, (uzbag) item, gejsw.lqpay);
-			if (gejsw.ebtqh && item.kwzvt.qpode != 0)
+			rbjyh.nnaxv(path, (uzbag) item, Options.lqpay);
+			if (Options.ebtqh && item.kwzvt.qpode != 0)
 			{
 				var fileInfo = new FileInfo(path);
 				fileInfo.Attributes = item.kwzvt.qpode;
@@ -756,17 +756,17 @@ namespace Rebex.IO.Compression
 
 		internal string lwmbl(string path)
 		{
-			if (path == null || path.Length == 0) return gejsw.gdmvq;
+			if (path == null || path.Length == 0) return Options.gdmvq;
 
-			string normalized = wsuma.bjvwe(gejsw, path, gejsw.cftwd[0], true);
+			string normalized = wsuma.bjvwe(Options, path, Options.cftwd[0], true);
 			// A trailing separator in the input is kept, so a directory path stays a directory
 			// after normalization.
-			if (normalized.Length > 0 && path.Length > 0 && Array.IndexOf(gejsw.cftwd, path[path.Length - 1]) >= 0)
+			if (normalized.Length > 0 && path.Length > 0 && Array.IndexOf(Options.cftwd, path[path.Length - 1]) >= 0)
 			{
-				normalized += gejsw.cftwd[0];
+				normalized += Options.cftwd[0];
 			}
 
-			return gejsw.cftwd[0] + normalized;
+			return Options.cftwd[0] + normalized;
 		}
 
 		private kmvhp CreateItemSource(idbjl set)
@@ -776,7 +776,7 @@ namespace Rebex.IO.Compression
 
 		private kmvhp CreateItemSource(string pathOrMask, jixsf mode, tsuhl operation)
 		{
-			return new kmvhp(gejsw, pathOrMask, mode, operation);
+			return new kmvhp(Options, pathOrMask, mode, operation);
 		}
 
 		private void CopyData(Stream input, Stream output, jsiec progress)
@@ -856,7 +856,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckDeleteArguments(string pathOrMask, jixsf mode, nrorr action)
 		{
-			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, gejsw.cftwd);
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd);
 			CheckCanDelete(action);
 		}
 
@@ -890,7 +890,7 @@ namespace Rebex.IO.Compression
 			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
 			if (archiveDirectoryPath != null)
 			{
-				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", gejsw.gdmvq), "archiveDirectoryPath");
+				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archiveDirectoryPath");
 				if (archiveDirectoryPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
 			vbegm.eomob(transferMethod, "transferMethod");
@@ -900,7 +900,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckExtractArguments(string pathOrMask, string targetDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action)
 		{
-			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, gejsw.cftwd);
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd);
 			CheckCanExtract(targetDirectoryPath, transferMethod, action);
 		}
 
@@ -921,7 +921,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckGetItemsArguments(string pathOrMask, jixsf mode, ohatt types)
 		{
-			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, gejsw.cftwd, true);
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd, true);
 			CheckItemTypes(types);
 		}
 
@@ -1260,7 +1260,7 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Gets current extended options for this archive instance.
 		/// </summary>
-		public qqxew gejsw
+		public qqxew Options
 		{
 			get { return options; }
 		}
@@ -1276,7 +1276,7 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Gets a value indicating whether the archive is read-only.
 		/// </summary>
-		public bool wmmot
+		public bool IsReadOnly
 		{
 			get { return readOnly; }
 		}
@@ -1292,7 +1292,7 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Gets a path to the archive file, or Null when a stream was opened instead of a file.
 		/// </summary>
-		public string ojbll
+		public string FilePath
 		{
 			get { return archivePath; }
 		}
@@ -1650,7 +1650,7 @@ namespace Rebex.IO.Compression
 			jojug item = archiveDirectory.jvmqe.wxvbk(path);
 			if (item != null)
 			{
-				if (item.iwmmh) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.InvalidPath);
+				if (item.IsRootDirectory) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.InvalidPath);
 				if (item.IsDirectory) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", item.Path), ckdoe.InvalidPath);
 				throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", item.Path), ckdoe.InvalidPath);
 			}
@@ -1865,7 +1865,7 @@ namespace Rebex.IO.Compression
 			{
 				jojug item = archiveDirectory.jvmqe.wxvbk(fromPath);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.ItemNotFound);
-				if (item.iwmmh) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
+				if (item.IsRootDirectory) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
 				// A target ending in a separator means a directory, so the source file name is
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
 				if (toPath[toPath.Length - 1] == '/' || toPath[toPath.Length - 1] == '\\') toPath += Path.GetFileName(fromPath);
@@ -1891,7 +1891,7 @@ namespace Rebex.IO.Compression
 
 		public tmgqa rsgro(string p0)
 		{
-			return frztu(p0, gejsw.gdmvq);
+			return frztu(p0, Options.gdmvq);
 		}
 
 		[ildhb(EventBasedStyle = true)]
@@ -1917,7 +1917,7 @@ namespace Rebex.IO.Compression
 				archiveFilePath = lwmbl(archiveFilePath);
 				// An archive path ending in the separator means a directory, so the source file
 				// name is appended to it.
-				if (archiveFilePath[archiveFilePath.Length - 1] == gejsw.cftwd[0]) archiveFilePath += Path.GetFileName(sourceFilePath);
+				if (archiveFilePath[archiveFilePath.Length - 1] == Options.cftwd[0]) archiveFilePath += Path.GetFileName(sourceFilePath);
 
 				// inicializace
 				operationResult = new tmgqa();
@@ -1959,7 +1959,7 @@ namespace Rebex.IO.Compression
 			kvihj.knfro(action, "defaultActionOnExistingFiles");
 			if (archivePath != null)
 			{
-				if (archivePath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", gejsw.gdmvq), "archivePath");
+				if (archivePath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archivePath");
 				if (archivePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archivePath");
 			}
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
@@ -2090,7 +2090,7 @@ namespace Rebex.IO.Compression
 			{
 				try
 				{
-					if (archiveDirectoryPath == null) archiveDirectoryPath = gejsw.gdmvq; // default value
+					if (archiveDirectoryPath == null) archiveDirectoryPath = Options.gdmvq; // default value
 					// In streaming mode, pending changes are written out before new entries are
 					// appended.
 					if (fmjpl) SaveArchive(tsuhl.quumb, nrorr.asmdp, false);
@@ -2210,7 +2210,7 @@ namespace Rebex.IO.Compression
 					}
 
 					// adresare nepatri do techto akci
-					if (existing.iwmmh) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.FileExists, archiveFilePath, sourcePath);
+					if (existing.IsRootDirectory) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.FileExists, archiveFilePath, sourcePath);
 					if (existing.IsDirectory) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", existing.Path), ckdoe.FileExists, archiveFilePath, sourcePath);
 
 					if (overwrite)
@@ -2585,7 +2585,7 @@ namespace Rebex.IO.Compression
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, targetPath);
 				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
-				if (targetPath[targetPath.Length - 1] == gejsw.cftwd[0]) targetPath += item.Name;
+				if (targetPath[targetPath.Length - 1] == Options.cftwd[0]) targetPath += item.Name;
 
 				// rozbaleni zaznamu
 				return xwfhf(item, ref targetPath, action);
@@ -2646,17 +2646,17 @@ namespace Rebex.IO.Compression
 
 		public tmgqa uyldh(string p0)
 		{
-			return fxqpy(gejsw.gdmvq, p0, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+			return fxqpy(Options.gdmvq, p0, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
 		}
 
 		public tmgqa hsgmx(string p0, ckyhk p1)
 		{
-			return fxqpy(gejsw.gdmvq, p0, jixsf.Recursive, aoxbk.Copy, p1);
+			return fxqpy(Options.gdmvq, p0, jixsf.Recursive, aoxbk.Copy, p1);
 		}
 
 		public tmgqa qacjx(string p0, aoxbk p1, ckyhk p2)
 		{
-			return fxqpy(gejsw.gdmvq, p0, jixsf.Recursive, p1, p2);
+			return fxqpy(Options.gdmvq, p0, jixsf.Recursive, p1, p2);
 		}
 
 		public tmgqa ynizf(string p0, string p1)
@@ -3079,7 +3079,7 @@ namespace Rebex.IO.Compression
 				// An integrity test never prompts for a password. Only real extraction of an
 				// encrypted item gets the configured number of retries.
 				if (testOnly) attempts = 0; // no password attempts in case of archive integrity test
-				else attempts = item.vnapr ? gejsw.ggknv : 0;
+				else attempts = item.vnapr ? Options.ggknv : 0;
 
 				while (true)
 				{
@@ -3143,7 +3143,7 @@ namespace Rebex.IO.Compression
 			{
 				target.jcjxq = jcjxq;
 				target.wednj = wednj;
-				target.gejsw.lsjvy = gejsw.lsjvy;
+				target.Options.lsjvy = Options.lsjvy;
 				target.xlgwy = nlhiy.doizr;
 				for (int i = 0; i < archiveDirectory.jvmqe.platc; i++)
 				{
@@ -3174,7 +3174,7 @@ namespace Rebex.IO.Compression
 			using (ZipArchive target = new ZipArchive(targetZipFilePath, lggzi.CreateNew, iehar.ReadWrite))
 			{
 				target.wednj = yfqgh.uibyy;
-				target.gejsw.lsjvy = gejsw.lsjvy;
+				target.Options.lsjvy = Options.lsjvy;
 				target.xlgwy = nlhiy.doizr;
 				foreach (var item in archiveDirectory.jvmqe.lgqwi())
 				{

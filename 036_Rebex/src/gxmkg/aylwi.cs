@@ -64,7 +64,7 @@ namespace Rebex.IO.Compression {
         throw new System.InvalidOperationException(ovhae.Format("Cannot set the {0} property of the root directory.", propertyName));
       }
     }
-    public override bool iwmmh {
+    public override bool IsRootDirectory {
       get {
         return entry.idiad;
       }

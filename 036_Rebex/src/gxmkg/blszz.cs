@@ -14,7 +14,7 @@ namespace gxmkg
 		{
 		}
 
-		public abstract bool iwmmh { get; }
+		public abstract bool IsRootDirectory { get; }
 
 		public abstract bool kcrad { get; }
 

@@ -166,7 +166,7 @@ namespace gxmkg {
             }
 
             // A parent left empty gets its own yzxxb call, so the folder remains in the archive.
-            if (parent.rwbnw == 0 && !parent.Item.iwmmh && !parent.Item.fawnw.uewun) {
+            if (parent.rwbnw == 0 && !parent.Item.IsRootDirectory && !parent.Item.fawnw.uewun) {
                 parent.Item.fawnw.yzxxb();
             }
 
@@ -178,7 +178,7 @@ namespace gxmkg {
 				throw new ohgxq("Cannot perform move or rename operation. Item is already deleted.", sycyk.InternalError);
 			}
 
-			if (item.iwmmh) {
+			if (item.IsRootDirectory) {
 				throw new ohgxq("Cannot perform move or rename operation. Item is a root directory.", sycyk.InternalError);
 			}
 
