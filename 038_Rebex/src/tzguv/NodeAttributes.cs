@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace tzguv
+namespace Rebex.IO.FileSystem
 {
 	/// <summary>
 	/// Value object over FileAttributes; two instances are equal when their flag values match,
@@ -78,7 +78,7 @@ namespace tzguv
 
 		public override string ToString()
 		{
-			return ilden.mviln("FileAttributes: {0}", (object)FileAttributes);
+			return StringUtil.Format("FileAttributes: {0}", (object)FileAttributes);
 		}
 	}
 }

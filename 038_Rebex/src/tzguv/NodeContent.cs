@@ -1,8 +1,9 @@
 using System;
 using System.IO;
-using Rebex.IO.FileSystem;
+using Rebex.IO.FileSystem.Internal;
+using tzguv;
 
-namespace tzguv
+namespace Rebex.IO.FileSystem
 {
 	/// <summary>
 	/// Wraps a stream as file content in one of three modes; ownership of the stream decides
@@ -31,7 +32,7 @@ namespace tzguv
 
 		private Stream stream;
 
-		private jacts node;
+		private IVfsNode node;
 
 		private readonly Stream sourceStream;
 
@@ -39,7 +40,7 @@ namespace tzguv
 		/// A content can be bound to one node only; a second assignment throws even for the same
 		/// node, which is why TryAssociate checks for that case first.
 		/// </summary>
-		internal jacts Node
+		internal IVfsNode Node
 		{
 			get
 			{
@@ -51,14 +52,14 @@ namespace tzguv
 				ThrowIfDisposed();
 				if (node != null)
 				{
-					throw new InvalidOperationException(ilden.mviln(AlreadyAssociatedMessage, node.agdvi.ptmrf()));
+					throw new InvalidOperationException(StringUtil.Format(AlreadyAssociatedMessage, node.Path.ToString()));
 				}
 				node = value;
 				// Delayed-write content has its stream rewrapped once bound, so GetStream returns
 				// a different object after association than before.
 				if (IsDelayedWrite)
 				{
-					stream = lwsrk.ayeni(stream, node, this);
+					stream = swhhl.wtaua.qrbrq(stream, node, this);
 				}
 			}
 		}
@@ -201,7 +202,7 @@ namespace tzguv
 		/// Wrapped in an initializer so the node is set before the content is returned, which also
 		/// applies the delayed-write stream wrapping.
 		/// </summary>
-		internal static NodeContent CreateForNode(Stream stream, jacts node, bool disposeStream = true)
+		internal static NodeContent CreateForNode(Stream stream, IVfsNode node, bool disposeStream = true)
 		{
 			if (node == null)
 			{
@@ -231,7 +232,7 @@ namespace tzguv
 			return val;
 		}
 
-		internal bool TryAssociate(jacts target)
+		internal bool TryAssociate(IVfsNode target)
 		{
 			if (!IsDelayedWrite)
 			{

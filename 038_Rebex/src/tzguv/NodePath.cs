@@ -3,9 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using Rebex.IO.FileSystem;
+using Rebex.IO.FileSystem.Internal;
 
-namespace tzguv
+namespace Rebex.IO.FileSystem
 {
 	/// <summary>
 	/// Path value compared case-insensitively on a normalized form, so "/A/b" and "/a/B" are equal
@@ -64,17 +64,17 @@ namespace tzguv
 
 		private string normalizedPath;
 
-		private uorln absolutePath;
+		private VfsPath absolutePath;
 
 		public string Name
 		{
 			get
 			{
-				if (AbsolutePath.xdnjp)
+				if (AbsolutePath.IsRootPath)
 				{
 					return string.Empty;
 				}
-				return AbsolutePath.ivrne;
+				return AbsolutePath.FileName;
 			}
 		}
 
@@ -82,43 +82,43 @@ namespace tzguv
 		{
 			get
 			{
-				if (AbsolutePath.xdnjp)
+				if (AbsolutePath.IsRootPath)
 				{
 					return string.Empty;
 				}
-				return AbsolutePath.infqe;
+				return AbsolutePath.Extension;
 			}
 		}
 
-		public bool IsAbsolute => AbsolutePath.cyrhg;
+		public bool IsAbsolute => !AbsolutePath.IsEmpty;
 
 		public IEnumerable<string> Segments
 		{
 			get
 			{
-				if (AbsolutePath.ykvub)
+				if (AbsolutePath.IsEmpty)
 				{
 					return Enumerable.Empty<string>();
 				}
-				return xzags.lauar(AbsolutePath.xiaxm(), 1);
+				return ArrayViewArrayExtensions.Slice(AbsolutePath.GetPathParts(), 1);
 			}
 		}
 
-		public NodePath Root => new NodePath(AbsolutePath.mhzrl);
+		public NodePath Root => new NodePath(AbsolutePath.Root);
 
-		public string FullPath => AbsolutePath.psjnr;
+		public string FullPath => AbsolutePath.AbsolutePath;
 
-		public bool IsEmpty => AbsolutePath.ykvub;
+		public bool IsEmpty => AbsolutePath.IsEmpty;
 
-		public string StringPath => AbsolutePath.onsfc;
+		public string StringPath => AbsolutePath.RelativePath;
 
-		public bool IsRoot => AbsolutePath.xdnjp;
+		public bool IsRoot => AbsolutePath.IsRootPath;
 
 		/// <summary>
 		/// Index 0 is the first segment after the root; underlying storage keeps the root at
 		/// position 0, hence the +1 offset.
 		/// </summary>
-		public string this[int index] => AbsolutePath.xiaxm()[index + 1];
+		public string this[int index] => AbsolutePath.GetPathParts()[index + 1];
 
 		public static IEqualityComparer<NodePath> Comparer => comparer;
 
@@ -128,7 +128,7 @@ namespace tzguv
 			{
 				// Underlying count includes the root entry, so "/a/b" gives 3 there and 2 here; an
 				// empty path gives 0.
-				int num = AbsolutePath.dzrya();
+				int num = AbsolutePath.GetPathPartsCount();
 				if (num == 0)
 				{
 					return 0;
@@ -145,11 +145,11 @@ namespace tzguv
 		{
 			get
 			{
-				return ndrjg.woixf;
+				return !RPathExtensions.IsBackslashInNodeNameAllowed;
 			}
 			set
 			{
-				ndrjg.woixf = value;
+				RPathExtensions.IsBackslashInNodeNameAllowed = !value;
 			}
 		}
 
@@ -170,21 +170,21 @@ namespace tzguv
 				{
 					text = string.Empty;
 				}
-				else if (AbsolutePath.xdnjp)
+				else if (AbsolutePath.IsRootPath)
 				{
 					text = "/";
 				}
 				else
 				{
 					string path = StringPath;
-					text = ndrjg.prqiy(ndrjg.fcekf(path));
+					text = RPathExtensions.EnsurePathEndSeparatorDeleted(RPathExtensions.TryConvertBackslashesToVfsPathLevelSeparator(path));
 				}
 				Interlocked.CompareExchange(ref normalizedPath, text, null);
 				return text;
 			}
 		}
 
-		private uorln AbsolutePath
+		private VfsPath AbsolutePath
 		{
 			get
 			{
@@ -206,7 +206,7 @@ namespace tzguv
 			// must pass Parse or throws NodePathException.
 			if (stringPath.Equals(string.Empty))
 			{
-				AbsolutePath = uorln.ghpvs;
+				AbsolutePath = VfsPath.Empty;
 				normalizedPath = string.Empty;
 				return;
 			}
@@ -214,7 +214,7 @@ namespace tzguv
 			Parse(stringPath);
 		}
 
-		internal NodePath(uorln absolutePath)
+		internal NodePath(VfsPath absolutePath)
 		{
 			if (absolutePath == null)
 			{
@@ -225,7 +225,7 @@ namespace tzguv
 
 		public static char[] GetSpecialChars()
 		{
-			return ndrjg.ichod.ToArray();
+			return RPathExtensions.EffectiveInvalidChars.ToArray();
 		}
 
 		public IEnumerator<string> GetEnumerator()
@@ -248,7 +248,7 @@ namespace tzguv
 			// Count is in segments, excluding the root; GetPrefix(1) on "/a/b" keeps the root plus
 			// "a".
 			int segmentCount = count + 1;
-			return new NodePath(AbsolutePath.lrqhb(segmentCount));
+			return new NodePath(AbsolutePath.GetSubPath(segmentCount - 1));
 		}
 
 		public override bool Equals(object obj)
@@ -270,12 +270,12 @@ namespace tzguv
 
 		public NodePath ChangeName(string name)
 		{
-			return new NodePath(AbsolutePath.smvjl(name));
+			return new NodePath(AbsolutePath.ParentPath.AddPathPart(name));
 		}
 
 		public NodePath Combine(string name)
 		{
-			return new NodePath(AbsolutePath.anrhi(name));
+			return new NodePath(AbsolutePath.AddPathPart(name));
 		}
 
 		public NodePath GetSibling(string name)
@@ -289,11 +289,11 @@ namespace tzguv
 		/// </summary>
 		public NodePath GetParent()
 		{
-			if (AbsolutePath.xdnjp)
+			if (AbsolutePath.IsRootPath)
 			{
 				return this;
 			}
-			return new NodePath(AbsolutePath.zjxwz());
+			return new NodePath(AbsolutePath.ParentPath);
 		}
 
 		public bool StartsWith(NodePath otherPath)
@@ -347,7 +347,7 @@ namespace tzguv
 
 		public static NodePath Join(params string[] parts)
 		{
-			return (NodePath)ndrjg.alebt(parts);
+			return (NodePath)RPathExtensions.Combine(parts);
 		}
 
 		public static bool IsNullOrEmpty(NodePath path)
@@ -364,14 +364,14 @@ namespace tzguv
 			return StringComparer.OrdinalIgnoreCase.GetHashCode(NormalizedPath);
 		}
 
-		internal uorln GetAbsolutePath()
+		internal VfsPath GetAbsolutePath()
 		{
 			return AbsolutePath;
 		}
 
 		private void Parse(string path)
 		{
-			if (!ndrjg.csmko(path))
+			if (!RPathExtensions.IsValidRelativePath(path))
 			{
 				ThrowInvalidPath(path);
 			}
@@ -379,7 +379,7 @@ namespace tzguv
 			// path was rejected.
 			try
 			{
-				AbsolutePath = uorln.ymrhi(RootName, ndrjg.hdpsp(path), this);
+				AbsolutePath = VfsPath.Create(RootName, RPathExtensions.TryConvertBackslashesToVfsPathLevelSeparator(path), this);
 			}
 			catch (NodePathException)
 			{
@@ -389,7 +389,7 @@ namespace tzguv
 
 		private static void ThrowInvalidPath(string path)
 		{
-			throw new NodePathException(ilden.pwzla("{0}{1}.", "Invalid Path - ", path));
+			throw new NodePathException(StringUtil.Format("{0}{1}.", "Invalid Path - ", path));
 		}
 	}
 }

@@ -35,11 +35,31 @@ namespace Rebex.IO
 		}
 
 		/// <summary>
-		/// Number of bytes in the stream: those of the view it reads, or written so far.
+		/// Number of bytes in the stream: those of the view it reads, or written so far. Setting it
+		/// cuts the stream short or extends it with zeros; the position stays within it.
 		/// </summary>
 		public int Length
 		{
 			get { return _length; }
+			set
+			{
+				if (value < 0)
+					throw new ArgumentOutOfRangeException("value");
+				if (_offset + value > _buffer.Length)
+				{
+					byte[] buffer = new byte[value];
+					Buffer.BlockCopy(_buffer, _offset, buffer, 0, _length);
+					_buffer = buffer;
+					_offset = 0;
+				}
+				else if (value > _length)
+				{
+					Array.Clear(_buffer, _offset + _length, value - _length);
+				}
+				_length = value;
+				if (_position > _length)
+					_position = _length;
+			}
 		}
 
 		public int Capacity
@@ -161,6 +181,20 @@ namespace Rebex.IO
 		{
 			int index = Take(count);
 			return new ArrayView<byte>(_buffer, index, count);
+		}
+
+		/// <summary>
+		/// Reads count bytes that must all be zero; otherwise throws the exception that
+		/// createError makes.
+		/// </summary>
+		public void ReadZeros(int count, Func<Exception> createError)
+		{
+			int index = Take(count);
+			for (int i = 0; i < count; i++)
+			{
+				if (_buffer[index + i] != 0)
+					throw createError();
+			}
 		}
 
 		public byte[] ReadAll()
@@ -303,6 +337,19 @@ namespace Rebex.IO
 			_buffer[i + 3] = (byte)value;
 		}
 
+		public void Write(int value)
+		{
+			Write((uint)value);
+		}
+
+		/// <summary>
+		/// A string is written as a block of its UTF-8 bytes, as ReadString reads it.
+		/// </summary>
+		public void Write(string value)
+		{
+			WriteBlock(Encoding.UTF8.GetBytes(value));
+		}
+
 		public void WriteNativeInt32(int value)
 		{
 			int i = Reserve(4);
@@ -329,6 +376,50 @@ namespace Rebex.IO
 		{
 			int index = Reserve(count);
 			Array.Clear(_buffer, index, count);
+		}
+
+		public void WriteMultipleBytes(byte value, int count)
+		{
+			int index = Reserve(count);
+			for (int i = 0; i < count; i++)
+				_buffer[index + i] = value;
+		}
+
+		/// <summary>
+		/// A block is a 32-bit length followed by that many bytes, as ReadBlock reads it.
+		/// </summary>
+		public void WriteBlock(byte[] data)
+		{
+			Write((uint)data.Length);
+			WriteData(data);
+		}
+
+		/// <summary>
+		/// Writes an mpint: a value that is empty or whose top bit is set gets a leading zero byte,
+		/// so that it reads back as positive; 80 01 is written as 00 00 00 03 00 80 01.
+		/// </summary>
+		public void WriteBigInt(byte[] data)
+		{
+			if (data.Length == 0 || data[0] >= 128)
+			{
+				Write((uint)(data.Length + 1));
+				Write((byte)0);
+			}
+			else
+			{
+				Write((uint)data.Length);
+			}
+			WriteData(data);
+		}
+
+		/// <summary>
+		/// A copy of all the bytes in the stream.
+		/// </summary>
+		public byte[] ToArray()
+		{
+			byte[] data = new byte[_length];
+			Buffer.BlockCopy(_buffer, _offset, data, 0, _length);
+			return data;
 		}
 
 		#endregion

@@ -26,5 +26,6 @@ namespace Rebex.Net.Internal
 		AuthCancelledByUser = 13,
 		NoMoreAuthMethodsAvailable = 14,
 		IllegalUserName = 15,
+		Unknown = 16,
 	}
 }
