@@ -1,7 +1,7 @@
-namespace swhhl
-{
-	/// <summary>
-	/// A function of one argument.
-	/// </summary>
-	internal delegate TR kgbsq<TA1, TR>(TA1 argument);
+namespace swhhl {
+    /// <summary>
+    /// A one-argument function delegate, defined inside the library for use in place of
+    /// System.Func.
+    /// </summary>
+    internal delegate TResult kgbsq<T, TResult>(T arg1);
 }

@@ -1,7 +1,6 @@
-namespace swhhl
-{
-	/// <summary>
-	/// A function without arguments.
-	/// </summary>
-	internal delegate TR mrdfz<TR>();
+namespace swhhl {
+    /// <summary>
+    /// A function delegate with no arguments.
+    /// </summary>
+    internal delegate TResult mrdfz<TResult>();
 }

@@ -1,7 +1,6 @@
-namespace swhhl
-{
-	/// <summary>
-	/// A function of five arguments.
-	/// </summary>
-	internal delegate TR tlvft<TA1, TA2, TA3, TA4, TA5, TR>(TA1 first, TA2 second, TA3 third, TA4 fourth, TA5 fifth);
+namespace swhhl {
+    /// <summary>
+    /// A function delegate with five arguments.
+    /// </summary>
+    internal delegate TResult tlvft<T1, T2, T3, T4, T5, TResult>(T1 arg1, T2 arg2, T3 arg3, T4 arg4, T5 arg5);
 }

@@ -1,7 +1,6 @@
-namespace swhhl
-{
-	/// <summary>
-	/// A function of three arguments.
-	/// </summary>
-	internal delegate TR vsckm<TA1, TA2, TA3, TR>(TA1 first, TA2 second, TA3 third);
+namespace swhhl {
+    /// <summary>
+    /// A function delegate with three arguments.
+    /// </summary>
+    internal delegate TResult vsckm<T1, T2, T3, TResult>(T1 arg1, T2 arg2, T3 arg3);
 }

@@ -1,36 +1,68 @@
-using System;
+using System.Diagnostics;
 
-namespace Rebex.SftpServer.Service;
-
-/// <summary>
-/// The outcome of starting, stopping or restarting a service: the status it was left in and, on
-/// failure, why.
-/// </summary>
-public sealed class ServiceActionResult
+namespace Rebex.SftpServer.Service
 {
-    private ServiceActionResult(bool success, ServiceStatus status, string? error, Exception? exception)
-    {
-        Success = success;
-        Status = status;
-        Error = error;
-        Exception = exception;
-    }
+	/// <summary>
+	/// Base for the ways a service account can be described: the built-in system account, a user
+	/// name that failed to parse, or an account taken from a service definition.
+	/// </summary>
+	public abstract class ServiceAccount
+	{
+		public const string NtAuthoritySystem = "SYSTEM";
 
-    public bool Success { get; }
+		protected ServiceAccount()
+		{
+		}
+	}
 
-    public ServiceStatus Status { get; }
+	public sealed class LocalSystem : ServiceAccount
+	{
+		public LocalSystem()
+		{
+		}
+	}
 
-    /// <summary>
-    /// Null on success; on failure the given message, or the exception's message.
-    /// </summary>
-    public string? Error { get; }
+	/// <summary>
+	/// Carries only the parse error for a user name; no account name is kept.
+	/// </summary>
+	public sealed class UserName : ServiceAccount
+	{
+		[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
+		private readonly UserNameError m_parseError;
 
-    public Exception? Exception { get; }
+		public UserName(UserNameError error)
+		{
+			m_parseError = error;
+		}
 
-    public static ServiceActionResult Ok(ServiceStatus status) => new(true, status, null, null);
+		public UserNameError ParseError
+		{
+			get
+			{
+				return m_parseError;
+			}
+		}
+	}
 
-    public static ServiceActionResult Failed(ServiceStatus status, string error) => new(false, status, error, null);
+	public sealed class ServiceDefinitionAccount : ServiceAccount
+	{
+		[DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
+		private readonly DasMulli.Win32.ServiceUtils.ServiceDefinition m_serviceDefinition;
 
-    public static ServiceActionResult Failed(ServiceStatus status, Exception exception) =>
-        new(false, status, exception?.Message, exception);
+		/// <summary>
+		/// Requires a definition, so SD is never null.
+		/// </summary>
+		public ServiceDefinitionAccount(DasMulli.Win32.ServiceUtils.ServiceDefinition sd)
+		{
+			m_serviceDefinition = sd ?? throw new System.ArgumentNullException(nameof(sd));
+		}
+
+		public DasMulli.Win32.ServiceUtils.ServiceDefinition SD
+		{
+			get
+			{
+				return m_serviceDefinition;
+			}
+		}
+	}
 }
