@@ -25,7 +25,7 @@ namespace Rebex.Samples {
 
             try {
                 using (ZipArchive zip = new ZipArchive(zipfilename, ArchiveOpenMode.Open, ArchiveAccessMode.Read)) {
-                    ZipItemCollection items = zip.GetItems("*", TraversalMode.Recursive, ArchiveItemTypes.FilesOnly);
+                    ZipItemCollection items = zip.GetItems("*", TraversalMode.Recursive, ArchiveItemTypes.Files);
                     if (items.Count == 0) {
                         Console.WriteLine("There are no files within the archive.");
                     }

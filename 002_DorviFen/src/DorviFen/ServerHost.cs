@@ -9,6 +9,7 @@ using Serilog;
 using ServiceAdapter = NorlenexSftp.Service.RunnerService;
 using ConsoleOutput = zalbenor.Output;
 using Rebex.SftpServer.Cli;
+using AccountRegistry = Rebex.SftpServer.Users.IUserStore;
 
 namespace DorviFen;
 

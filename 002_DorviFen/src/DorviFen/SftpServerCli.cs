@@ -11,6 +11,7 @@ using ParsedVerbResult = Rebex.CmdParse.Parsed;
 using ConsoleOutput = zalbenor.Output;
 using AppPaths = mhtpo.AppPaths;
 using ServerConfiguration = bovsh.ServerConfiguration;
+using Path = System.IO.Path;
 
 namespace DorviFen;
 

@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace Networking
 {
@@ -8,11 +9,11 @@ namespace Networking
 	/// </summary>
 	internal class TlsClientHelloReplay
 	{
-		private BufferSegment<byte> clientHelloRawData;
+		private ArrayView<byte> clientHelloRawData;
 
-		private BufferSegment<byte> replayRecordsData;
+		private ArrayView<byte> replayRecordsData;
 
-		public TlsClientHelloReplay(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)
+		public TlsClientHelloReplay(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)
 		{
 			// IsNull is tested rather than comparing with null, since BufferSegment carries its
 			// own null state.
@@ -25,7 +26,7 @@ namespace Networking
 			this.ReplayRecordsData = replayRecordsData;
 		}
 
-		public BufferSegment<byte> ClientHelloRawData
+		public ArrayView<byte> ClientHelloRawData
 		{
 			get
 			{
@@ -37,7 +38,7 @@ namespace Networking
 			}
 		}
 
-		public BufferSegment<byte> ReplayRecordsData
+		public ArrayView<byte> ReplayRecordsData
 		{
 			get
 			{
@@ -52,7 +53,7 @@ namespace Networking
 		/// <summary>
 		/// Static defaults are shared by every instance and come from TlsReplayDefaults.
 		/// </summary>
-		public static BufferSegment<byte> DefaultClientHello
+		public static ArrayView<byte> DefaultClientHello
 		{
 			get
 			{
@@ -60,7 +61,7 @@ namespace Networking
 			}
 		}
 
-		public static BufferSegment<byte> DefaultReplayRecords
+		public static ArrayView<byte> DefaultReplayRecords
 		{
 			get
 			{

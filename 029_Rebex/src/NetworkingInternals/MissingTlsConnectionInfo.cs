@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 using Rebex.Net;
 
 namespace NetworkingInternals
@@ -80,7 +81,7 @@ namespace NetworkingInternals
 			}
 		}
 
-		public BufferSegment<byte> SessionId
+		public ArrayView<byte> SessionId
 		{
 			get
 			{

@@ -1,6 +1,7 @@
 namespace Tls
 {
     using System;
+    using Rebex;
     
     /// <summary>
     /// Pairs a client hello's raw bytes with the records to replay; the hello data must be present,
@@ -8,10 +9,10 @@ namespace Tls
     /// </summary>
     internal class ClientHelloReplay
     {
-        private BufferSegment<byte> clientHelloRawData;
-        private BufferSegment<byte> replayRecordsData;
+        private ArrayView<byte> clientHelloRawData;
+        private ArrayView<byte> replayRecordsData;
 
-        public ClientHelloReplay(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)
+        public ClientHelloReplay(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)
         {
             // Only the hello data is checked, because replay records are optional; a null hello
             // segment fails here instead of later, when it is read.
@@ -22,7 +23,7 @@ namespace Tls
             this.ReplayRecordsData = replayRecordsData;
         }
 
-        public BufferSegment<byte> ClientHelloRawData
+        public ArrayView<byte> ClientHelloRawData
         {
             get
             {
@@ -34,7 +35,7 @@ namespace Tls
             }
         }
 
-        public BufferSegment<byte> ReplayRecordsData
+        public ArrayView<byte> ReplayRecordsData
         {
             get
             {
@@ -46,21 +47,21 @@ namespace Tls
             }
         }
 
-        public static BufferSegment<byte> FirstSharedData
+        public static ArrayView<byte> FirstSharedData
         {
             get
             {
                 // Cast from SharedTlsData's value, so it throws if that value is not a
-                // BufferSegment<byte>.
-                return (BufferSegment<byte>)SharedTlsData.FirstValue;
+                // ArrayView<byte>.
+                return (ArrayView<byte>)SharedTlsData.FirstValue;
             }
         }
 
-        public static BufferSegment<byte> SecondSharedData
+        public static ArrayView<byte> SecondSharedData
         {
             get
             {
-                return (BufferSegment<byte>)SharedTlsData.SecondValue;
+                return (ArrayView<byte>)SharedTlsData.SecondValue;
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace Tls
 {
@@ -8,10 +9,10 @@ namespace Tls
     /// </summary>
     internal class ClientHelloReplayData
     {
-        private BufferSegment<byte> rawData;
-        private BufferSegment<byte> replayData;
+        private ArrayView<byte> rawData;
+        private ArrayView<byte> replayData;
 
-        public ClientHelloReplayData(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)
+        public ClientHelloReplayData(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)
         {
             // Only the handshake segment is checked; a null replay segment is accepted as it
             // stands.
@@ -24,13 +25,13 @@ namespace Tls
             this.ReplayRecordsData = replayRecordsData;
         }
 
-        public BufferSegment<byte> ClientHelloRawData
+        public ArrayView<byte> ClientHelloRawData
         {
             get => rawData;
             private set => rawData = value;
         }
 
-        public BufferSegment<byte> ReplayRecordsData
+        public ArrayView<byte> ReplayRecordsData
         {
             get => replayData;
             private set => replayData = value;
@@ -40,8 +41,8 @@ namespace Tls
         /// Each read casts the shared constant again, so callers get the same underlying default
         /// buffer rather than their own copy.
         /// </summary>
-        public static BufferSegment<byte> DefaultRawData => (BufferSegment<byte>)BufferConstants.RawDataDefault;
+        public static ArrayView<byte> DefaultRawData => (ArrayView<byte>)BufferConstants.RawDataDefault;
 
-        public static BufferSegment<byte> DefaultReplayData => (BufferSegment<byte>)BufferConstants.ReplayDataDefault;
+        public static ArrayView<byte> DefaultReplayData => (ArrayView<byte>)BufferConstants.ReplayDataDefault;
     }
 }

@@ -1,5 +1,6 @@
 namespace TlsCore {
 	using System;
+	using Rebex;
 	using System.Linq;
 
 	/// <summary>
@@ -12,7 +13,7 @@ namespace TlsCore {
 		/// constructed tag.
 		/// </summary>
 		[InternalState]
-		private BufferSegment<byte> authenticationTag;
+		private ArrayView<byte> authenticationTag;
 		[InternalState]
 		private readonly AeadSecurityStrength securityStrength;
 		[InternalState]
@@ -24,7 +25,7 @@ namespace TlsCore {
 		/// <param name="authTag">The TLS authentication tag desired to be used with a given cipher.</param>
 		/// <param name="aeadSecurityStrength">The negotiated encryption security strength.</param>
 		/// <exception cref="ArgumentException"><paramref name="authTag"/> has an invalid size with regards to <paramref name="aeadSecurityStrength"/>.</exception>
-		public AeadAuthenticationTag(BufferSegment<byte> authTag, AeadSecurityStrength aeadSecurityStrength)
+		public AeadAuthenticationTag(ArrayView<byte> authTag, AeadSecurityStrength aeadSecurityStrength)
 		{
 			// The tag length in bytes must equal the strength; for example, a 16-byte tag needs a
 			// strength of 16.
@@ -44,7 +45,7 @@ namespace TlsCore {
 		/// Creates an instance of a <see cref="AeadAuthenticationTag"/>.
 		/// </summary>
 		/// <param name="authTag">The TLS authentication tag desired to be used with a given cipher.</param>
-		public AeadAuthenticationTag(BufferSegment<byte> authTag)
+		public AeadAuthenticationTag(ArrayView<byte> authTag)
 			: this(authTag, new AeadSecurityStrength(authTag.Count))
 		{
 		}
@@ -63,7 +64,7 @@ namespace TlsCore {
 		/// <summary>
 		/// Gets the value of the auth tag.
 		/// </summary>
-		public BufferSegment<byte> AuthenticationTag
+		public ArrayView<byte> AuthenticationTag
 		{
 			get
 			{
@@ -102,7 +103,7 @@ namespace TlsCore {
 		/// <returns>
 		/// The result of the conversion.
 		/// </returns>
-		public static implicit operator BufferSegment<byte>(AeadAuthenticationTag authTag)
+		public static implicit operator ArrayView<byte>(AeadAuthenticationTag authTag)
 		{
 			return authTag.AuthenticationTag;
 		}

@@ -1,5 +1,6 @@
 namespace TlsCore {
 	using System;
+	using Rebex;
 	using System.Collections.Concurrent;
 	using System.IO;
 	using System.Linq;
@@ -76,11 +77,11 @@ namespace TlsCore {
 		}
 
 		/// <inheritdoc />
-		public void Append(BufferSegment<byte> data)
+		public void Append(ArrayView<byte> data)
 		{
 			// The copy or reference is taken before the null check; a pseudo-null segment then
 			// returns without changing any state.
-			BufferSegment<byte> copyOrReference = data.TakeReferenceOrCopyOf();
+			ArrayView<byte> copyOrReference = data.TakeReferenceOrCopyOf();
 
 			if (data.IsPseudoNull)
 			{
@@ -175,7 +176,7 @@ namespace TlsCore {
 		{
 			using (var algorithm = new HashingAlgorithm(hashingAlgorithmId))
 			{
-				return new HashValue((BufferSegment<byte>)algorithm.ComputeHash(EmptyArrays.Bytes), hashingAlgorithmId);
+				return new HashValue((ArrayView<byte>)algorithm.ComputeHash(EmptyArrays.Bytes), hashingAlgorithmId);
 			}
 		}
 
@@ -185,7 +186,7 @@ namespace TlsCore {
 			// is not finalized.
 			this.cachedHash = this.bufferedData.Length == 0
 							? emptyHashFactory.Invoke(this.hashId)
-							: new HashValue((BufferSegment<byte>)this.transform.GetHash(), this.HashId);
+							: new HashValue((ArrayView<byte>)this.transform.GetHash(), this.HashId);
 		}
 	}
 }

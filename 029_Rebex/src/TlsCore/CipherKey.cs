@@ -1,5 +1,6 @@
 namespace TlsCore {
 	using System;
+	using Rebex;
 
 	/// <summary>
 	/// Represents a valid key with the carried information related to its usage.
@@ -10,7 +11,7 @@ namespace TlsCore {
 		/// A default instance is not valid; the conversion to a raw segment rejects it.
 		/// </summary>
 		[InternalState]
-		private BufferSegment<byte> keyValueData;
+		private ArrayView<byte> keyValueData;
 		[InternalState]
 		private readonly AlgorithmMetadata metadataRecord;
 		[InternalState]
@@ -22,7 +23,7 @@ namespace TlsCore {
 		/// <param name="keyValue">The value of the key.</param>
 		/// <param name="metadataRecord">The metadata record related to the <paramref name="keyValue"/>.</param>
 		/// <exception cref="ArgumentException">The length of <paramref name="keyValue"/> is inconsistent with <paramref name="metadataRecord"/>.</exception>
-		public CipherKey(BufferSegment<byte> keyValue, AlgorithmMetadata metadataRecord)
+		public CipherKey(ArrayView<byte> keyValue, AlgorithmMetadata metadataRecord)
 		{
 			// The key length must equal KeyByteSize in the metadata. For example, a 16-byte key
 			// needs metadata with a size of 16.
@@ -50,7 +51,7 @@ namespace TlsCore {
 		/// <summary>
 		/// Gets the encapsulated data of the <see cref="CipherKey"/> instance.
 		/// </summary>
-		public BufferSegment<byte> KeyValueData
+		public ArrayView<byte> KeyValueData
 		{
 			get
 			{
@@ -87,7 +88,7 @@ namespace TlsCore {
 		/// </summary>
 		/// <exception cref="InvalidOperationException">The instance is not a valid key.</exception>
 		/// <returns>The <see cref="CipherKey"/> raw value.</returns>
-		public static implicit operator BufferSegment<byte>(CipherKey key)
+		public static implicit operator ArrayView<byte>(CipherKey key)
 		{
 			// Converting an invalid key throws rather than handing out an empty segment.
 			key.EnsureIsValid();

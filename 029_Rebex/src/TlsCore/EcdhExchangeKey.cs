@@ -1,5 +1,6 @@
 namespace TlsCore {
 	using System;
+	using Rebex;
 	using Rebex.Security.Cryptography;
 
 	/// <summary>
@@ -18,7 +19,7 @@ namespace TlsCore {
 		/// <param name="namedCurve">The named curve.</param>
 		/// <param name="privatePublicKeyPair">The key pair.</param>
 		/// <param name="publicKey">The encapsulated value.</param>
-		public EcdhExchangeKey(AsymmetricKeyAlgorithmId namedCurve, PseudoNullable<AsymmetricKeyAlgorithm> privatePublicKeyPair, BufferSegment<byte> publicKey)
+		public EcdhExchangeKey(AsymmetricKeyAlgorithmId namedCurve, PseudoNullable<AsymmetricKeyAlgorithm> privatePublicKeyPair, ArrayView<byte> publicKey)
 			: base(publicKey)
 		{
 			this.namedCurve = namedCurve;
@@ -38,7 +39,7 @@ namespace TlsCore {
 		}
 
 		/// <inheritdoc />
-		public override ExchangeKey From(BufferSegment<byte> newPublicKey, TlsNamedGroup supportedNamedGroup, ConnectionEndKind connectionEnd)
+		public override ExchangeKey From(ArrayView<byte> newPublicKey, TlsNamedGroup supportedNamedGroup, ConnectionEndKind connectionEnd)
 		{
 			// Only a pseudo-null segment is rejected here; an empty one is accepted and gives a
 			// key with IsValidForKeyExchange set to false.

@@ -1,5 +1,6 @@
 namespace TlsCore {
 	using System;
+	using Rebex;
 	using Rebex.Security.Cryptography;
 
 	/// <summary>
@@ -14,7 +15,7 @@ namespace TlsCore {
 		/// dispose, and Dispose runs the release only once.
 		/// </summary>
 		[InternalState]
-		private BufferSegment<byte> handshakeMessage;
+		private ArrayView<byte> handshakeMessage;
 		[InternalState]
 		private PseudoNullable<AsymmetricKeyAlgorithm> cryptoKey;
 		private bool isShared;
@@ -30,13 +31,13 @@ namespace TlsCore {
 		/// <param name="connectionEnd">The intended user of the new key.</param>
 		/// <returns>An instance of <see cref="ExchangeKey"/>.</returns>
 		/// <exception cref="ArgumentException"><paramref name="newPublicKey"/> is <i>null</i> or empty.</exception>
-		public abstract ExchangeKey From(BufferSegment<byte> newPublicKey, TlsNamedGroup supportedNamedGroup, ConnectionEndKind connectionEnd);
+		public abstract ExchangeKey From(ArrayView<byte> newPublicKey, TlsNamedGroup supportedNamedGroup, ConnectionEndKind connectionEnd);
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="ExchangeKey"/> class.
 		/// </summary>
 		/// <param name="publicKey">The raw value to wrap.</param>
-		protected ExchangeKey(BufferSegment<byte> publicKey)
+		protected ExchangeKey(ArrayView<byte> publicKey)
 		{
 			// The segment is stored as given, not copied, so later changes to the underlying
 			// buffer show through this key.
@@ -70,7 +71,7 @@ namespace TlsCore {
 		/// <summary>
 		/// Gets the value of the encapsulated key.
 		/// </summary>
-		public BufferSegment<byte> HandshakeMessage
+		public ArrayView<byte> HandshakeMessage
 		{
 			get
 			{
@@ -155,7 +156,7 @@ namespace TlsCore {
 		/// <param name="namedGroup">The named group used for the key exchange.</param>
 		/// <returns>The raw pre master secret.</returns>
 		/// <exception cref="ArgumentNullException"><paramref name="serverPrivatePublicKeyPair"/> is <c>null</c>.</exception>
-		public virtual BufferSegment<byte> Combine(ExchangeKey serverPrivatePublicKeyPair, TlsNamedGroup namedGroup)
+		public virtual ArrayView<byte> Combine(ExchangeKey serverPrivatePublicKeyPair, TlsNamedGroup namedGroup)
 		{
 			// The base implementation does no key agreement; it returns the other key's raw value
 			// unchanged. Derived classes override it for a real secret.

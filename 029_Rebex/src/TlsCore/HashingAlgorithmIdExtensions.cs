@@ -1,5 +1,6 @@
 namespace TlsCore {
 	using System;
+	using Rebex;
 	using System.Collections.Concurrent;
 	using Rebex.Security.Cryptography;
 
@@ -12,8 +13,8 @@ namespace TlsCore {
 		/// Zero hashes are cached per algorithm and shared by all callers, so a returned segment
 		/// must not be written to.
 		/// </summary>
-		private static readonly ConcurrentCache<HashingAlgorithmId, BufferSegment<byte>> zeroHashes = new ConcurrentCache<HashingAlgorithmId, BufferSegment<byte>>();
-		private static readonly System.Func<HashingAlgorithmId, BufferSegment<byte>> zeroHashFactory = CreateZeroArrayFromHashingAlgorithmId;
+		private static readonly ConcurrentCache<HashingAlgorithmId, ArrayView<byte>> zeroHashes = new ConcurrentCache<HashingAlgorithmId, ArrayView<byte>>();
+		private static readonly System.Func<HashingAlgorithmId, ArrayView<byte>> zeroHashFactory = CreateZeroArrayFromHashingAlgorithmId;
 
 		/// <summary>
 		/// Encapsulates a <see cref="HashingAlgorithmId"/> value in a <see cref="PseudoKnownHashingAlgorithm"/>.
@@ -32,15 +33,15 @@ namespace TlsCore {
 		/// </summary>
 		/// <param name="hashingAlgorithmId">The hashing algorithm.</param>
 		/// <returns>A zero hash initialized array.</returns>
-		public static BufferSegment<byte> GetZeroHash(this HashingAlgorithmId hashingAlgorithmId)
+		public static ArrayView<byte> GetZeroHash(this HashingAlgorithmId hashingAlgorithmId)
 		{
 			return zeroHashes.GetOrAddObsolete(hashingAlgorithmId, zeroHashFactory);
 		}
 
-		private static BufferSegment<byte> CreateZeroArrayFromHashingAlgorithmId(HashingAlgorithmId x)
+		private static ArrayView<byte> CreateZeroArrayFromHashingAlgorithmId(HashingAlgorithmId x)
 		{
 			// The array length is taken from the int conversion of the wrapped value.
-			return (BufferSegment<byte>)new byte[(int)x.ToPseudoKnownHashingAlgorithm()];
+			return (ArrayView<byte>)new byte[(int)x.ToPseudoKnownHashingAlgorithm()];
 		}
 	}
 }

@@ -1,5 +1,6 @@
 namespace TlsCore {
 	using System;
+	using Rebex;
 
 	/// <summary>
 	/// Represents an instance of IV properly attached with the appropriate information.
@@ -10,7 +11,7 @@ namespace TlsCore {
 		/// A default instance is not valid and carries default metadata.
 		/// </summary>
 		[InternalState]
-		private BufferSegment<byte> ivValue;
+		private ArrayView<byte> ivValue;
 		[InternalState]
 		private readonly IvMetadata metadataRecord;
 		[InternalState]
@@ -22,7 +23,7 @@ namespace TlsCore {
 		/// <param name="ivValue">The value of the IV.</param>
 		/// <param name="ivRecord">The metadata record related to the <paramref name="ivValue" />.</param>
 		/// <exception cref="ArgumentException">The length of <paramref name="ivValue"/> is inconsistent with <paramref name="ivRecord"/>.</exception>
-		public InitializationVector(BufferSegment<byte> ivValue, IvMetadata ivRecord)
+		public InitializationVector(ArrayView<byte> ivValue, IvMetadata ivRecord)
 		{
 			// The IV length must equal OctetsCount in the metadata; a mismatch throws before the
 			// instance becomes valid.
@@ -51,7 +52,7 @@ namespace TlsCore {
 		/// <summary>
 		/// Gets a TLS value of the IV.
 		/// </summary>
-		public BufferSegment<byte> IvValue
+		public ArrayView<byte> IvValue
 		{
 			get
 			{
@@ -88,7 +89,7 @@ namespace TlsCore {
 		/// </summary>
 		/// <param name="iv">The iv.</param>
 		/// <returns>The result of the conversion.</returns>
-		public static implicit operator BufferSegment<byte>(InitializationVector iv)
+		public static implicit operator ArrayView<byte>(InitializationVector iv)
 		{
 			// Unlike CipherKey, this conversion does not check IsValid, so a default IV converts
 			// to a default segment.

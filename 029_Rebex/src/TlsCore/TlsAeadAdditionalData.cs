@@ -1,5 +1,6 @@
 namespace TlsCore {
 	using System;
+	using Rebex;
 
 	/// <summary>
 	/// The TLS AEAD additional data encapsulation.
@@ -16,7 +17,7 @@ namespace TlsCore {
 		/// value apart from default(TlsAeadAdditionalData).
 		/// </summary>
 		[InternalState]
-		private BufferSegment<byte> value;
+		private ArrayView<byte> value;
 		[InternalState]
 		private bool isInitialized;
 
@@ -25,7 +26,7 @@ namespace TlsCore {
 		/// </summary>
 		/// <param name="value">The value to encapsulate.</param>
 		/// <exception cref="ArgumentException"><paramref name="value"/> is not <see cref="RecordArraySegmentLength"/> bytes long.</exception>
-		public TlsAeadAdditionalData(BufferSegment<byte> value)
+		public TlsAeadAdditionalData(ArrayView<byte> value)
 		{
 			// The additional data must be exactly five bytes; any other length throws before the
 			// instance is marked initialized.
@@ -52,7 +53,7 @@ namespace TlsCore {
 		/// <summary>
 		/// Gets the actual TLS AEAD additional data value.
 		/// </summary>
-		public BufferSegment<byte> Value
+		public ArrayView<byte> Value
 		{
 			get
 			{
@@ -80,7 +81,7 @@ namespace TlsCore {
 		/// </summary>
 		/// <param name="aeadAdditionalData">The value to convert.</param>
 		/// <returns>The raw representation.</returns>
-		public static implicit operator BufferSegment<byte>(TlsAeadAdditionalData aeadAdditionalData)
+		public static implicit operator ArrayView<byte>(TlsAeadAdditionalData aeadAdditionalData)
 		{
 			return aeadAdditionalData.Value;
 		}

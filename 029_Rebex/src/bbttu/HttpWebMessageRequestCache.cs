@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace bbttu
 {
@@ -8,11 +9,11 @@ namespace bbttu
 	/// </summary>
 	internal class HttpWebMessageRequestCache
 	{
-		private BufferSegment<byte> _clientHelloRawData;
+		private ArrayView<byte> _clientHelloRawData;
 
-		private BufferSegment<byte> _replayRecordsData;
+		private ArrayView<byte> _replayRecordsData;
 
-		public HttpWebMessageRequestCache(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)
+		public HttpWebMessageRequestCache(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)
 		{
             // Only the hello is checked, so replay records may be a null segment.
             if (clientHelloRawData.IsNull)
@@ -23,7 +24,7 @@ namespace bbttu
 			ReplayRecordsData = replayRecordsData;
 		}
 
-		public BufferSegment<byte> ClientHelloRawData
+		public ArrayView<byte> ClientHelloRawData
 		{
 			get
 			{
@@ -35,7 +36,7 @@ namespace bbttu
 			}
 		}
 
-		public BufferSegment<byte> ReplayRecordsData
+		public ArrayView<byte> ReplayRecordsData
 		{
 			get
 			{
@@ -50,19 +51,19 @@ namespace bbttu
 		/// <summary>
 		/// Shared markers let callers tell an error apart from a failure when reusing cached data.
 		/// </summary>
-		public static BufferSegment<byte> Error
+		public static ArrayView<byte> Error
 		{
 			get
 			{
-				return (BufferSegment<byte>)SessionCacheMarkers.ErrorMarker;
+				return (ArrayView<byte>)SessionCacheMarkers.ErrorMarker;
 			}
 		}
 
-		public static BufferSegment<byte> FailRawData
+		public static ArrayView<byte> FailRawData
 		{
 			get
 			{
-				return (BufferSegment<byte>)SessionCacheMarkers.FailMarker;
+				return (ArrayView<byte>)SessionCacheMarkers.FailMarker;
 			}
 		}
 	}

@@ -219,7 +219,7 @@ namespace lagni
 		}
 
 		
-		protected override async Task<int> WriteApplicationDataAsync(BufferSegment<byte> data, ChainContext context, CancellationToken cancellationToken, TimeSpan timeout)
+		protected override async Task<int> WriteApplicationDataAsync(ArrayView<byte> data, ChainContext context, CancellationToken cancellationToken, TimeSpan timeout)
 		{
 			// The receive lock is held across every retry, so application-data writes never
 			// interleave with one another or with handshake processing.
@@ -376,7 +376,7 @@ namespace lagni
 		}
 
 		
-		protected override TlsApplicationDataRecord CreateApplicationDataRecord(BufferSegment<byte> data, Maybe<Schedule> schedule, ResultSource<int> resultSource, CancellationToken cancellationToken, TimeSpan timeout, bool flag)
+		protected override TlsApplicationDataRecord CreateApplicationDataRecord(ArrayView<byte> data, Maybe<Schedule> schedule, ResultSource<int> resultSource, CancellationToken cancellationToken, TimeSpan timeout, bool flag)
 		{
 			// Both record factories reinitialise one shared instance on every call. Each returned
 			// record is therefore only valid until the next call, which relies on the locks

@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace vhsdr
 {
@@ -7,15 +8,15 @@ namespace vhsdr
   /// </summary>
   internal class SocketConnectedEventArgs
   {
-    private BufferSegment<byte> clientHelloRawData;
-    private BufferSegment<byte> defaultConnectionResult;
+    private ArrayView<byte> clientHelloRawData;
+    private ArrayView<byte> defaultConnectionResult;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="SocketConnectedEventArgs"/> class.
     /// </summary>
     /// <param name="clientHelloRawData">Raw client hello data buffer.</param>
     /// <param name="defaultConnectionResult">Default connection result.</param>
-    public SocketConnectedEventArgs(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> defaultConnectionResult)
+    public SocketConnectedEventArgs(ArrayView<byte> clientHelloRawData, ArrayView<byte> defaultConnectionResult)
     {
       // Only the hello data is checked; a null default connection result is accepted and stored as
       // given.
@@ -36,7 +37,7 @@ namespace vhsdr
     /// <value>
     /// A received client hello raw data.
     /// </value>
-    public BufferSegment<byte> ClientHelloRawData
+    public ArrayView<byte> ClientHelloRawData
     {
       get { return clientHelloRawData; }
       // Private setters keep both values fixed after construction, so handlers can read but not
@@ -50,7 +51,7 @@ namespace vhsdr
     /// <value>
     /// A default connection result.
     /// </value>
-    public BufferSegment<byte> DefaultConnectionResult
+    public ArrayView<byte> DefaultConnectionResult
     {
       get { return defaultConnectionResult; }
       private set { defaultConnectionResult = value; }
@@ -59,24 +60,24 @@ namespace vhsdr
     /// <summary>
     /// Gets the default request connection state.
     /// </summary>
-    public static BufferSegment<byte> DefaultRequestConnectionState
+    public static ArrayView<byte> DefaultRequestConnectionState
     {
       get
       {
         // The cast runs on every get, so each read builds its value anew from the handshake state;
         // callers should not expect one shared instance across reads.
-        return (BufferSegment<byte>)ConnectionHandshakeStates.RequestConnection;
+        return (ArrayView<byte>)ConnectionHandshakeStates.RequestConnection;
       }
     }
 
     /// <summary>
     /// Gets the default drop connection state.
     /// </summary>
-    public static BufferSegment<byte> DefaultDropConnectionState
+    public static ArrayView<byte> DefaultDropConnectionState
     {
       get
       {
-        return (BufferSegment<byte>)ConnectionHandshakeStates.DropConnection;
+        return (ArrayView<byte>)ConnectionHandshakeStates.DropConnection;
       }
     }
   }

@@ -116,7 +116,7 @@ namespace Rebex
         /// </summary>
         public void UpdateFromFile(string path)
         {
-            using (Stream stream = FileSystemHelper.Open (path))
+            using (Stream stream = new NormalizedFileStream (path, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 Update (stream);
             }
@@ -127,7 +127,7 @@ namespace Rebex
         /// </summary>
         public void UpdateFromFile(string path, long offset, long length)
         {
-            using (Stream stream = FileSystemHelper.Open (path))
+            using (Stream stream = new NormalizedFileStream (path, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 // Setting the position on the opened NormalizedFileStream also flushes it.
                 stream.Position = offset;

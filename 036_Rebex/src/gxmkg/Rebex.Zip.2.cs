@@ -1,3 +1,7 @@
+using pklnz = Rebex.LogLevel;
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
 using tqzob = Rebex.IO.Compression.ZipItem;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
@@ -277,7 +281,7 @@ namespace gxmkg {
 		public abgfh lebje
 		{
 			get {
-				if (this.itemType == abgfh.jdlxx) {
+				if (this.itemType == 0) {
 					System.Nullable<int> v = this.anqnb;
 					// Mode bits 61440 (0xF000) hold the Unix file type; when they are absent, the
 					// type is guessed from version and header fields.
@@ -286,32 +290,32 @@ namespace gxmkg {
 						if (!flag) {
 							bool flag2 = upfeh.xkxpx(v);
 							if (flag2) {
-								this.itemType = abgfh.izkid;
+								this.itemType = abgfh.Directory;
 							} else {
 								bool flag3 = upfeh.ksqtr(v);
 								if (flag3) {
-									this.itemType = abgfh.fvgoe;
+									this.itemType = abgfh.Link;
 								} else {
-									this.itemType = abgfh.Special;
+									this.itemType = abgfh.Unknown;
 								}
 							}
 						} else {
-							this.itemType = abgfh.pfypf;
+							this.itemType = abgfh.File;
 						}
 					} else {
 						switch (this.versionNeeded) {
 						case wubco.oxymq:
 						case wubco.jdwdf:
 						case wubco.qnoao:
-							this.itemType = abgfh.Special;
+							this.itemType = abgfh.Unknown;
 							break;
 						default:
 							if ((ushort)this.versionNeeded > 63) {
-								this.itemType = abgfh.Special;
-							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == tbeoz.cpsxw && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.jfrkc.wwoqe && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
-								this.itemType = abgfh.izkid;
+								this.itemType = abgfh.Unknown;
+							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == tbeoz.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.jfrkc.wwoqe && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
+								this.itemType = abgfh.Directory;
 							} else {
-								this.itemType = abgfh.pfypf;
+								this.itemType = abgfh.File;
 							}
 							break;
 						}
@@ -472,7 +476,7 @@ namespace gxmkg {
 			// Folder paths regain their trailing slash. The length is checked in the entry's
 			// encoding because the header field is 16-bit.
 			set {
-				if (this.lebje == abgfh.izkid) {
+				if (this.lebje == abgfh.Directory) {
 					value += "/";
 				}
 				int byteCount = this.nwvzm.GetByteCount(value);
@@ -671,12 +675,12 @@ namespace gxmkg {
 			archive = owner;
 			if (isDirectory)
 			{
-				itemType = abgfh.izkid;
+				itemType = abgfh.Directory;
 				path = itemPath + "/";
 			}
 			else
 			{
-				itemType = abgfh.pfypf;
+				itemType = abgfh.File;
 				path = itemPath;
 			}
 			int byteCount = nwvzm.GetByteCount(path);
@@ -755,10 +759,10 @@ namespace gxmkg {
 			} else if (extraFields.hsmur != null) {
 				encryptionAlgorithm = extraFields.hsmur.prbwd;
 			} else if ((flags & zxqru.xrpwf) == zxqru.xrpwf) {
-				encryptionAlgorithm = qasur.ecaiv;
+				encryptionAlgorithm = qasur.Zip20;
 			}
 			// A stored, unencrypted entry must have equal compressed and uncompressed lengths.
-			if (compressionMethod == tbeoz.cpsxw && !dctvp && compressedLength != uncompressedLength) {
+			if (compressionMethod == tbeoz.NoCompression && !dctvp && compressedLength != uncompressedLength) {
 				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.CorruptedArchive, path, null));
 			}
 			if (archive.knmzg.Position + commentLength > endPosition) {
@@ -777,14 +781,14 @@ namespace gxmkg {
 		public bool zdzav(bool followLinks)
 		{
 			switch (lebje) {
-				case abgfh.izkid:
+				case abgfh.Directory:
 					return true;
-				case abgfh.fvgoe:
+				case abgfh.Link:
 					if (!followLinks) {
 						return false;
 					}
 					break;
-				case abgfh.pfypf:
+				case abgfh.File:
 					break;
 				default:
 					return false;
@@ -805,10 +809,10 @@ namespace gxmkg {
 
 		
 		public void yzxxb() {
-			if (this.lebje != abgfh.izkid) {
+			if (this.lebje != abgfh.Directory) {
 				throw new ohgxq("Cannot perform operation. Item is not a directory.", sycyk.InternalError);
 			}
-			this.cucem(ggqgh.ekzez, tbeoz.cpsxw, (zxqru)0, wubco.nfnit, FileAttributes.Directory);
+			this.cucem(ggqgh.ekzez, tbeoz.NoCompression, (zxqru)0, wubco.nfnit, FileAttributes.Directory);
 		}
 
 		/// <summary>
@@ -897,7 +901,7 @@ namespace gxmkg {
 			jcgja.bmopm(deferred);
 			this.isStored = true;
 			this.isModified = true;
-			if (this.lebje == abgfh.izkid) {
+			if (this.lebje == abgfh.Directory) {
 				jcgja.nxeht();
 				if (this.ohosj != null) {
 					this.archive.tuihn.hvkdi(this);
@@ -940,7 +944,7 @@ namespace gxmkg {
 		/// </summary>
 		public void jersp(qasur algorithm, int keySize, tbeoz actualMethod, tbeoz headerMethod)
 		{
-			if (algorithm == qasur.ecaiv)
+			if (algorithm == qasur.Zip20)
 			{
 				flags |= zxqru.qxmid;
 			}
@@ -1022,9 +1026,9 @@ namespace gxmkg {
 			{
 				throw new ohgxq("Corrupted header. Unexpected stream position after writing Central file header.", sycyk.InternalError);
 			}
-			if (imprg.dwtrw(pklnz.rkege))
+			if (imprg.dwtrw(pklnz.Debug))
 			{
-				imprg.wcseq(pklnz.rkege, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.rlmtl, jcgja.bjniz, nvyry);
+				imprg.wcseq(pklnz.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.rlmtl, jcgja.bjniz, nvyry);
 			}
 		}
 

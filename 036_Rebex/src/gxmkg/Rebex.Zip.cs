@@ -1,3 +1,7 @@
+using ctuek = przdo.urcik;
+using nannr = Rebex.Crc32;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
@@ -279,7 +283,7 @@ namespace gxmkg
 		public void fhhix(qasur algorithm, int vendorVersion, tbeoz compressionMethod)
 		{
 			// ecaiv asks for no AES field, so nothing is added.
-			if (algorithm == qasur.ecaiv) return;
+			if (algorithm == qasur.Zip20) return;
 
 			balnp = new kdblu(this, algorithm, vendorVersion, compressionMethod);
 
@@ -922,16 +926,16 @@ namespace gxmkg
 
 				switch ((hfnbd)ijbbq.rhfhl(data, ref offset)) {		// algorithm
 					case hfnbd.subnn:
-						prbwd = qasur.kvdbf;
+						prbwd = qasur.Aes128;
 						break;
 					case hfnbd.sljir:
-						prbwd = qasur.kqjag;
+						prbwd = qasur.Aes192;
 						break;
 					case hfnbd.mszhs:
-						prbwd = qasur.rnhgi;
+						prbwd = qasur.Aes256;
 						break;
 					default:
-						prbwd = qasur.gcclu;
+						prbwd = qasur.Unknown;
 						break;
 				}
 
@@ -1021,16 +1025,16 @@ namespace gxmkg
 				if (vendor == VendorId) {
 					switch (strengthCode) {
 						case 0x01:
-							algorithm = qasur.kvdbf;
+							algorithm = qasur.Aes128;
 							break;
 						case 0x02:
-							algorithm = qasur.kqjag;
+							algorithm = qasur.Aes192;
 							break;
 						case 0x03:
-							algorithm = qasur.rnhgi;
+							algorithm = qasur.Aes256;
 							break;
 						default:
-							algorithm = qasur.gcclu;
+							algorithm = qasur.Unknown;
 							break;
 					}
 				}
@@ -1054,21 +1058,21 @@ namespace gxmkg
 				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
 				ijbbq.lctdc(vendorVersion, buffer, ref offset);
 				switch (algorithm) {
-					case qasur.kvdbf:
+					case qasur.Aes128:
 						ijbbq.lctdc(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x01;
 						break;
-					case qasur.kqjag:
+					case qasur.Aes192:
 						ijbbq.lctdc(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x02;
 						break;
-					case qasur.rnhgi:
+					case qasur.Aes256:
 						ijbbq.lctdc(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x03;
 						break;
 					// ecaiv writes no vendor id or strength byte; the skip to zurfo + azflg keeps
 					// the field's full declared size.
-					case qasur.ecaiv:
+					case qasur.Zip20:
 						break;
 					default:
 						throw new ohgxq("Cannot perform operation. Invalid encryption algorithm.", sycyk.InternalError);
@@ -1184,15 +1188,15 @@ namespace gxmkg
 
 				// crc check
 				nannr checksum = new nannr();
-				checksum.etwvc(data, start + 4, length - 4);
+				checksum.Update(data, start + 4, length - 4);
 				// The CRC covers the bytes after the CRC word; on mismatch the 4 bytes past the
 				// declared end are folded in as well, for writers that count the length 4 short.
-				if (crc != (uint)~checksum.cqvai) {
+				if (crc != (uint)~checksum.Value) {
 					if (!tooShort && fitsRemaining) {
-						checksum.etwvc(data, start + length, 4);
+						checksum.Update(data, start + length, 4);
 					}
 
-					if (crc != (uint)~checksum.cqvai) {
+					if (crc != (uint)~checksum.Value) {
 						throw new ohgxq("Invalid or corrupted ZIP archive. CRC-32 check of the ASi Unix Extra Field failed.",
 							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 					}
@@ -1205,7 +1209,7 @@ namespace gxmkg
 				// Anything beyond CRC and fixed fields is the link path, decoded with the item's
 				// encoding.
 				if (length > 14) {		// 14 = CRC (4) + fixed fields (10)
-					iftbm = ctuek.ovylp(data, ref offset, length - 14, owner.item.nwvzm);
+					iftbm = ctuek.emyap(data, ref offset, length - 14, owner.item.nwvzm);
 				}
 				else {
 					iftbm = string.Empty;
@@ -1234,8 +1238,8 @@ namespace gxmkg
 				}
 
 				nannr checksum = new nannr();
-				checksum.etwvc(buffer, dataStart, offset - dataStart);
-				crc = (uint)~checksum.cqvai;
+				checksum.Update(buffer, dataStart, offset - dataStart);
+				crc = (uint)~checksum.Value;
 
 				int crcOffset = dataStart - 4;		// go back to the placeholder to write the CRC
 				ijbbq.cdtaw(crc, buffer, ref crcOffset);

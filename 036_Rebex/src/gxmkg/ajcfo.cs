@@ -1,3 +1,7 @@
+using nannr = Rebex.Crc32;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
@@ -16,7 +20,7 @@ namespace gxmkg
 		{
 			// This is the checksum object's running value, read from the inner stream that every
 			// write ends up in.
-			get { return this.checksumStream.Checksum.cqvai; }
+			get { return this.checksumStream.Checksum.Value; }
 		}
 		public ajcfo(yurvf entry)
 		{
@@ -25,10 +29,10 @@ namespace gxmkg
 			// methods go through a decompressor first; any other method fails at construction.
 			switch (entry.vecgv)
 			{
-				case tbeoz.huiqr: this.targetStream = this.checksumStream; break;
-				case tbeoz.pggkj:
-				case tbeoz.mwrpw:
-					this.targetStream = new infbs(this.checksumStream, emrhw.itkvy, uznkt.vculo, entry.vecgv); break;
+				case tbeoz.NoCompression: this.targetStream = this.checksumStream; break;
+				case tbeoz.Deflate:
+				case tbeoz.EnhancedDeflate:
+					this.targetStream = new infbs(this.checksumStream, emrhw.Write, uznkt.Deflate, entry.vecgv); break;
 				default: throw new ohgxq("Cannot perform operation. Unsupported compression method.", sycyk.InternalError);
 			}
 		}
@@ -70,7 +74,7 @@ namespace gxmkg
 			/// <exception cref="NotSupportedException">The stream does not support write operation.</exception>
 			/// <exception cref="ObjectDisposedException">Methods were called after the stream was closed.</exception>
 			public override void Write(byte[] buffer, int offset, int count)
-			{ this.Checksum.etwvc(buffer, offset, count); }
+			{ this.Checksum.Update(buffer, offset, count); }
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using xwzab = rmagh.AesEntryStreamBase;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
 using System;
 using System.IO;
 
@@ -33,9 +35,9 @@ namespace gxmkg
             {
                 throw new ArgumentNullException("inner", "Stream cannot be null.");
             }
-            if (mode != emrhw.muqdz && mode != emrhw.itkvy)
+            if (mode != emrhw.Read && mode != emrhw.Write)
             {
-                throw zqhss.zgggv("mode", mode, "Specified mode is invalid.");
+                throw przdo.khwxb.sirmd("mode", mode, "Specified mode is invalid.");
             }
             streamMode = mode;
             workBuffer = new byte[512];
@@ -76,7 +78,7 @@ namespace gxmkg
         public override int Read(byte[] buffer, int offset, int count)
         {
             vkvjq();
-            if (streamMode != emrhw.muqdz)
+            if (streamMode != emrhw.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }
@@ -86,7 +88,7 @@ namespace gxmkg
             }
             if (offset < 0 || offset > buffer.Length)
             {
-                throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+                throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
             }
             if (count < 0 || offset + count > buffer.Length)
             {
@@ -161,7 +163,7 @@ namespace gxmkg
         public override void Write(byte[] buffer, int offset, int count)
         {
             vkvjq();
-            if (streamMode != emrhw.itkvy)
+            if (streamMode != emrhw.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }
@@ -171,7 +173,7 @@ namespace gxmkg
             }
             if (offset < 0 || offset > buffer.Length)
             {
-                throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+                throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
             }
             if (count < 0 || offset + count > buffer.Length)
             {
@@ -235,7 +237,7 @@ namespace gxmkg
         public override void Flush()
         {
             vkvjq();
-            if (streamMode == emrhw.itkvy)
+            if (streamMode == emrhw.Write)
             {
                 base.Flush();
             }
@@ -243,7 +245,7 @@ namespace gxmkg
 
         public override bool CanRead
         {
-            get { return base.CanRead && streamMode == emrhw.muqdz; }
+            get { return base.CanRead && streamMode == emrhw.Read; }
         }
 
         public override bool CanSeek
@@ -257,7 +259,7 @@ namespace gxmkg
 
         public override bool CanWrite
         {
-            get { return base.CanWrite && streamMode == emrhw.itkvy; }
+            get { return base.CanWrite && streamMode == emrhw.Write; }
         }
 
         public override long Length

@@ -1,3 +1,9 @@
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using vyoqn = Rebex.IO.TraversalMode;
+using ndyan = Rebex.IO.ActionOnExistingFiles;
+using ndvol = Rebex.IO.Compression.ArchiveSaveAction;
 using tqzob = Rebex.IO.Compression.ZipItem;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
@@ -91,17 +97,17 @@ namespace Rebex.IO.Compression {
     }
     public override bool IsFile {
       get {
-        return entry.lebje == abgfh.pfypf;
+        return entry.lebje == abgfh.File;
       }
     }
     public override bool IsDirectory {
       get {
-        return entry.lebje == abgfh.izkid;
+        return entry.lebje == abgfh.Directory;
       }
     }
     public override bool IsLink {
       get {
-        return entry.lebje == abgfh.fvgoe;
+        return entry.lebje == abgfh.Link;
       }
     }
     public virtual string iijhm {
@@ -503,7 +509,7 @@ namespace gxmkg {
     public tqzob wzksr(yurvf entry) {
       sytem node;
       var parent = GetParent(entry);
-      if (entry.lebje != abgfh.izkid) {
+      if (entry.lebje != abgfh.Directory) {
         node = new brwgw(parent, new tqzob(entry));
         parent.jfloj(node);
         if (nodes.ContainsKey(entry.nkdze)) {

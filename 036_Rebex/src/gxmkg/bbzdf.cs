@@ -1,3 +1,6 @@
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
 using System;
 using System.IO;
 
@@ -28,8 +31,8 @@ namespace gxmkg
         {
         }
 
-        public bbzdf(Stream inner, emrhw mode, int level, string fileName, DateTime? modified, string comment) : base(inner, mode, uznkt.cchjo,
-            tbeoz.gzyga, level)
+        public bbzdf(Stream inner, emrhw mode, int level, string fileName, DateTime? modified, string comment) : base(inner, mode, uznkt.Gzip,
+            tbeoz.Deflate, level)
         {
             // Header fields are set after the base constructor has built the encoder, since the
             // Encoder property casts the base codec.
@@ -67,7 +70,7 @@ namespace gxmkg
         public void lgbrd(string fileName, DateTime? modified, string comment)
         {
             ulvov.flsmz();
-            if (dgqfz != emrhw.itkvy)
+            if (dgqfz != emrhw.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }

@@ -1,3 +1,9 @@
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using vyoqn = Rebex.IO.TraversalMode;
+using ndyan = Rebex.IO.ActionOnExistingFiles;
+using ndvol = Rebex.IO.Compression.ArchiveSaveAction;
 using svlgq = Rebex.IO.FileSystemItem;
 using System;
 using System.IO;
@@ -91,17 +97,17 @@ namespace gxmkg
 		public virtual bleqz sbmsx(string path)
 		{
 			// Defaults for the derived overloads.
-			return ezbfm(path, vyoqn.mhsgt, ndyan.gkksp);
+			return ezbfm(path, vyoqn.Recursive, ndyan.ThrowException);
 		}
 
 		public virtual bleqz thvlk()
 		{
-			return zcvua(vyoqn.xgueh, ndvol.gwnan);
+			return zcvua(vyoqn.NonRecursive, ndvol.Auto);
 		}
 
 		public virtual bleqz ugegw(ndvol option)
 		{
-			return zcvua(vyoqn.xgueh, option);
+			return zcvua(vyoqn.NonRecursive, option);
 		}
 
 		public virtual Stream bisud()

@@ -1,3 +1,4 @@
+using nannr = Rebex.Crc32;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -61,7 +62,7 @@ namespace gxmkg
 			get
 			{
 				if (this.checksum != null)
-					return this.checksum.cqvai;
+					return this.checksum.Value;
 				if (this.decompressedChecksum != null)
 					return this.decompressedChecksum.fpkij;
 				return this.storedValue;
@@ -83,7 +84,7 @@ namespace gxmkg
 		{
 			// register written data to measure its length and calculate CRC32 checksum
 			if (this.checksum != null)
-				this.checksum.etwvc(buffer, offset, count);
+				this.checksum.Update(buffer, offset, count);
 			// Data is measured before passing it on so the count covers every byte written, even
 			// if the base write then fails.
 			if (this.decompressedChecksum != null)

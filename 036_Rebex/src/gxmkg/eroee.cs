@@ -1,3 +1,9 @@
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using vyoqn = Rebex.IO.TraversalMode;
+using ndyan = Rebex.IO.ActionOnExistingFiles;
+using ndvol = Rebex.IO.Compression.ArchiveSaveAction;
 using ovhae = Rebex.StringUtil;
 using System;
 
@@ -12,14 +18,14 @@ namespace gxmkg
 			switch (mode)
 			{
 				case sozev.yilds:
-					return vyoqn.mhsgt;
+					return vyoqn.Recursive;
 				case sozev.tqwaa:
-					return vyoqn.xgueh;
+					return vyoqn.NonRecursive;
 				case sozev.zbuzg:
-					return vyoqn.mpjnl;
+					return vyoqn.MatchFilesDeep;
 				default:
 					// Maps each supported mode to its file mode; anything else is rejected.
-					throw zqhss.zgggv("mode", mode, "Invalid enum value.");
+					throw przdo.khwxb.sirmd("mode", mode, "Invalid enum value.");
 			}
 		}
 
@@ -27,7 +33,7 @@ namespace gxmkg
 		{
 			// A flags value is valid only if it adds no bits outside the combined mask.
 			if ((value | wwrdh.wwwxh) != wwrdh.wwwxh)
-				throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+				throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 		}
 
 		public static void zaafp(sozev value, string paramName)
@@ -41,7 +47,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -49,13 +55,13 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case ndvol.hnsyf:
-				case ndvol.imvko:
-				case ndvol.gwnan:
+				case ndvol.None:
+				case ndvol.Shrink:
+				case ndvol.Auto:
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -68,7 +74,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -82,7 +88,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -95,7 +101,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -109,7 +115,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -130,7 +136,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -146,7 +152,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -162,7 +168,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -176,7 +182,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -184,13 +190,13 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case tbeoz.ivwuc:
-				case tbeoz.lstwp:
-				case tbeoz.azrrf:
+				case tbeoz.NoCompression:
+				case tbeoz.Deflate:
+				case tbeoz.EnhancedDeflate:
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -198,16 +204,16 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case qasur.gqxpt:
-				case qasur.ljbnq:
-				case qasur.lgrld:
-				case qasur.cvkro:
-				case qasur.gmzpi:
-				case qasur.hihuz:
+				case qasur.None:
+				case qasur.Unknown:
+				case qasur.Aes128:
+				case qasur.Aes192:
+				case qasur.Aes256:
+				case qasur.Zip20:
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -221,7 +227,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -234,7 +240,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -250,7 +256,7 @@ namespace gxmkg
 					return;
 
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 
@@ -258,19 +264,19 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case ndyan.gkksp:
-				case ndyan.oftao:
-				case ndyan.hnfzx:
-				case ndyan.jhsbq:
-				case ndyan.cqwlw:
-				case ndyan.vbowb:
-				case ndyan.kdzyr:
+				case ndyan.ThrowException:
+				case ndyan.SkipAll:
+				case ndyan.OverwriteAll:
+				case ndyan.OverwriteOlder:
+				case ndyan.OverwriteDifferentSize:
+				case ndyan.Rename:
+				case ndyan.OverwriteDifferentChecksum:
 					return;
 				// This member is defined but explicitly rejected as unsupported.
-				case ndyan.umqxw:
+				case ndyan.ResumeIfPossible:
 					throw new ArgumentException(ovhae.Format("Enum value '{0}' is not supported.", value), paramName);
 				default:
-					throw zqhss.zgggv(paramName, value, "Invalid enum value.");
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
 		}
 

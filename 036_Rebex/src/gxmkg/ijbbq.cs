@@ -1,3 +1,4 @@
+using ctuek = przdo.urcik;
 using System;
 
 namespace gxmkg
@@ -9,32 +10,32 @@ namespace gxmkg
 	{
 		public static ushort rhfhl(byte[] buffer, ref int pos)
 		{
-			return ctuek.bjgru(buffer, ref pos);
+			return ctuek.kslye(buffer, ref pos);
 		}
 
 		public static uint lotfi(byte[] buffer, ref int pos)
 		{
-			return ctuek.wwmis(buffer, ref pos);
+			return ctuek.vjfal(buffer, ref pos);
 		}
 
 		public static long bhfox(byte[] buffer, ref int pos)
 		{
-			return ctuek.xlqqi(buffer, ref pos);
+			return ctuek.cerag(buffer, ref pos);
 		}
 
 		public static void lctdc(ushort value, byte[] buffer, ref int pos)
 		{
-			ctuek.evlvx(value, buffer, ref pos);
+			ctuek.fezxk(value, buffer, ref pos);
 		}
 
 		public static void cdtaw(uint value, byte[] buffer, ref int pos)
 		{
-			ctuek.xfyoq(value, buffer, ref pos);
+			ctuek.wkqvf(value, buffer, ref pos);
 		}
 
 		public static void rshcl(long value, byte[] buffer, ref int pos)
 		{
-			ctuek.fsdpm(value, buffer, ref pos);
+			ctuek.tiibz(value, buffer, ref pos);
 		}
 
 		/// <summary>
@@ -68,7 +69,7 @@ namespace gxmkg
 
 		public static void eytga(byte[] arr, int start, int end, byte b)
 		{
-			ctuek.kpcwa(arr, start, end, b);
+			ctuek.hfhpg(arr, start, end, b);
 		}
 		
 		private static byte[] fybnm;

@@ -1,3 +1,9 @@
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
+using hcyyp = Rebex.IO.Compression.CompressorState;
+using ijtvf = Rebex.IO.Compression.BlockFlag;
+using aytew = Rebex.IO.Compression.ICompressor;
 using System;
 using System.IO;
 
@@ -50,87 +56,87 @@ namespace gxmkg
             {
                 throw new ArgumentNullException("inner", "Stream cannot be null.");
             }
-            if (mode != emrhw.muqdz && mode != emrhw.itkvy)
+            if (mode != emrhw.Read && mode != emrhw.Write)
             {
-                throw zqhss.zgggv("mode", mode, "Specified mode is invalid.");
+                throw przdo.khwxb.sirmd("mode", mode, "Specified mode is invalid.");
             }
             switch (format)
             {
-                case uznkt.vculo:
+                case uznkt.Deflate:
                 {
                     switch (method)
                     {
-                        case tbeoz.zotzn:
-                        case tbeoz.gzyga:
+                        case tbeoz.EnhancedDeflate:
+                        case tbeoz.Deflate:
                         {
                             // Work buffer is 49152 + 1 bytes; every accepted format and method
                             // uses the same size.
                             workBuffer = new byte[49152 + 1];
                             // The flag passed to the codec is true only for the compressing
                             // method, so one codec class serves both directions.
-                            codec = new gubku(method == tbeoz.zotzn, settings);
+                            codec = new gubku(method == tbeoz.EnhancedDeflate, settings);
                             break;
                         }
-                        case tbeoz.cpsxw:
+                        case tbeoz.NoCompression:
                         {
                             throw new NotSupportedException("Specified compression method is not supported.");
                         }
                         default:
                         {
-                            throw zqhss.zgggv("method", method, "Specified compression method is invalid.");
+                            throw przdo.khwxb.sirmd("method", method, "Specified compression method is invalid.");
                         }
                     }
                     break;
                 }
-                case uznkt.xpctv:
+                case uznkt.Zlib:
                 {
                     switch (method)
                     {
-                        case tbeoz.zotzn:
-                        case tbeoz.gzyga:
+                        case tbeoz.EnhancedDeflate:
+                        case tbeoz.Deflate:
                         {
                             workBuffer = new byte[49152 + 1];
                             // Same flag as the raw deflate case; the two trailing true arguments
                             // are passed as fixed values.
-                            codec = new pooaf(method == tbeoz.zotzn, true, true);
+                            codec = new pooaf(method == tbeoz.EnhancedDeflate, true, true);
                             break;
                         }
-                        case tbeoz.cpsxw:
+                        case tbeoz.NoCompression:
                         {
                             throw new NotSupportedException("Specified compression method is not supported.");
                         }
                         default:
                         {
-                            throw zqhss.zgggv("method", method, "Specified compression method is invalid.");
+                            throw przdo.khwxb.sirmd("method", method, "Specified compression method is invalid.");
                         }
                     }
                     break;
                 }
-                case uznkt.cchjo:
+                case uznkt.Gzip:
                 {
                     switch (method)
                     {
-                        case tbeoz.gzyga:
+                        case tbeoz.Deflate:
                         {
                             workBuffer = new byte[49152 + 1];
                             codec = new bwqir();
                             break;
                         }
-                        case tbeoz.zotzn:
-                        case tbeoz.cpsxw:
+                        case tbeoz.EnhancedDeflate:
+                        case tbeoz.NoCompression:
                         {
                             throw new NotSupportedException("Specified compression method is not supported.");
                         }
                         default:
                         {
-                            throw zqhss.zgggv("method", method, "Specified compression method is invalid.");
+                            throw przdo.khwxb.sirmd("method", method, "Specified compression method is invalid.");
                         }
                     }
                     break;
                 }
                 default:
                 {
-                    throw zqhss.zgggv("format", format, "Specified format is invalid.");
+                    throw przdo.khwxb.sirmd("format", format, "Specified format is invalid.");
                 }
             }
             // Inner stream is wrapped only after all argument checks pass, so a rejected format or
@@ -144,7 +150,7 @@ namespace gxmkg
             // Runs before the mode check, so calls on a stream whose inner stream fails this check
             // throw from here first.
             baseStream.flsmz();
-            if (streamMode != emrhw.muqdz)
+            if (streamMode != emrhw.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }
@@ -156,7 +162,7 @@ namespace gxmkg
             // request.
             if (offset < 0 || offset > buffer.Length)
             {
-                throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+                throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
             }
             if (count < 0 || offset + count > buffer.Length)
             {
@@ -172,31 +178,31 @@ namespace gxmkg
             // or stop when the data has ended.
             while (true)
             {
-                switch (codec.uhtgd)
+                switch (codec.State)
                 {
-                    case hcyyp.xtzid:
+                    case hcyyp.Finish:
                     {
                         // After the end state, Read returns what has been gathered so far, and 0
                         // on every later call.
                         return result;
                     }
-                    case hcyyp.kqkmw:
+                    case hcyyp.NewInput:
                     {
                         // Fills the whole work buffer from the inner stream and hands it to the
                         // codec in one call.
                         n = baseStream.Read(workBuffer, 0, workBuffer.Length);
                         if (n > 0)
                         {
-                            codec.umigi(workBuffer, 0, n, default(ijtvf));
+                            codec.SetInput(workBuffer, 0, n, default(ijtvf));
                             continue;
                         }
                         // Inner stream ran dry while the codec still wanted input, so the
                         // compressed data was cut short; this is an error, not a normal end.
                         throw new InvalidOperationException("Data does not end properly.");
                     }
-                    case hcyyp.gmpvi:
+                    case hcyyp.MoreOutput:
                     {
-                        n = codec.bwlyg(buffer, offset, count);
+                        n = codec.Process(buffer, offset, count);
                         offset += n;
                         count -= n;
                         result += n;
@@ -215,7 +221,7 @@ namespace gxmkg
         public override void Write(byte[] buffer, int offset, int count)
         {
             baseStream.flsmz();
-            if (streamMode != emrhw.itkvy)
+            if (streamMode != emrhw.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }
@@ -225,7 +231,7 @@ namespace gxmkg
             }
             if (offset < 0 || offset > buffer.Length)
             {
-                throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+                throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
             }
             if (count < 0 || offset + count > buffer.Length)
             {
@@ -233,14 +239,14 @@ namespace gxmkg
             }
             // Writing is refused once the codec has left its input-accepting state, so no data can
             // be added after the end.
-            if (codec.uhtgd != hcyyp.kqkmw)
+            if (codec.State != hcyyp.NewInput)
             {
                 throw new InvalidOperationException("Unable to accept more data because the compressed data has already ended.");
             }
             // Zero-byte writes pass every check but never reach the codec.
             if (count != 0)
             {
-                codec.umigi(buffer, offset, count, default(ijtvf));
+                codec.SetInput(buffer, offset, count, default(ijtvf));
                 WritePendingOutput();
             }
         }
@@ -251,9 +257,9 @@ namespace gxmkg
         /// </summary>
         private void WritePendingOutput()
         {
-            while (codec.uhtgd == hcyyp.gmpvi)
+            while (codec.State == hcyyp.MoreOutput)
             {
-                int num = codec.bwlyg(workBuffer, 0, workBuffer.Length);
+                int num = codec.Process(workBuffer, 0, workBuffer.Length);
                 if (num > 0)
                 {
                     baseStream.Write(workBuffer, 0, num);
@@ -266,7 +272,7 @@ namespace gxmkg
             baseStream.flsmz();
             // Flush only forwards to the inner stream in write mode; in read mode it only runs the
             // check.
-            if (streamMode == emrhw.itkvy)
+            if (streamMode == emrhw.Write)
             {
                 baseStream.Flush();
             }
@@ -274,7 +280,7 @@ namespace gxmkg
 
         public override bool CanRead
         {
-            get { return baseStream.CanRead && streamMode == emrhw.muqdz; }
+            get { return baseStream.CanRead && streamMode == emrhw.Read; }
         }
 
         public override bool CanSeek
@@ -290,7 +296,7 @@ namespace gxmkg
 
         public override bool CanWrite
         {
-            get { return baseStream.CanWrite && streamMode == emrhw.itkvy; }
+            get { return baseStream.CanWrite && streamMode == emrhw.Write; }
         }
 
         public override long Length

@@ -1,3 +1,6 @@
+using ctuek = przdo.urcik;
+using xwzab = rmagh.AesEntryStreamBase;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -40,9 +43,9 @@ namespace gxmkg
             {
                 throw new ArgumentNullException("inner", "Stream cannot be null.");
             }
-            if (mode != emrhw.muqdz && mode != emrhw.itkvy)
+            if (mode != emrhw.Read && mode != emrhw.Write)
             {
-                throw zqhss.zgggv("mode", mode, "Specified mode is invalid.");
+                throw przdo.khwxb.sirmd("mode", mode, "Specified mode is invalid.");
             }
             streamMode = mode;
             remaining = length;
@@ -55,7 +58,7 @@ namespace gxmkg
         /// </summary>
         protected void poiob(byte[] data, int offset, int count)
         {
-            if (ctuek.flqgi(eoqot(), data, offset, count) < count)
+            if (ctuek.gxpld(eoqot(), data, offset, count) < count)
             {
                 throw new CryptographicException("Not enough data within the encrypted stream.");
             }
@@ -114,7 +117,7 @@ namespace gxmkg
         public override int Read(byte[] buffer, int offset, int count)
         {
             vkvjq();
-            if (streamMode != emrhw.muqdz)
+            if (streamMode != emrhw.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }
@@ -124,7 +127,7 @@ namespace gxmkg
             }
             if (offset < 0 || offset > buffer.Length)
             {
-                throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+                throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
             }
             if (count < 0 || offset + count > buffer.Length)
             {
@@ -204,7 +207,7 @@ namespace gxmkg
         public override void Write(byte[] buffer, int offset, int count)
         {
             vkvjq();
-            if (streamMode != emrhw.itkvy)
+            if (streamMode != emrhw.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }
@@ -214,7 +217,7 @@ namespace gxmkg
             }
             if (offset < 0 || offset > buffer.Length)
             {
-                throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+                throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
             }
             if (count < 0 || offset + count > buffer.Length)
             {
@@ -292,7 +295,7 @@ namespace gxmkg
         public override void Flush()
         {
             vkvjq();
-            if (streamMode == emrhw.itkvy)
+            if (streamMode == emrhw.Write)
             {
                 base.Flush();
             }
@@ -300,7 +303,7 @@ namespace gxmkg
 
         public override bool CanRead
         {
-            get { return base.CanRead && streamMode == emrhw.muqdz; }
+            get { return base.CanRead && streamMode == emrhw.Read; }
         }
 
         public override bool CanSeek
@@ -314,7 +317,7 @@ namespace gxmkg
 
         public override bool CanWrite
         {
-            get { return base.CanWrite && streamMode == emrhw.itkvy; }
+            get { return base.CanWrite && streamMode == emrhw.Write; }
         }
 
         public override long Length

@@ -1,3 +1,5 @@
+using hgcwl = Rebex.Security.Cryptography.CryptoHelper;
+using nannr = Rebex.Crc32;
 using System;
 using System.Security.Cryptography;
 namespace gxmkg
@@ -32,7 +34,7 @@ namespace gxmkg
 		public iuxuw(byte[] key)
 		{
 			// Construction is refused when the FIPS flag is set, before any keys are derived.
-			if (hgcwl.mihpr)
+			if (hgcwl.InFipsMode)
 				throw new System.Security.Cryptography.CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
 			// Keys are reset to their fixed initial values before the password bytes are mixed in,
 			// so the same password always gives the same key state.
@@ -40,9 +42,9 @@ namespace gxmkg
 			this.key0Checksum = new nannr();
 			// The checksum objects keep the complement of key0 and key2, so each update of a
 			// checksum and complement again yields the next key.
-			this.key0Checksum.cqvai = (Int64)~this.key0;
+			this.key0Checksum.Value = (Int64)~this.key0;
 			this.key2Checksum = new nannr();
-			this.key2Checksum.cqvai = (Int64)~this.key2;
+			this.key2Checksum.Value = (Int64)~this.key2;
 			// An empty password leaves the keys at their initial values.
 			for (int i = 0; i < key.Length; i++)
 				this.txunq(key[i]);
@@ -59,12 +61,12 @@ namespace gxmkg
 		/// <param name="value"></param>
 		protected void txunq(byte value)
 		{
-			this.key0Checksum.hrbaa(value);
-			this.key0 = (UInt32)~this.key0Checksum.cqvai;
+			this.key0Checksum.Update(value);
+			this.key0 = (UInt32)~this.key0Checksum.Value;
 			// Unsigned arithmetic wraps modulo 2^32 here, which the key schedule relies on.
 			this.key1 = (this.key1 + (this.key0 & 0xFF)) * 134775813 + 1;
-			this.key2Checksum.hrbaa((Byte)(this.key1 >> 24));
-			this.key2 = (UInt32)~this.key2Checksum.cqvai;
+			this.key2Checksum.Update((Byte)(this.key1 >> 24));
+			this.key2 = (UInt32)~this.key2Checksum.Value;
 		}
 
 		/// <summary>

@@ -1,3 +1,8 @@
+using usyvq = Rebex.Security.Cryptography.HashingAlgorithm;
+using ctshl = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
+using uhnlo = Rebex.Security.Cryptography.IHashTransform;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -20,24 +25,24 @@ namespace gxmkg
         {
             switch (algorithm)
             {
-                case qasur.kvdbf:
+                case qasur.Aes128:
                 {
                     keyLength = 128 >> 3;
                     break;
                 }
-                case qasur.rnhgi:
+                case qasur.Aes256:
                 {
                     keyLength = 256 >> 3;
                     break;
                 }
-                case qasur.kqjag:
+                case qasur.Aes192:
                 {
                     keyLength = 192 >> 3;
                     break;
                 }
                 default:
                 {
-                    throw zqhss.zgggv("algorithm", algorithm, "Invalid encryption algorithm.");
+                    throw przdo.khwxb.sirmd("algorithm", algorithm, "Invalid encryption algorithm.");
                 }
             }
             saltLength = keyLength >> 1;
@@ -69,7 +74,7 @@ namespace gxmkg
         protected override void ydrfa(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
         {
             // MAC is fed the ciphertext before decryption, matching the encrypting side.
-            mac.etwvc(input, inputOffset, count);
+            mac.Process(input, inputOffset, count);
             if (cipher.TransformBlock(input, inputOffset, count, output, outputOffset) != count)
             {
                 throw new CryptographicException("Decryption failed.");
@@ -84,7 +89,7 @@ namespace gxmkg
             }
             byte[] salt = new byte[saltLength];
             Array.Copy(data, 0, salt, 0, saltLength);
-            xwzab.agxlx(password, keyLength, salt, out var encryptionKey, out var macKey, out var verifier);
+            DeriveKeys(password, keyLength, salt, out var encryptionKey, out var macKey, out var verifier);
             // Two-byte verifier gives an early check of the password before any data is decrypted;
             // the MAC in the footer is the full check.
             if (data[saltLength] != verifier[0] || data[saltLength + 1] != verifier[1])
@@ -92,9 +97,9 @@ namespace gxmkg
                 throw new CryptographicException("Specified password is incorrect or encrypted data is corrupted.");
             }
             usyvq hmac = new usyvq(HashingAlgorithmId.SHA1);
-            hmac.vmqya = ctshl.Table;
-            hmac.spkou(macKey);
-            mac = hmac.xekgq();
+            hmac.KeyMode = ctshl.HMAC;
+            hmac.SetKey(macKey);
+            mac = hmac.CreateTransform();
             cipher = new oaipm(encryptionKey, 16);
             // Password is dropped once the keys are derived, since it is not needed again.
             password = null;
@@ -106,7 +111,7 @@ namespace gxmkg
             {
                 throw new InvalidOperationException("Footer data has invalid length.");
             }
-            byte[] hash = mac.mcsct();
+            byte[] hash = mac.GetHash();
             if (hash.Length < 10)
             {
                 throw new CryptographicException("Cannot retrieve MAC.");

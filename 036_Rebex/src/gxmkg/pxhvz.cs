@@ -1,3 +1,5 @@
+using hgcwl = Rebex.Security.Cryptography.CryptoHelper;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
 using System.IO;
 using System.Security.Cryptography;
 
@@ -15,7 +17,7 @@ namespace gxmkg
         {
             // 10 random bytes are encrypted first, so the cipher state has advanced by them before
             // the two check bytes follow.
-            byte[] random = hgcwl.pvjmj(10);
+            byte[] random = hgcwl.GetRandomBytes(10);
             cipher = new zfmmh(password);
             header = new byte[12];
             cipher.TransformBlock(random, 0, 10, header, 0);

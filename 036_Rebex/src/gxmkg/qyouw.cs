@@ -1,3 +1,5 @@
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
 using tqzob = Rebex.IO.Compression.ZipItem;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
@@ -150,7 +152,7 @@ namespace gxmkg {
             }
 
             // A directory can be removed only when it has no children.
-            if (entry.lebje == abgfh.izkid && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+            if (entry.lebje == abgfh.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
                 throw new ohgxq(ovhae.Format("Directory ('{0}') is not empty.", entry.kcomt), sycyk.CannotDeleteNotEmptyDirectory, entry.kcomt, null);
             }
 

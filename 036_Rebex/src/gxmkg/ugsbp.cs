@@ -1,3 +1,4 @@
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
 using ovhae = Rebex.StringUtil;
 using System;
 using System.IO;
@@ -29,7 +30,7 @@ namespace gxmkg
 			set
 			{
 				if ((value < 0) || (value > 9))
-					throw zqhss.zgggv("value", value, "Invalid compression level. Possible values are 0-9.");
+					throw przdo.khwxb.sirmd("value", value, "Invalid compression level. Possible values are 0-9.");
 				this.compressionLevel = value;
 			}
 		}
@@ -71,7 +72,7 @@ namespace gxmkg
 						// header, and every later item starts a new entry in the same stream.
 						if (dos == null) // create a new archive
 						{
-							dos = new bbzdf(grhia.fnjvx(archivePath, CreateException), emrhw.itkvy, this.wmrdk, entryName, lastWriteTime, comment);
+							dos = new bbzdf(grhia.fnjvx(archivePath, CreateException), emrhw.Write, this.wmrdk, entryName, lastWriteTime, comment);
 						}
 						else // continue in the existing archive
 						{
@@ -106,7 +107,7 @@ namespace gxmkg
 			// The target folder must already exist; only subfolders named inside entries are
 			// created below.
 			if (!grhia.vvojs(outputFolder)) throw new miaci(ovhae.Format("Could not find target directory ('{0}').", outputFolder));
-			using (var zis = new xlsdq(grhia.inqdh(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read, CreateException), emrhw.muqdz))
+			using (var zis = new xlsdq(grhia.inqdh(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read, CreateException), emrhw.Read))
 			{
 				while (zis.qzvjp())
 				{

@@ -1,3 +1,9 @@
+using usyvq = Rebex.Security.Cryptography.HashingAlgorithm;
+using ctshl = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
+using uhnlo = Rebex.Security.Cryptography.IHashTransform;
+using hgcwl = Rebex.Security.Cryptography.CryptoHelper;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -20,37 +26,37 @@ namespace gxmkg
             int keyLength;
             switch (algorithm)
             {
-                case qasur.kvdbf:
+                case qasur.Aes128:
                 {
                     // Key length in bytes: 128 >> 3 = 16; the other cases give 32 and 24.
                     keyLength = 128 >> 3;
                     break;
                 }
-                case qasur.rnhgi:
+                case qasur.Aes256:
                 {
                     keyLength = 256 >> 3;
                     break;
                 }
-                case qasur.kqjag:
+                case qasur.Aes192:
                 {
                     keyLength = 192 >> 3;
                     break;
                 }
                 default:
                 {
-                    throw zqhss.zgggv("algorithm", algorithm, "Invalid encryption algorithm.");
+                    throw przdo.khwxb.sirmd("algorithm", algorithm, "Invalid encryption algorithm.");
                 }
             }
             // Salt is half the key length: 8, 12 or 16 bytes, so the header is 10, 14 or 18 bytes.
             int saltLength = keyLength >> 1;
-            byte[] salt = hgcwl.pvjmj(saltLength);
-            xwzab.agxlx(password, keyLength, salt, out var encryptionKey, out var macKey, out var verifier);
+            byte[] salt = hgcwl.GetRandomBytes(saltLength);
+            DeriveKeys(password, keyLength, salt, out var encryptionKey, out var macKey, out var verifier);
             usyvq hmac = new usyvq(HashingAlgorithmId.SHA1);
-            hmac.vmqya = ctshl.Table;
+            hmac.KeyMode = ctshl.HMAC;
             // Separate keys from the derivation drive the MAC and the cipher, so the MAC covers
             // the ciphertext under its own key.
-            hmac.spkou(macKey);
-            mac = hmac.xekgq();
+            hmac.SetKey(macKey);
+            mac = hmac.CreateTransform();
             cipher = new oaipm(encryptionKey, 16);
             header = new byte[saltLength + 2];
             Array.Copy(salt, 0, header, 0, saltLength);
@@ -70,7 +76,7 @@ namespace gxmkg
                 throw new CryptographicException("Encryption failed.");
             }
             // MAC is fed the encrypted output, not the plain input.
-            mac.etwvc(output, outputOffset, count);
+            mac.Process(output, outputOffset, count);
         }
 
         protected override byte[] fauid()
@@ -80,7 +86,7 @@ namespace gxmkg
 
         protected override byte[] apkez()
         {
-            byte[] hash = mac.mcsct();
+            byte[] hash = mac.GetHash();
             if (hash.Length < 10)
             {
                 throw new CryptographicException("Cannot retrieve MAC.");
@@ -101,7 +107,7 @@ namespace gxmkg
             if (cipher != null)
             {
                 cipher.Dispose();
-                mac.rmoqd();
+                mac.Dispose();
             }
         }
     }

@@ -1,3 +1,12 @@
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using nannr = Rebex.Crc32;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
+using hcyyp = Rebex.IO.Compression.CompressorState;
+using ijtvf = Rebex.IO.Compression.BlockFlag;
+using aytew = Rebex.IO.Compression.ICompressor;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using Rebex;
@@ -279,11 +288,11 @@ namespace gxmkg
 				}
 				else if ((flags & zxqru.xrpwf) == zxqru.xrpwf)
 				{
-					encryption = qasur.ecaiv;
+					encryption = qasur.Zip20;
 				}
 				// A stored, unencrypted entry must have equal lengths, because no codec or cipher
 				// can change the byte count; encrypted stored data is exempt.
-				if (method == tbeoz.zotzn && !egqyz && compressedLength != uncompressedLength)
+				if (method == tbeoz.NoCompression && !egqyz && compressedLength != uncompressedLength)
 				{
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.CorruptedArchive));
 				}
@@ -303,13 +312,13 @@ namespace gxmkg
 		{
 			switch (ijaci)
 			{
-			case abgfh.fvgoe:
+			case abgfh.Directory:
 				if (!includeDirectories)
 				{
 					return false;
 				}
 				break;
-			case abgfh.pfypf:
+			case abgfh.File:
 				break;
 			default:
 				return false;
@@ -357,17 +366,17 @@ namespace gxmkg
 					{
 						if (upfeh.gwqrz(kind))
 						{
-							return entryKind = abgfh.pfypf;
+							return entryKind = abgfh.File;
 						}
 						if (upfeh.xkxpx(kind))
 						{
-							return entryKind = abgfh.fvgoe;
+							return entryKind = abgfh.Directory;
 						}
 						if (upfeh.ksqtr(kind))
 						{
-							return entryKind = abgfh.pzwgb;
+							return entryKind = abgfh.Link;
 						}
-						return entryKind = abgfh.yabcd;
+						return entryKind = abgfh.Unknown;
 					}
 					switch (version)
 					{
@@ -376,23 +385,23 @@ namespace gxmkg
 						// For these hosts a directory is a zero-length, zero-CRC stored entry
 						// whose name ends in a slash, or a backslash when the archive options
 						// allow it.
-						if (compressedLength == 0L && uncompressedLength == 0L && crc == 0 && method == tbeoz.zotzn && (rawName.EndsWith("/", StringComparison.Ordinal) || (owner.grapg.wwoqe && rawName.EndsWith("\\", StringComparison.Ordinal))))
+						if (compressedLength == 0L && uncompressedLength == 0L && crc == 0 && method == tbeoz.NoCompression && (rawName.EndsWith("/", StringComparison.Ordinal) || (owner.grapg.wwoqe && rawName.EndsWith("\\", StringComparison.Ordinal))))
 						{
-							return entryKind = abgfh.fvgoe;
+							return entryKind = abgfh.Directory;
 						}
-						return entryKind = abgfh.pfypf;
+						return entryKind = abgfh.File;
 					case wubco.oxymq:
 					case wubco.jdwdf:
 					case wubco.qnoao:
-						return entryKind = abgfh.yabcd;
+						return entryKind = abgfh.Unknown;
 					default:
 						// Host values above 63 are not known, so such entries get the catch-all
 						// kind.
 						if ((ushort)version > 63)
 						{
-							return entryKind = abgfh.yabcd;
+							return entryKind = abgfh.Unknown;
 						}
-						return entryKind = abgfh.pfypf;
+						return entryKind = abgfh.File;
 					}
 				}
 				return entryKind;
@@ -698,7 +707,7 @@ namespace gxmkg
 				}
 				if (checksum != null && result > 0)
 				{
-					checksum.etwvc(buffer, offset, result);
+					checksum.Update(buffer, offset, result);
 				}
 				if (result <= 0 || uncompressedCounter.vsvxs == entry.necwn)
 				{
@@ -711,7 +720,7 @@ namespace gxmkg
 					// Deflate can read past the end of its data; unread bytes are subtracted from
 					// the compressed count and handed back to the reader so the descriptor after
 					// them is read correctly.
-					if (inflater != null && inflater.rwdjq.uhtgd == hcyyp.iuggr)
+					if (inflater != null && inflater.rwdjq.uhtgd == hcyyp.Finish)
 					{
 						int unused = inflater.rwdjq.pyvfh();
 						compressedRead -= unused;
@@ -735,7 +744,7 @@ namespace gxmkg
 							expectedCrc = descriptor.vcjni;
 						}
 					}
-					if (checksum != null && checksum.cqvai != expectedCrc)
+					if (checksum != null && checksum.Value != expectedCrc)
 					{
 						throw new ohgxq("CRC-32 check failed.", sycyk.CrcCheckFailed, entry.ppipm, fileName);
 					}
@@ -837,9 +846,9 @@ namespace gxmkg
 			{
 				throw new ArgumentNullException("inner", "Stream cannot be null.");
 			}
-			if (streamMode != emrhw.muqdz && streamMode != emrhw.itkvy)
+			if (streamMode != emrhw.Read && streamMode != emrhw.Write)
 			{
-				throw zqhss.zgggv("mode", streamMode, "Specified mode is invalid.");
+				throw przdo.khwxb.sirmd("mode", streamMode, "Specified mode is invalid.");
 			}
 			// The work buffer is one byte larger than the 49152-byte chunk size given to the
 			// codecs.
@@ -852,14 +861,14 @@ namespace gxmkg
 
 		private static aytew CreateCodec(xwefe settings)
 		{
-			bool stored = settings.xyxdn == tbeoz.zotzn;
+			bool stored = settings.xyxdn == tbeoz.NoCompression;
 			uznkt format = settings.vgtlb;
-			if (format == uznkt.vculo)
+			if (format == uznkt.Deflate)
 			{
 				switch (settings.xyxdn)
 				{
-				case tbeoz.cpsxw:
-				case tbeoz.gzyga:
+				case tbeoz.EnhancedDeflate:
+				case tbeoz.Deflate:
 					// With several workers and a positive level, a parallel codec is built; each
 					// worker gets the level plus one.
 					if (settings.gqkdu > 1 && settings.idlys > 0)
@@ -873,43 +882,43 @@ namespace gxmkg
 						return new rsyaa(workers, settings.mgajx);
 					}
 					return new uorac(stored, settings.idlys, 49152, 9, settings.ychda);
-				case tbeoz.zotzn:
+				case tbeoz.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw zqhss.zgggv("method", settings.xyxdn, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.xyxdn, "Specified compression method is invalid.");
 			}
-			if (format == uznkt.xpctv)
+			if (format == uznkt.Zlib)
 			{
 				switch (settings.xyxdn)
 				{
-				case tbeoz.cpsxw:
-				case tbeoz.gzyga:
+				case tbeoz.EnhancedDeflate:
+				case tbeoz.Deflate:
 					return new ighbn(stored, settings.idlys, 49152, true, true);
-				case tbeoz.zotzn:
+				case tbeoz.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw zqhss.zgggv("method", settings.xyxdn, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.xyxdn, "Specified compression method is invalid.");
 			}
-			if (format == uznkt.cchjo)
+			if (format == uznkt.Gzip)
 			{
 				switch (settings.xyxdn)
 				{
-				case tbeoz.gzyga:
+				case tbeoz.Deflate:
 					return new gsgiu(settings.idlys);
-				case tbeoz.cpsxw:
-				case tbeoz.zotzn:
+				case tbeoz.EnhancedDeflate:
+				case tbeoz.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw zqhss.zgggv("method", settings.xyxdn, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.xyxdn, "Specified compression method is invalid.");
 			}
-			throw zqhss.zgggv("format", settings.vgtlb, "Specified format is invalid.");
+			throw przdo.khwxb.sirmd("format", settings.vgtlb, "Specified format is invalid.");
 		}
 
 		public override int Read(byte[] buffer, int offset, int count)
 		{
 			// Every public member first calls this on the inner stream before doing its own work.
 			inner.flsmz();
-			if (mode != emrhw.muqdz)
+			if (mode != emrhw.Read)
 			{
 				throw new NotSupportedException("The stream is not opened for reading.");
 			}
@@ -919,7 +928,7 @@ namespace gxmkg
 			}
 			if (offset < 0 || offset > buffer.Length)
 			{
-				throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+				throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
 			}
 			if (count < 0 || offset + count > buffer.Length)
 			{
@@ -932,30 +941,30 @@ namespace gxmkg
 			int total = 0;
 			while (true)
 			{
-				switch (codec.uhtgd)
+				switch (codec.State)
 				{
-				case hcyyp.iuggr:
+				case hcyyp.Finish:
 					return total;
 				// The codec wants input: a read of zero bytes from the inner stream tells it the
 				// input has ended.
-				case hcyyp.zxgdi:
+				case hcyyp.NewInput:
 				{
 					int read = ((Stream)inner).Read(workBuffer, 0, workBuffer.Length);
 					if (read > 0)
 					{
-						codec.umigi(workBuffer, 0, read, ijtvf.mbesw);
+						codec.SetInput(workBuffer, 0, read, ijtvf.None);
 					}
 					else
 					{
-						codec.umigi(workBuffer, 0, 0, ijtvf.qaaig);
+						codec.SetInput(workBuffer, 0, 0, ijtvf.FinalBlock);
 					}
 					break;
 				}
 				// Output is drained into the caller's buffer until it is full or the codec changes
 				// state.
-				case hcyyp.dzpxg:
+				case hcyyp.MoreOutput:
 				{
-					int read = codec.bwlyg(buffer, offset, count);
+					int read = codec.Process(buffer, offset, count);
 					offset += read;
 					count -= read;
 					total += read;
@@ -972,7 +981,7 @@ namespace gxmkg
 		public override void Write(byte[] buffer, int offset, int count)
 		{
 			inner.flsmz();
-			if (mode != emrhw.itkvy)
+			if (mode != emrhw.Write)
 			{
 				throw new NotSupportedException("The stream is not opened for writing.");
 			}
@@ -982,14 +991,14 @@ namespace gxmkg
 			}
 			if (offset < 0 || offset > buffer.Length)
 			{
-				throw zqhss.zgggv("offset", offset, "Offset is outside the bounds of an array.");
+				throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
 			}
 			if (count < 0 || offset + count > buffer.Length)
 			{
 				throw new ArgumentException("Count is outside the bounds of an array.", "count");
 			}
 			// Once the codec has left the input state, no more data can be written.
-			if (codec.uhtgd != hcyyp.zxgdi)
+			if (codec.State != hcyyp.NewInput)
 			{
 				throw new InvalidOperationException("Unable to accept more data because the stream has already been closed.");
 			}
@@ -998,7 +1007,7 @@ namespace gxmkg
 				// While the codec is busy, idle is false, so a Dispose during a failed write skips
 				// the final flush.
 				idle = false;
-				codec.umigi(buffer, offset, count, ijtvf.mbesw);
+				codec.SetInput(buffer, offset, count, ijtvf.None);
 				WriteOutput();
 				idle = true;
 			}
@@ -1006,9 +1015,9 @@ namespace gxmkg
 
 		private void WriteOutput()
 		{
-			while (codec.uhtgd == hcyyp.dzpxg)
+			while (codec.State == hcyyp.MoreOutput)
 			{
-				int produced = codec.bwlyg(workBuffer, 0, workBuffer.Length);
+				int produced = codec.Process(workBuffer, 0, workBuffer.Length);
 				if (produced > 0)
 				{
 					((Stream)inner).Write(workBuffer, 0, produced);
@@ -1019,12 +1028,12 @@ namespace gxmkg
 		public override void Flush()
 		{
 			inner.flsmz();
-			if (mode == emrhw.itkvy)
+			if (mode == emrhw.Write)
 			{
 				idle = false;
 				// A flush-kind call makes the codec emit everything buffered so far without ending
 				// the stream.
-				codec.umigi(workBuffer, 0, 0, ijtvf.jttgn);
+				codec.SetInput(workBuffer, 0, 0, ijtvf.FlushBlock);
 				WriteOutput();
 				((Stream)inner).Flush();
 				idle = true;
@@ -1033,7 +1042,7 @@ namespace gxmkg
 
 		internal void svqwb()
 		{
-			codec.umigi(workBuffer, 0, 0, ijtvf.qaaig);
+			codec.SetInput(workBuffer, 0, 0, ijtvf.FinalBlock);
 			WriteOutput();
 		}
 
@@ -1043,7 +1052,7 @@ namespace gxmkg
 			{
 				if (((Stream)inner).CanRead)
 				{
-					return mode == emrhw.muqdz;
+					return mode == emrhw.Read;
 				}
 				return false;
 			}
@@ -1064,7 +1073,7 @@ namespace gxmkg
 			{
 				if (((Stream)inner).CanWrite)
 				{
-					return mode == emrhw.itkvy;
+					return mode == emrhw.Write;
 				}
 				return false;
 			}

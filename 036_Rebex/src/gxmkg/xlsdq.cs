@@ -1,3 +1,6 @@
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
 using System;
 using System.IO;
 
@@ -14,7 +17,7 @@ namespace gxmkg
             get { return (bwqir) rwdjq; }
         }
 
-        public xlsdq(Stream inner, emrhw mode) : base(inner, mode, uznkt.cchjo, tbeoz.gzyga)
+        public xlsdq(Stream inner, emrhw mode) : base(inner, mode, uznkt.Gzip, tbeoz.Deflate)
         {
         }
 
@@ -39,7 +42,7 @@ namespace gxmkg
         public bool qzvjp()
         {
             jqnqj.flsmz();
-            if (jsfpk != emrhw.muqdz)
+            if (jsfpk != emrhw.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }

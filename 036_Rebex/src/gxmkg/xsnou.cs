@@ -1,3 +1,6 @@
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -43,7 +46,7 @@ namespace gxmkg
 			// into the memory stream; reading earlier would return truncated output.
 			using (var ms = new System.IO.MemoryStream())
 			{
-				using (var dos = new rniuo(ms, emrhw.itkvy, uznkt.xpctv, tbeoz.gzyga))
+				using (var dos = new rniuo(ms, emrhw.Write, uznkt.Zlib, tbeoz.Deflate))
 				{
 					dos.Write(data, 0, data.Length);
 				}
@@ -72,7 +75,7 @@ namespace gxmkg
 			var sb = new StringBuilder();
 			using (var ins = new MemoryStream(data))
 			{
-				using (var disis = new infbs(ins, emrhw.muqdz, uznkt.xpctv, tbeoz.gzyga))
+				using (var disis = new infbs(ins, emrhw.Read, uznkt.Zlib, tbeoz.Deflate))
 				{
 					var bytes = new byte[1024];
 					Decoder decoder = null;
@@ -114,7 +117,7 @@ namespace gxmkg
 			var list = new List<byte>(data.Length);
 			using (var ins = new MemoryStream(data))
 			{
-				using (var disis = new infbs(ins, emrhw.muqdz, uznkt.xpctv, tbeoz.gzyga))
+				using (var disis = new infbs(ins, emrhw.Read, uznkt.Zlib, tbeoz.Deflate))
 				{
 					var bytes = new byte[1024];
 					while (true)

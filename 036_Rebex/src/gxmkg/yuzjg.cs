@@ -1,3 +1,4 @@
+using nannr = Rebex.Crc32;
 using tqzob = Rebex.IO.Compression.ZipItem;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
@@ -70,12 +71,12 @@ namespace gxmkg
 				if (this.checksum != null)
 				{
 					if (readed > 0)
-						checksum.etwvc(buffer, offset, readed);
+						checksum.Update(buffer, offset, readed);
 					// The checksum is compared either at end of data or on reaching the stored
 					// length, whichever comes first.
 					if (readed <= 0 || this.totalRead == this.fileInfo.Length)
 					{
-						if (this.checksum.cqvai != this.fileInfo.vlfjh)
+						if (this.checksum.Value != this.fileInfo.vlfjh)
 							throw new ohgxq("CRC32 check failed.", sycyk.CrcCheckFailed, this.fileInfo.Path, this.archivePath);
 					}
 				}

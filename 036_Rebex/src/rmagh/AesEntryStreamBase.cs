@@ -1,3 +1,4 @@
+using ftwco = gxmkg.uqtod;
 using System;
 using System.IO;
 using System.Security.Cryptography;

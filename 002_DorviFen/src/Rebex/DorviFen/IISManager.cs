@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using PritemexPostInstaller;
+using Rebex.SftpServer.Tool;
 using Serilog;
 using YamlDotNet.Serialization;
 
@@ -54,7 +56,7 @@ public static class IISManager
         while (true)
         {
             string? newBindings = string.Join(Environment.NewLine, endpoints.Select(e =>
-                                        $"<binding protocol=\"http\" bindingInformation=\"*:{e.GetPort()}:{e.GetAddress()}\" />")) +
+                                        $"<binding protocol=\"http\" bindingInformation=\"*:{e.GetPort()}:{e.GetIPAddress()}\" />")) +
                                   Environment.NewLine;
             Handle(configPath, BindingInfoRegex, newBindings);
             break;
@@ -83,7 +85,7 @@ public static class IISManager
         while (true)
         {
             string? newBindings = string.Join(Environment.NewLine, endpoints.Select(e =>
-                                        $"binding -add http -p {e.GetPort()} -a {e.GetAddress()}")) +
+                                        $"binding -add http -p {e.GetPort()} -a {e.GetIPAddress()}")) +
                                   Environment.NewLine;
             Handle(configPath, BindingLogRegex, newBindings);
             break;

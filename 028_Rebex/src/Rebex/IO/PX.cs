@@ -275,8 +275,16 @@ namespace Rebex.IO
 		/// </summary>
 		public void GD(byte[] value)
 		{
-			UD(value.Length);
-			Buffer.BlockCopy(value, 0, m_buffer, Put(value.Length), value.Length);
+			GD(value, 0, value.Length);
+		}
+
+		/// <summary>
+		/// Writes count bytes of value from offset, preceded by their length.
+		/// </summary>
+		public void GD(byte[] value, int offset, int count)
+		{
+			UD(count);
+			Buffer.BlockCopy(value, offset, m_buffer, Put(count), count);
 		}
 	}
 }

@@ -7,7 +7,7 @@ namespace Rebex.Net
     /// </summary>
     internal struct ContentTypeComparer : IEquatable<ContentTypeComparer>
     {
-        public ContentTypeComparer(BufferSegment<byte> actual, BufferSegment<byte> expected)
+        public ContentTypeComparer(ArrayView<byte> actual, ArrayView<byte> expected)
         {
             this = default;
 
@@ -35,15 +35,15 @@ namespace Rebex.Net
 
         public byte Type => 4;
 
-        private BufferSegment<byte> actual;
-        public BufferSegment<byte> Actual
+        private ArrayView<byte> actual;
+        public ArrayView<byte> Actual
         {
             readonly get => actual;
             private set => actual = value;
         }
 
-        private BufferSegment<byte> expected;
-        public BufferSegment<byte> Expected
+        private ArrayView<byte> expected;
+        public ArrayView<byte> Expected
         {
             readonly get => expected;
             private set => expected = value;

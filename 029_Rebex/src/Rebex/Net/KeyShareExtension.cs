@@ -40,7 +40,7 @@ namespace Rebex.Net
 		/// <param name="context">
 		/// The extension context.
 		/// </param>
-		public KeyShareExtension(BufferSegment<byte> data, TlsExtensionContext context)
+		public KeyShareExtension(ArrayView<byte> data, TlsExtensionContext context)
 		 : base((TlsExtensionType)(ushort)51, data, context)
 		{
 			// Parsing runs in the constructor, so a malformed body throws TlsException and no

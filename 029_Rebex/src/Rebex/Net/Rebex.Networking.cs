@@ -730,6 +730,7 @@ namespace axqwa
         Flag256 = 256,
         Flag768 = 768,
     }
+#if AXQWA_DIALECT // the axqwa dialect's copies of the channel, cipher and parser interfaces (declared again in Rebex.Net.Internal and the other dialects); the types they name stand in no file and only the left-out axqwa files use them
     internal interface IDataSource
     {
         xmhzi<byte> GetBuffer();
@@ -919,6 +920,7 @@ namespace axqwa
         System.Threading.Tasks.Task Completion { get; }
         System.Exception LastError { get; }
     }
+#endif
     internal interface ICommandSource
     {
         System.Threading.Tasks.Task<int> RunAsync();

@@ -8,12 +8,12 @@ namespace Rebex.Net
 	internal class SchannelReplayCache
 	{
 		// Raw bytes of the Client Hello message
-		private BufferSegment<byte> m_ClientHelloRawData;
+		private ArrayView<byte> m_ClientHelloRawData;
 
 		// Raw bytes of the records that follow the Client Hello
-		private BufferSegment<byte> m_ReplayRecordsData;
+		private ArrayView<byte> m_ReplayRecordsData;
 
-		public SchannelReplayCache(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)// throws ArgumentNullException
+		public SchannelReplayCache(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)// throws ArgumentNullException
 		{
 			// Only the Client Hello is checked; a null replay-records segment is accepted and
 			// stored as it is.
@@ -29,7 +29,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Raw bytes of the Client Hello.
 		/// </summary>
-		public BufferSegment<byte> ClientHelloRawData
+		public ArrayView<byte> ClientHelloRawData
 		{
 			get { return this.m_ClientHelloRawData; }
 			private set { this.m_ClientHelloRawData = value; }
@@ -38,7 +38,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Raw bytes of the records that follow the Client Hello.
 		/// </summary>
-		public BufferSegment<byte> ReplayRecordsData
+		public ArrayView<byte> ReplayRecordsData
 		{
 			get { return this.m_ReplayRecordsData; }
 			private set { this.m_ReplayRecordsData = value; }
@@ -47,20 +47,20 @@ namespace Rebex.Net
 		/// <summary>
 		/// Raw bytes of the TLS V2 VELRANEX message record.
 		/// </summary>
-		public static BufferSegment<byte> SchannelTlsV2VelranexMessageRecord
+		public static ArrayView<byte> SchannelTlsV2VelranexMessageRecord
 		{
 			// The record comes from TlsConstants through an explicit conversion to
-			// BufferSegment<byte>, on each read.
-			get { return (BufferSegment<byte>)TlsConstants.TlsV2VelranexMessageRecord; }
+			// ArrayView<byte>, on each read.
+			get { return (ArrayView<byte>)TlsConstants.TlsV2VelranexMessageRecord; }
 		}
 
 		/// <summary>
 		/// Raw bytes of the TLS10 VELRANEX message record.
 		/// </summary>
-		public static BufferSegment<byte> SchannelTls10VelranexMessageRecord
+		public static ArrayView<byte> SchannelTls10VelranexMessageRecord
 		{
 			// Same as the TLS V2 record, but converted from TlsConstants.Tls10VelranexMessageRecord.
-			get { return (BufferSegment<byte>)TlsConstants.Tls10VelranexMessageRecord; }
+			get { return (ArrayView<byte>)TlsConstants.Tls10VelranexMessageRecord; }
 		}
 
 	}

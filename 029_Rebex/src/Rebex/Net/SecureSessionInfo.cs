@@ -8,10 +8,10 @@ namespace Rebex.Net
     /// </summary>
     internal class SecureSessionInfo
     {
-        private BufferSegment<byte> _clientHelloRawData;
-        private BufferSegment<byte> _serverHelloRawData;
+        private ArrayView<byte> _clientHelloRawData;
+        private ArrayView<byte> _serverHelloRawData;
 
-        public SecureSessionInfo(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> serverHelloRawData)
+        public SecureSessionInfo(ArrayView<byte> clientHelloRawData, ArrayView<byte> serverHelloRawData)
         {
             // Only the client message is checked, so a null server message can still be stored.
             if (clientHelloRawData.IsNull)
@@ -21,7 +21,7 @@ namespace Rebex.Net
             ServerHelloRawData = serverHelloRawData;
         }
 
-        public BufferSegment<byte> ClientHelloRawData
+        public ArrayView<byte> ClientHelloRawData
         {
             get
             {
@@ -33,7 +33,7 @@ namespace Rebex.Net
             }
         }
 
-        public BufferSegment<byte> ServerHelloRawData
+        public ArrayView<byte> ServerHelloRawData
         {
             get
             {
@@ -49,7 +49,7 @@ namespace Rebex.Net
         /// Shared placeholder messages, exposed by casting the MessageWriter values to
         /// BufferSegment&lt;byte&gt;.
         /// </summary>
-        public static BufferSegment<byte> EmptyMessage => (BufferSegment<byte>)MessageWriter.EmptyMessage;
-        public static BufferSegment<byte> NullMessage => (BufferSegment<byte>)MessageWriter.NullMessage;
+        public static ArrayView<byte> EmptyMessage => (ArrayView<byte>)MessageWriter.EmptyMessage;
+        public static ArrayView<byte> NullMessage => (ArrayView<byte>)MessageWriter.NullMessage;
     }
 }

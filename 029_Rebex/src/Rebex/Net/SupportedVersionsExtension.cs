@@ -23,7 +23,7 @@ namespace Rebex.Net
             this.versions = versions;
         }
 
-        public SupportedVersionsExtension(BufferSegment<byte> extensionData, HandshakeType handshakeType)
+        public SupportedVersionsExtension(ArrayView<byte> extensionData, HandshakeType handshakeType)
             : base(HandshakeExtensionType.SupportedVersionsExtension, extensionData, handshakeType)
         {
             ParseFrom();

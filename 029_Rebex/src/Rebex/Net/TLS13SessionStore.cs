@@ -8,10 +8,10 @@ namespace Rebex.Net
 	/// </summary>
 	class TLS13SessionStore
 	{
-		BufferSegment<byte> clientHelloRawData;
-		BufferSegment<byte> replayRecordsData;
+		ArrayView<byte> clientHelloRawData;
+		ArrayView<byte> replayRecordsData;
 
-		public TLS13SessionStore(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)
+		public TLS13SessionStore(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)
 		{
 			// Only the handshake message is checked; a null records segment is stored as is.
 			if (clientHelloRawData.IsNull) throw new ArgumentNullException("clientHelloRawData");
@@ -20,13 +20,13 @@ namespace Rebex.Net
 			this.ReplayRecordsData = replayRecordsData;
 		}
 
-		public BufferSegment<byte> ClientHelloRawData
+		public ArrayView<byte> ClientHelloRawData
 		{
 			get { return this.clientHelloRawData; }
 			private set { this.clientHelloRawData = value; }
 		}
 
-		public BufferSegment<byte> ReplayRecordsData
+		public ArrayView<byte> ReplayRecordsData
 		{
 			get { return this.replayRecordsData; }
 			private set { this.replayRecordsData = value; }
@@ -35,12 +35,12 @@ namespace Rebex.Net
 		/// <summary>
 		/// Shared by all instances, for padding handshakes against ossification.
 		/// </summary>
-		public static BufferSegment<byte> GreasePlaceholder
+		public static ArrayView<byte> GreasePlaceholder
 		{
 			get { return SslConstants.GreasePlaceholderType; }
 		}
 
-		public static BufferSegment<byte> GreasePlaceholderKeyShareData
+		public static ArrayView<byte> GreasePlaceholderKeyShareData
 		{
 			get { return SslConstants.GreasePlaceholderKeyShareData; }
 		}

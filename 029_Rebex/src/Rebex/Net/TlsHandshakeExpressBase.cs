@@ -14,7 +14,7 @@ internal abstract class TlsHandshakeExpressBase(HandshakeType type) : TlsHandsha
     /// </summary>
     public byte[] Buffer => payload;
 
-    public BufferSegment<byte> GetSignatureAlgorithms()
+    public ArrayView<byte> GetSignatureAlgorithms()
     {
         var view = GetExtension(TlsExtensionType.SignatureAlgorithms, false);
 
@@ -28,10 +28,10 @@ internal abstract class TlsHandshakeExpressBase(HandshakeType type) : TlsHandsha
         throw new TlsProtocolException(TlsAlertCode.DecodeError, "Handshake data length mismatch!");
     }
 
-    public BufferSegment<byte> GetExtension(TlsExtensionType type, bool includeLength = false)
+    public ArrayView<byte> GetExtension(TlsExtensionType type, bool includeLength = false)
     {
         if (payload is null)
-            return BufferSegment<byte>.Empty;
+            return ArrayView<byte>.Empty;
 
         var reader = new ByteArrayReader(payload);
 
@@ -40,12 +40,12 @@ internal abstract class TlsHandshakeExpressBase(HandshakeType type) : TlsHandsha
         while (reader.ReadIndex < endReader)
         {
             var nextId = reader.ReadUInt16();
-            var nextLength = BufferSegment<byte>.Empty;
+            var nextLength = ArrayView<byte>.Empty;
 
             // Peeks the two length bytes and steps back so the size can still be read below.
             if (includeLength)
             {
-                nextLength = BufferSegment.Create(reader.ReadBytes(2));
+                nextLength = new ArrayView<byte>(reader.ReadBytes(2));
                 reader.ReadIndex -= 2;
             }
 
@@ -56,17 +56,17 @@ internal abstract class TlsHandshakeExpressBase(HandshakeType type) : TlsHandsha
                 byte[] nextResult = reader.ReadBytes(nextSize);
 
                 if (!includeLength)
-                    return (BufferSegment<byte>)nextResult;
+                    return (ArrayView<byte>)nextResult;
 
                 // With includeLength the result keeps its two-byte length prefix, e.g. 00 03
                 // followed by three data bytes.
-                return BufferSegment.Create(nextResult).Prepend(nextLength);
+                return new ArrayView<byte>(nextResult).InverseCombine(nextLength);
             }
 
             reader.SkipBytes(nextSize);
         }
 
         // A missing extension gives an empty segment, the same as a null payload.
-        return BufferSegment<byte>.Empty;
+        return ArrayView<byte>.Empty;
     }
 }

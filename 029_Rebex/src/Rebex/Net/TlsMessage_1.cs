@@ -252,7 +252,7 @@ internal abstract class TlsHandshake : TlsMessage
     /// Falls back in the fixed order SHA256, SHA384, SHA512, SHA1; the result is the unknown marker
     /// only when none of them is listed for this key kind.
     /// </summary>
-    internal static SignatureHashAlgorithm SelectHashAlgorithm(BufferSegment<byte> supported, KeyAlgorithm kex, SignatureHashAlgorithm preferred)
+    internal static SignatureHashAlgorithm SelectHashAlgorithm(ArrayView<byte> supported, KeyAlgorithm kex, SignatureHashAlgorithm preferred)
     {
         // The unknown marker is skipped as a preference because it matches no pair in the list.
         if (preferred != UnknownHashAlgorithm && IsSupported(supported, kex, preferred))
@@ -273,7 +273,7 @@ internal abstract class TlsHandshake : TlsMessage
         return UnknownHashAlgorithm;
     }
 
-    internal static bool IsSupported(BufferSegment<byte> supported, KeyAlgorithm kex, SignatureHashAlgorithm? hash)
+    internal static bool IsSupported(ArrayView<byte> supported, KeyAlgorithm kex, SignatureHashAlgorithm? hash)
     {
         return IsSupported(supported, kex, hash, SignaturePaddingScheme.Pkcs1);
     }
@@ -282,7 +282,7 @@ internal abstract class TlsHandshake : TlsMessage
     /// An empty list allows everything, so with no list sent even the unknown marker counts as
     /// supported.
     /// </summary>
-    internal static bool IsSupported(BufferSegment<byte> supported, KeyAlgorithm kex, SignatureHashAlgorithm? hash, SignaturePaddingScheme padding)
+    internal static bool IsSupported(ArrayView<byte> supported, KeyAlgorithm kex, SignatureHashAlgorithm? hash, SignaturePaddingScheme padding)
     {
         // no list sent - everything is allowed
         if (supported.IsEmpty)

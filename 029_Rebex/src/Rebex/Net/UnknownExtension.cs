@@ -15,7 +15,7 @@ namespace Rebex.Net
         /// <param name="extensionType">Extension type (id).</param>
         /// <param name="extensionData">Extension data.</param>
         /// <param name="handshakeType">Type of handshake message in which this extension was received.</param>
-        public UnknownExtension(HandshakeExtensionType extensionType, BufferSegment<byte> extensionData, HandshakeType handshakeType)
+        public UnknownExtension(HandshakeExtensionType extensionType, ArrayView<byte> extensionData, HandshakeType handshakeType)
             : base(extensionType, extensionData, handshakeType)
         {
         }

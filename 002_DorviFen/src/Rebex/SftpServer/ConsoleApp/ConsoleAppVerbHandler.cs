@@ -2,7 +2,7 @@ using System;
 using Castle.MicroKernel;
 using Rebex.SftpServer.Cli;
 using Rebex.SftpServer.ConsoleApp.Cli;
-using UserCommand = Rebex.SftpServer.ConsoleApp.Commands.UserCommand;
+using UserStoreCommand = Rebex.SftpServer.ConsoleApp.Commands.UserStoreCommand;
 using KernelExtensions = DorviFen.KernelExtensions;
 using ServerHost = DorviFen.ServerHost;
 
@@ -52,18 +52,10 @@ public class ConsoleAppVerbHandler
             case UserDeleteCliOptions delete:
                 Users.DeleteUser(delete);
                 return null;
-            case UserUpdateCliOptions update:
-                Users.UpdateUser(update);
-                return null;
-            case UserInspectCliOptions inspect:
-                Users.InspectUser(inspect);
-                return null;
-            case UserKeyAddCliOptions keyAdd:
-                Users.AddUserKey(keyAdd);
-                return null;
-            case UserKeyDeleteCliOptions keyDelete:
-                Users.DeleteUserKey(keyDelete);
-                return null;
+            case UserUpdateCliOptions or UserInspectCliOptions or UserKeyAddCliOptions or UserKeyDeleteCliOptions:
+                // These are Commands/UserCommand's verbs, written for a user model that no file
+                // declares yet (see UserStoreCommand).
+                throw new NotSupportedException("Verb " + options.GetType().Name + " is not supported in this version.");
             default:
                 throw new NotSupportedException("Verb " + options?.GetType().Name + " is not supported.");
         }
@@ -72,5 +64,5 @@ public class ConsoleAppVerbHandler
     /// <summary>
     /// Resolved for each verb, so that a verb that doesn't touch the users doesn't build them.
     /// </summary>
-    private UserCommand Users => KernelExtensions.Get<UserCommand>(_kernel);
+    private UserStoreCommand Users => KernelExtensions.Get<UserStoreCommand>(_kernel);
 }

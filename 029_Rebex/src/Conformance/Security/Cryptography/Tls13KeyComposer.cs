@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 using System.Buffers;
 using System.Runtime.CompilerServices;
 
@@ -20,8 +21,8 @@ internal class Tls13KeyComposer
     /// The delegates are cached in static fields so the Bind calls allocate no new delegate per
     /// record.
     /// </summary>
-    private static readonly Func<BufferSegment<byte>, TlsContentType, TlsRecordVersion, Result<TlsPlaintextFragment>> CreateFragmentFunc =
-        new Func<BufferSegment<byte>, TlsContentType, TlsRecordVersion, Result<TlsPlaintextFragment>>(CreateFragment);
+    private static readonly Func<ArrayView<byte>, TlsContentType, TlsRecordVersion, Result<TlsPlaintextFragment>> CreateFragmentFunc =
+        new Func<ArrayView<byte>, TlsContentType, TlsRecordVersion, Result<TlsPlaintextFragment>>(CreateFragment);
 
     private static readonly Func<TlsPlaintextFragment, TlsTransport, Result<TlsPaddedFragment>> AddPaddingFunc =
         new Func<TlsPlaintextFragment, TlsTransport, Result<TlsPaddedFragment>>(AddPadding);
@@ -29,8 +30,8 @@ internal class Tls13KeyComposer
     private static readonly Func<TlsPaddedFragment, Option<TlsWriteCipher>, TlsWriteState, BufferWriter, Result<TlsPaddedFragment>> WriteRecordFunc =
         new Func<TlsPaddedFragment, Option<TlsWriteCipher>, TlsWriteState, BufferWriter, Result<TlsPaddedFragment>>(WriteRecord);
 
-    private static readonly Func<TlsPaddedFragment, BufferSegment<byte>, Result<BufferSegment<byte>>> GetRemainingDataFunc =
-        new Func<TlsPaddedFragment, BufferSegment<byte>, Result<BufferSegment<byte>>>(GetRemainingData);
+    private static readonly Func<TlsPaddedFragment, ArrayView<byte>, Result<ArrayView<byte>>> GetRemainingDataFunc =
+        new Func<TlsPaddedFragment, ArrayView<byte>, Result<ArrayView<byte>>>(GetRemainingData);
 
     public Tls13KeyComposer(TlsTransport transport)
     {
@@ -43,14 +44,14 @@ internal class Tls13KeyComposer
     }
 
     public Result<CipherTextRecord> Encrypt(
-        BufferSegment<byte> data,
+        ArrayView<byte> data,
         TlsContentType contentType,
         Option<TlsWriteCipher> cipher,
         TlsWriteState state)
         => Encrypt(data, contentType, TlsRecordVersion.Tls12, cipher, state);
 
     public Result<CipherTextRecord> Encrypt(
-        BufferSegment<byte> data,
+        ArrayView<byte> data,
         TlsContentType contentType,
         TlsRecordVersion version,
         Option<TlsWriteCipher> cipher,
@@ -68,7 +69,7 @@ internal class Tls13KeyComposer
     }
 
     protected virtual Result<CipherTextRecord> EncryptCore(
-        BufferSegment<byte> data,
+        ArrayView<byte> data,
         TlsContentType contentType,
         Option<TlsWriteCipher> cipher,
         TlsWriteState state,
@@ -84,15 +85,15 @@ internal class Tls13KeyComposer
         int bufferLength = checked(dataLength + (recordCount << 8) + recordCount * 5);
         byte[] buffer = ArrayPool<byte>.Shared.Rent(bufferLength);
 
-        using (BufferWriter writer = BufferWriterFactory.Default.Create((BufferSegment<byte>)buffer))
+        using (BufferWriter writer = BufferWriterFactory.Default.Create((ArrayView<byte>)buffer))
         {
-            Result<BufferSegment<byte>> remaining = Results.Success(data);
+            Result<ArrayView<byte>> remaining = Results.Success(data);
             ulong startSequenceNumber = state.SequenceNumber;
 
             // A do-while loop means empty input still produces exactly one record.
             do
             {
-                BufferSegment<byte> current = remaining.Value;
+                ArrayView<byte> current = remaining.Value;
                 Result<TlsPaddedFragment> padded = Results.Bind(CreateFragmentFunc(current, contentType, version), AddPaddingFunc, _transport);
                 Result<TlsPaddedFragment> written = Results.Bind(padded, WriteRecordFunc, cipher, state, writer);
                 remaining = Results.Bind(written, GetRemainingDataFunc, current);
@@ -115,9 +116,9 @@ internal class Tls13KeyComposer
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    private static Result<BufferSegment<byte>> GetRemainingData(TlsPaddedFragment fragment, BufferSegment<byte> data)
+    private static Result<ArrayView<byte>> GetRemainingData(TlsPaddedFragment fragment, ArrayView<byte> data)
     {
-        return (Result<BufferSegment<byte>>)data.Slice((int)fragment.Fragment.Length);
+        return (Result<ArrayView<byte>>)data.Slice((int)fragment.Fragment.Length);
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -130,7 +131,7 @@ internal class Tls13KeyComposer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     private static CipherTextRecord CreateResult(TlsWriteState state, BufferWriter writer, int bufferLength, byte[] buffer, ulong startSequenceNumber)
     {
-        BufferSegment<byte> written = writer.GetWrittenBytes();
+        ArrayView<byte> written = writer.GetWrittenBytes();
         // The record count is the number of sequence increments made during this call.
         ulong recordCount = state.SequenceNumber - startSequenceNumber;
         return new CipherTextRecord(written, recordCount);
@@ -182,7 +183,7 @@ internal class Tls13KeyComposer
 
         // The segment is taken before the plaintext is written so encryption can happen in place
         // over those bytes.
-        BufferSegment<byte> plaintext = BufferWriterSegments.GetSegment(writer, 0, plaintextLength);
+        ArrayView<byte> plaintext = BufferWriterSegments.GetSegment(writer, 0, plaintextLength);
         BufferWriterExtensions.WriteBytes(writer, fragment.Data);
         writer.WriteByte((byte)fragment.ContentType);
         writer.WriteZeros(fragment.PaddingLength);
@@ -194,8 +195,8 @@ internal class Tls13KeyComposer
 
         // The tag slot starts at the current position, right after the plaintext, and it is only
         // claimed by advancing Position once the encryption is done.
-        BufferSegment<byte> tag = BufferWriterSegments.GetSegment(writer, 0, (int)cipher.TagSize);
-        cipher.Encrypt(plaintext, plaintext, cipher.Nonce, tag, (BufferSegment<byte>)additionalData);
+        ArrayView<byte> tag = BufferWriterSegments.GetSegment(writer, 0, (int)cipher.TagSize);
+        cipher.Encrypt(plaintext, plaintext, cipher.Nonce, tag, (ArrayView<byte>)additionalData);
 
         writer.Position += (int)cipher.TagSize;
     }
@@ -203,7 +204,7 @@ internal class Tls13KeyComposer
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
     private static Result<TlsPaddedFragment> AddPadding(TlsPlaintextFragment fragment, TlsTransport transport)
     {
-        BufferSegment<byte> data = fragment.Data;
+        ArrayView<byte> data = fragment.Data;
         int paddingLength = 0;
 
         // Only empty application data is padded, which hides the presence of such records.
@@ -216,7 +217,7 @@ internal class Tls13KeyComposer
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    private static Result<TlsPlaintextFragment> CreateFragment(BufferSegment<byte> data, TlsContentType contentType, TlsRecordVersion version)
+    private static Result<TlsPlaintextFragment> CreateFragment(ArrayView<byte> data, TlsContentType contentType, TlsRecordVersion version)
     {
         // 16384 bytes is the TLS maximum plaintext fragment size.
         int length = Math.Min(data.Count, 16384);
@@ -241,18 +242,18 @@ internal class Tls13KeyComposer
 internal struct CipherTextRecord
 {
     [Preserved]
-    private BufferSegment<byte> _data;
+    private ArrayView<byte> _data;
 
     [Preserved]
     private ulong _recordCount;
 
-    public CipherTextRecord(BufferSegment<byte> data, ulong recordCount)
+    public CipherTextRecord(ArrayView<byte> data, ulong recordCount)
     {
         _data = data;
         _recordCount = recordCount;
     }
 
-    public BufferSegment<byte> Data => _data;
+    public ArrayView<byte> Data => _data;
 
     public ulong RecordCount => _recordCount;
 }

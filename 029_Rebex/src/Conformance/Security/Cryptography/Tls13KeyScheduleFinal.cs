@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 using System.Buffers;
 using System.Text;
 using Rebex.Security.Cryptography;
@@ -26,7 +27,7 @@ internal struct BaseSecret : IEquatable<BaseSecret>
         hashSize.EnsureInitialized();
         _key = key;
         _hashSize = hashSize;
-        BufferSegment<byte> bytes = key.Bytes;
+        ArrayView<byte> bytes = key.Bytes;
         // A key whose byte count differs from the hash output length is rejected here, before the
         // instance is marked initialized.
         if (bytes.Count != (int)hashSize)
@@ -46,7 +47,7 @@ internal struct BaseSecret : IEquatable<BaseSecret>
         }
     }
 
-    public BufferSegment<byte> Bytes => _key.Bytes;
+    public ArrayView<byte> Bytes => _key.Bytes;
 
     public HashSize HashSize => _hashSize;
 
@@ -81,7 +82,7 @@ internal struct BaseSecret : IEquatable<BaseSecret>
         return baseSecret._key;
     }
 
-    public static implicit operator BufferSegment<byte>(BaseSecret baseSecret)
+    public static implicit operator ArrayView<byte>(BaseSecret baseSecret)
     {
         baseSecret.EnsureInitialized();
         return baseSecret.Bytes;
@@ -114,7 +115,7 @@ internal struct BinderSecret : IEquatable<BinderSecret>
         hashSize.EnsureInitialized();
         _secret = secret;
         _hashSize = hashSize;
-        BufferSegment<byte> bytes = secret.Bytes;
+        ArrayView<byte> bytes = secret.Bytes;
         if (bytes.Count != (int)hashSize)
         {
             throw new ArgumentException(StringTable.Get(58511));
@@ -132,7 +133,7 @@ internal struct BinderSecret : IEquatable<BinderSecret>
         }
     }
 
-    public BufferSegment<byte> Bytes => _secret.Bytes;
+    public ArrayView<byte> Bytes => _secret.Bytes;
 
     public HashSize HashSize => _hashSize;
 
@@ -162,7 +163,7 @@ internal struct BinderSecret : IEquatable<BinderSecret>
         return binderSecret._secret;
     }
 
-    public static implicit operator BufferSegment<byte>(BinderSecret binderSecret)
+    public static implicit operator ArrayView<byte>(BinderSecret binderSecret)
     {
         binderSecret.EnsureInitialized();
         return binderSecret.Bytes;
@@ -189,7 +190,7 @@ internal struct ClientSecret : IEquatable<ClientSecret>
         hashSize.EnsureInitialized();
         _secret = secret;
         _hashSize = hashSize;
-        BufferSegment<byte> bytes = secret.Bytes;
+        ArrayView<byte> bytes = secret.Bytes;
         if (bytes.Count != (int)hashSize)
         {
             throw new ArgumentException(StringTable.Get(58511));
@@ -207,7 +208,7 @@ internal struct ClientSecret : IEquatable<ClientSecret>
         }
     }
 
-    public BufferSegment<byte> Bytes => _secret.Bytes;
+    public ArrayView<byte> Bytes => _secret.Bytes;
 
     public HashSize HashSize => _hashSize;
 
@@ -237,7 +238,7 @@ internal struct ClientSecret : IEquatable<ClientSecret>
         return clientSecret._secret;
     }
 
-    public static implicit operator BufferSegment<byte>(ClientSecret clientSecret)
+    public static implicit operator ArrayView<byte>(ClientSecret clientSecret)
     {
         clientSecret.EnsureInitialized();
         return clientSecret.Bytes;
@@ -251,12 +252,12 @@ internal struct ClientSecret : IEquatable<ClientSecret>
 internal struct HkdfContext : IEquatable<HkdfContext>
 {
     [Preserved]
-    private BufferSegment<byte> _bytes;
+    private ArrayView<byte> _bytes;
 
     [Preserved]
     private bool _initialized;
 
-    public HkdfContext(BufferSegment<byte> bytes)
+    public HkdfContext(ArrayView<byte> bytes)
     {
         // Clearing the whole struct first lets the fields be assigned in any order inside the
         // constructor.
@@ -267,7 +268,7 @@ internal struct HkdfContext : IEquatable<HkdfContext>
 
     public bool IsInitialized => _initialized;
 
-    public BufferSegment<byte> Bytes => _bytes;
+    public ArrayView<byte> Bytes => _bytes;
 
     public bool Equals(HkdfContext other)
     {
@@ -288,7 +289,7 @@ internal struct HkdfContext : IEquatable<HkdfContext>
     /// Reading Bytes directly skips this check, so only the conversion throws on a default
     /// instance.
     /// </summary>
-    public static implicit operator BufferSegment<byte>(HkdfContext context)
+    public static implicit operator ArrayView<byte>(HkdfContext context)
     {
         if (!context.IsInitialized)
         {
@@ -316,7 +317,7 @@ internal static class Tls13KeyDerivation
     {
         // The info buffer is rented from a pool, so it is returned right after Expand; the result
         // must not reference it.
-        BufferSegment<byte> info = CreateHkdfLabel(label, context, length);
+        ArrayView<byte> info = CreateHkdfLabel(label, context, length);
         OutputKeyingMaterial outputKeyingMaterial = Hkdf.Expand((PseudoRandomKey)secret, info, (int)TlsHashInfo.GetHashSize(hashingAlgorithm), length, hashingAlgorithm);
         BufferSegmentPool.Return(info);
         return (Secret)outputKeyingMaterial;
@@ -327,16 +328,16 @@ internal static class Tls13KeyDerivation
     /// 1-byte context length with the context. A 10-byte label and 32-byte context give 4 + 10 + 32
     /// = 46 bytes.
     /// </summary>
-    private static BufferSegment<byte> CreateHkdfLabel(HkdfLabel label, HkdfContext context, int length)
+    private static ArrayView<byte> CreateHkdfLabel(HkdfLabel label, HkdfContext context, int length)
     {
-        BufferSegment<byte> contextBytes = context.Bytes;
+        ArrayView<byte> contextBytes = context.Bytes;
         int contextLength = contextBytes.Count;
-        BufferSegment<byte> labelBytes = label.Bytes;
+        ArrayView<byte> labelBytes = label.Bytes;
         int labelLength = labelBytes.Count;
         int totalLength = 4 + labelLength + contextLength;
         // Rent may return a larger array, so the segment is cut to exactly totalLength to keep the
         // info input exact.
-        BufferSegment<byte> buffer = BufferSegment.Create<byte>(ArrayPool<byte>.Shared.Rent(totalLength), 0, totalLength);
+        ArrayView<byte> buffer = new ArrayView<byte>(ArrayPool<byte>.Shared.Rent(totalLength), 0, totalLength);
 
         using (BufferWriter writer = BufferWriterFactory.Default.Create(buffer))
         {
@@ -344,9 +345,9 @@ internal static class Tls13KeyDerivation
             // The lengths are cast to a byte, so a label or context over 255 bytes would be
             // silently truncated in the length prefix.
             writer.WriteByte((byte)labelLength);
-            BufferWriterExtensions.WriteBytes(writer, (BufferSegment<byte>)label);
+            BufferWriterExtensions.WriteBytes(writer, (ArrayView<byte>)label);
             writer.WriteByte((byte)contextLength);
-            BufferWriterExtensions.WriteBytes(writer, (BufferSegment<byte>)context);
+            BufferWriterExtensions.WriteBytes(writer, (ArrayView<byte>)context);
         }
 
         return buffer;
@@ -359,23 +360,23 @@ internal static class Tls13KeyDerivation
 internal struct HkdfLabel : IEquatable<HkdfLabel>
 {
     [Preserved]
-    private static Func<string, BufferSegment<byte>> s_encode;
+    private static Func<string, ArrayView<byte>> s_encode;
 
     [Preserved]
     private string _text;
 
     [Preserved]
-    private BufferSegment<byte> _bytes;
+    private ArrayView<byte> _bytes;
 
     [Preserved]
     private bool _initialized;
 
     static HkdfLabel()
     {
-        s_encode = new Func<string, BufferSegment<byte>>(GetBytes);
+        s_encode = new Func<string, ArrayView<byte>>(GetBytes);
         // Memoizing means each distinct label string is encoded once and later instances share
         // that same byte segment.
-        s_encode = Memoizer.Memoize<BufferSegment<byte>, string>(s_encode);
+        s_encode = Memoizer.Memoize<ArrayView<byte>, string>(s_encode);
     }
 
     public HkdfLabel(string text)
@@ -392,7 +393,7 @@ internal struct HkdfLabel : IEquatable<HkdfLabel>
 
     public bool IsInitialized => _initialized;
 
-    public BufferSegment<byte> Bytes => _bytes;
+    public ArrayView<byte> Bytes => _bytes;
 
     /// <summary>
     /// A default instance has no text, so a fixed fallback string is returned to keep Equals and
@@ -400,7 +401,7 @@ internal struct HkdfLabel : IEquatable<HkdfLabel>
     /// </summary>
     public string Text => _text ?? StringTable.Get(57517);
 
-    public static implicit operator BufferSegment<byte>(HkdfLabel label)
+    public static implicit operator ArrayView<byte>(HkdfLabel label)
     {
         label.EnsureInitialized();
         return label.Bytes;
@@ -429,9 +430,9 @@ internal struct HkdfLabel : IEquatable<HkdfLabel>
         }
     }
 
-    private static BufferSegment<byte> GetBytes(string text)
+    private static ArrayView<byte> GetBytes(string text)
     {
-        return (BufferSegment<byte>)Encoding.ASCII.GetBytes(text);
+        return (ArrayView<byte>)Encoding.ASCII.GetBytes(text);
     }
 
     public override string ToString()
@@ -446,7 +447,7 @@ internal struct HkdfLabel : IEquatable<HkdfLabel>
 internal struct MessagesHash : IEquatable<MessagesHash>
 {
     [Preserved]
-    private BufferSegment<byte> _bytes;
+    private ArrayView<byte> _bytes;
 
     [Preserved]
     private HashingAlgorithmId _algorithm;
@@ -454,7 +455,7 @@ internal struct MessagesHash : IEquatable<MessagesHash>
     [Preserved]
     private bool _initialized;
 
-    public MessagesHash(BufferSegment<byte> bytes, HashingAlgorithmId algorithm)
+    public MessagesHash(ArrayView<byte> bytes, HashingAlgorithmId algorithm)
     {
         this = default;
         int length = bytes.Count;
@@ -468,7 +469,7 @@ internal struct MessagesHash : IEquatable<MessagesHash>
         _initialized = true;
     }
 
-    public BufferSegment<byte> Bytes => _bytes;
+    public ArrayView<byte> Bytes => _bytes;
 
     public int Length => Bytes.Count;
 
@@ -501,7 +502,7 @@ internal struct MessagesHash : IEquatable<MessagesHash>
         return Bytes.GetHashCode();
     }
 
-    public static implicit operator BufferSegment<byte>(MessagesHash messagesHash)
+    public static implicit operator ArrayView<byte>(MessagesHash messagesHash)
     {
         messagesHash.EnsureInitialized();
         return messagesHash.Bytes;
@@ -534,7 +535,7 @@ internal struct PreBaseSecret : IEquatable<PreBaseSecret>
         hashSize.EnsureInitialized();
         _secret = secret;
         _hashSize = hashSize;
-        BufferSegment<byte> bytes = secret.Bytes;
+        ArrayView<byte> bytes = secret.Bytes;
         if (bytes.Count != (int)hashSize)
         {
             throw new ArgumentException(StringTable.Get(58511));
@@ -552,7 +553,7 @@ internal struct PreBaseSecret : IEquatable<PreBaseSecret>
         }
     }
 
-    public BufferSegment<byte> Bytes => _secret.Bytes;
+    public ArrayView<byte> Bytes => _secret.Bytes;
 
     public HashSize HashSize => _hashSize;
 
@@ -582,7 +583,7 @@ internal struct PreBaseSecret : IEquatable<PreBaseSecret>
         return preBaseSecret._secret;
     }
 
-    public static implicit operator BufferSegment<byte>(PreBaseSecret preBaseSecret)
+    public static implicit operator ArrayView<byte>(PreBaseSecret preBaseSecret)
     {
         preBaseSecret.EnsureInitialized();
         return preBaseSecret.Bytes;
@@ -615,7 +616,7 @@ internal struct ResumptionSecret : IEquatable<ResumptionSecret>
         hashSize.EnsureInitialized();
         _secret = secret;
         _hashSize = hashSize;
-        BufferSegment<byte> bytes = secret.Bytes;
+        ArrayView<byte> bytes = secret.Bytes;
         if (bytes.Count != (int)hashSize)
         {
             throw new ArgumentException(StringTable.Get(58511));
@@ -633,7 +634,7 @@ internal struct ResumptionSecret : IEquatable<ResumptionSecret>
         }
     }
 
-    public BufferSegment<byte> Bytes => _secret.Bytes;
+    public ArrayView<byte> Bytes => _secret.Bytes;
 
     public HashSize HashSize => _hashSize;
 
@@ -663,7 +664,7 @@ internal struct ResumptionSecret : IEquatable<ResumptionSecret>
         return resumptionSecret._secret;
     }
 
-    public static implicit operator BufferSegment<byte>(ResumptionSecret resumptionSecret)
+    public static implicit operator ArrayView<byte>(ResumptionSecret resumptionSecret)
     {
         resumptionSecret.EnsureInitialized();
         return resumptionSecret.Bytes;
@@ -676,12 +677,12 @@ internal struct ResumptionSecret : IEquatable<ResumptionSecret>
 internal struct Secret : IEquatable<Secret>
 {
     [Preserved]
-    private BufferSegment<byte> _bytes;
+    private ArrayView<byte> _bytes;
 
     [Preserved]
     private bool _initialized;
 
-    public Secret(BufferSegment<byte> bytes)
+    public Secret(ArrayView<byte> bytes)
     {
         this = default;
         // An empty segment is refused, so every initialized Secret holds at least one byte.
@@ -695,7 +696,7 @@ internal struct Secret : IEquatable<Secret>
 
     public bool IsInitialized => _initialized;
 
-    public BufferSegment<byte> Bytes => _bytes;
+    public ArrayView<byte> Bytes => _bytes;
 
     public void EnsureInitialized()
     {
@@ -720,7 +721,7 @@ internal struct Secret : IEquatable<Secret>
         return Bytes.GetHashCode();
     }
 
-    public static implicit operator BufferSegment<byte>(Secret secret)
+    public static implicit operator ArrayView<byte>(Secret secret)
     {
         secret.EnsureInitialized();
         return secret.Bytes;

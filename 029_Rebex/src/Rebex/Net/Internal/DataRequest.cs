@@ -29,12 +29,12 @@ namespace Rebex.Net.Internal
         private int? _result;
         private Exception _exception;
 
-        public DataRequest(DataRequestType requestType, BufferSegment<byte> buffer, int connectionId, long id, CancellationSource dataFlowCts)
+        public DataRequest(DataRequestType requestType, ArrayView<byte> buffer, int connectionId, long id, CancellationSource dataFlowCts)
             : this(requestType, buffer, new FutureSource<int>(), connectionId, id, DataRequestPriority.Normal, dataFlowCts, INFINITE_TIMEOUT)
         {
         }
 
-        public DataRequest(DataRequestType requestType, BufferSegment<byte> buffer, FutureSource<int> completionSource, int connectionId, long id, DataRequestPriority priority, CancellationSource dataFlowCts, int timeoutInMs = INFINITE_TIMEOUT)
+        public DataRequest(DataRequestType requestType, ArrayView<byte> buffer, FutureSource<int> completionSource, int connectionId, long id, DataRequestPriority priority, CancellationSource dataFlowCts, int timeoutInMs = INFINITE_TIMEOUT)
         {
             Initialize(requestType, buffer, completionSource, connectionId, id, priority, dataFlowCts, timeoutInMs);
         }
@@ -181,7 +181,7 @@ namespace Rebex.Net.Internal
 
         public virtual Future<int> Future { get; private set; }
 
-        public BufferSegment<byte> Buffer { get; private set; }
+        public ArrayView<byte> Buffer { get; private set; }
 
         public bool HasValidBuffer
         {
@@ -244,7 +244,7 @@ namespace Rebex.Net.Internal
             OnReset();
         }
 
-        public void Initialize(DataRequestType requestType, BufferSegment<byte> buffer, FutureSource<int> completionSource, int connectionId, long id, DataRequestPriority priority, CancellationSource dataFlowCts, int timeoutInMs)
+        public void Initialize(DataRequestType requestType, ArrayView<byte> buffer, FutureSource<int> completionSource, int connectionId, long id, DataRequestPriority priority, CancellationSource dataFlowCts, int timeoutInMs)
         {
             if (dataFlowCts == null)
             {

@@ -28,7 +28,7 @@ namespace Rebex.Net.Internal
             FutureSource<int> completionSource = new FutureSource<int>();
             // Connection id and request id are -1, the buffer is empty, and the timeout is
             // infinite.
-            Request = new DataRequest(type, BufferSegment<byte>.Empty, completionSource, -1, -1L, DataRequestPriority.Normal, new CancellationSource(), -1);
+            Request = new DataRequest(type, ArrayView<byte>.Empty, completionSource, -1, -1L, DataRequestPriority.Normal, new CancellationSource(), -1);
             TraceDataFlow = false;
         }
 

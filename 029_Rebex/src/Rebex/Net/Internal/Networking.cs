@@ -31,7 +31,7 @@ internal interface IConnectionHandler : IAsyncDisposable
 
 	Task StopAsync();
 
-	ValueTask SendAsync(BufferSegment<byte> data);
+	ValueTask SendAsync(ArrayView<byte> data);
 
 	Task FlushAsync();
 

@@ -8,16 +8,16 @@ namespace Rebex.Net.Internal;
 /// </summary>
 internal interface ISshSigner : IDisposable
 {
-	bool Verify(SignatureInput input, SignaturePadding padding, BufferSegment<byte> signature, HashingAlgorithmId hashAlgorithm);
+	bool Verify(SignatureInput input, SignaturePadding padding, ArrayView<byte> signature, HashingAlgorithmId hashAlgorithm);
 
-	BufferSegment<byte> Sign(SignatureInput input, SignaturePadding padding, HashingAlgorithmId hashAlgorithm);
+	ArrayView<byte> Sign(SignatureInput input, SignaturePadding padding, HashingAlgorithmId hashAlgorithm);
 }
 
 internal interface ITlsSigner : IDisposable
 {
-	bool Verify(SignatureInput input, SignaturePadding padding, BufferSegment<byte> signature, HashingAlgorithmId hashAlgorithm);
+	bool Verify(SignatureInput input, SignaturePadding padding, ArrayView<byte> signature, HashingAlgorithmId hashAlgorithm);
 
-	BufferSegment<byte> Sign(SignatureInput input, SignaturePadding padding, HashingAlgorithmId hashAlgorithm);
+	ArrayView<byte> Sign(SignatureInput input, SignaturePadding padding, HashingAlgorithmId hashAlgorithm);
 }
 
 /// <summary>
@@ -26,7 +26,7 @@ internal interface ITlsSigner : IDisposable
 /// </summary>
 internal interface ISignatureVerifier : IDisposable
 {
-	VerificationResult Verify(SignatureInput input, BufferSegment<byte> signature, HashingAlgorithmId hashAlgorithm);
+	VerificationResult Verify(SignatureInput input, ArrayView<byte> signature, HashingAlgorithmId hashAlgorithm);
 }
 
 /// <summary>

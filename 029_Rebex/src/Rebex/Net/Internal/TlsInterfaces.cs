@@ -21,7 +21,7 @@ internal interface ITlsHelloParameters
 
 	string ServerName { get; set; }
 
-	BufferSegment<byte> SessionId { get; set; }
+	ArrayView<byte> SessionId { get; set; }
 
 	int MaxFragmentLength { get; set; }
 
@@ -98,25 +98,25 @@ internal interface IRecordReader : IDisposable
 	/// </summary>
 	void Release(RecordData record);
 
-	RecordData Read(BufferSegment<byte> data);
+	RecordData Read(ArrayView<byte> data);
 }
 
 internal interface IMessageParser
 {
-	ParseResult<TMessage> Parse<TMessage>(BufferSegment<byte> data) where TMessage : HandshakeMessage;
+	ParseResult<TMessage> Parse<TMessage>(ArrayView<byte> data) where TMessage : HandshakeMessage;
 
-	ParseResult<HandshakeMessage> Parse(BufferSegment<byte> data);
+	ParseResult<HandshakeMessage> Parse(ArrayView<byte> data);
 
 	/// <summary>
 	/// ParseFragment handles partial data; the other overloads expect whole messages.
 	/// </summary>
-	ParseResult<HandshakeMessage> Parse(BufferSegment<byte> data, ParseContext context);
+	ParseResult<HandshakeMessage> Parse(ArrayView<byte> data, ParseContext context);
 
 	ParseResult<HandshakeMessage> Parse(RecordData record, ParseContext context);
 
 	ParseResult<TMessage> Parse<TMessage>(RecordData record, ParseContext context) where TMessage : HandshakeMessage;
 
-	ParseResult<HandshakeMessage> ParseFragment(BufferSegment<byte> data);
+	ParseResult<HandshakeMessage> ParseFragment(ArrayView<byte> data);
 
 	ParseResult<HandshakeMessage> Parse(RecordData record);
 
@@ -160,7 +160,7 @@ internal interface IKeySchedule : IDisposable
 
 internal interface IMessageSerializer
 {
-	BufferSegment<byte> Serialize(HandshakeMessage message);
+	ArrayView<byte> Serialize(HandshakeMessage message);
 }
 
 internal interface IKeyShareProvider : IDisposable
@@ -171,5 +171,5 @@ internal interface IKeyShareProvider : IDisposable
 	/// Gives one shared secret for each key share, computed against the peer key within the given
 	/// transcript.
 	/// </summary>
-	ReadOnlyItems<SharedSecret> ComputeSharedSecrets(ReadOnlyItems<KeyShare> keyShares, BufferSegment<byte> peerKey, TranscriptContext transcript);
+	ReadOnlyItems<SharedSecret> ComputeSharedSecrets(ReadOnlyItems<KeyShare> keyShares, ArrayView<byte> peerKey, TranscriptContext transcript);
 }

@@ -7,13 +7,13 @@ namespace Rebex.Net.Server
 	/// </summary>
 	internal class SslSession
 	{
-		private BufferSegment<byte> clientHelloRawData;
-		private BufferSegment<byte> replayRecordsData;
+		private ArrayView<byte> clientHelloRawData;
+		private ArrayView<byte> replayRecordsData;
 
 		/// <summary>
 		/// ClientHello data during TLS handshake.
 		/// </summary>
-		public BufferSegment<byte> ClientHelloRawData
+		public ArrayView<byte> ClientHelloRawData
 		{
 			get { return clientHelloRawData; }
 			private set { clientHelloRawData = value; }
@@ -22,7 +22,7 @@ namespace Rebex.Net.Server
 		/// <summary>
 		/// Replay records data.
 		/// </summary>
-		public BufferSegment<byte> ReplayRecordsData
+		public ArrayView<byte> ReplayRecordsData
 		{
 			get { return replayRecordsData; }
 			private set { replayRecordsData = value; }
@@ -31,19 +31,19 @@ namespace Rebex.Net.Server
 		/// <summary>
 		/// Preset ClientHello data.
 		/// </summary>
-		public static BufferSegment<byte> DefaultClientHelloRawData
+		public static ArrayView<byte> DefaultClientHelloRawData
 		{
 			// Converted from the shared SslSessionData preset on each read; every session using
 			// the default gets the same data.
-			get { return (BufferSegment<byte>)SslSessionData.ClientHello; }
+			get { return (ArrayView<byte>)SslSessionData.ClientHello; }
 		}
 
 		/// <summary>
 		/// Preset replay records data.
 		/// </summary>
-		public static BufferSegment<byte> DefaultReplayRecordsData
+		public static ArrayView<byte> DefaultReplayRecordsData
 		{
-			get { return (BufferSegment<byte>)SslSessionData.ReplayRecords; }
+			get { return (ArrayView<byte>)SslSessionData.ReplayRecords; }
 		}
 
 		/// <summary>
@@ -51,7 +51,7 @@ namespace Rebex.Net.Server
 		/// </summary>
 		/// <param name="clientHelloRawData">ClientHello message bytes.</param>
 		/// <param name="replayRecordsData">Replay records data.</param>
-		public SslSession(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)
+		public SslSession(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)
 		{
 			// Only the ClientHello data is required; an IsNull segment is rejected here, so
 			// ClientHelloRawData is never null on a constructed session.

@@ -6,9 +6,9 @@ namespace Rebex.Net.Tls
     /// </summary>
     internal class TlsClientHelloReplay
     {
-        private BufferSegment<byte> clientHelloRawData;
-        private BufferSegment<byte> replayRecordsData;
-        public TlsClientHelloReplay(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)
+        private ArrayView<byte> clientHelloRawData;
+        private ArrayView<byte> replayRecordsData;
+        public TlsClientHelloReplay(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)
         {
             // n is 0 when no handshake data was given, which makes the constructor throw before
             // either property is assigned.
@@ -29,7 +29,7 @@ namespace Rebex.Net.Tls
             ClientHelloRawData = clientHelloRawData;
             ReplayRecordsData = replayRecordsData;
         }
-        public BufferSegment<byte> ClientHelloRawData
+        public ArrayView<byte> ClientHelloRawData
         {
             get
             {
@@ -40,7 +40,7 @@ namespace Rebex.Net.Tls
                 clientHelloRawData = value;
             }
         }
-        public BufferSegment<byte> ReplayRecordsData
+        public ArrayView<byte> ReplayRecordsData
         {
             get
             {
@@ -54,14 +54,14 @@ namespace Rebex.Net.Tls
         /// <summary>
         /// Shared defaults come from TlsReplayDefaults and are not validated here.
         /// </summary>
-        public static BufferSegment<byte> DefaultClientHelloRawData
+        public static ArrayView<byte> DefaultClientHelloRawData
         {
             get
             {
                 return TlsReplayDefaults.ClientHelloRawData;
             }
         }
-        public static BufferSegment<byte> DefaultReplayRecordsData
+        public static ArrayView<byte> DefaultReplayRecordsData
         {
             get
             {

@@ -111,7 +111,7 @@ namespace Rebex.Net.Tls13
         /// </summary>
         /// <param name="sessionId">Identifier of the PSK session ticket.</param>
         /// <returns>The PSK session ticket, if it was found.</returns>
-        public override Optional<PskSessionTicket> ExtractPskTicket(BufferSegment<byte> sessionId)
+        public override Optional<PskSessionTicket> ExtractPskTicket(ArrayView<byte> sessionId)
         {
             var ticket = base.ExtractPskTicket(sessionId);
 

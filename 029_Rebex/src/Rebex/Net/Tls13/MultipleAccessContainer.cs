@@ -106,7 +106,7 @@ namespace Rebex.Net.Tls13
         }
 
         /// <inheritdoc/>
-        public virtual ItemList<PskTicketWithKeySchedule> CreateEarlyDataKeySchedules(ItemList<PskSessionTicket> pskSessionTickets, BufferSegment<byte> clientHelloTranscript, EarlyDataOptions options)
+        public virtual ItemList<PskTicketWithKeySchedule> CreateEarlyDataKeySchedules(ItemList<PskSessionTicket> pskSessionTickets, ArrayView<byte> clientHelloTranscript, EarlyDataOptions options)
         {
             ThrowIfDisposed();
             return _pskSessionTicketService.CreateEarlyDataKeySchedules(pskSessionTickets, clientHelloTranscript, options);
@@ -160,7 +160,7 @@ namespace Rebex.Net.Tls13
                 ticketLifetime = resumedTicketAge >= ticketLifetime ? ExpiredTicketLifetime : (uint)(ticketLifetime - resumedTicketAge);
             }
 
-            var newSessionTicket = new NewSessionTicket(ticketLifetime, ticketAgeAdd, (BufferSegment<byte>)ticketNonce, (BufferSegment<byte>)ticketId.ToByteArray());
+            var newSessionTicket = new NewSessionTicket(ticketLifetime, ticketAgeAdd, (ArrayView<byte>)ticketNonce, (ArrayView<byte>)ticketId.ToByteArray());
             var pskSessionTicket = CreatePskSessionTicket(newSessionTicket, keySchedule, tlsOriginalSessionData);
 
             if (ticketFlags.ShouldAddToContainer())
@@ -176,7 +176,7 @@ namespace Rebex.Net.Tls13
         /// <summary>
         /// Removes the ticket from the container and returns it.
         /// </summary>
-        public virtual Optional<PskSessionTicket> ExtractPskTicket(BufferSegment<byte> sessionId)
+        public virtual Optional<PskSessionTicket> ExtractPskTicket(ArrayView<byte> sessionId)
         {
             ThrowIfDisposed();
 
@@ -198,7 +198,7 @@ namespace Rebex.Net.Tls13
         /// <summary>
         /// Returns the ticket without removing it from the container.
         /// </summary>
-        public virtual Optional<PskSessionTicket> FindPskTicket(BufferSegment<byte> sessionId)
+        public virtual Optional<PskSessionTicket> FindPskTicket(ArrayView<byte> sessionId)
         {
             ThrowIfDisposed();
 
@@ -277,7 +277,7 @@ namespace Rebex.Net.Tls13
         /// </summary>
         public Rebex.Net.TlsSession GetSession(byte[] sessionID)
         {
-            Optional<PskSessionTicket> pskSessionTicket = FindPskTicket((BufferSegment<byte>)sessionID);
+            Optional<PskSessionTicket> pskSessionTicket = FindPskTicket((ArrayView<byte>)sessionID);
             // Null is returned when the ticket is not found. Identifiers of the wrong length also
             // return null.
             return OptionalExtensions.Select<PskSessionTicket, Rebex.Net.TlsSession>(pskSessionTicket, ticket => new Rebex.Net.TlsSession(ticket)).ValueOrDefault(null);

@@ -11,11 +11,11 @@ namespace Rebex.Net.Tls13
 
         private uint _ticketAgeAdd;
 
-        private BufferSegment<byte> _ticketNonce;
+        private ArrayView<byte> _ticketNonce;
 
-        private BufferSegment<byte> _ticket;
+        private ArrayView<byte> _ticket;
 
-        public NewSessionTicket(uint ticketLifetime, uint ticketAgeAdd, BufferSegment<byte> ticketNonce, BufferSegment<byte> ticket)
+        public NewSessionTicket(uint ticketLifetime, uint ticketAgeAdd, ArrayView<byte> ticketNonce, ArrayView<byte> ticket)
         {
             // The ticket bytes identify the ticket, so they must not be empty. An empty nonce,
             // however, is accepted.
@@ -51,7 +51,7 @@ namespace Rebex.Net.Tls13
         /// <summary>
         /// Gets the ticket nonce.
         /// </summary>
-        public BufferSegment<byte> TicketNonce
+        public ArrayView<byte> TicketNonce
         {
             get => _ticketNonce;
             private set => _ticketNonce = value;
@@ -60,7 +60,7 @@ namespace Rebex.Net.Tls13
         /// <summary>
         /// Gets the ticket value.
         /// </summary>
-        public BufferSegment<byte> Ticket
+        public ArrayView<byte> Ticket
         {
             get => _ticket;
             private set => _ticket = value;

@@ -71,7 +71,7 @@ namespace Rebex.Net.Tls13
         /// <summary>
         /// Gets the public key of the key pair.
         /// </summary>
-        public BufferSegment<byte> PublicKey => _keyPair.PublicKey;
+        public ArrayView<byte> PublicKey => _keyPair.PublicKey;
 
         /// <summary>
         /// Gets a value indicating whether the key pair holds a private key.
@@ -126,7 +126,7 @@ namespace Rebex.Net.Tls13
         /// <param name="peerPublicKey">The public key of the peer.</param>
         /// <param name="role">The role of the end point.</param>
         /// <returns>The new instance of the <see cref="PSKInputForEncryption" /> class.</returns>
-        public PSKInputForEncryption NegotiateClientKey(BufferSegment<byte> peerPublicKey, EndPointRole role)
+        public PSKInputForEncryption NegotiateClientKey(ArrayView<byte> peerPublicKey, EndPointRole role)
         {
             // The result is a new instance that owns the new key pair, so the caller must dispose
             // it; this instance stays unchanged.
@@ -138,7 +138,7 @@ namespace Rebex.Net.Tls13
         /// </summary>
         /// <param name="privatePublicServerKeys">The keys of the other side.</param>
         /// <returns>The shared secret.</returns>
-        public BufferSegment<byte> NegotiateServerKey(PSKInputForEncryption privatePublicServerKeys)
+        public ArrayView<byte> NegotiateServerKey(PSKInputForEncryption privatePublicServerKeys)
         {
             if (privatePublicServerKeys == null)
             {

@@ -26,7 +26,7 @@ namespace Rebex.Net.Tls13
         /// <summary>
         /// Calculates the binder value from the base key and the hash of the transcript data.
         /// </summary>
-        public BinderValue CalculateBinder(SecretKey baseKey, BufferSegment<byte> transcriptRawData, HashingAlgorithmId hashAlgorithm)
+        public BinderValue CalculateBinder(SecretKey baseKey, ArrayView<byte> transcriptRawData, HashingAlgorithmId hashAlgorithm)
         {
             ThrowIfDisposed();
 
@@ -47,7 +47,7 @@ namespace Rebex.Net.Tls13
                 HashValue transcriptHash = hash.Hash;
                 // The binder is calculated over the hash of the transcript, not over the raw
                 // bytes.
-                BufferSegment<byte> binder = PskBinder.Calculate(_hashServiceProvider, baseKey, transcriptHash, hashAlgorithm);
+                ArrayView<byte> binder = PskBinder.Calculate(_hashServiceProvider, baseKey, transcriptHash, hashAlgorithm);
                 return new BinderValue(binder);
             }
         }

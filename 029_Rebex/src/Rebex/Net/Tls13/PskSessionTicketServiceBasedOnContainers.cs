@@ -113,7 +113,7 @@ namespace Rebex.Net.Tls13
         /// <param name="clientHelloTranscript">The transcript data hashed into the key schedule.</param>
         /// <param name="options">The early data options.</param>
         /// <returns>The tickets with their key schedules.</returns>
-        public ItemList<PskTicketWithKeySchedule> CreateEarlyDataKeySchedules(ItemList<PskSessionTicket> pskSessionTickets, BufferSegment<byte> clientHelloTranscript, EarlyDataOptions options)
+        public ItemList<PskTicketWithKeySchedule> CreateEarlyDataKeySchedules(ItemList<PskSessionTicket> pskSessionTickets, ArrayView<byte> clientHelloTranscript, EarlyDataOptions options)
         {
             ThrowIfDisposed();
 
@@ -126,7 +126,7 @@ namespace Rebex.Net.Tls13
             return (ItemList<PskTicketWithKeySchedule>)pskSessionTickets.Select(ticket => CreateEarlyDataKeySchedule(clientHelloTranscript, options, ticket)).ToArray();
         }
 
-        private PskTicketWithKeySchedule CreateEarlyDataKeySchedule(BufferSegment<byte> clientHelloTranscript, EarlyDataOptions options, PskSessionTicket pskSessionTicket)
+        private PskTicketWithKeySchedule CreateEarlyDataKeySchedule(ArrayView<byte> clientHelloTranscript, EarlyDataOptions options, PskSessionTicket pskSessionTicket)
         {
             // Each ticket uses the hash algorithm of the session it came from, so the tickets in
             // one list may hash the transcript differently.

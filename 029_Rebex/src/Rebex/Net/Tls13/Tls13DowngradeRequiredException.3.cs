@@ -10,17 +10,17 @@ namespace Rebex.Net.Tls13
 	{
 		public const string DefaultMessage = "TLS 1.3 - downgrade required.";
 
-		private BufferSegment<byte> clientHelloRawData;
+		private ArrayView<byte> clientHelloRawData;
 
 		private EndPointRole endPointRole;
 
 		private Tls13ProtocolVersion requestedTlsVersion;
 
-		private BufferSegment<byte> replayReceivedData;
+		private ArrayView<byte> replayReceivedData;
 
 		private Tls13DowngradeContext downgradeContext;
 
-		public BufferSegment<byte> ClientHelloRawData
+		public ArrayView<byte> ClientHelloRawData
 		{
 			get
 			{
@@ -58,7 +58,7 @@ namespace Rebex.Net.Tls13
 			}
 		}
 
-		public BufferSegment<byte> ReplayReceivedData
+		public ArrayView<byte> ReplayReceivedData
 		{
 			get
 			{
@@ -83,7 +83,7 @@ namespace Rebex.Net.Tls13
 			}
 		}
 
-		public Tls13DowngradeRequiredException(EndPointRole endPointRole, Tls13ProtocolVersion requestedTlsVersion, BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayReceivedData)
+		public Tls13DowngradeRequiredException(EndPointRole endPointRole, Tls13ProtocolVersion requestedTlsVersion, ArrayView<byte> clientHelloRawData, ArrayView<byte> replayReceivedData)
 			: base("TLS 1.3 - downgrade required.")
 		{
 			// A None role and an empty client greeting or received-data segment are rejected

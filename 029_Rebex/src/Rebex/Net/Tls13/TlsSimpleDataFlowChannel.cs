@@ -115,7 +115,7 @@ namespace Rebex.Net.Tls13
 			}
 		}
 
-		protected override async Task<int> ReceiveDataAsync(BufferSegment<byte> buffer, ReadMode mode, CancellationToken c, TimeSpan timeout)
+		protected override async Task<int> ReceiveDataAsync(ArrayView<byte> buffer, ReadMode mode, CancellationToken c, TimeSpan timeout)
 		{
 			// Lock order is always _asyncLockReceive first, then _asyncLockRwHandshake, the same
 			// order ProcessHandshakeMessageAsync uses; taking them the other way round could
@@ -261,7 +261,7 @@ namespace Rebex.Net.Tls13
 		}
 
 		protected override ReceiveAsyncOperationWrapper GetReceiveAsyncOperationWrapper(  
-				BufferSegment<byte> buffer, Optional<ChannelScheduler> scheduler, OperationCompletion<int> completion,
+				ArrayView<byte> buffer, Optional<ChannelScheduler> scheduler, OperationCompletion<int> completion,
 				CancellationToken cancellationToken, TimeSpan originalTimeout, bool compress)
 		{
 			long operationId = GetNextOperationId();

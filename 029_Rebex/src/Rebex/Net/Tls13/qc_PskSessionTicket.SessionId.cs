@@ -8,7 +8,7 @@ namespace Rebex.Net.Tls13
     internal struct PskValue
     {
         [SensitiveData]
-        private BufferSegment<byte> _value;
+        private ArrayView<byte> _value;
 
         [SensitiveData]
         private bool _isValid;
@@ -17,7 +17,7 @@ namespace Rebex.Net.Tls13
         /// Initializes a new instance of the <see cref="PskValue"/> struct.
         /// </summary>
         /// <param name="pskValue">The secret value.</param>
-        public PskValue(BufferSegment<byte> pskValue)
+        public PskValue(ArrayView<byte> pskValue)
         {
             // Clears all fields first, as a struct constructor must assign them before it can
             // throw.
@@ -45,7 +45,7 @@ namespace Rebex.Net.Tls13
         /// <summary>
         /// Gets the secret value.
         /// </summary>
-        public BufferSegment<byte> Value
+        public ArrayView<byte> Value
         {
             get => _value;
             private set => _value = value;

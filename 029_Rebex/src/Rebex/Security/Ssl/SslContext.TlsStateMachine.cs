@@ -8,10 +8,10 @@ namespace Rebex.Security.Ssl
 	/// </summary>
 	internal class TlsStateMachine
 	{
-		private BufferSegment<byte> clientHelloRawData;
-		private BufferSegment<byte> replayRecordsData;
+		private ArrayView<byte> clientHelloRawData;
+		private ArrayView<byte> replayRecordsData;
 
-		public TlsStateMachine(BufferSegment<byte> clientHelloRawData, BufferSegment<byte> replayRecordsData)
+		public TlsStateMachine(ArrayView<byte> clientHelloRawData, ArrayView<byte> replayRecordsData)
 		{
 			// An empty handshake is rejected because the captured opening message is required; the
 			// replay records may be empty.
@@ -21,13 +21,13 @@ namespace Rebex.Security.Ssl
 			this.ReplayRecordsData = replayRecordsData;
 		}
 
-		public BufferSegment<byte> ClientHelloRawData
+		public ArrayView<byte> ClientHelloRawData
 		{
 			get { return clientHelloRawData; }
 			private set { clientHelloRawData = value; }
 		}
 
-		public BufferSegment<byte> ReplayRecordsData
+		public ArrayView<byte> ReplayRecordsData
 		{
 			get { return replayRecordsData; }
 			private set { replayRecordsData = value; }
@@ -37,12 +37,12 @@ namespace Rebex.Security.Ssl
 		/// Shared ready-made payloads come from RecordFactory, so every caller receives the same
 		/// segment.
 		/// </summary>
-		public static BufferSegment<byte> ClientFinished
+		public static ArrayView<byte> ClientFinished
 		{
 			get { return RecordFactory.ClientFinished; }
 		}
 
-		public static BufferSegment<byte> ApplicationData
+		public static ArrayView<byte> ApplicationData
 		{
 			get { return RecordFactory.ApplicationData; }
 		}

@@ -4,7 +4,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using LiteDB;
 using Rebex.SftpServer.Config;
-using Rebex.SftpServer.Terminal;
+using Rebex.SftpServer.Config.RuntimeConfig;
+using RuntimeConfig = Rebex.SftpServer.Config.RuntimeConfig;
 
 namespace Rebex.SftpServer.Users
 {
@@ -21,15 +22,20 @@ namespace Rebex.SftpServer.Users
 		/// </summary>
 		internal const string CollectionNameDefault = "User";
 		/// <summary>
-		/// Stored as a nullable boolean; a null value reads back as "not set" rather than false.
-		/// </summary>
-		private const string FtpAttributeName = "ftpEnabled";
-
-		/// <summary>
 		/// Called with the loaded user before its document is removed, so the callback still sees
 		/// the full record even when the delete then fails.
 		/// </summary>
 		private readonly Action<User> _onDelete;
+
+		/// <summary>
+		/// Opens the store in the default collection of the database.
+		/// </summary>
+		/// <param name="database">Database holding the users.</param>
+		/// <param name="onDelete">Called with each user before it is deleted, or null.</param>
+		public LiteDbUserStore(ILiteDatabase database, Action<User> onDelete = null) : base(database, CollectionNameDefault)
+		{
+			_onDelete = onDelete ?? (_ => { });
+		}
 
 		/// <inheritdoc />
 		/// <exception cref="KeyNotFoundException">When user is not found, this exception is thrown</exception>
@@ -135,90 +141,52 @@ namespace Rebex.SftpServer.Users
 		{
 			var document = new BsonDocument();
 			document[UsernameAttr] = user.Username;
-			// A null IsFtpEnabled is written as BSON null so "unset" survives the round trip.
-			document[FtpAttributeName] = user.IsFtpEnabled ?? (BsonValue)null;
 
 			// A null password is stored as null; otherwise the hash is kept as the text from
 			// PasswordHashEncoder.Encode.
-			document[PasswordAttr] = user.Password is null ? null : PasswordHashEncoder.Encode(user.Password);
-			document[KeysAttr] = new BsonArray(user.Keys.Select(x => new BsonDocument
-			{
-				[KeysAttrData] = Convert.ToBase64String(x.GetBytes()),
-				[KeysAttrAlgorithmName] = x.KeyAlgorithmName
-			}));
+			document[PasswordAttr] = user.HashString;
+			document[KeysAttr] = new BsonArray(user.Keys.Select(x => BsonMapper.Global.ToDocument(x)));
 			document[MappingsAttr] = new BsonArray(user.PathMappings.Select(x => new BsonDocument
 			{
 				[MappingsAttrPhysicalPath] = x.PhysicalPath,
 				[MappingsAttrVirtualPath] = x.VirtualPath,
 				[MappingsAttrFlags] = (int)x.FileAccess,
 			}));
-			// Written as is; on read it is only honoured when a domain name is also stored.
-			document[AnonymousAuthAttr] = user.IsAnonymousAuthnEnabled;
-			document[AuthAttr] = (int)user.AuthenticationMode;
-			document[PasswordAuthAttr] = (int)user.PasswordAuthenticationMode;
-			document[SshAuthAttr] = (int)user.SshAuthenticationMode;
-			document[PubKeysAttr] = new BsonArray(user.PublicKeysFilenames.Select(x => new BsonValue(x)));
-			document[DomainAttr] = user.DomainName;
-			// Default shell settings are stored as null and come back as a new default
-			// ShellTypeConfig.
-			document[ShellAttr] = shellType2document(user.Shell);
-			document[HomedirAttr] = user.HomeDirectory;
+			document[ImpersonateAttr] = user.Impersonate;
+			document[AuthAttr] = (int)user.PasswordAuth;
+			document[PasswordAuthAttr] = (int)user.PasswordAuthMode;
+			document[SshAuthAttr] = (int)user.PublicKeyAuth;
+			document[RolesAttr] = new BsonArray(user.Roles.Select(x => new BsonValue(x)));
+			document[DomainAttr] = user.WindowsAccount;
 
 			return document;
 		}
 
 		internal static User document2user(BsonDocument document)
 		{
-			// Read first because the anonymous flag below depends on it.
-			var domain = (string)document[DomainAttr];
 			var user = new User
 			{
 				Username = (string)document[UsernameAttr],
-				IsFtpEnabled = document[FtpAttributeName].IsNull ? null : document[FtpAttributeName].AsBoolean,
-				IsAnonymousAuthnEnabled = document[AnonymousAuthAttr].AsBoolean && domain is not null,
+				Impersonate = !document[ImpersonateAttr].IsNull && document[ImpersonateAttr].AsBoolean,
 				Keys = document[KeysAttr].map(x => document2keys(x.AsDocument)),
-				AuthenticationMode = document[AuthAttr].defaultIfNull(AuthenticationMode.Enabled),
+				PasswordAuth = document[AuthAttr].defaultIfNull(AuthenticationMode.Enabled),
 				PathMappings = document[MappingsAttr].map(x => document2mapping(x.AsDocument)),
-				PasswordAuthenticationMode = document[PasswordAuthAttr].defaultIfNull(PasswordAuthMode.Local),
-				SshAuthenticationMode = document[SshAuthAttr].defaultIfNull(AuthenticationMode.Enabled),
-				Shell = document2shell(document[ShellAttr]),
-				DomainName = domain,
-				PublicKeysFilenames = document[PubKeysAttr].map(x => x.AsString),
-				HomeDirectory = (string)document[HomedirAttr],
+				PasswordAuthMode = document[PasswordAuthAttr].defaultIfNull(PasswordAuthMode.Local),
+				PublicKeyAuth = document[SshAuthAttr].defaultIfNull(AuthenticationMode.Enabled),
+				WindowsAccount = (string)document[DomainAttr],
+				Roles = document[RolesAttr].map(x => x.AsString).ToList(),
 			};
 
 			// The stored text must have the form written by Encode; a malformed or unsupported
 			// value throws here and aborts loading the user.
-			user.Password = (string?)document[PasswordAttr] is { } password ? PasswordHashEncoder.Decode(password) : null;
+			user.HashString = (string?)document[PasswordAttr];
 
 			return user;
 		}
 
-		internal static BsonDocument? shellType2document(ShellTypeConfig shell)
+		internal static PublicKeySection document2keys(BsonDocument document)
 		{
-			if (shell is null)
-				throw new ArgumentNullException(nameof(shell));
-
-			// A shell with every field null is treated as not configured and stored as null.
-			if (shell.Type is null && shell.AppName is null && shell.CommandTemplate is null)
-				// scenario when user value is default, but is not null (added user without setting Shell property)
-				return null;
-
-			var document = new BsonDocument
-			{
-				[ShellType_TypeAttr] = shell.Type?.ToString().ToLowerInvariant(),
-				[ShellType_AppNameAttr] = shell.AppName,
-				[ShellType_AppParamAttr] = shell.CommandTemplate,
-			};
-			return document;
-		}
-
-		internal static UserKey document2keys(BsonDocument document)
-		{
-			var document2keys = new UserKey(Convert.FromBase64String((string)document[KeysAttrData]))
-			{
-				KeyAlgorithmName = (string)document[KeysAttrAlgorithmName],
-			};
+			var document2keys = BsonMapper.Global.ToObject<PublicKeySection>(document);
 			return document2keys;
 		}
 
@@ -229,23 +197,6 @@ namespace Rebex.SftpServer.Users
 				PhysicalPath = (string)document[MappingsAttrPhysicalPath],
 				VirtualPath = (string)document[MappingsAttrVirtualPath],
 				FileAccess = (FileAccessRights)document[MappingsAttrFlags].AsInt32,
-			};
-		}
-
-		internal static ShellTypeConfig document2shell(BsonValue value)
-		{
-			// A null value means no shell was configured, matching shellType2document.
-			if (value == BsonValue.Null)
-				return new ShellTypeConfig();
-
-			var document = (BsonDocument)value;
-
-			var shellType = (string)document[ShellType_TypeAttr];
-			return new ShellTypeConfig
-			{
-				Type = shellType is null ? null : Enum.Parse<ShellType>(shellType, ignoreCase: true),
-				AppName = (string)document[ShellType_AppNameAttr],
-				CommandTemplate = (string)document[ShellType_AppParamAttr],
 			};
 		}
 	}

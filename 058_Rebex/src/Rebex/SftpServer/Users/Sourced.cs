@@ -20,7 +20,7 @@ namespace Rebex.SftpServer.Users
 	{
 		public static void FixPwdAuth(IUserStore store)
 		{
-			foreach (var user in store.GetUsers())
+			foreach (var user in store.List())
 			{
 				bool changed = false;
 				if (user.PasswordAuth != AuthenticationMode.Disabled)

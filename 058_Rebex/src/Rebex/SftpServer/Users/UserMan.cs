@@ -1,7 +1,7 @@
 using FluentValidation;
 using Rebex.Security.Cryptography;
-using Rebex.Security.Permissions;
 using Rebex.SftpServer.Config;
+using RuntimeConfig = Rebex.SftpServer.Config.RuntimeConfig;
 
 using System;
 using System.Collections.Generic;
@@ -51,7 +51,7 @@ namespace Rebex.SftpServer.Users
 
 		public IReadOnlyCollection<User> GetUsers()
 		{
-			return _userStore.GetUsers();
+			return _userStore.List();
 		}
 
 		public bool Exists(string username)
@@ -61,12 +61,12 @@ namespace Rebex.SftpServer.Users
 
 		public void SetUserPassword(User user, string password)
 		{
-			SetPasswordHash(user, password, _usersConfig.DefaultPasswordAlgorithm, _usersConfig.ConfigVersion);
+			SetPasswordHash(user, password, _usersConfig.PasswordHashAlgorithm, _usersConfig.PasswordSaltSize);
 		}
 
 		public bool GetUser(string username, out User user)
 		{
-			return _userStore.GetUser(username, out user);
+			return _userStore.TryGetUser(username, out user);
 		}
 
 		public bool RemoveUser(string username)
@@ -87,16 +87,13 @@ namespace Rebex.SftpServer.Users
 			if (invalid)
 				return false;
 
-			if (!_usersConfig.AllowOldAlghoritm)
-				return true;
-
-			if (user.HashAlgorithm == _usersConfig.DefaultPasswordAlgorithm
-				&& user.Salt.Length == _usersConfig.ConfigVersion)
+			if (user.HashAlgorithm == _usersConfig.PasswordHashAlgorithm
+				&& user.Salt.Length == _usersConfig.PasswordSaltSize)
 				return true;
 
 			//new config
-			Log.Debug("User {user} used old password algorithm, changing to {algorithm}", user.Username, _usersConfig.DefaultPasswordAlgorithm);
-			SetPasswordHash(user, password, _usersConfig.DefaultPasswordAlgorithm, _usersConfig.ConfigVersion);
+			Log.Debug("User {user} used old password algorithm, changing to {algorithm}", user.Username, _usersConfig.PasswordHashAlgorithm);
+			SetPasswordHash(user, password, _usersConfig.PasswordHashAlgorithm, _usersConfig.PasswordSaltSize);
 			Update(user);
 			return true;
 
@@ -105,7 +102,7 @@ namespace Rebex.SftpServer.Users
 
 		public static (byte[] salt, byte[] hash) GeneratePasswordHash(string password, HashingAlgorithmId hashAlg, int saltLength, SaltOrder order)
 		{
-			var salt = Generator.GenerateSalt(saltLength);
+			var salt = RandomNumberGenerator.GetBytes(saltLength);
 
 			var hash = HashPassword(password, hashAlg, salt, order);
 
@@ -133,23 +130,23 @@ namespace Rebex.SftpServer.Users
 
 			var passwordBytes = Encoding.UTF8.GetBytes(password.Trim());
 
-			var hasher = new wHasherProvider(hashAlg).GetHasher();
+			var hasher = new HashingAlgorithm(hashAlg).CreateTransform();
 			switch (order)
 			{
 				case SaltOrder.PasswordThenSalt:
-					hasher.AppendData(passwordBytes, 0, passwordBytes.Length);
-					hasher.AppendData(salt, 0, salt.Length);
+					hasher.Process(passwordBytes, 0, passwordBytes.Length);
+					hasher.Process(salt, 0, salt.Length);
 					break;
 				case SaltOrder.SaltThenPassword:
-					hasher.AppendData(salt, 0, salt.Length);
-					hasher.AppendData(passwordBytes, 0, passwordBytes.Length);
+					hasher.Process(salt, 0, salt.Length);
+					hasher.Process(passwordBytes, 0, passwordBytes.Length);
 					break;
 				default:
 					break;
 			}
 			
 
-			var result = hasher.GetValue();
+			var result = hasher.GetHash();
 
 			return result;
 		}

@@ -67,7 +67,7 @@ namespace Rebex.IO.FileSystem.Experimental
 		/// </summary>
 		protected override NodeBase GetChild(string name, DirectoryNode parent)
 		{
-			NodePath childPath = parent.Path.AddPathPart(name);
+			NodePath childPath = parent.Path.Combine(name);
 			if (DirectoryNodeExists(childPath))
 				return GetDirectoryChild(name, parent);
 
@@ -153,10 +153,10 @@ namespace Rebex.IO.FileSystem.Experimental
 		}
 
 		/// <summary>
-		/// Directories have no readable content; this returns NodeContent.PE() regardless of the
+		/// Directories have no readable content; this returns empty content regardless of the
 		/// parameters.
 		/// </summary>
 		protected NodeContent GetDirectoryContent(DirectoryNode directory, NodeContentParameters contentParameters)
-			=> NodeContent.PE();
+			=> NodeContent.CreateEmptyContent();
 	}
 }

@@ -109,7 +109,7 @@ namespace Rebex.IO.FileSystem.Experimental
 		/// AS is served by the adapter, so callers get the read-write implementation rather than
 		/// the read-only base one.
 		/// </summary>
-		internal override Rebex.IO.FileSystem.Internal.ZVN AS()
+		internal override FileSystemProvider AS()
 			=> adapter.AS();
 
 		private class ReadWriteAdapter : ReadWriteFileSystemProvider
@@ -126,6 +126,9 @@ namespace Rebex.IO.FileSystem.Experimental
 				if (altProvider == null)
 					throw new ArgumentNullException("altProvider");
 			}
+
+			protected override NodeAttributes GetAttributes(NodeBase node)
+				=> provider.GetAttributes(node);
 
 			protected override NodeTimeInfo GetTimeInfo(NodeBase node)
 				=> provider.GetTimeInfo(node);

@@ -40,7 +40,8 @@ namespace Rebex.Net.Protocols.Ssh
 	internal enum JEA
 	{
 		I,
-		D
+		D,
+		A
 	}
 	internal interface KNA
 	{
@@ -95,6 +96,7 @@ namespace Rebex.Net.Protocols.Ssh
 	[System.Flags]
 	internal enum REA
 	{
+		K = 0x0,
 		I = 0x1,
 		D = 0x2,
 		A = 0x10,

@@ -45,12 +45,13 @@ namespace Rebex.Net.Protocols.Ssh
 			hash = alg.CreateTransform();
 
 			// pre-generate the parsed K
-			Rebex.IO.YM writer = new Rebex.IO.YM();
-			// K and H are encoded once here and prefixed to every hashing round. K is written with
-			// OE and H with QE, so they are encoded differently.
-			writer.OE(K);
-			writer.QE(H);
-			this.K = writer.C();
+			Rebex.IO.PX writer = new Rebex.IO.PX();
+			// K and H are encoded once here and prefixed to every hashing round. K is written as
+			// an mpint and H as raw bytes, so they are encoded differently.
+			WriteMpint(writer, K);
+			for (int i = 0; i < H.Length; i++)
+				writer.UD(H[i]);
+			this.K = writer.B();
 
 			// prepare the X buffer
 			X = new byte[session_id.Length + 1];
@@ -107,6 +108,25 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 
 			return material;
+		}
+
+		/// <summary>
+		/// Writes an unsigned big-endian number as an SSH mpint: without leading zero bytes, with
+		/// one zero byte ahead when the top bit is set, preceded by its length.
+		/// </summary>
+		private static void WriteMpint(Rebex.IO.PX writer, byte[] value)
+		{
+			int start = 0;
+			while (start < value.Length && value[start] == 0)
+				start++;
+
+			int length = value.Length - start;
+			bool pad = length > 0 && (value[start] & 0x80) != 0;
+			writer.UD(length + (pad ? 1 : 0));
+			if (pad)
+				writer.UD((byte)0);
+			for (int i = start; i < value.Length; i++)
+				writer.UD(value[i]);
 		}
 
 		#endregion methods

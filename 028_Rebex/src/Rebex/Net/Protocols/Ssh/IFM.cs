@@ -8,6 +8,7 @@ using System.Threading;
 using Rebex.IO;
 using Rebex.Net.Protocols.Ssh.Packets;
 using Rebex.Security.Cryptography;
+using TKM = przdo.hikkh;
 
 namespace Rebex.Net.Protocols.Ssh
 {
@@ -127,8 +128,8 @@ namespace Rebex.Net.Protocols.Ssh
 			this.logSource = logSource;
 			this.logIndent = logIndent;
 			this.kind = kind;
-			remoteEndPoint = this.socket.M;
-			localEndPoint = this.socket.V;
+			remoteEndPoint = this.socket.ylmti;
+			localEndPoint = this.socket.gcupt;
 			this.id = id;
 
 			readBuffer = new PX();
@@ -472,7 +473,7 @@ namespace Rebex.Net.Protocols.Ssh
 					int realPacketSize = writer.Z(packet, sendBuffer, compressor);
 					// The write length is the sum of both frames. For example, a 52-byte ignore
 					// frame and a 1060-byte data frame give one 1112-byte write.
-					socket.R(sendBuffer.Q(), 0, ignorePacketSize + realPacketSize);
+					socket.igido(sendBuffer.Q(), 0, ignorePacketSize + realPacketSize);
 					bytesSinceKeyExchangeTransmitted += ignorePacketSize + realPacketSize;
 
 					// Ignore packets, including keep-alives, do not count as activity. Otherwise
@@ -491,7 +492,7 @@ namespace Rebex.Net.Protocols.Ssh
 					if (type == YDM.I)
 					{
 						// shutdown data sending after Disconnect (protocol disconnect request)
-						socket.L(SocketShutdown.Send);
+						socket.nqjeg(SocketShutdown.Send);
 					}
 				}
 			}
@@ -557,7 +558,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 			// send welcome message
 			byte[] welcomeData = Encoding.UTF8.GetBytes(versionString + "\r\n");
-			socket.R(welcomeData, 0, welcomeData.Length);
+			socket.igido(welcomeData, 0, welcomeData.Length);
 
 			// start the key exchange right away if requested
 			if (initiateKeyExchange)
@@ -612,7 +613,7 @@ namespace Rebex.Net.Protocols.Ssh
 				byte[] destination = readBuffer.Q();
 				// The receive may fill the whole free tail, so more than ExpectedSize bytes can
 				// arrive. The surplus stays buffered for the next packet.
-				socket.B(destination, operation.WritePosition, destination.Length - operation.WritePosition, operation.OnReceived);
+				socket.xxpwg(destination, operation.WritePosition, destination.Length - operation.WritePosition, operation.OnReceived);
 			}
 		}
 
@@ -865,7 +866,7 @@ namespace Rebex.Net.Protocols.Ssh
 				// propagate unwrapped.
 				connectionState = QEA.I;
 				state = SessionState.Closed;
-				socket.O();
+				socket.sagln();
 				watchTimer.Dispose();
 
 				if (error is SocketException)
@@ -1439,7 +1440,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 						case SessionState.Created:
 							byte[] messageBytes = Encoding.ASCII.GetBytes(message);
-							socket.R(messageBytes, 0, messageBytes.Length);
+							socket.igido(messageBytes, 0, messageBytes.Length);
 							break;
 					}
 				}
@@ -1470,7 +1471,7 @@ namespace Rebex.Net.Protocols.Ssh
 				state = SessionState.Closed;
 				try
 				{
-					socket.O();
+					socket.sagln();
 				}
 				catch (ObjectDisposedException)
 				{
@@ -1515,7 +1516,7 @@ namespace Rebex.Net.Protocols.Ssh
 					{
 						connectionState = QEA.I;
 						state = SessionState.Closed;
-						socket.O();
+						socket.sagln();
 						watchTimer.Dispose(); // ignore further timer ticks
 
 						servicebackup = service; // remember service

@@ -4,7 +4,7 @@ namespace Rebex.Net.Internal.Utils
 {
 	internal static class DataChannelExtensions
 	{
-		public static IDataChannel WithPrefix(this IDataChannel channel, BufferSegment<byte> prefix, EndpointRole role)
+		public static IDataChannel WithPrefix(this IDataChannel channel, ArrayView<byte> prefix, EndpointRole role)
 		{
 			if (channel is null)
 				throw new ArgumentNullException(nameof(channel));

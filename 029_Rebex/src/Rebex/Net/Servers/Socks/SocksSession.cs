@@ -154,7 +154,7 @@ namespace Rebex.Net.Servers.Socks
                     if (count == 0)
                         break;
 
-                    await target.WriteAsync(new BufferSegment<byte>(buffer.Array, 0, count)).ConfigureAwait(false);
+                    await target.WriteAsync(new ArrayView<byte>(buffer.Array, 0, count)).ConfigureAwait(false);
                 }
             }
 
@@ -425,7 +425,7 @@ namespace Rebex.Net.Servers.Socks
                 Array.Copy(hostBytes, 0, bytes, 4, hostBytes.Length);
                 Helper.ShortToBytes(bytes, 4 + hostBytes.Length, port);
 
-                await m_channel.WriteAsync(new BufferSegment<byte>(bytes, 0, totalLength)).ConfigureAwait(false);
+                await m_channel.WriteAsync(new ArrayView<byte>(bytes, 0, totalLength)).ConfigureAwait(false);
             }
             finally
             {
@@ -440,7 +440,7 @@ namespace Rebex.Net.Servers.Socks
             bytes[1] = second;
             try
             {
-                await writer.WriteAsync(new BufferSegment<byte>(bytes, 0, 2)).ConfigureAwait(false);
+                await writer.WriteAsync(new ArrayView<byte>(bytes, 0, 2)).ConfigureAwait(false);
             }
             finally
             {

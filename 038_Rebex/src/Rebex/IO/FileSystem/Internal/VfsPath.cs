@@ -111,7 +111,7 @@ namespace Rebex.IO.FileSystem.Internal
                 // EnsurePathEndSeparatorPresent, not the given string.
                 var path = stringPath.EnsurePathEndSeparatorPresent();
 
-                if (!path.IsValidAbsolutePath())
+                if (!RPathExtensions.IsValidAbsolutePath(path))
                 {
                     throw new NodePathException(StringUtil.Format("{0}{1}.", INVALID_PATH_ERROR, stringPath));
                 }
@@ -505,7 +505,7 @@ namespace Rebex.IO.FileSystem.Internal
                 throw new ArgumentException("pathPart");
             }
             
-            return NormalizedPath.Combine(pathPart);
+            return RPathExtensions.Combine(NormalizedPath, pathPart);
         }
 
         private static readonly string[] EMPTY_STRING_ARRAY = new string[0];
@@ -678,7 +678,7 @@ namespace Rebex.IO.FileSystem.Internal
         /// </summary>
         public static VfsPath Combine(params string[] pathParts)
         {
-            return pathParts.Combine();
+            return RPathExtensions.Combine(pathParts);
         }
 
         /// <summary>
@@ -688,7 +688,7 @@ namespace Rebex.IO.FileSystem.Internal
         public static VfsPath Combine(VfsPath pathStart, params string[] pathParts)
         {
             // pathStart's AbsolutePath becomes the first part; pathStart must not be null.
-            return pathParts.Prepend(pathStart.AbsolutePath).ToArray().Combine();
+            return RPathExtensions.Combine(LinqExtensions.Prepend(pathParts, pathStart.AbsolutePath).ToArray());
         }
 
         /// <summary>
@@ -699,7 +699,7 @@ namespace Rebex.IO.FileSystem.Internal
         /// <returns></returns>
         public static VfsPath Create(string protocol, params string[] pathParts)
         {
-            return pathParts.Prepend(protocol).ToArray().BuildAbsolutePath();
+            return RPathExtensions.BuildAbsolutePath(LinqExtensions.Prepend(pathParts, protocol).ToArray());
         }
 
         /// <summary>
@@ -711,7 +711,7 @@ namespace Rebex.IO.FileSystem.Internal
         /// <returns></returns>
         public static VfsPath Create(string protocol, string part1, string part2)
         {
-            return protocol.BuildAbsolutePath(part1, part2);
+            return RPathExtensions.BuildAbsolutePath(protocol, part1, part2);
         }
 
         /// <summary>
@@ -722,7 +722,7 @@ namespace Rebex.IO.FileSystem.Internal
         /// <returns></returns>
         public static VfsPath Create(string protocol, string part1)
         {
-            return protocol.BuildAbsolutePath(part1);
+            return RPathExtensions.BuildAbsolutePath(protocol, part1);
         }
 
         /// <summary>
@@ -735,7 +735,7 @@ namespace Rebex.IO.FileSystem.Internal
         public static VfsPath Create(string protocol, string part1, NodePath nodePath)
         {
             // When nodePath is null, the constructor creates one from the new path.
-            return new VfsPath(protocol.BuildAbsolutePath(part1), nodePath);
+            return new VfsPath(RPathExtensions.BuildAbsolutePath(protocol, part1), nodePath);
         }
 
         public NodePath ToRPath()
@@ -776,7 +776,7 @@ namespace Rebex.IO.FileSystem.Internal
 
             // Concurrent callers may each compute the parts; only the first array is stored, and
             // the others return their own copies with the same contents.
-            var pathPartsView = NormalizedPath.GetPathParts();
+            var pathPartsView = RPathExtensions.GetPathParts(NormalizedPath);
 
             // Store the result
             pathParts = pathPartsView.IsEmpty ? EMPTY_STRING_ARRAY : pathPartsView.AsArray();

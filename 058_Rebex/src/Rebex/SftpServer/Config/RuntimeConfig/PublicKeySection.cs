@@ -8,6 +8,7 @@ using System.Text.Json.Serialization;
 using JetBrains.Annotations;
 using Rebex.Security.Certificates;
 using Rebex.SftpServer.Core;
+using SshPublicKeyData = Rebex.Net.SshPublicKey;
 
 namespace Rebex.SftpServer.Config.RuntimeConfig;
 
@@ -28,13 +29,13 @@ public class PublicKeySection {
     public PublicKeySection(SshPublicKeyData pubKey) {
         // Every property is derived from the loaded key, so Fingerprint always matches Key for
         // sections built this way.
-        Algorithm = pubKey.Algorithm.ToString();
+        Algorithm = pubKey.KeyAlgorithmName;
         Comment = pubKey.Comment;
         // The fingerprint is the SHA-256 digest, which is 32 bytes, and FingerprintString shows it
         // as 32 colon-separated hex pairs.
-        Fingerprint = pubKey.Key.GetFingerprint(SignatureHashAlgorithm.SHA256);
+        Fingerprint = pubKey.Fingerprint.ukzoe(SignatureHashAlgorithm.SHA256);
         Key = Convert.ToBase64String(pubKey.GetPublicKey());
-        Size = pubKey.KeySize;
+        Size = pubKey.KeyLength;
     }
 
     /// <summary>
@@ -71,7 +72,7 @@ public class PublicKeySection {
     private static PublicKeySection[] UnsafeLoad([NotNull] byte[] data) {
         // One input may hold several keys, as an authorized_keys file does, and each becomes its
         // own section in input order.
-        return EnumerableUtil.MapToArray(SshPublicKeyLoader.LoadAll(data), key => new PublicKeySection(key));
+        return Array.ConvertAll(SshPublicKeyData.LoadPublicKeys(new MemoryStream(data)), key => new PublicKeySection(key));
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Text.RegularExpressions;
+using JetBrains.Annotations;
 using Rebex.Security.Cryptography;
 
 namespace Rebex.SftpServer.Config.RuntimeConfig;
@@ -23,7 +24,7 @@ public class UsersConfig
 {
     public bool AllowPlainTextPasswords { get; set; }
 
-    public HashingAlgorithmId PasswordHashAlgorithm { get; set; } = Defaults.Users.PasswordHashAlgorithm;
+    public HashingAlgorithmId PasswordHashAlgorithm { get; set; } = HashingAlgorithmId.SHA512;
 
     /// <summary>
     /// The default of 20 lies inside the 8 to 256 range the YAML validator enforces.

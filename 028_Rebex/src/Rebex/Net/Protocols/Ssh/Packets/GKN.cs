@@ -3,13 +3,13 @@ namespace Rebex.Net.Protocols.Ssh.Packets
     /// <summary>
     /// Defines the SSH_MSG_NEWKEYS packet.
     /// </summary>
-    internal class GKN : SHN
+    internal class GKN : KEA
     {
         /// <summary>
         /// Initializes a new instance by reading from the specified message.
         /// </summary>
-        public GKN(Rebex.IO.YM N)
-            : base(CFN.NewKeys)
+        public GKN(Rebex.IO.PX N)
+            : base(YDM.B)
         {
         }
 
@@ -17,14 +17,14 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// Initializes a new instance.
         /// </summary>
         public GKN()
-            : base(CFN.NewKeys)
+            : base(YDM.B)
         {
         }
 
         /// <summary>
-        /// Writes the packet into an <see cref="Rebex.IO.YM"/> instance.
+        /// Writes the packet into a <see cref="Rebex.IO.PX"/> instance.
         /// </summary>
-        protected override void MG(Rebex.IO.YM N)
+        protected override void DA(Rebex.IO.PX N)
         {
         }
     }

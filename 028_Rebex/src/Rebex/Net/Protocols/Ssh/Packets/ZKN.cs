@@ -1,9 +1,12 @@
+using System;
+using Rebex.IO;
+
 namespace Rebex.Net.Protocols.Ssh.Packets
 {
     /// <summary>
     /// Defines the SSH_MSG_KEXINIT packet.
     /// </summary>
-    internal class ZKN : SHN
+    internal class NDM : KEA
     {
         private readonly byte[] cookie;
         private readonly string[] kexAlgorithms;
@@ -21,42 +24,42 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Initializes a new instance by reading from the specified message.
         /// </summary>
-        public ZKN(Rebex.IO.YM N)
-            : base(CFN.KeyExchangeInit)
+        public NDM(PX N)
+            : base(YDM.U)
         {
             try
             {
                 // The 16-byte random cookie comes first and is read raw, without a length prefix,
                 // so its size must match what the constructor below generates.
-                cookie = N.IE(16);
-                kexAlgorithms = N.NZ();
-                serverHostKeyAlgorithms = N.NZ();
-                encryptionAlgorithmsClientToServer = N.NZ();
-                encryptionAlgorithmsServerToClient = N.NZ();
-                macAlgorithmsClientToServer = N.NZ();
-                macAlgorithmsServerToClient = N.NZ();
-                compressionAlgorithmsClientToServer = N.NZ();
-                compressionAlgorithmsServerToClient = N.NZ();
-                languagesClientToServer = N.NZ();
-                languagesServerToClient = N.NZ();
-                firstKexPacketFollows = N.DE();
+                cookie = N.AD(16);
+                kexAlgorithms = ReadNameList(N);
+                serverHostKeyAlgorithms = ReadNameList(N);
+                encryptionAlgorithmsClientToServer = ReadNameList(N);
+                encryptionAlgorithmsServerToClient = ReadNameList(N);
+                macAlgorithmsClientToServer = ReadNameList(N);
+                macAlgorithmsServerToClient = ReadNameList(N);
+                compressionAlgorithmsClientToServer = ReadNameList(N);
+                compressionAlgorithmsServerToClient = ReadNameList(N);
+                languagesClientToServer = ReadNameList(N);
+                languagesServerToClient = ReadNameList(N);
+                firstKexPacketFollows = N.FD() != 0;
                 // The trailing reserved uint is consumed so the whole payload is parsed, but its
                 // value is discarded.
-                uint reserved = N.RE();
+                uint reserved = N.TD();
             }
             catch (System.Exception e)
             {
-                throw new HKN(false, TFN.ProtocolError, "Error while parsing packet.", e);
+                throw new AFM(false, ODM.D, "Error while parsing packet.", e);
             }
         }
 
         /// <summary>
         /// Initializes a new instance.
         /// </summary>
-        public ZKN(string[] kexAlgorithms, string[] serverHostKeyAlgorithms,
+        public NDM(string[] kexAlgorithms, string[] serverHostKeyAlgorithms,
             string[] encryptionAlgorithms, string[] macAlgorithms,
             string[] compressionAlgorithms)
-            : base(CFN.KeyExchangeInit)
+            : base(YDM.U)
         {
             // 4*4 gives the same 16 bytes that the read constructor expects, and a fresh random
             // value is drawn for each instance.
@@ -78,26 +81,35 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         }
 
         /// <summary>
-        /// Writes the packet into an <see cref="Rebex.IO.YM"/> instance.
+        /// Writes the packet into a <see cref="Rebex.IO.PX"/> instance.
         /// </summary>
-        protected override void MG(Rebex.IO.YM N)
+        protected override void DA(PX N)
         {
             // Field order here must mirror the read constructor exactly, since the peer parses
             // positionally.
-            N.QE(cookie, 0, cookie.Length);
-            N.SE(kexAlgorithms);
-            N.SE(serverHostKeyAlgorithms);
-            N.SE(encryptionAlgorithmsClientToServer);
-            N.SE(encryptionAlgorithmsServerToClient);
-            N.SE(macAlgorithmsClientToServer);
-            N.SE(macAlgorithmsServerToClient);
-            N.SE(compressionAlgorithmsClientToServer);
-            N.SE(compressionAlgorithmsServerToClient);
-            N.SE(languagesClientToServer);
-            N.SE(languagesServerToClient);
-            N.SE(firstKexPacketFollows);
+            for (int i = 0; i < cookie.Length; i++)
+                N.UD(cookie[i]);
+            N.UD(string.Join(",", kexAlgorithms));
+            N.UD(string.Join(",", serverHostKeyAlgorithms));
+            N.UD(string.Join(",", encryptionAlgorithmsClientToServer));
+            N.UD(string.Join(",", encryptionAlgorithmsServerToClient));
+            N.UD(string.Join(",", macAlgorithmsClientToServer));
+            N.UD(string.Join(",", macAlgorithmsServerToClient));
+            N.UD(string.Join(",", compressionAlgorithmsClientToServer));
+            N.UD(string.Join(",", compressionAlgorithmsServerToClient));
+            N.UD(string.Join(",", languagesClientToServer));
+            N.UD(string.Join(",", languagesServerToClient));
+            N.UD(firstKexPacketFollows);
             // The reserved field is always written as zero.
-            N.SE(0);
+            N.UD(0);
+        }
+
+        /// <summary>
+        /// Reads a name-list: one string of comma-separated names.
+        /// </summary>
+        private static string[] ReadNameList(PX N)
+        {
+            return N.ZD().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>
@@ -146,7 +158,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Computes the common key exchange algorithm.
         /// </summary>
-        public string UM(ZKN other)
+        public string UM(NDM other)
         {
             // The other packet's list is passed first, so the other side's preference order wins.
             // For example, other {a,b} and this {b,a} yield a. Every negotiation method below
@@ -157,7 +169,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Computes the common server host key algorithm.
         /// </summary>
-        public string IM(ZKN other)
+        public string IM(NDM other)
         {
             return FindFirstCommon(other.serverHostKeyAlgorithms, serverHostKeyAlgorithms);
         }
@@ -165,7 +177,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Computes the common client to server encryption algorithm.
         /// </summary>
-        public string HM(ZKN other)
+        public string HM(NDM other)
         {
             return FindFirstCommon(other.encryptionAlgorithmsClientToServer, encryptionAlgorithmsClientToServer);
         }
@@ -173,7 +185,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Computes the common server to client encryption algorithm.
         /// </summary>
-        public string XM(ZKN other)
+        public string XM(NDM other)
         {
             return FindFirstCommon(other.encryptionAlgorithmsServerToClient, encryptionAlgorithmsServerToClient);
         }
@@ -181,7 +193,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Computes the common client to server MAC algorithm.
         /// </summary>
-        public string FM(ZKN other)
+        public string FM(NDM other)
         {
             return FindFirstCommon(other.macAlgorithmsClientToServer, macAlgorithmsClientToServer);
         }
@@ -189,7 +201,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Computes the common server to client MAC algorithm.
         /// </summary>
-        public string KM(ZKN other)
+        public string KM(NDM other)
         {
             return FindFirstCommon(other.macAlgorithmsServerToClient, macAlgorithmsServerToClient);
         }
@@ -197,7 +209,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Computes the common client to server compression algorithm.
         /// </summary>
-        public string SM(ZKN other)
+        public string SM(NDM other)
         {
             return FindFirstCommon(other.compressionAlgorithmsClientToServer, compressionAlgorithmsClientToServer);
         }
@@ -205,7 +217,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Computes the common server to client compression algorithm.
         /// </summary>
-        public string QM(ZKN other)
+        public string QM(NDM other)
         {
             return FindFirstCommon(other.compressionAlgorithmsServerToClient, compressionAlgorithmsServerToClient);
         }

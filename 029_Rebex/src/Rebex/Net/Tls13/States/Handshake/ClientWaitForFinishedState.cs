@@ -117,7 +117,7 @@ namespace Rebex.Net.Tls13.States.Handshake
         /// </summary>
         private Result<Unit> CheckClientFinished(Message message)
         {
-            BufferSegment<byte> verifyData = message.Body;
+            ArrayView<byte> verifyData = message.Body;
             var transcript = Transcript.Value();
             var hashFunction = transcript.HashFunction;
             // Uses the handshake secret, not the one just derived, and throws if it has not been

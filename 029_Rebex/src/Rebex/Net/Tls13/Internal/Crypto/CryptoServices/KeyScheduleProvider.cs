@@ -63,7 +63,7 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 			var inputKeyMaterial = preSharedKey.Buffer.IsEmpty
 				? new KeyMaterial(hashContext.HashingAlgorithmId.NullArrayPool())
 				: preSharedKey;
-			var earlySecret = new StageSecret(HkdfExtractor.Extract((BufferSegment<byte>)salt, inputKeyMaterial, (int)hashSize, hashContext.HashingAlgorithmId), hashSize);
+			var earlySecret = new StageSecret(HkdfExtractor.Extract((ArrayView<byte>)salt, inputKeyMaterial, (int)hashSize, hashContext.HashingAlgorithmId), hashSize);
 			// The client early traffic secret uses the current transcript hash, while the early
 			// exporter secret below uses the hash of an empty transcript.
 			var clientEarlyTraffic = new ClientTrafficSecret(Tls13KeyDerivation.DeriveSecret((HkdfKey)earlySecret, HkdfLabels.ClientEarlyTraffic, hashContext.TranscriptHash, hashContext.HashingAlgorithmId), hashSize);
@@ -187,7 +187,7 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 			var derivedSecret = DeriveForNextStage(keySchedule.Secrets.StageSecret, hashContext);
 			// The master secret is extracted from the derived secret with a zero buffer as input
 			// key material, since no new key material enters at this stage.
-			var masterSecret = new StageSecret(HkdfExtractor.Extract((BufferSegment<byte>)derivedSecret, new KeyMaterial(hashContext.HashingAlgorithmId.NullArrayPool()), (int)hashContext.HashSize, hashContext.HashingAlgorithmId), hashContext.HashSize);
+			var masterSecret = new StageSecret(HkdfExtractor.Extract((ArrayView<byte>)derivedSecret, new KeyMaterial(hashContext.HashingAlgorithmId.NullArrayPool()), (int)hashContext.HashSize, hashContext.HashingAlgorithmId), hashContext.HashSize);
 			return CreateTrafficKeySchedule(keySchedule, KeyScheduleType.Application, hashContext, keySchedule.CipherSuite, masterSecret, HkdfLabels.ClientApplicationTraffic, HkdfLabels.ServerApplicationTraffic);
 		}
 
@@ -298,14 +298,14 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 			var hashSize = hashingAlgorithmId.HashedMessageSize();
 			// The "traffic upd" label with an empty context and hash-sized output gives the next
 			// generation of a traffic secret.
-			return new ClientTrafficSecret(Tls13KeyDerivation.ExpandLabel((HkdfKey)trafficSecret, HkdfLabels.TrafficUpdate, new HkdfContext(BufferSegment<byte>.Empty), (int)hashSize, hashingAlgorithmId), hashSize);
+			return new ClientTrafficSecret(Tls13KeyDerivation.ExpandLabel((HkdfKey)trafficSecret, HkdfLabels.TrafficUpdate, new HkdfContext(ArrayView<byte>.Empty), (int)hashSize, hashingAlgorithmId), hashSize);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		private static ServerTrafficSecret NextServerTrafficSecret(ServerTrafficSecret trafficSecret, HashingAlgorithmId hashingAlgorithmId)
 		{
 			var hashSize = hashingAlgorithmId.HashedMessageSize();
-			return new ServerTrafficSecret(Tls13KeyDerivation.ExpandLabel((HkdfKey)trafficSecret, HkdfLabels.TrafficUpdate, new HkdfContext(BufferSegment<byte>.Empty), (int)hashSize, hashingAlgorithmId), hashSize);
+			return new ServerTrafficSecret(Tls13KeyDerivation.ExpandLabel((HkdfKey)trafficSecret, HkdfLabels.TrafficUpdate, new HkdfContext(ArrayView<byte>.Empty), (int)hashSize, hashingAlgorithmId), hashSize);
 		}
 
 		private static void CheckArguments(IKeySchedule keySchedule, HashContext hashContext)
@@ -426,10 +426,10 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 		private ClientWriteKey ClientKey(ClientTrafficSecret clientTrafficSecret, KeySize keySize, HashingAlgorithmId hashAlgorithmId) => new ClientWriteKey(ExpandKey((HkdfKey)clientTrafficSecret, hashAlgorithmId, keySize), keySize);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-		private static BufferSegment<byte> ExpandIV(HkdfKey trafficSecret, HashingAlgorithmId hashAlgorithmId, IVSize ivSize) => (BufferSegment<byte>)Tls13KeyDerivation.ExpandLabel(trafficSecret, HkdfLabels.IV, new HkdfContext(BufferSegment<byte>.Empty), (int)ivSize, hashAlgorithmId);
+		private static ArrayView<byte> ExpandIV(HkdfKey trafficSecret, HashingAlgorithmId hashAlgorithmId, IVSize ivSize) => (ArrayView<byte>)Tls13KeyDerivation.ExpandLabel(trafficSecret, HkdfLabels.IV, new HkdfContext(ArrayView<byte>.Empty), (int)ivSize, hashAlgorithmId);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
-		private static BufferSegment<byte> ExpandKey(HkdfKey trafficSecret, HashingAlgorithmId hashAlgorithmId, KeySize keySize) => (BufferSegment<byte>)Tls13KeyDerivation.ExpandLabel(trafficSecret, HkdfLabels.Key, new HkdfContext(BufferSegment<byte>.Empty), keySize.Length, hashAlgorithmId);
+		private static ArrayView<byte> ExpandKey(HkdfKey trafficSecret, HashingAlgorithmId hashAlgorithmId, KeySize keySize) => (ArrayView<byte>)Tls13KeyDerivation.ExpandLabel(trafficSecret, HkdfLabels.Key, new HkdfContext(ArrayView<byte>.Empty), keySize.Length, hashAlgorithmId);
 
 		/// <summary>
 		/// Derive-Secret with the "derived" label over an empty transcript hash produces the salt
@@ -438,7 +438,7 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		private static DerivedSecret DeriveForNextStage(StageSecret stageSecret, HashContext hashContext) => new DerivedSecret(Tls13KeyDerivation.DeriveSecret((HkdfKey)stageSecret, HkdfLabels.Derived, hashContext.EmptyHash, hashContext.HashingAlgorithmId), hashContext.HashSize);
 
-		private static HkdfKey ExtractWithoutSharedSecret(HashContext hashContext, DerivedSecret derivedSecret) => (HkdfKey)HkdfExtractor.Extract((BufferSegment<byte>)derivedSecret, new KeyMaterial(hashContext.HashingAlgorithmId.NullArrayPool()), (int)hashContext.HashSize, hashContext.HashingAlgorithmId);
+		private static HkdfKey ExtractWithoutSharedSecret(HashContext hashContext, DerivedSecret derivedSecret) => (HkdfKey)HkdfExtractor.Extract((ArrayView<byte>)derivedSecret, new KeyMaterial(hashContext.HashingAlgorithmId.NullArrayPool()), (int)hashContext.HashSize, hashContext.HashingAlgorithmId);
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]
 		private HkdfKey ExtractWithSharedSecret(HashContext hashContext, KeyShareEntry keyShare, NamedGroup group, DerivedSecret derivedSecret)

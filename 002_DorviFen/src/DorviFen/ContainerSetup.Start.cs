@@ -1,0 +1,61 @@
+// Built in place of ContainerSetup.cs (left out: it registers some 25 components, S3Bucket,
+// ContrivanceAgent, SessionCoordinator, HostKeyStore, StorageUserManager and others, that no file of
+// the project declares and that nothing resolves). This one registers what the start and its verb
+// handler resolve: the settings, the verb handler, the user verbs over 058's user manager and user
+// store, the licence checker, the plugin loader and the server configuration.
+using System.IO;
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
+using FluentValidation;
+using LiteDB;
+using Rebex.SftpServer.Config.RuntimeConfig;
+using Rebex.SftpServer.ConsoleApp;
+using Rebex.SftpServer.ConsoleApp.Commands;
+using Rebex.SftpServer.Users;
+using ServerConfiguration = bovsh.ServerConfiguration;
+using AppPaths = mhtpo.AppPaths;
+using User = Rebex.SftpServer.Users.User;
+
+namespace DorviFen;
+
+/// <summary>
+/// Wires the start's components into one Windsor container; CreateContainer is the single entry
+/// that applies the defaults first.
+/// </summary>
+public static class ContainerSetup
+{
+    /// <summary>
+    /// Registers the components and the application settings. Registrations without a lifestyle
+    /// call use Windsor's default, which is singleton.
+    /// </summary>
+    public static IWindsorContainer setup(this IWindsorContainer cora, settings settings1)
+    {
+        cora.Register(new IRegistration[]
+        {
+            Component.For<settings>().Instance(settings1),
+            Component.For<ConsoleAppVerbHandler>(),
+            Component.For<UserStoreCommand>().LifestyleTransient(),
+            Component.For<UserMan>().LifestyleTransient(),
+            // The users' database of the data directory, which is made on first use.
+            Component.For<IUserStore>().UsingFactoryMethod(() =>
+            {
+                Directory.CreateDirectory(AppPaths.DataDirectory);
+                return new LiteDbUserStore(new LiteDatabase(AppPaths.UsersDatabasePath));
+            }),
+            Component.For<UsersConfig>(),
+            // User names are not restricted by a pattern, and no Windows accounts are checked here.
+            Component.For<IValidator<User>>().UsingFactoryMethod(() => new UserValidator(null, false)).LifestyleTransient(),
+            Component.For<ILicenseChecker>().ImplementedBy<LicenseChecker>().LifestyleTransient(),
+            Component.For<ServerValidator>().LifestyleTransient(),
+            // The defaults of every section; DefaultRunOptions is what the run verb reads.
+            Component.For<ServerConfiguration>(),
+        });
+        // Returns the same container so registration can be chained.
+        return cora;
+    }
+
+    public static WindsorContainer CreateContainer(settings p0)
+    {
+        return (WindsorContainer)setup(KernelExtensions.WithDefaults(new WindsorContainer()), p0);
+    }
+}

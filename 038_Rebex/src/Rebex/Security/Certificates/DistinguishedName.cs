@@ -1,0 +1,47 @@
+using System;
+using System.Security.Cryptography.X509Certificates;
+
+namespace Rebex.Security.Certificates
+{
+	/// <summary>
+	/// An X.500 distinguished name (a certificate's subject or issuer); two names are equal when
+	/// their DER encodings are.
+	/// </summary>
+	public class DistinguishedName
+	{
+		private readonly X500DistinguishedName inner;
+
+		public DistinguishedName(byte[] rawData)
+		{
+			if (rawData == null)
+				throw new ArgumentNullException("rawData");
+			inner = new X500DistinguishedName(rawData);
+		}
+
+		public DistinguishedName(string name)
+		{
+			if (name == null)
+				throw new ArgumentNullException("name");
+			inner = new X500DistinguishedName(name);
+		}
+
+		public override bool Equals(object obj)
+		{
+			DistinguishedName other = obj as DistinguishedName;
+			return other != null && inner.RawData.AsSpan().SequenceEqual(other.inner.RawData);
+		}
+
+		public override int GetHashCode()
+		{
+			return inner.Name.GetHashCode();
+		}
+
+		/// <summary>
+		/// Returns the name in its RFC 2253-like text form ("CN=name, O=org").
+		/// </summary>
+		public override string ToString()
+		{
+			return inner.Name;
+		}
+	}
+}
