@@ -1,3 +1,5 @@
+using vyoqn = Rebex.IO.TraversalMode;
+using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
@@ -18,16 +20,16 @@ namespace gxmkg {
             // Each operation maps to exactly one transfer action; any other value is rejected
             // before sfojs runs.
             switch (operation) {
-                case hjwht.qqdum:
+                case hjwht.Add:
                     base.sfojs(path, mode, Rebex.IO.TransferAction.Uploading);
                     break;
-                case hjwht.xwwev:
+                case hjwht.Extract:
                     base.sfojs(path, mode, Rebex.IO.TransferAction.Downloading);
                     break;
-                case hjwht.nyoke:
+                case hjwht.Delete:
                     base.sfojs(path, mode, Rebex.IO.TransferAction.Deleting);
                     break;
-                case hjwht.ijwow:
+                case hjwht.GetItems:
                     base.sfojs(path, mode, Rebex.IO.TransferAction.Listing);
                     break;
                 default:

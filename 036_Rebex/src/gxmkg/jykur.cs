@@ -1,3 +1,4 @@
+using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using System;
 using System.ComponentModel;
 

@@ -1,3 +1,7 @@
+using vyoqn = Rebex.IO.TraversalMode;
+using ndyan = Rebex.IO.ActionOnExistingFiles;
+using pklnz = Rebex.LogLevel;
+using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using tqzob = Rebex.IO.Compression.ZipItem;
 using svlgq = Rebex.IO.FileSystemItem;
 using ovhae = Rebex.StringUtil;
@@ -60,7 +64,7 @@ namespace gxmkg {
             // Directories get "." appended to their path so the source refers to the folder's
             // contents rather than the folder entry.
             string sourcePath = item.IsDirectory ? Path.Combine(item.Path, ".") : item.Path;
-            base.emhbc(Rebex.IO.TransferAction.Downloading, new dshnz(archive.jfrkc, sourcePath, mode, hjwht.xwwev), targetPath, 0, 0, archive.jfrkc.ywhlh, options, createEntry(item));
+            base.emhbc(Rebex.IO.TransferAction.Downloading, new dshnz(archive.jfrkc, sourcePath, mode, hjwht.Extract), targetPath, 0, 0, archive.jfrkc.ywhlh, options, createEntry(item));
         }
 
         private npepx createEntry(tqzob item) {
@@ -69,13 +73,13 @@ namespace gxmkg {
 
         private static Rebex.IO.TransferAction toTransferAction(hjwht operation) {
             switch (operation) {
-                case hjwht.qqdum:
+                case hjwht.Add:
                     return Rebex.IO.TransferAction.Uploading;
-                case hjwht.xwwev:
+                case hjwht.Extract:
                     return Rebex.IO.TransferAction.Downloading;
-                case hjwht.nyoke:
+                case hjwht.Delete:
                     return Rebex.IO.TransferAction.Deleting;
-                case hjwht.ijwow:
+                case hjwht.GetItems:
                     return Rebex.IO.TransferAction.Listing;
             }
             throw new ohgxq("Invalid operation ID.", sycyk.InternalError);
@@ -87,13 +91,13 @@ namespace gxmkg {
         private static hjwht toOperation(Rebex.IO.TransferAction action) {
             switch (action) {
                 case Rebex.IO.TransferAction.Uploading:
-                    return hjwht.qqdum;
+                    return hjwht.Add;
                 case Rebex.IO.TransferAction.Downloading:
-                    return hjwht.xwwev;
+                    return hjwht.Extract;
                 case Rebex.IO.TransferAction.Deleting:
-                    return hjwht.nyoke;
+                    return hjwht.Delete;
                 case Rebex.IO.TransferAction.Listing:
-                    return hjwht.ijwow;
+                    return hjwht.GetItems;
             }
             throw new ohgxq("Invalid action.", sycyk.InternalError);
         }
@@ -362,7 +366,7 @@ namespace gxmkg {
 					}
 					archive.ncygx(existing, false);
 				}
-				return archive.hssbk(sourcePath, targetPath, new tgaqz(hjwht.qqdum, katpy.pcjom, targetPath, sourcePath, ((svlgq)sourceEntry).Length, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
+				return archive.hssbk(sourcePath, targetPath, new tgaqz(hjwht.Add, katpy.pcjom, targetPath, sourcePath, ((svlgq)sourceEntry).Length, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
 				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot add file ('{0}'). " + ex.Message, targetPath), ex);
 			} catch (IOException ex) {
@@ -382,7 +386,7 @@ namespace gxmkg {
 				}
 
 				// An item with no LastWriteTime time passes DateTime.MinValue.
-				return archive.fhicc(item, targetPath, new tgaqz(hjwht.xwwev, katpy.gtewv, sourcePath, targetPath, item.Length, item.LastWriteTime ?? DateTime.MinValue, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
+				return archive.fhicc(item, targetPath, new tgaqz(hjwht.Extract, katpy.gtewv, sourcePath, targetPath, item.Length, item.LastWriteTime ?? DateTime.MinValue, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
 				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot extract file ('{0}'). " + ex.Message, sourcePath), ex);
 			} catch (IOException ex) {

@@ -1,3 +1,4 @@
+using pklnz = Rebex.LogLevel;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;

@@ -1,3 +1,4 @@
+using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;

@@ -1,3 +1,5 @@
+using pklnz = Rebex.LogLevel;
+using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
 using tbeoz = Rebex.IO.Compression.CompressionMethod;
 using tqzob = Rebex.IO.Compression.ZipItem;
@@ -128,7 +130,7 @@ namespace gxmkg {
 
 		public yurvf wvfaw(string path, ggqgh compression, rbbzq options, tbeoz encryption, zxqru password, wubco version, System.IO.FileAttributes attributes) {
 			if (taujw.zwepj) {
-				pdzph(hjwht.qqdum, lpnbn.nnxdb);
+				pdzph(hjwht.Add, lpnbn.nnxdb);
 			}
 
 			return yurvf.ptirb(this, path, compression, encryption, options, password, version, attributes);

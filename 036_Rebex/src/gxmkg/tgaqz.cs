@@ -1,3 +1,4 @@
+using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using System;
 using System.ComponentModel;
 
@@ -67,7 +68,7 @@ public class tgaqz : ProgressChangedEventArgs
     /// </summary>
     private static int ComputeTotalPercentage(hjwht operation, katpy state, int totalFiles, int processedFiles, long totalBytes, long processedBytes)
     {
-        if (operation != hjwht.nyoke && totalBytes > 0)
+        if (operation != hjwht.Delete && totalBytes > 0)
         {
             return ComputePercentage(operation, state, processedBytes, totalBytes);
         }
@@ -77,7 +78,7 @@ public class tgaqz : ProgressChangedEventArgs
     private static int ComputePercentage(hjwht operation, katpy state, long processed, long total)
     {
         // For ijwow in states 2 and 3, progress is reported as complete regardless of counts.
-        if (operation == hjwht.ijwow && (uint)(state - 2) <= 1u)
+        if (operation == hjwht.GetItems && (uint)(state - 2) <= 1u)
         {
             return 100;
         }

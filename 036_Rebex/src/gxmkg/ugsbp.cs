@@ -1,3 +1,5 @@
+using vyoqn = Rebex.IO.TraversalMode;
+using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using emrhw = Rebex.IO.Compression.Streams.OpenMode;
 using ovhae = Rebex.StringUtil;
 using System;
@@ -42,7 +44,7 @@ namespace gxmkg
 		/// <param name="archivePath">The path to the zip file to create.</param>
 		public void arxpy(string sourcePath, vyoqn options, string archivePath)
 		{
-			dshnz files = new dshnz(wxlup.cehxc(), sourcePath, options, hjwht.qqdum);
+			dshnz files = new dshnz(wxlup.cehxc(), sourcePath, options, hjwht.Add);
 			jpgid(files.akoyj, archivePath);
 		}
 		/// <summary>

@@ -279,6 +279,14 @@ namespace Rebex.IO
 		}
 
 		/// <summary>
+		/// Writes count bytes of value from offset as they are, without a length.
+		/// </summary>
+		public void XD(byte[] value, int offset, int count)
+		{
+			Buffer.BlockCopy(value, offset, m_buffer, Put(count), count);
+		}
+
+		/// <summary>
 		/// Writes count bytes of value from offset, preceded by their length.
 		/// </summary>
 		public void GD(byte[] value, int offset, int count)

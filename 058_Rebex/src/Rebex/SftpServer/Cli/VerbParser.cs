@@ -3,6 +3,7 @@ using System.IO;
 using Rebex.CmdParse;
 using Spectre.Console;
 using zalbenor;
+using ManPageRenderer = Rebex.MarkMan.MarkdownRenderer;
 
 namespace Rebex.SftpServer.Cli;
 using Path = System.IO.Path;

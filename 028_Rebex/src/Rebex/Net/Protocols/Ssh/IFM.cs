@@ -55,7 +55,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 		// packet-related and protocol-level variables
 
-		private VIM reader;
+		private InputPacketProcessor reader;
 
 		private EZA decompressor;
 
@@ -63,7 +63,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 		private readonly PX sendBuffer;
 
-		private RIM writer;
+		private OutputPacketProcessor writer;
 
 		private EZA compressor;
 
@@ -134,11 +134,11 @@ namespace Rebex.Net.Protocols.Ssh
 
 			readBuffer = new PX();
 
-			reader = new VIM();
+			reader = new InputPacketProcessor();
 
 			sendBuffer = new PX();
 
-			writer = new RIM();
+			writer = new OutputPacketProcessor();
 			ignorePacket = new CDM((byte[]) null);
 
 			state = SessionState.Created;
@@ -395,7 +395,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// </summary>
 		internal void OA(HashingAlgorithm hashAlgorithm, ICryptoTransform encryptor, EZA compressor)
 		{
-			writer = new RIM(writer, hashAlgorithm, encryptor);
+			writer = new OutputPacketProcessor(writer, hashAlgorithm, encryptor);
 			this.compressor = compressor;
 		}
 
@@ -404,7 +404,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// </summary>
 		internal void HA(HashingAlgorithm hashAlgorithm, ICryptoTransform decryptor, EZA decompressor)
 		{
-			reader = new VIM(reader, hashAlgorithm, decryptor);
+			reader = new InputPacketProcessor(reader, hashAlgorithm, decryptor);
 			this.decompressor = decompressor;
 		}
 
@@ -450,16 +450,16 @@ namespace Rebex.Net.Protocols.Ssh
 					int ignorePacketSize;
 
 					// For channel data packets, an ignore packet is framed into sendBuffer ahead
-					// of the real packet unless writer.O is set. Both are then sent with a single
+					// of the real packet unless writer.J is set. Both are then sent with a single
 					// socket call. Packet numbers advance for both, so they must be framed in this
 					// order.
 					switch (type)
 					{
 						case YDM.ZD:
 						case YDM.ED:
-							ignorePacketSize = writer.O
+							ignorePacketSize = writer.J
 								                   ? 0
-								                   : writer.Z(ignorePacket, sendBuffer, compressor);
+								                   : writer.WritePacket(ignorePacket, sendBuffer, compressor);
 							break;
 						case YDM.D:
 						case YDM.PD:
@@ -470,7 +470,7 @@ namespace Rebex.Net.Protocols.Ssh
 							break;
 					}
 
-					int realPacketSize = writer.Z(packet, sendBuffer, compressor);
+					int realPacketSize = writer.WritePacket(packet, sendBuffer, compressor);
 					// The write length is the sum of both frames. For example, a 52-byte ignore
 					// frame and a 1060-byte data frame give one 1112-byte write.
 					socket.igido(sendBuffer.Q(), 0, ignorePacketSize + realPacketSize);
@@ -832,9 +832,9 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 
 			// DM does nothing if KA already started the exchange. The first binary packet then
-			// needs reader.C bytes.
+			// needs reader.B bytes.
 			DM();
-			ReceiveData(reader.C);
+			ReceiveData(reader.B);
 		}
 
 		/// <summary>
@@ -898,7 +898,7 @@ namespace Rebex.Net.Protocols.Ssh
 					{
 						// stillAvailableData carries one packet's length across partial receives.
 						// Zero means the next bytes start a new packet.
-						stillAvailableData = reader.Q(readBuffer);
+						stillAvailableData = reader.DecodeHeader(readBuffer);
 
 						// Any packet longer than 131072 (128 * 1024) bytes is rejected before it
 						// is buffered.
@@ -906,7 +906,7 @@ namespace Rebex.Net.Protocols.Ssh
 						{
 							throw new AFM(true, ODM.D, string.Format("Packet is too long ({0} bytes).", stillAvailableData));
 						}
-						if (stillAvailableData < reader.C)
+						if (stillAvailableData < reader.B)
 						{
 							throw new AFM(true, ODM.D, string.Format("Packet is too short ({0} bytes).", stillAvailableData));
 						}
@@ -919,7 +919,7 @@ namespace Rebex.Net.Protocols.Ssh
 						return;
 					}
 
-					int packetDataSize = reader.N(readBuffer, stillAvailableData);
+					int packetDataSize = reader.DecodePayload(readBuffer, stillAvailableData);
 					bool result = ProcessPacket(stillAvailableData, packetDataSize);
 					// This is reset only after the packet has been handled, so a repeated receive
 					// never reads a stale length.
@@ -933,7 +933,7 @@ namespace Rebex.Net.Protocols.Ssh
 						return;
 					}
 
-					ReceiveData(reader.C);
+					ReceiveData(reader.B);
 					return;
 			}
 		}
@@ -1176,7 +1176,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 				default:
 					// SSH_MSG_UNIMPLEMENTED for all unknown messages
-					TA(new TDM(reader.T - 1u));
+					TA(new TDM(reader.PE - 1u));
 					break;
 			}
 

@@ -27,31 +27,31 @@ namespace Rebex.Net.Protocols.Ssh
 		/// Returns the bytes written for this packet, including the integrity code when encryption
 		/// is on.
 		/// </summary>
-		public int WritePacket(NM decompressed, YM output, ZXN compression)
+		public int WritePacket(KEA decompressed, PX output, EZA compression)
 		{
-			int bufferStart = output.EE;
+			int bufferStart = output.C;
 
 			// reserve 4-bytes for length and single for field for padding.
-			output.SE (0);
-			output.SE ((byte)0);
+			output.UD (0);
+			output.UD ((byte)0);
 
 			// write packet
 			if (compression != null) {
 				try {
-					compression.O (decompressed, output);
+					compression.U (decompressed, output);
 				} catch (Exception e) {
-					throw new HKN (false, TFN.B, "Error while compressing data packet.", e);
+					throw new AFM (false, ODM.R, "Error while compressing data packet.", e);
 				}
 			} else {
-				decompressed.GG (output);
+				((QX)decompressed).EF (output);
 			}
 
 			// get real length
-			int packetLength = output.EE - bufferStart;
+			int packetLength = output.C - bufferStart;
 
 			// check packet size
 			if (packetLength >= 35000) {
-				throw new HKN (false, TFN.B, "Outgoing packet is too long.");
+				throw new AFM (false, ODM.R, "Outgoing packet is too long.");
 			}
 
 			// calculate padding length
@@ -70,17 +70,17 @@ namespace Rebex.Net.Protocols.Ssh
 					D = CryptoHelper.GetRandomBytes (I * 256);
 					C = 0;
 				}
-				output.QE (D, C, paddingLength);
+				output.XD (D, C, paddingLength);
 				C += paddingLength;
 			} else {
-                output.AE(paddingLength);
+                output.C += paddingLength;
 			}
 
 			// adjust length
 			packetLength += paddingLength;
 
 			// back-fill the 4-byte packet length and padding length
-			var outputBuf = output.GE ();
+			var outputBuf = output.Q ();
 			// Only the two low bytes of the length are written; the two high bytes stay zero from
 			// the reservation, which holds because packets are capped below 35000.
 			int payloadLength = packetLength - 4;
@@ -100,7 +100,8 @@ namespace Rebex.Net.Protocols.Ssh
 
                 // The integrity code is appended after the encrypted data and is not itself
                 // encrypted.
-                output.QE(this.L.GetHash());
+                byte[] mac = this.L.GetHash();
+                output.XD(mac, 0, mac.Length);
 				packetLength += O;
 			}
 
