@@ -4,6 +4,9 @@ using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
 using hcyyp = Rebex.IO.Compression.CompressorState;
 using ijtvf = Rebex.IO.Compression.BlockFlag;
 using aytew = Rebex.IO.Compression.ICompressor;
+using gubku = przdo.gzyvs;
+using pooaf = Rebex.IO.Compression.JLB;
+using vfdbc = Rebex.ILogWriter;
 using System;
 using System.IO;
 

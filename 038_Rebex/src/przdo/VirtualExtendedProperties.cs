@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using kuyzf = Rebex.IO.FileSystem.Internal.IReadOnlyExtendedProperties;
 
 namespace przdo
 {

@@ -2,6 +2,7 @@ namespace swhhl {
     using Rebex.Security.Authentication;
     using Rebex.Security.Certificates;
     using Rebex.Security.Cryptography;
+    using ntvjs = Rebex.IO.FileSystem.Internal.IVfsNode;
 
     internal interface IExtendedMemberAccessor : IMemberAccessor {
         #region Methods

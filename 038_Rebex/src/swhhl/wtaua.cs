@@ -3,6 +3,8 @@ namespace swhhl
     using Rebex.IO.FileSystem;
     using System;
     using System.IO;
+    using ntvjs = Rebex.IO.FileSystem.Internal.IVfsNode;
+    using ogdrp = Rebex.IO.FileSystem.Internal.VfsContentStream;
 
     [nrxir]
     internal static class wtaua

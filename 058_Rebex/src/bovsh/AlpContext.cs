@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using RuntimeConfig = Rebex.SftpServer.Config.RuntimeConfig;
 
 namespace bovsh;
 
@@ -9,11 +10,11 @@ namespace bovsh;
 public class AlpContext
 {
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private readonly jmzjr alp;
+	private readonly RuntimeConfig.LockoutConfig alp;
 
-	public jmzjr Alp => alp;
+	public RuntimeConfig.LockoutConfig Alp => alp;
 
-	public AlpContext(jmzjr alp)
+	public AlpContext(RuntimeConfig.LockoutConfig alp)
 	{
 		this.alp = alp ?? throw new ArgumentNullException("alp");
 	}

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using Rebex.SftpServer.Config;
 
+using RuntimeConfig = Rebex.SftpServer.Config.RuntimeConfig;
 namespace bovsh;
 
 /// <summary>

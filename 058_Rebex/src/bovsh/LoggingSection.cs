@@ -37,7 +37,7 @@ public class LoggingSection
 		/// </summary>
 		public static string ResolvePath(string path)
 		{
-			return string.IsNullOrWhiteSpace(path) ? null : srwck.msimm(path, null);
+			return string.IsNullOrWhiteSpace(path) ? null : Rebex.SftpServer.PathUtils.GetFullPath(path);
 		}
 
 		public string FullPath => ResolvePath(Path);

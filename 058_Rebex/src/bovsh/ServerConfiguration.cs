@@ -5,6 +5,7 @@ using Rebex.SftpServer.Config;
 using Rebex.SftpServer.ConsoleApp.Cli;
 using Rebex.SftpServer.Terminal;
 using Serilog.Events;
+using RuntimeConfig = Rebex.SftpServer.Config.RuntimeConfig;
 
 namespace bovsh;
 
@@ -15,12 +16,12 @@ public class ServerConfiguration
 {
 	public static readonly string[] DefaultServerKeys = new string[2]
 	{
-		srwck.gbqbz,
-		srwck.vuyjj
+		Rebex.SftpServer.PathUtils.PrimaryHostKeyFile,
+		Rebex.SftpServer.PathUtils.SecondaryHostKeyFile
 	};
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private readonly jmzjr alp;
+	private readonly RuntimeConfig.LockoutConfig alp;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private FtpSection ftp = new FtpSection();
@@ -61,7 +62,7 @@ public class ServerConfiguration
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private oxbvy advanced = new oxbvy();
 
-	public required jmzjr Alp
+	public required RuntimeConfig.LockoutConfig Alp
 	{
 		get
 		{

@@ -1,4 +1,6 @@
 using System;
+using CKB = przdo.gzyvs;
+using IKB = przdo.heyrl;
 
 namespace Rebex.IO.Compression
 {
@@ -12,9 +14,9 @@ namespace Rebex.IO.Compression
 	/// </remarks>
 	/// <exclude/>
 	// header and tail optional according to settings
-	internal class JLB : YJB
+	internal class JLB : ICompressor
 	{
-		private readonly CKB PD;
+		private readonly ICompressor PD;
 		private readonly bool QD;
 		private readonly bool RD;
 		public JLB() :
@@ -29,7 +31,7 @@ namespace Rebex.IO.Compression
 			C // tail
 		}
 
-		private FKB NB = FKB.A;
+		private CompressorState NB = CompressorState.NewInput;
 		private uint MD = 1;
 
 		private byte[] PC;
@@ -62,18 +64,18 @@ namespace Rebex.IO.Compression
 		private ILB UB;
 		private bool DC;
 
-		public FKB HE
+		public CompressorState State
 		{
 			get { return NB; }
 		}
 
-		public void IE(byte[] A, int B, int C, EKB D)
+		public void SetInput(byte[] A, int B, int C, BlockFlag D)
 		{
-			if (NB != FKB.A)
+			if (NB != CompressorState.NewInput)
 			{
 				throw new System.InvalidOperationException(global::A.IOB.B(7224));
 			}
-			if (D != EKB.A)
+			if (D != BlockFlag.None)
 			{
 				throw new System.ArgumentException(global::A.IOB.B(8190), global::A.IOB.B(8267));
 			}
@@ -83,11 +85,11 @@ namespace Rebex.IO.Compression
 			}
 			if (B < 0)
 			{
-				throw Rebex.YKB.PC(global::A.IOB.B(59), B, global::A.IOB.B(72));
+				throw przdo.khwxb.sirmd(global::A.IOB.B(59), B, global::A.IOB.B(72));
 			}
 			if (C < 0)
 			{
-				throw Rebex.YKB.PC(global::A.IOB.B(111), C, global::A.IOB.B(122));
+				throw przdo.khwxb.sirmd(global::A.IOB.B(111), C, global::A.IOB.B(122));
 			}
 			if (B + C > A.Length)
 			{
@@ -134,8 +136,8 @@ namespace Rebex.IO.Compression
 					PC = A;
 					QC = B;
 					SC = C;
-					PD.IE(A, B, C, D);
-					NB = PD.HE;
+					PD.SetInput(A, B, C, D);
+					NB = PD.State;
 				}
 			}
 			else if (UB == ILB.C)
@@ -146,15 +148,15 @@ namespace Rebex.IO.Compression
 					{
 						throw new IKB(global::A.IOB.B(11939));
 					}
-					NB = FKB.C;
+					NB = CompressorState.Finish;
 					SC = C;
 				}
 			}
 		}
 
-		public int JE(byte[] A, int B, int C)
+		public int Process(byte[] A, int B, int C)
 		{
-			if (NB != FKB.B)
+			if (NB != CompressorState.MoreOutput)
 			{
 				throw new InvalidOperationException(global::A.IOB.B(7442));
 			}
@@ -164,32 +166,32 @@ namespace Rebex.IO.Compression
 			}
 			if (B < 0)
 			{
-				throw Rebex.YKB.PC(global::A.IOB.B(59), B, global::A.IOB.B(72));
+				throw przdo.khwxb.sirmd(global::A.IOB.B(59), B, global::A.IOB.B(72));
 			}
 			if (C < 0)
 			{
-				throw Rebex.YKB.PC(global::A.IOB.B(111), C, global::A.IOB.B(122));
+				throw przdo.khwxb.sirmd(global::A.IOB.B(111), C, global::A.IOB.B(122));
 			}
 			if (B + C > A.Length)
 			{
 				throw new ArgumentException(global::A.IOB.B(159));
 			}
-			int N = PD.JE(A, B, C);
-			NB = PD.HE;
+			int N = PD.Process(A, B, C);
+			NB = PD.State;
 			// The checksum covers the decompressed output.
 			if (RD)
 			{
-				MD = YIB.C(MD, A, B, N);
-				if (NB == FKB.C)
+				MD = przdo.Adler32.Update(MD, A, B, N);
+				if (NB == CompressorState.Finish)
 				{
 					// K is the number of unused input bytes at the end of the last IE buffer.
 					// These start the trailer and are fed back in state C. If fewer than 4 are
 					// available, the state stays A and waits for more input.
-					int K = PD.KE();
+					int K = PD.Finish();
 					UB = ILB.C;
 					TD = 4;
-					NB = FKB.A;
-					IE(PC, QC + (SC - K), K, EKB.A);
+					NB = CompressorState.NewInput;
+					SetInput(PC, QC + (SC - K), K, BlockFlag.None);
 				}
 			}
 			return N;
@@ -199,9 +201,9 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Returns the number of input bytes left over after the body or trailer.
 		/// </summary>
-		public int KE()
+		public int Finish()
 		{
-			if (NB != FKB.C)
+			if (NB != CompressorState.Finish)
 			{
 				throw new InvalidOperationException(A.IOB.B(7760));
 			}
@@ -209,7 +211,7 @@ namespace Rebex.IO.Compression
 			MD = 1;
 			UB = QD ? ILB.A : ILB.B;
 			TD = QD ? 2 : 0;
-			NB = FKB.A;
+			NB = CompressorState.NewInput;
 			return SC;
 		}
 	}

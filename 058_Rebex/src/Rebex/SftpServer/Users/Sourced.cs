@@ -6,6 +6,7 @@ using FluentValidation.Internal;
 using FluentValidation.Results;
 using LiteDB;
 using Serilog;
+using zalbenor;
 
 namespace Rebex.SftpServer.Users
 {
@@ -71,7 +72,7 @@ namespace Rebex.SftpServer.Users
 				.Select(x => (username: x.Username, result: validator.Validate(x, opt => opt
 							.IncludeRuleSets(Ruleset.Import))))
 				.Where(x => !(x.result.IsValid))
-				.Select(x=>(x.username, x.result.Errors))
+				.Select(x=>(x.username, (IList<ValidationFailure>)x.result.Errors))
 				.ToArray();
 		}
 
@@ -81,8 +82,8 @@ namespace Rebex.SftpServer.Users
 			{
 				foreach (var failureFailure in failure.failures)
 				{
-					Output.WriteLine(ConsoleColor.White, Strings.ExUserAdmUsername + " " + failure.username + ":");
-					Output.WriteError(ConsoleColor.Red, failureFailure.ToString());
+					Output.Screen.Info(Strings.ExUserAdmUsername + " " + failure.username + ":");
+					Output.Screen.Error(failureFailure.ToString());
 				}
 			}
 		}

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using FluentValidation;
 using Rebex.SftpServer.Config.RuntimeConfig;
+using Rebex.SftpServer.Core.Validation;
 
 namespace Rebex.SftpServer.Users;
 
@@ -59,11 +60,11 @@ public class UserValidator : AbstractValidator<User>
     // required only when password sign-in is not denied.
     RuleFor(user => user.PasswordAuth)
           .Must((user, mode) => user.HasPasswordSet).WithMessage("인증이 되지 않았습니다.")
-          .When(user => user.PasswordAuth != AuthenticationMode.Denied && user.PasswordAuthMode == PasswordAuthMode.Local, ApplyConditionTo.AllValidators);
+          .When(user => user.PasswordAuth != AuthenticationMode.Disabled && user.PasswordAuthMode == PasswordAuthMode.Local, ApplyConditionTo.AllValidators);
 
     RuleFor(user => user.WindowsAccount)
           .NotEmpty().WithMessage("인증이 되지 않았습니다.")
-          .When(user => user.PasswordAuth != AuthenticationMode.Denied && PasswordAuthModeHelpers.IsCredentialsSpecified(user.PasswordAuthMode), ApplyConditionTo.AllValidators);
+          .When(user => user.PasswordAuth != AuthenticationMode.Disabled && PasswordAuthModeHelpers.IsCredentialsSpecified(user.PasswordAuthMode), ApplyConditionTo.AllValidators);
 
     // Impersonation is allowed only when the password mode carries credentials.
     RuleFor(user => user.Impersonate)
@@ -73,7 +74,7 @@ public class UserValidator : AbstractValidator<User>
           .Must((user, authMode) => !user.Impersonate || authMode == AuthenticationMode.Required).WithMessage("인증이 되지 않았습니다.");
 
     RuleFor(user => user.PublicKeyAuth)
-          .Must((user, authMode) => authMode == AuthenticationMode.Denied || user.Keys.Length > 0).WithMessage("인증이 되지 않았습니다.");
+          .Must((user, authMode) => authMode == AuthenticationMode.Disabled || user.Keys.Length > 0).WithMessage("인증이 되지 않았습니다.");
 
     // This return leaves the constructor. The two rules below apply only when Windows sign-in is
     // disabled.

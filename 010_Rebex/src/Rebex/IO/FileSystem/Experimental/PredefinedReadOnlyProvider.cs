@@ -17,7 +17,7 @@ namespace Rebex.IO.FileSystem.Experimental
 
 		protected abstract NodeTimeInfo GetFileTimeInfo(FileNode file);
 
-		protected abstract DirectoryNode GetFileChild(string name, DirectoryNode parent);
+		protected abstract NodeBase GetFileChild(string name, DirectoryNode parent);
 
 		protected abstract IEnumerable<DirectoryNode> GetDirectoryNodes(DirectoryNode parent);
 
@@ -31,7 +31,7 @@ namespace Rebex.IO.FileSystem.Experimental
 
 		protected abstract NodeContent GetFileContent(FileNode file, NodeContentParameters contentParameters);
 
-		protected abstract NodeBase GetDirectoryChild(string name, DirectoryNode parent);
+		protected abstract DirectoryNode GetDirectoryChild(string name, DirectoryNode parent);
 
 		protected PredefinedReadOnlyProvider()
 		{ }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ExtendedProperties = przdo.VirtualExtendedProperties;
 
 namespace Rebex.IO.FileSystem.Internal
 {

@@ -1,3 +1,5 @@
+using ExtendedProperties = przdo.VirtualExtendedProperties;
+
 namespace Rebex.IO.FileSystem.Internal
 {
 	internal interface IVfsNodeFactory

@@ -155,7 +155,7 @@ namespace Rebex.IO.FileSystem.Internal
 
                 // The wrapped stream is disposed only when the content owns it; otherwise its
                 // owner must close it.
-                if (_content.IsStreamOwner)
+                if (_content.OwnsStream)
                 {
                     _nodeStream.Dispose();
                 }
