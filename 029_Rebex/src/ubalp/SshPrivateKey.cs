@@ -8,6 +8,14 @@ using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 
 using ubalp;
+using Rebex.IO;
+using kbjuq = Rebex.Net.SshPublicKey;
+using ddljh = xaaom.IHostKey;
+using yrmej = Rebex.Security.Certificates.Certificate;
+using vthjg = Rebex.Security.Certificates.CertificateChain;
+using leuqr = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm;
+using njywk = Rebex.Security.Cryptography.Pkcs.PrivateKeyInfo;
+using qrlap = Rebex.Net.SshFingerprint;
 
 namespace Rebex.Net
 {
@@ -40,28 +48,28 @@ namespace Rebex.Net
 
 			switch (hostKeyAlgorithm)
 			{
-				case SshHostKeyAlgorithm.RSA: id = AsymmetricKeyAlgorithmId.Rsa; nistECAlgorithmId = null; break;
+				case SshHostKeyAlgorithm.RSA: id = AsymmetricKeyAlgorithmId.RSA; nistECAlgorithmId = null; break;
 
-				case SshHostKeyAlgorithm.DSS: id = AsymmetricKeyAlgorithmId.Dsa; nistECAlgorithmId = null; break;
+				case SshHostKeyAlgorithm.DSS: id = AsymmetricKeyAlgorithmId.DSA; nistECAlgorithmId = null; break;
 
-				case SshHostKeyAlgorithm.ED25519: id = AsymmetricKeyAlgorithmId.Ed25519; nistECAlgorithmId = go.hd(2681); break;
+				case SshHostKeyAlgorithm.ED25519: id = AsymmetricKeyAlgorithmId.EdDsa; nistECAlgorithmId = go.hd(2681); break;
 						
-				case SshHostKeyAlgorithm.ECDsaNistP256: id = AsymmetricKeyAlgorithmId.Ec; nistECAlgorithmId = go.hd(778); break;
+				case SshHostKeyAlgorithm.ECDsaNistP256: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = go.hd(778); break;
 				
-				case SshHostKeyAlgorithm.ECDsaNistP384: id = AsymmetricKeyAlgorithmId.Ec; nistECAlgorithmId = go.hd(790); break;
+				case SshHostKeyAlgorithm.ECDsaNistP384: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = go.hd(790); break;
 				
-				case SshHostKeyAlgorithm.ECDsaNistP521: id = AsymmetricKeyAlgorithmId.Ec; nistECAlgorithmId = go.hd(869); break;
+				case SshHostKeyAlgorithm.ECDsaNistP521: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = go.hd(869); break;
 				
-				case SshHostKeyAlgorithm.ECDsaSecp256k1: id = AsymmetricKeyAlgorithmId.Ec; nistECAlgorithmId = go.hd(888); break;
+				case SshHostKeyAlgorithm.ECDsaSecp256k1: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = go.hd(888); break;
 
 				default: throw new CryptographicException(go.hd(13705));
 			}
 
 			// A generated key keeps no public-key object; its algorithm name comes from the enum
-			// and its material lives in mxsoa.
-			var key = new SshPrivateKey { zipss = ttxer.oynes(hostKeyAlgorithm), mxsoa = new leuqr() };
-			// A length of 0 lets rgnvx pick the default length for the algorithm.
-			key.mxsoa.rgnvx(id, nistECAlgorithmId, len);
+			// and its material lives in asymmetricKey.
+			var key = new SshPrivateKey { KeyAlgorithmName = ttxer.oynes(hostKeyAlgorithm), asymmetricKey = new leuqr() };
+			// A length of 0 lets GenerateKey pick the default length for the algorithm.
+			key.asymmetricKey.GenerateKey(id, nistECAlgorithmId, len);
 
 			return key;
 		}
@@ -76,10 +84,10 @@ namespace Rebex.Net
 
 			// The key is built before detection, so a blob with an unknown algorithm still throws
 			// from DetectAlgorithm rather than returning a key.
-			var key = new SshPrivateKey { mxsoa = new leuqr() };
-			key.mxsoa.qyoqq(privateKeyBlob);
+			var key = new SshPrivateKey { asymmetricKey = new leuqr() };
+			key.asymmetricKey.ImportKey(privateKeyBlob);
 			key.DetectAlgorithm(privateKeyBlob);
-			key.gzaxm = privateKeyBlob.bjlqp;
+			key.Comment = privateKeyBlob.Comment;
 
 			return key;
 		}
@@ -95,10 +103,10 @@ namespace Rebex.Net
                 && parameters.P != null && parameters.Q != null && parameters.DP != null 
                 && parameters.DQ != null && parameters.InverseQ != null)
 			{
-				SshPrivateKey key = new SshPrivateKey { mxsoa = new leuqr() };
-				key.mxsoa.uqyii(parameters);
+				SshPrivateKey key = new SshPrivateKey { asymmetricKey = new leuqr() };
+				key.asymmetricKey.ImportKey(parameters);
 
-				key.zipss = go.hd(6147);
+				key.KeyAlgorithmName = go.hd(6147);
 
 				return key;
 			}
@@ -113,10 +121,10 @@ namespace Rebex.Net
 			// X is required so that public-only DSA parameters are rejected.
 			if (parameters.P != null && parameters.Q != null && parameters.G != null && parameters.X != null)
 			{
-				var key = new SshPrivateKey { mxsoa = new leuqr() };
-				key.mxsoa.xcxsl(parameters);
+				var key = new SshPrivateKey { asymmetricKey = new leuqr() };
+				key.asymmetricKey.ImportKey(parameters);
 
-				key.zipss = go.hd(6171);
+				key.KeyAlgorithmName = go.hd(6171);
 
 				return key;
 			}
@@ -135,10 +143,10 @@ namespace Rebex.Net
 			if (key == null)
 				throw new ArgumentNullException(go.hd(13355));
 
-			hqmhk = key;
-			wlrzd = vthjg.sutje(key);
-			zipss = kbjuq.fmnru(key);
-			gzaxm = hqmhk.ysiby();
+			certificate = key;
+			certificateChain = vthjg.BuildFrom(key);
+			KeyAlgorithmName = kbjuq.GetCertificateKeyAlgorithmName(key);
+			Comment = certificate.GetComment();
 		}
 
 		/// <summary>Creates an instance of the <see cref="SshPrivateKey"/> class from specified SSH certificate.</summary>
@@ -150,12 +158,12 @@ namespace Rebex.Net
 
 			// A certificate with no public key cannot supply the algorithm name or the signer, so
 			// it is rejected here.
-			var publicKey = cert.iskve ?? throw new InvalidOperationException(go.hd(13365));
+			var publicKey = cert.LeafCertificate ?? throw new InvalidOperationException(go.hd(13365));
 
-			hqmhk = publicKey;
-			wlrzd = cert;
-			zipss = kbjuq.fmnru(publicKey);
-			gzaxm = hqmhk.ysiby();
+			certificate = publicKey;
+			certificateChain = cert;
+			KeyAlgorithmName = kbjuq.GetCertificateKeyAlgorithmName(publicKey);
+			Comment = certificate.GetComment();
 		}
 
 
@@ -213,8 +221,8 @@ namespace Rebex.Net
 		/// <param name="algorithm">The algorithm containing the private key.</param>
 		public SshPrivateKey(AsymmetricAlgorithm algorithm)
 		{
-			mxsoa = leuqr.jthph(algorithm, false);
-			zipss = ueftd(mxsoa);
+			asymmetricKey = leuqr.Wrap(algorithm, false);
+			KeyAlgorithmName = GetKeyAlgorithmName(asymmetricKey);
 		}
 
 		/// <summary>Creates an instance of the <see cref="SshPrivateKey"/> class from specified asymmetric key.</summary>
@@ -224,8 +232,8 @@ namespace Rebex.Net
 			if (key == null)
 				throw new ArgumentNullException(go.hd(13439));
 
-			mxsoa = key.ovoar();
-			zipss = ueftd(mxsoa);
+			asymmetricKey = key.Clone();
+			KeyAlgorithmName = GetKeyAlgorithmName(asymmetricKey);
 		}
 
 		/// <summary>
@@ -238,16 +246,16 @@ namespace Rebex.Net
 			{
 				var decoder = new njywk();
 
-				decoder.hsecd(stream, passphrase);
+				decoder.Load(stream, passphrase);
 
                 // Detection runs before the key is built so that an unsupported algorithm throws
-                // before mxsoa is assigned.
+                // before asymmetricKey is assigned.
                 DetectAlgorithm(decoder);
 
-                mxsoa = new leuqr();
-				mxsoa.qyoqq(decoder);
+                asymmetricKey = new leuqr();
+				asymmetricKey.ImportKey(decoder);
 
-                gzaxm = decoder.bjlqp;
+                Comment = decoder.Comment;
             }
 			finally
 			{
@@ -257,7 +265,7 @@ namespace Rebex.Net
 
         /// <summary>
         /// Maps the algorithm identifier of the decoded key to the SSH algorithm name kept in
-        /// zipss, and throws for anything unrecognised.
+        /// KeyAlgorithmName, and throws for anything unrecognised.
         /// </summary>
         private void DetectAlgorithm(njywk keyInfo)
         {
@@ -266,31 +274,31 @@ namespace Rebex.Net
             string oid = keyInfo.qoldh?.ehtln.nyugz;
 
             if (oid == go.hd(13425))
-                zipss = go.hd(6147);
+                KeyAlgorithmName = go.hd(6147);
             else if (oid == go.hd(13404))
-                zipss = go.hd(6171);
+                KeyAlgorithmName = go.hd(6171);
             else if (oid == go.hd(2681))
-                zipss = go.hd(569);
+                KeyAlgorithmName = go.hd(569);
             else if (oid == go.hd(13496))
-                zipss = go.hd(525);
+                KeyAlgorithmName = go.hd(525);
             else if (oid == go.hd(13444))
-                zipss = go.hd(537);
+                KeyAlgorithmName = go.hd(537);
             else if (oid == go.hd(13456))
-                zipss = go.hd(613);
+                KeyAlgorithmName = go.hd(613);
             else if (oid == go.hd(888))
-                zipss = go.hd(625);
+                KeyAlgorithmName = go.hd(625);
             else if (oid == go.hd(13486))
             {
                 string curveOid = zavld.hylgj(keyInfo);
 
                 if (curveOid == go.hd(778))
-                    zipss = go.hd(525);
+                    KeyAlgorithmName = go.hd(525);
                 else if (curveOid == go.hd(790))
-                    zipss = go.hd(537);
+                    KeyAlgorithmName = go.hd(537);
                 else if (curveOid == go.hd(869))
-                    zipss = go.hd(613);
+                    KeyAlgorithmName = go.hd(613);
                 else if (curveOid == go.hd(888))
-                    zipss = go.hd(625);
+                    KeyAlgorithmName = go.hd(625);
                 else
                     throw new CryptographicException(go.hd(13564));
             }
@@ -305,12 +313,12 @@ namespace Rebex.Net
         {
             // When a public-key object is held, the key info comes from it and the name check
             // below is skipped.
-            if (hqmhk != null)
+            if (certificate != null)
             {
-                return (hqmhk.wbduq(true));
+                return (certificate.GetPrivateKeyInfo(true));
             }
 
-            string algorithm = zipss;
+            string algorithm = KeyAlgorithmName;
 
             // Only the seven names set by DetectAlgorithm and the parameter factories are
             // accepted; a name set in some other way ends in the throw below.
@@ -318,10 +326,10 @@ namespace Rebex.Net
                 || algorithm == go.hd(525) || algorithm == go.hd(537) || algorithm == go.hd(613)
                 || algorithm == go.hd(625))
             {
-                njywk keyInfo = mxsoa.ziuvo();
+                njywk keyInfo = asymmetricKey.GetPrivateKey();
                 // The comment is copied onto the key info each time, so the saved output carries
                 // the comment the key was loaded with.
-                keyInfo.bjlqp = gzaxm;
+                keyInfo.Comment = Comment;
                 return keyInfo;
             }
 
@@ -345,9 +353,9 @@ namespace Rebex.Net
 			njywk key = GetPrivateKeyInfo();
 
 			if (internalFormat == PrivateKeyFormat.Pkcs8)
-				key.buybd(stream, passphrase, new xvygc(cipher));
+				key.SaveEncrypted(stream, passphrase, new xvygc(cipher));
 			else
-				key.mibpu(stream, passphrase, internalFormat);
+				key.Save(stream, passphrase, internalFormat);
 		}
 
 		/// <summary>Serializes the private key to a file in specified format. The file content can be used by OpenSSH and compatible applications.</summary>
@@ -370,9 +378,9 @@ namespace Rebex.Net
 			try
 			{
 				if (internalFormat == PrivateKeyFormat.Pkcs8)
-					key.buybd(stream, passphrase, new xvygc(cipher));
+					key.SaveEncrypted(stream, passphrase, new xvygc(cipher));
 				else
-					key.mibpu(stream, passphrase, internalFormat);
+					key.Save(stream, passphrase, internalFormat);
 			}
 			finally
 			{
@@ -389,7 +397,7 @@ namespace Rebex.Net
 			if (stream == null)
 				throw new ArgumentNullException(go.hd(14129));
 
-			GetPrivateKeyInfo().mibpu(stream, passphrase, format);
+			GetPrivateKeyInfo().Save(stream, passphrase, format);
 		}
 
 		/// <summary>Serializes the private key to a file in specified format. The file content can be used by OpenSSH and compatible applications.</summary>
@@ -453,7 +461,7 @@ namespace Rebex.Net
 			}
 
 			// Several names map to PKCS #8 with one cipher each; the returned cipher name is the
-			// one passed to buybd.
+			// one passed to SaveEncrypted.
 			if (value == go.hd(14184) || value == go.hd(14178) || value == go.hd(14201))
 			{
 				internalFormat = PrivateKeyFormat.Pkcs8;
@@ -479,31 +487,31 @@ namespace Rebex.Net
 		/// <returns>An array of <see cref="T:System.Byte"/> containing the private key.</returns>
 		public byte[] GetPrivateKey()
 		{
-			return GetPrivateKeyInfo().lfeci();
+			return GetPrivateKeyInfo().Encode();
 		}
 
 		/// <summary>Converts the private key to .NET <See cref="DSAParameters"/>.</summary>
 		/// <returns><see cref="DSAParameters"/> that were created.</returns>
 		public DSAParameters GetDSAParameters()
 		{
-			return unnqh(true);
+			return GetDSAParameters(true);
 		}
 
 		/// <summary>Converts the private key to .NET <See cref="RSAParameters"/>.</summary>
 		/// <returns><see cref="RSAParameters"/> that were created.</returns>
 		public RSAParameters GetRSAParameters()
 		{
-			return tfhsy(true);
+			return GetRSAParameters(true);
 		}
 
-		internal override DSAParameters unnqh(bool usePrivateKey)
+		internal override DSAParameters GetDSAParameters(bool usePrivateKey)
 		{
-			if (hqmhk != null)
-				return hqmhk.skqws(usePrivateKey, true);
+			if (certificate != null)
+				return certificate.GetDSAParameters(usePrivateKey, true);
 
 			// The algorithm is checked before the try block, so a non-DSA key throws this error
 			// and not the wrapped one.
-			if (mxsoa.shzvn != AsymmetricKeyAlgorithmId.Dsa)
+			if (asymmetricKey.Algorithm != AsymmetricKeyAlgorithmId.DSA)
 				throw new CryptographicException(go.hd(14222));
 
 			try
@@ -511,7 +519,7 @@ namespace Rebex.Net
 				// With usePrivateKey false, only the public parameters are returned.
 				if (usePrivateKey)
 				{
-					return mxsoa.ziuvo().mmuqf();
+					return asymmetricKey.GetPrivateKey().GetDSAParameters();
 				}
 			}
 			catch (CryptographicException ex)
@@ -519,27 +527,27 @@ namespace Rebex.Net
 				throw new CryptographicException(go.hd(14239), ex);
 			}
 
-			return mxsoa.jrhyh().uqkus();
+			return asymmetricKey.GetPublicKey().GetDSAParameters();
 		}
 
-		internal override RSAParameters tfhsy(bool usePrivateKey)
+		internal override RSAParameters GetRSAParameters(bool usePrivateKey)
 		{
-			if (hqmhk != null)
-				return hqmhk.aqwwc(usePrivateKey, true);
+			if (certificate != null)
+				return certificate.GetRSAParameters(usePrivateKey, true);
 
-			// Unlike the DSA path, a missing mxsoa is reported here with its own error before its
+			// Unlike the DSA path, a missing asymmetricKey is reported here with its own error before its
 			// algorithm is read.
-			if (mxsoa == null)
+			if (asymmetricKey == null)
 				throw new InvalidOperationException(go.hd(14326));
 
-			if (mxsoa.shzvn != AsymmetricKeyAlgorithmId.Rsa)
+			if (asymmetricKey.Algorithm != AsymmetricKeyAlgorithmId.RSA)
 				throw new CryptographicException(go.hd(13876));
 
 			try
 			{
 				if (usePrivateKey)
 				{
-					return mxsoa.ziuvo().rqfgt();
+					return asymmetricKey.GetPrivateKey().GetRSAParameters();
 				}
 			}
 			catch (CryptographicException ex)
@@ -547,7 +555,7 @@ namespace Rebex.Net
 				throw new CryptographicException(go.hd(14239), ex);
 			}
 
-			return mxsoa.jrhyh().lfcep();
+			return asymmetricKey.GetPublicKey().GetRSAParameters();
 		}
 
 		/// <summary>This method always throws <b>NotImplementedException</b>.</summary>
@@ -569,7 +577,7 @@ namespace Rebex.Net
 
 			// The hash is chosen by the requested algorithm name, so one RSA key can sign under
 			// several names with different hashes.
-			HashingAlgorithmId hashAlgorithmId = kbjuq.rbumi(hostKeyAlgorithm);
+			HashingAlgorithmId hashAlgorithmId = kbjuq.GetHashAlgorithm(hostKeyAlgorithm);
 
 			// A default hash id means the name is not known to the mapping, and it is rejected
 			// before any key is touched.
@@ -583,63 +591,63 @@ namespace Rebex.Net
 
 			byte[] signatureBytes;
 
-			// These names sign with the RSA key in mxsoa; only they honour the convert flag.
+			// These names sign with the RSA key in asymmetricKey; only they honour the convert flag.
 			if (hostKeyAlgorithm == go.hd(6147) || hostKeyAlgorithm == go.hd(6264)
 				|| hostKeyAlgorithm == go.hd(6223) || hostKeyAlgorithm == go.hd(6163))
 			{
-				if (mxsoa == null)
+				if (asymmetricKey == null)
 					throw new CryptographicException(go.hd(13989));
 
-				signatureBytes = mxsoa.xylwu(digest, algorithm);
+				signatureBytes = asymmetricKey.SignHash(digest, algorithm);
 				if (convert)
 					signatureBytes = fqjyq.ktirb(signatureBytes);
 			}
 			else if (hostKeyAlgorithm == go.hd(6171))
 			{
-				if (mxsoa == null)
+				if (asymmetricKey == null)
 					throw new CryptographicException(go.hd(13989));
 
-				signatureBytes = mxsoa.xylwu(digest, algorithm);
+				signatureBytes = asymmetricKey.SignHash(digest, algorithm);
 			}
 			else if (hostKeyAlgorithm == go.hd(525) || hostKeyAlgorithm == go.hd(537)
 				|| hostKeyAlgorithm == go.hd(613) || hostKeyAlgorithm == go.hd(625))
 			{
-				if (mxsoa == null)
+				if (asymmetricKey == null)
 					throw new CryptographicException(go.hd(13989));
 
-				signatureBytes = mxsoa.xylwu(digest, algorithm);
-				signatureBytes = ttxer.gugbj(signatureBytes, mxsoa.svxqn());
+				signatureBytes = asymmetricKey.SignHash(digest, algorithm);
+				signatureBytes = ttxer.gugbj(signatureBytes, asymmetricKey.KeySize);
 			}
 			else if (hostKeyAlgorithm == go.hd(1006) || hostKeyAlgorithm == go.hd(1011) || hostKeyAlgorithm == go.hd(980))
 			{
-				signatureBytes = hqmhk.wiuig(digest, algorithm);
-				signatureBytes = ttxer.gugbj(signatureBytes, hqmhk.yaxwi());
+				signatureBytes = certificate.SignHash(digest, algorithm);
+				signatureBytes = ttxer.gugbj(signatureBytes, certificate.KeySize);
 				// The prefix is cut after signing, so the hash above is still chosen from the full
 				// name.
 				hostKeyAlgorithm = hostKeyAlgorithm.Substring(go.hd(13997).Length);
 			}
 			else if (hostKeyAlgorithm == go.hd(569))
 			{
-				if (mxsoa == null)
+				if (asymmetricKey == null)
 					throw new CryptographicException(go.hd(13989));
 
-				signatureBytes = mxsoa.gtbcr(digest);
+				signatureBytes = asymmetricKey.SignMessage(digest);
 			}
 			else if (hostKeyAlgorithm == go.hd(835))
 			{
-				if (hqmhk == null)
+				if (certificate == null)
 					throw new CryptographicException(go.hd(13989));
 
-				signatureBytes = hqmhk.wiuig(digest, algorithm);
+				signatureBytes = certificate.SignHash(digest, algorithm);
 				// As above, the name written into the blob is the shortened one.
 				hostKeyAlgorithm = hostKeyAlgorithm.Substring(go.hd(13997).Length);
 			}
 			else if (hostKeyAlgorithm == go.hd(953) || hostKeyAlgorithm == go.hd(937) || hostKeyAlgorithm == go.hd(905))
 			{
-				if (hqmhk == null)
+				if (certificate == null)
 					throw new CryptographicException(go.hd(13989));
 
-				signatureBytes = hqmhk.wiuig(digest, algorithm);
+				signatureBytes = certificate.SignHash(digest, algorithm);
 			}
 			else
 			{
@@ -649,9 +657,9 @@ namespace Rebex.Net
 			}
 
 			// The name is written first and the signature second; the order must stay as it is.
-			djjxe writer = new djjxe(gscon.tszwa);
-			ufjzo.jbyuu(writer, hostKeyAlgorithm);
-			ufjzo.rtagi(writer, signatureBytes, false);
+			var writer = new PacketStream();
+			writer.Write(hostKeyAlgorithm);
+			writer.WriteBlock(signatureBytes);
 
 			return writer.ToArray();
 		}
@@ -661,7 +669,7 @@ namespace Rebex.Net
 		/// <summary>The public key that is part of this private key set. Read-only.</summary>
 		public yrmej PublicKey
 		{
-			get { return hqmhk; }
+			get { return certificate; }
 		}
 		#endregion
 		#region Private methods
@@ -669,29 +677,30 @@ namespace Rebex.Net
 		/// <summary>
 		/// True only when the key came from a public key or a certificate.
 		/// </summary>
-		internal override bool tcqfd => hqmhk != null;
+		internal override bool CannotBeSaved => certificate != null;
 
-        internal override byte[] qiqdk()
+        internal override byte[] GetRawKey()
 		{
-			return ftgvx();
+			return EncodeRawKey();
 		}
 		#endregion
 
-		byte[] ddljh.ihmkw(byte[] digest, string hostKeyAlgorithm, bool convert)
+		byte[] ddljh.Sign(byte[] digest, string hostKeyAlgorithm, bool convert)
 		{
 			return SignDigest(digest, hostKeyAlgorithm, convert);
 		}
 
-		byte[] ddljh.hoibb()
+		byte[] ddljh.GetPublicKey()
 		{
-			return zkcas();
+			return GetPublicKey();
 		}
 
-		SshHostKeyAlgorithm ddljh.ogdew => acani;
-		int ddljh.knhnw => dcxpq;
-		yrmej ddljh.eljgr => PublicKey;
-		qrlap ddljh.hmjzx => ezhla;
-		byte[] ddljh.okcto(string algorithm) => tybsy(algorithm);
-		bool ddljh.jogby => false;
+		SshHostKeyAlgorithm ddljh.KeyAlgorithm => HostKeyAlgorithm;
+		int ddljh.KeySize => KeyLength;
+		yrmej ddljh.Certificate => PublicKey;
+		qrlap ddljh.Fingerprint => Fingerprint;
+		byte[] ddljh.GetEncodedKey(string algorithm) => GetEncodedKey(algorithm);
+		bool ddljh.CanSign => false;
+		string ddljh.KeyAlgorithmId => KeyAlgorithmName;
 	}
 }

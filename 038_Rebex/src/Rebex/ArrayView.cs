@@ -298,9 +298,24 @@ namespace Rebex
 		}
 
 		/// <summary>
+		/// Gets the views linked in a chained <see cref="ArrayView{T}"/> (each may be chained again); same as <see cref="Chained"/>.
+		/// </summary>
+		public IEnumerable<ArrayView<T>> SubViews => Chained;
+
+		/// <summary>
+		/// Gets a value indicating whether this is a default <see cref="ArrayView{T}"/>, with neither an array nor linked views.
+		/// </summary>
+		public bool IsNull => array == null && linkedList == null;
+
+		/// <summary>
 		/// Gets this <see cref="ArrayView{T}"/> object.
 		/// </summary>
 		public ArrayView<T> AsArrayView => this;
+
+		/// <summary>
+		/// Same as <see cref="CoalesceCopy"/>: a chain that lies back to back in one array is already collapsed by the constructor.
+		/// </summary>
+		public ArrayView<T> Coalesce() => CoalesceCopy();
 
 		/// <summary>
 		/// Coalesces this <see cref="ArrayView{T}"/> to make it non-chained copy of itself allocating new memory if needed, e.g. if chained array was detected. In such a case, resulting <see cref="ArrayView{T}"/> will never be a linked list.

@@ -1,5 +1,4 @@
 using AppPaths = mhtpo.AppPaths;
-using Path = System.IO.Path;
 
 namespace Rebex.SftpServer;
 
@@ -12,14 +11,14 @@ public static class PathUtils
 	/// <summary>
 	/// The man pages (one <c>.md</c> file per verb) lie beside the program.
 	/// </summary>
-	public static string ManPageFolder => Path.Combine(AppPaths.AppDirectory, "man");
+	public static string ManPageFolder => System.IO.Path.Combine(AppPaths.AppDirectory, "man");
 
 	/// <summary>
 	/// The server's two host keys (RSA and Ed25519), kept in the data directory.
 	/// </summary>
-	public static string PrimaryHostKeyFile => Path.Combine(AppPaths.DataDirectory, "host-rsa.key");
+	public static string PrimaryHostKeyFile => System.IO.Path.Combine(AppPaths.DataDirectory, "host-rsa.key");
 
-	public static string SecondaryHostKeyFile => Path.Combine(AppPaths.DataDirectory, "host-ed25519.key");
+	public static string SecondaryHostKeyFile => System.IO.Path.Combine(AppPaths.DataDirectory, "host-ed25519.key");
 
 	/// <summary>
 	/// A relative path (of a log file, for instance) is taken from the data directory; a rooted path stays as given.

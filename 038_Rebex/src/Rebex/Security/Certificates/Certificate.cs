@@ -1,4 +1,6 @@
 using System;
+using System.Formats.Asn1;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 
 namespace Rebex.Security.Certificates
@@ -53,6 +55,172 @@ namespace Rebex.Security.Certificates
 		public byte[] GetRawCertData()
 		{
 			return inner.GetRawCertData();
+		}
+
+		/// <summary>
+		/// Gets the SHA-1 hash of the certificate.
+		/// </summary>
+		public byte[] GetCertHash()
+		{
+			return inner.GetCertHash();
+		}
+
+		/// <summary>
+		/// Returns true when a private key goes with the certificate.
+		/// </summary>
+		public bool HasPrivateKey()
+		{
+			return inner.HasPrivateKey;
+		}
+
+		/// <summary>
+		/// Gets the size of the public key in bits (0 for a key of another algorithm).
+		/// </summary>
+		public int GetKeySize()
+		{
+			switch (KeyAlgorithm)
+			{
+				case KeyAlgorithm.RSA:
+					using (RSA rsa = inner.GetRSAPublicKey()) return rsa.KeySize;
+				case KeyAlgorithm.DSA:
+					using (DSA dsa = inner.GetDSAPublicKey()) return dsa.KeySize;
+				case KeyAlgorithm.ECDsa:
+					using (ECDsa ecdsa = inner.GetECDsaPublicKey()) return ecdsa.KeySize;
+				case KeyAlgorithm.ED25519:
+					return 256;
+				default:
+					return 0;
+			}
+		}
+
+		/// <summary>
+		/// Gets the subject's distinguished name as text.
+		/// </summary>
+		public string GetSubject()
+		{
+			return inner.Subject;
+		}
+
+		/// <summary>
+		/// Gets the subject's common name.
+		/// </summary>
+		public string GetCommonName()
+		{
+			return inner.GetNameInfo(X509NameType.SimpleName, false);
+		}
+
+		/// <summary>
+		/// Gets the allowed key usages; with no key usage extension, every usage is allowed.
+		/// </summary>
+		public KeyUses GetKeyUsage()
+		{
+			X509KeyUsageExtension extension = inner.Extensions["2.5.29.15"] as X509KeyUsageExtension;
+			if (extension == null)
+			{
+				return KeyUses.DigitalSignature | KeyUses.NonRepudiation | KeyUses.KeyEncipherment | KeyUses.DataEncipherment | KeyUses.KeyAgreement | KeyUses.KeyCertSign | KeyUses.CrlSign | KeyUses.EncipherOnly | KeyUses.DecipherOnly;
+			}
+			return (KeyUses)(int)extension.KeyUsages;
+		}
+
+		/// <summary>
+		/// Gets the OIDs of the enhanced key usages, or null when the certificate has no such extension.
+		/// </summary>
+		public string[] GetEnhancedUsage()
+		{
+			X509EnhancedKeyUsageExtension extension = inner.Extensions["2.5.29.37"] as X509EnhancedKeyUsageExtension;
+			if (extension == null)
+			{
+				return null;
+			}
+			string[] usages = new string[extension.EnhancedKeyUsages.Count];
+			for (int i = 0; i < usages.Length; i++)
+			{
+				usages[i] = extension.EnhancedKeyUsages[i].Value;
+			}
+			return usages;
+		}
+
+		/// <summary>
+		/// Gets the OID of the named curve of an ECDSA key, or null for other keys.
+		/// </summary>
+		public string GetCurveOid()
+		{
+			if (KeyAlgorithm != KeyAlgorithm.ECDsa)
+			{
+				return null;
+			}
+			byte[] parameters = inner.PublicKey.EncodedParameters.RawData;
+			if (parameters == null || parameters.Length == 0 || parameters[0] != 0x06)
+			{
+				return null;
+			}
+			return AsnDecoder.ReadObjectIdentifier(parameters, AsnEncodingRules.DER, out _);
+		}
+
+		/// <summary>
+		/// Gets the hash algorithm of the issuer's signature of this certificate (for RSASSA-PSS, the
+		/// hash named in its parameters, SHA-1 when none is named).
+		/// </summary>
+		public SignatureHashAlgorithm GetSignatureHashAlgorithm()
+		{
+			string oid = inner.SignatureAlgorithm.Value;
+			if (oid == "1.2.840.113549.1.1.10")
+			{
+				oid = GetPssHashOid();
+			}
+			switch (oid)
+			{
+				case "1.2.840.113549.1.1.4":
+				case "1.2.840.113549.2.5":
+					return SignatureHashAlgorithm.MD5;
+				case "1.2.840.113549.1.1.5":
+				case "1.2.840.10045.4.1":
+				case "1.2.840.10040.4.3":
+				case "1.3.14.3.2.26":
+					return SignatureHashAlgorithm.SHA1;
+				case "1.2.840.113549.1.1.14":
+				case "1.2.840.10045.4.3.1":
+				case "2.16.840.1.101.3.4.3.1":
+				case "2.16.840.1.101.3.4.2.4":
+					return SignatureHashAlgorithm.SHA224;
+				case "1.2.840.113549.1.1.11":
+				case "1.2.840.10045.4.3.2":
+				case "2.16.840.1.101.3.4.3.2":
+				case "2.16.840.1.101.3.4.2.1":
+					return SignatureHashAlgorithm.SHA256;
+				case "1.2.840.113549.1.1.12":
+				case "1.2.840.10045.4.3.3":
+				case "2.16.840.1.101.3.4.2.2":
+					return SignatureHashAlgorithm.SHA384;
+				case "1.2.840.113549.1.1.13":
+				case "1.2.840.10045.4.3.4":
+				case "2.16.840.1.101.3.4.2.3":
+					return SignatureHashAlgorithm.SHA512;
+				default:
+					return SignatureHashAlgorithm.Unsupported;
+			}
+		}
+
+		// RSASSA-PSS-params ::= SEQUENCE { hashAlgorithm [0] AlgorithmIdentifier DEFAULT sha1, ... }:
+		// the signature algorithm's parameters sit after its OID in the certificate's
+		// signatureAlgorithm field (the second element of the certificate sequence).
+		private string GetPssHashOid()
+		{
+			AsnReader certificate = new AsnReader(inner.RawData, AsnEncodingRules.DER).ReadSequence();
+			certificate.ReadEncodedValue();
+			AsnReader algorithm = certificate.ReadSequence();
+			algorithm.ReadObjectIdentifier();
+			if (!algorithm.HasData)
+			{
+				return "1.3.14.3.2.26";
+			}
+			AsnReader parameters = algorithm.ReadSequence();
+			Asn1Tag hashTag = new Asn1Tag(TagClass.ContextSpecific, 0, true);
+			if (!parameters.HasData || !parameters.PeekTag().HasSameClassAndValue(hashTag))
+			{
+				return "1.3.14.3.2.26";
+			}
+			return parameters.ReadSequence(hashTag).ReadSequence().ReadObjectIdentifier();
 		}
 
 		public DistinguishedName GetSubjectName()

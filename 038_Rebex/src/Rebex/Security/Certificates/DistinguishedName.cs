@@ -25,6 +25,14 @@ namespace Rebex.Security.Certificates
 			inner = new X500DistinguishedName(name);
 		}
 
+		/// <summary>
+		/// Gets the DER encoding of the name.
+		/// </summary>
+		public byte[] ToArray()
+		{
+			return (byte[])inner.RawData.Clone();
+		}
+
 		public override bool Equals(object obj)
 		{
 			DistinguishedName other = obj as DistinguishedName;

@@ -83,7 +83,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 		private Packets.NDM remoteKeyExchangeInit;
 
-		private MIM algorithmNegotiator;
+		private XXN algorithmNegotiator;
 
 		private DEA authenticator;
 
@@ -1017,7 +1017,7 @@ namespace Rebex.Net.Protocols.Ssh
 						{
 							throw new AFM(true, ODM.D, "No negotiation in progress.");
 						}
-						algorithmNegotiator.YD(packetType, decompressedData);
+						algorithmNegotiator.OE(packetType, decompressedData);
 						break;
 
 					case 5: // user authentication protocols (generic)
@@ -1167,7 +1167,7 @@ namespace Rebex.Net.Protocols.Ssh
 						throw new AFM(true, ODM.D, "No negotiation in progress.");
 					}
 
-					algorithmNegotiator.YD(messageCode, messageData);
+					algorithmNegotiator.OE(messageCode, messageData);
 					OnKeyExchangeFinished();
 					break;
 
@@ -1189,14 +1189,14 @@ namespace Rebex.Net.Protocols.Ssh
 
 		#region algorithm negotiation and key exchange
 
-		internal abstract MIM NF();
+		internal abstract XXN NF();
 
 		/// <summary>
 		/// Creates the key exchange algorithm.
 		/// </summary>
 		/// <param name="name">name of the algorithm being created</param>
 		/// <param name="payload">optional key-exchange-method-specific data</param>
-		internal abstract EEA PF(string name, string payload);
+		internal abstract NXN PF(string name, string payload);
 
 		/// <summary>
 		/// Idempotent while an exchange is running, so both sides' triggers (peer KEXINIT, timer,
@@ -1214,8 +1214,8 @@ namespace Rebex.Net.Protocols.Ssh
 				YA(LogLevel.Info, "Performing algorithm negotiation and key exchange.");
 				connectionState = QEA.A;
 
-				MIM negotiator = NF();
-				localKeyExchangeInit = negotiator.LD();
+				XXN negotiator = NF();
+				localKeyExchangeInit = negotiator.WE();
 				TA(localKeyExchangeInit);
 
 				// The byte counter restarts when our KEXINIT goes out, so the threshold check does
@@ -1227,9 +1227,9 @@ namespace Rebex.Net.Protocols.Ssh
 
 		private void OnKeyExchangeInitReceived()
 		{
-			// When the peer initiates, our KEXINIT is sent first. GD needs both init packets.
+			// When the peer initiates, our KEXINIT is sent first. AE needs both init packets.
 			DM();
-			algorithmNegotiator.GD(localCookie, remoteCookie, localKeyExchangeInit, remoteKeyExchangeInit);
+			algorithmNegotiator.AE(localCookie, remoteCookie, localKeyExchangeInit, remoteKeyExchangeInit);
 		}
 
 		private void OnKeyExchangeFinished()
@@ -1240,7 +1240,7 @@ namespace Rebex.Net.Protocols.Ssh
 				// re-exchanges.
 				if (sessionId == null)
 				{
-					sessionId = algorithmNegotiator.BD;
+					sessionId = algorithmNegotiator.QE;
 				}
 
 				// don't just hang assigned-but-not-completed structures

@@ -61,7 +61,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="packet"> Packet payload. </param>
 		/// <returns> true, if the algorithm has just sent new packet,
 		/// false if the exchange has finished. </returns>
-		public abstract bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet);
+		public abstract bool WE(Rebex.Net.Protocols.Ssh.Packets.YDM packetType, Rebex.IO.PX packet);
 
 		/// <summary>
 		/// Gets the computed shared secret.
@@ -234,7 +234,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="packet"> Packet payload. </param>
 		/// <returns> true, if there are more parts of the key exchange that are
 		/// supposed to be processed, false when the algorithm has finished. </returns>
-		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet)
+		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.YDM packetType, Rebex.IO.PX packet)
 		{
 			// Phase 0 in group exchange expects the server's group; after it, phase 1 expects the
 			// reply. In fixed-group mode there is only the reply step.
@@ -424,7 +424,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="packet"> Packet payload. </param>
 		/// <returns> true, if there are more parts of the key exchange that are
 		/// supposed to be processed, false when the algorithm has finished. </returns>
-		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet)
+		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.YDM packetType, Rebex.IO.PX packet)
 		{
 			if ((phase == 0) && (groupExchange))
 			{
@@ -662,7 +662,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="packet"> Packet payload. </param>
 		/// <returns> true, if there are more parts of the key exchange that are
 		/// supposed to be processed, false when the algorithm has finished. </returns>
-		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet)
+		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.YDM packetType, Rebex.IO.PX packet)
 		{
 			try
 			{
@@ -822,7 +822,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="packet"> Packet payload. </param>
 		/// <returns> true, if there are more parts of the key exchange that are
 		/// supposed to be processed, false when the algorithm has finished. </returns>
-		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM packet)
+		public override bool WE(Rebex.Net.Protocols.Ssh.Packets.YDM packetType, Rebex.IO.PX packet)
 		{
 			// Elliptic-curve exchange takes a single round: one client init and one server reply,
 			// after which WE always returns false.

@@ -25,20 +25,20 @@ namespace Rebex.Net.Protocols.Ssh
 	{
 		#region fields
 
-		private readonly PXN selector;
-		private readonly YKN session;
+		private readonly ZZA selector;
+		private readonly IFM session;
 		/// <summary>
-		/// Determines which side this end plays; CHN.M is treated as the server role throughout.
+		/// Determines which side this end plays; JEA.D is treated as the server role throughout.
 		/// </summary>
-		private readonly CHN direction;
+		private readonly JEA direction;
 		private byte[] clientVersion;
 		private byte[] serverVersion;
 		private byte[] serverKexInit;
 		private byte[] clientKexInit;
 		private string encryptorDescription;
 		private string decryptorDescription;
-		private Rebex.Security.Cryptography.GTM outCipher;
-		private Rebex.Security.Cryptography.GTM inCipher;
+		private OGM outCipher;
+		private OGM inCipher;
 		private Rebex.Security.Cryptography.HashingAlgorithm outMac;
 		private Rebex.Security.Cryptography.HashingAlgorithm inMac;
 		private int outMacKeySize;
@@ -69,7 +69,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="selector"> algorithm selector. </param>
 		/// <param name="session"> Parent session. </param>
 		/// <param name="direction"> Local designated direction. </param>
-		public XXN(PXN selector, YKN session, CHN direction)
+		public XXN(ZZA selector, IFM session, JEA direction)
 		{
 			this.selector = selector;
 			this.session = session;
@@ -84,16 +84,16 @@ namespace Rebex.Net.Protocols.Ssh
 		/// Generates payload for SSH_MSG_KEXINIT message.
 		/// </summary>
 		/// <returns> SSH_MSG_KEXINIT payload. </returns>
-		public Rebex.Net.Protocols.Ssh.Packets.ZKN WE()
+		public Rebex.Net.Protocols.Ssh.Packets.NDM WE()
 		{
 			// get possibilities
-			string[] keyExArray = selector.U();
-			string[] hostKeyalgArray = selector.O();
+			string[] keyExArray = selector.V();
+			string[] hostKeyalgArray = selector.L();
 			string[] encAlgC2SArray = selector.C();
-			string[] encAlgS2CArray = selector.B();
-			string[] compMACArray = selector.EE();
+			string[] encAlgS2CArray = selector.J();
+			string[] compMACArray = selector.N();
 
-			return new Rebex.Net.Protocols.Ssh.Packets.ZKN(keyExArray, hostKeyalgArray, encAlgC2SArray, encAlgS2CArray, compMACArray);
+			return new Rebex.Net.Protocols.Ssh.Packets.NDM(keyExArray, hostKeyalgArray, encAlgC2SArray, encAlgS2CArray, compMACArray);
 		}
 
 		/// <summary>
@@ -106,16 +106,16 @@ namespace Rebex.Net.Protocols.Ssh
 		/// sent from the local side. </param>
 		/// <param name="remoteKexInit"> SSH_MSG_KEXINIT packet
 		/// sent from the remote side. </param>
-		public void AE(byte[] localVersion, byte[] remoteVersion, Rebex.Net.Protocols.Ssh.Packets.ZKN localKexInit, Rebex.Net.Protocols.Ssh.Packets.ZKN remoteKexInit)
+		public void AE(byte[] localVersion, byte[] remoteVersion, Rebex.Net.Protocols.Ssh.Packets.NDM localKexInit, Rebex.Net.Protocols.Ssh.Packets.NDM remoteKexInit)
 		{
 			#region local init variables
 
-			Rebex.Net.Protocols.Ssh.Packets.ZKN clientInit, serverInit;
+			Rebex.Net.Protocols.Ssh.Packets.NDM clientInit, serverInit;
 
 			// server and client customization, there is code with parameters:
 			// clientVersion, serverVersion, clientInit, serverInit as if the
 			// current side was server
-			if (direction == CHN.M)
+			if (direction == JEA.D)
 			{
 				// set server role
 				clientVersion = remoteVersion;
@@ -135,18 +135,18 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 
 			// compute payload for exchange hash computation
-			Rebex.IO.YM writer = new Rebex.IO.YM();
+			Rebex.IO.PX writer = new Rebex.IO.PX();
 
 			// compute server kex init packet payload
-			writer.SE(serverInit);
-			// The same writer is reused, so B() must clear it between the two payloads.
-			serverKexInit = writer.C();
-			writer.B();
+			((Rebex.IO.QX)serverInit).EF(writer);
+			// The same writer is reused, so O() must clear it between the two payloads.
+			serverKexInit = writer.B();
+			writer.O();
 
 			// compute client kex init payload
-			writer.SE(clientInit);
-			clientKexInit = writer.C();
-			writer.B();
+			((Rebex.IO.QX)clientInit).EF(writer);
+			clientKexInit = writer.B();
+			writer.O();
 
 			// key exchange
 			string keyExAlg = serverInit.UM(clientInit);
@@ -155,7 +155,7 @@ namespace Rebex.Net.Protocols.Ssh
 			// keyExchange is created only when both algorithms were agreed; the missing ones are
 			// reported below, after every choice has been computed.
 			if (hostKeyAlg != null && keyExAlg != null)
-				keyExchange = session.NG(keyExAlg, hostKeyAlg);
+				keyExchange = session.PF(keyExAlg, hostKeyAlg);
 
 
 			// encryption algorithm
@@ -166,11 +166,11 @@ namespace Rebex.Net.Protocols.Ssh
 
 			// The second argument tells the cipher whether it encrypts in this role, so the out
 			// and in choices are built oppositely on server and client.
-			outCipher = selector.J(outAlgName, direction != CHN.M);
-			inCipher = selector.J(inAlgName, direction == CHN.M);
+			outCipher = selector.T(outAlgName, direction != JEA.D);
+			inCipher = selector.T(inAlgName, direction == JEA.D);
 
-			outMac = selector.PE(outHashAlgName, out outMacKeySize);
-			inMac = selector.PE(inHashAlgName, out inMacKeySize);
+			outMac = selector.Q(outHashAlgName, out outMacKeySize);
+			inMac = selector.Q(inHashAlgName, out inMacKeySize);
 
 			// compression
 			outCompression = serverInit.SM(clientInit);
@@ -180,36 +180,36 @@ namespace Rebex.Net.Protocols.Ssh
 			#region local post-init actions
 
 			if (hostKeyAlg == null)
-				throw new HKN(true, true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "No common host key algorithms.");
+				throw new AFM(true, true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "No common host key algorithms.");
 
 			if (keyExAlg == null || keyExchange == null)
-				throw new HKN(true, true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "No common key exchange algorithms.");
+				throw new AFM(true, true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "No common key exchange algorithms.");
 
 			if (outCipher == null || inCipher == null)
-				throw new HKN(true, true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "No common cipher algorithms.");
+				throw new AFM(true, true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "No common cipher algorithms.");
 
 			if (outMac == null || inMac == null)
-				throw new HKN(true, true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "No common MAC algorithms.");
+				throw new AFM(true, true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "No common MAC algorithms.");
 
 			if (outCompression == null || inCompression == null)
-				throw new HKN(true, true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "No common compression algorithms.");
+				throw new AFM(true, true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "No common compression algorithms.");
 
 			// should we ignore the following packet?
 			bool kexPacketMismatch = (serverInit.NM != clientInit.NM) || (serverInit.MM != clientInit.MM);
 			ignoreNextPacket = (remoteKexInit.GM && kexPacketMismatch);
-			keyExchangeHash = selector.I(keyExAlg);
+			keyExchangeHash = selector.R(keyExAlg);
 			if (keyExchangeHash == null)
 			{
 				// This check is reached only after keyExAlg was found non-null above, so a null
 				// hash means the selector has no hash for that algorithm.
-				throw new HKN(false, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "Wrong key exchange algorithms.");
+				throw new AFM(false, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "Wrong key exchange algorithms.");
 			}
 
 			// log the cipherinfo
 			string inDesignation = string.Format("{0}/{1}", inAlgName, inHashAlgName);
 			string outDesignation = string.Format("{0}/{1}", outAlgName, outHashAlgName);
 
-			if (direction == CHN.M)
+			if (direction == JEA.D)
 			{
 				encryptorDescription = inDesignation;
 				decryptorDescription = outDesignation;
@@ -220,7 +220,7 @@ namespace Rebex.Net.Protocols.Ssh
 				decryptorDescription = inDesignation;
 			}
 
-			session.VG(Rebex.LogLevel.Debug, "Performing key exchange using {0} with {1}.", new object[] { keyExAlg, hostKeyAlg });
+			session.YA(Rebex.LogLevel.Debug, "Performing key exchange using {0} with {1}.", new object[] { keyExAlg, hostKeyAlg });
 			// For the server role this call may send nothing; the exchange then proceeds as the
 			// client's packets arrive.
 			keyExchange.KE(keyExchangeHash, clientVersion, serverVersion, clientKexInit, serverKexInit);
@@ -236,7 +236,7 @@ namespace Rebex.Net.Protocols.Ssh
 		{
 			byte[] sharedSecret = keyExchange.SE;
 			exchangeHash = keyExchange.QE;
-			byte[] sessionId = session.QG;
+			byte[] sessionId = session.RA;
 			// The first exchange hash becomes the session id. A later rekey keeps that id while K
 			// and H change.
 			if (sessionId == null)
@@ -257,13 +257,13 @@ namespace Rebex.Net.Protocols.Ssh
 			inMac.SetKey(generator.I('F', inMacKeySize));
 
 			Rebex.Security.Cryptography.HashingAlgorithm encryptMac;
-			Rebex.Security.Cryptography.GTM encryptCipher;
+			OGM encryptCipher;
 			Rebex.Security.Cryptography.HashingAlgorithm decryptMac;
-			Rebex.Security.Cryptography.GTM decryptCipher;
+			OGM decryptCipher;
 			string decryptCompression, encryptCompression;
 			// For the server, the client-to-server keys are used to decrypt, so the in and out
 			// sets are swapped.
-			if (direction == CHN.M)
+			if (direction == JEA.D)
 			{
 				encryptCompression = inCompression;
 				decryptCompression = outCompression;
@@ -286,11 +286,11 @@ namespace Rebex.Net.Protocols.Ssh
 			Rebex.Net.Protocols.Ssh.Packets.GKN packet = new Rebex.Net.Protocols.Ssh.Packets.GKN();
 			// NEWKEYS is sent before the outgoing transform is replaced, so NEWKEYS itself still
 			// goes out under the old keys.
-			session.BG(packet);
+			session.TA(packet);
 
 			// initialize outgoing encryption
-			ZXN compression = selector.ZE(encryptCompression);
-			session.RG(encryptMac, encryptCipher.YE(), compression);
+			EZA compression = selector.Z(encryptCompression, true);
+			session.OA(encryptMac, encryptCipher.YE(), compression);
 
 			// log the algorithms
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -301,7 +301,7 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 
 			sb.Append('.');
-			session.VG(Rebex.LogLevel.Debug, sb.ToString());
+			session.YA(Rebex.LogLevel.Debug, sb.ToString());
 
 			// remember the incoming algorithms until SSH_MSG_NEWKEYS is received
 			incomingMac = decryptMac;
@@ -318,13 +318,13 @@ namespace Rebex.Net.Protocols.Ssh
 		/// </summary>
 		/// <param name="packetType"> Packet type. </param>
 		/// <param name="reader"> Packet reader. </param>
-		internal void OE(Rebex.Net.Protocols.Ssh.Packets.CFN packetType, Rebex.IO.YM reader)
+		internal void OE(Rebex.Net.Protocols.Ssh.Packets.YDM packetType, Rebex.IO.PX reader)
 		{
 			try
 			{
 				switch (packetType)
 				{
-					case Rebex.Net.Protocols.Ssh.Packets.CFN.D: // SSH_MSG_NEWKEYS
+					case Rebex.Net.Protocols.Ssh.Packets.YDM.B: // SSH_MSG_NEWKEYS
 						{
 							// NEWKEYS is accepted only after this side has sent its own; an
 							// earlier one falls through to the unexpected-packet error.
@@ -334,8 +334,8 @@ namespace Rebex.Net.Protocols.Ssh
 								Rebex.Net.Protocols.Ssh.Packets.GKN packet = new Rebex.Net.Protocols.Ssh.Packets.GKN(reader);
 
 								// initialize incoming encryption
-								ZXN compression = selector.ZE(incomingCompression);
-								session.JG(incomingMac, incomingDecryptor, compression);
+								EZA compression = selector.Z(incomingCompression, false);
+								session.HA(incomingMac, incomingDecryptor, compression);
 
 								// log the algorithms
 								System.Text.StringBuilder sb = new System.Text.StringBuilder();
@@ -346,7 +346,7 @@ namespace Rebex.Net.Protocols.Ssh
 								}
 
 								sb.Append('.');
-								session.VG(Rebex.LogLevel.Debug, sb.ToString());
+								session.YA(Rebex.LogLevel.Debug, sb.ToString());
 								return;
 							}
 
@@ -382,19 +382,19 @@ namespace Rebex.Net.Protocols.Ssh
 						}
 				}
 			}
-			catch (HKN e)
+			catch (AFM e)
 			{
 				// Protocol errors are rewrapped as they are, while any other exception becomes a
 				// generic key exchange failure with the first flag false.
-				throw new HKN(e);
+				throw new AFM(e);
 			}
 			catch (System.Exception e)
 			{
-				throw new HKN(false, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "Key exchange failed.", e);
+				throw new AFM(false, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "Key exchange failed.", e);
 			}
 
 			// received a packet in unexpected state
-			throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+			throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 		}
 		#endregion
 
