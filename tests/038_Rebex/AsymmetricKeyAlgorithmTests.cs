@@ -1,5 +1,9 @@
+using System.IO;
 using System.Security.Cryptography;
+using System.Text;
+using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using Rebex.Security.Cryptography.Pkcs;
 using Xunit;
 
 namespace Tests.Part038;
@@ -20,5 +24,40 @@ public class AsymmetricKeyAlgorithmTests
 		using KeyMaterialDeriver deriver = ours.GetKeyMaterialDeriver(theirs.GetRawPublicKey());
 		var parameters = new KeyDerivationParameters { KeyDerivationFunction = "HASH", HashAlgorithm = HashingAlgorithmId.SHA256 };
 		Assert.Equal(SHA256.HashData(secret), deriver.DeriveKeyMaterial(parameters));
+	}
+
+	[Fact]
+	public void VerifiesAHashSignatureThroughTheExportedPublicKey()
+	{
+		using var rsa = RSA.Create(2048);
+		byte[] hash = SHA256.HashData(new byte[] { 1, 2, 3 });
+		byte[] signature = rsa.SignHash(hash, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+
+		using var wrapped = AsymmetricKeyAlgorithm.Wrap(rsa, false);
+		Assert.True(wrapped.HasPrivateKey);
+		using var publicOnly = new AsymmetricKeyAlgorithm();
+		publicOnly.ImportKey(wrapped.GetPublicKey());
+
+		Assert.False(publicOnly.HasPrivateKey);
+		Assert.True(publicOnly.VerifyHash(hash, SignatureHashAlgorithm.SHA256, signature));
+		signature[0] ^= 1;
+		Assert.False(publicOnly.VerifyHash(hash, SignatureHashAlgorithm.SHA256, signature));
+	}
+
+	[Fact]
+	public void LoadsAnEncryptedPkcs8PemKeyAndRefusesAMissingPassword()
+	{
+		using var ecdsa = ECDsa.Create(ECCurve.NamedCurves.nistP256);
+		var pbe = new PbeParameters(PbeEncryptionAlgorithm.Aes128Cbc, HashAlgorithmName.SHA256, 1000);
+		string pem = PemEncoding.WriteString("ENCRYPTED PRIVATE KEY", ecdsa.ExportEncryptedPkcs8PrivateKey("secret", pbe));
+
+		var info = new PrivateKeyInfo();
+		info.Load(new MemoryStream(Encoding.ASCII.GetBytes(pem)), "secret");
+		using var key = new AsymmetricKeyAlgorithm();
+		key.ImportKey(info);
+
+		Assert.Equal(AsymmetricKeyAlgorithmId.ECDsa, key.Algorithm);
+		Assert.Equal(ecdsa.ExportSubjectPublicKeyInfo(), key.GetPublicKey().Encode());
+		Assert.Throws<Rebex.CryptographicException>(() => new PrivateKeyInfo().Load(new MemoryStream(Encoding.ASCII.GetBytes(pem)), null));
 	}
 }

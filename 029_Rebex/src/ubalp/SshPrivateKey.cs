@@ -145,7 +145,7 @@ namespace Rebex.Net
 
 			certificate = key;
 			certificateChain = vthjg.BuildFrom(key);
-			KeyAlgorithmName = kbjuq.GetCertificateKeyAlgorithmName(key);
+			KeyAlgorithmName = kbjuq.GetKeyAlgorithmName(key);
 			Comment = certificate.GetComment();
 		}
 
@@ -162,7 +162,7 @@ namespace Rebex.Net
 
 			certificate = publicKey;
 			certificateChain = cert;
-			KeyAlgorithmName = kbjuq.GetCertificateKeyAlgorithmName(publicKey);
+			KeyAlgorithmName = kbjuq.GetKeyAlgorithmName(publicKey);
 			Comment = certificate.GetComment();
 		}
 
@@ -222,7 +222,7 @@ namespace Rebex.Net
 		public SshPrivateKey(AsymmetricAlgorithm algorithm)
 		{
 			asymmetricKey = leuqr.Wrap(algorithm, false);
-			KeyAlgorithmName = GetKeyAlgorithmName(asymmetricKey);
+			KeyAlgorithmName = ConvertPublicKeyInfo(asymmetricKey);
 		}
 
 		/// <summary>Creates an instance of the <see cref="SshPrivateKey"/> class from specified asymmetric key.</summary>
@@ -233,7 +233,7 @@ namespace Rebex.Net
 				throw new ArgumentNullException(go.hd(13439));
 
 			asymmetricKey = key.Clone();
-			KeyAlgorithmName = GetKeyAlgorithmName(asymmetricKey);
+			KeyAlgorithmName = ConvertPublicKeyInfo(asymmetricKey);
 		}
 
 		/// <summary>
@@ -577,7 +577,7 @@ namespace Rebex.Net
 
 			// The hash is chosen by the requested algorithm name, so one RSA key can sign under
 			// several names with different hashes.
-			HashingAlgorithmId hashAlgorithmId = kbjuq.GetHashAlgorithm(hostKeyAlgorithm);
+			HashingAlgorithmId hashAlgorithmId = kbjuq.GetHashingAlgorithm(hostKeyAlgorithm);
 
 			// A default hash id means the name is not known to the mapping, and it is rejected
 			// before any key is touched.
@@ -621,7 +621,7 @@ namespace Rebex.Net
 			else if (hostKeyAlgorithm == go.hd(1006) || hostKeyAlgorithm == go.hd(1011) || hostKeyAlgorithm == go.hd(980))
 			{
 				signatureBytes = certificate.SignHash(digest, algorithm);
-				signatureBytes = ttxer.gugbj(signatureBytes, certificate.KeySize);
+				signatureBytes = ttxer.gugbj(signatureBytes, certificate.GetKeySize());
 				// The prefix is cut after signing, so the hash above is still chosen from the full
 				// name.
 				hostKeyAlgorithm = hostKeyAlgorithm.Substring(go.hd(13997).Length);
@@ -677,11 +677,11 @@ namespace Rebex.Net
 		/// <summary>
 		/// True only when the key came from a public key or a certificate.
 		/// </summary>
-		internal override bool CannotBeSaved => certificate != null;
+		internal override bool IsPrivateKey => certificate != null;
 
-        internal override byte[] GetRawKey()
+        internal override byte[] GetKeyData()
 		{
-			return EncodeRawKey();
+			return EncodeSshPublicKey();
 		}
 		#endregion
 
@@ -692,14 +692,14 @@ namespace Rebex.Net
 
 		byte[] ddljh.GetPublicKey()
 		{
-			return GetPublicKey();
+			return GetBytes();
 		}
 
-		SshHostKeyAlgorithm ddljh.KeyAlgorithm => HostKeyAlgorithm;
-		int ddljh.KeySize => KeyLength;
+		SshHostKeyAlgorithm ddljh.KeyAlgorithm => KeyAlgorithm;
+		int ddljh.KeySize => KeySize;
 		yrmej ddljh.Certificate => PublicKey;
 		qrlap ddljh.Fingerprint => Fingerprint;
-		byte[] ddljh.GetEncodedKey(string algorithm) => GetEncodedKey(algorithm);
+		byte[] ddljh.GetEncodedKey(string algorithm) => GetCertificateBytes(algorithm);
 		bool ddljh.CanSign => false;
 		string ddljh.KeyAlgorithmId => KeyAlgorithmName;
 	}

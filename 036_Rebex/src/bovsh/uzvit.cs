@@ -28,6 +28,10 @@ using ckyhk = Rebex.IO.ActionOnExistingFiles;
 using lggzi = Rebex.IO.Compression.ArchiveOpenMode;
 using iehar = Rebex.IO.Compression.ArchiveAccessMode;
 using ohatt = Rebex.IO.Compression.ArchiveItemTypes;
+using lenym = gxmkg.mmxzw;
+using jsiec = gxmkg.tgaqz;
+using tsuhl = Rebex.IO.Compression.ArchiveOperation;
+using pojle = Rebex.IO.Compression.ArchiveOperationStep;
 using bovsh;
 
 namespace Rebex.IO.Compression
@@ -710,12 +714,12 @@ namespace Rebex.IO.Compression
 
 		private void RaiseProgress(tsuhl operation, pojle state, string itemPath, string localPath, long length, DateTime? modified, long transferred)
 		{
-			if (wlnsy) ohibq<jsiec>(lmjho, jsiec.pdfud(operation, state, itemPath, localPath, length, modified, transferred));
+			if (wlnsy) ohibq<jsiec>(lmjho, jsiec.ooimh(operation, state, itemPath, localPath, length, modified, transferred));
 		}
 
 		internal void fqkdi(jsiec progress, long bytes)
 		{
-			if (progress.iuafu(bytes, wlnsy)) ohibq<jsiec>(lmjho, progress.isedf());
+			if (progress.oocri(bytes, wlnsy)) ohibq<jsiec>(lmjho, progress.fdkpv());
 		}
 
 		private void ApplyFileAttributes(string path, jojug item)
@@ -1484,13 +1488,13 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public void cgpiq()
 		{
-			SaveArchive(tsuhl.nkbhy, nrorr.vdwfn, true);
+			SaveArchive(tsuhl.Save, nrorr.vdwfn, true);
 		}
 
 		[ildhb(EventBasedStyle = true)]
 		public void exljq(nrorr p0)
 		{
-			SaveArchive(tsuhl.nkbhy, p0, true);
+			SaveArchive(tsuhl.Save, p0, true);
 		}
 
 		private void CheckCanSave(nrorr action)
@@ -1686,7 +1690,7 @@ namespace Rebex.IO.Compression
 				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is not a file ('{0}').", path));
 
 				operationResult = new tmgqa();
-				RaiseProgress(tsuhl.mkzun, pojle.liekj, path, null, -1L, null, 0L);
+				RaiseProgress(tsuhl.Delete, pojle.FileChecking, path, null, -1L, null, 0L);
 				DeleteItem(item, path, action);
 
 				return operationResult;
@@ -1711,7 +1715,7 @@ namespace Rebex.IO.Compression
 		public tmgqa ilpni(string p0, jixsf p1, nrorr p2)
 		{
 			CheckDeleteArguments(p0, p1, p2);
-			var source = CreateItemSource(p0, p1, tsuhl.mkzun);
+			var source = CreateItemSource(p0, p1, tsuhl.Delete);
 			return DeleteItemsCore(source, p2);
 		}
 
@@ -1781,7 +1785,7 @@ namespace Rebex.IO.Compression
 			// save archive if requested
 			if (fmjpl || action == nrorr.asmdp)
 			{
-				bool saved = SaveArchive(tsuhl.mkzun, action, false);
+				bool saved = SaveArchive(tsuhl.Delete, action, false);
 				// A save that returned false in streaming mode means nothing was written, so the
 				// directory is rewritten here instead.
 				if (fmjpl && !saved) archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
@@ -1792,7 +1796,7 @@ namespace Rebex.IO.Compression
 
 		internal tmgqa dwibf(jojug item, jixsf mode, nrorr action)
 		{
-			return lmiaz(item, CreateItemSource(item.Path, mode, tsuhl.mkzun), action);
+			return lmiaz(item, CreateItemSource(item.Path, mode, tsuhl.Delete), action);
 		}
 
 		internal void uwpup(jojug item, bool count)
@@ -1811,13 +1815,13 @@ namespace Rebex.IO.Compression
 		private void DeleteItem(jojug item, string path, nrorr action)
 		{
 			// event - item deleting
-			RaiseProgress(tsuhl.mkzun, pojle.ftbqb, path, null, item.Length, item.sqwnq, 0L);
+			RaiseProgress(tsuhl.Delete, pojle.FileProcessing, path, null, item.Length, item.sqwnq, 0L);
 
-			pojle state = pojle.azzxk;
+			pojle state = pojle.FileProcessingFailed;
 			try
 			{
 				uwpup(item, true);
-				state = pojle.qbxkd;
+				state = pojle.FileDeleted;
 			}
 			catch (nuavt ex)
 			{
@@ -1840,13 +1844,13 @@ namespace Rebex.IO.Compression
 			finally
 			{
 				// event - delete completed
-				RaiseProgress(tsuhl.mkzun, state, path, null, item.Length, item.sqwnq, bytesTransferred);
+				RaiseProgress(tsuhl.Delete, state, path, null, item.Length, item.sqwnq, bytesTransferred);
 			}
 
 			// save archive if requested
 			if (fmjpl || action == nrorr.asmdp)
 			{
-				bool saved = SaveArchive(tsuhl.mkzun, action, false);
+				bool saved = SaveArchive(tsuhl.Delete, action, false);
 				if (fmjpl && !saved) archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
 			}
 		}
@@ -1921,7 +1925,7 @@ namespace Rebex.IO.Compression
 
 				// inicializace
 				operationResult = new tmgqa();
-				RaiseProgress(tsuhl.quumb, pojle.liekj, archiveFilePath, sourceFilePath, -1L, null, 0L);
+				RaiseProgress(tsuhl.Add, pojle.FileChecking, archiveFilePath, sourceFilePath, -1L, null, 0L);
 
 				Stream source;
 				try
@@ -1991,7 +1995,7 @@ namespace Rebex.IO.Compression
 
 				// inicializace
 				operationResult = new tmgqa();
-				RaiseProgress(tsuhl.quumb, pojle.liekj, archiveFilePath, null, -1L, null, 0L);
+				RaiseProgress(tsuhl.Add, pojle.FileChecking, archiveFilePath, null, -1L, null, 0L);
 
 				long length = GetStreamLength(input, false);
 
@@ -2071,7 +2075,7 @@ namespace Rebex.IO.Compression
 		public tmgqa kmbnm(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4)
 		{
 			CheckAddArguments(p0, p1, p2, p3, p4);
-			var source = CreateItemSource(p0, p2, tsuhl.quumb);
+			var source = CreateItemSource(p0, p2, tsuhl.Add);
 			return AddItemsCore(source, p1, p3, p4);
 		}
 
@@ -2093,7 +2097,7 @@ namespace Rebex.IO.Compression
 					if (archiveDirectoryPath == null) archiveDirectoryPath = Options.gdmvq; // default value
 					// In streaming mode, pending changes are written out before new entries are
 					// appended.
-					if (fmjpl) SaveArchive(tsuhl.quumb, nrorr.asmdp, false);
+					if (fmjpl) SaveArchive(tsuhl.Add, nrorr.asmdp, false);
 
 					// inicializace
 					writeMode = nlhiy.doizr;
@@ -2101,7 +2105,7 @@ namespace Rebex.IO.Compression
 					var worker = new uuzlp(this);
 
 					// provadime pridavani zaznamu
-					worker.wkrac(tsuhl.quumb, source, archiveDirectoryPath, transferMethod, action);
+					worker.wkrac(tsuhl.Add, source, archiveDirectoryPath, transferMethod, action);
 				}
 				catch (nuavt ex)
 				{
@@ -2129,7 +2133,7 @@ namespace Rebex.IO.Compression
 				if (fmjpl)
 				{
 					// zapsat centralni adresar a ulozit zmeny
-					SaveArchive(tsuhl.quumb, nrorr.asmdp, false);
+					SaveArchive(tsuhl.Add, nrorr.asmdp, false);
 				}
 				else
 				{
@@ -2231,7 +2235,7 @@ namespace Rebex.IO.Compression
 
 						// In streaming mode the deletion is saved right away, before the new data
 						// is appended after it.
-						if (fmjpl) SaveArchive(tsuhl.quumb, nrorr.asmdp, false);
+						if (fmjpl) SaveArchive(tsuhl.Add, nrorr.asmdp, false);
 					}
 					else
 					{
@@ -2242,16 +2246,16 @@ namespace Rebex.IO.Compression
 			}
 
 			// event - begin
-			RaiseProgress(tsuhl.quumb, pojle.ftbqb, archiveFilePath, sourcePath, length, metadata.pbrmq, 0L);
+			RaiseProgress(tsuhl.Add, pojle.FileProcessing, archiveFilePath, sourcePath, length, metadata.pbrmq, 0L);
 
-			state = pojle.azzxk;
+			state = pojle.FileProcessingFailed;
 			error = null;
 			try
 			{
 				// kopirovani souboru do ZIP archivu a zapis do centralniho adresare
-				WriteEntry(input, length, sourcePath, archiveFilePath, metadata, fmjpl ? ufprz.rxdzk : ufprz.pinei, jsiec.mqvof(tsuhl.quumb, archiveFilePath, sourcePath, length, metadata.pbrmq));
+				WriteEntry(input, length, sourcePath, archiveFilePath, metadata, fmjpl ? ufprz.rxdzk : ufprz.pinei, jsiec.hylxp(tsuhl.Add, archiveFilePath, sourcePath, length, metadata.pbrmq));
 
-				state = pojle.txwqj;
+				state = pojle.FileProcessed;
 			}
 			catch (nuavt ex)
 			{
@@ -2281,7 +2285,7 @@ namespace Rebex.IO.Compression
 			finally
 			{
 				// event - konec
-				RaiseProgress(tsuhl.quumb, state, archiveFilePath, sourcePath, length, metadata.pbrmq, bytesTransferred);
+				RaiseProgress(tsuhl.Add, state, archiveFilePath, sourcePath, length, metadata.pbrmq, bytesTransferred);
 			}
 
 			if (error != null) throw new nuavt(error);
@@ -2678,7 +2682,7 @@ namespace Rebex.IO.Compression
 		public tmgqa fxqpy(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4)
 		{
 			CheckExtractArguments(p0, p1, p2, p3, p4);
-			var source = CreateItemSource(p0, p2, tsuhl.zceqj);
+			var source = CreateItemSource(p0, p2, tsuhl.Extract);
 			return ExtractItemsCore(source, p1, p3, p4);
 		}
 
@@ -2700,7 +2704,7 @@ namespace Rebex.IO.Compression
 				var worker = new uuzlp(this);
 
 				// vlastni extrahovani archivu
-				worker.wkrac(tsuhl.zceqj, source, targetDirectoryPath, transferMethod, action);
+				worker.wkrac(tsuhl.Extract, source, targetDirectoryPath, transferMethod, action);
 				return operationResult;
 			}
 			finally
@@ -2714,7 +2718,7 @@ namespace Rebex.IO.Compression
 			operationResult = new tmgqa();
 
 			// event - begin
-			RaiseProgress(tsuhl.zceqj, pojle.liekj, item.Path, targetPath, -1L, null, 0L);
+			RaiseProgress(tsuhl.Extract, pojle.FileChecking, item.Path, targetPath, -1L, null, 0L);
 
 			item.iixei(targetPath);
 
@@ -2844,7 +2848,7 @@ namespace Rebex.IO.Compression
 			operationResult = new tmgqa();
 
 			// event - begin
-			RaiseProgress(tsuhl.zceqj, pojle.liekj, item.Path, null, -1L, null, 0L);
+			RaiseProgress(tsuhl.Extract, pojle.FileChecking, item.Path, null, -1L, null, 0L);
 
 			item.iixei(null);
 
@@ -2858,15 +2862,15 @@ namespace Rebex.IO.Compression
 
 		private void ExtractEntry(jojug item, Stream output, string targetPath, string itemPassword)
 		{
-			RaiseProgress(tsuhl.zceqj, pojle.ftbqb, item.Path, targetPath, item.Length, item.sqwnq, 0L);
-			pojle state = pojle.azzxk;
+			RaiseProgress(tsuhl.Extract, pojle.FileProcessing, item.Path, targetPath, item.Length, item.sqwnq, 0L);
+			pojle state = pojle.FileProcessingFailed;
 
 			nuavt error = null;
 			try
 			{
-				ExtractData(item, output, targetPath, itemPassword, false, jsiec.mqvof(tsuhl.zceqj, item.Path, targetPath, item.Length, item.sqwnq));
+				ExtractData(item, output, targetPath, itemPassword, false, jsiec.hylxp(tsuhl.Extract, item.Path, targetPath, item.Length, item.sqwnq));
 
-				state = pojle.txwqj;
+				state = pojle.FileProcessed;
 			}
 			catch (nuavt ex)
 			{
@@ -2875,7 +2879,7 @@ namespace Rebex.IO.Compression
 			finally
 			{
 				// event - end
-				RaiseProgress(tsuhl.zceqj, state, item.Path, targetPath, item.Length, item.sqwnq, bytesTransferred);
+				RaiseProgress(tsuhl.Extract, state, item.Path, targetPath, item.Length, item.sqwnq, bytesTransferred);
 			}
 
 			if (error != null) throw new nuavt(error);
@@ -3208,7 +3212,7 @@ namespace Rebex.IO.Compression
 			CheckGetItemsArguments(p0, p1, p2);
 			if (p0 == null) p0 = options.gdmvq; // default value
 
-			return GetItemsCore(CreateItemSource(p0, p1, tsuhl.pyffm), p2);
+			return GetItemsCore(CreateItemSource(p0, p1, tsuhl.GetItems), p2);
 		}
 
 		public osrzs GetItems(idbjl p0)
@@ -3273,7 +3277,7 @@ namespace Rebex.IO.Compression
 					try
 					{
 						// ulozit a zkratit
-						archiveDirectory.kbdjl(tsuhl.ivrfr, ufprz.nbvxn);
+						archiveDirectory.kbdjl(tsuhl.Close, ufprz.nbvxn);
 					}
 					finally
 					{
@@ -3293,7 +3297,7 @@ namespace Rebex.IO.Compression
 					try
 					{
 						// ulozit, kdyz jsou zmeny
-						if (archiveDirectory.vhkms == sgvba.duabr || archiveDirectory.jvmqe.ryffi) archiveDirectory.kbdjl(tsuhl.ivrfr, ufprz.nbvxn);
+						if (archiveDirectory.vhkms == sgvba.duabr || archiveDirectory.jvmqe.ryffi) archiveDirectory.kbdjl(tsuhl.Close, ufprz.nbvxn);
 					}
 					finally
 					{
@@ -3747,7 +3751,7 @@ namespace Rebex.IO.Compression
 		/// <returns>A <strong>Task</strong> object that represents the asynchronous operation.</returns>
 		public Task dyffm(nrorr p0, object p1 = null)
 		{
-			return SaveAsyncCore(tsuhl.nkbhy, p0, true, p1);
+			return SaveAsyncCore(tsuhl.Save, p0, true, p1);
 		}
 
 		private Task<bool> SaveAsyncCore(tsuhl operation, nrorr action, bool lockArchive, object state = null)
@@ -3767,7 +3771,7 @@ namespace Rebex.IO.Compression
 			// kontrola parametru
 			CheckDeleteArguments(p0, p1, p2);
 
-			var source = CreateItemSource(p0, p1, tsuhl.mkzun);
+			var source = CreateItemSource(p0, p1, tsuhl.Delete);
 			return StartTask<tmgqa>(this, WorkingMethod.DeleteItems, p3, source, p2);
 		}
 
@@ -3814,7 +3818,7 @@ namespace Rebex.IO.Compression
 			// kontrola parametru
 			CheckAddArguments(p0, p1, p2, p3, p4);
 
-			var source = CreateItemSource(p0, p2, tsuhl.quumb);
+			var source = CreateItemSource(p0, p2, tsuhl.Add);
 			return StartTask<tmgqa>(this, WorkingMethod.AddItems, p5, source, p1, p3, p4);
 		}
 
@@ -3845,7 +3849,7 @@ namespace Rebex.IO.Compression
 		public Task<tmgqa> cnpyg(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4, object p5 = null)
 		{
 			CheckExtractArguments(p0, p1, p2, p3, p4);
-			var source = CreateItemSource(p0, p2, tsuhl.zceqj);
+			var source = CreateItemSource(p0, p2, tsuhl.Extract);
 			return StartTask<tmgqa>(this, WorkingMethod.ExtractItems, p5, source, p1, p3, p4);
 		}
 
@@ -3867,7 +3871,7 @@ namespace Rebex.IO.Compression
 			CheckGetItemsArguments(p0, p1, p2);
 			if (p0 == null) p0 = options.gdmvq; // default value
 
-			return StartTask<osrzs>(this, WorkingMethod.GetItems, p3, CreateItemSource(p0, p1, tsuhl.pyffm), p2);
+			return StartTask<osrzs>(this, WorkingMethod.GetItems, p3, CreateItemSource(p0, p1, tsuhl.GetItems), p2);
 		}
 
 		public Task<osrzs> qoncv(idbjl p0, ohatt p1, object p2 = null)

@@ -1,3 +1,4 @@
+using wxlup = bovsh.qqxew;
 using pklnz = Rebex.LogLevel;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
 using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
@@ -69,7 +70,7 @@ namespace gxmkg {
 			{
 				if ((flags & zxqru.ethxs) == 0)
 				{
-					return wxlup.dzyhd;
+					return wxlup.vcpoi;
 				}
 				return Encoding.UTF8;
 			}

@@ -1,3 +1,4 @@
+using wxlup = bovsh.qqxew;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
 using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
 using tbeoz = Rebex.IO.Compression.CompressionMethod;
@@ -388,7 +389,7 @@ namespace Rebex.IO.Compression {
       if (newName.Length == 0) {
         throw new System.ArgumentException("Name cannot be empty.", "newName");
       }
-      if (newName.IndexOfAny(entry.uikte.taujw.jfrkc.xljmx) >= 0) {
+      if (newName.IndexOfAny(entry.uikte.taujw.jfrkc.crwzx) >= 0) {
         throw new System.ArgumentException("Name contains invalid character.", "newName");
       }
       if (entry.uikte.taujw.baxvi) {
@@ -483,7 +484,7 @@ namespace gxmkg {
     private System.Collections.Generic.Dictionary<string, int> duplicates;
     public ubayd(jjadq archive) {
       this.archive = archive;
-      nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.ucgbf.jfrkc.yblbc ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
+      nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.ucgbf.jfrkc.rkais ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
       duplicates = new System.Collections.Generic.Dictionary<string, int>();
       root = new dsnrj(null, archive.vqwqb);
     }
@@ -770,9 +771,9 @@ namespace gxmkg {
         get {
           if (childList == null) {
             if (children == null) {
-              childList = uqayv.xnmvz(item.fawnw.uikte.taujw.jfrkc.yblbc);
+              childList = uqayv.xnmvz(item.fawnw.uikte.taujw.jfrkc.rkais);
             } else {
-              childList = uqayv.uivhm(children.Count, item.fawnw.uikte.taujw.jfrkc.yblbc);
+              childList = uqayv.uivhm(children.Count, item.fawnw.uikte.taujw.jfrkc.rkais);
               for (var i = 0; i < children.Count; i++) {
                 childList.svvzm(children[i].Item);
               }
@@ -856,7 +857,7 @@ namespace gxmkg {
     /// </summary>
     public eqghk() {
       currentCloseMode = heglp.auzuv;
-      rzgix = wxlup.cehxc();
+      rzgix = wxlup.notru();
     }
     internal static eqghk nyopk(heglp closeMode) {
       eroee.mqmus(closeMode, "closeMode");

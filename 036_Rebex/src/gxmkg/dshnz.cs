@@ -1,3 +1,4 @@
+using wxlup = bovsh.qqxew;
 using vyoqn = Rebex.IO.TraversalMode;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using ohgxq = Rebex.IO.Compression.ZipException;
@@ -41,13 +42,13 @@ namespace gxmkg {
 
         protected override char[] pyyqe {
             get {
-                return archiveSettings.yikfy;
+                return archiveSettings.cftwd;
             }
         }
 
         protected override string lscto {
             get {
-                return archiveSettings.exrqd;
+                return archiveSettings.gdmvq;
             }
         }
     }

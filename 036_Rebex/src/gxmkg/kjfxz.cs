@@ -1,3 +1,4 @@
+using katpy = Rebex.IO.Compression.ArchiveOperationStep;
 using vyoqn = Rebex.IO.TraversalMode;
 using ndyan = Rebex.IO.ActionOnExistingFiles;
 using pklnz = Rebex.LogLevel;
@@ -32,7 +33,7 @@ namespace gxmkg {
         public uqayv drfar(xcjln source, wwrdh filter) {
             base.emhbc(Rebex.IO.TransferAction.Listing, source, null, 0, 0, archive.jfrkc.ywhlh, 0, null);
 
-			var result = uqayv.xnmvz(archive.jfrkc.yblbc);
+			var result = uqayv.xnmvz(archive.jfrkc.rkais);
 
             // The collected entries are walked from the last to the first, so the result is built
             // in reverse order of collection.
@@ -305,7 +306,7 @@ namespace gxmkg {
 
 		protected override char[] wpjjm {
 			get {
-				return archive.jfrkc.xljmx;
+				return archive.jfrkc.crwzx;
 			}
 		}
 
@@ -366,7 +367,7 @@ namespace gxmkg {
 					}
 					archive.ncygx(existing, false);
 				}
-				return archive.hssbk(sourcePath, targetPath, new tgaqz(hjwht.Add, katpy.pcjom, targetPath, sourcePath, ((svlgq)sourceEntry).Length, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
+				return archive.hssbk(sourcePath, targetPath, new tgaqz(hjwht.Add, katpy.FileDataBlockProcessed, targetPath, sourcePath, ((svlgq)sourceEntry).Length, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
 				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot add file ('{0}'). " + ex.Message, targetPath), ex);
 			} catch (IOException ex) {
@@ -459,9 +460,9 @@ namespace gxmkg {
 			if (archive.uscku && eventType != cgllt.Transfer) {
 				long bytesTransferred = 0;
 				switch ((katpy)eventType) {
-					case katpy.qtima:
-					case katpy.hwojd:
-					case katpy.gkdid:
+					case katpy.FileSkipped:
+					case katpy.FileProcessingFailed:
+					case katpy.FileProcessed:
 						bytesTransferred = archive.utjhu;
 						break;
 				}

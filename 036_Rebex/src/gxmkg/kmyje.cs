@@ -1,3 +1,4 @@
+using wxlup = bovsh.qqxew;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -38,7 +39,7 @@ namespace gxmkg
 		{
 			// Picks the dot-resolving sanitizer or the plain one, depending on the container
 			// metrics.
-			if (metrics.yyfsk)
+			if (metrics.sapgy)
 				return jzatw(metrics, path, separator, isDirectory);
 			else
 				return lplfr(metrics, path, separator, isDirectory);
@@ -58,14 +59,14 @@ namespace gxmkg
 			if (path.Length == 0)
 				return path;
 
-			StringBuilder build = metrics.ibdcp();
+			StringBuilder build = metrics.xncxt();
 			bool hasContent = false;
 
 			for (int i = 0; i < path.Length; i++)
 			{
 				char currchar = path[i];
 
-				if (Array.IndexOf(metrics.yikfy, currchar) >= 0)
+				if (Array.IndexOf(metrics.cftwd, currchar) >= 0)
 				{
 					// Separator.
 					if (hasContent)
@@ -88,7 +89,7 @@ namespace gxmkg
 
 			// The builder comes from the metrics and is handed back here, so it must not be used
 			// after this call.
-			metrics.fykdj(build);
+			metrics.qhjkb(build);
 
 			return result;
 		}
@@ -106,7 +107,7 @@ namespace gxmkg
 			// list.
 			if (preserveUnicode && Array.IndexOf(kfftx.vkuhq, ch) >= 0)
 				return ch;
-			if (metrics.xljmx.Length != 0 && Array.IndexOf(metrics.xljmx, ch) >= 0)
+			if (metrics.crwzx.Length != 0 && Array.IndexOf(metrics.crwzx, ch) >= 0)
 				return '_';
 			return ch;
 		}
@@ -126,7 +127,7 @@ namespace gxmkg
 			if (path.Length == 0)
 				return path;
 
-			StringBuilder build = metrics.ibdcp();
+			StringBuilder build = metrics.xncxt();
 			EntryPathParserState state = EntryPathParserState.Begin;
 
 			// Holds the builder length after each separator that was written, so ".." can cut back
@@ -136,7 +137,7 @@ namespace gxmkg
 			for (int i = 0; i < path.Length; i++)
 			{
 				char curr = path[i];
-				bool isDirSep = (Array.IndexOf(metrics.yikfy, curr) >= 0);
+				bool isDirSep = (Array.IndexOf(metrics.cftwd, curr) >= 0);
 
 				switch (state)
 				{
@@ -230,7 +231,7 @@ namespace gxmkg
 			if (build.Length == 0)
 			{
 				// ZIP filename cannot be zero-length.
-				metrics.fykdj(build);
+				metrics.qhjkb(build);
 				return string.Empty;
 			}
 
@@ -251,7 +252,7 @@ namespace gxmkg
 					if (levels.Count == 1)
 					{
 						// we are in the root of the archive
-						metrics.fykdj(build);
+						metrics.qhjkb(build);
 						return string.Empty;
 					}
 
@@ -266,7 +267,7 @@ namespace gxmkg
 
 			string retVal = build.ToString();
 
-			metrics.fykdj(build);
+			metrics.qhjkb(build);
 
 			return retVal;
 		}

@@ -1,3 +1,4 @@
+using wxlup = bovsh.qqxew;
 using pklnz = Rebex.LogLevel;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
@@ -253,7 +254,7 @@ internal class kymwi
             {
                 // The length field is 16 bits, so the encoded byte count, not the character count,
                 // must not exceed 65535.
-                int byteCount = wxlup.dzyhd.GetByteCount(value);
+                int byteCount = wxlup.vcpoi.GetByteCount(value);
                 if (byteCount > 65535)
                 {
                     throw new ArgumentException("Comment is too long.", "value");
@@ -282,7 +283,7 @@ internal class kymwi
         {
             if (commentBytes == null)
             {
-                commentBytes = wxlup.dzyhd.GetBytes(comment);
+                commentBytes = wxlup.vcpoi.GetBytes(comment);
             }
             return commentBytes;
         }
@@ -350,7 +351,7 @@ internal class kymwi
             {
                 throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP comment length refers beyond the stream.", sycyk.CorruptedArchive));
             }
-            comment = tqjzf.xixch(out commentBytes, commentLength, wxlup.dzyhd);
+            comment = tqjzf.xixch(out commentBytes, commentLength, wxlup.vcpoi);
             // Bytes after the comment mean the stream holds more than the archive.
             if (tqjzf.Position != tqjzf.Length)
             {

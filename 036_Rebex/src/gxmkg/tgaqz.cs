@@ -1,3 +1,4 @@
+using katpy = Rebex.IO.Compression.ArchiveOperationStep;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using System;
 using System.ComponentModel;
@@ -192,7 +193,7 @@ public class tgaqz : ProgressChangedEventArgs
 
     internal static tgaqz hylxp(hjwht operation, string archivePath, string externalPath, long itemLength, DateTime? itemTime)
     {
-        return ooimh(operation, katpy.pcjom, archivePath, externalPath, itemLength, itemTime, 0L);
+        return ooimh(operation, katpy.FileDataBlockProcessed, archivePath, externalPath, itemLength, itemTime, 0L);
     }
 
     /// <summary>
@@ -202,8 +203,8 @@ public class tgaqz : ProgressChangedEventArgs
     /// </summary>
     internal static tgaqz ooimh(hjwht operation, katpy state, string archivePath, string externalPath, long itemLength, DateTime? itemTime, long itemBytesProcessed)
     {
-        int processedFiles = ((state == katpy.qtima || state == katpy.gkdid) ? 1 : 0);
-        int skippedFiles = ((state == katpy.qtima) ? 1 : 0);
+        int processedFiles = ((state == katpy.FileSkipped || state == katpy.FileProcessed) ? 1 : 0);
+        int skippedFiles = ((state == katpy.FileSkipped) ? 1 : 0);
         return new tgaqz(operation, state, archivePath, externalPath, itemLength, itemTime, itemBytesProcessed, 1, processedFiles, skippedFiles, itemLength, itemBytesProcessed);
     }
 }

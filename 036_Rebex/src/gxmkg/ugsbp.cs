@@ -1,3 +1,4 @@
+using wxlup = bovsh.qqxew;
 using vyoqn = Rebex.IO.TraversalMode;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using emrhw = Rebex.IO.Compression.Streams.OpenMode;
@@ -44,7 +45,7 @@ namespace gxmkg
 		/// <param name="archivePath">The path to the zip file to create.</param>
 		public void arxpy(string sourcePath, vyoqn options, string archivePath)
 		{
-			dshnz files = new dshnz(wxlup.cehxc(), sourcePath, options, hjwht.Add);
+			dshnz files = new dshnz(wxlup.notru(), sourcePath, options, hjwht.Add);
 			jpgid(files.akoyj, archivePath);
 		}
 		/// <summary>

@@ -1,3 +1,4 @@
+using wxlup = bovsh.qqxew;
 using tbeoz = Rebex.IO.Compression.CompressionMethod;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
 using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
@@ -205,7 +206,7 @@ namespace gxmkg
 				{
 					return Encoding.UTF8;
 				}
-				return wxlup.dzyhd;
+				return wxlup.vcpoi;
 			}
 		}
 

@@ -287,6 +287,23 @@ namespace Rebex.IO
 		}
 
 		/// <summary>
+		/// Writes an unsigned big-endian number as an SSH mpint: without leading zero bytes, with
+		/// one zero byte added when the top bit is set, preceded by the length.
+		/// </summary>
+		public void KD(byte[] value)
+		{
+			int offset = 0;
+			while (offset < value.Length && value[offset] == 0)
+				offset++;
+			int count = value.Length - offset;
+			bool pad = count > 0 && value[offset] >= 0x80;
+			UD(count + (pad ? 1 : 0));
+			if (pad)
+				UD((byte)0);
+			XD(value, offset, count);
+		}
+
+		/// <summary>
 		/// Writes count bytes of value from offset, preceded by their length.
 		/// </summary>
 		public void GD(byte[] value, int offset, int count)

@@ -296,6 +296,7 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
     internal enum KeyScheduleType
     {
         None = 0,
+        Unknown = None,
         EarlyData = 1,
         Handshake = 2,
         Application = 3,

@@ -4,19 +4,27 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using mqnbr;
+using Rebex.IO;
 using Rebex.Net;
+using Rebex.Security.Cryptography;
+using ieapg = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm;
+using emwfc = Rebex.Security.Certificates.Certificate;
+using unpnd = Rebex.Security.Certificates.CertificateChain;
+using ybdtp = Rebex.Security.Cryptography.Pkcs.PublicKeyInfo;
+using fjfkb = Rebex.Net.SshFingerprint;
+using ngqnp = przdo.SignatureParameters;
 using CertificateKeyAlgorithm = Rebex.Security.Certificates.KeyAlgorithm;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
 
 #pragma warning disable 1591
 
-#region namespace Rebex.Security.Cryptography
-namespace Rebex.Security.Cryptography
+#region namespace Rebex.Net
+namespace Rebex.Net
 {
 	/// <summary>
 	/// Represents an SSH public key.
 	/// </summary>
-	public class PublicKey
+	public class SshPublicKey
 	{
 		private string comment;
 		private fjfkb fingerprint;
@@ -33,15 +41,15 @@ namespace Rebex.Security.Cryptography
 
 		private string keyAlgorithmName;
 
-		internal PublicKey() { }
+		internal SshPublicKey() { }
 
 		/// <summary>
-		/// Initializes a new instance of the <b>PublicKey</b> class from byte array.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class from byte array.
 		/// </summary>
 		/// <param name="data">Public key in binary or text format.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="data"/> is null.</exception>
 		/// <exception cref="CryptographicException">Invalid public key format.</exception>
-		public PublicKey(byte[] data)
+		public SshPublicKey(byte[] data)
 		{
 			if (data == null)
 			{
@@ -62,31 +70,31 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>PublicKey</b> class from file.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class from file.
 		/// </summary>
 		/// <param name="path">Path and name of the file to load.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="path"/> is null.</exception>
 		/// <exception cref="CryptographicException">Invalid public key format.</exception>
-		public PublicKey(string path)
+		public SshPublicKey(string path)
 		{
 			if (path == null)
 			{
 				throw new ArgumentNullException("path");
 			}
 
-			using (Stream stream = tfraq.kcacy(path))
+			using (Stream stream = File.OpenRead(path))
 			{
 				this.UseSshFormat(stream);
 			}
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>PublicKey</b> class from <see cref="Stream"/>.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class from <see cref="Stream"/>.
 		/// </summary>
 		/// <param name="input">Stream with public key.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="input"/> is null.</exception>
 		/// <exception cref="CryptographicException">Invalid public key format.</exception>
-		public PublicKey(Stream input)
+		public SshPublicKey(Stream input)
 		{
 			if (input == null)
 			{
@@ -96,11 +104,11 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>PublicKey</b> class from a certificate.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class from a certificate.
 		/// </summary>
 		/// <param name="certificate">Certificate containing the public key.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="certificate"/> is null.</exception>
-		public PublicKey(emwfc certificate)
+		public SshPublicKey(emwfc certificate)
 		{
 			if (certificate == null)
 			{
@@ -109,22 +117,22 @@ namespace Rebex.Security.Cryptography
 
 			this.KeyAlgorithmName = GetKeyAlgorithmName(certificate);
 			this.certificate = certificate;
-			this.certificateChain = unpnd.orbiu(certificate);
-			this.keyData = certificate.kezxs();
+			this.certificateChain = unpnd.BuildFrom(certificate);
+			this.keyData = certificate.GetRawCertData();
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>PublicKey</b> class from a certificate chain.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class from a certificate chain.
 		/// </summary>
 		/// <param name="chain">Certificate chain containing the public key.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="chain"/> is null.</exception>
-		public PublicKey(unpnd chain)
+		public SshPublicKey(unpnd chain)
 		{
 			if (chain == null)
 			{
 				throw new ArgumentNullException("chain");
 			}
-			var first = chain.wuqvf;
+			var first = chain.LeafCertificate;
 			if (first == null)
 			{
 				throw new System.InvalidOperationException("Given certificate chain has certificate chain depth 0.");
@@ -132,15 +140,15 @@ namespace Rebex.Security.Cryptography
 			this.KeyAlgorithmName = GetKeyAlgorithmName(first);
 			this.certificate = first;
 			this.certificateChain = chain;
-			this.keyData = first.kezxs();
+			this.keyData = first.GetRawCertData();
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>PublicKey</b> class from <see cref="ybdtp"/>.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class from <see cref="ybdtp"/>.
 		/// </summary>
 		/// <param name="publicKeyInfo">Public key info.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="publicKeyInfo"/> is null.</exception>
-		public PublicKey(ybdtp publicKeyInfo)
+		public SshPublicKey(ybdtp publicKeyInfo)
 		{
 			if (publicKeyInfo == null)
 			{
@@ -148,28 +156,28 @@ namespace Rebex.Security.Cryptography
 			}
 
 			var algorithm = new ieapg();
-			algorithm.kklcj(publicKeyInfo);
+			algorithm.ImportKey(publicKeyInfo);
 			this.ConvertAndAssign(algorithm);
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>PublicKey</b> class with the specified algorithm.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class with the specified algorithm.
 		/// </summary>
 		/// <param name="algorithm">The algorithm holding the key.</param>
-		public PublicKey(AsymmetricAlgorithm algorithm)
+		public SshPublicKey(AsymmetricAlgorithm algorithm)
 		{
 			if (algorithm == null)
 			{
 				throw new ArgumentNullException("algorithm");
 			}
-			this.ConvertAndAssign(ieapg.llisg(algorithm, false));
+			this.ConvertAndAssign(ieapg.Wrap(algorithm, false));
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>PublicKey</b> class with the specified algorithm.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class with the specified algorithm.
 		/// </summary>
 		/// <param name="algorithm">The algorithm holding the key.</param>
-		public PublicKey(ieapg algorithm)
+		public SshPublicKey(ieapg algorithm)
 		{
 			if (algorithm == null)
 			{
@@ -177,11 +185,11 @@ namespace Rebex.Security.Cryptography
 			}
 			// A key that fails this check is rebuilt from its public key info, so this object
 			// never holds the caller's instance in that case.
-			if (!algorithm.obuhs)
+			if (!algorithm.IsPublicKeyOnly)
 			{
-				var temp = algorithm.pzpji();
+				var temp = algorithm.GetPublicKey();
 				algorithm = new ieapg();
-				algorithm.kklcj(temp);
+				algorithm.ImportKey(temp);
 			}
 
 			this.ConvertAndAssign(algorithm);
@@ -204,10 +212,10 @@ namespace Rebex.Security.Cryptography
 			if (publicKeyInfoFormat)
 			{
 				var asn = new ybdtp();
-				asn.raakz(new MemoryStream(buffer, false));
+				asn.Load(new MemoryStream(buffer, false));
 				var algorithm = new ieapg();
 
-				algorithm.kklcj(asn);
+				algorithm.ImportKey(asn);
 				this.ConvertAndAssign(algorithm);
 			}
 			else
@@ -225,7 +233,7 @@ namespace Rebex.Security.Cryptography
 		{
 			var cb = new byte[32767];
 			byte[] data = cb;
-			int count = hsets.rppep(stream, data, 0, data.Length);
+			int count = stream.ReadAtLeast(data, data.Length, false);
 			if (count >= 32767)
 			{
 				throw new CryptographicException("Public key is too big.");
@@ -236,7 +244,7 @@ namespace Rebex.Security.Cryptography
 				throw new CryptographicException("Public key is empty or in an unsupported format.");
 			}
 
-			var text = kwsqa.qdytv.GetString(data, 0, count);
+			var text = EncodingTools.ASCII.GetString(data, 0, count);
 			// Line endings are normalized to '\n' before the armor markers are matched, so CRLF
 			// files parse the same as LF files.
 			text = text.Replace("\r", "").Trim().Trim('\n').Trim();
@@ -410,7 +418,7 @@ namespace Rebex.Security.Cryptography
 
 		internal string ConvertPublicKeyInfo(ieapg p0)
 		{
-			switch (p0.unprh)
+			switch (p0.Algorithm)
 			{
 				case AsymmetricKeyAlgorithmId.RSA:
 					return "ssh-rsa";
@@ -423,7 +431,7 @@ namespace Rebex.Security.Cryptography
 
 				case AsymmetricKeyAlgorithmId.ECDsa:
 				{
-					var curveName = wolem.gwgtm(p0.pzpji().kjmlh);
+					var curveName = wolem.gwgtm(p0.GetPublicKey().kjmlh);
 					switch (curveName)
 					{
 						case "nistp256":
@@ -433,7 +441,7 @@ namespace Rebex.Security.Cryptography
 						case "nistp521":
 							return "ecdsa-sha2-nistp521";
 						default:
-							throw new System.InvalidOperationException(xufuy.cjzes("Unsupported elliptic curve name: '{0}'.", curveName));
+							throw new System.InvalidOperationException(StringUtil.Format("Unsupported elliptic curve name: '{0}'.", curveName));
 					}
 				}
 
@@ -444,7 +452,7 @@ namespace Rebex.Security.Cryptography
 
 		internal static string GetKeyAlgorithmName(emwfc p0)
 		{
-			switch (p0.corrc)
+			switch (p0.KeyAlgorithm)
 			{
 				case CertificateKeyAlgorithm.RSA:
 					return "X509v3-sign-rsa";
@@ -454,7 +462,7 @@ namespace Rebex.Security.Cryptography
 
 				case CertificateKeyAlgorithm.ECDsa:
 				{
-					var curveName = wolem.gwgtm(p0.saekd().kjmlh);
+					var curveName = wolem.gwgtm(p0.GetPublicKeyInfo().kjmlh);
 					switch (curveName)
 					{
 						case "nistp256":
@@ -464,12 +472,12 @@ namespace Rebex.Security.Cryptography
 						case "nistp521":
 							return "X509v3-ecdsa-sha2-nistp521";
 						default:
-							throw new System.InvalidOperationException(xufuy.cjzes("Unsupported elliptic curve name: '{0}'.", curveName));
+							throw new System.InvalidOperationException(StringUtil.Format("Unsupported elliptic curve name: '{0}'.", curveName));
 					}
 				}
 
 				default:
-					throw new System.InvalidOperationException(xufuy.cjzes("Unsupported key type: {0}.", p0.corrc));
+					throw new System.InvalidOperationException(StringUtil.Format("Unsupported key type: {0}.", p0.KeyAlgorithm));
 			}
 		}
 
@@ -497,11 +505,11 @@ namespace Rebex.Security.Cryptography
 			{
 				if (this.asymmetricKey != null)
 				{
-					return this.asymmetricKey.nhtwi;
+					return this.asymmetricKey.KeySize;
 				}
 				else if (this.certificate != null)
 				{
-					return this.certificate.bwwyn();
+					return this.certificate.GetKeySize();
 				}
 				throw new System.InvalidOperationException("This operation is not supported on this type of objects.");
 			}
@@ -528,7 +536,7 @@ namespace Rebex.Security.Cryptography
 				{
 					byte[] fingerprintBytes;
 					fingerprintBytes = this.GetBytes();
-					this.fingerprint = fjfkb.pcmue(fingerprintBytes);
+					this.fingerprint = fjfkb.FromBytes(fingerprintBytes);
 				}
 
 				return this.fingerprint;
@@ -558,7 +566,7 @@ namespace Rebex.Security.Cryptography
 			{
 				return this.certificateChain;
 			}
-			return unpnd.orbiu(this.certificate);
+			return unpnd.BuildFrom(this.certificate);
 		}
 
 		/// <summary>
@@ -583,13 +591,13 @@ namespace Rebex.Security.Cryptography
 		{
 			if (this.certificate != null)
 			{
-				return this.certificate.zghvj(includePrivate, true);
+				return this.certificate.GetRSAParameters(includePrivate, true);
 			}
 			else
 			{
 				// Without a certificate this assumes asymmetricKey is set; a null key would raise
 				// NullReferenceException.
-				if (this.asymmetricKey.unprh != AsymmetricKeyAlgorithmId.RSA)
+				if (this.asymmetricKey.Algorithm != AsymmetricKeyAlgorithmId.RSA)
 				{
 					throw new CryptographicException("Public key is not an RSA key.");
 				}
@@ -597,7 +605,7 @@ namespace Rebex.Security.Cryptography
 				{
 					throw new CryptographicException("Can not extract private key from public key.");
 				}
-				return this.asymmetricKey.pzpji().obifc();
+				return this.asymmetricKey.GetPublicKey().GetRSAParameters();
 			}
 		}
 
@@ -605,11 +613,11 @@ namespace Rebex.Security.Cryptography
 		{
 			if (this.certificate != null)
 			{
-				return this.certificate.fblhn(includePrivate, true);
+				return this.certificate.GetDSAParameters(includePrivate, true);
 			}
 			else
 			{
-				if (this.asymmetricKey.unprh != AsymmetricKeyAlgorithmId.DSA)
+				if (this.asymmetricKey.Algorithm != AsymmetricKeyAlgorithmId.DSA)
 				{
 					throw new CryptographicException("Public key is not a DSA key.");
 				}
@@ -617,7 +625,7 @@ namespace Rebex.Security.Cryptography
 				{
 					throw new CryptographicException("Can not extract private key from public key.");
 				}
-				return this.asymmetricKey.pzpji().ctlag();
+				return this.asymmetricKey.GetPublicKey().GetDSAParameters();
 			}
 		}
 
@@ -628,11 +636,11 @@ namespace Rebex.Security.Cryptography
 		{
 			if (this.certificate != null)
 			{
-				return this.certificate.saekd();
+				return this.certificate.GetPublicKeyInfo();
 			}
 			else
 			{
-				return this.asymmetricKey.pzpji();
+				return this.asymmetricKey.GetPublicKey();
 			}
 		}
 
@@ -668,7 +676,7 @@ namespace Rebex.Security.Cryptography
 			}
 
 			// write to stream
-			Stream stream = tfraq.yvwjs(path);
+			Stream stream = File.Create(path);
 			try
 			{
 				this.Save(stream, format);
@@ -728,10 +736,10 @@ namespace Rebex.Security.Cryptography
 					var sb = new StringBuilder();
 
 					// print header
-					zqgvg.kisbt(sb, "{0}\n", Ssh2Begin);
+					sb.AppendFormat("{0}\n", Ssh2Begin);
 
 					// print comment
-					zqgvg.kisbt(sb, "{0} \"" + commentString.Replace("\"", "\\\"") + "\"\n", CommentTag);
+					sb.AppendFormat("{0} \"" + commentString.Replace("\"", "\\\"") + "\"\n", CommentTag);
 
 					// print key in base64
 					int rowSize = 48;
@@ -740,13 +748,13 @@ namespace Rebex.Security.Cryptography
 						string base64Row = Convert.ToBase64String(data, i, Math.Min(rowSize, data.Length - i));
 
 						// print row
-						zqgvg.kisbt(sb, "{0}\n", base64Row);
+						sb.AppendFormat("{0}\n", base64Row);
 					}
 
 					// print footer
-					zqgvg.kisbt(sb, "{0}\n", Ssh2End);
+					sb.AppendFormat("{0}\n", Ssh2End);
 
-					temp = kwsqa.pghbm.GetBytes(sb.ToString());
+					temp = EncodingTools.UTF8.GetBytes(sb.ToString());
 					break;
 				}
 
@@ -757,11 +765,11 @@ namespace Rebex.Security.Cryptography
 				// The public key info format writes straight to the stream and skips the common
 				// write at the end.
 				case sgjbp.vhyaa:
-					this.GetPublicKeyInfo().lahkd(stream);
+					this.GetPublicKeyInfo().Save(stream);
 					return;
 
 				default:
-					throw new ArgumentOutOfRangeException("format", xufuy.cjzes("Unknown format: {0}.", format));
+					throw new ArgumentOutOfRangeException("format", StringUtil.Format("Unknown format: {0}.", format));
 			}
 
 			stream.Write(temp, 0, temp.Length);
@@ -787,25 +795,25 @@ namespace Rebex.Security.Cryptography
 			}
 
 			var chain = this.GetCertificateChain();
-			if (chain == null || chain.wuqvf == null)
+			if (chain == null || chain.LeafCertificate == null)
 			{
 				throw new CryptographicException("Invalid public key parameters.");
 			}
 
-			var subjectCount = chain.haurp;
-			var output = new xxlgm(kwsqa.pghbm);
+			var subjectCount = chain.Count;
+			var output = new PacketStream();
 
 			// Writes the name, the certificate count, each certificate as a length-prefixed
 			// string, and finally a zero count.
-			nqstj.fwkbe(output, signAlgName);               // cert sign algorithm
-			nqstj.gsriq(output, (uint)subjectCount);        // number of certificates in chain
+			output.Write(signAlgName);               // cert sign algorithm
+			output.Write((uint)subjectCount);        // number of certificates in chain
 			for (int i = 0; i < subjectCount; i++)
 			{
-				buf = chain[i].kezxs();
-				nqstj.yaifh(output, buf, false);
+				buf = chain[i].GetRawCertData();
+				output.WriteBlock(buf);
 			}
 
-			nqstj.gsriq(output, 0);
+			output.Write(0);
 
 			return output.ToArray();
 		}
@@ -819,9 +827,9 @@ namespace Rebex.Security.Cryptography
 		/// <remarks>
 		/// Each non-empty line holds one key as an algorithm name followed by Base64-encoded key data and an optional comment.
 		/// </remarks>
-		public static PublicKey[] LoadAuthorizedKeys(string path)
+		public static SshPublicKey[] LoadAuthorizedKeys(string path)
 		{
-			using (var stream = tfraq.kcacy(path))
+			using (var stream = File.OpenRead(path))
 			{
 				return LoadAuthorizedKeys(stream);
 			}
@@ -836,12 +844,12 @@ namespace Rebex.Security.Cryptography
 		/// <remarks>
 		/// Each non-empty line holds one key as an algorithm name followed by Base64-encoded key data and an optional comment.
 		/// </remarks>
-		public static PublicKey[] LoadAuthorizedKeys(Stream stream)
+		public static SshPublicKey[] LoadAuthorizedKeys(Stream stream)
 		{
-			var publicKeys = new System.Collections.Generic.List<PublicKey>();
+			var publicKeys = new System.Collections.Generic.List<SshPublicKey>();
 
 			int lineNumber = 0;
-			using (var reader = new StreamReader(stream, kwsqa.ztzaz))
+			using (var reader = new StreamReader(stream, EncodingTools.UTF8))
 			{
 				for (;;)
 				{
@@ -895,7 +903,7 @@ namespace Rebex.Security.Cryptography
 
 					try
 					{
-						publicKeys.Add(new PublicKey(buf));
+						publicKeys.Add(new SshPublicKey(buf));
 					}
 					catch (CryptographicException e)
 					{
@@ -911,7 +919,7 @@ namespace Rebex.Security.Cryptography
 		/// <param name="value">String to load the key from.</param>
 		/// <returns>Returns public key.</returns>
 		/// <exception cref="CryptographicException">Public key can not be loaded.</exception>
-		public static PublicKey ParseAuthorizedKey(string value)
+		public static SshPublicKey ParseAuthorizedKey(string value)
 		{
 			var text = value.Trim();
 
@@ -950,7 +958,7 @@ namespace Rebex.Security.Cryptography
 
 			try
 			{
-				return new PublicKey(buf);
+				return new SshPublicKey(buf);
 			}
 			catch (CryptographicException e)
 			{
@@ -965,11 +973,11 @@ namespace Rebex.Security.Cryptography
 				throw new System.InvalidOperationException("Encryption/decryption error or password not specified. Use Password property to specify password.");
 			}
 
-			switch (this.asymmetricKey.unprh)
+			switch (this.asymmetricKey.Algorithm)
 			{
 				case AsymmetricKeyAlgorithmId.ECDsa:
 				case AsymmetricKeyAlgorithmId.EdDsa:
-					return this.asymmetricKey.pfsqm();
+					return this.asymmetricKey.GetRawPublicKey();
 
 				default:
 					throw new CryptographicException("Unsupported algorithm.");
@@ -984,26 +992,26 @@ namespace Rebex.Security.Cryptography
 		internal byte[] EncodeSshPublicKey()
 		{
 			// return key in SSH-2 format
-			var output = new xxlgm(kwsqa.pghbm);
-			nqstj.fwkbe(output, this.KeyAlgorithmName);
+			var output = new PacketStream();
+			output.Write(this.KeyAlgorithmName);
 
 			switch (this.KeyAlgorithmName)
 			{
 				case "ssh-rsa":
 				{
 					var key = this.GetRSAParameters(false);
-					nqstj.xbhps(output, key.Exponent);
-					nqstj.xbhps(output, key.Modulus);
+					output.WriteBigInt(key.Exponent);
+					output.WriteBigInt(key.Modulus);
 					return output.ToArray();
 				}
 
 				case "ssh-dss":
 				{
 					var key = this.GetDSAParameters(false);
-					nqstj.xbhps(output, key.P);
-					nqstj.xbhps(output, key.Q);
-					nqstj.xbhps(output, key.G);
-					nqstj.xbhps(output, key.Y);
+					output.WriteBigInt(key.P);
+					output.WriteBigInt(key.Q);
+					output.WriteBigInt(key.G);
+					output.WriteBigInt(key.Y);
 					return output.ToArray();
 				}
 
@@ -1015,15 +1023,15 @@ namespace Rebex.Security.Cryptography
 					var curve = this.GetRawPublicKey();
 					// Substring(11) strips "ecdsa-sha2-", leaving the curve identifier, for
 					// example "nistp256".
-					nqstj.fwkbe(output, this.KeyAlgorithmName.Substring(11));
-					nqstj.yaifh(output, curve, false);
+					output.Write(this.KeyAlgorithmName.Substring(11));
+					output.WriteBlock(curve);
 					return output.ToArray();
 				}
 
 				case "ssh-ed25519":
 				{
 					var publicKey = this.GetRawPublicKey();
-					nqstj.yaifh(output, publicKey, false);
+					output.WriteBlock(publicKey);
 					return output.ToArray();
 				}
 
@@ -1032,7 +1040,7 @@ namespace Rebex.Security.Cryptography
 				case "X509v3-ecdsa-sha2-nistp256":
 				case "X509v3-ecdsa-sha2-nistp384":
 				case "X509v3-ecdsa-sha2-nistp521":
-					return this.certificate.kezxs();
+					return this.certificate.GetRawCertData();
 			}
 
 			throw new System.InvalidOperationException("Cannot extract public key from an unknown key.");
@@ -1053,7 +1061,7 @@ namespace Rebex.Security.Cryptography
 
 			if (signatureSize == 40)
 			{
-				return key.eoavd(value, SignatureHashAlgorithm.SHA1, signature);
+				return key.VerifyHash(value, SignatureHashAlgorithm.SHA1, signature);
 			}
 
 			// When the signature is shorter than 40 bytes, each candidate split puts the missing
@@ -1069,7 +1077,7 @@ namespace Rebex.Security.Cryptography
 					// rest fill s, ending exactly at byte 40.
 					Array.Copy(signature, 0, buffer, i, 20 - i);
 					Array.Copy(signature, 20 - i, buffer, 60 - signatureSize - i, signatureSize - 20 + i);
-					if (key.eoavd(value, SignatureHashAlgorithm.SHA1, buffer))
+					if (key.VerifyHash(value, SignatureHashAlgorithm.SHA1, buffer))
 					{
 						return true;
 					}
@@ -1082,7 +1090,7 @@ namespace Rebex.Security.Cryptography
 				var buffer = new byte[40];
 				Array.Copy(signature, 0, buffer, 20 - signatureSize + i, signatureSize - i);
 				Array.Copy(signature, signatureSize - i, buffer, 40 - i, i);
-				if (key.eoavd(value, SignatureHashAlgorithm.SHA1, buffer))
+				if (key.VerifyHash(value, SignatureHashAlgorithm.SHA1, buffer))
 				{
 					return true;
 				}
@@ -1096,9 +1104,9 @@ namespace Rebex.Security.Cryptography
 			{
 				// Reading past the end of the blob surfaces as InvalidOperationException, which is
 				// rethrown below as a CryptographicException.
-				var input = new xrbpv(buf, 0, buf.Length, kwsqa.pghbm);
+				var input = new PacketStream(buf);
 
-				var header = input.eoxkd();
+				var header = input.ReadString();
 
 				switch (header)
 				{
@@ -1106,11 +1114,11 @@ namespace Rebex.Security.Cryptography
 					{
 						var publicKey = new RSAParameters
 						{
-							Exponent = input.ajohu(true),
-							Modulus = input.ajohu(true)
+							Exponent = input.ReadBigInt(),
+							Modulus = input.ReadBigInt()
 						};
 						key = new ieapg();
-						key.xdewc(publicKey);
+						key.ImportKey(publicKey);
 						certificate = null;
 						return header;
 					}
@@ -1119,13 +1127,13 @@ namespace Rebex.Security.Cryptography
 					{
 						var publicKey = new DSAParameters
 						{
-							P = input.ajohu(true),
-							Q = input.ajohu(true),
-							G = input.ajohu(true),
-							Y = input.ajohu(true)
+							P = input.ReadBigInt(),
+							Q = input.ReadBigInt(),
+							G = input.ReadBigInt(),
+							Y = input.ReadBigInt()
 						};
 						key = new ieapg();
-						key.jlmjz(publicKey);
+						key.ImportKey(publicKey);
 						certificate = null;
 						return header;
 					}
@@ -1143,11 +1151,11 @@ namespace Rebex.Security.Cryptography
 
 					case "ssh-ed25519":
 					{
-						var publicKey = input.ajohu(false);
+						var publicKey = input.ReadBlock();
 						key = new ieapg();
 						// Ed25519 reads the raw key string without the mpint handling that RSA and
 						// DSA use.
-						key.oxbrr(AsymmetricKeyAlgorithmId.EdDsa, "Ed25519", publicKey, (kvxid)2);
+						key.ImportKey(AsymmetricKeyAlgorithmId.EdDsa, "Ed25519", publicKey, (kvxid)2);
 						certificate = null;
 						return header;
 					}
@@ -1174,9 +1182,9 @@ namespace Rebex.Security.Cryptography
 
 		internal bool VerifySignature(byte[] message, byte[] signatureData, string signatureAlgorithm)
 		{
-			var reader = new xrbpv(signatureData, 0, signatureData.Length, kwsqa.pghbm);
-			var header = reader.eoxkd();
-			var signature = reader.katcz();
+			var reader = new PacketStream(signatureData);
+			var header = reader.ReadString();
+			var signature = reader.ReadBlock();
 
 			// Allows two mismatches. "X509v3-rsa2048-sha256" accepts a signature header of
 			// "rsa2048-sha256". "ssh-rsa" accepts any "rsa-" header and then uses that header's
@@ -1207,8 +1215,8 @@ namespace Rebex.Security.Cryptography
 
 			var format = new ngqnp
 			{
-				kocqn = SignatureFormat.Raw,
-				hkggy = algorithmId
+				Format = SignatureFormat.Raw,
+				HashAlgorithm = algorithmId
 			};
 
 			switch (signatureAlgorithm)
@@ -1218,23 +1226,23 @@ namespace Rebex.Security.Cryptography
 				case "rsa-sha2-512":
 				case "ssh-rsa-sha256@ssh.com":
 				{
-					if (this.asymmetricKey == null || this.asymmetricKey.unprh != AsymmetricKeyAlgorithmId.RSA)
+					if (this.asymmetricKey == null || this.asymmetricKey.Algorithm != AsymmetricKeyAlgorithmId.RSA)
 					{
 						return false;
 					}
-					return this.asymmetricKey.lkqkc(message, signature, format);
+					return this.asymmetricKey.VerifyMessage(message, signature, format);
 				}
 
 				case "ssh-dss":
 				{
-					if (this.asymmetricKey == null || this.asymmetricKey.unprh != AsymmetricKeyAlgorithmId.DSA)
+					if (this.asymmetricKey == null || this.asymmetricKey.Algorithm != AsymmetricKeyAlgorithmId.DSA)
 					{
 						return false;
 					}
 
 					// The SHA-1 digest is computed here, so VerifyDsaSignature is given a hash
 					// rather than the message.
-					var digest = ljnfo.zshlq(HashingAlgorithmId.SHA1, message);
+					var digest = new HashingAlgorithm(HashingAlgorithmId.SHA1).ComputeHash(message);
 					return VerifyDsaSignature(this.asymmetricKey, digest, signature);
 				}
 
@@ -1243,84 +1251,84 @@ namespace Rebex.Security.Cryptography
 				case "ecdsa-sha2-nistp521":
 				case "ecdsa-sha2-secp256k1":
 				{
-					if (this.asymmetricKey == null || this.asymmetricKey.unprh != AsymmetricKeyAlgorithmId.ECDsa)
+					if (this.asymmetricKey == null || this.asymmetricKey.Algorithm != AsymmetricKeyAlgorithmId.ECDsa)
 					{
 						return false;
 					}
 
 					// The SSH signature blob is converted using the key size before raw
 					// verification.
-					signature = wibel.nfwmk(signature, this.asymmetricKey.kakqi());
-					return this.asymmetricKey.lkqkc(message, signature, format);
+					signature = wibel.nfwmk(signature, this.asymmetricKey.KeySize);
+					return this.asymmetricKey.VerifyMessage(message, signature, format);
 				}
 
 				case "X509v3-ecdsa-sha2-nistp256":
 				case "X509v3-ecdsa-sha2-nistp384":
 				case "X509v3-ecdsa-sha2-nistp521":
 				{
-					if (this.certificate == null || this.certificate.corrc != CertificateKeyAlgorithm.ECDsa)
+					if (this.certificate == null || this.certificate.KeyAlgorithm != CertificateKeyAlgorithm.ECDsa)
 					{
 						return false;
 					}
 
-					signature = wibel.nfwmk(signature, this.certificate.nssev());
-					return this.certificate.nnxtk(message, signature, format);
+					signature = wibel.nfwmk(signature, this.certificate.GetKeySize());
+					return this.certificate.VerifyMessage(message, signature, format);
 				}
 
 				case "X509v3-rsa2048-sha256":
 				{
 					// RSA certificate signatures under the rsa2048 name need a key of at least
 					// 2048 bits.
-					if (this.certificate == null || this.certificate.corrc != CertificateKeyAlgorithm.RSA || this.certificate.bwwyn() < 2048)
+					if (this.certificate == null || this.certificate.KeyAlgorithm != CertificateKeyAlgorithm.RSA || this.certificate.GetKeySize() < 2048)
 					{
 						return false;
 					}
-					return this.certificate.nnxtk(message, signature, format);
+					return this.certificate.VerifyMessage(message, signature, format);
 				}
 
 				case "ssh-ed25519":
 				{
-					if (this.asymmetricKey == null || this.asymmetricKey.unprh != AsymmetricKeyAlgorithmId.EdDsa)
+					if (this.asymmetricKey == null || this.asymmetricKey.Algorithm != AsymmetricKeyAlgorithmId.EdDsa)
 					{
 						return false;
 					}
-					return this.asymmetricKey.lkqkc(message, signature, format);
+					return this.asymmetricKey.VerifyMessage(message, signature, format);
 				}
 
 				case "X509v3-sign-rsa":
 				case "X509v3-sign-rsa-sha256@ssh.com":
 				{
-					if (this.certificate == null || this.certificate.corrc != CertificateKeyAlgorithm.RSA)
+					if (this.certificate == null || this.certificate.KeyAlgorithm != CertificateKeyAlgorithm.RSA)
 					{
 						return false;
 					}
-					return this.certificate.nnxtk(message, signature, format);
+					return this.certificate.VerifyMessage(message, signature, format);
 				}
 
 				case "X509v3-sign-dss":
 				{
-					if (this.certificate == null || this.certificate.corrc != CertificateKeyAlgorithm.DSA)
+					if (this.certificate == null || this.certificate.KeyAlgorithm != CertificateKeyAlgorithm.DSA)
 					{
 						return false;
 					}
-					return this.certificate.nnxtk(message, signature, format);
+					return this.certificate.VerifyMessage(message, signature, format);
 				}
 			}
 
 			return false;
 		}
 
-		internal static PublicKey CreateFromCertificateData(byte[] key, string algorithm)
+		internal static SshPublicKey CreateFromCertificateData(byte[] key, string algorithm)
 		{
 			// The ECDSA and rsa2048 names carry a chain in the form of a name, a certificate count
 			// and length-prefixed certificates. Other X509v3 names carry a single DER certificate.
 			if (algorithm.StartsWith("X509v3-ecdsa-sha2-", StringComparison.Ordinal) ||
 				algorithm.StartsWith("X509v3-rsa2048-sha256", StringComparison.Ordinal))
 			{
-				var input = new xrbpv(key, 0, key.Length, kwsqa.pghbm);
-				input.eoxkd();
+				var input = new PacketStream(key);
+				input.ReadString();
 
-				int count = input.miinf();
+				int count = input.ReadInt32();
 				if (count == 0)
 				{
 					throw new tfauw(whxem.baten, "Invalid public key content.");
@@ -1330,21 +1338,21 @@ namespace Rebex.Security.Cryptography
 				var chain = new unpnd();
 				for (; count > 0; count--)
 				{
-					var cert = new emwfc(input.katcz());
-					chain.jkhxy(cert);
+					var cert = new emwfc(input.ReadBlock());
+					chain.Add(cert);
 				}
-				var first = chain.wuqvf;
+				var first = chain.LeafCertificate;
 
 				// Returns null, not an exception, when the leaf certificate's key type or curve
 				// does not match the negotiated name.
-				if (first.corrc != GetCertificateKeyAlgorithm(algorithm))
+				if (first.KeyAlgorithm != GetCertificateKeyAlgorithm(algorithm))
 				{
 					return null;
 				}
 
-				if (first.corrc == CertificateKeyAlgorithm.ECDsa)
+				if (first.KeyAlgorithm == CertificateKeyAlgorithm.ECDsa)
 				{
-					var curveName = first.dxfvl();
+					var curveName = first.GetCurveName();
 					switch (curveName)
 					{
 						// Curve OIDs: 1.2.840.10045.3.1.7 is P-256, 1.3.132.0.34 is P-384 and
@@ -1371,20 +1379,20 @@ namespace Rebex.Security.Cryptography
 							return null;
 					}
 				}
-				return new PublicKey(chain);
+				return new SshPublicKey(chain);
 			}
 
 			var publicKey = new emwfc(key);
 			if (algorithm.StartsWith("X509v3-sign-rsa", StringComparison.Ordinal))
 			{
-				if (publicKey.corrc != CertificateKeyAlgorithm.RSA)
+				if (publicKey.KeyAlgorithm != CertificateKeyAlgorithm.RSA)
 				{
 					return null;
 				}
 			}
 			else if (algorithm == "X509v3-sign-dss")
 			{
-				if (publicKey.corrc != CertificateKeyAlgorithm.DSA)
+				if (publicKey.KeyAlgorithm != CertificateKeyAlgorithm.DSA)
 				{
 					return null;
 				}
@@ -1393,7 +1401,7 @@ namespace Rebex.Security.Cryptography
 			{
 				return null;
 			}
-			return new PublicKey(publicKey);
+			return new SshPublicKey(publicKey);
 		}
 
 		static CertificateKeyAlgorithm GetCertificateKeyAlgorithm(string prefix)
@@ -1426,7 +1434,7 @@ namespace Rebex.Security.Cryptography
 			{
 				return true;
 			}
-			var other = value as PublicKey;
+			var other = value as SshPublicKey;
 			if (other == null)
 			{
 				return false;
@@ -1437,7 +1445,7 @@ namespace Rebex.Security.Cryptography
 		/// <summary>
 		/// Indicates whether the key is equal to another key.
 		/// </summary>
-		public bool Equals(PublicKey value)
+		public bool Equals(SshPublicKey value)
 		{
 			if ((object)value == null)
 			{
@@ -1445,7 +1453,7 @@ namespace Rebex.Security.Cryptography
 			}
 			var o1 = this.GetBytes();
 			var o2 = value.GetBytes();
-			return tfkxp.oiror(o1, o2);
+			return Rebex.Helpers.ArrayUtils.Compare(o1, o2);
 		}
 
 		/// <summary>

@@ -5,6 +5,8 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace Rebex.Security.Certificates
 {
+	using Asn1Tag = System.Formats.Asn1.Asn1Tag;
+
 	/// <summary>
 	/// An X.509 certificate, read from its DER encoding.
 	/// </summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Security.Cryptography;
+using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography.Pkcs;
 
 namespace Rebex.Security.Cryptography
@@ -12,6 +13,8 @@ namespace Rebex.Security.Cryptography
 	{
 		private AsymmetricKeyAlgorithmId algorithm;
 		private AsymmetricAlgorithm key;
+		private bool hasPrivateKey;
+		private bool ownsKey = true;
 
 		/// <summary>
 		/// Gets the algorithm of the current key.
@@ -47,7 +50,7 @@ namespace Rebex.Security.Cryptography
 						using (AsymmetricAlgorithm ec = CreateEc(algorithm, curve))
 							return keySize == 0 || ec.KeySize == keySize;
 					}
-					catch (CryptographicException)
+					catch (System.Security.Cryptography.CryptographicException)
 					{
 						return false;
 					}
@@ -65,6 +68,12 @@ namespace Rebex.Security.Cryptography
 		/// </summary>
 		public void GenerateKey(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize = 0)
 		{
+			// RSA and DSA have no curve; 0 takes the default size
+			if (algorithm == AsymmetricKeyAlgorithmId.RSA || algorithm == AsymmetricKeyAlgorithmId.DSA)
+			{
+				GenerateKey(algorithm, keySize != 0 ? keySize : (algorithm == AsymmetricKeyAlgorithmId.RSA ? 2048 : 1024));
+				return;
+			}
 			SetKey(algorithm, CreateEc(algorithm, curve));
 		}
 
@@ -100,8 +109,181 @@ namespace Rebex.Security.Cryptography
 					dsa.ImportParameters(privateKey.GetDSAParameters());
 					SetKey(AsymmetricKeyAlgorithmId.DSA, dsa);
 					break;
+				case PrivateKeyInfo.EcPublicKeyOid:
+					ECDsa ecdsa = ECDsa.Create();
+					ecdsa.ImportPkcs8PrivateKey(privateKey.Encode(), out _);
+					SetKey(AsymmetricKeyAlgorithmId.ECDsa, ecdsa);
+					break;
 				default:
 					throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not supported.", privateKey.KeyAlgorithm.Oid));
+			}
+		}
+
+		/// <summary>
+		/// Imports an RSA key (a public key when the parameters have no D).
+		/// </summary>
+		public void ImportKey(RSAParameters parameters)
+		{
+			SetKey(AsymmetricKeyAlgorithmId.RSA, RSA.Create(parameters), parameters.D != null);
+		}
+
+		/// <summary>
+		/// Imports a DSA key (a public key when the parameters have no X).
+		/// </summary>
+		public void ImportKey(DSAParameters parameters)
+		{
+			SetKey(AsymmetricKeyAlgorithmId.DSA, DSA.Create(parameters), parameters.X != null);
+		}
+
+		/// <summary>
+		/// Imports an RSA, DSA or ECDSA public key.
+		/// </summary>
+		public void ImportKey(PublicKeyInfo publicKey)
+		{
+			AsymmetricKeyAlgorithmId id;
+			AsymmetricAlgorithm k;
+			switch (publicKey.KeyAlgorithm.Oid)
+			{
+				case Oids.RSAEncryption: id = AsymmetricKeyAlgorithmId.RSA; k = RSA.Create(); break;
+				case Oids.DSA: id = AsymmetricKeyAlgorithmId.DSA; k = DSA.Create(); break;
+				case PrivateKeyInfo.EcPublicKeyOid: id = AsymmetricKeyAlgorithmId.ECDsa; k = ECDsa.Create(); break;
+				default: throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not supported.", publicKey.KeyAlgorithm.Oid));
+			}
+			k.ImportSubjectPublicKeyInfo(publicKey.Encode(), out _);
+			SetKey(id, k, false);
+		}
+
+		/// <summary>
+		/// Wraps a key of the platform (RSA, DSA, ECDSA or ECDH); when ownsKey is false, disposing
+		/// this object leaves the key undisposed.
+		/// </summary>
+		public static AsymmetricKeyAlgorithm Wrap(AsymmetricAlgorithm algorithm, bool ownsKey)
+		{
+			if (algorithm == null)
+				throw new ArgumentNullException("algorithm");
+			AsymmetricKeyAlgorithmId id;
+			if (algorithm is RSA) id = AsymmetricKeyAlgorithmId.RSA;
+			else if (algorithm is DSA) id = AsymmetricKeyAlgorithmId.DSA;
+			else if (algorithm is ECDsa) id = AsymmetricKeyAlgorithmId.ECDsa;
+			else if (algorithm is ECDiffieHellman) id = AsymmetricKeyAlgorithmId.ECDH;
+			else throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not supported.", algorithm.GetType().Name));
+
+			bool hasPrivate;
+			try
+			{
+				algorithm.ExportPkcs8PrivateKey();
+				hasPrivate = true;
+			}
+			catch (System.Security.Cryptography.CryptographicException)
+			{
+				hasPrivate = false;
+			}
+
+			var result = new AsymmetricKeyAlgorithm();
+			result.SetKey(id, algorithm, hasPrivate);
+			result.ownsKey = ownsKey;
+			return result;
+		}
+
+		/// <summary>
+		/// Creates a copy of this key, which owns its own platform key.
+		/// </summary>
+		public AsymmetricKeyAlgorithm Clone()
+		{
+			AsymmetricAlgorithm k = GetKey();
+			AsymmetricAlgorithm copy;
+			switch (algorithm)
+			{
+				case AsymmetricKeyAlgorithmId.RSA: copy = RSA.Create(); break;
+				case AsymmetricKeyAlgorithmId.DSA: copy = DSA.Create(); break;
+				case AsymmetricKeyAlgorithmId.ECDsa: copy = ECDsa.Create(); break;
+				case AsymmetricKeyAlgorithmId.ECDH: copy = ECDiffieHellman.Create(); break;
+				default: throw Unsupported(algorithm);
+			}
+			if (hasPrivateKey)
+				copy.ImportPkcs8PrivateKey(k.ExportPkcs8PrivateKey(), out _);
+			else
+				copy.ImportSubjectPublicKeyInfo(k.ExportSubjectPublicKeyInfo(), out _);
+			var result = new AsymmetricKeyAlgorithm();
+			result.SetKey(algorithm, copy, hasPrivateKey);
+			return result;
+		}
+
+		/// <summary>
+		/// Gets a value indicating whether the key has its private part.
+		/// </summary>
+		public bool HasPrivateKey
+		{
+			get { return key != null && hasPrivateKey; }
+		}
+
+		/// <summary>
+		/// Exports the private key.
+		/// </summary>
+		public PrivateKeyInfo GetPrivateKey()
+		{
+			if (!HasPrivateKey)
+				throw new CryptographicException("The key has no private part.");
+			return PrivateKeyInfo.Decode(GetKey().ExportPkcs8PrivateKey());
+		}
+
+		/// <summary>
+		/// Exports the public key.
+		/// </summary>
+		public PublicKeyInfo GetPublicKey()
+		{
+			return PublicKeyInfo.Decode(GetKey().ExportSubjectPublicKeyInfo());
+		}
+
+		/// <summary>
+		/// Verifies a signature of a hash: PKCS #1 v1.5 for RSA; for DSA and ECDSA, r and s
+		/// each as long as the group order, back to back.
+		/// </summary>
+		public bool VerifyHash(byte[] hash, SignatureHashAlgorithm hashAlgorithm, byte[] signature)
+		{
+			if (hash == null)
+				throw new ArgumentNullException("hash");
+			if (signature == null)
+				throw new ArgumentNullException("signature");
+			AsymmetricAlgorithm k = GetKey();
+			RSA rsa = k as RSA;
+			if (rsa != null)
+				return rsa.VerifyHash(hash, signature, GetHashName(hashAlgorithm), RSASignaturePadding.Pkcs1);
+			DSA dsa = k as DSA;
+			if (dsa != null)
+				return dsa.VerifySignature(hash, signature);
+			ECDsa ecdsa = k as ECDsa;
+			if (ecdsa != null)
+				return ecdsa.VerifyHash(hash, signature);
+			throw Unsupported(algorithm);
+		}
+
+		/// <summary>
+		/// Same as <see cref="GetRawPublicKey"/>: the public value sent in a key exchange.
+		/// </summary>
+		public byte[] GetDHPublicKey()
+		{
+			return GetRawPublicKey();
+		}
+
+		/// <summary>
+		/// Same as <see cref="GetSharedSecret"/>: the secret agreed with the peer's public value.
+		/// </summary>
+		public byte[] CreateKeyExchange(byte[] otherPublicKey)
+		{
+			return GetSharedSecret(otherPublicKey);
+		}
+
+		private static HashAlgorithmName GetHashName(SignatureHashAlgorithm hashAlgorithm)
+		{
+			switch (hashAlgorithm)
+			{
+				case SignatureHashAlgorithm.MD5: return HashAlgorithmName.MD5;
+				case SignatureHashAlgorithm.SHA1: return HashAlgorithmName.SHA1;
+				case SignatureHashAlgorithm.SHA256: return HashAlgorithmName.SHA256;
+				case SignatureHashAlgorithm.SHA384: return HashAlgorithmName.SHA384;
+				case SignatureHashAlgorithm.SHA512: return HashAlgorithmName.SHA512;
+				default: throw new CryptographicException(StringUtil.Format("Hash algorithm '{0}' is not supported.", hashAlgorithm));
 			}
 		}
 
@@ -150,16 +332,18 @@ namespace Rebex.Security.Cryptography
 
 		public void Dispose()
 		{
-			if (key != null)
+			if (key != null && ownsKey)
 				key.Dispose();
 			key = null;
 		}
 
-		private void SetKey(AsymmetricKeyAlgorithmId algorithm, AsymmetricAlgorithm key)
+		private void SetKey(AsymmetricKeyAlgorithmId algorithm, AsymmetricAlgorithm key, bool hasPrivateKey = true)
 		{
 			Dispose();
 			this.algorithm = algorithm;
 			this.key = key;
+			this.hasPrivateKey = hasPrivateKey;
+			ownsKey = true;
 		}
 
 		private AsymmetricAlgorithm GetKey()

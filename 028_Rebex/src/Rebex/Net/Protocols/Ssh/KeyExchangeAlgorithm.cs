@@ -186,7 +186,7 @@ namespace Rebex.Net.Protocols.Ssh
 				this.requestedKeySize = 1024;
 				// The requested size is also written into the exchange hash, so it must stay the
 				// same value that was sent.
-				Rebex.Net.Protocols.Ssh.Packets.FFN packet = new Rebex.Net.Protocols.Ssh.Packets.FFN(this.requestedKeySize);
+				Rebex.Net.Protocols.Ssh.Packets.DhGroupRequestPacket packet = new Rebex.Net.Protocols.Ssh.Packets.DhGroupRequestPacket(this.requestedKeySize);
 				sender.BG(packet);
 			}
 			else
@@ -211,18 +211,18 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 			catch (Exception e)
 			{
-				throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "Unable to import Diffie-Hellman parameters supplied by the server.", e);
+				throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "Unable to import Diffie-Hellman parameters supplied by the server.", e);
 			}
 
 			// parameters accepted, send the Diffie-Hellman init packet
-			Rebex.Net.Protocols.Ssh.Packets.MFN packet;
+			Rebex.Net.Protocols.Ssh.Packets.DhInitPacketBase packet;
 			if (groupExchange)
 			{
-				packet = new Rebex.Net.Protocols.Ssh.Packets.SFN(publicKey);
+				packet = new Rebex.Net.Protocols.Ssh.Packets.DhGroupInitPacket(publicKey);
 			}
 			else
 			{
-				packet = new Rebex.Net.Protocols.Ssh.Packets.YFN(publicKey);
+				packet = new Rebex.Net.Protocols.Ssh.Packets.DhInitPacket(publicKey);
 			}
 			sender.BG(packet);
 		}
@@ -244,21 +244,21 @@ namespace Rebex.Net.Protocols.Ssh
 				{
 					#region diffie hellman group exchange
 
-					if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.J)
+					if (packetType != Rebex.Net.Protocols.Ssh.Packets.YDM.O)
 					{
-						throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+						throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 					}
-					Rebex.Net.Protocols.Ssh.Packets.KFN request = new Rebex.Net.Protocols.Ssh.Packets.KFN(packet, packetType);
+					Rebex.Net.Protocols.Ssh.Packets.DhGroupPacket request = new Rebex.Net.Protocols.Ssh.Packets.DhGroupPacket(packet, packetType);
 					this.parameters = new Rebex.Security.Cryptography.DiffieHellmanParameters();
-					this.parameters.P = request.VN;
-					this.parameters.G = request.RN;
+					this.parameters.P = request.Prime;
+					this.parameters.G = request.Generator;
 
 					// The size comes from the byte length of P, so a leading zero byte counts. For
 					// example, a 129-byte P counts as 1032 bits.
 					int keySize = this.parameters.P.Length * 8;
 					if (keySize < 1024)
 					{
-						throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.B, "Weak Diffie-Hellman key received.");
+						throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "Weak Diffie-Hellman key received.");
 					}
 
 					// phase is incremented only after the init is sent; if sending throws, the
@@ -272,50 +272,50 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 
 			// first phase
-			Rebex.Net.Protocols.Ssh.Packets.UFN kexDHReplyPacket;
+			Rebex.Net.Protocols.Ssh.Packets.DhReplyPacketBase kexDHReplyPacket;
 			if (groupExchange)
 			{
-				if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.ZE)
+				if (packetType != Rebex.Net.Protocols.Ssh.Packets.YDM.Q)
 				{
-					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+					throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 				}
 
-				kexDHReplyPacket = new Rebex.Net.Protocols.Ssh.Packets.QFN(packet);
+				kexDHReplyPacket = new Rebex.Net.Protocols.Ssh.Packets.DhGroupReplyPacket(packet);
 			}
 			else
 			{
-				if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.J)
+				if (packetType != Rebex.Net.Protocols.Ssh.Packets.YDM.O)
 				{
-					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+					throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 				}
-				kexDHReplyPacket = new Rebex.Net.Protocols.Ssh.Packets.IFN(packet);
+				kexDHReplyPacket = new Rebex.Net.Protocols.Ssh.Packets.DhReplyPacket(packet);
 			}
 
-			byte[] idKey = kexDHReplyPacket.KN;
-			byte[] F = kexDHReplyPacket.SN;
-			byte[] signature = kexDHReplyPacket.LG;
+			byte[] idKey = kexDHReplyPacket.HostKey;
+			byte[] F = kexDHReplyPacket.PublicValue;
+			byte[] signature = kexDHReplyPacket.Signature;
 
 			sharedSecret = keyAlgorithm.ME(F);
 
 			// Compute the exchange hash.
-			Rebex.IO.YM hashWriter = new Rebex.IO.YM();
+			Rebex.IO.PX hashWriter = new Rebex.IO.PX();
 			// The field order must match the server's hash exactly: versions, KEXINIT payloads,
 			// host key, the group fields in group exchange, then e, f and K.
-			hashWriter.LE(this.M);
-			hashWriter.LE(this.U);
-			hashWriter.LE(this.I);
-			hashWriter.LE(this.Q);
-			hashWriter.LE(idKey);
+			hashWriter.GD(this.M);
+			hashWriter.GD(this.U);
+			hashWriter.GD(this.I);
+			hashWriter.GD(this.Q);
+			hashWriter.GD(idKey);
 			if (groupExchange)
 			{
-				hashWriter.SE(requestedKeySize);
-				hashWriter.OE(parameters.P);
-				hashWriter.OE(parameters.G);
+				hashWriter.UD(requestedKeySize);
+				hashWriter.KD(parameters.P);
+				hashWriter.KD(parameters.G);
 			}
-			hashWriter.OE(publicKey);
-			hashWriter.OE(F);
-			hashWriter.OE(sharedSecret);
-			exchangeHash = this.N.ComputeHash(hashWriter.C());
+			hashWriter.KD(publicKey);
+			hashWriter.KD(F);
+			hashWriter.KD(sharedSecret);
+			exchangeHash = this.N.ComputeHash(hashWriter.B());
 
 			// check the server signature
 			SshPublicKey serverKey = new SshPublicKey(idKey);
@@ -323,11 +323,11 @@ namespace Rebex.Net.Protocols.Ssh
 			// checked, so a key of another type cannot be verified with the wrong scheme.
 			if (serverKey.KeyAlgorithmId != serverKeyAlgorithm)
 			{
-				throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "Unexpected server key algorithm.");
+				throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "Unexpected server key algorithm.");
 			}
 			if (!serverKey.ZE(signature, QE, serverKeyAlgorithm))
 			{
-				throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.U, "Server signature is not valid.");
+				throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "Server signature is not valid.");
 			}
 
 			// accepted!
@@ -348,14 +348,14 @@ namespace Rebex.Net.Protocols.Ssh
 		/// exchange, where the group is picked from the provider's supported sizes.
 		/// </summary>
 		private readonly bool groupExchange;
-		private readonly PXN provider;
-		protected readonly IKN O;
-		protected readonly Rebex.Net.Protocols.Ssh.BHN ME;
+		private readonly ZZA provider;
+		protected readonly IFM O;
+		protected readonly NZA ME;
 
 		private int phase;
 		private DiffieHellmanParameters parameters;
 		private byte[] sharedSecret, exchangeHash;
-		private Packets.FFN groupRequest;
+		private Packets.DhGroupRequestPacket groupRequest;
 
 		#region constructor
 
@@ -367,7 +367,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="provider"> Algorithm provider. </param>
 		/// <param name="signature"> Algorithm for signing the hash. </param>
 		/// <param name="keySize"> Number of bits of the secret key. </param>
-		public YXN(IKN sender, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature, int keySize) : this(sender, provider, signature)
+		public YXN(IFM sender, ZZA provider, NZA signature, int keySize) : this(sender, provider, signature)
 		{
 			this.groupExchange = false;
 			// Calls the three-argument constructor first, which sets groupExchange to true; this
@@ -382,7 +382,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="sender"> Parent cExSession. </param>
 		/// <param name="provider"> Algorithm provider. </param>
 		/// <param name="signature"> Algorithm for signing the hash. </param>
-		public YXN(IKN sender, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature)
+		public YXN(IFM sender, ZZA provider, NZA signature)
 		{
 			this.groupExchange = true;
 			this.O = sender;
@@ -429,37 +429,37 @@ namespace Rebex.Net.Protocols.Ssh
 			if ((phase == 0) && (groupExchange))
 			{
 				// switch packet type
-				Rebex.Net.Protocols.Ssh.Packets.CFN replyType;
+				Rebex.Net.Protocols.Ssh.Packets.YDM replyType;
 				// Request types C and GE are answered with a J group packet, and FE is answered
 				// with KE. Any other type in this phase is fatal.
 				switch (packetType)
 				{
-					case Rebex.Net.Protocols.Ssh.Packets.CFN.C:
-					case Rebex.Net.Protocols.Ssh.Packets.CFN.GE:
+					case Rebex.Net.Protocols.Ssh.Packets.YDM.L:
+					case Rebex.Net.Protocols.Ssh.Packets.YDM.N:
 						{
-							replyType = Rebex.Net.Protocols.Ssh.Packets.CFN.J;
+							replyType = Rebex.Net.Protocols.Ssh.Packets.YDM.O;
 							break;
 						}
-					case Rebex.Net.Protocols.Ssh.Packets.CFN.FE:
+					case Rebex.Net.Protocols.Ssh.Packets.YDM.RD:
 						{
-							replyType = Rebex.Net.Protocols.Ssh.Packets.CFN.KE;
+							replyType = Rebex.Net.Protocols.Ssh.Packets.YDM.UD;
 							break;
 						}
 					default:
-						throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+						throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 				}
 
-				groupRequest = new Packets.FFN(packet, packetType);
+				groupRequest = new Packets.DhGroupRequestPacket(packet, packetType);
 				// Walks the provider's sizes, keeping the last one within [ON, DN] and stopping at
 				// the first that reaches TN. For sizes {1024, 2048, 4096}, range 1024 to 8192 and
 				// TN 2048, the result is 2048.
-				int[] requestedSizes = provider.L();
-				int minSize = groupRequest.TN;
+				int[] requestedSizes = provider.B();
+				int minSize = groupRequest.Preferred;
 				int index = 0;
 				for (int i = 0; i < requestedSizes.Length; i++)
 				{
 					int size = requestedSizes[i];
-					if ((groupRequest.ON <= size) && (size <= groupRequest.DN))
+					if ((groupRequest.Minimum <= size) && (size <= groupRequest.Maximum))
 					{
 						index = size;
 						if (index >= minSize)
@@ -471,13 +471,13 @@ namespace Rebex.Net.Protocols.Ssh
 
 				// index stays 0 when no offered size falls in the requested range; that, or a
 				// provider with no group of that size, ends the exchange.
-				if ((index == 0) || !provider.Q(index, out parameters))
+				if ((index == 0) || !provider.U(index, out parameters))
 				{
-					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Requested key size is not supported.");
+					throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Requested key size is not supported.");
 				}
 
-				Rebex.Net.Protocols.Ssh.Packets.KFN reply = new Rebex.Net.Protocols.Ssh.Packets.KFN(parameters.P, parameters.G, replyType);
-				O.BG(reply);
+				Rebex.Net.Protocols.Ssh.Packets.DhGroupPacket reply = new Rebex.Net.Protocols.Ssh.Packets.DhGroupPacket(parameters.P, parameters.G, replyType);
+				O.TA(reply);
 				// The group request is kept in groupRequest because its size fields go into the
 				// exchange hash later.
 				phase++;
@@ -485,20 +485,20 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 
 			// first phase
-			Rebex.Net.Protocols.Ssh.Packets.MFN dhInitPacket;
+			Rebex.Net.Protocols.Ssh.Packets.DhInitPacketBase dhInitPacket;
 			if (groupExchange)
 			{
-				if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.EE)
-					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+				if (packetType != Rebex.Net.Protocols.Ssh.Packets.YDM.J)
+					throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 
-				dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.SFN(packet);
+				dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.DhGroupInitPacket(packet);
 			}
 			else
 			{
-				if (packetType != Rebex.Net.Protocols.Ssh.Packets.CFN.C)
-					throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+				if (packetType != Rebex.Net.Protocols.Ssh.Packets.YDM.L)
+					throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 
-				dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.YFN(packet);
+				dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.DhInitPacket(packet);
 			}
 
 
@@ -509,25 +509,25 @@ namespace Rebex.Net.Protocols.Ssh
 			LE(dhInitPacket, out otherPublicKey, out publicKey);
 
 			// send the server host key
-			byte[] idKey = ME.U();
+			byte[] idKey = ME.A();
 
 			// compute the exchange hash
 			OE(idKey, otherPublicKey, publicKey);
 
 			// sign the exchange packet
-			byte[] signature = ME.I(QE);
+			byte[] signature = ME.M(QE);
 
-			Rebex.Net.Protocols.Ssh.Packets.UFN responsePacket;
+			Rebex.Net.Protocols.Ssh.Packets.DhReplyPacketBase responsePacket;
 			if (groupExchange)
 			{
-				responsePacket = new Rebex.Net.Protocols.Ssh.Packets.QFN(idKey, publicKey, signature);
+				responsePacket = new Rebex.Net.Protocols.Ssh.Packets.DhGroupReplyPacket(idKey, publicKey, signature);
 			}
 			else
 			{
-				responsePacket = new Rebex.Net.Protocols.Ssh.Packets.IFN(idKey, publicKey, signature);
+				responsePacket = new Rebex.Net.Protocols.Ssh.Packets.DhReplyPacket(idKey, publicKey, signature);
 			}
 
-			O.BG(responsePacket);
+			O.TA(responsePacket);
 			return false;
 		}
 
@@ -538,12 +538,12 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="initPacket"> The Diffie-Hellman init packet. </param>
 		/// <param name="otherPublicKey"> The public key of the other side. </param>
 		/// <param name="publicKey"> The local public key. </param>
-		protected void LE(Rebex.Net.Protocols.Ssh.Packets.MFN initPacket, out byte[] otherPublicKey, out byte[] publicKey)
+		protected void LE(Rebex.Net.Protocols.Ssh.Packets.DhInitPacketBase initPacket, out byte[] otherPublicKey, out byte[] publicKey)
 		{
 			using (Rebex.Security.Cryptography.AsymmetricKeyAlgorithm key = new AsymmetricKeyAlgorithm())
 			{
 				key.ImportKey(parameters);
-				otherPublicKey = initPacket.FN;
+				otherPublicKey = initPacket.PublicValue;
 				// The shared secret is derived before the local public key is exported; the
 				// temporary key pair is disposed when the block ends.
 				sharedSecret = key.ME(otherPublicKey);
@@ -560,38 +560,38 @@ namespace Rebex.Net.Protocols.Ssh
 		protected void OE(byte[] idKey, byte[] clientKey, byte[] serverKey)
 		{
 			// and compute exchange hash
-			Rebex.IO.YM hashWriter = new Rebex.IO.YM();
-			hashWriter.LE(this.M);
-			hashWriter.LE(this.U);
-			hashWriter.LE(this.I);
-			hashWriter.LE(this.Q);
-			hashWriter.LE(idKey);
+			Rebex.IO.PX hashWriter = new Rebex.IO.PX();
+			hashWriter.GD(this.M);
+			hashWriter.GD(this.U);
+			hashWriter.GD(this.I);
+			hashWriter.GD(this.Q);
+			hashWriter.GD(idKey);
 
 			if (groupExchange)
 			{
 				// When LN is set, the request carried only the preferred size, so the minimum and
 				// maximum are left out of the hash. Including them would make the hash differ from
 				// the client's.
-				if (!groupRequest.LN)
+				if (!groupRequest.IsOldRequest)
 				{
-					hashWriter.SE(groupRequest.ON);
+					hashWriter.UD(groupRequest.Minimum);
 				}
 
-				hashWriter.SE(groupRequest.TN);
+				hashWriter.UD(groupRequest.Preferred);
 
-				if (!groupRequest.LN)
+				if (!groupRequest.IsOldRequest)
 				{
-					hashWriter.SE(groupRequest.DN);
+					hashWriter.UD(groupRequest.Maximum);
 				}
 
-				hashWriter.OE(parameters.P);
-				hashWriter.OE(parameters.G);
+				hashWriter.KD(parameters.P);
+				hashWriter.KD(parameters.G);
 			}
 
-			hashWriter.OE(clientKey);
-			hashWriter.OE(serverKey);
-			hashWriter.OE(sharedSecret);
-			exchangeHash = this.N.ComputeHash(hashWriter.C());
+			hashWriter.KD(clientKey);
+			hashWriter.KD(serverKey);
+			hashWriter.KD(sharedSecret);
+			exchangeHash = this.N.ComputeHash(hashWriter.B());
 		}
 
 
@@ -629,7 +629,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// in bits. </param>
 		/// <remarks> The <code>sspi</code> authenticator does not have to be
 		/// initialized already. </remarks>
-		public UXN(IKN owner, ZHN sspi, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature, int minClientKeySize) : base(owner, provider, signature, minClientKeySize)
+		public UXN(IFM owner, ZHN sspi, ZZA provider, NZA signature, int minClientKeySize) : base(owner, provider, signature, minClientKeySize)
 		{
 			// Each instance takes its own authentication object from sspi.M().
 			authentication = sspi.M();
@@ -645,7 +645,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="signature"> Key-signature algorithm. </param>
 		/// <remarks> The <code>sspi</code> authenticator does not have to be
 		/// initialized already. </remarks>
-		public UXN(IKN owner, ZHN sspi, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature) : base(owner, provider, signature)
+		public UXN(IFM owner, ZHN sspi, ZZA provider, NZA signature) : base(owner, provider, signature)
 		{
 			authentication = sspi.M();
 		}
@@ -670,38 +670,38 @@ namespace Rebex.Net.Protocols.Ssh
 				bool completed;
 				switch (packetType)
 				{
-					case Rebex.Net.Protocols.Ssh.Packets.CFN.C: // SSH_MSG_KEXGSS_INIT
+					case Rebex.Net.Protocols.Ssh.Packets.YDM.L: // SSH_MSG_KEXGSS_INIT
 						{
 							// A second init after the keys already exist is rejected, so the DH
 							// step runs only once.
 							if (otherPublicKey != null || publicKey != null)
 							{
 								// received a packet in unexpected state
-								throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+								throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 							}
 
 							// An empty host key is used, so the exchange hash is computed with an
 							// empty host key field.
 							hostKey = new byte[0];
-							Rebex.Net.Protocols.Ssh.Packets.WFN req = new Rebex.Net.Protocols.Ssh.Packets.WFN(packet);
+							Rebex.Net.Protocols.Ssh.Packets.GssapiKexInitPacket req = new Rebex.Net.Protocols.Ssh.Packets.GssapiKexInitPacket(packet);
 							LE(req, out otherPublicKey, out publicKey);
-							response = authentication.GetNextMessage(req.JN, out completed);
+							response = authentication.GetNextMessage(req.Token, out completed);
 							break;
 						}
 
-					case Rebex.Net.Protocols.Ssh.Packets.CFN.J:
+					case Rebex.Net.Protocols.Ssh.Packets.YDM.O:
 						{
 							if ((otherPublicKey == null) || (publicKey == null) || (hostKey == null))
 							{
 								// received a packet in unexpected state
-								throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+								throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 							}
 
-							Rebex.Net.Protocols.Ssh.Packets.AFN continuePacket = new Rebex.Net.Protocols.Ssh.Packets.AFN(packet);
-							response = authentication.GetNextMessage(continuePacket.JN, out completed);
+							Rebex.Net.Protocols.Ssh.Packets.GssapiContinuePacket continuePacket = new Rebex.Net.Protocols.Ssh.Packets.GssapiContinuePacket(packet);
+							response = authentication.GetNextMessage(continuePacket.Token, out completed);
 							break;
 						}
-					case Rebex.Net.Protocols.Ssh.Packets.CFN.FE:
+					case Rebex.Net.Protocols.Ssh.Packets.YDM.RD:
 						{
 							// The FE group request is handled by the base class, which also
 							// chooses the group and advances its phase.
@@ -710,7 +710,7 @@ namespace Rebex.Net.Protocols.Ssh
 					default:
 						{
 							// received a packet in unexpected state
-							throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.M, "Unexpected packet received.");
+							throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.D, "Unexpected packet received.");
 						}
 				}
 
@@ -722,14 +722,14 @@ namespace Rebex.Net.Protocols.Ssh
 				{
 					OE(hostKey, otherPublicKey, publicKey);
 					byte[] signature = authentication.MakeSignature(QE);
-					responsePacket = new Rebex.Net.Protocols.Ssh.Packets.LFN(publicKey, signature, response);
+					responsePacket = new Rebex.Net.Protocols.Ssh.Packets.GssapiCompletePacket(publicKey, signature, response);
 				}
 				else
 				{
-					responsePacket = new Rebex.Net.Protocols.Ssh.Packets.AFN(response);
+					responsePacket = new Rebex.Net.Protocols.Ssh.Packets.GssapiContinuePacket(response);
 				}
 
-				O.BG(responsePacket);
+				O.TA(responsePacket);
 				return !completed;
 			}
 			catch (Rebex.Security.Authentication.SspiException sspi)
@@ -743,9 +743,9 @@ namespace Rebex.Net.Protocols.Ssh
 
 				// Before the fatal exception, the peer is sent an OFN error packet carrying the
 				// reason.
-				this.O.BG(new Rebex.Net.Protocols.Ssh.Packets.OFN(0, 0, reason));
+				this.O.TA(new Rebex.Net.Protocols.Ssh.Packets.GssapiErrorPacket(0, 0, reason));
 
-				throw new HKN(true, Rebex.Net.Protocols.Ssh.Packets.TFN.B, reason);
+				throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, reason);
 			}
 		}
 
@@ -759,9 +759,9 @@ namespace Rebex.Net.Protocols.Ssh
 	{
 		#region members
 
-		private readonly PXN provider;
-		protected readonly IKN O;
-		protected readonly Rebex.Net.Protocols.Ssh.BHN ME;
+		private readonly ZZA provider;
+		protected readonly IFM O;
+		protected readonly NZA ME;
 		private readonly string curveName;
 		private readonly int keySize;
 
@@ -779,7 +779,7 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="signature"> Algorithm for signing the hash. </param>
 		/// <param name="curveName"> Name of the elliptic curve. </param>
 		/// <param name="keySize"> Key size. </param>
-		public IXN(IKN sender, PXN provider, Rebex.Net.Protocols.Ssh.BHN signature, string curveName, int keySize)
+		public IXN(IFM sender, ZZA provider, NZA signature, string curveName, int keySize)
 		{
 			this.O = sender;
 			this.provider = provider;
@@ -826,23 +826,23 @@ namespace Rebex.Net.Protocols.Ssh
 		{
 			// Elliptic-curve exchange takes a single round: one client init and one server reply,
 			// after which WE always returns false.
-			Rebex.Net.Protocols.Ssh.Packets.HFN dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.HFN(packet);
+			Rebex.Net.Protocols.Ssh.Packets.EcdhInitPacket dhInitPacket = new Rebex.Net.Protocols.Ssh.Packets.EcdhInitPacket(packet);
 
 			byte[] otherPublicKey, publicKey;
 			LE(dhInitPacket, out otherPublicKey, out publicKey);
 
 			// send the server host key
-			byte[] idKey = ME.U();
+			byte[] idKey = ME.A();
 
 			// compute the exchange hash
 			OE(idKey, otherPublicKey, publicKey);
 
 			// sign the exchange packet
-			byte[] signature = ME.I(QE);
+			byte[] signature = ME.M(QE);
 
-			Rebex.Net.Protocols.Ssh.Packets.XFN responsePacket;
-			responsePacket = new Rebex.Net.Protocols.Ssh.Packets.XFN(idKey, publicKey, signature);
-			O.BG(responsePacket);
+			Rebex.Net.Protocols.Ssh.Packets.EcdhReplyPacket responsePacket;
+			responsePacket = new Rebex.Net.Protocols.Ssh.Packets.EcdhReplyPacket(idKey, publicKey, signature);
+			O.TA(responsePacket);
 			return false;
 		}
 
@@ -854,14 +854,14 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="initPacket"> The Diffie-Hellman init packet. </param>
 		/// <param name="otherPublicKey"> The public key of the other side. </param>
 		/// <param name="publicKey"> The local public key. </param>
-		protected void LE(Rebex.Net.Protocols.Ssh.Packets.HFN initPacket, out byte[] otherPublicKey, out byte[] publicKey)
+		protected void LE(Rebex.Net.Protocols.Ssh.Packets.EcdhInitPacket initPacket, out byte[] otherPublicKey, out byte[] publicKey)
 		{
 			using (Rebex.Security.Cryptography.AsymmetricKeyAlgorithm key = new AsymmetricKeyAlgorithm())
 			{
 				// A new ephemeral key pair on the negotiated curve is generated for every
 				// exchange.
 				key.GenerateKey(AsymmetricKeyAlgorithmId.ECDH, curveName);
-				otherPublicKey = initPacket.QN();
+				otherPublicKey = initPacket.GetPublicKey();
 				publicKey = key.B();
 				sharedSecret = key.ME(otherPublicKey);
 			}
@@ -876,18 +876,18 @@ namespace Rebex.Net.Protocols.Ssh
 		protected void OE(byte[] idKey, byte[] clientKey, byte[] serverKey)
 		{
 			// and compute exchange hash
-			Rebex.IO.YM hashWriter = new Rebex.IO.YM();
-			hashWriter.LE(this.M);
-			hashWriter.LE(this.U);
-			hashWriter.LE(this.I);
-			hashWriter.LE(this.Q);
-			hashWriter.LE(idKey);
+			Rebex.IO.PX hashWriter = new Rebex.IO.PX();
+			hashWriter.GD(this.M);
+			hashWriter.GD(this.U);
+			hashWriter.GD(this.I);
+			hashWriter.GD(this.Q);
+			hashWriter.GD(idKey);
 			// Unlike the mpint-encoded DH values, both ECDH public keys are hashed with LE, the
 			// same string encoding used for the versions and host key; K is still written with OE.
-			hashWriter.LE(clientKey);
-			hashWriter.LE(serverKey);
-			hashWriter.OE(sharedSecret);
-			exchangeHash = this.N.ComputeHash(hashWriter.C());
+			hashWriter.GD(clientKey);
+			hashWriter.GD(serverKey);
+			hashWriter.KD(sharedSecret);
+			exchangeHash = this.N.ComputeHash(hashWriter.B());
 		}
 
 		#endregion

@@ -53,7 +53,7 @@ internal class SuppressCleanUpChannelDecorator : IChannel
     {
         // An already completed task lets awaiting callers continue as if cleanup had finished.
         if (_suppressCleanupSwitch.IsOn)
-            return TaskTools.CompletedValueTask;
+            return TaskTools.CompletedTask;
 
         return _innerChannel.DisposeAsync();
     }

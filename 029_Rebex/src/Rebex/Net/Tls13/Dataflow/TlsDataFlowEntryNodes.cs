@@ -135,7 +135,7 @@ namespace Rebex.Net.Tls13.DataFlow
 		/// <summary>
 		/// Performs an asynchronous dispose pattern.
 		/// </summary>
-		public async Task DisposeAsync()
+		public async ValueTask DisposeAsync()
 		{
 			await DoDisposeAsync().ConfigureAwait(false);
 		}

@@ -12,6 +12,7 @@ namespace Rebex.Net.Tls13.Utils
         public static bool Handshake_EnablePostHandshakeAuth = true;
         public static bool ZeroMemoryBeforeReturnPoolResources = true;
         public static bool UsePacketStreamPool = false;
+        public static bool UseBigEndianReaderPool = false;
         public static bool TlsSocket12_PreferTaskBasedCore = false;
         public static bool Client_Early_Release_Handshake_Resources = false;
         public static bool Server_Early_Release_Handshake_Resources = true;

@@ -1,4 +1,5 @@
 using System;
+using System.Formats.Asn1;
 
 namespace Rebex.Security.Cryptography.Pkcs
 {
@@ -37,6 +38,24 @@ namespace Rebex.Security.Cryptography.Pkcs
 		public byte[] Parameters
 		{
 			get { return parameters; }
+		}
+
+		// AlgorithmIdentifier ::= SEQUENCE { algorithm OBJECT IDENTIFIER, parameters ANY OPTIONAL }
+		internal void Write(AsnWriter writer)
+		{
+			writer.PushSequence();
+			writer.WriteObjectIdentifier(oid);
+			if (parameters != null)
+				writer.WriteEncodedValue(parameters);
+			writer.PopSequence();
+		}
+
+		internal static AlgorithmIdentifier Read(AsnReader reader)
+		{
+			AsnReader seq = reader.ReadSequence();
+			string oid = seq.ReadObjectIdentifier();
+			byte[] parameters = seq.HasData ? seq.ReadEncodedValue().ToArray() : null;
+			return new AlgorithmIdentifier(oid, parameters);
 		}
 	}
 }

@@ -1,5 +1,7 @@
 using System;
 using System.Formats.Asn1;
+using System.IO;
+using System.Text;
 using System.Numerics;
 using System.Security.Cryptography;
 
@@ -12,10 +14,17 @@ namespace Rebex.Security.Cryptography.Pkcs
 	/// </summary>
 	public class PrivateKeyInfo
 	{
-		private readonly AlgorithmIdentifier algorithm;
-		private readonly byte[] privateKey;
-		private readonly byte[] publicKey;
-		private readonly AsymmetricKeyAlgorithmId keyAlgorithm;
+		private AlgorithmIdentifier algorithm;
+		private byte[] privateKey;
+		private byte[] publicKey;
+		private AsymmetricKeyAlgorithmId keyAlgorithm;
+
+		/// <summary>
+		/// Creates an empty key, to be read by <see cref="Load"/>.
+		/// </summary>
+		public PrivateKeyInfo()
+		{
+		}
 
 		public PrivateKeyInfo(AlgorithmIdentifier algorithm, byte[] privateKey, byte[] publicKey, AsymmetricKeyAlgorithmId keyAlgorithm)
 		{
@@ -56,6 +65,138 @@ namespace Rebex.Security.Cryptography.Pkcs
 		{
 			get { return algorithm; }
 		}
+
+		/// <summary>
+		/// Gets or sets the key's comment.
+		/// </summary>
+		public string Comment { get; set; }
+
+		/// <summary>
+		/// Reads the key from PKCS #8 (DER, or PEM "PRIVATE KEY" / "ENCRYPTED PRIVATE KEY") or from
+		/// the PEM forms "RSA PRIVATE KEY" and "EC PRIVATE KEY" (PKCS #1, SEC 1).
+		/// </summary>
+		public void Load(Stream input, string password)
+		{
+			if (input == null)
+				throw new ArgumentNullException("input");
+			var data = new MemoryStream();
+			input.CopyTo(data);
+			byte[] bytes = data.ToArray();
+
+			string label = "PRIVATE KEY";
+			string text = Encoding.ASCII.GetString(bytes);
+			PemFields pem;
+			if (PemEncoding.TryFind(text, out pem))
+			{
+				label = text[pem.Label];
+				bytes = Convert.FromBase64String(text[pem.Base64Data]);
+			}
+
+			byte[] pkcs8;
+			switch (label)
+			{
+				case "PRIVATE KEY":
+					pkcs8 = bytes;
+					break;
+				case "ENCRYPTED PRIVATE KEY":
+					pkcs8 = DecryptPkcs8(bytes, password);
+					break;
+				case "RSA PRIVATE KEY":
+					using (RSA rsa = RSA.Create())
+					{
+						rsa.ImportRSAPrivateKey(bytes, out _);
+						pkcs8 = rsa.ExportPkcs8PrivateKey();
+					}
+					break;
+				case "EC PRIVATE KEY":
+					using (ECDsa ecdsa = ECDsa.Create())
+					{
+						ecdsa.ImportECPrivateKey(bytes, out _);
+						pkcs8 = ecdsa.ExportPkcs8PrivateKey();
+					}
+					break;
+				default:
+					throw new CryptographicException(StringUtil.Format("Private key format '{0}' is not supported.", label));
+			}
+
+			PrivateKeyInfo info = Decode(pkcs8);
+			algorithm = info.algorithm;
+			privateKey = info.privateKey;
+			publicKey = info.publicKey;
+			keyAlgorithm = info.keyAlgorithm;
+		}
+
+		private static byte[] DecryptPkcs8(byte[] encrypted, string password)
+		{
+			if (password == null)
+				throw new CryptographicException("The private key is encrypted; a password is needed.");
+			// the encrypted key does not tell its algorithm before it is decrypted: each kind of
+			// key is tried in turn, and the one that imports it exports it unencrypted
+			AsymmetricAlgorithm[] candidates = { RSA.Create(), ECDsa.Create(), DSA.Create() };
+			try
+			{
+				foreach (AsymmetricAlgorithm candidate in candidates)
+				{
+					try
+					{
+						candidate.ImportEncryptedPkcs8PrivateKey(password, encrypted, out _);
+						return candidate.ExportPkcs8PrivateKey();
+					}
+					catch (System.Security.Cryptography.CryptographicException)
+					{
+						// a key of another kind, or a wrong password
+					}
+				}
+				throw new CryptographicException("Unable to decrypt the private key: wrong password or unsupported key.");
+			}
+			finally
+			{
+				foreach (AsymmetricAlgorithm candidate in candidates)
+					candidate.Dispose();
+			}
+		}
+
+		/// <summary>
+		/// Gets the key's PKCS #8 encoding (unencrypted PrivateKeyInfo).
+		/// </summary>
+		public byte[] Encode()
+		{
+			var writer = new AsnWriter(AsnEncodingRules.DER);
+			writer.PushSequence();
+			writer.WriteInteger(0);
+			algorithm.Write(writer);
+			writer.WriteOctetString(privateKey);
+			writer.PopSequence();
+			return writer.Encode();
+		}
+
+		// PrivateKeyInfo ::= SEQUENCE { version INTEGER, privateKeyAlgorithm AlgorithmIdentifier,
+		// privateKey OCTET STRING, attributes [0] OPTIONAL }; a DSA key's Y is computed from X.
+		internal static PrivateKeyInfo Decode(byte[] pkcs8)
+		{
+			AsnReader seq = new AsnReader(pkcs8, AsnEncodingRules.DER).ReadSequence();
+			seq.ReadInteger();
+			AlgorithmIdentifier algorithm = AlgorithmIdentifier.Read(seq);
+			byte[] privateKey = seq.ReadOctetString();
+			switch (algorithm.Oid)
+			{
+				case Oids.RSAEncryption:
+					return new PrivateKeyInfo(algorithm, privateKey, null, AsymmetricKeyAlgorithmId.RSA);
+				case Oids.DSA:
+					AsnReader parameters = new AsnReader(algorithm.Parameters, AsnEncodingRules.DER).ReadSequence();
+					BigInteger p = parameters.ReadInteger();
+					parameters.ReadInteger();
+					BigInteger g = parameters.ReadInteger();
+					BigInteger x = new AsnReader(privateKey, AsnEncodingRules.DER).ReadInteger();
+					return new PrivateKeyInfo(algorithm, privateKey, EncodeInteger(BigInteger.ModPow(g, x, p).ToByteArray(true, true)), AsymmetricKeyAlgorithmId.DSA);
+				case EcPublicKeyOid:
+					return new PrivateKeyInfo(algorithm, privateKey, null, AsymmetricKeyAlgorithmId.ECDsa);
+				default:
+					throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not supported.", algorithm.Oid));
+			}
+		}
+
+		internal const string EcPublicKeyOid = "1.2.840.10045.2.1";
 
 		/// <summary>
 		/// Gets the name of this key's algorithm in SSH.
@@ -149,7 +290,7 @@ namespace Rebex.Security.Cryptography.Pkcs
 			return reader.ReadInteger().ToByteArray(true, true);
 		}
 
-		private static byte[] ReadInteger(AsnReader reader, int length)
+		internal static byte[] ReadInteger(AsnReader reader, int length)
 		{
 			byte[] value = ReadInteger(reader);
 			if (value.Length >= length)

@@ -10,15 +10,15 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 	/// </summary>
 	internal abstract class ChannelPayload
 	{
-		readonly CFN packetType;
-		public abstract void Write(YM output);
+		readonly YDM packetType;
+		public abstract void Write(PX output);
 
-        public ChannelPayload(CFN type)
+        public ChannelPayload(YDM type)
 		{
 			packetType = type;
 		}
         
-        public CFN PacketType {
+        public YDM PacketType {
             get { return packetType; }
         }
     }
@@ -33,38 +33,38 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		int         columns;
 		int            rows;
 
-		public ChannelRequestPayload(YM input)
-			: base(CFN.YZ)
+		public ChannelRequestPayload(PX input)
+			: base(YDM.FF)
 		{
 			try {
-				this.requestName        = input.ZZ ();
-				this.wantReply          = input.DE ();
+				this.requestName        = input.ZD();
+				this.wantReply          = (input.FD() != 0);
 
 				// Unknown request names keep only the name and the reply flag.
 				switch (this.requestName) {
 				// pty-req
 				case "pty-req":
-					argument = input.ZZ ();
-					columns = (int)input.VE ();
-					rows = (int)input.VE ();
+					argument = input.ZD();
+					columns = (int)input.CD();
+					rows = (int)input.CD();
 					break;
 				// exec, subsystem
 				case "exec":
 				case "subsystem":
-					argument = input.ZZ ();
+					argument = input.ZD();
 					break;
 				// window-change
 				case "window-change":
-					columns = (int)input.VE ();
-					rows = (int)input.VE ();
+					columns = (int)input.CD();
+					rows = (int)input.CD();
 					// Pixel sizes are read to move past them and are not kept.
-					int width = input.VE ();		// width in pixels
-					int height = input.VE ();		// height in pixels
+					int width = input.CD();		// width in pixels
+					int height = input.CD();		// height in pixels
 					break;
 				}
 			}
 			catch (Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		/// Constructor for 'exec' or 'subsystem'
         /// (both types use the same constructor).
 		/// </summary>
-		public ChannelRequestPayload (string aRequestName, string aSubsystemName) : base (CFN.YZ)
+		public ChannelRequestPayload (string aRequestName, string aSubsystemName) : base (YDM.FF)
 		{
 			requestName = aRequestName;
 			argument = aSubsystemName;
@@ -85,7 +85,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// Constructor for requests carrying an integer value
         /// </summary>
         public ChannelRequestPayload(string aRequestName, int aExitStatus)
-            : base(CFN.YZ)
+            : base(YDM.FF)
         {
             requestName = aRequestName;
             wantReply = false;
@@ -122,17 +122,17 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		}
 
 
-        public override void Write(YM output)
+        public override void Write(PX output)
         {
-            output.SE(this.requestName);         // request name 
-            output.SE(wantReply);             // want reply
+            output.UD(this.requestName);         // request name 
+            output.UD(wantReply);             // want reply
 
             // Only whichever of argument and exitStatus is set gets written.
             if (argument != null) {
-                output.SE(argument);
+                output.UD(argument);
             }
             if (exitStatus.HasValue) {
-                output.SE(exitStatus.Value);
+                output.UD(exitStatus.Value);
             }
         }
 	}
@@ -144,42 +144,42 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 
         public ExitCodePayload(uint aExitCode)
             :
-            base(CFN.EZ)
+            base(YDM.FF)
         {
             this.exitCode = aExitCode;
         }
 
-        public override void Write(YM output)
+        public override void Write(PX output)
         {
-            output.SE(exitCode);
+            output.UD(exitCode);
         }
     }
 
-	internal class GlobalRequestPacket : SHN
+	internal class GlobalRequestPacket : KEA
 	{
 		string requestName;
 		bool          wantReply;
 		byte[]        data;
 
-		public GlobalRequestPacket(YM input) : base(CFN.TE)
+		public GlobalRequestPacket(PX input) : base(YDM.CD)
 		{
 			try {
-				requestName = input.ZZ();
-				wantReply = input.DE();
+				requestName = input.ZD();
+				wantReply = (input.FD() != 0);
 				// Everything left after the flag is kept raw so it can be written back unchanged.
-				data = input.HE();
+				data = input.AD(input.C - input.T);
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(requestName);
-			output.SE(wantReply);
-			output.QE(data);
+			output.UD(requestName);
+			output.UD(wantReply);
+			output.XD(data, 0, data.Length);
 		}
         
         public bool WantReply {
@@ -187,19 +187,19 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         }
 	}
 
-	internal class RequestFailurePacket : SHN
+	internal class RequestFailurePacket : KEA
 	{
         public RequestFailurePacket()
-			: base(CFN.RE)
+			: base(YDM.WD)
 		{
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
 		}
 	}
 
-	internal class ChannelOpenPacket : SHN
+	internal class ChannelOpenPacket : KEA
 	{
 		string channelType;
 		int       senderChannel;
@@ -208,29 +208,29 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		string           hostToConnect;
         int                   portToConnect;
 
-        public ChannelOpenPacket(YM input)
-			: base(CFN.JE)
+        public ChannelOpenPacket(PX input)
+			: base(YDM.JD)
 		{
 			try {
-				channelType  = input.ZZ();
-				senderChannel  = input.VE();
-				initialWindowSize  = input.RE();
-				maximumPacketSize  = input.RE();
+				channelType  = input.ZD();
+				senderChannel  = input.CD();
+				initialWindowSize  = input.TD();
+				maximumPacketSize  = input.TD();
 
                 // Only this channel type carries a target host and port; writing never sends them
                 // back.
                 if (channelType == "direct-tcpip") {
-    				hostToConnect = input.ZZ();
-    				portToConnect = input.VE();
+    				hostToConnect = input.ZD();
+    				portToConnect = input.CD();
                 }
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 		public ChannelOpenPacket(string aChannelType, int aChannelNumber, uint aWindowSize)
-			: base(CFN.JE)
+			: base(YDM.JD)
 		{
 			channelType  = aChannelType;
 			senderChannel  = aChannelNumber;
@@ -245,12 +245,12 @@ namespace Rebex.Net.Protocols.Ssh.Packets
             get { return portToConnect; }
         }
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(channelType);
-			output.SE(senderChannel);
-			output.SE(initialWindowSize);
-			output.SE(maximumPacketSize);
+			output.UD(channelType);
+			output.UD(senderChannel);
+			output.UD(initialWindowSize);
+			output.UD(maximumPacketSize);
 		}
         
         public string ChannelType {
@@ -270,27 +270,27 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         }
 	}
 
-	internal class ChannelOpenConfirmationPacket : SHN
+	internal class ChannelOpenConfirmationPacket : KEA
 	{
 		int recipientChannel;
 		int       senderChannel;
 		uint         initialWindowSize;
 		uint        maximumPacketSize;
 
-		public ChannelOpenConfirmationPacket(YM input) : base(CFN.BE)
+		public ChannelOpenConfirmationPacket(PX input) : base(YDM.QD)
 		{
 			try {
-				recipientChannel  = input.VE();
-				senderChannel  = input.VE();
-				initialWindowSize  = input.RE();
-				maximumPacketSize  = input.RE();
+				recipientChannel  = input.CD();
+				senderChannel  = input.CD();
+				initialWindowSize  = input.TD();
+				maximumPacketSize  = input.TD();
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
-		public ChannelOpenConfirmationPacket(int aRecipientChannelNumber, int aSenderChannelNumber, uint aWindowSize) : base(CFN.BE)
+		public ChannelOpenConfirmationPacket(int aRecipientChannelNumber, int aSenderChannelNumber, uint aWindowSize) : base(YDM.QD)
 		{
 			recipientChannel  = aRecipientChannelNumber;
 			senderChannel  = aSenderChannelNumber;
@@ -298,12 +298,12 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 			maximumPacketSize  = 65536;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(recipientChannel);
-			output.SE(senderChannel);
-			output.SE(initialWindowSize);
-			output.SE(maximumPacketSize);
+			output.UD(recipientChannel);
+			output.UD(senderChannel);
+			output.UD(initialWindowSize);
+			output.UD(maximumPacketSize);
 		}
         
         public int RecipientChannel {
@@ -323,51 +323,51 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         }
 	}
 
-	internal class ChannelOpenFailurePacket : SHN
+	internal class ChannelOpenFailurePacket : KEA
 	{
 		int recipientChannel;
-		GFN     reasonCode;
+		PIM     reasonCode;
 		string               description;
 
-		public ChannelOpenFailurePacket(YM input)
-			: base(CFN.PZ)
+		public ChannelOpenFailurePacket(PX input)
+			: base(YDM.ND)
 		{
 			try {
-				recipientChannel  = input.VE();
-				reasonCode  = (GFN)input.VE();
-				description  = input.ZZ();
-				string ignore = input.ZZ();
+				recipientChannel  = input.CD();
+				reasonCode  = (PIM)input.CD();
+				description  = input.ZD();
+				string ignore = input.ZD();
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public ChannelOpenFailurePacket(int aRecipientChannelNumber, GFN aStatusCode, string aMessage)
-			: base(CFN.PZ)
+		public ChannelOpenFailurePacket(int aRecipientChannelNumber, PIM aStatusCode, string aMessage)
+			: base(YDM.ND)
 		{
 			recipientChannel  = aRecipientChannelNumber;
 			reasonCode  = aStatusCode;
 			description  = aMessage;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(recipientChannel);
-			output.SE((int)reasonCode);
-			output.SE(description);
+			output.UD(recipientChannel);
+			output.UD((int)reasonCode);
+			output.UD(description);
 			var ignore = "";
-			output.SE(ignore);
+			output.UD(ignore);
 		}
         
         public int RecipientChannel {
             get { return recipientChannel; }
         }
 
-        public GFN ReasonCode {
+        public PIM ReasonCode {
             get { return reasonCode; }
         }
         
@@ -380,16 +380,16 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 			var result = "Unable to open channel.";
 
 			switch (reasonCode) {
-			    case GFN.N:
+			    case PIM.I:
 				    result += " Administratively prohibited.";
 				    break;
-			    case GFN.M:
+			    case PIM.D:
 				    result += " Connect failed.";
 				    break;
-			    case GFN.I:
+			    case PIM.M:
 				    result += " Resource shortage.";
 				    break;
-			    case GFN.U:
+			    case PIM.A:
 				    result += " Unknown channel type.";
 				    break;
 			    default:
@@ -414,34 +414,34 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 	/// algorithm negotiation
 	/// 
 
-	internal abstract class DhInitPacketBase : SHN
+	internal abstract class DhInitPacketBase : KEA
 	{
 		byte[] publicValue;
 
-		public DhInitPacketBase(YM input, CFN aNegMessageType)
+		public DhInitPacketBase(PX input, YDM aNegMessageType)
 			: base(aNegMessageType)
 		{
 			ReadFields(input);
 		}
 
-		public DhInitPacketBase(byte[] aPublicValue, CFN aNegMessageType)
+		public DhInitPacketBase(byte[] aPublicValue, YDM aNegMessageType)
 			: base(aNegMessageType)
 		{
 			this.publicValue = aPublicValue;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.OE(publicValue);
+			output.KD(publicValue);
 		}
 
-        protected virtual void ReadFields(YM input)
+        protected virtual void ReadFields(PX input)
 		{
 			try {
-				publicValue = input.MZ();
+				publicValue = input.AD(input.CD());
 			}
 			catch (Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
         
@@ -453,13 +453,13 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 
 	internal class DhInitPacket : DhInitPacketBase
 	{
-		public DhInitPacket(YM input)
-            : base(input, CFN.C)
+		public DhInitPacket(PX input)
+            : base(input, YDM.L)
 		{
 		}
 
 		public DhInitPacket(byte[] aPublicValue)
-            : base(aPublicValue, CFN.C)
+            : base(aPublicValue, YDM.L)
 		{
 		}
 	}
@@ -468,7 +468,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
     /// Shared layout of host key, public value and signature; subclasses only choose the message
     /// type.
     /// </summary>
-    internal abstract class DhReplyPacketBase : SHN
+    internal abstract class DhReplyPacketBase : KEA
 	{
 		byte[] hostKey;
 		byte[] publicValue;
@@ -477,23 +477,23 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		/// <summary>
 		/// Constructor (used when parsing)
 		/// </summary>
-		public DhReplyPacketBase(YM input, CFN aNegMessageType)
+		public DhReplyPacketBase(PX input, YDM aNegMessageType)
 			: base(aNegMessageType)
 		{
 			try {
-                hostKey = input.PZ();
-                publicValue = input.MZ();
-                signature = input.PZ();
+                hostKey = input.AD(input.CD());
+                publicValue = input.AD(input.CD());
+                signature = input.AD(input.CD());
 			}
 			catch (Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 		/// <summary>
 		/// Constructor (used when generating response)
 		/// </summary>
-		public DhReplyPacketBase(byte[] aHostKey, byte[] aPublicValue, byte[] aSignature, CFN aNegMessageType)
+		public DhReplyPacketBase(byte[] aHostKey, byte[] aPublicValue, byte[] aSignature, YDM aNegMessageType)
 			: base(aNegMessageType)
 		{
             hostKey = aHostKey;
@@ -501,11 +501,11 @@ namespace Rebex.Net.Protocols.Ssh.Packets
             signature = aSignature;
         }
 
-        protected override void MG(YM output)
+        protected override void DA(PX output)
 		{
-            output.LE(hostKey);
-            output.OE(publicValue);
-            output.LE(signature);
+            output.GD(hostKey);
+            output.KD(publicValue);
+            output.GD(signature);
         }
         
         public byte[] HostKey {
@@ -524,39 +524,39 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 
 	internal class DhReplyPacket : DhReplyPacketBase
 	{
-		public DhReplyPacket(YM input)
-            : base(input, CFN.J)
+		public DhReplyPacket(PX input)
+            : base(input, YDM.O)
 		{
 		}
 
 		public DhReplyPacket(byte[] aHostKey, byte[] aPublicValue, byte[] aSignature)
-            : base(aHostKey, aPublicValue, aSignature, CFN.J)
+            : base(aHostKey, aPublicValue, aSignature, YDM.O)
 		{
 		}
 	}
 
-	internal class EcdhInitPacket : SHN
+	internal class EcdhInitPacket : KEA
 	{
         byte[] publicKey;
 
-		public EcdhInitPacket(YM input) : base(CFN.C)
+		public EcdhInitPacket(PX input) : base(YDM.L)
 		{
 			try {
-                publicKey = input.PZ();
+                publicKey = input.AD(input.CD());
 			}
 			catch (Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
-		public EcdhInitPacket(byte[] aPublicKey) : base(CFN.C)
+		public EcdhInitPacket(byte[] aPublicKey) : base(YDM.L)
 		{
             publicKey = aPublicKey;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.LE(publicKey);
+			output.GD(publicKey);
 		}
 
 		public byte[] GetPublicKey()
@@ -565,37 +565,37 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		}
 	}
 
-	internal class EcdhReplyPacket : SHN
+	internal class EcdhReplyPacket : KEA
 	{
 		byte[] hostKey;
 		byte[] publicKey;
 		byte[] signature;
 
-		public EcdhReplyPacket(YM input) : base(CFN.J)
+		public EcdhReplyPacket(PX input) : base(YDM.O)
 		{
 			try {
-				hostKey = input.PZ();
-				publicKey = input.PZ();
-                signature = input.PZ();
+				hostKey = input.AD(input.CD());
+				publicKey = input.AD(input.CD());
+                signature = input.AD(input.CD());
 			}
 			catch (Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 
-		public EcdhReplyPacket(byte[] aHostKey, byte[] aPublicKey, byte[] aSignature) : base(CFN.J)
+		public EcdhReplyPacket(byte[] aHostKey, byte[] aPublicKey, byte[] aSignature) : base(YDM.O)
 		{
 			hostKey = aHostKey;
 			publicKey = aPublicKey;
             signature = aSignature;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.LE(hostKey);
-			output.LE(publicKey);
-            output.LE(signature);
+			output.GD(hostKey);
+			output.GD(publicKey);
+            output.GD(signature);
 		}
 
 
@@ -620,14 +620,14 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 	/// The short form with the same type as C carries only the preferred size; min and max are
 	/// derived.
 	/// </summary>
-	internal class DhGroupRequestPacket : SHN
+	internal class DhGroupRequestPacket : KEA
 	{
 		readonly int minimum;
 		readonly int               preferred;
 		readonly int          maximum;
 
 		public DhGroupRequestPacket(int aMaximumPacketSize)
-			: base(CFN.C)
+			: base(YDM.L)
 		{
 			this.preferred   = aMaximumPacketSize;
 			// Example: preferred 1024 gives min 512 and max 2048; preferred 4096 gives min 512 and
@@ -636,42 +636,42 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 			this.maximum    = Math.Max(2048, this.preferred);
 		}
 
-		public DhGroupRequestPacket(YM input, CFN messageType)
+		public DhGroupRequestPacket(PX input, YDM messageType)
 			: base(messageType)
 		{
 			try {
-				// IG is the message type given to the constructor, which chooses between the short
+				// MA is the message type given to the constructor, which chooses between the short
 				// and the three-field form.
-				if (IG != CFN.C) {
-					this.minimum    = input.VE();	// minimum
-					this.preferred    = input.VE();	// preferred
-					this.maximum    = input.VE();	// maximum
+				if (MA != YDM.L) {
+					this.minimum    = input.CD();	// minimum
+					this.preferred    = input.CD();	// preferred
+					this.maximum    = input.CD();	// maximum
 				}
 				else {
-					this.preferred    = input.VE();	// preferred
+					this.preferred    = input.CD();	// preferred
 					this.minimum    = Math.Min(512, this.preferred);	// minimum
 					this.maximum    = Math.Max(2048, this.preferred);	// maximum
 				}
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			if(IG != CFN.C) {
-				output.SE(minimum);
+			if(MA != YDM.L) {
+				output.UD(minimum);
 			}
-			output.SE(preferred);
-			if(IG != CFN.C) {
-				output.SE(maximum);
+			output.UD(preferred);
+			if(MA != YDM.L) {
+				output.UD(maximum);
 			}
 		}
 
         public bool IsOldRequest {
-            get { return IG == CFN.C; }
+            get { return MA == YDM.L; }
         }
         
 		public int Minimum
@@ -690,32 +690,32 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		}
 	}
 
-	internal class DhGroupPacket : SHN
+	internal class DhGroupPacket : KEA
 	{
         readonly byte[] prime;
         readonly byte[] generator;
 
-		public DhGroupPacket(byte[] prime, byte[] generator, CFN messageType) : base(messageType)
+		public DhGroupPacket(byte[] prime, byte[] generator, YDM messageType) : base(messageType)
 		{
             this.prime = prime;
             this.generator = generator;
 		}
 
-		public DhGroupPacket(YM input, CFN messageType) : base(messageType)
+		public DhGroupPacket(PX input, YDM messageType) : base(messageType)
 		{
 			try {
-                prime = input.MZ();
-                generator = input.MZ();
+                prime = input.AD(input.CD());
+                generator = input.AD(input.CD());
 			}
 			catch (Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.OE(prime);
-			output.OE(generator);
+			output.KD(prime);
+			output.KD(generator);
 		}
         
         public byte[] Prime {
@@ -729,26 +729,26 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 
 	internal class DhGroupInitPacket : DhInitPacketBase
 	{
-		public DhGroupInitPacket(YM input)
-            : base(input, CFN.EE)
+		public DhGroupInitPacket(PX input)
+            : base(input, YDM.J)
 		{
 		}
 
 		public DhGroupInitPacket(byte[] aPublicValue)
-            : base(aPublicValue, CFN.EE)
+            : base(aPublicValue, YDM.J)
 		{
 		}
 	}
 
 	internal class DhGroupReplyPacket : DhReplyPacketBase
 	{
-		public DhGroupReplyPacket(YM input)
-            : base(input, CFN.ZE)
+		public DhGroupReplyPacket(PX input)
+            : base(input, YDM.Q)
 		{
 		}
 
 		public DhGroupReplyPacket(byte[] aHostKey, byte[] aPublicValue, byte[] aSignature)
-            : base(aHostKey, aPublicValue, aSignature, CFN.ZE)
+            : base(aHostKey, aPublicValue, aSignature, YDM.Q)
 		{
 		}
 	}
@@ -757,27 +757,27 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 	{
 		byte[] token;
 
-		public GssapiKexInitPacket(YM input)
-            : base(input, CFN.C)
+		public GssapiKexInitPacket(PX input)
+            : base(input, YDM.L)
         {
         }
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.LE(this.token);
+			output.GD(this.token);
 			base.MG(output);
 		}
 
 		/// <summary>
 		/// The token comes before the public value, so it must be read before the base fields.
 		/// </summary>
-		protected override void ReadFields(YM input)
+		protected override void ReadFields(PX input)
 		{
 			try {
-				this.token = input.PZ();
+				this.token = input.AD(input.CD());
 			}
 			catch (Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 			base.ReadFields(input);
 		}
@@ -789,29 +789,29 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		}
 	}
 
-	internal class GssapiContinuePacket : SHN
+	internal class GssapiContinuePacket : KEA
 	{
 		readonly byte[] token;
 
-		public GssapiContinuePacket(byte[] aToken) : base(CFN.J)
+		public GssapiContinuePacket(byte[] aToken) : base(YDM.O)
 		{
 			this.token = aToken;
 		}
 
 
-		public GssapiContinuePacket(YM input) : base(CFN.J)
+		public GssapiContinuePacket(PX input) : base(YDM.O)
 		{
 			try {
-                this.token = input.PZ();
+                this.token = input.AD(input.CD());
 			}
 			catch (Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.LE(this.token);
+			output.GD(this.token);
 		}
 
 		public byte[] Token
@@ -820,30 +820,30 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		}
 	}
 
-	internal class GssapiCompletePacket : SHN
+	internal class GssapiCompletePacket : KEA
 	{
         byte[] publicValue;
         byte[] mic;
 		byte[] token;
 
-		public GssapiCompletePacket(byte[] aPublicValue, byte[] aMic, byte[] aToken) : base(CFN.EE)
+		public GssapiCompletePacket(byte[] aPublicValue, byte[] aMic, byte[] aToken) : base(YDM.J)
 		{
 			publicValue = aPublicValue;
             mic = aMic;
 			token = aToken;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.OE(publicValue);
-            output.LE(mic);
+			output.KD(publicValue);
+            output.GD(mic);
 			// A flag comes before the token so that a missing token can be told apart from an
 			// empty one.
 			if (token != null) {
-				output.SE(true);
-				output.LE(token);
+				output.UD(true);
+				output.GD(token);
 			} else {
-				output.SE(false);
+				output.UD(false);
 			}
 		}
         
@@ -860,23 +860,23 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         }
 	}
 
-	internal class GssapiErrorPacket : SHN
+	internal class GssapiErrorPacket : KEA
 	{
 		int     majorStatus;
 		int     minorStatus;
 		string            message;
 
-		public GssapiErrorPacket(YM input)
-			: base(CFN.GE)
+		public GssapiErrorPacket(PX input)
+			: base(YDM.N)
 		{
 			try {
-				majorStatus          = input.VE();
-				minorStatus          = input.VE();
-				message          = input.ZZ();
-                string ignore = input.ZZ();
+				majorStatus          = input.CD();
+				minorStatus          = input.CD();
+				message          = input.ZD();
+                string ignore = input.ZD();
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
@@ -887,20 +887,20 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 			int aMajorStatus,
 			int aMinorStatus,
 			string aMessage)
-			: base(CFN.GE)
+			: base(YDM.N)
 		{
 			majorStatus  = aMajorStatus;
 			minorStatus  = aMinorStatus;
 			message  = aMessage;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(majorStatus);
-			output.SE(minorStatus);
-			output.SE(message);
+			output.UD(majorStatus);
+			output.UD(minorStatus);
+			output.UD(message);
 			var ignore = "";
-			output.SE(ignore);
+			output.UD(ignore);
 		}
 
 
@@ -925,30 +925,30 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		}
 	}
 
-	internal class GssapiHostKeyPacket : SHN
+	internal class GssapiHostKeyPacket : KEA
 	{
         byte[] hostKey;
 
-        public GssapiHostKeyPacket(YM input)
-			: base(CFN.ZE)
+        public GssapiHostKeyPacket(PX input)
+			: base(YDM.Q)
 		{
 			try {
-                hostKey = input.PZ();
+                hostKey = input.AD(input.CD());
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
         public GssapiHostKeyPacket(byte[] aHostKey)
-			: base(CFN.ZE)
+			: base(YDM.Q)
 		{
             hostKey = aHostKey;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-            output.LE(hostKey);
+            output.GD(hostKey);
 		}
         
         public byte[] HostKey {
@@ -959,21 +959,21 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 	/// <summary>
 	/// Disconnect Message
 	/// </summary>
-	internal class DisconnectPacket : SHN
+	internal class DisconnectPacket : KEA
 	{
 		readonly int               reasonCode;
 		readonly string                 description;
         readonly string                 language;
 
-		public DisconnectPacket(YM input) : base(CFN.N)
+		public DisconnectPacket(PX input) : base(YDM.I)
 		{
 			try {
-				reasonCode                  = input.VE();
+				reasonCode                  = input.CD();
 				// A packet that ends after the reason code still parses, using a default
 				// description.
 				try {
-                    description  = input.ZZ();
-                    language  = input.ZZ();
+                    description  = input.ZD();
+                    language  = input.ZD();
 				}
 				catch (MM) {
                     description  = "Disconnecting";
@@ -981,22 +981,22 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 				}
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
-		public DisconnectPacket(TFN reason, string description) : base(CFN.N)
+		public DisconnectPacket(ODM reason, string description) : base(YDM.I)
 		{
 			reasonCode                  = (int)reason;
 			this.description  = description;
             language  = "";
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(reasonCode);
-			output.SE(description);
-            output.SE(language);
+			output.UD(reasonCode);
+			output.UD(description);
+            output.UD(language);
 		}
         public int ReasonCode {
             get { return reasonCode; }
@@ -1013,65 +1013,65 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         }
 	}
 
-	internal class IgnorePacket : SHN
+	internal class IgnorePacket : KEA
 	{
         readonly byte[] data;
 
-		public IgnorePacket(YM input) : base(CFN.M)
+		public IgnorePacket(PX input) : base(YDM.D)
 		{
 			try {
-                this.data = input.PZ();
+                this.data = input.AD(input.CD());
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
-        public IgnorePacket(byte[] aMessage) : base(CFN.M)
+        public IgnorePacket(byte[] aMessage) : base(YDM.D)
 		{
             this.data = aMessage;
 		}
 
-        public IgnorePacket(string aMessage) : base(CFN.M)
+        public IgnorePacket(string aMessage) : base(YDM.D)
         {
             this.data = System.Text.Encoding.UTF8.GetBytes(aMessage);
         }
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
             if (data != null) {
-                output.LE(data);
+                output.GD(data);
             }
             else {
                 // A null body is written as a zero length, the same as an empty string.
-                output.SE(0);
+                output.UD(0);
             }
 		}
 	}
 
-	internal class UnimplementedPacket : SHN
+	internal class UnimplementedPacket : KEA
 	{
 		readonly uint   sequenceNumber;
 
-		public UnimplementedPacket(YM input) : base(CFN.U)
+		public UnimplementedPacket(PX input) : base(YDM.A)
 		{
 			try {
-				sequenceNumber  = input.RE();
+				sequenceNumber  = input.TD();
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 
-		public UnimplementedPacket(uint aSequence) : base(CFN.U)
+		public UnimplementedPacket(uint aSequence) : base(YDM.A)
 		{
 			sequenceNumber  = aSequence;
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(sequenceNumber);
+			output.UD(sequenceNumber);
 		}
         
         public uint SequenceNumber {
@@ -1079,64 +1079,64 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         }
 	}
 
-	internal class DebugPacket : SHN
+	internal class DebugPacket : KEA
 	{
 		readonly bool alwaysDisplay;
 		readonly string   message;
 		readonly string                    language;
 
-		public DebugPacket(YM input) : base(CFN.I)
+		public DebugPacket(PX input) : base(YDM.M)
 		{
 			try {
-				alwaysDisplay = input.DE();
-				message = input.ZZ();
-				language = input.ZZ();
+				alwaysDisplay = (input.FD() != 0);
+				message = input.ZD();
+				language = input.ZD();
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
 
-		public DebugPacket(bool aAlwaysDisplay, string aMessage) : base(CFN.I)
+		public DebugPacket(bool aAlwaysDisplay, string aMessage) : base(YDM.M)
 		{
 			alwaysDisplay = aAlwaysDisplay;
 			message              = aMessage;
 			language            = "";
 		}
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(alwaysDisplay);
-			output.SE(message);
-			output.SE(language);
+			output.UD(alwaysDisplay);
+			output.UD(message);
+			output.UD(language);
 		}
 	}
 
 
-	internal class ServiceRequestPacket : SHN
+	internal class ServiceRequestPacket : KEA
 	{
 		readonly string serviceName;
 
-		public ServiceRequestPacket(YM input) : base(CFN.Q)
+		public ServiceRequestPacket(PX input) : base(YDM.V)
 		{
 			try {
-				serviceName      = input.ZZ();
+				serviceName      = input.ZD();
 			}
 			catch(Exception e) {
-				throw new HKN(false, TFN.M, "Error while parsing packet.", e);
+				throw new AFM(false, ODM.D, "Error while parsing packet.", e);
 			}
 		}
 
-		public ServiceRequestPacket(string aServiceName) : base(CFN.Q)
+		public ServiceRequestPacket(string aServiceName) : base(YDM.V)
 		{
 			serviceName = aServiceName;
 		}
 
 
-		protected override void MG(YM output)
+		protected override void DA(PX output)
 		{
-			output.SE(serviceName);
+			output.UD(serviceName);
 		}
         
         public string ServiceName {

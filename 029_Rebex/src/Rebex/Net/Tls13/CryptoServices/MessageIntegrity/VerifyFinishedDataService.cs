@@ -2,7 +2,6 @@ using System;
 using Rebex.Net.Tls13.CryptoServices.Utils;
 using Rebex.Net.Tls13.PseudoRandomComputation;
 using Rebex.Net.Tls13.Utils;
-using Rebex.Properties;
 using Rebex.Security.Cryptography;
 using Rebex.Utils;
 using Rebex.Utils.Functional;

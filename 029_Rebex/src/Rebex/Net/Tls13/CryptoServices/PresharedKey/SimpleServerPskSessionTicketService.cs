@@ -163,7 +163,7 @@ namespace Rebex.Net.Tls13.CryptoServices.PresharedKey
 
             var potentialKey = new Guid(ticketIdentity.AsArray());
 
-            return _sessionTickets.TryGetValue(potentialKey);
+            return _sessionTickets.TryGetValue(potentialKey, out PskSessionTicket ticket) ? ticket : Optional<PskSessionTicket>.None;
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace Rebex.Net.Tls13.CryptoServices.Utils
 			{
 				// RFC HMAC mode must be set before SetKey so the key is used as an HMAC key, not a
 				// plain hash prefix.
-				hashingAlgorithm.KeyMode = HashingAlgorithmKeyMode.RfcHmac;
+				hashingAlgorithm.KeyMode = HashingAlgorithmKeyMode.HMAC;
 				hashingAlgorithm.SetKey(psk_binder_key.Value.AsArray());
 				verifyData = hashingAlgorithm.ComputeHash(transcriptHash.Hash.AsArray());
 			}

@@ -1,6 +1,5 @@
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Net.Tls13.HandshakeProtocol.Processors;
-using Rebex.Net.Tls13.QuicInternals;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Utils.Functional;
 

@@ -2,7 +2,6 @@ using Rebex.Net.Tls13.CryptoServices;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Net.Tls13.HandshakeProtocol.Processors;
 using Rebex.Net.Tls13.PseudoRandomComputation;
-using Rebex.Net.Tls13.QuicInternals;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Security.Certificates;
 using Rebex.Utils.Functional;

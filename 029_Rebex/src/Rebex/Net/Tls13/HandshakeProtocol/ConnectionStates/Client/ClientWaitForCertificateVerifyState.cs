@@ -4,7 +4,6 @@ using Rebex.Net.Tls13.HandshakeProtocol.Cipher;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
 using Rebex.Net.Tls13.HandshakeProtocol.Messages;
 using Rebex.Net.Tls13.HandshakeProtocol.Processors;
-using Rebex.Net.Tls13.QuicInternals;
 using Rebex.Net.Tls13.Utils;
 using Rebex.Security.Certificates;
 using Rebex.Utils;
