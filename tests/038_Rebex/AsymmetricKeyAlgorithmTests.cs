@@ -27,6 +27,19 @@ public class AsymmetricKeyAlgorithmTests
 	}
 
 	[Fact]
+	public void Curve25519PeersAgreeAndASmallOrderPointIsRefused()
+	{
+		using var ours = new AsymmetricKeyAlgorithm();
+		using var theirs = new AsymmetricKeyAlgorithm();
+		ours.GenerateKey(AsymmetricKeyAlgorithmId.ECDH, "curve25519");
+		theirs.GenerateKey(AsymmetricKeyAlgorithmId.ECDH, "1.3.101.110");
+
+		Assert.Equal(32, ours.GetDHPublicKey().Length);
+		Assert.Equal(ours.CreateKeyExchange(theirs.GetDHPublicKey()), theirs.CreateKeyExchange(ours.GetDHPublicKey()));
+		Assert.Throws<Rebex.CryptographicException>(() => ours.CreateKeyExchange(new byte[32]));
+	}
+
+	[Fact]
 	public void VerifiesAHashSignatureThroughTheExportedPublicKey()
 	{
 		using var rsa = RSA.Create(2048);
@@ -59,5 +72,25 @@ public class AsymmetricKeyAlgorithmTests
 		Assert.Equal(AsymmetricKeyAlgorithmId.ECDsa, key.Algorithm);
 		Assert.Equal(ecdsa.ExportSubjectPublicKeyInfo(), key.GetPublicKey().Encode());
 		Assert.Throws<Rebex.CryptographicException>(() => new PrivateKeyInfo().Load(new MemoryStream(Encoding.ASCII.GetBytes(pem)), null));
+	}
+
+	[Fact]
+	public void DiffieHellmanPeersAgreeOnAWellKnownGroupAndAnOutOfRangeValueIsRefused()
+	{
+		var cache = new DiffieHellmanParametersCache();
+		DiffieHellmanParameters group = cache.GetDiffieHellmanParameters(2048);
+		// RFC 3526 group 14 begins and ends with 64 one bits, then pi's digits follow
+		Assert.Equal(256, group.P.Length);
+		Assert.StartsWith("FFFFFFFFFFFFFFFFC90FDAA22168C234C4C6628B80DC1CD1", System.Convert.ToHexString(group.P));
+		Assert.EndsWith("FFFFFFFFFFFFFFFF", System.Convert.ToHexString(group.P));
+		Assert.Equal(new[] { 3072, 4096, 6144, 8192 }, cache.GetSupportedKeySizes(3000));
+
+		using var ours = new AsymmetricKeyAlgorithm();
+		using var theirs = new AsymmetricKeyAlgorithm();
+		ours.ImportKey(group);
+		theirs.ImportKey(group);
+
+		Assert.Equal(ours.CreateKeyExchange(theirs.GetDHPublicKey()), theirs.CreateKeyExchange(ours.GetDHPublicKey()));
+		Assert.Throws<Rebex.CryptographicException>(() => ours.CreateKeyExchange(new byte[] { 1 }));
 	}
 }

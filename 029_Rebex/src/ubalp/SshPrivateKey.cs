@@ -16,6 +16,8 @@ using vthjg = Rebex.Security.Certificates.CertificateChain;
 using leuqr = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm;
 using njywk = Rebex.Security.Cryptography.Pkcs.PrivateKeyInfo;
 using qrlap = Rebex.Net.SshFingerprint;
+using ftmrs = Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat;
+using vujzd = przdo.SignatureParameters;
 
 namespace Rebex.Net
 {
@@ -175,8 +177,8 @@ namespace Rebex.Net
             if (keyFile == null)
                 throw new ArgumentNullException(go.hd(13336));
 
-            // The stream from mhijt is closed twice, by Init and by the using block.
-            using (var stream = pprey.mhijt(keyFile))
+            // The stream from File.OpenRead is closed twice, by Init and by the using block.
+            using (var stream = File.OpenRead(keyFile))
             {
                 Init(stream, passphrase);
             }
@@ -271,7 +273,7 @@ namespace Rebex.Net
         {
             // A missing algorithm block yields a null identifier, which matches none of the
             // branches and ends in the final throw.
-            string oid = keyInfo.qoldh?.ehtln.nyugz;
+            string oid = keyInfo.KeyAlgorithm?.Oid;
 
             if (oid == go.hd(13425))
                 KeyAlgorithmName = go.hd(6147);
@@ -303,7 +305,7 @@ namespace Rebex.Net
                     throw new CryptographicException(go.hd(13564));
             }
             else
-                throw new CryptographicException(ojmla.snbmr(go.hd(13513), keyInfo.qoldh.ehtln.nyugz));
+                throw new CryptographicException(StringUtil.Format(go.hd(13513), keyInfo.KeyAlgorithm.Oid));
         }
         #endregion
         #region General methods
@@ -373,7 +375,7 @@ namespace Rebex.Net
 			string cipher = ParseFormat(format, out internalFormat);
 			njywk key = GetPrivateKeyInfo();
 
-			Stream stream = pprey.rkcpo(path);
+			Stream stream = File.Create(path);
 
 			try
 			{
@@ -409,7 +411,7 @@ namespace Rebex.Net
 			if (path == null)
 				throw new ArgumentNullException(go.hd(13336));
 
-			Stream stream = pprey.rkcpo(path);
+			Stream stream = File.Create(path);
 
 			try
 			{
@@ -585,9 +587,9 @@ namespace Rebex.Net
 				throw vbvzl.qqqht(go.hd(13944), hostKeyAlgorithm, go.hd(13897));
 
 			var algorithm = new vujzd();
-			algorithm.hzvaa = true;
-			algorithm.dkupc = SignatureFormat.Raw;
-			algorithm.fhrzc = hashAlgorithmId;
+			algorithm.HashInput = true;
+			algorithm.Format = SignatureFormat.Raw;
+			algorithm.HashAlgorithm = hashAlgorithmId;
 
 			byte[] signatureBytes;
 

@@ -1,3 +1,5 @@
+using wbtir = Rebex.IO.Compression.Streams.CompressionFormat;
+using ujwbq = Rebex.IO.Compression.CompressionMethod;
 using Rebex.IO.Compression;
 using Rebex.Security.Cryptography;
 

@@ -1,3 +1,4 @@
+using kvihj = gxmkg.eroee;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,3 +1,10 @@
+using kvihj = gxmkg.eroee;
+using xyoai = Rebex.IO.Compression.Streams.OpenMode;
+using wbtir = Rebex.IO.Compression.Streams.CompressionFormat;
+using ebppw = Rebex.IO.Compression.ArchiveStreamCloseMode;
+using cmkxx = gxmkg.infbs;
+using yfqgh = Rebex.IO.Compression.EncryptionAlgorithm;
+using ujwbq = Rebex.IO.Compression.CompressionMethod;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -52,16 +59,16 @@ namespace bovsh
 			kvihj.mzklx(closeMode, "closeMode");
 			syncLock = new qscts();
 			options = qqxew.notru();
-			archiveStream = new ahldh(zipStream, closeMode == ebppw.zvbfq);
+			archiveStream = new ahldh(zipStream, closeMode == ebppw.LeaveOpen);
 		}
 
 		public uqpeb(string zipFilePath)
-			: this(OpenFile(zipFilePath), ebppw.lgqtn)
+			: this(OpenFile(zipFilePath), ebppw.Close)
 		{
 		}
 
 		public uqpeb(Stream zipStream)
-			: this(zipStream, ebppw.lgqtn)
+			: this(zipStream, ebppw.Close)
 		{
 		}
 
@@ -265,7 +272,7 @@ namespace bovsh
 			{
 				throw new ArgumentException("Path cannot be empty.", "targetFilePath");
 			}
-			kvihj.knfro(defaultActionOnExistingFiles, "defaultActionOnExistingFiles");
+			kvihj.diqiu(defaultActionOnExistingFiles, "defaultActionOnExistingFiles");
 			if (iztnn)
 			{
 				throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", (object)kcdyj));
@@ -485,23 +492,23 @@ namespace bovsh
 					byte[] bytes = options.dvpev.GetBytes(itemPassword);
 					switch (CurrentItem.nnbgj)
 					{
-					case yfqgh.hhksw:
-					case yfqgh.zuayo:
-					case yfqgh.zeigx:
+					case yfqgh.Aes128:
+					case yfqgh.Aes192:
+					case yfqgh.Aes256:
 						if (CurrentItem.uwrvh.kndrl != null)
 						{
 							flag = CurrentItem.uwrvh.kndrl.liwrx == 1;
-							stream = new hileu(rawStream, xyoai.onwrs, CurrentItem.nnbgj, bytes, CurrentItem.icvby, leaveOpen: false);
+							stream = new hileu(rawStream, xyoai.Read, CurrentItem.nnbgj, bytes, CurrentItem.icvby, leaveOpen: false);
 						}
 						else
 						{
 							throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
 						}
 						break;
-					case yfqgh.dolvq:
+					case yfqgh.Zip20:
 					{
 						uint length2 = ((!CurrentItem.eyryc) ? CurrentItem.cbekb : (CurrentItem.klbwe << 16));
-						stream = new chyji(rawStream, xyoai.onwrs, bytes, CurrentItem.icvby, length2, leaveOpen: false);
+						stream = new chyji(rawStream, xyoai.Read, bytes, CurrentItem.icvby, length2, leaveOpen: false);
 						break;
 					}
 					default:
@@ -523,15 +530,15 @@ namespace bovsh
 			}
 			switch (CurrentItem.soihk)
 			{
-			case ujwbq.zsxmy:
+			case ujwbq.NoCompression:
 				if (!CurrentItem.qdqpw)
 				{
 					throw new nuavt("Data descriptor is not supported for uncompressed item.", ckdoe.UnsupportedFeature);
 				}
 				break;
-			case ujwbq.lvuzd:
-			case ujwbq.alkgt:
-				stream = new cmkxx(stream, xyoai.onwrs, wbtir.viane, CurrentItem.soihk);
+			case ujwbq.Deflate:
+			case ujwbq.EnhancedDeflate:
+				stream = new cmkxx(stream, xyoai.Read, wbtir.Deflate, CurrentItem.soihk);
 				break;
 			default:
 				throw new nuavt("Cannot perform operation. Unsupported compression method.", ckdoe.InternalError);

@@ -1,3 +1,19 @@
+using sczmh = gxmkg.rbbzq;
+using dqfwg = gxmkg.qorzl;
+using cefpy = gxmkg.qyouw;
+using rnpvl = gxmkg.yurvf;
+using kvihj = gxmkg.eroee;
+using vxqpr = gxmkg.rniuo;
+using xyoai = Rebex.IO.Compression.Streams.OpenMode;
+using wbtir = Rebex.IO.Compression.Streams.CompressionFormat;
+using ebppw = Rebex.IO.Compression.ArchiveStreamCloseMode;
+using nlhiy = Rebex.IO.Compression.ArchiveSaveMode;
+using nrorr = Rebex.IO.Compression.ArchiveSaveAction;
+using drnbz = Rebex.IO.Compression.ArchivePasswordActions;
+using zsmja = Rebex.IO.Compression.ArchivePasswordReason;
+using cmkxx = gxmkg.infbs;
+using yfqgh = Rebex.IO.Compression.EncryptionAlgorithm;
+using ujwbq = Rebex.IO.Compression.CompressionMethod;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -116,7 +132,7 @@ namespace Rebex.IO.Compression
 
 		internal bool fmjpl
 		{
-			get { return writeMode == nlhiy.ahuxe; }
+			get { return writeMode == nlhiy.Immediate; }
 		}
 
 		/// <summary>
@@ -296,16 +312,16 @@ namespace Rebex.IO.Compression
 		private void Initialize(Stream zipStream, bool isNew, fgzsx settings)
 		{
 			// With no settings given, defaults are used that leave the caller's stream open.
-			settings = settings ?? fgzsx.eiwtp(ebppw.lgqtn);
+			settings = settings ?? fgzsx.eiwtp(ebppw.Close);
 
 			// nastavime vychozi encryption algorithm
-			encryptionAlgorithm = yfqgh.hehxs;
+			encryptionAlgorithm = yfqgh.Aes256;
 
 			// nastavime vychozi uroven komprimace
 			compressionLevel = 6;
 
 			// nastavime vychozi kompresni metodu
-			compressionMethod = ujwbq.clanm;
+			compressionMethod = ujwbq.Deflate;
 
 			// inicializujeme zamek
 			syncRoot = new object();
@@ -320,7 +336,7 @@ namespace Rebex.IO.Compression
 			readOnly = !zipStream.CanWrite;
 
 			// inicializace streamu
-			archiveStream = new lenym(zipStream, settings.vmwdf == ebppw.zvbfq);
+			archiveStream = new lenym(zipStream, settings.vmwdf == ebppw.LeaveOpen);
 
 			// The exception is logged only after the opening message was logged. Errors that
 			// happen before logging is set up are just passed on.
@@ -663,7 +679,7 @@ namespace Rebex.IO.Compression
 		private void ReleaseDirectory()
 		{
 			if (archiveDirectory == null) return;
-			archiveDirectory.vuiwh();
+			archiveDirectory.hkvjj();
 			archiveStream = null;
 			archiveDirectory = null;
 		}
@@ -687,15 +703,15 @@ namespace Rebex.IO.Compression
 		{
 			if (bjbmg)
 			{
-				var args = new pymav(error == null ? zsmja.PasswordRequired : zsmja.PasswordIncorrect, itemPath, targetPath, retry);
+				var args = new pymav(error == null ? zsmja.PasswordRequired : zsmja.IncorrectPasswordOrCorruptedData, itemPath, targetPath, retry);
 				ptaca<pymav>(OnPasswordNeeded, args);
 				switch (args.rvekf)
 				{
-					case drnbz.wrxju:
+					case drnbz.SkipFile:
 						return null;
-					case drnbz.xxusl:
+					case drnbz.Cancel:
 						throw wbcpe();
-					case drnbz.wbhlp:
+					case drnbz.UsePassword:
 						string newPassword = args.ophsg;
 						// A password from the handler wins; if it is null, the archive password is
 						// tried. If both are null, the code goes on to throw.
@@ -725,10 +741,10 @@ namespace Rebex.IO.Compression
 		private void ApplyFileAttributes(string path, jojug item)
 		{
 			rbjyh.nnaxv(path, (uzbag) item, Options.lqpay);
-			if (Options.ebtqh && item.kwzvt.qpode != 0)
+			if (Options.ebtqh && item.fawnw.qpode != 0)
 			{
 				var fileInfo = new FileInfo(path);
-				fileInfo.Attributes = item.kwzvt.qpode;
+				fileInfo.Attributes = item.fawnw.qpode;
 			}
 		}
 
@@ -873,7 +889,7 @@ namespace Rebex.IO.Compression
 		private void CheckCanDelete(nrorr action)
 		{
 			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
-			kvihj.kdxln(action, "action");
+			kvihj.vmmqe(action, "action");
 			if (readOnly) throw new InvalidOperationException(@"Cannot delete items because the ZIP archive is not open for writing.");
 		}
 
@@ -898,7 +914,7 @@ namespace Rebex.IO.Compression
 				if (archiveDirectoryPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
 			vbegm.eomob(transferMethod, "transferMethod");
-			kvihj.knfro(action, "defaultActionOnExistingFiles");
+			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
 		}
 
@@ -920,7 +936,7 @@ namespace Rebex.IO.Compression
 			if (targetDirectoryPath == null) throw new ArgumentNullException("targetDirectoryPath", @"Path cannot be null.");
 			if (targetDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
 			vbegm.eomob(transferMethod, "transferMethod");
-			kvihj.knfro(action, "defaultActionOnExistingFiles");
+			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 		}
 
 		private void CheckGetItemsArguments(string pathOrMask, jixsf mode, ohatt types)
@@ -1316,7 +1332,7 @@ namespace Rebex.IO.Compression
 				{
 					// Switching to streaming mode with unsaved changes would lose them, because in
 					// streaming mode only shrinking saves are allowed.
-					if (saveMode != nlhiy.ahuxe && value == nlhiy.ahuxe && archiveDirectory.jvmqe.ryffi && !archiveDirectory.jvmqe.aivxi) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
+					if (saveMode != nlhiy.Immediate && value == nlhiy.Immediate && archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
 					// Both fields are set together. writeMode is later changed for a short time
 					// during operations and is put back to saveMode in their finally blocks.
 					saveMode = writeMode = value;
@@ -1350,7 +1366,7 @@ namespace Rebex.IO.Compression
 			get { return compressionMethod; }
 			set
 			{
-				kvihj.rbskf(value, "value");
+				kvihj.ehmhh(value, "value");
 				if (uwquj(value))
 				{
 					compressionMethod = value;
@@ -1375,11 +1391,11 @@ namespace Rebex.IO.Compression
 
 		private static void CheckEncryptionAlgorithm(yfqgh algorithm, string paramName, bool allowNone)
 		{
-			kvihj.goczt(algorithm, paramName);
+			kvihj.pdpqv(algorithm, paramName);
 			// In FIPS mode, traditional encryption is refused before the general support check.
-			if (tqvil.eddll && algorithm == yfqgh.dolvq) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
-			if (algorithm != yfqgh.uibyy && !xbtew(algorithm)) throw new nuavt("Encryption algorithm is not supported.", ckdoe.UnsupportedFeature);
-			if (!allowNone && algorithm == yfqgh.uibyy) throw new ArgumentException("Encryption algorithm cannot be None.", paramName);
+			if (tqvil.eddll && algorithm == yfqgh.Zip20) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
+			if (algorithm != yfqgh.None && !xbtew(algorithm)) throw new nuavt("Encryption algorithm is not supported.", ckdoe.UnsupportedFeature);
+			if (!allowNone && algorithm == yfqgh.None) throw new ArgumentException("Encryption algorithm cannot be None.", paramName);
 		}
 
 		/// <summary>
@@ -1417,7 +1433,7 @@ namespace Rebex.IO.Compression
 			{
 				lock (syncRoot)
 				{
-					return disposed ? null : archiveDirectory.cloru.dohua;
+					return disposed ? null : archiveDirectory.mvvfe.ajzyb;
 				}
 			}
 			set
@@ -1426,7 +1442,7 @@ namespace Rebex.IO.Compression
 				xhyik(qwkbt.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
 				try
 				{
-					archiveDirectory.cloru.dohua = value;
+					archiveDirectory.mvvfe.ajzyb = value;
 				}
 				finally
 				{
@@ -1475,7 +1491,7 @@ namespace Rebex.IO.Compression
 			if (lockArchive) rqvqb();
 			try
 			{
-				return archiveDirectory.jvmqe.wxvbk(path);
+				return archiveDirectory.tuihn.wxvbk(path);
 			}
 			finally
 			{
@@ -1488,7 +1504,7 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public void cgpiq()
 		{
-			SaveArchive(tsuhl.Save, nrorr.vdwfn, true);
+			SaveArchive(tsuhl.Save, nrorr.Auto, true);
 		}
 
 		[ildhb(EventBasedStyle = true)]
@@ -1500,7 +1516,7 @@ namespace Rebex.IO.Compression
 		private void CheckCanSave(nrorr action)
 		{
 			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
-			kvihj.kdxln(action, "action");
+			kvihj.vmmqe(action, "action");
 			if (readOnly) throw new InvalidOperationException(@"Cannot save the ZIP archive because it is not open for writing.");
 		}
 
@@ -1519,25 +1535,25 @@ namespace Rebex.IO.Compression
 			{
 				// Auto becomes Shrink when the directory is in this state. In streaming mode only
 				// a shrinking save can write anything.
-				if (action == nrorr.vdwfn) if (archiveDirectory.vhkms == sgvba.duabr) action = nrorr.asmdp;
+				if (action == nrorr.Auto) if (archiveDirectory.pbnkf == sgvba.duabr) action = nrorr.Shrink;
 
 				// In streaming mode a non-shrinking save returns false, and callers use that
 				// result to rewrite the directory themselves.
 				if (fmjpl)
 				{
 					// streaming output mode - only shrinking allowed
-					if (action == nrorr.asmdp) archiveDirectory.kbdjl(operation, ufprz.rxdzk);
+					if (action == nrorr.Shrink) archiveDirectory.pdzph(operation, ufprz.rxdzk);
 					else return false;
 				}
 				else
 				{
 					// random access save mode
-					if (action == nrorr.asmdp) archiveDirectory.kbdjl(operation, ufprz.nbvxn);
-					else archiveDirectory.jkvnf();
+					if (action == nrorr.Shrink) archiveDirectory.pdzph(operation, ufprz.nbvxn);
+					else archiveDirectory.wqgur();
 				}
 
 				lrphq(mezcn.Verbose, "ZIP archive saved (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).",
-					archiveDirectory.cloru.cdovj, archiveDirectory.cloru.qsnzs, archiveDirectory.cloru.dwzqt, ymzxk.Length);
+					archiveDirectory.mvvfe.cdovj, archiveDirectory.mvvfe.qsnzs, archiveDirectory.mvvfe.dwzqt, ymzxk.Length);
 				return true;
 			}
 			finally
@@ -1558,11 +1574,11 @@ namespace Rebex.IO.Compression
 				{
 					// The check reads the saved bytes on disk, so every kind of pending change is
 					// refused first. The hex code shows which check failed.
-					if (archiveDirectory.vhkms == sgvba.duabr) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
-					if (archiveDirectory.jvmqe.ryffi && !archiveDirectory.jvmqe.aivxi) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
-					for (int i = 0; i < archiveDirectory.jvmqe.platc; i++)
+					if (archiveDirectory.pbnkf == sgvba.duabr) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
+					if (archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
+					for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
 					{
-						rnpvl entry = archiveDirectory.jvmqe[i];
+						rnpvl entry = archiveDirectory.tuihn[i];
 						if (entry.lstpw) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
 						if (entry.xpcqy)
 						{
@@ -1589,7 +1605,7 @@ namespace Rebex.IO.Compression
 			rqvqb();
 			try
 			{
-				var item = archiveDirectory.jvmqe.wxvbk(p0);
+				var item = archiveDirectory.tuihn.wxvbk(p0);
 				return (item != null && item.IsFile);
 			}
 			finally
@@ -1609,7 +1625,7 @@ namespace Rebex.IO.Compression
 			rqvqb();
 			try
 			{
-				var item = archiveDirectory.jvmqe.wxvbk(p0);
+				var item = archiveDirectory.tuihn.wxvbk(p0);
 				return (item != null && item.IsDirectory);
 			}
 			finally
@@ -1639,7 +1655,7 @@ namespace Rebex.IO.Compression
 				jojug item = ybhjy(p0, null, ufprz.pinei);
 				// The file is cut to the end of the new valid data, so it never keeps stale tail
 				// bytes after the directory entry was added.
-				ymzxk.SetLength(archiveDirectory.cloru.oqstv);
+				ymzxk.SetLength(archiveDirectory.mvvfe.oqstv);
 				return item;
 			}
 			finally
@@ -1651,7 +1667,7 @@ namespace Rebex.IO.Compression
 		internal jojug ybhjy(string path, string sourcePath, ufprz mode)
 		{
 			// kontrola existence
-			jojug item = archiveDirectory.jvmqe.wxvbk(path);
+			jojug item = archiveDirectory.tuihn.wxvbk(path);
 			if (item != null)
 			{
 				if (item.IsRootDirectory) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.InvalidPath);
@@ -1661,12 +1677,12 @@ namespace Rebex.IO.Compression
 
 			// vytvareni zaznamu
 			if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Creating new directory in ZIP archive '{0}'.", tqiiu(path));
-			return archiveDirectory.wzsom(path, new sczmh(sourcePath, false), mode);
+			return archiveDirectory.apecy(path, new sczmh(sourcePath, false), mode);
 		}
 
 		public tmgqa brfmr(string p0)
 		{
-			return kjfvj(p0, nrorr.vdwfn);
+			return kjfvj(p0, nrorr.Auto);
 		}
 
 		[ildhb(EventBasedStyle = true)]
@@ -1684,7 +1700,7 @@ namespace Rebex.IO.Compression
 				path = lwmbl(path);
 
 				// overeni existence zaznamu
-				jojug item = archiveDirectory.jvmqe.wxvbk(path);
+				jojug item = archiveDirectory.tuihn.wxvbk(path);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", path), ckdoe.ItemNotFound, path, null);
 				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is a directory ('{0}').", path));
 				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is not a file ('{0}').", path));
@@ -1703,12 +1719,12 @@ namespace Rebex.IO.Compression
 
 		public tmgqa ivbop(string p0)
 		{
-			return ilpni(p0, jixsf.NonRecursive, nrorr.vdwfn);
+			return ilpni(p0, jixsf.NonRecursive, nrorr.Auto);
 		}
 
 		public tmgqa cdaey(string p0, jixsf p1)
 		{
-			return ilpni(p0, p1, nrorr.vdwfn);
+			return ilpni(p0, p1, nrorr.Auto);
 		}
 
 		[ildhb(EventBasedStyle = true)]
@@ -1721,7 +1737,7 @@ namespace Rebex.IO.Compression
 
 		public tmgqa bvkyi(idbjl p0)
 		{
-			return rqszu(p0, nrorr.vdwfn);
+			return rqszu(p0, nrorr.Auto);
 		}
 
 		[ildhb(EventBasedStyle = true)]
@@ -1750,7 +1766,7 @@ namespace Rebex.IO.Compression
 			try
 			{
 				// inicializace
-				writeMode = nlhiy.doizr;
+				writeMode = nlhiy.Delayed;
 				operationResult = new tmgqa();
 				var worker = new uuzlp(this);
 
@@ -1760,11 +1776,11 @@ namespace Rebex.IO.Compression
 			catch (nuavt ex)
 			{
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.jvmqe.dqdit();
+				archiveDirectory.tuihn.dqdit();
 
 				// This checks the configured save mode (xlgwy), not fmjpl, because writeMode has
 				// been switched temporarily at this point.
-				if (xlgwy == nlhiy.ahuxe)
+				if (xlgwy == nlhiy.Immediate)
 				{
 					nuavt inner = ex;
 					while (inner.InnerException != null)
@@ -1773,7 +1789,7 @@ namespace Rebex.IO.Compression
 						else throw;
 					}
 
-					archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+					archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
 				}
 				throw;
 			}
@@ -1783,12 +1799,12 @@ namespace Rebex.IO.Compression
 			}
 
 			// save archive if requested
-			if (fmjpl || action == nrorr.asmdp)
+			if (fmjpl || action == nrorr.Shrink)
 			{
 				bool saved = SaveArchive(tsuhl.Delete, action, false);
 				// A save that returned false in streaming mode means nothing was written, so the
 				// directory is rewritten here instead.
-				if (fmjpl && !saved) archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+				if (fmjpl && !saved) archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
 			}
 
 			return operationResult;
@@ -1803,7 +1819,7 @@ namespace Rebex.IO.Compression
 		{
 			if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Deleting item from ZIP archive '{0}'.", tqiiu(item.Path));
 
-			archiveDirectory.gtvpr(item.kwzvt, fmjpl ? ufprz.rxdzk : ufprz.pinei);
+			archiveDirectory.qhcql(item.fawnw, fmjpl ? ufprz.rxdzk : ufprz.pinei);
 			if (item.IsFile & count)
 			{
 				operationResult.FilesAffected++;
@@ -1815,7 +1831,7 @@ namespace Rebex.IO.Compression
 		private void DeleteItem(jojug item, string path, nrorr action)
 		{
 			// event - item deleting
-			RaiseProgress(tsuhl.Delete, pojle.FileProcessing, path, null, item.Length, item.sqwnq, 0L);
+			RaiseProgress(tsuhl.Delete, pojle.FileProcessing, path, null, item.Length, item.LastWriteTime, 0L);
 
 			pojle state = pojle.FileProcessingFailed;
 			try
@@ -1826,7 +1842,7 @@ namespace Rebex.IO.Compression
 			catch (nuavt ex)
 			{
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.jvmqe.dqdit();
+				archiveDirectory.tuihn.dqdit();
 
 				if (fmjpl)
 				{
@@ -1837,21 +1853,21 @@ namespace Rebex.IO.Compression
 						else throw;
 					}
 
-					archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+					archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
 				}
 				throw;
 			}
 			finally
 			{
 				// event - delete completed
-				RaiseProgress(tsuhl.Delete, state, path, null, item.Length, item.sqwnq, bytesTransferred);
+				RaiseProgress(tsuhl.Delete, state, path, null, item.Length, item.LastWriteTime, bytesTransferred);
 			}
 
 			// save archive if requested
-			if (fmjpl || action == nrorr.asmdp)
+			if (fmjpl || action == nrorr.Shrink)
 			{
 				bool saved = SaveArchive(tsuhl.Delete, action, false);
-				if (fmjpl && !saved) archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+				if (fmjpl && !saved) archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
 			}
 		}
 
@@ -1867,7 +1883,7 @@ namespace Rebex.IO.Compression
 			rqvqb();
 			try
 			{
-				jojug item = archiveDirectory.jvmqe.wxvbk(fromPath);
+				jojug item = archiveDirectory.tuihn.wxvbk(fromPath);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.ItemNotFound);
 				if (item.IsRootDirectory) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
 				// A target ending in a separator means a directory, so the source file name is
@@ -1960,7 +1976,7 @@ namespace Rebex.IO.Compression
 			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
 			if (sourceFilePath == null) throw new ArgumentNullException("sourceFilePath", @"Path cannot be null.");
 			if (sourceFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "sourceFilePath");
-			kvihj.knfro(action, "defaultActionOnExistingFiles");
+			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 			if (archivePath != null)
 			{
 				if (archivePath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archivePath");
@@ -2003,7 +2019,7 @@ namespace Rebex.IO.Compression
 				var metadata = new sczmh();
 				if (avlrb)
 				{
-					metadata.pbrmq = sourceEntry.mjqtj;
+					metadata.cmqej = sourceEntry.mjqtj;
 					metadata.nzoci = sourceEntry.qpitm;
 					metadata.tjvjx = sourceEntry.znquf;
 				}
@@ -2027,7 +2043,7 @@ namespace Rebex.IO.Compression
 			if (archiveFilePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveFilePath");
 			if (archiveFilePath[archiveFilePath.Length - 1] == '/' || archiveFilePath[archiveFilePath.Length - 1] == '\\') throw new ArgumentException(qwkbt.Format("Invalid path to a file ('{0}').", archiveFilePath), "archiveFilePath");
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
-			kvihj.knfro(action, "defaultActionOnExistingFiles");
+			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 
 			// je zadany stream souborovy?
 			string localPath = rbjyh.uwvhr(input);
@@ -2097,10 +2113,10 @@ namespace Rebex.IO.Compression
 					if (archiveDirectoryPath == null) archiveDirectoryPath = Options.gdmvq; // default value
 					// In streaming mode, pending changes are written out before new entries are
 					// appended.
-					if (fmjpl) SaveArchive(tsuhl.Add, nrorr.asmdp, false);
+					if (fmjpl) SaveArchive(tsuhl.Add, nrorr.Shrink, false);
 
 					// inicializace
-					writeMode = nlhiy.doizr;
+					writeMode = nlhiy.Delayed;
 					operationResult = new tmgqa();
 					var worker = new uuzlp(this);
 
@@ -2110,9 +2126,9 @@ namespace Rebex.IO.Compression
 				catch (nuavt ex)
 				{
 					// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-					archiveDirectory.jvmqe.dqdit();
+					archiveDirectory.tuihn.dqdit();
 
-					if (xlgwy == nlhiy.ahuxe)
+					if (xlgwy == nlhiy.Immediate)
 					{
 						nuavt inner = ex;
 						while (inner.InnerException != null)
@@ -2121,7 +2137,7 @@ namespace Rebex.IO.Compression
 							else throw;
 						}
 
-						archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+						archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
 					}
 					throw;
 				}
@@ -2133,13 +2149,13 @@ namespace Rebex.IO.Compression
 				if (fmjpl)
 				{
 					// zapsat centralni adresar a ulozit zmeny
-					SaveArchive(tsuhl.Add, nrorr.asmdp, false);
+					SaveArchive(tsuhl.Add, nrorr.Shrink, false);
 				}
 				else
 				{
 					// Truncate and flush after adding so the file ends at the end of the valid
 					// archive data.
-					ymzxk.SetLength(archiveDirectory.cloru.oqstv);
+					ymzxk.SetLength(archiveDirectory.mvvfe.oqstv);
 					ymzxk.Flush();
 				}
 
@@ -2162,7 +2178,7 @@ namespace Rebex.IO.Compression
 			{
 				// When copying an entry from another archive, the existence check is skipped and
 				// the new entry is always added.
-				existing = avlrb ? null : archiveDirectory.jvmqe.wxvbk(archiveFilePath);
+				existing = avlrb ? null : archiveDirectory.tuihn.wxvbk(archiveFilePath);
 				if (existing != null)
 				{
 					bool overwrite = false;
@@ -2187,13 +2203,13 @@ namespace Rebex.IO.Compression
 									// Skips the item when both size and checksum match the local
 									// file. The checksum is only computed when the sizes are
 									// equal, because of the && short-circuit.
-									if (existing.Length == ((uzbag) fileInfo).Length && existing.ypgod == fileInfo.cxbza()) return;
+									if (existing.Length == ((uzbag) fileInfo).Length && existing.vlfjh == fileInfo.cxbza()) return;
 									break;
 								case ckyhk.OverwriteDifferentSize:
 									if (existing.Length == ((uzbag) fileInfo).Length) return;
 									break;
 								case ckyhk.OverwriteOlder:
-									int? comparison = sguoc.ejvwy(existing.sqwnq, ((uzbag) fileInfo).bwqey, dsnft.Default);
+									int? comparison = sguoc.ejvwy(existing.LastWriteTime, ((uzbag) fileInfo).bwqey, dsnft.Default);
 									// A null comparison (timestamps that cannot be compared) is
 									// not <= 0, so the item is overwritten in that case.
 									if (comparison <= 0) return;
@@ -2225,7 +2241,7 @@ namespace Rebex.IO.Compression
 							// The old entry is removed while the write mode is forced to the
 							// non-streaming value. The setting is put back in finally, even if the
 							// delete throws.
-							writeMode = nlhiy.doizr;
+							writeMode = nlhiy.Delayed;
 							uwpup(existing, false);
 						}
 						finally
@@ -2235,7 +2251,7 @@ namespace Rebex.IO.Compression
 
 						// In streaming mode the deletion is saved right away, before the new data
 						// is appended after it.
-						if (fmjpl) SaveArchive(tsuhl.Add, nrorr.asmdp, false);
+						if (fmjpl) SaveArchive(tsuhl.Add, nrorr.Shrink, false);
 					}
 					else
 					{
@@ -2246,14 +2262,14 @@ namespace Rebex.IO.Compression
 			}
 
 			// event - begin
-			RaiseProgress(tsuhl.Add, pojle.FileProcessing, archiveFilePath, sourcePath, length, metadata.pbrmq, 0L);
+			RaiseProgress(tsuhl.Add, pojle.FileProcessing, archiveFilePath, sourcePath, length, metadata.cmqej, 0L);
 
 			state = pojle.FileProcessingFailed;
 			error = null;
 			try
 			{
 				// kopirovani souboru do ZIP archivu a zapis do centralniho adresare
-				WriteEntry(input, length, sourcePath, archiveFilePath, metadata, fmjpl ? ufprz.rxdzk : ufprz.pinei, jsiec.hylxp(tsuhl.Add, archiveFilePath, sourcePath, length, metadata.pbrmq));
+				WriteEntry(input, length, sourcePath, archiveFilePath, metadata, fmjpl ? ufprz.rxdzk : ufprz.pinei, jsiec.hylxp(tsuhl.Add, archiveFilePath, sourcePath, length, metadata.cmqej));
 
 				state = pojle.FileProcessed;
 			}
@@ -2262,7 +2278,7 @@ namespace Rebex.IO.Compression
 				error = ex;
 
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.jvmqe.dqdit();
+				archiveDirectory.tuihn.dqdit();
 
 				if (fmjpl)
 				{
@@ -2273,7 +2289,7 @@ namespace Rebex.IO.Compression
 					{
 						if (inner.InnerException == null)
 						{
-							archiveDirectory.jvmqe.xqlet(ufprz.rxdzk);
+							archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
 							break;
 						}
 
@@ -2285,7 +2301,7 @@ namespace Rebex.IO.Compression
 			finally
 			{
 				// event - konec
-				RaiseProgress(tsuhl.Add, state, archiveFilePath, sourcePath, length, metadata.pbrmq, bytesTransferred);
+				RaiseProgress(tsuhl.Add, state, archiveFilePath, sourcePath, length, metadata.cmqej, bytesTransferred);
 			}
 
 			if (error != null) throw new nuavt(error);
@@ -2294,7 +2310,7 @@ namespace Rebex.IO.Compression
 			{
 				// The stream is truncated to the end of the valid data, so no leftover bytes from
 				// an earlier, longer archive remain after the central directory.
-				ymzxk.SetLength(archiveDirectory.cloru.oqstv);
+				ymzxk.SetLength(archiveDirectory.mvvfe.oqstv);
 				ymzxk.Flush();
 			}
 		}
@@ -2316,7 +2332,7 @@ namespace Rebex.IO.Compression
 			Stream output;
 			// With no password, the algorithm is ignored and the entry is written without
 			// encryption, even when an algorithm is selected.
-			if (algorithm != yfqgh.uibyy && entryPassword != null)
+			if (algorithm != yfqgh.None && entryPassword != null)
 			{
 				// kontrola textu hesla
 				Encoding encoding = options.dvpev;
@@ -2334,9 +2350,9 @@ namespace Rebex.IO.Compression
 					entry.qyiwl();
 
 					dataStart = archiveStream.Position;
-					output = new ffwbz(archiveStream, xyoai.nujvb, algorithm, passwordBytes, true);
+					output = new ffwbz(archiveStream, xyoai.Write, algorithm, passwordBytes, true);
 				}
-				else if (algorithm == yfqgh.dolvq)
+				else if (algorithm == yfqgh.Zip20)
 				{
 					entry.cdhar(encryptionAlgorithm, 1, method, method);
 					entry.qyiwl();
@@ -2345,7 +2361,7 @@ namespace Rebex.IO.Compression
 					// The upper 16 bits of the stored value are passed as the check value for the
 					// traditional encryption header. The decryption path reads the same bits back
 					// when bit 3 of the flags is set.
-					output = new mrark(archiveStream, xyoai.nujvb, passwordBytes, entry.glpap << 16, true);
+					output = new mrark(archiveStream, xyoai.Write, passwordBytes, entry.glpap << 16, true);
 				}
 				else
 				{
@@ -2361,18 +2377,18 @@ namespace Rebex.IO.Compression
 			}
 
 			// zajisteni komprimace
-			if (method != ujwbq.yvtdk)
+			if (method != ujwbq.NoCompression)
 			{
-				if (method == ujwbq.clanm || method == ujwbq.utmyb)
+				if (method == ujwbq.Deflate || method == ujwbq.EnhancedDeflate)
 				{
 					// A copied entry already holds compressed data, so no compressor is wrapped
 					// around it; wrapping one would compress the data a second time.
 					if (!avlrb)
 					{
-						var settings = new ichyv(wbtir.viane, method, level, logger);
+						var settings = new ichyv(wbtir.Deflate, method, level, logger);
 						settings.labjv = options.tykwd;
 						settings.npbdr = options.bsxvw;
-						output = new vxqpr(output, xyoai.nujvb, settings);
+						output = new vxqpr(output, xyoai.Write, settings);
 					}
 				}
 				else
@@ -2419,7 +2435,7 @@ namespace Rebex.IO.Compression
 				else
 				{
 					// pokud je vybrana uroven komprimace 0, data se pouze ulozi
-					if (level == 0) method = ujwbq.yvtdk;
+					if (level == 0) method = ujwbq.NoCompression;
 
 					// kontrola zip64 volby
 					switch ((npdqo) zip64)
@@ -2432,14 +2448,14 @@ namespace Rebex.IO.Compression
 								// automatic mode.
 								zip64 = ydhud.tlqhq;
 							}
-							else if (method == ujwbq.yvtdk)
+							else if (method == ujwbq.NoCompression)
 							{
 								// A stored entry grows by nothing, so only the raw length counts.
 								// An entry this close to 4 GiB would not leave room for the 32-bit
 								// size fields.
 								if (length >= 4294967263L) zip64 = ydhud.hmhvo;
 							}
-							else if (method == ujwbq.clanm || method == ujwbq.utmyb)
+							else if (method == ujwbq.Deflate || method == ujwbq.EnhancedDeflate)
 							{
 								// Deflate can grow incompressible input a little, so the limit for
 								// compressed methods sits lower than the stored limit. The
@@ -2453,11 +2469,11 @@ namespace Rebex.IO.Compression
 							}
 							break;
 						case npdqo.xwpjn:
-							if (method == ujwbq.yvtdk)
+							if (method == ujwbq.NoCompression)
 							{
 								if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.OperationFailure);
 							}
-							else if (method == ujwbq.clanm || method == ujwbq.utmyb)
+							else if (method == ujwbq.Deflate || method == ujwbq.EnhancedDeflate)
 							{
 								if (length >= 4294508512L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.OperationFailure);
 							}
@@ -2492,14 +2508,14 @@ namespace Rebex.IO.Compression
 					attributes = wsuma.solnw(sourcePath, options.hwrps);
 					switch (method)
 					{
-						case ujwbq.yvtdk:
+						case ujwbq.NoCompression:
 							compressionInfo = hgpki.uutcj;
 							break;
-						case ujwbq.clanm:
+						case ujwbq.Deflate:
 							flags = GetDeflateFlags(level);
 							compressionInfo = hgpki.emvbg;
 							break;
-						case ujwbq.utmyb:
+						case ujwbq.EnhancedDeflate:
 							flags = GetDeflateFlags(level);
 							compressionInfo = hgpki.ufrwf;
 							break;
@@ -2511,7 +2527,7 @@ namespace Rebex.IO.Compression
 
 				if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Adding new file to ZIP archive '{0}'.", tqiiu(archiveFilePath));
 
-				rnpvl entry = archiveDirectory.wajle(archiveFilePath, zip64, metadata, method, flags, compressionInfo, attributes);
+				rnpvl entry = archiveDirectory.wvfaw(archiveFilePath, zip64, metadata, method, flags, compressionInfo, attributes);
 
 				long dataStart, writtenLength, uncompressedLength;
 				jojug item;
@@ -2522,7 +2538,7 @@ namespace Rebex.IO.Compression
 					// A copied entry arrives already compressed, so the bytes that went through
 					// the copy are the compressed bytes. Its uncompressed length therefore has to
 					// come from the source entry.
-					if (avlrb) uncompressedLength = sourceEntry.ysouk;
+					if (avlrb) uncompressedLength = sourceEntry.yghjj;
 					else uncompressedLength = bytesTransferred;
 
 					writtenLength = output.iwutp;
@@ -2542,8 +2558,8 @@ namespace Rebex.IO.Compression
 				}
 
 				operationResult.FilesAffected++;
-				operationResult.FilesCompressedLength += entry.isyln;
-				operationResult.FilesUncompressedLength += entry.ysouk;
+				operationResult.FilesCompressedLength += entry.mtebf;
+				operationResult.FilesUncompressedLength += entry.yghjj;
 			}
 			catch (Exception ex)
 			{
@@ -2585,7 +2601,7 @@ namespace Rebex.IO.Compression
 				archiveFilePath = lwmbl(archiveFilePath);
 
 				// overeni existence v archivu
-				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
+				jojug item = archiveDirectory.tuihn.wxvbk(archiveFilePath);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, targetPath);
 				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
@@ -2607,7 +2623,7 @@ namespace Rebex.IO.Compression
 			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
 			if (targetPath == null) throw new ArgumentNullException("targetPath", @"Path cannot be null.");
 			if (targetPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetPath");
-			kvihj.knfro(action, "defaultActionOnExistingFiles");
+			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 		}
 
 		[ildhb(EventBasedStyle = true)]
@@ -2625,7 +2641,7 @@ namespace Rebex.IO.Compression
 				archiveFilePath = lwmbl(archiveFilePath);
 
 				// overeni existence v archivu
-				jojug item = archiveDirectory.jvmqe.wxvbk(archiveFilePath);
+				jojug item = archiveDirectory.tuihn.wxvbk(archiveFilePath);
 				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, null);
 				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
@@ -2720,7 +2736,7 @@ namespace Rebex.IO.Compression
 			// event - begin
 			RaiseProgress(tsuhl.Extract, pojle.FileChecking, item.Path, targetPath, -1L, null, 0L);
 
-			item.iixei(targetPath);
+			item.sslcb(targetPath);
 
 			FileMode mode;
 			string itemPassword;
@@ -2747,13 +2763,13 @@ namespace Rebex.IO.Compression
 						switch (action)
 						{
 							case ckyhk.OverwriteDifferentChecksum:
-								if (item.Length == ((uzbag) fileInfo).Length && item.ypgod == fileInfo.cxbza()) return operationResult;
+								if (item.Length == ((uzbag) fileInfo).Length && item.vlfjh == fileInfo.cxbza()) return operationResult;
 								break;
 							case ckyhk.OverwriteDifferentSize:
 								if (item.Length == ((uzbag) fileInfo).Length) return operationResult;
 								break;
 							case ckyhk.OverwriteOlder:
-								int? comparison = sguoc.ejvwy(item.sqwnq, ((uzbag) fileInfo).bwqey, dsnft.Default);
+								int? comparison = sguoc.ejvwy(item.LastWriteTime, ((uzbag) fileInfo).bwqey, dsnft.Default);
 								if (comparison <= 0) return operationResult;
 								break;
 						}
@@ -2767,7 +2783,7 @@ namespace Rebex.IO.Compression
 			itemPassword = GetPassword(item, targetPath);
 			// The handler chose to skip this encrypted item. The method returns before the target
 			// file is opened, so no empty file is left behind.
-			if (item.vnapr && itemPassword == null) return operationResult; // rozbaleni zruseno uzivatelem
+			if (item.rrjla && itemPassword == null) return operationResult; // rozbaleni zruseno uzivatelem
 
 			while (true)
 			{
@@ -2850,10 +2866,10 @@ namespace Rebex.IO.Compression
 			// event - begin
 			RaiseProgress(tsuhl.Extract, pojle.FileChecking, item.Path, null, -1L, null, 0L);
 
-			item.iixei(null);
+			item.sslcb(null);
 
 			string itemPassword = GetPassword(item, null);
-			if (item.vnapr && itemPassword == null) return operationResult; // rozbaleni zruseno uzivatelem
+			if (item.rrjla && itemPassword == null) return operationResult; // rozbaleni zruseno uzivatelem
 
 			ExtractEntry(item, output, null, itemPassword);
 
@@ -2862,13 +2878,13 @@ namespace Rebex.IO.Compression
 
 		private void ExtractEntry(jojug item, Stream output, string targetPath, string itemPassword)
 		{
-			RaiseProgress(tsuhl.Extract, pojle.FileProcessing, item.Path, targetPath, item.Length, item.sqwnq, 0L);
+			RaiseProgress(tsuhl.Extract, pojle.FileProcessing, item.Path, targetPath, item.Length, item.LastWriteTime, 0L);
 			pojle state = pojle.FileProcessingFailed;
 
 			nuavt error = null;
 			try
 			{
-				ExtractData(item, output, targetPath, itemPassword, false, jsiec.hylxp(tsuhl.Extract, item.Path, targetPath, item.Length, item.sqwnq));
+				ExtractData(item, output, targetPath, itemPassword, false, jsiec.hylxp(tsuhl.Extract, item.Path, targetPath, item.Length, item.LastWriteTime));
 
 				state = pojle.FileProcessed;
 			}
@@ -2879,7 +2895,7 @@ namespace Rebex.IO.Compression
 			finally
 			{
 				// event - end
-				RaiseProgress(tsuhl.Extract, state, item.Path, targetPath, item.Length, item.sqwnq, bytesTransferred);
+				RaiseProgress(tsuhl.Extract, state, item.Path, targetPath, item.Length, item.LastWriteTime, bytesTransferred);
 			}
 
 			if (error != null) throw new nuavt(error);
@@ -2896,7 +2912,7 @@ namespace Rebex.IO.Compression
 		internal long cxdss(jojug item, string targetPath, jsiec progress)
 		{
 			string itemPassword = GetPassword(item, targetPath);
-			if (item.vnapr && itemPassword == null) return 0L; // rozbaleni zruseno uzivatelem
+			if (item.rrjla && itemPassword == null) return 0L; // rozbaleni zruseno uzivatelem
 			try
 			{
 				using (Stream output = OpenFile(targetPath, FileMode.Create, FileAccess.Write, FileShare.Read))
@@ -2926,7 +2942,7 @@ namespace Rebex.IO.Compression
 		private string GetPassword(jojug item, string targetPath)
 		{
 			string itemPassword = operationPassword;
-			if (item.vnapr && itemPassword == null)
+			if (item.rrjla && itemPassword == null)
 			{
 				itemPassword = uhntt(null, item.Path, targetPath, false);
 			}
@@ -2947,7 +2963,7 @@ namespace Rebex.IO.Compression
 		internal string jzkrb(jojug item)
 		{
 			if (!item.IsLink) throw new nuavt("Cannot perform operation. Item is not a link.", ckdoe.InternalError);
-			if (item.vnapr || !item.kwzvt.uinbn(true)) return null;
+			if (item.rrjla || !item.fawnw.zdzav(true)) return null;
 
 			xhyik("Cannot retrieve link target, because another operation is pending.");
 			try
@@ -2960,7 +2976,7 @@ namespace Rebex.IO.Compression
 					using (MemoryStream buffer = new MemoryStream(Math.Max(0, (int) item.Length)))
 					{
 						input.CopyTo(buffer);
-						return item.kwzvt.mqcyq.GetString(buffer.GetBuffer(), 0, (int) buffer.Length);
+						return item.fawnw.mqcyq.GetString(buffer.GetBuffer(), 0, (int) buffer.Length);
 					}
 				}
 			}
@@ -2982,14 +2998,14 @@ namespace Rebex.IO.Compression
 
 		internal ozhqn vavky(jojug item, string targetPath, string itemPassword, bool ownsArchive, bool allowLink, out long dataStart)
 		{
-			if (!item.kwzvt.uinbn(allowLink)) throw new nuavt("Cannot perform operation. Cannot extract item.", ckdoe.InternalError);
+			if (!item.fawnw.zdzav(allowLink)) throw new nuavt("Cannot perform operation. Cannot extract item.", ckdoe.InternalError);
 
-			item.kwzvt.qyiwl();
+			item.fawnw.qyiwl();
 			dataStart = archiveStream.Position;
 
 			bool checkCrc;
 			Stream input;
-			if (item.vnapr)
+			if (item.rrjla)
 			{
 				input = OpenDecryptionStream(item, targetPath, itemPassword, out checkCrc);
 			}
@@ -2999,13 +3015,13 @@ namespace Rebex.IO.Compression
 				checkCrc = true;
 			}
 
-			switch (item.krwvf)
+			switch (item.ccrvl)
 			{
-				case ujwbq.yvtdk:
+				case ujwbq.NoCompression:
 					break;
-				case ujwbq.clanm:
-				case ujwbq.utmyb:
-					input = new cmkxx(input, xyoai.onwrs, wbtir.viane, item.krwvf, logger);
+				case ujwbq.Deflate:
+				case ujwbq.EnhancedDeflate:
+					input = new cmkxx(input, xyoai.Read, wbtir.Deflate, item.ccrvl, logger);
 					break;
 				default:
 					throw new nuavt("Cannot perform operation. Unsupported compression method.", ckdoe.InternalError);
@@ -3016,8 +3032,8 @@ namespace Rebex.IO.Compression
 
 		private Stream OpenRawDataStream(jojug item, string targetPath, string itemPassword)
 		{
-			item.kwzvt.qyiwl();
-			if (item.vnapr)
+			item.fawnw.qyiwl();
+			if (item.rrjla)
 			{
 				bool checkCrc;
 				return OpenDecryptionStream(item, targetPath, itemPassword, out checkCrc);
@@ -3034,24 +3050,24 @@ namespace Rebex.IO.Compression
 
 				byte[] passwordBytes = options.dvpev.GetBytes(itemPassword);
 
-				yfqgh algorithm = item.btdsm;
+				yfqgh algorithm = item.smtah;
 				if (dgxfu(algorithm))
 				{
-					if (item.kwzvt.aqyvz.kndrl == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
+					if (item.fawnw.aqyvz.kndrl == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
 
 					// The value 1 in the encryption extra field means the entry still carries a
 					// usable CRC. Any other value turns off the CRC check after decryption.
-					checkCrc = item.kwzvt.aqyvz.kndrl.liwrx == 1;
+					checkCrc = item.fawnw.aqyvz.kndrl.liwrx == 1;
 
-					return new hileu(archiveStream, xyoai.onwrs, item.btdsm, passwordBytes, item.CompressedLength, true);
+					return new hileu(archiveStream, xyoai.Read, item.smtah, passwordBytes, item.CompressedLength, true);
 				}
 
-				if (algorithm == yfqgh.dolvq)
+				if (algorithm == yfqgh.Zip20)
 				{
 					// overovaci hodnota (z GPF bitu 3 je-li nastaveno)
-					uint check = ((item.kwzvt.lwvfd & wfvvc.gmifk) != 0) ? item.kwzvt.glpap << 16 : item.kwzvt.lerok;
+					uint check = ((item.fawnw.lwvfd & wfvvc.gmifk) != 0) ? item.fawnw.glpap << 16 : item.fawnw.lerok;
 
-					return new chyji(archiveStream, xyoai.onwrs, passwordBytes, item.CompressedLength, check, true);
+					return new chyji(archiveStream, xyoai.Read, passwordBytes, item.CompressedLength, check, true);
 				}
 
 				throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.InternalError);
@@ -3066,12 +3082,12 @@ namespace Rebex.IO.Compression
 		{
 			entry.qyiwl();
 
-			return new jwbbs(archiveStream, entry.isyln, true);
+			return new jwbbs(archiveStream, entry.mtebf, true);
 		}
 
 		internal static nuavt cxlfm(string message, Exception inner, jojug item, string targetPath)
 		{
-			if (item.vnapr) return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.IncorrectPasswordOrCorruptedData, item.Path, targetPath);
+			if (item.rrjla) return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.IncorrectPasswordOrCorruptedData, item.Path, targetPath);
 			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.CorruptedArchive, item.Path, targetPath));
 		}
 
@@ -3083,7 +3099,7 @@ namespace Rebex.IO.Compression
 				// An integrity test never prompts for a password. Only real extraction of an
 				// encrypted item gets the configured number of retries.
 				if (testOnly) attempts = 0; // no password attempts in case of archive integrity test
-				else attempts = item.vnapr ? Options.ggknv : 0;
+				else attempts = item.rrjla ? Options.ggknv : 0;
 
 				while (true)
 				{
@@ -3128,8 +3144,8 @@ namespace Rebex.IO.Compression
 				if (!testOnly)
 				{
 					operationResult.FilesAffected++;
-					operationResult.FilesCompressedLength += item.kwzvt.isyln;
-					operationResult.FilesUncompressedLength += item.kwzvt.ysouk;
+					operationResult.FilesCompressedLength += item.fawnw.mtebf;
+					operationResult.FilesUncompressedLength += item.fawnw.yghjj;
 				}
 			}
 			catch (Exception ex)
@@ -3142,16 +3158,16 @@ namespace Rebex.IO.Compression
 		private void EncryptTo(string targetZipFilePath)
 		{
 			// Encrypting is refused when any item is already encrypted.
-			for (int i = 0; i < archiveDirectory.jvmqe.platc; i++) if (archiveDirectory.jvmqe[i].pnmxb) throw new InvalidOperationException("One or more items are encrypted already.");
+			for (int i = 0; i < archiveDirectory.tuihn.platc; i++) if (archiveDirectory.tuihn[i].pnmxb) throw new InvalidOperationException("One or more items are encrypted already.");
 			using (ZipArchive target = new ZipArchive(targetZipFilePath, lggzi.CreateNew, iehar.ReadWrite))
 			{
 				target.jcjxq = jcjxq;
 				target.wednj = wednj;
 				target.Options.lsjvy = Options.lsjvy;
-				target.xlgwy = nlhiy.doizr;
-				for (int i = 0; i < archiveDirectory.jvmqe.platc; i++)
+				target.xlgwy = nlhiy.Delayed;
+				for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
 				{
-					rnpvl entry = archiveDirectory.jvmqe[i];
+					rnpvl entry = archiveDirectory.tuihn[i];
 					// Each entry is copied as raw stored data through sourceEntry, so it is not
 					// decompressed and compressed again.
 					if (entry.ubwsd && !entry.rygtl)
@@ -3167,8 +3183,8 @@ namespace Rebex.IO.Compression
 		private void DecryptTo(string targetZipFilePath)
 		{
 			bool anyEncrypted = false;
-			for (int i = 0; i < archiveDirectory.jvmqe.platc; i++)
-				if (archiveDirectory.jvmqe[i].pnmxb)
+			for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
+				if (archiveDirectory.tuihn[i].pnmxb)
 				{
 					anyEncrypted = true;
 					break;
@@ -3177,14 +3193,14 @@ namespace Rebex.IO.Compression
 			if (!anyEncrypted) throw new InvalidOperationException("No item is encrypted.");
 			using (ZipArchive target = new ZipArchive(targetZipFilePath, lggzi.CreateNew, iehar.ReadWrite))
 			{
-				target.wednj = yfqgh.uibyy;
+				target.wednj = yfqgh.None;
 				target.Options.lsjvy = Options.lsjvy;
-				target.xlgwy = nlhiy.doizr;
-				foreach (var item in archiveDirectory.jvmqe.lgqwi())
+				target.xlgwy = nlhiy.Delayed;
+				foreach (var item in archiveDirectory.tuihn.lgqwi())
 				{
-					if (item.kwzvt.ubwsd && !item.zicsm)
+					if (item.fawnw.ubwsd && !item.zicsm)
 					{
-						target.sourceEntry = item.kwzvt;
+						target.sourceEntry = item.fawnw;
 						// The raw stream is decrypted but still compressed. Setting sourceEntry
 						// keeps the original compression method.
 						target.ralry(OpenRawDataStream(item, null, jcjxq), item.Path);
@@ -3249,7 +3265,7 @@ namespace Rebex.IO.Compression
 		{
 			string normalized = lwmbl(path);
 
-			return archiveDirectory.jvmqe.ltsto(normalized);
+			return archiveDirectory.tuihn.ltsto(normalized);
 		}
 
 		/// <summary>
@@ -3257,27 +3273,27 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public void yrdxo()
 		{
-			tgrab(nrorr.vdwfn);
+			tgrab(nrorr.Auto);
 		}
 
 		public void tgrab(nrorr p0)
 		{
-			kvihj.kdxln(p0, "action");
+			kvihj.vmmqe(p0, "action");
 
 			switch (p0)
 			{
-				case nrorr.rzzel:
+				case nrorr.None:
 					// nic se neuklada
 					wlazy(true);
 					break;
 
-				case nrorr.asmdp:
+				case nrorr.Shrink:
 					if (readOnly) throw new InvalidOperationException(@"Cannot save the ZIP archive because it is not open for writing.");
 					xhyik(@"Cannot close the archive with 'Shrink' action, because another operation is pending.");
 					try
 					{
 						// ulozit a zkratit
-						archiveDirectory.kbdjl(tsuhl.Close, ufprz.nbvxn);
+						archiveDirectory.pdzph(tsuhl.Close, ufprz.nbvxn);
 					}
 					finally
 					{
@@ -3286,7 +3302,7 @@ namespace Rebex.IO.Compression
 					}
 					break;
 
-				case nrorr.vdwfn:
+				case nrorr.Auto:
 					if (readOnly)
 					{
 						// nic se neuklada
@@ -3297,7 +3313,7 @@ namespace Rebex.IO.Compression
 					try
 					{
 						// ulozit, kdyz jsou zmeny
-						if (archiveDirectory.vhkms == sgvba.duabr || archiveDirectory.jvmqe.ryffi) archiveDirectory.kbdjl(tsuhl.Close, ufprz.nbvxn);
+						if (archiveDirectory.pbnkf == sgvba.duabr || archiveDirectory.tuihn.ryffi) archiveDirectory.pdzph(tsuhl.Close, ufprz.nbvxn);
 					}
 					finally
 					{
@@ -3359,7 +3375,7 @@ namespace Rebex.IO.Compression
 			ZipArchive archive;
 			try
 			{
-				archive = new ZipArchive(p0, ebppw.zvbfq);
+				archive = new ZipArchive(p0, ebppw.LeaveOpen);
 			}
 			catch (Exception ex)
 			{
@@ -3393,7 +3409,7 @@ namespace Rebex.IO.Compression
 					// flags vs LH flags: bit3 - data descriptor switch
 					if (((ushort) localHeader.qpjah & 8) != ((ushort) entry.lwvfd & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
 
-					if (localHeader.rjgrk != entry.ysouk) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
+					if (localHeader.rjgrk != entry.yghjj) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
 
 					if (localHeader.vxjxg != entry.ersob || !xmxoc.xrxwy(localHeader.dawsu(), entry.xbiwh)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.clajh));
 				}
@@ -3450,7 +3466,7 @@ namespace Rebex.IO.Compression
 			{
 				archive.jcjxq = p2;
 				archive.wednj = p3;
-				archive.xlgwy = nlhiy.ahuxe;
+				archive.xlgwy = nlhiy.Immediate;
 				archive.EncryptTo(p1);
 			}
 		}
@@ -3469,7 +3485,7 @@ namespace Rebex.IO.Compression
 			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.Read))
 			{
 				archive.jcjxq = p2;
-				archive.xlgwy = nlhiy.ahuxe;
+				archive.xlgwy = nlhiy.Immediate;
 				archive.DecryptTo(p1);
 			}
 		}
@@ -3492,12 +3508,12 @@ namespace Rebex.IO.Compression
 
 		public static tmgqa ynuvd(string p0, string p1)
 		{
-			return rvevf(p0, p1, jixsf.NonRecursive, nrorr.vdwfn);
+			return rvevf(p0, p1, jixsf.NonRecursive, nrorr.Auto);
 		}
 
 		public static tmgqa vjnja(string p0, string p1, jixsf p2)
 		{
-			return rvevf(p0, p1, p2, nrorr.vdwfn);
+			return rvevf(p0, p1, p2, nrorr.Auto);
 		}
 
 		public static tmgqa yfxxn(string p0, string p1, nrorr p2)
@@ -3509,7 +3525,7 @@ namespace Rebex.IO.Compression
 		{
 			// kontrola parametru
 			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p2, qqxew.notru().cftwd);
-			kvihj.kdxln(p3, "action");
+			kvihj.vmmqe(p3, "action");
 
 			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.ReadWrite))
 			{
@@ -3551,7 +3567,7 @@ namespace Rebex.IO.Compression
 				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
 				if (archiveDirectoryPath.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
-			kvihj.knfro(action, "defaultActionOnExistingFiles");
+			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 
 			using (ZipArchive archive = new ZipArchive(zipFilePath, lggzi.OpenOrCreate, iehar.ReadWrite))
 			{
@@ -3580,7 +3596,7 @@ namespace Rebex.IO.Compression
 			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p3, qqxew.notru().cftwd);
 			if (p2 == null) throw new ArgumentNullException("targetDirectoryPath", @"Path cannot be null.");
 			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
-			kvihj.knfro(p5, "defaultActionOnExistingFiles");
+			kvihj.diqiu(p5, "defaultActionOnExistingFiles");
 
 			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.Read))
 			{
@@ -3591,7 +3607,7 @@ namespace Rebex.IO.Compression
 		#region Generic Implementation (IEnumerable<jojug>)
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return archiveDirectory.jvmqe.lgqwi().GetEnumerator();
+			return archiveDirectory.tuihn.lgqwi().GetEnumerator();
 		}
 
 		/// <summary>
@@ -3599,7 +3615,7 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public IEnumerator<jojug> GetEnumerator()
 		{
-			return archiveDirectory.jvmqe.lgqwi().GetEnumerator();
+			return archiveDirectory.tuihn.lgqwi().GetEnumerator();
 		}
 		#endregion
 

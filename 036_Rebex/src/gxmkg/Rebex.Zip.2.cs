@@ -1,3 +1,4 @@
+using gegvw = Rebex.IO.Compression.ZipArchive;
 using wxlup = bovsh.qqxew;
 using pklnz = Rebex.LogLevel;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
@@ -313,7 +314,7 @@ namespace gxmkg {
 						default:
 							if ((ushort)this.versionNeeded > 63) {
 								this.itemType = abgfh.Unknown;
-							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == tbeoz.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.jfrkc.wwoqe && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
+							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == tbeoz.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.Options.wwoqe && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
 								this.itemType = abgfh.Directory;
 							} else {
 								this.itemType = abgfh.File;
@@ -466,7 +467,7 @@ namespace gxmkg {
 
 		public string nmrtw()
 		{
-			return this.imprg.nitkq(this.yzlha);
+			return this.imprg.tqiiu(this.yzlha);
 		}
 
 		public string yzlha
@@ -520,10 +521,10 @@ namespace gxmkg {
 		{
 			get {
 				if (this.normalizedPath == null) {
-					this.normalizedPath = kmyje.cfcqq(this.uikte.taujw.jfrkc, this.path, false);
+					this.normalizedPath = kmyje.cfcqq(this.uikte.taujw.Options, this.path, false);
 					// A path that normalizes to empty becomes "_" when the option is set, so the
 					// item still has a name.
-					if (this.normalizedPath.Length == 0 && this.archive.taujw.jfrkc.ombmx) {
+					if (this.normalizedPath.Length == 0 && this.archive.taujw.Options.ombmx) {
 						this.normalizedPath = "_";
 					}
 				}
@@ -609,7 +610,7 @@ namespace gxmkg {
 		/// item is marked modified.
 		/// </summary>
 		private void CommitChange(bool lengthChanged, uint oldLength) {
-			if (archive.taujw.zwepj) {
+			if (archive.taujw.fmjpl) {
 				if (lengthChanged) {
 					archive.tuihn.nqpwr(this, lengthChanged, oldLength);
 					archive.tuihn.mbtgf(lpnbn.ynhib);
@@ -657,7 +658,7 @@ namespace gxmkg {
 
 		public static yurvf lmehh(qyouw owner, string itemPath, rbbzq info)
 		{
-			itemPath = kmyje.cfcqq(owner.taujw.jfrkc, itemPath, false);
+			itemPath = kmyje.cfcqq(owner.taujw.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, true, info);
 			item.yzxxb();
 			return item;
@@ -665,7 +666,7 @@ namespace gxmkg {
 
 		public static yurvf ptirb(qyouw owner, string itemPath, ggqgh zip64Mode, tbeoz method, rbbzq info, zxqru itemFlags, wubco version, FileAttributes attributes)
 		{
-			itemPath = kmyje.cfcqq(owner.taujw.jfrkc, itemPath, false);
+			itemPath = kmyje.cfcqq(owner.taujw.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, false, info);
 			item.cucem(zip64Mode, method, itemFlags, version, attributes);
 			return item;
@@ -794,14 +795,14 @@ namespace gxmkg {
 				default:
 					return false;
 			}
-			if (!gegvw.yyouf(vecgv)) {
+			if (!gegvw.uwquj(vecgv)) {
 				return false;
 			}
 			if (this.dctvp) {
-				if (!gegvw.ksskr(hkdvq)) {
+				if (!gegvw.xbtew(hkdvq)) {
 					return false;
 				}
-				if (extraFields != null && extraFields.balnp == null && extraFields.hsmur != null && !gegvw.khkyb(extraFields.hsmur.djlbk)) {
+				if (extraFields != null && extraFields.balnp == null && extraFields.hsmur != null && !gegvw.wyqks(extraFields.hsmur.djlbk)) {
 					return false;
 				}
 			}
@@ -1023,13 +1024,13 @@ namespace gxmkg {
 				stream.Write(lovbs, 0, commentLength);
 			}
 			isModified = false;
-			if (headerPosition + fabmb != imprg.issfs.Position)
+			if (headerPosition + fabmb != imprg.ymzxk.Position)
 			{
 				throw new ohgxq("Corrupted header. Unexpected stream position after writing Central file header.", sycyk.InternalError);
 			}
-			if (imprg.dwtrw(pklnz.Debug))
+			if (imprg.cwtkg(pklnz.Debug))
 			{
-				imprg.wcseq(pklnz.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.rlmtl, jcgja.bjniz, nvyry);
+				imprg.lrphq(pklnz.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.rlmtl, jcgja.bjniz, nvyry);
 			}
 		}
 

@@ -53,15 +53,15 @@ namespace Rebex.IO.Compression {
         return;
       }
       entry.yzxxb();
-      if (entry.uikte.taujw.zwepj) {
+      if (entry.uikte.taujw.fmjpl) {
         entry.uikte.tuihn.mbtgf(lpnbn.ynhib);
       }
     }
     private void CheckCanSetProperty(string propertyName) {
-      if (entry.uikte.taujw.baxvi) {
+      if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.uikte.taujw.abdgd) {
+      if (entry.uikte.taujw.IsReadOnly) {
         throw new System.InvalidOperationException(ovhae.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", propertyName));
       }
       if (entry.zllqi) {
@@ -192,13 +192,13 @@ namespace Rebex.IO.Compression {
       set {
         // Every setter reserves the archive for the operation first and releases it in finally, so
         // a failed check still leaves the archive usable.
-        entry.uikte.taujw.vuzcd(ovhae.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
+        entry.uikte.taujw.xhyik(ovhae.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
         try {
           CheckCanSetProperty("LastWriteTime");
           entry.syxdn = value ?? System.DateTime.MinValue;
           MarkModified();
         } finally {
-          entry.uikte.taujw.fbxqa();
+          entry.uikte.taujw.qynhk();
         }
       }
     }
@@ -207,13 +207,13 @@ namespace Rebex.IO.Compression {
         return entry.sjkpa;
       }
       set {
-        entry.uikte.taujw.vuzcd(ovhae.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
+        entry.uikte.taujw.xhyik(ovhae.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
         try {
           CheckCanSetProperty("LastAccessTime");
           entry.sjkpa = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.fbxqa();
+          entry.uikte.taujw.qynhk();
         }
       }
     }
@@ -222,13 +222,13 @@ namespace Rebex.IO.Compression {
         return entry.pwsmp;
       }
       set {
-        entry.uikte.taujw.vuzcd(ovhae.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
+        entry.uikte.taujw.xhyik(ovhae.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
         try {
           CheckCanSetProperty("CreationTime");
           entry.pwsmp = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.fbxqa();
+          entry.uikte.taujw.qynhk();
         }
       }
     }
@@ -237,13 +237,13 @@ namespace Rebex.IO.Compression {
         return entry.vqbwj;
       }
       set {
-        entry.uikte.taujw.vuzcd(ovhae.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
+        entry.uikte.taujw.xhyik(ovhae.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
         try {
           CheckCanSetProperty("Comment");
           entry.vqbwj = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.fbxqa();
+          entry.uikte.taujw.qynhk();
         }
       }
     }
@@ -254,7 +254,7 @@ namespace Rebex.IO.Compression {
       if (!outputStream.CanWrite) {
         throw new System.InvalidOperationException("Output stream is not opened for writing.");
       }
-      if (entry.uikte.taujw.baxvi) {
+      if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -267,15 +267,15 @@ namespace Rebex.IO.Compression {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       sslcb(null);
-      entry.uikte.taujw.rsxcl();
+      entry.uikte.taujw.rqvqb();
       try {
-        return entry.uikte.taujw.svvrz(this, outputStream);
+        return entry.uikte.taujw.voekl(this, outputStream);
       } finally {
-        entry.uikte.taujw.fbxqa();
+        entry.uikte.taujw.qynhk();
       }
     }
     public override byte[] lotju() {
-      if (entry.uikte.taujw.baxvi) {
+      if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -293,9 +293,9 @@ namespace Rebex.IO.Compression {
       }
       sslcb(null);
       using (var buffer = new System.IO.MemoryStream(System.Math.Max(0, (int) entry.yghjj))) {
-        entry.uikte.taujw.rsxcl();
+        entry.uikte.taujw.rqvqb();
         try {
-          entry.uikte.taujw.svvrz(this, buffer);
+          entry.uikte.taujw.voekl(this, buffer);
           // When the capacity matched the real size exactly, the internal buffer is returned as it
           // is to avoid a second copy. Otherwise ToArray trims the unused tail.
           if (buffer.GetBuffer().Length == buffer.Length) {
@@ -303,7 +303,7 @@ namespace Rebex.IO.Compression {
           }
           return buffer.ToArray();
         } finally {
-          entry.uikte.taujw.fbxqa();
+          entry.uikte.taujw.qynhk();
         }
       }
     }
@@ -318,7 +318,7 @@ namespace Rebex.IO.Compression {
         throw new System.ArgumentException("Path cannot be empty.", "targetFilePath");
       }
       eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
-      if (entry.uikte.taujw.baxvi) {
+      if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -332,11 +332,11 @@ namespace Rebex.IO.Compression {
       }
       targetFilePath = grhia.epgzu(targetFilePath);
       sslcb(targetFilePath);
-      entry.uikte.taujw.rsxcl();
+      entry.uikte.taujw.rqvqb();
       try {
-        return entry.uikte.taujw.ocylp(this, ref targetFilePath, actionOnExistingFiles);
+        return entry.uikte.taujw.xwfhf(this, ref targetFilePath, actionOnExistingFiles);
       } finally {
-        entry.uikte.taujw.fbxqa();
+        entry.uikte.taujw.qynhk();
       }
     }
     public override bleqz ezbfm(string targetDirectoryPath, vyoqn mode, ndyan actionOnExistingFiles) {
@@ -348,7 +348,7 @@ namespace Rebex.IO.Compression {
       }
       xxhbw.wuypd(mode, "mode");
       eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
-      if (entry.uikte.taujw.baxvi) {
+      if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (entry.zllqi) {
@@ -356,30 +356,30 @@ namespace Rebex.IO.Compression {
       }
       targetDirectoryPath = grhia.epgzu(targetDirectoryPath);
       sslcb(targetDirectoryPath);
-      entry.uikte.taujw.rsxcl();
+      entry.uikte.taujw.rqvqb();
       try {
-        return entry.uikte.taujw.putjh(this, targetDirectoryPath, mode, actionOnExistingFiles);
+        return entry.uikte.taujw.zzucc(this, targetDirectoryPath, mode, actionOnExistingFiles);
       } finally {
-        entry.uikte.taujw.fbxqa();
+        entry.uikte.taujw.qynhk();
       }
     }
     public override bleqz zcvua(vyoqn mode, ndvol action) {
       xxhbw.wuypd(mode, "mode");
       eroee.vmmqe(action, "action");
-      if (entry.uikte.taujw.baxvi) {
+      if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.uikte.taujw.abdgd) {
+      if (entry.uikte.taujw.IsReadOnly) {
         throw new System.InvalidOperationException("Cannot delete items because the ZIP archive is not open for writing.");
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      entry.uikte.taujw.rsxcl();
+      entry.uikte.taujw.rqvqb();
       try {
-        return entry.uikte.taujw.jobdh(this, mode, action);
+        return entry.uikte.taujw.dwibf(this, mode, action);
       } finally {
-        entry.uikte.taujw.fbxqa();
+        entry.uikte.taujw.qynhk();
       }
     }
     public override void tngut(string newName) {
@@ -389,13 +389,13 @@ namespace Rebex.IO.Compression {
       if (newName.Length == 0) {
         throw new System.ArgumentException("Name cannot be empty.", "newName");
       }
-      if (newName.IndexOfAny(entry.uikte.taujw.jfrkc.crwzx) >= 0) {
+      if (newName.IndexOfAny(entry.uikte.taujw.Options.crwzx) >= 0) {
         throw new System.ArgumentException("Name contains invalid character.", "newName");
       }
-      if (entry.uikte.taujw.baxvi) {
+      if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.uikte.taujw.abdgd) {
+      if (entry.uikte.taujw.IsReadOnly) {
         throw new System.InvalidOperationException("Cannot move or rename items because the ZIP archive is not open for writing.");
       }
       if (entry.zllqi) {
@@ -404,11 +404,11 @@ namespace Rebex.IO.Compression {
       if (entry.idiad) {
         throw new System.InvalidOperationException("Cannot rename root directory.");
       }
-      entry.uikte.taujw.rsxcl();
+      entry.uikte.taujw.rqvqb();
       try {
         entry.uikte.fyydo(this, kmyje.iuxtu(entry.oznlc, newName));
       } finally {
-        entry.uikte.taujw.fbxqa();
+        entry.uikte.taujw.qynhk();
       }
     }
     /// <summary>
@@ -417,7 +417,7 @@ namespace Rebex.IO.Compression {
     /// closed.
     /// </summary>
     public override System.IO.Stream xndfg(string password) {
-      if (entry.uikte.taujw.baxvi) {
+      if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -431,7 +431,7 @@ namespace Rebex.IO.Compression {
       }
       sslcb(null);
       var opened = false;
-      entry.uikte.taujw.rzvno(true);
+      entry.uikte.taujw.qagad(true);
       try {
         System.IO.Stream stream = null;
         long length;
@@ -439,22 +439,22 @@ namespace Rebex.IO.Compression {
           // For an encrypted item the password is taken first from the argument, then from the
           // archive's stored password, and finally from the archive's prompt.
           if (password == null) {
-            password = entry.uikte.taujw.eodnj;
+            password = entry.uikte.taujw.jcjxq;
           }
           if (password == null) {
-            password = entry.uikte.taujw.wrxwf(null, Path, null, true);
+            password = entry.uikte.taujw.uhntt(null, Path, null, true);
           }
           // Only the three password-related error codes trigger a new prompt, up to the configured
           // number of extra attempts. Any other error, or running out of attempts, rethrows the
           // error as it was.
-          var attemptsLeft = entry.uikte.taujw.jfrkc.lbcyf;
+          var attemptsLeft = entry.uikte.taujw.Options.lbcyf;
           while (stream == null) {
             try {
-              stream = entry.uikte.taujw.koslc(this, null, password, true, false, out length);
+              stream = entry.uikte.taujw.vavky(this, null, password, true, false, out length);
             } catch (ohgxq ex) {
               if (attemptsLeft > 0) {
                 if (ex.ProblemType == sycyk.IncorrectPasswordOrCorruptedData || ex.ProblemType == sycyk.CorruptedArchive || ex.ProblemType == sycyk.CrcCheckFailed) {
-                  password = entry.uikte.taujw.wrxwf(ex, Path, null, true);
+                  password = entry.uikte.taujw.uhntt(ex, Path, null, true);
                   attemptsLeft--;
                   continue;
                 }
@@ -463,13 +463,13 @@ namespace Rebex.IO.Compression {
             }
           }
         } else {
-          stream = entry.uikte.taujw.koslc(this, null, password, true, false, out length);
+          stream = entry.uikte.taujw.vavky(this, null, password, true, false, out length);
         }
         opened = true;
         return stream;
       } finally {
         if (!opened) {
-          entry.uikte.taujw.fbxqa();
+          entry.uikte.taujw.qynhk();
         }
       }
     }
@@ -771,9 +771,9 @@ namespace gxmkg {
         get {
           if (childList == null) {
             if (children == null) {
-              childList = uqayv.xnmvz(item.fawnw.uikte.taujw.jfrkc.rkais);
+              childList = uqayv.xnmvz(item.fawnw.uikte.taujw.Options.rkais);
             } else {
-              childList = uqayv.uivhm(children.Count, item.fawnw.uikte.taujw.jfrkc.rkais);
+              childList = uqayv.uivhm(children.Count, item.fawnw.uikte.taujw.Options.rkais);
               for (var i = 0; i < children.Count; i++) {
                 childList.svvzm(children[i].Item);
               }

@@ -37,7 +37,7 @@ namespace gxmkg {
                     throw new ohgxq("Invalid operation ID.", sycyk.InternalError);
             }
 
-            base.akoyj.eqfsz = settings.yblbc;
+            base.akoyj.eqfsz = settings.rkais;
         }
 
         protected override char[] pyyqe {

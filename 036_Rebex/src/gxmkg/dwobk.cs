@@ -1,3 +1,4 @@
+using gegvw = Rebex.IO.Compression.ZipArchive;
 using nannr = Rebex.Crc32;
 using System;
 using System.IO;
@@ -35,15 +36,15 @@ namespace gxmkg
 			this.closeArchive = closeArchive;
 			if (isCrcReadingEnabled)
 			{
-				if (entry.hjsxd)
+				if (entry.avlrb)
 				{
 					// When the entry already holds data, the count comes either from recompressing
 					// that data through a checksum stream or, if that is not possible, from the
 					// stored value.
-					if (entry.jpspi.dctvp)
-						this.decompressedChecksum = new ajcfo(entry.jpspi);
+					if (entry.djctg.dctvp)
+						this.decompressedChecksum = new ajcfo(entry.djctg);
 					else
-						this.storedValue = entry.jpspi.bcxgn;
+						this.storedValue = entry.djctg.bcxgn;
 				}
 				else
 				{
@@ -52,7 +53,7 @@ namespace gxmkg
 			}
 			// The entry is marked here so closing this stream later closes the archive as well.
 			if (this.closeArchive)
-				this.archiveEntry.rzvno(true);
+				this.archiveEntry.qagad(true);
 		}
 		/// <summary>
 		/// Gets the number of read and processed bytes.
@@ -97,7 +98,7 @@ namespace gxmkg
 			// The archive is closed before the base stream so the entry is finished first.
 			if (this.closeArchive)
 				// close archive as well
-				this.archiveEntry.fbxqa();
+				this.archiveEntry.qynhk();
 			base.xodxv();
 		}
 	}

@@ -1,3 +1,4 @@
+using gegvw = Rebex.IO.Compression.ZipArchive;
 using katpy = Rebex.IO.Compression.ArchiveOperationStep;
 using vyoqn = Rebex.IO.TraversalMode;
 using ndyan = Rebex.IO.ActionOnExistingFiles;
@@ -24,16 +25,16 @@ namespace gxmkg {
         /// expects.
         /// </summary>
         public void kbdau(hjwht operation, xcjln source, string targetPath, dfrte mode, ndyan options) {
-            base.emhbc(toTransferAction(operation), source, targetPath, mode, archive.jfrkc.pucps, archive.jfrkc.ywhlh, options, null);
+            base.emhbc(toTransferAction(operation), source, targetPath, mode, archive.Options.pucps, archive.Options.ywhlh, options, null);
         }
 
         /// <summary>
         /// Lists the source and returns the items whose names pass the filter.
         /// </summary>
         public uqayv drfar(xcjln source, wwrdh filter) {
-            base.emhbc(Rebex.IO.TransferAction.Listing, source, null, 0, 0, archive.jfrkc.ywhlh, 0, null);
+            base.emhbc(Rebex.IO.TransferAction.Listing, source, null, 0, 0, archive.Options.ywhlh, 0, null);
 
-			var result = uqayv.xnmvz(archive.jfrkc.rkais);
+			var result = uqayv.xnmvz(archive.Options.rkais);
 
             // The collected entries are walked from the last to the first, so the result is built
             // in reverse order of collection.
@@ -58,14 +59,14 @@ namespace gxmkg {
         public void vtmrq(tqzob item, xcjln source) {
             // A null item deletes with no starting entry; otherwise the item is wrapped as the
             // starting entry.
-            base.emhbc(Rebex.IO.TransferAction.Deleting, source, null, 0, 0, archive.jfrkc.ywhlh, 0, item == null ? null : createEntry(item));
+            base.emhbc(Rebex.IO.TransferAction.Deleting, source, null, 0, 0, archive.Options.ywhlh, 0, item == null ? null : createEntry(item));
         }
 
         public void tavpj(tqzob item, string targetPath, vyoqn mode, ndyan options) {
             // Directories get "." appended to their path so the source refers to the folder's
             // contents rather than the folder entry.
             string sourcePath = item.IsDirectory ? Path.Combine(item.Path, ".") : item.Path;
-            base.emhbc(Rebex.IO.TransferAction.Downloading, new dshnz(archive.jfrkc, sourcePath, mode, hjwht.Extract), targetPath, 0, 0, archive.jfrkc.ywhlh, options, createEntry(item));
+            base.emhbc(Rebex.IO.TransferAction.Downloading, new dshnz(archive.Options, sourcePath, mode, hjwht.Extract), targetPath, 0, 0, archive.Options.ywhlh, options, createEntry(item));
         }
 
         private npepx createEntry(tqzob item) {
@@ -155,7 +156,7 @@ namespace gxmkg {
         protected override string wmqjs(string path) {
             // Separators are trimmed from the end; a path that trims to nothing becomes the root,
             // a single separator.
-            string normalized = archive.ihpwr(path).TrimEnd(wyror);
+            string normalized = archive.lwmbl(path).TrimEnd(wyror);
             if (normalized.Length == 0) {
                 return ledqq.ToString();
             }
@@ -164,7 +165,7 @@ namespace gxmkg {
         }
 
         protected override void kropz() {
-            archive.kbbam();
+            archive.utoqz();
         }
 
         /// <summary>
@@ -207,7 +208,7 @@ namespace gxmkg {
         }
 
         protected override void zeugl(string format, params object[] args) {
-            archive.wcseq(pklnz.Debug, format, args);
+            archive.lrphq(pklnz.Debug, format, args);
         }
 
         protected override npepx eqzqu(string path, bool followLinks, npepx entry) {
@@ -219,7 +220,7 @@ namespace gxmkg {
         /// ywuyd); otherwise null means not found.
         /// </summary>
         protected override npepx krpwo(string path, npepx existing) {
-            var found = archive.qgbmb(path, false);
+            var found = archive.tqnqn(path, false);
             if (found == null) {
                 return null;
             }
@@ -268,7 +269,7 @@ namespace gxmkg {
 							sdoha skipAction;
 							// The jxczc setting decides whether skipping means skipping only the
 							// item target or the whole item.
-							switch (archive.jfrkc.jxczc) {
+							switch (archive.Options.jxczc) {
 								case mqmdg.ucvfq:
 									skipAction = sdoha.SkipItemTarget;
 									break;
@@ -306,7 +307,7 @@ namespace gxmkg {
 
 		protected override char[] wpjjm {
 			get {
-				return archive.jfrkc.crwzx;
+				return archive.Options.crwzx;
 			}
 		}
 
@@ -346,12 +347,12 @@ namespace gxmkg {
 		protected override void cwyeg(string path) {
 			// With azfth set every directory is created; otherwise only when there is no current
 			// folder or its item is not IsFile.
-			if (archive.jfrkc.azfth) {
-				archive.fgslt(path, lbqkw.kjqss, lpnbn.nnxdb);
+			if (archive.Options.azfth) {
+				archive.ybhjy(path, lbqkw.kjqss, lpnbn.nnxdb);
 			} else {
 				vvpzh folder = vtlqm();
                 if (folder == null || !((svlgq)folder.Item).IsFile) {
-					archive.fgslt(path, lbqkw.kjqss, lpnbn.nnxdb);
+					archive.ybhjy(path, lbqkw.kjqss, lpnbn.nnxdb);
 				}
 			}
 		}
@@ -365,9 +366,9 @@ namespace gxmkg {
 					if (existing == null || existing.IsDirectory) {
 						throw new ohgxq("Invalid item to compress.", sycyk.InternalError);
 					}
-					archive.ncygx(existing, false);
+					archive.uwpup(existing, false);
 				}
-				return archive.hssbk(sourcePath, targetPath, new tgaqz(hjwht.Add, katpy.FileDataBlockProcessed, targetPath, sourcePath, ((svlgq)sourceEntry).Length, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
+				return archive.tliik(sourcePath, targetPath, new tgaqz(hjwht.Add, katpy.FileDataBlockProcessed, targetPath, sourcePath, ((svlgq)sourceEntry).Length, ((svlgq)sourceEntry).xplbq, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
 				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot add file ('{0}'). " + ex.Message, targetPath), ex);
 			} catch (IOException ex) {
@@ -387,7 +388,7 @@ namespace gxmkg {
 				}
 
 				// An item with no LastWriteTime time passes DateTime.MinValue.
-				return archive.fhicc(item, targetPath, new tgaqz(hjwht.Extract, katpy.gtewv, sourcePath, targetPath, item.Length, item.LastWriteTime ?? DateTime.MinValue, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
+				return archive.cxdss(item, targetPath, new tgaqz(hjwht.Extract, katpy.gtewv, sourcePath, targetPath, item.Length, item.LastWriteTime ?? DateTime.MinValue, 0, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya));
 			} catch (UnauthorizedAccessException ex) {
 				throw new Rebex.IO.BatchTransferException(ovhae.Format("Cannot extract file ('{0}'). " + ex.Message, sourcePath), ex);
 			} catch (IOException ex) {
@@ -413,13 +414,13 @@ namespace gxmkg {
 			}
 
 			// The second argument is true only while the current action is deleting.
-			archive.ncygx(item, lbqkw.cchmg == Rebex.IO.TransferAction.Deleting);
+			archive.uwpup(item, lbqkw.cchmg == Rebex.IO.TransferAction.Deleting);
 		}
 
 		protected override void pizfx(xoggb problem, npepx sourceEntry, npepx targetEntry) {
             // Problem events are raised only when kbxzr is set; a missing source or target is
             // reported with length -1 and time DateTime.MinValue.
-            if (archive.kbxzr) {
+            if (archive.yalzc) {
 				long sourceLength;
 				long targetLength;
 				DateTime sourceTime;
@@ -444,7 +445,7 @@ namespace gxmkg {
 				}
 
 				var args = new qorzl(error, problem, toOperation(lbqkw.cchmg), sourceLength, sourceTime, targetLength, targetTime, gkytp ? wpjjm : pgnvj);
-				archive.hwxsd(archive.fdvjg, args);
+				archive.ptaca(archive.dosfn, args);
 				// Handler choices written into the event args are copied back to the problem so
 				// the engine acts on them.
 				problem.xjqkp = args.fsumn;
@@ -457,19 +458,19 @@ namespace gxmkg {
 
 			// Transfer-type events are left to the base; for other events bytes are filled only
 			// for qtima, hwojd and gkdid and stay 0 otherwise.
-			if (archive.uscku && eventType != cgllt.Transfer) {
+			if (archive.wlnsy && eventType != cgllt.Transfer) {
 				long bytesTransferred = 0;
 				switch ((katpy)eventType) {
 					case katpy.FileSkipped:
 					case katpy.FileProcessingFailed:
 					case katpy.FileProcessed:
-						bytesTransferred = archive.utjhu;
+						bytesTransferred = archive.cgmib;
 						break;
 				}
 
 				hjwht operation = toOperation(lbqkw.cchmg);
 				var args = new tgaqz(operation, (katpy)eventType, lbqkw.utgkm, lbqkw.kjqss, lbqkw.Item.Length, lbqkw.Item.xplbq ?? DateTime.MinValue, bytesTransferred, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya);
-				archive.owdpf(archive.dvqwb, args);
+				archive.ohibq(archive.lmjho, args);
 			}
 		}
 

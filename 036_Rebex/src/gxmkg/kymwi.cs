@@ -265,7 +265,7 @@ internal class kymwi
                 commentLength = (ushort)byteCount;
                 // In this mode the comment is rewritten in the stream at once and the stream
                 // truncated after it. Otherwise it is only flagged for the next save.
-                if (archive.taujw.zwepj)
+                if (archive.taujw.fmjpl)
                 {
                     vnito(true);
                 }
@@ -303,7 +303,7 @@ internal class kymwi
             comment = string.Empty;
             // In this mode an empty archive is written immediately: an end record at position 0
             // and nothing else.
-            if (archive.taujw.zwepj && !archive.taujw.abdgd)
+            if (archive.taujw.fmjpl && !archive.taujw.IsReadOnly)
             {
                 tqjzf.Seek(0L, SeekOrigin.Begin);
                 jxmjc(true);
@@ -411,7 +411,7 @@ internal class kymwi
         {
             // When large-archive support is disabled in this setting, oversized archives cannot be
             // saved.
-            if (archive.taujw.jfrkc.wiifc == gssuq.kbmxk)
+            if (archive.taujw.Options.wiifc == gssuq.kbmxk)
             {
                 throw new ohgxq("Unable to save file without the Zip64 extension (archive is too large).", sycyk.OperationFailure);
             }
@@ -442,7 +442,7 @@ internal class kymwi
             tqjzf.Flush();
         }
         commentModified = false;
-        archive.taujw.wcseq((pklnz)10, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ivllz, zgxon, qpsjq, tqjzf.Length });
+        archive.taujw.lrphq((pklnz)10, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ivllz, zgxon, qpsjq, tqjzf.Length });
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using gegvw = Rebex.IO.Compression.ZipArchive;
 using pklnz = Rebex.LogLevel;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
@@ -24,7 +25,7 @@ namespace gxmkg {
 
         public mmxzw knmzg {
             get {
-                return taujw.issfs;
+                return taujw.ymzxk;
             }
         }
 
@@ -41,10 +42,10 @@ namespace gxmkg {
             mvvfe = new kymwi(this, isNew);
             // Calls vwmhf when mvvfe reports jteqs after reading the end record.
             if (mvvfe.jteqs) {
-                taujw.vwmhf();
+                taujw.rbzqe();
             }
 
-            taujw.wcseq(pklnz.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", mvvfe.ivllz, mvvfe.zgxon, mvvfe.qpsjq, knmzg.Length);
+            taujw.lrphq(pklnz.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", mvvfe.ivllz, mvvfe.zgxon, mvvfe.qpsjq, knmzg.Length);
 
             if (!isNew) {
 
@@ -65,20 +66,20 @@ namespace gxmkg {
                     tuihn.fhtkd(item);
 
                     itemCount++;
-                    if (taujw.dwtrw(pklnz.Debug)) {
-                        taujw.wcseq(pklnz.Debug, " - item read: [{0}] {1}", item.lebje, taujw.nitkq(item.yzlha));
-                        if (taujw.dwtrw(pklnz.Verbose)) {
-                            taujw.wcseq(pklnz.Verbose, " * {0}", item.kaojt());
+                    if (taujw.cwtkg(pklnz.Debug)) {
+                        taujw.lrphq(pklnz.Debug, " - item read: [{0}] {1}", item.lebje, taujw.tqiiu(item.yzlha));
+                        if (taujw.cwtkg(pklnz.Verbose)) {
+                            taujw.lrphq(pklnz.Verbose, " * {0}", item.kaojt());
                         }
                     }
 
                     if (item.rrdow != null && item.rrdow.uujyo > 0) {
-                        taujw.vigrn(pklnz.Verbose, " * extra fields:", item.rrdow.ybknn(), 0, item.rrdow.uujyo);
+                        taujw.kggfy(pklnz.Verbose, " * extra fields:", item.rrdow.ybknn(), 0, item.rrdow.uujyo);
                     } else {
-                        taujw.rekfq(pklnz.Verbose, " * no extra fields.");
+                        taujw.zgutg(pklnz.Verbose, " * no extra fields.");
                     }
                 }
-                taujw.wcseq(pklnz.Debug, "{0} items read in total.", itemCount);
+                taujw.lrphq(pklnz.Debug, "{0} items read in total.", itemCount);
 
                 // check item count
                 if (itemCount != mvvfe.ekiuc) {
@@ -89,7 +90,7 @@ namespace gxmkg {
 
             // When the first item or the directory does not start at offset 0, the stream start is
             // checked for a local header signature.
-            if (!taujw.abdgd && !isNew) {
+            if (!taujw.IsReadOnly && !isNew) {
                 if (mvvfe.ekiuc == 0) {
                     if (mvvfe.xvzlg != 0) {
                         checkArchiveStart();
@@ -113,7 +114,7 @@ namespace gxmkg {
 
             knmzg.Seek(0, SeekOrigin.Begin);
             if (0x04034b50 != knmzg.fqgix()) {
-                taujw.vwmhf();
+                taujw.rbzqe();
             }
         }
 
@@ -129,7 +130,7 @@ namespace gxmkg {
 		}
 
 		public yurvf wvfaw(string path, ggqgh compression, rbbzq options, tbeoz encryption, zxqru password, wubco version, System.IO.FileAttributes attributes) {
-			if (taujw.zwepj) {
+			if (taujw.fmjpl) {
 				pdzph(hjwht.Add, lpnbn.nnxdb);
 			}
 
@@ -212,7 +213,7 @@ namespace gxmkg {
 				parent.Item.fawnw.yzxxb();
 			}
 
-			if (taujw.zwepj) {
+			if (taujw.fmjpl) {
 				tuihn.mbtgf(lpnbn.ejxgc);
 			}
 		}
@@ -281,7 +282,7 @@ namespace gxmkg {
         }
 
         public void wqgur() {
-            if (taujw.zwepj) {
+            if (taujw.fmjpl) {
                 throw new ohgxq("Cannot perform operation. ZIP archive should already be saved.", sycyk.InternalError);
             }
 

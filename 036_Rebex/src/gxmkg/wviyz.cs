@@ -1,3 +1,5 @@
+using xwefe = bovsh.ichyv;
+using gegvw = Rebex.IO.Compression.ZipArchive;
 using wxlup = bovsh.qqxew;
 using tbeoz = Rebex.IO.Compression.CompressionMethod;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
@@ -324,7 +326,7 @@ namespace gxmkg
 			default:
 				return false;
 			}
-			if (!gegvw.yyouf(ohlpc))
+			if (!gegvw.uwquj(ohlpc))
 			{
 				return false;
 			}
@@ -336,7 +338,7 @@ namespace gxmkg
 			{
 				return true;
 			}
-			if (!gegvw.ksskr(vrtxq))
+			if (!gegvw.xbtew(vrtxq))
 			{
 				return false;
 			}
@@ -348,7 +350,7 @@ namespace gxmkg
 			nspki extraAes = extraFields;
 			if (extraAes != null && extraAes.hsmur != null)
 			{
-				return gegvw.khkyb(extraFields.hsmur.djlbk);
+				return gegvw.wyqks(extraFields.hsmur.djlbk);
 			}
 			return true;
 		}
@@ -862,57 +864,57 @@ namespace gxmkg
 
 		private static aytew CreateCodec(xwefe settings)
 		{
-			bool stored = settings.xyxdn == tbeoz.NoCompression;
-			uznkt format = settings.vgtlb;
+			bool stored = settings.azjlu == tbeoz.NoCompression;
+			uznkt format = settings.yfvks;
 			if (format == uznkt.Deflate)
 			{
-				switch (settings.xyxdn)
+				switch (settings.azjlu)
 				{
 				case tbeoz.EnhancedDeflate:
 				case tbeoz.Deflate:
 					// With several workers and a positive level, a parallel codec is built; each
 					// worker gets the level plus one.
-					if (settings.gqkdu > 1 && settings.idlys > 0)
+					if (settings.labjv > 1 && settings.xvaoj > 0)
 					{
-						uorac[] workers = new uorac[settings.gqkdu];
+						uorac[] workers = new uorac[settings.labjv];
 						for (int i = 0; i < workers.Length; i++)
 						{
-							int options = settings.idlys + 1;
-							workers[i] = new uorac(stored, options, 49152, 10, settings.ychda);
+							int options = settings.xvaoj + 1;
+							workers[i] = new uorac(stored, options, 49152, 10, settings.epbda);
 						}
-						return new rsyaa(workers, settings.mgajx);
+						return new rsyaa(workers, settings.npbdr);
 					}
-					return new uorac(stored, settings.idlys, 49152, 9, settings.ychda);
+					return new uorac(stored, settings.xvaoj, 49152, 9, settings.epbda);
 				case tbeoz.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw przdo.khwxb.sirmd("method", settings.xyxdn, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
 			}
 			if (format == uznkt.Zlib)
 			{
-				switch (settings.xyxdn)
+				switch (settings.azjlu)
 				{
 				case tbeoz.EnhancedDeflate:
 				case tbeoz.Deflate:
-					return new ighbn(stored, settings.idlys, 49152, true, true);
+					return new ighbn(stored, settings.xvaoj, 49152, true, true);
 				case tbeoz.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw przdo.khwxb.sirmd("method", settings.xyxdn, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
 			}
 			if (format == uznkt.Gzip)
 			{
-				switch (settings.xyxdn)
+				switch (settings.azjlu)
 				{
 				case tbeoz.Deflate:
-					return new gsgiu(settings.idlys);
+					return new gsgiu(settings.xvaoj);
 				case tbeoz.EnhancedDeflate:
 				case tbeoz.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw przdo.khwxb.sirmd("method", settings.xyxdn, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
 			}
-			throw przdo.khwxb.sirmd("format", settings.vgtlb, "Specified format is invalid.");
+			throw przdo.khwxb.sirmd("format", settings.yfvks, "Specified format is invalid.");
 		}
 
 		public override int Read(byte[] buffer, int offset, int count)

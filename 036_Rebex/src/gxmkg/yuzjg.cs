@@ -1,3 +1,4 @@
+using gegvw = Rebex.IO.Compression.ZipArchive;
 using nannr = Rebex.Crc32;
 using tqzob = Rebex.IO.Compression.ZipItem;
 using ohgxq = Rebex.IO.Compression.ZipException;
@@ -67,7 +68,7 @@ namespace gxmkg
 				var readed = base.Read(buffer, offset, count);
 				this.totalRead += readed;
 				if (this.totalRead > this.fileInfo.Length)
-					throw gegvw.jwvel("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, this.fileInfo, this.archivePath);
+					throw gegvw.cxlfm("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, this.fileInfo, this.archivePath);
 				if (this.checksum != null)
 				{
 					if (readed > 0)
@@ -84,11 +85,11 @@ namespace gxmkg
 			}
 			catch (wcixk nex)
 			{
-				throw gegvw.jwvel("Compressed data is corrupted.", nex, this.fileInfo, this.archivePath);
+				throw gegvw.cxlfm("Compressed data is corrupted.", nex, this.fileInfo, this.archivePath);
 			}
 			catch (System.Security.Cryptography.CryptographicException cex)
 			{
-				throw gegvw.jwvel("Specified password is incorrect or encrypted data is corrupted.", cex, this.fileInfo, this.archivePath);
+				throw gegvw.cxlfm("Specified password is incorrect or encrypted data is corrupted.", cex, this.fileInfo, this.archivePath);
 			}
 		}
 		/// <exclude />
@@ -99,7 +100,7 @@ namespace gxmkg
 			lock (this.syncRoot)
 			{
 				if (this.closeArchive)
-					this.entry.fbxqa();
+					this.entry.qynhk();
 				this.closeArchive = false;
 			}
 			base.xodxv();

@@ -71,6 +71,8 @@ namespace Rebex.SftpServer
 	[Flags]
 	public enum FileAccessRights
 	{
+		None = 0,
+		All = -1,
 		Read = 1,
 		Write = 2,
 		Delete = 4,

@@ -160,7 +160,7 @@ namespace Rebex.Net {
 		/// Initializes a new instance of the SshException class with its message set to an empty string.
 		/// </summary>
 		public SshException()
-			: this(null, null) {
+			: this((string)null, null) {
 		}
 
 		/// <summary>

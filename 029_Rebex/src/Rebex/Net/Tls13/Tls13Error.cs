@@ -366,7 +366,7 @@ namespace Rebex.Net.Tls13
 
         internal static Tls13Error CreateUnexpectedMessageAlert( string error )
         {
-            return new Tls13Error( new Alert( AlertLevel.Fatal, AlertDescription.UnexpectedMessage ),
+            return new Tls13Error( new Alert( AlertLevel.Fatal, AlertDescription.Unexpected_Message ),
                 Optional<System.Exception>.None, error );
         }
 
@@ -426,7 +426,7 @@ namespace Rebex.Net.Tls13
             var alert = new Alert( AlertLevel.Fatal, description );
             // Tls13Exception is given the alert so that GetTls13AlertDescription can recover its
             // description.
-            var exception = new Tls13Exception( exceptionMessage ?? error, alert );
+            var exception = new Tls13Exception( exceptionMessage ?? error, null, alert );
             return new Tls13Error( alert, exception, error );
         }
     }

@@ -15,5 +15,9 @@ namespace Rebex.Net.Tls13
 		public Tls13HandshakeException(string message, Exception innerException) : base(message, innerException)
 		{
 		}
+
+		public Tls13HandshakeException(string message, AlertProtocol.Alert alert) : base(message, null, alert)
+		{
+		}
 	}
 }

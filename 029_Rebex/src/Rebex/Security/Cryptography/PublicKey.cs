@@ -13,6 +13,7 @@ using unpnd = Rebex.Security.Certificates.CertificateChain;
 using ybdtp = Rebex.Security.Cryptography.Pkcs.PublicKeyInfo;
 using fjfkb = Rebex.Net.SshFingerprint;
 using ngqnp = przdo.SignatureParameters;
+using kvxid = Rebex.Security.Cryptography.AsymmetricKeyFormat;
 using CertificateKeyAlgorithm = Rebex.Security.Certificates.KeyAlgorithm;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
 
@@ -185,7 +186,7 @@ namespace Rebex.Net
 			}
 			// A key that fails this check is rebuilt from its public key info, so this object
 			// never holds the caller's instance in that case.
-			if (!algorithm.IsPublicKeyOnly)
+			if (algorithm.HasPrivateKey)
 			{
 				var temp = algorithm.GetPublicKey();
 				algorithm = new ieapg();
@@ -431,7 +432,7 @@ namespace Rebex.Net
 
 				case AsymmetricKeyAlgorithmId.ECDsa:
 				{
-					var curveName = wolem.gwgtm(p0.GetPublicKey().kjmlh);
+					var curveName = wolem.gwgtm(p0.GetPublicKey().KeyAlgorithm.Parameters);
 					switch (curveName)
 					{
 						case "nistp256":
@@ -462,7 +463,7 @@ namespace Rebex.Net
 
 				case CertificateKeyAlgorithm.ECDsa:
 				{
-					var curveName = wolem.gwgtm(p0.GetPublicKeyInfo().kjmlh);
+					var curveName = wolem.gwgtm(p0.GetPublicKeyInfo().KeyAlgorithm.Parameters);
 					switch (curveName)
 					{
 						case "nistp256":
@@ -1210,7 +1211,7 @@ namespace Rebex.Net
 			// instead of being verified.
 			if (algorithmId == HashingAlgorithmId.MD5)
 			{
-				throw ciuvr.stisa("Unsupported signature hash algorithm", signatureAlgorithm, "signatureAlgorithm");
+				throw ubalp.vbvzl.qqqht("Unsupported signature hash algorithm", signatureAlgorithm, "signatureAlgorithm");
 			}
 
 			var format = new ngqnp
@@ -1331,7 +1332,7 @@ namespace Rebex.Net
 				int count = input.ReadInt32();
 				if (count == 0)
 				{
-					throw new tfauw(whxem.baten, "Invalid public key content.");
+					throw new SshException(SshExceptionStatus.ProtocolError, "Invalid public key content.");
 				}
 
 				// Read collection of X.509 certificates
@@ -1352,7 +1353,7 @@ namespace Rebex.Net
 
 				if (first.KeyAlgorithm == CertificateKeyAlgorithm.ECDsa)
 				{
-					var curveName = first.GetCurveName();
+					var curveName = first.GetCurveOid();
 					switch (curveName)
 					{
 						// Curve OIDs: 1.2.840.10045.3.1.7 is P-256, 1.3.132.0.34 is P-384 and

@@ -2,6 +2,7 @@ using System;
 using System.Formats.Asn1;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using Rebex.Security.Cryptography.Pkcs;
 
 namespace Rebex.Security.Certificates
 {
@@ -93,6 +94,72 @@ namespace Rebex.Security.Certificates
 				default:
 					return 0;
 			}
+		}
+
+		/// <summary>
+		/// Gets the size of the public key in bits.
+		/// </summary>
+		public int KeySize
+		{
+			get { return GetKeySize(); }
+		}
+
+		/// <summary>
+		/// Gets the certificate's public key.
+		/// </summary>
+		public PublicKeyInfo GetPublicKeyInfo()
+		{
+			return PublicKeyInfo.Decode(inner.PublicKey.ExportSubjectPublicKeyInfo());
+		}
+
+		/// <summary>
+		/// Gets the private key that goes with the certificate (silent: no prompt, which the
+		/// platform never shows here).
+		/// </summary>
+		public PrivateKeyInfo GetPrivateKeyInfo(bool silent)
+		{
+			using (AsymmetricAlgorithm key = GetPrivateKey())
+				return PrivateKeyInfo.Decode(key.ExportPkcs8PrivateKey());
+		}
+
+		/// <summary>
+		/// Gets the RSA parameters of the certificate's key, with the private ones when asked.
+		/// </summary>
+		public RSAParameters GetRSAParameters(bool includePrivateParameters, bool silent)
+		{
+			using (RSA rsa = includePrivateParameters ? inner.GetRSAPrivateKey() : inner.GetRSAPublicKey())
+			{
+				if (rsa == null)
+					throw new CryptographicException(includePrivateParameters ? "The certificate has no RSA private key." : "Not an RSA key.");
+				return rsa.ExportParameters(includePrivateParameters);
+			}
+		}
+
+		/// <summary>
+		/// Gets the DSA parameters of the certificate's key, with the private ones when asked.
+		/// </summary>
+		public DSAParameters GetDSAParameters(bool includePrivateParameters, bool silent)
+		{
+			using (DSA dsa = includePrivateParameters ? inner.GetDSAPrivateKey() : inner.GetDSAPublicKey())
+			{
+				if (dsa == null)
+					throw new CryptographicException(includePrivateParameters ? "The certificate has no DSA private key." : "Not a DSA key.");
+				return dsa.ExportParameters(includePrivateParameters);
+			}
+		}
+
+		private AsymmetricAlgorithm GetPrivateKey()
+		{
+			AsymmetricAlgorithm key = null;
+			switch (KeyAlgorithm)
+			{
+				case KeyAlgorithm.RSA: key = inner.GetRSAPrivateKey(); break;
+				case KeyAlgorithm.DSA: key = inner.GetDSAPrivateKey(); break;
+				case KeyAlgorithm.ECDsa: key = inner.GetECDsaPrivateKey(); break;
+			}
+			if (key == null)
+				throw new CryptographicException("The certificate has no private key.");
+			return key;
 		}
 
 		/// <summary>
@@ -217,7 +284,7 @@ namespace Rebex.Security.Certificates
 				return "1.3.14.3.2.26";
 			}
 			AsnReader parameters = algorithm.ReadSequence();
-			Asn1Tag hashTag = new Asn1Tag(TagClass.ContextSpecific, 0, true);
+			System.Formats.Asn1.Asn1Tag hashTag = new System.Formats.Asn1.Asn1Tag(TagClass.ContextSpecific, 0, true);
 			if (!parameters.HasData || !parameters.PeekTag().HasSameClassAndValue(hashTag))
 			{
 				return "1.3.14.3.2.26";

@@ -1,4 +1,5 @@
 using System;
+using System.Numerics;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography.Pkcs;
@@ -16,6 +17,13 @@ namespace Rebex.Security.Cryptography
 		private bool hasPrivateKey;
 		private bool ownsKey = true;
 
+		// a Diffie-Hellman key (the platform has none): the group, the private and public values
+		private BigInteger dhP, dhG, dhX, dhY;
+
+		// an X25519 key (ECDH on curve25519, which the platform lacks): the private scalar and the
+		// public u-coordinate, 32 bytes each, little-endian as RFC 7748 encodes them
+		private byte[] x25519Private, x25519Public;
+
 		/// <summary>
 		/// Gets the algorithm of the current key.
 		/// </summary>
@@ -29,7 +37,12 @@ namespace Rebex.Security.Cryptography
 		/// </summary>
 		public int KeySize
 		{
-			get { return GetKey().KeySize; }
+			get
+			{
+				if (x25519Private != null)
+					return 256;
+				return algorithm == AsymmetricKeyAlgorithmId.DiffieHellman && key == null ? (int)dhP.GetBitLength() : GetKey().KeySize;
+			}
 		}
 
 		/// <summary>
@@ -45,6 +58,8 @@ namespace Rebex.Security.Cryptography
 					return true;
 				case AsymmetricKeyAlgorithmId.ECDsa:
 				case AsymmetricKeyAlgorithmId.ECDH:
+					if (algorithm == AsymmetricKeyAlgorithmId.ECDH && IsCurve25519(curve))
+						return keySize == 0 || keySize == 256;
 					try
 					{
 						using (AsymmetricAlgorithm ec = CreateEc(algorithm, curve))
@@ -72,6 +87,13 @@ namespace Rebex.Security.Cryptography
 			if (algorithm == AsymmetricKeyAlgorithmId.RSA || algorithm == AsymmetricKeyAlgorithmId.DSA)
 			{
 				GenerateKey(algorithm, keySize != 0 ? keySize : (algorithm == AsymmetricKeyAlgorithmId.RSA ? 2048 : 1024));
+				return;
+			}
+			if (algorithm == AsymmetricKeyAlgorithmId.ECDH && IsCurve25519(curve))
+			{
+				SetKey(algorithm, null);
+				x25519Private = RandomNumberGenerator.GetBytes(32);
+				x25519Public = X25519(x25519Private, X25519BasePoint);
 				return;
 			}
 			SetKey(algorithm, CreateEc(algorithm, curve));
@@ -117,6 +139,36 @@ namespace Rebex.Security.Cryptography
 				default:
 					throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not supported.", privateKey.KeyAlgorithm.Oid));
 			}
+		}
+
+		/// <summary>
+		/// Imports a Diffie-Hellman group (P and G), with the private value X when given; a
+		/// random X is chosen when not.
+		/// </summary>
+		public void ImportKey(DiffieHellmanParameters parameters)
+		{
+			if (parameters.P == null || parameters.G == null)
+				throw new CryptographicException("Diffie-Hellman parameters need P and G.");
+			BigInteger p = new BigInteger(parameters.P, true, true);
+			BigInteger g = new BigInteger(parameters.G, true, true);
+			if (p < 7 || g < 2 || g > p - 2)
+				throw new CryptographicException("Invalid Diffie-Hellman parameters.");
+			BigInteger x;
+			if (parameters.X != null)
+			{
+				x = new BigInteger(parameters.X, true, true);
+			}
+			else
+			{
+				// a random X in [2, P - 2]
+				byte[] random = RandomNumberGenerator.GetBytes(parameters.P.Length + 8);
+				x = new BigInteger(random, true, true) % (p - 3) + 2;
+			}
+			SetKey(AsymmetricKeyAlgorithmId.DiffieHellman, null);
+			dhP = p;
+			dhG = g;
+			dhX = x;
+			dhY = BigInteger.ModPow(g, x, p);
 		}
 
 		/// <summary>
@@ -214,7 +266,7 @@ namespace Rebex.Security.Cryptography
 		/// </summary>
 		public bool HasPrivateKey
 		{
-			get { return key != null && hasPrivateKey; }
+			get { return (key != null || !dhX.IsZero || x25519Private != null) && hasPrivateKey; }
 		}
 
 		/// <summary>
@@ -274,6 +326,63 @@ namespace Rebex.Security.Cryptography
 			return GetSharedSecret(otherPublicKey);
 		}
 
+		private static bool IsCurve25519(string curve)
+		{
+			return curve == "1.3.101.110" || curve == CurveNames.Curve25519 || curve == CurveNames.X25519;
+		}
+
+		private static readonly byte[] X25519BasePoint = { 9, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
+
+		private static readonly BigInteger X25519Prime = BigInteger.Pow(2, 255) - 19;
+
+		// the X25519 function of RFC 7748: the Montgomery ladder on curve25519 over u-coordinates
+		private static byte[] X25519(byte[] scalar, byte[] u)
+		{
+			byte[] k = (byte[])scalar.Clone();
+			k[0] &= 248;
+			k[31] &= 127;
+			k[31] |= 64;
+			byte[] uBytes = (byte[])u.Clone();
+			uBytes[31] &= 127;
+			BigInteger kValue = new BigInteger(k, true, false);
+			BigInteger x1 = new BigInteger(uBytes, true, false);
+			BigInteger x2 = BigInteger.One, z2 = BigInteger.Zero, x3 = x1, z3 = BigInteger.One, t;
+			int swap = 0;
+			for (int i = 254; i >= 0; i--)
+			{
+				int bit = (int)((kValue >> i) & 1);
+				swap ^= bit;
+				if (swap == 1)
+				{
+					t = x2; x2 = x3; x3 = t;
+					t = z2; z2 = z3; z3 = t;
+				}
+				swap = bit;
+				BigInteger a = Mod(x2 + z2), aa = Mod(a * a), b = Mod(x2 - z2), bb = Mod(b * b), e = Mod(aa - bb);
+				BigInteger c = Mod(x3 + z3), d = Mod(x3 - z3), da = Mod(d * a), cb = Mod(c * b);
+				x3 = Mod((da + cb) * (da + cb));
+				z3 = Mod(x1 * (da - cb) * (da - cb));
+				x2 = Mod(aa * bb);
+				z2 = Mod(e * (aa + 121665 * e));
+			}
+			if (swap == 1)
+			{
+				x2 = x3;
+				z2 = z3;
+			}
+			BigInteger result = Mod(x2 * BigInteger.ModPow(z2, X25519Prime - 2, X25519Prime));
+			byte[] bytes = result.ToByteArray(true, false);
+			byte[] output = new byte[32];
+			Buffer.BlockCopy(bytes, 0, output, 0, Math.Min(bytes.Length, 32));
+			return output;
+		}
+
+		private static BigInteger Mod(BigInteger value)
+		{
+			BigInteger r = value % X25519Prime;
+			return r.Sign < 0 ? r + X25519Prime : r;
+		}
+
 		private static HashAlgorithmName GetHashName(SignatureHashAlgorithm hashAlgorithm)
 		{
 			switch (hashAlgorithm)
@@ -289,10 +398,14 @@ namespace Rebex.Security.Cryptography
 
 		/// <summary>
 		/// Gets the raw public key: the uncompressed point (04, X, Y) for ECDSA and ECDH, the
-		/// modulus for RSA, Y for DSA.
+		/// modulus for RSA, Y for DSA and Diffie-Hellman.
 		/// </summary>
 		public byte[] GetRawPublicKey()
 		{
+			if (algorithm == AsymmetricKeyAlgorithmId.DiffieHellman && key == null)
+				return dhY.ToByteArray(true, true);
+			if (x25519Public != null)
+				return (byte[])x25519Public.Clone();
 			AsymmetricAlgorithm k = GetKey();
 			ECDsa ecdsa = k as ECDsa;
 			ECDiffieHellman ecdh = k as ECDiffieHellman;
@@ -312,10 +425,31 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Gets the raw secret agreed with the peer's ECDH public key (an uncompressed point).
+		/// Gets the raw secret agreed with the peer's ECDH public key (an uncompressed point) or
+		/// Diffie-Hellman public value.
 		/// </summary>
 		public byte[] GetSharedSecret(byte[] otherPublicKey)
 		{
+			if (algorithm == AsymmetricKeyAlgorithmId.DiffieHellman && key == null)
+			{
+				if (otherPublicKey == null)
+					throw new ArgumentNullException("otherPublicKey");
+				// the peer's value must lie in [2, P - 2]
+				BigInteger other = new BigInteger(otherPublicKey, true, true);
+				if (other < 2 || other > dhP - 2)
+					throw new CryptographicException("Invalid Diffie-Hellman public value.");
+				return BigInteger.ModPow(other, dhX, dhP).ToByteArray(true, true);
+			}
+			if (x25519Private != null)
+			{
+				if (otherPublicKey == null || otherPublicKey.Length != 32)
+					throw new CryptographicException("Invalid X25519 public key.");
+				byte[] secret = X25519(x25519Private, otherPublicKey);
+				// a peer's point of small order gives all zeros (RFC 7748, section 6.1)
+				if (Array.TrueForAll(secret, b => b == 0))
+					throw new CryptographicException("Invalid X25519 public key.");
+				return secret;
+			}
 			ECDiffieHellman ecdh = GetEcdh();
 			using (ECDiffieHellman other = ImportPeer(ecdh, otherPublicKey))
 				return ecdh.DeriveRawSecretAgreement(other.PublicKey);
@@ -340,6 +474,8 @@ namespace Rebex.Security.Cryptography
 		private void SetKey(AsymmetricKeyAlgorithmId algorithm, AsymmetricAlgorithm key, bool hasPrivateKey = true)
 		{
 			Dispose();
+			dhP = dhG = dhX = dhY = BigInteger.Zero;
+			x25519Private = x25519Public = null;
 			this.algorithm = algorithm;
 			this.key = key;
 			this.hasPrivateKey = hasPrivateKey;

@@ -315,7 +315,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 		private bool ProcessRequest(UIM request)
 		{
-			System.Net.EndPoint remoteEndPoint = this.session.VA.V;
+			System.Net.EndPoint remoteEndPoint = this.session.VA.ylmti;
 			// A new user or service resets the method list and drops any running
 			// keyboard-interactive state, so one user's progress never carries over to another.
 			if (this.userName != request.VA || serviceName != request.RA)

@@ -629,10 +629,10 @@ namespace Rebex.Net.Protocols.Ssh
 		/// in bits. </param>
 		/// <remarks> The <code>sspi</code> authenticator does not have to be
 		/// initialized already. </remarks>
-		public UXN(IFM owner, ZHN sspi, ZZA provider, NZA signature, int minClientKeySize) : base(owner, provider, signature, minClientKeySize)
+		public UXN(IFM owner, SspiAuthenticationHolder sspi, ZZA provider, NZA signature, int minClientKeySize) : base(owner, provider, signature, minClientKeySize)
 		{
 			// Each instance takes its own authentication object from sspi.M().
-			authentication = sspi.M();
+			authentication = sspi.SspiAuthentication();
 		}
 
 		/// <summary>
@@ -645,9 +645,9 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <param name="signature"> Key-signature algorithm. </param>
 		/// <remarks> The <code>sspi</code> authenticator does not have to be
 		/// initialized already. </remarks>
-		public UXN(IFM owner, ZHN sspi, ZZA provider, NZA signature) : base(owner, provider, signature)
+		public UXN(IFM owner, SspiAuthenticationHolder sspi, ZZA provider, NZA signature) : base(owner, provider, signature)
 		{
-			authentication = sspi.M();
+			authentication = sspi.SspiAuthentication();
 		}
 
 		#endregion
@@ -714,7 +714,7 @@ namespace Rebex.Net.Protocols.Ssh
 						}
 				}
 
-				Rebex.Net.Protocols.Ssh.Packets.SHN responsePacket;
+				Rebex.Net.Protocols.Ssh.Packets.KEA responsePacket;
 				// When SSPI finishes, the exchange hash is computed and signed by the security
 				// context instead of a host key. Otherwise the token is sent in a continue packet
 				// and more rounds follow.
@@ -735,7 +735,7 @@ namespace Rebex.Net.Protocols.Ssh
 			catch (Rebex.Security.Authentication.SspiException sspi)
 			{
 				string reason = "Error during SSPI key exchange. ";
-				this.O.VG(Rebex.LogLevel.Error, "{0} Exception: {1}", new object[]
+				this.O.YA(Rebex.LogLevel.Error, "{0} Exception: {1}", new object[]
 				{
 					reason, 
 					sspi

@@ -75,8 +75,7 @@ namespace Rebex.Net.Tls13.CryptoServices
             // The per-record nonce is derived from the static IV set by SetIv and the number of
             // records already read, so SetIv must be called first and the count must advance once
             // per record, or the nonce will not match the sender's.
-            TransformedIv =
-                AeadCipherHelper.TransformIv(CurrentStaticIv, TransformedIv, readRecordStatistics.ReadRecordsCount);
+            AeadCipherHelper.TransformIv(CurrentStaticIv, TransformedIv, readRecordStatistics.ReadRecordsCount);
             // The new nonce takes effect only for the next decryption; decrypting before this call
             // reuses the previous nonce.
             GcmTransform.SetIV(TransformedIv.AsArray());

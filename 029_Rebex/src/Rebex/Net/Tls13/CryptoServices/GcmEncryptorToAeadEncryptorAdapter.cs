@@ -118,8 +118,7 @@ namespace Rebex.Net.Tls13.CryptoServices
             // Encryption uses the written-record count, so each record gets a distinct nonce as
             // long as the count is advanced after every record; a repeated count repeats the
             // nonce.
-            TransformedIv =
-                AeadCipherHelper.TransformIv(CurrentStaticIv, TransformedIv, writeRecordStatistics.WriteRecordsCount);
+            AeadCipherHelper.TransformIv(CurrentStaticIv, TransformedIv, writeRecordStatistics.WriteRecordsCount);
             // The nonce has to be set before TransformFinalBlock for the record that it protects.
             GcmTransform.SetIV(TransformedIv.AsArray());
         }

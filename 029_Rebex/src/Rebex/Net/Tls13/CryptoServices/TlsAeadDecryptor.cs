@@ -13,9 +13,9 @@ namespace Rebex.Net.Tls13.CryptoServices
     /// </summary>
     internal class TlsAeadDecryptor : TlsAeadTransformBase, ITlsAeadClientDecryptor, ITlsAeadServerDecryptor
     {
-        private readonly IAeadDecryptor _aeadDecryptor;
+        private readonly Rebex.Security.Cryptography.IAeadDecryptor _aeadDecryptor;
 
-        public TlsAeadDecryptor(IAeadDecryptor aeadDecryptor)
+        public TlsAeadDecryptor(Rebex.Security.Cryptography.IAeadDecryptor aeadDecryptor)
         {
             if (aeadDecryptor == null)
             {

@@ -13,9 +13,9 @@ namespace Rebex.Net.Tls13.CryptoServices
     /// </summary>
     internal class TlsAeadEncryptor : TlsAeadTransformBase, ITlsAeadClientEncryptor, ITlsAeadServerEncryptor
     {
-        private readonly IAeadEncryptor _aeadEncryptor;
+        private readonly Rebex.Security.Cryptography.IAeadEncryptor _aeadEncryptor;
 
-        public TlsAeadEncryptor(IAeadEncryptor aeadEncryptor)
+        public TlsAeadEncryptor(Rebex.Security.Cryptography.IAeadEncryptor aeadEncryptor)
         {
             _aeadEncryptor = aeadEncryptor;
         }

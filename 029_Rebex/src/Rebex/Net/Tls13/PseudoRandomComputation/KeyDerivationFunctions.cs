@@ -1,3 +1,4 @@
+using System.Buffers;
 using Rebex.Net.Tls13.CryptoServices;
 using Rebex.Net.Tls13.CryptoServices.Extensions;
 using Rebex.Net.Tls13.Utils;

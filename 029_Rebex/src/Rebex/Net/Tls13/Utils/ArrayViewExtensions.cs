@@ -1,3 +1,4 @@
+using System.Buffers;
 using System.Collections.Generic;
 using Rebex.Utils;
 

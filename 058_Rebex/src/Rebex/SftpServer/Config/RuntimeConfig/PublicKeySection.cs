@@ -33,9 +33,9 @@ public class PublicKeySection {
         Comment = pubKey.Comment;
         // The fingerprint is the SHA-256 digest, which is 32 bytes, and FingerprintString shows it
         // as 32 colon-separated hex pairs.
-        Fingerprint = pubKey.Fingerprint.ukzoe(SignatureHashAlgorithm.SHA256);
-        Key = Convert.ToBase64String(pubKey.GetPublicKey());
-        Size = pubKey.KeyLength;
+        Fingerprint = pubKey.Fingerprint.ToArray(SignatureHashAlgorithm.SHA256);
+        Key = Convert.ToBase64String(pubKey.GetBytes());
+        Size = pubKey.KeySize;
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ public class PublicKeySection {
     private static PublicKeySection[] UnsafeLoad([NotNull] byte[] data) {
         // One input may hold several keys, as an authorized_keys file does, and each becomes its
         // own section in input order.
-        return Array.ConvertAll(SshPublicKeyData.LoadPublicKeys(new MemoryStream(data)), key => new PublicKeySection(key));
+        return Array.ConvertAll(SshPublicKeyData.LoadAuthorizedKeys(new MemoryStream(data)), key => new PublicKeySection(key));
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using JetBrains.Annotations;
 using System.Linq;
 using System.Net;
 using Rebex.SftpServer.Config.RuntimeConfig;

@@ -1,4 +1,5 @@
 using System;
+using JetBrains.Annotations;
 
 namespace Rebex.SftpServer.Config.RuntimeConfig;
 

@@ -765,7 +765,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		protected override void DA(PX output)
 		{
 			output.GD(this.token);
-			base.MG(output);
+			base.DA(output);
 		}
 
 		/// <summary>
@@ -975,7 +975,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
                     description  = input.ZD();
                     language  = input.ZD();
 				}
-				catch (MM) {
+				catch (NX) {
                     description  = "Disconnecting";
                     language  = "";
 				}
@@ -1006,7 +1006,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
             get { return description; }
         }
 
-        public override bool YG
+        public override bool FA
         {
             // Override reporting false for this message type.
             get { return false; }

@@ -1,3 +1,4 @@
+using System.Buffers;
 using System;
 using System.Linq;
 using System.Text;

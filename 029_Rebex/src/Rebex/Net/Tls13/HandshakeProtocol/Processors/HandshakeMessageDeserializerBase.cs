@@ -257,7 +257,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Processors
 					var fragmentationDetectedDescription
 						= "Handshake messages MUST NOT span key changes.";
 
-					var alert = new AlertProtocol.Alert(AlertLevel.Fatal, AlertDescription.UnexpectedMessage);
+					var alert = new AlertProtocol.Alert(AlertLevel.Fatal, AlertDescription.Unexpected_Message);
 
 					throw new Tls13HandshakeException(fragmentationDetectedDescription, alert);
 				}

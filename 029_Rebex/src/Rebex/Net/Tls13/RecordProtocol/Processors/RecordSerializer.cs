@@ -1,3 +1,4 @@
+using System.Buffers;
 using System;
 using Rebex.IO;
 using Rebex.Net.Tls13.CryptoServices;

@@ -1,0 +1,14 @@
+// Written from its caller (ubalp/SshPrivateKey.cs, SignDigest with convert set): an RSA signature given as Base64 text, as another copy of this signer (qzkcw/AsymmetricKeyContainer.cs) tells.
+using System;
+using System.Text;
+
+namespace ubalp
+{
+	internal static class fqjyq
+	{
+		internal static byte[] ktirb(byte[] signature)
+		{
+			return Encoding.ASCII.GetBytes(Convert.ToBase64String(signature));
+		}
+	}
+}
