@@ -741,10 +741,10 @@ namespace Rebex.IO.Compression
 		private void ApplyFileAttributes(string path, jojug item)
 		{
 			rbjyh.nnaxv(path, (uzbag) item, Options.lqpay);
-			if (Options.ebtqh && item.fawnw.qpode != 0)
+			if (Options.ebtqh && item.fawnw.yzyrp != 0)
 			{
 				var fileInfo = new FileInfo(path);
-				fileInfo.Attributes = item.fawnw.qpode;
+				fileInfo.Attributes = item.fawnw.yzyrp;
 			}
 		}
 
@@ -1553,7 +1553,7 @@ namespace Rebex.IO.Compression
 				}
 
 				lrphq(mezcn.Verbose, "ZIP archive saved (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).",
-					archiveDirectory.mvvfe.cdovj, archiveDirectory.mvvfe.qsnzs, archiveDirectory.mvvfe.dwzqt, ymzxk.Length);
+					archiveDirectory.mvvfe.ivllz, archiveDirectory.mvvfe.zgxon, archiveDirectory.mvvfe.qpsjq, ymzxk.Length);
 				return true;
 			}
 			finally
@@ -1655,7 +1655,7 @@ namespace Rebex.IO.Compression
 				jojug item = ybhjy(p0, null, ufprz.pinei);
 				// The file is cut to the end of the new valid data, so it never keeps stale tail
 				// bytes after the directory entry was added.
-				ymzxk.SetLength(archiveDirectory.mvvfe.oqstv);
+				ymzxk.SetLength(archiveDirectory.mvvfe.qpsjq);
 				return item;
 			}
 			finally
@@ -1890,7 +1890,7 @@ namespace Rebex.IO.Compression
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
 				if (toPath[toPath.Length - 1] == '/' || toPath[toPath.Length - 1] == '\\') toPath += Path.GetFileName(fromPath);
 				toPath = wsuma.bynfm(options, toPath, false);
-				archiveDirectory.mcwfy(item, toPath);
+				archiveDirectory.fyydo(item, toPath);
 			}
 			finally
 			{
@@ -2019,9 +2019,9 @@ namespace Rebex.IO.Compression
 				var metadata = new sczmh();
 				if (avlrb)
 				{
-					metadata.cmqej = sourceEntry.mjqtj;
-					metadata.nzoci = sourceEntry.qpitm;
-					metadata.tjvjx = sourceEntry.znquf;
+					metadata.cmqej = sourceEntry.syxdn;
+					metadata.wcnez = sourceEntry.sjkpa;
+					metadata.pzcgn = sourceEntry.pwsmp;
 				}
 
 				AddEntry(input, length, null, archiveFilePath, metadata, action);
@@ -2155,7 +2155,7 @@ namespace Rebex.IO.Compression
 				{
 					// Truncate and flush after adding so the file ends at the end of the valid
 					// archive data.
-					ymzxk.SetLength(archiveDirectory.mvvfe.oqstv);
+					ymzxk.SetLength(archiveDirectory.mvvfe.qpsjq);
 					ymzxk.Flush();
 				}
 
@@ -2310,7 +2310,7 @@ namespace Rebex.IO.Compression
 			{
 				// The stream is truncated to the end of the valid data, so no leftover bytes from
 				// an earlier, longer archive remain after the central directory.
-				ymzxk.SetLength(archiveDirectory.mvvfe.oqstv);
+				ymzxk.SetLength(archiveDirectory.mvvfe.qpsjq);
 				ymzxk.Flush();
 			}
 		}
@@ -2346,7 +2346,7 @@ namespace Rebex.IO.Compression
 					// isTraditional was just set to false, so this always passes 2. Method code 99
 					// is written as the entry method, and the real compression method is passed
 					// alongside it.
-					entry.cdhar(algorithm, isTraditional ? 1 : 2, method, (ujwbq) 99);
+					entry.jersp(algorithm, isTraditional ? 1 : 2, method, (ujwbq) 99);
 					entry.qyiwl();
 
 					dataStart = archiveStream.Position;
@@ -2354,7 +2354,7 @@ namespace Rebex.IO.Compression
 				}
 				else if (algorithm == yfqgh.Zip20)
 				{
-					entry.cdhar(encryptionAlgorithm, 1, method, method);
+					entry.jersp(encryptionAlgorithm, 1, method, method);
 					entry.qyiwl();
 
 					dataStart = archiveStream.Position;
@@ -2417,7 +2417,7 @@ namespace Rebex.IO.Compression
 				// compression setting.
 				if (avlrb)
 				{
-					method = sourceEntry.ktxqs;
+					method = sourceEntry.vecgv;
 					switch ((npdqo) zip64)
 					{
 						case npdqo.ricul:
@@ -2545,10 +2545,10 @@ namespace Rebex.IO.Compression
 				}
 
 				// dopocitani informaci o kompresi
-				entry.dueht(zip64, (uint) writtenLength, archiveStream.Position - dataStart, uncompressedLength);
+				entry.gwtsw(zip64, (uint) writtenLength, archiveStream.Position - dataStart, uncompressedLength);
 
 				// dokonceni ukladani informaci o souboru
-				item = archiveDirectory.fgzlq(entry, mode);
+				item = archiveDirectory.yplcr(entry, mode);
 
 				// overeni CRC
 				if (options.fpbpb == shsjc.dkjon)
@@ -2976,7 +2976,7 @@ namespace Rebex.IO.Compression
 					using (MemoryStream buffer = new MemoryStream(Math.Max(0, (int) item.Length)))
 					{
 						input.CopyTo(buffer);
-						return item.fawnw.mqcyq.GetString(buffer.GetBuffer(), 0, (int) buffer.Length);
+						return item.fawnw.nwvzm.GetString(buffer.GetBuffer(), 0, (int) buffer.Length);
 					}
 				}
 			}
@@ -3053,11 +3053,11 @@ namespace Rebex.IO.Compression
 				yfqgh algorithm = item.smtah;
 				if (dgxfu(algorithm))
 				{
-					if (item.fawnw.aqyvz.kndrl == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
+					if (item.fawnw.rrdow.kndrl == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
 
 					// The value 1 in the encryption extra field means the entry still carries a
 					// usable CRC. Any other value turns off the CRC check after decryption.
-					checkCrc = item.fawnw.aqyvz.kndrl.liwrx == 1;
+					checkCrc = item.fawnw.rrdow.kndrl.liwrx == 1;
 
 					return new hileu(archiveStream, xyoai.Read, item.smtah, passwordBytes, item.CompressedLength, true);
 				}
@@ -3386,13 +3386,13 @@ namespace Rebex.IO.Compression
 			try
 			{
 				var directory = archive.archiveDirectory;
-				for (int i = 0; i < directory.jvmqe.platc; i++)
+				for (int i = 0; i < directory.tuihn.platc; i++)
 				{
 					// informace z centralniho adresare
-					var entry = directory.jvmqe[i];
+					var entry = directory.tuihn[i];
 
 					// pozice dalsiho lokalniho headeru
-					long nextPosition = i + 1 < directory.jvmqe.platc ? directory.jvmqe[i + 1].ydecd : directory.jvmqe[0].zaxnu;
+					long nextPosition = i + 1 < directory.tuihn.platc ? directory.tuihn[i + 1].ydecd : directory.tuihn[0].zaxnu;
 
 					var localHeader = new dhprg(entry);
 					try

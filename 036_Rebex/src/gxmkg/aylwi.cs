@@ -1,3 +1,4 @@
+using uqayv = Rebex.IO.Compression.ZipItemCollection;
 using wxlup = bovsh.qqxew;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
 using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
@@ -771,11 +772,11 @@ namespace gxmkg {
         get {
           if (childList == null) {
             if (children == null) {
-              childList = uqayv.xnmvz(item.fawnw.uikte.taujw.Options.rkais);
+              childList = uqayv.Create(item.fawnw.uikte.taujw.Options.rkais);
             } else {
-              childList = uqayv.uivhm(children.Count, item.fawnw.uikte.taujw.Options.rkais);
+              childList = uqayv.Create(children.Count, item.fawnw.uikte.taujw.Options.rkais);
               for (var i = 0; i < children.Count; i++) {
-                childList.svvzm(children[i].Item);
+                childList.AddItem(children[i].Item);
               }
             }
           }
@@ -784,7 +785,7 @@ namespace gxmkg {
       }
       public void jfloj(sytem child) {
         if (childList != null) {
-          childList.svvzm(child.Item);
+          childList.AddItem(child.Item);
         }
         if (children == null) {
           children = new System.Collections.Generic.List<sytem>();
@@ -793,7 +794,7 @@ namespace gxmkg {
       }
       public void fygoa(sytem child) {
         if (childList != null) {
-          childList.nfiiw(child.Item);
+          childList.RemoveItem(child.Item);
         }
         children.Remove(child);
       }
@@ -816,7 +817,7 @@ namespace gxmkg {
           children.Clear();
         }
         if (childList != null) {
-          childList.tbsri();
+          childList.ClearItems();
         }
       }
     }

@@ -1,3 +1,4 @@
+using uqayv = Rebex.IO.Compression.ZipItemCollection;
 using gegvw = Rebex.IO.Compression.ZipArchive;
 using katpy = Rebex.IO.Compression.ArchiveOperationStep;
 using vyoqn = Rebex.IO.TraversalMode;
@@ -34,7 +35,7 @@ namespace gxmkg {
         public uqayv drfar(xcjln source, wwrdh filter) {
             base.emhbc(Rebex.IO.TransferAction.Listing, source, null, 0, 0, archive.Options.ywhlh, 0, null);
 
-			var result = uqayv.xnmvz(archive.Options.rkais);
+			var result = uqayv.Create(archive.Options.rkais);
 
             // The collected entries are walked from the last to the first, so the result is built
             // in reverse order of collection.
@@ -49,7 +50,7 @@ namespace gxmkg {
 				}
 
                 if (eroee.xixuq(filter, item.xyzzk)) {
-                    result.svvzm(item);
+                    result.AddItem(item);
                 }
             }
 

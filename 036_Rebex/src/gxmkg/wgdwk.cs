@@ -1,3 +1,4 @@
+using uqayv = Rebex.IO.Compression.ZipItemCollection;
 using System;
 using System.ComponentModel;
 

@@ -1,3 +1,4 @@
+using wcixk = przdo.heyrl;
 using xwefe = bovsh.ichyv;
 using gegvw = Rebex.IO.Compression.ZipArchive;
 using wxlup = bovsh.qqxew;

@@ -1,3 +1,4 @@
+using wcixk = przdo.heyrl;
 using gegvw = Rebex.IO.Compression.ZipArchive;
 using nannr = Rebex.Crc32;
 using tqzob = Rebex.IO.Compression.ZipItem;

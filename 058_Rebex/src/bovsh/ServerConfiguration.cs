@@ -43,7 +43,7 @@ public class ServerConfiguration
 	private LoggingSection logging = new LoggingSection(new LoggingSection.LogTarget(null, LogEventLevel.Warning, yacxj.pxtjd), new LoggingSection.LogTarget(null, LogEventLevel.Information, yacxj.pxtjd));
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private vkmcy security = new vkmcy();
+	private RuntimeConfig.SshConfig security = new RuntimeConfig.SshConfig();
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private SftpBindingSection[] sftpBindings = Array.Empty<SftpBindingSection>();
@@ -60,7 +60,7 @@ public class ServerConfiguration
 	};
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private oxbvy advanced = new oxbvy();
+	private RuntimeConfig.UsersConfig advanced = new RuntimeConfig.UsersConfig();
 
 	public required RuntimeConfig.LockoutConfig Alp
 	{
@@ -122,7 +122,7 @@ public class ServerConfiguration
 		}
 	}
 
-	public vkmcy Security
+	public RuntimeConfig.SshConfig Security
 	{
 		get
 		{
@@ -163,7 +163,7 @@ public class ServerConfiguration
 	/// </summary>
 	public RunCliOptions DefaultRunOptions { get; set; } = new RunCliOptions();
 
-	public oxbvy Advanced
+	public RuntimeConfig.UsersConfig Advanced
 	{
 		get
 		{

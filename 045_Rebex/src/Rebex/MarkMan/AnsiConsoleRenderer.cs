@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using Markdig.Helpers;
 using Markdig.Renderers;
 using Markdig.Syntax;

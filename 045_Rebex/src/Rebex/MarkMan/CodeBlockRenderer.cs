@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using Markdig.Extensions.Yaml;
 using Markdig.Renderers;
 using Markdig.Syntax;

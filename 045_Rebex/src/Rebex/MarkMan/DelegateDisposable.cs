@@ -1,3 +1,5 @@
+using System;
+
 namespace Rebex.MarkMan;
 
 /// <summary>

@@ -1,3 +1,4 @@
+using System;
 using Markdig.Renderers;
 using Markdig.Syntax;
 using Spectre.Console;

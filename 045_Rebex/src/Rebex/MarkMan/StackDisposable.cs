@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Rebex.MarkMan;
 
 internal class StackDisposable<T> : IDisposable

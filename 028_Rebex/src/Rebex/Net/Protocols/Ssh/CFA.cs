@@ -81,7 +81,7 @@ namespace Rebex.Net.Protocols.Ssh
 		{
 			// request the ssh-userauth service
 #pragma warning disable 612, 618
-			JDM request = new JDM("ssh-userauth");
+			ServiceRequestPacket request = new ServiceRequestPacket("ssh-userauth");
 #pragma warning restore 612, 618
 			session.TA(request);
 		}

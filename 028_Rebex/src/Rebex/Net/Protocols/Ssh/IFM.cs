@@ -59,7 +59,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 		private EZA decompressor;
 
-		private readonly Packets.CDM ignorePacket;
+		private readonly Packets.IgnorePacket ignorePacket;
 
 		private readonly PX sendBuffer;
 
@@ -139,7 +139,7 @@ namespace Rebex.Net.Protocols.Ssh
 			sendBuffer = new PX();
 
 			writer = new OutputPacketProcessor();
-			ignorePacket = new CDM((byte[]) null);
+			ignorePacket = new IgnorePacket((byte[]) null);
 
 			state = SessionState.Created;
 			// Created stopped. TF starts it once the version string has been sent.
@@ -1095,16 +1095,16 @@ namespace Rebex.Net.Protocols.Ssh
 					connectionState = QEA.R;
 					state = SessionState.Disconnecting;
 
-					new HDM(messageData);
+					new DisconnectPacket(messageData);
 					Disconnect("Disconnect requested by the remote side.", ODM.C);
 					return false;
 
 				case YDM.A:
-					new TDM(messageData);
+					new UnimplementedPacket(messageData);
 					throw new AFM(false, ODM.C, "Not implemented by the remote end.");
 
 				case YDM.M:
-					new WDM(messageData);
+					new DebugPacket(messageData);
 					break;
 
 				case YDM.V:
@@ -1123,8 +1123,8 @@ namespace Rebex.Net.Protocols.Ssh
 						throw new AFM(true, ODM.D, "Authentication is already in progress.");
 					}
 
-					JDM serviceRequest = new JDM(messageData); // parse received
-					if (serviceRequest.RA != "ssh-userauth")
+					ServiceRequestPacket serviceRequest = new ServiceRequestPacket(messageData); // parse received
+					if (serviceRequest.ServiceName != "ssh-userauth")
 					{
 						throw new AFM(true, ODM.U, "Requested service not supported.");
 					}
@@ -1136,7 +1136,7 @@ namespace Rebex.Net.Protocols.Ssh
 					authenticator.MD();
 
 					// respond and construct authenticator
-					QDM serviceResponse = new QDM(serviceRequest.RA);
+					QDM serviceResponse = new QDM(serviceRequest.ServiceName);
 					TA(serviceResponse);
 					break;
 
@@ -1176,7 +1176,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 				default:
 					// SSH_MSG_UNIMPLEMENTED for all unknown messages
-					TA(new TDM(reader.PE - 1u));
+					TA(new UnimplementedPacket(reader.PE - 1u));
 					break;
 			}
 
@@ -1408,7 +1408,7 @@ namespace Rebex.Net.Protocols.Ssh
 				// The keep-alive does not reset lastActivityTime. One is therefore sent on every
 				// tick until real traffic arrives or the idle timeout closes the session.
 				YA(LogLevel.Info, "Sending keep-alive packet.");
-				TA(new CDM(CryptoHelper.GetRandomBytes(4)));
+				TA(new IgnorePacket(CryptoHelper.GetRandomBytes(4)));
 			}
 		}
 
@@ -1434,7 +1434,7 @@ namespace Rebex.Net.Protocols.Ssh
 						case SessionState.Negotiating:
 						case SessionState.Secure:
 						case SessionState.Disconnecting:
-							HDM dp = new HDM(reason, message);
+							DisconnectPacket dp = new DisconnectPacket(reason, message);
 							TA(dp);
 							break;
 
