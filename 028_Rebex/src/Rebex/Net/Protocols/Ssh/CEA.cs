@@ -38,7 +38,7 @@ namespace Rebex.Net.Protocols.Ssh
                 try
                 {
                     // Opens a session channel with an initial window of 0.
-                    QIM packet = new QIM("session", id, 0);
+                    ChannelOpenPacket packet = new ChannelOpenPacket("session", id, 0);
                     this.manager.TA(packet);
 
                     ChannelOpenResult request = new ChannelOpenResult(packet, callback, state);
@@ -86,8 +86,8 @@ namespace Rebex.Net.Protocols.Ssh
                     break;
                 case YDM.QD:
                     {
-                        NIM target = new NIM(from);
-                        int requestId = target.SM;
+                        ChannelOpenConfirmationPacket target = new ChannelOpenConfirmationPacket(from);
+                        int requestId = target.RecipientChannel;
 
                         // N throws for an unknown id. A non-null entry means the id was already
                         // confirmed.
@@ -116,8 +116,8 @@ namespace Rebex.Net.Protocols.Ssh
                     break;
                 case YDM.ND:
                     {
-                        ZIM failure = new ZIM(from);
-                        int requestId = failure.SM;
+                        ChannelOpenFailurePacket failure = new ChannelOpenFailurePacket(from);
+                        int requestId = failure.RecipientChannel;
 
                         GEA same = N(requestId);
                         if (same != null)
@@ -184,7 +184,7 @@ namespace Rebex.Net.Protocols.Ssh
 
         private class ChannelOpenResult : IAsyncResult
         {
-            private readonly QIM openPacket;
+            private readonly ChannelOpenPacket openPacket;
             private AFM error;
             private XEA channel;
 
@@ -194,7 +194,7 @@ namespace Rebex.Net.Protocols.Ssh
 
             private volatile bool completed;
 
-            public ChannelOpenResult(QIM openPacket, AsyncCallback callback, object state)
+            public ChannelOpenResult(ChannelOpenPacket openPacket, AsyncCallback callback, object state)
             {
                 this.openPacket = openPacket;
                 this.callback = callback;
@@ -245,7 +245,7 @@ namespace Rebex.Net.Protocols.Ssh
                 Complete();
             }
 
-            public QIM OpenPacket
+            public ChannelOpenPacket OpenPacket
             {
                 get { return this.openPacket; }
             }

@@ -151,15 +151,15 @@ namespace Rebex.Net.Protocols.Ssh
 						break;
 					case YDM.JD:
 						{
-							QIM open = new QIM(from);
-							if (open.RA != "session")
+							ChannelOpenPacket open = new ChannelOpenPacket(from);
+							if (open.ChannelType != "session")
 							{
 								// SSH_OPEN_UNKNOWN_CHANNEL_TYPE
-								manager.TA(new ZIM(open.FM, 3, "Unknown channel type."));
+								manager.TA(new ChannelOpenFailurePacket(open.SenderChannel, PIM.A, "Unknown channel type."));
 								break;
 							}
 							int id = T();
-							NIM confirmation = new NIM(open.FM, id, 0);
+							ChannelOpenConfirmationPacket confirmation = new ChannelOpenConfirmationPacket(open.SenderChannel, id, 0);
 							// The channel is installed before the confirmation goes out, so the
 							// client's first request on it finds it.
 							J(id, new GEA(manager, this, open, confirmation, false));

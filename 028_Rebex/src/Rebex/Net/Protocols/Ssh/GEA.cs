@@ -47,7 +47,7 @@ namespace Rebex.Net.Protocols.Ssh
         private class ChannelPacket : KEA
         {
             private readonly int recipient;
-            private HIM message;
+            private ChannelPayload message;
             private int channel;
             private byte[] data;
             private int offset;
@@ -65,7 +65,7 @@ namespace Rebex.Net.Protocols.Ssh
 
                 if (message != null)
                 {
-                    message.L(writer);
+                    message.Write(writer);
                 }
                 else if (this.data != null)
                 {
@@ -78,11 +78,11 @@ namespace Rebex.Net.Protocols.Ssh
                 }
             }
 
-            public void Set(HIM data)
+            public void Set(ChannelPayload data)
             {
                 this.message = data;
                 this.data = null;
-                MA = data.O;
+                MA = data.PacketType;
             }
 
             public void Set(YDM type)
@@ -125,36 +125,36 @@ namespace Rebex.Net.Protocols.Ssh
                     if (message == null)
                         return true;
 
-                    CIM request = message as CIM;
+                    ChannelRequestPayload request = message as ChannelRequestPayload;
                     if (request == null)
                         return true;
 
-                    return request.J;
+                    return request.WantReply;
                 }
             }
         }
 
-        internal GEA(IFM manager, OEA sender, QIM sourceInfo, NIM targetInfo, bool isLocal)
+        internal GEA(IFM manager, OEA sender, ChannelOpenPacket sourceInfo, ChannelOpenConfirmationPacket targetInfo, bool isLocal)
         {
             creationTime = DateTime.Now.ToUniversalTime();
 
             if (isLocal)
             {
-                this.remoteChannelId = targetInfo.FM;
-                this.remoteWindowSize = targetInfo.AM;
-                this.localChannelId = sourceInfo.FM;
-                this.windowSize = targetInfo.AM;
+                this.remoteChannelId = targetInfo.SenderChannel;
+                this.remoteWindowSize = targetInfo.InitialWindowSize;
+                this.localChannelId = sourceInfo.SenderChannel;
+                this.windowSize = targetInfo.InitialWindowSize;
                 // The peer's maximum packet size is clamped to the range 256 to 32768. For
                 // example, 100 becomes 256 and 65536 becomes 32768.
-                this.maximumPacketSize = Math.Min(32 * 1024, Math.Max(targetInfo.MM, 256));
+                this.maximumPacketSize = Math.Min(32 * 1024, Math.Max(targetInfo.MaximumPacketSize, 256));
             }
             else
             {
-                this.remoteChannelId = sourceInfo.FM;
-                this.remoteWindowSize = sourceInfo.AM;
-                this.localChannelId = targetInfo.FM;
-                this.windowSize = targetInfo.AM;
-                this.maximumPacketSize = Math.Min(32 * 1024, Math.Max(sourceInfo.MM, 256));
+                this.remoteChannelId = sourceInfo.SenderChannel;
+                this.remoteWindowSize = sourceInfo.InitialWindowSize;
+                this.localChannelId = targetInfo.SenderChannel;
+                this.windowSize = targetInfo.InitialWindowSize;
+                this.maximumPacketSize = Math.Min(32 * 1024, Math.Max(sourceInfo.MaximumPacketSize, 256));
             }
 
             this.packet = new ChannelPacket(remoteChannelId);
@@ -252,7 +252,7 @@ namespace Rebex.Net.Protocols.Ssh
 
                 if (code != null)
                 {
-                    Send(new CIM("exit-status", code.Value));
+                    Send(new ChannelRequestPayload("exit-status", code.Value));
                 }
 
                 Send(YDM.DF);
@@ -352,7 +352,7 @@ namespace Rebex.Net.Protocols.Ssh
             }
         }
 
-        private void Send(HIM data)
+        private void Send(ChannelPayload data)
         {
             lock (this.packet)
             {
@@ -390,7 +390,7 @@ namespace Rebex.Net.Protocols.Ssh
 
                 if (count > 0)
                 {
-                    Send(new TIM(count));
+                    Send(new ExitCodePayload(count));
                 }
             }
         }
@@ -453,7 +453,7 @@ namespace Rebex.Net.Protocols.Ssh
 
             lock (this.locker)
             {
-                CIM packet = new CIM(method, context);
+                ChannelRequestPayload packet = new ChannelRequestPayload(method, context);
                 Send(packet);
                 pendingRequests.Enqueue(PendingRequest.Subsystem);
             }
@@ -653,19 +653,19 @@ namespace Rebex.Net.Protocols.Ssh
                     break;
                 case YDM.FF:
                     {
-                        CIM request = new CIM(from);
+                        ChannelRequestPayload request = new ChannelRequestPayload(from);
                         bool handled;
 
-                        switch (request.C)
+                        switch (request.RequestName)
                         {
                             case "shell":
-                                handled = InitializeSubsystem(null, null, request.J);
+                                handled = InitializeSubsystem(null, null, request.WantReply);
                                 break;
                             case "exec":
-                                handled = InitializeSubsystem(null, request.T, request.J);
+                                handled = InitializeSubsystem(null, request.Argument, request.WantReply);
                                 break;
                             case "subsystem":
-                                handled = InitializeSubsystem(request.T, null, request.J);
+                                handled = InitializeSubsystem(request.Argument, null, request.WantReply);
                                 break;
                             case "pty-req":
                                 // A terminal request is accepted only before a handler exists. Its
@@ -673,10 +673,10 @@ namespace Rebex.Net.Protocols.Ssh
                                 handled = subsystem == null;
                                 if (handled)
                                 {
-                                    terminal = request.T;
-                                    terminalColumns = request.Q;
-                                    terminalRows = request.N;
-                                    if (request.J)
+                                    terminal = request.Argument;
+                                    terminalColumns = request.Columns;
+                                    terminalRows = request.Rows;
+                                    if (request.WantReply)
                                         Send(YDM.AF);
                                 }
                                 break;
@@ -686,12 +686,12 @@ namespace Rebex.Net.Protocols.Ssh
                                 handled = terminal != null;
                                 if (handled)
                                 {
-                                    terminalColumns = request.Q;
-                                    terminalRows = request.N;
+                                    terminalColumns = request.Columns;
+                                    terminalRows = request.Rows;
                                     if (this.subsystem != null)
                                         this.subsystem.JF(terminal, terminalColumns, terminalRows);
 
-                                    if (request.J)
+                                    if (request.WantReply)
                                         Send(YDM.AF);
                                 }
                                 break;
@@ -701,7 +701,7 @@ namespace Rebex.Net.Protocols.Ssh
                         }
 
                         // A failure reply is sent only when the peer asked for one.
-                        if (!handled && request.J)
+                        if (!handled && request.WantReply)
                             Send(YDM.MF);
                     }
                     break;

@@ -144,7 +144,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 
         public ExitCodePayload(uint aExitCode)
             :
-            base(YDM.FF)
+            base(YDM.PD)
         {
             this.exitCode = aExitCode;
         }
