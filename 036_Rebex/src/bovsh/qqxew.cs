@@ -1,3 +1,4 @@
+using wsuma = gxmkg.kmyje;
 using kvihj = gxmkg.eroee;
 using System;
 using System.Collections.Generic;
@@ -305,8 +306,8 @@ namespace bovsh
 				invalidCharsEnabled = value;
 				if (value)
 				{
-					crwzx = wsuma.qrwqj;
-					pktlr = wsuma.lwbvy;
+					crwzx = wsuma.pkjmt;
+					pktlr = wsuma.musuj;
 				}
 				else
 				{

@@ -26,7 +26,7 @@ using System.Threading.Tasks;
 using jixsf = Rebex.IO.TraversalMode;
 using aoxbk = Rebex.IO.TransferMethod;
 using ildhb = Rebex.AsyncMethodAttribute;
-using tmgqa = Rebex.IO.Compression.ArchiveOperationResult;
+using tmgqa = gxmkg.bleqz;
 using osrzs = Rebex.IO.Compression.ZipItemCollection;
 using mfxpo = Rebex.IO.Compression.ZipAddCompletedEventArgs;
 using bhaas = Rebex.IO.Compression.ZipExtractCompletedEventArgs;
@@ -45,6 +45,7 @@ using lggzi = Rebex.IO.Compression.ArchiveOpenMode;
 using iehar = Rebex.IO.Compression.ArchiveAccessMode;
 using ohatt = Rebex.IO.Compression.ArchiveItemTypes;
 using lenym = gxmkg.mmxzw;
+using wsuma = gxmkg.kmyje;
 using jsiec = gxmkg.tgaqz;
 using tsuhl = Rebex.IO.Compression.ArchiveOperation;
 using pojle = Rebex.IO.Compression.ArchiveOperationStep;
@@ -778,7 +779,7 @@ namespace Rebex.IO.Compression
 		{
 			if (path == null || path.Length == 0) return Options.gdmvq;
 
-			string normalized = wsuma.bjvwe(Options, path, Options.cftwd[0], true);
+			string normalized = wsuma.ipzyt(Options, path, Options.cftwd[0], true);
 			// A trailing separator in the input is kept, so a directory path stays a directory
 			// after normalization.
 			if (normalized.Length > 0 && path.Length > 0 && Array.IndexOf(Options.cftwd, path[path.Length - 1]) >= 0)
@@ -895,7 +896,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckAddArguments(string pathOrMask, string archiveDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action)
 		{
-			CheckPathOrMask("sourcePathOrMask", pathOrMask, mode, wsuma.ttckr);
+			CheckPathOrMask("sourcePathOrMask", pathOrMask, mode, wsuma.hxtxx);
 			CheckCanAdd(archiveDirectoryPath, transferMethod, action);
 		}
 
@@ -1535,7 +1536,7 @@ namespace Rebex.IO.Compression
 			{
 				// Auto becomes Shrink when the directory is in this state. In streaming mode only
 				// a shrinking save can write anything.
-				if (action == nrorr.Auto) if (archiveDirectory.pbnkf == sgvba.duabr) action = nrorr.Shrink;
+				if (action == nrorr.Auto) if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) action = nrorr.Shrink;
 
 				// In streaming mode a non-shrinking save returns false, and callers use that
 				// result to rewrite the directory themselves.
@@ -1574,7 +1575,7 @@ namespace Rebex.IO.Compression
 				{
 					// The check reads the saved bytes on disk, so every kind of pending change is
 					// refused first. The hex code shows which check failed.
-					if (archiveDirectory.pbnkf == sgvba.duabr) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
+					if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
 					if (archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
 					for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
 					{
@@ -1822,9 +1823,9 @@ namespace Rebex.IO.Compression
 			archiveDirectory.qhcql(item.fawnw, fmjpl ? ufprz.rxdzk : ufprz.pinei);
 			if (item.IsFile & count)
 			{
-				operationResult.FilesAffected++;
-				operationResult.FilesCompressedLength += item.CompressedLength;
-				operationResult.FilesUncompressedLength += item.Length;
+				operationResult.jcqgg++;
+				operationResult.eprmy += item.CompressedLength;
+				operationResult.iixbs += item.Length;
 			}
 		}
 
@@ -1889,7 +1890,7 @@ namespace Rebex.IO.Compression
 				// A target ending in a separator means a directory, so the source file name is
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
 				if (toPath[toPath.Length - 1] == '/' || toPath[toPath.Length - 1] == '\\') toPath += Path.GetFileName(fromPath);
-				toPath = wsuma.bynfm(options, toPath, false);
+				toPath = wsuma.cfcqq(options, toPath, false);
 				archiveDirectory.fyydo(item, toPath);
 			}
 			finally
@@ -2505,7 +2506,7 @@ namespace Rebex.IO.Compression
 				}
 				else
 				{
-					attributes = wsuma.solnw(sourcePath, options.hwrps);
+					attributes = wsuma.ibkib(sourcePath, options.hwrps);
 					switch (method)
 					{
 						case ujwbq.NoCompression:
@@ -2557,9 +2558,9 @@ namespace Rebex.IO.Compression
 					ExtractData(item, Stream.Null, sourcePath, operationPassword, true, null);
 				}
 
-				operationResult.FilesAffected++;
-				operationResult.FilesCompressedLength += entry.mtebf;
-				operationResult.FilesUncompressedLength += entry.yghjj;
+				operationResult.jcqgg++;
+				operationResult.eprmy += entry.mtebf;
+				operationResult.iixbs += entry.yghjj;
 			}
 			catch (Exception ex)
 			{
@@ -3143,9 +3144,9 @@ namespace Rebex.IO.Compression
 
 				if (!testOnly)
 				{
-					operationResult.FilesAffected++;
-					operationResult.FilesCompressedLength += item.fawnw.mtebf;
-					operationResult.FilesUncompressedLength += item.fawnw.yghjj;
+					operationResult.jcqgg++;
+					operationResult.eprmy += item.fawnw.mtebf;
+					operationResult.iixbs += item.fawnw.yghjj;
 				}
 			}
 			catch (Exception ex)
@@ -3313,7 +3314,7 @@ namespace Rebex.IO.Compression
 					try
 					{
 						// ulozit, kdyz jsou zmeny
-						if (archiveDirectory.pbnkf == sgvba.duabr || archiveDirectory.tuihn.ryffi) archiveDirectory.pdzph(tsuhl.Close, ufprz.nbvxn);
+						if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao || archiveDirectory.tuihn.ryffi) archiveDirectory.pdzph(tsuhl.Close, ufprz.nbvxn);
 					}
 					finally
 					{
@@ -3561,7 +3562,7 @@ namespace Rebex.IO.Compression
 		private static tmgqa AddToArchive(string zipFilePath, string sourcePathOrMask, string archiveDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action, bool reserved)
 		{
 			// kontrola parametru
-			CheckArchivePathAndMask(zipFilePath, "sourcePathOrMask", sourcePathOrMask, mode, wsuma.ttckr);
+			CheckArchivePathAndMask(zipFilePath, "sourcePathOrMask", sourcePathOrMask, mode, wsuma.hxtxx);
 			if (archiveDirectoryPath != null)
 			{
 				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");

@@ -1,3 +1,4 @@
+using lpnbn = bovsh.ufprz;
 using gegvw = Rebex.IO.Compression.ZipArchive;
 using wxlup = bovsh.qqxew;
 using pklnz = Rebex.LogLevel;
@@ -613,7 +614,7 @@ namespace gxmkg {
 			if (archive.taujw.fmjpl) {
 				if (lengthChanged) {
 					archive.tuihn.nqpwr(this, lengthChanged, oldLength);
-					archive.tuihn.mbtgf(lpnbn.ynhib);
+					archive.tuihn.mbtgf(lpnbn.rxdzk);
 				} else {
 					this.bdbra();
 				}

@@ -1,3 +1,4 @@
+using lpnbn = bovsh.ufprz;
 using uqayv = Rebex.IO.Compression.ZipItemCollection;
 using wxlup = bovsh.qqxew;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
@@ -55,7 +56,7 @@ namespace Rebex.IO.Compression {
       }
       entry.yzxxb();
       if (entry.uikte.taujw.fmjpl) {
-        entry.uikte.tuihn.mbtgf(lpnbn.ynhib);
+        entry.uikte.tuihn.mbtgf(lpnbn.rxdzk);
       }
     }
     private void CheckCanSetProperty(string propertyName) {

@@ -1,3 +1,4 @@
+using lpnbn = bovsh.ufprz;
 using uqayv = Rebex.IO.Compression.ZipItemCollection;
 using gegvw = Rebex.IO.Compression.ZipArchive;
 using katpy = Rebex.IO.Compression.ArchiveOperationStep;
@@ -349,11 +350,11 @@ namespace gxmkg {
 			// With azfth set every directory is created; otherwise only when there is no current
 			// folder or its item is not IsFile.
 			if (archive.Options.azfth) {
-				archive.ybhjy(path, lbqkw.kjqss, lpnbn.nnxdb);
+				archive.ybhjy(path, lbqkw.kjqss, lpnbn.pinei);
 			} else {
 				vvpzh folder = vtlqm();
                 if (folder == null || !((svlgq)folder.Item).IsFile) {
-					archive.ybhjy(path, lbqkw.kjqss, lpnbn.nnxdb);
+					archive.ybhjy(path, lbqkw.kjqss, lpnbn.pinei);
 				}
 			}
 		}

@@ -1,3 +1,4 @@
+using lpnbn = bovsh.ufprz;
 using gegvw = Rebex.IO.Compression.ZipArchive;
 using pklnz = Rebex.LogLevel;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
@@ -131,7 +132,7 @@ namespace gxmkg {
 
 		public yurvf wvfaw(string path, ggqgh compression, rbbzq options, tbeoz encryption, zxqru password, wubco version, System.IO.FileAttributes attributes) {
 			if (taujw.fmjpl) {
-				pdzph(hjwht.Add, lpnbn.nnxdb);
+				pdzph(hjwht.Add, lpnbn.pinei);
 			}
 
 			return yurvf.ptirb(this, path, compression, encryption, options, password, version, attributes);
@@ -214,7 +215,7 @@ namespace gxmkg {
 			}
 
 			if (taujw.fmjpl) {
-				tuihn.mbtgf(lpnbn.ejxgc);
+				tuihn.mbtgf(lpnbn.nbvxn);
 			}
 		}
 
@@ -287,7 +288,7 @@ namespace gxmkg {
             }
 
             if (tuihn.dxffj) {
-                tuihn.mbtgf(lpnbn.ejxgc);
+                tuihn.mbtgf(lpnbn.nbvxn);
                 return;
             }
 

@@ -1,11 +1,12 @@
 using System;
+using Rebex.IO.Compression;
 
 namespace przdo
 {
     /// <summary>
     /// Incrementally inflates Deflate (and optionally Deflate64) compressed data.
     /// </summary>
-    internal class gzyvs : zggae, aadev
+    internal class gzyvs : IDecompressor
     {
         /// <summary>
         /// Entry n is (1 &lt;&lt; n) - 1, so index 0 through 16 selects the low n bits of the bit
@@ -87,9 +88,9 @@ namespace przdo
         /// </summary>
         private bool isFinalBlock;
 
-        private jndcg blockState;
+        private CompressorNext blockState;
 
-        private jksxb blockType;
+        private BlockCompressionMethod blockType;
 
         /// <summary>
         /// Bytes still to copy in the current stored block. It is the 16-bit LEN field at first and
@@ -115,7 +116,7 @@ namespace przdo
         private bool isDeflate64;
 
         /// <summary>
-        /// True until input is first supplied, and again after bbvkr, so the Deflate64 flag cannot
+        /// True until input is first supplied, and again after Finish, so the Deflate64 flag cannot
         /// change in the middle of a stream.
         /// </summary>
         private bool canConfigure;
@@ -123,7 +124,7 @@ namespace przdo
         /// <summary>
         /// Logger, if configured
         /// </summary>
-        private readonly wgbsj logger;
+        private readonly Rebex.ILogWriter logger;
 
         private int literalCodeCount;
 
@@ -164,7 +165,7 @@ namespace przdo
         /// </summary>
         private int extraBits;
 
-        private zhvxg status = zhvxg.nnvpp;
+        private CompressorState status = CompressorState.NewInput;
 
         /// <summary>
         /// Starts at -1 so the first block header read makes it 0. It is used only in log and error
@@ -176,17 +177,17 @@ namespace przdo
         /// Gets a value indicating whether the reader is positioned at a block boundary.
         /// </summary>
         /// <value> Returns <b>true</b> if the next block header is to be read. </value>
-        public bool kgpdn
+        public bool IsAwaitingNewBlock
         {
             // True between blocks, meaning the next bits are a block header.
-            get { return blockState == jndcg.ywtvw; }
+            get { return blockState == CompressorNext.BlockHeaderBit; }
         }
 
         /// <summary>
         /// The status of current operation.
         /// </summary>
         /// <value> The status of current operation. </value>
-        public zhvxg spexg
+        public CompressorState State
         {
             get { return status; }
         }
@@ -226,7 +227,7 @@ namespace przdo
         /// Initializes a new instance of the <see cref="gzyvs"/> class.
         /// </summary>
         /// <param name="logWriter"> The logger </param>
-        public gzyvs(wgbsj logWriter)
+        public gzyvs(Rebex.ILogWriter logWriter)
             : this(false, logWriter)
         {
         }
@@ -236,11 +237,11 @@ namespace przdo
         /// </summary>
         /// <param name="deflate64"> If true, the Deflate64 variant is decoded. </param>
         /// <param name="logWriter"> The logger </param>
-        public gzyvs(bool deflate64, wgbsj logWriter = null)
+        public gzyvs(bool deflate64, Rebex.ILogWriter logWriter = null)
         {
             canConfigure = true;
             isDeflate64 = deflate64;
-            logger = logWriter ?? yxbur.asnvh;
+            logger = logWriter;
         }
 
         /// <summary>
@@ -250,16 +251,16 @@ namespace przdo
         /// <param name="startIndex"> The index, within <paramref name="subject" />, where the input starts. </param>
         /// <param name="count"> The number of available bytes at the given <paramref name="startIndex" />. </param>
         /// <param name="mode"> The processing mode; only the default value is supported. </param>
-        public void mrplj(byte[] subject, int startIndex, int count, jygee mode)
+        public void SetInput(byte[] subject, int startIndex, int count, BlockFlag mode)
         {
             // Input can only be supplied while the reader is waiting for it, that is at the start
             // or after a call ran out of input.
-            if (status != zhvxg.nnvpp)
+            if (status != CompressorState.NewInput)
             {
                 throw new InvalidOperationException(bg.ck(45150));
             }
 
-            if (mode != default(jygee))
+            if (mode != default(BlockFlag))
             {
                 throw new ArgumentException(bg.ck(48661), bg.ck(48700));
             }
@@ -291,14 +292,14 @@ namespace przdo
             // fixed here by the Deflate64 flag.
             if (slidingWindow == null)
             {
-                slidingWindow = new icqrv(isDeflate64 ? 16 : 15, logger);
+                slidingWindow = new icqrv(isDeflate64 ? 16 : 15);
             }
 
             inputBuffer = subject;
             inputIndex = startIndex;
             inputCount = count;
-            status = zhvxg.tirtj;
-            // From here on the Deflate64 flag is locked until bbvkr runs.
+            status = CompressorState.MoreOutput;
+            // From here on the Deflate64 flag is locked until Finish runs.
             canConfigure = false;
         }
 
@@ -309,10 +310,10 @@ namespace przdo
         /// <param name="index"> The index within <paramref name="buffer" /> of the first extracted byte. </param>
         /// <param name="count"> The number of bytes to extract. Must be non-negative. </param>
         /// <returns> The total number of bytes which were actually extracted. </returns>
-        /// <exception cref="System.InvalidOperationException"> The reader is in wrong <see cref="spexg" />. </exception>
-        public int xlynu(byte[] buffer, int index, int count)
+        /// <exception cref="System.InvalidOperationException"> The reader is in wrong <see cref="State" />. </exception>
+        public int Process(byte[] buffer, int index, int count)
         {
-            if (status != zhvxg.tirtj)
+            if (status != CompressorState.MoreOutput)
             {
                 throw new InvalidOperationException(bg.ck(45094));
             }
@@ -348,8 +349,8 @@ namespace przdo
             int requested = count;
             // A default status means keep decoding. Every path that must stop sets the status to
             // need input, output full, or finished.
-            status = default(zhvxg);
-            while (status == default(zhvxg))
+            status = default(CompressorState);
+            while (status == default(CompressorState))
             {
                 // Tops the bit buffer up to at least 16 bits, enough for the 16-bit LEN and NLEN
                 // fields of a stored block. Bits are added least-significant first, as Deflate
@@ -365,7 +366,7 @@ namespace przdo
 
                 switch (blockState)
                 {
-                    case jndcg.ywtvw:
+                    case CompressorNext.BlockHeaderBit:
                         // A negative result means too few bits; readBits has already set the
                         // status to need more input.
                         value = readBits(1);
@@ -377,11 +378,11 @@ namespace przdo
                         isFinalBlock = value == 1;
                         blockIndex++;
 
-                        blockState = jndcg.ycjrp;
-                        dulks.fsulu(logger, jvmqm.zknnd, bg.ck(45196), bg.ck(45225), blockIndex, isFinalBlock);
+                        blockState = CompressorNext.BlockCompressType;
+                        log(Rebex.LogLevel.Verbose, bg.ck(45196), bg.ck(45225), blockIndex, isFinalBlock);
                         break;
 
-                    case jndcg.ycjrp:
+                    case CompressorNext.BlockCompressType:
                         value = readBits(2);
 
                         // When readBits fails it returns -1, which falls through to the default
@@ -389,8 +390,8 @@ namespace przdo
                         switch (value)
                         {
                             case 0:
-                                blockType = jksxb.uwszy;
-                                blockState = jndcg.kgllc;
+                                blockType = BlockCompressionMethod.NoCompression;
+                                blockState = CompressorNext.NoCompressLen;
 
                                 // Discard remaining (0..7) bits to read next byte
                                 var missingBits = bitCount & 0x07;
@@ -399,25 +400,25 @@ namespace przdo
                                 bitBuffer >>= missingBits;
                                 bitCount -= missingBits;
 
-                                dulks.hdjwl(logger, jvmqm.zknnd, bg.ck(45196), bg.ck(45391), blockIndex);
+                                log(Rebex.LogLevel.Verbose, bg.ck(45196), bg.ck(45391), blockIndex);
                                 break;
 
                             case 1:
-                                blockType = jksxb.xbidt;
+                                blockType = BlockCompressionMethod.StaticHuffman;
                                 huffmanState = HuffmanState.DecodeLiteral;
                                 // A fixed-Huffman block uses the predefined literal and distance
                                 // tables, so no header needs decoding.
                                 literalTable = veqse.bevhg;
                                 distanceTable = veqse.zcfqn;
-                                blockState = jndcg.khiad;
-                                dulks.hdjwl(logger, jvmqm.zknnd, bg.ck(45196), bg.ck(45330), blockIndex);
+                                blockState = CompressorNext.Data;
+                                log(Rebex.LogLevel.Verbose, bg.ck(45196), bg.ck(45330), blockIndex);
                                 break;
 
                             case 2:
-                                blockType = jksxb.svnsp;
+                                blockType = BlockCompressionMethod.DynamicHuffman;
                                 huffmanState = HuffmanState.ReadLiteralCount;
-                                blockState = jndcg.oztyl;
-                                dulks.hdjwl(logger, jvmqm.zknnd, bg.ck(45196), bg.ck(45365), blockIndex);
+                                blockState = CompressorNext.DynamicTree;
+                                log(Rebex.LogLevel.Verbose, bg.ck(45196), bg.ck(45365), blockIndex);
                                 break;
 
                             case 3:
@@ -431,7 +432,7 @@ namespace przdo
 
                         break;
 
-                    case jndcg.kgllc:
+                    case CompressorNext.NoCompressLen:
                         value = readBits(16);
                         if (value < 0)
                         {
@@ -439,10 +440,10 @@ namespace przdo
                         }
 
                         storedLength = value;
-                        blockState = jndcg.butso;
+                        blockState = CompressorNext.NoCompressNlen;
                         break;
 
-                    case jndcg.butso:
+                    case CompressorNext.NoCompressNlen:
                         value = readBits(16);
                         if (value < 0)
                         {
@@ -456,24 +457,24 @@ namespace przdo
                             throw new heyrl(roihn.ihwnc(bg.ck(48882), blockIndex));
                         }
 
-                        blockState = jndcg.khiad;
+                        blockState = CompressorNext.Data;
                         // Goes straight to copying so that the bytes of this call are used without
                         // another pass of the loop.
-                        goto case jndcg.khiad;
+                        goto case CompressorNext.Data;
 
-                    case jndcg.oztyl:
+                    case CompressorNext.DynamicTree:
                         readDynamicHeader();
                         break;
 
-                    case jndcg.khiad:
+                    case CompressorNext.Data:
                         switch (blockType)
                         {
-                            case jksxb.uwszy:
+                            case BlockCompressionMethod.NoCompression:
                                 copyStoredBlock(buffer, ref index, ref count);
                                 break;
 
-                            case jksxb.xbidt:
-                            case jksxb.svnsp:
+                            case BlockCompressionMethod.StaticHuffman:
+                            case BlockCompressionMethod.DynamicHuffman:
                                 decodeCompressedBlock(buffer, ref index, ref count);
                                 break;
 
@@ -497,14 +498,14 @@ namespace przdo
         /// Finishes the decompression and frees the resources allocated internally by the reader.
         /// </summary>
         /// <remarks>
-        /// After this call another <see cref="mrplj" /> calls can be performed reusing the same
+        /// After this call another <see cref="SetInput" /> calls can be performed reusing the same
         /// instance of <see cref="gzyvs" />.
         /// </remarks>
         /// <returns> The number of input bytes which were not consumed. </returns>
-        public int bbvkr()
+        public int Finish()
         {
             // Only a finished stream can be closed; the method throws in any other state.
-            if (status != zhvxg.ricwr)
+            if (status != CompressorState.Finish)
             {
                 throw new InvalidOperationException(bg.ck(45458));
             }
@@ -526,11 +527,22 @@ namespace przdo
             bitBuffer = 0;
             blockIndex = -1;
 
-            status = zhvxg.nnvpp;
+            status = CompressorState.NewInput;
             // The instance can now be reused, and the Deflate64 flag can be changed again.
             canConfigure = true;
 
             return inputCount;
+        }
+
+        /// <summary>
+        /// Writes a formatted message when a logger is set and its level lets the message pass.
+        /// </summary>
+        private void log(Rebex.LogLevel level, string area, string format, params object[] args)
+        {
+            if (logger != null && logger.Level <= level)
+            {
+                logger.Write(level, typeof(gzyvs), -1, area, roihn.vqpak(format, args));
+            }
         }
 
         /// <summary>
@@ -541,7 +553,7 @@ namespace przdo
         {
             if (bitCount < count)
             {
-                status = zhvxg.nnvpp;
+                status = CompressorState.NewInput;
                 return -1;
             }
 
@@ -603,10 +615,10 @@ namespace przdo
             {
                 // The block is done; the next loop pass reads a new header unless this was the
                 // final block.
-                blockState = jndcg.ywtvw;
+                blockState = CompressorNext.BlockHeaderBit;
                 if (isFinalBlock)
                 {
-                    status = zhvxg.ricwr;
+                    status = CompressorState.Finish;
                     return;
                 }
             }
@@ -616,14 +628,14 @@ namespace przdo
             {
                 // Checked before output space, so running out of input takes priority even when
                 // the output is also full.
-                status = zhvxg.nnvpp;
+                status = CompressorState.NewInput;
                 return;
             }
 
             // if we don't have space to inflate, return output
             if (count == 0)
             {
-                status = zhvxg.tirtj;
+                status = CompressorState.MoreOutput;
             }
         }
 
@@ -634,7 +646,7 @@ namespace przdo
         {
             // Loops until the header is complete or a bit read fails and sets the status to need
             // input.
-            while (status == default(zhvxg))
+            while (status == default(CompressorState))
             {
                 // Up to 24 bits are buffered so a code-length code plus its repeat bits are
                 // usually available together.
@@ -744,7 +756,7 @@ namespace przdo
                         currentSymbol = codeLengthTable.iqhpc(ref bitBuffer, ref bitCount);
                         if (currentSymbol < 0)
                         {
-                            status = zhvxg.nnvpp;
+                            status = CompressorState.NewInput;
                             break;
                         }
 
@@ -779,7 +791,7 @@ namespace przdo
                         distanceTable = new veqse(codeLengths, literalCodeCount, distanceCodeCount);
 
                         huffmanState = HuffmanState.DecodeLiteral;
-                        blockState = jndcg.khiad;
+                        blockState = CompressorNext.Data;
                         return;
 
                     default:
@@ -937,15 +949,15 @@ namespace przdo
 
                 if (symbol == 256)
                 {
-                    blockState = jndcg.ywtvw;
+                    blockState = CompressorNext.BlockHeaderBit;
                     if (isFinalBlock)
                     {
                         // At the end of the stream the decoder moves to the next byte boundary, so
-                        // bbvkr can hand back whole unused bytes.
+                        // Finish can hand back whole unused bytes.
                         int padding = bitCount & 7;
                         bitBuffer >>= padding;
                         bitCount -= padding;
-                        status = zhvxg.ricwr;
+                        status = CompressorState.Finish;
                     }
 
                     return true;
@@ -1057,7 +1069,7 @@ namespace przdo
                 // A distance larger than the window cannot refer to data the window holds.
                 if (matchDistance > slidingWindow.treif)
                 {
-                    dulks.jwawn(logger, jvmqm.kumow, bg.ck(45196), bg.ck(48565), matchDistance, isDeflate64, symbol, distanceBases[symbol], distanceExtraBits[symbol], bitMasks[extraBits]);
+                    log(Rebex.LogLevel.Error, bg.ck(45196), bg.ck(48565), matchDistance, isDeflate64, symbol, distanceBases[symbol], distanceExtraBits[symbol], bitMasks[extraBits]);
                     throw new heyrl(roihn.ozcij(bg.ck(47713), matchDistance, blockIndex));
                 }
 
@@ -1138,7 +1150,7 @@ namespace przdo
                                 continue;
                             }
 
-                            status = zhvxg.tirtj;
+                            status = CompressorState.MoreOutput;
                             return;
                         }
 
@@ -1146,7 +1158,7 @@ namespace przdo
                         if (symbol < 0)
                         {
                             // incomplete data: switch to needing more input
-                            status = zhvxg.nnvpp;
+                            status = CompressorState.NewInput;
                             return;
                         }
 
@@ -1163,7 +1175,7 @@ namespace przdo
                             count--;
                             if (count == 0)
                             {
-                                status = zhvxg.tirtj;
+                                status = CompressorState.MoreOutput;
                                 return;
                             }
 
@@ -1172,7 +1184,7 @@ namespace przdo
 
                         if (symbol == 256)
                         {
-                            blockState = jndcg.ywtvw;
+                            blockState = CompressorNext.BlockHeaderBit;
                             if (isFinalBlock)
                             {
                                 // Moves to the next byte boundary at the end of the stream, as the
@@ -1180,7 +1192,7 @@ namespace przdo
                                 int padding = bitCount & 7;
                                 bitBuffer >>= padding;
                                 bitCount -= padding;
-                                status = zhvxg.ricwr;
+                                status = CompressorState.Finish;
                             }
 
                             return;
@@ -1193,7 +1205,7 @@ namespace przdo
                         if (bitCount < extraBits)
                         {
                             // incomplete data: switch to needing more input
-                            status = zhvxg.nnvpp;
+                            status = CompressorState.NewInput;
                             return;
                         }
 
@@ -1208,7 +1220,7 @@ namespace przdo
                         if (symbol < 0)
                         {
                             // incomplete data: switch to needing more input
-                            status = zhvxg.nnvpp;
+                            status = CompressorState.NewInput;
                             return;
                         }
 
@@ -1219,7 +1231,7 @@ namespace przdo
                         if (bitCount < extraBits)
                         {
                             // incomplete data: switch to needing more input
-                            status = zhvxg.nnvpp;
+                            status = CompressorState.NewInput;
                             return;
                         }
 
@@ -1249,7 +1261,7 @@ namespace przdo
                             slidingWindow.tujkz(matchDistance, count, buffer, index);
                             index += count;
                             count = 0;
-                            status = zhvxg.tirtj;
+                            status = CompressorState.MoreOutput;
                         }
                         else
                         {
@@ -1259,7 +1271,7 @@ namespace przdo
                             slidingWindow.tujkz(matchDistance, count, buffer, index);
                             index += count;
                             count = 0;
-                            status = zhvxg.tirtj;
+                            status = CompressorState.MoreOutput;
                         }
 
                         return;

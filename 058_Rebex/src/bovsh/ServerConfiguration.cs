@@ -40,7 +40,7 @@ public class ServerConfiguration
 	/// limit and no path.
 	/// </summary>
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private LoggingSection logging = new LoggingSection(new LoggingSection.LogTarget(null, LogEventLevel.Warning, yacxj.pxtjd), new LoggingSection.LogTarget(null, LogEventLevel.Information, yacxj.pxtjd));
+	private LoggingSection logging = new LoggingSection(new LoggingSection.LogTarget(null, LogEventLevel.Warning, Defaults.Logging.MaxFileCount), new LoggingSection.LogTarget(null, LogEventLevel.Information, Defaults.Logging.MaxFileCount));
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private RuntimeConfig.SshConfig security = new RuntimeConfig.SshConfig();
@@ -55,8 +55,8 @@ public class ServerConfiguration
 	private ShellSection shell = new ShellSection
 	{
 		Type = ShellType.None,
-		InputEncoding = yacxj.jydpa,
-		OutputEncoding = yacxj.jydpa
+		InputEncoding = Defaults.Shell.Encoding,
+		OutputEncoding = Defaults.Shell.Encoding
 	};
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]

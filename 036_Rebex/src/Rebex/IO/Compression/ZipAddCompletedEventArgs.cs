@@ -1,4 +1,5 @@
 using System;
+using ArchiveOperationResult = gxmkg.bleqz;
 
 namespace Rebex.IO.Compression
 {

@@ -1,4 +1,5 @@
 using System;
+using ArchiveOperationResult = gxmkg.bleqz;
 using System.ComponentModel;
 
 namespace Rebex.IO.Compression

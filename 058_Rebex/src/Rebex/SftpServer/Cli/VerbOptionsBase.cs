@@ -1,4 +1,5 @@
 using System;
+using Rebex.CmdParse;
 using Rebex.IO.Logging;
 using Serilog.Events;
 
@@ -9,6 +10,7 @@ namespace Rebex.SftpServer.Cli;
 /// </summary>
 public abstract class VerbOptionsBase
 {
+    [Option('h', "help")]
     public bool Help { get; set; }
 
     /// <summary>

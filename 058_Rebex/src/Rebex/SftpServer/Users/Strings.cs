@@ -13,11 +13,12 @@ namespace Rebex.SftpServer.Users
 	}
 
 	/// <summary>
-	/// Names of the user validator's rule sets that UserMan and UserUtil ask for.
+	/// The user validator's rule sets that UserMan asks for: a new user also gets the "name" rules
+	/// (user name pattern, no Windows account without Windows sign-in); an update runs the default rules.
 	/// </summary>
 	internal static class Ruleset
 	{
-		public const string Create = "Create";
-		public const string Import = "Import";
+		public static readonly string[] Create = UserValidator.PublicKeyRuleSets;
+		public static readonly string[] Import = UserValidator.DefaultRuleSets;
 	}
 }

@@ -207,7 +207,7 @@ namespace Rebex.Net.Protocols.Ssh
 				keyAlgorithm.ImportKey(parameters);
 				// A failed import or export most likely means the server-supplied group is
 				// unusable, so it is reported as a key exchange failure.
-				publicKey = keyAlgorithm.B();
+				publicKey = keyAlgorithm.GetDHPublicKey();
 			}
 			catch (Exception e)
 			{
@@ -295,7 +295,7 @@ namespace Rebex.Net.Protocols.Ssh
 			byte[] F = kexDHReplyPacket.PublicValue;
 			byte[] signature = kexDHReplyPacket.Signature;
 
-			sharedSecret = keyAlgorithm.ME(F);
+			sharedSecret = keyAlgorithm.CreateKeyExchange(F);
 
 			// Compute the exchange hash.
 			Rebex.IO.PX hashWriter = new Rebex.IO.PX();
@@ -546,8 +546,8 @@ namespace Rebex.Net.Protocols.Ssh
 				otherPublicKey = initPacket.PublicValue;
 				// The shared secret is derived before the local public key is exported; the
 				// temporary key pair is disposed when the block ends.
-				sharedSecret = key.ME(otherPublicKey);
-				publicKey = key.B();
+				sharedSecret = key.CreateKeyExchange(otherPublicKey);
+				publicKey = key.GetDHPublicKey();
 			}
 		}
 
@@ -862,8 +862,8 @@ namespace Rebex.Net.Protocols.Ssh
 				// exchange.
 				key.GenerateKey(AsymmetricKeyAlgorithmId.ECDH, curveName);
 				otherPublicKey = initPacket.GetPublicKey();
-				publicKey = key.B();
-				sharedSecret = key.ME(otherPublicKey);
+				publicKey = key.GetRawPublicKey();
+				sharedSecret = key.GetSharedSecret(otherPublicKey);
 			}
 		}
 

@@ -30,11 +30,11 @@ public class LockoutConfig
             throw new ArgumentException("Reset counter period must be positive.");
         }
 
-        // The counter must reset within one lockout window, so an equal or longer period is
-        // rejected; with a 30-minute lockout, 29 minutes passes and 30 fails.
-        if (resetCounterPeriod >= lockoutDuration)
+        // The counter must not reset before the lockout ends, so a shorter period is rejected;
+        // with a 30-minute lockout, 30 minutes passes and 29 fails.
+        if (resetCounterPeriod < lockoutDuration)
         {
-            throw new ArgumentException("Reset counter period cannot be equal or greater than the lockout duration.");
+            throw new ArgumentException("Reset counter period must be greater than or equal to the lockout duration.");
         }
 
         Threshold = threshold;
