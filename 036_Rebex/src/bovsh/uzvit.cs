@@ -46,6 +46,7 @@ using iehar = Rebex.IO.Compression.ArchiveAccessMode;
 using ohatt = Rebex.IO.Compression.ArchiveItemTypes;
 using lenym = gxmkg.mmxzw;
 using wsuma = gxmkg.kmyje;
+using idbjl = przdo.PathPatternSet;
 using jsiec = gxmkg.tgaqz;
 using tsuhl = Rebex.IO.Compression.ArchiveOperation;
 using pojle = Rebex.IO.Compression.ArchiveOperationStep;

@@ -1,3 +1,4 @@
+using grhia = bovsh.rbjyh;
 using lpnbn = bovsh.ufprz;
 using uqayv = Rebex.IO.Compression.ZipItemCollection;
 using wxlup = bovsh.qqxew;
@@ -332,7 +333,7 @@ namespace Rebex.IO.Compression {
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      targetFilePath = grhia.epgzu(targetFilePath);
+      targetFilePath = grhia.rqpyb(targetFilePath);
       sslcb(targetFilePath);
       entry.uikte.taujw.rqvqb();
       try {
@@ -356,7 +357,7 @@ namespace Rebex.IO.Compression {
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      targetDirectoryPath = grhia.epgzu(targetDirectoryPath);
+      targetDirectoryPath = grhia.rqpyb(targetDirectoryPath);
       sslcb(targetDirectoryPath);
       entry.uikte.taujw.rqvqb();
       try {

@@ -1,3 +1,4 @@
+using grhia = bovsh.rbjyh;
 using wxlup = bovsh.qqxew;
 using vyoqn = Rebex.IO.TraversalMode;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
@@ -109,7 +110,7 @@ namespace gxmkg
 			if (outputFolder.Length == 0) throw new ArgumentException("Path cannot be empty.", "outputFolder");
 			// The target folder must already exist; only subfolders named inside entries are
 			// created below.
-			if (!grhia.vvojs(outputFolder)) throw new miaci(ovhae.Format("Could not find target directory ('{0}').", outputFolder));
+			if (!grhia.biqdc(outputFolder)) throw new miaci(ovhae.Format("Could not find target directory ('{0}').", outputFolder));
 			using (var zis = new xlsdq(grhia.inqdh(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read, CreateException), emrhw.Read))
 			{
 				while (zis.qzvjp())
@@ -127,8 +128,8 @@ namespace gxmkg
 					if (!IsInsideFolder(outputFolder, itemPath))
 						throw new miaci(ovhae.Format("Entry '{0}' points outside of the target directory.", filename));
 					var dir = System.IO.Path.GetDirectoryName(itemPath);
-					if (!grhia.vvojs(dir))
-						grhia.yapan(dir);
+					if (!grhia.biqdc(dir))
+						grhia.jmqoy(dir);
 					using (Stream fos = grhia.fnjvx(itemPath, CreateException))
 					{
 						zis.CopyTo(fos);

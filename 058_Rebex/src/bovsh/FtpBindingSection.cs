@@ -7,6 +7,9 @@ using System.Text;
 using Rebex.SftpServer.Config;
 
 using RuntimeConfig = Rebex.SftpServer.Config.RuntimeConfig;
+using jrzbd = Rebex.Security.Certificates.Certificate;
+using aadkx = DorviFen.Utils.PortRange;
+using zyexu = qdhhk.fywcz;
 namespace bovsh;
 
 /// <summary>

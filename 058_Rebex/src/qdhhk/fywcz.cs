@@ -5,6 +5,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Diagnostics.CodeAnalysis;
 using System.Net;
+using DorviFen.Utils;
 
 public readonly struct fywcz
 {
@@ -83,11 +84,11 @@ public readonly struct fywcz
     /// <param name="port">Port number.</param>
     public EndPoint wnxaf(int port) => this.ipAddress != null ? new IPEndPoint(this.ipAddress, port) : new DnsEndPoint(this.hostname!, port);
 
-    public async Task<kvrzi<System.Net.IPAddress[]>> gmgdm(CancellationToken cancellationToken = default)
+    public async Task<Result<System.Net.IPAddress[]>> gmgdm(CancellationToken cancellationToken = default)
     {
         // A known address is returned as a one-element result without touching DNS.
         if (this.ipAddress != null)
-            return kvrzi<System.Net.IPAddress[]>.yeygk(new[] { this.ipAddress });
+            return Result<System.Net.IPAddress[]>.Ok(new[] { this.ipAddress });
 
         var timeout = TimeSpan.FromSeconds(10);
         // Up to three lookups, each capped at ten seconds; only a timeout moves on to the next
@@ -100,7 +101,7 @@ public readonly struct fywcz
                 using var linkedcancellationsrc = CancellationTokenSource.CreateLinkedTokenSource(timeoutcancellationsrc.Token, cancellationToken);
 
                 var details = await System.Net.Dns.GetHostEntryAsync(this.hostname!, linkedcancellationsrc.Token).ConfigureAwait(false);
-                return kvrzi<System.Net.IPAddress[]>.yeygk(details.AddressList);
+                return Result<System.Net.IPAddress[]>.Ok(details.AddressList);
             }
             catch (OperationCanceledException)
             {
@@ -119,17 +120,17 @@ public readonly struct fywcz
             {
                 // A socket error fails right away without retrying, since a fresh attempt is
                 // expected to give the same answer.
-                return kvrzi<System.Net.IPAddress[]>.jhdzu("DNS resolution of hostname " + this.hostname + " failed: " + ex.Message);
+                return Result<System.Net.IPAddress[]>.Fail("DNS resolution of hostname " + this.hostname + " failed: " + ex.Message);
             }
         }
 
-        return kvrzi<System.Net.IPAddress[]>.jhdzu($"DNS resolution of hostname {this.hostname} failed after {3} attempts");
+        return Result<System.Net.IPAddress[]>.Fail($"DNS resolution of hostname {this.hostname} failed after {3} attempts");
     }
 
-    public async Task<kvrzi<System.Net.IPEndPoint[]>> spjto(int port)
+    public async Task<Result<System.Net.IPEndPoint[]>> spjto(int port)
     {
         var res = await this.gmgdm().ConfigureAwait(false);
-        return res.ivcfq(addrs => addrs.xurgi(addr => new System.Net.IPEndPoint(addr, port)));
+        return res.Map(addrs => Array.ConvertAll(addrs, addr => new System.Net.IPEndPoint(addr, port)));
     }
 
     public override string ToString() => this.mtjvo;

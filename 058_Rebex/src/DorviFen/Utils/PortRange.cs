@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Numerics;
+using ServerPortRange = Rebex.Net.PortRange;
 
 namespace DorviFen.Utils;
 

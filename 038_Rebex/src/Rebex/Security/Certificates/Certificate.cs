@@ -3,6 +3,7 @@ using System.Formats.Asn1;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Rebex.Security.Cryptography.Pkcs;
+using SignatureParameters = przdo.SignatureParameters;
 
 namespace Rebex.Security.Certificates
 {
@@ -145,6 +146,37 @@ namespace Rebex.Security.Certificates
 				if (dsa == null)
 					throw new CryptographicException(includePrivateParameters ? "The certificate has no DSA private key." : "Not a DSA key.");
 				return dsa.ExportParameters(includePrivateParameters);
+			}
+		}
+
+		/// <summary>
+		/// Gets the certificate's comment: its subject's common name (an SSH key made from the
+		/// certificate keeps it as its comment).
+		/// </summary>
+		public string GetComment()
+		{
+			return GetCommonName();
+		}
+
+		/// <summary>
+		/// Signs a hash (or the data, hashed first, when the parameters' HashInput is set) with the
+		/// private key that goes with the certificate.
+		/// </summary>
+		public byte[] SignHash(byte[] data, SignatureParameters parameters)
+		{
+			using (Rebex.Security.Cryptography.AsymmetricKeyAlgorithm key = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.Wrap(GetPrivateKey(), true))
+				return key.SignHash(data, parameters);
+		}
+
+		/// <summary>
+		/// Verifies a signature of a message with the certificate's public key.
+		/// </summary>
+		public bool VerifyMessage(byte[] message, byte[] signature, SignatureParameters parameters)
+		{
+			using (var key = new Rebex.Security.Cryptography.AsymmetricKeyAlgorithm())
+			{
+				key.ImportKey(GetPublicKeyInfo());
+				return key.VerifyMessage(message, signature, parameters);
 			}
 		}
 

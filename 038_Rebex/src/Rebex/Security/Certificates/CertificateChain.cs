@@ -1,6 +1,7 @@
 using Rebex;
 using Rebex.Security.Cryptography;
 using przdo;
+using vvfjp = Rebex.Security.Certificates.Certificate;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using System.Numerics;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography.Pkcs;
+using SignatureParameters = przdo.SignatureParameters;
 
 namespace Rebex.Security.Cryptography
 {
@@ -24,6 +25,9 @@ namespace Rebex.Security.Cryptography
 		// public u-coordinate, 32 bytes each, little-endian as RFC 7748 encodes them
 		private byte[] x25519Private, x25519Public;
 
+		// an Ed25519 public key (the platform has no EdDSA): 32 bytes, kept to be encoded again
+		private byte[] ed25519Public;
+
 		/// <summary>
 		/// Gets the algorithm of the current key.
 		/// </summary>
@@ -39,7 +43,7 @@ namespace Rebex.Security.Cryptography
 		{
 			get
 			{
-				if (x25519Private != null)
+				if (x25519Private != null || ed25519Public != null)
 					return 256;
 				return algorithm == AsymmetricKeyAlgorithmId.DiffieHellman && key == null ? (int)dhP.GetBitLength() : GetKey().KeySize;
 			}
@@ -206,6 +210,22 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
+		/// Imports a raw public key: an Ed25519 key of 32 bytes (which can be encoded again, but
+		/// neither signs nor verifies here: the platform has no EdDSA).
+		/// </summary>
+		public void ImportKey(AsymmetricKeyAlgorithmId algorithm, string curve, byte[] data, AsymmetricKeyFormat format)
+		{
+			if (data == null)
+				throw new ArgumentNullException("data");
+			if (algorithm != AsymmetricKeyAlgorithmId.EdDsa || format != AsymmetricKeyFormat.RawPublicKey || !string.Equals(curve, "Ed25519", StringComparison.OrdinalIgnoreCase) && curve != "1.3.101.112")
+				throw Unsupported(algorithm);
+			if (data.Length != 32)
+				throw new CryptographicException("Invalid Ed25519 public key.");
+			SetKey(algorithm, null, false);
+			ed25519Public = (byte[])data.Clone();
+		}
+
+		/// <summary>
 		/// Wraps a key of the platform (RSA, DSA, ECDSA or ECDH); when ownsKey is false, disposing
 		/// this object leaves the key undisposed.
 		/// </summary>
@@ -284,6 +304,8 @@ namespace Rebex.Security.Cryptography
 		/// </summary>
 		public PublicKeyInfo GetPublicKey()
 		{
+			if (ed25519Public != null)
+				return new PublicKeyInfo(new AlgorithmIdentifier("1.3.101.112"), (byte[])ed25519Public.Clone());
 			return PublicKeyInfo.Decode(GetKey().ExportSubjectPublicKeyInfo());
 		}
 
@@ -308,6 +330,84 @@ namespace Rebex.Security.Cryptography
 			if (ecdsa != null)
 				return ecdsa.VerifyHash(hash, signature);
 			throw Unsupported(algorithm);
+		}
+
+		/// <summary>
+		/// Verifies a signature of a message, hashed with the parameters' hash algorithm: the
+		/// signature in the parameters' format (Raw: r and s back to back; Pkcs: DER for DSA and
+		/// ECDSA), with PSS padding for RSA when the parameters ask for it.
+		/// </summary>
+		public bool VerifyMessage(byte[] message, byte[] signature, SignatureParameters parameters)
+		{
+			if (message == null)
+				throw new ArgumentNullException("message");
+			if (signature == null)
+				throw new ArgumentNullException("signature");
+			HashingAlgorithmId hashAlgorithm = GetHashAlgorithm(parameters);
+			byte[] hash = HashingAlgorithm.ComputeHash(hashAlgorithm, message);
+			AsymmetricAlgorithm k = GetKey();
+			RSA rsa = k as RSA;
+			if (rsa != null)
+				return rsa.VerifyHash(hash, signature, GetHashName(przdo.jhege.tbuoh(hashAlgorithm)), GetPadding(parameters));
+			DSA dsa = k as DSA;
+			if (dsa != null)
+				return dsa.VerifySignature(hash, signature, GetSignatureFormat(parameters));
+			ECDsa ecdsa = k as ECDsa;
+			if (ecdsa != null)
+				return ecdsa.VerifyHash(hash, signature, GetSignatureFormat(parameters));
+			throw Unsupported(algorithm);
+		}
+
+		/// <summary>
+		/// Signs a hash (or the data, hashed first, when the parameters' HashInput is set), the
+		/// signature in the parameters' format.
+		/// </summary>
+		public byte[] SignHash(byte[] data, SignatureParameters parameters)
+		{
+			if (data == null)
+				throw new ArgumentNullException("data");
+			if (!HasPrivateKey)
+				throw new CryptographicException("The key has no private part.");
+			HashingAlgorithmId hashAlgorithm = GetHashAlgorithm(parameters);
+			byte[] hash = parameters != null && parameters.HashInput ? HashingAlgorithm.ComputeHash(hashAlgorithm, data) : data;
+			AsymmetricAlgorithm k = GetKey();
+			RSA rsa = k as RSA;
+			if (rsa != null)
+				return rsa.SignHash(hash, GetHashName(przdo.jhege.tbuoh(hashAlgorithm)), GetPadding(parameters));
+			DSA dsa = k as DSA;
+			if (dsa != null)
+				return dsa.CreateSignature(hash, GetSignatureFormat(parameters));
+			ECDsa ecdsa = k as ECDsa;
+			if (ecdsa != null)
+				return ecdsa.SignHash(hash, GetSignatureFormat(parameters));
+			throw Unsupported(algorithm);
+		}
+
+		/// <summary>
+		/// Signs a message with the key's default hash (EdDSA, which signs messages whole, is not
+		/// on the platform).
+		/// </summary>
+		public byte[] SignMessage(byte[] message)
+		{
+			return SignHash(message, new SignatureParameters { HashInput = true });
+		}
+
+		private HashingAlgorithmId GetHashAlgorithm(SignatureParameters parameters)
+		{
+			if (algorithm == AsymmetricKeyAlgorithmId.EdDsa)
+				throw Unsupported(algorithm);
+			HashingAlgorithmId hashAlgorithm = parameters != null ? parameters.HashAlgorithm : HashingAlgorithmId.None;
+			return hashAlgorithm != HashingAlgorithmId.None ? hashAlgorithm : przdo.jhege.fpiht(algorithm, KeySize);
+		}
+
+		private static RSASignaturePadding GetPadding(SignatureParameters parameters)
+		{
+			return parameters != null && parameters.PaddingScheme == SignaturePaddingScheme.Pss ? RSASignaturePadding.Pss : RSASignaturePadding.Pkcs1;
+		}
+
+		private static DSASignatureFormat GetSignatureFormat(SignatureParameters parameters)
+		{
+			return parameters != null && parameters.Format == SignatureFormat.Pkcs ? DSASignatureFormat.Rfc3279DerSequence : DSASignatureFormat.IeeeP1363FixedFieldConcatenation;
 		}
 
 		/// <summary>
@@ -406,6 +506,8 @@ namespace Rebex.Security.Cryptography
 				return dhY.ToByteArray(true, true);
 			if (x25519Public != null)
 				return (byte[])x25519Public.Clone();
+			if (ed25519Public != null)
+				return (byte[])ed25519Public.Clone();
 			AsymmetricAlgorithm k = GetKey();
 			ECDsa ecdsa = k as ECDsa;
 			ECDiffieHellman ecdh = k as ECDiffieHellman;
@@ -475,7 +577,7 @@ namespace Rebex.Security.Cryptography
 		{
 			Dispose();
 			dhP = dhG = dhX = dhY = BigInteger.Zero;
-			x25519Private = x25519Public = null;
+			x25519Private = x25519Public = ed25519Public = null;
 			this.algorithm = algorithm;
 			this.key = key;
 			this.hasPrivateKey = hasPrivateKey;

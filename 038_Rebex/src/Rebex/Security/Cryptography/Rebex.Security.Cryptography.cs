@@ -49,6 +49,7 @@ namespace Rebex.Security.Cryptography
 
 	public enum HashingAlgorithmId : int
 	{
+		None = 0,
 		SHA1 = 1,
 		SHA224 = 2,
 		SHA256 = 3,
