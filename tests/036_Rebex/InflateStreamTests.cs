@@ -10,10 +10,10 @@ namespace Tests.Part036;
 
 public class InflateStreamTests
 {
-	private static byte[] Compress(byte[] data, bool gzip)
+	private static byte[] Compress(byte[] data, bool gzip, CompressionLevel level = CompressionLevel.Optimal)
 	{
 		var output = new MemoryStream();
-		using (Stream deflater = gzip ? new GZipStream(output, CompressionLevel.Optimal, true) : new ZLibStream(output, CompressionLevel.Optimal, true))
+		using (Stream deflater = gzip ? new GZipStream(output, level, true) : new ZLibStream(output, level, true))
 			deflater.Write(data, 0, data.Length);
 		return output.ToArray();
 	}
@@ -32,6 +32,20 @@ public class InflateStreamTests
 		zlib[zlib.Length - 1] ^= 1;
 		using (var inflater = new infbs(new MemoryStream(zlib), OpenMode.Read, CompressionFormat.Zlib, CompressionMethod.Deflate))
 			Assert.ThrowsAny<System.Exception>(() => inflater.CopyTo(Stream.Null));
+	}
+
+	[Fact]
+	public void StoredBlocksAreCopiedThroughTheWindow()
+	{
+		// Level 0 writes stored blocks only; 100000 bytes run past the end of the 32K window.
+		var data = new byte[100000];
+		new System.Random(1).NextBytes(data);
+		byte[] zlib = Compress(data, false, CompressionLevel.NoCompression);
+
+		var inflated = new MemoryStream();
+		using (var inflater = new infbs(new MemoryStream(zlib), OpenMode.Read, CompressionFormat.Zlib, CompressionMethod.Deflate))
+			inflater.CopyTo(inflated);
+		Assert.Equal(data, inflated.ToArray());
 	}
 
 	[Fact]

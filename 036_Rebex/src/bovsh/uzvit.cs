@@ -2349,7 +2349,7 @@ namespace Rebex.IO.Compression
 					// is written as the entry method, and the real compression method is passed
 					// alongside it.
 					entry.jersp(algorithm, isTraditional ? 1 : 2, method, (ujwbq) 99);
-					entry.qyiwl();
+					entry.jsjjw();
 
 					dataStart = archiveStream.Position;
 					output = new ffwbz(archiveStream, xyoai.Write, algorithm, passwordBytes, true);
@@ -2357,7 +2357,7 @@ namespace Rebex.IO.Compression
 				else if (algorithm == yfqgh.Zip20)
 				{
 					entry.jersp(encryptionAlgorithm, 1, method, method);
-					entry.qyiwl();
+					entry.jsjjw();
 
 					dataStart = archiveStream.Position;
 					// The upper 16 bits of the stored value are passed as the check value for the
@@ -2372,7 +2372,7 @@ namespace Rebex.IO.Compression
 			}
 			else
 			{
-				entry.qyiwl();
+				entry.jsjjw();
 
 				dataStart = archiveStream.Position;
 				output = fifru.utlvf(archiveStream);
@@ -2500,7 +2500,7 @@ namespace Rebex.IO.Compression
 					// One flag bit of the copied entry is cleared because it does not apply to the
 					// rewritten record. All other bits, including the compression option bits, are
 					// kept as they are.
-					flags = sourceEntry.lwvfd & ~wfvvc.ysnyi;
+					flags = sourceEntry.gzisn & ~wfvvc.ysnyi;
 					compressionInfo = sourceEntry.jknfi;
 
 					attributes = (FileAttributes) sourceEntry.bfeaw;
@@ -3002,7 +3002,7 @@ namespace Rebex.IO.Compression
 		{
 			if (!item.fawnw.zdzav(allowLink)) throw new nuavt("Cannot perform operation. Cannot extract item.", ckdoe.InternalError);
 
-			item.fawnw.qyiwl();
+			item.fawnw.jsjjw();
 			dataStart = archiveStream.Position;
 
 			bool checkCrc;
@@ -3034,7 +3034,7 @@ namespace Rebex.IO.Compression
 
 		private Stream OpenRawDataStream(jojug item, string targetPath, string itemPassword)
 		{
-			item.fawnw.qyiwl();
+			item.fawnw.jsjjw();
 			if (item.rrjla)
 			{
 				bool checkCrc;
@@ -3067,7 +3067,7 @@ namespace Rebex.IO.Compression
 				if (algorithm == yfqgh.Zip20)
 				{
 					// overovaci hodnota (z GPF bitu 3 je-li nastaveno)
-					uint check = ((item.fawnw.lwvfd & wfvvc.gmifk) != 0) ? item.fawnw.glpap << 16 : item.fawnw.lerok;
+					uint check = ((item.fawnw.gzisn & wfvvc.gmifk) != 0) ? item.fawnw.glpap << 16 : item.fawnw.bcxgn;
 
 					return new chyji(archiveStream, xyoai.Read, passwordBytes, item.CompressedLength, check, true);
 				}
@@ -3082,7 +3082,7 @@ namespace Rebex.IO.Compression
 
 		private Stream OpenStoredDataStream(rnpvl entry)
 		{
-			entry.qyiwl();
+			entry.jsjjw();
 
 			return new jwbbs(archiveStream, entry.mtebf, true);
 		}
@@ -3409,7 +3409,7 @@ namespace Rebex.IO.Compression
 					}
 
 					// flags vs LH flags: bit3 - data descriptor switch
-					if (((ushort) localHeader.qpjah & 8) != ((ushort) entry.lwvfd & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
+					if (((ushort) localHeader.qpjah & 8) != ((ushort) entry.gzisn & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
 
 					if (localHeader.rjgrk != entry.yghjj) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
 

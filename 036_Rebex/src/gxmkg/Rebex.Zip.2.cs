@@ -1,3 +1,4 @@
+using zxqru = bovsh.wfvvc;
 using grhia = bovsh.rbjyh;
 using lpnbn = bovsh.ufprz;
 using gegvw = Rebex.IO.Compression.ZipArchive;
@@ -71,7 +72,7 @@ namespace gxmkg {
 		{
 			get
 			{
-				if ((flags & zxqru.ethxs) == 0)
+				if ((flags & zxqru.jzaki) == 0)
 				{
 					return wxlup.vcpoi;
 				}
@@ -166,7 +167,7 @@ namespace gxmkg {
 		{
 			get
 			{
-				if ((flags & zxqru.xrpwf) == 0)
+				if ((flags & zxqru.hbccp) == 0)
 				{
 					if (extraFields != null)
 					{
@@ -192,7 +193,7 @@ namespace gxmkg {
 			}
 		}
 
-		public bool xyobc => (flags & zxqru.dfpkr) == zxqru.dfpkr;
+		public bool xyobc => (flags & zxqru.zvfol) == zxqru.zvfol;
 
 		public zxqru gzisn => flags;
 
@@ -762,7 +763,7 @@ namespace gxmkg {
 				encryptionAlgorithm = extraFields.balnp.fgrry;
 			} else if (extraFields.hsmur != null) {
 				encryptionAlgorithm = extraFields.hsmur.prbwd;
-			} else if ((flags & zxqru.xrpwf) == zxqru.xrpwf) {
+			} else if ((flags & zxqru.hbccp) == zxqru.hbccp) {
 				encryptionAlgorithm = qasur.Zip20;
 			}
 			// A stored, unencrypted entry must have equal compressed and uncompressed lengths.
@@ -890,7 +891,7 @@ namespace gxmkg {
 			// The UTF-8 flag is set when the path or comment needs it; this must happen before the
 			// lengths below are computed in that encoding.
 			if (kmyje.ysvnu(path) || kmyje.ysvnu(comment)) {
-				flags |= zxqru.ethxs;
+				flags |= zxqru.jzaki;
 			}
 			int byteCount = nwvzm.GetByteCount(path);
 			if (byteCount > 65535) {
@@ -950,9 +951,9 @@ namespace gxmkg {
 		{
 			if (algorithm == qasur.Zip20)
 			{
-				flags |= zxqru.qxmid;
+				flags |= zxqru.gmifk;
 			}
-			flags |= zxqru.xrpwf;
+			flags |= zxqru.hbccp;
 			compressionMethod = headerMethod;
 			encryptionAlgorithm = algorithm;
 			extraFields.fhhix(algorithm, keySize, actualMethod);
@@ -1072,9 +1073,9 @@ namespace gxmkg {
 			bool result = jcgja.shjjn();
 			// Clears the flag bit here if the local header no longer has it, so that both headers
 			// agree.
-			if ((jcgja.qufxw & zxqru.qxmid) == 0 && (flags & zxqru.qxmid) != 0)
+			if ((jcgja.qufxw & zxqru.gmifk) == 0 && (flags & zxqru.gmifk) != 0)
 			{
-				flags ^= zxqru.qxmid;
+				flags ^= zxqru.gmifk;
 				isModified = true;
 			}
 			return this.isModified | result;

@@ -1,3 +1,4 @@
+using zxqru = bovsh.wfvvc;
 using grhia = bovsh.rbjyh;
 using lpnbn = bovsh.ufprz;
 using gegvw = Rebex.IO.Compression.ZipArchive;

@@ -1,3 +1,4 @@
+using zxqru = bovsh.wfvvc;
 using wcixk = przdo.heyrl;
 using xwefe = bovsh.ichyv;
 using gegvw = Rebex.IO.Compression.ZipArchive;
@@ -205,7 +206,7 @@ namespace gxmkg
 		{
 			get
 			{
-				if ((flags & zxqru.ethxs) != 0)
+				if ((flags & zxqru.jzaki) != 0)
 				{
 					return Encoding.UTF8;
 				}
@@ -217,7 +218,7 @@ namespace gxmkg
 		{
 			get
 			{
-				if ((flags & zxqru.xrpwf) == 0)
+				if ((flags & zxqru.hbccp) == 0)
 				{
 					nspki extra = extraFields;
 					if (extra != null)
@@ -230,7 +231,7 @@ namespace gxmkg
 			}
 		}
 
-		public bool wovuw => (flags & zxqru.dfpkr) == zxqru.dfpkr;
+		public bool wovuw => (flags & zxqru.zvfol) == zxqru.zvfol;
 
 		public wviyz(sitxm archive, mmxzw input)
 		{
@@ -290,7 +291,7 @@ namespace gxmkg
 				{
 					encryption = extraFields.hsmur.prbwd;
 				}
-				else if ((flags & zxqru.xrpwf) == zxqru.xrpwf)
+				else if ((flags & zxqru.hbccp) == zxqru.hbccp)
 				{
 					encryption = qasur.Zip20;
 				}
