@@ -36,6 +36,8 @@ public class UserStoreCommand
             _users.SetUserPassword(user, cliOptions.Password);
         // Without --pass-auth, password authentication is enabled whenever a password is set.
         user.PasswordAuth = cliOptions.PasswordAuth ?? (hasPassword ? AuthenticationMode.Enabled : AuthenticationMode.Disabled);
+        // No keys can be given here, so key authentication stays off unless --key-auth says otherwise.
+        user.PublicKeyAuth = cliOptions.KeyAuth ?? AuthenticationMode.Disabled;
         if (cliOptions.RootDirectory != null)
             user.PathMappings.Add(new PathMapping(RootVirtualPath, cliOptions.RootDirectory,
                 cliOptions.SetFileAccess ?? (cliOptions.ReadOnly ? FileAccessRights.Read : FileAccessRights.All)));
