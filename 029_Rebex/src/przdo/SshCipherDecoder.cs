@@ -1,5 +1,6 @@
 using System;
 using System.Security.Cryptography;
+using Rebex.Net;
 
 namespace przdo
 {
@@ -47,7 +48,7 @@ namespace przdo
             }
             catch (Exception ex)
             {
-                throw new mijkt(xhmuy.hikit, SshMessages.DecryptionError, ex);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.MacError, SshMessages.DecryptionError, ex);
             }
         }
 
@@ -55,7 +56,7 @@ namespace przdo
         {
             // 1. packet length must fit in 24 bits
             if (buffer[offset] != 0)
-                throw new mijkt(xhmuy.ggaog, SshMessages.InvalidMac);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.ProtocolError, SshMessages.InvalidMac);
 
             // 2. the rest of the first 4 bytes is the packet length
             int packetLength = buffer[offset + 1] * 65536 + buffer[offset + 2] * 256 + buffer[offset + 3];
@@ -65,12 +66,12 @@ namespace przdo
 
             // 4. padding must be at least 4 bytes
             if (paddingLength < 4)
-                throw new mijkt(xhmuy.ggaog, SshMessages.InvalidMac);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.ProtocolError, SshMessages.InvalidMac);
 
             // 5. payload length
             int length = packetLength - paddingLength - 1;
             if (length < 1)
-                throw new mijkt(xhmuy.ggaog, SshMessages.InvalidMac);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.ProtocolError, SshMessages.InvalidMac);
 
             // 6. update state
             payloadLength = length;
@@ -96,7 +97,7 @@ namespace przdo
                 }
                 catch (Exception ex)
                 {
-                    throw new mijkt(xhmuy.hikit, SshMessages.DecryptionError, ex);
+                    throw new SshException(Rebex.Net.Internal.SshDisconnectReason.MacError, SshMessages.DecryptionError, ex);
                 }
             }
 
@@ -111,7 +112,7 @@ namespace przdo
                 invalid |= expectedMac[i] != packet.Array[packet.Offset + remaining + blockSize + i];
 
             if (invalid)
-                throw new mijkt(xhmuy.hikit, SshMessages.InvalidMac);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.MacError, SshMessages.InvalidMac);
 
             // push to decompression
             int length = DecompressPayload(packet, out payload, payloadLength);

@@ -1,5 +1,7 @@
 using System;
 using System.Security.Cryptography;
+using Rebex.IO.Compression;
+using Rebex.Net;
 
 namespace przdo
 {
@@ -63,19 +65,19 @@ namespace przdo
                 {
                     // The 2 header bytes are skipped only on the first compressed packet, which
                     // matches the encoder writing them once.
-                    decompressor.mrplj(packet.Array, packet.Offset + PacketOverheadMax + 2, length - 2, default(jygee));  // skip zlib header -- first two bytes
+                    decompressor.SetInput(packet.Array, packet.Offset + PacketOverheadMax + 2, length - 2, default(BlockFlag));  // skip zlib header -- first two bytes
                     headerSkipped = true;
                 }
                 else
-                    decompressor.mrplj(packet.Array, packet.Offset + PacketOverheadMax, length, default(jygee));
+                    decompressor.SetInput(packet.Array, packet.Offset + PacketOverheadMax, length, default(BlockFlag));
 
                 // read stream
                 for (int n = 0; ;)
                 {
                     // The decompressor is drained until it reports the expected state, and the
                     // buffer grows when it fills.
-                    n += decompressor.xlynu(payloadBuffer, n, payloadBuffer.Length - n);
-                    if (decompressor.spexg == zhvxg.gaqxd)
+                    n += decompressor.Process(payloadBuffer, n, payloadBuffer.Length - n);
+                    if (decompressor.State == CompressorState.NewInput)
                     {
                         payload = payloadBuffer;
                         return n;
@@ -94,7 +96,7 @@ namespace przdo
             }
             catch (Exception ex)
             {
-                throw new mijkt(xhmuy.wtlek, SshMessages.DecompressionError, ex);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.CompressionError, SshMessages.DecompressionError, ex);
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using System.Buffers.Binary;
 
 namespace przdo
 {
@@ -34,7 +35,7 @@ namespace przdo
             sequenceNumber++;
 
             // MAC of sequence number and packet
-            mzwzo.vogtw(sequenceBytes, 0, sequenceNumber);
+            BinaryPrimitives.WriteInt32BigEndian(sequenceBytes, sequenceNumber);
 
             mac.gimdd();
             mac.cltej(sequenceBytes, 0, 4);

@@ -1,5 +1,7 @@
 using System;
 using System.Security.Cryptography;
+using System.Buffers.Binary;
+using Rebex.Net;
 
 namespace przdo
 {
@@ -37,7 +39,7 @@ namespace przdo
 
             // 1. packet length must fit in 24 bits
             if (buffer[offset] != 0)
-                throw new mijkt(xhmuy.ggaog, SshMessages.InvalidMac);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.ProtocolError, SshMessages.InvalidMac);
 
             // 2. the rest of the first 4 bytes is the packet length
             int packetLength = buffer[offset + 1] * 65536 + buffer[offset + 2] * 256 + buffer[offset + 3];
@@ -47,13 +49,13 @@ namespace przdo
 
             // 4. padding must be at least 4 bytes
             if (paddingLength < 4)
-                throw new mijkt(xhmuy.ggaog, SshMessages.InvalidMac);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.ProtocolError, SshMessages.InvalidMac);
 
             // 5. payload length
             payloadLength = packetLength - paddingLength - 1;
             // A packet with no payload byte has no message type, so it is rejected.
             if (payloadLength < 1)
-                throw new mijkt(xhmuy.ggaog, SshMessages.InvalidMac);
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.ProtocolError, SshMessages.InvalidMac);
 
             // 6. make sure payload buffer is big enough
             if (payloadBuffer.Length < payloadLength)
@@ -102,10 +104,10 @@ namespace przdo
             // The reader accepts only lengths whose top byte is 0, so the writer keeps the same
             // 24-bit limit.
             if (0xff_ff_ff < packetLength)
-                throw new mijkt(xhmuy.ggaog, roihn.ihwnc(SshMessages.SentPacketTooLong, packetLength));
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.ProtocolError, roihn.ihwnc(SshMessages.SentPacketTooLong, packetLength));
 
             // packet length
-            mzwzo.vogtw(output, 0, packetLength);
+            BinaryPrimitives.WriteInt32BigEndian(output, packetLength);
 
             // padding length
             output[4] = (byte)padding;

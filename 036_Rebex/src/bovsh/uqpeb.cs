@@ -1,3 +1,4 @@
+using FileSystemHelper = Rebex.FileSystemHelper;
 using kvihj = gxmkg.eroee;
 using xyoai = Rebex.IO.Compression.Streams.OpenMode;
 using wbtir = Rebex.IO.Compression.Streams.CompressionFormat;
@@ -82,8 +83,8 @@ namespace bovsh
 			{
 				throw new ArgumentException("Path cannot be empty.", "zipFilePath");
 			}
-			zipFilePath = rbjyh.rqpyb(zipFilePath);
-			return rbjyh.ydecf(zipFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
+			zipFilePath = FileSystemHelper.CorrectPath(zipFilePath);
+			return FileSystemHelper.Open(zipFilePath, FileMode.Open, FileAccess.Read, FileShare.Read);
 		}
 
 		public string jmjbp
@@ -200,11 +201,11 @@ namespace bovsh
 
 		private static nuavt CreateTargetError(Exception inner, string itemName, string targetPath)
 		{
-			if (rbjyh.biqdc(targetPath))
+			if (FileSystemHelper.IsDirectoryExisting(targetPath))
 			{
 				return new nuavt(qwkbt.vrdzh("Target path refers to a directory but file path was expected ('{0}').", (object)targetPath), inner, ckdoe.InvalidPath, itemName, targetPath);
 			}
-			if (rbjyh.bccza(targetPath))
+			if (FileSystemHelper.IsItemExisting(targetPath))
 			{
 				return new nuavt(qwkbt.vrdzh("Target file already exists ('{0}').", (object)targetPath), inner, ckdoe.FileExists, itemName, targetPath);
 			}
@@ -281,7 +282,7 @@ namespace bovsh
 			{
 				throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract item other than file to a file ('{0}').", (object)kcdyj));
 			}
-			string text = rbjyh.rqpyb(targetFilePath);
+			string text = FileSystemHelper.CorrectPath(targetFilePath);
 			EnsureExtractable(text);
 			ExtractToFile(text, defaultActionOnExistingFiles, jmjbp);
 		}
@@ -346,11 +347,11 @@ namespace bovsh
 					try
 					{
 						string directoryName = Path.GetDirectoryName(targetPath);
-						if (!rbjyh.biqdc(directoryName))
+						if (!FileSystemHelper.IsDirectoryExisting(directoryName))
 						{
-							rbjyh.jmqoy(directoryName);
+							FileSystemHelper.CreateDirectory(directoryName);
 						}
-						stream = rbjyh.ydecf(targetPath, mode, FileAccess.Write, FileShare.Read);
+						stream = FileSystemHelper.Open(targetPath, mode, FileAccess.Write, FileShare.Read);
 					}
 					catch (UnauthorizedAccessException ex)
 					{
@@ -363,11 +364,11 @@ namespace bovsh
 					}
 					catch (IOException ex)
 					{
-						if (action == ckyhk.wwnmp && rbjyh.bccza(targetPath))
+						if (action == ckyhk.wwnmp && FileSystemHelper.IsItemExisting(targetPath))
 						{
 							return;
 						}
-						if (action == ckyhk.zjrzf && rbjyh.bccza(targetPath))
+						if (action == ckyhk.zjrzf && FileSystemHelper.IsItemExisting(targetPath))
 						{
 							string text = Path.GetFileName(targetPath);
 							targetPath = targetPath.Substring(0, targetPath.Length - text.Length) + rbjyh.yzdub(text);

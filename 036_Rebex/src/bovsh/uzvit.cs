@@ -165,7 +165,7 @@ namespace Rebex.IO.Compression
 				if (openMode == lggzi.Create || openMode == lggzi.CreateNew || openMode == lggzi.Truncate) throw new ArgumentException(@"Unable to create ZIP archive within read-only file (specify ReadWrite access permission instead).");
 			}
 
-			archivePath = zipFilePath = rbjyh.rqpyb(zipFilePath);
+			archivePath = zipFilePath = FileSystemHelper.CorrectPath(zipFilePath);
 			accessMode = access;
 
 			FileAccess fileAccess;
@@ -256,7 +256,7 @@ namespace Rebex.IO.Compression
 
 		private Stream OpenFile(string path, FileMode mode, FileAccess access, FileShare share)
 		{
-			return rbjyh.ydecf(path, mode, access, share);
+			return FileSystemHelper.Open(path, mode, access, share);
 		}
 
 		/// <summary>
@@ -305,7 +305,7 @@ namespace Rebex.IO.Compression
 			if (!p0.CanSeek) throw new ArgumentException(@"Only seekable streams are supported.", "zipStream");
 			if (!p0.CanRead) throw new ArgumentException(@"Only readable streams are supported.", "zipStream");
 
-			archivePath = rbjyh.uwvhr(p0);
+			archivePath = FileSystemHelper.GetStreamFileName(p0);
 			instanceId = Interlocked.Increment(ref instanceCounter);
 			pathBuilder = new StringBuilder();
 			Initialize(p0, GetStreamLength(p0, true) == 0L, p1);
@@ -742,7 +742,7 @@ namespace Rebex.IO.Compression
 
 		private void ApplyFileAttributes(string path, jojug item)
 		{
-			rbjyh.nnaxv(path, (uzbag) item, Options.lqpay);
+			FileSystemHelper.ApplyItemDateTimes(path, (uzbag) item, Options.lqpay);
 			if (Options.ebtqh && item.fawnw.yzyrp != 0)
 			{
 				var fileInfo = new FileInfo(path);
@@ -1935,7 +1935,7 @@ namespace Rebex.IO.Compression
 			try
 			{
 				// normalizace cest
-				sourceFilePath = rbjyh.rqpyb(sourceFilePath);
+				sourceFilePath = FileSystemHelper.CorrectPath(sourceFilePath);
 				archiveFilePath = lwmbl(archiveFilePath);
 				// An archive path ending in the separator means a directory, so the source file
 				// name is appended to it.
@@ -1952,7 +1952,7 @@ namespace Rebex.IO.Compression
 				}
 				catch (UnauthorizedAccessException ex)
 				{
-					if (rbjyh.biqdc(sourceFilePath)) throw new nuavt(qwkbt.Format("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ckdoe.InvalidPath, archiveFilePath, sourceFilePath);
+					if (FileSystemHelper.IsDirectoryExisting(sourceFilePath)) throw new nuavt(qwkbt.Format("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ckdoe.InvalidPath, archiveFilePath, sourceFilePath);
 					throw;
 				}
 
@@ -1987,7 +1987,7 @@ namespace Rebex.IO.Compression
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
 			// The comparison ignores case, so the archive cannot add its own file, even when the
 			// path is given in a different letter case.
-			if (this.archivePath != null && this.archivePath.Equals(rbjyh.rqpyb(sourceFilePath), StringComparison.OrdinalIgnoreCase)) throw new InvalidOperationException(@"Cannot add the file that represents the ZIP archive itself.");
+			if (this.archivePath != null && this.archivePath.Equals(FileSystemHelper.CorrectPath(sourceFilePath), StringComparison.OrdinalIgnoreCase)) throw new InvalidOperationException(@"Cannot add the file that represents the ZIP archive itself.");
 		}
 
 		[ildhb(EventBasedStyle = true)]
@@ -2048,7 +2048,7 @@ namespace Rebex.IO.Compression
 			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 
 			// je zadany stream souborovy?
-			string localPath = rbjyh.uwvhr(input);
+			string localPath = FileSystemHelper.GetStreamFileName(input);
 			if (localPath != null && archivePath != null && archivePath.Equals(localPath, StringComparison.OrdinalIgnoreCase)) throw new InvalidOperationException(@"Cannot add the file that represents the ZIP archive itself.");
 			// The overwrite rules that compare against the existing item need a local file for
 			// size, date or checksum, so they are not allowed for other streams.
@@ -2196,7 +2196,7 @@ namespace Rebex.IO.Compression
 						case ckyhk.OverwriteOlder:
 						case ckyhk.OverwriteDifferentSize:
 						case ckyhk.OverwriteDifferentChecksum:
-							string localPath = rbjyh.uwvhr(input);
+							string localPath = FileSystemHelper.GetStreamFileName(input);
 							if (localPath == null) throw new nuavt("Invalid ActionOnExistingFiles value - cannot check overwrite condition from a non-file stream.", ckdoe.InternalError);
 							var fileInfo = new fymva(localPath);
 							switch (action)
@@ -2599,7 +2599,7 @@ namespace Rebex.IO.Compression
 			try
 			{
 				// normalizace cest
-				targetPath = rbjyh.rqpyb(targetPath);
+				targetPath = FileSystemHelper.CorrectPath(targetPath);
 				archiveFilePath = lwmbl(archiveFilePath);
 
 				// overeni existence v archivu
@@ -2804,10 +2804,10 @@ namespace Rebex.IO.Compression
 				catch (IOException ex)
 				{
 					// soubor existuje a ma se preskocit
-					if (action == ckyhk.SkipAll && rbjyh.bccza(targetPath)) return operationResult;
+					if (action == ckyhk.SkipAll && FileSystemHelper.IsItemExisting(targetPath)) return operationResult;
 
 					// soubor existuje a ma se prejmenovat
-					if (action == ckyhk.Rename && rbjyh.bccza(targetPath))
+					if (action == ckyhk.Rename && FileSystemHelper.IsItemExisting(targetPath))
 					{
 						string fileName = Path.GetFileName(targetPath);
 						targetPath = targetPath.Substring(0, targetPath.Length - fileName.Length) + rbjyh.yzdub(fileName);
@@ -2856,8 +2856,8 @@ namespace Rebex.IO.Compression
 
 		private static nuavt CreateTargetException(Exception error, string itemPath, string targetPath)
 		{
-			if (rbjyh.biqdc(targetPath)) return new nuavt(qwkbt.Format("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ckdoe.InvalidPath, itemPath, targetPath);
-			if (rbjyh.bccza(targetPath)) return new nuavt(qwkbt.Format("Target file already exists ('{0}').", targetPath), error, ckdoe.FileExists, itemPath, targetPath);
+			if (FileSystemHelper.IsDirectoryExisting(targetPath)) return new nuavt(qwkbt.Format("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ckdoe.InvalidPath, itemPath, targetPath);
+			if (FileSystemHelper.IsItemExisting(targetPath)) return new nuavt(qwkbt.Format("Target file already exists ('{0}').", targetPath), error, ckdoe.FileExists, itemPath, targetPath);
 			return null;
 		}
 
@@ -3360,7 +3360,7 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public static xntlz lwcdb(string p0)
 		{
-			using (FileStream input = rbjyh.ydecf(p0, FileMode.Open, FileAccess.Read, FileShare.Read))
+			using (FileStream input = FileSystemHelper.Open(p0, FileMode.Open, FileAccess.Read, FileShare.Read))
 			{
 				return zvrwm(input);
 			}

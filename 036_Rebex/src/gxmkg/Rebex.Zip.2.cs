@@ -1,5 +1,5 @@
 using zxqru = bovsh.wfvvc;
-using grhia = bovsh.rbjyh;
+using grhia = Rebex.FileSystemHelper;
 using lpnbn = bovsh.ufprz;
 using gegvw = Rebex.IO.Compression.ZipArchive;
 using wxlup = bovsh.qqxew;
@@ -691,7 +691,7 @@ namespace gxmkg {
 			int byteCount = nwvzm.GetByteCount(path);
 			if (byteCount > 65535)
 			{
-				throw grhia.xsizv("Path is too long ({0}).", byteCount);
+				throw grhia.CreateIOException("Path is too long ({0}).", byteCount);
 			}
 			lastWriteTime = info.cmqej;
 			extraFields = new nspki(this);
@@ -895,7 +895,7 @@ namespace gxmkg {
 			}
 			int byteCount = nwvzm.GetByteCount(path);
 			if (byteCount > 65535) {
-				throw grhia.xsizv("Path is too long ({0}).", byteCount);
+				throw grhia.CreateIOException("Path is too long ({0}).", byteCount);
 			}
 			pathLength = (ushort)byteCount;
 			extraFieldLength = extraFields.uujyo;

@@ -1,4 +1,4 @@
-using grhia = bovsh.rbjyh;
+using grhia = Rebex.FileSystemHelper;
 using lpnbn = bovsh.ufprz;
 using uqayv = Rebex.IO.Compression.ZipItemCollection;
 using wxlup = bovsh.qqxew;
@@ -333,7 +333,7 @@ namespace Rebex.IO.Compression {
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      targetFilePath = grhia.rqpyb(targetFilePath);
+      targetFilePath = grhia.CorrectPath(targetFilePath);
       sslcb(targetFilePath);
       entry.uikte.taujw.rqvqb();
       try {
@@ -357,7 +357,7 @@ namespace Rebex.IO.Compression {
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      targetDirectoryPath = grhia.rqpyb(targetDirectoryPath);
+      targetDirectoryPath = grhia.CorrectPath(targetDirectoryPath);
       sslcb(targetDirectoryPath);
       entry.uikte.taujw.rqvqb();
       try {

@@ -1,5 +1,5 @@
 using zxqru = bovsh.wfvvc;
-using grhia = bovsh.rbjyh;
+using grhia = Rebex.FileSystemHelper;
 using lpnbn = bovsh.ufprz;
 using gegvw = Rebex.IO.Compression.ZipArchive;
 using pklnz = Rebex.LogLevel;
@@ -231,7 +231,7 @@ namespace gxmkg {
             // ZIP stores name lengths in 16 bits, so an encoded path above 65535 bytes cannot be
             // written.
             if (entry.nwvzm.GetByteCount(newPath) > 65535) {
-                throw grhia.xsizv("New path is too long ('{0}').", newPath);
+                throw grhia.CreateIOException("New path is too long ('{0}').", newPath);
             }
 
             var directory = entry.ohosj as ubayd.dsnrj;

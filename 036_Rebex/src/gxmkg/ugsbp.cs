@@ -1,4 +1,4 @@
-using grhia = bovsh.rbjyh;
+using grhia = Rebex.FileSystemHelper;
 using wxlup = bovsh.qqxew;
 using vyoqn = Rebex.IO.TraversalMode;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
@@ -76,13 +76,13 @@ namespace gxmkg
 						// header, and every later item starts a new entry in the same stream.
 						if (dos == null) // create a new archive
 						{
-							dos = new bbzdf(grhia.fnjvx(archivePath, CreateException), emrhw.Write, this.wmrdk, entryName, lastWriteTime, comment);
+							dos = new bbzdf(grhia.Create(archivePath, CreateException), emrhw.Write, this.wmrdk, entryName, lastWriteTime, comment);
 						}
 						else // continue in the existing archive
 						{
 							dos.lgbrd(entryName, lastWriteTime, comment);
 						}
-						using (Stream fis = grhia.inqdh(item.csgbn, FileMode.Open, FileAccess.Read, FileShare.Read, CreateException))
+						using (Stream fis = grhia.Open(item.csgbn, FileMode.Open, FileAccess.Read, FileShare.Read, CreateException))
 						{
 							fis.CopyTo(dos);
 						}
@@ -110,8 +110,8 @@ namespace gxmkg
 			if (outputFolder.Length == 0) throw new ArgumentException("Path cannot be empty.", "outputFolder");
 			// The target folder must already exist; only subfolders named inside entries are
 			// created below.
-			if (!grhia.biqdc(outputFolder)) throw new miaci(ovhae.Format("Could not find target directory ('{0}').", outputFolder));
-			using (var zis = new xlsdq(grhia.inqdh(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read, CreateException), emrhw.Read))
+			if (!grhia.IsDirectoryExisting(outputFolder)) throw new miaci(ovhae.Format("Could not find target directory ('{0}').", outputFolder));
+			using (var zis = new xlsdq(grhia.Open(archivePath, FileMode.Open, FileAccess.Read, FileShare.Read, CreateException), emrhw.Read))
 			{
 				while (zis.qzvjp())
 				{
@@ -128,9 +128,9 @@ namespace gxmkg
 					if (!IsInsideFolder(outputFolder, itemPath))
 						throw new miaci(ovhae.Format("Entry '{0}' points outside of the target directory.", filename));
 					var dir = System.IO.Path.GetDirectoryName(itemPath);
-					if (!grhia.biqdc(dir))
-						grhia.jmqoy(dir);
-					using (Stream fos = grhia.fnjvx(itemPath, CreateException))
+					if (!grhia.IsDirectoryExisting(dir))
+						grhia.CreateDirectory(dir);
+					using (Stream fos = grhia.Create(itemPath, CreateException))
 					{
 						zis.CopyTo(fos);
 					}

@@ -2,6 +2,7 @@ using Rebex;
 using Rebex.Security.Cryptography;
 using przdo;
 using vvfjp = Rebex.Security.Certificates.Certificate;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,6 +13,8 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace Rebex.Security.Certificates
 {
+	using CryptographicException = System.Security.Cryptography.CryptographicException;
+
 	/// <summary>
 	/// Ordered collection of certificates, leaf first at index 0 and the root, when present, last.
 	/// Disposing the chain disposes every certificate it holds.
@@ -25,7 +28,7 @@ namespace Rebex.Security.Certificates
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Obsolete("CertificateChain.DefaultEngine property has been deprecated. Use CertificateChainEngine.Auto instead.", false)]
-		public static vbnqk DefaultEngine
+		public static CertificateChainEngine DefaultEngine
 		{
 			get
 			{
@@ -33,9 +36,9 @@ namespace Rebex.Security.Certificates
 			}
 		}
 
-		internal static vbnqk GetDefaultEngine()
+		internal static CertificateChainEngine GetDefaultEngine()
 		{
-			return vbnqk.pebtf;
+			return CertificateChainEngine.CurrentUser;
 		}
 
 		public int Count
@@ -176,14 +179,14 @@ namespace Rebex.Security.Certificates
 			// Only the Exportable and UserKeySet bits decide the engine; the alternative engine is
 			// picked only when the masked value equals 32.
 			KeySetOptions keySetOptions = options & (KeySetOptions.Exportable | KeySetOptions.UserKeySet);
-			vbnqk engine;
+			CertificateChainEngine engine;
 			if ((int)keySetOptions != 32)
 			{
-				engine = vbnqk.pebtf;
+				engine = CertificateChainEngine.CurrentUser;
 			}
 			else
 			{
-				engine = vbnqk.aasko;
+				engine = CertificateChainEngine.LocalMachine;
 			}
 			vvfjp certificate = null;
 			nlulb store;
@@ -320,7 +323,7 @@ namespace Rebex.Security.Certificates
 			vvfjp certificate = this[0];
 			// DSA signatures are always checked with SHA-1. PKCS-format signatures are first
 			// converted with a size of 40, which is two 20-byte values.
-			if (certificate.voalp == KeyAlgorithm.DSA)
+			if (certificate.KeyAlgorithm == KeyAlgorithm.DSA)
 			{
 				if (parameters.tklri() == SignatureFormat.Pkcs)
 				{
@@ -378,7 +381,7 @@ namespace Rebex.Security.Certificates
 				throw new dacgo(bg.ck(31973));
 			}
 			vvfjp certificate = this[0];
-			if (certificate.voalp == KeyAlgorithm.DSA)
+			if (certificate.KeyAlgorithm == KeyAlgorithm.DSA)
 			{
 				if (algorithm != SignatureHashAlgorithm.SHA1)
 				{
@@ -409,33 +412,33 @@ namespace Rebex.Security.Certificates
 
 		public static CertificateChain BuildFrom(vvfjp certificate)
 		{
-			return CertificateChain.BuildFrom(certificate, null, vbnqk.ltzwt);
+			return CertificateChain.BuildFrom(certificate, null, CertificateChainEngine.Auto);
 		}
 
-		public static CertificateChain BuildFrom(vvfjp certificate, vbnqk engine)
+		public static CertificateChain BuildFrom(vvfjp certificate, CertificateChainEngine engine)
 		{
 			return CertificateChain.BuildFrom(certificate, null, engine);
 		}
 
 		public static CertificateChain BuildFrom(vvfjp certificate, nlulb extraStore)
 		{
-			return CertificateChain.BuildFrom(certificate, extraStore, vbnqk.ltzwt);
+			return CertificateChain.BuildFrom(certificate, extraStore, CertificateChainEngine.Auto);
 		}
 
-		public static CertificateChain BuildFrom(vvfjp certificate, nlulb extraStore, vbnqk engine)
+		public static CertificateChain BuildFrom(vvfjp certificate, nlulb extraStore, CertificateChainEngine engine)
 		{
 			if (certificate == null)
 			{
 				throw new ArgumentNullException(bg.ck(32057));
 			}
 			// Engine value 2 is treated the same as ltzwt.
-			if (engine == (vbnqk)2)
+			if (engine == (CertificateChainEngine)2)
 			{
-				engine = vbnqk.ltzwt;
+				engine = CertificateChainEngine.Auto;
 			}
 			// A custom current engine takes priority. An engine equal to Default counts as none,
 			// which falls through to the system X509Chain.
-			if (engine == vbnqk.ltzwt)
+			if (engine == CertificateChainEngine.Auto)
 			{
 				CertificateEngine current = CertificateEngine.GetCurrent();
 				if (current == CertificateEngine.Default)
@@ -458,7 +461,7 @@ namespace Rebex.Security.Certificates
 			x509ChainPolicy.RevocationFlag = X509RevocationFlag.EndCertificateOnly;
 			x509ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
 			x509ChainPolicy.UrlRetrievalTimeout = TimeSpan.FromMilliseconds(100.0);
-			X509Chain x509Chain = new X509Chain(engine == vbnqk.aasko);
+			X509Chain x509Chain = new X509Chain(engine == CertificateChainEngine.LocalMachine);
 			CertificateChain result;
 			try
 			{
@@ -488,20 +491,20 @@ namespace Rebex.Security.Certificates
 
 		public zledm Validate()
 		{
-			return this.Validate(null, hkqkm.fxsut, vbnqk.ltzwt);
+			return this.Validate(null, ValidationOptions.None, CertificateChainEngine.Auto);
 		}
 
-		public zledm Validate(hkqkm options)
+		public zledm Validate(ValidationOptions options)
 		{
-			return this.Validate(null, options, vbnqk.ltzwt);
+			return this.Validate(null, options, CertificateChainEngine.Auto);
 		}
 
-		public zledm Validate(string serverName, hkqkm options)
+		public zledm Validate(string serverName, ValidationOptions options)
 		{
-			return this.Validate(serverName, options, vbnqk.ltzwt);
+			return this.Validate(serverName, options, CertificateChainEngine.Auto);
 		}
 
-		public zledm Validate(string serverName, hkqkm options, vbnqk engine)
+		public zledm Validate(string serverName, ValidationOptions options, CertificateChainEngine engine)
 		{
 			// An empty chain is reported as IncompleteChain rather than throwing. Elements after
 			// the leaf only serve as extra store input.
@@ -522,13 +525,13 @@ namespace Rebex.Security.Certificates
 			return result;
 		}
 
-		internal static zledm ValidateChain(vbnqk engine, CertificateChain chain, vvfjp certificate, nlulb extraStore, string serverName, hkqkm options)
+		internal static zledm ValidateChain(CertificateChainEngine engine, CertificateChain chain, vvfjp certificate, nlulb extraStore, string serverName, ValidationOptions options)
 		{
-			if (engine == (vbnqk)2)
+			if (engine == (CertificateChainEngine)2)
 			{
-				engine = vbnqk.ltzwt;
+				engine = CertificateChainEngine.Auto;
 			}
-			if (engine == vbnqk.ltzwt)
+			if (engine == CertificateChainEngine.Auto)
 			{
 				CertificateEngine current = CertificateEngine.GetCurrent();
 				if (current == CertificateEngine.Default)
@@ -546,7 +549,7 @@ namespace Rebex.Security.Certificates
 			return CertificateChain.ValidateWithSystem(engine, certificate, extraStore, options, serverName, false);
 		}
 
-		internal static zledm ValidateWithSystem(vbnqk engine, vvfjp certificate, nlulb extraStore, hkqkm options, string serverName, bool reserved)
+		internal static zledm ValidateWithSystem(CertificateChainEngine engine, vvfjp certificate, nlulb extraStore, ValidationOptions options, string serverName, bool reserved)
 		{
 			switch (certificate.ybrzg())
 			{
@@ -571,11 +574,11 @@ namespace Rebex.Security.Certificates
 			}
 			x509ChainPolicy.RevocationFlag = X509RevocationFlag.ExcludeRoot;
 			// Revocation-off wins over offline-only. Offline also disables certificate downloads.
-			if ((options & hkqkm.rfyqt) != hkqkm.fxsut)
+			if ((options & ValidationOptions.SkipRevocationCheck) != ValidationOptions.None)
 			{
 				x509ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
 			}
-			else if ((options & hkqkm.mjfeu) != hkqkm.fxsut)
+			else if ((options & ValidationOptions.OfflineRevocationOnly) != ValidationOptions.None)
 			{
 				x509ChainPolicy.RevocationMode = X509RevocationMode.Offline;
 			}
@@ -583,10 +586,10 @@ namespace Rebex.Security.Certificates
 			{
 				x509ChainPolicy.RevocationMode = X509RevocationMode.Online;
 			}
-			x509ChainPolicy.DisableCertificateDownloads = ((options & hkqkm.mjfeu) != hkqkm.fxsut);
+			x509ChainPolicy.DisableCertificateDownloads = ((options & ValidationOptions.OfflineRevocationOnly) != ValidationOptions.None);
 			// The low 12 bits of the options map directly onto X509VerificationFlags.
 			x509ChainPolicy.VerificationFlags = (X509VerificationFlags)((int)options & 4095);
-			X509Chain x509Chain = new X509Chain(engine == vbnqk.aasko);
+			X509Chain x509Chain = new X509Chain(engine == CertificateChainEngine.LocalMachine);
 			zledm result;
 			try
 			{
@@ -617,28 +620,28 @@ namespace Rebex.Security.Certificates
 						// num keeps the raw, unmasked platform flags. The option bits below clear
 						// selected flags only in the reported status.
 						num |= (int)x509ChainStatusFlags;
-						if ((options & hkqkm.mnhqk) != hkqkm.fxsut)
+						if ((options & ValidationOptions.IgnoreCtlNotTimeValid) != ValidationOptions.None)
 						{
 							x509ChainStatusFlags &= ~X509ChainStatusFlags.CtlNotTimeValid;
 						}
-						if ((options & hkqkm.omeon) != hkqkm.fxsut)
+						if ((options & ValidationOptions.IgnoreNotTimeValid) != ValidationOptions.None)
 						{
 							x509ChainStatusFlags &= ~X509ChainStatusFlags.NotTimeValid;
 						}
-						if ((options & hkqkm.zgwzm) != hkqkm.fxsut)
+						if ((options & ValidationOptions.IgnoreNotTimeNested) != ValidationOptions.None)
 						{
 							x509ChainStatusFlags &= ~X509ChainStatusFlags.NotTimeNested;
 						}
-						if ((options & hkqkm.jmyds) != hkqkm.fxsut)
+						if ((options & ValidationOptions.IgnoreWrongUsage) != ValidationOptions.None)
 						{
 							x509ChainStatusFlags &= ~X509ChainStatusFlags.NotValidForUsage;
 						}
-						if ((options & hkqkm.zfvkz) != hkqkm.fxsut)
+						if ((options & ValidationOptions.IgnoreAllRevocationUnknown) != ValidationOptions.None)
 						{
 							// With the full zfvkz mask, revocation-unknown is always ignored. With
 							// only some of its bits, it is ignored only when the platform called
 							// the chain valid.
-							if ((options & hkqkm.zfvkz) == hkqkm.zfvkz)
+							if ((options & ValidationOptions.IgnoreAllRevocationUnknown) == ValidationOptions.IgnoreAllRevocationUnknown)
 							{
 								x509ChainStatusFlags &= ~(X509ChainStatusFlags.OfflineRevocation | X509ChainStatusFlags.RevocationStatusUnknown);
 							}

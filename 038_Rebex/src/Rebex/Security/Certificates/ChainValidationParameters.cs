@@ -1,4 +1,5 @@
 using przdo;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
 
 namespace Rebex.Security.Certificates
 {
@@ -8,11 +9,11 @@ namespace Rebex.Security.Certificates
 	/// </summary>
 	public class ChainValidationParameters
 	{
-		private hkqkm options;
+		private ValidationOptions options;
 
 		private string serverName;
 
-		public hkqkm Options
+		public ValidationOptions Options
 		{
 			get
 			{
@@ -36,13 +37,13 @@ namespace Rebex.Security.Certificates
 			}
 		}
 
-		internal ChainValidationParameters(hkqkm options, string serverName)
+		internal ChainValidationParameters(ValidationOptions options, string serverName)
 		{
 			this.Options = options;
 			this.ServerName = serverName;
 		}
 
-		public ChainValidationParameters() : this(hkqkm.fxsut, null)
+		public ChainValidationParameters() : this(ValidationOptions.None, null)
 		{
 		}
 	}
