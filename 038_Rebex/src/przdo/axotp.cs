@@ -93,7 +93,7 @@ namespace przdo
 					try {
 						// GetBuffer can return more bytes than were written, so only buffer.Length
 						// bytes are decoded.
-						decoded = jpdtu.tsbzq(buffer.GetBuffer(), (int)buffer.Length, out label);
+						decoded = PemFormat.Decode(buffer.GetBuffer(), (int)buffer.Length, out label);
 					} catch (FormatException ex) {
 						throw new CryptographicException(ex.Message, ex);
 					}

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using Rebex.Security.Certificates;
+using hkqkm = Rebex.Internal.ValidationOptions;
 
 using bg = global::bg;
 
@@ -47,7 +48,7 @@ namespace przdo
 
 		internal void wtfpg(vvfjp p0, string p1, hkqkm p2)
 		{
-			if ((p2 & hkqkm.tyhiq) != 0)
+			if ((p2 & hkqkm.IgnoreServerNameMismatch) != 0)
 				return;
 
 			if (MatchesHostName(p0, p1) == false)

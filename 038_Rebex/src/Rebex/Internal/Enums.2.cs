@@ -347,6 +347,10 @@ namespace Rebex.Internal
 		/// Equals the four revocation-unknown bits: 256+512+1024+2048 = 3840.
 		/// </summary>
 		IgnoreAllRevocationUnknown = 3840,
+		/// <summary>
+		/// Skips the check of the server name against the leaf certificate's names (przdo.zledm).
+		/// </summary>
+		IgnoreServerNameMismatch = 4096,
 		AllowTestRoot = 32768,
 		TrustTestRoot = 16384,
 		/// <summary>

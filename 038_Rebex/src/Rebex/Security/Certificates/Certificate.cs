@@ -12,7 +12,7 @@ namespace Rebex.Security.Certificates
 	/// <summary>
 	/// An X.509 certificate, read from its DER encoding.
 	/// </summary>
-	public class Certificate
+	public class Certificate : IDisposable
 	{
 		private readonly X509Certificate2 inner;
 
@@ -200,6 +200,38 @@ namespace Rebex.Security.Certificates
 		public string GetSubject()
 		{
 			return inner.Subject;
+		}
+
+		/// <summary>
+		/// Gets the issuer's distinguished name as text.
+		/// </summary>
+		public string GetIssuer()
+		{
+			return inner.Issuer;
+		}
+
+		/// <summary>
+		/// Gets the date (UTC) from which the certificate is valid.
+		/// </summary>
+		public DateTime GetEffectiveDate()
+		{
+			return inner.NotBefore.ToUniversalTime();
+		}
+
+		/// <summary>
+		/// Gets the date (UTC) after which the certificate is no longer valid.
+		/// </summary>
+		public DateTime GetExpirationDate()
+		{
+			return inner.NotAfter.ToUniversalTime();
+		}
+
+		/// <summary>
+		/// Releases the platform certificate held inside.
+		/// </summary>
+		public void Dispose()
+		{
+			inner.Dispose();
 		}
 
 		/// <summary>

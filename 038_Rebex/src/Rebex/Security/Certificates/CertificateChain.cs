@@ -73,7 +73,7 @@ namespace Rebex.Security.Certificates
 				while (num != 0)
 				{
 					vvfjp certificate = this.certificates[this.certificates.Count - 1];
-					if (certificate.gpzmn() != certificate.jmsvy())
+					if (certificate.GetSubject() != certificate.GetIssuer())
 					{
 						break;
 					}
@@ -231,7 +231,7 @@ namespace Rebex.Security.Certificates
 				foreach (X509Certificate2 current in x509Certificate2Collection)
 				{
 					vvfjp loaded = vvfjp.plrqz(current, true);
-					if (certificate != null || !loaded.xpxvs())
+					if (certificate != null || !loaded.HasPrivateKey())
 					{
 						store.rydaj(loaded);
 					}
@@ -292,7 +292,7 @@ namespace Rebex.Security.Certificates
 				string text;
 				try
 				{
-					array = jpdtu.tsbzq(array, array.Length, out text);
+					array = PemFormat.Decode(array, array.Length, out text);
 				}
 				catch (FormatException ex)
 				{
@@ -346,7 +346,7 @@ namespace Rebex.Security.Certificates
 			{
 				// Each certificate is copied through fttoo, so the new chain can be disposed
 				// independently of this one.
-				array[i] = this.certificates[i].fttoo();
+				array[i] = new vvfjp(this.certificates[i].GetRawCertData());
 			}
 			return new CertificateChain(array);
 		}
@@ -664,7 +664,7 @@ namespace Rebex.Security.Certificates
 					if (xrpcj.tfnqe && !xrpcj.cqzbk)
 					{
 						DateTime utcNow = DateTime.UtcNow;
-						if ((validationStatus & ValidationStatus.TimeNotValid) == 0 && (utcNow < certificate.omyjr() || utcNow > certificate.qyktv()))
+						if ((validationStatus & ValidationStatus.TimeNotValid) == 0 && (utcNow < certificate.GetEffectiveDate() || utcNow > certificate.GetExpirationDate()))
 						{
 							validationStatus |= ValidationStatus.TimeNotValid;
 						}
@@ -684,7 +684,7 @@ namespace Rebex.Security.Certificates
 						}
 						// A lone certificate with no built elements and cqbhm set is reported as
 						// an untrusted root instead of an incomplete chain.
-						if ((validationStatus & ValidationStatus.IncompleteChain) != 0 && x509Chain.ChainElements.Count == 0 && certificate.cqbhm && xrpcj.tfnqe)
+						if ((validationStatus & ValidationStatus.IncompleteChain) != 0 && x509Chain.ChainElements.Count == 0 && certificate.GetIssuer() == certificate.GetSubject() && xrpcj.tfnqe)
 						{
 							validationStatus = ((validationStatus | ValidationStatus.RootNotTrusted) & ~ValidationStatus.IncompleteChain);
 						}
@@ -815,7 +815,7 @@ namespace Rebex.Security.Certificates
 				}
 				num2 += text3.Length;
 				string text5;
-				array = jpdtu.qzfsu(text4.Substring(num3, num2 - num3), out text5);
+				array = PemFormat.Decode(text4.Substring(num3, num2 - num3), out text5);
 				if (text5 != text)
 				{
 					throw new dacgo(bg.ck(29013));
