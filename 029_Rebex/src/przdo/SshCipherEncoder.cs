@@ -1,5 +1,7 @@
 using System;
 using System.Security.Cryptography;
+using System.Buffers.Binary;
+using Rebex.Net;
 
 namespace przdo
 {
@@ -86,10 +88,10 @@ namespace przdo
             // check packet length
             int packetLength = length + padding + 1;
             if (0xff_ff_ff < packetLength)
-                throw new mijkt(xhmuy.ggaog, roihn.ihwnc(SshMessages.SentPacketTooLong, packetLength));
+                throw new SshException(Rebex.Net.Internal.SshDisconnectReason.ProtocolError, roihn.ihwnc(SshMessages.SentPacketTooLong, packetLength));
 
             // packet length
-            mzwzo.vogtw(buffer, offset, packetLength);
+            BinaryPrimitives.WriteInt32BigEndian(buffer.AsSpan(offset), packetLength);
 
             // set padding length
             buffer[offset + 4] = (byte)padding;

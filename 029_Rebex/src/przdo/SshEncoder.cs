@@ -1,5 +1,7 @@
 using System;
 using System.Security.Cryptography;
+using Rebex.IO.Compression;
+using Rebex.Net;
 
 namespace przdo
 {
@@ -11,7 +13,7 @@ namespace przdo
     {
         // compression
 
-        private readonly ljlro compressor;
+        private readonly DeflateCompressor compressor;
 
         private bool compressionEnabled;
 
@@ -29,7 +31,7 @@ namespace przdo
             if (compressionLevel.HasValue)
             {
                 // init
-                compressor = new ljlro(compressionLevel.Value);
+                compressor = new DeflateCompressor(compressionLevel.Value);
 
                 // take over state of the previous encoder
                 if (previous is SshEncoder encoder)
@@ -70,7 +72,7 @@ namespace przdo
                 {
                     // The whole payload is pushed in a single call. Output begins after the 5
                     // header bytes so the packet can be built in place.
-                    compressor.mrplj(payload, 0, length, jygee.ooyqe);
+                    compressor.SetInput(payload, 0, length, BlockFlag.FlushBlock);
 
                     // The two header bytes are written once for the whole stream, so later packets
                     // hold raw deflate data.
@@ -86,22 +88,22 @@ namespace przdo
 
                         // The available space is reduced by the header bytes and the offset, so
                         // the compressor cannot write past output.
-                        length = compressor.xlynu(output, offset + PacketOverheadMax + 2, output.Length - PacketOverheadMax - 2 - offset);
+                        length = compressor.Process(output, offset + PacketOverheadMax + 2, output.Length - PacketOverheadMax - 2 - offset);
                         length += 2; // header
 
                         headerWritten = true;
                     }
                     else
-                        length = compressor.xlynu(output, offset + PacketOverheadMax, output.Length - PacketOverheadMax - offset);
+                        length = compressor.Process(output, offset + PacketOverheadMax, output.Length - PacketOverheadMax - offset);
 
                     // Any end state other than the expected one means the packet was not flushed
                     // completely, so the packet is refused.
-                    if (compressor.spexg != zhvxg.gaqxd)
-                        throw new mijkt(xhmuy.wlfju, SshMessages.CompressionError, new InvalidOperationException(SshMessages.InvalidDecoderState));
+                    if (compressor.State != CompressorState.NewInput)
+                        throw new SshException(Rebex.Net.Internal.SshDisconnectReason.Unspecified, SshMessages.CompressionError, new InvalidOperationException(SshMessages.InvalidDecoderState));
                 }
                 catch (Exception ex)
                 {
-                    throw new mijkt(xhmuy.wlfju, SshMessages.CompressionError, ex);
+                    throw new SshException(Rebex.Net.Internal.SshDisconnectReason.Unspecified, SshMessages.CompressionError, ex);
                 }
             }
             else

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Rebex.Security.Certificates;
 using hkqkm = Rebex.Internal.ValidationOptions;
 
-using bg = global::bg;
 
 namespace przdo
 {
@@ -164,7 +163,7 @@ namespace przdo
 				{
 					if (HasKeyAlgorithm(p1, KeyAlgorithm.ECDsa) || HasKeyAlgorithm(p1, KeyAlgorithm.ED25519))
 					{
-						var code = wijpk.egtra(ex);
+						var code = ex.HResult;
 						if (code == HResultBadAlgorithm || code == HResultSystem)
 							return null;
 					}

@@ -4,7 +4,6 @@ using System.Net;
 using System.Net.Sockets;
 using Rebex;
 using Rebex.Net;
-using Rebex.Net.Compatibility;
 
 namespace Rebex.Net
 {

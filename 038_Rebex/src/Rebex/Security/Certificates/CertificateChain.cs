@@ -313,7 +313,7 @@ namespace Rebex.Security.Certificates
 			return chain;
 		}
 
-		internal bool VerifyHash(byte[] hash, byte[] signature, inpam parameters)
+		internal bool VerifyHash(byte[] hash, byte[] signature, SignatureParameters parameters)
 		{
 			int num = this.Count;
 			if (num == 0)
@@ -325,7 +325,7 @@ namespace Rebex.Security.Certificates
 			// converted with a size of 40, which is two 20-byte values.
 			if (certificate.KeyAlgorithm == KeyAlgorithm.DSA)
 			{
-				if (parameters.tklri() == SignatureFormat.Pkcs)
+				if (parameters.GetFormat() == SignatureFormat.Pkcs)
 				{
 					signature = ejxpk.mpqgf(signature, 40);
 				}
