@@ -11,6 +11,12 @@ using System.Security.Cryptography.X509Certificates;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Cryptography.Pkcs;
+using inpam = przdo.SignatureParameters;
+using hkqkm = Rebex.Internal.ValidationOptions;
+using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
+using yaeeg = Rebex.Security.Certificates.CertificateFormat;
+using vwlot = Rebex.Security.Certificates.KeyUses;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo;
 
@@ -701,7 +707,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="path">The path where to save the certificate.</param>
 	public void jqotv(string path)
 	{
-		hqldi(path, yaeeg.ltbvh, null);
+		hqldi(path, yaeeg.Der, null);
 	}
 
 	/// <summary>
@@ -710,7 +716,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="stream">The stream to which to write the certificate.</param>
 	public void asozz(System.IO.Stream stream)
 	{
-		umcbe(stream, yaeeg.ltbvh, null);
+		umcbe(stream, yaeeg.Der, null);
 	}
 
 	/// <summary>
@@ -756,11 +762,11 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		byte[] array;
 		switch (format)
 		{
-		case yaeeg.ltbvh:
-		case yaeeg.ycuep:
+		case yaeeg.Der:
+		case yaeeg.Base64Der:
 			array = cdrgx();
 			break;
-		case yaeeg.zwpoh:
+		case yaeeg.Pfx:
 		{
 			// Ed25519 and, under the xrpcj.eypsd / kamdl condition, ECDSA keys cannot be written
 			// to PFX on this path and are rejected before any key is fetched.
@@ -836,7 +842,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			throw khwxb.sirmd(bg.ck(28865), format, bg.ck(28872));
 		}
 		// The PEM form is built from the DER bytes produced by the ltbvh/ycuep branch.
-		if (format == yaeeg.ycuep)
+		if (format == yaeeg.Base64Der)
 		{
 			using MemoryStream memoryStream = new MemoryStream();
 			using (StreamWriter streamWriter = new StreamWriter(memoryStream, qhzro.evpra))
@@ -966,7 +972,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			bool exported = false;
 			try
 			{
-				certificate.umcbe(memoryStream, yaeeg.zwpoh, password);
+				certificate.umcbe(memoryStream, yaeeg.Pfx, password);
 				exported = true;
 			}
 			catch (CryptographicException)
@@ -1436,7 +1442,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		if (extension == null || extension.pncij == null)
 		{
 			// With no key usage extension, every usage flag listed here is returned.
-			return vwlot.gzhul | vwlot.eidku | vwlot.hptjl | vwlot.pgyyz | vwlot.rmeyi | vwlot.ofysu | vwlot.azgjc | vwlot.hjoak | vwlot.aejpi;
+			return vwlot.DigitalSignature | vwlot.NonRepudiation | vwlot.KeyEncipherment | vwlot.DataEncipherment | vwlot.KeyAgreement | vwlot.KeyCertSign | vwlot.CrlSign | vwlot.EncipherOnly | vwlot.DecipherOnly;
 		}
 		fcgca.bktbh(usage, extension.pncij);
 		return (vwlot)usage.rdiin();
@@ -2008,7 +2014,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// </summary>
 	public zledm fysgq()
 	{
-		return oclel.lcehn(vbnqk.ltzwt, null, this, null, null, hkqkm.fxsut);
+		return oclel.lcehn(vbnqk.Auto, null, this, null, null, hkqkm.None);
 	}
 
 	/// <summary>
@@ -2017,7 +2023,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="encryptionAlgorithm">The algorithm used for encrypting the certificate.</param>
 	public zledm ymijc(hkqkm encryptionAlgorithm)
 	{
-		return oclel.lcehn(vbnqk.ltzwt, null, this, null, null, encryptionAlgorithm);
+		return oclel.lcehn(vbnqk.Auto, null, this, null, null, encryptionAlgorithm);
 	}
 
 	/// <summary>
@@ -2027,7 +2033,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="encryptionAlgorithm">The algorithm used for encrypting the certificate and private key.</param>
 	public zledm eidtz(string friendlyName, hkqkm encryptionAlgorithm)
 	{
-		return oclel.lcehn(vbnqk.ltzwt, null, this, null, friendlyName, encryptionAlgorithm);
+		return oclel.lcehn(vbnqk.Auto, null, this, null, friendlyName, encryptionAlgorithm);
 	}
 
 	/// <summary>
