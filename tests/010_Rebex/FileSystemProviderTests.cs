@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using Rebex.IO.FileSystem;
 using Rebex.IO.FileSystem.Experimental;
+using Rebex.IO.FileSystem.Memory;
 using Xunit;
 
 namespace Tests.Part010;
@@ -73,6 +74,26 @@ public sealed class FileSystemProviderTests : IDisposable
 		Assert.True(Directory.Exists(Path.Combine(folder, "docs")));
 	}
 
+	[Fact]
+	public void MemoryProviderKeepsATreeWhoseDirectoryRenameMovesItsFiles()
+	{
+		using var memory = new MemoryFileSystemProvider();
+		var docs = (DirectoryNode)new DirectoryNode("docs", memory.Root).Create();
+		Write(new FileNode("a.txt", docs).Create(), "hello");
+
+		Assert.Equal(new[] { "docs" }, memory.Root.GetChildren().Select(n => n.Name));
+		Assert.Equal("hello", Read(docs.GetChild("A.TXT")));
+		Assert.Equal(5, docs.GetChild("a.txt").Length);
+
+		var papers = (DirectoryNode)docs.Rename("papers");
+		Assert.Null(memory.GetNode("/docs"));
+		NodeBase moved = memory.GetNode("/papers/a.txt");
+		Assert.Equal("hello", Read(moved));
+
+		moved.Delete();
+		Assert.Empty(papers.GetChildren());
+	}
+
 	/// <summary>One file, readme.txt, in the root: the way a caller fills in a predefined read-only provider.</summary>
 	private sealed class OneFileProvider : PredefinedReadOnlyProvider
 	{
@@ -103,5 +124,57 @@ public sealed class FileSystemProviderTests : IDisposable
 		Assert.Throws<FileSystemIsReadOnlyException>(() => new FileNode("new.txt", provider.Root).Create());
 		Assert.Throws<FileSystemIsReadOnlyException>(() => readme.Rename("other.txt"));
 		Assert.Throws<FileSystemIsReadOnlyException>(() => readme.Delete());
+	}
+
+	/// <summary>A read-write predefined provider with an empty tree that records which write method each change reached.</summary>
+	private sealed class RecordingProvider : PredefinedReadWriteProvider
+	{
+		public readonly List<string> Calls = new List<string>();
+
+		private T Record<T>(string call, T node)
+		{
+			Calls.Add(call);
+			return node;
+		}
+
+		protected override NodeTimeInfo GetDirectoryTimeInfo(DirectoryNode directory) => null;
+		protected override NodeTimeInfo GetFileTimeInfo(FileNode file) => null;
+		protected override NodeBase GetFileChild(string name, DirectoryNode parent) => null;
+		protected override DirectoryNode GetDirectoryChild(string name, DirectoryNode parent) => null;
+		protected override IEnumerable<DirectoryNode> GetDirectoryNodes(DirectoryNode parent) => new DirectoryNode[0];
+		protected override IEnumerable<FileNode> GetFileNodes(DirectoryNode parent) => new FileNode[0];
+		protected override bool FileNodeExists(NodePath path) => false;
+		protected override bool DirectoryNodeExists(NodePath path) => path.IsRoot;
+		protected override long GetFileLength(FileNode file) => 0;
+		protected override NodeContent GetFileContent(FileNode file, NodeContentParameters parameters) => null;
+		protected override DirectoryNode CreateDirectoryNode(DirectoryNode parent, DirectoryNode child) => Record("create directory", child);
+		protected override FileNode CreateFileNode(DirectoryNode parent, FileNode child) => Record("create file", child);
+		protected override DirectoryNode DeleteDirectoryNode(DirectoryNode directory) => Record("delete directory", directory);
+		protected override FileNode DeleteFileNode(FileNode file) => Record("delete file", file);
+		protected override DirectoryNode RenameDirectoryNode(DirectoryNode directory, string newName) => Record("rename directory " + newName, directory);
+		protected override FileNode RenameFileNode(FileNode file, string newName) => Record("rename file " + newName, file);
+		protected override FileNode SaveFileContent(FileNode file, NodeContent content) => Record("save file", file);
+		protected override DirectoryNode SetDirectoryAttributes(DirectoryNode directory, NodeAttributes attributes) => Record("directory attributes", directory);
+		protected override FileNode SetFileAttributes(FileNode file, NodeAttributes attributes) => Record("file attributes", file);
+		protected override DirectoryNode SetDirectoryTimeInfo(DirectoryNode directory, NodeTimeInfo timeInfo) => Record("directory times", directory);
+		protected override FileNode SetFileTimeInfo(FileNode file, NodeTimeInfo timeInfo) => Record("file times", file);
+	}
+
+	[Fact]
+	public void ReadWritePredefinedProviderHandsEachChangeToItsMethodForTheNodeType()
+	{
+		using var provider = new RecordingProvider();
+		var directory = new DirectoryNode("d", provider.Root);
+		var file = new FileNode("f", directory);
+
+		directory.Create();
+		file.Create();
+		Write(file, "x");
+		file.Rename("g");
+		directory.Rename("e");
+		file.Delete();
+		directory.Delete();
+
+		Assert.Equal(new[] { "create directory", "create file", "save file", "rename file g", "rename directory e", "delete file", "delete directory" }, provider.Calls);
 	}
 }

@@ -3,7 +3,7 @@ using System.Net;
 
 using Rebex.Net;
 
-namespace grcdc
+namespace Rebex.Net.Servers.Core
 {
 	/// <summary>
 	/// Provides data for the connecting event.
@@ -30,7 +30,7 @@ namespace grcdc
 		/// </summary>
 		public IPAddress RemoteAddress
 		{
-			get { return tafms.cwqas(remoteEndPoint); }
+			get { return (remoteEndPoint as IPEndPoint)?.Address; }
 		}
 
 		/// <summary>
@@ -46,7 +46,7 @@ namespace grcdc
 		/// </summary>
 		public IPAddress LocalAddress
 		{
-			get { return tafms.cwqas(localEndPoint); }
+			get { return (localEndPoint as IPEndPoint)?.Address; }
 		}
 
 		/// <summary>

@@ -3,7 +3,7 @@ using System;
 using System.Text;
 using static cf;
 
-namespace grcdc;
+namespace Rebex.Net.Servers.Core;
 
 public class ServerUser
 {
@@ -66,13 +66,13 @@ public class ServerUser
 	public void SetPassword(string password)
 	{
 		byte[] bytes = Encoding.UTF8.GetBytes(password);
-		using tlhek hmac = new tlhek(HashingAlgorithmId.SHA256);
+		using HashingAlgorithm hmac = new HashingAlgorithm(HashingAlgorithmId.SHA256);
 		// A fresh 64-byte salt on every call, so setting the same password twice gives different
 		// hashes.
-		salt = ammsg.hrzle(64);
-		hmac.yxkvb = vqpfl.boEr4;
-		hmac.jrfcb(salt);
-		passwordHash = hmac.znila(bytes);
+		salt = CryptoHelper.GetRandomBytes(64);
+		hmac.KeyMode = HashingAlgorithmKeyMode.HMAC;
+		hmac.SetKey(salt);
+		passwordHash = hmac.ComputeHash(bytes);
 	}
 
 	public bool CheckPassword(string password)
@@ -86,10 +86,10 @@ public class ServerUser
 			return false;
 		}
 		byte[] bytes = Encoding.UTF8.GetBytes(password);
-		using tlhek hmac = new tlhek(HashingAlgorithmId.SHA256);
-		hmac.yxkvb = vqpfl.boEr4;
-		hmac.jrfcb(salt);
-		byte[] hash = hmac.znila(bytes);
+		using HashingAlgorithm hmac = new HashingAlgorithm(HashingAlgorithmId.SHA256);
+		hmac.KeyMode = HashingAlgorithmKeyMode.HMAC;
+		hmac.SetKey(salt);
+		byte[] hash = hmac.ComputeHash(bytes);
 		// Stops at the first mismatch, so the time taken depends on how many leading bytes match.
 		for (int i = 0; i < hash.Length; i++)
 		{

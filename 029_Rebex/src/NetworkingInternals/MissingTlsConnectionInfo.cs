@@ -17,7 +17,7 @@ namespace NetworkingInternals
 		/// </summary>
 		public static readonly MissingTlsConnectionInfo Instance = new MissingTlsConnectionInfo();
 
-		public Option<NegotiatedProtocol> Protocol
+		public Optional<NegotiatedProtocol> Protocol
 		{
 			get
 			{
@@ -29,7 +29,7 @@ namespace NetworkingInternals
 			}
 		}
 
-		public Option<NegotiatedCipher> Cipher
+		public Optional<NegotiatedCipher> Cipher
 		{
 			get
 			{

@@ -1,3 +1,4 @@
+using Rebex;
 using Rebex.Net;
 
 namespace NetworkingInternals
@@ -7,13 +8,13 @@ namespace NetworkingInternals
 	/// </summary>
 	internal static class SignatureAlgorithmParser
 	{
-		public static Option<Rebex.Net.Tls12SignatureAlgorithm> Parse(string name)
+		public static Optional<Rebex.Net.Tls12SignatureAlgorithm> Parse(string name)
 		{
 			// Null, empty and unknown names all give None, so callers cannot tell those cases
 			// apart.
 			if (string.IsNullOrEmpty(name))
 			{
-				return Option<Rebex.Net.Tls12SignatureAlgorithm>.None;
+				return Optional<Rebex.Net.Tls12SignatureAlgorithm>.None;
 			}
 			// The input is lower-cased before matching, so "ED25519" and "Ed25519" match
 			// "ed25519". Every case label must therefore be written in lower case.
@@ -48,7 +49,7 @@ namespace NetworkingInternals
 			case "mldsa87":
 				return Rebex.Net.Tls12SignatureAlgorithm.MlDsa87;
 			default:
-				return Option<Rebex.Net.Tls12SignatureAlgorithm>.None;
+				return Optional<Rebex.Net.Tls12SignatureAlgorithm>.None;
 			}
 		}
 	}

@@ -1,3 +1,4 @@
+using Rebex;
 using System;
 
 namespace NetworkingInternals
@@ -79,7 +80,7 @@ namespace NetworkingInternals
 		/// Only the three standard TLS 1.3 suites map. Any other name yields None rather than
 		/// throwing, so callers must handle the empty result.
 		/// </summary>
-		internal Option<Rebex.Net.Tls13.StandardCipherSuite> ToStandardCipherSuite()
+		internal Optional<Rebex.Net.Tls13.StandardCipherSuite> ToStandardCipherSuite()
 		{
 			switch (Name)
 			{
@@ -90,7 +91,7 @@ namespace NetworkingInternals
 			case "TLS_CHACHA20_POLY1305_SHA256":
 				return Rebex.Net.Tls13.StandardCipherSuite.ChaCha20Poly1305Sha256;
 			default:
-				return Option<Rebex.Net.Tls13.StandardCipherSuite>.None;
+				return Optional<Rebex.Net.Tls13.StandardCipherSuite>.None;
 			}
 		}
 

@@ -80,10 +80,10 @@ namespace axqwa
 
 		public IEnumerable<Extension> Extensions => Values;
 
-		public Option<Extension> LastOrDefault =>
+		public Optional<Extension> LastOrDefault =>
 			base.Count == 0
-				? Option<Extension>.None
-				: (Option<Extension>)GetEntryAt(base.Count - 1).Value;
+				? Optional<Extension>.None
+				: (Optional<Extension>)GetEntryAt(base.Count - 1).Value;
 
 
 		public new int Count => base.Count;
@@ -98,13 +98,13 @@ namespace axqwa
 		 * Methods.
 		 */
 
-		public Option<Extension> TryGet(ExtensionType extensionType)
+		public Optional<Extension> TryGet(ExtensionType extensionType)
 		{
 			Extension value;
 
 			return TryGetValue(extensionType, out value)
-				? (Option<Extension>)value
-				: Option<Extension>.None;
+				? (Optional<Extension>)value
+				: Optional<Extension>.None;
 		}
 
 		public int GetTotalExtensionLength()
@@ -236,11 +236,11 @@ namespace axqwa
 		{
 			public IEnumerable<Extension> Extensions => Enumerable.Empty<Extension>();
 
-			public Option<Extension> LastOrDefault => Option<Extension>.None;
+			public Optional<Extension> LastOrDefault => Optional<Extension>.None;
 
 			public int Count => 0;
 
-			public Option<Extension> TryGet(ExtensionType extensionType) => Option<Extension>.None;
+			public Optional<Extension> TryGet(ExtensionType extensionType) => Optional<Extension>.None;
 
 			public int GetTotalExtensionLength() => 0;
 

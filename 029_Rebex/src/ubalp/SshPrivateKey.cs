@@ -11,13 +11,14 @@ using ubalp;
 using Rebex.IO;
 using kbjuq = Rebex.Net.SshPublicKey;
 using ddljh = xaaom.IHostKey;
-using yrmej = Rebex.Security.Certificates.Certificate;
+using yrmej = przdo.vvfjp;
 using vthjg = Rebex.Security.Certificates.CertificateChain;
 using leuqr = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm;
 using njywk = Rebex.Security.Cryptography.Pkcs.PrivateKeyInfo;
 using qrlap = Rebex.Net.SshFingerprint;
 using ftmrs = Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat;
 using vujzd = przdo.SignatureParameters;
+using xvygc = przdo.dyuiq;
 
 namespace Rebex.Net
 {
@@ -148,7 +149,7 @@ namespace Rebex.Net
 			certificate = key;
 			certificateChain = vthjg.BuildFrom(key);
 			KeyAlgorithmName = kbjuq.GetKeyAlgorithmName(key);
-			Comment = certificate.GetComment();
+			Comment = certificate.wkjrn();
 		}
 
 		/// <summary>Creates an instance of the <see cref="SshPrivateKey"/> class from specified SSH certificate.</summary>
@@ -165,7 +166,7 @@ namespace Rebex.Net
 			certificate = publicKey;
 			certificateChain = cert;
 			KeyAlgorithmName = kbjuq.GetKeyAlgorithmName(publicKey);
-			Comment = certificate.GetComment();
+			Comment = certificate.wkjrn();
 		}
 
 
@@ -317,7 +318,7 @@ namespace Rebex.Net
             // below is skipped.
             if (certificate != null)
             {
-                return (certificate.GetPrivateKeyInfo(true));
+                return njywk.Decode(przdo.qiytt.dznqq(certificate.eqzje(true)));
             }
 
             string algorithm = KeyAlgorithmName;
@@ -354,7 +355,7 @@ namespace Rebex.Net
 
 			njywk key = GetPrivateKeyInfo();
 
-			if (internalFormat == PrivateKeyFormat.Pkcs8)
+			if (internalFormat == PrivateKeyFormat.Base64Pkcs8)
 				key.SaveEncrypted(stream, passphrase, new xvygc(cipher));
 			else
 				key.Save(stream, passphrase, internalFormat);
@@ -379,7 +380,7 @@ namespace Rebex.Net
 
 			try
 			{
-				if (internalFormat == PrivateKeyFormat.Pkcs8)
+				if (internalFormat == PrivateKeyFormat.Base64Pkcs8)
 					key.SaveEncrypted(stream, passphrase, new xvygc(cipher));
 				else
 					key.Save(stream, passphrase, internalFormat);
@@ -452,13 +453,13 @@ namespace Rebex.Net
 
 			if (value == go.hd(14109))
 			{
-				internalFormat = PrivateKeyFormat.OpenSsh1;
+				internalFormat = PrivateKeyFormat.Putty;
 				return null;
 			}
 
 			if (value == go.hd(14107) || value == go.hd(14096))
 			{
-				internalFormat = PrivateKeyFormat.OpenSslRfc1421;
+				internalFormat = PrivateKeyFormat.OpenSsh;
 				return null;
 			}
 
@@ -466,19 +467,19 @@ namespace Rebex.Net
 			// one passed to SaveEncrypted.
 			if (value == go.hd(14184) || value == go.hd(14178) || value == go.hd(14201))
 			{
-				internalFormat = PrivateKeyFormat.Pkcs8;
+				internalFormat = PrivateKeyFormat.Base64Pkcs8;
 				return go.hd(14201);
 			}
 
 			if (value == go.hd(14255) || value == go.hd(14167))
 			{
-				internalFormat = PrivateKeyFormat.Pkcs8;
+				internalFormat = PrivateKeyFormat.Base64Pkcs8;
 				return go.hd(14255);
 			}
 
 			if (value == go.hd(14154) || value == go.hd(14163))
 			{
-				internalFormat = PrivateKeyFormat.Pkcs8;
+				internalFormat = PrivateKeyFormat.Base64Pkcs8;
 				return go.hd(14154);
 			}
 
@@ -509,7 +510,7 @@ namespace Rebex.Net
 		internal override DSAParameters GetDSAParameters(bool usePrivateKey)
 		{
 			if (certificate != null)
-				return certificate.GetDSAParameters(usePrivateKey, true);
+				return certificate.eydal(usePrivateKey, true);
 
 			// The algorithm is checked before the try block, so a non-DSA key throws this error
 			// and not the wrapped one.
@@ -535,7 +536,7 @@ namespace Rebex.Net
 		internal override RSAParameters GetRSAParameters(bool usePrivateKey)
 		{
 			if (certificate != null)
-				return certificate.GetRSAParameters(usePrivateKey, true);
+				return certificate.boyqs(usePrivateKey, true);
 
 			// Unlike the DSA path, a missing asymmetricKey is reported here with its own error before its
 			// algorithm is read.
@@ -622,8 +623,8 @@ namespace Rebex.Net
 			}
 			else if (hostKeyAlgorithm == go.hd(1006) || hostKeyAlgorithm == go.hd(1011) || hostKeyAlgorithm == go.hd(980))
 			{
-				signatureBytes = certificate.SignHash(digest, algorithm);
-				signatureBytes = ttxer.gugbj(signatureBytes, certificate.GetKeySize());
+				signatureBytes = certificate.hykky(digest, algorithm);
+				signatureBytes = ttxer.gugbj(signatureBytes, certificate.gbeoe());
 				// The prefix is cut after signing, so the hash above is still chosen from the full
 				// name.
 				hostKeyAlgorithm = hostKeyAlgorithm.Substring(go.hd(13997).Length);
@@ -640,7 +641,7 @@ namespace Rebex.Net
 				if (certificate == null)
 					throw new CryptographicException(go.hd(13989));
 
-				signatureBytes = certificate.SignHash(digest, algorithm);
+				signatureBytes = certificate.hykky(digest, algorithm);
 				// As above, the name written into the blob is the shortened one.
 				hostKeyAlgorithm = hostKeyAlgorithm.Substring(go.hd(13997).Length);
 			}
@@ -649,7 +650,7 @@ namespace Rebex.Net
 				if (certificate == null)
 					throw new CryptographicException(go.hd(13989));
 
-				signatureBytes = certificate.SignHash(digest, algorithm);
+				signatureBytes = certificate.hykky(digest, algorithm);
 			}
 			else
 			{

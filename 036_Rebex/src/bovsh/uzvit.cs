@@ -1,4 +1,25 @@
 using sczmh = gxmkg.rbbzq;
+using sguoc = hlyiy.PlatformUtils;
+using dsnft = Rebex.TimeComparisonGranularity;
+using uzbag = Rebex.IO.FileSystemItem;
+using fymva = Rebex.IO.Tracking.LocalItem;
+using lwgoi = przdo.khwxb;
+using jfght = idwzl.OperationDispatcher;
+using hfjii = przdo.vdyep;
+using qxsph = przdo.tvybg;
+using qczbf = przdo.syofb;
+using kzafm = przdo.wxuft;
+using mrark = gxmkg.pxhvz;
+using ffwbz = gxmkg.wtgbo;
+using hileu = gxmkg.nwomx;
+using chyji = Rebex.IO.Compression.Streams.PkwareDecryptingStream;
+using jwbbs = gxmkg.ixjun;
+using jnmzg = idwzl.sfpiw;
+using ozhqn = idwzl.xwqal;
+using uuzlp = idwzl.jrqzw;
+using xmxoc = przdo.mzwzo;
+using tctqp = przdo.nihiu;
+using qsywd = System.IO.Stream;
 using dqfwg = gxmkg.qorzl;
 using cefpy = gxmkg.qyouw;
 using rnpvl = gxmkg.yurvf;
@@ -151,7 +172,7 @@ namespace Rebex.IO.Compression
 
 		private ZipArchive(string zipFilePath, lggzi openMode, iehar access, fgzsx settings)
 		{
-			sguoc.tbodc();
+			sguoc.EnsureInitialized();
 
 			if (zipFilePath == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
 			if (zipFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
@@ -233,7 +254,7 @@ namespace Rebex.IO.Compression
 				var fileInfo = new fymva(path);
 				// A file marked read-only on disk is opened read-only from the start, instead of
 				// failing and retrying.
-				if (fileInfo.xbnjl && (fileInfo.pypjx & FileAttributes.ReadOnly) != 0) access = FileAccess.Read;
+				if (fileInfo.Exists && (fileInfo.Attributes & FileAttributes.ReadOnly) != 0) access = FileAccess.Read;
 			}
 
 			// read-only access
@@ -299,7 +320,7 @@ namespace Rebex.IO.Compression
 
 		public ZipArchive(Stream p0, fgzsx p1)
 		{
-			sguoc.tbodc();
+			sguoc.EnsureInitialized();
 
 			if (p0 == null) throw new ArgumentNullException("zipStream", @"Stream cannot be null.");
 			if (!p0.CanSeek) throw new ArgumentException(@"Only seekable streams are supported.", "zipStream");
@@ -349,7 +370,7 @@ namespace Rebex.IO.Compression
 				qxsph assemblyInfo;
 				try
 				{
-					assemblyInfo = hfjii.triog(igndk.bcprd());
+					assemblyInfo = hfjii.onwkl(igndk.bcprd());
 				}
 				catch (qczbf ex)
 				{
@@ -357,7 +378,7 @@ namespace Rebex.IO.Compression
 					throw new nuavt(ex.Message);
 				}
 
-				kzafm.pdueg(axnhr, igndk.bcprd(), assemblyInfo, GetType(), instanceId);
+				kzafm.jzbsq(axnhr, igndk.bcprd(), assemblyInfo, GetType(), instanceId);
 
 				lrphq(mezcn.Info, "{0} ZIP archive using {1}.",
 					isNew ? "Creating new" : "Opening",
@@ -390,7 +411,7 @@ namespace Rebex.IO.Compression
 			}
 			else
 			{
-				operationContext.pjxof(action, sender);
+				operationContext.Send(action, sender);
 			}
 		}
 
@@ -402,7 +423,7 @@ namespace Rebex.IO.Compression
 			}
 			else
 			{
-				operationContext.hrqbx(action, sender);
+				operationContext.Post(action, sender);
 			}
 		}
 
@@ -552,7 +573,7 @@ namespace Rebex.IO.Compression
 				// Only one asynchronous operation can run per instance. The context is set under
 				// the lock, so two threads starting at once cannot both pass the check.
 				if (operationContext != null) throw new nuavt("Another operation is pending.", ckdoe.AnotherOperationPending);
-				operationContext = jfght.cuoog();
+				operationContext = jfght.ForCurrentThread();
 			}
 
 			pendingResult = new zbpvl(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), this, method, null, callback, state, args);
@@ -594,30 +615,30 @@ namespace Rebex.IO.Compression
 					case WorkingMethod.AddFile:
 					case WorkingMethod.AddStream:
 					case WorkingMethod.AddItems:
-						context.devfc<mfxpo>(synchronous, archive.OnAddCompleted, new mfxpo(transferResult, error, canceled));
+						context.Complete<mfxpo>(synchronous, archive.OnAddCompleted, new mfxpo(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.ExtractFile:
 					case WorkingMethod.ExtractToStream:
 					case WorkingMethod.ExtractItems:
-						context.devfc<bhaas>(synchronous, archive.OnExtractCompleted, new bhaas(transferResult, error, canceled));
+						context.Complete<bhaas>(synchronous, archive.OnExtractCompleted, new bhaas(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.Move:
-						context.devfc<zfvnt>(synchronous, archive.OnMoveCompleted, new zfvnt(error, canceled));
+						context.Complete<zfvnt>(synchronous, archive.OnMoveCompleted, new zfvnt(error, canceled));
 						break;
 
 					case WorkingMethod.DeleteFile:
 					case WorkingMethod.DeleteItems:
-						context.devfc<iutvg>(synchronous, archive.OnDeleteCompleted, new iutvg(transferResult, error, canceled));
+						context.Complete<iutvg>(synchronous, archive.OnDeleteCompleted, new iutvg(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.Save:
-						context.devfc<zghwn>(synchronous, archive.OnSaveCompleted, new zghwn(error, canceled));
+						context.Complete<zghwn>(synchronous, archive.OnSaveCompleted, new zghwn(error, canceled));
 						break;
 
 					case WorkingMethod.GetItems:
-						context.devfc<aqlik>(synchronous, archive.OnGetItemsCompleted, new aqlik(items, error, canceled));
+						context.Complete<aqlik>(synchronous, archive.OnGetItemsCompleted, new aqlik(items, error, canceled));
 						break;
 
 					default:
@@ -859,10 +880,10 @@ namespace Rebex.IO.Compression
 			else
 			{
 				if (pathOrMask.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", paramName);
-				if (tctqp.mwnbg(pathOrMask, separators)) throw new ArgumentException(@"Illegal use of wildcards in path.", paramName);
+				if (tctqp.jnigz(pathOrMask, separators)) throw new ArgumentException(@"Illegal use of wildcards in path.", paramName);
 				if (mode == jixsf.MatchFilesDeep || mode == jixsf.MatchFilesShallow)
 				{
-					if (tctqp.makol(pathOrMask, separators)) throw new ArgumentException(@"Ambiguous usage of path and mode.", paramName);
+					if (tctqp.gdksi(pathOrMask, separators)) throw new ArgumentException(@"Ambiguous usage of path and mode.", paramName);
 				}
 			}
 
@@ -1355,7 +1376,7 @@ namespace Rebex.IO.Compression
 			get { return compressionLevel; }
 			set
 			{
-				if (value < 0 || value > 9) throw lwgoi.splis("value", value, "Invalid compression level. Possible values are 0-9.");
+				if (value < 0 || value > 9) throw lwgoi.sirmd("value", value, "Invalid compression level. Possible values are 0-9.");
 				compressionLevel = value;
 			}
 		}
@@ -1773,7 +1794,7 @@ namespace Rebex.IO.Compression
 				var worker = new uuzlp(this);
 
 				// provadime mazani
-				worker.grige(parent, source);
+				worker.wpcze(parent, source);
 			}
 			catch (nuavt ex)
 			{
@@ -2123,7 +2144,7 @@ namespace Rebex.IO.Compression
 					var worker = new uuzlp(this);
 
 					// provadime pridavani zaznamu
-					worker.wkrac(tsuhl.Add, source, archiveDirectoryPath, transferMethod, action);
+					worker.zmkjp(tsuhl.Add, source, archiveDirectoryPath, transferMethod, action);
 				}
 				catch (nuavt ex)
 				{
@@ -2205,13 +2226,13 @@ namespace Rebex.IO.Compression
 									// Skips the item when both size and checksum match the local
 									// file. The checksum is only computed when the sizes are
 									// equal, because of the && short-circuit.
-									if (existing.Length == ((uzbag) fileInfo).Length && existing.vlfjh == fileInfo.cxbza()) return;
+									if (existing.Length == ((uzbag) fileInfo).Length && existing.vlfjh == fileInfo.CalculateChecksum()) return;
 									break;
 								case ckyhk.OverwriteDifferentSize:
 									if (existing.Length == ((uzbag) fileInfo).Length) return;
 									break;
 								case ckyhk.OverwriteOlder:
-									int? comparison = sguoc.ejvwy(existing.LastWriteTime, ((uzbag) fileInfo).bwqey, dsnft.Default);
+									int? comparison = sguoc.CompareTimes(existing.LastWriteTime, ((uzbag) fileInfo).LastWriteTime, dsnft.TwoSeconds);
 									// A null comparison (timestamps that cannot be compared) is
 									// not <= 0, so the item is overwritten in that case.
 									if (comparison <= 0) return;
@@ -2543,7 +2564,7 @@ namespace Rebex.IO.Compression
 					if (avlrb) uncompressedLength = sourceEntry.yghjj;
 					else uncompressedLength = bytesTransferred;
 
-					writtenLength = output.iwutp;
+					writtenLength = output.qyhzy;
 				}
 
 				// dopocitani informaci o kompresi
@@ -2722,7 +2743,7 @@ namespace Rebex.IO.Compression
 				var worker = new uuzlp(this);
 
 				// vlastni extrahovani archivu
-				worker.wkrac(tsuhl.Extract, source, targetDirectoryPath, transferMethod, action);
+				worker.zmkjp(tsuhl.Extract, source, targetDirectoryPath, transferMethod, action);
 				return operationResult;
 			}
 			finally
@@ -2760,18 +2781,18 @@ namespace Rebex.IO.Compression
 				case ckyhk.OverwriteDifferentSize:
 				case ckyhk.OverwriteDifferentChecksum:
 					var fileInfo = new fymva(targetPath);
-					if (fileInfo.xbnjl)
+					if (fileInfo.Exists)
 					{
 						switch (action)
 						{
 							case ckyhk.OverwriteDifferentChecksum:
-								if (item.Length == ((uzbag) fileInfo).Length && item.vlfjh == fileInfo.cxbza()) return operationResult;
+								if (item.Length == ((uzbag) fileInfo).Length && item.vlfjh == fileInfo.CalculateChecksum()) return operationResult;
 								break;
 							case ckyhk.OverwriteDifferentSize:
 								if (item.Length == ((uzbag) fileInfo).Length) return operationResult;
 								break;
 							case ckyhk.OverwriteOlder:
-								int? comparison = sguoc.ejvwy(item.LastWriteTime, ((uzbag) fileInfo).bwqey, dsnft.Default);
+								int? comparison = sguoc.CompareTimes(item.LastWriteTime, ((uzbag) fileInfo).LastWriteTime, dsnft.TwoSeconds);
 								if (comparison <= 0) return operationResult;
 								break;
 						}
@@ -2907,7 +2928,7 @@ namespace Rebex.IO.Compression
 		{
 			operationResult = new tmgqa();
 			var worker = new uuzlp(this);
-			worker.nudrt(item, targetDirectoryPath, mode, action);
+			worker.zvesl(item, targetDirectoryPath, mode, action);
 			return operationResult;
 		}
 
@@ -2956,7 +2977,7 @@ namespace Rebex.IO.Compression
 			try
 			{
 				fymva fileInfo = new fymva(path);
-				if (((uzbag) fileInfo).IsFile) fileInfo.tjmis();
+				if (((uzbag) fileInfo).IsFile) fileInfo.Delete();
 			}
 			catch (UnauthorizedAccessException) { }
 			catch (IOException) { }
@@ -3255,7 +3276,7 @@ namespace Rebex.IO.Compression
 			{
 				var worker = new uuzlp(this);
 
-				return worker.lttgc(source, types);
+				return worker.fwqwe(source, types);
 			}
 			finally
 			{
@@ -3413,7 +3434,7 @@ namespace Rebex.IO.Compression
 
 					if (localHeader.rjgrk != entry.yghjj) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
 
-					if (localHeader.vxjxg != entry.ersob || !xmxoc.xrxwy(localHeader.dawsu(), entry.xbiwh)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.clajh));
+					if (localHeader.vxjxg != entry.ersob || !xmxoc.baoea(localHeader.dawsu(), entry.xbiwh)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.clajh));
 				}
 			}
 			finally

@@ -1,3 +1,5 @@
+using xobhd = gxmkg.uqtod;
+using sbqed = Rebex.Crc32;
 using System.IO;
 using Rebex.IO.Compression;
 
@@ -24,15 +26,15 @@ namespace idwzl
 			// is computed over the bytes as written.
 			if (calculateCrc32)
 			{
-				if (owner.ykntl)
+				if (owner.avlrb)
 				{
-					if (owner.gkagg.abbyz)
+					if (owner.djctg.abbyz)
 					{
-						crcCalculator = new incao(owner.gkagg);
+						crcCalculator = new incao(owner.djctg);
 					}
 					else
 					{
-						storedCrc = owner.gkagg.uhfze;
+						storedCrc = owner.djctg.bcxgn;
 					}
 				}
 				else
@@ -44,7 +46,7 @@ namespace idwzl
 			// Takes a hold on the owner that is released in jemsa, so every stream created with
 			// writeInfo must be disposed.
 			if (this.writeInfo)
-				this.owner.krtju(true);
+				this.owner.qagad(true);
 		}
 
 		public long qyhzy
@@ -52,7 +54,7 @@ namespace idwzl
 			get
 			{
 				if (crc != null)
-					return crc.nfqsw;
+					return crc.Value;
 				else if(crcCalculator != null)
 					return crcCalculator.lspgz;
 				else
@@ -72,19 +74,19 @@ namespace idwzl
 			// The CRC is updated before the data is written, so it covers exactly the bytes passed
 			// in, even if base.Write later throws.
 			if (crc != null)
-				crc.Process(buffer, offset, count);
+				crc.Update(buffer, offset, count);
 			if (crcCalculator != null)
 				crcCalculator.rzjnm(buffer, offset, count);
 
 			base.Write(buffer, offset, count);
 		}
 
-		protected override void jemsa()
+		protected override void xodxv()
 		{
 			if (writeInfo)
-				owner.oajlr();
+				owner.qynhk();
 
-			base.jemsa();
+			base.xodxv();
 		}
 	}
 }

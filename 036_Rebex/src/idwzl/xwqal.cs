@@ -1,3 +1,6 @@
+using xobhd = gxmkg.uqtod;
+using sbqed = Rebex.Crc32;
+using gvaxb = przdo.heyrl;
 using System.IO;
 using System.Security.Cryptography;
 using Rebex.IO.Compression;
@@ -40,17 +43,17 @@ namespace idwzl
 				// Reading past the declared length means the stored size or the compressed stream
 				// is wrong.
 				if (totalRead > item.Length)
-					throw ZipArchive.havea("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, archivePath);
+					throw ZipArchive.cxlfm("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, archivePath);
 
 				if (crc != null)
 				{
 					if (read > 0)
-						crc.Process(buffer, offset, read);
+						crc.Update(buffer, offset, read);
 					// The CRC is checked once, at the declared length or at end of stream. A short
 					// stream is therefore also compared against the expected CRC.
 					if (read <= 0 || totalRead == item.Length)
 					{
-						if (crc.nfqsw != item.Crc32)
+						if (crc.Value != item.vlfjh)
 							throw new ZipException("CRC32 check failed.", ArchiveProblemType.CrcCheckFailed, item.Path, archivePath);
 					}
 				}
@@ -59,26 +62,26 @@ namespace idwzl
 			}
 			catch (gvaxb e)
 			{
-				throw ZipArchive.havea("Compressed data is corrupted.", e, item, archivePath);
+				throw ZipArchive.cxlfm("Compressed data is corrupted.", e, item, archivePath);
 			}
 			catch (CryptographicException e)
 			{
-				throw ZipArchive.havea("Specified password is incorrect or encrypted data is corrupted.", e, item, archivePath);
+				throw ZipArchive.cxlfm("Specified password is incorrect or encrypted data is corrupted.", e, item, archivePath);
 			}
 		}
 
-		protected override void jemsa()
+		protected override void xodxv()
 		{
 			// Release happens at most once under the lock, even if dispose is reached twice or
 			// from several threads.
 			lock (syncRoot)
 			{
 				if (releaseOwner)
-					owner.oajlr();
+					owner.qynhk();
 				releaseOwner = false;
 			}
 
-			base.jemsa();
+			base.xodxv();
 		}
 	}
 }

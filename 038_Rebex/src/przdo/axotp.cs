@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using rocjl = Rebex.Security.Cryptography.Pkcs.CertificateRevocationListStatus;
 
 namespace przdo
 {
@@ -213,15 +214,15 @@ namespace przdo
 					throw new ArgumentException(bg.ck(8299), bg.ck(8207));
 				}
 			}
-			rocjl result = rocjl.yghhc;
+			rocjl result = rocjl.Valid;
 			if (validationTime.HasValue) {
 				DateTime time = xrpcj.knyod(validationTime.Value);
 				// The ThisUpdate check is optional. The NextUpdate check always applies, and an
 				// absent NextUpdate counts as ThisUpdate plus one day.
 				if (checkThisUpdate && time < xrpcj.knyod(ThisUpdate))
-					result |= rocjl.donun;
+					result |= rocjl.TimeNotValid;
 				if (xrpcj.knyod(NextUpdate) < time)
-					result |= rocjl.donun;
+					result |= rocjl.TimeNotValid;
 			}
 			result |= this.ValidateIssuer(issuer, logger);
 			return result;
@@ -235,32 +236,32 @@ namespace przdo
 			// compared; the issuer name is checked only when that extension is absent.
 			if (authorityKeyId != null) {
 				if (!henaf.ydvld(authorityKeyId, issuerKeyId))
-					result |= rocjl.uenaj;
+					result |= rocjl.IssuerMismatch;
 			} else if (this.Issuer != null && !this.Issuer.Equals(issuer.yxket()))
-					result |= rocjl.uenaj;
+					result |= rocjl.IssuerMismatch;
 			using (IEnumerator<dllyv> extensions = this.Extensions.ngktd()) {
 				while (extensions.MoveNext()) {
 					dllyv extension = extensions.Current;
 					// Any critical extension other than the issuing distribution point is reported
 					// as unsupported.
 					if (extension.kdwyw && extension.sozax != bg.ck(8317))
-						result |= rocjl.waaor;
+						result |= rocjl.UnknownCriticalExtension;
 				}
 			}
 			// The list's ThisUpdate must fall inside the issuer certificate's validity period.
 			if (xrpcj.knyod(this.ThisUpdate) < xrpcj.knyod(issuer.omyjr()) || xrpcj.knyod(this.ThisUpdate) > xrpcj.knyod(issuer.qyktv()))
-				result |= rocjl.fgbsf;
+				result |= rocjl.WrongCrlUpdateTime;
 			// The issuer's key usage must include the flag tested here. Each failed check adds its
 			// own flag instead of stopping, so the result reports every problem found.
 			if ((issuer.ccogw() & vwlot.azgjc) == 0)
-				result |= rocjl.lcqrz;
+				result |= rocjl.WrongIssuerUsage;
 			if (logger != null)
 				logger.nlbcj(jvmqm.dgbne, bg.ck(8254), bg.ck(8226));
 			if (this.VerifySignature(issuer)) {
 				if (logger != null)
 					logger.nlbcj(jvmqm.dgbne, bg.ck(8254), bg.ck(8411));
 			} else {
-				result |= rocjl.tlygn;
+				result |= rocjl.SignatureNotValid;
 				if (logger != null)
 					logger.nlbcj(jvmqm.kumow, bg.ck(8254), bg.ck(8435));
 			}
@@ -276,9 +277,9 @@ namespace przdo
 				if (point.OnlyContainsAttributeCertificates)
 					flagCount++;
 				if (flagCount > 1)
-					result |= rocjl.zfbit;
+					result |= rocjl.Malformed;
 				else if (point.OnlyContainsAttributeCertificates)
-					result |= rocjl.zfbit;
+					result |= rocjl.Malformed;
 			}
 			return result;
 		}

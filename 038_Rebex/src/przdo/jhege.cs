@@ -1,10 +1,10 @@
-// Written from its callers (przdo.SignatureParameters and the signers of przdo): hash algorithm ids by their names.
+// Written from its callers (przdo.SignatureParameters, the signers of przdo, vvfjp and ltose): hash and key algorithm ids by their names, and curve sizes.
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 
 namespace przdo
 {
-	internal static class jhege
+	internal static partial class jhege
 	{
 		/// <summary>
 		/// The hashing algorithm of a signature hash algorithm, None for one that has none.
@@ -72,6 +72,62 @@ namespace przdo
 					return keySize <= 256 ? HashingAlgorithmId.SHA256 : keySize <= 384 ? HashingAlgorithmId.SHA384 : HashingAlgorithmId.SHA512;
 				default:
 					return HashingAlgorithmId.SHA1;
+			}
+		}
+
+		/// <summary>
+		/// The key algorithm of a certificate's key algorithm; -1 for one that has none.
+		/// </summary>
+		internal static AsymmetricKeyAlgorithmId mbkoj(KeyAlgorithm keyAlgorithm)
+		{
+			switch (keyAlgorithm)
+			{
+				case KeyAlgorithm.RSA: return AsymmetricKeyAlgorithmId.RSA;
+				case KeyAlgorithm.DSA: return AsymmetricKeyAlgorithmId.DSA;
+				case KeyAlgorithm.ECDsa: return AsymmetricKeyAlgorithmId.ECDsa;
+				case KeyAlgorithm.ED25519: return AsymmetricKeyAlgorithmId.EdDsa;
+				default: return (AsymmetricKeyAlgorithmId)(-1);
+			}
+		}
+
+		/// <summary>
+		/// The name of a key algorithm, as messages show it; null for one that has none.
+		/// </summary>
+		internal static string kamww(AsymmetricKeyAlgorithmId keyAlgorithm)
+		{
+			switch (keyAlgorithm)
+			{
+				case AsymmetricKeyAlgorithmId.RSA:
+				case AsymmetricKeyAlgorithmId.DSA:
+				case AsymmetricKeyAlgorithmId.ECDsa:
+				case AsymmetricKeyAlgorithmId.EdDsa:
+					return keyAlgorithm.ToString();
+				default:
+					return null;
+			}
+		}
+
+		/// <summary>
+		/// The size in bits of a curve given by OID or name; 0 for an unknown curve.
+		/// </summary>
+		internal static int ehmjb(string curve)
+		{
+			switch (curve?.ToLowerInvariant())
+			{
+				case "1.2.840.10045.3.1.7": case "nistp256": case "secp256r1": case "p-256":
+				case "1.3.132.0.10": case "secp256k1":
+				case "1.3.36.3.3.2.8.1.1.7": case "brainpoolp256r1":
+				case "1.3.101.112": case "ed25519": case "1.3.101.110": case "x25519": case "curve25519":
+					return 256;
+				case "1.3.132.0.34": case "nistp384": case "secp384r1": case "p-384":
+				case "1.3.36.3.3.2.8.1.1.11": case "brainpoolp384r1":
+					return 384;
+				case "1.3.36.3.3.2.8.1.1.13": case "brainpoolp512r1":
+					return 512;
+				case "1.3.132.0.35": case "nistp521": case "secp521r1": case "p-521":
+					return 521;
+				default:
+					return 0;
 			}
 		}
 	}

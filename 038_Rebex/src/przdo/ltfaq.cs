@@ -3,6 +3,7 @@ using System.Runtime.Versioning;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using inpam = przdo.SignatureParameters;
 
 namespace przdo;
 
@@ -593,7 +594,7 @@ public class ltfaq : IDisposable
         }
 
         CheckState(throwIfNotReady: true);
-        inpam.pfusy(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
+        inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
         if (keyAlgorithm is ydybv signer)
         {
             byte[] signature = signer.lmrji(hash, parameters);
@@ -626,7 +627,7 @@ public class ltfaq : IDisposable
         }
 
         CheckState(throwIfNotReady: true);
-        inpam.pfusy(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
+        inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
         // Algorithms that must sign the whole message, such as EdDSA, take this path when the
         // algorithm object supports it. Everything else hashes the data first and signs the hash.
         if (parameters.squse == hgueb.krpni && keyAlgorithm is nvhnt dataSigner)
@@ -702,7 +703,7 @@ public class ltfaq : IDisposable
         }
 
         CheckState(throwIfNotReady: true);
-        inpam.pfusy(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
+        inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
         if (keyAlgorithm is ydybv verifier)
         {
             // The signature is converted from the requested encoding into the raw form before
@@ -734,7 +735,7 @@ public class ltfaq : IDisposable
         }
 
         CheckState(throwIfNotReady: true);
-        inpam.pfusy(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
+        inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
         if (parameters.squse == hgueb.krpni && keyAlgorithm is nvhnt dataVerifier)
         {
             signature = sjbhw.gqegg(keyAlgorithm, signature, format);

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Rebex.Security.Certificates;
+using gahjz = Rebex.Security.Certificates.CertificateFindOptions;
 
 namespace przdo
 {
@@ -407,7 +408,7 @@ namespace przdo
             // item's certificate directly.
             if (this.storeHandle != IntPtr.Zero)
             {
-                foreach (vvfjp item in this.fhond(gahjz.msgtx))
+                foreach (vvfjp item in this.fhond(gahjz.None))
                     collection.Add(item.gxlnb());
             }
             else
@@ -689,7 +690,7 @@ namespace przdo
             // From here only the two usage bits of the filter count. Other filter bits never cause
             // a rejection.
             filter &= gahjz.llhhu | gahjz.bofgn;
-            gahjz usage = gahjz.msgtx;
+            gahjz usage = gahjz.None;
 
             for (int i = 0; i < enhancedKeyUsages.Length; i++)
             {
@@ -998,7 +999,7 @@ namespace przdo
         /// </returns>
         public vvfjp[] zdqkm(string subject)
         {
-            return utrmv(subject, gahjz.msgtx);
+            return utrmv(subject, gahjz.None);
         }
 
         /// <summary>
@@ -1385,7 +1386,7 @@ namespace przdo
         {
             // Finds every stored copy matching the certificate, so duplicates are all deleted. An
             // empty result is a no-op.
-            vvfjp[] removed = this.ulbfc(certificate, gahjz.msgtx);
+            vvfjp[] removed = this.ulbfc(certificate, gahjz.None);
             if (removed.Length == 0)
                 return;
 
@@ -1655,7 +1656,7 @@ namespace przdo
         {
             // Enumeration takes a snapshot through an unfiltered query. Changes made afterwards
             // are not reflected.
-            return ((IEnumerable<vvfjp>)this.fhond(gahjz.msgtx)).GetEnumerator();
+            return ((IEnumerable<vvfjp>)this.fhond(gahjz.None)).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

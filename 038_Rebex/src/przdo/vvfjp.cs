@@ -17,6 +17,13 @@ using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
 using yaeeg = Rebex.Security.Certificates.CertificateFormat;
 using vwlot = Rebex.Security.Certificates.KeyUses;
 using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using oclel = Rebex.Security.Certificates.CertificateChain;
+using nwqhq = Rebex.Security.Certificates.OcspResponse;
+using hsvlk = przdo.CertificateRevocationList;
+using rocjl = Rebex.Security.Cryptography.Pkcs.CertificateRevocationListStatus;
+using yjiqd = Rebex.Security.Authentication.ChannelBinding;
+using huukw = Rebex.Security.Authentication.ChannelBindingSpecification;
+using lbsiz = przdo.BasicConstraints;
 
 namespace przdo;
 
@@ -193,10 +200,10 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 				rawCertificate = x509Certificate.GetRawCertData();
 				break;
 			case X509ContentType.Pkcs7:
-				pkcs7 = oclel.izxqf(new MemoryStream(data, writable: false));
-				// Only the first certificate that ahoxv returns from the PKCS#7 bag is used; any
+				pkcs7 = oclel.LoadPkcs7(new MemoryStream(data, writable: false));
+				// Only the first certificate that LeafCertificate returns from the PKCS#7 bag is used; any
 				// others are ignored.
-				rawCertificate = pkcs7.ahoxv?.rawData;
+				rawCertificate = pkcs7.LeafCertificate?.rawData;
 				break;
 			default:
 				rawCertificate = null;
@@ -630,7 +637,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		if (oadlc.zsaro && OperatingSystem.IsWindows())
 		{
 			nlulb store = nlulb.mgxea(certificate, password, keySetOptions);
-			vvfjp[] array = store.fhond(gahjz.pcipz);
+			vvfjp[] array = store.fhond(CertificateFindOptions.HasPrivateKey);
 			if (array == null || array.Length == 0)
 			{
 				store.Dispose();
@@ -848,7 +855,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			using (StreamWriter streamWriter = new StreamWriter(memoryStream, qhzro.evpra))
 			{
 				streamWriter.WriteLine("-----BEGIN CERTIFICATE-----");
-				jpdtu.vsvlm(streamWriter, array);
+				PemFormat.WriteBody(streamWriter, array);
 				streamWriter.WriteLine("-----END CERTIFICATE-----");
 			}
 			array = memoryStream.ToArray();
@@ -1054,7 +1061,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		str = str.Substring(num, num2 + text2.Length - num);
 		try
 		{
-			return jpdtu.cmzxi(str);
+			return PemFormat.Decode(str);
 		}
 		catch (FormatException inner)
 		{
@@ -1542,7 +1549,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	internal DSAParameters sdvpl(byte[] algorithmParameters)
 	{
-		DSAParameters dSAParameters = fmsom.mmygx(algorithmParameters);
+		DSAParameters dSAParameters = DssParms.Parse(algorithmParameters);
 		byte[] array = rlaou();
 		byte[] array2 = array;
 		if (array2 == null || array2.Length == 0)
@@ -1861,7 +1868,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			throw new ArgumentNullException("data");
 		}
 		// With no options given, detach defaults to true for the key lookup.
-		bool detach = options?.ittvk ?? true;
+		bool detach = options?.UseDefaults ?? true;
 		return GetPrivateKey(detach).czfvx(data, options);
 	}
 
@@ -1885,7 +1892,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		{
 			throw new ArgumentNullException("data");
 		}
-		bool detach = options?.ittvk ?? true;
+		bool detach = options?.UseDefaults ?? true;
 		return GetPrivateKey(detach).euekk(data, options);
 	}
 
@@ -2010,47 +2017,47 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	}
 
 	/// <summary>
-	/// Returns a Pkcs12Builder object that encapsulates the certificate and a stream to which the PKCS#12 package with this certificate can be written.
+	/// Validates the certificate's chain (see CertificateChain.Validate).
 	/// </summary>
 	public zledm fysgq()
 	{
-		return oclel.lcehn(vbnqk.Auto, null, this, null, null, hkqkm.None);
+		return oclel.ValidateChain(vbnqk.Auto, null, this, null, null, hkqkm.None);
 	}
 
 	/// <summary>
-	/// Returns a Pkcs12Builder object that encapsulates the certificate and a stream to which the PKCS#12 package with this certificate can be written.
+	/// Validates the certificate's chain (see CertificateChain.Validate).
 	/// </summary>
-	/// <param name="encryptionAlgorithm">The algorithm used for encrypting the certificate.</param>
+	/// <param name="encryptionAlgorithm">The validation options.</param>
 	public zledm ymijc(hkqkm encryptionAlgorithm)
 	{
-		return oclel.lcehn(vbnqk.Auto, null, this, null, null, encryptionAlgorithm);
+		return oclel.ValidateChain(vbnqk.Auto, null, this, null, null, encryptionAlgorithm);
 	}
 
 	/// <summary>
-	/// Returns a Pkcs12Builder object that encapsulates the certificate and a stream to which the PKCS#12 package with this certificate can be written.
+	/// Validates the certificate's chain (see CertificateChain.Validate).
 	/// </summary>
-	/// <param name="friendlyName">The friendly name of the private key that is contained in the PKCS#12 package.</param>
-	/// <param name="encryptionAlgorithm">The algorithm used for encrypting the certificate and private key.</param>
+	/// <param name="friendlyName">The server name that the certificate is checked against.</param>
+	/// <param name="encryptionAlgorithm">The validation options.</param>
 	public zledm eidtz(string friendlyName, hkqkm encryptionAlgorithm)
 	{
-		return oclel.lcehn(vbnqk.Auto, null, this, null, friendlyName, encryptionAlgorithm);
+		return oclel.ValidateChain(vbnqk.Auto, null, this, null, friendlyName, encryptionAlgorithm);
 	}
 
 	/// <summary>
-	/// Returns a Pkcs12Builder object that encapsulates the certificate and a stream to which the PKCS#12 package with this certificate can be written.
+	/// Validates the certificate's chain (see CertificateChain.Validate).
 	/// </summary>
-	/// <param name="friendlyName">The friendly name of the certificate that is contained in the PKCS#12 package.</param>
-	/// <param name="encryptionAlgorithm">The algorithm used for encrypting the certificate and private key.</param>
-	/// <param name="obfuscationAlgorithm">The algorithm used for hiding the PKCS#12 package from the plain sight (exposing it only under a password).</param>
+	/// <param name="friendlyName">The server name that the certificate is checked against.</param>
+	/// <param name="encryptionAlgorithm">The validation options.</param>
+	/// <param name="obfuscationAlgorithm">The chain engine.</param>
 	public zledm frxbh(string friendlyName, hkqkm encryptionAlgorithm, vbnqk obfuscationAlgorithm)
 	{
-		return oclel.lcehn(obfuscationAlgorithm, null, this, null, friendlyName, encryptionAlgorithm);
+		return oclel.ValidateChain(obfuscationAlgorithm, null, this, null, friendlyName, encryptionAlgorithm);
 	}
 
 	/// <summary>
-	/// Performs a match evaluation between the current instance's attributes and the specified filter.
+	/// Validates a certificate revocation list against this certificate as its issuer.
 	/// </summary>
-	/// <param name="filter">The filter containing the attribute matching rules.</param>
+	/// <param name="filter">The revocation list.</param>
 	/// <param name="timestamp">The effective time of the evaluation, or <c>null</c> if the current time is to be used.</param>
 	public rocjl votxh(hsvlk filter, DateTime? timestamp)
 	{
@@ -2058,7 +2065,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		{
 			throw new ArgumentNullException("filter");
 		}
-		return filter.iqjms(this, timestamp, true, null);
+		return filter.Validate(this, timestamp, true, null);
 	}
 
 	internal bool fljkh(vvfjp other)
@@ -2170,7 +2177,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		// certificate hash.
 		if (hashingAlgorithmId == default(HashingAlgorithmId))
 		{
-			return yjiqd.fxryx(context);
+			return yjiqd.CreateEmpty(context);
 		}
 		switch (hashingAlgorithmId)
 		{
@@ -2182,6 +2189,6 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			break;
 		}
 		byte[] hash = kudfu.avtsp(hashingAlgorithmId, rawData);
-		return yjiqd.xwxga(context, hash);
+		return yjiqd.CreatePrefixed(context, hash);
 	}
 }

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
+using DorviFen.Utils;
 using Serilog;
 
 namespace beldadex {
@@ -77,10 +78,10 @@ namespace beldadex {
         public EndPoint ToEndPoint(int port)
             => _ipAddress is not null ? new IPEndPoint(_ipAddress, port) : new DnsEndPoint(_hostname!, port);
 
-        public async Task<uvsze<IPAddress[]>> ResolveAsync(CancellationToken ct = default) {
+        public async Task<Result<IPAddress[]>> ResolveAsync(CancellationToken ct = default) {
             // A known address is returned as-is without a DNS lookup.
             if (_ipAddress is not null) {
-                return uvsze<IPAddress[]>.guivt(new[] { _ipAddress });
+                return Result<IPAddress[]>.Ok(new[] { _ipAddress });
             }
 
             var timeout = TimeSpan.FromSeconds(10);
@@ -92,21 +93,21 @@ namespace beldadex {
                 using var linked = CancellationTokenSource.CreateLinkedTokenSource(cts.Token, ct);
                 try {
                     var entry = await Dns.GetHostEntryAsync(_hostname!, linked.Token).ConfigureAwait(false);
-                    return uvsze<IPAddress[]>.guivt(entry.AddressList);
+                    return Result<IPAddress[]>.Ok(entry.AddressList);
                 } catch (OperationCanceledException) when (!ct.IsCancellationRequested) {
                     Log.Warning("Family name resolution for '{Hostname} timed out ({TimeoutSec}s).", _hostname!, timeout.TotalSeconds);
                 } catch (SocketException exc) {
-                    return uvsze<IPAddress[]>.ghuok($"Failed to resolve the specified hostname '{_hostname}': {exc.Message}");
+                    return Result<IPAddress[]>.Fail($"Failed to resolve the specified hostname '{_hostname}': {exc.Message}");
                 }
             }
-            return uvsze<IPAddress[]>.ghuok($"Could not resolve the specified hostname '{_hostname}' after {attempts} attempts.");
+            return Result<IPAddress[]>.Fail($"Could not resolve the specified hostname '{_hostname}' after {attempts} attempts.");
         }
 
-        public async Task<uvsze<IPEndPoint[]>> ResolveEndPointsAsync(int port) {
+        public async Task<Result<IPEndPoint[]>> ResolveEndPointsAsync(int port) {
             // This overload cannot be cancelled by the caller, so only the per-attempt timeouts
             // bound it.
             var result = await ResolveAsync(default).ConfigureAwait(false);
-            return result.qptjd(ipArray => imtib.sgacf(ipArray, ipAddress => new IPEndPoint(ipAddress, port)));
+            return result.Map(ipArray => Array.ConvertAll(ipArray, ipAddress => new IPEndPoint(ipAddress, port)));
         }
     }
 }

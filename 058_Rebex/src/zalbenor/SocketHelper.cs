@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Net;
 using System.Net.Sockets;
+using DorviFen.Utils;
+using HostAddress = beldadex.HostAddress;
 
 namespace zalbenor;
 
@@ -76,7 +78,7 @@ public static class SocketHelper
     /// <summary>
     /// Resolves the endpoint to IP addresses.
     /// </summary>
-    public static async Task<OperationResult<IPEndPoint[]>> ResolveAsync(this EndPoint ep)
+    public static async Task<Result<IPEndPoint[]>> ResolveAsync(this EndPoint ep)
     {
         var host = (HostAddress)ep;
 
@@ -84,7 +86,7 @@ public static class SocketHelper
         // than DnsEndPoint and IPEndPoint.
         return
             await
-                host.ResolveAsync(ep.GetPort());
+                host.ResolveEndPointsAsync(ep.GetPort());
     }
 
     /// <summary>

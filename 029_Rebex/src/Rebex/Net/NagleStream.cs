@@ -214,12 +214,12 @@ namespace Rebex.Net
 		/// <value>
 		/// The <see cref="ISocket"/> wrapped in this stream.
 		/// </value>
-		public Option<ISocket> InnerSocket
+		public Optional<ISocket> InnerSocket
 		{
 			get
 			{
 				// Returns Some even after disposal, when the wrapped socket has been set to null.
-				return Option.Some<ISocket>(socket);
+				return Optional.Some<ISocket>(socket);
 			}
 		}
 
@@ -229,11 +229,11 @@ namespace Rebex.Net
 		/// <value>
 		/// Always empty, as this stream does not wrap a <see cref="Socket"/> directly.
 		/// </value>
-		public Option<Socket> AsSocket
+		public Optional<Socket> AsSocket
 		{
 			get
 			{
-				return Option.None<Socket>();
+				return Optional.None<Socket>();
 			}
 		}
 

@@ -239,12 +239,12 @@ namespace Rebex.Net
         /// <summary>
         /// Provides access to the underlying socket.
         /// </summary>
-        public Option<Rebex.Net.ISocket> AsSocket => Option.From<Rebex.Net.ISocket>(m_socket);
+        public Optional<Rebex.Net.ISocket> AsSocket => Optional.From<Rebex.Net.ISocket>(m_socket);
 
         /// <summary>
         /// Provides access to the underlying platform-native socket.
         /// </summary>
-        public Option<Socket> AsNative => Option<Socket>.Empty;
+        public Optional<Socket> AsNative => Optional<Socket>.Empty;
 
         /// <summary>
         /// Gets and sets the amount of time to wait for send and receive operations to complete.

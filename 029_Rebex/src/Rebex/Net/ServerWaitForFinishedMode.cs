@@ -82,12 +82,12 @@ namespace Rebex.Net {
 		private ProgressMonad<Unit> UpdatePeerCertificate()
 		{
 			var certificateExchange = this.FindHandshakeMessage<CertificateExchange>(Endpoint.Server);
-			var completedExchange = Option.Where(certificateExchange, exchange => exchange.IsCompleted);
-			var certificateMessage = Option.Bind(completedExchange, exchange => exchange.ReceivedCertificate);
-			var receivedChain = Option.Bind(certificateMessage, message => message.Payload.Certificates.Chain);
-			var chainState = Option.Select(
+			var completedExchange = Optional.Where(certificateExchange, exchange => exchange.IsCompleted);
+			var certificateMessage = Optional.Bind(completedExchange, exchange => exchange.ReceivedCertificate);
+			var receivedChain = Optional.Bind(certificateMessage, message => message.Payload.Certificates.Chain);
+			var chainState = Optional.Select(
 					receivedChain,
-					chain => new CertificateChainState(chain.Duplicate(), Option<CertificateChain>.None))
+					chain => new CertificateChainState(chain.Duplicate(), Optional<CertificateChain>.None))
 				.ValueOr(CertificateChainState.Empty);
 			if (chainState.Chain.HasValue) {
 				var peerChain = chainState.Chain.GetValue();
@@ -98,8 +98,8 @@ namespace Rebex.Net {
 				var currentChain = peerChain.Duplicate();
 				// Keeps any previous chain already stored on the connection info; when
 				// PeerCertificates is None, the previous chain is None too.
-				var previousChain = Option.Flatten(
-					Option.Select(_tlsConnectionInfo.PeerCertificates, state => state.PreviousChain));
+				var previousChain = Optional.Flatten(
+					Optional.Select(_tlsConnectionInfo.PeerCertificates, state => state.PreviousChain));
 				tlsConnectionInfo.PeerCertificates = new CertificateChainState(currentChain, previousChain);
 			}
 			return Unit.Value;
@@ -139,7 +139,7 @@ namespace Rebex.Net {
 		{
 			// Stays None when either the current schedule or the handshake hash is None; GetValue
 			// below then throws.
-			CurrentKeySchedule = Option.SelectMany(
+			CurrentKeySchedule = Optional.SelectMany(
 				CurrentKeySchedule,
 				keySchedule => HandshakeHash,
 				(keySchedule, handshakeHash) => _keyScheduleService.ApplyHandshakeHash(keySchedule, handshakeHash));

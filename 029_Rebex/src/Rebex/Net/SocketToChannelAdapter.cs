@@ -541,23 +541,23 @@ namespace Rebex.Net
         /// <summary>
         /// Provides access to the underlying socket.
         /// </summary>
-        Option<Rebex.Net.ISocket> ISocketProvider.AsSocket
+        Optional<Rebex.Net.ISocket> ISocketProvider.AsSocket
         {
             get
             {
-                return Option<Rebex.Net.ISocket>.Empty;
+                return Optional<Rebex.Net.ISocket>.Empty;
             }
         }
 
         /// <summary>
         /// Provides access to the underlying platform-native socket.
         /// </summary>
-        Option<Socket> ISocketProvider.AsNative
+        Optional<Socket> ISocketProvider.AsNative
         {
             get
             {
                 // Gives the native socket, or null once it has been released.
-                return (Option<Socket>)m_socket;
+                return (Optional<Socket>)m_socket;
             }
         }
 

@@ -23,10 +23,10 @@ namespace Rebex.Net
 		private readonly IChannel lowerLayer;
 
 		[NotReadOnly]
-		private Option<IAvailableDataSource> lowerLayerDataSource;
+		private Optional<IAvailableDataSource> lowerLayerDataSource;
 
 		[NotReadOnly]
-		private Option<IAvailableDataSource> tlsDataSource;
+		private Optional<IAvailableDataSource> tlsDataSource;
 
 		/// <summary>
 		/// Indicates whether this channel has been disposed.
@@ -265,10 +265,10 @@ namespace Rebex.Net
             return await SelectDataSource().GetAvailableCountAsync().ConfigureAwait(false);
         }
 
-		Option<ISocket> ISocketProvider.Socket =>
+		Optional<ISocket> ISocketProvider.Socket =>
 			OptionExtensions.Flatten(OptionExtensions.Select(GetLowerLayerSocketProvider(), provider => provider.Socket));
 
-		Option<System.Net.Sockets.Socket> ISocketProvider.LowerSocket =>
+		Optional<System.Net.Sockets.Socket> ISocketProvider.LowerSocket =>
 			OptionExtensions.Flatten(OptionExtensions.Select(GetLowerLayerSocketProvider(), provider => provider.LowerSocket));
 
 		private static int GenerateNewId()
@@ -291,13 +291,13 @@ namespace Rebex.Net
 			this.handshakeStateMachine = tlsDataFlow.HandshakeStateMachine;
 		}
 
-		private Option<ISocketProvider> GetLowerLayerSocketProvider()
+		private Optional<ISocketProvider> GetLowerLayerSocketProvider()
 		{
 			var provider = lowerLayer as ISocketProvider;
 			if (provider != null)
-				return Option.Some(provider);
+				return Optional.Some(provider);
 
-			return Option<ISocketProvider>.None;
+			return Optional<ISocketProvider>.None;
 		}
 
 		private IAvailableDataSource SelectDataSource()
@@ -311,22 +311,22 @@ namespace Rebex.Net
 			return tlsDataSource.ValueOr(EmptyDataSource.Instance);
 		}
 
-		private Option<IAvailableDataSource> GetLowerLayerDataSource()
+		private Optional<IAvailableDataSource> GetLowerLayerDataSource()
 		{
 			var source = lowerLayer as IAvailableDataSource;
 			if (source != null)
-				return Option.Some(source);
+				return Optional.Some(source);
 
-			return Option<IAvailableDataSource>.None;
+			return Optional<IAvailableDataSource>.None;
 		}
 
-		private Option<IAvailableDataSource> GetTlsDataSource()
+		private Optional<IAvailableDataSource> GetTlsDataSource()
 		{
 			var source = channelIn as IAvailableDataSource;
 			if (source != null)
-				return Option.Some(source);
+				return Optional.Some(source);
 
-			return Option<IAvailableDataSource>.None;
+			return Optional<IAvailableDataSource>.None;
 		}
 
         private async Task<int> ReceiveAfterHandshakeAsync(ArraySegment<byte> data)

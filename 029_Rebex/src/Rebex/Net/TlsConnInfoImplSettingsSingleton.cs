@@ -8,104 +8,104 @@ namespace Rebex.Net {
 		/// the code stands.
 		/// </summary>
 		private readonly bool _isReadOnly;
-		private Option<IHashService> _hashService;
-		private Option<ICipherService> _cipherService;
-		private Option<IKeyExchangeService> _keyExchangeService;
-		private Option<ISignatureService> _signatureService;
-		private Option<ICertificateService> _certificateService;
-		private Option<IRandomService> _randomService;
-		private Option<IKeyScheduleService> _keyScheduleService;
-		private Option<IRecordProtectionService> _recordProtectionService;
-		private Option<IClientVerifyFinishedDataService> _clientVerifyFinishedDataService;
-		private Option<IServerVerifyFinishedDataService> _serverVerifyFinishedDataService;
-		private Option<ReaderProgressManager> _progressManager;
-		private Option<IExtensionService> _extensionService;
-		private Option<ITicketService> _ticketService;
-		private Option<IPreSharedKeyService> _preSharedKeyService;
-		private Option<TlsConnectionInfoImpl> _connectionInfo;
-		private Option<IAlertService> _alertService;
+		private Optional<IHashService> _hashService;
+		private Optional<ICipherService> _cipherService;
+		private Optional<IKeyExchangeService> _keyExchangeService;
+		private Optional<ISignatureService> _signatureService;
+		private Optional<ICertificateService> _certificateService;
+		private Optional<IRandomService> _randomService;
+		private Optional<IKeyScheduleService> _keyScheduleService;
+		private Optional<IRecordProtectionService> _recordProtectionService;
+		private Optional<IClientVerifyFinishedDataService> _clientVerifyFinishedDataService;
+		private Optional<IServerVerifyFinishedDataService> _serverVerifyFinishedDataService;
+		private Optional<ReaderProgressManager> _progressManager;
+		private Optional<IExtensionService> _extensionService;
+		private Optional<ITicketService> _ticketService;
+		private Optional<IPreSharedKeyService> _preSharedKeyService;
+		private Optional<TlsConnectionInfoImpl> _connectionInfo;
+		private Optional<IAlertService> _alertService;
 
 		public TlsConnInfoImplSettingsSingleton() {
-			HashService = Option<IHashService>.None;
-			CipherService = Option<ICipherService>.None;
-			KeyExchangeService = Option<IKeyExchangeService>.None;
-			SignatureService = Option<ISignatureService>.None;
-			CertificateService = Option<ICertificateService>.None;
-			RandomService = Option<IRandomService>.None;
-			KeyScheduleService = Option<IKeyScheduleService>.None;
-			RecordProtectionService = Option<IRecordProtectionService>.None;
-			ClientVerifyFinishedDataService = Option<IClientVerifyFinishedDataService>.None;
-			ProgressManager = Option<ReaderProgressManager>.None;
-			ExtensionService = Option<IExtensionService>.None;
-			AlertService = Option<IAlertService>.None;
-			TicketService = Option<ITicketService>.None;
-			ServerVerifyFinishedDataService = Option<IServerVerifyFinishedDataService>.None;
-			PreSharedKeyService = Option<IPreSharedKeyService>.None;
-			ConnectionInfo = Option<TlsConnectionInfoImpl>.None;
+			HashService = Optional<IHashService>.None;
+			CipherService = Optional<ICipherService>.None;
+			KeyExchangeService = Optional<IKeyExchangeService>.None;
+			SignatureService = Optional<ISignatureService>.None;
+			CertificateService = Optional<ICertificateService>.None;
+			RandomService = Optional<IRandomService>.None;
+			KeyScheduleService = Optional<IKeyScheduleService>.None;
+			RecordProtectionService = Optional<IRecordProtectionService>.None;
+			ClientVerifyFinishedDataService = Optional<IClientVerifyFinishedDataService>.None;
+			ProgressManager = Optional<ReaderProgressManager>.None;
+			ExtensionService = Optional<IExtensionService>.None;
+			AlertService = Optional<IAlertService>.None;
+			TicketService = Optional<ITicketService>.None;
+			ServerVerifyFinishedDataService = Optional<IServerVerifyFinishedDataService>.None;
+			PreSharedKeyService = Optional<IPreSharedKeyService>.None;
+			ConnectionInfo = Optional<TlsConnectionInfoImpl>.None;
 			_isReadOnly = false;
 		}
 
-		public Option<IHashService> HashService {
+		public Optional<IHashService> HashService {
 			get => _hashService;
 			set => _hashService = value;
 		}
-		public Option<ICipherService> CipherService {
+		public Optional<ICipherService> CipherService {
 			get => _cipherService;
 			set => _cipherService = value;
 		}
-		public Option<IKeyExchangeService> KeyExchangeService {
+		public Optional<IKeyExchangeService> KeyExchangeService {
 			get => _keyExchangeService;
 			set => _keyExchangeService = value;
 		}
-		public Option<ISignatureService> SignatureService {
+		public Optional<ISignatureService> SignatureService {
 			get => _signatureService;
 			set => _signatureService = value;
 		}
-		public Option<ICertificateService> CertificateService {
+		public Optional<ICertificateService> CertificateService {
 			get => _certificateService;
 			set => _certificateService = value;
 		}
-		public Option<IRandomService> RandomService {
+		public Optional<IRandomService> RandomService {
 			get => _randomService;
 			set => _randomService = value;
 		}
-		public Option<IKeyScheduleService> KeyScheduleService {
+		public Optional<IKeyScheduleService> KeyScheduleService {
 			get => _keyScheduleService;
 			set => _keyScheduleService = value;
 		}
-		public Option<IRecordProtectionService> RecordProtectionService {
+		public Optional<IRecordProtectionService> RecordProtectionService {
 			get => _recordProtectionService;
 			set => _recordProtectionService = value;
 		}
-		public Option<IClientVerifyFinishedDataService> ClientVerifyFinishedDataService {
+		public Optional<IClientVerifyFinishedDataService> ClientVerifyFinishedDataService {
 			get => _clientVerifyFinishedDataService;
 			set => _clientVerifyFinishedDataService = value;
 		}
-		public Option<IServerVerifyFinishedDataService> ServerVerifyFinishedDataService {
+		public Optional<IServerVerifyFinishedDataService> ServerVerifyFinishedDataService {
 			get => _serverVerifyFinishedDataService;
 			set => _serverVerifyFinishedDataService = value;
 		}
-		public Option<ReaderProgressManager> ProgressManager {
+		public Optional<ReaderProgressManager> ProgressManager {
 			get => _progressManager;
 			set => _progressManager = value;
 		}
-		public Option<IExtensionService> ExtensionService {
+		public Optional<IExtensionService> ExtensionService {
 			get => _extensionService;
 			set => _extensionService = value;
 		}
-		public Option<ITicketService> TicketService {
+		public Optional<ITicketService> TicketService {
 			get => _ticketService;
 			set => _ticketService = value;
 		}
-		public Option<IPreSharedKeyService> PreSharedKeyService {
+		public Optional<IPreSharedKeyService> PreSharedKeyService {
 			get => _preSharedKeyService;
 			set => _preSharedKeyService = value;
 		}
-		public Option<TlsConnectionInfoImpl> ConnectionInfo {
+		public Optional<TlsConnectionInfoImpl> ConnectionInfo {
 			get => _connectionInfo;
 			set => _connectionInfo = value;
 		}
-		public Option<IAlertService> AlertService {
+		public Optional<IAlertService> AlertService {
 			get => _alertService;
 			set => _alertService = value;
 		}

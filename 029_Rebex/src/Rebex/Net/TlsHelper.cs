@@ -196,7 +196,7 @@ namespace Rebex.Net
 		private static int WriteSignatureScheme(SignatureScheme scheme, HandshakeBuffer buffer, Dictionary<SignatureScheme, SignatureSchemeInfo> schemes)
 		{
 			// A scheme missing from the settings is skipped in the same way as a disabled one.
-			Option<SignatureSchemeInfo> entry = CollectionHelper.Find(schemes, scheme);
+			Optional<SignatureSchemeInfo> entry = CollectionHelper.Find(schemes, scheme);
 			if (entry.IsNone)
 			{
 				return 0;

@@ -1,3 +1,4 @@
+using Rebex;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,7 +29,7 @@ namespace TlsApi.State
                    ETlsVersion.Tls13, 
                    EState.Client_SentClientHello, 
                    tlsConnectionId,
-                   Option<TlsHelloRetryRequestMessage>.None)
+                   Optional<TlsHelloRetryRequestMessage>.None)
         {
             // The PSK services are declared nullable but are required here, so construction fails
             // at once rather than on the first resumption attempt.
@@ -155,7 +156,7 @@ namespace TlsApi.State
             // Only usable tickets are offered, and this same filtered set is later passed to
             // binder computation so tickets and binders stay matched.
             IEnumerable<PskTicket> usableTickets = settings.PskTickets.Where(ticket => ticket.IsUsable);
-            Option<PreSharedKeyExtension> pskExtension = Option<PreSharedKeyExtension>.None;
+            Optional<PreSharedKeyExtension> pskExtension = Optional<PreSharedKeyExtension>.None;
             if (usableTickets.Any())
             {
                 PreSharedKeyExtension preSharedKeyExtension = PreSharedKeyHelper.CreateExtension(usableTickets.ToArray());
@@ -195,7 +196,7 @@ namespace TlsApi.State
         private Result<TlsClientHelloMessage> AddPskBinders(
             TlsClientHelloMessage clientHello,
             TlsClientSettings settings,
-            Option<PreSharedKeyExtension> pskExtension,
+            Optional<PreSharedKeyExtension> pskExtension,
             IEnumerable<PskTicket> tickets)
         {
             clientHello.SerializedData = TlsMessageSerializer.Serialize(clientHello);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Rebex.IO.FileSystem.Internal;
 
 namespace Rebex.IO.FileSystem
 {
@@ -105,6 +106,14 @@ namespace Rebex.IO.FileSystem
 			get { return provider.AS(); }
 		}
 
+		/// <summary>
+		/// The node's absolute path in the form the virtual file system's providers key nodes by.
+		/// </summary>
+		internal VfsPath Location
+		{
+			get { return Path.GetAbsolutePath(); }
+		}
+
 		public NodeAttributes Attributes
 		{
 			get { return attributes; }
@@ -165,6 +174,30 @@ namespace Rebex.IO.FileSystem
 		public NodeBase SetTimeInfo(NodeTimeInfo newTimeInfo)
 		{
 			return Operations.InvokeSetTimeInfo(this, newTimeInfo);
+		}
+
+		/// <summary>
+		/// A node of the same type, name, times and attributes below another parent.
+		/// </summary>
+		internal NodeBase CloneWith(DirectoryNode newParent)
+		{
+			if (IsDirectory)
+				return new DirectoryNode(name, newParent, timeInfo, attributes);
+			return new FileNode(name, newParent, timeInfo, attributes);
+		}
+
+		/// <summary>
+		/// Two nodes are equal when they stand at the same path of the same provider.
+		/// </summary>
+		public override bool Equals(object obj)
+		{
+			NodeBase other = obj as NodeBase;
+			return other != null && ReferenceEquals(provider, other.provider) && Path.Equals(other.Path);
+		}
+
+		public override int GetHashCode()
+		{
+			return Path.GetHashCode();
 		}
 
 		public override string ToString()

@@ -11,11 +11,11 @@ namespace Rebex.Net.Servers {
 	/// </summary>
 	class ONA : KNA {
 
-		readonly Server server;
+		readonly Rebex.Net.Servers.Core.Server server;
 		readonly ServerModuleHost module;
 		readonly PEA sshProvider;
 
-		public ONA(Server server, ServerModuleHost module, PEA sshProvider) {
+		public ONA(Rebex.Net.Servers.Core.Server server, ServerModuleHost module, PEA sshProvider) {
 			this.server = server;
 			this.module = module;
 			this.sshProvider = sshProvider;

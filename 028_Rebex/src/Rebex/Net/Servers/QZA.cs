@@ -124,11 +124,11 @@ namespace Rebex.Net.Servers
 				}
 			}
 
-			private readonly Server server;
+			private readonly Rebex.Net.Servers.Core.Server server;
 
 			private readonly QZA host;
 
-			public SshProtocolProvider(Server server, QZA host)
+			public SshProtocolProvider(Rebex.Net.Servers.Core.Server server, QZA host)
 			{
 				this.server = server;
 				this.host = host;
@@ -430,7 +430,7 @@ namespace Rebex.Net.Servers
 
 		private readonly object syncRoot;
 
-		private readonly Server server;
+		private readonly Rebex.Net.Servers.Core.Server server;
 
 		private readonly Type serverType;
 
@@ -485,7 +485,7 @@ namespace Rebex.Net.Servers
 			}
 		}
 
-		public QZA(Server server)
+		public QZA(Rebex.Net.Servers.Core.Server server)
 			: base(server)
 		{
 			syncRoot = new object();
@@ -538,7 +538,7 @@ namespace Rebex.Net.Servers
 			{
 				CZA context = new CZA(server, value, this, user);
 				server.QD(LogLevel.Debug, serverType, session.GF, "Starting {0}({1}) subsystem.", value.GetType().Name, context.GD);
-				result = value.M(context);
+				result = value.CreateSubsystem(context, out _);
 			}
 			// This covers both an unknown name and a module whose M returned null.
 			if (result == null)
@@ -581,7 +581,7 @@ namespace Rebex.Net.Servers
 			{
 				remoteEndPoint = socket.RemoteEndPoint;
 				server.QD(LogLevel.Debug, "Accepted connection from {0}.", remoteEndPoint);
-				ConnectingEventArgs connectingEventArgs = new ConnectingEventArgs(remoteEndPoint);
+				ConnectingEventArgs connectingEventArgs = new ConnectingEventArgs(remoteEndPoint, socket.LocalEndPoint);
 				server.TD(connectingEventArgs);
 				if (!connectingEventArgs.Accept)
 				{
@@ -679,8 +679,8 @@ namespace Rebex.Net.Servers
 			FFM fFM = new FFM(socket, serverType, serverCode, sessionId, protocolProvider);
 			fFM.GM = server.Settings.Banner;
 			fFM.LM = server.Settings.MaxAuthenticationAttempts;
-			fFM.GA = server.Settings.MaxSessionTransferredBytes;
-			fFM.LA = server.Settings.MaxSessionDuration;
+			fFM.GA = server.Settings.KeyExchangeBytesLimit;
+			fFM.LA = server.Settings.KeyExchangeTimeLimit;
 			return fFM;
 		}
 

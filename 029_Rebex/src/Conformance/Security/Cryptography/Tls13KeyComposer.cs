@@ -27,8 +27,8 @@ internal class Tls13KeyComposer
     private static readonly Func<TlsPlaintextFragment, TlsTransport, Result<TlsPaddedFragment>> AddPaddingFunc =
         new Func<TlsPlaintextFragment, TlsTransport, Result<TlsPaddedFragment>>(AddPadding);
 
-    private static readonly Func<TlsPaddedFragment, Option<TlsWriteCipher>, TlsWriteState, BufferWriter, Result<TlsPaddedFragment>> WriteRecordFunc =
-        new Func<TlsPaddedFragment, Option<TlsWriteCipher>, TlsWriteState, BufferWriter, Result<TlsPaddedFragment>>(WriteRecord);
+    private static readonly Func<TlsPaddedFragment, Optional<TlsWriteCipher>, TlsWriteState, BufferWriter, Result<TlsPaddedFragment>> WriteRecordFunc =
+        new Func<TlsPaddedFragment, Optional<TlsWriteCipher>, TlsWriteState, BufferWriter, Result<TlsPaddedFragment>>(WriteRecord);
 
     private static readonly Func<TlsPaddedFragment, ArrayView<byte>, Result<ArrayView<byte>>> GetRemainingDataFunc =
         new Func<TlsPaddedFragment, ArrayView<byte>, Result<ArrayView<byte>>>(GetRemainingData);
@@ -46,7 +46,7 @@ internal class Tls13KeyComposer
     public Result<CipherTextRecord> Encrypt(
         ArrayView<byte> data,
         TlsContentType contentType,
-        Option<TlsWriteCipher> cipher,
+        Optional<TlsWriteCipher> cipher,
         TlsWriteState state)
         => Encrypt(data, contentType, TlsRecordVersion.Tls12, cipher, state);
 
@@ -54,7 +54,7 @@ internal class Tls13KeyComposer
         ArrayView<byte> data,
         TlsContentType contentType,
         TlsRecordVersion version,
-        Option<TlsWriteCipher> cipher,
+        Optional<TlsWriteCipher> cipher,
         TlsWriteState state)
     {
         // Any exception is turned into a failed Result, so callers never see a throw from here.
@@ -64,14 +64,14 @@ internal class Tls13KeyComposer
         }
         catch (Exception e)
         {
-            return (Result<CipherTextRecord>)Failures.FromError((Option<Exception>)e);
+            return (Result<CipherTextRecord>)Failures.FromError((Optional<Exception>)e);
         }
     }
 
     protected virtual Result<CipherTextRecord> EncryptCore(
         ArrayView<byte> data,
         TlsContentType contentType,
-        Option<TlsWriteCipher> cipher,
+        Optional<TlsWriteCipher> cipher,
         TlsWriteState state,
         TlsRecordVersion version)
     {
@@ -138,7 +138,7 @@ internal class Tls13KeyComposer
     }
 
     [MethodImpl(MethodImplOptions.AggressiveInlining)]
-    private static Result<TlsPaddedFragment> WriteRecord(TlsPaddedFragment fragment, Option<TlsWriteCipher> cipher, TlsWriteState state, BufferWriter writer)
+    private static Result<TlsPaddedFragment> WriteRecord(TlsPaddedFragment fragment, Optional<TlsWriteCipher> cipher, TlsWriteState state, BufferWriter writer)
     {
         if (cipher.HasValue)
         {

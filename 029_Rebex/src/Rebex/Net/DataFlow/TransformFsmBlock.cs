@@ -56,12 +56,12 @@ internal class TransformFsmBlock : IDataFlowChannel, IBlockDraterior, ITarget, I
 		return lazyRealDataflowChannelCreator.Value.FaultAsync(fault);
 	}
 
-	public Task<int> ReadAsync(DataBuffer userBuffer, Option<AsyncIOTasks> readIOTasks, Option<AsyncIOTasks> writeIOTasks)
+	public Task<int> ReadAsync(DataBuffer userBuffer, Optional<AsyncIOTasks> readIOTasks, Optional<AsyncIOTasks> writeIOTasks)
 	{
 		return lazyRealDataflowChannelCreator.Value.ReadAsync(userBuffer, readIOTasks, writeIOTasks);
 	}
 
-	public Task<int> WriteAsync(DataBuffer userBuffer, Option<AsyncIOTasks> readIOTasks, Option<AsyncIOTasks> writeIOTasks, bool processImmediately)
+	public Task<int> WriteAsync(DataBuffer userBuffer, Optional<AsyncIOTasks> readIOTasks, Optional<AsyncIOTasks> writeIOTasks, bool processImmediately)
 	{
 		return lazyRealDataflowChannelCreator.Value.WriteAsync(userBuffer, readIOTasks, writeIOTasks, processImmediately);
 	}
@@ -71,9 +71,9 @@ internal class TransformFsmBlock : IDataFlowChannel, IBlockDraterior, ITarget, I
 		return lazyRealDataflowChannelCreator.Value.GetAbortStateAsync();
 	}
 
-	public Option<IMessageTarget<Result<IBlockMessage>>> BottomBlock => lazyRealDataflowChannelCreator.Value.BottomBlock;
+	public Optional<IMessageTarget<Result<IBlockMessage>>> BottomBlock => lazyRealDataflowChannelCreator.Value.BottomBlock;
 
-	public Task AbortAsync(Option<AsyncIOTasks> ioTasks)
+	public Task AbortAsync(Optional<AsyncIOTasks> ioTasks)
 	{
 		return lazyRealDataflowChannelCreator.Value.AbortAsync(ioTasks);
 	}

@@ -248,7 +248,7 @@ namespace Rebex.Net.Dataflows
             this._disposed = true;
         }
 
-        private async Task SendTerminationAsync(Option<Exception> exception)
+        private async Task SendTerminationAsync(Optional<Exception> exception)
         {
             await TaskEx.ConfigureAwait(this._actionSink.SendAsync((Message<TlsStateMessage>)Termination.Create(exception), MessageHeaders.Empty), false);
         }
@@ -531,12 +531,12 @@ namespace Rebex.Net.Dataflows
 
         private Task OnCompleted()
         {
-            return SendTerminationAsync(Option<Exception>.None);
+            return SendTerminationAsync(Optional<Exception>.None);
         }
 
         private Task OnFaulted(Exception exception)
         {
-            return SendTerminationAsync((Option<Exception>)exception);
+            return SendTerminationAsync((Optional<Exception>)exception);
         }
 
         private volatile ConnectionStatus _connectionStatus;

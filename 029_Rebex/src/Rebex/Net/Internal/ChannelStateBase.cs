@@ -37,7 +37,7 @@ namespace Rebex.Net.Internal
 			this.ShutdownCompletion = new CompletionSource<int>();
 			// Nothing may be sent or received until TryStart succeeds.
 			this.ReceiveAllowed = this.SendAllowed = false;
-			this.ChannelException = Option<Exception>.None;
+			this.ChannelException = Optional<Exception>.None;
 		}
 
 		public bool ReceiveAllowed { get; set; }
@@ -54,7 +54,7 @@ namespace Rebex.Net.Internal
 
 		public CompletionSource<int> ShutdownCompletion { get; private set; }
 
-		public Option<Exception> ChannelException { get; set; }
+		public Optional<Exception> ChannelException { get; set; }
 
 		public bool IsShutdownRequested => this._shutdownRequested.IsSet;
 
@@ -79,7 +79,7 @@ namespace Rebex.Net.Internal
 				// cause.
 				if (this.ChannelException.IsNone)
 				{
-					this.ChannelException = (Option<Exception>)error;
+					this.ChannelException = (Optional<Exception>)error;
 				}
 
 				// The send side is marked broken only when an error is given; a plain stop leaves

@@ -190,9 +190,9 @@ namespace Rebex.Net.Internal
 
 		KeySchedule DeriveEarlyExporterSecret(KeySchedule schedule, ITranscriptHash transcriptHash);
 
-		KeySchedule DeriveClientHandshakeSecrets(KeySchedule schedule, ITranscriptHash transcriptHash, Option<KeyShareEntry> keyShare, NamedGroupId? group, StandardCipherSuite cipherSuite);
+		KeySchedule DeriveClientHandshakeSecrets(KeySchedule schedule, ITranscriptHash transcriptHash, Optional<KeyShareEntry> keyShare, NamedGroupId? group, StandardCipherSuite cipherSuite);
 
-		KeySchedule DeriveServerHandshakeSecrets(KeySchedule schedule, ITranscriptHash transcriptHash, Option<KeyShareEntry> keyShare, NamedGroupId? group, StandardCipherSuite cipherSuite);
+		KeySchedule DeriveServerHandshakeSecrets(KeySchedule schedule, ITranscriptHash transcriptHash, Optional<KeyShareEntry> keyShare, NamedGroupId? group, StandardCipherSuite cipherSuite);
 
 		/// <summary>
 		/// Joins two separate schedules into one.
@@ -278,9 +278,9 @@ namespace Rebex.Net.Internal
 		/// With no decryptor the record is read as plain text; the second overload also takes the
 		/// record version.
 		/// </summary>
-		Result<RecordPayload> ReadRecord(ReadOnlyBlock<byte> data, TlsContentType contentType, Option<IRecordDecryptor> decryptor, RecordReadContext context);
+		Result<RecordPayload> ReadRecord(ReadOnlyBlock<byte> data, TlsContentType contentType, Optional<IRecordDecryptor> decryptor, RecordReadContext context);
 
-		Result<RecordPayload> ReadRecord(ReadOnlyBlock<byte> data, TlsContentType contentType, RecordVersion version, Option<IRecordDecryptor> decryptor, RecordReadContext context);
+		Result<RecordPayload> ReadRecord(ReadOnlyBlock<byte> data, TlsContentType contentType, RecordVersion version, Optional<IRecordDecryptor> decryptor, RecordReadContext context);
 	}
 
 	internal interface IAsyncSignal
@@ -309,11 +309,11 @@ namespace Rebex.Net.Internal
 	{
 		IEnumerable<TlsExtension> Extensions { get; }
 
-		Option<TlsExtension> Last { get; }
+		Optional<TlsExtension> Last { get; }
 
 		int Count { get; }
 
-		Option<TlsExtension> Find(TlsExtensionType type);
+		Optional<TlsExtension> Find(TlsExtensionType type);
 
 		int GetEncodedLength();
 
@@ -420,13 +420,13 @@ namespace Rebex.Net.Internal
 
 		SessionTicket AddTicket(NewSessionTicketMessage message, KeySchedule keySchedule, TicketFlags flags);
 
-		Option<SessionTicket> FindByIdentity(ReadOnlyBlock<byte> identity);
+		Optional<SessionTicket> FindByIdentity(ReadOnlyBlock<byte> identity);
 
 		/// <summary>
 		/// Unlike FindByIdentity, this takes the ticket out of the store, so each ticket is handed
 		/// out at most once this way.
 		/// </summary>
-		Option<SessionTicket> TakeByIdentity(ReadOnlyBlock<byte> identity);
+		Optional<SessionTicket> TakeByIdentity(ReadOnlyBlock<byte> identity);
 	}
 
 	internal interface IKeyDeriver : IDisposable
@@ -521,13 +521,13 @@ namespace Rebex.Net.Internal
 
 		SignatureResult Sign(Certificate certificate, IEnumerable<TlsSignatureScheme> schemes, ReadOnlyBlock<byte> data, HandshakeContext context);
 
-		Option<CertificateChain> DecodeChain(ReadOnlyBlock<CertificateEntry> entries);
+		Optional<CertificateChain> DecodeChain(ReadOnlyBlock<CertificateEntry> entries);
 
 		bool VerifySignature(Certificate certificate, ReadOnlyBlock<byte> data, TlsSignatureScheme scheme, ReadOnlyBlock<byte> signature, HandshakeContext context);
 
-		Option<CertificateChain> SelectClientChain(ReadOnlyBlock<DistinguishedName> acceptableIssuers);
+		Optional<CertificateChain> SelectClientChain(ReadOnlyBlock<DistinguishedName> acceptableIssuers);
 
-		Option<CertificateChain> SelectChain(ReadOnlyBlock<CertificateChain> chains, ReadOnlyBlock<TlsSignatureScheme> signatureSchemes, ReadOnlyBlock<TlsSignatureScheme> certificateSchemes);
+		Optional<CertificateChain> SelectChain(ReadOnlyBlock<CertificateChain> chains, ReadOnlyBlock<TlsSignatureScheme> signatureSchemes, ReadOnlyBlock<TlsSignatureScheme> certificateSchemes);
 
 		TlsCertificateAcceptance ValidateChain(CertificateChain chain, CertificateContext context);
 
@@ -564,9 +564,9 @@ namespace Rebex.Net.Internal
 
 	internal interface ISocketHolder
 	{
-		Option<ISocket> Socket { get; }
+		Optional<ISocket> Socket { get; }
 
-		Option<System.Net.Sockets.Socket> NativeSocket { get; }
+		Optional<System.Net.Sockets.Socket> NativeSocket { get; }
 	}
 
 	internal interface ICommandResult

@@ -57,14 +57,14 @@ namespace Rebex.Net.Internal
 			}
 		}
 
-		public Option<IDisposable> Implementation
+		public Optional<IDisposable> Implementation
 		{
 			get
 			{
 				ThrowIfDisposed();
 				if (implSessions is not null)
-					return new Option<IDisposable>(implSessions);
-				return Option<IDisposable>.Empty;
+					return new Optional<IDisposable>(implSessions);
+				return Optional<IDisposable>.Empty;
 			}
 		}
 

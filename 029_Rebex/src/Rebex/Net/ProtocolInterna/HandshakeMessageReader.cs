@@ -39,7 +39,7 @@ namespace Rebex.Net.ProtocolInterna
                 }
 
                 LogReceive(log, message);
-                return ReadResult.FromCompletion<HandshakeMessage>(new ReadCompletion(message, Option<Exception>.None, true));
+                return ReadResult.FromCompletion<HandshakeMessage>(new ReadCompletion(message, Optional<Exception>.None, true));
             };
         }
 

@@ -48,7 +48,7 @@ namespace Rebex.Net.Tls
                     bool isLast = IsLast(count, index);
                     // New keys ride on the last sent message so every message of the flight goes
                     // out under the old keys and later records use the new ones.
-                    var nextKeys = isLast && keysChanged ? transition.WriteKeys : Option<TrafficKeys>.None;
+                    var nextKeys = isLast && keysChanged ? transition.WriteKeys : Optional<TrafficKeys>.None;
 
                     // Checked before each send, so the compatibility ChangeCipherSpec record goes
                     // out once, right before the second handshake message sent.
@@ -91,12 +91,12 @@ namespace Rebex.Net.Tls
 
             var senderTask = dataFlowChannel.Send(
                 new OutgoingRecord((ArraySegment<byte>)ChangeCipherSpecMessage.Instance.Payload, ContentType.ChangeCipherSpec),
-                Option<TrafficKeys>.None, Option<TrafficKeys>.None);
+                Optional<TrafficKeys>.None, Optional<TrafficKeys>.None);
             state.PendingTasks.Add(senderTask);
             state.ChangeCipherSpecSent = true;
         }
 
-        private static bool KeysChanged(Option<TrafficKeys> newKeys, Option<TrafficKeys> currentKeys)
+        private static bool KeysChanged(Optional<TrafficKeys> newKeys, Optional<TrafficKeys> currentKeys)
         {
             return !newKeys.IsSameAs(currentKeys);
         }
@@ -113,12 +113,12 @@ namespace Rebex.Net.Tls
             public FlightState()
             {
                 HandshakeMessageSent = false;
-                CurrentKeys = Option<TrafficKeys>.None;
+                CurrentKeys = Optional<TrafficKeys>.None;
                 ChangeCipherSpecSent = false;
                 PendingTasks = new List<Task>(InitialTaskCapacity);
             }
 
-            public Option<TrafficKeys> CurrentKeys { get; set; }
+            public Optional<TrafficKeys> CurrentKeys { get; set; }
 
             public bool HandshakeMessageSent { get; set; }
 

@@ -32,7 +32,7 @@ namespace Rebex.Net.Tls
 			return (message, handshakeState) =>
 			{
 				var currentState = handshakeState ?? initialState;
-				Option<HandshakeMessage> pendingMessage = message;
+				Optional<HandshakeMessage> pendingMessage = message;
 				var result = NoTransition;
 
 				// Follows chained transitions: a state change is fed back as a TransitionMessage
@@ -76,7 +76,7 @@ namespace Rebex.Net.Tls
 							}
 							else
 							{
-								pendingMessage = Option<HandshakeMessage>.None;
+								pendingMessage = Optional<HandshakeMessage>.None;
 							}
 
 							currentState = targetState;
@@ -124,6 +124,6 @@ namespace Rebex.Net.Tls
 		/// always overwritten by the first pass.
 		/// </summary>
 		private static readonly Result<HandshakeTransition> NoTransition =
-			new Result<HandshakeTransition>(ErrorInfo.Create(Option<Exception>.None));
+			new Result<HandshakeTransition>(ErrorInfo.Create(Optional<Exception>.None));
 	}
 }

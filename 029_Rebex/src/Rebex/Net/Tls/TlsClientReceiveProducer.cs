@@ -71,7 +71,7 @@ namespace Rebex.Net.Tls
                keyChange = message.GetKeyChange().HasValue;
                // Clears the partial message so the next pass starts a fresh message instead of
                // resuming the one just completed.
-               current = new DeserializationState<HandshakeMessage>(Option<PartialMessage>.None, current.Remaining);
+               current = new DeserializationState<HandshakeMessage>(Optional<PartialMessage>.None, current.Remaining);
                received = true;
             }
 

@@ -202,7 +202,7 @@ namespace Rebex.Net.Tls13
 			}
 
 			PskModesExtension modes = clientHello.GetExtension(TlsExtensionType.PskKeyExchangeModes).GetValue().As<PskModesExtension>();
-			Option<KeyShareServerHelloExtension> keyShare = selection.KeyShare;
+			Optional<KeyShareServerHelloExtension> keyShare = selection.KeyShare;
 
 			// The client allowed only psk_ke, so a server key share means the server used a DHE
 			// mode the client did not offer. If both modes are allowed, either answer passes.
@@ -260,7 +260,7 @@ namespace Rebex.Net.Tls13
 				return HandshakeError.IllegalParameter("ClientWaitForServerHelloState/checkServerHelloVersion - " + serverHelloFoundOldTlsVersion);
 			}
 
-			Option<TlsExtension> extension = message.GetExtension(TlsExtensionType.SupportedVersions);
+			Optional<TlsExtension> extension = message.GetExtension(TlsExtensionType.SupportedVersions);
 			if (extension.IsNone)
 			{
 				// The extension is mandatory in a TLS 1.3 ServerHello. Its absence is reported
@@ -330,7 +330,7 @@ namespace Rebex.Net.Tls13
 		/// <param name="cookie">The cookie sent by the server, if any.</param>
 		/// <param name="keyShareRequest">The key share requested by the server.</param>
 		/// <returns>The new extensions list.</returns>
-		private TlsExtensionList NewExtensionsList(ClientHelloMessage clientHello, Option<CookieExtension> cookie, KeyShareHelloRetryRequestExtension keyShareRequest)
+		private TlsExtensionList NewExtensionsList(ClientHelloMessage clientHello, Optional<CookieExtension> cookie, KeyShareHelloRetryRequestExtension keyShareRequest)
 		{
 			NamedGroup selectedGroup = keyShareRequest.SelectedGroup;
 			KeyExchangeStore keyExchanges = GetComponent<KeyExchangeStore>(HandshakeComponent.KeyExchange).GetValue();
@@ -367,11 +367,11 @@ namespace Rebex.Net.Tls13
 		/// <summary>
 		/// Gets the cookie extension from Hello Retry Request, if present.
 		/// </summary>
-		private static Result<Option<CookieExtension>> ParseCookie(ServerHelloMessage message)
+		private static Result<Optional<CookieExtension>> ParseCookie(ServerHelloMessage message)
 		{
-			Option<TlsExtension> extension = message.GetExtension(TlsExtensionType.Cookie);
+			Optional<TlsExtension> extension = message.GetExtension(TlsExtensionType.Cookie);
 			// A missing cookie is not an error; this step always succeeds.
-			return extension.HasValue ? Option.Some(extension.GetValue().As<CookieExtension>()) : Option.None<CookieExtension>();
+			return extension.HasValue ? Optional.Some(extension.GetValue().As<CookieExtension>()) : Optional.None<CookieExtension>();
 		}
 
 		/// <summary>
@@ -402,7 +402,7 @@ namespace Rebex.Net.Tls13
 		/// <returns>The extension if successful.</returns>
 		private static Result<KeyShareHelloRetryRequestExtension> ParseHelloRetryKeyShare(ServerHelloMessage helloMessage)
 		{
-			Option<TlsExtension> ksExtension = helloMessage.GetExtension(TlsExtensionType.KeyShare);
+			Optional<TlsExtension> ksExtension = helloMessage.GetExtension(TlsExtensionType.KeyShare);
 			if (ksExtension.IsNone)
 			{
 				// A HelloRetryRequest without a key share is rejected here. The same method
@@ -448,14 +448,14 @@ namespace Rebex.Net.Tls13
 		/// </summary>
 		private Result<Unit> StoreKeyDerivation(KeyDerivation keyDerivation)
 		{
-			SelectedKeyDerivation = Option.Some(keyDerivation);
+			SelectedKeyDerivation = Optional.Some(keyDerivation);
 			return Unit.Value;
 		}
 
 		/// <summary>
 		/// Checks if the server key share uses a group offered by the client and requested by Hello Retry Request.
 		/// </summary>
-		private Result<Unit> CheckServerKeyShare(Option<KeyShareServerHelloExtension> keyShare, SupportedGroupsExtension supportedGroups)
+		private Result<Unit> CheckServerKeyShare(Optional<KeyShareServerHelloExtension> keyShare, SupportedGroupsExtension supportedGroups)
 		{
 			if (keyShare.HasValue)
 			{
@@ -498,13 +498,13 @@ namespace Rebex.Net.Tls13
 		/// <summary>
 		/// Derives the handshake key schedule from the early key schedule and the (EC)DHE shared secret.
 		/// </summary>
-		private Result<KeySchedule> DeriveHandshakeKeySchedule(KeySchedule earlyKeySchedule, Option<KeyShareServerHelloExtension> keyShare, StandardCipherSuite cipherSuite)
+		private Result<KeySchedule> DeriveHandshakeKeySchedule(KeySchedule earlyKeySchedule, Optional<KeyShareServerHelloExtension> keyShare, StandardCipherSuite cipherSuite)
 		{
 			KeyExchangeStore keyExchanges = GetComponent<KeyExchangeStore>(HandshakeComponent.KeyExchange).GetValue();
 			try
 			{
 				NamedGroup? group = null;
-				Option<KeyAgreement> sharedSecret = Option<KeyAgreement>.None;
+				Optional<KeyAgreement> sharedSecret = Optional<KeyAgreement>.None;
 				if (keyShare.HasValue)
 				{
 					KeyShareServerHelloExtension serverKeyShare = keyShare.GetValue();
@@ -562,8 +562,8 @@ namespace Rebex.Net.Tls13
 		/// <returns>The key share and PSK selected by the server.</returns>
 		private Result<ServerKeyExchangeSelection> ParseServerKeyExchange(ServerHelloMessage message, ClientHelloMessage clientHello)
 		{
-			Option<TlsExtension> keyShareExtension = message.GetExtension(TlsExtensionType.KeyShare);
-			Option<TlsExtension> pskExtension = message.GetExtension(TlsExtensionType.PreSharedKey);
+			Optional<TlsExtension> keyShareExtension = message.GetExtension(TlsExtensionType.KeyShare);
+			Optional<TlsExtension> pskExtension = message.GetExtension(TlsExtensionType.PreSharedKey);
 			bool hasPskExtension = pskExtension.HasValue;
 
 			// A PSK extension in the reply is only valid if the client offered one; otherwise it
@@ -577,7 +577,7 @@ namespace Rebex.Net.Tls13
 			}
 
 			//The server's chosen PSK.
-			Option<GeneratedPreSharedKey> pskChosen = Option<GeneratedPreSharedKey>.None;
+			Optional<GeneratedPreSharedKey> pskChosen = Optional<GeneratedPreSharedKey>.None;
 
 			if (hasPskExtension)
 			{
@@ -599,7 +599,7 @@ namespace Rebex.Net.Tls13
 				pskChosen = pskTicket;
 			}
 
-			Option<KeyShareServerHelloExtension> keyShare = Option<KeyShareServerHelloExtension>.None;
+			Optional<KeyShareServerHelloExtension> keyShare = Optional<KeyShareServerHelloExtension>.None;
 
 			// A key share is required in a full handshake. With a PSK it is optional, but if
 			// present it is still validated.
@@ -707,7 +707,7 @@ namespace Rebex.Net.Tls13
 		/// <param name="pskForSessionResumption">The PSK chosen by the server, if any.</param>
 		/// <param name="chosenCipherSuite">Connection cipher suite.</param>
 		/// <returns>Result of the check.</returns>
-		private Result<Unit> CheckPskHashCompatibility(Option<GeneratedPreSharedKey> pskForSessionResumption, StandardCipherSuite chosenCipherSuite)
+		private Result<Unit> CheckPskHashCompatibility(Optional<GeneratedPreSharedKey> pskForSessionResumption, StandardCipherSuite chosenCipherSuite)
 		{
 			if (pskForSessionResumption.IsNone)
 			{
@@ -769,7 +769,7 @@ namespace Rebex.Net.Tls13
 		/// <summary>
 		/// Stores the session ticket of the PSK chosen by the server.
 		/// </summary>
-		private Result<Unit> StoreSelectedPsk(Option<GeneratedPreSharedKey> selectedPsk)
+		private Result<Unit> StoreSelectedPsk(Optional<GeneratedPreSharedKey> selectedPsk)
 		{
 			UsedSessionTicket = OptionExtensions.Map(selectedPsk, psk => psk.Ticket);
 			return Unit.Value;
@@ -792,9 +792,9 @@ namespace Rebex.Net.Tls13
 		/// </summary>
 		private class ServerKeyExchangeSelection
 		{
-			public Option<KeyShareServerHelloExtension> KeyShare { get; set; }
+			public Optional<KeyShareServerHelloExtension> KeyShare { get; set; }
 
-			public Option<GeneratedPreSharedKey> PreSharedKey { get; set; }
+			public Optional<GeneratedPreSharedKey> PreSharedKey { get; set; }
 		}
 	}
 }

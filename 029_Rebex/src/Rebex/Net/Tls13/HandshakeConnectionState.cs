@@ -26,18 +26,18 @@ namespace Rebex.Net.Tls13
 		private bool isDisposed;
 		private int clientHelloCount;
 
-		private Option<HandshakeHash> hashService;
+		private Optional<HandshakeHash> hashService;
 		private Stack<IHandshakeState> handshakeStateHistory;
-		private Option<IKeySchedule> currentKeySchedule;
+		private Optional<IKeySchedule> currentKeySchedule;
 		private TlsConnectionState connectionState;
 		private Queue<IHandshakeMessage> receivedMessages;
-		private Option<IHandshakeState> parentState;
+		private Optional<IHandshakeState> parentState;
 		private long tlsConnectionId;
 		private IDictionary<KeyScheduleType, IKeySchedule> keySchedules;
 		private SyncList<ParsingError> parsingErrors;
-		private Option<HelloRetryRequestMessage> cachedHelloRetryRequestMessage;
-		private Option<CertificateChain> clientCertificateChain;
-		private Option<CertificateChain> serverCertificateChain;
+		private Optional<HelloRetryRequestMessage> cachedHelloRetryRequestMessage;
+		private Optional<CertificateChain> clientCertificateChain;
+		private Optional<CertificateChain> serverCertificateChain;
 
 		private bool keepReceivedMessages;
 		private NegotiatedParameters negotiatedParameters;
@@ -64,9 +64,9 @@ namespace Rebex.Net.Tls13
 			MessageSerializer messageSerializer, 
 			EndPoint endPointRole,
 			HandshakeConnectionStateId stateId,
-			Option<HandshakeHash> hashService,
+			Optional<HandshakeHash> hashService,
 			long tlsConnectionId,
-			Option<HandshakeConnectionState> previousState)
+			Optional<HandshakeConnectionState> previousState)
 		{
 			if (handshakeConnectionStateFactory == null)
 			{
@@ -123,13 +123,13 @@ namespace Rebex.Net.Tls13
 				this.receivedMessages = new Queue<IHandshakeMessage>();
 				this.parentState = OptionHelper.None<IHandshakeState>();
 				this.handshakeStateHistory = new Stack<IHandshakeState>();
-				this.currentKeySchedule = default(Option<IKeySchedule>);
+				this.currentKeySchedule = default(Optional<IKeySchedule>);
 				this.clientHelloCount = 0;
 				this.keySchedules = new Dictionary<KeyScheduleType, IKeySchedule>();
 				this.parsingErrors = new SyncList<ParsingError>();
-				this.CachedHelloRetryRequestMessage = Option<HelloRetryRequestMessage>.None;
-				this.serverCertificateChain = Option<CertificateChain>.None;
-				this.clientCertificateChain = Option<CertificateChain>.None;
+				this.CachedHelloRetryRequestMessage = Optional<HelloRetryRequestMessage>.None;
+				this.serverCertificateChain = Optional<CertificateChain>.None;
+				this.clientCertificateChain = Optional<CertificateChain>.None;
 				this.keepReceivedMessages = true;
 				this.negotiatedParameters = null;
 				this.ConnectionInfo = null;
@@ -147,7 +147,7 @@ namespace Rebex.Net.Tls13
 			EndPoint endPointRole, 
 			HandshakeConnectionStateId stateId, 
 			long tlsConnectionId,
-			Option<HandshakeHash> hashService)
+			Optional<HandshakeHash> hashService)
             : this(
 				handshakeConnectionStateFactory, 
 				messageSerializer,
@@ -155,11 +155,11 @@ namespace Rebex.Net.Tls13
 				stateId, 
 				hashService,
 				tlsConnectionId, 
-				Option<HandshakeConnectionState>.None)
+				Optional<HandshakeConnectionState>.None)
         {
         }
 
-        public Option<HandshakeHash> HashService
+        public Optional<HandshakeHash> HashService
         {
             get
             {
@@ -407,7 +407,7 @@ namespace Rebex.Net.Tls13
         /// </summary>
         /// <param name="type"></param>
         /// <returns></returns>
-        public virtual Option<IKeySchedule> GetKeySchedule(KeyScheduleType type)
+        public virtual Optional<IKeySchedule> GetKeySchedule(KeyScheduleType type)
 		{
 			ThrowObjectDisposedExceptionIfDisposed();
 			return keySchedules.TryGetValue(type);
@@ -417,10 +417,10 @@ namespace Rebex.Net.Tls13
         /// Get the key schedule of the given type and remove it from the handshake internal state
         /// </summary>
         /// <param name="type"></param>
-        public virtual Option<IKeySchedule> RemoveKeySchedule(KeyScheduleType type)
+        public virtual Optional<IKeySchedule> RemoveKeySchedule(KeyScheduleType type)
 		{
 			ThrowObjectDisposedExceptionIfDisposed();
-            Option<IKeySchedule> currentKeySchedule = GetKeySchedule(type);
+            Optional<IKeySchedule> currentKeySchedule = GetKeySchedule(type);
             keySchedules.Remove(type);
             return currentKeySchedule;
         }
@@ -434,7 +434,7 @@ namespace Rebex.Net.Tls13
 			ThrowObjectDisposedExceptionIfDisposed();
 			this.keySchedules.ForEach(item => item.Value.Dispose());
 			this.keySchedules.Clear();
-			CurrentKeySchedule = default(Option<IKeySchedule>);
+			CurrentKeySchedule = default(Optional<IKeySchedule>);
 		}
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace Rebex.Net.Tls13
 			return false;
 		}
 
-        public Option<IKeySchedule> CurrentKeySchedule
+        public Optional<IKeySchedule> CurrentKeySchedule
         {
             get
             {
@@ -536,7 +536,7 @@ namespace Rebex.Net.Tls13
             }
         }
 
-		public Option<IHandshakeState> ParentState
+		public Optional<IHandshakeState> ParentState
         {
             get
             {
@@ -581,7 +581,7 @@ namespace Rebex.Net.Tls13
             }
         }
 
-		public Option<HelloRetryRequestMessage> CachedHelloRetryRequestMessage
+		public Optional<HelloRetryRequestMessage> CachedHelloRetryRequestMessage
 		{
 			get
 			{
@@ -596,7 +596,7 @@ namespace Rebex.Net.Tls13
 			}
 		}
 
-		public Option<CertificateChain> ClientCertificateChain
+		public Optional<CertificateChain> ClientCertificateChain
 		{
 			get
 			{
@@ -611,7 +611,7 @@ namespace Rebex.Net.Tls13
 			}
 		}
 
-		public Option<CertificateChain> ServerCertificateChain
+		public Optional<CertificateChain> ServerCertificateChain
 		{
 			get
 			{
@@ -647,7 +647,7 @@ namespace Rebex.Net.Tls13
 		/// Returns None when no message of the type was received; SingleOrDefault throws when more
 		/// than one was.
 		/// </summary>
-		public virtual Option<TMessage> TryGetUniqueMessage<TMessage>() where TMessage : IHandshakeMessage
+		public virtual Optional<TMessage> TryGetUniqueMessage<TMessage>() where TMessage : IHandshakeMessage
 		{
 			ThrowObjectDisposedExceptionIfDisposed();
 			return this.receivedMessages.OfType<TMessage>().SingleOrDefault();
@@ -809,7 +809,7 @@ namespace Rebex.Net.Tls13
 
 		protected virtual FutureOperation<StateTransition> SendMessagePiped(NewSessionTicketMessage message)
 		{
-			return HandshakeResult.Complete(Option<Exception>.None);
+			return HandshakeResult.Complete(Optional<Exception>.None);
 		}
 
 		protected virtual FutureOperation<StateTransition> SendMessagePiped(ClientKeyExchangeMessage message)
@@ -819,7 +819,7 @@ namespace Rebex.Net.Tls13
 
 		protected virtual FutureOperation<StateTransition> SendMessagePiped(EncryptedExtensionsMessage message)
 		{
-			return HandshakeResult.Complete(Option<Exception>.None);
+			return HandshakeResult.Complete(Optional<Exception>.None);
 		}
 
 		protected virtual FutureOperation<StateTransition> SendMessagePiped(FinishedMessage message)
@@ -829,12 +829,12 @@ namespace Rebex.Net.Tls13
 
 		protected virtual FutureOperation<StateTransition> SendMessagePiped(KeyUpdateMessage message)
 		{
-			return HandshakeResult.Complete(Option<Exception>.None);
+			return HandshakeResult.Complete(Optional<Exception>.None);
 		}
 
 		protected virtual FutureOperation<StateTransition> SendMessagePiped(EndOfEarlyDataMessage message)
 		{
-			return HandshakeResult.Complete(Option<Exception>.None);
+			return HandshakeResult.Complete(Optional<Exception>.None);
 		}
 
 		/// <summary>
@@ -999,9 +999,9 @@ namespace Rebex.Net.Tls13
 		private NegotiatedParameters CreateNegotiatedParameters()
 		{
 			bool isServer = this.EntityRole == EndPoint.Server;
-			Option<CertificateChain> clientChain = isServer
+			Optional<CertificateChain> clientChain = isServer
 				? this.ClientCertificateChain.Map(chain => chain.Clone())
-				: Option<CertificateChain>.None;
+				: Optional<CertificateChain>.None;
 			ReadOnlyArray<ApplicationProtocol> protocols = ReadOnlyArray<ApplicationProtocol>.Empty;
 
 			if (isServer)
@@ -1015,7 +1015,7 @@ namespace Rebex.Net.Tls13
 			}
 			else
 			{
-				Option<AlpnExtension> alpnExtension = this.TryGetUniqueMessage<EncryptedExtensionsMessage>().UnsafeValue().ApplicationProtocols;
+				Optional<AlpnExtension> alpnExtension = this.TryGetUniqueMessage<EncryptedExtensionsMessage>().UnsafeValue().ApplicationProtocols;
 				if (alpnExtension.IsSome)
 				{
 					protocols = alpnExtension.UnsafeValue().ProtocolNames;
@@ -1056,7 +1056,7 @@ namespace Rebex.Net.Tls13
 		private void ReleaseHandshakeStates()
 		{
             this.handshakeStateHistory.Clear();
-            this.parentState = Option<IHandshakeState>.None;
+            this.parentState = Optional<IHandshakeState>.None;
 		}
 
         private void ReleaseReceivedMessages()

@@ -29,9 +29,9 @@ namespace Rebex.Net.Tls13
 		/// </summary>
 		internal bool IsTlsLegacy { get; private set; }
 
-		internal Option<SignatureSchemeIdentifier> Tls13Identifier { get; private set; }
+		internal Optional<SignatureSchemeIdentifier> Tls13Identifier { get; private set; }
 
-		internal Option<LegacySignatureIdentifier> Tls12Identifier { get; private set; }
+		internal Optional<LegacySignatureIdentifier> Tls12Identifier { get; private set; }
 
 		/// <summary>
 		/// RSASSA-PKCS1-v1_5 algorithms with SHA-256.
@@ -179,45 +179,45 @@ namespace Rebex.Net.Tls13
 		/// Each built-in scheme is constructed during static initialization, so its support flags
 		/// are probed when the type is first used.
 		/// </summary>
-		private static readonly SignatureScheme rsapkcs1sha256 = new SignatureScheme("rsa_pkcs1_sha256", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha256Rsa), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha256RsaPkcs1));
+		private static readonly SignatureScheme rsapkcs1sha256 = new SignatureScheme("rsa_pkcs1_sha256", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha256Rsa), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha256RsaPkcs1));
 
-		private static readonly SignatureScheme rsapkcs1sha384 = new SignatureScheme("rsa_pkcs1_sha384", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha384Rsa), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha384RsaPkcs1));
+		private static readonly SignatureScheme rsapkcs1sha384 = new SignatureScheme("rsa_pkcs1_sha384", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha384Rsa), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha384RsaPkcs1));
 
-		private static readonly SignatureScheme rsapkcs1sha512 = new SignatureScheme("rsa_pkcs1_sha512", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha512Rsa), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha512RsaPkcs1));
+		private static readonly SignatureScheme rsapkcs1sha512 = new SignatureScheme("rsa_pkcs1_sha512", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha512Rsa), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha512RsaPkcs1));
 
-		private static readonly SignatureScheme ecdsap256r1sha256 = new SignatureScheme("ecdsa_secp256r1_sha256", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha256Ecdsa), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha256Ec));
+		private static readonly SignatureScheme ecdsap256r1sha256 = new SignatureScheme("ecdsa_secp256r1_sha256", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha256Ecdsa), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha256Ec));
 
-		private static readonly SignatureScheme ecdsap384r1sha384 = new SignatureScheme("ecdsa_secp384r1_sha384", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha384Ecdsa), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha384Ec));
+		private static readonly SignatureScheme ecdsap384r1sha384 = new SignatureScheme("ecdsa_secp384r1_sha384", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha384Ecdsa), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha384Ec));
 
-		private static readonly SignatureScheme ecdsap521r1sha512 = new SignatureScheme("ecdsa_secp521r1_sha512", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha512Ecdsa), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha512Ec));
+		private static readonly SignatureScheme ecdsap521r1sha512 = new SignatureScheme("ecdsa_secp521r1_sha512", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha512Ecdsa), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha512Ec));
 
-		private static readonly SignatureScheme rsapssrsaesha256 = new SignatureScheme("rsa_pss_rsae_sha256", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha256RsaPss));
+		private static readonly SignatureScheme rsapssrsaesha256 = new SignatureScheme("rsa_pss_rsae_sha256", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha256RsaPss));
 
-		private static readonly SignatureScheme rsapssrsaesha384 = new SignatureScheme("rsa_pss_rsae_sha384", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha384RsaPss));
+		private static readonly SignatureScheme rsapssrsaesha384 = new SignatureScheme("rsa_pss_rsae_sha384", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha384RsaPss));
 
-		private static readonly SignatureScheme rsapssrsaesha512 = new SignatureScheme("rsa_pss_rsae_sha512", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha512RsaPss));
+		private static readonly SignatureScheme rsapssrsaesha512 = new SignatureScheme("rsa_pss_rsae_sha512", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha512RsaPss));
 
-		private static readonly SignatureScheme rsapsspsssha256 = new SignatureScheme("rsa_pss_pss_sha256", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha256RsaPssPss));
+		private static readonly SignatureScheme rsapsspsssha256 = new SignatureScheme("rsa_pss_pss_sha256", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha256RsaPssPss));
 
-		private static readonly SignatureScheme rsapsspsssha384 = new SignatureScheme("rsa_pss_pss_sha384", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha384RsaPssPss));
+		private static readonly SignatureScheme rsapsspsssha384 = new SignatureScheme("rsa_pss_pss_sha384", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha384RsaPssPss));
 
-		private static readonly SignatureScheme rsapsspsssha512 = new SignatureScheme("rsa_pss_pss_sha512", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha512RsaPssPss));
+		private static readonly SignatureScheme rsapsspsssha512 = new SignatureScheme("rsa_pss_pss_sha512", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha512RsaPssPss));
 
-		private static readonly SignatureScheme rsapkcs1sha1 = new SignatureScheme("rsa_pkcs1_sha1", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha1Rsa), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha1RsaPkcs1));
+		private static readonly SignatureScheme rsapkcs1sha1 = new SignatureScheme("rsa_pkcs1_sha1", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha1Rsa), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha1RsaPkcs1));
 
-		private static readonly SignatureScheme ed25519 = new SignatureScheme("ed25519", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Ed25519), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Ed25519));
+		private static readonly SignatureScheme ed25519 = new SignatureScheme("ed25519", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Ed25519), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Ed25519));
 
-		private static readonly SignatureScheme ed448 = new SignatureScheme("ed448", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Ed448));
+		private static readonly SignatureScheme ed448 = new SignatureScheme("ed448", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Ed448));
 
-		private static readonly SignatureScheme ecdsasha1 = new SignatureScheme("ecdsa_sha1", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha1Ecdsa), new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha1Ecdsa));
+		private static readonly SignatureScheme ecdsasha1 = new SignatureScheme("ecdsa_sha1", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha1Ecdsa), new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.Sha1Ecdsa));
 
-		private static readonly SignatureScheme dsasha1 = new SignatureScheme("dsa_sha1", new Option<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha1Dsa), Option<SignatureSchemeIdentifier>.None);
+		private static readonly SignatureScheme dsasha1 = new SignatureScheme("dsa_sha1", new Optional<LegacySignatureIdentifier>(LegacySignatureIdentifier.Sha1Dsa), Optional<SignatureSchemeIdentifier>.None);
 
-		private static readonly SignatureScheme ecdsabrainpoolp256r1tls13sha256 = new SignatureScheme("ecdsa_brainpoolP256r1tls13_sha256", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.BrainpoolP256R1tls13Sha256));
+		private static readonly SignatureScheme ecdsabrainpoolp256r1tls13sha256 = new SignatureScheme("ecdsa_brainpoolP256r1tls13_sha256", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.BrainpoolP256R1tls13Sha256));
 
-		private static readonly SignatureScheme ecdsabrainpoolp384r1tls13sha384 = new SignatureScheme("ecdsa_brainpoolP384r1tls13_sha384", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.BrainpoolP384R1tls13Sha384));
+		private static readonly SignatureScheme ecdsabrainpoolp384r1tls13sha384 = new SignatureScheme("ecdsa_brainpoolP384r1tls13_sha384", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.BrainpoolP384R1tls13Sha384));
 
-		private static readonly SignatureScheme ecdsabrainpoolp512r1tls13sha512 = new SignatureScheme("ecdsa_brainpoolP512r1tls13_sha512", Option<LegacySignatureIdentifier>.None, new Option<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.BrainpoolP512R1tls13Sha512));
+		private static readonly SignatureScheme ecdsabrainpoolp512r1tls13sha512 = new SignatureScheme("ecdsa_brainpoolP512r1tls13_sha512", Optional<LegacySignatureIdentifier>.None, new Optional<SignatureSchemeIdentifier>(SignatureSchemeIdentifier.BrainpoolP512R1tls13Sha512));
 
 		/// <summary>
 		/// The order here is the order callers receive. Only schemes whose IsTls13Supported flag is
@@ -257,7 +257,7 @@ namespace Rebex.Net.Tls13
 		{
 		}
 
-		internal SignatureScheme(string name, Option<LegacySignatureIdentifier> tls12Identifier, Option<SignatureSchemeIdentifier> tls13Identifier)
+		internal SignatureScheme(string name, Optional<LegacySignatureIdentifier> tls12Identifier, Optional<SignatureSchemeIdentifier> tls13Identifier)
 		{
 			// A scheme needs at least one of the two identifiers. For example, dsa_sha1 has only a
 			// TLS 1.2 identifier and rsa_pss_rsae_sha256 has only a TLS 1.3 one.

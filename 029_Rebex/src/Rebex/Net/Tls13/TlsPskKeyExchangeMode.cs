@@ -21,7 +21,7 @@ namespace Rebex.Net.Tls13
         /// </summary>
         /// <param name="name">Name of the PSK key exchange mode, for example: psk_ke.</param>
         /// <param name="id">ID of the PSK key exchange mode.</param>
-        internal TlsPskKeyExchangeMode(string name, Option<PskKeyExchangeMode> id)
+        internal TlsPskKeyExchangeMode(string name, Optional<PskKeyExchangeMode> id)
         {
             // The public constructor reaches this with the registry's lookup result, so an unknown
             // name fails here instead of producing an instance with no id.
@@ -130,7 +130,7 @@ namespace Rebex.Net.Tls13
         /// These two instances are the only modes built with a known id inside the class. Instances
         /// made through the public constructor with the same name are equal to these.
         /// </summary>
-        private static readonly TlsPskKeyExchangeMode _pskKe = new TlsPskKeyExchangeMode("psk_ke", new Option<PskKeyExchangeMode>(PskKeyExchangeMode.PskKe));
-        private static readonly TlsPskKeyExchangeMode _pskDheKe = new TlsPskKeyExchangeMode("psk_dhe_ke", new Option<PskKeyExchangeMode>(PskKeyExchangeMode.PskDheKe));
+        private static readonly TlsPskKeyExchangeMode _pskKe = new TlsPskKeyExchangeMode("psk_ke", new Optional<PskKeyExchangeMode>(PskKeyExchangeMode.PskKe));
+        private static readonly TlsPskKeyExchangeMode _pskDheKe = new TlsPskKeyExchangeMode("psk_dhe_ke", new Optional<PskKeyExchangeMode>(PskKeyExchangeMode.PskDheKe));
     }
 }

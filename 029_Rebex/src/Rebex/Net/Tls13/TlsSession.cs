@@ -23,7 +23,7 @@ namespace Rebex.Net.Tls13
         private const int _minSessionCountToPurge = 100;
 
         [NotReadOnly]
-        private Option<TlsSessionTicket> _ticket;
+        private Optional<TlsSessionTicket> _ticket;
 
         private long _lastUsed;
         private readonly long _issued;
@@ -45,7 +45,7 @@ namespace Rebex.Net.Tls13
             ServerPublicKey = serverPublicKey;
             ClientPublicKey = clientPublicKey;
             EnabledExtendedMasterSecret = isExtendedMasterSecret;
-            _ticket = Option<TlsSessionTicket>.None;
+            _ticket = Optional<TlsSessionTicket>.None;
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace Rebex.Net.Tls13
                 throw new ArgumentNullException(nameof(pskSessionTicket));
             }
             Id = pskSessionTicket.TicketId;
-            _ticket = (Option<TlsSessionTicket>)pskSessionTicket;
+            _ticket = (Optional<TlsSessionTicket>)pskSessionTicket;
         }
 
         /// <summary>
@@ -250,7 +250,7 @@ namespace Rebex.Net.Tls13
         /// <summary>
         /// Ticket issued by the server which the client can provide to resume the session instead of doing the full handshake.
         /// </summary>
-        internal Option<TlsSessionTicket> Ticket => _ticket;
+        internal Optional<TlsSessionTicket> Ticket => _ticket;
 
         internal string Id { get; }
 

@@ -8,7 +8,7 @@ using Rebex.IO;
 using Rebex.Net;
 using Rebex.Security.Cryptography;
 using ieapg = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm;
-using emwfc = Rebex.Security.Certificates.Certificate;
+using emwfc = przdo.vvfjp;
 using unpnd = Rebex.Security.Certificates.CertificateChain;
 using ybdtp = Rebex.Security.Cryptography.Pkcs.PublicKeyInfo;
 using fjfkb = Rebex.Net.SshFingerprint;
@@ -119,7 +119,7 @@ namespace Rebex.Net
 			this.KeyAlgorithmName = GetKeyAlgorithmName(certificate);
 			this.certificate = certificate;
 			this.certificateChain = unpnd.BuildFrom(certificate);
-			this.keyData = certificate.GetRawCertData();
+			this.keyData = certificate.cdrgx();
 		}
 
 		/// <summary>
@@ -141,7 +141,7 @@ namespace Rebex.Net
 			this.KeyAlgorithmName = GetKeyAlgorithmName(first);
 			this.certificate = first;
 			this.certificateChain = chain;
-			this.keyData = first.GetRawCertData();
+			this.keyData = first.cdrgx();
 		}
 
 		/// <summary>
@@ -453,7 +453,7 @@ namespace Rebex.Net
 
 		internal static string GetKeyAlgorithmName(emwfc p0)
 		{
-			switch (p0.KeyAlgorithm)
+			switch (p0.voalp)
 			{
 				case CertificateKeyAlgorithm.RSA:
 					return "X509v3-sign-rsa";
@@ -463,7 +463,7 @@ namespace Rebex.Net
 
 				case CertificateKeyAlgorithm.ECDsa:
 				{
-					var curveName = wolem.gwgtm(p0.GetPublicKeyInfo().KeyAlgorithm.Parameters);
+					var curveName = wolem.gwgtm(p0.omuhe());
 					switch (curveName)
 					{
 						case "nistp256":
@@ -478,7 +478,7 @@ namespace Rebex.Net
 				}
 
 				default:
-					throw new System.InvalidOperationException(StringUtil.Format("Unsupported key type: {0}.", p0.KeyAlgorithm));
+					throw new System.InvalidOperationException(StringUtil.Format("Unsupported key type: {0}.", p0.voalp));
 			}
 		}
 
@@ -510,7 +510,7 @@ namespace Rebex.Net
 				}
 				else if (this.certificate != null)
 				{
-					return this.certificate.GetKeySize();
+					return this.certificate.gbeoe();
 				}
 				throw new System.InvalidOperationException("This operation is not supported on this type of objects.");
 			}
@@ -592,7 +592,7 @@ namespace Rebex.Net
 		{
 			if (this.certificate != null)
 			{
-				return this.certificate.GetRSAParameters(includePrivate, true);
+				return this.certificate.boyqs(includePrivate, true);
 			}
 			else
 			{
@@ -614,7 +614,7 @@ namespace Rebex.Net
 		{
 			if (this.certificate != null)
 			{
-				return this.certificate.GetDSAParameters(includePrivate, true);
+				return this.certificate.eydal(includePrivate, true);
 			}
 			else
 			{
@@ -637,7 +637,7 @@ namespace Rebex.Net
 		{
 			if (this.certificate != null)
 			{
-				return this.certificate.GetPublicKeyInfo();
+				return ybdtp.Decode(przdo.qiytt.dznqq(this.certificate.deegy()));
 			}
 			else
 			{
@@ -810,7 +810,7 @@ namespace Rebex.Net
 			output.Write((uint)subjectCount);        // number of certificates in chain
 			for (int i = 0; i < subjectCount; i++)
 			{
-				buf = chain[i].GetRawCertData();
+				buf = chain[i].cdrgx();
 				output.WriteBlock(buf);
 			}
 
@@ -1041,7 +1041,7 @@ namespace Rebex.Net
 				case "X509v3-ecdsa-sha2-nistp256":
 				case "X509v3-ecdsa-sha2-nistp384":
 				case "X509v3-ecdsa-sha2-nistp521":
-					return this.certificate.GetRawCertData();
+					return this.certificate.cdrgx();
 			}
 
 			throw new System.InvalidOperationException("Cannot extract public key from an unknown key.");
@@ -1267,24 +1267,24 @@ namespace Rebex.Net
 				case "X509v3-ecdsa-sha2-nistp384":
 				case "X509v3-ecdsa-sha2-nistp521":
 				{
-					if (this.certificate == null || this.certificate.KeyAlgorithm != CertificateKeyAlgorithm.ECDsa)
+					if (this.certificate == null || this.certificate.voalp != CertificateKeyAlgorithm.ECDsa)
 					{
 						return false;
 					}
 
-					signature = wibel.nfwmk(signature, this.certificate.GetKeySize());
-					return this.certificate.VerifyMessage(message, signature, format);
+					signature = wibel.nfwmk(signature, this.certificate.gbeoe());
+					return this.certificate.snsho(message, signature, format);
 				}
 
 				case "X509v3-rsa2048-sha256":
 				{
 					// RSA certificate signatures under the rsa2048 name need a key of at least
 					// 2048 bits.
-					if (this.certificate == null || this.certificate.KeyAlgorithm != CertificateKeyAlgorithm.RSA || this.certificate.GetKeySize() < 2048)
+					if (this.certificate == null || this.certificate.voalp != CertificateKeyAlgorithm.RSA || this.certificate.gbeoe() < 2048)
 					{
 						return false;
 					}
-					return this.certificate.VerifyMessage(message, signature, format);
+					return this.certificate.snsho(message, signature, format);
 				}
 
 				case "ssh-ed25519":
@@ -1299,20 +1299,20 @@ namespace Rebex.Net
 				case "X509v3-sign-rsa":
 				case "X509v3-sign-rsa-sha256@ssh.com":
 				{
-					if (this.certificate == null || this.certificate.KeyAlgorithm != CertificateKeyAlgorithm.RSA)
+					if (this.certificate == null || this.certificate.voalp != CertificateKeyAlgorithm.RSA)
 					{
 						return false;
 					}
-					return this.certificate.VerifyMessage(message, signature, format);
+					return this.certificate.snsho(message, signature, format);
 				}
 
 				case "X509v3-sign-dss":
 				{
-					if (this.certificate == null || this.certificate.KeyAlgorithm != CertificateKeyAlgorithm.DSA)
+					if (this.certificate == null || this.certificate.voalp != CertificateKeyAlgorithm.DSA)
 					{
 						return false;
 					}
-					return this.certificate.VerifyMessage(message, signature, format);
+					return this.certificate.snsho(message, signature, format);
 				}
 			}
 
@@ -1346,14 +1346,14 @@ namespace Rebex.Net
 
 				// Returns null, not an exception, when the leaf certificate's key type or curve
 				// does not match the negotiated name.
-				if (first.KeyAlgorithm != GetCertificateKeyAlgorithm(algorithm))
+				if (first.voalp != GetCertificateKeyAlgorithm(algorithm))
 				{
 					return null;
 				}
 
-				if (first.KeyAlgorithm == CertificateKeyAlgorithm.ECDsa)
+				if (first.voalp == CertificateKeyAlgorithm.ECDsa)
 				{
-					var curveName = first.GetCurveOid();
+					var curveName = first.yiusb();
 					switch (curveName)
 					{
 						// Curve OIDs: 1.2.840.10045.3.1.7 is P-256, 1.3.132.0.34 is P-384 and
@@ -1386,14 +1386,14 @@ namespace Rebex.Net
 			var publicKey = new emwfc(key);
 			if (algorithm.StartsWith("X509v3-sign-rsa", StringComparison.Ordinal))
 			{
-				if (publicKey.KeyAlgorithm != CertificateKeyAlgorithm.RSA)
+				if (publicKey.voalp != CertificateKeyAlgorithm.RSA)
 				{
 					return null;
 				}
 			}
 			else if (algorithm == "X509v3-sign-dss")
 			{
-				if (publicKey.KeyAlgorithm != CertificateKeyAlgorithm.DSA)
+				if (publicKey.voalp != CertificateKeyAlgorithm.DSA)
 				{
 					return null;
 				}

@@ -1,7 +1,6 @@
 using Rebex;
 using Rebex.Security.Cryptography;
 using przdo;
-using vvfjp = Rebex.Security.Certificates.Certificate;
 using ValidationOptions = Rebex.Internal.ValidationOptions;
 using System;
 using System.Collections;
@@ -73,7 +72,7 @@ namespace Rebex.Security.Certificates
 				while (num != 0)
 				{
 					vvfjp certificate = this.certificates[this.certificates.Count - 1];
-					if (certificate.GetSubject() != certificate.GetIssuer())
+					if (certificate.gpzmn() != certificate.jmsvy())
 					{
 						break;
 					}
@@ -196,7 +195,7 @@ namespace Rebex.Security.Certificates
 			if (oadlc.zsaro)
 			{
 				store = nlulb.mgxea(data, password, options);
-				vvfjp[] array = store.fhond(gahjz.pcipz);
+				vvfjp[] array = store.fhond(CertificateFindOptions.HasPrivateKey);
 				if (array != null && array.Length != 0)
 				{
 					certificate = array[0];
@@ -231,7 +230,7 @@ namespace Rebex.Security.Certificates
 				foreach (X509Certificate2 current in x509Certificate2Collection)
 				{
 					vvfjp loaded = vvfjp.plrqz(current, true);
-					if (certificate != null || !loaded.HasPrivateKey())
+					if (certificate != null || !loaded.xpxvs())
 					{
 						store.rydaj(loaded);
 					}
@@ -323,7 +322,7 @@ namespace Rebex.Security.Certificates
 			vvfjp certificate = this[0];
 			// DSA signatures are always checked with SHA-1. PKCS-format signatures are first
 			// converted with a size of 40, which is two 20-byte values.
-			if (certificate.KeyAlgorithm == KeyAlgorithm.DSA)
+			if (certificate.voalp == KeyAlgorithm.DSA)
 			{
 				if (parameters.GetFormat() == SignatureFormat.Pkcs)
 				{
@@ -346,7 +345,7 @@ namespace Rebex.Security.Certificates
 			{
 				// Each certificate is copied through fttoo, so the new chain can be disposed
 				// independently of this one.
-				array[i] = new vvfjp(this.certificates[i].GetRawCertData());
+				array[i] = this.certificates[i].fttoo();
 			}
 			return new CertificateChain(array);
 		}
@@ -381,7 +380,7 @@ namespace Rebex.Security.Certificates
 				throw new dacgo(bg.ck(31973));
 			}
 			vvfjp certificate = this[0];
-			if (certificate.KeyAlgorithm == KeyAlgorithm.DSA)
+			if (certificate.voalp == KeyAlgorithm.DSA)
 			{
 				if (algorithm != SignatureHashAlgorithm.SHA1)
 				{
@@ -664,7 +663,7 @@ namespace Rebex.Security.Certificates
 					if (xrpcj.tfnqe && !xrpcj.cqzbk)
 					{
 						DateTime utcNow = DateTime.UtcNow;
-						if ((validationStatus & ValidationStatus.TimeNotValid) == 0 && (utcNow < certificate.GetEffectiveDate() || utcNow > certificate.GetExpirationDate()))
+						if ((validationStatus & ValidationStatus.TimeNotValid) == 0 && (utcNow < certificate.omyjr() || utcNow > certificate.qyktv()))
 						{
 							validationStatus |= ValidationStatus.TimeNotValid;
 						}
@@ -684,7 +683,7 @@ namespace Rebex.Security.Certificates
 						}
 						// A lone certificate with no built elements and cqbhm set is reported as
 						// an untrusted root instead of an incomplete chain.
-						if ((validationStatus & ValidationStatus.IncompleteChain) != 0 && x509Chain.ChainElements.Count == 0 && certificate.GetIssuer() == certificate.GetSubject() && xrpcj.tfnqe)
+						if ((validationStatus & ValidationStatus.IncompleteChain) != 0 && x509Chain.ChainElements.Count == 0 && certificate.cqbhm && xrpcj.tfnqe)
 						{
 							validationStatus = ((validationStatus | ValidationStatus.RootNotTrusted) & ~ValidationStatus.IncompleteChain);
 						}

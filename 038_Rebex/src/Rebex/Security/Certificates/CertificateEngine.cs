@@ -49,7 +49,7 @@ namespace Rebex.Security.Certificates
 		/// </summary>
 		internal virtual CertificateChain BuildChainFromStore(vvfjp certificate, nlulb extraStore)
 		{
-			return this.BuildChain(certificate, (extraStore != null) ? extraStore.fhond(gahjz.msgtx) : null);
+			return this.BuildChain(certificate, (extraStore != null) ? extraStore.fhond(CertificateFindOptions.None) : null);
 		}
 
 		public virtual void VisitChain(vvfjp certificate, bbaen visitor, ChainVisitParameters parameters)

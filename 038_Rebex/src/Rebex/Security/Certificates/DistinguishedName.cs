@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Security.Cryptography.X509Certificates;
 
 namespace Rebex.Security.Certificates
@@ -50,6 +51,46 @@ namespace Rebex.Security.Certificates
 		public override string ToString()
 		{
 			return inner.Name;
+		}
+
+		/// <summary>
+		/// Gets the common name (the last CN of the name), or null when it has none.
+		/// </summary>
+		internal string zurii()
+		{
+			string[] names = mmboz();
+			return names.Length == 0 ? null : names[names.Length - 1];
+		}
+
+		/// <summary>
+		/// Gets the common names (CN) of the name, in their encoded order.
+		/// </summary>
+		internal string[] mmboz()
+		{
+			List<string> names = new List<string>();
+			foreach (X500RelativeDistinguishedName part in inner.EnumerateRelativeDistinguishedNames(false))
+			{
+				if (!part.HasMultipleElements && part.GetSingleElementType().Value == "2.5.4.3")
+				{
+					names.Add(part.GetSingleElementValue());
+				}
+			}
+			return names.ToArray();
+		}
+
+		/// <summary>
+		/// Tells whether a common name of the name is the host name (compared ignoring case).
+		/// </summary>
+		internal bool jvpde(string hostName)
+		{
+			foreach (string name in mmboz())
+			{
+				if (string.Compare(name, hostName, StringComparison.OrdinalIgnoreCase) == 0)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 	}
 }

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
+using DorviFen.Utils;
+using ResolvableEndPoint = beldadex.HostAddress;
 
 namespace Rebex.SftpServer.Tool
 {
@@ -76,7 +78,7 @@ namespace Rebex.SftpServer.Tool
 			// Same cast rule as GetHost: the endpoint must be a ResolvableEndPoint.
 			var endPoint = (ResolvableEndPoint)point;
 
-			return await endPoint.ResolveAsync(point.GetPort());
+			return await endPoint.ResolveEndPointsAsync(point.GetPort());
 		}
 
 		public static async Task<IPEndPoint[]> ResolveAllAsync(IEnumerable<EndPoint> points)

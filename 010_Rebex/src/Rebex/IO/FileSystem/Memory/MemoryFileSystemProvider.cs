@@ -10,6 +10,8 @@ using Rebex.IO.FileSystem.Internal;
 
 namespace Rebex.IO.FileSystem.Memory
 {
+	using INode = Rebex.IO.FileSystem.NodeBase;
+
 	#region class MemoryFileSystemProvider
 
 	/// <summary>
@@ -149,7 +151,7 @@ namespace Rebex.IO.FileSystem.Memory
 			INode added = AddNode(parent, newFile);
 			// The source file is read once at creation time, so later changes to the source are
 			// not reflected here.
-			SetContent(newFile, NodeContent.CreateReadOnlyContent(VfsFileSystem.ReadFile(newFile.SourceNode.Location)));
+			SetContent(newFile, NodeContent.CreateReadOnlyContent(VfsFileSystem.ReadFile(newFile.SourceNode)));
 			return added;
 		}
 
@@ -171,7 +173,7 @@ namespace Rebex.IO.FileSystem.Memory
 
 			// NodeType is a flag set; a filter of Any returns the live child list itself, not a
 			// copy.
-			return (nodeType != NodeType.Any) ? children.FindAll(n => (n.NodeType & nodeType) != 0) : children;
+			return (nodeType != NodeType.All) ? children.FindAll(n => (n.NodeType & nodeType) != 0) : children;
 		}
 
 		/// <inheritdoc />
@@ -233,7 +235,7 @@ namespace Rebex.IO.FileSystem.Memory
 
 			// The caller gets an independent copy positioned at zero, so reading or closing it
 			// never moves or closes the stored stream.
-			return NodeContent.CreateContent(copy, node);
+			return NodeContent.CreateDelayedWriteContent(copy);
 		}
 
 		/// <inheritdoc />
@@ -350,7 +352,7 @@ namespace Rebex.IO.FileSystem.Memory
 			var directChildren = StoreDirectChildren(oldNode);
 
 			// Update new parent.
-			AddChildNode(newNode.ParentNode, newNode);
+			AddChildNode(newNode.Parent, newNode);
 
 			// Update new children.
 			UpdateNewChildren(oldNode, newNode, directChildren);
@@ -409,7 +411,7 @@ namespace Rebex.IO.FileSystem.Memory
 
 			// Throws if the new path already has a child list, for example when renaming onto an
 			// existing directory.
-			_children.Add(GetDictionaryKey(newNode), children);
+			_children.Add(newNode.Location.AbsolutePath, children);
 
 			foreach (var oldNewChild in cloned)
 			{
@@ -424,7 +426,7 @@ namespace Rebex.IO.FileSystem.Memory
 				ReplaceNewParent(oldChild, newChild);
 			}
 			RemoveNodeFromParent(oldNode);
-			bool removed = _children.Remove(GetDictionaryKey(oldNode));
+			bool removed = _children.Remove(oldNode.Location.AbsolutePath);
 			OnNodesChanged(children);
 		}
 
@@ -464,7 +466,7 @@ namespace Rebex.IO.FileSystem.Memory
 
 		private void InitRootDirectory()
 		{
-			var root = new RootDirectoryNode(Protocol, null, this, null, true, null, null);
+			var root = new DirectoryNode(this);
 
 			// We have to use this to store timestamp and attributes.
 			ReplaceNewParent(root);
@@ -478,11 +480,11 @@ namespace Rebex.IO.FileSystem.Memory
 			// Seeds the stored attributes and times from the node itself, so later reads match
 			// what the node was created with.
 			container.AddOrReplace("___Rebex.Vfs_Attributes___", node.Attributes);
-			container.AddOrReplace("___Rebex.Vfs____DateTimeInfo", node.NodeTimeInfo);
+			container.AddOrReplace("___Rebex.Vfs____DateTimeInfo", node.TimeInfo);
 
 			return new MemoryNodeData
 			{
-				DataStream = node.HasContent ? new MemoryStream() : Stream.Null,
+				DataStream = node.IsFile ? new MemoryStream() : Stream.Null,
 				ExtensionDataContainer = container
 			};
 		}
@@ -518,13 +520,13 @@ namespace Rebex.IO.FileSystem.Memory
 
 		private void RemoveNodeFromParent(INode node)
 		{
-			var parentChildren = FindChildrenConstantTime(node.ParentNode);
+			var parentChildren = FindChildrenConstantTime(node.Parent);
 			if (parentChildren == null)
 				return;
 
 			// Removal relies on the new signature being equal to the stored node by name and
 			// parent.
-			var n = CreateNewSignature(node.Name, node.ParentNode as DirectoryNode);
+			var n = CreateNewSignature(node.Name, node.Parent);
 			parentChildren.Remove(n);
 		}
 
@@ -539,7 +541,7 @@ namespace Rebex.IO.FileSystem.Memory
 		private INode CloneNodeWithNewName(INode node, string newName)
 		{
 			// Only the type, name and parent carry over.
-			return CreateNode(node.NodeType, newName, node.ParentNode as DirectoryNode, new ExtensionDataContainer());
+			return CreateNode(node.NodeType, newName, node.Parent, new ExtensionDataContainer());
 		}
 
 		private void DisposeExtensionData(INode node)

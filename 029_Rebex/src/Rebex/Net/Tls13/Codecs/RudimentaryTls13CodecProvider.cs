@@ -161,13 +161,13 @@ namespace Rebex.Net.Tls13.Codecs
 		}
 
 		/// <inheritdoc />
-		public virtual Option<TlsCertificateChain> Read(RangePack<Cert> cert)
+		public virtual Optional<TlsCertificateChain> Read(RangePack<Cert> cert)
 		{
 			ThrowIfDisposed();
 
 			if (cert.IsEmpty)
 			{
-				return Option<TlsCertificateChain>.None;
+				return Optional<TlsCertificateChain>.None;
 			}
 
 			var certList = new TlsCertificateChain();
@@ -186,7 +186,7 @@ namespace Rebex.Net.Tls13.Codecs
 							}
 							catch (CertificateException)
 							{
-								return Option<TlsCertificateChain>.None;
+								return Optional<TlsCertificateChain>.None;
 							}
 							catch (Exception exception)
 							{
@@ -256,14 +256,14 @@ namespace Rebex.Net.Tls13.Codecs
 		}
 
 		/// <inheritdoc />
-		public virtual Option<TlsCertificateChain> SelectClientCertificate(RangePack<CertificateAuthorityName> authorities)
+		public virtual Optional<TlsCertificateChain> SelectClientCertificate(RangePack<CertificateAuthorityName> authorities)
 		{
 			ThrowIfDisposed();
 			throw new InvalidOperationException(NotImplementedMessage);
 		}
 
 		/// <inheritdoc />
-		public virtual Option<TlsCertificateChain> SelectServerCertificate(RangePack<TlsCertificateChain> chains,
+		public virtual Optional<TlsCertificateChain> SelectServerCertificate(RangePack<TlsCertificateChain> chains,
 			RangePack<SignatureSchemeCode> signatureSchemes, RangePack<SignatureSchemeCode> certificateSchemes)
 		{
 			ThrowIfDisposed();

@@ -42,10 +42,10 @@ namespace Rebex.Net.Tls13.HandshakeProtocol
 		{
 		}
 
-		internal PskKeyExchangeModeAlgorithm(string name, Option<Extensions.PskKeyExchangeMode> identifier)
+		internal PskKeyExchangeModeAlgorithm(string name, Optional<Extensions.PskKeyExchangeMode> identifier)
 		{
 			// A missing identifier is rejected here rather than later, so GetIdentifier never has
-			// to handle an empty Option.
+			// to handle an empty Optional.
 			if (identifier.IsNone)
 				throw new ArgumentException("name");
 
@@ -99,9 +99,9 @@ namespace Rebex.Net.Tls13.HandshakeProtocol
 		/// The shared instances are built through the internal constructor with a fixed identifier,
 		/// so they skip the name lookup.
 		/// </summary>
-		private static readonly PskKeyExchangeModeAlgorithm pskke = new PskKeyExchangeModeAlgorithm("psk_ke", new Option<Extensions.PskKeyExchangeMode>(Extensions.PskKeyExchangeMode.PskKe));
+		private static readonly PskKeyExchangeModeAlgorithm pskke = new PskKeyExchangeModeAlgorithm("psk_ke", new Optional<Extensions.PskKeyExchangeMode>(Extensions.PskKeyExchangeMode.PskKe));
 
-		private static readonly PskKeyExchangeModeAlgorithm pskdhe = new PskKeyExchangeModeAlgorithm("psk_dhe_ke", new Option<Extensions.PskKeyExchangeMode>(Extensions.PskKeyExchangeMode.PskDheKe));
+		private static readonly PskKeyExchangeModeAlgorithm pskdhe = new PskKeyExchangeModeAlgorithm("psk_dhe_ke", new Optional<Extensions.PskKeyExchangeMode>(Extensions.PskKeyExchangeMode.PskDheKe));
 	}
 
 	/// <summary>
@@ -301,7 +301,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol
 
 		internal bool IsServerSession { get; }
 
-		internal Option<SessionTicket> Ticket { get; }
+		internal Optional<SessionTicket> Ticket { get; }
 
 		internal bool HasTicket => Ticket.IsSome;
 
@@ -332,7 +332,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol
 			RemoteState = remoteState;
 			LocalState = localState;
 			IsServerSession = isServerSession;
-			Ticket = Option<SessionTicket>.None;
+			Ticket = Optional<SessionTicket>.None;
 		}
 
 		/// <summary>
@@ -345,7 +345,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol
 				throw new ArgumentNullException("pskSessionTicket");
 
 			Name = ticket.Id;
-			Ticket = new Option<SessionTicket>(ticket);
+			Ticket = new Optional<SessionTicket>(ticket);
 		}
 	}
 }

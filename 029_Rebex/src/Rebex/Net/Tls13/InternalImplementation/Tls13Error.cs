@@ -15,8 +15,8 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// </summary>
     private readonly ReferenceLockableObject inImmutabilityLock;
 
-    private Option<Alert> alert;
-    private Option<Exception> exception;
+    private Optional<Alert> alert;
+    private Optional<Exception> exception;
 
     private string message;
 
@@ -27,7 +27,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// </summary>
     /// <param name="alert">Alert to be wrapped by TLS Error.</param>
     public Tls13Error(Alert alert)
-        : this(alert, Option<Exception>.None)
+        : this(alert, Optional<Exception>.None)
     {
     }
 
@@ -37,7 +37,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="alert">Error to be initialized with.</param>
     /// <param name="message">Message to be wrapped.</param>
     public Tls13Error(Alert alert, string message)
-        : this(alert, Option<Exception>.None, message)
+        : this(alert, Optional<Exception>.None, message)
     {
     }
 
@@ -47,7 +47,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="alert">Error to be initialized with.</param>
     /// <param name="exception">Exception to be wrapped.</param>
     /// <param name="message">Message to be wrapped.</param>
-    public Tls13Error(Alert alert, Option<Exception> exception, string message)
+    public Tls13Error(Alert alert, Optional<Exception> exception, string message)
         : this(alert, exception, message, false)
     {
     }
@@ -57,7 +57,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// </summary>
     /// <param name="alert">Error to be initialized with.</param>
     /// <param name="exception">Exception to be wrapped.</param>
-    public Tls13Error(Alert alert, Option<Exception> exception)
+    public Tls13Error(Alert alert, Optional<Exception> exception)
         : this(alert, exception, false)
     {
     }
@@ -72,8 +72,8 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// error being raised by the client.</param>
     /// <param name="state">Error internal state.</param>
     public Tls13Error(
-        Option<Alert> alert,
-        Option<Exception> exception,
+        Optional<Alert> alert,
+        Optional<Exception> exception,
         string message,
         bool isClientFatal,
         object? state)
@@ -104,8 +104,8 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="isClientFatal">Flag determining whether the error is client fatal from the origin,
     /// error being raised by the client.</param>
     public Tls13Error(
-        Option<Alert> alert,
-        Option<Exception> exception,
+        Optional<Alert> alert,
+        Optional<Exception> exception,
         string message,
         bool isClientFatal)
         : this(alert, exception, message, isClientFatal, null)
@@ -120,8 +120,8 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="isClientFatal">Flag determining whether the error is client fatal from the origin,
     /// error being raised by the client.</param>
     public Tls13Error(
-        Option<Alert> alert,
-        Option<Exception> exception,
+        Optional<Alert> alert,
+        Optional<Exception> exception,
         bool isClientFatal)
         : this(alert, exception, string.Empty, isClientFatal)
     {
@@ -136,7 +136,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <summary>
     /// TLS error internal alert. Used to inform peer about specific error and state. This alert is send on wire.
     /// </summary>
-    public Option<Alert> Alert
+    public Optional<Alert> Alert
     {
         get => alert;
         private set => alert = value;
@@ -145,7 +145,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <summary>
     /// Generic exception from TLS scope. Logged internally.
     /// </summary>
-    public Option<Exception> Exception
+    public Optional<Exception> Exception
     {
         get => exception;
         private set => exception = value;
@@ -275,7 +275,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// </summary>
     /// <param name="exception"><see cref="Exception">Error</see> of Tls13 error.</param>
     /// <returns>Tls13Error instance instantiated with <see cref="Exception"/>.</returns>
-    public static Tls13Error FromException(Option<Exception> exception)
+    public static Tls13Error FromException(Optional<Exception> exception)
     {
         // Even with no exception present, the result is still a fatal internal_error.
         return new Tls13Error(new Alert(AlertLevel.Fatal, AlertDescription.InternalError), exception);
@@ -319,7 +319,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="message">Custom message.</param>
     public static Tls13Error FatalDecryptError(string message)
     {
-        return new Tls13Error(new Alert(AlertLevel.Fatal, AlertDescription.DecryptError), Option<Exception>.None, message);
+        return new Tls13Error(new Alert(AlertLevel.Fatal, AlertDescription.DecryptError), Optional<Exception>.None, message);
     }
 
     /// <summary>
@@ -353,14 +353,14 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="message">Custom message.</param>
     public static Tls13Error FatalBadCertificate(string message)
     {
-        return new Tls13Error(new Alert(AlertLevel.Fatal, AlertDescription.BadCertificate), Option<Exception>.None, message);
+        return new Tls13Error(new Alert(AlertLevel.Fatal, AlertDescription.BadCertificate), Optional<Exception>.None, message);
     }
 
     /// <summary>
     /// Bad record MAC <see cref="Tls13Error"/> of <see cref="AlertLevel.Fatal"/> level.
     /// </summary>
     /// <param name="exception">Optional exception.</param>
-    public static Tls13Error FatalBadRecordMac(Option<Exception> exception)
+    public static Tls13Error FatalBadRecordMac(Optional<Exception> exception)
     {
         return new Tls13Error(new Alert(AlertLevel.Fatal, AlertDescription.BadRecordMac), exception);
     }
@@ -370,7 +370,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// </summary>
     public static Tls13Error FatalBadRecordMac()
     {
-        return FatalBadRecordMac(Option<Exception>.None);
+        return FatalBadRecordMac(Optional<Exception>.None);
     }
 
     /// <summary>
@@ -379,7 +379,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="alertDescription">The alert description.</param>
     public static Tls13Error FatalAlert(AlertDescription alertDescription)
     {
-        return new Tls13Error(new Alert(AlertLevel.Fatal, alertDescription), Option<Exception>.None);
+        return new Tls13Error(new Alert(AlertLevel.Fatal, alertDescription), Optional<Exception>.None);
     }
 
     /// <summary>
@@ -389,7 +389,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="alertDescription">The alert description.</param>
     public static Tls13Error FatalAlert(string message, AlertDescription alertDescription)
     {
-        return new Tls13Error(new Alert(AlertLevel.Fatal, alertDescription), Option<Exception>.None, message);
+        return new Tls13Error(new Alert(AlertLevel.Fatal, alertDescription), Optional<Exception>.None, message);
     }
 
     /// <summary>
@@ -398,7 +398,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="message">Custom message.</param>
     /// <param name="exception">Optional exception.</param>
     /// <param name="alertDescription">The alert description.</param>
-    public static Tls13Error FatalAlert(string message, AlertDescription alertDescription, Option<Exception> exception)
+    public static Tls13Error FatalAlert(string message, AlertDescription alertDescription, Optional<Exception> exception)
     {
         return new Tls13Error(new Alert(AlertLevel.Fatal, alertDescription), exception, message);
     }
@@ -418,7 +418,7 @@ internal class Tls13Error : IEquatable<Tls13Error>
     /// <param name="message">Custom message.</param>
     internal static Tls13Error FatalUnexpectedMessage(string message)
     {
-        return new Tls13Error(new Alert(AlertLevel.Fatal, AlertDescription.UnexpectedMessage), Option<Exception>.None, message);
+        return new Tls13Error(new Alert(AlertLevel.Fatal, AlertDescription.UnexpectedMessage), Optional<Exception>.None, message);
     }
 
     /// <summary>

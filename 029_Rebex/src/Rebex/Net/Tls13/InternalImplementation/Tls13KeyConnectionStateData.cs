@@ -24,8 +24,8 @@ internal class Tls13KeyConnectionStateData : Tls13ConnectionStateData
     private int validEpoch;
     private int? epochForWriteTrafficSecret;
 
-    private Option<CertificateEntry> certificate;
-    private Option<CertificateVerify> certificateVerificationPayload;
+    private Optional<CertificateEntry> certificate;
+    private Optional<CertificateVerify> certificateVerificationPayload;
 
     private Signer? peerSigner;
 
@@ -39,8 +39,8 @@ internal class Tls13KeyConnectionStateData : Tls13ConnectionStateData
     public Tls13KeyConnectionStateData()
     {
         inUsageThreadLocalVariablesMutability = new ReferenceLockableObject();
-        certificate = Option<CertificateEntry>.None;
-        certificateVerificationPayload = Option<CertificateVerify>.None;
+        certificate = Optional<CertificateEntry>.None;
+        certificateVerificationPayload = Optional<CertificateVerify>.None;
         serverName = string.Empty;
         // Minus one marks that no epoch has been set yet.
         validEpoch = -1;
@@ -69,7 +69,7 @@ internal class Tls13KeyConnectionStateData : Tls13ConnectionStateData
     /// <summary>
     /// Gets or sets peer last <see cref="CertificateEntry"/>.
     /// </summary>
-    public Option<CertificateEntry> Certificate
+    public Optional<CertificateEntry> Certificate
     {
         get => certificate;
         set => certificate = value;
@@ -78,7 +78,7 @@ internal class Tls13KeyConnectionStateData : Tls13ConnectionStateData
     /// <summary>
     /// Gets or sets peer last <see cref="Certificate"/>.
     /// </summary>
-    public Option<CertificateVerify> CertificateVerify
+    public Optional<CertificateVerify> CertificateVerify
     {
         get => certificateVerificationPayload;
         set => certificateVerificationPayload = value;

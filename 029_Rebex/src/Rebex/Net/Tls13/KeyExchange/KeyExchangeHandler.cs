@@ -23,7 +23,7 @@ internal class KeyExchangeHandler : IKeyExchangeProvider, IDisposable
 	}
 
 	/// <summary> Creates a key exchange for <paramref name="group"/> from given private key. </summary>
-	public CipheredStructure Write(ExecutionRole role, NamedGroup group, Option<AsymmetricKeyAlgorithm> privateKey)
+	public CipheredStructure Write(ExecutionRole role, NamedGroup group, Optional<AsymmetricKeyAlgorithm> privateKey)
 	{
 		ThrowIfDisposed();
 		if (!IsSupported(group))

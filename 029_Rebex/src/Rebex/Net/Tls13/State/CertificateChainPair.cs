@@ -5,22 +5,22 @@ namespace Rebex.Net.Tls13.State
 	/// </summary>
 	internal class CertificateChainPair
 	{
-		private Option<TlsCertificateChain> localChain;
-		private Option<TlsCertificateChain> remoteChain;
+		private Optional<TlsCertificateChain> localChain;
+		private Optional<TlsCertificateChain> remoteChain;
 
-		public CertificateChainPair(Option<TlsCertificateChain> localChain, Option<TlsCertificateChain> remoteChain)
+		public CertificateChainPair(Optional<TlsCertificateChain> localChain, Optional<TlsCertificateChain> remoteChain)
 		{
 			LocalChain = localChain;
 			RemoteChain = remoteChain;
 		}
 
-		public Option<TlsCertificateChain> LocalChain
+		public Optional<TlsCertificateChain> LocalChain
 		{
 			get { return localChain; }
 			private set { localChain = value; }
 		}
 
-		public Option<TlsCertificateChain> RemoteChain
+		public Optional<TlsCertificateChain> RemoteChain
 		{
 			get { return remoteChain; }
 			private set { remoteChain = value; }
@@ -34,6 +34,6 @@ namespace Rebex.Net.Tls13.State
 			get { return empty; }
 		}
 
-		private static readonly CertificateChainPair empty = new CertificateChainPair(Option<TlsCertificateChain>.None, Option<TlsCertificateChain>.None);
+		private static readonly CertificateChainPair empty = new CertificateChainPair(Optional<TlsCertificateChain>.None, Optional<TlsCertificateChain>.None);
 	}
 }

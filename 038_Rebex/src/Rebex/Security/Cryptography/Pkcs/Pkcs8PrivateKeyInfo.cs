@@ -4,6 +4,8 @@ using System.IO;
 using System.Text;
 using System.Numerics;
 using System.Security.Cryptography;
+using Rebex.IO;
+using Rebex.Security.Cryptography.OpenSshFileBlob;
 
 namespace Rebex.Security.Cryptography.Pkcs
 {
@@ -168,6 +170,182 @@ namespace Rebex.Security.Cryptography.Pkcs
 			writer.WriteOctetString(privateKey);
 			writer.PopSequence();
 			return writer.Encode();
+		}
+
+		/// <summary>
+		/// Writes the key in the given format: PKCS #8 as PEM or DER, or OpenSSL's traditional PEM
+		/// (the "OpenSsh" format), or OpenSSH's own format (unencrypted only). A null or empty
+		/// password leaves the key unencrypted; otherwise PKCS #8 is encrypted with AES-256-CBC
+		/// (PBKDF2, HMAC-SHA256) and the traditional PEM with AES-128-CBC. The PuTTY formats are
+		/// not written here.
+		/// </summary>
+		public void Save(Stream output, string password, PrivateKeyFormat format)
+		{
+			if (output == null)
+				throw new ArgumentNullException("output");
+			byte[] data;
+			switch (format)
+			{
+				case PrivateKeyFormat.Base64Pkcs8:
+				case PrivateKeyFormat.RawPkcs8:
+					data = EncodePkcs8(password, new PbeParameters(PbeEncryptionAlgorithm.Aes256Cbc, HashAlgorithmName.SHA256, 2048), format == PrivateKeyFormat.Base64Pkcs8);
+					break;
+				case PrivateKeyFormat.OpenSsh:
+					data = EncodeTraditional(password);
+					break;
+				case PrivateKeyFormat.NewOpenSsh:
+					data = EncodeOpenSshV1(password);
+					break;
+				default:
+					throw new NotSupportedException(StringUtil.Format("Private key format '{0}' is not supported.", format));
+			}
+			output.Write(data, 0, data.Length);
+		}
+
+		/// <summary>
+		/// Writes the key as PEM PKCS #8, encrypted with the given scheme (the OID of PKCS #12's
+		/// pbeWithSHAAnd3-KeyTripleDES-CBC, or of AES-128/192/256-CBC under PBES2 with HMAC-SHA1)
+		/// unless the password is null or empty.
+		/// </summary>
+		public void SaveEncrypted(Stream output, string password, przdo.dyuiq encryptionAlgorithm)
+		{
+			if (output == null)
+				throw new ArgumentNullException("output");
+			PbeParameters pbe = null;
+			if (!string.IsNullOrEmpty(password))
+			{
+				if (encryptionAlgorithm == null)
+					throw new ArgumentNullException("encryptionAlgorithm");
+				switch (encryptionAlgorithm.coxkm)
+				{
+					case "1.2.840.113549.1.12.1.3": pbe = new PbeParameters(PbeEncryptionAlgorithm.TripleDes3KeyPkcs12, HashAlgorithmName.SHA1, 2048); break;
+					case "2.16.840.1.101.3.4.1.2": pbe = new PbeParameters(PbeEncryptionAlgorithm.Aes128Cbc, HashAlgorithmName.SHA1, 2048); break;
+					case "2.16.840.1.101.3.4.1.22": pbe = new PbeParameters(PbeEncryptionAlgorithm.Aes192Cbc, HashAlgorithmName.SHA1, 2048); break;
+					case "2.16.840.1.101.3.4.1.42": pbe = new PbeParameters(PbeEncryptionAlgorithm.Aes256Cbc, HashAlgorithmName.SHA1, 2048); break;
+					default: throw new NotSupportedException(StringUtil.Format("Key encryption '{0}' is not supported.", encryptionAlgorithm.coxkm));
+				}
+			}
+			byte[] data = EncodePkcs8(password, pbe, true);
+			output.Write(data, 0, data.Length);
+		}
+
+		private byte[] EncodePkcs8(string password, PbeParameters pbe, bool pem)
+		{
+			if (string.IsNullOrEmpty(password))
+				return pem ? Pem("PRIVATE KEY", null, Encode()) : Encode();
+			byte[] encrypted;
+			using (AsymmetricAlgorithm key = CreateAlgorithm())
+				encrypted = key.ExportEncryptedPkcs8PrivateKey(password, pbe);
+			return pem ? Pem("ENCRYPTED PRIVATE KEY", null, encrypted) : encrypted;
+		}
+
+		// the key as OpenSSL writes it traditionally: PKCS #1 for RSA, the six integers for DSA,
+		// SEC 1 for EC; with a password, encrypted with AES-128-CBC under a key made from the
+		// password and the IV's first 8 bytes by MD5 (OpenSSL's EVP_BytesToKey)
+		private byte[] EncodeTraditional(string password)
+		{
+			string label;
+			byte[] der;
+			switch (keyAlgorithm)
+			{
+				case AsymmetricKeyAlgorithmId.RSA:
+					label = "RSA PRIVATE KEY";
+					der = privateKey;
+					break;
+				case AsymmetricKeyAlgorithmId.DSA:
+					label = "DSA PRIVATE KEY";
+					DSAParameters dsa = GetDSAParameters();
+					der = EncodeIntegers(new byte[] { 0 }, dsa.P, dsa.Q, dsa.G, dsa.Y, dsa.X);
+					break;
+				case AsymmetricKeyAlgorithmId.ECDsa:
+				case AsymmetricKeyAlgorithmId.ECDH:
+					label = "EC PRIVATE KEY";
+					using (var ec = (ECDsa)CreateAlgorithm())
+						der = ec.ExportECPrivateKey();
+					break;
+				default:
+					throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' has no traditional PEM form.", keyAlgorithm));
+			}
+			if (string.IsNullOrEmpty(password))
+				return Pem(label, null, der);
+
+			byte[] iv = RandomNumberGenerator.GetBytes(16);
+			byte[] secret = Encoding.UTF8.GetBytes(password);
+			byte[] salted = new byte[secret.Length + 8];
+			Buffer.BlockCopy(secret, 0, salted, 0, secret.Length);
+			Buffer.BlockCopy(iv, 0, salted, secret.Length, 8);
+			using (Aes aes = Aes.Create())
+			{
+				aes.Key = MD5.HashData(salted);
+				der = aes.EncryptCbc(der, iv);
+			}
+			return Pem(label, "Proc-Type: 4,ENCRYPTED\nDEK-Info: AES-128-CBC," + Convert.ToHexString(iv) + "\n\n", der);
+		}
+
+		// OpenSSH's own format ("openssh-key-v1"), unencrypted: the public blob, then a private
+		// section of two equal check numbers, the key, its comment and padding 1, 2, 3... to 8 bytes
+		private byte[] EncodeOpenSshV1(string password)
+		{
+			if (!string.IsNullOrEmpty(password))
+				throw new NotSupportedException("An encrypted key in OpenSSH's own format is not written here.");
+			IOpenSshFileBlobParser parser;
+			switch (keyAlgorithm)
+			{
+				case AsymmetricKeyAlgorithmId.RSA: parser = new RsaFileBlobParser(); break;
+				case AsymmetricKeyAlgorithmId.DSA: parser = new DssFileBlobParser(); break;
+				case AsymmetricKeyAlgorithmId.EdDsa: parser = new Ed25519FileBlobParser(); break;
+				default: throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not written in OpenSSH's format here.", keyAlgorithm));
+			}
+			OpenSshSerializedKey blobs = parser.Serialize(this);
+
+			var section = new PacketStream();
+			int check = RandomNumberGenerator.GetInt32(int.MaxValue);
+			section.Write(check);
+			section.Write(check);
+			section.Write(SshAlgorithmName);
+			section.WriteData(blobs.PrivateKey);
+			section.Write(Comment ?? "");
+			int padding = (8 - section.ToArray().Length % 8) % 8;
+			for (int i = 1; i <= padding; i++)
+				section.Write((byte)i);
+
+			var file = new PacketStream();
+			file.WriteData(Encoding.ASCII.GetBytes("openssh-key-v1\0"));
+			file.Write("none"); // cipher
+			file.Write("none"); // key derivation
+			file.WriteBlock(new byte[0]);
+			file.Write(1);
+			file.WriteBlock(blobs.PublicKey);
+			file.WriteBlock(section.ToArray());
+			return Pem("OPENSSH PRIVATE KEY", null, file.ToArray());
+		}
+
+		// a .NET key holding this key, for the encodings that .NET writes
+		private AsymmetricAlgorithm CreateAlgorithm()
+		{
+			AsymmetricAlgorithm key;
+			switch (keyAlgorithm)
+			{
+				case AsymmetricKeyAlgorithmId.RSA: key = RSA.Create(); break;
+				case AsymmetricKeyAlgorithmId.DSA: key = DSA.Create(); break;
+				case AsymmetricKeyAlgorithmId.ECDsa:
+				case AsymmetricKeyAlgorithmId.ECDH: key = ECDsa.Create(); break;
+				default: throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' can't be written encrypted here.", keyAlgorithm));
+			}
+			key.ImportPkcs8PrivateKey(Encode(), out _);
+			return key;
+		}
+
+		// PEM with 64-character lines; headers, where given, come before the data
+		private static byte[] Pem(string label, string headers, byte[] der)
+		{
+			var text = new StringBuilder();
+			text.Append("-----BEGIN ").Append(label).Append("-----\n").Append(headers);
+			string base64 = Convert.ToBase64String(der);
+			for (int i = 0; i < base64.Length; i += 64)
+				text.Append(base64, i, Math.Min(64, base64.Length - i)).Append('\n');
+			text.Append("-----END ").Append(label).Append("-----\n");
+			return Encoding.ASCII.GetBytes(text.ToString());
 		}
 
 		// PrivateKeyInfo ::= SEQUENCE { version INTEGER, privateKeyAlgorithm AlgorithmIdentifier,

@@ -36,16 +36,6 @@ namespace Rebex.Security.Cryptography.Pkcs
         CertificateChain Find(SubjectIdentifier subjectIdentifier, CertificateStore additionalStore);
     }
 
-    public enum PrivateKeyFormat : int
-    {
-        Base64Pkcs8 = 0,
-        Putty = 1,
-        OpenSsh = 2,
-        RawPkcs8 = 3,
-        NewOpenSsh = 4,
-        PPK3 = 5,
-    }
-
     public enum RevocationCheckStatus : int
     {
         IssuerMismatch = 1,

@@ -55,7 +55,7 @@ namespace Rebex.Net.Implementation.Tls.Messages
 			return Unit.Value;
 		}
 
-		public static Result<Option<CertificateChain>> CreateCertificateMessageFields( Option<CertificateRequestMessage> request, ReadOnlyBuffer<CertificateChain> certificates, KeySchedule keySchedule, bool isEncrypted, List<HandshakeMessageInfo> messageInfos, CertificateHandler handler, HandshakeTranscript transcript, HandshakeContext context, ReadOnlyBuffer<SignatureScheme> signatureAlgorithms, ReadOnlyBuffer<SignatureScheme> signatureAlgorithmsCert, TlsLogger logger )
+		public static Result<Optional<CertificateChain>> CreateCertificateMessageFields( Optional<CertificateRequestMessage> request, ReadOnlyBuffer<CertificateChain> certificates, KeySchedule keySchedule, bool isEncrypted, List<HandshakeMessageInfo> messageInfos, CertificateHandler handler, HandshakeTranscript transcript, HandshakeContext context, ReadOnlyBuffer<SignatureScheme> signatureAlgorithms, ReadOnlyBuffer<SignatureScheme> signatureAlgorithmsCert, TlsLogger logger )
 		{
 			var side = context.Side;
 
@@ -64,7 +64,7 @@ namespace Rebex.Net.Implementation.Tls.Messages
 			if ( side == ConnectionEnd.Client )
 			{
 				if ( request.IsNone )
-					return Option.None<CertificateChain>();
+					return Optional.None<CertificateChain>();
 
 				logger.Write( LogLevel.Debug, "TLS", "Client certificate authentication was requested." );
 			}
@@ -129,7 +129,7 @@ namespace Rebex.Net.Implementation.Tls.Messages
 						( _, infos ) => certificate );
 		}
 
-		public static Option<CertificateChain> SelectCertificate( CertificateHandler handler, ReadOnlyBuffer<CertificateChain> certificates, Option<CertificateRequestMessage> request, ConnectionEnd side, ReadOnlyBuffer<SignatureScheme> signatureAlgorithms, ReadOnlyBuffer<SignatureScheme> signatureAlgorithmsCert )
+		public static Optional<CertificateChain> SelectCertificate( CertificateHandler handler, ReadOnlyBuffer<CertificateChain> certificates, Optional<CertificateRequestMessage> request, ConnectionEnd side, ReadOnlyBuffer<SignatureScheme> signatureAlgorithms, ReadOnlyBuffer<SignatureScheme> signatureAlgorithmsCert )
 		{
 			if ( side != ConnectionEnd.Client )
 				return handler.SelectServerCertificate( certificates, signatureAlgorithms, signatureAlgorithmsCert );
@@ -154,7 +154,7 @@ namespace Rebex.Net.Implementation.Tls.Messages
 			return ResultExtensions.Select( added, _ => messageInfos );
 		}
 
-		private static Result<List<HandshakeMessageInfo>> CreateCertificateVerifyMessage( List<HandshakeMessageInfo> messageInfos, bool isEncrypted, Option<CertificateRequestMessage> request, CertificateHandler handler, Option<CertificateChain> certificate, Option<KeySchedule> keySchedule, HandshakeTranscript transcript, HandshakeContext context, TlsLogger logger )
+		private static Result<List<HandshakeMessageInfo>> CreateCertificateVerifyMessage( List<HandshakeMessageInfo> messageInfos, bool isEncrypted, Optional<CertificateRequestMessage> request, CertificateHandler handler, Optional<CertificateChain> certificate, Optional<KeySchedule> keySchedule, HandshakeTranscript transcript, HandshakeContext context, TlsLogger logger )
 		{
 			// With no certificate there is nothing to prove possession of, so no CertificateVerify
 			// is built and the list comes back unchanged.
@@ -214,7 +214,7 @@ namespace Rebex.Net.Implementation.Tls.Messages
 		/// Only post-handshake exchanges record CertificateVerify here, matching the earlier
 		/// appends for the request and Certificate message.
 		/// </summary>
-		private static Result<Unit> UpdateTranscript( HandshakeTranscript transcript, Option<CertificateRequestMessage> request, CertificateVerifyMessage verifyMessage )
+		private static Result<Unit> UpdateTranscript( HandshakeTranscript transcript, Optional<CertificateRequestMessage> request, CertificateVerifyMessage verifyMessage )
 		{
 			request.Handle(
 				r =>

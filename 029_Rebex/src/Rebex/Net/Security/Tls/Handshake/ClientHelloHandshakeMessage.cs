@@ -64,7 +64,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
         /// <summary>
         /// Required for PSK hash coumputing, because hash is computed instead of PSK binders.
         /// </summary>
-        private Option<PreSharedKeyClientExtension> truncatedPresharedKeyExtension;
+        private Optional<PreSharedKeyClientExtension> truncatedPresharedKeyExtension;
 
         private IExtensionList extensions;
 
@@ -90,7 +90,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             Blob<ushort> cipherSuite,
             Blob<byte> legacyCompressionMethods,
             IExtensionList extensions)
-            : this(header, legacyVersion, random, legacySessionId, cipherSuite, legacyCompressionMethods, extensions, Option<PreSharedKeyClientExtension>.None) {
+            : this(header, legacyVersion, random, legacySessionId, cipherSuite, legacyCompressionMethods, extensions, Optional<PreSharedKeyClientExtension>.None) {
 
         }
 
@@ -113,7 +113,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             Blob<ushort> cipherSuite,
             Blob<byte> legacyCompressionMethods,
             IExtensionList extensions,
-            Option<PreSharedKeyClientExtension> truncatedPresharedKeyExtension)
+            Optional<PreSharedKeyClientExtension> truncatedPresharedKeyExtension)
             : base(header) {
             // Extensions are required because the length and all extension access go through them.
             if (extensions == null) {
@@ -152,7 +152,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             Blob<ushort> cipherSuite,
             Blob<byte> legacyCompressionMethods,
             IExtensionList extensions)
-            : this((MessageHeader)null, legacyVersion, random, legacySessionId, cipherSuite, legacyCompressionMethods, extensions, Option<PreSharedKeyClientExtension>.None) {
+            : this((MessageHeader)null, legacyVersion, random, legacySessionId, cipherSuite, legacyCompressionMethods, extensions, Optional<PreSharedKeyClientExtension>.None) {
 
         }
 
@@ -173,7 +173,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             Blob<ushort> cipherSuite,
             Blob<byte> legacyCompressionMethods,
             IExtensionList extensions,
-            Option<PreSharedKeyClientExtension> truncatedPresharedKeyExtension)
+            Optional<PreSharedKeyClientExtension> truncatedPresharedKeyExtension)
             : this((MessageHeader)null, legacyVersion, random, legacySessionId, cipherSuite, legacyCompressionMethods, extensions, truncatedPresharedKeyExtension) {
 
         }
@@ -238,7 +238,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             }
         }
 
-        public Option<HandshakeExtension> LastExtension {
+        public Optional<HandshakeExtension> LastExtension {
             get {
                 AssertNotDisposed();
                 return extensions.LastExtension;
@@ -252,7 +252,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             }
         }
 
-        public Option<HandshakeExtension> GetExtension(HandshakeExtensionType extensionType) {
+        public Optional<HandshakeExtension> GetExtension(HandshakeExtensionType extensionType) {
             AssertNotDisposed();
             return extensions.GetExtension(extensionType);
         }
@@ -354,7 +354,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             }
         }
 
-        public Option<PreSharedKeyClientExtension> TruncatedPresharedKeyExtension {
+        public Optional<PreSharedKeyClientExtension> TruncatedPresharedKeyExtension {
             get {
                 AssertNotDisposed();
                 return truncatedPresharedKeyExtension;
@@ -373,7 +373,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
                     return false;
                 }
 
-                Option<HandshakeExtension> lastExtension = extensions.LastExtension;
+                Optional<HandshakeExtension> lastExtension = extensions.LastExtension;
                 // GetValue is called without checking for an extension.
                 return lastExtension.GetValue().ExtensionType == HandshakeExtensionType.PreSharedKey;
             }
@@ -425,7 +425,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             }
 
             extensions.SetExtension( preSharedKey );
-            truncatedPresharedKeyExtension = Option<PreSharedKeyClientExtension>.None;
+            truncatedPresharedKeyExtension = Optional<PreSharedKeyClientExtension>.None;
             return this;
         }
 
@@ -445,27 +445,27 @@ namespace Rebex.Net.Security.Tls.Handshake {
         /// Version is taken from <see cref="SupportedVersionsClientExtension"/> or from the legacy version.
         /// </summary>
         /// <returns>Item with version or <see cref="Option{T}.None"/>.</returns>
-        public override Option<ProtocolVersion> GetExpectedProtocolVersions() {
-            Option<HandshakeExtension> supportedVersionsExtension = GetExtension( HandshakeExtensionType.SupportedVersions );
+        public override Optional<ProtocolVersion> GetExpectedProtocolVersions() {
+            Optional<HandshakeExtension> supportedVersionsExtension = GetExtension( HandshakeExtensionType.SupportedVersions );
             if ( supportedVersionsExtension.IsNone ) {
                 // A legacy version of 1.3 without supported_versions is read as 1.2, because 1.3
                 // is only offered through that extension.
                 ProtocolVersion version = legacyVersion == ProtocolVersion.Tls13 ? ProtocolVersion.Tls12 : legacyVersion;
-                return (Option<ProtocolVersion>)version;
+                return (Optional<ProtocolVersion>)version;
             }
 
             SupportedVersionsClientExtension supportedVersions = supportedVersionsExtension.GetValue().As<SupportedVersionsClientExtension>();
             if ( !supportedVersions.HasVersions ) {
-                return Option<ProtocolVersion>.None;
+                return Optional<ProtocolVersion>.None;
             }
 
             // Offering 1.3 leaves the version open until the server picks one.
             if ( supportedVersions.Versions.Any( version => version == ProtocolVersion.Tls13 ) ) {
-                return Option<ProtocolVersion>.None;
+                return Optional<ProtocolVersion>.None;
             }
 
             // With no 1.3 offered, the first listed version is expected.
-            return (Option<ProtocolVersion>)supportedVersions.Versions[0];
+            return (Optional<ProtocolVersion>)supportedVersions.Versions[0];
         }
 
         /// <summary>
@@ -487,7 +487,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
             }
 
             int paddingLength = targetLength - currentLength;
-            Option<HandshakeExtension> padding = GetExtension( HandshakeExtensionType.Padding );
+            Optional<HandshakeExtension> padding = GetExtension( HandshakeExtensionType.Padding );
             // An existing padding extension grows in place and the cached list is invalidated; the
             // same instance is returned.
             if ( padding.IsSome ) {

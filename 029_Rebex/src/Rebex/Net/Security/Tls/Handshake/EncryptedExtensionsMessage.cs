@@ -54,7 +54,7 @@ internal class EncryptedExtensionsMessage : HandshakeMessage, IExtensionList {
         }
     }
 
-    public Option<HandshakeExtension> LastExtension {
+    public Optional<HandshakeExtension> LastExtension {
         get {
             AssertNotDisposed();
             return extensionsList.LastExtension;
@@ -82,7 +82,7 @@ internal class EncryptedExtensionsMessage : HandshakeMessage, IExtensionList {
       return  Formatter.FormatWithTypeName( this, new FormatOptions() ).ToString();
     }
 
-    public Option<HandshakeExtension> GetExtension(HandshakeExtensionType extensionType) {
+    public Optional<HandshakeExtension> GetExtension(HandshakeExtensionType extensionType) {
         AssertNotDisposed();
         return extensionsList.GetExtension(extensionType);
     }

@@ -13,7 +13,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
         /// </summary>
         private const string EntryStateName = "EntryNewStatePseudoMessage";
 
-        private Option<HandshakeTransitionResult> lastHandshakeTransitionResult;
+        private Optional<HandshakeTransitionResult> lastHandshakeTransitionResult;
 
         #endregion
 
@@ -21,11 +21,11 @@ namespace Rebex.Net.Security.Tls.Handshake {
         /// None means the machine enters its first state; Some carries the result of the message
         /// handled before.
         /// </summary>
-        public HandshakeEntryState(Option<HandshakeTransitionResult> lastHandshakeTransitionResult) {
+        public HandshakeEntryState(Optional<HandshakeTransitionResult> lastHandshakeTransitionResult) {
             LastHandshakeTransitionResult = lastHandshakeTransitionResult;
         }
 
-        private HandshakeEntryState() : this(Option<HandshakeTransitionResult>.None) {
+        private HandshakeEntryState() : this(Optional<HandshakeTransitionResult>.None) {
 
         }
 
@@ -33,7 +33,7 @@ namespace Rebex.Net.Security.Tls.Handshake {
         /// Transition result of previous message handling.
         /// If <see cref="Option{T}.IsSome"/> == false, it was initial state.
         /// </summary>
-        public Option<HandshakeTransitionResult> LastHandshakeTransitionResult { get => lastHandshakeTransitionResult; private set => lastHandshakeTransitionResult = value; }
+        public Optional<HandshakeTransitionResult> LastHandshakeTransitionResult { get => lastHandshakeTransitionResult; private set => lastHandshakeTransitionResult = value; }
 
         /// <inheritdoc />
         public override bool IsEmpty {

@@ -68,8 +68,8 @@ namespace Rebex.Net.Security.Tls.Handshake {
         /// Protocol version expected from this message, if it can be determined.
         /// </summary>
         /// <returns></returns>
-        public virtual Option<ProtocolVersion> GetExpectedProtocolVersions() {
-            return Option<ProtocolVersion>.None;
+        public virtual Optional<ProtocolVersion> GetExpectedProtocolVersions() {
+            return Optional<ProtocolVersion>.None;
         }
 
         /// <summary>

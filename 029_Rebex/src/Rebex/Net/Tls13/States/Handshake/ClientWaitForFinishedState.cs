@@ -76,11 +76,11 @@ namespace Rebex.Net.Tls13.States.Handshake
         /// </summary>
         private Result<Unit> StoreClientCertificate()
         {
-            Option<CertificatePair> receivedCertificates = this.GetReceivedMessage<CertificateMessage>(HandshakeType.Certificate)
+            Optional<CertificatePair> receivedCertificates = this.GetReceivedMessage<CertificateMessage>(HandshakeType.Certificate)
                 .Where(certificateMessage => certificateMessage.IsNotEmpty)
                 .SelectMany(certificateMessage => certificateMessage.Entry)
                 .SelectMany(entry => entry.Data.Certificates.ClientChain)
-                .Select(chain => new CertificatePair(chain.ToOption(), Option<CertificateChain>.None));
+                .Select(chain => new CertificatePair(chain.ToOption(), Optional<CertificateChain>.None));
 
             CertificatePair certificates = receivedCertificates.ValueOr(CertificatePair.Empty);
             if (certificates.ClientChain.IsSome)
@@ -145,7 +145,7 @@ namespace Rebex.Net.Tls13.States.Handshake
         /// <summary>
         /// Ignores the secret; it exists only to fit the SelectMany signature.
         /// </summary>
-        private Option<TranscriptHash> GetTranscript(Tls13Secret secret)
+        private Optional<TranscriptHash> GetTranscript(Tls13Secret secret)
         {
             return Transcript;
         }

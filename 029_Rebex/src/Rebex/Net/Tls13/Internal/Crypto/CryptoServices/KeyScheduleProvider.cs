@@ -71,7 +71,7 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 			var secrets = new SecretPacket(earlySecret, clientEarlyTraffic, default(ServerTrafficSecret), earlyExporterMasterSecret, default(ResumptionMasterSecret));
 			// No ciphers are set up here, so this schedule only carries secrets; record protection
 			// comes from later stages.
-			return new TrafficKeySchedule(role, KeyScheduleType.EarlyData, Option<RecordDecryptor>.None, Option<RecordEncryptor>.None, secrets,
+			return new TrafficKeySchedule(role, KeyScheduleType.EarlyData, Optional<RecordDecryptor>.None, Optional<RecordEncryptor>.None, secrets,
 				hashContext.HashingAlgorithmId, default(StandardCipherSuite), sequenceNumbers)
 				.Initialize();
 		}
@@ -102,14 +102,14 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 		public IKeySchedule CreateHandshakeLimitedKeySchedule(
 			IKeySchedule keySchedule,
 			HashContext hashContext,
-			Option<KeyShareEntry> keyShare,
+			Optional<KeyShareEntry> keyShare,
 			NamedGroup? group,
 			StandardCipherSuite cipherSuite) => CreateHandshakeKeySchedule(keySchedule, hashContext, keyShare, group, cipherSuite, KeyScheduleType.HandshakeLimited);
 
 		public IKeySchedule CreateHandshakeKeySchedule(
 			IKeySchedule keySchedule,
 			HashContext hashContext,
-			Option<KeyShareEntry> keyShare,
+			Optional<KeyShareEntry> keyShare,
 			NamedGroup? group,
 			StandardCipherSuite cipherSuite) => CreateHandshakeKeySchedule(keySchedule, hashContext, keyShare, group, cipherSuite, KeyScheduleType.Handshake);
 
@@ -140,12 +140,12 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 				KeyScheduleType.ApplicationPending,
 				applicationKeySchedule.Decryptor,
 				handshakeKeySchedule.Encryptor,
-				Option<RecordDecryptor>.None,
-				Option<RecordEncryptor>.None,
+				Optional<RecordDecryptor>.None,
+				Optional<RecordEncryptor>.None,
 				handshakeKeySchedule.Secrets,
 				handshakeKeySchedule.HashingAlgorithmId,
 				handshakeKeySchedule.CipherSuite,
-				(Option<IKeySchedule>)applicationKeySchedule,
+				(Optional<IKeySchedule>)applicationKeySchedule,
 				handshakeKeySchedule.SequenceNumbers.With(null, readSequenceNumber, null));
 			// The decryptor now belongs to the pending schedule, so it is detached and will not be
 			// released together with the application schedule.
@@ -216,12 +216,12 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 				updatedSchedule.Type,
 				updatedSchedule.Decryptor,
 				keySchedule.Encryptor,
-				Option<RecordDecryptor>.None,
-				Option<RecordEncryptor>.None,
+				Optional<RecordDecryptor>.None,
+				Optional<RecordEncryptor>.None,
 				new SecretPacket(secrets.StageSecret, updatedSchedule.Secrets.ClientTrafficSecret, secrets.ServerTrafficSecret, secrets.ExporterMasterSecret, secrets.ResumptionMasterSecret),
 				keySchedule.HashingAlgorithmId,
 				keySchedule.CipherSuite,
-				(Option<IKeySchedule>)(IKeySchedule)null,
+				(Optional<IKeySchedule>)(IKeySchedule)null,
 				keySchedule.SequenceNumbers.ResetRead()).Initialize();
 			// Ownership is moved: the old encryptor and the new decryptor now belong to the
 			// result, so both are detached from the schedules they came from before those are
@@ -244,12 +244,12 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 				updatedSchedule.Type,
 				keySchedule.Decryptor,
 				updatedSchedule.Encryptor,
-				Option<RecordDecryptor>.None,
-				Option<RecordEncryptor>.None,
+				Optional<RecordDecryptor>.None,
+				Optional<RecordEncryptor>.None,
 				new SecretPacket(secrets.StageSecret, secrets.ClientTrafficSecret, updatedSchedule.Secrets.ServerTrafficSecret, secrets.ExporterMasterSecret, secrets.ResumptionMasterSecret),
 				keySchedule.HashingAlgorithmId,
 				keySchedule.CipherSuite,
-				(Option<IKeySchedule>)(IKeySchedule)null,
+				(Optional<IKeySchedule>)(IKeySchedule)null,
 				keySchedule.SequenceNumbers.ResetWrite()).Initialize();
 			// As in the client case, the moved ciphers are detached so they are not released
 			// twice.
@@ -369,14 +369,14 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 			return new TrafficKeySchedule(
 				role,
 				keyScheduleType,
-				isDecryptorPending ? Option<RecordDecryptor>.None : Option.Some<RecordDecryptor>(decryptor),
-				isEncryptorPending ? Option<RecordEncryptor>.None : Option.Some<RecordEncryptor>(encryptor),
-				isDecryptorPending ? Option.Some<RecordDecryptor>(decryptor) : Option<RecordDecryptor>.None,
-				isEncryptorPending ? Option.Some<RecordEncryptor>(encryptor) : Option<RecordEncryptor>.None,
+				isDecryptorPending ? Optional<RecordDecryptor>.None : Optional.Some<RecordDecryptor>(decryptor),
+				isEncryptorPending ? Optional<RecordEncryptor>.None : Optional.Some<RecordEncryptor>(encryptor),
+				isDecryptorPending ? Optional.Some<RecordDecryptor>(decryptor) : Optional<RecordDecryptor>.None,
+				isEncryptorPending ? Optional.Some<RecordEncryptor>(encryptor) : Optional<RecordEncryptor>.None,
 				new SecretPacket(stageSecret, clientTrafficSecret, serverTrafficSecret, secrets.ExporterMasterSecret, secrets.ResumptionMasterSecret),
 				hashingAlgorithmId,
 				cipherSuite,
-				(Option<IKeySchedule>)(IKeySchedule)null,
+				(Optional<IKeySchedule>)(IKeySchedule)null,
 				keySchedule.SequenceNumbers.With(0UL, 0UL, null)
 				).Initialize();
 		}
@@ -462,7 +462,7 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 		private IKeySchedule CreateHandshakeKeySchedule(
 			IKeySchedule keySchedule,
 			HashContext hashContext,
-			Option<KeyShareEntry> keyShare,
+			Optional<KeyShareEntry> keyShare,
 			NamedGroup? group,
 			StandardCipherSuite cipherSuite,
 			KeyScheduleType keyScheduleType)
