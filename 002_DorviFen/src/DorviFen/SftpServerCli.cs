@@ -51,10 +51,10 @@ internal class SftpServerCli
         PluginRegistration.RegisterPlugins();
         try
         {
-            // The working directory's ".sftphome" is passed as the home location when resolving
-            // the verb options.
+            // The main man page (man/dorvifen.md) is shown when no verb parses or a verb without its own
+            // page asks for help.
             if (!VerbParser.TryGetOptions(verbForHere,
-                    Path.Combine(Directory.GetCurrentDirectory(), ".sftphome"),
+                    "dorvifen",
                     out var verbOptions))
                 return (int)ExitCode.InvalidArguments;
 

@@ -1,3 +1,5 @@
+using nhnhd = Rebex.ComponentLogger;
+using xzjhl = xuyjz;
 using wbtir = Rebex.IO.Compression.Streams.CompressionFormat;
 using ujwbq = Rebex.IO.Compression.CompressionMethod;
 using Rebex.IO.Compression;
@@ -7,7 +9,7 @@ namespace bovsh {
 #line hidden
 	/// <summary>
 	/// Per-entry settings passed together; the constructor never leaves epbda null, because it
-	/// falls back to nhnhd.kghgg.
+	/// falls back to nhnhd.NullLogger.
 	/// </summary>
 	class ichyv {
 
@@ -22,8 +24,8 @@ namespace bovsh {
 			this.yfvks = yfvks;
 			this.azjlu = azjlu;
 			this.xvaoj = xvaoj;
-			// A null argument becomes nhnhd.kghgg, so readers of epbda need no null check.
-			this.epbda = epbda ?? nhnhd.kghgg;
+			// A null argument becomes nhnhd.NullLogger, so readers of epbda need no null check.
+			this.epbda = epbda ?? nhnhd.NullLogger;
 		}
 
 	}

@@ -1,3 +1,4 @@
+using sguoc = hlyiy.PlatformUtils;
 using wsuma = gxmkg.kmyje;
 using kvihj = gxmkg.eroee;
 using System;
@@ -189,7 +190,7 @@ namespace bovsh
 			{
 				if (threadCount == 0)
 				{
-					threadCount = sguoc.tiwcx();
+					threadCount = sguoc.GetDefaultParallelism();
 				}
 				return threadCount;
 			}
@@ -328,7 +329,7 @@ namespace bovsh
 				alternateSeparatorsEnabled = value;
 				if (value)
 				{
-					if (sguoc.nzofl == '\\')
+					if (sguoc.DirectorySeparatorChar == '\\')
 					{
 						cftwd = new char[2]
 						{
@@ -434,7 +435,7 @@ namespace bovsh
 		internal static pgnwo ehhxc()
 		{
 			pgnwo flags = pgnwo.flfre | pgnwo.jjsir;
-			if (sguoc.nzofl == '\\' || sguoc.jnvqz == '\\')
+			if (sguoc.DirectorySeparatorChar == '\\' || sguoc.AltDirectorySeparatorChar == '\\')
 			{
 				flags |= pgnwo.zrnwp;
 			}

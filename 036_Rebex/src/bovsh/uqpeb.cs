@@ -1,3 +1,7 @@
+using sguoc = hlyiy.PlatformUtils;
+using dsnft = Rebex.TimeComparisonGranularity;
+using uzbag = Rebex.IO.FileSystemItem;
+using fymva = Rebex.IO.Tracking.LocalItem;
 using FileSystemHelper = Rebex.FileSystemHelper;
 using kvihj = gxmkg.eroee;
 using xyoai = Rebex.IO.Compression.Streams.OpenMode;
@@ -48,7 +52,7 @@ namespace bovsh
 
 		public uqpeb(Stream zipStream, ebppw closeMode)
 		{
-			sguoc.tbodc();
+			sguoc.EnsureInitialized();
 			if (zipStream == null)
 			{
 				throw new ArgumentNullException("zipStream", "Stream cannot be null.");
@@ -186,9 +190,9 @@ namespace bovsh
 			try
 			{
 				fymva file = new fymva(path);
-				if (((uzbag)file).kwhzg)
+				if (((uzbag)file).IsFile)
 				{
-					file.tjmis();
+					file.Delete();
 				}
 			}
 			catch (UnauthorizedAccessException)
@@ -308,25 +312,25 @@ namespace bovsh
 				case ckyhk.kejxz:
 				{
 					fymva existingFile = new fymva(targetPath);
-					if (existingFile.xbnjl)
+					if (existingFile.Exists)
 					{
 						switch (action)
 						{
 						case ckyhk.kejxz:
-							if (CurrentItem.qifeh && xtekr == ((uzbag)existingFile).upcix && ycbzw == existingFile.cxbza())
+							if (CurrentItem.qifeh && xtekr == ((uzbag)existingFile).Length && ycbzw == existingFile.CalculateChecksum())
 							{
 								return;
 							}
 							break;
 						case ckyhk.etznp:
-							if (xtekr == ((uzbag)existingFile).upcix)
+							if (xtekr == ((uzbag)existingFile).Length)
 							{
 								return;
 							}
 							break;
 						case ckyhk.cmgkc:
 						{
-							int? num = sguoc.ejvwy(foifa, ((uzbag)existingFile).bwqey, dsnft.ooqao);
+							int? num = sguoc.CompareTimes(foifa, ((uzbag)existingFile).LastWriteTime, dsnft.TwoSeconds);
 							int num2 = 0;
 							if (num.GetValueOrDefault() <= num2 && num.HasValue)
 							{

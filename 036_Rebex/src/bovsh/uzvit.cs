@@ -20,6 +20,13 @@ using uuzlp = idwzl.jrqzw;
 using xmxoc = przdo.mzwzo;
 using tctqp = przdo.nihiu;
 using qsywd = System.IO.Stream;
+using zbpvl = Rebex.ThreadedAsyncResult;
+using dhprg = Rebex.IO.Compression.ZipLocalHeader;
+using tqvil = Rebex.Security.Cryptography.CryptoHelper;
+using kmvhp = idwzl.rjwlq;
+using nhnhd = Rebex.ComponentLogger;
+using xzjhl = xuyjz;
+using xztzv = tzguv.zlnky;
 using dqfwg = gxmkg.qorzl;
 using cefpy = gxmkg.qyouw;
 using rnpvl = gxmkg.yurvf;
@@ -562,7 +569,7 @@ namespace Rebex.IO.Compression
 			// Static operations have no instance, so the busy flag and pending context of an
 			// instance are not used.
 			var result = new zbpvl(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), null, method, null, callback, state, args);
-			result.fetjb();
+			result.Start();
 			return result;
 		}
 
@@ -577,7 +584,7 @@ namespace Rebex.IO.Compression
 			}
 
 			pendingResult = new zbpvl(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), this, method, null, callback, state, args);
-			pendingResult.fetjb();
+			pendingResult.Start();
 			return pendingResult;
 		}
 
@@ -586,10 +593,10 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		private static object EndOperation(IAsyncResult asyncResult, ZipArchive archive, string callingMethodName, out Exception error, params Enum[] methods)
 		{
-			var result = zbpvl.hykas(asyncResult, archive, callingMethodName, methods);
+			var result = zbpvl.End(asyncResult, archive, callingMethodName, methods);
 
-			error = result.lcylk;
-			var value = result.snthb;
+			error = result.WorkerException;
+			var value = result.Result;
 			var zipError = error as nuavt;
 			bool canceled = (zipError != null && zipError.ProblemType == ckdoe.OperationCanceled);
 
@@ -599,7 +606,7 @@ namespace Rebex.IO.Compression
 			if (archive != null)
 			{
 				// The method has to be read before pendingResult is cleared below.
-				var method = (WorkingMethod) archive.pendingResult.nxmyy;
+				var method = (WorkingMethod) archive.pendingResult.OperationId;
 
 				jfght context;
 				lock (archive.syncRoot)
@@ -843,27 +850,27 @@ namespace Rebex.IO.Compression
 
 		internal void lzcbu(Exception error)
 		{
-			if (logger.leqdp <= mezcn.Error) logger.vcyfz(mezcn.Error, "Info", error.ToString());
+			if (logger.jadfm <= mezcn.Error) logger.duujh(mezcn.Error, "Info", error.ToString());
 		}
 
 		internal void zgutg(mezcn level, string message)
 		{
-			logger.vcyfz(level, "ZIP", message);
+			logger.duujh(level, "ZIP", message);
 		}
 
 		internal void lrphq(mezcn level, string format, params object[] args)
 		{
-			xztzv.wbddr((xzjhl) logger, level, "ZIP", format, args);
+			xztzv.zrygp((xzjhl) logger, level, "ZIP", format, args);
 		}
 
 		internal void kggfy(mezcn level, string message, byte[] data, int offset, int count)
 		{
-			logger.pndld(level, "ZIP", message, data, offset, count);
+			logger.qhpxe(level, "ZIP", message, data, offset, count);
 		}
 
 		internal bool cwtkg(mezcn level)
 		{
-			return logger.leqdp <= level;
+			return logger.jadfm <= level;
 		}
 
 		private static void CheckPathOrMask(string paramName, string pathOrMask, jixsf mode, char[] separators)
@@ -1296,8 +1303,8 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public kiaya axnhr
 		{
-			get { return logger.vskgt; }
-			set { logger.vskgt = value; }
+			get { return logger.Logger; }
+			set { logger.Logger = value; }
 		}
 
 		/// <summary>
@@ -1416,7 +1423,7 @@ namespace Rebex.IO.Compression
 		{
 			kvihj.pdpqv(algorithm, paramName);
 			// In FIPS mode, traditional encryption is refused before the general support check.
-			if (tqvil.eddll && algorithm == yfqgh.Zip20) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
+			if (tqvil.UseFipsAlgorithmsOnly && algorithm == yfqgh.Zip20) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
 			if (algorithm != yfqgh.None && !xbtew(algorithm)) throw new nuavt("Encryption algorithm is not supported.", ckdoe.UnsupportedFeature);
 			if (!allowNone && algorithm == yfqgh.None) throw new ArgumentException("Encryption algorithm cannot be None.", paramName);
 		}
@@ -3420,7 +3427,7 @@ namespace Rebex.IO.Compression
 					var localHeader = new dhprg(entry);
 					try
 					{
-						localHeader.dyzoe(nextPosition, false);
+						localHeader.Load(nextPosition, false);
 					}
 					catch (Exception ex)
 					{
@@ -3430,11 +3437,11 @@ namespace Rebex.IO.Compression
 					}
 
 					// flags vs LH flags: bit3 - data descriptor switch
-					if (((ushort) localHeader.qpjah & 8) != ((ushort) entry.gzisn & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
+					if (((ushort) localHeader.Flags & 8) != ((ushort) entry.gzisn & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
 
-					if (localHeader.rjgrk != entry.yghjj) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
+					if (localHeader.UncompressedLength != entry.yghjj) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
 
-					if (localHeader.vxjxg != entry.ersob || !xmxoc.baoea(localHeader.dawsu(), entry.xbiwh)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.clajh));
+					if (localHeader.NameLength != entry.ersob || !xmxoc.baoea(localHeader.GetNameBytes(), entry.xbiwh)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.clajh));
 				}
 			}
 			finally
@@ -3758,7 +3765,7 @@ namespace Rebex.IO.Compression
 
 		private static class Callbacks
 		{
-			public static zbpvl.owgay Invoker;
+			public static zbpvl.OperationCallback Invoker;
 		}
 
 		private static Task<TResult> StartTask<TResult, TInnerResult>(ZipArchive archive, WorkingMethod method, ResultConverter<TResult, TInnerResult> converter, object state, params object[] args)

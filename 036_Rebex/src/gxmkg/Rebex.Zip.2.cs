@@ -1,3 +1,6 @@
+using wubco = bovsh.hgpki;
+using ggqgh = bovsh.ydhud;
+using kfftx = hlyiy.PlatformUtils;
 using zxqru = bovsh.wfvvc;
 using grhia = Rebex.FileSystemHelper;
 using lpnbn = bovsh.ufprz;
@@ -311,7 +314,7 @@ namespace gxmkg {
 						switch (this.versionNeeded) {
 						case wubco.oxymq:
 						case wubco.jdwdf:
-						case wubco.qnoao:
+						case wubco.ylvsh:
 							this.itemType = abgfh.Unknown;
 							break;
 						default:
@@ -539,15 +542,15 @@ namespace gxmkg {
 		{
 			get {
 				if (this.nativePath == null) {
-					if (kfftx.nrbch == '/') {
+					if (kfftx.DirectorySeparatorChar == '/') {
 						this.nativePath = this.oznlc;
 					} else {
-						this.nativePath = this.oznlc.Replace('/', kfftx.nrbch);
+						this.nativePath = this.oznlc.Replace('/', kfftx.DirectorySeparatorChar);
 					}
 					// Native paths always start with the platform separator.
-					if (this.nativePath.Length > 0 && this.nativePath[0] != kfftx.nrbch) {
+					if (this.nativePath.Length > 0 && this.nativePath[0] != kfftx.DirectorySeparatorChar) {
 						string oldValue = this.nativePath;
-						char c = kfftx.nrbch;
+						char c = kfftx.DirectorySeparatorChar;
 						this.nativePath = c.ToString() + oldValue;
 					}
 				}
@@ -653,7 +656,7 @@ namespace gxmkg {
 		{
 			yurvf root = eieey(owner, string.Empty, new rbbzq());
 			root.normalizedPath = string.Empty;
-			char nrbch = kfftx.nrbch;
+			char nrbch = kfftx.DirectorySeparatorChar;
 			root.fileName = root.nativePath = nrbch.ToString();
 			root.isRoot = true;
 			return root;
@@ -817,7 +820,7 @@ namespace gxmkg {
 			if (this.lebje != abgfh.Directory) {
 				throw new ohgxq("Cannot perform operation. Item is not a directory.", sycyk.InternalError);
 			}
-			this.cucem(ggqgh.ekzez, tbeoz.NoCompression, (zxqru)0, wubco.nfnit, FileAttributes.Directory);
+			this.cucem(ggqgh.avybl, tbeoz.NoCompression, (zxqru)0, wubco.emvbg, FileAttributes.Directory);
 		}
 
 		/// <summary>
@@ -845,20 +848,20 @@ namespace gxmkg {
 			bool useZip64 = false;
 			switch (zip64Mode)
 			{
-				case ggqgh.yjzry:
+				case ggqgh.dfrde:
 					// Once the archive reaches uint.MaxValue bytes, a 32-bit local header offset
 					// no longer fits.
 					if (archive.mvvfe.ucaow >= uint.MaxValue)
 						throw new ohgxq("Unable to add file without the Zip64 extension (archive is too large).", sycyk.OperationFailure);
 					break;
-				case ggqgh.rwdpi:
+				case ggqgh.hmhvo:
 					useZip64 = true;
 					break;
-				case ggqgh.ekzez:
+				case ggqgh.avybl:
 					if (archive.mvvfe.ucaow >= uint.MaxValue)
 						useZip64 = true;
 					break;
-				case ggqgh.xeoga:
+				case ggqgh.tlqhq:
 					if (archive.mvvfe.ucaow >= uint.MaxValue)
 					{
 						useZip64 = true;
@@ -878,11 +881,11 @@ namespace gxmkg {
 				// Sizes start at zero in the Zip64 field; gwtsw fills in the real values later.
 				extraFields.fopff.ncoxs = 0L;
 				extraFields.fopff.sdpxb = 0L;
-				RaiseVersionNeeded(wubco.dhhmt);
+				RaiseVersionNeeded(wubco.nfbyt);
 				if (archive.mvvfe.ucaow >= uint.MaxValue)
 					extraFields.fopff.iilmv = archive.mvvfe.ucaow;
 			}
-			versionMadeBy = wubco.dhhmt;
+			versionMadeBy = wubco.nfbyt;
 			hostSystem = addva.cjcbn;
 			RaiseVersionNeeded(version);
 			flags = itemFlags;
@@ -930,7 +933,7 @@ namespace gxmkg {
 			}
 			else if (packedLength >= uint.MaxValue || length >= uint.MaxValue)
 			{
-				if (zip64Mode == ggqgh.yjzry)
+				if (zip64Mode == ggqgh.dfrde)
 				{
 					throw new ohgxq("Unable to add file without the Zip64 extension (file is too long).", sycyk.OperationFailure);
 				}
@@ -938,7 +941,7 @@ namespace gxmkg {
 				extraFields.fopff.ncoxs = packedLength;
 				extraFields.fopff.sdpxb = length;
 				extraFieldLength = extraFields.uujyo;
-				RaiseVersionNeeded(wubco.dhhmt);
+				RaiseVersionNeeded(wubco.nfbyt);
 			}
 			jcgja.hdtjf();
 		}
@@ -1051,7 +1054,7 @@ namespace gxmkg {
 				if (extraFields.fopff == null)
 				{
 					extraFields.mtfbc();
-					RaiseVersionNeeded(wubco.dhhmt);
+					RaiseVersionNeeded(wubco.nfbyt);
 				}
 				bool result = !extraFields.fopff.iilmv.HasValue;
 				extraFields.fopff.iilmv = offset;

@@ -1,3 +1,4 @@
+using kfftx = hlyiy.PlatformUtils;
 using lpnbn = bovsh.ufprz;
 using uqayv = Rebex.IO.Compression.ZipItemCollection;
 using gegvw = Rebex.IO.Compression.ZipArchive;
@@ -297,13 +298,13 @@ namespace gxmkg {
 
 		protected override char ledqq {
 			get {
-				return kfftx.nrbch;
+				return kfftx.DirectorySeparatorChar;
 			}
 		}
 
 		protected override char trndb {
 			get {
-				return kfftx.mkvei;
+				return kfftx.AltDirectorySeparatorChar;
 			}
 		}
 

@@ -1,3 +1,4 @@
+using kfftx = hlyiy.PlatformUtils;
 using wxlup = bovsh.qqxew;
 using System;
 using System.Collections.Generic;
@@ -367,18 +368,18 @@ namespace gxmkg
 		/// <summary>
 		/// Directory separator, which is also valid separator for ZIP folder structure.
 		/// </summary>
-		public static readonly char[] hxtxx = new char[] { kfftx.nrbch, kfftx.mkvei };
+		public static readonly char[] hxtxx = new char[] { kfftx.DirectorySeparatorChar, kfftx.AltDirectorySeparatorChar };
 
 		/// <summary>
 		/// Collection of unsorted invalid characters in a relative path of an entry in a ZIP file, which can not be used
 		/// on file systems, where separator for directory levels is slash (or backslash) and on Windows.
 		/// </summary>
-		public static readonly char[] pkjmt = kfftx.msfgw();
+		public static readonly char[] pkjmt = kfftx.GetInvalidFileNameChars();
 
 		/// <summary>
 		/// Collection of unsorted invalid characters in a relative path of an entry in a ZIP file, which can not be used
 		/// on file systems, where the separator for directory levels is only slash.
 		/// </summary>
-		public static readonly char[] musuj = kfftx.eopua();
+		public static readonly char[] musuj = kfftx.GetInvalidPathChars();
 	}
 }

@@ -1,3 +1,4 @@
+using wubco = bovsh.hgpki;
 using wxlup = bovsh.qqxew;
 using pklnz = Rebex.LogLevel;
 using ovhae = Rebex.StringUtil;
@@ -454,7 +455,7 @@ internal class kymwi
         wubco version = ((zip64Record == null) ? wubco.dhomt : zip64Record.gcsuv);
         if ((ushort)version > 45)
         {
-            string message = ((version == wubco.qnoao) ? "This file uses PKWARE's proprietary encryption algorithm." : ovhae.Format("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));
+            string message = ((version == wubco.ylvsh) ? "This file uses PKWARE's proprietary encryption algorithm." : ovhae.Format("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));
             throw new ohgxq(message, sycyk.UnsupportedFeature);
         }
     }

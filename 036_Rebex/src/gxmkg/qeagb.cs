@@ -1,3 +1,4 @@
+using wubco = bovsh.hgpki;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
@@ -36,8 +37,8 @@ namespace gxmkg {
             // The stored size excludes the 4-byte signature and the 8-byte size field itself, so
             // 56 - 12 = 44.
             recordSize = dupdi - 12;
-            versionMadeBy = wubco.dhhmt;
-            gcsuv = wubco.dhhmt;
+            versionMadeBy = wubco.nfbyt;
+            gcsuv = wubco.nfbyt;
             sjldd = owner.pfgad;
             vhsdh = owner.ekiuc;
             ddwjl = owner.ykolu;

@@ -1,3 +1,5 @@
+using wubco = bovsh.hgpki;
+using ggqgh = bovsh.ydhud;
 using zxqru = bovsh.wfvvc;
 using grhia = Rebex.FileSystemHelper;
 using lpnbn = bovsh.ufprz;

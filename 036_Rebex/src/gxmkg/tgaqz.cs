@@ -1,3 +1,4 @@
+using kfftx = hlyiy.PlatformUtils;
 using katpy = Rebex.IO.Compression.ArchiveOperationStep;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using System;
@@ -149,7 +150,7 @@ public class tgaqz : ProgressChangedEventArgs
         // leading "./" or ".\" pairs are stripped.
         if (archivePath.Length == 0 || archivePath == ".")
         {
-            archiveItemPath = kfftx.nrbch.ToString();
+            archiveItemPath = kfftx.DirectorySeparatorChar.ToString();
         }
         else
         {
@@ -160,7 +161,7 @@ public class tgaqz : ProgressChangedEventArgs
             }
             if (archivePath.Length == 0 || (archivePath[0] != '/' && archivePath[0] != '\\'))
             {
-                archiveItemPath = kfftx.nrbch + archivePath;
+                archiveItemPath = kfftx.DirectorySeparatorChar + archivePath;
             }
         }
     }

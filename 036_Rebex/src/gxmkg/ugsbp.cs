@@ -1,3 +1,4 @@
+using kfftx = hlyiy.PlatformUtils;
 using grhia = Rebex.FileSystemHelper;
 using wxlup = bovsh.qqxew;
 using vyoqn = Rebex.IO.TraversalMode;
@@ -21,7 +22,7 @@ namespace gxmkg
 		/// </summary>
 		public ugsbp()
 		{
-			kfftx.boijs();
+			kfftx.EnsureInitialized();
 			// Level 6 is the default; the setter accepts only 0 through 9.
 			this.compressionLevel = 6;
 		}

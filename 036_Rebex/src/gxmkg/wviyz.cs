@@ -1,3 +1,4 @@
+using wubco = bovsh.hgpki;
 using zxqru = bovsh.wfvvc;
 using wcixk = przdo.heyrl;
 using xwefe = bovsh.ichyv;
@@ -386,7 +387,7 @@ namespace gxmkg
 					switch (version)
 					{
 					case wubco.dhomt:
-					case wubco.nfnit:
+					case wubco.emvbg:
 						// For these hosts a directory is a zero-length, zero-CRC stored entry
 						// whose name ends in a slash, or a backslash when the archive options
 						// allow it.
@@ -397,7 +398,7 @@ namespace gxmkg
 						return entryKind = abgfh.File;
 					case wubco.oxymq:
 					case wubco.jdwdf:
-					case wubco.qnoao:
+					case wubco.ylvsh:
 						return entryKind = abgfh.Unknown;
 					default:
 						// Host values above 63 are not known, so such entries get the catch-all

@@ -1,3 +1,5 @@
+using ZipArchiveOptions = bovsh.qqxew;
+using FileSet = przdo.PathPatternSet;
 using Rebex.IO;
 using Rebex.IO.Compression;
 

@@ -3,8 +3,11 @@ using System.Diagnostics;
 using System.Runtime;
 using System.Threading;
 using System.Threading.Tasks;
+using Rebex.AsyncHelpers;
+using Rebex.Tasks;
+using AsyncOperationException = przdo.AsyncOperationException;
 
-namespace przdo;
+namespace Rebex;
 
 /// <summary>
 /// Mutual exclusion built on a one-slot AsyncSemaphore; each successful LockAsync yields a token
@@ -29,7 +32,7 @@ internal class AsyncLock : IDisposable
 		semaphore = new AsyncSemaphore(1, 1);
 		// One releaser is shared by every uncontended acquisition, so the fast path allocates no
 		// new task or token.
-		cachedReleaser = rlpyr.owezk<IDisposable>(new Releaser(semaphore, explicitRelease: true));
+		cachedReleaser = TaskTools.FromResult<IDisposable>(new Releaser(semaphore, explicitRelease: true));
 		disposed = false;
 	}
 
@@ -47,7 +50,7 @@ internal class AsyncLock : IDisposable
 		}
 		// Contended path: the token is created only after the wait finishes, and CreateReleaser
 		// rethrows if that wait failed.
-		return bakru.yimre<IDisposable>(wait, CreateReleaser);
+		return wait.SafeContinueWith<IDisposable>(CreateReleaser);
 	}
 
 	public Task<IDisposable> LockAsync()

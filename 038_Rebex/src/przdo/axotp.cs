@@ -6,6 +6,10 @@ using System.Collections.Generic;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using rocjl = Rebex.Security.Cryptography.Pkcs.CertificateRevocationListStatus;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using inpam = przdo.SignatureParameters;
+using vwlot = Rebex.Security.Certificates.KeyUses;
+using lbsiz = przdo.BasicConstraints;
 
 namespace przdo
 {
@@ -173,7 +177,7 @@ namespace przdo
 		}
 		internal bool VerifySignature(vvfjp issuer)
 		{
-			inpam parameters = new inpam() { fwbmw = SignatureFormat.Pkcs, dogbm = this.signatureAlgorithm.qltju(true) };
+			inpam parameters = new inpam() { Format = SignatureFormat.Pkcs, HashAlgorithm = this.signatureAlgorithm.qltju(true) };
 			return issuer.snsho(this.tbsData.jkawh, this.signature.qgelj, parameters);
 		}
 		internal IssuingDistributionPoint GetIssuingDistributionPoint()
@@ -253,7 +257,7 @@ namespace przdo
 				result |= rocjl.WrongCrlUpdateTime;
 			// The issuer's key usage must include the flag tested here. Each failed check adds its
 			// own flag instead of stopping, so the result reports every problem found.
-			if ((issuer.ccogw() & vwlot.azgjc) == 0)
+			if ((issuer.ccogw() & vwlot.CrlSign) == 0)
 				result |= rocjl.WrongIssuerUsage;
 			if (logger != null)
 				logger.nlbcj(jvmqm.dgbne, bg.ck(8254), bg.ck(8226));
@@ -291,12 +295,12 @@ namespace przdo
 				lbsiz constraints = certificate.eibdr(out critical);
 				// With no constraints extension, a certificate counts as an end-entity: it stays
 				// in scope for user-only lists but is out of scope for CA-only lists.
-				if (point.OnlyContainsUserCertificates && constraints != null && constraints.kaanr)
+				if (point.OnlyContainsUserCertificates && constraints != null && constraints.IsAuthority)
 					return false;
 				if (point.OnlyContainsCACertificates) {
 					if (constraints == null)
 						return false;
-					if (! constraints.kaanr)
+					if (! constraints.IsAuthority)
 						return false;
 				}
 			}

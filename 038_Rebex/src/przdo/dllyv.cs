@@ -1,3 +1,5 @@
+using vwlot = Rebex.Security.Certificates.KeyUses;
+
 namespace przdo
 {
 	/// <summary>
@@ -56,35 +58,35 @@ namespace przdo
 			// bit 128); later checks overwrite earlier ones, so order matters.
 			int value = (int)flags & 65535;
 			int bitCount = (((int)flags & 128) != 0) ? 1 : 0;
-			if ((flags & vwlot.eidku) != 0)
+			if ((flags & vwlot.NonRepudiation) != 0)
 			{
 				bitCount = 2;
 			}
-			if ((flags & vwlot.hptjl) != 0)
+			if ((flags & vwlot.KeyEncipherment) != 0)
 			{
 				bitCount = 3;
 			}
-			if ((flags & vwlot.pgyyz) != 0)
+			if ((flags & vwlot.DataEncipherment) != 0)
 			{
 				bitCount = 4;
 			}
-			if ((flags & vwlot.rmeyi) != 0)
+			if ((flags & vwlot.KeyAgreement) != 0)
 			{
 				bitCount = 5;
 			}
-			if ((flags & vwlot.ofysu) != 0)
+			if ((flags & vwlot.KeyCertSign) != 0)
 			{
 				bitCount = 6;
 			}
-			if ((flags & vwlot.azgjc) != 0)
+			if ((flags & vwlot.CrlSign) != 0)
 			{
 				bitCount = 7;
 			}
-			if ((flags & vwlot.hjoak) != 0)
+			if ((flags & vwlot.EncipherOnly) != 0)
 			{
 				bitCount = 8;
 			}
-			if ((flags & vwlot.aejpi) != 0)
+			if ((flags & vwlot.DecipherOnly) != 0)
 			{
 				bitCount = 9;
 			}

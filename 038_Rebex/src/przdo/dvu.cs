@@ -1,4 +1,6 @@
 using System;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using inpam = przdo.SignatureParameters;
 
 namespace przdo
   {
@@ -17,6 +19,17 @@ namespace przdo
     internal class dvxxd : xhzls
       {
         public dvxxd () { version = new henaf () ; iv = new iwlcz () ; }
+
+        /// <summary>
+        /// RC2 parameters for an effective key size of 40, 64 or 128 bits (the three version values
+        /// rdjjz reads back) and the IV.
+        /// </summary>
+        public dvxxd (int effectiveBits, byte [] initializationVector)
+          {
+            int encoded;
+            switch (effectiveBits) { case 128 : encoded = 58 ; break ; case 64 : encoded = 120 ; break ; case 40 : encoded = 160 ; break ; default : throw new System.Security.Cryptography.CryptographicException (bg . ck (14766 ) ); }
+            version = new henaf (encoded) ; iv = new iwlcz (initializationVector) ;
+          }
 
 
         /// <summary>
@@ -326,7 +339,7 @@ namespace przdo
           { privateKey = p0 ; signatureAlgorithm = p0 . rnfye (p1 ); signatureFormat = p0 . ejwoe != Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.EdDsa ? Rebex.Security.Cryptography.SignatureFormat.X509 : Rebex.Security.Cryptography.SignatureFormat.Direct; }
 
         public byte[] kneuw (byte[] p0 )
-          { inpam parameters = new inpam () ; Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithm = signatureAlgorithm . qltju (true ) ; parameters . fwbmw = this . signatureFormat ; parameters . dogbm = hashAlgorithm ; return certificate != null ? certificate . vjkmi (p0, parameters) : privateKey.euekk (p0, parameters); }
+          { inpam parameters = new inpam () ; Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithm = signatureAlgorithm . qltju (true ) ; parameters . Format = this . signatureFormat ; parameters . HashAlgorithm = hashAlgorithm ; return certificate != null ? certificate . vjkmi (p0, parameters) : privateKey.euekk (p0, parameters); }
 
 
 
@@ -399,7 +412,7 @@ namespace przdo
           () { return kudfu . avtsp (signatureAlgorithm . qltju (true ) ,rawBody . jkawh ) ; }
 
         public bool  zzgfd (vvfjp p0 )
-          { inpam parameters = new inpam () ; parameters . fwbmw = Rebex . Security . Cryptography . SignatureFormat . Pkcs ; parameters . dogbm = signatureAlgorithm . qltju (true ) ; return p0 . snsho (rawBody . jkawh ,signature . qgelj ,parameters ); }
+          { inpam parameters = new inpam () ; parameters . Format = Rebex . Security . Cryptography . SignatureFormat . Pkcs ; parameters . HashAlgorithm = signatureAlgorithm . qltju (true ) ; return p0 . snsho (rawBody . jkawh ,signature . qgelj ,parameters ); }
 
         public byte []  feorv () { return mzwzo . wojkx (signature . qgelj ) ; }
 

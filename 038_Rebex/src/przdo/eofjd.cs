@@ -1,4 +1,5 @@
 using System.Security.Cryptography;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo {
     /// <summary>
@@ -8,7 +9,7 @@ namespace przdo {
         private xdiuk name;
         public eofjd() {
         }
-        public eofjd(xdiuk value) : base(value.gtfkf()) {
+        public eofjd(xdiuk value) : base(value.ToArray()) {
             name = value;
         }
 

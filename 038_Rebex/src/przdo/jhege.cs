@@ -130,5 +130,34 @@ namespace przdo
 					return 0;
 			}
 		}
+
+		/// <summary>
+		/// The name of the key algorithm of a key algorithm OID, as messages show it; null for an
+		/// unknown OID.
+		/// </summary>
+		internal static string xchcb(string oid)
+		{
+			switch (oid)
+			{
+				case "1.2.840.113549.1.1.1": return kamww(AsymmetricKeyAlgorithmId.RSA);
+				case "1.2.840.10040.4.1": return kamww(AsymmetricKeyAlgorithmId.DSA);
+				case "1.2.840.10045.2.1": return kamww(AsymmetricKeyAlgorithmId.ECDsa);
+				case "1.3.101.112": return kamww(AsymmetricKeyAlgorithmId.EdDsa);
+				default: return null;
+			}
+		}
+
+		/// <summary>
+		/// The hash that fits a curve's size (given by OID or name); Unsupported for an unknown curve.
+		/// </summary>
+		internal static SignatureHashAlgorithm vklvp(string curve)
+		{
+			int bits = ehmjb(curve);
+			if (bits == 0)
+			{
+				return SignatureHashAlgorithm.Unsupported;
+			}
+			return bits <= 256 ? SignatureHashAlgorithm.SHA256 : bits <= 384 ? SignatureHashAlgorithm.SHA384 : SignatureHashAlgorithm.SHA512;
+		}
 	}
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
+using HashAlgorithm = System.Security.Cryptography.HashAlgorithm;
+using klfpq = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
 
 namespace przdo
 {
@@ -207,7 +209,7 @@ namespace przdo
 		}
 
 		/// <summary>
-		/// Mode 0 gives a plain hash and rejects a key; mode sqyvy gives an HMAC, with a random key
+		/// Mode None gives a plain hash and rejects a key; mode HMAC gives an HMAC, with a random key
 		/// from the platform class only when allowRandomKey is set.
 		/// </summary>
 		internal HashAlgorithm frtwl(bool allowRandomKey)
@@ -220,7 +222,7 @@ namespace przdo
 				}
 				return adepe(algorithm, allowUnsafe);
 			}
-			if (mode != klfpq.sqyvy)
+			if (mode != klfpq.HMAC)
 			{
 				throw new CryptographicException(bg.ck(14201));
 			}

@@ -1,3 +1,5 @@
+using inpam = przdo.SignatureParameters;
+
 namespace przdo;
 
 public class ltose : xhzls {
@@ -338,7 +340,7 @@ public class ltose : xhzls {
                 return Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1;
             }
 
-            return przdo.jhege.tbuoh(pss.wlonw().dogbm);
+            return przdo.jhege.tbuoh(pss.wlonw().HashAlgorithm);
         }
 
         return Rebex.Security.Certificates.SignatureHashAlgorithm.Unsupported;
@@ -459,7 +461,7 @@ public class ltose : xhzls {
                 signatureParameters = pss.wlonw();
                 // The hash recorded in the PSS parameters must match the hash the caller intends
                 // to use. A mismatch is rejected rather than silently overriding either side.
-                if (signatureParameters.dogbm != hashAlgorithm) {
+                if (signatureParameters.HashAlgorithm != hashAlgorithm) {
                     throw new System.Security.Cryptography.CryptographicException(bg.ck(14678));
                 }
             }
@@ -467,14 +469,14 @@ public class ltose : xhzls {
                 // Without PSS parameters the defaults of a fresh structure are kept and only the
                 // hash is taken from the caller.
                 signatureParameters = new llgsx().wlonw();
-                signatureParameters.dogbm = hashAlgorithm;
+                signatureParameters.HashAlgorithm = hashAlgorithm;
             }
         }
         else {
             signatureParameters = new inpam();
-            signatureParameters.dogbm = hashAlgorithm;
-            signatureParameters.fwbmw = Rebex.Security.Cryptography.SignatureFormat.Pkcs;
-            signatureParameters.tcgug = padding;
+            signatureParameters.HashAlgorithm = hashAlgorithm;
+            signatureParameters.Format = Rebex.Security.Cryptography.SignatureFormat.Pkcs;
+            signatureParameters.PaddingScheme = padding;
         }
 
         return signatureParameters;

@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Rebex.Security.Certificates;
 using gahjz = Rebex.Security.Certificates.CertificateFindOptions;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo
 {
@@ -774,7 +775,7 @@ namespace przdo
                 return;
             }
 
-            byte[] encodedName = name.gtfkf();
+            byte[] encodedName = name.ToArray();
 
             foreach (ymwwe item in items)
             {
@@ -1538,7 +1539,7 @@ namespace przdo
             }
             else
             {
-                byte[] subjectName = name.gtfkf();
+                byte[] subjectName = name.ToArray();
 
                 // The key id is reversed in a copy, so the caller's array is left unchanged.
                 byte[] reversedKeyId = new byte[keyId.Length];

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
+using inpam = przdo.SignatureParameters;
 
 
 /// <summary>
@@ -80,11 +81,11 @@ internal class llgsx : xhzls
     {
         return new inpam
         {
-            dogbm = this.GetHashAlgorithm(),
-            gwfws = this.GetMaskHashAlgorithm(),
-            fwbmw = SignatureFormat.Pkcs,
-            tcgug = SignaturePaddingScheme.Pss,
-            tnnlx = this.GetSaltLength(),
+            HashAlgorithm = this.GetHashAlgorithm(),
+            MgfHashAlgorithm = this.GetMaskHashAlgorithm(),
+            Format = SignatureFormat.Pkcs,
+            PaddingScheme = SignaturePaddingScheme.Pss,
+            SaltLength = this.GetSaltLength(),
         };
     }
 

@@ -1,4 +1,4 @@
-// Written from its callers (vvfjp, nlgdm): a certificate's keys, taken from the .NET certificate it was loaded with.
+// Written from its callers (vvfjp, nlgdm, uktdr): a certificate's keys, taken from the .NET certificate it was loaded with.
 using System;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -53,6 +53,15 @@ namespace przdo
 		/// here).
 		/// </summary>
 		internal static byte[] jxqkj(vvfjp certificate, bbaen privateKey, string password)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		/// <summary>
+		/// Binds a private key to the certificate in the CryptoAPI store (only where oadlc.zsaro
+		/// holds, which it never does here).
+		/// </summary>
+		internal static void hdkkk(vvfjp certificate, bbaen privateKey, bool firstFlag, bool secondFlag, bool thirdFlag)
 		{
 			throw new PlatformNotSupportedException();
 		}

@@ -1,12 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
+using vvttx = Rebex.Security.Certificates.CertificateEngine;
+using oclel = Rebex.Security.Certificates.CertificateChain;
+using rbgdp = Rebex.Security.Certificates.ChainValidationParameters;
+using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
+using hkqkm = Rebex.Internal.ValidationOptions;
 
 namespace przdo
 {
 	/// <summary>
-	/// Signing provider with two shared instances that differ only in the default first flag passed
-	/// to rdzlg.hdkkk.
+	/// The built-in certificate engine (CertificateEngine.Default and Alternative): two shared
+	/// instances that differ only in the default first flag passed to rdzlg.hdkkk.
 	/// </summary>
 	internal sealed class uktdr : vvttx
 	{
@@ -27,7 +32,7 @@ namespace przdo
 			this.defaultFlag = flag;
 		}
 
-		public override void mzgqw(vvfjp certificate, bbaen encoding, ihkoy options)
+		public override void Bind(vvfjp certificate, bbaen encoding, ihkoy options)
 		{
 			bool firstFlag = this.defaultFlag;
 			bool secondFlag = false;
@@ -49,7 +54,7 @@ namespace przdo
 			rdzlg.hdkkk(certificate, encoding, firstFlag, secondFlag, thirdFlag);
 		}
 
-		public override oclel gyftk(vvfjp signer, IEnumerable<vvfjp> extraCertificates)
+		public override oclel BuildChain(vvfjp signer, IEnumerable<vvfjp> extraCertificates)
 		{
 			bool isMissing = signer == null;
 			if (isMissing)
@@ -61,7 +66,7 @@ namespace przdo
 			nlulb certificates = ((extraCertificates != null) ? new nlulb(extraCertificates) : null);
 			try
 			{
-				return this.ixroa(signer, certificates ?? signer.wgfha());
+				return this.BuildChainFromStore(signer, certificates ?? signer.wgfha());
 			}
 			finally
 			{
@@ -72,55 +77,55 @@ namespace przdo
 			}
 		}
 
-		internal override oclel ixroa(vvfjp signer, nlulb certificates)
+		internal override oclel BuildChainFromStore(vvfjp signer, nlulb certificates)
 		{
 			bool isMissing = signer == null;
 			if (isMissing)
 			{
 				throw new ArgumentNullException("signerCert");
 			}
-			this.muilo(signer);
-			oclel result = oclel.fczoy(signer, certificates, oclel.pnmgo());
-			// The alternative is built only when the first attempt left uihin null, and it
-			// replaces the result only if its rhjxh is strictly higher.
-			bool tryAlternative = xrpcj.cqzbk && result.uihin == null;
+			this.LogBuilding(signer);
+			oclel result = oclel.BuildFrom(signer, certificates, oclel.GetDefaultEngine());
+			// The alternative is built only when the first attempt found no root, and it replaces
+			// the result only if it holds strictly more certificates.
+			bool tryAlternative = xrpcj.cqzbk && result.RootCertificate == null;
 			if (tryAlternative)
 			{
-				oclel alternative = oclel.fczoy(signer, certificates, vbnqk.pebtf);
-				bool isBetter = alternative.rhjxh > result.rhjxh;
+				oclel alternative = oclel.BuildFrom(signer, certificates, vbnqk.CurrentUser);
+				bool isBetter = alternative.Count > result.Count;
 				if (isBetter)
 				{
 					result = alternative;
 				}
 			}
-			this.wrnml(signer, result);
+			this.LogBuilt(signer, result);
 			return result;
 		}
 
-		public override zledm xbvzz(oclel recipient, rbgdp decrypter)
+		public override zledm Validate(oclel recipient, rbgdp decrypter)
 		{
 			bool isMissing = recipient == null;
 			if (isMissing)
 			{
 				throw new ArgumentNullException("recipient");
 			}
-			// With no decrypter, hkqkm.fxsut is used and the public key algorithm name stays null.
+			// With no parameters, no validation options and no server name are used.
 			hkqkm contentEncryptionAlgorithm;
 			string publicKeyAlgorithmName;
 			bool hasDecrypter = decrypter != null;
 			if (hasDecrypter)
 			{
-				contentEncryptionAlgorithm = decrypter.tmqkz;
-				publicKeyAlgorithmName = decrypter.yiltn;
+				contentEncryptionAlgorithm = decrypter.Options;
+				publicKeyAlgorithmName = decrypter.ServerName;
 			}
 			else
 			{
-				contentEncryptionAlgorithm = hkqkm.fxsut;
+				contentEncryptionAlgorithm = hkqkm.None;
 				publicKeyAlgorithmName = null;
 			}
-			this.gwrla(recipient);
-			zledm result = recipient.dplke(publicKeyAlgorithmName, contentEncryptionAlgorithm, oclel.pnmgo());
-			this.ftcmu(recipient, result);
+			this.LogValidating(recipient);
+			zledm result = recipient.Validate(publicKeyAlgorithmName, contentEncryptionAlgorithm, oclel.GetDefaultEngine());
+			this.LogValidated(recipient, result);
 			return result;
 		}
 

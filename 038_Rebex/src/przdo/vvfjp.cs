@@ -549,7 +549,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		CheckPrivateKeyMatches(privateKey);
 		// The match check runs before the import, so a mismatched key never reaches the store.
 		bbaen keyData = privateKey.ntwam();
-		vvttx.kmezg().mzgqw(this, keyData, options);
+		CertificateEngine.GetCurrentOrDefault().Bind(this, keyData, options);
 		// assignedPrivateKey is set only after the store import succeeds, so a failed import
 		// leaves the previous key in place.
 		assignedPrivateKey = privateKey;
@@ -1549,7 +1549,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	internal DSAParameters sdvpl(byte[] algorithmParameters)
 	{
-		DSAParameters dSAParameters = DssParms.Parse(algorithmParameters);
+		DSAParameters dSAParameters = fmsom.mmygx(algorithmParameters);
 		byte[] array = rlaou();
 		byte[] array2 = array;
 		if (array2 == null || array2.Length == 0)

@@ -8,6 +8,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Threading;
 using System.Globalization;
+using mvyls = Rebex.TimeComparisonGranularity;
 using System.Runtime.CompilerServices;
 using System.Reflection;
 
@@ -393,11 +394,11 @@ internal static class xrpcj
 
 	public static string zzdai { get { return Environment.NewLine; } }
 
-	public static char sxqts { get { return Path.DirectorySeparatorChar; } }
+	public static char sxqts { get { return System.IO.Path.DirectorySeparatorChar; } }
 
-	public static char gdoga { get { return Path.AltDirectorySeparatorChar; } }
+	public static char gdoga { get { return System.IO.Path.AltDirectorySeparatorChar; } }
 
-	public static char uyldu { get { return Path.VolumeSeparatorChar; } }
+	public static char uyldu { get { return System.IO.Path.VolumeSeparatorChar; } }
 
 	public static int mhqku
 	{
@@ -567,24 +568,24 @@ internal static class xrpcj
 
 				switch (precision)
 				{
-					case mvyls.gmhth:
+					case mvyls.Seconds:
 						// Rebuilding from the date and time parts drops the sub-second ticks.
 						// Values that differ only in milliseconds compare as equal.
 						left = new DateTime(left.Year, left.Month, left.Day, left.Hour, left.Minute, left.Second);
 						right = new DateTime(right.Year, right.Month, right.Day, right.Hour, right.Minute, right.Second);
 						break;
-					case mvyls.egteg:
+					case mvyls.TwoSeconds:
 						// Clearing bit 0 rounds the second down to an even value, so 12:00:37 and
 						// 12:00:36 compare equal. This gives two-second precision.
 						left = new DateTime(left.Year, left.Month, left.Day, left.Hour, left.Minute, left.Second & ~1);
 						right = new DateTime(right.Year, right.Month, right.Day, right.Hour, right.Minute, right.Second & ~1);
 						break;
-					case mvyls.mzuyg:
+					case mvyls.Days:
 						// disable time checking
 						left = left.Date;
 						right = right.Date;
 						break;
-					case mvyls.cibdw:
+					case mvyls.None:
 						break;
 					default:
 						throw khwxb.sirmd(bg.ck(21930), precision, bg.ck(21078));

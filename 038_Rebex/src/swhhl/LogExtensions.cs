@@ -1,7 +1,7 @@
 using System;
-using Rebex;
+using swhhl;
 
-namespace swhhl
+namespace Rebex
 {
 	internal static class LogExtensions
 	{
@@ -9,14 +9,14 @@ namespace swhhl
 		/// A message passes when the threshold is at or below its level, so a lower level value
 		/// means more verbose.
 		/// </summary>
-		public static bool IsEnabled(this yxnba log, LogLevel level)
+		public static bool IsLogEnabled(this ILog log, LogLevel level)
 		{
 			return log.Level <= level;
 		}
 
 		public static bool IsLevelEnabled(this xrddm log, LogLevel level)
 		{
-			return IsEnabled(log, level);
+			return IsLogEnabled(log, level);
 		}
 
 		public static bool IsWriterEnabled(this ILogWriter writer, LogLevel level)
@@ -24,32 +24,32 @@ namespace swhhl
 			return writer.Level <= level;
 		}
 
-		public static void Write(this yxnba log, LogLevel level, string area, string format, object arg0)
+		public static void WriteFormat(this ILog log, LogLevel level, string area, string format, object arg0)
 		{
 			// The level is checked before formatting so no string is built for a message that
 			// would be dropped.
 			if (log.Level <= level)
 			{
-				string message = uaoox.srcms(format, arg0);
-				log.mlxoo(level, area, message);
+				string message = StringUtil.Format(format, arg0);
+				log.Write(level, area, message);
 			}
 		}
 
-		public static void Write(this yxnba log, LogLevel level, string area, string format, object arg0, object arg1)
+		public static void WriteFormat(this ILog log, LogLevel level, string area, string format, object arg0, object arg1)
 		{
 			if (log.Level <= level)
 			{
-				string message = uaoox.xvlpx(format, arg0, arg1);
-				log.mlxoo(level, area, message);
+				string message = StringUtil.Format(format, arg0, arg1);
+				log.Write(level, area, message);
 			}
 		}
 
-		public static void Write(this yxnba log, LogLevel level, string area, string format, params object[] args)
+		public static void WriteFormat(this ILog log, LogLevel level, string area, string format, params object[] args)
 		{
 			if (log.Level <= level)
 			{
-				string message = uaoox.nhiok(format, args);
-				log.mlxoo(level, area, message);
+				string message = StringUtil.Format(format, args);
+				log.Write(level, area, message);
 			}
 		}
 
@@ -57,27 +57,27 @@ namespace swhhl
 		/// The factory runs only when the level passes, so a costly message is never built
 		/// otherwise.
 		/// </summary>
-		public static void WriteLazy(this yxnba log, LogLevel level, string area, mrdfz<string> messageFactory)
+		public static void Write(this ILog log, LogLevel level, string area, Func<string> messageFactory)
 		{
 			if (log.Level <= level)
 			{
-				log.mlxoo(level, area, messageFactory());
+				log.Write(level, area, messageFactory());
 			}
 		}
 
-		public static void WriteData(this yxnba log, LogLevel level, string area, string message, urpyx<byte> data)
+		public static void Write(this ILog log, LogLevel level, string area, string message, ArrayView<byte> data)
 		{
 			if (log.Level <= level)
 			{
-				log.acdbz(level, area, message, data.dcwdo, data.vhtrj, data.caprc);
+				log.Write(level, area, message, data.Array, data.Offset, data.Count);
 			}
 		}
 
-		public static void WriteError(this yxnba log, LogLevel level, string area, string message, Exception error)
+		public static void Write(this ILog log, LogLevel level, string area, string message, Exception error)
 		{
 			if (log.Level <= level)
 			{
-				log.mlxoo(level, area, uaoox.xvlpx("{0} {1}", message, error));
+				log.Write(level, area, StringUtil.Format("{0} {1}", message, error));
 			}
 		}
 	}

@@ -23,10 +23,10 @@ namespace Rebex.Net
 		private readonly IChannel lowerLayer;
 
 		[NotReadOnly]
-		private Optional<IAvailableDataSource> lowerLayerDataSource;
+		private Option<IAvailableDataSource> lowerLayerDataSource;
 
 		[NotReadOnly]
-		private Optional<IAvailableDataSource> tlsDataSource;
+		private Option<IAvailableDataSource> tlsDataSource;
 
 		/// <summary>
 		/// Indicates whether this channel has been disposed.
@@ -265,10 +265,10 @@ namespace Rebex.Net
             return await SelectDataSource().GetAvailableCountAsync().ConfigureAwait(false);
         }
 
-		Optional<ISocket> ISocketProvider.Socket =>
+		Option<ISocket> ISocketProvider.Socket =>
 			OptionExtensions.Flatten(OptionExtensions.Select(GetLowerLayerSocketProvider(), provider => provider.Socket));
 
-		Optional<System.Net.Sockets.Socket> ISocketProvider.LowerSocket =>
+		Option<System.Net.Sockets.Socket> ISocketProvider.LowerSocket =>
 			OptionExtensions.Flatten(OptionExtensions.Select(GetLowerLayerSocketProvider(), provider => provider.LowerSocket));
 
 		private static int GenerateNewId()
@@ -291,13 +291,13 @@ namespace Rebex.Net
 			this.handshakeStateMachine = tlsDataFlow.HandshakeStateMachine;
 		}
 
-		private Optional<ISocketProvider> GetLowerLayerSocketProvider()
+		private Option<ISocketProvider> GetLowerLayerSocketProvider()
 		{
 			var provider = lowerLayer as ISocketProvider;
 			if (provider != null)
-				return Optional.Some(provider);
+				return Option.Some(provider);
 
-			return Optional<ISocketProvider>.None;
+			return Option<ISocketProvider>.None;
 		}
 
 		private IAvailableDataSource SelectDataSource()
@@ -311,22 +311,22 @@ namespace Rebex.Net
 			return tlsDataSource.ValueOr(EmptyDataSource.Instance);
 		}
 
-		private Optional<IAvailableDataSource> GetLowerLayerDataSource()
+		private Option<IAvailableDataSource> GetLowerLayerDataSource()
 		{
 			var source = lowerLayer as IAvailableDataSource;
 			if (source != null)
-				return Optional.Some(source);
+				return Option.Some(source);
 
-			return Optional<IAvailableDataSource>.None;
+			return Option<IAvailableDataSource>.None;
 		}
 
-		private Optional<IAvailableDataSource> GetTlsDataSource()
+		private Option<IAvailableDataSource> GetTlsDataSource()
 		{
 			var source = channelIn as IAvailableDataSource;
 			if (source != null)
-				return Optional.Some(source);
+				return Option.Some(source);
 
-			return Optional<IAvailableDataSource>.None;
+			return Option<IAvailableDataSource>.None;
 		}
 
         private async Task<int> ReceiveAfterHandshakeAsync(ArraySegment<byte> data)

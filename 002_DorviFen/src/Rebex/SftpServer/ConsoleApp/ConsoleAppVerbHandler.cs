@@ -52,7 +52,13 @@ public class ConsoleAppVerbHandler
             case UserDeleteCliOptions delete:
                 Users.DeleteUser(delete);
                 return null;
-            case UserUpdateCliOptions or UserInspectCliOptions or UserKeyAddCliOptions or UserKeyDeleteCliOptions:
+            case UserKeyAddCliOptions keyAdd:
+                Users.AddUserKey(keyAdd);
+                return null;
+            case UserKeyDeleteCliOptions keyDelete:
+                Users.DeleteUserKey(keyDelete);
+                return null;
+            case UserUpdateCliOptions or UserInspectCliOptions:
                 // These are Commands/UserCommand's verbs, written for a user model that no file
                 // declares yet (see UserStoreCommand).
                 throw new NotSupportedException("Verb " + options.GetType().Name + " is not supported in this version.");

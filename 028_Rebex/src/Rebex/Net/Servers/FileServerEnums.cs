@@ -61,4 +61,17 @@ namespace Rebex.Net.Servers {
 		/// </summary>
 		Scp
 	}
+
+	/// <summary>
+	/// Protocol served by a module. Written from its callers (the module factories, the start's
+	/// bindings; 002's qdhhk/rgmdq.cs names 5 as FTP and 6 as implicit FTPS).
+	/// </summary>
+	public enum FileServerProtocol {
+		Sftp = 1,
+		Scp = 2,
+		Shell = 3,
+		Tunneling = 4,
+		Ftp = 5,
+		FtpImplicit = 6
+	}
 }

@@ -536,7 +536,7 @@ namespace Rebex.Net.Servers
 			subsystems.TryGetValue(subsystemName, out var value);
 			if (value != null)
 			{
-				CZA context = new CZA(server, value, this, user);
+				CZA context = new CZA(server, value, this, session, user);
 				server.QD(LogLevel.Debug, serverType, session.GF, "Starting {0}({1}) subsystem.", value.GetType().Name, context.GD);
 				result = value.CreateSubsystem(context, out _);
 			}

@@ -53,5 +53,10 @@ namespace Rebex.Net.DataFlow
 		void CompleteRequest(int result);
 
 		void CompleteRequest(Exception error);
+
+		/// <summary>
+		/// Keeps an error met while the request passes a node; the request completes with it later.
+		/// </summary>
+		void StoreException(Exception error);
 	}
 }

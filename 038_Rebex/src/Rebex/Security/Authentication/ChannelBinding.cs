@@ -100,7 +100,7 @@ namespace Rebex.Security.Authentication
 
 		public override string ToString()
 		{
-			return StringTools.Format("Specification: {0}, IsEmpty: {1}", Specification, IsEmpty);
+			return StringUtil.Format("Specification: {0}, IsEmpty: {1}", Specification, IsEmpty);
 		}
 
 
@@ -119,7 +119,7 @@ namespace Rebex.Security.Authentication
 		internal static ChannelBinding CreateEmpty(ChannelBindingSpecification specification)
 		{
 			// The shared empty array is used without a prefix, so IsEmpty is true for the result.
-			return new ChannelBinding(specification, ArrayExtensions.EmptyBytes);
+			return new ChannelBinding(specification, Array.Empty<byte>());
 		}
 	}
 }

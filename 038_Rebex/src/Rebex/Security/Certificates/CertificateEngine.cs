@@ -52,6 +52,14 @@ namespace Rebex.Security.Certificates
 			return this.BuildChain(certificate, (extraStore != null) ? extraStore.fhond(CertificateFindOptions.None) : null);
 		}
 
+		/// <summary>
+		/// Binds a private key to the certificate in the engine's key store.
+		/// </summary>
+		public virtual void Bind(vvfjp certificate, bbaen privateKey, ihkoy options)
+		{
+			throw new NotSupportedException();
+		}
+
 		public virtual void VisitChain(vvfjp certificate, bbaen visitor, ChainVisitParameters parameters)
 		{
 			throw new NotSupportedException();

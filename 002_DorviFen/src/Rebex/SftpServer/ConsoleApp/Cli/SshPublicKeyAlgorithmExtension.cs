@@ -5,9 +5,9 @@ namespace Rebex.SftpServer.ConsoleApp.Cli
 {
     public static class SshPublicKeyAlgorithmExtension
     {
-        public static bool Matches(this SshKeyAlgorithm o, SshPublicKeyAlgorithm type)
+        public static bool Matches(this SshPublicKey o, SshPublicKeyAlgorithm type)
         {
-            SshHostKeyAlgorithm algorithm = o.Algorithm;
+            SshHostKeyAlgorithm algorithm = o.KeyAlgorithm;
             switch (type)
             {
                 case SshPublicKeyAlgorithm.Rsa: return algorithm == SshHostKeyAlgorithm.RSA;

@@ -6,7 +6,11 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
+using Rebex.Commands;
+using Rebex.IO;
+using Rebex.Net.Protocols;
 using Rebex.Net.Protocols.Ssh;
 
 namespace Rebex.Net.Servers.Core
@@ -25,10 +29,25 @@ namespace Rebex.Net.Servers.Core
 	}
 
 	/// <summary>
-	/// Base of the servers: host keys, settings, log, users and the events raised for each connection.
+	/// Base of the servers: host keys, settings, log, users, the events raised for each connection,
+	/// and the end points whose accepted sockets go to the module hosts (Bind, Start and Stop as
+	/// FileServer.cs names them).
 	/// </summary>
-	public abstract class Server
+	public class Server
 	{
+		private sealed class Binding
+		{
+			public IPEndPoint EndPoint;
+
+			public ServerModuleHost Host;
+
+			public Socket Socket;
+		}
+
+		private readonly List<Binding> bindings = new List<Binding>();
+
+		private bool running;
+
 		private static int lastId;
 
 		private readonly int id;
@@ -41,7 +60,7 @@ namespace Rebex.Net.Servers.Core
 
 		private ILogWriter logWriter;
 
-		protected Server()
+		public Server()
 		{
 			id = Interlocked.Increment(ref lastId);
 			keys = new IEA();
@@ -50,6 +69,110 @@ namespace Rebex.Net.Servers.Core
 		}
 
 		internal int OD => id;
+
+		/// <summary>
+		/// Binds the module to the end point; modules bound to one end point share its host.
+		/// </summary>
+		public void Bind(IPEndPoint endPoint, ServerModule module)
+		{
+			if (endPoint == null)
+			{
+				throw new ArgumentNullException("endPoint");
+			}
+			if (module == null)
+			{
+				throw new ArgumentNullException("module");
+			}
+			lock (bindings)
+			{
+				Binding binding = bindings.Find(b => b.EndPoint.Equals(endPoint));
+				if (binding == null)
+				{
+					binding = new Binding { EndPoint = endPoint, Host = module.CreateHost(this) };
+					binding.Host.Add(module);
+					bindings.Add(binding);
+					if (running)
+					{
+						Listen(binding);
+					}
+					return;
+				}
+				binding.Host.Add(module);
+			}
+		}
+
+		/// <summary>
+		/// Starts listening on every bound end point.
+		/// </summary>
+		public void Start()
+		{
+			lock (bindings)
+			{
+				if (running)
+				{
+					return;
+				}
+				if (bindings.Count == 0)
+				{
+					throw new InvalidOperationException("No module is bound.");
+				}
+				running = true;
+				foreach (Binding binding in bindings)
+				{
+					Listen(binding);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Stops listening and closes every session.
+		/// </summary>
+		public void Stop()
+		{
+			lock (bindings)
+			{
+				running = false;
+				foreach (Binding binding in bindings)
+				{
+					if (binding.Socket != null)
+					{
+						binding.Socket.Close();
+						binding.Socket = null;
+					}
+					binding.Host.BD();
+				}
+			}
+		}
+
+		private void Listen(Binding binding)
+		{
+			Socket listener = new Socket(binding.EndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+			listener.Bind(binding.EndPoint);
+			listener.Listen(100);
+			binding.Socket = listener;
+			Thread thread = new Thread(delegate()
+			{
+				while (true)
+				{
+					Socket socket;
+					try
+					{
+						socket = listener.Accept();
+					}
+					catch (SocketException)
+					{
+						return;
+					}
+					catch (ObjectDisposedException)
+					{
+						return;
+					}
+					ThreadPool.QueueUserWorkItem(delegate { binding.Host.OnAccepted(socket); });
+				}
+			});
+			thread.IsBackground = true;
+			thread.Start();
+		}
 
 		public ICollection<SshPrivateKey> Keys => keys;
 
@@ -252,10 +375,11 @@ namespace Rebex.Net.Servers.Core
 	}
 
 	/// <summary>
-	/// Context of one subsystem started for an authenticated user: the server, the module, its host
-	/// and the user, with an id for the log.
+	/// Context of one subsystem started for an authenticated user: the host side (HZA) that the
+	/// SFTP, shell and SCP sessions call for the user's file system, start directory, encoding, log
+	/// and error reports. jtxij.ModuleContext is its asynchronous version.
 	/// </summary>
-	internal class CZA
+	internal class CZA : HZA
 	{
 		private static int lastId;
 
@@ -265,15 +389,18 @@ namespace Rebex.Net.Servers.Core
 
 		private readonly ServerModuleHost host;
 
+		private readonly PEA session;
+
 		private readonly ServerUser user;
 
 		private readonly int id;
 
-		public CZA(Server server, SshSubsystemModule module, ServerModuleHost host, ServerUser user)
+		public CZA(Server server, SshSubsystemModule module, ServerModuleHost host, PEA session, ServerUser user)
 		{
 			this.server = server;
 			this.module = module;
 			this.host = host;
+			this.session = session;
 			this.user = user;
 			id = KD();
 		}
@@ -288,13 +415,59 @@ namespace Rebex.Net.Servers.Core
 
 		internal int GD => id;
 
-		internal Server Server => server;
+		/// <summary>
+		/// No per-server values are set, so each setting takes the caller's default.
+		/// </summary>
+		string HZA.O(UFM setting, string defaultValue)
+		{
+			return defaultValue;
+		}
 
-		internal SshSubsystemModule Module => module;
+		/// <summary>
+		/// The user's file system: a ServerUser holds none, so the sessions get null (the shell
+		/// then shows an empty one, and the SFTP module refuses to start).
+		/// </summary>
+		SPA HZA.C()
+		{
+			return null;
+		}
 
-		internal ServerModuleHost Host => host;
+		/// <summary>
+		/// Start directory.
+		/// </summary>
+		string HZA.T()
+		{
+			return "/";
+		}
 
-		internal ServerUser User => user;
+		object HZA.J => user;
+
+		string HZA.Q => user.Name;
+
+		/// <summary>
+		/// No custom commands are registered.
+		/// </summary>
+		bool HZA.N(TNA context, JNA output, string name, CommandLineParser parser, out int exitCode, out CNA command)
+		{
+			exitCode = 0;
+			command = null;
+			return false;
+		}
+
+		Encoding HZA.Z()
+		{
+			return Encoding.UTF8;
+		}
+
+		void HZA.DD(UEA channel, Exception error)
+		{
+			server.JD(session.GF, module.GetType(), error);
+		}
+
+		void HZA.FD(LogLevel level, string format, params object[] args)
+		{
+			server.QD(level, module.GetType(), session.GF, format, args);
+		}
 	}
 
 	/// <summary>

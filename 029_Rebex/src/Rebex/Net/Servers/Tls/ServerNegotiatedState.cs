@@ -112,7 +112,7 @@ namespace Rebex.Net.Servers.Tls
 			return Unit.Value;
 		}
 
-		private Result<Unit> SetCertificateChain(Optional<CertificateChain> certificateChain)
+		private Result<Unit> SetCertificateChain(Option<CertificateChain> certificateChain)
 		{
 			// With no chain, as in pre-shared-key mode, the recorded chains are left unchanged.
 			if (certificateChain.IsEmpty)
@@ -124,7 +124,7 @@ namespace Rebex.Net.Servers.Tls
 			// so neither holder shares the other's instance.
 			LocalCertificateChain = value.CreateCopy();
 			// Keeps any remote chain already recorded and replaces only the local side.
-			Optional<CertificateChain> remoteChain = OptionExtensions.Flatten(OptionExtensions.Select(m_tlsConnectionInfo.CertificateChains, (CertificateChainPair chains) => chains.RemoteChain));
+			Option<CertificateChain> remoteChain = OptionExtensions.Flatten(OptionExtensions.Select(m_tlsConnectionInfo.CertificateChains, (CertificateChainPair chains) => chains.RemoteChain));
 			m_tlsConnectionInfo.CertificateChains = new CertificateChainPair(remoteChain, OptionExtensions.Select(LocalCertificateChain, (CertificateChain chain) => chain.CreateCopy()));
 			return Unit.Value;
 		}
@@ -178,17 +178,17 @@ namespace Rebex.Net.Servers.Tls
 				select messagesToSend;
 		}
 
-		private Result<Optional<CertificateChain>> GenerateCertificateMessages(ClientHelloParameters clientHello, List<OutgoingHandshakeMessage> messagesToSend, HashValue handshakeSecret, TlsHashAlgorithm hashingAlgorithm)
+		private Result<Option<CertificateChain>> GenerateCertificateMessages(ClientHelloParameters clientHello, List<OutgoingHandshakeMessage> messagesToSend, HashValue handshakeSecret, TlsHashAlgorithm hashingAlgorithm)
 		{
 			// In pre-shared-key mode the server sends no certificate or CertificateVerify, and the
 			// chain stays None.
 			if (clientHello.IsPreSharedKeyMode)
 			{
-				return Optional.None<CertificateChain>();
+				return Option.None<CertificateChain>();
 			}
 			// The None request means no CertificateRequest is being answered here, so the
 			// certificate is chosen from the client's signature schemes and certificate types.
-			return HandshakeMessageBuilder.AddCertificateMessages(Optional<CertificateRequestMessage>.None, clientHello.ServerCertificate, handshakeSecret, false, messagesToSend, m_certificateService, hashingAlgorithm, this, clientHello.SignatureSchemes, clientHello.CertificateTypes, CertificateVerifyCallback);
+			return HandshakeMessageBuilder.AddCertificateMessages(Option<CertificateRequestMessage>.None, clientHello.ServerCertificate, handshakeSecret, false, messagesToSend, m_certificateService, hashingAlgorithm, this, clientHello.SignatureSchemes, clientHello.CertificateTypes, CertificateVerifyCallback);
 		}
 
 		private Result<TlsHashAlgorithm> AllocateHashingAlgorithm(Rebex.Security.Cryptography.HashingAlgorithmId hashingId)
@@ -196,7 +196,7 @@ namespace Rebex.Net.Servers.Tls
 			TlsHashAlgorithm hashingAlgorithm = m_hashServiceProvider.AllocateHashingAlgorithm(hashingId);
 			// Stored so later derivations such as CalculateHandshakeSecret and
 			// CalculateMasterSecret use the same hash.
-			SelectedHashingAlgorithm = Optional.Some(hashingAlgorithm);
+			SelectedHashingAlgorithm = Option.Some(hashingAlgorithm);
 			return Result.Success(hashingAlgorithm);
 		}
 
@@ -252,7 +252,7 @@ namespace Rebex.Net.Servers.Tls
 			try
 			{
 				TlsNamedGroup namedGroup = clientHello.NamedGroup;
-				Optional<KeyAgreementInput> keyAgreement = Optional.None<KeyAgreementInput>();
+				Option<KeyAgreementInput> keyAgreement = Option.None<KeyAgreementInput>();
 				if (clientHello.HasKeyPair(namedGroup))
 				{
 					// Key agreement input is built only when SetKeyPair ran in
@@ -303,7 +303,7 @@ namespace Rebex.Net.Servers.Tls
 			// compression is 0.
 			ServerHelloMessage serverHello = new ServerHelloMessage(TlsProtocolVersion.Tls12, serverRandom, lastClientHello.SessionId, (ushort)clientHello.CipherSuite, 0, extensions.ToArray());
 			// ServerHello is sent without a secret, so it goes out unencrypted.
-			messagesToSend.Add(new OutgoingHandshakeMessage(serverHello, Optional<HashValue>.None, false, false));
+			messagesToSend.Add(new OutgoingHandshakeMessage(serverHello, Option<HashValue>.None, false, false));
 			return
 				from serialized in SerializeMessage(serverHello)
 				from recorded in AddToTranscript(serverHello)
@@ -314,10 +314,10 @@ namespace Rebex.Net.Servers.Tls
 		{
 			// Yields None when either CurrentSecret or the selected hash is missing, and the step
 			// then fails without an exception.
-			Optional<HashValue> masterSecret = OptionExtensions.SelectMany(CurrentSecret, (HashValue secret) => SelectedHashingAlgorithm, (HashValue secret, TlsHashAlgorithm hashingAlgorithm) => m_keyScheduleService.ComputeMasterSecret(secret, hashingAlgorithm));
+			Option<HashValue> masterSecret = OptionExtensions.SelectMany(CurrentSecret, (HashValue secret) => SelectedHashingAlgorithm, (HashValue secret, TlsHashAlgorithm hashingAlgorithm) => m_keyScheduleService.ComputeMasterSecret(secret, hashingAlgorithm));
 			return masterSecret.Match<Result<HashValue>>(
 				(HashValue secret) => Result.Success(secret),
-				() => Failure.FromException(Optional<Exception>.None));
+				() => Failure.FromException(Option<Exception>.None));
 		}
 	}
 }

@@ -174,10 +174,10 @@ namespace Rebex.Security.Cryptography.Pkcs
 
 		/// <summary>
 		/// Writes the key in the given format: PKCS #8 as PEM or DER, or OpenSSL's traditional PEM
-		/// (the "OpenSsh" format), or OpenSSH's own format (unencrypted only). A null or empty
-		/// password leaves the key unencrypted; otherwise PKCS #8 is encrypted with AES-256-CBC
-		/// (PBKDF2, HMAC-SHA256) and the traditional PEM with AES-128-CBC. The PuTTY formats are
-		/// not written here.
+		/// (the "OpenSsh" format), OpenSSH's own format (unencrypted only) or PuTTY's (version 3
+		/// unencrypted only). A null or empty password leaves the key unencrypted; otherwise PKCS #8
+		/// is encrypted with AES-256-CBC (PBKDF2, HMAC-SHA256), the traditional PEM with
+		/// AES-128-CBC and PuTTY's version 2 with AES-256-CBC.
 		/// </summary>
 		public void Save(Stream output, string password, PrivateKeyFormat format)
 		{
@@ -195,6 +195,12 @@ namespace Rebex.Security.Cryptography.Pkcs
 					break;
 				case PrivateKeyFormat.NewOpenSsh:
 					data = EncodeOpenSshV1(password);
+					break;
+				case PrivateKeyFormat.Putty:
+					data = EncodePutty(password, 2);
+					break;
+				case PrivateKeyFormat.PPK3:
+					data = EncodePutty(password, 3);
 					break;
 				default:
 					throw new NotSupportedException(StringUtil.Format("Private key format '{0}' is not supported.", format));
@@ -270,13 +276,9 @@ namespace Rebex.Security.Cryptography.Pkcs
 				return Pem(label, null, der);
 
 			byte[] iv = RandomNumberGenerator.GetBytes(16);
-			byte[] secret = Encoding.UTF8.GetBytes(password);
-			byte[] salted = new byte[secret.Length + 8];
-			Buffer.BlockCopy(secret, 0, salted, 0, secret.Length);
-			Buffer.BlockCopy(iv, 0, salted, secret.Length, 8);
 			using (Aes aes = Aes.Create())
 			{
-				aes.Key = MD5.HashData(salted);
+				aes.Key = MD5.HashData(Concat(Encoding.UTF8.GetBytes(password), ArrayHead(iv, 8)));
 				der = aes.EncryptCbc(der, iv);
 			}
 			return Pem(label, "Proc-Type: 4,ENCRYPTED\nDEK-Info: AES-128-CBC," + Convert.ToHexString(iv) + "\n\n", der);
@@ -318,6 +320,87 @@ namespace Rebex.Security.Cryptography.Pkcs
 			file.WriteBlock(blobs.PublicKey);
 			file.WriteBlock(section.ToArray());
 			return Pem("OPENSSH PRIVATE KEY", null, file.ToArray());
+		}
+
+		// PuTTY's key file (RSA and DSA keys): the public blob, the private values (RSA: d, p, q,
+		// iqmp; DSA: x) and a MAC over both; version 2 takes the MAC key from the password and
+		// encrypts with AES-256-CBC, version 3 (unencrypted only here) uses HMAC-SHA256
+		private byte[] EncodePutty(string password, int version)
+		{
+			bool encrypt = !string.IsNullOrEmpty(password);
+			if (encrypt && version != 2)
+				throw new NotSupportedException("An encrypted PuTTY key of version 3 (Argon2) is not written here.");
+			byte[] publicBlob;
+			var privateBlob = new PacketStream();
+			switch (keyAlgorithm)
+			{
+				case AsymmetricKeyAlgorithmId.RSA:
+					publicBlob = new RsaFileBlobParser().Serialize(this).PublicKey;
+					RSAParameters rsa = GetRSAParameters();
+					privateBlob.WriteBigInt(rsa.D);
+					privateBlob.WriteBigInt(rsa.P);
+					privateBlob.WriteBigInt(rsa.Q);
+					privateBlob.WriteBigInt(rsa.InverseQ);
+					break;
+				case AsymmetricKeyAlgorithmId.DSA:
+					publicBlob = new DssFileBlobParser().Serialize(this).PublicKey;
+					privateBlob.WriteBigInt(GetDSAParameters().X);
+					break;
+				default:
+					throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not written in PuTTY's format here.", keyAlgorithm));
+			}
+			string encryption = encrypt ? "aes256-cbc" : "none";
+			string comment = Comment ?? "";
+			byte[] secret = Encoding.UTF8.GetBytes(password ?? "");
+			byte[] privateData = privateBlob.ToArray();
+			if (encrypt)
+				Array.Resize(ref privateData, privateData.Length + (16 - privateData.Length % 16) % 16);
+
+			var macData = new PacketStream();
+			macData.Write(SshAlgorithmName);
+			macData.Write(encryption);
+			macData.Write(comment);
+			macData.WriteBlock(publicBlob);
+			macData.WriteBlock(privateData);
+			byte[] mac = version == 2
+				? HMACSHA1.HashData(SHA1.HashData(Concat(Encoding.ASCII.GetBytes("putty-private-key-file-mac-key"), secret)), macData.ToArray())
+				: HMACSHA256.HashData(new byte[0], macData.ToArray());
+
+			if (encrypt)
+			{
+				byte[] key = Concat(SHA1.HashData(Concat(new byte[] { 0, 0, 0, 0 }, secret)), SHA1.HashData(Concat(new byte[] { 0, 0, 0, 1 }, secret)));
+				Array.Resize(ref key, 32);
+				using (Aes aes = Aes.Create())
+				{
+					aes.Key = key;
+					privateData = aes.EncryptCbc(privateData, new byte[16], PaddingMode.None);
+				}
+			}
+
+			var text = new StringBuilder();
+			text.Append("PuTTY-User-Key-File-").Append(version).Append(": ").Append(SshAlgorithmName).Append('\n');
+			text.Append("Encryption: ").Append(encryption).Append('\n');
+			text.Append("Comment: ").Append(comment).Append('\n');
+			AppendPuttyLines(text, "Public-Lines", publicBlob);
+			AppendPuttyLines(text, "Private-Lines", privateData);
+			text.Append("Private-MAC: ").Append(Convert.ToHexString(mac).ToLowerInvariant()).Append('\n');
+			return Encoding.ASCII.GetBytes(text.ToString());
+		}
+
+		private static void AppendPuttyLines(StringBuilder text, string name, byte[] data)
+		{
+			string base64 = Convert.ToBase64String(data);
+			text.Append(name).Append(": ").Append((base64.Length + 63) / 64).Append('\n');
+			for (int i = 0; i < base64.Length; i += 64)
+				text.Append(base64, i, Math.Min(64, base64.Length - i)).Append('\n');
+		}
+
+		private static byte[] Concat(byte[] first, byte[] second)
+		{
+			byte[] result = new byte[first.Length + second.Length];
+			Buffer.BlockCopy(first, 0, result, 0, first.Length);
+			Buffer.BlockCopy(second, 0, result, first.Length, second.Length);
+			return result;
 		}
 
 		// a .NET key holding this key, for the encodings that .NET writes
@@ -506,6 +589,13 @@ namespace Rebex.Security.Cryptography.Pkcs
 			byte[] dp = p.DP ?? BigInteger.Remainder(d, ToInteger(p.P) - 1).ToByteArray(true, true);
 			byte[] dq = p.DQ ?? BigInteger.Remainder(d, ToInteger(p.Q) - 1).ToByteArray(true, true);
 			return EncodeIntegers(new byte[] { 0 }, p.Modulus, p.Exponent, p.D, p.P, p.Q, dp, dq, p.InverseQ);
+		}
+
+		private static byte[] ArrayHead(byte[] array, int count)
+		{
+			byte[] head = new byte[count];
+			Buffer.BlockCopy(array, 0, head, 0, count);
+			return head;
 		}
 
 		private static byte[] ArrayTail(byte[] array, int count)
