@@ -17,7 +17,7 @@ internal interface IHostKey
 
     int KeySize { get; }
 
-    Certificate Certificate { get; }
+    przdo.vvfjp Certificate { get; }
 
     Rebex.Net.SshFingerprint Fingerprint { get; }
 

@@ -53,7 +53,7 @@ namespace CryptoSupport
       return size.GetValueOrDefault() <= num & size.HasValue;
     }
 
-    public override string ToString() => StringUtil.FormatValues(StringTable.Get(62444), (object) this.Algorithm, (object) this.ParameterName, (object) this.KeySize);
+    public override string ToString() => Rebex.StringUtil.Format(StringTable.Get(62444), (object) this.Algorithm, (object) this.ParameterName, (object) this.KeySize);
 
     /// <summary>
     /// An empty descriptor gives an empty string, and that result is not cached.
@@ -65,14 +65,14 @@ namespace CryptoSupport
       // The first non-empty result is kept. Later changes to the properties do not alter the
       // returned identifier. A parameter name takes priority over the key size.
       if (this.cachedIdentifier == null)
-        this.cachedIdentifier = this.HasParameterName ? StringUtil.Concat(new string[]
+        this.cachedIdentifier = this.HasParameterName ? Rebex.StringUtil.Concat(new string[]
         {
           this.Algorithm.ToString().ToLowerInvariant(),
           StringTable.Get(18532),
           StringTable.Get(62397),
           StringTable.Get(18532),
           this.ParameterName
-        }) : StringUtil.ConcatValues(new object[] { this.Algorithm.ToString().ToLowerInvariant(), this.KeySize });
+        }) : Rebex.StringUtil.ConcatObjects(new object[] { this.Algorithm.ToString().ToLowerInvariant(), this.KeySize });
       return this.cachedIdentifier;
     }
   }

@@ -255,6 +255,13 @@ namespace Rebex
                 none: () => Optional.Empty<TA>()
             );
 
+        /// <summary>
+        /// The dictionary's value for the key, or None when the key is absent (written from its callers:
+        /// OperationContext.GetCurrent and 029's TLS key-schedule lookups).
+        /// </summary>
+        public static Optional<TValue> TryGetValue<TKey, TValue>(this IDictionary<TKey, TValue> self, TKey key) =>
+            self.TryGetValue(key, out TValue value) ? value : Optional.Empty<TValue>();
+
         public static Optional<TR> Flatten<TR>(this Optional<Optional<TR>> self) =>
             self.Match(
                 some: som => som,

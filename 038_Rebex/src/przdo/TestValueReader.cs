@@ -172,6 +172,16 @@ namespace przdo
 				return this.items.Count;
 			}
 		}
+		/// <summary>
+		/// The list handed in at construction, for derived lists that fill it while decoding.
+		/// </summary>
+		internal System.Collections.IList Items
+		{
+			get
+			{
+				return this.items;
+			}
+		}
 		public System.Collections.IEnumerator GetEnumerator()
 		{
 			return this.items.GetEnumerator();

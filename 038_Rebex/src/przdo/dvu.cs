@@ -1,6 +1,7 @@
 using System;
 using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 using inpam = przdo.SignatureParameters;
+using pjjnv = przdo.AsnListBase;
 
 namespace przdo
   {
@@ -114,9 +115,9 @@ namespace przdo
         private readonly System . Collections . Generic . List < mklxp > items;
         /// <summary>
         /// items is the same list object handed to the base class, so additions here are visible
-        /// through qppol.
+        /// through Items.
         /// </summary>
-        internal bcaxa () : base (ydwri . pundl , new System . Collections . Generic . List < mklxp > () ) { items = (System . Collections . Generic . List < mklxp > ) (object) (qppol ); }
+        internal bcaxa () : base (ydwri . pundl , new System . Collections . Generic . List < mklxp > () ) { items = (System . Collections . Generic . List < mklxp > ) (object) (Items ); }
 
         xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 ) { mklxp item = new mklxp (); items . Add (item ) ; return
         item ; }

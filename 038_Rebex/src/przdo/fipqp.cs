@@ -38,7 +38,7 @@ namespace przdo
 				HashingAlgorithmId.SHA256 => new hgxrg(true), 
 				HashingAlgorithmId.SHA384 => new ynkly(false), 
 				HashingAlgorithmId.SHA512 => new ynkly(true), 
-				_ => throw new CryptographicException(bg.ck(6355)), 
+				_ => throw new System.Security.Cryptography.CryptographicException(bg.ck(6355)), 
 			};
 		}
 

@@ -7,6 +7,8 @@ using System.Security.Cryptography.X509Certificates;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using fmsom = przdo.DsaDomainParameters;
+using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 namespace przdo
 {

@@ -1,4 +1,5 @@
 using inpam = przdo.SignatureParameters;
+using fmsom = przdo.DsaDomainParameters;
 
 namespace przdo;
 
@@ -641,7 +642,7 @@ public class ltose : xhzls {
             throw new System.Security.Cryptography.CryptographicException(bg.ck(14802));
         }
 
-        return fmsom.mmygx(encoded);
+        return fmsom.ParseParameters(encoded);
     }
 
     void xhzls.egoam(ydwri tag, bool constructed, int index) {

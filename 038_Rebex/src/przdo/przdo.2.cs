@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using Rebex.Security.Cryptography;
+using fmsom = przdo.DsaDomainParameters;
 namespace przdo {
 public class bbaen : ckohx, xhzls {
 private const HashingAlgorithmId OpenSslKeyDerivationHash = (HashingAlgorithmId)65543;

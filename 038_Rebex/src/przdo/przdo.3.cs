@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Net;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using oclel = Rebex.Security.Certificates.CertificateChain;
 
 namespace przdo {
 	/// <summary>
@@ -745,10 +747,10 @@ namespace przdo {
 			}
 			// A resolver result with a zero count counts as not found, so the shared default
 			// resolver is tried next; null is returned if both find nothing.
-			if (result == null || result.rhjxh == 0) {
+			if (result == null || result.Count == 0) {
 				result = unhqm.uojco.vzhif(this, context);
 			}
-			if (result == null || result.rhjxh == 0) {
+			if (result == null || result.Count == 0) {
 				return null;
 			}
 			return result;

@@ -9,7 +9,7 @@ namespace przdo
 	/// HashAlgorithm adapter over an fipqp digest. After HashFinal no more data is accepted until
 	/// Initialize is called again; after Dispose every member throws ObjectDisposedException.
 	/// </summary>
-	internal class DigestHashAlgorithm : HashAlgorithm
+	internal class DigestHashAlgorithm : System.Security.Cryptography.HashAlgorithm
 	{
 		internal DigestHashAlgorithm(HashingAlgorithmId algorithm)
 		{

@@ -24,6 +24,7 @@ using rocjl = Rebex.Security.Cryptography.Pkcs.CertificateRevocationListStatus;
 using yjiqd = Rebex.Security.Authentication.ChannelBinding;
 using huukw = Rebex.Security.Authentication.ChannelBindingSpecification;
 using lbsiz = przdo.BasicConstraints;
+using fmsom = przdo.DsaDomainParameters;
 
 namespace przdo;
 
@@ -1549,7 +1550,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	internal DSAParameters sdvpl(byte[] algorithmParameters)
 	{
-		DSAParameters dSAParameters = fmsom.mmygx(algorithmParameters);
+		DSAParameters dSAParameters = fmsom.ParseParameters(algorithmParameters);
 		byte[] array = rlaou();
 		byte[] array2 = array;
 		if (array2 == null || array2.Length == 0)

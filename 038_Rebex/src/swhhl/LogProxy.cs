@@ -7,13 +7,13 @@ namespace swhhl
 	/// Forwards to an ILogWriter, stamping each message with the type and id given at construction.
 	/// With no writer it reports Off and drops everything.
 	/// </summary>
-	internal class LogProxy : xrddm, ILogWriter, yxnba
+	internal class LogProxy : xrddm, Rebex.ILogWriter, ILog
 	{
 		private LogProxy()
 		{
 		}
 
-		public LogProxy(Type objectType, int? objectId, ILogWriter writer = null)
+		public LogProxy(Type objectType, int? objectId, Rebex.ILogWriter writer = null)
 		{
 			this.writer = writer;
 			this.objectType = objectType;
@@ -21,7 +21,7 @@ namespace swhhl
 			this.objectId = ((objectId != null) ? objectId.GetValueOrDefault() : 0);
 		}
 
-		public ILogWriter Writer
+		public Rebex.ILogWriter Writer
 		{
 			get
 			{
@@ -53,7 +53,7 @@ namespace swhhl
 		/// Built by the private constructor with no writer, no type and id 0, so its level is Off
 		/// and it writes nothing.
 		/// </summary>
-		public static yxnba Empty
+		public static ILog Empty
 		{
 			get
 			{
@@ -61,7 +61,7 @@ namespace swhhl
 			}
 		}
 
-		LogLevel ILogWriter.Level
+		LogLevel Rebex.ILogWriter.Level
 		{
 			get
 			{
@@ -101,7 +101,7 @@ namespace swhhl
 			{
 				// The writer is read once into a local so the null check and the read use the same
 				// writer.
-				ILogWriter target = this.Writer;
+				Rebex.ILogWriter target = this.Writer;
 				if (target == null)
 				{
 					return LogLevel.Off;
@@ -110,7 +110,7 @@ namespace swhhl
 			}
 		}
 
-		public void mlxoo(LogLevel level, string area, string message)
+		public void Write(LogLevel level, string area, string message)
 		{
 			this.WriteCore(level, null, null, area, message);
 		}
@@ -118,17 +118,17 @@ namespace swhhl
 		/// <summary>
 		/// The type and id passed in are ignored, and this proxy's own are used instead.
 		/// </summary>
-		void ILogWriter.Write(LogLevel level, Type objectType, int objectId, string area, string message)
+		void Rebex.ILogWriter.Write(LogLevel level, Type objectType, int objectId, string area, string message)
 		{
 			this.WriteCore(level, null, null, area, message);
 		}
 
-		public void acdbz(LogLevel level, string area, string message, byte[] buffer, int offset, int length)
+		public void Write(LogLevel level, string area, string message, byte[] buffer, int offset, int length)
 		{
 			this.WriteDataCore(level, null, null, area, message, buffer, offset, length);
 		}
 
-		void ILogWriter.Write(LogLevel level, Type objectType, int objectId, string area, string message, byte[] buffer, int offset, int length)
+		void Rebex.ILogWriter.Write(LogLevel level, Type objectType, int objectId, string area, string message, byte[] buffer, int offset, int length)
 		{
 			this.WriteDataCore(level, null, null, area, message, buffer, offset, length);
 		}
@@ -140,7 +140,7 @@ namespace swhhl
 
 		private void WriteCore(LogLevel level, Type objectType, int? objectId, string area, string message)
 		{
-			ILogWriter target = this.Writer;
+			Rebex.ILogWriter target = this.Writer;
 			if (target != null && target.Level <= level)
 			{
 				// A null type or id from a scoped wrapper falls back to this proxy's own.
@@ -150,7 +150,7 @@ namespace swhhl
 
 		private void WriteDataCore(LogLevel level, Type objectType, int? objectId, string area, string message, byte[] buffer, int offset, int length)
 		{
-			ILogWriter target = this.Writer;
+			Rebex.ILogWriter target = this.Writer;
 			if (target != null && target.Level <= level)
 			{
 				// While hiding is on, data at Debug or more verbose levels is replaced by a byte
@@ -158,7 +158,7 @@ namespace swhhl
 				// Info and Error data pass through unchanged.
 				if (this.hidingData && level <= LogLevel.Debug)
 				{
-					message = uaoox.xvlpx("{0} ({1} hidden bytes).", message.TrimEnd(new char[0]), length);
+					message = StringUtil.Format("{0} ({1} hidden bytes).", message.TrimEnd(new char[0]), length);
 					target.Write(level, objectType ?? this.objectType, (objectId != null) ? objectId.GetValueOrDefault() : this.objectId, area, message);
 					return;
 				}
@@ -183,22 +183,22 @@ namespace swhhl
 		/// These wrappers keep a reference to this proxy, so writer, level and hiding state are
 		/// read at write time.
 		/// </summary>
-		public ILogWriter AsWriter()
+		public Rebex.ILogWriter AsWriter()
 		{
 			return new LogProxy.ScopedLog(this, this.objectType, this.objectId, null, false);
 		}
 
-		public ILogWriter ForObject(Type objectType, int? objectId)
+		public Rebex.ILogWriter ForObject(Type objectType, int? objectId)
 		{
 			return new LogProxy.ScopedLog(this, objectType ?? this.objectType, (objectId != null) ? objectId.GetValueOrDefault() : this.objectId, null, false);
 		}
 
-		public ILogWriter WithPrefix(string prefix)
+		public Rebex.ILogWriter WithPrefix(string prefix)
 		{
 			return new LogProxy.ScopedLog(this, this.objectType, this.objectId, prefix, false);
 		}
 
-		public ILogWriter AsDebugWriter()
+		public Rebex.ILogWriter AsDebugWriter()
 		{
 			return new LogProxy.ScopedLog(this, this.objectType, this.objectId, null, true);
 		}
@@ -214,7 +214,7 @@ namespace swhhl
 
 		private bool hidingData;
 
-		private ILogWriter writer;
+		private Rebex.ILogWriter writer;
 
 		private bool showHiddenData;
 
@@ -249,7 +249,7 @@ namespace swhhl
 		/// <summary>
 		/// Adjusts level and prefix, then writes through the parent with its own type and id.
 		/// </summary>
-		private class ScopedLog : xrddm, ILogWriter, yxnba
+		private class ScopedLog : xrddm, Rebex.ILogWriter, ILog
 		{
 			public ScopedLog(LogProxy parent, Type objectType, int objectId, string prefix, bool infoAsDebug)
 			{
@@ -260,7 +260,7 @@ namespace swhhl
 				this.infoAsDebug = infoAsDebug;
 			}
 
-			LogLevel ILogWriter.Level
+			LogLevel Rebex.ILogWriter.Level
 			{
 				get
 				{
@@ -269,7 +269,7 @@ namespace swhhl
 				// Forwarded to the parent, whose setter always throws.
 				set
 				{
-					((ILogWriter)this.parent).Level = value;
+					((Rebex.ILogWriter)this.parent).Level = value;
 				}
 			}
 
@@ -281,7 +281,7 @@ namespace swhhl
 				}
 			}
 
-			public void mlxoo(LogLevel level, string area, string message)
+			public void Write(LogLevel level, string area, string message)
 			{
 				if (this.Accept(ref level, ref message))
 				{
@@ -292,12 +292,12 @@ namespace swhhl
 			/// <summary>
 			/// The type and id passed in are ignored, and this wrapper's own are used.
 			/// </summary>
-			void ILogWriter.Write(LogLevel level, Type objectType, int objectId, string area, string message)
+			void Rebex.ILogWriter.Write(LogLevel level, Type objectType, int objectId, string area, string message)
 			{
-				this.mlxoo(level, area, message);
+				this.Write(level, area, message);
 			}
 
-			public void acdbz(LogLevel level, string area, string message, byte[] buffer, int offset, int length)
+			public void Write(LogLevel level, string area, string message, byte[] buffer, int offset, int length)
 			{
 				if (this.Accept(ref level, ref message))
 				{
@@ -305,9 +305,9 @@ namespace swhhl
 				}
 			}
 
-			void ILogWriter.Write(LogLevel level, Type objectType, int objectId, string area, string message, byte[] buffer, int offset, int length)
+			void Rebex.ILogWriter.Write(LogLevel level, Type objectType, int objectId, string area, string message, byte[] buffer, int offset, int length)
 			{
-				this.acdbz(level, area, message, buffer, offset, length);
+				this.Write(level, area, message, buffer, offset, length);
 			}
 
 			private bool Accept(ref LogLevel level, ref string message)

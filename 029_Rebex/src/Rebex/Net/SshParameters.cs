@@ -6,7 +6,7 @@ namespace Rebex.Net
 	/// Provides access to the negotiated SSH connection parameters.
 	/// </summary>
 	[Serializable]
-	public class SshParameters
+	public partial class SshParameters
 	{
 		/// <summary>
 		/// Stores the given arrays by reference without copying them, so the caller must not change

@@ -16,6 +16,7 @@ namespace Rebex.Tasks
     [DebuggerStepThrough]
     internal static class TaskExtensions
     {
+#if NET40 // the awaiter polyfills (left out) exist only there; newer frameworks have Task's own GetAwaiter/ConfigureAwait
         /// <summary>
         /// The awaiter is built with true, so the continuation resumes on the captured context, as
         /// a plain await of a task would.
@@ -32,6 +33,7 @@ namespace Rebex.Tasks
         public static ConfiguredTaskAwaitable<TResult> ConfigureAwait<TResult>(
             this Task<TResult> task, bool continueOnCapturedContext)
             => new ConfiguredTaskAwaitable<TResult>(task, continueOnCapturedContext);
+#endif
 
         /// <summary>
         /// Waits for the task to finish and return the result.

@@ -5,6 +5,7 @@ using Rebex.IO.Compression;
 using Rebex.Net.Protocols.Ssh;
 using Rebex.Net.Servers.Core;
 using Rebex.Security.Cryptography;
+using SshEncryptionMode = global::ollck.SshEncryptionMode;
 
 namespace Rebex.Net.Servers
 {
@@ -41,9 +42,9 @@ namespace Rebex.Net.Servers
 
 				private readonly int compressionLevel;
 
-				private U deflater;
+				private DeflateCompressor deflater;
 
-				private L inflater;
+				private global::przdo.gzyvs inflater;
 
 				private bool headerProcessed;
 
@@ -57,7 +58,7 @@ namespace Rebex.Net.Servers
 				{
 					if (inflater == null)
 					{
-						inflater = new L();
+						inflater = new global::przdo.gzyvs();
 					}
 					// This flag is shared with U. Whichever direction runs first sets it, so one
 					// instance should serve a single direction only.
@@ -72,12 +73,12 @@ namespace Rebex.Net.Servers
 					buffer.O();
 					// The whole unread part of the input, from T to C, is handed to the inflater
 					// in one call.
-					inflater.TM(input.Q(), input.T, input.C - input.T, C.UA);
+					inflater.SetInput(input.Q(), input.T, input.C - input.T, BlockFlag.None);
 					while (true)
 					{
-						int num = inflater.WM(buffer.Q(), buffer.T, buffer.J - buffer.T);
-						buffer.T += num;
-						if (inflater.CM == T.SA)
+						int num = inflater.Process(buffer.Q(), buffer.C, buffer.J - buffer.C);
+						buffer.C += num;
+						if (inflater.State == CompressorState.NewInput)
 						{
 							// Resets the position to 0 so the caller reads the decompressed bytes
 							// from the start. On return, C marks their end.
@@ -94,7 +95,7 @@ namespace Rebex.Net.Servers
 				{
 					if (deflater == null)
 					{
-						deflater = new U(compressionLevel);
+						deflater = new DeflateCompressor(compressionLevel);
 					}
 					if (!headerProcessed)
 					{
@@ -108,12 +109,12 @@ namespace Rebex.Net.Servers
 					input.EF(buffer);
 					// Uses a flush mode other than the one in R so each packet ends on a boundary
 					// the peer can decode alone, keeping one deflate stream across packets.
-					deflater.TM(buffer.Q(), 0, buffer.C, C.RA);
+					deflater.SetInput(buffer.Q(), 0, buffer.C, BlockFlag.FlushBlock);
 					while (true)
 					{
-						int num = deflater.WM(output.Q(), output.T, output.J - output.T);
-						output.T += num;
-						if (deflater.CM == T.SA)
+						int num = deflater.Process(output.Q(), output.C, output.J - output.C);
+						output.C += num;
+						if (deflater.State == CompressorState.NewInput)
 						{
 							break;
 						}
@@ -357,8 +358,8 @@ namespace Rebex.Net.Servers
 					return null;
 				}
 				HashingAlgorithm hashingAlgorithm = new HashingAlgorithm(algorithm);
-				// Raw key mode passes the derived key to the HMAC unchanged.
-				hashingAlgorithm.KeyMode = HashingAlgorithmKeyMode.Raw;
+				// The derived key is the HMAC key (the readable copy SshServerModuleHost.2.cs sets HMAC here too).
+				hashingAlgorithm.KeyMode = HashingAlgorithmKeyMode.HMAC;
 				return hashingAlgorithm;
 			}
 
@@ -494,6 +495,8 @@ namespace Rebex.Net.Servers
 			serverCode = this.server.OD;
 			sessions = new Dictionary<int, ServerSession>();
 			sshParameters = new SshParameters();
+			// Nothing else assigns TD, and the group exchange reads it.
+			dhParametersCache = new DiffieHellmanParametersCache();
 			protocolProvider = new SshProtocolProvider(server, this);
 			subsystems = new Dictionary<string, SshSubsystemModule>();
 		}

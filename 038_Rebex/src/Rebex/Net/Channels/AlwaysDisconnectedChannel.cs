@@ -30,7 +30,7 @@ namespace Rebex.Net.Channels
 		/// </summary>
 		public Task DisposeAsync()
 		{
-			return TaskTools.CompletedValueTask;
+			return TaskTools.CompletedTask;
 		}
 
 		public Task<int> ReceiveAsync(ArraySegment<byte> data)

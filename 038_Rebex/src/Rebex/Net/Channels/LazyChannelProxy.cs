@@ -59,7 +59,7 @@ namespace Rebex.Net.Channels
 		public Task DisposeAsync()
 		{
 			if (!_lazyChannel.IsValueCreated && !mustCallDisposeOnSubject())
-				return TaskTools.CompletedValueTask;
+				return TaskTools.CompletedTask;
 
 			return _lazyChannel.Value.DisposeAsync();
 		}

@@ -121,7 +121,7 @@ namespace Rebex.Net.Protocols.Ssh
 			groupExchange = false;
 			// Calls the two-argument constructor first, which sets groupExchange to true; this
 			// line then overrides it to false.
-			parameters = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.EE(secretKeyBits);
+			parameters = new Rebex.Security.Cryptography.DiffieHellmanParametersCache().GetDiffieHellmanParameters(secretKeyBits);
 		}
 
 		/// <summary>
@@ -372,7 +372,7 @@ namespace Rebex.Net.Protocols.Ssh
 			this.groupExchange = false;
 			// Calls the three-argument constructor first, which sets groupExchange to true; this
 			// constructor then sets it back to false.
-			parameters = AsymmetricKeyAlgorithm.EE(keySize);
+			parameters = new DiffieHellmanParametersCache().GetDiffieHellmanParameters(keySize);
 		}
 
 		/// <summary>
