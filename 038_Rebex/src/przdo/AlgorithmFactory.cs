@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
+using hqzuc = Rebex.Security.Cryptography.AsymmetricAlgorithmProviderKind;
+using rlhjo = Rebex.Security.AlgorithmSupport;
 
 namespace przdo
 {
@@ -59,16 +61,16 @@ namespace przdo
 		{
 			if (name == null)
 			{
-				return rlhjo.yvgnc;
+				return rlhjo.None;
 			}
 			// The two prefix checks answer before any resolver or platform lookup runs.
 			if (name.StartsWith(bg.ck(7705), StringComparison.OrdinalIgnoreCase))
 			{
-				return rlhjo.bxwyl;
+				return rlhjo.Full;
 			}
 			if (name.StartsWith(bg.ck(7709), StringComparison.OrdinalIgnoreCase))
 			{
-				return rlhjo.bxwyl;
+				return rlhjo.Full;
 			}
 			// Custom resolvers are consulted only while nlgdm.xmtxv is false, matching
 			// TryCreateAlgorithm.
@@ -76,25 +78,25 @@ namespace przdo
 			{
 				if (ResolveCustom(name) != null)
 				{
-					return rlhjo.bxwyl;
+					return rlhjo.Full;
 				}
 				if (name.Equals(bg.ck(7902), StringComparison.OrdinalIgnoreCase))
 				{
-					return rlhjo.bxwyl;
+					return rlhjo.Full;
 				}
 			}
 			if (olhpg.mxhfi(name))
 			{
-				return rlhjo.bxwyl;
+				return rlhjo.Full;
 			}
 			if (xrpcj.ozbut)
 			{
-				return rlhjo.yvgnc;
+				return rlhjo.None;
 			}
 			// On OS major versions below 6, the answer is always yvgnc without asking jsxqw.
 			if (Environment.OSVersion.Version.Major < 6)
 			{
-				return rlhjo.yvgnc;
+				return rlhjo.None;
 			}
 			return jsxqw.undyd(name);
 		}
@@ -150,17 +152,17 @@ namespace przdo
 			itggd algorithm;
 			switch (source)
 			{
-				case hqzuc.wjfbd:
+				case hqzuc.Any:
 					return CreateAlgorithm(name);
 				// Tries hvcsl first, then kuzbd.
-				case hqzuc.qktmx:
+				case hqzuc.Managed:
 					algorithm = hvcsl.tdory(name);
 					if (algorithm == null)
 					{
 						algorithm = kuzbd.sckqn(name);
 					}
 					break;
-				case hqzuc.sfqfm:
+				case hqzuc.BCrypt:
 					algorithm = paief.cleoe(name);
 					break;
 				default:

@@ -1,4 +1,5 @@
 using System;
+using jvmqm = Rebex.LogLevel;
 
 namespace przdo
 {
@@ -16,8 +17,8 @@ namespace przdo
 
 		
 		/// <summary>Initializes a new console logger.</summary>
-		/// <remarks>The logger logs messages up to <see cref="jvmqm.zorkc"/>.</remarks>
-		public ConsoleLogger() : this( jvmqm.zorkc )
+		/// <remarks>The logger logs messages up to <see cref="jvmqm.Info"/>.</remarks>
+		public ConsoleLogger() : this( jvmqm.Info )
 		{
 		}
 		
@@ -27,7 +28,7 @@ namespace przdo
 		{
 			// Stores the level in the base-class field that both overrides compare against;
 			// messages below it are dropped before any locking or formatting.
-			sdkhx = logLevel;
+			Level = logLevel;
 			syncRoot = new object();
 			// Colors are on by default and are turned off only when this environment variable
 			// exists, whatever its value.
@@ -56,10 +57,10 @@ namespace przdo
 		/// <param name="sourceIndex">Message source index</param>
 		/// <param name="text">Message text</param>
 		/// <param name="details">Message details or null</param>
-		public override void lztxf( jvmqm messageType , Type source, int sourceIndex, string text, string details )
+		public override void Write( jvmqm messageType , Type source, int sourceIndex, string text, string details )
 		{
 			// do not parse the message if it's not going to be logged anyways
-			if ( messageType < sdkhx || messageType == jvmqm.qfxbh )
+			if ( messageType < Level || messageType == jvmqm.Off )
 			{
 				return;
 			}
@@ -72,13 +73,13 @@ namespace przdo
 				try
 				{
 					// write the message
-					base.lztxf( messageType, source, sourceIndex, text, details );
+					base.Write( messageType, source, sourceIndex, text, details );
 				}
 				finally
 				{
 					// Resetting in finally means a throwing base call cannot leave a stale type
 					// that would color later output.
-					currentMessageType = jvmqm.zorkc;
+					currentMessageType = jvmqm.Info;
 				}
 			}
 		}
@@ -92,10 +93,10 @@ namespace przdo
 		/// <param name="buffer">Buffer containing the raw data.</param>
 		/// <param name="offset">Start of the data in the buffer.</param>
 		/// <param name="count">Number of bytes to write starting at offset.</param>
-		public override void nwbrn( jvmqm messageType , Type source, int sourceIndex, string title, string details, byte[] buffer, int offset, int count )
+		public override void Write( jvmqm messageType , Type source, int sourceIndex, string title, string details, byte[] buffer, int offset, int count )
 		{
 			// do not parse the message if it's not going to be logged anyways
-			if ( messageType < sdkhx || messageType == jvmqm.qfxbh )
+			if ( messageType < Level || messageType == jvmqm.Off )
 			{
 				return;
 			}
@@ -108,12 +109,12 @@ namespace przdo
 				try
 				{
 					// parse the message and write it
-					base.nwbrn( messageType, source, sourceIndex, title, details, buffer, offset, count );
+					base.Write( messageType, source, sourceIndex, title, details, buffer, offset, count );
 				}
 				finally
 				{
 					// Restored even on failure so the next write starts from the default type.
-					currentMessageType = jvmqm.zorkc;
+					currentMessageType = jvmqm.Info;
 				}
 			}
 		}
@@ -155,10 +156,10 @@ namespace przdo
                         // Unlisted message types fall back to Gray, the same color as dgbne.
                         Console.ForegroundColor = currentMessageType switch
                         {
-                            jvmqm.kumow => ConsoleColor.Red,
-                            jvmqm.zorkc => ConsoleColor.White,
-                            jvmqm.dgbne => ConsoleColor.Gray,
-                            jvmqm.zknnd => ConsoleColor.DarkGreen,
+                            jvmqm.Error => ConsoleColor.Red,
+                            jvmqm.Info => ConsoleColor.White,
+                            jvmqm.Debug => ConsoleColor.Gray,
+                            jvmqm.Verbose => ConsoleColor.DarkGreen,
                             _ => ConsoleColor.Gray
                         };
                     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.ComponentModel;
+using jvmqm = Rebex.LogLevel;
 
 namespace przdo
 {
@@ -25,7 +26,7 @@ namespace przdo
 		/// <param name="logFileName">Filename of log file. Write access is required.</param>
 		/// <exception cref="System.ArgumentNullException"><paramref name="logFileName"/> is null.</exception>
 		/// <exception cref="System.ArgumentException"><paramref name="logFileName"/> is an empty string.</exception>
-		public FileLogger( string logFileName ) : this( logFileName, jvmqm.zorkc )
+		public FileLogger( string logFileName ) : this( logFileName, jvmqm.Info )
 		{
 		}
 		
@@ -42,11 +43,11 @@ namespace przdo
 				throw new ArgumentException( "Filename cannot be empty string.", "logFileName" );
 			
 			fileName = logFileName;
-			sdkhx = logLevel;
+			Level = logLevel;
 
 			// Different spellings of one path map to one key, so all loggers for a file share one
 			// LogFile.
-			string s = gcjxi.bqvvm( fileName );
+			string s = FileHelper.GetFullPath( fileName );
 			// Lowercased only on this branch, making the key case-insensitive there.
 			if ( !xrpcj.ozbut )
 				s = s.ToLower( System.Globalization.CultureInfo.InvariantCulture );
@@ -64,7 +65,7 @@ namespace przdo
 
 					// The session line is written only when this logger's level is not qfxbh, and
 					// only by the first logger for the file.
-					if ( sdkhx != jvmqm.qfxbh )
+					if ( Level != jvmqm.Off )
 					{
 						// write a "Session started on xx:xx" message into the Log File
 						logFile.Write( "Session started on " + DateTime.Now.ToString() + Environment.NewLine, false );
@@ -202,7 +203,7 @@ namespace przdo
 				referenceCount = 1;
 				// Append mode plus ReadWrite sharing lets the file be read or written by others
 				// while logging continues.
-				stream = gcjxi.zuajw(
+				stream = FileHelper.Open(
 					filenameForOpening, FileMode.Append, FileAccess.Write, FileShare.ReadWrite );
 				writer = new StreamWriter(
 					stream, new UTF8Encoding( false ) );

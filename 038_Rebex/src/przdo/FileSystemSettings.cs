@@ -1,4 +1,5 @@
 using System;
+using lppqo = Rebex.ILogWriter;
 
 namespace przdo {
     /// <summary>

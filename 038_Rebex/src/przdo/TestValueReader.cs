@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using dhyri = Rebex.Utils.StringOrByteArray;
+using gruif = Rebex.Security.Cryptography.PBKDF1;
 
 namespace przdo
 {

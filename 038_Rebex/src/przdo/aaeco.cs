@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using wlvdq = przdo.RsaEncryptionParameters;
 
 namespace przdo
 {
@@ -403,17 +404,17 @@ namespace przdo
 			if (keyAlgorithm != KeyAlgorithm.RSA)
 				return false;
 
-			switch (padding.cpall)
+			switch (padding.Padding)
 			{
 				case upfup.zlhdd:
 					return true;
 				case upfup.aaxnz:
 					// CryptoAPI OAEP supports only SHA-1 for both the hash and the mask function.
-					if (padding.vffqu != HashingAlgorithmId.SHA1 || padding.ypmqj != HashingAlgorithmId.SHA1)
+					if (padding.HashAlgorithm != HashingAlgorithmId.SHA1 || padding.MaskHashAlgorithm != HashingAlgorithmId.SHA1)
 					{
 						return false;
 					}
-					return mzwzo.uqzoc(padding.yvtju);
+					return mzwzo.uqzoc(padding.Label);
 				default:
 					return false;
 			}
@@ -589,20 +590,20 @@ namespace przdo
 
 			int flags = 0;
 
-			switch (padding.cpall)
+			switch (padding.Padding)
 			{
 				case upfup.zlhdd:
 					return flags;
 				case upfup.aaxnz:
-					if (padding.vffqu != HashingAlgorithmId.SHA1)
+					if (padding.HashAlgorithm != HashingAlgorithmId.SHA1)
 					{
-						throw new System.Security.Cryptography.CryptographicException(bg.ck(63037) + padding.vffqu.ToString() + bg.ck(60540));
+						throw new System.Security.Cryptography.CryptographicException(bg.ck(63037) + padding.HashAlgorithm.ToString() + bg.ck(60540));
 					}
-					if (padding.ypmqj != padding.vffqu)
+					if (padding.MaskHashAlgorithm != padding.HashAlgorithm)
 					{
 						throw new System.Security.Cryptography.CryptographicException(bg.ck(61494));
 					}
-					if (!mzwzo.uqzoc(padding.yvtju))
+					if (!mzwzo.uqzoc(padding.Label))
 					{
 						throw new System.Security.Cryptography.CryptographicException(bg.ck(60444));
 					}

@@ -10,6 +10,8 @@ using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 using inpam = przdo.SignatureParameters;
 using vwlot = Rebex.Security.Certificates.KeyUses;
 using lbsiz = przdo.BasicConstraints;
+using jvmqm = Rebex.LogLevel;
+using wgbsj = Rebex.ILog;
 
 namespace przdo
 {
@@ -260,14 +262,14 @@ namespace przdo
 			if ((issuer.ccogw() & vwlot.CrlSign) == 0)
 				result |= rocjl.WrongIssuerUsage;
 			if (logger != null)
-				logger.nlbcj(jvmqm.dgbne, bg.ck(8254), bg.ck(8226));
+				logger.Write(jvmqm.Debug, bg.ck(8254), bg.ck(8226));
 			if (this.VerifySignature(issuer)) {
 				if (logger != null)
-					logger.nlbcj(jvmqm.dgbne, bg.ck(8254), bg.ck(8411));
+					logger.Write(jvmqm.Debug, bg.ck(8254), bg.ck(8411));
 			} else {
 				result |= rocjl.SignatureNotValid;
 				if (logger != null)
-					logger.nlbcj(jvmqm.kumow, bg.ck(8254), bg.ck(8435));
+					logger.Write(jvmqm.Error, bg.ck(8254), bg.ck(8435));
 			}
 			IssuingDistributionPoint point = GetIssuingDistributionPoint();
 			if (point != null) {

@@ -2,6 +2,7 @@ using Rebex;
 using Rebex.Security.Cryptography;
 using System;
 using System.Security.Cryptography;
+using nvhnt = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
 
 namespace przdo {
     internal static class haxeg {
@@ -182,7 +183,7 @@ namespace przdo {
             }
             return new bbaen(ltose.nrann((dyuiq)bg.ck(28978), (dyuiq)bg.ck(28978)), mzwzo.rjhmi(privateKey, vsdyq), vsdyq, new System.Nullable<Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId>(Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.EdDsa));
         }
-        byte[] nvhnt.ymhdy(byte[] message, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm) {
+        byte[] nvhnt.SignMessage(byte[] message, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm) {
             // Only one hash identifier is accepted, because Ed25519 always hashes with SHA-512
             // internally and the caller's choice cannot change that.
             if ((int)hashAlgorithm != SupportedHashAlgorithm) {
@@ -215,7 +216,7 @@ namespace przdo {
             edfki.icmim(s, signature, 32);
             return signature;
         }
-        bool nvhnt.baqrs(byte[] message, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm, byte[] signature) {
+        bool nvhnt.VerifyMessage(byte[] message, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm, byte[] signature) {
             if ((int)hashAlgorithm != SupportedHashAlgorithm) {
                 throw new System.Security.Cryptography.CryptographicException(bg.ck(59469));
             }

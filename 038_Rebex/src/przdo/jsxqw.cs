@@ -3,6 +3,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using rlhjo = Rebex.Security.AlgorithmSupport;
 
 namespace przdo {
     /// <summary>
@@ -449,18 +450,18 @@ namespace przdo {
         /// </summary>
         private static rlhjo ResolveSupport(SupportQuery p0) {
             if (!nlgdm.yghyc) {
-                return rlhjo.yvgnc;
+                return rlhjo.None;
             }
             string name = p0.Name;
             if (rdrqi.hbtgb(name, false) == null) {
-                return rlhjo.yvgnc;
+                return rlhjo.None;
             }
             if (name.StartsWith(bg.ck(61701), StringComparison.Ordinal)) {
                 if (!cohob()) {
-                    return rlhjo.mhecl;
+                    return rlhjo.Partial;
                 }
             }
-            return rlhjo.bxwyl;
+            return rlhjo.Full;
         }
         private static bool TestKeyAgreement() {
             return RunKeyAgreementTest(new pfcpi {

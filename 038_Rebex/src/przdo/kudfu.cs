@@ -3,6 +3,8 @@ using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 using HashAlgorithm = System.Security.Cryptography.HashAlgorithm;
 using klfpq = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
+using dxpkb = przdo.DigestHashAlgorithm;
+using vqoyd = tzguv.MD5SHA1;
 
 namespace przdo
 {

@@ -4,6 +4,14 @@ using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using inpam = przdo.SignatureParameters;
+using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
+using hqzuc = Rebex.Security.Cryptography.AsymmetricAlgorithmProviderKind;
+using rlhjo = Rebex.Security.AlgorithmSupport;
+using ydopx = Rebex.Security.Cryptography.AsymmetricKeyFormat;
+using vjdwp = przdo.AlgorithmFactory;
+using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
+using sjbhw = przdo.SignatureFormatConverter;
+using nvhnt = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
 
 namespace przdo;
 
@@ -23,7 +31,7 @@ public class ltfaq : IDisposable
 
     public static void dvazb(Func<string, object> factory)
     {
-        vjdwp.dgzhh(factory);
+        vjdwp.RegisterResolver(factory);
     }
 
     internal ltfaq cazgu()
@@ -184,7 +192,7 @@ public class ltfaq : IDisposable
     {
         try
         {
-            return vjdwp.qbhll(algorithmKey, wickj);
+            return vjdwp.CreateAlgorithm(algorithmKey, wickj);
         }
         catch (NotSupportedException innerException)
         {
@@ -197,7 +205,7 @@ public class ltfaq : IDisposable
         itggd itggd = null;
         // With this hint an alternative lookup is tried first. The general provider registry is
         // the fallback when that lookup finds nothing.
-        if (wickj == hqzuc.wjfbd)
+        if (wickj == hqzuc.Any)
         {
             itggd = fxvya.ntues(algorithmKey);
         }
@@ -251,7 +259,7 @@ public class ltfaq : IDisposable
 
         if (keyAlgorithm is khwqg exportable)
         {
-            return exportable.uqanr(includePublicKey: true);
+            return exportable.uqanr(includePrivateParameters: true);
         }
 
         throw new CryptographicException(bg.ck(7732));
@@ -320,7 +328,7 @@ public class ltfaq : IDisposable
         // from the remaining fields. isPublic is still set to false.
         if (!nlgdm.smnlc(parameters))
         {
-            parameters.arrca = null;
+            parameters.Y = null;
         }
 
         keyAlgorithm = nlgdm.iexhc(parameters, wickj);
@@ -342,7 +350,7 @@ public class ltfaq : IDisposable
         // read as an encoded private key.
         if (algorithm == AsymmetricKeyAlgorithmId.RSA || algorithm == AsymmetricKeyAlgorithmId.DSA)
         {
-            if (format != ydopx.zcgfv)
+            if (format != ydopx.RawPrivateKey)
             {
                 throw new CryptographicException(bg.ck(1894));
             }
@@ -360,7 +368,7 @@ public class ltfaq : IDisposable
 
         switch (format)
         {
-            case ydopx.vbrdb:
+            case ydopx.ECPrivateKey:
                 if (algorithm != AsymmetricKeyAlgorithmId.ECDsa && algorithm != AsymmetricKeyAlgorithmId.ECDH)
                 {
                     throw new CryptographicException(bg.ck(1894));
@@ -369,7 +377,7 @@ public class ltfaq : IDisposable
                 privateKey = new bbaen(umufh.ohcqu(data, curve), algorithm);
                 jzegs(privateKey);
                 return;
-            case ydopx.zcgfv:
+            case ydopx.RawPrivateKey:
                 if (algorithm != AsymmetricKeyAlgorithmId.EdDsa)
                 {
                     throw new CryptographicException(bg.ck(1894));
@@ -378,7 +386,7 @@ public class ltfaq : IDisposable
                 privateKey = bbaen.kaueo(data);
                 jzegs(privateKey);
                 return;
-            case ydopx.cldlx:
+            case ydopx.RawPublicKey:
                 {
                     // Public-only import builds the key from the algorithm identifier and curve
                     // with size 0, and uses the data as the raw public key bytes.
@@ -393,7 +401,7 @@ public class ltfaq : IDisposable
 
     public static bool iuydv(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize)
     {
-        return zllfz(algorithm, curve, keySize) == rlhjo.bxwyl;
+        return zllfz(algorithm, curve, keySize) == rlhjo.Full;
     }
 
     internal static rlhjo zllfz(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize)
@@ -407,28 +415,28 @@ public class ltfaq : IDisposable
         {
             if (keySize == 0)
             {
-                return rlhjo.bxwyl;
+                return rlhjo.Full;
             }
 
             if (keySize >= 512 && keySize <= nlgdm.qgolg())
             {
-                return rlhjo.bxwyl;
+                return rlhjo.Full;
             }
 
             if (emyjp.grhzo(keySize))
             {
-                return rlhjo.bxwyl;
+                return rlhjo.Full;
             }
 
-            return rlhjo.yvgnc;
+            return rlhjo.None;
         }
 
         if (text != null)
         {
-            return vjdwp.wrbnm(text);
+            return vjdwp.GetSupportLevel(text);
         }
 
-        return rlhjo.yvgnc;
+        return rlhjo.None;
     }
 
     internal static bool lzeen()
@@ -438,7 +446,7 @@ public class ltfaq : IDisposable
             return true;
         }
 
-        return vjdwp.wrbnm(bg.ck(8082)) == rlhjo.bxwyl;
+        return vjdwp.GetSupportLevel(bg.ck(8082)) == rlhjo.Full;
     }
 
     /// <summary>Creates a new DSA key pair with the specified key length.</summary>
@@ -446,7 +454,7 @@ public class ltfaq : IDisposable
     /// <returns>A DSA key loaded with a randomly generated public/private key pair.</returns>
     public static qqbse qyzrc(int keySize)
     {
-        return bahjo(keySize, hqzuc.wjfbd);
+        return bahjo(keySize, hqzuc.Any);
     }
 
     internal static qqbse bahjo(int keySize, hqzuc hint)
@@ -454,7 +462,7 @@ public class ltfaq : IDisposable
         // Unless the hint forces one of the two explicit generators, a dedicated generator is
         // tried first. When that generator is unavailable, one hint makes this a hard failure
         // instead of falling back.
-        if (hint != hqzuc.hgora && hint != hqzuc.qktmx)
+        if (hint != hqzuc.CryptoApi && hint != hqzuc.Managed)
         {
             using (tgrbq tgrbq = emyjp.rkggl(keySize))
             {
@@ -463,25 +471,25 @@ public class ltfaq : IDisposable
                     // The private part is cleared on every returned result, in both the
                     // dedicated-generator path and the fallback path.
                     qqbse result = tgrbq.wtgih(remainPublic: false);
-                    result.arrca = null;
+                    result.Y = null;
                     return result;
                 }
             }
 
-            if (hint == hqzuc.sfqfm)
+            if (hint == hqzuc.BCrypt)
             {
                 throw new CryptographicException(bg.ck(1995));
             }
         }
 
         eukln eukln;
-        if (hint == hqzuc.hgora)
+        if (hint == hqzuc.CryptoApi)
         {
             eukln = new febfa(keySize);
         }
-        else if (hint == hqzuc.qktmx)
+        else if (hint == hqzuc.Managed)
         {
-            eukln = vjdwp.mdocx();
+            eukln = vjdwp.GetDefaultProvider();
         }
         else if (febfa.uztwe(keySize))
         {
@@ -489,14 +497,14 @@ public class ltfaq : IDisposable
         }
         else
         {
-            eukln = vjdwp.mdocx();
+            eukln = vjdwp.GetDefaultProvider();
         }
 
         try
         {
             eukln.aqpym(keySize);
             qqbse result2 = eukln.ysrpq(remainPublic: false);
-            result2.arrca = null;
+            result2.Y = null;
             return result2;
         }
         finally
@@ -509,7 +517,7 @@ public class ltfaq : IDisposable
     /// <param name="keySize">Key length in bits.</param>
     internal static qqbse zyayc(int keySize)
     {
-        return yhltc.wjreh(keySize);
+        return new DiffieHellmanParametersCache().GetDiffieHellmanParameters(keySize);
     }
 
     public void ntupq(AsymmetricKeyAlgorithmId algorithm, int keySize)
@@ -599,7 +607,7 @@ public class ltfaq : IDisposable
         {
             byte[] signature = signer.lmrji(hash, parameters);
             signature = NormalizeSignature(signature);
-            return sjbhw.edhps(keyAlgorithm, signature, format);
+            return sjbhw.ConvertToFormat(keyAlgorithm, signature, format);
         }
 
         throw new CryptographicException(bg.ck(1056));
@@ -632,8 +640,8 @@ public class ltfaq : IDisposable
         // algorithm object supports it. Everything else hashes the data first and signs the hash.
         if (parameters.squse == hgueb.krpni && keyAlgorithm is nvhnt dataSigner)
         {
-            byte[] signature = dataSigner.ymhdy(data, hashAlgorithm);
-            return sjbhw.edhps(keyAlgorithm, signature, format);
+            byte[] signature = dataSigner.SignMessage(data, hashAlgorithm);
+            return sjbhw.ConvertToFormat(keyAlgorithm, signature, format);
         }
 
         if (keyAlgorithm is ydybv hashSigner)
@@ -641,7 +649,7 @@ public class ltfaq : IDisposable
             byte[] hash = kudfu.avtsp(hashAlgorithm, data);
             byte[] signature = hashSigner.lmrji(hash, parameters);
             signature = NormalizeSignature(signature);
-            return sjbhw.edhps(keyAlgorithm, signature, format);
+            return sjbhw.ConvertToFormat(keyAlgorithm, signature, format);
         }
 
         throw new CryptographicException(bg.ck(1270));
@@ -709,7 +717,7 @@ public class ltfaq : IDisposable
             // The signature is converted from the requested encoding into the raw form before
             // normalization and verification. This is the reverse of the conversion done when
             // signing.
-            signature = sjbhw.gqegg(keyAlgorithm, signature, format);
+            signature = sjbhw.ConvertFromFormat(keyAlgorithm, signature, format);
             signature = NormalizeSignature(signature);
             return verifier.fhldt(hash, signature, parameters);
         }
@@ -738,13 +746,13 @@ public class ltfaq : IDisposable
         inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
         if (parameters.squse == hgueb.krpni && keyAlgorithm is nvhnt dataVerifier)
         {
-            signature = sjbhw.gqegg(keyAlgorithm, signature, format);
-            return dataVerifier.baqrs(data, hashAlgorithm, signature);
+            signature = sjbhw.ConvertFromFormat(keyAlgorithm, signature, format);
+            return dataVerifier.VerifyMessage(data, hashAlgorithm, signature);
         }
 
         if (keyAlgorithm is ydybv hashVerifier)
         {
-            signature = sjbhw.gqegg(keyAlgorithm, signature, format);
+            signature = sjbhw.ConvertFromFormat(keyAlgorithm, signature, format);
             signature = NormalizeSignature(signature);
             byte[] hash = kudfu.avtsp(hashAlgorithm, data);
             return hashVerifier.fhldt(hash, signature, parameters);

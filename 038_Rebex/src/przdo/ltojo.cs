@@ -8,6 +8,7 @@ using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using fmsom = przdo.DsaDomainParameters;
+using yzubu = przdo.KeyFormatProbe;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 namespace przdo
@@ -533,7 +534,7 @@ namespace przdo
 			// length.
 			if (buff[0] == 0x30)
 			{
-				if (!yzubu.seqve(buff, len, out format, out malg, out header))
+				if (!yzubu.TryDetect(buff, len, out format, out malg, out header))
 				{
 					throw new CryptographicException(bg.ck(56965));
 				}

@@ -93,5 +93,16 @@ namespace przdo
 			encoded[0] = (byte)((data[offset] & 0x20) | (int)type);
 			Array.Copy(data, start, encoded, 1, offset + count - start);
 		}
+
+		/// <summary>
+		/// Returns a copy holding its own copy of the encoding.
+		/// </summary>
+		internal mklxp nfbit()
+		{
+			mklxp copy = new mklxp();
+			copy.type = type;
+			copy.encoded = encoded == null ? null : (byte[])encoded.Clone();
+			return copy;
+		}
 	}
 }

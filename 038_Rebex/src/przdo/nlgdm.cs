@@ -1,4 +1,9 @@
 namespace przdo;
+
+using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
+using vhzez = Rebex.Utils.IGetSetOption;
+using vjdwp = przdo.AlgorithmFactory;
+using hqzuc = Rebex.Security.Cryptography.AsymmetricAlgorithmProviderKind;
 public static class nlgdm {
    internal const int gspmb = 0;
    private static bool? fipsOnlyOverride;
@@ -187,17 +192,17 @@ public static class nlgdm {
    }
    internal static ehhym iexhc(qqbse key, hqzuc provider) {
       eukln result = null;
-      if (key.sgnxr == null) {
+      if (key.P == null) {
          throw new System.Security.Cryptography.CryptographicException(bg.ck(3678));
       }
 
-      byte[] modulus = mzwzo.riqoi(key.sgnxr);
+      byte[] modulus = mzwzo.riqoi(key.P);
       int keySize = modulus.Length * 8;
       string reason = bg.ck(3599);
       // Provider choice runs in a fixed order: the first path when it is requested or allowed by
       // default, then the febfa path, then vjdwp. An explicit provider that fails throws instead
       // of falling through to the next one.
-      if (provider == hqzuc.sfqfm || (provider == default(hqzuc) && jsxqw.cohob())) {
+      if (provider == hqzuc.BCrypt || (provider == default(hqzuc) && jsxqw.cohob())) {
          tgrbq cngKey = emyjp.rkggl(keySize);
          if (cngKey != null) {
             try {
@@ -210,22 +215,22 @@ public static class nlgdm {
             }
          }
 
-         if (provider == hqzuc.sfqfm) {
+         if (provider == hqzuc.BCrypt) {
             throw new System.Security.Cryptography.CryptographicException(bg.ck(3697));
          }
       }
 
       if (!xmtxv) {
-         if (key.fwcni == null) {
+         if (key.X == null) {
             // Outside FIPS-only mode, a key with no fwcni gets a copy carrying a generated eukln
             // value. The caller's qqbse object is left untouched.
             if (xrpcj.kamdl || !xrpcj.eypsd) {
-               key = new qqbse { sgnxr = key.sgnxr, bsits = key.bsits, fwcni = eukln.eoaxg(keySize) };
+               key = new qqbse { P = key.P, G = key.G, X = eukln.eoaxg(keySize) };
             }
          }
       }
 
-      if (provider == default(hqzuc) || provider == hqzuc.hgora) {
+      if (provider == default(hqzuc) || provider == hqzuc.CryptoApi) {
          bool? usable;
          // cngUsable has three states: null means not probed yet, and false disables this path for
          // the whole process. It is read and written under cngLock so concurrent callers see the
@@ -242,8 +247,8 @@ public static class nlgdm {
          // null is treated as "try it". Only a cached false skips the attempt.
          if (usable != false) {
             int exponentLength = 0;
-            if (key.bsits != null) {
-               exponentLength = mzwzo.vqoig(key.bsits);
+            if (key.G != null) {
+               exponentLength = mzwzo.vqoig(key.G);
             }
 
             bool unsupported = false;
@@ -305,7 +310,7 @@ public static class nlgdm {
             }
          }
 
-         if (provider == hqzuc.hgora) {
+         if (provider == hqzuc.CryptoApi) {
             throw new System.Security.Cryptography.CryptographicException(bg.ck(3911));
          }
       }
@@ -320,7 +325,7 @@ public static class nlgdm {
          throw new System.Security.Cryptography.CryptographicException(bg.ck(3994) + keySize.ToString() + bg.ck(4025) + reason);
       }
       else {
-         result = vjdwp.mdocx();
+         result = vjdwp.GetDefaultProvider();
          result.wthwq(key);
          return result;
       }
@@ -357,7 +362,7 @@ public static class nlgdm {
       return parameters.X != null && parameters.X.Length != 0;
    }
    internal static bool smnlc(qqbse key) {
-      return key.fwcni != null && key.fwcni.Length != 0;
+      return key.X != null && key.X.Length != 0;
    }
    internal static bool zlmtg(System.Security.Cryptography.RSA rsa, byte[] hash, string hashAlgorithm, byte[] signature) {
       if (rsa == null) {
@@ -800,7 +805,7 @@ public static class nlgdm {
       }
 
       if (instance is vhzez target) {
-         target.kblaj(name, value);
+         target.SetOption(name, value);
       }
       else {
          throw new System.InvalidOperationException(bg.ck(3559));
@@ -829,7 +834,7 @@ public static class nlgdm {
       }
 
       if (instance is vhzez target) {
-         return target.bbsxf(name);
+         return target.GetOption(name);
       }
       else {
          throw new System.InvalidOperationException(bg.ck(3559));

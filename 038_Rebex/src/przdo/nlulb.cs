@@ -9,6 +9,8 @@ using System.Security.Cryptography.X509Certificates;
 using Rebex.Security.Certificates;
 using gahjz = Rebex.Security.Certificates.CertificateFindOptions;
 using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using pzrzk = swhhl.HGlobalBuffer;
+using qpyti = Rebex.Security.Certificates.CertificateFindType;
 
 namespace przdo
 {
@@ -35,7 +37,7 @@ namespace przdo
         /// <param name="name">A case-insensitive store name, for example "My" or "Personal".</param>
         /// <param name="location">System certificate store location.</param>
         /// <param name="flags">Combination of one or more <b>CertificateStoreOpenFlags</b> values.</param>
-        public nlulb(string name, CertificateStoreLocation location, przdo.zvjun flags) : this(name, location, flags, false, true)
+        public nlulb(string name, CertificateStoreLocation location, CertificateStoreOpenFlags flags) : this(name, location, flags, false, true)
         {
         }
 
@@ -44,7 +46,7 @@ namespace przdo
         /// </summary>
         /// <param name="name">A case-insensitive store name, for example "My" or "Personal".</param>
         /// <param name="location">System certificate store location.</param>
-        public nlulb(string name, CertificateStoreLocation location) : this(name, location, przdo.zvjun.mvjzs, true, true)
+        public nlulb(string name, CertificateStoreLocation location) : this(name, location, CertificateStoreOpenFlags.ReadOnly, true, true)
         {
         }
 
@@ -53,7 +55,7 @@ namespace przdo
         /// </summary>
         /// <param name="name">A case-insensitive store name, for example "My" or "Personal".</param>
         /// <param name="flags">Combination of one or more <b>CertificateStoreOpenFlags</b> values.</param>
-        public nlulb(string name, przdo.zvjun flags) : this(name, CertificateStoreLocation.CurrentUser, flags, false, true)
+        public nlulb(string name, CertificateStoreOpenFlags flags) : this(name, CertificateStoreLocation.CurrentUser, flags, false, true)
         {
         }
 
@@ -61,7 +63,7 @@ namespace przdo
         /// Opens a certificate store in the current user's certificate store location.
         /// </summary>
         /// <param name="name">A case-insensitive store name, for example "My" or "Personal".</param>
-        public nlulb(string name) : this(name, CertificateStoreLocation.CurrentUser, przdo.zvjun.mvjzs, true, true)
+        public nlulb(string name) : this(name, CertificateStoreLocation.CurrentUser, CertificateStoreOpenFlags.ReadOnly, true, true)
         {
         }
 
@@ -71,7 +73,7 @@ namespace przdo
         /// <param name="wellKnownStore">Well-known certificate store type.</param>
         /// <param name="location">System certificate store location.</param>
         /// <param name="flags">Combination of one or more <b>CertificateStoreOpenFlags</b> values.</param>
-        public nlulb(przdo.ghazr wellKnownStore, CertificateStoreLocation location, przdo.zvjun flags) : this(GetWellKnownStoreName(wellKnownStore), location, flags, false, true)
+        public nlulb(CertificateStoreName wellKnownStore, CertificateStoreLocation location, CertificateStoreOpenFlags flags) : this(GetWellKnownStoreName(wellKnownStore), location, flags, false, true)
         {
         }
 
@@ -80,7 +82,7 @@ namespace przdo
         /// </summary>
         /// <param name="wellKnownStore">Well-known certificate store type.</param>
         /// <param name="location">System certificate store location.</param>
-        public nlulb(przdo.ghazr wellKnownStore, CertificateStoreLocation location) : this(GetWellKnownStoreName(wellKnownStore), location, przdo.zvjun.mvjzs, true, true)
+        public nlulb(CertificateStoreName wellKnownStore, CertificateStoreLocation location) : this(GetWellKnownStoreName(wellKnownStore), location, CertificateStoreOpenFlags.ReadOnly, true, true)
         {
         }
 
@@ -89,7 +91,7 @@ namespace przdo
         /// </summary>
         /// <param name="wellKnownStore">Well-known certificate store type.</param>
         /// <param name="flags">Combination of one or more <b>CertificateStoreOpenFlags</b> values.</param>
-        public nlulb(przdo.ghazr wellKnownStore, przdo.zvjun flags) : this(GetWellKnownStoreName(wellKnownStore), CertificateStoreLocation.CurrentUser, flags, false, true)
+        public nlulb(CertificateStoreName wellKnownStore, CertificateStoreOpenFlags flags) : this(GetWellKnownStoreName(wellKnownStore), CertificateStoreLocation.CurrentUser, flags, false, true)
         {
         }
 
@@ -97,11 +99,11 @@ namespace przdo
         /// Opens a certificate store in the current user's certificate store location.
         /// </summary>
         /// <param name="wellKnownStore">Well-known certificate store type.</param>
-        public nlulb(przdo.ghazr wellKnownStore) : this(GetWellKnownStoreName(wellKnownStore), CertificateStoreLocation.CurrentUser, przdo.zvjun.mvjzs, true, true)
+        public nlulb(CertificateStoreName wellKnownStore) : this(GetWellKnownStoreName(wellKnownStore), CertificateStoreLocation.CurrentUser, CertificateStoreOpenFlags.ReadOnly, true, true)
         {
         }
 
-        private nlulb(string name, CertificateStoreLocation location, przdo.zvjun flags, bool allowReopen, bool read)
+        private nlulb(string name, CertificateStoreLocation location, CertificateStoreOpenFlags flags, bool allowReopen, bool read)
         {
             if (name == null)
                 throw new ArgumentNullException("name");
@@ -118,7 +120,7 @@ namespace przdo
             this.storeName = name;
             this.storeLocation = location;
 
-            bool writable = (flags & przdo.zvjun.wohdy) != 0;
+            bool writable = (flags & CertificateStoreOpenFlags.ReadWrite) != 0;
 
             // Under these platform conditions, this particular store name may only be opened
             // read-only and may never be upgraded later.
@@ -198,10 +200,10 @@ namespace przdo
             this.items = new List<ymwwe>();
         }
 
-        internal static nlulb ujxjk(przdo.ghazr wellKnownStore, CertificateStoreLocation location, przdo.zvjun flags)
+        internal static nlulb ujxjk(CertificateStoreName wellKnownStore, CertificateStoreLocation location, CertificateStoreOpenFlags flags)
         {
             nlulb store = new nlulb(GetWellKnownStoreName(wellKnownStore), location, flags, false, false);
-            bool writable = (flags & przdo.zvjun.wohdy) != 0;
+            bool writable = (flags & CertificateStoreOpenFlags.ReadWrite) != 0;
 
             // Returns null rather than throwing when the store cannot be opened.
             if (!store.Open(writable, false))
@@ -210,27 +212,27 @@ namespace przdo
             return store;
         }
 
-        private static string GetWellKnownStoreName(przdo.ghazr wellKnownStore)
+        private static string GetWellKnownStoreName(CertificateStoreName wellKnownStore)
         {
             switch (wellKnownStore)
             {
-                case przdo.ghazr.sutnj:
+                case CertificateStoreName.AddressBook:
                     return bg.ck(31420);
-                case przdo.ghazr.qsczf:
+                case CertificateStoreName.AuthRoot:
                     return bg.ck(31400);
-                case przdo.ghazr.zpais:
+                case CertificateStoreName.CertificateAuthority:
                     return bg.ck(31569);
-                case przdo.ghazr.uygex:
+                case CertificateStoreName.Disallowed:
                     return bg.ck(31572);
-                case przdo.ghazr.rfkep:
+                case CertificateStoreName.My:
                     return bg.ck(31555);
-                case przdo.ghazr.uqutd:
+                case CertificateStoreName.Root:
                     return bg.ck(31558);
-                case przdo.ghazr.tcyau:
+                case CertificateStoreName.TrustedPeople:
                     return bg.ck(31563);
-                case przdo.ghazr.aefhm:
+                case CertificateStoreName.TrustedPublisher:
                     return bg.ck(31605);
-                case przdo.ghazr.zmnrd:
+                case CertificateStoreName.WebHosting:
                     return bg.ck(31594);
                 default:
                     throw new ArgumentException(bg.ck(31505), "name");
@@ -526,7 +528,7 @@ namespace przdo
         /// </summary>
         /// <param name="wellKnownStore">Well-known certificate store type.</param>
         /// <param name="location">System certificate store location.</param>
-        public static bool otfex(przdo.ghazr wellKnownStore, CertificateStoreLocation location)
+        public static bool otfex(CertificateStoreName wellKnownStore, CertificateStoreLocation location)
         {
             return rnudq(GetWellKnownStoreName(wellKnownStore), location);
         }
@@ -544,7 +546,7 @@ namespace przdo
         /// Determines whether the specified certificate store exists in current user's certificate store location.
         /// </summary>
         /// <param name="wellKnownStore">Well-known certificate store type.</param>
-        public static bool qibgj(przdo.ghazr wellKnownStore)
+        public static bool qibgj(CertificateStoreName wellKnownStore)
         {
             return rnudq(GetWellKnownStoreName(wellKnownStore), CertificateStoreLocation.CurrentUser);
         }
@@ -670,13 +672,13 @@ namespace przdo
 
         private static bool MatchesFilter(vvfjp certificate, gahjz filter)
         {
-            if ((filter & gahjz.llhhu) != 0)
+            if ((filter & gahjz.IsTimeValid) != 0)
             {
                 if (!certificate.qgijx())
                     return false;
             }
 
-            if ((filter & gahjz.bofgn) != 0)
+            if ((filter & gahjz.HasPrivateKey) != 0)
             {
                 if (!certificate.xpxvs())
                     return false;
@@ -690,20 +692,20 @@ namespace przdo
 
             // From here only the two usage bits of the filter count. Other filter bits never cause
             // a rejection.
-            filter &= gahjz.llhhu | gahjz.bofgn;
+            filter &= gahjz.ClientAuthentication | gahjz.ServerAuthentication;
             gahjz usage = gahjz.None;
 
             for (int i = 0; i < enhancedKeyUsages.Length; i++)
             {
                 switch (enhancedKeyUsages[i])
                 {
-                    // Server authentication sets bofgn, and client authentication sets llhhu.
-                    case "1.3.6.1.5.5.7.3.1": usage |= gahjz.bofgn; break;
-                    case "1.3.6.1.5.5.7.3.2": usage |= gahjz.llhhu; break;
+                    // Server and client authentication each set their own bit.
+                    case "1.3.6.1.5.5.7.3.1": usage |= gahjz.ServerAuthentication; break;
+                    case "1.3.6.1.5.5.7.3.2": usage |= gahjz.ClientAuthentication; break;
                     // The any-purpose usage satisfies both usage bits.
                     case "2.5.29.37.0":
-                        usage |= gahjz.bofgn;
-                        usage |= gahjz.llhhu;
+                        usage |= gahjz.ServerAuthentication;
+                        usage |= gahjz.ClientAuthentication;
                         break;
                 }
 
@@ -1030,7 +1032,7 @@ namespace przdo
             nlulb store;
             try
             {
-                store = new nlulb(przdo.ghazr.zpais);
+                store = new nlulb(CertificateStoreName.CertificateAuthority);
             }
             catch (dacgo)
             {
@@ -1054,8 +1056,8 @@ namespace przdo
 
                 for (int j = 0; j < pendingNames.Count; j++)
                 {
-                    // Only certificates passing the llhhu usage filter feed the expansion.
-                    store.CollectBySubjectName(found, pendingNames[j], null, gahjz.llhhu);
+                    // Only certificates within their validity period feed the expansion.
+                    store.CollectBySubjectName(found, pendingNames[j], null, gahjz.IsTimeValid);
                 }
 
                 pendingNames.Clear();
@@ -1098,10 +1100,10 @@ namespace przdo
 
                 // Length slot 0 and a zero data pointer ask the export to report the needed size
                 // and copy nothing.
-                sizeBlob.kpyqp(0, 0);
-                sizeBlob.hvtzd(IntPtr.Size, IntPtr.Zero);
+                sizeBlob.WriteInt32(0, 0);
+                sizeBlob.WriteIntPtr(IntPtr.Size, IntPtr.Zero);
 
-                if (oadlc.PFXExportCertStoreEx(this.storeHandle, sizeBlob.qmljr(), password, IntPtr.Zero, (uint)exportFlags) == 0)
+                if (oadlc.PFXExportCertStoreEx(this.storeHandle, sizeBlob.GetPointer(), password, IntPtr.Zero, (uint)exportFlags) == 0)
                 {
                     int error = Marshal.GetLastWin32Error();
                     // Some error codes get their own message. Any other code is passed through
@@ -1123,7 +1125,7 @@ namespace przdo
                     }
                 }
 
-                int size = sizeBlob.jdvgy(0);
+                int size = sizeBlob.ReadInt32(0);
                 // A negative length read back from the size slot is rejected before it can reach
                 // an allocation.
                 if (size < 0)
@@ -1138,19 +1140,19 @@ namespace przdo
                 // export on a 64-bit process needs 1000 + 16 = 1016 bytes.
                 using (var dataBlob = new pzrzk(size + 2 * IntPtr.Size))
                 {
-                    dataBlob.kpyqp(0, size);
+                    dataBlob.WriteInt32(0, size);
                     // The data pointer aims just past the two header slots, at offset 16 on 64-bit
                     // and 8 on 32-bit. The exported bytes land inside the same allocation.
-                    dataBlob.hvtzd(IntPtr.Size, new IntPtr(dataBlob.qmljr().ToInt64() + 2 * IntPtr.Size));
+                    dataBlob.WriteIntPtr(IntPtr.Size, new IntPtr(dataBlob.GetPointer().ToInt64() + 2 * IntPtr.Size));
 
-                    if (oadlc.PFXExportCertStoreEx(this.storeHandle, dataBlob.qmljr(), password, IntPtr.Zero, (uint)exportFlags) == 0)
+                    if (oadlc.PFXExportCertStoreEx(this.storeHandle, dataBlob.GetPointer(), password, IntPtr.Zero, (uint)exportFlags) == 0)
                         throw new dacgo(roihn.ihwnc(bg.ck(26267), (object)Marshal.GetLastWin32Error()));
 
-                    size = sizeBlob.jdvgy(0);
+                    size = sizeBlob.ReadInt32(0);
 
                     byte[] data = new byte[size];
                     // Copies only the data portion, skipping the header, into a managed array.
-                    dataBlob.gzhhz(2 * IntPtr.Size, size, data, 0);
+                    dataBlob.CopyTo(2 * IntPtr.Size, size, data, 0);
                     return data;
                 }
             }
@@ -1185,23 +1187,23 @@ namespace przdo
                 // Uses the same [length][pointer][data] blob layout as export. The PFX bytes are
                 // copied right after the two header slots.
                 pfxBlob = new pzrzk(cert.Length + 2 * IntPtr.Size);
-                pfxBlob.kpyqp(0, cert.Length);
-                pfxBlob.hvtzd(IntPtr.Size, new IntPtr(pfxBlob.qmljr().ToInt64() + 2 * IntPtr.Size));
-                pfxBlob.suzhb(cert, 0, cert.Length, 2 * IntPtr.Size);
+                pfxBlob.WriteInt32(0, cert.Length);
+                pfxBlob.WriteIntPtr(IntPtr.Size, new IntPtr(pfxBlob.GetPointer().ToInt64() + 2 * IntPtr.Size));
+                pfxBlob.CopyFrom(cert, 0, cert.Length, 2 * IntPtr.Size);
 
                 // Non-PFX input is rejected before any password check. A wrong format therefore
                 // never reports as a bad password.
-                if (oadlc.PFXIsPFXBlob(pfxBlob.qmljr()) == 0)
+                if (oadlc.PFXIsPFXBlob(pfxBlob.GetPointer()) == 0)
                     throw new dacgo(bg.ck(26393));
 
                 // An empty password gets a second try as null, because some PFX files only verify
                 // with a null password. In that case null is passed on to the import. A non-empty
                 // wrong password always throws.
-                if (oadlc.PFXVerifyPassword(pfxBlob.qmljr(), password, 0) == 0)
+                if (oadlc.PFXVerifyPassword(pfxBlob.GetPointer(), password, 0) == 0)
                 {
                     // some PFX files are protected by a null password
                     if (password.Length == 0)
-                        if (oadlc.PFXVerifyPassword(pfxBlob.qmljr(), null, 0) != 0)
+                        if (oadlc.PFXVerifyPassword(pfxBlob.GetPointer(), null, 0) != 0)
                             password = null;
 
                     if (password != null)
@@ -1210,7 +1212,7 @@ namespace przdo
 
                 // The blob is freed in the finally below on every path. The store handle is
                 // returned only when import succeeded.
-                storeHandle = oadlc.PFXImportCertStore(pfxBlob.qmljr(), password, (uint)(int)keysetOptions);
+                storeHandle = oadlc.PFXImportCertStore(pfxBlob.GetPointer(), password, (uint)(int)keysetOptions);
                 if (storeHandle == IntPtr.Zero)
                     throw new dacgo(roihn.ihwnc(bg.ck(26414), (object)Marshal.GetLastWin32Error()));
             }
@@ -1483,7 +1485,7 @@ namespace przdo
         {
             // Reads the pointer stored three pointer widths into the native certificate context
             // and uses it as the search target. A zero pointer throws.
-            var certInfo = pzrzk.ckook(target.vjkzz, 3 * IntPtr.Size);
+            var certInfo = pzrzk.ReadIntPtr(target.vjkzz, 3 * IntPtr.Size);
 
             if (certInfo == IntPtr.Zero)
                 throw new CryptographicException(bg.ck(25746));
@@ -1551,14 +1553,14 @@ namespace przdo
                 // the key id length and pointer. On 64-bit the header is 40 bytes, so a 20-byte
                 // name and an 8-byte key id occupy bytes 40..59 and 60..67.
                 blob = new pzrzk(5 * IntPtr.Size + subjectName.Length + keyId.Length);
-                blob.kpyqp(0, 1);
-                blob.kpyqp(IntPtr.Size, subjectName.Length);
-                blob.hvtzd(2 * IntPtr.Size, new IntPtr(blob.qmljr().ToInt64() + 5 * IntPtr.Size));
-                blob.kpyqp(3 * IntPtr.Size, keyId.Length);
-                blob.hvtzd(4 * IntPtr.Size, new IntPtr(blob.qmljr().ToInt64() + 5 * IntPtr.Size + subjectName.Length));
+                blob.WriteInt32(0, 1);
+                blob.WriteInt32(IntPtr.Size, subjectName.Length);
+                blob.WriteIntPtr(2 * IntPtr.Size, new IntPtr(blob.GetPointer().ToInt64() + 5 * IntPtr.Size));
+                blob.WriteInt32(3 * IntPtr.Size, keyId.Length);
+                blob.WriteIntPtr(4 * IntPtr.Size, new IntPtr(blob.GetPointer().ToInt64() + 5 * IntPtr.Size + subjectName.Length));
 
-                blob.suzhb(subjectName, 0, subjectName.Length, 5 * IntPtr.Size);
-                blob.suzhb(reversedKeyId, 0, reversedKeyId.Length, 5 * IntPtr.Size + subjectName.Length);
+                blob.CopyFrom(subjectName, 0, subjectName.Length, 5 * IntPtr.Size);
+                blob.CopyFrom(reversedKeyId, 0, reversedKeyId.Length, 5 * IntPtr.Size + subjectName.Length);
             }
 
             try
@@ -1571,12 +1573,12 @@ namespace przdo
                         // call releases that previous context, so the loop holds at most one
                         // context of its own at a time.
                         hCertContext = oadlc.CertFindCertificateInStore(this.storeHandle, CertEncoding, 0,
-                            CertFindIssuerName, blob.qmljr(), hCertContext);
+                            CertFindIssuerName, blob.GetPointer(), hCertContext);
                     }
                     else
                     {
                         hCertContext = oadlc.CertFindCertificateInStore(this.storeHandle, CertEncoding, 0,
-                            CertFindCertId, blob.qmljr(), hCertContext);
+                            CertFindCertId, blob.GetPointer(), hCertContext);
                     }
 
                     if (hCertContext == IntPtr.Zero)
@@ -1613,16 +1615,16 @@ namespace przdo
             // Blob layout is [length][pointer][serial bytes]. For an 8-byte serial on 64-bit it is
             // 24 bytes.
             var blob = new pzrzk(serialNumber.Length + 2 * IntPtr.Size);
-            blob.kpyqp(0, serialNumber.Length);
-            blob.hvtzd(IntPtr.Size, new IntPtr(blob.qmljr().ToInt64() + 2 * IntPtr.Size));
-            blob.suzhb(serialNumber, 0, serialNumber.Length, 2 * IntPtr.Size);
+            blob.WriteInt32(0, serialNumber.Length);
+            blob.WriteIntPtr(IntPtr.Size, new IntPtr(blob.GetPointer().ToInt64() + 2 * IntPtr.Size));
+            blob.CopyFrom(serialNumber, 0, serialNumber.Length, 2 * IntPtr.Size);
 
             try
             {
                 while (true)
                 {
                     hCertContext = oadlc.CertFindCertificateInStore(this.storeHandle, CertEncoding, 0,
-                        CertFindKeyIdentifier, blob.qmljr(), hCertContext);
+                        CertFindKeyIdentifier, blob.GetPointer(), hCertContext);
 
                     if (hCertContext == IntPtr.Zero)
                         return;

@@ -1,4 +1,6 @@
-// Written from its callers (vvfjp, CertificateChain): whether the Windows CryptoAPI stores are used, and the chain status a result keeps.
+// Written from its callers (vvfjp, CertificateChain, nlulb): whether the Windows CryptoAPI stores are used, and the chain status a result keeps.
+using System;
+
 namespace przdo
 {
 	internal static partial class oadlc
@@ -15,6 +17,165 @@ namespace przdo
 		internal static long dgcag(long status)
 		{
 			return status;
+		}
+
+		// The Windows CryptoAPI store and PFX calls. They stand nowhere in the sources and crypt32 can't be
+		// had here: each refuses. The callers take these paths only when zsaro holds, which it never does.
+
+		internal static nint CertOpenStore(nint storeProvider, int encodingType, nint cryptProvider, int flags, string parameter)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CertCloseStore(nint certStore, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CertAddCertificateContextToStore(nint certStore, nint certContext, int addDisposition, nint storeContext)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static nint CertDuplicateCertificateContext(nint certContext)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CertDeleteCertificateFromStore(nint certContext)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static nint CertEnumCertificatesInStore(nint certStore, nint previousCertContext)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static nint CertFindCertificateInStore(nint certStore, int encodingType, int findFlags, int findType, nint findPara, nint previousCertContext)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CertFreeCertificateContext(nint certContext)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int PFXExportCertStoreEx(nint certStore, nint pfx, string password, nint reserved, uint flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int PFXIsPFXBlob(nint pfx)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int PFXVerifyPassword(nint pfx, string password, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static nint PFXImportCertStore(nint pfx, string password, uint flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		// The CryptoAPI key calls of a certificate's private key (zkakp's pnvzl): crypt32/advapi32 can't be had
+		// here, so each refuses like the store calls above.
+
+		internal static int CertGetCertificateContextProperty(nint certContext, int propertyId, nint data, out int size)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CertSetCertificateContextProperty(nint certContext, int propertyId, int flags, ref ippll data)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptAcquireContext(out nint provider, string containerName, string providerName, int providerType, uint flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptAcquireCertificatePrivateKey(nint certContext, uint flags, nint reserved, out nint keyHandle, out int keySpec, out int callerFree)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		// The CryptoAPI key, hash and cipher calls of aaeco (a key in a CSP container): they refuse like the rest.
+
+		internal static int CryptReleaseContext(nint provider, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptGetUserKey(nint provider, uint keySpec, out nint key)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptImportKey(nint provider, nint data, int dataLength, nint publicKey, int flags, out nint key)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptDestroyKey(nint key)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptCreateHash(nint provider, int algorithmId, nint key, int flags, out nint hash)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptSetHashParam(nint hash, int parameter, byte[] data, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptDestroyHash(nint hash)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptSignHash(nint hash, int keySpec, nint description, int flags, byte[] signature, ref int length)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptVerifySignature(nint hash, byte[] signature, int signatureLength, nint publicKey, nint description, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptEncrypt(nint key, nint hash, int final, int flags, nint data, ref int length, int bufferLength)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int CryptDecrypt(nint key, nint hash, int final, int flags, byte[] data, ref int length)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		/// <summary>
+		/// Where a certificate's private key is kept (CRYPT_KEY_PROV_INFO): container, provider, provider type,
+		/// flags and key number.
+		/// </summary>
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		internal struct ippll
+		{
+			public string yfvbg;
+			public string orzsm;
+			public int vzrin;
+			public uint mbvbp;
+			public int providerParameterCount;
+			public nint providerParameters;
+			public int pvpbu;
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Rebex;
 using Rebex.Security.Cryptography;
+using dhyri = Rebex.Utils.StringOrByteArray;
 
 namespace przdo
 {
@@ -67,7 +68,7 @@ namespace przdo
         }
 
         internal odkcl(HashingAlgorithmId algorithm, dhyri password, byte[] salt, int iterations)
-            : this(algorithm, password.yfcbj(qhzro.cnqpz), salt, iterations)
+            : this(algorithm, password.GetArray(qhzro.cnqpz), salt, iterations)
         {
         }
 

@@ -6,9 +6,20 @@ using System.IO;
 using System.Text;
 using Rebex.Security.Cryptography;
 using fmsom = przdo.DsaDomainParameters;
+using dhyri = Rebex.Utils.StringOrByteArray;
+using gruif = Rebex.Security.Cryptography.PBKDF1;
+using rvnyz = przdo.OpenSshPrivateKeyFormat;
+using oggxm = przdo.EncryptedPrivateKeyInfo;
+using qdrwb = przdo.DsaPrivateKey;
+using yzubu = przdo.KeyFormatProbe;
+using vwlot = Rebex.Security.Certificates.KeyUses;
+using klfpq = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
+using xsdcj = Rebex.Security.Cryptography.Hashing.Argon2.ArgonType;
+using Rebex.Security.Cryptography.Hashing.Argon2;
+using vjdwp = przdo.AlgorithmFactory;
 namespace przdo {
 public class bbaen : ckohx, xhzls {
-private const HashingAlgorithmId OpenSslKeyDerivationHash = (HashingAlgorithmId)65543;
+private const HashingAlgorithmId OpenSslKeyDerivationHash = HashingAlgorithmId.MD5;
 [System.NonSerialized]
 private ltose keyAlgorithm;
 [System.NonSerialized]
@@ -132,12 +143,12 @@ attributes.Add(new vneac((dyuiq)bg.ck(29086), new byte[][] {usageBits.natnx( )})
 }
 internal vwlot bjfip( ) {
 if (attributes == null)
-return vwlot.gzhul;
+return (vwlot)0;
 vneac attribute = attributes[bg.ck(29086)];
 if (attribute == null)
-return vwlot.gzhul;
+return (vwlot)0;
 if (attribute.dgozy.Count == 0)
-return vwlot.gzhul;
+return (vwlot)0;
 zvujo usageBits = new zvujo( );
 fcgca.bktbh(usageBits, attribute.dgozy[0]);
 return (vwlot)usageBits.rdiin( );
@@ -242,8 +253,8 @@ case AsymmetricKeyAlgorithmId.ECDH:
 string curve = jhege.vgaia(algorithm);
 if (curve == null)
 throw new System.Security.Cryptography.CryptographicException(bg.ck(11402));
-// A key whose usage bits include vwlot.rmeyi is reported under ECDH, not ECDSA.
-if ((bjfip( ) & vwlot.rmeyi) != 0) {
+// A key whose usage bits include vwlot.KeyAgreement is reported under ECDH, not ECDSA.
+if ((bjfip( ) & vwlot.KeyAgreement) != 0) {
 algorithmId = AsymmetricKeyAlgorithmId.ECDH;
 }
 return jhege.dyooa(algorithmId, curve, 0, true);
@@ -389,7 +400,7 @@ return parameters;
 }
 byte[] y = null;
 if (!xrpcj.ngwcg || xrpcj.eypsd) {
-itggd provider = vjdwp.lghjw(bwlee( ));
+itggd provider = vjdwp.TryCreateAlgorithm(bwlee( ));
 if (provider != null) {
 ehhym providerKey = provider.beycr(this);
 using (providerKey as System.IDisposable) {
@@ -568,7 +579,7 @@ case Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat.OpenSsh:
 SaveOpenSshLegacy(output, password);
 return;
 case Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat.NewOpenSsh:
-byte[] data = new rvnyz( ).rxqmc(this, password);
+byte[] data = new rvnyz( ).Save(this, password);
 output.Write(data, 0, data.Length);
 return;
 case Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat.Putty:
@@ -612,7 +623,7 @@ xhzls content;
 string label;
 // Without a password the key itself is written with an empty label; otherwise it is wrapped in
 // oggxm for encryption.
-if (password.rcycy) {
+if (password.IsNull) {
 content = this;
 label = "";
 } else {
@@ -652,7 +663,7 @@ throw new System.Security.Cryptography.CryptographicException(bg.ck(54488));
 }
 byte[] data = qiytt.dznqq(key);
 byte[] encrypted, iv;
-if (!password.rcycy) {
+if (!password.IsNull) {
 encrypted = EncryptOpenSshLegacy(data, password, out iv);
 } else {
 encrypted = data;
@@ -660,12 +671,12 @@ iv = null;
 }
 System.IO.StreamWriter writer = new System.IO.StreamWriter(output, qhzro.vwasz);
 writer.WriteLine(bg.ck(54427), label);
-if (!password.rcycy) {
+if (!password.IsNull) {
 writer.WriteLine(bg.ck(54459));
 writer.WriteLine(bg.ck(54610), BitConverter.ToString(iv).Replace(bg.ck(18532), "").ToUpper(CultureInfo.InvariantCulture));
 writer.WriteLine( );
 }
-jpdtu.vsvlm(writer, encrypted);
+PemFormat.WriteBody(writer, encrypted);
 writer.WriteLine(bg.ck(54601), label);
 writer.Flush( );
 }
@@ -721,13 +732,13 @@ privateBlob = privateWriter.xneiw( );
 publicBlob = GetPuttyPublicBlob(algorithmName);
 privateBlob = GetPuttyPrivateBlob( );
 }
-xsdcj argonType = xsdcj.ywxoq;
+xsdcj argonType = xsdcj.Argon2id;
 int argonMemory = 8192;
 int argonPasses = 13;
 int argonParallelism = 1;
 byte[] argonSalt = null;
-if (!password.cndjh) {
-byte[] passphrase = password.yfcbj(qhzro.vwasz);
+if (!password.IsNullOrEmpty) {
+byte[] passphrase = password.GetArray(qhzro.vwasz);
 byte[] cipherKey, cipherIV;
 int paddedLength;
 byte[] padded;
@@ -743,8 +754,8 @@ byte[] empty = new byte[0];
 // A fresh 16-byte salt is drawn on every save, so two saves of the same key with the same
 // passphrase give different files.
 argonSalt = nlgdm.ttuiw(16);
-xpnbz argonParameters = new xpnbz(argonType, argonMemory, argonPasses, argonParallelism);
-xmrpb.rtoow(passphrase, empty, argonSalt, empty, argonParameters, derived);
+Argon2Configuration argonParameters = new Argon2Configuration(argonType, argonMemory, argonPasses, argonParallelism);
+Argon2Core.HashMessage(passphrase, empty, argonSalt, empty, argonParameters, derived);
 Array.Copy(derived, 0, cipherKey, 0, 32);
 Array.Copy(derived, 32, cipherIV, 0, 16);
 Array.Copy(derived, 48, macKey, 0, 32);
@@ -822,7 +833,7 @@ return result;
 }
 private static byte[] ComputePuttyMac(byte[] key, string algorithmName, byte[] publicBlob, byte[] privateBlob, string encryptionName, HashingAlgorithmId macAlgorithm, byte[] commentBytes) {
 kudfu hmac = new kudfu(macAlgorithm);
-hmac.paeqs = klfpq.sqyvy;
+hmac.paeqs = klfpq.HMAC;
 hmac.bivhf(key);
 lhecm hash = hmac.eqnbb( );
 UpdateHash(true, hash, qhzro.evpra.GetBytes(algorithmName));
@@ -863,7 +874,7 @@ if (lineCount > 0) {
 lineCount = (lineCount - 1) / 16 + 1;
 }
 writer.WriteLine(bg.ck(53819), name, lineCount);
-jpdtu.vsvlm(writer, data);
+PemFormat.WriteBody(writer, data);
 }
 private byte[] GetPuttyPrivateBlob( ) {
 using (System.IO.MemoryStream stream = new System.IO.MemoryStream( )) {
@@ -952,12 +963,12 @@ Rebex.Security.Certificates.KeyAlgorithm algorithm;
 if (data[0] != 48) {
 data = oghza(data, length, out format, out algorithm, out header);
 length = data.Length;
-} else if (!yzubu.seqve(data, length, out format, out algorithm, out header)) {
+} else if (!yzubu.TryDetect(data, length, out format, out algorithm, out header)) {
 throw new System.Security.Cryptography.CryptographicException(bg.ck(53967));
 }
 switch (format) {
 case msrap.arppj:
-if (password.rcycy)
+if (password.IsNull)
 throw new System.Security.Cryptography.CryptographicException(bg.ck(53995));
 break;
 case msrap.qawig:
@@ -1017,7 +1028,7 @@ reader.Close( );
 if (salt == null && headerCount != 0)
 throw new System.Security.Cryptography.CryptographicException(bg.ck(53898));
 if (salt != null) {
-if (password.rcycy)
+if (password.IsNull)
 throw new System.Security.Cryptography.CryptographicException(bg.ck(53995));
 byte[] key;
 // Derives the key with one round of the OpenSSL-style derivation, using the first 8 IV bytes as
@@ -1046,9 +1057,9 @@ privateKey = new iwlcz(data, 0, length);
 } else if (algorithm == Rebex.Security.Certificates.KeyAlgorithm.DSA) {
 qdrwb dsaKey = new qdrwb( );
 fcgca.qjbrq(dsaKey, data, 0, length);
-keyAlgorithm = dsaKey.xhdzo( );
+keyAlgorithm = dsaKey.GetAlgorithm( );
 keyAlgorithmCopy = null;
-privateKey = dsaKey.dytde( );
+privateKey = dsaKey.GetPrivateKeyData( );
 } else {
 throw new System.Security.Cryptography.CryptographicException(bg.ck(8710));
 }
@@ -1064,7 +1075,7 @@ case msrap.iwiob:
 if (format == msrap.arppj) {
 oggxm encryptedKey = new oggxm( );
 fcgca.qjbrq(encryptedKey, data, 0, length);
-data = encryptedKey.phult(password);
+data = encryptedKey.Decrypt(password);
 length = data.Length;
 }
 bbaen pkcs8Key = new bbaen( );
@@ -1072,7 +1083,7 @@ fcgca.qjbrq(pkcs8Key, data, 0, length);
 Assign(pkcs8Key);
 return;
 case msrap.ntgap:
-bbaen openSshKey = new rvnyz( ).egrwb(data, password);
+bbaen openSshKey = new rvnyz( ).Load(data, password);
 Assign(openSshKey);
 return;
 case msrap.gyitj:
@@ -1232,11 +1243,11 @@ privateBlob = ReadPuttyBase64Lines(reader, value);
 mac = roihn.qzwtp(value);
 } else if (name == bg.ck(53322) && formatVersion == 3) {
 if (value == bg.ck(53352))
-argonType = xsdcj.ywxoq;
+argonType = xsdcj.Argon2id;
 else if (value == bg.ck(53265))
-argonType = xsdcj.mjtpk;
+argonType = xsdcj.Argon2i;
 else if (value == bg.ck(53273))
-argonType = xsdcj.crxou;
+argonType = xsdcj.Argon2d;
 else
 throw new System.Security.Cryptography.CryptographicException(bg.ck(53249));
 } else if (name == bg.ck(54198) && formatVersion == 3) {
@@ -1266,7 +1277,7 @@ byte[] macKey;
 if (encryptionName != bg.ck(6728)) {
 if (encryptionName != bg.ck(12794))
 throw new System.Security.Cryptography.CryptographicException(bg.ck(53395));
-byte[] passphrase = password.yfcbj(qhzro.vwasz);
+byte[] passphrase = password.GetArray(qhzro.vwasz);
 byte[] cipherKey, cipherIV;
 if (formatVersion >= 3) {
 // Version 3 needs all four key-derivation settings; a value still at -1 or a missing type means
@@ -1278,8 +1289,8 @@ cipherKey = new byte[32];
 cipherIV = new byte[16];
 macKey = new byte[32];
 byte[] empty = new byte[0];
-xpnbz argonParameters = new xpnbz(argonType.Value, argonMemory, argonPasses, argonParallelism);
-xmrpb.rtoow(passphrase, empty, argonSalt, empty, argonParameters, derived);
+Argon2Configuration argonParameters = new Argon2Configuration(argonType.Value, argonMemory, argonPasses, argonParallelism);
+Argon2Core.HashMessage(passphrase, empty, argonSalt, empty, argonParameters, derived);
 Array.Copy(derived, 0, cipherKey, 0, 32);
 Array.Copy(derived, 32, cipherIV, 0, 16);
 Array.Copy(derived, 48, macKey, 0, 32);
@@ -1320,9 +1331,9 @@ byte[] encoded = qiytt.dznqq(rsaKey);
 privateKey = new iwlcz(encoded, 0, encoded.Length);
 } else if (algorithmName == bg.ck(7689)) {
 qdrwb dsaKey = new qdrwb(publicReader, privateReader);
-keyAlgorithm = dsaKey.xhdzo( );
+keyAlgorithm = dsaKey.GetAlgorithm( );
 keyAlgorithmCopy = null;
-privateKey = dsaKey.dytde( );
+privateKey = dsaKey.GetPrivateKeyData( );
 } else if (algorithmName == bg.ck(7123)) {
 byte[] secret = wlthv(privateReader);
 byte[] keyType = wlthv(publicReader);

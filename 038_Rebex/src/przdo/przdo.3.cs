@@ -5,6 +5,9 @@ using System.Security.Cryptography;
 using System.Net;
 using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 using oclel = Rebex.Security.Certificates.CertificateChain;
+using tieyg = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
+using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
 
 namespace przdo {
 	/// <summary>
@@ -81,15 +84,15 @@ namespace przdo {
 		internal override void jvdrg() {
 			// The items are copied out before the base clear empties the list, so each can still
 			// be unbound afterwards.
-			twroe<ognws, vkxah<ognws>> items = iqqoe.pjaue<ognws>(chbin.Count);
-			items.ioryx(chbin);
+			Rebex.Utils.LightList<ognws, Rebex.Utils.ArrayPoolSharedStorageAllocator<ognws>> items = Rebex.Utils.LightListFactory.CreateLegacyLightList<ognws>(chbin.Count);
+			items.AddRange(chbin);
 			base.jvdrg();
-			using (twroe<ognws, vkxah<ognws>>.mrbtu e = items.cesuw()) {
+			using (Rebex.Utils.LightList<ognws, Rebex.Utils.ArrayPoolSharedStorageAllocator<ognws>>.LightListEnumerator e = items.GetEnumerator()) {
 				while (e.MoveNext()) {
 					e.Current.kyube(null);
 				}
 			}
-			items.qbyas();
+			items.TryReleaseInnerSpan();
 		}
 		internal override void jwozn(int index, ognws item) {
 			ognws previous = this[index];
@@ -132,8 +135,8 @@ namespace przdo {
 			byte[] second = new byte[length];
 			Array.Copy(key, 0, first, 0, length);
 			Array.Copy(key, length, second, 0, length);
-			firstPart = new henaf(mzwzo.txexp(first));
-			secondPart = new henaf(mzwzo.txexp(second));
+			firstPart = new henaf(first, false);
+			secondPart = new henaf(second, false);
 		}
 		public ejxpk(byte[] first, byte[] second) {
 			if (first == null) {
@@ -142,8 +145,8 @@ namespace przdo {
 			if (second == null) {
 				throw new ArgumentNullException(bg.ck(49746));
 			}
-			firstPart = new henaf(mzwzo.txexp(first));
-			secondPart = new henaf(mzwzo.txexp(second));
+			firstPart = new henaf(first, false);
+			secondPart = new henaf(second, false);
 		}
 		/// <summary>
 		/// Rebuilds a key of the given even length by padding or fitting each half to length/2
@@ -253,7 +256,7 @@ namespace przdo {
 			validationStatus |= value;
 			// Any non-zero certificate status also marks the overall result as failed.
 			if (value != 0) {
-				status |= tieyg.rdjbg;
+				status |= tieyg.CertificateNotValid;
 			}
 		}
 		internal void sfwzz(yeubt other) {
@@ -265,7 +268,7 @@ namespace przdo {
 			// A failed sub-result marks the overall result as failed, while its status bits are
 			// merged regardless.
 			if (result.ybbbl == false) {
-				status |= tieyg.rdjbg;
+				status |= tieyg.CertificateNotValid;
 			}
 		}
 		internal yeubt(tieyg status = default(tieyg)) {
@@ -633,13 +636,13 @@ namespace przdo {
 		internal ovqij(wtroi kind) {
 			this.kind = kind;
 			switch (this.kind) {
-			case wtroi.kexfn:
+			case wtroi.IssuerAndSerialNumber:
 				issuerSerial = new yrrok();
 				break;
-			case wtroi.vnrcj:
+			case wtroi.SubjectKeyIdentifier:
 				keyId = new iwlcz();
 				break;
-			case wtroi.mksyv:
+			case wtroi.PublicKey:
 				otherIdentifier = new qimsy();
 				break;
 			default:
@@ -649,25 +652,25 @@ namespace przdo {
 		}
 		internal ovqij(yrrok issuerSerial) {
 			this.issuerSerial = issuerSerial;
-			kind = wtroi.kexfn;
+			kind = wtroi.IssuerAndSerialNumber;
 		}
 		internal ovqij(iwlcz keyId) {
 			this.keyId = keyId;
-			kind = wtroi.vnrcj;
+			kind = wtroi.SubjectKeyIdentifier;
 		}
 		internal ovqij(qimsy otherIdentifier) {
 			this.otherIdentifier = otherIdentifier;
-			kind = wtroi.mksyv;
+			kind = wtroi.PublicKey;
 		}
 		internal xhzls jjobp() {
 			switch (kind) {
-			case wtroi.kexfn:
+			case wtroi.IssuerAndSerialNumber:
 				return issuerSerial;
-			case wtroi.vnrcj:
+			case wtroi.SubjectKeyIdentifier:
 				// The key identifier is written with context tag 0 and the other form with tag 1,
 				// while issuer-and-serial stays untagged.
 				return new hvhvh(keyId, 0, ydwri.nkxnm);
-			case wtroi.mksyv:
+			case wtroi.PublicKey:
 				return new hvhvh(otherIdentifier, 1, ydwri.ghauf);
 			default:
 				break;
@@ -680,9 +683,9 @@ namespace przdo {
 		/// </summary>
 		internal ewzha bczmt() {
 			switch (kind) {
-			case wtroi.kexfn:
+			case wtroi.IssuerAndSerialNumber:
 				return new ewzha(issuerSerial);
-			case wtroi.vnrcj:
+			case wtroi.SubjectKeyIdentifier:
 				return new ewzha(keyId);
 			}
 			return null;
@@ -743,12 +746,12 @@ namespace przdo {
 		internal oclel iqnar(nlulb context, nvtyi resolver) {
 			oclel result = null;
 			if (resolver != null) {
-				result = resolver.vzhif(this, context);
+				result = resolver.Find(this, context);
 			}
 			// A resolver result with a zero count counts as not found, so the shared default
 			// resolver is tried next; null is returned if both find nothing.
 			if (result == null || result.Count == 0) {
-				result = unhqm.uojco.vzhif(this, context);
+				result = unhqm.uojco.Find(this, context);
 			}
 			if (result == null || result.Count == 0) {
 				return null;

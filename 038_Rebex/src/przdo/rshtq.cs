@@ -344,7 +344,7 @@ namespace przdo
 			}
 		}
 
-		internal ArraySegment<byte> ewmkx(grzng<byte> p0, grzng<byte> p1, string p2 = null)
+		internal ArraySegment<byte> ewmkx(Rebex.ArrayView<byte> p0, Rebex.ArrayView<byte> p1, string p2 = null)
 		{
 			rletj cipher = null;
 			if (isAead)
@@ -370,7 +370,7 @@ namespace przdo
 			{
 				// The output buffer is sized to the whole input, and the returned segment is
 				// trimmed to the length the cipher reports.
-				byte[] output = new byte[p0.hfhpy];
+				byte[] output = new byte[p0.Count];
 				int length;
 				try
 				{
@@ -395,7 +395,7 @@ namespace przdo
 			}
 		}
 
-		internal ArraySegment<byte> iyatl(grzng<byte> p0, grzng<byte> p1)
+		internal ArraySegment<byte> iyatl(Rebex.ArrayView<byte> p0, Rebex.ArrayView<byte> p1)
 		{
 			poick cipher = null;
 			if (isAead)
@@ -417,7 +417,7 @@ namespace przdo
 			}
 			try
 			{
-				byte[] output = new byte[p0.hfhpy];
+				byte[] output = new byte[p0.Count];
 				int length = cipher.pzbcp(p0, output, iv, tag, p1);
 				return new ArraySegment<byte>(output, 0, length);
 			}

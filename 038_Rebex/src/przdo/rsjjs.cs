@@ -21,5 +21,15 @@ namespace przdo
 			squse = padding;
 			avauh = saltLength;
 		}
+
+		/// <summary>
+		/// The scheme of a bare signature hash algorithm, as SignatureParameters.Resolve gives it
+		/// without parameters: PKCS #1 v1.5 for RSA, no named padding for other keys, no salt.
+		/// </summary>
+		internal static rsjjs vgygu(SignatureHashAlgorithm hashAlgorithm, Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId keyAlgorithm)
+		{
+			hgueb padding = keyAlgorithm == Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.RSA ? hgueb.phvmj : (hgueb)(-1);
+			return new rsjjs(hashAlgorithm, SignatureHashAlgorithm.Unsupported, padding, 0);
+		}
 	}
 }

@@ -8,6 +8,7 @@ using System.Text;
 using System.Xml.Serialization;
 using Rebex;
 using Rebex.IO;
+using lkhtd = Rebex.IO.IBigEndianDataReader;
 
 namespace przdo
 {
@@ -26,7 +27,7 @@ namespace przdo
 
 		private const string NotAtOffsetZeroMessage = "Buffer is not available. Source view (ArrayView<byte>) does not start on offset 0. Consider using GetBufferView() method.";
 
-		private grzng<byte> buffer;
+		private ArrayView<byte> buffer;
 
 		private int position;
 
@@ -62,7 +63,7 @@ namespace przdo
 			{
 				// Growing past the capacity reallocates; a smaller size also pulls the position
 				// back so it never exceeds the size.
-				if (value > buffer.jccfr)
+				if (value > buffer.Length)
 				{
 					EnsureSpace(value - position);
 				}
@@ -91,33 +92,33 @@ namespace przdo
 			}
 		}
 
-		public int pfqyv => buffer.jccfr;
+		public int pfqyv => buffer.Length;
 
 		public byte this[int index] => buffer[position + index];
 
 		public snwfy()
-			: this(bijxv.jlcli<byte>(new byte[4096]))
+			: this(new ArrayView<byte>(new byte[4096]))
 		{
 			// Starts with 4096 bytes of capacity but no content.
 			size = 0;
 		}
 
 		public snwfy(byte[] data)
-			: this(bijxv.jlcli<byte>(data))
+			: this(new ArrayView<byte>(data))
 		{
 		}
 
 		public snwfy(byte[] data, int count)
-			: this(bijxv.qrniu<byte>(data, 0, count))
+			: this(new ArrayView<byte>(data, 0, count))
 		{
 		}
 
-		public snwfy(grzng<byte> view)
+		public snwfy(ArrayView<byte> view)
 		{
 			encoding = Encoding.UTF8;
 			position = 0;
 			scratch = new byte[8];
-			size = view.jccfr;
+			size = view.Length;
 			buffer = view;
 		}
 
@@ -128,7 +129,7 @@ namespace przdo
 		public byte[] xneiw()
 		{
 			byte[] array = new byte[size];
-			buffer.lysbn(0, size).fkmnr((grzng<byte>)array);
+			buffer.Slice(0, size).CopyTo((ArrayView<byte>)array);
 			return array;
 		}
 
@@ -137,8 +138,8 @@ namespace przdo
 			int newSize = size - count;
 			// Shifts the bytes after the first count down to offset 0, discarding the first count
 			// bytes; e.g. size 10, count 4 leaves size 6.
-			grzng<byte> source = buffer.ayhoj(count);
-			source.fkmnr(buffer);
+			ArrayView<byte> source = buffer.Skip(count);
+			source.CopyTo(buffer);
 			size = newSize;
 			// The position moves with the data and is clamped at zero if it was inside the
 			// discarded part.
@@ -159,15 +160,15 @@ namespace przdo
 		{
 			// The raw array is handed out only when the view is contiguous and starts at offset 0,
 			// so array index equals buffer index.
-			if (!buffer.gnkoo)
+			if (!buffer.IsContiguous)
 			{
 				throw new yrszp(NotContiguousMessage);
 			}
-			if (buffer.bakor != 0)
+			if (buffer.Offset != 0)
 			{
 				throw new yrszp(NotAtOffsetZeroMessage);
 			}
-			return buffer.rnckr;
+			return buffer.Array;
 		}
 
 		public void nkhnp(int byteCount)
@@ -213,7 +214,7 @@ namespace przdo
 			{
 				throw new yrszp("Unexpected end of the binary buffer");
 			}
-			buffer.lysbn(position, count).fkmnr(bijxv.qrniu<byte>(data, offset, count));
+			buffer.Slice(position, count).CopyTo(new ArrayView<byte>(data, offset, count));
 			position = end;
 		}
 
@@ -224,18 +225,18 @@ namespace przdo
 			return array;
 		}
 
-		public grzng<byte> ontuv(int count)
+		public ArrayView<byte> ontuv(int count)
 		{
 			if (count == 0)
 			{
-				return grzng<byte>.twjjx;
+				return ArrayView<byte>.Empty;
 			}
 			int end = position + count;
 			if (end > size)
 			{
 				throw new yrszp("Unexpected end of the binary buffer");
 			}
-			grzng<byte> result = buffer.lysbn(position, count);
+			ArrayView<byte> result = buffer.Slice(position, count);
 			position = end;
 			return result;
 		}
@@ -262,15 +263,15 @@ namespace przdo
 
 		public void njlih(int minSize)
 		{
-			if (buffer.jccfr >= minSize)
+			if (buffer.Length >= minSize)
 			{
 				return;
 			}
 			// Capacity is rounded up to a multiple of 4096; e.g. minSize 5000 gives 8192. Existing
 			// bytes are copied into the new array.
 			byte[] grown = new byte[(minSize + 4095) & -4096];
-			buffer.fkmnr((grzng<byte>)grown);
-			buffer = (grzng<byte>)grown;
+			buffer.CopyTo((ArrayView<byte>)grown);
+			buffer = (ArrayView<byte>)grown;
 		}
 
 		private void EnsureSpace(int lengthToAdd)
@@ -357,7 +358,7 @@ namespace przdo
 		{
 			xrpcj.olpeo(data, offset, count);
 			EnsureSpace(count);
-			bijxv.qrniu<byte>(data, offset, count).fkmnr(buffer.lysbn(position, count));
+			new ArrayView<byte>(data, offset, count).CopyTo(buffer.Slice(position, count));
 			position += count;
 			SyncBufferSize();
 		}
@@ -632,19 +633,19 @@ namespace przdo
 
 		private byte[] GetBackingArray(out int stringStartIndexInArray)
 		{
-			bool needsCopy = buffer.vhjdj;
+			bool needsCopy = buffer.IsChained;
 			byte[] array;
 			if (!needsCopy)
 			{
-				array = buffer.rnckr;
+				array = buffer.Array;
 			}
 			else
 			{
-				array = buffer.ahfhb();
+				array = buffer.ToArray();
 			}
 			// A copied array begins at the start of the view, so its index is 0; otherwise the
 			// view offset is added to the position.
-			stringStartIndexInArray = needsCopy ? 0 : position + buffer.bakor;
+			stringStartIndexInArray = needsCopy ? 0 : position + buffer.Offset;
 			return array;
 		}
 
@@ -653,32 +654,32 @@ namespace przdo
 			return ReadDWordLengthPrefixedString(lenientDecodingPolicy: false);
 		}
 
-		public grzng<byte> eduxf()
+		public ArrayView<byte> eduxf()
 		{
 			return buffer;
 		}
 
-		public grzng<byte> anowd()
+		public ArrayView<byte> anowd()
 		{
-			return buffer.lysbn(0, position);
+			return buffer.Slice(0, position);
 		}
 
-		public grzng<byte> jzgab()
+		public ArrayView<byte> jzgab()
 		{
-			grzng<byte> result = buffer;
+			ArrayView<byte> result = buffer;
 			// Hands the buffer to the caller and leaves this instance empty, so later writes will
 			// allocate a new array.
-			buffer = grzng<byte>.twjjx;
+			buffer = ArrayView<byte>.Empty;
 			lpvbk();
 			return result;
 		}
 
-		public grzng<byte> pvrbq(grzng<byte> newBuffer)
+		public ArrayView<byte> pvrbq(ArrayView<byte> newBuffer)
 		{
-			grzng<byte> result = buffer;
+			ArrayView<byte> result = buffer;
 			position = 0;
 			// The new view is treated as all content, with reading starting at 0.
-			size = newBuffer.jccfr;
+			size = newBuffer.Length;
 			buffer = newBuffer;
 			return result;
 		}
@@ -715,5 +716,31 @@ namespace przdo
 			bzpyl(array, 1, length);
 			return array;
 		}
+
+		// lkhtd is Rebex.IO.IBigEndianDataReader: its members, by the names this class gives them.
+		int IBigEndianDataReader.Length => graen;
+		int IBigEndianDataReader.Position { get => lmsgk; set => lmsgk = value; }
+		void IBigEndianDataReader.Ignore(int count) => nkhnp(count);
+		byte IBigEndianDataReader.ReadByte() => douit();
+		void IBigEndianDataReader.ReadData(byte[] buffer, int offset, int count) => bzpyl(buffer, offset, count);
+		byte[] IBigEndianDataReader.ReadData(int count) => naoop(count);
+		ArrayView<byte> IBigEndianDataReader.ReadDataShared(int count) => ontuv(count);
+		byte[] IBigEndianDataReader.ReadAll() => esmtx();
+		bool IBigEndianDataReader.ReadBoolean() => llvtu();
+		long IBigEndianDataReader.ReadInt64() => xwbrj();
+		ulong IBigEndianDataReader.ReadUInt64() => bqjoh();
+		int IBigEndianDataReader.ReadInt32() => ickvd();
+		uint IBigEndianDataReader.ReadUInt32() => daeky();
+		short IBigEndianDataReader.ReadInt16() => uenrz();
+		ushort IBigEndianDataReader.ReadUInt16() => xhwzi();
+		byte[] IBigEndianDataReader.ReadBlock() => jwssj();
+		string IBigEndianDataReader.ReadNullTerminatedString() => ixowa();
+		string IBigEndianDataReader.ReadString() => zcgkw();
+		string[] IBigEndianDataReader.ReadList() => jfuqs();
+		byte[] IBigEndianDataReader.ReadBigInt() => ngdau();
+		string IBigEndianDataReader.ReadRawString() => uojcq();
+		ArrayView<byte> IBigEndianDataReader.GetBufferView() => eduxf();
+		ArrayView<byte> IBigEndianDataReader.ReleaseBufferView() => jzgab();
+		ArrayView<byte> IBigEndianDataReader.ChangeBufferView(ArrayView<byte> newBuffer) => pvrbq(newBuffer);
 	}
 }

@@ -5,6 +5,9 @@ using System.Security.Cryptography;
 using System.Text;
 using Rebex;
 using Rebex.Security.Cryptography;
+using dhyri = Rebex.Utils.StringOrByteArray;
+using kxwvv = Rebex.Security.Cryptography.CtrTransform;
+using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 namespace przdo
 {
@@ -60,7 +63,7 @@ namespace przdo
 				// needed to rebuild the key.
 				reader.gmllv();
 				byte[] encrypted = reader.jwssj();
-				grzng<byte> decrypted;
+				ArrayView<byte> decrypted;
 				if (isChaCha)
 				{
 					// For ChaCha20-Poly1305 and GCM, the 16-byte tag follows the encrypted data
@@ -74,7 +77,7 @@ namespace przdo
 					cipher.ykccs(key);
 					cipher.nnown(iv);
 					cipher.gpoja(tag);
-					decrypted = cipher.ewmkx(encrypted, grzng<byte>.twjjx, bg.ck(53593));
+					decrypted = cipher.ewmkx(encrypted, ArrayView<byte>.Empty, bg.ck(53593));
 				}
 				else if (isCtr)
 				{
@@ -114,7 +117,7 @@ namespace przdo
 		/// </summary>
 		public byte[] Save(bbaen key, dhyri password, string cipherName)
 		{
-			bool encrypt = !password.cndjh;
+			bool encrypt = !password.IsNullOrEmpty;
 			if (!encrypt)
 			{
 				cipherName = bg.ck(6728);
@@ -166,7 +169,7 @@ namespace przdo
 					{
 						tag = nlgdm.gpdqm(cipher.wxgyu());
 						cipher.gpoja(tag);
-						encrypted = cipher.iyatl(privateSection, grzng<byte>.twjjx);
+						encrypted = cipher.iyatl(privateSection, ArrayView<byte>.Empty);
 					}
 					else
 					{
@@ -200,7 +203,7 @@ namespace przdo
 				{
 					streamWriter.NewLine = bg.ck(51461);
 					streamWriter.WriteLine(bg.ck(51467));
-					jpdtu.vsvlm(streamWriter, binary);
+					PemFormat.WriteBody(streamWriter, binary);
 					streamWriter.WriteLine(bg.ck(51503));
 				}
 				return memoryStream.ToArray();
@@ -217,7 +220,7 @@ namespace przdo
 			int ivLength;
 			switch (cipher.yihug)
 			{
-			case Rebex.Security.Cryptography.SymmetricKeyAlgorithmId.ChaCha20:
+			case (Rebex.Security.Cryptography.SymmetricKeyAlgorithmId)7: // ChaCha20, as ltose names it
 				// ChaCha20-Poly1305 uses 64 key bytes and no IV. Only the first 32 bytes are used
 				// for decryption.
 				keyLength = 64;
@@ -228,7 +231,7 @@ namespace przdo
 				ivLength = ((!cipher.rltmu) ? (cipher.dxzgb / 8) : 12);
 				break;
 			}
-			zxjmb kdf = new zxjmb(password.yfcbj(qhzro.cnqpz), salt, rounds, keyLength + ivLength);
+			zxjmb kdf = new zxjmb(password.GetArray(qhzro.cnqpz), salt, rounds, keyLength + ivLength);
 			try
 			{
 				key = kdf.GetBytes(keyLength);

@@ -2,6 +2,8 @@ using System;
 using System.Text;
 using System.Threading;
 using przdo;
+using jvmqm = Rebex.LogLevel;
+using lppqo = Rebex.ILogWriter;
 
 namespace przdo
 {
@@ -13,13 +15,13 @@ namespace przdo
     {
         protected wxuft()
         {
-            this.level = jvmqm.zorkc;
+            this.level = jvmqm.Info;
             // Each instance gets a unique id from a shared counter, taken atomically so concurrent
             // constructors never get the same id.
             this.instanceId = Interlocked.Increment(ref wxuft.instanceCounter);
         }
 
-        public jvmqm sdkhx
+        public jvmqm Level
         {
             get
             {
@@ -51,7 +53,7 @@ namespace przdo
         {
         }
 
-        public virtual void lztxf(jvmqm messageLevel, Type source, int id, string area, string message)
+        public virtual void Write(jvmqm messageLevel, Type source, int id, string area, string message)
         {
             if (this.tdsob)
             {
@@ -59,23 +61,23 @@ namespace przdo
             }
             // Messages below the configured level are dropped, and qfxbh is never written whatever
             // the level.
-            if (messageLevel < this.level || messageLevel == jvmqm.qfxbh)
+            if (messageLevel < this.level || messageLevel == jvmqm.Off)
             {
                 return;
             }
             string value;
             switch (messageLevel)
             {
-                case jvmqm.zorkc:
+                case jvmqm.Info:
                     value = bg.ck(20629);
                     break;
-                case jvmqm.kumow:
+                case jvmqm.Error:
                     value = bg.ck(20638);
                     break;
-                case jvmqm.zknnd:
+                case jvmqm.Verbose:
                     value = bg.ck(20715);
                     break;
-                case jvmqm.dgbne:
+                case jvmqm.Debug:
                     value = bg.ck(20627);
                     break;
                 default:
@@ -107,7 +109,7 @@ namespace przdo
         /// single entry. Arguments are validated before the level check, so bad input throws even
         /// when the message would be dropped.
         /// </summary>
-        public virtual void nwbrn(jvmqm messageLevel, Type source, int id, string area, string message, byte[] buffer, int offset, int count)
+        public virtual void Write(jvmqm messageLevel, Type source, int id, string area, string message, byte[] buffer, int offset, int count)
         {
             if (this.tdsob)
             {
@@ -131,7 +133,7 @@ namespace przdo
             {
                 throw new ArgumentException(bg.ck(20744), bg.ck(22307));
             }
-            if (messageLevel < this.level || messageLevel == jvmqm.qfxbh)
+            if (messageLevel < this.level || messageLevel == jvmqm.Off)
             {
                 return;
             }
@@ -172,7 +174,7 @@ namespace przdo
                     }
                 }
             }
-            this.lztxf(messageLevel, source, id, area, stringBuilder.ToString());
+            this.Write(messageLevel, source, id, area, stringBuilder.ToString());
         }
 
         protected virtual void rjafl(string line)
@@ -223,10 +225,10 @@ namespace przdo
                 arg2 = bg.ck(20880);
             }
             string arg3 = arg2;
-            jvmqm messageLevel = lowerLevel ? jvmqm.dgbne : jvmqm.zorkc;
-            logger.lztxf(messageLevel, source, id, bg.ck(20889), roihn.ozcij(bg.ck(20866), arg, arg3));
-            logger.lztxf(messageLevel, source, id, bg.ck(20889), xrpcj.ymwxu());
-            logger.lztxf(jvmqm.dgbne, source, id, bg.ck(20889), roihn.ihwnc(bg.ck(20915), xrpcj.aeyzs()));
+            jvmqm messageLevel = lowerLevel ? jvmqm.Debug : jvmqm.Info;
+            logger.Write(messageLevel, source, id, bg.ck(20889), roihn.ozcij(bg.ck(20866), arg, arg3));
+            logger.Write(messageLevel, source, id, bg.ck(20889), xrpcj.ymwxu());
+            logger.Write(jvmqm.Debug, source, id, bg.ck(20889), roihn.ihwnc(bg.ck(20915), xrpcj.aeyzs()));
         }
 
         public void Dispose()

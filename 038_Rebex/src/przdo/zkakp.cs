@@ -1,5 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
+using pzrzk = swhhl.HGlobalBuffer;
+using wlvdq = przdo.RsaEncryptionParameters;
 
 namespace przdo {
 	internal static class edfki {
@@ -533,14 +535,14 @@ namespace przdo {
 				throw new System.Security.Cryptography.CryptographicException(roihn.ihwnc(bg.ck(38467), Marshal.GetLastWin32Error()));
 			}
 			using (pzrzk buffer = new pzrzk(size)) {
-				int result = oadlc.CertGetCertificateContextProperty(context, 2, buffer.qmljr(), out size);
+				int result = oadlc.CertGetCertificateContextProperty(context, 2, buffer.GetPointer(), out size);
 				if (result == 0) {
 					if (throwOnError == false) {
 						return null;
 					}
 					throw new System.Security.Cryptography.CryptographicException(roihn.ihwnc(bg.ck(38467), Marshal.GetLastWin32Error()));
 				}
-				oadlc.ippll info = Marshal.PtrToStructure<oadlc.ippll>(buffer.qmljr());
+				oadlc.ippll info = Marshal.PtrToStructure<oadlc.ippll>(buffer.GetPointer());
 				var parameters = new System.Security.Cryptography.CspParameters();
 				parameters.ProviderName = info.orzsm;
 				parameters.KeyContainerName = info.yfvbg;

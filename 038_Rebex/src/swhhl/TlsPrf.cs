@@ -1,6 +1,6 @@
 using System;
 using System.Security.Cryptography;
-using Rebex.EncodingTools;
+using static Rebex.EncodingTools;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Security.Cryptography;
+using innwl = przdo.kudfu;
 
 namespace tzguv
 {
@@ -14,8 +15,8 @@ namespace tzguv
 		{
 			// 288 bits is 36 bytes: 16 bytes of MD5 followed by 20 bytes of SHA-1.
 			HashSizeValue = 288;
-			md5 = innwl.jflov(Rebex.Security.Cryptography.HashingAlgorithmId.MD5, true);
-			sha1 = innwl.jflov(Rebex.Security.Cryptography.HashingAlgorithmId.SHA1, false);
+			md5 = innwl.adepe(Rebex.Security.Cryptography.HashingAlgorithmId.MD5, true);
+			sha1 = innwl.adepe(Rebex.Security.Cryptography.HashingAlgorithmId.SHA1, false);
 		}
 
 		public static MD5SHA1 Create()

@@ -1,6 +1,9 @@
 using przdo;
 using System;
 using System.Collections.Generic;
+using jvmqm = Rebex.LogLevel;
+using lppqo = Rebex.ILogWriter;
+using yxbur = swhhl.LogProxy;
 
 namespace Rebex.Security.Certificates
 {
@@ -26,11 +29,11 @@ namespace Rebex.Security.Certificates
 		{
 			get
 			{
-				return this.logger.kupcx;
+				return this.logger.Writer;
 			}
 			set
 			{
-				this.logger.kupcx = value;
+				this.logger.Writer = value;
 			}
 		}
 
@@ -112,12 +115,12 @@ namespace Rebex.Security.Certificates
 
 		internal void WriteLog(jvmqm level, string format, params object[] args)
 		{
-			dulks.jwawn(this.logger, level, bg.ck(32128), format, args);
+			LogExtensions.WriteFormat(this.logger, level, bg.ck(32128), format, args);
 		}
 
 		internal void LogBuilding(vvfjp certificate)
 		{
-			this.WriteLog(jvmqm.dgbne, bg.ck(32133), new object[]
+			this.WriteLog(jvmqm.Debug, bg.ck(32133), new object[]
 			{
 				certificate.gpzmn()
 			});
@@ -125,7 +128,7 @@ namespace Rebex.Security.Certificates
 
 		internal void LogBuilt(vvfjp certificate, CertificateChain chain)
 		{
-			this.WriteLog(jvmqm.dgbne, bg.ck(31313), new object[]
+			this.WriteLog(jvmqm.Debug, bg.ck(31313), new object[]
 			{
 				certificate.gpzmn(),
 				chain.Count,
@@ -135,7 +138,7 @@ namespace Rebex.Security.Certificates
 
 		internal void LogValidating(CertificateChain chain)
 		{
-			this.WriteLog(jvmqm.dgbne, bg.ck(31259), new object[]
+			this.WriteLog(jvmqm.Debug, bg.ck(31259), new object[]
 			{
 				(chain.LeafCertificate != null) ? chain.LeafCertificate.gpzmn() : bg.ck(31269)
 			});
@@ -143,7 +146,7 @@ namespace Rebex.Security.Certificates
 
 		internal void LogValidated(CertificateChain chain, zledm result)
 		{
-			this.WriteLog(jvmqm.dgbne, bg.ck(31447), new object[]
+			this.WriteLog(jvmqm.Debug, bg.ck(31447), new object[]
 			{
 				(chain.LeafCertificate != null) ? chain.LeafCertificate.gpzmn() : bg.ck(31269),
 				result.ybbbl,

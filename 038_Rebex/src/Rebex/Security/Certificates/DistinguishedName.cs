@@ -92,5 +92,18 @@ namespace Rebex.Security.Certificates
 			}
 			return false;
 		}
+
+		/// <summary>
+		/// The encoded name in native memory as a blob: its length, a pointer to the bytes, then the bytes.
+		/// </summary>
+		internal swhhl.HGlobalBuffer jxqlz()
+		{
+			byte[] data = ToArray();
+			swhhl.HGlobalBuffer blob = new swhhl.HGlobalBuffer(data.Length + 2 * IntPtr.Size);
+			blob.WriteInt32(0, data.Length);
+			blob.WriteIntPtr(IntPtr.Size, new IntPtr(blob.GetPointer().ToInt64() + 2 * IntPtr.Size));
+			blob.CopyFrom(data, 0, data.Length, 2 * IntPtr.Size);
+			return blob;
+		}
 	}
 }

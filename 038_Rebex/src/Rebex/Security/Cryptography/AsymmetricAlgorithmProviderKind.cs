@@ -7,6 +7,8 @@ namespace Rebex.Security.Cryptography
 	{
 		Any,
 		Managed,
-		BCrypt
+		BCrypt,
+		// the platform's CryptoAPI provider (tzguv/liguf and przdo's key engine choose it by this name)
+		CryptoApi
 	}
 }

@@ -82,6 +82,9 @@ namespace Rebex.Security.Cryptography
 	{
 		Raw = 1,
 		Pkcs = 2,
+		// The two values after Pkcs that SignatureParameters.GetFormat takes (dvu's signers: X.509 for RSA/DSA/ECDSA, Direct for EdDSA).
+		X509 = 3,
+		Direct = 4,
 	}
 
 	public enum SignaturePaddingScheme : int

@@ -6,6 +6,8 @@ using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Cryptography.Pkcs;
+using SubjectIdentifier = przdo.ovqij;
+using CertificateStore = przdo.nlulb;
 
 namespace Rebex.Security.Cryptography.Pkcs
 {
