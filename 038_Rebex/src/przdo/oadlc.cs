@@ -112,6 +112,11 @@ namespace przdo
 			throw new PlatformNotSupportedException();
 		}
 
+		internal static int CryptGetProvParam(nint provider, int parameter, byte[] data, ref int length, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
 		internal static int CryptGetUserKey(nint provider, uint keySpec, out nint key)
 		{
 			throw new PlatformNotSupportedException();
@@ -160,6 +165,22 @@ namespace przdo
 		internal static int CryptDecrypt(nint key, nint hash, int final, int flags, byte[] data, ref int length)
 		{
 			throw new PlatformNotSupportedException();
+		}
+
+		/// <summary>
+		/// The flags aaeco passes to the hash, verify and import calls: none (CryptSetHashParam takes no other).
+		/// </summary>
+		internal const int ctyuo = 0;
+
+		/// <summary>
+		/// Throws the message, with the last Win32 error filled in, when a CryptoAPI call returned 0 (failed).
+		/// </summary>
+		internal static void etuvo(int result, string message)
+		{
+			if (result == 0)
+			{
+				throw new System.Security.Cryptography.CryptographicException(roihn.ihwnc(message, System.Runtime.InteropServices.Marshal.GetLastWin32Error()));
+			}
 		}
 
 		/// <summary>
