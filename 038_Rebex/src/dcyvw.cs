@@ -93,7 +93,7 @@ Poly1305Base(){disposed
 public
 abstract
 bool
-IsOptimized
+IsHashReady
 {get;
 
 }
@@ -112,7 +112,7 @@ protected
 abstract
 void
 InitializeCore(
-supgy<byte>key)
+Rebex.ArrayView<byte>key)
 ;
 protected
 abstract
@@ -134,7 +134,7 @@ isLast
 protected
 abstract
 void
-ComputeTagCore(supgy<byte>
+ComputeTagCore(Rebex.ArrayView<byte>
 output)
 ;
 /// <summary>
@@ -166,13 +166,13 @@ ProcessChunk
 offset,int
 count,bool
 isLast)
-{svbxn.qgwci(buffer,offset,count
+{wjmaq.kvnna.qgwci(buffer,offset,count
 );ProcessChunkCore(buffer,offset,
 
 count,isLast);}public
 virtual
 void
-ComputeTag(supgy<byte>output)
+ComputeTag(Rebex.ArrayView<byte>output)
 {
 ComputeTagCore(output)
 ;
@@ -180,7 +180,7 @@ ComputeTagCore(output)
 public
 void
 Initialize
-(supgy<byte>
+(Rebex.ArrayView<byte>
 key)
 {InitializeCore
 (key
@@ -198,11 +198,11 @@ InputBlockSize{get{return
 public
 static
 Poly1305Base
-Create(supgy<byte>
+Create(Rebex.ArrayView<byte>
 key){
 return
 new
-sfcno
+Poly1305Managed
 (key
 );
 }
@@ -212,7 +212,7 @@ Poly1305Base
 Create
 (){return
 new
-sfcno
+Poly1305Managed
 ()
 ;}
 protected

@@ -1,4 +1,5 @@
 using Rebex.Security.Certificates;
+using wlvdq = przdo.RsaEncryptionParameters;
 
 namespace przdo
 {
@@ -25,7 +26,7 @@ namespace przdo
 					}
 					// MD5SHA1 is rejected for both key kinds, even when the two hashes match.
 					return forKey.udkfl != SignatureHashAlgorithm.MD5SHA1;
-				case hgueb.nekon:
+				case hgueb.phvmj:
 					return forKey.udkfl != SignatureHashAlgorithm.MD5SHA1;
 				default:
 					return false;
@@ -35,7 +36,7 @@ namespace przdo
 		public override bool crzzt(wlvdq mapping)
 		{
 			// A mapping is accepted only when both of its values are equal.
-			return mapping.vffqu == mapping.ypmqj;
+			return mapping.HashAlgorithm == mapping.MaskHashAlgorithm;
 		}
 
 		public virtual byte[] Transform(byte[] data, wlvdq alg)

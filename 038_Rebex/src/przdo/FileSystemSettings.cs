@@ -7,12 +7,12 @@ namespace przdo {
     /// rejects all changes with FileSystemException.
     /// </summary>
     public sealed class FileSystemSettings {
-        private readonly fvzva<FileSystemSettings.SettingsState> state = new fvzva<FileSystemSettings.SettingsState>();
+        private readonly idwzl.jfetv<FileSystemSettings.SettingsState> state = new idwzl.jfetv<FileSystemSettings.SettingsState>();
         public FileSystemSettings() {
             string textOption = string.Empty;
             lppqo handler = null;
             // Defaults: Option5 true, every other flag false, no handler, empty text, not locked.
-            state.tbzlq(new FileSystemSettings.SettingsState(false, false, false, false, false, handler, true, textOption, false, false, false));
+            state.zzape(new FileSystemSettings.SettingsState(false, false, false, false, false, handler, true, textOption, false, false, false));
         }
         /// <summary>
         /// Copies the source state with the given lock flag; used by ToLocked to make a frozen
@@ -20,7 +20,7 @@ namespace przdo {
         /// </summary>
         private FileSystemSettings(FileSystemSettings.SettingsState source, bool locked) {
             FileSystemSettings.SettingsState temp = new FileSystemSettings.SettingsState(source.Option1, source.Option2, source.Option3, source.Option4, source.HasHandler, source.Handler, source.Option5, source.TextOption, source.Option6, source.Option7, locked);
-            state.tbzlq(temp);
+            state.zzape(temp);
         }
         public bool Option2 {
             get {
@@ -146,12 +146,12 @@ namespace przdo {
                 if (value == null) {
                     return;
                 }
-                defaultSettings.tbzlq(value);
+                defaultSettings.zzape(value);
             }
         }
         private FileSystemSettings.SettingsState CurrentState {
             get {
-                return state.iihbw;
+                return state.hkntc;
             }
         }
         /// <summary>
@@ -159,7 +159,7 @@ namespace przdo {
         /// stays writable.
         /// </summary>
         internal FileSystemSettings ToLocked() {
-            return !state.iihbw.IsLocked ? new FileSystemSettings(state.iihbw, true) : this;
+            return !state.hkntc.IsLocked ? new FileSystemSettings(state.hkntc, true) : this;
         }
         /// <summary>
         /// Copy-on-write: the change runs on a fresh unlocked copy, then the copy is swapped in
@@ -172,9 +172,9 @@ namespace przdo {
             current.EnsureNotLocked();
             FileSystemSettings.SettingsState updated = new FileSystemSettings.SettingsState(current);
             updated = change(updated);
-            state.bexxg(updated, (System.Func<FileSystemSettings.SettingsState, FileSystemSettings.SettingsState, bool>) ((value, other) => (object) value == (object) current));
+            state.srrbh(updated, (System.Func<FileSystemSettings.SettingsState, FileSystemSettings.SettingsState, bool>) ((value, other) => (object) value == (object) current));
         }
-        private static readonly fvzva<FileSystemSettings> defaultSettings = new fvzva<FileSystemSettings>(new FileSystemSettings());
+        private static readonly idwzl.jfetv<FileSystemSettings> defaultSettings = new idwzl.jfetv<FileSystemSettings>(new FileSystemSettings());
         /// <summary>
         /// Mutable holder whose setters all throw once IsLocked is set; IsLocked itself is only set
         /// through the constructor.

@@ -5,6 +5,9 @@ using System.Reflection;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using wlvdq = przdo.RsaEncryptionParameters;
+using vjdwp = przdo.AlgorithmFactory;
+using nvhnt = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
 
 namespace przdo
 {
@@ -181,7 +184,7 @@ namespace przdo
         /// the key's own hash. Otherwise the message is hashed here and signed as a hash, which
         /// throws NotSupportedException when the instance has no hash-sign method either.
         /// </summary>
-        public byte[] ymhdy(byte[] message, HashingAlgorithmId algorithm)
+        public byte[] SignMessage(byte[] message, HashingAlgorithmId algorithm)
         {
             if (methods.rifnb == null)
             {
@@ -195,10 +198,10 @@ namespace przdo
         }
 
         /// <summary>
-        /// Mirrors ymhdy for verification: whole-message verify only when the hash algorithm
+        /// Mirrors SignMessage for verification: whole-message verify only when the hash algorithm
         /// matches the key's own, otherwise hash locally and verify the hash.
         /// </summary>
-        public bool baqrs(byte[] message, HashingAlgorithmId algorithm, byte[] signature)
+        public bool VerifyMessage(byte[] message, HashingAlgorithmId algorithm, byte[] signature)
         {
             if (methods.trzvr == null)
             {
@@ -655,7 +658,7 @@ namespace przdo
         private ehhym GetPrivateFallback(jksjq parameters)
         {
             ehhym result = privateFallback;
-            if (parameters.amoxc)
+            if (parameters.IsNonStandard)
             {
                 if (nlgdm.xmtxv)
                 {
@@ -672,7 +675,7 @@ namespace przdo
             }
             if (result == null)
             {
-                result = CreateFromPrivateKey(privateKey, Factories.Fallback ?? (Factories.Fallback = new Func<string, itggd>(vjdwp.jyhpy)), bg.ck(59334));
+                result = CreateFromPrivateKey(privateKey, Factories.Fallback ?? (Factories.Fallback = new Func<string, itggd>(vjdwp.CreateFallbackAlgorithm)), bg.ck(59334));
                 privateFallback = result;
             }
             return result;
@@ -682,7 +685,7 @@ namespace przdo
         {
             if (privateMd5Sha1 == null)
             {
-                privateMd5Sha1 = CreateFromPrivateKey(privateKey, Factories.Md5Sha1 ?? (Factories.Md5Sha1 = new Func<string, itggd>(vjdwp.svnlc)), bg.ck(59379));
+                privateMd5Sha1 = CreateFromPrivateKey(privateKey, Factories.Md5Sha1 ?? (Factories.Md5Sha1 = new Func<string, itggd>(vjdwp.CreateAlternativeAlgorithm)), bg.ck(59379));
             }
             return privateMd5Sha1;
         }
@@ -720,7 +723,7 @@ namespace przdo
                 return null;
             }
             // Message verification is substituted only for the aaxnz mode.
-            if (parameters.cpall != upfup.aaxnz)
+            if (parameters.Padding != upfup.aaxnz)
             {
                 return null;
             }
@@ -761,7 +764,7 @@ namespace przdo
         private ehhym GetPublicFallback(jksjq parameters)
         {
             ehhym result = publicFallback;
-            if (parameters.amoxc)
+            if (parameters.IsNonStandard)
             {
                 if (nlgdm.xmtxv)
                 {
@@ -778,7 +781,7 @@ namespace przdo
             }
             if (result == null)
             {
-                result = CreateFromPublicKey(key, Factories.Fallback ?? (Factories.Fallback = new Func<string, itggd>(vjdwp.jyhpy)), bg.ck(59334));
+                result = CreateFromPublicKey(key, Factories.Fallback ?? (Factories.Fallback = new Func<string, itggd>(vjdwp.CreateFallbackAlgorithm)), bg.ck(59334));
                 publicFallback = result;
             }
             return result;
@@ -788,7 +791,7 @@ namespace przdo
         {
             if (publicMd5Sha1 == null)
             {
-                publicMd5Sha1 = CreateFromPublicKey(key, Factories.Md5Sha1 ?? (Factories.Md5Sha1 = new Func<string, itggd>(vjdwp.svnlc)), bg.ck(59379));
+                publicMd5Sha1 = CreateFromPublicKey(key, Factories.Md5Sha1 ?? (Factories.Md5Sha1 = new Func<string, itggd>(vjdwp.CreateAlternativeAlgorithm)), bg.ck(59379));
             }
             return publicMd5Sha1;
         }

@@ -12,6 +12,9 @@ using vwlot = Rebex.Security.Certificates.KeyUses;
 using lbsiz = przdo.BasicConstraints;
 using jvmqm = Rebex.LogLevel;
 using wgbsj = Rebex.ILog;
+using twimi = Rebex.Security.Cryptography.Pkcs.RevocationReason;
+using fzofl = Rebex.Security.Cryptography.Pkcs.RevocationCheckStatus;
+using foftg = Rebex.Security.Cryptography.Pkcs.ReasonFlags;
 
 namespace przdo
 {
@@ -45,7 +48,7 @@ namespace przdo
 						// Plain certificates become entries keyed by their serial number and get
 						// the default reason value; ready-made entries keep their own date and
 						// reason.
-						entry = new RevokedCertificate(certificate.szodr(), now, twimi.umtmv);
+						entry = new RevokedCertificate(certificate.szodr(), now, twimi.Unspecified);
 						this.tbsCertList.RevokedCertificates.Add(entry);
 					} else
 						throw new CryptographicException(bg.ck(9105));
@@ -327,11 +330,11 @@ namespace przdo
 			// Order matters: issuer mismatch is reported before scope, and scope before the serial
 			// lookup.
 			if ((this.Issuer != null) && !this.Issuer.Equals(certificate.nmoql()))
-				return new RevocationCheckResult(fzofl.oaiau);
-			if (!this.IsInScope(certificate)) return new RevocationCheckResult(fzofl.pimmn);
+				return new RevocationCheckResult(fzofl.IssuerMismatch);
+			if (!this.IsInScope(certificate)) return new RevocationCheckResult(fzofl.NotSuitable);
 			RevokedCertificate entry = this.FindRevokedCertificate(certificate);
 			if (entry == null)
-				return new RevocationCheckResult(fzofl.zlsuc);
+				return new RevocationCheckResult(fzofl.NotRevoked);
 			return new RevocationCheckResult(entry);
 		}
 		void xhzls.egoam(ydwri tag, bool constructed, int index)
@@ -562,7 +565,7 @@ namespace przdo
 			if (this.reason.HasValue)
 				return this.reason.Value;
 			bool critical;
-			return ReadReason(out critical) ?? twimi.umtmv;
+			return ReadReason(out critical) ?? twimi.Unspecified;
 		}
 		private twimi? ReadReason(out bool critical)
 		{
@@ -654,7 +657,7 @@ namespace przdo
 		{
 			// Only revoked results carry an entry; for other statuses the date and reason are
 			// null.
-			this.Status = fzofl.ksjcs;
+			this.Status = fzofl.Revoked;
 			this.revokedCertificate = entry;
 		}
 	}

@@ -7,6 +7,9 @@ using System.ComponentModel;
 using System.Security.Cryptography;
 
 namespace przdo;
+using wlvdq = przdo.RsaEncryptionParameters;
+using HashAlgorithm = System.Security.Cryptography.HashAlgorithm;
+using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 {
@@ -435,7 +438,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	/// </summary>
 	bool srfxg.crzzt(wlvdq A_0)
 	{
-		return A_0.cpall switch
+		return A_0.Padding switch
 		{
 			upfup.zlhdd => true, 
 			upfup.aaxnz => true, 
@@ -510,19 +513,19 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		{
 			// The byte length is rounded up, so 1025 bits gives 129 bytes.
 			int length = (KeySizeValue + 7) / 8;
-			kudfu hashAlgorithm = new kudfu(padding.vffqu);
-			kudfu maskHashAlgorithm = new kudfu(padding.ypmqj);
+			kudfu hashAlgorithm = new kudfu(padding.HashAlgorithm);
+			kudfu maskHashAlgorithm = new kudfu(padding.MaskHashAlgorithm);
 			idkad oaep = new idkad(hashAlgorithm, new cqbew(maskHashAlgorithm));
 			// OAEP decoding is given the decrypted value sized to the full key length. The PKCS#1
 			// path instead relies on the leading zero having been dropped.
-			return oaep.zpvgs(length, mzwzo.xnrdn(bytes, length), padding.yvtju);
+			return oaep.zpvgs(length, mzwzo.xnrdn(bytes, length), padding.Label);
 		}
 		return kdcgt(bytes, 2, failIfInvalid: true);
 	}
 
 	public byte[] aaenb(byte[] buffer)
 	{
-		return DecryptBuffer(buffer, wlvdq.tohgy);
+		return DecryptBuffer(buffer, wlvdq.DefaultPkcs1);
 	}
 
 	byte[] srfxg.svxef(byte[] ouyua, wlvdq upalv)
@@ -541,10 +544,10 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		byte[] array;
 		if (useOaep)
 		{
-			kudfu hashAlgorithm = new kudfu(padding.vffqu);
-			kudfu maskHashAlgorithm = new kudfu(padding.ypmqj);
+			kudfu hashAlgorithm = new kudfu(padding.HashAlgorithm);
+			kudfu maskHashAlgorithm = new kudfu(padding.MaskHashAlgorithm);
 			idkad oaep = new idkad(hashAlgorithm, new cqbew(maskHashAlgorithm));
-			array = oaep.tvrfz(length, buffer, 0, buffer.Length, padding.yvtju);
+			array = oaep.tvrfz(length, buffer, 0, buffer.Length, padding.Label);
 		}
 		else
 		{
@@ -557,7 +560,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 
 	private static void CheckPadding(wlvdq padding, out bool useOaep)
 	{
-		switch (padding.cpall)
+		switch (padding.Padding)
 		{
 		case upfup.aaxnz:
 			useOaep = true;
@@ -572,7 +575,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 
 	public byte[] yxchv(byte[] buffer)
 	{
-		return EncryptBuffer(buffer, wlvdq.tohgy);
+		return EncryptBuffer(buffer, wlvdq.DefaultPkcs1);
 	}
 
 	/// <summary>
@@ -584,7 +587,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		return A_0.squse switch
 		{
 			hgueb.mslzw => true, 
-			hgueb.xoctf => true, 
+			hgueb.phvmj => true, 
 			_ => false, 
 		};
 	}
@@ -606,7 +609,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	{
 		return padding.squse switch
 		{
-			hgueb.xoctf => VerifyPkcs1(this, bufferHash, padding.udkfl.ToString(), signature), 
+			hgueb.phvmj => VerifyPkcs1(this, bufferHash, padding.udkfl.ToString(), signature), 
 			hgueb.mslzw => new hxnto(new kudfu(jhege.lvamg(padding.udkfl)), new cqbew(new kudfu(jhege.lvamg(padding.tmbiz))), padding.avauh).iswkj(this, bufferHash, signature), 
 			_ => throw new CryptographicException("583d517cf58a5c65a3eb70aa7b39b94b"), 
 		};
@@ -689,7 +692,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	{
 		return padding.squse switch
 		{
-			hgueb.xoctf => SignPkcs1(this, bufferHash, padding.udkfl.ToString()), 
+			hgueb.phvmj => SignPkcs1(this, bufferHash, padding.udkfl.ToString()), 
 			hgueb.mslzw => new hxnto(new kudfu(jhege.lvamg(padding.udkfl)), new cqbew(new kudfu(jhege.lvamg(padding.tmbiz))), padding.avauh).pnfsl(this, bufferHash), 
 			_ => throw new CryptographicException("583d517cf58a5c65a3eb70aa7b39b94b"), 
 		};

@@ -375,5 +375,23 @@ namespace przdo
 			HashingAlgorithmId hashAlgorithm;
 			return uujgl(name, out canonicalName, out algorithm, out curveName, out keySize, out fieldSize, out hashSize, out hashAlgorithm) ? hashAlgorithm : HashingAlgorithmId.None;
 		}
+
+		/// <summary>
+		/// The object identifier of a hashing algorithm; null for one it does not list.
+		/// </summary>
+		internal static string ehlef(HashingAlgorithmId hashAlgorithm)
+		{
+			switch (hashAlgorithm)
+			{
+				case HashingAlgorithmId.MD4: return Rebex.Security.Cryptography.Pkcs.AlgorithmOids.Md4;
+				case HashingAlgorithmId.MD5: return Rebex.Security.Cryptography.Pkcs.AlgorithmOids.Md5;
+				case HashingAlgorithmId.SHA1: return Rebex.Security.Cryptography.Pkcs.AlgorithmOids.Sha1;
+				case HashingAlgorithmId.SHA224: return Rebex.Security.Cryptography.Pkcs.AlgorithmOids.Sha224;
+				case HashingAlgorithmId.SHA256: return Rebex.Security.Cryptography.Pkcs.AlgorithmOids.Sha256;
+				case HashingAlgorithmId.SHA384: return Rebex.Security.Cryptography.Pkcs.AlgorithmOids.Sha384;
+				case HashingAlgorithmId.SHA512: return Rebex.Security.Cryptography.Pkcs.AlgorithmOids.Sha512;
+				default: return null;
+			}
+		}
 	}
 }

@@ -4,6 +4,7 @@ using System.Threading;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using rlhjo = Rebex.Security.AlgorithmSupport;
+using wlvdq = przdo.RsaEncryptionParameters;
 
 namespace przdo {
     /// <summary>
@@ -326,18 +327,18 @@ namespace przdo {
         }
         private byte[] Transform(byte[] p0, wlvdq p1, ubmwx.bhcgr p2) {
             // This hash id is rejected before any padding is built.
-            if (p1.vffqu == (HashingAlgorithmId) 2) {
+            if (p1.HashAlgorithm == (HashingAlgorithmId) 2) {
                 throw new CryptographicException(bg.ck(61565));
             }
-            bool oaep = p1.cpall == upfup.aaxnz;
+            bool oaep = p1.Padding == upfup.aaxnz;
             fjuzh oaepInfo;
             if (oaep) {
                 // OAEP here needs the mask hash to equal the label hash, since only one hash goes
                 // into the padding structure.
-                if (p1.ypmqj != p1.vffqu) {
+                if (p1.MaskHashAlgorithm != p1.HashAlgorithm) {
                     throw new CryptographicException(bg.ck(61494));
                 }
-                oaepInfo = new fjuzh(p1.vffqu, p1.yvtju);
+                oaepInfo = new fjuzh(p1.HashAlgorithm, p1.Label);
             } else {
                 oaepInfo = null;
             }

@@ -3,6 +3,8 @@ using System.Security.Cryptography;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using wlvdq = przdo.RsaEncryptionParameters;
+using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 namespace przdo
 {
@@ -86,7 +88,7 @@ namespace przdo
 			// kinds below are supported.
 			uqxql.dymex(desiredParameters, AsymmetricKeyAlgorithmId.RSA, keySize, null, out paramsOnly);
 
-			switch (paramsOnly.cpall)
+			switch (paramsOnly.Padding)
 			{
 				case upfup.zlhdd:
 					this.keyEncryptionAlgorithm = new ltose(new dyuiq(bg.ck(6503)), new phgfl().nrozr());

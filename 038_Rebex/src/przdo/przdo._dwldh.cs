@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Security;
 
 using przdo;
-using wijyh;
+using wlvdq = przdo.RsaEncryptionParameters;
 
 #nullable disable
 namespace przdo
@@ -51,7 +51,7 @@ namespace przdo
                 hashAlgorithm = value;
                 // Setting the OAEP hash clears the mask hash, so the mask then follows the new
                 // hash unless the mask hash is set again afterwards.
-                plbau = Rebex.Security.Cryptography.HashingAlgorithmId.Unspecified;
+                plbau = Rebex.Security.Cryptography.HashingAlgorithmId.None;
             }
         }
 
@@ -119,7 +119,7 @@ namespace przdo
                 return;
             }
             Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm = parameters.zvbmt;
-            if (hashAlgorithm == Rebex.Security.Cryptography.HashingAlgorithmId.Unspecified)
+            if (hashAlgorithm == Rebex.Security.Cryptography.HashingAlgorithmId.None)
             {
                 hashAlgorithm = parameters.iioez;
             }
@@ -142,15 +142,15 @@ namespace przdo
             if (parameters == null)
             {
                 // Without parameters, the default padding is used.
-                padding = wlvdq.tohgy;
+                padding = wlvdq.DefaultPkcs1;
                 return;
             }
             Rebex.Security.Cryptography.EncryptionPaddingScheme scheme = parameters.iwchr;
             switch (scheme)
             {
                 case Rebex.Security.Cryptography.EncryptionPaddingScheme.Pkcs1:
-                case Rebex.Security.Cryptography.EncryptionPaddingScheme.RawData:
-                    padding = wlvdq.tohgy;
+                case Rebex.Security.Cryptography.EncryptionPaddingScheme.Default:
+                    padding = wlvdq.DefaultPkcs1;
                     return;
                 case Rebex.Security.Cryptography.EncryptionPaddingScheme.Oaep:
                     {
@@ -160,7 +160,7 @@ namespace przdo
                             throw new CryptographicException(bg.ck(13924));
                         }
                         Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm = parameters.zvbmt;
-                        if (hashAlgorithm == Rebex.Security.Cryptography.HashingAlgorithmId.Unspecified)
+                        if (hashAlgorithm == Rebex.Security.Cryptography.HashingAlgorithmId.None)
                         {
                             hashAlgorithm = parameters.iioez;
                         }
@@ -169,7 +169,7 @@ namespace przdo
                             throw new CryptographicException(bg.ck(6355));
                         }
                         Rebex.Security.Cryptography.HashingAlgorithmId maskHashAlgorithm = parameters.plbau;
-                        if (maskHashAlgorithm == Rebex.Security.Cryptography.HashingAlgorithmId.Unspecified)
+                        if (maskHashAlgorithm == Rebex.Security.Cryptography.HashingAlgorithmId.None)
                         {
                             maskHashAlgorithm = hashAlgorithm;
                         }

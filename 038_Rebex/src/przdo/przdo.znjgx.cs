@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
+using wlvdq = przdo.RsaEncryptionParameters;
 
 /// <summary>
 /// OAEP parameters; each absent field stands for SHA-1, and an absent label means no label.
@@ -27,12 +28,12 @@ internal class znjgx : xhzls
     {
         if (paddingScheme is null)
             throw new ArgumentNullException(bg.ck(56828));
-        switch (paddingScheme.cpall)
+        switch (paddingScheme.Padding)
         {
-            case upfup.oqpkp:
+            case upfup.aaxnz:
                 {
-                    var publicHash = paddingScheme.vffqu;
-                    var privateHash = paddingScheme.ypmqj;
+                    var publicHash = paddingScheme.HashAlgorithm;
+                    var privateHash = paddingScheme.MaskHashAlgorithm;
 
                     if (privateHash == HashingAlgorithmId.None)
                         privateHash = publicHash;

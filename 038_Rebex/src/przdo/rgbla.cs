@@ -6,6 +6,8 @@ using System.Security.Cryptography;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using wlvdq = przdo.RsaEncryptionParameters;
+using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 /// <summary>
 /// Wrapper for any platform RSA or DSA key. tdogy and plgvy are fixed by which constructor ran.
@@ -78,7 +80,7 @@ internal class rgbla : zummr
 		{
 			return base.crzzt(hashAlgorithm);
 		}
-		upfup paddingType = hashAlgorithm.cpall;
+		upfup paddingType = hashAlgorithm.Padding;
 		// Padding type 1 is accepted for any RSA key without further checks.
 		if ((int)paddingType == 1)
 		{
@@ -88,17 +90,17 @@ internal class rgbla : zummr
 		{
 			return false;
 		}
-		if (!mzwzo.uqzoc(hashAlgorithm.yvtju))
+		if (!mzwzo.uqzoc(hashAlgorithm.Label))
 		{
 			return false;
 		}
 		// Both hash fields must name the same algorithm. SHA-256 and larger are reported as
 		// supported only for the known implementation type, and SHA-224 never.
-		if (hashAlgorithm.vffqu != hashAlgorithm.ypmqj)
+		if (hashAlgorithm.HashAlgorithm != hashAlgorithm.MaskHashAlgorithm)
 		{
 			return false;
 		}
-		switch (hashAlgorithm.vffqu)
+		switch (hashAlgorithm.HashAlgorithm)
 		{
 		case HashingAlgorithmId.SHA1:
 			return true;
@@ -116,7 +118,7 @@ internal class rgbla : zummr
 	public override byte[] svxef(byte[] data, wlvdq padding)
 	{
 		RSA rSA = gvtmm as RSA;
-		if (rSA != null && padding.tshkr(out RSAEncryptionPadding encryptionPadding))
+		if (rSA != null && padding.TryGetPadding(out RSAEncryptionPadding encryptionPadding))
 		{
 			return rSA.Encrypt(data, encryptionPadding);
 		}
@@ -126,7 +128,7 @@ internal class rgbla : zummr
 	public override byte[] hlykq(byte[] data, wlvdq padding)
 	{
 		RSA rSA = gvtmm as RSA;
-		if (rSA != null && padding.tshkr(out RSAEncryptionPadding encryptionPadding))
+		if (rSA != null && padding.TryGetPadding(out RSAEncryptionPadding encryptionPadding))
 		{
 			return rSA.Decrypt(data, encryptionPadding);
 		}

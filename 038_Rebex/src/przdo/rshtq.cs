@@ -2,6 +2,11 @@ using System;
 using System.Globalization;
 using System.Security.Cryptography;
 using SymmetricKeyAlgorithmId = Rebex.Security.Cryptography.SymmetricKeyAlgorithmId;
+using SymmetricKeyAlgorithmIdExt = Rebex.Security.Cryptography.SymmetricKeyAlgorithmIdExt;
+using rletj = Rebex.Security.Cryptography.IAeadDecryptor;
+using poick = Rebex.Security.Cryptography.IAeadEncryptor;
+using rrsrg = tzguv.TwofishManaged;
+using fuhee = tzguv.ArcFourManaged;
 
 namespace przdo
 {
@@ -356,7 +361,7 @@ namespace przdo
 					// block gives 16.
 					cipher = lfrzj.tgmmi(key, blockSize / 8, tagSize);
 				}
-				else if (algorithm == SymmetricKeyAlgorithmId.ChaCha20 && blockSize == 512 && tagSize == 16)
+				else if (algorithm == SymmetricKeyAlgorithmIdExt.ChaCha20Poly1305 && blockSize == 512 && tagSize == 16)
 				{
 					EnsureAllowed(false, bg.ck(15986));
 					cipher = new yigjk(key);
@@ -374,7 +379,7 @@ namespace przdo
 				int length;
 				try
 				{
-					length = cipher.myizh(p0, output, iv, tag, p1);
+					length = cipher.Decrypt(p0, output, iv, tag, p1);
 				}
 				catch (CryptographicException ex)
 				{
@@ -405,7 +410,7 @@ namespace przdo
 					EnsureAllowed(lfrzj.gnahp, bg.ck(15946));
 					cipher = lfrzj.gtlae(key, blockSize / 8, tagSize);
 				}
-				else if (algorithm == SymmetricKeyAlgorithmId.ChaCha20 && blockSize == 512 && tagSize == 16)
+				else if (algorithm == SymmetricKeyAlgorithmIdExt.ChaCha20Poly1305 && blockSize == 512 && tagSize == 16)
 				{
 					EnsureAllowed(false, bg.ck(15986));
 					cipher = new zwvup(key);
@@ -418,7 +423,7 @@ namespace przdo
 			try
 			{
 				byte[] output = new byte[p0.Count];
-				int length = cipher.pzbcp(p0, output, iv, tag, p1);
+				int length = cipher.Encrypt(p0, output, iv, tag, p1);
 				return new ArraySegment<byte>(output, 0, length);
 			}
 			finally
@@ -506,7 +511,7 @@ namespace przdo
 					{
 						throw new CryptographicException(bg.ck(16044));
 					}
-					throw new CryptographicException(bg.ck(14076) + jhege.lvohx(algorithm) + bg.ck(14056));
+					throw new CryptographicException(bg.ck(14076) + wkfkx.AlgorithmNames.GetSymmetricAlgorithmName(algorithm) + bg.ck(14056));
 				}
 				switch (algorithm)
 				{
@@ -677,7 +682,7 @@ namespace przdo
 			}
 			else if (p0 == bg.ck(16330))
 			{
-				algorithm = SymmetricKeyAlgorithmId.ChaCha20;
+				algorithm = SymmetricKeyAlgorithmIdExt.ChaCha20Poly1305;
 				isAead = true;
 				keySize = 256;
 				blockSize = 512;

@@ -7,7 +7,7 @@ namespace przdo
 	/// A signature scheme as resolved for one key: its hash, the hash of PSS's mask function,
 	/// the padding and the PSS salt length.
 	/// </summary>
-	internal class rsjjs
+	internal class rsjjs : jksjq
 	{
 		internal readonly SignatureHashAlgorithm udkfl;
 		internal readonly SignatureHashAlgorithm tmbiz;
@@ -30,6 +30,56 @@ namespace przdo
 		{
 			hgueb padding = keyAlgorithm == Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.RSA ? hgueb.phvmj : (hgueb)(-1);
 			return new rsjjs(hashAlgorithm, SignatureHashAlgorithm.Unsupported, padding, 0);
+		}
+
+		/// <summary>
+		/// Non-standard, as for RsaEncryptionParameters: PSS with a distinct mask hash, or SHA-224 as the hash.
+		/// </summary>
+		public bool IsNonStandard
+		{
+			get
+			{
+				if (squse == hgueb.mslzw && tmbiz != udkfl)
+				{
+					return true;
+				}
+				return udkfl == SignatureHashAlgorithm.SHA224;
+			}
+		}
+
+		/// <summary>
+		/// Maps the scheme to the platform's RSA signature padding and hash name: PKCS #1 v1.5, or PSS when its
+		/// mask hash is the hash and its salt is the hash's size (the only PSS the platform signs with).
+		/// </summary>
+		internal bool zicqt(out System.Security.Cryptography.RSASignaturePadding padding, out System.Security.Cryptography.HashAlgorithmName hashName)
+		{
+			padding = null;
+			hashName = default(System.Security.Cryptography.HashAlgorithmName);
+			int hashSize;
+			switch (udkfl)
+			{
+				case SignatureHashAlgorithm.MD5: hashName = System.Security.Cryptography.HashAlgorithmName.MD5; hashSize = 16; break;
+				case SignatureHashAlgorithm.SHA1: hashName = System.Security.Cryptography.HashAlgorithmName.SHA1; hashSize = 20; break;
+				case SignatureHashAlgorithm.SHA256: hashName = System.Security.Cryptography.HashAlgorithmName.SHA256; hashSize = 32; break;
+				case SignatureHashAlgorithm.SHA384: hashName = System.Security.Cryptography.HashAlgorithmName.SHA384; hashSize = 48; break;
+				case SignatureHashAlgorithm.SHA512: hashName = System.Security.Cryptography.HashAlgorithmName.SHA512; hashSize = 64; break;
+				default: return false;
+			}
+			switch (squse)
+			{
+				case hgueb.phvmj:
+					padding = System.Security.Cryptography.RSASignaturePadding.Pkcs1;
+					return true;
+				case hgueb.mslzw:
+					if (tmbiz != udkfl || avauh != hashSize)
+					{
+						return false;
+					}
+					padding = System.Security.Cryptography.RSASignaturePadding.Pss;
+					return true;
+				default:
+					return false;
+			}
 		}
 	}
 }

@@ -7,6 +7,9 @@ using Rebex;
 using Rebex.Security.Cryptography;
 using dhyri = Rebex.Utils.StringOrByteArray;
 using kxwvv = Rebex.Security.Cryptography.CtrTransform;
+using ljopc = wjmaq.ChaCha20;
+using wlqen = Rebex.Security.Cryptography.Symmetric.ChaCha20ImplementationType;
+using wfywc = idwzl.Poly1305Base;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 namespace przdo
@@ -310,14 +313,14 @@ namespace przdo
 			byte[] mainKey = new byte[32];
 			Array.Copy(key, 0, mainKey, 0, 32);
 			byte[] nonce = new byte[12];
-			using ljopc chaCha = ljopc.yrnqb(mainKey, nonce, 0, wlqen.fsrat);
+			using ljopc chaCha = ljopc.Create(mainKey, nonce, 0, wlqen.Unspecified);
 			byte[] polyKey = new byte[32];
-			chaCha.iacad(new byte[32], 0, 32, polyKey, 0);
+			chaCha.Transform(new byte[32], 0, 32, polyKey, 0);
 			byte[] mac;
-			using (wfywc poly = wfywc.sobvp(polyKey))
+			using (wfywc poly = wfywc.Create(polyKey))
 			{
-				poly.cltej(data, 0, data.Length);
-				mac = poly.vgfke();
+				poly.Process(data, 0, data.Length);
+				mac = poly.GetHash();
 			}
 			// The tag is checked before anything is decrypted, so no plaintext is produced for
 			// tampered data.
@@ -326,9 +329,9 @@ namespace przdo
 				throw new CryptographicException(bg.ck(53593));
 			}
 			// Decryption starts at block counter 1, because block 0 was used for the Poly1305 key.
-			chaCha.hauts(nonce, 1);
+			chaCha.ResetNonce(nonce, 1);
 			byte[] output = new byte[data.Length];
-			chaCha.iacad(data, 0, data.Length, output, 0);
+			chaCha.Transform(data, 0, data.Length, output, 0);
 			return output;
 		}
 

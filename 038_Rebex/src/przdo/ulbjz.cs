@@ -6,6 +6,7 @@ using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography.Pkcs;
+using wlvdq = przdo.RsaEncryptionParameters;
 
 namespace przdo
 {
@@ -336,7 +337,7 @@ namespace przdo
             }
 
             // The two OAEP hash fields must match. Decryption rejects the same mismatch.
-            if (parameters.ypmqj != parameters.vffqu)
+            if (parameters.MaskHashAlgorithm != parameters.HashAlgorithm)
                 return false;
 
             return true;
@@ -357,7 +358,7 @@ namespace przdo
             fjuzh padding;
             int flags;
 
-            switch (parameters.cpall)
+            switch (parameters.Padding)
             {
                 case upfup.zlhdd:
                     padding = null;
@@ -366,9 +367,9 @@ namespace przdo
                     flags = 2;
                     break;
                 case upfup.aaxnz:
-                    if (parameters.ypmqj != parameters.vffqu)
+                    if (parameters.MaskHashAlgorithm != parameters.HashAlgorithm)
                         throw new CryptographicException(bg.ck(61494));
-                    padding = new fjuzh(parameters.vffqu, parameters.yvtju);
+                    padding = new fjuzh(parameters.HashAlgorithm, parameters.Label);
                     flags = 4;
                     break;
                 default:

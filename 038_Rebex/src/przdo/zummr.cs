@@ -7,6 +7,8 @@ using System.Security.Cryptography;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using wlvdq = przdo.RsaEncryptionParameters;
+using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 internal abstract class zummr : glcld, ehhym, srfxg, ydybv, khwqg
 {

@@ -2,6 +2,10 @@ using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
+using dfiek = Rebex.Security.Cryptography.ChaCha.ChaCha20Avx2;
+using ejxmj = Rebex.Security.Cryptography.ChaCha.ChaCha20AdvSimd;
+using kvlrm = przdo.nlgdm;
+using qrkmn = Rebex.Security.Cryptography.Symmetric.ChaCha20ImplementationType;
 
 namespace wjmaq
 {
@@ -147,7 +151,7 @@ namespace wjmaq
         /// null input throws at input.Length before any cipher is created.
         /// </summary>
         public static byte[] Process(byte[] key, int counter, byte[] nonce,
-    byte[] input, qrkmn acceleration = qrkmn.xkvlq)
+    byte[] input, qrkmn acceleration = qrkmn.Unspecified)
         {
             byte[] output = new byte[input.Length];
             // The cipher is disposed as soon as the single Transform call returns, so each call
@@ -165,7 +169,7 @@ namespace wjmaq
         /// the first keystream block of this key and nonce pair.
         /// </summary>
         public static byte[] CreatePoly1305Key(byte[] key, byte[] nonce,
-            qrkmn acceleration = qrkmn.xkvlq)
+            qrkmn acceleration = qrkmn.Unspecified)
         {
             using (var cipher = Create(key, nonce,
                                           0, acceleration))
@@ -185,13 +189,13 @@ namespace wjmaq
         /// <returns></returns>
         /// <exception cref="ArgumentOutOfRangeException"></exception>
         public static ChaCha20 Create(byte[] key, byte[] nonce, int counter,
-    qrkmn acceleration = qrkmn.xkvlq)
+    qrkmn acceleration = qrkmn.Unspecified)
         {
             // Automatic mode tries the hdvsm path first, then srhik only on little-endian hosts,
             // and otherwise falls back to vonqg, so it never throws for lack of hardware support.
             switch (acceleration)
             {
-                case qrkmn.xkvlq:
+                case qrkmn.Unspecified:
                     if (qdmku.hdvsm)
                     {
                         return new dfiek(key, nonce, counter);
@@ -205,11 +209,11 @@ namespace wjmaq
                         return new vonqg(key, nonce, counter);
                     }
                     return new vonqg(key, nonce, counter);
-                case qrkmn.hzcbn:
+                case qrkmn.Managed:
                     return new vonqg(key, nonce, counter);
                 // Forcing luwkg throws when hdvsm is false instead of quietly falling back to the
                 // portable path.
-                case qrkmn.luwkg:
+                case qrkmn.Avx2:
                     if (qdmku.hdvsm)
                     {
                         return new dfiek(key, nonce, counter);
@@ -217,7 +221,7 @@ namespace wjmaq
                     throw new CryptographicException(az.bp(649));
                 // Forcing yaolv needs both srhik and a little-endian host, and either one missing
                 // raises the same error.
-                case qrkmn.yaolv:
+                case qrkmn.Arm:
                     if (!qdmku.srhik)
                     {
                         throw new CryptographicException(az.bp(883));
@@ -276,7 +280,7 @@ namespace wjmaq
             }
             // This check comes after the size checks, so bad arguments are reported before the
             // restricted-mode refusal.
-            if (kvlrm.ngqkr)
+            if (kvlrm.xmtxv)
             {
                 throw new CryptographicException(az.bp(56704));
             }

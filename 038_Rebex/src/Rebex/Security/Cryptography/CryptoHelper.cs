@@ -93,5 +93,16 @@ namespace Rebex.Security.Cryptography
 
 			return false;
 		}
+
+		/// <summary>
+		/// Called by the managed algorithms before first use: one that is not FIPS-validated is refused in FIPS mode.
+		/// </summary>
+		public static void EnsureAlgorithmTesting(string algorithmName)
+		{
+			if (UseFipsAlgorithmsOnly)
+			{
+				throw new CryptographicException(algorithmName + " is not allowed in FIPS mode.");
+			}
+		}
 	}
 }

@@ -14,7 +14,7 @@ namespace Rebex.Security.Cryptography
 	/// of any length, and a partial block is held back until more data arrives or padding is
 	/// requested.
 	/// </summary>
-	internal class Poly1305Managed: Poly1305Base
+	internal class Poly1305Managed: idwzl.Poly1305Base
 	{
 		//
 		// Bit masks
@@ -72,7 +72,7 @@ namespace Rebex.Security.Cryptography
 		public override byte[] GetHash()
 		{
 			var hash = new byte[16];
-			GetHash(hash);
+			ComputeTag(hash);
 			return hash;
 		}
 
@@ -81,17 +81,17 @@ namespace Rebex.Security.Cryptography
 			// We don't need to affect the public algorithm state, and Reset/Initialize are essentially no-op.
 		}
 
-		protected override void DoReInitialize(ArrayView<byte> key)
+		protected override void InitializeCore(ArrayView<byte> key)
 		{
 			initFromKey(key);
 		}
 
-		protected override void DoProcess(ulong messagePart1, ulong messagePart2)
+		protected override void ProcessBlockCore(ulong messagePart1, ulong messagePart2)
 		{
 			processNextUlongMessage(messagePart1, messagePart2, true);
 		}
 
-		protected override void DoProcess(byte[] buffer, int offset, int count, bool padAndProcessRemainingBytes)
+		protected override void ProcessChunkCore(byte[] buffer, int offset, int count, bool padAndProcessRemainingBytes)
 		{
 			processNextMessage(buffer, offset, count, padAndProcessRemainingBytes);
 		}
@@ -118,7 +118,7 @@ namespace Rebex.Security.Cryptography
 					//
 					// Compute intermediate accumulator
 					//
-					processNextMessage(_remainingMessage.AsSpan(0, 16), true);
+					processNextMessage(new ArrayView<byte>(_remainingMessage, 0, 16), true);
 
 					zeroRemainingMessageArray(_remainingMessage);
 
@@ -129,7 +129,7 @@ namespace Rebex.Security.Cryptography
 				int newRemainingBytes = srcData.Length & 15;
 				if(srcData.Length >= 16)
 				{
-					processNextMessage(srcData.Slice(0, srcData.Length - newRemainingBytes), true);
+					processNextMessage(new ArrayView<byte>(buffer, offset + count - srcData.Length, srcData.Length - newRemainingBytes), true);
 				}
 
 				if(newRemainingBytes > 0)
@@ -142,7 +142,7 @@ namespace Rebex.Security.Cryptography
 						//
 						// Compute intermediate accumulator
 						//
-						processNextMessage(_remainingMessage.AsSpan(0, 16), true);
+						processNextMessage(new ArrayView<byte>(_remainingMessage, 0, 16), true);
 
 						zeroRemainingMessageArray(_remainingMessage);
 
@@ -166,8 +166,8 @@ namespace Rebex.Security.Cryptography
 
 		protected override void HashCore(byte[] array, int ibStart, int cbSize)
 		{
-			Common.CheckBuffer(array, "array", ibStart, "ibStart", cbSize, "cbSize");
-			DoProcess(array, ibStart, cbSize, false);
+			wjmaq.kvnna.fxqpe(array, "array", ibStart, "ibStart", cbSize, "cbSize");
+			ProcessChunkCore(array, ibStart, cbSize, false);
 		}
 
 		protected override byte[] HashFinal()
@@ -175,7 +175,7 @@ namespace Rebex.Security.Cryptography
 			return GetHash();
 		}
 
-		protected override void DoGetHash(ArrayView<byte> hashStorage)
+		protected override void ComputeTagCore(ArrayView<byte> hashStorage)
 		{
 			completeHash(hashStorage);
 		}
@@ -205,14 +205,14 @@ namespace Rebex.Security.Cryptography
 		void initFromKey(ArrayView<byte> key)
 		{
 			if(key.Length != 32)
-				throw new ArgumentException(KEY_LENGTH_ERROR, nameof(key));
+				throw new ArgumentException(KeyLengthMessage, nameof(key));
 
 			_isHashReady = false;
 
 			var keyAsUlongs = new CastByteToUlong(key);
 			// Clamping masks apply to r only; s is used unmasked in the final addition.
-			_r0 = (keyAsUlongs[0] & RO_CLAMP_MASK_UL);
-			_r1 = (keyAsUlongs[1] & R1_CLAMP_MASK_UL);
+			_r0 = (keyAsUlongs[0] & ClampMask0);
+			_r1 = (keyAsUlongs[1] & ClampMask1);
 			_s0 = keyAsUlongs[2];
 			_s1 = keyAsUlongs[3];
 
@@ -388,15 +388,15 @@ namespace Rebex.Security.Cryptography
 				// the index stays in range. The block then reads as data, 0x01, zeros. It is
 				// hashed without the 2^128 bit.
 				_remainingMessage[_remainingMessageBytesCount] = 1; // Terminate the remaining message - the terminating bit needs to be right after it.
-				processNextMessage(_remainingMessage.AsSpan(0, 16), false);
+				processNextMessage(new ArrayView<byte>(_remainingMessage, 0, 16), false);
 			}
 
 			//
 			// Reduce
 			//
 			// Compute if the accumulator should be decreased by P. Compute smaller values than what is produced by >=P.
-			Subtract64BitOperationResult subtractOperationResultAccum0AndConstPO = subtractUlongsWithBorrow(_accumulator0, PO_UL, 0);
-			Subtract64BitOperationResult subtractOperationResultAccum1AndConstP1 = subtractUlongsWithBorrow(_accumulator1, P1_UL, subtractOperationResultAccum0AndConstPO.Borrow);
+			Subtract64BitOperationResult subtractOperationResultAccum0AndConstPO = subtractUlongsWithBorrow(_accumulator0, Prime0, 0);
+			Subtract64BitOperationResult subtractOperationResultAccum1AndConstP1 = subtractUlongsWithBorrow(_accumulator1, Prime1, subtractOperationResultAccum0AndConstPO.Borrow);
 			Subtract64BitOperationResult subtractOperationResultAccum2AndConstP2 = subtractUlongsWithBorrow(_accumulator2, 3, subtractOperationResultAccum1AndConstP1.Borrow);
 
 			// If accumulator < P then use acc[n], else use acc[n]-P[n].

@@ -232,7 +232,7 @@ namespace Rebex.Security.Cryptography.ChaCha
 
             // Only lane 0, the counter word, gets the block number; the nonce lanes stay as they
             // are.
-            Vector128<uint> nonceCounter = AdvSimd.Add(_counterNonce, Create(_blockCounter, 0, 0, 0));
+            Vector128<uint> nonceCounter = AdvSimd.Add(_counterNonce, Vector128.Create(_blockCounter, 0, 0, 0));
 
             // The starting row is kept here, because nonceCounter is overwritten by the rounds and
             // the final addition needs its first value.
@@ -380,7 +380,7 @@ namespace Rebex.Security.Cryptography.ChaCha
         void _GetInitialState(byte[] key, byte[] nonce, int blockCounter)
         {
             // constant data
-            _constants = Create(Sigma0, Sigma1, Sigma2, Sigma3);
+            _constants = Vector128.Create(Sigma0, Sigma1, Sigma2, Sigma3);
 
             // _key0 & _key1 are from key
             _key0 = MemoryMarshal.Cast<byte, Vector128<uint>>(key.AsSpan(0, 16))[0];

@@ -296,7 +296,7 @@ namespace Rebex.Security.Cryptography.ChaCha
 
             // The low half gets counter n and the high half n+1, so one pass gives two consecutive
             // blocks.
-            Vector256<uint> nonceCounter = Add(_counterNonce, Create((uint)_blockCounter, 0, 0, 0, (uint)_blockCounter + 1, 0, 0, 0));
+            Vector256<uint> nonceCounter = Add(_counterNonce, Vector256.Create((uint)_blockCounter, 0, 0, 0, (uint)_blockCounter + 1, 0, 0, 0));
 
             // The starting fourth row is kept for the final addition after the rounds.
             Vector256<uint> copyX3 = nonceCounter;

@@ -1,10 +1,19 @@
 using System;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
+using IDerSerializable = przdo.xhzls;
+using UniversalClass = przdo.ydwri;
+using DerReader = przdo.fcgca;
+using DerWriter = przdo.qiytt;
+using StrictTaggedObject = przdo.wvjhr;
+using EnumeratedObject = przdo.okmzr;
+using OcspResponseStatus = Rebex.Security.Certificates.Ocsp.OcspResponseStatus;
+using Certificate = przdo.vvfjp;
+using CertificateSigner = przdo.nkvkv;
 
 namespace Rebex.Security.Cryptography.X509Certificates;
 
-public partial class OcspResponse : IDerSerializable
+internal partial class OcspResponse : IDerSerializable
 {
 	/// <summary>
 	/// Kept apart from _root so the status stays readable after decoding, when _root holds only the
@@ -49,20 +58,20 @@ public partial class OcspResponse : IDerSerializable
 	{
 		// Delegated and direct replies built here are always signed with SHA-1 and name the signer
 		// by its subject.
-		return new OcspBasicResponse(new CertificateSigner(signerCertificate, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1), signerCertificate.GetSubject(), producedAt, extensions, responses);
+		return new OcspBasicResponse(new CertificateSigner(signerCertificate, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1), signerCertificate.yxket(), producedAt, extensions, responses);
 	}
 
 	public byte[] ToByteArray()
 	{
-		return DerWriter.ToArray(this);
+		return DerWriter.dznqq(this);
 	}
 
-	void IDerSerializable.DecodeValue(UniversalClass header, bool mode, int depth)
+	void IDerSerializable.egoam(UniversalClass header, bool mode, int depth)
 	{
-		DerReader.CheckTag(UniversalClass.Sequence, header, mode);
+		DerReader.jkthr(UniversalClass.ghauf, header, mode);
 	}
 
-	IDerSerializable IDerSerializable.CreateChild(UniversalClass header, bool mode, int depth)
+	IDerSerializable IDerSerializable.rledk(UniversalClass header, bool mode, int depth)
 	{
 		switch (depth)
 		{
@@ -79,7 +88,7 @@ public partial class OcspResponse : IDerSerializable
 		}
 	}
 
-	void IDerSerializable.PostDecoding()
+	void IDerSerializable.qqtyr()
 	{
 		if (_root == null)
 		{
@@ -88,27 +97,27 @@ public partial class OcspResponse : IDerSerializable
 
 		// A missing enumerated value becomes -1, which is not Success, so the ResponseBytes check
 		// is not applied.
-		_responseStatus = (OcspResponseStatus)(_root.Value ?? (-1));
+		_responseStatus = (OcspResponseStatus)(_root.kbhay ?? (-1));
 		if (_responseStatus == OcspResponseStatus.Success && _responseBytes == null)
 		{
 			throw new CryptographicException("ResponseBytes not found in OcspResponse.");
 		}
 	}
 
-	void IDerSerializable.SetData(byte[] buffer, int index, int length)
+	void IDerSerializable.vszwr(byte[] buffer, int index, int length)
 	{
 	}
 
-	void IDerSerializable.EncodeValue(DerWriter child)
+	void IDerSerializable.xshbp(DerWriter child)
 	{
 		// Non-success replies encode only the status; the [0] wrapper is written only when
 		// response bytes exist.
 		if (_responseBytes == null)
 		{
-			child.Serialize(_root);
+			child.upmga(_root);
 			return;
 		}
 
-		child.Serialize(_root, new StrictTaggedObject(_responseBytes, 0));
+		child.upmga(_root, new StrictTaggedObject(_responseBytes, 0));
 	}
 }

@@ -8,11 +8,18 @@ using Rebex.Security;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using ValidationStatus = Rebex.Security.Certificates.ValidationStatus;
-using ValidationResult = Rebex.Security.Certificates.ValidationResult;
+using ValidationResult = przdo.zledm;
+using ChainVerifier = Rebex.Security.Certificates.CertificateChain;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
+using ILogWriter = Rebex.ILog;
+using LogWriter = swhhl.LogProxy;
+using DerReader = przdo.fcgca;
+using OcspResponseStatus = Rebex.Security.Certificates.Ocsp.OcspResponseStatus;
+using Certificate = przdo.vvfjp;
 
 namespace Rebex.Security.Cryptography.X509Certificates;
 
-public partial class OcspResponse
+internal partial class OcspResponse
 {
 	public OcspResponseStatus ResponseStatus => _responseStatus;
 
@@ -38,7 +45,7 @@ public partial class OcspResponse
 		{
 			if (writer != null)
 			{
-				Log.Write(writer, LogLevel.Info, "OCSP", "Unable to parse OCSP response: {0}", ex);
+				writer.WriteFormat(LogLevel.Info, "OCSP", "Unable to parse OCSP response: {0}", ex);
 			}
 
 			return null;
@@ -49,7 +56,7 @@ public partial class OcspResponse
 	{
 		writer = writer ?? LogWriter.Empty;
 		// A hash algorithm of 0 means the signature algorithm was not recognised.
-		if (BasicResponse.SignatureAlgorithm.GetHashAlgorithm(throwIfError: false) == 0)
+		if (BasicResponse.SignatureAlgorithm.qltju(false) == 0)
 		{
 			return ValidationStatus.UnsupportedSignatureAlgorithm;
 		}
@@ -61,7 +68,7 @@ public partial class OcspResponse
 		{
 			ValidationStatus result = 0;
 			Certificate x509Certificate = embeddedCertificates[0];
-			string[] array = x509Certificate.ExtendedKeyUsages();
+			string[] array = x509Certificate.bdzpt();
 			// Without the OCSP signing usage the certificate cannot be a delegate; falls back to
 			// checking the issuer's own signature.
 			if (array == null || Array.IndexOf(array, "1.3.6.1.5.5.7.3.9") < 0)
@@ -70,7 +77,7 @@ public partial class OcspResponse
 				break;
 			}
 
-			if (!x509Certificate.GetIssuer().Equals(issuer.GetSubject()))
+			if (!x509Certificate.nmoql().Equals(issuer.yxket()))
 			{
 				writer.Write(LogLevel.Debug, "OCSP", "Ignoring delegated OCSP signer - not issued by same authority.");
 				break;
@@ -78,9 +85,9 @@ public partial class OcspResponse
 
 			// When the second embedded certificate is the issuer, the whole embedded set is
 			// chain-built instead of checking one signature.
-			if (embeddedCertificates.Count == 1 || Utilities.AreNotEqual(issuer.GetRawData(), embeddedCertificates[1].GetRawData()))
+			if (embeddedCertificates.Count == 1 || !przdo.henaf.ydvld(issuer.cdrgx(), embeddedCertificates[1].cdrgx()))
 			{
-				if (!x509Certificate.HasValidSignature(issuer))
+				if (!x509Certificate.fljkh(issuer))
 				{
 					writer.Write(LogLevel.Debug, "OCSP", "Ignoring delegated OCSP signer - certificate signature is not valid.");
 					break;
@@ -90,17 +97,17 @@ public partial class OcspResponse
 			{
 				Certificate[] certificates = embeddedCertificates.ToArray();
 				ChainVerifier chainVerifier = new ChainVerifier(certificates);
-				ValidationResult result2 = chainVerifier.BuildChain(RevocationCheckMode.NoCheck);
-				if (!result2.Valid)
+				ValidationResult result2 = chainVerifier.Validate(ValidationOptions.SkipRevocationCheck);
+				if (!result2.ybbbl)
 				{
-					Log.Write(writer, LogLevel.Debug, "OCSP", "Ignoring delegated OCSP signer - chain is not valid (0x{0:X8} - {1}).", result2.NativeErrorCode, result2.Status);
+					writer.WriteFormat(LogLevel.Debug, "OCSP", "Ignoring delegated OCSP signer - chain is not valid (0x{0:X8} - {1}).", result2.wuwxl, result2.dbeca);
 					break;
 				}
 			}
 
 			// Revocation of the delegate is never checked; only the log message differs depending
 			// on the ocsp-nocheck extension.
-			if (x509Certificate.X509Extensions.Any((X509Extension p) => p.Oid == "1.3.6.1.5.5.7.48.1.5"))
+			if (x509Certificate.mfxzq("1.3.6.1.5.5.7.48.1.5") != null)
 			{
 				writer.Write(LogLevel.Debug, "OCSP", "Skipping revocation check of delegated OCSP signer (due to 'ocsp-nocheck' extension).");
 			}
@@ -108,7 +115,7 @@ public partial class OcspResponse
 			{
 				AccessDescriptionCollection accessDescriptionCollection = x509Certificate.AccessDescriptions();
 				CrlDistributionPointCollection certificateRevocationList = x509Certificate.CRLDistributionPoints();
-				Log.Write(writer, LogLevel.Debug, "OCSP", "Skipping revocation check of delegated OCSP signer ('ocsp-nocheck' extension not found). Issued with AuthorityInfoAccess: {0}, CRL points: {1}.", (accessDescriptionCollection == null) ? "<null>" : accessDescriptionCollection.Count.ToString(), (certificateRevocationList == null) ? "<null>" : certificateRevocationList.Count.ToString());
+				writer.WriteFormat(LogLevel.Debug, "OCSP", "Skipping revocation check of delegated OCSP signer ('ocsp-nocheck' extension not found). Issued with AuthorityInfoAccess: {0}, CRL points: {1}.", (accessDescriptionCollection == null) ? "<null>" : accessDescriptionCollection.Count.ToString(), (certificateRevocationList == null) ? "<null>" : certificateRevocationList.Count.ToString());
 			}
 
 			if (!BasicResponse.VerifyData(x509Certificate))
@@ -121,13 +128,13 @@ public partial class OcspResponse
 			{
 				// Validity bounds are compared in UTC; the start date is checked only when
 				// checkSigningTime is set, the expiry date always.
-				DateTime utcTime = verificationTime.Value.ToUtcTime();
-				if (checkSigningTime && utcTime < x509Certificate.GetEffectiveDate().ToUtcTime())
+				DateTime utcTime = verificationTime.Value.ToUniversalTime();
+				if (checkSigningTime && utcTime < x509Certificate.omyjr().ToUniversalTime())
 				{
 					result |= ValidationStatus.TimeNotValid;
 				}
 
-				if (utcTime > x509Certificate.GetExpirationDate().ToUtcTime())
+				if (utcTime > x509Certificate.qyktv().ToUniversalTime())
 				{
 					result |= ValidationStatus.TimeNotValid;
 				}

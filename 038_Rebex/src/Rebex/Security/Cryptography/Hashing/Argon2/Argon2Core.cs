@@ -1,8 +1,9 @@
-using Rebex.Security.Cryptography.Hashing.Blake2;
 using Rebex.Utils;
 using Rebex.Utils.Interop;
 using System;
 using System.Buffers;
+using Rebex.Security.Cryptography.Password.Internal;
+using Blake2bCore = przdo.Blake2b;
 
 namespace Rebex.Security.Cryptography.Hashing.Argon2
 {
@@ -66,8 +67,8 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 
 			UINT_0_LE_BYTES = new byte[4];
 			UINT_1_LE_BYTES = new byte[4];
-			BinaryPrimitives.WriteUInt32LittleEndian(UINT_0_LE_BYTES.Span, 0u);
-			BinaryPrimitives.WriteUInt32LittleEndian(UINT_1_LE_BYTES.Span, 1u);
+			BinaryPrimitives.WriteUInt32LittleEndian(UINT_0_LE_BYTES, 0u);
+			BinaryPrimitives.WriteUInt32LittleEndian(UINT_1_LE_BYTES, 1u);
 		}
 
 		public static void HashMessage(ArrayView<byte> message, ArrayView<byte> key, ArrayView<byte> salt, ArrayView<byte> additionalData, Argon2Configuration argon2Configuration, ArrayView<byte> outputHash)
@@ -110,11 +111,11 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 			int segmentsInLane = qRowLength >> SHIFT_2_DIVIDE_BY_4;
 
 			var argon2MemoryMatrixArrPool = ArrayPool<ArrayView<ulong>>.Shared.Rent(argon2MatrxSize);
-			ArrayView<ArrayView<ulong>> argon2MemoryMatrix = argon2MemoryMatrixArrPool.AsSpan(0, argon2MatrxSize);
+			ArrayView<ArrayView<ulong>> argon2MemoryMatrix = argon2MemoryMatrixArrPool.Slice(0, argon2MatrxSize);
 			for (int i = 0; i < argon2MemoryMatrix.Length; i++)
 			{
 				argon2MemoryMatrix[i] = ArrayPool<ulong>.Shared.Rent(MEMORY_BLOCK_SIZE_IN_ULONGS)
-					.AsMemory(0, MEMORY_BLOCK_SIZE_IN_ULONGS);
+					.Slice(0, MEMORY_BLOCK_SIZE_IN_ULONGS);
 				ArrayView<ulong> denseSpan = argon2MemoryMatrix[i];
 				denseSpan.Span.Clear();
 			}
@@ -122,11 +123,11 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 			var hashKeyArrPool = ArrayPool<byte>.Shared.Rent(sizeof(uint));
 			ArrayView<byte> hashKeyLE = hashKeyArrPool.Slice(0, sizeof(uint));
 			byte[] h0ArrPool = ArrayPool<byte>.Shared.Rent(HO_HASH_SIZE);
-			ArrayView<byte> h0Span = h0ArrPool.AsSpan(0, HO_HASH_SIZE);
+			ArrayView<byte> h0Span = h0ArrPool.Slice(0, HO_HASH_SIZE);
 
 			// Only makes sense for Argon2i & Argon2id types (as in those cases random number comes from argon2iDataIndependentAddressX).
 			// In full Argon2d case this is not needed (there are used memory block values instead of seed random).
-			bool isArgon2iDataIndependentAddress = argon2Configuration.Type == Argon2CoreType.Argon2i || argon2Configuration.Type == Argon2CoreType.Argon2id;
+			bool isArgon2iDataIndependentAddress = (Argon2CoreType)argon2Configuration.Type == Argon2CoreType.Argon2i || (Argon2CoreType)argon2Configuration.Type == Argon2CoreType.Argon2id;
 			ulong[] addressCounterPool1 = null;
 			ulong[] addressCounterPool2 = null;
 			ulong[] addressCounterPool3 = null;
@@ -137,59 +138,59 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 			if (isArgon2iDataIndependentAddress)
 			{
 				addressCounterPool1 = ArrayPool<ulong>.Shared.Rent(MEMORY_BLOCK_SIZE_IN_ULONGS);
-				addressCounter = addressCounterPool1.AsSpan(0, MEMORY_BLOCK_SIZE_IN_ULONGS);
+				addressCounter = addressCounterPool1.Slice(0, MEMORY_BLOCK_SIZE_IN_ULONGS);
 
 				addressCounterPool2 = ArrayPool<ulong>.Shared.Rent(MEMORY_BLOCK_SIZE_IN_ULONGS);
-				addressBlockValues = addressCounterPool2.AsSpan(0, MEMORY_BLOCK_SIZE_IN_ULONGS);
+				addressBlockValues = addressCounterPool2.Slice(0, MEMORY_BLOCK_SIZE_IN_ULONGS);
 
 				addressCounterPool3 = ArrayPool<ulong>.Shared.Rent(MEMORY_BLOCK_SIZE_IN_ULONGS);
-				zeroBlockValues = addressCounterPool3.AsSpan(0, MEMORY_BLOCK_SIZE_IN_ULONGS);
+				zeroBlockValues = addressCounterPool3.Slice(0, MEMORY_BLOCK_SIZE_IN_ULONGS);
 				zeroBlockValues.Clear();
 			}
 
-			var initialHashContext = Blake2bCore.InitializeNewBlake2bHashContext(ArrayView<byte>.Empty, MAX_BLAKE2B_HASH_SIZE_IN_BYTES);
+			var initialHashContext = Blake2bCore.Initialize(ArrayView<byte>.Empty, MAX_BLAKE2B_HASH_SIZE_IN_BYTES);
 			try
 			{
 				// H0 hashes every parameter and input as a 32-bit little-endian length or value,
 				// followed by the data itself. Changing this order or these widths changes every
 				// hash.
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)argon2Configuration.DegreeOfParallelism);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
 
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)outputHash.Length);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
 
 				// The requested memory size is hashed as given, not the rounded or raised value
 				// used to size the matrix, so the tag depends on the configured figure.
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)argon2Configuration.MemorySizeInKB);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
 
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)argon2Configuration.Iterations);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
 
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, VERSION_NUMBER);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
 
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)argon2Configuration.Type);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
 
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)message.Length);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
-				Blake2bCore.UpdateHash(ref initialHashContext, message);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, message);
 
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)salt.Length);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
-				Blake2bCore.UpdateHash(ref initialHashContext, salt);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, salt);
 
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)key.Length);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
-				Blake2bCore.UpdateHash(ref initialHashContext, key);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, key);
 
 				BinaryPrimitives.WriteUInt32LittleEndian(hashKeyLE, (uint)additionalData.Length);
-				Blake2bCore.UpdateHash(ref initialHashContext, hashKeyLE);
-				Blake2bCore.UpdateHash(ref initialHashContext, additionalData);
+				Blake2bCore.Update(ref initialHashContext, hashKeyLE);
+				Blake2bCore.Update(ref initialHashContext, additionalData);
 
-				Blake2bCore.FinalizeHash(ref initialHashContext, h0Span.Slice(0, MAX_BLAKE2B_HASH_SIZE_IN_BYTES));
+				Blake2bCore.Finish(ref initialHashContext, h0Span.Slice(0, MAX_BLAKE2B_HASH_SIZE_IN_BYTES));
 
 				// h0Span[end - 4] is 0, which it is now when computing initial hash/block (32-bit little endian blockIndex)...
 
@@ -206,7 +207,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 					ByteArrayLeaseTicket byteAddress = ReinterpretCastArrayCreator.CastUlongToByte(ulongArrayArgonAddress, true);
 					try
 					{
-						H1_Blake2bLong(h0Span, byteAddress.ByteArray.AsSpan(0, MEMORY_BLOCK_SIZE_IN_BYTES));
+						H1_Blake2bLong(h0Span, byteAddress.ByteArray.Slice(0, MEMORY_BLOCK_SIZE_IN_BYTES));
 					}
 					finally
 					{
@@ -227,7 +228,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 					ByteArrayLeaseTicket byteAddress = ReinterpretCastArrayCreator.CastUlongToByte(ulongArrayArgonAddress, true);
 					try
 					{
-						H1_Blake2bLong(h0Span, byteAddress.ByteArray.AsSpan(0, MEMORY_BLOCK_SIZE_IN_BYTES));
+						H1_Blake2bLong(h0Span, byteAddress.ByteArray.Slice(0, MEMORY_BLOCK_SIZE_IN_BYTES));
 					}
 					finally
 					{
@@ -251,8 +252,8 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 							// Argon2i always uses data-independent addresses. Argon2id uses them
 							// only in the first pass for slices 0 and 1; everything else is
 							// data-dependent.
-							bool generateNewAddressBlock = argon2Configuration.Type == Argon2CoreType.Argon2i
-								|| (argon2Configuration.Type == Argon2CoreType.Argon2id && iteration == 0 && slice < SEGMENTS_IN_HALF_LANE);
+							bool generateNewAddressBlock = (Argon2CoreType)argon2Configuration.Type == Argon2CoreType.Argon2i
+								|| ((Argon2CoreType)argon2Configuration.Type == Argon2CoreType.Argon2id && iteration == 0 && slice < SEGMENTS_IN_HALF_LANE);
 
 							if (generateNewAddressBlock)
 							{
@@ -333,7 +334,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 								// G_Xor XORs the new compression result into the existing block,
 								// which on first-pass blocks is still all zero from
 								// initialization.
-								G_Xor(argon2MemoryMatrix[refBlockOffset].Span, argon2MemoryMatrix[prevOffset].Span, argon2MemoryMatrix[currentMemoryIndex].Span);
+								G_Xor(argon2MemoryMatrix[refBlockOffset], argon2MemoryMatrix[prevOffset], argon2MemoryMatrix[currentMemoryIndex]);
 
 								prevOffset = currentMemoryIndex++;
 							}
@@ -371,10 +372,10 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 					}
 				}
 
-				ByteArrayLeaseTicket cByte = ReinterpretCastArrayCreator.CastUlongToByte(c.AsSpan(0, MEMORY_BLOCK_SIZE_IN_ULONGS), true);
+				ByteArrayLeaseTicket cByte = ReinterpretCastArrayCreator.CastUlongToByte(c.Slice(0, MEMORY_BLOCK_SIZE_IN_ULONGS), true);
 				try
 				{
-					H1_Blake2bLong(cByte.ByteArray.AsSpan(0, MEMORY_BLOCK_SIZE_IN_BYTES), outputHash);
+					H1_Blake2bLong(cByte.ByteArray.Slice(0, MEMORY_BLOCK_SIZE_IN_BYTES), outputHash);
 				}
 				finally
 				{
@@ -730,7 +731,8 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 		{
 			// Output length, salt and parameters all come from the stored string, so verification
 			// recomputes with exactly what was encoded.
-			var argon2Configuration = Argon2PasswordHashDecoder.Decode(encodedHash, out var salt, out var hash);
+			var passwordParams = HashDecoder.Decode(encodedHash, out var salt, out var hash);
+			var argon2Configuration = new Argon2Configuration(passwordParams.Encoding, passwordParams.MemorySizeInKB, passwordParams.Iterations, passwordParams.DegreeOfParallelism);
 
 			var verificationResult = hashVerifyPasswordInner(password, key, salt, additionalData, hash.Length, argon2Configuration, hash);
 			return verificationResult.VerifyPasswordResult;
@@ -756,7 +758,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 			try
 			{
 				hashArray = ArrayPool<byte>.Shared.Rent(outputHashSize);
-				ArrayView<byte> hashView = hashArray.AsSpan(0, outputHashSize);
+				ArrayView<byte> hashView = hashArray.Slice(0, outputHashSize);
 				if (hashArray != null)
 				{
 					hashView.Clear();
@@ -766,7 +768,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 
 				if (passwordHashToVerify.IsEmpty)
 				{
-					verificationResult.FinalEncodedHash = Argon2PasswordHashEncoder.Encode(salt, argon2Configuration, hashView);
+					verificationResult.FinalEncodedHash = HashEncoder.Encode(hashView, new PasswordParams(argon2Configuration.Type, argon2Configuration.MemorySizeInKB, argon2Configuration.Iterations, argon2Configuration.DegreeOfParallelism), salt);
 				}
 				else
 				{
@@ -1030,18 +1032,18 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 		private static void H1_Blake2bLong(ArrayView<byte> toHashMessage, ArrayView<byte> outputHash)
 		{
 			var byteArrPool = ArrayPool<byte>.Shared.Rent(sizeof(uint));
-			ArrayView<byte> byteArr = byteArrPool.AsSpan(0, sizeof(uint));
+			ArrayView<byte> byteArr = byteArrPool.Slice(0, sizeof(uint));
 			BinaryPrimitives.WriteUInt32LittleEndian(byteArr, (uint)outputHash.Length);
 
 			if (outputHash.Length <= MAX_BLAKE2B_HASH_SIZE_IN_BYTES)
 			{
 				// Short output is produced by a single Blake2b hash of the requested size
-				var hashContext2 = Blake2bCore.InitializeNewBlake2bHashContext(ArrayView<byte>.Empty, outputHash.Length);
+				var hashContext2 = Blake2bCore.Initialize(ArrayView<byte>.Empty, outputHash.Length);
 				try
 				{
-					Blake2bCore.UpdateHash(ref hashContext2, byteArr);
-					Blake2bCore.UpdateHash(ref hashContext2, toHashMessage);
-					Blake2bCore.FinalizeHash(ref hashContext2, outputHash);
+					Blake2bCore.Update(ref hashContext2, byteArr);
+					Blake2bCore.Update(ref hashContext2, toHashMessage);
+					Blake2bCore.Finish(ref hashContext2, outputHash);
 				}
 				finally
 				{
@@ -1058,12 +1060,12 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 				ArrayView<byte> whereToWriteHashBytes = outputHash.Slice(0, MAX_BLAKE2B_HASH_SIZE_IN_BYTES);
 				ArrayView<byte> toHashBytes = toHashMessage;
 
-				var hashContext3 = Blake2bCore.InitializeNewBlake2bHashContext(ArrayView<byte>.Empty, MAX_BLAKE2B_HASH_SIZE_IN_BYTES);
+				var hashContext3 = Blake2bCore.Initialize(ArrayView<byte>.Empty, MAX_BLAKE2B_HASH_SIZE_IN_BYTES);
 				try
 				{
-					Blake2bCore.UpdateHash(ref hashContext3, byteArr);
-					Blake2bCore.UpdateHash(ref hashContext3, toHashBytes);
-					Blake2bCore.FinalizeHash(ref hashContext3, whereToWriteHashBytes);
+					Blake2bCore.Update(ref hashContext3, byteArr);
+					Blake2bCore.Update(ref hashContext3, toHashBytes);
+					Blake2bCore.Finish(ref hashContext3, whereToWriteHashBytes);
 					toHashBytes = whereToWriteHashBytes;
 
 					// Each digest overlaps the next: 32 bytes are kept and the write window moves
@@ -1075,7 +1077,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 					int pointer2 = MAX_BLAKE2B_HASH_SIZE_IN_BYTES;
 					while (counter2 < outputHashAndHalf32bytesMinus2)
 					{
-						Blake2bCore.HashMessage(toHashBytes, ArrayView<byte>.Empty, whereToWriteHashBytes);
+						Blake2bCore.ComputeHash(toHashBytes, ArrayView<byte>.Empty, whereToWriteHashBytes);
 						toHashBytes = whereToWriteHashBytes;
 
 						int size1 = Math.Min(MAX_BLAKE2B_HASH_SIZE_IN_BYTES, outputHash.Length - pointer2);
@@ -1094,7 +1096,7 @@ namespace Rebex.Security.Cryptography.Hashing.Argon2
 
 				// The final digest is written at full remaining length into the last window, after
 				// the pooled length buffer has been returned.
-				Blake2bCore.HashMessage(toHashBytes, ArrayView<byte>.Empty, whereToWriteHashBytes);
+				Blake2bCore.ComputeHash(toHashBytes, ArrayView<byte>.Empty, whereToWriteHashBytes);
 			}
 		}
 
