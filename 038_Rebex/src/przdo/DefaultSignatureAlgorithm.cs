@@ -39,14 +39,14 @@ namespace przdo
 			return mapping.HashAlgorithm == mapping.MaskHashAlgorithm;
 		}
 
-		public virtual byte[] Transform(byte[] data, wlvdq alg)
+		public virtual byte[] svxef(byte[] data, wlvdq alg)
 		{
 			// plczf runs before every transform, as it does in SignHash and VerifyHash.
 			this.plczf();
 			return this.opgty(data, alg);
 		}
 
-		public virtual byte[] ReverseTransform(byte[] data, wlvdq alg)
+		public virtual byte[] hlykq(byte[] data, wlvdq alg)
 		{
 			this.plczf();
 			return this.bbqmh(data, alg);

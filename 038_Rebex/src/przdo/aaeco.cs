@@ -4,6 +4,7 @@ using System.Runtime.Versioning;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using wlvdq = przdo.RsaEncryptionParameters;
+using mxuft = Rebex.Utils.Interop.PinnedByteArraySpan;
 
 namespace przdo
 {
@@ -502,17 +503,17 @@ namespace przdo
 			// output-sized buffer before the second call.
 			Array.Copy(data, rgbEncryptedData, data.Length);
 
-			var buffer = new mxuft(rgbEncryptedData);
+			var buffer = (mxuft)new Rebex.ArrayView<byte>(rgbEncryptedData);
 			int previous_length = data.Length;
 			try
 			{
 				// previous_length goes in as the plaintext length and comes back as the ciphertext
 				// length.
-				oadlc.etuvo(oadlc.CryptEncrypt(keyHandle, IntPtr.Zero, flags, encryptionFlags, buffer.ohifs(), ref previous_length, calculated_rgbEncryptedData_size), encryptErrorMessage);
+				oadlc.etuvo(oadlc.CryptEncrypt(keyHandle, IntPtr.Zero, flags, encryptionFlags, buffer.ToPtr(), ref previous_length, calculated_rgbEncryptedData_size), encryptErrorMessage);
 			}
 			finally
 			{
-				buffer.djyfg();
+				buffer.Free();
 			}
 
 			// CryptoAPI uses little-endian byte order.
@@ -567,14 +568,14 @@ namespace przdo
 			// CRYPT_VERIFYCONTEXT
 			oadlc.etuvo(oadlc.CryptAcquireContext(out providerHandle, null, providerName, providerType, 4026531840u), bg.ck(61373));
 
-			mxuft buffer = new mxuft(keyBlob);
+			mxuft buffer = (mxuft)new Rebex.ArrayView<byte>(keyBlob);
 			try
 			{
-				oadlc.etuvo(oadlc.CryptImportKey(providerHandle, buffer.ohifs(), buffer.zytdc, IntPtr.Zero, oadlc.ctyuo, out keyHandle), bg.ck(60483));
+				oadlc.etuvo(oadlc.CryptImportKey(providerHandle, buffer.ToPtr(), buffer.Length, IntPtr.Zero, oadlc.ctyuo, out keyHandle), bg.ck(60483));
 			}
 			finally
 			{
-				buffer.djyfg();
+				buffer.Free();
 			}
 		}
 

@@ -9,6 +9,8 @@ using System.Security.Cryptography;
 namespace przdo;
 using wlvdq = przdo.RsaEncryptionParameters;
 using HashAlgorithm = System.Security.Cryptography.HashAlgorithm;
+using fgujb = tzguv.MD5SHA1;
+using zcvtf = przdo.DigestInfo;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
@@ -661,11 +663,11 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 			fcgca.bktbh(digestInfo, array);
 			// The DigestInfo algorithm must match the requested one, so a valid signature over a
 			// different hash is rejected.
-			if (digestAlgorithm.coxkm != digestInfo.mnxrs.coxkm)
+			if (digestAlgorithm.coxkm != digestInfo.AlgorithmOid.coxkm)
 			{
 				return false;
 			}
-			array2 = digestInfo.qogzv;
+			array2 = digestInfo.Digest;
 		}
 		return henaf.ydvld(data, array2);
 	}

@@ -1,7 +1,6 @@
 // Written from its callers (rshtq, 029's vohik and lizpt): AES-GCM AEAD ciphers on .NET's AesGcm.
 using System;
 using System.Security.Cryptography;
-using Rebex;
 using Rebex.Security.Cryptography;
 
 namespace przdo
@@ -50,13 +49,13 @@ namespace przdo
 				this.tagSize = tagSize;
 			}
 
-			public int Decrypt(ArrayView<byte> inputBuffer, ArrayView<byte> outputBuffer, ArrayView<byte> iv, ArrayView<byte> authTag, ArrayView<byte> aaData)
+			public int Decrypt(Rebex.ArrayView<byte> inputBuffer, Rebex.ArrayView<byte> outputBuffer, Rebex.ArrayView<byte> iv, Rebex.ArrayView<byte> authTag, Rebex.ArrayView<byte> aaData)
 			{
 				aes.Decrypt(iv, inputBuffer, authTag.Slice(0, tagSize), outputBuffer.Slice(0, inputBuffer.Length), aaData);
 				return inputBuffer.Length;
 			}
 
-			public int Encrypt(ArrayView<byte> inputBuffer, ArrayView<byte> outputBuffer, ArrayView<byte> iv, ArrayView<byte> authTag, ArrayView<byte> aaData)
+			public int Encrypt(Rebex.ArrayView<byte> inputBuffer, Rebex.ArrayView<byte> outputBuffer, Rebex.ArrayView<byte> iv, Rebex.ArrayView<byte> authTag, Rebex.ArrayView<byte> aaData)
 			{
 				aes.Encrypt(iv, inputBuffer, outputBuffer.Slice(0, inputBuffer.Length), authTag.Slice(0, tagSize), aaData);
 				return inputBuffer.Length;

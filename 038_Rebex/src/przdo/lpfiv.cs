@@ -3,6 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
+using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using hsvlk = przdo.CertificateRevocationList;
 
 namespace przdo
 {
@@ -19,7 +21,7 @@ namespace przdo
 		/// <value>
 		/// <c>true</c> if this instance emulates S/MIME behavior; otherwise, <c>false</c>.
 		/// </value>
-		public przdo.nvtyi yplgz
+		public nvtyi yplgz
 		{
 			get
 			{
@@ -103,7 +105,7 @@ namespace przdo
 
 		[NonSerialized]
 		
-		private przdo.nvtyi m_mode;
+		private nvtyi m_mode;
 
 		[NonSerialized]
 		
@@ -479,9 +481,9 @@ namespace przdo
 					// This branch is for algorithms that take the raw attribute bytes along with
 					// the whole content in memory. The same bytes must be supplied again when
 					// decrypting, or decryption will not match.
-					grzng<byte> keepingInfo = this.GetKeepingInformation();
+					Rebex.ArrayView<byte> keepingInfo = this.GetKeepingInformation();
 					byte[] content = this.m_encapsulatedContent.dodla().fyldo();
-					System.ArraySegment<byte> enc = secobj.iyatl((grzng<byte>)content, keepingInfo);
+					System.ArraySegment<byte> enc = secobj.iyatl((Rebex.ArrayView<byte>)content, keepingInfo);
 
 					outstream = new uuupn();
 					outstream.Write(enc.Array, enc.Offset, enc.Count);
@@ -540,10 +542,10 @@ namespace przdo
 
 				if (secobj.rltmu)
 				{
-					grzng<byte> keepingInfo = this.GetKeepingInformation();
+					Rebex.ArrayView<byte> keepingInfo = this.GetKeepingInformation();
 					byte[] content = this.m_encapsulatedContent.dodla().fyldo();
 					System.ArraySegment<byte> enccontent = 
-						secobj.ewmkx((grzng<byte>)content, keepingInfo, null);
+						secobj.ewmkx((Rebex.ArrayView<byte>)content, keepingInfo, null);
 
 					outstream = new uuupn();
 					outstream.Write(enccontent.Array, enccontent.Offset, enccontent.Count);
@@ -638,9 +640,9 @@ namespace przdo
 
 		
 		
-		private grzng<byte> GetKeepingInformation()
+		private Rebex.ArrayView<byte> GetKeepingInformation()
 		{
-			return this.m_keepingInformation != null ? new grzng<byte>(this.m_keepingInformation.jkawh) : grzng<byte>.twjjx;
+			return this.m_keepingInformation != null ? new Rebex.ArrayView<byte>(this.m_keepingInformation.jkawh) : Rebex.ArrayView<byte>.Empty;
 		}
 
 		/// <summary>

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
+using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using tieyg = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
 
 namespace przdo
 {

@@ -5,6 +5,11 @@ using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using wlvdq = przdo.RsaEncryptionParameters;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
+using oclel = Rebex.Security.Certificates.CertificateChain;
+using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using vvttx = Rebex.Security.Certificates.CertificateEngine;
+using vwlot = Rebex.Security.Certificates.KeyUses;
 
 namespace przdo
 {
@@ -31,7 +36,7 @@ namespace przdo
 		/// Initializes a new instance of the <see cref="nmmvj" /> class for the given recipient key.
 		/// </summary>
 		/// <param name="key">The recipient key.</param>
-		public nmmvj(vvfjp key) : this(key, null, wtroi.kexfn)
+		public nmmvj(vvfjp key) : this(key, null, wtroi.IssuerAndSerialNumber)
 		{
 		}
 
@@ -49,7 +54,7 @@ namespace przdo
 		/// </summary>
 		/// <param name="key">The recipient key.</param>
 		/// <param name="desiredParameters">Additional key encryption options.</param>
-		public nmmvj(vvfjp key, uqxql desiredParameters) : this(key, desiredParameters, wtroi.kexfn)
+		public nmmvj(vvfjp key, uqxql desiredParameters) : this(key, desiredParameters, wtroi.IssuerAndSerialNumber)
 		{
 		}
 
@@ -69,10 +74,10 @@ namespace przdo
 			// position according to this number.
 			switch (desiredAlgorithm)
 			{
-				case wtroi.kexfn:
+				case wtroi.IssuerAndSerialNumber:
 					versionNumber = 0;
 					break;
-				case wtroi.vnrcj:
+				case wtroi.SubjectKeyIdentifier:
 					versionNumber = 2;
 					break;
 				default:
@@ -103,7 +108,7 @@ namespace przdo
 
 			this.version = new henaf(versionNumber);
 			this.keyEncryptionOid = new ovqij(key, desiredAlgorithm);
-			this.keyInfo = vvttx.kmezg().hubug(key);
+			this.keyInfo = vvttx.GetCurrentOrDefault().BuildChain(key);
 		}
 
 		/// <summary>
@@ -213,7 +218,7 @@ namespace przdo
 		{
 			get
 			{
-				if (this.keyInfo == null || this.keyInfo.rhjxh == 0)
+				if (this.keyInfo == null || this.keyInfo.Count == 0)
 				{
 					return null;
 				}
@@ -232,7 +237,7 @@ namespace przdo
 		{
 			get
 			{
-				if (this.keyInfo == null || this.keyInfo.rhjxh == 0)
+				if (this.keyInfo == null || this.keyInfo.Count == 0)
 				{
 					return null;
 				}
@@ -341,7 +346,7 @@ namespace przdo
 			if (pack == null)
 				return true;
 
-			return (pack.ccogw() & vwlot.hptjl) != 0;
+			return (pack.ccogw() & vwlot.KeyEncipherment) != 0;
 		}
 
 		void xhzls.egoam(ydwri tag, bool flag, int index)
@@ -368,7 +373,7 @@ namespace przdo
 				switch (index)
 				{
 					case 1:
-						keyEncryptionOid = new ovqij(wtroi.kexfn);
+						keyEncryptionOid = new ovqij(wtroi.IssuerAndSerialNumber);
 						return keyEncryptionOid.jjobp();
 					case 2:
 						keyEncryptionAlgorithm = new ltose();
@@ -386,7 +391,7 @@ namespace przdo
 				switch (index)
 				{
 					case 0x10000:
-						keyEncryptionOid = new ovqij(wtroi.vnrcj);
+						keyEncryptionOid = new ovqij(wtroi.SubjectKeyIdentifier);
 						return keyEncryptionOid.jjobp();
 					case 1:
 						keyEncryptionAlgorithm = new ltose();

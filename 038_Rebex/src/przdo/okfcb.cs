@@ -1,5 +1,7 @@
 using System.Security.Cryptography;
 using Rebex;
+using oclel = Rebex.Security.Certificates.CertificateChain;
+using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
 
 namespace przdo
 {

@@ -10,7 +10,7 @@ namespace wjmaq
 
 		private readonly byte[] keyStream = new byte[BlockSizeInBytes];
 
-		// Bytes of keyStream already used; BlockSizeInBytes means none is left.
+		// Bytes of keyStream used within the current call; BlockSizeInBytes means none is left.
 		private int keyStreamUsed = BlockSizeInBytes;
 
 		public vonqg(byte[] key, byte[] nonce, int counter)
@@ -40,6 +40,9 @@ namespace wjmaq
 				}
 				output[outputOffset + i] = (byte)(input[inputOffset + i] ^ keyStream[keyStreamUsed++]);
 			}
+			// As in the accelerated versions, the rest of a partly used block is dropped and the next
+			// call starts on a new block (OpenSSH's chacha20-poly1305 takes its Poly1305 key this way).
+			keyStreamUsed = BlockSizeInBytes;
 			return inputCount;
 		}
 

@@ -11,7 +11,6 @@ using ValidationStatus = Rebex.Security.Certificates.ValidationStatus;
 using ValidationResult = przdo.zledm;
 using ChainVerifier = Rebex.Security.Certificates.CertificateChain;
 using ValidationOptions = Rebex.Internal.ValidationOptions;
-using ILogWriter = Rebex.ILog;
 using LogWriter = swhhl.LogProxy;
 using DerReader = przdo.fcgca;
 using OcspResponseStatus = Rebex.Security.Certificates.Ocsp.OcspResponseStatus;
@@ -27,7 +26,7 @@ internal partial class OcspResponse
 
 	internal OcspResponseData ResponseData => BasicResponse?.ResponseData;
 
-	internal static OcspResponse Read(Stream input, ILogWriter writer = null)
+	internal static OcspResponse Read(Stream input, ILog writer = null)
 	{
 		try
 		{
@@ -52,7 +51,7 @@ internal partial class OcspResponse
 		}
 	}
 
-	internal ValidationStatus Validate(Certificate issuer, DateTime? verificationTime, bool checkSigningTime, ILogWriter writer)
+	internal ValidationStatus Validate(Certificate issuer, DateTime? verificationTime, bool checkSigningTime, ILog writer)
 	{
 		writer = writer ?? LogWriter.Empty;
 		// A hash algorithm of 0 means the signature algorithm was not recognised.

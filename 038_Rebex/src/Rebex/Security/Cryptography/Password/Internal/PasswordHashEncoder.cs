@@ -33,7 +33,7 @@ namespace Rebex.Security.Cryptography.Password.Internal
 			var encodedHash = Convert.ToBase64String(ToArray(hash)).Trim(PaddingChars);
 
 			var result = string.Format(EncodingConstants.HashFormat, kdfParams.Type, kdfParams.MemorySizeInKB,
-				kdfParams.Iterations, kdfParams.DegreeOfParallelism, encodedHash, encodedSalt);
+				kdfParams.Iterations, kdfParams.DegreeOfParallelism, encodedSalt, encodedHash);
 			return result;
 		}
 
