@@ -2,6 +2,7 @@ using System.Security.Cryptography;
 using Rebex;
 using oclel = Rebex.Security.Certificates.CertificateChain;
 using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 namespace przdo
 {

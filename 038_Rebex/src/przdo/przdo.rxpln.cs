@@ -2,6 +2,9 @@ namespace przdo;
 
 using System.Collections;
 using System.Security.Cryptography;
+using oclel = Rebex.Security.Certificates.CertificateChain;
+using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using vwlot = Rebex.Security.Certificates.KeyUses;
 
 /// <summary>
 /// Recipient entry that reaches the content key through key agreement: one originator key and a
@@ -100,12 +103,12 @@ public class rxpln : okfcb, xhzls
     internal override void ggluh(nlulb operationStep, nvtyi context)
     {
         global::przdo.kezmc lastKey = null;
-        global::przdo.oclel bestIdentityHint = null;
+        oclel bestIdentityHint = null;
         for (int i = 0; i < this.recipientEncryptedKeys.Count; i++)
         {
             global::przdo.kezmc key = this.recipientEncryptedKeys[i];
-            global::przdo.oclel identityHint = key.xglio.iqnar(operationStep, context);
-            if (identityHint is not null && identityHint.rhjxh > 0)
+            oclel identityHint = key.xglio.iqnar(operationStep, context);
+            if (identityHint is not null && identityHint.Count > 0)
             {
                 if (identityHint[0].xpxvs())
                 {
@@ -154,14 +157,14 @@ public class rxpln : okfcb, xhzls
     {
         get
         {
-            if (this.identityHints is null || this.identityHints.rhjxh == 0) return null;
+            if (this.identityHints is null || this.identityHints.Count == 0) return null;
             return this.identityHints[0];
         }
     }
 
     public override oclel odheh
     {
-        get { return (this.identityHints is not null && this.identityHints.rhjxh > 0) ? this.identityHints : null; }
+        get { return (this.identityHints is not null && this.identityHints.Count > 0) ? this.identityHints : null; }
     }
 
     /// <summary>
@@ -173,7 +176,7 @@ public class rxpln : okfcb, xhzls
         if (descriptor is null)
             return true;
 
-        return (descriptor.ccogw() & vwlot.rmeyi) != 0;
+        return (descriptor.ccogw() & vwlot.KeyAgreement) != 0;
     }
 
     #region xhzls interface
