@@ -5,6 +5,11 @@ using System.IO;
 using System.Security.Cryptography;
 using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
 using hsvlk = przdo.CertificateRevocationList;
+using zoeur = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
+using jgicb = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
+using uiuxi = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
+using hkqkm = Rebex.Internal.ValidationOptions;
+using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
 
 namespace przdo
 {
@@ -442,7 +447,7 @@ namespace przdo
 		/// <exception cref="System.Security.Cryptography.CryptographicException">Verification fails.</exception>
 		public void lnfmj()
 		{
-			wcffg(zoeur.lrzoj);
+			wcffg(zoeur.Cms);
 		}
 
 		internal void wcffg(zoeur p0)
@@ -517,7 +522,7 @@ namespace przdo
 		/// <exception cref="System.Security.Cryptography.CryptographicException">Padding is invalid or message was already decrypted.</exception>
 		public void tiaon()
 		{
-			ianzx(zoeur.lrzoj);
+			ianzx(zoeur.Cms);
 		}
 
 
@@ -589,12 +594,12 @@ namespace przdo
 
 			switch(level)
 			{
-				case zoeur.rbofi : 
+				case zoeur.NoCheck : 
 					return;
-				case zoeur.lrzoj : 
+				case zoeur.Cms : 
 					isAcceptable = (signer, info) => signer.yfyku();
 					break;
-				case zoeur.cobrb :
+				case zoeur.SMime :
 					isAcceptable = (signer, info) =>
 					{
 						if (!signer.yfyku())

@@ -6,6 +6,11 @@ using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
 using tieyg = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
+using zoeur = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
+using jgicb = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
+using uiuxi = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
+using hkqkm = Rebex.Internal.ValidationOptions;
+using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
 
 namespace przdo
 {
@@ -171,7 +176,7 @@ namespace przdo
 
 		public void tzpfn()
 		{
-			waajx(default(uiuxi), zoeur.lrzoj);
+			waajx(default(uiuxi), zoeur.Cms);
 		}
 
 		/// <summary>
@@ -180,7 +185,7 @@ namespace przdo
 		/// </summary>
 		public void gzlpt(uiuxi p0)
 		{
-			waajx(p0, zoeur.lrzoj);
+			waajx(p0, zoeur.Cms);
 		}
 
 		internal void waajx(uiuxi options, zoeur mode)
@@ -197,17 +202,17 @@ namespace przdo
 
 		public yeubt kuohm()
 		{
-			return rzcpd(false, hkqkm.fxsut, vbnqk.ltzwt, zoeur.lrzoj);
+			return rzcpd(false, hkqkm.None, vbnqk.Auto, zoeur.Cms);
 		}
 
 		public yeubt uwmwp(bool p0, hkqkm p1)
 		{
-			return rzcpd(p0, p1, vbnqk.ltzwt, zoeur.lrzoj);
+			return rzcpd(p0, p1, vbnqk.Auto, zoeur.Cms);
 		}
 
 		public yeubt zrnxs(bool p0, hkqkm p1, vbnqk p2)
 		{
-			return rzcpd(p0, p1, p2, zoeur.lrzoj);
+			return rzcpd(p0, p1, p2, zoeur.Cms);
 		}
 
 		internal yeubt rzcpd(bool p0, hkqkm p1, vbnqk p2, zoeur p3)
@@ -257,7 +262,7 @@ namespace przdo
 		/// <param name="detached"><B>true</B> to not include the message content within PKCS#7 SignedData structure, <B>false</B> to always include the message content.</param>
 		public mshsv(ktqdy contentInfo, bool detached)
 		{
-			this.certificateMode = jgicb.gneqj;
+			this.certificateMode = jgicb.ExcludeRoot;
 			this.signatureAlgorithm = unhqm.nqcwq;
 
 			// ResetStructure replaces every collection, so content and the detached flag must be
@@ -274,7 +279,7 @@ namespace przdo
 			// A container without a content type cannot be written or identified, so it is
 			// rejected early.
 			if (p0.dnrfc == null) throw new ArgumentException(bg.ck(11243), bg.ck(11258));
-			this.certificateMode = jgicb.gneqj;
+			this.certificateMode = jgicb.ExcludeRoot;
 			this.signatureAlgorithm = unhqm.nqcwq;
 
 			this.ResetStructure(p0);
@@ -311,7 +316,7 @@ namespace przdo
 			// In any mode other than nquzg the certificate set is rebuilt from the signers, which
 			// discards certificates that were added by hand. In the default mode it is only
 			// cleared.
-			if (this.certificateMode != jgicb.nquzg
+			if (this.certificateMode != jgicb.LeaveExisting
 				&& this.signers.Count > 0)
 			{
 				this.certificates.Clear();

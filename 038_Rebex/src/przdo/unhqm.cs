@@ -43,5 +43,10 @@ namespace przdo
 				return null;
 			}
 		}
+	
+		/// <summary>
+		/// The finder a new message starts with (mshsv, jpfiv): the same store look-up as uojco.
+		/// </summary>
+		internal static readonly ICertificateFinder nqcwq = uojco;
 	}
 }

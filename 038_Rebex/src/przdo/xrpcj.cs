@@ -483,7 +483,7 @@ internal static class xrpcj
 		var hadTrailingSeparator = keepTrailingSeparator && path.Length < original;
 
 		var parent = 0;
-		var parts = iqqoe.pjaue<string>(8);
+		var parts = Rebex.Utils.LightListFactory.CreateLegacyLightList<string>(8);
 		string[] components = path.Split(separators);
 		for (int i = 0; i < components.Length; i++)
 		{
@@ -494,19 +494,19 @@ internal static class xrpcj
 			{
 				if (resolveDots)
 					continue;
-				parts.tokew(components[i]);
+				parts.Add(components[i]);
 				continue;
 			}
 			if (component == bg.ck(21927))
 			{
-				if (!resolveDots) { parts.tokew(components[i]); continue; }
+				if (!resolveDots) { parts.Add(components[i]); continue; }
 				// A parent step cancels the last kept component. When nothing is left to cancel it
 				// is counted in parent instead.
-				if (parts.mjxoz > 0) { parts.wfzhf(parts.mjxoz - 1); continue; }
+				if (parts.Count > 0) { parts.RemoveAt(parts.Count - 1); continue; }
 				parent++;
 				continue;
 			}
-			parts.tokew(components[i]);
+			parts.Add(components[i]);
 		}
 		// Unmatched parent steps are put back only for relative paths; in a rooted path they
 		// cannot go above the root and are dropped.
@@ -514,26 +514,26 @@ internal static class xrpcj
 		{
 			for (int i = 0; i < parent; i++)
 			{
-				parts.jckej(i, bg.ck(21927));
+				parts.Insert(i, bg.ck(21927));
 			}
 		}
 		// When every component cancelled out, a rooted path becomes the separator and a relative
 		// one becomes the current-directory component.
-		if (parts.mjxoz == 0)
+		if (parts.Count == 0)
 		{
 			if (hasLeadingSeparator)
 			{
-				// qbyas is called on every return path once parts has been filled.
-				parts.qbyas();
+				// TryReleaseInnerSpan is called on every return path once parts has been filled.
+				parts.TryReleaseInnerSpan();
 				return separator;
 			}
 			path = bg.ck(22393);
 		}
-		else if (parts.mjxoz == 1)
+		else if (parts.Count == 1)
 			path = parts[0];
 		else
-			path = string.Join(separator, parts.sufcd());
-		parts.qbyas();
+			path = string.Join(separator, parts.ToArray());
+		parts.TryReleaseInnerSpan();
 
 		if (hasLeadingSeparator)
 			path = separator + path;

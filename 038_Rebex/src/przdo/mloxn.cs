@@ -1,0 +1,57 @@
+// Written from its caller (rshtq.CreateTransform): the Windows BCrypt provider path; no BCrypt code stands in the sources, so it refuses.
+using System;
+using System.Security.Cryptography;
+
+namespace przdo
+{
+	/// <summary>
+	/// The algorithm ids of the Windows CNG provider. Only the member rshtq names is written here.
+	/// </summary>
+	internal enum hcjgi
+	{
+		watis
+	}
+
+	/// <summary>
+	/// A Windows CNG symmetric provider. None stands in the sources: hfqre returns null, which
+	/// rshtq reads as "no provider" and falls back to the .NET SymmetricAlgorithm path.
+	/// </summary>
+	internal sealed class mloxn
+	{
+		private mloxn()
+		{
+		}
+
+		internal static mloxn hfqre(hcjgi algorithm, CipherMode mode)
+		{
+			return null;
+		}
+
+		internal ntjry gawvf()
+		{
+			throw new PlatformNotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// The transform factory of a Windows CNG provider; never made, since mloxn.hfqre gives no provider.
+	/// </summary>
+	internal sealed class ntjry
+	{
+		private ntjry()
+		{
+		}
+
+		internal KeySizes[] gkhul => throw new PlatformNotSupportedException();
+
+		internal ICryptoTransform yztyw(byte[] key, byte[] iv)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal ICryptoTransform isoiv(byte[] key, byte[] iv)
+		{
+			throw new PlatformNotSupportedException();
+		}
+	}
+}
