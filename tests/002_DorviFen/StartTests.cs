@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
+using System.Text.Json.Nodes;
 using DorviFen;
 using Rebex.CmdParse;
 using Rebex.CmdParse.Errors;
@@ -79,6 +80,52 @@ public class StartTests
 		{
 			Run("user", "delete", name);
 		}
+	}
+
+	[Fact]
+	public void UpdatedPasswordReplacesTheOldOne()
+	{
+		string name = "p" + Guid.NewGuid().ToString("N").Substring(0, 12);
+		Assert.Null(Run("user", "add", "--password", "secret", name));
+		try
+		{
+			Assert.Null(Run("user", "update", "--password", "other", name));
+
+			using var container = ContainerSetup.CreateContainer(new settings());
+			var users = container.Resolve<UserMan>();
+			Assert.True(users.GetUser(name, out var user));
+			Assert.True(users.ValidatePassword(user, "other"));
+			Assert.False(users.ValidatePassword(user, "secret"));
+		}
+		finally
+		{
+			Run("user", "delete", name);
+		}
+	}
+
+	[Fact]
+	public void InspectWritesTheUserAsJson()
+	{
+		string name = "i" + Guid.NewGuid().ToString("N").Substring(0, 12);
+		string root = Directory.CreateTempSubdirectory().FullName;
+		Assert.Null(Run("user", "add", "--password", "secret", "--root", root, name));
+
+		var output = new StringWriter();
+		var console = Console.Out;
+		Console.SetOut(output);
+		try
+		{
+			Assert.Null(Run("user", "inspect", name));
+		}
+		finally
+		{
+			Console.SetOut(console);
+			Run("user", "delete", name);
+		}
+
+		var json = JsonNode.Parse(output.ToString());
+		Assert.Equal(name, (string)json["name"]);
+		Assert.Equal(root, (string)json["pathMappings"][0]["physicalPath"]);
 	}
 
 	[Fact]

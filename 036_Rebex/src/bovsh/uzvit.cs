@@ -24,6 +24,7 @@ using zbpvl = Rebex.ThreadedAsyncResult;
 using dhprg = Rebex.IO.Compression.ZipLocalHeader;
 using tqvil = Rebex.Security.Cryptography.CryptoHelper;
 using kmvhp = idwzl.rjwlq;
+using yjxaw = idwzl.fiqaw;
 using nhnhd = Rebex.ComponentLogger;
 using xzjhl = xuyjz;
 using xztzv = tzguv.zlnky;
@@ -183,8 +184,8 @@ namespace Rebex.IO.Compression
 
 			if (zipFilePath == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
 			if (zipFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
-			kvihj.lnjru(openMode, "openMode");
-			kvihj.rjowt(access, "accessMode");
+			kvihj.uksmu(openMode, "openMode");
+			kvihj.nwkep(access, "accessMode");
 
 			if (access == iehar.Read)
 			{
@@ -983,7 +984,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckItemTypes(ohatt types)
 		{
-			kvihj.okakc(types, "types");
+			kvihj.ucpol(types, "types");
 		}
 
 		public event EventHandler<dqfwg> wfdgr
@@ -1356,7 +1357,7 @@ namespace Rebex.IO.Compression
 			set
 			{
 				if (saveMode == value) return;
-				kvihj.abzxa(value, "value");
+				kvihj.mxmuj(value, "value");
 				xhyik(qwkbt.Format("Cannot set the {0} property because another operation is pending.", "SaveMode"));
 				try
 				{
@@ -1609,10 +1610,10 @@ namespace Rebex.IO.Compression
 					for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
 					{
 						rnpvl entry = archiveDirectory.tuihn[i];
-						if (entry.lstpw) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
-						if (entry.xpcqy)
+						if (entry.ilwel) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
+						if (entry.rwpzr)
 						{
-							if (entry.vlnqh.esplh) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
+							if (entry.jcgja.IsDirty) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
 						}
 					}
 				}
@@ -2391,7 +2392,7 @@ namespace Rebex.IO.Compression
 					// The upper 16 bits of the stored value are passed as the check value for the
 					// traditional encryption header. The decryption path reads the same bits back
 					// when bit 3 of the flags is set.
-					output = new mrark(archiveStream, xyoai.Write, passwordBytes, entry.glpap << 16, true);
+					output = new mrark(archiveStream, xyoai.Write, passwordBytes, entry.xkohl << 16, true);
 				}
 				else
 				{
@@ -2403,7 +2404,7 @@ namespace Rebex.IO.Compression
 				entry.jsjjw();
 
 				dataStart = archiveStream.Position;
-				output = fifru.utlvf(archiveStream);
+				output = new gxmkg.OwnedStreamWrapper(archiveStream);
 			}
 
 			// zajisteni komprimace
@@ -2529,9 +2530,9 @@ namespace Rebex.IO.Compression
 					// rewritten record. All other bits, including the compression option bits, are
 					// kept as they are.
 					flags = sourceEntry.gzisn & ~wfvvc.ysnyi;
-					compressionInfo = sourceEntry.jknfi;
+					compressionInfo = sourceEntry.zcezn;
 
-					attributes = (FileAttributes) sourceEntry.bfeaw;
+					attributes = (FileAttributes) sourceEntry.qwrvr;
 				}
 				else
 				{
@@ -3083,11 +3084,11 @@ namespace Rebex.IO.Compression
 				yfqgh algorithm = item.smtah;
 				if (dgxfu(algorithm))
 				{
-					if (item.fawnw.rrdow.kndrl == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
+					if (item.fawnw.rrdow.balnp == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
 
 					// The value 1 in the encryption extra field means the entry still carries a
 					// usable CRC. Any other value turns off the CRC check after decryption.
-					checkCrc = item.fawnw.rrdow.kndrl.liwrx == 1;
+					checkCrc = item.fawnw.rrdow.balnp.uavos == 1;
 
 					return new hileu(archiveStream, xyoai.Read, item.smtah, passwordBytes, item.CompressedLength, true);
 				}
@@ -3095,7 +3096,7 @@ namespace Rebex.IO.Compression
 				if (algorithm == yfqgh.Zip20)
 				{
 					// overovaci hodnota (z GPF bitu 3 je-li nastaveno)
-					uint check = ((item.fawnw.gzisn & wfvvc.gmifk) != 0) ? item.fawnw.glpap << 16 : item.fawnw.bcxgn;
+					uint check = ((item.fawnw.gzisn & wfvvc.gmifk) != 0) ? item.fawnw.xkohl << 16 : item.fawnw.bcxgn;
 
 					return new chyji(archiveStream, xyoai.Read, passwordBytes, item.CompressedLength, check, true);
 				}

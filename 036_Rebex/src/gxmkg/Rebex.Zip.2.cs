@@ -1,4 +1,5 @@
 using wubco = bovsh.hgpki;
+using fdjar = Rebex.IO.Compression.ZipLocalHeader;
 using ggqgh = bovsh.ydhud;
 using kfftx = hlyiy.PlatformUtils;
 using zxqru = bovsh.wfvvc;
@@ -32,7 +33,7 @@ namespace gxmkg {
 				if (localHeader == null)
 				{
 					localHeader = new fdjar(this);
-					localHeader.ynlkf(localHeaderPosition, true);
+					localHeader.Load(localHeaderPosition, true);
 				}
 				return localHeader;
 			}
@@ -57,7 +58,7 @@ namespace gxmkg {
 			localHeaderPosition = position;
 			if (localHeader != null)
 			{
-				localHeader.ewsxu();
+				localHeader.Detach();
 				localHeader = null;
 			}
 		}
@@ -414,7 +415,7 @@ namespace gxmkg {
 					this.extraFields.qgkrp.fbdep = new DateTime?(value);
 					if (this.uewun) {
 						this.dosDateTime = ogyzz.wtmrn(value);
-						this.jcgja.jqvft(value, this.xkohl);
+						this.jcgja.UpdateModifiedTime(value, this.xkohl);
 						this.UpdateExtraFieldLength();
 					}
 				}
@@ -440,7 +441,7 @@ namespace gxmkg {
 				if ((datetime.GetValueOrDefault() != datetime2.GetValueOrDefault()) || (datetime != null != (datetime2 != null))) {
 					this.extraFields.qgkrp.rmrud = value;
 					if (this.uewun) {
-						this.jcgja.onvkd(value);
+						this.jcgja.UpdateLastWriteTime(value);
 						this.UpdateExtraFieldLength();
 					}
 				}
@@ -464,7 +465,7 @@ namespace gxmkg {
 				if ((datetime.GetValueOrDefault() != datetime2.GetValueOrDefault()) || (datetime != null != (datetime2 != null))) {
 					this.extraFields.qgkrp.npuaa = value;
 					if (this.uewun) {
-						this.jcgja.tocxt(value);
+						this.jcgja.UpdateOtherTime(value);
 						this.UpdateExtraFieldLength();
 					}
 				}
@@ -499,7 +500,7 @@ namespace gxmkg {
 				this.nativePath = null;
 				this.fileName = null;
 				if (this.uewun) {
-					this.jcgja.etpfo(this.yvjfx, (ushort)byteCount);
+					this.jcgja.SetName(this.yvjfx, (ushort)byteCount);
 					uint num = 0U;
 					// The old record size is captured before pathLength changes, so the archive
 					// can shift the data that follows by the difference.
@@ -623,7 +624,7 @@ namespace gxmkg {
 				} else {
 					this.bdbra();
 				}
-				jcgja.nxeht();
+				jcgja.Write();
 			} else {
 				archive.tuihn.nqpwr(this, lengthChanged, oldLength);
 				isModified = true;
@@ -906,11 +907,11 @@ namespace gxmkg {
 			externalAttributes = (uint)attributes;
 			localHeaderOffset = archive.mvvfe.ucaow;
 			jcgja = new fdjar(this);
-			jcgja.bmopm(deferred);
+			jcgja.Fill(deferred);
 			this.isStored = true;
 			this.isModified = true;
 			if (this.lebje == abgfh.Directory) {
-				jcgja.nxeht();
+				jcgja.Write();
 				if (this.ohosj != null) {
 					this.archive.tuihn.hvkdi(this);
 				}
@@ -943,7 +944,7 @@ namespace gxmkg {
 				extraFieldLength = extraFields.uujyo;
 				RaiseVersionNeeded(wubco.nfbyt);
 			}
-			jcgja.hdtjf();
+			jcgja.UpdateSizes();
 		}
 
 		/// <summary>
@@ -961,7 +962,7 @@ namespace gxmkg {
 			encryptionAlgorithm = algorithm;
 			extraFields.fhhix(algorithm, keySize, actualMethod);
 			extraFieldLength = extraFields.uujyo;
-			jcgja.eblkd(extraFields);
+			jcgja.ApplyExtraFields(extraFields);
 		}
 		
 		public void bdbra() {
@@ -1036,7 +1037,7 @@ namespace gxmkg {
 			}
 			if (imprg.cwtkg(pklnz.Debug))
 			{
-				imprg.lrphq(pklnz.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.rlmtl, jcgja.bjniz, nvyry);
+				imprg.lrphq(pklnz.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.Offset, jcgja.OriginalOffset, nvyry);
 			}
 		}
 
@@ -1047,7 +1048,7 @@ namespace gxmkg {
 		/// </summary>
 		public bool xdyeb(long offset)
 		{
-			jcgja.bjniz = archive.mvvfe.ivllz + offset;
+			jcgja.OriginalOffset = archive.mvvfe.ivllz + offset;
 			localHeaderOffset = offset;
 			if (offset >= uint.MaxValue)
 			{
@@ -1073,10 +1074,10 @@ namespace gxmkg {
 
 		public bool ziihx()
 		{
-			bool result = jcgja.shjjn();
+			bool result = jcgja.PrepareUpdate();
 			// Clears the flag bit here if the local header no longer has it, so that both headers
 			// agree.
-			if ((jcgja.qufxw & zxqru.gmifk) == 0 && (flags & zxqru.gmifk) != 0)
+			if ((jcgja.Flags & zxqru.gmifk) == 0 && (flags & zxqru.gmifk) != 0)
 			{
 				flags ^= zxqru.gmifk;
 				isModified = true;
@@ -1086,7 +1087,7 @@ namespace gxmkg {
 
 		public void jsjjw()
 		{
-			archive.knmzg.Seek(jcgja.yxipb, SeekOrigin.Begin);
+			archive.knmzg.Seek(jcgja.DataStart, SeekOrigin.Begin);
 		}
 
 		/// <summary>

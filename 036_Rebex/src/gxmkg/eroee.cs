@@ -1,3 +1,16 @@
+using sozev = Rebex.IO.Compression.ArchiveTraversalMode;
+using wwrdh = Rebex.IO.Compression.ArchiveItemTypes;
+using vmxhb = Rebex.IO.Compression.ArchiveSaveMode;
+using muwfs = Rebex.IO.Compression.ArchiveLinkMode;
+using mqmdg = Rebex.IO.Compression.ArchiveUnsupportedFeatureExtractMode;
+using gssuq = Rebex.IO.Compression.Zip64Mode;
+using xkfha = Rebex.IO.Compression.ArchiveProblemActions;
+using vcsup = Rebex.IO.Compression.ArchiveActionOnExistingFile;
+using ddnfo = Rebex.IO.Compression.ArchiveOpenMode;
+using zwqkt = Rebex.IO.Compression.ArchiveAccessMode;
+using kjixx = Rebex.IO.Compression.ArchivePasswordActions;
+using heglp = Rebex.IO.Compression.ArchiveStreamCloseMode;
+using radgp = Rebex.IO.ItemDateTimes;
 using abgfh = Rebex.IO.Compression.ArchiveItemType;
 using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
 using tbeoz = Rebex.IO.Compression.CompressionMethod;
@@ -17,11 +30,11 @@ namespace gxmkg
 		{
 			switch (mode)
 			{
-				case sozev.yilds:
+				case sozev.Recursive:
 					return vyoqn.Recursive;
-				case sozev.tqwaa:
+				case sozev.NonRecursive:
 					return vyoqn.NonRecursive;
-				case sozev.zbuzg:
+				case sozev.DeepMatch:
 					return vyoqn.MatchFilesDeep;
 				default:
 					// Maps each supported mode to its file mode; anything else is rejected.
@@ -32,7 +45,7 @@ namespace gxmkg
 		public static void ucpol(wwrdh value, string paramName)
 		{
 			// A flags value is valid only if it adds no bits outside the combined mask.
-			if ((value | wwrdh.wwwxh) != wwrdh.wwwxh)
+			if ((value | wwrdh.All) != wwrdh.All)
 				throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 		}
 
@@ -40,10 +53,10 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case sozev.yilds:
-				case sozev.tqwaa:
+				case sozev.Recursive:
+				case sozev.NonRecursive:
 				// This value is accepted so that loading can use it.
-				case sozev.zbuzg: // technically not valid, but works well on load
+				case sozev.DeepMatch: // technically not valid, but works well on load
 					return;
 
 				default:
@@ -69,8 +82,8 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case vmxhb.jxbmj:
-				case vmxhb.wikpe:
+				case vmxhb.Immediate:
+				case vmxhb.Delayed:
 					return;
 
 				default:
@@ -82,9 +95,9 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case muwfs.qxpqf:
-				case muwfs.pgosc:
-				case muwfs.gxqub:
+				case muwfs.FollowLinks:
+				case muwfs.SkipLinks:
+				case muwfs.ThrowExceptionOnLinks:
 					return;
 
 				default:
@@ -96,8 +109,8 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case mqmdg.yxpau:
-				case mqmdg.ighrq:
+				case mqmdg.ThrowException:
+				case mqmdg.SkipAll:
 					return;
 
 				default:
@@ -109,9 +122,9 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case gssuq.tgnqw:
-				case gssuq.eahqi:
-				case gssuq.vslxe:
+				case gssuq.Auto:
+				case gssuq.Never:
+				case gssuq.Always:
 					return;
 
 				default:
@@ -123,16 +136,16 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case xkfha.zdwfg:
-				case xkfha.oqplb:
-				case xkfha.zjhzt:
-				case xkfha.noqon:
-				case xkfha.faegy:
-				case xkfha.zinll:
-				case xkfha.oyjxh:
-				case xkfha.klzsm:
-				case xkfha.bkelf:
-				case xkfha.dxkme:
+				case xkfha.Skip:
+				case xkfha.Overwrite:
+				case xkfha.OverwriteIfOlder:
+				case xkfha.OverwriteIfDifferentSize:
+				case xkfha.Rename:
+				case xkfha.Retry:
+				case xkfha.FollowLink:
+				case xkfha.Cancel:
+				case xkfha.OverwriteIfDifferentChecksum:
+				case xkfha.ThrowException:
 					return;
 
 				default:
@@ -144,11 +157,11 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case vcsup.sclzj:
-				case vcsup.chwra:
-				case vcsup.aqzbm:
-				case vcsup.uiewq:
-				case vcsup.sjwyv:
+				case vcsup.ThrowException:
+				case vcsup.SkipAll:
+				case vcsup.OverwriteAll:
+				case vcsup.OverwriteOlder:
+				case vcsup.OverwriteDifferentSize:
 					return;
 
 				default:
@@ -160,11 +173,11 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case ddnfo.fmtea:
-				case ddnfo.xsnfv:
-				case ddnfo.jiiim:
-				case ddnfo.pgtkn:
-				case ddnfo.zopic:
+				case ddnfo.OpenOrCreate:
+				case ddnfo.CreateNew:
+				case ddnfo.Create:
+				case ddnfo.Open:
+				case ddnfo.Truncate:
 					return;
 
 				default:
@@ -176,9 +189,9 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case zwqkt.whixz:
-				case zwqkt.egabx:
-				case zwqkt.zefrt:
+				case zwqkt.Auto:
+				case zwqkt.Read:
+				case zwqkt.ReadWrite:
 					return;
 
 				default:
@@ -221,9 +234,9 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case kjixx.jrwbz:
-				case kjixx.nwixc:
-				case kjixx.hdiyd:
+				case kjixx.UsePassword:
+				case kjixx.SkipFile:
+				case kjixx.Cancel:
 					return;
 
 				default:
@@ -235,8 +248,8 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case heglp.utgkh:
-				case heglp.vtein:
+				case heglp.Close:
+				case heglp.LeaveOpen:
 					return;
 
 				default:
@@ -248,11 +261,11 @@ namespace gxmkg
 		{
 			switch (value)
 			{
-				case radgp.pkylv:
-				case radgp.ovxui:
-				case radgp.pcxnl:
-				case radgp.smaum:
-				case radgp.yuyvs:
+				case radgp.None:
+				case radgp.LastWriteTime:
+				case radgp.CreationTime:
+				case radgp.LastAccessTime:
+				case radgp.All:
 					return;
 
 				default:

@@ -3,6 +3,7 @@ namespace idwzl
 	using System;
 	using System.Collections.Generic;
 	using System.IO;
+	using uasit = System.Threading.Tasks.Task;
 
 	/// <summary>
 	/// Contains an in-memory chunked stream.
@@ -10,7 +11,7 @@ namespace idwzl
 	/// <remarks>
 	/// Similar to <see cref="MemoryStream" /> except that the buffer is chunked into pieces and the class does not depend on finite array.
 	/// </remarks>
-	internal class ChunkedMemoryStream : bvjkk, cvvhw<byte>, cjugm<byte>, bmdcm
+	internal class ChunkedMemoryStream : przdo.rxelc, cvvhw<byte>, cjugm<byte>, bmdcm
 	{
 		/// <summary>
 		/// Size of two chunk size options.
@@ -141,7 +142,7 @@ namespace idwzl
 				// Only negative values are rejected, so Position may lie past Length. A later
 				// Write extends the stream up to that point.
 				if (value < 0L)
-					throw zezvl.qwuoi(nameof(value), value, "Argument is out of range of valid values.");
+					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException(nameof(value), value, "Argument is out of range of valid values.");
 
 				this.position = value;
 			}
@@ -191,7 +192,7 @@ namespace idwzl
 
 			// Positions past Length are allowed here just as in the setter.
 			if (this.Position < 0L)
-				throw zezvl.qwuoi(nameof(offset), offset, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException(nameof(offset), offset, "Argument is out of range of valid values.");
 
 			return this.Position;
 		}
@@ -203,7 +204,7 @@ namespace idwzl
 		public override void SetLength(long value)
 		{
 			if (value < 0L)
-				throw zezvl.qwuoi(nameof(value), value, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException(nameof(value), value, "Argument is out of range of valid values.");
 
 			if (value == 0)
 			{
@@ -252,7 +253,7 @@ namespace idwzl
 		{
 			// Valid indexes are 0 to Length - 1. For an empty stream every index throws.
 			if (index < 0L || index > this.Length - 1)
-				throw zezvl.qwuoi(nameof(index), index, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException(nameof(index), index, "Argument is out of range of valid values.");
 
 			// The chunk is index / chunkSize and the offset within it is index % chunkSize. With
 			// chunk size 1024, index 2500 maps to chunk 2, offset 452.
@@ -438,7 +439,7 @@ namespace idwzl
 				var len = Convert.ToInt32(Math.Min(length, actualChunkSize));
 				// Each callback's task is awaited before the next chunk is handed out, so chunks
 				// are processed one at a time and in order.
-				await cibgh.qxheh(func(chunk, len, state), false);
+				await func(chunk, len, state).ConfigureAwait(false);
 				length -= len;
 			}
 		}
@@ -475,7 +476,7 @@ namespace idwzl
 			foreach (var chunk in this.buffer)
 			{
 				var len = Convert.ToInt32(Math.Min(length, actualChunkSize));
-				await cibgh.qxheh(func(new ArraySegment<byte>(chunk, 0, len), state), false);
+				await func(new ArraySegment<byte>(chunk, 0, len), state).ConfigureAwait(false);
 				length -= len;
 			}
 		}
@@ -681,5 +682,15 @@ namespace idwzl
 		/// Indexing goes through GetByte, so the same 0 to Length - 1 range check applies.
 		/// </summary>
 		byte cvvhw<byte>.this[int index] => this.GetByte(index);
+
+		uasit cjugm<byte>.yuhrx(Func<ArraySegment<byte>, object, uasit> callback, object state) => this.ForEachAsync(callback, state);
+
+		byte[] bmdcm.xjoxr() => this.GetBuffer();
+
+		void bmdcm.jjzjv(Stream stream) => this.WriteToStream(stream);
+
+		byte bmdcm.ybjhk(long position) => this.GetByte(position);
+
+		long bmdcm.zpksi => this.Length;
 	}
 }

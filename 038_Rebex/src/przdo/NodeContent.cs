@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using uuupn = idwzl.ChunkedMemoryStream;
 
 namespace przdo {
     /// <summary>

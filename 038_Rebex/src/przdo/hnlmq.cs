@@ -1,5 +1,6 @@
 using System;
 using Rebex.Security.Cryptography;
+using qowod = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
 
 namespace przdo {
     internal class hnlmq {

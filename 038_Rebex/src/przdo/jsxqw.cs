@@ -5,6 +5,11 @@ using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using rlhjo = Rebex.Security.AlgorithmSupport;
 using wlvdq = przdo.RsaEncryptionParameters;
+using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
+using pfcpi = Rebex.Security.Cryptography.KeyDerivationParameters;
+using fjuzh = przdo.HashInfo;
+using mphtf = przdo.SignatureInfo;
+using npwsm = przdo.SignatureHashInfo;
 
 namespace przdo {
     /// <summary>
@@ -435,7 +440,7 @@ namespace przdo {
             // PKCS#1 v1.5 padding uses flag 2, and PSS padding uses flag 8.
             if (p0.squse == hgueb.phvmj) {
                 npwsm pkcs1Padding = new npwsm(p0.udkfl);
-                return new PaddingInfo(pkcs1Padding, pkcs1Padding.onxpo(), 0x00000002u);
+                return new PaddingInfo(pkcs1Padding, pkcs1Padding.GetNativePointer(), 0x00000002u);
             }
             // PSS here needs the MGF hash to equal the signature hash, since only one hash goes
             // into the padding structure.
@@ -443,7 +448,7 @@ namespace przdo {
                 throw new CryptographicException(bg.ck(61762));
             }
             mphtf pssPadding = new mphtf(p0.udkfl, p0.avauh);
-            return new PaddingInfo(pssPadding, pssPadding.trdwm(), 0x00000008u);
+            return new PaddingInfo(pssPadding, pssPadding.GetNativePointer(), 0x00000008u);
         }
         /// <summary>
         /// Returns yvgnc when the platform check fails or the name is not known. Names with the
@@ -466,18 +471,18 @@ namespace przdo {
         }
         private static bool TestKeyAgreement() {
             return RunKeyAgreementTest(new pfcpi {
-                rreje = bg.ck(13645)
+                KeyDerivationFunction = bg.ck(13645)
             });
         }
         private static bool TestKeyDerivation() {
             // Probes key derivation with fixed parameters: value 0x0303, SHA-256, a fixed label,
             // and 32 bytes from nlgdm.gpdqm.
             return RunKeyAgreementTest(new pfcpi {
-                rreje = bg.ck(61711),
-                qjetn = 0x0303,
-                mvydz = HashingAlgorithmId.SHA256,
-                xnshd = qhzro.evpra.GetBytes(bg.ck(61751)),
-                dbdng = nlgdm.gpdqm(0x00000020)
+                KeyDerivationFunction = bg.ck(61711),
+                Version = 0x0303,
+                HashAlgorithm = HashingAlgorithmId.SHA256,
+                Label = qhzro.evpra.GetBytes(bg.ck(61751)),
+                Seed = nlgdm.gpdqm(0x00000020)
             });
         }
         /// <summary>
@@ -494,7 +499,7 @@ namespace przdo {
                     using (xuaei second = new xuaei(testAlgorithm)) {
                         byte[] publicKeyBlob = second.ngtvv().uhlsp();
                         using (xlyvk agreement = first.tofbg(publicKeyBlob)) {
-                            agreement.kdtjp(p0);
+                            agreement.DeriveKeyMaterial(p0);
                             return true;
                         }
                     }
@@ -512,8 +517,8 @@ namespace przdo {
                 return null;
             }
             using (xlyvk agreement = azrab(p0)) {
-                pfcpi parameters = new pfcpi { rreje = bg.ck(13645) };
-                byte[] secret = agreement.kdtjp(parameters);
+                pfcpi parameters = new pfcpi { KeyDerivationFunction = bg.ck(13645) };
+                byte[] secret = agreement.DeriveKeyMaterial(parameters);
                 // The secret from CNG is reversed in place before it is returned, so callers get
                 // it in the opposite byte order.
                 Array.Reverse(secret);

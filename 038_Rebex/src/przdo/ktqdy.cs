@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using uuupn = idwzl.ChunkedMemoryStream;
 
 namespace przdo {
     /// <summary>
@@ -70,7 +71,7 @@ namespace przdo {
             content.zaiio(output);
         }
 
-        internal svlye<byte> yvhrh() {
+        internal idwzl.cvvhw<byte> yvhrh() {
             // The caller may change the content through what is returned, so the cached copy is
             // cleared first.
             cachedContent = null;

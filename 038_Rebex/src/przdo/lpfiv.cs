@@ -10,6 +10,7 @@ using jgicb = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
 using uiuxi = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
 using hkqkm = Rebex.Internal.ValidationOptions;
 using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
+using uuupn = idwzl.ChunkedMemoryStream;
 
 namespace przdo
 {

@@ -1,15 +1,35 @@
-// Written from its caller (rshtq.CreateTransform): the Windows BCrypt provider path; no BCrypt code stands in the sources, so it refuses.
+// Written from its callers (rshtq.CreateTransform; hcjgi also rdrqi, hnlmq): the Windows BCrypt provider path; no BCrypt code stands in the sources, so it refuses.
 using System;
 using System.Security.Cryptography;
 
 namespace przdo
 {
 	/// <summary>
-	/// The algorithm ids of the Windows CNG provider. Only the member rshtq names is written here.
+	/// The algorithm ids of the Windows CNG provider. Only the members rshtq and rdrqi/hnlmq name are
+	/// written here; CNG names its algorithms by string, so the values are sequential.
 	/// </summary>
 	internal enum hcjgi
 	{
-		watis
+		watis,
+		jhhix,
+		avxxo,
+		thzdd,
+		cggsv,
+		qxvhp,
+		efprl,
+		qmmqq,
+		bjqyw,
+		cazyb,
+		oldcj,
+		cedjb,
+		jhufs,
+		ksatm,
+		tnbpe,
+		gqelk,
+		fvotw,
+		jjtod,
+		cingn,
+		rkzye
 	}
 
 	/// <summary>

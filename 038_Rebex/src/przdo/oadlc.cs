@@ -1,4 +1,4 @@
-// Written from its callers (vvfjp, CertificateChain, nlulb): whether the Windows CryptoAPI stores are used, and the chain status a result keeps.
+// Written from its callers (vvfjp, CertificateChain, nlulb; the NCrypt calls: ulbjz): whether the Windows CryptoAPI stores are used, and the chain status a result keeps.
 using System;
 
 namespace przdo
@@ -180,6 +180,76 @@ namespace przdo
 			if (result == 0)
 			{
 				throw new System.Security.Cryptography.CryptographicException(roihn.ihwnc(message, System.Runtime.InteropServices.Marshal.GetLastWin32Error()));
+			}
+		}
+
+		// The CNG key storage calls of ulbjz (a key in an NCrypt key storage provider): ncrypt can't be had
+		// here, so each refuses like the CryptoAPI calls above; ulbjz.gxute holds only with zsaro, which never does.
+
+		internal static int NCryptOpenStorageProvider(out nint provider, string providerName, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptOpenKey(nint provider, out nint key, string keyName, int keySpec, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptImportKey(nint provider, nint importKey, string blobType, ref ubmwx.myqez parameterList, out nint key, byte[] data, int dataLength, uint flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptFinalizeKey(nint key, uint flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptExportKey(nint key, nint exportKey, string blobType, nint parameterList, byte[] output, int outputLength, out int length, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptGetProperty(nint handle, string property, byte[] output, int outputLength, out int length, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptSetProperty(nint handle, string property, byte[] input, int inputLength, uint flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptSignHash(nint key, nint paddingInfo, byte[] hash, int hashLength, byte[] signature, int signatureLength, out int length, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptDecrypt(nint key, byte[] input, int inputLength, nint paddingInfo, byte[] output, int outputLength, out int length, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptDeleteKey(nint key, int flags)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		internal static int NCryptFreeObject(nint handle)
+		{
+			throw new PlatformNotSupportedException();
+		}
+
+		/// <summary>
+		/// Throws when a CNG call returned a failing status (anything but 0, ERROR_SUCCESS), with the
+		/// status's system message.
+		/// </summary>
+		internal static void mnetv(int status)
+		{
+			if (status != 0)
+			{
+				throw new System.Security.Cryptography.CryptographicException(status);
 			}
 		}
 

@@ -3,6 +3,17 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using oclel = Rebex.Security.Certificates.CertificateChain;
+using inpam = przdo.SignatureParameters;
+using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using vvttx = Rebex.Security.Certificates.CertificateEngine;
+using tieyg = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
+using zoeur = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
+using jgicb = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
+using uiuxi = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
+using hkqkm = Rebex.Internal.ValidationOptions;
+using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
 namespace przdo
 {
 	public class ognws : xhzls
@@ -136,7 +147,7 @@ namespace przdo
 			get
 			{
 				// An empty chain is reported as null, the same as no chain.
-				if (certificates == null || certificates.rhjxh == 0)
+				if (certificates == null || certificates.Count == 0)
 				{
 					return null;
 				}
@@ -147,7 +158,7 @@ namespace przdo
 		{
 			get
 			{
-				if (certificates == null || certificates.rhjxh == 0)
+				if (certificates == null || certificates.Count == 0)
 				{
 					return null;
 				}
@@ -233,11 +244,11 @@ namespace przdo
 		}
 		/// <summary>
 		/// Appends this signer's chain to the list, skipping duplicates. The end-entity certificate
-		/// always goes first; mode ovbeq adds only that one.
+		/// always goes first; mode EndCertificateOnly adds only that one.
 		/// </summary>
 		internal void kxbrb(ucegz list, jgicb mode)
 		{
-			if (certificates == null || certificates.rhjxh < 1)
+			if (certificates == null || certificates.Count < 1)
 			{
 				return;
 			}
@@ -245,18 +256,18 @@ namespace przdo
 			{
 				list.Add(certificates[0]);
 			}
-			if (mode == jgicb.ovbeq)
+			if (mode == jgicb.EndCertificateOnly)
 			{
 				return;
 			}
 			int i = 1;
-			while (i < certificates.rhjxh)
+			while (i < certificates.Count)
 			{
 				vvfjp certificate = certificates[i];
-				// With mode evopt, a last certificate whose two compared values match is left out.
+				// With mode ExcludeRoot, a last certificate whose two compared values match is left out.
 				// For a chain of 3 whose third is such a certificate, only indexes 0 and 1 are
 				// added.
-				if (mode == jgicb.evopt && i == (certificates.rhjxh - 1) && certificate.jmsvy() == certificate.gpzmn())
+				if (mode == jgicb.ExcludeRoot && i == (certificates.Count - 1) && certificate.jmsvy() == certificate.gpzmn())
 				{
 					break;
 				}
@@ -282,15 +293,15 @@ namespace przdo
 		}
 		public yeubt ajkqo()
 		{
-			return yphly(false, hkqkm.fxsut, vbnqk.ltzwt, zoeur.lrzoj);
+			return yphly(false, hkqkm.None, vbnqk.Auto, zoeur.Cms);
 		}
 		public yeubt lifgt(bool signatureOnly, hkqkm options)
 		{
-			return yphly(signatureOnly, options, vbnqk.ltzwt, zoeur.lrzoj);
+			return yphly(signatureOnly, options, vbnqk.Auto, zoeur.Cms);
 		}
 		public yeubt zeofv(bool signatureOnly, hkqkm options, vbnqk mode)
 		{
-			return yphly(signatureOnly, options, mode, zoeur.lrzoj);
+			return yphly(signatureOnly, options, mode, zoeur.Cms);
 		}
 		/// <summary>
 		/// Checks run cheapest first: content digest, then attribute digest, then certificate
@@ -314,7 +325,7 @@ namespace przdo
 			byte[] array = signedData.oxgsg(digestAlgorithm);
 			if (array == null)
 			{
-				result.ihnjl(tieyg.wxqzr);
+				result.ihnjl(tieyg.UnsupportedDigestAlgorithm);
 				return result;
 			}
 			if (signedAttributesData != null)
@@ -324,30 +335,30 @@ namespace przdo
 				// signature are still evaluated.
 				if (signedData.fnnwq.coxkm != contentType.coxkm)
 				{
-					result.ihnjl(tieyg.mlfgy);
+					result.ihnjl(tieyg.ContentTypeMismatch);
 				}
 				byte[] array2 = ReadMessageDigest();
 				if (!henaf.ydvld(array, array2))
 				{
-					result.ihnjl(tieyg.ytvmb);
+					result.ihnjl(tieyg.InvalidSignature);
 					return result;
 				}
 			}
-			if (certificates == null || certificates.rhjxh == 0)
+			if (certificates == null || certificates.Count == 0)
 			{
-				result.ihnjl(tieyg.ykqwv);
+				result.ihnjl(tieyg.CertificateNotAvailable);
 				return result;
 			}
 			HashingAlgorithmId a = digestAlgorithm.qltju(false);
 			if (a == default(HashingAlgorithmId) || !kudfu.seidc(a))
 			{
-				result.ihnjl(tieyg.wxqzr);
+				result.ihnjl(tieyg.UnsupportedDigestAlgorithm);
 				return result;
 			}
 			inpam parameters = signatureAlgorithm.qfwqf(a);
 			if (parameters == null)
 			{
-				result.ihnjl(tieyg.ugwuh);
+				result.ihnjl(tieyg.UnsupportedSignatureAlgorithm);
 				return result;
 			}
 			byte[] array3;
@@ -361,9 +372,9 @@ namespace przdo
 			{
 				array3 = array;
 			}
-			if (!certificates.kvjkl(array3, signature.ihtaf, parameters))
+			if (!certificates.VerifyHash(array3, signature.ihtaf, parameters))
 			{
-				result.ihnjl(tieyg.ytvmb);
+				result.ihnjl(tieyg.InvalidSignature);
 				return result;
 			}
 			// signatureOnly stops after the cryptographic check and skips key-use and chain
@@ -372,27 +383,27 @@ namespace przdo
 			{
 				return result;
 			}
-			if ((options & hkqkm.jmyds) == 0 && !IsSigningAllowed(certificates[0], subjectSource))
+			if ((options & hkqkm.IgnoreWrongUsage) == 0 && !IsSigningAllowed(certificates[0], subjectSource))
 			{
-				result.ihnjl(tieyg.cpipk);
+				result.ihnjl(tieyg.InvalidKeyUsage);
 			}
-			zledm validation = certificates.dplke(null, options, mode);
+			zledm validation = certificates.Validate(null, options, mode);
 			result.jhjvp(validation);
 			return result;
 		}
 		private bool IsSigningAllowed(vvfjp certificate, zoeur subjectSource)
 		{
-			// Only zoeur.cobrb actually inspects the certificate. The other two sources accept any
+			// Only zoeur.SMime actually inspects the certificate. The other two sources accept any
 			// certificate.
-			if (subjectSource == zoeur.rbofi)
+			if (subjectSource == zoeur.NoCheck)
 			{
 				return true;
 			}
-			if (subjectSource == zoeur.lrzoj)
+			if (subjectSource == zoeur.Cms)
 			{
 				return true;
 			}
-			if (subjectSource == zoeur.cobrb)
+			if (subjectSource == zoeur.SMime)
 			{
 				if ((certificate.ccogw() & (Rebex.Security.Certificates.KeyUses.DigitalSignature | Rebex.Security.Certificates.KeyUses.NonRepudiation)) != 0)
 				{
@@ -414,11 +425,11 @@ namespace przdo
 		}
 		public void vybkk()
 		{
-			bosag(default(uiuxi), zoeur.lrzoj);
+			bosag(default(uiuxi), zoeur.Cms);
 		}
 		public void eduvh(uiuxi options)
 		{
-			bosag(options, zoeur.lrzoj);
+			bosag(options, zoeur.Cms);
 		}
 		/// <summary>
 		/// Signing order matters. All preconditions are checked before any state changes, so a
@@ -441,7 +452,7 @@ namespace przdo
 			}
 			// Uses certificates[0] without a null check. It relies on the public constructors
 			// always setting a chain.
-			if ((options & uiuxi.fdoys) == 0 && !IsSigningAllowed(certificates[0], subjectSource))
+			if ((options & uiuxi.SkipCertificateUsageCheck) == 0 && !IsSigningAllowed(certificates[0], subjectSource))
 			{
 				throw new System.Security.Cryptography.CryptographicException("Certificate does not support signing");
 			}
@@ -481,7 +492,7 @@ namespace przdo
 			// Normalizes the capability list before it may be encoded into the signed attributes.
 			capabilities.chehy();
 			byte[] array2;
-			if ((options & uiuxi.noscx) == 0)
+			if ((options & uiuxi.DisableSignedAttributes) == 0)
 			{
 				// Existing entries with these identifiers are removed first, so a repeated build
 				// cannot leave duplicate attributes.
@@ -505,11 +516,11 @@ namespace przdo
 			}
 			else
 			{
-				// With option noscx, no signed attributes are written, and the raw content digest
+				// With option DisableSignedAttributes, no signed attributes are written, and the raw content digest
 				// is signed directly.
 				array2 = array;
 			}
-			parameters.ittvk = (signedData.tbpkv && defaultParameterFlag);
+			parameters.UseDefaults = (signedData.tbpkv && defaultParameterFlag);
 			byte[] array4 = certificates[0].hykky(array2, parameters);
 			signature = new iwlcz(array4, false);
 		}
@@ -528,8 +539,8 @@ namespace przdo
 					new lwaal(signingTime).nrozr()
 				}));
 			}
-			// Capabilities are written only when non-empty and not suppressed by option hkiwd.
-			if (capabilities.Count > 0 && (options & uiuxi.hkiwd) == 0)
+			// Capabilities are written only when non-empty and not suppressed by option DisableSMimeCapabilities.
+			if (capabilities.Count > 0 && (options & uiuxi.DisableSMimeCapabilities) == 0)
 			{
 				signedAttributes.Add(new vneac(new dyuiq("2.16.840.1.113730.1.1"), new byte[][]
 				{
@@ -538,9 +549,9 @@ namespace przdo
 			}
 			if (signerReference != null)
 			{
-				// The first attribute is written only for identifier type kexfn and when tlkms is
+				// The first attribute is written only for identifier type IssuerAndSerialNumber and when DisableMicrosoftExtensions is
 				// not set. The second one is written whenever bczmt yields a reference.
-				if ((options & uiuxi.tlkms) == 0 && signerReference.rpuhe == wtroi.kexfn)
+				if ((options & uiuxi.DisableMicrosoftExtensions) == 0 && signerReference.rpuhe == wtroi.IssuerAndSerialNumber)
 				{
 					signedAttributes.Add(new vneac(new dyuiq("1.2.840.113549.1.9.4"), new byte[][]
 					{
@@ -676,7 +687,7 @@ namespace przdo
 				switch (index)
 				{
 				case 1:
-					signerId = new ovqij(wtroi.kexfn);
+					signerId = new ovqij(wtroi.IssuerAndSerialNumber);
 					return signerId.jjobp();
 				case 2:
 					digestAlgorithm = new ltose();
@@ -712,7 +723,7 @@ namespace przdo
 				case 65536:
 					if (signerId == null)
 					{
-						signerId = new ovqij(wtroi.vnrcj);
+						signerId = new ovqij(wtroi.SubjectKeyIdentifier);
 						return signerId.jjobp();
 					}
 					signedAttributesData = new mklxp();
@@ -818,20 +829,20 @@ namespace przdo
 		{
 			unsignedAttributes = new gjesq();
 		}
-		public ognws(vvfjp certificate) : this(certificate, wtroi.kexfn, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
+		public ognws(vvfjp certificate) : this(certificate, wtroi.IssuerAndSerialNumber, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
 		{
 		}
 		public ognws(vvfjp certificate, wtroi identifierType) : this(certificate, identifierType, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
 		{
 		}
 		/// <summary>
-		/// The hash enum is turned into parameters by inpam.aqcka. Both shorter overloads default
-		/// to SHA1 and identifier type kexfn.
+		/// The hash enum is turned into parameters by inpam.FromSignatureHashAlgorithm. Both shorter overloads default
+		/// to SHA1 and identifier type IssuerAndSerialNumber.
 		/// </summary>
-		public ognws(vvfjp certificate, wtroi identifierType, Rebex.Security.Certificates.SignatureHashAlgorithm hashAlgorithm) : this(certificate, inpam.aqcka(hashAlgorithm, "sign.CadesSigApk.Language"), identifierType)
+		public ognws(vvfjp certificate, wtroi identifierType, Rebex.Security.Certificates.SignatureHashAlgorithm hashAlgorithm) : this(certificate, inpam.FromSignatureHashAlgorithm(hashAlgorithm, "sign.CadesSigApk.Language"), identifierType)
 		{
 		}
-		public ognws(vvfjp certificate, inpam parameters) : this(certificate, parameters, wtroi.vnrcj)
+		public ognws(vvfjp certificate, inpam parameters) : this(certificate, parameters, wtroi.SubjectKeyIdentifier)
 		{
 		}
 		public ognws(vvfjp certificate, inpam parameters, wtroi identifierType) : this(certificate, BuildChain(certificate), parameters, identifierType)
@@ -843,7 +854,7 @@ namespace przdo
 			{
 				throw new System.ArgumentNullException("certificate");
 			}
-			return vvttx.kmezg().hubug(certificate);
+			return vvttx.GetCurrentOrDefault().BuildChain(certificate);
 		}
 		internal ognws(oclel chain, inpam parameters, wtroi identifierType) : this(GetEndEntityCertificate(chain), chain, parameters, identifierType)
 		{
@@ -854,7 +865,7 @@ namespace przdo
 			{
 				throw new System.ArgumentNullException("certificate");
 			}
-			vvfjp certificate = chain.ahoxv;
+			vvfjp certificate = chain.LeafCertificate;
 			if (certificate == null)
 			{
 				throw new System.ArgumentException("First element is not an end-entity certificate.", "certificate");
@@ -863,18 +874,18 @@ namespace przdo
 		}
 		private ognws(vvfjp certificate, oclel chain, inpam parameters, wtroi identifierType)
 		{
-			// Resolves the key type and size first, because inpam.pfusy needs them to choose the
+			// Resolves the key type and size first, because inpam.Resolve needs them to choose the
 			// format, hash and padding.
 			AsymmetricKeyAlgorithmId keyAlgorithm = jhege.mbkoj(certificate.voalp);
 			int keySize = certificate.gbeoe();
 			SignatureFormat format;
 			HashingAlgorithmId hashAlgorithm;
 			rsjjs signatureParameters;
-			inpam.pfusy(parameters, keyAlgorithm, keySize, out format, out hashAlgorithm, out signatureParameters);
+			inpam.Resolve(parameters, keyAlgorithm, keySize, out format, out hashAlgorithm, out signatureParameters);
 			hgueb padding = signatureParameters.squse;
 			switch (format)
 			{
-			case SignatureFormat.Default:
+			case default(SignatureFormat):
 			case SignatureFormat.Pkcs:
 				digestAlgorithm = ltose.kpeeu(hashAlgorithm, false);
 				if (digestAlgorithm == null)
@@ -940,14 +951,14 @@ namespace przdo
 					throw new System.Security.Cryptography.CryptographicException("Certificate does not support signing");
 				}
 				int flags;
-				// Identifier type kexfn produces version 1 and vnrcj produces version 3. rledk
+				// Identifier type IssuerAndSerialNumber produces version 1 and SubjectKeyIdentifier produces version 3. rledk
 				// relies on this pairing when decoding.
 				switch (identifierType)
 				{
-				case wtroi.kexfn:
+				case wtroi.IssuerAndSerialNumber:
 					flags = 1;
 					break;
-				case wtroi.vnrcj:
+				case wtroi.SubjectKeyIdentifier:
 					flags = 3;
 					break;
 				default:
@@ -960,14 +971,14 @@ namespace przdo
 			default:
 				throw new System.Security.Cryptography.CryptographicException("Unsupported encoding scheme.");
 			}
-			defaultParameterFlag = ((parameters != null) ? parameters.ittvk : true);
+			defaultParameterFlag = ((parameters != null) ? parameters.UseDefaults : true);
 			signedAttributes = new gjesq();
 			unsignedAttributes = new gjesq();
 			signingTime = new System.DateTime(1970, 1, 1);
 			signerReference = null;
 			capabilities = new caflf();
 			// Default capability list, written into the signed attributes unless suppressed by
-			// option hkiwd.
+			// option DisableSMimeCapabilities.
 			capabilities.Add(new fakfj(new dyuiq("1.2.840.113554.4.1.72585")));
 			capabilities.Add(new fakfj(new dyuiq("1.2.840.113549.1.9.16.2.47")));
 			capabilities.Add(new fakfj(new dyuiq("2.16.840.1.113730.1.1")));

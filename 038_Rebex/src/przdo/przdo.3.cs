@@ -650,6 +650,25 @@ namespace przdo {
 				throw new ArgumentException(bg.ck(57120), bg.ck(21592));
 			}
 		}
+		/// <summary>
+		/// Identifier of a certificate in the given form; a public-key form can't be taken from
+		/// a certificate. The kind is set only once the identifier is built.
+		/// </summary>
+		internal ovqij(vvfjp certificate, wtroi kind) {
+			switch (kind) {
+			case wtroi.IssuerAndSerialNumber:
+				issuerSerial = new yrrok(certificate.nmoql(), certificate.szodr());
+				break;
+			case wtroi.SubjectKeyIdentifier:
+				keyId = new iwlcz(certificate.ubwhb(), false);
+				break;
+			case wtroi.PublicKey:
+				throw new NotSupportedException("A public-key identifier can't be taken from a certificate.");
+			default:
+				throw new ArgumentException(bg.ck(57120), bg.ck(21592));
+			}
+			this.kind = kind;
+		}
 		internal ovqij(yrrok issuerSerial) {
 			this.issuerSerial = issuerSerial;
 			kind = wtroi.IssuerAndSerialNumber;

@@ -4,6 +4,9 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Rebex.Security.Cryptography;
+using cxinh = Rebex.Security.Cryptography.Cng.BCryptAlgorithmTraits;
+using qowod = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
+using tuzcr = Rebex.Security.Cryptography.Cng.BCryptAlgorithmCapability;
 namespace przdo;
  /// <summary>
  /// Cached descriptor for one public-key algorithm name: its key algorithm, hash settings, allowed
@@ -101,9 +104,9 @@ namespace przdo;
     urcvl = algorithm;
     gyqzs = hash;
     factory = creator;
-    pbsru = ((usage & tuzcr.xgugx) != 0);
-    wfobj = ((usage & tuzcr.kcrmd) != 0);
-    ervwn = ((usage & tuzcr.wnusz) != 0);
+    pbsru = ((usage & tuzcr.DigitalSignature) != 0);
+    wfobj = ((usage & tuzcr.DeriveKey) != 0);
+    ervwn = ((usage & tuzcr.EncryptDecrypt) != 0);
     lazyParameters = new Lazy<khxja>(CreateParameters, LazyThreadSafetyMode.ExecutionAndPublication);
   }
 
@@ -174,7 +177,7 @@ namespace przdo;
     {
       throw new ArgumentNullException(bg.ck(65101));
     }
-    if (source.minbz())
+    if (source.IsInvalid())
     {
       throw new ArgumentException(bg.ck(65101));
     }
@@ -182,7 +185,7 @@ namespace przdo;
     {
       return null;
     }
-    return hbtgb(source.xqkos());
+    return hbtgb(source.GenerateComplexName());
   }
 
   /// <summary>
@@ -220,17 +223,17 @@ namespace przdo;
 
   private static rdrqi CreateRsa(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7705), qowod.kwvaa, hcjgi.jhhix, AsymmetricKeyAlgorithmId.RSA), hash, odric.lfhgt, tuzcr.xgugx | tuzcr.wnusz);
+    return new rdrqi(new hnlmq(bg.ck(7705), qowod.None, hcjgi.jhhix, AsymmetricKeyAlgorithmId.RSA), hash, odric.lfhgt, tuzcr.DigitalSignature | tuzcr.EncryptDecrypt);
   }
 
   private static rdrqi CreateDiffieHellman(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7729), qowod.qxwiv, hcjgi.avxxo, AsymmetricKeyAlgorithmId.DiffieHellman), hash, odric.rlqyg, tuzcr.kcrmd);
+    return new rdrqi(new hnlmq(bg.ck(7729), qowod.DiffieHellmanTag, hcjgi.avxxo, AsymmetricKeyAlgorithmId.DiffieHellman), hash, odric.rlqyg, tuzcr.DeriveKey);
   }
 
   private static rdrqi CreateDsa(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7709), qowod.kwvaa, hcjgi.thzdd, AsymmetricKeyAlgorithmId.DSA), hash, odric.filds, tuzcr.xgugx);
+    return new rdrqi(new hnlmq(bg.ck(7709), qowod.None, hcjgi.thzdd, AsymmetricKeyAlgorithmId.DSA), hash, odric.filds, tuzcr.DigitalSignature);
   }
 
   private static bpafo ParseHash(string name)
@@ -290,7 +293,7 @@ namespace przdo;
     hnlmq item = found.zqxrh();
     rdrqi value = null;
     // ECDSA descriptors are signing-only.
-    tuzcr usage = tuzcr.xgugx;
+    tuzcr usage = tuzcr.DigitalSignature;
     if (name == bg.ck(8038))
     {
       value = new rdrqi(item, bpafo.getea(item, aarbj.bmtnd), odric.ccbat, usage);
@@ -366,7 +369,7 @@ namespace przdo;
     hnlmq item = found.zqxrh();
     rdrqi value = null;
     // ECDH descriptors are key-exchange-only.
-    tuzcr usage = tuzcr.kcrmd;
+    tuzcr usage = tuzcr.DeriveKey;
     if (name == bg.ck(8082))
     {
       value = new rdrqi(item, bpafo.getea(item, aarbj.bmtnd), odric.kgblc, usage);
@@ -454,19 +457,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8038))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8038), qowod.ilwfo, hcjgi.cggsv, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8038), qowod.DsaTag, hcjgi.cggsv, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '3':
               if (text == bg.ck(7950))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7950), qowod.ilwfo, hcjgi.qxvhp, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7950), qowod.DsaTag, hcjgi.qxvhp, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '5':
               if (text == bg.ck(8150))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8150), qowod.ilwfo, hcjgi.efprl, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8150), qowod.DsaTag, hcjgi.efprl, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
           }
@@ -477,19 +480,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8107))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8107), qowod.wemja, hcjgi.qmmqq, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8107), qowod.GenericDsaTag, hcjgi.qmmqq, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '3':
               if (text == bg.ck(7238))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7238), qowod.wemja, hcjgi.bjqyw, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7238), qowod.GenericDsaTag, hcjgi.bjqyw, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '5':
               if (text == bg.ck(7293))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7293), qowod.wemja, hcjgi.cazyb, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7293), qowod.GenericDsaTag, hcjgi.cazyb, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
           }
@@ -497,13 +500,13 @@ namespace przdo;
         case 20:
           if (text == bg.ck(7906))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(7906), qowod.wemja, hcjgi.oldcj, AsymmetricKeyAlgorithmId.ECDsa);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(7906), qowod.GenericDsaTag, hcjgi.oldcj, AsymmetricKeyAlgorithmId.ECDsa);
           }
           break;
         case 21:
           if (text == bg.ck(65038))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(65038), qowod.wemja, hcjgi.cedjb, AsymmetricKeyAlgorithmId.ECDsa);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(65038), qowod.GenericDsaTag, hcjgi.cedjb, AsymmetricKeyAlgorithmId.ECDsa);
           }
           break;
       }
@@ -526,19 +529,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8082))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8082), qowod.qxwiv, hcjgi.jhufs, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8082), qowod.DiffieHellmanTag, hcjgi.jhufs, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '3':
               if (text == bg.ck(8065))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8065), qowod.qxwiv, hcjgi.ksatm, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8065), qowod.DiffieHellmanTag, hcjgi.ksatm, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '5':
               if (text == bg.ck(8116))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8116), qowod.qxwiv, hcjgi.tnbpe, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8116), qowod.DiffieHellmanTag, hcjgi.tnbpe, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
           }
@@ -549,19 +552,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(7216))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7216), qowod.coiyb, hcjgi.gqelk, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7216), qowod.GenericECDHTag, hcjgi.gqelk, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '3':
               if (text == bg.ck(7214))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7214), qowod.coiyb, hcjgi.fvotw, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7214), qowod.GenericECDHTag, hcjgi.fvotw, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '5':
               if (text == bg.ck(7364))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7364), qowod.coiyb, hcjgi.jjtod, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7364), qowod.GenericECDHTag, hcjgi.jjtod, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
           }
@@ -569,13 +572,13 @@ namespace przdo;
         case 20:
           if (text == bg.ck(7881))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(7881), qowod.coiyb, hcjgi.cingn, AsymmetricKeyAlgorithmId.ECDH);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(7881), qowod.GenericECDHTag, hcjgi.cingn, AsymmetricKeyAlgorithmId.ECDH);
           }
           break;
         case 19:
           if (text == bg.ck(8190))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(8190), qowod.coiyb, hcjgi.rkzye, AsymmetricKeyAlgorithmId.ECDH);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(8190), qowod.GenericECDHTag, hcjgi.rkzye, AsymmetricKeyAlgorithmId.ECDH);
           }
           break;
       }

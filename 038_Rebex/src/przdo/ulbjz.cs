@@ -7,6 +7,10 @@ using Rebex.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography.Pkcs;
 using wlvdq = przdo.RsaEncryptionParameters;
+using pzrzk = swhhl.HGlobalBuffer;
+using fjuzh = przdo.HashInfo;
+using mphtf = przdo.SignatureInfo;
+using cxinh = Rebex.Security.Cryptography.Cng.BCryptAlgorithmTraits;
 
 namespace przdo
 {
@@ -261,12 +265,12 @@ namespace przdo
                         // stored right after it. That forms an info structure whose first field is
                         // a string pointer, and the string stays valid for as long as the buffer
                         // lives.
-                        buffer.hvtzd(0, buffer.qmljr() + IntPtr.Size);
+                        buffer.WriteIntPtr(0, buffer.GetPointer() + IntPtr.Size);
 
                         // copy padding information
-                        buffer.suzhb(array, 0, array.Length, IntPtr.Size);
+                        buffer.CopyFrom(array, 0, array.Length, IntPtr.Size);
 
-                        paddingInfo = buffer.qmljr();
+                        paddingInfo = buffer.GetPointer();
                         // Flag 2 selects PKCS#1 padding for NCryptSignHash. Flag 8 below selects
                         // PSS.
                         flags = 2;
@@ -469,8 +473,8 @@ namespace przdo
             byte[] array = ExportKey(includePrivateParameters: true, flag ? bg.ck(65355) : bg.ck(58082));
             cxinh keyInfo = new cxinh
             {
-                abpgf = keyAlgorithm,
-                lkzcw = BitConverter.ToInt32(GetProperty(bg.ck(58089)), 0)
+                AlgorithmId = keyAlgorithm,
+                KeySizeInBits = BitConverter.ToInt32(GetProperty(bg.ck(58089)), 0)
             };
             SetCurveName(array, keyInfo);
             rdrqi parser = rdrqi.sbghv(keyInfo);
@@ -491,11 +495,11 @@ namespace przdo
                 // prefix + 256.
                 if (warea.ftjrn(blob))
                 {
-                    keyInfo.omkhe = GetStringProperty(bg.ck(62235)).ToLowerInvariant();
+                    keyInfo.Curve = GetStringProperty(bg.ck(62235)).ToLowerInvariant();
                 }
                 else
                 {
-                    keyInfo.omkhe = bg.ck(58039) + keyInfo.lkzcw;
+                    keyInfo.Curve = bg.ck(58039) + keyInfo.KeySizeInBits;
                 }
             }
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using uuupn = idwzl.ChunkedMemoryStream;
 
 namespace przdo
 {
@@ -103,7 +104,7 @@ namespace przdo
 		/// </summary>
 		public byte[] fyldo()
 		{
-			return content.plzgg();
+			return content.GetBuffer();
 		}
 
 		/// <summary>
@@ -112,7 +113,7 @@ namespace przdo
 		/// <param name="stream">Stream to write value to.</param>
 		public void zaiio(Stream stream)
 		{
-			content.jipmg(stream);
+			content.WriteToStream(stream);
 		}
 
 		/// <summary>
@@ -131,14 +132,14 @@ namespace przdo
 		/// <param name="accessMethod">Method returning chunks.</param>
 		internal void acgay(Action<byte[], int> accessMethod)
 		{
-			content.icbth(accessMethod);
+			content.ForEach(accessMethod);
 		}
 
 		/// <summary>
 		/// Gets direct reference to underlying buffer.
 		/// </summary>
 		/// <returns>Underlying buffer.</returns>
-		internal svlye<byte> eayev()
+		internal idwzl.cvvhw<byte> eayev()
 		{
 			return content;
 		}
@@ -148,12 +149,12 @@ namespace przdo
 		/// </summary>
 		internal Stream dwzat()
 		{
-			// An empty value gets its own read-only empty stream and is never passed to rytij.
+			// An empty value gets its own read-only empty stream and is never passed to CreateReadWriteView.
 			if (content.Length == 0)
 			{
 				return new MemoryStream(new byte[0], false);
 			}
-			return content.rytij(0, content.Length);
+			return content.CreateReadWriteView(0, content.Length);
 		}
 	}
 }

@@ -58,10 +58,12 @@ public class ConsoleAppVerbHandler
             case UserKeyDeleteCliOptions keyDelete:
                 Users.DeleteUserKey(keyDelete);
                 return null;
-            case UserUpdateCliOptions or UserInspectCliOptions:
-                // These are Commands/UserCommand's verbs, written for a user model that no file
-                // declares yet (see UserStoreCommand).
-                throw new NotSupportedException("Verb " + options.GetType().Name + " is not supported in this version.");
+            case UserUpdateCliOptions update:
+                Users.UpdateUser(update);
+                return null;
+            case UserInspectCliOptions inspect:
+                Users.InspectUser(inspect);
+                return null;
             default:
                 throw new NotSupportedException("Verb " + options?.GetType().Name + " is not supported.");
         }

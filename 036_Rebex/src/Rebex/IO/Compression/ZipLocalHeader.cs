@@ -142,7 +142,7 @@ namespace Rebex.IO.Compression
 		{
 			if (extraFields.qgkrp != null && extraFields.qgkrp.kgits)
 			{
-				extraFields.qgkrp.fbdep = time;
+				extraFields.qgkrp.rmrud = time;
 				dirty = true;
 			}
 		}

@@ -1,13 +1,14 @@
-// The user verbs that 058's user model carries today (Rebex.SftpServer.Users.User, kept by UserMan in
-// an IUserStore): add with a password and a root folder, list, delete, and key add and delete (as
-// UserCommand's AddUserKey and DeleteUserKey do them). UserCommand beside it is written for another user
-// model (HashedPassword, SshPublicKeys, Modules, Shell) that no file of the project declares; the update
-// and inspect verbs, and add's other options, wait for it.
+// The user verbs on 058's user model (Rebex.SftpServer.Users.User, kept by UserMan in an IUserStore):
+// add with a password and a root folder, list, delete, update, inspect, and key add and delete, as
+// UserCommand's verbs do them. UserCommand beside it is written for another user model (HashedPassword,
+// SshPublicKeys, Modules, Shell, Note, Ftp, locking) that no file of the project declares; the options of
+// that model's fields wait for it.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.ConsoleApp.Cli;
@@ -177,6 +178,272 @@ public class UserStoreCommand
             user.Keys = user.Keys.Where(it => !ReferenceEquals(it, key)).ToArray();
             _users.Update(user);
         }
+    }
+
+    public void InspectUser(UserInspectCliOptions cliOptions)
+    {
+        if (!_users.GetUser(cliOptions.Username, out var user))
+            // The message of UserErrors.ThrowUserNotFoundException (058 Shared/ManagementCliVerbs.cs, pending).
+            throw new KeyNotFoundException("User " + cliOptions.Username + " was not found.");
+
+        // The JSON of dorvifen.JmesPathFunctions.GetUserInfo, with the fields that 058's user holds.
+        bool local = user.PasswordAuthMode == PasswordAuthMode.Local;
+        var keys = new JsonArray();
+        foreach (var key in user.Keys)
+            keys.Add(new JsonObject { ["name"] = key.Algorithm, ["comment"] = key.Comment, ["fingerprint"] = key.FingerprintString });
+        var mappings = new JsonArray();
+        foreach (var mapping in user.PathMappings)
+        {
+            var access = new JsonArray();
+            // When All is set, only "all" is listed instead of each right.
+            foreach (var right in mapping.FileAccess == FileAccessRights.All ? new[] { FileAccessRights.All } : new[] { FileAccessRights.Read, FileAccessRights.Write, FileAccessRights.Delete, FileAccessRights.List })
+                if (mapping.FileAccess.HasFlag(right))
+                    access.Add(right.ToString().ToLowerInvariant());
+            mappings.Add(new JsonObject { ["virtualPath"] = mapping.VirtualPath, ["physicalPath"] = mapping.PhysicalPath, ["fileAccessNum"] = (int)mapping.FileAccess, ["fileAccess"] = access });
+        }
+        var json = new JsonObject
+        {
+            ["name"] = user.Username,
+            ["authMethods"] = new JsonArray(
+                new JsonObject { ["type"] = "password", ["authentication"] = CamelCase(local ? user.PasswordAuth : AuthenticationMode.Disabled), ["hasPassword"] = user.HasPasswordSet, ["hashAlgorithm"] = user.HasPasswordSet ? user.HashAlgorithm.ToString() : null },
+                new JsonObject { ["type"] = "external", ["authentication"] = CamelCase(local ? AuthenticationMode.Disabled : user.PasswordAuth), ["mode"] = CamelCase(local ? PasswordAuthMode.WindowsNetwork : user.PasswordAuthMode), ["account"] = user.WindowsAccount },
+                new JsonObject { ["type"] = "publicKey", ["authentication"] = CamelCase(user.PublicKeyAuth), ["keys"] = keys }),
+            ["windows"] = new JsonObject { ["account"] = user.WindowsAccount, ["impersonate"] = user.Impersonate },
+            ["pathMappings"] = mappings,
+            ["roles"] = new JsonArray(user.Roles.Select(role => (JsonNode)role).ToArray()),
+        };
+        string text = json.ToJsonString(new System.Text.Json.JsonSerializerOptions { WriteIndented = true });
+        if (cliOptions.Query != null)
+        {
+            try
+            {
+                text = new DevLab.JmesPath.JmesPath().Transform(text, cliOptions.Query);
+            }
+            catch (Exception ex) when (ex.Message.Contains("Unexpected"))
+            {
+                throw new ArgumentException("Invalid query: " + ex.Message + ".", ex);
+            }
+        }
+        Console.WriteLine(text);
+
+        static string CamelCase(Enum value)
+        {
+            string name = value.ToString();
+            return char.ToLowerInvariant(name[0]) + name.Substring(1);
+        }
+    }
+
+    public void UpdateUser(UserUpdateCliOptions cliOptions)
+    {
+        if (!_users.GetUser(cliOptions.Username, out var user))
+            throw new KeyNotFoundException($"User '{cliOptions.Username}' does not exist.");
+
+        // --lock/--unlock wait on the lockout service (Rebex.SftpServer.LockoutService, pending); the user
+        // of 058 holds no web admin module, shell, note or FTP switch; no password prompt stands in 058.
+        if (cliOptions.Lock.IsPresent || cliOptions.Unlock != null || cliOptions.WebAdmin != null || cliOptions.ShellType != null || cliOptions.ShellPath != null
+            || cliOptions.ShellHomeDirectory != null || cliOptions.Note != null || cliOptions.Ftp != null || cliOptions.PromptForPassword)
+            throw new NotSupportedException("--lock, --unlock, --webadmin, --shell-type, --shell, --shell-home, --note, --ftp and --requestpwd cannot be given to 'user update' in this version.");
+
+        // These checks run before any field is changed, so a conflicting combination leaves the user
+        // untouched. 058's validator takes impersonation only with password authentication Required.
+        if (cliOptions.Impersonate == true)
+        {
+            if (!OperatingSystem.IsWindows())
+                throw new ArgumentException(NotSupportedOnCurrentPlatform("--impersonate"));
+            if (cliOptions.RemoveWindowsAccount) throw new ArgumentException("--remove-win-account option cannot set together with '--impersonate true' option.");
+            if (cliOptions.PasswordAuth is not AuthenticationMode.Required and not null) throw new ArgumentException("When --impersonate option is being used, --pass-auth option must be either unspecified or set to 'both'.");
+            if (cliOptions.Password != null) throw new ArgumentException("Password cannot be specified when --impersonate option is being used.");
+            if (cliOptions.PasswordAuthMode == PasswordAuthMode.Local) throw new ArgumentException("When --impersonate option is being used, --win-account option must be at least specified and --pass-auth option cannot be set to 'plain'.");
+        }
+
+        // An empty --password value is treated the same as --remove-password.
+        if (cliOptions.RemovePassword || cliOptions.Password == "")
+        {
+            if (user.HasPasswordSet)
+            {
+                Report("Password has been removed.");
+                user.RemovePassword();
+            }
+            // Disabling password authentication only applies in the local mode; the Windows modes do
+            // not depend on the stored hash.
+            if (user.PasswordAuthMode == PasswordAuthMode.Local && user.PasswordAuth != AuthenticationMode.Disabled)
+            {
+                user.PasswordAuth = AuthenticationMode.Disabled;
+                Report("Password authentication has been disabled.");
+            }
+        }
+        else if (cliOptions.Password != null)
+        {
+            _users.SetUserPassword(user, cliOptions.Password);
+            Report("Password has been changed.");
+        }
+        if (cliOptions.PasswordAuth != null)
+            user.PasswordAuth = cliOptions.PasswordAuth.Value;
+        if (cliOptions.PasswordAuthMode != null)
+        {
+            user.PasswordAuthMode = cliOptions.PasswordAuthMode.Value;
+            if (cliOptions.PasswordAuthMode is not PasswordAuthMode.Local && !OperatingSystem.IsWindows())
+                throw new ArgumentException(NotSupportedOnCurrentPlatform("--pass-match"));
+        }
+        if (!string.IsNullOrWhiteSpace(cliOptions.WindowsAccount))
+        {
+            if (!OperatingSystem.IsWindows())
+                throw new ArgumentException(NotSupportedOnCurrentPlatform("--win-account"));
+            var name = cliOptions.WindowsAccount.Trim();
+            var err = User.ValidateWinAccount(name);
+            if (err != null) throw new ArgumentException(err);
+            if (cliOptions.PasswordAuthMode == null)
+                user.PasswordAuthMode = PasswordAuthMode.WindowsNetwork;
+            // Binding a Windows account turns password authentication on when it was off and --pass-auth
+            // was not given, since the Windows account then supplies the password.
+            if (cliOptions.PasswordAuth == null && user.PasswordAuth == AuthenticationMode.Disabled)
+                user.PasswordAuth = AuthenticationMode.Required;
+            user.WindowsAccount = name;
+            if (user.PasswordAuth == AuthenticationMode.Required)
+                user.Impersonate = cliOptions.Impersonate ?? true;
+        }
+        if (cliOptions.RemoveWindowsAccount)
+        {
+            user.WindowsAccount = null;
+            user.Impersonate = false;
+        }
+        if (cliOptions.Impersonate == false)
+            user.Impersonate = false;
+        else if (cliOptions.Impersonate == true)
+        {
+            if (user.WindowsAccount == null) throw new ArgumentException("--win-account option is mandatory when --impersonate option is being set to 'true'.");
+            if (user.PasswordAuthMode == PasswordAuthMode.Local) throw new ArgumentException("--pass-auth option cannot be set to 'plain' when --impersonate option is being set to 'true'.");
+            if (!user.Impersonate)
+            {
+                // The summary describes the state before impersonation is switched on.
+                bool windowsMode = PasswordAuthModeHelpers.IsCredentialsSpecified(user.PasswordAuthMode);
+                if (user.PasswordAuth == AuthenticationMode.Required)
+                    ConsoleOutput.Screen.Info(windowsMode
+                        ? $"The user '{user.WindowsAccount}' can be used for login through password authentication with impersonation / host key authentication / public key authentication without impersonation."
+                        : $"The user '{user.WindowsAccount}' can be used for login through host key authentication / public key authentication without impersonation");
+                else
+                    ConsoleOutput.Screen.Info(windowsMode
+                        ? $"The user '{user.WindowsAccount}' can be used for login through public key authentication without impersonation"
+                        : $"The user '{user.WindowsAccount}' can be used for login through host key authentication without impersonation");
+            }
+            user.Impersonate = true;
+            user.PasswordAuth = AuthenticationMode.Required;
+        }
+
+        bool publicKeyRemoved = false, publicKeyAdded = false;
+        if (cliOptions.RemoveKeys != null && cliOptions.RemoveKeys.Any())
+        {
+            // Each key is removed if any spec matches it: "all", a fingerprint prefix, or an algorithm name.
+            var keysRemoved = user.Keys.Where(key => cliOptions.RemoveKeys.Any(spec => KeyMatchesSpec(key, spec))).ToArray();
+            foreach (var key in keysRemoved) ReportKeyOperation(key, str => "Removing: " + str);
+            publicKeyRemoved |= keysRemoved.Length != 0;
+            user.Keys = user.Keys.Except(keysRemoved).ToArray();
+        }
+        if (cliOptions.SetKeys != null && cliOptions.SetKeys.Any())
+        {
+            // --set-keys makes the final list equal the given set: matching keys are kept as they are,
+            // the rest are removed, and only new keys are appended.
+            var keysSettings = LoadKeys(cliOptions.SetKeys);
+            var keysKept = user.Keys.Where(key => keysSettings.Any(k => k.Key == key.Key)).ToArray();
+            var keysRemoved = user.Keys.Except(keysKept).ToArray();
+            var keysAdded = keysSettings.Where(key => !keysKept.Any(k => k.Key == key.Key)).ToArray();
+            foreach (var key in keysKept) ReportKeyOperation(key, str => "Keeping: " + str + " (already present)");
+            foreach (var key in keysRemoved) ReportKeyOperation(key, str => "Removing (not in the set): " + str);
+            foreach (var key in keysAdded) ReportKeyOperation(key, str => "Adding: " + str);
+            publicKeyRemoved |= keysRemoved.Length != 0;
+            user.Keys = user.Keys.Except(keysRemoved).Concat(keysAdded).ToArray();
+            if (keysAdded.Length != 0) publicKeyAdded = true;
+        }
+        if (cliOptions.AddKeys != null && cliOptions.AddKeys.Any())
+        {
+            var keys = LoadKeys(cliOptions.AddKeys);
+            var keysToBeAdded = keys.Where(key => !user.Keys.Any(k => k.Key == key.Key)).ToArray();
+            foreach (var key in keysToBeAdded) ReportKeyOperation(key, str => "Adding: " + str);
+            foreach (var key in keys.Except(keysToBeAdded)) ReportKeyOperation(key, str => "Keeping: " + str + " (already present)");
+            if (keysToBeAdded.Length != 0) publicKeyAdded = true;
+            user.Keys = user.Keys.Concat(keysToBeAdded).ToArray();
+        }
+
+        // Adding keys enables key authentication only when it was off and --key-auth was not given; an
+        // explicit --key-auth is applied after it, so it always wins.
+        if (publicKeyAdded && cliOptions.KeyAuth == null && user.PublicKeyAuth == AuthenticationMode.Disabled)
+            user.PublicKeyAuth = AuthenticationMode.Enabled;
+        if (cliOptions.KeyAuth.HasValue)
+            user.PublicKeyAuth = cliOptions.KeyAuth.Value;
+        if (user.Keys.Length == 0)
+        {
+            if (cliOptions.KeyAuth != null)
+            {
+                if (cliOptions.KeyAuth != AuthenticationMode.Disabled)
+                    ConsoleOutput.Screen.Warning($"Public key authentication option will be inactive soon because the user has no public key. --key-auth option for the user will be remembered as '{cliOptions.KeyAuth.Value.ToString().ToLowerInvariant()}'.");
+            }
+            else if (publicKeyRemoved && user.PublicKeyAuth == AuthenticationMode.Enabled)
+                ConsoleOutput.Screen.Error("Both public key and password authentications become unavailable.");
+            // A stored password or a Windows account can still sign in.
+            else if (publicKeyRemoved && user.PublicKeyAuth == AuthenticationMode.Required && !user.HasPasswordSet && user.WindowsAccount == null)
+                ConsoleOutput.Screen.Warning("Both public key and password authentications become unavailable.");
+        }
+
+        if (cliOptions.PasswordAuth is not null and not AuthenticationMode.Disabled)
+        {
+            // Enabling password authentication needs a password source: a Windows account for the Windows
+            // modes, or a stored hash for the local mode.
+            if (PasswordAuthModeHelpers.IsCredentialsSpecified(user.PasswordAuthMode) && user.WindowsAccount == null
+                || user.PasswordAuthMode == PasswordAuthMode.Local && !user.HasPasswordSet)
+                throw new ArgumentException("You have requested to enable password authentication but do not have any password in store.");
+        }
+
+        _users.Update(user);
+
+        // The OpenSSH restart notice applies only outside Windows and only to users of a system account.
+        if (!OperatingSystem.IsWindows() && user.WindowsAccount != null)
+            ConsoleOutput.Screen.Warning("Warning: You must restart the OpenSSH service to reflect the change.");
+
+        void Report(string message) => ConsoleOutput.Screen.Info("User '" + cliOptions.Username + "': " + message);
+
+        void ReportKeyOperation(PublicKeySection key, Func<string, string> noteFunc) => Report(noteFunc($"{key.Algorithm} {key.FingerprintString}"));
+    }
+
+    private static string NotSupportedOnCurrentPlatform(string option) => "The " + option + " option is not supported on the current platform.";
+
+    /// <summary>
+    /// Each argument is read as a file when such a file exists, otherwise as authorized_keys text. All
+    /// failures are printed first, then the first one is thrown, so no key is returned when any fails.
+    /// </summary>
+    private static PublicKeySection[] LoadKeys(IEnumerable<string> paths)
+    {
+        var keys = new List<PublicKeySection>();
+        var exceptions = new List<Exception>();
+        foreach (var path in paths)
+        {
+            try
+            {
+                keys.AddRange(File.Exists(path) ? PublicKeySection.LoadFromFile(path) : PublicKeySection.Load(Encoding.UTF8.GetBytes(path)));
+            }
+            catch (Exception e)
+            {
+                exceptions.Add(e);
+            }
+        }
+        if (exceptions.Count > 0)
+        {
+            foreach (var e in exceptions)
+                ConsoleOutput.Screen.Error(e.Message);
+            throw exceptions[0];
+        }
+        return keys.ToArray();
+    }
+
+    /// <summary>
+    /// "all" matches every key; a spec is tried as a fingerprint prefix before it is tried as an algorithm name.
+    /// </summary>
+    private static bool KeyMatchesSpec(PublicKeySection key, string spec)
+    {
+        if (spec == "all")
+            return true;
+        if (key.FingerprintString.StartsWith(spec))
+            return true;
+        return Enum.TryParse<SshPublicKeyAlgorithm>(spec, true, out var type) && key.PublicKey.Matches(type);
     }
 
     public void DeleteUser(UserDeleteCliOptions cliOptions)

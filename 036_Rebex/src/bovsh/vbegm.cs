@@ -1,0 +1,36 @@
+// Written from its callers (ZipArchive in bovsh/uzvit.cs): the checks of the Rebex.IO enum arguments, as gxmkg.eroee checks the archive's own enums.
+using System;
+
+namespace bovsh
+{
+	internal static class vbegm
+	{
+		public static void lrusw(Rebex.IO.TraversalMode value, string paramName)
+		{
+			switch (value)
+			{
+				case Rebex.IO.TraversalMode.Recursive:
+				case Rebex.IO.TraversalMode.NonRecursive:
+				case Rebex.IO.TraversalMode.MatchFilesShallow:
+				case Rebex.IO.TraversalMode.MatchFilesDeep:
+					return;
+
+				default:
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
+			}
+		}
+
+		public static void eomob(Rebex.IO.TransferMethod value, string paramName)
+		{
+			switch (value)
+			{
+				case Rebex.IO.TransferMethod.Copy:
+				case Rebex.IO.TransferMethod.Move:
+					return;
+
+				default:
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
+			}
+		}
+	}
+}
