@@ -1,5 +1,7 @@
+using nsvxs = idwzl.IZipHeader;
 using wubco = bovsh.hgpki;
 using fdjar = Rebex.IO.Compression.ZipLocalHeader;
+using addva = Rebex.IO.Compression.HostSystem;
 using ggqgh = bovsh.ydhud;
 using kfftx = hlyiy.PlatformUtils;
 using zxqru = bovsh.wfvvc;
@@ -97,15 +99,17 @@ namespace gxmkg {
 
 		public long nvyry => localHeaderOffset;
 
-		bool nsvxs.kljdb => true;
+		bool nsvxs.IsCentralDirectoryHeader => true;
 
-		uint nsvxs.bzbdq => headerCompressedLength;
+		uint nsvxs.CompressedLength32 => headerCompressedLength;
 
-		uint nsvxs.tqjhv => headerUncompressedLength;
+		uint nsvxs.UncompressedLength32 => headerUncompressedLength;
 
-		uint nsvxs.lvhta => headerLocalHeaderOffset;
+		uint nsvxs.LocalHeaderOffset32 => headerLocalHeaderOffset;
 
-		ushort nsvxs.dqbfg => (ushort)this.diskNumberStart;
+		ushort nsvxs.DiskNumber => (ushort)this.diskNumberStart;
+
+		System.Text.Encoding nsvxs.NameEncoding => nwvzm;
 
 		private bool hasZip64Field
 		{
@@ -338,7 +342,7 @@ namespace gxmkg {
 		{
 			get
 			{
-				if (this.hostSystem == addva.cjcbn)
+				if (this.hostSystem == addva.MsDos)
 				{
 					return (FileAttributes)this.externalAttributes;
 				}
@@ -354,7 +358,7 @@ namespace gxmkg {
 				if (this.extraFields.yzhae != null && this.extraFields.yzhae.clkdv != 0) {
 					return new int?((int)this.extraFields.yzhae.clkdv);
 				}
-				if (this.hostSystem == addva.nmvmz && this.externalAttributes != 0U) {
+				if (this.hostSystem == addva.Unix && this.externalAttributes != 0U) {
 					return new int?((int)this.externalAttributes >>> 16 & 65535);
 				}
 				return default(int?);
@@ -887,7 +891,7 @@ namespace gxmkg {
 					extraFields.fopff.iilmv = archive.mvvfe.ucaow;
 			}
 			versionMadeBy = wubco.nfbyt;
-			hostSystem = addva.cjcbn;
+			hostSystem = addva.MsDos;
 			RaiseVersionNeeded(version);
 			flags = itemFlags;
 			compressionMethod = method;

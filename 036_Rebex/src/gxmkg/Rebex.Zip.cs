@@ -1,3 +1,4 @@
+using nsvxs = idwzl.IZipHeader;
 using ctuek = przdo.urcik;
 using nannr = Rebex.Crc32;
 using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
@@ -422,7 +423,7 @@ namespace gxmkg
 
 				byte[] data = owner.rawData;
 
-				if (zipItem.kljdb) {			// central
+				if (zipItem.IsCentralDirectoryHeader) {			// central
 					if (length == 0x1C) {
 						uncompressedSize = ijbbq.bhfox(data, ref offset);		// 64b signed integer
 						compressedSize	= ijbbq.bhfox(data, ref offset);
@@ -444,7 +445,7 @@ namespace gxmkg
 						// For other lengths, only the values whose 32-bit header field holds the
 						// 0xFFFFFFFF (or 0xFFFF) marker are present, in this fixed order; each
 						// read is bounds-checked.
-						if (zipItem.tqjhv == 0xFFFFFFFF) {
+						if (zipItem.UncompressedLength32 == 0xFFFFFFFF) {
 							if (length < 8)
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
 									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
@@ -452,7 +453,7 @@ namespace gxmkg
 							uncompressedSize = ijbbq.bhfox(data, ref offset);
 							length -= 8;
 						}
-						if (zipItem.bzbdq == 0xFFFFFFFF) {
+						if (zipItem.CompressedLength32 == 0xFFFFFFFF) {
 							if (length < 8)
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
 									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
@@ -460,7 +461,7 @@ namespace gxmkg
 							compressedSize = ijbbq.bhfox(data, ref offset);
 							length -= 8;
 						}
-						if (zipItem.lvhta == 0xFFFFFFFF) {
+						if (zipItem.LocalHeaderOffset32 == 0xFFFFFFFF) {
 							if (length < 8)
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
 									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
@@ -468,7 +469,7 @@ namespace gxmkg
 							headerOffset = ijbbq.bhfox(data, ref offset);
 							length -= 8;
 						}
-						if (zipItem.dqbfg == 0xFFFF) {
+						if (zipItem.DiskNumber == 0xFFFF) {
 							if (length < 4)
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
 									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
@@ -488,20 +489,20 @@ namespace gxmkg
 						long value = ijbbq.bhfox(data, ref offset);
 						// A single 8-byte value in a local header belongs to whichever size is
 						// marked 0xFFFFFFFF; with both marked, one value cannot cover them.
-						if (zipItem.tqjhv == 0xFFFFFFFF && zipItem.bzbdq != 0xFFFFFFFF) {
+						if (zipItem.UncompressedLength32 == 0xFFFFFFFF && zipItem.CompressedLength32 != 0xFFFFFFFF) {
 							uncompressedSize = value;
 						}
-						else if (zipItem.tqjhv != 0xFFFFFFFF && zipItem.bzbdq == 0xFFFFFFFF) {
+						else if (zipItem.UncompressedLength32 != 0xFFFFFFFF && zipItem.CompressedLength32 == 0xFFFFFFFF) {
 							compressedSize = value;
 						}
-						else if (zipItem.tqjhv == 0xFFFFFFFF && zipItem.bzbdq == 0xFFFFFFFF) {
+						else if (zipItem.UncompressedLength32 == 0xFFFFFFFF && zipItem.CompressedLength32 == 0xFFFFFFFF) {
 							throw new ohgxq("Invalid or corrupted ZIP archive.",
 								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 						}
 						else {
 							// if the value in the item (which initialized the file, which exists anyway)
 							// is different from the value that is in the extra field...
-							if (((long)zipItem.tqjhv != value) && ((long)zipItem.bzbdq != value)) {
+							if (((long)zipItem.UncompressedLength32 != value) && ((long)zipItem.CompressedLength32 != value)) {
 								throw new ohgxq("Invalid or corrupted ZIP archive.",
 									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
 							}
@@ -579,7 +580,7 @@ namespace gxmkg
 
 					// Empty space may only be resized in central headers; local header sizes must
 					// not change.
-					if (!parent.item.kljdb) {
+					if (!parent.item.IsCentralDirectoryHeader) {
 						throw new ohgxq("Cannot perform operation. Setting EmptySpaceLength is not valid for local headers.", sycyk.InternalError);
 					}
 
@@ -713,7 +714,7 @@ namespace gxmkg
 				set {
 					// A local header has a fixed layout, so only times already present may change;
 					// central headers are widened to all three times.
-					if (!parent.item.kljdb && !pmufh) {
+					if (!parent.item.IsCentralDirectoryHeader && !pmufh) {
 						throw new ohgxq("Cannot perform operation. Last modification date is not present.", sycyk.InternalError);
 					}
 
@@ -721,7 +722,7 @@ namespace gxmkg
 
 					// DateTime.MinValue is stored as null, so it is written as a zero file time.
 					lastModified = (((value != null) && (value == DateTime.MinValue)) ? null : value);
-					if (parent.item.kljdb) {
+					if (parent.item.IsCentralDirectoryHeader) {
 						EnsureAllTimes();
 					}
 				}
@@ -731,14 +732,14 @@ namespace gxmkg
 			{
 				get { return lastAccess; }
 				set {
-					if (!parent.item.kljdb && !kgits) {
+					if (!parent.item.IsCentralDirectoryHeader && !kgits) {
 						throw new ohgxq("Cannot perform operation. Last access date is not present.", sycyk.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
 
 					lastAccess = (((value != null) && (value == DateTime.MinValue)) ? null : value);
-					if (parent.item.kljdb) {
+					if (parent.item.IsCentralDirectoryHeader) {
 						EnsureAllTimes();
 					}
 				}
@@ -748,14 +749,14 @@ namespace gxmkg
 			{
 				get { return creation; }
 				set {
-					if (!parent.item.kljdb && !xspzy) {
+					if (!parent.item.IsCentralDirectoryHeader && !xspzy) {
 						throw new ohgxq("Cannot perform operation. Creation date is not present.", sycyk.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
 
 					creation = (((value != null) && (value == DateTime.MinValue)) ? null : value);
-					if (parent.item.kljdb) {
+					if (parent.item.IsCentralDirectoryHeader) {
 						EnsureAllTimes();
 					}
 				}

@@ -1,3 +1,4 @@
+using nsvxs = idwzl.IZipHeader;
 using wubco = bovsh.hgpki;
 using zxqru = bovsh.wfvvc;
 using wcixk = przdo.heyrl;
@@ -541,19 +542,21 @@ namespace gxmkg
 			}
 		}
 
-		bool nsvxs.kljdb => false;
+		bool nsvxs.IsCentralDirectoryHeader => false;
 
-		uint nsvxs.bzbdq => CompressedLength32;
+		uint nsvxs.CompressedLength32 => CompressedLength32;
 
-		uint nsvxs.tqjhv => UncompressedLength32;
+		uint nsvxs.UncompressedLength32 => UncompressedLength32;
 
 		/// <summary>
 		/// Local headers carry no header offset or disk number, so these members of the shared
 		/// interface always throw here.
 		/// </summary>
-		uint nsvxs.lvhta => throw new ohgxq("Cannot perform operation. Local header offset is not present.", sycyk.InternalError);
+		uint nsvxs.LocalHeaderOffset32 => throw new ohgxq("Cannot perform operation. Local header offset is not present.", sycyk.InternalError);
 
-		ushort nsvxs.dqbfg => throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.InternalError);
+		ushort nsvxs.DiskNumber => throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.InternalError);
+
+		System.Text.Encoding nsvxs.NameEncoding => nwvzm;
 	}
 	internal class xsvhc
 	{

@@ -1,3 +1,4 @@
+using ytsxr = bovsh.wfvvc;
 using System;
 using System.ComponentModel;
 using System.IO;
@@ -93,13 +94,13 @@ namespace idwzl
 
 		ytsxr Flags { get { return flags; } }
 
-		public bool HasDataDescriptor { get { return (flags & ytsxr.ezgjm) > 0; } }
+		public bool HasDataDescriptor { get { return (flags & ytsxr.gmifk) > 0; } }
 
-		public Encoding NameEncoding { get { return (flags & ytsxr.cnxtd) == 0 ? Rebex.IO.Compression.ZipArchiveOptions.sqnep : Encoding.UTF8; } }
+		public Encoding NameEncoding { get { return (flags & ytsxr.jzaki) == 0 ? Rebex.IO.Compression.ZipArchiveOptions.sqnep : Encoding.UTF8; } }
 
-		public bool IsEncrypted { get { return (flags & ytsxr.aykwu) != 0 || extraFields != null && extraFields.uncxf != null; } }
+		public bool IsEncrypted { get { return (flags & ytsxr.hbccp) != 0 || extraFields != null && extraFields.uncxf != null; } }
 
-		public bool IsStrongEncrypted { get { return (flags & ytsxr.awgeg) == ytsxr.awgeg; } }
+		public bool IsStrongEncrypted { get { return (flags & ytsxr.zvfol) == ytsxr.zvfol; } }
 
 		public ZipLocalHeader(Rebex.IO.Compression.ZipReader reader, qdwsn input)
 		{
@@ -155,7 +156,7 @@ namespace idwzl
 				// obtain actual encryption details
 				if (extraFields.uncxf != null) encryption = extraFields.uncxf.kgrdx;
 				else if (extraFields.mxebm != null) encryption = extraFields.mxebm.efecq;
-				else if ((flags & ytsxr.aykwu) == ytsxr.aykwu) encryption = Rebex.IO.Compression.EncryptionAlgorithm.Zip20;
+				else if ((flags & ytsxr.hbccp) == ytsxr.hbccp) encryption = Rebex.IO.Compression.EncryptionAlgorithm.Zip20;
 
 				// check for corrupted archive
 				if (compressionMethod == Rebex.IO.Compression.CompressionMethod.NoCompression && !IsEncrypted && compressedLength != uncompressedLength)

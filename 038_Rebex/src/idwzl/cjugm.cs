@@ -1,4 +1,5 @@
 using System;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl {
 /// <summary>

@@ -1,3 +1,4 @@
+using mmxzw = gxmkg.mmxzw;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using Rebex;

@@ -1,3 +1,15 @@
+using nsvxs = idwzl.IZipHeader;
+using wubco = bovsh.hgpki;
+using zxqru = bovsh.wfvvc;
+using addva = Rebex.IO.Compression.HostSystem;
+using johjf = Rebex.IO.Compression.ZipLocalHeaderVerificationModes;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using gegvw = Rebex.IO.Compression.ZipArchive;
+using pklnz = Rebex.LogLevel;
+using yurvf = gxmkg.yurvf;
+using nspki = gxmkg.nspki;
+using mmxzw = gxmkg.mmxzw;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
@@ -108,9 +120,9 @@ namespace Rebex.IO.Compression
 			if (IsRelocated)
 			{
 				// Clear Data Descriptor flag if set
-				if ((flags & zxqru.qxmid) != 0 && item.hkdvq != qasur.ecaiv)
+				if ((flags & zxqru.gmifk) != 0 && item.hkdvq != qasur.Zip20)
 				{
-					flags ^= zxqru.qxmid; dataDescriptor = new DataDescriptor();
+					flags ^= zxqru.gmifk; dataDescriptor = new DataDescriptor();
 					dirty = true;
 				}
 
@@ -240,15 +252,15 @@ namespace Rebex.IO.Compression
 				// archive; each check can be turned off.
 				johjf checks = item.imprg.jfrkc.ydctw;
 
-				if ((checks & johjf.kwlrz) != 0 && crc32 != item.bcxgn)
+				if ((checks & johjf.Crc) != 0 && crc32 != item.bcxgn)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
 						"CRC32 differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha));
 
-				if ((checks & johjf.isuwh) != 0 && compressedLength != item.mtebf)
+				if ((checks & johjf.CompressedLength) != 0 && compressedLength != item.mtebf)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
 						"Compressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha));
 
-				if ((checks & johjf.cdvzd) != 0 && uncompressedLength != item.yghjj)
+				if ((checks & johjf.UncompressedLength) != 0 && uncompressedLength != item.yghjj)
 					throw new ohgxq(
 						"Uncompressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha);
 
@@ -316,7 +328,7 @@ namespace Rebex.IO.Compression
 
 			// The header flag decides if a descriptor is written; a Zip64 entry gets the 24-byte
 			// form.
-			if ((flags & zxqru.qxmid) != 0)
+			if ((flags & zxqru.gmifk) != 0)
 				dataDescriptor = new DataDescriptor(extraFields.fopff != null, crc32, compressedLength, uncompressedLength);
 		}
 
@@ -328,8 +340,8 @@ namespace Rebex.IO.Compression
 			item.uikte.knmzg.Seek(DataEnd, System.IO.SeekOrigin.Begin);
 			dataDescriptor.Write(Archive.issfs);
 
-			if (Archive.dwtrw(pklnz.sflmu))
-				Archive.wcseq(pklnz.sflmu,
+			if (Archive.dwtrw(pklnz.Debug))
+				Archive.wcseq(pklnz.Debug,
 					"Data descriptor written (name={0}; pos={1}; len={2})."
 					, item.nmrtw(), DataEnd, Archive.issfs.Position - DataEnd);
 		}
@@ -403,8 +415,8 @@ namespace Rebex.IO.Compression
 			if (offset + length != Archive.issfs.Position)
 				throw new ohgxq("Corrupted header. Unexpected stream position after writing Local file header.", sycyk.InternalError);
 
-			if (Archive.dwtrw(pklnz.sflmu))
-				Archive.wcseq(pklnz.sflmu,
+			if (Archive.dwtrw(pklnz.Debug))
+				Archive.wcseq(pklnz.Debug,
 					"Local file header written (name={0}; pos={1}; len={2}; data-start={3}; data-end={4}; CD-offset={5})."
 					, item.nmrtw(), offset, length, DataStart, DataEnd, item.nvyry);
 		}
@@ -418,15 +430,17 @@ namespace Rebex.IO.Compression
 
 		#region nsvxs API implementation
 
-		bool nsvxs.kljdb { get { return false; } }
-		uint nsvxs.bzbdq { get { return CompressedLengthField; } }
-		uint nsvxs.tqjhv { get { return UncompressedLengthField; } }
+		bool nsvxs.IsCentralDirectoryHeader { get { return false; } }
+		uint nsvxs.CompressedLength32 { get { return CompressedLengthField; } }
+		uint nsvxs.UncompressedLength32 { get { return UncompressedLengthField; } }
 		/// <summary>
 		/// A local header has no offset or disk number; only the central record has them.
 		/// </summary>
-		uint nsvxs.lvhta { get { throw new ohgxq("Cannot perform operation. Local header offset is not present.", 
+		uint nsvxs.LocalHeaderOffset32 { get { throw new ohgxq("Cannot perform operation. Local header offset is not present.", 
 							   sycyk.InternalError); } }
-		ushort nsvxs.dqbfg { get { throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.InternalError); } }
+		ushort nsvxs.DiskNumber { get { throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.InternalError); } }
+
+		System.Text.Encoding nsvxs.NameEncoding => Encoding;
 		public void ApplyExtraFields(nspki extra)
 		{
 			if (length != ComputedLength)
@@ -434,9 +448,9 @@ namespace Rebex.IO.Compression
 
 			// Sets the descriptor flag only when the owner requires it, and sets the second flag
 			// every time.
-			if (item.hkdvq == qasur.ecaiv)
-				flags |= zxqru.qxmid;
-			flags |= zxqru.xrpwf;
+			if (item.hkdvq == qasur.Zip20)
+				flags |= zxqru.gmifk;
+			flags |= zxqru.hbccp;
 
 			method = item.qjhwr;
 			extraFields.ponji(extra);
