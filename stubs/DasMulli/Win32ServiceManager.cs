@@ -36,6 +36,13 @@ namespace DasMulli.Win32.ServiceUtils
         public static bool operator !=(Win32ServiceCredentials left, Win32ServiceCredentials right) => !left.Equals(right);
     }
 
+    /// <summary>How the service control manager starts a service (the values of its start types).</summary>
+    public enum ServiceStartType : uint
+    {
+        AutoStart = 2,
+        DemandStart = 3,
+    }
+
     /// <summary>What a service is installed as: name, command line, account and start mode.</summary>
     public class ServiceDefinition
     {

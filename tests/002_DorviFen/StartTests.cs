@@ -139,4 +139,20 @@ public class StartTests
 		Assert.False(VerbParser.TryGetOptions(result, "dorvifen", out var options));
 		Assert.Null(options);
 	}
+
+	// The svc verbs work on the Windows service control manager; elsewhere its calls refuse
+	// (System.ServiceProcess, the DasMulli.Win32.ServiceUtils stand-in) and the verb ends with that error.
+	[Fact]
+	public void ServiceStopOffWindowsSaysItNeedsWindows()
+	{
+		if (OperatingSystem.IsWindows())
+			return;
+
+		var error = Record.Exception(() => Run("svc", "stop"));
+
+		while (error is AggregateException && error.InnerException != null)
+			error = error.InnerException;
+		Assert.IsType<PlatformNotSupportedException>(error);
+		Assert.Equal(ExitCode.GeneralError, ErrorHandler.Handle(error));
+	}
 }

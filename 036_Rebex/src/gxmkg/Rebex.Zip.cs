@@ -1,3 +1,5 @@
+using fsqwo = bovsh.wwguc;
+using hfnbd = bovsh.cfnyh;
 using nsvxs = idwzl.IZipHeader;
 using ctuek = przdo.urcik;
 using nannr = Rebex.Crc32;
@@ -926,13 +928,13 @@ namespace gxmkg
 				ijbbq.rhfhl(data, ref offset);							// original extra field data length
 
 				switch ((hfnbd)ijbbq.rhfhl(data, ref offset)) {		// algorithm
-					case hfnbd.subnn:
+					case hfnbd.setnh:
 						prbwd = qasur.Aes128;
 						break;
-					case hfnbd.sljir:
+					case hfnbd.rhtfe:
 						prbwd = qasur.Aes192;
 						break;
-					case hfnbd.mszhs:
+					case hfnbd.yvili:
 						prbwd = qasur.Aes256;
 						break;
 					default:
@@ -1210,7 +1212,7 @@ namespace gxmkg
 				// Anything beyond CRC and fixed fields is the link path, decoded with the item's
 				// encoding.
 				if (length > 14) {		// 14 = CRC (4) + fixed fields (10)
-					iftbm = ctuek.emyap(data, ref offset, length - 14, owner.item.nwvzm);
+					iftbm = ctuek.emyap(data, ref offset, length - 14, owner.item.NameEncoding);
 				}
 				else {
 					iftbm = string.Empty;
@@ -1233,7 +1235,7 @@ namespace gxmkg
 				ijbbq.lctdc(myqlx, buffer, ref offset);
 
 				if (iftbm.Length > 0) {
-					byte[] path = parent.item.nwvzm.GetBytes(iftbm);
+					byte[] path = parent.item.NameEncoding.GetBytes(iftbm);
 					Array.Copy(path, 0, buffer, offset, path.Length);
 					offset += path.Length;
 				}

@@ -1,3 +1,4 @@
+using addva = Rebex.IO.Compression.HostSystem;
 using nsvxs = idwzl.IZipHeader;
 using wubco = bovsh.hgpki;
 using zxqru = bovsh.wfvvc;

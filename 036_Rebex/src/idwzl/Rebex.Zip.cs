@@ -562,16 +562,6 @@ namespace idwzl
 
 	internal interface IProgressSink<T> { void Report(T item, long value); }
 
-	internal interface IZipHeader
-	{
-		uint CompressedLength32 { get; }
-		uint UncompressedLength32 { get; }
-		uint LocalHeaderOffset32 { get; }
-		ushort DiskNumber { get; }
-		bool IsCentralDirectoryHeader { get; }
-		Encoding NameEncoding { get; }
-	}
-
 	internal class DataDescriptor
 	{
 		public readonly uint Crc;

@@ -246,7 +246,7 @@ namespace przdo
 		private void AllocateAlgorithmName()
 		{
 			// Uses the property getter, so this throws ObjectDisposedException after Dispose.
-			this.algorithmNameHandle = new global::ubmwx.gzpil(ynuab.bhidl(this.HashAlgorithm.ToString()));
+			this.algorithmNameHandle = new global::ubmwx.gzpil(Rebex.Utils.MarshalExt.StringToHGlobalUni(this.HashAlgorithm.ToString()));
 		}
 
 		/// <summary>

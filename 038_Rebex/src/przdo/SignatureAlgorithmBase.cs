@@ -8,14 +8,14 @@ namespace przdo
 		protected SignatureAlgorithmBase(rdrqi context)
 			: base(context) { }
 
-		public virtual byte[] SignHash(byte[] data, rsjjs alg)
+		public virtual byte[] lmrji(byte[] data, rsjjs alg)
 		{
 			// plczf is always called before the operation is dispatched.
 			this.plczf();
 			return this.vxhrw(data, alg);
 		}
 
-		public virtual bool VerifyHash(byte[] hash, byte[] signature, rsjjs alg)
+		public virtual bool fhldt(byte[] hash, byte[] signature, rsjjs alg)
 		{
 			this.plczf();
 			return this.vklkm(hash, signature, alg);

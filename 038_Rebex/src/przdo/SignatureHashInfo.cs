@@ -137,7 +137,7 @@ namespace przdo
 		{
 			// Goes through the HashAlgorithm property, so this throws once the instance is
 			// disposed.
-			this.algorithmNameHandle = new global::ubmwx.gzpil(ynuab.bhidl(this.HashAlgorithm.ToString()));
+			this.algorithmNameHandle = new global::ubmwx.gzpil(Rebex.Utils.MarshalExt.StringToHGlobalUni(this.HashAlgorithm.ToString()));
 		}
 
 		/// <summary>

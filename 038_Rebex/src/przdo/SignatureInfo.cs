@@ -146,7 +146,7 @@ namespace przdo
 
 		private void AllocateAlgorithmName()
 		{
-			this.algorithmNameHandle = new global::ubmwx.gzpil(ynuab.bhidl(this.HashAlgorithm.ToString()));
+			this.algorithmNameHandle = new global::ubmwx.gzpil(Rebex.Utils.MarshalExt.StringToHGlobalUni(this.HashAlgorithm.ToString()));
 		}
 
 		/// <summary>

@@ -2,7 +2,6 @@ namespace przdo;
 
 using System;
 using System.Collections.Generic;
-using vmhms;
 using System.Numerics;
 using System.Security.Cryptography;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Security.Cryptography;
-using vmhms;
-
 using Rebex.Security.Cryptography;
+using Rebex.Security.Cryptography.Asymmetric;
+using qowod = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
 
 namespace przdo
 {
@@ -52,12 +52,12 @@ namespace przdo
 			// keeps one encoded point.
 			if (eCCurve.ojvdn.coxkm == bg.ck(7317))
 			{
-				warea.nqgot(blob, out var pubA, out var pubB);
+				ECCngHelper.ConvertPrivateKeyBlobToX25519KeyPair(blob, out var pubA, out var pubB);
 
 				return new bbaen(eCCurve, pubA, pubB, asymmetricKeyAlgorithmId);
 			}
 
-			byte[] point = umufh.ulhsc(warea.nzcuk(blob), algorithm.lmuka);
+			byte[] point = umufh.ulhsc(ECCngHelper.ConvertPrivateKeyBlobToStandardPrivateKey(blob), algorithm.lmuka);
 
 			return new bbaen(eCCurve, point, null, asymmetricKeyAlgorithmId);
 		}
@@ -71,7 +71,7 @@ namespace przdo
 
 			byte[] array = key.izcas();
 
-			qowod secretAgreementAlgorithm = warea.kgdxb(algorithm.vvbew);
+			qowod secretAgreementAlgorithm = ECCngHelper.ToPrivateKeyTag(algorithm.vvbew);
 
 			// The byte length comes from the key size given in the constructor, e.g. 521 bits
 			// gives 66 bytes.
@@ -81,10 +81,10 @@ namespace przdo
 			{
 				byte[] privB = key.ckpva();
 
-				return warea.nkgpb(array, privB, secretAgreementAlgorithm, num);
+				return ECCngHelper.ConvertX25519KeyPairToPrivateKeyBlob(array, privB, secretAgreementAlgorithm, num);
 			}
 
-			return warea.tbpjs(array, secretAgreementAlgorithm, num);
+			return ECCngHelper.ConvertStandardPrivateKeyToPrivateKeyBlob(array, secretAgreementAlgorithm, num);
 		}
 
 		public ltojo ojlfv(byte[] blob)
@@ -98,7 +98,7 @@ namespace przdo
 
 			bool forXmls = eCCurve.ojvdn.coxkm == bg.ck(7317);
 
-			byte[] keyVector = warea.gkwfv(blob, forXmls);
+			byte[] keyVector = ECCngHelper.ConvertPublicKeyBlobToRawPublicKey(blob, forXmls);
 
 			return new ltojo(eCCurve, keyVector);
 		}
@@ -112,9 +112,9 @@ namespace przdo
 
 			bool forXmls = key.esrhh.ojvdn.coxkm == bg.ck(7317);
 
-			qowod secretAgreementAlgorithm = warea.snbxv(algorithm.vvbew);
+			qowod secretAgreementAlgorithm = ECCngHelper.ToPublicKeyTag(algorithm.vvbew);
 
-			return warea.dbjfu(key.uhlsp(), secretAgreementAlgorithm, keySize.lckkx, forXmls);
+			return ECCngHelper.ConvertRawPublicKeyToPublicKeyBlob(key.uhlsp(), secretAgreementAlgorithm, keySize.lckkx, forXmls);
 		}
 	}
 }

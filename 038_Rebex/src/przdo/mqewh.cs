@@ -1,5 +1,8 @@
 using System;
 using System.Security.Cryptography;
+using Rebex.Utils;
+using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
+using pfcpi = Rebex.Security.Cryptography.KeyDerivationParameters;
 
 namespace przdo
 {
@@ -25,20 +28,20 @@ namespace przdo
         /// Only the public key handle is released here. The private key handle is not disposed in
         /// this class.
         /// </summary>
-        internal override void syylb(bool disposing) {
+        internal override void Dispose(bool disposing) {
             if (disposing) {
                 ReleasePublicKey();
             }
 
-            base.syylb(disposing);
+            base.Dispose(disposing);
         }
 
         /// <summary>
         /// The KDF name selects the derivation. Any unrecognised name throws
         /// CryptographicException.
         /// </summary>
-        public override byte[] kdtjp(pfcpi key) {
-            string kdf = key.rreje;
+        public override byte[] DeriveKeyMaterial(pfcpi key) {
+            string kdf = key.KeyDerivationFunction;
 
             if (kdf == bg.ck(13690)) {
                 return DeriveHash(key);
@@ -67,7 +70,7 @@ namespace przdo
 
         private byte[] DeriveHmac(pfcpi key) {
             using (ubmwx.rtscn secret = AgreeSecret()) {
-                bool hasHmacKey = key.xcsox != null && key.xcsox.Length != 0;
+                bool hasHmacKey = key.HmacKey != null && key.HmacKey.Length != 0;
                 // The array is sized to exactly the parameters that will be added, so each Count
                 // and Add pair must test the same condition. For example, a hash algorithm plus an
                 // HMAC key gives 2.
@@ -78,14 +81,14 @@ namespace przdo
                     return DeriveKey(Memory<pxgnu>.Empty, secret, bg.ck(13690));
                 }
 
-                Memory<pxgnu> parameters = new pxgnu[count].AsMemory();
-                ybaet<pxgnu, basol<pxgnu>> list = iqqoe.ugxwg<pxgnu>(parameters.Span);
+                pxgnu[] parameters = new pxgnu[count];
+                LightList<pxgnu, NullStorageAllocator<pxgnu>> list = LightListFactory.CreateLightList(parameters.AsArrayView());
                 AddHashAlgorithm(key, ref list);
                 AddPrepend(key, ref list);
                 AddAppend(key, ref list);
                 if (hasHmacKey) {
-                    pxgnu hmacKey = new pxgnu(ubmwx.sahra.nedcw, key.xcsox);
-                    list.gzcdp(hmacKey);
+                    pxgnu hmacKey = new pxgnu(ubmwx.sahra.nedcw, key.HmacKey);
+                    list.Add(hmacKey);
                 }
 
                 return DeriveKey(parameters, secret, bg.ck(13640));
@@ -94,29 +97,29 @@ namespace przdo
 
         private byte[] DeriveTlsPrf(pfcpi key) {
             // TLS PRF requires a label and a seed. Both are checked before any secret is agreed.
-            if (key.xnshd == null || key.xnshd.Length == 0) {
+            if (key.Label == null || key.Label.Length == 0) {
                 throw new CryptographicException(bg.ck(64970));
             }
 
-            if (key.dbdng == null || key.dbdng.Length == 0) {
+            if (key.Seed == null || key.Seed.Length == 0) {
                 throw new CryptographicException(bg.ck(65018));
             }
 
             using (ubmwx.rtscn secret = AgreeSecret()) {
                 // A protocol value of 0 means none is given, so no protocol parameter is sent.
-                bool hasProtocol = key.qjetn != 0;
+                bool hasProtocol = key.Version != 0;
                 // The 2 counts the label and seed, which are always added.
                 int count = 2 + CountHashAlgorithm(key) + Count(hasProtocol);
 
-                Memory<pxgnu> parameters = new pxgnu[count].AsMemory();
-                ybaet<pxgnu, basol<pxgnu>> list = iqqoe.ugxwg<pxgnu>(parameters.Span);
-                pxgnu label = new pxgnu(ubmwx.sahra.yshqr, key.xnshd);
-                list.gzcdp(label);
-                pxgnu seed = new pxgnu(ubmwx.sahra.lvtcf, key.dbdng);
-                list.gzcdp(seed);
+                pxgnu[] parameters = new pxgnu[count];
+                LightList<pxgnu, NullStorageAllocator<pxgnu>> list = LightListFactory.CreateLightList(parameters.AsArrayView());
+                pxgnu label = new pxgnu(ubmwx.sahra.yshqr, key.Label);
+                list.Add(label);
+                pxgnu seed = new pxgnu(ubmwx.sahra.lvtcf, key.Seed);
+                list.Add(seed);
                 if (hasProtocol) {
-                    pxgnu protocol = new pxgnu(ubmwx.sahra.tmfcm, (object)key.qjetn);
-                    list.gzcdp(protocol);
+                    pxgnu protocol = new pxgnu(ubmwx.sahra.tmfcm, (object)key.Version);
+                    list.Add(protocol);
                 }
                 AddHashAlgorithm(key, ref list);
 
@@ -151,8 +154,8 @@ namespace przdo
                     return DeriveKey(Memory<pxgnu>.Empty, secret, bg.ck(13690));
                 }
 
-                Memory<pxgnu> parameters = new pxgnu[count].AsMemory();
-                ybaet<pxgnu, basol<pxgnu>> list = iqqoe.ugxwg<pxgnu>(parameters.Span);
+                pxgnu[] parameters = new pxgnu[count];
+                LightList<pxgnu, NullStorageAllocator<pxgnu>> list = LightListFactory.CreateLightList(parameters.AsArrayView());
                 AddHashAlgorithm(key, ref list);
                 AddPrepend(key, ref list);
                 AddAppend(key, ref list);
@@ -162,37 +165,37 @@ namespace przdo
         }
 
         private int CountAppend(pfcpi key) {
-            return key.tfwpo != null && key.tfwpo.Length != 0 ? 1 : 0;
+            return key.SecretAppend != null && key.SecretAppend.Length != 0 ? 1 : 0;
         }
 
         private int CountPrepend(pfcpi key) {
-            return key.euqit != null && key.euqit.Length != 0 ? 1 : 0;
+            return key.SecretPrepend != null && key.SecretPrepend.Length != 0 ? 1 : 0;
         }
 
         private int CountHashAlgorithm(pfcpi key) {
             // The default value means no hash algorithm is set, and the parameter is then left
             // out.
-            return key.mvydz != default ? 1 : 0;
+            return key.HashAlgorithm != default ? 1 : 0;
         }
 
-        private static void AddAppend(pfcpi key, ref ybaet<pxgnu, basol<pxgnu>> list) {
-            if (key.tfwpo != null && key.tfwpo.Length != 0) {
-                pxgnu append = new pxgnu(ubmwx.sahra.wtzny, key.tfwpo);
-                list.gzcdp(append);
+        private static void AddAppend(pfcpi key, ref LightList<pxgnu, NullStorageAllocator<pxgnu>> list) {
+            if (key.SecretAppend != null && key.SecretAppend.Length != 0) {
+                pxgnu append = new pxgnu(ubmwx.sahra.wtzny, key.SecretAppend);
+                list.Add(append);
             }
         }
 
-        private static void AddPrepend(pfcpi key, ref ybaet<pxgnu, basol<pxgnu>> list) {
-            if (key.euqit != null && key.euqit.Length != 0) {
-                pxgnu prepend = new pxgnu(ubmwx.sahra.eacmp, key.euqit);
-                list.gzcdp(prepend);
+        private static void AddPrepend(pfcpi key, ref LightList<pxgnu, NullStorageAllocator<pxgnu>> list) {
+            if (key.SecretPrepend != null && key.SecretPrepend.Length != 0) {
+                pxgnu prepend = new pxgnu(ubmwx.sahra.eacmp, key.SecretPrepend);
+                list.Add(prepend);
             }
         }
 
-        private static void AddHashAlgorithm(pfcpi key, ref ybaet<pxgnu, basol<pxgnu>> list) {
-            if (key.mvydz != default) {
-                pxgnu hashAlgorithm = new pxgnu(ubmwx.sahra.ynxsx, key.mvydz.ToString());
-                list.gzcdp(hashAlgorithm);
+        private static void AddHashAlgorithm(pfcpi key, ref LightList<pxgnu, NullStorageAllocator<pxgnu>> list) {
+            if (key.HashAlgorithm != default) {
+                pxgnu hashAlgorithm = new pxgnu(ubmwx.sahra.ynxsx, key.HashAlgorithm.ToString());
+                list.Add(hashAlgorithm);
             }
         }
 

@@ -22,7 +22,7 @@ namespace przdo
 
 		public static jsxqw lfhgt(rdrqi key)
 		{
-			return new bzgvu(key);
+			return new DefaultSignatureAlgorithm(key);
 		}
 
 		public static jsxqw rlqyg(rdrqi key)

@@ -3,6 +3,9 @@ using System.Diagnostics.CodeAnalysis;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 using ghnj = Rebex.Security.Cryptography.HashingAlgorithmId;
+using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
+using pfcpi = Rebex.Security.Cryptography.KeyDerivationParameters;
+using uzlpv = Rebex.Net.TlsProtocol;
 
 namespace przdo {
 	/// <summary>
@@ -191,28 +194,28 @@ namespace przdo {
 			/// The method string picks hash, HMAC or TLS derivation; any other method, or a TLS
 			/// version other than the two listed, throws NotSupportedException.
 			/// </summary>
-			public override byte[] kdtjp(pfcpi parameters) {
+			public override byte[] DeriveKeyMaterial(pfcpi parameters) {
 				if (parameters == null)
 					throw new ArgumentNullException(bg.ck(3496));
-				string method = parameters.rreje;
+				string method = parameters.KeyDerivationFunction;
 				if (method == bg.ck(13690))
-					return algorithm.DeriveKeyFromHash(otherPublicKey, new HashAlgorithmName(parameters.mvydz.ToString()), parameters.euqit, parameters.tfwpo);
+					return algorithm.DeriveKeyFromHash(otherPublicKey, new HashAlgorithmName(parameters.HashAlgorithm.ToString()), parameters.SecretPrepend, parameters.SecretAppend);
 				if (method == bg.ck(13640))
-					return algorithm.DeriveKeyFromHmac(otherPublicKey, new HashAlgorithmName(parameters.mvydz.ToString()), parameters.xcsox, parameters.euqit, parameters.tfwpo);
+					return algorithm.DeriveKeyFromHmac(otherPublicKey, new HashAlgorithmName(parameters.HashAlgorithm.ToString()), parameters.HmacKey, parameters.SecretPrepend, parameters.SecretAppend);
 				if (method == bg.ck(61711))
 				{
-					switch (parameters.qjetn)
+					switch (parameters.Version)
 					{
-						case uzlpv.tet10:
-						case uzlpv.tet:
-							return algorithm.DeriveKeyTls(otherPublicKey, parameters.xnshd, parameters.dbdng);
+						case (int)uzlpv.TLS10:
+						case (int)uzlpv.TLS11:
+							return algorithm.DeriveKeyTls(otherPublicKey, parameters.Label, parameters.Seed);
 					}
 				}
 				throw new NotSupportedException(bg.ck(13695));
 			}
 
-			internal override void syylb(bool disposing) {
-				base.syylb(disposing);
+			internal override void Dispose(bool disposing) {
+				base.Dispose(disposing);
 				if (disposing) {
 					otherPublicKey.Dispose();
 				}

@@ -7,7 +7,6 @@ using System.Security;
 using System.Collections.Generic;
 
 using przdo;
-using wijyh;
 
 namespace przdo
 {

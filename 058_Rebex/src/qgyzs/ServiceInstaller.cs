@@ -1,5 +1,6 @@
 using DasMulli.Win32.ServiceUtils;
 using qgyzs.hegid;
+using Rebex.CmdParse;
 using Rebex.SftpServer.Cli;
 using Serilog;
 using System;
@@ -60,10 +61,10 @@ public class ServiceInstaller
   /// Returns null when no password option was given. A value supplied on the command line is used
   /// as is; otherwise the user is prompted twice.
   /// </summary>
-  private string ReadPassword(qvuzu<string> passwordOption)
+  private string ReadPassword(OptionalArg<string> passwordOption)
   {
-    if (!passwordOption.tvhog) return null;
-    if (passwordOption.lnezd) return passwordOption.pwtue;
+    if (!passwordOption.IsPresent) return null;
+    if (passwordOption.HasValue) return passwordOption.ValueOrDefault;
     return gkosp.wngmq(false, "Enter password:", "Retype password:", "Passwords do not match!");
   }
 

@@ -12,7 +12,7 @@ namespace Rebex.SftpServer.ConsoleApp;
 /// Does the work of the verb that the command line named. Only run returns a live object, the
 /// running server; every other verb finishes its work and returns null.
 /// </summary>
-public class ConsoleAppVerbHandler
+public partial class ConsoleAppVerbHandler
 {
     /// <summary>
     /// The verbs of the console program, in the order the parser tries them.
@@ -27,6 +27,12 @@ public class ConsoleAppVerbHandler
         typeof(UserInspectCliOptions),
         typeof(UserKeyAddCliOptions),
         typeof(UserKeyDeleteCliOptions),
+        typeof(SvcInstallCliOptions),
+        typeof(SvcStartCliOptions),
+        typeof(SvcStopCliOptions),
+        typeof(SvcRestartCliOptions),
+        typeof(SvcUninstallCliOptions),
+        typeof(WindowsHelpCliOptions),
     };
 
     private readonly IKernel _kernel;
@@ -65,9 +71,20 @@ public class ConsoleAppVerbHandler
                 Users.InspectUser(inspect);
                 return null;
             default:
+                // The svc verbs go to the service installer (ConsoleAppVerbHandler.Service.cs).
+                bool handled = false;
+                HandleServiceVerb(options, ref handled);
+                if (handled)
+                    return null;
                 throw new NotSupportedException("Verb " + options?.GetType().Name + " is not supported.");
         }
     }
+
+    /// <summary>
+    /// Written in ConsoleAppVerbHandler.Service.cs; while that file waits on the service installer, the
+    /// compiler drops the call and the svc verbs end as not supported.
+    /// </summary>
+    partial void HandleServiceVerb(VerbOptionsBase options, ref bool handled);
 
     /// <summary>
     /// Resolved for each verb, so that a verb that doesn't touch the users doesn't build them.

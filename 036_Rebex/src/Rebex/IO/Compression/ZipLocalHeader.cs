@@ -197,11 +197,11 @@ namespace Rebex.IO.Compression
 				// be read.
 				if (stream.Position + FixedLength > limit)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Local file header refers beyond the valid position range.", sycyk.CorruptedArchive, item.yzlha));
+						"Local file header refers beyond the valid position range.", sycyk.CorruptedArchive, item.yzlha, null));
 
 				if (stream.fqgix() != Signature)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Offset to a local file header refers to an invalid position.", sycyk.CorruptedArchive, item.yzlha));
+						"Offset to a local file header refers to an invalid position.", sycyk.CorruptedArchive, item.yzlha, null));
 
 				version = (wubco)stream.ReadByte(); hostSystem = (addva)stream.ReadByte();
 				flags = (zxqru)stream.twemq(); method = (tbeoz)stream.twemq();
@@ -212,13 +212,13 @@ namespace Rebex.IO.Compression
 				nameLength = stream.twemq(); extraLength = stream.twemq();
 
 				if (stream.Position + nameLength > limit) throw new ohgxq("Invalid or corrupted ZIP archive.",
-					new ohgxq("File name length refers beyond the Local file header.", sycyk.CorruptedArchive, item.yzlha));
+					new ohgxq("File name length refers beyond the Local file header.", sycyk.CorruptedArchive, item.yzlha, null));
 
 				nameBytes = new byte[nameLength];
 				stream.uqpnm(nameBytes, 0, nameLength);
 
 				if (stream.Position + extraLength > limit) throw new ohgxq("Invalid or corrupted ZIP archive.",
-					new ohgxq("Extra field length refers beyond the Local file header.", sycyk.CorruptedArchive, item.yzlha));
+					new ohgxq("Extra field length refers beyond the Local file header.", sycyk.CorruptedArchive, item.yzlha, null));
 
 				extraFields = new nspki(this, stream, extraLength);
 
@@ -254,15 +254,15 @@ namespace Rebex.IO.Compression
 
 				if ((checks & johjf.Crc) != 0 && crc32 != item.bcxgn)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"CRC32 differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha));
+						"CRC32 differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha, null));
 
 				if ((checks & johjf.CompressedLength) != 0 && compressedLength != item.mtebf)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Compressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha));
+						"Compressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha, null));
 
 				if ((checks & johjf.UncompressedLength) != 0 && uncompressedLength != item.yghjj)
 					throw new ohgxq(
-						"Uncompressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha);
+						"Uncompressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha, null);
 
 				// Records the size as read; later writes compare against ComputedLength to find a
 				// header that has changed size.
@@ -338,12 +338,12 @@ namespace Rebex.IO.Compression
 			if (dataDescriptor.Length <= 0) return;
 
 			item.uikte.knmzg.Seek(DataEnd, System.IO.SeekOrigin.Begin);
-			dataDescriptor.Write(Archive.issfs);
+			dataDescriptor.Write(Archive.ymzxk);
 
-			if (Archive.dwtrw(pklnz.Debug))
-				Archive.wcseq(pklnz.Debug,
+			if (Archive.cwtkg(pklnz.Debug))
+				Archive.lrphq(pklnz.Debug,
 					"Data descriptor written (name={0}; pos={1}; len={2})."
-					, item.nmrtw(), DataEnd, Archive.issfs.Position - DataEnd);
+					, item.nmrtw(), DataEnd, Archive.ymzxk.Position - DataEnd);
 		}
 
 		public void Write()
@@ -353,7 +353,7 @@ namespace Rebex.IO.Compression
 			if (length != ComputedLength)
 				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.InternalError);
 
-			Archive.issfs.Seek(offset, System.IO.SeekOrigin.Begin);
+			Archive.ymzxk.Seek(offset, System.IO.SeekOrigin.Begin);
 			WriteHeader();
 		}
 
@@ -366,13 +366,13 @@ namespace Rebex.IO.Compression
 
 			offset = newOffset;
 			length = ComputedLength;
-			Archive.issfs.Seek(newOffset, System.IO.SeekOrigin.Begin);
+			Archive.ymzxk.Seek(newOffset, System.IO.SeekOrigin.Begin);
 			WriteHeader();
 		}
 
 		void WriteHeader()
 		{
-			if (offset != Archive.issfs.Position)
+			if (offset != Archive.ymzxk.Position)
 				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.InternalError);
 
 			if (nameLength != nameBytes.Length)
@@ -381,7 +381,7 @@ namespace Rebex.IO.Compression
 			if (extraLength != extraFields.uujyo)
 				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.InternalError);
 
-			mmxzw stream = Archive.issfs;
+			mmxzw stream = Archive.ymzxk;
 
 			stream.sigqx(Signature);
 			stream.WriteByte((byte)version); stream.WriteByte((byte)hostSystem);
@@ -412,11 +412,11 @@ namespace Rebex.IO.Compression
 
 			// Checks that the bytes written match the recorded length, so the data start did not
 			// shift.
-			if (offset + length != Archive.issfs.Position)
+			if (offset + length != Archive.ymzxk.Position)
 				throw new ohgxq("Corrupted header. Unexpected stream position after writing Local file header.", sycyk.InternalError);
 
-			if (Archive.dwtrw(pklnz.Debug))
-				Archive.wcseq(pklnz.Debug,
+			if (Archive.cwtkg(pklnz.Debug))
+				Archive.lrphq(pklnz.Debug,
 					"Local file header written (name={0}; pos={1}; len={2}; data-start={3}; data-end={4}; CD-offset={5})."
 					, item.nmrtw(), offset, length, DataStart, DataEnd, item.nvyry);
 		}

@@ -8,6 +8,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.ServiceProcess;
 using DasMulli.Win32.ServiceUtils;
+using Rebex.CmdParse;
 using Rebex.SftpServer.Cli;
 using Serilog;
 
@@ -60,15 +61,15 @@ public class control
     }
 
     /// <summary>
-    /// Returns null when ztgja is false and npcpd when xfpnt is set. In every other case it asks on
-    /// the console.
+    /// Returns null when the option is missing and its value when one was given. In every other case it
+    /// asks on the console.
     /// </summary>
-    private string ResolveServicePassword(ejhck<string> servicePassword)
+    private string ResolveServicePassword(OptionalArg<string> servicePassword)
     {
-        return servicePassword.ztgja == false
+        return servicePassword.IsPresent == false
             ? null
-            : servicePassword.xfpnt
-                ? servicePassword.npcpd
+            : servicePassword.HasValue
+                ? servicePassword.ValueOrDefault
                 : iydxp.roymf(false, "What is the password for the service account?", "", "");
     }
 
