@@ -1,3 +1,4 @@
+using wwrdh = Rebex.IO.Compression.ArchiveItemTypes;
 using kfftx = hlyiy.PlatformUtils;
 using lpnbn = bovsh.ufprz;
 using uqayv = Rebex.IO.Compression.ZipItemCollection;

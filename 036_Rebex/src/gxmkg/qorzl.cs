@@ -1,3 +1,4 @@
+using xkfha = Rebex.IO.Compression.ArchiveProblemActions;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;

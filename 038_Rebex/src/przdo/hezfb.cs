@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 
 using Rebex.Security.Cryptography;
+using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
 
 namespace przdo
 {
@@ -47,7 +48,7 @@ namespace przdo
 
 		public static byte[] mipbl(byte[] blob)
 		{
-			return wited(blob, isPrivate: false).arrca;
+			return wited(blob, isPrivate: false).Y;
 		}
 
 		/// <summary>
@@ -95,11 +96,11 @@ namespace przdo
 
 			qqbse result = new qqbse
 			{
-				sgnxr = array2,
+				P = array2,
 
-				bsits = array3,
+				G = array3,
 
-				arrca = array4
+				Y = array4
 			};
 
 			if (isPrivate)
@@ -108,7 +109,7 @@ namespace przdo
 
 				array5 = mzwzo.riqoi(array5);
 
-				result.fwcni = array5;
+				result.X = array5;
 			}
 
 			return result;
@@ -122,19 +123,19 @@ namespace przdo
 		{
 			bool isParametersOnly = !isPrivateKey && !isPublicKey;
 
-			if (isPublicKey && (parameters.arrca == null || parameters.arrca.Length == 0))
+			if (isPublicKey && (parameters.Y == null || parameters.Y.Length == 0))
 			{
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(64562));
 			}
 
 			// Prime and generator are required in every mode; the public and private values are
 			// checked only when they are asked for.
-			if (parameters.bsits == null || parameters.sgnxr == null)
+			if (parameters.G == null || parameters.P == null)
 			{
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(64562));
 			}
 
-			if (isPrivateKey && (parameters.fwcni == null || parameters.fwcni.Length == 0))
+			if (isPrivateKey && (parameters.X == null || parameters.X.Length == 0))
 			{
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(64562));
 			}
@@ -143,7 +144,7 @@ namespace przdo
 			// of every field.
 			kedwy(ref parameters, isPrivateKey, isPublicKey);
 
-			int size = parameters.sgnxr.Length;
+			int size = parameters.P.Length;
 
 			// The header is the parameters-only struct or the key struct, followed by one
 			// prime-length slot for each field written.
@@ -174,18 +175,18 @@ namespace przdo
 
 			ctx.kmhxh(size);
 
-			ctx.rokfw(parameters.sgnxr);
+			ctx.rokfw(parameters.P);
 
-			ctx.rokfw(parameters.bsits);
+			ctx.rokfw(parameters.G);
 
 			if (isPublicKey)
 			{
-				ctx.rokfw(parameters.arrca);
+				ctx.rokfw(parameters.Y);
 			}
 
 			if (isPrivateKey)
 			{
-				ctx.rokfw(parameters.fwcni);
+				ctx.rokfw(parameters.X);
 			}
 
 			return array2;
@@ -197,43 +198,43 @@ namespace przdo
 		/// </summary>
 		private static void kedwy(ref qqbse parameters, bool isPrivateKey, bool isPublicKey)
 		{
-			byte[] array2 = mzwzo.riqoi(parameters.sgnxr);
+			byte[] array2 = mzwzo.riqoi(parameters.P);
 
-			parameters.sgnxr = array2;
+			parameters.P = array2;
 
-			int num = parameters.sgnxr.Length;
+			int num = parameters.P.Length;
 
-			if (parameters.bsits.Length > num)
+			if (parameters.G.Length > num)
 			{
-				parameters.bsits = mzwzo.riqoi(parameters.bsits);
+				parameters.G = mzwzo.riqoi(parameters.G);
 			}
 
-			if (parameters.bsits.Length < num)
+			if (parameters.G.Length < num)
 			{
-				parameters.bsits = mzwzo.xnrdn(parameters.bsits, num);
+				parameters.G = mzwzo.xnrdn(parameters.G, num);
 			}
 
 			if (isPrivateKey)
 			{
-				if (parameters.fwcni.Length > num)
+				if (parameters.X.Length > num)
 				{
-					parameters.fwcni = mzwzo.riqoi(parameters.fwcni);
+					parameters.X = mzwzo.riqoi(parameters.X);
 				}
 
-				if (parameters.fwcni.Length < num)
+				if (parameters.X.Length < num)
 				{
-					parameters.fwcni = mzwzo.xnrdn(parameters.fwcni, num);
+					parameters.X = mzwzo.xnrdn(parameters.X, num);
 				}
 			}
 
-			if (isPublicKey && parameters.arrca.Length > num)
+			if (isPublicKey && parameters.Y.Length > num)
 			{
-				parameters.arrca = mzwzo.riqoi(parameters.arrca);
+				parameters.Y = mzwzo.riqoi(parameters.Y);
 			}
 
-			if (isPublicKey && parameters.arrca.Length < num)
+			if (isPublicKey && parameters.Y.Length < num)
 			{
-				parameters.arrca = mzwzo.xnrdn(parameters.arrca, num);
+				parameters.Y = mzwzo.xnrdn(parameters.Y, num);
 			}
 		}
 	}

@@ -1,6 +1,6 @@
 using System;
 using System.Security.Cryptography;
-using Rebex.Utils;
+using ParameterList = Rebex.Utils.LightList<przdo.pxgnu, Rebex.Utils.NullStorageAllocator<przdo.pxgnu>>;
 using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
 using pfcpi = Rebex.Security.Cryptography.KeyDerivationParameters;
 
@@ -82,7 +82,7 @@ namespace przdo
                 }
 
                 pxgnu[] parameters = new pxgnu[count];
-                LightList<pxgnu, NullStorageAllocator<pxgnu>> list = LightListFactory.CreateLightList(parameters.AsArrayView());
+                ParameterList list = Rebex.Utils.LightListFactory.CreateLightList(new Rebex.ArrayView<pxgnu>(parameters));
                 AddHashAlgorithm(key, ref list);
                 AddPrepend(key, ref list);
                 AddAppend(key, ref list);
@@ -112,7 +112,7 @@ namespace przdo
                 int count = 2 + CountHashAlgorithm(key) + Count(hasProtocol);
 
                 pxgnu[] parameters = new pxgnu[count];
-                LightList<pxgnu, NullStorageAllocator<pxgnu>> list = LightListFactory.CreateLightList(parameters.AsArrayView());
+                ParameterList list = Rebex.Utils.LightListFactory.CreateLightList(new Rebex.ArrayView<pxgnu>(parameters));
                 pxgnu label = new pxgnu(ubmwx.sahra.yshqr, key.Label);
                 list.Add(label);
                 pxgnu seed = new pxgnu(ubmwx.sahra.lvtcf, key.Seed);
@@ -155,7 +155,7 @@ namespace przdo
                 }
 
                 pxgnu[] parameters = new pxgnu[count];
-                LightList<pxgnu, NullStorageAllocator<pxgnu>> list = LightListFactory.CreateLightList(parameters.AsArrayView());
+                ParameterList list = Rebex.Utils.LightListFactory.CreateLightList(new Rebex.ArrayView<pxgnu>(parameters));
                 AddHashAlgorithm(key, ref list);
                 AddPrepend(key, ref list);
                 AddAppend(key, ref list);
@@ -178,21 +178,21 @@ namespace przdo
             return key.HashAlgorithm != default ? 1 : 0;
         }
 
-        private static void AddAppend(pfcpi key, ref LightList<pxgnu, NullStorageAllocator<pxgnu>> list) {
+        private static void AddAppend(pfcpi key, ref ParameterList list) {
             if (key.SecretAppend != null && key.SecretAppend.Length != 0) {
                 pxgnu append = new pxgnu(ubmwx.sahra.wtzny, key.SecretAppend);
                 list.Add(append);
             }
         }
 
-        private static void AddPrepend(pfcpi key, ref LightList<pxgnu, NullStorageAllocator<pxgnu>> list) {
+        private static void AddPrepend(pfcpi key, ref ParameterList list) {
             if (key.SecretPrepend != null && key.SecretPrepend.Length != 0) {
                 pxgnu prepend = new pxgnu(ubmwx.sahra.eacmp, key.SecretPrepend);
                 list.Add(prepend);
             }
         }
 
-        private static void AddHashAlgorithm(pfcpi key, ref LightList<pxgnu, NullStorageAllocator<pxgnu>> list) {
+        private static void AddHashAlgorithm(pfcpi key, ref ParameterList list) {
             if (key.HashAlgorithm != default) {
                 pxgnu hashAlgorithm = new pxgnu(ubmwx.sahra.ynxsx, key.HashAlgorithm.ToString());
                 list.Add(hashAlgorithm);

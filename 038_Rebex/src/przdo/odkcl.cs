@@ -55,7 +55,7 @@ namespace przdo
             nlgdm.xvqdp().GetBytes(array);
             fcnce = array;
             pqmqx = iterations;
-            lhecm hash = new kudfu(HashingAlgorithmId.SHA1).eqnbb();
+            System.Security.Cryptography.HashAlgorithm hash = new kudfu(HashingAlgorithmId.SHA1).frtwl(allowRandomKey: false);
             hmac = new vqrda(hash, Encoding.UTF8.GetBytes(password));
             // The byte length of one derived block, for example 20 for SHA-1.
             hashSize = hash.HashSize / 8;
@@ -90,7 +90,7 @@ namespace przdo
             }
             fcnce = salt;
             pqmqx = iterations;
-            lhecm hash = hashFactory.eqnbb();
+            System.Security.Cryptography.HashAlgorithm hash = hashFactory.frtwl(allowRandomKey: false);
             hmac = new vqrda(hash, password);
             hashSize = hash.HashSize / 8;
             ResetState();

@@ -2,6 +2,7 @@ namespace przdo;
 
 using System.Collections;
 using System.Security.Cryptography;
+using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
 
 /// <summary>
 /// One recipient's encrypted key, identified either by a plain recipient identifier or by a key
@@ -117,7 +118,7 @@ internal class kezmc : xhzls
             case 0:
                 if (this.keyIdentifier is not null)
                     return this.encryptedKey = new iwlcz();
-                this.recipientId = new ovqij(wtroi.kexfn);
+                this.recipientId = new ovqij(wtroi.IssuerAndSerialNumber);
                 return this.recipientId.jjobp();
             case 1:
                 if (this.keyIdentifier is not null)
