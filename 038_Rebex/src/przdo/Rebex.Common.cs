@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using przdo;
+using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 
 namespace przdo
 {
@@ -359,7 +360,7 @@ namespace przdo
 {
 	internal class zkczj : gtcxf
 	{
-		internal zkczj() : base(hcjgi.watis, "AES")
+		internal zkczj() : base(hcjgi.Aes, "AES")
 		{
 		}
 
@@ -373,7 +374,7 @@ namespace przdo
 {
 	internal class bvmba : gtcxf
 	{
-		internal bvmba() : base(hcjgi.watis, "AESWRAP")
+		internal bvmba() : base(hcjgi.Aes, "AESWRAP")
 		{
 		}
 
@@ -446,7 +447,7 @@ namespace przdo
 			}
 		}
 
-		public fvplq() : base(mloxn.hwvse(hcjgi.watis, "AES-GCM"))
+		public fvplq() : base(mloxn.hwvse(hcjgi.Aes, "AES-GCM"))
 		{
 			Initialize();
 		}
@@ -550,39 +551,6 @@ namespace przdo
 				return new jtoqc<ubmwx.bzuxr>(gcmConfiguration);
 			}
 			return new jtoqc<ubmwx.jmmjf>(gcmConfiguration);
-		}
-	}
-}
-
-namespace przdo
-{
-	internal static class wzsol
-	{
-		public static bool iqpdx(string name)
-		{
-			if (!string.IsNullOrEmpty(name))
-			{
-				return name.StartsWith("PBKDF2", StringComparison.OrdinalIgnoreCase);
-			}
-			return false;
-		}
-
-		public static bool rkara(string name)
-		{
-			if (!string.IsNullOrEmpty(name))
-			{
-				return name.StartsWith("BCRYPT", StringComparison.OrdinalIgnoreCase);
-			}
-			return false;
-		}
-
-		public static bool wizlp(string name)
-		{
-			if (!string.IsNullOrEmpty(name))
-			{
-				return name.StartsWith("CAPI", StringComparison.OrdinalIgnoreCase);
-			}
-			return false;
 		}
 	}
 }
@@ -966,69 +934,6 @@ namespace przdo
 		public static implicit operator wycqp(rwzlp aesGcm)
 		{
 			return aesGcm.qacof;
-		}
-	}
-}
-
-namespace przdo
-{
-	internal sealed class khxja : IDisposable
-	{
-		private readonly ubmwx.pneyq handle;
-
-		[xueel]
-		private hcjgi algorithmId;
-
-		private bool disposed;
-
-		public khxja(hcjgi algorithm)
-			: this(algorithm, 0u)
-		{
-		}
-
-		public khxja(hcjgi algorithm, uint flags)
-		{
-			algorithmId = algorithm;
-			// Opening the provider throws through hwjqn on a failing status, so a constructed
-			// instance always holds an open handle.
-			ubmwx.hwjqn(ubmwx.BCryptOpenAlgorithmProvider(out handle, algorithm.jmhpa, null, flags));
-			SetChainingMode();
-			disposed = false;
-		}
-
-		public void Dispose()
-		{
-			// Repeated Dispose calls release the handle only once. The flag is set after the
-			// release, so a throwing release allows a retry.
-			if (!disposed)
-			{
-				Dispose(disposing: true);
-				disposed = true;
-			}
-		}
-
-		public static implicit operator ubmwx.pneyq(khxja algorithm)
-		{
-			return algorithm.handle;
-		}
-
-		private void SetChainingMode()
-		{
-			// The chaining mode is set only when clqzv says the algorithm has one. Its name goes
-			// to BCrypt as UTF-16 bytes, which is what Encoding.Unicode produces.
-			if (algorithmId.clqzv())
-			{
-				byte[] bytes = Encoding.Unicode.GetBytes(algorithmId.iibow);
-				ubmwx.hwjqn(ubmwx.BCryptSetProperty(handle, "ChainingMode", bytes, bytes.Length, 0u));
-			}
-		}
-
-		private void Dispose(bool disposing)
-		{
-			if (disposing)
-			{
-				handle.Dispose();
-			}
 		}
 	}
 }

@@ -40,7 +40,7 @@ namespace przdo
         }
         /// <summary>
         /// Blocks until the task finishes. An AggregateException is unwrapped to its first inner
-        /// exception, or kept as is if it has none, before being handed to wijpk.oxlzu.
+        /// exception, or kept as is if it has none, before being handed to ExceptionHelper.Rethrow.
         /// </summary>
         public static void rsghs(this Task task)
         {
@@ -50,7 +50,7 @@ namespace przdo
             }
             catch (AggregateException error)
             {
-                wijpk.oxlzu(error.InnerException ?? error);
+                ExceptionHelper.Rethrow(error.InnerException ?? error);
             }
             // Reached only if neither Wait nor the handler threw. It insists on RanToCompletion,
             // so any other final status still ends in an InvalidOperationException instead of a
@@ -74,7 +74,7 @@ namespace przdo
             }
             catch (AggregateException error)
             {
-                wijpk.oxlzu(error.InnerException ?? error);
+                ExceptionHelper.Rethrow(error.InnerException ?? error);
             }
             EnsureRanToCompletion(task);
             return true;
@@ -261,7 +261,7 @@ namespace przdo
             {
                 // Only the first inner exception is passed on. Any further exceptions in the
                 // aggregate are dropped.
-                wijpk.oxlzu(e.InnerExceptions.First());
+                ExceptionHelper.Rethrow(e.InnerExceptions.First());
             }
         }
         /// <summary>
@@ -282,7 +282,7 @@ namespace przdo
             }
             catch (AggregateException e)
             {
-                wijpk.oxlzu(e.InnerExceptions.First());
+                ExceptionHelper.Rethrow(e.InnerExceptions.First());
                 // Only reached if wijpk.oxlzu returns without throwing.
                 return false;
             }

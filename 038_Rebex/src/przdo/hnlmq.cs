@@ -1,6 +1,7 @@
 using System;
 using Rebex.Security.Cryptography;
 using qowod = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
+using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 
 namespace przdo {
     internal class hnlmq {
@@ -29,10 +30,10 @@ namespace przdo {
             xnxfr = p2;
             wnihq = p3;
             // gigsw is always derived from p1 and is never set on its own.
-            gigsw = warea.pyyjz(p1);
+            gigsw = Rebex.Security.Cryptography.Asymmetric.ECCngHelper.ToGenericTag(p1);
         }
         private static bool IsSupportedKind(hcjgi p0) {
-            return p0.Equals(hcjgi.jhhix) || p0.Equals(hcjgi.thzdd);
+            return p0.Equals(hcjgi.Rsa) || p0.Equals(hcjgi.Dsa);
         }
         public string lmuka {
             get;

@@ -1,4 +1,5 @@
 using Rebex.Security.Certificates;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 namespace przdo;
 /// <summary>
 /// Identifies the responder either by name or by key hash; only one of the two is set, by whichever

@@ -53,6 +53,9 @@ namespace przdo
 	{
 		public ucegz() : base(ydwri.pundl) { }
 
+		// As CertificateCollection(bool): a SET OF when true, else a SEQUENCE OF.
+		internal ucegz(bool option) : base((ydwri)(option ? 17 : 16)) { }
+
 		xhzls xhzls.rledk(ydwri p0, bool p1, int p2)
 		{
 			vvfjp item = new vvfjp();

@@ -268,5 +268,21 @@ namespace przdo
 			public nint providerParameters;
 			public int pvpbu;
 		}
+
+		/// <summary>
+		/// The header of a CryptoAPI public-key blob (PUBLICKEYSTRUC followed by RSAPUBKEY): blob type,
+		/// version, reserved, algorithm id, magic, bit length and public exponent, 20 bytes in all.
+		/// </summary>
+		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential)]
+		internal struct ctzhq
+		{
+			public byte bType;
+			public byte bVersion;
+			public short reserved;
+			public int aiKeyAlg;
+			public uint magic;
+			public uint bitlen;
+			public uint pubexp;
+		}
 	}
 }

@@ -3,6 +3,7 @@ namespace przdo;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using rlhjo = Rebex.Security.AlgorithmSupport;
 
 /// <summary>
 /// Builds key-exchange objects from an algorithm name by way of a descriptor that is looked up once

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Security;
 
 using przdo;
-using wijyh;
 
 #nullable disable
 namespace przdo

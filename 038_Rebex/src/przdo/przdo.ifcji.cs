@@ -48,7 +48,7 @@ public class ifcji : uoenu<okfcb>, xhzls
         if (item.aerfd is not null)
             throw new CryptographicException(bg.ck(57200));
 
-        this.fogly();
+        this.CheckWritable();
         base.jejje(item);
         item.mosnk(this.associatedBlob);
     }
@@ -95,18 +95,18 @@ public class ifcji : uoenu<okfcb>, xhzls
     {
         // Items are collected before the base clear so they can still be detached once the list is
         // empty.
-        var queue = iqqoe.pjaue<okfcb>(8);
+        var queue = Rebex.Utils.LightListFactory.CreateLegacyLightList<okfcb>(8);
 
-        queue.ioryx(this.chbin);
+        queue.AddRange(this.chbin);
 
         base.jvdrg();
 
-        using (var enumerator = queue.cesuw())
+        using (var enumerator = queue.GetEnumerator())
         {
             while (enumerator.MoveNext())
                 enumerator.Current.mosnk(null);
         }
-        queue.qbyas();
+        queue.TryReleaseInnerSpan();
     }
 
     internal override void jwozn(int index, okfcb item)
@@ -162,7 +162,7 @@ public class ifcji : uoenu<okfcb>, xhzls
 
         var items = new xhzls[this.Count + this.otherItems.Count];
 
-        ((pjjnv)this).CopyTo(items, 0);
+        ((ICollection)this.chbin).CopyTo(items, 0);
         // Known items come first and raw items after them, so only the first Count slots can hold
         // rxpln.
         this.otherItems.CopyTo(items, this.Count);

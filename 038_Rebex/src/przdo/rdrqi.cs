@@ -7,6 +7,7 @@ using Rebex.Security.Cryptography;
 using cxinh = Rebex.Security.Cryptography.Cng.BCryptAlgorithmTraits;
 using qowod = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
 using tuzcr = Rebex.Security.Cryptography.Cng.BCryptAlgorithmCapability;
+using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 namespace przdo;
  /// <summary>
  /// Cached descriptor for one public-key algorithm name: its key algorithm, hash settings, allowed
@@ -223,17 +224,17 @@ namespace przdo;
 
   private static rdrqi CreateRsa(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7705), qowod.None, hcjgi.jhhix, AsymmetricKeyAlgorithmId.RSA), hash, odric.lfhgt, tuzcr.DigitalSignature | tuzcr.EncryptDecrypt);
+    return new rdrqi(new hnlmq(bg.ck(7705), qowod.None, hcjgi.Rsa, AsymmetricKeyAlgorithmId.RSA), hash, odric.lfhgt, tuzcr.DigitalSignature | tuzcr.EncryptDecrypt);
   }
 
   private static rdrqi CreateDiffieHellman(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7729), qowod.DiffieHellmanTag, hcjgi.avxxo, AsymmetricKeyAlgorithmId.DiffieHellman), hash, odric.rlqyg, tuzcr.DeriveKey);
+    return new rdrqi(new hnlmq(bg.ck(7729), qowod.DiffieHellmanTag, hcjgi.Dh, AsymmetricKeyAlgorithmId.DiffieHellman), hash, odric.rlqyg, tuzcr.DeriveKey);
   }
 
   private static rdrqi CreateDsa(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7709), qowod.None, hcjgi.thzdd, AsymmetricKeyAlgorithmId.DSA), hash, odric.filds, tuzcr.DigitalSignature);
+    return new rdrqi(new hnlmq(bg.ck(7709), qowod.None, hcjgi.Dsa, AsymmetricKeyAlgorithmId.DSA), hash, odric.filds, tuzcr.DigitalSignature);
   }
 
   private static bpafo ParseHash(string name)
@@ -457,19 +458,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8038))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8038), qowod.DsaTag, hcjgi.cggsv, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8038), qowod.DsaTag, hcjgi.ECDsaP256, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '3':
               if (text == bg.ck(7950))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7950), qowod.DsaTag, hcjgi.qxvhp, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7950), qowod.DsaTag, hcjgi.ECDsaP384, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '5':
               if (text == bg.ck(8150))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8150), qowod.DsaTag, hcjgi.efprl, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8150), qowod.DsaTag, hcjgi.ECDsaP521, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
           }
@@ -480,19 +481,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8107))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8107), qowod.GenericDsaTag, hcjgi.qmmqq, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8107), qowod.GenericDsaTag, hcjgi.ECDSABrainpoolP256R1, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '3':
               if (text == bg.ck(7238))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7238), qowod.GenericDsaTag, hcjgi.bjqyw, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7238), qowod.GenericDsaTag, hcjgi.ECDSABrainpoolP384R1, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '5':
               if (text == bg.ck(7293))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7293), qowod.GenericDsaTag, hcjgi.cazyb, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7293), qowod.GenericDsaTag, hcjgi.ECDSABrainpoolP512R1, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
           }
@@ -500,13 +501,13 @@ namespace przdo;
         case 20:
           if (text == bg.ck(7906))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(7906), qowod.GenericDsaTag, hcjgi.oldcj, AsymmetricKeyAlgorithmId.ECDsa);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(7906), qowod.GenericDsaTag, hcjgi.EcdsaSecP256K1, AsymmetricKeyAlgorithmId.ECDsa);
           }
           break;
         case 21:
           if (text == bg.ck(65038))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(65038), qowod.GenericDsaTag, hcjgi.cedjb, AsymmetricKeyAlgorithmId.ECDsa);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(65038), qowod.GenericDsaTag, hcjgi.Ecdsa25519, AsymmetricKeyAlgorithmId.ECDsa);
           }
           break;
       }
@@ -529,19 +530,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8082))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8082), qowod.DiffieHellmanTag, hcjgi.jhufs, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8082), qowod.DiffieHellmanTag, hcjgi.ECDiffieHellmanP256, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '3':
               if (text == bg.ck(8065))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8065), qowod.DiffieHellmanTag, hcjgi.ksatm, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8065), qowod.DiffieHellmanTag, hcjgi.ECDiffieHellmanP384, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '5':
               if (text == bg.ck(8116))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8116), qowod.DiffieHellmanTag, hcjgi.tnbpe, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8116), qowod.DiffieHellmanTag, hcjgi.ECDiffieHellmanP521, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
           }
@@ -552,19 +553,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(7216))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7216), qowod.GenericECDHTag, hcjgi.gqelk, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7216), qowod.GenericECDHTag, hcjgi.ECDHBrainpoolP256R1, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '3':
               if (text == bg.ck(7214))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7214), qowod.GenericECDHTag, hcjgi.fvotw, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7214), qowod.GenericECDHTag, hcjgi.ECDHBrainpoolP384R1, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '5':
               if (text == bg.ck(7364))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7364), qowod.GenericECDHTag, hcjgi.jjtod, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7364), qowod.GenericECDHTag, hcjgi.ECDHBrainpoolP512R1, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
           }
@@ -572,13 +573,13 @@ namespace przdo;
         case 20:
           if (text == bg.ck(7881))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(7881), qowod.GenericECDHTag, hcjgi.cingn, AsymmetricKeyAlgorithmId.ECDH);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(7881), qowod.GenericECDHTag, hcjgi.Ecdh25519, AsymmetricKeyAlgorithmId.ECDH);
           }
           break;
         case 19:
           if (text == bg.ck(8190))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(8190), qowod.GenericECDHTag, hcjgi.rkzye, AsymmetricKeyAlgorithmId.ECDH);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(8190), qowod.GenericECDHTag, hcjgi.EcdhSecP256K1, AsymmetricKeyAlgorithmId.ECDH);
           }
           break;
       }

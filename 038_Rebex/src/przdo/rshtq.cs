@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Security.Cryptography;
 using SymmetricKeyAlgorithmId = Rebex.Security.Cryptography.SymmetricKeyAlgorithmId;
+using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 using SymmetricKeyAlgorithmIdExt = Rebex.Security.Cryptography.SymmetricKeyAlgorithmIdExt;
 using rletj = Rebex.Security.Cryptography.IAeadDecryptor;
 using poick = Rebex.Security.Cryptography.IAeadEncryptor;
@@ -318,7 +319,7 @@ namespace przdo
 			// any other setting falls through to a SymmetricAlgorithm instance.
 			if (nlgdm.yghyc && algorithm == SymmetricKeyAlgorithmId.AES && blockSize == 128 && padding == PaddingMode.None)
 			{
-				mloxn provider = mloxn.hfqre(hcjgi.watis, cipherMode);
+				mloxn provider = mloxn.hfqre(hcjgi.Aes, cipherMode);
 				if (provider != null)
 				{
 					ntjry factory = provider.gawvf();

@@ -1,4 +1,5 @@
 using System.Security.Cryptography;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo {
     /// <summary>

@@ -493,7 +493,7 @@ namespace przdo
                 // For a named-curve blob the curve comes from the key's curve-name property,
                 // lowercased. Otherwise the name is a fixed prefix plus the key size, for example
                 // prefix + 256.
-                if (warea.ftjrn(blob))
+                if (Rebex.Security.Cryptography.Asymmetric.ECCngHelper.IsCngBlobForGenericAlg(blob))
                 {
                     keyInfo.Curve = GetStringProperty(bg.ck(62235)).ToLowerInvariant();
                 }

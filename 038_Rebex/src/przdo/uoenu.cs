@@ -86,7 +86,7 @@ namespace przdo
 			readOnly = true;
 		}
 
-		private void CheckWritable()
+		internal void CheckWritable()
 		{
 			if (readOnly)
 			{

@@ -1,5 +1,6 @@
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
+using inpam = przdo.SignatureParameters;
 
 
 namespace przdo
@@ -27,7 +28,7 @@ namespace przdo
 
 				var parameters = new inpam();
 				// The true argument is passed here, while ComputeDigest passes false.
-				parameters.dogbm = this.signatureAlgorithm.qltju( true );
+				parameters.HashAlgorithm = this.signatureAlgorithm.qltju( true );
 
 				byte[] msgHash = this.signedData.jkawh;
 				if( !verifier.ucjzr( msgHash, this.signature.qgelj, parameters ) )

@@ -117,7 +117,7 @@ namespace przdo
 			while (remaining > 0)
 			{
 				// A 4-byte block counter starting at 1 keeps each block's salt hash distinct.
-				mzwzo.vogtw(countBytes, 0, count);
+				System.Buffers.Binary.BinaryPrimitives.WriteInt32BigEndian(countBytes, count);
 				byte[] shaSalt;
 				using (kudfu hash = CreateSha512())
 				{

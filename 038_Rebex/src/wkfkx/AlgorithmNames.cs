@@ -4,10 +4,6 @@ using System.Globalization;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using dofcp;
-using rwrph;
-using shgsj;
-using wkoxn;
 
 namespace wkfkx
 {

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using Rebex.SftpServer.Service;
 using Serilog;
+using Rebex.SftpServer;
+using static Rebex.SftpServer.Helpers.Errors;
 
 namespace qgyzs;
 
@@ -18,7 +20,7 @@ public class ServiceControl : ServiceControlBase
   public static void CreateOrUpdate(ServiceDefinition definition)
   {
     // When this flag is set, no service call is made and success is reported.
-    if (vasfl.nwzzo(ybbmz.iqykc)) return;
+    if (RuntimeFlags.IsSet(RuntimeFlag.SkipServiceControl)) return;
 
     try
     {
@@ -27,9 +29,9 @@ public class ServiceControl : ServiceControlBase
     catch (Win32Exception ex)
     {
       if (ex.NativeErrorCode == ErrorAccessDenied)
-        erotr.lvlpy(ex, "Unable to create or update service - access is denied. Run the command as an Administrator.");
+        Log.Error(ex, "Unable to create or update service - access is denied. Run the command as an Administrator.");
       else
-        erotr.lvlpy(ex, "Unable to create or update service: {Error}", ex.Message);
+        Log.Error(ex, "Unable to create or update service: {Error}", ex.Message);
       // The error is logged with a hint, then rethrown unchanged.
       throw;
     }
@@ -37,25 +39,25 @@ public class ServiceControl : ServiceControlBase
 
   public static Task<ServiceActionResult> RestartAsync(string name)
   {
-    if (vasfl.nwzzo(ybbmz.iqykc)) return Task.FromResult(ServiceActionResult.Ok(ServiceStatus.Started));
-    return ExecuteAsync(name, wc => wc.klagy());
+    if (RuntimeFlags.IsSet(RuntimeFlag.SkipServiceControl)) return Task.FromResult(ServiceActionResult.Ok(ServiceStatus.Started));
+    return ExecuteAsync(name, wc => wc.RestartAsync());
   }
 
   public static Task<ServiceActionResult> StartAsync(string name)
   {
-    if (vasfl.nwzzo(ybbmz.iqykc)) return Task.FromResult(ServiceActionResult.Ok(ServiceStatus.Started));
-    return ExecuteAsync(name, wc => wc.jsgbl());
+    if (RuntimeFlags.IsSet(RuntimeFlag.SkipServiceControl)) return Task.FromResult(ServiceActionResult.Ok(ServiceStatus.Started));
+    return ExecuteAsync(name, wc => wc.StartAsync());
   }
 
   public static Task<ServiceActionResult> StopAsync(string name)
   {
-    if (vasfl.nwzzo(ybbmz.iqykc)) return Task.FromResult(ServiceActionResult.Ok(ServiceStatus.Stopped));
-    return ExecuteAsync(name, wc => wc.mclsz());
+    if (RuntimeFlags.IsSet(RuntimeFlag.SkipServiceControl)) return Task.FromResult(ServiceActionResult.Ok(ServiceStatus.Stopped));
+    return ExecuteAsync(name, wc => wc.StopAsync());
   }
 
   public static bool Delete(string name)
   {
-    if (vasfl.nwzzo(ybbmz.iqykc)) return true;
+    if (RuntimeFlags.IsSet(RuntimeFlag.SkipServiceControl)) return true;
 
     try
     {
@@ -65,7 +67,7 @@ public class ServiceControl : ServiceControlBase
     }
     catch (Win32Exception ex)
     {
-      erotr.guvyk(ex);
+      UsageError(ex);
       switch (ex.NativeErrorCode)
       {
         case ErrorAccessDenied:

@@ -5,6 +5,7 @@ using System.ServiceProcess;
 using System.Threading.Tasks;
 using Rebex.SftpServer.Service;
 using Rebex.SftpServer.Cli;
+using Rebex.SftpServer.Context.WindowsService;
 
 namespace qgyzs;
 
@@ -25,7 +26,7 @@ public class ServiceControlBase
   /// Returns a different result kind for access denied, for a missing service, and for a found
   /// service with its definition. All handles and the buffer are released in the finally block.
   /// </summary>
-  public static tjmnc QueryService(string name)
+  public static IServiceExistenceStatus QueryService(string name)
   {
     var scManagerHandle = IntPtr.Zero;
     var openedServiceHandle = IntPtr.Zero;
@@ -33,12 +34,12 @@ public class ServiceControlBase
 
     try
     {
-      scManagerHandle = gmkap.takjv.OpenSCManager(null, null, ScManagerEnumerateService);
+      scManagerHandle = ScmNative.OpenSCManager(null, null, ScManagerEnumerateService);
       if (scManagerHandle == IntPtr.Zero)
       {
-        switch (gmkap.dqxib.GetLastError())
+        switch (ScmNative.GetLastError())
         {
-          case gmkap.ctump.gzhqi:
+          case ScmNative.ErrorAccessDenied:
             break;
           default:
             throw new System.ComponentModel.Win32Exception();
@@ -46,19 +47,19 @@ public class ServiceControlBase
 
         // Opening the manager failed with the specific error handled here, so that outcome is
         // returned instead of throwing.
-        return new phzqv(ghnky.pcsrg);
+        return new ServiceExistsKindaBut(ServiceLookupStatus.Trapped);
       }
 
-      openedServiceHandle = gmkap.takjv.OpenService(scManagerHandle, name, ServiceQueryConfig);
+      openedServiceHandle = ScmNative.OpenService(scManagerHandle, name, ServiceQueryConfig);
       if (openedServiceHandle == IntPtr.Zero)
       {
-        switch (gmkap.dqxib.GetLastError())
+        switch (ScmNative.GetLastError())
         {
-          case gmkap.ctump.ghomi:
-          case gmkap.ctump.xgejn:
-            return new urulx();
-          case gmkap.ctump.gzhqi:
-            return new phzqv(ghnky.pcsrg);
+          case ScmNative.ErrorInvalidName:
+          case ScmNative.ErrorServiceDoesNotExist:
+            return new ServiceDoesNotExist();
+          case ScmNative.ErrorAccessDenied:
+            return new ServiceExistsKindaBut(ServiceLookupStatus.Trapped);
           default:
             throw new System.ComponentModel.Win32Exception();
         }
@@ -66,34 +67,34 @@ public class ServiceControlBase
 
       // The first call passes a zero-length buffer only to learn the required size. It must fail
       // with the insufficient-buffer error; success or any other error is unexpected.
-      if (gmkap.takjv.QueryServiceConfig(openedServiceHandle, IntPtr.Zero, 0, out uint requiredBufferSizeOut))
+      if (ScmNative.QueryServiceConfig(openedServiceHandle, IntPtr.Zero, 0, out uint requiredBufferSizeOut))
         throw new InvalidOperationException();
-      if (gmkap.dqxib.GetLastError() != gmkap.ctump.vjmli) throw new System.ComponentModel.Win32Exception();
+      if (ScmNative.GetLastError() != ScmNative.ErrorInsufficientBuffer) throw new System.ComponentModel.Win32Exception();
       requiredBufferSize = Marshal.AllocHGlobal((int)requiredBufferSizeOut);
 
-      if (!gmkap.takjv.QueryServiceConfig(openedServiceHandle, requiredBufferSize, requiredBufferSizeOut, out _))
+      if (!ScmNative.QueryServiceConfig(openedServiceHandle, requiredBufferSize, requiredBufferSizeOut, out _))
         throw new System.ComponentModel.Win32Exception();
 
       var config = Marshal.PtrToStructure<ServiceConfig>(requiredBufferSize);
 
       var service = new ServiceDefinition(name, config.BinaryPathName)
       {
-        Credentials = tlzmb.awvlt(config.ServiceStartName).kttar(name),
+        Credentials = ServiceAccount.Parse(config.ServiceStartName).ToCredentials(name),
         DisplayName = config.DisplayName
       };
 
-      return new mlgyy(service);
+      return new ServiceExists(service);
     }
     catch (DllNotFoundException)
     {
       // The native library is absent, for example on a non-Windows system, so the service is
       // reported as not found.
-      return new urulx();
+      return new ServiceDoesNotExist();
     }
     finally
     {
-      if (scManagerHandle != IntPtr.Zero) gmkap.takjv.CloseServiceHandle(scManagerHandle);
-      if (openedServiceHandle != IntPtr.Zero) gmkap.takjv.CloseServiceHandle(openedServiceHandle);
+      if (scManagerHandle != IntPtr.Zero) ScmNative.CloseServiceHandle(scManagerHandle);
+      if (openedServiceHandle != IntPtr.Zero) ScmNative.CloseServiceHandle(openedServiceHandle);
       // FreeHGlobal accepts IntPtr.Zero, so this is fine when no buffer was ever allocated.
       Marshal.FreeHGlobal(requiredBufferSize);
     }
@@ -101,13 +102,13 @@ public class ServiceControlBase
 
   public static ServiceStatus QueryStatus(string name)
   {
-    using var wc = new gjwvr(name);
-    return wc.smlwu();
+    using var wc = new Rebex.SftpServer.Service.ServiceController(name);
+    return wc.GetStatus();
   }
 
-  protected static async Task<T> ExecuteAsync<T>(string name, Func<gjwvr, Task<T>> action)
+  protected static async Task<T> ExecuteAsync<T>(string name, Func<Rebex.SftpServer.Service.ServiceController, Task<T>> action)
   {
-    using var wc = new gjwvr(name);
+    using var wc = new Rebex.SftpServer.Service.ServiceController(name);
     return await action(wc).ConfigureAwait(false);
   }
 

@@ -1,7 +1,11 @@
 using DasMulli.Win32.ServiceUtils;
-using qgyzs.hegid;
 using Rebex.CmdParse;
 using Rebex.SftpServer.Cli;
+using Rebex.SftpServer.Service;
+using Rebex.SftpServer.Utilities;
+using static Rebex.SftpServer.Helpers.Errors;
+using Output = zalbenor.Output;
+using AppPaths = mhtpo.AppPaths;
 using Serilog;
 using System;
 using System.Diagnostics;
@@ -19,7 +23,7 @@ namespace qgyzs;
 /// </summary>
 public class ServiceInstaller
 {
-  private readonly auspn console;
+  private readonly IConsoleOutput console;
 
   [DebuggerBrowsable(DebuggerBrowsableState.Never)]
   private readonly string oldServiceName;
@@ -27,7 +31,7 @@ public class ServiceInstaller
   [DebuggerBrowsable(DebuggerBrowsableState.Never)]
   private readonly ServiceDefinition serviceDefinition;
 
-  public ServiceInstaller(ServiceDefinition sd, string oldName, auspn cons)
+  public ServiceInstaller(ServiceDefinition sd, string oldName, IConsoleOutput cons)
   {
     serviceDefinition = sd ?? throw new ArgumentNullException(nameof(sd));
     oldServiceName = oldName ?? throw new ArgumentNullException(nameof(oldName));
@@ -65,54 +69,54 @@ public class ServiceInstaller
   {
     if (!passwordOption.IsPresent) return null;
     if (passwordOption.HasValue) return passwordOption.ValueOrDefault;
-    return gkosp.wngmq(false, "Enter password:", "Retype password:", "Passwords do not match!");
+    return ServiceAccount.ReadNewPassword(false, "Enter password:", "Retype password:", "Passwords do not match!");
   }
 
   public void Install(SvcInstallCliOptionsBase options)
   {
-    aokzr.joevo("--wait-for-keypress");
+    SystemUtils.ElevateWindowsProcessIfNeeded("--wait-for-keypress");
 
     // An install under the old service name must be removed first, otherwise two services would
     // run the same server.
-    if (ServiceExists(OldServiceName)) throw erotr.uwdpu<InvalidOperationException>(new InvalidOperationException("Old service was found - please uninstall the service first."));
+    if (ServiceExists(OldServiceName)) throw UserError(new InvalidOperationException("Old service was found - please uninstall the service first."));
     // Only automatic and manual start are accepted because the definition stores just a boolean
     // AutoStart flag.
     if (options.StartMode != (System.ServiceProcess.ServiceStartMode)ServiceStartType.AutoStart && options.StartMode != (System.ServiceProcess.ServiceStartMode)ServiceStartType.DemandStart)
-      throw erotr.guvyk(new ArgumentException("Startup mode can be set only to automatic or manual. Other startup modes are not supported."));
+      throw UsageError(new ArgumentException("Startup mode can be set only to automatic or manual. Other startup modes are not supported."));
 
     // With no user given, the service runs as SYSTEM.
-    var serviceUser = tlzmb.awvlt(iblhj.gkodg(options.ServiceUser) ?? "SYSTEM");
+    var serviceUser = ServiceAccount.Parse(string.IsNullOrWhiteSpace(options.ServiceUser) ? "SYSTEM" : options.ServiceUser);
     // No password is asked for when the account flag says one is not needed.
-    var password = serviceUser.iwweo ? null : ReadPassword(options.ServicePassword);
+    var password = serviceUser.NeedsNoPassword ? null : ReadPassword(options.ServicePassword);
 
-    var credentials = serviceUser.clnzg(Definition.ServiceName, () => password);
+    var credentials = serviceUser.ToCredentials(Definition.ServiceName, () => password);
 
     Definition.Credentials = credentials;
     Definition.AutoStart = (options.StartMode == (System.ServiceProcess.ServiceStartMode)ServiceStartType.AutoStart);
 
-    dtbxf.pgetj(console, "Installing service", () => ServiceControl.CreateOrUpdate(Definition));
+    ConsStatus.Status(console, "Installing service", () => ServiceControl.CreateOrUpdate(Definition));
     // LocalSystem already has access to these folders, so permissions are granted only for other
     // accounts.
     if (credentials != Win32ServiceCredentials.LocalSystem)
     {
       // read and execute permissions for the service user
-      EnsurePermissions(arjev.llhsu, FileSystemRights.ListDirectory | FileSystemRights.ReadExtendedAttributes | FileSystemRights.ExecuteFile | FileSystemRights.ReadAttributes | FileSystemRights.ReadPermissions | FileSystemRights.Synchronize);
+      EnsurePermissions(AppContext.BaseDirectory, FileSystemRights.ListDirectory | FileSystemRights.ReadExtendedAttributes | FileSystemRights.ExecuteFile | FileSystemRights.ReadAttributes | FileSystemRights.ReadPermissions | FileSystemRights.Synchronize);
 
       // full control for the service user
-      EnsurePermissions(arjev.depfr, FileSystemRights.FullControl);
+      EnsurePermissions(AppPaths.DataDirectory, FileSystemRights.FullControl);
     }
 
-    gijwi.ofpib.myhhe("Created or updated service [s]" + Definition.ServiceName + "[/]");
-    var checker = new abnws(console);
-    checker.xhexo();
+    Output.Screen.MarkupLine("Created or updated service [s]" + Definition.ServiceName + "[/]");
+    var checker = new WindowsServiceInstallator(console);
+    checker.EnsureEventSource();
     return;
 
     // Reads the user's effective rights first and grants only when some requested flag is missing,
     // which avoids adding duplicate access rules on reinstall.
     void EnsurePermissions(string path, FileSystemRights perms)
     {
-      var win32User = tlzmb.awvlt(credentials.UserName);
-      var effective = oqswq.utozw(win32User.oaabk, path);
+      var win32User = ServiceAccount.Parse(credentials.UserName);
+      var effective = ServiceAccount.GetEffectiveRights(win32User.Sid, path);
       Log.Debug("Effective perms for user {User:l} to {Path:l}: {Perms}", options.ServiceUser, path, effective);
 
       if (effective.HasFlag(perms))
@@ -122,35 +126,35 @@ public class ServiceInstaller
 
 
       Log.Debug("Granting the following permissions for user {User:l} to path {Path:l}: {Perms}", options.ServiceUser, path, perms);
-      GrantPermissions(path, win32User.oaabk, perms);
+      GrantPermissions(path, win32User.Sid, perms);
     }
   }
 
   public void Restart()
   {
-    aokzr.joevo("--wait-for-keypress");
+    SystemUtils.ElevateWindowsProcessIfNeeded("--wait-for-keypress");
     // Blocks on the task result; a failed result becomes an InvalidOperationException.
-    if (!ServiceControl.RestartAsync(Definition.ServiceName).Result.Success) throw erotr.guvyk<InvalidOperationException>(new InvalidOperationException("Unable to restart service."));
+    if (!ServiceControl.RestartAsync(Definition.ServiceName).Result.Success) throw UsageError(new InvalidOperationException("Unable to restart service."));
   }
 
   public void Start()
   {
-    aokzr.joevo("--wait-for-keypress");
-    if (!ServiceControl.StartAsync(Definition.ServiceName).Result.Success) throw erotr.guvyk<InvalidOperationException>(new InvalidOperationException("Unable to start service."));
+    SystemUtils.ElevateWindowsProcessIfNeeded("--wait-for-keypress");
+    if (!ServiceControl.StartAsync(Definition.ServiceName).Result.Success) throw UsageError(new InvalidOperationException("Unable to start service."));
   }
 
   public void Stop()
   {
-    aokzr.joevo("--wait-for-keypress");
-    if (!ServiceControl.StopAsync(Definition.ServiceName).Result.Success) throw erotr.guvyk<InvalidOperationException>(new InvalidOperationException("Unable to stop service."));
+    SystemUtils.ElevateWindowsProcessIfNeeded("--wait-for-keypress");
+    if (!ServiceControl.StopAsync(Definition.ServiceName).Result.Success) throw UsageError(new InvalidOperationException("Unable to stop service."));
   }
 
   public void Uninstall()
   {
-    aokzr.joevo("--wait-for-keypress");
+    SystemUtils.ElevateWindowsProcessIfNeeded("--wait-for-keypress");
     // The service is stopped before it is deleted.
-    dtbxf.cxrxi(console, "Stopping service [s]" + Definition.ServiceName + "[/]", () => Stop());
-    var deleted = dtbxf.exhwn(console, "Uninstalling service [s]" + Definition.ServiceName + "[/]", () =>
+    ConsStatus.Status(console, "Stopping service [s]" + Definition.ServiceName + "[/]", () => Stop());
+    var deleted = ConsStatus.StatusPair(console, "Uninstalling service [s]" + Definition.ServiceName + "[/]", () =>
     {
       // Both names are deleted, and the non-short-circuit "|" makes sure the second delete runs
       // even when the first succeeds. The result is true if either service existed.
@@ -161,7 +165,7 @@ public class ServiceInstaller
     });
 
     if (!deleted)
-      gijwi.ofpib.clewy("Unable to uninstall service - service [s]" + Definition.ServiceName + "[/] does not exist.");
+      Output.Screen.WarningMarkup("Unable to uninstall service - service [s]" + Definition.ServiceName + "[/] does not exist.");
   }
 
   public bool Exists() => ServiceExists(Definition.ServiceName) || ServiceExists(OldServiceName);
@@ -173,10 +177,10 @@ public class ServiceInstaller
 
   public static void PrintStartFailureHints(string exe)
   {
-    gijwi.ofpib.ffgfq("Unable to start the service. Please check / try the following: ");
-    gijwi.ofpib.fdjrv("- Try starting the server from the command line ([s]" + exe + "[/] to see if there are any errors in the configuration file.");
-    gijwi.ofpib.fdjrv("- Ensure the service user has read access to [s]" + arjev.llhsu + "[/]");
-    gijwi.ofpib.fdjrv("- Ensure the service user has full access to [s]" + arjev.depfr + "[/]");
-    gijwi.ofpib.fdjrv("- Ensure the service user can logon as a service");
+    Output.Screen.WarningMarkup("Unable to start the service. Please check / try the following: ");
+    Output.Screen.InfoMarkup("- Try starting the server from the command line ([s]" + exe + "[/] to see if there are any errors in the configuration file.");
+    Output.Screen.InfoMarkup("- Ensure the service user has read access to [s]" + AppContext.BaseDirectory + "[/]");
+    Output.Screen.InfoMarkup("- Ensure the service user has full access to [s]" + AppPaths.DataDirectory + "[/]");
+    Output.Screen.InfoMarkup("- Ensure the service user can logon as a service");
   }
 }

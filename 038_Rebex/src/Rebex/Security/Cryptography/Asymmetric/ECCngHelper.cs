@@ -9,6 +9,13 @@ namespace Rebex.Security.Cryptography.Asymmetric
 	using Rebex.Security.Cryptography.Cng;
 	using Rebex.Security.Cryptography.Asn1;
 	using Rebex.Security.Cryptography.Pkcs;
+	using CryptographicException = System.Security.Cryptography.CryptographicException;
+	using OctetStringNode = przdo.iwlcz;
+	using ECPrivateKey = przdo.umufh;
+	using Asn1Decoder = przdo.fcgca;
+	using Asn1Encoder = przdo.qiytt;
+	using ObjectIdentifier = przdo.dyuiq;
+	using ECHelper = przdo.haxeg;
 
 	internal static class ECCngHelper
 	{
@@ -59,7 +66,7 @@ namespace Rebex.Security.Cryptography.Asymmetric
 		{
 			// The incoming private key is DER OCTET STRING wrapped; only its content goes into the
 			// blob.
-			privateKey = OctetStringNode.Parse(privateKey).Value;
+			privateKey = OctetStringNode.hakcv(privateKey).ihtaf;
 
 			var keyX = new byte[byteKeySize];
 			if (publicKey == null)
@@ -106,7 +113,7 @@ namespace Rebex.Security.Cryptography.Asymmetric
 					privateKey = new byte[keySize];
 					bs.ReadData(privateKey, 0, keySize);
 					// Rewraps the key as an OCTET STRING, the inverse of the unwrap on the way in.
-					privateKey = new OctetStringNode(privateKey).ToBytes();
+					privateKey = new OctetStringNode(privateKey).nrozr();
 					return;
 
 				default:
@@ -117,9 +124,9 @@ namespace Rebex.Security.Cryptography.Asymmetric
 		public static byte[] ConvertStandardPrivateKeyToPrivateKeyBlob(byte[] privateKey, BCryptAsymmetricAlgorithmTag useTag, int byteKeySize)
 		{
 			var privateKeyStruct = new ECPrivateKey();
-			Asn1Decoder.Decode(privateKeyStruct, privateKey);
+			Asn1Decoder.bktbh(privateKeyStruct, privateKey);
 
-			byte[] privateD = privateKeyStruct.PrivateKey.Value;
+			byte[] privateD = privateKeyStruct.fyidp.ihtaf;
 			int keySizeBytes = privateD.Length;
 
 			// GetSizeTag runs before the size comparison, so for concrete tags an unsupported
@@ -129,9 +136,9 @@ namespace Rebex.Security.Cryptography.Asymmetric
 				throw new CryptographicException("Unsupported EC key size.");
 
 			byte[] publicKey = null;
-			if (privateKeyStruct.PublicKey != null)
+			if (privateKeyStruct.setnt != null)
 			{
-				publicKey = privateKeyStruct.PublicKey.Value;
+				publicKey = privateKeyStruct.setnt.qgelj;
 				if (publicKey.Length == 0)
 					throw new CryptographicException("Invalid EC public key.");
 				if (publicKey[0] != (byte)PublicKeyFormat.Uncompressed)
@@ -201,7 +208,7 @@ namespace Rebex.Security.Cryptography.Asymmetric
 			if (bs.Position != bs.Length)
 				throw new CryptographicException("Unexpected EC private key blob data.");
 
-			return Asn1Encoder.Encode(new ECPrivateKey(d, publicKey, (ObjectIdentifier)curveOidStr));
+			return Asn1Encoder.dznqq(new ECPrivateKey(d, publicKey, (ObjectIdentifier)curveOidStr));
 		}
 
 		private static string getGenericAlgCurveName(int keySize)
@@ -260,7 +267,7 @@ namespace Rebex.Security.Cryptography.Asymmetric
 			}
 			else
 			{
-				keySizeField = ECHelper.GetKeySize(publicKey);
+				keySizeField = ECHelper.wpbvn(publicKey);
 				sizeTag = isBlobForGenericAlg(useTag) ? (byte)0 : GetSizeTag(keySizeField, false);
 			}
 			if (keySizeField != byteKeySize)
@@ -442,5 +449,13 @@ namespace Rebex.Security.Cryptography.Asymmetric
 		/// Shared by every zero-slot check so all report the same message.
 		/// </summary>
 		private static Func<Exception> _blobReadZerosErrorFunc = () => new CryptographicException("Unexpected EC key blob data.");
+
+		/// <summary>
+		/// The first byte of an encoded EC point (SEC 1); only the uncompressed form (0x04) is used here.
+		/// </summary>
+		private enum PublicKeyFormat : byte
+		{
+			Uncompressed = 4,
+		}
 	}
 }

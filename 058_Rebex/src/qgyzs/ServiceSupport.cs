@@ -1,0 +1,210 @@
+// Written from its callers (qgyzs.ServiceInstaller, ServiceControl, ServiceControlBase; the same names are called by
+// Context/WindowsService and Service/WindowsServiceInstallator): only the members they call.
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Security.AccessControl;
+using System.Security.Principal;
+using DasMulli.Win32.ServiceUtils;
+
+namespace Rebex.SftpServer.Helpers
+{
+  /// <summary>Marks an exception as the user's error (a state to fix) or a usage error (wrong options); both are thrown by the caller.</summary>
+  public static class Errors
+  {
+    public static T UserError<T>(T ex) where T : Exception => ex;
+
+    public static T UsageError<T>(T ex) where T : Exception => ex;
+  }
+}
+
+namespace Rebex.SftpServer
+{
+  public enum RuntimeFlag
+  {
+    /// <summary>Service calls are skipped and reported as done.</summary>
+    SkipServiceControl,
+  }
+
+  /// <summary>Flags named in the environment variable SFTPSERVER_RUNTIME_FLAGS (comma-separated flag names).</summary>
+  public static class RuntimeFlags
+  {
+    public static bool IsSet(RuntimeFlag flag) =>
+      (Environment.GetEnvironmentVariable("SFTPSERVER_RUNTIME_FLAGS") ?? "")
+        .Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
+        .Contains(flag.ToString(), StringComparer.OrdinalIgnoreCase);
+  }
+}
+
+namespace Rebex.SftpServer.Service
+{
+  /// <summary>Where the installer's steps are reported (markup text).</summary>
+  public interface IConsoleOutput
+  {
+    void Write(string markup);
+
+    void WriteLine(string markup);
+  }
+
+  /// <summary>Writes to the screen through zalbenor.Output, so nothing is shown in service mode.</summary>
+  public class ScreenConsoleOutput : IConsoleOutput
+  {
+    public void Write(string markup) => zalbenor.Output.Screen.Markup(markup);
+
+    public void WriteLine(string markup) => zalbenor.Output.Screen.MarkupLine(markup);
+  }
+
+  /// <summary>Runs one installer step and reports it on one line: its text, then how it ended.</summary>
+  public static class ConsStatus
+  {
+    public static void Status(IConsoleOutput cons, string text, Action action)
+    {
+      cons.Write(text + "... ");
+      try
+      {
+        action();
+      }
+      catch
+      {
+        cons.WriteLine("[red]failed[/]");
+        throw;
+      }
+      cons.WriteLine("[green]done[/]");
+    }
+
+    public static bool StatusPair(IConsoleOutput cons, string text, Func<bool> check)
+    {
+      cons.Write(text + "... ");
+      var result = check();
+      cons.WriteLine(result ? "[green]yes[/]" : "[yellow]no[/]");
+      return result;
+    }
+  }
+}
+
+namespace Rebex.SftpServer.Context.WindowsService
+{
+  /// <summary>What a look-up in the service control manager found.</summary>
+  public interface IServiceExistenceStatus
+  {
+  }
+
+  public enum ServiceLookupStatus
+  {
+    /// <summary>Access was denied, so whether the service exists is unknown.</summary>
+    Trapped,
+  }
+
+  public class ServiceDoesNotExist : IServiceExistenceStatus
+  {
+  }
+
+  public class ServiceExistsKindaBut : IServiceExistenceStatus
+  {
+    public ServiceExistsKindaBut(ServiceLookupStatus status) => Status = status;
+
+    public ServiceLookupStatus Status { get; }
+  }
+
+  public class ServiceExists : IServiceExistenceStatus
+  {
+    public ServiceExists(ServiceDefinition definition) => Definition = definition;
+
+    public ServiceDefinition Definition { get; }
+  }
+}
+
+namespace qgyzs
+{
+  /// <summary>The service control manager's calls (advapi32) and the error codes read after them.</summary>
+  internal static class ScmNative
+  {
+    public const uint ErrorAccessDenied = 5;
+    public const uint ErrorInsufficientBuffer = 122;
+    public const uint ErrorInvalidName = 123;
+    public const uint ErrorServiceDoesNotExist = 1060;
+
+    [DllImport("advapi32.dll", SetLastError = true)]
+    public static extern bool CloseServiceHandle(IntPtr hSCObject);
+
+    [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
+    public static extern IntPtr OpenSCManager(string lpMachineName, string lpDatabaseName, uint dwDesiredAccess);
+
+    [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
+    public static extern IntPtr OpenService(IntPtr hSCManager, string lpServiceName, uint dwDesiredAccess);
+
+    [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
+    public static extern bool QueryServiceConfig(IntPtr hService, IntPtr intPtrQueryConfig, uint cbBufSize, out uint pcbBytesNeeded);
+
+    [DllImport("kernel32.dll")]
+    public static extern uint GetLastError();
+  }
+
+  /// <summary>
+  /// A Windows account that a service runs under. SYSTEM (or no name) is LocalSystem; the built-in service
+  /// accounts need no password; any other account is resolved to its SID.
+  /// </summary>
+  public class ServiceAccount
+  {
+    private ServiceAccount(string userName, SecurityIdentifier sid)
+    {
+      UserName = userName;
+      Sid = sid;
+    }
+
+    public string UserName { get; }
+
+    public SecurityIdentifier Sid { get; }
+
+    private bool IsLocalSystem => Sid.IsWellKnown(WellKnownSidType.LocalSystemSid);
+
+    public bool NeedsNoPassword =>
+      IsLocalSystem || Sid.IsWellKnown(WellKnownSidType.LocalServiceSid) || Sid.IsWellKnown(WellKnownSidType.NetworkServiceSid);
+
+    public static ServiceAccount Parse(string userName)
+    {
+      if (string.IsNullOrEmpty(userName) || userName.Equals("SYSTEM", StringComparison.OrdinalIgnoreCase) ||
+          userName.Equals("LocalSystem", StringComparison.OrdinalIgnoreCase))
+        return new ServiceAccount(userName, new SecurityIdentifier(WellKnownSidType.LocalSystemSid, null));
+
+      var sid = (SecurityIdentifier)new NTAccount(userName).Translate(typeof(SecurityIdentifier));
+      return new ServiceAccount(userName, sid);
+    }
+
+    /// <summary>The credentials of the service <paramref name="serviceName"/>; the password is asked for only where one is needed.</summary>
+    public Win32ServiceCredentials ToCredentials(string serviceName, Func<string> password = null)
+    {
+      if (IsLocalSystem) return Win32ServiceCredentials.LocalSystem;
+      if (Sid.IsWellKnown(WellKnownSidType.LocalServiceSid)) return Win32ServiceCredentials.LocalService;
+      if (Sid.IsWellKnown(WellKnownSidType.NetworkServiceSid)) return Win32ServiceCredentials.NetworkService;
+      return new Win32ServiceCredentials(UserName, password?.Invoke());
+    }
+
+    /// <summary>The rights the directory's rules grant to <paramref name="sid"/> itself (allow rules less deny rules).</summary>
+    public static FileSystemRights GetEffectiveRights(SecurityIdentifier sid, string path)
+    {
+      FileSystemRights allowed = 0, denied = 0;
+      var rules = new DirectoryInfo(path).GetAccessControl().GetAccessRules(true, true, typeof(SecurityIdentifier));
+      foreach (FileSystemAccessRule rule in rules)
+      {
+        if (!sid.Equals(rule.IdentityReference)) continue;
+        if (rule.AccessControlType == AccessControlType.Allow) allowed |= rule.FileSystemRights;
+        else denied |= rule.FileSystemRights;
+      }
+      return allowed & ~denied;
+    }
+
+    /// <summary>Asks for a password twice until both entries match (and, unless allowed, it is not empty).</summary>
+    public static string ReadNewPassword(bool allowEmpty, string prompt, string retypePrompt, string mismatchMessage)
+    {
+      while (true)
+      {
+        var password = mhtpo.ConsoleUi.ReadPassword(prompt);
+        if (string.IsNullOrEmpty(password) && !allowEmpty) continue;
+        if (password == mhtpo.ConsoleUi.ReadPassword(retypePrompt)) return password;
+        zalbenor.Output.Screen.Warning(mismatchMessage);
+      }
+    }
+  }
+}
