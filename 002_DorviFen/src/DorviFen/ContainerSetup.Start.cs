@@ -22,7 +22,7 @@ namespace DorviFen;
 /// Wires the start's components into one Windsor container; CreateContainer is the single entry
 /// that applies the defaults first.
 /// </summary>
-public static class ContainerSetup
+public static partial class ContainerSetup
 {
     /// <summary>
     /// Registers the components and the application settings. Registrations without a lifestyle
@@ -50,9 +50,13 @@ public static class ContainerSetup
             // The defaults of every section; DefaultRunOptions is what the run verb reads.
             Component.For<ServerConfiguration>(),
         });
+        // The svc verbs' service installer (ContainerSetup.Service.cs).
+        RegisterServiceInstaller(cora);
         // Returns the same container so registration can be chained.
         return cora;
     }
+
+    static partial void RegisterServiceInstaller(IWindsorContainer cora);
 
     public static WindsorContainer CreateContainer(settings p0)
     {

@@ -1,3 +1,4 @@
+using vjist = Rebex.IO.FileSetMatchMode;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -324,7 +325,7 @@ namespace przdo
 			}
 		}
 
-		public virtual bool IsMatch(string path, global::przdo.vjist kind)
+		public virtual bool IsMatch(string path, vjist kind)
 		{
 			if (path == null)
 			{
@@ -352,7 +353,7 @@ namespace przdo
 			global::System.Collections.Generic.List<Regex> excludes;
 			switch (kind)
 			{
-			case global::przdo.vjist.rqssf:
+			case vjist.MatchFile:
 				// The bare current-folder path is never a file or folder match; only the traverse
 				// case gives it meaning.
 				if (normalized.Length == 1 && normalized[0] == '.')
@@ -367,7 +368,7 @@ namespace przdo
 				includes = this.fileIncludes;
 				excludes = this.fileExcludes;
 				break;
-			case global::przdo.vjist.qggir:
+			case vjist.MatchDirectory:
 				if (normalized.Length == 1 && normalized[0] == '.')
 				{
 					return false;
@@ -375,7 +376,7 @@ namespace przdo
 				includes = this.directoryIncludes;
 				excludes = this.directoryExcludes;
 				break;
-			case global::przdo.vjist.daeyt:
+			case vjist.TraverseDirectory:
 				if (normalized.Length == 1 && normalized[0] == '.')
 				{
 					// The root is walked whenever at least one include is stored, whatever the
@@ -436,7 +437,7 @@ namespace przdo
 				throw global::przdo.gcjxi.nfcry(global::bg.ck(36594), new object[] { this.basePath });
 			}
 			global::przdo.irwdu items = new global::przdo.irwdu();
-			if (this.IsMatch(global::bg.ck(22393), global::przdo.vjist.daeyt))
+			if (this.IsMatch(global::bg.ck(22393), vjist.TraverseDirectory))
 			{
 				this.CollectItems(items, root);
 			}
@@ -449,7 +450,7 @@ namespace przdo
 			for (int i = 0; i < entries.Length; i++)
 			{
 				global::przdo.qdtbd file = entries[i];
-				bool isMatch = this.IsMatch(file.bzgup, global::przdo.vjist.rqssf);
+				bool isMatch = this.IsMatch(file.bzgup, vjist.MatchFile);
 				if (isMatch)
 				{
 					items.Add(file);
@@ -462,7 +463,7 @@ namespace przdo
 				// The item count taken before recursing shows whether the subfolder added any
 				// descendants.
 				int count = items.Count;
-				bool traverse = this.IsMatch(subdirectory.bzgup, global::przdo.vjist.daeyt);
+				bool traverse = this.IsMatch(subdirectory.bzgup, vjist.TraverseDirectory);
 				if (traverse)
 				{
 					this.CollectItems(items, subdirectory);
@@ -474,7 +475,7 @@ namespace przdo
 				{
 					// With parent directories included, a folder that contributed children is
 					// added even when it does not match its own directory pattern.
-					bool addDirectory = childrenAdded || (this.IncludeMatchedDirectories && this.IsMatch(subdirectory.bzgup, global::przdo.vjist.qggir));
+					bool addDirectory = childrenAdded || (this.IncludeMatchedDirectories && this.IsMatch(subdirectory.bzgup, vjist.MatchDirectory));
 					if (addDirectory)
 					{
 						// Inserting at the saved count places the folder in front of its own
@@ -487,7 +488,7 @@ namespace przdo
 					// Without parent directories, the folder must still match a directory pattern
 					// even when children were added.
 					bool candidate = childrenAdded || this.IncludeMatchedDirectories;
-					bool addDirectory = candidate && this.IsMatch(subdirectory.bzgup, global::przdo.vjist.qggir);
+					bool addDirectory = candidate && this.IsMatch(subdirectory.bzgup, vjist.MatchDirectory);
 					if (addDirectory)
 					{
 						items.itgme(count, subdirectory);

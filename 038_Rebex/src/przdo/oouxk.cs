@@ -1,3 +1,4 @@
+using vjist = Rebex.IO.FileSetMatchMode;
 using System;
 using System.IO;
 

@@ -1,3 +1,4 @@
+using vjist = Rebex.IO.FileSetMatchMode;
 using System;
 using System.Collections.Generic;
 
@@ -673,7 +674,7 @@ namespace przdo
 
                         if (!node.Item.lyydf)
                         {
-                            if (!node.Item.xjwsz && node.Item.ksiwd && !node.rgxny(jhcal, vjist.daeyt))
+                            if (!node.Item.xjwsz && node.Item.ksiwd && !node.rgxny(jhcal, vjist.TraverseDirectory))
                             {
                                 node.worxo = true;
                                 // continue leaves the node on the stack. It is already marked as
@@ -687,13 +688,13 @@ namespace przdo
                             {
                                 // A linked directory that is not matched and would not be included
                                 // is dropped without resolving the link.
-                                if (!node.rgxny(jhcal, vjist.daeyt) && !IsDirectoryIncluded(node))
+                                if (!node.rgxny(jhcal, vjist.TraverseDirectory) && !IsDirectoryIncluded(node))
                                 {
                                     node.vpzqm = true;
                                     continue;
                                 }
                             }
-                            else if (!node.rgxny(jhcal, vjist.rqssf) && !node.rgxny(jhcal, vjist.daeyt) && !IsDirectoryIncluded(node))
+                            else if (!node.rgxny(jhcal, vjist.MatchFile) && !node.rgxny(jhcal, vjist.TraverseDirectory) && !IsDirectoryIncluded(node))
                             {
                                 node.vpzqm = true;
                                 continue;
@@ -723,7 +724,7 @@ namespace przdo
                 return (node.htwgq.fsnsp);
 
             if (vxqor)
-                return node.rgxny(jhcal, vjist.qggir);
+                return node.rgxny(jhcal, vjist.MatchDirectory);
 
             // If qglpf grew since this directory was first visited, at least one descendant was
             // included.
@@ -736,12 +737,12 @@ namespace przdo
                 if (changed)
                     return true;
                 if (node.htwgq.utlsd.abrhw)
-                    return node.rgxny(jhcal, vjist.qggir);
+                    return node.rgxny(jhcal, vjist.MatchDirectory);
                 return false;
             }
 
             if (changed || node.htwgq.utlsd.abrhw)
-                return node.rgxny(jhcal, vjist.qggir);
+                return node.rgxny(jhcal, vjist.MatchDirectory);
             return false;
         }
 
@@ -789,7 +790,7 @@ namespace przdo
                     node.psbvl = false;
                     return;
                 }
-                else if (node.Item.ksiwd && !node.rgxny(jhcal, vjist.daeyt))
+                else if (node.Item.ksiwd && !node.rgxny(jhcal, vjist.TraverseDirectory))
                 {
                     node.worxo = true;
                     return;
@@ -939,7 +940,7 @@ namespace przdo
                 krmbl(bg.ck(39921), node.egiwq);
                 // A link to a file stays only if the file matches the file filter. Otherwise it is
                 // skipped.
-                if (node.rgxny(jhcal, vjist.rqssf))
+                if (node.rgxny(jhcal, vjist.MatchFile))
                     return;
                 action = watoz.znhzt;
                 return;
@@ -947,7 +948,7 @@ namespace przdo
             else if (trsix && !zpvjm)
             {
                 krmbl(bg.ck(39915), node.egiwq);
-                if (node.rgxny(jhcal, vjist.rqssf))
+                if (node.rgxny(jhcal, vjist.MatchFile))
                     return;
                 action = watoz.znhzt;
                 return;
@@ -1710,7 +1711,7 @@ namespace przdo
                         // Entries equal to sgbnx are left out, compared case-insensitively.
                         if ((this.sgbnx == null) || (string.Compare(this.sgbnx, entry.kyaze, StringComparison.OrdinalIgnoreCase) != 0))
                         {
-                            if (node.htwgq.lmvnt(entry.kyaze, jhcal, vjist.rqssf))
+                            if (node.htwgq.lmvnt(entry.kyaze, jhcal, vjist.MatchFile))
                             {
                                 cjdtm(node, new terlp(entry));
                                 krmbl(bg.ck(34005), entry.kyaze);

@@ -1,3 +1,4 @@
+using vjist = Rebex.IO.FileSetMatchMode;
 using System;
 using System.IO;
 using Rebex.IO;
@@ -57,11 +58,11 @@ namespace przdo
 			}
 			switch (mode)
 			{
-				case vjist.qggir:
+				case vjist.MatchDirectory:
 					return true;
-				case vjist.rqssf:
+				case vjist.MatchFile:
 					return true;
-				case vjist.daeyt:
+				case vjist.TraverseDirectory:
 					return pattern.oabup(bg.ck(22393), mode);
 				default:
 					throw khwxb.sirmd(bg.ck(40647), mode, bg.ck(21078));

@@ -4,6 +4,17 @@ using System.Globalization;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+// Names that stand nowhere, joined on przdo's classes: aqmqi is HashingAlgorithmId (rekfk = 9), shiri the key algorithm
+// identifier ltose, pqqzc its OID; SignatureFormat.Ieee1363 (fixed-length r||s) is SignatureFormat.Raw here.
+using aqmqi = Rebex.Security.Cryptography.HashingAlgorithmId;
+using ewidz = przdo.khwxb;
+using shiri = przdo.ltose;
+using pqqzc = przdo.dyuiq;
+using gykko = przdo.roihn;
+using jmdko = przdo.nlgdm;
+using ldorl = przdo.xrpcj;
+using ykivu = przdo.gqlkt;
+using uinwv = przdo.kudfu;
 
 namespace wkfkx
 {
@@ -32,22 +43,22 @@ namespace wkfkx
 		{
 			switch (hash)
 			{
-			case aqmqi.rekfk:
+			case (aqmqi)9:
 				return az.br(172);
-			case aqmqi.ibotw:
+			case aqmqi.MD5:
 				return az.br(166);
-			case aqmqi.scpbh:
+			case aqmqi.SHA1:
 				return az.br(186);
-			case aqmqi.uqjtd:
+			case aqmqi.SHA224:
 				return az.br(189);
-			case aqmqi.sqeak:
+			case aqmqi.SHA256:
 				return az.br(182);
-			case aqmqi.yejcr:
+			case aqmqi.SHA384:
 				return az.br(143);
-			case aqmqi.yciyy:
+			case aqmqi.SHA512:
 				return az.br(128);
 			default:
-				throw ewidz.tjerd(az.br(153), hash, az.br(18367));
+				throw ewidz.sirmd(az.br(153), hash, az.br(18367));
 			}
 		}
 
@@ -77,16 +88,16 @@ namespace wkfkx
 		{
 			switch (hash)
 			{
-			case aqmqi.ibotw:
-			case aqmqi.scpbh:
-			case aqmqi.uqjtd:
-			case aqmqi.sqeak:
-			case aqmqi.yejcr:
-			case aqmqi.yciyy:
-			case aqmqi.rekfk:
+			case aqmqi.MD5:
+			case aqmqi.SHA1:
+			case aqmqi.SHA224:
+			case aqmqi.SHA256:
+			case aqmqi.SHA384:
+			case aqmqi.SHA512:
+			case (aqmqi)9:
 				return;
 			default:
-				throw ewidz.tjerd(parameterName, hash, az.br(18367));
+				throw ewidz.sirmd(parameterName, hash, az.br(18367));
 			}
 		}
 
@@ -113,11 +124,11 @@ namespace wkfkx
 			}
 			if (name == az.br(151) || name == az.br(239))
 			{
-				return shiri.vtmwg(hashAlgorithm);
+				return shiri.upmmk(hashAlgorithm);
 			}
 			if (name == az.br(235) || name == az.br(231))
 			{
-				return shiri.udpvz(hashAlgorithm);
+				return shiri.vqibk(hashAlgorithm);
 			}
 			// This name is recognised, but the method refuses to build key info for it.
 			if (name == az.br(255))
@@ -127,7 +138,7 @@ namespace wkfkx
 			string keyType;
 			string curveName;
 			AlgorithmNames.GetCurveParameters(name, out keyType, out curveName);
-			return shiri.rtwaz(keyType, curveName, hashAlgorithm);
+			return shiri.nvplf(keyType, curveName, hashAlgorithm);
 		}
 
 		/// <summary>
@@ -162,7 +173,7 @@ namespace wkfkx
 			}
 			// Whether this succeeds depends only on parsing the suffix. The algorithm has already
 			// been assigned at this point.
-			return gykko.cmtze(name.Substring(3), out keySize);
+			return gykko.ovskg(name.Substring(3), out keySize);
 		}
 
 		/// <summary>
@@ -173,7 +184,7 @@ namespace wkfkx
 			string keyType;
 			string curveName;
 			AlgorithmNames.GetCurveParameters(name, out keyType, out curveName);
-			return shiri.yesog((pqqzc)keyType, (pqqzc)curveName);
+			return shiri.nrann((pqqzc)keyType, (pqqzc)curveName);
 		}
 
 		/// <summary>
@@ -408,7 +419,7 @@ namespace wkfkx
 				}
 				break;
 			case AsymmetricKeyAlgorithmId.DSA:
-				if (keySize >= 256 && keySize <= jmdko.vymya())
+				if (keySize >= 256 && keySize <= jmdko.ozxgu())
 				{
 					return az.br(235) + keySize.ToString();
 				}
@@ -424,7 +435,7 @@ namespace wkfkx
 			}
 			// Curve matching is case-insensitive because the input is lowercased with the shared
 			// culture object. The comparison strings must therefore be lowercase.
-			curve = ((curve != null) ? curve.ToLower(ldorl.cuulj) : null);
+			curve = ((curve != null) ? curve.ToLower(ldorl.vpwdq) : null);
 			// Most curve branches keep the caller's algorithm. Only the EdDsa and ECDH curve
 			// groups force their own algorithm, so pairing those curves with ECDsa is rejected
 			// below.
@@ -563,7 +574,7 @@ namespace wkfkx
 		/// </summary>
 		public static string GetCurveName(string name)
 		{
-			string lower = name.ToLower(ldorl.cuulj);
+			string lower = name.ToLower(ldorl.vpwdq);
 			if (lower == az.br(1368) || lower == az.br(1452) || lower == az.br(830) || lower == az.br(355) || lower == az.br(487) || lower == az.br(915))
 			{
 				return az.br(830);
@@ -610,7 +621,7 @@ namespace wkfkx
 		/// </summary>
 		public static string GetCurveAlias(string name)
 		{
-			string lower = name.ToLower(ldorl.cuulj);
+			string lower = name.ToLower(ldorl.vpwdq);
 			if (lower == az.br(1368) || lower == az.br(1452) || lower == az.br(830) || lower == az.br(355) || lower == az.br(915))
 			{
 				return az.br(915);
@@ -673,7 +684,7 @@ namespace wkfkx
 			{
 				return null;
 			}
-			string name = key.opkst.arjkr;
+			string name = key.ojvdn.coxkm;
 			bool flag2 = name == az.br(25494);
 			if (flag2)
 			{
@@ -684,12 +695,12 @@ namespace wkfkx
 			{
 				return az.br(802);
 			}
-			bool flag6 = key.mimoe() != AsymmetricKeyAlgorithmId.ECDsa;
+			bool flag6 = key.ejffg() != AsymmetricKeyAlgorithmId.ECDsa;
 			if (flag6)
 			{
 				return null;
 			}
-			byte[] array = key.tproj;
+			byte[] array = key.jugru;
 			bool flag8 = array != null;
 			if (flag8)
 			{
@@ -699,7 +710,7 @@ namespace wkfkx
 					bool flag10 = array[0] == 6;
 					if (flag10)
 					{
-						return ykivu.wpfgl(array).umpzq.arjkr;
+						return ykivu.kztwh(array).exzla.coxkm;
 					}
 				}
 			}
@@ -791,13 +802,13 @@ namespace wkfkx
 			{
 				return 36;
 			}
-			int? num = uinwv.pudxl(AlgorithmNames.ToHashingAlgorithmId(hashAlgorithm));
+			int? num = uinwv.xyodn(AlgorithmNames.ToHashingAlgorithmId(hashAlgorithm));
 			bool flag = num != null;
 			if (flag)
 			{
 				return num.GetValueOrDefault();
 			}
-			throw ewidz.tjerd(az.br(1684), hashAlgorithm, az.br(1768));
+			throw ewidz.sirmd(az.br(1684), hashAlgorithm, az.br(1768));
 		}
 
 		/// <summary>
@@ -938,7 +949,7 @@ namespace wkfkx
 		{
 			if (format != SignatureFormat.Pkcs)
 			{
-				if (format == SignatureFormat.Ieee1363)
+				if (format == SignatureFormat.Raw)
 				{
 					return az.br(1901);
 				}
@@ -1046,7 +1057,7 @@ namespace wkfkx
 			bool flag = asymmetricKeyAlgorithmId == (AsymmetricKeyAlgorithmId)(-1) && throwIfUnknown;
 			if (flag)
 			{
-				throw ewidz.tjerd(az.br(153), algorithm, az.br(18367));
+				throw ewidz.sirmd(az.br(153), algorithm, az.br(18367));
 			}
 			return asymmetricKeyAlgorithmId;
 		}
