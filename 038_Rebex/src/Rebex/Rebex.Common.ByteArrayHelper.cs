@@ -797,8 +797,8 @@ namespace Rebex
 				return false;
 
 			// also internally ensures ArgumentOutOfRangeException
-			Common.CheckBuffer( array1, offset1, count );
-			Common.CheckBuffer( array2, offset2, count );
+			hlyiy.PlatformUtils.CheckBufferArguments( array1, offset1, count );
+			hlyiy.PlatformUtils.CheckBufferArguments( array2, offset2, count );
 
 			int p1 = offset1;
 			int p2 = offset2;
@@ -831,8 +831,8 @@ namespace Rebex
 				return false;
 
 			// also internally ensures ArgumentOutOfRangeException
-			Common.CheckBuffer( array1, offset1, count );
-			Common.CheckBuffer( array2, offset2, count );
+			hlyiy.PlatformUtils.CheckBufferArguments( array1, offset1, count );
+			hlyiy.PlatformUtils.CheckBufferArguments( array2, offset2, count );
 
 			// Every byte is compared with no early exit, so the duration depends on count and not
 			// on where the first difference is.
@@ -927,7 +927,7 @@ namespace Rebex
 				throw new ArgumentNullException( nameof( buffer ) );
 
 			// also internally checks validity of parameters
-			Common.CheckBuffer( buffer, offset, count );
+			hlyiy.PlatformUtils.CheckBufferArguments( buffer, offset, count );
 
 			var clone = new byte[ count ];
 			Array.Copy( buffer, offset, clone, 0, count );

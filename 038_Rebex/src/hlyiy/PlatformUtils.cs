@@ -1,4 +1,5 @@
 using Rebex;
+using ecsrc = tzguv.ilden;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -281,7 +282,7 @@ namespace hlyiy
             // Ports must lie between 1 and 65535 inclusive. Port 0 is rejected.
             if (port < 1 || port > 65535)
             {
-                throw nkphx.qebrz(paramName, port, "Port is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException(paramName, port, "Port is out of range of valid values.");
             }
         }
 
@@ -309,18 +310,18 @@ namespace hlyiy
             }
             if (offset < 0 || offset > buffer.Length)
             {
-                throw nkphx.qebrz(offsetName, offset, "Buffer offset is out of range.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException(offsetName, offset, "Buffer offset is out of range.");
             }
             if (count < 0)
             {
-                throw nkphx.qebrz(countName, count, "Count is negative.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException(countName, count, "Count is negative.");
             }
             // The end value is checked for being negative as well, so offset + count overflowing
             // int is rejected too.
             int end = offset + count;
             if (end < 0 || end > buffer.Length)
             {
-                throw nkphx.qebrz(countName, count, "Count is greater than the number of elements from index to the end of the array.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException(countName, count, "Count is greater than the number of elements from index to the end of the array.");
             }
         }
 
@@ -366,7 +367,7 @@ namespace hlyiy
         {
             Encoding @default = Rebex.EncodingTools.Default;
             CultureInfo currentCulture = CultureInfo.CurrentCulture;
-            return ecsrc.ymrnt("{0}; {1}", (currentCulture != null) ? currentCulture.TwoLetterISOLanguageName : "unknown", (@default != null) ? @default.WebName : "unknown");
+            return ecsrc.pwzla("{0}; {1}", (currentCulture != null) ? currentCulture.TwoLetterISOLanguageName : "unknown", (@default != null) ? @default.WebName : "unknown");
         }
 
         internal static bool IsMacOsOnNetCore()
@@ -435,7 +436,7 @@ namespace hlyiy
             }
             catch (PlatformNotSupportedException)
             {
-                return ecsrc.ciyhu("Platform: .NET Standard 2.1 {0}-bit", IntPtr.Size * 8);
+                return ecsrc.mviln("Platform: .NET Standard 2.1 {0}-bit", IntPtr.Size * 8);
             }
             string architecture;
             switch (RuntimeInformation.ProcessArchitecture)
@@ -453,7 +454,7 @@ namespace hlyiy
                     architecture = "64-bit ARM";
                     break;
                 default:
-                    architecture = ecsrc.ciyhu("{0}-bit", IntPtr.Size * 8);
+                    architecture = ecsrc.mviln("{0}-bit", IntPtr.Size * 8);
                     break;
             }
             string framework = RuntimeInformation.FrameworkDescription.Trim();
@@ -510,7 +511,7 @@ namespace hlyiy
                     }
                 }
             }
-            return ecsrc.gupun("Platform: {0} {1}; CLR: {2}", osName, architecture, framework);
+            return ecsrc.eekxi("Platform: {0} {1}; CLR: {2}", osName, architecture, framework);
         }
 
         public static void EnsureInitialized()
@@ -733,7 +734,7 @@ namespace hlyiy
                     secondTime = secondTime.Date;
                     break;
                 default:
-                    throw nkphx.qebrz("granularity", granularity, "Invalid enum value.");
+                    throw ExceptionUtils.CreateArgumentOutOfRangeException("granularity", granularity, "Invalid enum value.");
             }
             return firstTime.CompareTo(secondTime);
         }

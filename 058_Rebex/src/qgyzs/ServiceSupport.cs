@@ -27,13 +27,11 @@ namespace Rebex.SftpServer
     SkipServiceControl,
   }
 
-  /// <summary>Flags named in the environment variable SFTPSERVER_RUNTIME_FLAGS (comma-separated flag names).</summary>
+  /// <summary>Flags that change how the service commands run.</summary>
   public static class RuntimeFlags
   {
-    public static bool IsSet(RuntimeFlag flag) =>
-      (Environment.GetEnvironmentVariable("SFTPSERVER_RUNTIME_FLAGS") ?? "")
-        .Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)
-        .Contains(flag.ToString(), StringComparer.OrdinalIgnoreCase);
+    // No file sets these flags, so none is set.
+    public static bool IsSet(RuntimeFlag flag) => false;
   }
 }
 

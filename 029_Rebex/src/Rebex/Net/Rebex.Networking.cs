@@ -129,19 +129,6 @@ namespace Rebex.Net
         Binary = 1,
     }
     /// <summary>
-    /// Values are the wire version with the major byte high and the minor byte low. For example,
-    /// TLS12 = 771 = 0x0303 (major 3, minor 3) and SSL30 = 768 = 0x0300.
-    /// </summary>
-    public enum TlsProtocol
-    {
-        None = 0,
-        SSL30 = 768,
-        TLS10 = 769,
-        TLS11 = 770,
-        TLS12 = 771,
-        TLS13 = 772,
-    }
-    /// <summary>
     /// Values are the two-byte cipher suite code points carried in ClientHello and ServerHello,
     /// listed in no numeric order. The ECDHE suites all have high byte 0xC0, for example 49199 =
     /// 0xC02F.

@@ -701,7 +701,7 @@ namespace Rebex.IO
 
 			public override int Read(byte[] buffer, int offset, int count)
 			{
-				Common.CheckBuffer(buffer, offset, count);
+				hlyiy.PlatformUtils.CheckBufferArguments(buffer, offset, count);
 
 				CheckNotDisposed();
 				CheckReadAccess();
@@ -720,7 +720,7 @@ namespace Rebex.IO
 
 			public override void Write(byte[] buffer, int offset, int count)
 			{
-				Common.CheckBuffer(buffer, offset, count);
+				hlyiy.PlatformUtils.CheckBufferArguments(buffer, offset, count);
 
 				CheckNotDisposed();
 				CheckWriteAccess();

@@ -81,7 +81,7 @@ namespace Rebex.IO
 		/// <returns>Actually read number of bytes.</returns>
 		public int Read(byte[] buffer, int offset, int count)
 		{
-			Common.CheckBuffer(buffer, offset, count);
+			hlyiy.PlatformUtils.CheckBufferArguments(buffer, offset, count);
 
 			if (count == 0)
 			{
@@ -123,7 +123,7 @@ namespace Rebex.IO
 		/// <param name="count">Number of bytes to write.</param>
 		public void Write(byte[] buffer, int offset, int count)
 		{
-			Common.CheckBuffer(buffer, offset, count);
+			hlyiy.PlatformUtils.CheckBufferArguments(buffer, offset, count);
 
 			if (count == 0)
 			{

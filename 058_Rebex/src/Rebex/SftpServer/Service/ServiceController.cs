@@ -7,6 +7,8 @@ using Rebex.SftpServer.Service;
 
 namespace Rebex.SftpServer.Service
 {
+	using IServiceController = mhtpo.IServiceController;
+
 	public partial class ServiceController : IServiceController, System.IDisposable
 	{
 		/// <summary>

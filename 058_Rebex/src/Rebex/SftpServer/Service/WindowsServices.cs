@@ -12,13 +12,13 @@ public static class WindowsServices
 
     static WindowsServices()
     {
-        var appInfo = AppInfo.Current;
+        var appInfo = new RebexDorviFenPaths();
 
         // Only the executable path is quoted so paths with spaces stay one token; the arguments
-        // that follow come from Arg.
+        // that follow come from CreateCmdLine.
         Server = new ServiceDefinition(
             "RebexDorviFen",
-            "\"" + appInfo.ServiceExePath + "\" " + appInfo.Arg(appInfo.ServiceDllPath, "run --run-as-service"))
+            "\"" + appInfo.GeneralServicePath + "\" " + appInfo.CreateCmdLine(appInfo.GeneralServiceArguments, "run --run-as-service"))
         {
             DisplayName = "Rebex Pritemex SFTP Server",
             Description = "Rebex Pritemex SFTP Server"
@@ -29,7 +29,7 @@ public static class WindowsServices
         AdminServer =
             new ServiceDefinition(
                 "RebexDorviFenWA",
-                "\"" + appInfo.SftpServerWebAdminExe + "\" " + appInfo.Arg(appInfo.WebAdminDllPath, "run --run-as-service"))
+                "\"" + appInfo.WebAdminServicePath + "\" " + appInfo.CreateCmdLine(appInfo.WebAdminServiceArguments, "run --run-as-service"))
             {
                 DisplayName = "Rebex Pritemex SFTP Server Web Administration",
                 Description = "Rebex Pritemex SFTP Server Web Administration"

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Security.Principal;
+using ServiceConstants = Rebex.SftpServer.RuntimeConstants;
 
 namespace Rebex.SftpServer.Utilities;
 

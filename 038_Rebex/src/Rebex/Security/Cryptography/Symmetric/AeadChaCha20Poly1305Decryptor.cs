@@ -28,7 +28,7 @@ namespace Rebex.Security.Cryptography.Symmetric
 		/// </summary>
 		public void SetAuthTag(byte[] buffer, int offset, int count)
 		{
-			Common.CheckBuffer(buffer, "buffer", offset, "offset", count, "count");
+			hlyiy.PlatformUtils.CheckBufferArguments(buffer, "buffer", offset, "offset", count, "count");
 			// A Poly1305 tag is always 16 bytes; truncated tags are rejected.
 			if (count != 16)
 				throw new ArgumentException(AUTH_TAG_SIZE_ERROR);
