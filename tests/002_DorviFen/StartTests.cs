@@ -17,7 +17,7 @@ namespace Tests.Part002;
 /// The start's verbs, joined as SftpServerCli.Main joins them: parse, take the verb's options, build
 /// the container, hand the verb to ConsoleAppVerbHandler.
 /// </summary>
-public class StartTests
+public partial class StartTests
 {
 	// A "data" folder beside the program holds its users' database (AppPaths.DataDirectory). Made when the
 	// tests load, before any test reads AppPaths, which settles its folder once.
@@ -138,21 +138,5 @@ public class StartTests
 		Assert.Contains(notParsed.BindingResult.Errors, e => e is ValueMissingError);
 		Assert.False(VerbParser.TryGetOptions(result, "dorvifen", out var options));
 		Assert.Null(options);
-	}
-
-	// The svc verbs work on the Windows service control manager; elsewhere its calls refuse
-	// (System.ServiceProcess, the DasMulli.Win32.ServiceUtils stand-in) and the verb ends with that error.
-	[Fact]
-	public void ServiceStopOffWindowsSaysItNeedsWindows()
-	{
-		if (OperatingSystem.IsWindows())
-			return;
-
-		var error = Record.Exception(() => Run("svc", "stop"));
-
-		while (error is AggregateException && error.InnerException != null)
-			error = error.InnerException;
-		Assert.IsType<PlatformNotSupportedException>(error);
-		Assert.Equal(ExitCode.GeneralError, ErrorHandler.Handle(error));
 	}
 }

@@ -6,14 +6,13 @@ using Xunit;
 
 namespace Tests.Part038;
 
-// Held until wjmaq/ChaCha20.cs, dcyvw.cs and Poly1305Managed.cs are in the build: rename to .cs then.
 public class ChaCha20Poly1305Tests
 {
 	// The RFC 8439 AEAD built from the library's ChaCha20 and Poly1305 must give .NET's ciphertext and tag.
 	[Theory]
-	[InlineData(ChaCha20ImplementationType.Managed)]
-	[InlineData(ChaCha20ImplementationType.Unspecified)]
-	public void ChaCha20AndPoly1305MatchTheAeadOfRfc8439(ChaCha20ImplementationType implementation)
+	[InlineData((int)ChaCha20ImplementationType.Managed)]
+	[InlineData((int)ChaCha20ImplementationType.Unspecified)]
+	public void ChaCha20AndPoly1305MatchTheAeadOfRfc8439(int implementation)
 	{
 		byte[] key = RandomNumberGenerator.GetBytes(32);
 		byte[] nonce = RandomNumberGenerator.GetBytes(12);
@@ -25,10 +24,10 @@ public class ChaCha20Poly1305Tests
 			aead.Encrypt(nonce, plain, expected, expectedTag);
 		}
 
-		byte[] polyKey = wjmaq.ChaCha20.CreatePoly1305Key(key, nonce, implementation);
+		byte[] polyKey = wjmaq.ChaCha20.CreatePoly1305Key(key, nonce, (ChaCha20ImplementationType)implementation);
 		// A call ending inside a block drops the rest of it: the next call starts on a new block.
 		byte[] cipher = new byte[plain.Length];
-		using (var chaCha = wjmaq.ChaCha20.Create(key, nonce, 0, implementation))
+		using (var chaCha = wjmaq.ChaCha20.Create(key, nonce, 0, (ChaCha20ImplementationType)implementation))
 		{
 			chaCha.Transform(new byte[32], 0, 32, new byte[32], 0);
 			chaCha.Transform(plain, 0, plain.Length, cipher, 0);
