@@ -7,7 +7,7 @@ namespace przdo
 	/// Blowfish on 8-byte big-endian blocks. A new instance holds the initial state (the hex digits of
 	/// pi); hismu and wndjb mix key material into it as the expensive key schedule does.
 	/// </summary>
-	internal class jkilz
+	internal class jkilz : Rebex.Core.IBlockCipher
 	{
 		private static readonly uint[] InitialP = new uint[]
 		{
@@ -299,6 +299,19 @@ namespace przdo
 			Encrypt(ref left, ref right);
 			WriteWord(left, output, outputOffset);
 			WriteWord(right, output, outputOffset + 4);
+		}
+
+		public int BlockSize => 8;
+
+		public void EncryptBlock(byte[] input, int inputOffset, byte[] output, int outputOffset)
+		{
+			tyqog(input, inputOffset, output, outputOffset);
+		}
+
+		public void DecryptBlock(byte[] input, int inputOffset, byte[] output, int outputOffset)
+		{
+			Buffer.BlockCopy(input, inputOffset, output, outputOffset, 8);
+			zdssm(output, outputOffset, true);
 		}
 
 		private uint F(uint x)

@@ -5,7 +5,7 @@ using System.Security.Cryptography;
 
 namespace tzguv
 {
-	internal sealed class imlmx
+	internal sealed class imlmx : Rebex.Core.IBlockCipher
 	{
 		// The 4-bit permutations t0..t3 from which q0 and q1 are built.
 		private static readonly byte[][] Q0Nibbles =

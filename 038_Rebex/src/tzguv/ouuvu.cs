@@ -1,5 +1,5 @@
 // Written from its callers (TwofishManaged.CreateEncryptor/CreateDecryptor): a block cipher transform in CBC or ECB
-// mode with None, PKCS7 or Zeros padding over an imlmx engine.
+// mode with None, PKCS7 or Zeros padding over a block cipher engine (imlmx, jkilz).
 using System;
 using System.Security.Cryptography;
 
@@ -7,7 +7,7 @@ namespace tzguv
 {
 	internal sealed class ouuvu : ICryptoTransform
 	{
-		private readonly imlmx engine;
+		private readonly Rebex.Core.IBlockCipher engine;
 		private readonly CipherMode mode;
 		private readonly PaddingMode padding;
 		private readonly bool encrypt;
@@ -20,7 +20,7 @@ namespace tzguv
 		// tells whether it holds the padding.
 		private byte[] held;
 
-		public ouuvu(imlmx engine, byte[] iv, CipherMode mode, PaddingMode padding, bool encrypt)
+		public ouuvu(Rebex.Core.IBlockCipher engine, byte[] iv, CipherMode mode, PaddingMode padding, bool encrypt)
 		{
 			if (mode != CipherMode.CBC && mode != CipherMode.ECB)
 			{
