@@ -1,6 +1,7 @@
 using Rebex;
 using Rebex.Security.Cryptography;
 using Rebex.Net;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {

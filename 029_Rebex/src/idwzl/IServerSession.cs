@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using Rebex;
 using Rebex.Net;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {

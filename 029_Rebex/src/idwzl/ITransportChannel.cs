@@ -1,5 +1,6 @@
 using System;
 using Rebex.Net;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {

@@ -5,6 +5,7 @@ namespace idwzl
     using System.Threading;
     using System.Net.Sockets;
     using System.Net;
+    using uasit = System.Threading.Tasks.Task;
     
     // Represents an observable TCP listener.
     internal class dsgdq : atcbn, ubluz<Socket>, IDisposable

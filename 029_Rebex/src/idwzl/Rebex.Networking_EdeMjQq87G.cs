@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {
@@ -194,7 +195,7 @@ namespace idwzl
             }
 
             // Finalization is suppressed only after the asynchronous cleanup finishes.
-            await cibgh.qxheh(hslke(), false);
+            await hslke().ConfigureAwait(false);
             GC.SuppressFinalize(this);
         }
 

@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using Rebex.Net;
 using idwzl;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {
@@ -247,7 +248,7 @@ namespace idwzl
 
             var sendOperation = ApplyTimeout(((rcyyr)channel).cfgwv(sendSegment));
 
-            cibgh.dfuev((uasit)sendOperation);
+            ((uasit)sendOperation).GetAwaiter().GetResult();
 
             return sendOperation.mqviu;
         }
@@ -272,14 +273,14 @@ namespace idwzl
             {
                 var operation = ApplyTimeout(((yvszf)channel).sphyy((ArraySegment<byte>)output));
 
-                cibgh.dfuev((uasit)operation);
+                ((uasit)operation).GetAwaiter().GetResult();
 
                 return operation.mqviu;
             }
 
             var receiveOperation = ApplyTimeout(pendingReceive);
 
-            cibgh.dfuev((uasit)receiveOperation);
+            ((uasit)receiveOperation).GetAwaiter().GetResult();
 
             // The pending read is cleared before its result is used, so the next Poll starts a
             // fresh channel read.

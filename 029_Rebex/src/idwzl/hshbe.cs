@@ -1,5 +1,6 @@
 namespace idwzl {
   using System;
+  using uasit = System.Threading.Tasks.Task;
   
   /// <summary>
   /// Pipeline item that runs a delegate and reports the outcome through a clydx&lt;Int32&gt;
@@ -55,7 +56,7 @@ namespace idwzl {
       try {
         // On success the cleanup value receives -1. A thrown exception goes to tmcpx and is not
         // rethrown.
-        await cibgh.qxheh(this.Function(), false);
+        await this.Function().ConfigureAwait(false);
         
         this.bxjpn.nitcy(FailsafeExitValue);
       }

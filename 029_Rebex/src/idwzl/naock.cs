@@ -1,6 +1,7 @@
 using System;
 using System.Net.Sockets;
 using System.Threading;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {
@@ -11,8 +12,8 @@ namespace idwzl
 	{
 		private async uasit CloseAsync()
 		{
-			await cibgh.qxheh(this.RunShutdown(), false);
-			await cibgh.qxheh(this.state.pbrvg(new Func<uasit>(this.Release)), false);
+			await this.RunShutdown().ConfigureAwait(false);
+			await this.state.pbrvg(new Func<uasit>(this.Release)).ConfigureAwait(false);
 		}
 
 		public naock(Rebex.Net.ISocket socket)
@@ -30,7 +31,7 @@ namespace idwzl
 		public void Dispose()
 		{
 			// Close is run through ormnz and then waited on synchronously.
-			cibgh.ormnz(fjvuz()).jzikp();
+			fjvuz().GetAwaiter().GetResult();
 		}
 
 		public uasit fjvuz()

@@ -1,5 +1,6 @@
 using System;
 using System.Net.Sockets;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {
@@ -13,8 +14,8 @@ namespace idwzl
 		{
 			// Send-side shutdown runs before release so the peer sees an orderly end of stream
 			// before the handle is dropped.
-			await cibgh.qxheh(RunShutdown(), false);
-			await cibgh.qxheh(state.pbrvg(new Func<uasit>(Release)), false);
+			await RunShutdown().ConfigureAwait(false);
+			await state.pbrvg(new Func<uasit>(Release)).ConfigureAwait(false);
 		}
 
 		static ucfwq()

@@ -1,6 +1,7 @@
 using System;
 using Rebex.Security.Cryptography;
 using idwzl;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {

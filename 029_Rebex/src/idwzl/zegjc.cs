@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 namespace idwzl
 {
     /// <summary>
@@ -61,7 +62,7 @@ namespace idwzl
         [System.Diagnostics.DebuggerStepThrough]
         public async uasit fjvuz()
         {
-            await cibgh.qxheh(hmgcd(), false);
+            await hmgcd().ConfigureAwait(false);
         }
 
         /// <summary>
@@ -69,7 +70,7 @@ namespace idwzl
         /// </summary>
         public void Dispose()
         {
-            cibgh.ormnz(fjvuz()).jzikp();
+            fjvuz().GetAwaiter().GetResult();
         }
 
         [System.Diagnostics.DebuggerStepThrough]
@@ -77,9 +78,9 @@ namespace idwzl
         {
             // Components stop one after another in this order, each awaited before the next
             // starts.
-            await cibgh.qxheh(((dfofa)bgrju).fjvuz(), false);
-            await cibgh.qxheh(((dfofa)iibxn).fjvuz(), false);
-            await cibgh.qxheh(((dfofa)adake).fjvuz(), false);
+            await ((dfofa)bgrju).fjvuz().ConfigureAwait(false);
+            await ((dfofa)iibxn).fjvuz().ConfigureAwait(false);
+            await ((dfofa)adake).fjvuz().ConfigureAwait(false);
             // The timer is optional, so it is disposed only when one was given.
             if (cdope != null)
                 cdope.Dispose();

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl {
 
@@ -13,7 +14,7 @@ namespace idwzl {
 		{
 			kwxpd.mwmcd();
 			uybxl<int> readTask = dwxsl.cvjqt<int>(callback => vmzav.BeginRead(buffer.Array, buffer.Offset, buffer.Count, callback, null), dtqeb);
-			return await cibgh.gkcfi<int>(readTask, false);
+			return await readTask.ConfigureAwait(false);
 		}
 
 		public async uybxl<int> cfgwv(ArraySegment<byte> buffer)
@@ -21,7 +22,7 @@ namespace idwzl {
 			kwxpd.mwmcd();
 			kwxpd.lkqdq();
 			uybxl<bcxzt> writeTask = dwxsl.cvjqt<bcxzt>(callback => vmzav.BeginWrite(buffer.Array, buffer.Offset, buffer.Count, callback, null), uwejj);
-			await cibgh.gkcfi<bcxzt>(writeTask, false);
+			await writeTask.ConfigureAwait(false);
 			// The End callback yields only a marker, so a completed write is reported as the whole
 			// segment being written.
 			return buffer.Count;
@@ -31,18 +32,18 @@ namespace idwzl {
 		{
 			kwxpd.mwmcd();
 			kwxpd.lkqdq();
-			await cibgh.qxheh(kwxpd.afzos(), false);
+			await kwxpd.afzos().ConfigureAwait(false);
 		}
 
 		public async uasit fjvuz()
 		{
-			await cibgh.qxheh(CloseAsync(), false);
+			await CloseAsync().ConfigureAwait(false);
 		}
 
 		public void Dispose()
 		{
 			// Dispose runs the same close path as fjvuz.
-			cibgh.ormnz(this.fjvuz()).jzikp();
+			this.fjvuz().GetAwaiter().GetResult();
 		}
 
 		protected virtual void hpeur(bool disposing)
@@ -60,8 +61,8 @@ namespace idwzl {
 			{
 				// Flush runs before release so buffered data reaches the stream before it is
 				// disposed. A failure in either step is swallowed, so closing never throws.
-				await cibgh.qxheh(ogjhp.dkova(new Func<uasit>(ewzeg)), false);
-				await cibgh.qxheh(ogjhp.dkova(new Func<uasit>(ReleaseExclusiveAsync)), false);
+				await ogjhp.dkova(new Func<uasit>(ewzeg)).ConfigureAwait(false);
+				await ogjhp.dkova(new Func<uasit>(ReleaseExclusiveAsync)).ConfigureAwait(false);
 			}
 			catch (Exception)
 			{
@@ -72,7 +73,7 @@ namespace idwzl {
 		{
 			if (this.disposed)
 			{
-				await cibgh.qxheh(dwxsl.jtzzd, false);
+				await dwxsl.jtzzd.ConfigureAwait(false);
 			}
 			// Repeating this is harmless: hpeur nulls vmzav after disposing it, so a second pass
 			// finds nothing to dispose.
@@ -94,7 +95,7 @@ namespace idwzl {
 
 		private async uasit ReleaseAsync()
 		{
-			await cibgh.qxheh(ReleaseStreamAsync(), false);
+			await ReleaseStreamAsync().ConfigureAwait(false);
 		}
 
 		private Stream vmzav;

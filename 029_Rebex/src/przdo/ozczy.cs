@@ -1,4 +1,5 @@
 using System;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 namespace przdo
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.IO;
+using ffmtn = Rebex.IO.FileSystemItem;
 namespace przdo
 {
 	class FileItemCollection : ICollection<ffmtn>, IEnumerable<ffmtn>
@@ -48,11 +49,11 @@ namespace przdo
 			if (item != null)
 			{
 				Client.moqdd(item);
-				if (this.itemsByPath.ContainsKey(item.bzgup))
+				if (this.itemsByPath.ContainsKey(item.Path))
 					throw new ArgumentException(
-roihn.ihwnc("Collection0", item.bzgup));
+roihn.ihwnc("Collection0", item.Path));
 				this.items.Add(item);
-				this.itemsByPath.Add(item.bzgup, item);
+				this.itemsByPath.Add(item.Path, item);
 			}
 			else
 				throw new ArgumentNullException("item");
@@ -68,11 +69,11 @@ roihn.ihwnc("Collection0", item.bzgup));
 "index",
 index,
 bg.ck(35456));
-			if (this.itemsByPath.ContainsKey(item.bzgup))
+			if (this.itemsByPath.ContainsKey(item.Path))
 				throw new ArgumentException(
-roihn.ihwnc("Collection0", item.bzgup));
+roihn.ihwnc("Collection0", item.Path));
 			this.items.Insert(index, item);
-			this.itemsByPath.Add(item.bzgup, item);
+			this.itemsByPath.Add(item.Path, item);
 		}
 		public bool Remove(ffmtn item)
 		{
@@ -80,7 +81,7 @@ roihn.ihwnc("Collection0", item.bzgup));
 			{
 				if (this.items.Remove(item))
 				{
-					this.itemsByPath.Remove(item.bzgup);
+					this.itemsByPath.Remove(item.Path);
 					return true;
 				}
 				else
@@ -109,7 +110,7 @@ roihn.ihwnc("Collection0", item.bzgup));
 			{
 				ffmtn item = this.items[index];
 				this.items.RemoveAt(index);
-				this.itemsByPath.Remove(item.bzgup);
+				this.itemsByPath.Remove(item.Path);
 				return item;
 			}
 			else
@@ -173,8 +174,8 @@ bg.ck(20859));
 			for (int i = 0; i < this.items.Count; i++)
 			{
 				ffmtn item = this.items[i];
-				if (item.xjwsz)
-					total += item.vcwhz;
+				if (item.IsFile)
+					total += item.Length;
 			}
 			return total;
 		}
@@ -198,7 +199,7 @@ new System.Collections.Generic.List<string>();
 			for (int i = 0; i < this.items.Count; i++)
 			{
 				ffmtn item = this.items[i];
-				string value = this.MatchByName ? item.bzgup : item.jicly;
+				string value = this.MatchByName ? item.Path : item.Name;
 				if (regex.Match(value).Success)
 					matches.Add(value);
 			}
@@ -250,8 +251,8 @@ char[] { '\0', '\x8', '\x10', '\x11', '\x12', '\x14', '\x15', '\x16', '\x17', '\
 					return this.comparer.Compare(x, y);
 				else
 					return string.Compare(
-x.bzgup,
-y.bzgup,
+x.Path,
+y.Path,
 StringComparison.Ordinal);
 			}
 		}

@@ -432,7 +432,7 @@ namespace przdo
 				// substituted rootPath.
 				throw global::przdo.gcjxi.nfcry(global::bg.ck(36389), new object[] { this.basePath });
 			}
-			if (!root.ksiwd)
+			if (!root.IsDirectory)
 			{
 				throw global::przdo.gcjxi.nfcry(global::bg.ck(36594), new object[] { this.basePath });
 			}
@@ -450,7 +450,7 @@ namespace przdo
 			for (int i = 0; i < entries.Length; i++)
 			{
 				global::przdo.qdtbd file = entries[i];
-				bool isMatch = this.IsMatch(file.bzgup, vjist.MatchFile);
+				bool isMatch = this.IsMatch(file.Path, vjist.MatchFile);
 				if (isMatch)
 				{
 					items.Add(file);
@@ -463,7 +463,7 @@ namespace przdo
 				// The item count taken before recursing shows whether the subfolder added any
 				// descendants.
 				int count = items.Count;
-				bool traverse = this.IsMatch(subdirectory.bzgup, vjist.TraverseDirectory);
+				bool traverse = this.IsMatch(subdirectory.Path, vjist.TraverseDirectory);
 				if (traverse)
 				{
 					this.CollectItems(items, subdirectory);
@@ -475,7 +475,7 @@ namespace przdo
 				{
 					// With parent directories included, a folder that contributed children is
 					// added even when it does not match its own directory pattern.
-					bool addDirectory = childrenAdded || (this.IncludeMatchedDirectories && this.IsMatch(subdirectory.bzgup, vjist.MatchDirectory));
+					bool addDirectory = childrenAdded || (this.IncludeMatchedDirectories && this.IsMatch(subdirectory.Path, vjist.MatchDirectory));
 					if (addDirectory)
 					{
 						// Inserting at the saved count places the folder in front of its own
@@ -488,7 +488,7 @@ namespace przdo
 					// Without parent directories, the folder must still match a directory pattern
 					// even when children were added.
 					bool candidate = childrenAdded || this.IncludeMatchedDirectories;
-					bool addDirectory = candidate && this.IsMatch(subdirectory.bzgup, vjist.MatchDirectory);
+					bool addDirectory = candidate && this.IsMatch(subdirectory.Path, vjist.MatchDirectory);
 					if (addDirectory)
 					{
 						items.itgme(count, subdirectory);

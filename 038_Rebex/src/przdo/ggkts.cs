@@ -1,6 +1,7 @@
 using System;
 
 using Rebex.IO;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 // ReSharper disable CheckNamespace
 
@@ -128,7 +129,7 @@ namespace przdo
             // eafme is prefilled from the source item's name only when lfdct is allowed; otherwise
             // it stays null.
             if (ejrhn(watoz.lfdct) && sourceItem is not null) {
-                eafme = gcjxi.wehxf(sourceItem.jicly);
+                eafme = gcjxi.wehxf(sourceItem.Name);
             }
         }
 

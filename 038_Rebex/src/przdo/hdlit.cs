@@ -1,4 +1,5 @@
 using System;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 // ReSharper disable CheckNamespace
 
@@ -6,7 +7,7 @@ namespace przdo
 {
     /// <summary>
     /// Placeholder item holding only a path, a name and a length. Its timestamps are always null
-    /// and lyydf is always false.
+    /// and IsLink is always false.
     /// </summary>
     internal class hdlit : ffmtn
     {
@@ -45,31 +46,31 @@ namespace przdo
             length = value;
         }
 
-        public override string jicly => name;
+        public override string Name => name;
 
-        public override string bzgup => fullPath;
+        public override string Path => fullPath;
 
-        public override long vcwhz => length;
+        public override long Length => length;
 
-        protected override DateTime? tbjkb()
+        protected override DateTime? GetLastWriteTime()
         {
             return null;
         }
 
-        protected override DateTime? uuyov()
+        protected override DateTime? GetLastAccessTime()
         {
             return null;
         }
 
-        protected override DateTime? nwgro()
+        protected override DateTime? GetCreationTime()
         {
             return null;
         }
 
-        public override bool xjwsz => isFile;
+        public override bool IsFile => isFile;
 
-        public override bool ksiwd => !isFile;
+        public override bool IsDirectory => !isFile;
 
-        public override bool lyydf => false;
+        public override bool IsLink => false;
     }
 }

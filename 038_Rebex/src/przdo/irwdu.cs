@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Xml.Serialization;
 using Rebex;
 using Rebex.IO;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 namespace przdo
 {

@@ -1,6 +1,7 @@
 using System.IO;
 
 using Rebex.IO;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 // ReSharper disable CheckNamespace
 
@@ -201,7 +202,7 @@ namespace przdo
             }
 
             // Copied from the item, so the total is -1 while the length is unknown.
-            op.tzrmr = op.Item.vcwhz;
+            op.tzrmr = op.Item.Length;
             return op;
         }
 
@@ -219,7 +220,7 @@ namespace przdo
             // seekable stream. With a null name, weyuc always builds an hdlit, so the cast holds.
             if (action == TransferAction.Uploading && n is null && ignoreLength == false && stream.CanSeek) {
                 ((hdlit)op.Item).xnmua(stream.Length);
-                op.tzrmr = op.Item.vcwhz;
+                op.tzrmr = op.Item.Length;
             }
 
             return op;

@@ -40,7 +40,7 @@ internal class oouxk
     /// <summary>
     /// Returns a rootless Item path in format returned by provider.
     /// </summary>
-    public string egiwq => item.bzgup;
+    public string egiwq => item.Path;
 
     /// <summary>
     /// Gets transformed path for the item.
@@ -77,7 +77,7 @@ internal class oouxk
     /// </summary>
     public bool rgxny(char[] separators, vjist mode)
     {
-        return rule.lmvnt(item.bzgup, separators, mode);
+        return rule.lmvnt(item.Path, separators, mode);
     }
 
     /// <summary>
@@ -87,9 +87,9 @@ internal class oouxk
     {
         item = newItem;
         // An existing path already set is kept; only the first existing item supplies it.
-        if (newItem.lyydf && normalizedPath == null)
+        if (newItem.IsLink && normalizedPath == null)
         {
-            normalizedPath = newItem.bzgup;
+            normalizedPath = newItem.Path;
         }
     }
 
@@ -142,6 +142,6 @@ internal class oouxk
 
     public override string ToString()
     {
-        return item.bzgup;
+        return item.Path;
     }
 }

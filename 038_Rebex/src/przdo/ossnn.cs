@@ -1,6 +1,7 @@
 using vjist = Rebex.IO.FileSetMatchMode;
 using System;
 using System.Collections.Generic;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 namespace przdo
 {
@@ -274,7 +275,7 @@ namespace przdo
             // name is kept. The root directory maps to the target itself.
             if (wc.utlsd.uyaif)
             {
-                if (node.Item.ksiwd)
+                if (node.Item.IsDirectory)
                     return wc.jspey;
                 r = xnpwc(s, jhcal, targetSeparator, false);
             }
@@ -353,8 +354,8 @@ namespace przdo
             // When the path names the item itself, ignoring edge separators, the item's stored
             // name is returned instead of being cut from the path.
             if (item != null)
-                if (item.bzgup.Trim(gopkd) == path.Trim(gopkd))
-                    return item.jicly;
+                if (item.Path.Trim(gopkd) == path.Trim(gopkd))
+                    return item.Name;
 
             return xnpwc(path, gopkd, iaeer, false);
         } 
@@ -382,9 +383,9 @@ namespace przdo
             // A child's path is built from its parent's path. Under a link without a recorded
             // path, it starts from the link's own path.
             if (s != null)
-                s += sourceSeparator + item.jicly;
-            else if (item.lyydf)
-                s = item.bzgup;
+                s += sourceSeparator + item.Name;
+            else if (item.IsLink)
+                s = item.Path;
             cflat.Add(new oouxk(item, parent.htwgq, s));
         }
 
@@ -415,8 +416,8 @@ namespace przdo
             // at once rather than asking the caller.
             if (item == null)
                 throw moupz(roihn.ihwnc(bg.ck(39996), wc.tkvbf));
-            else if (item.ksiwd || item.lyydf || wnetg(item.Item, true))
-                cflat.Add(new oouxk(item, wc, item.lyydf ? wc.tkvbf : null));
+            else if (item.IsDirectory || item.IsLink || wnetg(item.Item, true))
+                cflat.Add(new oouxk(item, wc, item.IsLink ? wc.tkvbf : null));
             else
                 throw gemnl(roihn.ihwnc(bg.ck(40128), wc.tkvbf));
         }
@@ -452,7 +453,7 @@ namespace przdo
                 return;
             }
             else
-                if (!item.ksiwd)
+                if (!item.IsDirectory)
                     throw gemnl(roihn.ihwnc(bg.ck(40245), targetPath));
         }
 
@@ -467,10 +468,10 @@ namespace przdo
             while (--currentIndex >= 0)
             {
                 oouxk node = qglpf[currentIndex];
-                if (node.Item.xjwsz)
+                if (node.Item.IsFile)
                 {
                     magrc.cwdih++;
-                    magrc.nbrfw += node.Item.vcwhz;
+                    magrc.nbrfw += node.Item.Length;
                 }
                 else if (!IsWithin(node.egiwq, s))
                     break;
@@ -500,9 +501,9 @@ namespace przdo
                 // For Listing, items flagged iolig are fetched again by path. A missing item then
                 // throws.
                 if (item.iolig)
-                    item = rpowp(qglpf[x].Item.bzgup, null);
+                    item = rpowp(qglpf[x].Item.Path, null);
                 if (item == null)
-                    throw gemnl(roihn.ozcij(bg.ck(40441), qglpf[x].Item.bzgup, (qglpf[x].Item.xjwsz) ? bg.ck(40364) : bg.ck(40358)));
+                    throw gemnl(roihn.ozcij(bg.ck(40441), qglpf[x].Item.Path, (qglpf[x].Item.IsFile) ? bg.ck(40364) : bg.ck(40358)));
 
                 qglpf[x].crnzi(item);
             }
@@ -645,7 +646,7 @@ namespace przdo
                     // Item was already processed, check if it is done
                     if (node.psbvl)
                     {
-                        if (node.Item.ksiwd && !node.vpzqm)
+                        if (node.Item.IsDirectory && !node.vpzqm)
                         {
                             // Nodes marked worxo were never listed, so their entry is reported
                             // here instead.
@@ -672,9 +673,9 @@ namespace przdo
                         if (frfpt)
                             node.tuisk = GetTargetPath(node);
 
-                        if (!node.Item.lyydf)
+                        if (!node.Item.IsLink)
                         {
-                            if (!node.Item.xjwsz && node.Item.ksiwd && !node.rgxny(jhcal, vjist.TraverseDirectory))
+                            if (!node.Item.IsFile && node.Item.IsDirectory && !node.rgxny(jhcal, vjist.TraverseDirectory))
                             {
                                 node.worxo = true;
                                 // continue leaves the node on the stack. It is already marked as
@@ -682,9 +683,9 @@ namespace przdo
                                 continue;
                             }
                         }
-                        else if (!node.Item.xjwsz)
+                        else if (!node.Item.IsFile)
                         {
-                            if (node.Item.ksiwd)
+                            if (node.Item.IsDirectory)
                             {
                                 // A linked directory that is not matched and would not be included
                                 // is dropped without resolving the link.
@@ -762,9 +763,9 @@ namespace przdo
                 }
                 catch (Rebex.IO.BatchTransferException ex)
                 {
-                    string msg = roihn.ozcij(bg.ck(40441), node.egiwq, node.Item.lyydf ? bg.ck(39656) : (node.Item.ksiwd ? bg.ck(40358) : bg.ck(40364)));
+                    string msg = roihn.ozcij(bg.ck(40441), node.egiwq, node.Item.IsLink ? bg.ck(39656) : (node.Item.IsDirectory ? bg.ck(40358) : bg.ck(40364)));
                     watoz action;
-                    odbww(ex.InnerException, msg, node.Item.lyydf ? ahiok.hnmpm : (node.Item.ksiwd ? ahiok.vfrcj : ahiok.jmwfq), jtrdo(node.Item, null), rmyej(node.Item, null), watoz.mvfjf, out action);
+                    odbww(ex.InnerException, msg, node.Item.IsLink ? ahiok.hnmpm : (node.Item.IsDirectory ? ahiok.vfrcj : ahiok.jmwfq), jtrdo(node.Item, null), rmyej(node.Item, null), watoz.mvfjf, out action);
                     // Skip marks the subtree as handled. rguyw clears psbvl so the node is
                     // expanded again on the next pass. Any other action leaves it processed
                     // without children.
@@ -776,7 +777,7 @@ namespace przdo
                 }
             }
 
-            if (node.Item.lyydf)
+            if (node.Item.IsLink)
             {
                 watoz action;
                 ResolveLink(node, watoz.egjdg, out action);
@@ -790,14 +791,14 @@ namespace przdo
                     node.psbvl = false;
                     return;
                 }
-                else if (node.Item.ksiwd && !node.rgxny(jhcal, vjist.TraverseDirectory))
+                else if (node.Item.IsDirectory && !node.rgxny(jhcal, vjist.TraverseDirectory))
                 {
                     node.worxo = true;
                     return;
                 }
             }
 
-            if (node.Item.ksiwd)
+            if (node.Item.IsDirectory)
             {
                 if (node.htwgq.utlsd.uyaif)
                 {
@@ -807,7 +808,7 @@ namespace przdo
 
                 // When deleting, a linked directory is counted once and not listed, so only the
                 // link is removed.
-                if (vxqor && node.Item.lyydf)
+                if (vxqor && node.Item.IsLink)
                 {
                     magrc.lkytq++;
                     return;
@@ -855,7 +856,7 @@ namespace przdo
                 qglpf.Add(node);
                 // Every file added for processing adds its size to the expected total and one to
                 // the item count.
-                magrc.dqlwp += node.Item.vcwhz;
+                magrc.dqlwp += node.Item.Length;
                 magrc.lkytq++;
             }
             else
@@ -903,7 +904,7 @@ namespace przdo
             // For a remote link whose target type is still unknown, a detailed lookup is made.
             // When deleting, a lookup failure is replaced by a zero-length placeholder item so the
             // link can still be removed.
-            if (!zpvjm && hwvpp && !item.xjwsz && !item.ksiwd)
+            if (!zpvjm && hwvpp && !item.IsFile && !item.IsDirectory)
             {
                 try
                 {
@@ -913,7 +914,7 @@ namespace przdo
                 {
                     if (vxqor)
                     {
-                        item = new terlp((ffmtn)hdlit.iemec(item.bzgup, item.jicly, 0L), item.jicly, item.bzgup);
+                        item = new terlp((ffmtn)hdlit.iemec(item.Path, item.Name, 0L), item.Name, item.Path);
                     }
                     else
                     {
@@ -930,12 +931,12 @@ namespace przdo
             node.crnzi(item);
             magrc.rhsyf(item.Item, magrc.wptwf, magrc.zwnex);
 
-            if (item.ksiwd)
+            if (item.IsDirectory)
             {
                 krmbl(bg.ck(39898), node.egiwq);
                 return;
             }
-            else if (item.xjwsz)
+            else if (item.IsFile)
             {
                 krmbl(bg.ck(39921), node.egiwq);
                 // A link to a file stays only if the file matches the file filter. Otherwise it is
@@ -953,7 +954,7 @@ namespace przdo
                 action = watoz.znhzt;
                 return;
             }
-            else if (item.lyydf)
+            else if (item.IsLink)
             {
                 krmbl(bg.ck(39842), node.egiwq);
             }
@@ -974,13 +975,13 @@ namespace przdo
         /// </summary>
         protected bool wnetg(ffmtn item, bool isSource)
         {
-            if (item.xjwsz)
+            if (item.IsFile)
                 return true;
-            if (item.ksiwd)
+            if (item.IsDirectory)
                 return false;
             if (!sbulu(isSource))
                 return false;
-            if (hwvpp && item.lyydf)
+            if (hwvpp && item.IsLink)
                 return false;
             return trsix;
         }
@@ -1011,7 +1012,7 @@ namespace przdo
                         pending.wfzhf(n);
                     }
                     bool ok = true;
-                    if (node.Item.ksiwd)
+                    if (node.Item.IsDirectory)
                     {
                         EnterDirectory(node);
                         if (!vxqor && !node.htwgq.utlsd.uyaif)
@@ -1096,7 +1097,7 @@ namespace przdo
 
                             state = bknrk.ujpyz;
                         }
-                        else if (item.ksiwd)
+                        else if (item.IsDirectory)
                             report = false;
                         else
                         {
@@ -1174,10 +1175,10 @@ namespace przdo
                         source = GetItem(node.egiwq, true, true, node.Item);
                         if (source == null)
                             throw new Rebex.IO.BatchTransferException(null, null);
-                        if (source.ksiwd)
+                        if (source.IsDirectory)
                             throw uyjwg(bg.ck(39200), null, ahiok.mlbmm);
-                        if (source.vcwhz != node.Item.vcwhz)
-                            magrc.dqlwp += (source.vcwhz - node.Item.vcwhz); // may be negative!
+                        if (source.Length != node.Item.Length)
+                            magrc.dqlwp += (source.Length - node.Item.Length); // may be negative!
                         node.crnzi(source);
                         magrc.rhsyf(source.Item, magrc.wptwf, magrc.zwnex);
                         break;
@@ -1227,19 +1228,19 @@ namespace przdo
                     if (target == null)
                         break;
 
-                    Exception error = uyjwg(roihn.ozcij(bg.ck(34331), magrc.lbnhg, target.ksiwd ? bg.ck(34351) : bg.ck(34346)), null, ahiok.agpnl);
+                    Exception error = uyjwg(roihn.ozcij(bg.ck(34331), magrc.lbnhg, target.IsDirectory ? bg.ck(34351) : bg.ck(34346)), null, ahiok.agpnl);
 
-                    bool targetIsFile = target.xjwsz;
+                    bool targetIsFile = target.IsFile;
                     // Resume is offered only for an existing file that is smaller than the source.
                     // Example: source 500, target 200 allows resume from byte 200.
-                    bool canResume = targetIsFile && (source.vcwhz > target.vcwhz);
+                    bool canResume = targetIsFile && (source.Length > target.Length);
                     watoz allowed = watoz.erqyq;
                     if (canResume)
                         allowed |= watoz.zvuem;
 
                     // Overwrite-style choices are allowed only when the existing target is a file.
                     // A directory in the way only offers the base choices.
-                    if (target.xjwsz)
+                    if (target.IsFile)
                         allowed |= watoz.qfbyk | watoz.rdobx | watoz.eaoev | watoz.lyyvx | watoz.xxnld;
 
                     watoz defaultAction = GetOverwriteAction(overwriteMode, targetIsFile, canResume);
@@ -1272,7 +1273,7 @@ namespace przdo
                                 resolved = true;
                                 break;
                             case watoz.eaoev:
-                                int? newer = xrpcj.gqqkn(source.qymmb, target.qymmb, xkpvx);
+                                int? newer = xrpcj.gqqkn(source.LastWriteTime, target.LastWriteTime, xkpvx);
                                 // An unknown comparison (null) still overwrites. Only a known
                                 // result of zero or less skips the file.
                                 if (newer.HasValue && newer.Value <= 0)
@@ -1285,7 +1286,7 @@ namespace przdo
                                 break;
                             case watoz.lyyvx:
                                 // Size-based overwrite skips files whose sizes are equal.
-                                if (source.vcwhz == target.vcwhz)
+                                if (source.Length == target.Length)
                                 {
                                     state = bknrk.bzcnd;
                                     return false;
@@ -1314,7 +1315,7 @@ namespace przdo
                                     // The file is skipped only when sizes match and hgcew reports
                                     // them equal. The base hgcew throws NotSupportedException, so
                                     // this path needs an override.
-                                    if (source.vcwhz == target.vcwhz && hgcew(localItem, remoteItem))
+                                    if (source.Length == target.Length && hgcew(localItem, remoteItem))
                                     {
                                         state = bknrk.bzcnd;
                                         return false;
@@ -1343,7 +1344,7 @@ namespace przdo
             {
                 // The finally block counts the file as handled on every exit, including skips and
                 // exceptions. Only the dizzo state counts as a success.
-                magrc.nbrfw += node.Item.vcwhz;
+                magrc.nbrfw += node.Item.Length;
                 magrc.cwdih++;
                 if (state == bknrk.dizzo)
                     magrc.oezox++;
@@ -1369,14 +1370,14 @@ namespace przdo
                     // the target's length. Example: target 200 gives offset 200, length 200.
                     if (rewrite)
                         if (zpvjm)
-                            pnznp(source, target, sourcePath, destinationPath, 0L, target.vcwhz);
+                            pnznp(source, target, sourcePath, destinationPath, 0L, target.Length);
                         else
-                            bkhso(source, target, sourcePath, destinationPath, 0L, target.vcwhz);
+                            bkhso(source, target, sourcePath, destinationPath, 0L, target.Length);
                     else if (resume)
                         if (zpvjm)
-                            pnznp(source, target, sourcePath, destinationPath, target.vcwhz, target.vcwhz);
+                            pnznp(source, target, sourcePath, destinationPath, target.Length, target.Length);
                         else
-                            bkhso(source, target, sourcePath, destinationPath, target.vcwhz, target.vcwhz);
+                            bkhso(source, target, sourcePath, destinationPath, target.Length, target.Length);
                     else if (zpvjm)
                         drtra(source, target, sourcePath, destinationPath, overwrite);
                     else
@@ -1441,10 +1442,10 @@ namespace przdo
             magrc.rhsyf(node.Item.Item, remotePath, localPath);
             krmbl(bg.ck(34439), path);
 
-            if (vxqor && node.Item.xjwsz)
+            if (vxqor && node.Item.IsFile)
                 kmnhk(bknrk.fiwnz);
 
-            bknrk state = node.Item.xjwsz ? bknrk.yfyiq : bknrk.wexcb;
+            bknrk state = node.Item.IsFile ? bknrk.yfyiq : bknrk.wexcb;
             try
             {
                 if (vxqor)
@@ -1462,15 +1463,15 @@ namespace przdo
                             // When deleting, the item is looked up again and the expected total is
                             // corrected for a changed size or type. Example: file before,
                             // directory now subtracts the old size.
-                            if (node.Item.xjwsz == item.xjwsz)
+                            if (node.Item.IsFile == item.IsFile)
                             {
-                                if (item.xjwsz && item.vcwhz != node.Item.vcwhz)
-                                    magrc.dqlwp += item.vcwhz - node.Item.vcwhz;
+                                if (item.IsFile && item.Length != node.Item.Length)
+                                    magrc.dqlwp += item.Length - node.Item.Length;
                             }
-                            else if (item.xjwsz)
-                                magrc.dqlwp += item.vcwhz;
+                            else if (item.IsFile)
+                                magrc.dqlwp += item.Length;
                             else
-                                magrc.dqlwp -= node.Item.vcwhz;
+                                magrc.dqlwp -= node.Item.Length;
 
                             node.crnzi(item);
                             magrc.rhsyf(item.Item, remotePath, null);
@@ -1479,10 +1480,10 @@ namespace przdo
                         catch (Rebex.IO.BatchTransferException ex)
                         {
                             string msg = (ex.InnerException == null)
-                                ? roihn.ozcij(bg.ck(40441), path, node.Item.xjwsz ? bg.ck(40364) : bg.ck(40358))
-                                : roihn.ozcij(bg.ck(34494), path, node.Item.xjwsz ? bg.ck(40364) : bg.ck(40358));
+                                ? roihn.ozcij(bg.ck(40441), path, node.Item.IsFile ? bg.ck(40364) : bg.ck(40358))
+                                : roihn.ozcij(bg.ck(34494), path, node.Item.IsFile ? bg.ck(40364) : bg.ck(40358));
                             watoz choice;
-                            odbww(ex.InnerException, msg, node.Item.xjwsz ? ahiok.jmwfq : ahiok.vfrcj, node.Item, null, watoz.mvfjf, out choice);
+                            odbww(ex.InnerException, msg, node.Item.IsFile ? ahiok.jmwfq : ahiok.vfrcj, node.Item, null, watoz.mvfjf, out choice);
                             if (choice == watoz.rguyw)
                                 continue;
                             return;
@@ -1493,7 +1494,7 @@ namespace przdo
                 {
                     // When not deleting, a directory is removed only if it is now empty. That is
                     // why a moved directory whose content was skipped survives.
-                    if (node.Item.ksiwd)
+                    if (node.Item.IsDirectory)
                         if (zpvjm)
                             canDelete = ListLocalDirectory(node, false) == 0;
                         else
@@ -1510,15 +1511,15 @@ namespace przdo
                 {
                     // The delete counters cover only files and links. Links count as a success on
                     // zztbi, files on nuzsj.
-                    if (node.Item.xjwsz || node.Item.lyydf)
+                    if (node.Item.IsFile || node.Item.IsLink)
                     {
                         magrc.cwdih++;
-                        if (node.Item.xjwsz)
-                            magrc.nbrfw += node.Item.vcwhz;
+                        if (node.Item.IsFile)
+                            magrc.nbrfw += node.Item.Length;
 
                         if (state == bknrk.nuzsj)
                             magrc.oezox++;
-                        if ((state == bknrk.zztbi) && node.Item.lyydf)
+                        if ((state == bknrk.zztbi) && node.Item.IsLink)
                             magrc.oezox++;
                     }
                 }
@@ -1541,17 +1542,17 @@ namespace przdo
                         DeleteLocalItem(item);
                     else
                         ylbbl(item, path);
-                    state = (item.xjwsz) ? bknrk.nuzsj : bknrk.zztbi;
+                    state = (item.IsFile) ? bknrk.nuzsj : bknrk.zztbi;
                 }
                 catch (Rebex.IO.BatchTransferException ex)
                 {
                     watoz choice;
-                    odbww(ex.InnerException, ex.Message, (item.xjwsz) ? ahiok.lzqob : ahiok.ryvwt, item, null, watoz.mvfjf, out choice);
+                    odbww(ex.InnerException, ex.Message, (item.IsFile) ? ahiok.lzqob : ahiok.ryvwt, item, null, watoz.mvfjf, out choice);
                     if (choice == watoz.rguyw)
                         continue;
                     // If deletion fails and the caller does not retry, a file ends as bzcnd and a
                     // directory as pombe.
-                    state = (item.xjwsz) ? bknrk.bzcnd : bknrk.pombe;
+                    state = (item.IsFile) ? bknrk.bzcnd : bknrk.pombe;
                 }
                 break;
             }
@@ -1566,7 +1567,7 @@ namespace przdo
 
         private void CheckName(bool isFile, oouxk node, ref bknrk state)
         {
-            string name = node.Item.jicly;
+            string name = node.Item.Name;
             if (yvaml(name))
                 return;
 
@@ -1685,15 +1686,15 @@ namespace przdo
             }
             catch (System.Security.SecurityException ex)
             {
-                throw new Rebex.IO.BatchTransferException(roihn.ozcij(bg.ck(33847) + ex.Message, item.bzgup, item.xjwsz ? bg.ck(40364) : bg.ck(40358)), ex);
+                throw new Rebex.IO.BatchTransferException(roihn.ozcij(bg.ck(33847) + ex.Message, item.Path, item.IsFile ? bg.ck(40364) : bg.ck(40358)), ex);
             }
             catch (UnauthorizedAccessException ex)
             {
-                throw new Rebex.IO.BatchTransferException(roihn.ozcij(bg.ck(33847) + ex.Message, item.bzgup, item.xjwsz ? bg.ck(40364) : bg.ck(40358)), ex);
+                throw new Rebex.IO.BatchTransferException(roihn.ozcij(bg.ck(33847) + ex.Message, item.Path, item.IsFile ? bg.ck(40364) : bg.ck(40358)), ex);
             }
             catch (System.IO.IOException ex)
             {
-                throw new Rebex.IO.BatchTransferException(roihn.ozcij(bg.ck(33847) + ex.Message, item.bzgup, item.xjwsz ? bg.ck(40364) : bg.ck(40358)), ex);
+                throw new Rebex.IO.BatchTransferException(roihn.ozcij(bg.ck(33847) + ex.Message, item.Path, item.IsFile ? bg.ck(40364) : bg.ck(40358)), ex);
             }
         }
 
@@ -1743,7 +1744,7 @@ namespace przdo
             {
                 string message;
                 // IO failures on a link get their own message when gcjxi.qlqgk holds for the path.
-                if (node.Item.lyydf && gcjxi.qlqgk(node.egiwq))
+                if (node.Item.IsLink && gcjxi.qlqgk(node.egiwq))
                     message = roihn.ihwnc(bg.ck(34141) + ex.Message, node.egiwq);
                 else
                     message = roihn.ihwnc(bg.ck(33930) + ex.Message, node.egiwq);
@@ -1857,7 +1858,7 @@ namespace przdo
                 case bknrk.fiwnz:
                     // When a file starts, its total is set to its size. Directory events use -1 as
                     // the total.
-                    magrc.tzrmr = magrc.Item.vcwhz;
+                    magrc.tzrmr = magrc.Item.Length;
                     magrc.irerq = 0L;
                     break;
                 case bknrk.ilayy:

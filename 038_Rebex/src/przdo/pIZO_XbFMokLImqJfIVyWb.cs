@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 // ReSharper disable CheckNamespace
 

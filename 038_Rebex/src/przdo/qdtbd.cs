@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Rebex.IO;
 using Rebex.Security.Cryptography;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 namespace przdo {
 		public class qdtbd: ffmtn
@@ -139,14 +140,14 @@ namespace przdo {
 				}
 			}
 
-			public override long vcwhz {
+			public override long Length {
 				get {
 					EnsureExists();
 					return length;
 				}
 			}
 
-			protected override DateTime? tbjkb() {
+			protected override DateTime? GetLastWriteTime() {
 				EnsureExists();
 				return lastWriteTime;
 			}
@@ -159,7 +160,7 @@ namespace przdo {
 				lastWriteTime = time;
 			}
 
-			protected override DateTime? uuyov() {
+			protected override DateTime? GetLastAccessTime() {
 				EnsureExists();
 				return lastAccessTime;
 			}
@@ -169,7 +170,7 @@ namespace przdo {
 				lastAccessTime = time;
 			}
 
-			protected override DateTime? nwgro() {
+			protected override DateTime? GetCreationTime() {
 				EnsureExists();
 				return creationTime;
 			}
@@ -179,7 +180,7 @@ namespace przdo {
 				creationTime = time;
 			}
 
-			public override bool xjwsz {
+			public override bool IsFile {
 				get {
 					EnsureExists();
 					ResolveTypes();
@@ -187,7 +188,7 @@ namespace przdo {
 				}
 			}
 
-			public override bool ksiwd {
+			public override bool IsDirectory {
 				get {
 					EnsureExists();
 					ResolveTypes();
@@ -195,20 +196,20 @@ namespace przdo {
 				}
 			}
 
-			public override bool lyydf {
+			public override bool IsLink {
 				get {
 					EnsureExists();
 					return isLink;
 				}
 			}
 
-			public override string jicly {
+			public override string Name {
 				get {
 					return itemName;
 				}
 			}
 
-			public override string bzgup {
+			public override string Path {
 				get {
 					return neutralPath;
 				}
@@ -247,7 +248,7 @@ namespace przdo {
 			/// </summary>
 			public qdtbd[] lvdta() {
 				EnsureExists();
-				if (!ksiwd) throw gcjxi.nfcry(bg.ck(35705), kyaze);
+				if (!IsDirectory) throw gcjxi.nfcry(bg.ck(35705), kyaze);
 				// The 8 is only the starting capacity of the list.
 				var list = iqqoe.pjaue<qdtbd>(8);
 				foreach (var info in new System.IO.DirectoryInfo(systemPath).GetFiles()) {
@@ -255,7 +256,7 @@ namespace przdo {
 					// Children that vanish or are links whose target is of a different kind are
 					// left out of the list.
 					if (item.rfcsj) {
-						if (item.xjwsz) list.tokew(item);
+						if (item.IsFile) list.tokew(item);
 					}
 				}
 				return list.gogzz();
@@ -265,12 +266,12 @@ namespace przdo {
 			/// </summary>
 			public qdtbd[] hlnno() {
 				EnsureExists();
-				if (!ksiwd) throw gcjxi.nfcry(bg.ck(35705), kyaze);
+				if (!IsDirectory) throw gcjxi.nfcry(bg.ck(35705), kyaze);
 				var list = iqqoe.pjaue<qdtbd>(8);
 				foreach (var info in new System.IO.DirectoryInfo(systemPath).GetDirectories()) {
 					var item = new qdtbd(info, System.IO.Path.Combine(neutralPath, info.Name));
 					if (item.rfcsj) {
-						if (item.ksiwd) list.tokew(item);
+						if (item.IsDirectory) list.tokew(item);
 					}
 				}
 				return list.gogzz();
@@ -281,9 +282,9 @@ namespace przdo {
 			/// </summary>
 			public long xnrkp() {
 				EnsureExists();
-				// Unlike vcwhz, this reads the whole file through the stream, so it reflects the
+				// Unlike Length, this reads the whole file through the stream, so it reflects the
 				// current content rather than the size cached at construction.
-				if (!xjwsz) throw gcjxi.excyb(bg.ck(35613), kyaze);
+				if (!IsFile) throw gcjxi.excyb(bg.ck(35613), kyaze);
 				var counter = new vqoyd();
 				using (var stream = gcjxi.oaaqf(systemPath)) {
 					counter.emoez(stream);

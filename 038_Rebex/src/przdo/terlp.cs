@@ -1,5 +1,6 @@
 using System;
 using Rebex.IO;
+using ffmtn = Rebex.IO.FileSystemItem;
 
 namespace przdo
 {
@@ -32,23 +33,23 @@ namespace przdo
 			}
 		}
 
-		public override string jicly => name;
+		public override string Name => name;
 
-		public override string bzgup => path;
+		public override string Path => path;
 
 		/// <summary>
 		/// Counts as existing when the wrapped item does or when a related item has been attached.
 		/// </summary>
-		public override bool lyydf => item.lyydf || gwbtw != null;
+		public override bool IsLink => item.IsLink || gwbtw != null;
 
-		public override long vcwhz => item.vcwhz;
+		public override long Length => item.Length;
 
-		public override bool xjwsz => item.xjwsz;
+		public override bool IsFile => item.IsFile;
 
-		public override bool ksiwd => item.ksiwd;
+		public override bool IsDirectory => item.IsDirectory;
 
 		public terlp(qdtbd source)
-			: this((ffmtn)source, source.jicly, source.kyaze)
+			: this((ffmtn)source, source.Name, source.kyaze)
 		{
 		}
 
@@ -67,19 +68,19 @@ namespace przdo
 			return new terlp((ffmtn)hdlit.ejqwd(path, path), path, path);
 		}
 
-		protected override DateTime? tbjkb()
+		protected override DateTime? GetLastWriteTime()
 		{
-			return item.qymmb;
+			return item.LastWriteTime;
 		}
 
-		protected override DateTime? uuyov()
+		protected override DateTime? GetLastAccessTime()
 		{
-			return item.ziaqr;
+			return item.LastAccessTime;
 		}
 
-		protected override DateTime? nwgro()
+		protected override DateTime? GetCreationTime()
 		{
-			return item.hojwq;
+			return item.CreationTime;
 		}
 
 		public override string ToString()
