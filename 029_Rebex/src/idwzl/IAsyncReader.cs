@@ -10,8 +10,8 @@ namespace idwzl
 	internal interface IAsyncReader : yvszf, mxpya, IDisposable, dfofa
 	{
 
-		uybxl<int> ReadAsync(nxaca buffer);
+		System.Threading.Tasks.Task<int> ReadAsync(nxaca buffer);
 
-		uybxl<int> ReadAsync(nxaca buffer, TimeSpan timeout);
+		System.Threading.Tasks.Task<int> ReadAsync(nxaca buffer, TimeSpan timeout);
 	}
 }

@@ -13,7 +13,7 @@ namespace idwzl
 
 		qkybz GetState();
 
-		uybxl<bool> SendResponses(string[] responses);
+		System.Threading.Tasks.Task<bool> SendResponses(string[] responses);
 
 		void Cancel();
 	}

@@ -6,7 +6,7 @@ namespace idwzl
 	internal interface IPendingOperation
 	{
 
-		uybxl<int> WaitAsync();
+		System.Threading.Tasks.Task<int> WaitAsync();
 
 		string Description { get; }
 	}

@@ -31,7 +31,7 @@ namespace idwzl
         
         // Disposes this object.
         public void Dispose()
-        {    this.ibibw().jzikp();
+        {    this.ibibw().GetAwaiter().GetResult();
         }
         
         // Returns a task that stops the listener and completes when the listener has stopped.
@@ -41,7 +41,7 @@ namespace idwzl
         }
         
         // Returns a task that starts the listener and completes with the listening end point once listening has been started.
-        public uybxl<EndPoint> ieail()
+        public System.Threading.Tasks.Task<EndPoint> ieail()
         {
             return this.state.pkwxi<EndPoint>(StartCore);
         }
@@ -84,7 +84,7 @@ namespace idwzl
             // it is called once.
             var observer=Interlocked.Exchange(ref this.currentObserver, null);
             if (observer!=null) observer.ellhz();
-            return dwxsl.jtzzd;
+            return uasit.CompletedTask;
         }
         
         void atcbn.qvjtd(LogLevel level, string message, System.Exception exception)
@@ -112,7 +112,7 @@ namespace idwzl
             throw new NotSupportedException();
         }
         
-        private uybxl<EndPoint> StartCore(ListenerState currentState, qlxxb<ListenerState>.xruix changeState)
+        private System.Threading.Tasks.Task<EndPoint> StartCore(ListenerState currentState, qlxxb<ListenerState>.xruix changeState)
         {    switch(currentState)
             {
             case ListenerState.Disposed:
@@ -120,13 +120,13 @@ namespace idwzl
             case ListenerState.Listening:
                 // Starting while already listening does not restart; it returns the current
                 // listening end point.
-                return dwxsl.mmwhx<EndPoint>(this.listener.xsvqx);
+                return uasit.FromResult<EndPoint>(this.listener.xsvqx);
             case ListenerState.Stopped:
                 this.listener.qucoo();
                 // The state changes only after the listener has started, so a failing start leaves
                 // the listener Stopped.
                 changeState(dsgdq.ListenerState.Listening);
-                return dwxsl.mmwhx<EndPoint>(this.listener.xsvqx);
+                return uasit.FromResult<EndPoint>(this.listener.xsvqx);
             default:
                 throw new NotSupportedException();
             }
@@ -136,11 +136,11 @@ namespace idwzl
         {    switch(currentState)
             {
             case ListenerState.Listening:
-                this.listener.oxipb();changeState(dsgdq.ListenerState.Stopped);return dwxsl.jtzzd;
+                this.listener.oxipb();changeState(dsgdq.ListenerState.Stopped);return uasit.CompletedTask;
             // Stopping when already stopped or disposed does nothing and completes at once.
             case ListenerState.Stopped:
             case ListenerState.Disposed:
-                return dwxsl.jtzzd;
+                return uasit.CompletedTask;
             default:
                 throw new NotSupportedException();
             }
@@ -154,8 +154,8 @@ namespace idwzl
     // Holds the pending tasks of a connection.
     internal class equkk
     {
-        public uybxl<dmqna> hshbn{get;set;}
-        public uybxl<System.Net.EndPoint> hwmax{get;set;}
+        public System.Threading.Tasks.Task<dmqna> hshbn{get;set;}
+        public System.Threading.Tasks.Task<System.Net.EndPoint> hwmax{get;set;}
     }
     // An information about a server in the Send/Receive operation.
     internal class dmqna

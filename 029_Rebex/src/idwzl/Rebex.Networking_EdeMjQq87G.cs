@@ -168,13 +168,13 @@ namespace idwzl
 
         private int disposeCount;
 
-        public abstract uybxl<bool> hhtck(vrked request, hhquf context);
+        public abstract System.Threading.Tasks.Task<bool> hhtck(vrked request, hhquf context);
 
         public abstract scatu jektc();
 
         public virtual uasit msrvz()
         {
-            return dwxsl.jtzzd;
+            return uasit.CompletedTask;
         }
 
         public virtual string xgpbf
@@ -201,7 +201,7 @@ namespace idwzl
 
         protected virtual uasit hslke()
         {
-            return dwxsl.xyvaa;
+            return uasit.CompletedTask;
         }
 
         /// <summary>

@@ -94,7 +94,7 @@ namespace idwzl
 
         private bool disposed;
 
-        private uybxl<int> pendingReceive;
+        private System.Threading.Tasks.Task<int> pendingReceive;
 
         private supgy<byte> receiveBuffer;
 
@@ -250,7 +250,7 @@ namespace idwzl
 
             ((uasit)sendOperation).GetAwaiter().GetResult();
 
-            return sendOperation.mqviu;
+            return sendOperation.Result;
         }
 
         public int Receive(byte[] buffer, int offset, int count, SocketFlags socketFlags)
@@ -275,7 +275,7 @@ namespace idwzl
 
                 ((uasit)operation).GetAwaiter().GetResult();
 
-                return operation.mqviu;
+                return operation.Result;
             }
 
             var receiveOperation = ApplyTimeout(pendingReceive);
@@ -286,7 +286,7 @@ namespace idwzl
             // fresh channel read.
             pendingReceive = null;
 
-            var bytesRead = receiveOperation.mqviu;
+            var bytesRead = receiveOperation.Result;
             // A zero-byte completion marks end of stream for good; every later Receive returns 0
             // without reading again.
             if (bytesRead == 0) endOfStream.gdbqo();
@@ -305,7 +305,7 @@ namespace idwzl
             // Shutting down only the receive side does nothing; Send and Both reach the channel.
             if (how == SocketShutdown.Receive) return;
 
-            ((rcyyr)channel).ewzeg().jzikp();
+            ((rcyyr)channel).ewzeg().GetAwaiter().GetResult();
         }
 
         public void Close() => Dispose();
@@ -318,7 +318,7 @@ namespace idwzl
             }
         }
 
-        private uybxl<int> ApplyTimeout(uybxl<int> operation)
+        private System.Threading.Tasks.Task<int> ApplyTimeout(System.Threading.Tasks.Task<int> operation)
         {
             // An infinite timeout leaves the operation unwrapped, so it can wait forever.
             if (timeout == InfiniteTimeout) return operation;
@@ -350,7 +350,7 @@ namespace idwzl
 
             var additionalWait = Convert.ToInt32(milliseconds);
 
-            ((uasit)pendingReceive).eefta(additionalWait);
+            ((uasit)pendingReceive).Wait(additionalWait);
 
             return ((uasit)pendingReceive).IsCompleted;
         }

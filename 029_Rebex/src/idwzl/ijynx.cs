@@ -119,7 +119,7 @@ namespace idwzl
             }
         }
 
-        public virtual uybxl<yvkml> ajwzm
+        public virtual System.Threading.Tasks.Task<yvkml> ajwzm
         {
             get
             {
@@ -248,7 +248,7 @@ namespace idwzl
                 return new SplitRecordCounter(_readCounter.Copy(), _writeCounter.Copy());
             }
 
-            public override uybxl<yvkml> ajwzm
+            public override System.Threading.Tasks.Task<yvkml> ajwzm
             {
                 get
                 {
@@ -311,11 +311,11 @@ namespace idwzl
                 }
             }
 
-            public override uybxl<yvkml> ajwzm
+            public override System.Threading.Tasks.Task<yvkml> ajwzm
             {
                 get
                 {
-                    return dwxsl.mmwhx<yvkml>(yvkml.hepud);
+                    return uasit.FromResult<yvkml>(yvkml.hepud);
                 }
             }
 

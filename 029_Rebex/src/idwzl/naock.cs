@@ -39,13 +39,13 @@ namespace idwzl
 			return CloseAsync();
 		}
 
-		public uybxl<int> sphyy(ArraySegment<byte> buffer)
+		public System.Threading.Tasks.Task<int> sphyy(ArraySegment<byte> buffer)
 		{
 			this.state.mwmcd();
 			// jkdkd and qxcbr bracket the receive; qxcbr is in finally so the marker is cleared
 			// even when the receive throws.
 			this.state.jkdkd();
-			return dwxsl.garse<int>(new Func<int>(BeginReceive));
+			return uasit.Run<int>(new Func<int>(BeginReceive));
 
 			int BeginReceive()
 			{
@@ -77,13 +77,13 @@ namespace idwzl
 			}
 		}
 
-		public uybxl<int> cfgwv(ArraySegment<byte> buffer)
+		public System.Threading.Tasks.Task<int> cfgwv(ArraySegment<byte> buffer)
 		{
 			this.state.mwmcd();
 			this.state.lkqdq();
 			// qhbuv and pytyp bracket the send the same way; send errors are never swallowed.
 			this.state.qhbuv();
-			return dwxsl.garse<int>(new Func<int>(BeginSend));
+			return uasit.Run<int>(new Func<int>(BeginSend));
 
 			int BeginSend()
 			{
@@ -216,7 +216,7 @@ namespace idwzl
 			Rebex.Net.ISocket current = Interlocked.Exchange<Rebex.Net.ISocket>(ref this.socket, null);
 			if (current == null)
 			{
-				return dwxsl.jtzzd;
+				return uasit.CompletedTask;
 			}
 			// Prefers Dispose where the socket implements it, otherwise falls back to Close.
 			IDisposable disposable = current as IDisposable;
@@ -228,13 +228,13 @@ namespace idwzl
 			{
 				current.Close();
 			}
-			return dwxsl.jtzzd;
+			return uasit.CompletedTask;
 		}
 
 		private uasit ShutdownSend()
 		{
 			this.socket.Shutdown(SocketShutdown.Send);
-			return dwxsl.jtzzd;
+			return uasit.CompletedTask;
 		}
 
 		private const int InterruptedError = 10004;

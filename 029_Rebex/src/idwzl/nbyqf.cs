@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {
@@ -80,12 +81,12 @@ namespace idwzl
 
 		internal async uasit afzos()
 		{
-			await cibgh.qxheh(kkkmd(ogjhp.wdidp), false);
+			await kkkmd(ogjhp.wdidp).ConfigureAwait(false);
 		}
 
-		public async uybxl<veaso> nlwlc()
+		public async System.Threading.Tasks.Task<veaso> nlwlc()
 		{
-			await cibgh.qxheh(stateLock.bydmd(), false);
+			await stateLock.bydmd().ConfigureAwait(false);
 			try
 			{
 				return state;
@@ -129,8 +130,8 @@ namespace idwzl
 			}
 			// The first await yields the task that RunShutdownAsync returns under the lock. The
 			// second await waits for that task to complete.
-			uasit shutdownTask = await cibgh.gkcfi(RunShutdownAsync(p0), false);
-			await cibgh.qxheh(shutdownTask, false);
+			uasit shutdownTask = await RunShutdownAsync(p0).ConfigureAwait(false);
+			await shutdownTask.ConfigureAwait(false);
 		}
 
 		public async uasit pbrvg(Func<uasit> p0)
@@ -139,8 +140,8 @@ namespace idwzl
 			{
 				throw new ArgumentNullException("disposeLogic");
 			}
-			uasit disposeTask = await cibgh.gkcfi(RunDisposeAsync(p0), false);
-			await cibgh.qxheh(disposeTask, false);
+			uasit disposeTask = await RunDisposeAsync(p0).ConfigureAwait(false);
+			await disposeTask.ConfigureAwait(false);
 		}
 
 		public override string ToString()
@@ -154,7 +155,7 @@ namespace idwzl
 			{
 				throw new ArgumentNullException("action");
 			}
-			await cibgh.qxheh(stateLock.bydmd(), false);
+			await stateLock.bydmd().ConfigureAwait(false);
 			try
 			{
 				try
@@ -196,9 +197,9 @@ namespace idwzl
 			}
 		}
 
-		private async uybxl<uasit> RunDisposeAsync(Func<uasit> p0)
+		private async System.Threading.Tasks.Task<uasit> RunDisposeAsync(Func<uasit> p0)
 		{
-			await cibgh.qxheh(stateLock.bydmd(), false);
+			await stateLock.bydmd().ConfigureAwait(false);
 			try
 			{
 				try
@@ -210,7 +211,7 @@ namespace idwzl
 						return disposeCompletion.cuyyz;
 					}
 					SetState(veaso.ifdpz);
-					await cibgh.qxheh(p0(), false);
+					await p0().ConfigureAwait(false);
 					return disposeCompletion.cuyyz;
 				}
 				catch (Exception)
@@ -230,9 +231,9 @@ namespace idwzl
 			}
 		}
 
-		private async uybxl<uasit> RunShutdownAsync(Func<uasit> p0)
+		private async System.Threading.Tasks.Task<uasit> RunShutdownAsync(Func<uasit> p0)
 		{
-			await cibgh.qxheh(stateLock.bydmd(), false);
+			await stateLock.bydmd().ConfigureAwait(false);
 			try
 			{
 				try
@@ -249,7 +250,7 @@ namespace idwzl
 						return shutdownCompletion.cuyyz;
 					}
 					SetState(veaso.ubzwj);
-					await cibgh.qxheh(p0(), false);
+					await p0().ConfigureAwait(false);
 					return shutdownCompletion.cuyyz;
 				}
 				catch (Exception exception)

@@ -42,13 +42,13 @@ namespace idwzl
 			disposed = false;
 		}
 
-		public uybxl<int> sphyy(ArraySegment<byte> buffer)
+		public System.Threading.Tasks.Task<int> sphyy(ArraySegment<byte> buffer)
 		{
 			state.mwmcd();
 			return qiwjq.cvnsa(socket, buffer, SocketFlags.None);
 		}
 
-		public uybxl<int> cfgwv(ArraySegment<byte> buffer)
+		public System.Threading.Tasks.Task<int> cfgwv(ArraySegment<byte> buffer)
 		{
 			state.mwmcd();
 			// Sending also passes the lkqdq check, which receiving does not.
@@ -109,7 +109,7 @@ namespace idwzl
 		public void Dispose()
 		{
 			// Blocks until shutdown and release have both finished.
-			fjvuz().jzikp();
+			fjvuz().GetAwaiter().GetResult();
 		}
 
 		public uasit fjvuz()
@@ -133,7 +133,7 @@ namespace idwzl
 					throw;
 				}
 			}
-			return dwxsl.jtzzd;
+			return uasit.CompletedTask;
 		}
 
 		protected virtual void dlvwf(bool disposing)
@@ -166,7 +166,7 @@ namespace idwzl
 		private uasit Release()
 		{
 			ReleaseOnce();
-			return dwxsl.jtzzd;
+			return uasit.CompletedTask;
 		}
 
 		private void ReleaseOnce()

@@ -47,15 +47,15 @@ namespace idwzl
 			{
 				return innerChannel.fjvuz();
 			}
-			return dwxsl.xyvaa;
+			return uasit.CompletedTask;
 		}
 
-		public uybxl<int> sphyy(ArraySegment<byte> buffer)
+		public System.Threading.Tasks.Task<int> sphyy(ArraySegment<byte> buffer)
 		{
 			return innerChannel.sphyy(buffer);
 		}
 
-		public uybxl<int> cfgwv(ArraySegment<byte> buffer)
+		public System.Threading.Tasks.Task<int> cfgwv(ArraySegment<byte> buffer)
 		{
 			return innerChannel.cfgwv(buffer);
 		}
@@ -66,7 +66,7 @@ namespace idwzl
 			{
 				return innerChannel.ewzeg();
 			}
-			return dwxsl.jtzzd;
+			return uasit.CompletedTask;
 		}
 
 		/// <summary>

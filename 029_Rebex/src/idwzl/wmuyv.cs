@@ -1,7 +1,7 @@
 namespace idwzl
 {
 	/// <summary>
-	/// The validator returns its result asynchronously, as a uybxl&lt;bool&gt;.
+	/// The validator returns its result asynchronously, as a Task&lt;bool&gt;.
 	/// </summary>
-	internal delegate uybxl<bool> PasswordValidator(string username, string password);
+	internal delegate System.Threading.Tasks.Task<bool> PasswordValidator(string username, string password);
 }

@@ -10,18 +10,18 @@ namespace idwzl {
 		/// The wrapped stream's Begin/End pair is adapted into an awaitable task, with dtqeb
 		/// completing the read.
 		/// </summary>
-		public async uybxl<int> sphyy(ArraySegment<byte> buffer)
+		public async System.Threading.Tasks.Task<int> sphyy(ArraySegment<byte> buffer)
 		{
 			kwxpd.mwmcd();
-			uybxl<int> readTask = dwxsl.cvjqt<int>(callback => vmzav.BeginRead(buffer.Array, buffer.Offset, buffer.Count, callback, null), dtqeb);
+			System.Threading.Tasks.Task<int> readTask = uasit.Factory.FromAsync<int>((callback, state) => vmzav.BeginRead(buffer.Array, buffer.Offset, buffer.Count, callback, state), dtqeb, null);
 			return await readTask.ConfigureAwait(false);
 		}
 
-		public async uybxl<int> cfgwv(ArraySegment<byte> buffer)
+		public async System.Threading.Tasks.Task<int> cfgwv(ArraySegment<byte> buffer)
 		{
 			kwxpd.mwmcd();
 			kwxpd.lkqdq();
-			uybxl<bcxzt> writeTask = dwxsl.cvjqt<bcxzt>(callback => vmzav.BeginWrite(buffer.Array, buffer.Offset, buffer.Count, callback, null), uwejj);
+			System.Threading.Tasks.Task<bcxzt> writeTask = uasit.Factory.FromAsync<bcxzt>((callback, state) => vmzav.BeginWrite(buffer.Array, buffer.Offset, buffer.Count, callback, state), uwejj, null);
 			await writeTask.ConfigureAwait(false);
 			// The End callback yields only a marker, so a completed write is reported as the whole
 			// segment being written.
@@ -73,7 +73,7 @@ namespace idwzl {
 		{
 			if (this.disposed)
 			{
-				await dwxsl.jtzzd.ConfigureAwait(false);
+				await uasit.CompletedTask.ConfigureAwait(false);
 			}
 			// Repeating this is harmless: hpeur nulls vmzav after disposing it, so a second pass
 			// finds nothing to dispose.

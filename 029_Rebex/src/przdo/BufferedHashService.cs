@@ -7,6 +7,7 @@ using mpufw;
 using przdo;
 using Rebex.Net.Tls13;
 using Rebex.Security.Cryptography;
+using Rebex;
 
 namespace przdo
 {
@@ -62,11 +63,11 @@ namespace przdo
 			this.disposed = true;
 		}
 
-		public void Update(grzng<byte> input)
+		public void Update(ArrayView<byte> input)
 		{
-			grzng<byte> segment = input.ceglz();
+			ArrayView<byte> segment = input.Coalesce();
 			// Empty input leaves all state untouched, including a cached hash.
-			if (input.kmqvk)
+			if (input.IsEmpty)
 			{
 				return;
 			}
@@ -83,8 +84,8 @@ namespace przdo
 			}
 			// The buffer and the transform must receive the same bytes in the same order, or
 			// clones and rehashes diverge.
-			this.buffer.Write(segment.rnckr, segment.bakor, segment.jccfr);
-			this.transform.cltej(segment.rnckr, segment.bakor, segment.jccfr);
+			this.buffer.Write(segment.Array, segment.Offset, segment.Length);
+			this.transform.cltej(segment.Array, segment.Offset, segment.Length);
 		}
 
 		public nimic EmptyHash

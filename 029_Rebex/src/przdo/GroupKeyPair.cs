@@ -3,6 +3,7 @@ using System.Net.Sockets;
 using mpufw;
 using przdo;
 using Rebex.Security.Cryptography;
+using Rebex;
 
 namespace przdo
 {
@@ -55,7 +56,7 @@ namespace przdo
 			}
 		}
 
-		public grzng<byte> PublicKey
+		public ArrayView<byte> PublicKey
 		{
 			get
 			{

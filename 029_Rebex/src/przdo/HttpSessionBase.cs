@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using Rebex;
 
 namespace przdo
 {
@@ -58,7 +59,7 @@ namespace przdo
 		private bool m_sendEmptyBody;
 
 		[xueel]
-		private static grzng<byte> s_lastChunk = (grzng<byte>)new byte[] { 48, 13, 10, 13, 10 };
+		private static ArrayView<byte> s_lastChunk = (ArrayView<byte>)new byte[] { 48, 13, 10, 13, 10 };
 		private static readonly Func<byte[], int, object, Task> s_writeBuffer = WriteBufferAsync;
 		private static readonly Func<ArraySegment<byte>, object, Task> s_writeSegment = WriteSegmentAsync;
 		private static readonly Action<string, string, object> s_writeHeader = WriteHeader;
@@ -556,12 +557,12 @@ namespace przdo
 				wijpk.oxlzu(error);
 		}
 
-		private async ValueTask WriteAsync(grzng<byte> data)
+		private async ValueTask WriteAsync(ArrayView<byte> data)
 		{
 			ThrowIfAborted();
 			await lokbc.gpneu((ltoor)m_socket, data, CancelToken).ConfigureAwait(false);
 			if (dulks.taiqb((deuhv)m_logWriter, jvmqm.Verbose) && !m_logWriter.nxdfy)
-				LogData(jvmqm.Verbose, global::gp.he(31808), global::gp.he(29577), data.rnckr, data.bakor, data.jccfr);
+				LogData(jvmqm.Verbose, global::gp.he(31808), global::gp.he(29577), data.Array, data.Offset, data.Length);
 		}
 
 		private async ValueTask SendHeadersAsync(uuupn headers, bool hideCredentials)
@@ -1279,13 +1280,13 @@ namespace przdo
 			buffer[offset++] = 13;
 			buffer[offset++] = 10;
 
-			grzng<byte> source = (grzng<byte>)data;
-			source.fkmnr(bijxv.iosum<byte>(buffer, offset));
+			ArrayView<byte> source = (ArrayView<byte>)data;
+			source.CopyTo(ArrayViewArrayExtensions.Slice<byte>(buffer, offset));
 			offset += data.Count;
 			buffer[offset++] = 13;
 			buffer[offset++] = 10;
 
-			await session.WriteAsync(bijxv.qrniu<byte>(buffer, 0, offset)).ConfigureAwait(false);
+			await session.WriteAsync(ArrayViewArrayExtensions.Slice<byte>(buffer, 0, offset)).ConfigureAwait(false);
 			naxma<byte>.xtljw.zwatu(buffer, true);
 
 			session.m_bytesSent += data.Count;
@@ -1294,14 +1295,14 @@ namespace przdo
 
 		private static async Task WriteBufferAsync(byte[] buffer, int count, object state)
 		{
-			await (state as HttpSessionBase).WriteAsync(bijxv.qrniu<byte>(buffer, 0, count)).ConfigureAwait(false);
+			await (state as HttpSessionBase).WriteAsync(ArrayViewArrayExtensions.Slice<byte>(buffer, 0, count)).ConfigureAwait(false);
 		}
 
 		private static async Task WriteSegmentAsync(ArraySegment<byte> data, object state)
 		{
 			HttpSessionBase session = state as HttpSessionBase;
 			Action<int> progress = session.m_progress;
-			await session.WriteAsync((grzng<byte>)data).ConfigureAwait(false);
+			await session.WriteAsync((ArrayView<byte>)data).ConfigureAwait(false);
 			session.m_bytesSent += data.Count;
 			progress?.Invoke(session.m_bytesSent);
 		}

@@ -4,6 +4,7 @@ using mpufw;
 using przdo;
 using Rebex.Net.Tls13;
 using Rebex.Security.Cryptography;
+using Rebex;
 
 namespace przdo
 {
@@ -33,7 +34,7 @@ namespace przdo
 			}
 		}
 
-		public qrfuh ComputeSecret(grzng<byte> data, pfcpi @params)
+		public qrfuh ComputeSecret(ArrayView<byte> data, pfcpi @params)
 		{
 			this.ThrowIfDisposed();
 			// Algorithm id 3 is the one NamedGroupExtensions assigns to FFDHE groups. Any other id
@@ -59,17 +60,17 @@ namespace przdo
 			this.disposed = true;
 		}
 
-		private qrfuh ComputeEcSecret(grzng<byte> data, pfcpi @params)
+		private qrfuh ComputeEcSecret(ArrayView<byte> data, pfcpi @params)
 		{
 			qrfuh result;
-			using (xlyvk agreement = this.Key.ahugt(data.qcvmh()))
+			using (xlyvk agreement = this.Key.ahugt(data.CoalesceToArray()))
 			{
 				result = new qrfuh(agreement.kdtjp(@params));
 			}
 			return result;
 		}
 
-		private qrfuh ComputeDhSecret(grzng<byte> data, pfcpi @params)
+		private qrfuh ComputeDhSecret(ArrayView<byte> data, pfcpi @params)
 		{
 			qqbse parameters;
 			// The group id must map to FFDHE parameters, or the handshake fails.
@@ -77,7 +78,7 @@ namespace przdo
 			{
 				throw new Tls13HandshakeException(gp.he(42455));
 			}
-			byte[] secret = this.Key.nttnk(data.qcvmh());
+			byte[] secret = this.Key.nttnk(data.CoalesceToArray());
 			// Adjusts the raw secret to the byte length of the group's sgnxr parameter before the
 			// secret is used.
 			secret = mzwzo.xnrdn(secret, parameters.sgnxr.Length);

@@ -1,10 +1,11 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
     internal class ProtocolIdPair
     {
-        public grzng<byte> First
+        public ArrayView<byte> First
         {
             get
             {
@@ -17,7 +18,7 @@ namespace przdo
             }
         }
 
-        public grzng<byte> Second
+        public ArrayView<byte> Second
         {
             get
             {
@@ -32,7 +33,7 @@ namespace przdo
         /// <summary>
         /// Both defaults return the shared wahtm values.
         /// </summary>
-        public static grzng<byte> DefaultFirst
+        public static ArrayView<byte> DefaultFirst
         {
             get
             {
@@ -40,7 +41,7 @@ namespace przdo
             }
         }
 
-        public static grzng<byte> DefaultSecond
+        public static ArrayView<byte> DefaultSecond
         {
             get
             {
@@ -48,12 +49,12 @@ namespace przdo
             }
         }
 
-        public ProtocolIdPair(grzng<byte> first, grzng<byte> second)
+        public ProtocolIdPair(ArrayView<byte> first, ArrayView<byte> second)
         {
-            // A first identifier for which kmqvk is true throws ArgumentNullException before
+            // A first identifier for which IsEmpty is true throws ArgumentNullException before
             // either field is assigned, so no instance ever holds such a First. Second gets no
             // check.
-            if (first.kmqvk)
+            if (first.IsEmpty)
             {
                 throw new ArgumentNullException(gp.he(52905));
             }
@@ -61,8 +62,8 @@ namespace przdo
             this.Second = second;
         }
 
-        private grzng<byte> first;
+        private ArrayView<byte> first;
 
-        private grzng<byte> second;
+        private ArrayView<byte> second;
     }
 }

@@ -3,6 +3,7 @@ namespace przdo {
     using System.Buffers;
     using System.Diagnostics;
     using System.Globalization;
+    using Rebex;
     using System.IO;
     using System.IO.MemoryMappedFiles;
     using System.Net;
@@ -51,10 +52,10 @@ namespace przdo {
         public void vffde(zbesc options, int length) {
             // All four buffers start empty so the finally block returns only the ones that were
             // actually rented, even when an earlier step throws.
-            grzng<byte> cookie = grzng<byte>.twjjx;
-            grzng<byte> key = grzng<byte>.twjjx;
-            grzng<byte> keyReply = grzng<byte>.twjjx;
-            grzng<byte> cookieReply = grzng<byte>.twjjx;
+            ArrayView<byte> cookie = ArrayView<byte>.Empty;
+            ArrayView<byte> key = ArrayView<byte>.Empty;
+            ArrayView<byte> keyReply = ArrayView<byte>.Empty;
+            ArrayView<byte> cookieReply = ArrayView<byte>.Empty;
             try {
                 // Reading the socket file comes first, so a missing or malformed file fails before
                 // any socket is opened.
@@ -68,30 +69,30 @@ namespace przdo {
                 socket.Connect(global::System.Net.IPAddress.Loopback, port);
                 // The 16-byte key is sent first; the peer answers with 16 bytes that must be fully
                 // read before the cookie is sent.
-                socket.Send(key.rnckr, key.bakor, key.hfhpy, global::System.Net.Sockets.SocketFlags.None);
+                socket.Send(key.Array, key.Offset, key.Count, global::System.Net.Sockets.SocketFlags.None);
                 // The rented array may be longer than 16, so only the first 16 bytes are used as
                 // the reply window.
-                keyReply = bijxv.qrniu<byte>(global::System.Buffers.ArrayPool<byte>.Shared.Rent(16), 0, 16);
+                keyReply = ArrayViewArrayExtensions.Slice<byte>(global::System.Buffers.ArrayPool<byte>.Shared.Rent(16), 0, 16);
                 ReceiveAll(keyReply, socket);
                 // The 12-byte cookie holds the process id, user id and process id again; the peer
                 // answers with 12 bytes.
-                socket.Send(cookie.rnckr, cookie.bakor, cookie.jccfr, global::System.Net.Sockets.SocketFlags.None);
-                cookieReply = bijxv.qrniu<byte>(global::System.Buffers.ArrayPool<byte>.Shared.Rent(12), 0, 12);
+                socket.Send(cookie.Array, cookie.Offset, cookie.Length, global::System.Net.Sockets.SocketFlags.None);
+                cookieReply = ArrayViewArrayExtensions.Slice<byte>(global::System.Buffers.ArrayPool<byte>.Shared.Rent(12), 0, 12);
                 ReceiveAll(cookieReply, socket);
             } finally {
                 // Rented arrays are returned with clearing so key and cookie bytes do not stay in
                 // the shared pool.
-                if (!cookie.kmqvk) {
-                    global::System.Buffers.ArrayPool<byte>.Shared.Return(cookie.rnckr, true);
+                if (!cookie.IsEmpty) {
+                    global::System.Buffers.ArrayPool<byte>.Shared.Return(cookie.Array, true);
                 }
-                if (!key.kmqvk) {
-                    global::System.Buffers.ArrayPool<byte>.Shared.Return(key.rnckr, true);
+                if (!key.IsEmpty) {
+                    global::System.Buffers.ArrayPool<byte>.Shared.Return(key.Array, true);
                 }
-                if (!keyReply.kmqvk) {
-                    global::System.Buffers.ArrayPool<byte>.Shared.Return(keyReply.rnckr, true);
+                if (!keyReply.IsEmpty) {
+                    global::System.Buffers.ArrayPool<byte>.Shared.Return(keyReply.Array, true);
                 }
-                if (!cookieReply.kmqvk) {
-                    global::System.Buffers.ArrayPool<byte>.Shared.Return(cookieReply.rnckr, true);
+                if (!cookieReply.IsEmpty) {
+                    global::System.Buffers.ArrayPool<byte>.Shared.Return(cookieReply.Array, true);
                 }
             }
         }
@@ -113,32 +114,32 @@ namespace przdo {
         }
 
         /// <inheritdoc/>
-        public int kruog(grzng<byte> buffer) {
+        public int kruog(ArrayView<byte> buffer) {
             // Send may write fewer bytes than asked for; callers must check the returned count.
-            return this.socket.Send(buffer.rnckr, buffer.bakor, buffer.jccfr, global::System.Net.Sockets.SocketFlags.None);
+            return this.socket.Send(buffer.Array, buffer.Offset, buffer.Length, global::System.Net.Sockets.SocketFlags.None);
         }
 
         /// <inheritdoc/>
-        public int nsdkx(grzng<byte> buffer) {
-            return this.socket.Receive(buffer.rnckr, buffer.bakor, buffer.jccfr, global::System.Net.Sockets.SocketFlags.None);
+        public int nsdkx(ArrayView<byte> buffer) {
+            return this.socket.Receive(buffer.Array, buffer.Offset, buffer.Length, global::System.Net.Sockets.SocketFlags.None);
         }
 
         /// <summary>Fills the provided <paramref name="buffer"/> with data read from the specified <paramref name="socket"/>.</summary>
         /// <param name="buffer">A <see cref="System.Byte"/> array to store data in.</param>
         /// <param name="socket">A <see cref="System.Net.Sockets.Socket"/> to read from.</param>
         /// <exception cref="System.Exception">Closed socket detected.</exception>
-        private static void ReceiveAll(grzng<byte> buffer, global::System.Net.Sockets.Socket socket) {
+        private static void ReceiveAll(ArrayView<byte> buffer, global::System.Net.Sockets.Socket socket) {
             // Loops until the whole window is filled, because one Receive may return only part of
             // the data.
-            while (!buffer.kmqvk) {
-                int received = socket.Receive(buffer.rnckr, buffer.bakor, buffer.jccfr, global::System.Net.Sockets.SocketFlags.None);
+            while (!buffer.IsEmpty) {
+                int received = socket.Receive(buffer.Array, buffer.Offset, buffer.Length, global::System.Net.Sockets.SocketFlags.None);
                 // A zero-byte read means the peer closed the connection before sending everything,
                 // so the handshake cannot finish.
                 if (received == 0) {
                     throw new mijkt(global::gp.he(7564));
                 }
                 // Moves the window past the bytes just read so the next Receive fills the rest.
-                buffer = buffer.ayhoj(received);
+                buffer = buffer.Skip(received);
             }
         }
 
@@ -218,7 +219,7 @@ namespace przdo {
 
         /// <summary>Generates cookie to pass in connection initialization.</summary>
         /// <returns>The generated cookie.</returns>
-        private static grzng<byte> CreateCookie() {
+        private static ArrayView<byte> CreateCookie() {
             int processId = global::System.Environment.ProcessId;
             int userId = GetUserId();
             // Only the first 12 bytes of the rented array make up the cookie.
@@ -226,17 +227,17 @@ namespace przdo {
             mzwzo.yqibr(buffer, 0, processId);
             mzwzo.yqibr(buffer, 4, userId);
             mzwzo.yqibr(buffer, 8, processId);
-            return bijxv.qrniu<byte>(buffer, 0, 12);
+            return ArrayViewArrayExtensions.Slice<byte>(buffer, 0, 12);
         }
 
         /// <summary>Packs the key parts into a memory block.</summary>
         /// <param name="parts">The key parts.</param>
         /// <returns>The result, the exact length is <c>16</c> bytes.</returns>
-        private static grzng<byte> PackKey(string[] parts) {
-            grzng<byte> key = bijxv.qrniu<byte>(global::System.Buffers.ArrayPool<byte>.Shared.Rent(16), 0, 16);
+        private static ArrayView<byte> PackKey(string[] parts) {
+            ArrayView<byte> key = ArrayViewArrayExtensions.Slice<byte>(global::System.Buffers.ArrayPool<byte>.Shared.Rent(16), 0, 16);
             ykzty.vlbir(parts, key);
             // The rented array may be longer; the result is cut to exactly 16 bytes.
-            return key.lysbn(0, 16);
+            return key.Slice(0, 16);
         }
     }
 
@@ -285,13 +286,13 @@ namespace przdo {
         }
 
         /// <inheritdoc/>
-        public int kruog(grzng<byte> buffer) {
-            return this.socket.Send(buffer.rnckr, buffer.bakor, buffer.hfhpy, global::System.Net.Sockets.SocketFlags.None);
+        public int kruog(ArrayView<byte> buffer) {
+            return this.socket.Send(buffer.Array, buffer.Offset, buffer.Count, global::System.Net.Sockets.SocketFlags.None);
         }
 
         /// <inheritdoc/>
-        public int nsdkx(grzng<byte> buffer) {
-            return this.socket.Receive(buffer.rnckr, buffer.bakor, buffer.hfhpy, global::System.Net.Sockets.SocketFlags.None);
+        public int nsdkx(ArrayView<byte> buffer) {
+            return this.socket.Receive(buffer.Array, buffer.Offset, buffer.Count, global::System.Net.Sockets.SocketFlags.None);
         }
 
         /// <inheritdoc/>
@@ -378,7 +379,7 @@ namespace przdo {
         /// <summary>Communicates with Pageant and passes bytes over to it.</summary>
         /// <param name="buffer">Data to send.</param>
         /// <exception cref="System.Exception">Sending data to Pageant failed.</exception>
-        public int kruog(grzng<byte> buffer) {
+        public int kruog(ArrayView<byte> buffer) {
             lwgfr.ceppg copyData = default(lwgfr.ceppg);
             // Pageant gets the mapping name as an ANSI string; the copied length counts the
             // terminating zero.
@@ -393,7 +394,7 @@ namespace przdo {
             // The request is written at offset 0 and the position is reset, so the reply is read
             // back from the same start.
             this.viewStream = this.mappedFile.CreateViewStream(0, 256 * 1024);
-            this.viewStream.Write(buffer.rnckr, buffer.bakor, buffer.hfhpy);
+            this.viewStream.Write(buffer.Array, buffer.Offset, buffer.Count);
             this.viewStream.Position = 0;
 
             // Pageant is ready.
@@ -404,14 +405,14 @@ namespace przdo {
             }
 
             // Return number of bytes that were sent.
-            return buffer.hfhpy;
+            return buffer.Count;
         }
 
         /// <summary>Reads bytes of the agent's response into the buffer.</summary>
         /// <param name="buffer">Data buffer.</param>
-        public int nsdkx(grzng<byte> buffer) {
+        public int nsdkx(ArrayView<byte> buffer) {
             // Read the response from shared memory.
-            return this.viewStream.Read(buffer.rnckr, buffer.bakor, buffer.hfhpy);
+            return this.viewStream.Read(buffer.Array, buffer.Offset, buffer.Count);
         }
     }
 }

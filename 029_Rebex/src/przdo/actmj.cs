@@ -53,7 +53,7 @@ internal static class actmj
 
 	private const string TlsDataKey = "TlsData";
 
-	private static async Task<cntoc<qlfys, nhffi<grzng<byte>>>> ReadFromStreamAsync(aplef context, qlfys flowState, tbijx cancellationToken)
+	private static async Task<cntoc<qlfys, nhffi<ArrayView<byte>>>> ReadFromStreamAsync(aplef context, qlfys flowState, tbijx cancellationToken)
 	{
 		// The 5-byte record header is read first; once it is complete, remaining is reset to the
 		// body length taken from header bytes 3 and 4.
@@ -61,9 +61,9 @@ internal static class actmj
 		bool readingHeader = true;
 		// The rented buffer holds yoqzf (16640) bytes, enough for the header plus the largest body
 		// cslom.rqypr accepts.
-		grzng<byte> buffer = bijxv.qrniu<byte>(ArrayPool<byte>.Shared.Rent(yoqzf), 0, yoqzf);
+		ArrayView<byte> buffer = ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(yoqzf), 0, yoqzf);
 		int received = 0;
-		grzng<byte> free = buffer.lysbn(0, remaining);
+		ArrayView<byte> free = buffer.Slice(0, remaining);
 		yxlir stream = flowState.gsddf;
 		while (remaining > 0)
 		{
@@ -75,9 +75,9 @@ internal static class actmj
 			if (read == 0)
 			{
 				wsiwv closed = new wsiwv(ulvsv.pudgg<lloyo>(), (krgyz<Exception>)new Tls13ReceiveChannelClosedException(), true);
-				return lhfsw.ddann(default(qlfys), gacax.grrat<grzng<byte>>(closed));
+				return lhfsw.ddann(default(qlfys), gacax.grrat<ArrayView<byte>>(closed));
 			}
-			free = free.ayhoj(read);
+			free = free.Skip(read);
 			if (readingHeader && remaining == 0)
 			{
 				readingHeader = false;
@@ -101,24 +101,24 @@ internal static class actmj
 					break;
 				}
 				remaining = length;
-				free = buffer.lysbn(received, remaining);
+				free = buffer.Slice(received, remaining);
 			}
 		}
 		// pzcuo is cleared only after a full record arrives; whwom treats a value above zero as a
 		// reason to keep reading.
 		context.pzcuo = 0;
-		return lhfsw.ddann(flowState, gacax.hbxri(buffer.lysbn(0, received)));
+		return lhfsw.ddann(flowState, gacax.hbxri(buffer.Slice(0, received)));
 	}
 
-	private static async Task<cntoc<qlfys, nhffi<grzng<byte>>>> ReadFromTransportAsync(aplef context, qlfys flowState, tbijx cancellationToken)
+	private static async Task<cntoc<qlfys, nhffi<ArrayView<byte>>>> ReadFromTransportAsync(aplef context, qlfys flowState, tbijx cancellationToken)
 	{
 		int remaining = RecordHeaderLength;
 		bool readingHeader = true;
 		// This reads from the transport in the same way as ReadFromStreamAsync but awaits with
 		// ConfigureAwait(false).
-		grzng<byte> buffer = bijxv.qrniu<byte>(ArrayPool<byte>.Shared.Rent(yoqzf), 0, yoqzf);
+		ArrayView<byte> buffer = ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(yoqzf), 0, yoqzf);
 		int received = 0;
-		grzng<byte> free = buffer.lysbn(0, remaining);
+		ArrayView<byte> free = buffer.Slice(0, remaining);
 		while (remaining > 0)
 		{
 			int read = await flowState.begfh.eizmr((ArraySegment<byte>)free).ConfigureAwait(false);
@@ -127,9 +127,9 @@ internal static class actmj
 			if (read == 0)
 			{
 				wsiwv closed = new wsiwv(ulvsv.pudgg<lloyo>(), (krgyz<Exception>)new Tls13ReceiveChannelClosedException(), true);
-				return lhfsw.ddann(default(qlfys), gacax.grrat<grzng<byte>>(closed));
+				return lhfsw.ddann(default(qlfys), gacax.grrat<ArrayView<byte>>(closed));
 			}
-			free = free.ayhoj(read);
+			free = free.Skip(read);
 			if (readingHeader && remaining == 0)
 			{
 				readingHeader = false;
@@ -147,20 +147,20 @@ internal static class actmj
 					break;
 				}
 				remaining = length;
-				free = buffer.lysbn(received, remaining);
+				free = buffer.Slice(received, remaining);
 			}
 		}
 		context.pzcuo = 0;
-		return lhfsw.ddann(flowState, gacax.hbxri(buffer.lysbn(0, received)));
+		return lhfsw.ddann(flowState, gacax.hbxri(buffer.Slice(0, received)));
 	}
 
-	public static Func<aplef, qlfys, tbijx, Task<cntoc<qlfys, nhffi<grzng<byte>>>>> ijsfd(fnztm transport)
+	public static Func<aplef, qlfys, tbijx, Task<cntoc<qlfys, nhffi<ArrayView<byte>>>>> ijsfd(fnztm transport)
 	{
 		if (transport == null)
 		{
 			throw new ArgumentNullException("transport");
 		}
-		Func<aplef, qlfys, tbijx, Task<cntoc<qlfys, nhffi<grzng<byte>>>>> read = null;
+		Func<aplef, qlfys, tbijx, Task<cntoc<qlfys, nhffi<ArrayView<byte>>>>> read = null;
 		read = (aplef context, qlfys flowState, tbijx cancellationToken) =>
 		{
 			yxlir stream = null;
@@ -173,7 +173,7 @@ internal static class actmj
 			}
 			// The first call replaces read, so the choice of path and the fresh initial state are
 			// made once; later calls pass their own flow state.
-			read = ((stream != null) ? new Func<aplef, qlfys, tbijx, Task<cntoc<qlfys, nhffi<grzng<byte>>>>>(ReadFromStreamAsync) : new Func<aplef, qlfys, tbijx, Task<cntoc<qlfys, nhffi<grzng<byte>>>>>(ReadFromTransportAsync));
+			read = ((stream != null) ? new Func<aplef, qlfys, tbijx, Task<cntoc<qlfys, nhffi<ArrayView<byte>>>>>(ReadFromStreamAsync) : new Func<aplef, qlfys, tbijx, Task<cntoc<qlfys, nhffi<ArrayView<byte>>>>>(ReadFromTransportAsync));
 			qlfys initialState = new qlfys(transport, stream, false);
 			return read(context, initialState, cancellationToken);
 		};
@@ -196,13 +196,13 @@ internal static class actmj
 		return true;
 	}
 
-	private static nhffi<grzng<byte>> CreateVersionError(grzng<byte> buffer)
+	private static nhffi<ArrayView<byte>> CreateVersionError(ArrayView<byte> buffer)
 	{
 		AlertDescription alertDescription = AlertDescription.ProtocolVersion;
 		wsiwv error = wsiwv.hxqow(alertDescription.ToString(), AlertDescription.ProtocolVersion, null);
 		// The first four header bytes are decoded as text and attached to the exception under
 		// "TlsData" for diagnostics.
-		string tlsData = qhzro.evpra.GetString(buffer.qcvmh(), 0, 4);
+		string tlsData = qhzro.evpra.GetString(buffer.CoalesceToArray(), 0, 4);
 		error.owlcs.mzpuo(ex =>
 		{
 			ex.Data[TlsDataKey] = tlsData;

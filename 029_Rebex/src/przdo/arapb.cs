@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	/// <summary>Represents a binder with a length and a value.</summary>
@@ -15,7 +16,7 @@ namespace przdo
 		private bool isValid;
 
 		[xueel]
-		private grzng<byte> value;
+		private ArrayView<byte> value;
 
 		/// <summary>
 		/// Reader delegate handed to the list reader in ssiyf.nwzng.
@@ -23,10 +24,10 @@ namespace przdo
 		[xueel]
 		public static System.Func<lkhtd, arapb> ssues = ehlui;
 
-		public arapb(grzng<byte> data)
+		public arapb(ArrayView<byte> data)
 		{
 			this = default(arapb);
-			if (data.kmqvk || data.jccfr < bggra || data.jccfr > rmgur)
+			if (data.IsEmpty || data.Length < bggra || data.Length > rmgur)
 			{
 				throw new System.ArgumentException(global::gp.he(27632));
 			}
@@ -35,7 +36,7 @@ namespace przdo
 		}
 
 		/// <summary>Gets the binder.</summary>
-		public grzng<byte> tymhs => value;
+		public ArrayView<byte> tymhs => value;
 
 		/// <summary>Gets a value indicating whether this instance is valid.</summary>
 		public bool wauqe => isValid;
@@ -78,7 +79,7 @@ namespace przdo
 			EnsureValid();
 			// One length byte plus the data. Example: a 32-byte binder takes 33 bytes, which is
 			// the smallest binders total ssiyf accepts.
-			return 1 + tymhs.jccfr;
+			return 1 + tymhs.Length;
 		}
 
 		/// <summary>Writes the current instance to a stream.</summary>
@@ -88,7 +89,7 @@ namespace przdo
 			if (writer != null)
 			{
 				EnsureValid();
-				writer.olsyd((byte)value.jccfr);
+				writer.olsyd((byte)value.Length);
 				xuplt.bknpl(writer, value);
 				return;
 			}

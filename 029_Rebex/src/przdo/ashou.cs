@@ -242,7 +242,7 @@ namespace przdo
 		/// time, while the state lock is taken only around each parse step and released before the
 		/// receive callback is awaited.
 		/// </summary>
-		protected override async Task<int> qfcpm(grzng<byte> buffer, zcsit mode, CancellationToken cancellationToken, TimeSpan timeout)
+		protected override async Task<int> qfcpm(ArrayView<byte> buffer, zcsit mode, CancellationToken cancellationToken, TimeSpan timeout)
 		{
 			IDisposable receiveHandle = await receiveLock.amawm(cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 			try
@@ -452,7 +452,7 @@ namespace przdo
 		/// The single receive operation is reused for every read, so only one read may be
 		/// outstanding; the receive lock enforces this.
 		/// </summary>
-		protected override aplef foasl(grzng<byte> buffer, krgyz<yhxoa> keys, afmuv<int> completion, CancellationToken cancellationToken, TimeSpan timeout, bool flag)
+		protected override aplef foasl(ArrayView<byte> buffer, krgyz<yhxoa> keys, afmuv<int> completion, CancellationToken cancellationToken, TimeSpan timeout, bool flag)
 		{
 			long sequence = muobr();
 			qevhe.ejkug cancellation = qevhe.dwxqg(cancellationToken, mlnki);

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Rebex.Net;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using Rebex;
 
 namespace przdo {
 	/// <summary>
@@ -61,7 +62,7 @@ namespace przdo {
 
 		private uqepg clientKeyExchange;
 
-		private grzng<byte> signatureAlgorithms;
+		private ArrayView<byte> signatureAlgorithms;
 
 		private ltfaq serverKey;
 
@@ -678,7 +679,7 @@ namespace przdo {
 					signatureAlgorithms = clientHello.vozez();
 				}
 				else {
-					signatureAlgorithms = grzng<byte>.twjjx;
+					signatureAlgorithms = ArrayView<byte>.Empty;
 				}
 				await SendMessage(serverHello).ConfigureAwait(false);
 				socket.vvare(TlsDebugEventType.ServerHello, jhofo.njair, colsb.nfgtd, serverHello);

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Net.NetworkInformation;
 using System.Net.Security;
+using Rebex;
 
 namespace przdo
 {
@@ -19,7 +20,7 @@ namespace przdo
 
 		private jokxq mode;
 
-		private grzng<byte> resultBuffer;
+		private ArrayView<byte> resultBuffer;
 
 		private eclpi currentRequest;
 
@@ -51,7 +52,7 @@ namespace przdo
 			}
 		}
 
-		public grzng<byte> svrmr
+		public ArrayView<byte> svrmr
 		{
 			get
 			{
@@ -132,7 +133,7 @@ namespace przdo
 			value.Dispose();
 		}
 
-		public virtual bhbni vpfpq(grzng<byte> buffer)
+		public virtual bhbni vpfpq(ArrayView<byte> buffer)
 		{
 			svrmr = buffer;
 			return this;
@@ -172,7 +173,7 @@ namespace przdo
 
 		protected override void whakt()
 		{
-			svrmr = grzng<byte>.twjjx;
+			svrmr = ArrayView<byte>.Empty;
 		}
 
 		Task dkiib.deujq(fapns handler)
@@ -182,7 +183,7 @@ namespace przdo
 
 		bhbni owfpr.yxrck => this;
 
-		int owfpr.yzgqh => cjyze.jccfr;
+		int owfpr.yzgqh => cjyze.Length;
 
 		/// <summary>
 		/// The protected constructor skips setup, so hpqir must run before use.

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using Rebex;
 
 namespace przdo
 {
@@ -8,10 +9,10 @@ namespace przdo
     internal static class bobws
     {
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static void rshql(grzng<byte> iv, grzng<byte> nonce, ulong sequenceNumber)
+        public static void rshql(ArrayView<byte> iv, ArrayView<byte> nonce, ulong sequenceNumber)
         {
-            byte[] ivBytes = iv.rnckr;
-            byte[] nonceBytes = nonce.rnckr;
+            byte[] ivBytes = iv.Array;
+            byte[] nonceBytes = nonce.Array;
             // The sequence number fills the last 8 bytes big-endian; the nonce must be at least 8
             // bytes long.
             int offset = nonceBytes.Length - 8;
@@ -32,9 +33,9 @@ namespace przdo
                 nonceBytes[i] = 0;
             }
 
-            // XOR covers only the first iv.hfhpy bytes, so the IV must not be longer than the
+            // XOR covers only the first iv.Count bytes, so the IV must not be longer than the
             // nonce.
-            for (int j = 0; j < iv.hfhpy; j++)
+            for (int j = 0; j < iv.Count; j++)
             {
                 nonceBytes[j] ^= ivBytes[j];
             }

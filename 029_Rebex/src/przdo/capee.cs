@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
     /// <summary>
@@ -10,20 +11,20 @@ namespace przdo
         private bool? decrypted;
         private bool closed;
         private pwuby state;
-        private grzng<byte> record;
+        private ArrayView<byte> record;
         private emyfj contentType;
-        private grzng<byte> content;
-        private grzng<byte> remaining;
+        private ArrayView<byte> content;
+        private ArrayView<byte> remaining;
         private static capee empty;
 
         static capee()
         {
             // Shared result returned for empty input. It holds no bytes, no header and no
             // decryption flag.
-            axjdf = new capee(pwuby.xiurl, grzng<byte>.twjjx, grzng<byte>.twjjx, grzng<byte>.twjjx, (emyfj)23, null, krgyz<cslom>.snfsr, 0);
+            axjdf = new capee(pwuby.xiurl, ArrayView<byte>.Empty, ArrayView<byte>.Empty, ArrayView<byte>.Empty, (emyfj)23, null, krgyz<cslom>.snfsr, 0);
         }
 
-        public capee(pwuby resultState, grzng<byte> recordBytes, grzng<byte> contentBytes, grzng<byte> remainingBytes, emyfj type, bool? isDecrypted, krgyz<cslom> recordHeader, int missing = 0)
+        public capee(pwuby resultState, ArrayView<byte> recordBytes, ArrayView<byte> contentBytes, ArrayView<byte> remainingBytes, emyfj type, bool? isDecrypted, krgyz<cslom> recordHeader, int missing = 0)
         {
             // A state of 0 is treated as unset and rejected.
             if (resultState == 0)
@@ -117,7 +118,7 @@ namespace przdo
         /// <summary>
         /// Gets the record bytes read.
         /// </summary>
-        public grzng<byte> ytwfj
+        public ArrayView<byte> ytwfj
         {
             get
             {
@@ -149,7 +150,7 @@ namespace przdo
         /// <summary>
         /// Gets the decoded content.
         /// </summary>
-        public grzng<byte> vrmwv
+        public ArrayView<byte> vrmwv
         {
             get
             {
@@ -165,7 +166,7 @@ namespace przdo
         /// <summary>
         /// Gets the input that has not been consumed.
         /// </summary>
-        public grzng<byte> gzqpy
+        public ArrayView<byte> gzqpy
         {
             get
             {
@@ -215,9 +216,9 @@ namespace przdo
         /// <summary>
         /// Result that only carries bytes not yet consumed. Its content type is 0.
         /// </summary>
-        public static capee mthnq(grzng<byte> remainingBytes)
+        public static capee mthnq(ArrayView<byte> remainingBytes)
         {
-            return new capee(pwuby.xiurl, grzng<byte>.twjjx, grzng<byte>.twjjx, remainingBytes, 0, null, krgyz<cslom>.snfsr, 0);
+            return new capee(pwuby.xiurl, ArrayView<byte>.Empty, ArrayView<byte>.Empty, remainingBytes, 0, null, krgyz<cslom>.snfsr, 0);
         }
     }
 }

@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	/// <summary>
@@ -14,7 +15,7 @@ namespace przdo
 			size = initialSize;
 		}
 
-		public ckscu(grzng<byte> data, nqscu context)
+		public ckscu(ArrayView<byte> data, nqscu context)
 			: base((rwvrz)21, data, context)
 		{
 			ReadPayload();
@@ -135,7 +136,7 @@ namespace przdo
 			}
 			// The rented array can be larger than requested, so only the first khxyg bytes are
 			// wrapped; the array is returned in finally even when a write fails.
-			grzng<byte> buffer = bijxv.qrniu<byte>(System.Buffers.ArrayPool<byte>.Shared.Rent(khxyg), 0, khxyg);
+			ArrayView<byte> buffer = ArrayViewArrayExtensions.Slice<byte>(System.Buffers.ArrayPool<byte>.Shared.Rent(khxyg), 0, khxyg);
 			try
 			{
 				huafr.nasmz(buffer);
@@ -143,9 +144,9 @@ namespace przdo
 			}
 			finally
 			{
-				if (!buffer.kmqvk)
+				if (!buffer.IsEmpty)
 				{
-					System.Buffers.ArrayPool<byte>.Shared.Return(buffer.rnckr, false);
+					System.Buffers.ArrayPool<byte>.Shared.Return(buffer.Array, false);
 				}
 			}
 		}

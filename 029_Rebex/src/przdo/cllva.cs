@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	/// <summary>
@@ -25,7 +26,7 @@ namespace przdo
 			throw new System.ArgumentNullException(global::gp.he(40159));
 		}
 
-		public cllva(grzng<byte> data, nqscu context)
+		public cllva(ArrayView<byte> data, nqscu context)
 			: base((rwvrz)51, data, context)
 		{
 			ReadPayload();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Rebex.Net.Tls13;
+using Rebex;
 
 namespace przdo;
 
@@ -100,10 +101,10 @@ internal class cnjmg : mvbkx, IAsyncDisposable
             handshakeContext = provider.vbkav(connectionId, settings.ehqib, logWriter);
         }
 
-        Func<aplef, actmj.qlfys, tbijx, Task<cntoc<actmj.qlfys, nhffi<grzng<byte>>>>> recordReader = actmj.ijsfd(channel);
+        Func<aplef, actmj.qlfys, tbijx, Task<cntoc<actmj.qlfys, nhffi<ArrayView<byte>>>>> recordReader = actmj.ijsfd(channel);
         Func<bhbni, mlghl.nuctv, tbijx, Task<cntoc<mlghl.nuctv, dkiib>>> applicationProcessor = mlghl.upejf(channel, logWriter);
         jvriy<bhbni, nhffi<bhbni>> applicationValidator = wftra.ipdqj(certificateValidator, settings, logWriter);
-        Func<grzng<byte>, xegwq.qkgqh, tbijx, cntoc<xegwq.qkgqh, nhffi<capee>>> recordDecoder = xegwq.okyzg(recordParser, logWriter);
+        Func<ArrayView<byte>, xegwq.qkgqh, tbijx, cntoc<xegwq.qkgqh, nhffi<capee>>> recordDecoder = xegwq.okyzg(recordParser, logWriter);
         aieub connectionSettings = new aieub(connectionId, delegate
         {
             return rlpyr.ehaej;
@@ -167,7 +168,7 @@ internal class cnjmg : mvbkx, IAsyncDisposable
                 {
                     // readerState is captured by the closure and kept across calls, so it is
                     // stored straight after every read, even when the read failed.
-                    cntoc<actmj.qlfys, nhffi<grzng<byte>>> read = await pipeline.ivkal(input.wtpci, readerState, context).ConfigureAwait(continueOnCapturedContext: false);
+                    cntoc<actmj.qlfys, nhffi<ArrayView<byte>>> read = await pipeline.ivkal(input.wtpci, readerState, context).ConfigureAwait(continueOnCapturedContext: false);
                     readerState = read.ybcfp;
                     if (read.ubvah.wupgt)
                     {

@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
@@ -20,7 +21,7 @@ namespace przdo
             disposed = false;
         }
 
-        public arapb bgspm(qrfuh secret, grzng<byte> partialHello, Rebex.Security.Cryptography.HashingAlgorithmId algorithm)
+        public arapb bgspm(qrfuh secret, ArrayView<byte> partialHello, Rebex.Security.Cryptography.HashingAlgorithmId algorithm)
         {
             CheckDisposed();
             // The secret must be set and the partial hello must not be empty before hashing
@@ -29,7 +30,7 @@ namespace przdo
             {
                 throw new ArgumentException(gp.he(88622));
             }
-            if (partialHello.kmqvk)
+            if (partialHello.IsEmpty)
             {
                 throw new ArgumentException(gp.he(88614));
             }

@@ -44,7 +44,7 @@ namespace przdo {
         private oclel clientCertificates;
         private uqepg clientKeyExchange;
         // crypto
-        private grzng<byte> signatureAlgorithms;
+        private ArrayView<byte> signatureAlgorithms;
         private ltfaq serverKey;
         private thhxc cipher;
         // certificates
@@ -242,7 +242,7 @@ namespace przdo {
                         vtjyj<string> protocols;
                         protocols = clientHello.tzomx();
                         lqldb selection;
-                        selection = new lqldb(suites, protocols, (grzng<oclel>)yvdvo.irrac, true);
+                        selection = new lqldb(suites, protocols, (ArrayView<oclel>)yvdvo.irrac, true);
                         yvdvo.kavee(selection);
                         yvdvo.yyfhw(selection.vbbdn);
                         negotiatedProtocol = selection.finwj;
@@ -259,7 +259,7 @@ namespace przdo {
                         if (this.dlgkk >= 0x0303) {
                             signatureAlgorithms = clientHello.vozez();
                         } else {
-                            signatureAlgorithms = grzng<byte>.twjjx;
+                            signatureAlgorithms = ArrayView<byte>.Empty;
                         }
                         this.SendMessage(serverHello);
                         channel.wzxtv(Rebex.Net.TlsDebugEventType.ServerHello, jhofo.njair, colsb.nfgtd, serverHello);
@@ -549,7 +549,7 @@ namespace przdo {
                         // ClientHello. The client's Finished is then not compared here; this side
                         // only finalises state.
                         if (!resuming) {
-                            if (!mzwzo.jyfup((grzng<byte>)this.clientFinished, (grzng<byte>)finished.eeqzm)) {
+                            if (!mzwzo.jyfup((ArrayView<byte>)this.clientFinished, (ArrayView<byte>)finished.eeqzm)) {
                                 throw new rgezs(qgxwh.DecryptError, global::gp.he(54473));
                             }
 
@@ -1053,7 +1053,7 @@ namespace przdo {
                         byte[] verifyData;
                         verifyData = keys.bkkjk(transcript, Rebex.Net.TlsConnectionEnd.Server);
                         serverFinished = verifyData;
-                        if (!mzwzo.jyfup((grzng<byte>)verifyData, (grzng<byte>)finished.eeqzm)) {
+                        if (!mzwzo.jyfup((ArrayView<byte>)verifyData, (ArrayView<byte>)finished.eeqzm)) {
                             throw new rgezs(qgxwh.DecryptError, global::gp.he(54473));
                         }
 

@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	internal class gcygw : lwnxf
@@ -43,9 +44,9 @@ namespace przdo
 		protected override wsiwv zwzqm(aplef p0)
 		{
 			capee last = System.Linq.Enumerable.Last(p0.iyyhp);
-			grzng<byte> helloData = mzwlo.zqxrh().htelf;
-			grzng<byte> combined = huafr.htpmq<byte>(last.ytwfj, last.gzqpy);
-			byte[] combinedBytes = combined.ahfhb();
+			ArrayView<byte> helloData = mzwlo.zqxrh().htelf;
+			ArrayView<byte> combined = huafr.htpmq<byte>(last.ytwfj, last.gzqpy);
+			byte[] combinedBytes = combined.ToArray();
 			wsiwv result = new wsiwv(krgyz<lloyo>.snfsr, new Rebex.Net.Tls13.Compatibility.Tls13DowngradeRequiredException(pnvox, tsjqz.zqxrh(), helloData, combinedBytes), true);
 			// The hello is disposed only after the version is read and its bytes are copied into
 			// the exception.

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using Rebex;
 
 namespace przdo
 {
@@ -27,7 +28,7 @@ namespace przdo
         /// Bound to tzpsw in the constructor, so derived classes can change decryption by
         /// overriding it.
         /// </summary>
-        private readonly Func<grzng<byte>, krgyz<fpfaz>, gzkgp, emyfj, nhffi<bilut>> decryptRecord;
+        private readonly Func<ArrayView<byte>, krgyz<fpfaz>, gzkgp, emyfj, nhffi<bilut>> decryptRecord;
 
         private readonly gbtnd readerFactory;
 
@@ -52,13 +53,13 @@ namespace przdo
         /// <returns>
         /// <see cref="capee.axjdf"/> if <paramref name="input"/> is empty; otherwise, the decoding result or an error.
         /// </returns>
-        public nhffi<capee> lmtkb(grzng<byte> input, krgyz<cslom> header, krgyz<fpfaz> keys, gzkgp state)
+        public nhffi<capee> lmtkb(ArrayView<byte> input, krgyz<cslom> header, krgyz<fpfaz> keys, gzkgp state)
         {
             try
             {
                 // Any exception during decoding becomes an error result; nothing propagates to the
                 // caller.
-                return input.kmqvk ? capee.axjdf : DecodeNextRecord(input, header, keys, state);
+                return input.IsEmpty ? capee.axjdf : DecodeNextRecord(input, header, keys, state);
             }
             catch (Exception ex)
             {
@@ -74,7 +75,7 @@ namespace przdo
         /// <param name="state">Sequence number state of the keys.</param>
         /// <param name="contentType">Content type from the record header.</param>
         /// <returns>The content and its content type.</returns>
-        protected virtual nhffi<bilut> tzpsw(grzng<byte> fragment, krgyz<fpfaz> keys, gzkgp state, emyfj contentType)
+        protected virtual nhffi<bilut> tzpsw(ArrayView<byte> fragment, krgyz<fpfaz> keys, gzkgp state, emyfj contentType)
         {
             // Without keys the fragment is passed through as content and marked as not decrypted.
             if (!keys.wopni)
@@ -84,11 +85,11 @@ namespace przdo
             return keavz(fragment, keys.zqxrh(), state, contentType);
         }
 
-        protected virtual nhffi<bilut> keavz(grzng<byte> fragment, defyc cipher, gzkgp state, emyfj contentType)
+        protected virtual nhffi<bilut> keavz(ArrayView<byte> fragment, defyc cipher, gzkgp state, emyfj contentType)
         {
             // A 2-byte alert and any change-cipher-spec record are accepted in the clear even when
             // keys are present.
-            if ((byte)contentType == 21 && fragment.jccfr == 2)
+            if ((byte)contentType == 21 && fragment.Length == 2)
             {
                 return new bilut(fragment, contentType, false);
             }
@@ -100,13 +101,13 @@ namespace przdo
 
             // The additional data must be built from the full fragment length, including the tag,
             // for authentication to succeed.
-            ylkjz additionalData = ewrij.wqufg(fragment.jccfr, contentType, cipher.lhytg());
-            evrig tag = new evrig(fragment.ayhoj(fragment.jccfr - (int)cipher.qtmng), cipher.qtmng);
+            ylkjz additionalData = ewrij.wqufg(fragment.Length, contentType, cipher.lhytg());
+            evrig tag = new evrig(fragment.Skip(fragment.Length - (int)cipher.qtmng), cipher.qtmng);
             // The nonce comes from the current sequence number. That number is advanced in
             // DecodeNextRecord only after a successful decode, so a failed record does not use up
             // a number.
             bobws.rshql(cipher.axiuu, cipher.eclgc, state.ljqox);
-            grzng<byte> plainText = fragment.lysbn(0, fragment.jccfr - (int)cipher.qtmng).ceglz();
+            ArrayView<byte> plainText = fragment.Slice(0, fragment.Length - (int)cipher.qtmng).Coalesce();
             try
             {
                 // Decrypts in place into plainText. If authentication fails, this returns an error
@@ -120,12 +121,12 @@ namespace przdo
             }
 
             // 16385 = 2^14 content bytes plus the one content-type byte.
-            if (plainText.jccfr > 16385)
+            if (plainText.Length > 16385)
             {
                 return wsiwv.tptmz(global::gp.he(57636));
             }
 
-            var last = plainText.jccfr - 1;
+            var last = plainText.Length - 1;
             // Trailing zeros are padding. Example: data, 0x16, 0, 0 gives last at the 0x16 byte,
             // the content type is 22, and the content is the bytes before it.
             while (last >= 0 && plainText[last] == 0)
@@ -139,15 +140,15 @@ namespace przdo
                 return wsiwv.ckbas(global::gp.he(59054));
             }
 
-            var innerPlainText = plainText.lysbn(0, last + 1);
-            var innerType = (emyfj)innerPlainText[innerPlainText.jccfr - 1];
+            var innerPlainText = plainText.Slice(0, last + 1);
+            var innerType = (emyfj)innerPlainText[innerPlainText.Length - 1];
             var typeCheck = mfehn(innerType);
             if (typeCheck.wupgt)
             {
                 return typeCheck.ikyap;
             }
 
-            return new bilut(innerPlainText.lysbn(0, innerPlainText.jccfr - 1), innerType, true);
+            return new bilut(innerPlainText.Slice(0, innerPlainText.Length - 1), innerType, true);
         }
 
         protected virtual nhffi<euinp> eufay(ushort length)
@@ -172,13 +173,13 @@ namespace przdo
             return wsiwv.ckbas(global::gp.he(59000));
         }
 
-        private nhffi<capee> DecodeNextRecord(grzng<byte> input, krgyz<cslom> knownHeader, krgyz<fpfaz> keys, gzkgp state)
+        private nhffi<capee> DecodeNextRecord(ArrayView<byte> input, krgyz<cslom> knownHeader, krgyz<fpfaz> keys, gzkgp state)
         {
             // Fewer than 5 bytes cannot hold a header. The whole input is returned as remaining
             // and nothing is consumed.
-            if (input.jccfr < 5)
+            if (input.Length < 5)
             {
-                return new capee(pwuby.eorpc, grzng<byte>.twjjx, grzng<byte>.twjjx, input, 0, null, krgyz<cslom>.snfsr, 0);
+                return new capee(pwuby.eorpc, ArrayView<byte>.Empty, ArrayView<byte>.Empty, input, 0, null, krgyz<cslom>.snfsr, 0);
             }
 
             cslom header;
@@ -215,20 +216,20 @@ namespace przdo
                 header = knownHeader.zqxrh();
             }
 
-            var body = input.ayhoj(5);
+            var body = input.Skip(5);
             // Example: a header length of 100 with 60 body bytes reports 40 missing and keeps the
             // whole input, header included.
-            if (body.jccfr < header.skfpc)
+            if (body.Length < header.skfpc)
             {
-                return new capee(pwuby.eorpc, grzng<byte>.twjjx, grzng<byte>.twjjx, input, header.aqbxx, null, header, header.skfpc - body.jccfr);
+                return new capee(pwuby.eorpc, ArrayView<byte>.Empty, ArrayView<byte>.Empty, input, header.aqbxx, null, header, header.skfpc - body.Length);
             }
 
-            var rest = body.ayhoj(header.skfpc);
+            var rest = body.Skip(header.skfpc);
             // Order: decrypt, then the 2^14 content limit, then the empty-content rule, and the
             // result is built only if all three pass.
-            var result = gacax.biguu<bilut, cslom, grzng<byte>, grzng<byte>, capee>(
+            var result = gacax.biguu<bilut, cslom, ArrayView<byte>, ArrayView<byte>, capee>(
                 gacax.zpwwo<bilut, bilut>(
-                    gacax.zpwwo<bilut, bilut>(decryptRecord(body.lysbn(0, header.skfpc), keys, state, header.aqbxx), plainTextSizeCheck),
+                    gacax.zpwwo<bilut, bilut>(decryptRecord(body.Slice(0, header.skfpc), keys, state, header.aqbxx), plainTextSizeCheck),
                     emptyContentCheck),
                 resultFactory,
                 header,
@@ -242,7 +243,7 @@ namespace przdo
 
             // On error, the bytes after the failed record are attached so the caller can still see
             // them.
-            if (result.wupgt && !rest.kmqvk)
+            if (result.wupgt && !rest.IsEmpty)
             {
                 result = result.ikyap.tpudr(rest);
             }
@@ -251,18 +252,18 @@ namespace przdo
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        private static nhffi<capee> CreateResult(bilut decoded, cslom header, grzng<byte> rest, grzng<byte> input)
+        private static nhffi<capee> CreateResult(bilut decoded, cslom header, ArrayView<byte> rest, ArrayView<byte> input)
         {
             // The record bytes are 5 header bytes plus the decoded content length, not the
             // fragment length in the header.
-            return new capee(pwuby.jwolq, input.lysbn(0, 5 + decoded.rknds.jccfr), decoded.rknds, rest, decoded.ucaef, decoded.qcaph, header, 0);
+            return new capee(pwuby.jwolq, input.Slice(0, 5 + decoded.rknds.Length), decoded.rknds, rest, decoded.ucaef, decoded.qcaph, header, 0);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         private static nhffi<bilut> CheckEmptyContent(bilut decoded)
         {
             // Empty handshake or alert content is an error. Other types may be empty.
-            if (decoded.rknds.kmqvk && (decoded.ucaef == emyfj.utino || decoded.ucaef == emyfj.ungto))
+            if (decoded.rknds.IsEmpty && (decoded.ucaef == emyfj.utino || decoded.ucaef == emyfj.ungto))
             {
                 return wsiwv.ckbas(global::gp.he(59323));
             }
@@ -274,7 +275,7 @@ namespace przdo
         private static nhffi<bilut> CheckPlainTextSize(bilut decoded)
         {
             // 16384 = 2^14, the content limit after the type byte and padding are removed.
-            if (decoded.rknds.jccfr > 16384)
+            if (decoded.rknds.Length > 16384)
             {
                 return wsiwv.tptmz(global::gp.he(59179));
             }
@@ -287,11 +288,11 @@ namespace przdo
         /// </summary>
         private static readonly jvriy<bilut, nhffi<bilut>> plainTextSizeCheck = CheckPlainTextSize;
         private static readonly jvriy<bilut, nhffi<bilut>> emptyContentCheck = CheckEmptyContent;
-        private static readonly Func<bilut, cslom, grzng<byte>, grzng<byte>, nhffi<capee>> resultFactory = CreateResult;
+        private static readonly Func<bilut, cslom, ArrayView<byte>, ArrayView<byte>, nhffi<capee>> resultFactory = CreateResult;
 
         protected struct bilut
         {
-            public bilut(grzng<byte> content, emyfj contentType, bool decrypted)
+            public bilut(ArrayView<byte> content, emyfj contentType, bool decrypted)
             {
                 rknds = content;
                 ucaef = contentType;
@@ -299,7 +300,7 @@ namespace przdo
             }
 
             [xueel]
-            public grzng<byte> rknds;
+            public ArrayView<byte> rknds;
 
             [xueel]
             public emyfj ucaef;

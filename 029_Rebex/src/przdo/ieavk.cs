@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
@@ -9,7 +10,7 @@ namespace przdo
     {
         private const string UnknownExtensionMessage = "Could not process unknown extension {0}.";
 
-        public ieavk(rwvrz type, grzng<byte> data, nqscu side)
+        public ieavk(rwvrz type, ArrayView<byte> data, nqscu side)
             : base(type, data, side)
         {
         }

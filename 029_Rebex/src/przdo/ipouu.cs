@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	internal class ipouu : wopbb
@@ -18,7 +19,7 @@ namespace przdo
 		/// </summary>
 		public override void qjwik(lqldb p0)
 		{
-			p0.exjzh((grzng<oclel>)settings.irrac);
+			p0.exjzh((ArrayView<oclel>)settings.irrac);
 			settings.vgint.qjwik(p0);
 		}
 	}

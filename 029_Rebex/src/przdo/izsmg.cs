@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Rebex;
 
 namespace przdo;
 
@@ -328,12 +329,12 @@ internal class izsmg : fgnsf
 		return wsiwv.wffsi(gp.he(38256));
 	}
 
-	private static nhffi<grzng<byte>> CheckCompressionMethods(hevyd clientHello)
+	private static nhffi<ArrayView<byte>> CheckCompressionMethods(hevyd clientHello)
 	{
-		grzng<byte> methods = clientHello.xkprs;
+		ArrayView<byte> methods = clientHello.xkprs;
 		// Exactly one compression method, and it must be zero; any other length or value is
 		// rejected.
-		if (methods.jccfr != 1 || clientHello.xkprs[0] != 0)
+		if (methods.Length != 1 || clientHello.xkprs[0] != 0)
 		{
 			return wsiwv.bvdrb(gp.he(35582));
 		}
@@ -349,7 +350,7 @@ internal class izsmg : fgnsf
 		return clientHello.zciae;
 	}
 
-	private nhffi<qpxjr> CreateResponse(hevyd clientHello, yyybm version, Rebex.Net.Tls13.StandardCipherSuite cipherSuite, KeyShareSelection keyShare, krgyz<yhpve> preSharedKey, grzng<xdidz> signatureAlgorithms, grzng<xdidz> certificateSignatureAlgorithms, ajoaa settings, krgyz<fqmee> serverName, krgyz<docru> alpn, bool retryRequired)
+	private nhffi<qpxjr> CreateResponse(hevyd clientHello, yyybm version, Rebex.Net.Tls13.StandardCipherSuite cipherSuite, KeyShareSelection keyShare, krgyz<yhpve> preSharedKey, ArrayView<xdidz> signatureAlgorithms, ArrayView<xdidz> certificateSignatureAlgorithms, ajoaa settings, krgyz<fqmee> serverName, krgyz<docru> alpn, bool retryRequired)
 	{
 		if (retryRequired)
 		{
@@ -468,17 +469,17 @@ internal class izsmg : fgnsf
 		{
 			return wsiwv.acwnr(gp.he(35834));
 		}
-		grzng<xdidz> clientAlgorithms = extension.zqxrh().phfft<dsvgk>().bkdby;
+		ArrayView<xdidz> clientAlgorithms = extension.zqxrh().phfft<dsvgk>().bkdby;
 		// Intersect keeps the server's order, so the common list follows the server's preference.
-		grzng<xdidz> commonAlgorithms = bijxv.jlcli<xdidz>(options.dudru.Intersect(clientAlgorithms).ToArray());
-		if (commonAlgorithms.kmqvk)
+		ArrayView<xdidz> commonAlgorithms = bijxv.jlcli<xdidz>(options.dudru.Intersect(clientAlgorithms).ToArray());
+		if (commonAlgorithms.IsEmpty)
 		{
 			return wsiwv.wffsi(gp.he(35698));
 		}
 		return new SignatureAlgorithmSelection(clientAlgorithms, commonAlgorithms);
 	}
 
-	private static nhffi<grzng<xdidz>> GetCertificateSignatureAlgorithms(hevyd clientHello, grzng<xdidz> defaultAlgorithms)
+	private static nhffi<ArrayView<xdidz>> GetCertificateSignatureAlgorithms(hevyd clientHello, ArrayView<xdidz> defaultAlgorithms)
 	{
 		krgyz<uucuq> extension = clientHello.jeqty(rwvrz.pjpiy);
 		if (extension.ufeas)
@@ -501,22 +502,22 @@ internal class izsmg : fgnsf
 
 		if (requiredSuite != 0)
 		{
-			if (!clientHello.rileb.jurka(requiredSuite))
+			if (!clientHello.rileb.Contains(requiredSuite))
 			{
 				return wsiwv.wffsi(gp.he(34965));
 			}
 			return (Rebex.Net.Tls13.StandardCipherSuite)requiredSuite;
 		}
 
-		grzng<ushort> supportedSuites = options.mnoaj;
+		ArrayView<ushort> supportedSuites = options.mnoaj;
 		// Iterates in the client's order, so the first client-offered suite the server also
 		// supports wins; server ordering does not affect the choice.
-		using (grzng<ushort>.npyvc enumerator = clientHello.rileb.bvsot())
+		using (ArrayView<ushort>.Enumerator enumerator = clientHello.rileb.GetEnumerator())
 		{
 			while (enumerator.MoveNext())
 			{
 				ushort suite = enumerator.Current;
-				if (supportedSuites.jurka(suite))
+				if (supportedSuites.Contains(suite))
 				{
 					return (Rebex.Net.Tls13.StandardCipherSuite)suite;
 				}
@@ -611,15 +612,15 @@ internal class izsmg : fgnsf
 
 	private struct SignatureAlgorithmSelection
 	{
-		public SignatureAlgorithmSelection(grzng<xdidz> clientAlgorithms, grzng<xdidz> commonAlgorithms)
+		public SignatureAlgorithmSelection(ArrayView<xdidz> clientAlgorithms, ArrayView<xdidz> commonAlgorithms)
 		{
 			this = default(SignatureAlgorithmSelection);
 			ClientAlgorithms = clientAlgorithms;
 			CommonAlgorithms = commonAlgorithms;
 		}
 
-		public grzng<xdidz> ClientAlgorithms { get; private set; }
+		public ArrayView<xdidz> ClientAlgorithms { get; private set; }
 
-		public grzng<xdidz> CommonAlgorithms { get; private set; }
+		public ArrayView<xdidz> CommonAlgorithms { get; private set; }
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using Rebex;
 
 namespace przdo
 {
@@ -24,7 +25,7 @@ namespace przdo
             return inner.joqbw(info, keySchedule, session);
         }
 
-        public virtual vtjyj<jxget> fmwqi(vtjyj<lzaya> tickets, grzng<byte> clientHello, qizqo options)
+        public virtual vtjyj<jxget> fmwqi(vtjyj<lzaya> tickets, ArrayView<byte> clientHello, qizqo options)
         {
             return inner.fmwqi(tickets, clientHello, options);
         }
@@ -39,7 +40,7 @@ namespace przdo
             return inner.vwfrp(session, keySchedule, flags);
         }
 
-        public virtual krgyz<lzaya> brqam(grzng<byte> identity)
+        public virtual krgyz<lzaya> brqam(ArrayView<byte> identity)
         {
             return inner.brqam(identity);
         }
@@ -47,7 +48,7 @@ namespace przdo
         /// <summary>
         /// neyqi is not virtual, so subclasses cannot intercept this lookup.
         /// </summary>
-        public krgyz<lzaya> neyqi(grzng<byte> identity)
+        public krgyz<lzaya> neyqi(ArrayView<byte> identity)
         {
             return inner.neyqi(identity);
         }

@@ -21,10 +21,10 @@ namespace przdo
 		private long invocationCounter;
 
 		[xueel]
-		private grzng<byte> nonceSegment;
+		private ArrayView<byte> nonceSegment;
 
 		[xueel]
-		private grzng<byte> headerSegment;
+		private ArrayView<byte> headerSegment;
 
 		public akbgp(dtmgz settings, poick aead, byte[] initialNonce, int? limit)
 			: base(settings, null, limit)
@@ -32,12 +32,12 @@ namespace przdo
 			cipher = aead;
 			blockSize = Math.Max(16, 8);
 			nonce = initialNonce;
-			nonceSegment = (grzng<byte>)initialNonce;
+			nonceSegment = (ArrayView<byte>)initialNonce;
 			// The invocation counter starts from the 64-bit value at byte 4 of the initial nonce
 			// and then advances once per packet.
 			invocationCounter = mzwzo.kqpta(initialNonce, 4);
 			header = new byte[4];
-			headerSegment = (grzng<byte>)header;
+			headerSegment = (ArrayView<byte>)header;
 		}
 
 		public override int gflqb(byte[] source, int offset, byte[] buffer)
@@ -51,8 +51,8 @@ namespace przdo
 			// The plain length header is copied into the associated-data buffer that the cipher
 			// reads.
 			Array.Copy(buffer, 0, header, 0, 4);
-			grzng<byte> payloadSegment = new grzng<byte>(buffer, 4, encryptedLength);
-			grzng<byte> tagSegment = new grzng<byte>(buffer, payloadSegment.hfhpy + 4, 16);
+			ArrayView<byte> payloadSegment = new ArrayView<byte>(buffer, 4, encryptedLength);
+			ArrayView<byte> tagSegment = new ArrayView<byte>(buffer, payloadSegment.Count + 4, 16);
 			// Encrypts in place and writes the 16-byte tag straight after the body.
 			encryptedLength = cipher.pzbcp(payloadSegment, payloadSegment, nonceSegment, tagSegment, headerSegment);
 			ajbri();

@@ -21,10 +21,10 @@ namespace przdo
 		private long invocationCounter;
 
 		[xueel]
-		private grzng<byte> nonceSegment;
+		private ArrayView<byte> nonceSegment;
 
 		[xueel]
-		private grzng<byte> headerSegment;
+		private ArrayView<byte> headerSegment;
 
 		public override int ylihm
 		{
@@ -44,8 +44,8 @@ namespace przdo
 			invocationCounter = mzwzo.kqpta(initialNonce, 4);
 			header = new byte[4];
 			packetLength = -1;
-			nonceSegment = (grzng<byte>)initialNonce;
-			headerSegment = (grzng<byte>)header;
+			nonceSegment = (ArrayView<byte>)initialNonce;
+			headerSegment = (ArrayView<byte>)header;
 		}
 
 		public override int lynvr(byte[] buffer, int offset, int count)
@@ -83,8 +83,8 @@ namespace przdo
 				// counter value.
 				invocationCounter = invocationCounter + 1;
 				Array.Copy(packet.Array, packet.Offset, header, 0, 4);
-				grzng<byte> payloadSegment = new grzng<byte>(packet.Array, packet.Offset + 4, packetLength);
-				grzng<byte> tagSegment = new grzng<byte>(packet.Array, packet.Offset + 4 + packetLength, 16);
+				ArrayView<byte> payloadSegment = new ArrayView<byte>(packet.Array, packet.Offset + 4, packetLength);
+				ArrayView<byte> tagSegment = new ArrayView<byte>(packet.Array, packet.Offset + 4 + packetLength, 16);
 				// Decryption checks the tag over the body and the 4-byte header given as
 				// associated data.
 				cipher.myizh(payloadSegment, payloadSegment, nonceSegment, tagSegment, headerSegment);

@@ -295,7 +295,7 @@ namespace przdo
 			return memoryStream.ToArray();
 		}
 
-		public bool vsigc(vvfjp key, grzng<byte> sigAlgoHashAlgos, byte[] clientRandom, byte[] serverRandom)
+		public bool vsigc(vvfjp key, Rebex.ArrayView<byte> sigAlgoHashAlgos, byte[] clientRandom, byte[] serverRandom)
 		{
 			KeyAlgorithm keyAlgorithm = key.voalp;
 			if (signatureKeyAlgorithm.HasValue && keyAlgorithm != signatureKeyAlgorithm.Value)
@@ -401,7 +401,7 @@ namespace przdo
 			publicValue = keyExchange.arrca;
 		}
 
-		public iaqjg(vvfjp key, grzng<byte> sigAlgoHashAlgos, qqbse parameters, byte[] clientRandom, byte[] serverRandom, gmdab version)
+		public iaqjg(vvfjp key, Rebex.ArrayView<byte> sigAlgoHashAlgos, qqbse parameters, byte[] clientRandom, byte[] serverRandom, gmdab version)
 			: this(parameters)
 		{
 			if (key.voalp == KeyAlgorithm.RSA)
@@ -464,7 +464,7 @@ namespace przdo
 			omitPublicValueFromHash = true;
 		}
 
-		public iaqjg(vvfjp key, grzng<byte> sigAlgoHashAlgos, ttpmd curveType, byte[] publicKey, byte[] clientRandom, byte[] serverRandom, gmdab version)
+		public iaqjg(vvfjp key, Rebex.ArrayView<byte> sigAlgoHashAlgos, ttpmd curveType, byte[] publicKey, byte[] clientRandom, byte[] serverRandom, gmdab version)
 			: base(HandshakeType.ServerKeyExchange)
 		{
 			this.curveType = curveType;

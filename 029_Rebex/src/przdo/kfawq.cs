@@ -2,6 +2,7 @@ namespace przdo
 {
     using Rebex.Net.Tls13.CryptoServices.KeySchedule;
     using System;
+    using Rebex;
 
     internal class kfawq : fgnsf
     {
@@ -101,7 +102,7 @@ namespace przdo
 
         private nhffi<euinp> VerifyClientFinished(pwzuk finished)
         {
-            grzng<byte> verifyData = finished.hovga;
+            ArrayView<byte> verifyData = finished.hovga;
             zwebt transcript = tlmcf.zqxrh();
             nimic context = transcript.nqcsk;
             yhxoa handshakeKeys = ogvub(KeyScheduleType.Handshake).zqxrh();

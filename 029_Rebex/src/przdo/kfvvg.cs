@@ -23,7 +23,7 @@ internal struct kfvvg : IEquatable<kfvvg>
 		secret = serverSecret;
 		// The secret's length must equal the numeric value of the kind, so the kind doubles as the
 		// expected byte count.
-		if (serverSecret.mtghz.jccfr != (int)external)
+		if (serverSecret.mtghz.Length != (int)external)
 		{
 			throw new ArgumentException(he(58511));
 		}
@@ -47,7 +47,7 @@ internal struct kfvvg : IEquatable<kfvvg>
 		}
 	}
 
-	public grzng<byte> vtoyd
+	public ArrayView<byte> vtoyd
 	{
 		get
 		{
@@ -107,7 +107,7 @@ internal struct kfvvg : IEquatable<kfvvg>
 		return serverSecret.secret;
 	}
 
-	public static implicit operator grzng<byte>(kfvvg serverSecret)
+	public static implicit operator ArrayView<byte>(kfvvg serverSecret)
 	{
 		serverSecret.qopws();
 		return serverSecret.vtoyd;

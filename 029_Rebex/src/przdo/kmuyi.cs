@@ -3,6 +3,7 @@ namespace przdo
 	using System;
 	using System.Net;
 	using System.Threading.Tasks;
+	using Rebex;
 	using System.Net.Sockets;
 	using System.ComponentModel;
 	
@@ -990,7 +991,7 @@ namespace przdo
 			if (query == null) { throw new ArgumentNullException(nameof(query)); }
 			// Query kinds count as supported only while a session exists. Before that, every kind
 			// reports false.
-			if (tlsState != null) { return supportedKinds.jurka(query.hwunh); }
+			if (tlsState != null) { return supportedKinds.Contains(query.hwunh); }
 			return false;
 		}
 	
@@ -1001,7 +1002,7 @@ namespace przdo
 		public bool xbjqb(zwldc kind) { return ((fdyth)this).peusv(huukw.ldznn(kind)); }
 	
 		[xueel]
-		private static grzng<zwldc> supportedKinds = bijxv.jlcli<zwldc>(new zwldc[] { zwldc.thbid, zwldc.asadh });
+		private static ArrayView<zwldc> supportedKinds = bijxv.jlcli<zwldc>(new zwldc[] { zwldc.thbid, zwldc.asadh });
 		
 		#endregion
 

@@ -1,6 +1,7 @@
 namespace przdo;
 
 using System;
+using Rebex;
 
 internal class lcvlj : fgnsf
 {
@@ -100,7 +101,7 @@ internal class lcvlj : fgnsf
 
             return gacax.grunm(
                 transcriptHash,
-                hash => okPhase2518(chain, p, (grzng<byte>)hash),
+                hash => okPhase2518(chain, p, (ArrayView<byte>)hash),
                 (hash, signatureVerified) => chain.iaqnv());
         }
     }
@@ -190,7 +191,7 @@ internal class lcvlj : fgnsf
         return euinp.rhdaw;
     }
 
-    private nhffi<euinp> okPhase2518(oclel chain, fyzko certVerify, grzng<byte> fin)
+    private nhffi<euinp> okPhase2518(oclel chain, fyzko certVerify, ArrayView<byte> fin)
     {
         if (dulks.wiwtm(kfrcb, jvmqm.Debug))
         {

@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
@@ -8,12 +9,12 @@ namespace przdo
     internal readonly struct lflkn : IEquatable<lflkn>
     {
         [xueel]
-        private readonly grzng<byte> fragment;
+        private readonly ArrayView<byte> fragment;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="lflkn"/> struct.
         /// </summary>
-        public lflkn(grzng<byte> bdmrj)
+        public lflkn(ArrayView<byte> bdmrj)
         {
             // Assigning default first sets every field before the null check can throw.
             this = default;
@@ -38,12 +39,12 @@ namespace przdo
         /// <summary>
         /// Gets the length of the fragment.
         /// </summary>
-        public ushort iowln => (ushort)udcqh.jccfr;
+        public ushort iowln => (ushort)udcqh.Length;
 
         /// <summary>
         /// Gets the fragment.
         /// </summary>
-        public grzng<byte> udcqh => fragment;
+        public ArrayView<byte> udcqh => fragment;
 
         /// <inheritdoc />
         public bool Equals(lflkn other)

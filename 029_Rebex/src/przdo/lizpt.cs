@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Rebex.Net;
 using Rebex.Security.Certificates;
+using Rebex;
 
 namespace przdo
 {
@@ -386,7 +387,7 @@ namespace przdo
 		/// A DSA key always gets hash 1 and signature 1. On ypjjo and later this pairing must be in
 		/// the peer's supported list, or alert 40 is raised.
 		/// </summary>
-		private void SelectSignatureAlgorithm(KeyAlgorithm keyAlgorithm, Rebex.Security.Certificates.SignatureHashAlgorithm preferred, grzng<byte> supported, out Rebex.Security.Certificates.SignatureHashAlgorithm signatureAlgorithm, out Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)
+		private void SelectSignatureAlgorithm(KeyAlgorithm keyAlgorithm, Rebex.Security.Certificates.SignatureHashAlgorithm preferred, ArrayView<byte> supported, out Rebex.Security.Certificates.SignatureHashAlgorithm signatureAlgorithm, out Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)
 		{
 			if (keyAlgorithm == KeyAlgorithm.DSA)
 			{
@@ -466,7 +467,7 @@ namespace przdo
 			return result;
 		}
 
-		public dbahw sutba(byte[] data, vvfjp key, grzng<byte> supported, Rebex.Security.Certificates.SignatureHashAlgorithm preferred, gmdab version)
+		public dbahw sutba(byte[] data, vvfjp key, ArrayView<byte> supported, Rebex.Security.Certificates.SignatureHashAlgorithm preferred, gmdab version)
 		{
 			KeyAlgorithm keyAlgorithm = key.voalp;
 			Rebex.Security.Certificates.SignatureHashAlgorithm signatureAlgorithm;
@@ -486,7 +487,7 @@ namespace przdo
 			return new dbahw(signatureAlgorithm, keyAlgorithm, signature, version);
 		}
 
-		public void rfdkt(byte[] data, vvfjp key, grzng<byte> supported, dbahw signature)
+		public void rfdkt(byte[] data, vvfjp key, ArrayView<byte> supported, dbahw signature)
 		{
 			KeyAlgorithm keyAlgorithm = key.voalp;
 			Rebex.Security.Certificates.SignatureHashAlgorithm signatureAlgorithm;

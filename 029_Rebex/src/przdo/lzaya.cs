@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
@@ -40,9 +41,9 @@ namespace przdo
                 throw new ArgumentException(gp.he(88690));
             }
             string prefix = session.ajymu;
-            grzng<byte> identity = info.dcheq;
+            ArrayView<byte> identity = info.dcheq;
             // The name is the session prefix followed by the encoded identity.
-            cguke = prefix + uurjx.ebndm(identity.qcvmh());
+            cguke = prefix + uurjx.ebndm(identity.CoalesceToArray());
             xewwy = info;
             pskValue = psk;
             clock = now;

@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	/// <summary>
@@ -10,22 +11,22 @@ namespace przdo
 		private bool isValid;
 
 		[xueel]
-		private grzng<byte> first;
+		private ArrayView<byte> first;
 
 		[xueel]
-		private grzng<byte> second;
+		private ArrayView<byte> second;
 
-		public mawzr(grzng<byte> firstValue, grzng<byte> secondValue)
+		public mawzr(ArrayView<byte> firstValue, ArrayView<byte> secondValue)
 		{
 			// Clears every field first, so the struct is fully assigned before either argument is
 			// checked.
 			this = default(mawzr);
 			// Null is detected by comparing against a wrapper built from a null array.
-			if (firstValue == (grzng<byte>)(byte[])null)
+			if (firstValue == (ArrayView<byte>)(byte[])null)
 			{
 				throw new System.ArgumentNullException(global::gp.he(40362));
 			}
-			if (secondValue == (grzng<byte>)(byte[])null)
+			if (secondValue == (ArrayView<byte>)(byte[])null)
 			{
 				throw new System.ArgumentNullException(global::gp.he(40370));
 			}
@@ -38,10 +39,10 @@ namespace przdo
 		public bool rnzvv => isValid;
 
 		/// <summary>Gets the first value.</summary>
-		public grzng<byte> tvgzg => first;
+		public ArrayView<byte> tvgzg => first;
 
 		/// <summary>Gets the second value.</summary>
-		public grzng<byte> tqkqz => second;
+		public ArrayView<byte> tqkqz => second;
 
 		/// <summary>Retrieves a value indicating whether the specified <see cref="mawzr" /> is same as this value.</summary>
 		/// <param name="other">The <see cref="mawzr" /> to compare.</param>

@@ -6,6 +6,7 @@ using Rebex.Net.Tls13;
 using Rebex.Net.Tls13.AlertProtocol;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using Rebex;
 
 namespace przdo
 {
@@ -68,7 +69,7 @@ namespace przdo
 		#region Interfaces
 
 		/// <inheritdoc />
-		public virtual qnfas flpbv(oclel chain, blxme mode, nbvjl role, grzng<byte> requestContext)
+		public virtual qnfas flpbv(oclel chain, blxme mode, nbvjl role, ArrayView<byte> requestContext)
 		{
 			isnio();
 
@@ -78,18 +79,18 @@ namespace przdo
 					throw new ArgumentOutOfRangeException(global::gp.he(42739));
 				// Only the server-role path reaches this check, and it rejects an empty request
 				// context. The client role accepts any context, empty included.
-				if (!requestContext.kmqvk)
+				if (!requestContext.IsEmpty)
 					throw new ArgumentException(global::gp.he(42729));
 			}
 
-			grzng<pxjfb> entries = dthge(chain, mode);
+			ArrayView<pxjfb> entries = dthge(chain, mode);
 			// The entry list is passed on through a copy, so the result does not share the array
 			// that was just built.
-			return new qnfas(requestContext, (grzng<pxjfb>)entries.ahfhb());
+			return new qnfas(requestContext, (ArrayView<pxjfb>)entries.ToArray());
 		}
 
 		/// <inheritdoc />
-		public virtual grzng<pxjfb> dthge(oclel chain, blxme mode)
+		public virtual ArrayView<pxjfb> dthge(oclel chain, blxme mode)
 		{
 			isnio();
 
@@ -131,7 +132,7 @@ namespace przdo
 			pxjfb[] entries = new pxjfb[count];
 			// The builder fills the same array that is returned, so the entries are written
 			// through to it.
-			ybaet<pxjfb, basol<pxjfb>> builder = iqqoe.sqmke((grzng<pxjfb>)entries);
+			ybaet<pxjfb, basol<pxjfb>> builder = iqqoe.sqmke((ArrayView<pxjfb>)entries);
 
 			for (int i = 0; i < count; i++)
 			{
@@ -139,23 +140,23 @@ namespace przdo
 				builder.gzcdp(entry);
 			}
 
-			return (grzng<pxjfb>)entries;
+			return (ArrayView<pxjfb>)entries;
 		}
 
 		/// <inheritdoc />
-		public virtual grzng<pxjfb> tvauj(oclel chain)
+		public virtual ArrayView<pxjfb> tvauj(oclel chain)
 		{
 			return dthge(chain, blxme.iewhr);
 		}
 
 		/// <inheritdoc />
-		public virtual julte zbuyz(vvfjp certificate, IEnumerable<xdidz> peerSchemes, grzng<byte> transcriptHash, nbvjl role)
+		public virtual julte zbuyz(vvfjp certificate, IEnumerable<xdidz> peerSchemes, ArrayView<byte> transcriptHash, nbvjl role)
 		{
 			isnio();
 
 			if (certificate == null)
 				throw new ArgumentNullException(global::gp.he(42514));
-			if (transcriptHash.kmqvk)
+			if (transcriptHash.IsEmpty)
 				throw new Tls13SemanticException(global::gp.he(42607));
 			if (!certificate.xpxvs())
 				throw new Tls13SemanticException(global::gp.he(42573));
@@ -184,9 +185,9 @@ namespace przdo
 
 			// The transcript hash is taken through its offset and length, so only that window of
 			// the underlying array is copied.
-			byte[] data = new byte[context.Length + transcriptHash.jccfr];
+			byte[] data = new byte[context.Length + transcriptHash.Length];
 			Buffer.BlockCopy(context, 0, data, 0, context.Length);
-			Buffer.BlockCopy(transcriptHash.rnckr, transcriptHash.bakor, data, context.Length, transcriptHash.jccfr);
+			Buffer.BlockCopy(transcriptHash.Array, transcriptHash.Offset, data, context.Length, transcriptHash.Length);
 
 			inpam parameters = new inpam
 			{
@@ -195,24 +196,24 @@ namespace przdo
 				tcgug = GetPaddingScheme(scheme),
 			};
 
-			return new julte((grzng<byte>)certificate.vjkmi(data, parameters), scheme);
+			return new julte((ArrayView<byte>)certificate.vjkmi(data, parameters), scheme);
 		}
 		#endregion
 
 		#region Client
 
 		/// <inheritdoc />
-		public virtual krgyz<oclel> yhnug(grzng<pxjfb> entries)
+		public virtual krgyz<oclel> yhnug(ArrayView<pxjfb> entries)
 		{
 			isnio();
 
 			// An empty list gives the empty result rather than an empty chain.
-			if (entries.kmqvk)
+			if (entries.IsEmpty)
 				return krgyz<oclel>.snfsr;
 
 			oclel chain = new oclel();
 
-			using (grzng<pxjfb>.npyvc enumerator = entries.bvsot())
+			using (ArrayView<pxjfb>.Enumerator enumerator = entries.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -223,7 +224,7 @@ namespace przdo
 					{
 						try
 						{
-							vvfjp certificate = new vvfjp(entry.qzkgb.qcvmh());
+							vvfjp certificate = new vvfjp(entry.qzkgb.CoalesceToArray());
 							chain.vigdn(certificate);
 							continue;
 						}
@@ -250,15 +251,15 @@ namespace przdo
 		}
 
 		/// <inheritdoc />
-		public virtual bool kuvfx(vvfjp certificate, grzng<byte> signature, xdidz scheme, grzng<byte> transcriptHash, nbvjl role)
+		public virtual bool kuvfx(vvfjp certificate, ArrayView<byte> signature, xdidz scheme, ArrayView<byte> transcriptHash, nbvjl role)
 		{
 			isnio();
 
 			if (certificate == null)
 				throw new ArgumentNullException(global::gp.he(42514));
-			if (signature.kmqvk)
+			if (signature.IsEmpty)
 				throw new Tls13SemanticException(global::gp.he(42856));
-			if (transcriptHash.kmqvk)
+			if (transcriptHash.IsEmpty)
 				throw new Tls13SemanticException(global::gp.he(42607));
 
 			// A scheme that does not suit the certificate's key makes verification return false
@@ -283,9 +284,9 @@ namespace przdo
 					throw new ArgumentOutOfRangeException(global::gp.he(42739));
 			}
 
-			byte[] data = new byte[context.Length + transcriptHash.jccfr];
+			byte[] data = new byte[context.Length + transcriptHash.Length];
 			Buffer.BlockCopy(context, 0, data, 0, context.Length);
-			Buffer.BlockCopy(transcriptHash.rnckr, transcriptHash.bakor, data, context.Length, transcriptHash.jccfr);
+			Buffer.BlockCopy(transcriptHash.Array, transcriptHash.Offset, data, context.Length, transcriptHash.Length);
 
 			inpam parameters = new inpam
 			{
@@ -294,7 +295,7 @@ namespace przdo
 				tcgug = GetPaddingScheme(scheme)
 			};
 
-			return certificate.snsho(data, signature.qcvmh(), parameters);
+			return certificate.snsho(data, signature.CoalesceToArray(), parameters);
 		}
 
 		#endregion
@@ -302,7 +303,7 @@ namespace przdo
 		#region Server
 
 		/// <inheritdoc />
-		public virtual krgyz<oclel> mxlkj(grzng<xdiuk> parameters)
+		public virtual krgyz<oclel> mxlkj(ArrayView<xdiuk> parameters)
 		{
 			isnio();
 			// These server operations always throw in this base class and must be overridden by a
@@ -311,7 +312,7 @@ namespace przdo
 		}
 
 		/// <inheritdoc />
-		public virtual krgyz<oclel> twiob(grzng<oclel> chains, grzng<xdidz> schemes, grzng<xdidz> certificateSchemes)
+		public virtual krgyz<oclel> twiob(ArrayView<oclel> chains, ArrayView<xdidz> schemes, ArrayView<xdidz> certificateSchemes)
 		{
 			isnio();
 			throw new InvalidOperationException(global::gp.he(58634));
@@ -325,7 +326,7 @@ namespace przdo
 		}
 
 		/// <inheritdoc />
-		public virtual grzng<xdiuk> opztd(uqlly request)
+		public virtual ArrayView<xdiuk> opztd(uqlly request)
 		{
 			isnio();
 			throw new InvalidOperationException(global::gp.he(58634));
@@ -496,8 +497,8 @@ namespace przdo
 		private static pxjfb CreateCertificateEntry(vvfjp certificate)
 		{
 			return new pxjfb(
-				ecunz.giwdj, grzng<byte>.twjjx,
-				(grzng<byte>)certificate.cdrgx(),
+				ecunz.giwdj, ArrayView<byte>.Empty,
+				(ArrayView<byte>)certificate.cdrgx(),
 				gprer.sazzz);
 		}
 

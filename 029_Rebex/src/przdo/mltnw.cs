@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	/// <summary>
@@ -7,13 +8,13 @@ namespace przdo
 	internal class mltnw : uucuq, System.IEquatable<mltnw>
 	{
 		[xueel]
-		private grzng<mawzr> entries;
+		private ArrayView<mawzr> entries;
 
-		public mltnw(grzng<mawzr> values, nqscu context)
+		public mltnw(ArrayView<mawzr> values, nqscu context)
 			: base((rwvrz)48, context)
 		{
 			// An empty list is rejected, so every instance holds at least one pair.
-			if (values.kmqvk)
+			if (values.IsEmpty)
 			{
 				throw new System.ArgumentNullException(global::gp.he(40341));
 			}
@@ -21,7 +22,7 @@ namespace przdo
 		}
 
 		/// <summary>Gets the entries of this instance.</summary>
-		public grzng<mawzr> ljtop => entries;
+		public ArrayView<mawzr> ljtop => entries;
 
 		/// <summary>Retrieves a value indicating whether the specified <see cref="mltnw" /> is same as this instance.</summary>
 		/// <param name="other">The <see cref="mltnw" /> to compare.</param>

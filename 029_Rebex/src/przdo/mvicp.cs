@@ -1,8 +1,9 @@
+using Rebex;
 namespace przdo
 {
 	internal static class mvicp
 	{
-		public static void locuz(snwfy p0, grzng<string> p1)
+		public static void locuz(snwfy p0, ArrayView<string> p1)
 		{
 			if (p0 == null)
 			{

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using Rebex;
 
 namespace przdo
 {
@@ -10,11 +11,11 @@ namespace przdo
 		public const int fvcmq = 8;
 
 		[xueel]
-		private grzng<byte> message;
+		private ArrayView<byte> message;
 
 		private nwqhq response;
 
-		public override int annko => message.hfhpy;
+		public override int annko => message.Count;
 
 		public nwqhq jqqdx
 		{
@@ -38,7 +39,7 @@ namespace przdo
 			// Eight bytes is the minimum: a 4-byte header, a status type byte and a 3-byte length.
 			if (length >= 8)
 			{
-				message = bijxv.qrniu<byte>(buffer, offset, length);
+				message = ArrayViewArrayExtensions.Slice<byte>(buffer, offset, length);
 				Parse();
 				return;
 			}
@@ -48,14 +49,14 @@ namespace przdo
 		public override void cqehq(byte[] buffer, int offset)
 		{
 			base.cqehq(buffer, offset);
-			message.ayhoj(4).fkmnr(bijxv.iosum<byte>(buffer, offset + 4));
+			message.Skip(4).CopyTo(ArrayViewArrayExtensions.Slice<byte>(buffer, offset + 4));
 		}
 
 		private void Parse()
 		{
 			try
 			{
-				grzng<byte> body = message.ayhoj(4);
+				ArrayView<byte> body = message.Skip(4);
 				byte statusType = body[0];
 				if (statusType != 1)
 				{
@@ -67,12 +68,12 @@ namespace przdo
 				fenzl length = new fenzl(low, middle, high);
 				// The 3-byte length is stored high byte first. It must be nonzero and must exactly
 				// fill the rest of the body; trailing bytes are rejected.
-				if ((int)length == 0 || (int)length != body.hfhpy - 4)
+				if ((int)length == 0 || (int)length != body.Count - 4)
 				{
 					throw new rgezs((qgxwh)50, gp.he(54311));
 				}
-				grzng<byte> content = body.lysbn(4, (int)length);
-				jqqdx = nwqhq.kkxvo(new MemoryStream(content.qcvmh()), (wgbsj)null);
+				ArrayView<byte> content = body.Slice(4, (int)length);
+				jqqdx = nwqhq.kkxvo(new MemoryStream(content.CoalesceToArray()), (wgbsj)null);
 			}
 			catch (rgezs)
 			{

@@ -1,5 +1,6 @@
 using Rebex.Net.Tls13;
 using System;
+using Rebex;
 
 #nullable disable
 
@@ -41,7 +42,7 @@ internal class nqyej : uucuq, IEquatable<nqyej>
     /// <param name="rawData">The raw data of this extension, without the extension header (including the length).</param>
     /// <param name="origin"></param>
     /// <exception cref="T:Rebex.Net.Tls13.Tls13SyntaxException">Parsing failed.</exception>
-    public nqyej(grzng<byte> rawData, nqscu origin)
+    public nqyej(ArrayView<byte> rawData, nqscu origin)
         : base(rwvrz.draln, rawData, origin)
     {
         ParseRawData();

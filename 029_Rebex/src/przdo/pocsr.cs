@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Rebex;
 
 namespace przdo
 {
@@ -110,7 +111,7 @@ namespace przdo
 			}
 			// The signature covers data from the transcript state read here, together with the
 			// side marker passed last.
-			if (!certificateEngine.kuvfx(certificate.ahoxv, message.bppen, message.azxfq, (grzng<byte>)tlmcf.zqxrh().nqcsk, nbvjl.mhzau))
+			if (!certificateEngine.kuvfx(certificate.ahoxv, message.bppen, message.azxfq, (ArrayView<byte>)tlmcf.zqxrh().nqcsk, nbvjl.mhzau))
 			{
 				return (nhffi<euinp>)wsiwv.zpvaf(global::gp.he(33342));
 			}
@@ -119,13 +120,13 @@ namespace przdo
 
 		private nhffi<fyzko> CheckSignatureAlgorithm(fyzko message)
 		{
-			grzng<xdidz> allowed = this.fnghi<vjzbd>(nqscu.qygra).zqxrh().jeqty(rwvrz.wmgwg)
+			ArrayView<xdidz> allowed = this.fnghi<vjzbd>(nqscu.qygra).zqxrh().jeqty(rwvrz.wmgwg)
 				.zqxrh()
 				.phfft<dsvgk>()
 				.bkdby;
 			// Fails when no allowed algorithm equals the one the client used; an empty allowed
 			// list therefore always fails.
-			if (allowed.warjl((xdidz algorithm) => message.azxfq != algorithm))
+			if (allowed.All((xdidz algorithm) => message.azxfq != algorithm))
 			{
 				return (nhffi<fyzko>)wsiwv.bvdrb(global::gp.he(33374));
 			}

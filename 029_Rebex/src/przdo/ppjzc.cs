@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	/// <summary>
@@ -13,7 +14,7 @@ namespace przdo
 		public const int fqckj = 65535;
 
 		[xueel]
-		private grzng<ealom> entries;
+		private ArrayView<ealom> entries;
 
 		private int listLength;
 
@@ -22,10 +23,10 @@ namespace przdo
 		private static readonly System.Func<lkhtd, ealom> entryReader = new System.Func<lkhtd, ealom>(ReadEntry);
 
 		/// <exception cref="System.ArgumentNullException"><paramref name="values"/> is empty.</exception>
-		public ppjzc(grzng<ealom> values, nqscu context)
+		public ppjzc(ArrayView<ealom> values, nqscu context)
 			: base((rwvrz)10, context)
 		{
-			if (!values.kmqvk)
+			if (!values.IsEmpty)
 			{
 				entries = values;
 				return;
@@ -34,14 +35,14 @@ namespace przdo
 		}
 
 		/// <summary>Creates a new instance from the raw data.</summary>
-		public ppjzc(grzng<byte> data, nqscu context)
+		public ppjzc(ArrayView<byte> data, nqscu context)
 			: base((rwvrz)10, data, context)
 		{
 			ReadPayload();
 		}
 
 		/// <summary>Gets the list of values.</summary>
-		public grzng<ealom> xxayr => entries;
+		public ArrayView<ealom> xxayr => entries;
 
 		/// <summary>Reads <see langword="this"/> structure from a stream.</summary>
 		private void ReadPayload()
@@ -64,7 +65,7 @@ namespace przdo
 				vdehw(null, null);
 			}
 			int count = num / 2;
-			entries = (grzng<ealom>)bxosv.wbqqn(reader, entryReader, count);
+			entries = (ArrayView<ealom>)bxosv.wbqqn(reader, entryReader, count);
 			// Trailing bytes after the declared values fail the read.
 			if (!bxosv.dleed(reader))
 			{
@@ -118,7 +119,7 @@ namespace przdo
 		{
 			// Example: 3 values give a list length of 6 and a total length of 8, counting the
 			// 2-byte list length field.
-			int num = (ushort)xxayr.jccfr * 2;
+			int num = (ushort)xxayr.Length * 2;
 			listLength = num;
 			totalLength = (ushort)(listLength + 2);
 			return totalLength;
@@ -130,7 +131,7 @@ namespace przdo
 			ushort num = totalLength;
 			writer.xaadq(num);
 			writer.xaadq((ushort)listLength);
-			using (grzng<ealom>.npyvc enumerator = entries.bvsot())
+			using (ArrayView<ealom>.Enumerator enumerator = entries.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{

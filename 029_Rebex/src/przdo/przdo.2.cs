@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using wegcp;
+using Rebex;
 
 namespace przdo
 {
@@ -94,17 +95,17 @@ namespace przdo
 
 		public bool yrxie()
 		{
-			// True only when the extension for this key is absent, since kmqvk marks an empty
+			// True only when the extension for this key is absent, since IsEmpty marks an empty
 			// lookup.
-			return !base.rhvpl(ixrec.kogwq, true).kmqvk;
+			return !base.rhvpl(ixrec.kogwq, true).IsEmpty;
 		}
 
 		public string gfovd()
 		{
 			// An absent extension gives null. A present entry that is not a host name also gives
 			// null. A host-name entry with an empty name throws.
-			grzng<byte> extension = base.rhvpl(ixrec.jrbgi, true);
-			if (extension.kmqvk)
+			ArrayView<byte> extension = base.rhvpl(ixrec.jrbgi, true);
+			if (extension.IsEmpty)
 			{
 				return null;
 			}
@@ -129,20 +130,20 @@ namespace przdo
 
 		public byte[] xtecm()
 		{
-			grzng<byte> extension = base.rhvpl(ixrec.ysyjl, false);
-			if (!extension.kmqvk)
+			ArrayView<byte> extension = base.rhvpl(ixrec.ysyjl, false);
+			if (!extension.IsEmpty)
 			{
-				return extension.qcvmh();
+				return extension.CoalesceToArray();
 			}
 			return null;
 		}
 
 		public bool ulpey()
 		{
-			grzng<byte> extension = base.rhvpl(ixrec.ihpql, true);
+			ArrayView<byte> extension = base.rhvpl(ixrec.ihpql, true);
 			// Matches only an extension body of exactly two zero bytes. Any other length or
 			// content yields false.
-			if (extension.jccfr == 2 && extension[0] == 0)
+			if (extension.Length == 2 && extension[0] == 0)
 			{
 				return extension[1] == 0;
 			}
@@ -180,7 +181,7 @@ namespace przdo
 		{
 			// Resumption counts only when the client offered a non-empty session id and the server
 			// echoes the same id.
-			this.ienzc = (clientHello.piqzr.Length != 0 && mzwzo.jyfup((grzng<byte>)clientHello.piqzr, (grzng<byte>)this.xtbkg));
+			this.ienzc = (clientHello.piqzr.Length != 0 && mzwzo.jyfup((ArrayView<byte>)clientHello.piqzr, (ArrayView<byte>)this.xtbkg));
 		}
 
 		public cxzgx(byte[] buffer, int offset, int length)
@@ -276,7 +277,7 @@ namespace przdo
 			ttpmd curve = (ttpmd)0;
 			// Only the first chain per key algorithm is kept. Chains with no key are skipped, so
 			// the order in the credentials decides which certificate is used.
-			using (grzng<oclel>.npyvc chains = credentials.vbbdn.bvsot())
+			using (ArrayView<oclel>.Enumerator chains = credentials.vbbdn.GetEnumerator())
 			{
 				while (chains.MoveNext())
 				{
@@ -429,14 +430,14 @@ namespace przdo
 			{
 				// When nlfkp is set, the tail of the random is overwritten with a fixed marker.
 				// Which marker is used depends on whether version is ypjjo.
-				grzng<byte> tail = bijxv.iosum<byte>(this.serverRandom, this.serverRandom.Length - dqxvv.ohcvt.jccfr);
+				ArrayView<byte> tail = ArrayViewArrayExtensions.Slice<byte>(this.serverRandom, this.serverRandom.Length - dqxvv.ohcvt.Length);
 				if (version == gmdab.ypjjo)
 				{
-					dqxvv.ohcvt.fkmnr(tail);
+					dqxvv.ohcvt.CopyTo(tail);
 				}
 				else
 				{
-					dqxvv.zxljj.fkmnr(tail);
+					dqxvv.zxljj.CopyTo(tail);
 				}
 			}
 			// A null session id is sent as empty, so the length byte is 0.
@@ -469,7 +470,7 @@ namespace przdo
 	}
 	internal class orklf : uzhry
 	{
-		private List<grzng<byte>> certificates;
+		private List<ArrayView<byte>> certificates;
 
 		private int certificatesLength;
 
@@ -493,14 +494,14 @@ namespace przdo
 			offset += 3;
 			for (int i = 0; i < this.certificates.Count; i++)
 			{
-				grzng<byte> certificate = this.certificates[i];
-				buffer[offset] = (byte)(certificate.jccfr >> 16 & 255);
-				buffer[offset + 1] = (byte)(certificate.jccfr >> 8 & 255);
-				buffer[offset + 2] = (byte)(certificate.jccfr & 255);
+				ArrayView<byte> certificate = this.certificates[i];
+				buffer[offset] = (byte)(certificate.Length >> 16 & 255);
+				buffer[offset + 1] = (byte)(certificate.Length >> 8 & 255);
+				buffer[offset + 2] = (byte)(certificate.Length & 255);
 				offset += 3;
 				// Copies each certificate right after its 24-bit length prefix.
-				certificate.fkmnr(new grzng<byte>(buffer, offset));
-				offset += certificate.jccfr;
+				certificate.CopyTo(new ArrayView<byte>(buffer, offset));
+				offset += certificate.Length;
 			}
 		}
 
@@ -512,9 +513,9 @@ namespace przdo
 				return null;
 			}
 			oclel chain = new oclel();
-			foreach (grzng<byte> certificate in this.certificates)
+			foreach (ArrayView<byte> certificate in this.certificates)
 			{
-				vvfjp item = new vvfjp(certificate.qcvmh());
+				vvfjp item = new vvfjp(certificate.CoalesceToArray());
 				chain.vigdn(item);
 			}
 			return chain;
@@ -532,7 +533,7 @@ namespace przdo
 			this.certificatesLength = itemLength;
 			position += 3;
 			int end = position + itemLength;
-			this.certificates = new List<grzng<byte>>();
+			this.certificates = new List<ArrayView<byte>>();
 			// Each entry is bounded by the message end. The loop runs until the declared list
 			// length is used up.
 			while (position < end)
@@ -548,7 +549,7 @@ namespace przdo
 				}
 				byte[] certificate = new byte[itemLength];
 				Array.Copy(buffer, position + 3, certificate, 0, itemLength);
-				this.certificates.Add(new grzng<byte>(certificate));
+				this.certificates.Add(new ArrayView<byte>(certificate));
 				position += 3 + itemLength;
 			}
 		}
@@ -556,13 +557,13 @@ namespace przdo
 		public orklf(oclel chain, pkoeo parameters)
 			: base((HandshakeType)11)
 		{
-			this.certificates = new List<grzng<byte>>();
+			this.certificates = new List<ArrayView<byte>>();
 			// With no chain or no key, an empty list is sent, so the list length is 0.
 			if (chain != null && chain.ahoxv != null)
 			{
 				using (mbzyw builder = new mbzyw())
 				{
-					using (grzng<pxjfb>.npyvc items = builder.dthge(chain, parameters.bfwbx).bvsot())
+					using (ArrayView<pxjfb>.Enumerator items = builder.dthge(chain, parameters.bfwbx).GetEnumerator())
 					{
 						while (items.MoveNext())
 						{
@@ -576,7 +577,7 @@ namespace przdo
 			{
 				// Each entry costs 3 length bytes plus its data. Example: certificates of 1000 and
 				// 500 bytes give 1506.
-				this.certificatesLength += 3 + this.certificates[i].jccfr;
+				this.certificatesLength += 3 + this.certificates[i].Length;
 			}
 		}
 	}

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Rebex.Net.Tls13;
+using Rebex;
 
 namespace przdo
 {
@@ -123,7 +124,7 @@ namespace przdo
 		protected override pwzuk ReadBody(lkhtd reader, sagkz header)
 		{
 			// The whole declared body is kept as unparsed bytes.
-			grzng<byte> body = reader.ontuv((int)header.hudzz);
+			ArrayView<byte> body = reader.ontuv((int)header.hudzz);
 			return new pwzuk(header, body);
 		}
 	}
@@ -173,14 +174,14 @@ namespace przdo
 
 		public HandshakeExtensionRules qirao => rules;
 
-		public xczcs<TMessage> xudpe<TMessage>(grzng<byte> data) where TMessage : hrwgf
+		public xczcs<TMessage> xudpe<TMessage>(ArrayView<byte> data) where TMessage : hrwgf
 		{
 			xczcs<hrwgf> result = nzqzl(data);
 			// The cast throws InvalidCastException when the message read does not match TMessage.
 			return new xczcs<TMessage>(rwzdf.tmeyh(result.romjg, (hrwgf message) => (TMessage)message), result.gnxkt);
 		}
 
-		public virtual xczcs<hrwgf> nzqzl(grzng<byte> data)
+		public virtual xczcs<hrwgf> nzqzl(ArrayView<byte> data)
 		{
 			using lkhtd reader = readerFactory.fnqns(data);
 			xczcs<hrwgf> result = ReadHeader(reader);
@@ -191,7 +192,7 @@ namespace przdo
 			return nbenr(reader, result.yzbyc.zqxrh());
 		}
 
-		public virtual xczcs<hrwgf> olwyg(grzng<byte> data, sagkz header)
+		public virtual xczcs<hrwgf> olwyg(ArrayView<byte> data, sagkz header)
 		{
 			if (header == null)
 			{
@@ -216,7 +217,7 @@ namespace przdo
 			return new xczcs<TMessage>(rwzdf.tmeyh(result.romjg, (hrwgf message) => (TMessage)message), result.gnxkt);
 		}
 
-		public virtual xczcs<hrwgf> chjbb(grzng<byte> data)
+		public virtual xczcs<hrwgf> chjbb(ArrayView<byte> data)
 		{
 			using lkhtd reader = readerFactory.fnqns(data);
 			return ReadHeader(reader);
@@ -258,7 +259,7 @@ namespace przdo
 			// message, header included. ReadMessage relies on this and skips the 4 header bytes
 			// itself.
 			reader.lmsgk -= 4;
-			grzng<byte> rest = bxosv.vetyk(reader);
+			ArrayView<byte> rest = bxosv.vetyk(reader);
 			return new xczcs<hrwgf>(header, rest);
 		}
 
@@ -310,7 +311,7 @@ namespace przdo
 				// its own length prefix. For example, an extension whose length is 6 is stored as
 				// 8 bytes.
 				reader.lmsgk -= 2;
-				grzng<byte> extensionData = reader.ontuv(2 + extensionLength);
+				ArrayView<byte> extensionData = reader.ontuv(2 + extensionLength);
 				uucuq extension = uucuq.dhjjc(extensionType, extensionData, header.dlbsh);
 				extensions.ngtaw(extension);
 			}
@@ -339,7 +340,7 @@ namespace przdo
 				}
 				return new xczcs<hrwgf>(header, bxosv.vetyk(reader));
 			}
-			grzng<byte> body = bxosv.lwvvr(reader, 4, (int)header.hudzz);
+			ArrayView<byte> body = bxosv.lwvvr(reader, 4, (int)header.hudzz);
 			TResult message;
 			// The body is read through its own reader, so ReadBody can never run past the declared
 			// body length into the next message.
@@ -351,7 +352,7 @@ namespace przdo
 			// length of 100 keeps 104 bytes starting at the header, and the remainder starts right
 			// after them.
 			int messageLength = (int)header.hudzz + 4;
-			message.htelf = reader.eduxf().lysbn(start, messageLength);
+			message.htelf = reader.eduxf().Slice(start, messageLength);
 			return new xczcs<hrwgf>(message, bxosv.bvrri(reader, messageLength));
 		}
 	}
@@ -447,7 +448,7 @@ namespace przdo
 	{
 		protected abstract void WriteBody(snwfy writer, TMessage message);
 
-		public grzng<byte> odedt(hrwgf message)
+		public ArrayView<byte> odedt(hrwgf message)
 		{
 			if (message == null)
 			{
@@ -542,7 +543,7 @@ namespace przdo
 			serverHelloSerializer = serializers[nqscu.uqiet];
 		}
 
-		public grzng<byte> odedt(hrwgf message)
+		public ArrayView<byte> odedt(hrwgf message)
 		{
 			if (message == null)
 			{
@@ -615,9 +616,9 @@ namespace przdo
 			uint lifetime = reader.daeky();
 			uint ageAdd = reader.daeky();
 			byte nonceLength = reader.douit();
-			grzng<byte> nonce = reader.ontuv(nonceLength);
+			ArrayView<byte> nonce = reader.ontuv(nonceLength);
 			ushort ticketLength = reader.xhwzi();
-			grzng<byte> ticket = reader.ontuv(ticketLength);
+			ArrayView<byte> ticket = reader.ontuv(ticketLength);
 			fdayw extensions = ReadExtensions(reader, header);
 			return new lrmkx(header, lifetime, ageAdd, nonce, ticket, extensions);
 		}
@@ -633,9 +634,9 @@ namespace przdo
 			// This writes the same layout the deserializer reads, field for field.
 			writer.uiror(message.kkerj);
 			writer.uiror(message.rmofn);
-			writer.olsyd((byte)message.tqcwm.jccfr);
+			writer.olsyd((byte)message.tqcwm.Length);
 			xuplt.bknpl(writer, message.tqcwm);
-			writer.xaadq((ushort)message.qcydg.jccfr);
+			writer.xaadq((ushort)message.qcydg.Length);
 			xuplt.bknpl(writer, message.qcydg);
 			WriteExtensions(writer, message);
 		}
@@ -658,11 +659,11 @@ namespace przdo
 			// The server random is always exactly 32 bytes.
 			byte[] random = reader.naoop(32);
 			byte sessionIdLength = reader.douit();
-			grzng<byte> sessionId = reader.ontuv(sessionIdLength);
+			ArrayView<byte> sessionId = reader.ontuv(sessionIdLength);
 			ushort cipherSuite = reader.xhwzi();
 			byte compression = reader.douit();
 			fdayw extensions = ReadExtensions(reader, header);
-			rfivb message = new rfivb(header, version, (grzng<byte>)random, sessionId, compression, cipherSuite, extensions);
+			rfivb message = new rfivb(header, version, (ArrayView<byte>)random, sessionId, compression, cipherSuite, extensions);
 			// When the supported version is found, the message is returned without checking its
 			// extensions against the table. The check below runs only when it is absent.
 			krgyz<yyybm> supportedVersion = message.xzvid();
@@ -695,7 +696,7 @@ namespace przdo
 			// a 1-byte length, cipher suite, compression, then the extensions.
 			writer.xaadq((ushort)message.bchpt);
 			xuplt.bknpl(writer, message.svdtm);
-			writer.olsyd((byte)message.wlxai.jccfr);
+			writer.olsyd((byte)message.wlxai.Length);
 			xuplt.bknpl(writer, message.wlxai);
 			writer.xaadq(message.vfuee);
 			writer.olsyd(message.limar);
@@ -713,12 +714,12 @@ namespace przdo
 		public const string MessageName = "Certificate";
 
 		[xueel]
-		private grzng<byte> requestContext;
+		private ArrayView<byte> requestContext;
 
 		[xueel]
-		private grzng<pxjfb> certificateList;
+		private ArrayView<pxjfb> certificateList;
 
-		public CertificateMessage(sagkz header, grzng<byte> context, grzng<pxjfb> certificates) : base(header)
+		public CertificateMessage(sagkz header, ArrayView<byte> context, ArrayView<pxjfb> certificates) : base(header)
 		{
 			// A null header is accepted here, and this check applies only when a header is given.
 			if (header != null && header.dlbsh != nqscu.ztmnx)
@@ -729,11 +730,11 @@ namespace przdo
 			certificateList = certificates;
 		}
 
-		public CertificateMessage(grzng<byte> context, grzng<pxjfb> certificates) : this((sagkz)null, context, certificates)
+		public CertificateMessage(ArrayView<byte> context, ArrayView<pxjfb> certificates) : this((sagkz)null, context, certificates)
 		{
 		}
 
-		public grzng<byte> RequestContext
+		public ArrayView<byte> RequestContext
 		{
 			get
 			{
@@ -742,7 +743,7 @@ namespace przdo
 			}
 		}
 
-		public grzng<pxjfb> CertificateList
+		public ArrayView<pxjfb> CertificateList
 		{
 			get
 			{
@@ -755,7 +756,7 @@ namespace przdo
 		{
 			// The body length is 1 byte of context length, the context, a 3-byte list length, then
 			// the list. For example, an empty context and a 500-byte list give 504.
-			return 1 + RequestContext.jccfr + 3 + hvtez.tkrwb(CertificateList);
+			return 1 + RequestContext.Length + 3 + hvtez.tkrwb(CertificateList);
 		}
 
 		protected override nqscu dqcok()
@@ -791,11 +792,11 @@ namespace przdo
 		public const string MessageName = "CertificateRequest";
 
 		[xueel]
-		private grzng<byte> requestContext;
+		private ArrayView<byte> requestContext;
 
 		private fdayw extensions;
 
-		public CertificateRequestMessage(sagkz header, grzng<byte> context, fdayw messageExtensions) : base(header)
+		public CertificateRequestMessage(sagkz header, ArrayView<byte> context, fdayw messageExtensions) : base(header)
 		{
 			if (messageExtensions == null)
 			{
@@ -809,11 +810,11 @@ namespace przdo
 			extensions = messageExtensions;
 		}
 
-		public CertificateRequestMessage(grzng<byte> context, fdayw messageExtensions) : this((sagkz)null, context, messageExtensions)
+		public CertificateRequestMessage(ArrayView<byte> context, fdayw messageExtensions) : this((sagkz)null, context, messageExtensions)
 		{
 		}
 
-		public grzng<byte> RequestContext
+		public ArrayView<byte> RequestContext
 		{
 			get
 			{
@@ -882,7 +883,7 @@ namespace przdo
 		public bool HasRequestContext()
 		{
 			gnucd();
-			return !requestContext.kmqvk;
+			return !requestContext.IsEmpty;
 		}
 
 		public override string iseim()
@@ -906,7 +907,7 @@ namespace przdo
 		{
 			// The body length is 1 byte of context length, the context, a 2-byte extensions
 			// length, then the extensions.
-			return 1 + RequestContext.jccfr + 2 + qzytk();
+			return 1 + RequestContext.Length + 2 + qzytk();
 		}
 
 		protected override nqscu dqcok()
@@ -942,16 +943,16 @@ namespace przdo
 		private readonly xdidz signatureScheme;
 
 		[xueel]
-		private grzng<byte> signature;
+		private ArrayView<byte> signature;
 
-		public CertificateVerifyMessage(sagkz header, xdidz scheme, grzng<byte> signatureData) : base(header)
+		public CertificateVerifyMessage(sagkz header, xdidz scheme, ArrayView<byte> signatureData) : base(header)
 		{
 			if (header != null && header.dlbsh != nqscu.bwneq)
 			{
 				throw new ArgumentException(gp.he(39920));
 			}
 			// An empty signature is rejected.
-			if (signatureData.kmqvk)
+			if (signatureData.IsEmpty)
 			{
 				throw new ArgumentException(gp.he(60031));
 			}
@@ -960,7 +961,7 @@ namespace przdo
 			signature = signatureData;
 		}
 
-		public CertificateVerifyMessage(xdidz scheme, grzng<byte> signatureData) : this((sagkz)null, scheme, signatureData)
+		public CertificateVerifyMessage(xdidz scheme, ArrayView<byte> signatureData) : this((sagkz)null, scheme, signatureData)
 		{
 		}
 
@@ -973,7 +974,7 @@ namespace przdo
 			}
 		}
 
-		public grzng<byte> Signature
+		public ArrayView<byte> Signature
 		{
 			get
 			{
@@ -996,7 +997,7 @@ namespace przdo
 		{
 			// The 4 fixed bytes are taken to be the 2-byte scheme and the 2-byte signature length.
 			// For example, a 256-byte signature gives 260.
-			return 4 + Signature.jccfr;
+			return 4 + Signature.Length;
 		}
 
 		protected override nqscu dqcok()

@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using Rebex;
 
 namespace przdo;
 
@@ -250,7 +251,7 @@ internal class ChannelSocketAdapter : lhgvg, sbjtz, IDisposable
         this.EnsureNotDisposed();
         // Data still buffered from an earlier receive counts as readable without touching the
         // channel. The mode argument is never consulted, so every poll is a read poll.
-        if (!this.receiveBuffer.kmqvk && this.receiveBuffer.bakor != 0)
+        if (!this.receiveBuffer.IsEmpty && this.receiveBuffer.Offset != 0)
         {
             return true;
         }
@@ -272,7 +273,7 @@ internal class ChannelSocketAdapter : lhgvg, sbjtz, IDisposable
         }
         // An empty slice has no backing array to receive into, so a fresh 8192-byte buffer is
         // allocated. A drained buffer that still has an array is reused.
-        if (this.receiveBuffer.kmqvk)
+        if (this.receiveBuffer.IsEmpty)
         {
             this.receiveBuffer = bijxv.jlcli<byte>(new byte[BufferSize]);
         }
@@ -306,8 +307,8 @@ internal class ChannelSocketAdapter : lhgvg, sbjtz, IDisposable
     public int Receive(byte[] buffer, int offset, int count, SocketFlags socketFlags)
     {
         this.EnsureNotDisposed();
-        grzng<byte> target = bijxv.qrniu<byte>(buffer, offset, count);
-        if (target.kmqvk)
+        ArrayView<byte> target = ArrayViewArrayExtensions.Slice<byte>(buffer, offset, count);
+        if (target.IsEmpty)
         {
             return 0;
         }
@@ -315,7 +316,7 @@ internal class ChannelSocketAdapter : lhgvg, sbjtz, IDisposable
         {
             return 0;
         }
-        if (this.receiveBuffer.bakor != 0)
+        if (this.receiveBuffer.Offset != 0)
         {
             return this.CopyFromBuffer(target);
         }
@@ -341,7 +342,7 @@ internal class ChannelSocketAdapter : lhgvg, sbjtz, IDisposable
         }
         // The buffer shrinks to the bytes actually received. With 0 bytes it becomes empty, and
         // the end-of-stream flag set just above makes later receives return 0.
-        this.receiveBuffer = this.receiveBuffer.lysbn(0, received);
+        this.receiveBuffer = this.receiveBuffer.Slice(0, received);
         return this.CopyFromBuffer(target);
     }
 
@@ -405,14 +406,14 @@ internal class ChannelSocketAdapter : lhgvg, sbjtz, IDisposable
         return this.pendingReceive.IsCompleted;
     }
 
-    private int CopyFromBuffer(grzng<byte> target)
+    private int CopyFromBuffer(ArrayView<byte> target)
     {
-        int length = Math.Min(target.jccfr, this.receiveBuffer.jccfr);
-        grzng<byte> source = this.receiveBuffer.lysbn(0, length);
-        source.fkmnr(target);
+        int length = Math.Min(target.Length, this.receiveBuffer.Length);
+        ArrayView<byte> source = this.receiveBuffer.Slice(0, length);
+        source.CopyTo(target);
         // A partial copy keeps the unread tail for the next call. A full copy resets to an empty
         // slice over the same array, so Poll can reuse the array without allocating.
-        this.receiveBuffer = ((length < this.receiveBuffer.jccfr) ? this.receiveBuffer.ayhoj(length) : huafr.nasmz(bijxv.jlcli<byte>(this.receiveBuffer.rnckr)));
+        this.receiveBuffer = ((length < this.receiveBuffer.Length) ? this.receiveBuffer.Skip(length) : huafr.nasmz(bijxv.jlcli<byte>(this.receiveBuffer.Array)));
         return length;
     }
 
@@ -432,7 +433,7 @@ internal class ChannelSocketAdapter : lhgvg, sbjtz, IDisposable
 
     private Task<int> pendingReceive;
 
-    private grzng<byte> receiveBuffer;
+    private ArrayView<byte> receiveBuffer;
 
     private readonly szxxp endOfStream;
 

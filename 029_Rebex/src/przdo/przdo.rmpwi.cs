@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Rebex;
 
 namespace przdo {
    
@@ -100,7 +101,7 @@ namespace przdo {
       private nhffi<euinp> StoreServerVerifyData(pwzuk message) {
          // This step runs only after VerifyServerFinished has returned, so the value stored comes
          // from a Finished message that has already been checked.
-         this.sessionInfo.vrmip = ((grzng<byte>)(message.hovga.ahfhb()));
+         this.sessionInfo.vrmip = ((ArrayView<byte>)(message.hovga.ToArray()));
          return ((nhffi<euinp>)(euinp.rhdaw));
       }
       
@@ -159,7 +160,7 @@ namespace przdo {
       /// Checks the verify data of the server's Finished message against the current transcript.
       /// </summary>
       private nhffi<euinp> VerifyServerFinished(pwzuk message) {
-         grzng<byte> verifyData = message.hovga;
+         ArrayView<byte> verifyData = message.hovga;
          zwebt transcript = this.tlmcf.zqxrh();
          nimic transcriptHash = transcript.nqcsk;
          // The key is read through ogvub, while UpdateLimitedKeys reads the same schedule type
@@ -324,13 +325,13 @@ namespace przdo {
             // The certificate step gets the certificate request, the handshake key, the flag, the
             // records list, the transcript and certificateHandler. Its output is the list of
             // certificates that was actually sent, which StoreCertificateChain reads later.
-            return zzxxe.rzeww(previous.nmzxq.tseuv.dtooy.tgbzw, grzng<oclel>.twjjx, previous.nmzxq.tseuv.gdpuz, previous.nmzxq.tseuv.dtooy.ifzji.ghfiy.olxgu.lkjbm.qaprs.tmtrg.hkwds.iqofa, previous.nmzxq.tseuv.dtooy.ifzji.ghfiy.olxgu.lkjbm.qaprs.oouge, this.owner.certificateHandler, previous.heluf, this.owner, (grzng<xdidz>)mbzyw.llfgp, (grzng<xdidz>)mbzyw.llfgp, this.owner.kfrcb);
+            return zzxxe.rzeww(previous.nmzxq.tseuv.dtooy.tgbzw, ArrayView<oclel>.Empty, previous.nmzxq.tseuv.gdpuz, previous.nmzxq.tseuv.dtooy.ifzji.ghfiy.olxgu.lkjbm.qaprs.tmtrg.hkwds.iqofa, previous.nmzxq.tseuv.dtooy.ifzji.ghfiy.olxgu.lkjbm.qaprs.oouge, this.owner.certificateHandler, previous.heluf, this.owner, (ArrayView<xdidz>)mbzyw.llfgp, (ArrayView<xdidz>)mbzyw.llfgp, this.owner.kfrcb);
          }
          
          internal nhffi<List<brsti>> SendFinished(jiusj<eismy<lotnd<enmyy<dzeti<rjwfo<iqbxf<xvoys<jaqbn<hwnoz<uqmbq<frnpl<bool, euinp>, euinp>, List<brsti>>, hrwgf>, krgyz<nqyej>>, List<brsti>>, euinp>, krgyz<vjzbd>>, yhxoa>, euinp>, zwebt>, krgyz<oclel>> previous) {
             // The client Finished is computed with finishedVerifier.divcv, the same object that
             // checked the server's Finished. It is written into the same records list.
-            return zzxxe.rwtqd(previous.xagkq.nmzxq.tseuv.dtooy.ifzji.ghfiy.olxgu.lkjbm.qaprs.oouge, previous.xagkq.nmzxq.tseuv.dtooy.ifzji.ghfiy.olxgu.lkjbm.qaprs.tmtrg.hkwds.iqofa, new Func<qrfuh, nimic, Rebex.Security.Cryptography.HashingAlgorithmId, grzng<byte>>(this.owner.finishedVerifier.divcv), previous.xagkq.nmzxq.tseuv.gdpuz, true, previous.xagkq.heluf, this.owner);
+            return zzxxe.rwtqd(previous.xagkq.nmzxq.tseuv.dtooy.ifzji.ghfiy.olxgu.lkjbm.qaprs.oouge, previous.xagkq.nmzxq.tseuv.dtooy.ifzji.ghfiy.olxgu.lkjbm.qaprs.tmtrg.hkwds.iqofa, new Func<qrfuh, nimic, Rebex.Security.Cryptography.HashingAlgorithmId, ArrayView<byte>>(this.owner.finishedVerifier.divcv), previous.xagkq.nmzxq.tseuv.gdpuz, true, previous.xagkq.heluf, this.owner);
          }
          
          internal nhffi<euinp> StoreCertificateChain(lowbw<jiusj<eismy<lotnd<enmyy<dzeti<rjwfo<iqbxf<xvoys<jaqbn<hwnoz<uqmbq<frnpl<bool, euinp>, euinp>, List<brsti>>, hrwgf>, krgyz<nqyej>>, List<brsti>>, euinp>, krgyz<vjzbd>>, yhxoa>, euinp>, zwebt>, krgyz<oclel>>, List<brsti>> previous) {

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Rebex;
 
 namespace przdo
 {
@@ -142,7 +143,7 @@ namespace przdo
 		/// <param name="name">Name of a property.</param>
 		/// <param name="value">Value of a property.</param>
 		/// <param name="valueType">Determines how is the buffer converted to string.</param>
-		public void taqer(string name, grzng<byte> value, twbti valueType)
+		public void taqer(string name, ArrayView<byte> value, twbti valueType)
 		{
 			nwknx(name, value, valueType, true);
 		}
@@ -154,7 +155,7 @@ namespace przdo
 		/// <param name="value">Value of a property.</param>
 		/// <param name="valueType">Determines how is the buffer converted to string.</param>
 		/// <param name="appendLength">Determines whether the current indentation level is written first.</param>
-		public void nwknx(string name, grzng<byte> value, twbti valueType, bool appendLength)
+		public void nwknx(string name, ArrayView<byte> value, twbti valueType, bool appendLength)
 		{
 			// The parameter named appendLength only controls whether indentation is written first;
 			// it has nothing to do with length.
@@ -173,16 +174,16 @@ namespace przdo
 
 				case twbti.cqcuu:
 					// An empty buffer prints a placeholder instead of calling the converter;
-					// otherwise only the jccfr bytes starting at bakor are dumped.
-					builder.Append(value.kmqvk ? gp.he(59605) : BitConverter.ToString(value.rnckr, value.bakor, value.jccfr));
+					// otherwise only the Length bytes starting at Offset are dumped.
+					builder.Append(value.IsEmpty ? gp.he(59605) : BitConverter.ToString(value.Array, value.Offset, value.Length));
 					return;
 
 				case twbti.ydlur:
-					builder.Append(value.kmqvk ? gp.he(59605) : Convert.ToBase64String(value.rnckr, value.bakor, value.jccfr));
+					builder.Append(value.IsEmpty ? gp.he(59605) : Convert.ToBase64String(value.Array, value.Offset, value.Length));
 					return;
 
 				case twbti.arzwh:
-					builder.Append(value.kmqvk ? gp.he(59605) : Encoding.UTF8.GetString(value.rnckr, value.bakor, value.jccfr));
+					builder.Append(value.IsEmpty ? gp.he(59605) : Encoding.UTF8.GetString(value.Array, value.Offset, value.Length));
 					return;
 
 				default:
@@ -192,7 +193,7 @@ namespace przdo
 
 			// For amovb only the byte count is written, never the content, e.g. a 32-byte buffer
 			// ends in 32 and the closing bracket.
-			xfhbf.hmsxi(builder, value.jccfr);
+			xfhbf.hmsxi(builder, value.Length);
 
 			builder.Append(']');
 		}
@@ -203,7 +204,7 @@ namespace przdo
 		/// <param name="name">Name of a property.</param>
 		/// <param name="value">Value of a property.</param>
 		/// <param name="valueType">Determines how is the buffer converted to string.</param>
-		public void sgxlh(string name, grzng<byte> value, twbti valueType)
+		public void sgxlh(string name, ArrayView<byte> value, twbti valueType)
 		{
 			zhngd(name, value, valueType, true);
 		}
@@ -215,7 +216,7 @@ namespace przdo
 		/// <param name="value">Value of a property.</param>
 		/// <param name="valueType">Determines how is the buffer converted to string.</param>
 		/// <param name="appendLength">Determines whether the current indentation level is written first.</param>
-		public void zhngd(string name, grzng<byte> value, twbti valueType, bool appendLength)
+		public void zhngd(string name, ArrayView<byte> value, twbti valueType, bool appendLength)
 		{
 			nwknx(name, value, valueType, appendLength);
 			auohk();

@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 #nullable disable
 
@@ -15,19 +16,19 @@ internal struct pwaej
     /// <value>
     /// The list of <see cref="T:przdo.pwaej" /> certificate types.
     /// </value>
-    public grzng<byte> usxip { get; }
+    public ArrayView<byte> usxip { get; }
 
     /// <summary>
     /// Initializes a new instance of the <see cref="T:przdo.pwaej" /> struct.
     /// </summary>
     /// <param name="certificateTypes">The supported certificate types.</param>
     /// <exception cref="T:System.ArgumentNullException"><paramref name="certificateTypes" /> is <see langword="null" />.</exception>
-    public pwaej(grzng<byte> certificateTypes)
+    public pwaej(ArrayView<byte> certificateTypes)
     {
         this = default(pwaej);
         // A missing byte range is rejected here, so usxip is always set on a constructed instance.
         // An empty range is still allowed at this point.
-        if (certificateTypes.kmqvk)
+        if (certificateTypes.IsEmpty)
         {
             throw new ArgumentNullException(gp.he(27632));
         }

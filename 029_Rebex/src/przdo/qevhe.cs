@@ -3,6 +3,7 @@ namespace przdo;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using Rebex;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -27,9 +28,9 @@ internal abstract class qevhe
 
     #region Fields
 
-    grzng<byte> currentBuffer;
+    ArrayView<byte> currentBuffer;
 
-    grzng<byte> currentBufferOwner;
+    ArrayView<byte> currentBufferOwner;
 
     long sequenceNumber;
 
@@ -43,7 +44,7 @@ internal abstract class qevhe
 
     readonly Func<tlkwo, tbijx> recordConverter;
 
-    readonly Queue<grzng<byte>> queuedBuffers;
+    readonly Queue<ArrayView<byte>> queuedBuffers;
 
     readonly List<zdsvb> activeItems;
 
@@ -69,7 +70,7 @@ internal abstract class qevhe
         recordConverter = options.eqntl;
         dagub = lwknm.snrdv<wsiwv, tbijx>(options.sctec);
         settings = options.mnboh.emkaj;
-        queuedBuffers = new Queue<grzng<byte>>();
+        queuedBuffers = new Queue<ArrayView<byte>>();
         lsetj = new fvzva<Task>(rlpyr.ehaej);
         sequenceNumber = -1L;
 
@@ -81,7 +82,7 @@ internal abstract class qevhe
         mlnki = new CancellationTokenSource();
 
         retiredItems = Enumerable.Empty<tlkwo>();
-        currentBuffer = currentBufferOwner = grzng<byte>.twjjx;
+        currentBuffer = currentBufferOwner = ArrayView<byte>.Empty;
     }
     #endregion Constructors
 
@@ -105,7 +106,7 @@ internal abstract class qevhe
 
     protected Func<tlkwo, tbijx> anvbm => recordConverter;
 
-    protected Queue<grzng<byte>> hmyzj => queuedBuffers;
+    protected Queue<ArrayView<byte>> hmyzj => queuedBuffers;
 
     protected Func<wsiwv, tbijx, Task> dagub
     {
@@ -161,7 +162,7 @@ internal abstract class qevhe
     public virtual Task<int> eizmr(ArraySegment<byte> data) =>
         data.Count == 0
             ? rlpyr.pgzja
-            : qfcpm((grzng<byte>)data, zcsit.ptxca, CancellationToken.None, settings.hahsy);
+            : qfcpm((ArrayView<byte>)data, zcsit.ptxca, CancellationToken.None, settings.hahsy);
 
     public virtual Task<int> ltgxy(ArraySegment<byte> data) =>
         pfvhy(new eclpi(data, (emyfj)23), krgyz<yhxoa>.snfsr, krgyz<yhxoa>.snfsr, false);
@@ -220,7 +221,7 @@ internal abstract class qevhe
 
     public virtual Task<int> rttxc(zcsit mode) => huqxm(mode, settings.hahsy);
 
-    public Task<int> huqxm(zcsit mode, TimeSpan timeout) => qfcpm(grzng<byte>.twjjx, mode, CancellationToken.None, timeout);
+    public Task<int> huqxm(zcsit mode, TimeSpan timeout) => qfcpm(ArrayView<byte>.Empty, mode, CancellationToken.None, timeout);
 
     /// <summary>
     /// Completes a receive record. A cwfuy record completes with -1 and gets no further work. An
@@ -257,7 +258,7 @@ internal abstract class qevhe
 
             if (packet.pjjai == emyfj.voxtq)
             {
-                if (payload.kmqvk)
+                if (payload.IsEmpty)
                 {
                     pbrbp.nlbcj((jvmqm)0, gp.he(55376), gp.he(43176));
 
@@ -615,7 +616,7 @@ internal abstract class qevhe
 
     protected int kinha()
     {
-        var result = queuedBuffers.Sum(buffer => buffer.jccfr) + currentBuffer.jccfr;
+        var result = queuedBuffers.Sum(buffer => buffer.Length) + currentBuffer.Length;
         return result;
     }
 
@@ -630,7 +631,7 @@ internal abstract class qevhe
 
     #region Factories
 
-    protected virtual udheo wqzrr() => new(default(grzng<byte>), mbghs, muobr(), mlnki);
+    protected virtual udheo wqzrr() => new(default(ArrayView<byte>), mbghs, muobr(), mlnki);
 
     /// <summary>
     /// Pre-increments from -1, so the first number given out is 0.
@@ -641,12 +642,12 @@ internal abstract class qevhe
 
     #region Delayed data
 
-    protected virtual void qiqme(grzng<byte> buffer) => queuedBuffers.Enqueue(buffer);
+    protected virtual void qiqme(ArrayView<byte> buffer) => queuedBuffers.Enqueue(buffer);
 
     /// <summary>
     /// True when bytes are left in the current buffer or any buffer is queued.
     /// </summary>
-    protected bool yrsvj() => currentBuffer.kmqvk is false || queuedBuffers.Count > 0;
+    protected bool yrsvj() => currentBuffer.IsEmpty is false || queuedBuffers.Count > 0;
 
     protected virtual Task bhahz(dkiib message, tbijx record)
     {
@@ -670,13 +671,13 @@ internal abstract class qevhe
     /// kept. Example: with 5 bytes pending, 8 newly arrived and a 10-byte target, 5 then 5 are
     /// copied, 3 stay current, and 10 is returned.
     /// </summary>
-    protected virtual int jxltf(grzng<byte> data, grzng<byte> buffer)
+    protected virtual int jxltf(ArrayView<byte> data, ArrayView<byte> buffer)
     {
         int result = 0;
 
         bool hasBuffer = yrsvj();
 
-        if (buffer.kmqvk is false)
+        if (buffer.IsEmpty is false)
         {
             if (hasBuffer is false)
             {
@@ -689,31 +690,31 @@ internal abstract class qevhe
 
         // The target size is taken once, before the loop. The loop stops as soon as the copied
         // count reaches it, even if more data is pending.
-        var total = data.hfhpy;
+        var total = data.Count;
 
         while (hasBuffer)
         {
             // An emptied current buffer is replaced from the queue. This runs only while yrsvj()
             // reports pending data, so the dequeue has something to take.
-            if (currentBuffer.kmqvk is true)
+            if (currentBuffer.IsEmpty is true)
                 currentBuffer = currentBufferOwner = queuedBuffers.Dequeue();
 
-            var count = Math.Min(data.jccfr, currentBuffer.jccfr);
+            var count = Math.Min(data.Length, currentBuffer.Length);
 
-            currentBuffer.lysbn(0, count).fkmnr(data);
+            currentBuffer.Slice(0, count).CopyTo(data);
 
             result += count;
 
-            currentBuffer = currentBuffer.ayhoj(count);
+            currentBuffer = currentBuffer.Skip(count);
 
             // The owner is released only once the whole buffer has been consumed. While bytes
             // remain, currentBuffer holds a slice and currentBufferOwner keeps the original for
             // its later release.
-            if (currentBuffer.kmqvk is true)
+            if (currentBuffer.IsEmpty is true)
             {
                 rhbov.senhn(currentBufferOwner);
 
-                currentBufferOwner = grzng<byte>.twjjx;
+                currentBufferOwner = ArrayView<byte>.Empty;
             }
 
             if (total == result)
@@ -721,7 +722,7 @@ internal abstract class qevhe
 
             // Narrows the target after each copy so the next pass writes past the bytes already
             // filled.
-            data.lysbn(0, count);
+            data.Slice(0, count);
 
             hasBuffer = yrsvj();
         }
@@ -947,27 +948,27 @@ internal abstract class qevhe
     /// An empty read while data is pending returns -255. Otherwise a new request is built,
     /// registered as active, and returned with -1 so the caller writes it.
     /// </summary>
-    protected virtual kwreq zwljf(grzng<byte> data, krgyz<yhxoa> config, afmuv<int> completion, CancellationToken token, TimeSpan timeout)
+    protected virtual kwreq zwljf(ArrayView<byte> data, krgyz<yhxoa> config, afmuv<int> completion, CancellationToken token, TimeSpan timeout)
     {
         vijhf();
 
         // Reads with room are served straight from already queued data. Completion gets the copied
         // count and brtjt stays null, so the caller does not send anything.
-        if (!data.kmqvk && yrsvj())
+        if (!data.IsEmpty && yrsvj())
         {
-            var copied = jxltf(data, grzng<byte>.twjjx);
+            var copied = jxltf(data, ArrayView<byte>.Empty);
 
             completion?.lvrod(copied);
 
             return new kwreq { brtjt = null, gnnfe = copied };
         }
 
-        if (data.kmqvk && !sharedState.imrnn)
+        if (data.IsEmpty && !sharedState.imrnn)
             sharedState.tvdci(zufwi);
 
         // -255 marks an empty read that found pending data. The same marker appears in kpslp when
         // a payload is queued.
-        if (data.kmqvk && yrsvj())
+        if (data.IsEmpty && yrsvj())
         {
             completion?.lvrod(-255);
 
@@ -997,9 +998,9 @@ internal abstract class qevhe
         if (outgoing == null)
             throw new ArgumentNullException(gp.he(43613));
 
-        grzng<byte> payload = outgoing.colnf;
+        ArrayView<byte> payload = outgoing.colnf;
 
-        if (payload.kmqvk)
+        if (payload.IsEmpty)
         {
             if (outgoing.dxiwb == emyfj.utino
                 || outgoing.dxiwb == emyfj.ungto)
@@ -1035,7 +1036,7 @@ internal abstract class qevhe
     /// Queues the payload only when ymoyu is set and result is still 0. An empty payload counts
     /// only if data is already pending.
     /// </summary>
-    bool ujnpt(tlkwo item, int result, grzng<byte> payload)
+    bool ujnpt(tlkwo item, int result, ArrayView<byte> payload)
     {
         if (item.ymoyu is false)
             return false;
@@ -1043,7 +1044,7 @@ internal abstract class qevhe
         if (result != 0)
             return false;
 
-        if (payload.kmqvk)
+        if (payload.IsEmpty)
             return yrsvj();
 
         return true;
@@ -1060,7 +1061,7 @@ internal abstract class qevhe
 
             writer.jurea(alert, stream);
 
-            return new eclpi((grzng<byte>)stream.xneiw(), (emyfj)21, alert);
+            return new eclpi((ArrayView<byte>)stream.xneiw(), (emyfj)21, alert);
         }
         finally
         {
@@ -1119,7 +1120,7 @@ internal abstract class qevhe
 
     protected abstract Task<int> efabr(dkiib message, afmuv<int> completion, zcsit mode);
 
-    protected abstract Task<int> qfcpm(grzng<byte> data, zcsit mode, CancellationToken token, TimeSpan timeout);
+    protected abstract Task<int> qfcpm(ArrayView<byte> data, zcsit mode, CancellationToken token, TimeSpan timeout);
 
     protected abstract Task<int> qxrsz(eclpi packet, krgyz<yhxoa> config, krgyz<yhxoa> reply, bool debetween);
 
@@ -1127,7 +1128,7 @@ internal abstract class qevhe
 
     protected abstract Task<Task> foclr();
 
-    protected abstract aplef foasl(grzng<byte> data, krgyz<yhxoa> config, afmuv<int> completion, CancellationToken token, TimeSpan timeout, bool flag);
+    protected abstract aplef foasl(ArrayView<byte> data, krgyz<yhxoa> config, afmuv<int> completion, CancellationToken token, TimeSpan timeout, bool flag);
 
     protected abstract bhbni pgirj(eclpi outgoing, krgyz<yhxoa> config, afmuv<int> completion, CancellationToken token);
 

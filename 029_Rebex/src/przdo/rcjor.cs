@@ -1,9 +1,10 @@
+using Rebex;
 namespace przdo
 {
 	internal static class rcjor
 	{
 		[xueel]
-		private static grzng<ushort> scsvSuites = new grzng<ushort>(new ushort[] { 255 });
+		private static ArrayView<ushort> scsvSuites = new ArrayView<ushort>(new ushort[] { 255 });
 
 		/// <summary>
 		/// Merges a received hello into a template: the two byte fields come from the received
@@ -21,13 +22,13 @@ namespace przdo
 			{
 				throw new System.ArgumentNullException(gp.he(90061));
 			}
-			grzng<byte> firstValue = ((!bijxv.jlcli<byte>(p1.krtyf).kmqvk) ? ((grzng<byte>)p1.krtyf) : p0.dqavx);
-			grzng<byte> secondCandidate = bijxv.jlcli<byte>(p1.piqzr);
-			grzng<byte> secondValue = (secondCandidate.kmqvk ? p0.jqcdk : ((grzng<byte>)p1.piqzr));
-			grzng<ushort> offered = p1.dbgfi();
-			grzng<ushort> merged = p0.rileb;
-			merged = merged.aetoj(offered);
-			ushort[] suites = merged.ahfhb();
+			ArrayView<byte> firstValue = ((!bijxv.jlcli<byte>(p1.krtyf).IsEmpty) ? ((ArrayView<byte>)p1.krtyf) : p0.dqavx);
+			ArrayView<byte> secondCandidate = bijxv.jlcli<byte>(p1.piqzr);
+			ArrayView<byte> secondValue = (secondCandidate.IsEmpty ? p0.jqcdk : ((ArrayView<byte>)p1.piqzr));
+			ArrayView<ushort> offered = p1.dbgfi();
+			ArrayView<ushort> merged = p0.rileb;
+			merged = merged.Concat(offered);
+			ushort[] suites = merged.ToArray();
 			uucuq[] extensions = System.Linq.Enumerable.ToArray(trzmo.mmldz(p1));
 			// Runs before the extensions are copied so the template's own entry already holds any
 			// values added from the offered list.
@@ -45,7 +46,7 @@ namespace przdo
 				collection.tugmh(extension);
 			}
 			// The version is always set to 771 whatever either input carried.
-			return new hevyd((yyybm)771, firstValue, secondValue, (grzng<ushort>)suites, p0.xkprs, (fdayw)collection, p0.xxmtd);
+			return new hevyd((yyybm)771, firstValue, secondValue, (ArrayView<ushort>)suites, p0.xkprs, (fdayw)collection, p0.xxmtd);
 		}
 
 		private static void uavbt(System.Collections.Generic.IEnumerable<uucuq> p0, hevyd p1)
@@ -66,7 +67,7 @@ namespace przdo
 			ealom[] missing = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Except(offered.phfft<ppjzc>().xxayr, current.xxayr));
 			if (System.Linq.Enumerable.Any(missing))
 			{
-				ppjzc merged = new ppjzc(huafr.htpmq(current.xxayr, (grzng<ealom>)missing), (nqscu)1);
+				ppjzc merged = new ppjzc(huafr.htpmq(current.xxayr, (ArrayView<ealom>)missing), (nqscu)1);
 				p1.ffwpa(merged);
 			}
 		}
@@ -90,14 +91,14 @@ namespace przdo
 			return p0.njbct(p2);
 		}
 
-		public static naqzj ruife(grzng<byte> p0)
+		public static naqzj ruife(ArrayView<byte> p0)
 		{
 			// An empty buffer is rejected before conversion.
-			if (p0.kmqvk)
+			if (p0.IsEmpty)
 			{
 				throw new System.ArgumentException(gp.he(54319));
 			}
-			return new naqzj(p0.ahfhb(), p0.bakor, p0.jccfr);
+			return new naqzj(p0.ToArray(), p0.Offset, p0.Length);
 		}
 
 		public static void zqrvn(pkoeo p0, gprer p1)

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
+using Rebex;
 
 namespace przdo;
 
@@ -21,10 +22,10 @@ internal class rfivb : hrwgf, fdayw, IDisposable
     private readonly ushort cipherSuite;
 
     [xueel]
-    private grzng<byte> sessionId;
+    private ArrayView<byte> sessionId;
 
     [xueel]
-    private grzng<byte> random;
+    private ArrayView<byte> random;
 
     private readonly byte compressionMethod;
 
@@ -36,7 +37,7 @@ internal class rfivb : hrwgf, fdayw, IDisposable
 
     private fdayw extensions;
 
-    public rfivb(sagkz source, yyybm version, grzng<byte> random, grzng<byte> sessionId, byte compressionMethod, ushort cipherSuite, fdayw extensions)
+    public rfivb(sagkz source, yyybm version, ArrayView<byte> random, ArrayView<byte> sessionId, byte compressionMethod, ushort cipherSuite, fdayw extensions)
         : base(source)
     {
         if (extensions == null)
@@ -51,7 +52,7 @@ internal class rfivb : hrwgf, fdayw, IDisposable
         }
 
         // The random is required, because the retry and downgrade checks below compare against it.
-        if (random.kmqvk)
+        if (random.IsEmpty)
         {
             throw new ArgumentException(global::gp.he(62841));
         }
@@ -64,13 +65,13 @@ internal class rfivb : hrwgf, fdayw, IDisposable
         this.extensions = extensions;
         // These flags are computed once from constructor data. Later changes to the extensions
         // through ffwpa or vzzaw do not update them.
-        isHelloRetryRequest = mzwzo.baoea(svdtm.qcvmh(), wahtm.ykwoj);
+        isHelloRetryRequest = mzwzo.baoea(svdtm.CoalesceToArray(), wahtm.ykwoj);
         // The random counts as marked when it ends with either of the two fixed marker sequences.
         hasDowngradeMarker = ezadq() || eqqhk();
         hasSpecialExtension = this.extensions.kxeer(rwvrz.dygqq);
     }
 
-    public rfivb(yyybm version, grzng<byte> random, grzng<byte> sessionId, ushort cipherSuite, byte compressionMethod, fdayw extensions)
+    public rfivb(yyybm version, ArrayView<byte> random, ArrayView<byte> sessionId, ushort cipherSuite, byte compressionMethod, fdayw extensions)
         : this(null, version, random, sessionId, compressionMethod, cipherSuite, extensions)
     {
     }
@@ -84,7 +85,7 @@ internal class rfivb : hrwgf, fdayw, IDisposable
         }
     }
 
-    public grzng<byte> svdtm
+    public ArrayView<byte> svdtm
     {
         get
         {
@@ -93,7 +94,7 @@ internal class rfivb : hrwgf, fdayw, IDisposable
         }
     }
 
-    public grzng<byte> wlxai
+    public ArrayView<byte> wlxai
     {
         get
         {
@@ -253,7 +254,7 @@ internal class rfivb : hrwgf, fdayw, IDisposable
         // Version (2), random, session id length byte (1), session id, cipher suite (2),
         // compression (1), extensions length (2) and the extensions. With a 32-byte random, an
         // empty session id and no extensions, the total is 40.
-        return 2 + svdtm.jccfr + 1 + wlxai.jccfr + 2 + 1 + 2 + qzytk();
+        return 2 + svdtm.Length + 1 + wlxai.Length + 2 + 1 + 2 + qzytk();
     }
 
     protected override nqscu dqcok()
@@ -277,12 +278,12 @@ internal class rfivb : hrwgf, fdayw, IDisposable
         base.iiwuy(disposing);
     }
 
-    private bool randomEndsWith(grzng<byte> marker)
+    private bool randomEndsWith(ArrayView<byte> marker)
     {
-        int length = marker.jccfr;
+        int length = marker.Length;
         // The marker is compared against the tail of the random. Offset = random length − marker
         // length, for example 32 − 8 = 24.
-        int offset = svdtm.jccfr - length;
-        return mzwzo.ipzjn(svdtm.qcvmh(), offset, marker.qcvmh(), 0, length);
+        int offset = svdtm.Length - length;
+        return mzwzo.ipzjn(svdtm.CoalesceToArray(), offset, marker.CoalesceToArray(), 0, length);
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Rebex.Net.Tls13;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
+using Rebex;
 using static gp;
 
 namespace przdo;
@@ -17,13 +18,13 @@ internal class saiiq : IDisposable
 
 	private rftnm secretsContext;
 
-	private grzng<StandardCipherSuite> cipherSuites;
+	private ArrayView<StandardCipherSuite> cipherSuites;
 
-	private grzng<rshqa> keyShares;
+	private ArrayView<rshqa> keyShares;
 
-	private readonly grzng<ealom> supportedVersions;
+	private readonly ArrayView<ealom> supportedVersions;
 
-	private grzng<xdidz> supportedGroups;
+	private ArrayView<xdidz> supportedGroups;
 
 	private bool firstFlag;
 
@@ -39,7 +40,7 @@ internal class saiiq : IDisposable
 
 	private vtjyj<PskKeyExchangeMode> pskModes;
 
-	private grzng<ushort> cipherSuitesRaw;
+	private ArrayView<ushort> cipherSuitesRaw;
 
 	private ulong sequenceValue;
 
@@ -47,23 +48,23 @@ internal class saiiq : IDisposable
 
 	private bool secretsOnContext;
 
-	private static readonly grzng<yyybm> defaultVersions;
+	private static readonly ArrayView<yyybm> defaultVersions;
 
 	private static readonly vtjyj<PskKeyExchangeMode> defaultPskModes;
 
 	/// <summary>
 	/// Raw suite codes come from the enum values, and the version list from each key share's fdtku.
 	/// </summary>
-	public saiiq(grzng<StandardCipherSuite> cipherSuites, grzng<rshqa> keyShares, grzng<xdidz> supportedGroups)
-		: this(cipherSuites, (grzng<ushort>)System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select((IEnumerable<StandardCipherSuite>)(object)cipherSuites, (StandardCipherSuite k) => (ushort)k)), keyShares, (grzng<ealom>)System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select((IEnumerable<rshqa>)(object)keyShares, (rshqa i) => i.fdtku)), supportedGroups)
+	public saiiq(ArrayView<StandardCipherSuite> cipherSuites, ArrayView<rshqa> keyShares, ArrayView<xdidz> supportedGroups)
+		: this(cipherSuites, (ArrayView<ushort>)System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select((IEnumerable<StandardCipherSuite>)(object)cipherSuites, (StandardCipherSuite k) => (ushort)k)), keyShares, (ArrayView<ealom>)System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select((IEnumerable<rshqa>)(object)keyShares, (rshqa i) => i.fdtku)), supportedGroups)
 	{
 	}
 
 	/// <summary>
 	/// Each supported version gets a key share built with true as its second argument.
 	/// </summary>
-	public saiiq(grzng<StandardCipherSuite> cipherSuites, grzng<ealom> supportedVersions, grzng<xdidz> supportedGroups)
-		: this(cipherSuites, (grzng<ushort>)System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select((IEnumerable<StandardCipherSuite>)(object)cipherSuites, (StandardCipherSuite j) => (ushort)j)), (grzng<rshqa>)System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select((IEnumerable<ealom>)(object)supportedVersions, (ealom i) => new rshqa(i, true))), supportedVersions, supportedGroups)
+	public saiiq(ArrayView<StandardCipherSuite> cipherSuites, ArrayView<ealom> supportedVersions, ArrayView<xdidz> supportedGroups)
+		: this(cipherSuites, (ArrayView<ushort>)System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select((IEnumerable<StandardCipherSuite>)(object)cipherSuites, (StandardCipherSuite j) => (ushort)j)), (ArrayView<rshqa>)System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select((IEnumerable<ealom>)(object)supportedVersions, (ealom i) => new rshqa(i, true))), supportedVersions, supportedGroups)
 	{
 	}
 
@@ -109,7 +110,7 @@ internal class saiiq : IDisposable
 		}
 	}
 
-	public grzng<StandardCipherSuite> lnplj
+	public ArrayView<StandardCipherSuite> lnplj
 	{
 		get
 		{
@@ -118,7 +119,7 @@ internal class saiiq : IDisposable
 		}
 	}
 
-	public grzng<rshqa> helny
+	public ArrayView<rshqa> helny
 	{
 		get
 		{
@@ -127,7 +128,7 @@ internal class saiiq : IDisposable
 		}
 	}
 
-	public grzng<ealom> afjep
+	public ArrayView<ealom> afjep
 	{
 		get
 		{
@@ -136,7 +137,7 @@ internal class saiiq : IDisposable
 		}
 	}
 
-	public grzng<xdidz> dudru
+	public ArrayView<xdidz> dudru
 	{
 		get
 		{
@@ -245,7 +246,7 @@ internal class saiiq : IDisposable
 		}
 	}
 
-	public grzng<ushort> mnoaj
+	public ArrayView<ushort> mnoaj
 	{
 		get
 		{
@@ -354,22 +355,22 @@ internal class saiiq : IDisposable
 	{
 		// Defaults shared by every instance, so replace the whole list rather than changing it in
 		// place.
-		defaultVersions = (grzng<yyybm>)new yyybm[] { yyybm.jlqjb, yyybm.kjvkh };
+		defaultVersions = (ArrayView<yyybm>)new yyybm[] { yyybm.jlqjb, yyybm.kjvkh };
 		defaultPskModes = (vtjyj<PskKeyExchangeMode>)new PskKeyExchangeMode[] { PskKeyExchangeMode.psk_dhe_ke };
 	}
 
-	public saiiq(grzng<StandardCipherSuite> cipherSuites, grzng<ushort> cipherSuitesRaw, grzng<rshqa> keyShares, grzng<ealom> supportedVersions, grzng<xdidz> supportedGroups)
+	public saiiq(ArrayView<StandardCipherSuite> cipherSuites, ArrayView<ushort> cipherSuitesRaw, ArrayView<rshqa> keyShares, ArrayView<ealom> supportedVersions, ArrayView<xdidz> supportedGroups)
 	{
 		// Empty suite, key-share or group lists are rejected at construction.
-		if (cipherSuites.kmqvk)
+		if (cipherSuites.IsEmpty)
 		{
 			throw new ArgumentException(he(39425), he(39525));
 		}
-		if (keyShares.kmqvk)
+		if (keyShares.IsEmpty)
 		{
 			throw new ArgumentException(he(39425), he(39546));
 		}
-		if (supportedGroups.kmqvk)
+		if (supportedGroups.IsEmpty)
 		{
 			throw new ArgumentException(he(39425), he(39499));
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using Rebex;
 
 namespace przdo
 {
@@ -57,7 +58,7 @@ namespace przdo
 		/// <summary>
 		/// Gets a new instance of <see cref="snwfy"/>
 		/// </summary>
-		public virtual snwfy wljrb(grzng<byte> buffer)
+		public virtual snwfy wljrb(ArrayView<byte> buffer)
 		{
 			var stream = streamPool.uxjkc();
 			// The pooled stream is wrapped around the given buffer rather than created with it, so
@@ -66,7 +67,7 @@ namespace przdo
 			return stream;
 		}
 
-		lkhtd gbtnd.fnqns(grzng<byte> buffer)
+		lkhtd gbtnd.fnqns(ArrayView<byte> buffer)
 		{
 			return wljrb(buffer);
 		}
@@ -96,7 +97,7 @@ namespace przdo
 		{
 			private readonly sevtm owner;
 
-			public PooledStream(sevtm pool) : base(grzng<byte>.twjjx)
+			public PooledStream(sevtm pool) : base(ArrayView<byte>.Empty)
 			{
 				owner = pool;
 			}

@@ -1,5 +1,6 @@
 namespace przdo {
     using System;
+    using Rebex;
     internal static class dafli {
         public const byte zdwji = 5;
 
@@ -57,10 +58,10 @@ namespace przdo {
         private string requestName;
 
         /// <summary>Message being processed.</summary>
-        private grzng<global::System.Byte> rawMessage;
+        private ArrayView<global::System.Byte> rawMessage;
 
         /// <summary>Instance with an empty message.</summary>
-        public static readonly safrd qcbov = new safrd(global::gp.he(4335), grzng<byte>.twjjx);
+        public static readonly safrd qcbov = new safrd(global::gp.he(4335), ArrayView<byte>.Empty);
 
         /// <summary>Initializes a new instance of the <see cref="safrd"/> class.</summary>
         /// <param name="requestName">
@@ -71,7 +72,7 @@ namespace przdo {
         /// <para>Request clients raw message.</para>
         /// </param>
         /// <exception cref="global::System.ArgumentException">Thrown when request name is <c>null</c> or empty.</exception>
-        public safrd(string requestName, grzng<byte> rawMessage) {
+        public safrd(string requestName, ArrayView<byte> rawMessage) {
             // The request name is required; only the raw message may be empty.
             if (string.IsNullOrEmpty(requestName)) {
                 throw new global::System.ArgumentException(global::gp.he(4249));
@@ -93,7 +94,7 @@ namespace przdo {
 
         /// <summary>Gets the request client send.</summary>
         /// <value>The raw message.</value>
-        public grzng<byte> idjjy {
+        public ArrayView<byte> idjjy {
             get {
                 return this.rawMessage;
             }

@@ -3,6 +3,7 @@ using Rebex.IO;
 using Rebex.Net.Tls13;
 using Rebex.Net.Tls13.HandshakeProtocol;
 using Rebex.Net.Tls13.HandshakeProtocol.Extensions;
+using Rebex;
 using static gp;
 
 namespace przdo;
@@ -23,7 +24,7 @@ internal class uyhtf : ofjqa<qnfas>
 	protected override qnfas fmfsv(lkhtd reader, sagkz extensionContext)
 	{
 		byte contextLength = reader.douit();
-		grzng<byte> requestContext = reader.ontuv(contextLength);
+		ArrayView<byte> requestContext = reader.ontuv(contextLength);
 		int listLength = (int)bxosv.qcysh(reader);
 		int position = 0;
 		ybaet<pxjfb, xeabe<pxjfb>> entries = iqqoe.osecn<pxjfb>(8);
@@ -42,7 +43,7 @@ internal class uyhtf : ofjqa<qnfas>
 			{
 				throw new Tls13SyntaxException(he(39841));
 			}
-			grzng<byte> data = reader.ontuv((int)dataLength);
+			ArrayView<byte> data = reader.ontuv((int)dataLength);
 			position += 2;
 			ushort extensionsLength = reader.xhwzi();
 			position += extensionsLength;
@@ -53,11 +54,11 @@ internal class uyhtf : ofjqa<qnfas>
 			// Goes back over the 2-byte extension length so emwic reads it again with the block.
 			reader.lmsgk -= 2;
 			fdayw external = emwic(reader, extensionContext);
-			entries.gzcdp(new pxjfb(ecunz.giwdj, grzng<byte>.twjjx, data, external));
+			entries.gzcdp(new pxjfb(ecunz.giwdj, ArrayView<byte>.Empty, data, external));
 		}
 		// ovcec.nyrfv decides which of the two conversions builds the final array.
 		pxjfb[] items = ((!ovcec.nyrfv) ? entries.gjqiz() : entries.imnua());
-		return new qnfas(extensionContext, requestContext, (grzng<pxjfb>)items);
+		return new qnfas(extensionContext, requestContext, (ArrayView<pxjfb>)items);
 	}
 }
 internal class odbgy : ofjqa<vjzbd>
@@ -70,7 +71,7 @@ internal class odbgy : ofjqa<vjzbd>
 	protected override vjzbd fmfsv(lkhtd reader, sagkz extensionContext)
 	{
 		byte length = reader.douit();
-		grzng<byte> data = reader.ontuv(length);
+		ArrayView<byte> data = reader.ontuv(length);
 		fdayw external = emwic(reader, extensionContext);
 		return new vjzbd(extensionContext, data, external);
 	}
@@ -79,7 +80,7 @@ internal class jthdi : nhejy<vjzbd>
 {
 	protected override void nhmkp(snwfy writer, vjzbd extension)
 	{
-		writer.olsyd((byte)extension.irkqi.jccfr);
+		writer.olsyd((byte)extension.irkqi.Length);
 		xuplt.bknpl(writer, extension.irkqi);
 		edndy(writer, extension);
 	}
@@ -88,18 +89,18 @@ internal class sftzd : nhejy<qnfas>
 {
 	protected override void nhmkp(snwfy writer, qnfas extension)
 	{
-		writer.olsyd((byte)extension.ssizz.jccfr);
+		writer.olsyd((byte)extension.ssizz.Length);
 		xuplt.bknpl(writer, extension.ssizz);
 		// The list length is taken from hvtez before any entry is written.
 		xuplt.ldszm(writer, (fenzl)hvtez.tkrwb(extension.lwysv));
-		grzng<pxjfb>.npyvc enumerator = extension.lwysv.bvsot();
+		ArrayView<pxjfb>.Enumerator enumerator = extension.lwysv.GetEnumerator();
 		try
 		{
 			while (enumerator.MoveNext())
 			{
 				pxjfb entry = enumerator.Current;
-				grzng<byte> data = entry.louvt();
-				xuplt.ldszm(writer, (fenzl)data.jccfr);
+				ArrayView<byte> data = entry.louvt();
+				xuplt.ldszm(writer, (fenzl)data.Length);
 				xuplt.bknpl(writer, data);
 				edndy(writer, entry.pvcyh);
 			}
@@ -122,7 +123,7 @@ internal class lmbcm : ofjqa<fyzko>
 		ushort groupValue = reader.xhwzi();
 		xdidz group = (xdidz)groupValue;
 		ushort length = reader.xhwzi();
-		grzng<byte> keyExchange = reader.ontuv(length);
+		ArrayView<byte> keyExchange = reader.ontuv(length);
 		return new fyzko(extensionContext, group, keyExchange);
 	}
 }
@@ -131,7 +132,7 @@ internal class vcnuh : nhejy<fyzko>
 	protected override void nhmkp(snwfy writer, fyzko extension)
 	{
 		writer.xaadq((ushort)extension.azxfq);
-		writer.xaadq((ushort)extension.bppen.jccfr);
+		writer.xaadq((ushort)extension.bppen.Length);
 		xuplt.bknpl(writer, extension.bppen);
 	}
 }
@@ -155,15 +156,15 @@ internal class zrtvo : ofjqa<hevyd>
 		// The client random is always 32 bytes.
 		byte[] random = reader.naoop(32);
 		byte sessionIdLength = reader.douit();
-		grzng<byte> sessionId = reader.ontuv(sessionIdLength);
+		ArrayView<byte> sessionId = reader.ontuv(sessionIdLength);
 		// The suite list length is in bytes, two per suite; an odd length drops its last byte from
 		// the count.
 		int count = reader.xhwzi() / 2;
 		ushort[] cipherSuites = bxosv.wbqqn<ushort>(reader, readUInt16, count);
 		byte compressionLength = reader.douit();
-		grzng<byte> compressionMethods = reader.ontuv(compressionLength);
+		ArrayView<byte> compressionMethods = reader.ontuv(compressionLength);
 		fdayw external = emwic(reader, extensionContext);
-		return new hevyd(extensionContext, version, (grzng<byte>)random, sessionId, (grzng<ushort>)cipherSuites, compressionMethods, external);
+		return new hevyd(extensionContext, version, (ArrayView<byte>)random, sessionId, (ArrayView<ushort>)cipherSuites, compressionMethods, external);
 	}
 
 	private static ushort ReadUInt16(lkhtd reader)
@@ -177,11 +178,11 @@ internal class ejdbi : nhejy<hevyd>
 	{
 		writer.xaadq((ushort)extension.zciae);
 		xuplt.bknpl(writer, extension.dqavx);
-		writer.olsyd((byte)extension.jqcdk.jccfr);
+		writer.olsyd((byte)extension.jqcdk.Length);
 		xuplt.bknpl(writer, extension.jqcdk);
 		// Length is in bytes, so the number of suites is doubled.
-		writer.xaadq((ushort)(extension.rileb.jccfr * 2));
-		grzng<ushort>.npyvc enumerator = extension.rileb.bvsot();
+		writer.xaadq((ushort)(extension.rileb.Length * 2));
+		ArrayView<ushort>.Enumerator enumerator = extension.rileb.GetEnumerator();
 		try
 		{
 			while (enumerator.MoveNext())
@@ -212,9 +213,9 @@ internal struct xczcs<T0> where T0 : hrwgf
 
 	private krgyz<T0> extensionOption;
 
-	private grzng<byte> binder;
+	private ArrayView<byte> binder;
 
-	public xczcs(krgyz<T0> extension, grzng<byte> binderValue)
+	public xczcs(krgyz<T0> extension, ArrayView<byte> binderValue)
 	{
 		extensionOption = extension;
 		// The context comes from the extension when one is given, otherwise it is empty.
@@ -222,7 +223,7 @@ internal struct xczcs<T0> where T0 : hrwgf
 		binder = binderValue;
 	}
 
-	public xczcs(krgyz<sagkz> ec, grzng<byte> binderValue)
+	public xczcs(krgyz<sagkz> ec, ArrayView<byte> binderValue)
 	{
 		extensionContext = ec;
 		extensionOption = krgyz<T0>.snfsr;
@@ -245,7 +246,7 @@ internal struct xczcs<T0> where T0 : hrwgf
 		}
 	}
 
-	public grzng<byte> gnxkt
+	public ArrayView<byte> gnxkt
 	{
 		get
 		{

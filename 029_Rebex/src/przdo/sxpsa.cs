@@ -188,7 +188,7 @@ namespace przdo
 					{
 						break;
 					}
-					await lokbc.dpvjo(destination, new grzng<byte>(buffer.Array, 0, num)).ConfigureAwait(continueOnCapturedContext: false);
+					await lokbc.dpvjo(destination, new ArrayView<byte>(buffer.Array, 0, num)).ConfigureAwait(continueOnCapturedContext: false);
 				}
 			}
 			await destination.xcifa().ConfigureAwait(false);
@@ -289,7 +289,7 @@ namespace przdo
 			byte count = reader.atqvu((byte value) => value != 0, global::gp.he(86957));
 			await reader.zoatp(count).ConfigureAwait(false);
 			ymgay method = ymgay.cmkwx;
-			using (grzng<byte>.npyvc enumerator = reader.fpnnw.hdkdh(count).bvsot())
+			using (ArrayView<byte>.Enumerator enumerator = reader.fpnnw.hdkdh(count).GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -354,7 +354,7 @@ namespace przdo
 				// The host length byte is read first, so the wait covers the host plus the 2-byte
 				// port.
 				await reader.zoatp(hostLength + 2).ConfigureAwait(false);
-				string host = reader.sqhcx(hostLength, (grzng<byte> segment) => Encoding.ASCII.GetString(segment.rnckr, segment.bakor, hostLength));
+				string host = reader.sqhcx(hostLength, (ArrayView<byte> segment) => Encoding.ASCII.GetString(segment.Array, segment.Offset, hostLength));
 				ushort port = reader.bljaf();
 				return new SocksRequest
 				{
@@ -408,7 +408,7 @@ namespace przdo
 				buffer[3] = (byte)addressType;
 				Array.Copy(address, 0, buffer, 4, address.Length);
 				mzwzo.azgyo(buffer, 4 + address.Length, port);
-				await lokbc.dpvjo(clientChannel, new grzng<byte>(buffer, 0, length)).ConfigureAwait(false);
+				await lokbc.dpvjo(clientChannel, new ArrayView<byte>(buffer, 0, length)).ConfigureAwait(false);
 			}
 			finally
 			{
@@ -424,9 +424,9 @@ namespace przdo
 			// One extra byte is awaited so the password length byte is already buffered when it is
 			// read next.
 			await reader.zoatp(userNameLength + 1).ConfigureAwait(false);
-			string userName = reader.sqhcx(userNameLength, (grzng<byte> segment) => Encoding.ASCII.GetString(segment.rnckr, segment.bakor, userNameLength));
+			string userName = reader.sqhcx(userNameLength, (ArrayView<byte> segment) => Encoding.ASCII.GetString(segment.Array, segment.Offset, userNameLength));
 			byte passwordLength = reader.ztova();
-			string password = await reader.wwxio(passwordLength, (grzng<byte> segment) => Encoding.ASCII.GetString(segment.rnckr, segment.bakor, passwordLength)).ConfigureAwait(false);
+			string password = await reader.wwxio(passwordLength, (ArrayView<byte> segment) => Encoding.ASCII.GetString(segment.Array, segment.Offset, passwordLength)).ConfigureAwait(false);
 			bool accepted = await validator(userName, password).ConfigureAwait(false);
 			// The status byte reuses the reply codes: ufrnz on success, mlbec on failure.
 			clkha status = accepted ? clkha.ufrnz : clkha.mlbec;
@@ -441,7 +441,7 @@ namespace przdo
 			{
 				buffer[0] = first;
 				buffer[1] = second;
-				await lokbc.dpvjo(writer, new grzng<byte>(buffer, 0, 2)).ConfigureAwait(false);
+				await lokbc.dpvjo(writer, new ArrayView<byte>(buffer, 0, 2)).ConfigureAwait(false);
 			}
 			finally
 			{

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using Rebex;
 
 namespace przdo
 {
@@ -98,7 +99,7 @@ namespace przdo
             }
         }
 
-        private static void SendFailureResponse(grzng<byte> response, lloyo frameType, fapns connection, bool closeConnection, Func<wsiwv, tbijx, Task> errorHandler)
+        private static void SendFailureResponse(ArrayView<byte> response, lloyo frameType, fapns connection, bool closeConnection, Func<wsiwv, tbijx, Task> errorHandler)
         {
             // The send is not awaited here; a write fault surfaces only in this continuation and
             // is reported to the error handler with a default user value, after the pipeline step
@@ -116,7 +117,7 @@ namespace przdo
                 });
         }
 
-        private static grzng<byte> PrepareFailureResponse(lloyo frameType, fblre failureWriter)
+        private static ArrayView<byte> PrepareFailureResponse(lloyo frameType, fblre failureWriter)
         {
             using (snwfy stream = sevtm.gricz.vfpzn())
             {

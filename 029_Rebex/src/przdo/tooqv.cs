@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	internal class tooqv : lwnxf
@@ -52,10 +53,10 @@ namespace przdo
 		{
 			// Joins the two byte parts of the last record in order; the list must not be empty.
 			capee last = System.Linq.Enumerable.Last(p0.iyyhp);
-			grzng<byte> combined = huafr.htpmq<byte>(last.ytwfj, last.gzqpy);
-			byte[] combinedBytes = combined.ahfhb();
+			ArrayView<byte> combined = huafr.htpmq<byte>(last.ytwfj, last.gzqpy);
+			byte[] combinedBytes = combined.ToArray();
 			hrwgf reply = ocofr.zqxrh();
-			grzng<byte> helloData = mzwlo.zqxrh().htelf;
+			ArrayView<byte> helloData = mzwlo.zqxrh().htelf;
 			wsiwv result = new wsiwv(krgyz<lloyo>.snfsr, new Rebex.Net.Tls13.Compatibility.Tls13DowngradeRequiredException(pnvox, tsjqz.zqxrh(), helloData, combinedBytes), true);
 			// The reply is disposed only after its version and the hello bytes have gone into the
 			// exception.

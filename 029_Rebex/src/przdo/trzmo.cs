@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Rebex;
 
 namespace przdo
 {
@@ -30,7 +31,7 @@ namespace przdo
 					// 2-byte length plus its body: a 3-byte body gives 5 bytes.
 					int lmsgk = reader.lmsgk;
 					ushort num = reader.xhwzi();
-					grzng<byte> data = reader.eduxf().lysbn(lmsgk, num + 2);
+					ArrayView<byte> data = reader.eduxf().lysbn(lmsgk, num + 2);
 					reader.nkhnp(num);
 					yield return uucuq.dhjjc(kind, data, nqscu.gpckf);
 				}

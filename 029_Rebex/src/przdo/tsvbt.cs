@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
@@ -9,19 +10,19 @@ namespace przdo
     internal struct tsvbt : IEquatable<tsvbt>
     {
         private bool isSet;
-        private grzng<byte> first;
-        private grzng<byte> second;
+        private ArrayView<byte> first;
+        private ArrayView<byte> second;
 
-        public tsvbt(grzng<byte> first, grzng<byte> second)
+        public tsvbt(ArrayView<byte> first, ArrayView<byte> second)
         {
             // Clears every field first so properties can be assigned before the constructor ends.
             this = default(tsvbt);
-            if (first.kmqvk)
+            if (first.IsEmpty)
             {
                 throw new ArgumentNullException(gp.he(37794));
             }
 
-            if (second.kmqvk)
+            if (second.IsEmpty)
             {
                 throw new ArgumentNullException(gp.he(37820));
             }
@@ -54,7 +55,7 @@ namespace przdo
             }
         }
 
-        public grzng<byte> gaygx
+        public ArrayView<byte> gaygx
         {
             readonly get
             {
@@ -66,7 +67,7 @@ namespace przdo
             }
         }
 
-        public grzng<byte> sgyaw
+        public ArrayView<byte> sgyaw
         {
             readonly get
             {

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Rebex.Net;
+using Rebex;
 
 namespace przdo;
 
@@ -986,7 +987,7 @@ internal class tzgda : abdis, lhgvg, sbjtz, IDisposable, rjukw, ytjff, fdyth, IA
 		{
 			// Binding data is offered only while a session exists, and only for the kinds listed
 			// in supportedBindingKinds.
-			return supportedBindingKinds.jurka(binding.hwunh);
+			return supportedBindingKinds.Contains(binding.hwunh);
 		}
 		return false;
 	}
@@ -1054,7 +1055,7 @@ internal class tzgda : abdis, lhgvg, sbjtz, IDisposable, rjukw, ytjff, fdyth, IA
 		beblq session = tlsSession;
 		if (session == null)
 		{
-			return lokbc.gkqtc((ltoor)transport, (grzng<byte>)segment, Timeout);
+			return lokbc.gkqtc((ltoor)transport, (ArrayView<byte>)segment, Timeout);
 		}
 		return session.rltlr(segment.Array, segment.Offset, segment.Count);
 	}
@@ -1072,7 +1073,7 @@ internal class tzgda : abdis, lhgvg, sbjtz, IDisposable, rjukw, ytjff, fdyth, IA
 	}
 
 	[xueel]
-	private static grzng<zwldc> supportedBindingKinds = bijxv.jlcli(new zwldc[2]
+	private static ArrayView<zwldc> supportedBindingKinds = bijxv.jlcli(new zwldc[2]
 	{
 		zwldc.gbzls,
 		zwldc.wkjtu

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
+using Rebex;
 namespace przdo
 {
 /// <summary>
@@ -9,13 +10,13 @@ namespace przdo
 internal class udheo : zdsvb, mmgcp, dkiib
 {
 private readonly List<qpxjr> entries;
-public udheo(grzng<byte> alpnProposal, int extensionsLength, long id, CancellationTokenSource cancellationTokenSource)
+public udheo(ArrayView<byte> alpnProposal, int extensionsLength, long id, CancellationTokenSource cancellationTokenSource)
 : base(ekdns.cwfuy, alpnProposal, extensionsLength, id, cancellationTokenSource)
 {
 entries = new List<qpxjr>();
 }
 public udheo(
-grzng<byte> alpnProposal,
+ArrayView<byte> alpnProposal,
 afmuv<int> serverNameRecord,
 int precedingExtensionsLength,
 int extensionsLength,
@@ -48,9 +49,9 @@ bool mmgcp.bhgfh
 {
 get { return false; }
 }
-grzng<byte> mmgcp.jtsnx
+ArrayView<byte> mmgcp.jtsnx
 {
-get { return grzng<byte>.twjjx; }
+get { return ArrayView<byte>.Empty; }
 }
 public List<qpxjr> axtgt
 {

@@ -1,5 +1,6 @@
 using Rebex.Net.Tls13;
 using System;
+using Rebex;
 
 #nullable disable
 
@@ -27,7 +28,7 @@ internal abstract class uucuq : IEquatable<uucuq>
     /// </summary>
     public const ushort lnsow = 4;
 
-    public grzng<byte> ftpfr { get; }
+    public ArrayView<byte> ftpfr { get; }
 
     /// <summary>
     /// The extension type provided by this extension
@@ -63,14 +64,14 @@ internal abstract class uucuq : IEquatable<uucuq>
         qelvu = origin;
     }
 
-    protected uucuq(rwvrz type, grzng<byte> rawData, nqscu origin)
+    protected uucuq(rwvrz type, ArrayView<byte> rawData, nqscu origin)
     {
         mmlfm = type;
         ftpfr = rawData;
         qelvu = origin;
         // Parsed extensions cache 2 plus the raw body length. This differs from the 4-plus-body
         // used by the other constructors.
-        cachedLength = (ushort)(2 + rawData.jccfr);
+        cachedLength = (ushort)(2 + rawData.Length);
     }
 
     protected uucuq(rwvrz type, nqscu origin, ushort bodyLength)
@@ -119,7 +120,7 @@ internal abstract class uucuq : IEquatable<uucuq>
     {
         // Returns the extension itself when it was parsed from raw data or when it never
         // serializes. Otherwise it serializes the extension and parses the result again.
-        if (!ftpfr.kmqvk || !sbqwp)
+        if (!ftpfr.IsEmpty || !sbqwp)
         {
             return this;
         }
@@ -171,7 +172,7 @@ internal abstract class uucuq : IEquatable<uucuq>
 
     public override string ToString()
     {
-        return roihn.ozcij(gp.he(40850), xhsyu.beqbu(mmlfm), ftpfr.jccfr);
+        return roihn.ozcij(gp.he(40850), xhsyu.beqbu(mmlfm), ftpfr.Length);
     }
 
     protected virtual ushort? zgbkw()
@@ -189,7 +190,7 @@ internal abstract class uucuq : IEquatable<uucuq>
     private void WriteBody(snwfy writer)
     {
         // Raw data that was parsed is echoed back unchanged instead of being re-encoded.
-        if (!ftpfr.kmqvk)
+        if (!ftpfr.IsEmpty)
         {
             xuplt.bknpl(writer, ftpfr);
             return;
@@ -202,7 +203,7 @@ internal abstract class uucuq : IEquatable<uucuq>
         yioia(writer);
     }
 
-    public static uucuq dhjjc(rwvrz type, grzng<byte> rawData, nqscu origin)
+    public static uucuq dhjjc(rwvrz type, ArrayView<byte> rawData, nqscu origin)
     {
         switch (type)
         {
@@ -231,7 +232,7 @@ internal abstract class uucuq : IEquatable<uucuq>
             {
                 return new sobkv(rawData, origin);
             }
-            if (rawData.jccfr > 4)
+            if (rawData.Length > 4)
             {
                 return new cllva(rawData, origin);
             }

@@ -1,5 +1,6 @@
 using Rebex.Net.Tls13;
 using System;
+using Rebex;
 
 #nullable disable
 
@@ -25,7 +26,7 @@ internal struct uyqul : IEquatable<uyqul>
     /// for the pre-shared key, this could be e.g. a ticket obtained from the server or
     /// a label for a pre-shared key, established externally.
     /// </summary>
-    public grzng<byte> gpgjx
+    public ArrayView<byte> gpgjx
     {
         get;
     }
@@ -53,10 +54,10 @@ internal struct uyqul : IEquatable<uyqul>
     /// <param name="obfuscatedAge">An obfuscated age of <paramref name="identity" />.</param>
     /// <param name="identity">A buffer containing key identity.</param>
     /// <exception cref="T:System.ArgumentNullException"><paramref name="identity" /> is <see langword="null" />.</exception>
-    public uyqul(ealom obfuscatedAge, grzng<byte> identity)
+    public uyqul(ealom obfuscatedAge, ArrayView<byte> identity)
     {
         this = default(uyqul);
-        if (identity.kmqvk)
+        if (identity.IsEmpty)
         {
             throw new ArgumentNullException(gp.he(40188));
         }
@@ -76,7 +77,7 @@ internal struct uyqul : IEquatable<uyqul>
     {
         // Each identity takes a 2-byte age, a 2-byte length and its bytes, so a 10-byte identity
         // takes 14.
-        return (ushort)(4 + gpgjx.jccfr);
+        return (ushort)(4 + gpgjx.Length);
     }
     #endregion
 
@@ -97,7 +98,7 @@ internal struct uyqul : IEquatable<uyqul>
         }
         // The age is written as 2 bytes, matching what wtqve reads back.
         writer.xaadq((ushort)zbrnj);
-        writer.xaadq((ushort)gpgjx.jccfr);
+        writer.xaadq((ushort)gpgjx.Length);
         xuplt.bknpl(writer, gpgjx);
     }
     #endregion
@@ -121,7 +122,7 @@ internal struct uyqul : IEquatable<uyqul>
             throw new Tls13SyntaxException(gp.he(62769));
         }
 
-        grzng<byte> identity = reader.ontuv(num);
+        ArrayView<byte> identity = reader.ontuv(num);
         return new uyqul((ealom)obfuscatedAge, identity);
     }
     #endregion

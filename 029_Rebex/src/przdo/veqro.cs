@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Rebex;
 
 namespace przdo
 {
@@ -26,7 +27,7 @@ namespace przdo
                 ReadResult result = ReadMessages(parser, pending, connection, context, logger);
                 xczcs<hrwgf> remaining = result.Remaining;
                 // jcpqa is called only when bytes are left over after parsing.
-                if (!remaining.gnxkt.kmqvk)
+                if (!remaining.gnxkt.IsEmpty)
                 {
                     connection.jcpqa();
                 }
@@ -51,7 +52,7 @@ namespace przdo
             xczcs<hrwgf> state = pending;
             // Leftover bytes from the previous call come before the connection's new data so a
             // message split across reads is parsed in order.
-            grzng<byte> data = GetPendingData(connection, state);
+            ArrayView<byte> data = GetPendingData(connection, state);
             bool stop = false;
             bool parsed;
             do
@@ -85,7 +86,7 @@ namespace przdo
 
                 data = state.gnxkt;
             }
-            while (parsed && !data.kmqvk && !stop);
+            while (parsed && !data.IsEmpty && !stop);
 
             int count = messages.Count;
             if (messages.Count == 0)
@@ -116,10 +117,10 @@ namespace przdo
         /// <summary>
         /// Returns the connection data alone when nothing is left over.
         /// </summary>
-        private static grzng<byte> GetPendingData(capee connection, xczcs<hrwgf> pending)
+        private static ArrayView<byte> GetPendingData(capee connection, xczcs<hrwgf> pending)
         {
-            grzng<byte> remaining = pending.gnxkt;
-            if (!remaining.kmqvk)
+            ArrayView<byte> remaining = pending.gnxkt;
+            if (!remaining.IsEmpty)
             {
                 return huafr.htpmq<byte>(pending.gnxkt, connection.vrmwv);
             }

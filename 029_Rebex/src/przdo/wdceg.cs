@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
@@ -27,7 +28,7 @@ namespace przdo
         /// <summary>
         /// Gets the content bytes.
         /// </summary>
-        public grzng<byte> agomf => inner.wpyki;
+        public ArrayView<byte> agomf => inner.wpyki;
 
         /// <summary>
         /// Gets the content type.
@@ -42,7 +43,7 @@ namespace przdo
         /// <summary>
         /// Gets the length of the content and padding.
         /// </summary>
-        public int gwfsf => agomf.jccfr + sxrdf;
+        public int gwfsf => agomf.Length + sxrdf;
 
         /// <summary>
         /// Gets the inner plain text. For internal use only.
@@ -52,7 +53,7 @@ namespace przdo
         /// <inheritdoc />
         public bool Equals(wdceg other)
         {
-            grzng<byte> content = agomf;
+            ArrayView<byte> content = agomf;
             while (true)
             {
                 // Equal only when content, type and padding length all match.

@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	/// <summary>
@@ -9,11 +10,11 @@ namespace przdo
 		private readonly eqafg inner;
 
 		[xueel]
-		private grzng<byte> pending;
+		private ArrayView<byte> pending;
 
 		private readonly szxxp state;
 
-		public wfxwx(eqafg p0, grzng<byte> p1)
+		public wfxwx(eqafg p0, ArrayView<byte> p1)
 		{
 			if (p0 == null)
 			{
@@ -46,15 +47,15 @@ namespace przdo
 			{
 				return rlpyr.pgzja;
 			}
-			if (pending.kmqvk)
+			if (pending.IsEmpty)
 			{
 				return ((fnztm)inner).eizmr(p0);
 			}
 			// A read never mixes buffered and fresh bytes: e.g. 10 buffered with a 4-byte buffer
 			// yields 4, leaving 6 for later reads.
-			int count = System.Math.Min(pending.jccfr, p0.Count);
-			pending.lysbn(0, count).fkmnr((grzng<byte>)p0);
-			pending = pending.ayhoj(count);
+			int count = System.Math.Min(pending.Length, p0.Count);
+			pending.Slice(0, count).CopyTo((ArrayView<byte>)p0);
+			pending = pending.Skip(count);
 			return rlpyr.owezk(count);
 		}
 

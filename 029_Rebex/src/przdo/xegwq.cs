@@ -3,6 +3,7 @@ namespace przdo;
 using System;
 using System.Buffers;
 using System.Net.Security;
+using Rebex;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Security.Authentication;
@@ -24,7 +25,7 @@ internal static class xegwq
 		public bool tmhuu { get; set; }
 	}
 
-	public static Func<grzng<byte>, qkgqh, tbijx, cntoc<qkgqh, nhffi<capee>>> okyzg(tjcgq protocol, wgbsj logger)
+	public static Func<ArrayView<byte>, qkgqh, tbijx, cntoc<qkgqh, nhffi<capee>>> okyzg(tjcgq protocol, wgbsj logger)
 	{
 		if (protocol == null)
 		{
@@ -34,7 +35,7 @@ internal static class xegwq
 		{
 			throw new ArgumentNullException(nameof(logger));
 		}
-		return delegate(grzng<byte> velranex, qkgqh state, tbijx cancellationToken)
+		return delegate(ArrayView<byte> velranex, qkgqh state, tbijx cancellationToken)
 		{
 			// A null state starts a fresh one with tmhuu false.
 			qkgqh currentState = state ?? new qkgqh();

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Rebex.Net.Tls13;
 using Rebex.Net.Tls13.AlertProtocol;
 using Rebex.Net.Tls13.Compatibility;
+using Rebex;
 
 namespace przdo
 {
@@ -391,20 +392,20 @@ namespace przdo
     }
     internal static class Tls13EncodingExtensions
     {
-        public static int GetEncodedLength(this grzng<pxjfb> entries)
+        public static int GetEncodedLength(this ArrayView<pxjfb> entries)
         {
             // An empty sequence yields 0. The sum is an int and is not checked for overflow.
             int num = 0;
-            using (grzng<pxjfb>.npyvc npyvc = entries.bvsot())
+            using (ArrayView<pxjfb>.Enumerator npyvc = entries.GetEnumerator())
             {
                 while (npyvc.MoveNext())
                 {
                     pxjfb current = npyvc.Current;
-                    grzng<byte> grzng = current.louvt();
+                    ArrayView<byte> ArrayView = current.louvt();
                     // Each entry adds a fixed 3 plus the length of louvt(), then a fixed 2 plus
                     // qzytk(). For example, a louvt() of 100 bytes and a qzytk() of 6 add 3 + 100
                     // + 2 + 6 = 111.
-                    num += 3 + grzng.jccfr + 2 + current.qzytk();
+                    num += 3 + ArrayView.Length + 2 + current.qzytk();
                 }
             }
             return num;

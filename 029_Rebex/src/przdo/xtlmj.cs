@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	/// <summary>Represents a message with an empty payload.</summary>
@@ -17,7 +18,7 @@ namespace przdo
 		{
 		}
 
-		public xtlmj(grzng<byte> data, nqscu context)
+		public xtlmj(ArrayView<byte> data, nqscu context)
 			: base((rwvrz)49, data, context)
 		{
 			ReadPayload();

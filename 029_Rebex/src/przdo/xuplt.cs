@@ -1,3 +1,4 @@
+using Rebex;
 namespace przdo
 {
 	internal static class xuplt
@@ -16,16 +17,16 @@ namespace przdo
 		/// <summary>
 		/// Writes the buffer.
 		/// </summary>
-		public static void bknpl(this snwfy stream, grzng<byte> buffer)
+		public static void bknpl(this snwfy stream, ArrayView<byte> buffer)
 		{
 			// Empty buffers write nothing; a non-contiguous buffer is written part by part,
 			// recursing into each piece in order.
-			if (buffer.kmqvk)
+			if (buffer.IsEmpty)
 				return;
-			if (buffer.gnkoo)
-				stream.vpsko(buffer.rnckr, buffer.bakor, buffer.jccfr);
+			if (buffer.IsContiguous)
+				stream.vpsko(buffer.Array, buffer.Offset, buffer.Length);
 			else
-				foreach (var part in buffer.tojwu)
+				foreach (var part in buffer.Chained)
 					bknpl(stream, part);
 		}
 	}

@@ -77,13 +77,13 @@ namespace przdo
         /// Sends one fully framed request and returns the parsed reply. A failure is carried in the
         /// returned struct, not thrown, so callers must check it before reading.
         /// </summary>
-        internal abstract mfvsb gmlfa(grzng<byte> request);
+        internal abstract mfvsb gmlfa(ArrayView<byte> request);
 
         /// <summary>
         /// Asks the agent to sign data with the given key (SSH_AGENTC_SIGN_REQUEST, type 13).
         /// Returns the signature blob from the SSH_AGENT_SIGN_RESPONSE (type 14).
         /// </summary>
-        public grzng<byte> adizw(eeget key, grzng<byte> data, xodpt flags = xodpt.bonra)
+        public ArrayView<byte> adizw(eeget key, ArrayView<byte> data, xodpt flags = xodpt.bonra)
         {
             if (key == null)
             {
@@ -94,7 +94,7 @@ namespace przdo
             // Body length is 1 type byte + 4-byte blob length + blob + 4-byte data length + data +
             // 4-byte flags. For example, a 51-byte key blob and 32 bytes of data give 5 + 51 + 4 +
             // 32 + 4 = 96. The buffer adds the 4-byte frame length, so it is 100 bytes.
-            int length = 5 + keyBlob.Length + 4 + data.hfhpy + 4;
+            int length = 5 + keyBlob.Length + 4 + data.Count + 4;
             var buffer = RentBuffer(length + 4);
             // Starts as default so the finally block can release its buffer even when the request
             // never got a reply.
@@ -106,7 +106,7 @@ namespace przdo
                 {
                     WriteHeader(writer, length, 13);
                     writer.bucgx(keyBlob);
-                    writer.rqtmq(data.rnckr, data.bakor, data.hfhpy);
+                    writer.rqtmq(data.Array, data.Offset, data.Count);
                     writer.uiror((uint)flags);
                     response = gmlfa(buffer);
                     // Transport errors must surface before the reader is touched, because a failed
@@ -125,7 +125,7 @@ namespace przdo
 
                         // The signature is returned before finally runs. Any data it shares with
                         // the pooled reply buffer is cleared and returned to the pool there.
-                        return (grzng<byte>)reader.jwssj();
+                        return (ArrayView<byte>)reader.jwssj();
                     }
                 }
             }
@@ -327,12 +327,12 @@ namespace przdo
         /// the reply here must start with SSH_AGENT_SUCCESS (6), followed by extension names until
         /// the reader is exhausted.
         /// </summary>
-        public grzng<string> yyvmo()
+        public ArrayView<string> yyvmo()
         {
-            grzng<string> result;
+            ArrayView<string> result;
             try
             {
-                grzng<byte> response = rebct(safrd.qcbov);
+                ArrayView<byte> response = rebct(safrd.qcbov);
                 using (lkhtd reader = sevtm.uswwk.fnqns(response))
                 {
                     var type = reader.douit();
@@ -352,11 +352,11 @@ namespace przdo
                     }
 
                     result = names.avhym();
-                    string[] items = result.ahfhb();
+                    string[] items = result.ToArray();
                     // The list's storage is released only after its contents have been copied out,
                     // so the returned array does not depend on it.
                     names.srpit();
-                    result = (grzng<string>)items;
+                    result = (ArrayView<string>)items;
                 }
             }
             catch (Exception e)
@@ -371,7 +371,7 @@ namespace przdo
         /// Sends an extension request (SSH_AGENTC_EXTENSION, type 27): the UTF-8 extension name,
         /// then the request payload as a length-prefixed string.
         /// </summary>
-        public grzng<byte> rebct(safrd request)
+        public ArrayView<byte> rebct(safrd request)
         {
             if (request == null)
             {
@@ -382,7 +382,7 @@ namespace przdo
             // The header is 1 type byte + 4-byte name length + name + 4-byte payload length. For
             // example, a 5-byte name gives 5 + 5 + 4 = 14, plus the payload bytes.
             var headerLength = 5 + name.Length + 4;
-            var length = headerLength + request.idjjy.hfhpy;
+            var length = headerLength + request.idjjy.Count;
             
             var buffer = RentBuffer(length + 4);
             mfvsb response = default(mfvsb);
@@ -393,7 +393,7 @@ namespace przdo
                 {
                     WriteHeader(writer, length, 27);
                     writer.bucgx(name);
-                    writer.bucgx(request.idjjy.qcvmh());
+                    writer.bucgx(request.idjjy.CoalesceToArray());
                     response = gmlfa(buffer);
                     lkhtd reader = response.szpep;
                     ThrowIfFailed(response);
@@ -415,7 +415,7 @@ namespace przdo
                     // The reader is moved back by the one type byte just read, so the returned
                     // bytes include the reply type as well as its contents.
                     reader.lmsgk -= 1;
-                    return (grzng<byte>)bxosv.vetyk(reader).ahfhb();
+                    return (ArrayView<byte>)bxosv.vetyk(reader).ToArray();
                 }
             }
             catch (Exception e)
@@ -478,22 +478,22 @@ namespace przdo
         /// signed data or passphrases. Empty buffers are ignored, so it is harmless to call on a
         /// struct that was never filled.
         /// </summary>
-        protected static void pxaiy(grzng<byte> buffer)
+        protected static void pxaiy(ArrayView<byte> buffer)
         {
-            if (buffer.kmqvk)
+            if (buffer.IsEmpty)
             {
                 return;
             }
 
             huafr.gqsin<byte>(buffer);
-            ArrayPool<byte>.Shared.Return(buffer.rnckr, false);
+            ArrayPool<byte>.Shared.Return(buffer.Array, false);
         }
 
-        private static grzng<byte> RentBuffer(int length)
+        private static ArrayView<byte> RentBuffer(int length)
         {
             // ArrayPool may hand out a larger array, so the view is cut to exactly the requested
             // length. The frame writers and the wipe in pxaiy then cover only the used bytes.
-            return bijxv.qrniu<byte>(ArrayPool<byte>.Shared.Rent(length), 0, length);
+            return ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(length), 0, length);
         }
 
         private static void ThrowIfFailed(mfvsb response)
@@ -540,10 +540,10 @@ namespace przdo
         /// reply. Errors are returned inside the struct rather than thrown, after the receive
         /// buffer has been released.
         /// </summary>
-        internal static mfvsb lshbp<TCommunicator>(grzng<byte> request, zbesc endpoint, int timeout) where TCommunicator : nyshy
+        internal static mfvsb lshbp<TCommunicator>(ArrayView<byte> request, zbesc endpoint, int timeout) where TCommunicator : nyshy
         {
             var communicator = default(TCommunicator);
-            var buffer = grzng<byte>.twjjx;
+            var buffer = ArrayView<byte>.Empty;
             try
             {
                 communicator.vffde(endpoint, timeout);
@@ -554,7 +554,7 @@ namespace przdo
 
                 // First only the 4-byte length prefix is read. The loop then switches to reading
                 // the body.
-                var remaining = buffer.lysbn(0, 4);
+                var remaining = buffer.Slice(0, 4);
                 var readingLength = true;
                 uint length = 0;
 
@@ -568,10 +568,10 @@ namespace przdo
                         throw new mijkt("Response from the SSH agent is empty. Cannot read message length.");
                     }
 
-                    remaining = remaining.ayhoj(read);
-                    if (remaining.kmqvk && readingLength)
+                    remaining = remaining.Skip(read);
+                    if (remaining.IsEmpty && readingLength)
                     {
-                        length = mzwzo.pnimr(buffer.rnckr, 0);
+                        length = mzwzo.pnimr(buffer.Array, 0);
                         // Replies are capped at 65540 bytes so a corrupt or hostile length cannot
                         // force a huge allocation.
                         if (length > 65540U)
@@ -584,23 +584,23 @@ namespace przdo
                         // start of the buffer.
                         if (length + 4U > 8192U)
                         {
-                            var larger = bijxv.qrniu<byte>(ArrayPool<byte>.Shared.Rent(size), 0, size);
-                            var header = buffer.lysbn(0, 4);
+                            var larger = ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(size), 0, size);
+                            var header = buffer.Slice(0, 4);
                             // The already read length prefix is copied into the new buffer before
                             // the old one is wiped and returned.
-                            header.fkmnr(larger);
+                            header.CopyTo(larger);
                             pxaiy(buffer);
-                            buffer = larger.ayhoj(4);
+                            buffer = larger.Skip(4);
                         }
 
-                        remaining = buffer.lysbn(4, (int)length);
+                        remaining = buffer.Slice(4, (int)length);
                         readingLength = false;
                     }
-                } while (!remaining.kmqvk);
+                } while (!remaining.IsEmpty);
 
                 // The reader covers only the body after the length prefix, so callers start at the
                 // type byte.
-                var reader = sevtm.uswwk.fnqns(buffer.lysbn(4, (int)length));
+                var reader = sevtm.uswwk.fnqns(buffer.Slice(4, (int)length));
                 return new mfvsb
                 {
                     kxvyl = length,
@@ -632,7 +632,7 @@ namespace przdo
         {
             public uint kxvyl;
 
-            public grzng<byte> wkdrb;
+            public ArrayView<byte> wkdrb;
 
             public lkhtd szpep;
 
@@ -646,7 +646,7 @@ namespace przdo
         {
         }
 
-        internal override mfvsb gmlfa(grzng<byte> request)
+        internal override mfvsb gmlfa(ArrayView<byte> request)
         {
             return lshbp<T0>(request, rapcf, udgym);
         }
@@ -731,8 +731,8 @@ namespace przdo
             }
 
             var flags = GetSignatureFlags(algorithm);
-            grzng<byte> signature = agent.adizw(this, (grzng<byte>)data, flags);
-            byte[] result = signature.qcvmh();
+            ArrayView<byte> signature = agent.adizw(this, (ArrayView<byte>)data, flags);
+            byte[] result = signature.CoalesceToArray();
 
             // When encode is set, the raw agent signature is passed through pntff.hyiwj before
             // being returned.
@@ -822,17 +822,17 @@ namespace przdo
             stream?.Close();
         }
 
-        public int kruog(grzng<byte> buffer)
+        public int kruog(ArrayView<byte> buffer)
         {
-            this.pipe.Write(buffer.rnckr, buffer.bakor, buffer.hfhpy);
+            this.pipe.Write(buffer.Array, buffer.Offset, buffer.Count);
             // The full buffer is written in one call, so the reported count is always the buffer
             // length.
-            return buffer.hfhpy;
+            return buffer.Count;
         }
 
-        public int nsdkx(grzng<byte> buffer)
+        public int nsdkx(ArrayView<byte> buffer)
         {
-            return this.pipe.Read(buffer.rnckr, buffer.bakor, buffer.hfhpy);
+            return this.pipe.Read(buffer.Array, buffer.Offset, buffer.Count);
         }
 
         public void Dispose()
@@ -850,7 +850,7 @@ namespace przdo
             public const string wqppo = "pageant";
             public const string jiszo = "pageant.{0}.{1}";
             [xueel]
-            public static grzng<byte> ycxlc;
+            public static ArrayView<byte> ycxlc;
             public static readonly int koavm;
             public static Lazy<string> iehmn;
 
@@ -887,16 +887,16 @@ namespace przdo
 
             private static string GetSecretHash()
             {
-                grzng<byte> secret = grzng<byte>.twjjx;
-                grzng<byte> lengthPrefix = grzng<byte>.twjjx;
+                ArrayView<byte> secret = ArrayView<byte>.Empty;
+                ArrayView<byte> lengthPrefix = ArrayView<byte>.Empty;
                 try
                 {
                     // CryptProtectMemory requires a length that is a multiple of 16, so the secret
                     // is copied into a zeroed buffer of koavm bytes rather than used at its own
                     // length.
-                    secret = bijxv.qrniu<byte>(ArrayPool<byte>.Shared.Rent(koavm), 0, koavm);
+                    secret = ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(koavm), 0, koavm);
                     huafr.gqsin<byte>(secret);
-                    ycxlc.fkmnr(secret);
+                    ycxlc.CopyTo(secret);
                     mxuft memory = (mxuft)secret;
                     try
                     {
@@ -914,36 +914,36 @@ namespace przdo
                     {
                         using (lhecm hash = hashing.eqnbb())
                         {
-                            lengthPrefix = bijxv.qrniu<byte>(ArrayPool<byte>.Shared.Rent(4), 0, 4);
+                            lengthPrefix = ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(4), 0, 4);
                             // The hash input is an SSH-style string: a 4-byte big-endian length
                             // (the padded size), then the encrypted bytes. The result is rendered
                             // by roihn.spkpf to form the name suffix.
-                            mzwzo.vogtw(lengthPrefix.rnckr, 0, secret.hfhpy);
-                            hash.cltej(lengthPrefix.rnckr, 0, lengthPrefix.hfhpy);
-                            hash.cltej(secret.rnckr, secret.bakor, secret.hfhpy);
+                            mzwzo.vogtw(lengthPrefix.Array, 0, secret.Count);
+                            hash.cltej(lengthPrefix.Array, 0, lengthPrefix.Count);
+                            hash.cltej(secret.Array, secret.Offset, secret.Count);
                             return roihn.spkpf(hash.vgfke());
                         }
                     }
                 }
                 finally
                 {
-                    if (!secret.kmqvk)
+                    if (!secret.IsEmpty)
                     {
                         // Returned with clearArray set, because these buffers held the secret and
                         // its encrypted form.
-                        ArrayPool<byte>.Shared.Return(secret.rnckr, true);
+                        ArrayPool<byte>.Shared.Return(secret.Array, true);
                     }
 
-                    if (!lengthPrefix.kmqvk)
+                    if (!lengthPrefix.IsEmpty)
                     {
-                        ArrayPool<byte>.Shared.Return(lengthPrefix.rnckr, true);
+                        ArrayPool<byte>.Shared.Return(lengthPrefix.Array, true);
                     }
                 }
             }
 
             private static string GetPrincipalName()
             {
-                grzng<char> name = grzng<char>.twjjx;
+                ArrayView<char> name = ArrayView<char>.Empty;
                 try
                 {
                     uint nSize = 0;
@@ -957,25 +957,25 @@ namespace przdo
                         return GetLogonName();
                     }
 
-                    name = bijxv.qrniu<char>(ArrayPool<char>.Shared.Rent((int)nSize), 0, (int)nSize);
-                    int result = GetUserNameExW(8, name.rnckr, ref nSize);
+                    name = ArrayViewArrayExtensions.Slice<char>(ArrayPool<char>.Shared.Rent((int)nSize), 0, (int)nSize);
+                    int result = GetUserNameExW(8, name.Array, ref nSize);
                     int lastWin32Error = Marshal.GetLastWin32Error();
                     if (result == 0)
                     {
                         throw new mijkt(roihn.ihwnc("Cannot connect to Pageant pipe. Method GetUserNameExW failed with error: '{0:x8}'.", lastWin32Error));
                     }
 
-                    int atIndex = Array.IndexOf(name.rnckr, '@');
+                    int atIndex = Array.IndexOf(name.Array, '@');
                     // Only the part before '@' is kept. Without '@', the last counted character is
                     // dropped.
-                    var userName = atIndex > -1 ? name.lysbn(0, atIndex) : name.lysbn(0, name.hfhpy - 1);
-                    return new string(userName.rnckr, userName.bakor, userName.hfhpy);
+                    var userName = atIndex > -1 ? name.Slice(0, atIndex) : name.Slice(0, name.Count - 1);
+                    return new string(userName.Array, userName.Offset, userName.Count);
                 }
                 finally
                 {
-                    if (!name.kmqvk)
+                    if (!name.IsEmpty)
                     {
-                        ArrayPool<char>.Shared.Return(name.rnckr, true);
+                        ArrayPool<char>.Shared.Return(name.Array, true);
                     }
                 }
             }
@@ -983,7 +983,7 @@ namespace przdo
             [SecuritySafeCritical]
             private static string GetLogonName()
             {
-                grzng<char> name = grzng<char>.twjjx;
+                ArrayView<char> name = ArrayView<char>.Empty;
                 try
                 {
                     uint nSize = 0;
@@ -996,32 +996,32 @@ namespace przdo
                         throw new mijkt(roihn.ihwnc("Cannot connect to Pageant pipe. Method GetUserName failed with error: '{0:x8}'.", lastWin32Error));
                     }
 
-                    name = bijxv.qrniu<char>(ArrayPool<char>.Shared.Rent((int)nSize), 0, (int)nSize);
-                    if (GetUserNameW(name.rnckr, ref nSize) == 0)
+                    name = ArrayViewArrayExtensions.Slice<char>(ArrayPool<char>.Shared.Rent((int)nSize), 0, (int)nSize);
+                    if (GetUserNameW(name.Array, ref nSize) == 0)
                     {
                         int lastWin32Error2 = Marshal.GetLastWin32Error();
                         throw new mijkt(roihn.ihwnc("Cannot connect to Pageant pipe. Method GetUserName failed with error: '{0:x8}'.", lastWin32Error2));
                     }
 
                     // The size counts the terminating null, which is dropped here.
-                    return new string(name.rnckr, name.bakor, name.hfhpy - 1);
+                    return new string(name.Array, name.Offset, name.Count - 1);
                 }
                 finally
                 {
-                    if (!name.kmqvk)
+                    if (!name.IsEmpty)
                     {
-                        ArrayPool<char>.Shared.Return(name.rnckr, true);
+                        ArrayPool<char>.Shared.Return(name.Array, true);
                     }
                 }
             }
 
             static khssy()
             {
-                var secret = (grzng<byte>)Encoding.ASCII.GetBytes("pageant");
+                var secret = (ArrayView<byte>)Encoding.ASCII.GetBytes("pageant");
                 ycxlc = secret;
                 // Rounds the secret length plus one up to a multiple of 16. For the 7-byte secret:
                 // (7 + 1 + 15) & ~15 = 16.
-                koavm = ycxlc.hfhpy + 1 + 16 - 1 & ~(16 - 1);
+                koavm = ycxlc.Count + 1 + 16 - 1 & ~(16 - 1);
                 // ExecutionAndPublication ensures the Win32 calls and hashing run only once even
                 // with concurrent first use.
                 iehmn = new Lazy<string>(GetPipeName, LazyThreadSafetyMode.ExecutionAndPublication);

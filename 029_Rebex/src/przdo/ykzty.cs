@@ -1,5 +1,6 @@
 using System.Globalization;
 using System.Net.Sockets;
+using Rebex;
 
 namespace przdo
 {
@@ -22,14 +23,14 @@ namespace przdo
 
 		/// <summary>
 		/// Each part is hexadecimal without a 0x prefix. Part i is stored as a 32-bit value at byte
-		/// offset bakor + 4*i.
+		/// offset Offset + 4*i.
 		/// </summary>
-		public static void vlbir(string[] parts, grzng<byte> target)
+		public static void vlbir(string[] parts, ArrayView<byte> target)
 		{
 			for (int i = 0; i < parts.Length; i++)
 			{
 				uint value = uint.Parse(parts[i], NumberStyles.AllowHexSpecifier);
-				mzwzo.qumhn(target.rnckr, target.bakor + i * 4, value);
+				mzwzo.qumhn(target.Array, target.Offset + i * 4, value);
 			}
 		}
 	}

@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
@@ -14,12 +15,12 @@ namespace przdo
         private readonly yyybm legacyVersion;
 
         [xueel]
-        private readonly grzng<byte> data;
+        private readonly ArrayView<byte> data;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="yndbd"/> struct.
         /// </summary>
-        public yndbd(emyfj hding, grzng<byte> vixxn, yyybm chzcr)
+        public yndbd(emyfj hding, ArrayView<byte> vixxn, yyybm chzcr)
         {
             this = default;
             // The content type is checked by xhsyu.bbdzc before it is stored, so an invalid type
@@ -43,12 +44,12 @@ namespace przdo
         /// <summary>
         /// Gets the length of the data as a 16-bit unsigned integer.
         /// </summary>
-        public ushort lbtca => (ushort)wpyki.jccfr;
+        public ushort lbtca => (ushort)wpyki.Length;
 
         /// <summary>
         /// Gets the data bytes.
         /// </summary>
-        public grzng<byte> wpyki => data;
+        public ArrayView<byte> wpyki => data;
 
         /// <inheritdoc />
         public bool Equals(yndbd other)

@@ -1,4 +1,5 @@
 using System.Linq;
+using Rebex;
 namespace przdo
 {
 internal static class yxapd
@@ -13,8 +14,8 @@ nedlx cipher)
 {
 // Each local certificate contributes to the fragments produced here, so the fragment list and the
 // local certificates run in parallel through the decrypt step.
-vtjyj<jxget> dataFragments = encryptionInfo.fmwqi(localCertificates, grzng<byte>.twjjx, response.hwcph());
-nhffi<hevyd> decryptResult = nxvwi(session, dataFragments, localCertificateChains, grzng<byte>.twjjx, cipher);
+vtjyj<jxget> dataFragments = encryptionInfo.fmwqi(localCertificates, ArrayView<byte>.Empty, response.hwcph());
+nhffi<hevyd> decryptResult = nxvwi(session, dataFragments, localCertificateChains, ArrayView<byte>.Empty, cipher);
 // On failure the error from the session is passed on unchanged and the fragments are dropped.
 if (decryptResult.qnlhh) return new ihyoc(decryptResult.wtpci, dataFragments);
 return decryptResult.ikyap;
@@ -23,7 +24,7 @@ public static nhffi<hevyd> nxvwi(
 hevyd session,
 vtjyj<jxget> decryptedDataHeader,
 vtjyj<ttwlg> certificateChains,
-grzng<byte> connectionId,
+ArrayView<byte> connectionId,
 nedlx cipher)
 {
 // Every fragment is decrypted with the same additional data, built from the connection id and the

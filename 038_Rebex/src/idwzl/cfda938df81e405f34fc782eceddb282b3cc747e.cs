@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 namespace idwzl {
 internal interface mwmwl {
 	bool lhaqz { get; }

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Security;
 using System.Runtime.CompilerServices;
+using uasit = System.Threading.Tasks.Task;
 
 namespace idwzl
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Rebex;
 
 namespace przdo
 {
@@ -20,10 +21,10 @@ namespace przdo
 		}
 
 		/// <summary>
-		/// Returns a <see cref="grzng{T}"/> lease covering the specified arrays. The arrays are copied into
+		/// Returns a <see cref="ArrayView{T}"/> lease covering the specified arrays. The arrays are copied into
 		/// a buffer rented from <see cref="naxma{T}.xtljw">naxma.xtljw</see>.
 		/// </summary>
-		public static Lease<grzng<T>> ConcatSegment<T>(params T[][] arrays)
+		public static Lease<ArrayView<T>> ConcatSegment<T>(params T[][] arrays)
 		{
 			var result = Concat(arrays);
 			return BufferLeases.LeaseSegment(result.Item1, 0, result.Item2, naxma<T>.xtljw);
@@ -48,19 +49,19 @@ namespace przdo
 		}
 
 		/// <summary>
-		/// Returns a <see cref="grzng{T}"/> lease
+		/// Returns a <see cref="ArrayView{T}"/> lease
 		/// with buffer from <see cref="naxma{T}.xtljw">naxma.xtljw</see> of a specific length.
 		/// </summary>
-		public static Lease<grzng<T>> RentSegment<T>(int length)
+		public static Lease<ArrayView<T>> RentSegment<T>(int length)
 		{
 			return RentSegment(naxma<T>.xtljw, length);
 		}
 
 		/// <summary>
-		/// Returns a <see cref="grzng{T}"/> lease
+		/// Returns a <see cref="ArrayView{T}"/> lease
 		/// with buffer from this buffer pool of a specific length.
 		/// </summary>
-		public static Lease<grzng<T>> RentSegment<T>(this naxma<T> pool, int length)
+		public static Lease<ArrayView<T>> RentSegment<T>(this naxma<T> pool, int length)
 		{
 			return LeaseSegment(pool.gtmhd(length), 0, length, pool);
 		}
@@ -88,11 +89,11 @@ namespace przdo
 		}
 
 		/// <summary>
-		/// Wraps a <see cref="grzng{T}"/> segment in a lease returning its array to the pool when disposed.
+		/// Wraps a <see cref="ArrayView{T}"/> segment in a lease returning its array to the pool when disposed.
 		/// </summary>
-		public static Lease<grzng<T>> LeaseSegment<T>(T[] array, int index, int count, naxma<T> pool)
+		public static Lease<ArrayView<T>> LeaseSegment<T>(T[] array, int index, int count, naxma<T> pool)
 		{
-			return new Lease<grzng<T>>(new grzng<T>(array, index, count), segment => pool.zwatu(segment.rnckr, false));
+			return new Lease<ArrayView<T>>(new ArrayView<T>(array, index, count), segment => pool.zwatu(segment.Array, false));
 		}
 
 		/// <summary>

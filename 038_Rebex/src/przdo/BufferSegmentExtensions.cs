@@ -2,11 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Rebex;
 
 namespace przdo
 {
     /// <summary>
-    /// Extension helpers over grzng segments. Combining helpers pass the first segment in as the
+    /// Extension helpers over ArrayView segments. Combining helpers pass the first segment in as the
     /// leading element, so it stays ahead of the others.
     /// </summary>
     internal static class BufferSegmentExtensions
@@ -15,7 +16,7 @@ namespace przdo
         /// The params array may be empty, which combines just the first segment. Null elements
         /// inside it are passed to Combine unchecked.
         /// </summary>
-        public static grzng<T> AppendAll<T>(this grzng<T> first, params grzng<T>[] others)
+        public static ArrayView<T> AppendAll<T>(this ArrayView<T> first, params ArrayView<T>[] others)
         {
             if (others == null)
             {
@@ -25,30 +26,30 @@ namespace przdo
             return others.Prepend(first).Combine();
         }
 
-        public static grzng<T> Append<T>(this grzng<T> first, grzng<T> second)
+        public static ArrayView<T> Append<T>(this ArrayView<T> first, ArrayView<T> second)
         {
             // Empty inputs are dropped so that combining two empties, or one empty, never builds a
             // new composite.
-            if (first.kmqvk && second.kmqvk)
+            if (first.IsEmpty && second.IsEmpty)
             {
-                return grzng<T>.twjjx;
+                return ArrayView<T>.Empty;
             }
 
-            if (first.kmqvk)
+            if (first.IsEmpty)
             {
                 return second;
             }
 
-            if (second.kmqvk)
+            if (second.IsEmpty)
             {
                 return first;
             }
 
             // Only reached when both are non-empty; the composite keeps first before second.
-            return new grzng<T>(new grzng<T>[] { first, second });
+            return new ArrayView<T>(new ArrayView<T>[] { first, second });
         }
 
-        public static grzng<T> Combine<T>(this IEnumerable<grzng<T>> segments)
+        public static ArrayView<T> Combine<T>(this IEnumerable<ArrayView<T>> segments)
         {
             if (segments == null)
             {
@@ -57,10 +58,10 @@ namespace przdo
 
             // ToArray enumerates the sequence once, so a lazy source is read exactly one time
             // here.
-            return new grzng<T>(segments.ToArray());
+            return new ArrayView<T>(segments.ToArray());
         }
 
-        public static grzng<T> AppendRange<T>(this grzng<T> first, IEnumerable<grzng<T>> others)
+        public static ArrayView<T> AppendRange<T>(this ArrayView<T> first, IEnumerable<ArrayView<T>> others)
         {
             if (others == null)
             {
@@ -70,28 +71,28 @@ namespace przdo
             return others.Prepend(first).Combine();
         }
 
-        public static grzng<byte> ZeroBytes(this grzng<byte> segment)
+        public static ArrayView<byte> ZeroBytes(this ArrayView<byte> segment)
         {
-            if (segment.kmqvk)
+            if (segment.IsEmpty)
             {
                 return segment;
             }
 
-            // When gnkoo holds, the segment maps onto a single array range (rnckr, bakor, hfhpy),
+            // When IsContiguous holds, the segment maps onto a single array range (Array, Offset, Count),
             // so one Array.Clear covers it. Otherwise the elements are cleared one by one through
             // the indexer.
-            if (segment.gnkoo)
+            if (segment.IsContiguous)
             {
-                byte[] array = segment.rnckr;
-                int offset = segment.bakor;
-                int length = segment.hfhpy;
+                byte[] array = segment.Array;
+                int offset = segment.Offset;
+                int length = segment.Count;
                 // The original segment is returned, so callers can chain on the same storage, now
                 // zeroed.
                 Array.Clear(array, offset, length);
                 return segment;
             }
 
-            for (int i = 0; i < segment.jccfr; i++)
+            for (int i = 0; i < segment.Length; i++)
             {
                 segment[i] = 0;
             }
@@ -99,23 +100,23 @@ namespace przdo
             return segment;
         }
 
-        public static grzng<T> ClearItems<T>(this grzng<T> segment)
+        public static ArrayView<T> ClearItems<T>(this ArrayView<T> segment)
         {
-            if (segment.kmqvk)
+            if (segment.IsEmpty)
             {
                 return segment;
             }
 
-            if (segment.gnkoo)
+            if (segment.IsContiguous)
             {
-                T[] array = segment.rnckr;
-                int offset = segment.bakor;
-                int length = segment.hfhpy;
+                T[] array = segment.Array;
+                int offset = segment.Offset;
+                int length = segment.Count;
                 Array.Clear(array, offset, length);
                 return segment;
             }
 
-            for (int i = 0; i < segment.jccfr; i++)
+            for (int i = 0; i < segment.Length; i++)
             {
                 segment[i] = default(T);
             }
@@ -127,7 +128,7 @@ namespace przdo
         /// Negative counts throw. Zero returns the segment unchanged, so no empty array is
         /// allocated or attached.
         /// </summary>
-        public static grzng<T> AppendDefaults<T>(this grzng<T> segment, int count)
+        public static ArrayView<T> AppendDefaults<T>(this ArrayView<T> segment, int count)
         {
             if (0 > count)
             {
@@ -142,10 +143,10 @@ namespace przdo
             // A fresh array is already all default(T). For example, count 3 of int adds three
             // zeros.
             T[] newArray = new T[count];
-            return segment.rfeoz(newArray);
+            return segment.Combine(newArray);
         }
 
-        public static grzng<T> PrependDefaults<T>(this grzng<T> segment, int count)
+        public static ArrayView<T> PrependDefaults<T>(this ArrayView<T> segment, int count)
         {
             if (0 > count)
             {
@@ -158,21 +159,21 @@ namespace przdo
             }
 
             T[] newArray = new T[count];
-            return segment.zskiv(newArray);
+            return segment.InverseCombine(newArray);
         }
 
-        public static int SumChecked(this grzng<int> segment)
+        public static int SumChecked(this ArrayView<int> segment)
         {
-            if (segment.kmqvk)
+            if (segment.IsEmpty)
             {
                 return 0;
             }
 
             int num = 0;
-            int num2 = segment.jccfr;
-            // The loop starts at bakor and runs up to jccfr, and both are used as indexer
+            int num2 = segment.Length;
+            // The loop starts at Offset and runs up to Length, and both are used as indexer
             // positions.
-            for (int i = segment.bakor; i < num2; i++)
+            for (int i = segment.Offset; i < num2; i++)
             {
                 // The checked addition throws OverflowException instead of wrapping. For example,
                 // int.MaxValue plus 1 throws.
@@ -182,16 +183,16 @@ namespace przdo
             return num;
         }
 
-        public static long SumChecked(this grzng<long> segment)
+        public static long SumChecked(this ArrayView<long> segment)
         {
-            if (segment.kmqvk)
+            if (segment.IsEmpty)
             {
                 return 0L;
             }
 
             long num = 0L;
-            int num2 = segment.jccfr;
-            for (int i = segment.bakor; i < num2; i++)
+            int num2 = segment.Length;
+            for (int i = segment.Offset; i < num2; i++)
             {
                 num = checked(num + segment[i]);
             }

@@ -1,4 +1,5 @@
 using System;
+using Rebex;
 
 namespace przdo
 {
@@ -76,7 +77,7 @@ namespace przdo
             InputBuffer.efbbc(1);
             return b;
         }
-        public System.Threading.Tasks.Task<T> ReadAsync<T>(int count, Func<grzng<byte>, T> reader)
+        public System.Threading.Tasks.Task<T> ReadAsync<T>(int count, Func<ArrayView<byte>, T> reader)
         {
             // ContinueWith runs even if FillAsync faults, and the read then fails against a short
             // buffer. The continuation's exception surfaces from the returned task.
@@ -85,12 +86,12 @@ namespace przdo
                 return Read(count, reader);
             });
         }
-        public T Read<T>(int count, Func<grzng<byte>, T> reader)
+        public T Read<T>(int count, Func<ArrayView<byte>, T> reader)
         {
             T result = default(T);
             InputBuffer.emrlp((System.ArraySegment<byte> segment) =>
             {
-                result = reader((grzng<byte>)segment);
+                result = reader((ArrayView<byte>)segment);
                 // The callback reports count as consumed, whatever the reader actually looked at.
                 return count;
             });
@@ -121,7 +122,7 @@ namespace przdo
                 throw new NotSupportedException();
             }
 
-            grzng<byte> data = InputBuffer.hdkdh(1);
+            ArrayView<byte> data = InputBuffer.hdkdh(1);
             T result = (T)Enum.ToObject(typeof(T), data[0]);
             InputBuffer.efbbc(1);
             return result;

@@ -709,30 +709,30 @@ namespace przdo
         }
 
         public int pzbcp(
-            grzng<byte> input,
-            grzng<byte> output,
-            grzng<byte> nonce,
-            grzng<byte> tag,
-            grzng<byte> associatedData)
+            Rebex.ArrayView<byte> input,
+            Rebex.ArrayView<byte> output,
+            Rebex.ArrayView<byte> nonce,
+            Rebex.ArrayView<byte> tag,
+            Rebex.ArrayView<byte> associatedData)
         {
-            this.nonce = nonce.rnckr;
-            this.associatedData = associatedData.rnckr;
+            this.nonce = nonce.Array;
+            this.associatedData = associatedData.Array;
             this.escve();
 
             this.EnsureInitialized();
-            byte[] inputArray = input.rnckr;
-            int length = input.jccfr;
-            int inputOffset = input.bakor;
-            byte[] outputArray = output.rnckr;
-            int outputOffset = output.bakor;
+            byte[] inputArray = input.Array;
+            int length = input.Length;
+            int inputOffset = input.Offset;
+            byte[] outputArray = output.Array;
+            int outputOffset = output.Offset;
             int processed = this.cipher.iacad(inputArray, inputOffset, length,
                     outputArray, outputOffset);
 
             // Add the ciphertext to the Poly1305 MAC.
             this.mac.nfyus(outputArray, outputOffset, length, true);
-            // Here the associated data length comes from the hfhpy of the passed view, not from
+            // Here the associated data length comes from the Count of the passed view, not from
             // the array stored above.
-            this.mac.jkdys((ulong)associatedData.hfhpy, (ulong)processed);
+            this.mac.jkdys((ulong)associatedData.Count, (ulong)processed);
             this.mac.ugctl((Span<byte>)tag);
 
             // Return the number of bytes processed.
@@ -740,27 +740,27 @@ namespace przdo
         }
 
         public int myizh(
-            grzng<byte> input,
-            grzng<byte> output,
-            grzng<byte> nonce,
-            grzng<byte> tag,
-            grzng<byte> associatedData)
+            Rebex.ArrayView<byte> input,
+            Rebex.ArrayView<byte> output,
+            Rebex.ArrayView<byte> nonce,
+            Rebex.ArrayView<byte> tag,
+            Rebex.ArrayView<byte> associatedData)
         {
-            this.nonce = nonce.rnckr;
-            this.associatedData = associatedData.rnckr;
+            this.nonce = nonce.Array;
+            this.associatedData = associatedData.Array;
             this.escve();
 
             this.EnsureInitialized();
-            byte[] inputArray = input.rnckr;
-            int length = input.jccfr;
-            int inputOffset = input.bakor;
+            byte[] inputArray = input.Array;
+            int length = input.Length;
+            int inputOffset = input.Offset;
 
             // Add the ciphertext to the Poly1305 MAC.
             this.mac.nfyus(inputArray, inputOffset, length, true);
 
             int processed = this.cipher.iacad(inputArray, inputOffset, length,
-                    output.rnckr, output.bakor);
-            this.mac.jkdys((ulong)associatedData.hfhpy, (ulong)processed);
+                    output.Array, output.Offset);
+            this.mac.jkdys((ulong)associatedData.Count, (ulong)processed);
             this.mac.ugctl(this.tag.Span);
 
             // Compare the two tags in constant time.

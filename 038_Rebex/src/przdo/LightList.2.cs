@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Rebex;
 
 namespace przdo;
 /// <summary>Represents a list of a fixed size, allowing fast add and remove operations, with support for working on external storage.</summary>
@@ -43,10 +44,10 @@ internal ref struct LightList<T, TStorageProvider> where T : IEquatable<T> where
 		EnsureCapacity(initialCapacity);
 	}
 	/// <summary>Initializes a new instance of the LightList class that wraps the storage of the supplied <paramref name="initialData" />.</summary>
-	public LightList(grzng<T> initialData, elvlk initialOwnership = elvlk.bxkvv)
-		: this(initialData.qcvmh().AsSpan(), elvlk.bxkvv)
+	public LightList(ArrayView<T> initialData, elvlk initialOwnership = elvlk.bxkvv)
+		: this(initialData.CoalesceToArray().AsSpan(), elvlk.bxkvv)
 	{
-		span = initialData.qcvmh();
+		span = initialData.CoalesceToArray();
 		capacity = span.Length;
 		count = 0;
 		ownership = initialOwnership;
@@ -258,9 +259,9 @@ internal ref struct LightList<T, TStorageProvider> where T : IEquatable<T> where
 			}
 			ReadOnlySpan<T> readOnlySpan = span.Slice(index, length);
 			// The destination window is exactly length elements starting at arrayIndex. A
-			// destination that is too short is rejected by bijxv.qrniu or by CopyTo, not by the
+			// destination that is too short is rejected by ArrayViewArrayExtensions.Slice or by CopyTo, not by the
 			// checks above.
-			readOnlySpan.CopyTo(bijxv.qrniu(array, arrayIndex, length));
+			readOnlySpan.CopyTo(ArrayViewArrayExtensions.Slice(array, arrayIndex, length));
 			return;
 		}
 		throw new ArgumentOutOfRangeException(bg.ck(22234));
@@ -543,16 +544,16 @@ internal ref struct LightList<T, TStorageProvider> where T : IEquatable<T> where
 	/// <summary>Returns the whole internal array.</summary>
 	/// <returns>The array, or an empty one if the list is empty.</returns>
 	/// <exception cref="T:System.InvalidOperationException">If the internal storage is not backed by an array.</exception>
-	public grzng<T> GetInnerArray()
+	public ArrayView<T> GetInnerArray()
 	{
-		// An empty list returns grzng<T>.twjjx before the storage is checked. An empty list over a
+		// An empty list returns ArrayView<T>.Empty before the storage is checked. An empty list over a
 		// non-array buffer therefore does not throw here.
 		if (count == 0)
 		{
-			return grzng<T>.twjjx;
+			return ArrayView<T>.Empty;
 		}
 		// Only storage obtained from the provider, or built by the array constructor, has ecuxa
-		// set. Lists wrapping a caller's span or a grzng<T> do not.
+		// set. Lists wrapping a caller's span or a ArrayView<T> do not.
 		if (storage.ecuxa == null)
 		{
 			throw new InvalidOperationException(bg.ck(20100));
@@ -569,13 +570,13 @@ internal ref struct LightList<T, TStorageProvider> where T : IEquatable<T> where
 	/// <summary>Returns the part of the internal array that holds the elements, using the count as the size.</summary>
 	/// <returns>The array.</returns>
 	/// <exception cref="T:System.InvalidOperationException">If the internal storage is not backed by an array.</exception>
-	public grzng<T> GetElementsArray()
+	public ArrayView<T> GetElementsArray()
 	{
 		if (storage.ecuxa == null)
 		{
 			throw new InvalidOperationException(bg.ck(20335));
 		}
-		return bijxv.qrniu(storage.ecuxa, 0, count);
+		return ArrayViewArrayExtensions.Slice(storage.ecuxa, 0, count);
 	}
 
 	/// <summary>Releases the internal storage as a span and resets the LightList.</summary>
@@ -664,10 +665,10 @@ internal ref struct LightList<T, TStorageProvider> where T : IEquatable<T> where
 		// When the list is backed by an array, the List is built from a view of its first count
 		// elements. Otherwise the elements are copied out of the span first.
 		T[] array = storage.ecuxa;
-		grzng<T> elements;
+		ArrayView<T> elements;
 		if (array != null)
 		{
-			elements = bijxv.qrniu(array, 0, count);
+			elements = ArrayViewArrayExtensions.Slice(array, 0, count);
 		}
 		else
 		{

@@ -1,6 +1,7 @@
 namespace przdo
 {
     using System;
+    using Rebex;
 
     /// <summary>
     /// Describes one system's path conventions so paths can be handled independently of the local
@@ -144,10 +145,10 @@ namespace przdo
             // Splitting keeps empty pieces from doubled or trailing separators; the loop below
             // drops them.
             if (path1.Length > 0)
-                fragments.gwngc((grzng<string>)path1.Split(this.separators));
+                fragments.gwngc((ArrayView<string>)path1.Split(this.separators));
 
             if (path2 != null && path2.Length > 0)
-                fragments.gwngc((grzng<string>)path2.Split(this.separators));
+                fragments.gwngc((ArrayView<string>)path2.Split(this.separators));
 
             // When rooted, index 0 holds the root and the loop starts after it so the root is
             // never treated as a segment.

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using Rebex;
 
 namespace przdo
 {
@@ -130,13 +131,13 @@ namespace przdo
 			return new ArraySegment<T0>(buffer, offset, count);
 		}
 
-		public grzng<T0> GetSegment(int count)
+		public ArrayView<T0> GetSegment(int count)
 		{
 			if (count > Count)
 			{
 				throw new ArgumentOutOfRangeException(bg.ck(20737), bg.ck(19136));
 			}
-			return new grzng<T0>(buffer, offset, count);
+			return new ArrayView<T0>(buffer, offset, count);
 		}
 
 		public ArraySegment<T0> GetFreeSpace()

@@ -7,6 +7,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using przdo;
+using Rebex;
 using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 
 namespace przdo
@@ -565,9 +566,9 @@ namespace przdo
 
 		private readonly int tagLength;
 
-		private grzng<byte> authData;
+		private ArrayView<byte> authData;
 
-		private grzng<byte> authTag;
+		private ArrayView<byte> authTag;
 
 		private readonly int maxTagSize;
 
@@ -579,7 +580,7 @@ namespace przdo
 
 		public int abydh => maxTagSize;
 
-		public grzng<byte> wuubl
+		public ArrayView<byte> wuubl
 		{
 			get
 			{
@@ -591,7 +592,7 @@ namespace przdo
 			}
 		}
 
-		public grzng<byte> uehra
+		public ArrayView<byte> uehra
 		{
 			get
 			{
@@ -612,9 +613,9 @@ namespace przdo
 				// A missing tag becomes the empty value, and EnsureAuthTag then allocates
 				// tagLength zero bytes for modes other than lfgzw. That buffer later receives the
 				// computed tag.
-				authTag = ((config.gmizb != null) ? ((grzng<byte>)config.gmizb) : grzng<byte>.twjjx);
+				authTag = ((config.gmizb != null) ? ((ArrayView<byte>)config.gmizb) : ArrayView<byte>.Empty);
 				EnsureAuthTag();
-				authData = ((config.lmtyk != null) ? ((grzng<byte>)config.lmtyk) : grzng<byte>.twjjx);
+				authData = ((config.lmtyk != null) ? ((ArrayView<byte>)config.lmtyk) : ArrayView<byte>.Empty);
 				// Both buffers are rented from the shared pool and may be longer than requested.
 				// The MAC context length passed to BCrypt is the rented length, and both buffers
 				// are zeroed and returned on dispose.
@@ -629,7 +630,7 @@ namespace przdo
 		public void rfqde(byte[] buffer, int offset, int count)
 		{
 			xrpcj.olpeo(buffer, offset, count);
-			grzng<byte> tag = bijxv.qrniu(buffer, offset, count);
+			ArrayView<byte> tag = ArrayViewArrayExtensions.Slice(buffer, offset, count);
 			if (IsValidTagSize(tag))
 			{
 				wuubl = tag;
@@ -675,12 +676,12 @@ namespace przdo
 			}
 		}
 
-		public int pzbcp(grzng<byte> input, grzng<byte> output, grzng<byte> nonce, grzng<byte> tag, grzng<byte> additionalData)
+		public int pzbcp(ArrayView<byte> input, ArrayView<byte> output, ArrayView<byte> nonce, ArrayView<byte> tag, ArrayView<byte> additionalData)
 		{
 			return RunTransform(input, output, nonce, tag, additionalData);
 		}
 
-		public int myizh(grzng<byte> input, grzng<byte> output, grzng<byte> nonce, grzng<byte> tag, grzng<byte> additionalData)
+		public int myizh(ArrayView<byte> input, ArrayView<byte> output, ArrayView<byte> nonce, ArrayView<byte> tag, ArrayView<byte> additionalData)
 		{
 			return RunTransform(input, output, nonce, tag, additionalData);
 		}
@@ -694,7 +695,7 @@ namespace przdo
 					// At most tagLength bytes are copied out. A buffer shorter than that gets
 					// fewer bytes, and the returned count says how many.
 					int count = Math.Min(buffer.Length - bufferOffset, tagLength);
-					wuubl.fkmnr(bijxv.qrniu(buffer, bufferOffset, count));
+					wuubl.CopyTo(ArrayViewArrayExtensions.Slice(buffer, bufferOffset, count));
 					return count;
 				}
 				throw new ArgumentOutOfRangeException("bufferOffset");
@@ -757,13 +758,13 @@ namespace przdo
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		private int RunTransform(grzng<byte> input, grzng<byte> output, grzng<byte> nonce, grzng<byte> tag, grzng<byte> additionalData)
+		private int RunTransform(ArrayView<byte> input, ArrayView<byte> output, ArrayView<byte> nonce, ArrayView<byte> tag, ArrayView<byte> additionalData)
 		{
-			byte[] nonceBytes = nonce.qcvmh();
+			byte[] nonceBytes = nonce.CoalesceToArray();
 			wuubl = tag;
 			uehra = additionalData;
 			iqphd = nonceBytes;
-			int result = TransformBlock(input.rnckr, input.bakor, input.hfhpy, output.rnckr, output.bakor, isFinal: true);
+			int result = TransformBlock(input.Array, input.Offset, input.Count, output.Array, output.Offset, isFinal: true);
 			bxrwi();
 			return result;
 		}
@@ -771,9 +772,9 @@ namespace przdo
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		private int TransformBlock(byte[] inputBuffer, int inputOffset, int inputCount, byte[] outputBuffer, int outputOffset, bool isFinal)
 		{
-			grzng<byte> input = bijxv.qrniu(inputBuffer, inputOffset, inputCount);
-			grzng<byte> output = odaqf(inputBuffer, inputOffset, inputCount, outputBuffer, outputOffset);
-			byte[] outputArray = output.rnckr;
+			ArrayView<byte> input = ArrayViewArrayExtensions.Slice(inputBuffer, inputOffset, inputCount);
+			ArrayView<byte> output = odaqf(inputBuffer, inputOffset, inputCount, outputBuffer, outputOffset);
+			byte[] outputArray = output.Array;
 			int result = CallCipher(input, output, isFinal);
 			// odaqf may hand back a temporary array, for example when input and output overlap. In
 			// that case the result is copied into the caller's buffer afterwards.
@@ -785,7 +786,7 @@ namespace przdo
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		private int CallCipher(grzng<byte> input, grzng<byte> output, bool isFinal)
+		private int CallCipher(ArrayView<byte> input, ArrayView<byte> output, bool isFinal)
 		{
 			nwicc();
 			int bytesWritten = 0;
@@ -806,15 +807,15 @@ namespace przdo
 					pdcov = noncePin.ohifs(),
 					xuhjz = iqphd.Length,
 					salou = authDataPin.ohifs(),
-					hmwbi = authData.hfhpy,
+					hmwbi = authData.Count,
 					ximoo = authTagPin.ohifs(),
-					melnv = authTag.hfhpy,
+					melnv = authTag.Count,
 					tcgqu = macContextPin.ohifs(),
 					aiyvp = macContext.Length,
 					opivh = (isFinal ? 0u : 1u)
 				};
 				T0 cipher = default(T0);
-				ubmwx.hwjqn(cipher.afhdv(yuebj, inputPin.ohifs(), input.hfhpy, ref authInfo, ivBuffer, base.InputBlockSize, outputPin.ohifs(), output.hfhpy, out bytesWritten, 0u));
+				ubmwx.hwjqn(cipher.afhdv(yuebj, inputPin.ohifs(), input.Count, ref authInfo, ivBuffer, base.InputBlockSize, outputPin.ohifs(), output.Count, out bytesWritten, 0u));
 			}
 			finally
 			{
@@ -836,12 +837,12 @@ namespace przdo
 			}
 		}
 
-		private bool IsValidTagSize(grzng<byte> tag)
+		private bool IsValidTagSize(ArrayView<byte> tag)
 		{
 			// The range is 1 to maxTagSize (16). An empty tag is invalid.
-			if (tag.jccfr > 0)
+			if (tag.Length > 0)
 			{
-				return tag.jccfr <= abydh;
+				return tag.Length <= abydh;
 			}
 			return false;
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Buffers;
 using System.Security.Cryptography;
+using Rebex;
 
 namespace przdo
 {
@@ -15,40 +16,40 @@ internal static class hzjtq
     /// <param name="saltLength">The length, in bytes, of the zero salt used when no salt is given.</param>
     /// <param name="hashAlgorithm">Hash algorithm.</param>
     /// <returns>The generated key.</returns>
-    public static kgxoc hxenb(grzng<byte> salt, mvnro inputKeyMaterial, int saltLength, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)
+    public static kgxoc hxenb(ArrayView<byte> salt, mvnro inputKeyMaterial, int saltLength, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)
     {
         // The platform implementation is used whenever it supports the algorithm. It treats a null
         // salt as a zero salt of hash length, so an empty salt is passed as null.
         if (IsSupportedByFramework(hashAlgorithm))
         {
-            return new kgxoc((grzng<byte>)HKDF.Extract(new HashAlgorithmName(hashAlgorithm.ToString()), inputKeyMaterial.relkm.qcvmh(), salt.kmqvk ? null : salt.qcvmh()));
+            return new kgxoc((ArrayView<byte>)HKDF.Extract(new HashAlgorithmName(hashAlgorithm.ToString()), inputKeyMaterial.relkm.CoalesceToArray(), salt.IsEmpty ? null : salt.CoalesceToArray()));
         }
 
         // The fallback needs saltLength to build the all-zero default salt, and it rejects empty
         // input keying material.
         if (saltLength <= 0)
             throw new ArgumentOutOfRangeException(bg.ck(13366));
-        if (inputKeyMaterial.relkm.kmqvk)
+        if (inputKeyMaterial.relkm.IsEmpty)
             throw new ArgumentException(bg.ck(13350));
 
         // When no salt is given, a zero-filled buffer of saltLength bytes is rented. Rent can
         // return a larger, dirty array, so the view is cut to saltLength and the array is cleared.
-        bool usedRentedBuffer = salt.kmqvk;
+        bool usedRentedBuffer = salt.IsEmpty;
 
         using (kudfu hmac = new kudfu(hashAlgorithm))
         {
-            grzng<byte> keyBuffer = usedRentedBuffer ? bijxv.qrniu<byte>(ArrayPool<byte>.Shared.Rent(saltLength), 0, saltLength) : salt;
-            if (usedRentedBuffer) Array.Clear(keyBuffer.rnckr, 0, saltLength);
+            ArrayView<byte> keyBuffer = usedRentedBuffer ? ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(saltLength), 0, saltLength) : salt;
+            if (usedRentedBuffer) Array.Clear(keyBuffer.Array, 0, saltLength);
             hmac.paeqs = klfpq.sqyvy;
-            hmac.bivhf(keyBuffer.qcvmh());
+            hmac.bivhf(keyBuffer.CoalesceToArray());
 
-            byte[] result = hmac.ftxuz(inputKeyMaterial.relkm.qcvmh());
+            byte[] result = hmac.ftxuz(inputKeyMaterial.relkm.CoalesceToArray());
 
             // The rented array goes back to the shared pool only after the HMAC key has been set
             // and the digest computed.
-            if (usedRentedBuffer) ArrayPool<byte>.Shared.Return(keyBuffer.rnckr, false);
+            if (usedRentedBuffer) ArrayPool<byte>.Shared.Return(keyBuffer.Array, false);
 
-            return new kgxoc((grzng<byte>)result);
+            return new kgxoc((ArrayView<byte>)result);
         }
     }
 
@@ -61,12 +62,12 @@ internal static class hzjtq
     /// <param name="outputLength">The expected length, in bytes, of the output key.</param>
     /// <param name="hashAlgorithm">Hash algorithm.</param>
     /// <returns>The expanded key.</returns>
-    public static kfdfs uvtih(kgxoc pseudoRandomKey, grzng<byte> info, int minimumKeyLength, int outputLength, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)
+    public static kfdfs uvtih(kgxoc pseudoRandomKey, ArrayView<byte> info, int minimumKeyLength, int outputLength, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)
     {
         if (IsSupportedByFramework(hashAlgorithm))
-            return new kfdfs((grzng<byte>)HKDF.Expand(new HashAlgorithmName(hashAlgorithm.ToString()), pseudoRandomKey.omjzw.qcvmh(), outputLength, info.kmqvk ? null : info.qcvmh()));
+            return new kfdfs((ArrayView<byte>)HKDF.Expand(new HashAlgorithmName(hashAlgorithm.ToString()), pseudoRandomKey.omjzw.CoalesceToArray(), outputLength, info.IsEmpty ? null : info.CoalesceToArray()));
 
-        if (pseudoRandomKey.omjzw.kmqvk)
+        if (pseudoRandomKey.omjzw.IsEmpty)
             throw new ArgumentException(bg.ck(22048));
 
         if (outputLength <= 0)
@@ -76,13 +77,13 @@ internal static class hzjtq
             throw new ArgumentOutOfRangeException(bg.ck(13535));
 
         // The pseudorandom key must be at least minimumKeyLength bytes.
-        if (pseudoRandomKey.omjzw.jccfr < minimumKeyLength)
+        if (pseudoRandomKey.omjzw.Length < minimumKeyLength)
             throw new ArgumentException(bg.ck(22048));
 
-        grzng<byte> infoBuffer = info.kmqvk ? (grzng<byte>)jmxie.fooob : info;
-        byte[] infoArray = infoBuffer.rnckr;
-        int infoOffset = info.kmqvk ? 0 : info.bakor;
-        int infoLength = info.hfhpy;
+        ArrayView<byte> infoBuffer = info.IsEmpty ? (ArrayView<byte>)jmxie.fooob : info;
+        byte[] infoArray = infoBuffer.Array;
+        int infoOffset = info.IsEmpty ? 0 : info.Offset;
+        int infoLength = info.Count;
 
         // Each pass yields one hash output. For example, a 32-byte hash with outputLength 80 takes
         // 3 passes of 32 + 32 + 16 bytes.
@@ -102,7 +103,7 @@ internal static class hzjtq
         using (kudfu hmac = new kudfu(hashAlgorithm))
         {
             hmac.paeqs = klfpq.sqyvy;
-            hmac.bivhf(pseudoRandomKey.omjzw.qcvmh());
+            hmac.bivhf(pseudoRandomKey.omjzw.CoalesceToArray());
 
             using (lhecm hmac2 = hmac.eqnbb())
             {
@@ -128,7 +129,7 @@ internal static class hzjtq
             }
         }
 
-        return new kfdfs((grzng<byte>)output);
+        return new kfdfs((ArrayView<byte>)output);
     }
 
     private static bool IsSupportedByFramework(Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)

@@ -1,20 +1,21 @@
 using System;
+using Rebex;
 
 namespace przdo {
     internal sealed class jhjyh {
         /// <summary>
-        /// Returns the destination untouched when all three buffers report kmqvk; otherwise all
+        /// Returns the destination untouched when all three buffers report IsEmpty; otherwise all
         /// three lengths must match.
         /// </summary>
-        public static grzng<byte> xzhkl(grzng<byte> first, grzng<byte> second, grzng<byte> destination) {
-            if (first.kmqvk && second.kmqvk && destination.kmqvk) {
+        public static ArrayView<byte> xzhkl(ArrayView<byte> first, ArrayView<byte> second, ArrayView<byte> destination) {
+            if (first.IsEmpty && second.IsEmpty && destination.IsEmpty) {
                 return destination;
             }
-            // Lengths must agree exactly, because the combine below runs for first.jccfr elements.
-            if (first.jccfr != second.jccfr || first.jccfr != destination.jccfr) {
+            // Lengths must agree exactly, because the combine below runs for first.Length elements.
+            if (first.Length != second.Length || first.Length != destination.Length) {
                 throw new ArgumentException(bg.ck(18026));
             }
-            mzwzo.wtsmb(first.qcvmh(), 0, second.qcvmh(), 0, destination.qcvmh(), 0, first.jccfr);
+            mzwzo.wtsmb(first.CoalesceToArray(), 0, second.CoalesceToArray(), 0, destination.CoalesceToArray(), 0, first.Length);
             return destination;
         }
     }

@@ -2,6 +2,7 @@ using System;
 using System.Buffers;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using Rebex;
 
 namespace przdo
 {
@@ -9,17 +10,17 @@ namespace przdo
 internal struct kfdfs : IEquatable<kfdfs>
 {
     [xueel]
-    private grzng<byte> keyMaterial;
+    private ArrayView<byte> keyMaterial;
 
-    public kfdfs(grzng<byte> value)
+    public kfdfs(ArrayView<byte> value)
     {
-        if (value.kmqvk)
+        if (value.IsEmpty)
             throw new ArgumentNullException(bg.ck(22048));
 
         this.keyMaterial = value;
     }
 
-    public grzng<byte> iiavp
+    public ArrayView<byte> iiavp
     {
         get { return this.keyMaterial; }
     }
@@ -47,7 +48,7 @@ internal struct kfdfs : IEquatable<kfdfs>
         return this.iiavp.GetHashCode();
     }
 
-    public static implicit operator grzng<byte>(kfdfs ikm)
+    public static implicit operator ArrayView<byte>(kfdfs ikm)
     {
         return ikm.iiavp;
     }

@@ -2,6 +2,7 @@ using System;
 using System.Buffers;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using Rebex;
 
 namespace przdo
 {
@@ -11,20 +12,20 @@ internal struct kgxoc : IEquatable<kgxoc>
 {
     private const string InvalidObjectMessage = "Object is not valid (PseudoRandomKey).";
     [xueel]
-    private grzng<byte> key;
+    private ArrayView<byte> key;
     [xueel]
     private bool isValid;
 
-    public kgxoc(grzng<byte> value)
+    public kgxoc(ArrayView<byte> value)
     {
-        if (value.kmqvk)
+        if (value.IsEmpty)
             throw new ArgumentException(bg.ck(22048));
 
         this.key = value;
         this.isValid = true;
     }
 
-    public grzng<byte> omjzw
+    public ArrayView<byte> omjzw
     {
         get { return this.key; }
     }
@@ -60,7 +61,7 @@ internal struct kgxoc : IEquatable<kgxoc>
         return this.omjzw.GetHashCode();
     }
 
-    public static implicit operator grzng<byte>(kgxoc prk)
+    public static implicit operator ArrayView<byte>(kgxoc prk)
     {
         return prk.omjzw;
     }

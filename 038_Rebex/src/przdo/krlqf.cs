@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Rebex;
 
 namespace przdo
 {
@@ -167,7 +168,7 @@ namespace przdo
 			}
 		}
 
-		public static grzng<string> fwhfw(string absoluteUri)
+		public static ArrayView<string> fwhfw(string absoluteUri)
 		{
 			if (absoluteUri == null)
 			{
@@ -175,10 +176,10 @@ namespace przdo
 			}
 			if (string.IsNullOrEmpty(absoluteUri))
 			{
-				return grzng<string>.twjjx;
+				return ArrayView<string>.Empty;
 			}
 			absoluteUri = yiwwk(absoluteUri);
-			return (grzng<string>)absoluteUri.Split('/');
+			return (ArrayView<string>)absoluteUri.Split('/');
 		}
 
 		public static string dlmpx(xtvnw uri)

@@ -2,6 +2,7 @@ using System;
 using System.Buffers;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using Rebex;
 
 namespace przdo
 {
@@ -11,11 +12,11 @@ internal struct mvnro : IEquatable<mvnro>
     [xueel]
     private bool isValid;
     [xueel]
-    private grzng<byte> keyMaterial;
+    private ArrayView<byte> keyMaterial;
 
-    public mvnro(grzng<byte> value)
+    public mvnro(ArrayView<byte> value)
     {
-        if (value.kmqvk)
+        if (value.IsEmpty)
             throw new ArgumentNullException(bg.ck(22048));
 
         this.keyMaterial = value;
@@ -27,7 +28,7 @@ internal struct mvnro : IEquatable<mvnro>
         get { return this.isValid; }
     }
 
-    public grzng<byte> relkm
+    public ArrayView<byte> relkm
     {
         get { return this.keyMaterial; }
     }
@@ -55,7 +56,7 @@ internal struct mvnro : IEquatable<mvnro>
         return this.relkm.GetHashCode();
     }
 
-    public static implicit operator grzng<byte>(mvnro ikm)
+    public static implicit operator ArrayView<byte>(mvnro ikm)
     {
         return ikm.relkm;
     }
