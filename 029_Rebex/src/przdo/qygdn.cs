@@ -1,3 +1,4 @@
+using ucegz = Rebex.Security.Certificates.CertificateCollection;
 using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;

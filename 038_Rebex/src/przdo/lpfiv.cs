@@ -1,3 +1,5 @@
+using ucegz = Rebex.Security.Certificates.CertificateCollection;
+using zofjc = przdo.CertificateRevocationListCollection;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -205,9 +207,9 @@ namespace przdo
 		/// Gets a collection of digital signatures attached to the message.
 		/// </summary>
 		/// <value>
-		/// A <see cref="przdo.ucegz"/> object containing all signatures attached to the message.
+		/// A <see cref="ucegz"/> object containing all signatures attached to the message.
 		/// </value>
-		public przdo.ucegz hqtoc
+		public ucegz hqtoc
 		{
 			get
 			{
@@ -221,7 +223,7 @@ namespace przdo
 		/// <value>
 		/// Certificates attached to the message.
 		/// </value>
-		public przdo.zofjc rgebf
+		public zofjc rgebf
 		{
 			get
 			{
@@ -1414,9 +1416,9 @@ namespace przdo
 			encoder.zdqgz(ydwri.ghauf, items);
 		}
 
-		private przdo.ucegz m_digestAlgorithms = new przdo.ucegz();
+		private ucegz m_digestAlgorithms = new ucegz();
 
-		private przdo.zofjc m_certificates = new przdo.zofjc();
+		private zofjc m_certificates = new zofjc();
 
 	}
 }

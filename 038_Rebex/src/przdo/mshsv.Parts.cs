@@ -47,52 +47,6 @@ namespace przdo
 namespace przdo
 {
 	/// <summary>
-	/// The certificates of a PKCS#7 message (a SET OF Certificate, modeled on vsefs).
-	/// </summary>
-	public class ucegz : uoenu<vvfjp>, xhzls
-	{
-		public ucegz() : base(ydwri.pundl) { }
-
-		// As CertificateCollection(bool): a SET OF when true, else a SEQUENCE OF.
-		internal ucegz(bool option) : base((ydwri)(option ? 17 : 16)) { }
-
-		xhzls xhzls.rledk(ydwri p0, bool p1, int p2)
-		{
-			vvfjp item = new vvfjp();
-			chbin.Add(item);
-			return item;
-		}
-	}
-
-	/// <summary>
-	/// The revocation lists of a PKCS#7 message (a SET OF CertificateList, modeled on vsefs).
-	/// </summary>
-	public class zofjc : uoenu<CertificateRevocationList>, xhzls
-	{
-		public zofjc() : base(ydwri.pundl) { }
-
-		xhzls xhzls.rledk(ydwri p0, bool p1, int p2)
-		{
-			CertificateRevocationList item = new CertificateRevocationList();
-			chbin.Add(item);
-			return item;
-		}
-
-		/// <summary>
-		/// A new list holding the same revocation lists.
-		/// </summary>
-		internal zofjc fmkmo()
-		{
-			zofjc copy = new zofjc();
-			copy.chbin.AddRange(chbin);
-			return copy;
-		}
-	}
-}
-
-namespace przdo
-{
-	/// <summary>
 	/// Writes a SET OF node (digest algorithms, signers) in a SignedData sequence; a pass-through to the set itself.
 	/// </summary>
 	internal class unizl : xhzls

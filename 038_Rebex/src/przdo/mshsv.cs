@@ -1,3 +1,5 @@
+using ucegz = Rebex.Security.Certificates.CertificateCollection;
+using zofjc = przdo.CertificateRevocationListCollection;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -478,7 +480,7 @@ namespace przdo
 			}
 
 			sd.certificateMode = this.certificateMode;
-			sd.revocationLists = this.revocationLists.fmkmo();
+			sd.revocationLists = this.revocationLists.Clone();
 			sd.encapsulatedContent = this.encapsulatedContent.fpxcu();
 
 			if (this.content != null)

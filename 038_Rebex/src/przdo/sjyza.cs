@@ -17,10 +17,6 @@ namespace przdo
 
 		public sjyza(byte[] secret, HashingAlgorithmId defaultHashAlgorithm)
 		{
-			if (secret == null)
-			{
-				throw new ArgumentNullException("secret");
-			}
 			this.secret = secret;
 			this.defaultHashAlgorithm = defaultHashAlgorithm;
 		}
@@ -49,7 +45,7 @@ namespace przdo
 					using (HashingAlgorithm hmac = new HashingAlgorithm(hashAlgorithm))
 					{
 						hmac.KeyMode = HashingAlgorithmKeyMode.HMAC;
-						hmac.SetKey(parameters.HmacKey ?? new byte[0]);
+						hmac.SetKey(parameters.HmacKey);
 						return hmac.ComputeHash(data);
 					}
 				case "TLS_PRF":
@@ -59,7 +55,7 @@ namespace przdo
 					{
 						hashAlgorithm = HashingAlgorithmId.None;
 					}
-					swhhl.TlsPrf prf = new swhhl.TlsPrf(hashAlgorithm, data, parameters.Label ?? new byte[0], parameters.Seed ?? new byte[0]);
+					swhhl.TlsPrf prf = new swhhl.TlsPrf(hashAlgorithm, data, parameters.Label, parameters.Seed);
 					try
 					{
 						return prf.GetBytes(48);

@@ -47,7 +47,7 @@ namespace przdo
 		public umufh(byte[] privateKey, byte[] publicKey, dyuiq curve)
 		{
 			if (privateKey == null)
-				throw new ArgumentNullException("privateKey");
+				throw new ArgumentNullException(StringTable.Get(14044));
 			version = new henaf(1);
 			if (curve != null)
 			{
@@ -65,15 +65,13 @@ namespace przdo
 		private static byte[] FitToCurve(byte[] key, string curveOid)
 		{
 			int bits = jhege.ehmjb(curveOid);
-			if (bits == 0)
-				throw new CryptographicException("Unsupported elliptic curve.");
 			try
 			{
 				return henaf.vbslb(key, (bits + 7) / 8, (bits + 7) / 8);
 			}
 			catch (CryptographicException ex)
 			{
-				throw new CryptographicException("Invalid elliptic curve private key length.", ex);
+				throw new CryptographicException(StringTable.Get(24712), ex);
 			}
 		}
 
@@ -92,9 +90,9 @@ namespace przdo
 		{
 			string curveOid = jhege.vvhuf(keyParameters.wctgt);
 			if (curveOid == null)
-				throw new CryptographicException("Unsupported elliptic curve.");
+				throw new CryptographicException(StringTable.Get(25447));
 			if (keyParameters.roaaf == null)
-				throw new CryptographicException("Private key is missing.");
+				throw new CryptographicException(StringTable.Get(25428));
 			byte[] publicKey = haxeg.poabb(keyParameters, keyParameters.wctgt);
 			return new umufh(keyParameters.roaaf, publicKey, (dyuiq)curveOid);
 		}
@@ -112,10 +110,10 @@ namespace przdo
 			}
 			catch (CryptographicException ex)
 			{
-				throw new CryptographicException("Invalid elliptic curve private key.", ex);
+				throw new CryptographicException(StringTable.Get(25404), ex);
 			}
 			if (key.privateKey == null)
-				throw new CryptographicException("Private key is missing.");
+				throw new CryptographicException(StringTable.Get(25428));
 			if (curve != null && key.parameters == null)
 			{
 				string curveOid = jhege.vvhuf(curve);

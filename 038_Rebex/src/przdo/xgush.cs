@@ -1,5 +1,4 @@
 // Written from its callers (axotp.cs IssuingDistributionPoint): a distribution point name, a full name [0] or a name relative to the CRL issuer [1].
-using System.Security.Cryptography;
 
 namespace przdo
 {
@@ -41,7 +40,7 @@ namespace przdo
 					type = ydwri.pundl;
 					break;
 				default:
-					throw new CryptographicException("Unexpected ASN.1 type.");
+					throw new System.Exception();
 			}
 			inner.egoam(type, constructed, tag);
 		}

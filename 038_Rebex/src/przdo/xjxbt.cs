@@ -1,3 +1,4 @@
+using ucegz = Rebex.Security.Certificates.CertificateCollection;
 namespace przdo;
 /// <summary>
 /// Signature block: algorithm and value are required; certificates [0] are optional.

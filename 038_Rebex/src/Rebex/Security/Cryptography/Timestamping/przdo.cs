@@ -1,3 +1,4 @@
+using ucegz = Rebex.Security.Certificates.CertificateCollection;
 using System;
 using przdo;
 
