@@ -92,17 +92,17 @@ internal class OcspBasicResponse : xhzls
 	{
 		if (_rawResponseData == null)
 		{
-			throw new CryptographicException("ResponseData not found in BasicOcspResponse.");
+			throw new CryptographicException(az.br(431));
 		}
 
 		if (_signatureAlgorithm == null)
 		{
-			throw new CryptographicException("SignatureAlgorithm not found in BasicOcspResponse.");
+			throw new CryptographicException(az.br(464));
 		}
 
 		if (_signature == null)
 		{
-			throw new CryptographicException("Signature not found in BasicOcspResponse.");
+			throw new CryptographicException(az.br(15));
 		}
 
 		// The response data is parsed from the captured bytes that the signature covers.

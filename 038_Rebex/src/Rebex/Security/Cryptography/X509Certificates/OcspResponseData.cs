@@ -96,17 +96,17 @@ internal class OcspResponseData : xhzls
 	{
 		if (_responderId == null)
 		{
-			throw new CryptographicException("ResponderID not found in ResponseData.");
+			throw new CryptographicException("ResponderID not found in BasicOcspResponse.");
 		}
 
 		if (_producedAt == null)
 		{
-			throw new CryptographicException("ProducedAt not found in ResponseData.");
+			throw new CryptographicException("ProducedAt not found in BasicOcspResponse.");
 		}
 
 		if (_responses == null)
 		{
-			throw new CryptographicException("Responses not found in ResponseData.");
+			throw new CryptographicException("Responses not found in BasicOcspResponse.");
 		}
 	}
 
