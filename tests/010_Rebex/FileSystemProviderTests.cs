@@ -60,6 +60,21 @@ public sealed class FileSystemProviderTests : IDisposable
 	}
 
 	[Fact]
+	public void FspDecoratorWorksOnTheRealFileSystemItBuildsAtOnceAndDisposesIt()
+	{
+		var local = new LocalFileSystemProvider(folder);
+		int made = 0;
+		var decorator = new FspProviderDecorator(new Lazy<FileSystemDataSource>(() => { made++; return new FileSystemDataSource(local); }));
+
+		Assert.Equal(1, made);
+		CreateListReadWriteRenameDelete(decorator.Root);
+		Assert.True(decorator.GetNode("/docs").IsDirectory);
+
+		decorator.Dispose();
+		Assert.True(local.IsDisposed);
+	}
+
+	[Fact]
 	public void MountedProviderWorksThroughTheMountPointUntilUnmounted()
 	{
 		using var local = new LocalFileSystemProvider(folder);

@@ -2,13 +2,15 @@
 // ContrivanceAgent, SessionCoordinator, HostKeyStore, StorageUserManager and others, that no file of
 // the project declares and that nothing resolves). This one registers what the start and its verb
 // handler resolve: the settings, the verb handler, the user verbs over 058's user manager and user
-// store, the licence checker, the plugin loader and the server configuration.
+// store, the licence checker, the plugin loader, the server configuration (from data/config.yaml) and,
+// through ContainerSetup.Plugin.cs, the SFTP server plugin.
 using System.IO;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using FluentValidation;
 using LiteDB;
 using Rebex.SftpServer.Config.RuntimeConfig;
+using Rebex.SftpServer.Config.YamlConfig;
 using Rebex.SftpServer.ConsoleApp;
 using Rebex.SftpServer.ConsoleApp.Commands;
 using Rebex.SftpServer.Users;
@@ -47,16 +49,23 @@ public static partial class ContainerSetup
             Component.For<IValidator<User>>().UsingFactoryMethod(() => new UserValidator(null, false)).LifestyleTransient(),
             Component.For<ILicenseChecker>().ImplementedBy<LicenseChecker>().LifestyleTransient(),
             Component.For<ServerValidator>().LifestyleTransient(),
-            // The defaults of every section; DefaultRunOptions is what the run verb reads.
-            Component.For<ServerConfiguration>(),
+            // The configuration file of the data directory (data/config.yaml); without one, the defaults of every
+            // section. DefaultRunOptions is what the run verb reads.
+            Component.For<ServerConfiguration>().UsingFactoryMethod(() => File.Exists(AppPaths.ConfigPath)
+                ? ServerConfigurationYamlExtensions.Load(AppPaths.ConfigPath)
+                : new ServerConfiguration { Alp = LockoutConfig.Default }),
         });
         // The svc verbs' service installer (ContainerSetup.Service.cs).
         RegisterServiceInstaller(cora);
+        // The SFTP server plugin that the run verb starts (ContainerSetup.Plugin.cs).
+        RegisterServerPlugin(cora);
         // Returns the same container so registration can be chained.
         return cora;
     }
 
     static partial void RegisterServiceInstaller(IWindsorContainer cora);
+
+    static partial void RegisterServerPlugin(IWindsorContainer cora);
 
     public static WindsorContainer CreateContainer(settings p0)
     {

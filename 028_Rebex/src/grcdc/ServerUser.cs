@@ -1,5 +1,6 @@
 using Rebex.Security.Cryptography;
 using System;
+using System.IO;
 using System.Text;
 using static cf;
 
@@ -21,6 +22,8 @@ public class ServerUser
 
 	private const HashingAlgorithmId HashAlgorithm = HashingAlgorithmId.SHA256;
 
+	private string virtualRoot;
+
 	public string Name
 	{
 		get
@@ -32,6 +35,11 @@ public class ServerUser
 			name = value;
 		}
 	}
+
+	/// <summary>
+	/// The local folder served to the user as "/", or null when the user has no file system.
+	/// </summary>
+	public string VirtualRoot => virtualRoot;
 
 	internal ServerUser GetOriginal()
 	{
@@ -53,6 +61,23 @@ public class ServerUser
 	}
 
 	/// <summary>
+	/// A user whose file system is the existing local folder virtualRoot (an absolute path).
+	/// </summary>
+	public ServerUser(string userName, string password, string virtualRoot)
+		: this(userName, password)
+	{
+		if (virtualRoot == null)
+		{
+			throw new ArgumentNullException("virtualRoot");
+		}
+		if (!Path.IsPathRooted(virtualRoot) || !Directory.Exists(virtualRoot))
+		{
+			throw new ArgumentException("The virtual root is not an existing absolute directory path.", "virtualRoot");
+		}
+		this.virtualRoot = Path.GetFullPath(virtualRoot);
+	}
+
+	/// <summary>
 	/// The copy shares the salt and hash arrays with the source rather than cloning them.
 	/// </summary>
 	internal ServerUser(ServerUser source)
@@ -61,6 +86,7 @@ public class ServerUser
 		Name = source.Name;
 		salt = source.salt;
 		passwordHash = source.passwordHash;
+		virtualRoot = source.virtualRoot;
 	}
 
 	public void SetPassword(string password)

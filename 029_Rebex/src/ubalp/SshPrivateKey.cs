@@ -68,11 +68,12 @@ namespace Rebex.Net
 				default: throw new CryptographicException(go.hd(13705));
 			}
 
-			// A generated key keeps no public-key object; its algorithm name comes from the enum
-			// and its material lives in asymmetricKey.
-			var key = new SshPrivateKey { KeyAlgorithmName = ttxer.oynes(hostKeyAlgorithm), asymmetricKey = new leuqr() };
+			// A generated key keeps no public-key object; its material lives in asymmetricKey, and
+			// its algorithm name comes from the base class's table, which KeyAlgorithm reads.
+			var key = new SshPrivateKey { asymmetricKey = new leuqr() };
 			// A length of 0 lets GenerateKey pick the default length for the algorithm.
 			key.asymmetricKey.GenerateKey(id, nistECAlgorithmId, len);
+			key.KeyAlgorithmName = key.ConvertPublicKeyInfo(key.asymmetricKey);
 
 			return key;
 		}
@@ -85,11 +86,11 @@ namespace Rebex.Net
 			if (privateKeyBlob == null)
 				throw new ArgumentNullException(go.hd(13813));
 
-			// The key is built before detection, so a blob with an unknown algorithm still throws
-			// from DetectAlgorithm rather than returning a key.
+			// The key is built before its name is taken, so a blob with an unknown algorithm still
+			// throws from ConvertPublicKeyInfo rather than returning a key.
 			var key = new SshPrivateKey { asymmetricKey = new leuqr() };
 			key.asymmetricKey.ImportKey(privateKeyBlob);
-			key.DetectAlgorithm(privateKeyBlob);
+			key.KeyAlgorithmName = key.ConvertPublicKeyInfo(key.asymmetricKey);
 			key.Comment = privateKeyBlob.Comment;
 
 			return key;
@@ -109,7 +110,7 @@ namespace Rebex.Net
 				SshPrivateKey key = new SshPrivateKey { asymmetricKey = new leuqr() };
 				key.asymmetricKey.ImportKey(parameters);
 
-				key.KeyAlgorithmName = go.hd(6147);
+				key.KeyAlgorithmName = key.ConvertPublicKeyInfo(key.asymmetricKey);
 
 				return key;
 			}
@@ -127,7 +128,7 @@ namespace Rebex.Net
 				var key = new SshPrivateKey { asymmetricKey = new leuqr() };
 				key.asymmetricKey.ImportKey(parameters);
 
-				key.KeyAlgorithmName = go.hd(6171);
+				key.KeyAlgorithmName = key.ConvertPublicKeyInfo(key.asymmetricKey);
 
 				return key;
 			}
@@ -251,12 +252,10 @@ namespace Rebex.Net
 
 				decoder.Load(stream, passphrase);
 
-                // Detection runs before the key is built so that an unsupported algorithm throws
-                // before asymmetricKey is assigned.
-                DetectAlgorithm(decoder);
-
                 asymmetricKey = new leuqr();
 				asymmetricKey.ImportKey(decoder);
+				// The name comes from the base class's table, which KeyAlgorithm reads.
+				KeyAlgorithmName = ConvertPublicKeyInfo(asymmetricKey);
 
                 Comment = decoder.Comment;
             }
@@ -268,7 +267,8 @@ namespace Rebex.Net
 
         /// <summary>
         /// Maps the algorithm identifier of the decoded key to the SSH algorithm name kept in
-        /// KeyAlgorithmName, and throws for anything unrecognised.
+        /// KeyAlgorithmName, and throws for anything unrecognised. Not called: its names are
+        /// hidden strings, which the base class's table (ConvertPublicKeyInfo) does not hold.
         /// </summary>
         private void DetectAlgorithm(njywk keyInfo)
         {
@@ -321,13 +321,10 @@ namespace Rebex.Net
                 return njywk.Decode(przdo.qiytt.dznqq(certificate.eqzje(true)));
             }
 
-            string algorithm = KeyAlgorithmName;
-
-            // Only the seven names set by DetectAlgorithm and the parameter factories are
-            // accepted; a name set in some other way ends in the throw below.
-            if (algorithm == go.hd(6147) || algorithm == go.hd(6171) || algorithm == go.hd(569)
-                || algorithm == go.hd(525) || algorithm == go.hd(537) || algorithm == go.hd(613)
-                || algorithm == go.hd(625))
+            // Only the names of a plain key kind (RSA, DSS, Ed25519, ECDSA), as the base class's
+            // table gives them, are accepted; a name set in some other way ends in the throw below.
+            SshHostKeyAlgorithm algorithm = KeyAlgorithm;
+            if (algorithm != SshHostKeyAlgorithm.None && algorithm != SshHostKeyAlgorithm.Certificate)
             {
                 njywk keyInfo = asymmetricKey.GetPrivateKey();
                 // The comment is copied onto the key info each time, so the saved output carries
@@ -664,6 +661,50 @@ namespace Rebex.Net
 			writer.Write(hostKeyAlgorithm);
 			writer.WriteBlock(signatureBytes);
 
+			return writer.ToArray();
+		}
+
+		/// <summary>
+		/// Signs data under an SSH signature name with this key, chosen by the key's own kind, and
+		/// returns it framed as SignDigest frames it (written from its callers, 028's QZA and CFA).
+		/// </summary>
+		internal byte[] BD(byte[] data, string algorithmName, bool fips)
+		{
+			if (data == null)
+				throw new ArgumentNullException(go.hd(13920));
+
+			// The plain name table gives MD5 for a name it does not know.
+			HashingAlgorithmId hashAlgorithmId = kbjuq.GetHashingAlgorithm(algorithmName);
+			if (hashAlgorithmId == HashingAlgorithmId.MD5 || asymmetricKey == null)
+				throw new CryptographicException(go.hd(13989));
+
+			var algorithm = new vujzd();
+			algorithm.HashInput = true;
+			algorithm.Format = SignatureFormat.Raw;
+			algorithm.HashAlgorithm = hashAlgorithmId;
+
+			byte[] signatureBytes;
+			switch (KeyAlgorithm)
+			{
+				case SshHostKeyAlgorithm.RSA:
+				case SshHostKeyAlgorithm.DSS:
+					signatureBytes = asymmetricKey.SignHash(data, algorithm);
+					break;
+				case SshHostKeyAlgorithm.ECDsaNistP256:
+				case SshHostKeyAlgorithm.ECDsaNistP384:
+				case SshHostKeyAlgorithm.ECDsaNistP521:
+					signatureBytes = ttxer.gugbj(asymmetricKey.SignHash(data, algorithm), asymmetricKey.KeySize);
+					break;
+				case SshHostKeyAlgorithm.ED25519:
+					signatureBytes = asymmetricKey.SignMessage(data);
+					break;
+				default:
+					throw new CryptographicException(go.hd(13989));
+			}
+
+			var writer = new PacketStream();
+			writer.Write(algorithmName);
+			writer.WriteBlock(signatureBytes);
 			return writer.ToArray();
 		}
 

@@ -430,15 +430,15 @@ namespace Rebex
             }
             switch (granularity)
             {
-                case TimeComparisonGranularity.Strict:
+                case TimeComparisonGranularity.None:
                         break;
-                case TimeComparisonGranularity.Minute:
-                    // Despite the case name, this keeps whole seconds and drops only the
-                    // sub-second ticks; the Kind is reset to Unspecified.
+                case TimeComparisonGranularity.Seconds:
+                    // Keeps whole seconds and drops only the sub-second ticks; the Kind is reset
+                    // to Unspecified.
                     leftDateTime = new DateTime (leftDateTime.Year, leftDateTime.Month, leftDateTime.Day, leftDateTime.Hour, leftDateTime.Minute, leftDateTime.Second);
                     rightDateTime = new DateTime (rightDateTime.Year, rightDateTime.Month, rightDateTime.Day, rightDateTime.Hour, rightDateTime.Minute, rightDateTime.Second);
                     break;
-                case TimeComparisonGranularity.OddEvenSecondHalf:
+                case TimeComparisonGranularity.TwoSeconds:
                     // Clearing the low bit rounds the second down to an even value, so 10:00:07
                     // and 10:00:06 compare equal and 10:00:08 does not.
                     int oddSecond = leftDateTime.Second & (~1);
@@ -446,13 +446,13 @@ namespace Rebex
                     oddSecond = rightDateTime.Second & (~1);
                     rightDateTime = new DateTime (rightDateTime.Year, rightDateTime.Month, rightDateTime.Day, rightDateTime.Hour, rightDateTime.Minute, oddSecond);
                     break;
-                case TimeComparisonGranularity.Date:
+                case TimeComparisonGranularity.Days:
                     // Only the calendar day is compared; the time of day is ignored.
                     leftDateTime = leftDateTime.Date;
                     rightDateTime = rightDateTime.Date;
                     break;
                 default:
-                    throw YKB.PC (global::A.IOB.B(6898), granularity, global::A.IOB.B(385));
+                    throw przdo.khwxb.sirmd (global::A.IOB.B(6898), granularity, global::A.IOB.B(385));
             }
             return leftDateTime.CompareTo (rightDateTime);
         }

@@ -1,6 +1,10 @@
 using sguoc = hlyiy.PlatformUtils;
 using wsuma = gxmkg.kmyje;
 using kvihj = gxmkg.eroee;
+using gbhpa = Rebex.IO.LinkProcessingMode;
+using rgczq = Rebex.IO.MoveMode;
+using bekjf = Rebex.IO.ItemDateTimes;
+using uxaxa = Rebex.EncodingTools;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -93,7 +97,7 @@ namespace bovsh
 			}
 			set
 			{
-				kvihj.zqhay(value, "value");
+				kvihj.ivjzm(value, "value");
 				attributeMode = value;
 			}
 		}
@@ -361,6 +365,10 @@ namespace bovsh
 			}
 		}
 
+		// Written from its caller (ZipLocalHeader.Load): which local header fields are checked
+		// against the central directory.
+		internal Rebex.IO.Compression.ZipLocalHeaderVerificationModes ydctw { get; set; }
+
 		private Stack<StringBuilder> builderPool = new Stack<StringBuilder>();
 
 		internal string gdmvq
@@ -430,6 +438,7 @@ namespace bovsh
 			dvpev = encoding;
 			zngxl = pathModeValue;
 			tinix = qeuol.qspqi;
+			ydctw = Rebex.IO.Compression.ZipLocalHeaderVerificationModes.All;
 		}
 
 		internal static pgnwo ehhxc()
@@ -449,7 +458,7 @@ namespace bovsh
 
 		internal static qqxew ydxkd(pgnwo pathFlags)
 		{
-			return new qqxew(default(gbhpa), default(rgczq), (sguoc.mmmrz || sguoc.vxeap) ? default(bekjf) : bekjf.qihut, false, true, false, true, pathFlags, 5, uxaxa.xrufv("windows-1252"), acjsf.qawpv, npdqo.tytbq);
+			return new qqxew(default(gbhpa), default(rgczq), (sguoc.IsCompactFramework || sguoc.IsUniversalWindows) ? default(bekjf) : bekjf.All, false, true, false, true, pathFlags, 5, uxaxa.GetEncoding("windows-1252"), acjsf.qawpv, npdqo.tytbq);
 		}
 
 		internal StringBuilder xncxt()
@@ -473,6 +482,6 @@ namespace bovsh
 			}
 		}
 
-		internal static Encoding vcpoi = uxaxa.iloex(437);
+		internal static Encoding vcpoi = uxaxa.GetEncoding("IBM437");
 	}
 }

@@ -26,6 +26,7 @@ using tqvil = Rebex.Security.Cryptography.CryptoHelper;
 using kmvhp = idwzl.rjwlq;
 using yjxaw = idwzl.fiqaw;
 using nhnhd = Rebex.ComponentLogger;
+using fgzsx = gxmkg.eqghk;
 using xzjhl = xuyjz;
 using xztzv = tzguv.zlnky;
 using dqfwg = gxmkg.qorzl;
@@ -324,7 +325,7 @@ namespace Rebex.IO.Compression
 			: this(p0, (fgzsx) null) { }
 
 		public ZipArchive(Stream p0, ebppw p1)
-			: this(p0, fgzsx.eiwtp(p1)) { }
+			: this(p0, fgzsx.nyopk(p1)) { }
 
 		public ZipArchive(Stream p0, fgzsx p1)
 		{
@@ -343,7 +344,7 @@ namespace Rebex.IO.Compression
 		private void Initialize(Stream zipStream, bool isNew, fgzsx settings)
 		{
 			// With no settings given, defaults are used that leave the caller's stream open.
-			settings = settings ?? fgzsx.eiwtp(ebppw.Close);
+			settings = settings ?? fgzsx.nyopk(ebppw.Close);
 
 			// nastavime vychozi encryption algorithm
 			encryptionAlgorithm = yfqgh.Aes256;
@@ -358,16 +359,16 @@ namespace Rebex.IO.Compression
 			syncRoot = new object();
 
 			// inicializace loggeru
-			logger = new nhnhd(GetType(), instanceId, settings.ktsaw ?? fhjsr);
+			logger = new nhnhd(GetType(), instanceId, settings.dfhvl ?? fhjsr);
 
 			// rozsirene moznosti
-			options = settings.ftswm ?? qqxew.notru();
+			options = settings.rzgix ?? qqxew.notru();
 
 			// nastavujeme read-only flag
 			readOnly = !zipStream.CanWrite;
 
 			// inicializace streamu
-			archiveStream = new lenym(zipStream, settings.vmwdf == ebppw.LeaveOpen);
+			archiveStream = new lenym(zipStream, settings.mltwx == ebppw.LeaveOpen);
 
 			// The exception is logged only after the opening message was logged. Errors that
 			// happen before logging is set up are just passed on.
@@ -3201,10 +3202,10 @@ namespace Rebex.IO.Compression
 					rnpvl entry = archiveDirectory.tuihn[i];
 					// Each entry is copied as raw stored data through sourceEntry, so it is not
 					// decompressed and compressed again.
-					if (entry.ubwsd && !entry.rygtl)
+					if (entry.uewun && !entry.idiad)
 					{
 						target.sourceEntry = entry;
-						target.ralry(OpenStoredDataStream(entry), entry.slzrc);
+						target.ralry(OpenStoredDataStream(entry), entry.yzlha);
 					}
 				}
 				target.cgpiq();

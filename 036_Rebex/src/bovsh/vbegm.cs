@@ -1,4 +1,4 @@
-// Written from its callers (ZipArchive in bovsh/uzvit.cs): the checks of the Rebex.IO enum arguments, as gxmkg.eroee checks the archive's own enums.
+// Written from its callers (ZipArchive in bovsh/uzvit.cs, its options bovsh/qqxew.cs): the checks of the Rebex.IO enum arguments, as gxmkg.eroee checks the archive's own enums.
 using System;
 
 namespace bovsh
@@ -26,6 +26,33 @@ namespace bovsh
 			{
 				case Rebex.IO.TransferMethod.Copy:
 				case Rebex.IO.TransferMethod.Move:
+					return;
+
+				default:
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
+			}
+		}
+
+		public static void uuhng(Rebex.IO.LinkProcessingMode value, string paramName)
+		{
+			switch (value)
+			{
+				case Rebex.IO.LinkProcessingMode.FollowLinks:
+				case Rebex.IO.LinkProcessingMode.SkipLinks:
+				case Rebex.IO.LinkProcessingMode.ThrowExceptionOnLinks:
+					return;
+
+				default:
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
+			}
+		}
+
+		public static void ymdeo(Rebex.IO.MoveMode value, string paramName)
+		{
+			switch (value)
+			{
+				case Rebex.IO.MoveMode.All:
+				case Rebex.IO.MoveMode.FilesOnly:
 					return;
 
 				default:

@@ -284,7 +284,7 @@ namespace gxmkg {
 			if (extraFields.yzhae != null && extraFields.yzhae.jssya != null) {
 				linkTarget = extraFields.yzhae.jssya;
 			} else if (this.yghjj <= 32768L) {
-				this.linkTarget = archive.taujw.aklwi(source);
+				this.linkTarget = archive.taujw.jzkrb(source);
 			}
 		}
 		
@@ -317,15 +317,15 @@ namespace gxmkg {
 						}
 					} else {
 						switch (this.versionNeeded) {
-						case wubco.oxymq:
-						case wubco.jdwdf:
+						case wubco.hptcl:
+						case wubco.yxubv:
 						case wubco.ylvsh:
 							this.itemType = abgfh.Unknown;
 							break;
 						default:
 							if ((ushort)this.versionNeeded > 63) {
 								this.itemType = abgfh.Unknown;
-							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == tbeoz.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.Options.wwoqe && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
+							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == tbeoz.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.Options.favyo && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
 								this.itemType = abgfh.Directory;
 							} else {
 								this.itemType = abgfh.File;
@@ -535,7 +535,7 @@ namespace gxmkg {
 					this.normalizedPath = kmyje.cfcqq(this.uikte.taujw.Options, this.path, false);
 					// A path that normalizes to empty becomes "_" when the option is set, so the
 					// item still has a name.
-					if (this.normalizedPath.Length == 0 && this.archive.taujw.Options.ombmx) {
+					if (this.normalizedPath.Length == 0 && this.archive.taujw.Options.sapgy) {
 						this.normalizedPath = "_";
 					}
 				}

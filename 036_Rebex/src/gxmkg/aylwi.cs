@@ -13,6 +13,8 @@ using ovhae = Rebex.StringUtil;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using gxmkg;
+using heglp = Rebex.IO.Compression.ArchiveStreamCloseMode;
+using bkkjq = Rebex.ILogWriter;
 
 namespace Rebex.IO.Compression {
   public class ZipItem : blszz {
@@ -349,7 +351,7 @@ namespace Rebex.IO.Compression {
       if (targetDirectoryPath.Trim().Length == 0) {
         throw new System.ArgumentException("Path cannot be empty.", "targetDirectoryPath");
       }
-      xxhbw.wuypd(mode, "mode");
+      bovsh.vbegm.lrusw(mode, "mode");
       eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
       if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
@@ -367,7 +369,7 @@ namespace Rebex.IO.Compression {
       }
     }
     public override bleqz zcvua(vyoqn mode, ndvol action) {
-      xxhbw.wuypd(mode, "mode");
+      bovsh.vbegm.lrusw(mode, "mode");
       eroee.vmmqe(action, "action");
       if (entry.uikte.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
@@ -450,7 +452,7 @@ namespace Rebex.IO.Compression {
           // Only the three password-related error codes trigger a new prompt, up to the configured
           // number of extra attempts. Any other error, or running out of attempts, rethrows the
           // error as it was.
-          var attemptsLeft = entry.uikte.taujw.Options.lbcyf;
+          var attemptsLeft = entry.uikte.taujw.Options.ggknv;
           while (stream == null) {
             try {
               stream = entry.uikte.taujw.vavky(this, null, password, true, false, out length);
@@ -859,7 +861,7 @@ namespace gxmkg {
     /// close mode, after validating it.
     /// </summary>
     public eqghk() {
-      currentCloseMode = heglp.auzuv;
+      currentCloseMode = heglp.Close;
       rzgix = wxlup.notru();
     }
     internal static eqghk nyopk(heglp closeMode) {

@@ -293,6 +293,34 @@ namespace gxmkg
 			}
 		}
 
+		// vpmhv and qyldp: written from their caller (bovsh.qqxew's setters), as the checks above.
+		public static void vpmhv(bovsh.acjsf value, string paramName)
+		{
+			switch (value)
+			{
+				case bovsh.acjsf.qawpv:
+				case bovsh.acjsf.nqbkx:
+					return;
+
+				default:
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
+			}
+		}
+
+		public static void qyldp(bovsh.npdqo value, string paramName)
+		{
+			switch (value)
+			{
+				case bovsh.npdqo.tytbq:
+				case bovsh.npdqo.xwpjn:
+				case bovsh.npdqo.ricul:
+					return;
+
+				default:
+					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
+			}
+		}
+
 		/// <summary>
 		/// True when the entry type's bit is set in the mode flags; the enum values must line up
 		/// bitwise.

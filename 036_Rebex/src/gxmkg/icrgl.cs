@@ -1,3 +1,4 @@
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -38,18 +39,16 @@ namespace gxmkg
 		{
 			switch (type)
 			{
-				case abgfh.izkid:
+				case abgfh.Directory:
 					return 10;
-				case abgfh.pfypf:
+				case abgfh.File:
 					return 20;
-				case abgfh.fvgoe:
+				case abgfh.Link:
 					return 30;
-				case abgfh.chqrf:
-				// Unknown types share rank 99 with this type, which places them before the
-				// rank-100 type.
+				// Values without a rank of their own take 99, before the rank-100 type.
 				default:
 					return 99;
-				case abgfh.sjjgf:
+				case abgfh.Unknown:
 					return 100;
 			}
 		}

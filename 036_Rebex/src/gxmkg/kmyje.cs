@@ -106,7 +106,7 @@ namespace gxmkg
 		{
 			// Characters in the preserved set are kept even when they are also in the invalid
 			// list.
-			if (preserveUnicode && Array.IndexOf(kfftx.vkuhq, ch) >= 0)
+			if (preserveUnicode && Array.IndexOf(kfftx.DirectorySeparators, ch) >= 0)
 				return ch;
 			if (metrics.crwzx.Length != 0 && Array.IndexOf(metrics.crwzx, ch) >= 0)
 				return '_';
@@ -352,8 +352,8 @@ namespace gxmkg
 			if (!supported)
 				return FileAttributes.None;
 
-			lcfzw posixInfo = new lcfzw(path);
-			return posixInfo.afxon;
+			Rebex.IO.Tracking.LocalItem posixInfo = new Rebex.IO.Tracking.LocalItem(path);
+			return posixInfo.Attributes;
 
 		}
 

@@ -1,4 +1,5 @@
 using wubco = bovsh.hgpki;
+using gssuq = Rebex.IO.Compression.Zip64Mode;
 using wxlup = bovsh.qqxew;
 using pklnz = Rebex.LogLevel;
 using ovhae = Rebex.StringUtil;
@@ -412,7 +413,7 @@ internal class kymwi
         {
             // When large-archive support is disabled in this setting, oversized archives cannot be
             // saved.
-            if (archive.taujw.Options.wiifc == gssuq.kbmxk)
+            if ((gssuq)archive.taujw.Options.lsjvy == gssuq.Never)
             {
                 throw new ohgxq("Unable to save file without the Zip64 extension (archive is too large).", sycyk.OperationFailure);
             }
@@ -448,11 +449,11 @@ internal class kymwi
 
     /// <summary>
     /// Throws for archives whose extension record declares a format version above 45. Without an
-    /// extension record, dhomt is used as the version.
+    /// extension record, uutcj (version 1.0) is used as the version.
     /// </summary>
     public void jtcaq()
     {
-        wubco version = ((zip64Record == null) ? wubco.dhomt : zip64Record.gcsuv);
+        wubco version = ((zip64Record == null) ? wubco.uutcj : zip64Record.gcsuv);
         if ((ushort)version > 45)
         {
             string message = ((version == wubco.ylvsh) ? "This file uses PKWARE's proprietary encryption algorithm." : ovhae.Format("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));

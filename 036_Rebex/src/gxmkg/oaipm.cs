@@ -24,16 +24,16 @@ namespace gxmkg
 			soukf = new byte[blockSize];
 			bqwfl = new byte[blockSize];
 
-			using (pirnn symmetricAlgorithm = new pirnn(Rebex.Security.Cryptography.SymmetricKeyAlgorithmId.AES))
+			using (przdo.rshtq symmetricAlgorithm = new przdo.rshtq(Rebex.Security.Cryptography.SymmetricKeyAlgorithmId.AES))
 			{
-				symmetricAlgorithm.qmmju = System.Security.Cryptography.CipherMode.ECB;
-				symmetricAlgorithm.mkwux = System.Security.Cryptography.PaddingMode.None;
+				symmetricAlgorithm.lmyhl = System.Security.Cryptography.CipherMode.ECB;
+				symmetricAlgorithm.atppe = System.Security.Cryptography.PaddingMode.None;
 				// The AES key size in bits is tied to the block size argument, so 16 gives 128 and
 				// 32 gives 256.
-				symmetricAlgorithm.naery = blockSize * 8;
-				symmetricAlgorithm.otmib(key);
+				symmetricAlgorithm.lcnfy = blockSize * 8;
+				symmetricAlgorithm.ykccs(key);
 
-				hwuck = symmetricAlgorithm.ethwb();
+				hwuck = symmetricAlgorithm.flhlc();
 			}
 		}
 

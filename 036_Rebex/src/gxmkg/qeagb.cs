@@ -1,3 +1,4 @@
+using addva = Rebex.IO.Compression.HostSystem;
 using wubco = bovsh.hgpki;
 using ohgxq = Rebex.IO.Compression.ZipException;
 using sycyk = Rebex.IO.Compression.ArchiveProblemType;

@@ -143,8 +143,8 @@ namespace gxmkg {
 		}
 
 		public tqzob yplcr(yurvf entry, lpnbn saveMode) {
-			entry.jcgja.dpbbx();
-			entry.jcgja.nxeht();
+			entry.jcgja.WriteDataDescriptor();
+			entry.jcgja.Write();
 
 			var item = tuihn.fhtkd(entry);
 			tuihn.mbtgf(saveMode);
@@ -250,7 +250,7 @@ namespace gxmkg {
         /// </summary>
         private Boolean renameEntry(yurvf entry, string oldPrefix, string newPrefix) {
             bool headerChanged = false;
-            UInt16 oldNameLength = entry.uewun ? entry.jcgja.yyxae : (UInt16)0;
+            UInt16 oldNameLength = entry.uewun ? entry.jcgja.NameLength : (UInt16)0;
 
 			if (entry.oznlc.Length == oldPrefix.Length) {
                 entry.yzlha = newPrefix;

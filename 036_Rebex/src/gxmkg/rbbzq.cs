@@ -31,10 +31,10 @@ namespace gxmkg
 				return;
 			}
 
-			svlgq info = new lcfzw(path);
-			cmqej = info.xplbq.GetValueOrDefault(DateTime.Now);
-			wcnez = info.lydso;
-			pzcgn = info.buoji;
+			svlgq info = new Rebex.IO.Tracking.LocalItem(path);
+			cmqej = info.LastWriteTime.GetValueOrDefault(DateTime.Now);
+			wcnez = info.LastAccessTime;
+			pzcgn = info.CreationTime;
 		}
 	}
 }

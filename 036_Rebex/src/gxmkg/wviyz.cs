@@ -388,18 +388,18 @@ namespace gxmkg
 					}
 					switch (version)
 					{
-					case wubco.dhomt:
+					case wubco.uutcj:
 					case wubco.emvbg:
 						// For these hosts a directory is a zero-length, zero-CRC stored entry
 						// whose name ends in a slash, or a backslash when the archive options
 						// allow it.
-						if (compressedLength == 0L && uncompressedLength == 0L && crc == 0 && method == tbeoz.NoCompression && (rawName.EndsWith("/", StringComparison.Ordinal) || (owner.grapg.wwoqe && rawName.EndsWith("\\", StringComparison.Ordinal))))
+						if (compressedLength == 0L && uncompressedLength == 0L && crc == 0 && method == tbeoz.NoCompression && (rawName.EndsWith("/", StringComparison.Ordinal) || (owner.grapg.favyo && rawName.EndsWith("\\", StringComparison.Ordinal))))
 						{
 							return entryKind = abgfh.Directory;
 						}
 						return entryKind = abgfh.File;
-					case wubco.oxymq:
-					case wubco.jdwdf:
+					case wubco.hptcl:
+					case wubco.yxubv:
 					case wubco.ylvsh:
 						return entryKind = abgfh.Unknown;
 					default:
@@ -522,7 +522,7 @@ namespace gxmkg
 					path = kmyje.cfcqq(owner.grapg, rawName, false);
 					// An entry whose name reduces to an empty path is given "_" when the archive
 					// options ask for it.
-					if (path.Length == 0 && owner.grapg.ombmx)
+					if (path.Length == 0 && owner.grapg.sapgy)
 					{
 						path = "_";
 					}

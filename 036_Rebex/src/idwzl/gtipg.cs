@@ -1,4 +1,5 @@
 using System;
+using yaalf = przdo.urcik;
 
 namespace idwzl
 {
@@ -12,32 +13,32 @@ namespace idwzl
 
 		public static ushort ieuoj(byte[] buffer, ref int offset)
 		{
-			return yaalf.nvgot(buffer, ref offset);
+			return yaalf.kslye(buffer, ref offset);
 		}
 
 		public static uint mkdus(byte[] buffer, ref int offset)
 		{
-			return yaalf.yrvnm(buffer, ref offset);
+			return yaalf.vjfal(buffer, ref offset);
 		}
 
 		public static long bshgl(byte[] buffer, ref int offset)
 		{
-			return yaalf.obtaq(buffer, ref offset);
+			return yaalf.cerag(buffer, ref offset);
 		}
 
 		public static void wspvj(ushort value, byte[] buffer, ref int offset)
 		{
-			yaalf.kxivo(value, buffer, ref offset);
+			yaalf.fezxk(value, buffer, ref offset);
 		}
 
 		public static void luqcy(uint value, byte[] buffer, ref int offset)
 		{
-			yaalf.ufkvw(value, buffer, ref offset);
+			yaalf.wkqvf(value, buffer, ref offset);
 		}
 
 		public static void pqowc(long value, byte[] buffer, ref int offset)
 		{
-			yaalf.mfkyk(value, buffer, ref offset);
+			yaalf.tiibz(value, buffer, ref offset);
 		}
 
 		public static void grdzh(int count, byte[] buffer, ref int offset)
@@ -70,7 +71,7 @@ namespace idwzl
 
 		public static void tafjg(byte[] buffer, int offset, int count, byte value)
 		{
-			yaalf.ckyya(buffer, offset, count, value);
+			yaalf.hfhpg(buffer, offset, count, value);
 		}
 	}
 }

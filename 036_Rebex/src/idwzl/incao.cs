@@ -1,3 +1,5 @@
+using xobhd = gxmkg.uqtod;
+using sbqed = Rebex.Crc32;
 using System.IO;
 using Rebex.IO.Compression;
 using Rebex.IO.Compression.Streams;
@@ -18,7 +20,7 @@ namespace idwzl
 		{
 			get
 			{
-				return crcStream.Crc.nfqsw;
+				return crcStream.Crc.Value;
 			}
 		}
 
@@ -47,23 +49,23 @@ namespace idwzl
 			public override void Write(byte[] buffer, int offset, int count)
 			{
 				// Only computes the CRC; the bytes go nowhere.
-				Crc.Process(buffer, offset, count);
+				Crc.Update(buffer, offset, count);
 			}
 		}
 
-		public incao(lpceo settings)
+		public incao(gxmkg.yurvf settings)
 		{
 			crcStream = new CrcStream();
-			switch (settings.bsfqi)
+			switch (settings.vecgv)
 			{
-				case CompressionMethod.NoCompression:
+				case Rebex.IO.Compression.CompressionMethod.NoCompression:
 					target = crcStream;
 					break;
-				case CompressionMethod.Deflate:
-				case CompressionMethod.EnhancedDeflate:
+				case Rebex.IO.Compression.CompressionMethod.Deflate:
+				case Rebex.IO.Compression.CompressionMethod.EnhancedDeflate:
 					// The data written here is treated as compressed. It is inflated into
 					// crcStream, so the CRC covers the uncompressed bytes.
-					target = new DecompressionStream(crcStream, OpenMode.Write, CompressionFormat.Deflate, settings.bsfqi);
+					target = new gxmkg.infbs(crcStream, Rebex.IO.Compression.Streams.OpenMode.Write, Rebex.IO.Compression.Streams.CompressionFormat.Deflate, settings.vecgv);
 					break;
 				// Only stored and Deflate variants can have their CRC recomputed this way.
 				default:

@@ -35,7 +35,7 @@ namespace idwzl
 
         protected override Rebex.IO.ChecksumAlgorithm cbuyw
         {
-            get { return Rebex.IO.ChecksumAlgorithm.Crc32; }
+            get { return Rebex.IO.ChecksumAlgorithm.CRC32; }
         }
 
         protected override bool gjkpy
@@ -320,13 +320,13 @@ namespace idwzl
             switch (op)
             {
                 case ArchiveOperation.Add:
-                    return TransferAction.Add;
+                    return TransferAction.Uploading;
                 case ArchiveOperation.Extract:
-                    return TransferAction.Extract;
+                    return TransferAction.Downloading;
                 case ArchiveOperation.Delete:
-                    return TransferAction.Delete;
+                    return TransferAction.Deleting;
                 case ArchiveOperation.GetItems:
-                    return TransferAction.GetList;
+                    return TransferAction.Listing;
                 default:
                     throw new ZipException("Invalid operation ID.", ArchiveProblemType.InternalError);
             }
@@ -336,13 +336,13 @@ namespace idwzl
         {
             switch (action)
             {
-                case TransferAction.Add:
+                case TransferAction.Uploading:
                     return ArchiveOperation.Add;
-                case TransferAction.Extract:
+                case TransferAction.Downloading:
                     return ArchiveOperation.Extract;
-                case TransferAction.Delete:
+                case TransferAction.Deleting:
                     return ArchiveOperation.Delete;
-                case TransferAction.GetList:
+                case TransferAction.Listing:
                     return ArchiveOperation.GetItems;
                 default:
                     throw new ZipException("Invalid action.", ArchiveProblemType.InternalError);
@@ -353,9 +353,9 @@ namespace idwzl
         {
             switch (action)
             {
-                case TransferAction.Add:
+                case TransferAction.Uploading:
                     return "Adding";
-                case TransferAction.Extract:
+                case TransferAction.Downloading:
                     return "Extracting";
                 default:
                     return action.ToString();
@@ -385,7 +385,7 @@ namespace idwzl
         {
             // Runs a listing traversal only to fill zavmy; copy, move mode and overwrite setting
             // are fixed because nothing is written.
-            mrmrk(TransferAction.GetList, fileSet,
+            mrmrk(TransferAction.Listing, fileSet,
                 null, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
                 zipArchive.Options.MultiFileLinkMode, ActionOnExistingFiles.ThrowException, null);
 
@@ -416,7 +416,7 @@ namespace idwzl
         /// </summary>
         public void wpcze(ZipItem item, fiqaw fileSet)
         {
-            mrmrk(TransferAction.Delete, fileSet,
+            mrmrk(TransferAction.Deleting, fileSet,
                 null, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
                 zipArchive.Options.MultiFileLinkMode, ActionOnExistingFiles.ThrowException,
                 (item == null) ? null : createItem(item));
@@ -431,7 +431,7 @@ namespace idwzl
             // directory entry alone.
             var srcPath = (item.IsDirectory) ? Path.Combine(item.Path, ".") : item.Path;
 
-            mrmrk(TransferAction.Extract, new rjwlq(zipArchive.Options, 
+            mrmrk(TransferAction.Downloading, new rjwlq(zipArchive.Options, 
                 srcPath, mode, ArchiveOperation.Extract),
                 destPath, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
                 zipArchive.Options.MultiFileLinkMode, overwriteAction,
@@ -617,7 +617,7 @@ namespace idwzl
                 throw new ZipException("Invalid item to extract.", ArchiveProblemType.InternalError);
 
             // The second argument is true only when the current action is Delete.
-            zipArchive.dihmd(zi, jfdem.cnsrb == TransferAction.Delete);
+            zipArchive.dihmd(zi, jfdem.cnsrb == TransferAction.Deleting);
         }
 
         /// <summary>

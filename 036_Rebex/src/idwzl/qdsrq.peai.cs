@@ -46,32 +46,32 @@ namespace idwzl
             switch (operation)
             {
                 case ArchiveOperation.Add:
-                    uogmc(paths, mode, TransferAction.Add);
+                    uogmc(paths, mode, TransferAction.Uploading);
                     break;
                 case ArchiveOperation.Extract:
-                    uogmc(paths, mode, TransferAction.Extract);
+                    uogmc(paths, mode, TransferAction.Downloading);
                     break;
                 case ArchiveOperation.Delete:
-                    uogmc(paths, mode, TransferAction.Delete);
+                    uogmc(paths, mode, TransferAction.Deleting);
                     break;
                 case ArchiveOperation.GetItems:
-                    uogmc(paths, mode, TransferAction.GetList);
+                    uogmc(paths, mode, TransferAction.Listing);
                     break;
                 default:
                     throw new ZipException("Invalid operation ID.", ArchiveProblemType.InternalError);
             }
             // Pattern matching follows the archive's case-sensitivity setting.
-            qjyfw.IsCaseSensitive = options.miuho;
+            qjyfw.IsCaseSensitive = options.rkais;
         }
 
         /// <summary>
         /// Gets the list of path delimiters.
         /// </summary>
-        protected override char[] izhpm { get { return archiveOptions.zszok; } }
+        protected override char[] izhpm { get { return archiveOptions.cftwd; } }
 
         /// <summary>
         /// Gets the single default delimiter.
         /// </summary>
-        protected override string ugjlk { get { return archiveOptions.unbkn; } }
+        protected override string ugjlk { get { return archiveOptions.gdmvq; } }
     }
 }

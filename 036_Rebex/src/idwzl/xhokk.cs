@@ -1,5 +1,6 @@
 using System;
 using Rebex.IO;
+using Rebex.IO.Tracking;
 
 namespace idwzl
 {

@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 using System;
 using System.IO;
 
@@ -13,7 +14,7 @@ namespace idwzl
         /// <summary>
         /// Asynchronously reads a sequence of bytes from the current stream.
         /// </summary>
-        public static uybxl<int> ReadBytesAsync(this Stream stream, byte[] buffer, int offset, int count)
+        public static System.Threading.Tasks.Task<int> ReadBytesAsync(this Stream stream, byte[] buffer, int offset, int count)
         {
             return ReadBytesAsync(stream, buffer, offset, count, hyohg.lndwu);
         }
@@ -21,14 +22,14 @@ namespace idwzl
         /// <summary>
         /// Asynchronously reads a sequence of bytes from the current stream, using the specified cancellation token.
         /// </summary>
-        public static uybxl<int> ReadBytesAsync(this Stream stream, byte[] buffer, int offset, int count, hyohg cancellationToken)
+        public static System.Threading.Tasks.Task<int> ReadBytesAsync(this Stream stream, byte[] buffer, int offset, int count, hyohg cancellationToken)
         {
             if (stream == null)
             {
                 throw new ArgumentNullException(nameof(stream));
             }
 
-            uybxl<int> task;
+            System.Threading.Tasks.Task<int> task;
 
             // Only streams whose lhaqz flag is set are read through narmr. All others are read
             // synchronously on the calling thread, and a completed task is returned.
@@ -43,7 +44,7 @@ namespace idwzl
                 // has already started is not cancelled.
                 cancellationToken.byhyr();
                 int result = stream.Read(buffer, offset, count);
-                return dwxsl.mmwhx<int>(result);
+                return uasit.FromResult<int>(result);
             }
 
             // The token is combined with the task only when afhrr is set, so a token without it
@@ -85,7 +86,7 @@ namespace idwzl
             {
                 cancellationToken.byhyr();
                 stream.Write(buffer, offset, count);
-                return dwxsl.jtzzd;
+                return uasit.CompletedTask;
             }
 
             if (cancellationToken.afhrr)

@@ -58,14 +58,14 @@ namespace idwzl
 
 			// Holds the one-time Poly1305 key, passed to the cipher in EnsureInitialized and then
 			// used to key the MAC.
-			macKeyBuffer = ypeop<byte>.nzlwx.vabsu(KeySize);
+			macKeyBuffer = ypeop<byte>.nzlwx.Rent(KeySize);
 
 			macKey = lpujd.xyymf<byte>(macKeyBuffer, 0, KeySize);
 			// The handle stays open for the object's lifetime; Dispose calls fcdox on it before
 			// clearing the buffer.
 			macKeyHandle = (jdauv)macKey;
 
-			tagBuffer = ypeop<byte>.nzlwx.vabsu(AuthTagSize);
+			tagBuffer = ypeop<byte>.nzlwx.Rent(AuthTagSize);
 			computedTag = lpujd.xyymf<byte>(tagBuffer, 0, AuthTagSize);
 
 			disposed = false;
@@ -283,7 +283,7 @@ namespace idwzl
 					System.Array.Clear(doCleanup2, 0, doCleanup2.Length);
 
 					// buffer
-					ypeop<byte>.nzlwx.ufrfn(doCleanup2, false);
+					ypeop<byte>.nzlwx.Return(doCleanup2, false);
 				}
 
 				if (cipher != null)
@@ -303,7 +303,7 @@ namespace idwzl
 					System.Array.Clear(doCleanup3, 0, doCleanup3.Length);
 
 					// buffer
-					ypeop<byte>.nzlwx.ufrfn(doCleanup3, false);
+					ypeop<byte>.nzlwx.Return(doCleanup3, false);
 				}
 			}
 		}

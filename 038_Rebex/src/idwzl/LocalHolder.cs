@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -18,21 +19,21 @@ namespace idwzl
 
 		public LocalHolder()
 		{
-			this.har_lastTask = dwxsl.jtzzd;
+			this.har_lastTask = uasit.CompletedTask;
 			this.har_cancellation = new uauzs();
 		}
 
-		private async uybxl<jizbl<object>> Acquire()
+		private async System.Threading.Tasks.Task<System.Threading.Tasks.TaskCompletionSource<object>> Acquire()
 		{
 			har_cancellation.tkulg.byhyr();
 
-			var releaser = new jizbl<object>();
-			var previous = Interlocked.Exchange<uasit>(ref har_lastTask, releaser.cuyyz);
+			var releaser = new System.Threading.Tasks.TaskCompletionSource<object>();
+			var previous = Interlocked.Exchange<uasit>(ref har_lastTask, releaser.Task);
 
 			try
 			{
 				// A failed earlier operation is ignored so it does not block later ones.
-				await cibgh.qxheh(previous, false);
+				await previous.ConfigureAwait(false);
 			}
 			catch
 			{
@@ -44,44 +45,44 @@ namespace idwzl
 			return releaser;
 		}
 
-		private void CheckCancellation(jizbl<object> releaser)
+		private void CheckCancellation(System.Threading.Tasks.TaskCompletionSource<object> releaser)
 		{
 			if (har_cancellation.dvkbq)
 			{
-				releaser.fesqu();
+				releaser.SetCanceled();
 				har_cancellation.tkulg.byhyr();
 			}
 		}
 
 		public async uasit RunCallFreeForSync(Func<uasit> carryOut, Action<uasit>? defer = default)
 		{
-			var releaser = await cibgh.gkcfi(Acquire(), false);
+			var releaser = await Acquire().ConfigureAwait(false);
 			try
 			{
 				var wait = carryOut.Invoke();
-				await cibgh.qxheh(wait, false);
+				await wait.ConfigureAwait(false);
 				defer?.Invoke(wait);
 			}
 			finally
 			{
 				// The slot is always released, even when the operation throws.
-				releaser.ymeop(null);
+				releaser.SetResult(null);
 			}
 		}
 
-		public async uybxl<T1> Call<T1>(Func<uybxl<T1>> request, Action<uybxl<T1>>? defer = default)
+		public async System.Threading.Tasks.Task<T1> Call<T1>(Func<System.Threading.Tasks.Task<T1>> request, Action<System.Threading.Tasks.Task<T1>>? defer = default)
 		{
-			var releaser = await cibgh.gkcfi(Acquire(), false);
+			var releaser = await Acquire().ConfigureAwait(false);
 			try
 			{
 				var wait = request.Invoke();
-				await cibgh.gkcfi(wait, false);
+				await wait.ConfigureAwait(false);
 				defer?.Invoke(wait);
-				return wait.mqviu;
+				return wait.Result;
 			}
 			finally
 			{
-				releaser.ymeop(null);
+				releaser.SetResult(null);
 			}
 		}
 

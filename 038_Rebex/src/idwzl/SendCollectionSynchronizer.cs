@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 using System;
 
 namespace idwzl
@@ -41,8 +42,8 @@ namespace idwzl
 				this.harMySo_lock.RunCallFreeForSync(() =>
 					carryOut(this.NewGet, this.Preserve));
 
-		public uybxl<TResult> OnFirmly<TResult>(
-			Func<T, InRange, uybxl<TResult>> request)
+		public System.Threading.Tasks.Task<TResult> OnFirmly<TResult>(
+			Func<T, InRange, System.Threading.Tasks.Task<TResult>> request)
 		{
 			return this.harMySo_lock.Call(() =>
 				request(this.NewGet, this.Preserve));

@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 using System;
 using System.IO;
 using System.Diagnostics.CodeAnalysis;
@@ -96,12 +97,12 @@ namespace idwzl
 
             while (true)
             {
-                int count = await cibgh.gkcfi<int>(AsyncStreamExtensions.ReadBytesAsync(source, buffer, 0, buffer.Length, cancellationToken), false);
+                int count = await AsyncStreamExtensions.ReadBytesAsync(source, buffer, 0, buffer.Length, cancellationToken).ConfigureAwait(false);
                 if (count <= 0)
                     break;
 
                 cancellationToken.byhyr();
-                await cibgh.qxheh(AsyncStreamExtensions.WriteBytesAsync(destination, buffer, 0, count, cancellationToken), false);
+                await AsyncStreamExtensions.WriteBytesAsync(destination, buffer, 0, count, cancellationToken).ConfigureAwait(false);
                 cancellationToken.byhyr();
             }
         }
@@ -148,7 +149,7 @@ namespace idwzl
             public async uasit yuhrx(Func<ArraySegment<byte>, object, uasit> callback, object state)
             {
                 var memoryStream = stream as MemoryStream;
-                byte[] buffer = tzrsa<byte>.plnbd.vabsu(bufferSize);
+                byte[] buffer = System.Buffers.ArrayPool<byte>.Shared.Rent(bufferSize);
                 try
                 {
                     bool endOfStream = false;
@@ -165,7 +166,7 @@ namespace idwzl
                             if (memoryStream != null)
                                 read = memoryStream.Read(buffer, offset, remaining);
                             else
-                                read = await cibgh.gkcfi<int>(AsyncStreamExtensions.ReadBytesAsync(stream, buffer, offset, remaining), false);
+                                read = await AsyncStreamExtensions.ReadBytesAsync(stream, buffer, offset, remaining).ConfigureAwait(false);
 
                             if (read == 0)
                             {
@@ -182,7 +183,7 @@ namespace idwzl
                         // without calling back with an empty segment.
                         if (total > 0)
                         {
-                            await cibgh.qxheh(callback(new ArraySegment<byte>(buffer, 0, total), state), false);
+                            await callback(new ArraySegment<byte>(buffer, 0, total), state).ConfigureAwait(false);
                         }
                     }
                     while (!endOfStream);
@@ -192,7 +193,7 @@ namespace idwzl
                     // The buffer is handed back even when a read or the callback throws.
                     if (buffer != null)
                     {
-                        tzrsa<byte>.plnbd.ufrfn(buffer, true);
+                        System.Buffers.ArrayPool<byte>.Shared.Return(buffer, true);
                     }
                 }
             }

@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 using System;
 using System.IO;
 
@@ -114,7 +115,7 @@ namespace idwzl
             return EnsureOpen().Read(buffer, offset, count);
         }
 
-        public virtual uybxl<int> narmr(byte[] buffer, int offset, int count, hyohg cancellationToken)
+        public virtual System.Threading.Tasks.Task<int> narmr(byte[] buffer, int offset, int count, hyohg cancellationToken)
         {
             // Goes through ReadBytesAsync, so an inner stream whose lhaqz flag is not set is read
             // synchronously.
@@ -159,7 +160,7 @@ namespace idwzl
             inner.Close();
         }
 
-        protected override async uybxl<bool> qnymn()
+        protected override async System.Threading.Tasks.Task<bool> qnymn()
         {
             // Same order as jemsa. The result is true on every path, including a repeated call.
             var inner = innerStream;
@@ -175,7 +176,7 @@ namespace idwzl
             var asyncDisposable = inner as dfofa;
             if (asyncDisposable != null)
             {
-                await cibgh.qxheh(asyncDisposable.fjvuz(), false);
+                await asyncDisposable.fjvuz().ConfigureAwait(false);
             }
             else
             {

@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 using System;
 
 namespace idwzl {

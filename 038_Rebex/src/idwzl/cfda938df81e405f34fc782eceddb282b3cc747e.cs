@@ -7,7 +7,7 @@ internal interface mwmwl {
 	/// Asynchronous read into buffer[offset..offset+count]; the int result is the number of bytes
 	/// read.
 	/// </summary>
-	uybxl<int> narmr(byte[] buffer, int offset, int count, hyohg cancellationToken);
+	System.Threading.Tasks.Task<int> narmr(byte[] buffer, int offset, int count, hyohg cancellationToken);
 }
 
 internal interface dfofa {

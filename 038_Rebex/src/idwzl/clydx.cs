@@ -12,7 +12,7 @@ namespace idwzl
 		
         public clydx()
         {
-            completion = new jizbl<T0>();
+            completion = new System.Threading.Tasks.TaskCompletionSource<T0>();
             // The strategy is chosen once per type argument from the static switch, so all
             // instances of one T0 share it.
             strategy = wfcae<T0>.okofx;
@@ -24,8 +24,8 @@ namespace idwzl
             // qwbzj is called only when the fault was actually stored, and only if the task holds
             // an exception.
             if (result)
-                if (completion.cuyyz.pfwxy != null)
-                    qwbzj(completion.cuyyz.pfwxy);
+                if (completion.Task.Exception != null)
+                    qwbzj(completion.Task.Exception);
             return result;
         }
 
@@ -34,8 +34,8 @@ namespace idwzl
             bool result = strategy.ogyyo(p0, completion);
             if (result)
             {
-                if (completion.cuyyz.pfwxy != null)
-                    qwbzj(completion.cuyyz.pfwxy);
+                if (completion.Task.Exception != null)
+                    qwbzj(completion.Task.Exception);
             }
             return result;
         }
@@ -43,15 +43,15 @@ namespace idwzl
         public void eblja(System.Exception p0)
         {
             strategy.dgthj(p0, completion);
-            if (completion.cuyyz.pfwxy != null)
-                qwbzj(completion.cuyyz.pfwxy);
+            if (completion.Task.Exception != null)
+                qwbzj(completion.Task.Exception);
         }
 
         public void tnhzx(System.Collections.Generic.IEnumerable<System.Exception> p0)
         {
             strategy.jbrju(p0, completion);
-            if (completion.cuyyz.pfwxy != null)
-                qwbzj(completion.cuyyz.pfwxy);
+            if (completion.Task.Exception != null)
+                qwbzj(completion.Task.Exception);
         }
 
         public bool nitcy(T0 p0)
@@ -68,24 +68,24 @@ namespace idwzl
         public void apegv()
         {
             strategy.wksxb(completion);
-            if (completion.cuyyz.pfwxy != null)
-                qwbzj(completion.cuyyz.pfwxy);
+            if (completion.Task.Exception != null)
+                qwbzj(completion.Task.Exception);
         }
 
         public bool cunss()
         {
             var result = strategy.lirnr(completion);
             if (result)
-                if (completion.cuyyz.pfwxy != null)
-                    qwbzj(completion.cuyyz.pfwxy);
+                if (completion.Task.Exception != null)
+                    qwbzj(completion.Task.Exception);
             return result;
         }
 
-        public uybxl<T0> rwslw
+        public System.Threading.Tasks.Task<T0> rwslw
         {
             get
             {
-                return completion.cuyyz;
+                return completion.Task;
             }
         }
 
@@ -93,12 +93,12 @@ namespace idwzl
         {
             // A pending task is cancelled before it is replaced, so its waiters are never left
             // hanging.
-            if (!completion.cuyyz.IsCompleted)
-                completion.ypodi();
-            completion = new jizbl<T0>();
+            if (!completion.Task.IsCompleted)
+                completion.TrySetCanceled();
+            completion = new System.Threading.Tasks.TaskCompletionSource<T0>();
         }
 
-        private jizbl<T0> completion;
+        private System.Threading.Tasks.TaskCompletionSource<T0> completion;
         private readonly gwoun<T0> strategy;
         internal static void qwbzj(Exception p0) { }
     }

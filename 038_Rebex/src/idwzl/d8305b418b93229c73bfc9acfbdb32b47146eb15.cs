@@ -19,13 +19,13 @@ internal interface cjbnu
 /// </summary>
 internal interface gwoun<T0>
 {
-    bool tmiwu(T0 value, jizbl<T0> source);
-    void hgeia(T0 value, jizbl<T0> source);
-    bool ogyyo(IEnumerable<Exception> exceptions, jizbl<T0> source);
-    bool ajjaf(Exception exception, jizbl<T0> source);
-    void jbrju(IEnumerable<Exception> exceptions, jizbl<T0> source);
-    void dgthj(Exception exception, jizbl<T0> source);
-    bool lirnr(jizbl<T0> source);
-    void wksxb(jizbl<T0> source);
+    bool tmiwu(T0 value, System.Threading.Tasks.TaskCompletionSource<T0> source);
+    void hgeia(T0 value, System.Threading.Tasks.TaskCompletionSource<T0> source);
+    bool ogyyo(IEnumerable<Exception> exceptions, System.Threading.Tasks.TaskCompletionSource<T0> source);
+    bool ajjaf(Exception exception, System.Threading.Tasks.TaskCompletionSource<T0> source);
+    void jbrju(IEnumerable<Exception> exceptions, System.Threading.Tasks.TaskCompletionSource<T0> source);
+    void dgthj(Exception exception, System.Threading.Tasks.TaskCompletionSource<T0> source);
+    bool lirnr(System.Threading.Tasks.TaskCompletionSource<T0> source);
+    void wksxb(System.Threading.Tasks.TaskCompletionSource<T0> source);
 }
 }

@@ -1,3 +1,4 @@
+using uasit = System.Threading.Tasks.Task;
 using System;
 
 namespace idwzl
@@ -13,7 +14,7 @@ namespace idwzl
         /// Устраняет необходимость явной проверки на уже настроенные свойства в обработчике:
         /// <code>if (!tcs.IsCompleted) SetResult/*or SetException or SetCanceled*/(...);</code>
         /// </summary>
-        public static void wkngt<TR, TRR>(this clydx<TR> source, uybxl<TRR> sourceTask) where TRR : TR
+        public static void wkngt<TR, TRR>(this clydx<TR> source, System.Threading.Tasks.Task<TRR> sourceTask) where TRR : TR
         {
             if (source == null) throw new ArgumentNullException("source");
             if (sourceTask == null) throw new ArgumentNullException("sourceTask");
@@ -21,11 +22,11 @@ namespace idwzl
             // waited on.
             if (!sourceTask.IsCompleted) throw new ArgumentException("sourceTask");
 
-            // Fault or cancellation is checked first, so mqviu is read only from a task that
+            // Fault or cancellation is checked first, so Result is read only from a task that
             // completed successfully.
             if (source.TryPropagateFailure(sourceTask)) return;
 
-            source.nitcy(sourceTask.mqviu);
+            source.nitcy(sourceTask.Result);
         }
 
         /// <summary>
@@ -53,8 +54,8 @@ namespace idwzl
         {
             // A fault takes precedence over cancellation, and all its inner exceptions are passed
             // on.
-            if (sourceTask.tbmrl)   {source.dzxha(sourceTask.pfwxy.rgdqo);  return true;}
-            if (sourceTask.ancjw)   {source.cunss();                        return true;}
+            if (sourceTask.IsFaulted)   {source.dzxha(sourceTask.Exception.InnerExceptions);  return true;}
+            if (sourceTask.IsCanceled)   {source.cunss();                        return true;}
 
             return false;
         }

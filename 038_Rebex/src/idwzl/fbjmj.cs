@@ -24,7 +24,7 @@ namespace idwzl {
 		/// </summary>
 		/// <param name="length">Buffer size</param>
 		public fbjmj(int length) {
-			_array = tzrsa<T>.plnbd.vabsu(length);
+			_array = System.Buffers.ArrayPool<T>.Shared.Rent(length);
 		}
 
 		/// <summary>
@@ -67,7 +67,7 @@ namespace idwzl {
 			// Exchange makes repeated or concurrent Dispose calls return the array only once.
 			var array = Interlocked.Exchange(ref _array, null);
 			if (array != null) {
-				tzrsa<T>.plnbd.ufrfn(array, false);
+				System.Buffers.ArrayPool<T>.Shared.Return(array, false);
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace idwzl {
 			var array = Interlocked.Exchange(ref _array, null);
 			if (array == null)
 				throw new System.ObjectDisposedException("array");
-			return qzsqb.qcaez(array, _offset, tinmg, tzrsa<T>.plnbd);
+			return qzsqb.qcaez(array, _offset, tinmg, System.Buffers.ArrayPool<T>.Shared);
 		}
 
 		/// <summary>
@@ -89,9 +89,9 @@ namespace idwzl {
 			if (size <= pkkzf) {
 				return;
 			}
-			var newBuffer = tzrsa<T>.plnbd.vabsu(size);
+			var newBuffer = System.Buffers.ArrayPool<T>.Shared.Rent(size);
 			Array.Copy(_array, _offset, newBuffer, 0, tinmg);
-			tzrsa<T>.plnbd.ufrfn(_array, false);
+			System.Buffers.ArrayPool<T>.Shared.Return(_array, false);
 			_offset = 0;
 			_array = newBuffer;
 		}
@@ -151,7 +151,7 @@ namespace idwzl {
 
 		public async void aqtmm(mvqfw<T> consume) {
 			var segment = pqxuf();
-			var result = await cibgh.gkcfi<int>(consume(segment), false);
+			var result = await consume(segment).ConfigureAwait(false);
 			ftyab(result);
 		}
 
@@ -162,9 +162,9 @@ namespace idwzl {
 			return result;
 		}
 
-		public async uybxl<int> brodh(ktiqx<T> fill) {
+		public async System.Threading.Tasks.Task<int> brodh(ktiqx<T> fill) {
 			var segment = fybxn();
-			var result = await cibgh.gkcfi<int>(fill(segment), false);
+			var result = await fill(segment).ConfigureAwait(false);
 			siufi(result);
 			return result;
 		}

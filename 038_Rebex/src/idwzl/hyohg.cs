@@ -1,3 +1,4 @@
+using prcvx = System.OperationCanceledException;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 

@@ -9,35 +9,35 @@ namespace idwzl {
 		/// </summary>
 		public static ikvly<ArraySegment<T>> bkwyh<T>(params T[][] arrays) {
 			var joined = join(arrays);
-			return qcaez(joined.erhxd, 0, joined.vhdof, tzrsa<T>.plnbd);
+			return qcaez(joined.erhxd, 0, joined.vhdof, System.Buffers.ArrayPool<T>.Shared);
 		}
 
 		public static ikvly<supgy<T>> shwej<T>(params T[][] arrays) {
 			var joined = join(arrays);
-			return gspkk(joined.erhxd, 0, joined.vhdof, tzrsa<T>.plnbd);
+			return gspkk(joined.erhxd, 0, joined.vhdof, System.Buffers.ArrayPool<T>.Shared);
 		}
 
 		public static ikvly<ArraySegment<T>> wusjj<T>(int size) {
-			return qoamj(tzrsa<T>.plnbd, size);
+			return qoamj(System.Buffers.ArrayPool<T>.Shared, size);
 		}
 
-		public static ikvly<ArraySegment<T>> qoamj<T>(this tzrsa<T> pool, int size) {
-			var buffer = pool.vabsu(size);
+		public static ikvly<ArraySegment<T>> qoamj<T>(this System.Buffers.ArrayPool<T> pool, int size) {
+			var buffer = pool.Rent(size);
 			return qcaez(buffer, 0, size, pool);
 		}
 
 		public static ikvly<supgy<T>> aqgui<T>(int size) {
-			return eehxv(tzrsa<T>.plnbd, size);
+			return eehxv(System.Buffers.ArrayPool<T>.Shared, size);
 		}
 
-		public static ikvly<supgy<T>> eehxv<T>(this tzrsa<T> pool, int size) {
-			var buffer = pool.vabsu(size);
+		public static ikvly<supgy<T>> eehxv<T>(this System.Buffers.ArrayPool<T> pool, int size) {
+			var buffer = pool.Rent(size);
 			return gspkk(buffer, 0, size, pool);
 		}
 
-		public static ikvly<ArraySegment<T>> qcaez<T>(T[] array, int offset, int count, tzrsa<T> pool) {
+		public static ikvly<ArraySegment<T>> qcaez<T>(T[] array, int offset, int count, System.Buffers.ArrayPool<T> pool) {
 			var segment = new ArraySegment<T>(array, offset, count);
-			return new ikvly<ArraySegment<T>>(segment, s => pool.ufrfn(s.Array, false));
+			return new ikvly<ArraySegment<T>>(segment, s => pool.Return(s.Array, false));
 		}
 
 		public static ikvly<ArraySegment<byte>> hluze(gdgnp stream, exkvi<gdgnp> pool) {
@@ -47,16 +47,16 @@ namespace idwzl {
 			return new ikvly<ArraySegment<byte>>(segment, s => pool.knipk(stream));
 		}
 
-		public static ikvly<supgy<T>> gspkk<T>(T[] array, int offset, int count, tzrsa<T> pool) {
+		public static ikvly<supgy<T>> gspkk<T>(T[] array, int offset, int count, System.Buffers.ArrayPool<T> pool) {
 			var stack = new supgy<T>(array, offset, count);
-			return new ikvly<supgy<T>>(stack, s => pool.ufrfn(s.ayntb, false));
+			return new ikvly<supgy<T>>(stack, s => pool.Return(s.ayntb, false));
 		}
 
 		static srsxy<T[], int> join<T>(params T[][] arrays) {
 			// For example, lengths 3, 0 and 5 give a total of 8, and the second array copies
 			// nothing.
 			var total = arrays.Sum(r => r.Length);
-			var buffer = tzrsa<T>.plnbd.vabsu(total);
+			var buffer = System.Buffers.ArrayPool<T>.Shared.Rent(total);
 			int pos = 0;
 			foreach (var a in arrays) {
 				Array.Copy(a, 0, buffer, pos, a.Length);

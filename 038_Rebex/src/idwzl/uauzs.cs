@@ -1,3 +1,4 @@
+using plktc = System.AggregateException;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -3,6 +3,7 @@ using System;
 using System.Text;
 using JetBrains.Annotations;
 using Spectre.Console;
+using Output = zalbenor.Output;
 
 namespace qdhhk;
 
@@ -20,7 +21,7 @@ public static class ConsolePrompt
 
         while (true)
         {
-            qoxgo.mjtgo.tcfsq($"[{QuestionColor}][bold][[?]][/] {title.EscapeMarkup()}[lightslategrey] ({yesText.EscapeMarkup()}/{noText.EscapeMarkup()})[/]: ");
+            Output.Terminal.Markup($"[{QuestionColor}][bold][[?]][/] {title.EscapeMarkup()}[lightslategrey] ({yesText.EscapeMarkup()}/{noText.EscapeMarkup()})[/]: ");
             // ReadLine returns null at end of input, which matches no case, so the loop keeps
             // asking.
             var response = Console.ReadLine()?.ToLowerInvariant().Trim();
@@ -36,7 +37,7 @@ public static class ConsolePrompt
     [CanBeNull]
     public static string ReadSecret(string title)
     {
-        qoxgo.mjtgo.tcfsq($"[{QuestionColor}][bold][[?]][/] {title.EscapeMarkup()}: ");
+        Output.Terminal.Markup($"[{QuestionColor}][bold][[?]][/] {title.EscapeMarkup()}: ");
 
         // When that check passes, the stored value is returned with no keyboard reading.
         if (ommjr.etknm(rmcvz.zllqn)) return ommjr.aredj;
@@ -63,7 +64,7 @@ public static class ConsolePrompt
 
                 case ConsoleKey.Enter:
                     Console.WriteLine();
-                    return oytmh.aigbq(resultChars.ToString());
+                    return resultChars.ToString().NullIfEmpty();
 
                 default:
                     // Control characters such as Tab and Escape are ignored rather than stored.
@@ -99,7 +100,7 @@ public static class ConsolePrompt
             var repeat = ReadSecret(title2.PadLeft(maxTitleLength));
             // Any mismatch restarts with both prompts.
             if (result == repeat) return result;
-            qoxgo.actlx.jcjhy(mismatchMessage);
+            Output.Screen.Warning(mismatchMessage);
             Console.WriteLine();
         }
     }
@@ -109,7 +110,7 @@ public static class ConsolePrompt
     public static string Ask([NotNull] string title, [CanBeNull] string defaultValue = null)
     {
         var defaultValueText = defaultValue == null ? "" : " (Enter for " + defaultValue + ")";
-        qoxgo.mjtgo.tcfsq($"[{QuestionColor}][bold][[?]][/] {title.EscapeMarkup()}{defaultValueText.EscapeMarkup()} [orange1]>[/] ");
+        Output.Terminal.Markup($"[{QuestionColor}][bold][[?]][/] {title.EscapeMarkup()}{defaultValueText.EscapeMarkup()} [orange1]>[/] ");
         var value = Console.ReadLine();
         // Blank or whitespace-only input, or end of input, gives the default, which may be null.
         var result = !String.IsNullOrWhiteSpace(value) ? value : defaultValue;
@@ -121,25 +122,25 @@ public static class ConsolePrompt
         var titleText = $"{title} ";
         // Titles are padded to 40 characters so result words line up in a column.
         var paddedTitle = titleText.PadRight(40);
-        qoxgo.actlx.ojzqw(paddedTitle);
+        Output.Screen.Markup(paddedTitle.EscapeMarkup());
 
         try
         {
             T result;
             // The disposable scope ends before the result is printed, including when the function
             // throws.
-            using (qoxgo.actlx.akybx())
+            using (Output.Screen.Suppress())
             {
                 result = function();
             }
             var resultMarkup = stringSelector(result);
-            qoxgo.actlx.vhphz(" " + resultMarkup + " ");
+            Output.Screen.MarkupLine(" " + resultMarkup + " ");
             return result;
         }
         catch
         {
             // Prints failed and then rethrows, so the caller still sees the exception.
-            qoxgo.actlx.vhphz(" failed");
+            Output.Screen.MarkupLine(" failed");
             throw;
         }
     }

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Rebex.SftpServer.Service;
 using Rebex.SftpServer.Cli;
 using Rebex.SftpServer.Context.WindowsService;
+using ServiceAccount = przdo.ServiceAccount;
 
 namespace qgyzs;
 
@@ -79,7 +80,7 @@ public class ServiceControlBase
 
       var service = new ServiceDefinition(name, config.BinaryPathName)
       {
-        Credentials = ServiceAccount.Parse(config.ServiceStartName).ToCredentials(name),
+        Credentials = ServiceAccount.Parse(config.ServiceStartName).GetServiceCredentials(name),
         DisplayName = config.DisplayName
       };
 

@@ -6,6 +6,8 @@ using Rebex.SftpServer.Utilities;
 using static Rebex.SftpServer.Helpers.Errors;
 using Output = zalbenor.Output;
 using AppPaths = mhtpo.AppPaths;
+using ServiceAccount = przdo.ServiceAccount;
+using DirectoryRights = Rebex.SftpServer.Context.WindowsService.DirectoryRights;
 using Serilog;
 using System;
 using System.Diagnostics;
@@ -69,7 +71,7 @@ public class ServiceInstaller
   {
     if (!passwordOption.IsPresent) return null;
     if (passwordOption.HasValue) return passwordOption.ValueOrDefault;
-    return ServiceAccount.ReadNewPassword(false, "Enter password:", "Retype password:", "Passwords do not match!");
+    return qdhhk.ConsolePrompt.ReadNewPassword(false, "Enter password:", "Retype password:", "Passwords do not match!");
   }
 
   public void Install(SvcInstallCliOptionsBase options)
@@ -87,9 +89,9 @@ public class ServiceInstaller
     // With no user given, the service runs as SYSTEM.
     var serviceUser = ServiceAccount.Parse(string.IsNullOrWhiteSpace(options.ServiceUser) ? "SYSTEM" : options.ServiceUser);
     // No password is asked for when the account flag says one is not needed.
-    var password = serviceUser.NeedsNoPassword ? null : ReadPassword(options.ServicePassword);
+    var password = serviceUser.IsBuiltIn ? null : ReadPassword(options.ServicePassword);
 
-    var credentials = serviceUser.ToCredentials(Definition.ServiceName, () => password);
+    var credentials = serviceUser.GetServiceCredentials(Definition.ServiceName, () => password);
 
     Definition.Credentials = credentials;
     Definition.AutoStart = (options.StartMode == (System.ServiceProcess.ServiceStartMode)ServiceStartType.AutoStart);
@@ -116,7 +118,7 @@ public class ServiceInstaller
     void EnsurePermissions(string path, FileSystemRights perms)
     {
       var win32User = ServiceAccount.Parse(credentials.UserName);
-      var effective = ServiceAccount.GetEffectiveRights(win32User.Sid, path);
+      var effective = DirectoryRights.GetRightsFor(win32User.Sid, path);
       Log.Debug("Effective perms for user {User:l} to {Path:l}: {Perms}", options.ServiceUser, path, effective);
 
       if (effective.HasFlag(perms))

@@ -1,5 +1,6 @@
 // Written from its callers (qgyzs.ServiceInstaller, ServiceControl, ServiceControlBase; the same names are called by
-// Context/WindowsService and Service/WindowsServiceInstallator): only the members they call.
+// Context/WindowsService and Service/WindowsServiceInstallator): only the members they call. The service account and the
+// password prompt are przdo.ServiceAccount and qdhhk.ConsolePrompt.
 using System;
 using System.IO;
 using System.Linq;
@@ -111,6 +112,24 @@ namespace Rebex.SftpServer.Context.WindowsService
 
     public ServiceDefinition Definition { get; }
   }
+
+  /// <summary>The rights that a directory's rules grant to an account.</summary>
+  public static class DirectoryRights
+  {
+    /// <summary>The rights the directory's rules grant to <paramref name="sid"/> itself (allow rules less deny rules).</summary>
+    public static FileSystemRights GetRightsFor(SecurityIdentifier sid, string path)
+    {
+      FileSystemRights allowed = 0, denied = 0;
+      var rules = new DirectoryInfo(path).GetAccessControl().GetAccessRules(true, true, typeof(SecurityIdentifier));
+      foreach (FileSystemAccessRule rule in rules)
+      {
+        if (!sid.Equals(rule.IdentityReference)) continue;
+        if (rule.AccessControlType == AccessControlType.Allow) allowed |= rule.FileSystemRights;
+        else denied |= rule.FileSystemRights;
+      }
+      return allowed & ~denied;
+    }
+  }
 }
 
 namespace qgyzs
@@ -137,72 +156,5 @@ namespace qgyzs
 
     [DllImport("kernel32.dll")]
     public static extern uint GetLastError();
-  }
-
-  /// <summary>
-  /// A Windows account that a service runs under. SYSTEM (or no name) is LocalSystem; the built-in service
-  /// accounts need no password; any other account is resolved to its SID.
-  /// </summary>
-  public class ServiceAccount
-  {
-    private ServiceAccount(string userName, SecurityIdentifier sid)
-    {
-      UserName = userName;
-      Sid = sid;
-    }
-
-    public string UserName { get; }
-
-    public SecurityIdentifier Sid { get; }
-
-    private bool IsLocalSystem => Sid.IsWellKnown(WellKnownSidType.LocalSystemSid);
-
-    public bool NeedsNoPassword =>
-      IsLocalSystem || Sid.IsWellKnown(WellKnownSidType.LocalServiceSid) || Sid.IsWellKnown(WellKnownSidType.NetworkServiceSid);
-
-    public static ServiceAccount Parse(string userName)
-    {
-      if (string.IsNullOrEmpty(userName) || userName.Equals("SYSTEM", StringComparison.OrdinalIgnoreCase) ||
-          userName.Equals("LocalSystem", StringComparison.OrdinalIgnoreCase))
-        return new ServiceAccount(userName, new SecurityIdentifier(WellKnownSidType.LocalSystemSid, null));
-
-      var sid = (SecurityIdentifier)new NTAccount(userName).Translate(typeof(SecurityIdentifier));
-      return new ServiceAccount(userName, sid);
-    }
-
-    /// <summary>The credentials of the service <paramref name="serviceName"/>; the password is asked for only where one is needed.</summary>
-    public Win32ServiceCredentials ToCredentials(string serviceName, Func<string> password = null)
-    {
-      if (IsLocalSystem) return Win32ServiceCredentials.LocalSystem;
-      if (Sid.IsWellKnown(WellKnownSidType.LocalServiceSid)) return Win32ServiceCredentials.LocalService;
-      if (Sid.IsWellKnown(WellKnownSidType.NetworkServiceSid)) return Win32ServiceCredentials.NetworkService;
-      return new Win32ServiceCredentials(UserName, password?.Invoke());
-    }
-
-    /// <summary>The rights the directory's rules grant to <paramref name="sid"/> itself (allow rules less deny rules).</summary>
-    public static FileSystemRights GetEffectiveRights(SecurityIdentifier sid, string path)
-    {
-      FileSystemRights allowed = 0, denied = 0;
-      var rules = new DirectoryInfo(path).GetAccessControl().GetAccessRules(true, true, typeof(SecurityIdentifier));
-      foreach (FileSystemAccessRule rule in rules)
-      {
-        if (!sid.Equals(rule.IdentityReference)) continue;
-        if (rule.AccessControlType == AccessControlType.Allow) allowed |= rule.FileSystemRights;
-        else denied |= rule.FileSystemRights;
-      }
-      return allowed & ~denied;
-    }
-
-    /// <summary>Asks for a password twice until both entries match (and, unless allowed, it is not empty).</summary>
-    public static string ReadNewPassword(bool allowEmpty, string prompt, string retypePrompt, string mismatchMessage)
-    {
-      while (true)
-      {
-        var password = mhtpo.ConsoleUi.ReadPassword(prompt);
-        if (string.IsNullOrEmpty(password) && !allowEmpty) continue;
-        if (password == mhtpo.ConsoleUi.ReadPassword(retypePrompt)) return password;
-        zalbenor.Output.Screen.Warning(mismatchMessage);
-      }
-    }
   }
 }

@@ -234,9 +234,11 @@ namespace Rebex.IO
 			buffer[offset + 3] = (byte)value;
 		}
 
+		// Put may replace m_buffer when it grows, so the offset is taken before m_buffer is read.
 		public void UD(byte value)
 		{
-			m_buffer[Put(1)] = value;
+			int offset = Put(1);
+			m_buffer[offset] = value;
 		}
 
 		public void UD(bool value)
@@ -246,7 +248,8 @@ namespace Rebex.IO
 
 		public void UD(uint value)
 		{
-			UD(m_buffer, Put(4), value);
+			int offset = Put(4);
+			UD(m_buffer, offset, value);
 		}
 
 		public void UD(int value)
@@ -283,7 +286,8 @@ namespace Rebex.IO
 		/// </summary>
 		public void XD(byte[] value, int offset, int count)
 		{
-			Buffer.BlockCopy(value, offset, m_buffer, Put(count), count);
+			int at = Put(count);
+			Buffer.BlockCopy(value, offset, m_buffer, at, count);
 		}
 
 		/// <summary>
@@ -309,7 +313,8 @@ namespace Rebex.IO
 		public void GD(byte[] value, int offset, int count)
 		{
 			UD(count);
-			Buffer.BlockCopy(value, offset, m_buffer, Put(count), count);
+			int at = Put(count);
+			Buffer.BlockCopy(value, offset, m_buffer, at, count);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 namespace Rebex.SftpServer
 {
-    using Path = System.IO.Path;
+    using AppPaths = mhtpo.AppPaths;
     using System;
     using System.Diagnostics;
     using System.IO;
@@ -18,15 +18,15 @@ namespace Rebex.SftpServer
             {
                 this.GeneralServicePath = currentProcessPath;
                 this.WebAdminServicePath = currentProcessPath;
-                this.GeneralServiceArguments = Path.Combine(AppPaths.ExecutingPath, "dorvifen.dll");
-                this.WebAdminServiceArguments = Path.Combine(AppPaths.ExecutingPath, "dorvifenwa.dll");
+                this.GeneralServiceArguments = System.IO.Path.Combine(AppPaths.AppDirectory, "dorvifen.dll");
+                this.WebAdminServiceArguments = System.IO.Path.Combine(AppPaths.AppDirectory, "dorvifenwa.dll");
             }
             else
             {
                 // In a self-contained executable, the service executables sit beside this one and
                 // need no extra arguments.
-                this.GeneralServicePath = Path.Combine(AppPaths.ExecutingPath, "dorvifen.exe");
-                this.WebAdminServicePath = Path.Combine(AppPaths.ExecutingPath, "dorvifenwa.exe");
+                this.GeneralServicePath = System.IO.Path.Combine(AppPaths.AppDirectory, "dorvifen.exe");
+                this.WebAdminServicePath = System.IO.Path.Combine(AppPaths.AppDirectory, "dorvifenwa.exe");
             }
         }
 

@@ -1,12 +1,13 @@
 using System;
 using System.Net;
+using StringUtils = uvvnq.StringExtensions;
 
 namespace Rebex.SftpServer;
 
 /// <summary>
 /// Miscellaneous constants.
 /// </summary>
-public static class RuntimeConstants
+public static partial class RuntimeConstants
 {
     /// <summary>
     /// Format for parsing ISO 8601 date/time.
@@ -84,14 +85,9 @@ public static class RuntimeConstants
     /// <summary>
     /// For example "logging" gives "Logging is available in Pro edition only."
     /// </summary>
-    public static string GetProEditionOnlyMessage(string feature) => StringUtils.CapitalizeFirstLetter(feature) + " is available in Pro edition only.";
+    public static string GetProEditionOnlyMessage(string feature) => StringUtils.FirstCharToUpper(feature) + " is available in Pro edition only.";
 
     public static readonly TimeSpan SessionEnforcementInterval = TimeSpan.FromDays(31);
-
-    /// <summary>
-    /// Every host name from TrialConstants.AuthServerUrls becomes an endpoint on port 8880.
-    /// </summary>
-    public static readonly EndPoint[] AuthServerEndpoints = ArrayUtils.ConvertAll<string, EndPoint>(TrialConstants.AuthServerUrls, r => ((HostName)r).ToEndPoint(8880));
 
     /// <summary>
     /// Set once when this class is first initialized, in local time.

@@ -87,6 +87,15 @@ namespace Rebex.IO.FileSystem
 			return new DirectoryNode(this);
 		}
 
+		/// <summary>
+		/// The sources of the provider's entries besides the provider itself: none, unless a provider
+		/// reads another file system (as FspProviderDecorator does).
+		/// </summary>
+		internal virtual IEnumerable<IReadOnlyStructuralProvider> GetSources()
+		{
+			return new IReadOnlyStructuralProvider[0];
+		}
+
 		protected abstract NodeAttributes GetAttributes(NodeBase node);
 
 		protected abstract NodeTimeInfo GetTimeInfo(NodeBase node);

@@ -2,6 +2,7 @@ using Rebex.IO.FileSystem;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using SequenceHelper = Rebex.Utils.LinqExtensions;
 
 namespace Rebex.IO.FileSystem
 {
@@ -40,7 +41,7 @@ namespace Rebex.IO.FileSystem
 		/// </summary>
 		/// <param name="usedRFileSystem">The used file system provider.</param>
 		public FspProviderDecorator(System.Lazy<FileSystemDataSource> usedRFileSystem)
-			: base(usedRFileSystem)
+			: base()
 		{
 			if (usedRFileSystem == null)
 			{

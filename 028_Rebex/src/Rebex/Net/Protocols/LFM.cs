@@ -243,9 +243,11 @@ namespace Rebex.Net.Protocols
 			DateTime creationTime = info.N;
 			DateTime accessTime = info.Q;
 
+			// PFM keeps the access time (v3's first time) in its "date" slot, the creation time in
+			// its "accessTime" slot and the modification time in its "creationTime" slot.
 			return new PFM(m_actualProtocol, flags, info.J, 0, 0, null, null,
 				permissions, fileType,
-				accessTime, date, creationTime);
+				creationTime, accessTime, date);
 		}
 
 		private NFM ReadNameAndAttributes(JPA info, DateTime now)
@@ -277,7 +279,7 @@ namespace Rebex.Net.Protocols
 			{
 				if ((flags & KFM.M) != 0)
 				{
-					creationTime = attributes.BD;
+					accessTime = attributes.BD;
 					date = attributes.LD;
 				}
 			}
@@ -285,11 +287,11 @@ namespace Rebex.Net.Protocols
 			{
 				if ((flags & KFM.M) != 0)
 				{
-					creationTime = attributes.BD;
+					accessTime = attributes.BD;
 				}
 				if ((flags & KFM.R) != 0)
 				{
-					accessTime = attributes.XD;
+					creationTime = attributes.XD;
 				}
 				if ((flags & KFM.U) != 0)
 				{

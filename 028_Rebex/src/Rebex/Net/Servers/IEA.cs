@@ -7,6 +7,9 @@ using Rebex.Security.Cryptography;
 
 namespace Rebex.Net.Servers
 {
+	// the X.509 certificate of a key (SshPublicKey.GetCertificate), not the TLS message Rebex.Net.Certificate
+	using Certificate = global::przdo.vvfjp;
+
 	/// <summary>
 	/// Represents a collection of <see cref="SshPrivateKey"/> objects.
 	/// </summary>
@@ -55,7 +58,7 @@ namespace Rebex.Net.Servers
 				case SshHostKeyAlgorithm.DSS | SshHostKeyAlgorithm.Certificate:
 					// Only certificate-backed RSA and DSS keys set this, so the private-key check
 					// below applies only to them.
-					certificate = sshPrivateKey.Certificate;
+					certificate = sshPrivateKey.GetCertificate();
 					goto case SshHostKeyAlgorithm.RSA;
 
 				// Certificate alone, with no RSA or DSS bit, means the certificate carries some
@@ -102,7 +105,7 @@ namespace Rebex.Net.Servers
 
 					if (certificate != null)
 					{
-						if (!certificate.HasPrivateKey())
+						if (!certificate.xpxvs())
 							throw new InvalidOperationException("Unable to acquire the private key associated with the certificate.");
 					}
 
@@ -149,7 +152,7 @@ namespace Rebex.Net.Servers
 		private static SshHostKeyAlgorithm GetSshKeyAlgorithm(SshPrivateKey sshPrivateKey)
 		{
 			// certificate?
-			Certificate sshCert = sshPrivateKey.Certificate;
+			Certificate sshCert = sshPrivateKey.GetCertificate();
 			// Without a certificate the key's own algorithm is the slot. With one, the
 			// certificate's key algorithm picks the slot, combined with the Certificate flag.
 			if (sshCert == null)
@@ -159,7 +162,7 @@ namespace Rebex.Net.Servers
 			}
 
 			// return algorithm + cert
-			switch (sshCert.KeyAlgorithm)
+			switch (sshCert.voalp)
 			{
 				case KeyAlgorithm.RSA:
 					return SshHostKeyAlgorithm.RSA | SshHostKeyAlgorithm.Certificate;

@@ -47,13 +47,13 @@ namespace Rebex.Net.Servers
 	}
 	internal partial class DAM : SPA
 	{
-		private readonly FileServer server;
+		private readonly Core.FileServer server;
 		private readonly MPA fileSystem;
 		private readonly string protocol;
-		private readonly FileServerUser user;
+		private readonly Core.ServerUser user;
 		private readonly HZA host;
 		private readonly bool showHiddenItems;
-		public DAM(FileServer server, MPA fileSystem, string protocol, FileServerUser user, HZA host)
+		public DAM(Core.FileServer server, MPA fileSystem, string protocol, Core.ServerUser user, HZA host)
 			: base()
 		{
 			this.server = server;

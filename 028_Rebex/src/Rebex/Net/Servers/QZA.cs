@@ -25,7 +25,7 @@ namespace Rebex.Net.Servers
 
 			public byte[] A()
 			{
-				return privateKey.GetPublicKey();
+				return privateKey.GetBytes();
 			}
 
 			public byte[] M(byte[] data)
@@ -170,13 +170,13 @@ namespace Rebex.Net.Servers
 					while (enumerator.MoveNext())
 					{
 						sshPrivateKey = enumerator.Current;
-						Rebex.Security.Certificates.Certificate certificate = sshPrivateKey.Certificate;
+						global::przdo.vvfjp certificate = sshPrivateKey.GetCertificate();
 						if (certificate == null)
 						{
 							sshHostKeyAlgorithm |= sshPrivateKey.KeyAlgorithm;
 							continue;
 						}
-						switch (certificate.KeyAlgorithm)
+						switch (certificate.voalp)
 						{
 						case Rebex.Security.Certificates.KeyAlgorithm.RSA:
 							sshHostKeyAlgorithm2 |= SshHostKeyAlgorithm.RSA;
@@ -700,7 +700,7 @@ namespace Rebex.Net.Servers
 				while (enumerator.MoveNext())
 				{
 					sshPrivateKey = enumerator.Current;
-					Rebex.Security.Certificates.Certificate certificate = sshPrivateKey.Certificate;
+					global::przdo.vvfjp certificate = sshPrivateKey.GetCertificate();
 					if (certificate == null)
 					{
 						if (!flag && sshPrivateKey.KeyAlgorithm == algorithm)
@@ -713,7 +713,7 @@ namespace Rebex.Net.Servers
 					{
 						continue;
 					}
-					switch (certificate.KeyAlgorithm)
+					switch (certificate.voalp)
 					{
 					case Rebex.Security.Certificates.KeyAlgorithm.RSA:
 						if (algorithm == SshHostKeyAlgorithm.RSA)

@@ -2,6 +2,7 @@ namespace Rebex.IO.Compression {
 	using System;
 	using System.Security.Cryptography;
 	using Rebex.Security.Cryptography;
+	using PS = Rebex.Crc32;
 
 	/// <summary>
 	/// Base class for traditional PKWARE encryption algorithms.
@@ -40,9 +41,9 @@ namespace Rebex.IO.Compression {
 			m_crc32 = new PS();
 			// The CRC objects are seeded with the inverse of the keys, so that ~N equals the
 			// current key value.
-			m_crc32.N = ~(m_keys0);
+			m_crc32.Value = ~(m_keys0);
 			m_crc32Interleaved = new PS();
-			m_crc32Interleaved.N = ~(m_keys2);
+			m_crc32Interleaved.Value = ~(m_keys2);
 
 			// The password bytes are folded into the keys one by one, in order.
 			for (int i = 0; i < verificationData.Length; i++) {
@@ -62,15 +63,15 @@ namespace Rebex.IO.Compression {
 		/// </summary>
 		/// <param name="value">Value to be loaded from.</param>
 		protected void UpdateKeys(byte value) {
-			this.m_crc32.O(value);
-			this.m_keys0 = (uint)~this.m_crc32.N;
+			this.m_crc32.Update(value);
+			this.m_keys0 = (uint)~this.m_crc32.Value;
 
 			// This is a linear congruential step; uint arithmetic wraps modulo 2^32.
 			m_keys1 = (m_keys1 + (m_keys0 & 0xff)) * 134775813u + 1u;
 
 			// The top byte of key 1 drives the CRC that produces key 2.
-			this.m_crc32Interleaved.O((byte)(m_keys1 >> 24));
-			this.m_keys2 = (uint)~this.m_crc32Interleaved.N;
+			this.m_crc32Interleaved.Update((byte)(m_keys1 >> 24));
+			this.m_keys2 = (uint)~this.m_crc32Interleaved.Value;
 		}
 
 		/// <summary>

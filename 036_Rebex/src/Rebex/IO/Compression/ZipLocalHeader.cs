@@ -250,7 +250,7 @@ namespace Rebex.IO.Compression
 
 				// Which local and central fields are compared depends on options set on the
 				// archive; each check can be turned off.
-				johjf checks = item.imprg.jfrkc.ydctw;
+				johjf checks = item.imprg.Options.ydctw;
 
 				if ((checks & johjf.Crc) != 0 && crc32 != item.bcxgn)
 					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(

@@ -18,14 +18,14 @@ public interface IWindowsServiceUser
     /// <summary>
     /// The service user of that name (SYSTEM or none is the built-in account), resolved to its SID.
     /// </summary>
-    static IWindowsServiceUser For(string userName) => new AccountServiceUser(qgyzs.ServiceAccount.Parse(userName));
+    static IWindowsServiceUser For(string userName) => new AccountServiceUser(przdo.ServiceAccount.Parse(userName));
 }
 
 internal sealed class AccountServiceUser : IWindowsServiceUser
 {
-    private readonly qgyzs.ServiceAccount account;
+    private readonly przdo.ServiceAccount account;
 
-    public AccountServiceUser(qgyzs.ServiceAccount account) => this.account = account;
+    public AccountServiceUser(przdo.ServiceAccount account) => this.account = account;
 
     public SecurityIdentifier SID => account.Sid;
 

@@ -175,8 +175,8 @@ namespace Rebex.Net.Protocols.Ssh
 				if (privateKey != null)
 				{
 					// create packet
-					string keyAlgorithm = privateKey.KeyAlgorithmId;
-					byte[] keyBlob = privateKey.GetPublicKey();
+					string keyAlgorithm = privateKey.KeyAlgorithmName;
+					byte[] keyBlob = privateKey.GetBytes();
 
 					// The signed data follows the SSH user-auth layout: session identifier,
 					// message code 50, user, service, method, a true flag, algorithm and key blob.
@@ -391,7 +391,7 @@ namespace Rebex.Net.Protocols.Ssh
 				case "publickey":
 					{
 						// detect key algorithm
-						SshHostKeyAlgorithm algorithm = SshPublicKey.DD(request.LA);
+						SshHostKeyAlgorithm algorithm = SshPublicKey.GetHostKeyAlgorithm(request.LA);
 						// check whether the key algorithm is supported
 						bool supported;
 						switch (algorithm)
@@ -458,7 +458,7 @@ namespace Rebex.Net.Protocols.Ssh
 						data.GD(blob);
 
 						byte[] messageBytes = data.B();
-						if (!key.SD(messageBytes, signature, request.LA))
+						if (!key.VerifySignature(messageBytes, signature, request.LA))
 						{
 							this.session.YA(LogLevel.Info, "Invalid signature of '{0}'.", userName);
 							goto failure;

@@ -391,6 +391,12 @@ namespace Rebex.Net.Protocols.Ssh
 		#region packet IO
 
 		/// <summary>
+		/// The lock TA sends under. The key exchange holds it from sending NEWKEYS until OA has
+		/// switched the writer, so no packet of another thread goes out between them under the old keys.
+		/// </summary>
+		internal object SendLock => syncRoot;
+
+		/// <summary>
 		/// New keys wrap the current writer and take effect from the next packet sent.
 		/// </summary>
 		internal void OA(HashingAlgorithm hashAlgorithm, ICryptoTransform encryptor, EZA compressor)

@@ -321,11 +321,11 @@ namespace Rebex.Net.Protocols.Ssh
 			SshPublicKey serverKey = new SshPublicKey(idKey);
 			// The host key's algorithm must equal the negotiated one before the signature is
 			// checked, so a key of another type cannot be verified with the wrong scheme.
-			if (serverKey.KeyAlgorithmId != serverKeyAlgorithm)
+			if (serverKey.KeyAlgorithmName != serverKeyAlgorithm)
 			{
 				throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "Unexpected server key algorithm.");
 			}
-			if (!serverKey.ZE(signature, QE, serverKeyAlgorithm))
+			if (!serverKey.VerifySignature(QE, signature, serverKeyAlgorithm))
 			{
 				throw new AFM(true, Rebex.Net.Protocols.Ssh.Packets.ODM.A, "Server signature is not valid.");
 			}

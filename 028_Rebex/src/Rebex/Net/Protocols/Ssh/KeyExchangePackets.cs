@@ -285,12 +285,17 @@ namespace Rebex.Net.Protocols.Ssh
 			// send new keys
 			Rebex.Net.Protocols.Ssh.Packets.GKN packet = new Rebex.Net.Protocols.Ssh.Packets.GKN();
 			// NEWKEYS is sent before the outgoing transform is replaced, so NEWKEYS itself still
-			// goes out under the old keys.
-			session.TA(packet);
+			// goes out under the old keys; both happen under the send lock, so a packet sent by
+			// another thread cannot fall between them.
+			EZA compression;
+			lock (session.SendLock)
+			{
+				session.TA(packet);
 
-			// initialize outgoing encryption
-			EZA compression = selector.Z(encryptCompression, true);
-			session.OA(encryptMac, encryptCipher.YE(), compression);
+				// initialize outgoing encryption
+				compression = selector.Z(encryptCompression, true);
+				session.OA(encryptMac, encryptCipher.YE(), compression);
+			}
 
 			// log the algorithms
 			System.Text.StringBuilder sb = new System.Text.StringBuilder();

@@ -9,7 +9,7 @@ namespace Rebex.Net.Protocols.Ssh
 		{
 			// Inbound credentials with mutual authentication, so this holder serves the server
 			// side of an SSPI exchange.
-			_sspi = new SspiAuthentication(package, CredentialUse.Inbound, SspiDataRepresentation.Native, target, SspiRequirements.MutualAuthentication, null, null, null);
+			_sspi = new SspiAuthentication(package, SspiCredentialUsage.Inbound, SspiDataRepresentation.Native, target, SspiRequirements.MutualAuthentication, null, null, null);
 		}
 
 		public SspiAuthentication SspiAuthentication()

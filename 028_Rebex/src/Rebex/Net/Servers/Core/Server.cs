@@ -424,12 +424,23 @@ namespace Rebex.Net.Servers.Core
 		}
 
 		/// <summary>
-		/// The user's file system: a ServerUser holds none, so the sessions get null (the shell
-		/// then shows an empty one, and the SFTP module refuses to start).
+		/// The user's file system: the user's virtual root folder, authorized and reported through
+		/// the events of a FileServer. A user without a virtual root gets null (the shell then
+		/// shows an empty one, and the SFTP module refuses to start).
 		/// </summary>
 		SPA HZA.C()
 		{
-			return null;
+			if (user.VirtualRoot == null)
+			{
+				return null;
+			}
+			SPA fileSystem = new Providers.LocalFolderFileSystem(user.VirtualRoot);
+			FileServer fileServer = server as FileServer;
+			if (fileServer == null)
+			{
+				return fileSystem;
+			}
+			return new DAM(fileServer, fileSystem, module.Name, user, this);
 		}
 
 		/// <summary>

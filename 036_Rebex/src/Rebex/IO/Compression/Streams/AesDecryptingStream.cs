@@ -34,7 +34,7 @@ namespace Rebex.IO.Compression.Streams {
 					m_keySize = 32;
 					break;
 				default:
-					throw OS.AG("algorithm", algorithm, "Invalid encryption algorithm.");
+					throw przdo.khwxb.sirmd("algorithm", algorithm, "Invalid encryption algorithm.");
 			}
 			const int saltRatio = 2; // Keylength / Saltratio defines saltlength (8 for 128b key, 12 for 192b key, 16 for 256 key)
 			// The salt is 8, 12 or 16 bytes; HeaderLength depends on it, so it must be set before
@@ -122,7 +122,7 @@ namespace Rebex.IO.Compression.Streams {
 			hashing.SetKey(authKey);
 			m_hmac = hashing.CreateTransform();
 
-			m_transform = new LUW(encKey, 16);
+			m_transform = new gxmkg.oaipm(encKey, 16);
 
 			// The password is dropped as soon as the keys exist.
 			m_password = null;
@@ -151,14 +151,14 @@ namespace Rebex.IO.Compression.Streams {
 		/// <summary>
 		/// Releases the resources used by the stream.
 		/// </summary>
-		protected override void VW() {
+		protected override void OnClosing() {
 			// The transform and the HMAC are created together in ProcessHeader, so a null
 			// transform means neither exists.
 			if (m_transform != null) {
 				m_transform.Dispose();
 				((IDisposable)m_hmac).Dispose();
 			}
-			base.VW();
+			base.OnClosing();
 		}
 		#endregion
 	}

@@ -33,7 +33,7 @@ namespace Rebex.IO.Compression.Streams {
 					keyLength = 32;
 					break;
 				default:
-					throw OS.AG("algorithm", algorithm, "Invalid encryption algorithm.");
+					throw przdo.khwxb.sirmd("algorithm", algorithm, "Invalid encryption algorithm.");
 			}
 
 			// determines used salt size
@@ -61,7 +61,7 @@ namespace Rebex.IO.Compression.Streams {
 			m_hmac = hashing.CreateTransform();
 
 			// creates the transformation
-			m_transform = new LUW(encryptionKey, 16);
+			m_transform = new gxmkg.oaipm(encryptionKey, 16);
 
 			// prepares the preamble
 			m_preamble = new byte[saltSize + 2];
@@ -124,10 +124,10 @@ namespace Rebex.IO.Compression.Streams {
 		/// <summary>
 		/// Releases the resources used by the stream.
 		/// </summary>
-		protected override void VW() {
+		protected override void OnClosing() {
 			// The base dispose runs first because it writes the footer, which reads m_hmac before
 			// the transform is released.
-			base.VW();
+			base.OnClosing();
 
 			if (m_transform != null) {
 				m_transform.Dispose();

@@ -1,5 +1,6 @@
 namespace Rebex.IO.Compression.Streams {
 	using System;
+	using PG = Rebex.StreamExt;
 	using System.IO;
 	using System.Security.Cryptography;
 	using Rebex.IO;
@@ -90,7 +91,7 @@ namespace Rebex.IO.Compression.Streams {
 				case OpenMode.Write:
 					break;
 				default:
-					throw OS.AG("mode", mode, "Specified mode is invalid.");
+					throw przdo.khwxb.sirmd("mode", mode, "Specified mode is invalid.");
 			}
 
 			m_baseStream = inner;
@@ -111,7 +112,7 @@ namespace Rebex.IO.Compression.Streams {
 
 			// A short read is reported as a cryptographic error, so truncated data is reported the
 			// same way as corrupted data.
-			int read = QG.C(this.m_baseStream, data, offset, length);
+			int read = idwzl.BinaryHelper.ReadAtMost(this.m_baseStream, data, offset, length);
 			if (read < length) {
 				throw new CryptographicException("Not enough data within the encrypted stream.");
 			}
@@ -180,7 +181,7 @@ namespace Rebex.IO.Compression.Streams {
 			}
 
 			if (offset < 0 || offset > buffer.Length) {
-				throw OS.AG("offset", offset, "Offset is outside the bounds of an array.");
+				throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
 			}
 
 			if (count < 0 || offset + count > buffer.Length) {
@@ -284,7 +285,7 @@ namespace Rebex.IO.Compression.Streams {
 			}
 
 			if (offset < 0 || offset > buffer.Length) {
-				throw OS.AG("offset", offset, "Offset is outside the bounds of an array.");
+				throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
 			}
 
 			if (count < 0 || offset + count > buffer.Length) {
@@ -419,9 +420,9 @@ namespace Rebex.IO.Compression.Streams {
 		/// <summary>
 		/// Releases the resources used by the stream.
 		/// </summary>
-		protected override void VW() {
+		protected override void OnClosing() {
 			if (m_leaveOpen) {
-				m_baseStream = IUW.EF;
+				m_baseStream = Stream.Null;
 			} else {
 				m_baseStream.Close();
 			}

@@ -1,5 +1,6 @@
 namespace Rebex.IO.Compression.Streams {
 	using System;
+	using PG = Rebex.StreamExt;
 	using System.IO;
 	using Rebex;
 	using Rebex.IO;
@@ -50,7 +51,7 @@ namespace Rebex.IO.Compression.Streams {
 				case OpenMode.Write:
 					break;
 				default:
-					throw OS.AG("mode", mode, "Specified mode is invalid.");
+					throw przdo.khwxb.sirmd("mode", mode, "Specified mode is invalid.");
 			}
 
 			m_baseStream = inner;
@@ -138,7 +139,7 @@ namespace Rebex.IO.Compression.Streams {
 			}
 
 			if (offset < 0 || offset > buffer.Length) {
-				throw OS.AG("offset", offset, "Offset is outside the bounds of an array.");
+				throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
 			}
 
 			if (count < 0 || offset + count > buffer.Length) {
@@ -219,7 +220,7 @@ namespace Rebex.IO.Compression.Streams {
 			}
 
 			if (offset < 0 || offset > buffer.Length) {
-				throw OS.AG("offset", offset, "Offset is outside the bounds of an array.");
+				throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
 			}
 
 			if (count < 0 || offset + count > buffer.Length) {
@@ -357,7 +358,7 @@ namespace Rebex.IO.Compression.Streams {
 		/// <summary>
 		/// Releases the resources used by the stream.
 		/// </summary>
-		protected override void VW() {
+		protected override void OnClosing() {
 			// The guard keeps a second dispose from writing the footer again.
 			if (!m_wasDisposed) {
 				m_wasDisposed = true;
@@ -370,14 +371,14 @@ namespace Rebex.IO.Compression.Streams {
 				}
 
 				// With leaveOpen the caller's stream is not closed, and the reference to it is
-				// replaced by IUW.EF.
+				// replaced by Stream.Null.
 				if (m_leaveOpen) {
-					m_baseStream = IUW.EF;
+					m_baseStream = Stream.Null;
 				} else {
 					m_baseStream.Close();
 				}
 			}
-			base.VW();
+			base.OnClosing();
 		}
 
 		private enum CryptoStatus {

@@ -100,12 +100,12 @@ namespace Rebex.IO.Compression.Streams {
 		/// <summary>
 		/// Releases the resources used by the stream.
 		/// </summary>
-		protected override void VW() {
+		protected override void OnClosing() {
 			if (m_transform != null) {
 				m_transform.Dispose();
 			}
 
-			base.VW();
+			base.OnClosing();
 		}
 	}
 }

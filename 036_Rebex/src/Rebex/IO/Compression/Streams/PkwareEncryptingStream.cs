@@ -81,8 +81,8 @@ namespace Rebex.IO.Compression.Streams {
 		/// <summary>
 		/// Releases the resources used by the stream.
 		/// </summary>
-		protected override void VW() {
-			base.VW();
+		protected override void OnClosing() {
+			base.OnClosing();
 			if (m_transform != null) {
 				m_transform.Dispose();
 			}

@@ -15,6 +15,8 @@ using LogWriter = swhhl.LogProxy;
 using DerReader = przdo.fcgca;
 using OcspResponseStatus = Rebex.Security.Certificates.Ocsp.OcspResponseStatus;
 using Certificate = przdo.vvfjp;
+using AccessDescriptionCollection = przdo.itdag;
+using CrlDistributionPointCollection = przdo.yvfis;
 
 namespace Rebex.Security.Cryptography.X509Certificates;
 
@@ -112,8 +114,8 @@ internal partial class OcspResponse
 			}
 			else
 			{
-				AccessDescriptionCollection accessDescriptionCollection = x509Certificate.AccessDescriptions();
-				CrlDistributionPointCollection certificateRevocationList = x509Certificate.CRLDistributionPoints();
+				AccessDescriptionCollection accessDescriptionCollection = x509Certificate.cdewy();
+				CrlDistributionPointCollection certificateRevocationList = x509Certificate.ofdmm();
 				writer.WriteFormat(LogLevel.Debug, "OCSP", "Skipping revocation check of delegated OCSP signer ('ocsp-nocheck' extension not found). Issued with AuthorityInfoAccess: {0}, CRL points: {1}.", (accessDescriptionCollection == null) ? "<null>" : accessDescriptionCollection.Count.ToString(), (certificateRevocationList == null) ? "<null>" : certificateRevocationList.Count.ToString());
 			}
 

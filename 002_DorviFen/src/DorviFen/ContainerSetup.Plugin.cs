@@ -1,0 +1,14 @@
+// Written from its callers (ContainerSetup.setup; ServerHost.StartPluginsAsync starts the IServerPlugin components
+// that ServerValidator resolves): registers the SFTP server plugin.
+using Castle.MicroKernel.Registration;
+using Castle.Windsor;
+
+namespace DorviFen;
+
+public static partial class ContainerSetup
+{
+    static partial void RegisterServerPlugin(IWindsorContainer cora)
+    {
+        cora.Register(Component.For<IServerPlugin>().ImplementedBy<FileServerPlugin>().LifestyleTransient());
+    }
+}

@@ -1,0 +1,139 @@
+// Written from its callers (ServerHost.StartPluginsAsync starts the IServerPlugin components that
+// ServerValidator resolves, and disposes them when the server stops): nothing implemented the plugin.
+// It runs 028's server on the configuration's bindings and host keys, for the users of 058's user store.
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using Rebex.Net;
+using Rebex.Net.Protocols.Ssh;
+using Rebex.Net.Servers.Core;
+using Rebex.Security.Cryptography.Pkcs;
+using Rebex.SftpServer;
+using Rebex.SftpServer.Config.RuntimeConfig;
+using Rebex.SftpServer.Tool;
+using Rebex.SftpServer.Users;
+using Serilog;
+using ServerConfiguration = bovsh.ServerConfiguration;
+using SftpBindingSection = bovsh.SftpBindingSection;
+using User = Rebex.SftpServer.Users.User;
+using ConsoleOutput = zalbenor.Output;
+
+namespace DorviFen;
+
+/// <summary>
+/// The SFTP server: listens on each binding of the configuration with the configuration's host keys,
+/// and logs on the users of the user store with their passwords, each in its own root folder.
+/// </summary>
+public class FileServerPlugin : IServerPlugin
+{
+    private readonly ServerConfiguration _config;
+    private readonly UserMan _users;
+    private Server _server;
+
+    public FileServerPlugin(ServerConfiguration config, UserMan users)
+    {
+        _config = config ?? throw new ArgumentNullException(nameof(config));
+        _users = users ?? throw new ArgumentNullException(nameof(users));
+    }
+
+    public void Start()
+    {
+        var server = new UserStoreServer(_users);
+        // As DorviFenInitiator.AddServerKeys does: a key that can't be had is logged and left out; the
+        // server can't offer a host key without at least one, so the start stops there.
+        foreach (string keyFile in _config.ServerKeys)
+        {
+            try
+            {
+                server.Keys.Add(LoadHostKey(keyFile));
+            }
+            catch (Exception ex)
+            {
+                ConsoleOutput.Report.Warning($"Host key {keyFile} not used: {ex.Message}");
+            }
+        }
+        if (server.Keys.Count == 0)
+        {
+            ConsoleOutput.Report.Error("No server keys could be loaded. Check the keys of the configuration.");
+            throw new InvalidOperationException("No server keys available.");
+        }
+
+        foreach (SftpBindingSection binding in _config.SftpBindings)
+        {
+            foreach (IPEndPoint endPoint in EndPointUtils.ResolveAllAsync(new[] { binding.Endpoint }).GetAwaiter().GetResult())
+            {
+                if (binding.EnableSftp)
+                    server.Bind(endPoint, new SftpModule());
+                if (binding.EnableScp)
+                    server.Bind(endPoint, new ScpModule());
+                if (binding.EnableShell)
+                    server.Bind(endPoint, new ShellModule());
+                ConsoleOutput.Report.Info($"Listening on {endPoint}.");
+            }
+        }
+
+        server.Start();
+        _server = server;
+    }
+
+    public void Dispose()
+    {
+        _server?.Stop();
+        _server = null;
+    }
+
+    /// <summary>
+    /// Loads a host key; the server's two default keys (PathUtils.PrimaryHostKeyFile, RSA, and
+    /// SecondaryHostKeyFile, Ed25519) are generated and saved on first start.
+    /// </summary>
+    private static SshPrivateKey LoadHostKey(string path)
+    {
+        if (File.Exists(path))
+            return new SshPrivateKey(path);
+
+        SshPrivateKey key;
+        if (path == PathUtils.PrimaryHostKeyFile)
+            key = SshPrivateKey.Generate(SshHostKeyAlgorithm.RSA, 2048);
+        else if (path == PathUtils.SecondaryHostKeyFile)
+            key = SshPrivateKey.Generate(SshHostKeyAlgorithm.ED25519);
+        else
+            throw new FileNotFoundException("Host key file not found.", path);
+
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        key.Save(path, null, PrivateKeyFormat.OpenSsh);
+        ConsoleOutput.Report.Info($"Host key created: {path}.");
+        return key;
+    }
+
+    /// <summary>
+    /// Checks a password logon against the user store.
+    /// </summary>
+    private sealed class UserStoreServer : Server
+    {
+        private readonly UserMan _users;
+
+        public UserStoreServer(UserMan users)
+        {
+            _users = users;
+        }
+
+        internal override ServerUser CD(PEA session, string userName, EndPoint remoteEndPoint, string password, SshPublicKey publicKey)
+        {
+            if (password == null || !_users.GetUser(userName, out User user) || !user.PasswordAuthLocalActive || !_users.ValidatePassword(user, password))
+            {
+                Log.Information("Logon of {User} from {Address} refused.", userName, remoteEndPoint);
+                return null;
+            }
+
+            // The user's root folder is the physical folder mapped to "/" (user add --root).
+            PathMapping root = user.PathMappings.FirstOrDefault(mapping => mapping.VirtualPath == "/");
+            if (root == null || !Directory.Exists(root.PhysicalPath))
+            {
+                Log.Warning("User {User} has no root folder.", userName);
+                return null;
+            }
+            return new ServerUser(userName, null, Path.GetFullPath(root.PhysicalPath));
+        }
+    }
+}

@@ -1,0 +1,68 @@
+// Written from its callers (ServerConfigurationYamlMonitor, SftpServerHost, ConfigurationManagerBase and the start's
+// container translate the read configuration file with yaml.ToConfiguration()): no file declares it.
+using System;
+using System.IO;
+using System.Net;
+using bovsh;
+using Rebex.SftpServer.Config.RuntimeConfig;
+using Rebex.SftpServer.Tool;
+using YamlDotNet.Serialization;
+
+namespace Rebex.SftpServer.Config.YamlConfig;
+
+public static class ServerConfigurationYamlExtensions
+{
+	/// <summary>
+	/// Port of a binding that names none: the SFTP port (qdhhk.ServerDefaults.SftpPort).
+	/// </summary>
+	private const int DefaultSftpPort = 22;
+
+	/// <summary>
+	/// Reads the configuration file (data/config.yaml) and translates it.
+	/// </summary>
+	public static ServerConfiguration Load(string path)
+	{
+		IDeserializer reader = new DeserializerBuilder().WithTypeConverter(ServerConfigurationYamlConverter.Instance).Build();
+		return reader.Deserialize<ServerConfigurationYaml>(File.ReadAllText(path)).ToConfiguration();
+	}
+
+	/// <summary>
+	/// Translates the file's sections into the server's configuration; a section the file leaves out keeps the
+	/// configuration's default. A binding without an address listens on every IPv4 address; without sftp/scp
+	/// flags it serves SFTP only. Relative key paths are taken from the data directory.
+	/// </summary>
+	public static ServerConfiguration ToConfiguration(this ServerConfigurationYaml yaml)
+	{
+		AccountLockoutPolicyYaml lockout = yaml.Security?.AccountLockoutPolicy;
+		var config = new ServerConfiguration
+		{
+			Alp = lockout == null
+				? LockoutConfig.Default
+				: new LockoutConfig(
+					lockout.Threshold ?? Defaults.Lockout.AttemptsThreshold,
+					lockout.LockoutDurationSeconds is int duration ? TimeSpan.FromSeconds(duration) : Defaults.Lockout.LockoutDuration,
+					lockout.ResetCounterPeriodSeconds is int period ? TimeSpan.FromSeconds(period) : Defaults.Lockout.ResetCounterPeriod),
+		};
+		if (yaml.SshBindings != null)
+		{
+			config.SftpBindings = Array.ConvertAll(yaml.SshBindings, binding => new SftpBindingSection(
+				EndPointUtils.ParseEndPoint(binding.Address, binding.Port ?? DefaultSftpPort, IPAddress.Any),
+				binding.Sftp ?? true,
+				binding.Scp ?? false,
+				false));
+		}
+		if (yaml.Keys != null)
+		{
+			config.ServerKeys = Array.ConvertAll(yaml.Keys, PathUtils.GetFullPath);
+		}
+		if (yaml.IPFilter != null)
+		{
+			config.IPFilter = new IPFilter
+			{
+				Allow = yaml.IPFilter.Allow ?? Array.Empty<string>(),
+				Deny = yaml.IPFilter.Deny ?? Array.Empty<string>(),
+			};
+		}
+		return config;
+	}
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using DorviFen;
+using Rebex.SftpServer;
+using Rebex.SftpServer.Config.RuntimeConfig;
+using Rebex.SftpServer.ConsoleApp;
+using Rebex.SftpServer.Users;
+using Xunit;
+using ServerConfiguration = bovsh.ServerConfiguration;
+using SftpBindingSection = bovsh.SftpBindingSection;
+
+namespace Tests.Part002;
+
+// Part of StartTests, whose tests share the users' database of the data folder one at a time.
+public partial class StartTests
+{
+	/// <summary>
+	/// The server that the run verb starts behind the licence check: here started as the verb starts it
+	/// (ServerHost.StartPluginsAsync over the container), the licence check left out, for a real sftp client.
+	/// </summary>
+	[Fact]
+	public void UserUploadsAndListsAFileOverSftp()
+	{
+		string name = "s" + Guid.NewGuid().ToString("N").Substring(0, 12);
+		string root = Directory.CreateTempSubdirectory().FullName;
+		string work = Directory.CreateTempSubdirectory().FullName;
+		using var container = ContainerSetup.CreateContainer(new settings());
+		var users = container.Resolve<UserMan>();
+		var user = new User(name);
+		users.SetUserPassword(user, "secret");
+		// No keys are given, so key logon is off, as "user add" leaves it.
+		user.PublicKeyAuth = AuthenticationMode.Disabled;
+		user.PathMappings.Add(new PathMapping("/", root, FileAccessRights.All));
+		users.Add(user);
+
+		try
+		{
+			// A free port on this machine, set through the server's configuration.
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			container.Resolve<ServerConfiguration>().SftpBindings = new[] { new SftpBindingSection(new IPEndPoint(IPAddress.Loopback, port), true, false, false) };
+
+			using (ServerHost.StartPluginsAsync(container.Kernel).GetAwaiter().GetResult())
+			{
+				File.WriteAllText(Path.Combine(work, "hello.txt"), "hello over sftp");
+				File.WriteAllText(Path.Combine(work, "commands"), "put hello.txt\nls -1\n");
+				string askPass = Path.Combine(work, "askpass.sh");
+				File.WriteAllText(askPass, "#!/bin/sh\necho secret\n");
+				File.SetUnixFileMode(askPass, UnixFileMode.UserRead | UnixFileMode.UserExecute);
+
+				var start = new ProcessStartInfo("sftp")
+				{
+					WorkingDirectory = work,
+					RedirectStandardOutput = true,
+					RedirectStandardError = true,
+					RedirectStandardInput = true,
+				};
+				// BatchMode=no comes before -b, which would otherwise turn password prompts off.
+				foreach (string arg in new[] { "-P", port.ToString(), "-o", "BatchMode=no", "-o", "StrictHostKeyChecking=no", "-o", "UserKnownHostsFile=/dev/null",
+					"-o", "PreferredAuthentications=password", "-o", "NumberOfPasswordPrompts=1", "-b", "commands", name + "@127.0.0.1" })
+					start.ArgumentList.Add(arg);
+				start.Environment["SSH_ASKPASS"] = askPass;
+				start.Environment["SSH_ASKPASS_REQUIRE"] = "force";
+				start.Environment["DISPLAY"] = ":0";
+
+				using var client = Process.Start(start);
+				client.StandardInput.Close();
+				var error = client.StandardError.ReadToEndAsync();
+				string output = client.StandardOutput.ReadToEnd();
+				Assert.True(client.WaitForExit(60000));
+
+				Assert.True(client.ExitCode == 0, output + error.Result);
+				Assert.Contains("hello.txt", output.Split('\n', StringSplitOptions.TrimEntries));
+				Assert.Equal("hello over sftp", File.ReadAllText(Path.Combine(root, "hello.txt")));
+			}
+		}
+		finally
+		{
+			users.RemoveUser(name);
+			Directory.Delete(root, true);
+			Directory.Delete(work, true);
+		}
+	}
+}
