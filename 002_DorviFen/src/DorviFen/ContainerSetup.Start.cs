@@ -52,7 +52,7 @@ public static partial class ContainerSetup
             // The configuration file of the data directory (data/config.yaml); without one, the defaults of every
             // section. DefaultRunOptions is what the run verb reads.
             Component.For<ServerConfiguration>().UsingFactoryMethod(() => File.Exists(AppPaths.ConfigPath)
-                ? ServerConfigurationYamlExtensions.Load(AppPaths.ConfigPath)
+                ? ServerConfigurationYamlLoader.Load(AppPaths.ConfigPath)
                 : new ServerConfiguration { Alp = LockoutConfig.Default }),
         });
         // The svc verbs' service installer (ContainerSetup.Service.cs).

@@ -18,6 +18,7 @@ using ServerConfiguration = bovsh.ServerConfiguration;
 using SftpBindingSection = bovsh.SftpBindingSection;
 using User = Rebex.SftpServer.Users.User;
 using ConsoleOutput = zalbenor.Output;
+using Path = System.IO.Path;
 
 namespace DorviFen;
 
@@ -29,7 +30,7 @@ public class FileServerPlugin : IServerPlugin
 {
     private readonly ServerConfiguration _config;
     private readonly UserMan _users;
-    private Server _server;
+    private Rebex.Net.Servers.Core.Server _server;
 
     public FileServerPlugin(ServerConfiguration config, UserMan users)
     {
@@ -59,8 +60,11 @@ public class FileServerPlugin : IServerPlugin
             throw new InvalidOperationException("No server keys available.");
         }
 
+        bool bound = false;
         foreach (SftpBindingSection binding in _config.SftpBindings)
         {
+            if (!binding.EnableSftp && !binding.EnableScp && !binding.EnableShell)
+                continue;
             foreach (IPEndPoint endPoint in EndPointUtils.ResolveAllAsync(new[] { binding.Endpoint }).GetAwaiter().GetResult())
             {
                 if (binding.EnableSftp)
@@ -70,9 +74,16 @@ public class FileServerPlugin : IServerPlugin
                 if (binding.EnableShell)
                     server.Bind(endPoint, new ShellModule());
                 ConsoleOutput.Report.Info($"Listening on {endPoint}.");
+                bound = true;
             }
         }
 
+        // As DorviFenInitiator.AddListeners does: no listener is only a warning; nothing accepts connections.
+        if (!bound)
+        {
+            ConsoleOutput.Report.Warning("No listeners to accept connections.");
+            return;
+        }
         server.Start();
         _server = server;
     }
@@ -109,7 +120,7 @@ public class FileServerPlugin : IServerPlugin
     /// <summary>
     /// Checks a password logon against the user store.
     /// </summary>
-    private sealed class UserStoreServer : Server
+    private sealed class UserStoreServer : Rebex.Net.Servers.Core.Server
     {
         private readonly UserMan _users;
 

@@ -1,8 +1,12 @@
+using ZipProgressChangedEventArgs = gxmkg.tgaqz;
+using ZipProblemDetectedEventArgs = gxmkg.qorzl;
+using ohcxg = bovsh.ufprz;
 using System;
 using System.IO;
 using Rebex;
 using Rebex.IO;
 using Rebex.IO.Compression;
+using Rebex.IO.Tracking;
 
 namespace idwzl
 {
@@ -71,7 +75,7 @@ namespace idwzl
 
         protected override char[] cwkdx
         {
-            get { return zipArchive.Options.gavbs; }
+            get { return zipArchive.Options.crwzx; }
         }
 
         protected override bool qkimp
@@ -103,7 +107,7 @@ namespace idwzl
             // An empty result means the path named the archive root, so the single root delimiter
             // is returned instead of an empty string; trailing delimiters are trimmed so "a/b/"
             // and "a/b" compare equal.
-            string ret = zipArchive.fwqaa(path).TrimEnd(aypmi);
+            string ret = zipArchive.lwmbl(path).TrimEnd(aypmi);
             if (ret.Length == 0)
                 return ((char)ckqpe).ToString();
             return ret;
@@ -111,7 +115,7 @@ namespace idwzl
 
         protected override void ivvbz()
         {
-            zipArchive.tmtqu();
+            zipArchive.utoqz();
         }
 
         protected override bool oynvp()
@@ -154,7 +158,7 @@ namespace idwzl
             // problem rather than an unexpected exception.
             try
             {
-                return (zi.Crc32 == li.ComputeCrc32());
+                return (zi.vlfjh == li.ComputeCrc32());
             }
             catch (FileNotFoundException ex)
             {
@@ -166,7 +170,7 @@ namespace idwzl
 
         protected override void mzqjx(string message, params object[] args)
         {
-            zipArchive.qfjhw(LogLevel.Info, message, args);
+            zipArchive.lrphq(LogLevel.Info, message, args);
         }
 
         protected override tbuhz icmim(string path, bool follow, tbuhz baseItem)
@@ -179,7 +183,7 @@ namespace idwzl
         {
             // Lookup of an archive item by path; a missing item yields null rather than an
             // exception.
-            var zi = zipArchive.gwnkk(path, false);
+            var zi = zipArchive.tqnqn(path, false);
             if (zi == null)
                 return null;
 
@@ -195,7 +199,7 @@ namespace idwzl
             // With a base item, the lookup succeeds only when it resolves to the same archive
             // entry as the base, and then the base item itself is returned under the requested
             // path.
-            if (item.tgzmw == zi.tgzmw)
+            if (item.ywuyd == zi.ywuyd)
                 return new tbuhz(item, item.Name, path);
 
             return null;
@@ -215,7 +219,7 @@ namespace idwzl
         {
             // The full item count is returned whether or not enumeration happens, so callers can
             // use this method just to count.
-            ZipItemCollection items = zipArchive.gggcq(pathContext.hmvdn);
+            ZipItemCollection items = zipArchive.spwym(pathContext.hmvdn);
 
             if (enumerate)
             {
@@ -230,7 +234,7 @@ namespace idwzl
                     for (i = 0; i < items.Count; i++)
                     {
                         // check if we can read the contents
-                        if (nvicz && !items[i].tgnbt.qwxhe(true))
+                        if (nvicz && !items[i].fawnw.zdzav(true))
                         {
                             // cannot unpack, issue exception
 
@@ -245,7 +249,7 @@ namespace idwzl
 
                             // The message distinguishes the PKWARE proprietary encryption case
                             // from other unsupported types and methods.
-                            string what = items[i].tgnbt.qjwtf ?
+                            string what = items[i].fawnw.xyobc ?
                                 "This file uses PKWARE's proprietary encryption algorithm." :
                                 "Item type or compression method or encryption method is not supported.";
 
@@ -260,7 +264,7 @@ namespace idwzl
                             // Only ThrowException and SkipAll are valid modes here; any other
                             // value is an internal error, not a user choice.
                             xfvtz allowed;
-                            switch (zipArchive.Options.UnsupportedFeatureExtractMode)
+                            switch ((ArchiveUnsupportedFeatureExtractMode)zipArchive.Options.zngxl)
                             {
                                 case ArchiveUnsupportedFeatureExtractMode.ThrowException:
                                     allowed = xfvtz.ThrowException;
@@ -374,7 +378,7 @@ namespace idwzl
             TransferMethod moveMethod, ActionOnExistingFiles overwriteAction)
         {
             mrmrk(toTransferAction(op), fileSet, destinationPath, moveMethod, 
-                zipArchive.Options.MultiFileMoveMode, zipArchive.Options.MultiFileLinkMode, 
+                zipArchive.Options.uphsa, zipArchive.Options.swjdh, 
                 overwriteAction, null);
         }
 
@@ -387,11 +391,11 @@ namespace idwzl
             // are fixed because nothing is written.
             mrmrk(TransferAction.Listing, fileSet,
                 null, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
-                zipArchive.Options.MultiFileLinkMode, ActionOnExistingFiles.ThrowException, null);
+                zipArchive.Options.swjdh, ActionOnExistingFiles.ThrowException, null);
 
-            var ret = ZipItemCollection.ohvxw(zipArchive.Options.miuho);
+            var ret = ZipItemCollection.Create(zipArchive.Options.rkais);
 
-            // Walked from last to first; the resulting collection order depends on keath.
+            // Walked from last to first; the resulting collection order depends on AddItem.
             for (int i = zavmy.Count - 1; i >= 0; --i)
             {
                 var t = zavmy[i].Item;
@@ -400,8 +404,8 @@ namespace idwzl
                 if (zi == null)
                     throw new ZipException("A ZipItem expected.", ArchiveProblemType.InternalError);
 
-                if (tgumh.grnql(types, zi.ItemType))
-                    ret.keath(zi);
+                if (gxmkg.eroee.xixuq(types, zi.xyzzk))
+                    ret.AddItem(zi);
             }
 
             return ret;
@@ -418,7 +422,7 @@ namespace idwzl
         {
             mrmrk(TransferAction.Deleting, fileSet,
                 null, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
-                zipArchive.Options.MultiFileLinkMode, ActionOnExistingFiles.ThrowException,
+                zipArchive.Options.swjdh, ActionOnExistingFiles.ThrowException,
                 (item == null) ? null : createItem(item));
         }
 
@@ -434,7 +438,7 @@ namespace idwzl
             mrmrk(TransferAction.Downloading, new rjwlq(zipArchive.Options, 
                 srcPath, mode, ArchiveOperation.Extract),
                 destPath, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
-                zipArchive.Options.MultiFileLinkMode, overwriteAction,
+                zipArchive.Options.swjdh, overwriteAction,
                 createItem(item));
         }
 
@@ -493,14 +497,14 @@ namespace idwzl
 
             if (zipArchive.Options.CreateDirectoryEntries)
             {
-                zipArchive.trqqr(path, jfdem.fujga, ohcxg.aqqkp);
+                zipArchive.ybhjy(path, jfdem.fujga, ohcxg.pinei);
             }
             else
             {
                 // if the last item is not a file, create the empty directory anyway
                 var last = oyjed();
                 if (last == null || !last.Item.IsFile)
-                    zipArchive.trqqr(path, jfdem.fujga, ohcxg.aqqkp);
+                    zipArchive.ybhjy(path, jfdem.fujga, ohcxg.pinei);
             }
         }
 
@@ -516,11 +520,11 @@ namespace idwzl
                     if (dstItem == null || dstItem.IsDirectory)
                         throw new ZipException("Invalid item to compress.", ArchiveProblemType.InternalError);
 
-                    zipArchive.dihmd(dstItem, false);
+                    zipArchive.uwpup(dstItem, false);
                 }
 
                 
-                return zipArchive.blzsj(
+                return zipArchive.tliik(
                     sourcePath,
                     destPath,
                     new ZipProgressChangedEventArgs(
@@ -564,7 +568,7 @@ namespace idwzl
                 if (zi == null || zi.IsDirectory)
                     throw new ZipException("Invalid item to extract.", ArchiveProblemType.InternalError);
 
-                return zipArchive.iyjnc(zi, destPath,
+                return zipArchive.cxdss(zi, destPath,
                     new ZipProgressChangedEventArgs(
                         ArchiveOperation.Extract,
                         ArchiveOperationStep.FileDataBlockProcessed,
@@ -617,7 +621,7 @@ namespace idwzl
                 throw new ZipException("Invalid item to extract.", ArchiveProblemType.InternalError);
 
             // The second argument is true only when the current action is Delete.
-            zipArchive.dihmd(zi, jfdem.cnsrb == TransferAction.Deleting);
+            zipArchive.uwpup(zi, jfdem.cnsrb == TransferAction.Deleting);
         }
 
         /// <summary>
@@ -626,7 +630,7 @@ namespace idwzl
         /// </summary>
         protected override void snoyg(oplix args, tbuhz copiedItem, tbuhz conflictingItem)
         {
-            if (zipArchive.gukav)
+            if (zipArchive.yalzc)
             {
                 // trigger the event
 
@@ -670,7 +674,7 @@ namespace idwzl
                     kqrrj ? cwkdx : hvecm.drrmm);
 
 
-                zipArchive.esces(new Action<ZipProblemDetectedEventArgs>(zipArchive.jellt), ea);
+                zipArchive.ptaca(new Action<ZipProblemDetectedEventArgs>(zipArchive.dosfn), ea);
 
                 // The handler's choice of action and new name is copied back so the traversal
                 // applies it.
@@ -684,7 +688,7 @@ namespace idwzl
             // The base handling runs first, before the progress event is raised.
             base.meiwf(step);
 
-            if (zipArchive.bvcpg)
+            if (zipArchive.wlnsy)
             {
                 // trigger the event
                 if (step != ArchiveOperationStep.Finished)
@@ -697,7 +701,7 @@ namespace idwzl
                         case ArchiveOperationStep.FileProcessed:
                         case ArchiveOperationStep.FileDeleted:
                         case ArchiveOperationStep.FileProcessingFailed:
-                            n = zipArchive.eqkzx;
+                            n = zipArchive.cgmib;
                             break;
                     }
 
@@ -716,7 +720,7 @@ namespace idwzl
                             jfdem.ixlkh,
                             jfdem.muhan);
 
-                    zipArchive.ukgnr(new Action<ZipProgressChangedEventArgs>(zipArchive.gojct), ea1);
+                    zipArchive.ohibq(new Action<ZipProgressChangedEventArgs>(zipArchive.lmjho), ea1);
                 }
             }
 

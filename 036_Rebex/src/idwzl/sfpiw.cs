@@ -28,7 +28,7 @@ namespace idwzl
 			{
 				if (owner.avlrb)
 				{
-					if (owner.djctg.abbyz)
+					if (owner.djctg.dctvp)
 					{
 						crcCalculator = new incao(owner.djctg);
 					}

@@ -3,7 +3,7 @@ using ymdwf = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
 using htiko = System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute;
 using System.Threading;
 using System.Threading.Tasks;
-using cibgh = idwzl.agiwh;
+using bcxzt = Rebex.Unit;
 
 namespace idwzl
 {
@@ -34,9 +34,9 @@ namespace idwzl
             if (task == null) throw new ArgumentNullException("task");
             if (timeout < TimeSpan.Zero)
             {
-                // Negative timeouts are errors except the one value dwxsl.sxmoh, which means no
+                // Negative timeouts are errors except the one value Timeout.InfiniteTimeSpan, which means no
                 // timeout and hands back the original task unwrapped.
-                if (timeout == dwxsl.sxmoh) return task;
+                if (timeout == Timeout.InfiniteTimeSpan) return task;
                 throw new ArgumentOutOfRangeException("timeout");
             }
 
@@ -63,9 +63,9 @@ namespace idwzl
             if (task == null) throw new ArgumentNullException("task");
             if (timeout < TimeSpan.Zero)
             {
-                // Same rule as the generic overload: only dwxsl.sxmoh may be negative, and it
+                // Same rule as the generic overload: only Timeout.InfiniteTimeSpan may be negative, and it
                 // disables the timeout.
-                if (timeout == dwxsl.sxmoh) return task;
+                if (timeout == Timeout.InfiniteTimeSpan) return task;
                 throw new ArgumentOutOfRangeException("timeout");
             }
 
@@ -177,8 +177,8 @@ namespace idwzl
             {
                 // The first await yields whichever task finished first; the second awaits that
                 // winner so its result, fault or cancellation is rethrown.
-                Task<T> completed = await cibgh.gkcfi<Task<T>>(dwxsl.qgutd<T>(task, source.Task), false);
-                return await cibgh.gkcfi<T>(completed, false);
+                Task<T> completed = await Task.WhenAny(task, source.Task).ConfigureAwait(false);
+                return await completed.ConfigureAwait(false);
             }
         }
 
@@ -190,8 +190,8 @@ namespace idwzl
             var source = new TaskCompletionSource<bcxzt>();
             using (cancellationToken.Register(CancellationCallback<bcxzt>.Cancel, source))
             {
-                Task completed = await cibgh.gkcfi<Task>(dwxsl.khcqu(task, source.Task), false);
-                await cibgh.qxheh(completed, false);
+                Task completed = await Task.WhenAny(task, source.Task).ConfigureAwait(false);
+                await completed.ConfigureAwait(false);
             }
         }
 
@@ -202,8 +202,8 @@ namespace idwzl
             {
                 // The delay shares the token source so that it can be stopped once the task wins
                 // the race.
-                Task delay = dwxsl.vqieg(timeout, cts.Token);
-                Task completed = await cibgh.gkcfi<Task>(dwxsl.khcqu(task, delay), false);
+                Task delay = Task.Delay(timeout, cts.Token);
+                Task completed = await Task.WhenAny(task, delay).ConfigureAwait(false);
                 // If the delay finishes first, the wrapped task keeps running and its outcome is
                 // no longer observed here.
                 if (completed == delay)
@@ -215,7 +215,7 @@ namespace idwzl
                 cts.Cancel();
                 // Awaiting the finished task rethrows its exception or cancellation instead of
                 // silently completing.
-                await cibgh.qxheh(completed, false);
+                await completed.ConfigureAwait(false);
             }
         }
 
@@ -224,8 +224,8 @@ namespace idwzl
         {
             using (var cts = new CancellationTokenSource())
             {
-                Task delay = dwxsl.vqieg(timeout, cts.Token);
-                Task completed = await cibgh.gkcfi<Task>(dwxsl.khcqu(task, delay), false);
+                Task delay = Task.Delay(timeout, cts.Token);
+                Task completed = await Task.WhenAny(task, delay).ConfigureAwait(false);
                 if (completed == delay)
                 {
                     throw new TimeoutException();
@@ -235,7 +235,7 @@ namespace idwzl
                 cts.Cancel();
                 // Awaiting the task itself rather than the winner gives typed access to the
                 // result; it is already complete at this point.
-                return await cibgh.gkcfi<T>(task, false);
+                return await task.ConfigureAwait(false);
             }
         }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Security;
 using System.Runtime.CompilerServices;
 using uasit = System.Threading.Tasks.Task;
+using bcxzt = Rebex.Unit;
 
 namespace idwzl
 {
@@ -130,7 +131,7 @@ namespace idwzl
             return () =>
             {
                 action();
-                return bcxzt.wleup;
+                return bcxzt.Value;
             };
         }
 
@@ -142,7 +143,7 @@ namespace idwzl
             return arg =>
             {
                 action(arg);
-                return bcxzt.wleup;
+                return bcxzt.Value;
             };
         }
 
@@ -235,24 +236,24 @@ namespace idwzl
         /// result or exception in an already-finished task, so nothing throws directly to the
         /// caller.
         /// </summary>
-        public static Func<uybxl<T>> zqtdy<T>(this Func<T> originalFunction)
+        public static Func<System.Threading.Tasks.Task<T>> zqtdy<T>(this Func<T> originalFunction)
         {
             if (originalFunction == null)
                 throw new ArgumentNullException("originalFunction");
 
             return () =>
             {
-                var completionSource = new jizbl<T>();
+                var completionSource = new System.Threading.Tasks.TaskCompletionSource<T>();
                 try
                 {
                     T result = originalFunction();
-                    completionSource.wuccu(result);
+                    completionSource.TrySetResult(result);
                 }
                 catch (Exception ex)
                 {
-                    completionSource.pzovk(ex);
+                    completionSource.TrySetException(ex);
                 }
-                return completionSource.cuyyz;
+                return completionSource.Task;
             };
         }
 
@@ -341,7 +342,7 @@ namespace idwzl
             return ExecuteWithFallbackAsync(originalFunc, exceptionalFunc);
         }
 
-        public static uybxl<TR> aiqkc<TR>(this Func<uybxl<TR>> originalFunc, Func<Exception, uybxl<TR>> exceptionalFunc)
+        public static System.Threading.Tasks.Task<TR> aiqkc<TR>(this Func<System.Threading.Tasks.Task<TR>> originalFunc, Func<Exception, System.Threading.Tasks.Task<TR>> exceptionalFunc)
         {
             if (originalFunc == null)
                 throw new ArgumentNullException("originalFunc");
@@ -351,7 +352,7 @@ namespace idwzl
             return ExecuteWithResultFallbackAsync(originalFunc, exceptionalFunc);
         }
 
-        public static uybxl<TR> izkqi<TR>(this Func<uybxl<TR>> originalFunc)
+        public static System.Threading.Tasks.Task<TR> izkqi<TR>(this Func<System.Threading.Tasks.Task<TR>> originalFunc)
         {
             // A failed task turns into a finished task holding default(TR).
             return originalFunc.aiqkc(ReturnDefaultTaskOnFailure<TR>);
@@ -369,7 +370,7 @@ namespace idwzl
             {
                 // Both a synchronous throw from originalFunc and a fault of the task it returns
                 // land in the same catch.
-                await cibgh.qxheh(originalFunc(arg), false);
+                await originalFunc(arg).ConfigureAwait(false);
                 return;
             }
             catch (Exception ex)
@@ -379,7 +380,7 @@ namespace idwzl
 
             // The fallback runs outside the catch block because await is not allowed inside a
             // catch clause in older C# versions.
-            await cibgh.qxheh(exceptionalFunc(exception), false);
+            await exceptionalFunc(exception).ConfigureAwait(false);
         }
 
         public static async uasit rfrjx<TA1, TA2>(this Func<TA1, TA2, uasit> originalFunc, TA1 arg1, TA2 arg2, Func<Exception, uasit> exceptionalFunc)
@@ -392,7 +393,7 @@ namespace idwzl
             Exception exception = null;
             try
             {
-                await cibgh.qxheh(originalFunc(arg1, arg2), false);
+                await originalFunc(arg1, arg2).ConfigureAwait(false);
                 return;
             }
             catch (Exception ex)
@@ -400,7 +401,7 @@ namespace idwzl
                 exception = ex;
             }
 
-            await cibgh.qxheh(exceptionalFunc(exception), false);
+            await exceptionalFunc(exception).ConfigureAwait(false);
         }
 
         public static uasit zcatt<TA>(this Func<TA, uasit> originalFunc, TA arg)
@@ -431,7 +432,7 @@ namespace idwzl
             return RunFinallyAsync(task, finallyAction);
         }
 
-        public static uybxl<TR> jokif<TR>(this uybxl<TR> task, Func<uasit> finallyAction)
+        public static System.Threading.Tasks.Task<TR> jokif<TR>(this System.Threading.Tasks.Task<TR> task, Func<uasit> finallyAction)
         {
             if (task == null)
                 throw new ArgumentNullException("task");
@@ -451,7 +452,7 @@ namespace idwzl
             return RunFinallyWithTaskAsync(task, finallyAction);
         }
 
-        public static uybxl<TR> ynjtk<TR>(this uybxl<TR> task, Func<uybxl<TR>, uasit> finallyAction)
+        public static System.Threading.Tasks.Task<TR> ynjtk<TR>(this System.Threading.Tasks.Task<TR> task, Func<System.Threading.Tasks.Task<TR>, uasit> finallyAction)
         {
             if (task == null)
                 throw new ArgumentNullException("task");
@@ -466,7 +467,7 @@ namespace idwzl
             Exception exception = null;
             try
             {
-                await cibgh.qxheh(originalFunc(), false);
+                await originalFunc().ConfigureAwait(false);
                 return;
             }
             catch (Exception ex)
@@ -476,15 +477,15 @@ namespace idwzl
 
             // The fallback task comes from the captured exception and is awaited after the
             // try/catch has ended, since await cannot appear inside a catch block there.
-            await cibgh.qxheh(exceptionalFunc(exception), false);
+            await exceptionalFunc(exception).ConfigureAwait(false);
         }
 
-        private static async uybxl<TR> ExecuteWithResultFallbackAsync<TR>(Func<uybxl<TR>> originalFunc, Func<Exception, uybxl<TR>> exceptionalFunc)
+        private static async System.Threading.Tasks.Task<TR> ExecuteWithResultFallbackAsync<TR>(Func<System.Threading.Tasks.Task<TR>> originalFunc, Func<Exception, System.Threading.Tasks.Task<TR>> exceptionalFunc)
         {
             Exception exception = null;
             try
             {
-                return await cibgh.gkcfi(originalFunc(), false);
+                return await originalFunc().ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -493,7 +494,7 @@ namespace idwzl
 
             // If the fallback itself throws or faults, that error reaches the caller; only the
             // first failure is handled.
-            return await cibgh.gkcfi(exceptionalFunc(exception), false);
+            return await exceptionalFunc(exception).ConfigureAwait(false);
         }
 
         private static async uasit RunFinallyAsync(uasit task, Func<uasit> finallyAction)
@@ -502,7 +503,7 @@ namespace idwzl
             {
                 // The task is awaited only to wait for its end; any fault is dealt with later by
                 // the second await.
-                await cibgh.qxheh(task, false);
+                await task.ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -511,35 +512,35 @@ namespace idwzl
 
             // The finally step runs whether the first await succeeded or failed; the earlier
             // failure was only swallowed so this step still happens.
-            await cibgh.qxheh(finallyAction(), false);
+            await finallyAction().ConfigureAwait(false);
             // Awaiting the task again, after the finally step, rethrows its original fault or
             // cancellation, so a failure is neither lost nor replaced by the finally step's
             // outcome.
-            await cibgh.qxheh(task, false);
+            await task.ConfigureAwait(false);
         }
 
-        private static async uybxl<TR> RunFinallyWithResultAsync<TR>(uybxl<TR> task, Func<uasit> finallyAction)
+        private static async System.Threading.Tasks.Task<TR> RunFinallyWithResultAsync<TR>(System.Threading.Tasks.Task<TR> task, Func<uasit> finallyAction)
         {
             try
             {
-                await cibgh.gkcfi(task, false);
+                await task.ConfigureAwait(false);
             }
             catch (Exception ex)
             {
                 IgnoreException(ex);
             }
 
-            await cibgh.qxheh(finallyAction(), false);
+            await finallyAction().ConfigureAwait(false);
             // The first await only waited; this second await yields the task's result or rethrows
             // its fault once the finally step has finished.
-            return await cibgh.gkcfi(task, false);
+            return await task.ConfigureAwait(false);
         }
 
         private static async uasit RunFinallyWithTaskAsync(uasit task, Func<uasit, uasit> finallyAction)
         {
             try
             {
-                await cibgh.qxheh(task, false);
+                await task.ConfigureAwait(false);
             }
             catch (Exception ex)
             {
@@ -548,25 +549,25 @@ namespace idwzl
 
             // The finally step gets the task itself, which has already ended at this point, so it
             // can inspect the outcome before that outcome is rethrown.
-            await cibgh.qxheh(finallyAction(task), false);
-            await cibgh.qxheh(task, false);
+            await finallyAction(task).ConfigureAwait(false);
+            await task.ConfigureAwait(false);
         }
 
-        private static async uybxl<TR> RunFinallyWithResultTaskAsync<TR>(uybxl<TR> task, Func<uybxl<TR>, uasit> finallyAction)
+        private static async System.Threading.Tasks.Task<TR> RunFinallyWithResultTaskAsync<TR>(System.Threading.Tasks.Task<TR> task, Func<System.Threading.Tasks.Task<TR>, uasit> finallyAction)
         {
             try
             {
-                await cibgh.gkcfi(task, false);
+                await task.ConfigureAwait(false);
             }
             catch (Exception ex)
             {
                 IgnoreException(ex);
             }
 
-            await cibgh.qxheh(finallyAction(task), false);
+            await finallyAction(task).ConfigureAwait(false);
             // If the finally step throws, that exception is what callers see and the task's own
             // outcome is never observed here.
-            return await cibgh.gkcfi(task, false);
+            return await task.ConfigureAwait(false);
         }
 
         /// <summary>
@@ -598,33 +599,33 @@ namespace idwzl
             return default(TR);
         }
 
-        private static uybxl<TR> ReturnDefaultTaskOnFailure<TR>(Exception exception)
+        private static System.Threading.Tasks.Task<TR> ReturnDefaultTaskOnFailure<TR>(Exception exception)
         {
             IgnoreException(exception);
-            return dwxsl.mmwhx<TR>(default(TR));
+            return uasit.FromResult<TR>(default(TR));
         }
 
         private static uasit HandleUnaryFailure<TA>(Exception exception)
         {
             IgnoreException(exception);
-            return dwxsl.jtzzd;
+            return uasit.CompletedTask;
         }
 
         private static uasit HandleBinaryFailure<TA1, TA2>(Exception exception)
         {
             IgnoreException(exception);
-            return dwxsl.jtzzd;
+            return uasit.CompletedTask;
         }
 
         private static uasit HandleFailure(Exception exception)
         {
             IgnoreException(exception);
-            return dwxsl.jtzzd;
+            return uasit.CompletedTask;
         }
 
         private static uasit GetCompletedTask()
         {
-            return dwxsl.jtzzd;
+            return uasit.CompletedTask;
         }
 
         private static void DoNothing()

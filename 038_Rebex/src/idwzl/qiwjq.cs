@@ -1,3 +1,5 @@
+using uasit = System.Threading.Tasks.Task;
+using bcxzt = Rebex.Unit;
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -6,7 +8,7 @@ namespace idwzl
 {
     /// <summary>
     /// Extension methods that wrap the Begin/End socket APM pairs in awaitable tasks, completing
-    /// them through jizbl.
+    /// them through TaskCompletionSource.
     /// </summary>
     internal static class qiwjq
     {
@@ -16,16 +18,16 @@ namespace idwzl
         /// Receives into the given segment. The task result is the byte count returned by
         /// EndReceive, which is 0 when the peer has shut down the connection.
         /// </summary>
-        public static uybxl<int> cvnsa(this Socket socket, ArraySegment<byte> buffer, SocketFlags socketFlags)
+        public static System.Threading.Tasks.Task<int> cvnsa(this Socket socket, ArraySegment<byte> buffer, SocketFlags socketFlags)
         {
             if ((object) socket == null)
             {
                 throw new ArgumentNullException("socket");
             }
 
-            // The socket is passed to jizbl so the callbacks can get it back through cuyyz.eeiug,
+            // The socket is passed to TaskCompletionSource so the callbacks can get it back through Task.AsyncState,
             // which lets the shared static callbacks avoid a closure per call.
-            var tcs = new jizbl<int>(socket);
+            var tcs = new System.Threading.Tasks.TaskCompletionSource<int>(socket);
             var asyncResult = socket.BeginReceive(
                 buffer.Array,
                 buffer.Offset,
@@ -43,29 +45,29 @@ namespace idwzl
                     // Errors thrown by EndReceive go into the task instead of out of this method,
                     // so callers only see failures when they await.
                     var bytesReceived = socket.EndReceive(asyncResult);
-                    tcs.wuccu(bytesReceived);
+                    tcs.TrySetResult(bytesReceived);
                 }
                 catch (Exception ex)
                 {
-                    tcs.pzovk(ex);
+                    tcs.TrySetException(ex);
                 }
             }
 
-            return tcs.cuyyz;
+            return tcs.Task;
         }
 
         /// <summary>
         /// Sends from the given segment. The result is the byte count returned by EndSend, which
         /// can be less than buffer.Count.
         /// </summary>
-        public static uybxl<int> gkqiq(this Socket socket, ArraySegment<byte> buffer, SocketFlags socketFlags)
+        public static System.Threading.Tasks.Task<int> gkqiq(this Socket socket, ArraySegment<byte> buffer, SocketFlags socketFlags)
         {
             if ((object) socket == null)
             {
                 throw new ArgumentNullException("socket");
             }
 
-            var tcs = new jizbl<int>(socket);
+            var tcs = new System.Threading.Tasks.TaskCompletionSource<int>(socket);
             var asyncResult = socket.BeginSend(
                 buffer.Array,
                 buffer.Offset,
@@ -81,29 +83,29 @@ namespace idwzl
                 try
                 {
                     var bytesSent = socket.EndSend(asyncResult);
-                    tcs.wuccu(bytesSent);
+                    tcs.TrySetResult(bytesSent);
                 }
                 catch (Exception ex)
                 {
-                    tcs.pzovk(ex);
+                    tcs.TrySetException(ex);
                 }
             }
 
-            return tcs.cuyyz;
+            return tcs.Task;
         }
 
         /// <summary>
         /// Accepts one incoming connection. The task result is the newly accepted socket, not the
         /// listening one.
         /// </summary>
-        public static uybxl<Socket> exylx(this Socket socket)
+        public static System.Threading.Tasks.Task<Socket> exylx(this Socket socket)
         {
             if ((object) socket == null)
             {
                 throw new ArgumentNullException("socket");
             }
 
-            var tcs = new jizbl<Socket>(socket);
+            var tcs = new System.Threading.Tasks.TaskCompletionSource<Socket>(socket);
             var ar = socket.BeginAccept(acceptCallback, tcs);
 
             // The synchronous path must be completed here because AcceptCallback returns without
@@ -113,15 +115,15 @@ namespace idwzl
                 try
                 {
                     var accepted = socket.EndAccept(ar);
-                    tcs.wuccu(accepted);
+                    tcs.TrySetResult(accepted);
                 }
                 catch (Exception ex)
                 {
-                    tcs.pzovk(ex);
+                    tcs.TrySetException(ex);
                 }
             }
 
-            return tcs.cuyyz;
+            return tcs.Task;
         }
 
         /// <summary>
@@ -142,18 +144,18 @@ namespace idwzl
                 return;
             }
 
-            // AsyncState is always the jizbl that exylx passed to BeginAccept.
-            var tcs = res.AsyncState as jizbl<Socket>;
-            var socket = tcs.cuyyz.eeiug as Socket;
+            // AsyncState is always the TaskCompletionSource that exylx passed to BeginAccept.
+            var tcs = res.AsyncState as System.Threading.Tasks.TaskCompletionSource<Socket>;
+            var socket = tcs.Task.AsyncState as Socket;
 
             try
             {
                 var acccepted = socket.EndAccept(res);
-                tcs.wuccu(acccepted);
+                tcs.TrySetResult(acccepted);
             }
             catch (Exception ex)
             {
-                tcs.pzovk(ex);
+                tcs.TrySetException(ex);
             }
         }
 
@@ -163,7 +165,7 @@ namespace idwzl
 
         /// <summary>
         /// Connects to remoteEP. The task carries no value, so completion uses the placeholder
-        /// bcxzt.wleup.
+        /// bcxzt.Value.
         /// </summary>
         public static uasit frrva(this Socket socket, EndPoint remoteEP)
         {
@@ -177,9 +179,9 @@ namespace idwzl
                 throw new ArgumentNullException("remoteEP");
             }
 
-            // jizbl<bcxzt> is created for a result-less connect, and its cuyyz is returned as
+            // TaskCompletionSource<bcxzt> is created for a result-less connect, and its Task is returned as
             // uasit.
-            var tcs = new jizbl<bcxzt>(socket);
+            var tcs = new System.Threading.Tasks.TaskCompletionSource<bcxzt>(socket);
             var asyncResult = socket.BeginConnect(remoteEP, connectCallback, tcs);
 
             // The synchronous path must be completed here because ConnectCallback returns without
@@ -189,15 +191,15 @@ namespace idwzl
                 try
                 {
                     socket.EndConnect(asyncResult);
-                    tcs.wuccu(bcxzt.wleup);
+                    tcs.TrySetResult(bcxzt.Value);
                 }
                 catch (Exception ex)
                 {
-                    tcs.pzovk(ex);
+                    tcs.TrySetException(ex);
                 }
             }
 
-            return tcs.cuyyz;
+            return tcs.Task;
         }
 
         #endregion
@@ -212,17 +214,17 @@ namespace idwzl
                 return;
             }
 
-            var tcs = res.AsyncState as jizbl<bcxzt>;
-            var socket = tcs.cuyyz.eeiug as Socket;
+            var tcs = res.AsyncState as System.Threading.Tasks.TaskCompletionSource<bcxzt>;
+            var socket = tcs.Task.AsyncState as Socket;
 
             try
             {
                 socket.EndConnect(res);
-                tcs.wuccu(bcxzt.wleup);
+                tcs.TrySetResult(bcxzt.Value);
             }
             catch (Exception ex)
             {
-                tcs.pzovk(ex);
+                tcs.TrySetException(ex);
             }
         }
 
@@ -237,13 +239,13 @@ namespace idwzl
                 return;
             }
 
-            var tcs = res.AsyncState as jizbl<int>;
-            var socket = tcs.cuyyz.eeiug as Socket;
+            var tcs = res.AsyncState as System.Threading.Tasks.TaskCompletionSource<int>;
+            var socket = tcs.Task.AsyncState as Socket;
 
             try
             {
                 var bytesReceived = socket.EndReceive(res);
-                tcs.wuccu(bytesReceived);
+                tcs.TrySetResult(bytesReceived);
             }
             catch (Exception ex)
             {
@@ -256,7 +258,7 @@ namespace idwzl
                     ex = new SocketException((int) SocketError.ConnectionAborted);
                 }
 
-                tcs.pzovk(ex);
+                tcs.TrySetException(ex);
             }
         }
 
@@ -268,17 +270,17 @@ namespace idwzl
                 return;
             }
 
-            var tcs = res.AsyncState as jizbl<int>;
-            var socket = tcs.cuyyz.eeiug as Socket;
+            var tcs = res.AsyncState as System.Threading.Tasks.TaskCompletionSource<int>;
+            var socket = tcs.Task.AsyncState as Socket;
 
             try
             {
                 var bytesSent = socket.EndSend(res);
-                tcs.wuccu(bytesSent);
+                tcs.TrySetResult(bytesSent);
             }
             catch (Exception ex)
             {
-                tcs.pzovk(ex);
+                tcs.TrySetException(ex);
             }
         }
     }

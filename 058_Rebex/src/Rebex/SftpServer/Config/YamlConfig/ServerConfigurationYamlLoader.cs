@@ -10,7 +10,7 @@ using YamlDotNet.Serialization;
 
 namespace Rebex.SftpServer.Config.YamlConfig;
 
-public static class ServerConfigurationYamlExtensions
+public static class ServerConfigurationYamlLoader
 {
 	/// <summary>
 	/// Port of a binding that names none: the SFTP port (qdhhk.ServerDefaults.SftpPort).
@@ -18,12 +18,12 @@ public static class ServerConfigurationYamlExtensions
 	private const int DefaultSftpPort = 22;
 
 	/// <summary>
-	/// Reads the configuration file (data/config.yaml) and translates it.
+	/// Reads the configuration file (data/config.yaml) and translates it; an empty file leaves every section out.
 	/// </summary>
 	public static ServerConfiguration Load(string path)
 	{
 		IDeserializer reader = new DeserializerBuilder().WithTypeConverter(ServerConfigurationYamlConverter.Instance).Build();
-		return reader.Deserialize<ServerConfigurationYaml>(File.ReadAllText(path)).ToConfiguration();
+		return (reader.Deserialize<ServerConfigurationYaml>(File.ReadAllText(path)) ?? new ServerConfigurationYaml()).ToConfiguration();
 	}
 
 	/// <summary>

@@ -1,0 +1,353 @@
+// Moved unchanged out of gxmkg/wviyz.cs (beside the streaming reader, whose types stand nowhere), so that the
+// compressing stream ZipArchive writes through compiles without them.
+using addva = Rebex.IO.Compression.HostSystem;
+using nsvxs = idwzl.IZipHeader;
+using wubco = bovsh.hgpki;
+using zxqru = bovsh.wfvvc;
+using wcixk = przdo.heyrl;
+using xwefe = bovsh.ichyv;
+using gegvw = Rebex.IO.Compression.ZipArchive;
+using wxlup = bovsh.qqxew;
+using tbeoz = Rebex.IO.Compression.CompressionMethod;
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using nannr = Rebex.Crc32;
+using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
+using hcyyp = Rebex.IO.Compression.CompressorState;
+using ijtvf = Rebex.IO.Compression.BlockFlag;
+using aytew = Rebex.IO.Compression.ICompressor;
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using Rebex;
+using Rebex.IO;
+using Rebex.IO.Compression;
+using System;
+using System.IO;
+using System.Text;
+
+namespace gxmkg
+{
+	public class rniuo : Stream
+	{
+		private readonly dkugg inner;
+
+		private readonly emrhw mode;
+
+		private readonly byte[] workBuffer;
+
+		private readonly aytew codec;
+
+		private bool idle;
+
+		private bool disposed;
+
+		public const int hytzk = 6;
+
+		internal aytew ejoek => codec;
+
+		internal dkugg ulvov => inner;
+
+		internal emrhw dgqfz => mode;
+
+		internal bool ngetl
+		{
+			get
+			{
+				return idle;
+			}
+			set
+			{
+				idle = value;
+			}
+		}
+
+		public rniuo(Stream stream, emrhw streamMode, uznkt format, tbeoz method)
+			: this(stream, streamMode, format, method, 6)
+		{
+		}
+
+		public rniuo(Stream stream, emrhw streamMode, uznkt format, tbeoz method, int level)
+			: this(stream, streamMode, new xwefe(format, method, level, null))
+		{
+		}
+
+		internal rniuo(Stream stream, emrhw streamMode, xwefe settings)
+		{
+			if (stream == null)
+			{
+				throw new ArgumentNullException("inner", "Stream cannot be null.");
+			}
+			if (streamMode != emrhw.Read && streamMode != emrhw.Write)
+			{
+				throw przdo.khwxb.sirmd("mode", streamMode, "Specified mode is invalid.");
+			}
+			// The work buffer is one byte larger than the 49152-byte chunk size given to the
+			// codecs.
+			workBuffer = new byte[49153];
+			codec = CreateCodec(settings);
+			inner = new dkugg(stream);
+			mode = streamMode;
+			idle = true;
+		}
+
+		private static aytew CreateCodec(xwefe settings)
+		{
+			bool stored = settings.azjlu == tbeoz.NoCompression;
+			uznkt format = settings.yfvks;
+			if (format == uznkt.Deflate)
+			{
+				switch (settings.azjlu)
+				{
+				case tbeoz.EnhancedDeflate:
+				case tbeoz.Deflate:
+					// With several workers and a positive level, a parallel codec is built; each
+					// worker gets the level plus one.
+					if (settings.labjv > 1 && settings.xvaoj > 0)
+					{
+						uorac[] workers = new uorac[settings.labjv];
+						for (int i = 0; i < workers.Length; i++)
+						{
+							int options = settings.xvaoj + 1;
+							workers[i] = new uorac(stored, options, 49152, 10, settings.epbda);
+						}
+						return new rsyaa(workers, settings.npbdr);
+					}
+					return new uorac(stored, settings.xvaoj, 49152, 9, settings.epbda);
+				case tbeoz.NoCompression:
+					throw new NotSupportedException("Specified compression method is not supported.");
+				}
+				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
+			}
+			if (format == uznkt.Zlib)
+			{
+				switch (settings.azjlu)
+				{
+				case tbeoz.EnhancedDeflate:
+				case tbeoz.Deflate:
+					return new ighbn(stored, settings.xvaoj, 49152, true, true);
+				case tbeoz.NoCompression:
+					throw new NotSupportedException("Specified compression method is not supported.");
+				}
+				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
+			}
+			if (format == uznkt.Gzip)
+			{
+				switch (settings.azjlu)
+				{
+				case tbeoz.Deflate:
+					return new gsgiu(settings.xvaoj);
+				case tbeoz.EnhancedDeflate:
+				case tbeoz.NoCompression:
+					throw new NotSupportedException("Specified compression method is not supported.");
+				}
+				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
+			}
+			throw przdo.khwxb.sirmd("format", settings.yfvks, "Specified format is invalid.");
+		}
+
+		public override int Read(byte[] buffer, int offset, int count)
+		{
+			// Every public member first calls this on the inner stream before doing its own work.
+			inner.flsmz();
+			if (mode != emrhw.Read)
+			{
+				throw new NotSupportedException("The stream is not opened for reading.");
+			}
+			if (buffer == null)
+			{
+				throw new ArgumentNullException("buffer", "Output buffer cannot be null.");
+			}
+			if (offset < 0 || offset > buffer.Length)
+			{
+				throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
+			}
+			if (count < 0 || offset + count > buffer.Length)
+			{
+				throw new ArgumentException("Count is outside the bounds of an array.", "count");
+			}
+			if (count == 0)
+			{
+				return 0;
+			}
+			int total = 0;
+			while (true)
+			{
+				switch (codec.State)
+				{
+				case hcyyp.Finish:
+					return total;
+				// The codec wants input: a read of zero bytes from the inner stream tells it the
+				// input has ended.
+				case hcyyp.NewInput:
+				{
+					int read = ((Stream)inner).Read(workBuffer, 0, workBuffer.Length);
+					if (read > 0)
+					{
+						codec.SetInput(workBuffer, 0, read, ijtvf.None);
+					}
+					else
+					{
+						codec.SetInput(workBuffer, 0, 0, ijtvf.FinalBlock);
+					}
+					break;
+				}
+				// Output is drained into the caller's buffer until it is full or the codec changes
+				// state.
+				case hcyyp.MoreOutput:
+				{
+					int read = codec.Process(buffer, offset, count);
+					offset += read;
+					count -= read;
+					total += read;
+					if (count == 0)
+					{
+						return total;
+					}
+					break;
+				}
+				}
+			}
+		}
+
+		public override void Write(byte[] buffer, int offset, int count)
+		{
+			inner.flsmz();
+			if (mode != emrhw.Write)
+			{
+				throw new NotSupportedException("The stream is not opened for writing.");
+			}
+			if (buffer == null)
+			{
+				throw new ArgumentNullException("buffer", "Input buffer cannot be null.");
+			}
+			if (offset < 0 || offset > buffer.Length)
+			{
+				throw przdo.khwxb.sirmd("offset", offset, "Offset is outside the bounds of an array.");
+			}
+			if (count < 0 || offset + count > buffer.Length)
+			{
+				throw new ArgumentException("Count is outside the bounds of an array.", "count");
+			}
+			// Once the codec has left the input state, no more data can be written.
+			if (codec.State != hcyyp.NewInput)
+			{
+				throw new InvalidOperationException("Unable to accept more data because the stream has already been closed.");
+			}
+			if (count != 0)
+			{
+				// While the codec is busy, idle is false, so a Dispose during a failed write skips
+				// the final flush.
+				idle = false;
+				codec.SetInput(buffer, offset, count, ijtvf.None);
+				WriteOutput();
+				idle = true;
+			}
+		}
+
+		private void WriteOutput()
+		{
+			while (codec.State == hcyyp.MoreOutput)
+			{
+				int produced = codec.Process(workBuffer, 0, workBuffer.Length);
+				if (produced > 0)
+				{
+					((Stream)inner).Write(workBuffer, 0, produced);
+				}
+			}
+		}
+
+		public override void Flush()
+		{
+			inner.flsmz();
+			if (mode == emrhw.Write)
+			{
+				idle = false;
+				// A flush-kind call makes the codec emit everything buffered so far without ending
+				// the stream.
+				codec.SetInput(workBuffer, 0, 0, ijtvf.FlushBlock);
+				WriteOutput();
+				((Stream)inner).Flush();
+				idle = true;
+			}
+		}
+
+		internal void svqwb()
+		{
+			codec.SetInput(workBuffer, 0, 0, ijtvf.FinalBlock);
+			WriteOutput();
+		}
+
+		public override bool CanRead
+		{
+			get
+			{
+				if (((Stream)inner).CanRead)
+				{
+					return mode == emrhw.Read;
+				}
+				return false;
+			}
+		}
+
+		public override bool CanSeek
+		{
+			get
+			{
+				inner.flsmz();
+				return false;
+			}
+		}
+
+		public override bool CanWrite
+		{
+			get
+			{
+				if (((Stream)inner).CanWrite)
+				{
+					return mode == emrhw.Write;
+				}
+				return false;
+			}
+		}
+
+		public override long Length => throw new NotSupportedException();
+
+		public override long Position
+		{
+			get
+			{
+				throw new NotSupportedException();
+			}
+			set
+			{
+				throw new NotSupportedException();
+			}
+		}
+
+		public override long Seek(long offset, SeekOrigin origin)
+		{
+			throw new NotSupportedException();
+		}
+
+		public override void SetLength(long value)
+		{
+			throw new NotSupportedException();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && !disposed)
+			{
+				disposed = true;
+				// The stream is finished on dispose only when writing and not interrupted
+				// mid-write, so a broken write does not emit a trailer.
+				if (CanWrite && idle)
+				{
+					svqwb();
+				}
+				((nghkj)inner).Close();
+			}
+		}
+	}
+}

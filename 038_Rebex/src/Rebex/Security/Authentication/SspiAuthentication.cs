@@ -1,0 +1,38 @@
+// Stand-in, written from its callers (the GSSAPI key exchange and user authentication of the SSH server):
+// the Windows SSPI sign-in (Kerberos, NTLM through secur32.dll) is not rebuilt. Each step of the
+// exchange refuses with SspiException, which the callers turn into a failed exchange.
+using System;
+
+namespace Rebex.Security.Authentication
+{
+	/// <summary>An SSPI security context of one package (Kerberos, NTLM, Negotiate).</summary>
+	public class SspiAuthentication
+	{
+		private readonly string package;
+
+		public SspiAuthentication(string package, SspiCredentialUsage usage, SspiDataRepresentation dataRepresentation, string targetName, SspiRequirements requirements, string userName, string password, string domain)
+		{
+			this.package = package;
+		}
+
+		/// <summary>Takes the peer's token and gives the next token of the exchange.</summary>
+		public byte[] GetNextMessage(byte[] token, out bool completed)
+		{
+			throw new SspiException("SSPI package '" + package + "' is not available on this platform.");
+		}
+
+		/// <summary>Signs a message with the established context.</summary>
+		public byte[] MakeSignature(byte[] message)
+		{
+			throw new SspiException("SSPI package '" + package + "' is not available on this platform.");
+		}
+	}
+
+	/// <summary>An SSPI call failed.</summary>
+	public class SspiException : Exception
+	{
+		public SspiException(string message) : base(message)
+		{
+		}
+	}
+}
