@@ -38,43 +38,12 @@ public partial class StartTests
 
 		try
 		{
-			// A free port on this machine, set through the server's configuration.
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			container.Resolve<ServerConfiguration>().SftpBindings = new[] { new SftpBindingSection(new IPEndPoint(IPAddress.Loopback, port), true, false, false) };
-
-			using (ServerHost.StartPluginsAsync(container.Kernel).GetAwaiter().GetResult())
+			using (StartServer(container, out int port))
 			{
 				File.WriteAllText(Path.Combine(work, "hello.txt"), "hello over sftp");
-				File.WriteAllText(Path.Combine(work, "commands"), "put hello.txt\nls -1\n");
-				string askPass = Path.Combine(work, "askpass.sh");
-				File.WriteAllText(askPass, "#!/bin/sh\necho secret\n");
-				File.SetUnixFileMode(askPass, UnixFileMode.UserRead | UnixFileMode.UserExecute);
+				var (exitCode, output) = Sftp(port, name, work, "put hello.txt\nls -1\n");
 
-				var start = new ProcessStartInfo("sftp")
-				{
-					WorkingDirectory = work,
-					RedirectStandardOutput = true,
-					RedirectStandardError = true,
-					RedirectStandardInput = true,
-				};
-				// BatchMode=no comes before -b, which would otherwise turn password prompts off.
-				foreach (string arg in new[] { "-P", port.ToString(), "-o", "BatchMode=no", "-o", "StrictHostKeyChecking=no", "-o", "UserKnownHostsFile=/dev/null",
-					"-o", "PreferredAuthentications=password", "-o", "NumberOfPasswordPrompts=1", "-b", "commands", name + "@127.0.0.1" })
-					start.ArgumentList.Add(arg);
-				start.Environment["SSH_ASKPASS"] = askPass;
-				start.Environment["SSH_ASKPASS_REQUIRE"] = "force";
-				start.Environment["DISPLAY"] = ":0";
-
-				using var client = Process.Start(start);
-				client.StandardInput.Close();
-				var error = client.StandardError.ReadToEndAsync();
-				string output = client.StandardOutput.ReadToEnd();
-				Assert.True(client.WaitForExit(60000));
-
-				Assert.True(client.ExitCode == 0, output + error.Result);
+				Assert.True(exitCode == 0, output);
 				Assert.Contains("hello.txt", output.Split('\n', StringSplitOptions.TrimEntries));
 				Assert.Equal("hello over sftp", File.ReadAllText(Path.Combine(root, "hello.txt")));
 			}
@@ -85,5 +54,53 @@ public partial class StartTests
 			Directory.Delete(root, true);
 			Directory.Delete(work, true);
 		}
+	}
+
+	/// <summary>
+	/// Starts the server as the run verb does (ServerHost.StartPluginsAsync over the container), on a free port
+	/// of this machine set through the server's configuration.
+	/// </summary>
+	private static IDisposable StartServer(Castle.Windsor.IWindsorContainer container, out int port)
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		container.Resolve<ServerConfiguration>().SftpBindings = new[] { new SftpBindingSection(new IPEndPoint(IPAddress.Loopback, port), true, false, false) };
+		return ServerHost.StartPluginsAsync(container.Kernel).GetAwaiter().GetResult();
+	}
+
+	/// <summary>
+	/// Runs a real sftp client's batch of commands in the work folder, logged on as the user with the
+	/// password "secret": its exit code, and its output and errors.
+	/// </summary>
+	private static (int ExitCode, string Output) Sftp(int port, string name, string work, string commands)
+	{
+		File.WriteAllText(Path.Combine(work, "commands"), commands);
+		string askPass = Path.Combine(work, "askpass.sh");
+		File.WriteAllText(askPass, "#!/bin/sh\necho secret\n");
+		File.SetUnixFileMode(askPass, UnixFileMode.UserRead | UnixFileMode.UserExecute);
+
+		var start = new ProcessStartInfo("sftp")
+		{
+			WorkingDirectory = work,
+			RedirectStandardOutput = true,
+			RedirectStandardError = true,
+			RedirectStandardInput = true,
+		};
+		// BatchMode=no comes before -b, which would otherwise turn password prompts off.
+		foreach (string arg in new[] { "-P", port.ToString(), "-o", "BatchMode=no", "-o", "StrictHostKeyChecking=no", "-o", "UserKnownHostsFile=/dev/null",
+			"-o", "PreferredAuthentications=password", "-o", "NumberOfPasswordPrompts=1", "-b", "commands", name + "@127.0.0.1" })
+			start.ArgumentList.Add(arg);
+		start.Environment["SSH_ASKPASS"] = askPass;
+		start.Environment["SSH_ASKPASS_REQUIRE"] = "force";
+		start.Environment["DISPLAY"] = ":0";
+
+		using var client = Process.Start(start);
+		client.StandardInput.Close();
+		var error = client.StandardError.ReadToEndAsync();
+		string output = client.StandardOutput.ReadToEnd();
+		Assert.True(client.WaitForExit(60000));
+		return (client.ExitCode, output + error.Result);
 	}
 }

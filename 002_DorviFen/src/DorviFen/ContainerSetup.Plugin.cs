@@ -1,5 +1,5 @@
 // Written from its callers (ContainerSetup.setup; ServerHost.StartPluginsAsync starts the IServerPlugin components
-// that ServerValidator resolves): registers the SFTP server plugin.
+// that ServerValidator resolves): registers the SFTP server plugin and its path authorizer.
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 
@@ -9,6 +9,7 @@ public static partial class ContainerSetup
 {
     static partial void RegisterServerPlugin(IWindsorContainer cora)
     {
+        cora.Register(Component.For<garrito.siejz>());
         cora.Register(Component.For<IServerPlugin>().ImplementedBy<FileServerPlugin>().LifestyleTransient());
     }
 }

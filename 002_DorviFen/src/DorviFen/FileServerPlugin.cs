@@ -1,12 +1,14 @@
 // Written from its callers (ServerHost.StartPluginsAsync starts the IServerPlugin components that
 // ServerValidator resolves, and disposes them when the server stops): nothing implemented the plugin.
-// It runs 028's server on the configuration's bindings and host keys, for the users of 058's user store.
+// It runs 028's server on the configuration's bindings and host keys, for the users of 058's user store,
+// whose path mappings' access rights the first commit's path authorizer (garrito.siejz) checks.
 using System;
 using System.IO;
 using System.Linq;
 using System.Net;
 using Rebex.Net;
 using Rebex.Net.Protocols.Ssh;
+using Rebex.Net.Servers;
 using Rebex.Net.Servers.Core;
 using Rebex.Security.Cryptography.Pkcs;
 using Rebex.SftpServer;
@@ -14,6 +16,7 @@ using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Tool;
 using Rebex.SftpServer.Users;
 using Serilog;
+using garrito;
 using ServerConfiguration = bovsh.ServerConfiguration;
 using SftpBindingSection = bovsh.SftpBindingSection;
 using User = Rebex.SftpServer.Users.User;
@@ -24,23 +27,27 @@ namespace DorviFen;
 
 /// <summary>
 /// The SFTP server: listens on each binding of the configuration with the configuration's host keys,
-/// and logs on the users of the user store with their passwords, each in its own root folder.
+/// and logs on the users of the user store with their passwords, each in its own root folder, where
+/// the access rights of the user's path mappings (user add --read-only, --access) apply.
 /// </summary>
 public class FileServerPlugin : IServerPlugin
 {
     private readonly ServerConfiguration _config;
     private readonly UserMan _users;
+    private readonly siejz _pathAuthorizer;
     private Rebex.Net.Servers.Core.Server _server;
 
-    public FileServerPlugin(ServerConfiguration config, UserMan users)
+    public FileServerPlugin(ServerConfiguration config, UserMan users, siejz pathAuthorizer)
     {
         _config = config ?? throw new ArgumentNullException(nameof(config));
         _users = users ?? throw new ArgumentNullException(nameof(users));
+        _pathAuthorizer = pathAuthorizer ?? throw new ArgumentNullException(nameof(pathAuthorizer));
     }
 
     public void Start()
     {
         var server = new UserStoreServer(_users);
+        server.PathAccessAuthorization += OnPathAccessCheck;
         // As DorviFenInitiator.AddServerKeys does: a key that can't be had is logged and left out; the
         // server can't offer a host key without at least one, so the start stops there.
         foreach (string keyFile in _config.ServerKeys)
@@ -69,10 +76,11 @@ public class FileServerPlugin : IServerPlugin
             {
                 if (binding.EnableSftp)
                     server.Bind(endPoint, new SftpModule());
-                if (binding.EnableScp)
-                    server.Bind(endPoint, new ScpModule());
+                // SCP and the shell share the SSH "shell" request: one module a binding; the shell also serves scp.
                 if (binding.EnableShell)
                     server.Bind(endPoint, new ShellModule());
+                else if (binding.EnableScp)
+                    server.Bind(endPoint, new ScpModule());
                 ConsoleOutput.Report.Info($"Listening on {endPoint}.");
                 bound = true;
             }
@@ -92,6 +100,31 @@ public class FileServerPlugin : IServerPlugin
     {
         _server?.Stop();
         _server = null;
+    }
+
+    /// <summary>
+    /// As the first commit's OnPathAccessCheck (garrito.lqdsa): the path authorizer decides by the logged-on
+    /// user's path mappings. The server asks with the operations alone; the action is the one that asks so.
+    /// </summary>
+    private void OnPathAccessCheck(object sender, PathAccessAuthorizationEventArgs e)
+    {
+        FileSystemOperation operations = e.Action;
+        FileServerAction action = operations switch
+        {
+            FileSystemOperation.Delete => FileServerAction.Delete,
+            FileSystemOperation.Create => FileServerAction.CreateDirectory,
+            FileSystemOperation.Write => FileServerAction.SetAttributes,
+            FileSystemOperation.Read | FileSystemOperation.Delete => FileServerAction.Rename,
+            _ => operations.HasFlag(FileSystemOperation.Create) ? FileServerAction.Create : FileServerAction.Open,
+        };
+        // Writing into an open file is the authorizer's Append (it needs the Write right).
+        if (operations.HasFlag(FileSystemOperation.Write))
+            operations |= FileSystemOperation.Append;
+
+        if (e.User is StoreUser user && _pathAuthorizer.yvmuz(e.Path, action, operations, user.Account))
+            e.Allow();
+        else
+            e.Deny();
     }
 
     /// <summary>
@@ -120,7 +153,7 @@ public class FileServerPlugin : IServerPlugin
     /// <summary>
     /// Checks a password logon against the user store.
     /// </summary>
-    private sealed class UserStoreServer : Rebex.Net.Servers.Core.Server
+    private sealed class UserStoreServer : Rebex.Net.Servers.Core.FileServer
     {
         private readonly UserMan _users;
 
@@ -144,7 +177,21 @@ public class FileServerPlugin : IServerPlugin
                 Log.Warning("User {User} has no root folder.", userName);
                 return null;
             }
-            return new ServerUser(userName, null, Path.GetFullPath(root.PhysicalPath));
+            return new StoreUser(userName, Path.GetFullPath(root.PhysicalPath), user);
         }
+    }
+
+    /// <summary>
+    /// A logged-on user with the user store's record, whose path mappings the path access check reads.
+    /// </summary>
+    private sealed class StoreUser : ServerUser
+    {
+        public StoreUser(string userName, string virtualRoot, User account)
+            : base(userName, null, virtualRoot)
+        {
+            Account = account;
+        }
+
+        public User Account { get; }
     }
 }

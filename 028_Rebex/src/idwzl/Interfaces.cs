@@ -1,3 +1,5 @@
+using uasit = System.Threading.Tasks.Task;
+using hyohg = System.Threading.CancellationToken;
 using System.Net.Sockets;
 using Rebex.IO;
 using Rebex.Net;
@@ -49,6 +51,6 @@ namespace idwzl
 
 		void nzpbq();
 
-		uybxl<int> fzxzy { get; }
+		System.Threading.Tasks.Task<int> fzxzy { get; }
 	}
 }

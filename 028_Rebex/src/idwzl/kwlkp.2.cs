@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using bcxzt = Rebex.Unit;
 using idwzl.kjyco;
 using idwzl.owpcl;
 using idwzl;
@@ -183,11 +185,11 @@ namespace idwzl
         }
         private uasit cwxhm()
         {
-            return hwdxz(kjdmf.tkulg);
+            return hwdxz(kjdmf.Token);
         }
         private uasit irqmm()
         {
-            return poyyx(trjll.tkulg);
+            return poyyx(trjll.Token);
         }
         private static readonly char[] keauf = new char[] { ',' };
         private static readonly vdguj<byte[]> qguly = new vdguj<byte[]>(new System.Func<byte[]>(oouyq), (cmzqw)2);
@@ -378,7 +380,7 @@ namespace idwzl
                                 {
                                     try
                                     {
-                                        uydkv.kjdmf.pmcru();
+                                        uydkv.kjdmf.Cancel();
                                     }
                                     catch (System.Exception cancelError)
                                     {
@@ -425,7 +427,7 @@ namespace idwzl
                                 {
                                     try
                                     {
-                                        uydkv.trjll.pmcru();
+                                        uydkv.trjll.Cancel();
                                     }
                                     catch (System.Exception cancelError)
                                     {
@@ -597,7 +599,7 @@ namespace idwzl
                             if (releaseOnExit)
                             {
                                 uydkv.jcegf.cunss();
-                                uydkv.zvgei.nitcy(bcxzt.wleup);
+                                uydkv.zvgei.nitcy(bcxzt.Value);
                                 uydkv.djzyp.wnrlr((Rebex.LogLevel)20, "Sftp.StopSftpCoreAsync finished (source: {0}).", (object)srewr);
                             }
                         }

@@ -1,3 +1,5 @@
+using uauzs = System.Threading.CancellationTokenSource;
+using bcxzt = Rebex.Unit;
 namespace idwzl
 {
     using System;
@@ -682,7 +684,7 @@ namespace idwzl
                 // signalled only after both are launched.
                 _receiveTask = dwxsl.kabov(cwxhm);
                 _sendTask = dwxsl.kabov(irqmm);
-                _startCompletion.nitcy(bcxzt.wleup);
+                _startCompletion.nitcy(bcxzt.Value);
                 _context.ohjyy(LogLevel.Debug, "Sftp.StartAsync completed.");
                 return dwxsl.jtzzd;
             }

@@ -1,3 +1,4 @@
+using hyohg = System.Threading.CancellationToken;
 using System;
 using System.Collections.Generic;
 using System.IO;

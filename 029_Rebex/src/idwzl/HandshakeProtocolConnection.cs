@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 namespace idwzl {
     using System;
     using System.Collections.Generic;
@@ -103,7 +104,7 @@ namespace idwzl {
                         dxkny message = combined.tlzfn.vmzwh;
                         switch (message.nffwn) {
                             case gyxol.pknnb: {
-                                    var handled = pipeline.rjgyy(message, bcxzt.wleup, context).tlzfn;
+                                    var handled = pipeline.rjgyy(message, bcxzt.Value, context).tlzfn;
                                     if (handled.retux) {
                                         result = ufkpb.bykod<mnqim>(handled.oooll);
                                         // This break leaves only the switch; the loop condition
@@ -140,14 +141,14 @@ namespace idwzl {
                     // failure exactly as the caller does.
                     if (result.retux) {
                         var error = new pkmnu<hcwin>(result.oooll);
-                        await cibgh.gkcfi(pipeline.iisbi(error, bcxzt.wleup, context), false);
+                        await cibgh.gkcfi(pipeline.iisbi(error, bcxzt.Value, context), false);
                         return error;
                     }
 
                     return ufkpb.sczge<hcwin>(result.vmzwh.ttouj);
                 } catch (Exception ex) {
                     var failure = pkfgx.lfxun<hcwin>(ex, input.vmzwh, pipeline.ouuve);
-                    await cibgh.gkcfi(pipeline.iisbi(failure, bcxzt.wleup, context), false);
+                    await cibgh.gkcfi(pipeline.iisbi(failure, bcxzt.Value, context), false);
                     return failure;
                 }
             };
@@ -193,12 +194,12 @@ namespace idwzl {
             // error is returned.
             outcome.rcgyn = true;
 
-            var decoded = await cibgh.gkcfi(pipeline.tylwj(pipeline.wiesq(message), bcxzt.wleup, context), false);
+            var decoded = await cibgh.gkcfi(pipeline.tylwj(pipeline.wiesq(message), bcxzt.Value, context), false);
             if (decoded.tlzfn.retux) {
                 return (pkmnu<mnqim>)decoded.tlzfn.oooll;
             }
 
-            pkmnu<hcwin> handled = pipeline.ahvfs(decoded.tlzfn.vmzwh, bcxzt.wleup, context).tlzfn;
+            pkmnu<hcwin> handled = pipeline.ahvfs(decoded.tlzfn.vmzwh, bcxzt.Value, context).tlzfn;
             if (handled.retux) {
                 return (pkmnu<mnqim>)handled.oooll;
             }
@@ -219,7 +220,7 @@ namespace idwzl {
         /// </summary>
         private static async uybxl<pkmnu<mnqim>> ProcessRecordAsync(pkmnu<yrfrw> record, xaiez context, npzpm pipeline) {
             mnqim outcome = pipeline.vgqfd;
-            var decrypted = pipeline.tvzjw(record, bcxzt.wleup, context);
+            var decrypted = pipeline.tvzjw(record, bcxzt.Value, context);
             var assembled = ufkpb.dvcrf(decrypted.tlzfn, pipeline.cwdcc, outcome.zdecl);
             if (!assembled.rjdxr) {
                 return (pkmnu<mnqim>)assembled.oooll;
@@ -233,7 +234,7 @@ namespace idwzl {
                 return (pkmnu<mnqim>)fragment.oooll;
             }
 
-            var collected = pipeline.ycwva(fragment, bcxzt.wleup, context);
+            var collected = pipeline.ycwva(fragment, bcxzt.Value, context);
             var parsed = ufkpb.dvcrf(collected.tlzfn, pipeline.ohvhj, outcome.evtio);
             if (parsed.retux || parsed.vmzwh.tlzfn.retux) {
                 return (pkmnu<mnqim>)parsed.oooll;
@@ -253,7 +254,7 @@ namespace idwzl {
                 }
             }
 
-            var handled = ufkpb.rmden(parsed.vmzwh.tlzfn, pipeline.qlhse, bcxzt.wleup, context);
+            var handled = ufkpb.rmden(parsed.vmzwh.tlzfn, pipeline.qlhse, bcxzt.Value, context);
             if (handled.rjdxr && handled.vmzwh.zpsbe && handled.vmzwh.tlzfn.rjdxr) {
                 hcwin message = handled.vmzwh.tlzfn.vmzwh;
                 // A null message leaves rcgyn false, so the caller keeps reading.
@@ -275,13 +276,13 @@ namespace idwzl {
                     // An input that already holds an error is forwarded to complete and returned
                     // without sending anything.
                     if (input.retux) {
-                        await cibgh.gkcfi(complete((pkmnu<hcwin>)input.oooll, bcxzt.wleup, context), false);
+                        await cibgh.gkcfi(complete((pkmnu<hcwin>)input.oooll, bcxzt.Value, context), false);
                         return ufkpb.bykod<hcwin>(input.oooll);
                     }
 
                     pkmnu<rquxy> validated = validate(input.vmzwh);
                     if (validated.retux) {
-                        await cibgh.gkcfi(complete((pkmnu<hcwin>)validated.oooll, bcxzt.wleup, context), false);
+                        await cibgh.gkcfi(complete((pkmnu<hcwin>)validated.oooll, bcxzt.Value, context), false);
                         return ufkpb.bykod<hcwin>(validated.oooll);
                     }
 
@@ -292,7 +293,7 @@ namespace idwzl {
                     // Failures are reported through complete as well, so every exit path except a
                     // successful send notifies it.
                     var failure = pkfgx.lfxun<hcwin>(ex, input.vmzwh, errorKind);
-                    await cibgh.gkcfi(complete(failure, bcxzt.wleup, context), false);
+                    await cibgh.gkcfi(complete(failure, bcxzt.Value, context), false);
                     return failure;
                 }
             };

@@ -1,3 +1,4 @@
+using hyohg = System.Threading.CancellationToken;
 using Rebex;
 using Rebex.Security.Cryptography;
 using Rebex.Net;

@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using uauzs = System.Threading.CancellationTokenSource;
 using Rebex;
 using Rebex.Net.Tls13;
 using Rebex.Security.Cryptography;

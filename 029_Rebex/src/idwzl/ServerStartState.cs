@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 using System.Linq;
 using Rebex.Net;
@@ -63,7 +64,7 @@ namespace idwzl
 
 			if (messte.cwbhq)
 			{
-				return bcxzt.wleup;
+				return bcxzt.Value;
 			}
 
 			var message = messte.mfxef();
@@ -79,7 +80,7 @@ namespace idwzl
 
 				offer.djegh.lnyxz = st.oljro;
 
-				return bcxzt.wleup;
+				return bcxzt.Value;
 			}
 
 			var cm = message as mvxjd;
@@ -87,7 +88,7 @@ namespace idwzl
 			{
 				offer.djegh.lnyxz = st.oljro;
 
-				return bcxzt.wleup;
+				return bcxzt.Value;
 			}
 
 			return ohuvg.diooh(new InvalidOperationException("Unknown object in 'TlsParameters.Tls13ServerSessionCache'. Object does not support IServerPskSessionTicketService interface."));
@@ -99,7 +100,7 @@ namespace idwzl
 			// resolution fails.
 			this.kqigz = offer;
 
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 	}
 }

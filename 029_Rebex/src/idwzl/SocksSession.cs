@@ -1,3 +1,4 @@
+using uauzs = System.Threading.CancellationTokenSource;
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -126,7 +127,7 @@ namespace idwzl
 		{
 			// Cancellation is signalled before the channels are disposed, so pending operations
 			// are cancelled first.
-			this.cancellation.pmcru();
+			this.cancellation.Cancel();
 			this.DisposeField(ref this.clientChannel, "client channel");
 			this.DisposeField(ref this.clientSocket, "client socket");
 			this.DisposeField(ref this.hostChannel, "host channel");
@@ -283,7 +284,7 @@ namespace idwzl
 			// ask the owner for an interface
 			fsgse createListener = this.settings.vbhai;
 			if (createListener != null)
-				listener = createListener(endPoint, this.cancellation.tkulg);
+				listener = createListener(endPoint, this.cancellation.Token);
 
 			// A missing factory and a factory returning null are both answered with the same
 			// failure reply.

@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 namespace idwzl
 {
 	using System;
@@ -9,7 +10,7 @@ namespace idwzl
 	{
 		/// <summary>
 		/// errorHandler may be null; the other dependencies are required. Every path returns
-		/// bcxzt.wleup with the original result.
+		/// bcxzt.Value with the original result.
 		/// </summary>
 		public static Func<pkmnu<TRight>, bcxzt, xaiez, uybxl<elrzj<bcxzt, pkmnu<TRight>>>> Create<TRight>(ioqdg mainChannel, Func<ohuvg, xaiez, uasit> errorHandler, ughkx alertSerializer, cjbnu log)
 		{
@@ -33,17 +34,17 @@ namespace idwzl
 				try
 				{
 					if (result.rjdxr)
-						return tczsc.ogklw<pkmnu<TRight>, bcxzt>(bcxzt.wleup, result);
+						return tczsc.ogklw<pkmnu<TRight>, bcxzt>(bcxzt.Value, result);
 
 					ohuvg error = result.oooll;
 					// Such errors pass through without being logged or triggering an alert.
 					if (!wiyak.yfynr(error) || !error.elcbj())
-						return tczsc.ogklw<pkmnu<TRight>, bcxzt>(bcxzt.wleup, result);
+						return tczsc.ogklw<pkmnu<TRight>, bcxzt>(bcxzt.Value, result);
 
 					LogError(log, error);
 					// An error for which ugive holds is logged but sends no alert.
 					if (wiyak.ugive(error))
-						return tczsc.ogklw<pkmnu<TRight>, bcxzt>(bcxzt.wleup, result);
+						return tczsc.ogklw<pkmnu<TRight>, bcxzt>(bcxzt.Value, result);
 
 					hmyfa alert = wiyak.lqclw(error);
 					bool graceful = wiyak.dccff(error);
@@ -62,7 +63,7 @@ namespace idwzl
 				if (failure != null)
 					await cibgh.qxheh(safeHandler((ohuvg)failure, context), false);
 
-				return tczsc.ogklw<pkmnu<TRight>, bcxzt>(bcxzt.wleup, result);
+				return tczsc.ogklw<pkmnu<TRight>, bcxzt>(bcxzt.Value, result);
 			}
 			return ErrorFunction;
 		}

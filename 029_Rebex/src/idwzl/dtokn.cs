@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 
 namespace idwzl
@@ -16,7 +17,7 @@ namespace idwzl
 			}
 			return delegate(pkmnu<yrfrw> input, bcxzt processingState, xaiez context)
 			{
-				return (!Observe(input.vmzwh, state)) ? tczsc.ogklw<pkmnu<yrfrw>, bcxzt>(bcxzt.wleup, input) : Complete<yrfrw>(state, context);
+				return (!Observe(input.vmzwh, state)) ? tczsc.ogklw<pkmnu<yrfrw>, bcxzt>(bcxzt.Value, input) : Complete<yrfrw>(state, context);
 			};
 		}
 
@@ -41,7 +42,7 @@ namespace idwzl
 						}
 					}
 				}
-				return tczsc.ogklw<pkmnu<cahte>, bcxzt>(bcxzt.wleup, input);
+				return tczsc.ogklw<pkmnu<cahte>, bcxzt>(bcxzt.Value, input);
 			};
 		}
 
@@ -62,7 +63,7 @@ namespace idwzl
 			vxybu session = context.nmoii as vxybu;
 			ohuvg result = state.feixd(session);
 			pkmnu<TR> output = ufkpb.bykod<TR>(result);
-			return tczsc.ogklw<pkmnu<TR>, bcxzt>(bcxzt.wleup, output);
+			return tczsc.ogklw<pkmnu<TR>, bcxzt>(bcxzt.Value, output);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 using System.Diagnostics;
 using Rebex;
@@ -466,7 +467,7 @@ namespace idwzl
 
 		internal void lgdcv()
 		{
-			state.nitcy(bcxzt.wleup);
+			state.nitcy(bcxzt.Value);
 		}
 
 		internal void mzxke()

@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 using Rebex;
 
@@ -16,7 +17,7 @@ namespace idwzl
 				// The action only logs the record and hands on the session from the context; a
 				// null session or one of another type passes on as empty.
 				log.tbmai(LogLevel.Debug, "TLS", "CipherSpec:ChangeCipherSpec was received.");
-				return tczsc.ogklw<pkmnu<vxybu>, bcxzt>(bcxzt.wleup, ufkpb.sczge<vxybu>(context.nmoii as vxybu));
+				return tczsc.ogklw<pkmnu<vxybu>, bcxzt>(bcxzt.Value, ufkpb.sczge<vxybu>(context.nmoii as vxybu));
 			};
 		}
 

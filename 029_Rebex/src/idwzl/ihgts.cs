@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 using System.Linq;
 using Rebex;
@@ -12,7 +13,7 @@ namespace idwzl {
                 ohuvg error = new ohuvg(alert);
                 if (signal)
                     context.tecdp();
-                return tczsc.ogklw<pkmnu<hcwin>, bcxzt>(bcxzt.wleup, ufkpb.bykod<hcwin>(error));
+                return tczsc.ogklw<pkmnu<hcwin>, bcxzt>(bcxzt.Value, ufkpb.bykod<hcwin>(error));
             };
         }
         public static System.Func<cahte, bcxzt, xaiez, elrzj<bcxzt, pkmnu<hcwin>>> wwkbm() {
@@ -29,7 +30,7 @@ namespace idwzl {
                 hcwin response = pending;
                 if (signal)
                     context.tecdp();
-                return tczsc.ogklw<pkmnu<hcwin>, bcxzt>(bcxzt.wleup, ufkpb.sczge<hcwin>(response));
+                return tczsc.ogklw<pkmnu<hcwin>, bcxzt>(bcxzt.Value, ufkpb.sczge<hcwin>(response));
             };
         }
         public static bool bkydp(pkmnu<dxkny> input, xaiez context) {
@@ -51,9 +52,9 @@ namespace idwzl {
             // reply is produced. A reply with the collector goes out only once pxurg is 1 or less.
             if (tracker.pxurg > 1) {
                 tracker.nplyx();
-                return tczsc.dtivq<pkmnu<hcwin>, bcxzt>(bcxzt.wleup, Enumerable.Empty<pkmnu<hcwin>>());
+                return tczsc.dtivq<pkmnu<hcwin>, bcxzt>(bcxzt.Value, Enumerable.Empty<pkmnu<hcwin>>());
             }
-            return tczsc.ogklw<pkmnu<hcwin>, bcxzt>(bcxzt.wleup, ufkpb.sczge<hcwin>(collector));
+            return tczsc.ogklw<pkmnu<hcwin>, bcxzt>(bcxzt.Value, ufkpb.sczge<hcwin>(collector));
         }
     }
 }

@@ -1,3 +1,4 @@
+using hyohg = System.Threading.CancellationToken;
 using System;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
@@ -212,7 +213,7 @@ namespace idwzl
 						using (await cibgh.gkcfi<IDisposable>(this.actorLock.rapxf(), false))
 						{
 							kfstl<rhoes> schedule = scheduleBefore.rkizi(this.jhymz);
-							prepared = this.eyiqw(data, schedule, null, hyohg.lndwu);
+							prepared = this.eyiqw(data, schedule, null, hyohg.None);
 						}
 						uybxl<int> sending = this.vohda(prepared.trttw, prepared.oetqx);
 						// The running send is registered with kzwfm before it is awaited, so
@@ -280,7 +281,7 @@ namespace idwzl
 			// time, so only one receive can be in flight. receiveLock enforces this.
 			long requestId = this.wlflh();
 			auawp.pavkv settings = auawp.wkbka(cancellation, this.ynibi);
-			this.receiveRequest.mvsfl(buffer, this.blrcx, requestId, schedule, completion, settings.jcliu.tkulg, settings.wdgjv, (int)timeout.TotalMilliseconds, signalCompletion, null);
+			this.receiveRequest.mvsfl(buffer, this.blrcx, requestId, schedule, completion, settings.jcliu.Token, settings.wdgjv, (int)timeout.TotalMilliseconds, signalCompletion, null);
 			return this.receiveRequest;
 		}
 
@@ -292,7 +293,7 @@ namespace idwzl
 		{
 			long requestId = this.wlflh();
 			auawp.pavkv settings = auawp.wkbka(cancellation, this.ivwhv);
-			this.sendRequest.vgzml(data, this.blrcx, requestId, schedule, completion, settings.jcliu.tkulg, settings.wdgjv, dykay.tiabq, null);
+			this.sendRequest.vgzml(data, this.blrcx, requestId, schedule, completion, settings.jcliu.Token, settings.wdgjv, dykay.tiabq, null);
 			return this.sendRequest;
 		}
 

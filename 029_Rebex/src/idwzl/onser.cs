@@ -1,3 +1,4 @@
+using uauzs = System.Threading.CancellationTokenSource;
 using System;
 using Rebex.Net;
 using Rebex.Net.Tls13;
@@ -291,7 +292,7 @@ disposeGuard.gdbqo();
 uauzs cancellation = keyUpdateCancellation;
 if ((object)cancellation != null)
 {
-cancellation.pmcru();
+cancellation.Cancel();
 }
 
 jfetv<clydx<pkmnu<Rebex.Net.TlsVersion>>> completionHolder = handshakeCompletion;
@@ -443,12 +444,12 @@ return;
 
 if ((object)keyUpdateCancellation != null)
 {
-keyUpdateCancellation.pmcru();
+keyUpdateCancellation.Cancel();
 }
 
 keyUpdateCancellation = new uauzs();
 // The watch runs detached; cancelling the token stops the pending key update.
-cibgh.rivqq((uasit)cibgh.wdsgy<yvkml, uasit>(fovsm.jwpdm<yvkml>(state.ajwzm, keyUpdateCancellation.tkulg), InitiateKeyUpdateAsync));
+cibgh.rivqq((uasit)cibgh.wdsgy<yvkml, uasit>(fovsm.jwpdm<yvkml>(state.ajwzm, keyUpdateCancellation.Token), InitiateKeyUpdateAsync));
 keyUpdateState = state;
 }
 

@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using uauzs = System.Threading.CancellationTokenSource;
 using Rebex;
 using Rebex.Net;
 using System;
@@ -1325,7 +1327,7 @@ namespace idwzl
 
                     // The lock is taken with the session cancellation token, so pending sends stop
                     // when the session is shut down.
-                    using (await cibgh.gkcfi(sendLock.qsngu(ilthq.tkulg), false))
+                    using (await cibgh.gkcfi(sendLock.qsngu(ilthq.Token), false))
                     {
                         if (!lifetime.bdudu)
                         {
@@ -1626,7 +1628,7 @@ namespace idwzl
                                 break;
                             }
 
-                            int count = await cibgh.gkcfi(fovsm.jwpdm(((yvszf)channel).sphyy((ArraySegment<byte>)remaining), receiveCancellation.tkulg), false);
+                            int count = await cibgh.gkcfi(fovsm.jwpdm(((yvszf)channel).sphyy((ArraySegment<byte>)remaining), receiveCancellation.Token), false);
                             if (count == 0)
                             {
                                 xotru(LevelDebug, "StartReceiveAsync received end of data.");
@@ -2214,7 +2216,7 @@ namespace idwzl
                 // The delayed-send loop and the receive loop are started but not awaited; they run
                 // for the session's lifetime. The receive loop begins by asking for one byte to
                 // read the identification line.
-                delayedSendTask = DelayedSendLoopAsync(ilthq.tkulg);
+                delayedSendTask = DelayedSendLoopAsync(ilthq.Token);
                 receiveTask = StartReceiveAsync(1);
                 return;
             }
@@ -2232,7 +2234,7 @@ namespace idwzl
             }
 
             await cibgh.qxheh(((dfofa)rawChannel).fjvuz(), false);
-            timerCancellation.pmcru();
+            timerCancellation.Cancel();
             timeoutTimer.Dispose();
             // Socket errors are rethrown as they are. Other errors are wrapped as an
             // initialization failure.
@@ -2875,7 +2877,7 @@ namespace idwzl
 
             if (kind == lbupm.ulhiq)
             {
-                await cibgh.qxheh(authenticatedService.bdpor(hyohg.lndwu), false);
+                await cibgh.qxheh(authenticatedService.bdpor(hyohg.None), false);
             }
             else
             {
@@ -2951,14 +2953,14 @@ namespace idwzl
                 return;
             }
 
-            uasit next = TimeoutCheckAsync(timerCancellation.tkulg);
+            uasit next = TimeoutCheckAsync(timerCancellation.Token);
 
             Interlocked.CompareExchange(ref timeoutCheckTask, next, previous);
         }
 
         private async uasit TimeoutCheckAsync(hyohg token)
         {
-            if (token.uvmpd || lifetime.mobyd)
+            if (token.IsCancellationRequested || lifetime.mobyd)
             {
                 xotru(LevelDebug, "TimeoutCheckAsync method canceled.");
                 return;
@@ -3391,7 +3393,7 @@ namespace idwzl
                     }
 
                     lifetime.ibpoc();
-                    receiveCancellation.pmcru();
+                    receiveCancellation.Cancel();
 
                     // The receive task is not awaited when it is the caller, or when it was never
                     // started.
@@ -3411,8 +3413,8 @@ namespace idwzl
                         await cibgh.qxheh(currentService.rbuis(), false);
                     }
 
-                    timerCancellation.pmcru();
-                    ilthq.pmcru();
+                    timerCancellation.Cancel();
+                    ilthq.Cancel();
                     lifetime.xofcz(error);
                     await cibgh.qxheh(delayedSendTask, false);
 
@@ -3541,7 +3543,7 @@ namespace idwzl
             {
                 // Yields first so the caller of yatux is not blocked by the loop's start.
                 await dwxsl.ximzx();
-                while (!token.uvmpd)
+                while (!token.IsCancellationRequested)
                 {
                     DelayedPacket item = (await delayedPackets.ekrta(token)).Item;
                     xotru(LevelInfo, "Processing delayed send packet.");

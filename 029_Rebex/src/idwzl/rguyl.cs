@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using uauzs = System.Threading.CancellationTokenSource;
 using System;
 using Rebex;
 
@@ -92,12 +94,12 @@ namespace idwzl{
 
 				// A linked source is built only when the caller's token can cancel; otherwise the
 				// service's own source alone is used.
-				if(cancel.afhrr){
-					_linkedCancellation = cancellation = uauzs.smutt(new hyohg[]{vfxxm.tkulg,cancel});
+				if(cancel.CanBeCanceled){
+					_linkedCancellation = cancellation = uauzs.CreateLinkedTokenSource(new hyohg[]{vfxxm.Token,cancel});
 				}
 
 				// Runs the processing body on another task so this call does not block on it.
-				_processingTask=dwxsl.kabov(() => kiddo(cancellation.tkulg));
+				_processingTask=dwxsl.kabov(() => kiddo(cancellation.Token));
 
 				await cibgh.qxheh(hywcl(vmkfs.qococ,vmkfs.zdjlr), false);
 
@@ -134,7 +136,7 @@ namespace idwzl{
 
 				// Cancels before awaiting processing so the body sees the stop request; its
 				// exception is only logged so stop still completes.
-				vfxxm.pmcru();
+				vfxxm.Cancel();
 
 				try
 				{
@@ -199,7 +201,7 @@ namespace idwzl{
 				_disposed = true;
 			}
 
-			vfxxm.pmcru();
+			vfxxm.Cancel();
 
 			// Only a running service is stopped; errors from stop are passed on and do not block
 			// releasing resources.

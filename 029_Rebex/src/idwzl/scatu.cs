@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using bcxzt = Rebex.Unit;
 namespace idwzl {
     using System;
     using System.Diagnostics;
@@ -178,7 +180,7 @@ namespace idwzl {
             }
             finally {
                 // Runs on success and on failure, so callers waiting on jvbdx are always released.
-                this.shutdownCompletion.nitcy(bcxzt.wleup);
+                this.shutdownCompletion.nitcy(bcxzt.Value);
             }
         }
 

@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using Rebex;
 using Rebex.Net;
 using Rebex.Security.Certificates;
@@ -50,7 +51,7 @@ namespace idwzl
 			{
 				this.tlsConnectionInfo.cvcop = this.tlsConnectionInfo.cvcop.mfxef().gemxx(bjusw.btwvt(signatureAlgorithm));
 			}
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 
 		private pkmnu<CertificateChain> ParseCertificate(msbxb message)
@@ -129,7 +130,7 @@ namespace idwzl
 			// Any chain already held in the previous value is carried into the new record, and the
 			// new server chain is added alongside it.
 			connectionInfo.rnxci = new moihu(wqplh.vfmta<CertificateChain>(wqplh.kmqnm<moihu, kfstl<CertificateChain>>(previous, info => info.tiacd)), chain.zntro());
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 
 		private pkmnu<bcxzt> VerifyCertificate(enyib service, fvknb certificateMessage, CertificateChain chain, ivycu options)
@@ -151,7 +152,7 @@ namespace idwzl
 				ohuvg result = ohuvg.xrock("ClientWaitForCertificateVerifyState/verifyCertificate - " + buqhy.hzwmp("Validation of Server Certificate failed with: {0}.", tlsCertificateAcceptance), bjusw.tlppl(tlsCertificateAcceptance), CertificateVerifier.tvcum(tlsCertificateAcceptance, "server", chain, options.khkav));
 				return result;
 			}
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 
 		private pkmnu<bcxzt> TryAssociateOcspResponseWithCertificate(fvknb certificateMessage, CertificateChain chain)
@@ -162,7 +163,7 @@ namespace idwzl
 			pkmnu<bcxzt> result;
 			if (statusRequestEntry.cwbhq)
 			{
-				result = bcxzt.wleup;
+				result = bcxzt.Value;
 			}
 			else
 			{
@@ -193,7 +194,7 @@ namespace idwzl
 						{
 							// The response is attached to element 0, the leaf.
 							chain[0].nguli = ocspResponse;
-							result = bcxzt.wleup;
+							result = bcxzt.Value;
 						}
 					}
 				}
@@ -213,7 +214,7 @@ namespace idwzl
 				ohuvg result = ohuvg.vwfmw("ClientWaitForCertificateVerifyState/validateSignature - Bad Server CertificateVerify.Signature.");
 				return result;
 			}
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 
 		private const string SignatureAlgorithmNotOfferedMessage = "CertificateVerify signature uses signature algorithm which is not allowed by the ClientHello-SignatureAlgorithms extension.";

@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 using System.Diagnostics;
 using System.Threading;
@@ -184,7 +185,7 @@ namespace idwzl
 				startCompletion.cunss();
 				// Signalled in finally, so callers waiting on the stop task are released even when
 				// the derived stop step throws.
-				stopCompletion.nitcy(bcxzt.wleup);
+				stopCompletion.nitcy(bcxzt.Value);
 			}
 		}
 
@@ -313,7 +314,7 @@ namespace idwzl
 			{
 				msuys.tbmai(LogLevel.Info, "SSH", "SshChannelSubsystem.StartAsync called.");
 				await cibgh.qxheh(wggak(), false);
-				startCompletion.nitcy(bcxzt.wleup);
+				startCompletion.nitcy(bcxzt.Value);
 			}
 			catch (Exception exception)
 			{

@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using uauzs = System.Threading.CancellationTokenSource;
 namespace idwzl {
   using System;
   using System.Collections.Generic;

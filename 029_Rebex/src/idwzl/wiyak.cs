@@ -36,7 +36,7 @@ namespace idwzl
         }
         /// <summary>
         /// Picks the exception to surface. A prcvx passes through unchanged unless
-        /// context.erzdq.dvkbq is set, a downgrade request always passes through, a timeout (per
+        /// context.erzdq.IsCancellationRequested is set, a downgrade request always passes through, a timeout (per
         /// valxe.uczxs) is wrapped as a timeout exception, and any other exception is wrapped as a
         /// general one together with the message and alert.
         /// </summary>
@@ -50,7 +50,7 @@ namespace idwzl
                      .vgzup<Exception>(
                          exception =>
                              exception is prcvx &&
-                             !context.erzdq.dvkbq
+                             !context.erzdq.IsCancellationRequested
                                  ? exception
                                  : exception is Tls13DowngradeRequiredException
                                        ? exception
@@ -78,7 +78,7 @@ namespace idwzl
                    .vgzup(
                        exception =>
                            exception is prcvx &&
-                           !context.erzdq.dvkbq,
+                           !context.erzdq.IsCancellationRequested,
                        () => false);
         }
         public static bool slykh(this ohuvg error)

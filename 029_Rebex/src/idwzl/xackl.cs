@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 
 namespace idwzl
@@ -117,13 +118,13 @@ namespace idwzl
         {
             if (!yviha.obmza(cipherByteLen))
                 return (pkmnu<bcxzt>) ohuvg.ektlg("RecordDeserializer/CheckMaxCipherTextLength - " + Message_TLSCipherTextMaxLengthExceeded);
-            return (pkmnu<bcxzt>) bcxzt.wleup;
+            return (pkmnu<bcxzt>) bcxzt.Value;
         }
 
         protected virtual pkmnu<bcxzt> CheckContentType(gyxol contentType)
         {
             if (bjusw.uonwk(contentType))
-                return (pkmnu<bcxzt>) bcxzt.wleup;
+                return (pkmnu<bcxzt>) bcxzt.Value;
             return (pkmnu<bcxzt>) ohuvg.qcdka("RecordDeserializer/CheckContentType - " + Message_UnknownRecordContentType);
         }
 

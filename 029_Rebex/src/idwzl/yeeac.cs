@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using bcxzt = Rebex.Unit;
 using Rebex;
 using System;
 using System.Diagnostics;
@@ -450,7 +452,7 @@ internal class yeeac : ihozz, hapfl, IDisposable, dfofa
 
 	public uybxl<int> eoaun(supgy<byte> p0)
 	{
-		return snobp(-1, p0, hyohg.lndwu);
+		return snobp(-1, p0, hyohg.None);
 	}
 
 	public uybxl<int> ttums(supgy<byte> p0, hyohg p1)
@@ -460,7 +462,7 @@ internal class yeeac : ihozz, hapfl, IDisposable, dfofa
 
 	public uybxl<int> lwzqi(int p0, supgy<byte> p1)
 	{
-		return snobp(p0, p1, hyohg.lndwu);
+		return snobp(p0, p1, hyohg.None);
 	}
 
 	public uybxl<int> qfzoi(byte[] p0, int p1, int p2)
@@ -1015,7 +1017,7 @@ internal class yeeac : ihozz, hapfl, IDisposable, dfofa
 		}
 		finally
 		{
-			ekuav.nitcy(bcxzt.wleup);
+			ekuav.nitcy(bcxzt.Value);
 		}
 	}
 

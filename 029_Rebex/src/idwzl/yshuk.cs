@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -119,7 +120,7 @@ namespace idwzl
 		{
 			if (serverChain.cwbhq)
 			{
-				return bcxzt.wleup;
+				return bcxzt.Value;
 			}
 			Rebex.Security.Certificates.CertificateChain certificateChain = serverChain.mfxef();
 			this.vhiqp = certificateChain.zntro();
@@ -130,7 +131,7 @@ namespace idwzl
 			// The stored chain is built from vhiqp, so the connection info and the state refer to
 			// equivalent chains.
 			connectionInfo.rnxci = new moihu(previousChain, wqplh.kmqnm<Rebex.Security.Certificates.CertificateChain, Rebex.Security.Certificates.CertificateChain>(this.vhiqp, (Rebex.Security.Certificates.CertificateChain chain) => chain.zntro()));
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 
 		private pkmnu<bcxzt> UpdateConnectionInfo(kojtm context, kfstl<Rebex.Security.Certificates.CertificateChain> serverChain)
@@ -146,7 +147,7 @@ namespace idwzl
 				cydet preSharedKey = context.jzcsp.mfxef();
 				this.tlsConnectionInfo.ozdye = preSharedKey.sbewj;
 			}
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 
 		private pkmnu<rhoes> DeriveMasterSecret(rhoes handshakeSecret, rhoes derivedSecret)
@@ -237,7 +238,7 @@ namespace idwzl
 		{
 			if (!context.xvbyt)
 			{
-				return bcxzt.wleup;
+				return bcxzt.Value;
 			}
 			supgy<byte> transcript = this.GetBinderTranscript(context);
 			cryqe expectedBinder = this.binderEntryService.sxgzf((npcyc)earlySecret.snnwf.tppfj, transcript, context.hwfsc);
@@ -249,7 +250,7 @@ namespace idwzl
 			{
 				return ohuvg.ygjql("ServerNegotiatedState/checkSupportedVersionExtension - tryValidatePskBinder" + BinderMismatchMessage);
 			}
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 
 		private supgy<byte> GetBinderTranscript(kojtm context)

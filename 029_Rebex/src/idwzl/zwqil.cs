@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 using System.IO;
 using uasit = System.Threading.Tasks.Task;
@@ -85,7 +86,7 @@ namespace idwzl {
 		{
 			this.vmzav.EndWrite(result);
 			// EndWrite produces no value, so a marker is returned to fit the typed task helper.
-			return bcxzt.wleup;
+			return bcxzt.Value;
 		}
 
 		private uasit ReleaseExclusiveAsync()

@@ -49,21 +49,22 @@ namespace Rebex.Net
 			AsymmetricKeyAlgorithmId id;
 			string nistECAlgorithmId;
 
+			// The curves' OIDs come from the plain table Rebex.Oids.
 			switch (hostKeyAlgorithm)
 			{
 				case SshHostKeyAlgorithm.RSA: id = AsymmetricKeyAlgorithmId.RSA; nistECAlgorithmId = null; break;
 
 				case SshHostKeyAlgorithm.DSS: id = AsymmetricKeyAlgorithmId.DSA; nistECAlgorithmId = null; break;
 
-				case SshHostKeyAlgorithm.ED25519: id = AsymmetricKeyAlgorithmId.EdDsa; nistECAlgorithmId = go.hd(2681); break;
+				case SshHostKeyAlgorithm.ED25519: id = AsymmetricKeyAlgorithmId.EdDsa; nistECAlgorithmId = Oids.Ed25519; break;
 						
-				case SshHostKeyAlgorithm.ECDsaNistP256: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = go.hd(778); break;
+				case SshHostKeyAlgorithm.ECDsaNistP256: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = Oids.NistP256; break;
 				
-				case SshHostKeyAlgorithm.ECDsaNistP384: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = go.hd(790); break;
+				case SshHostKeyAlgorithm.ECDsaNistP384: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = Oids.NistP384; break;
 				
-				case SshHostKeyAlgorithm.ECDsaNistP521: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = go.hd(869); break;
+				case SshHostKeyAlgorithm.ECDsaNistP521: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = Oids.NistP521; break;
 				
-				case SshHostKeyAlgorithm.ECDsaSecp256k1: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = go.hd(888); break;
+				case SshHostKeyAlgorithm.ECDsaSecp256k1: id = AsymmetricKeyAlgorithmId.ECDsa; nistECAlgorithmId = Oids.Secp256K1; break;
 
 				default: throw new CryptographicException(go.hd(13705));
 			}

@@ -678,8 +678,8 @@ namespace idwzl
 
                 // The handler's choice of action and new name is copied back so the traversal
                 // applies it.
-                args.fqqwb = ea.Action;
-                args.jgnxs = ea.NewName;
+                args.fqqwb = ea.fsumn;
+                args.jgnxs = ea.pexog;
             }
         }
 

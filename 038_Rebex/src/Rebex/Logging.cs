@@ -1,4 +1,10 @@
 using System;
+using jlkih = Rebex.LogLevel;
+using volqe = Rebex.ILogWriter;
+using xuyjz = Rebex.ILog;
+using duwnn = swhhl.xrddm;
+using hniya = przdo.wxuft;
+using ntdzt = swhhl.lxxiy;
 
 #pragma warning disable 1591
 
@@ -57,38 +63,38 @@ namespace Rebex
 				this._filterKeys = filterKeys;
 			}
 
-			public jlkih jadfm { get { return _logger.jadfm; } }
+			public jlkih Level { get { return _logger.jadfm; } }
 
-			jlkih volqe.jadfm { get { return _logger.jadfm; } set { ((volqe)_logger).jadfm = value; } }
+			jlkih volqe.Level { get { return _logger.jadfm; } set { ((volqe)_logger).Level = value; } }
 
-			public void duujh(jlkih level, string subj, string message)
+			public void Write(jlkih level, string subj, string message)
 			{
 				if (Prepare(ref level, ref message))
 					_logger.WriteTo(level, _type, _traceFlags, subj, message);
 			}
 
-			void volqe.awlxc(jlkih level, Type type, int traceFlags, string subj, string message)
+			void volqe.Write(jlkih level, Type type, int traceFlags, string subj, string message)
 			{
-				duujh(level, subj, message);
+				Write(level, subj, message);
 			}
 
-			public void qhpxe(jlkih level, string subj, string message, byte[] data, int offset, int length)
+			public void Write(jlkih level, string subj, string message, byte[] data, int offset, int length)
 			{
 				if (Prepare(ref level, ref message))
 					_logger.WriteTo(level, _type, _traceFlags, subj, message, data, offset, length);
 			}
 
-			void volqe.gjhsq(jlkih level, Type type, int traceFlags, string subj, string message, byte[] data, int offset, int length)
+			void volqe.Write(jlkih level, Type type, int traceFlags, string subj, string message, byte[] data, int offset, int length)
 			{
-				qhpxe(level, subj, message, data, offset, length);
+				Write(level, subj, message, data, offset, length);
 			}
 
 			private bool Prepare(ref jlkih level, ref string message)
 			{
-				// With key filtering on, level ropxh is rewritten to pnykx before the threshold
+				// With key filtering on, level Info is rewritten to Debug before the threshold
 				// check, so the check and the write both use the replaced level.
-				if (level == jlkih.ropxh && _filterKeys)
-					level = jlkih.pnykx;
+				if (level == jlkih.Info && _filterKeys)
+					level = jlkih.Debug;
 
 				// The level is always read from the owning ComponentLogger, so a change there
 				// applies at once to every related logger.
@@ -126,16 +132,18 @@ namespace Rebex
 			{
 				volqe logger = this.Logger;
 				if (logger != null)
-					return logger.jadfm;
-				// With no logger attached, the level reads as tyoej.
-				return jlkih.tyoej;
+					return logger.Level;
+				// With no logger attached, the level reads as Off.
+				return jlkih.Off;
 			}
 		}
 
 		/// <summary>
 		/// The level always comes from the wrapped logger. Setting it through the interface throws.
 		/// </summary>
-		jlkih volqe.jadfm { get { return jadfm; } set { throw new InvalidOperationException("Unable to change log level."); } }
+		jlkih volqe.Level { get { return jadfm; } set { throw new InvalidOperationException("Unable to change log level."); } }
+
+		jlkih xuyjz.Level { get { return jadfm; } }
 
 		#endregion
 
@@ -166,7 +174,7 @@ namespace Rebex
 		/// The type and traceFlags passed through the interface are ignored. This instance's own
 		/// values are always used.
 		/// </summary>
-		void volqe.awlxc(jlkih level, Type type, int traceFlags, string subj, string message)
+		void volqe.Write(jlkih level, Type type, int traceFlags, string subj, string message)
 		{
 			WriteTo(level, null, null, subj, message);
 		}
@@ -176,9 +184,19 @@ namespace Rebex
 			WriteTo(level, null, null, subj, message, data, offset, length);
 		}
 
-		void volqe.gjhsq(jlkih level, Type type, int traceFlags, string subj, string message, byte[] data, int offset, int length)
+		void volqe.Write(jlkih level, Type type, int traceFlags, string subj, string message, byte[] data, int offset, int length)
 		{
 			WriteTo(level, null, null, subj, message, data, offset, length);
+		}
+
+		void xuyjz.Write(jlkih level, string subj, string message)
+		{
+			duujh(level, subj, message);
+		}
+
+		void xuyjz.Write(jlkih level, string subj, string message, byte[] data, int offset, int length)
+		{
+			qhpxe(level, subj, message, data, offset, length);
 		}
 
 		public void Write(jlkih level, string message)
@@ -193,14 +211,14 @@ namespace Rebex
 			var logger = this.Logger;
 			// The message is dropped when no logger is attached or when the level is below the
 			// logger's threshold.
-			if (logger != null && logger.jadfm <= level)
-				logger.awlxc(level, type ?? this._type, traceFlags ?? this._traceFlags, subj, message);
+			if (logger != null && logger.Level <= level)
+				logger.Write(level, type ?? this._type, traceFlags ?? this._traceFlags, subj, message);
 		}
 
 		private void WriteTo(jlkih level, Type type, int? traceFlags, string subj, string message, byte[] data, int offset, int length)
 		{
 			var logger = this.Logger;
-			if (logger != null && logger.jadfm <= level)
+			if (logger != null && logger.Level <= level)
 			{
 				// While hiding, messages at Debug or lower are sent as text only, with the bytes
 				// replaced by their count. For example, "Received: " with a length of 16 becomes
@@ -208,11 +226,11 @@ namespace Rebex
 				if (_isHidden && level <= jlkih.Debug)
 				{
 					message = StringUtil.Format("{0} ({1} hidden bytes).", message.TrimEnd(), length);
-					logger.awlxc(level, type ?? this._type, traceFlags ?? this._traceFlags, subj, message);
+					logger.Write(level, type ?? this._type, traceFlags ?? this._traceFlags, subj, message);
 					return;
 				}
 
-				logger.gjhsq(level, type ?? this._type, traceFlags ?? this._traceFlags, subj, message, data, offset, length);
+				logger.Write(level, type ?? this._type, traceFlags ?? this._traceFlags, subj, message, data, offset, length);
 			}
 		}
 
@@ -252,7 +270,7 @@ namespace Rebex
 		}
 
 		/// <summary>
-		/// Built without a logger, type or flags, so its level reads tyoej and every write is
+		/// Built without a logger, type or flags, so its level reads Off and every write is
 		/// dropped.
 		/// </summary>
 		private static readonly ComponentLogger _nullLogger = new ComponentLogger();
@@ -266,20 +284,20 @@ namespace Rebex
 	{
 		private NullLogWriter()
 		{
-			// The level is fixed at tyoej when the single shared Instance is created. All writes
+			// The level is fixed at Off when the single shared Instance is created. All writes
 			// are discarded.
-			this.jadfm = jlkih.tyoej;
+			this.Level = jlkih.Off;
 		}
 
-		public void duujh(jlkih level, string subj, string message)
+		public void Write(jlkih level, string subj, string message)
 		{
 		}
 
-		public void qhpxe(jlkih level, string subj, string message, byte[] data, int offset, int length)
+		public void Write(jlkih level, string subj, string message, byte[] data, int offset, int length)
 		{
 		}
 
-		protected override void fohcn(string message)
+		protected override void rjafl(string message)
 		{
 		}
 

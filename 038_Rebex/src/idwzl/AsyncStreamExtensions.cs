@@ -1,3 +1,4 @@
+using hyohg = System.Threading.CancellationToken;
 using uasit = System.Threading.Tasks.Task;
 using System;
 using System.IO;
@@ -16,7 +17,7 @@ namespace idwzl
         /// </summary>
         public static System.Threading.Tasks.Task<int> ReadBytesAsync(this Stream stream, byte[] buffer, int offset, int count)
         {
-            return ReadBytesAsync(stream, buffer, offset, count, hyohg.lndwu);
+            return ReadBytesAsync(stream, buffer, offset, count, hyohg.None);
         }
 
         /// <summary>
@@ -42,14 +43,14 @@ namespace idwzl
             {
                 // In the synchronous path the token is checked once, before the read. A read that
                 // has already started is not cancelled.
-                cancellationToken.byhyr();
+                cancellationToken.ThrowIfCancellationRequested();
                 int result = stream.Read(buffer, offset, count);
                 return uasit.FromResult<int>(result);
             }
 
-            // The token is combined with the task only when afhrr is set, so a token without it
+            // The token is combined with the task only when CanBeCanceled is set, so a token without it
             // adds no extra wrapping.
-            if (cancellationToken.afhrr)
+            if (cancellationToken.CanBeCanceled)
             {
                 task = fovsm.jwpdm<int>(task, cancellationToken);
             }
@@ -61,7 +62,7 @@ namespace idwzl
         /// </summary>
         public static uasit WriteBytesAsync(this Stream stream, byte[] buffer, int offset, int count)
         {
-            return WriteBytesAsync(stream, buffer, offset, count, hyohg.lndwu);
+            return WriteBytesAsync(stream, buffer, offset, count, hyohg.None);
         }
 
         /// <summary>
@@ -84,12 +85,12 @@ namespace idwzl
             }
             else
             {
-                cancellationToken.byhyr();
+                cancellationToken.ThrowIfCancellationRequested();
                 stream.Write(buffer, offset, count);
                 return uasit.CompletedTask;
             }
 
-            if (cancellationToken.afhrr)
+            if (cancellationToken.CanBeCanceled)
             {
                 task = fovsm.lnpwy(task, cancellationToken);
             }

@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using spnbm = System.Threading.CancellationTokenRegistration;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -59,7 +61,7 @@ namespace idwzl
 			my_synchronousContinuations = settings.AllowSynchronousContinuations;
 			myQueue = new Queue<T0>();
 
-			mySo_context = hyohg.lndwu;
+			mySo_context = hyohg.None;
 			my_joinAction = null;
 			my_isDisposed = false;
 			my_exception = null;
@@ -91,7 +93,7 @@ namespace idwzl
 		{
 			ThrowIfDisposed();
 
-			// Dequeue sets the context before each await, and GetResult resets it to hyohg.lndwu
+			// Dequeue sets the context before each await, and GetResult resets it to hyohg.None
 			// afterwards, so the context covers a single await.
 			lock (myQueue)
 			{
@@ -183,8 +185,8 @@ namespace idwzl
 						throw new InvalidOperationException(LocalErrorMessage, my_exception);
 					}
 
-					// When uvmpd is set, the waiter gets an empty result even if items are queued.
-					if (mySo_context.uvmpd)
+					// When IsCancellationRequested is set, the waiter gets an empty result even if items are queued.
+					if (mySo_context.IsCancellationRequested)
 					{
 						var succeedJob = default(DequeueResult);
 						return succeedJob;
@@ -204,7 +206,7 @@ namespace idwzl
 				{
 					handle = my_handle;
 					my_exception = null;
-					mySo_context = hyohg.lndwu;
+					mySo_context = hyohg.None;
 				}
 				handle.Dispose();
 			}
@@ -251,9 +253,9 @@ namespace idwzl
 				try
 				{
 					my_joinAction = continuation;
-					if (mySo_context.afhrr)
+					if (mySo_context.CanBeCanceled)
 					{
-						my_handle = mySo_context.bgxvq(ours_invokeAction, this);
+						my_handle = mySo_context.Register(ours_invokeAction, this);
 					}
 				}
 				catch (Exception e)

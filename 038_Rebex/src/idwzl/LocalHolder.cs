@@ -1,3 +1,4 @@
+using uauzs = System.Threading.CancellationTokenSource;
 using uasit = System.Threading.Tasks.Task;
 using System;
 using System.Runtime.CompilerServices;
@@ -25,7 +26,7 @@ namespace idwzl
 
 		private async System.Threading.Tasks.Task<System.Threading.Tasks.TaskCompletionSource<object>> Acquire()
 		{
-			har_cancellation.tkulg.byhyr();
+			har_cancellation.Token.ThrowIfCancellationRequested();
 
 			var releaser = new System.Threading.Tasks.TaskCompletionSource<object>();
 			var previous = Interlocked.Exchange<uasit>(ref har_lastTask, releaser.Task);
@@ -47,10 +48,10 @@ namespace idwzl
 
 		private void CheckCancellation(System.Threading.Tasks.TaskCompletionSource<object> releaser)
 		{
-			if (har_cancellation.dvkbq)
+			if (har_cancellation.IsCancellationRequested)
 			{
 				releaser.SetCanceled();
-				har_cancellation.tkulg.byhyr();
+				har_cancellation.Token.ThrowIfCancellationRequested();
 			}
 		}
 
@@ -88,7 +89,7 @@ namespace idwzl
 
 		public void Dispose()
 		{
-			har_cancellation.pmcru();
+			har_cancellation.Cancel();
 		}
 	}
 }

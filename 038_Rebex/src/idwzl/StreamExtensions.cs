@@ -1,3 +1,4 @@
+using hyohg = System.Threading.CancellationToken;
 using uasit = System.Threading.Tasks.Task;
 using System;
 using System.IO;
@@ -69,7 +70,7 @@ namespace idwzl
 
         public static uasit CopyStreamAsync(this Stream source, Stream destination)
         {
-            return CopyStreamAsync(source, destination, hyohg.lndwu, false);
+            return CopyStreamAsync(source, destination, hyohg.None, false);
         }
 
         /// <summary>
@@ -77,7 +78,7 @@ namespace idwzl
         /// </summary>
         public static uasit CopyStreamAsync(this Stream source, Stream destination, bool option)
         {
-            return CopyStreamAsync(source, destination, hyohg.lndwu, option);
+            return CopyStreamAsync(source, destination, hyohg.None, option);
         }
 
         /// <summary>
@@ -92,7 +93,7 @@ namespace idwzl
         {
             // The token is checked before the first read, after each read and after each write. A
             // cancellation therefore lands between whole chunks.
-            cancellationToken.byhyr();
+            cancellationToken.ThrowIfCancellationRequested();
             byte[] buffer = new byte[8192];
 
             while (true)
@@ -101,9 +102,9 @@ namespace idwzl
                 if (count <= 0)
                     break;
 
-                cancellationToken.byhyr();
+                cancellationToken.ThrowIfCancellationRequested();
                 await AsyncStreamExtensions.WriteBytesAsync(destination, buffer, 0, count, cancellationToken).ConfigureAwait(false);
-                cancellationToken.byhyr();
+                cancellationToken.ThrowIfCancellationRequested();
             }
         }
 

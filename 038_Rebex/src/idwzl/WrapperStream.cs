@@ -1,3 +1,4 @@
+using hyohg = System.Threading.CancellationToken;
 using uasit = System.Threading.Tasks.Task;
 using System;
 using System.IO;

@@ -1,3 +1,4 @@
+using uauzs = System.Threading.CancellationTokenSource;
 using System;
 
 namespace idwzl {

@@ -1,3 +1,4 @@
+using hyohg = System.Threading.CancellationToken;
 namespace idwzl {
     internal abstract class bvjkk : System.IO.Stream, dfofa {
         protected void esfja() {
@@ -66,7 +67,7 @@ namespace idwzl {
             // dwxsl.tbzwa. EndRead must take the same branch, so lhaqz should not change between
             // the Begin and End calls.
             if (mwmwl != null && mwmwl.lhaqz) {
-                task = mwmwl.narmr(closure.buffer, closure.offset, closure.count, hyohg.lndwu);
+                task = mwmwl.narmr(closure.buffer, closure.offset, closure.count, hyohg.None);
                 return hthzk.ayuue(callback, state, task);
             }
             return dwxsl.tbzwa<int>(new System.Func<int>(closure.Read), callback, state);
@@ -92,7 +93,7 @@ namespace idwzl {
             // Same rule as BeginRead, using amanb.dyzow. EndWrite picks its unwrapper from the
             // current dyzow value.
             if (amanb != null && amanb.dyzow) {
-                task = amanb.WriteAsync(closure.buffer, closure.offset, closure.count, hyohg.lndwu);
+                task = amanb.WriteAsync(closure.buffer, closure.offset, closure.count, hyohg.None);
                 return hthzk.ayuue(callback, state, task);
             }
             // object is the result type so the blocking Write can share the Func-based path.

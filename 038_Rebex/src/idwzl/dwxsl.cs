@@ -1,3 +1,6 @@
+using hyohg = System.Threading.CancellationToken;
+using spnbm = System.Threading.CancellationTokenRegistration;
+using bcxzt = Rebex.Unit;
 namespace idwzl{
 using System;
 using System.Collections.Generic;
@@ -476,7 +479,7 @@ internal static class TaskHelper
 
 		// A token that is already canceled returns a canceled task before any registration or
 		// timer is created.
-		if (cancellationToken.uvmpd)
+		if (cancellationToken.IsCancellationRequested)
 		{
 			return FromCanceled (cancellationToken);
 		}
@@ -490,9 +493,9 @@ internal static class TaskHelper
 		bool hasCancellationRegistration = false;
 		// Only a token that can be canceled gets a registration, so a token that can never be
 		// canceled adds no cleanup.
-		if (cancellationToken.afhrr)
+		if (cancellationToken.CanBeCanceled)
 		{
-			reg = cancellationToken.bgxvq (s_setCanceledAction, tcs);
+			reg = cancellationToken.Register (s_setCanceledAction, tcs);
 			hasCancellationRegistration = true;
 		}
 
@@ -1001,7 +1004,7 @@ internal static class TaskHelper
 	{
 		// Only an already canceled token is allowed, so the resulting canceled task always agrees
 		// with its token.
-		if (!cancellationToken.uvmpd)
+		if (!cancellationToken.IsCancellationRequested)
 		{
 			throw new ArgumentOutOfRangeException ("ct", "Cancellation has not been requested.");
 		}

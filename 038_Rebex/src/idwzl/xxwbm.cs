@@ -1,3 +1,4 @@
+using bcxzt = Rebex.Unit;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -660,7 +661,7 @@ namespace idwzl
                 {
                     handler(userState);
                     // The result is stored only after the handler returns without throwing.
-                    rekzx.xoeaw(bcxzt.wleup);
+                    rekzx.xoeaw(bcxzt.Value);
                 }
                 catch (Exception exception)
                 {

@@ -188,7 +188,7 @@ namespace przdo
 			this.Include(includePattern);
 		}
 
-		public PathPatternSet(string basePath, string includePattern, global::przdo.tefis mode) : this(basePath)
+		public PathPatternSet(string basePath, string includePattern, Rebex.IO.TraversalMode mode) : this(basePath)
 		{
 			this.Include(includePattern, mode);
 		}
@@ -212,15 +212,15 @@ namespace przdo
 
 		public void Include(string pattern)
 		{
-			this.Include(pattern, global::przdo.tefis.zgxtd);
+			this.Include(pattern, Rebex.IO.TraversalMode.Recursive);
 		}
 
-		public virtual void Include(string pattern, global::przdo.tefis mode)
+		public virtual void Include(string pattern, Rebex.IO.TraversalMode mode)
 		{
 			this.AddInclude(pattern, mode, true);
 		}
 
-		private void AddInclude(string pattern, global::przdo.tefis mode, bool remember)
+		private void AddInclude(string pattern, Rebex.IO.TraversalMode mode, bool remember)
 		{
 			this.ValidatePattern(pattern, mode);
 			// Parsing runs before the pattern is remembered, so a pattern that throws leaves no
@@ -283,15 +283,15 @@ namespace przdo
 
 		public void Exclude(string pattern)
 		{
-			this.Exclude(pattern, global::przdo.tefis.zgxtd);
+			this.Exclude(pattern, Rebex.IO.TraversalMode.Recursive);
 		}
 
-		public virtual void Exclude(string pattern, global::przdo.tefis mode)
+		public virtual void Exclude(string pattern, Rebex.IO.TraversalMode mode)
 		{
 			this.AddExclude(pattern, mode, true);
 		}
 
-		private void AddExclude(string pattern, global::przdo.tefis mode, bool remember)
+		private void AddExclude(string pattern, Rebex.IO.TraversalMode mode, bool remember)
 		{
 			this.ValidatePattern(pattern, mode);
 			string expression = this.ParsePattern(pattern, mode, out var matchesFiles, out var fileSuffix, out var matchesDirectories, out var directorySuffix, out var recursive);
@@ -430,11 +430,11 @@ namespace przdo
 			{
 				// The thrown message reports the raw basePath, which may be empty, not the
 				// substituted rootPath.
-				throw global::przdo.gcjxi.nfcry(global::bg.ck(36389), new object[] { this.basePath });
+				throw Rebex.FileSystemHelper.CreateDirectoryException(global::bg.ck(36389), new object[] { this.basePath });
 			}
 			if (!root.IsDirectory)
 			{
-				throw global::przdo.gcjxi.nfcry(global::bg.ck(36594), new object[] { this.basePath });
+				throw Rebex.FileSystemHelper.CreateDirectoryException(global::bg.ck(36594), new object[] { this.basePath });
 			}
 			global::przdo.irwdu items = new global::przdo.irwdu();
 			if (this.IsMatch(global::bg.ck(22393), vjist.TraverseDirectory))
@@ -497,7 +497,7 @@ namespace przdo
 			}
 		}
 
-		private void ValidatePattern(string pattern, global::przdo.tefis mode)
+		private void ValidatePattern(string pattern, Rebex.IO.TraversalMode mode)
 		{
 			if (pattern == null)
 			{
@@ -516,7 +516,7 @@ namespace przdo
 			this.ValidateMode(mode);
 		}
 
-		private string ParsePattern(string pattern, global::przdo.tefis mode, out bool matchesFiles, out string fileSuffix, out bool matchesDirectories, out string directorySuffix, out bool recursive)
+		private string ParsePattern(string pattern, Rebex.IO.TraversalMode mode, out bool matchesFiles, out string fileSuffix, out bool matchesDirectories, out string directorySuffix, out bool recursive)
 		{
 			// Separators are normalised before wildcards so that runs of separators collapse first
 			// and wildcard tokens are then compared on the primary separator only.
@@ -554,7 +554,7 @@ namespace przdo
 			}
 			switch (mode)
 			{
-			case global::przdo.tefis.zgxtd:
+			case Rebex.IO.TraversalMode.Recursive:
 				matchesDirectories = true;
 				if (recursive)
 				{
@@ -569,11 +569,11 @@ namespace przdo
 				}
 				recursive = true;
 				break;
-			case global::przdo.tefis.jwxhf:
+			case Rebex.IO.TraversalMode.NonRecursive:
 				matchesDirectories = true;
 				directorySuffix = (fileSuffix = null);
 				break;
-			case global::przdo.tefis.dhhqe:
+			case Rebex.IO.TraversalMode.MatchFilesShallow:
 				matchesDirectories = false;
 				directorySuffix = (fileSuffix = null);
 				recursive = false;
@@ -583,7 +583,7 @@ namespace przdo
 					throw new ArgumentException(global::bg.ck(36667), global::bg.ck(40686));
 				}
 				break;
-			case global::przdo.tefis.qipsu:
+			case Rebex.IO.TraversalMode.MatchFilesDeep:
 				matchesDirectories = false;
 				directorySuffix = (fileSuffix = null);
 				recursive = false;
@@ -687,11 +687,11 @@ namespace przdo
 			return new Regex(pattern, this.caseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
 		}
 
-		private void ValidateMode(global::przdo.tefis mode)
+		private void ValidateMode(Rebex.IO.TraversalMode mode)
 		{
 			// Relies on the mode values lying in one continuous range from the first case to the
 			// last.
-			bool invalid = mode < global::przdo.tefis.zgxtd || mode > global::przdo.tefis.qipsu;
+			bool invalid = mode < Rebex.IO.TraversalMode.Recursive || mode > Rebex.IO.TraversalMode.MatchFilesDeep;
 			if (invalid)
 			{
 				throw new ArgumentException(global::bg.ck(35862), global::bg.ck(40647));
@@ -803,7 +803,7 @@ namespace przdo
 			{
 			}
 
-			public void AddPattern(string pattern, global::przdo.tefis mode)
+			public void AddPattern(string pattern, Rebex.IO.TraversalMode mode)
 			{
 				base.Items.Add(new global::przdo.PathPatternSet.PatternEntry(pattern, mode));
 			}
@@ -819,7 +819,7 @@ namespace przdo
 				}
 			}
 
-			public global::przdo.tefis Mode
+			public Rebex.IO.TraversalMode Mode
 			{
 				get
 				{
@@ -853,7 +853,7 @@ namespace przdo
 				return this.pattern.GetHashCode() ^ (int)this.mode;
 			}
 
-			internal PatternEntry(string pattern, global::przdo.tefis mode)
+			internal PatternEntry(string pattern, Rebex.IO.TraversalMode mode)
 			{
 				this.pattern = pattern;
 				this.mode = mode;
@@ -866,7 +866,7 @@ namespace przdo
 
 			private string pattern;
 
-			private global::przdo.tefis mode;
+			private Rebex.IO.TraversalMode mode;
 		}
 	}
 

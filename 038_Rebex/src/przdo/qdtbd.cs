@@ -248,7 +248,7 @@ namespace przdo {
 			/// </summary>
 			public qdtbd[] lvdta() {
 				EnsureExists();
-				if (!IsDirectory) throw gcjxi.nfcry(bg.ck(35705), kyaze);
+				if (!IsDirectory) throw Rebex.FileSystemHelper.CreateDirectoryException(bg.ck(35705), kyaze);
 				// The 8 is only the starting capacity of the list.
 				var list = iqqoe.pjaue<qdtbd>(8);
 				foreach (var info in new System.IO.DirectoryInfo(systemPath).GetFiles()) {
@@ -266,7 +266,7 @@ namespace przdo {
 			/// </summary>
 			public qdtbd[] hlnno() {
 				EnsureExists();
-				if (!IsDirectory) throw gcjxi.nfcry(bg.ck(35705), kyaze);
+				if (!IsDirectory) throw Rebex.FileSystemHelper.CreateDirectoryException(bg.ck(35705), kyaze);
 				var list = iqqoe.pjaue<qdtbd>(8);
 				foreach (var info in new System.IO.DirectoryInfo(systemPath).GetDirectories()) {
 					var item = new qdtbd(info, System.IO.Path.Combine(neutralPath, info.Name));

@@ -1,6 +1,7 @@
 using System;
 using Rebex;
 using Rebex.IO;
+using ChecksumAlgorithm = Rebex.IO.ChecksumAlgorithm;
 
 namespace qkgxu
 {
@@ -40,7 +41,7 @@ namespace qkgxu
 		/// <param name="value">Checksum value.</param>
 		public Checksum(ChecksumAlgorithm algorithm, byte[] value)
 		{
-			fkmcc.wavzx(algorithm, "algorithm");
+			ArgumentCheck.Validate(algorithm, "algorithm");
 			checksumAlgorithm = algorithm;
 			checksumValue = value;
 			cachedString = null;
@@ -138,7 +139,7 @@ namespace qkgxu
 		{
 			// The cache is a field of a struct, so it is kept only by the copy that called this;
 			// other copies format again.
-			return cachedString ?? (cachedString = dxcxl.bwgyy(checksumValue));
+			return cachedString ?? (cachedString = StringUtil.ToHex(checksumValue));
 		}
 	}
 }

@@ -1,4 +1,8 @@
 using System;
+using jlkih = Rebex.LogLevel;
+using volqe = Rebex.ILogWriter;
+using xuyjz = Rebex.ILog;
+using duwnn = swhhl.xrddm;
 
 namespace tzguv
 {
@@ -9,8 +13,8 @@ namespace tzguv
 	{
 		public static bool bvvht(this xuyjz logger, jlkih level)
 		{
-			// Enabled when the threshold jadfm is at or below level, so lower thresholds log more.
-			return logger.jadfm <= level;
+			// Enabled when the threshold Level is at or below level, so lower thresholds log more.
+			return logger.Level <= level;
 		}
 
 		public static bool wzvod(this duwnn logger, jlkih level)
@@ -20,33 +24,33 @@ namespace tzguv
 
 		public static bool ojvox(this volqe logger, jlkih level)
 		{
-			return logger.jadfm <= level;
+			return logger.Level <= level;
 		}
 
 		public static void bfsyh(this xuyjz logger, jlkih level, string area, string format, object arg0)
 		{
-			if (logger.jadfm <= level)
+			if (logger.Level <= level)
 			{
 				string message = ilden.mviln(format, arg0);
-				logger.duujh(level, area, message);
+				logger.Write(level, area, message);
 			}
 		}
 
 		public static void vcagb(this xuyjz logger, jlkih level, string area, string format, object arg0, object arg1)
 		{
-			if (logger.jadfm <= level)
+			if (logger.Level <= level)
 			{
 				string message = ilden.pwzla(format, arg0, arg1);
-				logger.duujh(level, area, message);
+				logger.Write(level, area, message);
 			}
 		}
 
 		public static void zrygp(this xuyjz logger, jlkih level, string area, string format, params object[] args)
 		{
-			if (logger.jadfm <= level)
+			if (logger.Level <= level)
 			{
 				string message = ilden.kvqwz(format, args);
-				logger.duujh(level, area, message);
+				logger.Write(level, area, message);
 			}
 		}
 
@@ -54,26 +58,26 @@ namespace tzguv
 		{
 			// The factory runs only when the level passes, which skips costly message building
 			// otherwise.
-			if (logger.jadfm <= level)
+			if (logger.Level <= level)
 			{
-				logger.duujh(level, area, messageFactory());
+				logger.Write(level, area, messageFactory());
 			}
 		}
 
-		public static void zetuh(this xuyjz logger, jlkih level, string area, string message, fccyb<byte> data)
+		public static void zetuh(this xuyjz logger, jlkih level, string area, string message, Rebex.ArrayView<byte> data)
 		{
-			if (logger.jadfm <= level)
+			if (logger.Level <= level)
 			{
-				logger.qhpxe(level, area, message, data.wjngj, data.mhhym, data.wvulm);
+				logger.Write(level, area, message, data.Array, data.Offset, data.Count);
 			}
 		}
 
 		public static void jjadu(this xuyjz logger, jlkih level, string area, string message, Exception exception)
 		{
-			if (logger.jadfm <= level)
+			if (logger.Level <= level)
 			{
 				// The exception follows the message after one space, in its string form.
-				logger.duujh(level, area, ilden.pwzla("{0} {1}", message, exception));
+				logger.Write(level, area, ilden.pwzla("{0} {1}", message, exception));
 			}
 		}
 	}

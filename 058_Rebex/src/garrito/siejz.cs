@@ -5,6 +5,7 @@ using Rebex.SftpServer.Users;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using RuntimeConfig = Rebex.SftpServer.Config.RuntimeConfig;
 
 namespace garrito
 {

@@ -378,7 +378,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 		/// <summary>
-		/// Under SCP every command counts as the end of the session; otherwise only "exit" does.
+		/// Whether the shell runs a command: under Scp (the full shell) every one; otherwise only "exit".
 		/// </summary>
 		bool Rebex.Commands.TNA.CF(string command)
 		{

@@ -101,8 +101,8 @@ namespace Rebex.Net.Servers
 					{
 						// The bytes 120 and 156 form the zlib header, written once at the start of
 						// the stream. Each later packet is only flushed deflate data.
-						output.UD(120);
-						output.UD(156);
+						output.UD((byte)120);
+						output.UD((byte)156);
 						headerProcessed = true;
 					}
 					buffer.O();
@@ -684,6 +684,8 @@ namespace Rebex.Net.Servers
 			fFM.LM = server.Settings.MaxAuthenticationAttempts;
 			fFM.GA = server.Settings.KeyExchangeBytesLimit;
 			fFM.LA = server.Settings.KeyExchangeTimeLimit;
+			// zlib is offered (ZZA.N) as the server's settings allow it when the session starts.
+			sshParameters.Compression = server.Settings.AllowCompression;
 			return fFM;
 		}
 

@@ -1,3 +1,5 @@
+using hyohg = System.Threading.CancellationToken;
+using uauzs = System.Threading.CancellationTokenSource;
 #pragma warning disable
 namespace Rebex.Net.Tls13
 {
@@ -261,7 +263,7 @@ namespace Rebex.Net.Tls13
             {
                 return dwxsl.xqiyf;
             }
-            return this.ReceiveCore((supgy<byte>)buffer, nxaca.eezjy, hyohg.lndwu, this.settings.lktgz);
+            return this.ReceiveCore((supgy<byte>)buffer, nxaca.eezjy, hyohg.None, this.settings.lktgz);
         }
 
         /// <summary>
@@ -316,7 +318,7 @@ namespace Rebex.Net.Tls13
             finally
             {
                 this.channelState.jhwvs();
-                this.ivwhv.pmcru();
+                this.ivwhv.Cancel();
             }
         }
 
@@ -327,7 +329,7 @@ namespace Rebex.Net.Tls13
 
         public uybxl<int> nhfhr(nxaca options, System.TimeSpan timeout)
         {
-            return this.ReceiveCore(supgy<byte>.jyiin, options, hyohg.lndwu, timeout);
+            return this.ReceiveCore(supgy<byte>.jyiin, options, hyohg.None, timeout);
         }
 
         /// <summary>
@@ -597,7 +599,7 @@ namespace Rebex.Net.Tls13
                 pkmnu<rquxy> closeNotify = this.CreateCloseNotifyAlertResult();
                 // Default keys are passed, so the send implementation chooses which keys encrypt
                 // the alert.
-                rquxy transferInfo = this.CreateDataSendTransferInfo(CloseNotifyMessage, kfstl<rhoes>.oacfq, sendResult, hyohg.lndwu);
+                rquxy transferInfo = this.CreateDataSendTransferInfo(CloseNotifyMessage, kfstl<rhoes>.oacfq, sendResult, hyohg.None);
                 xaiez cancellationInfo = this.registerTransfer.Invoke(transferInfo);
                 this.AddCreatedDataFlowChannel(transferInfo);
                 // In non-inline mode the transfer is started without waiting for it, and the send
@@ -736,7 +738,7 @@ namespace Rebex.Net.Tls13
             // Cancelling the data flow source aborts in-flight transfers. The tracked channels are
             // kept in AbandonedDataFlowChannels, so references to them survive after the list is
             // cleared.
-            this.DataFlowCts.pmcru();
+            this.DataFlowCts.Cancel();
             if (this.dataFlowChannels.Count > 0)
             {
                 this.abandonedDataFlowChannels = System.Linq.Enumerable.Concat<ftntf>(this.abandonedDataFlowChannels, this.dataFlowChannels.ToArray());
@@ -901,12 +903,12 @@ namespace Rebex.Net.Tls13
             // The data flow source is reused when the caller's token cannot be cancelled.
             // Otherwise a linked source is created, and ProcessOperationAsync disposes it later.
             uauzs linkedCts = dataFlowCts;
-            if (cancellationToken.afhrr)
+            if (cancellationToken.CanBeCanceled)
             {
                 hyohg[] tokens = new hyohg[2];
                 tokens[0] = cancellationToken;
-                tokens[1] = dataFlowCts.tkulg;
-                linkedCts = uauzs.smutt(tokens);
+                tokens[1] = dataFlowCts.Token;
+                linkedCts = uauzs.CreateLinkedTokenSource(tokens);
             }
             return new ReceivedMessageAsyncOperationData(dataFlowCts, linkedCts);
         }

@@ -4,6 +4,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using Rebex.IO;
 using Rebex.Security.Cryptography;
+using Helper = hlyiy.PlatformUtils;
+using FileHelper = Rebex.FileSystemHelper;
+using Checksum = qkgxu.Checksum;
+using ChecksumSafeCounter = Rebex.Crc32;
+using SimpleHasher = Rebex.Security.Cryptography.HashingAlgorithm;
+using HasherSession = Rebex.Security.Cryptography.IHashTransform;
 
 namespace Rebex.IO.Tracking
 {
@@ -46,10 +52,10 @@ namespace Rebex.IO.Tracking
 			// Trailing separators are trimmed and remembered so that "dir\" is treated as a
 			// directory. A path that is only separators, or one whose trimmed form ends in the
 			// volume separator (e.g. "C:\"), keeps its ending unchanged.
-			string pathNoEnd = path.TrimEnd(Helper.s_dirSepCharArr);
-			if (pathNoEnd.Length > 0 && pathNoEnd.Length < path.Length && pathNoEnd[pathNoEnd.Length - 1] != Helper.s_volumeSepChar)
+			string pathNoEnd = path.TrimEnd(Helper.DirectorySeparators);
+			if (pathNoEnd.Length > 0 && pathNoEnd.Length < path.Length && pathNoEnd[pathNoEnd.Length - 1] != Helper.VolumeSeparatorChar)
 			{
-				ending = Helper.s_dirSepChar;
+				ending = Helper.DirectorySeparatorChar;
 				path = pathNoEnd;
 			}
 
@@ -186,7 +192,7 @@ namespace Rebex.IO.Tracking
 			if (!isJunctionPoint || isJunctionPointChecked)
 				return;
 
-			if (Helper.IsMonoClr && !Helper.IsWindows)
+			if (Helper.IsMono && !Helper.IsWindows)
 			{
 				try
 				{
@@ -382,7 +388,7 @@ namespace Rebex.IO.Tracking
 			FileInfo[] files = new DirectoryInfo(absolutePath).GetFiles();
 
 			// convert to LocalItem
-			ItemList<LocalItem, ItemArray<LocalItem>> entries = ItemList.Create<LocalItem>(8);
+			var entries = new System.Collections.Generic.List<LocalItem>(8);
 			// Entries are rebuilt from their FileInfo under this item's relative path. Entries
 			// that vanished or are not files after the junction check are skipped.
 			foreach (FileInfo file in files)
@@ -410,7 +416,7 @@ namespace Rebex.IO.Tracking
 			DirectoryInfo[] dirs = new DirectoryInfo(absolutePath).GetDirectories();
 
 			// convert to LocalItem
-			ItemList<LocalItem, ItemArray<LocalItem>> entries = ItemList.Create<LocalItem>(8);
+			var entries = new System.Collections.Generic.List<LocalItem>(8);
 			// Same filtering as GetFiles, applied to directories.
 			foreach (DirectoryInfo dir in dirs)
 			{
@@ -433,16 +439,16 @@ namespace Rebex.IO.Tracking
 		{
 			this.ThrowNotExists();
 			if (!IsFile)
-				throw FileHelper.CreateFileException("The item is not a file: '{0}'.", AbsolutePath);
+				throw FileHelper.CreateIOException("The item is not a file: '{0}'.", AbsolutePath);
 
 			// The counter reads the whole stream, and the using block closes the file before the
 			// result is returned.
 			ChecksumSafeCounter counter = new ChecksumSafeCounter();
-			using (Stream s = FileHelper.CreateFileStream(absolutePath))
+			using (Stream s = FileHelper.Open(absolutePath))
 			{
-				counter.OrderedBytesRead(s);
+				counter.Update(s);
 			}
-			return counter.Checksum;
+			return counter.Value;
 		}
 
 		/// <summary>
@@ -530,15 +536,15 @@ namespace Rebex.IO.Tracking
 			return CalculateChecksum(path, algorithm, offset, length, null);
 		}
 
-		internal static Checksum CalculateChecksum(string path, ChecksumAlgorithm algorithm, long offset, long length, FileHelper.OpenSettings settings)
+		internal static Checksum CalculateChecksum(string path, ChecksumAlgorithm algorithm, long offset, long length, FileHelper.IOExceptionFactory settings)
 		{
 			ArgumentCheck.Validate(algorithm, "algorithm");
 
 			FileStream file;
 			if (settings == null)
-				file = FileHelper.OpenFileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
+				file = FileHelper.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read);
 			else
-				file = FileHelper.OpenFileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read, settings);
+				file = FileHelper.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read, settings);
 			try
 			{
 				if (offset > 0)
@@ -568,7 +574,7 @@ namespace Rebex.IO.Tracking
 			ulong totalBytesToRead;
 
 			using (SimpleHasher hasher = new SimpleHasher((HashingAlgorithmId)algorithm, true))
-			using (HasherSession session = hasher.CreateSession())
+			using (HasherSession session = hasher.CreateTransform())
 			{
 				// A length of zero or less becomes ulong.MaxValue (the cast of -1), so reading
 				// continues until the stream ends.
@@ -586,9 +592,9 @@ namespace Rebex.IO.Tracking
 					{
 						// Empty input, or a length that stopped before any byte, yields an empty
 						// hash array rather than the algorithm's hash of nothing.
-						return new Checksum(algorithm, totalBytesRead > 0 ? session.CalculateHash() : EmptyArrays.Bytes);
+						return new Checksum(algorithm, totalBytesRead > 0 ? session.GetHash() : EmptyArrays.Bytes);
 					}
-					session.AppendData(buffer, 0, bytesRead);
+					session.Process(buffer, 0, bytesRead);
 					totalBytesToRead -= (ulong)bytesRead;
 					totalBytesRead += (ulong)bytesRead;
 				}
@@ -619,7 +625,7 @@ namespace Rebex.IO.Tracking
 			ct.ThrowIfCancellationRequested();
 
 			using (SimpleHasher hasher = new SimpleHasher((HashingAlgorithmId)algorithm, true))
-			using (HasherSession session = hasher.CreateSession())
+			using (HasherSession session = hasher.CreateTransform())
 			{
 				// Mirrors the synchronous loop: a length of zero or less means until end of
 				// stream, and the token is passed to each read.
@@ -634,10 +640,10 @@ namespace Rebex.IO.Tracking
 					if (read == 0)
 					{
 						// Empty input yields an empty hash array, as in the synchronous version.
-						byte[] hash = (totalBytesRead > 0) ? session.CalculateHash() : EmptyArrays.Bytes;
+						byte[] hash = (totalBytesRead > 0) ? session.GetHash() : EmptyArrays.Bytes;
 						return new Checksum(algorithm, hash);
 					}
-					session.AppendData(buffer, 0, read);
+					session.Process(buffer, 0, read);
 					totalBytesToRead -= (ulong)read;
 					totalBytesRead += (ulong)read;
 				}

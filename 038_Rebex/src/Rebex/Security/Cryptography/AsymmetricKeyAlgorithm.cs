@@ -188,7 +188,26 @@ namespace Rebex.Security.Cryptography
 		/// </summary>
 		public void ImportKey(DSAParameters parameters)
 		{
+			// SSH's mpints carry a leading zero where the top bit is set; the platform wants G and Y
+			// as long as P, X as long as Q
+			int pLength = Unsigned(parameters.P).Length, qLength = Unsigned(parameters.Q).Length;
+			parameters.P = Unsigned(parameters.P, pLength);
+			parameters.Q = Unsigned(parameters.Q, qLength);
+			parameters.G = Unsigned(parameters.G, pLength);
+			parameters.Y = Unsigned(parameters.Y, pLength);
+			if (parameters.X != null)
+				parameters.X = Unsigned(parameters.X, qLength);
 			SetKey(AsymmetricKeyAlgorithmId.DSA, DSA.Create(parameters), parameters.X != null);
+		}
+
+		private static byte[] Unsigned(byte[] value, int length = 0)
+		{
+			byte[] bytes = new BigInteger(value, true, true).ToByteArray(true, true);
+			if (bytes.Length >= length)
+				return bytes;
+			byte[] padded = new byte[length];
+			Buffer.BlockCopy(bytes, 0, padded, length - bytes.Length, bytes.Length);
+			return padded;
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System.Linq;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
+using Rebex.Net;
 
 namespace Rebex.SftpServer.Config;
 

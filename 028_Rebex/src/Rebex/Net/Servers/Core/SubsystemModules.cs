@@ -36,7 +36,9 @@ namespace Rebex.Net.Servers.Core
 		internal override BZA CreateSubsystem(CZA info, out string errorMessage)
 		{
 			errorMessage = null;
-			return new EFM(info, ShellType.Default);
+			// The user's Default shell: the full shell (Scp, every command) for a user with a root
+			// folder, else Empty, as FileServerUser.EffectiveShellType maps it.
+			return new EFM(info, ((ServerUser)((HZA)info).J).VirtualRoot != null ? ShellType.Scp : ShellType.Empty);
 		}
 	}
 

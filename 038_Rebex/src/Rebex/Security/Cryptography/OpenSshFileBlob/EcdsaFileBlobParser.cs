@@ -1,7 +1,9 @@
+using System;
+using System.Numerics;
+using System.Security.Cryptography;
 using Rebex.Security.Cryptography.Pkcs;
-using Rebex.Security.Cryptography;
 using Rebex.IO;
-using Rebex.Security.Cryptography.Asn1;
+using mqnbr;
 
 namespace Rebex.Security.Cryptography.OpenSshFileBlob
 {
@@ -22,34 +24,44 @@ namespace Rebex.Security.Cryptography.OpenSshFileBlob
             byte[] privateKey = ps.ReadBlock();
 
             // oid
-            string oid = Algorithms.GetCurveOid(name);
+            string oid = wolem.GetOid(wolem.vqmmu(name));
 
             // The curve OID comes from the name argument, not from the curve string skipped above.
-            var ecKey = new ECPrivateKey(privateKey, publicKey, oid);
+            int size = (publicKey.Length - 1) / 2;
+            var ecKey = new ECParameters();
+            ecKey.Curve = ECCurve.CreateFromValue(oid);
+            ecKey.Q.X = publicKey.AsSpan(1, size).ToArray();
+            ecKey.Q.Y = publicKey.AsSpan(1 + size, size).ToArray();
+            ecKey.D = Unsigned(privateKey, size);
 
-            return new PrivateKeyInfo(ecKey, AsymmetricKeyAlgorithmId.ECDsa);
+            using (ECDsa ecdsa = ECDsa.Create(ecKey))
+                return PrivateKeyInfo.Decode(ecdsa.ExportPkcs8PrivateKey());
         }
 
         public OpenSshSerializedKey Serialize(PrivateKeyInfo pk)
         {
+            ECParameters ecKey;
+            using (ECDsa ecdsa = ECDsa.Create())
+            {
+                ecdsa.ImportPkcs8PrivateKey(pk.Encode(), out _);
+                ecKey = ecdsa.ExportParameters(true);
+            }
+
             // public key
-            byte[] publicKey = pk.GetPublicKey().ToBytes();
+            byte[] publicKey = new byte[1 + ecKey.Q.X.Length + ecKey.Q.Y.Length];
+            publicKey[0] = 4;
+            ecKey.Q.X.CopyTo(publicKey, 1);
+            ecKey.Q.Y.CopyTo(publicKey, 1 + ecKey.Q.X.Length);
 
             var ps = new PacketStream();
 
             // curve name
-            string curve = Algorithms.GetCurveName(pk.KeyAlgorithm);
+            string curve = wolem.gwgtm(pk.KeyAlgorithm.Parameters);
             ps.Write(curve);
             ps.WriteBlock(publicKey);
 
-            // private key
-            byte[] rawPrivateKey = pk.GetRawPrivateKey();
-            var ecKey = new ECPrivateKey();
-            // The raw private key is an ASN.1 structure. Decoding it gives the bare private value,
-            // which the file stores as a big integer.
-            Asn1Decoder.Decode(ecKey, rawPrivateKey);
-            
-            ps.WriteBigInt(ecKey.PrivateKey.Value);
+            // private key: the bare private value, which the file stores as a big integer
+            ps.WriteBigInt(Unsigned(ecKey.D, 0));
 
             // The public blob repeats the curve name and public point already written into the
             // private part, preceded by the algorithm name.
@@ -59,6 +71,17 @@ namespace Rebex.Security.Cryptography.OpenSshFileBlob
             pub.WriteBlock(publicKey);
 
             return new OpenSshSerializedKey(pub.ToArray(), ps.ToArray());
+        }
+
+        // a big-endian value without leading zeros, padded to the length given
+        private static byte[] Unsigned(byte[] value, int length)
+        {
+            byte[] bytes = new BigInteger(value, true, true).ToByteArray(true, true);
+            if (bytes.Length >= length)
+                return bytes;
+            byte[] padded = new byte[length];
+            Buffer.BlockCopy(bytes, 0, padded, length - bytes.Length, bytes.Length);
+            return padded;
         }
     }
 }

@@ -74,8 +74,10 @@ namespace Rebex.Security.Cryptography.Pkcs
 		public string Comment { get; set; }
 
 		/// <summary>
-		/// Reads the key from PKCS #8 (DER, or PEM "PRIVATE KEY" / "ENCRYPTED PRIVATE KEY") or from
-		/// the PEM forms "RSA PRIVATE KEY" and "EC PRIVATE KEY" (PKCS #1, SEC 1).
+		/// Reads the key from PKCS #8 (DER, or PEM "PRIVATE KEY" / "ENCRYPTED PRIVATE KEY"), from
+		/// the PEM forms "RSA PRIVATE KEY", "DSA PRIVATE KEY" and "EC PRIVATE KEY" (PKCS #1, the six
+		/// integers, SEC 1; plain or encrypted by OpenSSL's DEK-Info header) or from OpenSSH's own
+		/// "OPENSSH PRIVATE KEY".
 		/// </summary>
 		public void Load(Stream input, string password)
 		{
@@ -92,6 +94,10 @@ namespace Rebex.Security.Cryptography.Pkcs
 			{
 				label = text[pem.Label];
 				bytes = Convert.FromBase64String(text[pem.Base64Data]);
+			}
+			else if (text.Contains("DEK-Info:"))
+			{
+				bytes = DecryptTraditional(text, password, out label);
 			}
 
 			byte[] pkcs8;
@@ -117,16 +123,179 @@ namespace Rebex.Security.Cryptography.Pkcs
 						pkcs8 = ecdsa.ExportPkcs8PrivateKey();
 					}
 					break;
+				case "DSA PRIVATE KEY":
+					// the six integers EncodeTraditional writes: version, P, Q, G, Y, X
+					AsnReader dsa = new AsnReader(bytes, AsnEncodingRules.DER).ReadSequence();
+					dsa.ReadInteger();
+					var dsaParameters = new DSAParameters { P = ReadInteger(dsa), Q = ReadInteger(dsa), G = ReadInteger(dsa), Y = ReadInteger(dsa), X = ReadInteger(dsa) };
+					pkcs8 = new PrivateKeyInfo(dsaParameters).Encode();
+					break;
+				case "OPENSSH PRIVATE KEY":
+					Assign(DecodeOpenSshV1(bytes, password));
+					return;
 				default:
 					throw new CryptographicException(StringUtil.Format("Private key format '{0}' is not supported.", label));
 			}
 
-			PrivateKeyInfo info = Decode(pkcs8);
+			Assign(Decode(pkcs8));
+		}
+
+		private void Assign(PrivateKeyInfo info)
+		{
 			algorithm = info.algorithm;
 			privateKey = info.privateKey;
 			publicKey = info.publicKey;
 			keyAlgorithm = info.keyAlgorithm;
+			Comment = info.Comment;
 		}
+
+		// OpenSSL's traditional PEM with "Proc-Type: 4,ENCRYPTED" and "DEK-Info: <cipher>,<IV>" headers,
+		// as EncodeTraditional writes it: the key from the password and the IV's first 8 bytes by
+		// MD5 (OpenSSL's EVP_BytesToKey, one round), the data in CBC mode
+		private static byte[] DecryptTraditional(string text, string password, out string label)
+		{
+			int begin = text.IndexOf("-----BEGIN ", StringComparison.Ordinal) + 11;
+			int labelEnd = text.IndexOf("-----", begin, StringComparison.Ordinal);
+			int end = text.IndexOf("-----END ", labelEnd, StringComparison.Ordinal);
+			if (begin < 11 || labelEnd < 0 || end < 0)
+				throw new CryptographicException("Invalid PEM private key.");
+			label = text.Substring(begin, labelEnd - begin);
+			string body = text.Substring(labelEnd + 5, end - labelEnd - 5).Replace("\r", "");
+			int blank = body.IndexOf("\n\n", StringComparison.Ordinal);
+			int info = body.IndexOf("DEK-Info:", StringComparison.Ordinal);
+			if (blank < 0 || info < 0 || info > blank)
+				throw new CryptographicException("Invalid PEM private key.");
+			string[] dek = body.Substring(info + 9, body.IndexOf('\n', info) - info - 9).Trim().Split(',');
+			byte[] data = Convert.FromBase64String(body.Substring(blank + 2));
+			if (password == null)
+				throw new CryptographicException("The private key is encrypted; a password is needed.");
+			byte[] iv = Convert.FromHexString(dek[1].Trim());
+			SymmetricAlgorithm cipher;
+			switch (dek[0].Trim())
+			{
+				case "AES-128-CBC": cipher = Aes.Create(); cipher.KeySize = 128; break;
+				case "AES-192-CBC": cipher = Aes.Create(); cipher.KeySize = 192; break;
+				case "AES-256-CBC": cipher = Aes.Create(); cipher.KeySize = 256; break;
+				case "DES-EDE3-CBC": cipher = TripleDES.Create(); cipher.KeySize = 192; break;
+				default: throw new CryptographicException(StringUtil.Format("Key encryption '{0}' is not supported.", dek[0]));
+			}
+			using (cipher)
+			{
+				byte[] secret = Concat(Encoding.UTF8.GetBytes(password), ArrayHead(iv, 8));
+				byte[] key = new byte[0], block = new byte[0];
+				while (key.Length < cipher.KeySize / 8)
+				{
+					block = MD5.HashData(Concat(block, secret));
+					key = Concat(key, block);
+				}
+				cipher.Key = ArrayHead(key, cipher.KeySize / 8);
+				try
+				{
+					return cipher.DecryptCbc(data, iv);
+				}
+				catch (System.Security.Cryptography.CryptographicException ex)
+				{
+					throw new CryptographicException("Unable to decrypt the private key: wrong password or bad data.", ex);
+				}
+			}
+		}
+
+		// OpenSSH's own format ("openssh-key-v1"), as EncodeOpenSshV1 writes it; an encrypted private
+		// section takes its key and IV from the password by bcrypt (przdo.zxjmb) and is in AES's CTR,
+		// CBC or GCM mode; the key itself is read by the OpenSshFileBlob parser of its kind
+		private static PrivateKeyInfo DecodeOpenSshV1(byte[] data, string password)
+		{
+			var file = new PacketStream(data);
+			if (file.ReadNullTerminatedString() != OpenSshMagic)
+				throw new CryptographicException("Invalid OpenSSH private key.");
+			string cipher = file.ReadString();
+			string kdf = file.ReadString();
+			byte[] kdfOptions = file.ReadBlock();
+			if (file.ReadInt32() != 1)
+				throw new CryptographicException("Only an OpenSSH key file with one key is supported.");
+			file.ReadBlock(); // the public key, which the private section repeats
+			byte[] section = file.ReadBlock();
+			if (cipher != "none")
+			{
+				if (kdf != "bcrypt")
+					throw new NotSupportedException(StringUtil.Format("Key derivation '{0}' is not supported.", kdf));
+				if (password == null)
+					throw new CryptographicException("The private key is encrypted; a password is needed.");
+				int keyLength;
+				switch (cipher)
+				{
+					case "aes128-ctr": case "aes128-cbc": case "aes128-gcm@openssh.com": keyLength = 16; break;
+					case "aes192-ctr": case "aes192-cbc": keyLength = 24; break;
+					case "aes256-ctr": case "aes256-cbc": case "aes256-gcm@openssh.com": keyLength = 32; break;
+					default: throw new NotSupportedException(StringUtil.Format("Key encryption '{0}' is not supported.", cipher));
+				}
+				bool gcm = cipher.EndsWith("-gcm@openssh.com", StringComparison.Ordinal);
+				var options = new PacketStream(kdfOptions);
+				byte[] salt = options.ReadBlock();
+				int rounds = options.ReadInt32();
+				int ivLength = gcm ? 12 : 16;
+				byte[] derived;
+				using (var bcrypt = new przdo.zxjmb(Encoding.UTF8.GetBytes(password), salt, rounds, keyLength + ivLength))
+					derived = bcrypt.GetBytes(keyLength + ivLength);
+				byte[] key = ArrayHead(derived, keyLength);
+				byte[] iv = ArrayTail(derived, ivLength);
+				using (Aes aes = Aes.Create())
+				{
+					aes.Key = key;
+					aes.Mode = CipherMode.ECB;
+					aes.Padding = PaddingMode.None;
+					if (gcm)
+					{
+						byte[] plain = new byte[section.Length];
+						using (var aesGcm = new AesGcm(key, 16))
+						{
+							try
+							{
+								aesGcm.Decrypt(iv, section, file.ReadData(16), plain);
+							}
+							catch (System.Security.Cryptography.CryptographicException ex)
+							{
+								throw new CryptographicException("Unable to decrypt the private key: wrong password or bad data.", ex);
+							}
+						}
+						section = plain;
+					}
+					else if (cipher.EndsWith("-cbc", StringComparison.Ordinal))
+					{
+						section = aes.DecryptCbc(section, iv, PaddingMode.None);
+					}
+					else
+					{
+						byte[] plain = new byte[section.Length];
+						using (var ctr = new CtrTransform(aes.CreateEncryptor(), iv))
+							ctr.TransformBlock(section, 0, section.Length, plain, 0);
+						section = plain;
+					}
+				}
+			}
+
+			// two equal check numbers: a wrong password gives two different ones
+			var reader = new PacketStream(section);
+			if (reader.ReadInt32() != reader.ReadInt32())
+				throw new CryptographicException("Unable to decrypt the private key: wrong password or bad data.");
+			string name = reader.ReadString();
+			IOpenSshFileBlobParser parser;
+			switch (name)
+			{
+				case global::Rebex.SshAlgorithmNames.SshRsa: parser = new RsaFileBlobParser(); break;
+				case global::Rebex.SshAlgorithmNames.SshDss: parser = new DssFileBlobParser(); break;
+				case global::Rebex.SshAlgorithmNames.SshEd25519: parser = new Ed25519FileBlobParser(); break;
+				case global::Rebex.SshAlgorithmNames.EcdsaNistP256:
+				case global::Rebex.SshAlgorithmNames.EcdsaNistP384:
+				case global::Rebex.SshAlgorithmNames.EcdsaNistP521: parser = new EcdsaFileBlobParser(); break;
+				default: throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not read in OpenSSH's format here.", name));
+			}
+			PrivateKeyInfo info = parser.Parse(reader, name);
+			info.Comment = reader.ReadString();
+			return info;
+		}
+
+		private const string OpenSshMagic = "openssh-key-v1";
 
 		private static byte[] DecryptPkcs8(byte[] encrypted, string password)
 		{
@@ -296,6 +465,7 @@ namespace Rebex.Security.Cryptography.Pkcs
 				case AsymmetricKeyAlgorithmId.RSA: parser = new RsaFileBlobParser(); break;
 				case AsymmetricKeyAlgorithmId.DSA: parser = new DssFileBlobParser(); break;
 				case AsymmetricKeyAlgorithmId.EdDsa: parser = new Ed25519FileBlobParser(); break;
+				case AsymmetricKeyAlgorithmId.ECDsa: parser = new EcdsaFileBlobParser(); break;
 				default: throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not written in OpenSSH's format here.", keyAlgorithm));
 			}
 			OpenSshSerializedKey blobs = parser.Serialize(this);
@@ -312,7 +482,7 @@ namespace Rebex.Security.Cryptography.Pkcs
 				section.Write((byte)i);
 
 			var file = new PacketStream();
-			file.WriteData(Encoding.ASCII.GetBytes("openssh-key-v1\0"));
+			file.WriteData(Encoding.ASCII.GetBytes(OpenSshMagic + "\0"));
 			file.Write("none"); // cipher
 			file.Write("none"); // key derivation
 			file.WriteBlock(new byte[0]);
@@ -471,6 +641,7 @@ namespace Rebex.Security.Cryptography.Pkcs
 					case AsymmetricKeyAlgorithmId.RSA: return global::Rebex.SshAlgorithmNames.SshRsa;
 					case AsymmetricKeyAlgorithmId.DSA: return global::Rebex.SshAlgorithmNames.SshDss;
 					case AsymmetricKeyAlgorithmId.EdDsa: return global::Rebex.SshAlgorithmNames.SshEd25519;
+					case AsymmetricKeyAlgorithmId.ECDsa: return global::Rebex.SshAlgorithmNames.EcdsaPrefix + global::Rebex.SshAlgorithmNames.Sha2 + global::Rebex.SshAlgorithmNames.Separator + mqnbr.wolem.gwgtm(algorithm.Parameters);
 					default: throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' has no SSH name here.", keyAlgorithm));
 				}
 			}

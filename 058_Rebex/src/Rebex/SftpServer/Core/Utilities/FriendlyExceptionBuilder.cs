@@ -1,5 +1,6 @@
 using System;
 using Rebex.SftpServer.Core.Utilities.Exceptions;
+using Spectre.Console;
 
 namespace Rebex.SftpServer.Core.Utilities;
 
