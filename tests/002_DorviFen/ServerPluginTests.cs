@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using DorviFen;
@@ -72,9 +73,9 @@ public partial class StartTests
 
 	/// <summary>
 	/// Runs a real sftp client's batch of commands in the work folder, logged on as the user with the
-	/// password "secret": its exit code, and its output and errors.
+	/// password "secret" (or as the options given first say): its exit code, and its output and errors.
 	/// </summary>
-	private static (int ExitCode, string Output) Sftp(int port, string name, string work, string commands)
+	private static (int ExitCode, string Output) Sftp(int port, string name, string work, string commands, params string[] options)
 	{
 		File.WriteAllText(Path.Combine(work, "commands"), commands);
 		string askPass = Path.Combine(work, "askpass.sh");
@@ -89,8 +90,8 @@ public partial class StartTests
 			RedirectStandardInput = true,
 		};
 		// BatchMode=no comes before -b, which would otherwise turn password prompts off.
-		foreach (string arg in new[] { "-P", port.ToString(), "-o", "BatchMode=no", "-o", "StrictHostKeyChecking=no", "-o", "UserKnownHostsFile=/dev/null",
-			"-o", "PreferredAuthentications=password", "-o", "NumberOfPasswordPrompts=1", "-b", "commands", name + "@127.0.0.1" })
+		foreach (string arg in options.Concat(new[] { "-P", port.ToString(), "-o", "BatchMode=no", "-o", "StrictHostKeyChecking=no", "-o", "UserKnownHostsFile=/dev/null",
+			"-o", "PreferredAuthentications=password", "-o", "NumberOfPasswordPrompts=1", "-b", "commands", name + "@127.0.0.1" }))
 			start.ArgumentList.Add(arg);
 		start.Environment["SSH_ASKPASS"] = askPass;
 		start.Environment["SSH_ASKPASS_REQUIRE"] = "force";

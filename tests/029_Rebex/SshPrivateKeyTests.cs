@@ -88,6 +88,37 @@ public class SshPrivateKeyTests
 		}
 	}
 
+	// Ed25519 both ways: a generated key saved in OpenSSH's own format is read by ssh-keygen; a key
+	// that ssh-keygen makes loads, and its signature is checked by the public key from its .pub file
+	[Fact]
+	public void Ed25519KeysGoBothWaysWithOpenSsh()
+	{
+		var generated = SshPrivateKey.Generate(SshHostKeyAlgorithm.ED25519);
+		string generatedPublic = SaveAndReadPublicKeyWithOpenSsh(generated, PrivateKeyFormat.NewOpenSsh, null);
+		Assert.StartsWith("ssh-ed25519 ", generatedPublic);
+		Assert.Equal(generated.Fingerprint.ToString(), SshPublicKey.ParseAuthorizedKey(generatedPublic).Fingerprint.ToString());
+
+		string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		try
+		{
+			RunSshKeygen("-q", "-t", "ed25519", "-N", "", "-f", path);
+
+			var key = new SshPrivateKey(path);
+			var publicKey = SshPublicKey.ParseAuthorizedKey(File.ReadAllText(path + ".pub").Trim());
+			Assert.Equal(publicKey.Fingerprint.ToString(), key.Fingerprint.ToString());
+
+			byte[] data = Encoding.ASCII.GetBytes("exchange hash");
+			byte[] signature = key.BD(data, "ssh-ed25519", false);
+			Assert.True(publicKey.VerifySignature(data, signature, "ssh-ed25519"));
+			Assert.False(publicKey.VerifySignature(Encoding.ASCII.GetBytes("exchange hasH"), signature, "ssh-ed25519"));
+		}
+		finally
+		{
+			File.Delete(path);
+			File.Delete(path + ".pub");
+		}
+	}
+
 	private static string SaveAndReadPublicKeyWithOpenSsh(SshPrivateKey key, PrivateKeyFormat format, string password)
 	{
 		string path = Path.GetTempFileName();

@@ -3,6 +3,7 @@
 // It runs 028's server on the configuration's bindings and host keys, for the users of 058's user store,
 // whose path mappings' access rights the first commit's path authorizer (garrito.siejz) checks.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -22,13 +23,15 @@ using SftpBindingSection = bovsh.SftpBindingSection;
 using User = Rebex.SftpServer.Users.User;
 using ConsoleOutput = zalbenor.Output;
 using Path = System.IO.Path;
+using AuthenticationMethods = Rebex.Net.Servers.Core.AuthenticationMethods;
 
 namespace DorviFen;
 
 /// <summary>
 /// The SFTP server: listens on each binding of the configuration with the configuration's host keys,
-/// and logs on the users of the user store with their passwords, each in its own root folder, where
-/// the access rights of the user's path mappings (user add --read-only, --access) apply.
+/// and logs on the users of the user store with their passwords or public keys, each in its own root folder and the
+/// folders of its other path mappings, where the access rights of the user's path mappings (user add
+/// --read-only, --access) apply.
 /// </summary>
 public class FileServerPlugin : IServerPlugin
 {
@@ -151,7 +154,7 @@ public class FileServerPlugin : IServerPlugin
     }
 
     /// <summary>
-    /// Checks a password logon against the user store.
+    /// Checks a logon by password or public key against the user store.
     /// </summary>
     private sealed class UserStoreServer : Rebex.Net.Servers.Core.FileServer
     {
@@ -162,9 +165,23 @@ public class FileServerPlugin : IServerPlugin
             _users = users;
         }
 
+        // As the first commit's server (garrito.lqdsa: PasswordOrPublicKey): every client may log on with a
+        // password or a public key; the user's settings decide in CD.
+        internal override AuthenticationMethods HD(PEA session, string userName, EndPoint remoteEndPoint)
+        {
+            return AuthenticationMethods.Password | AuthenticationMethods.PublicKey;
+        }
+
+        // A public key comes here with its signature checked (CFA); it must be one of the user's keys, as the
+        // first commit's Validator.ValidatePublicKey has it. User.HasAllCredentials refuses a logon that lacks a
+        // method the user requires (there is no second logon step here).
         internal override ServerUser CD(PEA session, string userName, EndPoint remoteEndPoint, string password, SshPublicKey publicKey)
         {
-            if (password == null || !_users.GetUser(userName, out User user) || !user.PasswordAuthLocalActive || !_users.ValidatePassword(user, password))
+            if (!_users.GetUser(userName, out User user)
+                || !user.HasAllCredentials(password != null ? CredentialType.Password : CredentialType.PublicKey)
+                || (password != null
+                    ? !user.PasswordAuthLocalActive || !_users.ValidatePassword(user, password)
+                    : publicKey == null || !user.PublicKeyAuthActive || !user.Keys.Any(key => publicKey.Equals(key.PublicKey))))
             {
                 Log.Information("Logon of {User} from {Address} refused.", userName, remoteEndPoint);
                 return null;
@@ -177,7 +194,18 @@ public class FileServerPlugin : IServerPlugin
                 Log.Warning("User {User} has no root folder.", userName);
                 return null;
             }
-            return new StoreUser(userName, Path.GetFullPath(root.PhysicalPath), user);
+            // Each of the user's path mappings serves its physical folder at its virtual path; one whose folder
+            // is missing is left out.
+            var folders = user.PathMappings
+                .Where(mapping => mapping.VirtualPath == "/" || Directory.Exists(mapping.PhysicalPath) || LogMissing(userName, mapping))
+                .Select(mapping => new KeyValuePair<string, string>(mapping.VirtualPath, Path.GetFullPath(mapping.PhysicalPath)));
+            return new StoreUser(userName, folders, user);
+        }
+
+        private static bool LogMissing(string userName, PathMapping mapping)
+        {
+            Log.Warning("Folder {Folder} mapped to {Path} of user {User} not found.", mapping.PhysicalPath, mapping.VirtualPath, userName);
+            return false;
         }
     }
 
@@ -186,8 +214,8 @@ public class FileServerPlugin : IServerPlugin
     /// </summary>
     private sealed class StoreUser : ServerUser
     {
-        public StoreUser(string userName, string virtualRoot, User account)
-            : base(userName, null, virtualRoot)
+        public StoreUser(string userName, IEnumerable<KeyValuePair<string, string>> folders, User account)
+            : base(userName, null, folders)
         {
             Account = account;
         }

@@ -1,5 +1,6 @@
 using Rebex.Security.Cryptography;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using static cf;
@@ -24,6 +25,8 @@ public class ServerUser
 
 	private string virtualRoot;
 
+	private KeyValuePair<string, string>[] mappings;
+
 	public string Name
 	{
 		get
@@ -40,6 +43,12 @@ public class ServerUser
 	/// The local folder served to the user as "/", or null when the user has no file system.
 	/// </summary>
 	public string VirtualRoot => virtualRoot;
+
+	/// <summary>
+	/// The local folders served to the user, by virtual path ("/" is the virtual root); none when the
+	/// user has no file system.
+	/// </summary>
+	public IReadOnlyList<KeyValuePair<string, string>> Mappings => mappings ?? Array.Empty<KeyValuePair<string, string>>();
 
 	internal ServerUser GetOriginal()
 	{
@@ -75,6 +84,34 @@ public class ServerUser
 			throw new ArgumentException("The virtual root is not an existing absolute directory path.", "virtualRoot");
 		}
 		this.virtualRoot = Path.GetFullPath(virtualRoot);
+		mappings = new[] { new KeyValuePair<string, string>("/", this.virtualRoot) };
+	}
+
+	/// <summary>
+	/// A user whose file system is the existing local folders mapped at virtual paths ('/'-separated);
+	/// the folder mapped at "/" is the virtual root.
+	/// </summary>
+	public ServerUser(string userName, string password, IEnumerable<KeyValuePair<string, string>> mappings)
+		: this(userName, password)
+	{
+		if (mappings == null)
+		{
+			throw new ArgumentNullException("mappings");
+		}
+		List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
+		foreach (KeyValuePair<string, string> mapping in mappings)
+		{
+			if (!Path.IsPathRooted(mapping.Value) || !Directory.Exists(mapping.Value))
+			{
+				throw new ArgumentException("A mapped folder is not an existing absolute directory path.", "mappings");
+			}
+			list.Add(new KeyValuePair<string, string>(mapping.Key, Path.GetFullPath(mapping.Value)));
+			if (mapping.Key == "/")
+			{
+				virtualRoot = Path.GetFullPath(mapping.Value);
+			}
+		}
+		this.mappings = list.ToArray();
 	}
 
 	/// <summary>
@@ -87,6 +124,7 @@ public class ServerUser
 		salt = source.salt;
 		passwordHash = source.passwordHash;
 		virtualRoot = source.virtualRoot;
+		mappings = source.mappings;
 	}
 
 	public void SetPassword(string password)

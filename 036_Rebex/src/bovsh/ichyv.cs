@@ -1,5 +1,5 @@
 using nhnhd = Rebex.ComponentLogger;
-using xzjhl = xuyjz;
+using xzjhl = Rebex.ILog;
 using wbtir = Rebex.IO.Compression.Streams.CompressionFormat;
 using ujwbq = Rebex.IO.Compression.CompressionMethod;
 using Rebex.IO.Compression;

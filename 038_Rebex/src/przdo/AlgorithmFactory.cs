@@ -244,7 +244,7 @@ namespace przdo
 			}
 			if (algorithm == null)
 			{
-				algorithm = ipupi.sbvle(name);
+				algorithm = swhhl.baxgh.gdqng(name);
 			}
 			if (algorithm == null)
 			{

@@ -2,6 +2,13 @@ using System;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using pvqbv = przdo.ehhym;
+using pygxh = przdo.khwqg;
+using rxkaf = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
+using uqomr = przdo.itggd;
+using kklmx = przdo.jhege;
+using bribj = przdo.mzwzo;
+using ObjectIdentifier = przdo.dyuiq;
 
 
 // https://tools.ietf.org/html/rfc8032
@@ -49,7 +56,7 @@ namespace swhhl
 			if (publicKey != null && publicKey.Length != 32)
 				throw new ArgumentException("Public key has invalid length.");
 
-			CryptoHelper.oqymz("Ed25519Managed");
+			CryptoHelper.EnsureAlgorithmTesting("Ed25519Managed");
 
 			this.privateKey = privateKey;
 			this.publicKey = publicKey;
@@ -79,7 +86,7 @@ namespace swhhl
 
 		#region overrides
 
-		string pvqbv.jdzhr
+		string pvqbv.plgvy
 		{
 			get
 			{
@@ -87,7 +94,7 @@ namespace swhhl
 			}
 		}
 
-		AsymmetricKeyAlgorithmId pvqbv.svemh
+		AsymmetricKeyAlgorithmId pvqbv.tdogy
 		{
 			get { return AsymmetricKeyAlgorithmId.EdDsa; }
 		}
@@ -102,19 +109,19 @@ namespace swhhl
 
 		#region key export
 
-		System.Security.Cryptography.CspParameters pygxh.ysord()
+		System.Security.Cryptography.CspParameters pygxh.frxus()
 		{
 			return null;
 		}
 
-		Rebex.Security.Cryptography.Pkcs.PublicKeyInfo pygxh.xdids()
+		przdo.ltojo pygxh.ngtvv()
 		{
-			return new Rebex.Security.Cryptography.Pkcs.PublicKeyInfo(
-				Rebex.Security.Cryptography.Pkcs.AlgorithmIdentifier.babcm((ObjectIdentifier)"1.3.101.112", (ObjectIdentifier)"1.3.101.112"),
+			return new przdo.ltojo(
+				przdo.ltose.nrann((ObjectIdentifier)"1.3.101.112", (ObjectIdentifier)"1.3.101.112"),
 				this.bksmt);
 		}
 
-		Rebex.Security.Cryptography.Pkcs.PrivateKeyInfo pygxh.cplfq(bool includePrivate)
+		przdo.bbaen pygxh.uqanr(bool includePrivate)
 		{
 			byte[] secret = privateKey;
 			if (secret == null)
@@ -124,9 +131,9 @@ namespace swhhl
 			// given.
 			byte[] encodedPublicKey = this.bksmt;
 
-			return new Rebex.Security.Cryptography.Pkcs.PrivateKeyInfo(
-				Rebex.Security.Cryptography.Pkcs.AlgorithmIdentifier.babcm((ObjectIdentifier)"1.3.101.112", (ObjectIdentifier)"1.3.101.112"),
-				bribj.jahtl(secret, encodedPublicKey),
+			return new przdo.bbaen(
+				przdo.ltose.nrann((ObjectIdentifier)"1.3.101.112", (ObjectIdentifier)"1.3.101.112"),
+				bribj.rjhmi(secret, encodedPublicKey),
 				encodedPublicKey,
 				AsymmetricKeyAlgorithmId.EdDsa);
 		}
@@ -135,10 +142,10 @@ namespace swhhl
 
 		#region signing
 
-		byte[] rxkaf.ozqcb(byte[] message, bydea parameters)
+		byte[] rxkaf.SignMessage(byte[] message, HashingAlgorithmId hashAlgorithm)
 		{
 			// Ed25519 fixes the hash, so any other requested hash is refused rather than ignored.
-			if (parameters.lqvkb != SignatureHashAlgorithm.SHA512)
+			if (hashAlgorithm != HashingAlgorithmId.SHA512)
 				throw new CryptographicException("Only SHA-512 is supported.");
 
 
@@ -192,9 +199,9 @@ namespace swhhl
 			return sig;
 		}
 
-		bool rxkaf.sjpgb(byte[] message, byte[] signature, bydea parameters)
+		bool rxkaf.VerifyMessage(byte[] message, HashingAlgorithmId hashAlgorithm, byte[] signature)
 		{
-			if (parameters.lqvkb != SignatureHashAlgorithm.SHA512)
+			if (hashAlgorithm != HashingAlgorithmId.SHA512)
 				throw new CryptographicException("Only SHA-512 is supported.");
 
 			// A wrong length is a failed verification, not an error. A message of any length is
@@ -426,19 +433,19 @@ namespace swhhl
 		/// </summary>
 		private class Factory : uqomr
 		{
-			public pvqbv hvsrp(Rebex.Security.Cryptography.Pkcs.PrivateKeyInfo privateKeyInfo)
+			public pvqbv beycr(przdo.bbaen privateKeyInfo)
 			{
-				return new baxgh(privateKeyInfo.boere(), privateKeyInfo.jtpuk());
+				return new baxgh(privateKeyInfo.qayob(), privateKeyInfo.ckpva());
 			}
 
-			public pvqbv kbgjr(Rebex.Security.Cryptography.Pkcs.PublicKeyInfo publicKeyInfo)
+			public pvqbv fgemb(przdo.ltojo publicKeyInfo)
 			{
 				// The public key info bytes must be the raw 32-byte key, or the constructor
 				// throws.
-				return new baxgh(null, publicKeyInfo.ToBytes());
+				return new baxgh(null, publicKeyInfo.uhlsp());
 			}
 
-			public pvqbv tvvjc()
+			public pvqbv fnzri()
 			{
 				// A new key is only 32 random seed bytes. The public key is derived on first use.
 				return new baxgh(CryptoHelper.GetRandomBytes(32), null);
@@ -501,7 +508,7 @@ namespace swhhl
 
 		private static byte[] Sha512(byte[] data, int offset, int count)
 		{
-			return HashingAlgorithm.ComputeHash(HashingAlgorithmId.SHA512, data, offset, count);
+			return przdo.kudfu.ambuj(HashingAlgorithmId.SHA512, data, offset, count);
 		}
 
 		private static drafs DecodeInt(byte[] data)
@@ -783,7 +790,7 @@ namespace swhhl
 
 			AsymmetricKeyAlgorithmId algorithmId;
 			int keySize;
-			if (!kklmx.oqphc(algorithm, out algorithmId, out keySize))
+			if (!kklmx.vjutg(algorithm, out algorithmId, out keySize))
 				return null;
 
 			if (algorithmId != AsymmetricKeyAlgorithmId.EdDsa || keySize != KeySizeBits)

@@ -2,14 +2,16 @@ using System;
 using System.Numerics;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
+using Rebex.Security.Cryptography.Interfaces;
 using Rebex.Security.Cryptography.Pkcs;
 using SignatureParameters = przdo.SignatureParameters;
 
 namespace Rebex.Security.Cryptography
 {
 	/// <summary>
-	/// An asymmetric key (RSA, DSA, ECDSA or ECDH) on the platform's algorithms: generated or
-	/// imported, it gives its raw public key and, for ECDH, the secret agreed with a peer's key.
+	/// An asymmetric key (RSA, DSA, ECDSA or ECDH) on the platform's algorithms, or an Ed25519 key
+	/// on swhhl.baxgh: generated or imported, it gives its raw public key and, for ECDH, the secret
+	/// agreed with a peer's key.
 	/// </summary>
 	public class AsymmetricKeyAlgorithm : IDisposable
 	{
@@ -25,8 +27,10 @@ namespace Rebex.Security.Cryptography
 		// public u-coordinate, 32 bytes each, little-endian as RFC 7748 encodes them
 		private byte[] x25519Private, x25519Public;
 
-		// an Ed25519 public key (the platform has no EdDSA): 32 bytes, kept to be encoded again
-		private byte[] ed25519Public;
+		// an Ed25519 key (the platform has no EdDSA): the managed swhhl.baxgh, and its 32-byte seed
+		// when the private part is held
+		private swhhl.baxgh ed25519;
+		private byte[] ed25519Seed;
 
 		/// <summary>
 		/// Gets the algorithm of the current key.
@@ -43,7 +47,7 @@ namespace Rebex.Security.Cryptography
 		{
 			get
 			{
-				if (x25519Private != null || ed25519Public != null)
+				if (x25519Private != null || ed25519 != null)
 					return 256;
 				return algorithm == AsymmetricKeyAlgorithmId.DiffieHellman && key == null ? (int)dhP.GetBitLength() : GetKey().KeySize;
 			}
@@ -60,6 +64,8 @@ namespace Rebex.Security.Cryptography
 				case AsymmetricKeyAlgorithmId.RSA:
 				case AsymmetricKeyAlgorithmId.DSA:
 					return true;
+				case AsymmetricKeyAlgorithmId.EdDsa:
+					return IsEd25519(curve) && (keySize == 0 || keySize == 256);
 				case AsymmetricKeyAlgorithmId.ECDsa:
 				case AsymmetricKeyAlgorithmId.ECDH:
 					if (algorithm == AsymmetricKeyAlgorithmId.ECDH && IsCurve25519(curve))
@@ -83,7 +89,7 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Generates an ECDSA or ECDH key on the curve given by its OID or name.
+		/// Generates an ECDSA, ECDH or Ed25519 key on the curve given by its OID or name.
 		/// </summary>
 		public void GenerateKey(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize = 0)
 		{
@@ -98,6 +104,13 @@ namespace Rebex.Security.Cryptography
 				SetKey(algorithm, null);
 				x25519Private = RandomNumberGenerator.GetBytes(32);
 				x25519Public = X25519(x25519Private, X25519BasePoint);
+				return;
+			}
+			if (algorithm == AsymmetricKeyAlgorithmId.EdDsa)
+			{
+				if (!IsEd25519(curve))
+					throw Unsupported(algorithm);
+				SetEd25519(RandomNumberGenerator.GetBytes(32), null);
 				return;
 			}
 			SetKey(algorithm, CreateEc(algorithm, curve));
@@ -117,7 +130,7 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Imports an RSA or DSA private key.
+		/// Imports an RSA, DSA, ECDSA or Ed25519 private key.
 		/// </summary>
 		public void ImportKey(PrivateKeyInfo privateKey)
 		{
@@ -139,6 +152,13 @@ namespace Rebex.Security.Cryptography
 					ECDsa ecdsa = ECDsa.Create();
 					ecdsa.ImportPkcs8PrivateKey(privateKey.Encode(), out _);
 					SetKey(AsymmetricKeyAlgorithmId.ECDsa, ecdsa);
+					break;
+				case Oids.Ed25519:
+					// the seed, or the seed followed by the public key (OpenSSH's form)
+					byte[] raw = privateKey.GetRawPrivateKey();
+					if (raw.Length != 32 && raw.Length != 64)
+						throw new CryptographicException("Invalid Ed25519 private key.");
+					SetEd25519(raw.AsSpan(0, 32).ToArray(), raw.Length == 64 ? raw.AsSpan(32).ToArray() : null);
 					break;
 				default:
 					throw new CryptographicException(StringUtil.Format("Key algorithm '{0}' is not supported.", privateKey.KeyAlgorithm.Oid));
@@ -211,10 +231,15 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Imports an RSA, DSA or ECDSA public key.
+		/// Imports an RSA, DSA, ECDSA or Ed25519 public key.
 		/// </summary>
 		public void ImportKey(PublicKeyInfo publicKey)
 		{
+			if (publicKey.KeyAlgorithm.Oid == Oids.Ed25519)
+			{
+				ImportKey(AsymmetricKeyAlgorithmId.EdDsa, Oids.Ed25519, publicKey.ToBytes(), AsymmetricKeyFormat.RawPublicKey);
+				return;
+			}
 			AsymmetricKeyAlgorithmId id;
 			AsymmetricAlgorithm k;
 			switch (publicKey.KeyAlgorithm.Oid)
@@ -229,19 +254,29 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Imports a raw public key: an Ed25519 key of 32 bytes (which can be encoded again, but
-		/// neither signs nor verifies here: the platform has no EdDSA).
+		/// Imports a raw public key: an Ed25519 key of 32 bytes.
 		/// </summary>
 		public void ImportKey(AsymmetricKeyAlgorithmId algorithm, string curve, byte[] data, AsymmetricKeyFormat format)
 		{
 			if (data == null)
 				throw new ArgumentNullException("data");
-			if (algorithm != AsymmetricKeyAlgorithmId.EdDsa || format != AsymmetricKeyFormat.RawPublicKey || !string.Equals(curve, "Ed25519", StringComparison.OrdinalIgnoreCase) && curve != "1.3.101.112")
+			if (algorithm != AsymmetricKeyAlgorithmId.EdDsa || format != AsymmetricKeyFormat.RawPublicKey || !IsEd25519(curve))
 				throw Unsupported(algorithm);
 			if (data.Length != 32)
 				throw new CryptographicException("Invalid Ed25519 public key.");
-			SetKey(algorithm, null, false);
-			ed25519Public = (byte[])data.Clone();
+			SetEd25519(null, (byte[])data.Clone());
+		}
+
+		private void SetEd25519(byte[] seed, byte[] publicKey)
+		{
+			SetKey(AsymmetricKeyAlgorithmId.EdDsa, null, seed != null);
+			ed25519 = new swhhl.baxgh(seed, publicKey);
+			ed25519Seed = seed;
+		}
+
+		private static bool IsEd25519(string curve)
+		{
+			return curve == Oids.Ed25519 || string.Equals(curve, "Ed25519", StringComparison.OrdinalIgnoreCase);
 		}
 
 		/// <summary>
@@ -281,6 +316,12 @@ namespace Rebex.Security.Cryptography
 		/// </summary>
 		public AsymmetricKeyAlgorithm Clone()
 		{
+			if (ed25519 != null)
+			{
+				var ed = new AsymmetricKeyAlgorithm();
+				ed.SetEd25519(ed25519Seed, (byte[])ed25519.bksmt.Clone());
+				return ed;
+			}
 			AsymmetricAlgorithm k = GetKey();
 			AsymmetricAlgorithm copy;
 			switch (algorithm)
@@ -305,7 +346,7 @@ namespace Rebex.Security.Cryptography
 		/// </summary>
 		public bool HasPrivateKey
 		{
-			get { return (key != null || !dhX.IsZero || x25519Private != null) && hasPrivateKey; }
+			get { return (key != null || !dhX.IsZero || x25519Private != null || ed25519 != null) && hasPrivateKey; }
 		}
 
 		/// <summary>
@@ -315,6 +356,9 @@ namespace Rebex.Security.Cryptography
 		{
 			if (!HasPrivateKey)
 				throw new CryptographicException("The key has no private part.");
+			// an Ed25519 key as OpenSSH keeps it: the seed followed by the public key
+			if (ed25519 != null)
+				return new PrivateKeyInfo(new AlgorithmIdentifier(Oids.Ed25519), przdo.mzwzo.rjhmi(ed25519Seed, ed25519.bksmt), null, AsymmetricKeyAlgorithmId.EdDsa);
 			return PrivateKeyInfo.Decode(GetKey().ExportPkcs8PrivateKey());
 		}
 
@@ -323,8 +367,8 @@ namespace Rebex.Security.Cryptography
 		/// </summary>
 		public PublicKeyInfo GetPublicKey()
 		{
-			if (ed25519Public != null)
-				return new PublicKeyInfo(new AlgorithmIdentifier("1.3.101.112"), (byte[])ed25519Public.Clone());
+			if (ed25519 != null)
+				return new PublicKeyInfo(new AlgorithmIdentifier(Oids.Ed25519), (byte[])ed25519.bksmt.Clone());
 			return PublicKeyInfo.Decode(GetKey().ExportSubjectPublicKeyInfo());
 		}
 
@@ -363,6 +407,9 @@ namespace Rebex.Security.Cryptography
 			if (signature == null)
 				throw new ArgumentNullException("signature");
 			HashingAlgorithmId hashAlgorithm = GetHashAlgorithm(parameters);
+			// EdDSA signs the message whole, hashing it on its own
+			if (ed25519 != null)
+				return ((ISignVerifyMessage)ed25519).VerifyMessage(message, hashAlgorithm, signature);
 			byte[] hash = HashingAlgorithm.ComputeHash(hashAlgorithm, message);
 			AsymmetricAlgorithm k = GetKey();
 			RSA rsa = k as RSA;
@@ -387,6 +434,8 @@ namespace Rebex.Security.Cryptography
 				throw new ArgumentNullException("data");
 			if (!HasPrivateKey)
 				throw new CryptographicException("The key has no private part.");
+			if (ed25519 != null)
+				throw Unsupported(algorithm);
 			HashingAlgorithmId hashAlgorithm = GetHashAlgorithm(parameters);
 			byte[] hash = parameters != null && parameters.HashInput ? HashingAlgorithm.ComputeHash(hashAlgorithm, data) : data;
 			AsymmetricAlgorithm k = GetKey();
@@ -403,18 +452,24 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Signs a message with the key's default hash (EdDSA, which signs messages whole, is not
-		/// on the platform).
+		/// Signs a message with the key's default hash (Ed25519 signs the message whole, with
+		/// SHA-512).
 		/// </summary>
 		public byte[] SignMessage(byte[] message)
 		{
+			if (ed25519 != null)
+			{
+				if (message == null)
+					throw new ArgumentNullException("message");
+				if (!HasPrivateKey)
+					throw new CryptographicException("The key has no private part.");
+				return ((ISignVerifyMessage)ed25519).SignMessage(message, HashingAlgorithmId.SHA512);
+			}
 			return SignHash(message, new SignatureParameters { HashInput = true });
 		}
 
 		private HashingAlgorithmId GetHashAlgorithm(SignatureParameters parameters)
 		{
-			if (algorithm == AsymmetricKeyAlgorithmId.EdDsa)
-				throw Unsupported(algorithm);
 			HashingAlgorithmId hashAlgorithm = parameters != null ? parameters.HashAlgorithm : HashingAlgorithmId.None;
 			return hashAlgorithm != HashingAlgorithmId.None ? hashAlgorithm : przdo.jhege.fpiht(algorithm, KeySize);
 		}
@@ -525,8 +580,8 @@ namespace Rebex.Security.Cryptography
 				return dhY.ToByteArray(true, true);
 			if (x25519Public != null)
 				return (byte[])x25519Public.Clone();
-			if (ed25519Public != null)
-				return (byte[])ed25519Public.Clone();
+			if (ed25519 != null)
+				return (byte[])ed25519.bksmt.Clone();
 			AsymmetricAlgorithm k = GetKey();
 			ECDsa ecdsa = k as ECDsa;
 			ECDiffieHellman ecdh = k as ECDiffieHellman;
@@ -596,7 +651,8 @@ namespace Rebex.Security.Cryptography
 		{
 			Dispose();
 			dhP = dhG = dhX = dhY = BigInteger.Zero;
-			x25519Private = x25519Public = ed25519Public = null;
+			x25519Private = x25519Public = ed25519Seed = null;
+			ed25519 = null;
 			this.algorithm = algorithm;
 			this.key = key;
 			this.hasPrivateKey = hasPrivateKey;

@@ -424,17 +424,17 @@ namespace Rebex.Net.Servers.Core
 		}
 
 		/// <summary>
-		/// The user's file system: the user's virtual root folder, authorized and reported through
-		/// the events of a FileServer. A user without a virtual root gets null (the shell then
-		/// shows an empty one, and the SFTP module refuses to start).
+		/// The user's file system: the user's mapped folders (the virtual root at "/"), authorized and
+		/// reported through the events of a FileServer. A user without folders gets null (the shell
+		/// then shows an empty one, and the SFTP module refuses to start).
 		/// </summary>
 		SPA HZA.C()
 		{
-			if (user.VirtualRoot == null)
+			if (user.Mappings.Count == 0)
 			{
 				return null;
 			}
-			SPA fileSystem = new Providers.LocalFolderFileSystem(user.VirtualRoot);
+			SPA fileSystem = new Providers.LocalFolderFileSystem(user.Mappings);
 			FileServer fileServer = server as FileServer;
 			if (fileServer == null)
 			{

@@ -1,9 +1,12 @@
 // Written from its callers (the SFTP subsystem LFM, the shell and SCP commands, and the DAM wrapper,
 // through the file system interface MPA/SPA): no file declares a file system over a local folder.
 // The user's virtual root is the folder; the paths seen by the client are '/'-separated below it.
+// Further folders can be mounted at virtual paths (a user's path mappings): the longest mapped path wins.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Enumeration;
+using System.Linq;
 using Rebex.IO;
 
 namespace Rebex.Net.Servers.Providers
@@ -22,21 +25,35 @@ namespace Rebex.Net.Servers.Providers
 
 		private sealed class DirectoryHandle : BPA
 		{
-			public readonly IEnumerator<FileSystemInfo> Items;
+			public readonly IEnumerator<JPA> Items;
 
-			public DirectoryHandle(IEnumerator<FileSystemInfo> items)
+			public DirectoryHandle(IEnumerator<JPA> items)
 			{
 				Items = items;
 			}
 		}
 
-		private readonly string root;
+		/// <summary>
+		/// The mounted folders by virtual path ('/'-separated, normalized), the longest path first.
+		/// </summary>
+		private readonly KeyValuePair<string, string>[] mounts;
 
 		private readonly PPA pathInfo;
 
 		public LocalFolderFileSystem(string rootPath)
+			: this(new[] { new KeyValuePair<string, string>("/", rootPath) })
 		{
-			root = Path.TrimEndingDirectorySeparator(Path.GetFullPath(rootPath));
+		}
+
+		/// <summary>
+		/// Local folders mounted at virtual paths; without a "/" mount the root holds only the mounts.
+		/// </summary>
+		public LocalFolderFileSystem(IEnumerable<KeyValuePair<string, string>> mappings)
+		{
+			mounts = mappings
+				.Select(m => new KeyValuePair<string, string>(Normalize(m.Key), Path.TrimEndingDirectorySeparator(Path.GetFullPath(m.Value))))
+				.OrderByDescending(m => m.Key.Length)
+				.ToArray();
 
 			// '/' separates the client's path elements, so only the host's own separator (and the
 			// drive colon) are refused besides NUL.
@@ -65,12 +82,63 @@ namespace Rebex.Net.Servers.Providers
 			return "/" + string.Join("/", parts);
 		}
 
+		private static bool IsBelow(string path, string directory)
+		{
+			return directory == "/" || path.StartsWith(directory + "/", StringComparison.Ordinal);
+		}
+
+		/// <summary>
+		/// The local path under the mount holding the path; null where no mount holds it.
+		/// </summary>
 		private string LocalPath(string path)
 		{
 			path = Normalize(path);
-			if (path == "/")
-				return root;
-			return Path.Join(root, path.Substring(1).Replace('/', Path.DirectorySeparatorChar));
+			foreach (KeyValuePair<string, string> mount in mounts)
+			{
+				if (path == mount.Key)
+					return mount.Value;
+				if (IsBelow(path, mount.Key))
+					return Path.Join(mount.Value, path.Substring(mount.Key.Length).TrimStart('/').Replace('/', Path.DirectorySeparatorChar));
+			}
+			return null;
+		}
+
+		private bool IsMountPoint(string path)
+		{
+			path = Normalize(path);
+			return mounts.Any(m => m.Key == path);
+		}
+
+		/// <summary>
+		/// The names of the mounts (or of the folders leading to them) right below a directory.
+		/// </summary>
+		private IEnumerable<string> MountNamesBelow(string path)
+		{
+			return mounts
+				.Where(m => m.Key != path && IsBelow(m.Key, path))
+				.Select(m => m.Key.Substring(path.Length).TrimStart('/').Split('/')[0])
+				.Distinct();
+		}
+
+		/// <summary>
+		/// A directory's items: the local ones, and the mounts below it in place of a local item of the same name.
+		/// </summary>
+		private IEnumerable<JPA> List(string path, string localPath, string filter)
+		{
+			HashSet<string> mounted = new HashSet<string>(MountNamesBelow(path).Where(name => FileSystemName.MatchesSimpleExpression(filter, name, OperatingSystem.IsWindows())));
+			foreach (string name in mounted)
+			{
+				JPA item = ((MPA)this).MD(path == "/" ? "/" + name : path + "/" + name);
+				if (item != null)
+					yield return item;
+			}
+			if (localPath == null || !Directory.Exists(localPath))
+				yield break;
+			foreach (FileSystemInfo info in new DirectoryInfo(localPath).EnumerateFileSystemInfos(filter))
+			{
+				if (!mounted.Contains(info.Name))
+					yield return ToItem(info, info.Name);
+			}
 		}
 
 		/// <summary>
@@ -126,12 +194,13 @@ namespace Rebex.Net.Servers.Providers
 
 		BPA MPA.O(string path, string filter)
 		{
+			path = Normalize(path);
 			string localPath = LocalPath(path);
-			if (!Directory.Exists(localPath))
+			if (!Directory.Exists(localPath) && !MountNamesBelow(path).Any())
 				throw new NPA(QPA.A, "No such directory.");
 			try
 			{
-				return new DirectoryHandle(new DirectoryInfo(localPath).EnumerateFileSystemInfos(filter).GetEnumerator());
+				return new DirectoryHandle(List(path, localPath, filter).GetEnumerator());
 			}
 			catch (Exception ex)
 			{
@@ -142,6 +211,8 @@ namespace Rebex.Net.Servers.Providers
 		BPA MPA.C(string path, StorageMode mode, HPA access)
 		{
 			string localPath = LocalPath(path);
+			if (localPath == null)
+				throw new NPA(QPA.M, "Access denied.");
 			if (Directory.Exists(localPath))
 				throw new NPA(QPA.M, "Is a directory.");
 			if (mode == StorageMode.CreateNew && File.Exists(localPath))
@@ -180,7 +251,7 @@ namespace Rebex.Net.Servers.Providers
 			{
 				if (!directory.Items.MoveNext())
 					return null;
-				return ToItem(directory.Items.Current, directory.Items.Current.Name);
+				return directory.Items.Current;
 			}
 			catch (Exception ex)
 			{
@@ -238,6 +309,8 @@ namespace Rebex.Net.Servers.Providers
 		void MPA.DD(string path)
 		{
 			string localPath = LocalPath(path);
+			if (localPath == null || IsMountPoint(path))
+				throw new NPA(QPA.M, "Access denied.");
 			if (File.Exists(localPath) || Directory.Exists(localPath))
 				throw new NPA(QPA.C, "Item already exists.");
 			if (!Directory.Exists(Path.GetDirectoryName(localPath)))
@@ -255,7 +328,7 @@ namespace Rebex.Net.Servers.Providers
 		void MPA.FD(string path)
 		{
 			string localPath = LocalPath(path);
-			if (localPath == root)
+			if (localPath == null || IsMountPoint(path))
 				throw new NPA(QPA.M, "Access denied.");
 			if (!Directory.Exists(localPath))
 				throw new NPA(QPA.A, "No such directory.");
@@ -272,7 +345,7 @@ namespace Rebex.Net.Servers.Providers
 		void MPA.AD(string path)
 		{
 			string localPath = LocalPath(path);
-			if (!File.Exists(localPath))
+			if (localPath == null || !File.Exists(localPath))
 				throw new NPA(QPA.A, "No such file.");
 			try
 			{
@@ -290,10 +363,17 @@ namespace Rebex.Net.Servers.Providers
 		JPA MPA.MD(string path)
 		{
 			path = Normalize(path);
-			FileSystemInfo info = GetInfo(LocalPath(path));
+			string name = path == "/" ? "/" : path.Substring(path.LastIndexOf('/') + 1);
+			string localPath = LocalPath(path);
+			FileSystemInfo info = localPath == null ? null : GetInfo(localPath);
 			if (info == null)
+			{
+				// A folder leading to a mount stands as an empty directory.
+				if (MountNamesBelow(path).Any())
+					return new JPA(CPA.Directory, null, name, 0, null, null, null);
 				return null;
-			return ToItem(info, path == "/" ? "/" : path.Substring(path.LastIndexOf('/') + 1));
+			}
+			return ToItem(info, name);
 		}
 
 		void MPA.SD(BPA handle, JPA info)
@@ -317,7 +397,8 @@ namespace Rebex.Net.Servers.Providers
 
 		void MPA.SD(string path, JPA info)
 		{
-			FileSystemInfo target = GetInfo(LocalPath(path));
+			string localPath = LocalPath(path);
+			FileSystemInfo target = localPath == null ? null : GetInfo(localPath);
 			if (target == null)
 				throw new NPA(QPA.A, "No such file or directory.");
 			try
@@ -339,7 +420,7 @@ namespace Rebex.Net.Servers.Providers
 		{
 			string source = LocalPath(path);
 			string target = LocalPath(newPath);
-			if (source == root)
+			if (source == null || target == null || IsMountPoint(path) || IsMountPoint(newPath))
 				throw new NPA(QPA.M, "Access denied.");
 			if (File.Exists(target) || Directory.Exists(target))
 				throw new NPA(QPA.C, "Target already exists.");
