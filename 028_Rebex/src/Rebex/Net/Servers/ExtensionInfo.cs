@@ -12,7 +12,7 @@ namespace Rebex.Net.Servers
         public string[] GetAlgorithms()
         {
             byte[] value;
-            if (!extensions.TryGetValue(cf.cu(22263), out value))
+            if (!extensions.TryGetValue(ServerSigAlgs, out value))
             {
                 return null;
             }
@@ -24,7 +24,7 @@ namespace Rebex.Net.Servers
 
         public void SetAlgorithms(string[] algs)
         {
-            extensions[cf.cu(22263)] = Encoding.ASCII.GetBytes(string.Join(cf.cu(24870), algs));
+            extensions[ServerSigAlgs] = Encoding.ASCII.GetBytes(string.Join(",", algs));
         }
 
         protected override void WriteCore(SshPayload payload)

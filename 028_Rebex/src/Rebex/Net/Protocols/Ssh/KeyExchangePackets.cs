@@ -57,6 +57,10 @@ namespace Rebex.Net.Protocols.Ssh
 		private System.Security.Cryptography.ICryptoTransform incomingDecryptor;
 		private string incomingCompression;
 		private byte[] exchangeHash;
+		/// <summary>
+		/// Set on the server's first exchange when the client offers ext-info-c: SSH_MSG_EXT_INFO follows NEWKEYS.
+		/// </summary>
+		private bool sendExtensionInfo;
 
 		#endregion
 
@@ -92,6 +96,9 @@ namespace Rebex.Net.Protocols.Ssh
 			string[] encAlgC2SArray = selector.C();
 			string[] encAlgS2CArray = selector.J();
 			string[] compMACArray = selector.N();
+			// the server offers ext-info-s on its first exchange only
+			if (direction == JEA.D && session.RA == null)
+				keyExArray = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(keyExArray, "ext-info-s"));
 
 			return new Rebex.Net.Protocols.Ssh.Packets.NDM(keyExArray, hostKeyalgArray, encAlgC2SArray, encAlgS2CArray, compMACArray);
 		}
@@ -151,6 +158,8 @@ namespace Rebex.Net.Protocols.Ssh
 			// key exchange
 			string keyExAlg = serverInit.UM(clientInit);
 			string hostKeyAlg = serverInit.IM(clientInit);
+			sendExtensionInfo = direction == JEA.D && session.RA == null
+				&& new Rebex.Net.Protocols.Ssh.Packets.NDM(new string[] { "ext-info-c" }, null, null, null, null).UM(clientInit) != null;
 
 			// keyExchange is created only when both algorithms were agreed; the missing ones are
 			// reported below, after every choice has been computed.
@@ -295,6 +304,14 @@ namespace Rebex.Net.Protocols.Ssh
 				// initialize outgoing encryption
 				compression = selector.Z(encryptCompression, true);
 				session.OA(encryptMac, encryptCipher.YE(), compression);
+
+				// tell the client which signature algorithms its user keys may use
+				if (sendExtensionInfo)
+				{
+					Rebex.Net.Servers.ExtensionInfo info = new Rebex.Net.Servers.ExtensionInfo();
+					info.SetAlgorithms(new string[] { "rsa-sha2-256", "rsa-sha2-512", "ssh-rsa", "ecdsa-sha2-nistp256", "ecdsa-sha2-nistp384", "ecdsa-sha2-nistp521", "ssh-dss" });
+					session.TA(info);
+				}
 			}
 
 			// log the algorithms
