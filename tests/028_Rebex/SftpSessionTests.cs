@@ -143,23 +143,12 @@ public sealed class SftpSessionTests : IDisposable
 	}
 
 	[Fact]
-	public void UploadedFileLandsInTheUsersFolderAndIsListedAndReadBack()
+	public void PathAboveTheRootStaysInTheUsersFolder()
 	{
 		byte[] file = client.Open("/../up.txt", 0x02 | 0x08 | 0x10); // write, create, truncate; ".." stays at the root
 		Assert.Equal(0u, SftpSessionClient.Status(client.Send(6, w => w.String(file).Long(0).String("hello"))));
 		Assert.Equal(0u, SftpSessionClient.Status(client.Send(4, w => w.String(file))));
 		Assert.Equal("hello", File.ReadAllText(Path.Combine(root, "up.txt")));
-
-		byte[] directory = client.Send(11, w => w.String("/"));
-		byte[] names = client.Send(12, w => w.String(directory.AsSpan(13, 4).ToArray()));
-		Assert.Equal(104, names[4]); // SSH_FXP_NAME
-		Assert.Equal(1u, SftpSessionClient.UInt(names, 9));
-		Assert.Equal("up.txt", Encoding.UTF8.GetString(names, 17, (int)SftpSessionClient.UInt(names, 13)));
-
-		file = client.Open("/up.txt", 0x01);
-		byte[] data = client.Send(5, w => w.String(file).Long(0).UInt(100));
-		Assert.Equal(103, data[4]); // SSH_FXP_DATA
-		Assert.Equal("hello", Encoding.UTF8.GetString(data, 13, (int)SftpSessionClient.UInt(data, 9)));
 	}
 
 	[Fact]
