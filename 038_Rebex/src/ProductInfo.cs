@@ -3,8 +3,8 @@ static class ProductInfo
 	/// <summary>
 	/// Returns a new descriptor each call, built only from fixed literals.
 	/// </summary>
-	public static Rebex.Licensing.ProductDescriptor GetProduct()
+	public static przdo.yanmq GetProduct()
 	{
-		return new Rebex.Licensing.ProductDescriptor(Rebex.Licensing.ProductFamily.Common, "Rebex.Common", 7906, "5.0.7906.0", "2024-08-19", Rebex.Licensing.ProductKind.Component);
+		return new przdo.yanmq(przdo.uotis.fnhwq, "Rebex.Common", 7906, "5.0.7906.0", "2024-08-19", przdo.gmpnf.zgztt);
 	}
 }

@@ -1821,7 +1821,7 @@ namespace Rebex.IO.Compression
 						else throw;
 					}
 
-					archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
+					archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
 				}
 				throw;
 			}
@@ -1836,7 +1836,7 @@ namespace Rebex.IO.Compression
 				bool saved = SaveArchive(tsuhl.Delete, action, false);
 				// A save that returned false in streaming mode means nothing was written, so the
 				// directory is rewritten here instead.
-				if (fmjpl && !saved) archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
+				if (fmjpl && !saved) archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
 			}
 
 			return operationResult;
@@ -1885,7 +1885,7 @@ namespace Rebex.IO.Compression
 						else throw;
 					}
 
-					archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
+					archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
 				}
 				throw;
 			}
@@ -1899,7 +1899,7 @@ namespace Rebex.IO.Compression
 			if (fmjpl || action == nrorr.Shrink)
 			{
 				bool saved = SaveArchive(tsuhl.Delete, action, false);
-				if (fmjpl && !saved) archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
+				if (fmjpl && !saved) archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
 			}
 		}
 
@@ -2169,7 +2169,7 @@ namespace Rebex.IO.Compression
 							else throw;
 						}
 
-						archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
+						archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
 					}
 					throw;
 				}
@@ -2321,7 +2321,7 @@ namespace Rebex.IO.Compression
 					{
 						if (inner.InnerException == null)
 						{
-							archiveDirectory.tuihn.xqlet(ufprz.rxdzk);
+							archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
 							break;
 						}
 
@@ -2527,10 +2527,11 @@ namespace Rebex.IO.Compression
 				FileAttributes attributes;
 				if (avlrb)
 				{
-					// One flag bit of the copied entry is cleared because it does not apply to the
-					// rewritten record. All other bits, including the compression option bits, are
+					// The encryption bit of the copied entry is cleared because it does not apply to
+					// the rewritten record (DecryptTo writes the data decrypted; an encrypting target
+					// sets it again). All other bits, including the compression option bits, are
 					// kept as they are.
-					flags = sourceEntry.gzisn & ~wfvvc.ysnyi;
+					flags = sourceEntry.gzisn & ~wfvvc.hbccp;
 					compressionInfo = sourceEntry.zcezn;
 
 					attributes = (FileAttributes) sourceEntry.qwrvr;
@@ -3190,7 +3191,7 @@ namespace Rebex.IO.Compression
 		private void EncryptTo(string targetZipFilePath)
 		{
 			// Encrypting is refused when any item is already encrypted.
-			for (int i = 0; i < archiveDirectory.tuihn.platc; i++) if (archiveDirectory.tuihn[i].pnmxb) throw new InvalidOperationException("One or more items are encrypted already.");
+			for (int i = 0; i < archiveDirectory.tuihn.platc; i++) if (archiveDirectory.tuihn[i].dctvp) throw new InvalidOperationException("One or more items are encrypted already.");
 			using (ZipArchive target = new ZipArchive(targetZipFilePath, lggzi.CreateNew, iehar.ReadWrite))
 			{
 				target.jcjxq = jcjxq;
@@ -3216,7 +3217,7 @@ namespace Rebex.IO.Compression
 		{
 			bool anyEncrypted = false;
 			for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
-				if (archiveDirectory.tuihn[i].pnmxb)
+				if (archiveDirectory.tuihn[i].dctvp)
 				{
 					anyEncrypted = true;
 					break;
@@ -3230,7 +3231,7 @@ namespace Rebex.IO.Compression
 				target.xlgwy = nlhiy.Delayed;
 				foreach (var item in archiveDirectory.tuihn.lgqwi())
 				{
-					if (item.fawnw.ubwsd && !item.zicsm)
+					if (item.fawnw.uewun && !item.IsRootDirectory)
 					{
 						target.sourceEntry = item.fawnw;
 						// The raw stream is decrypted but still compressed. Setting sourceEntry
@@ -3424,7 +3425,7 @@ namespace Rebex.IO.Compression
 					var entry = directory.tuihn[i];
 
 					// pozice dalsiho lokalniho headeru
-					long nextPosition = i + 1 < directory.tuihn.platc ? directory.tuihn[i + 1].ydecd : directory.tuihn[0].zaxnu;
+					long nextPosition = i + 1 < directory.tuihn.platc ? directory.mvvfe.ivllz + directory.tuihn[i + 1].nvyry : directory.mvvfe.xvzlg;
 
 					var localHeader = new dhprg(entry);
 					try
@@ -3439,11 +3440,11 @@ namespace Rebex.IO.Compression
 					}
 
 					// flags vs LH flags: bit3 - data descriptor switch
-					if (((ushort) localHeader.Flags & 8) != ((ushort) entry.gzisn & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.clajh));
+					if (((ushort) localHeader.Flags & 8) != ((ushort) entry.gzisn & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.yzlha));
 
-					if (localHeader.UncompressedLength != entry.yghjj) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.clajh));
+					if (localHeader.UncompressedLength != entry.yghjj) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.yzlha));
 
-					if (localHeader.NameLength != entry.ersob || !xmxoc.baoea(localHeader.GetNameBytes(), entry.xbiwh)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.clajh));
+					if (localHeader.NameLength != entry.noyqm || !xmxoc.baoea(localHeader.GetNameBytes(), entry.yvjfx)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.yzlha));
 				}
 			}
 			finally

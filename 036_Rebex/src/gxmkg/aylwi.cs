@@ -489,7 +489,7 @@ namespace gxmkg {
     private System.Collections.Generic.Dictionary<string, int> duplicates;
     public ubayd(jjadq archive) {
       this.archive = archive;
-      nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.ucgbf.jfrkc.rkais ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
+      nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.ucgbf.Options.rkais ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
       duplicates = new System.Collections.Generic.Dictionary<string, int>();
       root = new dsnrj(null, archive.vqwqb);
     }
@@ -678,7 +678,7 @@ namespace gxmkg {
     /// directory, unlike a path that is not found at all.
     /// </summary>
     public uqayv tpixa(string path) {
-      var normalized = kmyje.cfcqq(archive.ucgbf.jfrkc, path, false);
+      var normalized = kmyje.cfcqq(archive.ucgbf.Options, path, false);
       if (normalized.Length == 0) {
         return root.qvdka;
       }
@@ -693,7 +693,7 @@ namespace gxmkg {
       return directory.qvdka;
     }
     public tqzob miwvs(string path) {
-      var normalized = kmyje.cfcqq(archive.ucgbf.jfrkc, path, false);
+      var normalized = kmyje.cfcqq(archive.ucgbf.Options, path, false);
       if (normalized.Length == 0) {
         return root.Item;
       }

@@ -1,3 +1,4 @@
+using xoggb = idwzl.oplix;
 using xkfha = Rebex.IO.Compression.ArchiveProblemActions;
 using hjwht = Rebex.IO.Compression.ArchiveOperation;
 using ovhae = Rebex.StringUtil;

@@ -192,7 +192,7 @@ namespace gxmkg {
 				throw new ohgxq("Cannot perform move or rename operation. Item is a root directory.", sycyk.InternalError);
 			}
 
-			var existing = tuihn.figbf(newPath);
+			var existing = tuihn.wxvbk(newPath);
 			if (existing != null && existing != item) {
 				throw new ohgxq("Cannot move or rename an item because another item with the same new name already exists.", sycyk.FileExists);
 			}
@@ -291,7 +291,7 @@ namespace gxmkg {
                 throw new ohgxq("Cannot perform operation. ZIP archive should already be saved.", sycyk.InternalError);
             }
 
-            if (tuihn.dxffj) {
+            if (tuihn.ryffi) {
                 tuihn.mbtgf(lpnbn.nbvxn);
                 return;
             }

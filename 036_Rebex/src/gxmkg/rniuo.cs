@@ -15,6 +15,9 @@ using nannr = Rebex.Crc32;
 using emrhw = Rebex.IO.Compression.Streams.OpenMode;
 using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
 using hcyyp = Rebex.IO.Compression.CompressorState;
+using uorac = Rebex.IO.Compression.DeflateCompressor;
+using rsyaa = Rebex.IO.Compression.Streams.ThreadedCompressor;
+using ighbn = Rebex.IO.Compression.HLB;
 using ijtvf = Rebex.IO.Compression.BlockFlag;
 using aytew = Rebex.IO.Compression.ICompressor;
 using ohgxq = Rebex.IO.Compression.ZipException;
@@ -109,11 +112,11 @@ namespace gxmkg
 						for (int i = 0; i < workers.Length; i++)
 						{
 							int options = settings.xvaoj + 1;
-							workers[i] = new uorac(stored, options, 49152, 10, settings.epbda);
+							workers[i] = new uorac(options);
 						}
 						return new rsyaa(workers, settings.npbdr);
 					}
-					return new uorac(stored, settings.xvaoj, 49152, 9, settings.epbda);
+					return new uorac(settings.xvaoj);
 				case tbeoz.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
@@ -346,7 +349,7 @@ namespace gxmkg
 				{
 					svqwb();
 				}
-				((nghkj)inner).Close();
+				((Stream)inner).Close();
 			}
 		}
 	}

@@ -1,6 +1,8 @@
 using ZipProgressChangedEventArgs = gxmkg.tgaqz;
 using ZipProblemDetectedEventArgs = gxmkg.qorzl;
 using ohcxg = bovsh.ufprz;
+using TransferProblemType = Rebex.IO.Compression.ArchiveProblemType;
+using xfvtz = Rebex.IO.Compression.ArchiveProblemActions;
 using System;
 using System.IO;
 using Rebex;
@@ -65,12 +67,12 @@ namespace idwzl
 
         protected override char ckqpe
         {
-            get { return svbxn.yrofw; }
+            get { return hlyiy.PlatformUtils.DirectorySeparatorChar; }
         }
 
         protected override char izaou
         {
-            get { return svbxn.ntlkc; }
+            get { return hlyiy.PlatformUtils.AltDirectorySeparatorChar; }
         }
 
         protected override char[] cwkdx
@@ -158,7 +160,7 @@ namespace idwzl
             // problem rather than an unexpected exception.
             try
             {
-                return (zi.vlfjh == li.ComputeCrc32());
+                return (zi.vlfjh == li.CalculateChecksum());
             }
             catch (FileNotFoundException ex)
             {
@@ -281,7 +283,7 @@ namespace idwzl
                             // unless the problem handler throws.
                             var reaction = default(xfvtz);
 
-                            autqs(error, TransferProblemType.CannotReadFile, pathContext.Item, null, allowed, 
+                            autqs(error, TransferProblemType.UnsupportedFeature, pathContext.Item, null, allowed, 
                                 xfvtz.Skip, ref reaction);
                             continue;
                         }
@@ -390,7 +392,7 @@ namespace idwzl
             // Runs a listing traversal only to fill zavmy; copy, move mode and overwrite setting
             // are fixed because nothing is written.
             mrmrk(TransferAction.Listing, fileSet,
-                null, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
+                null, TransferMethod.Copy, MoveMode.All,
                 zipArchive.Options.swjdh, ActionOnExistingFiles.ThrowException, null);
 
             var ret = ZipItemCollection.Create(zipArchive.Options.rkais);
@@ -421,7 +423,7 @@ namespace idwzl
         public void wpcze(ZipItem item, fiqaw fileSet)
         {
             mrmrk(TransferAction.Deleting, fileSet,
-                null, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
+                null, TransferMethod.Copy, MoveMode.All,
                 zipArchive.Options.swjdh, ActionOnExistingFiles.ThrowException,
                 (item == null) ? null : createItem(item));
         }
@@ -437,7 +439,7 @@ namespace idwzl
 
             mrmrk(TransferAction.Downloading, new rjwlq(zipArchive.Options, 
                 srcPath, mode, ArchiveOperation.Extract),
-                destPath, TransferMethod.Copy, MoveMode.MoveFilesIntoDestDir,
+                destPath, TransferMethod.Copy, MoveMode.All,
                 zipArchive.Options.swjdh, overwriteAction,
                 createItem(item));
         }
@@ -495,7 +497,7 @@ namespace idwzl
         {
             // en/disable empty directory creation according to the option
 
-            if (zipArchive.Options.CreateDirectoryEntries)
+            if (zipArchive.Options.fodft)
             {
                 zipArchive.ybhjy(path, jfdem.fujga, ohcxg.pinei);
             }
@@ -678,12 +680,12 @@ namespace idwzl
 
                 // The handler's choice of action and new name is copied back so the traversal
                 // applies it.
-                args.fqqwb = ea.fsumn;
-                args.jgnxs = ea.pexog;
+                args.xjqkp = ea.fsumn;
+                args.kqybf = ea.pexog;
             }
         }
 
-        protected override void meiwf(gqtki step)
+        protected override void meiwf(BatchOperationStep step)
         {
             // The base handling runs first, before the progress event is raised.
             base.meiwf(step);
@@ -691,12 +693,12 @@ namespace idwzl
             if (zipArchive.wlnsy)
             {
                 // trigger the event
-                if (step != ArchiveOperationStep.Finished)
+                if (step != BatchOperationStep.TransferCompleted)
                 {
                     // The processed byte count is reported only for per-file completion steps;
                     // other steps report 0.
                     long n = 0;
-                    switch (step)
+                    switch ((ArchiveOperationStep)step)
                     {
                         case ArchiveOperationStep.FileProcessed:
                         case ArchiveOperationStep.FileDeleted:
@@ -708,7 +710,7 @@ namespace idwzl
                     var ea1 =
                         new ZipProgressChangedEventArgs(
                             toArchiveOperation(jfdem.cnsrb),
-                            step,
+                            (ArchiveOperationStep)step,
                             jfdem.thyol,
                             jfdem.fujga,
                             jfdem.Item.Length,

@@ -61,7 +61,7 @@ namespace idwzl
                     throw new ZipException("Invalid operation ID.", ArchiveProblemType.InternalError);
             }
             // Pattern matching follows the archive's case-sensitivity setting.
-            qjyfw.IsCaseSensitive = options.rkais;
+            qjyfw.CaseSensitive = options.rkais;
         }
 
         /// <summary>

@@ -126,9 +126,9 @@ namespace Rebex
 		/// </summary>
 		public void Start()
 		{
-			// If gkwlc returns false, Start throws and Run never executes, so the wait handle is
+			// If QueueWorkItem returns false, Start throws and Run never executes, so the wait handle is
 			// never set.
-			if (!gbfjv.gkwlc(new WaitCallback(Run), null))
+			if (!Rebex.Utils.ThreadPoolExt.QueueWorkItem(new WaitCallback(Run), null))
 				throw new NotSupportedException("Unable to start asynchronous operation.");
 		}
 
@@ -140,8 +140,8 @@ namespace Rebex
 		/// <param name="state">User parameter.</param>
 		private void Run(object state)
 		{
-			// Status records ucicw.eozez as soon as Run begins on the worker.
-			this._status = ucicw.eozez;
+			// Status records the worker thread id (PlatformUtils.CurrentThreadId) as soon as Run begins on the worker.
+			this._status = hlyiy.PlatformUtils.CurrentThreadId;
 			try
 			{
 				// Any exception from the operation is stored rather than rethrown, so it never

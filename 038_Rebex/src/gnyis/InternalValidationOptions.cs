@@ -1,4 +1,5 @@
 using Rebex.Security.Certificates;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
 
 namespace gnyis
 {

@@ -1,15 +1,16 @@
 using System;
 using System.Threading;
+using TapContext = Rebex.Utils.LegacyEventConventionInTapSynchronizationContext;
 
 namespace idwzl
 {
 	/// <summary>
-	/// Runs callbacks on a captured xxwbm context. When there is none, they run inline on the
+	/// Runs callbacks on a captured TAP synchronization context (Rebex.Utils). When there is none, they run inline on the
 	/// calling thread.
 	/// </summary>
 	internal class OperationDispatcher
 	{
-		private readonly xxwbm context;
+		private readonly TapContext context;
 
 		private bool completed;
 
@@ -17,7 +18,7 @@ namespace idwzl
 		{
 		}
 
-		private OperationDispatcher(xxwbm context)
+		private OperationDispatcher(TapContext context)
 		{
 			this.context = context;
 		}
@@ -26,47 +27,47 @@ namespace idwzl
 		{
 			// The context is looked up by the managed id of the calling thread. If none is found,
 			// the dispatcher has no context.
-			kfstl<xxwbm> lookup = mkvnw.ehzdb<int, xxwbm>(xxwbm.xqytf, global::System.Threading.Thread.CurrentThread.ManagedThreadId);
-			if (!lookup.znyfr)
+			var lookup = Rebex.OptionalExtensions.TryGetValue(TapContext.Instances, global::System.Threading.Thread.CurrentThread.ManagedThreadId);
+			if (!lookup.IsSome)
 			{
 				return new OperationDispatcher();
 			}
-			return new OperationDispatcher(lookup.mfxef());
+			return new OperationDispatcher(lookup.UnsafeGetValue());
 		}
 
 		public static OperationDispatcher FromPrimaryContext()
 		{
-			return new OperationDispatcher(xxwbm.zuzok());
+			return new OperationDispatcher(TapContext.CreateForSyncMethodRoot());
 		}
 
 		public static OperationDispatcher FromSecondaryContext()
 		{
-			return new OperationDispatcher(xxwbm.rnzzp());
+			return new OperationDispatcher(TapContext.CreateForAsyncMethodRoot());
 		}
 
-		public static xxwbm.srirz CreatePrimaryScope()
+		public static TapContext.LegacyEventConventionInTapSynchronizationContextScope CreatePrimaryScope()
 		{
-			return xxwbm.qqbrk();
+			return TapContext.CreateContextScopeForSyncMethod();
 		}
 
-		public static xxwbm.srirz CreateSecondaryScope()
+		public static TapContext.LegacyEventConventionInTapSynchronizationContextScope CreateSecondaryScope()
 		{
-			return xxwbm.bnnng();
+			return TapContext.CreateContextScopeForAsyncMethod();
 		}
 
 		public bool CanRunInline
 		{
 			get
 			{
-				return !this.HasContext() || !this.context.zdtma;
+				return !this.HasContext() || !this.context.RootMethodIsSynchronous;
 			}
 		}
 
 		private void EnsureNotCompleted()
 		{
-			// Also throws when the context reports sobkz, even if this dispatcher has not
+			// Also throws when the context reports IsCompleted, even if this dispatcher has not
 			// completed.
-			if (this.completed || (this.HasContext() && this.context.sobkz))
+			if (this.completed || (this.HasContext() && this.context.IsCompleted))
 			{
 				throw new InvalidOperationException("Operation already completed.");
 			}

@@ -615,7 +615,7 @@ namespace idwzl
         /// </summary>
         /// <param name="timeZone">Time zone designator (EST, PDT, etc.).</param>
         /// <returns>The time offset from UTC time for given <paramref name="timeZone"/>.</returns>
-        /// <exception cref="tslfl">Given time zone is not known.</exception>
+        /// <exception cref="Rebex.Utils.ParsingException">Given time zone is not known.</exception>
         public static System.TimeSpan wyztu(string timeZone)
         {
             // Matching is case-insensitive through the invariant upper-case conversion; a null
@@ -643,7 +643,7 @@ namespace idwzl
                 case "PDT": return new TimeSpan(-7, 0, 0);
             }
 
-            throw new tslfl(buqhy.hzwmp("Unknown time zone ({0}).", timeZone));
+            throw new Rebex.Utils.ParsingException(buqhy.hzwmp("Unknown time zone ({0}).", timeZone));
         }
 
         #endregion Time zone parsing
@@ -994,19 +994,19 @@ namespace idwzl
             if ((data.Length & 0x7) > 0)
                 throw new System.FormatException("Data are not base32 encoded.");
 
-            xtgwq<byte, mcggl<byte>> buffer = zuerf.ufrew<byte>(8);
-            supgy<char> points = new supgy<char>(data.ToCharArray());
+            Rebex.Utils.LightList<byte, Rebex.Utils.ArrayPoolSharedStorageAllocator<byte>> buffer = Rebex.Utils.LightListFactory.CreateLightList<byte>(8);
+            System.ReadOnlySpan<char> points = new System.ReadOnlySpan<char>(data.ToCharArray());
 
             // Blocks are decoded in order, so the bytes come out in the same order as the input.
             for (int i = 0; i < data.Length; i += 8)
             {
-                DecodeBlock(points.jzetw(i, 8), ref buffer);
+                DecodeBlock(points.Slice(i, 8), ref buffer);
             }
 
-            return buffer.ogzjj();
+            return buffer.ToArrayAndReleaseInnerSpan();
         }
 
-        private static void DecodeBlock(supgy<char> block, ref xtgwq<byte, mcggl<byte>> output)
+        private static void DecodeBlock(System.ReadOnlySpan<char> block, ref Rebex.Utils.LightList<byte, Rebex.Utils.ArrayPoolSharedStorageAllocator<byte>> output)
         {
             long bits = 0;
             int byteCount;
@@ -1015,7 +1015,7 @@ namespace idwzl
 
             // The position of the first '=' gives the byte count; 1..4 bytes leave 6, 4, 3 or 1
             // '=' as the encoder writes them.
-            int paddingIndex = block.pwurg(PaddingChar);
+            int paddingIndex = System.MemoryExtensions.IndexOf(block, PaddingChar);
             switch (paddingIndex)
             {
                 case -1:
@@ -1042,7 +1042,7 @@ namespace idwzl
                     throw new System.FormatException("Padding does not match base32 encoding.");
             }
 
-            for (i = 0; i < block.ncwsp; i++)
+            for (i = 0; i < block.Length; i++)
             {
                 if (i > 0)
                     bits <<= 5;
@@ -1061,7 +1061,7 @@ namespace idwzl
 
             for (j = 0; j < byteCount; j++)
             {
-                output.crjud((byte)((bits >> shift) & 0xffL));
+                output.Add((byte)((bits >> shift) & 0xffL));
                 shift -= 8;
             }
         }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using HashingAlgorithmId = Rebex.Security.Cryptography.HashingAlgorithmId;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
+using vwlot = Rebex.Security.Certificates.KeyUses;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo
 {
@@ -19,7 +21,7 @@ namespace przdo
 		/// <summary>
 		/// Default key usage combines these two flags; replace the whole value to change it.
 		/// </summary>
-		private vwlot usage = vwlot.gzhul | vwlot.hptjl;
+		private vwlot usage = vwlot.DigitalSignature | vwlot.KeyEncipherment;
 		private string[] extendedUsage = new string[0];
 		private ueepd extensions = new ueepd();
 		private yvfis policies = new yvfis();

@@ -8,6 +8,9 @@ using AsymmetricKeyAlgorithmId = Rebex.Security.Cryptography.AsymmetricKeyAlgori
 using HashingAlgorithmId = Rebex.Security.Cryptography.HashingAlgorithmId;
 using KeyAlgorithm = Rebex.Security.Certificates.KeyAlgorithm;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
+using vwlot = Rebex.Security.Certificates.KeyUses;
+using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using hsvlk = przdo.CertificateRevocationList;
 
 namespace przdo
 {
@@ -216,7 +219,7 @@ namespace przdo
 			extensions.Add(dllyv.smcif(usage));
 			// Basic constraints are added only when this usage flag is set, and they always mark
 			// the subject as an authority.
-			if ((usage & vwlot.ofysu) != 0)
+			if ((usage & vwlot.KeyCertSign) != 0)
 			{
 				BasicConstraints basicConstraints = new BasicConstraints(true, info.PathLengthConstraint);
 				SetExtension(extensions, new dllyv(new dyuiq(bg.ck(29072)), true, qiytt.dznqq(basicConstraints)));

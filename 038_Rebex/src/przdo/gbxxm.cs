@@ -412,7 +412,7 @@ namespace przdo
 			return false;
 		}
 
-		public global::przdo.irwdu GetItems()
+		public global::Rebex.IO.Tracking.LocalItemCollection GetItems()
 		{
 			string rootPath;
 			// An empty or null base path falls back to the current folder.
@@ -424,9 +424,9 @@ namespace przdo
 			{
 				rootPath = this.basePath;
 			}
-			global::przdo.qdtbd root = new global::przdo.qdtbd(rootPath);
-			root.ilhqv(string.Empty);
-			if (!root.rfcsj)
+			global::Rebex.IO.Tracking.LocalItem root = new global::Rebex.IO.Tracking.LocalItem(rootPath);
+			root.SetPath(string.Empty);
+			if (!root.Exists)
 			{
 				// The thrown message reports the raw basePath, which may be empty, not the
 				// substituted rootPath.
@@ -436,7 +436,7 @@ namespace przdo
 			{
 				throw Rebex.FileSystemHelper.CreateDirectoryException(global::bg.ck(36594), new object[] { this.basePath });
 			}
-			global::przdo.irwdu items = new global::przdo.irwdu();
+			global::Rebex.IO.Tracking.LocalItemCollection items = new global::Rebex.IO.Tracking.LocalItemCollection();
 			if (this.IsMatch(global::bg.ck(22393), vjist.TraverseDirectory))
 			{
 				this.CollectItems(items, root);
@@ -444,22 +444,22 @@ namespace przdo
 			return items;
 		}
 
-		private void CollectItems(global::przdo.irwdu items, global::przdo.qdtbd directory)
+		private void CollectItems(global::Rebex.IO.Tracking.LocalItemCollection items, global::Rebex.IO.Tracking.LocalItem directory)
 		{
-			global::przdo.qdtbd[] entries = directory.lvdta();
+			global::Rebex.IO.Tracking.LocalItem[] entries = directory.GetFiles();
 			for (int i = 0; i < entries.Length; i++)
 			{
-				global::przdo.qdtbd file = entries[i];
+				global::Rebex.IO.Tracking.LocalItem file = entries[i];
 				bool isMatch = this.IsMatch(file.Path, vjist.MatchFile);
 				if (isMatch)
 				{
 					items.Add(file);
 				}
 			}
-			entries = directory.hlnno();
+			entries = directory.GetDirectories();
 			for (int j = 0; j < entries.Length; j++)
 			{
-				global::przdo.qdtbd subdirectory = entries[j];
+				global::Rebex.IO.Tracking.LocalItem subdirectory = entries[j];
 				// The item count taken before recursing shows whether the subfolder added any
 				// descendants.
 				int count = items.Count;
@@ -480,7 +480,7 @@ namespace przdo
 					{
 						// Inserting at the saved count places the folder in front of its own
 						// descendants in the result.
-						items.itgme(count, subdirectory);
+						items.Insert(count, subdirectory);
 					}
 				}
 				else
@@ -491,7 +491,7 @@ namespace przdo
 					bool addDirectory = candidate && this.IsMatch(subdirectory.Path, vjist.MatchDirectory);
 					if (addDirectory)
 					{
-						items.itgme(count, subdirectory);
+						items.Insert(count, subdirectory);
 					}
 				}
 			}
@@ -868,212 +868,5 @@ namespace przdo
 
 			private Rebex.IO.TraversalMode mode;
 		}
-	}
-
-	internal class ItemMetadata
-	{
-		private global::przdo.hurjo presentFields;
-
-		private Rebex.IO.ItemType itemType;
-
-		private global::przdo.rsovc details;
-
-		private string name;
-
-		private long length;
-
-		private global::System.DateTime creationTime;
-
-		private global::System.DateTime lastWriteTime;
-
-		private global::System.DateTime lastAccessTime;
-
-		private bool handled;
-
-		public global::przdo.hurjo PresentFields
-		{
-			get
-			{
-				return this.presentFields;
-			}
-		}
-
-		public Rebex.IO.ItemType ItemType
-		{
-			get
-			{
-				return this.itemType;
-			}
-		}
-
-		public global::przdo.rsovc Details
-		{
-			get
-			{
-				return this.details;
-			}
-		}
-
-		public string Name
-		{
-			get
-			{
-				return this.name;
-			}
-			set
-			{
-				this.name = value;
-			}
-		}
-
-		public long Length
-		{
-			get
-			{
-				return this.length;
-			}
-		}
-
-		public global::System.DateTime CreationTime
-		{
-			get
-			{
-				return this.creationTime;
-			}
-		}
-
-		public global::System.DateTime LastWriteTime
-		{
-			get
-			{
-				return this.lastWriteTime;
-			}
-			set
-			{
-				this.lastWriteTime = value;
-			}
-		}
-
-		public global::System.DateTime LastAccessTime
-		{
-			get
-			{
-				return this.lastAccessTime;
-			}
-		}
-
-		public ItemMetadata(global::System.Nullable<Rebex.IO.ItemType> itemType, global::System.Nullable<global::przdo.rsovc> details, string name, global::System.Nullable<long> length, global::System.Nullable<global::System.DateTime> creationTime, global::System.Nullable<global::System.DateTime> lastWriteTime, global::System.Nullable<global::System.DateTime> lastAccessTime)
-		{
-			// Each supplied value sets its bit in presentFields, so a default-valued field can be
-			// told apart from one that was never given.
-			if (itemType != null)
-			{
-				this.presentFields |= global::przdo.hurjo.hdxqv;
-				this.itemType = itemType.Value;
-			}
-			if (details != null)
-			{
-				this.presentFields |= global::przdo.hurjo.dxcmm;
-				this.details = details.Value;
-			}
-			if (name != null)
-			{
-				this.presentFields |= global::przdo.hurjo.htvla;
-				this.name = name;
-			}
-			if (length != null)
-			{
-				this.presentFields |= global::przdo.hurjo.cxkxa;
-				this.length = length.Value;
-			}
-			if (creationTime != null)
-			{
-				this.presentFields |= global::przdo.hurjo.bgdma;
-				// Times are stored in UTC; a value whose Kind is Unspecified is treated as local
-				// time by ToUniversalTime.
-				this.creationTime = creationTime.Value.ToUniversalTime();
-			}
-			if (lastWriteTime != null)
-			{
-				this.presentFields |= global::przdo.hurjo.jlxnt;
-				this.lastWriteTime = lastWriteTime.Value.ToUniversalTime();
-			}
-			if (lastAccessTime != null)
-			{
-				this.presentFields |= global::przdo.hurjo.ulhuo;
-				this.lastAccessTime = lastAccessTime.Value.ToUniversalTime();
-			}
-			this.Handled = false;
-		}
-
-		internal bool Handled
-		{
-			get
-			{
-				return this.handled;
-			}
-			set
-			{
-				this.handled = value;
-			}
-		}
-	}
-
-	internal class ItemOperationException : global::System.Exception
-	{
-		/// <summary>
-		/// The message comes from the kind, and the code defaults to zero.
-		/// </summary>
-		public ItemOperationException(global::przdo.faivo kind) : this(kind, 0, global::przdo.kymej.fznhz(kind), null)
-		{
-		}
-
-		public ItemOperationException(global::przdo.faivo kind, global::System.Exception innerException) : this(kind, 0, global::przdo.kymej.fznhz(kind), innerException)
-		{
-		}
-
-		public ItemOperationException(global::przdo.faivo kind, string message) : this(kind, 0, message, null)
-		{
-		}
-
-		public ItemOperationException(global::przdo.faivo kind, int code, string message, global::System.Exception innerException) : base(message, innerException)
-		{
-			this.Kind = kind;
-			this.Code = code;
-		}
-
-		public global::przdo.faivo Kind
-		{
-			get
-			{
-				return this.kind;
-			}
-			private set
-			{
-				this.kind = value;
-			}
-		}
-
-		public int Code
-		{
-			get
-			{
-				return this.code;
-			}
-			private set
-			{
-				this.code = value;
-			}
-		}
-
-		private global::przdo.faivo kind;
-
-		private int code;
-
-		internal const string InvalidPathMessage = "Invalid path.";
-
-		internal const string DirectoryNotEmptyMessage = "Directory is not empty.";
-
-		internal const string AccessDeniedMessage = "Access denied.";
 	}
 }

@@ -1,6 +1,10 @@
 using System;
 using System.IO;
 using Rebex.IO;
+using bknrk = Rebex.IO.BatchOperationStep;
+using xmjub = Rebex.IO.TraversingState;
+using uoabl = Rebex.IO.DeleteProgressState;
+using bjdik = Rebex.IO.TransferProgressState;
 
 namespace przdo
 {
@@ -16,20 +20,20 @@ namespace przdo
 			{
 				case default(bknrk):
 					return default(xmjub);
-				case bknrk.xpovi:
-					return xmjub.mlptq;
-				case bknrk.tvkag:
-					return xmjub.gwawi;
+				case bknrk.HierarchyRetrievalStarted:
+					return xmjub.HierarchyRetrieving;
+				case bknrk.HierarchyRetrieved:
+					return xmjub.HierarchyRetrieved;
 			}
-			if (value != bknrk.zwysw)
+			if (value != bknrk.DirectoryRetrievalStarted)
 			{
-				if (value == bknrk.ndwsu)
+				if (value == bknrk.DirectoryRetrieved)
 				{
-					return xmjub.qeqhx;
+					return xmjub.DirectoryRetrieved;
 				}
 				throw new ArgumentException(bg.ck(40507), bg.ck(40642));
 			}
-			return xmjub.dopnq;
+			return xmjub.DirectoryRetrieving;
 		}
 
 		/// <summary>
@@ -41,24 +45,24 @@ namespace przdo
 			{
 				case default(bknrk):
 					return default(uoabl);
-				case bknrk.fiwnz:
-					return uoabl.zsoii;
-				case bknrk.ilayy:
-					return uoabl.skkmx;
+				case bknrk.FileProcessingStarted:
+					return uoabl.FileDeleting;
+				case bknrk.DirectoryProcessingStarted:
+					return uoabl.DirectoryProcessing;
 			}
-			if (value != bknrk.nuzsj)
+			if (value != bknrk.FileDeleted)
 			{
-				if (value != bknrk.zztbi)
+				if (value != bknrk.DirectoryDeleted)
 				{
-					if (value == bknrk.fswkg)
+					if (value == bknrk.TransferCompleted)
 					{
-						return uoabl.eydeo;
+						return uoabl.DeleteCompleted;
 					}
 					throw new ArgumentException(bg.ck(40507), bg.ck(40642));
 				}
-				return uoabl.mwsrw;
+				return uoabl.DirectoryDeleted;
 			}
-			return uoabl.jodqe;
+			return uoabl.FileDeleted;
 		}
 
 		/// <summary>
@@ -70,24 +74,24 @@ namespace przdo
 			{
 				case default(bknrk):
 					return default(bjdik);
-				case bknrk.fiwnz:
-					return bjdik.aljtb;
-				case bknrk.dizzo:
-					return bjdik.odoji;
+				case bknrk.FileProcessingStarted:
+					return bjdik.FileTransferring;
+				case bknrk.FileTransferred:
+					return bjdik.FileTransferred;
 			}
-			if (value != bknrk.ilayy)
+			if (value != bknrk.DirectoryProcessingStarted)
 			{
-				if (value != bknrk.wexcb)
+				if (value != bknrk.FileDataBlockProcessed)
 				{
-					if (value == bknrk.fswkg)
+					if (value == bknrk.TransferCompleted)
 					{
-						return bjdik.ysktr;
+						return bjdik.TransferCompleted;
 					}
 					throw new ArgumentException(bg.ck(40507), bg.ck(40642));
 				}
-				return bjdik.zoajt;
+				return bjdik.DataBlockProcessed;
 			}
-			return bjdik.hhdiv;
+			return bjdik.DirectoryProcessing;
 		}
 
 		public static string kotga(string text, string oldValue, string newValue)
@@ -158,7 +162,7 @@ namespace przdo
 				}
 				else if (path[2] != separator)
 				{
-					path = Path.Combine(gcjxi.bqvvm(path.Substring(0, 2)), path.Remove(0, 2));
+					path = System.IO.Path.Combine(gcjxi.bqvvm(path.Substring(0, 2)), path.Remove(0, 2));
 				}
 			}
 			// Throws on an empty path, since the last character is read without a length check.

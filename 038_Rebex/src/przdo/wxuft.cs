@@ -4,6 +4,7 @@ using System.Threading;
 using przdo;
 using jvmqm = Rebex.LogLevel;
 using lppqo = Rebex.ILogWriter;
+using tvybg = Rebex.LicenseType;
 
 namespace przdo
 {
@@ -187,7 +188,7 @@ namespace przdo
         /// </summary>
         internal void hvdyn()
         {
-            wxuft.ohjre(this, bvdsk.fgici(), new tvybg?(tvybg.njfhl), this.GetType(), this.instanceId, false);
+            wxuft.ohjre(this, ProductInfo.GetProduct(), new tvybg?(tvybg.Full), this.GetType(), this.instanceId, false);
         }
 
         internal static void jzbsq(lppqo logger, yanmq assemblyInfo, tvybg? kind, Type source, int id)

@@ -581,7 +581,7 @@ namespace Utilities
             var lines = SplitLines(document);
             // Up to three lines before the error are shown, starting no earlier than line 1. For
             // example, an error at line 5 starts the output at line 2.
-            var firstLine = Math.Max(exception.Start.Line - 3, 1);
+            var firstLine = (int)Math.Max(exception.Start.Line - 3, 1);
             var startLine = exception.Start.Line;
             var endLine = exception.End.Line;
 
@@ -589,7 +589,7 @@ namespace Utilities
 
             if (startLine == endLine)
             {
-                markerStart = exception.Start.Column;
+                markerStart = (int)exception.Start.Column;
             }
             else
             {
@@ -600,7 +600,7 @@ namespace Utilities
 
             // Two lines after the error end are shown, capped at the document length; an error
             // ending on line 5 of a 10-line document prints through line 7.
-            var lastLine = Math.Min(exception.End.Line + 2, lines.Count);
+            var lastLine = (int)Math.Min(exception.End.Line + 2, lines.Count);
             var builder = new StringBuilder();
             builder.AppendLine();
 
@@ -613,7 +613,7 @@ namespace Utilities
                 {
                     // The marker is indented 6 columns plus the start column and covers through
                     // the end column. For example, columns 4 to 7 give 9 spaces and 4 carets.
-                    builder.AppendLine("".PadLeft(6 + markerStart - 1, ' ') + "".PadLeft(exception.End.Column - markerStart + 1, '^'));
+                    builder.AppendLine("".PadLeft(6 + markerStart - 1, ' ') + "".PadLeft((int)(exception.End.Column - markerStart + 1), '^'));
                 }
             }
 

@@ -1,6 +1,6 @@
 namespace zalbenor;
 
-public static class TextExtensions
+public static partial class TextExtensions
 {
     public static string EnsureEndsWith(this string s, char suffix) => s.EndsWith(suffix) ? s : s + suffix;
 

@@ -4,7 +4,7 @@ namespace zalbenor
     using System.Runtime.Versioning;
     using System.Text;
 
-    public static class TextExtensions
+    public static partial class TextExtensions
     {
         public static string? NullIfEmpty(this string? s) => string.IsNullOrEmpty(s) ? null : s;
         /// <summary>

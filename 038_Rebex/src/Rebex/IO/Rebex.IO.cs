@@ -25,6 +25,10 @@ namespace Rebex.IO
 	/// </summary>
 	public enum ChecksumAlgorithm : int
 	{
+		/// <summary>
+		/// Tag of checksum values made internally (qkgxu.Checksum's internal constructor).
+		/// </summary>
+		Hash = 0,
 		SHA1 = 1,
 		SHA256 = 3,
 		SHA384 = 4,

@@ -80,7 +80,7 @@ namespace Rebex.Tasks
             }
             catch (AggregateException ex)
             {
-                (ex.InnerException ?? ex).Rethrow();
+                przdo.ExceptionHelper.Rethrow(ex.InnerException ?? ex);
             }
 
             // If Wait returns without throwing, this rejects any status other than RanToCompletion
@@ -103,7 +103,7 @@ namespace Rebex.Tasks
             }
             catch (AggregateException ex)
             {
-                (ex.InnerException ?? ex).Rethrow();
+                przdo.ExceptionHelper.Rethrow(ex.InnerException ?? ex);
             }
 
             task.CheckStatus();
@@ -231,7 +231,7 @@ namespace Rebex.Tasks
             {
                 // Only the first inner exception is rethrown; any others in the aggregate are
                 // dropped.
-                aeTask1.InnerExceptions.First().Rethrow();
+                przdo.ExceptionHelper.Rethrow(aeTask1.InnerExceptions.First());
             }
         }
 
@@ -248,7 +248,7 @@ namespace Rebex.Tasks
             }
             catch (AggregateException aeTask1)
             {
-                aeTask1.InnerExceptions.First().Rethrow();
+                przdo.ExceptionHelper.Rethrow(aeTask1.InnerExceptions.First());
                 // Never reached because Rethrow throws; it only satisfies the compiler's need for
                 // a return on this path.
                 return false;

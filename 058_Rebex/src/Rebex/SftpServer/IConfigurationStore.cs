@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Rebex.SftpServer.Config.YamlConfig;
+using bovsh;
 
 namespace Rebex.SftpServer
 {

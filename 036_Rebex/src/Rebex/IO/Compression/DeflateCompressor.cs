@@ -15,6 +15,7 @@ namespace Rebex.IO.Compression
 		private System.IO.Compression.DeflateStream _deflater;
 		private int _outputPos;
 		private bool _final;
+		private bool _anyInput;
 		private CompressorState _state;
 
 		public DeflateCompressor()
@@ -54,6 +55,7 @@ namespace Rebex.IO.Compression
 			_deflater = null;
 			_outputPos = 0;
 			_final = false;
+			_anyInput = false;
 			_state = CompressorState.NewInput;
 		}
 
@@ -66,10 +68,16 @@ namespace Rebex.IO.Compression
 				_deflater = new System.IO.Compression.DeflateStream(_output, _level, true);
 
 			_deflater.Write(input, offset, count);
+			if (count > 0)
+				_anyInput = true;
 			if (flag == BlockFlag.FinalBlock)
 			{
 				// closing the deflater writes the final block
 				_deflater.Dispose();
+				// DeflateStream writes nothing for empty data; the stream is then one empty final
+				// block (03 00, as zlib writes it)
+				if (!_anyInput)
+					_output.Write(new byte[] { 0x03, 0x00 }, 0, 2);
 				_final = true;
 			}
 			else if ((flag & BlockFlag.FlushBlock) != 0)

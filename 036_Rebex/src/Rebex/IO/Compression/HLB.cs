@@ -1,4 +1,5 @@
 using System;
+using AKB = Rebex.IO.Compression.DeflateCompressor;
 
 namespace Rebex.IO.Compression
 {
@@ -12,7 +13,7 @@ namespace Rebex.IO.Compression
 	/// </remarks>
 	/// <exclude/>
 	// header and tail output are optional according to stream settings
-	internal class HLB : YJB
+	internal class HLB : ICompressor
 	{
 		private readonly AKB JD;
 		private readonly int BC;
@@ -35,7 +36,7 @@ namespace Rebex.IO.Compression
 			C // tail
 		}
 
-		private FKB NB = FKB.A;
+		private CompressorState NB = CompressorState.NewInput;
 		private uint MD = 1;
 
 		/// <summary>
@@ -45,25 +46,25 @@ namespace Rebex.IO.Compression
 		public HLB(bool A, int B, int C, bool D, bool E)
 		{
 			BC = B;
-			JD = new AKB(A, B, C);
+			JD = new AKB(B);
 			KD = D;
 			LD = E;
 			UB = D ? GLB.A : GLB.B;
 			DC = A;
 		}
 
-		public FKB HE
+		public CompressorState State
 		{
 			get { return NB; }
 		}
 
 		/// <summary>
-		/// Input is accepted only in state A. When the trailer is enabled, the checksum covers the
+		/// Input is accepted only in state NewInput. When the trailer is enabled, the checksum covers the
 		/// raw input before it is compressed.
 		/// </summary>
-		public void IE(byte[] A, int B, int C, EKB D)
+		public void SetInput(byte[] A, int B, int C, BlockFlag D)
 		{
-			if (NB != FKB.A)
+			if (NB != CompressorState.NewInput)
 			{
 				throw new System.InvalidOperationException(global::A.IOB.B(7224));
 			}
@@ -73,11 +74,11 @@ namespace Rebex.IO.Compression
 			}
 			if (B < 0)
 			{
-				throw Rebex.YKB.PC(global::A.IOB.B(59), B, global::A.IOB.B(72));
+				throw przdo.khwxb.sirmd(global::A.IOB.B(59), B, global::A.IOB.B(72));
 			}
 			if (C < 0)
 			{
-				throw Rebex.YKB.PC(global::A.IOB.B(111), C, global::A.IOB.B(122));
+				throw przdo.khwxb.sirmd(global::A.IOB.B(111), C, global::A.IOB.B(122));
 			}
 			if (B + C > A.Length)
 			{
@@ -85,15 +86,15 @@ namespace Rebex.IO.Compression
 			}
 			if (LD)
 			{
-				MD = YIB.C(MD, A, B, C);
+				MD = przdo.Adler32.Update(MD, A, B, C);
 			}
-			JD.IE(A, B, C, D);
-			NB = JD.HE;
+			JD.SetInput(A, B, C, D);
+			NB = JD.State;
 		}
 
-		public int JE(byte[] A, int B, int C)
+		public int Process(byte[] A, int B, int C)
 		{
-			if (NB != FKB.B)
+			if (NB != CompressorState.MoreOutput)
 			{
 				throw new InvalidOperationException(global::A.IOB.B(7442));
 			}
@@ -103,11 +104,11 @@ namespace Rebex.IO.Compression
 			}
 			if (B < 0)
 			{
-				throw Rebex.YKB.PC(global::A.IOB.B(59), B, global::A.IOB.B(72));
+				throw przdo.khwxb.sirmd(global::A.IOB.B(59), B, global::A.IOB.B(72));
 			}
 			if (C < 0)
 			{
-				throw Rebex.YKB.PC(global::A.IOB.B(111), C, global::A.IOB.B(122));
+				throw przdo.khwxb.sirmd(global::A.IOB.B(111), C, global::A.IOB.B(122));
 			}
 			if (B + C > A.Length)
 			{
@@ -163,11 +164,11 @@ namespace Rebex.IO.Compression
 						break;
 
 					case GLB.B:
-						int N = JD.JE(A, B, C);
+						int N = JD.Process(A, B, C);
 						TD += N;
 						// The tail state is entered only when the compressor has finished and the
 						// trailer is enabled. Otherwise this state follows the compressor's state.
-						if (JD.HE == FKB.C && LD)
+						if (JD.State == CompressorState.Finish && LD)
 						{
 							B += N;
 							C -= N;
@@ -175,7 +176,7 @@ namespace Rebex.IO.Compression
 						}
 						else
 						{
-							NB = JD.HE;
+							NB = JD.State;
 							return TD;
 						}
 						break;
@@ -185,13 +186,13 @@ namespace Rebex.IO.Compression
 						if (OD)
 						{
 							OD = false;
-							NB = FKB.C;
+							NB = CompressorState.Finish;
 							return TD;
 						}
 						// write four byte checksum, MSB first
 						if (Output(MD, 4, A, ref B, ref C))
 						{
-							NB = FKB.C;
+							NB = CompressorState.Finish;
 							return TD;
 						}
 						// The tail did not fit in the buffer. The next call flushes the remainder
@@ -200,14 +201,14 @@ namespace Rebex.IO.Compression
 						break;
 				}
 			}
-			NB = FKB.B;
+			NB = CompressorState.MoreOutput;
 			return TD;
 		}
 
 		private int TD;
 		/// <summary>
 		/// Writes the low B bytes of A, most significant byte first. Bytes that don't fit are kept
-		/// in CB/ND and written at the start of the next JE.
+		/// in CB/ND and written at the start of the next Process.
 		/// </summary>
 		private bool Output(uint A, int B, byte[] C, ref int D, ref int E)
 		{
@@ -225,7 +226,7 @@ namespace Rebex.IO.Compression
 				// if data remain in the header, save remaining and return
 				CB = A;
 				ND = B;
-				NB = FKB.B;
+				NB = CompressorState.MoreOutput;
 				return false;
 			}
 			return true;
@@ -243,16 +244,16 @@ namespace Rebex.IO.Compression
 		/// Allowed only after finishing. It re-arms the header and resets the checksum to 1 for a
 		/// new stream.
 		/// </summary>
-		public int KE()
+		public int Finish()
 		{
-			if (NB != FKB.C)
+			if (NB != CompressorState.Finish)
 			{
 				throw new InvalidOperationException(global::A.IOB.B(7760));
 			}
 			MD = 1;
 			UB = KD ? GLB.A : GLB.B;
-			NB = FKB.A;
-			return JD.KE();
+			NB = CompressorState.NewInput;
+			return JD.Finish();
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using Rebex.SftpServer.Config.YamlConfig;
+using bovsh;
 
 namespace Rebex.SftpServer.Config;
 

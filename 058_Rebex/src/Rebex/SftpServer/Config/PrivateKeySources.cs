@@ -21,7 +21,7 @@ public class PrivateKeySources
     {
         ArgumentNullException.ThrowIfNull(key, nameof(key));
 
-        if (keys.Any(t => t.Algorithm == key.Algorithm))
+        if (keys.Any(t => t.KeyAlgorithm == key.KeyAlgorithm))
         {
             errorMessage = "Key with the same algorithm has already been added.";
             return false;

@@ -1,0 +1,160 @@
+// Written from its callers (rniuo's gzip case and bbzdf): the gzip member encoder over the deflater, the writing twin of bwqir.
+using hcyyp = Rebex.IO.Compression.CompressorState;
+using ijtvf = Rebex.IO.Compression.BlockFlag;
+using aytew = Rebex.IO.Compression.ICompressor;
+using System;
+using System.IO;
+using System.Text;
+
+namespace gxmkg
+{
+    /// <summary>
+    /// Encodes gzip members (RFC 1952): the header with the file name (urlbk), modification time
+    /// (bxjbz) and comment (jqqux) when set, the deflated input, and the trailer with the CRC-32 and
+    /// the length of the input.
+    /// </summary>
+    internal class gsgiu : aytew
+    {
+        private readonly Rebex.IO.Compression.DeflateCompressor deflater;
+        private readonly Rebex.Crc32 crc = new Rebex.Crc32();
+        private byte[] pending;
+        private int pendingOffset;
+        private bool headerWritten;
+        private bool trailerQueued;
+        private uint length;
+        private hcyyp state = hcyyp.NewInput;
+
+        public string urlbk { get; set; }
+        public DateTime? bxjbz { get; set; }
+        public string jqqux { get; set; }
+
+        public gsgiu(int level)
+        {
+            deflater = new Rebex.IO.Compression.DeflateCompressor(level);
+        }
+
+        public hcyyp State
+        {
+            get { return state; }
+        }
+
+        /// <summary>
+        /// Starts a new member: the next output begins with a new header.
+        /// </summary>
+        public void pyvfh()
+        {
+            deflater.Reset();
+            crc.Reset();
+            length = 0;
+            pending = null;
+            pendingOffset = 0;
+            headerWritten = false;
+            trailerQueued = false;
+            state = hcyyp.NewInput;
+        }
+
+        /// <summary>
+        /// Writes the member's header to the stream now instead of before the first output.
+        /// </summary>
+        public void hadxg(Stream output)
+        {
+            byte[] header = BuildHeader();
+            output.Write(header, 0, header.Length);
+            headerWritten = true;
+        }
+
+        private byte[] BuildHeader()
+        {
+            var header = new MemoryStream();
+            int flags = (urlbk != null ? 8 : 0) | (jqqux != null ? 16 : 0);
+            uint time = bxjbz.HasValue ? (uint)Math.Max(0, new DateTimeOffset(bxjbz.Value).ToUnixTimeSeconds()) : 0;
+            header.Write(new byte[] { 0x1F, 0x8B, 8, (byte)flags, (byte)time, (byte)(time >> 8), (byte)(time >> 16), (byte)(time >> 24), 0, 0xFF }, 0, 10);
+            // names and comments are ISO 8859-1, ended by a zero byte
+            foreach (string text in new[] { urlbk, jqqux })
+            {
+                if (text == null)
+                    continue;
+                byte[] bytes = Encoding.Latin1.GetBytes(text);
+                header.Write(bytes, 0, bytes.Length);
+                header.WriteByte(0);
+            }
+            return header.ToArray();
+        }
+
+        public void SetInput(byte[] buffer, int offset, int count, ijtvf flag)
+        {
+            if (state != hcyyp.NewInput)
+                throw new InvalidOperationException("SetInput method can be called only when State is CompressorState.NewInput.");
+            if (!headerWritten)
+            {
+                pending = BuildHeader();
+                pendingOffset = 0;
+                headerWritten = true;
+            }
+            crc.Update(buffer, offset, count);
+            length += (uint)count;
+            deflater.SetInput(buffer, offset, count, flag);
+            state = hcyyp.MoreOutput;
+        }
+
+        public int Process(byte[] buffer, int offset, int count)
+        {
+            if (state != hcyyp.MoreOutput)
+                throw new InvalidOperationException("Process method can be called only when State is CompressorState.MoreOutput.");
+
+            int done = 0;
+            while (done < count)
+            {
+                if (pending != null)
+                {
+                    // header or trailer bytes first
+                    int n = Math.Min(count - done, pending.Length - pendingOffset);
+                    Array.Copy(pending, pendingOffset, buffer, offset + done, n);
+                    pendingOffset += n;
+                    done += n;
+                    if (pendingOffset < pending.Length)
+                        break;
+                    pending = null;
+                    pendingOffset = 0;
+                    if (trailerQueued)
+                    {
+                        state = hcyyp.Finish;
+                        return done;
+                    }
+                    continue;
+                }
+
+                if (deflater.State == hcyyp.MoreOutput)
+                {
+                    done += deflater.Process(buffer, offset + done, count - done);
+                    continue;
+                }
+
+                if (deflater.State == hcyyp.Finish && !trailerQueued)
+                {
+                    uint value = (uint)crc.Value;
+                    pending = new byte[] {
+                        (byte)value, (byte)(value >> 8), (byte)(value >> 16), (byte)(value >> 24),
+                        (byte)length, (byte)(length >> 8), (byte)(length >> 16), (byte)(length >> 24) };
+                    trailerQueued = true;
+                    continue;
+                }
+
+                // the deflater wants more input
+                state = hcyyp.NewInput;
+                return done;
+            }
+
+            if (pending == null && deflater.State == hcyyp.NewInput)
+                state = hcyyp.NewInput;
+            return done;
+        }
+
+        public int Finish()
+        {
+            if (state != hcyyp.Finish)
+                throw new InvalidOperationException("Finish method can be called only when State is CompressorState.Finish.");
+            return 0;
+        }
+    }
+}

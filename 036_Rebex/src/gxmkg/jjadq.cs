@@ -1,0 +1,443 @@
+// Written from its callers (qyouw, ubayd, yurvf, the archive) after its readable twin Rebex/IO/Compression/ZipHeaderHelper.cs.
+using lpnbn = bovsh.ufprz;
+using gegvw = Rebex.IO.Compression.ZipArchive;
+using pklnz = Rebex.LogLevel;
+using hjwht = Rebex.IO.Compression.ArchiveOperation;
+using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using tqzob = Rebex.IO.Compression.ZipItem;
+using uqayv = Rebex.IO.Compression.ZipItemCollection;
+using ovhae = Rebex.StringUtil;
+using ohgxq = Rebex.IO.Compression.ZipException;
+using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+namespace gxmkg {
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+
+    /// <summary>
+    /// The archive's central directory entries, kept sorted by local header offset, with the item
+    /// tree and the marks of what must be saved (lpnbn.rxdzk) or rewritten from where.
+    /// </summary>
+    internal class jjadq {
+
+        public readonly qyouw ukrtc;
+
+        public readonly tqzob vqwqb;
+
+        private readonly ubayd tree;
+        private readonly uqayv items;
+        private readonly List<yurvf> entries;
+        private bool initialReadFinished;
+        private long initialDirectorySize;
+        private bool changed;
+        private bool isInitialChange;
+        private int saveFrom;
+        private int writeFrom;
+
+        public gegvw ucgbf {
+            get {
+                return ukrtc.taujw;
+            }
+        }
+
+        public yurvf this[int index] {
+            get {
+                return entries[index];
+            }
+        }
+
+        public int platc {
+            get {
+                return entries.Count;
+            }
+        }
+
+        /// <summary>
+        /// Whether something changed since the last save; any change resets aivxi.
+        /// </summary>
+        public bool ryffi {
+            get {
+                return changed;
+            }
+            private set {
+                changed = value;
+                isInitialChange = false;
+            }
+        }
+
+        /// <summary>
+        /// Whether ryffi comes from the initial read alone.
+        /// </summary>
+        public bool aivxi {
+            get {
+                return isInitialChange;
+            }
+        }
+
+        public jjadq(qyouw owner) {
+            ukrtc = owner;
+            vqwqb = new tqzob(yurvf.hjunm(owner));
+            entries = new List<yurvf>();
+            items = uqayv.Create(owner.taujw.Options.rkais);
+            tree = new ubayd(this);
+            // int.MaxValue: nothing to save or rewrite yet; the marks are only ever lowered.
+            saveFrom = writeFrom = int.MaxValue;
+        }
+
+        public void ctksd() {
+            if (initialReadFinished) {
+                throw new ohgxq("Cannot perform operation. Initial read was already performed.", sycyk.InternalError);
+            }
+            initialReadFinished = true;
+
+            if (writeFrom > entries.Count) {
+                writeFrom = entries.Count;
+            }
+
+            // Each local header is bounded by the next entry's local header, the last one by the
+            // central directory start, so the entries must already be sorted.
+            int last = entries.Count - 1;
+            for (int i = 0; i < last; i++) {
+                entries[i].mtmdi(ukrtc.mvvfe.ivllz + entries[i + 1].nvyry);
+            }
+            if (last >= 0) {
+                entries[last].mtmdi(ukrtc.mvvfe.xvzlg);
+            }
+
+            if (!ucgbf.IsReadOnly) {
+                // verify central directory and directory end
+                long directoryStart = 0;
+                if (last >= 0) {
+                    directoryStart = entries[last].jcgja.End;
+                }
+
+                // The end record disagrees with what was read: the whole directory is rewritten.
+                if (ukrtc.mvvfe.ucaow != directoryStart || ukrtc.mvvfe.ekiuc != entries.Count) {
+                    ukrtc.mvvfe.ucaow = directoryStart;
+                    ukrtc.mvvfe.ykolu = initialDirectorySize;
+                    ukrtc.mvvfe.nrpgk(entries.Count - ukrtc.mvvfe.ekiuc);
+                    setWriteFrom(0);
+                } else if (ukrtc.mvvfe.ykolu != initialDirectorySize) {
+                    ukrtc.mvvfe.ykolu = initialDirectorySize;
+                    // only the end record is rewritten
+                    setWriteFrom(entries.Count);
+                }
+            }
+
+            for (int i = 0; i < items.Count; i++) {
+                if (items[i].IsLink) {
+                    items[i].fawnw.lrhir(items[i]);
+                }
+            }
+
+            isInitialChange = ryffi;
+        }
+
+        public tqzob fhtkd(yurvf entry) {
+            tqzob item = tree.wzksr(entry);
+            if (item != null) {
+                items.AddItem(item);
+                if (item.fawnw.uewun) {
+                    hvkdi(item.fawnw);
+                }
+            }
+            return item;
+        }
+
+        public void hvkdi(yurvf entry) {
+            if (!entry.uewun) {
+                throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.InternalError);
+            }
+
+            // Before the initial read ends, entries come from the existing directory: only its
+            // size is summed, the totals are checked in ctksd.
+            if (initialReadFinished) {
+                ukrtc.mvvfe.ucaow += entry.jcgja.TotalLength;
+                ukrtc.mvvfe.ykolu += entry.fabmb;
+                ukrtc.mvvfe.nrpgk(1);
+                setWriteFrom(0);
+            } else {
+                initialDirectorySize += entry.fabmb;
+            }
+
+            if (entries.Count == 0 || entry.nvyry > entries[entries.Count - 1].nvyry) {
+                // appended
+                entries.Add(entry);
+                return;
+            }
+
+            // A match means two central records share one local header.
+            int index = entries.BinarySearch(entry);
+            if (index >= 0) {
+                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("There are two central directory headers referring to the same local header.", sycyk.CorruptedArchive));
+            }
+            index = ~index;
+            entries.Insert(index, entry);
+
+            if (!initialReadFinished) {
+                // stored out of order: the directory is rewritten from here
+                setWriteFrom(index);
+            }
+        }
+
+        private void setSaveFrom(int index) {
+            if (index < saveFrom) {
+                saveFrom = index;
+            }
+            ryffi = true;
+        }
+
+        private void setWriteFrom(int index) {
+            if (index < writeFrom) {
+                writeFrom = index;
+            }
+            ryffi = true;
+        }
+
+        /// <summary>
+        /// After a failed operation the whole central directory is written again.
+        /// </summary>
+        public void dqdit() {
+            setWriteFrom(0);
+        }
+
+        public void nqpwr(yurvf entry, bool lengthChanged, uint oldLength) {
+            if (!entry.uewun) {
+                throw new ohgxq("Cannot perform operation. Cannot change virtual header.", sycyk.InternalError);
+            }
+
+            if (lengthChanged) {
+                ukrtc.mvvfe.ykolu = ukrtc.mvvfe.ykolu + entry.fabmb - oldLength;
+                setWriteFrom(entries.BinarySearch(entry));
+            } else {
+                setSaveFrom(entries.BinarySearch(entry));
+            }
+        }
+
+        /// <summary>
+        /// Removes an entry; returns true when data follows it, so the archive needs shrinking.
+        /// </summary>
+        public bool jkesr(yurvf entry) {
+            if (entry.idiad) {
+                throw new ohgxq("Cannot delete root directory.", sycyk.InternalError);
+            }
+            if (entry.zllqi) {
+                throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.InternalError);
+            }
+            if (entry.lebje == abgfh.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+                throw new ohgxq(ovhae.Format("Directory ('{0}') is not empty.", entry.kcomt), sycyk.InternalError);
+            }
+
+            tree.spphs(entry);
+
+            bool shrink = false;
+            if (entry.uewun) {
+                ukrtc.mvvfe.ykolu -= entry.fabmb;
+                ukrtc.mvvfe.nrpgk(-1);
+
+                int index = entries.BinarySearch(entry);
+                entries.RemoveAt(index);
+
+                if (index == entries.Count) {
+                    // last item: the directory moves back to the end of the previous one
+                    if (entries.Count == 0) {
+                        ukrtc.mvvfe.ucaow = 0;
+                    } else {
+                        ukrtc.mvvfe.ucaow = entries[index - 1].jcgja.End;
+                    }
+                    setWriteFrom(0);
+                } else {
+                    shrink = true;
+                    setWriteFrom(index);
+                }
+            }
+
+            items.RemoveItem(entry.ohosj.Item);
+            entry.zhjei();
+
+            if (ucgbf.cwtkg(pklnz.Verbose)) {
+                ucgbf.lrphq(pklnz.Verbose, "ZIP item removed from collection (name={0}; shrink={1}).", entry.nmrtw(), shrink);
+            }
+
+            return shrink;
+        }
+
+        public uqayv lgqwi() {
+            return items;
+        }
+
+        public uqayv ltsto(string path) {
+            return tree.tpixa(path);
+        }
+
+        public tqzob wxvbk(string path) {
+            return tree.miwvs(path);
+        }
+
+        public void qadfd(yurvf entry) {
+            tree.spphs(entry);
+        }
+
+        public void wnpeu(yurvf entry) {
+            tree.kfiem(entry);
+        }
+
+        /// <summary>
+        /// Gives each entry its packed offset (each starts where the previous one ends) and
+        /// returns how many entries must move.
+        /// </summary>
+        private int computeNewPositions() {
+            int needMove = 0;
+            long offset = 0;
+            long directorySize = 0;
+
+            for (int i = 0; i < entries.Count; i++) {
+                if (entries[i].xdyeb(offset)) {
+                    setWriteFrom(i);
+                }
+                if (entries[i].ziihx()) {
+                    setSaveFrom(i);
+                }
+                if (entries[i].jcgja.IsRelocated) {
+                    needMove++;
+                }
+                offset += entries[i].jcgja.ComputedTotalLength;
+                directorySize += entries[i].fabmb;
+            }
+
+            if (ukrtc.mvvfe.ucaow != offset) {
+                ukrtc.mvvfe.ucaow = offset;
+                setWriteFrom(0);
+            }
+            ukrtc.mvvfe.ykolu = directorySize;
+
+            return needMove;
+        }
+
+        public void ispka(hjwht operation) {
+            ucgbf.lrphq(pklnz.Verbose, "Shrinking started.");
+
+            int needMove = computeNewPositions();
+            int moved = 0;
+
+            // An entry moves only when no neighbour overlaps its target; sweeping forward and
+            // backward lets each move free space for the next.
+            while (needMove > moved) {
+                for (int i = 0; i < platc; i++) {
+                    if (moveIfPossible(i)) {
+                        moved++;
+                        if (needMove == moved) {
+                            return;
+                        }
+                    }
+                }
+
+                for (int i = platc - 1; i >= 0; i--) {
+                    if (moveIfPossible(i)) {
+                        moved++;
+                        if (needMove == moved) {
+                            return;
+                        }
+                    }
+                }
+            }
+        }
+
+        private bool moveIfPossible(int index) {
+            yurvf entry = entries[index];
+            if (!entry.jcgja.IsRelocated) {
+                return false;
+            }
+            if (!canMove(index)) {
+                return false;
+            }
+
+            moveData(entry.jcgja.DataStart, entry.jcgja.ComputedDataStart, entry.jcgja.DataAndDescriptorLength);
+            if (ucgbf.cwtkg(pklnz.Verbose)) {
+                ucgbf.lrphq(pklnz.Verbose, "Compressed data moved (name={0}; from={1}; to={2}; len={3}).", entry.nmrtw(), entry.jcgja.DataStart, entry.jcgja.ComputedDataStart, entry.jcgja.DataAndDescriptorLength);
+            }
+
+            // The local header is written at its new place after its data has moved.
+            entry.jcgja.WriteAt(entry.jcgja.OriginalOffset, entry.jcgja.ComputedDataStart);
+            return true;
+        }
+
+        /// <summary>
+        /// Copies length bytes of the archive stream from one position to another; the ranges may
+        /// overlap, so a move forward copies from the end.
+        /// </summary>
+        private void moveData(long from, long to, long length) {
+            if (from == to || length <= 0) {
+                return;
+            }
+
+            mmxzw stream = ucgbf.ymzxk;
+            byte[] buffer = new byte[(int)Math.Min(length, 0x10000)];
+            long done = 0;
+            while (done < length) {
+                int count = (int)Math.Min(buffer.Length, length - done);
+                long offset = to < from ? done : length - done - count;
+                stream.Seek(from + offset, SeekOrigin.Begin);
+                stream.uqpnm(buffer, 0, count);
+                stream.Seek(to + offset, SeekOrigin.Begin);
+                stream.Write(buffer, 0, count);
+                done += count;
+            }
+        }
+
+        private bool canMove(int index) {
+            // the previous entry still ends after this one's target, or this one's target ends
+            // after the next entry's current position
+            if (index > 0 && entries[index - 1].jcgja.End > entries[index].jcgja.OriginalOffset) {
+                return false;
+            }
+            if (index + 1 < entries.Count && entries[index].jcgja.ComputedEnd > entries[index + 1].jcgja.Offset) {
+                return false;
+            }
+            return true;
+        }
+
+        public void mbtgf(lpnbn saveMode) {
+            if (!initialReadFinished) {
+                throw new ohgxq("Cannot perform operation. ZIP archive was not read completely.", sycyk.InternalError);
+            }
+
+            if (ryffi && saveMode != lpnbn.pinei) {
+                ryffi = false;
+            } else {
+                return;
+            }
+
+            for (int i = saveFrom; i < writeFrom; i++) {
+                if (entries[i].ilwel) {
+                    entries[i].bdbra();
+                }
+            }
+
+            // Rewriting starts right after the last unchanged header, or at the directory start.
+            if (writeFrom == 0) {
+                ucgbf.ymzxk.Seek(ukrtc.mvvfe.xvzlg, SeekOrigin.Begin);
+            } else {
+                ucgbf.ymzxk.Seek(entries[writeFrom - 1].jojff + entries[writeFrom - 1].fabmb, SeekOrigin.Begin);
+            }
+
+            for (int i = writeFrom; i < entries.Count; i++) {
+                entries[i].kbzbc();
+            }
+
+            ukrtc.mvvfe.jxmjc(true);
+
+            if (saveMode == lpnbn.nbvxn) {
+                for (int i = Math.Min(saveFrom, writeFrom); i < entries.Count; i++) {
+                    if (entries[i].jcgja.IsDirty) {
+                        entries[i].jcgja.Write();
+                    }
+                }
+                ucgbf.ymzxk.Flush();
+            }
+
+            // nothing pending: later changes can only lower the marks again
+            saveFrom = writeFrom = entries.Count;
+        }
+    }
+}
