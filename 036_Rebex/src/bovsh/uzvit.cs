@@ -6,7 +6,8 @@ using fymva = Rebex.IO.Tracking.LocalItem;
 using lwgoi = przdo.khwxb;
 using jfght = idwzl.OperationDispatcher;
 using hfjii = przdo.vdyep;
-using qxsph = przdo.tvybg;
+using qxsph = Rebex.LicenseType;
+using igndk = sjqkt.ZipProductInfo;
 using qczbf = przdo.syofb;
 using kzafm = przdo.wxuft;
 using mrark = gxmkg.pxhvz;
@@ -379,7 +380,7 @@ namespace Rebex.IO.Compression
 				qxsph assemblyInfo;
 				try
 				{
-					assemblyInfo = hfjii.onwkl(igndk.bcprd());
+					assemblyInfo = hfjii.onwkl(igndk.Create());
 				}
 				catch (qczbf ex)
 				{
@@ -387,7 +388,7 @@ namespace Rebex.IO.Compression
 					throw new nuavt(ex.Message);
 				}
 
-				kzafm.jzbsq(axnhr, igndk.bcprd(), assemblyInfo, GetType(), instanceId);
+				kzafm.jzbsq(axnhr, igndk.Create(), assemblyInfo, GetType(), instanceId);
 
 				lrphq(mezcn.Info, "{0} ZIP archive using {1}.",
 					isNew ? "Creating new" : "Opening",

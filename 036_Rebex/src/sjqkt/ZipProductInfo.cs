@@ -1,3 +1,6 @@
+using zgsig = przdo.yanmq;
+using emvyp = przdo.uotis;
+using lbkdb = przdo.gmpnf;
 namespace sjqkt
 {
 	/// <summary>

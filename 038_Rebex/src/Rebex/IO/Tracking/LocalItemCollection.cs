@@ -70,7 +70,7 @@ namespace Rebex.IO.Tracking
 			// Duplicates are detected only by exact AbsolutePath. The check runs before the engine
 			// add, so a rejected item leaves both stores unchanged.
 			if (dInsensitiveTable.ContainsKey(item.AbsolutePath))
-				throw new ArgumentException(TextHelper.FormatInvariant("Collection already contains item '{0}'.", item.AbsolutePath));
+				throw new ArgumentException(Rebex.StringUtil.Format("Collection already contains item '{0}'.", item.AbsolutePath));
 
 			// add
 			ListEngine.Add(item);
@@ -146,7 +146,7 @@ namespace Rebex.IO.Tracking
 			// validate
 			if (item == null) throw new ArgumentNullException("item");
 			if (dInsensitiveTable.ContainsKey(item.AbsolutePath))
-				throw new ArgumentException(TextHelper.FormatInvariant("Collection already contains item '{0}'.", item.AbsolutePath));
+				throw new ArgumentException(Rebex.StringUtil.Format("Collection already contains item '{0}'.", item.AbsolutePath));
 
 			// add
 			ListEngine.Insert(index, item);
@@ -254,7 +254,7 @@ namespace Rebex.IO.Tracking
 		/// <returns>Enumerator</returns>
 		public IEnumerator<LocalItem> GetEnumerator()
 		{
-			return CollectionHelper.Cast<LocalItem>(ListEngine).GetEnumerator();
+			return System.Linq.Enumerable.Cast<LocalItem>(ListEngine).GetEnumerator();
 		}
 
 		#endregion

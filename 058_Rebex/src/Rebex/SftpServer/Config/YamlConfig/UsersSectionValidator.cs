@@ -1,5 +1,4 @@
 using FluentValidation;
-using Rebex.SftpServer.Shell;
 using HashPasswordHashAlgorithmYaml = Rebex.SftpServer.Config.YamlConfig.HashingAlgorithmYaml;
 using KeyDerivationPasswordHashAlgorithmYaml = Rebex.SftpServer.Config.YamlConfig.Argon2ConfigurationYaml;
 
