@@ -51,7 +51,7 @@ public class FzDirectoryPermission
     private static FileAccessRights ResolvePermissionIndividually(XElement element)
     {
         return Enum.GetValues(typeof(FilezillaDirectoryPermission)).Cast<FilezillaDirectoryPermission>()
-            .Select(x => element.TryFindByNameThenNumber(x.ToString(), false) ? x : default)
+            .Select(x => element.XPathExistsWithValue(x.ToString(), false) ? x : default)
             .Aggregate(FileAccessRights.None, (rights, permission) => permission switch
             {
                 FilezillaDirectoryPermission.FileDelete or FilezillaDirectoryPermission.DirDelete => rights | FileAccessRights.Delete,

@@ -57,7 +57,7 @@ namespace Rebex.SftpServer.ConsoleApp.Filezilla
         {
             return Enum.GetValues(typeof(FilezillaDirectoryPermission))
                 .Cast<FilezillaDirectoryPermission>()
-                .Select(p => XmlHelpers.ReadBool(e, p.ToString(), false) ? p : default)
+                .Select(p => e.XPathExistsWithValue(p.ToString(), false) ? p : default)
                 .Aggregate(default(FileAccessRights), (rights, permission) => permission switch
                 {
                     FilezillaDirectoryPermission.FileDelete => rights | FileAccessRights.Delete,

@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Rebex.SftpServer.Config.RuntimeConfig;
@@ -35,18 +37,18 @@ public class FilezillaGroupMapping {
   /// </summary>
   private static FileAccessRights ToSftpRights(XElement el) =>
     ((FilezillaDirectoryPermission[])Enum.GetValues(typeof(FilezillaDirectoryPermission)))
-    .Select(z => el.GetBooleanFromStr(z.ToString(), false) ? (int)z : 0)
+    .Select(z => el.XPathExistsWithValue(z.ToString(), false) ? (int)z : 0)
     .Aggregate(FileAccessRights.None, (ret, fp) => {
                  switch ((FilezillaDirectoryPermission)fp) {
                    case FilezillaDirectoryPermission.FileDelete:
                    case FilezillaDirectoryPermission.DirDelete:
-                     return ret | FileAccessRights.DeleteFile;
+                     return ret | FileAccessRights.Delete;
                    case FilezillaDirectoryPermission.FileWrite:
                    case FilezillaDirectoryPermission.DirCreate:
-                     return ret | FileAccessRights.AllowWrite;
+                     return ret | FileAccessRights.Write;
                    case FilezillaDirectoryPermission.FileRead:
                    case FilezillaDirectoryPermission.DirList:
-                     return ret | FileAccessRights.AllowRead;
+                     return ret | FileAccessRights.Read;
                    // Permissions without an SFTP counterpart, and zero from unset attributes, add
                    // nothing.
                    default:

@@ -57,7 +57,7 @@ namespace Rebex.SftpServer.ConsoleApp.Filezilla
         .Aggregate(FileAccessRights.None, (rights, permission) =>
           permission switch
           {
-            FilezillaDirectoryPermission.FileDelete or FilezillaDirectoryPermission.DirDelete => rights | FileAccessRights.Remove,
+            FilezillaDirectoryPermission.FileDelete or FilezillaDirectoryPermission.DirDelete => rights | FileAccessRights.Delete,
             FilezillaDirectoryPermission.FileWrite or FilezillaDirectoryPermission.DirCreate => rights | FileAccessRights.Write,
             FilezillaDirectoryPermission.FileRead or FilezillaDirectoryPermission.DirList => rights | FileAccessRights.Read,
             _ => rights

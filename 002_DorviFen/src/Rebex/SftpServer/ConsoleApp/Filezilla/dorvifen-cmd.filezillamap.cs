@@ -74,7 +74,7 @@ public class MapElement
         // FileRead-only map yields Read.
         return Enum.GetValues(typeof(FilezillaDirectoryPermission))
             .Cast<FilezillaDirectoryPermission>()
-            .Select(u => p_map.XPathTestBool(u.ToString(), false)? u: 0)
+            .Select(u => p_map.XPathExistsWithValue(u.ToString(), false)? u: 0)
             .Aggregate(
                 (FileAccessRights)0,
                 (u, v) => v switch
