@@ -7,7 +7,7 @@ namespace gxmkg
 	/// </summary>
 	internal sealed class OwnedStreamWrapper: uqtod
 	{
-		public OwnedStreamWrapper(Stream stream) : base(stream, false)
+		public OwnedStreamWrapper(Stream stream) : base(stream, true)
 		{
 		}
 		public void Complete() {this.vkvjq();}

@@ -374,7 +374,7 @@ namespace gxmkg
 		/// Collection of unsorted invalid characters in a relative path of an entry in a ZIP file, which can not be used
 		/// on file systems, where separator for directory levels is slash (or backslash) and on Windows.
 		/// </summary>
-		public static readonly char[] pkjmt = kfftx.GetInvalidFileNameChars();
+		public static readonly char[] pkjmt = Array.FindAll(kfftx.GetInvalidFileNameChars(), ch => Array.IndexOf(hxtxx, ch) < 0);
 
 		/// <summary>
 		/// Collection of unsorted invalid characters in a relative path of an entry in a ZIP file, which can not be used

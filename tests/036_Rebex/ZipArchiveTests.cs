@@ -1,0 +1,97 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using Rebex;
+using Rebex.IO.Compression;
+using Xunit;
+using NetZip = System.IO.Compression.ZipArchive;
+using ZipArchive = Rebex.IO.Compression.ZipArchive;
+
+namespace Tests.Part036;
+
+public class ZipArchiveTests
+{
+	private static readonly byte[] Numbers = Encoding.ASCII.GetBytes(string.Join("\n", Enumerable.Range(1, 2000)));
+
+	// ZipArchive's constructor checks the licence before it reads the archive; no licence is given here, so the
+	// jobs are tried behind that check: the fields its Initialize sets before the check are set, then it goes on
+	// as Initialize does after it (the central directory read or begun).
+	private static ZipArchive OpenBehindLicenceCheck(Stream stream)
+	{
+		var zip = (ZipArchive)RuntimeHelpers.GetUninitializedObject(typeof(ZipArchive));
+		void Set(string name, object value) => typeof(ZipArchive).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(zip, value);
+		Set("pathBuilder", new StringBuilder());
+		Set("encryptionAlgorithm", EncryptionAlgorithm.Aes256);
+		Set("compressionLevel", 6);
+		Set("compressionMethod", CompressionMethod.Deflate);
+		Set("syncRoot", new object());
+		Set("logger", new ComponentLogger(typeof(ZipArchive), 1));
+		Set("options", bovsh.qqxew.notru());
+		Set("readOnly", !stream.CanWrite);
+		Set("archiveStream", new gxmkg.mmxzw(stream, true));
+		Set("archiveDirectory", new gxmkg.qyouw(zip, stream.Length == 0));
+		return zip;
+	}
+
+	private static byte[] MadeByAnotherZipWriter()
+	{
+		var ms = new MemoryStream();
+		using (var net = new NetZip(ms, ZipArchiveMode.Create, true))
+		{
+			using (var s = net.CreateEntry("a.txt").Open()) s.Write(Encoding.ASCII.GetBytes("hello"));
+			using (var s = net.CreateEntry("d/b.txt").Open()) s.Write(Numbers);
+		}
+		return ms.ToArray();
+	}
+
+	[Fact]
+	public void OpeningRefusedWithoutLicence()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "zipinfo-" + Guid.NewGuid().ToString("N") + ".zip");
+		File.WriteAllBytes(path, MadeByAnotherZipWriter());
+		try
+		{
+			Assert.Throws<ZipException>(() => new ZipArchive(path, ArchiveOpenMode.Open, ArchiveAccessMode.Read));
+		}
+		finally
+		{
+			File.Delete(path);
+		}
+	}
+
+	[Fact]
+	public void ArchiveOfAnotherWriterIsListedAndExtracted()
+	{
+		var zip = OpenBehindLicenceCheck(new MemoryStream(MadeByAnotherZipWriter(), false));
+
+		var items = zip.ToDictionary(i => i.Path);
+		Assert.Equal(new[] { "/a.txt", "/d", "/d/b.txt" }, items.Keys.OrderBy(k => k, StringComparer.Ordinal));
+		Assert.Equal(Numbers.Length, items["/d/b.txt"].Length);
+		Assert.True(items["/d/b.txt"].CompressedLength < Numbers.Length);
+
+		var extracted = new MemoryStream();
+		zip.zpygy("/d/b.txt", extracted);
+		Assert.Equal(Numbers, extracted.ToArray());
+	}
+
+	[Fact]
+	public void ArchiveCreatedIsReadByAnotherZipReader()
+	{
+		var ms = new MemoryStream();
+		var zip = OpenBehindLicenceCheck(ms);
+		zip.ralry(new MemoryStream(Numbers), "/d/b.txt");
+		zip.ralry(new MemoryStream(new byte[0]), "/empty.txt");
+		zip.cgpiq();
+
+		using var net = new NetZip(new MemoryStream(ms.ToArray()), ZipArchiveMode.Read);
+		Assert.Equal(new[] { "d/b.txt", "empty.txt" }, net.Entries.Select(e => e.FullName).OrderBy(n => n, StringComparer.Ordinal));
+		using var read = new MemoryStream();
+		using (var s = net.GetEntry("d/b.txt").Open()) s.CopyTo(read);
+		Assert.Equal(Numbers, read.ToArray());
+		Assert.Equal(-1, net.GetEntry("empty.txt").Open().ReadByte());
+	}
+}
