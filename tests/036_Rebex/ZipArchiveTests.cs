@@ -94,4 +94,25 @@ public class ZipArchiveTests
 		Assert.Equal(Numbers, read.ToArray());
 		Assert.Equal(-1, net.GetEntry("empty.txt").Open().ReadByte());
 	}
+
+	[Fact]
+	public void FileAddedByPathIsExtractedToAFolder()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "zipjobs-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(Path.Combine(dir, "out"));
+		try
+		{
+			File.WriteAllBytes(Path.Combine(dir, "numbers.txt"), Numbers);
+			var zip = OpenBehindLicenceCheck(new MemoryStream());
+			zip.ujqlq(Path.Combine(dir, "numbers.txt"), "/docs");
+			Assert.Contains("/docs/numbers.txt", zip.Select(i => i.Path));
+
+			zip.ynizf("/docs/numbers.txt", Path.Combine(dir, "out"));
+			Assert.Equal(Numbers, File.ReadAllBytes(Path.Combine(dir, "out", "numbers.txt")));
+		}
+		finally
+		{
+			Directory.Delete(dir, true);
+		}
+	}
 }
