@@ -1,6 +1,7 @@
 namespace lagni
 {
 	using Rebex.Net.Servers;
+	using Rebex.Net.Servers.Core;
 	using System;
 	using System.Threading.Tasks;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Rebex.Net.Servers;
+using Rebex.Net.Servers.Core;
 
 namespace xaaom
 {

@@ -1,3 +1,5 @@
+using Rebex.Net;
+
 namespace SshCore;
 
 /// <summary>

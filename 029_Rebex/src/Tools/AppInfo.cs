@@ -1,6 +1,7 @@
 namespace Tools
 {
 	using System;
+	using Rebex;
 
 	internal struct AppInfo : IEquatable<AppInfo>
 	{

@@ -1,5 +1,6 @@
 using Rebex.Net;
 using Rebex.Security.Certificates;
+using Certificate = Rebex.Security.Certificates.Certificate;
 
 
 namespace lagni

@@ -2,6 +2,7 @@ namespace snsrg
 {
 using Rebex.Net;
 using Rebex.Security.Certificates;
+using Certificate = Rebex.Security.Certificates.Certificate;
 
 internal interface IHostKey
 {

@@ -1,3 +1,5 @@
+using System;
+
 namespace Rebex;
 
 internal class InternalException(string description, Exception ex) : Exception(description, ex)

@@ -7,6 +7,6 @@ namespace dudog {
     /// </summary>
     internal static class smrhc {
 
-        public const SymmetricKeyAlgorithmId hbpkk = SymmetricKeyAlgorithmId.RC2;
+        public const SymmetricKeyAlgorithmId hbpkk = SymmetricKeyAlgorithmId.ArcTwo;
     }
 }

@@ -4,5 +4,5 @@ using Rebex.Security.Cryptography;
 /// AES is the algorithm used when none is specified.
 /// </summary>
 internal static class SymmetricDefaults {
-    public const SymmetricKeyAlgorithmId DefaultAlgorithm = Rebex.Security.Cryptography.SymmetricKeyAlgorithmId.Aes;
+    public const SymmetricKeyAlgorithmId DefaultAlgorithm = Rebex.Security.Cryptography.SymmetricKeyAlgorithmId.AES;
 }

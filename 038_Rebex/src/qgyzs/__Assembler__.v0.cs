@@ -1,3 +1,5 @@
+using Rebex.Security.Cryptography;
+
 namespace qgyzs
 {
     /// <summary>

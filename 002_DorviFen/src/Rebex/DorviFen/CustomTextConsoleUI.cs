@@ -1,7 +1,7 @@
 using System;
 using Castle.Core.Logging;
 using Rebex.SftpServer.ConsoleApp.Cli;
-using Rebex.SftpServer.ConsoleApp.UI;
+using qdhhk;
 
 namespace Rebex.DorviFen;
 

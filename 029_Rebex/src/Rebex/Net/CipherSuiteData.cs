@@ -1,3 +1,4 @@
+using System.Security.Authentication;
 using HashAlgorithmType = global::qgyzs.HashAlgorithmType;
 namespace Rebex.Net
 {

@@ -17,6 +17,7 @@ using Rebex.SftpServer.Authorization;
 using Dorvifen.Common.Authentication;
 using static Dorvifen.Common.Utility.Exceptions;
 using Serilog.Core;
+using zclgv;
 
 namespace Dorvifen.Daemon.Conduits;
 

@@ -1,4 +1,5 @@
 using System;
+using Rebex.IO;
 using ItemAttributes = global::Rebex.IO.Compression.ItemAttributes;
 
 namespace Rebex.Net.Internal

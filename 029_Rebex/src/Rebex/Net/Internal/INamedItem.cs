@@ -1,3 +1,5 @@
+using Rebex.IO;
+
 namespace Rebex.Net.Internal
 {
 	/// <summary>

@@ -288,7 +288,7 @@ namespace Rebex.IO.Compression
 				if (this.C)
 				{
 					// stream is not supposed to be disposed, let someone else manage it - return to null stream
-					this.B = WLB.CB;
+					this.B = Stream.Null;
 				}
 				else
 				{

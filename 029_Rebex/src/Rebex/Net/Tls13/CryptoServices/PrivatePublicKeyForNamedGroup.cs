@@ -47,7 +47,7 @@ namespace Rebex.Net.Tls13.CryptoServices
         /// These three members skip the disposed check and forward to the pair, which throws on
         /// PrivateKey and PublicKey once it is disposed.
         /// </summary>
-        public Security.Cryptography.AsymmetricKeyAlgorithmId AsymmetricKeyAlgorithmId
+        public global::Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId AsymmetricKeyAlgorithmId
         {
             get { return _privatePublicKeyPair.AsymmetricKeyAlgorithmId; }
         }
