@@ -1,6 +1,7 @@
 namespace axqwa
 {
 	using System;
+	using Rebex;
 	using Rebex.Net;
 
 	/// <summary>

@@ -1,4 +1,5 @@
 using Rebex.Security.Cryptography;
+using Rebex.Security.Cryptography.Pkcs;
 
 namespace przdo
 {

@@ -1,3 +1,5 @@
+using Rebex.Net.Ssh;
+
 namespace Rebex.Net
 {
 	/// <summary>
