@@ -103,6 +103,8 @@ namespace idwzl
                     throw new ArgumentException("FileSet cannot contain starting/trailing slashes.", "traversalPath");
             }
 
+            trimmedPath = przdo.nihiu.kotga(trimmedPath, "..", ".");
+
             fileSet = new FileSet(trimmedPath, separators);
             int firstIndex = inputPath.IndexOfAny(PlatformUtils.WildcardChars);
             if (firstIndex >= 0)
