@@ -55,7 +55,8 @@ public class ZipArchiveTests
 		File.WriteAllBytes(path, MadeByAnotherZipWriter());
 		try
 		{
-			Assert.Throws<ZipException>(() => new ZipArchive(path, ArchiveOpenMode.Open, ArchiveAccessMode.Read));
+			var ex = Assert.Throws<ZipException>(() => new ZipArchive(path, ArchiveOpenMode.Open, ArchiveAccessMode.Read));
+			Assert.Equal(przdo.syofb.fcmdz("Zip").Message, ex.Message);
 		}
 		finally
 		{
