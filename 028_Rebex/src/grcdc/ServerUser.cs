@@ -73,18 +73,8 @@ public class ServerUser
 	/// A user whose file system is the existing local folder virtualRoot (an absolute path).
 	/// </summary>
 	public ServerUser(string userName, string password, string virtualRoot)
-		: this(userName, password)
+		: this(userName, password, new[] { new KeyValuePair<string, string>("/", virtualRoot ?? throw new ArgumentNullException("virtualRoot")) })
 	{
-		if (virtualRoot == null)
-		{
-			throw new ArgumentNullException("virtualRoot");
-		}
-		if (!Path.IsPathRooted(virtualRoot) || !Directory.Exists(virtualRoot))
-		{
-			throw new ArgumentException("The virtual root is not an existing absolute directory path.", "virtualRoot");
-		}
-		this.virtualRoot = Path.GetFullPath(virtualRoot);
-		mappings = new[] { new KeyValuePair<string, string>("/", this.virtualRoot) };
 	}
 
 	/// <summary>

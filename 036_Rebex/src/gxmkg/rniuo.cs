@@ -1,5 +1,5 @@
-// Moved unchanged out of gxmkg/wviyz.cs (beside the streaming reader, whose types stand nowhere), so that the
-// compressing stream ZipArchive writes through compiles without them.
+// Moved out of gxmkg/wviyz.cs (beside the streaming reader, whose types stand nowhere), so that the compressing
+// stream ZipArchive writes through compiles without them; the deflater calls cut to the level DeflateCompressor takes.
 using addva = Rebex.IO.Compression.HostSystem;
 using nsvxs = idwzl.IZipHeader;
 using wubco = bovsh.hgpki;

@@ -57,7 +57,9 @@ namespace idwzl
         /// </summary>
         public static tbuhz hmvct(string path)
         {
-            return new tbuhz(new ArtificialDirectory(path), path, path);
+            var root = new tbuhz(Rebex.IO.Internal.SimpleFileSystemItem.CreateDirectory(path, path), path, path);
+            root.artificial = true;
+            return root;
         }
 
         /// <summary>
@@ -65,7 +67,7 @@ namespace idwzl
         /// </summary>
         internal tbuhz ulink(tbuhz target)
         {
-            return new tbuhz(target.item, item, name, path);
+            return new tbuhz(target.item, item, name, path) { artificial = target.artificial };
         }
 
         public FileSystemItem Item { get { return item; } }
@@ -82,7 +84,9 @@ namespace idwzl
         /// <summary>
         /// True for an item made from a path only (hmvct).
         /// </summary>
-        public bool aktoe { get { return item is ArtificialDirectory; } }
+        public bool aktoe { get { return artificial; } }
+
+        private bool artificial;
 
         public bool IsFile { get { return item.IsFile; } }
 
@@ -93,34 +97,6 @@ namespace idwzl
         public long Length { get { return item.Length; } }
 
         public DateTime? LastWriteTime { get { return item.LastWriteTime; } }
-
-        private sealed class ArtificialDirectory : FileSystemItem
-        {
-            private readonly string path;
-
-            public ArtificialDirectory(string path)
-            {
-                this.path = path;
-            }
-
-            public override string Name { get { return path; } }
-
-            public override string Path { get { return path; } }
-
-            public override long Length { get { return 0; } }
-
-            public override bool IsFile { get { return false; } }
-
-            public override bool IsDirectory { get { return true; } }
-
-            public override bool IsLink { get { return false; } }
-
-            protected override DateTime? GetCreationTime() { return null; }
-
-            protected override DateTime? GetLastWriteTime() { return null; }
-
-            protected override DateTime? GetLastAccessTime() { return null; }
-        }
     }
 
     /// <summary>

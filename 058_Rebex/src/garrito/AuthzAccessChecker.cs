@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using DasMulli.Win32.ServiceUtils;
+using Rebex.SftpServer.Service;
 
 namespace garrito
 {
@@ -119,7 +120,7 @@ namespace garrito
 
         public static Rebex.SftpServer.FileAccessRights? GetMissingServiceRights(ServiceDefinition service, string path, Rebex.SftpServer.FileAccessRights requiredRights)
         {
-            var sid = bmpdb.gnjca(service);
+            var sid = service.GetRegisteredUser();
             // Null means no SID was found for the service, which differs from an empty set of
             // missing rights.
             if (sid == null) return null;

@@ -2,7 +2,7 @@ using System;
 
 namespace przdo;
 
-public static partial class StringExtensions
+public static class StringExtensions
 {
     public static string EnsureEndsWith(this string value, char suffix)
     {

@@ -1,6 +1,6 @@
 namespace przdo
 {
-    public static partial class StringExtensions
+    public static class StringExtensions
     {
         /// <summary>
         /// Only null or "" become null; whitespace is kept as it is.

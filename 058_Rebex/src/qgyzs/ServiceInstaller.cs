@@ -7,7 +7,6 @@ using static Rebex.SftpServer.Helpers.Errors;
 using Output = zalbenor.Output;
 using AppPaths = mhtpo.AppPaths;
 using ServiceAccount = przdo.ServiceAccount;
-using DirectoryRights = Rebex.SftpServer.Context.WindowsService.DirectoryRights;
 using Serilog;
 using System;
 using System.Diagnostics;
@@ -118,7 +117,7 @@ public class ServiceInstaller
     void EnsurePermissions(string path, FileSystemRights perms)
     {
       var win32User = ServiceAccount.Parse(credentials.UserName);
-      var effective = DirectoryRights.GetRightsFor(win32User.Sid, path);
+      var effective = garrito.AuthzAccessChecker.GetEffectiveFileSystemRights(win32User.Sid, path);
       Log.Debug("Effective perms for user {User:l} to {Path:l}: {Perms}", options.ServiceUser, path, effective);
 
       if (effective.HasFlag(perms))

@@ -112,24 +112,6 @@ namespace Rebex.SftpServer.Context.WindowsService
 
     public ServiceDefinition Definition { get; }
   }
-
-  /// <summary>The rights that a directory's rules grant to an account.</summary>
-  public static class DirectoryRights
-  {
-    /// <summary>The rights the directory's rules grant to <paramref name="sid"/> itself (allow rules less deny rules).</summary>
-    public static FileSystemRights GetRightsFor(SecurityIdentifier sid, string path)
-    {
-      FileSystemRights allowed = 0, denied = 0;
-      var rules = new DirectoryInfo(path).GetAccessControl().GetAccessRules(true, true, typeof(SecurityIdentifier));
-      foreach (FileSystemAccessRule rule in rules)
-      {
-        if (!sid.Equals(rule.IdentityReference)) continue;
-        if (rule.AccessControlType == AccessControlType.Allow) allowed |= rule.FileSystemRights;
-        else denied |= rule.FileSystemRights;
-      }
-      return allowed & ~denied;
-    }
-  }
 }
 
 namespace qgyzs

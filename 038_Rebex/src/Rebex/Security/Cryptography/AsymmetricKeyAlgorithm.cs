@@ -220,7 +220,7 @@ namespace Rebex.Security.Cryptography
 			SetKey(AsymmetricKeyAlgorithmId.DSA, DSA.Create(parameters), parameters.X != null);
 		}
 
-		private static byte[] Unsigned(byte[] value, int length = 0)
+		internal static byte[] Unsigned(byte[] value, int length = 0)
 		{
 			byte[] bytes = new BigInteger(value, true, true).ToByteArray(true, true);
 			if (bytes.Length >= length)

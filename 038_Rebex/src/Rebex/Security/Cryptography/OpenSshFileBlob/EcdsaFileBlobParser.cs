@@ -32,7 +32,7 @@ namespace Rebex.Security.Cryptography.OpenSshFileBlob
             ecKey.Curve = ECCurve.CreateFromValue(oid);
             ecKey.Q.X = publicKey.AsSpan(1, size).ToArray();
             ecKey.Q.Y = publicKey.AsSpan(1 + size, size).ToArray();
-            ecKey.D = Unsigned(privateKey, size);
+            ecKey.D = AsymmetricKeyAlgorithm.Unsigned(privateKey, size);
 
             using (ECDsa ecdsa = ECDsa.Create(ecKey))
                 return PrivateKeyInfo.Decode(ecdsa.ExportPkcs8PrivateKey());
@@ -61,7 +61,7 @@ namespace Rebex.Security.Cryptography.OpenSshFileBlob
             ps.WriteBlock(publicKey);
 
             // private key: the bare private value, which the file stores as a big integer
-            ps.WriteBigInt(Unsigned(ecKey.D, 0));
+            ps.WriteBigInt(AsymmetricKeyAlgorithm.Unsigned(ecKey.D, 0));
 
             // The public blob repeats the curve name and public point already written into the
             // private part, preceded by the algorithm name.
@@ -71,17 +71,6 @@ namespace Rebex.Security.Cryptography.OpenSshFileBlob
             pub.WriteBlock(publicKey);
 
             return new OpenSshSerializedKey(pub.ToArray(), ps.ToArray());
-        }
-
-        // a big-endian value without leading zeros, padded to the length given
-        private static byte[] Unsigned(byte[] value, int length)
-        {
-            byte[] bytes = new BigInteger(value, true, true).ToByteArray(true, true);
-            if (bytes.Length >= length)
-                return bytes;
-            byte[] padded = new byte[length];
-            Buffer.BlockCopy(bytes, 0, padded, length - bytes.Length, bytes.Length);
-            return padded;
         }
     }
 }
