@@ -57,6 +57,31 @@ public class AsymmetricKeyAlgorithmTests
 		Assert.False(publicOnly.VerifyHash(hash, SignatureHashAlgorithm.SHA256, signature));
 	}
 
+	// Signing: an RSA-PSS signature of the data hashed with SHA-384 and an ECDSA signature in DER, each checked by the
+	// platform through the exported public key; a public key alone signs nothing.
+	[Fact]
+	public void SignsThatThePlatformVerifiesAndNeedsThePrivateKey()
+	{
+		byte[] message = Encoding.ASCII.GetBytes("signed message");
+		using var rsa = new AsymmetricKeyAlgorithm();
+		rsa.GenerateKey(AsymmetricKeyAlgorithmId.RSA, 2048);
+		byte[] pss = rsa.SignHash(message, new przdo.SignatureParameters { HashInput = true, HashAlgorithm = HashingAlgorithmId.SHA384, PaddingScheme = SignaturePaddingScheme.Pss });
+		using var platformRsa = RSA.Create();
+		platformRsa.ImportSubjectPublicKeyInfo(rsa.GetPublicKey().Encode(), out _);
+		Assert.True(platformRsa.VerifyData(message, pss, HashAlgorithmName.SHA384, RSASignaturePadding.Pss));
+
+		using var ecdsa = new AsymmetricKeyAlgorithm();
+		ecdsa.GenerateKey(AsymmetricKeyAlgorithmId.ECDsa, "nistp256");
+		byte[] der = ecdsa.SignHash(SHA256.HashData(message), new przdo.SignatureParameters { Format = SignatureFormat.Pkcs });
+		using var platformEcdsa = ECDsa.Create();
+		platformEcdsa.ImportSubjectPublicKeyInfo(ecdsa.GetPublicKey().Encode(), out _);
+		Assert.True(platformEcdsa.VerifyData(message, der, HashAlgorithmName.SHA256, DSASignatureFormat.Rfc3279DerSequence));
+
+		using var publicOnly = new AsymmetricKeyAlgorithm();
+		publicOnly.ImportKey(ecdsa.GetPublicKey());
+		Assert.Throws<Rebex.CryptographicException>(() => publicOnly.SignHash(message, null));
+	}
+
 	[Fact]
 	public void LoadsAnEncryptedPkcs8PemKeyAndRefusesAMissingPassword()
 	{

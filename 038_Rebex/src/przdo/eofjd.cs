@@ -20,9 +20,9 @@ namespace przdo {
         /// <summary>
         /// The tag must be a SEQUENCE before the raw bytes are collected.
         /// </summary>
-        public override xhzls rledk(ydwri type, bool constructed, int index) {
+        public override void egoam(ydwri type, bool constructed, int length) {
             fcgca.jkthr(ydwri.ghauf, type, constructed);
-            return base.rledk(type, constructed, index);
+            base.egoam(type, constructed, length);
         }
         public override void qqtyr() {
             base.qqtyr();

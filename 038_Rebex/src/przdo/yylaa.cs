@@ -112,7 +112,7 @@ namespace przdo
 
 		public static byte[] hentj(this System.Security.Cryptography.X509Certificates.X509Certificate2 p0)
 		{
-			return p0.IssuerName.RawData;
+			return p0.SubjectName.RawData;
 		}
 		#endif
 

@@ -7,11 +7,11 @@ namespace tzguv
 	{
 		protected giosk()
 		{
-			// A stream cipher: one byte a block; keys of 40 to 2048 bits.
+			// A stream cipher: one byte a block; keys of 8 to 2048 bits.
 			KeySizeValue = 128;
 			BlockSizeValue = 8;
 			FeedbackSizeValue = 8;
-			LegalKeySizesValue = new[] { new KeySizes(40, 2048, 8) };
+			LegalKeySizesValue = new[] { new KeySizes(8, 2048, 8) };
 			LegalBlockSizesValue = new[] { new KeySizes(8, 8, 0) };
 		}
 
