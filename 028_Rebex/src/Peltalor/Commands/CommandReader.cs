@@ -1,3 +1,5 @@
+using System;
+using System.Threading.Tasks;
 using System.Net.Sockets;
 using System.Text;
 using Rebex;

@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Rebex.Net.Servers.Core;
+using Xunit;
+using FtpMode = Rebex.SftpServer.Config.RuntimeConfig.FtpMode;
+
+namespace Tests.Part028;
+
+// The FTP server (FileServer with its FTP module on 127.0.0.1) and curl as the client, in passive mode.
+public class FtpServerTests
+{
+	private static int FreePort()
+	{
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	private static (int ExitCode, string Output) Curl(params string[] arguments)
+	{
+		var start = new ProcessStartInfo("curl") { RedirectStandardOutput = true, RedirectStandardError = true };
+		foreach (string argument in new[] { "--silent", "--show-error", "--max-time", "60", "--ftp-pasv" })
+			start.ArgumentList.Add(argument);
+		foreach (string argument in arguments)
+			start.ArgumentList.Add(argument);
+		using var curl = Process.Start(start);
+		var error = curl.StandardError.ReadToEndAsync();
+		string output = curl.StandardOutput.ReadToEnd();
+		curl.WaitForExit();
+		return (curl.ExitCode, output + error.Result);
+	}
+
+	private static FileServer StartServer(int port, string root)
+	{
+		var server = new FileServer();
+		server.Users["alice"] = new ServerUser("alice", "secret", root);
+		server.Bind(new IPEndPoint(IPAddress.Loopback, port), new FtpModule(FtpMode.Explicit));
+		server.Start();
+		return server;
+	}
+
+	[Fact]
+	public void CurlLogsInUploadsListsAndDownloadsAFile()
+	{
+		string dir = Directory.CreateTempSubdirectory("ftp-server-").FullName;
+		string root = Directory.CreateDirectory(Path.Combine(dir, "root")).FullName;
+		string upload = Path.Combine(dir, "upload.bin");
+		byte[] content = new byte[200000];
+		new System.Random(7).NextBytes(content);
+		File.WriteAllBytes(upload, content);
+		int port = FreePort();
+		var server = StartServer(port, root);
+		var uploaded = new List<string>();
+		server.FileUploaded += (_, e) => uploaded.Add(e.Path + " " + e.BytesTransferred);
+		try
+		{
+			string url = "ftp://127.0.0.1:" + port + "/";
+			var put = Curl("--user", "alice:secret", "-T", upload, url);
+			Assert.True(put.ExitCode == 0, put.Output);
+			Assert.Equal(content, File.ReadAllBytes(Path.Combine(root, "upload.bin")));
+			Assert.Equal(new[] { "/upload.bin 200000" }, uploaded);
+
+			var list = Curl("--user", "alice:secret", url);
+			Assert.True(list.ExitCode == 0, list.Output);
+			Assert.Matches(@"-rw-r--r-- 1 ftp ftp +200000 \w{3} \d\d +[\d:]+ upload\.bin", list.Output);
+
+			string download = Path.Combine(dir, "download.bin");
+			var get = Curl("--user", "alice:secret", "-o", download, url + "upload.bin");
+			Assert.True(get.ExitCode == 0, get.Output);
+			Assert.Equal(content, File.ReadAllBytes(download));
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+
+	[Fact]
+	public void WrongPasswordIsRefused()
+	{
+		string dir = Directory.CreateTempSubdirectory("ftp-server-").FullName;
+		int port = FreePort();
+		var server = StartServer(port, dir);
+		try
+		{
+			var (exitCode, output) = Curl("--user", "alice:wrong", "ftp://127.0.0.1:" + port + "/");
+
+			// 67: the server refused the login (530).
+			Assert.True(exitCode == 67, output);
+			Assert.Contains("530", output);
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+}
