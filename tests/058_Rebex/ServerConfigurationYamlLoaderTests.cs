@@ -1,6 +1,9 @@
 using System;
 using System.IO;
+using System.Net;
+using FluentValidation;
 using Rebex.SftpServer;
+using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Config.YamlConfig;
 using Xunit;
 
@@ -10,7 +13,7 @@ public class ServerConfigurationYamlLoaderTests
 {
 	/// <summary>
 	/// The configuration file that the start reads (data/config.yaml) reaches the server's configuration: a binding,
-	/// a key path taken from the data folder, and the lockout policy.
+	/// a key path taken from the data folder, the lockout policy, and an FTP binding with its mode and data ports.
 	/// </summary>
 	[Fact]
 	public void FileSectionsReachTheServerConfiguration()
@@ -19,7 +22,8 @@ public class ServerConfigurationYamlLoaderTests
 		try
 		{
 			File.WriteAllText(path, "bindings:\n- ipAddress: 127.0.0.1\n  port: 2222\n  scp: true\nkeys:\n- host.key\n"
-				+ "security:\n  accountLockoutPolicy:\n    threshold: 3\n    lockoutDurationSeconds: 60\n    resetCounterPeriodSeconds: 120\n");
+				+ "security:\n  accountLockoutPolicy:\n    threshold: 3\n    lockoutDurationSeconds: 60\n    resetCounterPeriodSeconds: 120\n"
+				+ "ftp:\n  bindings:\n  - ipAddress: 127.0.0.1\n    port: 2121\n    mode: explicitPlain\n    dataPortRange: 50000-50010\n");
 
 			var config = ServerConfigurationYamlLoader.Load(path);
 
@@ -31,6 +35,34 @@ public class ServerConfigurationYamlLoaderTests
 			Assert.Equal(3, config.Alp.Threshold);
 			Assert.Equal(TimeSpan.FromSeconds(60), config.Alp.LockoutDuration);
 			Assert.Equal(TimeSpan.FromSeconds(120), config.Alp.ResetCounterPeriod);
+			var ftp = Assert.Single(config.Ftp.Bindings);
+			Assert.True(config.Ftp.Enabled);
+			Assert.Equal("127.0.0.1:2121", ftp.Endpoint.ToString());
+			Assert.Equal(FtpMode.ExplicitPlain, ftp.Mode);
+			Assert.Equal("50000-50010", ftp.DataPortRange.ToString());
+		}
+		finally
+		{
+			File.Delete(path);
+		}
+	}
+
+	/// <summary>
+	/// A file that the configuration's validator refuses is refused at load with the rule's message, as the start
+	/// reports it (ValidationException); the configuration shipped in data/config.yaml passes.
+	/// </summary>
+	[Fact]
+	public void AFileTheValidatorRefusesIsRefusedWithTheRulesMessage()
+	{
+		string path = Path.GetTempFileName();
+		try
+		{
+			File.WriteAllText(path, "bindings:\n- port: 2222\n  sftp: false\n  scp: false\n");
+
+			var error = Assert.Throws<ValidationException>(() => ServerConfigurationYamlLoader.Load(path));
+
+			Assert.Contains("At least one SSH subsystem must be enabled.", error.Message);
+			Assert.Equal(22, ((IPEndPoint)Assert.Single(ServerConfigurationYamlLoader.Load(Path.Combine(AppContext.BaseDirectory, "data", "config.yaml")).SftpBindings).Endpoint).Port);
 		}
 		finally
 		{

@@ -20,6 +20,7 @@ using Serilog;
 using garrito;
 using ServerConfiguration = bovsh.ServerConfiguration;
 using SftpBindingSection = bovsh.SftpBindingSection;
+using FtpBindingSection = bovsh.FtpBindingSection;
 using User = Rebex.SftpServer.Users.User;
 using ConsoleOutput = zalbenor.Output;
 using Path = System.IO.Path;
@@ -28,7 +29,7 @@ using AuthenticationMethods = Rebex.Net.Servers.Core.AuthenticationMethods;
 namespace DorviFen;
 
 /// <summary>
-/// The SFTP server: listens on each binding of the configuration with the configuration's host keys,
+/// The SFTP server: listens on each binding of the configuration (FTP bindings too) with the configuration's host keys,
 /// and logs on the users of the user store with their passwords or public keys, each in its own root folder and the
 /// folders of its other path mappings, where the access rights of the user's path mappings (user add
 /// --read-only, --access) apply.
@@ -85,6 +86,25 @@ public class FileServerPlugin : IServerPlugin
                 else if (binding.EnableScp)
                     server.Bind(endPoint, new ScpModule());
                 ConsoleOutput.Report.Info($"Listening on {endPoint}.");
+                bound = true;
+            }
+        }
+
+        // As the first commit's start (qzkcw/snejn.cs) starts its FTP listeners: each FTP binding gets the FTP module.
+        foreach (FtpBindingSection binding in _config.Ftp.Enabled ? _config.Ftp.Bindings : Array.Empty<FtpBindingSection>())
+        {
+            foreach (IPEndPoint endPoint in EndPointUtils.ResolveAllAsync(new[] { binding.Endpoint }).GetAwaiter().GetResult())
+            {
+                try
+                {
+                    server.Bind(endPoint, new FtpModule(binding.Mode));
+                }
+                catch (NotSupportedException ex)
+                {
+                    ConsoleOutput.Report.Warning($"FTP binding {endPoint} not used: {ex.Message}");
+                    continue;
+                }
+                ConsoleOutput.Report.Info($"Listening on {endPoint} (FTP).");
                 bound = true;
             }
         }

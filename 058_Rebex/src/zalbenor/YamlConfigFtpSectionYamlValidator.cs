@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using DorviFen.Utils;
 using FluentValidation;
 using Rebex.SftpServer.Config.YamlConfig;
 using Rebex.SftpServer.Config.RuntimeConfig;
@@ -34,8 +35,8 @@ public class FtpBindingSectionYamlValidator : AbstractValidator<FtpBindingSectio
 
             // Each parsed range is checked separately and every problem is reported, not just the
             // first.
-            var ranges = jeihi.twkjp(dataPortRange.AsSpan());
-            ranges.vixqp<foeqf>(range => jgpth.tkbhh(range)).ftnai(context.AddFailure);
+            foreach (var range in dataPortRange.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
+                PortRangeParser.ParseRange(range).Bind(r => r.ToServerPortRange()).OnError(context.AddFailure);
         });
         RuleFor(x => x.ExternalAddress).NotEmpty().Unless(x => x.ExternalAddress == null);
     }

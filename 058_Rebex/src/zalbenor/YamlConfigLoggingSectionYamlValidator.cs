@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using FluentValidation;
+using Microsoft.Extensions.Configuration;
 using Rebex.SftpServer.Config.YamlConfig;
+using Serilog;
+using AppPaths = mhtpo.AppPaths;
 
 namespace zalbenor;
 
@@ -22,14 +25,15 @@ public class LoggingSectionYamlValidator : AbstractValidator<LoggingSectionYaml>
         if(!useCustomConfig)
             return null;
 
-        if (!File.Exists(dswow.qhjwg))
+        if (!File.Exists(AppPaths.LoggingConfigPath))
         {
-            return $"Custom Serilog configuration file '{dswow.qhjwg}' is missing.";
+            return $"Custom Serilog configuration file '{AppPaths.LoggingConfigPath}' is missing.";
         }
 
         try
         {
-            mrxcf.lvkrb(dswow.qhjwg);
+            // Building and disposing a logger from the file runs its sinks' construction too.
+            new LoggerConfiguration().ReadFrom.Configuration(new ConfigurationBuilder().AddJsonFile(AppPaths.LoggingConfigPath).Build()).CreateLogger().Dispose();
         }
         catch (Exception e)
         {

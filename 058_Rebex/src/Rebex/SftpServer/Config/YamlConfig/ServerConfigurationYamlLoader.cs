@@ -2,11 +2,16 @@
 // container translate the read configuration file with yaml.ToConfiguration()): no file declares it.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using bovsh;
+using FluentValidation;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Tool;
 using YamlDotNet.Serialization;
+using Certificate = Rebex.Security.Certificates.Certificate;
+using PortRangeParser = DorviFen.Utils.PortRangeParser;
+using fywcz = qdhhk.fywcz;
 
 namespace Rebex.SftpServer.Config.YamlConfig;
 
@@ -18,12 +23,15 @@ public static class ServerConfigurationYamlLoader
 	private const int DefaultSftpPort = 22;
 
 	/// <summary>
-	/// Reads the configuration file (data/config.yaml) and translates it; an empty file leaves every section out.
+	/// Reads the configuration file (data/config.yaml), checks it and translates it; an empty file leaves every section
+	/// out. A file that the configuration's validator refuses is refused with its messages (ValidationException).
 	/// </summary>
 	public static ServerConfiguration Load(string path)
 	{
 		IDeserializer reader = new DeserializerBuilder().WithTypeConverter(ServerConfigurationYamlConverter.Instance).Build();
-		return (reader.Deserialize<ServerConfigurationYaml>(File.ReadAllText(path)) ?? new ServerConfigurationYaml()).ToConfiguration();
+		ServerConfigurationYaml yaml = reader.Deserialize<ServerConfigurationYaml>(File.ReadAllText(path)) ?? new ServerConfigurationYaml();
+		new ServerConfigurationYamlValidator().ValidateAndThrow(yaml);
+		return yaml.ToConfiguration();
 	}
 
 	/// <summary>
@@ -50,6 +58,18 @@ public static class ServerConfigurationYamlLoader
 				binding.Sftp ?? true,
 				binding.Scp ?? false,
 				false));
+		}
+		if (yaml.Ftp?.Bindings != null)
+		{
+			// Each binding takes the certificates of the group it names (paths taken as the keys' are).
+			FtpCertificatesGroupYaml[] groups = yaml.Ftp.CertificateGroups ?? Array.Empty<FtpCertificatesGroupYaml>();
+			config.Ftp = new FtpSection(Array.ConvertAll(yaml.Ftp.Bindings, binding => new FtpBindingSection(
+				EndPointUtils.ParseEndPoint(binding.Address, binding.Port, IPAddress.Any),
+				binding.Mode,
+				Array.ConvertAll(groups.FirstOrDefault(group => group.Name == binding.CertificateGroup)?.Certificates ?? Array.Empty<string>(),
+					file => new Certificate(File.ReadAllBytes(PathUtils.GetFullPath(file)))),
+				binding.DataPortRange == null ? default : PortRangeParser.ParseRange(binding.DataPortRange).GetValueOrThrow(error => new ArgumentException(error)),
+				binding.ExternalAddress == null ? null : (fywcz?)binding.ExternalAddress)), yaml.Ftp.Bindings.Length > 0);
 		}
 		if (yaml.Keys != null)
 		{

@@ -1,6 +1,12 @@
 using Rebex.SftpServer.Config.YamlConfig;
 
 using FluentValidation;
+// The section validators stand under these names (the copies in YamlValidators.cs and YamlFluentValidation.cs are left out).
+using FtpSectionYamlValidator = zalbenor.FtpSectionYamlValidator;
+using LoggingSectionYamlValidator = zalbenor.LoggingSectionYamlValidator;
+using SecuritySectionYamlValidator = zalbenor.SecuritySectionYamlValidator;
+using SshSectionYamlValidator = uvvnq.SshSectionYamlValidator;
+using SshShellSectionYamlValidator = Rebex.SftpServer.Config.YamlConfig.SshShellSectionValidator;
 
 namespace Rebex.SftpServer.Config.YamlConfig
 {
@@ -31,7 +37,7 @@ namespace Rebex.SftpServer.Config.YamlConfig
 						: FluentValidation.Severity.Warning;
 				});
 
-			RuleFor(x => x.Users).SetValidator(new UsersSectionYamlValidator()).Unless(x => x.Users == null);
+			RuleFor(x => x.Users).SetValidator(new UsersSectionValidator()).Unless(x => x.Users == null);
 		}
 	}
 
