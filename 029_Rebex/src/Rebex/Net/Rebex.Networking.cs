@@ -382,7 +382,9 @@ namespace axqwa
         EcdsaBrainpoolP384r1Tls13Sha384 = 2075,
         EcdsaBrainpoolP512r1Tls13Sha512 = 2076,
     }
+#if AXQWA_DIALECT // used by no file; sbobr stands only in the pending axqwa/Rebex.Networking.netstandard2.1.cs
     internal delegate sbobr ConnectionFactory(System.Net.EndPoint remoteEndPoint, System.Threading.CancellationToken ct);
+#endif
     /// <summary>
     /// ByteFlag, ByteToggle and ByteSwitch have identical values but are separate types, so moving
     /// a value between them needs an explicit cast.

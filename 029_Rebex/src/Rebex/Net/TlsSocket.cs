@@ -6,6 +6,12 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using TlsContentType = global::Rebex.Networking.Internal.TlsContentType;
+using ITransportSocket = Rebex.Net.ISocket;
+using IAsyncTransportSocket = Rebex.Net.ISocketExt;
+using PollMode = Rebex.Net.SocketSelectMode;
+using Logger = Rebex.ILogWriter;
+using ECPrivateKey = System.Security.Cryptography.ECDiffieHellman;
+using TaskApm = przdo.TaskAsyncResultHelper;
 
 namespace Rebex.Net
 {
@@ -63,7 +69,7 @@ namespace Rebex.Net
 				_timeouts.SetReadTimeout(value);
 				// The transport may be absent when constructed with null, so the effective value
 				// is only pushed when one exists.
-				if (_socket != null) _socket.ReadTimeout = _timeouts.EffectiveReadTimeout;
+				if (_socket != null) _socket.Timeout = _timeouts.EffectiveReadTimeout;
 			}
 		}
 
@@ -81,7 +87,7 @@ namespace Rebex.Net
 				if (socket.HasValue)
 					socket.GetValue().ReceiveTimeout = _timeouts.EffectiveReadTimeout;
 				else
-					_socket.ReadTimeout = _timeouts.EffectiveReadTimeout;
+					_socket.Timeout = _timeouts.EffectiveReadTimeout;
 			}
 		}
 
@@ -97,10 +103,20 @@ namespace Rebex.Net
 				if (socket.HasValue)
 					socket.GetValue().SendTimeout = _timeouts.EffectiveWriteTimeout;
 				else
-					_socket.ReadTimeout = _timeouts.EffectiveWriteTimeout;
+					_socket.Timeout = _timeouts.EffectiveWriteTimeout;
 			}
 		}
 		#endregion
+
+		int ITransportSocket.Timeout
+		{
+			get { return ReadTimeout; }
+			set { ReadTimeout = value; }
+		}
+
+		bool ITransportSocket.Connected => Active;
+
+		SocketState IAsyncTransportSocket.GetConnectionState() => Active ? SocketState.Connected : SocketState.NotConnected;
 
 		public EndPoint RemoteEndPoint => _socket.RemoteEndPoint;
 
@@ -119,7 +135,7 @@ namespace Rebex.Net
 					return c.Active;
 
 				// Without a TLS connection activity is taken from the transport.
-				return _socket.Active;
+				return _socket.Connected;
 			}
 		}
 
@@ -130,7 +146,7 @@ namespace Rebex.Net
 				// Blocks the caller until the probe finishes, so reading this property can wait on
 				// I/O.
 				Task<int> task = _availableProbe.GetAvailableAsync();
-				TaskHelper.Wait(task);
+				task.Wait();
 				return task.Result;
 			}
 		}
@@ -319,7 +335,7 @@ namespace Rebex.Net
 					{
 						_logger.Write(LogLevel.Info, typeof(TlsSocketWrapper), _socket.GetHashCode(), "TlsSocket.handleDebug", StringUtil.Format(Strings.SecuredCipher, new object[] { Cipher }));
 						byte[] data = conn.SerialCipherSuite;
-						_logger.WriteBinary(LogLevel.Verbose, typeof(TlsSocketWrapper), _socket.GetHashCode(), "TlsSocket.handleDebug", "CipherSuite", data, 0, data.Length);
+						_logger.Write(LogLevel.Verbose, typeof(TlsSocketWrapper), _socket.GetHashCode(), "TlsSocket.handleDebug", "CipherSuite", data, 0, data.Length);
 					}
 					return;
 			}
