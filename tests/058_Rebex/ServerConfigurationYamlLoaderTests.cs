@@ -69,4 +69,30 @@ public class ServerConfigurationYamlLoaderTests
 			File.Delete(path);
 		}
 	}
+
+	/// <summary>
+	/// The ssh section's algorithm names are checked against the names the SSH layer knows (029's SshSupport lists):
+	/// names the built server offers load; an unknown name is refused with the rule's message, which names it.
+	/// </summary>
+	[Fact]
+	public void SshAlgorithmNamesTheServerOffersLoadAndAnUnknownOneIsRefused()
+	{
+		string path = Path.GetTempFileName();
+		try
+		{
+			File.WriteAllText(path, "ssh:\n  encryptionAlgorithms:\n  - aes256-ctr\n  - aes128-cbc\n  macAlgorithms:\n  - hmac-sha2-256\n"
+				+ "  kexAlgorithms:\n  - curve25519-sha256@libssh.org\n  - diffie-hellman-group14-sha1\n"
+				+ "  hostKeyAlgorithms:\n  - rsa-sha2-256\n  - ecdsa-sha2-nistp256\n");
+			ServerConfigurationYamlLoader.Load(path);
+
+			File.WriteAllText(path, "ssh:\n  encryptionAlgorithms:\n  - aes256-ctr\n  - aes1024-ctr\n");
+			var error = Assert.Throws<ValidationException>(() => ServerConfigurationYamlLoader.Load(path));
+
+			Assert.EndsWith("aes1024-ctr", Assert.Single(error.Errors).ErrorMessage);
+		}
+		finally
+		{
+			File.Delete(path);
+		}
+	}
 }

@@ -1,21 +1,22 @@
 // Written from its callers (uvvnq.SshSectionYamlValidator): the SSH section's algorithm lists and limits, which no file
-// of the build declares. The lists of the server's algorithm names stand only in 029's SshSupport (left out there), so
-// they are empty here: a configuration that names an algorithm is refused until they are joined; one that names none
-// passes. The two minimum durations stand in no file: zero (the rule then refuses only negative values).
+// of the build declares under these names. The lists of algorithm names are 029's Rebex.Net.SshSupport's (every name it
+// knows on this platform). The two minimum durations stand in no file in plain text: zero (the rule then refuses only
+// negative values).
 using System;
 using System.Text.RegularExpressions;
+using Rebex.Net;
 
 namespace uvvnq
 {
 	internal static class pzpfr
 	{
-		public static string[] dsaqh() => Array.Empty<string>();
+		public static string[] dsaqh() => SshSupport.GetAllEncryptionAlgorithms();
 
-		public static string[] kquve() => Array.Empty<string>();
+		public static string[] kquve() => SshSupport.GetAllMacAlgorithms();
 
-		public static string[] ajfag() => Array.Empty<string>();
+		public static string[] ajfag() => SshSupport.GetAllKeyExchangeAlgorithms();
 
-		public static string[] ykemr() => Array.Empty<string>();
+		public static string[] ykemr() => SshSupport.GetAllSupportedHostKeyAlgorithms();
 	}
 
 	internal static class vlxir

@@ -1,4 +1,8 @@
 using StringHelper = global::Rebex.StringUtil;
+using SshCipherModes = global::ollck.SshEncryptionMode;
+using IConfigurationProvider = global::Rebex.Utils.IGetSetOption;
+using IHostKeyContext = global::xaaom.IHostKey;
+using HostKeyCertificate = global::przdo.vvfjp;
 namespace Rebex.Net
 {
     using System;
@@ -108,7 +112,7 @@ namespace Rebex.Net
 
         private int rsaBlobSizeFirstHalf = 5;
 
-        private SshCipherModes cipherModes = SshCipherModes.All;
+        private SshCipherModes cipherModes = SshCipherModes.Any;
 
         private SshCompression compression = SshCompression.ZlibAuthenticated;
 
@@ -318,14 +322,14 @@ namespace Rebex.Net
             // are offered.
             bool noEtmEncryptionFlags = attr.IndexOf("chacha20-poly1305", StringComparison.Ordinal) >= 0;
 
-            if (this.IsSetMacAlg(SshMacAlgorithm.SHA256) && HashingSupport.IsAvailable(HashingAlgorithmId.SHA256))
+            if (this.IsSetMacAlg(SshMacAlgorithm.SHA256) && HashingAlgorithm.IsSupported(HashingAlgorithmId.SHA256))
             {
                 if (!noEtmEncryptionFlags)
                     macAlgorithms.Add("hmac-sha2-256-etm@openssh.com");
                 macAlgorithms.Add("hmac-sha2-256");
             }
 
-            if (this.IsSetMacAlg(SshMacAlgorithm.SHA512) && HashingSupport.IsAvailable(HashingAlgorithmId.SHA512))
+            if (this.IsSetMacAlg(SshMacAlgorithm.SHA512) && HashingAlgorithm.IsSupported(HashingAlgorithmId.SHA512))
             {
                 if (!noEtmEncryptionFlags)
                     macAlgorithms.Add("hmac-sha2-512-etm@openssh.com");
@@ -337,7 +341,7 @@ namespace Rebex.Net
 
             // MD5-based MACs depend on both the MD5 flag and a non-FIPS policy. The default flags
             // do not include MD5.
-            if (!CryptoPolicy.FipsOnly)
+            if (!przdo.nlgdm.xmtxv)
             {
                 if (this.IsSetMacAlg(SshMacAlgorithm.MD5))
                     macAlgorithms.Add("hmac-md5");
@@ -443,7 +447,7 @@ namespace Rebex.Net
         {
             // Sets every flag and mode with no default string, so the default GCM, CTR, CBC order
             // is used.
-            return new SshSupport() { EncryptionAlgorithm = SshEncryptionAlgorithm.Any, CipherModes = SshCipherModes.All }.ComputeEncryptionAlgorithms(null);
+            return new SshSupport() { EncryptionAlgorithm = SshEncryptionAlgorithm.Any, CipherModes = SshCipherModes.Any }.ComputeEncryptionAlgorithms(null);
         }
 
         internal string[] ComputeEncryptionAlgorithms(string defaultAlgorithms)
@@ -455,25 +459,25 @@ namespace Rebex.Net
 
             List<string> encryptionAlgorithms = new List<string>();
 
-            bool aesEnabled = this.IsSetEnc(SshEncryptionAlgorithm.AES) && CipherSupport.IsAvailable(SymmetricKeyAlgorithmId.AES);
-            bool tripleDesEnabled = this.IsSetEnc(SshEncryptionAlgorithm.TripleDES) && CipherSupport.IsAvailable(SymmetricKeyAlgorithmId.TripleDES);
-            bool twofishEnabled = this.IsSetEnc(SshEncryptionAlgorithm.Twofish) && CipherSupport.IsAvailable(SymmetricKeyAlgorithmId.Twofish);
-            bool blowfishEnabled = this.IsSetEnc(SshEncryptionAlgorithm.Blowfish) && CipherSupport.IsAvailable(SymmetricKeyAlgorithmId.Blowfish);
-            bool rc4Enabled = this.IsSetEnc(SshEncryptionAlgorithm.RC4) && CipherSupport.IsAvailable(SymmetricKeyAlgorithmId.ArcFour);
+            bool aesEnabled = this.IsSetEnc(SshEncryptionAlgorithm.AES) && przdo.rshtq.frlht(SymmetricKeyAlgorithmId.AES);
+            bool tripleDesEnabled = this.IsSetEnc(SshEncryptionAlgorithm.TripleDES) && przdo.rshtq.frlht(SymmetricKeyAlgorithmId.TripleDES);
+            bool twofishEnabled = this.IsSetEnc(SshEncryptionAlgorithm.Twofish) && przdo.rshtq.frlht(SymmetricKeyAlgorithmId.Twofish);
+            bool blowfishEnabled = this.IsSetEnc(SshEncryptionAlgorithm.Blowfish) && przdo.rshtq.frlht(SymmetricKeyAlgorithmId.Blowfish);
+            bool rc4Enabled = this.IsSetEnc(SshEncryptionAlgorithm.RC4) && przdo.rshtq.frlht(SymmetricKeyAlgorithmId.ArcFour);
             // Under a FIPS-only policy, CTR stays enabled only if the policy reports an approved
             // AES-CTR implementation.
-            bool ctrModeEnabled = this.IsSetCipherMode(SshCipherModes.Ctr) && (!CryptoPolicy.FipsOnly || CryptoPolicy.AesCtrFipsAvailable);
-            bool cbcModeEnabled = this.IsSetCipherMode(SshCipherModes.Cbc);
-            bool aeadModeEnabled = this.IsSetCipherMode(SshCipherModes.Aead);
+            bool ctrModeEnabled = this.IsSetCipherMode(SshCipherModes.CTR) && (!przdo.nlgdm.xmtxv || przdo.nlgdm.degyg);
+            bool cbcModeEnabled = this.IsSetCipherMode(SshCipherModes.CBC);
+            bool aeadModeEnabled = this.IsSetCipherMode(SshCipherModes.AEAD);
             // GCM needs both the Aead mode bit and runtime AES-GCM support, and additionally AES
             // itself in addGcm.
-            bool gcmSupport = aeadModeEnabled && AesGcmSupport.IsAvailable();
+            bool gcmSupport = aeadModeEnabled && System.Security.Cryptography.AesGcm.IsSupported;
 
             #region Build list
 
             // ChaCha20-Poly1305 leads the list whenever it is allowed, ahead of the mode-dependent
             // ordering below, and it is never offered under a FIPS-only policy.
-            if (aeadModeEnabled && this.IsSetEnc(SshEncryptionAlgorithm.Chacha20Poly1305) && !CryptoPolicy.FipsOnly)
+            if (aeadModeEnabled && this.IsSetEnc(SshEncryptionAlgorithm.Chacha20Poly1305) && !przdo.nlgdm.xmtxv)
                 encryptionAlgorithms.Add("chacha20-poly1305@openssh.com");
 
             System.Action addCtr = delegate()
@@ -743,9 +747,9 @@ namespace Rebex.Net
         {
             List<string> keyExchangeAlgorithms = new List<string>();
 
-            bool isSHA256Avail = HashingSupport.IsAvailable(HashingAlgorithmId.SHA256);
-            bool isSHA384Avail = HashingSupport.IsAvailable(HashingAlgorithmId.SHA384);
-            bool isSHA512Avail = HashingSupport.IsAvailable(HashingAlgorithmId.SHA512);
+            bool isSHA256Avail = HashingAlgorithm.IsSupported(HashingAlgorithmId.SHA256);
+            bool isSHA384Avail = HashingAlgorithm.IsSupported(HashingAlgorithmId.SHA384);
+            bool isSHA512Avail = HashingAlgorithm.IsSupported(HashingAlgorithmId.SHA512);
 
             // Fixed Oakley groups are offered only when their size lies between
             // MinDiffieHellmanGroupExchangeKeySize and the largest DH size the runtime supports.
@@ -756,36 +760,36 @@ namespace Rebex.Net
             // 3072 that the runtime reports as available.
             int maxBits = 2048;
 
-            if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.DH, null, 8192))
+            if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.DiffieHellman, null, 8192))
                 maxBits = 8192;
-            else if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.DH, null, 6144))
+            else if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.DiffieHellman, null, 6144))
                 maxBits = 6144;
-            else if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.DH, null, 4096))
+            else if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.DiffieHellman, null, 4096))
                 maxBits = 4096;
-            else if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.DH, null, 3072))
+            else if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.DiffieHellman, null, 3072))
                 maxBits = 3072;
 
             #region Build list
 
             if (isSHA256Avail)
             {
-                if (this.IsSetKey(SshKeyExchangeAlgorithm.Curve25519) && KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDH, "curve25519", 0))
+                if (this.IsSetKey(SshKeyExchangeAlgorithm.Curve25519) && AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDH, "curve25519", 0))
                 {
                     keyExchangeAlgorithms.Add("curve25519-sha256");
                     keyExchangeAlgorithms.Add("curve25519-sha256@libssh.org");
                 }
 
-                if (this.IsSetKey(SshKeyExchangeAlgorithm.ECDiffieHellmanNistP256) && KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDH, "nistp256", 0))
+                if (this.IsSetKey(SshKeyExchangeAlgorithm.ECDiffieHellmanNistP256) && AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDH, "nistp256", 0))
                     keyExchangeAlgorithms.Add("ecdh-sha2-nistp256");
 
-                if (this.IsSetKey(SshKeyExchangeAlgorithm.ECDiffieHellmanSecp256k1) && KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDH, "secp256k1", 0))
+                if (this.IsSetKey(SshKeyExchangeAlgorithm.ECDiffieHellmanSecp256k1) && AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDH, "secp256k1", 0))
                     keyExchangeAlgorithms.Add("ecdh-sha2-secp256k1");
             }
 
-            if (isSHA384Avail && this.IsSetKey(SshKeyExchangeAlgorithm.ECDiffieHellmanNistP384) && KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDH, "nistp384", 0))
+            if (isSHA384Avail && this.IsSetKey(SshKeyExchangeAlgorithm.ECDiffieHellmanNistP384) && AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDH, "nistp384", 0))
                 keyExchangeAlgorithms.Add("ecdh-sha2-nistp384");
 
-            if (isSHA512Avail && this.IsSetKey(SshKeyExchangeAlgorithm.ECDiffieHellmanNistP521) && KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDH, "nistp521", 0))
+            if (isSHA512Avail && this.IsSetKey(SshKeyExchangeAlgorithm.ECDiffieHellmanNistP521) && AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDH, "nistp521", 0))
                 keyExchangeAlgorithms.Add("ecdh-sha2-nistp521");
 
             if (isSHA256Avail)
@@ -1015,9 +1019,9 @@ namespace Rebex.Net
 
         private static List<Tuple<string, SshHostKeyAlgorithm>> AllSupportedHostKeyAlgorithms(bool checkHashAlgorithms, int rsaKeySize = 4096)
         {
-            bool bsha256 = checkHashAlgorithms && HashingSupport.IsAvailable(HashingAlgorithmId.SHA256);
-            bool bsha384 = checkHashAlgorithms && HashingSupport.IsAvailable(HashingAlgorithmId.SHA384);
-            bool bsha512 = checkHashAlgorithms && HashingSupport.IsAvailable(HashingAlgorithmId.SHA512);
+            bool bsha256 = checkHashAlgorithms && HashingAlgorithm.IsSupported(HashingAlgorithmId.SHA256);
+            bool bsha384 = checkHashAlgorithms && HashingAlgorithm.IsSupported(HashingAlgorithmId.SHA384);
+            bool bsha512 = checkHashAlgorithms && HashingAlgorithm.IsSupported(HashingAlgorithmId.SHA512);
 
             var supportedHostKeys = new List<Tuple<string, SshHostKeyAlgorithm>>();
             // The table order is the proposal order before the default key is moved forward. Plain
@@ -1046,32 +1050,32 @@ namespace Rebex.Net
             supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ssh-dss-cert-v01@openssh.com", SshHostKeyAlgorithm.DSS | SshHostKeyAlgorithm.Certificate));
 
             // ED25519
-            if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.EdDsa, "ed25519", 0))
+            if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.EdDsa, "ed25519", 0))
                 supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ssh-ed25519", SshHostKeyAlgorithm.ED25519));
 
             // ECDsa
-            if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDsa, "nistp256", 0))
+            if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDsa, "nistp256", 0))
             {
                 supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ecdsa-sha2-nistp256", SshHostKeyAlgorithm.ECDsaNistP256));
                 if (bsha256)
                     supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ecdsa-sha2-nistp256-cert-v01@openssh.com", SshHostKeyAlgorithm.ECDsaNistP256 | SshHostKeyAlgorithm.Certificate));
             }
 
-            if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDsa, "nistp384", 0))
+            if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDsa, "nistp384", 0))
             {
                 supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ecdsa-sha2-nistp384", SshHostKeyAlgorithm.ECDsaNistP384));
                 if (bsha384)
                     supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ecdsa-sha2-nistp384-cert-v01@openssh.com", SshHostKeyAlgorithm.ECDsaNistP384 | SshHostKeyAlgorithm.Certificate));
             }
 
-            if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDsa, "nistp521", 0))
+            if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDsa, "nistp521", 0))
             {
                 supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ecdsa-sha2-nistp521", SshHostKeyAlgorithm.ECDsaNistP521));
                 if (bsha512)
                     supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ecdsa-sha2-nistp521-cert-v01@openssh.com", SshHostKeyAlgorithm.ECDsaNistP521 | SshHostKeyAlgorithm.Certificate));
             }
 
-            if (KeySupport.IsAvailable(AsymmetricKeyAlgorithmId.ECDsa, "secp256k1", 0))
+            if (AsymmetricKeyAlgorithm.IsSupported(AsymmetricKeyAlgorithmId.ECDsa, "secp256k1", 0))
             {
                 supportedHostKeys.Add(new Tuple<string, SshHostKeyAlgorithm>("ecdsa-sha2-secp256k1", SshHostKeyAlgorithm.ECDsaSecp256k1));
             }
@@ -1089,7 +1093,7 @@ namespace Rebex.Net
 
         internal string FilterHostKey(IHostKeyContext key, string[] proposedNames)
         {
-            SshHostKeyAlgorithm flag = key.AlgorithmId;
+            SshHostKeyAlgorithm flag = key.KeyAlgorithm;
             SshHostKeyAlgorithm certificateKeyFlag = SshHostKeyAlgorithm.None;
             HostKeyCertificate certificate = key.Certificate;
             int rsaKeySize = 0;
@@ -1101,7 +1105,7 @@ namespace Rebex.Net
                 // entries against its signatures argument.
                 flag = SshHostKeyAlgorithm.Certificate;
 
-                switch (certificate.KeyAlgorithm)
+                switch (certificate.voalp)
                 {
                     case KeyAlgorithm.DSA:
                         certificateKeyFlag = SshHostKeyAlgorithm.DSS;
@@ -1111,13 +1115,13 @@ namespace Rebex.Net
                         certificateKeyFlag = SshHostKeyAlgorithm.RSA;
                         // Only RSA certificates pass a non-zero key size. That size gates the
                         // 2048-bit certificate entry in AllSupportedHostKeyAlgorithms.
-                        rsaKeySize = certificate.GetKeySize();
+                        rsaKeySize = certificate.gbeoe();
                         break;
 
                     case KeyAlgorithm.ECDsa:
                         // An unrecognised curve leaves certificateKeyFlag as None, so the
                         // certificate can only match the fallback switch, which then returns null.
-                        switch (certificate.GetCurve())
+                        switch (przdo.jhege.zkkey(certificate.lwaog()))
                         {
                             case "nistp256":
                                 certificateKeyFlag = SshHostKeyAlgorithm.ECDsaNistP256;
@@ -1364,7 +1368,7 @@ namespace Rebex.Net
             }
         }
 
-        internal bool CheckVersionHintString(string name, sockaddr remote)
+        internal bool CheckVersionHintString(string name, SshParameters remote)
         {
             // A set override short-circuits every version and algorithm check below.
             if (this.versionCheckOverride.HasValue)
@@ -1407,7 +1411,7 @@ namespace Rebex.Net
             // This check is reached only when the version string passed the checks above and does
             // not contain "_2.8.". Any remote list entry containing the listed substring then
             // makes the result false.
-            foreach (string ku in remote.keyExchangeAlgorithms)
+            foreach (string ku in remote.KexAlgorithms)
             {
                 if (ku.IndexOf("rsa-sha2-256", StringComparison.Ordinal) >= 0)
                 {
@@ -1415,7 +1419,7 @@ namespace Rebex.Net
                 }
             }
 
-            foreach (string kh in remote.hostKeyAlgorithms)
+            foreach (string kh in remote.ServerHostKeyAlgorithms)
             {
                 if (kh.IndexOf("rsa-sha2-256", StringComparison.Ordinal) >= 0)
                 {
@@ -1423,7 +1427,7 @@ namespace Rebex.Net
                 }
             }
 
-            foreach (string mac in remote.macAlgorithms)
+            foreach (string mac in remote.MacClientToServer)
             {
                 if (mac.IndexOf("ext-info-c", StringComparison.Ordinal) >= 0)
                 {
@@ -1529,7 +1533,7 @@ namespace Rebex.Net
         /// <summary>
         /// Only the four keys handled below are valid, and any other name throws.
         /// </summary>
-        object IConfigurationProvider.GetDefaultValue(string name)
+        object IConfigurationProvider.GetOption(string name)
         {
             switch (name)
             {
@@ -1550,7 +1554,7 @@ namespace Rebex.Net
             throw new InvalidOperationException(Resources.Gentleware.GetString("InternalStructureUnexpected"));
         }
 
-        void IConfigurationProvider.SetDefaultValue(string name, object value)
+        void IConfigurationProvider.SetOption(string name, object value)
         {
             switch (name)
             {
@@ -1575,7 +1579,7 @@ namespace Rebex.Net
                     // The delegate's declaring assembly goes to the crypto policy check before it
                     // is stored, so a rejected assembly leaves the previous factory in place.
                     if (aesCtrFactory != null)
-                        CryptoPolicy.CheckFactoryAssembly(
+                        przdo.nlgdm.mjsgy(
                             aesCtrFactory.Method.DeclaringType.Assembly);
 
                     // A non-null value of the wrong delegate type throws rather than silently
@@ -1626,7 +1630,7 @@ namespace Rebex.Net
 
         private static string GetDefaultVersionHintString()
         {
-            int versionBuild = EnvironmentInfo.GetInstance().VersionBuild;
+            int versionBuild = przdo.xrpcj.bpiwb(typeof(SshSupport).Assembly).Build;
             // The default is built from the runtime build number plus a resource suffix.
             return "Rebex.SSH_" + versionBuild.ToString() + Resources.Gentleware.GetString("GContent54964");
         }

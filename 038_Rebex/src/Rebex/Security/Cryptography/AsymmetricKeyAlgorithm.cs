@@ -54,7 +54,7 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Tells whether keys of the algorithm, on the curve given by its OID or name (ECDSA and
+		/// Tells whether keys of the algorithm (DH groups of any size), on the curve given by its OID or name (ECDSA and
 		/// ECDH), of the size given (0 for any), can be made here.
 		/// </summary>
 		public static bool IsSupported(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize)
@@ -63,6 +63,7 @@ namespace Rebex.Security.Cryptography
 			{
 				case AsymmetricKeyAlgorithmId.RSA:
 				case AsymmetricKeyAlgorithmId.DSA:
+				case AsymmetricKeyAlgorithmId.DiffieHellman:
 					return true;
 				case AsymmetricKeyAlgorithmId.EdDsa:
 					return IsEd25519(curve) && (keySize == 0 || keySize == 256);
