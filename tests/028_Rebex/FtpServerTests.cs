@@ -1,9 +1,13 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using Rebex.Net.Servers.Core;
+using Rebex.Security.Certificates;
 using Xunit;
 using FtpMode = Rebex.SftpServer.Config.RuntimeConfig.FtpMode;
 
@@ -35,11 +39,17 @@ public class FtpServerTests
 		return (curl.ExitCode, output + error.Result);
 	}
 
-	private static FileServer StartServer(int port, string root)
+	private static FileServer StartServer(int port, string root, FtpMode mode = FtpMode.Explicit, X509Certificate2 certificate = null)
 	{
 		var server = new FileServer();
 		server.Users["alice"] = new ServerUser("alice", "secret", root);
-		server.Bind(new IPEndPoint(IPAddress.Loopback, port), new FtpModule(FtpMode.Explicit));
+		if (certificate != null)
+		{
+			var chain = new CertificateChain();
+			chain.Add(certificate);
+			server.Certificates.Add(chain);
+		}
+		server.Bind(new IPEndPoint(IPAddress.Loopback, port), new FtpModule(mode));
 		server.Start();
 		return server;
 	}
@@ -73,6 +83,69 @@ public class FtpServerTests
 			var get = Curl("--user", "alice:secret", "-o", download, url + "upload.bin");
 			Assert.True(get.ExitCode == 0, get.Output);
 			Assert.Equal(content, File.ReadAllBytes(download));
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+
+	private static X509Certificate2 SelfSigned()
+	{
+		using var key = RSA.Create(2048);
+		var request = new CertificateRequest("CN=127.0.0.1", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+		var created = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1));
+		// through PFX, so the platform's TLS server can use the private key
+		return X509CertificateLoader.LoadPkcs12(created.Export(X509ContentType.Pfx), null);
+	}
+
+	// Explicit TLS required: AUTH TLS secures the control connection, PROT P the data connections (curl --ssl-reqd)
+	[Fact]
+	public void CurlUploadsAndDownloadsOverExplicitTls()
+	{
+		string dir = Directory.CreateTempSubdirectory("ftp-server-").FullName;
+		string root = Directory.CreateDirectory(Path.Combine(dir, "root")).FullName;
+		string upload = Path.Combine(dir, "upload.bin");
+		byte[] content = new byte[100000];
+		new System.Random(8).NextBytes(content);
+		File.WriteAllBytes(upload, content);
+		int port = FreePort();
+		using var certificate = SelfSigned();
+		var server = StartServer(port, root, FtpMode.ExplicitTls, certificate);
+		try
+		{
+			string url = "ftp://127.0.0.1:" + port + "/";
+			var put = Curl("--ssl-reqd", "-k", "--user", "alice:secret", "-T", upload, url);
+			Assert.True(put.ExitCode == 0, put.Output);
+			Assert.Equal(content, File.ReadAllBytes(Path.Combine(root, "upload.bin")));
+
+			string download = Path.Combine(dir, "download.bin");
+			var get = Curl("--ssl-reqd", "-k", "--user", "alice:secret", "-o", download, url + "upload.bin");
+			Assert.True(get.ExitCode == 0, get.Output);
+			Assert.Equal(content, File.ReadAllBytes(download));
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+
+	// Implicit TLS: the connection is negotiated before the greeting (ftps://)
+	[Fact]
+	public void CurlDownloadsOverImplicitTls()
+	{
+		string dir = Directory.CreateTempSubdirectory("ftp-server-").FullName;
+		File.WriteAllText(Path.Combine(dir, "hello.txt"), "hello over ftps");
+		int port = FreePort();
+		using var certificate = SelfSigned();
+		var server = StartServer(port, dir, FtpMode.Implicit, certificate);
+		try
+		{
+			var get = Curl("-k", "--user", "alice:secret", "ftps://127.0.0.1:" + port + "/hello.txt");
+			Assert.True(get.ExitCode == 0, get.Output);
+			Assert.Equal("hello over ftps", get.Output);
 		}
 		finally
 		{

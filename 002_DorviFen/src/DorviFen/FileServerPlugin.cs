@@ -93,6 +93,9 @@ public class FileServerPlugin : IServerPlugin
         // As the first commit's start (qzkcw/snejn.cs) starts its FTP listeners: each FTP binding gets the FTP module.
         foreach (FtpBindingSection binding in _config.Ftp.Enabled ? _config.Ftp.Bindings : Array.Empty<FtpBindingSection>())
         {
+            // The server's certificates are the ones its secured FTP modules present (Server.Certificates).
+            foreach (Rebex.Security.Certificates.Certificate certificate in binding.Certificates ?? Array.Empty<Rebex.Security.Certificates.Certificate>())
+                server.Certificates.Add(new Rebex.Security.Certificates.CertificateChain(certificate.X509Certificate));
             foreach (IPEndPoint endPoint in EndPointUtils.ResolveAllAsync(new[] { binding.Endpoint }).GetAwaiter().GetResult())
             {
                 try

@@ -10,6 +10,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Rebex.IO;
+using Rebex.Security.Certificates;
 
 namespace Peltalor.Commands;
 
@@ -17,7 +18,8 @@ namespace Peltalor.Commands;
 /// An FTP session: reads the commands of the control connection, runs them through CommandSet on the
 /// logged-on user's file system, and moves files and listings over data connections.
 /// A transfer runs in the background while the session still reads ABOR and STAT; any other command
-/// waits for it to end.
+/// waits for it to end. With a server certificate, the control connection is secured by AUTH TLS (or from
+/// its first byte, implicit TLS) and data connections after PROT P (RFC 4217).
 /// </summary>
 internal sealed class FtpSession
 {
@@ -33,7 +35,9 @@ internal sealed class FtpSession
     readonly Connection control;
     readonly CommandReader reader;
     readonly Func<string, string, MPA> logon;
+    readonly CertificateChain certificate;
     readonly bool moduleRequiresTls;
+    readonly bool implicitTls;
     readonly int idleTimeout;
     readonly DataTransfer data = new DataTransfer();
     readonly SemaphoreSlim replyLock = new SemaphoreSlim(1, 1);
@@ -47,16 +51,21 @@ internal sealed class FtpSession
     volatile bool closing;
     volatile bool aborted;
     bool quit;
+    bool bufferSizeSet;
 
     /// <param name="control">The control connection.</param>
     /// <param name="logon">Checks a user name and password: the user's file system, or null when refused.</param>
+    /// <param name="certificate">The server's certificate chain for TLS; null when TLS is not offered.</param>
     /// <param name="moduleRequiresTls">Whether the module requires TLS (commands flagged RequireTls are then refused on a plain connection).</param>
+    /// <param name="implicitTls">Whether TLS starts with the connection's first byte (implicit FTPS).</param>
     /// <param name="idleTimeout">Longest wait of a data connection read in seconds; 0 or less waits for ever.</param>
-    public FtpSession(Connection control, Func<string, string, MPA> logon, bool moduleRequiresTls, int idleTimeout)
+    public FtpSession(Connection control, Func<string, string, MPA> logon, CertificateChain certificate, bool moduleRequiresTls, bool implicitTls, int idleTimeout)
     {
         this.control = control;
         this.logon = logon;
+        this.certificate = certificate;
         this.moduleRequiresTls = moduleRequiresTls;
+        this.implicitTls = implicitTls;
         this.idleTimeout = idleTimeout;
         reader = new CommandReader(control, Utf8, true);
     }
@@ -77,6 +86,8 @@ internal sealed class FtpSession
     {
         try
         {
+            if (implicitTls)
+                await control.Secure(certificate).ConfigureAwait(false);
             await Reply(220, "Service ready for new user.").ConfigureAwait(false);
             while (!quit)
             {
@@ -159,9 +170,9 @@ internal sealed class FtpSession
             quit = true;
             return;
         }
-        // No TLS is available, so every connection is plain: where the module requires TLS, the
-        // commands that require it are refused (RFC 4217 534).
-        if (handler.RequireTls && moduleRequiresTls)
+        // Where the module requires TLS, the commands that require it are refused until AUTH has
+        // secured the control connection (RFC 4217 534); AUTH, flagged so itself, is what secures it.
+        if (handler.RequireTls && moduleRequiresTls && !control.IsSecured && handler.Name != "AUTH")
         {
             await Reply(534, "Policy requires TLS.").ConfigureAwait(false);
             return;
@@ -319,7 +330,8 @@ internal sealed class FtpSession
 
     public Task ReplyFeat()
     {
-        return Reply(211, "Features:\n EPRT\n EPSV\n MDTM\n MFMT\n MLST type*;size*;modify*;perm*;\n PASV\n REST STREAM\n SIZE\n UTF8\nEnd");
+        string tls = certificate != null ? "\n AUTH TLS\n PBSZ\n PROT" : "";
+        return Reply(211, "Features:" + tls + "\n EPRT\n EPSV\n MDTM\n MFMT\n MLST type*;size*;modify*;perm*;\n PASV\n REST STREAM\n SIZE\n UTF8\nEnd");
     }
 
     public Task ReplyHelp(string args)
@@ -396,21 +408,59 @@ internal sealed class FtpSession
 
     #endregion
 
-    #region TLS commands (RFC 4217): no TLS is available
+    #region TLS commands (RFC 4217)
 
-    public Task StartAuthorization(string args)
+    /// <summary>
+    /// AUTH TLS: 234, then the control connection is negotiated as the TLS server.
+    /// </summary>
+    public async Task StartAuthorization(string args)
     {
-        return Reply(431, "TLS is not available.");
+        if (certificate == null)
+        {
+            await Reply(431, "TLS is not available.").ConfigureAwait(false);
+            return;
+        }
+        if (control.IsSecured)
+        {
+            await Reply(503, "The control connection is already secured.").ConfigureAwait(false);
+            return;
+        }
+        if (!string.Equals(args, "TLS", StringComparison.OrdinalIgnoreCase))
+        {
+            await Reply(504, "Only AUTH TLS is supported.").ConfigureAwait(false);
+            return;
+        }
+        await Reply(234, "Using authentication type TLS.").ConfigureAwait(false);
+        await control.Secure(certificate).ConfigureAwait(false);
     }
 
     public Task SetProtectionBufferSize(string args)
     {
-        return Reply(503, "PBSZ needs a secured control connection (AUTH).");
+        if (!control.IsSecured)
+            return Reply(503, "PBSZ needs a secured control connection (AUTH).");
+        // TLS protects a stream: the buffer size is always 0.
+        bufferSizeSet = true;
+        return Reply(200, "PBSZ=0");
     }
 
+    /// <summary>
+    /// PROT C (clear) or P (private: data connections are negotiated as the TLS server).
+    /// </summary>
     public Task SetDataConnectionProtection(string name, string args)
     {
-        return Reply(503, "PROT needs a secured control connection (AUTH).");
+        if (!control.IsSecured)
+            return Reply(503, "PROT needs a secured control connection (AUTH).");
+        if (!bufferSizeSet)
+            return Reply(503, "PBSZ first.");
+        string level = (args ?? "").Trim().ToUpperInvariant();
+        if (level == "C" || level == "P")
+        {
+            data.Protected = level == "P";
+            return Reply(200, "Protection level set to " + level + ".");
+        }
+        if (level == "S" || level == "E")
+            return Reply(536, "Protection level not supported.");
+        return Reply(504, "Protection level not understood.");
     }
 
     #endregion
@@ -637,6 +687,8 @@ internal sealed class FtpSession
             try
             {
                 await Reply(150, opening).ConfigureAwait(false);
+                if (data.Protected)
+                    await channel.Channel.Secure(certificate).ConfigureAwait(false);
                 result = await body(channel.Channel).ConfigureAwait(false);
             }
             catch (Exception ex)

@@ -10,7 +10,7 @@ namespace Rebex.Security.Certificates
 	using Asn1Tag = System.Formats.Asn1.Asn1Tag;
 
 	/// <summary>
-	/// An X.509 certificate, read from its DER encoding.
+	/// An X.509 certificate, read from its DER encoding (or a PKCS#12 file, with its private key).
 	/// </summary>
 	public class Certificate : IDisposable
 	{
@@ -20,7 +20,18 @@ namespace Rebex.Security.Certificates
 		{
 			if (data == null)
 				throw new ArgumentNullException("data");
-			inner = X509CertificateLoader.LoadCertificate(data);
+			// A PKCS#12 file (an FTP binding's certificate) brings the private key with it
+			inner = X509Certificate2.GetCertContentType(data) == X509ContentType.Pkcs12
+				? X509CertificateLoader.LoadPkcs12(data, null)
+				: X509CertificateLoader.LoadCertificate(data);
+		}
+
+		/// <summary>
+		/// The platform's certificate, with its private key if it has one (for the TLS server).
+		/// </summary>
+		internal X509Certificate2 X509Certificate
+		{
+			get { return inner; }
 		}
 
 		/// <summary>

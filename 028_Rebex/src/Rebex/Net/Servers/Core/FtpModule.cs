@@ -4,6 +4,7 @@
 // through Server.CD and gives them their file system as the SFTP subsystem context (CZA) does.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -12,14 +13,16 @@ using Rebex.Commands;
 using Rebex.IO;
 using Rebex.Net.Protocols;
 using Rebex.Net.Protocols.Ssh;
+using Rebex.Security.Certificates;
 using FtpMode = Rebex.SftpServer.Config.RuntimeConfig.FtpMode;
 
 namespace Rebex.Net.Servers.Core
 {
 	/// <summary>
-	/// Serves FTP (RFC 959) on the end point it is bound to. No TLS is in the build: Explicit and
-	/// ExplicitPlain serve plain FTP (AUTH is refused), ExplicitTls refuses the commands that require
-	/// TLS, and Implicit (TLS from the first byte) can't be served.
+	/// Serves FTP (RFC 959) on the end point it is bound to, secured with the server's certificate
+	/// (Server.Certificates) as RFC 4217 sets out: Explicit offers AUTH TLS, ExplicitTls refuses the
+	/// commands that require TLS until AUTH, ExplicitPlain serves plain FTP (AUTH is refused) and
+	/// Implicit negotiates TLS from the first byte.
 	/// </summary>
 	public class FtpModule : ServerModule
 	{
@@ -27,16 +30,12 @@ namespace Rebex.Net.Servers.Core
 
 		public FtpModule(FtpMode mode) : base("FTP")
 		{
-			if (mode == FtpMode.Implicit)
-			{
-				throw new NotSupportedException("Implicit FTP over TLS is not available.");
-			}
 			this.mode = mode;
 		}
 
 		public FtpMode Mode => mode;
 
-		internal bool RequiresTls => mode == FtpMode.ExplicitTls;
+		internal bool RequiresTls => mode == FtpMode.ExplicitTls || mode == FtpMode.Implicit;
 
 		public override int GetDefaultPort()
 		{
@@ -112,6 +111,15 @@ namespace Rebex.Net.Servers.Core
 					socket.Close();
 					return;
 				}
+				// As the first commit's FTP host does: a connection that needs TLS while the server has
+				// no certificate is refused.
+				CertificateChain certificate = module.Mode == FtpMode.ExplicitPlain ? null : Server.Certificates.FirstOrDefault();
+				if (module.RequiresTls && certificate == null)
+				{
+					Server.QD(LogLevel.Error, "Rejecting FTP connection from {0} (no server certificate, TLS_mode={1}).", remoteEndPoint, module.Mode);
+					socket.Close();
+					return;
+				}
 				lock (syncRoot)
 				{
 					do
@@ -120,7 +128,7 @@ namespace Rebex.Net.Servers.Core
 					}
 					while (sessions.ContainsKey(lastSessionId));
 					sessionId = lastSessionId;
-					session = new FtpServerSession(Server, module, socket, sessionId);
+					session = new FtpServerSession(Server, module, socket, sessionId, certificate);
 					sessions.Add(sessionId, new ServerSession(session));
 				}
 			}
@@ -208,7 +216,7 @@ namespace Rebex.Net.Servers.Core
 
 		private EventHandler<ValueEventArgs<Exception>> closedHandlers;
 
-		public FtpServerSession(Server server, FtpModule module, Socket socket, int id)
+		public FtpServerSession(Server server, FtpModule module, Socket socket, int id, CertificateChain certificate)
 		{
 			this.server = server;
 			this.module = module;
@@ -218,7 +226,7 @@ namespace Rebex.Net.Servers.Core
 			// A client sends ABOR's Telnet Synch as urgent data (RFC 959 4.1.3); it is read in line with the commands.
 			socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.OutOfBandInline, true);
 			Peltalor.Connection control = new Peltalor.Connection(socket, new Peltalor.LogWriter(server, module.GetType(), id), server.Settings.MaxIdleDuration);
-			session = new Peltalor.Commands.FtpSession(control, Logon, module.RequiresTls, server.Settings.MaxIdleDuration);
+			session = new Peltalor.Commands.FtpSession(control, Logon, certificate, module.RequiresTls, module.Mode == FtpMode.Implicit, server.Settings.MaxIdleDuration);
 		}
 
 		/// <summary>

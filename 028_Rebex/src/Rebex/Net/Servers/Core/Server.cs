@@ -12,6 +12,7 @@ using Rebex.Commands;
 using Rebex.IO;
 using Rebex.Net.Protocols;
 using Rebex.Net.Protocols.Ssh;
+using Rebex.Security.Certificates;
 
 namespace Rebex.Net.Servers.Core
 {
@@ -53,6 +54,8 @@ namespace Rebex.Net.Servers.Core
 		private readonly int id;
 
 		private readonly IEA keys;
+
+		private readonly List<CertificateChain> certificates = new List<CertificateChain>();
 
 		private readonly ServerSettings settings;
 
@@ -175,6 +178,11 @@ namespace Rebex.Net.Servers.Core
 		}
 
 		public ICollection<SshPrivateKey> Keys => keys;
+
+		/// <summary>
+		/// The X.509 certificate chains that the secured FTP modules present (as the FTP hosts of lagni.cs and exaob.cs read them).
+		/// </summary>
+		public ICollection<CertificateChain> Certificates => certificates;
 
 		public ServerSettings Settings => settings;
 
