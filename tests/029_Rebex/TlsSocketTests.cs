@@ -42,9 +42,11 @@ public class TlsSocketTests
 	{
 		using var cert = SelfSigned();
 
-		var error = Record.Exception(() => RunPair(cert, new Verifier(TlsCertificateAcceptance.UnknownAuthority), (c, s) => { }));
+		var verifier = new Verifier(TlsCertificateAcceptance.UnknownAuthority);
+		var error = Record.Exception(() => RunPair(cert, verifier, (c, s) => { }));
 
 		Assert.IsAssignableFrom<AuthenticationException>(error);
+		Assert.Equal(cert.Thumbprint, verifier.SeenThumbprint);
 	}
 
 	private static void RunPair(X509Certificate2 cert, Verifier verifier, Action<TlsSocket, TlsSocket> exchange)
@@ -122,7 +124,7 @@ public class TlsSocketTests
 
 		public string SeenCommonName { get; private set; }
 
-		public TlsCertificateAcceptance Verify(CertificateChain certificateChain, string commonName)
+		public TlsCertificateAcceptance Verify(TlsSocket socket, string commonName, CertificateChain certificateChain)
 		{
 			SeenThumbprint = ((X509Certificate2)certificateChain.LeafCertificate).Thumbprint;
 			SeenCommonName = commonName;

@@ -30,15 +30,25 @@ public class LoggingSectionYamlValidator : AbstractValidator<LoggingSectionYaml>
             return $"Custom Serilog configuration file '{AppPaths.LoggingConfigPath}' is missing.";
         }
 
+        // Serilog reports bad settings through SelfLog rather than throwing, so what it reports counts as failure (as the
+        // first commit's logger test, Logging.TestLogger, does).
+        var selfLog = new System.Text.StringBuilder();
+        Serilog.Debugging.SelfLog.Enable(message => selfLog.AppendLine(message));
         try
         {
             // Building and disposing a logger from the file runs its sinks' construction too.
             new LoggerConfiguration().ReadFrom.Configuration(new ConfigurationBuilder().AddJsonFile(AppPaths.LoggingConfigPath).Build()).CreateLogger().Dispose();
+            if (selfLog.Length > 0)
+                return "SelfLog -> " + selfLog;
         }
         catch (Exception e)
         {
             // The whole exception, including its stack trace, becomes the failure message.
             return e.ToString();
+        }
+        finally
+        {
+            Serilog.Debugging.SelfLog.Disable();
         }
 
         return null;

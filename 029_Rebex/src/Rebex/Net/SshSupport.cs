@@ -464,14 +464,14 @@ namespace Rebex.Net
             bool twofishEnabled = this.IsSetEnc(SshEncryptionAlgorithm.Twofish) && przdo.rshtq.frlht(SymmetricKeyAlgorithmId.Twofish);
             bool blowfishEnabled = this.IsSetEnc(SshEncryptionAlgorithm.Blowfish) && przdo.rshtq.frlht(SymmetricKeyAlgorithmId.Blowfish);
             bool rc4Enabled = this.IsSetEnc(SshEncryptionAlgorithm.RC4) && przdo.rshtq.frlht(SymmetricKeyAlgorithmId.ArcFour);
-            // Under a FIPS-only policy, CTR stays enabled only if the policy reports an approved
-            // AES-CTR implementation.
+            // Under a FIPS-only policy, CTR stays enabled only if the policy's AES-CTR option is set
+            // (nlgdm.degyg, its ForceAesCtr option).
             bool ctrModeEnabled = this.IsSetCipherMode(SshCipherModes.CTR) && (!przdo.nlgdm.xmtxv || przdo.nlgdm.degyg);
             bool cbcModeEnabled = this.IsSetCipherMode(SshCipherModes.CBC);
             bool aeadModeEnabled = this.IsSetCipherMode(SshCipherModes.AEAD);
             // GCM needs both the Aead mode bit and runtime AES-GCM support, and additionally AES
             // itself in addGcm.
-            bool gcmSupport = aeadModeEnabled && System.Security.Cryptography.AesGcm.IsSupported;
+            bool gcmSupport = aeadModeEnabled && przdo.lfrzj.zsgdy(16, 16);
 
             #region Build list
 
@@ -1631,7 +1631,7 @@ namespace Rebex.Net
         private static string GetDefaultVersionHintString()
         {
             int versionBuild = przdo.xrpcj.bpiwb(typeof(SshSupport).Assembly).Build;
-            // The default is built from the runtime build number plus a resource suffix.
+            // The default is built from this assembly's build number plus a resource suffix.
             return "Rebex.SSH_" + versionBuild.ToString() + Resources.Gentleware.GetString("GContent54964");
         }
     }

@@ -163,7 +163,7 @@ namespace Rebex.Net
 					serverChain.Add(chain.ChainElements[i].Certificate);
 			}
 
-			TlsCertificateAcceptance acceptance = verifier.Verify(serverChain, _remoteHostname);
+			TlsCertificateAcceptance acceptance = verifier.Verify(_owner, _remoteHostname, serverChain);
 			if (acceptance != TlsCertificateAcceptance.Accept && Logger != null)
 				Logger.Write(LogLevel.Info, typeof(TlsSocket), _owner.TransportId, "TlsCoreConnection.VerifyServerCertificate", StringUtil.Format(Strings.CertificateRefused, new object[] { acceptance }));
 			return acceptance == TlsCertificateAcceptance.Accept;

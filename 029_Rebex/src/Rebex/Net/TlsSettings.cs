@@ -78,10 +78,11 @@ namespace Rebex.Net
 	}
 
 	/// <summary>
-	/// Decides whether the server's certificate chain is accepted for the given common name.
+	/// Decides whether the server's certificate chain is accepted for the given common name (the form the first
+	/// commit's verifiers implement: CertificateVerifierProxy, TlsCertificateVerifierAdapter).
 	/// </summary>
 	internal interface ICertificateVerifier
 	{
-		TlsCertificateAcceptance Verify(CertificateChain certificateChain, string commonName);
+		TlsCertificateAcceptance Verify(TlsSocket socket, string commonName, CertificateChain certificateChain);
 	}
 }

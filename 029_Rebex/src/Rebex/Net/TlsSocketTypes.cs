@@ -123,7 +123,7 @@ namespace Rebex.Net
 
 	internal static class Strings
 	{
-		public const string SettingsLocked = "Cannot change settings that are being used for a socket at the moment.";
+		public const string SettingsLocked = "Cannot change parameters that are being used for a socket at the moment.";
 		public const string AlreadySecured = "Socket is already secured.";
 		public const string NotSecured = "Socket has not been secured yet.";
 		public const string NotInitialized = "TLS connection has not been initialized.";
