@@ -154,6 +154,42 @@ public class FtpServerTests
 		}
 	}
 
+	// PASV binds the data connection in the module's port range (550 while every port of it is taken)
+	// and its 227 reply advertises the module's server address (curl skips that address and keeps 127.0.0.1)
+	[Fact]
+	public void PassiveModeUsesTheDataPortRangeAndServerAddress()
+	{
+		string dir = Directory.CreateTempSubdirectory("ftp-server-").FullName;
+		File.WriteAllText(Path.Combine(dir, "hello.txt"), "hello");
+		int port = FreePort(), first = FreePort();
+		var server = new FileServer();
+		server.Users["alice"] = new ServerUser("alice", "secret", dir);
+		var module = new FtpModule(FtpMode.Explicit) { FtpDataPortRange = new Rebex.Net.PortRange(first, first + 1), FtpServerAddress = IPAddress.Parse("127.0.0.2") };
+		server.Bind(new IPEndPoint(IPAddress.Loopback, port), module);
+		server.Start();
+		try
+		{
+			string[] list = { "-v", "--disable-epsv", "--ftp-skip-pasv-ip", "--user", "alice:secret", "ftp://127.0.0.1:" + port + "/" };
+			var taken = new List<TcpListener> { new TcpListener(IPAddress.Loopback, first), new TcpListener(IPAddress.Loopback, first + 1) };
+			foreach (var listener in taken)
+				try { listener.Start(); } catch (SocketException) { } // a port held elsewhere is taken as well
+			Assert.Contains("550 No free port available.", Curl(list).Output);
+			taken.ForEach(listener => listener.Stop());
+
+			var (exitCode, output) = Curl(list);
+			Assert.True(exitCode == 0, output);
+			Assert.Contains("hello.txt", output);
+			var reply = System.Text.RegularExpressions.Regex.Match(output, @"227 Entering Passive Mode \(127,0,0,2,(\d+),(\d+)\)");
+			Assert.True(reply.Success, output);
+			Assert.InRange(int.Parse(reply.Groups[1].Value) * 256 + int.Parse(reply.Groups[2].Value), first, first + 1);
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+
 	[Fact]
 	public void WrongPasswordIsRefused()
 	{

@@ -96,11 +96,15 @@ public class FileServerPlugin : IServerPlugin
             // The server's certificates are the ones its secured FTP modules present (Server.Certificates).
             foreach (Rebex.Security.Certificates.Certificate certificate in binding.Certificates ?? Array.Empty<Rebex.Security.Certificates.Certificate>())
                 server.Certificates.Add(new Rebex.Security.Certificates.CertificateChain(certificate.X509Certificate));
+            // Its passive data ports (a binding without them holds 0-0: any port) and the IPv4 address PASV replies advertise.
+            Rebex.Net.PortRange dataPorts = binding.DataPortRange.Max == 0 ? null : Utils.PortRangeExtensions.ToServerPortRange(binding.DataPortRange).GetValueOrThrow(error => new ArgumentException(error));
+            IPAddress externalAddress = binding.ExternalAddress?.gmgdm().GetAwaiter().GetResult().GetValueOrThrow(error => new ArgumentException(error))
+                .FirstOrDefault(address => address.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
             foreach (IPEndPoint endPoint in EndPointUtils.ResolveAllAsync(new[] { binding.Endpoint }).GetAwaiter().GetResult())
             {
                 try
                 {
-                    server.Bind(endPoint, new FtpModule(binding.Mode));
+                    server.Bind(endPoint, new FtpModule(binding.Mode) { FtpDataPortRange = dataPorts, FtpServerAddress = externalAddress });
                 }
                 catch (NotSupportedException ex)
                 {

@@ -39,6 +39,8 @@ internal sealed class FtpSession
     readonly bool moduleRequiresTls;
     readonly bool implicitTls;
     readonly int idleTimeout;
+    readonly Rebex.Net.PortRange dataPortRange;
+    readonly IPAddress serverAddress;
     readonly DataTransfer data = new DataTransfer();
     readonly SemaphoreSlim replyLock = new SemaphoreSlim(1, 1);
 
@@ -59,7 +61,10 @@ internal sealed class FtpSession
     /// <param name="moduleRequiresTls">Whether the module requires TLS (commands flagged RequireTls are then refused on a plain connection).</param>
     /// <param name="implicitTls">Whether TLS starts with the connection's first byte (implicit FTPS).</param>
     /// <param name="idleTimeout">Longest wait of a data connection read in seconds; 0 or less waits for ever.</param>
-    public FtpSession(Connection control, Func<string, string, MPA> logon, CertificateChain certificate, bool moduleRequiresTls, bool implicitTls, int idleTimeout)
+    /// <param name="dataPortRange">The ports PASV/EPSV listen on; null for any free port.</param>
+    /// <param name="serverAddress">The address the 227 reply advertises; null for the control connection's local address.</param>
+    public FtpSession(Connection control, Func<string, string, MPA> logon, CertificateChain certificate, bool moduleRequiresTls, bool implicitTls, int idleTimeout,
+        Rebex.Net.PortRange dataPortRange, IPAddress serverAddress)
     {
         this.control = control;
         this.logon = logon;
@@ -67,6 +72,8 @@ internal sealed class FtpSession
         this.moduleRequiresTls = moduleRequiresTls;
         this.implicitTls = implicitTls;
         this.idleTimeout = idleTimeout;
+        this.dataPortRange = dataPortRange;
+        this.serverAddress = serverAddress;
         reader = new CommandReader(control, Utf8, true);
     }
 
@@ -512,7 +519,8 @@ internal sealed class FtpSession
     #region data connections
 
     /// <summary>
-    /// PASV (227) and EPSV (229, RFC 2428): listens on the control connection's local address for one data connection.
+    /// PASV (227) and EPSV (229, RFC 2428): listens on the control connection's local address for one data connection,
+    /// on a port of the module's data port range; 227 advertises the module's server address where one is set.
     /// </summary>
     public Task StartPassiveMode(string name, string args, bool extended)
     {
@@ -532,7 +540,11 @@ internal sealed class FtpSession
 
         ClosePassiveListener();
         Socket listener = new Socket(local.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-        listener.Bind(new IPEndPoint(local, 0));
+        if (!(dataPortRange ?? Rebex.Net.PortRange.Empty).TryBind(listener, local))
+        {
+            listener.Dispose();
+            return Reply(550, "No free port available.");
+        }
         listener.Listen(1);
         int port = ((IPEndPoint)listener.LocalEndPoint).Port;
         passiveListener = listener;
@@ -542,7 +554,7 @@ internal sealed class FtpSession
 
         if (extended)
             return Reply(229, "Entering Extended Passive Mode (|||" + port.ToString(CultureInfo.InvariantCulture) + "|).");
-        byte[] address = local.GetAddressBytes();
+        byte[] address = (serverAddress ?? local).GetAddressBytes();
         return Reply(227, string.Format(CultureInfo.InvariantCulture, "Entering Passive Mode ({0},{1},{2},{3},{4},{5}).",
             address[0], address[1], address[2], address[3], port >> 8, port & 0xFF));
     }

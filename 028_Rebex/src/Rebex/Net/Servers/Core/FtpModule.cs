@@ -35,6 +35,17 @@ namespace Rebex.Net.Servers.Core
 
 		public FtpMode Mode => mode;
 
+		/// <summary>
+		/// The ports PASV/EPSV listen on (null: any free port), as the first commit's server settings
+		/// held them; here per module, since each FTP binding of the configuration has its own.
+		/// </summary>
+		public PortRange FtpDataPortRange { get; set; }
+
+		/// <summary>
+		/// The address the 227 reply to PASV advertises (null: the control connection's local address).
+		/// </summary>
+		public IPAddress FtpServerAddress { get; set; }
+
 		internal bool RequiresTls => mode == FtpMode.ExplicitTls || mode == FtpMode.Implicit;
 
 		public override int GetDefaultPort()
@@ -226,7 +237,7 @@ namespace Rebex.Net.Servers.Core
 			// A client sends ABOR's Telnet Synch as urgent data (RFC 959 4.1.3); it is read in line with the commands.
 			socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.OutOfBandInline, true);
 			Peltalor.Connection control = new Peltalor.Connection(socket, new Peltalor.LogWriter(server, module.GetType(), id), server.Settings.MaxIdleDuration);
-			session = new Peltalor.Commands.FtpSession(control, Logon, certificate, module.RequiresTls, module.Mode == FtpMode.Implicit, server.Settings.MaxIdleDuration);
+			session = new Peltalor.Commands.FtpSession(control, Logon, certificate, module.RequiresTls, module.Mode == FtpMode.Implicit, server.Settings.MaxIdleDuration, module.FtpDataPortRange, module.FtpServerAddress);
 		}
 
 		/// <summary>

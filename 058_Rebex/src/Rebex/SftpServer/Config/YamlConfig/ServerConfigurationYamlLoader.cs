@@ -68,7 +68,7 @@ public static class ServerConfigurationYamlLoader
 				binding.Mode,
 				Array.ConvertAll(groups.FirstOrDefault(group => group.Name == binding.CertificateGroup)?.Certificates ?? Array.Empty<string>(),
 					file => new Certificate(File.ReadAllBytes(PathUtils.GetFullPath(file)))),
-				binding.DataPortRange == null ? default : PortRangeParser.ParseRange(binding.DataPortRange).GetValueOrThrow(error => new ArgumentException(error)),
+				binding.DataPortRange == null ? default : PortRangeParser.ParseRange(binding.DataPortRange).GetValueOrThrow(error => new ArgumentException(binding.DataPortRange.Contains(',') ? "dataPortRange holds one range, not a list: " + binding.DataPortRange : error)),
 				binding.ExternalAddress == null ? null : (fywcz?)binding.ExternalAddress)), yaml.Ftp.Bindings.Length > 0);
 		}
 		if (yaml.Keys != null)
