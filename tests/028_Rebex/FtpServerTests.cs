@@ -91,6 +91,34 @@ public class FtpServerTests
 		}
 	}
 
+	// Active data (-P: EPRT), APPE (-a) adding at the end, REST (-C) starting a download at its offset
+	[Fact]
+	public void CurlAppendsAndResumesOverActiveData()
+	{
+		string dir = Directory.CreateTempSubdirectory("ftp-server-").FullName;
+		string root = Directory.CreateDirectory(Path.Combine(dir, "root")).FullName;
+		File.WriteAllText(Path.Combine(root, "log.txt"), "abc");
+		File.WriteAllText(Path.Combine(dir, "more.txt"), "def");
+		int port = FreePort();
+		var server = StartServer(port, root);
+		try
+		{
+			string url = "ftp://127.0.0.1:" + port + "/log.txt";
+			var append = Curl("-P", "127.0.0.1", "--user", "alice:secret", "-a", "-T", Path.Combine(dir, "more.txt"), url);
+			Assert.True(append.ExitCode == 0, append.Output);
+			Assert.Equal("abcdef", File.ReadAllText(Path.Combine(root, "log.txt")));
+
+			var resumed = Curl("-P", "127.0.0.1", "--user", "alice:secret", "-C", "2", url);
+			Assert.True(resumed.ExitCode == 0, resumed.Output);
+			Assert.Equal("cdef", resumed.Output);
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+
 	private static X509Certificate2 SelfSigned()
 	{
 		using var key = RSA.Create(2048);

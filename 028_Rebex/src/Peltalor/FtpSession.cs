@@ -79,11 +79,6 @@ internal sealed class FtpSession
 
     LogWriter Log => control.Log;
 
-    /// <summary>
-    /// The logged-on user's name, or null.
-    /// </summary>
-    public string UserName => loggedOnUser;
-
     #region command loop
 
     /// <summary>
@@ -124,7 +119,7 @@ internal sealed class FtpSession
         finally
         {
             await EndTransfer(true).ConfigureAwait(false);
-            ClosePassiveListener();
+            DropPendingChannel();
             control.Dispose();
         }
     }
@@ -538,7 +533,7 @@ internal sealed class FtpSession
         if (!extended && local.AddressFamily != AddressFamily.InterNetwork)
             return Reply(425, "Use EPSV on an IPv6 connection.");
 
-        ClosePassiveListener();
+        DropPendingChannel();
         Socket listener = new Socket(local.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
         if (!(dataPortRange ?? Rebex.Net.PortRange.Empty).TryBind(listener, local))
         {
@@ -587,6 +582,18 @@ internal sealed class FtpSession
     }
 
     /// <summary>
+    /// Drops the data connection of a PASV/EPSV that no transfer used: the listener is closed, and
+    /// the connection, once accepted, too.
+    /// </summary>
+    void DropPendingChannel()
+    {
+        Task<ChannelResult> pending = data.PendingChannel;
+        data.PendingChannel = null;
+        ClosePassiveListener();
+        pending?.ContinueWith(accepted => accepted.Result.Channel?.Dispose(), TaskScheduler.Default);
+    }
+
+    /// <summary>
     /// PORT (h1,h2,h3,h4,p1,p2) and EPRT (|proto|address|port|, RFC 2428): the client's address for
     /// the next data connections.
     /// </summary>
@@ -596,8 +603,7 @@ internal sealed class FtpSession
         int port;
         if (extended ? !ParseEprt(args, out address, out port) : !ParsePort(args, out address, out port))
             return Reply(501, "Syntax error in parameters or arguments.");
-        ClosePassiveListener();
-        data.PendingChannel = null;
+        DropPendingChannel();
         data.Mode = DataMode.Active;
         data.Endpoint = new DataEndpoint(address, port);
         return Reply(200, name + " command successful.");
@@ -768,8 +774,7 @@ internal sealed class FtpSession
             return;
         }
         await EndTransfer(false).ConfigureAwait(false);
-        ClosePassiveListener();
-        data.PendingChannel = null;
+        DropPendingChannel();
         data.Mode = DataMode.Default;
         await Reply(226, "ABOR command successful.").ConfigureAwait(false);
     }
@@ -1078,11 +1083,14 @@ internal sealed class FtpSession
         if (string.IsNullOrEmpty(args))
             return Reply(501, "Syntax error in parameters or arguments.");
         string path = Resolve(args);
+        // REST holds for the next transfer command only, whether it fails or not (RFC 959 4.1.3).
+        long offset = data.RestartOffset;
+        data.RestartOffset = 0;
         BPA handle = fileSystem.C(path, StorageMode.Open, HPA.I);
         try
         {
-            if (data.RestartOffset > 0)
-                fileSystem.Z(handle, StorageSeekOrigin.Begin, data.RestartOffset);
+            if (offset > 0)
+                fileSystem.Z(handle, StorageSeekOrigin.Begin, offset);
         }
         catch
         {
@@ -1131,6 +1139,7 @@ internal sealed class FtpSession
             return Reply(501, "Syntax error in parameters or arguments.");
         string path = Resolve(args);
         long offset = data.RestartOffset;
+        data.RestartOffset = 0;
         BPA handle = fileSystem.C(path, append || offset > 0 ? StorageMode.OpenOrCreate : StorageMode.Create, HPA.D);
         try
         {
