@@ -114,7 +114,7 @@ namespace Rebex.Net.Protocols.Ssh
 		}
 
 		/// <summary>
-		/// The connection service of the server: opens the session channels the client asks for
+		/// The connection service of the server: opens the session channels and tunnels the client asks for
 		/// and passes channel messages to their channels.
 		/// </summary>
 		private class ConnectionService : OEA, WEA
@@ -152,6 +152,11 @@ namespace Rebex.Net.Protocols.Ssh
 					case YDM.JD:
 						{
 							ChannelOpenPacket open = new ChannelOpenPacket(from);
+							if (open.ChannelType == "direct-tcpip")
+							{
+								OpenTunnel(open);
+								break;
+							}
 							if (open.ChannelType != "session")
 							{
 								// SSH_OPEN_UNKNOWN_CHANNEL_TYPE
@@ -193,6 +198,37 @@ namespace Rebex.Net.Protocols.Ssh
 						break;
 					default:
 						throw new AFM(true, ODM.D, "Unexpected packet received.");
+				}
+			}
+
+			/// <summary>
+			/// A tunnel (direct-tcpip) is handed to the host (DD), which connects in the background;
+			/// the channel is confirmed and started once the connection stands, refused otherwise.
+			/// </summary>
+			private void OpenTunnel(ChannelOpenPacket open)
+			{
+				int id = T();
+				bool accepted = DD(open.HostToConnect, open.PortToConnect, delegate(BZA tunnel)
+				{
+					if (tunnel == null)
+					{
+						Q(id);
+						// SSH_OPEN_CONNECT_FAILED
+						manager.TA(new ChannelOpenFailurePacket(open.SenderChannel, PIM.D, "Connect failed."));
+						return;
+					}
+					ChannelOpenConfirmationPacket confirmation = new ChannelOpenConfirmationPacket(open.SenderChannel, id, 0);
+					GEA channel = new GEA(manager, this, open, confirmation, false);
+					J(id, channel);
+					manager.TA(confirmation);
+					tunnel.QF(channel, null);
+					channel.GF(tunnel);
+				});
+				if (!accepted)
+				{
+					Q(id);
+					// SSH_OPEN_ADMINISTRATIVELY_PROHIBITED
+					manager.TA(new ChannelOpenFailurePacket(open.SenderChannel, PIM.I, "Tunneling not enabled."));
 				}
 			}
 		}

@@ -594,6 +594,10 @@ namespace Rebex.Net.Servers.Core
 			{
 				Close();
 			}
+			catch (ObjectDisposedException)
+			{
+				// The tunnel has closed already.
+			}
 		}
 
 		void BZA.EF()
@@ -643,9 +647,13 @@ namespace Rebex.Net.Servers.Core
 				return;
 			}
 			socket.Close();
-			if (channel != null && !channel.VD)
+			if (channel != null)
 			{
-				channel.GD();
+				if (!channel.VD)
+				{
+					channel.GD();
+				}
+				channel.LD(null);
 			}
 		}
 	}
