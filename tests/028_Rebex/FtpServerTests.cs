@@ -218,6 +218,45 @@ public class FtpServerTests
 		}
 	}
 
+	/// <summary>
+	/// The machine-readable listings (RFC 3659 MLSD/MLST) and the name list (NLST), read by Python's ftplib.
+	/// </summary>
+	[Fact]
+	public void MachineListingsAndNameListDescribeTheFolder()
+	{
+		string dir = Directory.CreateTempSubdirectory("ftp-server-").FullName;
+		string root = Directory.CreateDirectory(Path.Combine(dir, "root")).FullName;
+		File.WriteAllText(Path.Combine(root, "a.txt"), "12345");
+		Directory.CreateDirectory(Path.Combine(root, "sub"));
+		int port = FreePort();
+		var server = StartServer(port, root);
+		try
+		{
+			var start = new ProcessStartInfo("python3") { RedirectStandardOutput = true, RedirectStandardError = true };
+			start.ArgumentList.Add("-c");
+			start.ArgumentList.Add(
+				"import ftplib,sys\n" +
+				"f=ftplib.FTP()\nf.connect('127.0.0.1'," + port + ")\nf.login('alice','secret')\n" +
+				"print(sorted(f.nlst()))\n" +
+				"print(sorted((n,m['type'],m.get('size')) for n,m in f.mlsd()))\n" +
+				"print(f.sendcmd('MLST a.txt').splitlines()[1])\nf.quit()");
+			using var python = Process.Start(start);
+			var error = python.StandardError.ReadToEndAsync();
+			string output = python.StandardOutput.ReadToEnd();
+			python.WaitForExit();
+			Assert.True(python.ExitCode == 0, output + error.Result);
+			string[] lines = output.Split('\n', System.StringSplitOptions.TrimEntries);
+			Assert.Equal("['a.txt', 'sub']", lines[0]);
+			Assert.Equal("[('a.txt', 'file', '5'), ('sub', 'dir', None)]", lines[1]);
+			Assert.Matches(@"size=5;.*type=file;.* /a\.txt$|type=file;.*size=5;.* /a\.txt$", lines[2]);
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+
 	[Fact]
 	public void WrongPasswordIsRefused()
 	{
