@@ -30,12 +30,7 @@ public partial class StartTests
 		string work = Directory.CreateTempSubdirectory().FullName;
 		using var container = ContainerSetup.CreateContainer(new settings());
 		var users = container.Resolve<UserMan>();
-		var user = new User(name);
-		users.SetUserPassword(user, "secret");
-		// No keys are given, so key logon is off, as "user add" leaves it.
-		user.PublicKeyAuth = AuthenticationMode.Disabled;
-		user.PathMappings.Add(new PathMapping("/", root, FileAccessRights.All));
-		users.Add(user);
+		AddUser(users, name, root);
 
 		try
 		{
@@ -55,6 +50,21 @@ public partial class StartTests
 			Directory.Delete(root, true);
 			Directory.Delete(work, true);
 		}
+	}
+
+	/// <summary>
+	/// Adds a user of the store who logs on with the password "secret" (no keys, so key logon is off, as "user add"
+	/// leaves it), with the folder at "/" and the other mappings given.
+	/// </summary>
+	private static void AddUser(UserMan users, string name, string root, params PathMapping[] mappings)
+	{
+		var user = new User(name);
+		users.SetUserPassword(user, "secret");
+		user.PublicKeyAuth = AuthenticationMode.Disabled;
+		user.PathMappings.Add(new PathMapping("/", root, FileAccessRights.All));
+		foreach (PathMapping mapping in mappings)
+			user.PathMappings.Add(mapping);
+		users.Add(user);
 	}
 
 	/// <summary>

@@ -32,11 +32,7 @@ public partial class StartTests
 		string work = Directory.CreateTempSubdirectory().FullName;
 		using var container = ContainerSetup.CreateContainer(new settings());
 		var users = container.Resolve<UserMan>();
-		var user = new User(name);
-		users.SetUserPassword(user, "secret");
-		user.PublicKeyAuth = AuthenticationMode.Disabled;
-		user.PathMappings.Add(new PathMapping("/", root, FileAccessRights.All));
-		users.Add(user);
+		AddUser(users, name, root);
 
 		var probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();

@@ -333,17 +333,7 @@ namespace Rebex.Net.Servers.Core
 		/// </summary>
 		SPA HZA.C()
 		{
-			if (user.Mappings.Count == 0)
-			{
-				return null;
-			}
-			SPA fileSystem = new Providers.LocalFolderFileSystem(user.Mappings);
-			FileServer fileServer = server as FileServer;
-			if (fileServer == null)
-			{
-				return fileSystem;
-			}
-			return new DAM(fileServer, fileSystem, module.Name, user, this);
+			return CZA.UserFileSystem(server, user, module.Name, this);
 		}
 
 		string HZA.T()

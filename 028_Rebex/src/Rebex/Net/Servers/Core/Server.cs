@@ -438,6 +438,14 @@ namespace Rebex.Net.Servers.Core
 		/// </summary>
 		SPA HZA.C()
 		{
+			return UserFileSystem(server, user, module.Name, this);
+		}
+
+		/// <summary>
+		/// The user's file system for the module's session context (the FTP session builds it here too).
+		/// </summary>
+		internal static SPA UserFileSystem(Server server, ServerUser user, string moduleName, HZA context)
+		{
 			if (user.Mappings.Count == 0)
 			{
 				return null;
@@ -448,7 +456,7 @@ namespace Rebex.Net.Servers.Core
 			{
 				return fileSystem;
 			}
-			return new DAM(fileServer, fileSystem, module.Name, user, this);
+			return new DAM(fileServer, fileSystem, moduleName, user, context);
 		}
 
 		/// <summary>
