@@ -64,7 +64,6 @@ namespace idwzl
                 switch (matchMode)
                 {
                     case FileSetMatchMode.MatchDirectory:
-                        return true;
                     case FileSetMatchMode.MatchFile:
                         return true;
                     case FileSetMatchMode.TraverseDirectory:
@@ -137,43 +136,14 @@ namespace idwzl
             switch (traversalMode)
             {
                 case TraversalMode.NonRecursive:
-                    switch (transferAction)
-                    {
-                        case TransferAction.Uploading:
-                        case TransferAction.Downloading:
-                            if (!endsWithSeparator)
-                                iOverwriteSubdirectory = !IsWorkingDir(trimmedPath, transferAction);
-                            break;
-                        case TransferAction.Deleting:
-                            iOverwriteSubdirectory = !IsWorkingDir(trimmedPath, transferAction) && !endsWithSeparator;
-                            break;
-                        case TransferAction.Listing:
-                            iOverwriteSubdirectory = true;
-                            break;
-                        default:
-                            throw przdo.khwxb.sirmd("traverseParam", transferAction, "Unsupported value.");
-                    }
+                    SetOverwriteSubdirectory(trimmedPath, transferAction, endsWithSeparator, true);
                     break;
 
                 case TraversalMode.Recursive:
                     // Everything under the base path, whatever the action ("*" in this mode also
                     // matches all that lies below it).
                     fileSet.Include("*", TraversalMode.Recursive);
-                    switch (transferAction)
-                    {
-                        case TransferAction.Uploading:
-                        case TransferAction.Downloading:
-                            if (!endsWithSeparator)
-                                iOverwriteSubdirectory = !IsWorkingDir(trimmedPath, transferAction);
-                            break;
-                        case TransferAction.Deleting:
-                            iOverwriteSubdirectory = !IsWorkingDir(trimmedPath, transferAction) && !endsWithSeparator;
-                            break;
-                        case TransferAction.Listing:
-                            break;
-                        default:
-                            throw przdo.khwxb.sirmd("traverseParam", transferAction, "Unsupported value.");
-                    }
+                    SetOverwriteSubdirectory(trimmedPath, transferAction, endsWithSeparator, false);
                     break;
 
                 case TraversalMode.MatchFilesShallow:
@@ -195,6 +165,31 @@ namespace idwzl
 
                 default:
                     throw przdo.khwxb.sirmd("matchMode", traversalMode, "Unsupported value.");
+            }
+        }
+
+        /// <summary>
+        /// Whether the named directory itself is recreated under the target; listing sets it only
+        /// when not recursive.
+        /// </summary>
+        private void SetOverwriteSubdirectory(string trimmedPath, TransferAction transferAction, bool endsWithSeparator, bool listingOverwrites)
+        {
+            switch (transferAction)
+            {
+                case TransferAction.Uploading:
+                case TransferAction.Downloading:
+                    if (!endsWithSeparator)
+                        iOverwriteSubdirectory = !IsWorkingDir(trimmedPath, transferAction);
+                    break;
+                case TransferAction.Deleting:
+                    iOverwriteSubdirectory = !IsWorkingDir(trimmedPath, transferAction) && !endsWithSeparator;
+                    break;
+                case TransferAction.Listing:
+                    if (listingOverwrites)
+                        iOverwriteSubdirectory = true;
+                    break;
+                default:
+                    throw przdo.khwxb.sirmd("traverseParam", transferAction, "Unsupported value.");
             }
         }
 

@@ -679,14 +679,7 @@ namespace idwzl
                     catch (eohoe ex)
                     {
                         items.Clear();
-                        var abort = hqdgm(ex);
-                        if (abort != null)
-                            throw abort;
-                        meiwf(BatchOperationStep.DirectoryRetrievalFailed);
-                        var reaction = default(xfvtz);
-                        var error = mnfut(ex.Message, ex, TransferProblemType.CannotReadFromDirectory);
-                        autqs(error, TransferProblemType.CannotReadFromDirectory, directory.Item, null, xfvtz.ThrowException, ItemReactions, ref reaction);
-                        if (reaction != xfvtz.Retry)
+                        if (!Retried(ex, TransferProblemType.CannotReadFromDirectory, BatchOperationStep.DirectoryRetrievalFailed, directory.Item))
                         {
                             meiwf(BatchOperationStep.DirectoryRetrievalSkipped);
                             return;
@@ -766,14 +759,7 @@ namespace idwzl
                 }
                 catch (eohoe ex)
                 {
-                    var abort = hqdgm(ex);
-                    if (abort != null)
-                        throw abort;
-                    var reaction = default(xfvtz);
-                    var error = mnfut(ex.Message, ex, TransferProblemType.CannotCreateDirectory);
-                    meiwf(BatchOperationStep.DirectoryProcessingFailed);
-                    autqs(error, TransferProblemType.CannotCreateDirectory, entry.Item, null, xfvtz.ThrowException, ItemReactions, ref reaction);
-                    if (reaction != xfvtz.Retry)
+                    if (!Retried(ex, TransferProblemType.CannotCreateDirectory, BatchOperationStep.DirectoryProcessingFailed, entry.Item))
                     {
                         meiwf(BatchOperationStep.DirectorySkipped);
                         return;
@@ -887,20 +873,28 @@ namespace idwzl
                 }
                 catch (eohoe ex)
                 {
-                    var abort = hqdgm(ex);
-                    if (abort != null)
-                        throw abort;
-                    var reaction = default(xfvtz);
-                    var error = mnfut(ex.Message, ex, TransferProblemType.CannotProcessFile);
-                    meiwf(BatchOperationStep.FileProcessingFailed);
-                    autqs(error, TransferProblemType.CannotProcessFile, entry.Item, null, xfvtz.ThrowException, ItemReactions, ref reaction);
-                    if (reaction != xfvtz.Retry)
+                    if (!Retried(ex, TransferProblemType.CannotProcessFile, BatchOperationStep.FileProcessingFailed, entry.Item))
                     {
                         Skipped();
                         return;
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// An item's operation failed: the failed step is reported and the problem handler asked;
+        /// true when it asks for a retry (an abort is thrown).
+        /// </summary>
+        private bool Retried(eohoe ex, TransferProblemType type, BatchOperationStep failedStep, tbuhz item)
+        {
+            var abort = hqdgm(ex);
+            if (abort != null)
+                throw abort;
+            meiwf(failedStep);
+            var reaction = default(xfvtz);
+            autqs(mnfut(ex.Message, ex, type), type, item, null, xfvtz.ThrowException, ItemReactions, ref reaction);
+            return reaction == xfvtz.Retry;
         }
 
         private void Skipped()
@@ -950,15 +944,8 @@ namespace idwzl
                 }
                 catch (eohoe ex)
                 {
-                    var abort = hqdgm(ex);
-                    if (abort != null)
-                        throw abort;
-                    var type = file ? TransferProblemType.CannotDeleteFile : TransferProblemType.CannotDeleteDirectory;
-                    var reaction = default(xfvtz);
-                    var error = mnfut(ex.Message, ex, type);
-                    meiwf(file ? BatchOperationStep.FileProcessingFailed : BatchOperationStep.DirectoryProcessingFailed);
-                    autqs(error, type, entry.Item, null, xfvtz.ThrowException, ItemReactions, ref reaction);
-                    if (reaction != xfvtz.Retry)
+                    if (!Retried(ex, file ? TransferProblemType.CannotDeleteFile : TransferProblemType.CannotDeleteDirectory,
+                        file ? BatchOperationStep.FileProcessingFailed : BatchOperationStep.DirectoryProcessingFailed, entry.Item))
                     {
                         if (file)
                             Skipped();
