@@ -382,7 +382,7 @@ namespace axqwa
         EcdsaBrainpoolP384r1Tls13Sha384 = 2075,
         EcdsaBrainpoolP512r1Tls13Sha512 = 2076,
     }
-#if AXQWA_DIALECT // used by no file; sbobr stands only in the pending axqwa/Rebex.Networking.netstandard2.1.cs
+#if AXQWA_DIALECT // used by no file; sbobr stands only in axqwa/Rebex.Networking.netstandard2.1.cs, left out (hidden-name dialect)
     internal delegate sbobr ConnectionFactory(System.Net.EndPoint remoteEndPoint, System.Threading.CancellationToken ct);
 #endif
     /// <summary>

@@ -983,7 +983,7 @@ namespace Rebex.Net
 
 		private Exception runtimeNotSupportedException()
 		{
-			return new NotSupportedException(Strings.AsyncNotSupported);
+			return new NotSupportedException(runtimeMissingAsyncMethodError);
 		}
 
 		private Task negotiateAsync()

@@ -127,7 +127,6 @@ namespace Rebex.Net
 		public const string AlreadySecured = "Socket is already secured.";
 		public const string NotSecured = "Socket has not been secured yet.";
 		public const string NotInitialized = "TLS connection has not been initialized.";
-		public const string AsyncNotSupported = "Async methods are not supported by the TlsSocket class. Please use TlsClientSocket class instead.";
 		public const string RenegotiationNotSupported = "Renegotiation is not supported.";
 		public const string NoServerCertificate = "No server certificate with a private key is set.";
 		public const string CertificateRefused = "Server certificate was refused: {0}.";
