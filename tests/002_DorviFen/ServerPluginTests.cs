@@ -32,16 +32,28 @@ public partial class StartTests
 		var users = container.Resolve<UserMan>();
 		AddUser(users, name, root);
 
+		// A first start with no host keys makes both default keys (RSA and Ed25519).
+		File.Delete(PathUtils.PrimaryHostKeyFile);
+		File.Delete(PathUtils.SecondaryHostKeyFile);
 		try
 		{
 			using (StartServer(container, out int port))
 			{
 				File.WriteAllText(Path.Combine(work, "hello.txt"), "hello over sftp");
-				var (exitCode, output) = Sftp(port, name, work, "put hello.txt\nls -1\n");
+				var (exitCode, output) = Sftp(port, name, work, "put hello.txt\nls -1\n", "-o", "HostKeyAlgorithms=ssh-ed25519");
 
 				Assert.True(exitCode == 0, output);
 				Assert.Contains("hello.txt", output.Split('\n', StringSplitOptions.TrimEntries));
 				Assert.Equal("hello over sftp", File.ReadAllText(Path.Combine(root, "hello.txt")));
+			}
+			// The next start loads both and offers both.
+			using (StartServer(container, out int port))
+			{
+				var scan = Process.Start(new ProcessStartInfo("ssh-keyscan", $"-t rsa,ed25519 -p {port} 127.0.0.1") { RedirectStandardOutput = true, RedirectStandardError = true });
+				string keys = scan.StandardOutput.ReadToEnd();
+				scan.WaitForExit();
+				Assert.Contains(" ssh-rsa ", keys);
+				Assert.Contains(" ssh-ed25519 ", keys);
 			}
 		}
 		finally

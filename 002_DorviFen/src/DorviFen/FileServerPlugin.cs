@@ -175,7 +175,7 @@ public class FileServerPlugin : IServerPlugin
             throw new FileNotFoundException("Host key file not found.", path);
 
         Directory.CreateDirectory(Path.GetDirectoryName(path));
-        key.Save(path, null, PrivateKeyFormat.OpenSsh);
+        key.Save(path, null, PrivateKeyFormat.NewOpenSsh);
         ConsoleOutput.Report.Info($"Host key created: {path}.");
         return key;
     }

@@ -277,7 +277,7 @@ namespace Rebex.Security.Cryptography
 
 		private static bool IsEd25519(string curve)
 		{
-			return curve == Oids.Ed25519 || string.Equals(curve, "Ed25519", StringComparison.OrdinalIgnoreCase);
+			return curve == Oids.Ed25519 || curve == Oids.LegacyEd25519 || string.Equals(curve, "Ed25519", StringComparison.OrdinalIgnoreCase);
 		}
 
 		/// <summary>
