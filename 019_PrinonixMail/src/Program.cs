@@ -6,6 +6,9 @@ using Rebex.Mail;
 
 namespace Prinonix.Mail
 {
+    // the component licence (038), named here inside the namespace: a global namespace Licensing stands in the build
+    using Licensing = przdo.ktwvl;
+
     /// <summary>
     /// Holds the parsed arguments in static fields. TryParseArguments must run before Run, which
     /// reads and overwrites them.

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Rebex.Security;
+using tvxml;
 
 namespace Rebex.Samples
 {
@@ -21,17 +22,17 @@ namespace Rebex.Samples
                 // The password and the overwrite flag are set on the instance before Encrypt or
                 // Decrypt runs.
                 fileEncryption.SetPassword(arguments.Password);
-                fileEncryption.OverwriteExistingFile = arguments.Overwrite;
+                fileEncryption.OverwriteFiles = arguments.Overwrite;
 
                 // Any operation other than Encrypt is handled as decryption.
                 if (arguments.Operation == Operation.Encrypt)
                 {
-                    fileEncryption.Encrypt(arguments.SourceFile, arguments.DestinationFile);
+                    fileEncryption.EncryptFile(arguments.SourceFile, arguments.DestinationFile);
                     Console.WriteLine("File successfully encrypted.");
                 }
                 else
                 {
-                    fileEncryption.Decrypt(arguments.SourceFile, arguments.DestinationFile);
+                    fileEncryption.DecryptFile(arguments.SourceFile, arguments.DestinationFile);
                     Console.WriteLine("File successfully decrypted.");
                 }
             }

@@ -38,11 +38,12 @@ public static partial class ContainerSetup
             Component.For<ConsoleAppVerbHandler>(),
             Component.For<UserStoreCommand>().LifestyleTransient(),
             Component.For<UserMan>().LifestyleTransient(),
-            // The users' database of the data directory, which is made on first use.
+            // The users' database of the data directory, which is made on first use. Shared: the server, its verbs and
+            // the web admin (003) open it side by side, each operation under LiteDB's lock.
             Component.For<IUserStore>().UsingFactoryMethod(() =>
             {
                 Directory.CreateDirectory(AppPaths.DataDirectory);
-                return new LiteDbUserStore(new LiteDatabase(AppPaths.UsersDatabasePath));
+                return new LiteDbUserStore(new LiteDatabase(new ConnectionString(AppPaths.UsersDatabasePath) { Connection = ConnectionType.Shared }));
             }),
             Component.For<UsersConfig>(),
             // User names are not restricted by a pattern, and no Windows accounts are checked here.

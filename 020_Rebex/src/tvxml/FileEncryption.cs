@@ -4,6 +4,14 @@ using System.Security.Cryptography;
 using System.IO;
 using System.Threading.Tasks;
 using Rebex.Security.Cryptography;
+using isqbt = Rebex.Security.FileEncryptionAlgorithm;
+using uoyic = Rebex.Security.KeyDerivationAlgorithm;
+using zhzwb = przdo.rshtq;
+using gasda = Rebex.ThreadedAsyncResult;
+using xfinc = Rebex.AsyncMethodAttribute;
+using ytawz = Rebex.FileSystemHelper;
+using wpcsg = przdo.khwxb;
+using shyef = Rebex.StringUtil;
 
 namespace tvxml
 {
@@ -29,7 +37,7 @@ namespace tvxml
 
         public FileEncryption()
         {
-	        kqosd.xepqg();
+	        przdo.vdyep.onwkl(ProductInfo.GetInfo());
 	        this.overwriteFiles = false;
 	        this.passwordKey = null;
 	        this.iterations = 1000;
@@ -42,23 +50,23 @@ namespace tvxml
 	        {
 		        return owner.StartInstanceOperation(forTask, operation, callback, state, parameters);
 	        }
-	        gasda asyncResult = new gasda(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new gasda.rluik(FileEncryption.RunOperation)), null, operation, null, callback, state, parameters);
-	        asyncResult.xbmap();
+	        gasda asyncResult = new gasda(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new gasda.OperationCallback(FileEncryption.RunOperation)), null, operation, null, callback, state, parameters);
+	        asyncResult.Start();
 	        return asyncResult;
         }
 
         private IAsyncResult StartInstanceOperation(bool forTask, FileEncryption.Operation operation, AsyncCallback callback, object state, params object[] parameters)
         {
-	        gasda asyncResult = new gasda(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new gasda.rluik(FileEncryption.RunOperation)), this, operation, null, callback, state, parameters);
-	        asyncResult.xbmap();
+	        gasda asyncResult = new gasda(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new gasda.OperationCallback(FileEncryption.RunOperation)), this, operation, null, callback, state, parameters);
+	        asyncResult.Start();
 	        return asyncResult;
         }
 
         private static object GetResult(IAsyncResult asyncResult, FileEncryption owner, string methodName, out Exception error, params Enum[] operations)
         {
-	        gasda completed = gasda.nhdbz(asyncResult, owner, methodName, operations);
-	        error = completed.yinot;
-	        return completed.wtfyr;
+	        gasda completed = gasda.End(asyncResult, owner, methodName, operations);
+	        error = completed.WorkerException;
+	        return completed.Result;
         }
 
         private static object EndOperation(IAsyncResult asyncResult, FileEncryption owner, string methodName, params Enum[] operations)
@@ -86,7 +94,7 @@ namespace tvxml
 
         private void DecryptFileInternal(string sourcePath, string targetPath)
         {
-	        using (Stream stream = ytawz.vpgyc(sourcePath))
+	        using (Stream stream = ytawz.Open(sourcePath))
 	        {
 		        using (Stream stream2 = this.CreateCryptoStream(stream, FileEncryption.Mode.Decrypt))
 		        {
@@ -191,7 +199,7 @@ namespace tvxml
 		        int num2 = 0;
 		        if ((num.GetValueOrDefault() <= num2) && (num != null))
 		        {
-			        throw wpcsg.noraa("value", value, "Invalid key size.");
+			        throw wpcsg.sirmd("value", value, "Invalid key size.");
 		        }
 		        this.keySize = value;
 	        }
@@ -266,7 +274,7 @@ namespace tvxml
         /// <param name="password">The password.</param>
         public void SetPassword(byte[] password)
         {
-	        this.SetPassword(password, uoyic.wydom);
+	        this.SetPassword(password, uoyic.Rfc2898);
         }
 
         /// <summary>
@@ -275,7 +283,7 @@ namespace tvxml
         /// <param name="password">The password.</param>
         public void SetPassword(string password)
         {
-	        this.SetPassword(password, uoyic.wydom);
+	        this.SetPassword(password, uoyic.Rfc2898);
         }
 
         /// <summary>
@@ -354,13 +362,13 @@ namespace tvxml
 
         private void CheckFiles(string sourcePath, string targetPath)
         {
-	        if (!ytawz.ovhwy(sourcePath))
+	        if (!ytawz.IsItemExisting(sourcePath))
 	        {
 		        throw new FileNotFoundException("Source file not found.");
 	        }
-	        if (ytawz.ovhwy(targetPath) && !this.overwriteFiles)
+	        if (ytawz.IsItemExisting(targetPath) && !this.overwriteFiles)
 	        {
-		        throw new InvalidOperationException(shyef.sbrqz("Target file '{0}' already exists.", targetPath));
+		        throw new InvalidOperationException(shyef.Format("Target file '{0}' already exists.", targetPath));
 	        }
         }
 
@@ -398,7 +406,7 @@ namespace tvxml
 			        this.passwordKey.Salt = array;
 			        return;
 		        }
-		        throw new NotSupportedException(shyef.sbrqz("Encryption mode '{0}' is not supported.", mode));
+		        throw new NotSupportedException(shyef.Format("Encryption mode '{0}' is not supported.", mode));
 	        }
         }
 
@@ -427,7 +435,7 @@ namespace tvxml
 	        case FileEncryption.Mode.Decrypt:
 		        return new CryptoStream(stream, transform, CryptoStreamMode.Read);
 	        default:
-		        throw new NotSupportedException(shyef.sbrqz("Encryption mode '{0}' is not supported.", mode));
+		        throw new NotSupportedException(shyef.Format("Encryption mode '{0}' is not supported.", mode));
 	        }
         }
 
@@ -435,28 +443,28 @@ namespace tvxml
         {
 	        using (zhzwb cipher = FileEncryption.CreateCipher(this.symmetricAlgorithm))
 	        {
-		        cipher.epcde = CipherMode.CBC;
-		        cipher.ybzba = PaddingMode.PKCS7;
-		        int num = this.keySize.GetValueOrDefault(cipher.wvvyd) / 8;
-		        int num2 = cipher.uiimc / 8;
+		        cipher.lmyhl = CipherMode.CBC;
+		        cipher.atppe = PaddingMode.PKCS7;
+		        int num = this.keySize.GetValueOrDefault(cipher.lcnfy) / 8;
+		        int num2 = cipher.dxzgb / 8;
 		        byte[] array = this.passwordKey.DeriveKey(num + num2);
 		        byte[] array2 = new byte[num];
 		        Array.Copy(array, 0, array2, 0, num);
-		        cipher.ukmnq(array2);
+		        cipher.ykccs(array2);
 		        byte[] array3 = new byte[num2];
 		        Array.Copy(array, num, array3, 0, num2);
-		        cipher.mustv(array3);
+		        cipher.nnown(array3);
 		        ICryptoTransform result;
 		        switch (mode)
 		        {
 		        case FileEncryption.Mode.Encrypt:
-			        result = cipher.vqtlx();
+			        result = cipher.flhlc();
 			        break;
 		        case FileEncryption.Mode.Decrypt:
-			        result = cipher.rjobf();
+			        result = cipher.izeda();
 			        break;
 		        default:
-			        throw new NotSupportedException(shyef.sbrqz("Encryption mode '{0}' is not supported.", mode));
+			        throw new NotSupportedException(shyef.Format("Encryption mode '{0}' is not supported.", mode));
 		        }
 		        return result;
 	        }
@@ -467,17 +475,17 @@ namespace tvxml
 	        SymmetricKeyAlgorithmId symmetricKeyAlgorithmId;
 	        switch (algorithm)
 	        {
-	        case isqbt.dgrkd:
+	        case isqbt.AesCbc:
 		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.AES;
 		        break;
-	        case isqbt.hipci:
-		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.DES;
+	        case isqbt.TwofishCbc:
+		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.Twofish;
 		        break;
-	        case isqbt.anssa:
+	        case isqbt.TripleDesCbc:
 		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.TripleDES;
 		        break;
 	        default:
-		        throw new NotSupportedException(shyef.sbrqz("Symmetric algorithm '{0}' is not supported.", algorithm));
+		        throw new NotSupportedException(shyef.Format("Symmetric algorithm '{0}' is not supported.", algorithm));
 	        }
 	        return new zhzwb(symmetricKeyAlgorithmId);
         }
@@ -491,7 +499,7 @@ namespace tvxml
         {
 	        FileEncryption.FileErrorContext context = new FileEncryption.FileErrorContext();
 	        context.path = path;
-	        return ytawz.onmsk(context.path, mode, access, FileShare.Read, new ytawz.qnrah(context.CreateException));
+	        return ytawz.Open(context.path, mode, access, FileShare.Read, new ytawz.IOExceptionFactory(context.CreateException));
         }
 
         private static object RunOperation(object source, Enum operation, object[] parameters)
@@ -693,7 +701,7 @@ namespace tvxml
 
 		private static class RunnerCache
 		{
-			public static gasda.rluik runner;
+			public static gasda.OperationCallback runner;
 		}
 
 		private sealed class TaskCompletionState<T0, T1>

@@ -1,4 +1,5 @@
 using System.IO;
+using jazfk = gxmkg.uqtod;
 
 namespace tvxml
 {
@@ -7,14 +8,14 @@ namespace tvxml
 		public FlushingStream(Stream stream) : base(stream, true)
 		{
 		}
-		protected override void iqjel()
+		protected override void xodxv()
 		{
-			Stream inner = this.vwxby();
+			Stream inner = this.eoqot();
 			if (inner != null)
 			{
 				inner.Flush();
 			}
-			base.iqjel();
+			base.xodxv();
 		}
 	}
 }

@@ -3,6 +3,10 @@ using System.Text;
 using System.Security.Cryptography;
 
 using Rebex.Security.Cryptography;
+using uoyic = Rebex.Security.KeyDerivationAlgorithm;
+using hnxfo = Rebex.EncodingTools;
+using rzwlg = Rebex.Security.Cryptography.CryptoHelper;
+using izjto = CryptoCore.Pbkdf2Helper;
 
 namespace tvxml
 {
@@ -15,7 +19,7 @@ namespace tvxml
 		private int iterationCount;
 		private HashingAlgorithmId hashAlgorithm;
 		
-		public PasswordKeyDeriver(string password, uoyic derivingType) : this(hnxfo.vikwv.GetBytes(password), derivingType)
+		public PasswordKeyDeriver(string password, uoyic derivingType) : this(hnxfo.UTF8.GetBytes(password), derivingType)
 		{
 		}
 		
@@ -38,7 +42,7 @@ namespace tvxml
 			{
 				if (this.salt == null)
 				{
-					this.salt = rzwlg.nqemi(40);
+					this.salt = rzwlg.GetRandomBytes(40);
 				}
 				return this.salt;
 			}
@@ -98,9 +102,9 @@ namespace tvxml
 		
 		public byte[] DeriveKey(int length)
 		{
-			if (this.DerivingType == uoyic.wydom)
+			if (this.DerivingType == uoyic.Rfc2898)
 			{
-				return izjto.kqfnt(this.Password, this.Salt, this.IterationCount, this.HashAlgorithm, length);
+				return izjto.DeriveBytes(this.Password, this.Salt, this.IterationCount, this.HashAlgorithm, length);
 			}
 			throw new ArgumentException("Algorithm for deriving key is not supported", "algorithm");
 		}

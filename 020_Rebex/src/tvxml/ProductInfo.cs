@@ -1,3 +1,5 @@
+using ndpfw = przdo.yanmq;
+
 namespace tvxml
 {
 	/// <summary>
@@ -7,7 +9,7 @@ namespace tvxml
 	{
 		public static ndpfw GetInfo()
 		{
-			return new ndpfw((hgqwm)512, "Security", 9672, "8.0.9672", ".NET 8", (mtrcw)0);
+			return new ndpfw((przdo.uotis)512, "Security", 9672, "8.0.9672", ".NET 8", (przdo.gmpnf)0);
 		}
 	}
 }

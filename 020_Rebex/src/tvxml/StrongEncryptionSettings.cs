@@ -1,6 +1,8 @@
 using System;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
+using wpcsg = przdo.khwxb;
+using shyef = Rebex.StringUtil;
 
 namespace tvxml
 {
@@ -114,10 +116,9 @@ namespace tvxml
 			{
 			case HashingAlgorithmId.MD4:
 			case HashingAlgorithmId.SHA224:
-			case HashingAlgorithmId.MD5SHA1:
-				throw new ArgumentException(shyef.sbrqz("The '{0}' algorithm is not supported.", algorithm), "value");
+				throw new ArgumentException(shyef.Format("The '{0}' algorithm is not supported.", algorithm), "value");
 			default:
-				throw wpcsg.noraa(paramName, algorithm, "Argument is out of range of valid values.");
+				throw wpcsg.sirmd(paramName, algorithm, "Argument is out of range of valid values.");
 			case HashingAlgorithmId.SHA1:
 			case HashingAlgorithmId.SHA256:
 			case HashingAlgorithmId.SHA384:

@@ -1,6 +1,7 @@
 using System;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
+using zhzwb = przdo.rshtq;
 
 namespace tvxml
 {
@@ -24,7 +25,7 @@ namespace tvxml
 		{
 			if (dataEncryptor == null)
 			{
-				dataEncryptor = dataCipher.vqtlx();
+				dataEncryptor = dataCipher.flhlc();
 			}
 			return dataEncryptor;
 		}
@@ -33,7 +34,7 @@ namespace tvxml
 		{
 			if (dataDecryptor == null)
 			{
-				dataDecryptor = dataCipher.rjobf();
+				dataDecryptor = dataCipher.izeda();
 			}
 			return dataDecryptor;
 		}
@@ -179,19 +180,19 @@ namespace tvxml
 		public XtsTransform(byte[] dataKey, byte[] tweakKey)
 		{
 			tweakBuffer = new byte[TweakBufferSize];
-			dataCipher = new zhzwb(SymmetricKeyAlgorithmId.Default)
+			dataCipher = new zhzwb(SymmetricKeyAlgorithmId.AES)
 			{
-				epcde = CipherMode.ECB,
-				ybzba = PaddingMode.None
+				lmyhl = CipherMode.ECB,
+				atppe = PaddingMode.None
 			};
-			dataCipher.ukmnq(dataKey);
-			tweakCipher = new zhzwb(SymmetricKeyAlgorithmId.Default)
+			dataCipher.ykccs(dataKey);
+			tweakCipher = new zhzwb(SymmetricKeyAlgorithmId.AES)
 			{
-				epcde = CipherMode.ECB,
-				ybzba = PaddingMode.None
+				lmyhl = CipherMode.ECB,
+				atppe = PaddingMode.None
 			};
-			tweakCipher.ukmnq(tweakKey);
-			tweakEncryptor = tweakCipher.vqtlx();
+			tweakCipher.ykccs(tweakKey);
+			tweakEncryptor = tweakCipher.flhlc();
 		}
 
 		public void Encrypt(byte[] tweak, byte[] inputBuffer, int inputOffset, int inputCount, byte[] outputBuffer, int outputOffset)

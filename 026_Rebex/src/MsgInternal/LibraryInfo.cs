@@ -1,5 +1,6 @@
 using Rebex;
 using Rebex.Mail;
+using ProductAssembly = Rebex.LibraryId;
 
 namespace MsgInternal
 {
@@ -12,15 +13,15 @@ namespace MsgInternal
 /// <summary>
 /// Returns information about the library.
 /// </summary>
-public static ProductInfo GetProductInfo()
+public static przdo.yanmq GetProductInfo()
 {
 // The build number 9820 matches the last part of the version string, so both change together.
-return new ProductInfo(
-ProductAssembly.Msg,
+return new przdo.yanmq(
+(przdo.uotis)ProductAssembly.Msg,
 "Msg",
 9820,
 "8.0.9820",
 ".NET 11",
-DefaultLicense.Evaluation); }
+(przdo.gmpnf)1); } // the evaluation kind, as the other products' descriptors (ZipProductInfo)
     }
 }

@@ -1,3 +1,6 @@
+using vpubd = przdo.yanmq;
+using fyqtc = przdo.uotis;
+using ywweq = przdo.gmpnf;
 namespace lagni {
     static class wrblj {
         /// <summary>

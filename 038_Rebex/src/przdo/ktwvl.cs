@@ -17,7 +17,7 @@ namespace przdo
         /// Gets or sets the main key. Setting the same string again does nothing, so the key is not
         /// registered a second time.
         /// </summary>
-        public static string pncgi
+        public static string Key
         {
             get
             {

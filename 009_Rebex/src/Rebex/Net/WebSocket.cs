@@ -4,6 +4,10 @@ using Rebex;
 using Rebex.IO;
 using Rebex.Security.Cryptography;
 using HttpStatusCode = System.Net.HttpStatusCode;
+using WebSocketConnection = Rebex.Net.WebSocketClientChannel;
+using CancellationInternal = System.Threading.CancellationToken;
+using ExceptionTools = Rebex.ExceptionUtils;
+using ProtocolException = Rebex.Net.WebSocketCloseException;
 
 namespace Rebex.Net
 {
@@ -48,7 +52,7 @@ namespace Rebex.Net
 			int redirectAttempt;
 			// Each hop works on its own clone, so changing CommonName for a redirect target never
 			// alters the caller's parameters.
-			TlsParameters currentTlsParameters = tlsParameters.Clone();
+			TlsParameters currentTlsParameters = tlsParameters.CloneParameters();
 			string requestedDeflateExtension = null;
 			// On exit, redirectAttempt equals MaxRedirectCount only when every one of the fifty
 			// responses was a followed redirect; any other path leaves through the break with a
@@ -168,7 +172,7 @@ namespace Rebex.Net
 							await httpConnection.CloseAsync().ConfigureAwait(false);
 
 							currentUri = newUri;
-							currentTlsParameters = currentTlsParameters.Clone();
+							currentTlsParameters = currentTlsParameters.CloneParameters();
 							// Certificate checks on the next hop use the redirect target's host
 							// name.
 							currentTlsParameters.CommonName = newUri.Host;
@@ -346,14 +350,15 @@ namespace Rebex.Net
 
 		public static ArraySegment<byte> CreateCloseMessagePayload(ushort closeStatus, string description)
 		{
-			var closeMessagePayload = new ByteBuffer();
+			var closeMessagePayload = new System.IO.MemoryStream();
 
 			// With the Empty status the payload has no bytes at all and any description is
 			// ignored.
 			if (closeStatus != (int)WebSocketCloseStatus.Empty)
 			{
 				// The two status bytes come first, followed by the UTF-8 description.
-				closeMessagePayload.WriteUInt16(closeStatus);
+				closeMessagePayload.WriteByte((byte)(closeStatus >> 8));
+				closeMessagePayload.WriteByte((byte)closeStatus);
 
 				if (!string.IsNullOrEmpty(description))
 				{
@@ -361,13 +366,13 @@ namespace Rebex.Net
 					// control frame payload is limited to 125 bytes, 2 of them hold the status
 					if (descriptionBytes.Length > 123)
 						throw new ProtocolException(WebSocketCloseStatus.ProtocolError, "Description is too long.");
-					closeMessagePayload.WriteBytes(descriptionBytes);
+					closeMessagePayload.Write(descriptionBytes, 0, descriptionBytes.Length);
 				}
 			}
 
 			// The segment covers the buffer's Length bytes, for example 2 for a status with no
 			// description.
-			var payload = new ArraySegment<byte>(closeMessagePayload.ToArray(), 0, closeMessagePayload.Length);
+			var payload = new ArraySegment<byte>(closeMessagePayload.ToArray(), 0, (int)closeMessagePayload.Length);
 			return payload;
 		}
 	}

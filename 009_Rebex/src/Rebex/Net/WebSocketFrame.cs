@@ -1,5 +1,8 @@
 using System;
 using Rebex;
+using SWebSocketOpcode = xaaom.FrameOpcode;
+using NetworkByteOrder = Rebex.ByteArrayHelper;
+using ProtocolException = Rebex.Net.WebSocketCloseException;
 
 namespace Rebex.Net
 {
@@ -259,7 +262,7 @@ namespace Rebex.Net
 				case SWebSocketOpcode.Ping: opcodeName = "Ping"; break;
 				case SWebSocketOpcode.Pong: opcodeName = "Pong"; break;
 				case SWebSocketOpcode.Close: opcodeName = "Close"; break;
-				default: opcodeName = Strings.Fmt("Unknown (0x{0:X2})", (uint)Opcode); break;
+				default: opcodeName = string.Format("Unknown (0x{0:X2})", (uint)Opcode); break;
 			}
 			return string.Format("{0} '{1}' frame ({2}+{3} bytes, {4}masked, {5}compressed, {6}final).", dbg, opcodeName, HeaderLength, PayloadLength, m_HasMaskingKey ? "" : "not-", IsCompressed ? "" : "not-", IsFinal ? "" : "not-");
 		}

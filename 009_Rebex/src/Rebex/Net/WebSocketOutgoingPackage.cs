@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Rebex;
+using SWebSocketOpcode = xaaom.FrameOpcode;
 
 namespace Rebex.Net
 {

@@ -1,5 +1,6 @@
 using System;
 using Rebex.Security.Cryptography;
+using NetworkByteOrder = Rebex.ByteArrayHelper;
 
 namespace Rebex.Net
 {

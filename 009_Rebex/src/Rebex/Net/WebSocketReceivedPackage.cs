@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Rebex;
+using ProtocolException = Rebex.Net.WebSocketCloseException;
 
 namespace Rebex.Net
 {

@@ -75,11 +75,11 @@ namespace Rebex.Net
 			switch (protocol)
 			{
 				case TransportProtocol.Udp:
-					int sent = socket.Send(message.GetRawData());
+					int sent = socket.Send(message.Encode());
 					break;
 				case TransportProtocol.Tcp:
 					//on tcp use octet counting (length prefix)
-					byte[] data = message.GetRawData();
+					byte[] data = message.Encode();
 
 					//send header
 					int header = socket.Send(Encoding.ASCII.GetBytes(string.Format("{0} ", data.Length)));

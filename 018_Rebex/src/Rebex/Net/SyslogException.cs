@@ -1,5 +1,5 @@
 using System;
-using string_format = xaaom.qugru;
+using string_format = Rebex.StringUtil;
 
 namespace Rebex.Net
 {
@@ -25,7 +25,7 @@ namespace Rebex.Net
     /// The message is built with the library's formatter from format and args.
     /// </summary>
     internal SyslogException(string format, params object[] args)
-      : base(string_format.eifgz(format, args))
+      : base(string_format.Format(format, args))
     {
     }
 

@@ -5,8 +5,12 @@ namespace Rebex.Net
 	/// <summary>
 	/// Facility represents the type of program/thread/process that is logging the message. This is embedded within the LOG message and the Facility is combined with the Severity.
 	/// </summary>
-	public enum FacilityLevel : int
+	public enum SyslogFacility : int
 	{
+		/// <summary>
+		/// no facility (a message parsed without a priority); valid only for the server
+		/// </summary>
+		Undefined = -1,
 		/// <summary>
 		/// kernel messages
 		/// </summary>
@@ -76,8 +80,12 @@ namespace Rebex.Net
 	/// <summary>
 	/// The Severity levels are derived from the standard system syslog codes.
 	/// </summary>
-	public enum SeverityLevel : int
+	public enum SyslogSeverity : int
 	{
+		/// <summary>
+		/// no severity (a message parsed without a priority); valid only for the server
+		/// </summary>
+		Undefined = -1,
 		/// <summary>
 		/// System is unusable
 		/// </summary>

@@ -1,7 +1,7 @@
 using System;
 using Rebex;
 using System.Text;
-using string_format = xaaom.qugru;
+using string_format = Rebex.StringUtil;
 
 namespace Rebex.Net
 {
@@ -78,9 +78,9 @@ namespace Rebex.Net
         // Rejects numeric values outside the defined enum members, then rejects Undefined, which
         // is only allowed on the server side.
         if (value is SyslogFacility valid
-          && !xaaom.fsdva.nvgmp(valid))
+          && !Enum.IsDefined(valid))
         {
-          throw xaaom.caavl.tomrt(nameof(value)
+          throw ExceptionUtils.CreateArgumentOutOfRangeException(nameof(value)
             , value
             , "Argument is out of range of valid values.");
         }
@@ -109,9 +109,9 @@ namespace Rebex.Net
       {
         // Same two-stage check as Facility.
         if (value is SyslogSeverity valid
-          && !xaaom.fsdva.whltx(valid))
+          && !Enum.IsDefined(valid))
         {
-          throw xaaom.caavl.tomrt(nameof(value)
+          throw ExceptionUtils.CreateArgumentOutOfRangeException(nameof(value)
             , value
             , "Argument is out of range of valid values.");
         }
@@ -170,7 +170,7 @@ namespace Rebex.Net
     /// <param name="format">The syslog message format ("wrapper") to use.</param>
     /// <param name="encoding">The text encoding for the message text.</param>
     /// <returns>Byte array representing the encoded message.</returns>
-    public byte[] Encode(SyslogMessageFormat format = SyslogMessageFormat.Modern, Encoding encoding = null) => EncodeCore(format, SyslogTimestampMode.UTC, encoding, null).mtbun();
+    public byte[] Encode(SyslogMessageFormat format = SyslogMessageFormat.Modern, Encoding encoding = null) => EncodeCore(format, SyslogTimestampMode.UTC, encoding, null).ToArray();
     /// <summary>
     /// Encodes the syslog message into a format that would be written to the wire.
     /// </summary>
@@ -178,7 +178,7 @@ namespace Rebex.Net
     /// <param name="mode">The timestamp mode.</param>
     /// <param name="encoding">The text encoding for the message text.</param>
     /// <returns>Byte array representing the encoded message.</returns>
-    public byte[] Encode(SyslogMessageFormat format, SyslogTimestampMode mode, Encoding encoding = null) => EncodeCore(format, mode, encoding, null).mtbun();
+    public byte[] Encode(SyslogMessageFormat format, SyslogTimestampMode mode, Encoding encoding = null) => EncodeCore(format, mode, encoding, null).ToArray();
     /// <summary>
     /// Constant for UTF-8 optional UTF-8 BOM sequence.
     /// </summary>
@@ -195,22 +195,22 @@ namespace Rebex.Net
     /// includeBom null means a BOM is written only for Modern format. The BOM is added only when
     /// the text encoding is UTF-8 and the text is not empty.
     /// </summary>
-    internal xaaom.pwmph<byte> EncodeCore(SyslogMessageFormat messageFormat, SyslogTimestampMode mode, Encoding encoding, bool? includeBom)
+    internal BufferSlice<byte> EncodeCore(SyslogMessageFormat messageFormat, SyslogTimestampMode mode, Encoding encoding, bool? includeBom)
     {
 
-      if (!xaaom.fsdva.lygud(messageFormat))
+      if (!Enum.IsDefined(messageFormat))
       {
-        throw xaaom.caavl.tomrt("format", messageFormat, "Argument is out of range of valid values.");
+        throw ExceptionUtils.CreateArgumentOutOfRangeException("format", messageFormat, "Argument is out of range of valid values.");
       }
-      if (!xaaom.fsdva.nuqsw(mode))
+      if (!Enum.IsDefined(mode))
       {
-        throw xaaom.caavl.tomrt("mode", mode, "Argument is out of range of valid values.");
+        throw ExceptionUtils.CreateArgumentOutOfRangeException("mode", mode, "Argument is out of range of valid values.");
       }
       if (messageFormat == SyslogMessageFormat.AutoDetect)
       {
         throw new ArgumentException("The 'AutoDetect' value is valid only for SyslogServer.", "format");
       }
-      xaaom.pwmph<byte> buffer = new xaaom.pwmph<byte>();
+      BufferSlice<byte> buffer = new BufferSlice<byte>();
       // The header is built at encode time, so the timestamp is the moment of encoding, not the
       // Timestamp property.
       string header = GetHeader(messageFormat, mode);
@@ -221,14 +221,14 @@ namespace Rebex.Net
       return buffer;
     }
 
-    private void AppendText(ref xaaom.pwmph<byte> buffer
+    private void AppendText(ref BufferSlice<byte> buffer
       , string value
       , Encoding encoding)
     {
-      buffer = buffer.guvrm(encoding.GetBytes(value));
+      buffer = buffer.Append(encoding.GetBytes(value));
     }
 
-    private void AppendMessageText(ref xaaom.pwmph<byte> buffer
+    private void AppendMessageText(ref BufferSlice<byte> buffer
         , SyslogMessageFormat messageFormat
         , Encoding encoding
         , bool? includeBom)
@@ -240,7 +240,7 @@ namespace Rebex.Net
         if ((includeBom ?? messageFormat == SyslogMessageFormat.Modern)
           && encoding.WebName.Equals("utf-8", StringComparison.OrdinalIgnoreCase))
         {
-          buffer = buffer.guvrm(Utf8Bom);
+          buffer = buffer.Append(Utf8Bom);
         }
         AppendText(ref buffer, messageText, encoding);
       }
@@ -257,7 +257,7 @@ namespace Rebex.Net
         case SyslogMessageFormat.Modern:
           // The Modern header is PRI, version, timestamp, host, app, proc id and msg id, with a
           // trailing space before the structured data.
-          return string_format.eifgz("<{0}>{1} {2} {3} {4} {5} {6} ",
+          return string_format.Format("<{0}>{1} {2} {3} {4} {5} {6} ",
               priority,
               ProtocolVersion,
               mode == SyslogTimestampMode.Local
@@ -270,9 +270,9 @@ namespace Rebex.Net
         case SyslogMessageFormat.Bsd:
           // The BSD form always uses local time, whatever mode is. The tag already includes its
           // own ": " separator, or is empty.
-          return string_format.eifgz("<{0}>{1} {2} {3}", priority, FormatBsdTimestamp(DateTime.Now), OrNil(this.Hostname), FormatBsdTag(this.ApplicationName, this.ProcessId));
+          return string_format.Format("<{0}>{1} {2} {3}", priority, FormatBsdTimestamp(DateTime.Now), OrNil(this.Hostname), FormatBsdTag(this.ApplicationName, this.ProcessId));
         case SyslogMessageFormat.Legacy:
-          return string_format.pvzkw("<{0}>", priority);
+          return string_format.Format("<{0}>", priority);
         case SyslogMessageFormat.Plain:
           return string.Empty;
         default:
@@ -293,7 +293,7 @@ namespace Rebex.Net
     {
       // The day is padded with a space, not a zero, so the 5th is written as " 5". Month names are
       // fixed English, whatever the current culture.
-      return string_format.mumuv("{0} {1} {2:HH':'mm':'ss}",
+      return string_format.Format("{0} {1} {2:HH':'mm':'ss}",
           MonthNames[time.Month - 1],
           time.Day.ToString().PadLeft(2),
           time);
@@ -311,13 +311,13 @@ namespace Rebex.Net
           return string.Empty;
         }
         // The tag falls back to "[pid]: " or "app: " when one part is missing.
-        return string_format.pvzkw("[{0}]: ", procId);
+        return string_format.Format("[{0}]: ", procId);
       }
       if (noProcessId)
       {
-        return string_format.pvzkw("{0}: ", appName);
+        return string_format.Format("{0}: ", appName);
       }
-      return string_format.jzdrp("{0}[{1}]: ", appName, procId);
+      return string_format.Format("{0}[{1}]: ", appName, procId);
     }
 
     private string GetStructuredData(SyslogMessageFormat messageFormat)

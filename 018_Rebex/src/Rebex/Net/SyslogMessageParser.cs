@@ -407,12 +407,12 @@ namespace Rebex.Net
 			{
 				// When the UTF-8 BOM is present, the bytes after it are decoded as UTF-8 whatever
 				// encoding was passed in, and anything before it is discarded.
-				int bouPos = ByteTools.IndexOf(slice.Buffer, SyslogMessage.BomEF_BB_BF, slice.Start, slice.Length);
+				int bouPos = ByteTools.IndexOf(slice.Buffer, SyslogMessage.Utf8Bom, slice.Start, slice.Length);
 				while (true)
 				{
 					if (bouPos >= 0)
 					{
-						int offset = bouPos + SyslogMessage.BomEF_BB_BF.Length;
+						int offset = bouPos + SyslogMessage.Utf8Bom.Length;
 						message.Text = EncodingTools.UTF8.GetString(slice.Buffer, offset, slice.Start + slice.Length - offset);
 						break;
 					}

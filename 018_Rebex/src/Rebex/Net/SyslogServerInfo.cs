@@ -1,4 +1,7 @@
 using Rebex.Tracing;
+using SyslogApplicationInfo = przdo.yanmq;
+using SyslogProductIdentifier = przdo.uotis;
+using ProductDistribution = przdo.gmpnf;
 
 namespace Rebex.Net;
 
@@ -10,11 +13,11 @@ internal static class SyslogServerInfo
     public static SyslogApplicationInfo Create()
     {
         return new SyslogApplicationInfo(
-            SyslogProductIdentifier.Syslog,
+            (SyslogProductIdentifier)LibraryId.Syslog,
             "Syslog",
             9820,
             "8.0.9820",
             ".NET 7",
-            ProductDistribution.Release);
+            ProductDistribution.zgztt);
     }
 }

@@ -1,9 +1,9 @@
-namespace Elvedor.Core
+namespace Rebex.Mail
 {
     /// <summary>
-    /// Declared without a modifier, so it is internal; other assemblies cannot catch it by type.
+    /// The error of reading or writing a mail message.
     /// </summary>
-    class MailException : System.Exception
+    public class MailException : System.Exception
     {
         public MailException() : base() { }
 

@@ -1,9 +1,9 @@
-namespace Rebex.Mail
+namespace Rebex.Mime
 {
 	/// <summary>
 	/// Represents generic <b>MIME</b> parsing exception.
 	/// </summary>
-	internal class MimeException : System.Exception
+	public class MimeException : System.Exception
 	{
 		public MimeException()
 		{

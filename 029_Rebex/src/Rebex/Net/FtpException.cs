@@ -17,11 +17,6 @@ namespace Rebex.Net
 		public FtpException() { }
 
 		/// <summary>
-		/// Only alerts are passed, so the message is whatever the base class supplies.
-		/// </summary>
-		public FtpException(Flags<ProductAlert> alert) : base(alert) { }
-
-		/// <summary>
 		/// Initializes a new instance of the <see cref="FtpException"/> class with the specified error message.
 		/// </summary>
 		/// <param name="message">The message that describes the error.</param>
@@ -29,20 +24,31 @@ namespace Rebex.Net
 		{
 		}
 		/// <summary>
-		/// Same as the message-only overload, but also passes the product alerts to the base.
+		/// The message with the error status; no inner exception.
 		/// </summary>
-		public FtpException(string message, Flags<ProductAlert> alert)
-            : base(message, alert)
+		public FtpException(string message, FtpExceptionStatus status)
+			: this(message, null, status)
 		{
 		}
 
 		/// <summary>
-		/// Carries product alerts together with the underlying cause. This overload sets no Status.
+		/// The server's negative reply: its text is the message, the status ProtocolError.
 		/// </summary>
-		public FtpException(string message, Exception innerException, Flags<ProductAlert> alert)
-			: base(message, innerException, alert)
+		public FtpException(FtpResponse response)
+			: this(response.Raw.TrimEnd(), null, FtpExceptionStatus.ProtocolError)
 		{
+			Response = response;
 		}
+
+		/// <summary>
+		/// The server's reply that the error was made from, or null.
+		/// </summary>
+		public FtpResponse Response { get; private set; }
+
+		/// <summary>
+		/// The kind of the error.
+		/// </summary>
+		public FtpExceptionStatus Status { get; private set; }
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="FtpException"/> class with 
@@ -58,16 +64,16 @@ namespace Rebex.Net
 		/// <summary>
 		/// Initializes a new instance of the <see cref="FtpException"/> class with
 		/// the specified error message, reference to the inner exception that is the cause of this 
-		/// exception and the specified error <see cref="NetworkSessionExceptionStatus">status</see>.
+		/// exception and the specified error <see cref="FtpExceptionStatus">status</see>.
 		/// </summary>
 		/// <param name="message">The message that describes the error.</param>
 		/// <param name="innerException">The exception that is the cause of the current exception.</param>
 		/// <param name="status">Error status.</param>
-		public FtpException(string message, Exception innerException, NetworkSessionExceptionStatus status)
+		public FtpException(string message, Exception innerException, FtpExceptionStatus status)
 			: base(message, innerException)
 		{
 			// The base constructor takes no status, so this overload assigns Status after the base
-			// call. Every other overload leaves Status as the base class sets it.
+			// call.
 			this.Status = status;
 		}
 	}

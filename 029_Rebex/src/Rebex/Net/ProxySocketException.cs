@@ -1,4 +1,5 @@
-// Written from its callers (the proxy and TLS sockets that throw it, the HTTP session classes that read its Status).
+// Written from its callers (the proxy and TLS sockets that throw it, the HTTP session classes that read its Status);
+// 052's ProxySocket.cs held a copy with the message-only constructors, which stand here now.
 using System;
 using System.Net.Sockets;
 
@@ -29,6 +30,19 @@ namespace Rebex.Net
 
 		public ProxySocketException(string message, ProxySocketExceptionStatus status)
 			: this(message, status, null)
+		{
+		}
+
+		/// <summary>
+		/// An error of no particular kind (052's proxy sockets throw these forms).
+		/// </summary>
+		public ProxySocketException(string message)
+			: this(message, ProxySocketExceptionStatus.UnclassifiableError, null)
+		{
+		}
+
+		public ProxySocketException(string message, Exception innerException)
+			: this(message, ProxySocketExceptionStatus.UnclassifiableError, innerException)
 		{
 		}
 

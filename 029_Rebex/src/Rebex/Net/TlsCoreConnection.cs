@@ -27,6 +27,7 @@ namespace Rebex.Net
 		private readonly byte[] _incoming = new byte[16384];
 		private int _incomingOffset;
 		private int _incomingCount;
+		private System.Threading.Tasks.Task<int> _pendingRead;
 
 		public TlsCoreConnection(TlsSocket owner, ITransportSocket socket, TlsSettings settings, string remoteHostname)
 		{
@@ -107,7 +108,14 @@ namespace Rebex.Net
 					SslServerAuthenticationOptions options = new SslServerAuthenticationOptions();
 					options.ServerCertificate = certificate;
 					options.ApplicationProtocols = GetProtocols();
-					_ssl.AuthenticateAsServer(options);
+					// the parameters' ClientHello receiver (TlsStream's) is told of the client's greeting first
+					TlsClientHelloReceiver receiver = _settings is TlsParameters parameters ? parameters.ClientHelloReceiver : null;
+					_ssl.AuthenticateAsServerAsync((stream, hello, state, token) =>
+					{
+						if (receiver != null)
+							receiver.OnClientHello(hello.ServerName, false);
+						return new System.Threading.Tasks.ValueTask<SslServerAuthenticationOptions>(options);
+					}, null).GetAwaiter().GetResult();
 				}
 				else
 				{
@@ -178,7 +186,34 @@ namespace Rebex.Net
 			if (_state == TlsConnectionState.Closed || _incomingCount > 0)
 				return;
 
-			int n = _ssl.Read(_incoming, 0, _incoming.Length);
+			if (_pendingRead == null)
+				_pendingRead = _ssl.ReadAsync(_incoming, 0, _incoming.Length);
+			TakePendingRead();
+		}
+
+		/// <summary>
+		/// Whether decrypted data (or the end of the connection) can be read within the time given. The platform's
+		/// engine may hold records that it has already read from the transport, so a read into this connection's
+		/// buffer is begun and waited for; one that does not end in time stays pending for the next poll or read.
+		/// </summary>
+		public bool PollIncoming(int microSeconds)
+		{
+			if (_incomingCount > 0 || _state == TlsConnectionState.Closed)
+				return true;
+
+			if (_pendingRead == null)
+				_pendingRead = _ssl.ReadAsync(_incoming, 0, _incoming.Length);
+			if (!((IAsyncResult)_pendingRead).AsyncWaitHandle.WaitOne(microSeconds < 0 ? -1 : microSeconds / 1000))
+				return false;
+			TakePendingRead();
+			return true;
+		}
+
+		private void TakePendingRead()
+		{
+			System.Threading.Tasks.Task<int> read = _pendingRead;
+			_pendingRead = null;
+			int n = read.GetAwaiter().GetResult();
 			if (n == 0)
 			{
 				SetClosed();
@@ -210,6 +245,13 @@ namespace Rebex.Net
 
 			if (_ssl == null || _state == TlsConnectionState.Closed)
 				return 0;
+
+			// a read begun by a poll is ended first
+			if (_pendingRead != null)
+			{
+				TakePendingRead();
+				return _incomingCount > 0 ? DecryptData(buffer, offset, count, isHandshake) : 0;
+			}
 
 			int read = _ssl.Read(buffer, offset, count);
 			if (read == 0)

@@ -28,11 +28,9 @@ namespace Rebex.Net
 		/// </summary>
 		public TlsSettings Clone()
 		{
-			TlsSettings clone = new TlsSettings();
-			clone._connectionEnd = _connectionEnd;
-			clone._certificate = _certificate;
-			clone._certificateVerifier = _certificateVerifier;
-			clone._applicationProtocols = _applicationProtocols;
+			// of the same type, so a TlsParameters stays one
+			TlsSettings clone = (TlsSettings)MemberwiseClone();
+			clone._locked = false;
 			return clone;
 		}
 

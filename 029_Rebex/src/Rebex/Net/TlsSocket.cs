@@ -18,7 +18,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Represents a TLS socket.
 	/// </summary>
-	internal class TlsSocket : ITransportSocket, IAsyncTransportSocket, IPollableSocket, IDisposable, ITaskTransportSocket, ISecureTransportSocket, IAsyncDisposable
+	internal partial class TlsSocket : ITransportSocket, IAsyncTransportSocket, IPollableSocket, IDisposable, ITaskTransportSocket, ISecureTransportSocket, IAsyncDisposable
 	{
 		private const string runtimeMissingAsyncMethodError = "Async methods are not supported by the TlsSocket class. Please use TlsClientSocket class instead.";
 
@@ -178,6 +178,10 @@ namespace Rebex.Net
 			TlsCoreConnection c = conn;
 			if (c == null)
 				return _socket.Poll(microSeconds, mode);
+
+			// records that the engine has already read from the transport count too
+			if (mode == PollMode.SelectRead)
+				return c.PollIncoming(microSeconds);
 
 			// Loops until decrypted application data is ready: buffered ciphertext is processed
 			// without waiting, while raw data is waited for on the transport, so one Poll call may

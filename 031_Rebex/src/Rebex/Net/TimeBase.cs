@@ -7,6 +7,12 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using lagni;
+using rjjck = przdo.vdyep;
+using ahhdn = przdo.syofb;
+using ixtnh = przdo.NetworkHelper;
+using adgom = Rebex.StringUtil;
+using iihic = idwzl.OperationDispatcher;
+using yecuk = Rebex.ThreadedAsyncResult;
 
 namespace Rebex.Net
 {
@@ -74,7 +80,7 @@ namespace Rebex.Net
 			{
 				if (value < -1)
 				{
-					throw yhhcy.hjtkz(
+					throw ExceptionUtils.CreateArgumentOutOfRangeException(
 						"value",
 						(object)value,
 						"Timeout is out of range of valid values."
@@ -121,7 +127,7 @@ namespace Rebex.Net
 			if (operation.GetType() == typeof(times))
 				return TimeAsyncOperation(target, operation, args);
 
-			return Ntp.lcndt(target, operation, args);
+			return Ntp.NtpAsyncOperation(target, operation, args);
 		}
 
 		#endregion
@@ -133,8 +139,8 @@ namespace Rebex.Net
 			if (client != null)
 				return client.StartOperation(taskBased, operation, callback, state, args);
 
-			var result = new yecuk(taskBased, new yecuk.wnnqi(CallAsyncOperation), null, operation, null, callback, state, args);
-			result.tykwo();
+			var result = new yecuk(taskBased, new yecuk.OperationCallback(CallAsyncOperation), null, operation, null, callback, state, args);
+			result.Start();
 			return result;
 
 		}
@@ -162,15 +168,15 @@ namespace Rebex.Net
 
 				try
 				{
-					var result = new yecuk(taskBased, new yecuk.wnnqi(CallAsyncOperation), this, operation, null, callback, state, args);
+					var result = new yecuk(taskBased, new yecuk.OperationCallback(CallAsyncOperation), this, operation, null, callback, state, args);
 					isBusy = true;
 					pendingResult = result;
 
 					// Captured under the lock before the operation starts, so it is already set
 					// when the operation runs.
-					synchronizationContext = iihic.zwfnz();
+					synchronizationContext = iihic.ForCurrentThread();
 
-					result.tykwo();
+					result.Start();
 
 					return result;
 				}
@@ -188,7 +194,7 @@ namespace Rebex.Net
 
 		internal static object EndAsyncCore(IAsyncResult asyncResult, TimeBase client, string methodName, out Exception error, params Enum[] operations)
 		{
-			var result = yecuk.xdkkv(asyncResult, (object)client, methodName, operations);
+			var result = yecuk.End(asyncResult, (object)client, methodName, operations);
 
 			// Busy state is released even when the operation failed, so the client can start
 			// another call.
@@ -202,8 +208,8 @@ namespace Rebex.Net
 				}
 			}
 
-			error = result.gdsyb;
-			return result.sdfgw;
+			error = result.WorkerException;
+			return result.Result;
 		}
 
 		internal static object EndAsync(IAsyncResult asyncResult, TimeBase client, string methodName, params Enum[] operations)
@@ -466,7 +472,7 @@ namespace Rebex.Net
 		/// <param name="ex">The exception.</param>
 		internal void ThrowSocketError(SocketException ex)
 		{
-			int code = ixtnh.layjr(ex);
+			int code = ixtnh.GetErrorCode(ex);
 
 			switch (code)
 			{
@@ -481,7 +487,7 @@ namespace Rebex.Net
 				case ConnectionRefusedError:
 					throw CreateException("Connection could not be established. The server at '" + this.remoteEndPoint + "' is probably down.", ex);
 				default:
-					throw CreateException(ixtnh.dxgpg(code, ex.Message), ex);
+					throw CreateException(ixtnh.GetErrorMessage(code, ex.Message), ex);
 			}
 		}
 
@@ -537,20 +543,20 @@ namespace Rebex.Net
 		internal IPEndPoint GetIPEndPoint(string hostname, int port)
 		{
 			// A literal address is tried first; DNS is used only when that yields nothing.
-			var endpoint = ixtnh.fawdr(hostname, port);
+			var endpoint = ixtnh.ParseIPEndPoint(hostname, port);
 			if (endpoint != null)
 				return endpoint;
 
-			var entry = ixtnh.ejeac(hostname);
+			var entry = ixtnh.GetHostEntry(hostname);
 			// A name that resolves to no address is reported as a time error rather than an empty
 			// endpoint.
 			if (entry.AddressList.Length == 0)
 			{
-				string message = adgom.uaohe("Host {0} has no IP address.", (object)hostname);
+				string message = adgom.Format("Host {0} has no IP address.", (object)hostname);
 				throw CreateException(message, null);
 			}
 
-			return ixtnh.iczme(entry, port);
+			return ixtnh.GetPreferredEndPoint(entry, port);
 		}
 
 		#endregion
@@ -580,7 +586,7 @@ namespace Rebex.Net
 			if (serverPort <= 0 || serverPort > IPEndPoint.MaxPort)
 				throw new ArgumentException("Invalid port", "serverPort");
 
-			rcruk.kxdrk();
+			ArgumentValidation.ValidatePlatform();
 
 			InitNetworking();
 		}
@@ -592,7 +598,7 @@ namespace Rebex.Net
 		{
 			try
 			{
-				rjjck.aoegf(wrblj.nnsbt());
+				rjjck.onwkl(wrblj.nnsbt());
 			}
 			catch (ahhdn ex)
 			{

@@ -20,15 +20,15 @@ namespace Rebex.Net
 		}
 		public bool UseTcp
 		{
-			get { return _useTcp; }
-			set { _useTcp = value; }
+			get { return tcpMode; }
+			set { tcpMode = value; }
 		}
-		internal override DateTime RetrieveTime(Socket socket)
+		internal override DateTime ParseResponse(Socket socket)
 		{
 			// A single receive of up to 1024 bytes is taken as the whole reply and decoded as
 			// ASCII.
 			byte[] buffer = new byte[1024];
-			int read = Receive(socket, buffer, null);
+			int read = ReceiveResponse(socket, buffer, null);
 			return Parse(EncodingTools.ASCII.GetString(buffer, 0, read));
 		}
 		public static void SynchronizeSystemClock(string serverName, int serverPort, bool useTcp)
@@ -486,7 +486,7 @@ namespace Rebex.Net
 			}
 			if (error)
 			{
-				throw new TimeException(lagni.adgom.uaohe("Unsupported daytime format ('{0}').", daytime.Replace("\n", "\\n").Replace("\r", "\\r")));
+				throw new TimeException(StringUtil.Format("Unsupported daytime format ('{0}').", daytime.Replace("\n", "\\n").Replace("\r", "\\r")));
 			}
 			// Without a zone, the server's wall time is returned unchanged with Unspecified kind.
 			if (zone == null)
@@ -522,30 +522,30 @@ namespace Rebex.Legacy
 	{
 		public static IAsyncResult BeginGetTime(this Rebex.Net.Ntp instance, AsyncCallback callback, object state)
 		{
-			return instance.Begin_GetTime(callback, state);
+			return instance.BeginGetTime(callback, state);
 		}
 		public static Rebex.Net.NtpResponse EndGetTime(this Rebex.Net.Ntp instance, IAsyncResult asyncResult)
 		{
-			return instance.End_GetTime(asyncResult);
+			return instance.EndGetTime(asyncResult);
 		}
 	}
 	public static class TimeBaseExtensions
 	{
 		public static IAsyncResult BeginGetTime(this Rebex.Net.TimeBase instance, AsyncCallback callback, object state)
 		{
-			return instance.Begin_GetTime(callback, state);
+			return instance.BeginGetTime(callback, state);
 		}
 		public static DateTime EndGetTime(this Rebex.Net.TimeBase instance, IAsyncResult asyncResult)
 		{
-			return instance.End_GetTime(asyncResult);
+			return instance.EndGetTime(asyncResult);
 		}
 		public static IAsyncResult BeginSynchronizeSystemClock(this Rebex.Net.TimeBase instance, AsyncCallback callback, object state)
 		{
-			return instance.Begin_SynchronizeSystemClock(callback, state);
+			return instance.BeginSynchronizeSystemClock(callback, state);
 		}
 		public static void EndSynchronizeSystemClock(this Rebex.Net.TimeBase instance, IAsyncResult asyncResult)
 		{
-			instance.End_SynchronizeSystemClock(asyncResult);
+			instance.EndSynchronizeSystemClock(asyncResult);
 		}
 	}
 }

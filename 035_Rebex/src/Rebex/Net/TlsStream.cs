@@ -10,6 +10,9 @@ using System.Threading.Tasks;
 using Rebex;
 using Rebex.IO;
 using Rebex.IO.Logging;
+using IX509Certificate = Rebex.Security.Certificates.CertificateChain;
+using LogWriter = Rebex.ILogWriter;
+using TaskApm = przdo.TaskAsyncResultHelper;
 
 namespace Rebex.Net
 {
@@ -33,7 +36,7 @@ namespace Rebex.Net
 	/// method may block indefinitely, if there is an I/O operation in progress.
 	/// </para>
 	/// </remarks>
-	public class TlsStream : Stream, IX509ValidationSupport, IBindingServiceProvider, ITlsServerSupport
+	internal class TlsStream : Stream, IX509ValidationSupport, IBindingServiceProvider, ITlsServerSupport
 	{
 		/// <summary>
 		/// The stream transport has no real socket addresses, so both of its endpoints get this
@@ -53,7 +56,7 @@ namespace Rebex.Net
 
 		private TlsParameters _parameters;
 
-		private TlsProtocol? _protocol;
+		private TlsStreamProtocol? _protocol;
 		private bool _disposed;
 		private bool _authenticated;
 		private bool _shutdowned;
@@ -106,7 +109,7 @@ namespace Rebex.Net
 			/// Does nothing while no protocol exists; the stored values are applied once
 			/// InitializeSession creates one.
 			/// </summary>
-			public void Apply(TlsProtocol? protocol)
+			public void Apply(TlsStreamProtocol? protocol)
 			{
 				if (protocol != null)
 				{
@@ -770,11 +773,11 @@ namespace Rebex.Net
 			AssertNotDisposed();
 			AssertAuthenticated();
 
-			ArraySegment<byte> segment = MemUtils.AsMemory(buffer, offset, count);
+			ArraySegment<byte> segment = new ArraySegment<byte>(buffer, offset, count);
 
 			var task = ReadAsyncInternal(segment);
 
-			return TaskUtils.ToApm(callback, state, task);
+			return TaskApm.Begin(callback, state, task);
 		}
 
 		/// <summary>
@@ -790,7 +793,7 @@ namespace Rebex.Net
 		/// </remarks>
 		public override int EndRead(IAsyncResult asyncResult)
 		{
-			return TaskUtils.ToEagerApm<int>(asyncResult);
+			return TaskApm.End<int>(asyncResult);
 		}
 
 		/// <summary>
@@ -822,7 +825,7 @@ namespace Rebex.Net
 
 			var task = WriteAsyncInternal(memory);
 
-			return TaskUtils.ToApm(callback, state, task);
+			return TaskApm.Begin(callback, state, task);
 		}
 
 		/// <summary>
@@ -831,7 +834,7 @@ namespace Rebex.Net
 		/// <param name="asyncResult">The pending asynchronous I/O request.</param>
 		public override void EndWrite(IAsyncResult asyncResult)
 		{
-			TaskUtils.ToEagerApm(asyncResult);
+			TaskApm.End(asyncResult);
 		}
 
 		/// <inheritdoc cref="Stream.ReadAsync(byte[], int, int, CancellationToken)" />
@@ -1103,7 +1106,7 @@ namespace Rebex.Net
 			{
 				try
 				{
-					TlsProtocol? toFlush;
+					TlsStreamProtocol? toFlush;
 
 					lock (_syncObject)
 					{

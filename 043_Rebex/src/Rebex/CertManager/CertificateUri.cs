@@ -6,6 +6,10 @@ using System.Runtime.ExceptionServices;
 using System.Text;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
+using Certificate = przdo.vvfjp;
+using CertificateStore = przdo.nlulb;
+using CertificateStorePath = tzguv.StorePath;
+using PrivateKeyInfo = przdo.bbaen;
 
 namespace Rebex.CertManager
 {
@@ -525,7 +529,7 @@ namespace Rebex.CertManager
 				// now+47h loses to one that expires at now+49h.
 				DateTime now = DateTime.Now;
 				DateTime limit = now.AddHours(48.0);
-				Func<Certificate, bool> isValidLongEnough = new Func<Certificate, bool>((Certificate certificate) => certificate.GetEffectiveDate() <= now && certificate.GetExpirationDate() > limit);
+				Func<Certificate, bool> isValidLongEnough = new Func<Certificate, bool>((Certificate certificate) => certificate.omyjr() <= now && certificate.qyktv() > limit);
 				if (chains == null || chains.Count == 0)
 				{
 					return null;
@@ -543,9 +547,9 @@ namespace Rebex.CertManager
 					// Preference order: currently valid first, then valid for more than 48 more
 					// hours, then the latest effective date. On a full tie the earlier chain in
 					// the list is kept.
-					if (candidate.IsValid() != current.IsValid())
+					if (candidate.qgijx() != current.qgijx())
 					{
-						if (candidate.IsValid())
+						if (candidate.qgijx())
 						{
 							best = chains[j];
 						}
@@ -561,7 +565,7 @@ namespace Rebex.CertManager
 						}
 						continue;
 					}
-					if (candidate.GetEffectiveDate() > current.GetEffectiveDate())
+					if (candidate.omyjr() > current.omyjr())
 					{
 						best = chains[j];
 					}
@@ -577,7 +581,7 @@ namespace Rebex.CertManager
 			{
 				try
 				{
-					store = new CertificateStore(this.StoreName, this.StoreLocation, CertificateStoreOpenFlags.None);
+					store = new CertificateStore(this.StoreName, this.StoreLocation, CertificateStoreOpenFlags.ReadOnly);
 				}
 				catch (Exception value)
 				{
@@ -586,7 +590,7 @@ namespace Rebex.CertManager
 				Certificate[] certificates;
 				try
 				{
-					certificates = store.FindCertificates(CertificateFindOptions.None);
+					certificates = store.fhond(CertificateFindOptions.None);
 				}
 				catch (Exception value2)
 				{
@@ -602,13 +606,13 @@ namespace Rebex.CertManager
 					{
 						// The CA and Root filters compare the issuer or root common name, not a
 						// hash, despite their names.
-						if (!string.IsNullOrEmpty(this.CAThumbprint) && !this.CAThumbprint.EqualsIgnoreCase(certificate.GetIssuerName().GetCommonName()))
+						if (!string.IsNullOrEmpty(this.CAThumbprint) && !this.CAThumbprint.EqualsIgnoreCase(certificate.nmoql().zurii()))
 						{
 							continue;
 						}
 						// The thumbprint is cached here so the subject check below does not read
 						// it twice.
-						if (!string.IsNullOrEmpty(this.Thumbprint) && !this.Thumbprint.EqualsIgnoreCase(certificateThumbprint = certificate.Thumbprint))
+						if (!string.IsNullOrEmpty(this.Thumbprint) && !this.Thumbprint.EqualsIgnoreCase(certificateThumbprint = certificate.mnfjg))
 						{
 							continue;
 						}
@@ -620,15 +624,15 @@ namespace Rebex.CertManager
 						{
 							// A 40-character hex subject is matched as a thumbprint. If that
 							// fails, it is still tried as a common name and as a DNS name.
-							if (this.Subject.IsThumbprint() && this.Subject.EqualsIgnoreCase(certificateThumbprint ?? certificate.Thumbprint))
+							if (this.Subject.IsThumbprint() && this.Subject.EqualsIgnoreCase(certificateThumbprint ?? certificate.mnfjg))
 							{
 								matches.Add(certificate);
 							}
 							else
 							{
-								if (!this.Subject.EqualsIgnoreCase(certificate.GetCommonName()))
+								if (!this.Subject.EqualsIgnoreCase(certificate.wkjrn()))
 								{
-									string[] names = certificate.GetDnsNames();
+									string[] names = certificate.wjbuq();
 									int n = 0;
 									while (n < names.Length)
 									{
@@ -670,7 +674,7 @@ namespace Rebex.CertManager
 					{
 						for (int j = 0; j < matches.Count; j++)
 						{
-							if (!matches[j].HasPrivateKey())
+							if (!matches[j].xpxvs())
 							{
 								matches[j].Dispose();
 								// j-- undoes the index step after RemoveAt, so the next element is
@@ -694,7 +698,7 @@ namespace Rebex.CertManager
 							{
 								// The key is checked again on the built chain's leaf, because the
 								// chain may hold a different certificate instance.
-								if (!parameters.RequirePrivateKey || chain.LeafCertificate.HasPrivateKey())
+								if (!parameters.RequirePrivateKey || chain.LeafCertificate.xpxvs())
 								{
 									chains.Add(chain);
 								}
@@ -714,7 +718,7 @@ namespace Rebex.CertManager
 						for (int l = 0; l < chains.Count; l++)
 						{
 							Certificate root = chains[l].RootCertificate;
-							if (root == null || !this.RootThumbprint.EqualsIgnoreCase(root.GetCommonName()))
+							if (root == null || !this.RootThumbprint.EqualsIgnoreCase(root.wkjrn()))
 							{
 								chains[l].Dispose();
 								// l-- keeps the scan on the element that shifted into this slot.
@@ -738,7 +742,7 @@ namespace Rebex.CertManager
 					{
 						return new CertificateLoadOperation(CertificateUriError.NoLeafCertificate, null);
 					}
-					if (parameters.RequirePrivateKey && !selected.LeafCertificate.HasPrivateKey())
+					if (parameters.RequirePrivateKey && !selected.LeafCertificate.xpxvs())
 					{
 						return new CertificateLoadOperation(CertificateUriError.PrivateKeyMissing, null);
 					}
@@ -796,15 +800,15 @@ namespace Rebex.CertManager
 								PrivateKeyInfo privateKey = new PrivateKeyInfo();
 								// A missing password is passed as an empty string to the key
 								// loader.
-								privateKey.Load(this.KeyPath, this.Password ?? "");
-								chain.LeafCertificate.Associate(privateKey, false);
+								privateKey.gzuvl(this.KeyPath, this.Password ?? "");
+								chain.LeafCertificate.tnbtf(privateKey, false);
 							}
 							catch (Exception value2)
 							{
 								return new CertificateLoadOperation(CertificateUriError.KeyLoadFailed, value2);
 							}
 						}
-						if (parameters.RequirePrivateKey && !chain.LeafCertificate.HasPrivateKey())
+						if (parameters.RequirePrivateKey && !chain.LeafCertificate.xpxvs())
 						{
 							result = new CertificateLoadOperation(CertificateUriError.PrivateKeyMissing, null);
 						}
@@ -868,7 +872,7 @@ namespace Rebex.CertManager
 			case ".p7b":
 				try
 				{
-					return CertificateChain.LoadP7b(this.Location);
+					return CertificateChain.LoadPkcs7(this.Location);
 				}
 				catch (Exception ex)
 				{
@@ -881,7 +885,7 @@ namespace Rebex.CertManager
 			case ".der":
 				try
 				{
-					return CertificateChain.LoadDer(this.Location);
+					return CertificateChain.BuildFromFile(this.Location);
 				}
 				catch (Exception ex)
 				{
@@ -904,7 +908,7 @@ namespace Rebex.CertManager
 			{
 				try
 				{
-					return CertificateChain.LoadP7b(this.Location);
+					return CertificateChain.LoadPkcs7(this.Location);
 				}
 				catch
 				{
@@ -914,7 +918,7 @@ namespace Rebex.CertManager
 			{
 				try
 				{
-					return CertificateChain.LoadDer(this.Location);
+					return CertificateChain.BuildFromFile(this.Location);
 				}
 				catch
 				{
@@ -924,8 +928,8 @@ namespace Rebex.CertManager
 			// one-element chain, and any other is built into a chain.
 			try
 			{
-				Certificate certificate = Certificate.LoadDer(this.Location);
-				if (certificate.GetIssuerName().Equals(certificate.GetSubjectName()))
+				Certificate certificate = Certificate.aetsb(this.Location);
+				if (certificate.nmoql().Equals(certificate.yxket()))
 				{
 					return new CertificateChain(new Certificate[]
 					{

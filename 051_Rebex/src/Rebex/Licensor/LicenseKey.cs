@@ -3,6 +3,8 @@ using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;
 using Rebex.Security.Cryptography;
+using Rebex.Security.Cryptography.Pkcs;
+using SignatureParameters = przdo.SignatureParameters;
 
 namespace Rebex.Licensor
 {

@@ -11,6 +11,8 @@ using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;
 using Rebex.Security.Cryptography;
+using Rebex.Security.Cryptography.Pkcs;
+using SignatureParameters = przdo.SignatureParameters;
 
 namespace Rebex.Licensor
 {

@@ -8,6 +8,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;
 using Newtonsoft.Json.Converters;
 using Rebex.Security.Cryptography;
+using Rebex.Security.Cryptography.Pkcs;
+using SignatureParameters = przdo.SignatureParameters;
 
 namespace Rebex.Licensor
 {
@@ -47,7 +49,8 @@ namespace Rebex.Licensor
 		public LicenseWriter(string fileName, SignatureParameters signatureParameters, string password = null)
 		{
 			privateKey = new PrivateKeyInfo();
-			privateKey.Load(fileName, password);
+			using (FileStream input = File.OpenRead(fileName))
+				privateKey.Load(input, password);
 			this.signatureParameters = (signatureParameters ?? throw new ArgumentNullException("signatureParameters"));
 			ownsPrivateKey = true;
 		}

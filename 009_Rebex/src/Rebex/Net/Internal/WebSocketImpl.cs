@@ -1,6 +1,21 @@
 using System;
 using Rebex;
 using Rebex.Net;
+using System.Threading.Tasks;
+using AsyncTask = System.Threading.Tasks.Task;
+using OpcodeType = xaaom.FrameOpcode;
+using WebSocketFrameHeader = Rebex.Net.WebSocketFrame;
+using WebSocketFrameReader = Rebex.Net.WebSocketReceivedPackage;
+using WebSocketFrameWriter = Rebex.Net.WebSocketOutgoingPackage;
+using TaskCanceler = System.Threading.CancellationTokenSource;
+using AsyncSemaphore = System.Threading.SemaphoreSlim;
+using Utf8Validator = Rebex.Net.Utf8SecureDecoder;
+using ProtocolException = Rebex.Net.WebSocketCloseException;
+using Logger = Rebex.Net.HttpMessageLogger;
+using WebSocketConnection = Rebex.Net.WebSocketClientChannel;
+using AdNetWebSocketConnection = Rebex.Net.WebSocketClientChannel;
+using LibraryHelpers = Rebex.Net.WebSocket;
+using FlushMode = Rebex.Common.Internal.FlushMode;
 
 namespace Rebex.Net.Internal
 {
@@ -50,11 +65,11 @@ namespace Rebex.Net.Internal
 
 		private byte[] m_compression_buffer;
 
-		private readonly AsyncCompletionSource<object> m_close_signal;
+		private readonly TaskCompletionSource<object> m_close_signal;
 
 		private WebSocketReceiveResult m_close_result;
 
-		private AsyncTask<WebSocketReceiveResult> m_polling;
+		private Task<WebSocketReceiveResult> m_polling;
 
 		private readonly WebSocketFrameWriter m_writer;
 
@@ -97,7 +112,7 @@ namespace Rebex.Net.Internal
 
 		internal void CheckMessageFlags(WebSocketMessageFlags messageFlags)
 		{
-			if (m_mid_send && m_send_flags != LibraryHelpers.NormalizeFlags(messageFlags))
+			if (m_mid_send && m_send_flags != LibraryHelpers.GetCompressionFlags(messageFlags))
 			{
 				throw new ArgumentException("Compression flag must not change before end-of-message.", "flags");
 			}
@@ -113,9 +128,9 @@ namespace Rebex.Net.Internal
 			m_logger = logger;
 			m_utf8_validator = Utf8Validator.Create();
 			m_reader = new WebSocketFrameReader(connection, logger, deflate != null);
-			m_close_signal = new AsyncCompletionSource<object>();
+			m_close_signal = new TaskCompletionSource<object>();
 			m_task_canceler = new TaskCanceler();
-			m_writer = new WebSocketFrameWriter(connection, options, logger, m_task_canceler.Token);
+			m_writer = new WebSocketFrameWriter(connection, options, logger, new NetworkStateFlag());
 			m_send_sync = new AsyncSemaphore(1, 1);
 			m_ping_last_tick = (uint)Environment.TickCount;
 			m_closed = false;
@@ -205,12 +220,12 @@ namespace Rebex.Net.Internal
 		{
 			// The ping payload is copied before the pong is queued, so the bytes sent are not
 			// affected if the original array changes.
-			return PerformActionAsync(true, () => m_writer.SendFrameAsync(OpcodeType.Pong, (ArraySlice<byte>)new ArraySegment<byte>(ArrayHelpers.Clone(data)), true, false));
+			return PerformActionAsync(true, () => m_writer.WriteContentAsync(OpcodeType.Pong, (ArraySlice<byte>)new ArraySegment<byte>(ArrayHelpers.Clone(data)), true, false));
 		}
 
 		public async AsyncTask CloseAsync(ushort status, string reason)
 		{
-			ArraySlice<byte> payload = LibraryHelpers.CreateClosePayload(status, reason);
+			ArraySlice<byte> payload = LibraryHelpers.CreateCloseMessagePayload(status, reason);
 			lock (m_lock)
 			{
 				if (m_closing)
@@ -224,7 +239,7 @@ namespace Rebex.Net.Internal
 			await m_send_sync.WaitAsync().ConfigureAwait(false);
 			try
 			{
-				await m_writer.SendFrameAsync(OpcodeType.Close, payload, true, false).ConfigureAwait(false);
+				await m_writer.WriteContentAsync(OpcodeType.Close, payload, true, false).ConfigureAwait(false);
 			}
 			finally
 			{
@@ -244,9 +259,9 @@ namespace Rebex.Net.Internal
 				opcode = OpcodeType.Binary;
 				break;
 			default:
-				throw ExceptionHelpers.CreateInvalidEnumArgumentException("messageType", messageType, "Unsupported message type.");
+				throw ExceptionUtils.CreateArgumentOutOfRangeException("messageType", messageType, "Unsupported message type.");
 			}
-			bool final = LibraryHelpers.IsEndOfMessage(flags);
+			bool final = LibraryHelpers.IsEof(flags);
 			bool compress = false;
 			lock (m_lock)
 			{
@@ -258,13 +273,13 @@ namespace Rebex.Net.Internal
 				{
 					CheckMessageType(messageType);
 					CheckMessageFlags(flags);
-					opcode = OpcodeType.Continue;
+					opcode = OpcodeType.Continuation;
 				}
 				else
 				{
 					m_send_type = messageType;
-					m_send_flags = LibraryHelpers.NormalizeFlags(flags);
-					m_send_compress = m_compressor != null && LibraryHelpers.IsCompressed(flags);
+					m_send_flags = LibraryHelpers.GetCompressionFlags(flags);
+					m_send_compress = m_compressor != null && LibraryHelpers.CanBeCompressed(flags);
 					compress = m_send_compress;
 				}
 				// Every send except the first of a message becomes a continuation, with the type
@@ -275,7 +290,7 @@ namespace Rebex.Net.Internal
 			{
 				if (!m_send_compress)
 				{
-					return m_writer.SendFrameAsync(opcode, (ArraySlice<byte>)data, final, false);
+					return m_writer.WriteContentAsync(opcode, (ArraySlice<byte>)data, final, false);
 				}
 				return SendMessageCompressedAsync(opcode, (ArraySlice<byte>)data, final, compress);
 			});
@@ -322,7 +337,7 @@ namespace Rebex.Net.Internal
 						m_compression_buffer[count++] = 0;
 					}
 				}
-				await m_writer.SendFrameAsync(opcode, SliceHelpers.Create(m_compression_buffer, 0, count), tailClose, compress).ConfigureAwait(false);
+				await m_writer.WriteContentAsync(opcode, SliceHelpers.Create(m_compression_buffer, 0, count), tailClose, compress).ConfigureAwait(false);
 				// Only the first frame of a message carries the compressed flag. Continuation
 				// frames must leave it clear.
 				compress = false;
@@ -341,9 +356,9 @@ namespace Rebex.Net.Internal
 		/// A receive that was started by polling is handed to the next caller instead of starting a
 		/// new read. This keeps at most one read outstanding on the stream.
 		/// </summary>
-		public AsyncTask<WebSocketReceiveResult> ReceiveAsync(ArraySegment<byte> buffer)
+		public Task<WebSocketReceiveResult> ReceiveAsync(ArraySegment<byte> buffer)
 		{
-			AsyncTask<WebSocketReceiveResult> polling;
+			Task<WebSocketReceiveResult> polling;
 			lock (m_lock)
 			{
 				if (m_mid_polling)
@@ -371,7 +386,7 @@ namespace Rebex.Net.Internal
 
 		public bool StartPollingReceive(int poll)
 		{
-			AsyncTask<WebSocketReceiveResult> polling;
+			Task<WebSocketReceiveResult> polling;
 			lock (m_lock)
 			{
 				if (m_mid_polling)
@@ -418,7 +433,7 @@ namespace Rebex.Net.Internal
 			}
 		}
 
-		private async AsyncTask<WebSocketReceiveResult> ReceiveAndCompleteAsync(ArraySegment<byte> buffer)
+		private async Task<WebSocketReceiveResult> ReceiveAndCompleteAsync(ArraySegment<byte> buffer)
 		{
 			try
 			{
@@ -440,7 +455,7 @@ namespace Rebex.Net.Internal
 						m_frame_remaining = head.PayloadLength;
 						m_expect_continuation = !head.IsFinal;
 						m_tail_required = head.IsFinal;
-						if (head.Opcode != OpcodeType.Continue)
+						if (head.Opcode != OpcodeType.Continuation)
 						{
 							m_message_compressed = head.IsCompressed;
 						}
@@ -451,7 +466,7 @@ namespace Rebex.Net.Internal
 						int count = (int)Math.Min((long)buffer.Count, m_frame_remaining);
 						if (count > 0)
 						{
-							read = await m_reader.ReadPayloadAsync(new ArraySlice<byte>(buffer.Array, buffer.Offset, count)).ConfigureAwait(false);
+							read = await m_reader.ReadContentAsync(new ArraySlice<byte>(buffer.Array, buffer.Offset, count)).ConfigureAwait(false);
 							m_frame_remaining -= read;
 						}
 					}
@@ -476,7 +491,7 @@ namespace Rebex.Net.Internal
 							int count = (int)Math.Min(32768L, m_frame_remaining);
 							if (count > 0)
 							{
-								source_pos = await m_reader.ReadPayloadAsync(new ArraySlice<byte>(m_decompression_buffer, 0, count)).ConfigureAwait(false);
+								source_pos = await m_reader.ReadContentAsync(new ArraySlice<byte>(m_decompression_buffer, 0, count)).ConfigureAwait(false);
 								m_frame_remaining -= source_pos;
 							}
 							// The sender strips the four-byte sync tail from the last frame of a
@@ -524,7 +539,7 @@ namespace Rebex.Net.Internal
 					// When the protocol breaks, a close frame with the matching status is sent
 					// first and the original error is then rethrown. A failure while closing is
 					// only logged.
-					await CloseAsync((ushort)error.CloseStatus, error.Message).ConfigureAwait(false);
+					await CloseAsync((ushort)error.Status, error.Message).ConfigureAwait(false);
 				}
 				catch (Exception exception)
 				{
@@ -565,11 +580,11 @@ namespace Rebex.Net.Internal
 			return ret;
 		}
 
-		private async AsyncTask<WebSocketFrameHeader> ReadHeaderAsync()
+		private async Task<WebSocketFrameHeader> ReadHeaderAsync()
 		{
 			while (true)
 			{
-				WebSocketFrameHeader head = await m_reader.ReadHeaderAsync().ConfigureAwait(false);
+				WebSocketFrameHeader head = await m_reader.ReadFrameAsync().ConfigureAwait(false);
 				switch (head.Opcode)
 				{
 				case OpcodeType.Text:
@@ -586,7 +601,7 @@ namespace Rebex.Net.Internal
 					}
 					m_message_type = WebSocketMessageType.Binary;
 					return head;
-				case OpcodeType.Continue:
+				case OpcodeType.Continuation:
 					if (!m_expect_continuation)
 					{
 						throw new ProtocolException(WebSocketCloseStatus.ProtocolError, "Received unexpected continuation.");
@@ -621,11 +636,11 @@ namespace Rebex.Net.Internal
 			bool utf8_valid = true;
 			if (data.Count > 0)
 			{
-				utf8_valid = m_utf8_validator.Process(data);
+				utf8_valid = m_utf8_validator.Decode(data);
 			}
 			if (utf8_valid && tail)
 			{
-				utf8_valid = m_utf8_validator.Finish();
+				utf8_valid = m_utf8_validator.CheckCompleted();
 			}
 			if (!utf8_valid)
 			{
@@ -633,7 +648,7 @@ namespace Rebex.Net.Internal
 			}
 		}
 
-		private async AsyncTask<WebSocketReceiveResult> CloseReceivedAsync(WebSocketFrameHeader head)
+		private async Task<WebSocketReceiveResult> CloseReceivedAsync(WebSocketFrameHeader head)
 		{
 			m_message_type = WebSocketMessageType.Close;
 			int length = head.PayloadLength;
@@ -646,7 +661,7 @@ namespace Rebex.Net.Internal
 				{
 					throw new ProtocolException(WebSocketCloseStatus.ProtocolError, "Received invalid close frame.");
 				}
-				byte[] payload = await m_reader.ReadPayloadBytesAsync(length).ConfigureAwait(false);
+				byte[] payload = await m_reader.ReadPayloadAsync(length).ConfigureAwait(false);
 				status = payload[0] * 256 + payload[1];
 				if (payload.Length > 2)
 				{
@@ -656,7 +671,7 @@ namespace Rebex.Net.Internal
 					CheckUtf8Data(SliceHelpers.Skip(payload, 2), true);
 					reason = EncodingTools.UTF8.GetString(payload, 2, payload.Length - 2);
 				}
-				if (!LibraryHelpers.IsValidCloseStatus(status))
+				if (!LibraryHelpers.IsValidReceivedCloseStatus(status))
 				{
 					// A status code outside the allowed range is reported as 1002, the protocol
 					// error code. An empty payload is reported as 1005, meaning no status was
@@ -674,18 +689,18 @@ namespace Rebex.Net.Internal
 
 		private async AsyncTask PingReceivedAsync(WebSocketFrameHeader head)
 		{
-			byte[] payload = await m_reader.ReadPayloadBytesAsync(head.PayloadLength).ConfigureAwait(false);
+			byte[] payload = await m_reader.ReadPayloadAsync(head.PayloadLength).ConfigureAwait(false);
 			await SendPongAsync(payload).ConfigureAwait(false);
 		}
 
 		private async AsyncTask PongReceivedAsync(WebSocketFrameHeader head)
 		{
-			await m_reader.ReadPayloadBytesAsync(head.PayloadLength).ConfigureAwait(false);
+			await m_reader.ReadPayloadAsync(head.PayloadLength).ConfigureAwait(false);
 		}
 
 		private AsyncTask SendPingFrame()
 		{
-			return m_writer.SendFrameAsync(OpcodeType.Ping, (ArraySlice<byte>)new ArraySegment<byte>(new byte[0]), true, false);
+			return m_writer.WriteContentAsync(OpcodeType.Ping, (ArraySlice<byte>)new ArraySegment<byte>(new byte[0]), true, false);
 		}
 	}
 }

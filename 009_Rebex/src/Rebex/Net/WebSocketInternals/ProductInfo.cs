@@ -1,3 +1,7 @@
+using AssemblyProductInfo = przdo.yanmq;
+using ProductComponent = przdo.uotis;
+using ProductPlatform = przdo.gmpnf;
+
 namespace Rebex.Net.WebSocketInternals
 {
     internal static class ProductInfo

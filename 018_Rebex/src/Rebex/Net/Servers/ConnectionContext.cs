@@ -119,7 +119,7 @@ namespace Rebex.Net.Servers
 			}
 
 			if (logger.Level <= LogLevel.Info)
-				LogMessage(LogLevel.Info, NameForLogging, "Closing connection: {0}<=={1}==>{2}.", Binding.ListenAddress, Protocol, RemoteEP);
+				LogMessage(LogLevel.Info, NameForLogging, "Closing connection: {0}<=={1}==>{2}.", Binding.LocalEndPoint, Protocol, RemoteEP);
 
 			if (ConnectionWriter != null)
 			{

@@ -1,5 +1,8 @@
 using System;
-using CryptoCore;
+using Rebex.Utils;
+using HkdfCore = Rebex.Security.Cryptography.HkdfFunctionsCore;
+using InputKeyMaterial = Rebex.Security.Cryptography.InputKeyingMaterial;
+using ExpandResult = Rebex.Security.Cryptography.OutputKeyingMaterial;
 
 namespace Rebex.Security.Cryptography
 {
@@ -30,8 +33,8 @@ namespace Rebex.Security.Cryptography
             {
                 throw new ArgumentException(EmptyIkmMessage, "ikm");
             }
-            BufferSegment<byte> saltSegment = SegmentFactory.Create<byte>(salt ?? EmptyArray.Bytes);
-            return ExtractCore(hashingAlgorithmId, (BufferSegment<byte>)new ArraySegment<byte>(ikm), saltSegment, null).ToArray();
+            ArrayView<byte> saltSegment = (ArrayView<byte>)(salt ?? CommonConstants.EMPTY_ARRAY);
+            return ExtractCore(hashingAlgorithmId, (ArrayView<byte>)new ArraySegment<byte>(ikm), saltSegment, null).ToArray();
         }
 
         /// <summary>
@@ -44,7 +47,7 @@ namespace Rebex.Security.Cryptography
             {
                 throw new ArgumentException(EmptyIkmMessage, "ikm");
             }
-            return ExtractCore(hashingAlgorithmId, (BufferSegment<byte>)ikm, (BufferSegment<byte>)salt, (BufferSegment<byte>)prk).Count;
+            return ExtractCore(hashingAlgorithmId, (ArrayView<byte>)ikm, (ArrayView<byte>)salt, (ArrayView<byte>)prk).Count;
         }
 
         /// <summary>
@@ -57,10 +60,10 @@ namespace Rebex.Security.Cryptography
             {
                 throw new ArgumentNullException("prk");
             }
-            ArraySegment<byte> infoSegment = new ArraySegment<byte>(info ?? EmptyArray.Bytes);
+            ArraySegment<byte> infoSegment = new ArraySegment<byte>(info ?? CommonConstants.EMPTY_ARRAY);
             // An empty output segment means there is no caller buffer to fill, so the result is
             // only returned as a new array.
-            return ExpandCore(hashingAlgorithmId, (BufferSegment<byte>)new ArraySegment<byte>(prk), (BufferSegment<byte>)new ArraySegment<byte>(EmptyArray.Bytes), (BufferSegment<byte>)infoSegment, "outputLength", outputLength).ToArray();
+            return ExpandCore(hashingAlgorithmId, (ArrayView<byte>)new ArraySegment<byte>(prk), (ArrayView<byte>)new ArraySegment<byte>(CommonConstants.EMPTY_ARRAY), (ArrayView<byte>)infoSegment, "outputLength", outputLength).ToArray();
         }
 
         /// <summary>
@@ -73,7 +76,7 @@ namespace Rebex.Security.Cryptography
             {
                 throw new ArgumentException(StringUtil.Format(EmptyArgumentMessage, "output"), "output");
             }
-            ExpandCore(hashingAlgorithmId, (BufferSegment<byte>)prk, (BufferSegment<byte>)output, (BufferSegment<byte>)info, "output", output.Count);
+            ExpandCore(hashingAlgorithmId, (ArrayView<byte>)prk, (ArrayView<byte>)output, (ArrayView<byte>)info, "output", output.Count);
         }
 
         /// <summary>
@@ -90,9 +93,9 @@ namespace Rebex.Security.Cryptography
             {
                 throw new ArgumentException(EmptyIkmMessage, "ikm");
             }
-            byte[] saltBytes = salt ?? EmptyArray.Bytes;
-            byte[] infoBytes = info ?? EmptyArray.Bytes;
-            return DeriveKeyCore(hashingAlgorithmId, (BufferSegment<byte>)ikm, (BufferSegment<byte>)saltBytes, (BufferSegment<byte>)infoBytes, BufferSegment<byte>.Empty, "outputLength", outputLength).ToArray();
+            byte[] saltBytes = salt ?? CommonConstants.EMPTY_ARRAY;
+            byte[] infoBytes = info ?? CommonConstants.EMPTY_ARRAY;
+            return DeriveKeyCore(hashingAlgorithmId, (ArrayView<byte>)ikm, (ArrayView<byte>)saltBytes, (ArrayView<byte>)infoBytes, ArrayView<byte>.Empty, "outputLength", outputLength).ToArray();
         }
 
         public static void DeriveKey(HashingAlgorithmId hashingAlgorithmId, ArraySegment<byte> ikm, ArraySegment<byte> output, ArraySegment<byte> salt, ArraySegment<byte> info)
@@ -101,14 +104,14 @@ namespace Rebex.Security.Cryptography
             {
                 throw new ArgumentException(EmptyIkmMessage, "ikm");
             }
-            DeriveKeyCore(hashingAlgorithmId, (BufferSegment<byte>)ikm, (BufferSegment<byte>)salt, (BufferSegment<byte>)info, (BufferSegment<byte>)output, "output", output.Count);
+            DeriveKeyCore(hashingAlgorithmId, (ArrayView<byte>)ikm, (ArrayView<byte>)salt, (ArrayView<byte>)info, (ArrayView<byte>)output, "output", output.Count);
         }
 
         /// <summary>
         /// When prk is given, its size is checked before any hashing, so a buffer that is too short
         /// fails without doing the work.
         /// </summary>
-        private static BufferSegment<byte> ExtractCore(HashingAlgorithmId hashingAlgorithmId, BufferSegment<byte> ikm, BufferSegment<byte> salt, BufferSegment<byte>? prk)
+        private static ArrayView<byte> ExtractCore(HashingAlgorithmId hashingAlgorithmId, ArrayView<byte> ikm, ArrayView<byte> salt, ArrayView<byte>? prk)
         {
             if (!HashingAlgorithm.IsSupported(hashingAlgorithmId))
             {
@@ -128,16 +131,16 @@ namespace Rebex.Security.Cryptography
             {
                 // Copies only the key bytes. Any space in prk beyond the hash length is left
                 // untouched.
-                key.Data.CopyTo(prk.Value);
+                key.Key.CopyTo(prk.Value);
             }
-            return (BufferSegment<byte>)key;
+            return (ArrayView<byte>)key;
         }
 
         /// <summary>
         /// Checks run in this order: the length, then the hash support, then the prk size, then the
         /// maximum length. The exception therefore names the first rule that fails.
         /// </summary>
-        private static BufferSegment<byte> ExpandCore(HashingAlgorithmId hashingAlgorithmId, BufferSegment<byte> prk, BufferSegment<byte> output, BufferSegment<byte> info, string lengthName, int length)
+        private static ArrayView<byte> ExpandCore(HashingAlgorithmId hashingAlgorithmId, ArrayView<byte> prk, ArrayView<byte> output, ArrayView<byte> info, string lengthName, int length)
         {
             if (length <= 0)
             {
@@ -152,22 +155,22 @@ namespace Rebex.Security.Cryptography
             {
                 throw new ArgumentException(StringUtil.Format(PrkTooShortMessage, hashLength), "prk");
             }
-            int maxLength = HkdfCore.GetMaxOutputLength(hashLength);
+            int maxLength = HkdfCore.CalculateMaxAllowedOutputKeyMaterialSize(hashLength);
             if (length > maxLength)
             {
-                throw new ArgumentException(StringUtil.FormatMultiple(ArgumentSizeMessage, lengthName, maxLength, length), lengthName);
+                throw new ArgumentException(StringUtil.Format(ArgumentSizeMessage, lengthName, maxLength, length), lengthName);
             }
             ExpandResult result = HkdfCore.Expand(new PseudoRandomKey(prk), info, hashLength, length, hashingAlgorithmId);
             // The array overloads pass an empty output segment, so in that case the result is only
             // returned, not copied.
             if (output.Count != 0)
             {
-                result.Output.CopyTo(output);
+                result.Key.CopyTo(output);
             }
-            return result.Output;
+            return result.Key;
         }
 
-        private static BufferSegment<byte> DeriveKeyCore(HashingAlgorithmId hashingAlgorithmId, BufferSegment<byte> ikm, BufferSegment<byte> salt, BufferSegment<byte> info, BufferSegment<byte> output, string lengthName, int length)
+        private static ArrayView<byte> DeriveKeyCore(HashingAlgorithmId hashingAlgorithmId, ArrayView<byte> ikm, ArrayView<byte> salt, ArrayView<byte> info, ArrayView<byte> output, string lengthName, int length)
         {
             if (length <= 0)
             {
@@ -180,19 +183,19 @@ namespace Rebex.Security.Cryptography
             int hashLength = HashingAlgorithm.GetHashLength(hashingAlgorithmId).Value;
             // The upper limit depends on the hash length. It is checked before deriving, so an
             // oversized request fails without any hashing.
-            int maxLength = HkdfCore.GetMaxOutputLength(hashLength);
+            int maxLength = HkdfCore.CalculateMaxAllowedOutputKeyMaterialSize(hashLength);
             if (length > maxLength)
             {
-                throw new ArgumentException(StringUtil.FormatMultiple(ArgumentSizeMessage, lengthName, maxLength, length), lengthName);
+                throw new ArgumentException(StringUtil.Format(ArgumentSizeMessage, lengthName, maxLength, length), lengthName);
             }
             ExpandResult result = HkdfCore.Expand(HkdfCore.Extract(salt, new InputKeyMaterial(ikm), hashLength, hashingAlgorithmId), info, hashLength, length, hashingAlgorithmId);
             // Uses output.Length where ExpandCore uses output.Count. For the array overload output
             // is Empty, so nothing is copied.
             if (output.Length != 0)
             {
-                result.Output.CopyTo(output);
+                result.Key.CopyTo(output);
             }
-            return result.Output;
+            return result.Key;
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Rebex.Net.Servers
 			}
 		}
 
-		private class SshProtocolProvider : PZA, ZZA
+		internal class SshProtocolProvider : PZA, ZZA
 		{
 			private class ZlibTransform : EZA
 			{

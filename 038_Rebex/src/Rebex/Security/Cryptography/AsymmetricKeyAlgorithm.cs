@@ -453,6 +453,16 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
+		/// Signs a message hashed with the parameters' hash algorithm (as VerifyMessage checks it).
+		/// </summary>
+		public byte[] SignMessage(byte[] message, SignatureParameters parameters)
+		{
+			if (ed25519 != null || message == null)
+				return SignMessage(message);
+			return SignHash(parameters != null && parameters.HashInput ? message : HashingAlgorithm.ComputeHash(GetHashAlgorithm(parameters), message), parameters);
+		}
+
+		/// <summary>
 		/// Signs a message with the key's default hash (Ed25519 signs the message whole, with
 		/// SHA-512).
 		/// </summary>

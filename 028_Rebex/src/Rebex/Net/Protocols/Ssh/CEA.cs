@@ -80,7 +80,13 @@ namespace Rebex.Net.Protocols.Ssh
             switch (type)
             {
                 case YDM.CD:
-                    throw new AFM(true, ODM.D, "Unexpected packet received.");
+                    // Global requests (such as OpenSSH's hostkeys-00@openssh.com) are refused; a reply is sent only when one is wanted.
+                    from.ZD();
+                    if (from.FD() != 0)
+                    {
+                        this.manager.TA(new RequestFailurePacket());
+                    }
+                    break;
                 case YDM.TD:
                 case YDM.WD:
                     break;

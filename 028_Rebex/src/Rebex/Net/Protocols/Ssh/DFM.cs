@@ -73,9 +73,14 @@ namespace Rebex.Net.Protocols.Ssh
 			return new AEA(this, "ssh-connection", credentials);
 		}
 
+		/// <summary>
+		/// Gets the connection service once authenticated (it opens the channels).
+		/// </summary>
+		internal CEA CM { get; private set; }
+
 		internal YEA BM(string serviceName)
 		{
-			return new CEA();
+			return CM = new CEA();
 		}
 
 		internal void XM(string banner)
