@@ -5,7 +5,7 @@ namespace jikdl {
 
   internal class QuestionPromptDetector {
     private readonly string[] prompts;
-    private readonly amijr parser;
+    private readonly EscapeSequenceDetector parser;
 
     // creates a detector for the given prompts, or null if there is no prompt
     public static QuestionPromptDetector Create(TerminalOptions options, string[] alternativeQuestionPrompt) {
@@ -18,7 +18,7 @@ namespace jikdl {
     }
 
     private QuestionPromptDetector(TerminalOptions options, string[] alternativeQuestionPrompt) {
-      parser = new amijr(options);
+      parser = new EscapeSequenceDetector(options);
 
       // make copy of the alternative prompts (so it's harder to modify it by the user)
       prompts = new string[alternativeQuestionPrompt.Length];
@@ -39,13 +39,13 @@ namespace jikdl {
         int num = text.LastIndexOf(s);
         if (num >= 0) {
           // got it => scan for control characters
-          parser.otdtj();
+          parser.Reset();
 
           bool isQuestion = true;
           // Text after the prompt may only be CR, LF or characters the parser accepts. Anything
           // else means the prompt is not at the end.
           for (int j = num + s.Length; j < text.Length; j++) {
-            if (text[j] != '\r' && text[j] != '\n' && !parser.hmelm(text[j])) {
+            if (text[j] != '\r' && text[j] != '\n' && !parser.IsEscapeSequence(text[j])) {
               isQuestion = false;
               break;
             }

@@ -3,9 +3,9 @@ using System;
 namespace idwzl
 {
 	/// <summary>
-	/// Applies to fields only. Every flag is false unless set where the attribute is used.
+	/// Applies to fields and methods (017 Telnet marks its Start methods). Every flag is false unless set where the attribute is used.
 	/// </summary>
-	[AttributeUsage(AttributeTargets.Field)]
+	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Method)]
 	internal class psyet : Attribute
 	{
 		public bool wiimw;

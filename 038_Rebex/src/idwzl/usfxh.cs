@@ -3,9 +3,6 @@ using ymdwf = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
 using htiko = System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute;
 using System.Threading;
 using IAsyncResult = System.IAsyncResult;
-using buqhy = idwzl.wmfcm;
-using vkrwi = idwzl.ikxyi;
-using svbxn = idwzl.ipyci;
 
 namespace idwzl
 {
@@ -53,13 +50,13 @@ namespace idwzl
         {
             // When the work item cannot be queued, the caller gets an exception and the callback
             // is never invoked.
-            if (!vkrwi.zeoyy(Run, null)) throw new NotSupportedException("Unable to start asynchronous operation.");
+            if (!ThreadPool.QueueUserWorkItem(Run, null)) throw new NotSupportedException("Unable to start asynchronous operation.");
         }
 
         void Run(object state)
         {
-            // svbxn.akdis is captured when execution starts, not when the object is built.
-            startValue = svbxn.akdis;
+            // The start tick count is captured when execution starts, not when the object is built.
+            startValue = Environment.TickCount;
             try
             {
                 result = invokeCapture(invokeObj, invokeAction, invokeArgs);

@@ -127,7 +127,8 @@ namespace Rebex
 			//We declared the code needed for signature validation as reflection calls.
 			//We needed to do this because the complete code would be included in the
 			//design assemblies. But, it would be useless.
-			System.Reflection.Assembly mscorlib = typeof(int).Assembly;			
+			//(the assembly that holds the RSA classes: mscorlib on .NET Framework, System.Security.Cryptography here)
+			System.Reflection.Assembly mscorlib = typeof(System.Security.Cryptography.RSA).Assembly;
 			System.Type csp = mscorlib.GetType("System.Security.Cryptography.RSACryptoServiceProvider",false);
 			System.Type prms = mscorlib.GetType("System.Security.Cryptography.RSAParameters",false);
 
@@ -197,8 +198,8 @@ namespace Rebex
 				0x00,
 				0x00
 			};	
-			byte[] pubkey = new byte[4+4+64];			
-			//public key structure: PUBLICKEYSTRUC + 4B length + exponent + modulus
+			byte[] pubkey = new byte[16+4+64];
+			//public key structure: PUBLICKEYSTRUC and RSAPUBKEY header (16B) + exponent (4B) + modulus (64B)
 			Array.Copy(pubkeyheader,0,pubkey,0,16);
 			KeyParameters.Exponent.CopyTo(pubkey, 16);
 			KeyParameters.Modulus.CopyTo(pubkey, 20);

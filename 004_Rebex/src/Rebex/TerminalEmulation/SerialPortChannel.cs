@@ -92,7 +92,7 @@ namespace Rebex.TerminalEmulation
             {
                 // Only -1 is accepted below zero; -2 and lower throw.
                 if (value < -1)
-                    throw Exceptions.ArgumentOutOfRange("value", value, "Timeout is out of range of valid values.");
+                    throw new System.ArgumentOutOfRangeException("value", value, "Timeout is out of range of valid values.");
 
                 // Normalizes the value: 0 becomes -1 (infinite), 1 to 999 is raised to 1000,
                 // larger values are kept. For example 0 gives -1, 250 gives 1000 and 5000 stays

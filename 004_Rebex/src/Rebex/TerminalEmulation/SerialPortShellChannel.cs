@@ -1,7 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.Threading;
-using Rebex.Internal;
+using Rebex.IO;
 
 namespace Rebex.TerminalEmulation
 {
@@ -35,12 +35,12 @@ namespace Rebex.TerminalEmulation
         IAsyncResult _read;
 
         internal SerialPortShellChannel(SerialPortChannel channel)
-            : this(channel, ShellChannelOptions.Loopback, -1, -1)
+            : this(channel, ShellChannelOptions.Shell | ShellChannelOptions.Terminal, -1, -1)
         {
         }
 
         internal SerialPortShellChannel(SerialPortChannel channel, int columns, int rows)
-            : this(channel, ShellChannelOptions.Loopback, columns, rows)
+            : this(channel, ShellChannelOptions.Shell | ShellChannelOptions.Terminal, columns, rows)
         {
         }
 
@@ -56,7 +56,7 @@ namespace Rebex.TerminalEmulation
             _terminalHeight = rows < 0 ? DefaultRows : rows;
 
             _port = channel.Port;
-            _inBuffer = new FifoStream();
+            _inBuffer = new FifoStream(4096);
             _data = new byte[4096];
 
             if (!_port.IsOpen)
@@ -133,7 +133,7 @@ namespace Rebex.TerminalEmulation
                 return ShellChannelState.Connected;
 
             // Closed or never open.
-            return ShellChannelState.Closed;
+            return ShellChannelState.NotConnected;
         }
 
         public override PollResult Poll(int microSeconds)
@@ -144,7 +144,7 @@ namespace Rebex.TerminalEmulation
                 return PollResult.DataAvailable;
 
             if (!_port.IsOpen)
-                return PollResult.ConnectionLost;
+                return PollResult.Closed;
 
             if (_read == null)
             {
@@ -177,7 +177,7 @@ namespace Rebex.TerminalEmulation
                     // a little bit.
                     if (!(_port.IsOpen))
                     {
-                        return PollResult.ConnectionLost;
+                        return PollResult.Closed;
                     }
                     else
                     {
@@ -250,7 +250,7 @@ namespace Rebex.TerminalEmulation
             if (_inBuffer.Length == 0)
             {
                 // block until either data is received or the connection is ended
-                if (Poll(-1) == PollResult.ConnectionLost)
+                if (Poll(-1) == PollResult.Closed)
                 {
                     // Zero bytes signals end of connection to the caller.
                     return 0; // connection ended
@@ -299,7 +299,7 @@ namespace Rebex.TerminalEmulation
             }
             else
             {
-                message = StringHelper.Format(format, args);
+                message = string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args);
             }
 
             logger.Write(level, typeof(SerialPort), _id, "Info", message);

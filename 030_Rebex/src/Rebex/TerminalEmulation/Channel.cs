@@ -503,6 +503,16 @@ namespace Rebex.TerminalEmulation
             }
         }
 
+        /// <summary>
+        /// Writes a message to the bound channel's log.
+        /// </summary>
+        public void Log(LogLevel level, string format, params object[] args)
+        {
+            ShellChannel channel = _channel;
+            if (channel != null)
+                channel.Log(level, format, args);
+        }
+
         public int? ExitCode
         {
             get { return _exitCode; }

@@ -450,7 +450,7 @@ namespace Rebex.TerminalEmulation
                         break;
                 }
             }
-            else if (_options.IsVT52)
+            else if (_options.UseVt52Mode)
             {
                 switch (c)
                 {

@@ -15,5 +15,6 @@ public enum FunctionKeysMode
     ScoAlternative,
     Wyse60,
     HpUx,
-    Pick
+    Pick,
+    Xterm
 }

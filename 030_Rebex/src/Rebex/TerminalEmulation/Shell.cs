@@ -38,15 +38,15 @@ namespace Rebex.TerminalEmulation
 
 		private bool connected;
 
-		private readonly Log log;
+		private readonly Channel log;
 
 		private readonly TerminalOptions options;
 
 		private ShellMode mode;
 
-		private readonly TranslatorDefault outputTranslator;
+		private readonly EscapeSequenceDetector outputTranslator;
 
-		private readonly TranslatorDefault echoTranslator;
+		private readonly EscapeSequenceDetector echoTranslator;
 
 		private int lastActivity;
 
@@ -98,12 +98,12 @@ namespace Rebex.TerminalEmulation
 		{
 			this.syncRoot = new object();
 			this.connected = true;
-			this.log = new Log();
-			this.log.SetSource(channel);
+			this.log = new Channel();
+			this.log.SetChannel(channel);
 			this.options = new TerminalOptions();
-			this.log.ApplyLog(this.options);
-			this.outputTranslator = new TranslatorDefault(this.options);
-			this.echoTranslator = new TranslatorDefault(this.options);
+			this.log.SetOptions(this.options);
+			this.outputTranslator = new EscapeSequenceDetector(this.options);
+			this.echoTranslator = new EscapeSequenceDetector(this.options);
 			// An AwaitingPrompt channel starts at -3, so the first Prompt-mode SendCommand reads
 			// the welcome text before it sends anything.
 			if ((channel.Options & ShellChannelOptions.AwaitingPrompt) != 0)
@@ -136,7 +136,7 @@ namespace Rebex.TerminalEmulation
 				char c = mask[i];
 				if (c < ' ')
 				{
-					throw new ArgumentException(Utils.FormatInvariant("Prompt contains invalid character 0x{0:X2} at position {1}.", (int)c, i), "value");
+					throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Prompt contains invalid character 0x{0:X2} at position {1}.", (int)c, i), "value");
 				}
 				if ("$()+.[\\^{}|".IndexOf(c) >= 0)
 				{
@@ -167,7 +167,7 @@ namespace Rebex.TerminalEmulation
 				char c = text[i];
 				if (c < ' ')
 				{
-					throw new ArgumentException(Utils.FormatInvariant("Prompt contains invalid character 0x{0:X2} at position {1}.", (int)c, i), "value");
+					throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Prompt contains invalid character 0x{0:X2} at position {1}.", (int)c, i), "value");
 				}
 				if ("$()+.[\\^{}|*?".IndexOf(c) >= 0)
 				{
@@ -248,7 +248,7 @@ namespace Rebex.TerminalEmulation
 
 		public void Close()
 		{
-			this.log.CloseSource(true);
+			this.log.Close();
 			this.connected = false;
 		}
 
@@ -271,7 +271,7 @@ namespace Rebex.TerminalEmulation
 					this.exitCode = Shell.ParseExitCode(text);
 				}
 			}
-			return this.log.GetChannelExitCode(this.exitCode);
+			return this.log.GetExitCode(this.exitCode);
 		}
 
 		protected void DetectKnownShell()
@@ -304,7 +304,6 @@ namespace Rebex.TerminalEmulation
 					throw new TerminalException(TerminalExceptionStatus.OperationFailure, "Unsupported shell - unexpected echo command output.");
 				}
 			}
-			this.log.SkipEscapes = true;
 			// The output of this command tells the shells apart. A DOS-like shell prints "$? ;
 			// echo " followed by the marker. csh-style shells reject "$?" with one of the messages
 			// passed as question prompts, and never reach the marker. POSIX shells print "0".
@@ -314,7 +313,6 @@ namespace Rebex.TerminalEmulation
 			text3 = this.ReadInternal(flag, array);
 			if (text3 == "$? ; echo ")
 			{
-				this.log.SkipEscapes = false;
 				// From here on, the DOS prompt itself is the marker, so every command ends when
 				// the prompt appears.
 				this.SendCommand("set PROMPT=" + this.marker);
@@ -339,7 +337,6 @@ namespace Rebex.TerminalEmulation
 			}
 			else
 			{
-				this.log.SkipEscapes = false;
 				// An empty "$?" means the exit status is held in $status instead.
 				if (text3 == "\n")
 				{
@@ -404,7 +401,7 @@ namespace Rebex.TerminalEmulation
 						}
 						break;
 					default:
-						throw new TerminalException(TerminalExceptionStatus.OperationFailure, Utils.Format("Unsupported shell '{0}'.", text3));
+						throw new TerminalException(TerminalExceptionStatus.OperationFailure, string.Format(CultureInfo.InvariantCulture, "Unsupported shell '{0}'.", text3));
 				}
 			}
 			this.SendCommand("unset TERM");
@@ -437,7 +434,7 @@ namespace Rebex.TerminalEmulation
 			{
 				if (value < -1)
 				{
-					throw Errors.ArgumentOutOfRange("value", value, "Timeout is out of range of valid values.");
+					throw new ArgumentOutOfRangeException("value", value, "Timeout is out of range of valid values.");
 				}
 				if (value < 1)
 				{
@@ -563,13 +560,13 @@ namespace Rebex.TerminalEmulation
 				char c = command[i];
 				if ((c >= 127 && c <= 159) || c < ' ')
 				{
-					throw new ArgumentException(Utils.FormatInvariant("Command contains invalid character 0x{0:X2} at position {1}.", (int)command[i], i), "command");
+					throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Command contains invalid character 0x{0:X2} at position {1}.", (int)command[i], i), "command");
 				}
 			}
 			if (command.EndsWith("\\", StringComparison.Ordinal))
 			{
 				int last = command.Length - 1;
-				throw new ArgumentException(Utils.FormatInvariant("Command contains invalid character 0x{0:X2} at position {1}.", (int)command[last], last), "command");
+				throw new ArgumentException(string.Format(CultureInfo.InvariantCulture, "Command contains invalid character 0x{0:X2} at position {1}.", (int)command[last], last), "command");
 			}
 			this.BeginOperation();
 			try
@@ -717,7 +714,7 @@ namespace Rebex.TerminalEmulation
 			{
 				return;
 			}
-			string text = this.outputTranslator.Strip(this.buffer);
+			string text = this.outputTranslator.StripEscapeSequences(this.buffer);
 			this.buffer.Length = 0;
 			this.buffer.Append(text);
 			this.searchTail = null;
@@ -729,7 +726,7 @@ namespace Rebex.TerminalEmulation
 		/// example, 80 columns and 1 line up skip the next 80 characters. Cursor-forward pads with
 		/// spaces, and cursor-back truncates.
 		/// </summary>
-		private void ProcessEcho(TranslatorDefault translator, StringBuilder output, string data)
+		private void ProcessEcho(EscapeSequenceDetector translator, StringBuilder output, string data)
 		{
 			translator.Reset();
 			output.Length = 0;
@@ -779,19 +776,19 @@ namespace Rebex.TerminalEmulation
 						continue;
 					}
 				}
-				if (translator.Process(data[i]))
+				if (translator.IsEscapeSequence(data[i]))
 				{
-					if (translator.IsCursorUp)
+					if (translator.IsCursorMoveUp)
 					{
-						skip = this.log.Columns * translator.LinesUp;
+						skip = this.log.TerminalWidth * translator.CursorMoveUp;
 						if (i + 1 < data.Length && (data[i + 1] == '\r' || data[i + 1] == '\b'))
 						{
 							i++;
 						}
 					}
-					else if (translator.IsCursorForward)
+					else if (translator.IsCursorMoveForward)
 					{
-						int count = translator.ColumnsForward;
+						int count = translator.CursorMoveForward;
 						if (skip > 0)
 						{
 							if (count < skip)
@@ -810,9 +807,9 @@ namespace Rebex.TerminalEmulation
 							output.Append(' ', count);
 						}
 					}
-					else if (translator.IsCursorBack)
+					else if (translator.IsCursorMoveBack)
 					{
-						int count = translator.ColumnsBack;
+						int count = translator.CursorMoveBack;
 						if (count > output.Length)
 						{
 							output.Length = 0;
@@ -847,28 +844,27 @@ namespace Rebex.TerminalEmulation
 		private int Receive(bool strip)
 		{
 			bool stripNow = this.stripEscapes && strip;
-			((IBufferedSource)this.log).FillBuffer();
 			int available = this.log.Poll(1000);
 			if (available > 0)
 			{
-				if (!stripNow && !this.outputTranslator.HasPendingSequence)
+				if (!stripNow && !this.outputTranslator.IsInEscapeSequence)
 				{
-					available = this.log.Read(this.buffer);
+					available = this.log.Receive(this.buffer);
 				}
 				else
 				{
-					available = this.log.Read(this.rawBuffer);
+					available = this.log.Receive(this.rawBuffer);
 					string text;
 					// When escapes are not being stripped, the tail of a sequence cut off in an
 					// earlier read is still skipped, so that it does not leak into the buffer.
-					if (!stripNow && this.outputTranslator.HasPendingSequence)
+					if (!stripNow && this.outputTranslator.IsInEscapeSequence)
 					{
-						int start = this.outputTranslator.SkipPendingSequence(this.rawBuffer);
+						int start = this.outputTranslator.GetEscapeSequenceLength(this.rawBuffer);
 						text = this.rawBuffer.ToString(start, this.rawBuffer.Length - start);
 					}
 					else
 					{
-						text = this.outputTranslator.Strip(this.rawBuffer);
+						text = this.outputTranslator.StripEscapeSequences(this.rawBuffer);
 					}
 					this.buffer.Append(text);
 					this.rawBuffer.Length = 0;
@@ -891,7 +887,7 @@ namespace Rebex.TerminalEmulation
 			return -1;
 		}
 
-		private bool FindResponseEnd(QuestionPrompts questionPrompts)
+		private bool FindResponseEnd(jikdl.QuestionPromptDetector questionPrompts)
 		{
 			if (this.responseEnd >= 0)
 			{
@@ -1008,7 +1004,7 @@ namespace Rebex.TerminalEmulation
 			// across lines still matches.
 			this.searchTail = this.searchTail.Replace("\r", "");
 			this.searchTail = this.searchTail.Replace("\n", "");
-			if (questionPrompts != null && questionPrompts.IsMatch(this.searchTail))
+			if (questionPrompts != null && questionPrompts.IsQuestion(this.searchTail))
 			{
 				// A question ends the response with promptLength 0 and promptMatched false, so
 				// IsRunning stays true.
@@ -1140,7 +1136,7 @@ namespace Rebex.TerminalEmulation
 			try
 			{
 				this.lastActivity = Environment.TickCount;
-				this.log.Write(LogLevel.Debug, "Reading response character (timeout: {0} ms).", new object[] { this.timeout });
+				this.log.Log(LogLevel.Debug, "Reading response character (timeout: {0} ms).", new object[] { this.timeout });
 				while (true)
 				{
 					// CR is held back. CR LF is returned as '\n', and a CR at the end of the
@@ -1210,7 +1206,7 @@ namespace Rebex.TerminalEmulation
 					}
 					if (received == 0 && this.timeout > 0 && Environment.TickCount - this.lastActivity > this.timeout)
 					{
-						this.log.Write(LogLevel.Info, "Response reading timed out after {0} ms.", new object[] { this.timeout });
+						this.log.Log(LogLevel.Info, "Response reading timed out after {0} ms.", new object[] { this.timeout });
 						throw new TerminalException(TerminalExceptionStatus.Timeout, "Response reading timed out.");
 					}
 					Thread.Sleep(0);
@@ -1262,9 +1258,9 @@ namespace Rebex.TerminalEmulation
 				{
 					return null;
 				}
-				QuestionPrompts matcher = QuestionPrompts.Create(this.options, questionPrompts);
+				jikdl.QuestionPromptDetector matcher = jikdl.QuestionPromptDetector.Create(this.options, questionPrompts);
 				this.lastActivity = Environment.TickCount;
-				this.log.Write(LogLevel.Debug, "Reading response (timeout: {0} ms).", new object[] { this.timeout });
+				this.log.Log(LogLevel.Debug, "Reading response (timeout: {0} ms).", new object[] { this.timeout });
 				int position = 0;
 				while (true)
 				{
@@ -1333,7 +1329,7 @@ namespace Rebex.TerminalEmulation
 					{
 						if (this.timeout > 0 && Environment.TickCount - this.lastActivity > this.timeout)
 						{
-							this.log.Write(LogLevel.Info, "Response reading timed out after {0} ms.", new object[] { this.timeout });
+							this.log.Log(LogLevel.Info, "Response reading timed out after {0} ms.", new object[] { this.timeout });
 							throw new TerminalException(TerminalExceptionStatus.Timeout, "Response reading timed out.");
 						}
 						Thread.Sleep(0);

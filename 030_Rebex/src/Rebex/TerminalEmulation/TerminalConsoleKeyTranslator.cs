@@ -3,7 +3,7 @@ using System.Text;
 
 namespace Rebex.TerminalEmulation {
 
-	internal class TerminalConsoleKeyTranslator : TerminalKeyTranslator {
+	internal class TerminalConsoleKeyTranslator {
 
 		const string ScoFunctionKeyChars = "MNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz@[\\]^_`{";
 
@@ -144,7 +144,7 @@ namespace Rebex.TerminalEmulation {
 		private string ProcessAlt(ConsoleModifiers modifiers, string sequence) {
 			// Alt is sent as an ESC prefix (meta) only for Xterm and VT52 terminal types. Other
 			// types ignore Alt.
-			bool isXtermOrVt = _options.TerminalType == TerminalType.Xterm || _options.TerminalType == TerminalType.VT52;
+			bool isXtermOrVt = _options.TerminalType == TerminalType.Ansi || _options.TerminalType == TerminalType.VT52;
 			if (isXtermOrVt && (modifiers & ConsoleModifiers.Alt) == ConsoleModifiers.Alt) {
 				return EscString + sequence;
 			} else {

@@ -10,5 +10,8 @@ namespace Rebex.TerminalEmulation
 		ReceivingError = 2,
 		ProcessingError = 3,
 		Timeout = 4,
+		ProtocolError = 5,
+		InternalError = 6,
+		VirtualTerminalProtocolViolation = 7,
 	}
 }

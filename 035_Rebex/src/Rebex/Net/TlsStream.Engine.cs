@@ -71,6 +71,13 @@ namespace Rebex.Net
 	{
 		UnknownError = 0,
 		Timeout = 1,
+		// the statuses of 017's TelnetException and its channel
+		UnclassifiableError = 2,
+		ConnectFailure = 3,
+		NameResolutionFailure = 4,
+		ProxyNameResolutionFailure = 5,
+		ProtocolError = 6,
+		AsyncError = 7,
 	}
 
 	/// <summary>

@@ -31,7 +31,7 @@ namespace Ftp.Internal
 		/// <summary>
 		/// Socket
 		/// </summary>
-		protected ISocket _socket;
+		protected FtpDataSocket _socket;
 
 		/// <summary>
 		/// Last recieved FTP Response.
@@ -89,7 +89,7 @@ namespace Ftp.Internal
 		protected bool _pauseBeforeClose;
 
 
-		private TlsSession _session;
+		private TlsSessionInformation _session;
 		private FtpTlsDebugEventHandler _tlsDebugEvent;
 		private TlsDebugEventHandler _tlsCallback;
 		
@@ -205,7 +205,7 @@ namespace Ftp.Internal
 
 			if (factory != null)
 			{
-				_socket = factory.CreateSocket();
+				_socket = (FtpDataSocket)factory.CreateSocket();
 			}
 			else
 			{
@@ -329,7 +329,7 @@ namespace Ftp.Internal
 		/// <summary>
 		/// Returns the negotiated session of the last SSL/TLS negotiation or null.
 		/// </summary>
-		public TlsSession Session
+		public TlsSessionInformation Session
 		{
 			get { return _session; }
 		}
@@ -341,7 +341,7 @@ namespace Ftp.Internal
 		/// <param name="session">Session to be resumed if any</param>
 		/// <param name="options">Ftp options</param>
 		/// <param name="transferState">Transfer state</param>
-		public void UpgradeToTls(TlsParameters parameters, TlsSession session, FtpOptions options, FtpTransferState transferState)
+		public void UpgradeToTls(TlsParameters parameters, TlsSessionInformation session, FtpOptions options, FtpTransferState transferState)
 		{
 			_ftp.DebugInfo(LogLevel.Info, LogCategory.Info, "Upgrading data connection to TLS/SSL.");
 
@@ -519,7 +519,7 @@ namespace Ftp.Internal
 				else
 				{
 					// accept connection					
-					ISocket socket = _socket.EndAccept(result);
+					FtpDataSocket socket = _socket.EndAccept(result);
 					// The listening socket is replaced by the accepted one and closed, so the
 					// stream only keeps the data connection.
 					_socket.Close();

@@ -80,11 +80,11 @@ namespace Ftp.Internal
 			// Restart the timeout first, because WaitConnect measures against it through
 			// CheckTimeout.
 			ftp.RestartTimeoutCounter();
-			IAsyncResult ar = _socket.BeginConnect(host, port, null, null);
+			IAsyncResult ar = ((ISocketExt)_socket).BeginConnect(host, port, null, null);
 			try
 			{
 				WaitConnect(ar);
-				_socket.EndConnect(ar);
+				((ISocketExt)_socket).EndConnect(ar);
 			}
 			catch
 			{
@@ -98,7 +98,7 @@ namespace Ftp.Internal
 
 		public FtpResponse GetLastResponse()
 		{
-			return _response.Clone();
+			return _response.CreateCopy();
 		}
 
 		public bool IsActive
@@ -218,7 +218,7 @@ namespace Ftp.Internal
 
 			ILogWriter logWriter = _ftp.LogWriter;
 			if (logWriter != null)
-				_tls.LogWriter = new PrefixedLogWriter(logWriter, _ftp.GetType(), _ftp.serverName, null);
+				_tls.LogWriter = new PrefixedLogWriter(logWriter, _ftp.GetType(), _ftp.logKey, null);
 
 			try
 			{
@@ -301,7 +301,7 @@ namespace Ftp.Internal
 		public void ResetResponse()
 		{
 			_step = 0;
-			_response.Clear();
+			_response.Reset();
 		}
 
 		/// <summary>
@@ -461,7 +461,7 @@ namespace Ftp.Internal
 				_raw = "";
 				_offset = 0;
 				_codeText = null;
-				_response.Clear();
+				_response.Reset();
 			}
 
 			int index;
@@ -486,14 +486,14 @@ namespace Ftp.Internal
 							if (_raw.StartsWith("SSH-"))
 								throw new FtpException("Rebex FTP/SSL does not support SFTP/SSH protocol. Use Rebex SFTP or SSH component instead.", FtpExceptionStatus.ServerProtocolViolation);
 						}
-						_response.SetStatus(_raw, _offset);
+						_response.SetFromLine(_raw, _offset);
 						// A space means a single-line reply. A dash opens a multi-line reply that
 						// ends at a line starting with the same code followed by a space.
 						switch (_raw[3])
 						{
 							case ' ':
 								_step = 0;
-								return _response.Clone();
+								return _response.CreateCopy();
 							case '-':
 								_codeText = "\r\n" + _response.Code + " ";
 								_step = 2;
@@ -518,8 +518,8 @@ namespace Ftp.Internal
 					if (index >= 0)
 					{
 						_step = 0;
-						_response.SetServerMessage(_raw, index + 2);
-						return _response.Clone();
+						_response.SetMultilineText(_raw, index + 2);
+						return _response.CreateCopy();
 					}
 				}
 

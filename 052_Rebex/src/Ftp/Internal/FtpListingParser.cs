@@ -975,7 +975,7 @@ namespace Ftp.Internal
 				// invalid year
 				return null;
 
-			return new FtpItem(ListingFormat.Zos, dsname, 0, FtpItemType.File, DateTime.Now, null);
+			return new FtpItem(ListingFormat.Zos, dsname, 0, FtpItemType.File, DateTime.Now, null, null, null, null);
 		}
 
 		/// <summary>
@@ -1001,7 +1001,7 @@ namespace Ftp.Internal
 				// in some cases the filename is null or empty. no need to process
 				return null;
 
-			return new FtpItem(type, name, size, itemType, lastModified, symlinkTarget);
+			return new FtpItem(type, name, size, itemType, lastModified, symlinkTarget, null, null, null);
 		}
 
 		/// <summary>

@@ -155,7 +155,7 @@ namespace Ftp.Internal
 			int port = localEP.Port;
 			// Only a four-byte address fits PORT; other lengths go to EPRT for IPv6 or to all
 			// zeros.
-			byte[] addr = Rebex.Net.ProxySocket.GetAddressBytes(localEP.Address);
+			byte[] addr = localEP.Address.GetAddressBytes();
 			if (addr.Length != 4) {
 				if (localEP.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6) {
 					// get IPv6 address string
@@ -295,7 +295,7 @@ namespace Ftp.Internal
 
 			switch (p[0])
 			{
-				case "md4": algorithm = OtpHashAlgorithm.Create(); break;
+				case "md4": algorithm = Cryptography.Md4Hash.Create(); break;
 				case "md5": algorithm = MD5.Create(); break;
 				default: return null;
 			}

@@ -125,7 +125,8 @@ namespace Ftp.Internal
 	{
 		Info,
 		Command,
-		Response
+		Response,
+		Connection
 	}
 
 	internal enum SupportLevel
@@ -203,7 +204,7 @@ namespace Ftp.Internal
 					this._socket = null;
 					throw;
 				}
-				this._ftp.ic(Rebex.LogLevel.Debug, LogCategory.Info, "Data connection closed: {0}", ex);
+				this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Data connection closed: {0}", ex);
 				this._socket.Close();
 				this._socket = null;
 				this._ended = true;
@@ -241,11 +242,11 @@ namespace Ftp.Internal
 			}
 			if (offset < 0)
 			{
-				throw ArgumentChecks.hg("offset", offset, "Argument is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("offset", offset, "Argument is out of range of valid values.");
 			}
 			if (count < 0)
 			{
-				throw ArgumentChecks.hg("count", count, "Argument is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("count", count, "Argument is out of range of valid values.");
 			}
 			if ((buffer.Length - offset) < count)
 			{
@@ -268,12 +269,12 @@ namespace Ftp.Internal
 						this._buffer[2] = (byte)(blockLength & 0xff);
 						Array.Copy(buffer, offset, this._buffer, 3, blockLength);
 						this.SendData(this._buffer, 0, blockLength + 3);
-						this._ftp.ic(Rebex.LogLevel.Verbose, LogCategory.Info, "Sent {0} bytes of data through data connection.", blockLength + 3);
+						this._ftp.DebugInfo(Rebex.LogLevel.Verbose, LogCategory.Info, "Sent {0} bytes of data through data connection.", blockLength + 3);
 					}
 					else
 					{
 						this.SendData(buffer, offset, blockLength);
-						this._ftp.ic(Rebex.LogLevel.Verbose, LogCategory.Info, "Sent {0} bytes of data through data connection.", blockLength);
+						this._ftp.DebugInfo(Rebex.LogLevel.Verbose, LogCategory.Info, "Sent {0} bytes of data through data connection.", blockLength);
 					}
 					count -= blockLength;
 					offset += blockLength;
@@ -284,7 +285,7 @@ namespace Ftp.Internal
 			}
 			catch (Exception ex)
 			{
-				this._ftp.ic(Rebex.LogLevel.Error, LogCategory.Info, "Error while writing data: {0}", ex);
+				this._ftp.DebugInfo(Rebex.LogLevel.Error, LogCategory.Info, "Error while writing data: {0}", ex);
 				throw;
 			}
 		}
@@ -297,7 +298,7 @@ namespace Ftp.Internal
 			{
 				return;
 			}
-			this._ftp.ic(Rebex.LogLevel.Debug, LogCategory.Info, "Closing uploading data connection.");
+			this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Closing uploading data connection.");
 			try
 			{
 				try
@@ -335,7 +336,7 @@ namespace Ftp.Internal
 					}
 					catch (Exception ex)
 					{
-						this._ftp.ic(Rebex.LogLevel.Verbose, LogCategory.Info, "Error while closing data connection: {0}", ex);
+						this._ftp.DebugInfo(Rebex.LogLevel.Verbose, LogCategory.Info, "Error while closing data connection: {0}", ex);
 					}
 					if (this.Tls != null)
 					{
@@ -357,11 +358,11 @@ namespace Ftp.Internal
 					this._ended = true;
 					this._ftp.ji(this, this._response, this._command, this._total + this._serverOffset, this._remotePath, false);
 				}
-				this._ftp.ic(Rebex.LogLevel.Debug, LogCategory.Info, "Data connection closed.");
+				this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Data connection closed.");
 			}
 			catch (Exception ex2)
 			{
-				this._ftp.ic(Rebex.LogLevel.Error, LogCategory.Info, "Error while closing data connection: {0}", ex2);
+				this._ftp.DebugInfo(Rebex.LogLevel.Error, LogCategory.Info, "Error while closing data connection: {0}", ex2);
 				throw;
 			}
 		}
@@ -425,7 +426,7 @@ namespace Ftp.Internal
 				{
 					socket = this.Tls;
 				}
-				this._ftp.ic(Rebex.LogLevel.Verbose, LogCategory.Info, "Checking incoming data.");
+				this._ftp.DebugInfo(Rebex.LogLevel.Verbose, LogCategory.Info, "Checking incoming data.");
 				int now = this._ftp.io();
 				int elapsed = now - this._lastResponseCheck;
 				// Same 5000 ms throttle as the upload side, with ticks taken from io().
@@ -502,7 +503,7 @@ namespace Ftp.Internal
 				}
 				if (count > 0)
 				{
-					this._ftp.ic(Rebex.LogLevel.Verbose, LogCategory.Info, "Received {0} bytes of data through data connection.", count);
+					this._ftp.DebugInfo(Rebex.LogLevel.Verbose, LogCategory.Info, "Received {0} bytes of data through data connection.", count);
 				}
 				if (this._transferMode == Rebex.Net.FtpTransferMode.Block)
 				{
@@ -513,7 +514,7 @@ namespace Ftp.Internal
 				// return 0.
 				if (count == 0)
 				{
-					this._ftp.ic(Rebex.LogLevel.Debug, LogCategory.Info, "Data transfer ended.");
+					this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Data transfer ended.");
 					this._done = true;
 				}
 				result = count;
@@ -538,11 +539,11 @@ namespace Ftp.Internal
 			}
 			if (offset < 0)
 			{
-				throw ArgumentChecks.hg("offset", offset, "Argument is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("offset", offset, "Argument is out of range of valid values.");
 			}
 			if (count < 0)
 			{
-				throw ArgumentChecks.hg("count", count, "Argument is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("count", count, "Argument is out of range of valid values.");
 			}
 			if ((buffer.Length - offset) < count)
 			{
@@ -559,7 +560,7 @@ namespace Ftp.Internal
 			}
 			catch (Exception ex)
 			{
-				this._ftp.ic(Rebex.LogLevel.Error, LogCategory.Info, "Error while reading data: {0}", ex);
+				this._ftp.DebugInfo(Rebex.LogLevel.Error, LogCategory.Info, "Error while reading data: {0}", ex);
 				throw;
 			}
 		}
@@ -576,14 +577,14 @@ namespace Ftp.Internal
 				// transfer is aborted through jg rather than closed.
 				if ((!this._done) && (this._response.Group == 1))
 				{
-					this._ftp.ic(Rebex.LogLevel.Debug, LogCategory.Info, "Aborting downloading data connection.");
+					this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Aborting downloading data connection.");
 					this._ftp.jg(this, this._total);
 					this._transferMode = Rebex.Net.FtpTransferMode.Stream;
 					this._socket = null;
 					this._ended = true;
 					return;
 				}
-				this._ftp.ic(Rebex.LogLevel.Debug, LogCategory.Info, "Closing downloading data connection.");
+				this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Closing downloading data connection.");
 				try
 				{
 					if (this._transferMode == Rebex.Net.FtpTransferMode.Block)
@@ -607,7 +608,7 @@ namespace Ftp.Internal
 					}
 					catch (Exception ex)
 					{
-						this._ftp.ic(Rebex.LogLevel.Verbose, LogCategory.Info, "Error while closing data connection: {0}", ex);
+						this._ftp.DebugInfo(Rebex.LogLevel.Verbose, LogCategory.Info, "Error while closing data connection: {0}", ex);
 					}
 					if (this.Tls != null)
 					{
@@ -629,11 +630,11 @@ namespace Ftp.Internal
 					// Downloads always report offset 0, unlike uploads.
 					this._ftp.ji(this, this._response, this._command, 0L, this._remotePath, false);
 				}
-				this._ftp.ic(Rebex.LogLevel.Debug, LogCategory.Info, "Data connection closed.");
+				this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Data connection closed.");
 			}
 			catch (Exception ex2)
 			{
-				this._ftp.ic(Rebex.LogLevel.Error, LogCategory.Info, "Error while closing data connection: {0}", ex2);
+				this._ftp.DebugInfo(Rebex.LogLevel.Error, LogCategory.Info, "Error while closing data connection: {0}", ex2);
 				throw;
 			}
 		}

@@ -40,7 +40,7 @@ namespace Rebex.Net
 		/// The public constructors always store Unknown here. Parse overwrites it with Custom when
 		/// an ItemParse handler substitutes its own item.
 		/// </summary>
-		wWGvS.bsCnUfZ _system;
+		global::Ftp.Internal.ListingFormat _system;
 		FtpItemPermissions? _permissions;
 		string _owner;
 		string _group;
@@ -91,7 +91,7 @@ namespace Rebex.Net
 		/// The setter is internal so that Parse can re-tag an item returned by an ItemParse handler
 		/// after construction.
 		/// </summary>
-		internal wWGvS.bsCnUfZ HhIXLZ
+		internal global::Ftp.Internal.ListingFormat HhIXLZ
 		{
 			get { return _system; }
 			set { _system = value; }
@@ -161,7 +161,7 @@ namespace Rebex.Net
 		/// non-symlink carrying a symlinkPath is not rejected, and permissions, owner and group may
 		/// all be null.
 		/// </summary>
-		internal FtpItem(wWGvS.bsCnUfZ system, string filename, long size, FtpItemType type, DateTime lastModified,
+		internal FtpItem(global::Ftp.Internal.ListingFormat system, string filename, long size, FtpItemType type, DateTime lastModified,
 			string symlinkPath, FtpItemPermissions? permissions, string owner, string group)
 		{
 			// The checks run in this order, so a null filename is reported before any other
@@ -173,11 +173,11 @@ namespace Rebex.Net
 			if(symlinkPath != null && symlinkPath.Length == 0)
 				throw new ArgumentException("String cannot have zero length.", "symlinkPath");
 			if(size < 0)
-				throw wWGvS.CFNjYx.CqgYAsZ("size", size, "Argument is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("size", size, "Argument is out of range of valid values.");
 			// Enum.IsDefined rejects values produced by casting an arbitrary integer to
 			// FtpItemType, which the compiler would otherwise accept.
 			if(!Enum.IsDefined(typeof(FtpItemType), type))
-				throw wWGvS.CFNjYx.CqgYAsZ("type", type, "Argument is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("type", type, "Argument is out of range of valid values.");
 			if(type == FtpItemType.Symlink && symlinkPath == null)
 				throw new ArgumentNullException("symlinkPath");
 
@@ -217,7 +217,7 @@ namespace Rebex.Net
 		/// <para><paramref name="type"/> is out of valid range.</para>
 		/// </exception>
 		public FtpItem(string filename, long size, FtpItemType type, DateTime lastModified, string symlinkPath)
-			: this(wWGvS.bsCnUfZ.Unknown, filename, size, type, lastModified, symlinkPath, null, null, null)
+			: this(global::Ftp.Internal.ListingFormat.Unknown, filename, size, type, lastModified, symlinkPath, null, null, null)
 		{
 		}
 
@@ -238,7 +238,7 @@ namespace Rebex.Net
 		/// <para><paramref name="type"/> is out of valid range.</para>
 		/// </exception>
 		public FtpItem(string filename, long size, FtpItemType type)
-			: this(wWGvS.bsCnUfZ.Unknown, filename, size, type, DateTime.Now, null, null, null, null)
+			: this(global::Ftp.Internal.ListingFormat.Unknown, filename, size, type, DateTime.Now, null, null, null, null)
 		{
 		}
 
@@ -270,7 +270,7 @@ namespace Rebex.Net
 		/// </exception>
 		public FtpItem(string filename, long size, FtpItemType type, DateTime lastModified, string symlinkPath,
 			FtpItemPermissions? permissions, string owner, string group)
-			: this(wWGvS.bsCnUfZ.Unknown, filename, size, type, lastModified, symlinkPath, permissions, owner, group)
+			: this(global::Ftp.Internal.ListingFormat.Unknown, filename, size, type, lastModified, symlinkPath, permissions, owner, group)
 		{
 		}
 
@@ -330,7 +330,7 @@ namespace Rebex.Net
 			// The built-in parser runs first and may return null for an unrecognized line. A
 			// handler still runs in that case, so it can supply an item of its own for a line the
 			// parser rejected.
-			var item = wWGvS.csgZYZZ.BRikAI(rawLine, listingType);
+			var item = global::Ftp.Internal.FtpListingParser.Parse(rawLine, listingType);
 
 			// The delegate is copied to a local so that an unsubscribe between the null check and
 			// the call cannot cause a NullReferenceException.
@@ -349,7 +349,7 @@ namespace Rebex.Net
 				// own item keeps its value even if the handler changed its contents.
 				if(!ReferenceEquals(e.Item, item))
 				{
-					e.Item.HhIXLZ = wWGvS.bsCnUfZ.Custom;
+					e.Item.HhIXLZ = global::Ftp.Internal.ListingFormat.Custom;
 				}
 				return e.Item;
 			}

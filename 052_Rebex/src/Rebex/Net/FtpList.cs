@@ -115,10 +115,11 @@ namespace Rebex.Net
 				throw new ArgumentNullException("rawList");
 			// Each raw line is handed to the parser together with this list. An empty array yields
 			// an empty list, and a null array is rejected above.
-			var parser = new wWGvS.bIdgqE(this, listingType);
 			for(int i = 0; i < rawList.Length; i++)
 			{
-				parser.cDtmAOZ(rawList[i]);
+				FtpItem item = FtpItem.Parse(rawList[i], listingType);
+				if(item != null)
+					Add(item);
 			}
 		}
 
@@ -222,7 +223,7 @@ namespace Rebex.Net
 		public IEnumerator<FtpItem> GetEnumerator()
 		{
 			// The non-generic ArrayList enumerator is wrapped to present typed FtpItem elements.
-			return cfDEPv.CGwonyZ.AZqJUZ<FtpItem>(_itemList.GetEnumerator());
+			return System.Linq.Enumerable.Cast<FtpItem>(_itemList).GetEnumerator();
 		}
 
 		/// <summary>
@@ -367,7 +368,7 @@ namespace Rebex.Net
 			{
 				if(index < 0 || index >= _itemList.Count)
 				{
-					throw wWGvS.CFNjYx.CqgYAsZ("index", index, "Argument is out of range of valid values.");
+					throw new ArgumentOutOfRangeException("index", index, "Argument is out of range of valid values.");
 				}
 				// The nested Remove locks the same object again. Monitor locks are re-entrant, so
 				// this thread does not block itself.
@@ -465,7 +466,9 @@ namespace Rebex.Net
 			if(searchPattern.IndexOfAny(Ftp.InvalidRemotePathChars) >= 0)
 				throw new ArgumentException("Illegal characters in mask.", "searchPattern");
 
-			var regExp = wWGvS.BUEiRZZ.ALzQtn(searchPattern, caseSensitive);
+			// the mask's * and ? as regular expression wildcards
+			var regExp = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(searchPattern).Replace("\\*", ".*").Replace("\\?", ".") + "$",
+				caseSensitive ? System.Text.RegularExpressions.RegexOptions.None : System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 			return GetFiles(regExp);
 		}
 

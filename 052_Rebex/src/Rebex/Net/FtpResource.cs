@@ -20,6 +20,21 @@ namespace Rebex.Net
         /// An unknown key is returned as the message itself, so a missing resource shows the key
         /// instead of failing.
         /// </summary>
+        /// <summary>
+        /// The text of a key, or null when the assembly holds no such table (then the key itself stands for it).
+        /// </summary>
+        private static string GetResourceString( string key )
+        {
+            try
+            {
+                return _res.GetString( key, null );
+            }
+            catch ( MissingManifestResourceException )
+            {
+                return null;
+            }
+        }
+
         public static string GetString( string key )
         {
             string str;
@@ -28,7 +43,7 @@ namespace Rebex.Net
                 if ( _res == null )
                     InitResourceManager();
 
-                str = _res.GetString( key, null );
+                str = GetResourceString( key );
             }
 
             if ( str == null )
@@ -49,7 +64,7 @@ namespace Rebex.Net
                 if ( _res == null )
                     InitResourceManager();
 
-                str = _res.GetString( key, null );
+                str = GetResourceString( key );
             }
 
             if ( str == null )

@@ -78,7 +78,7 @@ namespace Rebex.Net
 		{
 			// Only three-digit codes 100..599 are accepted, which keeps Group in 1..5.
 			if (code < 100 || code >= 600)
-				throw ExceptionHelper.CreateArgumentOutOfRange("code", code, "Argument is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("code", code, "Argument is out of range of valid values.");
 
 			_code = code;
 			_description = description;

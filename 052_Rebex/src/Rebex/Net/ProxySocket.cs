@@ -9,7 +9,7 @@ namespace Rebex.Net
     /// Plain TCP connection on IPv4; the subclasses run the SOCKS or HTTP CONNECT handshake over it
     /// first and then carry data the same way.
     /// </summary>
-    internal class ProxySocket
+    internal partial class ProxySocket
     {
         private bool _connected = false;
         private Socket _socket;
@@ -433,35 +433,24 @@ namespace Rebex.Net
         }
     }
 
-    internal class ProxySocketException : SystemException
-    {
-        public ProxySocketException( string message ) : base( message )
-        {
-        }
-
-        public ProxySocketException( string message, Exception innerException ) : base( message, innerException )
-        {
-        }
-    }
-
     internal class ProxySocketResolveException : ProxySocketException
     {
-        public ProxySocketResolveException( string message ) : base( message )
+        public ProxySocketResolveException( string message ) : base( message, ProxySocketExceptionStatus.NameResolutionFailure )
         {
         }
 
-        public ProxySocketResolveException( string message, Exception innerException ) : base( message, innerException )
+        public ProxySocketResolveException( string message, Exception innerException ) : base( message, ProxySocketExceptionStatus.NameResolutionFailure, innerException )
         {
         }
     }
 
     internal class ProxySocketConnectException : ProxySocketException
     {
-        public ProxySocketConnectException( string message ) : base( message )
+        public ProxySocketConnectException( string message ) : base( message, ProxySocketExceptionStatus.ConnectFailure )
         {
         }
 
-        public ProxySocketConnectException( string message, Exception innerException ) : base( message, innerException )
+        public ProxySocketConnectException( string message, Exception innerException ) : base( message, ProxySocketExceptionStatus.ConnectFailure, innerException )
         {
         }
     }

@@ -9,6 +9,28 @@ using Rebex.Net.Protocols.Ssh;
 namespace Rebex.Net
 {
 	/// <summary>
+	/// State of an SSH channel.
+	/// </summary>
+	public enum SshChannelState
+	{
+		Open,
+		Closed,
+	}
+
+	/// <summary>
+	/// The exit status of the command or shell a channel ran (032's shell channel reads it).
+	/// </summary>
+	public class SshChannelExitStatus
+	{
+		internal SshChannelExitStatus(int exitCode)
+		{
+			ExitCode = exitCode;
+		}
+
+		public int ExitCode { get; private set; }
+	}
+
+	/// <summary>
 	/// Represents an SSH session channel on the client side.
 	/// </summary>
 	public class SshChannel : IDisposable
@@ -68,6 +90,79 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
+		/// Gets the state of the channel (008's ScpChannel and 032's SshShellChannel read it).
+		/// </summary>
+		public SshChannelState State
+		{
+			get
+			{
+				lock (syncRoot)
+				{
+					return closed ? SshChannelState.Closed : SshChannelState.Open;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Gets the exit status the server sent for the channel's command or shell (null while none came).
+		/// </summary>
+		public SshChannelExitStatus ExitStatus
+		{
+			get
+			{
+				int? code = ((GEA)channel).ExitStatus;
+				return code.HasValue ? new SshChannelExitStatus(code.Value) : null;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets what is done with extended data (stderr). 028's channel hands it on with the normal data,
+		/// so Normal is what the channel does.
+		/// </summary>
+		public SshChannelExtendedDataMode ExtendedDataMode { get; set; } = SshChannelExtendedDataMode.Normal;
+
+		/// <summary>
+		/// Waits up to the given time for the channel to become readable (data, end of file or close).
+		/// </summary>
+		public bool Poll(int microSeconds, SocketSelectMode mode)
+		{
+			if (mode != SocketSelectMode.SelectRead)
+				throw new NotSupportedException();
+			int ms = microSeconds < 0 ? Timeout.Infinite : microSeconds / 1000;
+			WaitHandle.WaitAny(new WaitHandle[] { changed, session.Closed }, ms);
+			lock (syncRoot)
+			{
+				return buffered > 0 || eof || closed || !session.IsConnected;
+			}
+		}
+
+		/// <summary>
+		/// Gets the terminal size; the channel requests no pseudo-terminal (028's client channel sends no pty-req), so 0.
+		/// </summary>
+		public int TerminalWidth
+		{
+			get { return 0; }
+		}
+
+		public int TerminalHeight
+		{
+			get { return 0; }
+		}
+
+		/// <summary>
+		/// Not supported: 028's client channel sends neither window-change nor break requests.
+		/// </summary>
+		public void SetTerminalSize(int width, int height)
+		{
+			throw new NotSupportedException("The channel has no pseudo-terminal.");
+		}
+
+		public void SendBreak(int breakLength)
+		{
+			throw new NotSupportedException("Break requests are not supported.");
+		}
+
+		/// <summary>
 		/// Starts the named subsystem (such as "sftp") on the channel.
 		/// </summary>
 		public void RequestSubsystem(string subsystem)
@@ -109,8 +204,9 @@ namespace Rebex.Net
 		/// <summary>
 		/// Sends data, waiting while the server's window is full.
 		/// </summary>
-		public void Send(byte[] buffer, int offset, int count)
+		public int Send(byte[] buffer, int offset, int count)
 		{
+			int total = count;
 			int start = Environment.TickCount;
 			while (count > 0)
 			{
@@ -134,6 +230,7 @@ namespace Rebex.Net
 						throw new SshException(SshExceptionStatus.ConnectionClosed, SshStrings.ConnectionClosed);
 				}
 			}
+			return total;
 		}
 
 		/// <summary>
@@ -195,6 +292,14 @@ namespace Rebex.Net
 		public void Close()
 		{
 			channel.LD(null);
+		}
+
+		/// <summary>
+		/// Closes the channel (the SCP and shell channels call it when they are done).
+		/// </summary>
+		public void Shutdown()
+		{
+			Close();
 		}
 
 		public void Dispose()

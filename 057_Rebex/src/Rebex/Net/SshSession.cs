@@ -243,6 +243,16 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
+		/// Sends an ignore message so that an idle session stays open (032's shell channel calls it).
+		/// </summary>
+		public void KeepAlive()
+		{
+			if (!IsConnected)
+				throw new InvalidOperationException(SshStrings.InvalidState);
+			session.TA(new Rebex.Net.Protocols.Ssh.Packets.IgnorePacket(CryptoHelper.GetRandomBytes(4)));
+		}
+
+		/// <summary>
 		/// Closes the session.
 		/// </summary>
 		public void Disconnect()

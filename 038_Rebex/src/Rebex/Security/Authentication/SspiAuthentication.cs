@@ -26,6 +26,22 @@ namespace Rebex.Security.Authentication
 		{
 			throw new SspiException("SSPI package '" + package + "' is not available on this platform.");
 		}
+
+		/// <summary>Decrypts a message of the established context (the POP3/IMAP GSSAPI security layer).</summary>
+		public byte[] Unwrap(byte[] message, out int qop)
+		{
+			throw new SspiException("SSPI package '" + package + "' is not available on this platform.");
+		}
+
+		/// <summary>Encrypts a message with the established context.</summary>
+		public byte[] Wrap(byte[] message, int qop, out bool encrypted)
+		{
+			throw new SspiException("SSPI package '" + package + "' is not available on this platform.");
+		}
+
+		public void Dispose()
+		{
+		}
 	}
 
 	/// <summary>An SSPI call failed.</summary>

@@ -163,6 +163,11 @@ namespace Rebex.Net.Protocols.Ssh
             this.pendingRequests = new System.Collections.Generic.Queue<PendingRequest>();
         }
 
+        /// <summary>
+        /// The exit code the peer sent for this channel (client side), null while none came.
+        /// </summary>
+        internal int? ExitStatus { get; private set; }
+
         public int UF
         {
             get
@@ -679,6 +684,11 @@ namespace Rebex.Net.Protocols.Ssh
                                     if (request.WantReply)
                                         Send(YDM.AF);
                                 }
+                                break;
+                            case "exit-status":
+                                // the exit code of the command run on the client's channel
+                                ExitStatus = request.ExitStatus;
+                                handled = true;
                                 break;
                             case "window-change":
                                 // Window-change requests are accepted only after a terminal has

@@ -48,6 +48,10 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 					columns = (int)input.CD();
 					rows = (int)input.CD();
 					break;
+				// exit-status (the client reads the exit code of its command)
+				case "exit-status":
+					exitStatus = (int)input.CD();
+					break;
 				// exec, subsystem
 				case "exec":
 				case "subsystem":
@@ -104,6 +108,11 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		public string Argument
 		{
 			get { return argument; }
+		}
+
+		public int? ExitStatus
+		{
+			get { return exitStatus; }
 		}
 
 		public bool WantReply
