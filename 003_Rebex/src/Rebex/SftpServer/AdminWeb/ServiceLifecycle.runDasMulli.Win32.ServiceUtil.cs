@@ -37,6 +37,6 @@ namespace Rebex.SftpServer.AdminWeb
 			(host.Services.GetService(typeof(IHostLifetime)) as IDisposable)?.Dispose();
 		}
 
-		public string ServiceName => Program.ServiceName;
+		public string ServiceName => Rebex.SftpServer.Service.WindowsServices.AdminService.ServiceName;
 	}
 }

@@ -1,3 +1,4 @@
+using Rebex.CmdParse;
 using Rebex.IO.Logging;
 using Rebex.SftpServer.Cli;
 
@@ -10,6 +11,12 @@ namespace Rebex.SftpServer.AdminWeb.Cli;
 public class RunCliOptions : VerbOptionsBase
 {
     public override string ManPageFileName => "dorvifenwa-run";
+
+    /// <summary>
+    /// Demo mode: the configuration cannot be changed.
+    /// </summary>
+    [Option("demo")]
+    public bool Demo { get; set; }
 
     /// <summary>
     /// Startup logging uses the console base file name, since run executes in the console.

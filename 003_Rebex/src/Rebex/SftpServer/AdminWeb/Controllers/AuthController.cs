@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FluentValidation;
 using FluentValidation.AspNetCore;
+using Rebex.SftpServer.Users;
 
 namespace Rebex.SftpServer.AdminWeb.Controllers
 {
@@ -57,7 +58,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
                 // A partial result is treated like a full success here; the only remaining gate is
                 // the web-admin privilege.
                 case AuthenticationResult.Partial:
-                    if (!authResult.User.Privileges.Contains("webadmin"))
+                    if (!authResult.User.Roles.Contains("webadmin"))
                     {
                         this.ModelState.AddModelError("username", "User does not have webadmin privileges. " +
                                                                   $"Use 'dorvifen.exe user update {authResult.User.Username} --web-admin enable' to grant admin privileges.");
@@ -88,7 +89,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
                     throw new NotSupportedException();
             }
 
-            return this.Ok(new Models.UserEditModel(authResult.User));
+            return this.Ok(new Models.UserEditModel(authResult.User, default));
         }
 
         [HttpPost]
@@ -117,7 +118,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
                 return this.Ok(null);
             }
 
-            return this.Ok(new Models.UserEditModel(user));
+            return this.Ok(new Models.UserEditModel(user, default));
         }
     }
 }

@@ -4,10 +4,7 @@ using FluentValidation;
 using FluentValidation.AspNetCore;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using Rebex.SftpServer.AdminWeb.ExtendedFluent.Extensions;
 using Rebex.SftpServer.AdminWeb.Models;
-using Rebex.SftpServer.AdminWeb.Utils;
-using Rebex.SftpServer.AdminWeb.Utils.Extensions;
 using Rebex.SftpServer.AdminWeb.Utils.Providers;
 using Rebex.SftpServer.Licensing;
 
@@ -55,7 +52,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
 
             var result = new LicenseModel
             {
-                Error = licenseData.Validate(Constants.ReleaseDate),
+                Error = licenseData.Validate(LicensingContext.Default),
                 Features = licenseData.Features(),
                 FullDescription = licenseData.FullDescription(),
                 Product = licenseData.Product,

@@ -6,6 +6,8 @@ using Rebex.SftpServer.Service;
 
 namespace Rebex.SftpServer.AdminWeb.Controllers
 {
+    using IServiceController = mhtpo.IServiceController;
+
     [Route("[controller]/[action]")]
     public class ServiceController : Controller
     {
@@ -40,7 +42,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
         [HttpGet]
         public ServiceStatus Status()
         {
-            return _serviceController.Status();
+            return _serviceController.GetStatus();
         }
 
         [HttpPost]

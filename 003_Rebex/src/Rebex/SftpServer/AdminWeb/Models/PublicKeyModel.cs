@@ -1,4 +1,6 @@
 using System;
+using Rebex.Net;
+using Rebex.Security.Certificates;
 
 namespace Rebex.SftpServer.AdminWeb.Models
 {
@@ -22,11 +24,11 @@ namespace Rebex.SftpServer.AdminWeb.Models
         {
             return new PublicKeyModel
             {
-                Algorithm = key.PublicKeyMethod.ToString(),
+                Algorithm = key.KeyAlgorithmName,
                 Comment = key.Comment,
-                Fingerprint = FingerprintHelper.GetFingerprint(key, true),
-                Size = key.Size,
-                SerializedKey = Convert.ToBase64String(key.GetPublicKey())
+                Fingerprint = key.Fingerprint.ToString(SignatureHashAlgorithm.SHA256, true),
+                Size = key.KeySize,
+                SerializedKey = Convert.ToBase64String(key.GetBytes())
             };
         }
 

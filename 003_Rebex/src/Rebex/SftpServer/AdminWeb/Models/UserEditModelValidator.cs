@@ -1,6 +1,7 @@
 using System.Linq;
 using FluentValidation;
 using Rebex.SftpServer.AdminWeb.Services;
+using Rebex.SftpServer.Core.Validation;
 using Rebex.SftpServer.Users;
 
 namespace Rebex.SftpServer.AdminWeb.Models
@@ -22,7 +23,7 @@ namespace Rebex.SftpServer.AdminWeb.Models
             // Each path must be non-null, and its VirtualPath must not match another entry's,
             // ignoring case. ReferenceEquals skips the entry itself, so two entries with the same
             // path both fail.
-            RuleForEach(m => m.Paths).NotNull().Must((m, pathMapping) => !m.Paths.Any(path => !ReferenceEquals(pathMapping, path) && string.Equals(path.VirtualPath, pathMapping.VirtualPath, System.StringComparison.InvariantCultureIgnoreCase))).WithMessage(Resources.ValidationMessages.UserPathsNotNull).SetValidator(new PathMappingValidator());
+            RuleForEach(m => m.Paths).NotNull().Must((m, pathMapping) => !m.Paths.Any(path => !ReferenceEquals(pathMapping, path) && string.Equals(path.VirtualPath, pathMapping.VirtualPath, System.StringComparison.InvariantCultureIgnoreCase))).WithMessage("Virtual path must be unique.").SetValidator(new PathMappingValidator());
             RuleForEach(m => m.PublicKeys).NotNull();
             RuleFor(m => m.WinAccount).Custom((winAccount, context) =>
             {

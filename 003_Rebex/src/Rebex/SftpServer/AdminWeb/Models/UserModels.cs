@@ -4,7 +4,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
 using Rebex.SftpServer.Config;
-using Rebex.SftpServer.Models;
+using RuntimeConfig = Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Terminal;
 using Rebex.SftpServer.Users;
 
@@ -51,32 +51,33 @@ namespace Rebex.SftpServer.AdminWeb.Models {
 			if (user == null)
 				throw new ArgumentNullException(nameof(user));
 
-			this.Impersonate = user.IsServiceAccount;
+			this.Impersonate = user.Impersonate;
 
 			this.PasswordAuth = user.PasswordAuth;
 			this.PasswordAuthMode = user.PasswordAuthMode;
 			// Only whether a hash exists is exposed. Password is never filled from the user, so
 			// saving the form back unchanged keeps the hash.
-			this.PasswordSet = user.PasswordHash != null;
+			this.PasswordSet = user.Hash != null;
 			this.PublicKeyAuth = user.PublicKeyAuth;
 
 			this.Paths = user.PathMappings.ToArray();
 			// Null roles become an empty array.
 			this.Roles = user.Roles?.ToArray() ?? Array.Empty<String>();
-			this.Shell = UserShellSettingsModel.FromSettings(user.Shell, shellTypeDefault);
+			// 058's user has no shell settings of its own (the server's `user update` refuses the shell options).
+			this.Shell = UserShellSettingsModel.FromSettings(new VirtualFtpServerShellSettings(), shellTypeDefault);
 			this.Username = user.Username;
 			this.WinAccount = user.WindowsAccount;
 
 			// Without key detail, PublicKeys keeps its empty default, and ApplyToExistingUser then
 			// writes that empty array to the user.
 			if (includeKeyDetail)
-				this.PublicKeys = user.PublicKeys.Select(PublicKeyModel.FromPublicKey).ToArray();
+				this.PublicKeys = user.Keys.Select(k => PublicKeyModel.FromPublicKey(k.PublicKey)).ToArray();
 		}
 
 		/// <summary>
 		/// Converts this MVC model into a Rebex.SftpServer user.
 		/// </summary>
-		public User ToUser(UserManager userManager) {
+		public User ToUser(IUserManager userManager) {
 
 			var user    = new User(this.Username);
 			
@@ -85,14 +86,14 @@ namespace Rebex.SftpServer.AdminWeb.Models {
 			return user;
 		}
 
-		public void ApplyToExistingUser(User user, UserManager userManager) {
+		public void ApplyToExistingUser(User user, IUserManager userManager) {
 
-			user.IsServiceAccount   = this.Impersonate;
+			user.Impersonate        = this.Impersonate;
 
-			user.PublicKeys         = this.PublicKeys.Select(p => p.ToSshPublicKey()).ToArray();
+			user.Keys               = this.PublicKeys.Select(p => new RuntimeConfig.PublicKeySection(p.ToSshPublicKey())).ToArray();
 
 			//  these are sorted in client, but sort here anyway:
-			user.PathMappings       = this.Paths.OrderBy(p => p.VirtualPath, StringComparer.InvariantCultureIgnoreCase).ToList().AsReadOnly();
+			user.PathMappings       = this.Paths.OrderBy(p => p.VirtualPath, StringComparer.InvariantCultureIgnoreCase).ToList();
 
 			user.Roles              = this.Roles.ToArray();
 
@@ -101,15 +102,12 @@ namespace Rebex.SftpServer.AdminWeb.Models {
 			// PasswordSet true with a null Password keeps whatever hash the user already has, so
 			// for a user built by ToUser it stays unset.
 			if (!this.PasswordSet)    // this is what you'd set to remove pw auth
-				user.PasswordHash = null;
+				user.RemovePassword();
 			else if (this.Password != null)     // Don't have to give old p/w if it isn't being changed
 				userManager.SetPassword(user, this.Password);
 
 			user.PublicKeyAuth      = this.PublicKeyAuth;
 			user.WindowsAccount     = this.WinAccount;
-			user.Shell.Type = this.Shell.ShellType;
-			user.Shell.HomeDirectory = MVCUtil.TrimToNull(this.Shell.ShellHomeDirectory);
-			user.Shell.FilePath = MVCUtil.TrimToNull(this.Shell.ShellPath);
 		}
 	}
 
@@ -122,18 +120,18 @@ namespace Rebex.SftpServer.AdminWeb.Models {
 				throw new ArgumentNullException(nameof(user));
 
 			this.HasPathMappings = user.PathMappings.Count > 0;
-			this.ImpersonationUser = user.ImpersonationUser;
+			this.ImpersonationUser = user.EffectiveImpersonationUser;
 			this.IsAdmin = user.Roles.Contains("webadmin");
 			// Any lockout info counts as locked, even when its Until is null.
 			this.IsLocked = lockoutInfo != null;
 			this.LockedUntil = lockoutInfo?.Until;
 			// SingleOrDefault gives null with no root mapping and throws if more than one mapping
 			// is a root.
-			this.RootPath = user.PathMappings.Where(pm => pm.IsRootPath).Select(pm => pm.PhysicalPath).SingleOrDefault();
+			this.RootPath = user.PathMappings.Where(pm => pm.VirtualPath == "/").Select(pm => pm.PhysicalPath).SingleOrDefault();
 			this.Username = user.Username;
-			this.IsPasswordAuthLocal = user.IsPasswordAuthLocal;
-			this.IsPasswordAuthWindows = user.IsPasswordAuthWindows;
-			this.IsPublicKeyAuth = user.IsPublicKeyAuth;
+			this.IsPasswordAuthLocal = user.PasswordAuthLocalActive;
+			this.IsPasswordAuthWindows = user.PasswordAuthWindowsActive;
+			this.IsPublicKeyAuth = user.PublicKeyAuthActive;
 		}
 
 		public Boolean HasPathMappings { get; }

@@ -22,7 +22,7 @@ public class UpdateLicenseModelValidator : AbstractValidator<UpdateLicenseModel>
             try
             {
                 LicenseData data = LicenseData.Parse(license, LicenseKeys.PublicKey);
-                string error = data.Validate(ProductInfo.Current);
+                string error = data.Validate(LicensingContext.Default);
                 // A null result from Validate means the licence fits the current product.
                 if (error != null)
                 {

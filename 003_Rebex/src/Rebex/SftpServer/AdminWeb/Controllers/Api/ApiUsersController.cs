@@ -20,7 +20,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 	[ValidateAntiForgeryToken]
 	public class ApiUsersController : Controller
 	{
-		public ApiUsersController(IUserManager users, IValidator<UserEditModel> userEditModelValidator, IValidator<UserLockoutModel> userLockoutModelValidator, IPasswordLockoutService lockoutService, Func<IServicesOverview> fServicesOverview, IUserPathValidator userPathValidator, IMutableConfigSnapshot? configSnapshot)
+		public ApiUsersController(IUserManager users, IValidator<UserEditModel> userEditModelValidator, IValidator<UserLockoutModel> userLockoutModelValidator, IPasswordLockoutService lockoutService, Func<IServicesOverview> fServicesOverview, garrito.IUserPathValidator userPathValidator, IMutableConfigSnapshot? configSnapshot = null)
 		{
 			// The config snapshot is the only optional dependency; every other one throws when
 			// null.
@@ -36,7 +36,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 		[HttpGet]
 		public AuditUsersModel AuditUsersForFreeLicense()
 		{
-			var usersWithWindowsAuth = _users.GetAllUsers().Where(u => u.UsesWindowsAuthentication).Select(u => new AuditUserRecord(u.Username, new[] { "Windows authentication will be no longer available." })).ToArray();
+			var usersWithWindowsAuth = _users.GetAllUsers().Where(u => u.PasswordAuthWindowsActive).Select(u => new AuditUserRecord(u.Username, new[] { "Windows authentication will be no longer available." })).ToArray();
 
 			return new AuditUsersModel(usersWithWindowsAuth);
 		}
@@ -63,7 +63,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 			}
 			catch (ValidationException vex)
 			{
-				ValidationHelper.TransformToModelErrors(vex, ModelState, null);
+				vex.AspNetCoreAddToModelState(ModelState, null);
 
 				return BadRequest(ModelState);
 			}
@@ -80,7 +80,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 			var user = _users[username];
 
 			// Without a config snapshot or system root, the default shell type is used.
-			return new(user, _configSnapshot?.SystemSftpRoot?.RootFolder.ShellType ?? default, includeUserPassword: true);
+			return new(user, _configSnapshot?.SystemSftpRoot?.RootFolder.ShellType ?? default, includeKeyDetail: true);
 		}
 
 		[HttpGet]
@@ -158,7 +158,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 			}
 			catch (ValidationException vex)
 			{
-				ValidationHelper.TransformToModelErrors(vex, ModelState, null);
+				vex.AspNetCoreAddToModelState(ModelState, null);
 
 				return BadRequest(ModelState);
 			}
@@ -273,7 +273,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 		private readonly IValidator<UserEditModel> _userEditModelValidator;
 		private readonly IPasswordLockoutService _lockoutService;
 		private readonly Func<IServicesOverview> _fServicesOverview;
-		private readonly IUserPathValidator _userPathValidator;
+		private readonly garrito.IUserPathValidator _userPathValidator;
 		private readonly IMutableConfigSnapshot? _configSnapshot;
 		private readonly IValidator<UserLockoutModel> _userLockoutModelValidator;
 	}
