@@ -48,11 +48,11 @@ namespace wWGvS
 		private const byte PacketName = 104;
 		private const byte PacketAttributes = 105;
 
-		private readonly Sftp _sftp;
+		private readonly Rebex.Net.Sftp _sftp;
 
 		private Encoding _encoding;
 
-		private ClxKAR _serverBrand;
+		private Rebex.Net.SftpServerBrand _serverBrand;
 		private int _latestSupportedVersion;
 
 		private bool _workaroundWsFtp;
@@ -60,7 +60,7 @@ namespace wWGvS
 		/// <summary>
 		/// SSH wrapper connection.
 		/// </summary>
-		private AzRMspZ _channel;
+		private ThrottledChannel _channel;
 
 		/// <summary>
 		/// Socket connection.
@@ -80,7 +80,7 @@ namespace wWGvS
 		private int _timeout = 60000; // 1 minute
 
 		private byte[] _receivedBuffer = new byte[DefaultReceiveBufferLength];
-		private readonly AYeMuF _sendBuffer;
+		private readonly PacketStream _sendBuffer;
 
 		/// <summary>
 		/// The last ID handed out by NextRequestId. Zero is skipped, so real requests never use 0,
@@ -92,12 +92,12 @@ namespace wWGvS
 		private readonly object _syncReceive = new object();
 		/// <summary>
 		/// Maps a request ID to its pending state. The value is this instance while a synchronous
-		/// reply is awaited, a bbbYer reader for an asynchronous READ, or the parsed reply once it
+		/// reply is awaited, a ReadRequest reader for an asynchronous READ, or the parsed reply once it
 		/// has arrived for another waiter.
 		/// </summary>
 		private readonly Hashtable _receivedPackets = new Hashtable();
 
-		private BiFLCw _version;
+		private VersionMessage _version;
 
 		/// <summary>
 		/// Sets the number of milliseconds that synchronous receive calls will wait for a reply before timing out.
@@ -110,7 +110,7 @@ namespace wWGvS
 		/// <summary>
 		/// Gets the negotiated SFTP protocol version.
 		/// </summary>
-		public int Qlbv => _version.Qlbv;
+		public int Qlbv => _version.Version;
 
 		/// <summary>
 		/// Sets the encoding used to encode and decode SFTP names and paths.
@@ -128,7 +128,7 @@ namespace wWGvS
 				}
 
 				_encoding = value;
-				_sendBuffer.cwfWoN = value;
+				_sendBuffer.Encoding = value;
 			}
 		}
 
@@ -139,25 +139,25 @@ namespace wWGvS
 		/// <param name="encoding">Encoding to be used to encode names and paths.</param>
 		/// <param name="brand">Server brand.</param>
 		/// <param name="options">SFTP client options.</param>
-		public APnbEo(Sftp sftp, Encoding encoding, ClxKAR brand, SftpOptions options)
+		public APnbEo(Rebex.Net.Sftp sftp, Encoding encoding, Rebex.Net.SftpServerBrand brand, SftpOptions options)
 		{
 			// For these brands the caller's encoding is replaced with UTF-8. Only WsFtp also sets
 			// the flag that makes the encoding setter ignore later changes.
 			switch (brand)
 			{
-				case ClxKAR.WsFtp:
+				case Rebex.Net.SftpServerBrand.WsFtp:
 					_workaroundWsFtp = true;
 					encoding = Encoding.UTF8;
 					break;
 
-				case ClxKAR.JScape:
+				case Rebex.Net.SftpServerBrand.JScape:
 					encoding = Encoding.UTF8;
 					break;
 			}
 
 			_sftp = sftp;
 			_encoding = encoding;
-			_sendBuffer = new AYeMuF(encoding);
+			_sendBuffer = new PacketStream(encoding);
 
 			// Offers version 4 unless DisableSftp4 is set, in which case it offers 3.
 			_latestSupportedVersion = 0 == (options & SftpOptions.DisableSftp4) ? 4 : 3;
@@ -169,7 +169,7 @@ namespace wWGvS
 		/// </summary>
 		/// <param name="channel">Actual channel wrapper.</param>
 		/// <param name="serverType">Server type.</param>
-		public SftpServerType kRCyw(AzRMspZ channel, SftpServerType serverType)
+		public SftpServerType kRCyw(ThrottledChannel channel, SftpServerType serverType)
 		{
 			_channel = channel;
 			return Initialize(serverType);
@@ -190,10 +190,10 @@ namespace wWGvS
 		/// </summary>
 		private SftpServerType Initialize(SftpServerType defaultType)
 		{
-			AQwOjr request = new AQwOjr(_latestSupportedVersion);
+			InitMessage request = new InitMessage(_latestSupportedVersion);
 			SendRequest(request);
 
-			BBdsJfZ response;
+			SftpMessage response;
 			// The VERSION reply has no request ID, so it is read straight off the wire rather than
 			// through the pending-request table. No other request can be outstanding at this
 			// point.
@@ -201,25 +201,25 @@ namespace wWGvS
 
 			_sftp.BeDVqP(request.GetType(), response);
 
-			CheckResponse(response, typeof(BiFLCw));
-			_version = (BiFLCw)response;
+			CheckResponse(response, typeof(VersionMessage));
+			_version = (VersionMessage)response;
 
 			// The brand is stored on the version object, which is then passed into request
 			// constructors that take _version.
-			_version.cEGqAV = _serverBrand;
+			_version.Brand = _serverBrand;
 
 			// the server uses v4 -> switch to UTF-8 as the encoding is not used in v4
-			if (_version.Qlbv > 3)
+			if (_version.Version > 3)
 			{
 				_encoding = Encoding.UTF8;
-				_sendBuffer.cwfWoN = Encoding.UTF8;
+				_sendBuffer.Encoding = Encoding.UTF8;
 			}
 
 			SftpServerType serverType;
 			string platform = "";
 			// The server's "newline" extension decides the platform. A missing extension keeps the
 			// caller's default, and any other value is reported as Unknown.
-			switch (_version.cnCelEZ("newline"))
+			switch (_version.GetExtension("newline"))
 			{
 				case "\r\n":
 					serverType = SftpServerType.Windows;
@@ -250,7 +250,7 @@ namespace wWGvS
 					break;
 			}
 
-			_sftp.BYnLei(LogLevel.Info, 0, "Using SFTP v{0}{1}.", _version.Qlbv, platform);
+			_sftp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Using SFTP v{0}{1}.", _version.Version, platform);
 
 			return serverType;
 		}
@@ -258,26 +258,26 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the OPEN request packet, waits for a reply and returns OPENREPLY packet.
 		/// </summary>
-		/// <returns><see langword="null" /> when the file does not exist and <paramref name="throwIfNotFound" /> is <see langword="false" />. A <see cref="T:wWGvS.AqmHBWZ" /> instance that is associated with the
+		/// <returns><see langword="null" /> when the file does not exist and <paramref name="throwIfNotFound" /> is <see langword="false" />. A <see cref="T:wWGvS.SftpHandle" /> instance that is associated with the
 		/// newly opened file.</returns>
-		public AqmHBWZ Nbjil(string pathname, AsNqWa openFlags, bool throwIfNotFound)
+		public SftpHandle Nbjil(string pathname, Rebex.Net.SftpOpenMode openFlags, bool throwIfNotFound)
 		{
 			var requestId = NextRequestId();
-			OZCkqZ request = new OZCkqZ(requestId, pathname, openFlags, _version);
+			SftpOpenPacket request = new SftpOpenPacket(requestId, pathname, openFlags, _version);
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as ArYrmpZ;
+			var arp = result as StatusMessage;
 			// Only NO_SUCH_FILE is turned into null. Every other status still throws from
 			// CheckResponse.
-			if (arp != null && arp.BSlBZA == StatusNoSuchFile && !throwIfNotFound)
+			if (arp != null && arp.Code == StatusNoSuchFile && !throwIfNotFound)
 			{
 				return null;
 			}
 
-			CheckResponse(result, typeof(bwAaat));
-			var reply = (bwAaat)result;
+			CheckResponse(result, typeof(HandleMessage));
+			var reply = (HandleMessage)result;
 
-			AqmHBWZ v = new AqmHBWZ(reply.BXYNhq);
+			SftpHandle v = new SftpHandle(reply.Handle);
 
 			return v;
 		}
@@ -286,15 +286,15 @@ namespace wWGvS
 		/// Sends the OPENDIR request packet, waits for a reply and returns OPENDIRREPLY packet.
 		/// </summary>
 		/// <returns>
-		/// <see langword="null" /> when the opening has failed and <paramref name="throwOnError" /> is <see langword="false" />. A <see cref="T:wWGvS.AqmHBWZ" /> instance that is associated with the newly opened directory.
+		/// <see langword="null" /> when the opening has failed and <paramref name="throwOnError" /> is <see langword="false" />. A <see cref="T:wWGvS.SftpHandle" /> instance that is associated with the newly opened directory.
 		/// </returns>
-		public AqmHBWZ BRivZYZ(string pathname, bool throwOnError, out ArYrmpZ statusMessage)
+		public SftpHandle BRivZYZ(string pathname, bool throwOnError, out StatusMessage statusMessage)
 		{
 			var requestId = NextRequestId();
-			WzLnY request = new WzLnY(requestId, pathname);
+			SftpOpenDirPacket request = new SftpOpenDirPacket(requestId, pathname);
 			var result = SendAndReceive(request, requestId);
 
-			statusMessage = result as ArYrmpZ;
+			statusMessage = result as StatusMessage;
 			// Unlike Nbjil, any status reply, OK included, returns null here when throwOnError is
 			// false. The status itself is handed back through statusMessage.
 			if (statusMessage != null && !throwOnError)
@@ -302,10 +302,10 @@ namespace wWGvS
 				return null;
 			}
 
-			CheckResponse(result, typeof(bwAaat));
-			var reply = (bwAaat)result;
+			CheckResponse(result, typeof(HandleMessage));
+			var reply = (HandleMessage)result;
 
-			AqmHBWZ v = new AqmHBWZ(reply.BXYNhq);
+			SftpHandle v = new SftpHandle(reply.Handle);
 
 			return v;
 		}
@@ -313,12 +313,12 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the CLOSE request packet, waits for a reply and checks it.
 		/// </summary>
-		public void BioFbnZ(AqmHBWZ handle, bool ignoreErrors)
+		public void BioFbnZ(SftpHandle handle, bool ignoreErrors)
 		{
 			var requestId = NextRequestId();
-			RnYluZ request = new RnYluZ(requestId, handle.ctQlMN);
+			SftpClosePacket request = new SftpClosePacket(requestId, handle.Handle);
 
-			BBdsJfZ result;
+			SftpMessage result;
 			// With ignoreErrors set, only failures in sending or receiving are swallowed. An error
 			// status in the reply still throws from CheckResponse.
 			try
@@ -338,36 +338,36 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the READ request packet, waits for a reply and returns DATA packet.
 		/// </summary>
-		public byte[] KsZclZ(AqmHBWZ handle, long offset, int length)
+		public byte[] KsZclZ(SftpHandle handle, long offset, int length)
 		{
 			var requestId = NextRequestId();
-			BsRwRwZ request = new BsRwRwZ(requestId, handle.ctQlMN, offset, length);
+			SftpReadPacket request = new SftpReadPacket(requestId, handle.Handle, offset, length);
 
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as ArYrmpZ;
+			var arp = result as StatusMessage;
 			// EOF comes back as an empty array, never null, so a caller detects the end by a
 			// length of zero.
-			if (arp != null && arp.BSlBZA == StatusEof)
+			if (arp != null && arp.Code == StatusEof)
 			{
 				return new byte[0];
 			}
 
-			CheckResponse(result, typeof(BpBgSi));
-			var reply = (BpBgSi)result;
-			return reply.jQht;
+			CheckResponse(result, typeof(SftpDataPacket));
+			var reply = (SftpDataPacket)result;
+			return reply.Data;
 		}
 
 		/// <summary>
 		/// Sends the READ request packet and wraps the waiting for the reply. Used for internal purposes.
 		/// </summary>
-		public void AXKDlv(AqmHBWZ handle, long offset, int length, bbbYer reader)
+		public void AXKDlv(SftpHandle handle, long offset, int length, ReadRequest reader)
 		{
 			var requestId = NextRequestId();
 			// The reader's ID must be set before the request is sent, because WriteDataReply
 			// builds its reply from reader.RequestId.
 			reader.RequestId = requestId;
-			BsRwRwZ request = new BsRwRwZ(requestId, handle.ctQlMN, offset, length);
+			SftpReadPacket request = new SftpReadPacket(requestId, handle.Handle, offset, length);
 
 			// Registers the reader instead of this instance. ReceivePacket uses it to stream DATA
 			// straight into the output.
@@ -379,30 +379,30 @@ namespace wWGvS
 		/// </summary>
 		public int BdgSrC(uint requestId)
 		{
-			// The reply returned here is a BpBgSi holding only a byte count, since WriteDataReply
+			// The reply returned here is a SftpDataPacket holding only a byte count, since WriteDataReply
 			// already wrote the data to the output stream.
 			var result = ReceiveResponse(requestId);
 
-			_sftp.BeDVqP(typeof(BsRwRwZ), result);
+			_sftp.BeDVqP(typeof(SftpReadPacket), result);
 
-			var arp = result as ArYrmpZ;
-			if (arp != null && arp.BSlBZA == StatusEof)
+			var arp = result as StatusMessage;
+			if (arp != null && arp.Code == StatusEof)
 			{
 				return 0;
 			}
 
-			CheckResponse(result, typeof(BpBgSi));
-			var reply = (BpBgSi)result;
-			return reply.bGcUsrZ;
+			CheckResponse(result, typeof(SftpDataPacket));
+			var reply = (SftpDataPacket)result;
+			return reply.Length;
 		}
 
 		/// <summary>
 		/// Sends the WRITE request packet, waits for a reply and checks it.
 		/// </summary>
-		public void ByklbC(AqmHBWZ handle, long filePos, byte[] buf, int bufPos, int count)
+		public void ByklbC(SftpHandle handle, long filePos, byte[] buf, int bufPos, int count)
 		{
 			var requestId = NextRequestId();
-			bpeKZAZ request = new bpeKZAZ(requestId, handle.ctQlMN, filePos, buf, bufPos, count);
+			SftpWritePacket request = new SftpWritePacket(requestId, handle.Handle, filePos, buf, bufPos, count);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -412,10 +412,10 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the WRITE request packet, and wraps the waiting for the reply. Used for internal purposes.
 		/// </summary>
-		public uint BEkjVTZ(AqmHBWZ handle, long filePos, byte[] buf, int bufPos, int count)
+		public uint BEkjVTZ(SftpHandle handle, long filePos, byte[] buf, int bufPos, int count)
 		{
 			var requestId = NextRequestId();
-			bpeKZAZ request = new bpeKZAZ(requestId, handle.ctQlMN, filePos, buf, bufPos, count);
+			SftpWritePacket request = new SftpWritePacket(requestId, handle.Handle, filePos, buf, bufPos, count);
 
 			// The ID stays in the pending table until AQJlLd is called with it. Until then its
 			// reply is parked there, and the table entry is never cleared by anything else.
@@ -431,7 +431,7 @@ namespace wWGvS
 		{
 			var result = ReceiveResponse(requestId);
 
-			_sftp.BeDVqP(typeof(bpeKZAZ), result);
+			_sftp.BeDVqP(typeof(SftpWritePacket), result);
 
 			CheckResponse(result, null);
 		}
@@ -440,23 +440,23 @@ namespace wWGvS
 		/// Sends the FSTAT request packet, waits for a reply and returns SftpItem instance.
 		/// </summary>
 		/// <returns><see langword="null" /> when the server replies with a status and <paramref name="throwOnError" /> is <see langword="false" />. An <see cref="T:Rebex.Net.SftpItem" /> instance that holds the attributes.</returns>
-		public SftpItem heFhx(AqmHBWZ handle, hlLnA flags, bool throwOnError)
+		public SftpItem heFhx(SftpHandle handle, Rebex.Net.FxpAttributeFlags flags, bool throwOnError)
 		{
 			var requestId = NextRequestId();
-			HdoUcZ request = new HdoUcZ(requestId, handle.ctQlMN, flags, _version.Qlbv);
+			SftpFileStatPacket request = new SftpFileStatPacket(requestId, handle.Handle, flags, _version.Version);
 
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as ArYrmpZ;
+			var arp = result as StatusMessage;
 			// Any status, OK included, yields null when throwOnError is false.
 			if (arp != null && !throwOnError)
 			{
 				return null;
 			}
 
-			CheckResponse(result, typeof(bTVOZi));
-			var reply = (bTVOZi)result;
-			SftpItem v = new SftpItem(null, reply.AheumD);
+			CheckResponse(result, typeof(SftpAttrsPacket));
+			var reply = (SftpAttrsPacket)result;
+			SftpItem v = new SftpItem(null, reply.Attributes);
 
 			return v;
 		}
@@ -464,29 +464,29 @@ namespace wWGvS
 		/// <summary>
 		/// Sends STAT/LSTAT request packet, waits for a reply and returns SftpItem instance.
 		/// </summary>
-		public SftpItem BzHJoy(string path, bool linkFlag, bool throwIfNotFound, bool throwIfDenied, SftpServerType serverType, hlLnA flags, out ArYrmpZ status)
+		public SftpItem BzHJoy(string path, bool linkFlag, bool throwIfNotFound, bool throwIfDenied, SftpServerType serverType, Rebex.Net.FxpAttributeFlags flags, out StatusMessage status)
 		{
 			var requestId = NextRequestId();
-			cbwSdl request = new cbwSdl(requestId, path, linkFlag, flags, _version.Qlbv);
+			SftpStatPacket request = new SftpStatPacket(requestId, path, linkFlag, flags, _version.Version);
 
 			var result = SendAndReceive(request, requestId);
 
-			status = result as ArYrmpZ;
+			status = result as StatusMessage;
 			if (status != null)
 			{
-				if (status.BSlBZA == StatusNoSuchFile && !throwIfNotFound)
+				if (status.Code == StatusNoSuchFile && !throwIfNotFound)
 				{
 					return null;
 				}
 
-				if (status.BSlBZA == StatusPermissionDenied && !throwIfDenied)
+				if (status.Code == StatusPermissionDenied && !throwIfDenied)
 				{
 					return null;
 				}
 			}
 
-			CheckResponse(result, typeof(bTVOZi));
-			var reply = (bTVOZi)result;
+			CheckResponse(result, typeof(SftpAttrsPacket));
+			var reply = (SftpAttrsPacket)result;
 
 			string name;
 
@@ -496,7 +496,7 @@ namespace wWGvS
 			// separator is used whole.
 			if (serverType == SftpServerType.Windows)
 			{
-				index = path.LastIndexOfAny(BUEiRZZ.WindowsDirectorySeparators);
+				index = path.LastIndexOfAny(PathHelper.WindowsDirectorySeparators);
 			}
 			else
 			{
@@ -512,7 +512,7 @@ namespace wWGvS
 				name = path;
 			}
 
-			SftpItem v = new SftpItem(name, reply.AheumD);
+			SftpItem v = new SftpItem(name, reply.Attributes);
 
 			return v;
 		}
@@ -524,7 +524,7 @@ namespace wWGvS
 		{
 			var requestId = NextRequestId();
 
-			bMMmPn request = new bMMmPn(requestId, pathname, attributes, _version);
+			SftpSetStatPacket request = new SftpSetStatPacket(requestId, pathname, attributes, _version);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -534,11 +534,11 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the FSETSTAT request packet, waits for a reply and checks it.
 		/// </summary>
-		public void AcubYv(AqmHBWZ handle, SftpAttributes attributes)
+		public void AcubYv(SftpHandle handle, SftpAttributes attributes)
 		{
 			var requestId = NextRequestId();
 
-			bfORoiZ request = new bfORoiZ(requestId, handle.ctQlMN, attributes, _version);
+			SftpFileSetStatPacket request = new SftpFileSetStatPacket(requestId, handle.Handle, attributes, _version);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -549,23 +549,23 @@ namespace wWGvS
 		/// Sends the READDIR request packet, waits for a reply and returns SftpItem(s).
 		/// </summary>
 		/// <returns><see langword="null" /> when end of the stream is reached (no more items to read). An array of <see cref="T:Rebex.Net.SftpItem" /> instances read from the directory.</returns>
-		public SftpItem[] AyVKLS(AqmHBWZ handle)
+		public SftpItem[] AyVKLS(SftpHandle handle)
 		{
 			var requestId = NextRequestId();
-			gXcWUZ request = new gXcWUZ(requestId, handle.ctQlMN);
+			SftpReadDirPacket request = new SftpReadDirPacket(requestId, handle.Handle);
 
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as ArYrmpZ;
-			if (arp != null && arp.BSlBZA == StatusEof)
+			var arp = result as StatusMessage;
+			if (arp != null && arp.Code == StatusEof)
 			{
 				return null;
 			}
 
-			CheckResponse(result, typeof(bAenhK));
-			var reply = (bAenhK)result;
+			CheckResponse(result, typeof(SftpNamePacket));
+			var reply = (SftpNamePacket)result;
 
-			return reply.bmkYbrZ;
+			return reply.Items;
 		}
 
 		/// <summary>
@@ -574,7 +574,7 @@ namespace wWGvS
 		public void bXzdYz(string pathname)
 		{
 			var requestId = NextRequestId();
-			bropSi request = new bropSi(requestId, pathname);
+			SftpRemovePacket request = new SftpRemovePacket(requestId, pathname);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -587,7 +587,7 @@ namespace wWGvS
 		public void ALRJaI(string pathname)
 		{
 			var requestId = NextRequestId();
-			BJujxMZ request = new BJujxMZ(requestId, pathname, _version);
+			SftpMakeDirPacket request = new SftpMakeDirPacket(requestId, pathname, _version);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -600,7 +600,7 @@ namespace wWGvS
 		public void BQYzPz(string pathname)
 		{
 			var requestId = NextRequestId();
-			Dfsxu request = new Dfsxu(requestId, pathname);
+			SftpRemoveDirPacket request = new SftpRemoveDirPacket(requestId, pathname);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -613,7 +613,7 @@ namespace wWGvS
 		public void AFBpeu(string oldPath, string newPath)
 		{
 			var requestId = NextRequestId();
-			brYUBtZ request = new brYUBtZ(requestId, oldPath, newPath);
+			SftpRenamePacket request = new SftpRenamePacket(requestId, oldPath, newPath);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -626,14 +626,14 @@ namespace wWGvS
 		public string CEymXbZ(string pathname)
 		{
 			var requestId = NextRequestId();
-			bGgfRmZ request = new bGgfRmZ(requestId, pathname);
+			SftpRealPathPacket request = new SftpRealPathPacket(requestId, pathname);
 
 			var result = SendAndReceive(request, requestId);
 
-			CheckResponse(result, typeof(bAenhK));
-			var reply = (bAenhK)result;
+			CheckResponse(result, typeof(SftpNamePacket));
+			var reply = (SftpNamePacket)result;
 
-			var items = reply.bmkYbrZ;
+			var items = reply.Items;
 			// A REALPATH reply has to carry exactly one name. Zero names or several are treated as
 			// a protocol violation.
 			if (items.Length != 1)
@@ -652,21 +652,21 @@ namespace wWGvS
 		public string cqzixOZ(string pathname)
 		{
 			var requestId = NextRequestId();
-			bmFfoFZ request = new bmFfoFZ(requestId, pathname);
+			SftpReadLinkPacket request = new SftpReadLinkPacket(requestId, pathname);
 
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as ArYrmpZ;
+			var arp = result as StatusMessage;
 			// NO_SUCH_FILE becomes null here without any flag, while other statuses still throw.
-			if (arp != null && arp.BSlBZA == StatusNoSuchFile)
+			if (arp != null && arp.Code == StatusNoSuchFile)
 			{
 				return null;
 			}
 
-			CheckResponse(result, typeof(bAenhK));
-			var reply = (bAenhK)result;
+			CheckResponse(result, typeof(SftpNamePacket));
+			var reply = (SftpNamePacket)result;
 
-			var items = reply.bmkYbrZ;
+			var items = reply.Items;
 			if (items.Length != 1)
 			{
 				throw new SftpException("A name reply with a single item was expected.",
@@ -686,7 +686,7 @@ namespace wWGvS
 		/// exception as well. If the response is an unexpected non-status reply or an OK status when a type is expected,
 		/// an exception regarding the invalid server response is thrown. If the response is an error,
 		/// an exception containing the error is thrown.</param>
-		private static void CheckResponse(BBdsJfZ response, Type expected)
+		private static void CheckResponse(SftpMessage response, Type expected)
 		{
 			// Comparing exact types means a subclass of the expected type would not match.
 			if (response.GetType() == expected)
@@ -694,7 +694,7 @@ namespace wWGvS
 				return;
 			}
 
-			if (!(response is ArYrmpZ status))
+			if (!(response is StatusMessage status))
 			{
 				throw new SftpException(string.Format(CultureInfo.InvariantCulture, "Unexpected reply {0} was received.",
 					response.GetType().Name), SftpExceptionStatus.ServerProtocolViolation);
@@ -702,7 +702,7 @@ namespace wWGvS
 
 			// An OK status is success only when no typed reply was expected. If a HANDLE, DATA or
 			// similar reply was expected, OK counts as a protocol violation.
-			if (status.BSlBZA == StatusOk)
+			if (status.Code == StatusOk)
 			{
 				if (expected == null)
 					return;
@@ -718,7 +718,7 @@ namespace wWGvS
 		/// <summary>
 		/// Serialize a request to _sendBuffer, prepend length and send it.
 		/// </summary>
-		private void SendRequest(BBdsJfZ request)
+		private void SendRequest(SftpMessage request)
 		{
 			// The send lock covers filling and writing the shared buffer. Without it, two threads
 			// could interleave their bytes on the wire.
@@ -734,7 +734,7 @@ namespace wWGvS
 				_sendBuffer.WriteByte(0);
 
 				// serialize request
-				request.ByklbC(_sendBuffer);
+				request.Write(_sendBuffer);
 
 				// send
 				var array = _sendBuffer.GetBuffer();
@@ -748,7 +748,7 @@ namespace wWGvS
 
 				if (_channel != null)
 				{
-					_channel.KsZBuZ(array, 0, length + 4);
+					_channel.Write(array, 0, length + 4);
 				}
 				else
 				{
@@ -768,7 +768,7 @@ namespace wWGvS
 		/// Store the response callback for the request under the given ID. The request is mapped to the
 		/// response using the given ID.
 		/// </summary>
-		private void SendRequest(BBdsJfZ request, uint id, bbbYer onReply)
+		private void SendRequest(SftpMessage request, uint id, ReadRequest onReply)
 		{
 			// The ID is registered before sending so that a reply read by another thread is never
 			// seen as unknown. On a failed send the entry is removed again.
@@ -799,7 +799,7 @@ namespace wWGvS
 		/// Serialize a request to _sendBuffer, prepend length and send it
 		/// and then wait for the response and deserialize it.
 		/// </summary>
-		private BBdsJfZ SendAndReceive(BBdsJfZ request, uint id)
+		private SftpMessage SendAndReceive(SftpMessage request, uint id)
 		{
 			SendRequest(request, id, null);
 
@@ -813,11 +813,11 @@ namespace wWGvS
 		/// <summary>
 		/// Wait for the response and deserialize it.
 		/// </summary>
-		private BBdsJfZ ReceiveResponse(uint id)
+		private SftpMessage ReceiveResponse(uint id)
 		{
 			// initial time
 			var timeStart = Environment.TickCount;
-			BBdsJfZ response;
+			SftpMessage response;
 
 			for (; ; )
 			{
@@ -827,7 +827,7 @@ namespace wWGvS
 				{
 					lock (_receivedPackets.SyncRoot)
 					{
-						response = _receivedPackets[id] as BBdsJfZ;
+						response = _receivedPackets[id] as SftpMessage;
 						if (response != null)
 						{
 							_receivedPackets.Remove(id);
@@ -848,7 +848,7 @@ namespace wWGvS
 						var reply = _receivedPackets[receivedId];
 						// A reply with no pending entry, or for an ID that already holds a parked
 						// reply, is rejected.
-						if (reply == null || reply is BBdsJfZ)
+						if (reply == null || reply is SftpMessage)
 						{
 							throw new SftpException("Reply for an unknown request was received.",
 								SftpExceptionStatus.ServerProtocolViolation);
@@ -904,7 +904,7 @@ namespace wWGvS
 
 				if (_channel != null)
 				{
-					r = _channel.BMJzdYZ(_receivedBuffer, _receivedBytes, _receivedBuffer.Length - _receivedBytes);
+					r = _channel.Read(_receivedBuffer, _receivedBytes, _receivedBuffer.Length - _receivedBytes);
 				}
 				else
 				{
@@ -933,7 +933,7 @@ namespace wWGvS
 		/// Receive response from the server and deserialize it.
 		/// </summary>
 		/// <returns>Response ID.</returns>
-		private uint ReceivePacket(out BBdsJfZ response)
+		private uint ReceivePacket(out SftpMessage response)
 		{
 			int packetLength;
 
@@ -958,7 +958,7 @@ namespace wWGvS
 							SftpExceptionStatus.ServerProtocolViolation);
 					}
 
-					_sftp.BYnLei(LogLevel.Info, 0, "Received invalid SFTP data, ignoring {0} bytes.", _receivedBytes);
+					_sftp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Received invalid SFTP data, ignoring {0} bytes.", _receivedBytes);
 					_receivedBytes = 0;
 					continue;
 				}
@@ -980,13 +980,13 @@ namespace wWGvS
 			try
 			{
 				// A DATA reply for a registered reader is streamed straight out. A DATA reply for
-				// a synchronous READ falls through and is parsed into a BpBgSi.
+				// a synchronous READ falls through and is parsed into a SftpDataPacket.
 				if (tag == PacketData)
 				{
-					bbbYer reader;
+					ReadRequest reader;
 					lock (_receivedPackets.SyncRoot)
 					{
-						reader = _receivedPackets[id] as bbbYer;
+						reader = _receivedPackets[id] as ReadRequest;
 					}
 
 					if (reader != null)
@@ -999,27 +999,27 @@ namespace wWGvS
 				switch (tag)
 				{
 					case PacketVersion:
-						response = new BiFLCw(_receivedBuffer, 4, packetLength - 4, _encoding);
+						response = new VersionMessage(_receivedBuffer, 4, packetLength - 4, _encoding);
 						break;
 
 					case PacketStatus:
-						response = new ArYrmpZ(_receivedBuffer, 4, packetLength - 4, _encoding);
+						response = new StatusMessage(_receivedBuffer, 4, packetLength - 4, _encoding);
 						break;
 
 					case PacketHandle:
-						response = new bwAaat(_receivedBuffer, 4, packetLength - 4, _encoding);
+						response = new HandleMessage(_receivedBuffer, 4, packetLength - 4, _encoding);
 						break;
 
 					case PacketData:
-						response = new BpBgSi(_receivedBuffer, 4, packetLength - 4, _encoding);
+						response = new SftpDataPacket(_receivedBuffer, 4, packetLength - 4, _encoding);
 						break;
 
 					case PacketName:
-						response = new bAenhK(_receivedBuffer, 4, packetLength - 4, _encoding, _version.Qlbv, _workaroundWsFtp);
+						response = new SftpNamePacket(_receivedBuffer, 4, packetLength - 4, _encoding, _version.Version, _workaroundWsFtp);
 						break;
 
 					case PacketAttributes:
-						response = new bTVOZi(_receivedBuffer, 4, packetLength - 4, _encoding, _version.Qlbv);
+						response = new SftpAttrsPacket(_receivedBuffer, 4, packetLength - 4, _encoding, _version.Version);
 						break;
 
 					default:
@@ -1038,7 +1038,7 @@ namespace wWGvS
 			return id;
 		}
 
-		private BBdsJfZ WriteDataReply(bbbYer reader, byte[] buffer, int offset, int length)
+		private SftpMessage WriteDataReply(ReadRequest reader, byte[] buffer, int offset, int length)
 		{
 			// see Protocol-v3:
 			// packet length  uint32
@@ -1120,7 +1120,7 @@ namespace wWGvS
 				reader.Error = ex;
 			}
 
-			return new BpBgSi(reader.RequestId, count);
+			return new SftpDataPacket(reader.RequestId, count);
 		}
 
 		/// <summary>

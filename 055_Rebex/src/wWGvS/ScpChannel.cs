@@ -134,7 +134,7 @@ namespace wWGvS
 				case CDXbpJ.SetWarning:
 				case CDXbpJ.SetFatalError:
 					Send(new byte[] { (byte)message.Command }, 0, 1);
-					_scp.BYnLei(LogLevel.Info, AhrUZIZ.Command, ScpMessage.GetCommandName(message.Command));
+					_scp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Command, ScpMessage.GetCommandName(message.Command));
 					break;
 				case CDXbpJ.CreateFile:
 				case CDXbpJ.CreateDirectory:
@@ -142,7 +142,7 @@ namespace wWGvS
 				case CDXbpJ.SetTime:
 					byte[] data = message.GetBytes(_scp.Encoding);
 					Send(data, 0, data.Length);
-					_scp.BYnLei(LogLevel.Info, AhrUZIZ.Command, message.ToString());
+					_scp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Command, message.ToString());
 					break;
 				default:
 					throw new System.InvalidOperationException("Invalid command.");
@@ -166,7 +166,7 @@ namespace wWGvS
 			if (received == 0)
 			{
 				// THE CONNECTION HAS BEEN CLOSED.
-				_scp.BYnLei(LogLevel.Debug, AhrUZIZ.Info, "Connection closed.");
+				_scp.BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Connection closed.");
 
 				// if the parameter 'returnNullIfClosed' is true, null will be returned
 				if (returnNullIfClosed)
@@ -182,7 +182,7 @@ namespace wWGvS
 			{
 				case CDXbpJ.SetSuccess:
 					{
-						_scp.BYnLei(LogLevel.Info, AhrUZIZ.Response, "{0}", new object[]
+						_scp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Response, "{0}", new object[]
 							{
 								ScpMessage.GetCommandName(scpCommand)
 							});
@@ -193,7 +193,7 @@ namespace wWGvS
 						// RECEIVE EOL (0x0a)
 						ReceiveUntil('\n');
 
-						_scp.BYnLei(LogLevel.Info, AhrUZIZ.Response, "{0}", new object[]
+						_scp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Response, "{0}", new object[]
 							{
 								ScpMessage.GetCommandName(scpCommand)
 							});
@@ -209,7 +209,7 @@ namespace wWGvS
 						// RECEIVE A LINE
 						string text = ReceiveUntil('\n');
 
-						_scp.BYnLei(LogLevel.Info, AhrUZIZ.Response, "{0}{1}", new object[]
+						_scp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Response, "{0}{1}", new object[]
 							{
 								ScpMessage.GetCommandName(scpCommand),
 								text
@@ -240,7 +240,7 @@ namespace wWGvS
 						string fileName = ReceiveUntil('\n');
 						ScpMessage message = new ScpMessage(scpCommand, mode, fileLength, fileName);
 
-						_scp.BYnLei(LogLevel.Info, AhrUZIZ.Response, "{0}", new object[]
+						_scp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Response, "{0}", new object[]
 							{
 								message
 							});
@@ -279,7 +279,7 @@ namespace wWGvS
 
 						ScpMessage message = new ScpMessage(scpCommand, mtime, atime);
 
-						_scp.BYnLei(LogLevel.Info, AhrUZIZ.Response, "{0}", new object[]
+						_scp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Response, "{0}", new object[]
 							{
 								message
 							});
@@ -288,7 +288,7 @@ namespace wWGvS
 					}
 				default:
 					{
-						_scp.BYnLei(LogLevel.Info, AhrUZIZ.Response, "{0}", new object[]
+						_scp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Response, "{0}", new object[]
 							{
 								ScpMessage.GetCommandName(scpCommand)
 							});
@@ -321,7 +321,7 @@ namespace wWGvS
 				throw new Rebex.Net.ScpException("Unclassifiable SCP error.", Rebex.Net.ScpExceptionStatus.ProtocolError);
 			}
 
-			_scp.BYnLei(Rebex.LogLevel.Info, AhrUZIZ.Info, "Uploading {0} bytes of data.", new object[]
+			_scp.BYnLei(Rebex.LogLevel.Info, Rebex.Net.LogArea.Info, "Uploading {0} bytes of data.", new object[]
 				{
 					length
 				});
@@ -370,7 +370,7 @@ namespace wWGvS
 
 				// SEND THE DATA CHUNK
 				Send(buffer, 0, count);
-				_scp.BYnLei(Rebex.LogLevel.Verbose, AhrUZIZ.Command, "({0} bytes)", new object[]
+				_scp.BYnLei(Rebex.LogLevel.Verbose, Rebex.Net.LogArea.Command, "({0} bytes)", new object[]
 					{
 						count
 					});
@@ -421,12 +421,12 @@ namespace wWGvS
 				count = Receive(buffer, 0, count);
 				if (count == 0)
 				{
-					_scp.BYnLei(Rebex.LogLevel.Debug, AhrUZIZ.Info, "Connection closed.");
+					_scp.BYnLei(Rebex.LogLevel.Debug, Rebex.Net.LogArea.Info, "Connection closed.");
 					throw new Rebex.Net.ScpException("The server has closed the connection.", Rebex.Net.ScpExceptionStatus.ConnectionClosed);
 				}
 
 				// WRITE THE CHUNK.
-				_scp.BYnLei(Rebex.LogLevel.Verbose, AhrUZIZ.Response, "({0} bytes)", new object[]
+				_scp.BYnLei(Rebex.LogLevel.Verbose, Rebex.Net.LogArea.Response, "({0} bytes)", new object[]
 					{
 						count
 					});

@@ -8,7 +8,7 @@ namespace wWGvS
 	/// Reply carrying attributes for a stat, lstat or fstat request, matched through its request
 	/// id.
 	/// </summary>
-	internal class SftpAttrsPacket: BBdsJfZ
+	internal class SftpAttrsPacket: SftpMessage
 	{
 		private const byte PacketType = 105;
 
@@ -27,13 +27,13 @@ namespace wWGvS
 
 		public SftpAttrsPacket( byte[] buffer, int offset, int count, Encoding encoding, int version)
 		{
-			CEztJUZ reader = new CEztJUZ( buffer, offset, count, encoding );
-			byte type = reader.biBEgeZ();
+			PacketReader reader = new PacketReader( buffer, offset, count, encoding );
+			byte type = reader.ReadByte();
 			if ( type != PacketType)
 			{
 				throw new InvalidOperationException( "Invalid message." );
 			}
-			_requestId = reader.mkBlG();
+			_requestId = reader.ReadUInt32();
 			// The attributes follow the request id directly and are decoded using the negotiated
 			// version's layout.
 			_attrs = new Rebex.Net.SftpAttributes( reader, version );

@@ -13,13 +13,13 @@ namespace wWGvS
 	/// </summary>
 	internal class SftpBatchTransfer : crxgKKZ
 	{
-		Sftp _sftp;
-		Sftp.AYPecc _abortSignal;
+		Rebex.Net.Sftp _sftp;
+		Rebex.Net.Sftp.AYPecc _abortSignal;
 		SftpBatchTransferProblemDetectedEventHandler _batchTransferProblemDetected;
 		SftpBatchTransferProgressEventHandler _batchTransferProgress;
 		char[] _invalidRemoteFileNameChars;
 
-		public SftpBatchTransfer(Sftp sftp, Sftp.AYPecc abortSignal, SftpBatchTransferProblemDetectedEventHandler batchTransferProblemDetected, SftpBatchTransferProgressEventHandler batchTransferProgress)
+		public SftpBatchTransfer(Rebex.Net.Sftp sftp, Rebex.Net.Sftp.AYPecc abortSignal, SftpBatchTransferProblemDetectedEventHandler batchTransferProblemDetected, SftpBatchTransferProgressEventHandler batchTransferProgress)
 			: base()
 		{
 			_sftp = sftp;
@@ -199,13 +199,13 @@ namespace wWGvS
 			{
 				if (_invalidRemoteFileNameChars == null)
 				{
-					int cchars = Sftp.InvalidRemotePathChars.Length;
+					int cchars = Rebex.Net.Sftp.InvalidRemotePathChars.Length;
 
 					// Four extra slots hold '*', '?', ':' and '/'; a fifth holds '\\' only on
 					// Windows servers. For example, 3 base characters give an array of 8 there and
 					// 7 elsewhere.
 					_invalidRemoteFileNameChars = new char[cchars + ((ServerDirectorySeparatorChar != ServerAltDirectorySeparatorChar) ? 5 : 4)];
-					Array.Copy(Sftp.InvalidRemotePathChars, 0, _invalidRemoteFileNameChars, 0, cchars);
+					Array.Copy(Rebex.Net.Sftp.InvalidRemotePathChars, 0, _invalidRemoteFileNameChars, 0, cchars);
 
 					_invalidRemoteFileNameChars[cchars] = '*';
 					_invalidRemoteFileNameChars[cchars + 1] = '?';
@@ -269,16 +269,16 @@ namespace wWGvS
 		protected override long PutFile(object localItem, object remoteItem, string localPath, string remotePath, bool overwrite)
 		{
 			// Full upload truncates the remote file and starts both offsets at 0.
-			return UploadFile(AsNqWa.Truncate, localPath, remotePath, 0, 0);
+			return UploadFile(Rebex.Net.SftpOpenMode.Truncate, localPath, remotePath, 0, 0);
 		}
 
 		protected override long PutFile(object localItem, object remoteItem, string localPath, string remotePath, long localOffset, long remoteOffset)
 		{
 			// Resume upload keeps existing remote content and writes from the given offsets.
-			return UploadFile(AsNqWa.None, localPath, remotePath, localOffset, remoteOffset);
+			return UploadFile(Rebex.Net.SftpOpenMode.None, localPath, remotePath, localOffset, remoteOffset);
 		}
 
-		long UploadFile(AsNqWa flags, string localPath, string remotePath, long localOffset, long remoteOffset)
+		long UploadFile(Rebex.Net.SftpOpenMode flags, string localPath, string remotePath, long localOffset, long remoteOffset)
 		{
 			try
 			{

@@ -6,18 +6,18 @@ namespace wWGvS
 	/// <summary>
 	/// Request to release a file or directory handle; the handle must not be used afterwards.
 	/// </summary>
-	internal class SftpClosePacket: BBdsJfZ
+	internal class SftpClosePacket: SftpMessage
 	{
 		private const byte PacketType = 4;
 
 		private uint _requestId;
 		private byte[] _handle;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _handle, false );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _handle, false );
 		}
 		public SftpClosePacket( uint requestId, byte[] handle )
 		{
@@ -26,7 +26,7 @@ namespace wWGvS
 		}
 		public override string ToString()
 		{
-			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_CLOSE ({0}, 0x{1})", _requestId, BBdsJfZ.bIybXtZ( _handle ) );
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_CLOSE ({0}, 0x{1})", _requestId, ToHex( _handle ) );
 		}
 	}
 

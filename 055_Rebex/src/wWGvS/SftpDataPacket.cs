@@ -8,7 +8,7 @@ namespace wWGvS
 	/// Reply carrying bytes read from a file; decoded from a received buffer, or built with only a
 	/// request id and expected length.
 	/// </summary>
-	internal class SftpDataPacket: BBdsJfZ
+	internal class SftpDataPacket: SftpMessage
 	{
 		private const byte PacketType = 103;
 
@@ -38,16 +38,16 @@ namespace wWGvS
 		}
 		public SftpDataPacket( byte[] buffer, int offset, int count, Encoding encoding )
 		{
-			CEztJUZ reader = new CEztJUZ( buffer, offset, count, encoding );
-			byte type = reader.biBEgeZ();
+			PacketReader reader = new PacketReader( buffer, offset, count, encoding );
+			byte type = reader.ReadByte();
 			// The first byte must be the data reply type; any other type is rejected before
 			// further fields are read.
 			if ( type != PacketType)
 			{
 				throw new InvalidOperationException( "Invalid message." );
 			}
-			_requestId = reader.mkBlG();
-			_data = reader.cCBqtZ();
+			_requestId = reader.ReadUInt32();
+			_data = reader.ReadBlock();
 			// Length always equals the decoded byte count when parsed from the wire.
 			_length = _data.Length;
 		}

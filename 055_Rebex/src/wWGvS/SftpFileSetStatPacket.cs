@@ -6,24 +6,24 @@ namespace wWGvS
 	/// <summary>
 	/// Request to change attributes of an open file given by its handle rather than a path.
 	/// </summary>
-	internal class SftpFileSetStatPacket: BBdsJfZ
+	internal class SftpFileSetStatPacket: SftpMessage
 	{
 		private const byte PacketType = 10;
 
-		private BiFLCw _version;
+		private VersionMessage _version;
 		private uint _requestId;
 		private byte[] _handle;
 		private Rebex.Net.SftpAttributes _attrs;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
 			// The handle goes out as raw bytes; attributes follow in the version-dependent layout.
-			ByklbC( writer, _handle, false );
-			_attrs.ByklbC( writer, _version );
+			Write( writer, _handle, false );
+			_attrs.Write( writer, _version );
 		}
-		public SftpFileSetStatPacket( uint requestId, byte[] handle, Rebex.Net.SftpAttributes attributes, BiFLCw version )
+		public SftpFileSetStatPacket( uint requestId, byte[] handle, Rebex.Net.SftpAttributes attributes, VersionMessage version )
 		{
 			_version = version;
 			_requestId = requestId;
@@ -32,7 +32,7 @@ namespace wWGvS
 		}
 		public override string ToString()
 		{
-			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_FSETSTAT ({0}, 0x{1})", _requestId, BBdsJfZ.bIybXtZ( _handle ) );
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_FSETSTAT ({0}, 0x{1})", _requestId, ToHex( _handle ) );
 		}
 	}
 

@@ -6,29 +6,29 @@ namespace wWGvS
 	/// <summary>
 	/// Request for attributes of an already opened file, identified by its handle.
 	/// </summary>
-	internal class SftpFileStatPacket: BBdsJfZ
+	internal class SftpFileStatPacket: SftpMessage
 	{
 		private const byte PacketType = 8;
 
 		private int _version;
 		private uint _requestId;
 		private byte[] _handle;
-		private hlLnA _flags;
+		private Rebex.Net.FxpAttributeFlags _flags;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
 			// The handle is written as raw bytes, not as a string.
-			ByklbC( writer, _handle, false );
+			Write( writer, _handle, false );
 			// As with the path-based stat, the flags word is only sent for versions above 3.
 			if ( _version > 3 )
 			{
-				ByklbC( writer, (uint) _flags );
+				Write( writer, (uint) _flags );
 			}
 		}
 
-		public SftpFileStatPacket( uint requestId, byte[] handle, hlLnA flags, int version )
+		public SftpFileStatPacket( uint requestId, byte[] handle, Rebex.Net.FxpAttributeFlags flags, int version )
 		{
 			_version = version;
 			_requestId = requestId;
@@ -38,7 +38,7 @@ namespace wWGvS
 
 		public override string ToString()
 		{
-			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_FSTAT ({0}, 0x{1})", _requestId, BBdsJfZ.bIybXtZ( _handle ) );
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_FSTAT ({0}, 0x{1})", _requestId, ToHex( _handle ) );
 		}
 	}
 

@@ -6,25 +6,25 @@ namespace wWGvS
 	/// <summary>
 	/// Request to create a directory, always sent with an empty attribute block.
 	/// </summary>
-	internal class SftpMakeDirPacket: BBdsJfZ
+	internal class SftpMakeDirPacket: SftpMessage
 	{
 		private const byte PacketType = 14;
 
-		private BiFLCw _version;
+		private VersionMessage _version;
 		private uint _requestId;
 		private string _path;
 		private Rebex.Net.SftpAttributes _attrs;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _path );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _path );
 			// Attributes are encoded last and their layout depends on the negotiated protocol
 			// version.
-			_attrs.ByklbC( writer, _version );
+			_attrs.Write( writer, _version );
 		}
-		public SftpMakeDirPacket( uint requestId, string path, BiFLCw version ): base()
+		public SftpMakeDirPacket( uint requestId, string path, VersionMessage version ): base()
 		{
 			_version = version;
 			_requestId = requestId;

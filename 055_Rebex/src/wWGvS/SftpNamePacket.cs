@@ -10,7 +10,7 @@ namespace wWGvS
 	/// Reply listing names, such as directory entries or a resolved path, each decoded with its
 	/// attributes.
 	/// </summary>
-	internal class SftpNamePacket: BBdsJfZ
+	internal class SftpNamePacket: SftpMessage
 	{
 		private const byte PacketType = 104;
 
@@ -29,16 +29,16 @@ namespace wWGvS
 
 		public SftpNamePacket( byte[] buffer, int offset, int count, Encoding encoding, int version, bool workaroundWsFtp )
 		{
-			CEztJUZ reader = new CEztJUZ( buffer, offset, count, encoding );
-			byte type = reader.biBEgeZ();
+			PacketReader reader = new PacketReader( buffer, offset, count, encoding );
+			byte type = reader.ReadByte();
 			if ( type != PacketType)
 			{
 				throw new InvalidOperationException( "Invalid message." );
 			}
-			_requestId = reader.mkBlG();
+			_requestId = reader.ReadUInt32();
 			// The entry count comes from the server; each entry is read in sequence, so a count
 			// exceeding the buffer fails inside the reader.
-			uint count_ = reader.mkBlG();
+			uint count_ = reader.ReadUInt32();
 			ArrayList al = new ArrayList();
 			for ( int i = 0; i < count_; i++ )
 			{

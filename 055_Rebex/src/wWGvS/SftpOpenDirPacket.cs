@@ -7,19 +7,19 @@ namespace wWGvS
 	/// Request to open a directory for listing; the reply handle is used by later read-directory
 	/// requests.
 	/// </summary>
-	internal class SftpOpenDirPacket: BBdsJfZ
+	internal class SftpOpenDirPacket: SftpMessage
 	{
 		private const byte PacketType = 11;
 
 		private uint _requestId;
 		private string _path;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
 			// Field order is fixed: type byte, request id, then path.
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _path );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _path );
 		}
 		public SftpOpenDirPacket(uint requestId, string path ): base()
 		{

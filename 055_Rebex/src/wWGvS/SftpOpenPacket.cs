@@ -7,26 +7,26 @@ namespace wWGvS
 	/// Request to open or create a file; the reply handle is required by read, write and close
 	/// requests.
 	/// </summary>
-	internal class SftpOpenPacket: BBdsJfZ
+	internal class SftpOpenPacket: SftpMessage
 	{
 		private const byte PacketType = 3;
 
-		private BiFLCw _version;
+		private VersionMessage _version;
 		private uint _requestId;
 		private string _filename;
 		private uint _pflags;
 		private Rebex.Net.SftpAttributes _attrs;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _filename );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _filename );
 			// Open mode flags are sent as a 32-bit value, before an always-empty attribute block.
-			ByklbC( writer, _pflags );
-			_attrs.ByklbC( writer, _version );
+			Write( writer, _pflags );
+			_attrs.Write( writer, _version );
 		}
-		public SftpOpenPacket( uint requestId, string filename, AsNqWa pflags, BiFLCw version ): base()
+		public SftpOpenPacket( uint requestId, string filename, Rebex.Net.SftpOpenMode pflags, VersionMessage version ): base()
 		{
 			_version = version;
 			_requestId = requestId;

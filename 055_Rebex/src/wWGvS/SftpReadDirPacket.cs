@@ -7,18 +7,18 @@ namespace wWGvS
 	/// Request for the next batch of entries from an open directory handle; repeated until the
 	/// server signals the end.
 	/// </summary>
-	internal class SftpReadDirPacket: BBdsJfZ
+	internal class SftpReadDirPacket: SftpMessage
 	{
 		private const byte PacketType = 12;
 
 		private uint _requestId;
 		private byte[] _handle;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _handle, false );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _handle, false );
 		}
 
 		public SftpReadDirPacket( uint requestId, byte[] handle )
@@ -29,7 +29,7 @@ namespace wWGvS
 
 		public override string ToString()
 		{
-			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_READDIR ({0}, 0x{1})", _requestId, BBdsJfZ.bIybXtZ( _handle ) );
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_READDIR ({0}, 0x{1})", _requestId, ToHex( _handle ) );
 		}
 	}
 

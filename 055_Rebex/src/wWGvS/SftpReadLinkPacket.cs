@@ -6,18 +6,18 @@ namespace wWGvS
 	/// <summary>
 	/// Request to resolve the target of a symbolic link; the answer arrives as a name reply.
 	/// </summary>
-	internal class SftpReadLinkPacket: BBdsJfZ
+	internal class SftpReadLinkPacket: SftpMessage
 	{
 		private const byte PacketType = 19;
 
 		private uint _requestId;
 		private string _path;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _path );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _path );
 		}
 		public SftpReadLinkPacket( uint requestId, string path )
 		{

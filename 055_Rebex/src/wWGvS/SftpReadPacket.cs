@@ -6,7 +6,7 @@ namespace wWGvS
 	/// <summary>
 	/// Request to read up to a given number of bytes from an open file at a 64-bit offset.
 	/// </summary>
-	internal class SftpReadPacket: BBdsJfZ
+	internal class SftpReadPacket: SftpMessage
 	{
 		private const byte PacketType = 5;
 
@@ -15,13 +15,13 @@ namespace wWGvS
 		private long _offset;
 		private uint _len;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _handle, false );
-			ByklbC( writer, _offset );
-			ByklbC( writer, _len );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _handle, false );
+			Write( writer, _offset );
+			Write( writer, _len );
 		}
 
 		public SftpReadPacket( uint requestId, byte[] handle, long offset, int len )
@@ -36,7 +36,7 @@ namespace wWGvS
 
 		public override string ToString()
 		{
-			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_READ ({0}, 0x{1}, {2}, {3})", _requestId, BBdsJfZ.bIybXtZ( _handle ), _offset, _len );
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_READ ({0}, 0x{1}, {2}, {3})", _requestId, ToHex( _handle ), _offset, _len );
 		}
 	}
 

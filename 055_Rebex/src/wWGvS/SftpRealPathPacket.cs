@@ -6,18 +6,18 @@ namespace wWGvS
 	/// <summary>
 	/// Request for the server to canonicalise a path, answered with a name reply holding one entry.
 	/// </summary>
-	internal class SftpRealPathPacket: BBdsJfZ
+	internal class SftpRealPathPacket: SftpMessage
 	{
 		private const byte PacketType = 16;
 
 		private uint _requestId;
 		private string _path;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _path );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _path );
 		}
 		public SftpRealPathPacket( uint requestId, string path )
 		{

@@ -6,18 +6,18 @@ namespace wWGvS
 	/// <summary>
 	/// Request to remove a directory by path; plain files use the remove request instead.
 	/// </summary>
-	internal class SftpRemoveDirPacket: BBdsJfZ
+	internal class SftpRemoveDirPacket: SftpMessage
 	{
 		private const byte PacketType = 15;
 
 		private uint _requestId;
 		private string _path;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _path );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _path );
 		}
 		public SftpRemoveDirPacket( uint requestId, string path )
 		{

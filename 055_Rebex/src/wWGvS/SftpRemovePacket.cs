@@ -7,18 +7,18 @@ namespace wWGvS
 	/// Request to delete a single file by path; directories use the separate remove-directory
 	/// request.
 	/// </summary>
-	internal class SftpRemovePacket : BBdsJfZ
+	internal class SftpRemovePacket : SftpMessage
 	{
 		private const byte PacketType = 13;
 
 		private uint _requestId;
 		private string _filename;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _filename );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _filename );
 		}
 		/// <summary>
 		/// The path argument is stored as the filename field sent to the server.

@@ -6,7 +6,7 @@ namespace wWGvS
 	/// <summary>
 	/// Request to rename a file or directory on the server.
 	/// </summary>
-	internal class SftpRenamePacket: BBdsJfZ
+	internal class SftpRenamePacket: SftpMessage
 	{
 		private const byte PacketType = 18;
 
@@ -14,14 +14,14 @@ namespace wWGvS
 		private string _newPath;
 		private string _oldPath;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
 			// The old path must be written before the new one; swapping them would rename in the
 			// opposite direction.
-			ByklbC( writer, _oldPath );
-			ByklbC( writer, _newPath );
+			Write( writer, _oldPath );
+			Write( writer, _newPath );
 		}
 		public SftpRenamePacket( uint requestId, string oldPath, string newPath )
 		{

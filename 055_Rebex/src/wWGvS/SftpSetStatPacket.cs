@@ -6,25 +6,25 @@ namespace wWGvS
 	/// <summary>
 	/// Request to change attributes of a file given by path.
 	/// </summary>
-	internal class SftpSetStatPacket: BBdsJfZ
+	internal class SftpSetStatPacket: SftpMessage
 	{
 		private const byte PacketType = 9;
 
-		private BiFLCw _version;
+		private VersionMessage _version;
 		private uint _requestId;
 		private string _path;
 		private Rebex.Net.SftpAttributes _attrs;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _path );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _path );
 			// The supplied attributes are encoded after the path using the negotiated version's
 			// layout.
-			_attrs.ByklbC( writer, _version );
+			_attrs.Write( writer, _version );
 		}
-		public SftpSetStatPacket( uint requestId, string path, Rebex.Net.SftpAttributes attributes, BiFLCw version )
+		public SftpSetStatPacket( uint requestId, string path, Rebex.Net.SftpAttributes attributes, VersionMessage version )
 		{
 			_version = version;
 			_requestId = requestId;

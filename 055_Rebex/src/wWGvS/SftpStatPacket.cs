@@ -7,7 +7,7 @@ namespace wWGvS
 	/// Request for file attributes by path, sent as a stat when following links or as an lstat
 	/// otherwise.
 	/// </summary>
-	internal class SftpStatPacket: BBdsJfZ
+	internal class SftpStatPacket: SftpMessage
 	{
 		private const byte StatPacketType = 17;
 		private const byte LinkStatPacketType = 7;
@@ -16,31 +16,31 @@ namespace wWGvS
 		bool _followLinks;
 		private uint _requestId;
 		private string _path;
-		private hlLnA _flags;
+		private Rebex.Net.FxpAttributeFlags _flags;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
 			// The type byte alone selects whether a symbolic link is followed (17) or described
 			// itself (7).
 			if ( _followLinks == true )
 			{
-				ByklbC( writer, StatPacketType );
+				Write( writer, StatPacketType );
 			}
 			else
 			{
-				ByklbC( writer, LinkStatPacketType );
+				Write( writer, LinkStatPacketType );
 			}
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _path );
+			Write( writer, _requestId );
+			Write( writer, _path );
 			// The flags word is only written for versions above 3; older servers would misread the
 			// extra field.
 			if ( _version > 3 )
 			{
-				ByklbC( writer, (uint) _flags );
+				Write( writer, (uint) _flags );
 			}
 		}
 
-		public SftpStatPacket( uint requestId, string path, bool followLinks, hlLnA flags, int version )
+		public SftpStatPacket( uint requestId, string path, bool followLinks, Rebex.Net.FxpAttributeFlags flags, int version )
 		{
 			_version = version;
 			_requestId = requestId;

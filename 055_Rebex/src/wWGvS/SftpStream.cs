@@ -23,7 +23,7 @@ namespace wWGvS
 			get
 			{
 				CheckDisposed();
-				return (_mode & AsNqWa.Read) != 0;
+				return (_mode & Rebex.Net.SftpOpenMode.Read) != 0;
 			}
 		}
 		
@@ -34,7 +34,7 @@ namespace wWGvS
 				CheckDisposed();
 				// Once SeekToEnd has set the append flag, the stream stops being seekable and its
 				// position is no longer exposed.
-				return (_mode & AsNqWa.Append) == 0;
+				return (_mode & Rebex.Net.SftpOpenMode.Append) == 0;
 			}
 		}
 		
@@ -43,7 +43,7 @@ namespace wWGvS
 			get
 			{
 				CheckDisposed();
-				return (_mode & AsNqWa.Write) != 0;
+				return (_mode & Rebex.Net.SftpOpenMode.Write) != 0;
 			}
 		}
 
@@ -64,11 +64,11 @@ namespace wWGvS
 			get
 			{
 				CheckDisposed();
-				if ((_mode & AsNqWa.Append) != 0)
+				if ((_mode & Rebex.Net.SftpOpenMode.Append) != 0)
 					throw new InvalidOperationException("Stream is not seekable.");
 
 				// Each Length call asks the server for the current size instead of caching it.
-				Rebex.Net.SftpAttributes ATTRS = _sftp.heFhx(_handle, hlLnA.SSH_FILEXFER_ATTR_SIZE, true);
+				Rebex.Net.SftpItem ATTRS = _sftp.heFhx(_handle, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, true);
 				return ATTRS.Size;
 			}
 		}
@@ -84,7 +84,7 @@ namespace wWGvS
 			get
 			{
 				CheckDisposed();
-				if ((_mode & AsNqWa.Append) != 0)
+				if ((_mode & Rebex.Net.SftpOpenMode.Append) != 0)
 					throw new InvalidOperationException("Stream is not seekable.");
 
 				return _offset;
@@ -94,7 +94,7 @@ namespace wWGvS
 		public override long Seek(long offset, SeekOrigin origin)
 		{
 			CheckDisposed();
-			if ((_mode & AsNqWa.Append) != 0)
+			if ((_mode & Rebex.Net.SftpOpenMode.Append) != 0)
 				throw new InvalidOperationException("Stream is not seekable.");
 
 			long n = 0L;
@@ -113,7 +113,7 @@ namespace wWGvS
 					n = this.Length + offset;
 					break;
 				default:
-					throw CFNjYx.CqgYAsZ("origin", origin, "Argument is out of range of valid values."); // CheckEnum
+					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("origin", origin, "Argument is out of range of valid values."); // CheckEnum
 			}
 
 			// Seeking past the end is allowed; only negative positions are refused.
@@ -132,15 +132,15 @@ namespace wWGvS
 		public override void SetLength(long value)
 		{
 			CheckDisposed();
-			if ((_mode & AsNqWa.Append) != 0)
+			if ((_mode & Rebex.Net.SftpOpenMode.Append) != 0)
 				throw new InvalidOperationException("Stream is not seekable.");
-			if ((_mode & AsNqWa.Write) == 0)
+			if ((_mode & Rebex.Net.SftpOpenMode.Write) == 0)
 				throw new InvalidOperationException("Stream is not writable.");
 
 			Rebex.Net.SftpAttributes attrs = new Rebex.Net.SftpAttributes();
 			// The size attribute is set alone, so the server truncates or extends the file to this
 			// size.
-			attrs.bfNxsLZ = value;
+			attrs.Size = value;
 			_sftp.AcubYv(_handle, attrs); // SetHandleAttributes
 		}
 
@@ -151,15 +151,15 @@ namespace wWGvS
 			if (buffer == null)
 				throw new ArgumentNullException("buffer", "Buffer cannot be null.");
 			if (offset < 0)
-				throw CFNjYx.CqgYAsZ("offset", offset, "Argument is out of range of valid values."); // CheckArgumentOutOfRange
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("offset", offset, "Argument is out of range of valid values."); // CheckArgumentOutOfRange
 			if (count < 0)
-				throw CFNjYx.CqgYAsZ("count", count, "Argument is out of range of valid values."); // CheckArgumentOutOfRange
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("count", count, "Argument is out of range of valid values."); // CheckArgumentOutOfRange
 			
 			// check sum
 			if (buffer.Length - offset < count)
 				throw new ArgumentException("Invalid offset.");
 
-			if ((_mode & AsNqWa.Read) == 0)
+			if ((_mode & Rebex.Net.SftpOpenMode.Read) == 0)
 				throw new InvalidOperationException("Stream is not readable.");
 
 			int start = offset;
@@ -192,15 +192,15 @@ namespace wWGvS
 			if (buffer == null)
 				throw new ArgumentNullException("buffer", "Buffer cannot be null.");
 			if (offset < 0)
-				throw CFNjYx.CqgYAsZ("offset", offset, "Argument is out of range of valid values."); // CheckArgumentOutOfRange
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("offset", offset, "Argument is out of range of valid values."); // CheckArgumentOutOfRange
 			if (count < 0)
-				throw CFNjYx.CqgYAsZ("count", count, "Argument is out of range of valid values."); // CheckArgumentOutOfRange
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("count", count, "Argument is out of range of valid values."); // CheckArgumentOutOfRange
 
 			// check sum
 			if (buffer.Length - offset < count)
 				throw new ArgumentException("Invalid offset.");
 
-			if ((_mode & AsNqWa.Write) == 0)
+			if ((_mode & Rebex.Net.SftpOpenMode.Write) == 0)
 				throw new InvalidOperationException("Stream is not writable.");
 
 			while (count > 0)
@@ -237,8 +237,8 @@ namespace wWGvS
 		private readonly APnbEo _sftp;
 		
 		private long _offset;
-		private AqmHBWZ _handle;
-		private AsNqWa _mode;
+		private SftpHandle _handle;
+		private Rebex.Net.SftpOpenMode _mode;
 
 		/// <summary>
 		/// A null handle doubles as the disposed flag, because Close sets it to null.
@@ -249,7 +249,7 @@ namespace wWGvS
 				throw new ObjectDisposedException("SftpStream");
 		}
 
-		internal SftpStream(APnbEo sftp, AqmHBWZ handle, AsNqWa mode)
+		internal SftpStream(APnbEo sftp, SftpHandle handle, Rebex.Net.SftpOpenMode mode)
 		{
 			if (sftp == null)
 				throw new ArgumentNullException("sftp");
@@ -263,10 +263,10 @@ namespace wWGvS
 
 		internal void SeekToEnd()
 		{
-			Rebex.Net.SftpAttributes ATTRS = _sftp.heFhx(_handle, hlLnA.SSH_FILEXFER_ATTR_SIZE, true);
+			Rebex.Net.SftpItem ATTRS = _sftp.heFhx(_handle, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, true);
 			// The server size becomes the write position, and later writes go on from there.
 			_offset = ATTRS.Size;
-			_mode |= AsNqWa.Append;
+			_mode |= Rebex.Net.SftpOpenMode.Append;
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace wWGvS
 	/// <summary>
 	/// Request to write a slice of a caller buffer to an open file at a 64-bit offset.
 	/// </summary>
-	internal class SftpWritePacket: BBdsJfZ
+	internal class SftpWritePacket: SftpMessage
 	{
 		private const byte PacketType = 6;
 
@@ -17,15 +17,15 @@ namespace wWGvS
 		private int _bufferOffset;
 		private int _bufferCount;
 
-		public override void ByklbC( AYeMuF writer )
+		public override void Write( PacketStream writer )
 		{
-			ByklbC( writer, PacketType );
-			ByklbC( writer, _requestId );
-			ByklbC( writer, _handle, false );
-			ByklbC( writer, _offset );
+			Write( writer, PacketType );
+			Write( writer, _requestId );
+			Write( writer, _handle, false );
+			Write( writer, _offset );
 			// Only bufferCount bytes from bufferOffset are sent; the buffer is referenced, so it
 			// must not change before encoding.
-			ByklbC( writer, _buffer, _bufferOffset, _bufferCount, false );
+			Write( writer, _buffer, _bufferOffset, _bufferCount, false );
 		}
 		public SftpWritePacket( uint requestId, byte[] handle, long offset, byte[] buffer, int bufferOffset, int bufferCount )
 		{
@@ -38,7 +38,7 @@ namespace wWGvS
 		}
 		public override string ToString()
 		{
-			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_WRITE ({0}, 0x{1}, {2}, {3} byte{4})", _requestId, BBdsJfZ.bIybXtZ( _handle ), _offset, _bufferCount, _bufferCount != 1 ? "s" : "");
+			return String.Format( CultureInfo.InvariantCulture, "SSH_FXP_WRITE ({0}, 0x{1}, {2}, {3} byte{4})", _requestId, ToHex( _handle ), _offset, _bufferCount, _bufferCount != 1 ? "s" : "");
 		}
 	}
 

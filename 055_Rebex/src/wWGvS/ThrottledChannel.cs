@@ -71,7 +71,7 @@ namespace wWGvS {
 
         private void SetSpeed(int value, Direction what) {
             if (value < 0)
-                throw CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+                throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
             // Both 0 and int.MaxValue mean unlimited and return the direction to full 65536-byte
             // blocks.
             if (value == 0 || value == int.MaxValue) {

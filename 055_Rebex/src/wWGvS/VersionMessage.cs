@@ -9,10 +9,10 @@ namespace wWGvS {
     class VersionMessage : SftpMessage {
 
         readonly int _version;
-        ClxKAR _brand;
+        Rebex.Net.SftpServerBrand _brand;
         readonly Hashtable _extensions = new Hashtable();
 
-        public ClxKAR Brand {
+        public Rebex.Net.SftpServerBrand Brand {
             get { return _brand; }
             set { _brand = value; }
         }

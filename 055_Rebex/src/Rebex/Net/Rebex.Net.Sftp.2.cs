@@ -92,7 +92,7 @@ _transferred = transferred;
 		{
 _status = status;
 		}
-		internal SftpException (SocketException socketException, SftpExceptionStatus status) : this (ProxySocketException.GetSocketExceptionMessage(socketException), socketException, status)
+		internal SftpException (SocketException socketException, SftpExceptionStatus status) : this (socketException.Message, socketException, status)
 		{
 		}
 		private static string FormatStatusMessage (uint code, string message)
@@ -135,7 +135,7 @@ if ((code > int.MaxValue) || (!Enum.IsDefined(typeof(SftpErrorCode), (int)code))
 {return SftpErrorCode.UnknownError;}
 return (SftpErrorCode)(int)code;
 		}
-		internal SftpException (SftpStatusResponse response) : this (response.StatusCode, response.Message)
+		internal SftpException (wWGvS.StatusMessage response) : this (response.Code, response.Message)
 		{
 		}
 		internal SftpException (uint code, string message) : base (FormatStatusMessage (code, message))
@@ -197,7 +197,7 @@ info.AddValue("localPath", _localPath, typeof(string));
 	[Serializable()]
 	public class SftpAttributes
 	{
-		private SftpAttributeFlags _flags;
+		private FxpAttributeFlags _flags;
 		private long _size;
 		private uint _uid;
 		private uint _gid;
@@ -222,7 +222,7 @@ _ctime = ToUnixTime (created);
 			set
 			{
 _size = value;
-_flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_SIZE;
+_flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE;
 			}
 		}
 		public int UserId
@@ -246,12 +246,12 @@ _flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_SIZE;
 		{
 // Negative ids are rejected, so the cast to uint cannot change the value.
 if (userId < 0)
-{throw ExceptionHelper.CreateArgumentOutOfRange ("userId", userId, "Argument is out of range of valid values.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("userId", userId, "Argument is out of range of valid values.");}
 if (groupId < 0)
-{throw ExceptionHelper.CreateArgumentOutOfRange ("groupId", groupId, "Argument is out of range of valid values.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("groupId", groupId, "Argument is out of range of valid values.");}
 _uid = (uint)userId;
 _gid = (uint)groupId;
-_flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID;
+_flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID;
 		}
 		public void SetUserAndGroup (string user, string group)
 		{
@@ -261,7 +261,7 @@ if (group == null)
 {throw new ArgumentNullException("group");}
 _user = user;
 _group = group;
-_flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP;
+_flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP;
 		}
 		public SftpPermissions Permissions
 		{
@@ -271,7 +271,7 @@ _flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP;
 			set
 			{
 _permissions = (uint)value;
-_flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_PERMISSIONS;
+_flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_PERMISSIONS;
 			}
 		}
 		internal uint Mode
@@ -292,10 +292,10 @@ value = value.ToUniversalTime();
 // The value is converted to UTC before the year check. Setting Modified also overwrites the access
 // time with the same value.
 if (((value.Year < 1970)) || ((value.Year > 2099)))
-{throw ExceptionHelper.CreateArgumentOutOfRange ("value", value, "Index is out of the bounds of an array.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("value", value, "Index is out of the bounds of an array.");}
 _mtime = ToUnixTime (value);
 _atime = ToUnixTime (value);
-_flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME;
+_flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME;
 			}
 		}
 		public DateTime Created
@@ -305,9 +305,9 @@ _flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME;
 			{
 value = value.ToUniversalTime();
 if (((value.Year < 1970)) || ((value.Year > 2099)))
-{throw ExceptionHelper.CreateArgumentOutOfRange ("value", value, "Index is out of the bounds of an array.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("value", value, "Index is out of the bounds of an array.");}
 _ctime = ToUnixTime (value);
-_flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_CREATETIME;
+_flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_CREATETIME;
 			}
 		}
 		private static DateTime FromUnixTime (uint seconds)
@@ -324,12 +324,12 @@ if (time.Year < 1970)
 {return 0;}
 return (uint)Math.Max (0, Math.Min ((time.ToUniversalTime() - new DateTime (1970, 1, 1)).TotalSeconds, (double)uint.MaxValue));
 		}
-		internal void AdjustForServer (SftpServerType serverType)
+		internal void AdjustForServer (SftpServerBrand serverType)
 		{
 // A mode with no type bits is treated as a regular file (0x8000).
 if ((_permissions & 0xF000u) == 0)
 {_permissions |= 0x8000u;}
-if ((serverType == (SftpServerType.WeOnlyDo1)) || (serverType == (SftpServerType.WeOnlyDo2)))
+if ((serverType == (SftpServerBrand.WeOnlyDo1)) || (serverType == (SftpServerBrand.WeOnlyDo2)))
 {
 DateTime time = Modified;
 DateTime now = DateTime.Now;
@@ -345,132 +345,132 @@ offset = now - now.ToUniversalTime() - (time - time.ToUniversalTime());
 _atime = (uint)((long)_atime + (long)offset.TotalSeconds);
 }
 		}
-		internal void Write (SftpPacketWriter writer, SftpSessionInfo session)
+		internal void Write (wWGvS.PacketStream writer, wWGvS.VersionMessage session)
 		{
 int version = session.Version;
-SftpAttributeFlags flags = _flags;
+FxpAttributeFlags flags = _flags;
 if (version >= 4)
 {
 // For v4 and above, the single v3 access+modify flag is split. MODIFYTIME always goes out, and
 // ACMODTIME is re-added except for WsFtp, so _atime is not sent to that server.
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
 {
-flags &= ~SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME;
-flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_MODIFYTIME;
+flags &= ~FxpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME;
+flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_MODIFYTIME;
 
 // Some WS_FTPdoes not accept atime (called acmodtime in v4/v5), resolve this
 // by just turning atime off.
-if (session.ServerType != SftpServerType.WsFtp)
-{flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME;}
+if (session.Brand != SftpServerBrand.WsFtp)
+{flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME;}
 }
 // v4 has no numeric uid/gid field, so the ids are sent as owner/group strings instead.
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID) != 0)
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID) != 0)
 {
 // Rewrite UIDGID as OWNERGROUP
-flags &= ~SftpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID;
-flags |= SftpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP;
+flags &= ~FxpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID;
+flags |= FxpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP;
 }
 }
 else // v3 or older
 {
 // Turn off attributes that are not supported in this version
-flags &= ~SftpAttributeFlags.SSH_FILEXFER_ATTR_CREATETIME;
+flags &= ~FxpAttributeFlags.SSH_FILEXFER_ATTR_CREATETIME;
 }
 // The mask clears bit 0x40 and every bit above 0xFF before the flags are written. Flag bits
 // outside this mask are never announced, even if set.
-SftpSerializer.Write (writer, (uint)flags & 0xBFu);
+wWGvS.SftpMessage.Write (writer, (uint)flags & 0xBFu);
 if (version >= 4)
 {
-SftpFileType fileType;
+FileSystemModel.SftpFileType fileType;
 // The v4 file-type byte is derived from the type bits of _permissions. Types other than file,
 // directory and symlink go out as unknown.
 switch ((SftpItemType)(_permissions & 0xF000u))
 {
-case SftpItemType.RegularFile: {fileType = SftpFileType.SSH_FILEXFER_TYPE_REGULAR; break;}
-case SftpItemType.Directory: {fileType = SftpFileType.SSH_FILEXFER_TYPE_DIRECTORY; break;}
-case SftpItemType.Symlink: {fileType = SftpFileType.SSH_FILEXFER_TYPE_SYMLINK; break;}
-default: {fileType = SftpFileType.SSH_FILEXFER_TYPE_UNKNOWN; break;}
+case SftpItemType.RegularFile: {fileType = FileSystemModel.SftpFileType.SSH_FILEXFER_TYPE_REGULAR; break;}
+case SftpItemType.Directory: {fileType = FileSystemModel.SftpFileType.SSH_FILEXFER_TYPE_DIRECTORY; break;}
+case SftpItemType.Symlink: {fileType = FileSystemModel.SftpFileType.SSH_FILEXFER_TYPE_SYMLINK; break;}
+default: {fileType = FileSystemModel.SftpFileType.SSH_FILEXFER_TYPE_UNKNOWN; break;}
 }
-SftpSerializer.Write (writer, (byte)fileType);
+wWGvS.SftpMessage.Write (writer, (byte)fileType);
 }
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_SIZE) != 0)
-{SftpSerializer.Write (writer, _size);}
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE) != 0)
+{wWGvS.SftpMessage.Write (writer, _size);}
 if (version >= 4)
 {
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP) != 0)
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP) != 0)
 {
 // A name set through SetUserAndGroup(string, string) wins. Otherwise the numeric id is sent as a
 // decimal string, e.g. uid 1000 becomes "1000".
 if (_user != null)
-{SftpSerializer.Write (writer, _user);}
+{wWGvS.SftpMessage.Write (writer, _user);}
 else
-{SftpSerializer.Write (writer, _uid.ToString());}
+{wWGvS.SftpMessage.Write (writer, _uid.ToString());}
 if (_group != null)
-{SftpSerializer.Write (writer, _group);}
+{wWGvS.SftpMessage.Write (writer, _group);}
 else
-{SftpSerializer.Write (writer, _gid.ToString());}
+{wWGvS.SftpMessage.Write (writer, _gid.ToString());}
 }
 }
 else
 {
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID) != 0)
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID) != 0)
 {
-SftpSerializer.Write (writer, _uid);
-SftpSerializer.Write (writer, _gid);
+wWGvS.SftpMessage.Write (writer, _uid);
+wWGvS.SftpMessage.Write (writer, _gid);
 }
 }
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_PERMISSIONS) != 0)
-{SftpSerializer.Write (writer, _permissions);}
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_PERMISSIONS) != 0)
+{wWGvS.SftpMessage.Write (writer, _permissions);}
 // The field order here (access, create, modify) must match the reader's order, or every later
 // field is misread.
 if (version >= 4)
 {
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
-{SftpSerializer.Write (writer, (long)_atime);}
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_CREATETIME) != 0)
-{SftpSerializer.Write (writer, (long)_ctime);}
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_MODIFYTIME) != 0)
-{SftpSerializer.Write (writer, (long)_mtime);}
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
+{wWGvS.SftpMessage.Write (writer, (long)_atime);}
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_CREATETIME) != 0)
+{wWGvS.SftpMessage.Write (writer, (long)_ctime);}
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_MODIFYTIME) != 0)
+{wWGvS.SftpMessage.Write (writer, (long)_mtime);}
 }
 else
 {
-if ((flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
+if ((flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
 {
-SftpSerializer.Write (writer, _atime);
-SftpSerializer.Write (writer, _mtime);
+wWGvS.SftpMessage.Write (writer, _atime);
+wWGvS.SftpMessage.Write (writer, _mtime);
 }
 }
 		}
 		public SftpAttributes ()
 		{
 		}
-		internal SftpAttributes (SftpPacketReader reader, int version)
+		internal SftpAttributes (wWGvS.PacketReader reader, int version)
 		{
 // Get flags
 uint rawFlags = reader.ReadUInt32();
 // Only the low nine flag bits and the top bit are kept; any other bits a server sets are dropped
 // before the fields below are parsed.
-_flags = (SftpAttributeFlags)(rawFlags & 0x800001FFu);
+_flags = (FxpAttributeFlags)(rawFlags & 0x800001FFu);
 if (version >= 4)
 {
 // From version 4 on, a file-type byte follows the flags. It seeds the type bits of _permissions,
 // because a v4 permissions field may carry no type bits.
-SftpFileType fileType = (SftpFileType)reader.ReadByte();
+FileSystemModel.SftpFileType fileType = (FileSystemModel.SftpFileType)reader.ReadByte();
 switch (fileType)
 {
-case SftpFileType.SSH_FILEXFER_TYPE_REGULAR: {_permissions = 0x8000u; break;}
-case SftpFileType.SSH_FILEXFER_TYPE_DIRECTORY: {_permissions = 0x4040u; break;}
-case SftpFileType.SSH_FILEXFER_TYPE_SYMLINK: {_permissions = 0xA000u; break;}
+case FileSystemModel.SftpFileType.SSH_FILEXFER_TYPE_REGULAR: {_permissions = 0x8000u; break;}
+case FileSystemModel.SftpFileType.SSH_FILEXFER_TYPE_DIRECTORY: {_permissions = 0x4040u; break;}
+case FileSystemModel.SftpFileType.SSH_FILEXFER_TYPE_SYMLINK: {_permissions = 0xA000u; break;}
 }
 // Adds owner read and write (octal 600) to every v4 item, whether or not a permissions field
 // follows.
 _permissions |= 0x180u;
 }
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_SIZE) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE) != 0)
 {_size = reader.ReadInt64();}
 if (version >= 4)
 {
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_OWNERGROUP) != 0)
 {
 _user = reader.ReadString();
 _group = reader.ReadString();
@@ -478,13 +478,13 @@ _group = reader.ReadString();
 }
 else
 {
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_UIDGID) != 0)
 {
 _uid = reader.ReadUInt32();
 _gid = reader.ReadUInt32();
 }
 }
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_PERMISSIONS) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_PERMISSIONS) != 0)
 {
 uint mode = reader.ReadUInt32();
 // When the server's mode has no type bits, it is OR-ed in so the type taken from the file-type
@@ -496,7 +496,7 @@ else
 }
 if (version >= 4)
 {
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
 {
 long accessed = reader.ReadInt64();
 // v4 times are 64-bit and are clamped into the uint range. A negative value becomes 0, and
@@ -504,21 +504,21 @@ long accessed = reader.ReadInt64();
 _atime = (uint)Math.Max (0L, Math.Min (0xffffffff, accessed));
 // The sub-second field must still be consumed to keep the reader aligned, even though its value is
 // discarded.
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_SUBSECOND_TIMES) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_SUBSECOND_TIMES) != 0)
 {reader.ReadUInt32();}
 }
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_CREATETIME) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_CREATETIME) != 0)
 {
 long created = reader.ReadInt64();
 _ctime = (uint)Math.Max (0L, Math.Min (0xffffffff, created));
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_SUBSECOND_TIMES) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_SUBSECOND_TIMES) != 0)
 {reader.ReadUInt32();}
 }
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_MODIFYTIME) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_MODIFYTIME) != 0)
 {
 long modified = reader.ReadInt64();
 _mtime = (uint)Math.Max (0L, Math.Min (0xffffffff, modified));
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_SUBSECOND_TIMES) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_SUBSECOND_TIMES) != 0)
 {reader.ReadUInt32();}
 }
 }
@@ -526,25 +526,25 @@ else
 {
 // In v3 the access and modify times come as a pair of 32-bit values, access first. This must
 // mirror the write order in Write.
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_ACMODTIME) != 0)
 {
 _atime = reader.ReadUInt32();
 _mtime = reader.ReadUInt32();
 }
 }
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_ACL) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_ACL) != 0)
 {
 // ACL data is read and discarded only to advance past it.
-reader.ReadBytes();
+reader.ReadBlock();
 }
-if ((_flags & SftpAttributeFlags.SSH_FILEXFER_ATTR_EXTENDED) != 0)
+if ((_flags & FxpAttributeFlags.SSH_FILEXFER_ATTR_EXTENDED) != 0)
 {
 // Each extension is a name and data pair; both are skipped.
 uint count = reader.ReadUInt32();
 for (int i = 0; i < count; i++)
 {
-reader.ReadBytes();
-reader.ReadBytes();
+reader.ReadBlock();
+reader.ReadBlock();
 }
 }
 		}
@@ -658,7 +658,7 @@ case 0xC000u: {return SftpItemType.Socket;}
 return SftpItemType.Unknown;
 			}
 		}
-		internal void AdjustForServer (SftpServerType serverType)
+		internal void AdjustForServer (SftpServerBrand serverType)
 		{
 _attrs.AdjustForServer (serverType);
 		}
@@ -678,11 +678,11 @@ _attrs.AdjustForServer (serverType);
 		/// WS_FTP sends the long-name length in characters, not bytes. The UTF-8 lead bytes are
 		/// walked to find the byte length before reading.
 		/// </summary>
-		private static string ReadWsFtpLongName (SftpPacketReader reader)
+		private static string ReadWsFtpLongName (wWGvS.PacketReader reader)
 		{
 uint charCount = reader.ReadUInt32();
 byte[] buffer = reader.GetBuffer ();
-int offset = reader.Position;
+int offset = reader.Offset;
 int remaining = reader.Remaining;
 // Every character takes at least one byte, so fewer remaining bytes than characters can be
 // rejected early.
@@ -709,11 +709,11 @@ if ((sequenceLength == 0) || (remaining < sequenceLength))
 offset += sequenceLength;
 remaining -= sequenceLength;
 }
-int byteCount = offset - reader.Position;
+int byteCount = offset - reader.Offset;
 byte[] data = reader.ReadBytes (byteCount);
 return Encoding.UTF8.GetString (data, 0, data.Length);
 		}
-		internal SftpItem (SftpPacketReader reader, int version, bool wsFtpWorkaround)
+		internal SftpItem (wWGvS.PacketReader reader, int version, bool wsFtpWorkaround)
 		{
 _filename = reader.ReadString();
 
@@ -753,17 +753,17 @@ if (filename == null)
 if (filename.Length == 0)
 {throw new ArgumentException("String cannot have zero length.", "filename");}
 if (size < 0)
-{throw ExceptionHelper.CreateArgumentOutOfRange ("size", size, "Argument is out of range of valid values.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("size", size, "Argument is out of range of valid values.");}
 if (!Enum.IsDefined (typeof(SftpItemType), type))
-{throw ExceptionHelper.CreateArgumentOutOfRange ("type", type, "Argument is out of range of valid values.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("type", type, "Argument is out of range of valid values.");}
 if (((accessed.Year < 1970)) || ((accessed.Year > 2099)))
-{throw ExceptionHelper.CreateArgumentOutOfRange ("accessed", accessed, "Index is out of the bounds of an array.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("accessed", accessed, "Index is out of the bounds of an array.");}
 if (((modified.Year < 1970)) || ((modified.Year > 2099)))
-{throw ExceptionHelper.CreateArgumentOutOfRange ("modified", modified, "Index is out of the bounds of an array.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("modified", modified, "Index is out of the bounds of an array.");}
 // DateTime.MinValue means something's missing on API level. We have to replace
 // it by something usable.
 if ((created.Year > 1) && ((created.Year < 1970) || (created.Year > 2099)))
-{throw ExceptionHelper.CreateArgumentOutOfRange ("created", created, "Index is out of the bounds of an array.");}
+{throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException ("created", created, "Index is out of the bounds of an array.");}
 _filename = filename;
 // 511 is octal 777, full access for everyone, OR-ed with the item type.
 uint mode = 511u | (uint)type;

@@ -60,14 +60,14 @@ namespace Rebex.Net
 		private SshSession _session;
 		private bool _ownsSession;
 		private SshChannel _channel;
-		private wWGvS.AzRMspZ _channelThrottle;
+		private wWGvS.ThrottledChannel _channelThrottle;
 		private ISocket _socket;
 
 		private readonly ArrayList _transfers = new ArrayList();
 
 		private wWGvS.APnbEo _ftp;
 		private string _currentPath;
-		private wWGvS.ClxKAR _serverBrand;
+		private Rebex.Net.SftpServerBrand _serverBrand;
 
 		private object _sync = new object();
 
@@ -273,14 +273,14 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void CcsdoI(wWGvS.BBdsJfZ a)
+		internal void CcsdoI(wWGvS.SftpMessage a)
 		{
 			if (LogWriter != null)
 			{
-				var level = (a is wWGvS.BsRwRwZ || a is wWGvS.bpeKZAZ) ? LogLevel.Debug : LogLevel.Info;
+				var level = (a is wWGvS.SftpReadPacket || a is wWGvS.SftpWritePacket) ? LogLevel.Debug : LogLevel.Info;
 				if (LogWriter.Level <= level)
 				{
-					BYnLei(level, wWGvS.AhrUZIZ.Command, a.ToString());
+					BYnLei(level, Rebex.Net.LogArea.Command, a.ToString());
 				}
 			}
 
@@ -290,7 +290,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void BeDVqP(Type a, wWGvS.BBdsJfZ b)
+		internal void BeDVqP(Type a, wWGvS.SftpMessage b)
 		{
 			if (LogWriter == null && _responseRead == null)
 			{
@@ -298,17 +298,17 @@ namespace Rebex.Net
 			}
 
 			var logLevel = LogLevel.Info;
-			if (a == typeof(wWGvS.bpeKZAZ))
+			if (a == typeof(wWGvS.SftpWritePacket))
 			{
-				var packet = (b as wWGvS.ArYrmpZ);
-				if (packet.BSlBZA == (uint)wWGvS.AOJPmH.Success)
+				var packet = (b as wWGvS.StatusMessage);
+				if (packet.Code == (uint)wWGvS.AOJPmH.Success)
 				{
 					logLevel = LogLevel.Debug;
 				}
 			}
-			else if (a == typeof(wWGvS.BsRwRwZ))
+			else if (a == typeof(wWGvS.SftpReadPacket))
 			{
-				if (b is wWGvS.BpBgSi)
+				if (b is wWGvS.SftpDataPacket)
 				{
 					logLevel = LogLevel.Debug;
 				}
@@ -316,7 +316,7 @@ namespace Rebex.Net
 
 			if (LogWriter != null && LogWriter.Level <= logLevel)
 			{
-				BYnLei(logLevel, wWGvS.AhrUZIZ.Response, b.ToString());
+				BYnLei(logLevel, Rebex.Net.LogArea.Response, b.ToString());
 			}
 
 			if (_responseRead != null)
@@ -325,7 +325,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void BYnLei(LogLevel a, wWGvS.AhrUZIZ b, string c, byte[] d, int e, int f)
+		internal void BYnLei(LogLevel a, Rebex.Net.LogArea b, string c, byte[] d, int e, int f)
 		{
 			if (LogWriter != null && LogWriter.Level <= a)
 			{
@@ -333,7 +333,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void BYnLei(LogLevel a, wWGvS.AhrUZIZ b, string c, params object[] d)
+		internal void BYnLei(LogLevel a, Rebex.Net.LogArea b, string c, params object[] d)
 		{
 			if (LogWriter != null && LogWriter.Level <= a)
 			{
@@ -446,9 +446,9 @@ namespace Rebex.Net
 			{
 				switch (_serverBrand)
 				{
-					case wWGvS.ClxKAR.CoreFTP:
-					case wWGvS.ClxKAR.ModSftp:
-					case wWGvS.ClxKAR.AxwaySecureTransport:
+					case Rebex.Net.SftpServerBrand.CoreFTP:
+					case Rebex.Net.SftpServerBrand.ModSftp:
+					case Rebex.Net.SftpServerBrand.AxwaySecureTransport:
 						full = GetRemotePathFromLocal(a);
 						break;
 					default:
@@ -556,9 +556,9 @@ namespace Rebex.Net
 			{
 				switch (_serverBrand)
 				{
-					case wWGvS.ClxKAR.WeOnlyDo1:
-					case wWGvS.ClxKAR.WeOnlyDo2:
-					case wWGvS.ClxKAR.ShellFtp:
+					case Rebex.Net.SftpServerBrand.WeOnlyDo1:
+					case Rebex.Net.SftpServerBrand.WeOnlyDo2:
+					case Rebex.Net.SftpServerBrand.ShellFtp:
 						break;
 					default:
 						{
@@ -582,7 +582,7 @@ namespace Rebex.Net
 			}
 			catch (Exception ex)
 			{
-				BYnLei(LogLevel.Error, wWGvS.AhrUZIZ.Info, "Error while shutting down the SSH session: {0}", ex);
+				BYnLei(LogLevel.Error, Rebex.Net.LogArea.Info, "Error while shutting down the SSH session: {0}", ex);
 			}
 
 			ISocket socket = _socket;
@@ -639,14 +639,14 @@ namespace Rebex.Net
 		{
 			HandleException(ex);
 			Disconnect_s();
-			return new SftpException(ProxySocketException.GetSocketExceptionMessage(ex), ex, SftpExceptionStatus.SocketError);
+			return new SftpException(ex.Message, ex, SftpExceptionStatus.SocketError);
 		}
 
 		private void HandleException(Exception ex)
 		{
 			if (LogWriter != null)
 			{
-				BYnLei(LogLevel.Error, wWGvS.AhrUZIZ.Info, ex.ToString());
+				BYnLei(LogLevel.Error, Rebex.Net.LogArea.Info, ex.ToString());
 			}
 
 			if (_state == SftpState.Disposed && !(ex is ObjectDisposedException))
@@ -670,7 +670,7 @@ namespace Rebex.Net
 				_ftp = null;
 				_connecting = false;
 				_currentPath = null;
-				_serverBrand = wWGvS.ClxKAR.Unknown;
+				_serverBrand = Rebex.Net.SftpServerBrand.Unknown;
 
 				ServerName = null;
 				ServerPort = 0;
@@ -695,17 +695,17 @@ namespace Rebex.Net
 				d = new object[1];
 			}
 
-			var operation = new wWGvS.cLikxD(this, c, a, b, d);
-			operation.BulhMnZ();
+			var operation = new wWGvS.AsyncMethodResult(this, c, a, b, d);
+			operation.Start();
 			return operation;
 		}
 
 		private object EndOperation(IAsyncResult a, MethodBase b)
 		{
-			var operation = a as wWGvS.cLikxD;
+			var operation = a as wWGvS.AsyncMethodResult;
 			var method = b as MethodInfo;
 
-			object result = operation.BpGzSOZ(this, method);
+			object result = operation.End(this, method);
 
 			Exception ex = result as Exception;
 			if (ex != null)
@@ -740,7 +740,7 @@ namespace Rebex.Net
 			try
 			{
 				var operation = new TransferOperation(e, c, d, a, b, f);
-				operation.BulhMnZ();
+				operation.Start();
 				ok = true;
 				return operation;
 			}
@@ -759,12 +759,12 @@ namespace Rebex.Net
 		private object EndOperation(IAsyncResult a, string b)
 		{
 			var operation = a as TransferOperation;
-			if (operation == null || operation.CeZLkKZ != b)
+			if (operation == null || operation.Name != b)
 			{
 				throw new ArgumentException("The IAsyncResult object supplied to End" + b + " was not returned from the corresponding Begin" + b + " method on this class.", "asyncResult");
 			}
 
-			object result = operation.BpGzSOZ();
+			object result = operation.End();
 
 			lock (_transfers)
 			{
@@ -801,7 +801,7 @@ namespace Rebex.Net
 				{
 					if (state == null || each.cLYPqN == state)
 					{
-						BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Operation [{0}] scheduled to abort.", each.TGOUW);
+						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Operation [{0}] scheduled to abort.", each.TGOUW);
 						each.BBAcam = true;
 						not_found = true;
 					}
@@ -809,7 +809,7 @@ namespace Rebex.Net
 			}
 			if (!not_found)
 			{
-				BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Not aborting, state not found.");
+				BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Not aborting, state not found.");
 			}
 		}
 
@@ -855,7 +855,7 @@ namespace Rebex.Net
 
 			if (serverPort < 1 || serverPort > 65535)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("serverPort", serverPort, "Port is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
 			}
 
 			try
@@ -889,12 +889,12 @@ namespace Rebex.Net
 				}
 
 				BYnLei(
-					LogLevel.Info, wWGvS.AhrUZIZ.Info, "Connecting to {0}:{1} using {2} {3}.", serverName, serverPort,
+					LogLevel.Info, Rebex.Net.LogArea.Info, "Connecting to {0}:{1} using {2} {3}.", serverName, serverPort,
 					Name, base.GetType().Assembly.GetName().Version);
 
 				if (_factory != null)
 				{
-					BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Using proxy {0}.", _factory);
+					BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Using proxy {0}.", _factory);
 				}
 
 				var socket = factory.CreateSocket();
@@ -922,7 +922,7 @@ namespace Rebex.Net
 
 				if (LogWriter != null)
 				{
-					session.LogWriter = new cfDEPv.bPzJACZ(LogWriter, base.GetType(), base.InstanceId, null);
+					session.LogWriter = new cfDEPv.PrefixLogWriter(LogWriter, base.GetType(), base.InstanceId, null);
 				}
 
 				session.Timeout = _timeout;
@@ -945,9 +945,9 @@ namespace Rebex.Net
 				_ownsSession = true;
 				_connected = true;
 
-				BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Server: {0}", session.ServerIdentification);
-				BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Fingerprint: {0}", session.Fingerprint);
-				BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Cipher info: {0}", session.Cipher);
+				BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Server: {0}", session.ServerIdentification);
+				BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Fingerprint: {0}", session.Fingerprint);
+				BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Cipher info: {0}", session.Cipher);
 
 				DetectServerBrand();
 
@@ -998,101 +998,101 @@ namespace Rebex.Net
 
 			if (id.IndexOf("sshlib: WinSSHD 4") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.BitVise34;
+				_serverBrand = Rebex.Net.SftpServerBrand.BitVise34;
 				return;
 			}
 
 			if (id.IndexOf("sshlib: WinSSHD 3") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.BitVise34;
+				_serverBrand = Rebex.Net.SftpServerBrand.BitVise34;
 				return;
 			}
 
 			if (id.IndexOf("sshlib: WinSSHD") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.BitVise5;
+				_serverBrand = Rebex.Net.SftpServerBrand.BitVise5;
 				return;
 			}
 
 			if (id.IndexOf("sshlib: GlobalScape") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.GlobalScapeOld;
+				_serverBrand = Rebex.Net.SftpServerBrand.GlobalScapeOld;
 				return;
 			}
 
 			if (id.IndexOf("sshlib GlobalSCAPE") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.GlobalScapeNew;
+				_serverBrand = Rebex.Net.SftpServerBrand.GlobalScapeNew;
 				return;
 			}
 
 			if (id.IndexOf("WeOnlyDo 1") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.WeOnlyDo1;
+				_serverBrand = Rebex.Net.SftpServerBrand.WeOnlyDo1;
 				return;
 			}
 
 			if (id.IndexOf("WeOnlyDo") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.WeOnlyDo2;
+				_serverBrand = Rebex.Net.SftpServerBrand.WeOnlyDo2;
 				return;
 			}
 
 			if (id.IndexOf("FTPshellSSH") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.ShellFtp;
+				_serverBrand = Rebex.Net.SftpServerBrand.ShellFtp;
 				return;
 			}
 
 			if (id.IndexOf("-OpenSSH") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.OpenSsh;
+				_serverBrand = Rebex.Net.SftpServerBrand.OpenSsh;
 				return;
 			}
 
 			if (id.IndexOf("WS_FTP") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.WsFtp;
+				_serverBrand = Rebex.Net.SftpServerBrand.WsFtp;
 				return;
 			}
 
 			if (id.IndexOf("CoreFTP") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.CoreFTP;
+				_serverBrand = Rebex.Net.SftpServerBrand.CoreFTP;
 				return;
 			}
 
 			if (id.IndexOf("JSCAPE") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.JScape;
+				_serverBrand = Rebex.Net.SftpServerBrand.JScape;
 				return;
 			}
 
 			if (id.IndexOf("mod_sftp") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.ModSftp;
+				_serverBrand = Rebex.Net.SftpServerBrand.ModSftp;
 				return;
 			}
 
 			if (id.IndexOf("VShell") >= 0)
 			{
-				_serverBrand = wWGvS.ClxKAR.VShell;
+				_serverBrand = Rebex.Net.SftpServerBrand.VShell;
 				return;
 			}
 
 			if (id == "SSH-2.0-SSHD")
 			{
-				_serverBrand = wWGvS.ClxKAR.AxwaySecureTransport;
+				_serverBrand = Rebex.Net.SftpServerBrand.AxwaySecureTransport;
 				return;
 			}
 
 			if (id == "SSH-2.0-0")
 			{
-				_serverBrand = wWGvS.ClxKAR.AxwaySecureTransport;
+				_serverBrand = Rebex.Net.SftpServerBrand.AxwaySecureTransport;
 				return;
 			}
 
-			_serverBrand = wWGvS.ClxKAR.Unknown;
+			_serverBrand = Rebex.Net.SftpServerBrand.Unknown;
 		}
 
 		private void InitializeCurrentDirectory()
@@ -1100,18 +1100,18 @@ namespace Rebex.Net
 			_currentPath = "/";
 			switch (_serverBrand)
 			{
-				case wWGvS.ClxKAR.WeOnlyDo1:
-				case wWGvS.ClxKAR.WeOnlyDo2:
+				case Rebex.Net.SftpServerBrand.WeOnlyDo1:
+				case Rebex.Net.SftpServerBrand.WeOnlyDo2:
 					break;
 				default:
 					string path = _ftp.cqzixOZ(".");
 					if (path == null)
 					{
-						BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Unable to determine current directory.", path);
+						BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Unable to determine current directory.", path);
 						break;
 					}
 
-					BYnLei(LogLevel.Info, wWGvS.AhrUZIZ.Info, "Current directory is '{0}'.", path);
+					BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Current directory is '{0}'.", path);
 					path = path.TrimEnd('/');
 					if (path.Length > 0)
 					{
@@ -1265,9 +1265,9 @@ namespace Rebex.Net
 
 			_channel = _session.OpenChannel(SshChannelType.Session, flpair);
 			_channel.RequestSubsystem("sftp");
-			_channelThrottle = new wWGvS.AzRMspZ(_channel);
-			_channelThrottle.bQBCbU = _maxDownloadSpeed;
-			_channelThrottle.AALuim = _maxUploadSpeed;
+			_channelThrottle = new wWGvS.ThrottledChannel(_channel);
+			_channelThrottle.MaxReadSpeed = _maxDownloadSpeed;
+			_channelThrottle.MaxWriteSpeed = _maxUploadSpeed;
 
 			_ftp = new wWGvS.APnbEo(this, _encoding, _serverBrand, _options);
 			_ftp.BaRwBL = _timeout;
@@ -1276,18 +1276,18 @@ namespace Rebex.Net
 
 			switch (_serverBrand)
 			{
-				case wWGvS.ClxKAR.GlobalScapeOld:
+				case Rebex.Net.SftpServerBrand.GlobalScapeOld:
 					eff = SftpServerType.Windows;
 					break;
-				case wWGvS.ClxKAR.WeOnlyDo1:
-				case wWGvS.ClxKAR.WeOnlyDo2:
-				case wWGvS.ClxKAR.BitVise34:
-				case wWGvS.ClxKAR.CoreFTP:
-				case wWGvS.ClxKAR.GlobalScapeNew:
-				case wWGvS.ClxKAR.BitVise5:
+				case Rebex.Net.SftpServerBrand.WeOnlyDo1:
+				case Rebex.Net.SftpServerBrand.WeOnlyDo2:
+				case Rebex.Net.SftpServerBrand.BitVise34:
+				case Rebex.Net.SftpServerBrand.CoreFTP:
+				case Rebex.Net.SftpServerBrand.GlobalScapeNew:
+				case Rebex.Net.SftpServerBrand.BitVise5:
 					eff = SftpServerType.Windows;
 					break;
-				case wWGvS.ClxKAR.OpenSsh:
+				case Rebex.Net.SftpServerBrand.OpenSsh:
 					eff = SftpServerType.Unknown;
 					break;
 				default:
@@ -1385,7 +1385,7 @@ namespace Rebex.Net
 					_socket = socket;
 					_connected = true;
 
-					_ftp = new wWGvS.APnbEo(this, _encoding, wWGvS.ClxKAR.Unknown, _options);
+					_ftp = new wWGvS.APnbEo(this, _encoding, Rebex.Net.SftpServerBrand.Unknown, _options);
 					_ftp.BaRwBL = _timeout;
 
 					SftpServerType eff = _ftp.kRCyw(_socket);
@@ -1414,7 +1414,7 @@ namespace Rebex.Net
 
 		#region File transfer (send/receive)
 
-		internal long cqcMbi(wWGvS.AsNqWa a, AYPecc b, string c, System.IO.Stream d, long e, long f)
+		internal long cqcMbi(Rebex.Net.SftpOpenMode a, AYPecc b, string c, System.IO.Stream d, long e, long f)
 		{
 			if (c == null)
 			{
@@ -1434,11 +1434,11 @@ namespace Rebex.Net
 			}
 			if (e < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", e, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", e, "Argument is out of range of valid values.");
 			}
 			if (f < -1)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("length", f, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("length", f, "Argument is out of range of valid values.");
 			}
 
 			string sourcePathForLogging = null;
@@ -1467,17 +1467,17 @@ namespace Rebex.Net
 					c = GetAbsolutePath(c);
 				}
 
-				a |= wWGvS.AsNqWa.Write;
+				a |= Rebex.Net.SftpOpenMode.Write;
 
-				wWGvS.AqmHBWZ hndl = null;
-				if ((a & wWGvS.AsNqWa.Truncate) == 0 && e > 0 || _serverBrand == wWGvS.ClxKAR.GlobalScapeOld)
+				wWGvS.SftpHandle hndl = null;
+				if ((a & Rebex.Net.SftpOpenMode.Truncate) == 0 && e > 0 || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld)
 				{
 					hndl = ftp.Nbjil(c, a, false);
 				}
 
 				if (hndl == null)
 				{
-					a |= wWGvS.AsNqWa.Create;
+					a |= Rebex.Net.SftpOpenMode.Create;
 					hndl = ftp.Nbjil(c, a, true);
 				}
 
@@ -1489,7 +1489,7 @@ namespace Rebex.Net
 				else
 				{
 					maxWriteRequests = 0;
-					BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Request queuing disabled.");
+					BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Request queuing disabled.");
 				}
 
 				var queue = new Queue();
@@ -1539,7 +1539,7 @@ namespace Rebex.Net
 						{
 							if (b.BBAcam)
 							{
-								BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Aborting operation.");
+								BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 								throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted, bytesWritten);
 							}
 						}
@@ -1694,7 +1694,7 @@ namespace Rebex.Net
 			}
 			if (d < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", d, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", d, "Argument is out of range of valid values.");
 			}
 
 			string targetPathForLogging = null;
@@ -1731,11 +1731,11 @@ namespace Rebex.Net
 				else
 				{
 					maxReadRequests = 0;
-					BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Request queuing disabled.");
+					BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Request queuing disabled.");
 				}
 
 				bool textModeConversion = (_transferType == SftpTransferType.Ascii && _serverType == SftpServerType.Unix);
-				var target = new wWGvS.cWscbcZ(c, textModeConversion);
+				var target = new wWGvS.TransferOutputInfo(c, textModeConversion);
 
 				var queue = new Queue();
 
@@ -1743,18 +1743,18 @@ namespace Rebex.Net
 				int lastUp = Environment.TickCount;
 				long speed = 0;
 
-				wWGvS.AsNqWa f = wWGvS.AsNqWa.Read;
+				Rebex.Net.SftpOpenMode f = Rebex.Net.SftpOpenMode.Read;
 				if ((_options & SftpOptions.UseReadWriteModeForDownloads) != 0)
 				{
-					f |= wWGvS.AsNqWa.Exclusive;
+					f |= Rebex.Net.SftpOpenMode.Exclusive;
 				}
 
-				wWGvS.AqmHBWZ hndl = ftp.Nbjil(b, f, true);
+				wWGvS.SftpHandle hndl = ftp.Nbjil(b, f, true);
 
 				long total = -1;
 				if (_transferProgress != null && (_options & SftpOptions.DisableProgressPercentage) == 0)
 				{
-					var att = ftp.heFhx(hndl, wWGvS.hlLnA.SSH_FILEXFER_ATTR_SIZE, false);
+					var att = ftp.heFhx(hndl, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, false);
 					if (att != null)
 					{
 						total = att.Size - d;
@@ -1796,7 +1796,7 @@ namespace Rebex.Net
 						{
 							if (a.BBAcam)
 							{
-								BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Aborting operation.");
+								BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 								target.Suspended = true; // don't write completions
 								throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted, bytesRead);
 							}
@@ -1818,7 +1818,7 @@ namespace Rebex.Net
 						int l = queue.Count;
 						if (toRead > 0)
 						{
-							wWGvS.bbbYer rss = new wWGvS.bbbYer(target, d, toRead);
+							wWGvS.ReadRequest rss = new wWGvS.ReadRequest(target, d, toRead);
 							ftp.AXKDlv(hndl, d, toRead, rss);
 							queue.Enqueue(rss);
 
@@ -1829,10 +1829,10 @@ namespace Rebex.Net
 						}
 
 						// the request window is full or the last responses are being read
-						wWGvS.bbbYer rri;
+						wWGvS.ReadRequest rri;
 						if (l > 0)
 						{
-							rri = (wWGvS.bbbYer)queue.Dequeue();
+							rri = (wWGvS.ReadRequest)queue.Dequeue();
 							toRead = ftp.BdgSrC(rri.RequestId);
 						}
 						else
@@ -1865,7 +1865,7 @@ namespace Rebex.Net
 							d = rri.RemoteOffset + toRead;
 							while (queue.Count > 0)
 							{
-								rri = (wWGvS.bbbYer)queue.Dequeue();
+								rri = (wWGvS.ReadRequest)queue.Dequeue();
 								ftp.BdgSrC(rri.RequestId);
 								if (rri.Error != null)
 								{
@@ -1889,8 +1889,8 @@ namespace Rebex.Net
 
 					while (queue.Count > 0)
 					{
-						BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Waiting for {0} outstanding read requests to arrive.", queue.Count);
-						wWGvS.bbbYer rri = (wWGvS.bbbYer)queue.Dequeue();
+						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Waiting for {0} outstanding read requests to arrive.", queue.Count);
+						wWGvS.ReadRequest rri = (wWGvS.ReadRequest)queue.Dequeue();
 						ftp.BdgSrC(rri.RequestId);
 					}
 
@@ -1971,23 +1971,23 @@ namespace Rebex.Net
 			}
 		}
 
-		private SftpItem OpenDirectory(wWGvS.APnbEo a, string b, Regex c, out wWGvS.AqmHBWZ d)
+		private SftpItem OpenDirectory(wWGvS.APnbEo a, string b, Regex c, out wWGvS.SftpHandle d)
 		{
-			if (_serverBrand == wWGvS.ClxKAR.WsFtp)
+			if (_serverBrand == Rebex.Net.SftpServerBrand.WsFtp)
 			{
 				b = a.cqzixOZ(b);
 				if (b == null) throw new SftpException(NoSuchFileStatus, "No such directory.");
 			}
 
-			wWGvS.ArYrmpZ errRsp;
+			wWGvS.StatusMessage errRsp;
 			d = a.BRivZYZ(b, false, out errRsp);
 			if (d != null) return null;
 
 			// the path might be a single file
 			if (c == null)
 			{
-				wWGvS.ArYrmpZ errItm;
-				SftpItem item = a.BzHJoy(b, true, false, false, _serverType, wWGvS.hlLnA.None, out errItm);
+				wWGvS.StatusMessage errItm;
+				SftpItem item = a.BzHJoy(b, true, false, false, _serverType, Rebex.Net.FxpAttributeFlags.None, out errItm);
 				if (item != null && item.IsFile)
 				{
 					return item;
@@ -2005,7 +2005,7 @@ namespace Rebex.Net
 				{
 					if (e.BBAcam)
 					{
-						BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Aborting operation.");
+						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 						throw new SftpException("The operation was aborted.", SftpExceptionStatus.OperationAborted);
 					}
 				}
@@ -2064,15 +2064,15 @@ namespace Rebex.Net
 
 				SftpListItemReceivedEventHandler newg = _listItemReceived;
 
-				wWGvS.AqmHBWZ hndl;
+				wWGvS.SftpHandle hndl;
 				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
 				if (hndl == null)
 				{
 					if (item != null)
 					{
 						bool abort;
-						ProcessListItem(out abort, item.Name, item, item.czQFVS, newg, null, null);
-						if (!abort) result.BmMkrsZ(item);
+						ProcessListItem(out abort, item.Name, item, item.LongName, newg, null, null);
+						if (!abort) result.AddIfMissing(item);
 					}
 					return result;
 				}
@@ -2096,14 +2096,14 @@ namespace Rebex.Net
 							if (item.Name == ".") continue;
 							if (item.Name == "..") continue;
 
-							if (_serverBrand == wWGvS.ClxKAR.WeOnlyDo1 || _serverBrand == wWGvS.ClxKAR.WeOnlyDo2 || _serverBrand == wWGvS.ClxKAR.CoreFTP)
+							if (_serverBrand == Rebex.Net.SftpServerBrand.WeOnlyDo1 || _serverBrand == Rebex.Net.SftpServerBrand.WeOnlyDo2 || _serverBrand == Rebex.Net.SftpServerBrand.CoreFTP)
 							{
-								item.NKPNG(_serverBrand);
+								item.AdjustForServer(_serverBrand);
 							}
 
 							bool abort;
-							allowContinue = ProcessListItem(out abort, item.Name, item, item.czQFVS, newg, c, b);
-							if (!abort) result.BmMkrsZ(item);
+							allowContinue = ProcessListItem(out abort, item.Name, item, item.LongName, newg, c, b);
+							if (!abort) result.AddIfMissing(item);
 
 							if (!allowContinue)
 							{
@@ -2173,7 +2173,7 @@ namespace Rebex.Net
 
 				SftpListItemReceivedEventHandler newg = _listItemReceived;
 
-				wWGvS.AqmHBWZ hndl;
+				wWGvS.SftpHandle hndl;
 				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
 				if (hndl == null)
 				{
@@ -2204,7 +2204,7 @@ namespace Rebex.Net
 							if (item.Name == ".") continue;
 							if (item.Name == "..") continue;
 
-							string fete = item.fjRlMZ(currentTime);
+							string fete = item.FormatLongName(currentTime);
 
 							bool abort;
 							allowContinue = ProcessListItem(out abort, item.Name, null, fete, newg, c, b);
@@ -2277,7 +2277,7 @@ namespace Rebex.Net
 
 				SftpListItemReceivedEventHandler newg = _listItemReceived;
 
-				wWGvS.AqmHBWZ hndl;
+				wWGvS.SftpHandle hndl;
 				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
 
 				if (hndl == null)
@@ -2415,7 +2415,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.ArYrmpZ statErrRspnse;
+				wWGvS.StatusMessage statErrRspnse;
 				SftpItem item;
 
 				lock (_sync)
@@ -2429,7 +2429,7 @@ namespace Rebex.Net
 
 					remotePath = GetAbsolutePath(remotePath);
 
-					if (_serverBrand == wWGvS.ClxKAR.WsFtp)
+					if (_serverBrand == Rebex.Net.SftpServerBrand.WsFtp)
 					{
 						remotePath = remotePath.TrimEnd('/');
 						if (remotePath.Length == 0)
@@ -2447,15 +2447,15 @@ namespace Rebex.Net
 
 					remotePath = GetRealDirectoryPath(remotePath);
 
-					item = _ftp.BzHJoy(remotePath, true, false, true, _serverType, wWGvS.hlLnA.None, out statErrRspnse);
+					item = _ftp.BzHJoy(remotePath, true, false, true, _serverType, Rebex.Net.FxpAttributeFlags.None, out statErrRspnse);
 					if (item == null)
 					{
 						// some servers fail to stat directories; try to open the directory instead
-						if (_serverBrand == wWGvS.ClxKAR.GlobalScapeOld || _serverBrand == wWGvS.ClxKAR.AxwaySecureTransport)
+						if (_serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld || _serverBrand == Rebex.Net.SftpServerBrand.AxwaySecureTransport)
 						{
-							BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Trying SSH_FXP_STAT problem workaround.");
-							wWGvS.ArYrmpZ statpackerr;
-							wWGvS.AqmHBWZ rootink = _ftp.BRivZYZ(remotePath, false, out statpackerr);
+							BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Trying SSH_FXP_STAT problem workaround.");
+							wWGvS.StatusMessage statpackerr;
+							wWGvS.SftpHandle rootink = _ftp.BRivZYZ(remotePath, false, out statpackerr);
 							if (rootink == null)
 							{
 								throw new SftpException(statErrRspnse);
@@ -2682,15 +2682,15 @@ namespace Rebex.Net
 					a = GetAbsolutePath(a);
 				}
 
-				wWGvS.ArYrmpZ error;
+				wWGvS.StatusMessage error;
 				SftpItem item = ftp.BzHJoy(
-					a, c, b, b || _serverBrand != wWGvS.ClxKAR.WeOnlyDo1, _serverType, wWGvS.hlLnA.Supported4, out error);
+					a, c, b, b || _serverBrand != Rebex.Net.SftpServerBrand.WeOnlyDo1, _serverType, Rebex.Net.FxpAttributeFlags.Supported4, out error);
 
 				if (item != null)
 				{
-					if (_serverBrand == wWGvS.ClxKAR.WeOnlyDo1 || _serverBrand == wWGvS.ClxKAR.WeOnlyDo2 || _serverBrand == wWGvS.ClxKAR.CoreFTP)
+					if (_serverBrand == Rebex.Net.SftpServerBrand.WeOnlyDo1 || _serverBrand == Rebex.Net.SftpServerBrand.WeOnlyDo2 || _serverBrand == Rebex.Net.SftpServerBrand.CoreFTP)
 					{
-						item.NKPNG(_serverBrand);
+						item.AdjustForServer(_serverBrand);
 					}
 				}
 
@@ -2770,7 +2770,7 @@ namespace Rebex.Net
 			{
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
-			if (_serverBrand == wWGvS.ClxKAR.GlobalScapeOld || _serverBrand == wWGvS.ClxKAR.GlobalScapeNew)
+			if (_serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeNew)
 			{
 				throw new NotSupportedException("The requested operation is not supported.");
 			}
@@ -2806,7 +2806,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal System.IO.Stream caaniz(string a, wWGvS.AsNqWa b)
+		internal System.IO.Stream caaniz(string a, Rebex.Net.SftpOpenMode b)
 		{
 			if (a == null)
 			{
@@ -2834,29 +2834,29 @@ namespace Rebex.Net
 
 				// some servers need the append mode emulated by the stream
 				bool preOpenWriteBadCallback = false;
-				if ((b & wWGvS.AsNqWa.Append) != 0)
+				if ((b & Rebex.Net.SftpOpenMode.Append) != 0)
 				{
 					switch (_serverBrand)
 					{
-						case wWGvS.ClxKAR.BitVise5:
+						case Rebex.Net.SftpServerBrand.BitVise5:
 							break;
-						case wWGvS.ClxKAR.VShell:
-							b &= ~wWGvS.AsNqWa.Append;
+						case Rebex.Net.SftpServerBrand.VShell:
+							b &= ~Rebex.Net.SftpOpenMode.Append;
 							preOpenWriteBadCallback = true;
 							break;
-						case wWGvS.ClxKAR.OpenSsh:
-						case wWGvS.ClxKAR.GlobalScapeOld:
-						case wWGvS.ClxKAR.GlobalScapeNew:
+						case Rebex.Net.SftpServerBrand.OpenSsh:
+						case Rebex.Net.SftpServerBrand.GlobalScapeOld:
+						case Rebex.Net.SftpServerBrand.GlobalScapeNew:
 							preOpenWriteBadCallback = true;
 							break;
 					}
 				}
 
-				wWGvS.AqmHBWZ handle = ftp.Nbjil(a, b, true);
-				var hnd = new wWGvS.BlCLrNZ(ftp, handle, b);
+				wWGvS.SftpHandle handle = ftp.Nbjil(a, b, true);
+				var hnd = new wWGvS.SftpStream(ftp, handle, b);
 				if (preOpenWriteBadCallback)
 				{
-					hnd.AjMELYZ();
+					hnd.SeekToEnd();
 				}
 				return hnd;
 			}
@@ -2906,7 +2906,7 @@ namespace Rebex.Net
 			SftpBatchTransferProgressEventHandler rPe;
 			bool isMultiRunnable = false;
 
-			wWGvS.jzqgbZ operWithAFile;
+			wWGvS.SftpBatchTransfer operWithAFile;
 			lock (_sync)
 			{
 				EnsureAuthenticated();
@@ -2924,8 +2924,8 @@ namespace Rebex.Net
 
 			try
 			{
-				operWithAFile = new wWGvS.jzqgbZ(this, a, qPe, rPe);
-				operWithAFile.bRwYQrZ(b, c, d, e);
+				operWithAFile = new wWGvS.SftpBatchTransfer(this, a, qPe, rPe);
+				operWithAFile.PutFiles(b, c, d, e);
 			}
 			finally
 			{
@@ -2970,7 +2970,7 @@ namespace Rebex.Net
 			SftpBatchTransferProgressEventHandler rPe;
 			bool isMultiRunnable = false;
 
-			wWGvS.jzqgbZ operWithAFile;
+			wWGvS.SftpBatchTransfer operWithAFile;
 			lock (_sync)
 			{
 				EnsureAuthenticated();
@@ -2988,8 +2988,8 @@ namespace Rebex.Net
 
 			try
 			{
-				operWithAFile = new wWGvS.jzqgbZ(this, a, qPe, rPe);
-				operWithAFile.bTGgmEZ(b, c, d, e);
+				operWithAFile = new wWGvS.SftpBatchTransfer(this, a, qPe, rPe);
+				operWithAFile.GetFiles(c, b, d, e);
 			}
 			finally
 			{
@@ -3101,12 +3101,12 @@ namespace Rebex.Net
 
 		public System.IO.Stream GetUploadStream(string remotePath)
 		{
-			return caaniz(remotePath, wWGvS.AsNqWa.Write | wWGvS.AsNqWa.Create | wWGvS.AsNqWa.Truncate);
+			return caaniz(remotePath, Rebex.Net.SftpOpenMode.Write | Rebex.Net.SftpOpenMode.Create | Rebex.Net.SftpOpenMode.Truncate);
 		}
 
 		public System.IO.Stream GetDownloadStream(string remotePath)
 		{
-			return caaniz(remotePath, wWGvS.AsNqWa.Read);
+			return caaniz(remotePath, Rebex.Net.SftpOpenMode.Read);
 		}
 
 		public System.IO.Stream GetStream(string remotePath, FileMode mode)
@@ -3129,50 +3129,50 @@ namespace Rebex.Net
 				throw new ArgumentException("Append mode has to be used only with Write access.");
 			}
 
-			wWGvS.AsNqWa flags = wWGvS.AsNqWa.None;
+			Rebex.Net.SftpOpenMode flags = Rebex.Net.SftpOpenMode.None;
 			switch (mode)
 			{
 				case FileMode.Append:
-					flags |= wWGvS.AsNqWa.Append | wWGvS.AsNqWa.Create;
+					flags |= Rebex.Net.SftpOpenMode.Append | Rebex.Net.SftpOpenMode.Create;
 					break;
 				case FileMode.Create:
-					flags |= wWGvS.AsNqWa.Create | wWGvS.AsNqWa.Truncate;
+					flags |= Rebex.Net.SftpOpenMode.Create | Rebex.Net.SftpOpenMode.Truncate;
 					break;
 				case FileMode.CreateNew:
-					flags |= wWGvS.AsNqWa.Create | wWGvS.AsNqWa.Exclusive;
+					flags |= Rebex.Net.SftpOpenMode.Create | Rebex.Net.SftpOpenMode.Exclusive;
 					break;
 				case FileMode.OpenOrCreate:
-					flags |= wWGvS.AsNqWa.Create;
+					flags |= Rebex.Net.SftpOpenMode.Create;
 					break;
 				case FileMode.Open:
 				case FileMode.Truncate:
 					break;
 				default:
-					throw wWGvS.CFNjYx.CqgYAsZ("mode", mode, "Argument is out of range of valid values.");
+					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("mode", mode, "Argument is out of range of valid values.");
 			}
 
 			switch (access)
 			{
 				case FileAccess.Read:
-					flags |= wWGvS.AsNqWa.Read;
+					flags |= Rebex.Net.SftpOpenMode.Read;
 					break;
 				case FileAccess.ReadWrite:
-					flags |= wWGvS.AsNqWa.Read | wWGvS.AsNqWa.Write;
+					flags |= Rebex.Net.SftpOpenMode.Read | Rebex.Net.SftpOpenMode.Write;
 					break;
 				case FileAccess.Write:
-					flags |= wWGvS.AsNqWa.Write;
+					flags |= Rebex.Net.SftpOpenMode.Write;
 					break;
 				default:
-					throw wWGvS.CFNjYx.CqgYAsZ("access", access, "Argument is out of range of valid values.");
+					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("access", access, "Argument is out of range of valid values.");
 			}
 
 			System.IO.Stream stream = caaniz(remotePath, flags);
 			if (mode == FileMode.Truncate)
 			{
-				if (_serverBrand == wWGvS.ClxKAR.BitVise34 || _serverBrand == wWGvS.ClxKAR.GlobalScapeOld || _serverBrand == wWGvS.ClxKAR.GlobalScapeNew)
+				if (_serverBrand == Rebex.Net.SftpServerBrand.BitVise34 || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeNew)
 				{
 					stream.Close();
-					stream = caaniz(remotePath, flags | wWGvS.AsNqWa.Create | wWGvS.AsNqWa.Truncate);
+					stream = caaniz(remotePath, flags | Rebex.Net.SftpOpenMode.Create | Rebex.Net.SftpOpenMode.Truncate);
 				}
 				else
 				{
@@ -3196,7 +3196,7 @@ namespace Rebex.Net
 
 		#region Local file transfers
 
-		internal long cqcMbi(wWGvS.AsNqWa a, AYPecc b, string c, string d, long e, long f, long g)
+		internal long cqcMbi(Rebex.Net.SftpOpenMode a, AYPecc b, string c, string d, long e, long f, long g)
 		{
 			if (d == null)
 			{
@@ -3212,7 +3212,7 @@ namespace Rebex.Net
 			}
 			if (f < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("localOffset", f, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", f, "Argument is out of range of valid values.");
 			}
 
 			FileStream input;
@@ -3270,11 +3270,11 @@ namespace Rebex.Net
 			}
 			if (e < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", e, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", e, "Argument is out of range of valid values.");
 			}
 			if (f < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("localOffset", f, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", f, "Argument is out of range of valid values.");
 			}
 
 			FileStream output = null;
@@ -3341,22 +3341,22 @@ namespace Rebex.Net
 
 		public long PutFile(System.IO.Stream sourceStream, string remotePath)
 		{
-			return cqcMbi(wWGvS.AsNqWa.Truncate, null, remotePath, sourceStream, 0, -1);
+			return cqcMbi(Rebex.Net.SftpOpenMode.Truncate, null, remotePath, sourceStream, 0, -1);
 		}
 
 		public long PutFile(string localPath, string remotePath)
 		{
-			return cqcMbi(wWGvS.AsNqWa.Truncate, null, remotePath, localPath, 0, 0, -1);
+			return cqcMbi(Rebex.Net.SftpOpenMode.Truncate, null, remotePath, localPath, 0, 0, -1);
 		}
 
 		public long PutFile(System.IO.Stream sourceStream, string remotePath, long remoteOffset, long length)
 		{
-			return cqcMbi(wWGvS.AsNqWa.None, null, remotePath, sourceStream, remoteOffset, length);
+			return cqcMbi(Rebex.Net.SftpOpenMode.None, null, remotePath, sourceStream, remoteOffset, length);
 		}
 
 		public long PutFile(string localPath, string remotePath, long localOffset, long remoteOffset, long length)
 		{
-			return cqcMbi(wWGvS.AsNqWa.None, null, remotePath, localPath, remoteOffset, localOffset, length);
+			return cqcMbi(Rebex.Net.SftpOpenMode.None, null, remotePath, localPath, remoteOffset, localOffset, length);
 		}
 
 		public void PutFiles(string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
@@ -3422,7 +3422,7 @@ namespace Rebex.Net
 				{
 					throw new ArgumentException("Path cannot be empty.", "path");
 				}
-				a = SftpItemCollection.cliwyE(a, out mask, _serverType == SftpServerType.Unix);
+				a = SftpItemCollection.GetFilter(a, out mask, _serverType == SftpServerType.Unix);
 			}
 			return cdseth(a, mask, b);
 		}
@@ -3445,7 +3445,7 @@ namespace Rebex.Net
 				{
 					throw new ArgumentException("Path cannot be empty.", "path");
 				}
-				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
 			return AcqIHsZ(path, mask, null);
 		}
@@ -3468,7 +3468,7 @@ namespace Rebex.Net
 				{
 					throw new ArgumentException("Path cannot be empty.", "path");
 				}
-				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
 			return APhdmN(path, mask, null);
 		}
@@ -3492,11 +3492,11 @@ namespace Rebex.Net
 			SftpItem item = GetInfo(remotePath, false);
 			if (item == null)
 			{
-				if (_serverBrand == wWGvS.ClxKAR.AxwaySecureTransport)
+				if (_serverBrand == Rebex.Net.SftpServerBrand.AxwaySecureTransport)
 				{
-					BYnLei(LogLevel.Debug, wWGvS.AhrUZIZ.Info, "Trying SSH_FXP_STAT problem workaround.");
-					wWGvS.ArYrmpZ error;
-					wWGvS.AqmHBWZ handle = _ftp.BRivZYZ(remotePath, false, out error);
+					BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Trying SSH_FXP_STAT problem workaround.");
+					wWGvS.StatusMessage error;
+					wWGvS.SftpHandle handle = _ftp.BRivZYZ(remotePath, false, out error);
 					if (handle == null)
 					{
 						return false;
@@ -3598,7 +3598,7 @@ namespace Rebex.Net
 						_transferType = value;
 						return;
 					default:
-						throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+						throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
 				}
 			}
 		}
@@ -3619,7 +3619,7 @@ namespace Rebex.Net
 						_serverType = value;
 						return;
 					default:
-						throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+						throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
 				}
 			}
 		}
@@ -3640,16 +3640,16 @@ namespace Rebex.Net
 			{
 				if (value < 0)
 				{
-					throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
 				}
 
 				lock (_sync)
 				{
 					_maxDownloadSpeed = value;
-					wWGvS.AzRMspZ throttle = _channelThrottle;
+					wWGvS.ThrottledChannel throttle = _channelThrottle;
 					if (throttle != null)
 					{
-						throttle.bQBCbU = _maxDownloadSpeed;
+						throttle.MaxReadSpeed = _maxDownloadSpeed;
 					}
 				}
 			}
@@ -3665,16 +3665,16 @@ namespace Rebex.Net
 			{
 				if (value < 0)
 				{
-					throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Argument is out of range of valid values.");
+					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
 				}
 
 				lock (_sync)
 				{
 					_maxUploadSpeed = value;
-					wWGvS.AzRMspZ throttle = _channelThrottle;
+					wWGvS.ThrottledChannel throttle = _channelThrottle;
 					if (throttle != null)
 					{
-						throttle.AALuim = _maxUploadSpeed;
+						throttle.MaxWriteSpeed = _maxUploadSpeed;
 					}
 				}
 			}
@@ -3694,7 +3694,7 @@ namespace Rebex.Net
 			{
 				if (value < -1)
 				{
-					throw wWGvS.CFNjYx.CqgYAsZ("value", value, "Timeout is out of range of valid values.");
+					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("value", value, "Timeout is out of range of valid values.");
 				}
 
 				if (value < 1)
@@ -3812,12 +3812,12 @@ namespace Rebex.Net
 
 		public IAsyncResult BeginDisconnect(AsyncCallback callback, object state)
 		{
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.Disconnect, new object[0]);
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.Disconnect, new object[0]);
 		}
 
 		public void EndDisconnect(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.Disconnect);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.Disconnect);
 		}
 
 		public IAsyncResult BeginRename(string fromPath, string toPath, AsyncCallback callback, object state)
@@ -3847,12 +3847,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "toPath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.Rename, new object[] { fromPath, toPath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.Rename, new object[] { fromPath, toPath });
 		}
 
 		public void EndRename(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.Rename);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.Rename);
 		}
 
 		public IAsyncResult BeginGetRawList(string path, AsyncCallback callback, object state)
@@ -3868,7 +3868,7 @@ namespace Rebex.Net
 				{
 					throw new ArgumentException("Path cannot be empty.", "path");
 				}
-				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
 
 			AYPecc signal = new AYPecc(state);
@@ -3893,7 +3893,7 @@ namespace Rebex.Net
 				{
 					throw new ArgumentException("Path cannot be empty.", "path");
 				}
-				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
 
 			AYPecc signal = new AYPecc(state);
@@ -3918,7 +3918,7 @@ namespace Rebex.Net
 				{
 					throw new ArgumentException("Path cannot be empty.", "path");
 				}
-				path = SftpItemCollection.cliwyE(path, out mask, _serverType == SftpServerType.Unix);
+				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
 
 			AYPecc signal = new AYPecc(state);
@@ -3945,7 +3945,7 @@ namespace Rebex.Net
 				throw new ArgumentException("String cannot have zero length.", "userName");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.Login, new object[] { userName, password, null });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.Login, new object[] { userName, password, null });
 		}
 
 		public IAsyncResult BeginLogin(string userName, SshPrivateKey privateKey, AsyncCallback callback, object state)
@@ -3963,7 +3963,7 @@ namespace Rebex.Net
 				throw new ArgumentException("String cannot have zero length.", "userName");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.Login, new object[] { userName, null, privateKey });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.Login, new object[] { userName, null, privateKey });
 		}
 
 		public IAsyncResult BeginLogin(string userName, string password, SshPrivateKey privateKey, AsyncCallback callback, object state)
@@ -3981,12 +3981,12 @@ namespace Rebex.Net
 				throw new ArgumentException("String cannot have zero length.", "userName");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.Login, new object[] { userName, password, privateKey });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.Login, new object[] { userName, password, privateKey });
 		}
 
 		public void EndLogin(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.Login);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.Login);
 		}
 
 		public IAsyncResult BeginConnect(string serverName, int serverPort, AsyncCallback callback, object state)
@@ -4001,10 +4001,10 @@ namespace Rebex.Net
 			}
 			if (serverPort < 1 || serverPort > 65535)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("serverPort", serverPort, "Port is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.Connect, new object[] { serverName, serverPort, null });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.Connect, new object[] { serverName, serverPort, null });
 		}
 
 		public IAsyncResult BeginConnect(string serverName, int serverPort, SshParameters parameters, AsyncCallback callback, object state)
@@ -4019,15 +4019,15 @@ namespace Rebex.Net
 			}
 			if (serverPort < 1 || serverPort > 65535)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("serverPort", serverPort, "Port is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.Connect, new object[] { serverName, serverPort, parameters });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.Connect, new object[] { serverName, serverPort, parameters });
 		}
 
 		public void EndConnect(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.Connect);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.Connect);
 		}
 
 		public IAsyncResult BeginDeleteFile(string remotePath, AsyncCallback callback, object state)
@@ -4045,12 +4045,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.DeleteFile, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.DeleteFile, new object[] { remotePath });
 		}
 
 		public void EndDeleteFile(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.DeleteFile);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.DeleteFile);
 		}
 
 		public IAsyncResult BeginChangeDirectory(string remotePath, AsyncCallback callback, object state)
@@ -4064,12 +4064,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Illegal characters in path.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.ChangeDirectory, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.ChangeDirectory, new object[] { remotePath });
 		}
 
 		public void EndChangeDirectory(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.ChangeDirectory);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.ChangeDirectory);
 		}
 
 		public IAsyncResult BeginCreateDirectory(string remotePath, AsyncCallback callback, object state)
@@ -4087,12 +4087,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.CreateDirectory, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.CreateDirectory, new object[] { remotePath });
 		}
 
 		public string EndCreateDirectory(IAsyncResult asyncResult)
 		{
-			return (string)EndOperation(asyncResult, wWGvS.lqPLhZ.CreateDirectory);
+			return (string)EndOperation(asyncResult, wWGvS.TraceMethodCall.CreateDirectory);
 		}
 
 		public IAsyncResult BeginRemoveDirectory(string remotePath, AsyncCallback callback, object state)
@@ -4110,12 +4110,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.RemoveDirectory, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.RemoveDirectory, new object[] { remotePath });
 		}
 
 		public void EndRemoveDirectory(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.RemoveDirectory);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.RemoveDirectory);
 		}
 
 		public IAsyncResult BeginGetFileLength(string remotePath, AsyncCallback callback, object state)
@@ -4133,12 +4133,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.GetFileLength, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.GetFileLength, new object[] { remotePath });
 		}
 
 		public long EndGetFileLength(IAsyncResult asyncResult)
 		{
-			return (long)EndOperation(asyncResult, wWGvS.lqPLhZ.GetFileLength);
+			return (long)EndOperation(asyncResult, wWGvS.TraceMethodCall.GetFileLength);
 		}
 
 		public IAsyncResult BeginGetFileDateTime(string remotePath, AsyncCallback callback, object state)
@@ -4156,12 +4156,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.GetFileDateTime, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.GetFileDateTime, new object[] { remotePath });
 		}
 
 		public DateTime EndGetFileDateTime(IAsyncResult asyncResult)
 		{
-			return (DateTime)EndOperation(asyncResult, wWGvS.lqPLhZ.GetFileDateTime);
+			return (DateTime)EndOperation(asyncResult, wWGvS.TraceMethodCall.GetFileDateTime);
 		}
 
 		public IAsyncResult BeginPutFile(System.IO.Stream sourceStream, string remotePath, long remoteOffset, long length, AsyncCallback callback, object state)
@@ -4184,16 +4184,16 @@ namespace Rebex.Net
 			}
 			if (remoteOffset < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
 			}
 			if (length < -1)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("length", length, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("length", length, "Argument is out of range of valid values.");
 			}
 
 			AYPecc signal = new AYPecc(state);
 			return BeginOperation(callback, state, "PutFile", new PutStreamCall(cqcMbi), signal,
-				new object[] { wWGvS.AsNqWa.None, signal, remotePath, sourceStream, remoteOffset, length });
+				new object[] { Rebex.Net.SftpOpenMode.None, signal, remotePath, sourceStream, remoteOffset, length });
 		}
 
 		public IAsyncResult BeginPutFile(string localPath, string remotePath, long localOffset, long remoteOffset, long length, AsyncCallback callback, object state)
@@ -4224,20 +4224,20 @@ namespace Rebex.Net
 			}
 			if (localOffset < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("localOffset", localOffset, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", localOffset, "Argument is out of range of valid values.");
 			}
 			if (remoteOffset < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
 			}
 			if (length < -1)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("length", length, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("length", length, "Argument is out of range of valid values.");
 			}
 
 			AYPecc signal = new AYPecc(state);
 			return BeginOperation(callback, state, "PutFile", new PutLocalFileCall(cqcMbi), signal,
-				new object[] { wWGvS.AsNqWa.None, signal, remotePath, localPath, remoteOffset, localOffset, length });
+				new object[] { Rebex.Net.SftpOpenMode.None, signal, remotePath, localPath, remoteOffset, localOffset, length });
 		}
 
 		public IAsyncResult BeginPutFile(System.IO.Stream sourceStream, string remotePath, AsyncCallback callback, object state)
@@ -4261,7 +4261,7 @@ namespace Rebex.Net
 
 			AYPecc signal = new AYPecc(state);
 			return BeginOperation(callback, state, "PutFile", new PutStreamCall(cqcMbi), signal,
-				new object[] { wWGvS.AsNqWa.Truncate, signal, remotePath, sourceStream, 0L, -1L });
+				new object[] { Rebex.Net.SftpOpenMode.Truncate, signal, remotePath, sourceStream, 0L, -1L });
 		}
 
 		public IAsyncResult BeginPutFile(string localPath, string remotePath, AsyncCallback callback, object state)
@@ -4293,7 +4293,7 @@ namespace Rebex.Net
 
 			AYPecc signal = new AYPecc(state);
 			return BeginOperation(callback, state, "PutFile", new PutLocalFileCall(cqcMbi), signal,
-				new object[] { wWGvS.AsNqWa.Truncate, signal, remotePath, localPath, 0L, 0L, -1L });
+				new object[] { Rebex.Net.SftpOpenMode.Truncate, signal, remotePath, localPath, 0L, 0L, -1L });
 		}
 
 		public long EndPutFile(IAsyncResult asyncResult)
@@ -4321,7 +4321,7 @@ namespace Rebex.Net
 			}
 			if (remoteOffset < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
 			}
 
 			AYPecc signal = new AYPecc(state);
@@ -4357,11 +4357,11 @@ namespace Rebex.Net
 			}
 			if (remoteOffset < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
 			}
 			if (localOffset < 0)
 			{
-				throw wWGvS.CFNjYx.CqgYAsZ("localOffset", localOffset, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", localOffset, "Argument is out of range of valid values.");
 			}
 
 			AYPecc signal = new AYPecc(state);
@@ -4469,12 +4469,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.ResolveSymlink, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.ResolveSymlink, new object[] { remotePath });
 		}
 
 		public string EndResolveSymlink(IAsyncResult asyncResult)
 		{
-			return (string)EndOperation(asyncResult, wWGvS.lqPLhZ.ResolveSymlink);
+			return (string)EndOperation(asyncResult, wWGvS.TraceMethodCall.ResolveSymlink);
 		}
 
 		public IAsyncResult BeginGetInfo(string remotePath, bool failIfNotFound, AsyncCallback callback, object state)
@@ -4492,12 +4492,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.GetInfo, new object[] { remotePath, failIfNotFound });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.GetInfo, new object[] { remotePath, failIfNotFound });
 		}
 
 		public SftpItem EndGetInfo(IAsyncResult asyncResult)
 		{
-			return (SftpItem)EndOperation(asyncResult, wWGvS.lqPLhZ.GetInfo);
+			return (SftpItem)EndOperation(asyncResult, wWGvS.TraceMethodCall.GetInfo);
 		}
 
 		public IAsyncResult BeginSetAttributes(string remotePath, SftpAttributes attributes, AsyncCallback callback, object state)
@@ -4515,12 +4515,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.SetAttributes, new object[] { remotePath, attributes });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.SetAttributes, new object[] { remotePath, attributes });
 		}
 
 		public void EndSetAttributes(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.SetAttributes);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.SetAttributes);
 		}
 
 		public IAsyncResult BeginDirectoryExists(string remotePath, AsyncCallback callback, object state)
@@ -4538,12 +4538,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.DirectoryExists, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.DirectoryExists, new object[] { remotePath });
 		}
 
 		public bool EndDirectoryExists(IAsyncResult asyncResult)
 		{
-			return (bool)EndOperation(asyncResult, wWGvS.lqPLhZ.DirectoryExists);
+			return (bool)EndOperation(asyncResult, wWGvS.TraceMethodCall.DirectoryExists);
 		}
 
 		public IAsyncResult BeginFileExists(string remotePath, AsyncCallback callback, object state)
@@ -4561,12 +4561,12 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.FileExists, new object[] { remotePath });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.FileExists, new object[] { remotePath });
 		}
 
 		public bool EndFileExists(IAsyncResult asyncResult)
 		{
-			return (bool)EndOperation(asyncResult, wWGvS.lqPLhZ.FileExists);
+			return (bool)EndOperation(asyncResult, wWGvS.TraceMethodCall.FileExists);
 		}
 
 		public IAsyncResult BeginSetFileDateTime(string remotePath, DateTime newDateTime, AsyncCallback callback, object state)
@@ -4583,17 +4583,17 @@ namespace Rebex.Net
 			{
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
-			if (_serverBrand == wWGvS.ClxKAR.GlobalScapeOld || _serverBrand == wWGvS.ClxKAR.GlobalScapeNew)
+			if (_serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeNew)
 			{
 				throw new NotSupportedException("The requested operation is not supported.");
 			}
 
-			return BeginOperation(callback, state, wWGvS.lqPLhZ.SetFileDateTime, new object[] { remotePath, newDateTime });
+			return BeginOperation(callback, state, wWGvS.TraceMethodCall.SetFileDateTime, new object[] { remotePath, newDateTime });
 		}
 
 		public void EndSetFileDateTime(IAsyncResult asyncResult)
 		{
-			EndOperation(asyncResult, wWGvS.lqPLhZ.SetFileDateTime);
+			EndOperation(asyncResult, wWGvS.TraceMethodCall.SetFileDateTime);
 		}
 		#endregion
 
@@ -4630,7 +4630,7 @@ namespace Rebex.Net
 			}
 		}
 
-		private class TransferOperation : wWGvS.cLikxD
+		private class TransferOperation : wWGvS.AsyncMethodResult
 		{
 			private AYPecc _signal;
 
@@ -4646,9 +4646,9 @@ namespace Rebex.Net
 			}
 		}
 
-		private delegate long PutLocalFileCall(wWGvS.AsNqWa a, AYPecc b, string c, string d, long e, long f, long g);
+		private delegate long PutLocalFileCall(Rebex.Net.SftpOpenMode a, AYPecc b, string c, string d, long e, long f, long g);
 		private delegate void GetFilesCall(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e);
-		private delegate long PutStreamCall(wWGvS.AsNqWa a, AYPecc b, string c, System.IO.Stream d, long e, long f);
+		private delegate long PutStreamCall(Rebex.Net.SftpOpenMode a, AYPecc b, string c, System.IO.Stream d, long e, long f);
 		private delegate string[] GetNameListCall(string a, Regex b, AYPecc c);
 		private delegate void PutFilesCall(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e);
 		private delegate long GetStreamCall(AYPecc a, string b, System.IO.Stream c, long d, long e);

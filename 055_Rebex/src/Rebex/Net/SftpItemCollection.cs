@@ -116,7 +116,7 @@ namespace Rebex.Net
 		// implement interface for IEnumerable<T>
 		public IEnumerator<SftpItem> GetEnumerator()
 		{
-			return cfDEPv.CGwonyZ.AZqJUZ<SftpItem>(_itemList.GetEnumerator());
+			return cfDEPv.EnumeratorAdapter.Cast<SftpItem>(_itemList.GetEnumerator());
 		}
 
 		/// <summary>
@@ -310,7 +310,7 @@ namespace Rebex.Net
 			lock (_itemList)
 			{
 				if (index < 0 || index >= _itemList.Count)
-					throw wWGvS.CFNjYx.CqgYAsZ("index", index, "Argument is out of range of valid values.");
+					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("index", index, "Argument is out of range of valid values.");
 
 				// Re-entering the lock through Remove(SftpItem) works because Monitor locks are
 				// reentrant on the same thread.
@@ -390,14 +390,14 @@ namespace Rebex.Net
 			// split path and filter
 			if (ixSlash < 0)
 			{
-				filter = wWGvS.BUEiRZZ.ALzQtn(path, caseSensitive);
+				filter = wWGvS.PathHelper.WildcardToRegex(path, caseSensitive);
 				// A bare mask such as "*.txt" means the current directory, so the path becomes
 				// empty.
 				path = "";
 			}
 			else
 			{
-				filter = wWGvS.BUEiRZZ.ALzQtn(path.Substring(ixSlash + 1), caseSensitive);
+				filter = wWGvS.PathHelper.WildcardToRegex(path.Substring(ixSlash + 1), caseSensitive);
 				path = path.Substring(0, ixSlash);
 			}
 
@@ -459,7 +459,7 @@ namespace Rebex.Net
 			if (searchPattern.IndexOfAny(Sftp.InvalidRemotePathChars) >= 0)
 				throw new ArgumentException("Illegal characters in mask.", "searchPattern");
 
-			Regex r = wWGvS.BUEiRZZ.ALzQtn(searchPattern, caseSensitive);
+			Regex r = wWGvS.PathHelper.WildcardToRegex(searchPattern, caseSensitive);
 			return GetFiles(r);
 		}
 

@@ -31,6 +31,23 @@ namespace Rebex.Net
 	}
 
 	/// <summary>
+	/// Tells that data came on a channel (Length bytes of the stream TypeCode, 0 for the normal data); a Length of 0
+	/// tells that the channel has ended. Raised when the channel's ExtendedDataMode is RaiseEvents (032's tunnels).
+	/// </summary>
+	public class SshExtendedDataReceivedEventArgs : EventArgs
+	{
+		internal SshExtendedDataReceivedEventArgs(int typeCode, int length)
+		{
+			TypeCode = typeCode;
+			Length = length;
+		}
+
+		public int TypeCode { get; private set; }
+
+		public int Length { get; private set; }
+	}
+
+	/// <summary>
 	/// Represents an SSH session channel on the client side.
 	/// </summary>
 	public class SshChannel : IDisposable
@@ -120,6 +137,28 @@ namespace Rebex.Net
 		/// so Normal is what the channel does.
 		/// </summary>
 		public SshChannelExtendedDataMode ExtendedDataMode { get; set; } = SshChannelExtendedDataMode.Normal;
+
+		/// <summary>
+		/// Raised as data comes when ExtendedDataMode is RaiseEvents (the data is read with Receive).
+		/// </summary>
+		public event EventHandler<SshExtendedDataReceivedEventArgs> ExtendedDataReceived;
+
+		private void OnDataReceived(int length)
+		{
+			EventHandler<SshExtendedDataReceivedEventArgs> handler = ExtendedDataReceived;
+			if (handler != null && (ExtendedDataMode & SshChannelExtendedDataMode.RaiseEvents) != 0)
+				handler(this, new SshExtendedDataReceivedEventArgs(0, length));
+		}
+
+		/// <summary>
+		/// Starts a "direct-tcpip" channel: it carries data at once, with no request.
+		/// </summary>
+		internal void StartTcpIp()
+		{
+			if (!((GEA)channel).GF(new Handler(this, "direct-tcpip")))
+				throw new SshException(SshExceptionStatus.OperationFailure, SshStrings.ChannelRequestFailed);
+			session.Wait(started);
+		}
 
 		/// <summary>
 		/// Waits up to the given time for the channel to become readable (data, end of file or close).
@@ -360,6 +399,7 @@ namespace Rebex.Net
 					owner.buffered += length;
 					owner.changed.Set();
 				}
+				owner.OnDataReceived(length);
 			}
 
 			void BZA.ZF()
@@ -369,6 +409,7 @@ namespace Rebex.Net
 					owner.eof = true;
 					owner.changed.Set();
 				}
+				owner.OnDataReceived(0);
 			}
 
 			void BZA.EF()
@@ -379,6 +420,7 @@ namespace Rebex.Net
 					owner.changed.Set();
 				}
 				owner.started.Set();
+				owner.OnDataReceived(0);
 			}
 		}
 	}

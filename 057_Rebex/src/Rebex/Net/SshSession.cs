@@ -243,6 +243,34 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
+		/// Opens a "direct-tcpip" channel: the server connects to the given host and port, and the channel carries
+		/// that connection's data (032's tunnels).
+		/// </summary>
+		public SshChannel OpenTcpIp(string host, int port)
+		{
+			if (!IsAuthenticated)
+				throw new InvalidOperationException(SshStrings.InvalidState);
+			if (host == null)
+				throw new ArgumentNullException("host");
+
+			CEA connection = session.CM;
+			IAsyncResult result = connection.AD(host, port, null, null);
+			Wait(result.AsyncWaitHandle);
+			XEA channel;
+			try
+			{
+				channel = connection.MD(result);
+			}
+			catch (Exception ex)
+			{
+				throw new SshException(string.Format(SshStrings.CannotOpenChannel, ex.Message, string.Empty), ex, SshExceptionStatus.OperationFailure);
+			}
+			SshChannel tunnel = new SshChannel(this, channel);
+			tunnel.StartTcpIp();
+			return tunnel;
+		}
+
+		/// <summary>
 		/// Sends an ignore message so that an idle session stays open (032's shell channel calls it).
 		/// </summary>
 		public void KeepAlive()

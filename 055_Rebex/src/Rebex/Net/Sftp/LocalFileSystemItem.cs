@@ -1,4 +1,4 @@
-namespace Rebex.Net.Sftp
+namespace Rebex.Net
 {
     /// <summary>
     /// Describes one local file or folder found for a transfer, along with the source object it was

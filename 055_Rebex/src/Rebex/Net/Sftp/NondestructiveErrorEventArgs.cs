@@ -1,6 +1,6 @@
 using System;
 
-namespace Rebex.Net.Sftp
+namespace Rebex.Net
 {
 	/// <summary>
 	/// Event data for a recoverable error during a transfer. The handler reads the error and the

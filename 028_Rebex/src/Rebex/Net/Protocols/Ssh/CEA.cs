@@ -23,6 +23,14 @@ namespace Rebex.Net.Protocols.Ssh
 
         public IAsyncResult AD(AsyncCallback callback, object state)
         {
+            return AD(null, 0, callback, state);
+        }
+
+        /// <summary>
+        /// Opens a "direct-tcpip" channel to the given host and port when host is given, else a session channel.
+        /// </summary>
+        public IAsyncResult AD(string host, int port, AsyncCallback callback, object state)
+        {
             lock (locker)
             {
                 if (this.manager == null)
@@ -38,7 +46,7 @@ namespace Rebex.Net.Protocols.Ssh
                 try
                 {
                     // Opens a session channel with an initial window of 0.
-                    ChannelOpenPacket packet = new ChannelOpenPacket("session", id, 0);
+                    ChannelOpenPacket packet = host == null ? new ChannelOpenPacket("session", id, 0) : new ChannelOpenPacket("direct-tcpip", id, 0, host, port);
                     this.manager.TA(packet);
 
                     ChannelOpenResult request = new ChannelOpenResult(packet, callback, state);

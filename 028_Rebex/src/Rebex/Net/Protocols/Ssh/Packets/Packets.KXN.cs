@@ -247,6 +247,16 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 			// The maximum packet size is fixed at 65536 for locally built requests.
 			maximumPacketSize  = 65536;
 		}
+		/// <summary>
+		/// A "direct-tcpip" request of the client side: the server connects to the given host and port.
+		/// </summary>
+		public ChannelOpenPacket(string aChannelType, int aChannelNumber, uint aWindowSize, string aHostToConnect, int aPortToConnect)
+			: this(aChannelType, aChannelNumber, aWindowSize)
+		{
+			hostToConnect = aHostToConnect;
+			portToConnect = aPortToConnect;
+		}
+
         public string HostToConnect {
             get { return hostToConnect; }
         }
@@ -260,6 +270,13 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 			output.UD(senderChannel);
 			output.UD(initialWindowSize);
 			output.UD(maximumPacketSize);
+			if (hostToConnect != null) {
+				// host and port to connect, then the originator's address and port
+				output.UD(hostToConnect);
+				output.UD(portToConnect);
+				output.UD("127.0.0.1");
+				output.UD(0);
+			}
 		}
         
         public string ChannelType {

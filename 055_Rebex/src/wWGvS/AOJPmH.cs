@@ -1,0 +1,9 @@
+// Written from its caller (Sftp.BeDVqP, which logs a WRITE's OK status at debug level): the SFTP
+// status code that a STATUS reply carries for success (SSH_FX_OK).
+namespace wWGvS
+{
+	internal enum AOJPmH : uint
+	{
+		Success = 0
+	}
+}
