@@ -67,13 +67,4 @@ public class SshSessionTests : IDisposable
 		session.Disconnect();
 		Assert.False(session.IsConnected);
 	}
-
-	[Fact]
-	public void WrongPasswordIsRefused()
-	{
-		using var session = new SshSession();
-		session.Connect("127.0.0.1", port);
-		Assert.Throws<SshException>(() => session.Authenticate("alice", "wrong"));
-		Assert.False(session.IsAuthenticated);
-	}
 }

@@ -6,6 +6,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 
 using Rebex.TerminalEmulation;
+using TerminalCellFont = Rebex.TerminalEmulation.TerminalFont;
+using TerminalImageFormat = Rebex.TerminalEmulation.TerminalCaptureFormat;
 
 /// <summary>
 /// Captures the terminal control's screen as an image.
@@ -45,7 +47,7 @@ internal static class ImageExtensions
 			{
 				// The cursor is hidden only when IncludeCursor is not set; the finally block
 				// restores the previous flag even if painting or saving throws.
-				if ((options & TerminalCaptureOptions.IncludeCursor) == 0)
+				if ((options & TerminalCaptureOptions.DoNotHideCursor) == 0)
 				{
 					terminalControl.hideCursor = true;
 				}

@@ -23,5 +23,8 @@ namespace Rebex.TerminalEmulation
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[idwzl.sbqmv(false)]
 		Gif = 23,
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		[idwzl.sbqmv(false)]
+		Tiff = 24,
 	}
 }

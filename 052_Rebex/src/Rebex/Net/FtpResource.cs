@@ -17,10 +17,6 @@ namespace Rebex.Net
         }
 
         /// <summary>
-        /// An unknown key is returned as the message itself, so a missing resource shows the key
-        /// instead of failing.
-        /// </summary>
-        /// <summary>
         /// The text of a key, or null when the assembly holds no such table (then the key itself stands for it).
         /// </summary>
         private static string GetResourceString( string key )
@@ -35,6 +31,10 @@ namespace Rebex.Net
             }
         }
 
+        /// <summary>
+        /// An unknown key is returned as the message itself, so a missing resource shows the key
+        /// instead of failing.
+        /// </summary>
         public static string GetString( string key )
         {
             string str;
