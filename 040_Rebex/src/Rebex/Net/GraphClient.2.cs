@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -18,15 +19,15 @@ namespace Rebex.Net
             }
             catch (SocketException e)
             {
-                throw new GraphException(SocketErrorHelper.GetMessage(e), e, GraphExceptionStatus.ConnectFailure);
+                throw new GraphException(e.Message, e, GraphExceptionStatus.ConnectFailure);
             }
             catch (ProxySocketException e)
             {
                 throw new GraphException(e.Message, e, GraphExceptionStatus.ConnectFailure);
             }
-            catch (TlsException e)
+            catch (System.Security.Authentication.AuthenticationException e)
             {
-                throw new GraphException(e);
+                throw new GraphException(e.Message, e, GraphExceptionStatus.ConnectFailure);
             }
 
             RawHttpResponse response;
@@ -35,11 +36,11 @@ namespace Rebex.Net
             {
                 // A reset builder yields the base service URL, so the first request goes to the
                 // root endpoint.
-                channel.SetRequestUri((string)this.urlBuilder.Reset());
+                channel.SetRequestUri((string)this.urlBuilder.InitializeUser());
 
                 response = await channel.GetResponseAsync().ConfigureAwait(false);
             }
-            catch (HttpException e)
+            catch (System.Net.Http.HttpRequestException e)
             {
                 throw new GraphException(e.Message, e, GraphExceptionStatus.OperationFailure);
             }
@@ -110,7 +111,7 @@ namespace Rebex.Net
         {
             // If connecting failed or was cancelled, the channel is disposed here. On success it
             // is kept for later requests. Either way the connecting reference is cleared.
-            if (!TaskHelper.IsCompletedSuccessfully(connectTask))
+            if (!connectTask.IsCompletedSuccessfully)
             {
                 await channel.DisposeAsync().ConfigureAwait(false);
             }
@@ -124,7 +125,7 @@ namespace Rebex.Net
             // even when validation is skipped.
             this.authorization = "Bearer " + accessToken;
 
-            if (!this.options.ValidateOAuthToken)
+            if (!this.Settings.ValidateOAuthToken)
             {
                 this.WriteLog(LogLevel.Info, "Graph", "Skipping OAuth token validation.");
                 this.IsAuthenticated = true;
@@ -145,7 +146,7 @@ namespace Rebex.Net
                 {
                     try
                     {
-                        this.PrepareGetRequest((string)this.urlBuilder.Reset());
+                        this.PrepareGetRequest((string)this.urlBuilder.InitializeUser());
                         string reader = await this.DoRequestAsync(null).ConfigureAwait(false);
                         user = UserInfoParser.Parse(reader);
 
@@ -164,7 +165,7 @@ namespace Rebex.Net
                         // With no impersonated mailbox, this BadRequest message means the token is
                         // app-only and the request needs a signed-in user. The fallback probes
                         // would fail too, so it is replaced with a clearer error.
-                        if (string.Equals(ex.ProtocolCode, "BadRequest") && this.options.GetImpersonatedMailbox() == null && ex.ProtocolMessage.Contains("is only valid with delegated authentication flow", StringComparison.Ordinal))
+                        if (string.Equals(ex.ProtocolCode, "BadRequest") && this.Settings.Impersonation == null && ex.ProtocolMessage.Contains("is only valid with delegated authentication flow", StringComparison.Ordinal))
                         {
                             throw new GraphException("Login failed. If using OAuth in unattended (app-only) mode, please ensure the Graph Impersonation is configured.", ex, GraphExceptionStatus.OperationFailure, ex.ProtocolCode, ex.ProtocolMessage);
                         }
@@ -179,7 +180,7 @@ namespace Rebex.Net
                     {
                         // The Inbox probe asks only for the folder's Id, which keeps the response
                         // small and needs only mail read access.
-                        this.PrepareGetRequest((string)this.urlBuilder.Reset().AppendPath("mailFolders", GraphFolderId.Inbox.Id, null).AppendSelect(GraphMessageFields.Id));
+                        this.PrepareGetRequest((string)this.urlBuilder.InitializeUser().Resource("mailFolders", GraphFolderId.Inbox.Id, null).FilteringMessageFields(GraphMessageFields.Id));
                         await this.DoRequestAsync(null)
                             .ConfigureAwait(false);
 
@@ -202,7 +203,7 @@ namespace Rebex.Net
                     {
                         // The message probe asks for a single item with only its Id, which keeps
                         // the response minimal.
-                        this.PrepareGetRequest((string)this.urlBuilder.Reset().AppendPath("messages", null, null).AppendSelect(GraphMessageFields.Id).AppendPaging(GraphPageView.SingleItem));
+                        this.PrepareGetRequest((string)this.urlBuilder.InitializeUser().Resource("messages", null, null).FilteringMessageFields(GraphMessageFields.Id).PageView(GraphPageView.SingleItem));
                         await this.DoRequestAsync(null)
                             .ConfigureAwait(false);
 
@@ -237,7 +238,7 @@ namespace Rebex.Net
 
                 // The logged name falls back to the impersonated mailbox, and then to "<unknown>",
                 // when the response gave no mail address or principal name.
-                string from = this.UserName ?? this.options.GetImpersonatedMailbox() ?? "<unknown>";
+                string from = this.UserName ?? this.Settings.Impersonation ?? "<unknown>";
 
                 if (string.IsNullOrEmpty(user.DisplayName))
                 {
@@ -255,7 +256,7 @@ namespace Rebex.Net
 
         private async Task<GraphFolderInfo> GetFolderInfoCoreAsync(GraphFolderId folderId)
         {
-            this.urlBuilder.Reset().AppendPath("mailFolders", folderId.Id, null);
+            this.urlBuilder.InitializeUser().Resource("mailFolders", folderId.Id, null);
             this.PrepareGetRequest((string)this.urlBuilder);
 
             var reader = await this.DoRequestAsync(null)
@@ -266,18 +267,18 @@ namespace Rebex.Net
 
         private async Task<GraphFolderCollection> GetFoldersCoreAsync(GraphFolderId folderId, GraphPageView pageView)
         {
-            this.urlBuilder.Reset().AppendPath("mailFolders", null, null);
+            this.urlBuilder.InitializeUser().Resource("mailFolders", null, null);
 
             if (folderId != null)
             {
                 // With a folder Id, the request lists that folder's children. Without one, it
                 // lists the mailbox's top-level folders.
-                this.urlBuilder.AppendPath(folderId.Id, "childFolders", null);
+                this.urlBuilder.Resource(folderId.Id, "childFolders", null);
             }
 
             // Hidden folders are requested too, so the listing also shows folders that the server
             // hides by default. When pageView is null, the default paging is used.
-            this.urlBuilder.AppendQuery("includeHiddenFolders=true", null, null).AppendPaging(pageView ?? GraphPageView.Default);
+            this.urlBuilder.Parameter("includeHiddenFolders=true", null, null).PageView(pageView ?? GraphPageView.Default);
             this.PrepareGetRequest((string)this.urlBuilder);
 
             var reader = await this.DoRequestAsync(null)
@@ -297,13 +298,13 @@ namespace Rebex.Net
 
         private async Task<GraphFolderInfo> CreateFolderCoreAsync(GraphFolderId parentFolderId, string displayName)
         {
-            this.urlBuilder.Reset().AppendPath("mailFolders", null, null);
+            this.urlBuilder.InitializeUser().Resource("mailFolders", null, null);
 
             if (parentFolderId != null)
             {
                 // With a parent Id, the new folder is created under that parent. Without one, it
                 // is created at the top level of the mailbox.
-                this.urlBuilder.AppendPath(parentFolderId.Id, "childFolders", null);
+                this.urlBuilder.Resource(parentFolderId.Id, "childFolders", null);
             }
 
             this.PreparePostRequest((string)this.urlBuilder);
@@ -323,7 +324,7 @@ namespace Rebex.Net
 
                 if (val < ' ' || val >= 127 || c == '"' || c == '\\')
                 {
-                    this.rawRequestBuffer.AppendFormatInvariant("\\u{0:x4}", val);
+                    this.rawRequestBuffer.AppendFormat(CultureInfo.InvariantCulture, "\\u{0:x4}", val);
                 }
                 else
                 {
@@ -336,7 +337,7 @@ namespace Rebex.Net
             string jsonBody = this.rawRequestBuffer.ToString();
 
             // dump request to the log, if needed
-            LogHelper.Write(this.logWriter, LogLevel.Debug, "Graph", "Payload: {0}", jsonBody);
+            this.WriteLog(LogLevel.Debug, "Graph", "Payload: {0}", jsonBody);
 
             RequestBody dataToSend = new RequestBody();
             RequestBodyWriter.WriteString(dataToSend, jsonBody);

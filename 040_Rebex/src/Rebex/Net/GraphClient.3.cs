@@ -6,17 +6,17 @@ using Rebex.Mime.Headers;
 
 namespace Rebex.Net
 {
-	public partial class GraphClient : NetworkSession, IGraphApiClient, IDisposable, IAsyncDisposable
+	public partial class GraphClient : NetworkSession, IDisposable, IAsyncDisposable
 	{
 		private async Task<object> DeleteFolderCoreAsync(GraphFolderId folder)
 		{
-			PrepareDelete((string)_urlBuilder.StartAtMe().AppendSegment("mailFolders", folder.RawId, null));
-			string responseBody = await SendRequestWithoutContentAsync(null).ConfigureAwait(false);
+			PrepareDeleteRequest((string)urlBuilder.InitializeUser().Resource("mailFolders", folder.Id, null));
+			string responseBody = await DoRequestAsync(null).ConfigureAwait(false);
 			// response body should be empty
 			if (!string.IsNullOrEmpty(responseBody))
 			{
 				// A non-empty body is logged only and is not treated as a failure.
-				LogUtil.Write(_logWriter, LogLevel.Debug, "Graph", "Unexpected response: {0}", responseBody);
+				WriteLog(LogLevel.Debug, "Graph", "Unexpected response: {0}", responseBody);
 			}
 
 			return NoResult;
@@ -27,16 +27,16 @@ namespace Rebex.Net
 			string search = query.RawSearch;
 			if (!string.IsNullOrEmpty(search))
 			{
-				// _queryBuilder is shared instance state and is cleared before reuse; this method
+				// rawRequestBuffer is shared instance state and is cleared before reuse; this method
 				// is not reentrant.
-				_queryBuilder.Clear();
-				_queryBuilder.Append("$search=");
-				_queryBuilder.Append('"');
+				rawRequestBuffer.Clear();
+				rawRequestBuffer.Append("$search=");
+				rawRequestBuffer.Append('"');
 				// Embedded double quotes are backslash-escaped before percent-encoding because the
 				// search term is wrapped in literal quotes.
-				_queryBuilder.Append(Uri.EscapeDataString(search.Replace("\"", "\\\"")));
-				_queryBuilder.Append('"');
-				search = _queryBuilder.ToString();
+				rawRequestBuffer.Append(Uri.EscapeDataString(search.Replace("\"", "\\\"")));
+				rawRequestBuffer.Append('"');
+				search = rawRequestBuffer.ToString();
 			}
 
 			string filter = query.RawFilter;
@@ -69,9 +69,9 @@ namespace Rebex.Net
 
 			// Filter, search and orderby share one AppendQuery call and select gets its own; an
 			// empty value is passed as null or empty as it stands.
-			_urlBuilder.StartAtFolder(folder).AppendSegment("messages", null, null).AppendQuery(filter, search, orderBy).AppendQuery(select, null, null).AppendFields(fields).AppendPageView(query.PageView ?? GraphPageView.DefaultView);
-			PrepareGet((string)_urlBuilder);
-			string responseBody = await SendRequestAsync(null).ConfigureAwait(false);
+			urlBuilder.MailFolder(folder).Resource("messages", null, null).Parameter(filter, search, orderBy).Parameter(select, null, null).FilteringMessageFields(fields).PageView(query.PageView ?? GraphPageView.Default);
+			PrepareGetRequest((string)urlBuilder);
+			string responseBody = await DoRequestAsync(null).ConfigureAwait(false);
 
 			var list = GraphMessageListParser.Parse(responseBody, fields);
 			var result = new GraphMessageCollection();
@@ -87,9 +87,9 @@ namespace Rebex.Net
 		{
 			// Unlike the query overload, this listing always requests includeHiddenFolders=true
 			// and never sends search, filter or sort.
-			_urlBuilder.StartAtFolder(folder).AppendSegment("messages", null, null).AppendQuery("includeHiddenFolders=true", null, null).AppendFields(fields).AppendPageView(pageView ?? GraphPageView.DefaultView);
-			PrepareGet((string)_urlBuilder);
-			string responseBody = await SendRequestAsync(null).ConfigureAwait(false);
+			urlBuilder.MailFolder(folder).Resource("messages", null, null).Parameter("includeHiddenFolders=true", null, null).FilteringMessageFields(fields).PageView(pageView ?? GraphPageView.Default);
+			PrepareGetRequest((string)urlBuilder);
+			string responseBody = await DoRequestAsync(null).ConfigureAwait(false);
 
 			var list = GraphMessageListParser.Parse(responseBody, fields);
 			var result = new GraphMessageCollection();
@@ -103,33 +103,33 @@ namespace Rebex.Net
 
 		private async Task<GraphMessageInfo> GetMessageCoreAsync(GraphMessageId message, GraphMessageInfoOptions options)
 		{
-			PrepareGet((string)_urlBuilder.StartAtMe().AppendSegment("messages", message.RawId, null).AppendFields(options.Fields));
+			PrepareGetRequest((string)urlBuilder.InitializeUser().Resource("messages", message.Id, null).FilteringMessageFields(options.Fields));
 			// The Prefer header is only set when a body type other than the default is requested.
 			if (options.PreferredBodyType != default)
 			{
-				_request.Headers["Prefer"] = GraphPreferHeader.FromBodyType(options.PreferredBodyType);
+				httpClient.Headers["Prefer"] = GraphPreferHeader.FromBodyType(options.PreferredBodyType);
 			}
 
-			string responseBody = await SendRequestAsync(null).ConfigureAwait(false);
+			string responseBody = await DoRequestAsync(null).ConfigureAwait(false);
 			return new GraphMessageInfo(GraphMessageParser.Parse(responseBody, options.Fields));
 		}
 
 		private async Task<Attachment> GetMessageAttachmentCoreAsync(GraphAttachmentId attachment)
 		{
-			PrepareGet((string)_urlBuilder.StartAtMe().AppendSegment("messages", attachment.MessageRawId, null).AppendSegment("attachments", attachment.RawId, null));
-			string responseBody = await SendRequestAsync(null).ConfigureAwait(false);
+			PrepareGetRequest((string)urlBuilder.InitializeUser().Resource("messages", attachment.MessageId, null).Resource("attachments", attachment.AttachmentId, null));
+			string responseBody = await DoRequestAsync(null).ConfigureAwait(false);
 
 			var data = GraphAttachmentParser.Parse(responseBody);
 			// Attachments that are embedded items (an itemAttachment by OData type, or content
 			// type message/rfc822) are fetched a second time from their "$value" segment and
 			// loaded as a whole MailMessage; the first response's content bytes are not used for
 			// them.
-			if (StringUtil.Matches(data.ODataType, "#microsoft.graph.itemAttachment") || StringUtil.Matches(data.ContentType, "message/rfc822"))
+			if (string.Equals(data.ODataType, "#microsoft.graph.itemAttachment", StringComparison.OrdinalIgnoreCase) || string.Equals(data.ContentType, "message/rfc822", StringComparison.OrdinalIgnoreCase))
 			{
-				PrepareGet((string)_urlBuilder.StartAtMe().AppendSegment("messages", attachment.MessageRawId, null).AppendSegment("attachments", attachment.RawId, "$value"));
+				PrepareGetRequest((string)urlBuilder.InitializeUser().Resource("messages", attachment.MessageId, null).Resource("attachments", attachment.AttachmentId, "$value"));
 				// The raw stream is disposed once the message has been loaded, so Load must read
 				// it completely inside this block.
-				using (Stream content = await SendStreamRequestAsync(null).ConfigureAwait(false))
+				using (Stream content = await DoStreamRequestAsync(null).ConfigureAwait(false))
 				{
 					var mail = new MailMessage();
 					mail.Load(content);
@@ -138,10 +138,10 @@ namespace Rebex.Net
 			}
 
 			// A missing name becomes an empty string rather than null.
-			var result = new Attachment(StreamUtil.FromContent(data.ContentBytes), data.Name ?? "", data.ContentType, false);
+			var result = new Attachment(new MemoryStream(Convert.FromBase64String(data.ContentBytes ?? "")), data.Name ?? "", data.ContentType);
 			if (!string.IsNullOrEmpty(data.ContentId))
 			{
-				result.ContentId = (MessageId)data.ContentId;
+				result.ContentId = new MessageId(data.ContentId);
 			}
 
 			if (!string.IsNullOrEmpty(data.ContentLocation))
@@ -154,7 +154,7 @@ namespace Rebex.Net
 
 		private async Task<GraphAttachmentInfo> AddAttachmentCoreAsync(GraphMessageId message, string path, GraphAddAttachmentOptions options)
 		{
-			using (Stream sourceStream = FileUtil.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read))
+			using (Stream sourceStream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read))
 			{
 				// The caller's options object is modified when Name is empty, so a shared instance
 				// keeps the file name.

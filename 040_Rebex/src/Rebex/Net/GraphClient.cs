@@ -3,8 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using Rebex.IO;
-using Rebex.Net.Authentication;
 
 namespace Rebex.Net
 {
@@ -21,30 +19,17 @@ namespace Rebex.Net
 		/// <returns>Instance of <see cref="GraphMessageInfo"/> returned by the server.</returns>
 		private async Task<GraphMessageInfo> UpdateMessageAsync(string messageId, object changes)
 		{
-			PreparePatch(Session.EndpointUriBuilder().Append("messages", messageId, null));
+			PreparePatchRequest(urlBuilder.InitializeUser().Resource("messages", messageId, null));
 
-			_http.Headers["Content-Type"] = "application/json";
+			httpClient.Headers["Content-Type"] = "application/json";
 
-			var wrapper = new LockingTextReader();
-			// The payload copy is built only when debug logging is enabled, avoiding a second
-			// buffer otherwise.
-			StringWriter payloadLog = Log.IsEnabled(LogLevel.Debug) ? new StringWriter() : null;
+			var wrapper = new RequestBody();
+			string payload = System.Text.Json.JsonSerializer.Serialize(changes);
+			RequestBodyWriter.WriteString(wrapper, payload);
+			WriteLog(LogLevel.Debug, "Graph", "Payload: {0}", payload);
 
-			using (var writer = new JsonContentWriter(wrapper, EncodingTools.UTF8, payloadLog))
-			{
-				GraphJsonSerializer.Serialize(changes, writer);
-				// Flush before disposal so the whole JSON body is in the wrapper before it is
-				// uploaded.
-				writer.Flush();
-			}
-
-			if (payloadLog != null)
-			{
-				Log.Write(LogLevel.Debug, "Graph", "Payload: {0}", payloadLog);
-			}
-
-			var content = await UploadAndGetResponseAsync(wrapper).ConfigureAwait(false);
-			return new GraphMessageInfo(GraphSession.ParseJsonObject(content, GraphMessageFields.Default));
+			var content = await DoRequestAsync(wrapper).ConfigureAwait(false);
+			return new GraphMessageInfo(GraphMessageParser.Parse(content, GraphMessageFields.Default));
 		}
 
 		/// <summary>
@@ -55,29 +40,29 @@ namespace Rebex.Net
 		/// <returns>Instance of <see cref="GraphMessageInfo"/> describing the moved message.</returns>
 		public async Task<GraphMessageInfo> MoveMessageAsync(GraphMessageId messageId, GraphFolderId destinationFolderId)
 		{
-			string uri = Session.EndpointUriBuilder().Append("messages", messageId.Id, "move");
-			PreparePost(uri);
+			string uri = urlBuilder.InitializeUser().Resource("messages", messageId.Id, "move");
+			PreparePostRequest(uri);
 
-			_http.Headers["Content-Type"] = "application/json";
+			httpClient.Headers["Content-Type"] = "application/json";
 
 			// The shared builder is cleared first because it may hold text from an earlier
 			// request.
-			_jsonBuilder.Clear();
-			_jsonBuilder.Append("{\"destinationId\":\"");
+			rawRequestBuffer.Clear();
+			rawRequestBuffer.Append("{\"destinationId\":\"");
 			// The folder id is inserted without JSON escaping, so an id containing a quote or
 			// backslash yields malformed JSON.
-			_jsonBuilder.Append(destinationFolderId.Id);
-			_jsonBuilder.Append("\"}");
+			rawRequestBuffer.Append(destinationFolderId.Id);
+			rawRequestBuffer.Append("\"}");
 
-			var json = _jsonBuilder.ToString();
+			var json = rawRequestBuffer.ToString();
 
-			Log.Write(LogLevel.Debug, "Graph", "Payload: {0}", json);
+			WriteLog(LogLevel.Debug, "Graph", "Payload: {0}", json);
 
-			var wrapper = new LockingTextReader();
-			TextEncodingTools.WriteTextUtf8(wrapper, json);
+			var wrapper = new RequestBody();
+			RequestBodyWriter.WriteString(wrapper, json);
 
-			var content = await UploadAndGetResponseAsync(wrapper).ConfigureAwait(false);
-			var dictionary = GraphSession.ParseJsonObject(content, GraphMessageFields.Default);
+			var content = await DoRequestAsync(wrapper).ConfigureAwait(false);
+			var dictionary = GraphMessageParser.Parse(content, GraphMessageFields.Default);
 
 			var result = new GraphMessageInfo(dictionary);
 			return result;
@@ -89,20 +74,21 @@ namespace Rebex.Net
 		/// <param name="stream">The stream containing the MIME message to send.</param>
 		public async Task<object> SendMailAsync(Stream stream)
 		{
-			string uri = this.Session.EndpointUriBuilder().Append("sendMail", null, null);
-			PreparePost(uri);
+			string uri = this.urlBuilder.InitializeUser().Resource("sendMail", null, null);
+			PreparePostRequest(uri);
 
-			_http.Headers["Content-Type"] = "text/plain";
+			httpClient.Headers["Content-Type"] = "text/plain";
 
-			var wrapper = new BufferedContentStream();
+			var wrapper = new RequestBody();
 
-			// The whole MIME stream is copied synchronously into a buffer and rewound so the
-			// request reads it from the start.
-			stream.CopyTo(wrapper);
-			wrapper.Rewind();
+			// The whole MIME stream is copied synchronously into a buffer and sent base64-encoded,
+			// as the sendMail endpoint takes MIME.
+			var mime = new MemoryStream();
+			stream.CopyTo(mime);
+			RequestBodyWriter.WriteString(wrapper, Convert.ToBase64String(mime.GetBuffer(), 0, (int)mime.Length));
 
-			await SendRequestAsync(wrapper).ConfigureAwait(false);
-			return EmptyResult;
+			await DoRequestAsync(wrapper).ConfigureAwait(false);
+			return NoResult;
 		}
 		/// <summary>
 		/// Sends a draft message.
@@ -110,14 +96,14 @@ namespace Rebex.Net
 		/// <param name="messageId">The identifier of the draft message.</param>
 		public async Task<object> SendMessageAsync(GraphMessageId messageId)
 		{
-			string uri = Session.EndpointUriBuilder().Append("messages", messageId.Id, "send");
-			PreparePost(uri);
+			string uri = urlBuilder.InitializeUser().Resource("messages", messageId.Id, "send");
+			PreparePostRequest(uri);
 
 			// An empty body is still supplied because the send endpoint is a POST.
-			var wrapper = new LockingTextReader();
+			var wrapper = new RequestBody();
 
-			await SendRequestAsync(wrapper).ConfigureAwait(false);
-			return EmptyResult;
+			await DoRequestAsync(wrapper).ConfigureAwait(false);
+			return NoResult;
 		}
 
 		/// <summary>
@@ -128,44 +114,44 @@ namespace Rebex.Net
 		/// <param name="permanent">If true the message will be deleted permanently, otherwise it will be moved to the Deleted items folder.</param>
 		public async Task<object> DeleteMessageAsync(GraphMessageId messageId, bool permanent)
 		{
-			Stream blankStream;
+			RequestBody blankStream;
 
 			// Permanent deletion uses a POST with an empty body; the normal delete uses DELETE
 			// with no body at all.
 			if (permanent)
 			{
-				PreparePost(Session.EndpointUriBuilder().Append("messages", messageId.Id, "permanentDelete"));
-				blankStream = new LockingTextReader();
+				PreparePostRequest(urlBuilder.InitializeUser().Resource("messages", messageId.Id, "permanentDelete"));
+				blankStream = new RequestBody();
 			}
 			else
 			{
-				PrepareDelete(Session.EndpointUriBuilder().Append("messages", messageId.Id, null));
+				PrepareDeleteRequest(urlBuilder.InitializeUser().Resource("messages", messageId.Id, null));
 				blankStream = null;
 			}
 
-			string response = await SendRequestAsync(blankStream).ConfigureAwait(false);
+			string response = await DoRequestAsync(blankStream).ConfigureAwait(false);
 			// A non-empty reply is only logged; the method still returns EmptyResult.
 			if (!string.IsNullOrEmpty(response))
 			{
 				// this should not happen
-				Log.Write(LogLevel.Debug, "Graph", "Unexpected response: {0}", response);
+				WriteLog(LogLevel.Debug, "Graph", "Unexpected response: {0}", response);
 			}
 
-			return EmptyResult;
+			return NoResult;
 		}
 
 		/// <summary>
 		/// Reads the response of the specified request as a string.
 		/// </summary>
-		private async Task<string> ReadResponseAsync(GraphRequest request)
+		private async Task<string> ReadResponseAsync(RawHttpResponse request)
 		{
-			return await _httpHelper.ReadStringAsync(request.GetResponse()).ConfigureAwait(false);
+			return await request.ReadContentAsync().ConfigureAwait(false);
 		}
 
 		/// <summary>
 		/// Closes the specified request.
 		/// </summary>
-		private async Task CloseRequestAsync(GraphRequest request)
+		private async Task CloseRequestAsync(RawHttpResponse request)
 		{
 			await request.CloseAsync().ConfigureAwait(false);
 		}
@@ -173,11 +159,11 @@ namespace Rebex.Net
 		/// <summary>
 		/// Signals the end of an operation to its synchronization context and observes the finished task.
 		/// </summary>
-		private static void CompleteOperation(OperationSynchronizationContext context, Task completedTask)
+		private static void CompleteOperation(SynchronizationContext context, Task completedTask)
 		{
-			((SynchronizationContext)context).OperationCompleted();
+			context.OperationCompleted();
 			// Observing the finished task keeps an unobserved exception from surfacing later.
-			TaskObserver.Observe(completedTask);
+			_ = completedTask.Exception;
 		}
 
 		/// <summary>
@@ -210,57 +196,30 @@ namespace Rebex.Net
 			// generate the complete URI
 			Uri baseUri = new Uri(httpScheme + Uri.SchemeDelimiter + url);
 
-			// resolve socket factory
-			ISocketFactory socketFactory =
-				SocketFactoryResolver.Resolve(SocketFactories, Log);
-
 			// An explicitly set positive port wins; zero or negative falls back to the scheme
 			// default from the URI, so 0 with https gives 443.
 			int uriPort = (_port > 0) ? _port : baseUri.Port;
 
-			// create connection
-			var connection = new ProxyConnection(baseUri.Host, uriPort, _implicitTls, socketFactory);
-			// During the connect phase the connection logs through a safe context; after success
-			// line 236 switches it to the full log.
-			connection.SetLog(Log.CreateSafeContext(), () => IsLoggingEnabled(LogLevel.Debug));
-			connection.TransferTimeout = TransferTimeout;
-
-			TlsParameters tlsParameters = _tls.GetTlsParameters(null, this, url, HciPreliminaryDecryptionFailed);
-			// Only HTTP/1.1 is offered via ALPN, so the server cannot negotiate HTTP/2.
-			tlsParameters.SetApplicationLayerProtocols(new string[] { "http/1.1" });
-
-			connection.TlsParameters = tlsParameters;
-			connection.TlsVersion = _tls.GetTlsVersion();
-			connection.UseClientCertificates = _tls.UseClientCertificates;
-			connection.SslEnableSilentClosure = _tls.SslEnableSilentClosure;
+			// create connection (HTTP on .NET's HttpClient, which also does the TLS)
+			var connection = new HttpClientChannel(new UriBuilder(baseUri) { Port = uriPort }.Uri, TransferTimeout);
 
 			// log connection info
-			WriteLog(LogLevel.Info, "Graph", "Connecting to {0}://{1}:{2} using {3}.", httpScheme, url, uriPort, GetStreamDescription());
-			UpdateStatus(NetworkOperation.Connect);
+			WriteLog(LogLevel.Info, "Graph", "Connecting to {0}://{1}:{2}.", httpScheme, url, uriPort);
 
-			// The context is captured before awaiting so the continuation can report completion to
-			// the same context that started the connect.
-			_sourceSafetySynchronizationContext = SynchronizationContext.Current;
-
-			// The continuation signals completion to the captured context and, if the client is
-			// still busy, interrupts the pending operation.
-			Func<Task, Task> taskContinuation = (completedTask) =>
+			// try to establish a connection; a failed one is disposed
+			this.connectingChannel = connection;
+			Task connectTask = ConnectCoreAsync(connection, _implicitTls);
+			try
 			{
-				_sourceSafetySynchronizationContext.OperationCompleted();
-
-				return IsBusy ? InterruptAsync() : Task.CompletedTask;
-			};
-
-			// try to establish a connection
-			await TransportLayerDecorator.DecorateTransportLayerAsync(
-				OperationTasks.Start(() => connection.ConnectAsync()), taskContinuation)
-				.ConfigureAwait(false);
-
-			connection.SetLog(Log, () => IsLoggingEnabled(LogLevel.Debug));
+				await connectTask.ConfigureAwait(false);
+			}
+			finally
+			{
+				await CompleteConnectAsync(connectTask, connection).ConfigureAwait(false);
+			}
 
 			// assign instance variables
-			_http = connection;
-			_httpHelper = new HttpClientAsyncHelper(null);
+			httpClient = connection;
 			ServerName = baseUri.Host;
 			// ServerPort records the URI's port, not the overriding _port, so it can differ from
 			// the port actually dialled.

@@ -1,5 +1,4 @@
 using System;
-using Rebex.Net.Internal;
 
 namespace Rebex.Net;
 
@@ -26,9 +25,9 @@ public class GraphMessageInfoOptions
 			// Any enum value outside the recognized set is rejected. This includes values cast
 			// from integers, for example (GraphBodyContentType)99. Because the exception is thrown
 			// before the assignment, the stored preference is left unchanged.
-			if (!EnumValidation.IsValidBodyContentType(value))
+			if (!Enum.IsDefined(value))
 			{
-				throw ExceptionFactory.ArgumentOutOfRange("value", value, "Argument is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
 			}
 			preferredBodyType = value;
 		}

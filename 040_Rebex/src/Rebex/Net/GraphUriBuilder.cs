@@ -51,7 +51,7 @@ namespace Rebex.Net
 			if (folderId != null)
 			{
 				this.AppendPath("mailFolders");
-				this.AppendPath(folderId.Value);
+				this.AppendPath(folderId.Id);
 			}
 
 			return this;
@@ -99,7 +99,7 @@ namespace Rebex.Net
 		/// </summary>
 		public GraphUriBuilder FilteringMessageFields(GraphMessageFields messageFields)
 		{
-			if (messageFields == GraphMessageFields.None)
+			if (messageFields == GraphMessageFields.Default)
 				return this;
 
 			this.AppendArgument("$select=id");
@@ -119,7 +119,7 @@ namespace Rebex.Net
 					this.AppendEnumeration("hasAttachments");
 				}
 
-				if (messageFields.ContainsFlag(GraphMessageFields.Header))
+				if (messageFields.ContainsFlag(GraphMessageFields.Envelope))
 				{
 					this.AppendEnumeration("internetMessageId");
 					this.AppendEnumeration("receivedDateTime");
@@ -131,12 +131,12 @@ namespace Rebex.Net
 					this.AppendEnumeration("replyTo");
 				}
 
-				if (messageFields.ContainsFlag(GraphMessageFields.Metadata))
+				if (messageFields.ContainsFlag(GraphMessageFields.Info))
 				{
 					this.AppendEnumeration("parentFolderId");
 				}
 
-				if (messageFields.ContainsFlag(GraphMessageFields.FollowUpInfo))
+				if (messageFields.ContainsFlag(GraphMessageFields.Info))
 				{
 					this.AppendEnumeration("sentDateTime");
 					this.AppendEnumeration("importance");
@@ -187,7 +187,7 @@ namespace Rebex.Net
 		{
 			// A null or empty impersonation falls back to "/me", so the request runs as the
 			// signed-in user.
-			var impersonation = this.m_client.Settings.Impersonation?.Value;
+			var impersonation = this.m_client.Settings.Impersonation;
 			if (string.IsNullOrEmpty(impersonation))
 			{
 				// Do not impersonate, server will guess
