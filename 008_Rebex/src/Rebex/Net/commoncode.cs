@@ -320,7 +320,7 @@ namespace Rebex.Net
     /// <include file='common.xml' path='docs/class[@name="ScpException"]/*'/>
     [Serializable]
     [SuppressMessage("Microsoft.Maintainability", "CA1065:DoNotRaiseExceptionsInUnexpectedLocations")]
-    public class ScpException : NetworkSessionException
+    internal class ScpException : NetworkSessionException
     {
         /// <summary>
         /// Status and transferred count live in the Exception.Data dictionary rather than in
@@ -344,10 +344,7 @@ namespace Rebex.Net
             }
             private set
             {
-                // Each time the SCP status is set, the base NetworkSessionException status is
-                // recomputed so that both views stay consistent.
                 this.Data[StatusKey] = value;
-                this.UpdateBaseStatus();
             }
         }
 
@@ -385,17 +382,14 @@ namespace Rebex.Net
         }
 
         /// <summary>
-        /// This wraps an existing SCP exception while keeping its message, its statuses and its
-        /// byte count. The base status is copied last because setting Status has already derived a
-        /// base status from the SCP status, and that derived value might differ from the one
-        /// carried by the original.
+        /// This wraps an existing SCP exception while keeping its message, its status and its
+        /// byte count.
         /// </summary>
         internal ScpException(ScpException e)
             : base(e.Message, e)
         {
             this.Status = e.Status;
             this.Transferred = e.Transferred;
-            base.Status = ((NetworkSessionException)e).Status;
         }
 
         /// <summary>
@@ -418,13 +412,11 @@ namespace Rebex.Net
         public ScpException(string message, Exception innerException, ScpExceptionStatus status)
             : base(message, innerException)
         {
-            // Setting Status through the property also updates the base status. Every public
-            // constructor goes through here, so the two statuses are always kept in step.
             this.Status = status;
         }
 
         internal ScpException(System.Net.Sockets.SocketException se, ScpExceptionStatus status)
-            : this(ccjbt.qqjdo(se), se, status)
+            : this(se.Message, se, status)
         {
         }
 
@@ -433,7 +425,7 @@ namespace Rebex.Net
         /// other SSH status is reported as ConnectionClosed.
         /// </summary>
         internal ScpException(SshException se)
-            : base(se.alwen(), se)
+            : base(se.GetFormattedMessage(), se)
         {
             switch (se.Status)
             {
@@ -447,55 +439,6 @@ namespace Rebex.Net
                     this.Status = ScpExceptionStatus.ConnectionClosed;
                     break;
             }
-        }
-
-        /// <summary>
-        /// This maps each SCP status onto the shared network-session status. Both name-resolution
-        /// kinds collapse into one, and any status not listed here, including SCP-specific ones,
-        /// becomes UnclassifiableError.
-        /// </summary>
-        private void UpdateBaseStatus()
-        {
-            NetworkSessionExceptionStatus status;
-            switch (this.Status)
-            {
-                case ScpExceptionStatus.ConnectFailure:
-                    status = NetworkSessionExceptionStatus.ConnectFailure;
-                    break;
-                case ScpExceptionStatus.ConnectionClosed:
-                    status = NetworkSessionExceptionStatus.ConnectionClosed;
-                    break;
-                case ScpExceptionStatus.SocketError:
-                    status = NetworkSessionExceptionStatus.SocketError;
-                    break;
-                case ScpExceptionStatus.NameResolutionFailure:
-                case ScpExceptionStatus.ProxyNameResolutionFailure:
-                    status = NetworkSessionExceptionStatus.NameResolutionFailure;
-                    break;
-                case ScpExceptionStatus.ProtocolError:
-                    status = NetworkSessionExceptionStatus.ProtocolError;
-                    break;
-                case ScpExceptionStatus.UnclassifiableError:
-                    status = NetworkSessionExceptionStatus.UnclassifiableError;
-                    break;
-                case ScpExceptionStatus.ServerProtocolViolation:
-                    status = NetworkSessionExceptionStatus.ServerProtocolViolation;
-                    break;
-                case ScpExceptionStatus.Timeout:
-                    status = NetworkSessionExceptionStatus.Timeout;
-                    break;
-                case ScpExceptionStatus.AsyncError:
-                    status = NetworkSessionExceptionStatus.AsyncError;
-                    break;
-                case ScpExceptionStatus.OperationFailure:
-                    status = NetworkSessionExceptionStatus.OperationFailure;
-                    break;
-                default:
-                    status = NetworkSessionExceptionStatus.UnclassifiableError;
-                    break;
-            }
-
-            base.Status = status;
         }
     }
 

@@ -31,13 +31,6 @@ namespace Rebex.Net
             this.options = flags;
             this.terminalOptions = options;
         }
-        internal override BreakSequenceSupport wcddg
-        {
-            get
-            {
-                return BreakSequenceSupport.Unknown;
-            }
-        }
         public override ShellChannelOptions Options
         {
             get
@@ -49,7 +42,7 @@ namespace Rebex.Net
         {
             get
             {
-                return this.channel.GetAvailable();
+                return this.channel.Available;
             }
         }
         public override bool Connected
@@ -58,7 +51,7 @@ namespace Rebex.Net
             {
                 // Buffered data counts as connected even after Close or once the channel has left
                 // the Open state, so remaining output can still be read.
-                if (this.channel.GetAvailable() > 0)
+                if (this.channel.Available > 0)
                 {
                     return true;
                 }
@@ -103,33 +96,31 @@ namespace Rebex.Net
             // the read of the state happen together.
             lock (this.channel)
             {
-                if (this.channel.GetAvailable() > 0)
+                if (this.channel.Available > 0)
                 {
-                    return ShellChannelState.Data;
+                    return ShellChannelState.Connected;
                 }
                 if (this.channel.State == SshChannelState.Open && !this.closed)
                 {
-                    return ShellChannelState.Data;
+                    return ShellChannelState.Connected;
                 }
-                return ShellChannelState.None;
+                return ShellChannelState.NotConnected;
             }
         }
         public override PollResult Poll(int microSeconds)
         {
             lock (this.channel)
             {
-                // A false result from the channel poll is reported as Error, not Timeout.
                 if (!this.channel.Poll(microSeconds, SocketSelectMode.SelectRead))
                 {
-                    return PollResult.Error;
+                    return PollResult.NoData;
                 }
                 if (this.channel.Available > 0)
                 {
-                    return PollResult.Readable;
+                    return PollResult.DataAvailable;
                 }
-                // The channel signalled readable but has no bytes buffered, which is reported as
-                // Timeout.
-                return PollResult.Timeout;
+                // The channel signalled readable but has no bytes buffered: it has ended.
+                return PollResult.Closed;
             }
         }
         public override int Send(byte[] buffer, int offset, int count)
@@ -137,25 +128,25 @@ namespace Rebex.Net
             // Logs the count the channel reports as sent, which may differ from the requested
             // count.
             int num = this.channel.Send(buffer, offset, count);
-            this.ssh.igyae(LogLevel.Info, "Info", "Sent {0} bytes of data.", new object[] { num });
-            this.ssh.avpho(LogLevel.Debug, "Info", "Sent data: ", buffer, offset, num);
+            this.ssh.Log(LogLevel.Info, "Info", "Sent {0} bytes of data.", new object[] { num });
+            this.ssh.Log(LogLevel.Debug, "Info", "Sent data: ", buffer, offset, num);
             return num;
         }
         public override int Receive(byte[] buffer, int offset, int count)
         {
             int num = this.channel.Receive(buffer, offset, count);
-            this.ssh.igyae(LogLevel.Info, "Info", "Received {0} bytes of data.", new object[] { num });
-            this.ssh.avpho(LogLevel.Debug, "Info", "Received data: ", buffer, offset, num);
+            this.ssh.Log(LogLevel.Info, "Info", "Received {0} bytes of data.", new object[] { num });
+            this.ssh.Log(LogLevel.Debug, "Info", "Received data: ", buffer, offset, num);
             return num;
         }
-        internal override void mvmcf(LogLevel level, string format, params object[] args)
+        internal override void Log(LogLevel level, string format, params object[] args)
         {
-            this.ssh.igyae(level, "Info", format, args);
+            this.ssh.Log(level, "Info", format, args);
         }
         public override void SetTerminalSize(int width, int height)
         {
             this.channel.SetTerminalSize(width, height);
-            this.ssh.igyae(LogLevel.Info, "Info", "Set terminal size to {0}x{1}.", new object[] { width, height });
+            this.ssh.Log(LogLevel.Info, "Info", "Set terminal size to {0}x{1}.", new object[] { width, height });
         }
         private static readonly byte[] ControlCBytes = new byte[] { 3 };
         private static readonly byte[] ControlXBytes = new byte[] { 24 };

@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Rebex.Net;
+using Rebex.Net.Servers.Core;
+using Rebex.TerminalEmulation;
+using Xunit;
+
+namespace Tests.Part032;
+
+// The SSH client (Ssh over 057's SSH client session; its shells are 030's Shell through SshShell) against the
+// project's own server (028's Server with its shell module on 127.0.0.1).
+public class SshTests : IDisposable
+{
+	private readonly string root = Directory.CreateTempSubdirectory("ssh-shell-").FullName;
+	private readonly Server server = new Server();
+	private readonly Ssh ssh = new Ssh();
+
+	public SshTests()
+	{
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		server.Keys.Add(SshPrivateKey.Generate(SshHostKeyAlgorithm.RSA, 2048));
+		server.Users["alice"] = new ServerUser("alice", "secret", root);
+		server.Bind(new IPEndPoint(IPAddress.Loopback, port), new ShellModule());
+		server.Bind(new IPEndPoint(IPAddress.Loopback, port), new TunnelingModule());
+		server.Start();
+		ssh.Connect("127.0.0.1", port);
+		ssh.Login("alice", "secret");
+	}
+
+	public void Dispose()
+	{
+		ssh.Dispose();
+		server.Stop();
+		Directory.Delete(root, true);
+	}
+
+	[Fact]
+	public void RunsACommandAndReadsItsOutputAndExitCode()
+	{
+		File.WriteAllText(Path.Combine(root, "listed.txt"), "x");
+		Shell command = ssh.StartCommand("ls");
+		Assert.Contains("listed.txt", command.ReadAll());
+		Assert.Equal(0, command.GetExitCode());
+
+		Shell failing = ssh.StartCommand("rmdir /missing");
+		failing.ReadAll();
+		Assert.NotEqual(0, failing.GetExitCode());
+	}
+
+	[Fact]
+	public void AnInteractiveShellAnswersEachCommand()
+	{
+		Shell shell = ssh.StartShell(ShellMode.WellKnownShell);
+		shell.SendCommand("echo one");
+		Assert.Equal("one", shell.ReadAll().Trim());
+		shell.SendCommand("mkdir made");
+		shell.ReadAll();
+		Assert.True(Directory.Exists(Path.Combine(root, "made")));
+		shell.SendCommand("pwd");
+		Assert.Equal("/", shell.ReadAll().Trim());
+		shell.Close();
+	}
+
+	[Fact]
+	public async Task ALocalPortIsForwardedThroughTheServerToAListener()
+	{
+		var echo = new TcpListener(IPAddress.Loopback, 0);
+		echo.Start();
+		int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
+		var echoTask = Task.Run(() =>
+		{
+			using var client = echo.AcceptTcpClient();
+			using var stream = client.GetStream();
+			var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\n" };
+			writer.WriteLine("hello from echo");
+			writer.WriteLine("echo: " + new StreamReader(stream).ReadLine());
+		});
+		try
+		{
+			int localPort = ssh.StartOutgoingTunnel("127.0.0.1", 0, "127.0.0.1", echoPort);
+			using var tunnel = new TcpClient("127.0.0.1", localPort);
+			using var stream = tunnel.GetStream();
+			var reader = new StreamReader(stream);
+			Assert.Equal("hello from echo", await reader.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(30)));
+			await stream.WriteAsync(System.Text.Encoding.ASCII.GetBytes("through the tunnel\n"));
+			Assert.Equal("echo: through the tunnel", await reader.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(30)));
+			await echoTask.WaitAsync(TimeSpan.FromSeconds(10));
+			// the listener has closed its end: the tunnel's channel ends and the local socket is closed
+			Assert.Null(await reader.ReadLineAsync().WaitAsync(TimeSpan.FromSeconds(30)));
+		}
+		finally
+		{
+			echo.Stop();
+		}
+	}
+}
