@@ -15,6 +15,8 @@ using System.Threading.Tasks;
 
 namespace steamcmdplugin
 {
+    using Utilities = ModuleShared.Utilities;
+
     public sealed class Steamcmdhelper : IDisposable
     {
         private const string AppsFile = "Plugins/steamcmdplugin/apps.json";
@@ -577,7 +579,7 @@ namespace steamcmdplugin
                 {
                     try
                     {
-                        await Utilities.ExtractZipArchiveAsync(downloadTo, WorkingDirectory, overWrite: true);
+                        await Utilities.ExtractZipArchiveAsync(downloadTo, WorkingDirectory, overwrite: true);
                     }
                     catch (Exception ex)
                     {

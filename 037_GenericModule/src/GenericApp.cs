@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO.Compression;
@@ -17,6 +23,8 @@ using System.Runtime.Versioning;
 
 namespace GenericModule
 {
+    using Utilities = ModuleShared.Utilities;
+
     public sealed partial class GenericApp : AppServerBase, IApplicationWrapper, IHasReadableConsole, IHasWriteableConsole, IHasSimpleUserList, IUpdateInterval, IReportMetrics, IDisposable, IQuiescable, PluginFeatures.IDiagnosticsProvider, IStoreConfigProvider, ISteamWorkshopProvider, IProvidesApplicationEndpoint
     {
         private const string ioredirPath = "/opt/caldanix/amp/ioredir.so";
@@ -2929,9 +2937,9 @@ namespace GenericModule
                                 {
                                     // A cancelled stage stops the whole update cleanly, with no
                                     // Failed state and no later stages.
-                                    State = RT.State == TaskState.Canceled ? ApplicationState.Stopped : ApplicationState.Failed;
+                                    State = RT.State == TaskState.Cancelled ? ApplicationState.Stopped : ApplicationState.Failed;
 
-                                    if (RT.State == TaskState.Canceled)
+                                    if (RT.State == TaskState.Cancelled)
                                     {
                                         MultiUpdateTask.End(TaskState.Completed);
                                         module.SetCurrentApp();

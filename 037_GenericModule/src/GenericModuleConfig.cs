@@ -1,5 +1,8 @@
 #pragma warning disable CA1051 // Do not declare visible instance fields
 
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.InteropServices;

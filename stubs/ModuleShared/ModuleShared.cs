@@ -31,6 +31,8 @@ namespace ModuleShared
 
         public static ActionResult Success => new ActionResult(true);
 
+        public static ActionResult Failure => new ActionResult(false);
+
         public static ActionResult FailureReason(string reason) => new ActionResult(false, reason);
 
         public override string ToString() => Status ? "Success" : "Failure: " + Reason;
@@ -38,10 +40,49 @@ namespace ModuleShared
 
     public enum TaskState
     {
-        Running,
+        Ongoing,
         Completed,
         Failed,
         Cancelled,
+        Aborted,
+        Stopping,
+        Stopped,
+    }
+
+    public class TaskStateChangedEventArgs : EventArgs
+    {
+        public TaskState NewState { get; }
+
+        public TaskStateChangedEventArgs(TaskState newState)
+        {
+            NewState = newState;
+        }
+    }
+
+    /// <summary>An event's one value.</summary>
+    public class EventArgs<T> : EventArgs
+    {
+        public T Data { get; }
+
+        public EventArgs(T data)
+        {
+            Data = data;
+        }
+    }
+
+    /// <summary>A log message that is written as it stands (not looked up for translation).</summary>
+    public sealed class RawString
+    {
+        private readonly string text;
+
+        public RawString(string text)
+        {
+            this.text = text;
+        }
+
+        public static implicit operator string(RawString raw) => raw?.text;
+
+        public override string ToString() => text;
     }
 
     /// <summary>A task of the host's task manager: its progress, and its end (completed, failed or cancelled).</summary>
@@ -57,7 +98,13 @@ namespace ModuleShared
         public bool IsIndeterminate { get; set; }
         public bool AllowCancel { get; set; }
         public bool CancelPending { get; set; }
-        public TaskState State { get; private set; } = TaskState.Running;
+        public bool FastDismiss { get; set; }
+        public Guid Id { get; } = Guid.NewGuid();
+        public Guid ParentTaskId { get; set; }
+        public DateTime StartTime { get; } = DateTime.UtcNow;
+        public event EventHandler<EventArgs> OnCancel;
+        public TaskState State { get; private set; } = TaskState.Ongoing;
+        public event EventHandler<TaskStateChangedEventArgs> StateChanged;
         public string EndReason { get; private set; }
 
         internal RunningTask(RunningTasksManager manager, string name, string description)
@@ -100,9 +147,10 @@ namespace ModuleShared
 
         public void End(TaskState state, string reason = "")
         {
-            if (State != TaskState.Running)
+            if (State != TaskState.Ongoing)
                 return;
             State = state;
+            StateChanged?.Invoke(this, new TaskStateChangedEventArgs(state));
             EndReason = reason;
             if (state != TaskState.Completed)
             {
@@ -114,6 +162,14 @@ namespace ModuleShared
         }
 
         public void PushUpdates(bool force = false) => manager?.Updated(this);
+
+        /// <summary>Asks the task to stop, as a user's cancel does: its owner hears OnCancel and StateChanged.</summary>
+        public void Cancel()
+        {
+            CancelPending = true;
+            OnCancel?.Invoke(this, EventArgs.Empty);
+            StateChanged?.Invoke(this, new TaskStateChangedEventArgs(TaskState.Stopping));
+        }
 
         /// <summary>Waits for the task's end (a timeout of 0 waits without limit).</summary>
         public async Task<TaskState> WaitForCompletionAsync(int timeoutMilliseconds)
@@ -128,7 +184,7 @@ namespace ModuleShared
 
     public interface IRunningTasksManager
     {
-        RunningTask CreateTask(string name, string description, bool isPrimaryTask = false, bool allowCancel = false);
+        RunningTask CreateTask(string name, string description, bool isPrimaryTask = false, bool allowCancel = false, bool fastDismiss = false);
         RunningTask RunAsync(Func<RunningTask, Task> work);
     }
 
@@ -142,9 +198,9 @@ namespace ModuleShared
             get { lock (tasks) return tasks.ToList(); }
         }
 
-        public RunningTask CreateTask(string name, string description, bool isPrimaryTask = false, bool allowCancel = false)
+        public RunningTask CreateTask(string name, string description, bool isPrimaryTask = false, bool allowCancel = false, bool fastDismiss = false)
         {
-            var task = new RunningTask(this, name, description) { AllowCancel = allowCancel };
+            var task = new RunningTask(this, name, description) { AllowCancel = allowCancel, FastDismiss = fastDismiss };
             lock (tasks)
                 tasks.Add(task);
             return task;
@@ -201,6 +257,11 @@ namespace ModuleShared
     {
         Stopped,
         PreStart,
+        Preparing,
+        Initializing,
+        Configuring,
+        Installing,
+        ServerAuthURLPrompt,
         Starting,
         Ready,
         Restarting,
@@ -230,6 +291,10 @@ namespace ModuleShared
     {
         public string Name { get; set; }
         public string UID { get; set; }
+        public string Id { get; set; }
+        public string SessionID { get; set; }
+        public DateTime JoinTime { get; set; }
+        public System.Net.IPEndPoint RemoteEndpoint { get; set; }
     }
 
     public class UserEventArgs : EventArgs
@@ -246,11 +311,43 @@ namespace ModuleShared
     {
         List<SimpleUser> Users { get; }
         event EventHandler<UserEventArgs> UserJoins;
+        bool HasJoinTracking { get; }
+    }
+
+    /// <summary>An application whose console takes commands.</summary>
+    public interface IHasWriteableConsole
+    {
+        bool HasWriteableConsole { get; }
+    }
+
+    /// <summary>The mod stores (Steam Workshop, ...) that an application takes downloads from.</summary>
+    [Flags]
+    public enum SupportedStores
+    {
+        None = 0,
+        SteamWorkshop = 1,
+    }
+
+    /// <summary>An application that tells the host's mod stores where their downloads go.</summary>
+    public interface IStoreConfigProvider
+    {
+        SupportedStores StoresSupported { get; }
+        Dictionary<string, string> StoreSpecificSettings { get; }
+        string ActiveModLoaderName { get; }
+        string GetStoreDownloadLocation(string storeId);
+    }
+
+    /// <summary>An application that the host's Steam Workshop browser downloads items for.</summary>
+    public interface ISteamWorkshopProvider
+    {
+        uint SteamAppId { get; }
+        SettingStore SteamPluginSettings { get; }
+        IPluginMessagePusher Messages { get; }
     }
 
     public interface IPluginMessagePusher
     {
-        void Push(string message, object data, int expireAfterSeconds = 0, string link = null);
+        void Push(string message, object data = null, int expireAfterSeconds = 0, string link = null);
     }
 
     /// <summary>The messages that plug-ins push to the host's clients.</summary>
@@ -258,7 +355,7 @@ namespace ModuleShared
     {
         public List<string> Messages { get; } = new List<string>();
 
-        public void Push(string message, object data, int expireAfterSeconds = 0, string link = null)
+        public void Push(string message, object data = null, int expireAfterSeconds = 0, string link = null)
         {
             lock (Messages)
                 Messages.Add(message);
@@ -313,17 +410,43 @@ namespace ModuleShared
         Windows = 1,
         Linux = 2,
         MacOS = 4,
+        FreeBSD = 8,
         All = Windows | Linux | MacOS,
+    }
+
+    public enum Architecture
+    {
+        x86,
+        x64,
+        ARM,
+        ARM64,
+        Any,
     }
 
     public interface IPlatformInfo
     {
         SupportedOS OS { get; }
+        Architecture SystemType { get; }
     }
 
     public class PlatformInfo : IPlatformInfo
     {
         public SupportedOS OS => OperatingSystem.IsWindows() ? SupportedOS.Windows : OperatingSystem.IsMacOS() ? SupportedOS.MacOS : SupportedOS.Linux;
+
+        public Architecture SystemType => System.Runtime.InteropServices.RuntimeInformation.OSArchitecture switch
+        {
+            System.Runtime.InteropServices.Architecture.X86 => Architecture.x86,
+            System.Runtime.InteropServices.Architecture.Arm => Architecture.ARM,
+            System.Runtime.InteropServices.Architecture.Arm64 => Architecture.ARM64,
+            _ => Architecture.x64,
+        };
+    }
+
+    /// <summary>Features of the instance's licence.</summary>
+    public enum LicenceFeatures
+    {
+        SteamCMD,
+        SteamWorkshop,
     }
 
     public interface IAMPInstanceInfo
@@ -331,6 +454,10 @@ namespace ModuleShared
         string InstanceDirectory { get; }
         string InstanceName { get; }
         Guid InstanceId { get; }
+        ICollection<LicenceFeatures> LicencedFeatures { get; }
+        Version AMPVersion { get; }
+        bool CommercialUsageAllowed { get; }
+        bool CommercialUsageBypass { get; }
     }
 
     /// <summary>The instance that the plug-in runs in: its folder, name and id, as the test sets them.</summary>
@@ -339,6 +466,12 @@ namespace ModuleShared
         public string InstanceDirectory { get; set; }
         public string InstanceName { get; set; }
         public Guid InstanceId { get; set; } = Guid.NewGuid();
+
+        /// <summary>None unless the test sets them.</summary>
+        public ICollection<LicenceFeatures> LicencedFeatures { get; } = new List<LicenceFeatures>();
+        public Version AMPVersion { get; set; } = new Version(1, 0);
+        public bool CommercialUsageAllowed { get; set; }
+        public bool CommercialUsageBypass { get; set; }
     }
 
     /// <summary>What started a scheduled task.</summary>
@@ -419,8 +552,155 @@ namespace ModuleShared
         public List<string> SkippedFiles { get; } = new List<string>();
     }
 
+    /// <summary>A process that the host runs for a plug-in; the flags ask for the host's console helpers, which
+    /// this stand-in does without.</summary>
+    public class AMPProcess : System.Diagnostics.Process
+    {
+        public bool Win32RequiresConsoleAssistant { get; set; }
+        public bool LinuxRequiresBufferFix { get; set; }
+        public bool SensitiveCommandLine { get; set; }
+        public bool MetricsMontioring { get; set; }
+    }
+
     public static class Utilities
     {
+        /// <summary>The programs that RunUtilityAsync runs by name.</summary>
+        public static class UnixUtils
+        {
+            public const string tar = "tar";
+            public const string Kill = "kill";
+            public const string Chmod = "chmod";
+            public const string LN = "ln";
+            public const string Bash = "bash";
+        }
+
+        /// <summary>The host's own log, for code that has no plug-in logger at hand.</summary>
+        public static ILogger DefaultLogger { get; set; } = new Logger();
+
+        /// <summary>Runs a program to its end and gives its exit code.</summary>
+        public static async Task<int> RunUtilityAsync(string fileName, string arguments, string workingDirectory = "")
+        {
+            using var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(fileName, arguments) { WorkingDirectory = workingDirectory ?? "", UseShellExecute = false });
+            await process.WaitForExitAsync();
+            return process.ExitCode;
+        }
+
+        /// <summary>Starts a program, handing each line it writes (output and errors) to onProcessOutput.</summary>
+        public static System.Diagnostics.Process RunUtilityInBackground(string fileName, string arguments, string workingDirectory = "", Action<string> onProcessOutput = null)
+        {
+            var process = new System.Diagnostics.Process
+            {
+                StartInfo = new System.Diagnostics.ProcessStartInfo(fileName, arguments ?? "") { WorkingDirectory = workingDirectory ?? "", UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true },
+            };
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) onProcessOutput?.Invoke(e.Data); };
+            process.ErrorDataReceived += (s, e) => { if (e.Data != null) onProcessOutput?.Invoke(e.Data); };
+            process.Start();
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            return process;
+        }
+
+        /// <summary>Runs a program to its end (killed if cancelled) and gives its exit code.</summary>
+        public static int RunUtility(string fileName, string arguments, string workingDirectory = "", Action<string> onProcessOutput = null, CancellationToken cancelToken = default)
+        {
+            using var process = RunUtilityInBackground(fileName, arguments, workingDirectory, onProcessOutput);
+            using (cancelToken.Register(() => { try { process.Kill(true); } catch (InvalidOperationException) { } }))
+                process.WaitForExit();
+            return process.ExitCode;
+        }
+
+        /// <summary>What a program writes to its output, or null when it could not be run.</summary>
+        public static string GetUtilityOutput(string fileName, string arguments, string workingDirectory = "")
+        {
+            try
+            {
+                using var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(fileName, arguments) { WorkingDirectory = workingDirectory ?? "", UseShellExecute = false, RedirectStandardOutput = true });
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                return output.Trim();
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>The full path of a file in one of the PATH folders, or null.</summary>
+        public static string GetEnvPathContaining(string fileName) => (Environment.GetEnvironmentVariable("PATH") ?? "")
+            .Split(Path.PathSeparator, StringSplitOptions.RemoveEmptyEntries)
+            .Select(dir => Path.Combine(dir, fileName))
+            .FirstOrDefault(File.Exists);
+
+        /// <summary>Downloads a file, reporting progress to the task; false when the download failed.</summary>
+        public static async Task<bool> DownloadFileWithProgressAsync(string url, string path, RunningTask task)
+        {
+            try
+            {
+                using var client = new System.Net.Http.HttpClient();
+                using var response = await client.GetAsync(url, System.Net.Http.HttpCompletionOption.ResponseHeadersRead);
+                response.EnsureSuccessStatusCode();
+                long total = response.Content.Headers.ContentLength ?? 0;
+                using var source = await response.Content.ReadAsStreamAsync();
+                using var target = File.Create(path);
+                var buffer = new byte[81920];
+                long done = 0;
+                int read;
+                while ((read = await source.ReadAsync(buffer)) > 0)
+                {
+                    await target.WriteAsync(buffer.AsMemory(0, read));
+                    done += read;
+                    if (task != null && total > 0)
+                        task.ProgressPercent = (int)(done * 100 / total);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>The MD5 sum of a string's UTF-8 bytes, in hexadecimal.</summary>
+        public static string CalculateStringMD5Sum(string value) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(value ?? "")));
+
+        /// <summary>Drops ANSI escape sequences (colours, cursor moves) from console output.</summary>
+        public static string StripANSI(this string value) => Regex.Replace(value, "\x1b\\[[0-9;?]*[A-Za-z]", "");
+
+        public static string RegexReplace(this string input, string pattern, string replacement, RegexOptions options = RegexOptions.None) => Regex.Replace(input, pattern, replacement, options);
+
+        /// <summary>Writes a string as UTF-8 bytes and a terminating zero.</summary>
+        public static void WriteUTF8NT(this BinaryWriter writer, string value)
+        {
+            writer.Write(System.Text.Encoding.UTF8.GetBytes(value ?? ""));
+            writer.Write((byte)0);
+        }
+
+        /// <summary>Reads UTF-8 bytes up to a terminating zero.</summary>
+        public static string ReadUTF8NT(this BinaryReader reader)
+        {
+            var bytes = new List<byte>();
+            byte b;
+            while ((b = reader.ReadByte()) != 0)
+                bytes.Add(b);
+            return System.Text.Encoding.UTF8.GetString(bytes.ToArray());
+        }
+
+        public static string GetFriendlyFileSize(this long bytes, int decimals = 0) => GetFriendlyFileSize((double)bytes, decimals);
+
+        /// <summary>A size in bytes as bits: b, Kb, Mb, Gb or Tb, with the decimals given.</summary>
+        public static string GetFriendlyFileSizeBitsFromBytes(this double bytes, int decimals = 0)
+        {
+            double bits = bytes * 8;
+            string[] units = { "b", "Kb", "Mb", "Gb", "Tb" };
+            int unit = 0;
+            while (Math.Abs(bits) >= 1000 && unit < units.Length - 1)
+            {
+                bits /= 1000;
+                unit++;
+            }
+            return Math.Round(bits, decimals).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + units[unit];
+        }
+
         /// <summary>A size in bytes as B, KB, MB, GB or TB, with the decimals given.</summary>
         public static string GetFriendlyFileSize(this double bytes, int decimals = 0)
         {
@@ -559,6 +839,12 @@ namespace ModuleShared
         {
             Description = description;
         }
+
+        /// <summary>An event that the type offers only while the named property is true.</summary>
+        public ScheduleableEventAttribute(string description, Type type, string enabledProperty)
+        {
+            Description = description;
+        }
     }
 
     [AttributeUsage(AttributeTargets.Method)]
@@ -596,8 +882,55 @@ namespace ModuleShared
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
     public sealed class WebSettingAttribute : Attribute
     {
-        public WebSettingAttribute(string name, string description, bool hidden, string tag, string inputType, string placeholder, bool readOnly, string enumSource, string suffix, string dependsOn, string[] values, int order)
+        public string Options { get; set; }
+        public int Order { get; set; }
+        public string Unit { get; set; }
+
+        public WebSettingAttribute(string name, string description, bool hidden = false, string tag = "", string inputType = "", string placeholder = "", bool readOnly = false, string enumSource = "", string suffix = "", string dependsOn = "", string[] values = null, int order = 0)
         {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.All)]
+    public sealed class RequiresFeaturesAttribute : Attribute
+    {
+        public RequiresFeaturesAttribute(LicenceFeatures features)
+        {
+        }
+    }
+
+    /// <summary>Marks a console handler method whose pattern a setting gives.</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class MessageHandlerAttribute : Attribute
+    {
+        public RegexOptions RegexOptions { get; set; }
+        public bool Required { get; set; }
+    }
+
+    /// <summary>Setting marks: not written when false or empty, not a setting at all, or read under older names.</summary>
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public sealed class NoWriteIfFalseAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public sealed class NoWriteIfEmptyAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public sealed class IgnoreSettingAttribute : Attribute
+    {
+    }
+
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public sealed class AlternativeNamesAttribute : Attribute
+    {
+        public string[] Names { get; }
+
+        public AlternativeNamesAttribute(params string[] names)
+        {
+            Names = names;
         }
     }
 
@@ -612,7 +945,7 @@ namespace ModuleShared
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
     public sealed class StoreEncryptedAttribute : Attribute
     {
-        public StoreEncryptedAttribute(bool userSpecific)
+        public StoreEncryptedAttribute(bool userSpecific = true)
         {
         }
     }
