@@ -89,10 +89,10 @@ public class GraphClientTests : IDisposable
 	[Fact]
 	public async Task ConnectionRefusedGivesGraphException()
 	{
-		var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
+		// a port held by a socket that does not listen: connecting is refused, and no other test can take the port
+		using var holder = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+		holder.Bind(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, 0));
+		int port = ((System.Net.IPEndPoint)holder.LocalEndPoint).Port;
 		using var client = BehindLicenceCheck();
 		var e = await Assert.ThrowsAsync<GraphException>(() => client.ConnectAsync("127.0.0.1:" + port));
 		Assert.Equal(GraphExceptionStatus.ConnectFailure, e.Status);

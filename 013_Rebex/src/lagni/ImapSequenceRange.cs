@@ -109,6 +109,14 @@ namespace lagni
             }
         }
 
+        /// <summary>
+        /// Checks, if the range reaches the last message ("*")
+        /// </summary>
+        public bool IsLast
+        {
+            get { return end >= int.MaxValue; }
+        }
+
         #region IComparable Members
 
         /// <summary>

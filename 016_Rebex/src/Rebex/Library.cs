@@ -6,21 +6,21 @@ namespace Rebex
 	internal static class Library
 	{
 		/// <summary>
-		/// Constructs a new instance of the <see cref="T:Rebex.LibraryInfo" /> class.
+		/// Constructs the SMTP product's descriptor for the licence check (038's <see cref="T:przdo.yanmq" />).
 		/// </summary>
 		/// <returns>
 		/// The constructed instance.
 		/// </returns>
-		public static LibraryInfo GetInfo()
+		public static przdo.yanmq GetInfo()
 		{
 			// Identifies the SMTP component and its build for the library's info reporting; the
 			// numeric value matches the build label.
-			return new LibraryInfo(LibraryId.RebexSmtp,
+			return new przdo.yanmq((przdo.uotis)LibraryId.Smtp,
 				"Smtp",
 				6605,
 				"(Beta Build 6605)",
 				".NET 4.0-4.7",
-				EditionType.Unspecified
+				(przdo.gmpnf)1 // the evaluation kind, as the other products' descriptors (ZipProductInfo)
 			);
 		}
 	}

@@ -1,3 +1,7 @@
+using zgsig = przdo.yanmq;
+using emvyp = przdo.uotis;
+using lbkdb = przdo.gmpnf;
+using eiolo = Rebex.TerminalEmulation.TelnetShellChannel;
 namespace sjqkt
 {
     /// <summary>

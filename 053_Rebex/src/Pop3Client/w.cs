@@ -10,7 +10,7 @@ namespace Pop3Client
 	// Connection control class
 
 	/// <exclude/>
-	internal class Pop3Connection
+	internal class Pop3SocketWrapper
 	{
 		// represents single control connection
 
@@ -40,14 +40,14 @@ namespace Pop3Client
 		private TlsDebugEventHandler _tlsDebugEvent;
 
 		// debug level
-		private TlsDebugLevel _tlsDebugLevel = TlsDebugLevel.Warnings;
+		private TlsDebugLevel _tlsDebugLevel = TlsDebugLevel.Important;
 
 		// internal callback (redirect the event to POP3)
 		private TlsDebugEventHandler _tlsCallback;
 
 		// creates secondary control connection
 		// connecting to server (host, port)
-		public Pop3Connection(Pop3 pop3, ISocketFactory factory, string serverName, int serverPort)
+		public Pop3SocketWrapper(Pop3 pop3, ISocketFactory factory, string serverName, int serverPort)
 		{
 			// A missing factory, or a proxy that bypasses this host, falls back to a default Proxy
 			// that connects directly.
@@ -60,11 +60,11 @@ namespace Pop3Client
 			ISocket socket = factory.CreateSocket();
 			// The connect is asynchronous so that Wait can call StayAlive while it runs, which
 			// lets an abort or timeout interrupt it.
-			IAsyncResult ar = socket.BeginConnect(serverName, serverPort, null, null);
+			IAsyncResult ar = ((ISocketExt)socket).BeginConnect(serverName, serverPort, null, null);
 			try
 			{
 				Wait(ar);
-				socket.EndConnect(ar);
+				((ISocketExt)socket).EndConnect(ar);
 				_remoteEndPoint = socket.RemoteEndPoint;
 				_socket = socket;
 			}
@@ -75,7 +75,7 @@ namespace Pop3Client
 				socket.Close();
 				throw;
 			}
-			_pop3.LogWriter_Log(LogLevel.Info, LogCategory.Info, "Connection succeeded.");
+			_pop3.Log(LogLevel.Info, LogCategory.Info, "Connection succeeded.");
 		}
 
 		// return connection socket
@@ -97,13 +97,13 @@ namespace Pop3Client
 		}
 
 		// return TLS/SSL socket
-		public TlsSocket Tls
+		public TlsSocket TlsSocket
 		{
 			get { return _tls; }
 		}
 
 		// close and dispose connection
-		public void Close()
+		public void Dispose()
 		{
 			if (_disposed)
 				return;
@@ -124,7 +124,7 @@ namespace Pop3Client
 		}
 
 		// sets debug event and level for existing/new TLS
-		public void SetTlsDebug(TlsDebugLevel level, TlsDebugEventHandler callback)
+		public void InstallTlsDebugHandler(TlsDebugLevel level, TlsDebugEventHandler callback)
 		{
 			_tlsDebugEvent = callback;
 			_tlsDebugLevel = level;
@@ -157,7 +157,7 @@ namespace Pop3Client
 				else
 				{
 					// disable, remove callback
-					_tls.DebugLevel = TlsDebugLevel.Off;					
+					_tls.DebugLevel = TlsDebugLevel.None;					
 					// The same delegate instance that was added must be removed, so it is cleared
 					// only after it has been detached.
 					_tls.Debug -= _tlsCallback;
@@ -179,15 +179,15 @@ namespace Pop3Client
 		}
 
 		// starts a negotiation of TLS/SSL protocol
-		public void UpgradeToTls(TlsParameters parameters)
+		public void SwitchToSecureChannel(TlsParameters parameters)
 		{	
-			_pop3.LogWriter_Log(LogLevel.Info, LogCategory.Info, "Upgrading connection to TLS/SSL.");
+			_pop3.Log(LogLevel.Info, LogCategory.Info, "Upgrading connection to TLS/SSL.");
 			// The TLS socket wraps the existing plain socket, and _tls is set before negotiation
 			// so that SetTlsDebug below attaches to it.
 			_tls = new TlsSocket(_socket);
 
 			// set debug callback still valid
-			SetTlsDebug(_tlsDebugLevel, _tlsDebugEvent);
+			InstallTlsDebugHandler(_tlsDebugLevel, _tlsDebugEvent);
 
 			// set parameters
 			_tls.Parameters = parameters;
@@ -198,7 +198,7 @@ namespace Pop3Client
 			// setup the logger
 			ILogWriter logger = _pop3.LogWriter;
 			if (logger != null)
-				_tls.LogWriter = new a.LogWriterAdapter(logger, _pop3.GetType(), _pop3.SafeName, null);
+				_tls.LogWriter = new global::Helpers.PrefixLogWriter(logger, _pop3.GetType(), _pop3.InstanceId, null);
 
 			// perform the negotiation protocol
 			try
@@ -215,7 +215,7 @@ namespace Pop3Client
 			}
 
 			// negotiated successfully
-			_pop3.LogWriter_Log(LogLevel.Info, LogCategory.Info, "Connection upgraded to TLS/SSL.");
+			_pop3.Log(LogLevel.Info, LogCategory.Info, "Connection upgraded to TLS/SSL.");
 		}
 
 		// waits for completion of asyncrounous event, calls Pop3.StayAlive
@@ -225,7 +225,7 @@ namespace Pop3Client
 			// Polls every millisecond; StayAlive is where abort and timeout are checked.
 			while (!ar.IsCompleted)
 			{
-				_pop3.StayAlive();
+				_pop3.CheckTimeout();
 				System.Threading.Thread.Sleep(1);
 			}
 		}
@@ -245,7 +245,7 @@ namespace Pop3Client
 		}
 
 		// receive some data (at least one byte), return received data length
-		public int ReadChunk(MailMessageStream stream, bool multiline)
+		public int Read(BytePackingStream stream, bool multiline)
 		{
 			int readLength;
 
@@ -263,13 +263,13 @@ namespace Pop3Client
 			}
 
 			// send to user
-			long wrote = stream.ConnectionPosition;
+			long wrote = stream.Written;
 			stream.Write(_buffer, 0, readLength);
 			// The stream may accept fewer bytes than were written, so the returned length is the
 			// advance of ConnectionPosition, not the byte count received.
-			readLength = (int)(stream.ConnectionPosition - wrote);
+			readLength = (int)(stream.Written - wrote);
 
-			if (stream.EndOfMessage)
+			if (stream.EndOfStream)
 			{
 				// check for unexpected data
 				bool available = Wait(10000);
@@ -277,10 +277,10 @@ namespace Pop3Client
 				{
 					// A readable socket with nothing available means the peer closed the
 					// connection.
-					if (_socket.Available == 0)
+					if (((ISocketExt)_socket).Available == 0)
 					{
 						// connection closed
-						_pop3.LogWriter_Log(LogLevel.Info, LogCategory.Info, "Connection closed.");
+						_pop3.Log(LogLevel.Info, LogCategory.Info, "Connection closed.");
 						throw new Pop3Exception(
 							"The server has closed the connection.",
 							Pop3ExceptionStatus.ConnectionClosed);
@@ -294,16 +294,16 @@ namespace Pop3Client
 					}
 
 					// read unreceived data
-					stream.FixFromLog();
+					stream.ResetEndSeen();
 				}
 			}
 			else if (multiline)
 			{
 				// check for connection closed
 				bool available = Wait(10000);
-				if (stream.IsEof && !available)
+				if (stream.IsBroken && !available)
 				{
-					stream.FixFromLog();
+					stream.ResetEndSeen();
 				}
 
 			}
@@ -365,7 +365,7 @@ namespace Pop3Client
 					break;
 
 				// controlling abort
-				_pop3.StayAlive();
+				_pop3.CheckTimeout();
 			}
 
 			// receive
@@ -379,25 +379,25 @@ namespace Pop3Client
 			if (readLength == 0)
 			{
 				// connection closed
-				_pop3.LogWriter_Log(LogLevel.Info, LogCategory.Info, "Connection closed.");
+				_pop3.Log(LogLevel.Info, LogCategory.Info, "Connection closed.");
 				throw new Pop3Exception(
 					"The server has closed the connection.",
 					Pop3ExceptionStatus.ConnectionClosed);
 			}
 
-			_pop3.LogWriter_Log(LogLevel.Debug, LogCategory.Info, "Received data: ", 
+			_pop3.Log(LogLevel.Debug, LogCategory.Info, "Received data: ", 
 				receiveBuffer, offset, readLength);
 
 			return readLength;
 		}
 
 		// sends data to the server
-		public int SendData(byte[] buffer)
+		public int Write(byte[] buffer)
 		{
 			if (_tls != null)
 			{
 				int sent = _tls.Send(buffer);
-				_pop3.LogWriter_Log(LogLevel.Debug, LogCategory.Info, "Sent data: ", 
+				_pop3.Log(LogLevel.Debug, LogCategory.Info, "Sent data: ", 
 					buffer, 0, buffer.Length);
 				return sent;
 			}
@@ -406,7 +406,7 @@ namespace Pop3Client
 				int sent = _socket.Send(buffer, 0, buffer.Length, SocketFlags.None);
 				// Send goes straight to the socket or TLS layer with no wait loop, so StayAlive is
 				// not called during a send and an abort is only noticed on the next receive.
-				_pop3.LogWriter_Log(LogLevel.Debug, LogCategory.Info, "Sent data: ", 
+				_pop3.Log(LogLevel.Debug, LogCategory.Info, "Sent data: ", 
 					buffer, 0, buffer.Length);
 				return sent;
 			}

@@ -140,7 +140,7 @@ namespace Rebex.Net
 		/// <param name="response">The response sent by server.</param>
 		public ImapException(ImapResponse response)
 			: base((response == null) ? "" :
-			(response.Description.Trim(new char[] { ' ', '.' }) + " (" + response.ResponseCode + ").")
+			(response.Description.Trim(new char[] { ' ', '.' }) + " (" + response.Code + ").")
 			)
 		{
 			// The empty message above is only a placeholder for the base call; a null response
@@ -158,7 +158,7 @@ namespace Rebex.Net
 		/// inner exception.
 		/// </summary>
 		internal ImapException(System.Net.Sockets.SocketException e, ImapExceptionStatus status)
-			: this(ProxySocketException.GetSocketExceptionMessage(e), (Exception)e, status)
+			: this(e.Message, (Exception)e, status)
 		{
 		}
 

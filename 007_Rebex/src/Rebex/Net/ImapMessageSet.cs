@@ -2,6 +2,8 @@ using System;
 using System.Text;
 using System.Collections;
 using Rebex.Net.Internal;
+using ImapMessageSetType = Imap.Internal.MessageSetType;
+using ImapMessageRange = lagni.ImapSequenceRange;
 
 namespace Rebex.Net
 {
@@ -41,7 +43,7 @@ namespace Rebex.Net
 		{
 			// A set that was never filled writes as an empty string before any validity or
 			// emptiness check.
-			if (_type == ImapMessageSetType.Unknown) {
+			if (_type == ImapMessageSetType.Empty) {
 				// special case - message set containing nothing
 				return new StringBuilder();
 			}
@@ -73,7 +75,7 @@ namespace Rebex.Net
 		{
 			get
 			{
-				if (_type == ImapMessageSetType.Unknown)
+				if (_type == ImapMessageSetType.Empty)
 					return ImapMessageSetType.SequenceNumber;
 				return _type;
 			}
@@ -124,7 +126,7 @@ namespace Rebex.Net
 		{
 			// The first sequence number fixes the set's type and clears any validity. Later calls
 			// must use the same addressing.
-			if (_type == ImapMessageSetType.Unknown) {
+			if (_type == ImapMessageSetType.Empty) {
 				_type = ImapMessageSetType.SequenceNumber;
 				_validity = 0;
 			}
@@ -135,7 +137,7 @@ namespace Rebex.Net
 			// The type is set before the range check, so a rejected number on an empty set still
 			// leaves it typed as sequence numbers.
 			if (sequenceNumber <= 0 || sequenceNumber == int.MaxValue)
-				throw Exceptions.ArgumentOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw ExceptionUtils.CreateArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			_list.Add(new ImapMessageRange((uint)sequenceNumber, (uint)sequenceNumber));
 			Optimize();
@@ -160,7 +162,7 @@ namespace Rebex.Net
 
 			// The first unique ID fixes both the type and the folder validity. Every later ID must
 			// carry the same validity.
-			if (_type == ImapMessageSetType.Unknown) {
+			if (_type == ImapMessageSetType.Empty) {
 				_type = ImapMessageSetType.UniqueID;
 				_validity = validity;
 			}
@@ -186,7 +188,7 @@ namespace Rebex.Net
 		/// <exception cref="ArgumentException"><c>from</c> is greater than <c>to</c>.</exception>
 		public void AddRange(int from, int to)
 		{
-			if (_type == ImapMessageSetType.Unknown) {
+			if (_type == ImapMessageSetType.Empty) {
 				_type = ImapMessageSetType.SequenceNumber;
 				_validity = 0;
 			}
@@ -195,9 +197,9 @@ namespace Rebex.Net
 			}
 
 			if (from <= 0 || from == int.MaxValue)
-				throw Exceptions.ArgumentOutOfRange("from", from, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw ExceptionUtils.CreateArgumentOutOfRangeException("from", from, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 			if (to <= 0)
-				throw Exceptions.ArgumentOutOfRange("to", to, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw ExceptionUtils.CreateArgumentOutOfRangeException("to", to, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 			// A single-message range such as 5..5 is allowed. Only a range with from greater than
 			// to is rejected.
 			if (to < from)
@@ -236,7 +238,7 @@ namespace Rebex.Net
 			if (firstValidity != lastValidity)
 				throw new ArgumentException("Specified message unique ID is not valid in the current folder.", "last");
 
-			if (_type == ImapMessageSetType.Unknown) {
+			if (_type == ImapMessageSetType.Empty) {
 				_type = ImapMessageSetType.UniqueID;
 				_validity = firstValidity;
 			}
@@ -279,7 +281,7 @@ namespace Rebex.Net
 			// check it out before anything gets saved
 			for (int j = 0; j < sequenceNumbers.Length; j++) {
 				if (sequenceNumbers[j] < 1)
-					throw Exceptions.ArgumentOutOfRange("sequenceNumbers[" + j + "]", sequenceNumbers[j], "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+					throw ExceptionUtils.CreateArgumentOutOfRangeException("sequenceNumbers[" + j + "]", sequenceNumbers[j], "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 			}
 
 			for (int i = 0; i < sequenceNumbers.Length; i++) {
@@ -342,9 +344,9 @@ namespace Rebex.Net
 			// The bounds make the later uint casts lossless. The full 0..UInt32.MaxValue range is
 			// accepted, including zero.
 			if (validity < 0 || validity > uint.MaxValue)
-				throw Exceptions.ArgumentOutOfRange("validity", validity, "Argument is out of range of valid values.");
+				throw ExceptionUtils.CreateArgumentOutOfRangeException("validity", validity, "Argument is out of range of valid values.");
 			if (id < 0 || id > uint.MaxValue)
-				throw Exceptions.ArgumentOutOfRange("id", id, "Argument is out of range of valid values.");
+				throw ExceptionUtils.CreateArgumentOutOfRangeException("id", id, "Argument is out of range of valid values.");
 
 			return EncodeUniqueId((uint)validity, (uint)id);
 		}
@@ -541,7 +543,7 @@ namespace Rebex.Net
 		internal static void CheckNumber(int value)
 		{
 			if (value <= 0 || value == int.MaxValue)
-				throw Exceptions.ArgumentOutOfRange("sequenceNumber", value, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw ExceptionUtils.CreateArgumentOutOfRangeException("sequenceNumber", value, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 		}
 
 
@@ -567,7 +569,7 @@ namespace Rebex.Net
 		internal static ImapMessageSet Create(int value)
 		{
 			if (value <= 0 || value == int.MaxValue)
-				throw Exceptions.ArgumentOutOfRange("sequenceNumber", value, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw ExceptionUtils.CreateArgumentOutOfRangeException("sequenceNumber", value, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			ImapMessageSet m = new ImapMessageSet(ImapMessageSetType.SequenceNumber, 0);
 			m.AddValue((uint)value);

@@ -19,7 +19,7 @@ namespace Rebex.Net
       /// <summary>
       /// The kind is stored only as passed in; this class does not inspect it.
       /// </summary>
-      private readonly BzQPmZ _kind;
+      private readonly ImapResponseKind _kind;
         private readonly byte[][] _literals;
 
 
@@ -97,7 +97,7 @@ namespace Rebex.Net
 
 
 
-        internal BzQPmZ Kind
+        internal ImapResponseKind Kind
         {
             get { return _kind; }
         }
@@ -122,7 +122,7 @@ namespace Rebex.Net
         /// which is treated as unsolicited. The lines list is mutated: a bracketed optional code is
         /// appended to it as an extra line.
         /// </summary>
-        internal ImapResponse(ArrayList lines, string code, BzQPmZ kind, ArrayList literals)
+        internal ImapResponse(ArrayList lines, string code, ImapResponseKind kind, ArrayList literals)
         {
             if (code == null)
             {

@@ -8,7 +8,7 @@ namespace Rebex.Net
     /// Receives server data line by line, removes the dot added by dot-stuffing and detects the
     /// lone-dot line that ends the data.
     /// </summary>
-    internal class DestuffingStream : LineReceiver
+    internal class BytePackingStream : LineReceiver
     {
         private readonly Stream _inner;
         private long _written;
@@ -23,7 +23,7 @@ namespace Rebex.Net
             get { return _fixInvalidEndings; }
         }
 
-        public DestuffingStream(Stream inner)
+        public BytePackingStream(Stream inner)
         {
             _inner = inner;
         }
@@ -33,7 +33,7 @@ namespace Rebex.Net
             get { return _written; }
         }
 
-        public bool EndSeen
+        public bool EndOfStream
         {
             get { return _endSeen; }
         }
@@ -47,6 +47,14 @@ namespace Rebex.Net
         {
             base.OnClosing();
             _inner.Close();
+        }
+
+        /// <summary>
+        /// Ends the data without closing the inner stream: a last line without its ending is written.
+        /// </summary>
+        public void Finish()
+        {
+            base.OnClosing();
         }
 
         public void ResetEndSeen()

@@ -7,7 +7,7 @@ namespace Rebex.Legacy
 	/// <summary>
 	/// Provides an asynchronous implementation of the Rebex.Net.Telnet class.
 	/// </summary>
-	public static class TelnetExtensions
+	internal static class TelnetExtensions
 	{
 		/// <summary>
 		/// Begins an asynchronous request to start Telnet scripting.
@@ -28,7 +28,7 @@ namespace Rebex.Legacy
 		{
 			// The callback runs when the operation completes; pass the returned IAsyncResult to
 			// EndStartScripting on this same instance to get the Scripting object.
-			return instance.xlfwe(callback, state);
+			return instance.BeginStartScripting(callback, state);
 		}
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace Rebex.Legacy
 		{
 			// Same as the callback-only overload, but the terminal is set up from the given
 			// options; call EndStartScripting to finish it.
-			return instance.qdcmm(options, callback, state);
+			return instance.BeginStartScripting(options, callback, state);
 		}
 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace Rebex.Legacy
 		{
 			// Columns and rows set the size of the virtual terminal used for scripting; they are
 			// passed on unchanged, so any range checking happens in the called method.
-			return instance.spahl(options, columns, rows, callback, state);
+			return instance.BeginStartScripting(options, columns, rows, callback, state);
 		}
 
 		/// <summary>
@@ -101,7 +101,7 @@ namespace Rebex.Legacy
 			// Takes the IAsyncResult returned by one of the BeginStartScripting overloads on this
 			// instance; any error from the asynchronous operation surfaces here, not in the Begin
 			// call.
-			return instance.nhimi(asyncResult);
+			return instance.EndStartScripting(asyncResult);
 		}
 
 		/// <summary>
@@ -123,7 +123,7 @@ namespace Rebex.Legacy
 		{
 			// The callback runs when the operation completes; pass the returned IAsyncResult to
 			// EndStartVirtualTerminal on this same instance to get the VirtualTerminal.
-			return instance.vbsbo(callback, state);
+			return instance.BeginStartVirtualTerminal(callback, state);
 		}
 
 		/// <summary>
@@ -148,7 +148,7 @@ namespace Rebex.Legacy
 		{
 			// Same as the callback-only overload, but the terminal is set up from the given
 			// options; call EndStartVirtualTerminal to finish it.
-			return instance.folkp(options, callback, state);
+			return instance.BeginStartVirtualTerminal(options, callback, state);
 		}
 
 		/// <summary>
@@ -175,7 +175,7 @@ namespace Rebex.Legacy
 		{
 			// Columns and rows set the size of the virtual terminal; they are passed on unchanged,
 			// so any range checking happens in the called method.
-			return instance.oywyq(options, columns, rows, callback, state);
+			return instance.BeginStartVirtualTerminal(options, columns, rows, callback, state);
 		}
 
 		/// <summary>
@@ -195,7 +195,7 @@ namespace Rebex.Legacy
 		{
 			// Takes the IAsyncResult returned by one of the BeginStartVirtualTerminal overloads on
 			// this instance; any error from the asynchronous operation surfaces here.
-			return instance.hxhjg(asyncResult);
+			return instance.EndStartVirtualTerminal(asyncResult);
 		}
 	}
 }

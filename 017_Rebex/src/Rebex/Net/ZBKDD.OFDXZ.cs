@@ -10,7 +10,7 @@ namespace Rebex.Net {
     /// <summary>
     /// Represents a Telnet client.
     /// </summary>
-    public class Telnet : Rebex.TerminalEmulation.IShellChannelFactory, idwzl.jkmpo, ILogWriterProvider {
+    internal class Telnet : Rebex.TerminalEmulation.IShellChannelFactory, idwzl.jkmpo, ILogWriterProvider {
         private enum AsyncMethod {
             StartScripting,
             StartVirtualTerminal,
@@ -32,7 +32,7 @@ namespace Rebex.Net {
         
         private readonly SslMode security;
         
-        private idwzl.ldhut logger;
+        private Rebex.ComponentLogger logger;
         
         private ISocketFactory socketFactory;
         
@@ -49,7 +49,7 @@ namespace Rebex.Net {
         
         private bool isBusy;
         
-        private idwzl.lgktn dispatcher;
+        private System.Threading.SynchronizationContext dispatcher;
         
         private static System.Func<string, System.Exception> abortedExceptionFactory;
         
@@ -62,7 +62,7 @@ namespace Rebex.Net {
         /// <summary>
         /// Gets logger instance for internal purposes.
         /// </summary>
-        internal idwzl.ldhut nopup {
+        internal Rebex.ComponentLogger nopup {
             get {
                 return this.logger;
             }
@@ -102,8 +102,9 @@ namespace Rebex.Net {
         /// <param name="security">Security (SSL/TLS) mode (see <see cref="T:Rebex.Net.SslMode"/>).</param>
         public Telnet(string serverName, int serverPort, SslMode security) {
             // This call runs before any argument check, so it runs even when construction then
-            // throws.
-            idwzl.svbxn.ahmsl();
+            // throws: the process-wide set-up of the text encodings (a terminal's encoding may be a
+            // legacy code page, served once the code-pages provider is registered).
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
             if ((serverName == null)) {
                 throw new System.ArgumentNullException("serverName", "Hostname cannot be null.");
             }
@@ -113,13 +114,13 @@ namespace Rebex.Net {
             if ((serverName.Length == 0)) {
                 throw new System.ArgumentException("Hostname cannot be empty.", "serverName");
             }
-            if ((idwzl.aiayt.sxffa(serverName) == false)) {
+            if ((System.Uri.CheckHostName(serverName) == System.UriHostNameType.Unknown)) {
                 throw new System.ArgumentException("Hostname is invalid.", "serverName");
             }
             // Only ports 1 to 65535 are accepted; 0 is rejected.
             if (((serverPort < 1) 
                         || (serverPort > 65535))) {
-                throw idwzl.zezvl.qwuoi("serverPort", serverPort, "Port is out of range of valid values.");
+                throw new System.ArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
             }
             SslMode mode = security;
             // This switch only validates. It rejects any integer cast to SslMode that is not one
@@ -132,7 +133,7 @@ namespace Rebex.Net {
                 case SslMode.Explicit:
                     break;
                 default:
-                    throw idwzl.zezvl.qwuoi("security", security, "Invalid enum value.");
+                    throw new System.ArgumentOutOfRangeException("security", security, "Invalid enum value.");
             }
             this.hostName = serverName;
             this.port = serverPort;
@@ -140,7 +141,7 @@ namespace Rebex.Net {
             this.settings = new TelnetSettings();
             // The logger is created after all validation, with the shared default log writer. The
             // LogWriter property can replace that writer afterwards.
-            this.logger = new idwzl.ldhut(typeof(Telnet), default(int?), Rebex.Net.NetworkSession.DefaultLogWriter);
+            this.logger = new Rebex.ComponentLogger(typeof(Telnet), default(int?), null);
         }
         
         /// <summary>
@@ -199,10 +200,10 @@ namespace Rebex.Net {
         /// </summary>
         public Rebex.ILogWriter LogWriter {
             get {
-                return this.logger.zfozc;
+                return this.logger.Logger;
             }
             set {
-                this.logger.zfozc = value;
+                this.logger.Logger = value;
             }
         }
         
@@ -286,7 +287,7 @@ namespace Rebex.Net {
                 // Values below -1 are rejected. 0 and -1 both store -1 (infinite), and 1 to 999
                 // are raised to 1000, so setting 250 reads back as 1000.
                 if ((value < -1)) {
-                    throw idwzl.zezvl.qwuoi("value", value, "Timeout is out of range of valid values.");
+                    throw new System.ArgumentOutOfRangeException("value", value, "Timeout is out of range of valid values.");
                 }
                 else {
                     if ((value < 1)) {
@@ -406,7 +407,7 @@ namespace Rebex.Net {
                     this.pendingResult = asyncResult;
                     // The dispatcher is captured before the operation starts, so callbacks raised
                     // while it runs, such as certificate validation, go through it.
-                    this.dispatcher = idwzl.lgktn.mzhlx();
+                    this.dispatcher = System.Threading.SynchronizationContext.Current;
                     asyncResult.mdyla();
                     return asyncResult;
                 }
@@ -434,7 +435,7 @@ namespace Rebex.Net {
             idwzl.usfxh result = idwzl.usfxh.ddduj(asyncResult, client, methodName, methods);
             if ((client != null)) {
                 bool flag = false;
-                object obj;
+                object obj = default(object);
                 try {
                     System.Threading.Monitor.Enter(obj = client.syncRoot, ref flag);
                     // The busy state is cleared even when the operation failed, so a new Begin
@@ -477,7 +478,7 @@ namespace Rebex.Net {
                 action(argument);
             }
             else {
-                this.dispatcher.goiyp(action, argument);
+                this.dispatcher.Send(state => action(argument), null);
             }
         }
         
@@ -703,7 +704,7 @@ namespace Rebex.Net {
                 // The lock gives a consistent snapshot of the socket factory against concurrent
                 // Proxy and SetSocketFactory calls.
                 System.Threading.Monitor.Enter(obj = this.syncRoot, ref flag);
-                result = new idwzl.dyrlj(this.socketFactory, this, this.security, this.CreateTlsParameters(), options, columns, rows, Rebex.TerminalEmulation.ShellChannelOptions.TelnetOptions);
+                result = new TelnetShellChannel(this.socketFactory, this, this.security, this.CreateTlsParameters(), options, columns, rows, Rebex.TerminalEmulation.ShellChannelOptions.Shell | Rebex.TerminalEmulation.ShellChannelOptions.Terminal);
             }
             finally {
                 if (flag) {
@@ -859,7 +860,12 @@ namespace Rebex.Net {
     /// <summary>
     /// Represents an exception thrown by the <see cref="T:Rebex.Net.Telnet"/> component.
     /// </summary>
-    public class TelnetException : NetworkSessionException {
+    internal class TelnetException : NetworkSessionException {
+        /// <summary>
+        /// Gets the status of the error (the base NetworkSessionException holds none).
+        /// </summary>
+        public Rebex.Net.NetworkSessionExceptionStatus Status { get; private set; }
+        
         /// <summary>
         /// Initializes a new instance of the <see cref="TelnetException"/> class.
         /// </summary>
@@ -957,7 +963,7 @@ namespace idwzl {
         /// Initializes a new instance of the <see cref="hnjdo"/> class.
         /// </summary>
         internal hnjdo(Rebex.Net.ISocketFactory socketFactory, Rebex.Net.Telnet client, Rebex.Net.SslMode security, Rebex.Net.TlsParameters tlsParameters) : 
-                base(new dyrlj(socketFactory, client, security, tlsParameters, null, -1, -1, Rebex.TerminalEmulation.ShellChannelOptions.TelnetOptions)) {
+                base(new TelnetShellChannel(socketFactory, client, security, tlsParameters, null, -1, -1, Rebex.TerminalEmulation.ShellChannelOptions.Shell | Rebex.TerminalEmulation.ShellChannelOptions.Terminal)) {
             // The timeout is copied once at construction, so later changes to Telnet.Timeout do
             // not reach an existing shell.
             this.Timeout = client.Timeout;

@@ -387,7 +387,7 @@ namespace Rebex.TerminalEmulation
 		readonly Net.SslMode ssl_mode;
 		readonly ShellChannelOptions options;
 		readonly TerminalOptions term_options;
-		readonly TelnetLogger logger;
+		readonly ComponentLogger logger;
 		readonly bool local_echo;
 		readonly string termname;
 		TlsSocket ssl_url;
@@ -409,6 +409,8 @@ namespace Rebex.TerminalEmulation
 		InputState TelnetInputState;
 		bool channel_closed;
 		byte[] command_buffer;
+		// whether urgent (out-of-band) data comes inline, so a Data Mark marks a place in the data stream
+		bool supports_out_of_band;
 
 		/// <summary>
 		/// Initializes a new Telnet session object.
@@ -418,14 +420,14 @@ namespace Rebex.TerminalEmulation
 		/// <param name="sslMode">Whether and how to use TLS/SSL for protecting the communication.</param>
 		/// <param name="tlsParameters">TLS parameters.</param>
 		/// <param name="options">A set of protocol extensions to make available for the shell.</param>
-		internal TelnetShellChannel(ISocketFactory factory, Rebex.Net.Telnet parent, Rebex.Net.SslMode sslMode, TlsParameters tlsParameters, TerminalOptions termOptions = null, int termWidth = -1, int termHeight = -1, ShellChannelOptions options = ShellChannelOptions.CanChangeTerminalSize | ShellChannelOptions.CanSendBreak)
+		internal TelnetShellChannel(ISocketFactory factory, Rebex.Net.Telnet parent, Rebex.Net.SslMode sslMode, TlsParameters tlsParameters, TerminalOptions termOptions = null, int termWidth = -1, int termHeight = -1, ShellChannelOptions options = ShellChannelOptions.Shell | ShellChannelOptions.Terminal)
         {
-			LicenseInfo license;
+			LicenseType license;
 			try
 			{
-				license = LicenseVerifier.Verify(ProductInfo.GetCurrent());
+				license = przdo.vdyep.onwkl(sjqkt.TelnetProductInfo.GetProductInfo());
 			}
-			catch (LicenseException ex)
+			catch (przdo.syofb ex)
 			{
 				throw new Net.TelnetException(ex.Message);
 			}
@@ -456,17 +458,14 @@ namespace Rebex.TerminalEmulation
 				termname = TelnetShellChannel.DefaultTerminalName;
             }
 
-			this.logger = parent.Logger.CreateSessionLogger(null, instanceId);
+			this.logger = new ComponentLogger(typeof(Net.Telnet), instanceId, parent.LogWriter);
 
-			// wrap the socket factory (add the logging functionality)
-			factory = SocketHelper.CreateLoggingFactory(factory, logger);
-
-			// and create a new socket
-			this.url = factory.CreateSocket();
+			// create a new socket (a plain TCP socket when no factory is set)
+			this.url = factory != null ? factory.CreateSocket() : new TransportSocket();
 			url.Timeout = parent.Timeout;
 
-			LogInfo(LogLevel.Info, "Connecting to {0}:{1} using {2}.", parent.HostName, parent.Port, "Telnet");
-			LogWriterBase.WriteSessionInfo(logger, ProductInfo.GetCurrent(), license, typeof(Net.Telnet), instanceId);
+			Log(LogLevel.Info, "Connecting to {0}:{1} using {2}.", parent.HostName, parent.Port, "Telnet");
+			przdo.wxuft.jzbsq(logger, sjqkt.TelnetProductInfo.GetProductInfo(), license, typeof(Net.Telnet), instanceId);
 
 			try
 			{
@@ -500,7 +499,7 @@ namespace Rebex.TerminalEmulation
                         {
                             MakeSslConnection();
                         }
-                        catch (Net.TlsException ex)
+                        catch (Rebex.TlsException ex)
                         {
                             if (ex.Status == NetworkSessionExceptionStatus.Timeout || ex.Message.Equals("The operation was not completed within the specified time limit."))
                                 throw new Net.TelnetException("Timeout exceeded while waiting for server response. Make sure your server supports Telnet/SSL in implicit security mode, or try using explicit security mode instead.", ex, NetworkSessionExceptionStatus.Timeout);
@@ -530,9 +529,12 @@ namespace Rebex.TerminalEmulation
 						break;
 
                     default:
-						ProxySocket pSocket = url as ProxySocket;
-						if (pSocket != null)
+						TransportSocket pSocket = url as TransportSocket;
+						if (pSocket != null && pSocket.Socket != null)
+						{
 							pSocket.Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.OutOfBandInline, 1);
+							supports_out_of_band = true;
+						}
 
 						break;
                 }
@@ -578,7 +580,7 @@ namespace Rebex.TerminalEmulation
 		{
 			get
 			{
-				return base.EscapesCarriageReturn || (term_options != null && term_options.TelnetEscapesCarriageReturn);
+				return term_options != null && term_options.TelnetEscapesCarriageReturn;
 			}
 		}
 
@@ -622,20 +624,21 @@ namespace Rebex.TerminalEmulation
 
                 // The TLS socket wraps the existing connection, so any bytes already exchanged in
                 // plain text stay as they are.
-                url = Net.TlsSocket.CreateClientSocket(this.url, false);
+                url = new Net.TlsSocket(this.url);
+                url.RemoteHostname = parent.HostName;
                 url.Timeout = this.url.Timeout;
 
                 this.url = url;
                 this.ssl_url = url;
 			}
 
-			LogInfo(LogLevel.Debug, "Upgrading connection to {0}.", tls_parameters.ToSslVersionString());
+			Log(LogLevel.Debug, "Upgrading connection to {0}.", "TLS/SSL");
 
 			url.Parameters = tls_parameters;
 			url.LogWriter = logger;
 			url.Negotiate();
 
-			LogInfo(LogLevel.Debug, "Connection upgraded to {0}.", url.Cipher.Protocol);
+			Log(LogLevel.Debug, "Connection upgraded to {0}.", url.Cipher);
 		}
 
 
@@ -649,7 +652,6 @@ namespace Rebex.TerminalEmulation
 			switch (ex.Status)
 			{
 				case ProxySocketExceptionStatus.NameResolutionFailure:
-				case ProxySocketExceptionStatus.HostNotFound:
 					return new Rebex.Net.TelnetException(ex.Message, ex, Net.NetworkSessionExceptionStatus.NameResolutionFailure);
 				case ProxySocketExceptionStatus.ConnectFailure:
 					return new Rebex.Net.TelnetException(ex.Message, ex, Net.NetworkSessionExceptionStatus.ConnectFailure);
@@ -669,7 +671,7 @@ namespace Rebex.TerminalEmulation
 		Net.TelnetException ToTelnetExceptionFromSocketException(SocketException ex)
 		{
 			LogException(ex);
-			return new Rebex.Net.TelnetException(SocketErrorHelper.GetErrorMessage(ex), ex, Net.NetworkSessionExceptionStatus.UnclassifiableError);
+			return new Rebex.Net.TelnetException(ex.Message, ex, Net.NetworkSessionExceptionStatus.UnclassifiableError);
 		}
 
 
@@ -678,7 +680,7 @@ namespace Rebex.TerminalEmulation
 		/// </summary>
 		void LogException(Exception ex)
 		{
-			if (parent.Logger.Level <= LogLevel.Error)
+			if (parent.nopup.jadfm <= LogLevel.Error)
 				LogText(LogLevel.Error, ex.ToString());
 		}
 
@@ -688,22 +690,23 @@ namespace Rebex.TerminalEmulation
 		/// </summary>
 		void LogText(LogLevel level, string text)
 		{
-			logger.WriteLine(level, "Info", text);
+			logger.duujh(level, "Info", text);
 		}
 
 
 		void LogData(LogLevel level, string text, byte[] buffer, int index, int count)
 		{
-			logger.WriteLine(level, "Info", text, buffer, index, count);
+			logger.qhpxe(level, "Info", text, buffer, index, count);
 		}
 
 
 		/// <summary>
 		/// Logs an information of the given <paramref name="level"/>.
 		/// </summary>
-		internal override void LogInfo(LogLevel level, string format, params object[] args)
+		internal override void Log(LogLevel level, string format, params object[] args)
 		{
-			LogFormatter.WriteLine(logger, level, "Info", format, args);
+			if (logger.jadfm <= level)
+				logger.duujh(level, "Info", string.Format(System.Globalization.CultureInfo.InvariantCulture, format, args));
 		}
 		#endregion // ShellChannel members
 
@@ -726,10 +729,6 @@ namespace Rebex.TerminalEmulation
 		}
 
 
-		/// <summary>
-		/// Type of telnet channel end.
-		/// </summary>
-		internal override TerminalType TerminalType { get { return TerminalType.Telnet; } }
 
 
 		/// <summary>
@@ -796,10 +795,10 @@ namespace Rebex.TerminalEmulation
         {
             ISocket url = this.url;
 
-            if (url == null || SocketHelper.GetState(url) == SocketState.Closed)
-                return ShellChannelState.Closed;
+            if (url == null || !url.Connected)
+                return ShellChannelState.NotConnected;
 			
-            return ShellChannelState.Open;
+            return ShellChannelState.Connected;
         }
 
 
@@ -1048,7 +1047,7 @@ namespace Rebex.TerminalEmulation
 				while (sent < count)
 				{
 					int n = url.Send(buffer, offset, count, flags);
-					LogInfo(LogLevel.Debug, "Sent {0} byte(s) of data.", n);
+					Log(LogLevel.Debug, "Sent {0} byte(s) of data.", n);
 					LogData(LogLevel.Verbose, "Sent data: ", buffer, offset, n);
 
 					// A zero-byte send stops the loop, and the count sent so far is returned.
@@ -1202,7 +1201,7 @@ namespace Rebex.TerminalEmulation
 					LogText(LogLevel.Debug, "Channel has been closed.");
 				else
 				{
-					LogInfo(LogLevel.Debug, "Received {0} byte(s) of data.", recv);
+					Log(LogLevel.Debug, "Received {0} byte(s) of data.", recv);
 					LogData(LogLevel.Verbose, "Received data: ", buffer, offset, recv);
 				}
 
@@ -1228,7 +1227,7 @@ namespace Rebex.TerminalEmulation
         {
             term_width = width;
             term_height = height;
-            LogInfo(LogLevel.Debug, "Set terminal size to {0}x{1}.", width, height);
+            Log(LogLevel.Debug, "Set terminal size to {0}x{1}.", width, height);
 
 			OptionHandler window_size = NegotiateOption(TELNET_NEGOTIATE_ABOUT_WINDOW_SIZE).DoOptionHandler;
 			// If window size is already active, the new size is sent at once. Otherwise it is
@@ -1251,18 +1250,18 @@ namespace Rebex.TerminalEmulation
             // data.
             switch (this.term_options == null ? BreakSequence.Default : this.term_options.BreakSequence)
             {
-                case BreakSequence.AbortTelnetOutput:
+                case BreakSequence.ControlX:
                     Block_RealSend(ABORT_OUTPUT, 0, ABORT_OUTPUT.Length, SocketFlags.None);
                     break;
-                case BreakSequence.InterruptProcess:
+                case BreakSequence.ControlC:
                     Block_RealSend(INTERRUPT_PROCESS, 0, INTERRUPT_PROCESS.Length, SocketFlags.None);
                     break;
 
-                case BreakSequence.ProprietarySBreak:
+                case BreakSequence.TelnetBreakCode:
                     Block_RealSend(PROPRIETARY_SHELL_BREAK, 0, PROPRIETARY_SHELL_BREAK.Length, SocketFlags.None);
                     break;
 
-                case BreakSequence.Suspend:
+                case BreakSequence.ControlZ:
                     Block_RealSend(SUSPEND, 0, SUSPEND.Length, SocketFlags.None);
                     break;
 
@@ -1467,7 +1466,7 @@ namespace Rebex.TerminalEmulation
 						ts = NegotiateOption(c);
 						OptionHandler h = ts.WillOptionHandler;
 
-						LogInfo(LogLevel.Debug, "Received WILL option for: {0} (0x{1:X2}).", h.Name, h.Code);
+						Log(LogLevel.Debug, "Received WILL option for: {0} (0x{1:X2}).", h.Name, h.Code);
 						switch (c)
 						{
 							case TELNET_BINARY:
@@ -1503,9 +1502,9 @@ namespace Rebex.TerminalEmulation
 
 						string c1 = TelnetInputState == InputState.WONT ? "WON'T" : "DON'T";
 
-						LogInfo(LogLevel.Debug, "Received {0} option for: {1} (0x{2:X2}).", c1, h1.Name, h1.Code);
+						Log(LogLevel.Debug, "Received {0} option for: {1} (0x{2:X2}).", c1, h1.Name, h1.Code);
 						h1.State = OptionState.REFUSED;
-						LogInfo(LogLevel.Debug, "Refused: {0} (0x{1:X2}).", h1.Name, h1.Code);
+						Log(LogLevel.Debug, "Refused: {0} (0x{1:X2}).", h1.Name, h1.Code);
 
 						// In explicit mode, a refusal of AUTHENTICATION before TLS has started
 						// means TLS cannot be set up, so the connection attempt fails.
@@ -1523,7 +1522,7 @@ namespace Rebex.TerminalEmulation
 						ts = NegotiateOption(c);
 						OptionHandler h2 = ts.DoOptionHandler;
 
-						LogInfo(LogLevel.Debug, "Received DO option for: {0} (0x{1:X2}).", h2.Name, h2.Code);
+						Log(LogLevel.Debug, "Received DO option for: {0} (0x{1:X2}).", h2.Name, h2.Code);
 						switch (c)
 						{
 							case TELNET_BINARY:
@@ -1610,7 +1609,7 @@ namespace Rebex.TerminalEmulation
 
 							default:
 								// error, but still a valid end of subnegotiation
-								LogInfo(LogLevel.Error, "Unexpected byte ({0:X2}) received during option subnegotiation.", c);
+								Log(LogLevel.Error, "Unexpected byte ({0:X2}) received during option subnegotiation.", c);
 								TelnetInputState = InputState.NORMAL;
 								break;
 						}
@@ -1694,12 +1693,12 @@ namespace Rebex.TerminalEmulation
 			{
 				CommandBuffer[1] = h.AcceptCode;
 				CommandBuffer[2] = h.Code;
-				LogInfo(LogLevel.Debug, "Sending {0} accept option for: {1} (0x{2:X2}).", h.AcceptCommand, h.Name, h.Code);
+				Log(LogLevel.Debug, "Sending {0} accept option for: {1} (0x{2:X2}).", h.AcceptCommand, h.Name, h.Code);
 				Block_RealSend(CommandBuffer, 0, 3, SocketFlags.None);
 			}
 
 			h.State = OptionState.ACTIVE;
-			LogInfo(LogLevel.Debug, "Accepted: {0} (0x{1:X2}).", h.Name, h.Code);
+			Log(LogLevel.Debug, "Accepted: {0} (0x{1:X2}).", h.Name, h.Code);
 		}
 
 
@@ -1711,12 +1710,12 @@ namespace Rebex.TerminalEmulation
 		{
 			CommandBuffer[1] = h.RefuseCode;
 			CommandBuffer[2] = h.Code;
-			LogInfo(LogLevel.Debug, "Sending {0} refuse option for: {1} (0x{2:X2}).", h.RefuseCommand, h.Name, h.Code);
+			Log(LogLevel.Debug, "Sending {0} refuse option for: {1} (0x{2:X2}).", h.RefuseCommand, h.Name, h.Code);
 			Block_RealSend(CommandBuffer, 0, 3, SocketFlags.None);
 
 			h.State = OptionState.REFUSED;
 
-			LogInfo(LogLevel.Debug, "Refused: {0} (0x{1:X2}).", h.Name, h.Code);
+			Log(LogLevel.Debug, "Refused: {0} (0x{1:X2}).", h.Name, h.Code);
 		}
 
 
@@ -1733,7 +1732,7 @@ namespace Rebex.TerminalEmulation
 				case OptionState.REFUSED:
 					CommandBuffer[1] = h.AcceptCode;
 					CommandBuffer[2] = h.Code;
-					LogInfo(LogLevel.Debug, "Sending {0} request option for: {1} (0x{2:X2}).", h.AcceptCommand, h.Name, h.Code);
+					Log(LogLevel.Debug, "Sending {0} request option for: {1} (0x{2:X2}).", h.AcceptCommand, h.Name, h.Code);
 					Block_RealSend(CommandBuffer, 0, 3, SocketFlags.None);
 					h.State = OptionState.REQUESTED;
 					break;
@@ -1760,7 +1759,7 @@ namespace Rebex.TerminalEmulation
 						b[j++] = TELNET_COMMAND_ESCAPE;
 						b[j++] = TELNET_SUBNEGOTIATION_END;
 
-						LogInfo(LogLevel.Debug, "Sending subnegotiation Terminal Type ({0}).", name);
+						Log(LogLevel.Debug, "Sending subnegotiation Terminal Type ({0}).", name);
 						Block_RealSend(b, 0,  j, SocketFlags.None);
 					}
 					break;
@@ -1775,7 +1774,7 @@ namespace Rebex.TerminalEmulation
 						b[j++] = TELNET_COMMAND_ESCAPE;
 						b[j++] = TELNET_SUBNEGOTIATION_END;
 
-						LogInfo(LogLevel.Debug, "Sending subnegotiation About Window Size ({0}).", size);
+						Log(LogLevel.Debug, "Sending subnegotiation About Window Size ({0}).", size);
 						Block_RealSend(b, 0, j, SocketFlags.None);
 					}
 					break;
@@ -1791,7 +1790,7 @@ namespace Rebex.TerminalEmulation
 						b[j++] = TELNET_COMMAND_ESCAPE;
 						b[j++] = TELNET_SUBNEGOTIATION_END;
 
-						LogInfo(LogLevel.Debug, "Sending subnegotiation Terminal Speed ({0}).", speed);
+						Log(LogLevel.Debug, "Sending subnegotiation Terminal Speed ({0}).", speed);
 						Block_RealSend(b, 0, j, SocketFlags.None);
 					}
 					break;
@@ -1829,7 +1828,7 @@ namespace Rebex.TerminalEmulation
 						b[j++] = TELNET_COMMAND_ESCAPE;
 						b[j++] = TELNET_SUBNEGOTIATION_END;
 
-						LogInfo(LogLevel.Debug, "Sending subnegotiation New-Environment ({0} variable{1}).", count, count == 1 ? "" : "s");
+						Log(LogLevel.Debug, "Sending subnegotiation New-Environment ({0} variable{1}).", count, count == 1 ? "" : "s");
 						Block_RealSend(b, 0, j, SocketFlags.None);
 					}
 					break;

@@ -17,6 +17,8 @@ namespace Rebex.Net
 	[Flags]
 	public enum Pop3Extensions : long
 	{
+		None = 0,
+
 		/// <summary>
 		/// APOP authentication support.
 		/// </summary>
@@ -247,6 +249,8 @@ namespace Rebex.Net
 	[Flags]
 	public enum Pop3ListFields
 	{
+		None = 0,
+
 		/// <summary>
 		/// Sequence number of the message in the maildrop.
 		/// </summary>

@@ -4,13 +4,14 @@ using System.IO;
 
 using Rebex.Mail;
 using Rebex.Mime;
+using asyncFunctions = RebexTools.Pop3Methods;
 
 namespace Rebex.Net
 {
 	/// <summary>
 	/// POP3 client component, asynchronous pattern methods.
 	/// </summary>
-	public partial class Pop3 : NetworkSession, IDisposable
+	internal partial class Pop3 : NetworkSession, IDisposable
 	{
 		/// <summary>
 		/// Begins an asynchronous operation that connects to a POP3 server.
@@ -42,7 +43,7 @@ namespace Rebex.Net
 			if (serverName.Trim().Length == 0)
 				throw new ArgumentException("Hostname cannot be empty.", "serverName");
 			if (serverPort < 1 || serverPort > 65535)
-				throw RebexTools.CreateOutOfRange("serverPort", serverPort, "Port is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
 			AsyncCallback callback1 = callback;
 			object state1 = state;
 			// The worker calls this method through reflection with p as the argument list, so the
@@ -276,7 +277,7 @@ namespace Rebex.Net
 			// Checked on the caller's thread so bad input throws at once instead of surfacing in
 			// End.
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			AsyncCallback callback1 = callback;
 			object state1 = state;
@@ -583,7 +584,7 @@ namespace Rebex.Net
 		public IAsyncResult BeginGetMimeMessage(int sequenceNumber, AsyncCallback callback, object state)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 			AsyncCallback callback1 = callback;
 			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMimeMessage;
@@ -629,7 +630,7 @@ namespace Rebex.Net
 		public IAsyncResult BeginGetMailMessage(int sequenceNumber, AsyncCallback callback, object state)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 			AsyncCallback callback1 = callback;
 			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMailMessage;
@@ -681,7 +682,7 @@ namespace Rebex.Net
 		public IAsyncResult BeginGetMessage(int sequenceNumber, string fileName, AsyncCallback callback, object state)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			if (fileName == null)
 				throw new ArgumentNullException("fileName");
@@ -722,7 +723,7 @@ namespace Rebex.Net
 		public IAsyncResult BeginGetMessage(int sequenceNumber, Stream output, AsyncCallback callback, object state)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 			if (output == null)
 				throw new ArgumentNullException("output");
 			if (!output.CanWrite)
@@ -782,7 +783,7 @@ namespace Rebex.Net
 			if (fields == Pop3ListFields.None)
 				throw new ArgumentException("No fields specified.", "fields");
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 			AsyncCallback callback1 = callback;
 			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMessageInfo;
@@ -832,7 +833,7 @@ namespace Rebex.Net
 		public IAsyncResult BeginGetMessageHeaders(int sequenceNumber, Stream output, AsyncCallback callback, object state)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 			if (output == null)
 				throw new ArgumentNullException("output");
 			if (!output.CanWrite)
@@ -948,7 +949,7 @@ namespace Rebex.Net
 			if (serverName.Trim().Length == 0)
 				throw new ArgumentException("Hostname cannot be empty.", "serverName");
 			if (serverPort < 1 || serverPort > 65535)
-				throw RebexTools.CreateOutOfRange("serverPort", serverPort, "Port is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
 
 			AsyncCallback callback1 = callback;
 			object state1 = state;

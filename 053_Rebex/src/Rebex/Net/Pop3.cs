@@ -15,6 +15,11 @@ using Rebex.IO;
 using Rebex.Mail;
 using Rebex.Mime;
 using Rebex.Security.Authentication;
+using Authentication;
+using Pop3Client;
+using RebexTools;
+using Pop3LogCategory = Pop3Client.LogCategory;
+using AsyncOp = Pop3Internal.ReflectionAsyncResult;
 
 namespace Rebex.Net
 {
@@ -24,7 +29,7 @@ namespace Rebex.Net
 	/// <example>
 	/// [For an example, see <see cref="M:Rebex.Net.Pop3.GetMessageList(Rebex.Net.Pop3ListFields)" />. ]
 	/// </example>
-	public partial class Pop3 : NetworkSession, IDisposable
+	internal partial class Pop3 : NetworkSession, IDisposable
 	{
 		#region members
 
@@ -342,7 +347,7 @@ namespace Rebex.Net
 				// -1 means infinite. 0 also becomes infinite, and values 1 to 999 are raised to
 				// 1000; for example 250 is stored as 1000.
 				if (value < -1)
-					throw RebexTools.CreateOutOfRange("value", value, "Timeout is out of range of valid values.");
+					throw new ArgumentOutOfRangeException("value", value, "Timeout is out of range of valid values.");
 				if (value < 1)
 					value = -1;
 				else if (value < 1000)
@@ -949,7 +954,7 @@ namespace Rebex.Net
 			// WindowsCE test
 			if (Environment.OSVersion.Platform == PlatformID.WinCE)
 			{
-				throw new NotSupportedException(SR.WrongPlatform);
+				throw new NotSupportedException(Pop3Messages.WrongPlatform);
 			}
 
 			ResetMembers();
@@ -1163,7 +1168,7 @@ namespace Rebex.Net
 				async = new AsyncOp(this, api, callback, state, args);
 				// Work is started before _async is stored, but both happen inside the lock; code
 				// that needs _async waits on _sync first.
-				async.BeginWork();
+				async.StartThread();
 
 				_async = async;
 				_locked = true;
@@ -1187,7 +1192,7 @@ namespace Rebex.Net
 				);
 
 			// release pending call
-			object result = asyncOp.EndWork(this, call);
+			object result = asyncOp.EndInvoke(this, call);
 
 			// The lock is released before rethrowing so the instance can be used again after a
 			// failed async call.
@@ -1604,11 +1609,11 @@ namespace Rebex.Net
 			if (serverName.Length == 0)
 				throw new ArgumentException("Hostname cannot be empty.", "serverName");
 
-			if (!Rebex.Net.ProxySocket.IsValidHost(serverName))
+			if (Uri.CheckHostName(serverName) == UriHostNameType.Unknown)
 				throw new ArgumentException("Hostname is invalid.", "serverName");
 
 			if (serverPort < 1 || serverPort > 65535)
-				throw RebexTools.CreateOutOfRange("serverPort", serverPort, "Port is out of range of valid values.");
+				throw new ArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
 
 			// Arguments are checked before the lock is taken, so bad input never leaves the
 			// instance locked.
@@ -1642,7 +1647,7 @@ namespace Rebex.Net
 						if (parameters == null)
 							parameters = new TlsParameters();
 						else
-							parameters = parameters.Clone();
+							parameters = (TlsParameters)parameters.Clone();
 
 						// An empty CommonName defaults to the host name.
 						if (parameters.CommonName == null || parameters.CommonName.Length == 0)
@@ -2056,12 +2061,12 @@ namespace Rebex.Net
 						response = ExecuteCommand("AUTH DIGEST-MD5", false, false);
 						// The Base64 challenge after "+ " goes to the authenticator; "pop3" is the
 						// service name in the digest.
-						DigestMD5Authenticator digest = new DigestMD5Authenticator(response, "pop3");
-						string answer = digest.CreateResponse(user, password);
+						DigestMd5Authenticator digest = new DigestMd5Authenticator(response, "pop3");
+						string answer = digest.GetResponse(user, password);
 						answer = ExecuteCommand(answer, false);
 						// Mutual authentication: the server's rspauth must check out before the
 						// empty final reply is sent.
-						if (!digest.VerifyServerResponse(answer))
+						if (!digest.ValidateServerResponse(answer))
 							throw new Pop3Exception("Bad DIGEST-MD5 response was received from the server.", Pop3ExceptionStatus.OperationFailure);
 						ExecuteCommand("", false);
 					}
@@ -2077,7 +2082,7 @@ namespace Rebex.Net
 						string variant = method.ToString().Substring(4);
 						response = ExecuteCommand("AUTH CRAM-" + variant, false, false);
 						byte[] challenge = Convert.FromBase64String(response);
-						HmacMD5Hasher hmac = new HmacMD5Hasher(_encoding.GetBytes(password));
+						HmacMd5 hmac = new HmacMd5(_encoding.GetBytes(password));
 						byte[] digest = hmac.ComputeHash(challenge);
 						string hex = BitConverter.ToString(digest).Replace("-", "").ToLower(CultureInfo.InvariantCulture);
 						// CRAM-MD5 reply is "user hexdigest" in Base64, where the digest is
@@ -2106,7 +2111,7 @@ namespace Rebex.Net
 							{
 								// With null user and password, as from Login(method), SSPI uses
 								// the current Windows credentials.
-								auth = new SspiAuthentication("NTLM", SspiDataRepresentation.Native, this.ServerName, SspiRequirements.None, user, password, null);
+								auth = new SspiAuthentication("NTLM", SspiCredentialUsage.Outbound, SspiDataRepresentation.Native, this.ServerName, (SspiRequirements)0, user, password, null);
 								ExecuteCommand("AUTH NTLM", false);
 							}
 							else
@@ -2125,7 +2130,7 @@ namespace Rebex.Net
 								if (target == null && package != "NTLM")
 									target = "pop3/" + this.ServerName;
 
-								auth = new SspiAuthentication(package, SspiDataRepresentation.Network, target, SspiRequirements.Connection | SspiRequirements.Integrity, user, password, domain);
+								auth = new SspiAuthentication(package, SspiCredentialUsage.Outbound, SspiDataRepresentation.Network, target, SspiRequirements.Connection | SspiRequirements.Integrity, user, password, domain);
 								ExecuteCommand("AUTH GSSAPI", false);
 							}
 
@@ -2427,7 +2432,7 @@ namespace Rebex.Net
 				throw new IOException("Stream is not writable.");
 
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			CheckAsync();
 
@@ -2475,7 +2480,7 @@ namespace Rebex.Net
 				{
 					CheckAuthenticated();
 					string stat = ExecuteCommand("STAT", false);
-					Pop3ResponseParser.ParseMessageSize(stat, out _messageCount, out _mailboxSize);
+					Pop3ResponseParser.ParseNumberAndLength(stat, out _messageCount, out _mailboxSize);
 				}
 
 				count = _messageCount;
@@ -2584,7 +2589,7 @@ namespace Rebex.Net
 		public void Delete(int sequenceNumber)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			CheckAsync();
 
@@ -2751,8 +2756,8 @@ namespace Rebex.Net
 					{
 						Pop3MessageInfo mm1 = (Pop3MessageInfo)listing1[item];
 						Pop3MessageInfo mm = new Pop3MessageInfo(mm1.SequenceNumber, mm1.UniqueId, mm1.Length);
-						mm.SetValidFields(fields);
-						list.InternalAdd(mm, warnOnDups);
+						mm.RefreshFields(fields);
+						list.AddInternal(mm, warnOnDups);
 					}
 				}
 				else
@@ -2785,8 +2790,8 @@ namespace Rebex.Net
 								mm = new Pop3MessageInfo(mm1.SequenceNumber, mm1.UniqueId, mm2.Length);
 							}
 
-							mm.SetValidFields(fields);
-							list.InternalAdd(mm, warnOnDups);
+							mm.RefreshFields(fields);
+							list.AddInternal(mm, warnOnDups);
 
 							// move both indexes
 							item1++;
@@ -2887,7 +2892,7 @@ namespace Rebex.Net
 		public long GetMessage(int sequenceNumber, string fileName)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			if (fileName == null)
 				throw new ArgumentNullException("fileName");
@@ -2975,7 +2980,7 @@ namespace Rebex.Net
 		public Pop3MessageInfo GetMessageInfo(int sequenceNumber, Pop3ListFields fields)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			if (fields == Pop3ListFields.None)
 				throw new ArgumentException("No fields specified.", "fields");
@@ -3013,7 +3018,7 @@ namespace Rebex.Net
 					mi = new Pop3MessageInfo(sequenceNumber, uid, length);
 				}
 
-				mi.SetValidFields(fields);
+				mi.RefreshFields(fields);
 				return mi;
 			}
 			catch (Exception e)
@@ -3086,7 +3091,7 @@ namespace Rebex.Net
 		public long GetMessageHeaders(int sequenceNumber, Stream output)
 		{
 			if (sequenceNumber <= 0)
-				throw RebexTools.CreateOutOfRange("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
+				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
 			if (output == null)
 				throw new ArgumentNullException("output");
@@ -3207,7 +3212,7 @@ namespace Rebex.Net
 			int mindex;
 			long size;
 
-			Pop3ResponseParser.ParseMessageSize(response, out mindex, out size);
+			Pop3ResponseParser.ParseNumberAndLength(response, out mindex, out size);
 
 			// fix: non-standard reply
 			if (mindex != sequenceNumber)
@@ -3231,7 +3236,7 @@ namespace Rebex.Net
 			int mindex;
 			string uid;
 
-			Pop3ResponseParser.ParseMessageUid(response, out mindex, out uid);
+			Pop3ResponseParser.ParseNumberAndUniqueId(response, out mindex, out uid);
 
 			// fix: non-standard reply
 			if (mindex != sequenceNumber)
@@ -3306,7 +3311,7 @@ namespace Rebex.Net
 						{
 							int mindex;
 							long size;
-							Pop3ResponseParser.ParseMessageSize(line, out mindex, out size);
+							Pop3ResponseParser.ParseNumberAndLength(line, out mindex, out size);
 
 							// add
 							list.Add(new Pop3MessageInfo(mindex, null, size));
@@ -3365,7 +3370,7 @@ namespace Rebex.Net
 						{
 							int index;
 							string uid;
-							Pop3ResponseParser.ParseMessageUid(line, out index, out uid);
+							Pop3ResponseParser.ParseNumberAndUniqueId(line, out index, out uid);
 
 							// add
 							Pop3MessageInfo info = new Pop3MessageInfo(index, uid, 0);
@@ -3547,7 +3552,7 @@ namespace Rebex.Net
 				{
 					// Without a proxy the socket reports its own state; 10054 (connection reset)
 					// stands for any state other than Connected.
-					if (socket.GetConnectionState() != SocketState.Connected)
+					if (((ISocketExt)socket).GetConnectionState() != SocketState.Connected)
 						return new SocketException(10054);
 					return null;
 				}

@@ -120,7 +120,7 @@ namespace Rebex.Net
 		/// </summary>
 		[SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", Justification = "We know for sure socketException is never null.")]
 		internal Pop3Exception(SocketException socketException, Pop3ExceptionStatus status)
-			: this(ProxySocketException.GetSocketExceptionMessage(socketException), socketException, status)
+			: this(socketException.Message, socketException, status)
 		{
 		}
 	}

@@ -99,7 +99,7 @@ namespace Rebex.Net
 		{
 			// Wraps the untyped list enumerator; modifying the collection during enumeration
 			// invalidates it as with ArrayList.
-			return CollectionTools.EnumeratorHelper.Cast<Pop3MessageInfo>(((IEnumerable)this).GetEnumerator());
+			return global::Helpers.EnumeratorAdapter.Wrap<Pop3MessageInfo>(((IEnumerable)this).GetEnumerator());
 		}
 
 		/// <summary>
@@ -313,7 +313,7 @@ namespace Rebex.Net
 				// Checked explicitly so the caller gets a message naming the index rather than the
 				// ArrayList exception.
 				if (index < 0 || index >= _list.Count)
-					throw RebexTools.Throw.ArgumentOutOfRangeException("index", index, "Index is out of the bounds of an array.");
+					throw new ArgumentOutOfRangeException("index", index, "Index is out of the bounds of an array.");
 
 				var message = (Pop3MessageInfo)_list[index];
 
