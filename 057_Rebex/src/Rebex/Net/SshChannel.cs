@@ -127,6 +127,10 @@ namespace Rebex.Net
 		{
 			get
 			{
+				// the server sends the exit status after the end of the data and before the close: after the end
+				// of the data, wait for the one or the other
+				for (int start = Environment.TickCount; !((GEA)channel).ExitStatus.HasValue && eof && !closed && session.IsConnected && Environment.TickCount - start < 5000; )
+					Thread.Sleep(10);
 				int? code = ((GEA)channel).ExitStatus;
 				return code.HasValue ? new SshChannelExitStatus(code.Value) : null;
 			}
