@@ -14,9 +14,18 @@ using Xunit;
 namespace Tests.Part002;
 
 /// <summary>
+/// The tests that read the console's output run alone, so that no other test writes into it.
+/// </summary>
+[CollectionDefinition("Console", DisableParallelization = true)]
+public class ConsoleCollection
+{
+}
+
+/// <summary>
 /// The start's verbs, joined as SftpServerCli.Main joins them: parse, take the verb's options, build
 /// the container, hand the verb to ConsoleAppVerbHandler.
 /// </summary>
+[Collection("Console")]
 public partial class StartTests
 {
 	// A "data" folder beside the program holds its users' database (AppPaths.DataDirectory). Made when the
