@@ -55,6 +55,7 @@ public class TerminalControlTests : IDisposable
 		var info = new ProcessStartInfo("xvfb-run")
 		{
 			RedirectStandardOutput = true,
+			RedirectStandardError = true,
 			UseShellExecute = false,
 		};
 		string run = "mono \"$0\" \"exec:sh $1\" \"$2\"";
@@ -62,9 +63,18 @@ public class TerminalControlTests : IDisposable
 			run += " & xdotool search --sync --name Terminal windowfocus --sync " + keys + "; wait";
 		foreach (string argument in new[] { "-a", "sh", "-c", run, FindExample(), scriptPath, image })
 			info.ArgumentList.Add(argument);
-		using Process process = Process.Start(info);
-		string output = process.StandardOutput.ReadToEnd();
-		Assert.True(process.WaitForExit(60000), "the example did not close");
+		// xvfb-run now and then fails to bring up its X server under load and ends at once with nothing written:
+		// then it is run again
+		string output = "", errors = "";
+		for (int attempt = 0; attempt < 3 && output.Length == 0; attempt++)
+		{
+			using Process process = Process.Start(info);
+			var errorsRead = process.StandardError.ReadToEndAsync();
+			output = process.StandardOutput.ReadToEnd();
+			Assert.True(process.WaitForExit(60000), "the example did not close");
+			errors += errorsRead.Result;
+		}
+		Assert.True(output.Length > 0, errors);
 		return output;
 	}
 
