@@ -1,5 +1,6 @@
 using System;
 using Rebex;
+using LibraryInfo = przdo.yanmq;
 
 internal static class Library
 {
@@ -15,6 +16,6 @@ internal static class Library
 	private const string Platform = ".NET Framework 4.0-4.8";
 	public static LibraryInfo GetInfo ()
 	{
-		return new LibraryInfo (LibraryId.Imap, Name, Build, Version, Platform);
+		return new LibraryInfo ((przdo.uotis)LibraryId.Imap, Name, Build, Version, Platform, (przdo.gmpnf)1); // the evaluation kind, as the other products' descriptors
 	}
 }

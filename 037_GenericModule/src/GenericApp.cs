@@ -1701,9 +1701,9 @@ namespace GenericModule
             try
             {
                 IPAddress Host = IPAddress.Loopback;
-                if (module.Settings.App.RCONSelectIPMethod == GenericModuleConfig.SelectIPMethod.AssumeBinding)
+                if (module.Settings.App.RCONSelectIPMethod == GenericModuleConfig.RCONIPSelectMethod.Default)
                 {
-                    // AssumeBinding connects to the configured address, except that an "any"
+                    // Default connects to the configured address, except that an "any"
                     // address falls back to loopback, which cannot be a connect target.
                     var HostIP = IPAddress.TryParse(module.Settings.App.ApplicationIPBinding, out var ip) && !ip.Equals(IPAddress.Any) ? ip : IPAddress.Loopback;
                     Host = HostIP;

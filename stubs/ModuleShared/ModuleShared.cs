@@ -33,9 +33,30 @@ namespace ModuleShared
 
         public static ActionResult Failure => new ActionResult(false);
 
-        public static ActionResult FailureReason(string reason) => new ActionResult(false, reason);
+        /// <summary>A failure, with a page that tells more (and that page's title) when given.</summary>
+        public static ActionResult FailureReason(string reason, string helpUrl = null, string helpTitle = null) => new ActionResult(false, reason);
 
         public override string ToString() => Status ? "Success" : "Failure: " + Reason;
+
+        /// <summary>An action that is done at once, handed where a task of its result is awaited.</summary>
+        public static implicit operator Task<ActionResult>(ActionResult result) => Task.FromResult(result);
+
+        public static implicit operator ActionResult(bool status) => new ActionResult(status);
+    }
+
+    /// <summary>The result of an action with a value, given on success and on failure.</summary>
+    public class ActionResult<T> : ActionResult
+    {
+        public T Result { get; }
+
+        public ActionResult(bool status, string reason, T result) : base(status, reason)
+        {
+            Result = result;
+        }
+
+        public static ActionResult<T> Success(T result) => new ActionResult<T>(true, "", result);
+
+        public static ActionResult<T> FailureReason(string reason, T result) => new ActionResult<T>(false, reason, result);
     }
 
     public enum TaskState
@@ -124,7 +145,7 @@ namespace ModuleShared
         }
 
         /// <summary>A task that failed before it started.</summary>
-        public static new RunningTask FailureReason(string reason) => new RunningTask(reason);
+        public static new RunningTask FailureReason(string reason, string helpUrl = null, string helpTitle = null) => new RunningTask(reason);
 
         /// <summary>Runs the work on the thread pool; a task that the work does not end itself ends as completed, or
         /// as failed with the exception's message.</summary>
@@ -144,6 +165,14 @@ namespace ModuleShared
             });
             return this;
         }
+
+        /// <summary>Runs the work on the thread pool; the work ends the task itself, or it ends as completed (failed
+        /// with the exception's message).</summary>
+        public RunningTask Run(Action<RunningTask> work) => RunAsync(task =>
+        {
+            work(task);
+            return Task.CompletedTask;
+        });
 
         public void End(TaskState state, string reason = "")
         {
@@ -172,7 +201,7 @@ namespace ModuleShared
         }
 
         /// <summary>Waits for the task's end (a timeout of 0 waits without limit).</summary>
-        public async Task<TaskState> WaitForCompletionAsync(int timeoutMilliseconds)
+        public async Task<TaskState> WaitForCompletionAsync(int timeoutMilliseconds = 0)
         {
             if (timeoutMilliseconds > 0)
                 await Task.WhenAny(done.Task, Task.Delay(timeoutMilliseconds));
@@ -184,7 +213,7 @@ namespace ModuleShared
 
     public interface IRunningTasksManager
     {
-        RunningTask CreateTask(string name, string description, bool isPrimaryTask = false, bool allowCancel = false, bool fastDismiss = false);
+        RunningTask CreateTask(string name, string description = "", bool isPrimaryTask = false, bool allowCancel = false, bool fastDismiss = false, bool isFastUpdate = false);
         RunningTask RunAsync(Func<RunningTask, Task> work);
     }
 
@@ -198,7 +227,7 @@ namespace ModuleShared
             get { lock (tasks) return tasks.ToList(); }
         }
 
-        public RunningTask CreateTask(string name, string description, bool isPrimaryTask = false, bool allowCancel = false, bool fastDismiss = false)
+        public RunningTask CreateTask(string name, string description = "", bool isPrimaryTask = false, bool allowCancel = false, bool fastDismiss = false, bool isFastUpdate = false)
         {
             var task = new RunningTask(this, name, description) { AllowCancel = allowCancel, FastDismiss = fastDismiss };
             lock (tasks)
@@ -226,6 +255,8 @@ namespace ModuleShared
         void Error(string message);
         void WriteException(Exception ex);
         void WriteExceptionDebug(Exception ex);
+        void Chat(string user, string message);
+        void ConsoleOutput(string line);
     }
 
     /// <summary>The host's log, kept in memory as "LEVEL: message" lines.</summary>
@@ -251,6 +282,8 @@ namespace ModuleShared
         public void Error(string message) => Write("ERROR", message);
         public void WriteException(Exception ex) => Write("ERROR", ex.ToString());
         public void WriteExceptionDebug(Exception ex) => Write("DEBUG", ex.ToString());
+        public void Chat(string user, string message) => Write("CHAT", user + ": " + message);
+        public void ConsoleOutput(string line) => Write("CONSOLE", line);
     }
 
     public enum ApplicationState
@@ -276,6 +309,7 @@ namespace ModuleShared
         ApplicationState State { get; }
         string BaseDirectory { get; }
         Task<ActionResult> Start();
+        void Stop();
         Task StopAndWaitAsync(int timeoutMilliseconds);
     }
 
@@ -347,7 +381,7 @@ namespace ModuleShared
 
     public interface IPluginMessagePusher
     {
-        void Push(string message, object data = null, int expireAfterSeconds = 0, string link = null);
+        void Push(string message, object data = null, int expireAfterSeconds = 0, string link = null, string source = null);
     }
 
     /// <summary>The messages that plug-ins push to the host's clients.</summary>
@@ -355,7 +389,7 @@ namespace ModuleShared
     {
         public List<string> Messages { get; } = new List<string>();
 
-        public void Push(string message, object data = null, int expireAfterSeconds = 0, string link = null)
+        public void Push(string message, object data = null, int expireAfterSeconds = 0, string link = null, string source = null)
         {
             lock (Messages)
                 Messages.Add(message);
@@ -386,6 +420,7 @@ namespace ModuleShared
     public interface IConfigSerializer
     {
         T Load<T>() where T : new();
+        void Save<T>(T store);
     }
 
     /// <summary>Plug-in settings: each store is made with its defaults, or given by the test.</summary>
@@ -394,6 +429,9 @@ namespace ModuleShared
         private readonly Dictionary<Type, object> stores = new Dictionary<Type, object>();
 
         public void Set<T>(T store) => stores[typeof(T)] = store;
+
+        /// <summary>Keeps the store as the plug-in saved it (the next Load gives it back).</summary>
+        public void Save<T>(T store) => Set(store);
 
         public T Load<T>() where T : new()
         {
@@ -427,6 +465,7 @@ namespace ModuleShared
     {
         SupportedOS OS { get; }
         Architecture SystemType { get; }
+        VirtualizationType Virtualization { get; }
     }
 
     public class PlatformInfo : IPlatformInfo
@@ -440,6 +479,8 @@ namespace ModuleShared
             System.Runtime.InteropServices.Architecture.Arm64 => Architecture.ARM64,
             _ => Architecture.x64,
         };
+
+        public VirtualizationType Virtualization => File.Exists("/.dockerenv") ? VirtualizationType.Docker : File.Exists("/run/.containerenv") ? VirtualizationType.Podman : VirtualizationType.None;
     }
 
     /// <summary>Features of the instance's licence.</summary>
@@ -560,6 +601,31 @@ namespace ModuleShared
         public bool LinuxRequiresBufferFix { get; set; }
         public bool SensitiveCommandLine { get; set; }
         public bool MetricsMontioring { get; set; }
+        public bool Win32CAUnityCompatibility { get; set; }
+
+        /// <summary>Output that the host's own helper processes write, kept out of every console.</summary>
+        public static IDictionary<string, string> HiddenSubs { get; } = new Dictionary<string, string>();
+
+        /// <summary>The process that stands for the application when this one only launched it.</summary>
+        public System.Diagnostics.Process MonitoredProcess { get; private set; }
+
+        public void UpdateMonitorProc(System.Diagnostics.Process process) => MonitoredProcess = process;
+
+        /// <summary>Windows' console CTRL+C; there is no Windows console here, so it is not sent.</summary>
+        public bool SendWin32CTRLC() => false;
+
+        /// <summary>Waits for a process's exit, at most the time given.</summary>
+        public static async Task WaitForExitAsync(System.Diagnostics.Process process, int timeoutMilliseconds)
+        {
+            using var timeout = new CancellationTokenSource(timeoutMilliseconds);
+            try
+            {
+                await process.WaitForExitAsync(timeout.Token);
+            }
+            catch (OperationCanceledException)
+            {
+            }
+        }
     }
 
     public static class Utilities
@@ -807,6 +873,8 @@ namespace ModuleShared
 
         /// <summary>Waits for a task whose result nobody awaits, so that its exceptions are not lost.</summary>
         public static void UnwrapTask(this Task task) => task.GetAwaiter().GetResult();
+
+        public static T UnwrapTask<T>(this Task<T> task) => task.GetAwaiter().GetResult();
     }
 
     [AttributeUsage(AttributeTargets.Method)]
@@ -886,7 +954,7 @@ namespace ModuleShared
         public int Order { get; set; }
         public string Unit { get; set; }
 
-        public WebSettingAttribute(string name, string description, bool hidden = false, string tag = "", string inputType = "", string placeholder = "", bool readOnly = false, string enumSource = "", string suffix = "", string dependsOn = "", string[] values = null, int order = 0)
+        public WebSettingAttribute(string name, string description, bool hidden = false, string tag = "", string inputType = "", string placeholder = "", bool readOnly = false, string enumSource = "", string suffix = "", string dependsOn = "", string values = null, int order = 0, string p13 = null, string p14 = null, string p15 = null)
         {
         }
     }

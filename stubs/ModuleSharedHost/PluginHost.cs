@@ -46,6 +46,8 @@ namespace ModuleSharedHost
             var plugin = (T)constructor.Invoke(args);
             Plugin = plugin;
             WebMethods = await plugin.InitAsync();
+            // A module hands the host its own application.
+            Application ??= Features.RequestFeature<IApplicationWrapper>();
             await plugin.PostInitAsync();
             return plugin;
         }
@@ -58,12 +60,17 @@ namespace ModuleSharedHost
             return Await(method.Invoke(WebMethods, Bind(method, args, null)));
         }
 
-        /// <summary>Runs a scheduled task ([ScheduleableTask]) of the plug-in by name, as a trigger would.</summary>
+        /// <summary>Runs a scheduled task ([ScheduleableTask]) of the plug-in, or else of the application, by name, as a
+        /// trigger would.</summary>
         public object RunScheduledTask(string name, TriggerInfo trigger, IDictionary<string, object> args = null)
         {
-            MethodInfo method = Plugin.GetType().GetMethods().Single(m => m.Name == name && m.GetCustomAttribute<ScheduleableTaskAttribute>() != null);
-            return Await(method.Invoke(Plugin, Bind(method, args, trigger)));
+            object target = new object[] { Plugin, Application }.First(t => t != null && ScheduledTask(t, name) != null);
+            MethodInfo method = ScheduledTask(target, name);
+            return Await(method.Invoke(target, Bind(method, args, trigger)));
         }
+
+        private static MethodInfo ScheduledTask(object target, string name) =>
+            target.GetType().GetMethods().SingleOrDefault(m => m.Name == name && m.GetCustomAttribute<ScheduleableTaskAttribute>() != null);
 
         private static object[] Bind(MethodInfo method, IDictionary<string, object> args, TriggerInfo trigger)
         {
@@ -122,6 +129,8 @@ namespace ModuleSharedHost
             State = ApplicationState.Ready;
             return Task.FromResult(ActionResult.Success);
         }
+
+        public void Stop() => State = ApplicationState.Stopped;
 
         public Task StopAndWaitAsync(int timeoutMilliseconds)
         {

@@ -99,4 +99,45 @@ public class SshTests : IDisposable
 			echo.Stop();
 		}
 	}
+
+	[Fact]
+	public void ASocks5ClientReachesAListenerThroughTheServer()
+	{
+		var echo = new TcpListener(IPAddress.Loopback, 0);
+		echo.Start();
+		int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
+		var echoTask = Task.Run(() =>
+		{
+			using var client = echo.AcceptTcpClient();
+			using var stream = client.GetStream();
+			var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\n" };
+			writer.WriteLine("echo: " + new StreamReader(stream).ReadLine());
+		});
+		try
+		{
+			int socksPort = ssh.StartSocksServer("127.0.0.1", 0);
+			// the project's own SOCKS5 client (052's ProxySocket) asks for the listener by name
+			ProxySocket socks = ProxySocket.Create(ProxySocketType.Socks5, "127.0.0.1", socksPort, null, null, 30000);
+			socks.Connect("127.0.0.1", echoPort, 30000);
+			socks.Send(System.Text.Encoding.ASCII.GetBytes("through socks\n"));
+			var received = new MemoryStream();
+			var buffer = new byte[256];
+			int n;
+			// the listener answers, then closes its end: the tunnel's end of stream reaches the SOCKS5 client
+			while ((n = socks.Receive(buffer, 0, buffer.Length, SocketFlags.None)) > 0)
+				received.Write(buffer, 0, n);
+			Assert.Equal("echo: through socks\n", System.Text.Encoding.ASCII.GetString(received.ToArray()));
+			socks.Close();
+			echoTask.Wait(TimeSpan.FromSeconds(10));
+
+			// a target that the server cannot reach is refused in the SOCKS5 reply
+			echo.Stop();
+			ProxySocket refused = ProxySocket.Create(ProxySocketType.Socks5, "127.0.0.1", socksPort, null, null, 30000);
+			Assert.Throws<ProxySocketException>(() => refused.Connect("127.0.0.1", echoPort, 30000));
+		}
+		finally
+		{
+			echo.Stop();
+		}
+	}
 }

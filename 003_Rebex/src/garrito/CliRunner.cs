@@ -216,7 +216,9 @@ namespace garrito
                         CliRunner.LogListening("HTTP", option.Item1);
                     });
                 }
-            }).UseContentRoot(Directory.GetCurrentDirectory()).UseStartup<Startup>().UseSerilog(null, false, null);
+            }).UseContentRoot(Directory.GetCurrentDirectory()).UseStartup<Startup>().UseSerilog(null, false, null)
+                // The controllers read the admin's own settings (the status page: its bindings).
+                .ConfigureServices(services => services.AddSingleton(this.webConfiguration));
         }
     }
     /// <summary>

@@ -6,10 +6,14 @@ using System.Threading;
 using Rebex;
 using Rebex.Net;
 
-using ImapCompression;
-
 namespace ImapInternals
 {
+	using Imap = Rebex.Net.Imap;
+	// COMPRESS=DEFLATE on 036's built deflate (its compressor) and 038's inflater
+	using Compressor = Rebex.IO.Compression.DeflateCompressor;
+	using FlushType = Rebex.IO.Compression.BlockFlag;
+	using ProcessingState = Rebex.IO.Compression.CompressorState;
+
 	/// <summary>
 	/// Owns one server connection: the plain socket, an optional TLS layer over it and an optional
 	/// compression layer, plus a growing buffer of received bytes not yet handed out.
@@ -81,7 +85,7 @@ namespace ImapInternals
         private TlsDebugEventHandler _tlsCallback;
 
         private Compressor _compressor;
-        private Decompressor _decompressor;
+        private przdo.gzyvs _decompressor;
         private byte[] _decompressorBuffer;
         private byte[] _compressorBuffer;
 
@@ -108,12 +112,12 @@ namespace ImapInternals
 			ISocket socket = factory.CreateSocket();
 			// Connects asynchronously so Pending can run the timeout check while waiting; a
 			// timeout surfaces as an exception that closes the socket below.
-			IAsyncResult ar = socket.BeginConnect(serverName, serverPort, null, null);
+			IAsyncResult ar = ((ISocketExt)socket).BeginConnect(serverName, serverPort, null, null);
 			try
 			{
 				// wait for connection completion
 				Pending(ar);
-				socket.EndConnect(ar);
+				((ISocketExt)socket).EndConnect(ar);
 
 				// get end point on which socket is connected to store it
 				this._remoteEndPoint = socket.RemoteEndPoint;
@@ -129,7 +133,7 @@ namespace ImapInternals
 				throw;
 			}
 
-			_imap.Log(LogLevel.Info, TransferDirection.Info, "Connection succeeded.");
+			_imap.Log(LogLevel.Info, "Info", "Connection succeeded.");
 		}
 
 		#endregion
@@ -233,7 +237,7 @@ namespace ImapInternals
         /// <param name="tlsParameters">Parameters of the TLS/SSL connection.</param>
         public void UpgradeToTls(TlsParameters tlsParameters)
 		{
-			_imap.Log(LogLevel.Info, TransferDirection.Info, "Upgrading connection to TLS/SSL.");
+			_imap.Log(LogLevel.Info, "Info", "Upgrading connection to TLS/SSL.");
 
 			// create ssl protocol connection wrapper
 			_tls = new TlsSocket(this._socket);
@@ -248,7 +252,7 @@ namespace ImapInternals
 			ILogWriter logWriter = _imap.LogWriter;
 			if (logWriter != null)
 			{
-				_tls.LogWriter = new ImapLogging.LogWriterWrapper(logWriter, this._imap.GetType(), _imap.InstanceId, null);
+				_tls.LogWriter = new global::Helpers.PrefixLogWriter(logWriter, this._imap.GetType(), _imap.InstanceId, null);
 			}
 
 			try
@@ -268,7 +272,7 @@ namespace ImapInternals
 				throw;
 			}
 
-			_imap.Log(LogLevel.Info, TransferDirection.Info, "Connection upgraded to TLS/SSL.");
+			_imap.Log(LogLevel.Info, "Info", "Connection upgraded to TLS/SSL.");
 		}
 
 		/// <summary>
@@ -358,7 +362,7 @@ namespace ImapInternals
 		public void StartCompression()
 		{
 			_compressor = new Compressor();
-			_decompressor = new Decompressor();
+			_decompressor = new przdo.gzyvs();
 
 			// Inflate output can be much larger than its input, so received compressed data goes
 			// into a separate receive buffer and is inflated into the caller's buffer.
@@ -379,7 +383,7 @@ namespace ImapInternals
             _compressor.SetInput(buffer, offset, count, FlushType.FlushBlock);
             while (_compressor.State == ProcessingState.MoreOutput)
             {
-                int actualcount = _compressor.ReadOutput(_compressorBuffer, 0, _compressorBuffer.Length);
+                int actualcount = _compressor.Process(_compressorBuffer, 0, _compressorBuffer.Length);
                 SocketWriteInternal(_compressorBuffer, 0, actualcount);
             }
         }
@@ -424,7 +428,7 @@ namespace ImapInternals
 					if (actualcount > 0)
 					{
 						// log and return
-						_imap.Log(LogLevel.Debug, TransferDirection.Info, "Received data: ", buffer, offset, actualcount);
+						_imap.Log(LogLevel.Debug, "Info", "Received data: ", buffer, offset, actualcount);
 					}
 
 					break;
@@ -465,7 +469,7 @@ namespace ImapInternals
 
 				if (state == ProcessingState.MoreOutput)
 				{
-					actualcount = _decompressor.ReadOutput(buffer, offset, count);
+					actualcount = _decompressor.Process(buffer, offset, count);
 					break;
 				}
 
@@ -477,7 +481,7 @@ namespace ImapInternals
 				}
 
 				// decompression finished, continue without decompressor
-				_decompressor.End();
+				_decompressor.Finish();
 				_decompressor = null;
 			}
 
@@ -485,7 +489,7 @@ namespace ImapInternals
 			if (actualcount == 0)
 			{
 				// socket closed
-				_imap.Log(LogLevel.Info, TransferDirection.Info, "Connection closed.");
+				_imap.Log(LogLevel.Info, "Info", "Connection closed.");
 				throw new ImapException(ErrorMessages.ConnectionClosed, ImapExceptionStatus.ConnectionClosed);
 			}
 
@@ -510,7 +514,7 @@ namespace ImapInternals
                 }
 
 				// log
-				_imap.Log(LogLevel.Debug, TransferDirection.Info, "Sent data: ", buffer, offset, bytes);
+				_imap.Log(LogLevel.Debug, "Info", "Sent data: ", buffer, offset, bytes);
 
 				offset += bytes;
 				count -= bytes;

@@ -58,7 +58,7 @@ namespace lagni
 					{
 						// literal
 						int octets = p.ReadLiteralSize();
-						byte[] buf = resp.vqxxp(octets);
+						byte[] buf = resp.ReadLiteral(octets);
 						listItems.Add(buf);
 						break;
 					}
@@ -687,7 +687,7 @@ namespace lagni
 			{
 				for (int i = 0; i < keywords.Length; i++)
 				{
-					wkqgf.xmyon(sb, "{0} ", keywords[i]);
+					sb.AppendFormat(CultureInfo.InvariantCulture, "{0} ", keywords[i]);
 				}
 			}
 

@@ -19,7 +19,7 @@ namespace lagni
 			return string.Format(CultureInfo.InvariantCulture, format, arg0, arg1);
 		}
 
-		public static string hapyi(string format, object[] args)
+		public static string hapyi(string format, params object[] args)
 		{
 			return string.Format(CultureInfo.InvariantCulture, format, args);
 		}

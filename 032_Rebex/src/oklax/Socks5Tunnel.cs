@@ -8,9 +8,10 @@ namespace oklax
 {
   /// <summary>
   /// SOCKS5 tunnel backed directly by an SSH channel. Its ids come from the same counter as
-  /// SocketTunnelForwarder, so ids stay unique across both kinds.
+  /// SshTunnelChannel, so ids stay unique across both kinds. Ssh's SOCKS5 listener relays each
+  /// accepted connection through one.
   /// </summary>
-  internal class Socks5Tunnel : puxka, oxhlu, idoxm, IDisposable, IAsyncDisposable, aplvb, ITunnel
+  internal class Socks5Tunnel : IDisposable, IAsyncDisposable, ITunnel
   {
     private readonly Ssh ssh;
     private readonly SshChannel channel;
@@ -20,14 +21,14 @@ namespace oklax
     {
       this.ssh = ssh;
       this.channel = channel;
-      this.id = SocketTunnelForwarder.NextId();
+      this.id = SshTunnelChannel.NextId();
     }
 
     public int Id => this.id;
 
     public void Dispose()
     {
-      this.ssh.tdvbw(Rebex.LogLevel.Info, "SSH", "Closing tunnel {0} (SOCKS5).", new object[1]
+      this.ssh.Log(Rebex.LogLevel.Info, "SSH", "Closing tunnel {0} (SOCKS5).", new object[1]
       {
         (object) this.id
       });
@@ -35,22 +36,22 @@ namespace oklax
     }
 
     /// <summary>
-    /// Runs the synchronous Dispose through bwqeu.dvzlj.
+    /// Runs the synchronous Dispose on the thread pool.
     /// </summary>
     public async ValueTask DisposeAsync()
     {
-      await bwqeu.dvzlj(new Action(this.DisposeCore)).ConfigureAwait(false);
+      await Task.Run(new Action(this.DisposeCore)).ConfigureAwait(false);
     }
 
     /// <summary>
     /// The segment's array, offset and count are passed on to the channel. The returned count is
     /// the number of bytes handled.
     /// </summary>
-    public Task<int> ReceiveAsync(ArraySegment<byte> data) => bwqeu.fjwhc<int>(() => this.channel.mnara(data.Array, data.Offset, data.Count));
+    public Task<int> ReceiveAsync(ArraySegment<byte> data) => Task.Run<int>(() => this.channel.Receive(data.Array, data.Offset, data.Count));
 
-    public Task<int> SendAsync(ArraySegment<byte> data) => bwqeu.fjwhc<int>(() => this.channel.deywf(data.Array, data.Offset, data.Count));
+    public Task<int> SendAsync(ArraySegment<byte> data) => Task.Run<int>(() => this.channel.Send(data.Array, data.Offset, data.Count));
 
-    public Task ShutdownAsync() => bwqeu.dvzlj(new Action(this.ShutdownChannel));
+    public Task ShutdownAsync() => Task.Run(new Action(this.ShutdownChannel));
 
     /// <summary>
     /// Does nothing here. The channel is released only by Dispose or DisposeAsync.
@@ -61,6 +62,6 @@ namespace oklax
 
     private void DisposeCore() => this.Dispose();
 
-    private void ShutdownChannel() => this.channel.gzqfx();
+    private void ShutdownChannel() => this.channel.SendEof();
   }
 }

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.IO;
+using System.Collections;
+using System.Globalization;
+using Ftp.Internal;
 using Rebex.Net;
 
 namespace wWGvS
@@ -9,9 +12,9 @@ namespace wWGvS
 	/// <summary>
 	/// Adapts the shared batch-transfer engine to SFTP: listing, link resolution, file transfer,
 	/// directory creation and event raising all go through the one Sftp session and abort signal
-	/// passed in.
+	/// passed in. Its base is the batch engine shared with the FTP client (052's BatchTransferEngine: crxgKKZ here).
 	/// </summary>
-	internal class SftpBatchTransfer : crxgKKZ
+	internal class SftpBatchTransfer : BatchTransferEngine
 	{
 		Rebex.Net.Sftp _sftp;
 		Rebex.Net.Sftp.AYPecc _abortSignal;
@@ -30,12 +33,12 @@ namespace wWGvS
 
 		public void PutFiles(string localPath, string remotePath, SftpBatchTransferOptions options, SftpActionOnExistingFiles onExistingFiles)
 		{
-			TransferFiles(true, null, new CcBEDL(localPath), remotePath, (BJXzjV)options, (COqSqG)onExistingFiles);
+			TransferFiles(true, null, localPath, remotePath, (TransferOptions)options, (ConflictPolicy)onExistingFiles);
 		}
 
 		public void GetFiles(string localPath, string remotePath, SftpBatchTransferOptions options, SftpActionOnExistingFiles onExistingFiles)
 		{
-			TransferFiles(false, null, new CcBEDL(localPath), remotePath, (BJXzjV)options, (COqSqG)onExistingFiles);
+			TransferFiles(false, null, remotePath, localPath, (TransferOptions)options, (ConflictPolicy)onExistingFiles);
 		}
 
 		protected override void CheckAborted()
@@ -66,22 +69,17 @@ namespace wWGvS
 			return null;
 		}
 
-		protected override bool CanResolveLinks
+		protected override bool HasExtendedRemoteFileItemInfo
 		{
 			get { return true; }
 		}
-		protected override string GetRemoteFullPath(string path)
+
+		protected override Ftp.Internal.FileSystemEntry GetRemoteFileItemInfo(string remotePath, bool followSymlinks, bool failIfNotFound, object expectedRemoteItem)
 		{
-			// Returning null leaves remote paths as given; links are resolved item by item through
-			// ResolveLink instead.
-			return null;
-		}
-		protected override CLTgiA ResolveLink(string remotePath, bool failIfNotFound, object expectedRemoteItem)
-		{
-			return GetItemInfo(remotePath, failIfNotFound, true, expectedRemoteItem);
+			return GetItemInfo(remotePath, failIfNotFound, followSymlinks, expectedRemoteItem);
 		}
 
-		private CLTgiA GetItemInfo(string remotePath, bool failIfNotFound, bool followSymlinks, object expectedRemoteItem)
+		private Ftp.Internal.FileSystemEntry GetItemInfo(string remotePath, bool failIfNotFound, bool followSymlinks, object expectedRemoteItem)
 		{
 			try
 			{
@@ -90,56 +88,58 @@ namespace wWGvS
 				{
 					return null;
 				}
-				return new CLTgiA(remoteItem, remoteItem.Name, remotePath, remoteItem.IsSymlink, remoteItem.IsFile, remoteItem.IsDirectory, remoteItem.Size, remoteItem.Modified);
+				return new Ftp.Internal.FileSystemEntry(remoteItem, remoteItem.Name, remotePath, remoteItem.IsSymlink, remoteItem.IsFile, remoteItem.IsDirectory, remoteItem.Size, remoteItem.Modified);
 			}
 			catch (SftpException ex)
 			{
-				// Protocol errors are rewrapped as BnyVWhZ so the engine can treat them as
-				// per-item problems; other statuses, such as aborts or connection loss, propagate
-				// unchanged.
+				// Protocol errors are per-item problems (the engine offers them to the problem event
+				// while the session is usable); other statuses, such as aborts or connection loss,
+				// propagate unchanged.
 				if (ex.Status == SftpExceptionStatus.ProtocolError)
 				{
-					throw new BnyVWhZ(ex);
+					throw CreateException(ex.Message, ex);
 				}
 				throw;
 			}
 		}
-		protected override CLTgiA GetRemoteFileItemInfo(string remotePath, object expectedRemoteItem)
+		protected override Ftp.Internal.FileSystemEntry GetRemoteFileItemInfo(string remotePath, object expectedRemoteItem)
 		{
 			// Does not follow symlinks and never fails on a missing item, so a link or an absent
 			// target comes back as itself or as null.
 			return GetItemInfo(remotePath, false, false, expectedRemoteItem);
 		}
 
-		protected override long AppendRemoteFileList(List<bclLdn> dirs, List<cNxcujZ> items, bclLdn remotePathInfo, Regex nameFilter, bool appendDirs, bool isXCopy, string remotePath, string localPath)
+		protected override void AppendRemoteFileList(ArrayList dirs, ArrayList items, LinkPathInfo remotePathInfo, Regex nameFilter, bool appendDirs, bool isXCopy, string remotePath, string localPath)
 		{
-			long length = 0;
 			SftpItemCollection remoteSubItems;
 			try
 			{
-				remoteSubItems = _sftp.cdseth(remotePathInfo.CboUoBZ, _abortSignal);
+				remoteSubItems = _sftp.cdseth(remotePathInfo.Path, _abortSignal);
 			}
 			catch (SftpException ex)
 			{
 				if (ex.Status == SftpExceptionStatus.ProtocolError)
 				{
-					string message = string.Format(crxgKKZ.BEdPum, "Error when retrieving items from a directory ('{0}'). {1}", remotePathInfo.CboUoBZ, ex.Message);
-					throw new BnyVWhZ(message, ex);
+					string message = string.Format(CultureInfo.InvariantCulture, "Error when retrieving items from a directory ('{0}'). {1}", remotePathInfo.Path, ex.Message);
+					throw CreateException(message, ex);
 				}
 				throw;
 			}
 
-			// Files are filtered by name and summed into the returned byte total; directories and
+			// The folder itself comes first, as the engine lists a local folder; files are filtered by name
+			// and counted into the totals; directories and
 			// symlinks become entries in dirs to be walked later; anything else goes to the
 			// problem handler, defaulting to throw with skip allowed.
+			items.Add(new FileEntryInfo(null, remotePathInfo.Name, remotePathInfo.Path, 0, true));
 			for (int i = 0; i < remoteSubItems.Count; i++)
 			{
 				if (remoteSubItems[i].IsFile)
 				{
 					if (nameFilter == null || nameFilter.IsMatch(remoteSubItems[i].Name))
 					{
-						items.Add(new BiWfSP(remoteSubItems[i], remotePathInfo.bNLLKdZ, PathCombine(remotePathInfo.CboUoBZ, remoteSubItems[i].Name, true), remoteSubItems[i].Name, remoteSubItems[i].Size));
-						length += remoteSubItems[i].Size;
+						items.Add(new FileEntryInfo(remoteSubItems[i], remoteSubItems[i].Name, remoteSubItems[i].Size));
+						_bytesTotal += remoteSubItems[i].Size;
+						_filesTotal++;
 					}
 				}
 				else if (remoteSubItems[i].IsSymlink || remoteSubItems[i].IsDirectory)
@@ -151,13 +151,13 @@ namespace wWGvS
 					{
 						// A null target path is passed on as null rather than combined, since
 						// there is no mapped destination to extend.
-						if (remotePathInfo.cEvlhRZ == null)
+						if (remotePathInfo.MarkedPath == null)
 						{
-							dirs.Add(new bclLdn(remotePathInfo.bNLLKdZ, PathCombine(remotePathInfo.CboUoBZ, remoteSubItems[i].Name, true), remoteSubItems[i].Name, null, remoteSubItems[i].IsSymlink));
+							dirs.Add(new LinkPathInfo(remoteSubItems[i].Name, PathCombine(remotePathInfo.Path, remoteSubItems[i].Name, true), null, remoteSubItems[i].IsSymlink));
 						}
 						else
 						{
-							dirs.Add(new bclLdn(remotePathInfo.bNLLKdZ, PathCombine(remotePathInfo.CboUoBZ, remoteSubItems[i].Name, true), remoteSubItems[i].Name, PathCombine(remotePathInfo.cEvlhRZ, remoteSubItems[i].Name, true), remoteSubItems[i].IsSymlink));
+							dirs.Add(new LinkPathInfo(remoteSubItems[i].Name, PathCombine(remotePathInfo.Path, remoteSubItems[i].Name, true), PathCombine(remotePathInfo.MarkedPath, remoteSubItems[i].Name, true), remoteSubItems[i].IsSymlink));
 						}
 					}
 				}
@@ -165,13 +165,11 @@ namespace wWGvS
 				{
 					string s = PathCombine(remotePath, remoteSubItems[i].Name, true);
 					string s2 = PathCombine(localPath, remoteSubItems[i].Name, false);
-					Exception ex = CreateBatchException(string.Format("Item is not a file or directory ('{0}').", s), null, CKXMwa.NotFileOrDirectory, s, s2);
-					cLEjCHZ action;
-					HandleException(ex, CKXMwa.NotFileOrDirectory, cLEjCHZ.ThrowException, cLEjCHZ.Skip, out action);
+					Exception ex = CreateBatchException(string.Format("Item is not a file or directory ('{0}').", s), null, TransferError.NotFileOrDirectory, s, s2);
+					ConflictAction action;
+					HandleException(ex, TransferError.NotFileOrDirectory, s, s2, ConflictAction.ThrowException, ConflictAction.Skip, out action);
 				}
 			}
-
-			return length;
 		}
 
 		protected override char ServerDirectorySeparatorChar
@@ -238,7 +236,7 @@ namespace wWGvS
 			return new SftpException(message, ex, SftpExceptionStatus.OperationFailure);
 		}
 
-		protected override Exception CreateBatchException(string message, Exception ex, CKXMwa type, string remotePath, string localPath)
+		protected override Exception CreateBatchException(string message, Exception ex, TransferError type, string remotePath, string localPath)
 		{
 			SftpException sftpException = ex as SftpException;
 			if (sftpException != null)
@@ -259,8 +257,8 @@ namespace wWGvS
 			{
 				if (ex.Status == SftpExceptionStatus.ProtocolError)
 				{
-					string message = string.Format(crxgKKZ.BEdPum, "Cannot create remote directory ('{0}'). {1}", remotePath, ex.Message);
-					throw new BnyVWhZ(message, ex);
+					string message = string.Format(CultureInfo.InvariantCulture, "Cannot create remote directory ('{0}'). {1}", remotePath, ex.Message);
+					throw CreateException(message, ex);
 				}
 				throw;
 			}
@@ -287,8 +285,8 @@ namespace wWGvS
 			}
 			catch (IOException ex)
 			{
-				string message = string.Format(crxgKKZ.BEdPum, "Cannot read file ('{0}'). {1}", localPath, ex.Message);
-				throw new BnyVWhZ(message, ex);
+				string message = string.Format(CultureInfo.InvariantCulture, "Cannot read file ('{0}'). {1}", localPath, ex.Message);
+				throw CreateException(message, ex);
 			}
 			catch (SftpException ex)
 			{
@@ -296,8 +294,8 @@ namespace wWGvS
 				// refusals of a single file become per-item problems.
 				if (ex.Status == SftpExceptionStatus.ProtocolError || ex.Status == SftpExceptionStatus.OperationFailure)
 				{
-					string message = string.Format(crxgKKZ.BEdPum, "Cannot upload file ('{0}'). {1}", localPath, ex.Message);
-					throw new BnyVWhZ(message, ex);
+					string message = string.Format(CultureInfo.InvariantCulture, "Cannot upload file ('{0}'). {1}", localPath, ex.Message);
+					throw CreateException(message, ex);
 				}
 				throw;
 			}
@@ -324,8 +322,8 @@ namespace wWGvS
 			}
 			catch (IOException ex)
 			{
-				string message = string.Format(crxgKKZ.BEdPum, "Cannot write file ('{0}'). {1}", localPath, ex.Message);
-				throw new BnyVWhZ(message, ex);
+				string message = string.Format(CultureInfo.InvariantCulture, "Cannot write file ('{0}'). {1}", localPath, ex.Message);
+				throw CreateException(message, ex);
 			}
 			catch (SftpException ex)
 			{
@@ -333,14 +331,14 @@ namespace wWGvS
 				{
 					// The message names the remote path, whereas local write failures name the
 					// local path.
-					string message = string.Format(crxgKKZ.BEdPum, "Cannot download file ('{0}'). {1}", remotePath, ex.Message);
-					throw new BnyVWhZ(message, ex);
+					string message = string.Format(CultureInfo.InvariantCulture, "Cannot download file ('{0}'). {1}", remotePath, ex.Message);
+					throw CreateException(message, ex);
 				}
 				throw;
 			}
 		}
 
-		protected override void OnBatchTransferProblemDetected(CpIwrX e, CLTgiA remoteInfo, CLTgiA localInfo)
+		protected override void OnBatchTransferProblemDetected(FileErrorEventArgs e, Ftp.Internal.FileSystemEntry remoteInfo, Ftp.Internal.FileSystemEntry localInfo)
 		{
 			if (_batchTransferProblemDetected != null)
 			{
@@ -354,8 +352,8 @@ namespace wWGvS
 				}
 				else
 				{
-					remoteFileSize = remoteInfo.bGcUsrZ;
-					remoteModificationTime = remoteInfo.bgtwmUZ;
+					remoteFileSize = remoteInfo.Length;
+					remoteModificationTime = remoteInfo.LastModified;
 				}
 
 				long localFileSize;
@@ -367,34 +365,34 @@ namespace wWGvS
 				}
 				else
 				{
-					localFileSize = localInfo.bGcUsrZ;
-					localModificationTime = localInfo.bgtwmUZ;
+					localFileSize = localInfo.Length;
+					localModificationTime = localInfo.LastModified;
 				}
 
 				// The invalid-character set matches the destination: remote rules for uploads,
 				// local rules for downloads.
-				SftpBatchTransferProblemDetectedEventArgs arguments = new SftpBatchTransferProblemDetectedEventArgs(((object)e.ctYxgGZ) as SftpBatchTransferException, _putFile ? SftpTransferState.Upload : SftpTransferState.Download, (SftpBatchTransferAction)e.AhwWBiZ, (SftpBatchTransferAction)e.sGRts, remoteFileSize, remoteModificationTime, localFileSize, localModificationTime, _putFile ? InvalidRemoteFileNameChars : crxgKKZ.InvalidLocalFileNameChars);
+				SftpBatchTransferProblemDetectedEventArgs arguments = new SftpBatchTransferProblemDetectedEventArgs(((object)e.Error) as SftpBatchTransferException, _putFile ? SftpTransferState.Uploading : SftpTransferState.Downloading, (SftpBatchTransferAction)e.Action, (SftpBatchTransferAction)e.PossibleActions, remoteFileSize, remoteModificationTime, localFileSize, localModificationTime, _putFile ? InvalidRemoteFileNameChars : InvalidLocalFileNameChars);
 				_batchTransferProblemDetected(_sftp, arguments);
 
 				// The handler's chosen action and new name are written back only when a handler
 				// exists; otherwise the engine's defaults in e stay.
-				e.AhwWBiZ = (cLEjCHZ)arguments.Action;
-				e.bbCIuUZ = arguments.NewName;
+				e.Action = (ConflictAction)arguments.Action;
+				e.NewName = arguments.NewName;
 			}
 		}
 
-		protected override void OnBatchTransferProgress(pCIvn operation, string remotePath, string localPath)
+		protected override void OnBatchTransferProgress(TransferEvent operation, string remotePath, string localPath)
 		{
-			OnBatchTransferProgress(operation, (CLTgiA)null, remotePath, localPath);
+			OnBatchTransferProgress(operation, (Ftp.Internal.FileSystemEntry)null, remotePath, localPath);
 		}
 
-		protected override void OnBatchTransferProgress(pCIvn operation, CLTgiA transferringFileInfo, string remotePath, string localPath)
+		protected override void OnBatchTransferProgress(TransferEvent operation, Ftp.Internal.FileSystemEntry transferringFileInfo, string remotePath, string localPath)
 		{
 			if (_batchTransferProgress != null)
 			{
 				// Without file info, size is -1 and time is DateTime.MinValue; counters are
 				// reported as of this call.
-				_batchTransferProgress(_sftp, new SftpBatchTransferProgressEventArgs(_putFile ? SftpTransferState.Upload : SftpTransferState.Download, (SftpBatchTransferOperation)operation, remotePath, localPath, (transferringFileInfo == null) ? -1 : transferringFileInfo.bGcUsrZ, (transferringFileInfo == null) ? DateTime.MinValue : transferringFileInfo.bgtwmUZ, _filesTotal, _filesProcessed, _filesTransferred, _bytesTotal, _bytesProcessed));
+				_batchTransferProgress(_sftp, new SftpBatchTransferProgressEventArgs(_putFile ? SftpTransferState.Uploading : SftpTransferState.Downloading, (SftpBatchTransferOperation)operation, remotePath, localPath, (transferringFileInfo == null) ? -1 : transferringFileInfo.Length, (transferringFileInfo == null) ? DateTime.MinValue : transferringFileInfo.LastModified, _filesTotal, _filesProcessed, _filesTransferred, _bytesTotal, _bytesProcessed));
 			}
 		}
 	}

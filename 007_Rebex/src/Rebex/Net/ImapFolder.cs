@@ -44,7 +44,7 @@ namespace Rebex.Net
 
 		#region IMAP4rev1 Response Parser
 
-		internal static ImapFolder Parse(Trex.RamList result, string command)
+		internal static ImapFolder Parse(lagni.ResponseList result, string command)
 		{
 			// A folder-list reply needs attributes, delimiter and name at indexes 0, 1 and 2.
 			if (result.Count < 3)
@@ -62,7 +62,7 @@ namespace Rebex.Net
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
 
 			// The name is decoded before the inbox comparison, so the check sees the decoded name.
-			folder = Trex.Parser.DecodeFolderName(folder);
+			folder = lagni.ImapStringTools.DecodeFolderName(folder);
 
 			ImapFolder sStatus = new ImapFolder(folder, false, false);
 			sStatus._delimiter = delimiter;
@@ -72,8 +72,8 @@ namespace Rebex.Net
 			if (string.Compare(folder, "inbox", true, CultureInfo.InvariantCulture) == 0)
 				sStatus._purpose = "Inbox";
 
-			Trex.RamList 
-				attributes = result.GetItem(0) as Trex.RamList;
+			lagni.ResponseList 
+				attributes = result.GetItem(0) as lagni.ResponseList;
 			// Without an attribute list the folder keeps no type bits, so it counts as selectable
 			// and able to contain inferiors.
 			if (attributes == null)
@@ -142,14 +142,14 @@ namespace Rebex.Net
 
 		#region STATUS Response Parser
 
-		internal static ImapFolder ParseStatus(string folderName, Trex.RamList list)
+		internal static ImapFolder ParseStatus(string folderName, lagni.ResponseList list)
 		{
 			// A STATUS reply needs the name at index 0 and the value list at index 1.
 			if (list.Count < 2)
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
 
 			ImapFolder folder = new ImapFolder(folderName, false, false);
-			Trex.RamList values = list.GetItem(1) as Trex.RamList;
+			lagni.ResponseList values = list.GetItem(1) as lagni.ResponseList;
 
 			if (values == null)
 				return folder;
@@ -207,38 +207,38 @@ namespace Rebex.Net
 				case "MESSAGES":
 				case "EXISTS": 
 					// MESSAGES and EXISTS both set the total; an unparsable value resets it to 0.
-					_countMessage = Trex.Parser.ParseInt32(value, 0);
+					_countMessage = lagni.ImapStringTools.ParseInt(value, 0);
 					break;
 
 				case "UNSEEN":
 					// In a STATUS reply UNSEEN is a count; elsewhere it is the first unseen
 					// sequence number.
 					if (kind == "STATUS")
-						_unseenCount = Trex.Parser.ParseInt32(value, 0);
+						_unseenCount = lagni.ImapStringTools.ParseInt(value, 0);
 					else
-						_firstUnseen = Trex.Parser.ParseInt32(value, 0);
+						_firstUnseen = lagni.ImapStringTools.ParseInt(value, 0);
 					break;
 
 				case "RECENT":
-					_countRecent = Trex.Parser.ParseInt32(value, 0);
+					_countRecent = lagni.ImapStringTools.ParseInt(value, 0);
 					break;
 
 				case "UIDNEXT":
-					_UIDNext = Trex.Parser.ParseUInt32(value, 0);
+					_UIDNext = lagni.ImapStringTools.ParseUInt(value, 0);
 					break;
 
 				case "UIDVALIDITY":
-					_UIDValidity = Trex.Parser.ParseUInt32(value, 0);
+					_UIDValidity = lagni.ImapStringTools.ParseUInt(value, 0);
 					break;
 
 				case "EXPUNGE":
 					// An unparsable number defaults to int.MaxValue, which never passes the check
 					// below, so the count is left alone.
-					int i = Trex.Parser.ParseInt32(value, int.MaxValue);
+					int i = lagni.ImapStringTools.ParseInt(value, int.MaxValue);
 
-					// Only numbers below the current count decrement it, so the count never goes
-					// below zero.
-					if (i < _countMessage)
+					// Only numbers of messages there (1 to the current count) decrement it, so the
+					// count never goes below zero.
+					if (i <= _countMessage)
 						_countMessage--;
 					break;
 			}
@@ -246,7 +246,7 @@ namespace Rebex.Net
 		#endregion // Notification Event Handlers
 
 		#region Get Status
-		internal void NotifyStatusChanged(Trex.RamList list)
+		internal void NotifyStatusChanged(lagni.ResponseList list)
 		{
 			// The status is parsed with this folder's own name, and only the unseen count is taken
 			// from it.
@@ -453,7 +453,7 @@ namespace Rebex.Net
 				if (_UIDValidity == 0)
 					return null;
 
-				return ImapMessageSet.FormatUniqueId(this._UIDValidity, this._UIDNext);
+				return ImapMessageSet.EncodeUniqueId(this._UIDValidity, this._UIDNext);
 			}
 		}
 

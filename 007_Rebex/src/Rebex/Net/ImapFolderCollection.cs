@@ -147,7 +147,7 @@ namespace Rebex.Net
 			lock (_list)
 			{
 				if (index < 0 || index >= _list.Count)
-					throw Trex.Errors.CreateArgumentOutOfRange("index", index, "Index is out of the bounds of an array.");
+					throw ExceptionUtils.CreateArgumentOutOfRangeException("index", index, "Index is out of the bounds of an array.");
 
 				// The name is read before removal so its table entry can be dropped too.
 				string name = ((ImapFolder)_list[index]).Name;

@@ -488,6 +488,31 @@ namespace Rebex.Net
 			_list.Add(new ImapMessageRange(value, value));
 		}
 
+		/// <summary>
+		/// Whether a sequence number falls in one of the set's ranges (Imap's FETCH filter).
+		/// </summary>
+		internal bool Contains(int sequenceNumber)
+		{
+			for (int i = 0; i < _list.Count; i++)
+				if (((ImapMessageRange)_list[i]).Contains((uint)sequenceNumber))
+					return true;
+			return false;
+		}
+
+		/// <summary>
+		/// Whether a unique ID of this set's folder falls in one of its ranges.
+		/// </summary>
+		internal bool Contains(string uniqueId)
+		{
+			uint validity, id;
+			if (!TryParseUniqueId(uniqueId, out validity, out id) || (_validity > 0 && validity != _validity))
+				return false;
+			for (int i = 0; i < _list.Count; i++)
+				if (((ImapMessageRange)_list[i]).Contains(id))
+					return true;
+			return false;
+		}
+
 		internal int Count
 		{
 			get

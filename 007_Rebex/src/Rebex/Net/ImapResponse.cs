@@ -118,6 +118,25 @@ namespace Rebex.Net
 
 
         /// <summary>
+        /// The literals are read in the order they appear in the lines (a list parser meets each
+        /// "{n}" in turn); a new pass over the lines starts again at the first literal.
+        /// </summary>
+        internal byte[] ReadLiteral(int length)
+        {
+            if (_literalPosition >= _literals.Length)
+                _literalPosition = 0;
+            byte[] literal = GetLiteral(_literalPosition++);
+            if (literal.Length != length)
+                throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
+            return literal;
+        }
+
+        [NonSerialized]
+        private int _literalPosition;
+
+
+
+        /// <summary>
         /// Code is the tagged status line after its tag; null means no tagged status was read,
         /// which is treated as unsolicited. The lines list is mutated: a bracketed optional code is
         /// appended to it as an extra line.

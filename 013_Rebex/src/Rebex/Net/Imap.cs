@@ -8,7 +8,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Provides methods and properties required for accessing the Internet Message Access Protocol (IMAP) version 4rev1.
 	/// </summary>
-	public partial class Imap : NetworkSession, IDisposable
+	internal partial class Imap : NetworkSession, IDisposable
 	{
 		/// <summary>
 		/// Parses a FETCH or UID FETCH response line into its list of items.
@@ -20,7 +20,7 @@ namespace Rebex.Net
 		/// <param name="number">Message number.</param>
 		/// <param name="uniqueId">Message identifier.</param>
 		/// <returns>The list of items or null if the line is not a FETCH response.</returns>
-		private static lagni.zpilm ParseFetchLine(
+		private static lagni.ResponseList ParseFetchLine(
 			ImapResponseLine line,
 			ImapResponse response,
 			System.Text.Encoding encoding,
@@ -38,17 +38,17 @@ namespace Rebex.Net
 				return null;
 			}
 
-			lagni.zpilm parameters = lagni.zpilm.sckqd(line.Parameters, response, encoding);
+			lagni.ResponseList parameters = lagni.ResponseList.Parse(line.Parameters, response, encoding);
 			// A FETCH line must parse to exactly two elements: the message number followed by the
 			// parenthesized item list. Any other shape is treated as a protocol error.
-			if (parameters.dibwy != 2)
+			if (parameters.Count != 2)
 			{
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
 			}
 
 			// A number that fails to parse becomes -1, and zero is also rejected below, because
 			// message numbers start at 1.
-			number = lagni.jxyac.cjowg(parameters.jpxvl(0), -1);
+			number = lagni.ImapStringTools.ParseInt(parameters.GetString(0), -1);
 			if (number < 1)
 			{
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
@@ -67,7 +67,7 @@ namespace Rebex.Net
 
 			// The second element must itself be a list. A bare atom there means the item list is
 			// missing.
-			parameters = parameters.cbzgf(1) as lagni.zpilm;
+			parameters = parameters.GetItem(1) as lagni.ResponseList;
 			if (parameters == null)
 			{
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
@@ -92,26 +92,26 @@ namespace Rebex.Net
 
 			// Items are matched against "BODY[<section>]" ignoring case, because servers may echo
 			// the section name in a different case than it was requested.
-			string prefix = "BODY[" + part.ypgdw + "]";
-			foreach (ImapResponseLine line in response.kjucc())
+			string prefix = "BODY[" + part.SectionId + "]";
+			foreach (ImapResponseLine line in response.GetResponseLines())
 			{
-				lagni.zpilm itemList = jzidp(line, response, encoding);
+				lagni.ResponseList itemList = jzidp(line, response, encoding);
 				if (itemList != null)
 				{
 					// Items come in key/value pairs. Stopping at Count - 1 means a trailing key
 					// with no value is ignored rather than read past the end.
-					for (int item = 0; item < itemList.dibwy - 1; item += 2)
+					for (int item = 0; item < itemList.Count - 1; item += 2)
 					{
-						string key = itemList.jpxvl(item);
+						string key = itemList.GetString(item);
 						if (key != null && String.Compare(key, prefix, StringComparison.OrdinalIgnoreCase) == 0)
 						{
-							object value = itemList.cbzgf(item + 1);
-							Stream body = part.nqyak(value);
+							object value = itemList.GetItem(item + 1);
+							Stream body = part.GetImapBody(value);
 							if (body != null)
 							{
 								// The body is stored under "BODY." plus the upper-cased part id,
 								// so lookups elsewhere must use the same upper-case form.
-								info.zuydq("BODY." + part.hghvp.ToUpperInvariant(), body);
+								info.SetFieldContent("BODY." + part.TextType.ToUpperInvariant(), body);
 							}
 						}
 					}
@@ -135,13 +135,13 @@ namespace Rebex.Net
 			ImapSettings settings)
 		{
 
-			bool splitKeepHeaders = settings.xuxnb;
+			bool splitKeepHeaders = settings.IgnoreUnparsableHeaders;
 
-			foreach (ImapResponseLine line in response.kjucc())
+			foreach (ImapResponseLine line in response.GetResponseLines())
 			{
 				int number;
 				string uniqueId;
-				lagni.zpilm itemList = ParseFetchLine(line, response, encoding, validityId, out number, out uniqueId);
+				lagni.ResponseList itemList = ParseFetchLine(line, response, encoding, validityId, out number, out uniqueId);
 				// The number/unique-id filter is checked before the message is registered, so
 				// filtered-out lines never create entries.
 				if (itemList == null || RemoveFilteredMessage(messages, resultFilter, number, uniqueId))
@@ -161,9 +161,9 @@ namespace Rebex.Net
 				bool allAttributesProcessed = true;
 				// The loop stops as soon as allAttributesProcessed goes false, which happens when
 				// a UID item shows the message is outside the filter and it has just been removed.
-				for (int item = 0; item < itemList.dibwy - 1 && allAttributesProcessed; item += 2)
+				for (int item = 0; item < itemList.Count - 1 && allAttributesProcessed; item += 2)
 				{
-					string key = itemList.jpxvl(item);
+					string key = itemList.GetString(item);
 					if (key == null)
 					{
 						continue;
@@ -184,13 +184,13 @@ namespace Rebex.Net
 							key = "BODY[]";
 						}
 					}
-					object value = itemList.cbzgf(item + 1);
+					object value = itemList.GetItem(item + 1);
 
 					switch (key)
 					{
 						case "UID":
 						{
-							uint uid = lagni.jxyac.eypgf(lagni.zpilm.umqyp(value, Rebex.EncodingTools.ASCII), 0);
+							uint uid = lagni.ImapStringTools.ParseUInt(lagni.ResponseList.ItemToString(value, Rebex.EncodingTools.ASCII), 0);
 							if (uid == 0)
 							{
 								throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
@@ -199,7 +199,7 @@ namespace Rebex.Net
 							// The numeric UID is replaced by the combined validity-id/UID string,
 							// so the collection always receives the same unique-id form that
 							// ParseFetchLine produces.
-							value = ImapMessageSet.sscqm(validityId, uid);
+							value = ImapMessageSet.EncodeUniqueId(validityId, uid);
 
 							// A plain FETCH line can still carry a UID item. The filter is applied
 							// again here, once the unique id is known.
@@ -234,7 +234,7 @@ namespace Rebex.Net
 							// Full headers are also kept when MessageParts is the only requested
 							// field, since that mode relies on them too.
 							if ((fields & ImapListFields.FullHeaders) != ImapListFields.FullHeaders &&
-								fields != ImapListFields.MessageParts)
+								fields != ImapListFields.MessageStructure)
 							{
 								continue;
 							}
@@ -257,7 +257,7 @@ namespace Rebex.Net
 						case "BODY[]":
 						case "BODY.PEEK[]":
 						case "RFC822":
-							if ((fields & ImapListFields.Source) != ImapListFields.Source)
+							if ((fields & ImapListFieldsExt.RawMessage) != ImapListFieldsExt.RawMessage)
 							{
 								continue;
 							}
@@ -298,7 +298,7 @@ namespace Rebex.Net
 
 			// With no collection, no filter, or a filter flagged by vadgg, nothing is ever
 			// removed.
-			if (messages == null || resultFilter == null || resultFilter.vadgg)
+			if (messages == null || resultFilter == null || resultFilter.IsLast)
 			{
 				return false;
 			}
@@ -350,10 +350,10 @@ namespace Rebex.Net
 		/// </summary>
 		private bool DownloadMessagePart(ImapMessageSet set, string section, bool partial, Stream decodedOutput)
 		{
-			ImapMessagePart msgPart = ImapMessagePart.olhnv(section);
+			ImapMessagePart msgPart = ImapMessagePart.FromImapId(section);
 			// decodedOutput is re-wrapped by the decoding stream, so writes below are decoded
 			// first. Closing it on success also closes the wrapper chain.
-			decodedOutput = msgPart.caeyw.CreateDecodingStream(decodedOutput);
+			decodedOutput = msgPart.TransferEncodingHeader.CreateDecodingStream(decodedOutput);
 
 			nyses();
 			try
@@ -378,7 +378,7 @@ namespace Rebex.Net
 					// PEEK keeps the fetch from setting the \Seen flag on the message.
 					attributes.Append(".PEEK");
 					attributes.Append("[");
-					attributes.Append(msgPart.ypgdw);
+					attributes.Append(msgPart.SectionId);
 					attributes.Append("]");
 					if (partial)
 					{
@@ -392,10 +392,10 @@ namespace Rebex.Net
 					// The validity id is read fresh on every chunk because the message set is
 					// rebuilt against the folder currently selected.
 					uint currentValidityId = (uint)wzukq.ValidityId;
-					System.Text.StringBuilder messageSet = set.xalem(currentValidityId);
+					System.Text.StringBuilder messageSet = set.BuildString(currentValidityId);
 
 					string command;
-					if (set.ycfud == lagni.zystt.lfvgn)
+					if (set.IsUniqueIdSet)
 					{
 						command = "UID FETCH";
 					}
@@ -406,7 +406,7 @@ namespace Rebex.Net
 
 					ImapResponse response = zwmkz(command, new object[]{messageSet, attributes});
 
-					string prefix = "BODY[" + msgPart.ypgdw + "]";
+					string prefix = "BODY[" + msgPart.SectionId + "]";
 					if (partial)
 					{
 						// In a partial reply the server tags the item with the origin offset only,
@@ -418,17 +418,17 @@ namespace Rebex.Net
 					bool isHeader = prefix.ToUpperInvariant().IndexOf("[HEADER.FIELDS", StringComparison.Ordinal) >= 0;
 
 					bool readNextChunk = false;
-					foreach (ImapResponseLine line in response.kjucc())
+					foreach (ImapResponseLine line in response.GetResponseLines())
 					{
-						lagni.zpilm itemList = jzidp(line, response, vgydk);
+						lagni.ResponseList itemList = jzidp(line, response, vgydk);
 						if (itemList == null)
 						{
 							continue;
 						}
 
-						for (int item = 0; item < itemList.dibwy - 1; item += 2)
+						for (int item = 0; item < itemList.Count - 1; item += 2)
 						{
-							string key = itemList.jpxvl(item);
+							string key = itemList.GetString(item);
 							if (key == null)
 							{
 								continue;
@@ -442,9 +442,9 @@ namespace Rebex.Net
 							{
 								item = item + 1;
 								prefix = null;
-								for (; item < itemList.dibwy - 1; item = item + 1)
+								for (; item < itemList.Count - 1; item = item + 1)
 								{
-									key = itemList.jpxvl(item);
+									key = itemList.GetString(item);
 									if (key == "]")
 									{
 										prefix = key;
@@ -460,7 +460,7 @@ namespace Rebex.Net
 
 							if (String.Compare(key, prefix, StringComparison.OrdinalIgnoreCase) == 0)
 							{
-								object value = itemList.cbzgf(item + 1);
+								object value = itemList.GetItem(item + 1);
 								byte[] v = value as byte[];
 								if (v == null)
 								{
@@ -542,43 +542,43 @@ namespace Rebex.Net
 
 			// The keyword list is checked before any bytes are sent, so a bad keyword never starts
 			// an APPEND.
-			lagni.jxyac.nswao(keywords);
+			lagni.ImapStringTools.CheckKeywords(keywords);
 
-			string formattedDate = lagni.jxyac.rdpcj(dateTime);
-			System.Text.StringBuilder formattedFlags = lagni.jxyac.vehzo(flags, keywords);
+			string formattedDate = dateTime == null ? null : lagni.ImapStringTools.FormatDate(dateTime);
+			System.Text.StringBuilder formattedFlags = lagni.ImapStringTools.FormatFlagsAndKeywords(flags, keywords);
 
-			ImapResponse response = zwmkz("APPEND", new object[]{lagni.jxyac.pgmdz(folder), formattedFlags, formattedDate, input});
+			ImapResponse response = zwmkz("APPEND", new object[]{lagni.ImapStringTools.EncodeFolderName(folder), formattedFlags, formattedDate, input});
 
 			// The UIDPLUS bit must be set in both lpsvh and rsryy. Without it there is no
 			// APPENDUID, and null is returned instead of an id.
-			if ((lpsvh & rsryy & ImapExtensions.UidPlus) == 0)
+			if ((lpsvh & rsryy & ImapExtensions.UniqueIdPlus) == 0)
 			{
 				// we can only support next operations if the server supports UIDPLUS extension
 				return null;
 			}
 
 			// server returns ID of the message as part of the append result
-			ImapResponseLine appendUidResult = response.bxazm("OK", "APPENDUID");
+			ImapResponseLine appendUidResult = response.FindLine("OK", "APPENDUID");
 			if (appendUidResult == null || appendUidResult.Parameters == null)
 			{
 				throw new ImapException(lagni.adgom.uaohe("Missing expected '{0}' response.", (object)"APPENDUID"), ImapExceptionStatus.ServerProtocolViolation);
 			}
 
-			lagni.zpilm parameters = lagni.zpilm.sckqd(appendUidResult.Parameters, response, vgydk);
-			if (parameters.dibwy < 2)
+			lagni.ResponseList parameters = lagni.ResponseList.Parse(appendUidResult.Parameters, response, vgydk);
+			if (parameters.Count < 2)
 			{
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
 			}
 			// Both numbers fall back to UInt32.MaxValue when unparsable, which is why that value
 			// is treated as invalid here.
-			uint validityId = lagni.jxyac.eypgf(parameters.jpxvl(0), UInt32.MaxValue);
-			uint uniqueId = lagni.jxyac.eypgf(parameters.jpxvl(1), UInt32.MaxValue);
+			uint validityId = lagni.ImapStringTools.ParseUInt(parameters.GetString(0), UInt32.MaxValue);
+			uint uniqueId = lagni.ImapStringTools.ParseUInt(parameters.GetString(1), UInt32.MaxValue);
 			if (validityId == UInt32.MaxValue || uniqueId == UInt32.MaxValue)
 			{
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
 			}
 
-			return ImapMessageSet.sscqm(validityId, uniqueId);
+			return ImapMessageSet.EncodeUniqueId(validityId, uniqueId);
 		}
 
 		private string AppendMimeMessage(string folder, Rebex.Mime.MimeMessage message, ImapMessageFlags flags, params string[] keywords)
@@ -601,8 +601,9 @@ namespace Rebex.Net
 
 			// The message is serialized in full to a cache stream first, so it can be sent as one
 			// literal of known length.
-			lagni.zdade cache = new lagni.zdade();
+			MemoryStream cache = new MemoryStream();
 			message.Save(cache);
+			cache.Position = 0;
 
 			return AppendStream(folder, cache, flags, message.Date, keywords);
 		}
@@ -655,10 +656,10 @@ namespace Rebex.Net
 			this.UserName = userName;
 
 			// the success control response may include capaibilies
-			ImapResponseLine line = response.bxazm("CAPABILITY", null);
+			ImapResponseLine line = response.FindLine("CAPABILITY", null);
 			if (line == null)
 			{
-				line = response.bxazm("OK", "CAPABILITY");
+				line = response.FindLine("OK", "CAPABILITY");
 			}
 			if (line != null)
 			{
@@ -670,13 +671,13 @@ namespace Rebex.Net
 			dbdrs = true;
 
 			// try compression extension
-			if ((lpsvh & rsryy & ImapExtensions.Compress) != 0)
+			if ((lpsvh & rsryy & ImapExtensions.Compression) != 0)
 			{
 				string c = "COMPRESS";
 				string cmd = tabjd(c, "DEFLATE");
 
 				// start deflate compression
-				ImapResponse compressResponse = hcink(c, lagni.imdhw.zrxet, cmd, false);
+				ImapResponse compressResponse = hcink(c, ImapResponseKind.Command, cmd, false);
 				// The final false argument lets a refusal from the server come back as a response
 				// code instead of an exception, so the session continues uncompressed.
 				ttkjq(c, compressResponse, false);
@@ -686,7 +687,7 @@ namespace Rebex.Net
 
 					// Deflate is switched on only after OK, since data after that reply is
 					// compressed on both sides.
-					higon.wuule();
+					_connection.StartCompression();
 				}
 			}
 
@@ -710,7 +711,7 @@ namespace Rebex.Net
 			string c = "LOGIN";
 			// The second argument is the form written to the log, with the password masked.
 			string cmd = crgwh(c, "LOGIN " + userName + " **********", new object[]{userName, password});
-			ImapResponse response = hcink(c, lagni.imdhw.zrxet, cmd, false);
+			ImapResponse response = hcink(c, ImapResponseKind.Command, cmd, false);
 			eoqtb(c, response);
 			return response;
 		}
@@ -736,13 +737,13 @@ namespace Rebex.Net
 			System.Text.StringBuilder authString = new System.Text.StringBuilder(token);
 			string cmd = tabjd(c, "XOAUTH2", authString);
 
-			ImapResponse response = hcink(c, lagni.imdhw.lvzlv, cmd, false);
+			ImapResponse response = hcink(c, ImapResponseKind.CommandOrContinuation, cmd, false);
 			eoqtb(c, response);
 
 			string jsonError = null;
 
 			// check for error
-			if ((int)response.hfvun != 0)
+			if ((int)response.Kind != 0)
 			{
 				string error = lagni.wabda.dzyhq(response.Description, ref jsonError);
 				if (error == null)
@@ -766,7 +767,7 @@ namespace Rebex.Net
 		{
 			string c = "AUTHENTICATE";
 			string cmd = tabjd(c, "PLAIN");
-			ImapResponse response = hcink(c, lagni.imdhw.loqhz, cmd, false);
+			ImapResponse response = hcink(c, ImapResponseKind.Continuation, cmd, false);
 			eoqtb(c, response);
 
 			// A user name that already contains a NUL is taken as a preformatted
@@ -805,7 +806,7 @@ namespace Rebex.Net
 			// gets logged in their place.
 			twthc(userPassEncoded, "**********");
 
-			response = hcink(c, lagni.imdhw.zrxet, cmd, false);
+			response = hcink(c, ImapResponseKind.Command, cmd, false);
 			eoqtb(c, response);
 			return response;
 		}
@@ -827,25 +828,25 @@ namespace Rebex.Net
 			{
 				string c = "AUTHENTICATE";
 				string cmd = tabjd(c, "DIGEST-MD5");
-				ImapResponse response = hcink(c, lagni.imdhw.loqhz, cmd, false);
+				ImapResponse response = hcink(c, ImapResponseKind.Continuation, cmd, false);
 				eoqtb(c, response);
 
-				lagni.siyml authenticationState = new lagni.siyml(response.Description, "imap");
-				string md5_1 = authenticationState.msvwf(userName, password);
+				Rebex.Security.Cryptography.CryptMD5Digest authenticationState = new Rebex.Security.Cryptography.CryptMD5Digest(response.Description, "imap");
+				string md5_1 = authenticationState.DigestMD5(userName, password);
 
 				ccall(md5_1);
-				response = hcink(c, lagni.imdhw.loqhz, cmd, false);
+				response = hcink(c, ImapResponseKind.Continuation, cmd, false);
 				eoqtb(c, response);
 
 				// The server's rspauth is verified before the final empty reply is sent, so a
 				// server that cannot prove it knows the password is rejected.
-				if (!authenticationState.pclfj(response.Description))
+				if (!authenticationState.CompareResponse(response.Description))
 				{
 					throw new ImapException("Bad DIGEST-MD5 response was received from the server.", ImapExceptionStatus.OperationFailure);
 				}
 
 				ccall("");
-				response = hcink(c, lagni.imdhw.zrxet, cmd, false);
+				response = hcink(c, ImapResponseKind.Command, cmd, false);
 				eoqtb(c, response);
 
 				return response;
@@ -868,7 +869,7 @@ namespace Rebex.Net
 
 			string c = "AUTHENTICATE";
 			string cmd = tabjd(c, "CRAM-MD5");
-			ImapResponse response = hcink(c, lagni.imdhw.loqhz, cmd, false);
+			ImapResponse response = hcink(c, ImapResponseKind.Continuation, cmd, false);
 			eoqtb(c, response);
 
 			// The challenge arrives base64-encoded. The reply is "user hexdigest", with the digest
@@ -877,12 +878,12 @@ namespace Rebex.Net
 			string serverChallenge = vgydk.GetString(bytes, 0, bytes.Length);
 
 			// Prepare and write response to server
-			string hash = BitConverter.ToString(new lagni.oiwme(vgydk.GetBytes(password)).bxbsr(vgydk.GetBytes(serverChallenge))).Replace("-", "").ToLowerInvariant();
+			string hash = BitConverter.ToString(new Rebex.Security.Cryptography.CryptMD5Cram(vgydk.GetBytes(password)).ComputeHash(vgydk.GetBytes(serverChallenge))).Replace("-", "").ToLowerInvariant();
 			byte[] clientResponse = vgydk.GetBytes(userName + " " + hash);
 			string base64 = Convert.ToBase64String (clientResponse, 0, clientResponse.Length);
 
 			ccall(base64);
-			response = hcink(c, lagni.imdhw.zrxet, cmd, false);
+			response = hcink(c, ImapResponseKind.Command, cmd, false);
 			eoqtb(c, response);
 			return response;
 		}
@@ -898,7 +899,7 @@ namespace Rebex.Net
 		{
 			string c = "AUTHENTICATE";
 			string cmd = tabjd(c, "LOGIN");
-			ImapResponse response = hcink(c, lagni.imdhw.loqhz, cmd, false);
+			ImapResponse response = hcink(c, ImapResponseKind.Continuation, cmd, false);
 			eoqtb(c, response);
 
 			byte[] userNameBytes = vgydk.GetBytes(userName);
@@ -906,14 +907,14 @@ namespace Rebex.Net
 			// each after a server prompt.
 			userName = Convert.ToBase64String(userNameBytes, 0, userNameBytes.Length);
 			ccall(userName);
-			response = hcink(c, lagni.imdhw.loqhz, cmd, false);
+			response = hcink(c, ImapResponseKind.Continuation, cmd, false);
 			eoqtb(c, response);
 
 			byte[] passwordBytes = vgydk.GetBytes(password);
 			password = Convert.ToBase64String(passwordBytes, 0, passwordBytes.Length);
 			twthc(password, "**********");
 
-			response = hcink(c, lagni.imdhw.zrxet, cmd, false);
+			response = hcink(c, ImapResponseKind.Command, cmd, false);
 			eoqtb(c, response);
 			return response;
 		}
@@ -931,7 +932,7 @@ namespace Rebex.Net
 		{
 			// ibxbx is checked before anything is sent, so an unsupported platform fails without
 			// starting the exchange.
-			if (lagni.rcruk.ibxbx)
+			if (!OperatingSystem.IsWindows())
 				throw new ImapException("SSPI authentication is not supported on non-Windows systems.", ImapExceptionStatus.OperationFailure);
 
 			cpqei(LogLevel.Debug, "Info", "Attempting {0} authentication.", new object[] { method.ToString().ToUpperInvariant() });
@@ -947,9 +948,10 @@ namespace Rebex.Net
 				{
 					auth = new Rebex.Security.Authentication.SspiAuthentication(
 						"NTLM",
+						Rebex.Security.Authentication.SspiCredentialUsage.Outbound,
 						Rebex.Security.Authentication.SspiDataRepresentation.Native,
 						ServerName,
-						Rebex.Security.Authentication.SspiRequirements.None,
+						(Rebex.Security.Authentication.SspiRequirements)0,
 						userName, password, null);
 					mechanism = "NTLM";
 				}
@@ -982,6 +984,7 @@ namespace Rebex.Net
 
 					auth = new Rebex.Security.Authentication.SspiAuthentication(
 						protocol,
+						Rebex.Security.Authentication.SspiCredentialUsage.Outbound,
 						Rebex.Security.Authentication.SspiDataRepresentation.Network,
 						serverName,
 						Rebex.Security.Authentication.SspiRequirements.Connection | Rebex.Security.Authentication.SspiRequirements.Integrity,
@@ -990,6 +993,7 @@ namespace Rebex.Net
 				}
 
 				// bind secure channel
+#if WINDOWS_SSPI // Windows SSPI only (secur32.dll): no SSPI here, and the built TlsSocket reports no channel binding
 				if (TlsSocket != null && moxgv.xzkkp())
 				{
 					var channelBinding = TlsSocket.GetChannelBinding(moxgv.hzwjd.qyqgl);
@@ -999,6 +1003,7 @@ namespace Rebex.Net
 						lodfq(LogLevel.Debug, "Info", "Binding secure chanel.");
 					}
 				}
+#endif
 
 				bool done;
 				string command = null;
@@ -1016,7 +1021,7 @@ namespace Rebex.Net
 					{
 						command = "AUTHENTICATE";
 						cmd = tabjd(command, mechanism);
-						response = hcink(command, lagni.imdhw.loqhz, cmd, false);
+						response = hcink(command, ImapResponseKind.Continuation, cmd, false);
 						eoqtb(command, response);
 						mechanism = null;
 					}
@@ -1036,17 +1041,17 @@ namespace Rebex.Net
 						break;
 					}
 
-					response = hcink(command, lagni.imdhw.loqhz, cmd, false);
+					response = hcink(command, ImapResponseKind.Continuation, cmd, false);
 					eoqtb(command, response);
 					serverHashDecoded = Convert.FromBase64String(response.Description);
 				}
 
 				// A further continuation here carries the GSSAPI security-layer offer, which must
 				// be unwrapped and answered.
-				response = hcink(command, lagni.imdhw.lvzlv, cmd, false);
+				response = hcink(command, ImapResponseKind.CommandOrContinuation, cmd, false);
 				eoqtb(command, response);
 
-				if ((int)response.hfvun != 0)
+				if ((int)response.Kind != 0)
 				{
 					serverHashDecoded = Convert.FromBase64String(response.Description);
 					int trailerLength;
@@ -1063,7 +1068,7 @@ namespace Rebex.Net
 
 					ccall(Convert.ToBase64String(bytes, 0, bytes.Length));
 
-					response = hcink(command, lagni.imdhw.zrxet, cmd, false);
+					response = hcink(command, ImapResponseKind.Command, cmd, false);
 					eoqtb(command, response);
 				}
 
@@ -1201,11 +1206,13 @@ namespace Rebex.Net
 				{
 					string message;
 					// check if system has acceptable sspi security package 
+#if WINDOWS_SSPI // Windows SSPI only (secur32.dll): no SSPI package here
 					if (Rebex.Security.Authentication.SspiAuthentication.faikg())
 					{
 						message = lagni.adgom.uaohe("Authentication method '{0}' is not supported by the server. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", (object)ImapAuthentication.GssApi);
 					}
 					else
+#endif
 					{
 						message = lagni.adgom.uaohe("Authentication method '{0}' is not supported. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", (object)ImapAuthentication.GssApi);
 					}
@@ -1288,11 +1295,13 @@ namespace Rebex.Net
 						c.Add(ImapAuthentication.CramMD5);
 						c.Add(ImapAuthentication.DigestMD5);
 					}
+#if WINDOWS_SSPI // Windows SSPI only (secur32.dll): no SSPI package here
 					if (Rebex.Security.Authentication.SspiAuthentication.ywgrg(userName))
 					{
 						c.Add(ImapAuthentication.GssApi);
 						c.Add(ImapAuthentication.Ntlm);
 					}
+#endif
 
 					foreach (ImapAuthentication m in c)
 					{
@@ -1373,7 +1382,7 @@ namespace Rebex.Net
 			// Zero and negative durations are rejected before any command is sent.
 			if (duration < 1)
 			{
-				throw lagni.yhhcy.hjtkz("duration", (object)duration, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("duration", (object)duration, "Argument is out of range of valid values.");
 			}
 
 			return ykdpu(duration);

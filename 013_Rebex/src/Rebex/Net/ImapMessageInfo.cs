@@ -10,6 +10,8 @@ namespace Rebex.Net
 	using Rebex.Mime;
 	using Rebex.Mime.Headers;
 	using Rebex.Internal;
+	using ObjectList = lagni.ResponseList;
+	using ImapHelper = lagni.ImapStringTools;
 
 	/// <summary>
 	/// Represents an information about a single IMAP message.
@@ -170,7 +172,7 @@ namespace Rebex.Net
 			// Without a text or HTML body, the body structure is reported as not valid, even if it
 			// was requested.
 			if (bodyText == null && bodyHtml == null)
-				validFields &= ~ImapListFields.BodyStructure;
+				validFields &= ~ImapListFields.Body;
 		}
 
 		internal ImapMessageInfo(int sequenceNumber, ImapListFields validFields)
@@ -262,7 +264,7 @@ namespace Rebex.Net
 				case "RFC822.SIZE":
 				{
 					// A missing or non-numeric size falls back to 0 rather than throwing.
-					this.size = ImapHelper.ParseInt64String(ObjectList.GetParsedString(value, EncodingTools.ASCII), 0L);
+					this.size = ImapHelper.ParseLong(ObjectList.ItemToString(value, EncodingTools.ASCII), 0L);
 
 					break;
 				}
@@ -276,7 +278,7 @@ namespace Rebex.Net
 
 				case "INTERNALDATE":
 				{
-					string string_value = ObjectList.GetParsedString(value, EncodingTools.ASCII);
+					string string_value = ObjectList.ItemToString(value, EncodingTools.ASCII);
 
 					if (string_value == null)
 						break;
@@ -294,7 +296,7 @@ namespace Rebex.Net
 					if (list == null)
 						break;
 
-					flags = ImapHelper.GetMessageFlags(list);
+					flags = ImapHelper.ParseFlags(list);
 					keywords = ImapHelper.GetKeywords(list);
 
 					if (keywords != null)
@@ -337,7 +339,7 @@ namespace Rebex.Net
 			{
 				// A body that fails to parse is left unset and the error is kept for
 				// BodyParsingError; the stream is closed in every case.
-				validFields &= ~ImapListFields.BodyStructure;
+				validFields &= ~ImapListFields.Body;
 				bodyParsingError = error;
 			}
 			finally
@@ -372,7 +374,7 @@ namespace Rebex.Net
 		{
 			// An envelope has ten fixed positions (date, subject, from, sender, reply-to, to, cc,
 			// bcc, in-reply-to, message-id); fewer means the response cannot be read.
-			if (envelope.Length < 10)
+			if (envelope.Count < 10)
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
 
 			MimeMessage output = new MimeMessage();
@@ -398,7 +400,7 @@ namespace Rebex.Net
 			if (!phase && parseHeaders)
 			{
 				headers.Subject = "Unparsable envelope.";
-				validFields &= ~(ImapListFields.MessageId | ImapListFields.Sender | ImapListFields.Date);
+				validFields &= ~(ImapListFields.Envelope & ~ImapListFields.Fast);
 			}
 		}
 
@@ -479,7 +481,7 @@ namespace Rebex.Net
 		/// </summary>
 		private static bool GetParsingData(ObjectList part, out bool isMultipart, out string type, out string subtype, out int index)
 		{
-			if (part.Length < 2)
+			if (part.Count < 2)
 			{
 				isMultipart = false;
 				type = null;
@@ -497,7 +499,7 @@ namespace Rebex.Net
 				subtype = null;
 				index = 0;
 
-				for (int i = 0; i < part.Length; i++)
+				for (int i = 0; i < part.Count; i++)
 				{
 					if (part.GetItem(i) is ObjectList)
 						index = i + 1;
@@ -521,7 +523,7 @@ namespace Rebex.Net
 
 				index = 0;
 
-				if (part.Length < 6)
+				if (part.Count < 6)
 				{
 					subtype = null;
 					return false;
@@ -652,7 +654,7 @@ namespace Rebex.Net
 					else
 						contentEncoding = contentEncoding.ToLowerInvariant();
 
-					uint size = ImapHelper.ParseUInt32String(part.GetString(6), 0U);
+					uint size = ImapHelper.ParseUInt(part.GetString(6), 0U);
 
 					// get content paramaters
 					ObjectList parameters = part.GetItem(2) as ObjectList;
@@ -663,7 +665,7 @@ namespace Rebex.Net
 					{
 						// Parameters come as name/value pairs; a trailing unpaired name is
 						// ignored, and the first charset and the first name win.
-						for (int i = 0; i < parameters.Length - 1; i += 2)
+						for (int i = 0; i < parameters.Count - 1; i += 2)
 						{
 							string key = parameters.GetString(i);
 							string value = (string)parameters.GetString(i + 1, true);
@@ -715,13 +717,13 @@ namespace Rebex.Net
 
 			ObjectList list = (ObjectList)value;
 
-			for (int i = 0; i < list.Length; i++)
+			for (int i = 0; i < list.Count; i++)
 			{
 				if (!(list.GetItem(i) is ObjectList))
 					continue;
 
 				ObjectList a = (ObjectList)list.GetItem(i);
-				if (a.Length < 4)
+				if (a.Count < 4)
 					continue;
 
 				string displayName = a.GetString(0, true);

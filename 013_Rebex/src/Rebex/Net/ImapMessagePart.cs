@@ -106,7 +106,7 @@ namespace Rebex.Net
 			int encoding;
 			// An id without the encoding suffix is taken as base64.
 			if (parts.Length == 2)
-				encoding = ImapHelper.ToInt32(parts[1], 0);
+				encoding = lagni.ImapStringTools.ParseInt(parts[1], 0);
 			else
 				encoding = (int)TransferEncoding.Base64;
 
@@ -134,9 +134,9 @@ namespace Rebex.Net
 			MimeHeader h;
 
 			if (charset != null)
-				h = new MimeHeader("Content-Type", StringUtil.FormatInvariant("{0}/{1}; charset={2}", type, subtype, charset));
+				h = new MimeHeader("Content-Type", lagni.adgom.hapyi("{0}/{1}; charset={2}", type, subtype, charset));
 			else
-				h = new MimeHeader("Content-Type", StringUtil.FormatInvariant("{0}/{1}", type, subtype));
+				h = new MimeHeader("Content-Type", lagni.adgom.hapyi("{0}/{1}", type, subtype));
 
 			this.contentType = h.Value as ContentType;
 

@@ -39,21 +39,21 @@ namespace Rebex.Net {
         /// <param name="basePoint">specifies position in indexes set, from which the offset should be measured, Beginning is the default.</param>
         public ImapPageView(int offset, int count, ImapIndexOrigin basePoint){
 			if (offset < 0)
-				throw yhhcy.hjtkz("offset", offset,
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("offset", offset,
                     "Offset is out of range of valid values.");
 			if (count < 0)
-                throw yhhcy.hjtkz("count", count,
+                throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("count", count,
                     "Count is out of range of valid values.");
 			// Both values are already non-negative, so a negative sum can only mean int overflow,
 			// e.g. offset 1 with count int.MaxValue.
 			if (offset + count < 0)
-                throw yhhcy.hjtkz("count", count,
+                throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("count", count,
                     "The sum of offset and count is too big.");
 			// Blocks undefined enum values cast from integers, since ToRequestString treats every
 			// value other than Beginning as End.
 			if (basePoint != ImapIndexOrigin.Beginning &&
                  basePoint != ImapIndexOrigin.End)
-                throw yhhcy.hjtkz("basePoint", basePoint,
+                throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("basePoint", basePoint,
                     "Argument is out of range of valid values.");
 
 			this.Offset = offset;

@@ -301,9 +301,9 @@ namespace Rebex.Net
                         return;
                     }
                     result.Add("NOT");
-                    result.Add(DataV.Start);
+                    result.Add(ImapSpecialString.LeftBracket);
                     this.children[0].SerializeTo(result, useHeaderCommand);
-                    result.Add(DataV.End);
+                    result.Add(ImapSpecialString.RightBracket);
                     return;
 
                 case ImapSearchParameterType.Leaf:
@@ -336,7 +336,7 @@ namespace Rebex.Net
                             continue;
                         }
 
-                        if (param is DataV)
+                        if (param is ImapSpecialString)
                         {
                             result.Add(param);
                             continue;
@@ -344,7 +344,7 @@ namespace Rebex.Net
 
                         if (param is ImapMessageSet)
                         {
-                            result.Add(((ImapMessageSet)param).ToCommandString());
+                            result.Add(((ImapMessageSet)param).ToString());
                             continue;
                         }
 
@@ -380,12 +380,12 @@ namespace Rebex.Net
             if (count == 2)
             {
                 result.Add("OR");
-                result.Add(DataV.Start);
+                result.Add(ImapSpecialString.LeftBracket);
                 this.children[index].SerializeTo(result, useHeaderCommand);
-                result.Add(DataV.End);
-                result.Add(DataV.Start);
+                result.Add(ImapSpecialString.RightBracket);
+                result.Add(ImapSpecialString.LeftBracket);
                 this.children[index + 1].SerializeTo(result, useHeaderCommand);
-                result.Add(DataV.End);
+                result.Add(ImapSpecialString.RightBracket);
                 return;
             }
 
@@ -393,12 +393,12 @@ namespace Rebex.Net
             // index 2 splits at 3, giving one child on the left and two on the right.
             int divider = (index + end) / 2;
             result.Add("OR");
-            result.Add(DataV.Start);
+            result.Add(ImapSpecialString.LeftBracket);
             this.SerializeOperatorTo(result, useHeaderCommand, index, divider);
-            result.Add(DataV.End);
-            result.Add(DataV.Start);
+            result.Add(ImapSpecialString.RightBracket);
+            result.Add(ImapSpecialString.LeftBracket);
             this.SerializeOperatorTo(result, useHeaderCommand, divider, end);
-            result.Add(DataV.End);
+            result.Add(ImapSpecialString.RightBracket);
         }
 
         /// <summary>
@@ -417,7 +417,7 @@ namespace Rebex.Net
                 // A space separates tokens except right after an opening marker and right before a
                 // closing one, giving "(UNSEEN FROM ...)" and not "( UNSEEN ... )". Markers are
                 // matched by reference.
-                if (i > 0 && args[i - 1] != (object)DataV.Start && args[i] != (object)DataV.End)
+                if (i > 0 && args[i - 1] != (object)ImapSpecialString.LeftBracket && args[i] != (object)ImapSpecialString.RightBracket)
                 {
                     result.Append(' ');
                 }
@@ -426,10 +426,10 @@ namespace Rebex.Net
                 {
                     // Strings go through ImapSession.Quote. Markers and other objects are written
                     // by ImapPrimitives.SerializeObject.
-                    result.Append(ImapSession.Quote(s));
+                    result.Append(lagni.ImapStringTools.ToAString(s) ?? lagni.ImapStringTools.Quote(s));
                     continue;
                 }
-                ImapPrimitives.SerializeObject(result, args[i]);
+                result.Append(args[i]);
             }
             return result.ToString();
         }
@@ -526,7 +526,7 @@ namespace Rebex.Net
             // Only the date part reaches the wire; the time of day is dropped during
             // serialization.
             if (on.Year < 1970)
-                throw StdException.ArgumentOutOfRange("on", on, "Argument is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException("on", on, "Argument is out of range of valid values.");
             return CreateParameter("ON", on);
         }
 
@@ -546,9 +546,9 @@ namespace Rebex.Net
                 throw new ArgumentException("Lower bound is greater that upper bound.", "since");
             // min_date is the one pre-1970 lower bound accepted, as it stands for no lower bound.
             if (since.Year < 1970 && since != ImapSearchParameter.min_date)
-                throw StdException.ArgumentOutOfRange("since", since, "Argument is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException("since", since, "Argument is out of range of valid values.");
             if (before.Year < 1970)
-                throw StdException.ArgumentOutOfRange("before", before, "Argument is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException("before", before, "Argument is out of range of valid values.");
             if (since == before)
                 return Arrived(since);
             // 1 Mar 2020 to 5 Mar 2020 gives SINCE 01-Mar-2020 BEFORE 05-Mar-2020. A max_date
@@ -575,7 +575,7 @@ namespace Rebex.Net
         public static ImapSearchParameter Sent(DateTime on)
         {
             if (on.Year < 1970)
-                throw StdException.ArgumentOutOfRange("on", on, "Argument is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException("on", on, "Argument is out of range of valid values.");
             return CreateParameter("SENTON", on);
         }
 
@@ -592,9 +592,9 @@ namespace Rebex.Net
             if (since > before)
                 throw new ArgumentException("Lower bound is greater that upper bound.", "since");
             if (since.Year < 1970 && since != ImapSearchParameter.min_date)
-                throw StdException.ArgumentOutOfRange("since", since, "Argument is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException("since", since, "Argument is out of range of valid values.");
             if (before.Year < 1970)
-                throw StdException.ArgumentOutOfRange("before", before, "Argument is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException("before", before, "Argument is out of range of valid values.");
             if (since == before)
                 return Sent(since);
             // Same mapping as Arrived, using the sent-date keys.
@@ -620,10 +620,10 @@ namespace Rebex.Net
         public static ImapSearchParameter Size(long min, long max)
         {
             if (min < 0)
-                throw StdException.ArgumentOutOfRange("min", min, "Argument is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException("min", min, "Argument is out of range of valid values.");
 
             if (max < 0)
-                throw StdException.ArgumentOutOfRange("max", max, "Argument is out of range of valid values.");
+                throw ExceptionUtils.CreateArgumentOutOfRangeException("max", max, "Argument is out of range of valid values.");
 
             if (min > max)
                 throw new ArgumentException("Lower bound is greater that upper bound.", "min");
@@ -822,7 +822,7 @@ namespace Rebex.Net
             if (keyword.Length == 0)
                 throw new ArgumentException("String cannot have zero length.", "keyword");
 
-            ImapSession.CheckKeyword(keyword);
+            lagni.ImapStringTools.CheckKeywords(new string[] { keyword });
 
             return CreateParameter("KEYWORD", keyword);
         }
@@ -844,7 +844,7 @@ namespace Rebex.Net
             if (keyword.Length == 0)
                 throw new ArgumentException("String cannot have zero length.", "keyword");
 
-            ImapSession.CheckKeyword(keyword);
+            lagni.ImapStringTools.CheckKeywords(new string[] { keyword });
 
             return CreateParameter("UNKEYWORD", keyword);
         }
@@ -859,7 +859,7 @@ namespace Rebex.Net
             if (messageSet == null)
                 throw new ArgumentNullException("messageSet");
 
-            if (messageSet.elems == 0)
+            if (messageSet.Count == 0)
                 throw new ArgumentException("Message set cannot be empty.", "messageSet");
 
             // UID sets are sent after the UID keyword. Sequence-number sets are stored bare as the
@@ -1106,7 +1106,7 @@ namespace Rebex.Net
             // padded to two digits and the year to four.
             string month = ImapSearchParameter.months[date.Month - 1];
             // dd-MMM-yyyy
-            return StringUtility.Format("{0:00}-{1}-{2:0000}", date.Day, month, date.Year);
+            return lagni.adgom.hapyi("{0:00}-{1}-{2:0000}", date.Day, month, date.Year);
         }
     }
 }

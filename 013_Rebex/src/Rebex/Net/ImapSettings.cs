@@ -185,9 +185,9 @@ namespace Rebex.Net
             set { prepareForLoadingMessagesOnServer = value; }
         }
 
-        internal override ProductKind GetProduct()
+        internal LibraryId GetProduct()
         {
-            return ProductKind.Imap;
+            return LibraryId.Imap;
         }
         #endregion
         #endregion

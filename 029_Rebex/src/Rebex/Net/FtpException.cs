@@ -76,5 +76,42 @@ namespace Rebex.Net
 			// call.
 			this.Status = status;
 		}
+
+		/// <summary>
+		/// A copy of an FTP error (its message, status and reply), thrown anew.
+		/// </summary>
+		internal FtpException(FtpException innerException)
+			: this(innerException, innerException.Message)
+		{
+		}
+
+		/// <summary>
+		/// An FTP error wrapped with another message; its status, reply and transferred count are kept.
+		/// </summary>
+		internal FtpException(FtpException innerException, string message)
+			: this(message, innerException, innerException.Status, innerException.Transferred)
+		{
+		}
+
+		/// <summary>
+		/// An FTP error wrapped with another message and status: its reply is kept; the bytes transferred are given.
+		/// </summary>
+		internal FtpException(string message, FtpException innerException, FtpExceptionStatus status, long transferred)
+			: base(message, innerException)
+		{
+			Status = status;
+			Response = innerException == null ? null : innerException.Response;
+			Transferred = transferred;
+		}
+
+		protected FtpException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+			: base(info, context)
+		{
+		}
+
+		/// <summary>
+		/// The bytes transferred before the error.
+		/// </summary>
+		public long Transferred { get; private set; }
 	}
 }

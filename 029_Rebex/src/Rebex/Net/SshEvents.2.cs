@@ -1,5 +1,3 @@
-using Rebex.Net.Ssh;
-
 namespace Rebex.Net
 {
 	/// <summary>

@@ -7,6 +7,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using oklax;
 using Rebex.TerminalEmulation;
 
 namespace Rebex.Net
@@ -156,6 +159,25 @@ namespace Rebex.Net
 		/// </summary>
 		public int StartOutgoingTunnel(string localAddress, int localPort, string remoteHost, int remotePort)
 		{
+			Socket listener = Listen(localAddress, localPort);
+			listener.BeginAccept(ar => AcceptTunnel(ar, listener, remoteHost, remotePort), null);
+			return ((IPEndPoint)listener.LocalEndPoint).Port;
+		}
+
+		/// <summary>
+		/// Starts a SOCKS5 proxy on the local address and port: each CONNECT that a client asks of it is carried
+		/// through the server to the host it names (a "direct-tcpip" channel each, relayed through a Socks5Tunnel).
+		/// Returns the local port (0 picks a free one).
+		/// </summary>
+		public int StartSocksServer(string localAddress, int localPort)
+		{
+			Socket listener = Listen(localAddress, localPort);
+			listener.BeginAccept(ar => AcceptSocks(ar, listener), null);
+			return ((IPEndPoint)listener.LocalEndPoint).Port;
+		}
+
+		private Socket Listen(string localAddress, int localPort)
+		{
 			if (!IsReady)
 				throw new InvalidOperationException("Not logged in.");
 			Socket listener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
@@ -165,8 +187,146 @@ namespace Rebex.Net
 			{
 				tunnelListeners.Add(listener);
 			}
-			listener.BeginAccept(ar => AcceptTunnel(ar, listener, remoteHost, remotePort), null);
-			return ((IPEndPoint)listener.LocalEndPoint).Port;
+			return listener;
+		}
+
+		private void AcceptSocks(IAsyncResult ar, Socket listener)
+		{
+			Socket socket;
+			try
+			{
+				socket = listener.EndAccept(ar);
+				listener.BeginAccept(next => AcceptSocks(next, listener), null);
+			}
+			catch (Exception ex)
+			{
+				if (!(ex is ObjectDisposedException))
+					Log(LogLevel.Error, "SSH", "Error while accepting a SOCKS5 connection: {0}", ex);
+				return;
+			}
+			_ = RunSocksSessionAsync(socket);
+		}
+
+		/// <summary>
+		/// One SOCKS5 session (RFC 1928): the method is "no authentication", the command CONNECT (to an IPv4 address,
+		/// a host name or an IPv6 address); the reply is sent once the server has opened the channel, then the data
+		/// is relayed both ways, each end of stream passed on.
+		/// </summary>
+		private async Task RunSocksSessionAsync(Socket socket)
+		{
+			Socks5Tunnel tunnel = null;
+			try
+			{
+				byte[] buffer = new byte[256];
+				await ReadSocksAsync(socket, buffer, 2);
+				if (buffer[0] != 5)
+					return;
+				int methods = buffer[1];
+				await ReadSocksAsync(socket, buffer, methods);
+				bool noAuthentication = Array.IndexOf(buffer, (byte)0, 0, methods) >= 0;
+				await socket.SendAsync(new byte[] { 5, noAuthentication ? (byte)0 : (byte)0xFF }, SocketFlags.None);
+				if (!noAuthentication)
+					return;
+
+				await ReadSocksAsync(socket, buffer, 4);
+				byte command = buffer[1];
+				string host;
+				switch (buffer[3])
+				{
+					case 1:
+						await ReadSocksAsync(socket, buffer, 4);
+						host = new IPAddress(new ReadOnlySpan<byte>(buffer, 0, 4)).ToString();
+						break;
+					case 4:
+						await ReadSocksAsync(socket, buffer, 16);
+						host = new IPAddress(new ReadOnlySpan<byte>(buffer, 0, 16)).ToString();
+						break;
+					case 3:
+						await ReadSocksAsync(socket, buffer, 1);
+						int length = buffer[0];
+						await ReadSocksAsync(socket, buffer, length);
+						host = Encoding.ASCII.GetString(buffer, 0, length);
+						break;
+					default:
+						await SendSocksReplyAsync(socket, 8);
+						return;
+				}
+				await ReadSocksAsync(socket, buffer, 2);
+				int port = (buffer[0] << 8) | buffer[1];
+				if (command != 1)
+				{
+					await SendSocksReplyAsync(socket, 7);
+					return;
+				}
+
+				SshChannel channel;
+				try
+				{
+					channel = await Task.Run(() => session.OpenTcpIp(host, port));
+				}
+				catch (Exception ex)
+				{
+					Log(LogLevel.Info, "SSH", "Error while opening a SOCKS5 tunnel to {0}:{1}: {2}", host, port, ex.Message);
+					await SendSocksReplyAsync(socket, 5);
+					return;
+				}
+				tunnel = new Socks5Tunnel(this, channel);
+				Log(LogLevel.Info, "SSH", "Opened tunnel {0} (SOCKS5) to {1}:{2}.", tunnel.Id, host, port);
+				await SendSocksReplyAsync(socket, 0);
+
+				Socks5Tunnel t = tunnel;
+				Task up = RelayAsync(data => socket.ReceiveAsync(data, SocketFlags.None), t.SendAsync, t.ShutdownAsync);
+				Task down = RelayAsync(t.ReceiveAsync, data => socket.SendAsync(data, SocketFlags.None), () =>
+				{
+					socket.Shutdown(SocketShutdown.Send);
+					return Task.CompletedTask;
+				});
+				if ((await Task.WhenAny(up, down)).IsFaulted)
+					socket.Close();
+				await Task.WhenAll(up, down);
+			}
+			catch (Exception ex)
+			{
+				if (!(ex is ObjectDisposedException) && !(ex is SocketException))
+					Log(LogLevel.Error, "SSH", "Error while proxying SOCKS5 data: {0}", ex);
+			}
+			finally
+			{
+				if (tunnel != null)
+					tunnel.Dispose();
+				socket.Close();
+			}
+		}
+
+		private static async Task ReadSocksAsync(Socket socket, byte[] buffer, int count)
+		{
+			for (int offset = 0; offset < count; )
+			{
+				int n = await socket.ReceiveAsync(new ArraySegment<byte>(buffer, offset, count - offset), SocketFlags.None);
+				if (n == 0)
+					throw new SocketException((int)SocketError.ConnectionReset);
+				offset += n;
+			}
+		}
+
+		/// <summary>
+		/// Sends a SOCKS5 reply with the given code (0 = succeeded) and an empty IPv4 bound address.
+		/// </summary>
+		private static Task SendSocksReplyAsync(Socket socket, byte reply)
+		{
+			return socket.SendAsync(new byte[] { 5, reply, 0, 1, 0, 0, 0, 0, 0, 0 }, SocketFlags.None);
+		}
+
+		private static async Task RelayAsync(Func<ArraySegment<byte>, Task<int>> receive, Func<ArraySegment<byte>, Task<int>> send, Func<Task> shutdown)
+		{
+			byte[] buffer = new byte[16384];
+			int n;
+			while ((n = await receive(new ArraySegment<byte>(buffer))) > 0)
+			{
+				for (int offset = 0; offset < n; )
+					offset += await send(new ArraySegment<byte>(buffer, offset, n - offset));
+			}
+			await shutdown();
 		}
 
 		private void AcceptTunnel(IAsyncResult ar, Socket listener, string remoteHost, int remotePort)

@@ -31,7 +31,7 @@ namespace Rebex.Net
 		{
 			// Ids start at 1 and stay unique until the counter wraps after Int32.MaxValue
 			// channels.
-			_id = Interlocked.Increment(ref _nextId);
+			_id = NextId();
 			_ssh = ssh;
 			_socket = socket;
 			_channel = channel;
@@ -49,6 +49,14 @@ namespace Rebex.Net
 
 			// Flushes any data already buffered on the channel before the first event comes in.
 			Send();
+		}
+
+		/// <summary>
+		/// Gives the next tunnel ID (Socks5Tunnel takes its IDs from the same counter).
+		/// </summary>
+		internal static int NextId()
+		{
+			return Interlocked.Increment(ref _nextId);
 		}
 
 		/// <summary>

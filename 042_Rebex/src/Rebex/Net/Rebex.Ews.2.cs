@@ -9,7 +9,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// EWS client class. See <see cref="Ews"/> for methods and properties.
 	/// </summary>
-	public partial class Ews : NetworkSession, IEwsSession, IDisposable, IEwsCertificateValidation
+	public partial class Ews : NetworkSession, IDisposable
 	{
 		#region Methods
 

@@ -426,6 +426,52 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
+		/// Checked between the steps of a batch transfer: the client must still be connected.
+		/// </summary>
+		internal void im()
+		{
+			if (_control == null)
+				throw new FtpException("The operation was aborted: not connected to the server.", FtpExceptionStatus.OperationAborted);
+		}
+
+		/// <summary>
+		/// Set while a batch transfer runs one of its own steps (a listing, an upload, a download).
+		/// </summary>
+		internal bool qt;
+
+		/// <summary>
+		/// Raised by a batch transfer for each problem (an existing file ...): the handler chooses what is done.
+		/// </summary>
+		public event FtpBatchTransferProblemDetectedEventHandler BatchTransferProblemDetected;
+
+		/// <summary>
+		/// Raised by a batch transfer at each step.
+		/// </summary>
+		public event FtpBatchTransferProgressEventHandler BatchTransferProgress;
+
+		/// <summary>
+		/// Uploads a local file, folder (with its tree when options say Recursive) or the files matching a mask
+		/// ("dir/*.txt") into a remote folder; existing files are handled as actionOnExistingFiles says.
+		/// </summary>
+		public void PutFiles(string localPath, string remotePath, FtpBatchTransferOptions options, FtpActionOnExistingFiles actionOnExistingFiles)
+		{
+			CheckConnected();
+			new FtpBatchTransfer(this, BatchTransferProblemDetected, BatchTransferProgress)
+				.TransferFiles(true, null, localPath, remotePath, (TransferOptions)options, (ConflictPolicy)actionOnExistingFiles);
+		}
+
+		/// <summary>
+		/// Downloads a remote file, folder (with its tree when options say Recursive) or the files matching a mask
+		/// into a local folder.
+		/// </summary>
+		public void GetFiles(string remotePath, string localPath, FtpBatchTransferOptions options, FtpActionOnExistingFiles actionOnExistingFiles)
+		{
+			CheckConnected();
+			new FtpBatchTransfer(this, BatchTransferProblemDetected, BatchTransferProgress)
+				.TransferFiles(false, null, remotePath, localPath, (TransferOptions)options, (ConflictPolicy)actionOnExistingFiles);
+		}
+
+		/// <summary>
 		/// The current folder (PWD).
 		/// </summary>
 		public string GetCurrentDirectory()
@@ -444,6 +490,37 @@ namespace Rebex.Net
 		public void CreateDirectory(string remotePath)
 		{
 			Check(Command("MKD " + remotePath));
+		}
+
+		/// <summary>
+		/// Makes a remote folder (MKD), for a batch transfer.
+		/// </summary>
+		internal void jq(string remotePath)
+		{
+			CreateDirectory(remotePath);
+		}
+
+		/// <summary>
+		/// The item of a remote path, from the listing of its folder; null when there is none (unless
+		/// failIfNotFound).
+		/// </summary>
+		internal FtpItem jr(string remotePath, bool failIfNotFound)
+		{
+			string path = remotePath.TrimEnd('/');
+			int slash = path.LastIndexOf('/');
+			FtpList list;
+			try
+			{
+				list = GetList(slash < 0 ? null : (slash == 0 ? "/" : path.Substring(0, slash)));
+			}
+			catch (FtpException ex) when (!failIfNotFound && ex.Status == FtpExceptionStatus.ProtocolError)
+			{
+				return null;
+			}
+			FtpItem item = list[path.Substring(slash + 1)];
+			if (item == null && failIfNotFound)
+				throw new FtpException(string.Format("File or directory '{0}' not found.", remotePath), FtpExceptionStatus.ProtocolError);
+			return item;
 		}
 
 		public void RemoveDirectory(string remotePath)
@@ -605,7 +682,15 @@ namespace Rebex.Net
 		/// </summary>
 		public long GetFile(string remotePath, Stream outputStream, long remoteOffset = 0)
 		{
-			using (DownloadStream data = OpenData(new DownloadStream(this, _lastData, "RETR " + remotePath, remoteOffset), "RETR " + remotePath, remoteOffset, FtpTransferState.Downloading))
+			return ka("RETR " + remotePath, outputStream, remoteOffset);
+		}
+
+		/// <summary>
+		/// Downloads the data of a transfer command (RETR path) into the stream, from the given offset (REST).
+		/// </summary>
+		internal long ka(string command, Stream outputStream, long remoteOffset)
+		{
+			using (DownloadStream data = OpenData(new DownloadStream(this, _lastData, command, remoteOffset), command, remoteOffset, FtpTransferState.Downloading))
 			{
 				long total = 0;
 				byte[] buffer = new byte[16384];
@@ -637,14 +722,31 @@ namespace Rebex.Net
 			return Upload(inputStream, "APPE " + remotePath, remotePath, 0);
 		}
 
-		private long Upload(Stream inputStream, string command, string remotePath, long remoteOffset)
+		/// <summary>
+		/// The outcome of an upload: the bytes sent.
+		/// </summary>
+		internal sealed class UploadResult
+		{
+			public long Length;
+		}
+
+		/// <summary>
+		/// Uploads the stream (at most length bytes of it; -1: all) with a transfer command (STOR, APPE) to the
+		/// remote path, at the given offset of the remote file (REST).
+		/// </summary>
+		internal UploadResult jz(string command, string remotePath, Stream inputStream, long remoteOffset, long length)
+		{
+			return new UploadResult { Length = Upload(inputStream, command + " " + remotePath, remotePath, remoteOffset, length) };
+		}
+
+		private long Upload(Stream inputStream, string command, string remotePath, long remoteOffset, long length = -1)
 		{
 			using (UploadStream data = OpenData(new UploadStream(this, _lastData, command, remoteOffset, remotePath), command, remoteOffset, FtpTransferState.Uploading))
 			{
 				long total = 0;
 				byte[] buffer = new byte[16384];
 				int count;
-				while ((count = inputStream.Read(buffer, 0, buffer.Length)) > 0)
+				while ((count = inputStream.Read(buffer, 0, length < 0 ? buffer.Length : (int)Math.Min(buffer.Length, length - total))) > 0)
 				{
 					data.Write(buffer, 0, count);
 					total += count;

@@ -20,5 +20,9 @@ namespace Rebex.Net
 		public NetworkSessionException(string message, Exception innerException) : base(message, innerException)
 		{
 		}
+
+		protected NetworkSessionException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context)
+		{
+		}
 	}
 }

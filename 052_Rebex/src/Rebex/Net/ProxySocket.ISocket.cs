@@ -12,6 +12,35 @@ namespace Rebex.Net
 		private int _timeout = -1;
 
 		/// <summary>
+		/// A direct socket over a connected Socket (055's SSH session hands its own socket on as an ISocket).
+		/// </summary>
+		internal ProxySocket(Socket socket)
+		{
+			_socket = socket;
+			_connected = socket.Connected;
+		}
+
+		/// <summary>
+		/// Whether a server name is a valid host name or IP address (055's Sftp checks it before connecting).
+		/// </summary>
+		public static bool IsValidHost(string serverName)
+		{
+			return Uri.CheckHostName(serverName) != UriHostNameType.Unknown;
+		}
+
+		public int SendBufferSize
+		{
+			get { return _socket.SendBufferSize; }
+			set { _socket.SendBufferSize = value; }
+		}
+
+		public int ReceiveBufferSize
+		{
+			get { return _socket.ReceiveBufferSize; }
+			set { _socket.ReceiveBufferSize = value; }
+		}
+
+		/// <summary>
 		/// Time-out of connecting, sending and receiving in milliseconds (-1: none).
 		/// </summary>
 		public int Timeout

@@ -898,7 +898,7 @@ namespace Rebex.Net
     /// <summary>
     /// None and any unlisted value give a direct connection without a proxy.
     /// </summary>
-    internal enum ProxySocketType
+    public enum ProxySocketType
     {
         None,
         Socks4,

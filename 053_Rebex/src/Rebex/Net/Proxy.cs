@@ -5,7 +5,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Creates the sockets of a client's connection: through the proxy of <see cref="ProxyType"/> at Host:Port, or direct.
 	/// </summary>
-	internal class Proxy : ISocketFactory
+	public class Proxy : ISocketFactory
 	{
 		public ProxySocketType ProxyType { get; set; }
 

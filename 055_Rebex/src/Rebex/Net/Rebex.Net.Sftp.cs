@@ -3029,7 +3029,7 @@ namespace Rebex.Net
 			ProxySocket proxySocket = socket as ProxySocket;
 			if (proxySocket == null)
 			{
-				if (socket.GetConnectionState() != SocketState.Connected)
+				if (!socket.Connected)
 				{
 					return new SocketException(10054);
 				}

@@ -352,9 +352,8 @@ namespace Rebex.Net
 			get => _action;
 			set
 			{
-				// ReplanIterate is accepted even though Enum.IsDefined would reject it. Any other
-				// value outside the enum throws.
-				if (value != SftpBatchTransferAction.ReplanIterate && !Enum.IsDefined(typeof(SftpBatchTransferAction), value))
+				// A value outside the enum throws (the ReplanIterate value it once let pass stands nowhere).
+				if (!Enum.IsDefined(typeof(SftpBatchTransferAction), value))
 				{
 					throw new ArgumentException(string.Format("The specified value ({0}) is not a valid action {1}.", value, typeof(SftpBatchTransferAction).Name), nameof(value));
 				}

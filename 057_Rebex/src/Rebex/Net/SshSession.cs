@@ -7,6 +7,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Rebex.Net.Protocols.Ssh;
 using Rebex.Security.Cryptography;
@@ -29,11 +30,14 @@ namespace Rebex.Net
 		private readonly ManualResetEvent closed = new ManualResetEvent(false);
 		private readonly Credentials credentials = new Credentials();
 		private Socket socket;
+		private ISocket socketWrapper;
 		private DFM session;
 		private SshPublicKey serverKey;
 		private Exception closeError;
 		private SshParameters parameters;
 		private int timeout = 60000;
+		private ILogWriter logWriter;
+		private Encoding encoding = Encoding.UTF8;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="SshSession" /> class; <see cref="Connect(string, int)" /> connects it.
@@ -50,6 +54,82 @@ namespace Rebex.Net
 			if (socket == null)
 				throw new ArgumentNullException("socket");
 			this.socket = socket;
+			socketWrapper = new ProxySocket(socket);
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="SshSession" /> class over a connected socket of a socket
+		/// factory (055's Sftp connects it through its Proxy: a 052 ProxySocket, direct or through a proxy tunnel).
+		/// </summary>
+		public SshSession(ISocket socket)
+		{
+			if (socket == null)
+				throw new ArgumentNullException("socket");
+			ProxySocket proxySocket = socket as ProxySocket;
+			if (proxySocket == null)
+				throw new NotSupportedException("The session runs on the socket of a ProxySocket.");
+			this.socket = proxySocket.Socket;
+			socketWrapper = socket;
+		}
+
+		/// <summary>
+		/// Raised when the server sends its banner during the authentication.
+		/// </summary>
+		public event SshMessageEventHandler BannerReceived;
+
+		/// <summary>
+		/// Raised with the server's host key during the negotiation; with a handler, the connection goes on only
+		/// when it accepts the key, without one the key is accepted (the caller checks <see cref="Fingerprint" />).
+		/// </summary>
+		public event SshFingerprintEventHandler FingerprintCheck;
+
+		/// <summary>
+		/// Keyboard-interactive requests of the server; the client authentication answers a password prompt with
+		/// the password itself, so this is not raised.
+		/// </summary>
+		public event SshAuthenticationRequestEventHandler AuthenticationRequest;
+
+		/// <summary>
+		/// Gets or sets the log writer of the session (set before the negotiation).
+		/// </summary>
+		public ILogWriter LogWriter
+		{
+			get { return logWriter; }
+			set
+			{
+				logWriter = value;
+				if (session != null)
+					session.HF = value;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the encoding of the session's texts; the client authentication sends names and passwords
+		/// in UTF-8, as SSH defines.
+		/// </summary>
+		public Encoding Encoding
+		{
+			get { return encoding; }
+			set
+			{
+				if (value == null)
+					throw new ArgumentNullException("value");
+				encoding = value;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the session's options. The client line waits for the server's identification and pads
+		/// its packets as SSH defines whatever is set.
+		/// </summary>
+		public SshOptions Options { get; set; }
+
+		/// <summary>
+		/// Gets the cipher and MAC that the client sends with, once the session is negotiated.
+		/// </summary>
+		public string Cipher
+		{
+			get { return session == null ? null : session.CipherInfo; }
 		}
 
 		/// <summary>
@@ -105,9 +185,9 @@ namespace Rebex.Net
 			get { return serverKey == null ? null : serverKey.Fingerprint; }
 		}
 
-		public Socket Socket
+		public ISocket Socket
 		{
-			get { return socket; }
+			get { return socketWrapper; }
 		}
 
 		public bool IsConnected
@@ -146,6 +226,7 @@ namespace Rebex.Net
 				throw new SshException(ex.Message, ex, SshExceptionStatus.ConnectFailure);
 			}
 			socket = s;
+			socketWrapper = new ProxySocket(s);
 			ServerName = serverName;
 			ServerPort = serverPort;
 			Negotiate();
@@ -164,9 +245,16 @@ namespace Rebex.Net
 					throw new InvalidOperationException(SshStrings.CannotConnect);
 				var algorithms = new ClientAlgorithms(parameters ?? new SshParameters());
 				session = new DFM(socket, typeof(SshSession), 0, 0, algorithms, new HostKeyAcceptor(this), credentials);
+				session.HF = logWriter;
 			}
 
 			session.FF += (sender, e) => negotiated.Set();
+			session.BannerReceived += (sender, e) =>
+			{
+				SshMessageEventHandler handler = BannerReceived;
+				if (handler != null)
+					handler(this, new SshMessageEventArgs(e.Value));
+			};
 			session.AF += (sender, e) => authenticated.Set();
 			session.MF += (sender, e) =>
 			{
@@ -217,6 +305,25 @@ namespace Rebex.Net
 
 			Wait(authenticated);
 			UserName = userName;
+		}
+
+		/// <summary>
+		/// GSSAPI (Kerberos) logon: the client authentication offers no gssapi-with-mic method and no Kerberos
+		/// service is at hand, so it is refused.
+		/// </summary>
+		public void Authenticate(SshGssApiCredentials credentials)
+		{
+			if (credentials == null)
+				throw new ArgumentNullException("credentials");
+			throw new SshException(SshExceptionStatus.OperationFailure, "GSSAPI authentication is not supported.");
+		}
+
+		/// <summary>
+		/// Opens a channel of the given type; the session channel's window is the channel's own.
+		/// </summary>
+		public SshChannel OpenChannel(SshChannelType type, int windowSize)
+		{
+			return OpenSession();
 		}
 
 		/// <summary>
@@ -298,6 +405,11 @@ namespace Rebex.Net
 			}
 		}
 
+		public void Close()
+		{
+			Disconnect();
+		}
+
 		public void Dispose()
 		{
 			Disconnect();
@@ -348,7 +460,12 @@ namespace Rebex.Net
 			public override bool N(SshPublicKey key)
 			{
 				owner.serverKey = key;
-				return true;
+				SshFingerprintEventHandler handler = owner.FingerprintCheck;
+				if (handler == null)
+					return true;
+				SshFingerprintEventArgs e = new SshFingerprintEventArgs(key);
+				handler(owner, e);
+				return e.Accept;
 			}
 		}
 

@@ -195,9 +195,22 @@ namespace Rebex.SftpServer.AdminWeb
 
 	public class ServicesOverview : IServicesOverview
 	{
-		public ServicesOverview(object serverType) => ServerType = serverType;
+		public ServicesOverview(object serverType, object sftpService = null, object waService = null)
+		{
+			ServerType = serverType;
+			SftpService = sftpService;
+			WAService = waService;
+		}
 
 		public object ServerType { get; }
+
+		/// <summary>
+		/// The server's and the admin's operating-system services (Service.Server.ServiceStatusInfo); none when they run
+		/// from the console.
+		/// </summary>
+		public object SftpService { get; }
+
+		public object WAService { get; }
 	}
 
 	/// <summary>

@@ -16,6 +16,7 @@ using Microsoft.AspNetCore.Mvc.Authorization;
 using Microsoft.Extensions.DependencyInjection;
 using Rebex.SftpServer.AdminWeb.Hubs;
 using Rebex.SftpServer.AdminWeb.Models;
+using Rebex.SftpServer.AdminWeb.Models.Configuration;
 using Rebex.SftpServer.AdminWeb.Services;
 using Rebex.SftpServer.AdminWeb.Services.Factories;
 using Rebex.SftpServer.AdminWeb.Utils.Providers;
@@ -75,7 +76,17 @@ namespace Rebex.SftpServer.AdminWeb
 				Component.For<IValidator<UpdateLicenseModel>>().ImplementedBy<UpdateLicenseModelValidator>().LifestyleTransient(),
 				Component.For<IValidator<UserEditModel>>().ImplementedBy<UserEditModelValidator>().LifestyleTransient(),
 				Component.For<IValidator<UserLockoutModel>>().ImplementedBy<UserLockoutModelValidator>().LifestyleTransient(),
-				Component.For<IValidator<ServerConfigurationYaml>>().ImplementedBy<ServerConfigurationYamlValidator>().LifestyleTransient());
+				Component.For<IValidator<ServerConfigurationYaml>>().ImplementedBy<ServerConfigurationYamlValidator>().LifestyleTransient(),
+				// The configuration pages: the server's configuration file, and the validators of its section models.
+				Component.For<AppMode, Service.AppMode.ApplicationMode>().Instance(new AppMode(demo)),
+				Component.For<ConfigurationRepositoryBase, Utils.Configuration.IConfigurationRepository>().ImplementedBy<ConfigurationRepository>(),
+				Component.For<Func<ServicesOverview>>().Instance(() => new ServicesOverview(new StandaloneServicesOverview(Environment.UserName))),
+				Component.For<IValidator<LoggingSectionModel>>().ImplementedBy<LoggingSectionModelValidator>().LifestyleTransient(),
+				Component.For<IValidator<SshShellSectionModel>>().ImplementedBy<SshShellSectionModelValidator>().LifestyleTransient(),
+				Component.For<IValidator<EndpointConfigurationModel>>().ImplementedBy<ServerSectionValidator<EndpointConfigurationModel>>().LifestyleTransient(),
+				Component.For<IValidator<SshSectionModel>>().ImplementedBy<ServerSectionValidator<SshSectionModel>>().LifestyleTransient(),
+				Component.For<IValidator<SshAlgorithmsModel>>().ImplementedBy<ServerSectionValidator<SshAlgorithmsModel>>().LifestyleTransient(),
+				Component.For<IValidator<UsersSectionModel>>().ImplementedBy<ServerSectionValidator<UsersSectionModel>>().LifestyleTransient());
 		}
 
 		public void Configure(IApplicationBuilder app)

@@ -17,6 +17,11 @@ namespace Rebex.SftpServer.WebConfig
 		public Binding[] Bindings { get; set; } = Array.Empty<Binding>();
 
 		/// <summary>
+		/// The status page warns of a binding without HTTPS unless this is set.
+		/// </summary>
+		public bool SuppressHttpEndpointWarning { get; set; }
+
+		/// <summary>
 		/// Reads the web configuration file; a missing file gives no bindings.
 		/// </summary>
 		public static WebConfiguration Load(string path)
@@ -50,6 +55,8 @@ namespace Rebex.SftpServer.WebConfig
 		public string Certificate { get; set; }
 
 		public string CertificatePassword { get; set; }
+
+		public string SchemeAndEndpoint => (string.IsNullOrEmpty(Certificate) ? "http" : "https") + "://" + (string.IsNullOrEmpty(Address) ? IPAddress.Any.ToString() : Address) + ":" + Port;
 
 		public IEnumerable<Tuple<IPEndPoint, X509Certificate>> GetEndpointCertificatePairs()
 		{

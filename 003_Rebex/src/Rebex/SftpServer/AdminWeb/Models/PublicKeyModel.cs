@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Security.Cryptography;
 using Rebex.Net;
 using Rebex.Security.Certificates;
 
@@ -33,6 +35,11 @@ namespace Rebex.SftpServer.AdminWeb.Models
         }
 
         /// <summary>
+        /// The keys of the data sent (an OpenSSH public key, authorized_keys lines, or an SSH2/PKCS#8 key file).
+        /// </summary>
+        public static PublicKeysLoadResult FromData(byte[] data) => PublicKeysLoadResult.Load(data);
+
+        /// <summary>
         /// Throws FormatException on invalid Base64; only Comment is copied over, the rest comes
         /// from the key bytes.
         /// </summary>
@@ -40,6 +47,33 @@ namespace Rebex.SftpServer.AdminWeb.Models
         {
             var sshPublicKey = new SshPublicKey(Convert.FromBase64String(SerializedKey)) { Comment = Comment };
             return sshPublicKey;
+        }
+    }
+
+    /// <summary>
+    /// The keys of an OpenSSH public key line or authorized_keys data (one key a line), or of an SSH2/PKCS#8 public key file.
+    /// </summary>
+    public class PublicKeysLoadResult
+    {
+        public bool IsSuccess => Error == null;
+
+        public SshPublicKey[] Value { get; init; }
+
+        public string Error { get; init; }
+
+        public static PublicKeysLoadResult Load(byte[] data)
+        {
+            try
+            {
+                return new PublicKeysLoadResult
+                {
+                    Value = data.Length > 0 && data[0] == '-' ? new[] { new SshPublicKey(data) } : SshPublicKey.LoadAuthorizedKeys(new MemoryStream(data)),
+                };
+            }
+            catch (CryptographicException ex)
+            {
+                return new PublicKeysLoadResult { Error = ex.Message };
+            }
         }
     }
 }

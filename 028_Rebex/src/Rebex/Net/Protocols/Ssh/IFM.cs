@@ -249,6 +249,9 @@ namespace Rebex.Net.Protocols.Ssh
 
 		public string YF => remoteVersion;
 
+		/// <summary>Gets the cipher and MAC that this side sends with (set by the key negotiation).</summary>
+		internal string CipherInfo { get; set; }
+
 		public byte[] RA => sessionId;
 
 		#endregion

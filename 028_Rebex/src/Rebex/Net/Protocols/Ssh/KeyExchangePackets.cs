@@ -228,6 +228,7 @@ namespace Rebex.Net.Protocols.Ssh
 				encryptorDescription = outDesignation;
 				decryptorDescription = inDesignation;
 			}
+			session.CipherInfo = encryptorDescription;
 
 			session.YA(Rebex.LogLevel.Debug, "Performing key exchange using {0} with {1}.", new object[] { keyExAlg, hostKeyAlg });
 			// For the server role this call may send nothing; the exchange then proceeds as the

@@ -10,6 +10,19 @@ namespace Rebex.SftpServer.Config.YamlConfig;
 /// </summary>
 public class ServerConfigurationYaml
 {
+    public ServerConfigurationYaml()
+    {
+    }
+
+    /// <summary>
+    /// A copy of another configuration's sections (the web admin's section pages edit a copy before saving it).
+    /// </summary>
+    public ServerConfigurationYaml(ServerConfigurationYaml other)
+    {
+        (Ftp, SshBindings, IPFilter, Keys, Logging) = (other.Ftp, other.SshBindings, other.IPFilter, other.Keys, other.Logging);
+        (Security, Ssh, SshShell, SshTunneling, Users) = (other.Security, other.Ssh, other.SshShell, other.SshTunneling, other.Users);
+    }
+
     public FtpSectionYaml? Ftp { get; set; }
     public SshBindingSectionYaml[]? SshBindings { get; set; }
     public IPFilterYaml? IPFilter { get; set; }

@@ -295,7 +295,7 @@ public sealed class ServerConfigurationYamlConverter : YamlContainer<ServerConfi
 	{
 		var yaml = new YamlMappingNode();
 		yaml.AddOptional("name", value.Name);
-		yaml.Add("certificates", value.Certificates);
+		YamlNodeExtensions.Add(yaml, "certificates", value.Certificates);
 		return yaml;
 	}
 
@@ -313,8 +313,8 @@ public sealed class ServerConfigurationYamlConverter : YamlContainer<ServerConfi
 	private static YamlMappingNode WriteIPFilter(IPFilterYaml value)
 	{
 		var yaml = new YamlMappingNode();
-		yaml.Add("allow", value.Allow);
-		yaml.Add("deny", value.Deny);
+		YamlNodeExtensions.Add(yaml, "allow", value.Allow);
+		YamlNodeExtensions.Add(yaml, "deny", value.Deny);
 		return yaml;
 	}
 
@@ -357,10 +357,10 @@ public sealed class ServerConfigurationYamlConverter : YamlContainer<ServerConfi
 		var yaml = new YamlMappingNode();
 		yaml.AddOptional("banner", value.Banner);
 		yaml.AddOptional("softwareVersion", value.SoftwareVersion);
-		yaml.Add("encryptionAlgorithms", value.EncryptionAlgorithms);
-		yaml.Add("hostKeyAlgorithms", value.HostKeyAlgorithms);
-		yaml.Add("kexAlgorithms", value.KexAlgorithms);
-		yaml.Add("macAlgorithms", value.MacAlgorithms);
+		YamlNodeExtensions.Add(yaml, "encryptionAlgorithms", value.EncryptionAlgorithms);
+		YamlNodeExtensions.Add(yaml, "hostKeyAlgorithms", value.HostKeyAlgorithms);
+		YamlNodeExtensions.Add(yaml, "kexAlgorithms", value.KexAlgorithms);
+		YamlNodeExtensions.Add(yaml, "macAlgorithms", value.MacAlgorithms);
 		yaml.AddOptional("shellHostName", value.ShellHostName);
 		yaml.Add("maxSessionTransferredBytes", value.MaxSessionTransferredBytes);
 		yaml.Add("maxSessionDurationSeconds", value.MaxSessionDurationSeconds);

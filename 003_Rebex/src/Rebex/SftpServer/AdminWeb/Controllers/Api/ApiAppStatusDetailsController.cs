@@ -9,10 +9,13 @@ using Rebex.SftpServer.Terminal;
 using Rebex.SftpServer.WebConfig;
 using System;
 using System.Linq;
-using Config = Rebex.SftpServer.AdminWeb.Utils.Configuration;
 
 namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 {
+    using IServiceController = mhtpo.IServiceController;
+    // Inside the namespace: outside it, Config named the namespace Rebex.SftpServer.Config.
+    using Config = Rebex.SftpServer.AdminWeb.Utils.Configuration;
+
     [Route("Api/[action]")]
     public class ApiAppStatusDetailsController : Controller
     {
@@ -111,12 +114,12 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
                                        SftpServerEndpoints = endpointConfigInFile?.Bindings.Select(x => x.FillDefaults()).ToArray() ?? Array.Empty<SftpBindingSectionModel>(),
                                        SftpServiceUser = serviceUser,
                                        SuppressHttpEndpointWarning = _webConfiguration.SuppressHttpEndpointWarning,
-                                       TerminalOSSupported = SftpServer.Terminal.SftpServerTerminalLauncher.IsSupported,
+                                       TerminalOSSupported = SftpServerTerminalLauncher.IsSupported,
                                        TerminalSupportedForNonImpersonatedUser = isRunningAsSystem == false || isShellCommandAllowed,
                                        TerminalSupportedForImpersonatedUser = isRunningAsSystem || serviceUser == null,
                                        WABindings = _webConfiguration.Bindings.Select(x => x.SchemeAndEndpoint).ToArray(),
                                        WAServiceUser = (serviceOverview.WAService as ServiceStatusInfo)?.Service.GetUserCached(),
-                                       WAServiceStatus = _waServiceController.Status()
+                                       WAServiceStatus = _waServiceController.GetStatus()
                                    };
 
             return appStatusDetails;

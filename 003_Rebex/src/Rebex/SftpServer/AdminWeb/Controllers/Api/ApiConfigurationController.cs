@@ -1,6 +1,10 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc;
 using System.Reflection.Metadata;
 using FluentValidation;
+using FluentValidation.AspNetCore;
 using Rebex.SftpServer.AdminWeb.Models;
 using Rebex.SftpServer.AdminWeb.Models.Configuration;
 using Rebex.SftpServer.Config;

@@ -1,4 +1,5 @@
 using FluentValidation;
+using Rebex.SftpServer.Config.YamlConfig;
 
 
 namespace Rebex.SftpServer.AdminWeb.Models.Configuration

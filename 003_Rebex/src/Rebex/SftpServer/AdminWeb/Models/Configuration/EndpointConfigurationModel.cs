@@ -15,9 +15,9 @@ namespace Rebex.SftpServer.AdminWeb.Models.Configuration
             
             return new EndpointConfigurationModel
             {
-                Bindings = yaml.Bindings == null
-                    ? TcpConfig.Default.Bindings.Select(SftpBindingSectionModel.FromRuntime).ToArray()
-                    : yaml.Bindings.Select(SftpBindingSectionModel.FromYaml).ToArray(),
+                Bindings = yaml.SshBindings == null
+                    ? new bovsh.ServerConfiguration { Alp = Config.RuntimeConfig.LockoutConfig.Default }.SftpBindings.Select(SftpBindingSectionModel.FromRuntime).ToArray()
+                    : yaml.SshBindings.Select(SftpBindingSectionModel.FromYaml).ToArray(),
                 IPFilter = IPFilterModel.FromYaml(yaml.IPFilter ?? new IPFilterYaml())
             };
         }
@@ -27,7 +27,7 @@ namespace Rebex.SftpServer.AdminWeb.Models.Configuration
         /// </summary>
         public void ApplyTo(ServerConfigurationYaml yaml)
         {
-            yaml.Bindings = Bindings.Select(p => p.ToYaml()).ToArray();
+            yaml.SshBindings = Bindings.Select(p => p.ToYaml()).ToArray();
             yaml.IPFilter = IPFilter.ToYaml();
         }
     }

@@ -3,6 +3,9 @@ using System.ComponentModel.DataAnnotations;
 using System.Net;
 using Rebex.Net;
 using Rebex.SftpServer.Config.YamlConfig;
+using IPOrHost = beldadex.HostAddress;
+using SftpBindingSection = bovsh.SftpBindingSection;
+using SftpBindingSectionYaml = Rebex.SftpServer.Config.YamlConfig.SshBindingSectionYaml;
 
 namespace Rebex.SftpServer.AdminWeb.Models.Configuration;
 
@@ -67,7 +70,7 @@ public class SftpBindingSectionModel
         if (model is null)
             throw new ArgumentNullException(nameof(model));
 
-        (string address, int port) = model.EndPoint switch
+        (string address, int port) = model.Endpoint switch
         {
             IPEndPoint ep => (ep.Address.ToString(), ep.Port),
             DnsEndPoint ep => (ep.Host, ep.Port),
@@ -78,8 +81,8 @@ public class SftpBindingSectionModel
         {
             Address = address,
             Port = port,
-            Scp = model.ScpListenerEnabled,
-            Sftp = model.SftpListenerEnabled,
+            Scp = model.EnableScp,
+            Sftp = model.EnableSftp,
         };
     }
 

@@ -1,3 +1,4 @@
+using Rebex.DorviFen.Common.Data;
 using Rebex.SftpServer.Config.YamlConfig;
 
 namespace Rebex.SftpServer.AdminWeb.Models.Configuration;

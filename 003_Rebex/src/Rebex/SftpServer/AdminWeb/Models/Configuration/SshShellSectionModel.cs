@@ -54,11 +54,10 @@ public class SshShellSectionModel : IConfigurationSectionModel
       if (yaml is null)
          throw new ArgumentNullException(nameof(yaml));
 
-      // When no shell type is set, Enabled decides it: only true gives Microsoft, and false or
-      // null gives Deactivated. The form therefore always has a concrete type.
+      // The server's sshShell section (058) has no Enabled flag: a shell type the file leaves out is None.
       return new SshShellSectionModel
       {
-         DefaultShellType = yaml.DefaultShellType ?? (yaml.Enabled is true ? ShellType.Microsoft : ShellType.Deactivated),
+         DefaultShellType = yaml.DefaultShellType ?? ShellType.None,
          AllowSystemAccount = yaml.AllowSystemAccount,
          AllowSystemAccountDefault = false,
          DefaultShellHomePath = yaml.DefaultHomeDirectory,
@@ -80,8 +79,6 @@ public class SshShellSectionModel : IConfigurationSectionModel
       yaml.SshShell.AllowSystemAccount = this.AllowSystemAccount;
       yaml.SshShell.DefaultHomeDirectory = this.DefaultShellHomePath.EmptyToNull();
       yaml.SshShell.DefaultShellPath = this.DefaultShellPath.EmptyToNull();
-      // The type derived from Enabled is written back explicitly, so after saving, Enabled no
-      // longer decides the displayed type.
       yaml.SshShell.DefaultShellType = this.DefaultShellType;
    }
 }
