@@ -52,8 +52,6 @@ namespace GenericModule
 
 		public GenericApp app { get; private set; }
 
-		public override IEnumerable<SettingStore> SettingStores => new SettingStore[] { Settings };
-
 		public override Task<WebMethodsBase> InitAsync()
 		{
 			Settings = config.Load<GenericModuleConfig>();
@@ -63,6 +61,7 @@ namespace GenericModule
 				WorkingDirectory = Path.GetFullPath(Settings.App.RootDir),
 			};
 			app = new GenericApp(this);
+			Steam.UpdateProgressChange += app.ProgressChange;
 			features.RegisterFeature<IApplicationWrapper>(app);
 			return Task.FromResult<WebMethodsBase>(new WebMethods(this));
 		}
@@ -127,7 +126,7 @@ namespace GenericModule
 		{
 			foreach (var file in MetaConfigFiles)
 			{
-				string path = Path.Combine(Settings.App.BaseDirectory, file.ConfigFile);
+				string path = Path.Combine(app.BaseDirectory, file.ConfigFile);
 				if (File.Exists(path))
 					ImportMetaconfigs(path, file.ConfigType, null);
 			}
@@ -175,7 +174,7 @@ namespace GenericModule
 				.ToDictionary(s => s.ParamFieldName, s => Backing[s.FieldName]);
 			foreach (var file in MetaConfigFiles)
 			{
-				string path = Path.Combine(Settings.App.BaseDirectory, file.ConfigFile);
+				string path = Path.Combine(app.BaseDirectory, file.ConfigFile);
 				string type = MetaConfigFormat.TypeOf(path, file.ConfigType);
 				Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
 				File.WriteAllText(path, MetaConfigFormat.Write(File.Exists(path) ? File.ReadAllText(path) : "", type, settings));

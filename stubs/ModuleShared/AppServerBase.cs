@@ -36,8 +36,6 @@ namespace ModuleShared
         public string SourceId { get; set; }
         public string Type { get; set; }
         public string Contents { get; set; }
-
-        public override string ToString() => $"[{Source}] {Contents}";
     }
 
     /// <summary>An application whose console the host shows.</summary>
@@ -282,10 +280,8 @@ namespace ModuleShared
     /// <summary>A port that the application needs; Ref names it in templates ($Ref, $RefFirst, $RefLast, $RefRange).</summary>
     public class PortRequirement
     {
-        public string Name { get; set; }
         public string Ref { get; set; }
         public int Port { get; set; }
-        public string Protocol { get; set; }
         public int Range { get; set; } = 1;
         public string RangeSeparator { get; set; } = "-";
 

@@ -69,6 +69,10 @@ namespace ModuleSharedHost
             return Await(method.Invoke(target, Bind(method, args, trigger)));
         }
 
+        /// <summary>The host's minute tick (a timer in the host; here the test's call), handed to an application that
+        /// takes one.</summary>
+        public void Tick() => (Application as IUpdateInterval)?.Tick(this, EventArgs.Empty);
+
         private static MethodInfo ScheduledTask(object target, string name) =>
             target.GetType().GetMethods().SingleOrDefault(m => m.Name == name && m.GetCustomAttribute<ScheduleableTaskAttribute>() != null);
 

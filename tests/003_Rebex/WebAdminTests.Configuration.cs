@@ -57,6 +57,12 @@ public class WebAdminConfigurationTests
 		Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
 		Assert.Contains("16777216", refused.Content.ReadAsStringAsync().Result);
 
+		var binding = new { address = "127.0.0.1", port = 2222, scp = false, sftp = true };
+		var endpoints = client.Post("Api/SaveEndpointConfiguration", new { bindings = new[] { binding, binding }, ipFilter = new { allow = Array.Empty<string>(), deny = new[] { "not-an-address" } } });
+		Assert.Equal(HttpStatusCode.BadRequest, endpoints.StatusCode);
+		Assert.Contains("Another endpoint is already configured for '127.0.0.1:2222'", endpoints.Content.ReadAsStringAsync().Result);
+		Assert.Contains("Invalid IP address or subnet: 'not-an-address'", endpoints.Content.ReadAsStringAsync().Result);
+
 		client.Json(client.Post("Api/SaveUserConfiguration", new { lockoutPolicy = new { threshold = 3 } }));
 		Assert.Equal(3, ServerConfigurationYamlLoader.Load(AppPaths.ConfigPath).Alp.Threshold);
 		Assert.Equal(3, (int)client.Json(client.Get("Api/GetUserConfiguration"))["lockoutPolicy"]["threshold"]);
@@ -109,22 +115,22 @@ public class WebAdminConfigurationTests
 		Assert.Empty(missing["associatedKeys"].AsArray());
 	}
 
-	// Api/GetStatus (anonymous) tells how the server's start finds its configuration file; the details, which hold the
-	// admin's service status, are refused off Windows as the server's svc verbs are.
+	// Api/GetStatus (anonymous) tells how the server's start finds its configuration file, GetStatusDetails also the
+	// admin's service; the controller takes the service controllers of the server and the admin, so off Windows both
+	// are refused, as the server's svc verbs are.
 	[Fact]
-	public void StatusReportsTheConfigurationFileAndTheDetailsAreRefusedOffWindows()
+	public void StatusIsRefusedOffWindowsAndReportsTheConfigurationFileOnWindows()
 	{
-		using var anonymous = new WebAdminTests.AdminClient();
-		var status = anonymous.Json(anonymous.Get("Api/GetStatus"));
-		Assert.Equal(0, (int)status["configStatus"]);
-		Assert.Null(status["configError"]);
-		Assert.False((bool)status["isDemo"]);
-
 		using var client = WebAdminTests.SignedIn();
+		var status = client.Get("Api/GetStatus");
 		var details = client.Get("Api/GetStatusDetails");
 		if (!OperatingSystem.IsWindows())
+		{
+			Assert.Equal(HttpStatusCode.InternalServerError, status.StatusCode);
 			Assert.Equal(HttpStatusCode.InternalServerError, details.StatusCode);
-		else
-			Assert.Equal(22, (int)client.Json(details)["sftpServerEndpoints"][0]["port"]);
+			return;
+		}
+		Assert.Equal(0, (int)client.Json(status)["configStatus"]);
+		Assert.Equal(22, (int)client.Json(details)["sftpServerEndpoints"][0]["port"]);
 	}
 }

@@ -19,7 +19,7 @@ using Imap = Rebex.Net.Imap;
 
 // The IMAP client (013's Imap on 007's connection) against Debian's dovecot (dovecot-imapd), started on 127.0.0.1 on a
 // free port with its configuration, a passwd-file user alice and her Maildir in a temp folder (STARTTLS with a
-// self-signed certificate; PLAIN, LOGIN and CRAM-MD5 offered).
+// self-signed certificate; PLAIN, LOGIN, CRAM-MD5 and DIGEST-MD5 offered).
 public class ImapTests
 {
 	private sealed class AcceptAll : ICertificateVerifier
@@ -62,7 +62,7 @@ public class ImapTests
 				"log_path = " + Path.Combine(Dir, "dovecot.log"),
 				"protocols = imap", "listen = 127.0.0.1", "ssl = yes",
 				"ssl_cert = <" + Path.Combine(Dir, "cert.pem"), "ssl_key = <" + Path.Combine(Dir, "key.pem"),
-				"disable_plaintext_auth = no", "auth_mechanisms = plain login cram-md5", "first_valid_uid = 1",
+				"disable_plaintext_auth = no", "auth_mechanisms = plain login cram-md5 digest-md5", "first_valid_uid = 1",
 				root ? "" : "default_login_user = " + user, root ? "" : "default_internal_user = " + user,
 				"passdb {", "  driver = passwd-file", "  args = scheme=PLAIN username_format=%u " + Path.Combine(Dir, "passwd"), "}",
 				"userdb {", "  driver = static", "  args = uid=" + (root ? "mail" : user) + " gid=" + (root ? "mail" : user) + " home=" + Path.Combine(Dir, "home") + "/%u", "}",
@@ -153,6 +153,18 @@ public class ImapTests
 		// the session stays usable
 		imap.Login("alice", "secret", ImapAuthentication.Login);
 		Assert.True(imap.IsAuthenticated);
+	}
+
+	[Fact]
+	public void LoggedInWithDigestMd5()
+	{
+		using var server = new Dovecot();
+		var imap = BehindLicenceCheck();
+		imap.Connect("127.0.0.1", server.Port);
+		// the server's rspauth is checked before the exchange ends
+		imap.Login("alice", "secret", ImapAuthentication.DigestMD5);
+		Assert.True(imap.IsAuthenticated);
+		imap.Disconnect();
 	}
 
 	[Fact]

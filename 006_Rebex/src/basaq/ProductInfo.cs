@@ -1,3 +1,7 @@
+using nfmsr = przdo.yanmq;
+using dmkzv = przdo.uotis;
+using yviyh = przdo.gmpnf;
+
 namespace basaq
 {
     internal static class ProductInfo

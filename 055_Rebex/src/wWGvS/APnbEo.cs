@@ -569,12 +569,12 @@ namespace wWGvS
 		}
 
 		/// <summary>
-		/// Sends the REMOVE request packet, waits for a reply and checks it.
+		/// Sends the RMDIR request packet, waits for a reply and checks it.
 		/// </summary>
 		public void bXzdYz(string pathname)
 		{
 			var requestId = NextRequestId();
-			SftpRemovePacket request = new SftpRemovePacket(requestId, pathname);
+			SftpRemoveDirPacket request = new SftpRemoveDirPacket(requestId, pathname);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -595,12 +595,12 @@ namespace wWGvS
 		}
 
 		/// <summary>
-		/// Sends the RMDIR request packet, waits for a reply and checks it.
+		/// Sends the REMOVE request packet, waits for a reply and checks it.
 		/// </summary>
 		public void BQYzPz(string pathname)
 		{
 			var requestId = NextRequestId();
-			SftpRemoveDirPacket request = new SftpRemoveDirPacket(requestId, pathname);
+			SftpRemovePacket request = new SftpRemovePacket(requestId, pathname);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -621,12 +621,12 @@ namespace wWGvS
 		}
 
 		/// <summary>
-		/// Sends the REALPATH request packet, waits for NAME reply and returns the Sftp path stored in it.
+		/// Sends the READLINK request packet, waits for NAME reply and returns the Sftp path stored in it.
 		/// </summary>
 		public string CEymXbZ(string pathname)
 		{
 			var requestId = NextRequestId();
-			SftpRealPathPacket request = new SftpRealPathPacket(requestId, pathname);
+			SftpReadLinkPacket request = new SftpReadLinkPacket(requestId, pathname);
 
 			var result = SendAndReceive(request, requestId);
 
@@ -634,7 +634,7 @@ namespace wWGvS
 			var reply = (SftpNamePacket)result;
 
 			var items = reply.Items;
-			// A REALPATH reply has to carry exactly one name. Zero names or several are treated as
+			// A READLINK reply has to carry exactly one name. Zero names or several are treated as
 			// a protocol violation.
 			if (items.Length != 1)
 			{
@@ -646,13 +646,13 @@ namespace wWGvS
 		}
 
 		/// <summary>
-		/// Sends the READLINK
+		/// Sends the REALPATH
 		/// request packet, waits for NAME reply and returns the Sftp path stored in it. Null reference is returned when the requested path does not exist.
 		/// </summary>
 		public string cqzixOZ(string pathname)
 		{
 			var requestId = NextRequestId();
-			SftpReadLinkPacket request = new SftpReadLinkPacket(requestId, pathname);
+			SftpRealPathPacket request = new SftpRealPathPacket(requestId, pathname);
 
 			var result = SendAndReceive(request, requestId);
 

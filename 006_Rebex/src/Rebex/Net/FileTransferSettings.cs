@@ -5,13 +5,15 @@ using System.Linq;
 using System.Threading.Tasks;
 using Rebex.IO;
 using Rebex.Security.Certificates;
+using ICertificateRequestHandler = Rebex.Net.TlsCertificateRequestHandler;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
 
 namespace Rebex.Net
 {
 	/// <summary>
 	/// Represents FileTransferClient settings.
 	/// </summary>
-	public class FileTransferSettings
+	internal class FileTransferSettings
 		: IFtpSettings, ICloneable
 	{
 		/// <summary>
@@ -335,7 +337,7 @@ namespace Rebex.Net
 		{
 			// With SFTP the command channel does not apply, so the call returns without doing
 			// anything.
-			if (_client.Inner is Sftp) return;
+			if (_client.Inner != null && !(_client.Inner is Ftp)) return;
 
 			((Ftp)_client.Inner).ClearCommandChannel();
 		}
@@ -347,7 +349,7 @@ namespace Rebex.Net
 		/// <returns>Task object representing the asynchronous operation.</returns>
 		public Task ClearCommandChannelAsync(object state = null)
 		{
-			if (_client.Inner is Sftp)
+			if (_client.Inner != null && !(_client.Inner is Ftp))
 			{
 				// For SFTP an already completed task is returned, so callers can await this method
 				// the same way for both protocols.
@@ -368,7 +370,7 @@ namespace Rebex.Net
 			get 
 			{
 				// Under SFTP transfers are always reported as secured, whatever value was stored.
-				if (_client.Inner != null && _client.Inner is Sftp)
+				if (_client.Inner != null && !(_client.Inner is Ftp))
 					return true;
 
 				// When no protocol object exists yet, or FTP is active, the stored value is
@@ -598,12 +600,12 @@ namespace Rebex.Net
 			{
 				// Validation happens before any field is written, so a rejected value leaves both
 				// checksum fields and the inner settings unchanged.
-				Utils.CheckEnum(value, "value");
+				ChecksumTypeHelper.Check(value, "value");
 				
 #pragma warning disable 618
 				// The legacy checksum type is derived from the algorithm, so reading
 				// PreferredChecksumType always matches the current algorithm.
-				preferredChecksumType = FtpChecksumTypes.Serialize(value);
+				preferredChecksumType = ChecksumTypeHelper.ToChecksumType(value);
 #pragma warning restore 618
 
 				preferredChecksumAlgorithm = value;
@@ -867,14 +869,14 @@ namespace Rebex.Net
 			set
 			{
 				// The value is checked first; an invalid one throws before any state changes.
-				FtpChecksumTypes.CheckEnum(value, "value");
+				ChecksumTypeHelper.Check(value, "value");
 				
 				// This assignment is overwritten right away: the algorithm setter below serializes
 				// the deserialized algorithm back into the same field. The value stored in the end
 				// is therefore the round-tripped type, and it is also forwarded to the inner
 				// settings through that setter.
 				preferredChecksumType = value;
-				PreferredChecksumAlgorithm = FtpChecksumTypes.Deserialize(value);
+				PreferredChecksumAlgorithm = ChecksumTypeHelper.ToChecksumAlgorithm(value);
 			}
 		}
 

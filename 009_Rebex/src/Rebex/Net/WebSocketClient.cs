@@ -370,10 +370,13 @@ namespace Rebex.Net
 		Error = 2,
 	}
 
+	/// <summary>
+	/// The numbers are WebExceptionStatus's (050's HttpHelpers.ToWebException casts one to the other).
+	/// </summary>
 	internal enum HttpExceptionStatus
 	{
-		ProtocolError = 0,
-		ConnectionClosed = 1,
+		ProtocolError = 7,
+		ConnectionClosed = 8,
 	}
 
 	internal class HttpException : Exception
@@ -428,7 +431,7 @@ namespace Rebex.Net
 			_logContext = connection;
 		}
 
-		public void CreateRequest(string method, string path, WebHeaderCollection headers)
+		public void CreateRequest(string method, string path, WebHeaderCollection headers, byte[] body = null)
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.Append(method).Append(' ').Append(path).Append(" HTTP/1.1\r\n");
@@ -442,28 +445,47 @@ namespace Rebex.Net
 				sb.Append("Connection: close\r\n");
 			sb.Append("\r\n");
 			_request = EncodingTools.ASCII.GetBytes(sb.ToString());
+			if (body != null)
+			{
+				byte[] head = _request;
+				_request = new byte[head.Length + body.Length];
+				Buffer.BlockCopy(head, 0, _request, 0, head.Length);
+				Buffer.BlockCopy(body, 0, _request, head.Length, body.Length);
+			}
 		}
+
+		/// <summary>
+		/// The connection's socket (TLS for a secure one) while it is open.
+		/// </summary>
+		internal ISocket Socket => _socket;
 
 		public Task<HttpWebResponse> GetResponseAsync()
 		{
 			return Task.Run(new Func<HttpWebResponse>(GetResponse));
 		}
 
-		private HttpWebResponse GetResponse()
+		/// <summary>
+		/// Sends the request and reads the response's head; a kept-alive connection (050's PipelinedWebRequest) is
+		/// connected once and carries the next request too.
+		/// </summary>
+		internal HttpWebResponse GetResponse()
 		{
-			ISocket socket = _socketFactory.CreateSocket();
-			_socket = socket;
-			socket.Connect(_host, _port);
-			if (_secure)
+			if (_socket == null)
 			{
-				TlsParameters parameters = (Security ?? new TlsParameters()).CloneParameters();
-				TlsSocket tls = new TlsSocket(socket);
-				tls.Settings = parameters;
-				tls.RemoteHostname = parameters.CommonName ?? _host;
-				tls.Negotiate();
-				_socket = socket = tls;
+				ISocket socket = _socketFactory.CreateSocket();
+				_socket = socket;
+				socket.Connect(_host, _port);
+				if (_secure)
+				{
+					TlsParameters parameters = (Security ?? new TlsParameters()).CloneParameters();
+					TlsSocket tls = new TlsSocket(socket);
+					tls.Settings = parameters;
+					tls.RemoteHostname = parameters.CommonName ?? _host;
+					tls.Negotiate();
+					_socket = socket = tls;
+				}
+				_stream = new TransportStream(socket);
 			}
-			_stream = new TransportStream(socket);
 			if (_logContext != null)
 				_logContext.Log(LogLevel.Debug, "HTTP", "Sending request: " + EncodingTools.ASCII.GetString(_request).Split('\r')[0]);
 			_stream.Write(_request, 0, _request.Length);
@@ -624,9 +646,10 @@ namespace Rebex.Net
 	}
 
 	/// <summary>
-	/// The response of a handshake's HTTP request: status, headers, and the connection's stream after the head.
+	/// The response of a handshake's HTTP request: status, headers, and the connection's stream after the head (the
+	/// response of 050's PipelinedWebRequest too: its stream is then the body).
 	/// </summary>
-	internal class HttpWebResponse
+	internal class HttpWebResponse : WebResponse
 	{
 		private readonly HttpConnection _connection;
 		private readonly Stream _stream;
@@ -644,7 +667,7 @@ namespace Rebex.Net
 
 		public string StatusDescription { get; private set; }
 
-		public WebHeaderCollection Headers { get; private set; }
+		public override WebHeaderCollection Headers { get; }
 
 		/// <summary>
 		/// Redirect for 301, 302, 303, 307 and 308, Error for a status of 400 and above.
@@ -665,6 +688,16 @@ namespace Rebex.Net
 		public Stream GetStream()
 		{
 			return _stream;
+		}
+
+		public override Stream GetResponseStream()
+		{
+			return _stream;
+		}
+
+		public override void Close()
+		{
+			_stream.Dispose();
 		}
 
 		public Task CloseAsync()

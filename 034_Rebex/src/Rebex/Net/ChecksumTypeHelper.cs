@@ -1,6 +1,6 @@
+using System;
 using Rebex.IO;
 using Rebex.Security.Cryptography;
-using RO = Rebex.RO;
 
 namespace Rebex.Net
 {
@@ -19,7 +19,7 @@ namespace Rebex.Net
 					break;
 
 				default:
-					throw RO.HG(paramName, type, "Unsupported checksum type.");
+					throw new ArgumentOutOfRangeException(paramName, type, "Unsupported checksum type.");
 			}
 		}
 
@@ -33,7 +33,7 @@ namespace Rebex.Net
 					break;
 
 				default:
-					throw RO.HG(paramName, algorithm, "Unsupported checksum algorithm.");
+					throw new ArgumentOutOfRangeException(paramName, algorithm, "Unsupported checksum algorithm.");
 			}
 		}
 
@@ -54,7 +54,7 @@ namespace Rebex.Net
 					return ChecksumAlgorithm.SHA1;
 
 				default:
-					throw RO.HG("type", type, "Argument is out of range of valid values.");
+					throw new ArgumentOutOfRangeException("type", type, "Argument is out of range of valid values.");
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace Rebex.Net
 					return FtpChecksumType.SHA1;
 
 				default:
-					throw RO.HG("algorithm", algorithm, "Argument is out of range of valid values.");
+					throw new ArgumentOutOfRangeException("algorithm", algorithm, "Argument is out of range of valid values.");
 			}
 		}
 	}

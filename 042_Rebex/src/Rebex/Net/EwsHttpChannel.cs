@@ -22,9 +22,6 @@ namespace Rebex.Net
 			client = new HttpClient(handler) { Timeout = timeout };
 		}
 
-		/// <summary>Whether the last request was answered without asking for credentials.</summary>
-		public bool AuthenticationDemanded { get; private set; }
-
 		public void SetCredentials(string userName, string password)
 		{
 			authorization = Convert.ToBase64String(Encoding.UTF8.GetBytes(userName + ":" + password));
@@ -73,7 +70,6 @@ namespace Rebex.Net
 			{
 				if (response.StatusCode == HttpStatusCode.Unauthorized)
 				{
-					AuthenticationDemanded = true;
 					throw new EwsException("The server refused the credentials (401 Unauthorized).", EwsExceptionStatus.ProtocolError, response.StatusCode);
 				}
 				string body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);

@@ -22,7 +22,6 @@ namespace Rebex.Net
 	internal sealed class EwsItemShape
 	{
 		public static readonly EwsItemShape IdOnly = new EwsItemShape(EwsBaseShape.IdOnly, false);
-		public static readonly EwsItemShape Default = new EwsItemShape(EwsBaseShape.Default, false);
 		public static readonly EwsItemShape MimeContent = new EwsItemShape(EwsBaseShape.IdOnly, true);
 
 		public EwsItemShape(EwsBaseShape baseShape, bool includeMimeContent)
@@ -407,11 +406,6 @@ namespace Rebex.Net
 		public static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
 		public static readonly XNamespace T = "http://schemas.microsoft.com/exchange/services/2006/types";
 		public static readonly XNamespace M = "http://schemas.microsoft.com/exchange/services/2006/messages";
-
-		public static string Format(DateTime value)
-		{
-			return value.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture);
-		}
 	}
 
 	/// <summary>Posts requests in SOAP envelopes on the channel and reads their response messages.</summary>

@@ -52,12 +52,6 @@ namespace Rebex.Net
 
 		internal string ChangeKey { get; }
 
-		/// <summary>The well-known folder, or null.</summary>
-		public EwsSpecialFolder? SpecialFolder
-		{
-			get { return special; }
-		}
-
 		internal XElement ToXml()
 		{
 			if (special != null)
@@ -108,11 +102,6 @@ namespace Rebex.Net
 		public string Value { get; }
 
 		internal string ChangeKey { get; }
-
-		internal string GetNativeChangeKey()
-		{
-			return ChangeKey;
-		}
 
 		internal XElement ToXml()
 		{
@@ -234,11 +223,6 @@ namespace Rebex.Net
 			IsRead = item.IsRead;
 		}
 
-		internal static EwsMessageInfo FromMessage(EwsItem item)
-		{
-			return new EwsMessageInfo(item);
-		}
-
 		/// <summary>The sender's address.</summary>
 		public string From { get; }
 
@@ -307,11 +291,6 @@ namespace Rebex.Net
 		internal int EffectivePageSize
 		{
 			get { return PageSize > 0 ? PageSize : DefaultPageSize; }
-		}
-
-		internal static EwsPageView Limit(EwsPageView view)
-		{
-			return new EwsPageView(view.Offset, DefaultPageSize);
 		}
 
 		internal XElement ToPagingElement()
@@ -437,11 +416,6 @@ namespace Rebex.Net
 
 		/// <summary>The HTTP status of a refused request, or 0.</summary>
 		public HttpStatusCode HttpStatus { get; }
-
-		internal bool ShouldBeLogged()
-		{
-			return Status != EwsExceptionStatus.OperationFailure;
-		}
 	}
 
 	internal enum AsyncMode

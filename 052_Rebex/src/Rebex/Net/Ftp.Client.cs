@@ -313,6 +313,36 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
+		/// Ends TLS on the control connection (CCC, RFC 4217); the data connections stay protected as PROT set them.
+		/// </summary>
+		public void ClearCommandChannel()
+		{
+			CheckConnected();
+			Check(Command("CCC"));
+			_control.DowngradeFromTls();
+		}
+
+		public System.Threading.Tasks.Task ClearCommandChannelAsync(object state)
+		{
+			return System.Threading.Tasks.Task.Run(ClearCommandChannel);
+		}
+
+		/// <summary>
+		/// Whether the data connections of a secured connection are protected (PROT P) or clear (PROT C).
+		/// </summary>
+		public bool SecureTransfers
+		{
+			get { return _dataProtected; }
+			set
+			{
+				if (!IsSecured)
+					return;
+				Check(Command(value ? "PROT P" : "PROT C"));
+				_dataProtected = value;
+			}
+		}
+
+		/// <summary>
 		/// Logs on; a refused user name or password throws FtpException.
 		/// </summary>
 		public void Login(string userName, string password)

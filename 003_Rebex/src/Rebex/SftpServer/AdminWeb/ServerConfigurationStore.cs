@@ -10,6 +10,7 @@ using System.Net;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using Categories;
+using DorviFen.Utils;
 using FluentValidation;
 using Rebex.DorviFen.Common.Data;
 using Rebex.Net;
@@ -154,6 +155,49 @@ namespace Rebex.SftpServer.AdminWeb
 		/// A list the file leaves out is empty.
 		/// </summary>
 		public static T[] ToArray<T>(System.Collections.Generic.IEnumerable<T> source) => source?.ToArray() ?? Array.Empty<T>();
+	}
+
+	/// <summary>
+	/// An IP address, or a network as address/prefix length (an entry of the configuration's IP filter).
+	/// </summary>
+	public readonly struct IPAddressWithMask
+	{
+		public IPAddressWithMask(IPNetwork network) => Network = network;
+
+		public IPNetwork Network { get; }
+
+		public static bool TryParse(string text, out IPAddressWithMask value)
+		{
+			value = default;
+			if (IPAddress.TryParse(text, out var address))
+				value = new IPAddressWithMask(new IPNetwork(address, address.GetAddressBytes().Length * 8));
+			else if (IPNetwork.TryParse(text, out var network))
+				value = new IPAddressWithMask(network);
+			else
+				return false;
+			return true;
+		}
+	}
+
+	/// <summary>
+	/// The endpoints page's checks over 058's Result (DorviFen.Utils.Result).
+	/// </summary>
+	public static class ResultHelpers
+	{
+		public static Task<Result<T>> AsResultTask<T>(this T value) => Task.FromResult(Result<T>.Ok(value));
+
+		public static T ToNullable<T>(this Result<T> result) where T : class => result.IsSuccess ? result.GetValue() : null;
+
+		/// <summary>
+		/// Hands the error to <paramref name="onError"/>; a value passes.
+		/// </summary>
+		public static void TestEither<T>(this Result<T> result, Action<string> onError) => result.OnError(onError);
+
+		/// <summary>
+		/// The index and value of each item that an earlier item already holds (null items aside).
+		/// </summary>
+		public static System.Collections.Generic.IEnumerable<(int Index, T Value)> FindDuplicates<T>(this T[] items) where T : class =>
+			items.Select((item, index) => (index, item)).Where(x => x.item != null && Array.IndexOf(items, x.item) < x.index);
 	}
 
 	public static class StringExtensions

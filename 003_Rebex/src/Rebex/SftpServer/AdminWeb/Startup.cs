@@ -83,7 +83,7 @@ namespace Rebex.SftpServer.AdminWeb
 				Component.For<Func<ServicesOverview>>().Instance(() => new ServicesOverview(new StandaloneServicesOverview(Environment.UserName))),
 				Component.For<IValidator<LoggingSectionModel>>().ImplementedBy<LoggingSectionModelValidator>().LifestyleTransient(),
 				Component.For<IValidator<SshShellSectionModel>>().ImplementedBy<SshShellSectionModelValidator>().LifestyleTransient(),
-				Component.For<IValidator<EndpointConfigurationModel>>().ImplementedBy<ServerSectionValidator<EndpointConfigurationModel>>().LifestyleTransient(),
+				Component.For<IValidator<EndpointConfigurationModel>>().ImplementedBy<EndpointConfigurationValidator>().LifestyleTransient(),
 				Component.For<IValidator<SshSectionModel>>().ImplementedBy<ServerSectionValidator<SshSectionModel>>().LifestyleTransient(),
 				Component.For<IValidator<SshAlgorithmsModel>>().ImplementedBy<ServerSectionValidator<SshAlgorithmsModel>>().LifestyleTransient(),
 				Component.For<IValidator<UsersSectionModel>>().ImplementedBy<ServerSectionValidator<UsersSectionModel>>().LifestyleTransient());

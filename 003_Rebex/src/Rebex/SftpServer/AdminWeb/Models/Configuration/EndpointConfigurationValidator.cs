@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using beldadex;
 using FluentValidation;
 using System.Linq.Expressions;
 
