@@ -93,13 +93,24 @@ namespace GenericModule
 			app.SetupHandlers();
 		}
 
-		/// <summary>Points the SteamCMD helper at the application of the first SteamCMD update stage.</summary>
+		/// <summary>Points the SteamCMD helper back at the application of the first SteamCMD update stage (a stage of
+		/// another app may have pointed it elsewhere), for its update checks.</summary>
 		internal void SetCurrentApp()
 		{
 			var source = Settings.App.UpdateSources.Find(s => s.UpdateSource == GenericModuleConfig.UpdateSteps.SteamCMD);
 			if (Steam == null || source == null || !int.TryParse(source.UpdateSourceData, out int appId))
 				return;
-			Steam.CurrentApp = new Steamcmdhelper.AppInfo { ID = appId, ClientAppID = appId, Server = Settings.App.DisplayName, SteamCMD = true, Depots = GetSteamDepots(source) };
+			Steam.CurrentApp = new Steamcmdhelper.AppInfo
+			{
+				ID = appId,
+				ClientAppID = int.TryParse(source.UpdateSourceArgs, out int clientAppId) ? clientAppId : appId,
+				Server = Settings.App.DisplayName,
+				SteamCMD = true,
+				AnonymousLogin = Settings.App.SteamUpdateAnonymousLogin != GenericModuleConfig.SteamUpdateAnonymousLogin.False,
+				WorkshopLogin = Settings.App.SteamUpdateAnonymousLogin != GenericModuleConfig.SteamUpdateAnonymousLogin.True,
+				Depots = GetSteamDepots(source),
+				BetaTag = Settings.App.GetTemplatedValue(source.UpdateSourceVersion, platform.OS) ?? "",
+			};
 		}
 
 		/// <summary>The depots a SteamCMD stage names in its items (separated by commas or spaces).</summary>

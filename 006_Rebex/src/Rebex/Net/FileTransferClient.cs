@@ -1,7 +1,7 @@
 // Written from its caller, 006's FileTransferSettings (the client it is made for: its Inner, the active protocol's
 // client, Ftp or Sftp), and the jobs of its issue: one client over 052's Ftp and 055's Sftp, chosen by protocol, with
-// the settings handed on. It stood in no file. The FileTransfer product's licence is checked first (006's descriptor,
-// basaq.ProductInfo, by 038's check).
+// the settings handed on (the TLS options to Ftp's TlsParameters, the SSH parameters to Sftp's Connect). It stood in
+// no file. The FileTransfer product's licence is checked first (006's descriptor, basaq.ProductInfo, by 038's check).
 using System;
 using System.IO;
 
@@ -81,6 +81,13 @@ namespace Rebex.Net
 					inner = ftp;
 					settings.Inner = new FtpSettings();
 					break;
+				case FileTransferProtocol.Sftp:
+					Sftp sftp = new Sftp();
+					sftp.Timeout = Timeout;
+					sftp.Connect(serverName, serverPort, settings.SshParameters);
+					inner = sftp;
+					settings.Inner = new SftpSettings();
+					break;
 				default:
 					throw new ArgumentOutOfRangeException("protocol", protocol, "Unsupported protocol.");
 			}
@@ -90,6 +97,8 @@ namespace Rebex.Net
 		{
 			if (inner is Ftp)
 				((Ftp)inner).Login(userName, password);
+			else if (inner is Sftp)
+				((Sftp)inner).Login(userName, password);
 			else
 				throw NotConnected();
 		}
@@ -101,6 +110,8 @@ namespace Rebex.Net
 		{
 			if (inner is Ftp)
 				return ((Ftp)inner).GetNameList(remotePath);
+			if (inner is Sftp)
+				return ((Sftp)inner).GetNameList(remotePath);
 			throw NotConnected();
 		}
 
@@ -108,6 +119,8 @@ namespace Rebex.Net
 		{
 			if (inner is Ftp)
 				return ((Ftp)inner).PutFile(inputStream, remotePath);
+			if (inner is Sftp)
+				return ((Sftp)inner).PutFile(inputStream, remotePath);
 			throw NotConnected();
 		}
 
@@ -115,6 +128,8 @@ namespace Rebex.Net
 		{
 			if (inner is Ftp)
 				return ((Ftp)inner).GetFile(remotePath, outputStream);
+			if (inner is Sftp)
+				return ((Sftp)inner).GetFile(remotePath, outputStream);
 			throw NotConnected();
 		}
 
@@ -122,6 +137,8 @@ namespace Rebex.Net
 		{
 			if (inner is Ftp)
 				((Ftp)inner).DeleteFile(remotePath);
+			else if (inner is Sftp)
+				((Sftp)inner).DeleteFile(remotePath);
 			else
 				throw NotConnected();
 		}
@@ -133,6 +150,8 @@ namespace Rebex.Net
 			settings.Inner = null;
 			if (current is Ftp)
 				((Ftp)current).Disconnect();
+			else if (current is Sftp)
+				((Sftp)current).Dispose();
 		}
 
 		public void Dispose()

@@ -337,7 +337,7 @@ namespace Rebex.Net
 		{
 			// With SFTP the command channel does not apply, so the call returns without doing
 			// anything.
-			if (_client.Inner != null && !(_client.Inner is Ftp)) return;
+			if (_client.Inner is Sftp) return;
 
 			((Ftp)_client.Inner).ClearCommandChannel();
 		}
@@ -349,7 +349,7 @@ namespace Rebex.Net
 		/// <returns>Task object representing the asynchronous operation.</returns>
 		public Task ClearCommandChannelAsync(object state = null)
 		{
-			if (_client.Inner != null && !(_client.Inner is Ftp))
+			if (_client.Inner is Sftp)
 			{
 				// For SFTP an already completed task is returned, so callers can await this method
 				// the same way for both protocols.
@@ -370,7 +370,7 @@ namespace Rebex.Net
 			get 
 			{
 				// Under SFTP transfers are always reported as secured, whatever value was stored.
-				if (_client.Inner != null && !(_client.Inner is Ftp))
+				if (_client.Inner != null && _client.Inner is Sftp)
 					return true;
 
 				// When no protocol object exists yet, or FTP is active, the stored value is

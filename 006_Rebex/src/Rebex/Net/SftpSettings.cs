@@ -45,7 +45,7 @@ namespace Rebex.Net
 
 		public bool SkipDuplicateItems { get; set; }
 
-		public SshParameters SshParameters { get; set; }
+		public SshParameters SshParameters { get; set; } = new SshParameters();
 
 		public TimeComparisonGranularity TimeComparisonGranularity { get; set; }
 
