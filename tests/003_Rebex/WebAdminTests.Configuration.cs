@@ -11,11 +11,17 @@ using AppPaths = mhtpo.AppPaths;
 
 namespace Tests.Part003;
 
+// These tests rewrite the server's data/config.yaml, which the server's tests read: they run alone.
+[CollectionDefinition("Server configuration file", DisableParallelization = true)]
+public class ServerConfigurationFileCollection
+{
+}
+
 /// <summary>
 /// The configuration pages over the server's configuration file (data/config.yaml, as the server's start reads it),
-/// and the keys routes. The file is put back as it was after each test (the server's tests read it).
+/// and the keys routes. The file is put back as it was after each test.
 /// </summary>
-[Collection("WebAdmin")]
+[Collection("Server configuration file")]
 public class WebAdminConfigurationTests
 {
 	private static void KeepingConfigFile(Action test)
@@ -67,6 +73,22 @@ public class WebAdminConfigurationTests
 		Assert.Equal(3, ServerConfigurationYamlLoader.Load(AppPaths.ConfigPath).Alp.Threshold);
 		Assert.Equal(3, (int)client.Json(client.Get("Api/GetUserConfiguration"))["lockoutPolicy"]["threshold"]);
 		Assert.Single(ServerConfigurationYamlLoader.Load(AppPaths.ConfigPath).SftpBindings);
+	});
+
+	[Fact]
+	public void DemoModeSavesNoConfigurationAndLoadsNoKeys() => KeepingConfigFile(() =>
+	{
+		var demo = WebAdminTests.StartAdmin(null, "--demo");
+		string name = WebAdminTests.AddServerUser("secret", administrator: true);
+		using var client = new WebAdminTests.AdminClient(demo);
+		Assert.Equal(HttpStatusCode.OK, client.SignIn(name, "secret").StatusCode);
+		string original = File.ReadAllText(AppPaths.ConfigPath);
+
+		Assert.True(client.Post("Api/SaveConfigYaml", original + "ssh:\n  banner: Demo\n").IsSuccessStatusCode);
+		Assert.Equal(original, File.ReadAllText(AppPaths.ConfigPath));
+		string keyFile = Path.Combine(Directory.CreateTempSubdirectory().FullName, "host.key");
+		SshPrivateKey.Generate(SshHostKeyAlgorithm.ED25519).Save(keyFile, null, PrivateKeyFormat.NewOpenSsh);
+		Assert.Empty(client.Json(client.Post("Api/LoadKeys", keyFile))["associatedKeys"].AsArray());
 	});
 
 	[Fact]

@@ -56,11 +56,11 @@ public class WebAdminTests
 	/// <summary>
 	/// Runs `run` on a thread of its own (it serves until the process ends) on one binding of 127.0.0.1.
 	/// </summary>
-	internal static Uri StartAdmin(Binding binding)
+	internal static Uri StartAdmin(Binding binding, params string[] runOptions)
 	{
 		binding ??= new Binding { Address = "127.0.0.1", Port = FreePort() };
 		var runner = new CliRunner(new WebConfiguration { Bindings = new[] { binding } });
-		var options = Parse("run");
+		var options = Parse(new[] { "run" }.Concat(runOptions).ToArray());
 		new Thread(() => runner.Execute(options)) { IsBackground = true }.Start();
 		for (int i = 0; i < 300; i++)
 		{

@@ -101,7 +101,7 @@ public class SshTests : IDisposable
 	}
 
 	[Fact]
-	public void ASocks5ClientReachesAListenerThroughTheServer()
+	public async Task ASocks5ClientReachesAListenerThroughTheServer()
 	{
 		var echo = new TcpListener(IPAddress.Loopback, 0);
 		echo.Start();
@@ -128,7 +128,7 @@ public class SshTests : IDisposable
 				received.Write(buffer, 0, n);
 			Assert.Equal("echo: through socks\n", System.Text.Encoding.ASCII.GetString(received.ToArray()));
 			socks.Close();
-			echoTask.Wait(TimeSpan.FromSeconds(10));
+			await echoTask.WaitAsync(TimeSpan.FromSeconds(10));
 
 			// a target that the server cannot reach is refused in the SOCKS5 reply
 			echo.Stop();

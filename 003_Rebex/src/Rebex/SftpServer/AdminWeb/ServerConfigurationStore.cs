@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using Categories;
 using DorviFen.Utils;
 using FluentValidation;
-using Rebex.DorviFen.Common.Data;
 using Rebex.Net;
 using Rebex.Security.Certificates;
 using Rebex.SftpServer.Config.YamlConfig;
@@ -344,17 +343,18 @@ namespace Rebex.SftpServer.AdminWeb.Models.Configuration
 	}
 
 	/// <summary>
-	/// The algorithms the server can be set to: every algorithm of the suites (047's AlgorithmSuites).
+	/// The algorithms the server can be set to: 029's SshSupport lists, which the server's ssh section validator checks
+	/// against (uvvnq.pzpfr).
 	/// </summary>
 	public static class SupportedAlgorithms
 	{
-		public static string[] Encryption => AlgorithmSuites.Encryption.Expand(new[] { AlgorithmSuites.AllMacro });
+		public static string[] Encryption => SshSupport.GetAllEncryptionAlgorithms();
 
-		public static string[] Kex => AlgorithmSuites.Kex.Expand(new[] { AlgorithmSuites.AllMacro });
+		public static string[] Kex => SshSupport.GetAllKeyExchangeAlgorithms();
 
-		public static string[] Mac => AlgorithmSuites.Mac.Expand(new[] { AlgorithmSuites.AllMacro });
+		public static string[] Mac => SshSupport.GetAllMacAlgorithms();
 
-		public static string[] HostKey => AlgorithmSuites.HostKey.Expand(new[] { AlgorithmSuites.AllMacro });
+		public static string[] HostKey => SshSupport.GetAllSupportedHostKeyAlgorithms();
 	}
 
 	public static class SshSectionYamlAlgorithms
@@ -362,11 +362,11 @@ namespace Rebex.SftpServer.AdminWeb.Models.Configuration
 		extension(SshSectionYaml)
 		{
 			/// <summary>
-			/// The algorithms a list of the file names, its suite names expanded; a list the file leaves out is every
-			/// supported algorithm.
+			/// The algorithms a list of the file names, its suite names (047's AlgorithmSuites) expanded to the supported
+			/// algorithms they hold; a list the file leaves out is every supported algorithm.
 			/// </summary>
 			public static string[] ExpandAlgs(string[] configured, string[] supported, CategoryMap suites) =>
-				configured == null ? supported : suites.Expand(configured);
+				configured == null ? supported : suites.Expand(configured).Where(supported.Contains).ToArray();
 		}
 	}
 }

@@ -56,7 +56,8 @@ public class SftpBindingSectionModel
         {
             Address = yaml.Address,
             Port = yaml.Port,
-            Scp = yaml.Scp.GetValueOrDefault(true),
+            // As the server reads a binding (058's loader): SCP only where the file turns it on.
+            Scp = yaml.Scp.GetValueOrDefault(false),
             Sftp = yaml.Sftp.GetValueOrDefault(true),
         };
     }
