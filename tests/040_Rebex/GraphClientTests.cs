@@ -58,7 +58,8 @@ public class GraphClientTests : IDisposable
 	[Fact]
 	public void ClientIsRefusedWithoutLicence()
 	{
-		Assert.ThrowsAny<Exception>(() => new GraphClient());
+		var refused = Assert.Throws<przdo.syofb>(() => new GraphClient());
+		Assert.Equal(przdo.syofb.fcmdz("Graph").Message, refused.Message);
 	}
 
 	[Fact]

@@ -59,7 +59,8 @@ public class EwsTests : IDisposable
 	[Fact]
 	public void ClientIsRefusedWithoutLicence()
 	{
-		Assert.ThrowsAny<Exception>(() => new Ews());
+		var refused = Assert.Throws<przdo.syofb>(() => new Ews());
+		Assert.Equal(przdo.syofb.fcmdz("Ews").Message, refused.Message);
 	}
 
 	[Fact]

@@ -77,7 +77,7 @@ internal class SftpServerCli
                 // Prepare.
                 appSettings.ApplyRunOptions(verbOptions,
                     KernelExtensions.Get<ServerConfiguration>(kernel).DefaultRunOptions);
-                appSettings.Prepare();
+                appSettings.Prepare(KernelExtensions.Get<ServerConfiguration>(kernel).Logging);
 
                 ConsoleOutput.Screen.Markup(
                     $"[white]SftpServer × weatherterm~~institutiondemo v'{BuildInfo.Version}' [/][grey89]'{typeof(IServerPlugin).Assembly.GetName().Version}'[/]");

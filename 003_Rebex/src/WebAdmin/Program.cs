@@ -27,6 +27,9 @@ internal static class Program
             var webConfiguration = WebConfiguration.Load(AppPaths.WebConfigPath);
             // A file that the web configuration's validator refuses ends the start with its messages.
             new WebConfigurationValidator().ValidateAndThrow(webConfiguration);
+            // The admin's own log, a file a day in the folder of the web configuration's logging section.
+            if (webConfiguration.Logging?.NormalizedLocation is string logFolder)
+                Log.Logger = new LoggerConfiguration().WriteTo.Console().WriteTo.RollingFile(System.IO.Path.Combine(logFolder, Rebex.SftpServer.AdminWeb.LogLocation.WebAdminLogPattern)).CreateLogger();
             new CliRunner(webConfiguration).Execute(options);
             return (int)ExitCode.Success;
         }

@@ -3,6 +3,7 @@ using Rebex.SftpServer.Cli;
 using Rebex.SftpServer.ConsoleApp.Cli;
 using Serilog;
 using Serilog.Events;
+using LoggingSection = bovsh.LoggingSection;
 
 namespace Rebex.SftpServer.ConsoleApp;
 
@@ -42,18 +43,29 @@ public class settings
     }
 
     /// <summary>
-    /// Adds the log file that the options name to the console logger, before the server starts.
+    /// Adds the log file that the options name, and the server's log in the folder of the configuration's logging
+    /// section (a file a day, dorvifen-server-{Date}.log), to the console logger, before the server starts.
     /// </summary>
-    public void Prepare()
+    public void Prepare(LoggingSection logging = null)
     {
-        if (Options?.LogFileName == null)
+        string folder = logging?.File?.FullPath;
+        if (Options?.LogFileName == null && folder == null)
             return;
 
         Log.CloseAndFlush();
-        Log.Logger = CreateLoggerConfiguration(Options)
-            .WriteTo.File(Options.LogFileName, Options.EffectiveLogLevelOverride ?? LogEventLevel.Information)
-            .CreateLogger();
+        LoggerConfiguration configuration = CreateLoggerConfiguration(Options);
+        if (Options.LogFileName != null)
+            configuration.WriteTo.File(Options.LogFileName, Options.EffectiveLogLevelOverride ?? LogEventLevel.Information);
+        if (folder != null)
+            configuration.WriteTo.RollingFile(System.IO.Path.Combine(folder, ServerLogFileName), logging.File.MinimumLevel,
+                retainedFileCountLimit: logging.File.MaxFileCount);
+        Log.Logger = configuration.CreateLogger();
     }
+
+    /// <summary>
+    /// The server's log file in the logging section's folder; {Date} is the day (yyyyMMdd).
+    /// </summary>
+    public const string ServerLogFileName = "dorvifen-server-{Date}.log";
 
     public void MarkStarted()
     {

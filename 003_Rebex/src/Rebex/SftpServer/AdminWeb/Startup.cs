@@ -77,6 +77,8 @@ namespace Rebex.SftpServer.AdminWeb
 				Component.For<IValidator<UserEditModel>>().ImplementedBy<UserEditModelValidator>().LifestyleTransient(),
 				Component.For<IValidator<UserLockoutModel>>().ImplementedBy<UserLockoutModelValidator>().LifestyleTransient(),
 				Component.For<IValidator<ServerConfigurationYaml>>().ImplementedBy<ServerConfigurationYamlValidator>().LifestyleTransient(),
+				// The log pages: the server's configuration as its start reads it (its log folder).
+				Component.For<bovsh.ServerConfiguration>().UsingFactoryMethod(ServerConfigurationLogs.Load).LifestyleTransient(),
 				// The configuration pages: the server's configuration file, and the validators of its section models.
 				Component.For<AppMode, Service.AppMode.ApplicationMode>().Instance(new AppMode(demo)),
 				Component.For<ConfigurationRepositoryBase, Utils.Configuration.IConfigurationRepository>().ImplementedBy<ConfigurationRepository>(),

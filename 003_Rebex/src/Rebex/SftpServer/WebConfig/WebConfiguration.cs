@@ -22,6 +22,11 @@ namespace Rebex.SftpServer.WebConfig
 		public bool SuppressHttpEndpointWarning { get; set; }
 
 		/// <summary>
+		/// The admin's log folder; none writes no log file.
+		/// </summary>
+		public Config.WebLoggingSection Logging { get; set; }
+
+		/// <summary>
 		/// Reads the web configuration file; a missing file gives no bindings.
 		/// </summary>
 		public static WebConfiguration Load(string path)

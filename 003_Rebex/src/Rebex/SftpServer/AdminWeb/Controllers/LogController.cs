@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using ServerConfiguration = bovsh.ServerConfiguration;
 
 namespace Rebex.SftpServer.AdminWeb.Controllers
 {
@@ -22,7 +23,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
 		{
 			{LogType.WebAdmin,  "dorvifen-wa-{Date}.log"},
 			{LogType.Access,    "dorvifen-audit-{Date}.log"},
-			{LogType.Server,    "dorvifen-server-{Date}.log"},
+			{LogType.Ssh,    "dorvifen-server-{Date}.log"},
 		};
 
 
@@ -86,7 +87,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
 			{
 				case LogType.Access:
 					return this.logs?.UserActions?.NormalizedLocation;
-				case LogType.Server:
+				case LogType.Ssh:
 					return this.logs?.ServerDiagnostics?.NormalizedLocation;
 				case LogType.WebAdmin:
 					return this.webLogging?.NormalizedLocation;

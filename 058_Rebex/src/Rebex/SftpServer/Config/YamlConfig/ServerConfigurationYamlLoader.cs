@@ -75,6 +75,13 @@ public static class ServerConfigurationYamlLoader
 		{
 			config.ServerKeys = Array.ConvertAll(yaml.Keys, PathUtils.GetFullPath);
 		}
+		if (yaml.Logging?.Server != null)
+		{
+			// The server's log (its folder, level and file count); the access log has no target in LoggingSection.
+			LoggingSectionYaml.LogSection server = yaml.Logging.Server;
+			config.Logging = new LoggingSection(config.Logging.Console, new LoggingSection.LogTarget(server.Location,
+				server.MinLevel ?? config.Logging.File.MinimumLevel, server.MaxFileCount ?? config.Logging.File.MaxFileCount));
+		}
 		if (yaml.IPFilter != null)
 		{
 			config.IPFilter = new IPFilter

@@ -7,6 +7,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using zalbenor;
 
 namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 {
@@ -31,7 +32,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
         private LogLocation GetInitializedLogLocation(LogType logType) => GetLogLocation(logType)
             ?? throw new ArgumentException("Selected log is not configured");
 
-        public ApiLogController(Models.ServerConfigurationModel serverConfiguration, WebConfig.WebConfiguration wc)
+        public ApiLogController(bovsh.ServerConfiguration serverConfiguration, WebConfig.WebConfiguration wc)
         {
             this.serverLogLocations = (serverConfiguration ?? throw new ArgumentNullException(nameof(serverConfiguration))).LogLocationToDisplay;
             this.webAdminLoggingSection = (wc ?? throw new ArgumentNullException(nameof(wc))).Logging;
