@@ -16,7 +16,7 @@ public class OpenSshShellTests : IDisposable
 {
 	private readonly string dir = Directory.CreateTempSubdirectory("sshd-shell-").FullName;
 	private readonly Process sshd;
-	private readonly Ssh ssh = new Ssh();
+	private readonly Ssh ssh = SshTests.NewSsh();
 
 	public OpenSshShellTests()
 	{

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Collections.Generic;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Rebex.Net;
 using Rebex.Net.Servers.Core;
@@ -16,7 +19,19 @@ public class SshTests : IDisposable
 {
 	private readonly string root = Directory.CreateTempSubdirectory("ssh-shell-").FullName;
 	private readonly Server server = new Server();
-	private readonly Ssh ssh = new Ssh();
+	private readonly Ssh ssh = NewSsh();
+
+	// Ssh's constructor checks the SshShell licence first; no licence is given here, so the jobs are tried behind
+	// that check: the fields that its initializers set are set, as they are when the check passes.
+	internal static Ssh NewSsh()
+	{
+		var ssh = (Ssh)RuntimeHelpers.GetUninitializedObject(typeof(Ssh));
+		void Set(string name, object value) => typeof(Ssh).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ssh, value);
+		Set("timeout", 60000);
+		Set("tunnelListeners", new List<Socket>());
+		Set("tunnelChannels", new List<SshTunnelChannel>());
+		return ssh;
+	}
 
 	public SshTests()
 	{
@@ -38,6 +53,13 @@ public class SshTests : IDisposable
 		ssh.Dispose();
 		server.Stop();
 		Directory.Delete(root, true);
+	}
+
+	[Fact]
+	public void ConstructingIsRefusedWithoutLicence()
+	{
+		var ex = Assert.Throws<przdo.syofb>(() => new Ssh());
+		Assert.Equal(przdo.syofb.fcmdz("SshShell").Message, ex.Message);
 	}
 
 	[Fact]

@@ -1,4 +1,7 @@
 using Rebex.TerminalEmulation;
+using drqbu = przdo.yanmq;
+using ouaus = przdo.uotis;
+using ayjuh = przdo.gmpnf;
 
 #nullable disable
 namespace oklax

@@ -1,7 +1,8 @@
 // Written from its callers (032's SshShellChannel: Session and its logging; SshShell; Interop/Ssh/SshMethods.cs:
 // Connect(string, int, SshParameters), Login(string, string, SshPrivateKey), StartCommand(string), StartShell(ShellMode);
 // SshTunnelChannel: Log): the SSH client. It stood in no file. It runs over 057's SSH client session, and its shells are
-// 030's Shell through SshShell and SshShellChannel.
+// 030's Shell through SshShell and SshShellChannel. The SshShell product's licence is checked first (032's descriptor,
+// oklax.ProductInfoProvider, by 038's check).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -26,6 +27,7 @@ namespace Rebex.Net
 
 		public Ssh()
 		{
+			przdo.vdyep.onwkl(oklax.ProductInfoProvider.GetProductInfo());
 		}
 
 		/// <summary>
