@@ -156,6 +156,21 @@ public class ImapTests
 	}
 
 	[Fact]
+	public void SspiLoginsAreRefusedHere()
+	{
+		using var server = new Dovecot();
+		var imap = BehindLicenceCheck();
+		imap.Connect("127.0.0.1", server.Port);
+		// no SSPI package on this machine: GSSAPI is refused as unsupported here, not only by the server
+		var gss = Assert.Throws<ImapException>(() => imap.Login(GssApiProvider.GetSspiProvider("Negotiate", null, "alice", "secret", null)));
+		Assert.Equal(ImapExceptionStatus.OperationFailure, gss.Status);
+		Assert.DoesNotContain("by the server", gss.Message);
+		var ntlm = Assert.Throws<ImapException>(() => imap.Login("alice", "secret", ImapAuthentication.Ntlm));
+		Assert.Equal(ImapExceptionStatus.OperationFailure, ntlm.Status);
+		Assert.False(imap.IsAuthenticated);
+	}
+
+	[Fact]
 	public void LoggedInWithDigestMd5()
 	{
 		using var server = new Dovecot();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.IO;
-using System.Collections;
 using System.Globalization;
 using Ftp.Internal;
 using Rebex.Net;
@@ -69,14 +68,19 @@ namespace wWGvS
 			return null;
 		}
 
-		protected override bool HasExtendedRemoteFileItemInfo
+		protected override bool CanResolveLinks
 		{
 			get { return true; }
 		}
-
-		protected override Ftp.Internal.FileSystemEntry GetRemoteFileItemInfo(string remotePath, bool followSymlinks, bool failIfNotFound, object expectedRemoteItem)
+		protected override string GetRemoteFullPath(string path)
 		{
-			return GetItemInfo(remotePath, failIfNotFound, followSymlinks, expectedRemoteItem);
+			// Returning null leaves remote paths as given; links are resolved item by item through
+			// ResolveLink instead.
+			return null;
+		}
+		protected override Ftp.Internal.FileSystemEntry ResolveLink(string remotePath, bool failIfNotFound, object expectedRemoteItem)
+		{
+			return GetItemInfo(remotePath, failIfNotFound, true, expectedRemoteItem);
 		}
 
 		private Ftp.Internal.FileSystemEntry GetItemInfo(string remotePath, bool failIfNotFound, bool followSymlinks, object expectedRemoteItem)
@@ -109,8 +113,9 @@ namespace wWGvS
 			return GetItemInfo(remotePath, false, false, expectedRemoteItem);
 		}
 
-		protected override void AppendRemoteFileList(ArrayList dirs, ArrayList items, LinkPathInfo remotePathInfo, Regex nameFilter, bool appendDirs, bool isXCopy, string remotePath, string localPath)
+		protected override long AppendRemoteFileList(List<LinkPathInfo> dirs, List<FileEntryInfo> items, LinkPathInfo remotePathInfo, Regex nameFilter, bool appendDirs, bool isXCopy, string remotePath, string localPath)
 		{
+			long length = 0;
 			SftpItemCollection remoteSubItems;
 			try
 			{
@@ -126,11 +131,9 @@ namespace wWGvS
 				throw;
 			}
 
-			// The folder itself comes first, as the engine lists a local folder; files are filtered by name
-			// and counted into the totals; directories and
+			// Files are filtered by name and summed into the returned byte total; directories and
 			// symlinks become entries in dirs to be walked later; anything else goes to the
 			// problem handler, defaulting to throw with skip allowed.
-			items.Add(new FileEntryInfo(null, remotePathInfo.Name, remotePathInfo.Path, 0, true));
 			for (int i = 0; i < remoteSubItems.Count; i++)
 			{
 				if (remoteSubItems[i].IsFile)
@@ -138,8 +141,7 @@ namespace wWGvS
 					if (nameFilter == null || nameFilter.IsMatch(remoteSubItems[i].Name))
 					{
 						items.Add(new FileEntryInfo(remoteSubItems[i], remoteSubItems[i].Name, remoteSubItems[i].Size));
-						_bytesTotal += remoteSubItems[i].Size;
-						_filesTotal++;
+						length += remoteSubItems[i].Size;
 					}
 				}
 				else if (remoteSubItems[i].IsSymlink || remoteSubItems[i].IsDirectory)
@@ -167,9 +169,11 @@ namespace wWGvS
 					string s2 = PathCombine(localPath, remoteSubItems[i].Name, false);
 					Exception ex = CreateBatchException(string.Format("Item is not a file or directory ('{0}').", s), null, TransferError.NotFileOrDirectory, s, s2);
 					ConflictAction action;
-					HandleException(ex, TransferError.NotFileOrDirectory, s, s2, ConflictAction.ThrowException, ConflictAction.Skip, out action);
+					HandleException(ex, TransferError.NotFileOrDirectory, ConflictAction.ThrowException, ConflictAction.Skip, out action);
 				}
 			}
+
+			return length;
 		}
 
 		protected override char ServerDirectorySeparatorChar

@@ -296,7 +296,7 @@ namespace Rebex.Net
 			string uniqueId)
 		{
 
-			// With no collection, no filter, or a filter flagged by vadgg, nothing is ever
+			// With no collection, no filter, or a filter flagged by IsLast, nothing is ever
 			// removed.
 			if (messages == null || resultFilter == null || resultFilter.IsLast)
 			{
@@ -930,8 +930,8 @@ namespace Rebex.Net
 		private ImapResponse AuthenticateSspi(ImapAuthentication method, string userName, string password,
 			GssApiProvider sspiProvider)
 		{
-			// ibxbx is checked before anything is sent, so an unsupported platform fails without
-			// starting the exchange.
+			// OperatingSystem.IsWindows() is checked before anything is sent, so an unsupported
+			// platform fails without starting the exchange.
 			if (!OperatingSystem.IsWindows())
 				throw new ImapException("SSPI authentication is not supported on non-Windows systems.", ImapExceptionStatus.OperationFailure);
 
@@ -993,7 +993,6 @@ namespace Rebex.Net
 				}
 
 				// bind secure channel
-#if WINDOWS_SSPI // Windows SSPI only (secur32.dll): no SSPI here, and the built TlsSocket reports no channel binding
 				if (TlsSocket != null && moxgv.xzkkp())
 				{
 					var channelBinding = TlsSocket.GetChannelBinding(moxgv.hzwjd.qyqgl);
@@ -1003,7 +1002,6 @@ namespace Rebex.Net
 						lodfq(LogLevel.Debug, "Info", "Binding secure chanel.");
 					}
 				}
-#endif
 
 				bool done;
 				string command = null;
@@ -1206,13 +1204,11 @@ namespace Rebex.Net
 				{
 					string message;
 					// check if system has acceptable sspi security package 
-#if WINDOWS_SSPI // Windows SSPI only (secur32.dll): no SSPI package here
 					if (Rebex.Security.Authentication.SspiAuthentication.faikg())
 					{
 						message = lagni.adgom.uaohe("Authentication method '{0}' is not supported by the server. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", (object)ImapAuthentication.GssApi);
 					}
 					else
-#endif
 					{
 						message = lagni.adgom.uaohe("Authentication method '{0}' is not supported. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", (object)ImapAuthentication.GssApi);
 					}
@@ -1295,13 +1291,11 @@ namespace Rebex.Net
 						c.Add(ImapAuthentication.CramMD5);
 						c.Add(ImapAuthentication.DigestMD5);
 					}
-#if WINDOWS_SSPI // Windows SSPI only (secur32.dll): no SSPI package here
 					if (Rebex.Security.Authentication.SspiAuthentication.ywgrg(userName))
 					{
 						c.Add(ImapAuthentication.GssApi);
 						c.Add(ImapAuthentication.Ntlm);
 					}
-#endif
 
 					foreach (ImapAuthentication m in c)
 					{

@@ -245,6 +245,13 @@ namespace Rebex.Net
 
 		public ECPrivateKey EphemeralServerKey => conn?.EphemeralServerKey;
 
+		/// <summary>
+		/// Gets the channel binding of the given type: always empty, as the engine (TlsCoreConnection) reports none,
+		/// like its session id and ephemeral keys.
+		/// </summary>
+		public Rebex.Security.Authentication.ChannelBinding GetChannelBinding(Rebex.Security.Authentication.ChannelBindingType bindingType) =>
+			Rebex.Security.Authentication.ChannelBinding.CreateEmpty(Rebex.Security.Authentication.ChannelBindingSpecification.FromType(bindingType));
+
 		public bool IsSecured => conn != null;
 
 		public TlsConnectionEnd ConnectionEnd => _settings.ConnectionEnd;

@@ -43,10 +43,26 @@ namespace Ftp.Internal
 
 		#region what the derived class does
 
-		protected abstract bool HasExtendedRemoteFileItemInfo { get; }
-		protected abstract FileSystemEntry GetRemoteFileItemInfo(string remotePath, bool followSymlinks, bool failIfNotFound, object expectedRemoteItem);
 		protected abstract FileSystemEntry GetRemoteFileItemInfo(string remotePath, object expectedRemoteItem);
-		protected abstract void AppendRemoteFileList(ArrayList dirs, ArrayList files, LinkPathInfo remotePathDesc, Regex nameFilter, bool appendDirs, bool isXCopy, string remotePath, string localPath);
+		// the FTP side's form (052) and the SFTP side's (055: CanResolveLinks, ResolveLink, GetRemoteFullPath, typed lists
+		// and the byte total returned); each side overrides its own
+		protected virtual bool HasExtendedRemoteFileItemInfo { get { return false; } }
+		protected virtual FileSystemEntry GetRemoteFileItemInfo(string remotePath, bool followSymlinks, bool failIfNotFound, object expectedRemoteItem) { throw new NotSupportedException(); }
+		protected virtual bool CanResolveLinks { get { return HasExtendedRemoteFileItemInfo; } }
+		protected virtual FileSystemEntry ResolveLink(string remotePath, bool failIfNotFound, object expectedRemoteItem) { return GetRemoteFileItemInfo(remotePath, true, failIfNotFound, expectedRemoteItem); }
+		protected virtual string GetRemoteFullPath(string path) { return null; }
+		protected virtual long AppendRemoteFileList(List<LinkPathInfo> dirs, List<FileEntryInfo> items, LinkPathInfo remotePathInfo, Regex nameFilter, bool appendDirs, bool isXCopy, string remotePath, string localPath) { throw new NotSupportedException(); }
+		protected virtual void AppendRemoteFileList(ArrayList dirs, ArrayList files, LinkPathInfo remotePathDesc, Regex nameFilter, bool appendDirs, bool isXCopy, string remotePath, string localPath)
+		{
+			// the folder itself first, then its files, as a local folder is listed
+			List<LinkPathInfo> subDirs = new List<LinkPathInfo>();
+			List<FileEntryInfo> items = new List<FileEntryInfo>();
+			_bytesTotal += AppendRemoteFileList(subDirs, items, remotePathDesc, nameFilter, appendDirs, isXCopy, remotePath, localPath);
+			_filesTotal += items.Count;
+			files.Add(new FileEntryInfo(null, remotePathDesc.Name, remotePathDesc.Path, 0, true));
+			files.AddRange(items);
+			dirs.AddRange(subDirs);
+		}
 		protected abstract char ServerDirectorySeparatorChar { get; }
 		protected abstract char ServerAltDirectorySeparatorChar { get; }
 		protected abstract char[] InvalidRemoteFileNameChars { get; }
@@ -104,6 +120,11 @@ namespace Ftp.Internal
 		/// ThrowException throws the problem's exception.
 		/// </summary>
 		protected void HandleException(Exception ex, TransferError type, string remotePath, string localPath, ConflictAction defaultAction, ConflictAction possibleActions, out ConflictAction action)
+		{
+			action = HandleException(ex, defaultAction, possibleActions, null, null).Action;
+		}
+
+		protected void HandleException(Exception ex, TransferError type, ConflictAction defaultAction, ConflictAction possibleActions, out ConflictAction action)
 		{
 			action = HandleException(ex, defaultAction, possibleActions, null, null).Action;
 		}
@@ -359,8 +380,8 @@ namespace Ftp.Internal
 			FileSystemEntry info = null;
 			if (_putFile)
 				info = GetLocalFileItemInfo(link.Path);
-			else if (HasExtendedRemoteFileItemInfo)
-				info = GetRemoteFileItemInfo(link.Path, true, false, null);
+			else if (CanResolveLinks)
+				info = ResolveLink(GetRemoteFullPath(link.Path) ?? link.Path, false, null);
 			else
 				// no way to ask where a remote link leads: it is listed as a folder (LIST follows it)
 				info = new FileSystemEntry(null, link.Name, link.Path, true, false, true, 0, DateTime.MinValue);

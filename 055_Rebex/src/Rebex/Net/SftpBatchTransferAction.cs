@@ -52,6 +52,11 @@ namespace Rebex.Net
 		FollowLink		= 0x00080,
 
 		/// <summary>
+		/// Plan the transfer again (accepted by the problem event's Action setter; no batch offers it).
+		/// </summary>
+		ReplanIterate	= 0x00100,
+
+		/// <summary>
 		/// Throw an exception. (Default action)
 		/// </summary>
 		ThrowException	= 0x08000,

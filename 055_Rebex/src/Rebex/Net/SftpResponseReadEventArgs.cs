@@ -352,8 +352,8 @@ namespace Rebex.Net
 			get => _action;
 			set
 			{
-				// A value outside the enum throws (the ReplanIterate value it once let pass stands nowhere).
-				if (!Enum.IsDefined(typeof(SftpBatchTransferAction), value))
+				// ReplanIterate is accepted. Any value outside the enum throws.
+				if (value != SftpBatchTransferAction.ReplanIterate && !Enum.IsDefined(typeof(SftpBatchTransferAction), value))
 				{
 					throw new ArgumentException(string.Format("The specified value ({0}) is not a valid action {1}.", value, typeof(SftpBatchTransferAction).Name), nameof(value));
 				}

@@ -1,6 +1,7 @@
-// Stand-in, written from its callers (the GSSAPI key exchange and user authentication of the SSH server):
-// the Windows SSPI sign-in (Kerberos, NTLM through secur32.dll) is not rebuilt. Each step of the
-// exchange refuses with SspiException, which the callers turn into a failed exchange.
+// Stand-in, written from its callers (the GSSAPI key exchange and user authentication of the SSH server, the IMAP
+// client's NTLM/GSSAPI login): the Windows SSPI sign-in (Kerberos, NTLM through secur32.dll) is not rebuilt. Each
+// step of the exchange refuses with SspiException, which the callers turn into a failed exchange, and the package
+// probes (faikg, ywgrg) answer that no package is there.
 using System;
 
 namespace Rebex.Security.Authentication
@@ -13,6 +14,21 @@ namespace Rebex.Security.Authentication
 		public SspiAuthentication(string package, SspiCredentialUsage usage, SspiDataRepresentation dataRepresentation, string targetName, SspiRequirements requirements, string userName, string password, string domain)
 		{
 			this.package = package;
+		}
+
+		/// <summary>The TLS channel binding given to the exchange.</summary>
+		public ChannelBinding SecureChannelBinding { get; set; }
+
+		/// <summary>Whether this machine has an SSPI package for GSSAPI: no SSPI here.</summary>
+		internal static bool faikg()
+		{
+			return false;
+		}
+
+		/// <summary>Whether SSPI can sign the user in (NTLM, GSSAPI): no SSPI here.</summary>
+		internal static bool ywgrg(string userName)
+		{
+			return false;
 		}
 
 		/// <summary>Takes the peer's token and gives the next token of the exchange.</summary>
