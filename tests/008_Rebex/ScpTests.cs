@@ -22,7 +22,7 @@ public class ScpTests : IDisposable
 
 	public ScpTests()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, 0);
+		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 		listener.Start();
 		port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

@@ -35,7 +35,7 @@ public class ImapTests
 
 		public Dovecot(bool compress = false)
 		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
+			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();
@@ -276,10 +276,10 @@ public class ImapTests
 		Assert.Null(imap.CurrentFolder);
 		imap.SelectFolder("INBOX");
 
-		// the server gone: the connection is reported closed and the session ends
+		// the server gone: the connection is reported closed (or reset) and the session ends
 		server.Dispose();
 		var lost = Assert.Throws<ImapException>(() => imap.GetFolderList());
-		Assert.Equal(ImapExceptionStatus.ConnectionClosed, lost.Status);
+		Assert.Contains(lost.Status, new[] { ImapExceptionStatus.ConnectionClosed, ImapExceptionStatus.SocketError });
 		Assert.False(imap.IsConnected);
 	}
 

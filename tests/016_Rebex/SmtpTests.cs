@@ -38,7 +38,7 @@ public class SmtpTests
 
 		public Postfix()
 		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
+			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

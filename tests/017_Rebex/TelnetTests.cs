@@ -34,12 +34,16 @@ public sealed class TelnetTests : IDisposable
 		dir = Path.Combine(Path.GetTempPath(), "telnet17-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
 		string login = Path.Combine(dir, "login.sh");
+		// after a refusal it asks again, as login(1) does, until the client hangs up: telnetd ends the session as soon
+		// as its program exits and drops what it has not yet read from the pty (the refusal itself)
 		File.WriteAllText(login,
 			"#!/bin/sh\n" +
-			"printf 'login: '; read u\n" +
-			"printf 'Password: '; read p\n" +
+			"while :; do\n" +
+			"printf 'login: '; read u || exit\n" +
+			"printf 'Password: '; read p || exit\n" +
 			"if [ \"$u\" = tester ] && [ \"$p\" = secret ]; then PS1='ready$ ' exec /bin/sh -i; fi\n" +
-			"echo 'Login incorrect'\n");
+			"echo 'Login incorrect'\n" +
+			"done\n");
 		File.SetUnixFileMode(login, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
 		port = FreePort();
 		// socat accepts on the port and hands each connection to an inetd-style telnetd (nofork: the socket is its stdin)
@@ -70,7 +74,7 @@ public sealed class TelnetTests : IDisposable
 
 	private static int FreePort()
 	{
-		var l = new TcpListener(IPAddress.Loopback, 0);
+		var l = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 		l.Start();
 		int p = ((IPEndPoint)l.LocalEndpoint).Port;
 		l.Stop();
@@ -235,7 +239,7 @@ public sealed class TelnetTests : IDisposable
 	/// </summary>
 	private sealed class TlsRelay : IDisposable
 	{
-		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 		public readonly X509Certificate2 Certificate;
 		public Task<bool> Handshake;
 

@@ -15,7 +15,7 @@ public class SshServerExtInfoTests
 	[Fact]
 	public void ClientReceivesTheServerSignatureAlgorithms()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, 0);
+		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 		listener.Start();
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

@@ -24,7 +24,7 @@ public class TimeTests
 			using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
 			return ((IPEndPoint)udp.Client.LocalEndPoint).Port;
 		}
-		var listener = new TcpListener(IPAddress.Loopback, 0);
+		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 		listener.Start();
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();
@@ -73,25 +73,20 @@ public class TimeTests
 	{
 		int port = FreePort(tcp);
 		var server = tcp
-			? Start("socat", $"TCP-LISTEN:{port},bind=127.0.0.1,reuseaddr,fork", "EXEC:date -u")
-			: Start("socat", $"UDP-RECVFROM:{port},bind=127.0.0.1,fork", "EXEC:date -u");
+			? Start("socat", "-d", "-d", $"TCP-LISTEN:{port},bind=127.0.0.1,reuseaddr,fork", "EXEC:date -u")
+			// the UDP server reads the request before answering: socat drops the answer of a program that ended unread
+			: Start("socat", "-d", "-d", $"UDP-RECVFROM:{port},bind=127.0.0.1,fork", "SYSTEM:head -c 1 >/dev/null; date -u");
 		try
 		{
+			// socat tells when its port is bound ("listening on" / "receiving on"); a datagram sent before is lost
+			string line;
+			while ((line = server.StandardError.ReadLine()) != null && !line.Contains(" on AF="))
+			{
+			}
+			Assert.NotNull(line);
 			var daytime = BehindLicenceCheck<Daytime>(port);
 			daytime.UseTcp = tcp;
-			DateTime time = DateTime.MinValue;
-			for (int i = 0; ; i++)
-			{
-				try
-				{
-					time = daytime.GetTime();
-					break;
-				}
-				catch (TimeException) when (i < 50)
-				{
-					Thread.Sleep(100); // socat not listening yet
-				}
-			}
+			DateTime time = daytime.GetTime();
 
 			Assert.Equal(DateTimeKind.Local, time.Kind);
 			Assert.True(Math.Abs((DateTime.Now - time).TotalSeconds) < 5, time.ToString("o"));

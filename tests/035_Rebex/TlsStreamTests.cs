@@ -114,7 +114,7 @@ public class TlsStreamTests
 
 	private static async Task<(Socket, NetworkStream)> ConnectAsync()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, 0);
+		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 		listener.Start();
 		try
 		{

@@ -32,7 +32,7 @@ public class Pop3Tests
 
 		public Dovecot(params string[] messages)
 		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
+			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

@@ -30,7 +30,7 @@ public class OpenSshSftpTests : IDisposable
 
 		public Sshd()
 		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
+			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

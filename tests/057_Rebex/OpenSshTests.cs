@@ -19,7 +19,7 @@ public class OpenSshTests : IDisposable
 
 	public OpenSshTests()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, 0);
+		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 		listener.Start();
 		Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

@@ -18,7 +18,7 @@ public class SshSessionTests : IDisposable
 
 	public SshSessionTests()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, 0);
+		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
 		listener.Start();
 		port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

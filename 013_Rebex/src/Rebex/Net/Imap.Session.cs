@@ -298,6 +298,9 @@ namespace Rebex.Net
 			catch (Exception exception)
 			{
 				zbalc(exception);
+				// a socket's own error (a reset by the server) is reported as the client's exception, as Connect does
+				if (exception is SocketException socketError)
+					throw new ImapException(socketError, ImapExceptionStatus.SocketError);
 				throw;
 			}
 			finally

@@ -417,21 +417,21 @@ namespace Rebex.Net
 				{
 					// remoteIPEndPoint is a copy of the target so ReceiveFrom can overwrite it
 					// with the sender without changing remoteEndPoint.
-					var ar = socket.BeginReceiveFrom(buff, 0, buff.Length, SocketFlags.None, ref remoteIPEndPoint, null, null);
-
-					// Closing the socket on timeout ends the pending receive. The timeout flag
-					// lets the catch below report any exception this raises as a timeout.
-					if (!ar.AsyncWaitHandle.WaitOne(Timeout, false))
+					// The wait is on the socket itself (as in TCP mode), not on an asynchronous
+					// receive whose completion runs on the thread pool: a busy pool would delay
+					// the time of receipt and the timeout. The timeout flag lets the catch below
+					// report any exception as a timeout.
+					if (!socket.Poll(Timeout * 1000, SelectMode.SelectRead))
 					{
 						timeout = true;
 						socket.Close();
 
 						throw CreateTimeoutException(null);
 					}
-					// OnResponseReceived runs here before EndReceiveFrom reports the byte count,
+					// OnResponseReceived runs here before ReceiveFrom reports the byte count,
 					// so it must not depend on total.
 					OnResponseReceived(state);
-					total = socket.EndReceiveFrom(ar, ref remoteIPEndPoint);
+					total = socket.ReceiveFrom(buff, 0, buff.Length, SocketFlags.None, ref remoteIPEndPoint);
 				}
 			}
 			catch (SocketException ex)

@@ -1,0 +1,31 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+
+namespace Tests;
+
+/// <summary>
+/// A TCP port for a test's server on 127.0.0.1. It is taken at random below the kernel's ephemeral range
+/// (32768-60999), which every outgoing connection and every listener bound to port 0 draws from: a port read from
+/// such a listener and given back could be taken by another test's connection before the server binds it.
+/// </summary>
+internal static class Ports
+{
+	public static int Unused()
+	{
+		while (true)
+		{
+			int port = Random.Shared.Next(20000, 32000);
+			try
+			{
+				var listener = new TcpListener(IPAddress.Loopback, port);
+				listener.Start();
+				listener.Stop();
+				return port;
+			}
+			catch (SocketException)
+			{
+			}
+		}
+	}
+}
