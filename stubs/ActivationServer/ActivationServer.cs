@@ -25,7 +25,7 @@ namespace Stubs.ActivationServer
 
         public ActivationServer()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
+            var probe = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();

@@ -50,7 +50,7 @@ namespace Stubs.Ews
             {
                 AddFolder(name, display, root.Id);
             }
-            var probe = new TcpListener(IPAddress.Loopback, 0);
+            var probe = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();

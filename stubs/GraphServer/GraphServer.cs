@@ -44,7 +44,7 @@ namespace Stubs.GraphServer
             {
                 AddFolder(name, display, root.Id);
             }
-            var probe = new TcpListener(IPAddress.Loopback, 0);
+            var probe = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();

@@ -85,7 +85,7 @@ public partial class StartTests
 	/// </summary>
 	private static IDisposable StartServer(Castle.Windsor.IWindsorContainer container, out int port)
 	{
-		var probe = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var probe = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		probe.Start();
 		port = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();

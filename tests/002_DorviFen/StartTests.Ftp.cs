@@ -34,7 +34,7 @@ public partial class StartTests
 		var users = container.Resolve<UserMan>();
 		AddUser(users, name, root);
 
-		var probe = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var probe = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		probe.Start();
 		int ftpPort = ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();

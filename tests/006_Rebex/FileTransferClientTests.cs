@@ -43,7 +43,7 @@ public class FileTransferClientTests : IDisposable
 
 	private static int FreePort()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		int free = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

@@ -22,7 +22,7 @@ public class ScpTests : IDisposable
 
 	public ScpTests()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

@@ -290,7 +290,7 @@ public class WebSocketClientTests
 	// with the connection's stream, to the handler; failures of the handler fail the test when it is disposed.
 	private sealed class TestServer : IAsyncDisposable
 	{
-		private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		private readonly List<Task> _connections = new List<Task>();
 		private readonly Task _accepting;
 

@@ -35,7 +35,7 @@ public class ImapTests
 
 		public Dovecot(bool compress = false)
 		{
-			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+			var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

@@ -38,7 +38,7 @@ public class SmtpTests
 
 		public Postfix()
 		{
-			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+			var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

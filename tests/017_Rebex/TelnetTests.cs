@@ -74,7 +74,7 @@ public sealed class TelnetTests : IDisposable
 
 	private static int FreePort()
 	{
-		var l = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var l = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		l.Start();
 		int p = ((IPEndPoint)l.LocalEndpoint).Port;
 		l.Stop();
@@ -239,7 +239,7 @@ public sealed class TelnetTests : IDisposable
 	/// </summary>
 	private sealed class TlsRelay : IDisposable
 	{
-		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		public readonly X509Certificate2 Certificate;
 		public Task<bool> Handshake;
 

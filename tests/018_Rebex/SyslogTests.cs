@@ -28,7 +28,7 @@ public sealed class RsyslogServer : IDisposable
 		dir = Directory.CreateTempSubdirectory("rsyslog-").FullName;
 		using (var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
 			UdpPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		TcpPort = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

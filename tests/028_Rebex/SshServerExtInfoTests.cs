@@ -15,7 +15,7 @@ public class SshServerExtInfoTests
 	[Fact]
 	public void ClientReceivesTheServerSignatureAlgorithms()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

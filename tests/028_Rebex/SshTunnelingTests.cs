@@ -16,7 +16,7 @@ public class SshTunnelingTests
 {
 	private static int FreePort()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();
@@ -27,7 +27,7 @@ public class SshTunnelingTests
 	public async Task SshWRelaysALineToAnEchoServerAndBack()
 	{
 		string dir = Directory.CreateTempSubdirectory("ssh-tunnel-").FullName;
-		var echo = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var echo = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		echo.Start();
 		int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
 		var echoTask = Task.Run(() =>

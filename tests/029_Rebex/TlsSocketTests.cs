@@ -51,7 +51,7 @@ public class TlsSocketTests
 
 	private static void RunPair(X509Certificate2 cert, Verifier verifier, Action<TlsSocket, TlsSocket> exchange)
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		try
 		{

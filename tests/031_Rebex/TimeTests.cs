@@ -24,7 +24,7 @@ public class TimeTests
 			using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
 			return ((IPEndPoint)udp.Client.LocalEndPoint).Port;
 		}
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

@@ -35,7 +35,7 @@ public class SshTests : IDisposable
 
 	public SshTests()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();
@@ -92,7 +92,7 @@ public class SshTests : IDisposable
 	[Fact]
 	public async Task ALocalPortIsForwardedThroughTheServerToAListener()
 	{
-		var echo = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var echo = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		echo.Start();
 		int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
 		var echoTask = Task.Run(() =>
@@ -125,7 +125,7 @@ public class SshTests : IDisposable
 	[Fact]
 	public async Task ASocks5ClientReachesAListenerThroughTheServer()
 	{
-		var echo = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var echo = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		echo.Start();
 		int echoPort = ((IPEndPoint)echo.LocalEndpoint).Port;
 		var echoTask = Task.Run(() =>

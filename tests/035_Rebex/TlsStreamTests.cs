@@ -114,7 +114,7 @@ public class TlsStreamTests
 
 	private static async Task<(Socket, NetworkStream)> ConnectAsync()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		try
 		{

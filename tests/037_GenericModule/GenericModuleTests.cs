@@ -269,7 +269,7 @@ public sealed class GenericModuleTests : IDisposable
 	[Fact]
 	public void CommandsGoOverSourceRconAndTheGameIsReadyOnceItConnects()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		settings.App.AdminMethod = GenericModuleConfig.AdminMethods.SourceRCON;
 		settings.App.ApplicationReadyMode = GenericModuleConfig.ReadyIndicator.RCONConnected;

@@ -30,7 +30,7 @@ public class VsftpdTests
 
 		public Vsftpd()
 		{
-			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+			var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

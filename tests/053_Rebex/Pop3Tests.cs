@@ -32,7 +32,7 @@ public class Pop3Tests
 
 		public Dovecot(params string[] messages)
 		{
-			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+			var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 			listener.Start();
 			Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

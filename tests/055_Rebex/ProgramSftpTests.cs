@@ -48,7 +48,7 @@ public class ProgramSftpTests
 			Assert.Null(Run("user", "key", "add", "--user", name, "--key", key.KeyAlgorithmName + " " + Convert.ToBase64String(key.GetBytes()) + " " + name));
 			Assert.Null(Run("user", "update", "--key-auth", "Enabled", name));
 
-			var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+			var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 			listener.Start();
 			int port = ((IPEndPoint)listener.LocalEndpoint).Port;
 			listener.Stop();

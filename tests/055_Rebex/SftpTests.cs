@@ -22,7 +22,7 @@ public class SftpTests : IDisposable
 
 	public SftpTests()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

@@ -19,7 +19,7 @@ public class OpenSshTests : IDisposable
 
 	public OpenSshTests()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		Port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();

@@ -18,7 +18,7 @@ public class SshSessionTests : IDisposable
 
 	public SshSessionTests()
 	{
-		var listener = new TcpListener(IPAddress.Loopback, global::Tests.Ports.Unused());
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
 		listener.Start();
 		port = ((IPEndPoint)listener.LocalEndpoint).Port;
 		listener.Stop();
