@@ -68,7 +68,7 @@ public partial class StartTests
 	/// Adds a user of the store who logs on with the password "secret" (no keys, so key logon is off, as "user add"
 	/// leaves it), with the folder at "/" and the other mappings given.
 	/// </summary>
-	private static void AddUser(UserMan users, string name, string root, params PathMapping[] mappings)
+	internal static void AddUser(UserMan users, string name, string root, params PathMapping[] mappings)
 	{
 		var user = new User(name);
 		users.SetUserPassword(user, "secret");

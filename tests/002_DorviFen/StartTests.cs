@@ -35,7 +35,7 @@ public partial class StartTests
 
 	private static ParseResult Parse(params string[] args) => VerbParser.Parse(ConsoleAppVerbHandler.SupportedVerbTypes, args);
 
-	private static IDisposable Run(params string[] args)
+	internal static IDisposable Run(params string[] args)
 	{
 		Assert.True(VerbParser.TryGetOptions(Parse(args), "dorvifen", out var options));
 		var appSettings = new settings();

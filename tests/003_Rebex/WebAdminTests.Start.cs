@@ -7,6 +7,8 @@ using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
 using System.Security.Cryptography.X509Certificates;
+using Rebex.SftpServer.AdminWeb.Controllers.Api;
+using Rebex.SftpServer.Licensing;
 using Rebex.SftpServer.WebConfig;
 using Xunit;
 using AppPaths = mhtpo.AppPaths;
@@ -19,6 +21,19 @@ namespace Tests.Part003;
 [Collection("WebAdmin")]
 public class WebAdminStartTests
 {
+	// The page of the program folder's web/ (as WebAdmin.csproj ships it) at "/", with its script, which sends the
+	// antiforgery token that the API asks for.
+	[Fact]
+	public void RunServesTheAdminPageAtTheRoot()
+	{
+		using var client = new WebAdminTests.AdminClient();
+
+		var page = client.Get("/");
+		Assert.Equal("text/html", page.Content.Headers.ContentType.MediaType);
+		Assert.Contains("<script src=\"admin.js\">", page.Content.ReadAsStringAsync().Result);
+		Assert.Contains("X-XSRF-TOKEN", client.Get("admin.js").Content.ReadAsStringAsync().Result);
+	}
+
 	[Fact]
 	public void CertgenWritesACertificateThatRunServesOverHttps()
 	{
@@ -68,6 +83,46 @@ public class WebAdminStartTests
 		Assert.Contains("license keys are not available", update.Content.ReadAsStringAsync().Result);
 		Assert.Equal(hadLicense, File.Exists(AppPaths.LicensePath));
 		Assert.Contains("Unlicensed", (string)client.Json(client.Get("License/Get"))["product"]);
+	}
+
+	// Api/CheckLatestVersion asks the version service (here its stand-in, on this machine) with the running version and
+	// the licence's type, and passes its answer on; a service that can't be reached is a 400 with the reason.
+	[Fact]
+	public void UpdateCheckAsksTheVersionServiceAboutTheRunningVersion()
+	{
+		using var client = WebAdminTests.SignedIn();
+		var service = new Stubs.VersionService.VersionService(("1.0", new DateTime(2020, 1, 1)), ("99.1", new DateTime(2030, 1, 1)));
+		ApiAppUpdateController.VersionServiceUri = service.Uri;
+
+		var answer = client.Json(client.Get("Api/CheckLatestVersion"));
+		Assert.Equal(LicensingContext.Default.ApplicationVersion.ToString(), (string)answer["currentVersion"]);
+		Assert.Equal("None", (string)answer["licenseType"]);
+		Assert.Equal("99.1", (string)answer["latestVersion"]);
+		Assert.True((bool)answer["updateAvailable"]);
+
+		service.Dispose();
+		var refused = client.Get("Api/CheckLatestVersion");
+		Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+		Assert.NotNull((string)JsonNode.Parse(refused.Content.ReadAsStringAsync().Result)["error"]);
+	}
+
+	// The Pro edition's customization (data/customization.json) is served to a valid Pro licence only: here "{}".
+	[Fact]
+	public void CustomizationIsServedOnlyUnderAProLicence()
+	{
+		string file = Path.Combine(AppPaths.DataDirectory, "customization.json");
+		File.WriteAllText(file, "{\"title\":\"custom\"}");
+		try
+		{
+			using var client = new WebAdminTests.AdminClient();
+			var answer = client.Get("Api/Customization");
+			Assert.Equal("application/json", answer.Content.Headers.ContentType.MediaType);
+			Assert.Equal("{}", answer.Content.ReadAsStringAsync().Result);
+		}
+		finally
+		{
+			File.Delete(file);
+		}
 	}
 
 	// The service pages and verbs work on the Windows service control manager, as the server's svc verbs do;

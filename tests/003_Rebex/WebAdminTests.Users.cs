@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using DorviFen;
+using Rebex.SftpServer;
 using Rebex.SftpServer.ConsoleApp;
 using Rebex.SftpServer.Users;
 using Xunit;
@@ -94,6 +95,9 @@ public class WebAdminUsersTests
 
 		client.Json(client.Post("Api/HandleLockout", new { username = name, isLocked = true }));
 		Assert.True((bool)client.Json(client.Get("Api/GetUserLockout?username=" + name))["isLocked"]);
+		// The lock is the server's own, kept in the users' database.
+		using (var container = ContainerSetup.CreateContainer(new settings()))
+			Assert.True(container.Resolve<ILockoutService>().IsLockedOut(name));
 		using (var other = new WebAdminTests.AdminClient())
 		{
 			var locked = other.SignIn(name, "secret");
@@ -103,6 +107,26 @@ public class WebAdminUsersTests
 
 		Assert.True(client.Post("Api/UnlockUser", name).IsSuccessStatusCode);
 		Assert.False((bool)client.Json(client.Get("Api/GetUserLockout?username=" + name))["isLocked"]);
+		using (var other = new WebAdminTests.AdminClient())
+			Assert.Equal(HttpStatusCode.OK, other.SignIn(name, "secret").StatusCode);
+	}
+
+	[Fact]
+	public void WrongPasswordsLockTheAccountAsTheServersPolicySays()
+	{
+		using var client = WebAdminTests.SignedIn();
+		string name = WebAdminTests.AddServerUser("secret", administrator: true);
+
+		// The policy of the server's configuration: its default threshold, 10 failed logons.
+		using (var other = new WebAdminTests.AdminClient())
+		{
+			for (int i = 0; i < 10; i++)
+				Assert.Equal(HttpStatusCode.BadRequest, other.SignIn(name, "wrong").StatusCode);
+			Assert.Contains("Account is locked", other.SignIn(name, "secret").Content.ReadAsStringAsync().Result);
+		}
+		Assert.True((bool)client.Json(client.Get("Api/GetUserLockout?username=" + name))["isLocked"]);
+
+		Assert.True(client.Post("Api/UnlockUser", name).IsSuccessStatusCode);
 		using (var other = new WebAdminTests.AdminClient())
 			Assert.Equal(HttpStatusCode.OK, other.SignIn(name, "secret").StatusCode);
 	}

@@ -138,20 +138,13 @@ public class WebAdminTests
 	}
 
 	/// <summary>
-	/// A server user added with `user add`; an administrator also gets the webadmin role.
+	/// A server user added with `user add`; an administrator with `user add --webadmin`.
 	/// </summary>
 	internal static string AddServerUser(string password, bool administrator)
 	{
 		string name = "w" + Guid.NewGuid().ToString("N").Substring(0, 12);
-		RunServerVerb("user", "add", "--password", password, "--root", Directory.CreateTempSubdirectory().FullName, name);
-		if (administrator)
-		{
-			using var container = ContainerSetup.CreateContainer(new settings());
-			var users = container.Resolve<UserMan>();
-			Assert.True(users.GetUser(name, out var user));
-			user.Roles.Add("webadmin");
-			users.Update(user);
-		}
+		RunServerVerb(new[] { "user", "add", "--password", password, "--root", Directory.CreateTempSubdirectory().FullName }
+			.Concat(administrator ? new[] { "--webadmin" } : Array.Empty<string>()).Append(name).ToArray());
 		return name;
 	}
 

@@ -2,18 +2,20 @@
 // ContrivanceAgent, SessionCoordinator, HostKeyStore, StorageUserManager and others, that no file of
 // the project declares and that nothing resolves). This one registers what the start and its verb
 // handler resolve: the settings, the verb handler, the user verbs over 058's user manager and user
-// store, the licence checker, the plugin loader, the server configuration (from data/config.yaml) and,
+// store (with the lockout service over the same database), the licence checker, the plugin loader, the server configuration (from data/config.yaml) and,
 // through ContainerSetup.Plugin.cs, the SFTP server plugin.
 using System.IO;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
 using FluentValidation;
 using LiteDB;
+using Rebex.SftpServer;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Config.YamlConfig;
 using Rebex.SftpServer.ConsoleApp;
 using Rebex.SftpServer.ConsoleApp.Commands;
 using Rebex.SftpServer.Users;
+using Rebex.SftpServer.YamlConfig;
 using ServerConfiguration = bovsh.ServerConfiguration;
 using AppPaths = mhtpo.AppPaths;
 using User = Rebex.SftpServer.Users.User;
@@ -40,11 +42,17 @@ public static partial class ContainerSetup
             Component.For<UserMan>().LifestyleTransient(),
             // The users' database of the data directory, which is made on first use. Shared: the server, its verbs and
             // the web admin (003) open it side by side, each operation under LiteDB's lock.
-            Component.For<IUserStore>().UsingFactoryMethod(() =>
+            Component.For<ILiteDatabase>().UsingFactoryMethod(() =>
             {
                 Directory.CreateDirectory(AppPaths.DataDirectory);
-                return new LiteDbUserStore(new LiteDatabase(new ConnectionString(AppPaths.UsersDatabasePath) { Connection = ConnectionType.Shared }));
+                return new LiteDatabase(new ConnectionString(AppPaths.UsersDatabasePath) { Connection = ConnectionType.Shared });
             }),
+            Component.For<IUserStore>().UsingFactoryMethod(kernel => new LiteDbUserStore(kernel.Resolve<ILiteDatabase>())),
+            // The users' locks and logon histories, in the same database; the policy is the configuration's
+            // security.accountLockoutPolicy.
+            Component.For<ISecurityInfoProvider, IUserDatabase>().UsingFactoryMethod(kernel => new LiteDbLockoutStore(kernel.Resolve<ILiteDatabase>())),
+            Component.For<LockoutConfig>().UsingFactoryMethod(kernel => kernel.Resolve<ServerConfiguration>().Alp),
+            Component.For<ILockoutService>().ImplementedBy<LockoutService>(),
             Component.For<UsersConfig>(),
             // User names are not restricted by a pattern, and no Windows accounts are checked here.
             Component.For<IValidator<User>>().UsingFactoryMethod(() => new UserValidator(null, false)).LifestyleTransient(),

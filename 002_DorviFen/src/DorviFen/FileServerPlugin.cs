@@ -1,7 +1,9 @@
 // Written from its callers (ServerHost.StartPluginsAsync starts the IServerPlugin components that
 // ServerValidator resolves, and disposes them when the server stops): nothing implemented the plugin.
 // It runs 028's server on the configuration's bindings and host keys, for the users of 058's user store,
-// whose path mappings' access rights the first commit's path authorizer (garrito.siejz) checks.
+// whose path mappings' access rights the first commit's path authorizer (garrito.siejz) checks; the
+// configuration's algorithms, port forwarding, shell, address filter and lockout policy apply as the first
+// commit's start (DorviFenInitiator) applies them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,6 +27,7 @@ using User = Rebex.SftpServer.Users.User;
 using ConsoleOutput = zalbenor.Output;
 using Path = System.IO.Path;
 using AuthenticationMethods = Rebex.Net.Servers.Core.AuthenticationMethods;
+using AlgorithmSuites = Rebex.DorviFen.Common.Data.AlgorithmSuites;
 
 namespace DorviFen;
 
@@ -39,19 +42,23 @@ public class FileServerPlugin : IServerPlugin
     private readonly ServerConfiguration _config;
     private readonly UserMan _users;
     private readonly siejz _pathAuthorizer;
+    private readonly ILockoutService _lockouts;
     private Rebex.Net.Servers.Core.Server _server;
 
-    public FileServerPlugin(ServerConfiguration config, UserMan users, siejz pathAuthorizer)
+    public FileServerPlugin(ServerConfiguration config, UserMan users, siejz pathAuthorizer, ILockoutService lockouts)
     {
         _config = config ?? throw new ArgumentNullException(nameof(config));
         _users = users ?? throw new ArgumentNullException(nameof(users));
         _pathAuthorizer = pathAuthorizer ?? throw new ArgumentNullException(nameof(pathAuthorizer));
+        _lockouts = lockouts ?? throw new ArgumentNullException(nameof(lockouts));
     }
 
     public void Start()
     {
-        var server = new UserStoreServer(_users);
+        var server = new UserStoreServer(_users, _lockouts);
         server.PathAccessAuthorization += OnPathAccessCheck;
+        server.Connecting += OnConnecting;
+        InitEncryptionSettings(_config.Security, server.Settings.SshParameters);
         // As DorviFenInitiator.AddServerKeys does: a key that can't be had is logged and left out; the
         // server can't offer a host key without at least one, so the start stops there.
         foreach (string keyFile in _config.ServerKeys)
@@ -85,6 +92,9 @@ public class FileServerPlugin : IServerPlugin
                     server.Bind(endPoint, new ShellModule());
                 else if (binding.EnableScp)
                     server.Bind(endPoint, new ScpModule());
+                // As DorviFenInitiator.AddTunnelingListeners: port forwarding only where the binding allows it.
+                if (binding.EnableTunnel)
+                    server.Bind(endPoint, new TunnelingModule());
                 ConsoleOutput.Report.Info($"Listening on {endPoint}.");
                 bound = true;
             }
@@ -130,6 +140,44 @@ public class FileServerPlugin : IServerPlugin
     {
         _server?.Stop();
         _server = null;
+    }
+
+    /// <summary>
+    /// As DorviFenInitiator.InitEncryptionSettings: the configuration's algorithm lists narrow what the server offers
+    /// (a list the file leaves out keeps the defaults); weak algorithms are only warned of.
+    /// </summary>
+    internal static void InitEncryptionSettings(Rebex.SftpServer.Config.RuntimeConfig.SshConfig config, SshParameters sshParameters)
+    {
+        EnsureRequiredOfType(config.EncryptionAlgorithms, "encryptionAlgorithms", AlgorithmSuites.Encryption);
+        sshParameters.SetEncryptionAlgorithms(config.EncryptionAlgorithms);
+        EnsureRequiredOfType(config.HostKeyAlgorithms, "hostKeyAlgorithms", AlgorithmSuites.HostKey);
+        sshParameters.SetHostKeyAlgorithms(config.HostKeyAlgorithms);
+        EnsureRequiredOfType(config.KeyExchangeAlgorithms, "kexAlgorithms", AlgorithmSuites.Kex);
+        sshParameters.SetKeyExchangeAlgorithms(config.KeyExchangeAlgorithms);
+        EnsureRequiredOfType(config.MacAlgorithms, "macAlgorithms", AlgorithmSuites.Mac);
+        sshParameters.SetMacAlgorithms(config.MacAlgorithms);
+    }
+
+    /// <summary>
+    /// The algorithms of the intermediate and all suites that the modern one leaves out are weak.
+    /// </summary>
+    private static void EnsureRequiredOfType(string[] algorithms, string settingName, Categories.CategoryMap suite)
+    {
+        foreach (string algorithm in algorithms.Except(suite.Expand(new[] { AlgorithmSuites.ModernMacro })))
+            Log.Warning("Setting '" + settingName + "' contains weak algorithm {Algorithm}.", algorithm);
+    }
+
+    /// <summary>
+    /// As DorviFenInitiator.OnServerConnecting: a client outside the allowed ranges, or inside a denied one, is refused
+    /// before any SSH exchange.
+    /// </summary>
+    private void OnConnecting(object sender, ConnectingEventArgs e)
+    {
+        if (e.RemoteAddress != null && !_config.IPFilter.Check(e.RemoteAddress))
+        {
+            Log.Information("Connection from {Address} denied by the address filter.", e.RemoteAddress);
+            e.Accept = false;
+        }
     }
 
     /// <summary>
@@ -186,10 +234,12 @@ public class FileServerPlugin : IServerPlugin
     private sealed class UserStoreServer : Rebex.Net.Servers.Core.FileServer
     {
         private readonly UserMan _users;
+        private readonly ILockoutService _lockouts;
 
-        public UserStoreServer(UserMan users)
+        public UserStoreServer(UserMan users, ILockoutService lockouts)
         {
             _users = users;
+            _lockouts = lockouts;
         }
 
         // As the first commit's server (garrito.lqdsa: PasswordOrPublicKey): every client may log on with a
@@ -202,17 +252,28 @@ public class FileServerPlugin : IServerPlugin
         // A public key comes here with its signature checked (CFA); it must be one of the user's keys, as the
         // first commit's Validator.ValidatePublicKey has it. User.HasAllCredentials refuses a logon that lacks a
         // method the user requires (there is no second logon step here).
+        // A locked-out user is refused whatever the credentials (as the first commit's StandardAuthenticationHandler);
+        // a wrong password counts towards the lockout, a logon resets the count.
         internal override ServerUser CD(PEA session, string userName, EndPoint remoteEndPoint, string password, SshPublicKey publicKey)
         {
-            if (!_users.GetUser(userName, out User user)
+            bool exists = _users.GetUser(userName, out User user);
+            if (exists && _lockouts.IsLockedOut(user.Username))
+            {
+                Log.Information("User {User} is locked out - logon from {Address} refused.", userName, remoteEndPoint);
+                return null;
+            }
+            if (!exists
                 || !user.HasAllCredentials(password != null ? CredentialType.Password : CredentialType.PublicKey)
                 || (password != null
                     ? !user.PasswordAuthLocalActive || !_users.ValidatePassword(user, password)
                     : publicKey == null || !user.PublicKeyAuthActive || !user.Keys.Any(key => publicKey.Equals(key.PublicKey))))
             {
                 Log.Information("Logon of {User} from {Address} refused.", userName, remoteEndPoint);
+                if (user != null && password != null)
+                    _lockouts.RegisterFailedLogin(user.Username);
                 return null;
             }
+            _lockouts.RegisterSuccessfulLogin(user.Username);
 
             // The user's root folder is the physical folder mapped to "/" (user add --root).
             PathMapping root = user.PathMappings.FirstOrDefault(mapping => mapping.VirtualPath == "/");

@@ -1,3 +1,4 @@
+using BackupMode = lagni.ModeKind;
 namespace MailBackup
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using ProcessingMode = tzguv.ProcessingMode;
 namespace MailCore
 {
     internal class MessageProcessingOptions

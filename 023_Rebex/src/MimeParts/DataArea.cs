@@ -1,3 +1,4 @@
+using MailMessage = Rebex.Mail.MailMessage;
 using Rebex.IO;
 using System.Diagnostics.CodeAnalysis;
 using Rebex.Net;

@@ -1,3 +1,4 @@
+using OptionMode = tzguv.ProcessingMode;
 namespace aodgs;
 
 /// <summary>

@@ -1,3 +1,5 @@
+using ElementKind = Rebex.Mail.Internal.ElementKind;
+using FormattingOptions = Rebex.Mail.Formatting.FormattingOptions;
 namespace uspns
 {
     internal abstract class KindedFormatterBase : FormatterBase

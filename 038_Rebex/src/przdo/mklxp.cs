@@ -7,7 +7,7 @@ namespace przdo
 	/// be written again or hashed byte for byte. A value read under an implicit tag keeps the
 	/// universal tag that it was decoded as.
 	/// </summary>
-	internal class mklxp : xhzls
+	public class mklxp : xhzls
 	{
 		private byte[] encoded;
 		private ydwri type;

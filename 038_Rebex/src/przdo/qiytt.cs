@@ -8,7 +8,7 @@ namespace przdo
 	/// DER encoder: writes ASN.1 values (xhzls) to a stream. A constructed value is encoded into
 	/// memory first, so that its length is known before its header is written.
 	/// </summary>
-	internal class qiytt
+	public class qiytt
 	{
 		private readonly Stream output;
 		private int scopes;

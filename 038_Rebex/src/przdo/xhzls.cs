@@ -4,7 +4,7 @@ namespace przdo
 	/// An ASN.1 value that the decoder fills (egoam, then rledk or vszwr as content arrives, then
 	/// qqtyr) and that writes itself to an encoder (xshbp).
 	/// </summary>
-	internal interface xhzls
+	public interface xhzls
 	{
 		void egoam(ydwri tag, bool isConstructed, int length);
 

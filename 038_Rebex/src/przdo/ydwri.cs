@@ -4,7 +4,7 @@ namespace przdo
 	/// ASN.1 universal tags. The negative members are not tag numbers and are never written to an
 	/// encoding.
 	/// </summary>
-	internal enum ydwri
+	public enum ydwri
 	{
 		opbrv = -4,
 		cuwze = -3,

@@ -21,6 +21,9 @@ public class SftpBindingSection
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private readonly bool enableShell;
 
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private readonly bool enableTunnel;
+
 	public EndPoint Endpoint => endpoint;
 
 	public bool EnableSftp => enableSftp;
@@ -29,11 +32,17 @@ public class SftpBindingSection
 
 	public bool EnableShell => enableShell;
 
-	public SftpBindingSection(EndPoint endpoint, bool enableSftp, bool enableScp, bool enableShell)
+	/// <summary>
+	/// Port forwarding (the binding's sshTunnel).
+	/// </summary>
+	public bool EnableTunnel => enableTunnel;
+
+	public SftpBindingSection(EndPoint endpoint, bool enableSftp, bool enableScp, bool enableShell, bool enableTunnel = false)
 	{
 		this.endpoint = endpoint ?? throw new ArgumentNullException("endpoint");
 		this.enableSftp = enableSftp;
 		this.enableScp = enableScp;
 		this.enableShell = enableShell;
+		this.enableTunnel = enableTunnel;
 	}
 }

@@ -10,7 +10,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// The protocol a <see cref="FileTransferClient"/> connects with.
 	/// </summary>
-	internal enum FileTransferProtocol
+	public enum FileTransferProtocol
 	{
 		Ftp = 0,
 		Sftp = 1,
@@ -19,7 +19,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// A file transfer client: FTP or SFTP, chosen when it connects; the same calls run over either.
 	/// </summary>
-	internal class FileTransferClient : IDisposable
+	public class FileTransferClient : IDisposable
 	{
 		private FileTransferSettings settings;
 		private Ftp ftp;

@@ -13,7 +13,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Represents FileTransferClient settings.
 	/// </summary>
-	internal class FileTransferSettings
+	public class FileTransferSettings
 		: IFtpSettings, ICloneable
 	{
 		/// <summary>

@@ -42,7 +42,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// A symmetric cipher suite of TLS (the settings keep a prioritized list of them).
 	/// </summary>
-	internal enum TlsSymmetricCipherSuite
+	public enum TlsSymmetricCipherSuite
 	{
 	}
 

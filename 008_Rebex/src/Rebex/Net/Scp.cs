@@ -224,7 +224,8 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
-		/// Uploads a local file or folder tree. The contents of a local folder land in the remote folder itself.
+		/// Uploads a local file or folder tree. The contents of a local folder land in the remote folder itself: the folder
+		/// goes to its parent under its own name, as scp -r sends it (OpenSSH's sink refuses ".").
 		/// </summary>
 		public void Upload(string localPath, string remotePath)
 		{
@@ -234,10 +235,10 @@ namespace Rebex.Net
 				PutFile(localPath, remotePath);
 				return;
 			}
-			Run("scp -r -d -t " + Quote(remotePath), channel =>
+			Run("scp -r -d -t " + Quote(GetParent(remotePath)), channel =>
 			{
 				Expect(channel);
-				UploadDirectory(channel, localPath, ".", remotePath);
+				UploadDirectory(channel, localPath, GetFileName(remotePath), remotePath);
 				return 0;
 			});
 		}

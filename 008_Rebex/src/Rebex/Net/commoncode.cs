@@ -320,7 +320,7 @@ namespace Rebex.Net
     /// <include file='common.xml' path='docs/class[@name="ScpException"]/*'/>
     [Serializable]
     [SuppressMessage("Microsoft.Maintainability", "CA1065:DoNotRaiseExceptionsInUnexpectedLocations")]
-    internal class ScpException : NetworkSessionException
+    public class ScpException : NetworkSessionException
     {
         /// <summary>
         /// Status and transferred count live in the Exception.Data dictionary rather than in

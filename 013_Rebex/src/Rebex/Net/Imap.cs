@@ -8,7 +8,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Provides methods and properties required for accessing the Internet Message Access Protocol (IMAP) version 4rev1.
 	/// </summary>
-	internal partial class Imap : NetworkSession, IDisposable
+	public partial class Imap : NetworkSession, IDisposable
 	{
 		/// <summary>
 		/// Parses a FETCH or UID FETCH response line into its list of items.

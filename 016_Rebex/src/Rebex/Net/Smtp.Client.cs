@@ -17,7 +17,7 @@ namespace Rebex.Net
 	/// start), logs in (AUTH PLAIN or LOGIN), sends messages (MAIL FROM, RCPT TO for each recipient, DATA dot-stuffed)
 	/// and disconnects (QUIT).
 	/// </summary>
-	internal class Smtp : NetworkSession, IDisposable
+	public class Smtp : NetworkSession, IDisposable
 	{
 		public const int DefaultPort = 25;
 		public const int DefaultImplicitSslPort = 465;

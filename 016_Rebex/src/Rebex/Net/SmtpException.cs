@@ -82,7 +82,7 @@ namespace Rebex.Net
 	}
 
 	/// <summary>An SMTP operation failed: the status, the server's reply where there was one, the refused recipients.</summary>
-	internal class SmtpException : NetworkSessionException
+	public class SmtpException : NetworkSessionException
 	{
 		private readonly SmtpRejectedRecipient[] _rejected;
 

@@ -7,7 +7,7 @@ namespace Rebex.Legacy
 	/// <summary>
 	/// Provides an asynchronous implementation of the Rebex.Net.Telnet class.
 	/// </summary>
-	internal static class TelnetExtensions
+	public static class TelnetExtensions
 	{
 		/// <summary>
 		/// Begins an asynchronous request to start Telnet scripting.

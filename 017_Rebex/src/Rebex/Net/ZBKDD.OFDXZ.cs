@@ -10,7 +10,7 @@ namespace Rebex.Net {
     /// <summary>
     /// Represents a Telnet client.
     /// </summary>
-    internal class Telnet : Rebex.TerminalEmulation.IShellChannelFactory, idwzl.jkmpo, ILogWriterProvider {
+    public class Telnet : Rebex.TerminalEmulation.IShellChannelFactory, idwzl.jkmpo, ILogWriterProvider {
         private enum AsyncMethod {
             StartScripting,
             StartVirtualTerminal,
@@ -860,7 +860,7 @@ namespace Rebex.Net {
     /// <summary>
     /// Represents an exception thrown by the <see cref="T:Rebex.Net.Telnet"/> component.
     /// </summary>
-    internal class TelnetException : NetworkSessionException {
+    public class TelnetException : NetworkSessionException {
         /// <summary>
         /// Gets the status of the error (the base NetworkSessionException holds none).
         /// </summary>

@@ -28,6 +28,6 @@ internal class TlsConnection : IConnection
 
     public Task CloseAsync()
     {
-        return _tlsSocket.DisposeAsync();
+        return _tlsSocket.DisposeAsync().AsTask();
     }
 }

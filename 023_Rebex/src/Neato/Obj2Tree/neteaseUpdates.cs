@@ -1,3 +1,4 @@
+using UpdateMode = Rebex.SftpServer.Core.ServiceStartMode;
 namespace Neato.Obj2Tree
 {
     internal class neteaseUpdates

@@ -1,3 +1,4 @@
+using MessageEncodingMode = tzguv.ProcessingMode;
 namespace Rebex.Mail
 {
 	/// <summary>

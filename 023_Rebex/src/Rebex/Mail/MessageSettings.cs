@@ -1,3 +1,4 @@
+using SettingMode = lagni.ModeKind;
 namespace Rebex.Mail
 {
 	/// <summary>

@@ -1,3 +1,4 @@
+using AddressComparisonMode = CmdParse.CaseSensitivityMode;
 namespace Rebex.Net
 {
 	/// <summary>

@@ -206,7 +206,7 @@ namespace Rebex.TerminalEmulation
 						Color fore = GetColor(cell.ForeColor);
 						Color back = GetColor(cell.BackColor);
 						bool cursor = !hideCursor && screen.CursorVisible && column == screen.CursorLeft && row == screen.CursorTop;
-						if (cell.Inverse ^ cursor)
+						if (cursor)
 						{
 							Color swap = fore;
 							fore = back;

@@ -59,6 +59,18 @@ namespace Rebex.TerminalEmulation
 			get { return height; }
 		}
 
+		/// <summary>Width of one cell in pixels, as the screen engine (030's Terminal) reads it.</summary>
+		internal int CharWidth
+		{
+			get { return width; }
+		}
+
+		/// <summary>Height of one cell in pixels, as the screen engine reads it.</summary>
+		internal int CharHeight
+		{
+			get { return height; }
+		}
+
 		public Font Font
 		{
 			get { return font; }

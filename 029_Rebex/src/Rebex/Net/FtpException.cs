@@ -9,7 +9,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Represents an error that occurred during an FTP session.
 	/// </summary>
-	internal class FtpException : NetworkSessionException
+	public class FtpException : NetworkSessionException
 	{
 		/// <overloads>
 		/// Initializes a new instance of the <see cref="FtpException"/> class.

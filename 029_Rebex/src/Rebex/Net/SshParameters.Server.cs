@@ -22,6 +22,9 @@ namespace Rebex.Net
 		private int minimumDiffieHellmanKeySize = 1024;
 		private bool compression;
 		private string[] encryptionAlgorithmNames;
+		private string[] keyExchangeAlgorithmNames;
+		private string[] hostKeyAlgorithmNames;
+		private string[] macAlgorithmNames;
 
 		/// <summary>
 		/// Initializes the server's parameters with the default algorithm sets.
@@ -131,6 +134,33 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
+		/// Sets the exact lists of key exchange, host key and MAC algorithm names, as SetEncryptionAlgorithms does:
+		/// only the names enabled by the flags are offered, in the list's order. Null or an empty list restores the default.
+		/// </summary>
+		public void SetKeyExchangeAlgorithms(params string[] algorithms)
+		{
+			keyExchangeAlgorithmNames = algorithms == null || algorithms.Length == 0 ? null : (string[])algorithms.Clone();
+		}
+
+		public void SetHostKeyAlgorithms(params string[] algorithms)
+		{
+			hostKeyAlgorithmNames = algorithms == null || algorithms.Length == 0 ? null : (string[])algorithms.Clone();
+		}
+
+		public void SetMacAlgorithms(params string[] algorithms)
+		{
+			macAlgorithmNames = algorithms == null || algorithms.Length == 0 ? null : (string[])algorithms.Clone();
+		}
+
+		/// <summary>
+		/// The names of the list that are also offered, in the list's order; all offered names when no list is set.
+		/// </summary>
+		private static string[] Narrow(List<string> offered, string[] names)
+		{
+			return names == null ? offered.ToArray() : Array.FindAll(names, offered.Contains);
+		}
+
+		/// <summary>
 		/// Gets the key exchange names the server offers, the strongest first. The fixed groups
 		/// smaller than <see cref="MinimumDiffieHellmanKeySize"/> are left out; so is Curve25519
 		/// in FIPS mode.
@@ -181,7 +211,7 @@ namespace Rebex.Net
 			{
 				AddGroup(list, "diffie-hellman-group1-sha1", 1024);
 			}
-			return list.ToArray();
+			return Narrow(list, keyExchangeAlgorithmNames);
 		}
 
 		/// <summary>
@@ -206,7 +236,7 @@ namespace Rebex.Net
 			{
 				list.Add("hmac-md5");
 			}
-			return list.ToArray();
+			return Narrow(list, macAlgorithmNames);
 		}
 
 		/// <summary>
@@ -232,7 +262,7 @@ namespace Rebex.Net
 			AddHostKey(list, "ssh-dss", SshHostKeyAlgorithm.DSS, keyAlgorithms, certifiedKeyAlgorithms);
 			AddHostKey(list, "x509v3-sign-rsa", SshHostKeyAlgorithm.RSA | SshHostKeyAlgorithm.Certificate, keyAlgorithms, certifiedKeyAlgorithms);
 			AddHostKey(list, "x509v3-sign-dss", SshHostKeyAlgorithm.DSS | SshHostKeyAlgorithm.Certificate, keyAlgorithms, certifiedKeyAlgorithms);
-			return list.ToArray();
+			return Narrow(list, hostKeyAlgorithmNames);
 		}
 
 		private bool IsEnabled(SshKeyExchangeAlgorithm algorithm)

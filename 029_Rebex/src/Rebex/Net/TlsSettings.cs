@@ -8,7 +8,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Settings of a <see cref="TlsSocket"/>. Negotiate locks them; a locked instance refuses changes.
 	/// </summary>
-	internal class TlsSettings
+	public class TlsSettings
 	{
 		private bool _locked;
 		private TlsConnectionEnd _connectionEnd = TlsConnectionEnd.Client;
@@ -79,7 +79,7 @@ namespace Rebex.Net
 	/// Decides whether the server's certificate chain is accepted for the given common name (the form the first
 	/// commit's verifiers implement: CertificateVerifierProxy, TlsCertificateVerifierAdapter).
 	/// </summary>
-	internal interface ICertificateVerifier
+	public interface ICertificateVerifier
 	{
 		TlsCertificateAcceptance Verify(TlsSocket socket, string commonName, CertificateChain certificateChain);
 	}

@@ -9,7 +9,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// The TLS parameters a client negotiates with: the socket's <see cref="TlsSettings"/> under the clients' name.
 	/// </summary>
-	internal partial class TlsParameters : TlsSettings
+	public partial class TlsParameters : TlsSettings
 	{
 		/// <summary>
 		/// The session to resume (the FTP data connections pass the control connection's). Not handed to the built
@@ -95,7 +95,7 @@ namespace Rebex.Net
 
 	public delegate void TlsDebugEventHandler(object sender, TlsDebugEventArgs e);
 
-	internal partial class TlsSocket
+	public partial class TlsSocket
 	{
 		private TlsDebugLevel _debugLevel = TlsDebugLevel.None;
 

@@ -18,7 +18,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Represents a TLS socket.
 	/// </summary>
-	internal partial class TlsSocket : ITransportSocket, IAsyncTransportSocket, IPollableSocket, IDisposable, ITaskTransportSocket, ISecureTransportSocket, IAsyncDisposable
+	public partial class TlsSocket : ITransportSocket, IAsyncTransportSocket, IPollableSocket, IDisposable, ITaskTransportSocket, ISecureTransportSocket, IAsyncDisposable
 	{
 		private const string runtimeMissingAsyncMethodError = "Async methods are not supported by the TlsSocket class. Please use TlsClientSocket class instead.";
 

@@ -77,12 +77,12 @@ namespace Rebex.Net
 	/// <summary>
 	/// Traces a socket's communication events; the caller hands one in and the socket disposes it on Close.
 	/// </summary>
-	internal abstract class EventLogger : IDisposable
+	public abstract class EventLogger : IDisposable
 	{
 		public abstract void Dispose();
 	}
 
-	internal interface IAsyncContext
+	public interface IAsyncContext
 	{
 		bool IsSynchronousOnly { get; }
 	}

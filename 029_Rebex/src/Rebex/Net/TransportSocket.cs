@@ -125,7 +125,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// A stream over a transport socket: reads receive, writes send all of the data.
 	/// </summary>
-	internal class TransportStream : Stream
+	public class TransportStream : Stream
 	{
 		private readonly ITransportSocket _socket;
 
@@ -282,13 +282,13 @@ namespace Rebex.Net
 		}
 	}
 
-	internal enum TransportAvailability
+	public enum TransportAvailability
 	{
 		Timeout = 0,
 		Read = 1,
 	}
 
-	internal enum TransportLayer
+	public enum TransportLayer
 	{
 		Tls = 1,
 	}

@@ -66,6 +66,84 @@ namespace Rebex.TerminalEmulation
 		/// <summary>VT52 mode (DECANM reset), switched by the remote side.</summary>
 		internal bool UseVt52Mode { get; set; }
 
+		private bool reverseVideo;
+		private ColorScheme colorScheme;
+
+		/// <summary>Screen in reverse video (DECSCNM), switched by the remote side.</summary>
+		internal bool ReverseVideo
+		{
+			get { return reverseVideo; }
+			set
+			{
+				reverseVideo = value;
+				Revision++;
+			}
+		}
+
+		/// <summary>The colour scheme the screen is drawn in; Monochrome draws all text light on black.</summary>
+		internal ColorScheme ColorScheme
+		{
+			get { return colorScheme; }
+			set
+			{
+				colorScheme = value;
+				Revision++;
+			}
+		}
+
+		/// <summary>Gets a number that changes whenever an option the screen is drawn with changes.</summary>
+		internal int Revision { get; private set; }
+
+		/// <summary>Wrap at the right margin (DECAWM), switched by the remote side.</summary>
+		internal bool AutoWrap { get; set; } = true;
+
+		/// <summary>Wrap as soon as the last column is written instead of at the next character.</summary>
+		internal bool ImmediateWrap { get; set; }
+
+		/// <summary>Backspace at column 0 goes to the end of the line above (xterm's mode 45).</summary>
+		internal bool ReverseWrap { get; set; }
+
+		internal TextStyle GetTextStyle(bool italic, ConsoleUnderline underline, bool bold, bool blink)
+		{
+			TextStyle style = TextStyle.None;
+			if (bold)
+				style |= TextStyle.Bold;
+			if (italic)
+				style |= TextStyle.Italic;
+			if (underline != ConsoleUnderline.None)
+				style |= TextStyle.Underline;
+			if (underline == ConsoleUnderline.Double)
+				style |= TextStyle.DoubleUnderline;
+			if (blink)
+				style |= TextStyle.Blink;
+			return style;
+		}
+
+		/// <summary>Gives the colours and style of text in the colour scheme.</summary>
+		internal void ApplyColorScheme(TerminalPalette palette, bool italic, ConsoleUnderline underline, bool bold, bool blink, ref int foreColor, ref int backColor, out TextStyle style)
+		{
+			style = GetTextStyle(italic, underline, bold, blink);
+			if (colorScheme != ColorScheme.Monochrome)
+				return;
+			bool inverse = backColor != TerminalColor.Black && foreColor == TerminalColor.Black;
+			foreColor = bold ? TerminalColor.White : TerminalColor.LightGray;
+			backColor = TerminalColor.Black;
+			if (inverse)
+			{
+				backColor = foreColor;
+				foreColor = TerminalColor.Black;
+			}
+		}
+
+		/// <summary>Gives the colours of text without attributes in the colour scheme.</summary>
+		internal void GetDefaultColors(TerminalPalette palette, bool italic, ConsoleUnderline underline, bool bold, bool blink, out int foreColor, out int backColor)
+		{
+			foreColor = TerminalColor.LightGray;
+			backColor = TerminalColor.Black;
+			TextStyle style;
+			ApplyColorScheme(palette, italic, underline, bold, blink, ref foreColor, ref backColor, out style);
+		}
+
 		/// <summary>Gets the sequence the Enter key sends.</summary>
 		public string GetLineEndingString()
 		{

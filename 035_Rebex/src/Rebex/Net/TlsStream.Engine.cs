@@ -67,7 +67,7 @@ namespace Rebex
 
 namespace Rebex.Net
 {
-	internal enum NetworkSessionExceptionStatus
+	public enum NetworkSessionExceptionStatus
 	{
 		UnknownError = 0,
 		Timeout = 1,
@@ -105,7 +105,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// The options of a client authentication.
 	/// </summary>
-	internal class TlsClientAuthenticationOptions
+	public class TlsClientAuthenticationOptions
 	{
 		/// <summary>
 		/// The server's name, checked against its certificate.
@@ -120,7 +120,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// The options of a server authentication.
 	/// </summary>
-	internal class TlsServerAuthenticationOptions
+	public class TlsServerAuthenticationOptions
 	{
 		/// <summary>
 		/// The server's certificate chain; its leaf certificate must hold the private key.
@@ -135,7 +135,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// The server's certificate chain to be validated; a handler accepts or rejects it (not accepted is refused).
 	/// </summary>
-	internal class CertificateValidationEventArgs : EventArgs
+	public class CertificateValidationEventArgs : EventArgs
 	{
 		private TlsCertificateAcceptance _result = TlsCertificateAcceptance.Bad;
 
@@ -165,7 +165,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// A client asked an established server connection for a new handshake.
 	/// </summary>
-	internal class RenegotiationRequestedEventArgs : EventArgs
+	public class RenegotiationRequestedEventArgs : EventArgs
 	{
 		/// <summary>
 		/// Set to refuse the new handshake.
@@ -177,7 +177,7 @@ namespace Rebex.Net
 	/// Told of each ClientHello a server receives, with the server name the client asked for (SNI, or null);
 	/// renegotiation is true when the connection is secured already.
 	/// </summary>
-	internal abstract class TlsClientHelloReceiver
+	public abstract class TlsClientHelloReceiver
 	{
 		public abstract void OnClientHello(string serverName, bool renegotiation);
 	}
@@ -216,7 +216,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Answers a server's certificate request; the handler the parameters held answers when this one has none.
 	/// </summary>
-	internal class TlsCertificateRequestHandler
+	public class TlsCertificateRequestHandler
 	{
 		public virtual IX509Certificate Request(string[] acceptableAuthorities)
 		{
@@ -246,7 +246,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// TlsStream's members of 029's TlsParameters (the TLS settings under the clients' name).
 	/// </summary>
-	internal partial class TlsParameters
+	public partial class TlsParameters
 	{
 		private string[] _acceptableAuthorities = new string[0];
 
@@ -397,7 +397,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// A channel binding asked for.
 	/// </summary>
-	internal class BindingSpec
+	public class BindingSpec
 	{
 		private BindingSpec(BindingKind kind)
 		{
@@ -415,7 +415,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// The answer to a channel binding request: the binding's data, or none.
 	/// </summary>
-	internal class BindingServicePack
+	public class BindingServicePack
 	{
 		private BindingServicePack(BindingSpec spec, byte[] data)
 		{

@@ -36,7 +36,7 @@ namespace Rebex.Net
 	/// method may block indefinitely, if there is an I/O operation in progress.
 	/// </para>
 	/// </remarks>
-	internal class TlsStream : Stream, IX509ValidationSupport, IBindingServiceProvider, ITlsServerSupport
+	public class TlsStream : Stream, IX509ValidationSupport, IBindingServiceProvider, ITlsServerSupport
 	{
 		/// <summary>
 		/// The stream transport has no real socket addresses, so both of its endpoints get this

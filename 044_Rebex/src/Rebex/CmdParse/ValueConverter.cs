@@ -124,6 +124,21 @@ namespace Rebex.CmdParse
 				return ConvertResult.Ok;
 			}
 
+			// optional arguments: present with or without a value. A value is taken only when another token follows
+			// it, as a verb's own values come last on the command line ("--lock 2h alice", "--lock alice").
+			if (targetType.IsGenericType && targetType.GetGenericTypeDefinition() == typeof(OptionalArg<>))
+			{
+				if (tokens.Count > 1 && tokens.Peek() is ValueToken)
+				{
+					ConvertResult res = Convert(tokens, targetProperty, targetType.GenericTypeArguments[0], out object argument);
+					if (res == ConvertResult.Ok)
+						result = targetType.GetMethod(nameof(OptionalArg<object>.FromArgument)).Invoke(null, new[] { argument });
+					return res;
+				}
+				result = targetType.GetProperty(nameof(OptionalArg<object>.WithoutValue)).GetValue(null);
+				return ConvertResult.Ok;
+			}
+
 			// nullables
 			Type nullableType = targetType;
 			Type nullableValueType = Nullable.GetUnderlyingType(nullableType);

@@ -32,7 +32,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// Where the control connection goes first: a proxy of <see cref="FtpProxyType"/> at Host:Port, or none.
 	/// </summary>
-	internal sealed class FtpProxySettings
+	public sealed class FtpProxySettings
 	{
 		public FtpProxyType ProxyType { get; set; }
 
@@ -68,7 +68,7 @@ namespace Rebex.Net
 	/// An FTP client: connects, logs on, secures the connection with TLS (explicit AUTH TLS or implicit) and runs the
 	/// file and folder commands.
 	/// </summary>
-	internal class Ftp : IDisposable
+	public class Ftp : IDisposable
 	{
 		private static int _instances;
 

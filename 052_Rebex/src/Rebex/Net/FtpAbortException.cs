@@ -13,6 +13,13 @@ namespace Rebex.Net
         public FtpAbortException()
             : base()
         { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="FtpAbortException"/> for the error that aborted the operation.
+        /// </summary>
+        public FtpAbortException(Exception inner)
+            : base(null, inner)
+        { }
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace Rebex.Net
 	/// A problem met by a batch transfer (an existing file, a folder that cannot be made, a link ...): the handler
 	/// chooses the action (one of PossibleActions) and, for Rename, the new name.
 	/// </summary>
-	internal class FtpBatchTransferProblemDetectedEventArgs : EventArgs
+	public class FtpBatchTransferProblemDetectedEventArgs : EventArgs
 	{
 		private FtpBatchTransferAction _action;
 		private string _newName;
@@ -86,7 +86,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// A step of a batch transfer, with its counters.
 	/// </summary>
-	internal class FtpBatchTransferProgressEventArgs : EventArgs
+	public class FtpBatchTransferProgressEventArgs : EventArgs
 	{
 		internal FtpBatchTransferProgressEventArgs(FtpTransferState state, FtpBatchTransferOperation operation, string remotePath, string localPath, long fileLength, DateTime fileModified,
 			int filesTotal, int filesProcessed, int filesTransferred, long bytesTotal, long bytesProcessed)

@@ -8,7 +8,7 @@ namespace Rebex.Net
 	/// Represents an error that occurred during a batch transfer.
 	/// </summary>
 	[Serializable]
-	internal class FtpBatchTransferException : FtpException
+	public class FtpBatchTransferException : FtpException
 	{
 		private FtpBatchTransferProblemType _problemType;
 		private string _remotePath;

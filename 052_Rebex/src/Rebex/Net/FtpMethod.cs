@@ -141,8 +141,8 @@ namespace Rebex.Net
 
             // These two handles come from FtpWebRequest rather than Ftp. They must be invoked on a
             // request instance, not on a client.
-            GetResponse = typeof(FtpWebRequest).GetMethod("GetResponse", new Type[0]);
-            GetRequestStream = typeof(FtpWebRequest).GetMethod("GetRequestStream", new Type[0]);
+            GetResponse = typeof(System.Net.FtpWebRequest).GetMethod("GetResponse", new Type[0]);
+            GetRequestStream = typeof(System.Net.FtpWebRequest).GetMethod("GetRequestStream", new Type[0]);
 
             // There are four CalculateLocalChecksum overloads, told apart by a string path or a
             // Stream and by the optional trailing int and long arguments. The Basic variants are

@@ -51,7 +51,7 @@ namespace Rebex.Net
 	}
 
 	[System.Flags]
-	internal enum FtpBatchTransferOptions
+	public enum FtpBatchTransferOptions
 	{
 		Default = 0,
 		Recursive = 1,

@@ -7,7 +7,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// An error of a network session (the base of each client's exception).
 	/// </summary>
-	internal class NetworkSessionException : Exception
+	public class NetworkSessionException : Exception
 	{
 		public NetworkSessionException()
 		{

@@ -11,7 +11,7 @@ namespace Rebex.Net
 	/// <summary>
 	/// POP3 client component, asynchronous pattern methods.
 	/// </summary>
-	internal partial class Pop3 : NetworkSession, IDisposable
+	public partial class Pop3 : NetworkSession, IDisposable
 	{
 		/// <summary>
 		/// Begins an asynchronous operation that connects to a POP3 server.

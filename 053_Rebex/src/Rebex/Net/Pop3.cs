@@ -29,7 +29,7 @@ namespace Rebex.Net
 	/// <example>
 	/// [For an example, see <see cref="M:Rebex.Net.Pop3.GetMessageList(Rebex.Net.Pop3ListFields)" />. ]
 	/// </example>
-	internal partial class Pop3 : NetworkSession, IDisposable
+	public partial class Pop3 : NetworkSession, IDisposable
 	{
 		#region members
 

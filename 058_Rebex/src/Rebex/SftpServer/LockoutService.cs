@@ -3,6 +3,9 @@ using System;
 using Nito.AsyncEx;
 
 using Rebex.SftpServer.Users;
+using Rebex.SftpServer.YamlConfig;
+using FlatUserData = iwrdf.UserLockout;
+using LockoutPolicy = Rebex.SftpServer.Config.RuntimeConfig.LockoutConfig;
 
 namespace Rebex.SftpServer;
 
@@ -24,7 +27,7 @@ public class LockoutService : ILockoutService
         static FlatUserData SetLockoutEnd(string username, DateTime? blockedUntil, FlatUserData currentValue) =>
             new FlatUserData(username)
             {
-                LockoutEnd = blockedUntil
+                LockedUntil = blockedUntil
             };
 
         _securityInfoProvider.UpdateUserData(username, u => SetLockoutEnd(username, blockedUntil, u));
@@ -43,7 +46,7 @@ public class LockoutService : ILockoutService
 
     public void ResetFailedLoginHistory(string username)
     {
-        _userDatabase.UpdateLoginHistory(username, l => new UserLoginHistory(l)
+        _userDatabase.TryUpdateBlockStatusForUser(username, l => new UserLoginHistory(l)
         {
             FailedLoginCount = 0
         });
@@ -51,13 +54,13 @@ public class LockoutService : ILockoutService
 
     public int GetFailedLogins(string username)
     {
-        return _userDatabase.GetLoginHistory(username).FailedLoginCount;
+        return _userDatabase.GetLastLoginHistoryForUser(username).FailedLoginCount;
     }
 
     public bool IsLockedOut(string username)
     {
         FlatUserData userData = _securityInfoProvider.GetUserData(username);
-        UserLoginHistory history = _userDatabase.GetLoginHistory(username);
+        UserLoginHistory history = _userDatabase.GetLastLoginHistoryForUser(username);
 
         return IsLockedOut(userData, history);
     }
@@ -79,7 +82,7 @@ public class LockoutService : ILockoutService
 
     private bool IsLockedOutByAccountData(FlatUserData u)
     {
-        return u?.IsLockedOutByAccountData() == true;
+        return u?.IsActive() == true;
     }
 
     public void RegisterSuccessfulLogin(string username)
@@ -92,13 +95,13 @@ public class LockoutService : ILockoutService
 
     public void RegisterLogin(string username, bool successful)
     {
-        _userDatabase.UpdateLoginHistory(username, l => l.UpdateLoginHistoryOnLogin(_lockoutPolicy, successful));
+        _userDatabase.TryUpdateBlockStatusForUser(username, l => l.UpdateLoginHistoryOnLogin(_lockoutPolicy, successful));
     }
 
     public BruteForceInfo GetLockoutState(string username)
     {
         FlatUserData userData = _securityInfoProvider.GetUserData(username);
-        UserLoginHistory history = _userDatabase.GetLoginHistory(username);
+        UserLoginHistory history = _userDatabase.GetLastLoginHistoryForUser(username);
 
         if (!IsLockedOut(userData, history))
             return null;

@@ -2,16 +2,14 @@
 // the admin's user manager, sign-in and lockout contracts, which no file declares. They stand over the SFTP
 // server's own users: 058's UserMan over the users' database of the data folder, taken from the server's container
 // setup (002's ContainerSetup) for each call, as each `user` verb of the server takes it, so the admin and the verbs
-// see the same users (the database is opened shared). No second user store is written; the lockouts that the admin sets are kept by the admin
-// (the server keeps none of its own).
+// see the same users (the database is opened shared). No second user store is written; the lockouts are the server's own
+// (058's LockoutService over the users' database), so the admin, the server and the `user` verbs see the same locks.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Users;
-using UserLockout = iwrdf.UserLockout;
 
 namespace Rebex.SftpServer.AdminWeb
 {
@@ -44,10 +42,15 @@ namespace Rebex.SftpServer.AdminWeb
 	/// </summary>
 	public class ServerUserManager : IUserManager, IUserRepository
 	{
-		public T Use<T>(Func<UserMan, T> action)
+		public T Use<T>(Func<UserMan, T> action) => Use<UserMan, T>(action);
+
+		/// <summary>
+		/// A component of the server's container (such as its lockout service), for one call.
+		/// </summary>
+		public T Use<TComponent, T>(Func<TComponent, T> action)
 		{
 			using var container = global::DorviFen.ContainerSetup.CreateContainer(new Rebex.SftpServer.ConsoleApp.settings());
-			return action(container.Resolve<UserMan>());
+			return action(container.Resolve<TComponent>());
 		}
 
 		public User this[string username] => Use(users => users[username]);
@@ -121,7 +124,7 @@ namespace Rebex.SftpServer.AdminWeb
 
 	/// <summary>
 	/// Checks a password as the server's log-on does (058's <see cref="UserMan.ValidatePassword"/>); a locked-out
-	/// user is unavailable.
+	/// user is unavailable, and a wrong password counts towards the server's lockout policy.
 	/// </summary>
 	public class ServerAuthenticator : IAuthenticator
 	{
@@ -144,6 +147,14 @@ namespace Rebex.SftpServer.AdminWeb
 				return new AuthenticationOutcome(AuthenticationResult.MethodNotSupported, user);
 			var request = createRequest(user);
 			bool valid = users.Use(manager => manager.ValidatePassword(user, request.Password));
+			users.Use<ILockoutService, bool>(lockout =>
+			{
+				if (valid)
+					lockout.RegisterSuccessfulLogin(user.Username);
+				else
+					lockout.RegisterFailedLogin(user.Username);
+				return valid;
+			});
 			return new AuthenticationOutcome(valid ? AuthenticationResult.Success : AuthenticationResult.InvalidPassword, user);
 		}
 	}
@@ -172,18 +183,21 @@ namespace Rebex.SftpServer.AdminWeb
 	}
 
 	/// <summary>
-	/// Lockouts set from the admin, one <see cref="UserLockout"/> a user; one that has expired no longer counts.
+	/// The server's lockouts (058's <see cref="ILockoutService"/> of the server's container): an administrator's lock, or
+	/// the one that failed logons set; one that has expired no longer counts.
 	/// </summary>
 	public class PasswordLockoutService : IPasswordLockoutService
 	{
-		private readonly ConcurrentDictionary<string, UserLockout> lockouts = new(StringComparer.OrdinalIgnoreCase);
+		private readonly ServerUserManager users;
+
+		public PasswordLockoutService(ServerUserManager users) => this.users = users ?? throw new ArgumentNullException(nameof(users));
 
 		public UserLockoutInfo GetLockout(string username) =>
-			username != null && lockouts.TryGetValue(username, out var lockout) && lockout.IsActive() ? new UserLockoutInfo(lockout.LockedUntil) : null;
+			username == null ? null : users.Use<ILockoutService, UserLockoutInfo>(lockout => lockout.GetLockoutState(username) is { } state ? new UserLockoutInfo(state.LockedUntil) : null);
 
-		public void LockUser(string username, DateTime? until) => lockouts[username] = new UserLockout(username) { LockedUntil = until };
+		public void LockUser(string username, DateTime? until) => users.Use<ILockoutService, bool>(lockout => { lockout.SetLockoutEnd(username, until); return true; });
 
-		public void RemoveLockout(string username) => lockouts.TryRemove(username, out _);
+		public void RemoveLockout(string username) => users.Use<ILockoutService, bool>(lockout => { lockout.UnlockUser(username); return true; });
 
 		public void ResetLockout(string username) => RemoveLockout(username);
 	}

@@ -1,7 +1,7 @@
 // Written from its callers: the runner's host (garrito.CliRunner: UseStartup<Startup>, Startup.RunAsDemo) and the
 // controllers, hubs and filters of this folder, which no file registered. MVC with the controllers of this assembly,
 // Identity's cookie sign-in over the server's users (UserStore), the antiforgery cookie that the controllers check,
-// SignalR with the service hub, and static files of the "web" folder when one ships. The server's own components
+// SignalR with the service hub, and the page of the "web" folder (index.html at "/"). The server's own components
 // (058's UserMan over the users' database, the configuration, the service installer) come from the server's
 // container setup (002's ContainerSetup), so the admin shares them with the server's verbs.
 using System;
@@ -93,8 +93,13 @@ namespace Rebex.SftpServer.AdminWeb
 
 		public void Configure(IApplicationBuilder app)
 		{
+			// The page (web/index.html, shipped by WebAdmin.csproj) is served at "/".
 			if (System.IO.Directory.Exists("web"))
-				app.UseStaticFiles(new StaticFileOptions { FileProvider = new Microsoft.Extensions.FileProviders.PhysicalFileProvider(System.IO.Path.GetFullPath("web")) });
+			{
+				var web = new Microsoft.Extensions.FileProviders.PhysicalFileProvider(System.IO.Path.GetFullPath("web"));
+				app.UseDefaultFiles(new DefaultFilesOptions { FileProvider = web });
+				app.UseStaticFiles(new StaticFileOptions { FileProvider = web });
+			}
 			app.UseRouting();
 			app.UseAuthentication();
 			app.UseAuthorization();

@@ -1,3 +1,4 @@
+using BodyEncoding = Rebex.TextEncodingKind;
 using System;
 
 namespace Rebex.Mail.Common {

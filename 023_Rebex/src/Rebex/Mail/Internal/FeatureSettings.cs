@@ -1,3 +1,4 @@
+using ModeKind = lagni.ModeKind;
 namespace Rebex.Mail.Internal
 {
 	/// <summary>

@@ -1,3 +1,4 @@
+using OptionMode = lagni.ModeKind;
 namespace Rebex.Mail.Internal
 {
     /// <summary>

@@ -14,9 +14,9 @@ namespace Rebex.Mail.Internal
 
 		private bool settingD;
 
-		private ProcessingMode primaryMode;
+		private tzguv.ProcessingMode primaryMode;
 
-		private ProcessingMode secondaryMode;
+		private tzguv.ProcessingMode secondaryMode;
 
 		private bool internalFlag;
 
@@ -68,7 +68,7 @@ namespace Rebex.Mail.Internal
 			}
 		}
 
-		public ProcessingMode PrimaryMode
+		public tzguv.ProcessingMode PrimaryMode
 		{
 			get
 			{
@@ -80,7 +80,7 @@ namespace Rebex.Mail.Internal
 			}
 		}
 
-		public ProcessingMode SecondaryMode
+		public tzguv.ProcessingMode SecondaryMode
 		{
 			get
 			{
@@ -110,8 +110,8 @@ namespace Rebex.Mail.Internal
 			SettingC = true;
 			// Both modes are set explicitly, so a fresh instance never relies on the enum's zero
 			// value; primary and secondary start with different modes.
-			PrimaryMode = ProcessingMode.Default;
-			SecondaryMode = ProcessingMode.Alternate;
+			PrimaryMode = tzguv.ProcessingMode.Default;
+			SecondaryMode = tzguv.ProcessingMode.Alternate;
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using FormattingOptions = Rebex.Mail.Formatting.FormattingOptions;
 using Rebex.Mime;
 using Rebex.Mime.Headers;
 

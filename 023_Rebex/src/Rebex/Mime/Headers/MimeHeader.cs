@@ -310,6 +310,8 @@ namespace Rebex.Mime.Headers
 		private readonly string name;
 		private object value;
 		private string raw;
+		// the value's own encoding when raw was read: raw stands for the value only while it still encodes so
+		private string rawEncoded;
 
 		/// <summary>
 		/// A header of the given name: a string value is parsed as a header of that name would be read from a
@@ -326,6 +328,7 @@ namespace Rebex.Mime.Headers
 			{
 				raw = text;
 				this.value = ParseValue(name, text);
+				rawEncoded = EncodeValue();
 			}
 			else
 			{
@@ -341,13 +344,13 @@ namespace Rebex.Mime.Headers
 		public object Value
 		{
 			get { return value; }
-			set { this.value = value is string ? ParseValue(name, (string)value) : value; raw = value as string; }
+			set { this.value = value is string ? ParseValue(name, (string)value) : value; raw = value as string; rawEncoded = EncodeValue(); }
 		}
 
 		/// <summary>The value as it stands (or would stand) in the message, unfolded.</summary>
 		public string Raw
 		{
-			get { return raw ?? EncodeValue().Replace("\r\n\t", " "); }
+			get { return Kept() ?? EncodeValue().Replace("\r\n\t", " "); }
 		}
 
 		public override string ToString()
@@ -376,7 +379,14 @@ namespace Rebex.Mime.Headers
 		/// <summary>The header's line as written, folded at 78 characters where it can be.</summary>
 		internal string Encode()
 		{
-			return MimeCoding.Fold(name + ": " + (raw != null && MimeCoding.IsAscii(raw) ? raw : EncodeValue()));
+			string kept = Kept();
+			return MimeCoding.Fold(name + ": " + (kept != null && MimeCoding.IsAscii(kept) ? kept : EncodeValue()));
+		}
+
+		/// <summary>The text read for the header while its value is unchanged (a recipient added to a loaded To is written), else null.</summary>
+		private string Kept()
+		{
+			return raw != null && EncodeValue() == rawEncoded ? raw : null;
 		}
 
 		internal static object ParseValue(string name, string text)

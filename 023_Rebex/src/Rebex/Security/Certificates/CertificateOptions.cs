@@ -1,3 +1,4 @@
+using CertificateCheckMode = gejbz.CertificateCheckMode;
 namespace Rebex.Security.Certificates
 {
     /// <summary>

@@ -494,7 +494,8 @@ namespace Rebex.Net.Servers
 			serverType = this.server.GetType();
 			serverCode = this.server.OD;
 			sessions = new Dictionary<int, ServerSession>();
-			sshParameters = new SshParameters();
+			// The server's algorithms (ServerSettings.SshParameters), shared by its SSH hosts.
+			sshParameters = server.Settings.SshParameters;
 			// Nothing else assigns TD, and the group exchange reads it.
 			dhParametersCache = new DiffieHellmanParametersCache();
 			protocolProvider = new SshProtocolProvider(server, this);

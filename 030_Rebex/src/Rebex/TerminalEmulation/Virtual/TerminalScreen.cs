@@ -5,12 +5,12 @@ using System.Text;
 namespace Rebex.TerminalEmulation
 {
 	/// <summary>
-	/// The screen of a <see cref="VirtualTerminal"/>: a grid of <see cref="TerminalCell"/>s with a
-	/// cursor, a scroll region and the lines scrolled off the top. Received text goes through
-	/// <see cref="Write"/>, which carries out the VT100/ANSI (xterm) control functions: cursor
-	/// movement, erasing, colours and attributes (SGR), scroll regions, insert/delete. The screen
-	/// engine that these functions drive stands nowhere in readable form, so this class is written
-	/// from its callers and the functions the decoders of this part detect.
+	/// The screen of a <see cref="VirtualTerminal"/>. Its cells, cursor, scroll region, history,
+	/// tab stops and the alternate screen are the screen engine <see cref="Terminal"/>'s
+	/// (TerminalControl.cs); this class reads them and decodes received text into the engine's
+	/// <see cref="IScreenWriter"/> calls: the VT100/ANSI (xterm) control functions. No file of the
+	/// first commit decodes into IScreenWriter, so the decoder is written from the functions the
+	/// detectors of this part know.
 	/// </summary>
 	public class TerminalScreen
 	{
@@ -19,30 +19,44 @@ namespace Rebex.TerminalEmulation
 		private const int DefaultBackColor = TerminalColor.Black;
 		private const int MaxHistory = 1000;
 
-		private enum State { Text, Escape, EscapeSkip, Csi, Osc, OscEscape }
+		private enum State { Text, Escape, EscapeSkip, EscapeHash, Csi, Osc, OscEscape }
 
-		private readonly object syncRoot = new object();
-		private readonly List<TerminalCell[]> history = new List<TerminalCell[]>();
+		private readonly Terminal engine;
+		private readonly ITransfer writer;
+		private readonly List<TerminalGlyph> pending = new List<TerminalGlyph>();
 		private readonly StringBuilder parameters = new StringBuilder();
 		private readonly StringBuilder oscText = new StringBuilder();
-		private TerminalCell[][] lines;
-		private int columns;
-		private int rows;
-		private int cursorLeft;
-		private int cursorTop;
+		private int foreColor = DefaultForeColor;
+		private int backColor = DefaultBackColor;
+		private bool inverse;
+		private char highSurrogate;
 		private int savedLeft;
 		private int savedTop;
-		private TerminalCell savedAttributes;
-		private int scrollTop;
-		private int scrollBottom;
-		private TerminalCell attributes;
+		private Attributes saved;
 		private State state;
-		private bool cursorVisible = true;
+
+		/// <summary>The text attributes ESC 7 / CSI s save with the cursor.</summary>
+		private struct Attributes
+		{
+			public int ForeColor;
+			public int BackColor;
+			public bool Inverse;
+			public TextWeight Weight;
+			public bool Italic;
+			public ConsoleUnderline Underline;
+			public BlinkMode Blink;
+		}
 
 		internal TerminalScreen(int columns, int rows)
 		{
+			TerminalEvents events = new TerminalEvents();
+			events.ActionRequested += (sender, e) => OnActionRequested(e);
+			engine = new Terminal(new HeadlessCanvas(), null, events, columns, rows, null);
+			engine.SetTerminalOptions(new TerminalOptions());
+			engine.HistorySize = MaxHistory;
+			writer = engine;
 			ResetAttributes();
-			Resize(columns, rows);
+			saved = SaveAttributes();
 		}
 
 		/// <summary>Raised for a reply the terminal sends back (a cursor position report).</summary>
@@ -51,61 +65,77 @@ namespace Rebex.TerminalEmulation
 		/// <summary>Raised for an action the remote side asks for (bell, window title).</summary>
 		internal event EventHandler<ActionRequestEventArgs> ActionRequested;
 
-		/// <summary>Terminal options; the screen switches their cursor-key and VT52 modes.</summary>
-		internal TerminalOptions Options { get; set; }
+		private TerminalOptions options;
+
+		/// <summary>Terminal options; the screen switches their cursor-key, VT52, wrap and reverse video modes.</summary>
+		internal TerminalOptions Options
+		{
+			get { return options; }
+			set
+			{
+				options = value;
+				engine.SetTerminalOptions(value ?? new TerminalOptions());
+			}
+		}
+
+		/// <summary>The screen engine.</summary>
+		internal Terminal Engine
+		{
+			get { return engine; }
+		}
 
 		public int Columns
 		{
-			get { return columns; }
+			get { return engine.Width; }
 		}
 
 		public int Rows
 		{
-			get { return rows; }
+			get { return engine.Height; }
 		}
 
 		public int CursorLeft
 		{
-			get { lock (syncRoot) return Math.Min(cursorLeft, columns - 1); }
+			get { return writer.CursorColumn; }
 		}
 
 		public int CursorTop
 		{
-			get { lock (syncRoot) return cursorTop; }
+			get { return writer.CursorY; }
 		}
 
 		public bool CursorVisible
 		{
-			get { return cursorVisible; }
+			get { return writer.CursorVisible; }
 		}
 
 		/// <summary>Gets the number of lines scrolled off the top of the screen that are kept.</summary>
 		public int HistoryLength
 		{
-			get { lock (syncRoot) return history.Count; }
+			get { return engine.HistoryLineCount; }
 		}
 
 		/// <summary>Gets a cell of the screen.</summary>
 		public TerminalCell GetCell(int column, int row)
 		{
-			lock (syncRoot)
+			lock (engine.SyncLock)
 			{
-				if (column < 0 || column >= columns)
+				if (column < 0 || column >= engine.Width)
 					throw new ArgumentOutOfRangeException("column");
-				if (row < 0 || row >= rows)
+				if (row < 0 || row >= engine.Height)
 					throw new ArgumentOutOfRangeException("row");
-				return lines[row][column];
+				return writer.ScreenCells[row * engine.Width + column];
 			}
 		}
 
 		/// <summary>Gets the text of a row, trailing blanks removed.</summary>
 		public string GetLine(int row)
 		{
-			lock (syncRoot)
+			lock (engine.SyncLock)
 			{
-				if (row < 0 || row >= rows)
+				if (row < 0 || row >= engine.Height)
 					throw new ArgumentOutOfRangeException("row");
-				return LineText(lines[row]);
+				return LineText(writer.ScreenCells, row * engine.Width, engine.Width);
 			}
 		}
 
@@ -118,17 +148,21 @@ namespace Rebex.TerminalEmulation
 		/// <summary>Gets the text of the screen, optionally preceded by the lines scrolled off it.</summary>
 		public string GetText(bool includeHistory)
 		{
-			lock (syncRoot)
+			lock (engine.SyncLock)
 			{
 				StringBuilder text = new StringBuilder();
 				if (includeHistory)
 				{
-					foreach (TerminalCell[] line in history)
-						text.Append(LineText(line)).Append('\n');
+					for (int i = engine.HistoryLineCount - 1; i >= 0; i--)
+					{
+						TerminalCell[] line = writer.GetHistoryLine(i);
+						text.Append(LineText(line, 0, line.Length)).Append('\n');
+					}
 				}
+				int rows = engine.Height;
 				for (int row = 0; row < rows; row++)
 				{
-					text.Append(LineText(lines[row]));
+					text.Append(LineText(writer.ScreenCells, row * engine.Width, engine.Width));
 					if (row + 1 < rows)
 						text.Append('\n');
 				}
@@ -139,23 +173,22 @@ namespace Rebex.TerminalEmulation
 		/// <summary>Gets the text of the cursor's row left of the cursor (where a prompt stands).</summary>
 		internal string GetTextBeforeCursor()
 		{
-			lock (syncRoot)
+			lock (engine.SyncLock)
 			{
-				TerminalCell[] line = lines[cursorTop];
-				StringBuilder text = new StringBuilder();
-				int end = Math.Min(cursorLeft, columns);
-				for (int i = 0; i < end; i++)
-					text.Append(line[i].Character);
-				return text.ToString();
+				int end = Math.Min(writer.CursorX, engine.Width);
+				return LineText(writer.ScreenCells, writer.CursorY * engine.Width, end, false);
 			}
 		}
 
-		private static string LineText(TerminalCell[] line)
+		private static string LineText(TerminalCell[] cells, int offset, int length, bool trim = true)
 		{
-			StringBuilder text = new StringBuilder(line.Length);
-			for (int i = 0; i < line.Length; i++)
-				text.Append(line[i].Character);
-			return text.ToString().TrimEnd(' ');
+			StringBuilder text = new StringBuilder(length);
+			for (int i = offset; i < offset + length; i++)
+			{
+				if (!cells[i].RightHalfOfWideChar)
+					GlyphHelper.Append(text, cells[i].Glyph);
+			}
+			return trim ? text.ToString().TrimEnd(' ') : text.ToString();
 		}
 
 		/// <summary>Changes the size; the content is kept from the top left.</summary>
@@ -163,52 +196,59 @@ namespace Rebex.TerminalEmulation
 		{
 			if (newColumns < 1 || newRows < 1)
 				throw new ArgumentOutOfRangeException(newColumns < 1 ? "columns" : "rows");
-			lock (syncRoot)
-			{
-				TerminalCell[][] newLines = new TerminalCell[newRows][];
-				for (int row = 0; row < newRows; row++)
-				{
-					newLines[row] = BlankLine(newColumns);
-					if (lines != null && row < rows)
-						Array.Copy(lines[row], newLines[row], Math.Min(columns, newColumns));
-				}
-				lines = newLines;
-				columns = newColumns;
-				rows = newRows;
-				scrollTop = 0;
-				scrollBottom = rows - 1;
-				cursorLeft = Math.Min(cursorLeft, columns - 1);
-				cursorTop = Math.Min(cursorTop, rows - 1);
-			}
+			engine.Resize(newColumns, newRows);
 		}
 
 		private void ResetAttributes()
 		{
-			attributes = new TerminalCell { Character = ' ', ForeColor = DefaultForeColor, BackColor = DefaultBackColor };
+			foreColor = DefaultForeColor;
+			backColor = DefaultBackColor;
+			inverse = false;
+			writer.Weight = TextWeight.Normal;
+			writer.Italic = false;
+			writer.Underline = ConsoleUnderline.None;
+			writer.Blink = BlinkMode.None;
+			ApplyColors();
 		}
 
-		private TerminalCell Blank()
+		/// <summary>Hands the colours to the engine; reverse (SGR 7) swaps them.</summary>
+		private void ApplyColors()
 		{
-			return new TerminalCell { Character = ' ', ForeColor = DefaultForeColor, BackColor = attributes.BackColor };
+			writer.ForegroundColor = inverse ? backColor : foreColor;
+			writer.BackgroundColor = inverse ? foreColor : backColor;
 		}
 
-		private TerminalCell[] BlankLine(int count)
+		private Attributes SaveAttributes()
 		{
-			TerminalCell[] line = new TerminalCell[count];
-			TerminalCell blank = Blank();
-			for (int i = 0; i < count; i++)
-				line[i] = blank;
-			return line;
+			Attributes a = new Attributes();
+			a.ForeColor = foreColor;
+			a.BackColor = backColor;
+			a.Inverse = inverse;
+			a.Weight = writer.Weight;
+			a.Italic = writer.Italic;
+			a.Underline = writer.Underline;
+			a.Blink = writer.Blink;
+			return a;
 		}
 
 		/// <summary>Processes received text: prints characters and carries out control functions.</summary>
 		internal void Write(string data)
 		{
-			lock (syncRoot)
+			lock (engine.SyncLock)
 			{
 				for (int i = 0; i < data.Length; i++)
 					Process(data[i]);
+				Flush();
 			}
+		}
+
+		/// <summary>Writes the text collected so far (characters, CR, LF, BS, HT) in one run.</summary>
+		private void Flush()
+		{
+			if (pending.Count == 0)
+				return;
+			writer.PutText(pending);
+			pending.Clear();
 		}
 
 		private void Process(char c)
@@ -220,6 +260,11 @@ namespace Rebex.TerminalEmulation
 					return;
 				case State.EscapeSkip:
 					state = State.Text;
+					return;
+				case State.EscapeHash:
+					state = State.Text;
+					if (c == '8')
+						writer.ApplyFeature(ScreenFeature.AlignmentTest);
 					return;
 				case State.Csi:
 					if ((c >= '0' && c <= '9') || c == ';' || c == '?' || c == '>' || c == '!' || c == ':')
@@ -254,34 +299,47 @@ namespace Rebex.TerminalEmulation
 			}
 
 			if (c < ' ' || c == '\u007F')
+			{
 				ProcessControl(c);
+			}
+			else if (char.IsHighSurrogate(c))
+			{
+				highSurrogate = c;
+			}
+			else if (char.IsLowSurrogate(c) && highSurrogate != '\0')
+			{
+				pending.Add(new TerminalGlyph(char.ConvertToUtf32(highSurrogate, c)));
+				highSurrogate = '\0';
+			}
 			else
-				Print(c);
+			{
+				pending.Add(new TerminalGlyph(c));
+			}
 		}
 
 		private void ProcessControl(char c)
 		{
 			switch (c)
 			{
+				case '\r':
+				case '\n':
+				case '\b':
+				case '\t':
+					pending.Add(new TerminalGlyph(c));
+					return;
+				case '\u000B':
+				case '\u000C':
+					pending.Add(new TerminalGlyph('\n'));
+					return;
+			}
+			Flush();
+			switch (c)
+			{
 				case ESC:
 					state = State.Escape;
 					break;
-				case '\r':
-					cursorLeft = 0;
-					break;
-				case '\n':
-				case '\u000B':
-				case '\u000C':
-					LineFeed();
-					break;
-				case '\b':
-					cursorLeft = Math.Max(0, Math.Min(cursorLeft, columns - 1) - 1);
-					break;
-				case '\t':
-					cursorLeft = Math.Min(columns - 1, (Math.Min(cursorLeft, columns - 1) / 8 + 1) * 8);
-					break;
 				case '\u0007':
-					OnActionRequested(RequestedAction.RingBell, null);
+					writer.RequestAction(new ActionRequestEventArgs(RequestedAction.RingBell, null));
 					break;
 			}
 		}
@@ -300,14 +358,17 @@ namespace Rebex.TerminalEmulation
 					state = State.Osc;
 					break;
 				case 'D':
-					LineFeed();
+					pending.Add(new TerminalGlyph('\n'));
 					break;
 				case 'E':
-					cursorLeft = 0;
-					LineFeed();
+					pending.Add(new TerminalGlyph('\r'));
+					pending.Add(new TerminalGlyph('\n'));
 					break;
 				case 'M':
 					ReverseLineFeed();
+					break;
+				case 'H':
+					writer.ApplyFeature(ScreenFeature.SetTabStop);
 					break;
 				case '7':
 					SaveCursor();
@@ -316,17 +377,20 @@ namespace Rebex.TerminalEmulation
 					RestoreCursor();
 					break;
 				case 'c':
+					writer.SwitchScreenBuffer(ScreenBufferType.Main, false);
 					ResetAttributes();
-					scrollTop = 0;
-					scrollBottom = rows - 1;
-					EraseRows(0, rows - 1);
-					cursorLeft = cursorTop = 0;
+					writer.SetScrollRegion(0, -1);
+					writer.FillBlock(0, 0, engine.Width, engine.Height);
+					writer.SetCursorPosition(0, 0);
+					writer.CursorVisible = true;
+					break;
+				case '#':
+					state = State.EscapeHash;
 					break;
 				case '(':
 				case ')':
 				case '*':
 				case '+':
-				case '#':
 				case '%':
 					state = State.EscapeSkip;
 					break;
@@ -342,113 +406,79 @@ namespace Rebex.TerminalEmulation
 				return;
 			string kind = text.Substring(0, separator);
 			if (kind == "0" || kind == "2")
-				OnActionRequested(RequestedAction.WindowTitle, text.Substring(separator + 1));
+				writer.RequestAction(new ActionRequestEventArgs(RequestedAction.WindowTitle, text.Substring(separator + 1)));
 			else if (kind == "1")
-				OnActionRequested(RequestedAction.IconName, text.Substring(separator + 1));
+				writer.RequestAction(new ActionRequestEventArgs(RequestedAction.IconName, text.Substring(separator + 1)));
 		}
 
-		private void OnActionRequested(RequestedAction action, string parameter)
+		private void OnActionRequested(ActionRequestEventArgs e)
 		{
 			EventHandler<ActionRequestEventArgs> handler = ActionRequested;
 			if (handler != null)
-				handler(this, new ActionRequestEventArgs(action, parameter));
+				handler(this, e);
 		}
 
-		private void Print(char c)
-		{
-			if (cursorLeft >= columns)
-			{
-				// deferred wrap: the cursor stays on the last column until the next character
-				cursorLeft = 0;
-				LineFeed();
-			}
-			TerminalCell cell = attributes;
-			cell.Character = c;
-			lines[cursorTop][cursorLeft] = cell;
-			cursorLeft++;
-		}
-
-		private void LineFeed()
-		{
-			if (cursorTop == scrollBottom)
-				ScrollUp(1);
-			else if (cursorTop < rows - 1)
-				cursorTop++;
-		}
-
+		/// <summary>RI: up one row; at the top of the scroll region the region scrolls down.</summary>
 		private void ReverseLineFeed()
 		{
-			if (cursorTop == scrollTop)
-				ScrollDown(1);
-			else if (cursorTop > 0)
-				cursorTop--;
+			int top = writer.ScrollRegionTop;
+			if (writer.CursorY == top)
+				ScrollDown(top, 1);
+			else if (writer.CursorY > 0)
+				writer.SetCursorPosition(writer.CursorColumn, writer.CursorY - 1);
 		}
 
-		private void ScrollUp(int count)
+		/// <summary>Moves the rows from first to the bottom of the scroll region down by count; blank rows come in at first.</summary>
+		private void ScrollDown(int first, int count)
 		{
-			ScrollUp(count, true);
+			int rows = writer.ScrollRegionBottom - first + 1;
+			if (rows <= 0)
+				return;
+			count = Math.Min(count, rows);
+			if (count < rows)
+				writer.CopyBlock(0, first, engine.Width, rows - count, 0, first + count);
+			else
+				writer.FillBlock(0, first, engine.Width, rows);
 		}
 
-		/// <summary>Scrolls the region up; lines leaving the top of the screen go to the history unless they are deleted (DL).</summary>
-		private void ScrollUp(int count, bool keep)
+		/// <summary>Moves the rows below first up to first, up to the bottom of the scroll region; blank rows come in at the bottom.</summary>
+		private void ScrollUp(int first, int count)
 		{
-			for (int n = 0; n < count; n++)
-			{
-				if (keep && scrollTop == 0)
-				{
-					history.Add(lines[0]);
-					if (history.Count > MaxHistory)
-						history.RemoveAt(0);
-				}
-				for (int row = scrollTop; row < scrollBottom; row++)
-					lines[row] = lines[row + 1];
-				lines[scrollBottom] = BlankLine(columns);
-			}
-		}
-
-		private void ScrollDown(int count)
-		{
-			for (int n = 0; n < count; n++)
-			{
-				for (int row = scrollBottom; row > scrollTop; row--)
-					lines[row] = lines[row - 1];
-				lines[scrollTop] = BlankLine(columns);
-			}
-		}
-
-		private void EraseRows(int first, int last)
-		{
-			for (int row = first; row <= last; row++)
-				lines[row] = BlankLine(columns);
-		}
-
-		private void EraseInRow(int row, int first, int last)
-		{
-			TerminalCell blank = Blank();
-			for (int i = Math.Max(0, first); i <= Math.Min(last, columns - 1); i++)
-				lines[row][i] = blank;
+			int rows = writer.ScrollRegionBottom - first + 1;
+			if (rows <= 0)
+				return;
+			count = Math.Min(count, rows);
+			if (count < rows)
+				writer.CopyBlock(0, first + count, engine.Width, rows - count, 0, first);
+			else
+				writer.FillBlock(0, first, engine.Width, rows);
 		}
 
 		private void SaveCursor()
 		{
-			savedLeft = Math.Min(cursorLeft, columns - 1);
-			savedTop = cursorTop;
-			savedAttributes = attributes;
+			savedLeft = writer.CursorColumn;
+			savedTop = writer.CursorY;
+			saved = SaveAttributes();
 		}
 
 		private void RestoreCursor()
 		{
-			cursorLeft = savedLeft;
-			cursorTop = savedTop;
-			if (savedAttributes.Character != '\0')
-				attributes = savedAttributes;
+			writer.SetCursorPosition(savedLeft, savedTop);
+			foreColor = saved.ForeColor;
+			backColor = saved.BackColor;
+			inverse = saved.Inverse;
+			writer.Weight = saved.Weight;
+			writer.Italic = saved.Italic;
+			writer.Underline = saved.Underline;
+			writer.Blink = saved.Blink;
+			ApplyColors();
 		}
 
 		private static int[] ParseParameters(string text)
 		{
 			if (text.Length == 0)
 				return new int[0];
-			string[] parts = text.Split(';');
+			string[] parts = text.Split(';', ':');
 			int[] values = new int[parts.Length];
 			for (int i = 0; i < parts.Length; i++)
 			{
@@ -466,69 +496,69 @@ namespace Rebex.TerminalEmulation
 
 		private void ProcessCsi(char final, string text)
 		{
+			Flush();
 			bool isPrimary = text.Length == 0 || text == "0";
 			bool isPrivate = text.StartsWith("?", StringComparison.Ordinal);
 			if (isPrivate || text.StartsWith(">", StringComparison.Ordinal) || text.StartsWith("!", StringComparison.Ordinal))
 				text = text.Substring(1);
 			int[] p = ParseParameters(text);
 			int n = Parameter(p, 0, 1);
-			int left = Math.Min(cursorLeft, columns - 1);
+			int columns = engine.Width;
+			int rows = engine.Height;
+			int left = writer.CursorColumn;
+			int top = writer.CursorY;
+			int regionTop = writer.ScrollRegionTop;
+			int regionBottom = writer.ScrollRegionBottom;
 
 			switch (final)
 			{
 				case 'A':
-					cursorTop = Math.Max(cursorTop >= scrollTop ? scrollTop : 0, cursorTop - n);
-					cursorLeft = left;
+					writer.SetCursorPosition(left, Math.Max(top >= regionTop ? regionTop : 0, top - n));
 					break;
 				case 'B':
-					cursorTop = Math.Min(cursorTop <= scrollBottom ? scrollBottom : rows - 1, cursorTop + n);
-					cursorLeft = left;
+					writer.SetCursorPosition(left, Math.Min(top <= regionBottom ? regionBottom : rows - 1, top + n));
 					break;
 				case 'C':
-					cursorLeft = Math.Min(columns - 1, left + n);
+					writer.SetCursorPosition(left + n, top);
 					break;
 				case 'D':
-					cursorLeft = Math.Max(0, left - n);
+					writer.SetCursorPosition(left - n, top);
 					break;
 				case 'E':
-					cursorTop = Math.Min(rows - 1, cursorTop + n);
-					cursorLeft = 0;
+					writer.SetCursorPosition(0, top + n);
 					break;
 				case 'F':
-					cursorTop = Math.Max(0, cursorTop - n);
-					cursorLeft = 0;
+					writer.SetCursorPosition(0, top - n);
 					break;
 				case 'G':
 				case '`':
-					cursorLeft = Math.Min(columns - 1, n - 1);
+					writer.SetCursorPosition(n - 1, top);
 					break;
 				case 'd':
-					cursorTop = Math.Min(rows - 1, n - 1);
-					cursorLeft = left;
+					writer.SetCursorPosition(left, n - 1);
 					break;
 				case 'H':
 				case 'f':
-					cursorTop = Math.Min(rows - 1, Parameter(p, 0, 1) - 1);
-					cursorLeft = Math.Min(columns - 1, Parameter(p, 1, 1) - 1);
+					writer.SetCursorPosition(Parameter(p, 1, 1) - 1, Parameter(p, 0, 1) - 1);
 					break;
 				case 'J':
 					switch (p.Length > 0 ? p[0] : 0)
 					{
 						case 0:
-							EraseInRow(cursorTop, left, columns - 1);
-							if (cursorTop + 1 < rows)
-								EraseRows(cursorTop + 1, rows - 1);
+							writer.FillBlock(left, top, columns - left, 1);
+							if (top + 1 < rows)
+								writer.FillBlock(0, top + 1, columns, rows - top - 1);
 							break;
 						case 1:
-							if (cursorTop > 0)
-								EraseRows(0, cursorTop - 1);
-							EraseInRow(cursorTop, 0, left);
+							if (top > 0)
+								writer.FillBlock(0, 0, columns, top);
+							writer.FillBlock(0, top, left + 1, 1);
 							break;
 						case 2:
-							EraseRows(0, rows - 1);
+							writer.ClearScreen(ClearScreenMode.Normal);
 							break;
 						case 3:
-							history.Clear();
+							writer.ClearScreen(ClearScreenMode.ClearHistory);
 							break;
 					}
 					break;
@@ -536,58 +566,65 @@ namespace Rebex.TerminalEmulation
 					switch (p.Length > 0 ? p[0] : 0)
 					{
 						case 0:
-							EraseInRow(cursorTop, left, columns - 1);
+							writer.FillBlock(left, top, columns - left, 1);
 							break;
 						case 1:
-							EraseInRow(cursorTop, 0, left);
+							writer.FillBlock(0, top, left + 1, 1);
 							break;
 						case 2:
-							EraseInRow(cursorTop, 0, columns - 1);
+							writer.FillBlock(0, top, columns, 1);
 							break;
 					}
 					break;
 				case 'X':
-					EraseInRow(cursorTop, left, left + n - 1);
+					writer.FillBlock(left, top, Math.Min(n, columns - left), 1);
 					break;
 				case '@':
-					InsertCells(left, n);
+					if (n < columns - left)
+						writer.CopyBlock(left, top, columns - left - n, 1, left + n, top);
+					else
+						writer.FillBlock(left, top, columns - left, 1);
 					break;
 				case 'P':
-					DeleteCells(left, n);
+					if (n < columns - left)
+						writer.CopyBlock(left + n, top, columns - left - n, 1, left, top);
+					else
+						writer.FillBlock(left, top, columns - left, 1);
 					break;
 				case 'L':
 				case 'M':
-					if (cursorTop >= scrollTop && cursorTop <= scrollBottom)
+					if (top >= regionTop && top <= regionBottom)
 					{
-						int top = scrollTop;
-						scrollTop = cursorTop;
 						if (final == 'L')
-							ScrollDown(Math.Min(n, scrollBottom - cursorTop + 1));
+							ScrollDown(top, n);
 						else
-							ScrollUp(Math.Min(n, scrollBottom - cursorTop + 1), false);
-						scrollTop = top;
-						cursorLeft = 0;
+							ScrollUp(top, n);
+						writer.SetCursorPosition(0, top);
 					}
 					break;
 				case 'S':
-					ScrollUp(n);
+					ScrollUp(regionTop, n);
 					break;
 				case 'T':
-					ScrollDown(n);
+					ScrollDown(regionTop, n);
+					break;
+				case 'g':
+					if (p.Length == 0 || p[0] == 0)
+						writer.ApplyFeature(ScreenFeature.ClearTabStop);
+					else if (p[0] == 3)
+						writer.ApplyFeature(ScreenFeature.ClearAllTabStops);
 					break;
 				case 'm':
 					SelectGraphicRendition(p);
 					break;
 				case 'r':
 					{
-						int top = Parameter(p, 0, 1) - 1;
-						int bottom = Math.Min(rows, Parameter(p, 1, rows)) - 1;
-						if (top < bottom)
+						int first = Parameter(p, 0, 1) - 1;
+						int last = Math.Min(rows, Parameter(p, 1, rows)) - 1;
+						if (first < last)
 						{
-							scrollTop = top;
-							scrollBottom = bottom;
-							cursorLeft = 0;
-							cursorTop = 0;
+							writer.SetScrollRegion(first, last);
+							writer.SetCursorPosition(0, 0);
 						}
 					}
 					break;
@@ -604,7 +641,7 @@ namespace Rebex.TerminalEmulation
 					break;
 				case 'n':
 					if (p.Length > 0 && p[0] == 6)
-						OnReply(string.Format("\u001B[{0};{1}R", cursorTop + 1, left + 1));
+						OnReply(string.Format("\u001B[{0};{1}R", top + 1, left + 1));
 					else if (p.Length > 0 && p[0] == 5)
 						OnReply("\u001B[0n");
 					break;
@@ -622,48 +659,64 @@ namespace Rebex.TerminalEmulation
 				handler(reply);
 		}
 
-		private void InsertCells(int column, int count)
-		{
-			TerminalCell[] line = lines[cursorTop];
-			count = Math.Min(count, columns - column);
-			Array.Copy(line, column, line, column + count, columns - column - count);
-			EraseInRow(cursorTop, column, column + count - 1);
-		}
-
-		private void DeleteCells(int column, int count)
-		{
-			TerminalCell[] line = lines[cursorTop];
-			count = Math.Min(count, columns - column);
-			Array.Copy(line, column + count, line, column, columns - column - count);
-			EraseInRow(cursorTop, columns - count, columns - 1);
-		}
-
 		private void SetPrivateModes(int[] modes, bool set)
 		{
+			TerminalOptions options = Options;
 			foreach (int mode in modes)
 			{
 				switch (mode)
 				{
 					case 1:
-						if (Options != null)
-							Options.ApplicationCursorKeys = set;
+						if (options != null)
+							options.ApplicationCursorKeys = set;
 						break;
 					case 2:
-						if (Options != null && !set)
-							Options.UseVt52Mode = true;
+						if (options != null && !set)
+							options.UseVt52Mode = true;
+						break;
+					case 5:
+						if (options != null)
+							options.ReverseVideo = set;
+						break;
+					case 7:
+						if (options != null)
+							options.AutoWrap = set;
+						break;
+					case 45:
+						if (options != null)
+							options.ReverseWrap = set;
 						break;
 					case 25:
-						cursorVisible = set;
+						writer.CursorVisible = set;
+						break;
+					case 9:
+						writer.MouseMode = set ? MouseMode.X10 : MouseMode.None;
+						break;
+					case 1000:
+						writer.MouseMode = set ? MouseMode.Normal : MouseMode.None;
+						break;
+					case 1002:
+						writer.MouseMode = set ? MouseMode.ButtonEvent : MouseMode.None;
+						break;
+					case 1003:
+						writer.MouseMode = set ? MouseMode.AnyEvent : MouseMode.None;
 						break;
 					case 47:
 					case 1047:
 					case 1049:
-						// the alternate screen: a full-screen application starts and ends on a clean screen
-						if (set && mode == 1049)
-							SaveCursor();
-						EraseRows(0, rows - 1);
-						if (!set && mode == 1049)
-							RestoreCursor();
+						// the alternate screen of full-screen programs; leaving it shows the main screen again
+						if (set)
+						{
+							if (mode == 1049)
+								SaveCursor();
+							writer.SwitchScreenBuffer(ScreenBufferType.Alternate, mode != 47);
+						}
+						else
+						{
+							writer.SwitchScreenBuffer(ScreenBufferType.Main, false);
+							if (mode == 1049)
+								RestoreCursor();
+						}
 						break;
 				}
 			}
@@ -682,24 +735,24 @@ namespace Rebex.TerminalEmulation
 				switch (code)
 				{
 					case 0: ResetAttributes(); break;
-					case 1: attributes.Bold = true; break;
-					case 3: attributes.Italic = true; break;
-					case 4: attributes.Underline = ConsoleUnderline.Single; break;
-					case 5:
-					case 6: attributes.Blink = true; break;
-					case 7: attributes.Inverse = true; break;
-					case 21: attributes.Underline = ConsoleUnderline.Double; break;
-					case 22: attributes.Bold = false; break;
-					case 23: attributes.Italic = false; break;
-					case 24: attributes.Underline = ConsoleUnderline.None; break;
-					case 25: attributes.Blink = false; break;
-					case 27: attributes.Inverse = false; break;
-					case 39: attributes.ForeColor = DefaultForeColor; break;
-					case 49: attributes.BackColor = DefaultBackColor; break;
+					case 1: writer.Weight = TextWeight.Bold; break;
+					case 3: writer.Italic = true; break;
+					case 4: writer.Underline = ConsoleUnderline.Single; break;
+					case 5: writer.Blink = BlinkMode.Slow; break;
+					case 6: writer.Blink = BlinkMode.Rapid; break;
+					case 7: inverse = true; break;
+					case 21: writer.Underline = ConsoleUnderline.Double; break;
+					case 22: writer.Weight = TextWeight.Normal; break;
+					case 23: writer.Italic = false; break;
+					case 24: writer.Underline = ConsoleUnderline.None; break;
+					case 25: writer.Blink = BlinkMode.None; break;
+					case 27: inverse = false; break;
+					case 39: foreColor = DefaultForeColor; break;
+					case 49: backColor = DefaultBackColor; break;
 					case 38:
 					case 48:
 						{
-							// 38;5;n picks from the 256-colour table; 38;2;r;g;b (true colour) is skipped
+							// 38;5;n picks from the 256-colour table; 38;2;r;g;b the nearest colour of that table
 							int color = -1;
 							if (i + 2 < p.Length && p[i + 1] == 5)
 							{
@@ -708,29 +761,59 @@ namespace Rebex.TerminalEmulation
 							}
 							else if (i + 4 < p.Length && p[i + 1] == 2)
 							{
+								color = NearestColor(p[i + 2], p[i + 3], p[i + 4]);
 								i += 4;
 							}
-							if (color >= 0)
+							if (color >= 0 && color < 256)
 							{
 								if (code == 38)
-									attributes.ForeColor = color;
+									foreColor = color;
 								else
-									attributes.BackColor = color;
+									backColor = color;
 							}
 						}
 						break;
 					default:
 						if (code >= 30 && code <= 37)
-							attributes.ForeColor = code - 30;
+							foreColor = code - 30;
 						else if (code >= 40 && code <= 47)
-							attributes.BackColor = code - 40;
+							backColor = code - 40;
 						else if (code >= 90 && code <= 97)
-							attributes.ForeColor = code - 90 + 8;
+							foreColor = code - 90 + 8;
 						else if (code >= 100 && code <= 107)
-							attributes.BackColor = code - 100 + 8;
+							backColor = code - 100 + 8;
 						break;
 				}
 			}
+			ApplyColors();
+		}
+
+		/// <summary>The index of the 256-colour table (cube or grey ramp) nearest to a 24-bit colour.</summary>
+		private static int NearestColor(int r, int g, int b)
+		{
+			int cube = 16 + 36 * CubeIndex(r) + 6 * CubeIndex(g) + CubeIndex(b);
+			int grey = Math.Max(0, Math.Min(23, ((r + g + b) / 3 - 3) / 10));
+			int greyLevel = 8 + grey * 10;
+			int cr = CubeLevel(CubeIndex(r)), cg = CubeLevel(CubeIndex(g)), cb = CubeLevel(CubeIndex(b));
+			int cubeDistance = Square(r - cr) + Square(g - cg) + Square(b - cb);
+			int greyDistance = Square(r - greyLevel) + Square(g - greyLevel) + Square(b - greyLevel);
+			return greyDistance < cubeDistance ? 232 + grey : cube;
+		}
+
+		private static int CubeIndex(int value)
+		{
+			value = Math.Max(0, Math.Min(255, value));
+			return value < 48 ? 0 : value < 115 ? 1 : (value - 35) / 40;
+		}
+
+		private static int CubeLevel(int index)
+		{
+			return index == 0 ? 0 : 55 + index * 40;
+		}
+
+		private static int Square(int value)
+		{
+			return value * value;
 		}
 	}
 }

@@ -27,6 +27,7 @@ namespace Rebex.TerminalEmulation
 		public VirtualTerminal(int columns, int rows)
 		{
 			screen = new TerminalScreen(columns, rows);
+			screen.Engine.Palette = palette;
 			screen.Reply += SendText;
 			screen.ActionRequested += OnActionRequested;
 			scripting = new Scripting(this);
@@ -70,6 +71,7 @@ namespace Rebex.TerminalEmulation
 				if (value == null)
 					throw new ArgumentNullException("value");
 				palette = value;
+				screen.Engine.Palette = value;
 			}
 		}
 
@@ -238,16 +240,12 @@ namespace Rebex.TerminalEmulation
 			}
 		}
 
-		/// <summary>Saves the screen; only the text format is available (the renderers of the others do not build here).</summary>
+		/// <summary>Saves the screen as text, ANSI or HTML (the screen engine's formats); images need 025's control.</summary>
 		public void Save(Stream output, TerminalCaptureFormat format, TerminalCaptureOptions captureOptions)
 		{
 			if (output == null)
 				throw new ArgumentNullException("output");
-			if (format != TerminalCaptureFormat.Text)
-				throw new NotSupportedException("Only the text capture format is available.");
-			string text = screen.GetText((captureOptions & TerminalCaptureOptions.SaveHistory) != 0);
-			byte[] bytes = options.Encoding.GetBytes(text.Replace("\n", Environment.NewLine) + Environment.NewLine);
-			output.Write(bytes, 0, bytes.Length);
+			screen.Engine.Save(output, format, captureOptions, null, CaptureBuffer.Current);
 		}
 
 		public void Dispose()
@@ -269,7 +267,10 @@ namespace Rebex.TerminalEmulation
 		UpArrow, DownArrow, LeftArrow, RightArrow, Home, End, Insert, Delete, PageUp, PageDown,
 	}
 
-	/// <summary>The colours of the 16 <see cref="TerminalColor"/> indexes.</summary>
+	/// <summary>
+	/// The colours of the <see cref="TerminalColor"/> indexes: 16 that can be set, then the 6x6x6
+	/// cube (16-231) and the grey ramp (232-255) of xterm's 256 colours.
+	/// </summary>
 	public class TerminalPalette
 	{
 		private readonly Color[] colors =
@@ -280,10 +281,57 @@ namespace Rebex.TerminalEmulation
 			Color.FromArgb(92, 92, 255), Color.FromArgb(255, 0, 255), Color.FromArgb(0, 255, 255), Color.FromArgb(255, 255, 255),
 		};
 
+		/// <summary>Gets a new palette of the ANSI colours.</summary>
+		public static TerminalPalette Ansi
+		{
+			get { return new TerminalPalette(); }
+		}
+
 		public Color this[int index]
 		{
 			get { return colors[index]; }
-			set { colors[index] = value; }
+			set
+			{
+				colors[index] = value;
+				Revision++;
+			}
+		}
+
+		/// <summary>Gets the number of colour indexes.</summary>
+		internal int ColorCount
+		{
+			get { return 256; }
+		}
+
+		/// <summary>Gets a number that changes whenever a colour is set.</summary>
+		internal int Revision { get; private set; }
+
+		internal Color GetColor(int index)
+		{
+			if (index < 16)
+				return colors[index];
+			if (index >= 232)
+			{
+				int grey = 8 + (index - 232) * 10;
+				return Color.FromArgb(grey, grey, grey);
+			}
+			index -= 16;
+			return Color.FromArgb(CubeLevel(index / 36), CubeLevel(index / 6 % 6), CubeLevel(index % 6));
+		}
+
+		private static int CubeLevel(int level)
+		{
+			return level == 0 ? 0 : 55 + level * 40;
+		}
+
+		/// <summary>Gets the SGR parameters that select a colour index as the foreground or background.</summary>
+		internal static string GetSgrCode(int color, bool foreground)
+		{
+			if (color >= 16)
+				return (foreground ? "38;5;" : "48;5;") + color;
+			if (color >= 8)
+				return ((foreground ? 90 : 100) + color - 8).ToString();
+			return ((foreground ? 30 : 40) + color).ToString();
 		}
 	}
 

@@ -1,8 +1,9 @@
 // The user verbs on 058's user model (Rebex.SftpServer.Users.User, kept by UserMan in an IUserStore):
 // add with a password and a root folder, list, delete, update, inspect, and key add and delete, as
 // UserCommand's verbs do them. UserCommand beside it is written for another user model (HashedPassword,
-// SshPublicKeys, Modules, Shell, Note, Ftp, locking) that no file of the project declares; the options of
-// that model's fields wait for it.
+// SshPublicKeys, Modules, Shell, Note, Ftp) that no file of the project declares; the options of that model's
+// fields wait for it. Locks go through the server's lockout service (058's LockoutService), as UserCommand's
+// go through its users manager; the web admin role is the one the web admin's sign-in requires.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,18 +23,25 @@ public class UserStoreCommand
 {
     private const string RootVirtualPath = "/";
 
-    private readonly UserMan _users;
+    /// <summary>
+    /// The administrator role of the web admin (003's AuthController signs in only the users who hold it).
+    /// </summary>
+    private const string WebAdminRole = "webadmin";
 
-    public UserStoreCommand(UserMan users)
+    private readonly UserMan _users;
+    private readonly ILockoutService _lockouts;
+
+    public UserStoreCommand(UserMan users, ILockoutService lockouts)
     {
         _users = users ?? throw new ArgumentNullException(nameof(users));
+        _lockouts = lockouts ?? throw new ArgumentNullException(nameof(lockouts));
     }
 
     public void AddUser(UserAddCliOptions cliOptions)
     {
         if (cliOptions.PasswordHash != null || cliOptions.PromptForPassword || cliOptions.WinAccount != null || cliOptions.Keys != null
             || cliOptions.ShellType != null || cliOptions.ShellPath != null)
-            throw new NotSupportedException("Only --password, --pass-auth, --root, --access and --read-only can be given to 'user add' in this version.");
+            throw new NotSupportedException("Only --password, --pass-auth, --root, --access, --read-only and --webadmin can be given to 'user add' in this version.");
 
         var user = new User(cliOptions.Username.Trim());
         // An empty --password is treated as no password.
@@ -50,6 +58,8 @@ public class UserStoreCommand
         else
             // The user is still added.
             ConsoleOutput.Screen.Error("No root directory has been associated with the user. The user will not be able to log in to the server.");
+        if (cliOptions.WebAdmin == true)
+            user.Roles.Add(WebAdminRole);
         _users.Add(user);
 
         ConsoleOutput.Screen.Success("The user " + user.Username + " has been added.");
@@ -211,6 +221,10 @@ public class UserStoreCommand
             ["windows"] = new JsonObject { ["account"] = user.WindowsAccount, ["impersonate"] = user.Impersonate },
             ["pathMappings"] = mappings,
             ["roles"] = new JsonArray(user.Roles.Select(role => (JsonNode)role).ToArray()),
+            // The lock of an administrator or of failed logons: until when (UTC; null: until unlocked).
+            ["lockout"] = _lockouts.GetLockoutState(user.Username) is { } lockout
+                ? new JsonObject { ["until"] = lockout.LockedUntil?.ToString("u"), ["failedLogins"] = lockout.FailedLogins }
+                : null,
         };
         string text = json.ToJsonString(new System.Text.Json.JsonSerializerOptions { WriteIndented = true });
         if (cliOptions.Query != null)
@@ -238,11 +252,17 @@ public class UserStoreCommand
         if (!_users.GetUser(cliOptions.Username, out var user))
             throw new KeyNotFoundException($"User '{cliOptions.Username}' does not exist.");
 
-        // --lock/--unlock wait on the lockout service (Rebex.SftpServer.LockoutService, pending); the user
-        // of 058 holds no web admin module, shell, note or FTP switch; no password prompt stands in 058.
-        if (cliOptions.Lock.IsPresent || cliOptions.Unlock != null || cliOptions.WebAdmin != null || cliOptions.ShellType != null || cliOptions.ShellPath != null
+        // The user of 058 holds no shell, note or FTP switch; no password prompt stands in 058.
+        if (cliOptions.ShellType != null || cliOptions.ShellPath != null
             || cliOptions.ShellHomeDirectory != null || cliOptions.Note != null || cliOptions.Ftp != null || cliOptions.PromptForPassword)
-            throw new NotSupportedException("--lock, --unlock, --webadmin, --shell-type, --shell, --shell-home, --note, --ftp and --requestpwd cannot be given to 'user update' in this version.");
+            throw new NotSupportedException("--shell-type, --shell, --shell-home, --note, --ftp and --requestpwd cannot be given to 'user update' in this version.");
+        // --unlock with any --lock form is rejected before any change is made.
+        if (cliOptions.Unlock == true && cliOptions.Lock.IsPresent)
+            throw new ArgumentException("You cannot use --unlock and --lock options simultaneously.");
+        DateTime? lockedUntil = null;
+        // No argument or a blank one locks with no end time.
+        if (cliOptions.Lock.HasValue && !string.IsNullOrWhiteSpace(cliOptions.Lock.ValueOrDefault))
+            lockedUntil = DateTime.UtcNow + ParseTimeSpan(cliOptions.Lock.ValueOrDefault);
 
         // These checks run before any field is changed, so a conflicting combination leaves the user
         // untouched. 058's validator takes impersonation only with password authentication Required.
@@ -393,7 +413,31 @@ public class UserStoreCommand
                 throw new ArgumentException("You have requested to enable password authentication but do not have any password in store.");
         }
 
+        if (cliOptions.WebAdmin == true && !user.Roles.Contains(WebAdminRole))
+        {
+            Report($"Role '{WebAdminRole}' has been added.");
+            user.Roles.Add(WebAdminRole);
+        }
+        else if (cliOptions.WebAdmin == false && user.Roles.Remove(WebAdminRole))
+            Report($"Role '{WebAdminRole}' has been removed.");
+
         _users.Update(user);
+
+        // Lock changes go through the lockout service, after the user's own fields are saved.
+        if (cliOptions.Unlock == true)
+        {
+            // The previous state is read before unlocking to report whether the user was locked at all.
+            bool wasLocked = _lockouts.IsLockedOut(user.Username);
+            _lockouts.UnlockUser(user.Username);
+            ConsoleOutput.Screen.Info(wasLocked ? "The user '" + user.Username + "' has been unlocked." : "The user '" + user.Username + "' was not locked.");
+        }
+        else if (cliOptions.Lock.IsPresent)
+        {
+            bool wasLocked = _lockouts.IsLockedOut(user.Username);
+            _lockouts.SetLockoutEnd(user.Username, lockedUntil);
+            ConsoleOutput.Screen.Info(wasLocked ? "User '" + user.Username + "' was already locked. The lock has been renewed."
+                : "User '" + user.Username + "' has been locked" + (lockedUntil.HasValue ? $" until {lockedUntil.Value:u}." : "."));
+        }
 
         // The OpenSSH restart notice applies only outside Windows and only to users of a system account.
         if (!OperatingSystem.IsWindows() && user.WindowsAccount != null)
@@ -402,6 +446,25 @@ public class UserStoreCommand
         void Report(string message) => ConsoleOutput.Screen.Info("User '" + cliOptions.Username + "': " + message);
 
         void ReportKeyOperation(PublicKeySection key, Func<string, string> noteFunc) => Report(noteFunc($"{key.Algorithm} {key.FingerprintString}"));
+    }
+
+    /// <summary>
+    /// A time span such as "2h", "30m" or "1d 12h" (parts of days, hours, minutes or seconds), or one in .NET's form ("01:30:00").
+    /// </summary>
+    private static TimeSpan ParseTimeSpan(string text)
+    {
+        if (TimeSpan.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, out var span))
+            return span;
+        var parts = Regex.Matches(text.Trim(), @"\G\s*(\d+)\s*([dhms])", RegexOptions.IgnoreCase);
+        if (parts.Count == 0 || parts.Sum(part => part.Length) != text.Trim().Length)
+            throw new ArgumentException($"'{text}' is not a time span (such as 2h, 30m or 1d 12h).");
+        return parts.Aggregate(TimeSpan.Zero, (total, part) => total + char.ToLowerInvariant(part.Groups[2].Value[0]) switch
+        {
+            'd' => TimeSpan.FromDays(int.Parse(part.Groups[1].Value)),
+            'h' => TimeSpan.FromHours(int.Parse(part.Groups[1].Value)),
+            'm' => TimeSpan.FromMinutes(int.Parse(part.Groups[1].Value)),
+            _ => TimeSpan.FromSeconds(int.Parse(part.Groups[1].Value)),
+        });
     }
 
     private static string NotSupportedOnCurrentPlatform(string option) => "The " + option + " option is not supported on the current platform.";

@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using Rebex.SftpServer.AdminWeb.Utils.Providers;
 
 namespace Rebex.SftpServer.AdminWeb.Controllers
 {

@@ -1,4 +1,4 @@
-// Written from their callers (LicenseController, Validators/rnvax.cs UpdateLicenseModelValidator): the licence that
+// Written from their callers (LicenseController, CustomizationController, Validators/rnvax.cs UpdateLicenseModelValidator): the licence that
 // the admin reports and updates, which no file declares. A licence is the data folder's license.key
 // (mhtpo.AppPaths.LicensePath), valid only when signed with the licence keys (LicenseKeys.PublicKey), which are
 // resources that no file of the program holds, as 002's LicenseChecker says: so no licence parses, the product is
@@ -75,6 +75,11 @@ namespace Rebex.SftpServer.AdminWeb.Utils.Providers
 		/// The current licence, or null when there is no valid one.
 		/// </summary>
 		LicenseData LicenseData { get; }
+
+		/// <summary>
+		/// The current licence when it is valid for this version, else null.
+		/// </summary>
+		LicenseData ValidLicense { get; }
 	}
 
 	public interface ILicenseUpdater
@@ -101,6 +106,8 @@ namespace Rebex.SftpServer.AdminWeb.Utils.Providers
 				}
 			}
 		}
+
+		public LicenseData ValidLicense => LicenseData is { } license && license.Validate(LicensingContext.Default) == null ? license : null;
 
 		/// <summary>
 		/// Writes the licence file once the licence is read and valid.

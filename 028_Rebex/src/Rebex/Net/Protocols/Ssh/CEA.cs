@@ -45,7 +45,7 @@ namespace Rebex.Net.Protocols.Ssh
 
                 try
                 {
-                    // Opens a session channel with an initial window of 0.
+                    // Opens the channel with an initial window of 0, the channel's own (GEA opens it once its handler starts).
                     ChannelOpenPacket packet = host == null ? new ChannelOpenPacket("session", id, 0) : new ChannelOpenPacket("direct-tcpip", id, 0, host, port);
                     this.manager.TA(packet);
 

@@ -143,7 +143,7 @@ namespace Rebex.Net.Protocols.Ssh
                 this.remoteChannelId = targetInfo.SenderChannel;
                 this.remoteWindowSize = targetInfo.InitialWindowSize;
                 this.localChannelId = sourceInfo.SenderChannel;
-                this.windowSize = targetInfo.InitialWindowSize;
+                this.windowSize = sourceInfo.InitialWindowSize;
                 // The peer's maximum packet size is clamped to the range 256 to 32768. For
                 // example, 100 becomes 256 and 65536 becomes 32768.
                 this.maximumPacketSize = Math.Min(32 * 1024, Math.Max(targetInfo.MaximumPacketSize, 256));

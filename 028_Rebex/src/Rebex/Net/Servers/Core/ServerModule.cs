@@ -197,6 +197,20 @@ namespace Rebex.Net.Servers.Core
 				maxPacketLength = value;
 			}
 		}
+		/// <summary>
+		/// The SSH algorithms the server's SSH hosts offer (each QZA reads this one object).
+		/// </summary>
+		public Rebex.Net.SshParameters SshParameters
+		{
+			get
+			{
+				return sshParameters;
+			}
+			set
+			{
+				sshParameters = value ?? throw new ArgumentNullException("value");
+			}
+		}
 		public SshAuthenticationMethod AuthenticationMethods
 		{
 			get
@@ -419,6 +433,7 @@ namespace Rebex.Net.Servers.Core
 		private int? receiveBufferSize;
 		private int? sendBufferSize;
 		private static bool disposeGuards;
+		private Rebex.Net.SshParameters sshParameters = new Rebex.Net.SshParameters();
 		private static readonly object UnsupportedOptionValue = new object();
 	}
 	/// <summary>

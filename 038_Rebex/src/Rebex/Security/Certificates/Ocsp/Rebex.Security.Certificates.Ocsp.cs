@@ -20,7 +20,7 @@ namespace Rebex.Security.Certificates.Ocsp
 	/// Value 4 has no member. Numbers are explicit, so keep them as they are.
 	/// </summary>
 	[System.Reflection.Obfuscation(Exclude = true)]
-	internal enum OcspResponseStatus : int
+	public enum OcspResponseStatus : int
 	{
 		Success = 0,
 		MalformedRequest = 1,

@@ -13,7 +13,7 @@ using CertificateSigner = przdo.nkvkv;
 
 namespace Rebex.Security.Cryptography.X509Certificates;
 
-internal partial class OcspResponse : IDerSerializable
+public partial class OcspResponse : IDerSerializable
 {
 	/// <summary>
 	/// Kept apart from _root so the status stays readable after decoding, when _root holds only the

@@ -7,7 +7,7 @@ namespace Rebex.Security.Cryptography.X509Certificates;
 /// The responseExtensions of OCSP response data (a SEQUENCE of extensions), kept as its whole
 /// encoding.
 /// </summary>
-internal class OcspResponseExtensions : mklxp
+public class OcspResponseExtensions : mklxp
 {
 	internal OcspResponseExtensions()
 	{

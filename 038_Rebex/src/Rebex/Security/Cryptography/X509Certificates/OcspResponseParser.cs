@@ -20,7 +20,7 @@ using CrlDistributionPointCollection = przdo.yvfis;
 
 namespace Rebex.Security.Cryptography.X509Certificates;
 
-internal partial class OcspResponse
+public partial class OcspResponse
 {
 	public OcspResponseStatus ResponseStatus => _responseStatus;
 

@@ -7,7 +7,7 @@ namespace Rebex.Security.Cryptography.X509Certificates;
 /// One SingleResponse of an OCSP response (certificate id, status, update times, extensions),
 /// kept as its whole encoding.
 /// </summary>
-internal class OcspSingleResponse : mklxp
+public class OcspSingleResponse : mklxp
 {
 	internal OcspSingleResponse()
 	{

@@ -9,6 +9,7 @@ using FluentValidation;
 using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.Tool;
 using YamlDotNet.Serialization;
+using AlgorithmSuites = Rebex.DorviFen.Common.Data.AlgorithmSuites;
 using Certificate = Rebex.Security.Certificates.Certificate;
 using PortRangeParser = DorviFen.Utils.PortRangeParser;
 using fywcz = qdhhk.fywcz;
@@ -51,13 +52,32 @@ public static class ServerConfigurationYamlLoader
 					lockout.LockoutDurationSeconds is int duration ? TimeSpan.FromSeconds(duration) : Defaults.Lockout.LockoutDuration,
 					lockout.ResetCounterPeriodSeconds is int period ? TimeSpan.FromSeconds(period) : Defaults.Lockout.ResetCounterPeriod),
 		};
+		if (yaml.SshShell?.DefaultShellType is Terminal.ShellType shellType)
+		{
+			// The shell type the users get (a binding serves a shell unless it is None).
+			config.Shell.Type = shellType;
+			config.Shell.Enabled = shellType != Terminal.ShellType.None;
+		}
 		if (yaml.SshBindings != null)
 		{
 			config.SftpBindings = Array.ConvertAll(yaml.SshBindings, binding => new SftpBindingSection(
 				EndPointUtils.ParseEndPoint(binding.Address, binding.Port ?? DefaultSftpPort, IPAddress.Any),
 				binding.Sftp ?? true,
 				binding.Scp ?? false,
-				false));
+				config.Shell.Enabled,
+				binding.SshTunnel ?? false));
+		}
+		if (yaml.Ssh != null)
+		{
+			// The algorithms the server offers, the suites (__MODERN, __INTERMEDIATE, __ALL) expanded; a list the file
+			// leaves out stays empty: the server's defaults.
+			config.Security = new SshConfig
+			{
+				EncryptionAlgorithms = AlgorithmSuites.Encryption.Expand(yaml.Ssh.EncryptionAlgorithms ?? Array.Empty<string>()),
+				HostKeyAlgorithms = AlgorithmSuites.HostKey.Expand(yaml.Ssh.HostKeyAlgorithms ?? Array.Empty<string>()),
+				KeyExchangeAlgorithms = AlgorithmSuites.Kex.Expand(yaml.Ssh.KexAlgorithms ?? Array.Empty<string>()),
+				MacAlgorithms = AlgorithmSuites.Mac.Expand(yaml.Ssh.MacAlgorithms ?? Array.Empty<string>()),
+			};
 		}
 		if (yaml.Ftp?.Bindings != null)
 		{

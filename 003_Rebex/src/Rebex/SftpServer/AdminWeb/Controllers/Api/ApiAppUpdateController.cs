@@ -15,6 +15,11 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
     {
         readonly ILicenseProvider _licenseProvider;
 
+        /// <summary>
+        /// The version service's address: a setting, so that a run or test here points it at a server of this machine.
+        /// </summary>
+        public static string VersionServiceUri { get; set; } = "https://www.vendor.example/";
+
         public ApiAppUpdateController(ILicenseProvider licenseProvider)
         {
             _licenseProvider = licenseProvider ?? throw new ArgumentNullException(nameof(licenseProvider));
@@ -46,7 +51,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
             };
             // Path segments are, in order: supported-until date, running product version, license
             // type.
-            var url = $@"https://www.vendor.example/web-api/product-versions/v1/DorviFenServer/{supportedUntil ?? "null"}/{Constants.ProductVersion}/{licenseKey}";
+            var url = $@"{VersionServiceUri}web-api/product-versions/v1/DorviFenServer/{supportedUntil ?? "null"}/{LicensingContext.Default.ApplicationVersion}/{licenseKey}";
             try
             {
                 // GetStringAsync throws on network failures and on non-success status codes, so

@@ -1,0 +1,33 @@
+namespace MailInternals
+{
+	/// <summary>
+	/// Written from its callers (Rebex.Mail.2021.0.8.1011.2.0.cs): the constructor they call.
+	/// </summary>
+	internal abstract class MessageComponentBase
+	{
+		protected MessageComponentBase(ComponentOwner owner, ComponentSettings settings)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Written from its callers (Rebex.Mail.2021.0.8.1011.2.0.cs), which only pass it on or return it.
+	/// </summary>
+	internal class ComponentOwner
+	{
+	}
+
+	/// <summary>
+	/// Written from its callers (Rebex.Mail.2021.0.8.1011.2.0.cs), which only pass it on or return it.
+	/// </summary>
+	internal class ComponentResult
+	{
+	}
+
+	/// <summary>
+	/// Written from its callers (Rebex.Mail.2021.0.8.1011.2.0.cs), which only pass it on or return it.
+	/// </summary>
+	internal class ComponentSettings
+	{
+	}
+}

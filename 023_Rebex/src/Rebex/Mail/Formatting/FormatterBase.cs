@@ -1,0 +1,37 @@
+namespace Rebex.Mail.Formatting
+{
+	/// <summary>
+	/// Written from its callers (MessageFormatterBase.cs, Rebex.Mail.cs): the constructor they call.
+	/// </summary>
+	internal abstract class FormatterBase
+	{
+		protected FormatterBase(MessageModel model, FormattingOptions formatting)
+		{
+		}
+
+		protected FormatterBase(DocumentModel model, FormattingOptions formatting)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Written from its callers (MessageFormatterBase.cs), which only pass it on or return it.
+	/// </summary>
+	internal class FormattedContent
+	{
+	}
+
+	/// <summary>
+	/// Written from its callers (MessageFormatterBase.cs), which only pass it on or return it.
+	/// </summary>
+	internal class MessageModel
+	{
+	}
+
+	/// <summary>
+	/// Written from its callers (Rebex.Mail.cs), which only pass it on or return it.
+	/// </summary>
+	internal class DocumentModel
+	{
+	}
+}

@@ -1,0 +1,33 @@
+namespace Rebex.Mail.Internal
+{
+	/// <summary>
+	/// Written from its callers (ResultHandlerBase.cs): the constructor they call.
+	/// </summary>
+	internal abstract class HandlerBase
+	{
+		protected HandlerBase(HandlerContext context, HandlerOptions options)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Written from its callers (ResultHandlerBase.cs), which only pass it on or return it.
+	/// </summary>
+	internal class HandlerContext
+	{
+	}
+
+	/// <summary>
+	/// Written from its callers (ResultHandlerBase.cs), which only pass it on or return it.
+	/// </summary>
+	internal class HandlerOptions
+	{
+	}
+
+	/// <summary>
+	/// Written from its callers (ResultHandlerBase.cs), which only pass it on or return it.
+	/// </summary>
+	internal class HandlerResult
+	{
+	}
+}

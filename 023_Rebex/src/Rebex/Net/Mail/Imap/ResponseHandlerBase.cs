@@ -1,0 +1,33 @@
+namespace Rebex.Net.Mail.Imap
+{
+	/// <summary>
+	/// Written from its callers (Imap4Client.Version.cs): the constructor they call.
+	/// </summary>
+	internal abstract class ResponseHandlerBase
+	{
+		protected ResponseHandlerBase(ResponseMessage message, StatusLine statement)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Written from its callers (Imap4Client.Version.cs), which only pass it on or return it.
+	/// </summary>
+	internal class HandlerResult
+	{
+	}
+
+	/// <summary>
+	/// Written from its callers (Imap4Client.Version.cs), which only pass it on or return it.
+	/// </summary>
+	internal class ResponseMessage
+	{
+	}
+
+	/// <summary>
+	/// Written from its callers (Imap4Client.Version.cs), which only pass it on or return it.
+	/// </summary>
+	internal class StatusLine
+	{
+	}
+}

@@ -1,0 +1,37 @@
+using Rebex.TerminalEmulation;
+using Xunit;
+
+namespace Tests.Part030;
+
+/// <summary>The screen engine (Terminal) under a VirtualTerminal's screen, fed as the channel's reader feeds it.</summary>
+public class ScreenEngineTests
+{
+	[Fact]
+	public void LeavingTheAlternateScreenShowsTheMainScreensTextAgain()
+	{
+		TerminalScreen screen = new VirtualTerminal(40, 10).Screen;
+		screen.Write("$ less notes\r\n");
+		// a full-screen program enters the alternate screen, draws, and leaves it
+		screen.Write("\u001B[?1049h\u001B[H\u001B[2Jpage one\u001B[5;1Hmore");
+		Assert.Equal("page one", screen.GetLine(0));
+		Assert.Equal("", screen.GetLine(1));
+		screen.Write("\u001B[?1049l");
+		Assert.Equal("$ less notes", screen.GetLine(0));
+		Assert.Equal("", screen.GetLine(4));
+		Assert.Equal(1, screen.CursorTop);
+		Assert.DoesNotContain("page one", screen.GetText(true));
+	}
+
+	[Fact]
+	public void TrueColourTakesTheNearestOfThe256ColoursAndReverseSwapsThem()
+	{
+		TerminalScreen screen = new VirtualTerminal(40, 10).Screen;
+		screen.Write("\u001B[38;2;255;0;0;48;2;128;128;128mA\u001B[7mB");
+		TerminalCell a = screen.GetCell(0, 0);
+		Assert.Equal(196, a.ForeColor);
+		Assert.Equal(244, a.BackColor);
+		TerminalCell b = screen.GetCell(1, 0);
+		Assert.Equal(244, b.ForeColor);
+		Assert.Equal(196, b.BackColor);
+	}
+}
