@@ -65,6 +65,7 @@ public class ServerConfigurationTests
 		var error = client.StandardError.ReadToEndAsync();
 		string output = client.StandardOutput.ReadToEnd();
 		Assert.True(client.WaitForExit(60000));
+		Directory.Delete(Path.GetDirectoryName(askPass), true);
 		return (client.ExitCode, output + error.Result);
 	}
 
@@ -177,6 +178,7 @@ public class ServerConfigurationTests
 		finally
 		{
 			ssh.Kill();
+			Directory.Delete(Path.GetDirectoryName(askPass), true);
 		}
 		return (answer, errors.Result);
 	}

@@ -148,4 +148,18 @@ public partial class StartTests
 		Assert.False(VerbParser.TryGetOptions(result, "dorvifen", out var options));
 		Assert.Null(options);
 	}
+
+	[Fact]
+	public void LockTakesATimeSpanOnlyBeforeTheUserName()
+	{
+		Assert.True(VerbParser.TryGetOptions(Parse("user", "update", "--lock", "alice"), "dorvifen", out var options));
+		var untimed = Assert.IsType<UserUpdateCliOptions>(options);
+		Assert.True(untimed.Lock.IsPresent && !untimed.Lock.HasValue);
+		Assert.Equal("alice", untimed.Username);
+
+		Assert.True(VerbParser.TryGetOptions(Parse("user", "update", "--lock", "2h", "alice"), "dorvifen", out options));
+		var timed = Assert.IsType<UserUpdateCliOptions>(options);
+		Assert.Equal("2h", timed.Lock.ValueOrDefault);
+		Assert.Equal("alice", timed.Username);
+	}
 }

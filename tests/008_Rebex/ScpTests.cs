@@ -76,6 +76,19 @@ public class ScpTests : IDisposable
 		Assert.Equal("third", File.ReadAllText(Path.Combine(back, "sub", "deeper", "c.txt")));
 	}
 
+	// the root has no name to send: the tree's contents go to it directly
+	[Fact]
+	public void AFolderTreeIsUploadedIntoTheRoot()
+	{
+		string tree = Directory.CreateDirectory(Path.Combine(local, "tree", "sub")).Parent.FullName;
+		File.WriteAllText(Path.Combine(tree, "a.txt"), "first");
+		File.WriteAllText(Path.Combine(tree, "sub", "b.txt"), "second");
+
+		scp.Upload(tree, "/");
+		Assert.Equal("first", File.ReadAllText(Path.Combine(root, "a.txt")));
+		Assert.Equal("second", File.ReadAllText(Path.Combine(root, "sub", "b.txt")));
+	}
+
 	[Fact]
 	public void AMissingRemoteFileIsRefusedWithTheServersError()
 	{

@@ -148,20 +148,20 @@ public class FileServerPlugin : IServerPlugin
     /// </summary>
     internal static void InitEncryptionSettings(Rebex.SftpServer.Config.RuntimeConfig.SshConfig config, SshParameters sshParameters)
     {
-        EnsureRequiredOfType(config.EncryptionAlgorithms, "encryptionAlgorithms", AlgorithmSuites.Encryption);
+        WarnOfWeakAlgorithms(config.EncryptionAlgorithms, "encryptionAlgorithms", AlgorithmSuites.Encryption);
         sshParameters.SetEncryptionAlgorithms(config.EncryptionAlgorithms);
-        EnsureRequiredOfType(config.HostKeyAlgorithms, "hostKeyAlgorithms", AlgorithmSuites.HostKey);
+        WarnOfWeakAlgorithms(config.HostKeyAlgorithms, "hostKeyAlgorithms", AlgorithmSuites.HostKey);
         sshParameters.SetHostKeyAlgorithms(config.HostKeyAlgorithms);
-        EnsureRequiredOfType(config.KeyExchangeAlgorithms, "kexAlgorithms", AlgorithmSuites.Kex);
+        WarnOfWeakAlgorithms(config.KeyExchangeAlgorithms, "kexAlgorithms", AlgorithmSuites.Kex);
         sshParameters.SetKeyExchangeAlgorithms(config.KeyExchangeAlgorithms);
-        EnsureRequiredOfType(config.MacAlgorithms, "macAlgorithms", AlgorithmSuites.Mac);
+        WarnOfWeakAlgorithms(config.MacAlgorithms, "macAlgorithms", AlgorithmSuites.Mac);
         sshParameters.SetMacAlgorithms(config.MacAlgorithms);
     }
 
     /// <summary>
     /// The algorithms of the intermediate and all suites that the modern one leaves out are weak.
     /// </summary>
-    private static void EnsureRequiredOfType(string[] algorithms, string settingName, Categories.CategoryMap suite)
+    private static void WarnOfWeakAlgorithms(string[] algorithms, string settingName, Categories.CategoryMap suite)
     {
         foreach (string algorithm in algorithms.Except(suite.Expand(new[] { AlgorithmSuites.ModernMacro })))
             Log.Warning("Setting '" + settingName + "' contains weak algorithm {Algorithm}.", algorithm);

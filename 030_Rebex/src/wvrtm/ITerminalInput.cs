@@ -1,6 +1,7 @@
 namespace wvrtm {
     using System;
     using Rebex.TerminalEmulation;
+    using ConsoleKeyInfo = Rebex.TerminalEmulation.ConsoleKeyInfo;
 
     /// <summary>
     /// Turns console key presses and pasted text into the strings sent to the remote side.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FileSet = przdo.PathPatternSet;
 
 namespace Options
 {

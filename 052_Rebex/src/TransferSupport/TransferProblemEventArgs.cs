@@ -1,5 +1,6 @@
 using System;
 using Rebex.Net;
+using Rebex.Net.Internal;
 
 namespace TransferSupport {
     /// <summary>

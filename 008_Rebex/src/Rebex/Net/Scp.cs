@@ -225,7 +225,8 @@ namespace Rebex.Net
 
 		/// <summary>
 		/// Uploads a local file or folder tree. The contents of a local folder land in the remote folder itself: the folder
-		/// goes to its parent under its own name, as scp -r sends it (OpenSSH's sink refuses ".").
+		/// goes to its parent under its own name, as scp -r sends it (OpenSSH's sink refuses "."); the root, which has no
+		/// name, takes the contents directly.
 		/// </summary>
 		public void Upload(string localPath, string remotePath)
 		{
@@ -235,18 +236,22 @@ namespace Rebex.Net
 				PutFile(localPath, remotePath);
 				return;
 			}
-			Run("scp -r -d -t " + Quote(GetParent(remotePath)), channel =>
+			string name = GetFileName(remotePath);
+			Run("scp -r -d -t " + Quote(name.Length == 0 ? "/" : GetParent(remotePath)), channel =>
 			{
 				Expect(channel);
-				UploadDirectory(channel, localPath, GetFileName(remotePath), remotePath);
+				UploadDirectory(channel, localPath, name.Length == 0 ? null : name, remotePath.TrimEnd('/'));
 				return 0;
 			});
 		}
 
 		private void UploadDirectory(ScpChannel channel, string localPath, string name, string remotePath)
 		{
-			channel.SendCommandToken(new ScpCommandToken(ScpCommand.CreateDirectory, "0755", 0, name));
-			Expect(channel);
+			if (name != null)
+			{
+				channel.SendCommandToken(new ScpCommandToken(ScpCommand.CreateDirectory, "0755", 0, name));
+				Expect(channel);
+			}
 			foreach (string file in Directory.GetFiles(localPath))
 			{
 				using (Stream stream = File.OpenRead(file))
@@ -260,8 +265,11 @@ namespace Rebex.Net
 				string dirName = Path.GetFileName(dir);
 				UploadDirectory(channel, dir, dirName, remotePath + "/" + dirName);
 			}
-			channel.SendCommandToken(new ScpCommandToken(ScpCommand.FinishDirectory));
-			Expect(channel);
+			if (name != null)
+			{
+				channel.SendCommandToken(new ScpCommandToken(ScpCommand.FinishDirectory));
+				Expect(channel);
+			}
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using UpdateMode = Rebex.SftpServer.Core.ServiceStartMode;
 namespace Neato.Obj2Tree
 {
     internal class neteaseUpdates

@@ -1,3 +1,4 @@
+using MessageFormatter = System.String;
 using System;
 
 namespace Rebex.Mail

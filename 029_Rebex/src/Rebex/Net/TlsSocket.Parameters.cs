@@ -1,6 +1,8 @@
 // Written from its callers (the clients' control and data connections: 052's and 034's FTP, and the other clients that
 // call the same): 029's older TLS API on the built TlsSocket. TlsParameters are the socket's settings under the name the
-// clients use; the debug level, event and arguments; Timeout, LogWriter and Unprotect under the clients' names.
+// clients use; the debug level and event arguments (the event's handler is the first commit's Rebex/Net/TlsDebug.cs); Timeout,
+// LogWriter and Unprotect under the clients' names. The first commit's Rebex/Net/TlsParameters.cs and TlsOptions.cs are of
+// another TLS engine and stay out (029_Rebex/part.props says on which names they rest).
 using System;
 using Rebex;
 
@@ -92,8 +94,6 @@ namespace Rebex.Net
 			return _data == null ? null : (byte[])_data.Clone();
 		}
 	}
-
-	public delegate void TlsDebugEventHandler(object sender, TlsDebugEventArgs e);
 
 	public partial class TlsSocket
 	{

@@ -57,8 +57,8 @@ namespace Ftp.Internal {
 		public static readonly MethodInfo Secure = typeof(Rebex.Net.Ftp).GetMethod("Secure", new Type[2] { typeof(TlsParameters), typeof(FtpSecureUpgradeType) });
 		public static readonly MethodInfo ClearCommandChannel = typeof(Rebex.Net.Ftp).GetMethod("ClearCommandChannel", new Type[0]);
 		// FtpWebRequest overloaded methods
-		public static readonly MethodInfo GetResponse = typeof(System.Net.FtpWebRequest).GetMethod("GetResponse", new Type[0]);
-		public static readonly MethodInfo GetRequestStream = typeof(System.Net.FtpWebRequest).GetMethod("GetRequestStream", new Type[0]);
+		public static readonly MethodInfo GetResponse = typeof(FtpWebRequest).GetMethod("GetResponse", new Type[0]);
+		public static readonly MethodInfo GetRequestStream = typeof(FtpWebRequest).GetMethod("GetRequestStream", new Type[0]);
 		///ranges
 		public static readonly MethodInfo CalculateLocalChecksumPathBasic = typeof(Rebex.Net.Ftp).GetMethod("CalculateLocalChecksum", new Type[2] { typeof(FtpChecksumType), typeof(string) });
 		public static readonly MethodInfo CalculateLocalChecksumPath = typeof(Rebex.Net.Ftp).GetMethod("CalculateLocalChecksum", new Type[4] { typeof(FtpChecksumType), typeof(string), typeof(int), typeof(long) });

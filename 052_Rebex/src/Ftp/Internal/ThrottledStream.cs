@@ -77,7 +77,7 @@ namespace Ftp.Internal
 		private void SetMaximumSpeed(int value, ThrottleDirection mode)
 		{
 			if (value < 0)
-				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
+				throw ArgumentChecks.CreateArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
 
 			// no limit?
 			if (value == 0 || value == int.MaxValue)

@@ -1,3 +1,4 @@
+using ImapResponseLine = Rebex.Net.ImapResponseLine;
 namespace Rebex.Mail.Imap
 {
 	internal abstract class AbstractImapResponse : ImapResponseBase

@@ -1,3 +1,4 @@
+using ImapResponseLine = Rebex.Net.ImapResponseLine;
 namespace Rebex.Mail.Imap
 {
 	/// <summary>
@@ -14,13 +15,6 @@ namespace Rebex.Mail.Imap
 	/// Written from its callers (AbstractImapResponse.cs, AbstractNoBodyImapResponse.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ImapListenThread
-	{
-	}
-
-	/// <summary>
-	/// Written from its callers (AbstractImapResponse.cs, AbstractNoBodyImapResponse.cs), which only pass it on or return it.
-	/// </summary>
-	internal class ImapResponseLine
 	{
 	}
 

@@ -216,6 +216,20 @@ namespace Rebex.TerminalEmulation
 			MatchedText = matchedText;
 		}
 
+		/// <summary>A match of an event at a place of the screen (the form the match collections build).</summary>
+		internal ScriptMatchInfo(ScriptEvent scriptEvent, System.Drawing.Point position, string matchedText)
+		{
+			Event = scriptEvent;
+			Position = position;
+			MatchedText = matchedText;
+		}
+
+		/// <summary>The event that matched, when the match was built from one.</summary>
+		internal ScriptEvent Event { get; private set; }
+
+		/// <summary>Where on the screen the event matched.</summary>
+		internal System.Drawing.Point Position { get; private set; }
+
 		/// <summary>The text received while waiting (escape sequences stripped).</summary>
 		public string ReceivedData { get; private set; }
 

@@ -1,4 +1,4 @@
-// Written from its callers (052's Licensing.LicenseChecker and LicenseVerifier: ImportParameters, VerifyData, Clear);
+// Written from its callers (052's Licensing.LicenseChecker, and LicenseVerifier, its copy: ImportParameters, VerifyData, Clear);
 // the class stood in no file. The RSA work is handed on to the platform's RSA.
 using System.Security.Cryptography;
 

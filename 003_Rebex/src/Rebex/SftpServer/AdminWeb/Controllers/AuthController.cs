@@ -61,7 +61,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
                     if (!authResult.User.Roles.Contains("webadmin"))
                     {
                         this.ModelState.AddModelError("username", "User does not have webadmin privileges. " +
-                                                                  $"Use 'dorvifen.exe user update {authResult.User.Username} --web-admin enable' to grant admin privileges.");
+                                                                  $"Use 'dorvifen.exe user update {authResult.User.Username} --webadmin true' to grant admin privileges.");
                         return this.BadRequest(this.ModelState);
                     }
 

@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using Rebex.SftpServer.Config;
 using Rebex.SftpServer.Config.YamlConfig;
+using bovsh;
 
 namespace Rebex.SftpServer.AdminWeb.Controllers.Api.QuickSetup {
 	/// <summary>
