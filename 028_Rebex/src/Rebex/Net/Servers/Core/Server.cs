@@ -657,11 +657,19 @@ namespace Rebex.Net.Servers.Core
 			socket.Close();
 			if (channel != null)
 			{
-				if (!channel.VD)
+				try
 				{
-					channel.GD();
+					if (!channel.VD)
+					{
+						channel.GD();
+					}
+					channel.LD(null);
 				}
-				channel.LD(null);
+				catch (Exception ex)
+				{
+					// The client's session has ended already (the relay thread must not end the process).
+					server.QD(LogLevel.Debug, typeof(OZA), id, "Tunnel close failed: {0}", ex.Message);
+				}
 			}
 		}
 	}
