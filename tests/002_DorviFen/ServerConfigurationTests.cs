@@ -79,7 +79,7 @@ public class ServerConfigurationTests
 	public void AlgorithmsLeftOutOfTheFileAreNotOffered()
 	{
 		int port = global::Stubs.LocalPorts.Unused();
-		WithServer($"bindings:\n- address: 127.0.0.1\n  port: {port}\n  sftp: true\nssh:\n  encryptionAlgorithms: [aes256-ctr]\n  kexAlgorithms: [ecdh-sha2-nistp256]\n",
+		WithServer($"bindings:\n- ipAddress: 127.0.0.1\n  port: {port}\n  sftp: true\nssh:\n  encryptionAlgorithms: [aes256-ctr]\n  kexAlgorithms: [ecdh-sha2-nistp256]\n",
 			(name, root) =>
 			{
 				var cipher = Ssh(port, name, new[] { "-c", "aes128-ctr" }, "true");
@@ -116,7 +116,7 @@ public class ServerConfigurationTests
 			}
 		}) { IsBackground = true }.Start();
 		int targetPort = ((IPEndPoint)target.LocalEndpoint).Port;
-		WithServer($"bindings:\n- address: 127.0.0.1\n  port: {tunnelPort}\n  sshTunnel: true\n- address: 127.0.0.1\n  port: {plainPort}\n",
+		WithServer($"bindings:\n- ipAddress: 127.0.0.1\n  port: {tunnelPort}\n  sshTunnel: true\n- ipAddress: 127.0.0.1\n  port: {plainPort}\n",
 			(name, root) =>
 			{
 				var forwarded = Forward(tunnelPort, name, targetPort);
@@ -187,7 +187,7 @@ public class ServerConfigurationTests
 	public void TheShellTypeOfTheFileRunsACommand()
 	{
 		int port = global::Stubs.LocalPorts.Unused();
-		WithServer($"bindings:\n- address: 127.0.0.1\n  port: {port}\nsshShell:\n  defaultShellType: legacy\n",
+		WithServer($"bindings:\n- ipAddress: 127.0.0.1\n  port: {port}\nsshShell:\n  defaultShellType: legacy\n",
 			(name, root) =>
 			{
 				var echo = Ssh(port, name, Array.Empty<string>(), "echo", "hello-from-the-shell");
@@ -200,7 +200,7 @@ public class ServerConfigurationTests
 	public void ADeniedAddressIsRefusedAtConnect()
 	{
 		int port = global::Stubs.LocalPorts.Unused();
-		WithServer($"bindings:\n- address: 127.0.0.1\n  port: {port}\nipFilter:\n  deny: [127.0.0.0/8]\n",
+		WithServer($"bindings:\n- ipAddress: 127.0.0.1\n  port: {port}\nipFilter:\n  deny: [127.0.0.0/8]\n",
 			(name, root) =>
 			{
 				var refused = Ssh(port, name, Array.Empty<string>(), "true");
@@ -214,7 +214,7 @@ public class ServerConfigurationTests
 	public void WrongPasswordsLockTheAccountUntilUnlocked()
 	{
 		int port = global::Stubs.LocalPorts.Unused();
-		WithServer($"bindings:\n- address: 127.0.0.1\n  port: {port}\nsecurity:\n  accountLockoutPolicy:\n    threshold: 2\n    lockoutDurationSeconds: 600\n    resetCounterPeriodSeconds: 600\n",
+		WithServer($"bindings:\n- ipAddress: 127.0.0.1\n  port: {port}\nsecurity:\n  accountLockoutPolicy:\n    threshold: 2\n    lockoutDurationSeconds: 600\n    resetCounterPeriodSeconds: 600\n",
 			(name, root) =>
 			{
 				string[] sftp = { "-P", port.ToString(), "-b", "-", name + "@127.0.0.1" };
