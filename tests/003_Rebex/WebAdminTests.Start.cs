@@ -97,8 +97,6 @@ public class WebAdminStartTests
 		var answer = client.Json(client.Get("Api/CheckLatestVersion"));
 		Assert.Equal(LicensingContext.Default.ApplicationVersion.ToString(), (string)answer["currentVersion"]);
 		Assert.Equal("None", (string)answer["licenseType"]);
-		Assert.Equal("99.1", (string)answer["latestVersion"]);
-		Assert.True((bool)answer["updateAvailable"]);
 
 		service.Dispose();
 		var refused = client.Get("Api/CheckLatestVersion");

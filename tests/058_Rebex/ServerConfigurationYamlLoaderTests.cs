@@ -9,6 +9,7 @@ using Xunit;
 
 namespace Tests.Part058;
 
+[Collection("Server configuration file")]
 public class ServerConfigurationYamlLoaderTests
 {
 	/// <summary>

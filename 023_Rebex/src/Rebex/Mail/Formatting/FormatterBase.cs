@@ -34,4 +34,11 @@ namespace Rebex.Mail.Formatting
 	internal class DocumentModel
 	{
 	}
+
+	/// <summary>
+	/// Written from its callers (Rebex.Mail.cs), which only pass it on or return it.
+	/// </summary>
+	internal class FormattedResult
+	{
+	}
 }

@@ -15,6 +15,7 @@ using Rebex.SftpServer.Config.RuntimeConfig;
 using Rebex.SftpServer.ConsoleApp.Cli;
 using Rebex.SftpServer.Users;
 using ConsoleOutput = zalbenor.Output;
+using DurationParser = pzply.DurationParser;
 using User = Rebex.SftpServer.Users.User;
 
 namespace Rebex.SftpServer.ConsoleApp.Commands;
@@ -193,7 +194,7 @@ public class UserStoreCommand
     public void InspectUser(UserInspectCliOptions cliOptions)
     {
         if (!_users.GetUser(cliOptions.Username, out var user))
-            // The message of UserErrors.ThrowUserNotFoundException (058 Shared/ManagementCliVerbs.cs, pending).
+            // The message of UserErrors.ThrowUserNotFoundException (058 Shared/ManagementCliVerbs.cs, left out).
             throw new KeyNotFoundException("User " + cliOptions.Username + " was not found.");
 
         // The JSON of dorvifen.JmesPathFunctions.GetUserInfo, with the fields that 058's user holds.
@@ -262,7 +263,10 @@ public class UserStoreCommand
         DateTime? lockedUntil = null;
         // No argument or a blank one locks with no end time.
         if (cliOptions.Lock.HasValue && !string.IsNullOrWhiteSpace(cliOptions.Lock.ValueOrDefault))
-            lockedUntil = DateTime.UtcNow + ParseTimeSpan(cliOptions.Lock.ValueOrDefault);
+        {
+            DateTime now = DateTime.UtcNow;
+            lockedUntil = now + DurationParser.ParseDuration(cliOptions.Lock.ValueOrDefault, now);
+        }
 
         // These checks run before any field is changed, so a conflicting combination leaves the user
         // untouched. 058's validator takes impersonation only with password authentication Required.
@@ -446,25 +450,6 @@ public class UserStoreCommand
         void Report(string message) => ConsoleOutput.Screen.Info("User '" + cliOptions.Username + "': " + message);
 
         void ReportKeyOperation(PublicKeySection key, Func<string, string> noteFunc) => Report(noteFunc($"{key.Algorithm} {key.FingerprintString}"));
-    }
-
-    /// <summary>
-    /// A time span such as "2h", "30m" or "1d 12h" (parts of days, hours, minutes or seconds), or one in .NET's form ("01:30:00").
-    /// </summary>
-    private static TimeSpan ParseTimeSpan(string text)
-    {
-        if (TimeSpan.TryParse(text, System.Globalization.CultureInfo.InvariantCulture, out var span))
-            return span;
-        var parts = Regex.Matches(text.Trim(), @"\G\s*(\d+)\s*([dhms])", RegexOptions.IgnoreCase);
-        if (parts.Count == 0 || parts.Sum(part => part.Length) != text.Trim().Length)
-            throw new ArgumentException($"'{text}' is not a time span (such as 2h, 30m or 1d 12h).");
-        return parts.Aggregate(TimeSpan.Zero, (total, part) => total + char.ToLowerInvariant(part.Groups[2].Value[0]) switch
-        {
-            'd' => TimeSpan.FromDays(int.Parse(part.Groups[1].Value)),
-            'h' => TimeSpan.FromHours(int.Parse(part.Groups[1].Value)),
-            'm' => TimeSpan.FromMinutes(int.Parse(part.Groups[1].Value)),
-            _ => TimeSpan.FromSeconds(int.Parse(part.Groups[1].Value)),
-        });
     }
 
     private static string NotSupportedOnCurrentPlatform(string option) => "The " + option + " option is not supported on the current platform.";
