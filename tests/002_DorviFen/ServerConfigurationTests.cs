@@ -94,6 +94,20 @@ public class ServerConfigurationTests
 	}
 
 	[Fact]
+	public void AWeakAlgorithmTheFileListsIsOfferedAndUsed()
+	{
+		int port = global::Stubs.LocalPorts.Unused();
+		WithServer($"bindings:\n- ipAddress: 127.0.0.1\n  port: {port}\n  sftp: true\nssh:\n  kexAlgorithms: [diffie-hellman-group1-sha1]\n  macAlgorithms: [hmac-md5]\n",
+			(name, root) =>
+			{
+				var weak = Client("sftp", "secret", "-v", "-c", "aes128-ctr", "-o", "KexAlgorithms=diffie-hellman-group1-sha1", "-o", "MACs=hmac-md5", "-P", port.ToString(), "-b", "-", name + "@127.0.0.1");
+				Assert.True(weak.ExitCode == 0, weak.Output);
+				Assert.Contains("kex: algorithm: diffie-hellman-group1-sha1", weak.Output);
+				Assert.Contains("MAC: hmac-md5", weak.Output);
+			});
+	}
+
+	[Fact]
 	public void OnlyABindingWithSshTunnelForwardsAPort()
 	{
 		int tunnelPort = global::Stubs.LocalPorts.Unused(), plainPort = global::Stubs.LocalPorts.Unused();

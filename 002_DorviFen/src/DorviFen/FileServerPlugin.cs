@@ -143,18 +143,26 @@ public class FileServerPlugin : IServerPlugin
     }
 
     /// <summary>
-    /// As DorviFenInitiator.InitEncryptionSettings: the configuration's algorithm lists narrow what the server offers
-    /// (a list the file leaves out keeps the defaults); weak algorithms are only warned of.
+    /// As DorviFenInitiator.InitEncryptionSettings: the host key, key exchange and MAC flags are reset to Any before a
+    /// listed set is applied, so the server offers exactly the listed names that it runs; weak algorithms are only
+    /// warned of and stay enabled. A list the file leaves out keeps the defaults. The ciphers keep their default flags
+    /// (AES and 3DES): Any would offer the Twofish, Blowfish and arcfour names that the validator accepts and no cipher
+    /// of the server (OGM) runs.
     /// </summary>
     internal static void InitEncryptionSettings(Rebex.SftpServer.Config.RuntimeConfig.SshConfig config, SshParameters sshParameters)
     {
         WarnOfWeakAlgorithms(config.EncryptionAlgorithms, "encryptionAlgorithms", AlgorithmSuites.Encryption);
         sshParameters.SetEncryptionAlgorithms(config.EncryptionAlgorithms);
         WarnOfWeakAlgorithms(config.HostKeyAlgorithms, "hostKeyAlgorithms", AlgorithmSuites.HostKey);
+        sshParameters.HostKeyAlgorithms = SshHostKeyAlgorithm.Any;
         sshParameters.SetHostKeyAlgorithms(config.HostKeyAlgorithms);
         WarnOfWeakAlgorithms(config.KeyExchangeAlgorithms, "kexAlgorithms", AlgorithmSuites.Kex);
+        if (config.KeyExchangeAlgorithms.Length > 0)
+            sshParameters.KeyExchangeAlgorithms = SshKeyExchangeAlgorithm.Any;
         sshParameters.SetKeyExchangeAlgorithms(config.KeyExchangeAlgorithms);
         WarnOfWeakAlgorithms(config.MacAlgorithms, "macAlgorithms", AlgorithmSuites.Mac);
+        if (config.MacAlgorithms.Length > 0)
+            sshParameters.MacAlgorithms = SshMacAlgorithm.Any;
         sshParameters.SetMacAlgorithms(config.MacAlgorithms);
     }
 
