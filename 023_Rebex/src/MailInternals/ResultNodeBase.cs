@@ -1,3 +1,7 @@
+using NodeBase = Rebex.Mail.Internal.NodeBase;
+using NodeContext = Rebex.Mail.Internal.NodeContext;
+using NodeOptions = Rebex.Mail.Internal.NodeOptions;
+
 namespace MailInternals
 {
     internal abstract class ResultNodeBase : NodeBase

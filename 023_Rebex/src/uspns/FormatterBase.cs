@@ -1,4 +1,5 @@
 using ElementKind = Rebex.Mail.Internal.ElementKind;
+using DocumentModel = Rebex.Mail.Formatting.DocumentModel;
 using FormattingOptions = Rebex.Mail.Formatting.FormattingOptions;
 namespace uspns
 {
@@ -12,12 +13,5 @@ namespace uspns
 		}
 
 		public abstract ElementKind GetKind();
-	}
-
-	/// <summary>
-	/// Written from its callers (KindedFormatterBase.cs), which only pass it on or return it.
-	/// </summary>
-	internal class DocumentModel
-	{
 	}
 }

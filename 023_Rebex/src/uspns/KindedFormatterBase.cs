@@ -1,4 +1,5 @@
 using ElementKind = Rebex.Mail.Internal.ElementKind;
+using DocumentModel = Rebex.Mail.Formatting.DocumentModel;
 using FormattingOptions = Rebex.Mail.Formatting.FormattingOptions;
 namespace uspns
 {

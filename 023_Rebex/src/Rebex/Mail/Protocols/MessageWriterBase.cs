@@ -1,4 +1,5 @@
 using FormattingOptions = Rebex.Mail.Formatting.FormattingOptions;
+using MessageModel = Rebex.Mail.Formatting.MessageModel;
 using Rebex.Mime;
 using Rebex.Mime.Headers;
 

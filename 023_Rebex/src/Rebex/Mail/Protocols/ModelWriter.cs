@@ -1,4 +1,5 @@
 using FormattingOptions = Rebex.Mail.Formatting.FormattingOptions;
+using MessageModel = Rebex.Mail.Formatting.MessageModel;
 namespace Rebex.Mail.Protocols
 {
 	/// <summary>
@@ -15,13 +16,6 @@ namespace Rebex.Mail.Protocols
 	/// Written from its callers (MessageWriterBase.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ContentWriter
-	{
-	}
-
-	/// <summary>
-	/// Written from its callers (MessageWriterBase.cs), which only pass it on or return it.
-	/// </summary>
-	internal class MessageModel
 	{
 	}
 }
