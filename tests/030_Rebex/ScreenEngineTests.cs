@@ -23,6 +23,36 @@ public class ScreenEngineTests
 	}
 
 	[Fact]
+	public void ClearingTheHistoryOnTheAlternateScreenKeepsTheMainScreenForLeaving()
+	{
+		VirtualTerminal terminal = new VirtualTerminal(40, 10);
+		TerminalScreen screen = terminal.Screen;
+		screen.Write("old line\r\n$ ");
+		// what `tput smcup; clear; echo inside-alt; tput rmcup` sends
+		screen.Write("\u001B[?1049h\u001B[H\u001B[2J\u001B[3Jinside-alt\r\n");
+		screen.Write("\u001B[?1049l");
+		Assert.Equal("old line", screen.GetLine(0));
+		Assert.Equal("$", screen.GetLine(1));
+		Assert.Equal(0, terminal.HistoryLength);
+		Assert.DoesNotContain("inside-alt", screen.GetText(true));
+	}
+
+	[Fact]
+	public void ScrollingTheFullScreenUpPutsTheLinesLeavingTheTopIntoTheHistory()
+	{
+		VirtualTerminal terminal = new VirtualTerminal(40, 10);
+		TerminalScreen screen = terminal.Screen;
+		for (int i = 1; i <= 10; i++)
+			screen.Write("line" + i + (i < 10 ? "\r\n" : ""));
+		screen.Write("\u001B[2S");
+		Assert.Equal(2, terminal.HistoryLength);
+		Assert.StartsWith("line1\nline2\nline3\n", screen.GetText(true));
+		Assert.Equal("line10", screen.GetLine(7));
+		Assert.Equal("", screen.GetLine(9));
+		Assert.Equal(9, screen.CursorTop);
+	}
+
+	[Fact]
 	public void TrueColourTakesTheNearestOfThe256ColoursAndReverseSwapsThem()
 	{
 		TerminalScreen screen = new VirtualTerminal(40, 10).Screen;

@@ -1565,7 +1565,9 @@ namespace Rebex.TerminalEmulation
 				if (mode == ClearScreenMode.ClearHistory)
 				{
 					ClearSelection();
-					scrollbackBuffer.Clear();
+					// On the alternate screen the first height lines are the main screen's, which leaving takes back.
+					int keep = screenBufferType == ScreenBufferType.Alternate ? Math.Min(height, scrollbackBuffer.Count) : 0;
+					scrollbackBuffer.RemoveRange(keep, scrollbackBuffer.Count - keep);
 					changed = SetScrollOffset(0);
 				}
 
@@ -1597,8 +1599,8 @@ namespace Rebex.TerminalEmulation
 				if (type == ScreenBufferType.Alternate)
 				{
 					// Entering the alternate screen pushes the main screen lines onto history, and
-					// leaving removes exactly height lines; the two steps must stay paired and
-					// height must not change in between.
+					// leaving removes exactly height lines; clearing the history and a resize keep
+					// them in place.
 					if (scrollbackBuffer.Count < scrollbackBufferSize - 1)
 						changed = true;
 

@@ -1,7 +1,7 @@
 // Written from its callers (TlsStream): what the stream runs on. The protocol is a hand-on to 029's built TlsSocket and
 // its engine (TlsCoreConnection, on .NET's SslStream): no second TLS engine. The transport (a socket, or a stream) is
 // handed to the TlsSocket as its ISocket; the options, the parameters' resolution, the certificate check that raises
-// the stream's ServerCertificateValidation event, the logger and the exception are the members TlsStream calls.
+// the stream's ServerCertificateValidation event and the logger are the members TlsStream calls.
 // The engine tells the parameters' ClientHello receiver of the client's greeting; it does no renegotiation and no
 // client certificates, so the renegotiation event and the client certificate dispatcher are never reached.
 using System;
@@ -16,35 +16,6 @@ using LogWriter = Rebex.ILogWriter;
 
 namespace Rebex
 {
-	/// <summary>
-	/// A TLS error; <see cref="Status"/> tells a timeout from other errors.
-	/// </summary>
-	internal class TlsException : Exception
-	{
-		public TlsException(string message)
-			: base(message)
-		{
-		}
-
-		public TlsException(Exception e)
-			: this(e.Message, e)
-		{
-		}
-
-		public TlsException(string message, Exception inner)
-			: this(message, inner, Net.NetworkSessionExceptionStatus.UnknownError)
-		{
-		}
-
-		public TlsException(string message, Exception inner, Net.NetworkSessionExceptionStatus status)
-			: base(message, inner)
-		{
-			Status = status;
-		}
-
-		public Net.NetworkSessionExceptionStatus Status { get; private set; }
-	}
-
 	internal static class MemUtils
 	{
 		public static BufferSlice<T> AsMemory<T>(T[] buffer, int offset, int count)

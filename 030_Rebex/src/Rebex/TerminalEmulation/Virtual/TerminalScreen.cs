@@ -603,7 +603,17 @@ namespace Rebex.TerminalEmulation
 					}
 					break;
 				case 'S':
-					ScrollUp(regionTop, n);
+					if (regionTop == 0 && regionBottom == rows - 1)
+					{
+						// as xterm, the lines leaving the top of the full screen go to the history, as at a line feed
+						writer.SetCursorPosition(left, regionBottom);
+						for (int i = 0; i < Math.Min(n, rows); i++)
+							pending.Add(new TerminalGlyph('\n'));
+						Flush();
+						writer.SetCursorPosition(left, top);
+					}
+					else
+						ScrollUp(regionTop, n);
 					break;
 				case 'T':
 					ScrollDown(regionTop, n);
