@@ -123,6 +123,53 @@ public class SshTests : IDisposable
 	}
 
 	[Fact]
+	public async Task SixParallelConnectionsThroughOneForwardEachGetTheirWholeAnswer()
+	{
+		// each answer outgrows the server's first window, so window adjustments flow on six channels at once
+		byte[] answer = new byte[300000];
+		new Random(2).NextBytes(answer);
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
+		listener.Start();
+		_ = Task.Run(async () =>
+		{
+			while (true)
+			{
+				var client = await listener.AcceptTcpClientAsync();
+				_ = Task.Run(async () =>
+				{
+					using (client)
+					{
+						var stream = client.GetStream();
+						await stream.ReadExactlyAsync(new byte[4]);
+						await stream.WriteAsync(answer);
+					}
+				});
+			}
+		});
+		try
+		{
+			int localPort = ssh.StartOutgoingTunnel("127.0.0.1", 0, "127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+			var fetches = new Task<byte[]>[6];
+			for (int i = 0; i < fetches.Length; i++)
+				fetches[i] = Task.Run(async () =>
+				{
+					using var tunnel = new TcpClient("127.0.0.1", localPort);
+					var stream = tunnel.GetStream();
+					await stream.WriteAsync(System.Text.Encoding.ASCII.GetBytes("GET\n"));
+					var received = new MemoryStream();
+					await stream.CopyToAsync(received);
+					return received.ToArray();
+				});
+			foreach (byte[] body in await Task.WhenAll(fetches).WaitAsync(TimeSpan.FromSeconds(20)))
+				Assert.Equal(answer, body);
+		}
+		finally
+		{
+			listener.Stop();
+		}
+	}
+
+	[Fact]
 	public async Task ASocks5ClientReachesAListenerThroughTheServer()
 	{
 		var echo = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());

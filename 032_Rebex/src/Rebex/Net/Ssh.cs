@@ -348,9 +348,14 @@ namespace Rebex.Net
 			try
 			{
 				SshChannel channel = session.OpenTcpIp(remoteHost, remotePort);
+				// made outside the lock: its first receive may forward data at once and wait for the server's window,
+				// while the session's receiving thread takes the lock to remove a tunnel that has ended
+				SshTunnelChannel tunnel = new SshTunnelChannel(this, socket, channel);
 				lock (tunnelChannels)
 				{
-					tunnelChannels.Add(new SshTunnelChannel(this, socket, channel));
+					// a tunnel that ended already has been removed (or was never there)
+					if (channel.State == SshChannelState.Open)
+						tunnelChannels.Add(tunnel);
 				}
 			}
 			catch (Exception ex)

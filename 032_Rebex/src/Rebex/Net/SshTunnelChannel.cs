@@ -47,8 +47,16 @@ namespace Rebex.Net
 			_channel.ExtendedDataReceived += ReceivedChannelData;
 			_socket.BeginReceive(_outgoing, 0, _outgoing.Length, SocketFlags.None, ReceivedSocketData, null);
 
-			// Flushes any data already buffered on the channel before the first event comes in.
-			Send();
+			// Flushes any data already buffered on the channel before the first event comes in, unless an event
+			// has started sending already.
+			lock (_sync)
+			{
+				if (!_sending)
+				{
+					_sending = true;
+					Send();
+				}
+			}
 		}
 
 		/// <summary>

@@ -216,6 +216,9 @@ namespace Rebex.Net
 				throw new InvalidOperationException(SshStrings.CannotConnect);
 
 			Socket s = new Socket(SocketType.Stream, ProtocolType.Tcp);
+			// each packet goes out at once: with a small server window, one held back for the server's delayed
+			// acknowledgement stalls the channel for some 40 ms each time
+			s.NoDelay = true;
 			try
 			{
 				s.Connect(serverName, serverPort);

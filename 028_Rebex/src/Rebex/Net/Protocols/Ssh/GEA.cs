@@ -326,12 +326,13 @@ namespace Rebex.Net.Protocols.Ssh
                     sendout = (int)Math.Min(Math.Min((long)maximumPacketSize, (long)count), remoteWindowSize);
                 }
 
-                // The window is reduced inside the packet lock, not the state lock.
+                // The window is reduced inside the packet lock, not the state lock, and atomically: the receiving
+                // thread adds the peer's window adjustments meanwhile.
                 lock (this.packet)
                 {
                     packet.Set(channel, buffer, offset, sendout);
                     manager.TA(this.packet);
-                    remoteWindowSize -= sendout;
+                    System.Threading.Interlocked.Add(ref remoteWindowSize, -sendout);
                 }
 
                 written += sendout;
@@ -571,9 +572,7 @@ namespace Rebex.Net.Protocols.Ssh
                     uint incoming = from.TD();
                     // The window is tracked as a long so that an adjust pushing it past the uint
                     // range can be detected instead of wrapping.
-                    remoteWindowSize += incoming;
-
-                    if (remoteWindowSize > uint.MaxValue)
+                    if (System.Threading.Interlocked.Add(ref remoteWindowSize, incoming) > uint.MaxValue)
                     {
                         throw new AFM(true, ODM.D, "Remote window size overflow.");
                     }
