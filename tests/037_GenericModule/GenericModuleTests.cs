@@ -70,6 +70,9 @@ public sealed class GenericModuleTests : IDisposable
 	public void Dispose()
 	{
 		module?.app.Kill();
+		// the process's exit is handled before the app (and its process) is disposed
+		if (module != null)
+			WaitFor(() => module.app.State == ApplicationState.Stopped, "the kill");
 		module?.app.Dispose();
 		Directory.Delete(instance, true);
 	}
