@@ -64,4 +64,25 @@ public class ScreenEngineTests
 		Assert.Equal(244, b.ForeColor);
 		Assert.Equal(196, b.BackColor);
 	}
+
+	[Fact]
+	public void DeletingOrScrollingMoreThanHalfTheRowsBlanksEveryRowThatComesIn()
+	{
+		TerminalScreen screen = new VirtualTerminal(20, 8).Screen;
+		screen.Write("R1\r\nR2\r\nR3\r\nR4\r\nR5\r\nR6\r\nR7\r\nR8");
+		screen.Write("\u001B[3H\u001B[4M");
+		Assert.Equal("R1\nR2\nR7\nR8\n\n\n\n", screen.GetText());
+		screen.Write("\u001B[5T");
+		Assert.Equal("\n\n\n\n\nR1\nR2\nR7", screen.GetText());
+	}
+
+	[Fact]
+	public void DeletingOrInsertingMoreThanHalfTheCharactersBlanksEveryCellThatComesIn()
+	{
+		TerminalScreen screen = new VirtualTerminal(20, 4).Screen;
+		screen.Write("abcdefghijklmnopqrst\r\u001B[15P");
+		Assert.Equal("pqrst", screen.GetLine(0));
+		screen.Write("\r\nabcdefghijklmnopqrst\r\u001B[15@");
+		Assert.Equal("               abcde", screen.GetLine(1));
+	}
 }

@@ -437,8 +437,7 @@ namespace Rebex.TerminalEmulation
 			count = Math.Min(count, rows);
 			if (count < rows)
 				writer.CopyBlock(0, first, engine.Width, rows - count, 0, first + count);
-			else
-				writer.FillBlock(0, first, engine.Width, rows);
+			writer.FillBlock(0, first, engine.Width, count);
 		}
 
 		/// <summary>Moves the rows below first up to first, up to the bottom of the scroll region; blank rows come in at the bottom.</summary>
@@ -450,8 +449,7 @@ namespace Rebex.TerminalEmulation
 			count = Math.Min(count, rows);
 			if (count < rows)
 				writer.CopyBlock(0, first + count, engine.Width, rows - count, 0, first);
-			else
-				writer.FillBlock(0, first, engine.Width, rows);
+			writer.FillBlock(0, first + rows - count, engine.Width, count);
 		}
 
 		private void SaveCursor()
@@ -582,14 +580,12 @@ namespace Rebex.TerminalEmulation
 				case '@':
 					if (n < columns - left)
 						writer.CopyBlock(left, top, columns - left - n, 1, left + n, top);
-					else
-						writer.FillBlock(left, top, columns - left, 1);
+					writer.FillBlock(left, top, Math.Min(n, columns - left), 1);
 					break;
 				case 'P':
 					if (n < columns - left)
 						writer.CopyBlock(left + n, top, columns - left - n, 1, left, top);
-					else
-						writer.FillBlock(left, top, columns - left, 1);
+					writer.FillBlock(Math.Max(left, columns - n), top, Math.Min(n, columns - left), 1);
 					break;
 				case 'L':
 				case 'M':
