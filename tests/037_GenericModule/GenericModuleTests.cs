@@ -74,7 +74,10 @@ public sealed class GenericModuleTests : IDisposable
 		if (module != null)
 			WaitFor(() => module.app.State == ApplicationState.Stopped, "the kill");
 		module?.app.Dispose();
-		Directory.Delete(instance, true);
+		// the module may still be writing the game's config files back after a task has ended
+		for (int i = 0; ; i++)
+			try { Directory.Delete(instance, true); break; }
+			catch (IOException) when (i < 50) { Thread.Sleep(100); }
 	}
 
 	private static void WriteScript(string path, string text)
