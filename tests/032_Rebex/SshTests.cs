@@ -170,6 +170,37 @@ public class SshTests : IDisposable
 	}
 
 	[Fact]
+	public async Task UploadsThroughAForwardClosedAtOnceReachTheTargetWhole()
+	{
+		// the client ends each tunnel with a channel close right after the last byte, with no end of file first;
+		// ten uploads, as one loses its tail only in about half the runs when the server resets the target
+		byte[] upload = new byte[1 << 20];
+		var sink = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
+		sink.Start();
+		try
+		{
+			int localPort = ssh.StartOutgoingTunnel("127.0.0.1", 0, "127.0.0.1", ((IPEndPoint)sink.LocalEndpoint).Port);
+			for (int i = 0; i < 10; i++)
+			{
+				var received = Task.Run(async () =>
+				{
+					using var target = await sink.AcceptTcpClientAsync();
+					var body = new MemoryStream();
+					try { await target.GetStream().CopyToAsync(body); } catch (IOException) { }
+					return body.Length;
+				});
+				using (var tunnel = new TcpClient("127.0.0.1", localPort))
+					await tunnel.GetStream().WriteAsync(upload);
+				Assert.Equal(upload.Length, await received.WaitAsync(TimeSpan.FromSeconds(30)));
+			}
+		}
+		finally
+		{
+			sink.Stop();
+		}
+	}
+
+	[Fact]
 	public async Task ASocks5ClientReachesAListenerThroughTheServer()
 	{
 		var echo = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());

@@ -610,6 +610,8 @@ namespace Rebex.Net.Servers.Core
 
 		void BZA.EF()
 		{
+			// an end of file first: closing with the relay blocked in Receive resets, losing what waits to be sent
+			((BZA)this).ZF();
 			Close();
 		}
 
