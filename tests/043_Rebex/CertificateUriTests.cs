@@ -25,7 +25,7 @@ public class CertificateUriTests : IDisposable
 	public void FileUrisAreParsedWithKeyAndPassword()
 	{
 		var uri = CertificateUri.Parse("server.crt;Key=keys/server.key;pwd=s3cret", new CertificateUriParameters { BaseDirectory = folder });
-		Assert.Equal(CertificateLocationType.File, uri.LocationType);
+		Assert.Equal(LocationType.FileSystem, uri.LocationType);
 		Assert.Equal(Path.Combine(folder, "server.crt"), uri.Location);
 		Assert.Equal(Path.Combine(folder, "keys", "server.key"), uri.KeyPath);
 		Assert.Equal("s3cret", uri.Password);
@@ -37,7 +37,7 @@ public class CertificateUriTests : IDisposable
 	public void StoreUrisAreParsed()
 	{
 		var uri = CertificateUri.Parse("cert:CurrentUser/My/www.example.com;CA=Example CA;Root=Example Root");
-		Assert.Equal(CertificateLocationType.CertStore, uri.LocationType);
+		Assert.Equal(LocationType.CertificateStore, uri.LocationType);
 		Assert.Equal(CertificateStoreLocation.CurrentUser, uri.StoreLocation);
 		Assert.Equal("My", uri.StoreName);
 		Assert.Equal("www.example.com", uri.Subject);
@@ -46,13 +46,13 @@ public class CertificateUriTests : IDisposable
 	}
 
 	[Theory]
-	[InlineData("", CertificateUriError.InvalidUri)]
-	[InlineData("a.pfx;password=\"unclosed", CertificateUriError.InvalidUri)]
-	[InlineData("a.pfx;key=one.key;Key=two.key", CertificateUriError.DuplicateParameter)]
-	[InlineData("a.pfx;thumbprint=00", CertificateUriError.UnknownParameter)]
-	[InlineData("cert:Nowhere/My/host", CertificateUriError.InvalidStoreLocation)]
-	[InlineData("cert:CurrentUser/My", CertificateUriError.InvalidUri)]
-	public void MalformedUrisAreRefusedWithTheirError(string text, CertificateUriError error)
+	[InlineData("", CertificateError.UnparsableUri)]
+	[InlineData("a.pfx;password=\"unclosed", CertificateError.UnparsableUri)]
+	[InlineData("a.pfx;key=one.key;Key=two.key", CertificateError.UriContainsDuplicateParameters)]
+	[InlineData("a.pfx;thumbprint=00", CertificateError.UriContainsNotAllowedParameters)]
+	[InlineData("cert:Nowhere/My/host", CertificateError.InvalidStoreLocation)]
+	[InlineData("cert:CurrentUser/My", CertificateError.UnparsableUri)]
+	public void MalformedUrisAreRefusedWithTheirError(string text, CertificateError error)
 	{
 		var ex = Assert.Throws<CertificateUriException>(() => CertificateUri.Parse(text));
 		Assert.Equal(error, ex.Error);
@@ -68,7 +68,7 @@ public class CertificateUriTests : IDisposable
 		Assert.Equal(folder, CertificateUri.Parse("${CERTS}/a.pfx;password=$CERTS", parameters).Password);
 
 		var ex = Assert.Throws<CertificateUriException>(() => CertificateUri.Parse("${HOME}/a.pfx", parameters));
-		Assert.Equal(CertificateUriError.InvalidUri, ex.Error);
+		Assert.Equal(CertificateError.UnparsableUri, ex.Error);
 		Assert.Equal(ParameterStringParser.ParseError.UnknownVariable, ex.ParseError);
 	}
 
@@ -90,7 +90,7 @@ public class CertificateUriTests : IDisposable
 
 		Assert.False(CertificateUri.Parse(path + ";password=wrong").TryLoad(out CertificateChain none, out CertificateLoadResult result));
 		Assert.Null(none);
-		Assert.Equal(CertificateUriError.CertificateLoadFailed, result.Error);
+		Assert.Equal(CertificateError.CerificateLoadFailed, result.Error);
 	}
 
 	[Fact]
@@ -105,7 +105,7 @@ public class CertificateUriTests : IDisposable
 		Assert.False(chain.LeafCertificate.xpxvs());
 
 		var ex = Assert.Throws<CertificateUriException>(() => CertificateUri.Parse(path).Load(new CertificateUriParameters { RequirePrivateKey = true }));
-		Assert.Equal(CertificateUriError.PrivateKeyMissing, ex.Error);
-		Assert.Equal(CertificateUriError.CertificateNotFound, Assert.Throws<CertificateUriException>(() => CertificateUri.Parse(path + ".missing").Load()).Error);
+		Assert.Equal(CertificateError.NoPrivateKey, ex.Error);
+		Assert.Equal(CertificateError.CertificateNotFound, Assert.Throws<CertificateUriException>(() => CertificateUri.Parse(path + ".missing").Load()).Error);
 	}
 }

@@ -48,7 +48,7 @@ namespace Rebex.CertManager
 		/// Gets the certificate location type (certificate store or a file).
 		/// </summary>
 		/// <value>The certificate location type (certificate store or a file).</value>
-		public CertificateLocationType LocationType
+		public LocationType LocationType
 		{
 			get
 			{
@@ -179,7 +179,7 @@ namespace Rebex.CertManager
 		private readonly Dictionary<string, string> parameters;
 		private readonly string originalString;
 		private readonly string originalLocation;
-		private readonly CertificateLocationType locationType;
+		private readonly LocationType locationType;
 		private readonly string location;
 		private readonly string keyPath;
 		private readonly string password;
@@ -213,7 +213,7 @@ namespace Rebex.CertManager
 			string[] knownNames;
 			if (this.OriginalLocation.StartsWithIgnoreCase(CertStorePrefix))
 			{
-				this.locationType = CertificateLocationType.CertStore;
+				this.locationType = LocationType.CertificateStore;
 				this.location = this.OriginalLocation.Substring(CertStorePrefix.Length);
 				ValueTuple<CertificateStoreLocation, string, string> storePath = CertificateStorePath.Parse(this.Location);
 				this.storeLocation = storePath.Item1;
@@ -222,7 +222,7 @@ namespace Rebex.CertManager
 			}
 			else
 			{
-				this.locationType = CertificateLocationType.File;
+				this.locationType = LocationType.FileSystem;
 				if (string.IsNullOrEmpty(baseDirectory))
 				{
 					this.location = Path.GetFullPath(this.OriginalLocation);
@@ -237,7 +237,7 @@ namespace Rebex.CertManager
 			// Store locators accept only Thumbprint, CA and Root, and file locators accept only
 			// Key, Password and pwd. The fields below are still set for either kind, but a name
 			// outside its kind's list also goes into OtherParameters.
-			knownNames = ((this.LocationType == CertificateLocationType.CertStore) ? StoreParameterNames : FileParameterNames);
+			knownNames = ((this.LocationType == LocationType.CertificateStore) ? StoreParameterNames : FileParameterNames);
 			for (int i = 1; i < parameterList.Count; i++)
 			{
 				string name = parameterList[i].Name;
@@ -309,7 +309,7 @@ namespace Rebex.CertManager
 		/// <param name="parameters">Parameters used to influence certificate URI parsing.</param>
 		/// <returns>Parsed certificate URI.</returns>
 		/// <exception cref="ArgumentNullException">uri is <c>null</c>.</exception>
-		/// <exception cref="CertificateUriException">Failed to parse the URI string. Corresponding <see cref="CertificateUriError" /> value is in <see cref="CertificateUriException.Error" />.</exception>
+		/// <exception cref="CertificateUriException">Failed to parse the URI string. Corresponding <see cref="CertificateError" /> value is in <see cref="CertificateUriException.Error" />.</exception>
 		public static CertificateUri Parse(string uri, CertificateUriParameters parameters = null)
 		{
 			if (uri == null)
@@ -319,8 +319,8 @@ namespace Rebex.CertManager
 			CertificateUri result;
 			ParameterStringParser.ParseError parseError;
 			int? errorPosition;
-			CertificateUriError error = CertificateUri.TryParseCore(uri, parameters, out result, out parseError, out errorPosition);
-			if (error != CertificateUriError.None)
+			CertificateError error = CertificateUri.TryParseCore(uri, parameters, out result, out parseError, out errorPosition);
+			if (error != CertificateError.None)
 			{
 				throw new CertificateUriException(uri, error, null, parseError, errorPosition);
 			}
@@ -345,7 +345,7 @@ namespace Rebex.CertManager
 				int? errorPosition;
 				// Any exception, including one from the variable resolver, turns into false with a
 				// null result.
-				return CertificateUri.TryParseCore(uri, parameters, out result, out parseError, out errorPosition) == CertificateUriError.None;
+				return CertificateUri.TryParseCore(uri, parameters, out result, out parseError, out errorPosition) == CertificateError.None;
 			}
 			catch
 			{
@@ -355,27 +355,27 @@ namespace Rebex.CertManager
 		}
 
 		[SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
-		private static CertificateUriError TryParseCore(string uri, CertificateUriParameters parameters, out CertificateUri result, out ParameterStringParser.ParseError parseError, out int? errorPosition)
+		private static CertificateError TryParseCore(string uri, CertificateUriParameters parameters, out CertificateUri result, out ParameterStringParser.ParseError parseError, out int? errorPosition)
 		{
 			result = null;
 			parseError = ParameterStringParser.ParseError.None;
 			errorPosition = null;
 			if (uri == null)
 			{
-				return CertificateUriError.InvalidUri;
+				return CertificateError.UnparsableUri;
 			}
 			// Passing true here makes parts[0] the location with an empty name, and every later
 			// part a named parameter.
 			CertificateUriParameterList parts = ParameterStringParser.Parse(uri, out parseError, out errorPosition, true, parameters != null && parameters.UseUriRules, (parameters != null) ? parameters.ResolveVariable : null);
 			if (parseError != ParameterStringParser.ParseError.None || parts == null || parts.Count == 0)
 			{
-				return CertificateUriError.InvalidUri;
+				return CertificateError.UnparsableUri;
 			}
 			// A location that is empty or only whitespace is rejected. A nonempty name on part 0
 			// can only come from outside the empty-pairs path.
 			if (parts[0].Name != string.Empty || string.IsNullOrWhiteSpace(parts[0].Value))
 			{
-				return CertificateUriError.InvalidUri;
+				return CertificateError.UnparsableUri;
 			}
 			// Parameter names are compared ignoring case, so "Key" and "key" together count as a
 			// duplicate. The indexer lookups ignore case too.
@@ -384,22 +384,22 @@ namespace Rebex.CertManager
 			{
 				if (values.ContainsKey(parts[i].Name))
 				{
-					return CertificateUriError.DuplicateParameter;
+					return CertificateError.UriContainsDuplicateParameters;
 				}
 				values.Add(parts[i].Name, parts[i].Value);
 			}
 			CertificateUri certificateUri = new CertificateUri(uri, parts, values, (parameters != null) ? parameters.BaseDirectory : null);
-			if (certificateUri.LocationType == CertificateLocationType.CertStore)
+			if (certificateUri.LocationType == LocationType.CertificateStore)
 			{
 				// The default store location value is treated as "not parsed", so a store locator
 				// must name an actual location.
 				if (certificateUri.StoreLocation == default(CertificateStoreLocation))
 				{
-					return CertificateUriError.InvalidStoreLocation;
+					return CertificateError.InvalidStoreLocation;
 				}
 				if (string.IsNullOrEmpty(certificateUri.Subject))
 				{
-					return CertificateUriError.InvalidUri;
+					return CertificateError.UnparsableUri;
 				}
 			}
 			// Unknown parameters are checked against the defaults when no parameters are passed,
@@ -407,10 +407,10 @@ namespace Rebex.CertManager
 			parameters = (parameters ?? CertificateUriParameters.Default);
 			if (!parameters.AllowUnknownParameters && certificateUri.OtherParameters.Count > 0)
 			{
-				return CertificateUriError.UnknownParameter;
+				return CertificateError.UriContainsNotAllowedParameters;
 			}
 			result = certificateUri;
-			return CertificateUriError.None;
+			return CertificateError.None;
 		}
 
 		/// <summary>
@@ -419,7 +419,7 @@ namespace Rebex.CertManager
 		/// <param name="parameters">Parameters used to influence certificate loading.</param>
 		/// <returns>Loaded certificate.</returns>
 		/// <exception cref="ArgumentNullException"><paramref name="parameters" /> contains one or more <c>null</c> values that cannot be <c>null</c>.</exception>
-		/// <exception cref="CertificateUriException">Failed to load the certificate. Corresponding <see cref="CertificateUriError" /> value is in <see cref="CertificateUriException.Error" />.</exception>
+		/// <exception cref="CertificateUriException">Failed to load the certificate. Corresponding <see cref="CertificateError" /> value is in <see cref="CertificateUriException.Error" />.</exception>
 		[SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
 		public CertificateChain Load(CertificateUriParameters parameters = null)
 		{
@@ -431,7 +431,7 @@ namespace Rebex.CertManager
 		/// </summary>
 		/// <param name="selectMethod">Method that selects a certificate from the list. The parameter is required only for certstore URIs.</param>
 		/// <returns>Loaded certificate.</returns>
-		/// <exception cref="CertificateUriException">Failed to load the certificate. Corresponding <see cref="CertificateUriError" /> value is in <see cref="CertificateUriException.Error" />.</exception>
+		/// <exception cref="CertificateUriException">Failed to load the certificate. Corresponding <see cref="CertificateError" /> value is in <see cref="CertificateUriException.Error" />.</exception>
 		[SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes")]
 		public CertificateChain Load(CertificateSelectMethod selectMethod)
 		{
@@ -442,7 +442,7 @@ namespace Rebex.CertManager
 		internal CertificateChain LoadCore(CertificateUriParameters parameters, CertificateSelectMethod selectMethod)
 		{
 			CertificateLoadOperation operation = this.LoadCertificate(parameters, selectMethod);
-			if (operation.Error != CertificateUriError.None)
+			if (operation.Error != CertificateError.None)
 			{
 				throw new CertificateUriException(this.OriginalString, operation.Error, operation.InnerException, ParameterStringParser.ParseError.None, null);
 			}
@@ -459,7 +459,7 @@ namespace Rebex.CertManager
 		/// <exception cref="ArgumentNullException"><paramref name="parameters" /> contains one or more <c>null</c> values that cannot be <c>null</c>.</exception>
 		public bool TryLoad(out CertificateChain certificate, CertificateUriParameters parameters = null)
 		{
-			return this.TryLoadCore(out certificate, parameters, null).Error == CertificateUriError.None;
+			return this.TryLoadCore(out certificate, parameters, null).Error == CertificateError.None;
 		}
 
 		/// <summary>
@@ -471,7 +471,7 @@ namespace Rebex.CertManager
 		/// Failure reason can be determined using the <see cref="TryLoad(out CertificateChain, out CertificateLoadResult, CertificateUriParameters)" /> method.</returns>
 		public bool TryLoad(out CertificateChain certificate, CertificateSelectMethod selectMethod)
 		{
-			return this.TryLoadCore(out certificate, null, selectMethod).Error == CertificateUriError.None;
+			return this.TryLoadCore(out certificate, null, selectMethod).Error == CertificateError.None;
 		}
 
 		/// <summary>
@@ -487,7 +487,7 @@ namespace Rebex.CertManager
 		{
 			CertificateLoadResult result;
 			error = (result = this.TryLoadCore(out certificate, parameters, null));
-			return result.Error == CertificateUriError.None;
+			return result.Error == CertificateError.None;
 		}
 
 		[SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
@@ -496,7 +496,7 @@ namespace Rebex.CertManager
 			try
 			{
 				CertificateLoadOperation operation = this.LoadCertificate(parameters, selectMethod);
-				if (operation.Error == CertificateUriError.None)
+				if (operation.Error == CertificateError.None)
 				{
 					certificate = operation.Certificate;
 					return default(CertificateLoadResult);
@@ -507,13 +507,13 @@ namespace Rebex.CertManager
 			catch (Exception value)
 			{
 				certificate = null;
-				return new CertificateLoadResult(this.OriginalString, CertificateUriError.UnexpectedError, value);
+				return new CertificateLoadResult(this.OriginalString, CertificateError.Other, value);
 			}
 		}
 
 		internal CertificateLoadOperation LoadCertificate(CertificateUriParameters parameters, CertificateSelectMethod selectMethod)
 		{
-			if (this.LocationType == CertificateLocationType.CertStore)
+			if (this.LocationType == LocationType.CertificateStore)
 			{
 				return this.LoadFromStore(parameters ?? CertificateUriParameters.Default, selectMethod);
 			}
@@ -585,7 +585,7 @@ namespace Rebex.CertManager
 				}
 				catch (Exception value)
 				{
-					return new CertificateLoadOperation(CertificateUriError.StoreOpenFailed, value);
+					return new CertificateLoadOperation(CertificateError.CannotOpenStore, value);
 				}
 				Certificate[] certificates;
 				try
@@ -594,7 +594,7 @@ namespace Rebex.CertManager
 				}
 				catch (Exception value2)
 				{
-					return new CertificateLoadOperation(CertificateUriError.StoreReadFailed, value2);
+					return new CertificateLoadOperation(CertificateError.CannotSearchInStore, value2);
 				}
 				Exception matchError = null;
 				List<Certificate> matches = new List<Certificate>();
@@ -664,9 +664,9 @@ namespace Rebex.CertManager
 				{
 					if (matchError != null)
 					{
-						return new CertificateLoadOperation(CertificateUriError.CertificateMatchFailed, matchError);
+						return new CertificateLoadOperation(CertificateError.CertificateCorruptedOrUnsupported, matchError);
 					}
-					return new CertificateLoadOperation(CertificateUriError.CertificateNotFound, null);
+					return new CertificateLoadOperation(CertificateError.CertificateNotFound, null);
 				}
 				else
 				{
@@ -684,7 +684,7 @@ namespace Rebex.CertManager
 						}
 						if (matches.Count == 0)
 						{
-							return new CertificateLoadOperation(CertificateUriError.PrivateKeyMissing, null);
+							return new CertificateLoadOperation(CertificateError.NoPrivateKey, null);
 						}
 					}
 					Exception buildError = null;
@@ -711,7 +711,7 @@ namespace Rebex.CertManager
 					}
 					if (chains.Count == 0)
 					{
-						return new CertificateLoadOperation(CertificateUriError.ChainBuildFailed, buildError);
+						return new CertificateLoadOperation(CertificateError.CannotBuildChain, buildError);
 					}
 					if (!string.IsNullOrEmpty(this.RootThumbprint))
 					{
@@ -728,7 +728,7 @@ namespace Rebex.CertManager
 					}
 					if (chains.Count == 0)
 					{
-						return new CertificateLoadOperation(CertificateUriError.CertificateNotFound, null);
+						return new CertificateLoadOperation(CertificateError.CertificateNotFound, null);
 					}
 					// The explicit selectMethod takes precedence over the parameters' one, which
 					// takes precedence over the default. The chains that were not selected are not
@@ -736,15 +736,15 @@ namespace Rebex.CertManager
 					CertificateChain selected = (selectMethod ?? parameters.SelectMethod ?? CertificateUri.DefaultSelectMethod).Invoke(this, chains);
 					if (selected == null)
 					{
-						return new CertificateLoadOperation(CertificateUriError.CertificateNotFound, null);
+						return new CertificateLoadOperation(CertificateError.CertificateNotFound, null);
 					}
 					if (selected.LeafCertificate == null)
 					{
-						return new CertificateLoadOperation(CertificateUriError.NoLeafCertificate, null);
+						return new CertificateLoadOperation(CertificateError.EmptyChain, null);
 					}
 					if (parameters.RequirePrivateKey && !selected.LeafCertificate.xpxvs())
 					{
-						return new CertificateLoadOperation(CertificateUriError.PrivateKeyMissing, null);
+						return new CertificateLoadOperation(CertificateError.NoPrivateKey, null);
 					}
 					return new CertificateLoadOperation(selected);
 				}
@@ -769,7 +769,7 @@ namespace Rebex.CertManager
 			{
 				if (!File.Exists(this.Location))
 				{
-					result = new CertificateLoadOperation(CertificateUriError.CertificateNotFound, null);
+					result = new CertificateLoadOperation(CertificateError.CertificateNotFound, null);
 				}
 				else
 				{
@@ -781,11 +781,11 @@ namespace Rebex.CertManager
 					}
 					catch (Exception value)
 					{
-						return new CertificateLoadOperation(CertificateUriError.CertificateLoadFailed, value);
+						return new CertificateLoadOperation(CertificateError.CerificateLoadFailed, value);
 					}
 					if (chain.LeafCertificate == null)
 					{
-						result = new CertificateLoadOperation(CertificateUriError.NoLeafCertificate, null);
+						result = new CertificateLoadOperation(CertificateError.EmptyChain, null);
 					}
 					else
 					{
@@ -793,7 +793,7 @@ namespace Rebex.CertManager
 						{
 							if (!File.Exists(this.KeyPath))
 							{
-								return new CertificateLoadOperation(CertificateUriError.KeyFileNotFound, null);
+								return new CertificateLoadOperation(CertificateError.KeyNotFound, null);
 							}
 							try
 							{
@@ -805,12 +805,12 @@ namespace Rebex.CertManager
 							}
 							catch (Exception value2)
 							{
-								return new CertificateLoadOperation(CertificateUriError.KeyLoadFailed, value2);
+								return new CertificateLoadOperation(CertificateError.KeyLoadFailed, value2);
 							}
 						}
 						if (parameters.RequirePrivateKey && !chain.LeafCertificate.xpxvs())
 						{
-							result = new CertificateLoadOperation(CertificateUriError.PrivateKeyMissing, null);
+							result = new CertificateLoadOperation(CertificateError.NoPrivateKey, null);
 						}
 						else
 						{
@@ -822,7 +822,7 @@ namespace Rebex.CertManager
 								});
 							if (selected == null)
 							{
-								result = new CertificateLoadOperation(CertificateUriError.CertificateNotFound, null);
+								result = new CertificateLoadOperation(CertificateError.CertificateNotFound, null);
 							}
 							else
 							{
@@ -1165,7 +1165,7 @@ namespace Rebex.CertManager
 		/// <summary>
 		/// Operation error.
 		/// </summary>
-		public CertificateUriError Error;
+		public CertificateError Error;
 
 		/// <summary>
 		/// Inner exception.
@@ -1182,7 +1182,7 @@ namespace Rebex.CertManager
 		/// </summary>
 		/// <param name="error">The operation error.</param>
 		/// <param name="innerException">Inner exception.</param>
-		public CertificateLoadOperation(CertificateUriError error, Exception innerException = null) : this(error, innerException, null)
+		public CertificateLoadOperation(CertificateError error, Exception innerException = null) : this(error, innerException, null)
 		{
 		}
 
@@ -1190,11 +1190,11 @@ namespace Rebex.CertManager
 		/// Initializes a new instance of the <see cref="CertificateLoadOperation" /> structure.
 		/// </summary>
 		/// <param name="certificate">Loaded certificate.</param>
-		public CertificateLoadOperation(CertificateChain certificate) : this(CertificateUriError.None, null, certificate)
+		public CertificateLoadOperation(CertificateChain certificate) : this(CertificateError.None, null, certificate)
 		{
 		}
 
-		private CertificateLoadOperation(CertificateUriError error, Exception innerException, CertificateChain certificate)
+		private CertificateLoadOperation(CertificateError error, Exception innerException, CertificateChain certificate)
 		{
 			this.Error = error;
 			this.InnerException = innerException;

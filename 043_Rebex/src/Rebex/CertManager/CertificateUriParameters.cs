@@ -1,43 +1,11 @@
 // Written from their callers (CertificateUri, CertificateUriSource and ParameterStringParser in CertificateUri.cs): the
-// errors, the parsing and loading parameters, the exception and the delegates of certificate URIs.
+// parsing and loading parameters, the exception and the delegates of certificate URIs.
 using System;
 using System.Collections.Generic;
 using Rebex.Security.Certificates;
 
 namespace Rebex.CertManager
 {
-	/// <summary>
-	/// Why a certificate URI could not be parsed or its certificate loaded.
-	/// </summary>
-	public enum CertificateUriError
-	{
-		None,
-		InvalidUri,
-		DuplicateParameter,
-		InvalidStoreLocation,
-		UnknownParameter,
-		CertificateNotFound,
-		CertificateLoadFailed,
-		NoLeafCertificate,
-		KeyFileNotFound,
-		KeyLoadFailed,
-		PrivateKeyMissing,
-		StoreOpenFailed,
-		StoreReadFailed,
-		CertificateMatchFailed,
-		ChainBuildFailed,
-		UnexpectedError,
-	}
-
-	/// <summary>
-	/// Where a certificate URI points: a file, or a certificate store ("cert:" URIs).
-	/// </summary>
-	public enum CertificateLocationType
-	{
-		File,
-		CertStore,
-	}
-
 	/// <summary>
 	/// Selects the certificate to use from the chains that match a URI.
 	/// </summary>
@@ -102,7 +70,7 @@ namespace Rebex.CertManager
 	/// </summary>
 	public struct CertificateLoadResult
 	{
-		public CertificateLoadResult(string uri, CertificateUriError error, Exception exception)
+		public CertificateLoadResult(string uri, CertificateError error, Exception exception)
 		{
 			Uri = uri;
 			Error = error;
@@ -111,7 +79,7 @@ namespace Rebex.CertManager
 
 		public string Uri { get; }
 
-		public CertificateUriError Error { get; }
+		public CertificateError Error { get; }
 
 		public Exception Exception { get; }
 	}
@@ -121,7 +89,7 @@ namespace Rebex.CertManager
 	/// </summary>
 	public class CertificateUriException : Exception
 	{
-		public CertificateUriException(string uri, CertificateUriError error, Exception innerException, ParameterStringParser.ParseError parseError, int? errorPosition)
+		public CertificateUriException(string uri, CertificateError error, Exception innerException, ParameterStringParser.ParseError parseError, int? errorPosition)
 			: base(GetMessage(uri, error, innerException, parseError, errorPosition), innerException)
 		{
 			Uri = uri;
@@ -132,13 +100,13 @@ namespace Rebex.CertManager
 
 		public string Uri { get; }
 
-		public CertificateUriError Error { get; }
+		public CertificateError Error { get; }
 
 		public ParameterStringParser.ParseError ParseError { get; }
 
 		public int? ErrorPosition { get; }
 
-		private static string GetMessage(string uri, CertificateUriError error, Exception innerException, ParameterStringParser.ParseError parseError, int? errorPosition)
+		private static string GetMessage(string uri, CertificateError error, Exception innerException, ParameterStringParser.ParseError parseError, int? errorPosition)
 		{
 			string message = string.Format("Certificate URI '{0}': {1}.", uri, error);
 			if (parseError != ParameterStringParser.ParseError.None)
