@@ -88,7 +88,7 @@ public class CertificateUriTests : IDisposable
 		string path = Path.Combine(folder, "server.pfx");
 		File.WriteAllBytes(path, certificate.Export(X509ContentType.Pkcs12, "secret"));
 
-		Assert.False(CertificateUri.Parse(path + ";password=wrong").TryLoad(out CertificateChain none, out CertificateLoadResult result));
+		Assert.False(CertificateUri.Parse(path + ";password=wrong").TryLoad(out CertificateChain none, out var result));
 		Assert.Null(none);
 		Assert.Equal(CertificateError.CerificateLoadFailed, result.Error);
 	}
@@ -107,5 +107,26 @@ public class CertificateUriTests : IDisposable
 		var ex = Assert.Throws<CertificateUriException>(() => CertificateUri.Parse(path).Load(new CertificateUriParameters { RequirePrivateKey = true }));
 		Assert.Equal(CertificateError.NoPrivateKey, ex.Error);
 		Assert.Equal(CertificateError.CertificateNotFound, Assert.Throws<CertificateUriException>(() => CertificateUri.Parse(path + ".missing").Load()).Error);
+	}
+
+	[Fact]
+	public void StoreCertificateIsLoadedAndAMissingStoreRefused()
+	{
+		string name = "store-" + Guid.NewGuid().ToString("N") + ".example";
+		using var certificate = SelfSigned(name);
+		using var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+		store.Open(OpenFlags.ReadWrite);
+		store.Add(certificate);
+		try
+		{
+			Assert.Equal(name, CertificateUri.Parse("cert:CurrentUser/My/" + name).Load().LeafCertificate.wkjrn());
+		}
+		finally
+		{
+			store.Remove(certificate);
+		}
+
+		var ex = Assert.Throws<CertificateUriException>(() => CertificateUri.Parse("cert:CurrentUser/NoSuchStore/" + name).Load());
+		Assert.Equal(CertificateError.CannotOpenStore, ex.Error);
 	}
 }
