@@ -104,11 +104,11 @@ public abstract class ServiceConfigurationBase : ModelBase
     {
         // An empty password becomes None, so the service is installed without a password for its
         // account.
-        string? customPassword = Password.Nullify();
+        string? customPassword = UseCustomAccount ? Password.Nullify() : null;
 
         return new SvcInstallCliOptions
         {
-            ServiceUser = Username.Trim(),
+            ServiceUser = UseCustomAccount ? Username.Trim() : DefaultUsername,
             ServicePassword = customPassword is null ? Optional<string>.None : Optional<string>.Some(customPassword),
             StartMode = ServiceStartMode.Automatic,
         };
