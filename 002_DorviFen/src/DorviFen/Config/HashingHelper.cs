@@ -47,8 +47,8 @@ public static class HashingHelper
         };
         
         // Decoding failures return a reason and leave result null.
-        if (!match.Groups[2].Value.TryFromBase64(out var salt)) return "failed salt";
-        if (!match.Groups[3].Value.TryFromBase64(out var hash)) return "failed hash";
+        if (!TryDecodeHex(match.Groups[2].Value, out var salt)) return "failed salt";
+        if (!TryDecodeHex(match.Groups[3].Value, out var hash)) return "failed hash";
 
         var algorithm = hash.DetermineAlgorithm();
         if (algorithm is null) return "Failed to determine algorithm";
@@ -57,6 +57,20 @@ public static class HashingHelper
     }
     
     #region private
+
+    private static bool TryDecodeHex(string value, out byte[] bytes)
+    {
+        try
+        {
+            bytes = Convert.FromHexString(value);
+            return true;
+        }
+        catch (FormatException)
+        {
+            bytes = Array.Empty<byte>();
+            return false;
+        }
+    }
     
     private static HashingAlgorithmId? DetermineAlgorithm(this byte[] hash)
     {
