@@ -34,7 +34,7 @@ namespace dorvifen.pipeline
 			// each returned array lines up with its source endpoint.
 			var addinfo = await Task.WhenAll(endPoints.Select(q => nbguv.pgivg(q))).ConfigureAwait(false);
 			var ipEndpoints = addinfo.Select(q => cfzwh.sgpxz(q)).ToArray();
-			var needAdds = ipEndpoints.SelectMany(q => q).ToArray();
+			var needAdds = endPoints.Where((q, i) => ipEndpoints[i].Length == 0).ToArray();
 			// Every collected entry is logged before the single throw, so no partial result is
 			// returned.
 			if (needAdds.Length != 0)
