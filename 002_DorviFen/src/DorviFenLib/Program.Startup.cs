@@ -74,9 +74,10 @@ public class HighLevelFileServer
             // This sets a single static factory, so every server shares it and repeated calls
             // within the loop only overwrite it with the same method.
             RegisterFileSystemFactory();
-            // The shell listener comes from one shared setting, so every configured binding binds
-            // the same shell endpoints again.
-            BindShell(_configuration.ShellListener, server);
+            // The shell listener comes from one shared setting, so only the first server binds
+            // the shell endpoints.
+            if (i == 0)
+                BindShell(_configuration.ShellListener, server);
 
             // install event handlers
             _listenList.Add(server);
@@ -414,8 +415,7 @@ public class HighLevelFileServer
 
     internal static void ApplyAlgorithms(string setting, string[] inputAlgos, string[] supportedAlgos, Action<string[]> load)
     {
-        // Unsupported names only produce warnings; the full configured list, unknown entries
-        // included, is still handed to the loader.
+        // Unsupported names produce warnings and are left out of the list handed to the loader.
         var diff = inputAlgos.Except(supportedAlgos).ToArray();
         if (diff.Length != 0)
         {
@@ -425,7 +425,7 @@ public class HighLevelFileServer
             }
         }
 
-        load(inputAlgos);
+        load(inputAlgos.Where(algo => supportedAlgos.Contains(algo)).ToArray());
     }
 
     /// <summary>
