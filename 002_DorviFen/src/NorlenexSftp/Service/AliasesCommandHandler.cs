@@ -66,10 +66,9 @@ namespace NorlenexSftp.Service
 
                     try
                     {
-                        // CancellationToken.None means cancelling stops only the wait here. The
-                        // finally block in the runner still ends the child process once the task
-                        // completes.
-                        var task = CommandRunners.RunCreateProcessAsUserServiceAsync(options, CancellationToken.None);
+                        // The same token is passed to the runner, so cancelling stops both the
+                        // wait here and the child process.
+                        var task = CommandRunners.RunCreateProcessAsUserServiceAsync(options, cancel.Token);
                         // When SessionEnd cancels, Wait throws OperationCanceledException, which
                         // is logged and rethrown.
                         task.Wait(cancel.Token);
