@@ -81,7 +81,8 @@ namespace NorlenexSftp.Service
         /// </summary>
         /// <param name="options"> Options for spawning the new process.</param>
         /// <param name="cancellationToken">
-        /// A token checked before the process is started and passed on to the output transfers.
+        /// A token checked before the process is started, passed on to the output transfers and ending the wait,
+        /// so that a child still running is terminated.
         /// </param>
         /// <exception cref="ArgumentNullException"> Thrown if <paramref name="options"/> are null.</exception>
         /// <exception cref="ArgumentException"> Thrown if <see cref="RunProcessAsTaskServiceOptions.FileName"/> is null.</exception>
@@ -125,11 +126,12 @@ namespace NorlenexSftp.Service
 
             bool success;
             NativeMethods.ProcessInformation procInfo;
+            var commandLine = "\"" + options.FileName + "\" " + (options.Arguments ?? "");
             if (options.Token == null)
             {
                 success = NativeMethods.CreateProcess(
                     options.FileName,
-                    options.Arguments ?? "",
+                    commandLine,
                     IntPtr.Zero,
                     IntPtr.Zero,
                     inheritHandles: true,
@@ -145,7 +147,7 @@ namespace NorlenexSftp.Service
                     options.Token,
                     0,
                     options.FileName,
-                    options.Arguments ?? "",
+                    commandLine,
                     (int)NativeMethods.CreationFlags.CreateNoWindow,
                     IntPtr.Zero,
                     workingDirectory,
@@ -179,7 +181,7 @@ namespace NorlenexSftp.Service
                     if (exitCodeUnsigned != (uint)NativeMethods.ProcessExitCodes.StillActive)
                         tcs.TrySetResult((int)exitCodeUnsigned);
 
-                    return await tcs.Task.ConfigureAwait(false);
+                    return await tcs.Task.WaitAsync(cancellationToken).ConfigureAwait(false);
                 }
             }
             finally
@@ -191,6 +193,9 @@ namespace NorlenexSftp.Service
                 {
                     NativeMethods.TerminateProcess(procInfo.Process, 1);
                 }
+
+                NativeMethods.CloseHandle(procInfo.Thread);
+                NativeMethods.CloseHandle(procInfo.Process);
 
                 if (outTransfer != null)
                 {
