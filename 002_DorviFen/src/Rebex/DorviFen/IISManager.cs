@@ -58,7 +58,7 @@ public static class IISManager
             string? newBindings = string.Join(Environment.NewLine, endpoints.Select(e =>
                                         $"<binding protocol=\"http\" bindingInformation=\"*:{e.GetPort()}:{e.GetIPAddress()}\" />")) +
                                   Environment.NewLine;
-            Handle(configPath, BindingInfoRegex, newBindings);
+            Handle(configPath, BindingInfoRegex, "<bindings>" + Environment.NewLine + newBindings + "</bindings>");
             break;
         }
     }
@@ -72,7 +72,7 @@ public static class IISManager
         var text = File.ReadAllText(configPath);
         var replacement = EnabledProtocolsRegex.Replace(text,
             $"enabledProtocols=\"http " +
-            endpoints.Select(e => $"{e.GetPort()}").First());
+            endpoints.Select(e => $"{e.GetPort()}").First() + "\"");
         File.WriteAllText(configPath, replacement);
     }
 
