@@ -57,7 +57,7 @@ namespace Rebex.SftpServer.ConsoleApp.Cli
 			}
 
 			// if there is no password and password auth is explicitly set on without a Windows account
-			if (!options.PromptForPassword && options.Password is null && options.PasswordAuth is not null && options.PasswordAuth is not AuthenticationMode.Off && options.WinAccount is null)
+			if (!options.PromptForPassword && options.Password is null && options.PasswordHash is null && options.PasswordAuth is not null && options.PasswordAuth is not AuthenticationMode.Off && options.WinAccount is null)
 			{
 				throw new ArgumentException (CliStrings.user_add_cant_set_auth_mode_without_password_and_win_account).CliError ();
 			}
