@@ -469,7 +469,7 @@ namespace Rebex.SftpServer.ConsoleApp.Cli
 					// The prior checks reject SavedPassword when impersonating, so the
 					// SavedPassword cases in the switch below are reached only through other
 					// paths.
-					if (user.PasswordAuthMode == PasswordAuthMode.SavedPassword)
+					if (user.PasswordAuthMode == PasswordAuthMode.SavedPassword && user.PasswordHash == null)
 						throw new ArgumentException(S_ERR_IMPERSONATE_NO_PASSWORD_SET).AsUserError();
 
 					if (!user.ImpersonateAccount)
