@@ -44,9 +44,9 @@ public class UserCommand
             throw Exceptions.Expected(new ArgumentException($"--password-hash and --{CliArguments.PromptForPassword.Name} options cannot be used together."));
         if ((cliOptions.PromptForPassword || cliOptions.Password != null || cliOptions.PasswordHash != null) && cliOptions.WinAccount != null)
             throw Exceptions.Expected(new ArgumentException("--win-account option cannot be specified together with --password, --password-hash or --requestpwd option."));
-        // Password authentication enabled explicitly needs a password or a Windows account; a hash
-        // alone does not satisfy this check.
-        if (cliOptions is { PromptForPassword: false, Password: null, PasswordAuth: not AuthenticationMode.None and not null, WinAccount: null })
+        // Password authentication enabled explicitly needs a password, a password hash or a Windows
+        // account.
+        if (cliOptions is { PromptForPassword: false, Password: null, PasswordHash: null, PasswordAuth: not AuthenticationMode.None and not null, WinAccount: null })
             throw Exceptions.Expected(new ArgumentException("The password is mandatory when password authentication is enabled."));
         if (cliOptions.Impersonate == true)
         {
