@@ -28,7 +28,7 @@ namespace Rebex.SftpServer.ConsoleApp.Filezilla
 
     public static FilezillaGroup[] ExtractGroups(XDocument document)
     {
-      return document.XPathSelectElements(@"Groups/Group").Select(Create).ToArray();
+      return document.XPathSelectElements(@"/*/Groups/Group").Select(Create).ToArray();
     }
   }
 }
