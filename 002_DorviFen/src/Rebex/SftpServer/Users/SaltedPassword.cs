@@ -88,16 +88,19 @@ namespace Rebex.SftpServer.Users
             }
 
             // Group 1 is matched case-insensitively against the two hint constants; any other
-            // prefix passes the regex but throws here instead of returning a message.
-            SaltOrder saltOrder = match.Groups[1].Value.ToLowerInvariant() switch
+            // prefix passes the regex but is reported here with a message.
+            string orderHint = match.Groups[1].Value.ToLowerInvariant();
+            if (orderHint != HINF_PWD_FIRST && orderHint != HINT_SALT_FIRST) return "Invalid order hint passed in a given Password-Salt-Hash (expected '" + HINT_SALT_FIRST + "' or '" + HINF_PWD_FIRST + "')";
+
+            SaltOrder saltOrder = orderHint switch
             {
                 HINF_PWD_FIRST => SaltOrder.PasswordThenSalt,
                 HINT_SALT_FIRST => SaltOrder.SaltThenPassword,
                 _ => throw new InvalidOperationException(),
             };
 
-            // Hash and salt are decoded only after the prefix is known, so a bad prefix throws
-            // before any hex error can be reported.
+            // Hash and salt are decoded only after the prefix is known, so a bad prefix is reported
+            // before any hex error.
             if (!HexParser.TryParseHexString(match.Groups[2].Value, out byte[] hash)) return "Invalid hexadecimal string passed as hash value in a given Password-Salt-Hash";
             if (!HexParser.TryParseHexString(match.Groups[3].Value, out byte[] salt)) return "Invalid hexadecimal string passed as salt value in a given Password-Salt-Hash";
 
