@@ -54,9 +54,9 @@ namespace alrenia
 
                 try
                 {
-                    var task = lynzp.kpnki(startInfo, System.Threading.CancellationToken.None);
+                    var task = lynzp.kpnki(startInfo, processCancellationToken.Token);
                     // Cancelling the session stops the wait with OperationCanceledException; the
-                    // process gets CancellationToken.None and keeps running.
+                    // process receives the same token and is cancelled too.
                     task.Wait(processCancellationToken.Token);
                     return task.Result;
                 }
