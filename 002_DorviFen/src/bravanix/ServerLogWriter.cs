@@ -43,10 +43,10 @@ namespace bravanix
         private void WriteEntry(LogEventLevel n, string v)
         {
             Match match = resultCodePattern.Match(v);
-            if (match.Success)
+            if (match.Success && match.Groups[1].Success)
             {
                 // Groups 1 and 2 come only from the first alternative; when the second alternative
-                // matches, group 1 is empty and int.Parse throws. For example, "安全 12 …：denied"
+                // matches, the message is written as plain text below. For example, "安全 12 …：denied"
                 // logs "RC12: denied".
                 Log.Write(n, "RC{0:d2}: " + Escape(match.Groups[2].Value), int.Parse(match.Groups[1].Value));
                 return;
