@@ -76,7 +76,7 @@ namespace garrito
                     var config = kernel.oilqm<xjmjc>();
                     // The verbose flag overrides the configured level, and then the logger is
                     // rebuilt from the full configuration.
-                    if (verboseLogging) config.cpbwf.rsdmg.ccksh = LogEventLevel.Verbose;
+                    if (verboseLogging && config.cpbwf?.rsdmg != null) config.cpbwf.rsdmg.ccksh = LogEventLevel.Verbose;
 
                     Log.Logger = ibegb.ffowk(config.cpbwf);
                 }
