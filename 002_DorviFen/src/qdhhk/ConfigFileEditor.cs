@@ -18,7 +18,7 @@ public static class ConfigFileEditor
     /// closing tag follows.
     /// </summary>
     private static readonly Regex PublicEndpointsRegex = new Regex(@"<publicEndpoints>(.*\n?)*</publicEndpoints>\n?", RegexOptions.Multiline);
-    private static readonly Regex VirtualFileSystemRegex = new Regex(@"publicEndpoints:$.*?^(?:\s+-\s.*?:\d+)$(\r?\n  \S)?", RegexOptions.Multiline);
+    private static readonly Regex VirtualFileSystemRegex = new Regex(@"^virtualFileSystem:.*\n?", RegexOptions.Multiline);
     #endregion
 
     #region Helper services
@@ -86,8 +86,8 @@ public static class ConfigFileEditor
         var serializer = new YamlDotNet.Serialization.SerializerBuilder().Build();
         var yaml = serializer.Serialize(escapedPath);
 
-        // The new line is inserted where the publicEndpoints block matched, because
-        // VirtualFileSystemRegex searches for publicEndpoints rather than virtualFileSystem.
+        // The new line replaces the existing virtualFileSystem line matched by
+        // VirtualFileSystemRegex.
         var replacement = $"virtualFileSystem: {yaml}{Environment.NewLine}";
         ReplaceSingleMatch(path, ConfigFileEditor.VirtualFileSystemRegex, replacement);
     }
