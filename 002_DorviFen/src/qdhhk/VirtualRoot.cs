@@ -69,7 +69,7 @@ public class VirtualRoot
             aoyjq = new nhrws(
                 Enumerable.Range(0, Salt.Length / 2).Select(GetSaltByte).ToArray(),
                 Rebex.Security.Cryptography.HashingAlgorithmId.SHA512,
-                Encoding.ASCII.GetBytes(StaticSalt),
+                Encoding.ASCII.GetBytes(StaticSalt ?? string.Empty),
                 Rebex.SftpServer.Config.SaltOrder.SaltThenPassword),
 
             // List of virtual paths mapped to local drives.
