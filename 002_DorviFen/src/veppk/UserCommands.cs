@@ -331,7 +331,7 @@ namespace veppk
             + (lockedOut ? "[red]X " : "[green]O ")
             + "  "
             + user.Username.EscapeMarkup()
-            + "[/]"
+            + "[/][/]"
           );
           continue;
         }
