@@ -66,10 +66,11 @@ namespace DorviFenWebAdmin
             // Cleared before stopping so a second Stop returns at once; Start afterwards would run
             // an already disposed host.
             runTask = null;
+            var lifetime = host.Services.GetService(typeof(Microsoft.Extensions.Hosting.IHostLifetime)) as IDisposable;
             // Blocks the service control thread for up to the 10 second shutdown timeout.
             host.StopAsync(TimeSpan.FromSeconds(10)).Wait();
 
-            (host.Services.GetService(typeof(Microsoft.Extensions.Hosting.IHostLifetime)) as IDisposable)?.Dispose();
+            lifetime?.Dispose();
         }
 
         public string ServiceName => v.ak(6326);
