@@ -135,8 +135,9 @@ public class ApiConfigurationController : Controller
         }
         catch (Exception e)
         {
-            AddModelError(e.ToString());
-            return e;
+            AddModelError(
+                LocalizedStrings.LoadConfiguration_Error_UnableToParse(e.Message));
+            return BadRequest(this.ModelState);
         }
 
         await _configurationRepository.Save(newConfig).ConfigureAwait(false);
