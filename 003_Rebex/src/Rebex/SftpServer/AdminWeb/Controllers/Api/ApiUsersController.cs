@@ -17,6 +17,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 	/// them.
 	/// </summary>
 	[Route("Api/[action]")]
+	[Authorize]
 	[ValidateAntiForgeryToken]
 	public class ApiUsersController : Controller
 	{
