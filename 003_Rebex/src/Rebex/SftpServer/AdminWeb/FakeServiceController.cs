@@ -21,8 +21,8 @@ namespace Rebex.SftpServer.AdminWeb {
 		}
 
 		public Task<ServiceActionResult> StartAsync() {
-			// Start leaves the status Stopped but still reports success.
-			this.status = ServiceStatus.Stopped;
+			// Start sets the status Running and reports success.
+			this.status = ServiceStatus.Running;
 			return Task.FromResult(ServiceActionResult.Ok(this.status));
 		}
 
@@ -32,7 +32,7 @@ namespace Rebex.SftpServer.AdminWeb {
 		}
 
 		public Task<ServiceActionResult> RestartAsync() {
-			// Restart is the only action that sets Running.
+			// Restart sets Running.
 			this.status = ServiceStatus.Running;
 			return Task.FromResult(ServiceActionResult.Ok(this.status));
 		}
