@@ -50,15 +50,15 @@ namespace Rebex.SftpServer.AdminWeb
 					break;
 				case SshHostKeyAlgorithm.ECDsaNistP256:
 					generatedPrivateKeyData = GeneratePrivateKeyFile(generator =>
-						generator.GenerateEcDsa(AsymmetricKeyAlgorithmId.ECDsa, brainpoolP256r1));
+						generator.GenerateEcDsa(AsymmetricKeyAlgorithmId.ECDsa, x962_P256v1));
 					break;
 				case SshHostKeyAlgorithm.ECDsaNistP384:
 					generatedPrivateKeyData = GeneratePrivateKeyFile(generator =>
-						generator.GenerateEcDsa(AsymmetricKeyAlgorithmId.ECDsa, brainpoolP384r1));
+						generator.GenerateEcDsa(AsymmetricKeyAlgorithmId.ECDsa, secp384r1));
 					break;
 				case SshHostKeyAlgorithm.ECDsaNistP521:
 					generatedPrivateKeyData = GeneratePrivateKeyFile(generator =>
-						generator.GenerateEcDsa(AsymmetricKeyAlgorithmId.ECDsa, brainpoolP512r1));
+						generator.GenerateEcDsa(AsymmetricKeyAlgorithmId.ECDsa, secp521r1));
 					break;
 				default:
 					throw new NotSupportedException("Key algorithm " + alg + " is not supported.");
@@ -69,7 +69,7 @@ namespace Rebex.SftpServer.AdminWeb
 				Subject = certificateSubject,
 				SignatureAlgorithm = requestedHash,
 				NotBefore = DateTime.Now.AddDays(-1),
-				NotAfter = DateTime.Now.AddMonths(validDays),
+				NotAfter = DateTime.Now.AddDays(validDays),
 			};
 
 			if (sanList.Count > 0)
