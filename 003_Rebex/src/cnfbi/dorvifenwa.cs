@@ -139,9 +139,10 @@ namespace cnfbi
             if (runTask == null) return;
             // runTask is cleared before stopping, so a repeated Stop returns at once.
             runTask = null;
+            IDisposable lifetime = host.Services.GetService<IHostLifetime>() as IDisposable;
             // This blocks the calling thread until the host stops, waiting at most 10 seconds.
             host.StopAsync(TimeSpan.FromSeconds(10)).Wait();
-            (host.Services.GetService<IHostLifetime>() as IDisposable)?.Dispose();
+            lifetime?.Dispose();
         }
 
         public string ServiceName => global::d.s(24861);
