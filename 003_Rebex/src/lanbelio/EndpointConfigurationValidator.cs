@@ -50,6 +50,8 @@ public class EndpointConfigurationValidator : AbstractValidator<EndpointConfigur
             .SetValidator(new SftpBindingValidator());
         RuleFor(m => m.Bindings)
             .CustomAsync(async (bs, c, ct) => {
+                if (bs == null)
+                    return;
                 var validator = new SftpBindingValidator();
                 var results = await Task.WhenAll(bs.Select(f => validator.ValidateAsync(f)))
                     .ConfigureAwait(false);
