@@ -183,7 +183,7 @@ namespace Rebex.TerminalEmulation
                     {
                         // A short pause for a waiting call keeps an immediate zero-byte read from
                         // spinning.
-                        if (milliseconds > 0)
+                        if (milliseconds != 0)
                             Thread.Sleep(1);
                         return PollResult.NoData;
                     }
