@@ -599,7 +599,9 @@ public sealed class SteamQueryServer : IDisposable
 
     public void Dispose()
     {
+        tokensource?.Cancel();
         client?.Dispose();
         tokensource?.Dispose();
+        tokensource = null;
     }
 }
