@@ -803,6 +803,7 @@ namespace steamcmdplugin
                     if (missingConfigRetryDue)
                     {
                         Logger.Warning(new RawString("Retrying update once due to SteamCMD 'Missing configuration' first-run bug."));
+                        Password = baseRequiresLogin ? originalPassword : "";
                         result = await UpdateApp(appName, betaTag, null);
                     }
                 }
@@ -813,7 +814,7 @@ namespace steamcmdplugin
                 }
             }
 
-            if (!toolDownload && workshopItems.Any() && !SuppressModDownloads)
+            if (!toolDownload && workshopItems.Any() && !SuppressModDownloads && UpdateTask != null)
             {
                 Logger.Info(new RawString("Downloading steam workshop items..."));
                 UpdateTask.Name = "Installing Workshop Items...";
@@ -825,12 +826,21 @@ namespace steamcmdplugin
 
                 foreach (var modIdGroup in grouped)
                 {
+                    if (UpdateTask == null || UpdateTask.State == TaskState.Stopped)
+                    {
+                        break;
+                    }
+
                     Logger.Info($"Downloading items {string.Join(",", modIdGroup)}...");
                     try
                     {
                         Username = workshopRequiresLogin ? originalUsername : "anonymous";
                         Password = workshopRequiresLogin ? originalPassword : "";
-                        result = await UpdateApp(appName, betaTag, modIdGroup);
+                        var modResult = await UpdateApp(appName, betaTag, modIdGroup);
+                        if (result.Status)
+                        {
+                            result = modResult;
+                        }
                     }
                     finally
                     {
@@ -1173,7 +1183,7 @@ namespace steamcmdplugin
             // Record of the manifest last installed for a depot; written only after the depot's
             // files have been moved into the install folder.
             return Path.GetFullPath(Path.Combine(
-                WorkingDirectory, InstallDir, "steamapps", $"depotmanifest_{CurrentApp.ID}_{depot}.txt"
+                WorkingDirectory, string.IsNullOrWhiteSpace(InstallDir) ? CurrentApp.ID.ToString() : InstallDir, "steamapps", $"depotmanifest_{CurrentApp.ID}_{depot}.txt"
             ));
         }
 
