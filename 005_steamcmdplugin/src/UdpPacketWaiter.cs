@@ -111,8 +111,10 @@ public sealed class UdpPacketWaiter(IPAddress binding, int Port, Func<byte[], bo
 
 	public void Dispose()
 	{
+		tokensource?.Cancel();
 		client?.Dispose();
 		tokensource?.Dispose();
+		tokensource = null;
 	}
 }
 #nullable restore
