@@ -139,6 +139,7 @@ namespace Rebex.Net
 				inner.UseLargeBuffers = this.UseLargeBuffers;
 				inner.EnableChecksumVerification = this.EnableChecksumVerification;
 				inner.PreferredChecksumAlgorithm = this.PreferredChecksumAlgorithm;
+				inner.GetFileOpenRemoteFirst = this.GetFileOpenRemoteFirst;
 
 				// FTP-only options are copied only when the inner object is FtpSettings. When the
 				// inner object is SftpSettings they stay in the fields and are applied on a later
@@ -307,6 +308,7 @@ namespace Rebex.Net
 			this.RestoreDateTime = sftpDefaults.RestoreDateTime;
 			this.TimeComparisonGranularity = sftpDefaults.TimeComparisonGranularity;
 			this.SkipDuplicateItems = sftpDefaults.SkipDuplicateItems;
+			this.GetFileOpenRemoteFirst = sftpDefaults.GetFileOpenRemoteFirst;
 			this.UseLargeBuffers = sftpDefaults.UseLargeBuffers;
 			this.EnableChecksumVerification = sftpDefaults.EnableChecksumVerification;
 			// Going through the property setter also fills the obsolete PreferredChecksumType
@@ -563,8 +565,8 @@ namespace Rebex.Net
 		/// </summary>
 		public bool GetFileOpenRemoteFirst
 		{
-			// This value is stored and forwarded while an inner object exists, but the Inner
-			// setter does not copy it, and the defaults routine does not set it.
+			// This value is stored, forwarded while an inner object exists, and copied by the
+			// Inner setter; the defaults routine sets it like the other shared options.
 			get { return getFileOpenRemoteFirst; }
 			set
 			{
