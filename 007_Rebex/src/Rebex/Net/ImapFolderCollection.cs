@@ -47,7 +47,7 @@ namespace Rebex.Net
 
 				// On duplicate names the first folder keeps the table entry while every folder
 				// stays in the list.
-				if (!_nameTable.Contains(folder.Name))
+				if (folder.Name != null && !_nameTable.Contains(folder.Name))
 					_nameTable.Add(folder.Name, folder);
 			}
 		}
