@@ -23,7 +23,7 @@ namespace Rebex.Net
 				if (_list.Count == 0)
 					return false;
 
-				ImapMessageRange lastRange = (ImapMessageRange)_list[0];
+				ImapMessageRange lastRange = (ImapMessageRange)_list[_list.Count - 1];
 				return lastRange.IsLast;
 			}
 		}
