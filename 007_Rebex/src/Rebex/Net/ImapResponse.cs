@@ -241,7 +241,7 @@ namespace Rebex.Net
             // First form: a status with a bracketed code, capturing the code word, its parameters
             // up to the closing bracket, and the rest. Second form: an optional number, a word,
             // and optional text.
-            string ftprtype = "(OK|NO|BAD) \\[(\\w*)(?:\\]|\\x20([^\\]]*)(.*))";
+            string ftprtype = "(OK|NO|BAD) \\[(\\w*)(?:\\]|\\x20([^\\]]*))(.*)";
             string kudos = "(?:(\\d+)\\x20)?(\\w*)(?:\\x20(.*))?";
             // The leading two characters, normally an asterisk and a space, are skipped without
             // checking. Matching ignores case, so status words are accepted in any case.
@@ -277,8 +277,8 @@ namespace Rebex.Net
                 code = g1.ToUpper(CultureInfo.InvariantCulture);
                 optionalCode = g2.ToUpper(CultureInfo.InvariantCulture);
                 parameters = g3;
-                // Group 4 starts at the closing bracket, so the bracket and the following space
-                // are trimmed off.
+                // Group 4 starts at the closing bracket, or just after it when the code has no
+                // parameters, so the bracket and the following space are trimmed off.
                 description = g4.TrimStart(']', ' ');
             }
             else
