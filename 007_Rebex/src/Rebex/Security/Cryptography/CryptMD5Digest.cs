@@ -35,7 +35,7 @@ namespace Rebex.Security.Cryptography
 			_digestChallenge = ToWide(b64data);
 
 			// split
-			_digestData = _digestChallenge.Split(',');
+			_digestData = SplitChallenge(_digestChallenge);
 
 			// store name of service
 			_service = service;
@@ -152,9 +152,9 @@ namespace Rebex.Security.Cryptography
 				return qopList;
 
 			// split string
-			char[] separator = new char[] { ' ', '\t', '\r', '\n' };
-			// The value is split on whitespace. Runs of separators give empty tokens, which the
-			// loop skips.
+			char[] separator = new char[] { ' ', '\t', '\r', '\n', ',' };
+			// The value is split on whitespace and commas. Runs of separators give empty tokens,
+			// which the loop skips.
 			string[] tokens = qopList.Split(separator);
 
 			string qopSelected = "";
@@ -297,8 +297,8 @@ namespace Rebex.Security.Cryptography
 		}
 
 		/// <summary>
-		/// Encode client data using Latin-1. If this is not possible, the data is kept
-		/// as it is, provided the server has specified another charset.
+		/// Encode client data using Latin-1. If this is not possible, the data is encoded
+		/// using UTF-8, provided the server has specified another charset.
 		/// </summary>
 		/// <returns></returns>
 		private string GetEncodedClientData(string s)
@@ -317,9 +317,9 @@ namespace Rebex.Security.Cryptography
 			// try using third-party encoding, but only if the server has specified another charset
 			string charset = DigestValue("charset");
 
-			// Any charset value counts; s is then passed through unchanged.
+			// Any charset value counts; s is then encoded as UTF-8, one char per byte.
 			if (charset.Length > 0)
-				return s;
+				return ToWide(Encoding.UTF8.GetBytes(s));
 
 			throw new CryptographicException(InsufficientEncoding);
 		}
@@ -403,6 +403,32 @@ namespace Rebex.Security.Cryptography
 				narrow[i] = (byte)(wide[i]);
 
 			return narrow;
+		}
+
+		/// <summary>
+		/// Split challenge on commas that are outside quoted values.
+		/// </summary>
+		private static string[] SplitChallenge(string s)
+		{
+			ArrayList parts = new ArrayList();
+			bool quoted = false;
+			int start = 0;
+
+			for (int i = 0; i < s.Length; i++)
+			{
+				if (s[i] == '"')
+				{
+					quoted = !quoted;
+				}
+				else if (s[i] == ',' && !quoted)
+				{
+					parts.Add(s.Substring(start, i - start));
+					start = i + 1;
+				}
+			}
+
+			parts.Add(s.Substring(start));
+			return (string[])parts.ToArray(typeof(string));
 		}
 
 		/// <summary>
