@@ -151,6 +151,9 @@ namespace Rebex.Security.Cryptography
 
         default:
           complete = true;
+          if (challengeBuffer != null)
+            challengeBuffer.Dispose();
+          responseBuffer.Dispose();
           ThrowExceptionForHR(errorCode);
           return null;
       }
@@ -163,6 +166,10 @@ namespace Rebex.Security.Cryptography
       byte[] value = new byte[length];
 
       responseBuffer.CopyTo(16, length, value, 0);
+
+      if (challengeBuffer != null)
+        challengeBuffer.Dispose();
+      responseBuffer.Dispose();
 
       return value;
     }
