@@ -36,9 +36,9 @@ namespace Rebex.Net
 			Packet.Write(output, _hashAlgList);
 			Packet.Write(output, _offset);
 			Packet.Write(output, _length);
-			// The block size is held as an int but goes out as a 64-bit value, so the int field
-			// never limits the encoded width.
-			Packet.Write(output, (long)_blockSize);
+			// The block size is held as an int and goes out as a 32-bit value, as the wire format
+			// defines it.
+			Packet.Write(output, (uint)_blockSize);
 		}
 
 		/// <summary>
