@@ -1131,7 +1131,7 @@ namespace Rebex.Net {
 			VN (output, algorithms);
 			VN (output, offset);
 			VN (output, length);
-			VN (output, (long) blockSize);
+			VN (output, (uint) blockSize);
 		}
 
 		public override string ToString () {
