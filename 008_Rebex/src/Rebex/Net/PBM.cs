@@ -119,9 +119,9 @@ namespace Rebex.Net
 			case PBM.Direction.Receive:
 			{
 				this.receiveLimit = value;
-				// value * 1024 is computed in int before widening, so limits above about 2 million
-				// KB/s overflow.
-				long num = value * 1024;
+				// value is widened to long before multiplying by 1024, so large limits do not
+				// overflow.
+				long num = (long)value * 1024L;
 				this.receiveBlockSize = this.GetBlockSize(num, PBM.MinBlockSize, 65536);
 				// Times are kept in milliseconds scaled by 4294967295 for sub-millisecond
 				// precision. Example: 32768-byte blocks at 102400 bytes/s give an interval of 320
@@ -133,7 +133,7 @@ namespace Rebex.Net
 			case PBM.Direction.Send:
 			{
 				this.sendLimit = value;
-				long num = value * 1024;
+				long num = (long)value * 1024L;
 				this.sendBlockSize = this.GetBlockSize(num, PBM.MinBlockSize, 65536);
 				this.sendInterval = 1000L * (long)this.sendBlockSize * 4294967295L / num;
 				this.sendNextTime = (long)System.Environment.TickCount * 4294967295L;
