@@ -162,9 +162,8 @@ namespace Rebex.Net
 				// trips.
 				int chunkSize = Math.Min(count, 65536);
 				byte[] chunk = sftp.UG(handle, position, chunkSize, null);
-				// Stops on end of file, or on an empty chunk once some data has arrived; an empty
-				// first chunk does not break, so the loop asks again.
-				if (chunk == null || (chunk.Length == 0 && offset > start))
+				// Stops on end of file, or on an empty chunk.
+				if (chunk == null || chunk.Length == 0)
 				{
 					break;
 				}
