@@ -141,7 +141,7 @@ namespace Rebex.Net
 					return "C" + mode + " " + length + " " + fileName;
 				case BQL.SetTime:
 					// Microsecond fields are always sent as 0.
-					return "T" + modificationDate + " 0 " + accessDate + " 0 ";
+					return "T" + modificationDate + " 0 " + accessDate + " 0";
                 case BQL.FinishDirectory:
                     return "E";
 			}
