@@ -93,6 +93,11 @@ namespace Rebex.Net
 				}
 
 				int len = this.channel.Receive(this.buffer, bufferNumBytesRead, start_len);
+				if (len == 0)
+				{
+					this.parent.ToLog(LogLevel.Debug, "Info", "Connection closed.");
+					throw new ScpException("The server has closed the connection.", Rebex.Net.ScpExceptionStatus.ConnectionClosed);
+				}
 				this.bufferNumBytesRead += len;
 
 			} while (true);
@@ -282,7 +287,7 @@ namespace Rebex.Net
 					numBytesToRead = stream.Read(data, 0, numBytesToRead);
 					// With a known length, reaching the end early means the file shrank. Sending
 					// short data would leave the server waiting for the rest.
-					if (numBytesToRead == 0)
+					if (numBytesToRead == 0 && numBytes >= 0)
 						throw new ScpException("Local file changed while uploading.", Rebex.Net.ScpExceptionStatus.OperationFailure);
 				}
 
