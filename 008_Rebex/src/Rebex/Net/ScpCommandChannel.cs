@@ -70,6 +70,11 @@ namespace Rebex.Net
 					throw new ScpException("Unparsable server response.", ScpExceptionStatus.ServerProtocolViolation);
 				}
 				int received = this.channel.Receive(this.receiveBuffer, this.bufferedLength, free);
+				if (received == 0)
+				{
+					this.scp.TZ(LogLevel.Debug, "Info", "Connection closed.", new object[0]);
+					throw new ScpException("The server has closed the connection.", ScpExceptionStatus.ConnectionClosed);
+				}
 				this.bufferedLength += received;
 			}
 		}
@@ -257,7 +262,7 @@ namespace Rebex.Net
 					count = inputStream.Read(array, 0, count);
 					// A stream that ends before the announced length would leave the remote side
 					// waiting for data, so it fails.
-					if (count == 0)
+					if (count == 0 && inputStreamLen >= 0L)
 					{
 						throw new ScpException("Local file changed while uploading.", ScpExceptionStatus.OperationFailure);
 					}
