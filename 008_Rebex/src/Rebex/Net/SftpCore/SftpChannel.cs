@@ -736,7 +736,7 @@ namespace Rebex.Net.SftpCore
 				Fill(4);
 				uint length = ReadUInt32(buffer, 0);
 				// A valid length covers at least the type byte and a 4-byte request id.
-				if (length >= 5)
+				if (length >= 5 && length <= MaxPacketLength - 4)
 				{
 					total = (int) length + 4;
 					if (total <= MaxPacketLength)
