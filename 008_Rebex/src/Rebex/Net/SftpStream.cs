@@ -201,10 +201,8 @@ namespace Rebex.Net
 				// 65536, a 200000-byte read is split into four requests.
 				int cb = Math.Min(count, _maxBlockSize);
 				byte[] cbRead = _sftp.Read(_handle, _offset, cb, null);
-				// A null result means end of file. An empty result only ends the loop once some
-				// data has been read. An empty reply before any data has arrived does not stop the
-				// loop, so the request is repeated.
-				if ((cbRead == null) || ((cbRead.Length == 0) && (offset > oldOffset)))
+				// A null result means end of file. An empty result also ends the loop.
+				if ((cbRead == null) || (cbRead.Length == 0))
 					break;
 
 				cbRead.CopyTo(buffer, offset);
