@@ -126,7 +126,7 @@ namespace Rebex.Net
 						this.maxDownloadSpeed = value;
 
 						// d = vt
-						long kb = 1024 * value;
+						long kb = 1024L * value;
 						downloadThreadMax = GetThreadMaxValue(kb);
 						// Delta is the time one full chunk may take, in milliseconds scaled by
 						// 0xffffffff for fixed-point precision. Example: a 4096-byte chunk at 10
@@ -143,7 +143,7 @@ namespace Rebex.Net
 						this.maxUploadSpeed = value;
 
 						// d = vt
-						long kb = 1024 * value;
+						long kb = 1024L * value;
 						uploadThreadMax = GetThreadMaxValue(kb);
 						uploadDelta = (1000 * uploadThreadMax * 0xffffffffL) / kb;
 
