@@ -105,7 +105,7 @@ namespace Rebex.Net
 				if (direction == ThrottledSshChannel.Direction.Upstream)
 				{
 					this.upstreamRate = value;
-					int fullTransmissionRate = value * 1024;
+					long fullTransmissionRate = (long)value * 1024L;
 					this.upstreamBlockSize = this.GetBlockSize((long)fullTransmissionRate, ThrottledSshChannel.MinBlockSize, 65536);
 					// Slot length in milliseconds, held in fixed point scaled by 4294967295 so
 					// fractions are kept. For 10 KB/s and a 4096-byte block, that is 400 ms per
@@ -118,7 +118,7 @@ namespace Rebex.Net
 			else
 			{
 				this.downstreamRate = value;
-				int fullTransmissionRate = value * 1024;
+				long fullTransmissionRate = (long)value * 1024L;
 				this.downstreamBlockSize = this.GetBlockSize((long)fullTransmissionRate, ThrottledSshChannel.MinBlockSize, 65536);
 				this.downstreamInterval = 1000L * (long)this.downstreamBlockSize * 4294967295L / (long)fullTransmissionRate;
 				this.downstreamNextSlot = (long)Environment.TickCount * 4294967295L;
