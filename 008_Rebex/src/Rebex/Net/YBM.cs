@@ -89,6 +89,11 @@ namespace Rebex.Net
 					throw new ScpException("Unparsable server response.", ScpExceptionStatus.ServerProtocolViolation);
 				}
 				int num3 = this.channel.Receive(this.pending, this.pendingLength, num2);
+				if (num3 == 0)
+				{
+					this.connection.LQ(LogLevel.Debug, "Info", "Connection closed.", new object[0]);
+					throw new ScpException("The server has closed the connection.", ScpExceptionStatus.ConnectionClosed);
+				}
 				this.pendingLength += num3;
 			}
 		}
@@ -282,7 +287,7 @@ namespace Rebex.Net
 				if (num3 > 0)
 				{
 					num3 = localFile.Read(buffer, 0, num3);
-					if (num3 == 0)
+					if (num3 == 0 && length >= 0L)
 					{
 						// Fewer bytes than the announced length cannot be sent without breaking
 						// the stream's framing.
