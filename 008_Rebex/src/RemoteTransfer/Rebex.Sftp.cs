@@ -1049,7 +1049,7 @@ namespace RemoteTransfer
                     count = source.Read(data, 0, count);
                     // With a known length, the stream ending early is treated as the local file
                     // changing, because the header has already promised length bytes.
-                    if (count == 0)
+                    if (count == 0 && length >= 0L)
                     {
                         throw new ScpException("Local file changed while uploading.", ScpExceptionStatus.OperationFailure);
                     }
@@ -1265,7 +1265,7 @@ namespace RemoteTransfer
                     return "C" + mode + " " + length + " " + fileName;
                 case ScpResponseType.SetTime:
                     // The microsecond fields are always written as 0.
-                    return "T" + modificationTime + " 0 " + accessTime + " 0 ";
+                    return "T" + modificationTime + " 0 " + accessTime + " 0";
                 case ScpResponseType.EndDirectory:
                     return "E";
                 default:
