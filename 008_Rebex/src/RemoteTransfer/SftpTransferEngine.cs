@@ -61,8 +61,10 @@ namespace RemoteTransfer
 			if (ex == null)
 				return null;
 			
-			// Only an abort wrapped as the inner exception is recognised; anything else returns
-			// null and is handled as a normal failure.
+			// An abort thrown directly or wrapped as the inner exception is recognised; anything
+			// else returns null and is handled as a normal failure.
+			if (ex is Rebex.Net.SftpException && ((Rebex.Net.SftpException)ex).Status == Rebex.Net.SftpExceptionStatus.OperationAborted)
+				return new Rebex.Net.SftpException((Rebex.Net.SftpException)ex);
 			if (ex.InnerException is Rebex.Net.SftpException && ((Rebex.Net.SftpException)ex.InnerException).Status == Rebex.Net.SftpExceptionStatus.OperationAborted)
 				return new Rebex.Net.SftpException((Rebex.Net.SftpException)ex.InnerException);
 
