@@ -83,6 +83,11 @@ namespace aymjo
                     break;
                 }
                 int received = channel.Receive(buffer, bufferedCount, free);
+                if (received == 0)
+                {
+                    scp.rdovz(LogLevel.Debug, "Info", "Connection closed.");
+                    throw new ScpException("The server has closed the connection.", ScpExceptionStatus.ConnectionClosed);
+                }
                 bufferedCount += received;
             }
             throw new ScpException("Unparsable server response.", ScpExceptionStatus.ServerProtocolViolation);
@@ -267,7 +272,7 @@ namespace aymjo
                 if (count > 0)
                 {
                     count = source.Read(data, 0, count);
-                    if (count == 0)
+                    if (count == 0 && length >= 0L)
                     {
                         throw new ScpException("Local file changed while uploading.",
                             ScpExceptionStatus.OperationFailure);
