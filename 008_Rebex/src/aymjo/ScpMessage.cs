@@ -178,7 +178,7 @@ namespace aymjo
                     if (command == bqvzy.ghbgx)
                     {
                         // Microsecond fields are always written as 0.
-                        return "T" + modifiedSeconds.ToString() + " 0 " + accessedSeconds.ToString() + " 0 ";
+                        return "T" + modifiedSeconds.ToString() + " 0 " + accessedSeconds.ToString() + " 0";
                     }
                     break;
             }
