@@ -110,6 +110,10 @@ namespace aymjo
         protected override long qieqk(herdb source, herdb target, string localPath, string targetPath, bool flag)
         {
             string fileName = Path.GetFileName(targetPath);
+            while (!targetPath.StartsWith(currentDirectory, StringComparison.Ordinal))
+            {
+                LeaveDirectory();
+            }
             using (Stream stream = tcjov.ydity(localPath))
             {
                 return connection.UploadFile(localPath, base.joilt(remotePath, targetPath, false), fileName, stream, stream.Length);
