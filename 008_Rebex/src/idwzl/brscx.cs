@@ -162,7 +162,7 @@ internal class brscx
 			return "C" + mode + " " + length + " " + fileName;
 		case gngxf.pwgsr:
 			// The zeros are the sub-second fields, which are always sent as 0.
-			return "T" + modificationTime + " 0 " + accessTime + " 0 ";
+			return "T" + modificationTime + " 0 " + accessTime + " 0";
 		case gngxf.bmzya:
 			return "E";
 		}
