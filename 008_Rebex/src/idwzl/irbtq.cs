@@ -75,8 +75,13 @@ internal class irbtq
 			{
 				throw new Rebex.Net.ScpException("Unparsable server response.", Rebex.Net.ScpExceptionStatus.ServerProtocolViolation);
 			}
-			// A receive of 0 bytes does not end this loop.
+			// A receive of 0 bytes means the peer closed the connection.
 			int received = channel.Receive(buffer, bufferLength, free);
+			if (received == 0)
+			{
+				scp.impcu(Rebex.LogLevel.Debug, "Info", "Connection closed.");
+				throw new Rebex.Net.ScpException("The server has closed the connection.", Rebex.Net.ScpExceptionStatus.ConnectionClosed);
+			}
 			bufferLength += received;
 		}
 	}
@@ -251,7 +256,7 @@ internal class irbtq
 				read = input.Read(data, 0, read);
 				// Reading 0 before the declared length is reached means the file shrank. Sending
 				// fewer bytes than the header announced would corrupt the stream.
-				if (read == 0)
+				if (read == 0 && length >= 0)
 				{
 					throw new Rebex.Net.ScpException("Local file changed while uploading.", Rebex.Net.ScpExceptionStatus.OperationFailure);
 				}
