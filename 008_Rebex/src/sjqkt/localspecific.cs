@@ -96,8 +96,12 @@ namespace sjqkt
                 if (left == 0)
                     throw new ScpException("Unparsable server response.", ScpExceptionStatus.ServerProtocolViolation);
 
-                // A zero-byte read here leaves the length unchanged, so the loop keeps trying.
+                // A zero-byte read here means the channel was closed before the terminator arrived.
                 read = this.channel.Receive(this.buffer, this.bufferLength, left);
+                if (read == 0)
+                    throw new ScpException(
+                        "The server has closed the connection.",
+                        ScpExceptionStatus.ConnectionClosed);
                 this.bufferLength += read;
             }
             while (true);
@@ -272,7 +276,7 @@ namespace sjqkt
 
                     // The stream ended before the announced length was reached. Sending fewer
                     // bytes than announced would break the framing on the wire.
-                    if (len == 0)
+                    if (len == 0 && expectedLength >= 0)
                         throw new ScpException(
                             "Local file changed while uploading.",
                             ScpExceptionStatus.OperationFailure);
@@ -543,9 +547,9 @@ namespace sjqkt
 
                 case xlehd.jqriw:
                     // This writes the T line with each timestamp followed by a 0 microsecond
-                    // field. The first timestamp goes first, and the line ends with a space before
-                    // the newline.
-                    return "T" + this.timeSec.ToString() + " 0 " + this.timeUSec.ToString() + " 0 ";
+                    // field. The first timestamp goes first, and the line ends right after the last
+                    // field.
+                    return "T" + this.timeSec.ToString() + " 0 " + this.timeUSec.ToString() + " 0";
 
                 case xlehd.aeomz:
                     return "E";
