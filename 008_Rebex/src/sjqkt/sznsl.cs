@@ -86,7 +86,7 @@ namespace sjqkt
 			{
 				case Direction.Receive:
 					receiveLimit = value;
-					bytesInSecond = value * 1024;
+					bytesInSecond = (long)value * 1024L;
 					receivePacketSize = GetBufferSize(bytesInSecond, MinPacketSize, MaxPacketSize);
 					// Times are kept as milliseconds multiplied by uint.MaxValue to keep
 					// fractions. At 100 KB/s a 32768-byte packet is worth 320 ms.
@@ -96,7 +96,7 @@ namespace sjqkt
 					return;
 				case Direction.Send:
 					sendLimit = value;
-					bytesInSecond = value * 1024;
+					bytesInSecond = (long)value * 1024L;
 					sendPacketSize = GetBufferSize(bytesInSecond, MinPacketSize, MaxPacketSize);
 					sendWaitTime = 1000 * sendPacketSize * uint.MaxValue / bytesInSecond;	// Time in miliseconds to send all pending data.
 					nextSendTime = Environment.TickCount * uint.MaxValue;		// We at the beginning too or we receive a few bytes after connect and then throttle is applied.
@@ -128,6 +128,16 @@ namespace sjqkt
 				long delta = nextTransTime - now;
 				if (delta <= 0)
 					return now;
+				// The schedule is never ahead by more than one packet time unless the tick counter
+				// wrapped; in that case the schedule restarts from the current time.
+				if (delta > (direction == Direction.Receive ? receiveWaitTime : sendWaitTime))
+				{
+					if (direction == Direction.Receive)
+						nextReceiveTime = now;
+					else
+						nextSendTime = now;
+					return now;
+				}
 				// Sleeps one millisecond short of the target and then polls again, so it never
 				// oversleeps the slot.
 				Thread.Sleep(Math.Max((int)(delta / uint.MaxValue) - 1, 0));
