@@ -102,10 +102,12 @@ namespace Rebex.Net
 						// A connection closed by the peer is reported separately from other HTTP
 						// failures.
 						var error = (ex.Status == HttpExceptionStatus.ConnectionClosed ? WebSocketError.ConnectionClosedPrematurely : WebSocketError.Faulted);
+						await httpConnection.CloseAsync().ConfigureAwait(false);
 						throw new WebSocketException(error, ex.Message, ex);
 					}
 					catch (Exception ex)
 					{
+						await httpConnection.CloseAsync().ConfigureAwait(false);
 						throw new WebSocketException(WebSocketError.Faulted, "An error occurred while opening the WebSocket.", ex);
 					}
 
@@ -204,7 +206,15 @@ namespace Rebex.Net
 			}
 
 			// handle response
-			VerifyResponse(response, secwebsocketkey2);
+			try
+			{
+				VerifyResponse(response, secwebsocketkey2);
+			}
+			catch
+			{
+				await response.CloseAsync().ConfigureAwait(false);
+				throw;
+			}
 			var websocketProtocol = response.Headers[WebSocket.HeaderSecWebSocketProtocol];
 
 			options.SetActualSubProtocol(websocketProtocol);
@@ -268,6 +278,7 @@ namespace Rebex.Net
 			switch ((WebSocketCloseStatus)closeStatus)
 			{
 				case WebSocketCloseStatus.NormalClosure:
+				case WebSocketCloseStatus.EndpointUnavailable:
 				case WebSocketCloseStatus.ProtocolError:
 				case WebSocketCloseStatus.InvalidMessageType:
 				case WebSocketCloseStatus.Empty:
@@ -285,8 +296,8 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
-		/// Validates a status received from the peer; unlike CheckCloseStatus it accepts 1001 and
-		/// 1011 but not Empty.
+		/// Validates a status received from the peer; unlike CheckCloseStatus it accepts 1011 but not
+		/// Empty.
 		/// </summary>
 		public static bool IsValidReceivedCloseStatus(int closeStatus)
 		{
