@@ -123,6 +123,7 @@ namespace Rebex.Net
 				}
 				catch (HttpException ex)
 				{
+					socket.Dispose();
 					throw new WebSocketException(
 						ex.Status == HttpExceptionStatus.Timeout
 						? WebSocketError.Timeout
@@ -131,6 +132,7 @@ namespace Rebex.Net
 				}
 				catch (Exception ex)
 				{
+					socket.Dispose();
 					throw new WebSocketException(WebSocketError.Faulted, "An error occurred while opening the WebSocket.", ex);
 				}
 				finally
@@ -223,7 +225,17 @@ namespace Rebex.Net
 				throw new WebSocketException(WebSocketError.Faulted, $"An error occurred while opening the WebSocket. Final redirect location cannot be obtained in {maximumRedirectionCount} hops.");
 			}
 
-			CheckHandshakeResponse(response, handshakeResponse);
+			try
+			{
+				CheckHandshakeResponse(response, handshakeResponse);
+			}
+			catch
+			{
+				socket.Close(response);
+				socket.Dispose();
+				response.Dispose();
+				throw;
+			}
 
 			string? subprotocol = response.Headers[HeaderWebSocketProtocol];
 			options.CheckServerProtocol(subprotocol);
@@ -296,6 +308,7 @@ namespace Rebex.Net
 			switch ((WebSocketCloseStatus)closeStatus)
 			{
 				case WebSocketCloseStatus.NormalClosure:
+				case WebSocketCloseStatus.EndpointUnavailable:
 				case WebSocketCloseStatus.ProtocolError:
 				case WebSocketCloseStatus.InvalidMessageType:
 				case WebSocketCloseStatus.Empty:
