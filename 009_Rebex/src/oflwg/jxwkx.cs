@@ -68,6 +68,7 @@ namespace oflwg
                     }
                     catch (Exception ex)
                     {
+                        connection.Dispose();
                         throw new WebSocketException(WebSocketError.Faulted, "An error occurred while opening the WebSocket.", ex);
                     }
                     if (response == null)
@@ -146,7 +147,15 @@ namespace oflwg
                 response.nkylj();
                 throw new WebSocketException(WebSocketError.Faulted, gqkfj.xoovs("An error occurred while opening the WebSocket. Final redirect location cannot be obtained in {0} hops.", new object[] { maxRedirects }));
             }
-            ValidateHandshakeResponse(response, expectedAccept);
+            try
+            {
+                ValidateHandshakeResponse(response, expectedAccept);
+            }
+            catch
+            {
+                connection.Dispose();
+                throw;
+            }
             string protocol = response.wxjsu["Sec-WebSocket-Protocol"];
             options.islfp(protocol);
             knrlx stream = connection.ovjga();
