@@ -226,6 +226,7 @@ namespace swhhl
 			switch ((WebSocketCloseStatus)reklh)
 			{
 				case WebSocketCloseStatus.NormalClosure:
+				case WebSocketCloseStatus.EndpointUnavailable:
 				case WebSocketCloseStatus.ProtocolError:
 				case WebSocketCloseStatus.InvalidMessageType:
 				case WebSocketCloseStatus.Empty:
