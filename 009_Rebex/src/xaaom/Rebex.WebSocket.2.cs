@@ -55,9 +55,10 @@ namespace xaaom
 
 		private bool Decode(pwmph<byte> p0, bool p1)
 		{
-			// Output is discarded; one char per input byte is enough because UTF-8 never yields
-			// more UTF-16 units than bytes.
-			char[] array = new char[p0.hfiem];
+			// Output is discarded; one char per input byte plus one is enough because UTF-8 never
+			// yields more UTF-16 units than bytes, and a code point completed from bytes held over
+			// from an earlier chunk adds at most one extra unit.
+			char[] array = new char[p0.hfiem + 1];
 			bool result;
 			try
 			{
