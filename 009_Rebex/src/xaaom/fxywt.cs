@@ -250,6 +250,7 @@ namespace xaaom
 
             var endOfMessage = bupgh.rolpw(flags);
             var setCompressedFlag = false;
+            var compress = false;
 
             lock (syncRoot)
             {
@@ -278,9 +279,10 @@ namespace xaaom
                 // This is updated before the send is queued, so the next call sees the message as
                 // in progress even if this send has not run yet.
                 messageInProgress = !endOfMessage;
+                compress = compressMessage;
             }
 
-            return RunSendAsync(false, () => !compressMessage ? frameWriter.dvrao(opcode, (pwmph<byte>)buffer, endOfMessage, false) : splnr(opcode, (pwmph<byte>)buffer, endOfMessage, setCompressedFlag));
+            return RunSendAsync(false, () => !compress ? frameWriter.dvrao(opcode, (pwmph<byte>)buffer, endOfMessage, false) : splnr(opcode, (pwmph<byte>)buffer, endOfMessage, setCompressedFlag));
         }
 
         public async Task splnr(njnbd opcode, pwmph<byte> payload, bool endOfMessage, bool setCompressedFlag)
