@@ -113,7 +113,7 @@ namespace Rebex.FileSystem
         /// <param name="val">The date and time that the file was created.</param>
         public static void SetFileCreationTimeUtc(string path, DateTime val)
         {
-            SetFileCreationTime(path, val);
+            SetFileCreationTime(path, val.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(val, DateTimeKind.Utc) : val);
         }
 
         /// <summary>
@@ -135,7 +135,7 @@ namespace Rebex.FileSystem
         /// <param name="val">The date and time that the file was last accessed.</param>
         public static void SetLastFileAccessTimeUtc(string path, DateTime val)
         {
-            SetLastFileAccessTime(path, val);
+            SetLastFileAccessTime(path, val.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(val, DateTimeKind.Utc) : val);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace Rebex.FileSystem
         /// <param name="val">The date and time that the file was last written to.</param>
         public static void SetLastFileWriteTimeUtc(string path, DateTime val)
         {
-            SetLastFileWriteTime(path, val);
+            SetLastFileWriteTime(path, val.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(val, DateTimeKind.Utc) : val);
         }
 
         /// <summary>Checks a file or directory path for null, emptiness and the supported format.</summary>
