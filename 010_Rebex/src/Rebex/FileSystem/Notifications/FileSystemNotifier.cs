@@ -626,10 +626,10 @@ namespace Rebex.FileSystem.Notifications
             RaiseResult(NotifierEventKeys.MoveSurrogate, value => new CopyMoveSurrogateEventArgs(value), data, CreateNodeFilter(nodes.Item1, nodes.Item2));
             // The value is written back only when a subscriber replaced it, so an untouched move
             // keeps the core's original tuple. The write-back builds the pair from the new tuple's
-            // third and second items, in that order.
+            // second and third items, in that order.
             if (data.IsChanged)
             {
-                e.Value = Tuple.Create(data.Value.Item3, data.Value.Item2);
+                e.Value = Tuple.Create(data.Value.Item2, data.Value.Item3);
             }
         }
 
@@ -773,12 +773,11 @@ namespace Rebex.FileSystem.Notifications
             var args = createArgs(data.Value);
             handler(this, args);
             // The value is copied back only when a subscriber changed it, so unchanged results
-            // keep the core's original instance. The replacement goes through
-            // IValue<TOriginalValue> and a cast to the core's value type. A value that does not
-            // convert to that type throws here.
+            // keep the core's original instance. The replacement is cast to the core's value
+            // type. A value that does not convert to that type throws here.
             if (args.IsValueChanged)
             {
-                data.Value = (TOriginalValue)(args.GetValue() as ResultEventArgsBase.IValue<TOriginalValue>);
+                data.Value = (TOriginalValue)args.GetValue();
             }
         }
 
