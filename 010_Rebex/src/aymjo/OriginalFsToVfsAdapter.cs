@@ -304,7 +304,7 @@ namespace aymjo
             ((OriginalFsResource)this.originalFs.Open(
                 GetOriginalFsPath(VfsPathUtil.ToNativePath(ToLinkPath(child.Path).StringPath)),
                 OpenMode.CreateNew,
-                AccessMode.Read)).Close(true);
+                AccessMode.ReadWrite)).Close(true);
 
             // Links are stored as empty files whose names carry LINK_PREFIX, for example link "a"
             // is stored as "REBEX_VFS_LINK_a".

@@ -166,7 +166,7 @@ internal class OriginalFsToVfsAdapter : VfsAdapterBase
 
 	protected override VfsEntity OnCreateLink(VfsDirectory root, VfsLink newLink)
 	{
-		((OfsHandle)m_ofs.OpenFile(GetVFixedFile(Path_Unified.ToLocal(GetLinkPath(newLink.Path).Text)), OfsFileMode.CreateNew, OfsFileAccess.Read)).Close(true);
+		((OfsHandle)m_ofs.OpenFile(GetVFixedFile(Path_Unified.ToLocal(GetLinkPath(newLink.Path).Text)), OfsFileMode.CreateNew, OfsFileAccess.ReadWrite)).Close(true);
 		return newLink;
 	}
 
@@ -374,9 +374,9 @@ internal class OriginalFsToVfsAdapter : VfsAdapterBase
 		var mode = OfsUtil.ToMode(attributes.FileAttributes);
 		// Only the mode changes; name, length and times are copied from the current entry, so the
 		// entry must exist.
-		OfsFileInfo processFileInfo = new(fileInfo!.ItemType, mode, fileInfo.Name, fileInfo.Length, fileInfo.CreationTime, fileInfo.LastAccessTime, fileInfo.LastWriteTime);
+		OfsFileInfo processFileInfo = new(fileInfo!.ItemType, mode, fileInfo.Name, fileInfo.Length, fileInfo.CreationTime, fileInfo.LastWriteTime, fileInfo.LastAccessTime);
 
-		m_ofs.SetFileInfo(GetVFixedFile(Path_Unified.ToLocal(item.Path.Text)), processFileInfo);
+		m_ofs.SetFileInfo(GetVFixedFile(Path_Unified.ToLocal((item.IsLink ? GetLinkPath(item.Path) : item.Path).Text)), processFileInfo);
 		return item;
 	}
 
@@ -386,7 +386,7 @@ internal class OriginalFsToVfsAdapter : VfsAdapterBase
 		// Times come from timeInfo while type, mode, name and length are kept.
 		OfsFileInfo processFileInfo = new(fileInfo!.ItemType, fileInfo.Mode, fileInfo.Name, fileInfo.Length, timeInfo.CreationTime, timeInfo.LastWriteTime, timeInfo.LastAccessTime);
 
-		m_ofs.SetFileInfo(GetVFixedFile(Path_Unified.ToLocal(item.Path.Text)), processFileInfo);
+		m_ofs.SetFileInfo(GetVFixedFile(Path_Unified.ToLocal((item.IsLink ? GetLinkPath(item.Path) : item.Path).Text)), processFileInfo);
 		return item;
 	}
 
