@@ -1115,10 +1115,10 @@ namespace Rebex.FileSystem
 				// A root that the factory left without an owner is tied to the new file system.
 				if (root.OwnerFileSystem == null)
 				{
-					// Reading RootArguments clears the thread-static slot, so this read takes the
-					// value stored above and a second read on this thread before another set would
-					// get null; the finally block still resets it.
-					root.OwnerFileSystem = RootArguments.FileSystem;
+					// The new file system is assigned directly, since the factory may already have
+					// taken the arguments from the thread-static slot; the finally block still
+					// resets it.
+					root.OwnerFileSystem = result;
 				}
 			}
 			finally
