@@ -181,7 +181,7 @@ namespace Rebex.FileSystem
 			EnsureGoodVfsNode(node);
 			VfsNode resultingNode = base.SetNodeAttributes(node, attributes);
 			EnsureSameNodeFilesystem(x_method_SetNodeAttributes, node, resultingNode);
-			CheckAttributes(node, attributes);
+			CheckAttributes(resultingNode, attributes);
 			return resultingNode;
 		}
 
@@ -190,7 +190,7 @@ namespace Rebex.FileSystem
 			EnsureGoodVfsNode(node);
 			VfsNode resultingNode = base.SetNodeTimeInfo(node, timeInfo);
 			EnsureSameNodeFilesystem(x_method_SetNodeTimeInfo, node, resultingNode);
-			CheckTimeInfo(node, timeInfo);
+			CheckTimeInfo(resultingNode, timeInfo);
 			return resultingNode;
 		}
 
