@@ -521,12 +521,12 @@ namespace Rebex.FileSystem
 				}
 
 				// With AutoSave, writes go to an in-memory copy instead of the provider stream:
-				// ReadWrite starts from a copy of the current content, Write starts empty, Read
-				// stays on the memory-backed wrapper too. The provider stream is disposed in the
+				// ReadWrite and Read start from a copy of the current content, Write starts empty,
+				// and all stay on the memory-backed wrapper. The provider stream is disposed in the
 				// finally block, and the content reaches the store later through SetStreamContent.
 				if (AutoSave)
 				{
-					if (access == CoreFileAccess.ReadWrite)
+					if (access == CoreFileAccess.ReadWrite || access == CoreFileAccess.Read)
 					{
 						// The copy is rewound to zero so the caller reads from the start of the
 						// file, not from the end left by CopyTo.
@@ -1118,13 +1118,13 @@ namespace Rebex.FileSystem
 			{
 				try
 				{
-					// Close runs before the save so the stream is finalized; with AutoSave the
-					// content is then written back to the node only if Write was called since the
+					// The save runs before Close so the stream can still be read; with AutoSave the
+					// content is written back to the node only if Write was called since the
 					// last save.
-					Content.Close(!dispose);
 					if (_isChanged)
 						SaveToVfs();
 
+					Content.Close(!dispose);
 					Content.Dispose();
 				}
 				catch (Rebex.IO.FilesystemException)
