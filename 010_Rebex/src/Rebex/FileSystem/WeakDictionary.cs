@@ -58,8 +58,8 @@ internal class WeakDictionary<TKey, TValue> where TValue : class
 
     private bool IsKeyAlive(TKey key)
     {
-        // Throws if another thread removed the key between enumeration and this lookup.
-        return refs[key].IsAlive;
+        // A key removed by another thread between enumeration and this lookup counts as not alive.
+        return refs.TryGetValue(key, out WeakReference wr) && wr.IsAlive;
     }
 
     public ICollection<TValue> Values => new List<TValue>(refs.Values.Select(wr => wr.Target as TValue).Where(value => value != null));
