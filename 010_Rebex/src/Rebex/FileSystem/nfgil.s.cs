@@ -303,6 +303,7 @@ namespace Rebex.FileSystem
         {
             ReleaseBuffer();
             position = 0;
+            length = 0;
         }
 
         /// <inheritdoc cref="Stream.Dispose(bool)"/>
