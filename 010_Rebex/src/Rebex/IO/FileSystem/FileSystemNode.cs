@@ -253,7 +253,7 @@ namespace Rebex.IO.FileSystem
 			{
 				return NativeNodeExists(nodePath);
 			}
-			return NodeExists(GetCurrentNode());
+			return NodeExists(RepelteDorde(nativePath));
 		}
 
 		/// <summary>
