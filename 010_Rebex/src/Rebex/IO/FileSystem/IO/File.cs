@@ -651,10 +651,10 @@ namespace Rebex.IO.FileSystem.IO
 				Copy(destinationFileName, destinationBackupFileName, true);
 			}
 
-			// The destination is removed first so that the Move copy below does not fail on an
+			// The destination is removed first so that the copy below does not fail on an
 			// existing name.
 			destinationParent.Delete();
-			Move(sourceFileName, destinationFileName);
+			Copy(sourceFileName, destinationFileName);
 			sourceParent.Delete();
 		}
 
@@ -691,9 +691,8 @@ namespace Rebex.IO.FileSystem.IO
 		{
 			FileSystemObject.CheckPath(path);
 
-			// Rejecting read-only nodes here means that after ReadOnly is set, this method cannot
-			// clear it again.
-			var parentNode = GetParentNode(path, false, true);
+			// Read-only nodes are accepted here, so ReadOnly can be cleared again after it is set.
+			var parentNode = GetParentNode(path, false, false);
 
 			var metadataNode = parentNode.SetAttributes(new NodeAttributes(fileAttributes));
 		}
@@ -825,16 +824,14 @@ namespace Rebex.IO.FileSystem.IO
 		/// <param name="bytes">The bytes to write to the file.</param>
 		public static void WriteAllBytes(string path, byte[] bytes)
 		{
-			// An empty array is rejected as if it were null, so a zero-length file cannot be
-			// written this way.
-			if (bytes == null || bytes.Length == 0)
+			// Only null is rejected; an empty array writes a zero-length file.
+			if (bytes == null)
 			{
 				throw new ArgumentNullException("bytes");
 			}
 
-			// OpenWrite keeps the old content; bytes are written from position zero, so if the old
-			// file was longer its tail remains.
-			using (var stream = OpenWrite(path))
+			// Create empties the old content first, so the file holds exactly the new bytes.
+			using (var stream = Create(path))
 			{
 				stream.Write(bytes, 0, bytes.Length);
 			}
@@ -905,15 +902,14 @@ namespace Rebex.IO.FileSystem.IO
 		/// <param name="encoding">The encoding to apply to the string.</param>
 		public static void WriteAllText(string path, string contents, Encoding encoding)
 		{
-			// Empty strings are rejected like null, so this method cannot clear a file.
-			if (string.IsNullOrEmpty(contents))
+			// Only null is rejected; an empty string clears the file.
+			if (contents == null)
 			{
 				throw new ArgumentNullException("contents");
 			}
 
-			// This opens with OpenOrCreate, so writing text shorter than the old content leaves
-			// the old tail after it.
-			using (var stream = OpenWrite(path))
+			// Create empties the old content first, so the file holds exactly the new text.
+			using (var stream = Create(path))
 			using (var writer = new StreamWriter(stream, encoding))
 			{
 				writer.Write(contents);
@@ -1082,6 +1078,10 @@ namespace Rebex.IO.FileSystem.IO
 					// Appending moves to the end so the existing bytes are kept.
 					long pos = stream.Seek(0, SeekOrigin.End);
 				}
+				else
+				{
+					stream.SetLength(0);
+				}
 
 				// Aggregate is used only for its side effect of writing every string in order; its
 				// result is ignored.
@@ -1120,12 +1120,16 @@ namespace Rebex.IO.FileSystem.IO
 			FileSystemObject.CheckPath(path);
 
 			var parent = GetParentNode(path, true, true);
-			// The writer keeps the existing bytes; without append it writes from position zero
-			// over them.
+			// With append the writer keeps the existing bytes; without it the content is cleared
+			// first.
 			Stream stream = parent.GetContent(NodeContentParameters.WriteAccess).GetStream();
 			if (appendMode)
 			{
 				long pos = stream.Seek(0, SeekOrigin.End);
+			}
+			else
+			{
+				stream.SetLength(0);
 			}
 
 			var streamFileNode = new MemoryFileStream(stream, parent);
