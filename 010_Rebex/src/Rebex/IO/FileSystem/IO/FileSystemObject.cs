@@ -127,8 +127,8 @@ namespace Rebex.IO.FileSystem.IO
 		public static void SetCreationTimeUtc(string path, DateTime val)
 		{
 			// ToUniversalTime leaves a value of kind Utc unchanged, so the Utc setters can reuse
-			// the local ones. A value of kind Unspecified is treated as local and is shifted.
-			SetCreationTime(path, val);
+			// the local ones. A value of kind Unspecified is first marked as Utc so it is not shifted.
+			SetCreationTime(path, val.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(val, DateTimeKind.Utc) : val);
 		}
 
 		/// <summary>
@@ -148,7 +148,7 @@ namespace Rebex.IO.FileSystem.IO
 		/// <param name="val">The new last access time, UTC.</param>
 		public static void SetLastAccessTimeUtc(string path, DateTime val)
 		{
-			SetLastAccessTime(path, val);
+			SetLastAccessTime(path, val.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(val, DateTimeKind.Utc) : val);
 		}
 
 		/// <summary>
@@ -168,7 +168,7 @@ namespace Rebex.IO.FileSystem.IO
 		/// <param name="val">The new last write time, UTC.</param>
 		public static void SetLastWriteTimeUtc(string path, DateTime val)
 		{
-			SetLastWriteTime(path, val);
+			SetLastWriteTime(path, val.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(val, DateTimeKind.Utc) : val);
 		}
 
 		/// <summary>
