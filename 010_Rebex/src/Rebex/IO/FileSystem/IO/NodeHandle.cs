@@ -239,7 +239,7 @@ namespace Rebex.IO.FileSystem.IO
 		public override int GetHashCode()
 		{
 			// Matching PathEquals, two handles with the same path are equal whatever their node.
-			return FullPath.GetHashCode();
+			return StringComparer.OrdinalIgnoreCase.GetHashCode(FullPath);
 		}
 
 		public override string ToString()
