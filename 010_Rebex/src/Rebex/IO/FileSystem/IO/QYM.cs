@@ -168,7 +168,7 @@ namespace Rebex.IO.FileSystem.IO
 
 		public override int GetHashCode()
 		{
-			return GE.GetHashCode();
+			return StringComparer.OrdinalIgnoreCase.GetHashCode(GE);
 		}
 
 		public override string ToString()
