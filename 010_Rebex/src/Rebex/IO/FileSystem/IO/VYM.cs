@@ -5,6 +5,7 @@ namespace Rebex.IO.FileSystem.IO
     using System.IO;
     using System.Linq;
     using System.Security.AccessControl;
+    using System.Text.RegularExpressions;
     using Rebex.IO.FileSystem.Internal;
     using System.Diagnostics;
 
@@ -435,7 +436,7 @@ namespace Rebex.IO.FileSystem.IO
             foreach (var item in selector(directory))
             {
                 // Null entries from the selector are skipped instead of failing the whole listing.
-                if (item != null) 
+                if (item != null && (IsMatchAll(searchPattern) || MatchesPattern(item.MG, searchPattern)))
                 {
                    yield return item.MG;
                 }
@@ -445,6 +446,12 @@ namespace Rebex.IO.FileSystem.IO
         private static bool IsMatchAll(string searchPattern)
         {
             return "*".Equals(searchPattern, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static bool MatchesPattern(string name, string searchPattern)
+        {
+            string regex = "^" + Regex.Escape(searchPattern).Replace(@"\*", ".*").Replace(@"\?", ".") + "$";
+            return Regex.IsMatch(name, regex, RegexOptions.IgnoreCase | RegexOptions.CultureInvariant | RegexOptions.Singleline);
         }
 
         private static XN GetDirectoryNode(string path)
