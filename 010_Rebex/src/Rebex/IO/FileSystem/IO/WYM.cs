@@ -59,7 +59,10 @@ namespace Rebex.IO.FileSystem.IO
 
 		public WYM WE(string subPath, DirectorySecurity directorySecurity)
 		{
-			return WE(subPath);
+			string[] strArray = new string[2];
+			strArray[0] = this.path.OE;
+			strArray[1] = subPath;
+			return VYM.C(LN.WE(strArray), directorySecurity);
 		}
 
 		public void AE()
