@@ -377,9 +377,9 @@ namespace Rebex.IO.FileSystem.Internal
                 // unprocessed.
                 var moved = node.JG((XN)directory);
                 // The follow-up call runs only when RG reports false for the node.
-                if (!node.RG())
+                if (!moved.RG())
                 {
-                    var result = node.WG();
+                    var result = moved.WG();
                 }
             }
         }
