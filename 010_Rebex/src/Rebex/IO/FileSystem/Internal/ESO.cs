@@ -231,8 +231,12 @@ namespace Rebex.IO.FileSystem.Internal
 		public override XT RH(string protocolSchema, TT locationToLinkDirectoryInfo, MN parameters)
 		{
 			XNN();
-			// This overload never consults MakeLinkProhibited; it always refuses.
-			throw new FileSystemIsReadOnlyException(MK);
+			if (behavior.MakeLinkProhibited())
+			{
+				throw new FileSystemIsReadOnlyException(MK);
+			}
+
+			return ((IN)base.PEN).RH(protocolSchema, locationToLinkDirectoryInfo, parameters);
 		}
 
 		/// <inheritdoc />
