@@ -11,7 +11,8 @@ namespace Rebex.IO.FileSystem.Internal
 	{
         /// <summary>
         /// Returns the content the handle will own. With buffering on, the provider content is
-        /// swapped for an in-memory wrapper and the original is disposed in finally.
+        /// swapped for a wrapper (in memory for Write and ReadWrite) and, except in Read mode, the
+        /// original is disposed in finally.
         /// </summary>
         private NodeContent TryGetContent(GetNodeResult asResult, StreamMode streamMode)
         {
@@ -60,9 +61,12 @@ namespace Rebex.IO.FileSystem.Internal
                         stream = new MemoryStream();
                     }
 
-                    // A Read stream is wrapped as is and disposed together with the replaced
-                    // content, so the wrapper holds that same stream.
-                    replacedContent = content;
+                    // A Read stream is wrapped as is, so the replaced content stays open for the
+                    // wrapper; in the other modes the replaced content is disposed.
+                    if (streamMode != StreamMode.Read)
+                    {
+                        replacedContent = content;
+                    }
                     content = NodeContent.CreateImmediateWriteContent(stream);
                 }
 
