@@ -141,7 +141,7 @@ namespace Rebex.IO.FileSystem.Internal
 		{
 			// The file is created empty with CreateNew, which fails if it already exists, and the
 			// stream is released at once.
-			JJ stream = this.fileSystem.VN(this.GetFullPath(YT.WN(((NT)file).XX.UN)), UJ.Read, BJ.CreateNew);
+			JJ stream = this.fileSystem.VN(this.GetFullPath(YT.WN(((NT)file).XX.UN)), UJ.ReadWrite, BJ.CreateNew);
 			((WJ)stream).TN(true);
 			return file;
 		}
@@ -222,8 +222,8 @@ namespace Rebex.IO.FileSystem.Internal
 			if (node.LX)
 			{
 				NJ linkPath = this.GetLinkPath(node.XX);
-				// A link is deleted through its marker file, with the same call used for folders.
-				this.fileSystem.HN(this.GetFullPath(YT.WN(linkPath.UN)));
+				// A link is deleted through its marker file, with the same call used for files.
+				this.fileSystem.RN(this.GetFullPath(YT.WN(linkPath.UN)));
 			}
 			else if (node.JX)
 			{
@@ -285,7 +285,7 @@ namespace Rebex.IO.FileSystem.Internal
 			catch (Exception ex)
 			{
 				Trace.WriteLine(ex);
-				return NodeContent.C();
+				throw;
 			}
 
 			return NodeContent.CreateImmediateWriteContent(stream);
@@ -336,7 +336,7 @@ namespace Rebex.IO.FileSystem.Internal
 			// Only the attribute flags change; kind, name, size and times are copied from the
 			// current info, which must exist.
 			FJ updated = new FJ(info.U, flags, info.C, info.M, info.Z, info.Q, info.I);
-			this.fileSystem.BN(this.GetFullPath(YT.WN(node.XX.UN)), updated);
+			this.fileSystem.BN(this.GetFullPath(YT.WN((node.LX ? this.GetLinkPath(node.XX) : node.XX).UN)), updated);
 			return node;
 		}
 
@@ -345,7 +345,7 @@ namespace Rebex.IO.FileSystem.Internal
 			FJ info = this.GetInfo(node);
 			// Only the three times are replaced.
 			FJ updated = new FJ(info.U, info.B, info.C, info.M, times.CreationTime, times.LastWriteTime, times.LastAccessTime);
-			this.fileSystem.BN(this.GetFullPath(YT.WN(node.XX.UN)), updated);
+			this.fileSystem.BN(this.GetFullPath(YT.WN((node.LX ? this.GetLinkPath(node.XX) : node.XX).UN)), updated);
 			return node;
 		}
 
