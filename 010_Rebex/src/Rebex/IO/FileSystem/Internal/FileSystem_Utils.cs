@@ -55,7 +55,7 @@ namespace Rebex.IO.FileSystem.Internal
 
 	    private bool IsPatternAll(string pattern)
 	    {
-	        return this.Equals("*".Equals(pattern, StringComparison.OrdinalIgnoreCase));
+	        return "*".Equals(pattern, StringComparison.OrdinalIgnoreCase);
 	    }
 
         #endregion
@@ -203,6 +203,10 @@ namespace Rebex.IO.FileSystem.Internal
         private GetNodeResult TryOpenAndTruncateCore(string path, StreamMode streamMode)
         {
             var vfsNode = VfsProvider.Find(FspPath.Parse(path));
+            if (vfsNode == null)
+            {
+                return null;
+            }
             if (vfsNode.IsAlias)
             {
                 vfsNode = ((NodeAlias) vfsNode).GetTarget();
