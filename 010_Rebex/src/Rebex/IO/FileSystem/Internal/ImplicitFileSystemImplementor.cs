@@ -994,10 +994,10 @@ namespace Rebex.IO.FileSystem.Internal
 			{
 				var rootDirectory = CreateRootDirectory(provider);
 				// A root directory that does not name its owner is attached to this implementor.
-				// Reading CurrentContinuation here also empties the slot.
+				// The local reference is used, because the root factory may already have emptied the slot.
 				if (rootDirectory.OwnerImplementor == null)
 				{
-					rootDirectory.OwnerImplementor = CurrentContinuation.FileSystem;
+					rootDirectory.OwnerImplementor = implementor;
 				}
 			}
 			finally
