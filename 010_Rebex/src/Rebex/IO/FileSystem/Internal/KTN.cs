@@ -151,7 +151,7 @@ namespace Rebex.IO.FileSystem.Internal
 		{
 			// A link is persisted as an empty marker file named NH plus the link name, in the same
 			// folder.
-			Rebex.IO.L stream = fileSystem.WE(ToFullPath(Rebex.IO.FileSystem.Internal.LN.XE(GetLinkPath(((HN)link).UG).OE)), Rebex.IO.AG.CreateNew, Rebex.IO.LG.Read);
+			Rebex.IO.L stream = fileSystem.WE(ToFullPath(Rebex.IO.FileSystem.Internal.LN.XE(GetLinkPath(((HN)link).UG).OE)), Rebex.IO.AG.CreateNew, Rebex.IO.LG.ReadWrite);
 			((Rebex.IO.Q)stream).UE(true);
 			return link;
 		}
@@ -271,7 +271,7 @@ namespace Rebex.IO.FileSystem.Internal
 			}
 			catch (System.Exception ex){
 				System.Diagnostics.Trace.WriteLine(ex);
-				return Rebex.IO.FileSystem.NodeContent.PE();
+				throw;
 			}
 			return Rebex.IO.FileSystem.NodeContent.CreateImmediateWriteContent(stream);
 		}
@@ -316,7 +316,7 @@ namespace Rebex.IO.FileSystem.Internal
 			Rebex.IO.VG info = GetItemInfo(node);
 			Rebex.IO.CG itemAttributes = ToItemAttributes(attributes.FileAttributes);
 			Rebex.IO.VG newInfo = new Rebex.IO.VG(new System.Nullable<Rebex.IO.DG>(info.J), new System.Nullable<Rebex.IO.CG>(itemAttributes), info.PE, new System.Nullable<long>(info.EE), new System.Nullable<System.DateTime>(info.ZE), new System.Nullable<System.DateTime>(info.GE), new System.Nullable<System.DateTime>(info.NE));
-			fileSystem.CE(ToFullPath(Rebex.IO.FileSystem.Internal.LN.XE(node.UG.OE)), newInfo);
+			fileSystem.CE(ToFullPath(Rebex.IO.FileSystem.Internal.LN.XE((node.FG ? GetLinkPath(node.UG) : node.UG).OE)), newInfo);
 			return node;
 		}
 
@@ -324,7 +324,7 @@ namespace Rebex.IO.FileSystem.Internal
 		{
 			Rebex.IO.VG info = GetItemInfo(node);
 			Rebex.IO.VG newInfo = new Rebex.IO.VG(new System.Nullable<Rebex.IO.DG>(info.J), new System.Nullable<Rebex.IO.CG>(info.B), info.PE, new System.Nullable<long>(info.EE), new System.Nullable<System.DateTime>(timeInfo.CreationTime), new System.Nullable<System.DateTime>(timeInfo.LastWriteTime), new System.Nullable<System.DateTime>(timeInfo.LastAccessTime));
-			fileSystem.CE(ToFullPath(Rebex.IO.FileSystem.Internal.LN.XE(node.UG.OE)), newInfo);
+			fileSystem.CE(ToFullPath(Rebex.IO.FileSystem.Internal.LN.XE((node.FG ? GetLinkPath(node.UG) : node.UG).OE)), newInfo);
 			return node;
 		}
 
@@ -428,8 +428,8 @@ namespace Rebex.IO.FileSystem.Internal
 			Rebex.IO.L stream = null;
 			try{
 				try{
-					// Opens with Open rather than Create, so the file must already exist.
-					stream = fileSystem.WE(path, Rebex.IO.AG.Open, Rebex.IO.LG.Write);
+					// Opens with Create rather than Open, so any previous content is replaced.
+					stream = fileSystem.WE(path, Rebex.IO.AG.Create, Rebex.IO.LG.Write);
 					int read = 0;
 					while ((read = source.Read(buffer, 0, buffer.Length)) != 0){
 						stream.XE(buffer, 0, read);
