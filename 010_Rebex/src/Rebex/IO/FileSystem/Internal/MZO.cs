@@ -78,7 +78,20 @@ namespace Rebex.IO.FileSystem.Internal
 			int redirects = 1;
 			while (node.LX)
 			{
-				node = ((OT)node).DO;
+				MZO link = node as MZO;
+				if (link != null)
+				{
+					ZN hop = link.TO();
+					if (!hop.T)
+					{
+						return hop;
+					}
+					node = hop.TargetNode;
+				}
+				else
+				{
+					node = ((OT)node).DO;
+				}
 				redirects++;
 				// Fails when the node reached on the 20th hop is still a link, so cycles end here.
 				if (node.LX && redirects == 20)
