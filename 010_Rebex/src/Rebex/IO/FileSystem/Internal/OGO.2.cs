@@ -290,10 +290,10 @@ namespace Rebex.IO.FileSystem.Internal
 			var nodes = new List<TNode>();
 			foreach (var child in result)
 			{
-				// Children that are not TNode are added as null entries rather than skipped, so
-				// the count matches the unfiltered result.
+				// Children that are not TNode are skipped.
 				var childNode = child as TNode;
-				nodes.Add(childNode);
+				if (childNode != null)
+					nodes.Add(childNode);
 			}
 
 			return nodes;
