@@ -42,10 +42,9 @@ namespace Rebex.IO.FileSystem.Internal
             // The path is collected leaf-first onto a stack, so ToArray yields the protocol first
             // and the leaf last, giving root-to-leaf order for joining.
             var currentNode = D;
-            // Until the default tree has been populated there is nothing to walk, so every node
-            // maps to the root path.
+            // The default tree is populated first if that has not happened yet.
             if (!WW)
-                return FC;
+                NHN();
             // until root or top custom default provider
             var rootNode = GH();
             // The walk stops at the root of this tree or where the guard fails; a null node
