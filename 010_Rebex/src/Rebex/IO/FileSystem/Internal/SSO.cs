@@ -368,7 +368,7 @@ namespace Rebex.IO.FileSystem.Internal
 				}
 				else
 				{
-					NT moved = VfsProvider.ZH(NJ.NT(source), NJ.NT(target));
+					NT moved = VfsProvider.ZH(NJ.NT(source), NJ.NT(targetParent));
 					VfsProvider.FH(moved, targetName);
 				}
 			}
@@ -416,10 +416,10 @@ namespace Rebex.IO.FileSystem.Internal
 				// work directly on the provider's stream.
 				if (EnableDuplicateStreamsBehavior)
 				{
-					// Read-write access copies the current node content into memory and rewinds it
-					// to position 0, so reads start at the beginning and writes stay off the node
+					// Read and read-write access copy the current node content into memory and rewind
+					// it to position 0, so reads start at the beginning and writes stay off the node
 					// until they are saved.
-					if (access == (Rebex.IO.BJ)3)
+					if (access == (Rebex.IO.BJ)3 || access == (Rebex.IO.BJ)1)
 					{
 						MemoryStream copy = new MemoryStream();
 						stream.CopyTo(copy);
@@ -512,8 +512,8 @@ namespace Rebex.IO.FileSystem.Internal
 
 		private XT OpenOrCreateFile(string path, Rebex.IO.UJ mode, Rebex.IO.BJ access)
 		{
-			// This falls back to creating the file only when the path resolves to a non-file. A
-			// missing node makes OpenFile dereference null, and that is reported as an I/O error.
+			// This falls back to creating the file when the path is missing or resolves to a
+			// non-file.
 			XT fileNode = OpenFile(path, mode, access) ?? CreateNewFile(path, mode, access);
 			return fileNode;
 		}
@@ -521,7 +521,7 @@ namespace Rebex.IO.FileSystem.Internal
 		private XT OpenFile(string path, Rebex.IO.UJ mode, Rebex.IO.BJ access)
 		{
 			NT node = ((SN)VfsProvider).BH(NJ.NT(path));
-			if (node.LX)
+			if (node != null && node.LX)
 			{
 				node = ((OT)(object)node).NO();
 			}
