@@ -1689,7 +1689,10 @@ namespace Rebex.IO.FileSystem.Internal
 			// readonly wrapped provider field of this instance.
 			ThrowIfDisposed();
 			IVfsDecoratable vp = this.vfsProvider as IVfsDecoratable;
-			vp.SetDecoratorOfDelegations(@base);
+			if (vp != null)
+			{
+				vp.SetDecoratorOfDelegations(@base);
+			}
 		}
 
 		/// <summary>
