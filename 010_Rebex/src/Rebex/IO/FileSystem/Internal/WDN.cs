@@ -113,9 +113,10 @@ namespace Rebex.IO.FileSystem.Internal
 			// Opens the file for both reading and writing, which matches the three capability
 			// callbacks always returning true.
 			L handle = fileSystem.WE(filePath, AG.U, LG.U);
-			// The metadata is read once when the stream opens. GetLengthFunc keeps returning this
-			// length even after writes or SetLength change the file.
+			// The metadata is read once when the stream opens. Writes and SetLength then update the
+			// tracked length, so GetLengthFunc reflects changes made through this stream.
 			VG info = fileSystem.DE(filePath);
+			long length = info.EE;
 			long position = 0L;
 			CD.DD streamSettings = new CD.DD
 			{
@@ -135,7 +136,7 @@ namespace Rebex.IO.FileSystem.Internal
 				},
 				FlushFunc = () =>
 				{},
-				GetLengthFunc = () => info.EE,
+				GetLengthFunc = () => length,
 				GetPositionFunc = () => position,
 				ReadFunc = (buffer, offset, count) =>
 				{
@@ -145,13 +146,18 @@ namespace Rebex.IO.FileSystem.Internal
 					position += read;
 					return read;
 				},
-				SetLengthFunc = length => ((Q)handle).IE(new VG(null, null, null, length, null, null, null)),
+				SetLengthFunc = newLength =>
+				{
+					((Q)handle).IE(new VG(null, null, null, newLength, null, null, null));
+					length = newLength;
+				},
 				WriteFunc = (buffer, offset, count) =>
 				{
 					handle.XE(buffer, offset, count);
 					// Advances by the full count, which assumes XE writes every requested byte.
 					// Writing 10 bytes at position 5 gives position 15.
 					position += count;
+					length = Math.Max(length, position);
 				},
 				SetPositionFunc = newPosition =>
 				{
