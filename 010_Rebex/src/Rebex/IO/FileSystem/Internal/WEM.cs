@@ -155,7 +155,13 @@ namespace Rebex.IO.FileSystem.Internal
 
 			while (targetNode.FG)
 			{
-				targetNode = ((KN)targetNode).NN;
+				ZN stepResult = ((KN)targetNode).YN();
+				if (!stepResult.U)
+				{
+					return stepResult;
+				}
+
+				targetNode = stepResult.TargetNode;
 
 				counter++;
 				// The check fires only when yet another link follows. With a limit of 20, a chain
