@@ -1138,9 +1138,10 @@ namespace Rebex.IO.FileSystem.Internal {
 				var root = GetRootDirectory(provider);
 				// If the root directory was not bound during initialization (for example, because
 				// it never read the pending entry), it is bound to this file system afterwards.
-				// TYN is read again here, so this relies on FS() not having consumed the entry.
+				// The local file system is used here, so this does not depend on whether FS()
+				// consumed the entry.
 				if (root.SW == null) {
-					root.SW = TYN.FileSystem;
+					root.SW = fileSystem;
 				}
 			} finally {
 				TYN = null;
