@@ -127,7 +127,14 @@ namespace Rebex.IO.FileSystem
             int redirects = 1;
             while (target.IsLink)
             {
-                target = ((ILink)target).TargetNode;
+                // Only the next hop is resolved here; TargetNode would check the whole chain again
+                // and recurse without end on a loop.
+                OperationResult next = ((ILink)target).ResolveTarget();
+                if (!next.IsSuccessful)
+                {
+                    return next;
+                }
+                target = next.Result;
                 redirects++;
                 // The check is made only while the chain still goes on; a chain that ends at
                 // exactly the limit still succeeds.
