@@ -236,7 +236,7 @@ namespace Rebex.IO.FileSystem
             // clean-up later finds it again by the mounted provider's root path.
             var mountNode = new MountNodeVfsFeature(((IVfsNode)((IRootNodeProvider)providerToMount).GetRootNode()).Path, linkNormalized);
             var mountNodeScope = new MountScopeVfsFeature(providerToMount, mountNode);
-            var linkNode = VfsProviderExtensions.GetOrCreateNode(innerFileSystem, linkNormalized);
+            var linkNode = VfsProviderExtensions.GetOrCreateNode(innerFileSystem, VfsPath.Combine(innerFileSystem.NormalizedRootPath, PathUtilities.ReverseSlash(parentPath.StringPath)));
 
             var linkProvider = ((IVfsNode)linkNode).Provider;
             var properties = new NodeProperties();
@@ -420,10 +420,8 @@ namespace Rebex.IO.FileSystem
                 CleanProvider(basePaths, mountProvider, mountProviders);
             }
 
-            // Only the first provider found is invalidated. A bag has no fixed order, so with
-            // several matches which one is picked is not defined.
-            var mountProvider1 = mountProviders.FirstOrDefault();
-            if (mountProvider1 != null)
+            // Every provider found is invalidated, so no provider keeps stale mount content.
+            foreach (var mountProvider1 in mountProviders.Distinct())
             {
                 VfsProviderExtensions.Invalidate(mountProvider1);
             }
