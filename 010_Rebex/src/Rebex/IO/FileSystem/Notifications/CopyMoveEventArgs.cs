@@ -98,9 +98,9 @@ namespace Rebex.IO.FileSystem.Notifications
 			// ResultNode.
 			newPath = original.First.ToNodePath();
 			OriginalNode = NodeHandleConverter.ToNode<NodeBase>(original.Second);
-			// ResultNode starts as null, and a null result means the operation is not executed, so
-			// a handler must set it for the copy or move to go ahead.
-			resultNode = null;
+			// ResultNode starts as the original node, so the copy or move goes ahead unless a
+			// handler sets it to null.
+			resultNode = OriginalNode;
 			newParent = NodeHandleConverter.ToNode<DirectoryNode>(original.Third);
 		}
 
