@@ -55,7 +55,7 @@ namespace Rebex.IO.FileSystem {
 		public static void SetCreateTimeUtc(string path, DateTime value) {
 			// The Utc setter delegates to the local setter, and ToUniversalTime leaves a value
 			// that is already UTC unchanged.
-			SetCreateTime(path, value);
+			SetCreateTime(path, value.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(value, DateTimeKind.Utc) : value);
 		}
 
 		public static void SetLastAccessTime(string path, DateTime value) {
@@ -63,7 +63,7 @@ namespace Rebex.IO.FileSystem {
 		}
 
 		public static void SetLastAccessTimeUtc(string path, DateTime value) {
-			SetLastAccessTime(path, value);
+			SetLastAccessTime(path, value.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(value, DateTimeKind.Utc) : value);
 		}
 
 		public static void SetLastWriteTime(string path, DateTime value) {
@@ -71,7 +71,7 @@ namespace Rebex.IO.FileSystem {
 		}
 
 		public static void SetLastWriteTimeUtc(string path, DateTime value) {
-			SetLastWriteTime(path, value);
+			SetLastWriteTime(path, value.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(value, DateTimeKind.Utc) : value);
 		}
 
 		private static DateTime GetTime(string path, Func<FileSystemNode, DateTime> getter) {
