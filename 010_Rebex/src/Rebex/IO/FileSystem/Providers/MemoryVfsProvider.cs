@@ -183,6 +183,21 @@ namespace Rebex.IO.FileSystem.Providers
 
 			if (item != null)
 			{
+				// The entries of all descendants are removed too, so none stays at its old path.
+				var pending = new Stack<_MemoryNodeEntry>();
+				pending.Push(item);
+				while (pending.Count > 0)
+				{
+					var current = pending.Pop();
+					if (!current.HasItems)
+						continue;
+					foreach (var child in current.Collection)
+					{
+						m_items.Remove(child.ResourcePath);
+						pending.Push(child);
+					}
+				}
+
 				// remove dictionary item whether it is deleted or not 
 				m_items.Remove(nodePath);
 
@@ -434,9 +449,7 @@ namespace Rebex.IO.FileSystem.Providers
 				{
 					// The clone starts invalid. PerformReplace marks it valid once its path is
 					// registered.
-					var clone = new _MemoryNodeEntry(item.Node.CloneSourceToTarget(t_target), false);
-					clone.Stream = item.Stream;
-					item.Stream = null;
+					var clone = item.Clone(item.Node.CloneSourceToTarget(t_target), false);
 					c_target.Collection.Add(clone);
 
 					changed.Add(clone);
