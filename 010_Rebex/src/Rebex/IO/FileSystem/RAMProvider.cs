@@ -127,8 +127,18 @@ namespace Rebex.IO.FileSystem {
 			AbstractNode tmpNode = GetNode(node);
 
 			if (tmpNode != null) {
-				// Only this node's entry is removed; entries of its descendants remain in the
+				// This node's entry and the entries of all its descendants are removed from the
 				// dictionary.
+				var pending = new Stack<AbstractNode>();
+				pending.Push(tmpNode);
+				while (pending.Count > 0) {
+					AbstractNode current = pending.Pop();
+					if (!current.HasAnyChildNodes) continue;
+					foreach (AbstractNode c in current.ChildNodes) {
+						StandardizedNodes.Remove(c.Path);
+						pending.Push(c);
+					}
+				}
 				StandardizedNodes.Remove(key);
 				RemoveChild(tmpNode);
 				DeleteFromCache(node);
