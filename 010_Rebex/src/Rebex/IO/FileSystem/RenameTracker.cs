@@ -25,12 +25,14 @@ namespace Rebex.IO.FileSystem
             var delegatedPath = FindPath(path);
             // A path counts as renamed only when a shorter tracked link path contains it, not when
             // the path is itself tracked.
-            var renamed = (delegatedPath != null && !delegatedPath.Equals(path));
+            ILink link = null;
+            var renamed = (delegatedPath != null && !delegatedPath.Equals(path)
+                && _paths.TryGetValue(delegatedPath, out link) && link != null);
             var newPath = path;
 
             if (renamed)
             {
-                IFileSystemNode renamedNode = _paths[delegatedPath].TargetNode;
+                IFileSystemNode renamedNode = link.TargetNode;
                 // The segments below the link path are kept and added to the target path. For
                 // example, with link /a at depth 1, the path /a/b/c keeps b/c.
                 var node = path.Segments.Skip(delegatedPath.GetDepth());
@@ -76,7 +78,8 @@ namespace Rebex.IO.FileSystem
             // directory.
             _delegates.TryGetValue(key, out BalancedBinaryTree<IFileSystemNode> value);
 
-            var tree = value ?? new BalancedBinaryTree<IFileSystemNode>();
+            var tree = new BalancedBinaryTree<IFileSystemNode>();
+            tree.AddRange(value ?? Enumerable.Empty<IFileSystemNode>());
             tree.Add(changedNode);
 
             // If another thread added a tree at the same time, the two trees are merged into a new
