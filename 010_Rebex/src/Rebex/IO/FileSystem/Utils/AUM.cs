@@ -86,9 +86,12 @@ namespace Rebex.IO.FileSystem.Utils
 			if (action == null)
 				throw new ArgumentNullException(nameof(action));
 
-			// Inside a running context the action runs immediately and is also queued.
+			// Inside a running context the action runs immediately.
 			if (IsInContext())
+			{
 				action();
+				return;
+			}
 
 			FspOperationContext operationContext = CaptureOperationContext(ignoreContext);
 
@@ -134,8 +137,7 @@ namespace Rebex.IO.FileSystem.Utils
 
 		public IDisposable EnterAllowedContext()
 		{
-			var ctx = new LockedAddActionContext(this);
-			return ctx;
+			return AllowedAddActionContext.Instance;
 		}
 
 		private void Enqueue(Action action, FspOperationContext context)
