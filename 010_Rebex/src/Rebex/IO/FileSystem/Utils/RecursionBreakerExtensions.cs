@@ -75,11 +75,10 @@ namespace Rebex.IO.FileSystem.Utils
 			if (breakRecursionFunc == null)
 				throw new ArgumentNullException("breakRecursionFunc");
 
-			// The breaker is created once at wrap time, but Protect removes its key after the
-			// outermost call, so later calls reuse a breaker that is no longer stored.
-			var breaker = storage.GetRecursionBreaker<T>(breakerKey, breakRecursionFunc);
-
-			return () => originalFunc.Protect(RecursionBreakerExtensions.Storage, breakerKey)(breaker);
+			// The breaker is looked up on each call; Protect removes its key after the
+			// outermost call, so the next outermost call starts with a fresh breaker.
+			return () => originalFunc.Protect(RecursionBreakerExtensions.Storage, breakerKey)(
+				storage.GetRecursionBreaker<T>(breakerKey, breakRecursionFunc));
 		}
 
 		public static Action ToRecursionSafeAction(
