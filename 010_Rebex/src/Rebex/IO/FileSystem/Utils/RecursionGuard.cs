@@ -115,12 +115,11 @@ namespace Rebex.IO.FileSystem.Utils
                 throw new ArgumentNullException("breakRecursionFunc");
             }
 
-            // The breaker is fetched once when the delegate is built, not on each call; after the
-            // first call removes it from storage, later calls keep using this same instance.
-            IRecursionBreaker<T> breaker = defaultStorage.GetOrCreate(breakerKey, breakRecursionFunc);
+            // The breaker is fetched from storage on each call; after the outermost call removes it
+            // from storage, a later call gets a fresh instance.
 
-            // Each invocation builds a fresh wrapper but shares the captured breaker and key.
-            return () => originalFunc.WithBreaker(Storage, breakerKey)(breaker);
+            // Each invocation builds a fresh wrapper and looks up the breaker by the shared key.
+            return () => originalFunc.WithBreaker(Storage, breakerKey)(defaultStorage.GetOrCreate(breakerKey, breakRecursionFunc));
         }
 
         /// <summary>
