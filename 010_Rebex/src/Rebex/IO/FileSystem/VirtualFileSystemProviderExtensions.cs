@@ -443,7 +443,7 @@ namespace Rebex.IO.FileSystem
 
 			using (var log = TracingContext.TraceMethod())
 			using (var logger = TracingContext.Current())
-				for (var i = 0; i < currentDirPath.GetLevel(); i++)
+				for (var i = 0; i <= currentDirPath.GetLevel(); i++)
 				{
 					var fullPath = currentDirPath.GetAncestor(i);
 					// The provider must also act as an INodeResolver; otherwise this cast throws.
