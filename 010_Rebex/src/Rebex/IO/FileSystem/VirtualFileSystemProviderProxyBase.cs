@@ -1488,7 +1488,11 @@ namespace Rebex.IO.FileSystem
             // Passes the new outermost proxy further down, so every layer below this one learns
             // the same outer proxy.
             CheckDisposed();
-            (ProxyTarget as ITargetProxiable).SetProxy(provider);
+            var target = ProxyTarget as ITargetProxiable;
+            if (target != null)
+            {
+                target.SetProxy(provider);
+            }
         }
 
         #endregion
