@@ -18,6 +18,7 @@ namespace Rebex.IO.FileSystem
 		public const string qbqsm = "Invalid node type";
 		private readonly eegfs<NodeAttributes> attributesHolder;
 		private readonly bool detached;
+		private readonly bool ownsProvider;
 		private readonly string ownName;
 		private readonly eegfs<ghgjg> pathHolder;
 		private readonly eegfs<NodeTimeInfo> timeInfoHolder;
@@ -75,6 +76,7 @@ namespace Rebex.IO.FileSystem
 			ownType = nodeType;
 			ownName = nodeName;
 			detached = isDetached;
+			ownsProvider = parentFileSystem == null && parentNode == null;
 			nflor = nodeTag;
 
 			if (isDetached)
@@ -625,7 +627,7 @@ namespace Rebex.IO.FileSystem
 			// old provider is left untouched.
 			bool updateSucceeded = TrySwapInfo(detachedNode, fsn);
 
-			if (updateSucceeded)
+			if (updateSucceeded && ownsProvider)
 				((IDisposable)fsn.Provider).Dispose();
 
 			return updateSucceeded;
@@ -696,8 +698,8 @@ namespace Rebex.IO.FileSystem
 				return;
 
 			// The provider state is used once the attach hook has finished, or when the provider
-			// itself reports the node as detached.
-			bfcse nodeNew = attachCompleted || vvtjk() ? providerState : localState;
+			// itself reports the node as attached.
+			bfcse nodeNew = attachCompleted || !vvtjk() ? providerState : localState;
 			SwapState(nodeNew, node0);
 
 			stateDirty = false;
