@@ -242,7 +242,7 @@ namespace Rebex.IO.FileSystem
 				yzjwh.cfxeh<nvojl>(directories, referencedDirectories),
 				directory => ((ntvjs) directory).cysun.wdvzu(vfsNode.cysun)
 					? directory
-					: wuryq(directory, vfsNode.cysun.tftxx(((ntvjs) directory).hlkku), (nvojl) vfsNode.sxsph) as nvojl);
+					: wuryq(directory, vfsNode.cysun.tftxx(((ntvjs) directory).hlkku), (nvojl) vfsNode) as nvojl);
 		}
 
 		/// <summary>
@@ -256,7 +256,7 @@ namespace Rebex.IO.FileSystem
 				yzjwh.dnvdj<peupm>(vfsNode.tlhym(NodeType.File)),
 				fileNode => ((ntvjs) fileNode).cysun.wdvzu(vfsNode.cysun)
 					? fileNode
-					: wuryq(fileNode, vfsNode.cysun.tftxx(((ntvjs) fileNode).hlkku), (nvojl) vfsNode.sxsph) as peupm);
+					: wuryq(fileNode, vfsNode.cysun.tftxx(((ntvjs) fileNode).hlkku), (nvojl) vfsNode) as peupm);
 		}
 
 		private static nvojl BindReferenceTarget(ntvjs reference)
