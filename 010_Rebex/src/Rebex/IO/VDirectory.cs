@@ -409,9 +409,8 @@ namespace Rebex.IO
         /// <returns>A string containing the drive letter, ":", and a directory separator character. For example, on a Windows-based computer, if path is "c:\MyDir\MySubDir", "c:\" is returned.</returns>
         public static string GetDirectoryRoot(string path)
         {
-            // The root is taken from the path as passed, not from fullPath. The full path is only
-            // computed to validate it.
-            try { var fullPath = swhhl.djdmc.ujthg(path); swhhl.rzxkw.ozorl(fullPath); return swhhl.djdmc.nneqk(path) + swhhl.djdmc.imrdg; }
+            // The root is taken from fullPath, which is validated first.
+            try { var fullPath = swhhl.djdmc.ujthg(path); swhhl.rzxkw.ozorl(fullPath); return swhhl.djdmc.nneqk(fullPath) + swhhl.djdmc.imrdg; }
             catch (FileSystemException e) { throw e.ozelu(); }
         }
 
