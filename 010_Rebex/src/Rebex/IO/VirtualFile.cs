@@ -674,7 +674,7 @@ namespace Rebex.IO
 			try
 			{
 				rnuzv.gxcbt(tpxuw.qkchj(pathToChange));
-				GetFileEntry(pathToChange, createIfMissing: false, checkReadOnly: true).jlabb(new jpzxs(newAttributes));
+				GetFileEntry(tpxuw.qkchj(pathToChange), createIfMissing: false, checkReadOnly: false).jlabb(new jpzxs(newAttributes));
 			}
 			catch (fzvds error)
 			{
@@ -827,8 +827,8 @@ namespace Rebex.IO
 		}
 
 		/// <summary>
-		/// Both a null array and an empty array throw ArgumentNullException. OpenWrite does not
-		/// truncate, so a shorter payload leaves the old trailing bytes in place.
+		/// A null array throws ArgumentNullException. The file is opened in Create mode, so
+		/// earlier content is discarded.
 		/// </summary>
 		public static void WriteAllBytes(string path, byte[] bytes)
 		{
@@ -838,11 +838,7 @@ namespace Rebex.IO
 				{
 					throw new ArgumentNullException("bytes");
 				}
-				if (bytes.Length == 0)
-				{
-					throw new ArgumentNullException("bytes");
-				}
-				using dgvle fileStream = OpenWrite(tpxuw.qkchj(path));
+				using dgvle fileStream = Open(tpxuw.qkchj(path), FileMode.Create, FileAccess.Write, FileShare.None);
 				fileStream.Write(bytes, 0, bytes.Length);
 			}
 			catch (fzvds error)
@@ -940,18 +936,18 @@ namespace Rebex.IO
 		}
 
 		/// <summary>
-		/// A null or empty string throws ArgumentNullException. As in WriteAllBytes, the file is
-		/// opened without truncation.
+		/// A null string throws ArgumentNullException. As in WriteAllBytes, earlier content of the
+		/// file is discarded.
 		/// </summary>
 		public static void WriteAllText(string path, string contents, Encoding encoding)
 		{
 			try
 			{
-				if (string.IsNullOrEmpty(contents))
+				if (contents == null)
 				{
 					throw new ArgumentNullException("contents");
 				}
-				using dgvle stream = OpenWrite(tpxuw.qkchj(path));
+				using dgvle stream = Open(tpxuw.qkchj(path), FileMode.Create, FileAccess.Write, FileShare.None);
 				using StreamWriter streamWriter = new StreamWriter(stream, encoding);
 				streamWriter.Write(contents);
 			}
@@ -1039,6 +1035,10 @@ namespace Rebex.IO
 			if (append)
 			{
 				stream.Seek(0L, SeekOrigin.End);
+			}
+			else
+			{
+				stream.SetLength(0L);
 			}
 			return new StreamWriter(stream, UTF8NoBOM);
 		}
@@ -1156,6 +1156,10 @@ namespace Rebex.IO
 			if (options.Append)
 			{
 				stream.Seek(0L, SeekOrigin.End);
+			}
+			else
+			{
+				stream.SetLength(0L);
 			}
 			byte[] array = itabe<byte>.shyid.rfmec(DefaultBufferSize);
 			try
