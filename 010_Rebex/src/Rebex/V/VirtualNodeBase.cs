@@ -217,7 +217,7 @@ namespace Rebex.V
 			{
 				if (!_nodeVirtualPath.Value.IsEmpty)
 				{
-					return _nodeVirtualPath;
+					return _nodeVirtualPath.Value;
 				}
 
 				VirtualPath nodeVirtualPath = FsProvider.GetVirtualPath(this);
