@@ -625,7 +625,8 @@ namespace aymjo
                 itemInfo.LastAccessTime);
 
             this.originalFs.SetInfo(
-                GetOriginalFsPath(VfsPathUtil.ToNativePath(node.Path.StringPath)), 
+                GetOriginalFsPath(VfsPathUtil.ToNativePath(
+                    (node.IsLink ? ToLinkPath(node.Path) : node.Path).StringPath)), 
                 info);
 
             return node;
@@ -647,7 +648,8 @@ namespace aymjo
                 nodeTimeInfo.LastAccessTime);
 
             this.originalFs.SetInfo(
-                GetOriginalFsPath(VfsPathUtil.ToNativePath(node.Path.StringPath)),
+                GetOriginalFsPath(VfsPathUtil.ToNativePath(
+                    (node.IsLink ? ToLinkPath(node.Path) : node.Path).StringPath)),
                 info);
 
             return node;
