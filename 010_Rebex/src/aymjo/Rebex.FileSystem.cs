@@ -148,7 +148,7 @@ namespace aymjo
   SetPath(computedPath);
   return path.oglss;
   }
-  return path;
+  return path.oglss;
   } }
   public System.Boolean pwnwa { get {
   return !vcuui();
