@@ -436,7 +436,8 @@ namespace aymjo
                 throw;
             }
 
-            return (TResult)LogResult(message, result);
+            var loggedResult = LogResult(message, result);
+            return loggedResult is TResult ? (TResult)loggedResult : result;
         }
 
         /// <summary>
