@@ -72,7 +72,8 @@ namespace aymjo {
 		}
 
 		private bool IsKeyAlive(TKey key) {
-			return items[key].IsAlive;
+			WeakReference k;
+			return items.TryGetValue(key, out k) && k.IsAlive;
 		}
 
 		public bool TryAdd(TKey key, TValue value) {
@@ -128,13 +129,23 @@ namespace aymjo {
 			if (valueFactory == null) {
 				throw new ArgumentNullException("valueFactory");
 			}
-			// The factory supplies the value that gets wrapped, so the result can be null if that
+			// The factory supplies the reference that gets stored, so the result can be null if its
 			// value is already gone.
-			return items.GetOrAdd(key, k => new WeakReference(valueFactory(k))).Target as TValue;
+			return items.GetOrAdd(key, valueFactory).Target as TValue;
 		}
 
 		public TValue GetOrAdd(TKey key, TValue value) {
-			return items.GetOrAdd(key, new WeakReference(value)).Target as TValue;
+			WeakReference created = new WeakReference(value);
+			while (true) {
+				WeakReference existing = items.GetOrAdd(key, created);
+				TValue result = existing.Target as TValue;
+				if (result != null) {
+					return result;
+				}
+				if (items.TryUpdate(key, created, existing)) {
+					return value;
+				}
+			}
 		}
 
 		public KeyValuePair<TKey, WeakReference>[] ToReferenceArray() {
