@@ -305,11 +305,10 @@ namespace aymjo
             {
                 return ((cukxo)this.nbvda.rfvdn(resolved)).kkjze(resolved);
             }
-            // When the resolved path fails this test, the original unresolved path is passed to
-            // the fallback, not the resolved one.
+            // When the resolved path fails this test, the resolved path is passed to the fallback.
             if (!this.vqhtw(resolved))
             {
-                return this.yjpsu(p0);
+                return this.yjpsu(resolved);
             }
             return this.hfrbv(this.pquqe());
         }
