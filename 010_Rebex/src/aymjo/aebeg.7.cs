@@ -13,13 +13,13 @@ namespace aymjo
     {
         protected virtual ghsrh fnmxk(ghsrh p0, ghsrh p1)
         {
-            // The source content is not disposed here; only its stream is. The target content and
-            // its stream are both disposed by the using declarations.
-            var sourceContent = p0.mpmlb.wokcz(p0, NodeContentParameters.ReadAccess);
+            // The source and target contents and their streams are all disposed by the using
+            // declarations.
+            using var sourceContent = p0.mpmlb.wokcz(p0, NodeContentParameters.ReadAccess);
             using var source = (Stream)sourceContent.GetStream();
             using var targetContent = p1.wrnrp(NodeContentParameters.WriteAccess);
             // Using declarations dispose in reverse order when the method ends: target stream,
-            // target content, then source stream.
+            // target content, source stream, then source content.
             using var target = (Stream)targetContent.GetStream();
 
             // Copies from the current position of the source stream to its end. An empty source
@@ -307,8 +307,8 @@ namespace aymjo
             var handler = cpsiy;
             if (handler == null)
             {
-                // With no subscriber the content is never linked back to its node, so the linking
-                // happens only when someone is listening.
+                // With no subscriber the content is still linked back to its node.
+                carhg(p0);
                 return;
             }
 
