@@ -243,7 +243,7 @@ namespace aymjo
 			};
 			qlfed.ycxbk(enumerable, action);
 			handlers.Dispose();
-			if (uhnhk.tsttv)
+			if (uhnhk != null && uhnhk.tsttv)
 			{
 				cauuw.mouyn(name);
 			}
