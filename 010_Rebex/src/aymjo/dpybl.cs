@@ -368,7 +368,7 @@ namespace aymjo
                 {
                     // Each child node is rebuilt under the new parent so its path follows the
                     // move; the old child is collected for removal.
-                    var copy = new npkuv(child.zqlyt.gsjfl(targetNode), false);
+                    var copy = child.wquih(child.zqlyt.gsjfl(targetNode), false);
                     targetEntry.ezkxc.Add(copy);
                     added.Add(copy);
                     removed.Add(child);
