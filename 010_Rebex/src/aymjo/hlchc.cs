@@ -104,7 +104,7 @@ namespace aymjo
 
 		/// <summary>
 		/// Enqueues the <paramref name="action"/> and runs the queue.
-		/// When the queue is being executed right now, the action is also invoked immediately.
+		/// When the queue is being executed right now, the action is invoked immediately instead.
 		/// </summary>
 		/// <param name="action">Action to perform</param>
 		/// <param name="runTasksInParentThread">
@@ -119,7 +119,10 @@ namespace aymjo
 			
 			// if the queue is being executed right now, do it now
 			if (IsExecuting())
+			{
 				action();
+				return;
+			}
 
 			// 1) get the context to apply when running the action
 			cjutz context = GetContext(runTasksInParentThread);
@@ -420,8 +423,7 @@ namespace aymjo
 			private void ExecuteQueuedActions()
 			{
 				Action action;
-				// Actions enqueued during the drain, including nested fnvow calls, are run in the
-				// same loop.
+				// Actions enqueued during the drain are run in the same loop.
 				while (owner.actions.TryDequeue(out action))
 				{
 					action();
