@@ -95,7 +95,8 @@ namespace aymjo
                     throw new FileSystemException(IoErrorMessage);
                 }
                 // When lqxld is set, the caller gets immediate-write content over a stream the
-                // adapter owns, and the provider content is disposed in the finally block.
+                // adapter owns, and the provider content is disposed in the finally block when
+                // its stream was replaced by a memory buffer.
                 if (lqxld)
                 {
                     // ReadWrite copies the current bytes into memory first, so reads see the
@@ -113,7 +114,10 @@ namespace aymjo
                     {
                         stream = new MemoryStream();
                     }
-                    previousContent = content;
+                    if (access != somoe.Read)
+                    {
+                        previousContent = content;
+                    }
                     content = NodeContent.CreateImmediateWriteContent(stream);
                 }
                 return content;
@@ -776,6 +780,10 @@ namespace aymjo
                 EnsureNodeType(node, type);
                 EnsureDirectoryEmpty(node);
                 zciji.phbex(node);
+            }
+            catch (vkudl)
+            {
+                throw;
             }
             catch (MissingNodeException)
             {
