@@ -852,6 +852,7 @@ namespace bovsh
             if (this.HasSamePath(vfsNode))
             {
                 this.wrappedNode.kmflf(vfsNode);
+                this.SetTargetNode(vfsNode);
             }
 
             var node = vfsNode.jilko as iakdq;
