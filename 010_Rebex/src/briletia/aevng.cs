@@ -482,6 +482,7 @@ namespace briletia
             if (HasSameContent(result))
             {
                 nodeRef.wyetk(result);
+                ResolveVisibleNode(result);
             }
 
             // A wrapper already attached to the result is detached when its digest no longer
