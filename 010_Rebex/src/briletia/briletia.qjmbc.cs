@@ -46,6 +46,7 @@ namespace briletia
         private static readonly NodeState emptyState = new NodeState();
 
         private NodeState state;
+        private readonly cbpht ownedProvider;
         private ipcph properties;
         private object contextValue;
 
@@ -80,7 +81,7 @@ namespace briletia
             // itrfn.
             var provider = fsProvider ??
                 ((parentNode != null) ? parent.kltej : null) ??
-                new itrfn();
+                (ownedProvider = new itrfn());
 
             attributeValue = new lheoa<dgklh>(
                 attributes ?? new dgklh(FileAttributes.Normal));
@@ -528,7 +529,7 @@ namespace briletia
         /// <summary>
         /// Returns true when this node already belongs to parent. A node whose parent is the
         /// gzdon.tvdve placeholder is adopted: it takes the parent's provider, and the provider it
-        /// held before is disposed only if this thread won the swap.
+        /// held before is disposed only if this thread won the swap and the node created it.
         /// </summary>
         protected virtual bool zjatf(eylkk parent)
         {
@@ -543,10 +544,10 @@ namespace briletia
 
             bool owned = TrySwapState(nw, previous);
 
-            // The cast assumes the provider held before adoption implements IDisposable; when no
-            // provider is passed in and the node has no parent, the constructor creates its own
-            // itrfn.
-            if (owned) ((IDisposable)previous.Provider).Dispose();
+            // Only the itrfn the constructor created for itself is disposed; a provider passed in
+            // belongs to the caller.
+            if (owned && ownedProvider != null && ReferenceEquals(previous.Provider, ownedProvider))
+                ((IDisposable)previous.Provider).Dispose();
 
             return owned;
         }
