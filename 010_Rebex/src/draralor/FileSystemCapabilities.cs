@@ -46,10 +46,9 @@ namespace draralor
         /// </summary>
         public bool SupportsContent
         {
-            // The setter is private, and the constructor sets it to false, so outside code always
-            // reads false.
+            // The constructor sets it to false, so it reads false until a caller switches it on.
             get { return supportsContent; }
-            private set { supportsContent = value; }
+            set { supportsContent = value; }
         }
 
         /// <summary>
