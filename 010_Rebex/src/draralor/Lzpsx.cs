@@ -260,7 +260,7 @@ namespace draralor
         }
 
         internal override FileSystemOperationEventArgs.ioypo rmbci() =>
-            FileSystemOperationEventArgs.ioypo.aagpd(Tuple.Create<mjaeq, dxtkw>(originalArgs.Item1, xzrip.gyhye()));
+            FileSystemOperationEventArgs.ioypo.aagpd(Tuple.Create<mjaeq, dxtkw>(originalArgs.Item1, xzrip?.gyhye()));
     }
 
     internal static class hutxg
