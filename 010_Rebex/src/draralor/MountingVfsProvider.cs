@@ -43,7 +43,8 @@ namespace draralor
 
 		/// <summary>
 		/// If redirection leaves the path unchanged, the operation stays on jqnyc. Otherwise the
-		/// mount table picks the provider for the final redirected path.
+		/// mount table picks the provider for the final redirected path, and jqnyc is used when
+		/// the table has none for it.
 		/// </summary>
 		private vnyuc GetProviderForPath(dxtkw p0)
 		{
@@ -52,7 +53,7 @@ namespace draralor
 			{
 				return jqnyc;
 			}
-			return mountTable.uvnqx(resolvedPath.Item2);
+			return mountTable.uvnqx(resolvedPath.Item2) ?? jqnyc;
 		}
 
 		/// <summary>
