@@ -345,7 +345,7 @@ namespace draralor
             this.ThrowIfDisposed();
             // Writes from offset 0 through Length, regardless of the current position, and does
             // not move the position.
-            stream.Write(dataBuffer, 0, (int)length);
+            stream.Write(dataBuffer ?? new byte[0], 0, (int)length);
         }
 
         /// <summary>
