@@ -241,10 +241,10 @@ namespace draralor
         /// </remarks>
         public override void Write(byte[] buffer, int offset, int count)
         {
-            // The target size is the end of this write, not the current Length. The stream can
-            // therefore move to a file before data is written past 64 KB, and a write near the
-            // start does not shrink it.
-            PrepareLength(Position + count);
+            // The target size is the end of this write or the current Length, whichever is larger.
+            // The stream can therefore move to a file before data is written past 64 KB, and a
+            // write near the start does not shrink it.
+            PrepareLength(Math.Max(Length, Position + count));
             // Because this goes through PrepareLength, Write never shrinks the stream, so a switch
             // back to memory here only happens when the stream is already 32 KB or less.
             currentStream.Write(buffer, offset, count);
