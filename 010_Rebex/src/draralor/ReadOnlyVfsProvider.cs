@@ -126,6 +126,7 @@ namespace draralor
         public override mjaeq dvsxl(dxtkw nodePath)
         {
             mxqfd();
+            CheckDelete(nodePath);
 
             return jqnyc.dvsxl(nodePath);
         }
