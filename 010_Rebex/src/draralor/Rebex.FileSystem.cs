@@ -371,9 +371,8 @@ namespace draralor {
 			if (bytes == null || bytes.Length == 0) {
 				throw new System.ArgumentNullException("bytes");
 			}
-			// OpenWrite does not truncate, so writing fewer bytes than the old file leaves its
-			// tail in place.
-			using (System.IO.Stream stream = OpenWrite(path)) {
+			// Create mode replaces any existing content, so no bytes of the old file remain.
+			using (System.IO.Stream stream = Open(path, System.IO.FileMode.Create, System.IO.FileAccess.Write)) {
 				stream.Write(bytes, 0, bytes.Length);
 			}
 		}
@@ -408,7 +407,7 @@ namespace draralor {
 			if (string.IsNullOrEmpty(contents)) {
 				throw new System.ArgumentNullException("contents");
 			}
-			using (System.IO.Stream stream = OpenWrite(path)) {
+			using (System.IO.Stream stream = Open(path, System.IO.FileMode.Create, System.IO.FileAccess.Write)) {
 				using (System.IO.StreamWriter writer = new System.IO.StreamWriter(stream, encoding)) {
 					writer.Write(contents);
 				}
@@ -426,6 +425,8 @@ namespace draralor {
 			System.IO.Stream stream = content.GetStream();
 			if (append) {
 				stream.Seek(0L, System.IO.SeekOrigin.End);
+			} else {
+				stream.SetLength(0L);
 			}
 			System.IO.Stream wrapped = fviav.wtchy(stream, node, content);
 			return new System.IO.StreamWriter(wrapped);
@@ -513,6 +514,8 @@ namespace draralor {
 			try {
 				if (options.Append) {
 					stream.Seek(0L, System.IO.SeekOrigin.End);
+				} else {
+					stream.SetLength(0L);
 				}
 				// Each line is written with its own trailing newline, so three lines with CRLF and
 				// UTF-8 give the text plus 6 newline bytes before trimming. An empty sequence
