@@ -96,12 +96,12 @@ namespace draralor
                 throw new ArgumentNullException("action");
             }
 
-            // The action runs inline here, but it is still enqueued below, so during processing it
-            // can run a second time.
+            // The action runs inline here during processing and is not enqueued again.
             if (IsProcessing())
             {   //there is an asynchronous action 
                 //(for this session) right now
                 action();
+                return;
             }
 
             zhqly mutator = GetMutator(detectCollision);
@@ -333,10 +333,15 @@ namespace draralor
                         // The processing flag is per thread, so an action that calls Process again
                         // runs inline instead of deadlocking.
                         scheduler.SetProcessing();
-                        RunQueuedActions();
-                        // The increment is skipped if an action throws, which leaves the count one
-                        // lower.
-                        scheduler.IncrementScopes();
+                        try
+                        {
+                            RunQueuedActions();
+                        }
+                        finally
+                        {
+                            // The scope adds itself back even if an action throws.
+                            scheduler.IncrementScopes();
+                        }
                     }
                     finally
                     {
