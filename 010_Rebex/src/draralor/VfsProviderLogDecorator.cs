@@ -265,23 +265,24 @@ namespace draralor {
         public override IEnumerable<IVfsNode> GetNodesByNodePaths(IEnumerable<NodePath> paths) {
             var method = MethodBase.GetCurrentMethod() as MethodInfo;
 
-            return CallWithLog<IEnumerable<IVfsNode>>(method, () =>
+            var nodes = CallWithLog<IEnumerable<object>>(method, () =>
                     ((IReadOnlyVfsProvider) this.Source).GetNodesByNodePaths(
-                        paths: paths),
+                        paths: paths).Cast<object>(),
                         paths);
+            return nodes.Cast<IVfsNode>();
         }
 
         /// <inheritdoc/>
         public override IEnumerable<TNode> GetNodesByNodePaths<TNode>(IEnumerable<NodePath> paths) {
             var method = MethodBase.GetCurrentMethod() as MethodInfo;
 
-            // Here T is IEnumerable<TNode>, but EndLog swaps an enumerable result for an
-            // IEnumerable<object> wrapper. The cast in CallWithLog then only succeeds when TNode
-            // is a reference type, through interface covariance.
-            return CallWithLog<IEnumerable<TNode>>(method, () =>
+            // EndLog swaps an enumerable result for an IEnumerable<object> wrapper, so the result
+            // is requested as IEnumerable<object> and only then converted to TNode, lazily.
+            var nodes = CallWithLog<IEnumerable<object>>(method, () =>
                     ((IReadOnlyVfsProvider) this.Source).GetNodesByNodePaths<TNode>(
-                        paths: paths),
+                        paths: paths).Cast<object>(),
                         paths);
+            return nodes.Cast<TNode>();
         }
 
         /// <inheritdoc/>
