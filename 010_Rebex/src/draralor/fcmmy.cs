@@ -183,9 +183,9 @@ namespace draralor
 
         public override int GetHashCode()
         {
-            // The hash uses the path with case kept while Equals ignores case, so two equal nodes
-            // whose paths differ only in case can get different hashes.
-            return kpngc.GetHashCode();
+            // The hash ignores case in the path, as Equals does, so two equal nodes
+            // whose paths differ only in case get the same hash.
+            return StringComparer.OrdinalIgnoreCase.GetHashCode(kpngc);
         }
 
         #endregion
