@@ -171,7 +171,7 @@ namespace draralor
             // mhxnb gets the original parentNode, not the link-resolved one, so a link parent goes
             // through with its own ztjlc.
             parentNode = mhxnb(parentNode);
-            return parentNode;
+            return resolvedParent;
         }
 
         private mjaeq tvdec(mjaeq node)
@@ -685,7 +685,7 @@ namespace draralor
         {
             if (node.lshrr)
             {
-                oohbs.wzagh(node);
+                oohbs.evjxs(node);
             }
             // Always returns true. The link is unregistered from oohbs only when the node is
             // flagged lshrr.
