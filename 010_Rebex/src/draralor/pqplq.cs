@@ -83,23 +83,31 @@ namespace draralor
     }
 
     /// <summary>
-    /// Updates symlink subtree info of the link's parent.
+    /// Updates symlink subtree info of all of the link's ancestors.
     /// </summary>
     private void UpdateSubtreeInfo(mjaeq link)
     {
       var parentPath = link.uspbh.mcnph;
 
-      ConcurrentBag<mjaeq> old;
-      // The bag is shared with the dictionary when present, so Add changes the stored bag in
-      // place.
-      linksBySubtree.TryGetValue(parentPath, out old);
-      if (old == null)
-        old = new ConcurrentBag<mjaeq>();
+      while (parentPath != null)
+      {
+        ConcurrentBag<mjaeq> old;
+        // The bag is shared with the dictionary when present, so Add changes the stored bag in
+        // place.
+        linksBySubtree.TryGetValue(parentPath, out old);
+        if (old == null)
+          old = new ConcurrentBag<mjaeq>();
 
-      old.Add(link);
+        old.Add(link);
 
-      // On update a union is built as a new bag, which also removes duplicate links.
-      linksBySubtree.AddOrUpdate(parentPath, old, (x, v) => new ConcurrentBag<mjaeq>(v.Union(old)));
+        // On update a union is built as a new bag, which also removes duplicate links.
+        linksBySubtree.AddOrUpdate(parentPath, old, (x, v) => new ConcurrentBag<mjaeq>(v.Union(old)));
+
+        var next = parentPath.mcnph;
+        if (next == null || next.Equals(parentPath))
+          break;
+        parentPath = next;
+      }
     }
 
     public mjaeq zngxz(dxtkw path)
@@ -112,8 +120,10 @@ namespace draralor
     public void evjxs(mjaeq link)
     {
       xupth removed;
-      // Only the path lookup is cleared; the link stays in its parent's subtree bag.
+      // The path lookup is cleared and the link is dropped from the subtree bags.
       linksByPath.TryRemove(link.uspbh, out removed);
+      foreach (var pair in linksBySubtree)
+        linksBySubtree.TryUpdate(pair.Key, new ConcurrentBag<mjaeq>(pair.Value.Where(x => !x.uspbh.Equals(link.uspbh))), pair.Value);
     }
 
     public bool osyss(dxtkw path)
