@@ -503,7 +503,7 @@ return "*".Equals(p0, StringComparison.OrdinalIgnoreCase);
 /// <summary>
 /// With no content from the open step, only the three listed access modes get a fresh stream; any
 /// other mode fails. Unless write-back is off, the stream is wrapped as immediate-write content and
-/// the content it came from is disposed in the finally block.
+/// the content it came from is disposed in the finally block when its stream was replaced.
 /// </summary>
 private NodeContent PrepareContent(tooxo.OpenResult p0, gqgip p1) {
 NodeContent replaced = null;
@@ -548,9 +548,11 @@ if (p1 == gqgip.gjlps) {
 stream = new MemoryStream();
 }
 
-// Marks the original content for disposal in the finally block; it is only set once the new
-// wrapper is about to replace it.
+// Marks the original content for disposal in the finally block once the new wrapper is about to
+// replace it, unless the wrapper still uses its stream.
+if (p1 != gqgip.jnycr) {
 replaced = content;
+}
 content = NodeContent.CreateImmediateWriteContent(stream);
 }
 return content;
@@ -890,6 +892,9 @@ EnsureEmptyDirectory(node);
 
 
 kgkmd.zlays(node);
+}
+catch (pvqtw) {
+throw;
 }
 catch (MissingNodeException) {
 ThrowNotFound();
