@@ -88,11 +88,14 @@ namespace draralor
 			{
 				throw new ArgumentNullException("breakRecursionFunc");
 			}
-			// Created when the wrapper is built, not when it is called, so the key already has a
-			// breaker before the first call.
-			IRecursionBreaker<TR> breaker = defaultStorage.GetOrCreateBreaker<TR>(breakerKey, breakRecursionFunc);
-			// Each call builds the wrapper again but reuses the breaker taken above.
-			return () => originalFunc.WithBreaker(DefaultStorage, breakerKey)(breaker);
+			// Taken from storage on each call, so every call uses the breaker currently stored
+			// for the key.
+			return () =>
+			{
+				IRecursionBreaker<TR> breaker = defaultStorage.GetOrCreateBreaker<TR>(breakerKey, breakRecursionFunc);
+				// Each call builds the wrapper again and passes the breaker taken here.
+				return originalFunc.WithBreaker(DefaultStorage, breakerKey)(breaker);
+			};
 		}
 
 		public static Action ToReentrancySafeDisposeAction(this IDisposable disposable)
