@@ -63,7 +63,7 @@ namespace euyfk
 		{
 			// NewPath is read as set at this moment, so changes made by handlers are carried into
 			// the result.
-			return oglaz.whpcm(System.Tuple.Create(original.Item1, NewPath.yypva()));
+			return oglaz.whpcm(System.Tuple.Create(original.Item1, NewPath == null ? null : NewPath.yypva()));
 		}
 	}
 }
