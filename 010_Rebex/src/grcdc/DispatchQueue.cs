@@ -57,7 +57,7 @@ namespace grcdc
 
         /// <summary>
         /// When the queue is already dispatching on this thread, the action runs at once and is
-        /// also queued, so it runs twice.
+        /// not queued.
         /// </summary>
         public void PerformAsync(Action action, bool threadSafeCallback = false)
         {
@@ -66,6 +66,7 @@ namespace grcdc
             if (IsBlocked())
             {
                 action();
+                return;
             }
 
             // A captured context is restored around the action when it runs; thread-safe callbacks
