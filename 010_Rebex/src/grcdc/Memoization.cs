@@ -78,11 +78,12 @@ namespace grcdc
             if (fallback == null)
                 throw new ArgumentNullException(k.z(6071));
 
-            // The entry is made once when this wrapper is built and is shared by every call
-            // through it.
-            var memo = m_Map.GetMemoized<TA, TR>(key, fallback);
-
-            return arg => wofzg.baxud<TA, TR>(wofzg.biucx<ktomg<TA, TR>, TA, TR>(BindToKey<TA, TR>(f, Map, key), memo), arg);
+            // The entry is fetched on each call and is shared by the calls nested inside it.
+            return arg =>
+            {
+                var memo = m_Map.GetMemoized<TA, TR>(key, fallback);
+                return wofzg.baxud<TA, TR>(wofzg.biucx<ktomg<TA, TR>, TA, TR>(BindToKey<TA, TR>(f, Map, key), memo), arg);
+            };
         }
 
         private static TR Invoke<TA, TA2, TR>(Func<TA, TA2, TR> f, MemoTable map, object key, ktomg<TA, TR> memo, TA arg, TA2 arg2)
