@@ -42,6 +42,6 @@ internal class cmdhs : tdfas
     internal override tdfas.yrpus xthaw()
     {
         // Rebuilds from the original item, using whatever LinkPath holds at this point.
-        return tdfas.yrpus.qkjqt(Tuple.Create(entry.Item1, LinkPath.leuvu()));
+        return tdfas.yrpus.qkjqt(Tuple.Create(entry.Item1, LinkPath?.leuvu()));
     }
 }
