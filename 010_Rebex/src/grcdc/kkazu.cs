@@ -90,7 +90,6 @@ namespace grcdc
 
 			if (settings.swvqu)
 				whgbj.ldwey(lazyModel);
-			tracker = new pmnum(new xznpj());
 		}
 
 		/// <summary>
@@ -122,6 +121,8 @@ namespace grcdc
 			// An injected model wins; otherwise the model is built once on first access, and
 			// ExecutionAndPublication ensures concurrent first readers all see the same instance.
 			lazyModel = model ?? CreateLazy(modelFactory);
+			settings = (qpuig.xnzuw ?? model?.Value.srtmi)?.cyvtn();
+			tracker = new pmnum(new xznpj());
 		}
 
 		protected override void wrcjh(bool disposing)
