@@ -264,6 +264,10 @@ internal class ombkk : yncwf
 		try
 		{
 			xtecu item = uylug.xtlog(p0);
+			if (item == null)
+			{
+				ThrowNotFound();
+			}
 			ApplyTimes(item, p1);
 			ApplyLength(item, p1);
 		}
@@ -480,9 +484,9 @@ internal class ombkk : yncwf
 				stream = content.etqrp();
 			}
 			// With memory buffering on, the caller works on a memory copy and the original content
-			// is disposed in the finally block; the copy is written back to the storage only on
-			// flush. With buffering off, the storage content is returned as is and nothing is
-			// disposed.
+			// is disposed in the finally block when its stream was replaced; the copy is written
+			// back to the storage only on flush. With buffering off, the storage content is
+			// returned as is and nothing is disposed.
 			if (fvlvb)
 			{
 				// For this access the whole existing content is copied into memory and rewound to
@@ -500,7 +504,10 @@ internal class ombkk : yncwf
 				{
 					stream = new MemoryStream();
 				}
-				result = content;
+				if (p1 != chmbc.xsgqw)
+				{
+					result = content;
+				}
 				content = crhyx.zxiyc(stream);
 			}
 			return content;
@@ -622,6 +629,10 @@ internal class ombkk : yncwf
 	private FileTarget TruncateExisting(string p0, chmbc p1)
 	{
 		xtecu item = uylug.xtlog(p0);
+		if (item == null)
+		{
+			return null;
+		}
 		if (item.kccut)
 		{
 			item = ((jzawt)item).klvei();
@@ -660,6 +671,10 @@ internal class ombkk : yncwf
 		string name = tpxuw.kwooz(p0);
 		string parentPath = tpxuw.zovqy(p0);
 		xtecu parent = uylug.xtlog(parentPath);
+		if (parent == null)
+		{
+			ThrowNotFound();
+		}
 		if (parent.kccut)
 		{
 			parent = ((jzawt)parent).klvei();
@@ -749,6 +764,10 @@ internal class ombkk : yncwf
 		try
 		{
 			xtecu item = uylug.xtlog(p0);
+			if (item == null)
+			{
+				ThrowNotFound();
+			}
 			// A link counts by its target's kind; a kind that does not match is reported as not
 			// found rather than as a type error.
 			EnsureKind(item, p1);
