@@ -190,7 +190,7 @@ namespace grcdc
 
 			// Unregisters under the same id used at construction, and only when the same setting
 			// was on.
-			if (fepnt.rydqg)
+			if (fepnt != null && fepnt.rydqg)
 				whgbj.tmkku(systemId);
 
 			disposed = true;
