@@ -98,17 +98,18 @@ namespace alrenia
             // directory is given.
             var dir = options.aedzi ?? Environment.CurrentDirectory;
             ambkq.lgqft processInfo;
+            var commandLine = "\"" + options.jydzj + "\" " + (options.jmfpb ?? "");
             // Handles are inherited only on the CreateProcess path; flag 0x08000000 is passed on
             // both paths.
             bool ok = options.zwzuk == null
-                ? ambkq.CreateProcess(options.jydzj, options.jmfpb ?? "",
+                ? ambkq.CreateProcess(options.jydzj, commandLine,
                     IntPtr.Zero,
                     IntPtr.Zero,
                     true,
                     0x08000000, IntPtr.Zero,
                     dir,
                     ref startupInfo, out processInfo)
-                : ambkq.CreateProcessWithTokenW(options.zwzuk, 0, options.jydzj, options.jmfpb ?? "", 0x08000000, IntPtr.Zero, dir,
+                : ambkq.CreateProcessWithTokenW(options.zwzuk, 0, options.jydzj, commandLine, 0x08000000, IntPtr.Zero, dir,
                     ref startupInfo, out processInfo);
 
             if (!ok) throw new Win32Exception();
@@ -137,7 +138,7 @@ namespace alrenia
                     if (currentCode != StillActive)
                         exited.TrySetResult((int) currentCode);
 
-                    int code = await exited.Task.ConfigureAwait(false);
+                    int code = await exited.Task.WaitAsync(cancellationToken).ConfigureAwait(false);
                     return code;
                 }
             }
