@@ -31,10 +31,12 @@ namespace Rebex.SftpServer.AdminWeb
 
 			// The field is cleared before stopping, so a second Stop call returns at once.
 			runner = null;
+			// Taken before stopping: RunAsync disposes the host once it has stopped.
+			var lifetime = host.Services.GetService(typeof(IHostLifetime)) as IDisposable;
 			// Blocks for up to 10 seconds of graceful shutdown before continuing.
 			host.StopAsync(TimeSpan.FromSeconds(10)).Wait();
 
-			(host.Services.GetService(typeof(IHostLifetime)) as IDisposable)?.Dispose();
+			lifetime?.Dispose();
 		}
 
 		public string ServiceName => Rebex.SftpServer.Service.WindowsServices.AdminService.ServiceName;
