@@ -22,6 +22,8 @@ namespace Rebex.SftpServer.AdminWeb.Models.Configuration
 			this.RuleFor(m => m.Bindings)
 				.CustomAsync(async (i, context, _) =>
 				{
+					if (i == null)
+						return;
 					var sectionValidator = new EndpointConfigurationSectionValidator();
 					var validationResults = await Task.WhenAll(i.Select(endpoint => sectionValidator.ValidateAsync(endpoint))).ConfigureAwait(false);
 					// Duplicate detection resolves every address, so it only runs once every
