@@ -263,6 +263,7 @@ namespace Rebex.Net.Internal
 			}
 			bool final = LibraryHelpers.IsEof(flags);
 			bool compress = false;
+			bool compressed;
 			lock (m_lock)
 			{
 				if (m_closing)
@@ -285,10 +286,11 @@ namespace Rebex.Net.Internal
 				// Every send except the first of a message becomes a continuation, with the type
 				// and flags locked until a final fragment arrives.
 				m_mid_send = !final;
+				compressed = m_send_compress;
 			}
 			return PerformActionAsync(false, delegate
 			{
-				if (!m_send_compress)
+				if (!compressed)
 				{
 					return m_writer.WriteContentAsync(opcode, (ArraySlice<byte>)data, final, false);
 				}
