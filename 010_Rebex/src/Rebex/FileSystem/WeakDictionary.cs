@@ -154,9 +154,21 @@ internal class WeakDictionary<TKey, TValue> where TValue : class
 
     public TValue GetOrAdd(TKey key, TValue value)
     {
-        // A new weak reference is built even when the key exists, and an existing but collected
-        // entry yields null.
-        return refs.GetOrAdd(key, new WeakReference(value)).Target as TValue;
+        // An existing but collected entry is replaced by the given value.
+        WeakReference created = new WeakReference(value);
+        while (true)
+        {
+            WeakReference existing = refs.GetOrAdd(key, created);
+            TValue result = existing.Target as TValue;
+            if (result != null)
+            {
+                return result;
+            }
+            if (refs.TryUpdate(key, created, existing))
+            {
+                return value;
+            }
+        }
     }
 	
     public KeyValuePair<TKey, WeakReference>[] ToArrayInternalRefs()
