@@ -183,14 +183,17 @@ namespace Rebex.IO.FileSystem.Memory
 
 			string key = GetDictionaryKey(node);
 
+			// Descendants are deleted first, so no stale entry is left at their paths.
+			foreach (var child in StoreDirectChildren(node))
+				DeleteNodeFromModel(child);
+
 			// Data is disposed before the mapping entry is removed, because the lookup goes
 			// through the mapping.
 			DisposeExtensionData(node);
 			_mapping.Remove(key);
 			RemoveNodeFromParent(node);
 
-			// Drops the node's own child list when it is a directory; descendants' entries in the
-			// mapping are not touched here.
+			// Drops the node's own child list when it is a directory.
 			_children.Remove(location.AbsolutePath);
 			return node;
 		}
