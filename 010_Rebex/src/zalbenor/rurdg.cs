@@ -65,7 +65,7 @@ namespace zalbenor
         {
             // Uses the current extension path, not the one given at construction, so a later set
             // of mzuya changes what is restored.
-            return yqmeu.qcapc(Tuple.Create(originalData.Item1, mzuya.llwhp()));
+            return yqmeu.qcapc(Tuple.Create(originalData.Item1, mzuya == null ? null : mzuya.llwhp()));
         }
 
         private readonly Tuple<bswza, xtsqy> originalData;

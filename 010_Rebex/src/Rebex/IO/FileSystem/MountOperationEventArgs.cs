@@ -46,9 +46,8 @@ namespace Rebex.IO.FileSystem
 
         internal override OperationState CreateState()
         {
-            // If TargetPath is null here, the pair is rebuilt from a null target path through
-            // ToVfsPath.
-            return OperationState.Create<Tuple<IVfsNode, VfsPath>>(Tuple.Create<IVfsNode, VfsPath>(_original.Item1, TargetPath.ToVfsPath()));
+            // A null TargetPath is passed on as a null target path.
+            return OperationState.Create<Tuple<IVfsNode, VfsPath>>(Tuple.Create<IVfsNode, VfsPath>(_original.Item1, TargetPath == null ? null : TargetPath.ToVfsPath()));
         }
     }
 }
