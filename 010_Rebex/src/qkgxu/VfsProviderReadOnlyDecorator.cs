@@ -120,8 +120,7 @@ namespace qkgxu
         public override dveot tctcv(dveot node)
         {
             ibous();
-            // Delete by node goes through the delete policy, but delete by path below is passed
-            // straight on.
+            // Delete by node goes through the delete policy, as does delete by path below.
             CheckDelete(node.gynvr);
             return ((wnhqu)mwbhn).tctcv(node);
         }
@@ -130,6 +129,7 @@ namespace qkgxu
         public override dveot fhdhu(oqqju path)
         {
             ibous();
+            CheckDelete(path);
             return ((wnhqu)mwbhn).fhdhu(path);
         }
 

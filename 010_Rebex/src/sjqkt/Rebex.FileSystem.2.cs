@@ -164,11 +164,12 @@ namespace sjqkt
         }
 
         /// <summary>
-        /// Passed straight to the inner provider with no rule check.
+        /// Delete is passed on only when DenyDelete returns false for the path.
         /// </summary>
         public override atzyw wwpjs(kpyfk path)
         {
             this.hbcwn();
+            this.ThrowIfDeleteDenied(path);
             return ((ftkuq)this.ipzrg).wwpjs(path);
         }
 
