@@ -54,11 +54,11 @@ namespace swhhl
             if (action == null)
                 throw new ArgumentNullException(nameof(action));
 
-            // On a thread already executing, the action runs here and is then also queued below,
-            // since there is no return after it.
+            // On a thread already executing, the action runs here and is not queued again.
             if (IsExecuting())
             {
                 action();
+                return;
             }
 
             ojsfk context = null;
