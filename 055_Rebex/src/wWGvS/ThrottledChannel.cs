@@ -93,7 +93,7 @@ namespace wWGvS {
                 switch (what) {
                     case Direction.Read:
                         _maximumReadSpeed = value;
-                        long bytesPerSecond = value * 1024;
+                        long bytesPerSecond = (long)value * 1024L;
                         _maxReadBlockSize = GetBlockSize(bytesPerSecond, MinBlockSize, MaxReadBlockSize);
                         // At 100 kbps, 32768 bytes per block over 102400 bytes per second is 320
                         // ms, stored as 320 * 0xFFFFFFFF.
@@ -103,7 +103,7 @@ namespace wWGvS {
                         break;
                     case Direction.Write:
                         _maximumWriteSpeed = value;
-                        bytesPerSecond = value * 1024;
+                        bytesPerSecond = (long)value * 1024L;
                         _maxWriteBlockSize = GetBlockSize(bytesPerSecond, MinBlockSize, MaxWriteBlockSize);
                         _milisecondsPerWriteBlock = 1000 * _maxWriteBlockSize * 0xFFFFFFFFL / bytesPerSecond;
                         _nextWriteBlockTime = Environment.TickCount * 0xFFFFFFFFL;
@@ -137,6 +137,15 @@ namespace wWGvS {
                 // as the start of the block.
                 if (value <= 0)
                     return now;
+                // The schedule is never ahead by more than one block time unless the tick counter
+                // wrapped; in that case the schedule restarts from the current time.
+                if (value > (what == Direction.Read ? _milisecondsPerReadBlock : _milisecondsPerWriteBlock)) {
+                    if (what == Direction.Read)
+                        _nextReadBlockTime = now;
+                    else
+                        _nextWriteBlockTime = now;
+                    return now;
+                }
                 // Sleeps one millisecond less than the remaining time, and Sleep(0) only yields,
                 // so the loop wakes in time and checks again.
                 int tmp = Math.Max((int)(value / 0xFFFFFFFFL) - 1, 0);

@@ -148,6 +148,16 @@ namespace Rebex.Net
 				// base.
 				if (deltaTicks <= 0)
 					return reevaluatedTicks;
+				// The schedule is never ahead by more than one slot unless the tick counter wrapped;
+				// in that case the schedule restarts from the current time.
+				if (deltaTicks > (direction == RateLimitedDirection.Download ? limitTicksPerByteDownload : limitTicksPerByteUpload))
+				{
+					if (direction == RateLimitedDirection.Download)
+						nextTransferTicksDownload = reevaluatedTicks;
+					else
+						nextTransferTicksUpload = reevaluatedTicks;
+					return reevaluatedTicks;
+				}
 
 				// Sleeps one millisecond less than the remaining time, then checks the clock
 				// again, so the wait ends at the slot and not after it.
