@@ -946,7 +946,7 @@ namespace wWGvS
 				var streamLength = BVZOFd(_receivedBuffer, 0);
 
 				// check length
-				if (streamLength < 5 || (packetLength = (int)streamLength + 4) > MaxReceiveBufferLength)
+				if (streamLength < 5 || streamLength > MaxReceiveBufferLength - 4 || (packetLength = (int)streamLength + 4) > MaxReceiveBufferLength)
 				{
 					// Before the version is negotiated, bad data such as a text banner is logged
 					// and thrown away, and the reader waits for the next packet. After negotiation
