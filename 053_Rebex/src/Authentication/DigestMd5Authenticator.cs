@@ -34,7 +34,7 @@ namespace Authentication
       // The challenge is mapped one char per byte, so directive values keep their raw byte values.
       byte[] digestChallengeBuffer = Convert.FromBase64String(data);
       _digestChallenge = Latin1GetStringFromByteArray(digestChallengeBuffer);
-      _digestData = _digestChallenge.Split(',');
+      _digestData = SplitChallenge(_digestChallenge);
       _service = service;
 
       _md5 = MD5.Create();
@@ -237,8 +237,8 @@ namespace Authentication
 
 
     /// <summary>
-    /// Picks the strongest known option from a whitespace-separated list; for example, "auth
-    /// auth-int" gives auth-int. Unknown names are skipped, and a list with no known name throws.
+    /// Picks the strongest known option from a whitespace- or comma-separated list; for example,
+    /// "auth,auth-int" gives auth-int. Unknown names are skipped, and a list with no known name throws.
     /// An empty qop returns empty without throwing.
     /// </summary>
     private string GetQopValue()
@@ -246,7 +246,7 @@ namespace Authentication
       string qop = GetDirectiveValue("qop");
       if (qop.Length == 0) return qop;
 
-      string[] options = qop.Split(new char[] { ' ', '\t', '\r', '\n' });
+      string[] options = qop.Split(new char[] { ' ', '\t', '\r', '\n', ',' });
 
       string bestQopValue = "";
       int bestQopLevel = 0;
@@ -297,8 +297,8 @@ namespace Authentication
     }
 
     /// <summary>
-    /// Text that survives a Latin-1 round trip is used as is. Otherwise it is accepted only if the
-    /// challenge has a charset directive, and without one authentication fails.
+    /// Text that survives a Latin-1 round trip is used as is. Otherwise it is encoded as UTF-8 only
+    /// if the challenge has a charset directive, and without one authentication fails.
     /// </summary>
     private string ConvertToStringWithSuitableEncoding(string text)
     {
@@ -308,7 +308,7 @@ namespace Authentication
       if (res == text) return Latin1GetStringFromByteArray(buf);
 
       string charset = GetDirectiveValue("charset");
-      if (charset.Length > 0) return text;
+      if (charset.Length > 0) return Latin1GetStringFromByteArray(Encoding.UTF8.GetBytes(text));
 
       throw new AuthenticationException(InsufficientEncoding);
     }
@@ -360,6 +360,29 @@ namespace Authentication
       }
 
       return b;
+    }
+
+    /// <summary>
+    /// Splits the challenge on commas outside quoted values, so a quoted list such as
+    /// qop="auth,auth-int" stays one directive.
+    /// </summary>
+    private static string[] SplitChallenge(string s)
+    {
+      ArrayList parts = new ArrayList();
+      bool quoted = false;
+      int start = 0;
+      for (int i = 0; i < s.Length; i++)
+      {
+        if (s[i] == '"')
+          quoted = !quoted;
+        else if (s[i] == ',' && !quoted)
+        {
+          parts.Add(s.Substring(start, i - start));
+          start = i + 1;
+        }
+      }
+      parts.Add(s.Substring(start));
+      return (string[])parts.ToArray(typeof(string));
     }
 
     private static string Latin1GetStringFromByteArray(byte[] b)
