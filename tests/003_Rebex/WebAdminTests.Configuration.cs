@@ -68,6 +68,10 @@ public class WebAdminConfigurationTests
 		Assert.Equal(HttpStatusCode.BadRequest, endpoints.StatusCode);
 		Assert.Contains("Another endpoint is already configured for '127.0.0.1:2222'", endpoints.Content.ReadAsStringAsync().Result);
 		Assert.Contains("Invalid IP address or subnet: 'not-an-address'", endpoints.Content.ReadAsStringAsync().Result);
+		// no binding list at all: refused as empty, not a server error
+		var noBindings = client.Post("Api/SaveEndpointConfiguration", new { bindings = (object)null });
+		Assert.Equal(HttpStatusCode.BadRequest, noBindings.StatusCode);
+		Assert.Contains("must not be empty", noBindings.Content.ReadAsStringAsync().Result);
 
 		client.Json(client.Post("Api/SaveUserConfiguration", new { lockoutPolicy = new { threshold = 3 } }));
 		Assert.Equal(3, ServerConfigurationYamlLoader.Load(AppPaths.ConfigPath).Alp.Threshold);

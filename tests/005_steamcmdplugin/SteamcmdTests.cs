@@ -93,6 +93,34 @@ public sealed class SteamcmdTests : IDisposable
 	}
 
 	[Fact]
+	public void MissingConfigurationRetryLogsInAgainWithThePanelPassword()
+	{
+		SteamCmd("echo \"Logging in user 'bob' to Steam Public...\"\nread pw\necho \"$pw\" >> pw.txt\n" +
+			"if [ ! -f retried ]; then touch retried; echo \"ERROR! Failed to install app '740' (Missing configuration)\"; fi\n");
+		helper.CurrentApp = new Steamcmdhelper.AppInfo { ID = 740, Server = "csgo" };
+		web.SteamUsernamePassword("bob", "secret");
+
+		RunningTask task = helper.UpdateAndInstallApplication("csgo");
+
+		Assert.Equal(TaskState.Completed, task.WaitForCompletionAsync(30000).GetAwaiter().GetResult());
+		Assert.Equal(new[] { "secret", "secret" }, File.ReadAllLines(Path.Combine(dir, "pw.txt")));
+	}
+
+	[Fact]
+	public void FailedBaseUpdateStaysFailedAfterTheWorkshopItems()
+	{
+		SteamCmd("if grep -q workshop_download_item script.txt; then exit 0; fi\nexit 1\n");
+		helper.CurrentApp = new Steamcmdhelper.AppInfo { ID = 740, Server = "csgo", AnonymousLogin = true };
+		bool? failed = null;
+		helper.UpdateProgressChange += (s, e) => { if (e.Progress == 100) failed = e.Error; };
+
+		RunningTask task = helper.UpdateAndInstallApplication("csgo", "", new System.Collections.Generic.List<string> { "123" });
+
+		task.WaitForCompletionAsync(30000).GetAwaiter().GetResult();
+		Assert.True(failed);
+	}
+
+	[Fact]
 	public void AppThatNeedsALoginIsNotUpdatedWithoutCredentials()
 	{
 		SteamCmd("touch ran.txt\n");

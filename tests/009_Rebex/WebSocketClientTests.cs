@@ -121,6 +121,38 @@ public class WebSocketClientTests
 		Assert.Equal(message, Encoding.UTF8.GetString(echo));
 	}
 
+	// Sends queued behind one still going out keep their own compression flag: a message sent uncompressed, then a
+	// compressed one started before it goes out, both arrive as sent
+	[Fact]
+	public async Task QueuedSendsKeepTheirCompressionFlag()
+	{
+		var messages = new List<byte[]>();
+		byte[] plain = Encoding.UTF8.GetBytes(string.Concat(Enumerable.Repeat("sent as it is, ", 1000)));
+		byte[] packed = Encoding.UTF8.GetBytes(string.Concat(Enumerable.Repeat("compress me, ", 1000)));
+		await using (var server = new TestServer(async (stream, head) =>
+		{
+			using var ws = await Accept(stream, head, "permessage-deflate; client_max_window_bits=15");
+			await Task.Delay(500);
+			for (int i = 0; i < 3; i++)
+				messages.Add((await ReceiveMessage(ws)).Item2);
+			await ReceiveMessage(ws);
+		}))
+		{
+			using var client = Unlicensed();
+			client.Options.DangerousDeflateOptions = new Rebex.Net.WebSocketDeflateOptions();
+			await client.ConnectAsync($"ws://127.0.0.1:{server.Port}/");
+			byte[] big = new byte[16 << 20];
+			await Task.WhenAll(
+				client.SendAsync(new ArraySegment<byte>(big), WebSocketMessageType.Binary, WebSocketMessageFlags.EndOfMessage | WebSocketMessageFlags.DisableCompression),
+				client.SendAsync(new ArraySegment<byte>(plain), WebSocketMessageType.Binary, WebSocketMessageFlags.EndOfMessage | WebSocketMessageFlags.DisableCompression),
+				client.SendAsync(new ArraySegment<byte>(packed), WebSocketMessageType.Binary, WebSocketMessageFlags.EndOfMessage));
+			await client.CloseAsync(WebSocketCloseStatus.NormalClosure, null);
+		}
+		Assert.Equal(3, messages.Count);
+		Assert.Equal(plain, messages[1]);
+		Assert.Equal(packed, messages[2]);
+	}
+
 	// wss:// over TLS (029's TlsSocket): the server's certificate checked by the client's verifier, a message
 	// echoed through .NET's SslStream on the server side
 	[Fact]
@@ -196,6 +228,48 @@ public class WebSocketClientTests
 		Assert.Equal(WebSocketError.HeaderError, errors[1].WebSocketErrorCode);
 		Assert.Equal(WebSocketError.HeaderError, errors[2].WebSocketErrorCode);
 		Assert.NotEqual(errors[1].Message, errors[2].Message);
+	}
+
+	// The client may close with the going-away status (1001), which the server receives
+	[Fact]
+	public async Task ClosesWithGoingAway()
+	{
+		NetCloseStatus? serverSawClose = null;
+		await using (var server = new TestServer(async (stream, head) =>
+		{
+			using var ws = await Accept(stream, head, null);
+			var (_, _, result) = await ReceiveMessage(ws);
+			serverSawClose = result.CloseStatus;
+			await ws.CloseOutputAsync(result.CloseStatus.Value, result.CloseStatusDescription, CancellationToken.None);
+		}))
+		{
+			using var client = Unlicensed();
+			await client.ConnectAsync($"ws://127.0.0.1:{server.Port}/");
+			await client.CloseAsync(WebSocketCloseStatus.EndpointUnavailable, "leaving");
+			await client.ReceiveAsync(new ArraySegment<byte>(new byte[16]));
+		}
+		Assert.Equal(NetCloseStatus.EndpointUnavailable, serverSawClose);
+	}
+
+	// A refused handshake closes the connection, whether the answer is an HTTP error (404) or a head that can't be
+	// read: the server sees the end of the stream, not a socket left open
+	[Fact]
+	public async Task RefusedHandshakeClosesTheConnection()
+	{
+		foreach (string answer in new[] { "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\n\r\n", "not http\r\n\r\n" })
+		{
+			int afterAnswer = -1;
+			await using (var server = new TestServer(async (stream, head) =>
+			{
+				await Write(stream, answer);
+				afterAnswer = await stream.ReadAsync(new byte[1], 0, 1).WaitAsync(TimeSpan.FromSeconds(5));
+			}))
+			{
+				using var client = Unlicensed();
+				await Assert.ThrowsAsync<WebSocketException>(() => client.ConnectAsync($"ws://127.0.0.1:{server.Port}/"));
+			}
+			Assert.Equal(0, afterAnswer);
+		}
 	}
 
 	// The constructor checks the licence before anything else; the jobs are tried behind that check: the fields

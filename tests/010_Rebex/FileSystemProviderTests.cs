@@ -109,6 +109,22 @@ public sealed class FileSystemProviderTests : IDisposable
 		Assert.Empty(papers.GetChildren());
 	}
 
+	[Fact]
+	public void MemoryProviderDeletesADirectoryWithItsFilesSoTheyCanBeMadeAgain()
+	{
+		using var memory = new MemoryFileSystemProvider();
+		var docs = (DirectoryNode)new DirectoryNode("docs", memory.Root).Create();
+		var file = new FileNode("a.txt", docs).Create();
+		Write(file, "old");
+
+		docs.Delete();
+		Assert.False(file.Exists());
+
+		docs = (DirectoryNode)new DirectoryNode("docs", memory.Root).Create();
+		Write(new FileNode("a.txt", docs).Create(), "new");
+		Assert.Equal("new", Read(memory.GetNode("/docs/a.txt")));
+	}
+
 	/// <summary>One file, readme.txt, in the root: the way a caller fills in a predefined read-only provider.</summary>
 	private sealed class OneFileProvider : PredefinedReadOnlyProvider
 	{

@@ -49,7 +49,7 @@ public class ImapTests
 			using var certificate = request.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1));
 			File.WriteAllText(Path.Combine(Dir, "cert.pem"), certificate.ExportCertificatePem());
 			File.WriteAllText(Path.Combine(Dir, "key.pem"), key.ExportPkcs8PrivateKeyPem());
-			File.WriteAllText(Path.Combine(Dir, "passwd"), "alice:{PLAIN}secret\n");
+			File.WriteAllText(Path.Combine(Dir, "passwd"), "alice:{PLAIN}secret\nivan:{PLAIN}\u043f\u0430\u0440\u043e\u043b\u044c\n");
 
 			// as root, mail is kept as the user "mail"; else dovecot runs as the current user throughout
 			string user = Environment.UserName;
@@ -180,6 +180,13 @@ public class ImapTests
 		imap.Login("alice", "secret", ImapAuthentication.DigestMD5);
 		Assert.True(imap.IsAuthenticated);
 		imap.Disconnect();
+
+		// a password outside Latin-1 goes as UTF-8, the charset that the server announces
+		var other = BehindLicenceCheck();
+		other.Connect("127.0.0.1", server.Port);
+		other.Login("ivan", "\u043f\u0430\u0440\u043e\u043b\u044c", ImapAuthentication.DigestMD5);
+		Assert.True(other.IsAuthenticated);
+		other.Disconnect();
 	}
 
 	[Fact]
@@ -250,6 +257,12 @@ public class ImapTests
 		Assert.Equal("first", list[0].Subject);
 		Assert.Equal("bob@example.org", list[0].From[0].Address);
 		Assert.Equal(First.Length, list[0].Length);
+		// a set of unique IDs that reaches the last message ("UID 1,100:*") lists it too, as the server answers it
+		Assert.True(ImapMessageSet.TryParseUniqueId(uid, out uint validity, out _));
+		var upToLast = new ImapMessageSet();
+		upToLast.Add(uid);
+		upToLast.AddRange(ImapMessageSet.BuildUniqueId(validity, 100), ImapMessageSet.BuildUniqueId(validity, int.MaxValue));
+		Assert.Equal(new[] { 1, 2 }, imap.GetMessageList(upToLast, ImapListFields.Envelope).Cast<ImapMessageInfo>().Select(m => m.SequenceNumber));
 
 		// the message as sent, by unique ID, and in the MIME model
 		var raw = new MemoryStream();
