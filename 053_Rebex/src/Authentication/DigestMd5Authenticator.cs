@@ -34,7 +34,7 @@ namespace Authentication
       // The challenge is mapped one char per byte, so directive values keep their raw byte values.
       byte[] digestChallengeBuffer = Convert.FromBase64String(data);
       _digestChallenge = Latin1GetStringFromByteArray(digestChallengeBuffer);
-      _digestData = SplitChallenge(_digestChallenge);
+      _digestData = Rebex.Security.Cryptography.CryptMD5Digest.SplitChallenge(_digestChallenge);
       _service = service;
 
       _md5 = MD5.Create();
@@ -360,29 +360,6 @@ namespace Authentication
       }
 
       return b;
-    }
-
-    /// <summary>
-    /// Splits the challenge on commas outside quoted values, so a quoted list such as
-    /// qop="auth,auth-int" stays one directive.
-    /// </summary>
-    private static string[] SplitChallenge(string s)
-    {
-      ArrayList parts = new ArrayList();
-      bool quoted = false;
-      int start = 0;
-      for (int i = 0; i < s.Length; i++)
-      {
-        if (s[i] == '"')
-          quoted = !quoted;
-        else if (s[i] == ',' && !quoted)
-        {
-          parts.Add(s.Substring(start, i - start));
-          start = i + 1;
-        }
-      }
-      parts.Add(s.Substring(start));
-      return (string[])parts.ToArray(typeof(string));
     }
 
     private static string Latin1GetStringFromByteArray(byte[] b)

@@ -3,6 +3,7 @@ using System.Text.RegularExpressions;
 using JetBrains.Annotations;
 using Rebex.Security.Cryptography;
 using Rebex.SftpServer.Config;
+using Rebex.SftpServer.RemoteAdmin;
 
 namespace DorviFen.Config;
 
@@ -47,8 +48,8 @@ public static class HashingHelper
         };
         
         // Decoding failures return a reason and leave result null.
-        if (!TryDecodeHex(match.Groups[2].Value, out var salt)) return "failed salt";
-        if (!TryDecodeHex(match.Groups[3].Value, out var hash)) return "failed hash";
+        if (!HexParser.TryParseHexString(match.Groups[2].Value, out var salt)) return "failed salt";
+        if (!HexParser.TryParseHexString(match.Groups[3].Value, out var hash)) return "failed hash";
 
         var algorithm = hash.DetermineAlgorithm();
         if (algorithm is null) return "Failed to determine algorithm";
@@ -57,20 +58,6 @@ public static class HashingHelper
     }
     
     #region private
-
-    private static bool TryDecodeHex(string value, out byte[] bytes)
-    {
-        try
-        {
-            bytes = Convert.FromHexString(value);
-            return true;
-        }
-        catch (FormatException)
-        {
-            bytes = Array.Empty<byte>();
-            return false;
-        }
-    }
     
     private static HashingAlgorithmId? DetermineAlgorithm(this byte[] hash)
     {

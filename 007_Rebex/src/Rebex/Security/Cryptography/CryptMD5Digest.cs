@@ -408,7 +408,7 @@ namespace Rebex.Security.Cryptography
 		/// <summary>
 		/// Split challenge on commas that are outside quoted values.
 		/// </summary>
-		private static string[] SplitChallenge(string s)
+		internal static string[] SplitChallenge(string s)
 		{
 			ArrayList parts = new ArrayList();
 			bool quoted = false;
