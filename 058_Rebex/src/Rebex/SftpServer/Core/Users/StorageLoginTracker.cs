@@ -62,6 +62,7 @@ namespace Rebex.SftpServer.Core.Users
 			{
 				return new BsonDocument
 				{
+					["_id"] = history.Username,
 					["userName"] = history.Username,
 					["failedLoginCount"] = history.FailedLoginCount,
 					["lastFailedLogin"] = history.LastFailedLoginUtcInternal.HasValue
