@@ -57,6 +57,7 @@ namespace Rebex.SftpServer.Core.Users
 			public static BsonDocument MapLock(UserLock userLock)
 				=> new BsonDocument
 				{
+					["_id"] = userLock.Username,
 					["userName"] = userLock.Username,
 					["unlockUtc"] = userLock.UnlockUtcInternal.HasValue
 						? (BsonValue)userLock.UnlockUtcInternal.Value.ToUniversalTime()
