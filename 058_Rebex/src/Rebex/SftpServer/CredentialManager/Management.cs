@@ -35,9 +35,9 @@ public partial class ServiceApi : IServiceApi, IDisposable
     /// </summary>
     public bool IsInstalled()
     {
-        // Only a resolver result of ServiceAccount counts as installed. A SystemAccount or
-        // NtServiceAccount result makes this return false.
-        return ServiceIdentityResolver.Resolve(_serviceName) is ServiceAccount;
+        // A resolver result of ServiceAccount, SystemAccount or NtServiceAccount counts as
+        // installed.
+        return ServiceIdentityResolver.Resolve(_serviceName) is ServiceAccount or SystemAccount or NtServiceAccount;
     }
 
 
