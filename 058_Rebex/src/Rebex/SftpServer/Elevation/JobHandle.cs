@@ -160,7 +160,7 @@ namespace Rebex.SftpServer.Elevation
             }
 
             // The exit is reported only once, both the wait callback and the constructor may get here.
-            if (Interlocked.Exchange(ref _exited, 1) != 0 || _disposed != 0)
+            if (Interlocked.Exchange(ref _exited, 1) != 0)
                 return;
 
             ExitCode = exitCode;
@@ -234,10 +234,11 @@ namespace Rebex.SftpServer.Elevation
             {
                 if (State == TerminateState.Force)
                 {
-                    // Waiting for the exit makes sure the callback has fired, or will find the
-                    // process gone, before the wait is unregistered.
+                    // Waits for the exit, then reports it while the handle is still open; the
+                    // exchange on _exited keeps the report single.
                     TerminateProcess();
                     _waiter!.WaitOne();
+                    OnProcessExited(null, false);
                 }
 
                 DisposeWait();
