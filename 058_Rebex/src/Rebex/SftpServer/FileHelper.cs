@@ -43,7 +43,7 @@ namespace Rebex.SftpServer
       {
         // Parsing writes straight into the result array. On failure the partial array is dropped
         // and bytes is set to null.
-        if (!byte.TryParse(span.Slice(i, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[i / 2]))
+        if (!byte.TryParse(span.Slice(i, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out bytes[i / 2]))
         {
           bytes = null;
           return false;
