@@ -70,7 +70,12 @@ namespace Rebex.SftpServer.Helpers
 							token = null;
 							return false;
 						}
-					// Wrong passwords also take this path and throw rather than return false.
+					case (NativeMethods.Error) ERROR_LOGON_FAILURE:
+						{
+							// wrong user name or password
+							token = null;
+							return false;
+						}
 					default:
 						{
 							// anything else is considered fatal error in auth
@@ -99,6 +104,7 @@ namespace Rebex.SftpServer.Helpers
 
 		private const int LOGON32_LOGON_INTERACTIVE = 2;
 		private const int LOGON32_LOGON_NETWORK = 8;
+		private const int ERROR_LOGON_FAILURE = 1326;
 	}
 
 	
