@@ -31,9 +31,9 @@ namespace Rebex.SftpServer.Helpers
 		{
 			var validator = _userValidatorFunc();
 			validator.Validate(user, opt => opt.ThrowOnFailures().IncludeRuleSets(UserRuleSets.Create));
-			// A username reported as available is treated as taken here, so the check's result is
-			// used inverted relative to its documented meaning of true.
-			if (_userStore.CheckUsernameAvailability(user.Username))
+			// A username not reported as available is treated as taken here, matching the check's
+			// documented meaning of true.
+			if (!_userStore.CheckUsernameAvailability(user.Username))
 			{
 				throw CreateValidationException(user);
 			}
