@@ -223,9 +223,9 @@ namespace Rebex.SftpServer.Helpers
 
 			if (accountName.StartsWith(@"NT SERVICE\"))
 			{
-				// Removes only the first two characters, so "NT SERVICE\x" becomes " SERVICE\x"
+				// Removes the whole prefix, so "NT SERVICE\x" becomes "x"
 				// before translation.
-				accountName = accountName.Substring(2);
+				accountName = accountName.Substring(@"NT SERVICE\".Length);
 			}
 
 			var reference = new NTAccount(accountName);
