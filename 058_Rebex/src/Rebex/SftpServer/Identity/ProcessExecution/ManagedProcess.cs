@@ -37,7 +37,7 @@ namespace Rebex.SftpServer.Identity.ProcessExecution
 
         /// <summary>
         /// Set to 1 once by the public Dispose; after that the public members throw
-        /// ObjectDisposedException and the exit callback no longer reports.
+        /// ObjectDisposedException.
         /// </summary>
         private int disposed;
 
@@ -305,6 +305,8 @@ namespace Rebex.SftpServer.Identity.ProcessExecution
                 // Waits for the kill to take effect before the registration and handle go away, so
                 // the process does not outlive this object.
                 waitHandle.WaitOne();
+                // Report the exit while the handle is still open; the exchange on exited keeps it single.
+                OnWaitHandleCallback(null, timedout: false);
             }
 
             UnregisterWait();
@@ -364,7 +366,7 @@ namespace Rebex.SftpServer.Identity.ProcessExecution
             }
 
             // make sure we don't notify process exit twice
-            if (Interlocked.Exchange(ref exited, value: 1) != 0 || disposed != 0) return;
+            if (Interlocked.Exchange(ref exited, value: 1) != 0) return;
 
             // Set before the completion source and callback run, so both observe a non-null
             // ExitCode.
