@@ -80,10 +80,10 @@ namespace Rebex.SftpServer
 			{
 				if (FeatureDetection.WindowsEventLogAvailable)
 				{
-					// The source name passed here is the server log file pattern, the same name
+					// The source name passed here is the product source name, the same name
 					// EnsureEventLogSource registers, so the two must stay in step.
 					config.WriteTo.EventLog(
-						source: LoggingFileServer,
+						source: EventLogSourceName,
 						logName: null,
 						machineName: ".",
 						manageEventSource: true,
@@ -306,9 +306,9 @@ namespace Rebex.SftpServer
 			{
 				// Creating an event source needs administrative rights, so this is meant to run
 				// during installation rather than in the service.
-				if (!EventLog.SourceExists(LoggingFileServer))
+				if (!EventLog.SourceExists(EventLogSourceName))
 				{
-					var ecd = new EventSourceCreationData(LoggingFileServer, EventLogSourceName);
+					var ecd = new EventSourceCreationData(EventLogSourceName, EventLogName);
 					EventLog.CreateEventSource(ecd);
 				}
 			}
