@@ -31,9 +31,9 @@ namespace Rebex.SftpServer.Logging
             {
                 lock (queueLock)
                 {
-                    // The read-only wrapper is a view of the live list, not a copy, so reading it
-                    // later is not under the lock while Emit may still be adding.
-                    return logQueue.AsReadOnly();
+                    // The read-only wrapper is a view of a copy taken under the lock, so reading it
+                    // later is not affected while Emit may still be adding.
+                    return logQueue.ToList().AsReadOnly();
                 }
             }
         }
