@@ -74,9 +74,9 @@ namespace Rebex.SftpServer.Logging
 
         public static UnitConverter FailedDebugLogFile(string folder)
         {
-            // Uses the same name pattern and format as DebugLogFile, so both enumerate and rotate
-            // the same set of files.
-            return new UnitConverter(string.Format(@"{0}.debug-log.txt", Date), folder, DateFormat);
+            // Uses the same format as DebugLogFile but its own name pattern, so the two sets of
+            // files are enumerated and rotated separately.
+            return new UnitConverter(string.Format(@"{0}.failed-debug-log.txt", Date), folder, DateFormat);
         }
 
         /// <summary>
