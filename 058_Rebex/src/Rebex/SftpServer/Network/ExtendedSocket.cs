@@ -130,7 +130,9 @@ namespace Rebex.SftpServer.Network
 				_process.Terminate();
 			}
 			_process.Dispose();
-			// The pipe streams are not disposed here.
+			// The pipe streams are disposed here as well.
+			_stdin.Dispose();
+			_stdout.Dispose();
 			_console.Dispose();
 		}
 		#endregion
