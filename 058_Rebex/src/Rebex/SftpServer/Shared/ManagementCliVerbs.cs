@@ -56,13 +56,13 @@ public class TerminalServerSettings
 
     /// <summary>
     /// Only the three nullable fields take their fallback from the other instance.
-    /// EnableTerminalServer is not copied from either instance, so it is always false on the
-    /// result.
+    /// EnableTerminalServer is taken from this instance.
     /// </summary>
     public TerminalServerSettings WithDefaults(TerminalServerSettings other)
     {
         return new TerminalServerSettings()
         {
+            EnableTerminalServer = EnableTerminalServer,
             ShellType = ShellType ?? other.ShellType,
             HostKeyFile = HostKeyFile ?? other.HostKeyFile,
             BannerFile = BannerFile ?? other.BannerFile,
