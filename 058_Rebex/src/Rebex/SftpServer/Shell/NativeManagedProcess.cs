@@ -190,8 +190,8 @@ namespace Rebex.SftpServer.Shell
 		}
 
 		/// <summary>
-		/// Blocks until the exit is recorded. If dispose happens first, the exit is never recorded
-		/// and this never returns.
+		/// Blocks until the exit is recorded. If dispose happens first, the exit is recorded as
+		/// ExitCode.Other.
 		/// </summary>
 		public ExitCode WaitForExit()
 		{
@@ -230,6 +230,14 @@ namespace Rebex.SftpServer.Shell
 
 					UnregisterWaitHandle();
 					CloseProcessHandle();
+
+					if (System.Threading.Interlocked.Exchange(ref _exitAlreadySet, 1) == 0)
+					{
+						ProcessExitCode = ExitCode.Other;
+						_exitCodePromise.TrySetResult(ExitCode.Other);
+						Util.SafeInvoke(() => _exitCodeObservable.OnNext(ExitCode.Other), "Uncaught exception in ExitObservable Next callback");
+						Util.SafeInvoke(() => _exitCodeObservable.OnCompleted(), "Uncaught exception in ExitObservable Complete callback");
+					}
 				}
 			}
 			else
@@ -276,8 +284,8 @@ namespace Rebex.SftpServer.Shell
 		}
 
 		/// <summary>
-		/// After the handle is closed or the process is disposed, no exit code is published. The
-		/// promise and the observable complete only once, through _exitAlreadySet.
+		/// After the handle is closed, no exit code is published here; dispose publishes ExitCode.Other
+		/// instead. The promise and the observable complete only once, through _exitAlreadySet.
 		/// </summary>
 		private void OnProcessOnExitedSafely(object? state, bool hasTimedOut)
 		{
@@ -298,7 +306,7 @@ namespace Rebex.SftpServer.Shell
 				}
 			}
 
-			if (System.Threading.Interlocked.Exchange(ref _exitAlreadySet, 1) == 0 && _disposeAlreadyDone == 0)
+			if (System.Threading.Interlocked.Exchange(ref _exitAlreadySet, 1) == 0)
 			{
 				ProcessExitCode = exitCode;
 				_exitCodePromise.SetResult(exitCode);
