@@ -308,7 +308,7 @@ namespace Rebex.SftpServer.Shell
 						var piProcessInfo = startProcess(startupInfo, requestedStartInfo, creationFlags);
 						return piProcessInfo;
 					}
-					finally { if (startupInfo.lpAttributeList != IntPtr.Zero) NativeUtils.ThrowLastWin32IfFalse(NativeMethods.Kernel32.DeleteProcThreadAttributeList(startupInfo.lpAttributeList)); }
+					finally { if (startupInfo.lpAttributeList != IntPtr.Zero) { try { NativeUtils.ThrowLastWin32IfFalse(NativeMethods.Kernel32.DeleteProcThreadAttributeList(startupInfo.lpAttributeList)); } finally { Marshal.FreeHGlobal(startupInfo.lpAttributeList); } } }
 				}
 				finally
 				{
@@ -371,7 +371,7 @@ namespace Rebex.SftpServer.Shell
 			IntPtr startupInfoAttributeListPtr = Marshal.AllocHGlobal(bytesRequired);
 			if (!NativeMethods.Kernel32.InitializeProcThreadAttributeList(startupInfoAttributeListPtr, attributeCount, 0, ref bytesRequired))
 			{
-				Marshal.Release(startupInfoAttributeListPtr);
+				Marshal.FreeHGlobal(startupInfoAttributeListPtr);
 				throw new Win32Exception();
 			}
 
@@ -393,6 +393,7 @@ namespace Rebex.SftpServer.Shell
 			catch
 			{
 				NativeMethods.Kernel32.DeleteProcThreadAttributeList(startupInfoAttributeListPtr);
+				Marshal.FreeHGlobal(startupInfoAttributeListPtr);
 				throw;
 			}
 
@@ -465,10 +466,11 @@ namespace Rebex.SftpServer.Shell
 				NativeMethods.TOKEN_TYPE.TokenPrimary,
 				out var hDuplicatedToken));
 
+			var duplicatedTokenHandle = new SafeAccessTokenHandle(hDuplicatedToken);
 			try
 			{
 				ThrowLastWin32IfFalse(NativeMethods.AdvApi32.CreateProcessAsUser(
-					new SafeAccessTokenHandle(hDuplicatedToken),
+					duplicatedTokenHandle,
 					null,
 					startInfo.CommandLine,
 					IntPtr.Zero,
@@ -481,7 +483,7 @@ namespace Rebex.SftpServer.Shell
 					out var processInformation), startInfo);
 				return processInformation;
 			}
-			finally { NativeMethods.Kernel32.CloseHandle(hDuplicatedToken); }
+			finally { duplicatedTokenHandle.Dispose(); }
 		}
 
 		/// <summary>
