@@ -50,9 +50,9 @@ public class DbLiteIndexFixer
         {
           var collection = db.GetCollection(collectionName);
           var indexes = collection.GetIndexes().ToArray();
-          // Every index except the lower-cased Username expression is dropped, including LiteDB's
-          // default exact-match index.
-          foreach (var index in indexes.Where(ii => ii.Field != "Username" || ii.Expression != "LOWER($.Username)"))
+          // Every index except the primary key and the lower-cased Username expression is dropped,
+          // including LiteDB's default exact-match index.
+          foreach (var index in indexes.Where(ii => ii.Field != "_id" && (ii.Field != "Username" || ii.Expression != "LOWER($.Username)")))
           {
             Log.Debug("Removing index {FieldName} {Expresion} in collection {Collection}", index.Field, index.Expression, collectionName);
             collection.DropIndex(index.Field);
