@@ -42,6 +42,12 @@ public partial class DbLiteUserLocks : DbLiteCollectionBase, IUserLocks
       if (!ReferenceEquals(newItem, oldItem))
       {
         var doc = LockMapper.CreateBson(newItem);
+        var existing = this.collection.FindOne(CreateKeyQuery(username));
+        if (existing != null)
+        {
+          doc["_id"] = existing["_id"];
+        }
+
         this.collection.Upsert(doc);
       }
 
@@ -52,7 +58,11 @@ public partial class DbLiteUserLocks : DbLiteCollectionBase, IUserLocks
 	/// <inheritdoc />
 	public void RemoveByUsername(string username)
 	{
-    this.collection.Delete(new BsonValue(username));
+    var doc = this.collection.FindOne(CreateKeyQuery(username));
+    if (doc != null)
+    {
+      this.collection.Delete(doc["_id"]);
+    }
 	}
 
 	private static class LockMapper
