@@ -15,9 +15,9 @@ public partial class DbLiteUserLoginHistory : DbLiteCollectionBase, IUserLoginHi
 	/// <inheritdoc />
 	public void RemoveUserHistory(string historyUsername)
 	{
-  // Deletes by document id, not by the case-insensitive query, so the name must match the stored
-  // id exactly.
-  this.collection.Delete(new BsonValue(historyUsername));
+  // Looks up the record by the key query and deletes it by its stored document id.
+  var existing = this.collection.FindOne(CreateKeyQuery(historyUsername));
+  if (existing != null) this.collection.Delete(existing["_id"]);
 	}
 
 	/// <inheritdoc />
@@ -54,6 +54,8 @@ public partial class DbLiteUserLoginHistory : DbLiteCollectionBase, IUserLoginHi
       if (!ReferenceEquals(newItem, oldItem))
       {
         var doc = HistoryMapper.CreateBson(newItem);
+        var existing = this.collection.FindOne(CreateKeyQuery(historyUsername));
+        if (existing != null) doc["_id"] = existing["_id"];
         collection.Upsert(doc);
       }
 
