@@ -286,16 +286,24 @@ public static class SshPublicKeyExtensions
 	{
 		// Each match yields the key text and an optional trimmed comment. For duplicate key text
 		// only the first occurrence and its comment are kept.
-		var ret = ms_newStyleParser.Matches(keyFileContent)
-			.Select(match =>
-			{
-				Group commentGroup = match.Groups[CommentGroupName];
-				string? comment = commentGroup.Success ? commentGroup.Value.Trim() : null;
-				return new Pair<string, string?>(match.Groups[KeyGroupName].Value, comment);
-			})
-			.DistinctBy(pair => pair.First)
-			.Select(pair => new KnownPublicKey(Convert.FromBase64String(pair.First)) { Comment = pair.Second })
-			.ToArray();
+		KnownPublicKey[] ret;
+		try
+		{
+			ret = ms_newStyleParser.Matches(keyFileContent)
+				.Select(match =>
+				{
+					Group commentGroup = match.Groups[CommentGroupName];
+					string? comment = commentGroup.Success ? commentGroup.Value.Trim() : null;
+					return new Pair<string, string?>(match.Groups[KeyGroupName].Value, comment);
+				})
+				.DistinctBy(pair => pair.First)
+				.Select(pair => new KnownPublicKey(Convert.FromBase64String(pair.First)) { Comment = pair.Second })
+				.ToArray();
+		}
+		catch (Exception ex)
+		{
+			return Result<KnownPublicKey[]>.Error($"Invalid public key: {ex.Message}");
+		}
 
 		// An empty result is reported as an error so the caller sees a failed decode.
 		if (ret.Length == 0)
