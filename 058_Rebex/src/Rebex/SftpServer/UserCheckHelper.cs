@@ -186,10 +186,14 @@ public static class UserCheckHelper
             Marshal.FreeHGlobal(pArgs);
             Marshal.FreeHGlobal(sidPtr);
             Marshal.FreeHGlobal(authzAccessReply.Error);
-            Marshal.FreeHGlobal(userSID);
+            if (userSID != IntPtr.Zero)
+                AuthzFreeContext(userSID);
             WinApiBindings.Kernel32.LocalFree(securityDescriptor);
         }
     }
+
+    [DllImport("authz.dll", SetLastError = true)]
+    private static extern bool AuthzFreeContext(IntPtr hAuthzClientContext);
 
     private static void ThrowIf(int win32ResultCode)
     {
