@@ -307,13 +307,13 @@ public class LiteDbUserLoginDatabase : UserLoginDatabase, IUserLoginDatabase, IC
             {
                 Username = (string)doc["_id"],
                 Password = hashValue == null ? null : PasswordHasherExtensions.FromString(hashValue),
-                IsAnonymous = doc["IsAnonymous"].AsBoolean && homeDirValue != null,
+                IsAnonymous = doc["IsAnonymous"].AsBoolean,
                 PublicKeys = BsonExtensions.ArrayFromBson(doc["AllowedIPs"], static p => PublicKeyFromBson(p.AsDocument)),
                 TerminalShells = BsonExtensions.ArrayFromBson(doc["TerminalShells"], static p => p.AsString),
                 Authentication = BsonExtensions.EnumFromBson(doc["Authentication"], AuthenticationMode.Enabled),
                 PasswordAccessAuthMode = BsonExtensions.EnumFromBson(doc["PasswordAccessAuthMode"], PasswordAuthMode.Local),
                 DirMapping = BsonExtensions.ArrayFromBson(doc["DirMapping"], static p => PathMappingFromBson(p.AsDocument)),
-                SftpFileAccessRights = BsonExtensions.EnumFromBson(doc["FileAccessRights"], AuthenticationMode.Enabled),
+                SftpFileAccessRights = BsonExtensions.EnumFromBson(doc["FileAccessRights"], default(FileAccessRights)),
                 TermSettings = BsonToNullableTermSettings(doc["TermSettings"]),
                 HomeDirVirtual = homeDirValue,
             };
