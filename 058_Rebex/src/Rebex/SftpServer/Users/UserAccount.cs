@@ -119,7 +119,7 @@ namespace Rebex.SftpServer.Users
             if (name.ToLowerInvariant() == "localsystem")
                 name = "nt authority\\system";
             if (name.StartsWith("filter:"))
-                name = name.Substring(2);
+                name = name.Substring("filter:".Length);
 
             // Translating to a SID and back normalizes the name to the casing and domain form
             // Windows reports.
