@@ -230,7 +230,7 @@ public class UserStore(Func<IValidator<User>> createValidator, PasswordSettings 
 
 		// An empty password is rejected here, so no account can end up enabled with an empty
 		// password.
-		if (password.Length == 0)
+		if (password.Trim().Length == 0)
 		{
 			throw new ArgumentException("Password must not be empty.", nameof(password));
 		}
