@@ -34,7 +34,7 @@ public class PeriodicAsync : IDisposable
 
         _workStartSignal.Set();
 
-        // Blocks until the loop ends; if the producer threw, the loop's exception surfaces here.
+        // Blocks until the loop ends; producer failures are logged by the loop and do not surface here.
         _signalizationWorkLoopTask.Wait();
     }
 
@@ -61,8 +61,8 @@ public class PeriodicAsync : IDisposable
             catch (Exception e)
             {
                 Log.Error(e, "Failure when trying to scan the FileSystem for changes");
-                // Rethrowing ends the loop, so later callbacks start no more work.
-                throw;
+                // The loop keeps running, so later callbacks still start work.
+                continue;
             }
         }
     }
