@@ -108,16 +108,15 @@ public static class LogOutput
                 // The console sink is only added when a log level was given explicitly on the
                 // command line.
                 loggerConfiguration.WriteTo
-                    .Sink(new CliLogSink(null), LogEventLevel.Verbose)
-                    .MinimumLevel.Is(levelSwitch);
+                    .Sink(new CliLogSink(null), levelSwitch);
             }
 
             if (options.LogFileName != null)
             {
                 // 1073741824 bytes is 1 GiB per file, keeping at most 31 files.
                 loggerConfiguration.WriteTo.File(options.LogFileName, outputTemplate: OutputFormat,
-                        fileSizeLimitBytes: 1073741824, retainedFileCountLimit: 31)
-                    .MinimumLevel.Is(levelSwitch);
+                        restrictedToMinimumLevel: levelSwitch,
+                        fileSizeLimitBytes: 1073741824, retainedFileCountLimit: 31);
             }
         }
 
