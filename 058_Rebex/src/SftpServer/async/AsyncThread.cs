@@ -53,7 +53,7 @@ public class AsyncThread : IAsyncDisposable, IDisposable
             // Cancellation is checked only after a wake-up, which is why disposal also calls Run.
             if (_cts.IsCancellationRequested) return;
 
-            _func.Invoke ();
+            try { _func.Invoke (); } catch { }
 
             lock (_runSync)
             {
@@ -69,8 +69,8 @@ public class AsyncThread : IAsyncDisposable, IDisposable
         _cts.Cancel ();
         Run ();
 
-        // Read under the lock because the loop may swap the source at the same time.
-        lock (_runSync) { return new ValueTask (_tasker.Task); }
+        // Completes once the worker loop has observed cancellation and returned.
+        return new ValueTask (_workingHandle);
     }
 
     public void Dispose ()
