@@ -169,9 +169,9 @@ public static class ConfigHelper
             // Every failure is logged with the file path before throwing, warnings included.
             Validate (r, validateFilePath);
 
-            // Only errors make IsValid false; warnings and infos are logged but do not stop
+            // Only errors stop loading; warnings and infos are logged but do not stop
             // loading.
-            if (!r.IsValid) throw new ValidationException (r.Errors);
+            if (r.Errors.Exists (e => e.Severity == FluentValidation.Severity.Error)) throw new ValidationException (r.Errors);
         }
 
         return properties;
