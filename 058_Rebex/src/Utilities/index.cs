@@ -268,7 +268,7 @@ namespace Utilities
                 while (true)
                 {
                     newHash = hashAlgorithm.ComputeHash(content);
-                    var hash = LastVersion.Content;
+                    var hash = LastVersion.Hash;
 
                     if (hash?.SequenceEqual(newHash) == true)
                     {
@@ -514,7 +514,14 @@ namespace Utilities
                     break;
                 }
 
-                action();
+                try
+                {
+                    action();
+                }
+                catch (Exception)
+                {
+                    // A failing action must not end the loop, so later triggers still run it.
+                }
 
                 lock (syncRoot)
                 {
