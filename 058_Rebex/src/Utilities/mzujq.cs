@@ -50,9 +50,9 @@ namespace Utilities
 			this._onChange = onChange;
 			this._onDelete = onDelete;
 
-			// A bare file name yields an empty directory, which is then mapped to the root path.
+			// A bare file name yields an empty directory, which is then mapped to the current directory.
 			string fileDir = Path.GetDirectoryName(fileName) ?? ".";
-			if (fileDir == string.Empty) fileDir = "/";
+			if (fileDir == string.Empty) fileDir = ".";
 
 			this._reloadTrigger = new(Reload);
 			this._watcher = new(fileDir, Path.GetFileName(fileName));
@@ -147,7 +147,10 @@ namespace Utilities
 		}
 
 		private void OnDeleted(object sender, FileSystemEventArgs e)
-			=> Publish(FileSnapshot.Empty);
+		{
+			lock (_sync)
+				Publish(FileSnapshot.Empty);
+		}
 
 		/// <summary>
 		/// A rename may move the file in or out of place, so its presence decides between reload
@@ -161,7 +164,8 @@ namespace Utilities
 				return;
 			}
 
-			Publish(FileSnapshot.Empty);
+			lock (_sync)
+				Publish(FileSnapshot.Empty);
 		}
 
 		public async Task<FileSnapshot> WaitForChangeAsync(TimeSpan timeout)
