@@ -13,7 +13,17 @@ public static class ServerKeyDiscovery
     private static ServerKeyDiscoveryResult DiscoverInDirectory(string givenPath, string directory)
     {
         var keys = new List<ServerKey>();
-        foreach (var file in Directory.GetFiles(directory))
+        string[] files;
+        try
+        {
+            files = Directory.GetFiles(directory);
+        }
+        catch (UnauthorizedAccessException ex)
+        {
+            return ServerKeyDiscoveryResult.Failure(givenPath, ex.Message, directory);
+        }
+
+        foreach (var file in files)
         {
             var key = ServerKey.TryLoad(file, out _);
             if (key != null)
