@@ -359,9 +359,10 @@ namespace doydn
             foreach (string path in paths) xcwwa(path);
         }
 
-        public nzpcj(Serilog.ILogger logger, params string[] paths) : this(paths)
+        public nzpcj(Serilog.ILogger logger, params string[] paths)
         {
             knwvv = logger ?? throw new ArgumentNullException(u.al(29980));
+            foreach (string path in paths) xcwwa(path);
         }
 
         public Serilog.ILogger knwvv
