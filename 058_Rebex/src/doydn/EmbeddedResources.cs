@@ -76,7 +76,7 @@ namespace doydn
                 : Path.Combine(outputDir, outputPath);
 
             using (var source = OpenResource(type, path))
-            using (var target = File.OpenWrite(targetPath))
+            using (var target = File.Create(targetPath))
             {
                 source.CopyTo(target);
             }
