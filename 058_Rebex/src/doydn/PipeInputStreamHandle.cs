@@ -53,7 +53,7 @@ namespace doydn
 
                 // The copy task is awaited only after both ends of its work are closed, otherwise
                 // it could wait forever.
-                await ugwqh.zorpb(copyTask, 100, "Pipe stream handle", this, "processing pipe");
+                await ugwqh.zorpb(copyTask, 100, "Pipe stream handle", this, "processing pipe").ConfigureAwait(false);
 
                 // The read end is released last, after the copy has finished writing into the
                 // pipe.
