@@ -27,6 +27,9 @@ namespace garrito
         [DllImport(AuthzDll, EntryPoint = "AuthzInitializeContextFromSid", CharSet = CharSet.Unicode, SetLastError = true, CallingConvention = CallingConvention.StdCall)]
         private static extern bool AuthzInitializeContextFromSid(int flags, nint userSid, nint authzResourceManager, nint pExpirationTime, LUID identifier, nint dynamicGroupArgs, out nint pAuthzClientContext);
 
+        [DllImport(AuthzDll, EntryPoint = "AuthzFreeContext", SetLastError = true)]
+        private static extern bool AuthzFreeContext(nint hAuthzClientContext);
+
         [DllImport(AuthzDll, EntryPoint = "AuthzFreeResourceManager", SetLastError = true)]
         private static extern bool AuthzFreeResourceManager(nint hAuthzResourceManager);
 
@@ -220,7 +223,7 @@ namespace garrito
                 Marshal.FreeHGlobal(grantedAccessMask);
                 Marshal.FreeHGlobal(sidBuffer);
                 Marshal.FreeHGlobal(reply.Error);
-                Marshal.FreeHGlobal(clientContext);
+                if (clientContext != zero) AuthzFreeContext(clientContext);
                 LocalFree(securityDescriptor);
             }
         }
