@@ -12,7 +12,7 @@ namespace gseug;
 /// </summary>
 public static class gaomf
 {
-    public static readonly HashingAlgorithmId[] jkqqg;
+    public static readonly HashingAlgorithmId[] jkqqg = { HashingAlgorithmId.SHA1, HashingAlgorithmId.SHA256, HashingAlgorithmId.SHA384, HashingAlgorithmId.SHA512, HashingAlgorithmId.MD5 };
 
     public static xwyvq jrxlz(string text)
     {
