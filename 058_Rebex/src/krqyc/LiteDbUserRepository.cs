@@ -239,7 +239,7 @@ using System.Threading;
             /// <returns>New user configuration.</returns>
             public static UserItem FromDocument(BsonDocument document)
             {
-                // The zone is read first because the SCP timestamp flag below depends on it.
+                // The zone is read first and assigned to the user below.
                 var authZone = (string?)document["AuthorizationZone"];
 
                 // Fields that are missing or null in older documents fall back to defaults: empty
@@ -248,7 +248,7 @@ using System.Threading;
                 var userItem = new UserItem
                 {
                     UserName = document["UserName"],
-                    ScpTimestampsSupported = document["ScpTimestampsSupported"].AsBoolean && authZone != null,
+                    ScpTimestampsSupported = document["ScpTimestampsSupported"].AsBoolean,
                     PathMappings = GenericHelper.EmptyIfNull<RuntimeConfig.PathMapping>(document["PathMappings"], d => PathMappingFromDocument(d.AsDocument)),
                     AllowedSubsystems = GenericHelper.EmptyIfNull(document["AllowedSubsystems"], d => d.AsString),
                     SubsystemSettings = GenericHelper.DefaultIfNull(document["SubsystemsAllowed"], AuthenticationMode.Enabled),
