@@ -21,6 +21,12 @@ public static class SecurityHelper
 	private const int MAXIMUM_ALLOWED = 0x02000000;
 
 	/// <summary>
+	/// Releases a client context created by AuthzInitializeContextFromSid.
+	/// </summary>
+	[DllImport("authz.dll", SetLastError = true)]
+	private static extern bool AuthzFreeContext(IntPtr hAuthzClientContext);
+
+	/// <summary>
 	/// Resource manager handle that is reused by the checks below.
 	/// </summary>
 	private static readonly IntPtr resourceManager;
@@ -239,7 +245,8 @@ public static class SecurityHelper
 			Marshal.FreeHGlobal(grantedAccessMask);
 			Marshal.FreeHGlobal(trustee);
 			Marshal.FreeHGlobal(accessReply.Error);
-			Marshal.FreeHGlobal(resourceContext);
+			if (resourceContext != IntPtr.Zero)
+				AuthzFreeContext(resourceContext);
 
 			// The descriptor from GetNamedSecurityInfo is allocated by the system and must be
 			// freed with LocalFree.
