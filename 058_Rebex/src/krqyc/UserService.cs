@@ -23,9 +23,12 @@ public class UserService : IUserService
 	/// </summary>
 	public void setAccessTime(string userName, DateTime? time)
 	{
-		// The update function builds a new definition holding only the name and the login time, so
-		// any other fields of the stored user are not copied from u.
-		userStore.modifyUser(userName, u => new UserDefinition(userName) { lastLoginTime = time });
+		// The update function sets the login time on the stored definition, keeping all its other fields.
+		userStore.modifyUser(userName, u =>
+		{
+			u.lastLoginTime = time;
+			return u;
+		});
 	}
 
 	/// <summary>
