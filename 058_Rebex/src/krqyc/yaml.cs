@@ -49,7 +49,7 @@ public static class yaml
 			logValidationErrors(validationResult, schemaName);
 			// Only Error severity makes the result invalid; warnings and infos pass through and
 			// the object is returned.
-			if (!validationResult.IsValid)
+			if (validationResult.Errors.Exists(e => e.Severity == Severity.Error))
 			{
 				throw new ValidationException(validationResult.Errors);
 			}
