@@ -19,13 +19,14 @@ namespace mhtpo
             do
             {
                 WriteColored(PromptColor, $"{prompt} [{choices}]? ");
-                // A closed input stream makes ReadLine return null, which matches no case, so the
-                // loop keeps prompting.
+                // A closed input stream makes ReadLine return null; the default is then taken, or
+                // no when there is none.
                 var input = Console.ReadLine()?.ToLowerInvariant().Trim();
                 switch (input)
                 {
                     case "y": return true;
                     case "n": return false;
+                    case null: return defaultValue ?? false;
                     // An empty answer is accepted only when a default exists; otherwise the prompt
                     // repeats.
                     case "" when defaultValue != null: return defaultValue.Value;
