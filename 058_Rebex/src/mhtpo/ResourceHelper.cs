@@ -53,7 +53,7 @@ public static class ResourceHelper
 		// Without a directory, a relative file name resolves against the application directory.
 		string path = ((directory == null) ? AppPaths.GetAppPath(fileName) : Path.Combine(directory, fileName));
 		using Stream stream = OpenStream(type, resourceName);
-		using FileStream destination = File.OpenWrite(path);
+		using FileStream destination = File.Create(path);
 		stream.CopyTo(destination);
 	}
 }
