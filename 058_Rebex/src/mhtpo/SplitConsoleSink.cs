@@ -50,7 +50,7 @@ namespace mhtpo
             // Both sinks receive the same static lock, so lines written to stdout and stderr from
             // different threads are not interleaved.
             this.stdoutSink = (ILogEventSink)Activator.CreateInstance(wrapperType, theme, stdout, null, syncRoot);
-            this.stderrSink = (ILogEventSink)Activator.CreateInstance(wrapperType, theme, stderr, null, syncRoot);
+            this.stderrSink = (ILogEventSink)Activator.CreateInstance(wrapperType, theme, stderr, (LogEventLevel?)LogEventLevel.Verbose, syncRoot);
         }
 
         /// <summary>
