@@ -111,9 +111,9 @@ namespace mhtpo
 		/// </value>
 		/// <remarks>
 		/// This property returns the AD username only if the user is configured for AD authentication
-		/// and <see cref="IsDisabled"/> is set. Otherwise, it returns <c>null</c>.
+		/// and <see cref="IsDisabled"/> is not set. Otherwise, it returns <c>null</c>.
 		/// </remarks>
-		public string EffectiveAdUserName => this.HasAdAuthentication && this.IsDisabled ? this.AdUserName : null;
+		public string EffectiveAdUserName => this.HasAdAuthentication && !this.IsDisabled ? this.AdUserName : null;
 
 		/// <summary>
 		/// Gets or sets the list of path mappings for the user.
