@@ -27,8 +27,8 @@ public static class FormatHelper {
             // Both the message and the markers are escaped so square brackets in them are printed
             // as text and not read as Spectre markup.
             Terminal.Prompt.Markup($"[{White}]{message.EscapeMarkup()} ({affirmative.EscapeMarkup()}/{negative.EscapeMarkup()}):[/] ");
-            // ReadLine returns null at end of input; the null then falls to the default branch, so
-            // the loop asks again instead of failing.
+            // ReadLine returns null at end of input; the null case below then ends the loop instead
+            // of asking again.
             var input = System.Console.ReadLine()
                 ?.ToLowerInvariant()
                 .Trim();
@@ -50,6 +50,9 @@ public static class FormatHelper {
                 // only works if it equals the token.
                 default:
                     continue;
+                // End of input cannot be answered later, so the default is used, or no when none exists.
+                case null:
+                    return defaultValue ?? false;
             }
         }
     }
@@ -195,9 +198,9 @@ public static class FormatHelper {
             }
 
             var description = describe(result);
-            // The description is placed inside markup unescaped, so square brackets in it are read
-            // as Spectre markup.
-            Terminal.Status.WriteLine("[green]" + description + "[/]");
+            // The description is escaped before it is placed inside markup, so square brackets in it
+            // are printed as text.
+            Terminal.Status.WriteLine("[green]" + description.EscapeMarkup() + "[/]");
             return result;
         } catch {
             Terminal.Status.WriteLine("[red]failed[/]");
