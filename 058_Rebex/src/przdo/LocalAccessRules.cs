@@ -61,12 +61,12 @@ public class LocalAccessRules
             Rights = rights
         };
         // Each requested operation flag must hold its right. Overwrite needs Write and Remove
-        // needs Delete, while Append is checked only against Read. Flags not requested pass.
+        // needs Delete, while Append needs Write. Flags not requested pass.
         return IsOperationAllowed(FileSystemOperation.Overwrite, FileAccessRights.Write, ref access)
             && IsOperationAllowed(FileSystemOperation.Remove, FileAccessRights.Delete, ref access)
             && IsOperationAllowed(FileSystemOperation.Read, FileAccessRights.Read, ref access)
             && IsOperationAllowed(FileSystemOperation.Write, FileAccessRights.Write, ref access)
-            && IsOperationAllowed(FileSystemOperation.Append, FileAccessRights.Read, ref access);
+            && IsOperationAllowed(FileSystemOperation.Append, FileAccessRights.Write, ref access);
     }
 
     /// <summary>
