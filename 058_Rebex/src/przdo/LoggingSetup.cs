@@ -71,6 +71,7 @@ public static class LoggingSetup
             // With an override of Warning, MinLevelOrDefault still gives Debug, because the lower
             // of the two levels wins.
             AddStartupLog(pLoggerConfiguration, options.StartupLogFileSetup, MinLevelOrDefault(options.EffectiveLogLevelOverride, StartupLogLevel));
+            pLoggerConfiguration.MinimumLevel.Is(MinLevelOrDefault(options.EffectiveLogLevelOverride, StartupLogLevel));
         }
 
         if (options.RunAsService)
@@ -98,14 +99,14 @@ public static class LoggingSetup
 
             if (options.LogLevelOverride != null)
             {
-                // Calling MinimumLevel after WriteTo.Sink sets the root minimum again, so the
-                // level on this line replaces the one set earlier.
-                pLoggerConfiguration.WriteTo.Sink(new yjfla(null!)).MinimumLevel.Is(pLogEventLevel);
+                // The level is restricted on the sink itself, so the root minimum set earlier
+                // is kept.
+                pLoggerConfiguration.WriteTo.Sink(new yjfla(null!), pLogEventLevel);
             }
 
             if (options.LogFileName != null)
             {
-                pLoggerConfiguration.WriteTo.File(options.LogFileName, rollingInterval: RollingInterval.Day).MinimumLevel.Is(pLogEventLevel);
+                pLoggerConfiguration.WriteTo.File(options.LogFileName, restrictedToMinimumLevel: pLogEventLevel, rollingInterval: RollingInterval.Day);
             }
         }
 
