@@ -25,9 +25,9 @@ public class MemoryLogSink : ILogEventSink
         {
             lock ( syncRoot )
             {
-                // Returns a live wrapper around the list, not a snapshot, so events added later
-                // appear through it without the lock.
-                return events.AsReadOnly();
+                // Returns a snapshot of the list taken under the lock, so events added later
+                // do not appear through it.
+                return events.ToList().AsReadOnly();
             }
         }
     }
