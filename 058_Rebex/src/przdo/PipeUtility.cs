@@ -46,7 +46,7 @@ namespace przdo
         public static SafeFileHandle ToFileHandle(SafePipeHandle pipe, bool ownsHandle)
         {
             var duplicate = pmgae.fqkwl.unlio(pipe.DangerousGetHandle(), false);
-            var result = new SafeFileHandle(duplicate, ownsHandle);
+            var result = new SafeFileHandle(duplicate, true);
             if (ownsHandle)
             {
                 pipe.Close();
