@@ -28,9 +28,9 @@ public readonly struct ScheduleOffset
 
     public static jwbfx<ScheduleOffset> Parse(string text)
     {
-        var match = PatternRegex.Match(text);
+        var matches = PatternRegex.Matches(text);
 
-        if (!match.Success)
+        if (matches.Count == 0)
             return jwbfx<ScheduleOffset>.khhyh("No valid pattern found");
 
         ushort days = 0;
@@ -39,7 +39,7 @@ public readonly struct ScheduleOffset
         ushort months = 0;
         ushort years = 0;
 
-        foreach (Capture capture in match.Groups["pattern"].Captures)
+        foreach (Capture capture in matches)
         {
             // Drops the unit letter, so "12h" gives "12".
             ReadOnlySpan<char> number = capture.ValueSpan[..^1];
