@@ -17,10 +17,10 @@ namespace przdo
         readonly ILogEventSink outSink;
         readonly ILogEventSink errSink;
 
-        const string systemConsoleThemeName = "Serilog.Sinks.SystemConsole.Themes.SystemConsoleTheme, Serilog.Sinks.Console";
+        const string systemConsoleThemeName = "Serilog.Sinks.SystemConsole.Output.OutputTemplateRenderer";
         const string outputTemplateWithVT100EscapeSeqence = "{Message}{NewLine}{Exception}";
         const string outputTemplateWithoutDateTimeAndVT100EscapeSeqence = "{Level:u} {Message}{NewLine}{Exception}";
-        const string consoleThemeName = "Serilog.Sinks.SystemConsole.Themes.ConsoleTheme, Serilog.Sinks.Console";
+        const string consoleThemeName = "Serilog.Sinks.SystemConsole.ConsoleSink";
 
         /// <summary>
         /// Sink and theme types are created through reflection from the console sink assembly; any
