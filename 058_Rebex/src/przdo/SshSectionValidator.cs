@@ -73,11 +73,11 @@ namespace przdo
             // message.
             ValidateCiphers(RuleForEach(x => x.EncryptionAlgorithms));
 
-            ValidateHostKeyAlgorithms(RuleForEach(x => x.KexAlgorithms));
+            ValidateKexAlgorithms(RuleForEach(x => x.KexAlgorithms));
 
             ValidateMacs(RuleForEach(x => x.MacAlgorithms));
 
-            ValidateKexAlgorithms(RuleForEach(x => x.HostKeyAlgorithms));
+            ValidateHostKeyAlgorithms(RuleForEach(x => x.HostKeyAlgorithms));
 
             // Both rules skip a null version, but an empty string still fails the length rule.
             RuleFor(x => x.SoftwareVersion)
