@@ -17,7 +17,7 @@ public static class TaskExtensions
 #pragma warning disable CS4014 // Call is not awaited, execution of the current method continues before the call is completed
         task.ContinueWith(_ =>
         {
-            if (task.IsCompleted)
+            if (task.IsCompletedSuccessfully)
                 return;
 
             Log.Error("An unawaited task has unexpecedly ended - service: {service}, method: {memberName}, file: {filePath}, line: {lineNumber}", service?.GetType().Name, memberName, filePath, lineNumber);
@@ -47,5 +47,7 @@ public static class TaskExtensions
             cancellation.Cancel();
             throw new TimeoutException();
         }
+
+        await work.ConfigureAwait(false);
     }
 }
