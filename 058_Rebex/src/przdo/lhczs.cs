@@ -111,10 +111,15 @@ public static class lhczs
             global::System.Runtime.InteropServices.Marshal.FreeHGlobal(grantedAccess);
             global::System.Runtime.InteropServices.Marshal.FreeHGlobal(sidBuffer);
             global::System.Runtime.InteropServices.Marshal.FreeHGlobal(reply.dmuwb);
-            global::System.Runtime.InteropServices.Marshal.FreeHGlobal(clientContext);
+            if (clientContext != global::System.IntPtr.Zero)
+                global::przdo.lhczs.AuthzFreeContext(clientContext);
             global::pmgae.fqkwl.LocalFree(securityDescriptor);
         }
     }
+
+    [global::System.Runtime.InteropServices.DllImport("authz.dll", SetLastError = true)]
+    [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Bool)]
+    private static extern bool AuthzFreeContext(global::System.IntPtr hAuthzClientContext);
 
     private static void ThrowOnError(int errorCode)
     {
