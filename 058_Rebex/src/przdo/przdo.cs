@@ -193,9 +193,9 @@ namespace przdo
 
             using (Stream source = Open(type, resourceName))
             {
-                // OpenWrite does not truncate, so an existing file longer than the resource keeps
-                // its trailing bytes.
-                using (FileStream target = File.OpenWrite(path))
+                // Create truncates an existing file, so no trailing bytes from a longer file
+                // remain.
+                using (FileStream target = File.Create(path))
                 {
                     source.CopyTo(target);
                 }
