@@ -49,6 +49,10 @@ public class AsyncNotifier : IDisposable
 			{
 				await this.consume(this.cancellation.Token).ConfigureAwait(continueOnCapturedContext: false);
 			}
+			catch (OperationCanceledException) when (this.cancellation.IsCancellationRequested)
+			{
+				break;
+			}
 			catch (Exception ex)
 			{
 				Log.Error(ex, "Notifier consume method failed.");
