@@ -32,7 +32,7 @@ public class SplitConsoleSink : ILogEventSink
             // Both sinks share one lock so that lines written to output and error do not
             // interleave mid-line.
             outputSink = (ILogEventSink)(Activator.CreateInstance(sinkType, theme, literateSettingsFormatter, null, SyncRoot) ?? throw new InvalidOperationException("Could not create Serilog.Sinks.SystemConsole.ConsoleSink instance"));
-            errorSink = (ILogEventSink)(Activator.CreateInstance(sinkType, theme, errorFormatter, null, SyncRoot) ?? throw new InvalidOperationException("Could not create Serilog.Sinks.SystemConsole.ConsoleSink instance"));
+            errorSink = (ILogEventSink)(Activator.CreateInstance(sinkType, theme, errorFormatter, LogEventLevel.Verbose, SyncRoot) ?? throw new InvalidOperationException("Could not create Serilog.Sinks.SystemConsole.ConsoleSink instance"));
         }
     }
     private const string OutputTemplate = "{Message}{NewLine}{Exception}";
