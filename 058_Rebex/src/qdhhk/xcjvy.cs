@@ -159,10 +159,10 @@ namespace qdhhk
                         Serilog.Log.Error("[{Service}] Unable to open the source file: {Message}", path, lastError);
                 }
 
-                // Only IOException is retried. Other failures, such as access denied, leave the
-                // loop and reach the caller.
+                // Only IOException is retried, except a missing file. Other failures, such as
+                // access denied or a missing file, leave the loop and reach the caller.
                 try { return File.Open(path, mode, access, share); }
-                catch (IOException ex) { lastError = ex.Message; }
+                catch (IOException ex) when (ex is not FileNotFoundException) { lastError = ex.Message; }
                 // Cancellation surfaces here as OperationCanceledException, which is the only way
                 // out of the loop other than a successful open.
                 await Task.Delay(100, cancellationToken).ConfigureAwait(false);
