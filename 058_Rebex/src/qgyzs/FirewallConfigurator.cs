@@ -75,6 +75,6 @@ public static class FirewallConfigurator
   {
     // The rule is tied to the service by its short name, so only that service's traffic is
     // allowed.
-    AddRules(ruleName, endpoint, r => r.ApplicationName = serviceShortName);
+    AddRules(ruleName, endpoint, r => r.ServiceName = serviceShortName);
   }
 }
