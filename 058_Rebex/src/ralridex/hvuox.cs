@@ -30,7 +30,7 @@ namespace ralridex
 
 
 		/// <summary>
-		/// Drops every index except "_Username", then rebuilds that one when it is missing or its
+		/// Drops every index except "_Username" and the primary id index, then rebuilds "_Username" when it is missing or its
 		/// expression differs from LOWER($._id), keeping it unique.
 		/// </summary>
 		protected void kbakt()
@@ -52,7 +52,7 @@ namespace ralridex
 		}
 
 		private void ftjgp( IndexInfo[] indexes){
-			var keptIndexes = new[] { "_Username" };
+			var keptIndexes = new[] { "_Username", IdField };
 			foreach (var index in indexes.Where( info => !keptIndexes.Contains( info. Field) && info. Field != "_Username"))
 			{
 				cxicq.DropIndex( index.Field);
