@@ -61,6 +61,7 @@ public partial class nefph: hvuox< BsonDocument>, djtku
 		{
 			return new BsonDocument
 			{
+				["_id"] = attempt.mkmep,
 				["_Username"] = attempt.mkmep,
 				["LastAttemptTime"] = zqquc. zdkjj( attempt.kxlll, time => time.ToUniversalTime()) is DateTime lastAttempt ? (BsonValue)lastAttempt : null
 			};
