@@ -259,11 +259,13 @@ namespace rhrog
                 )
             );
 
+            SafeAccessTokenHandle tokenHandle = new SafeAccessTokenHandle(hToken);
+
             try
             {
                 EnsureCreated(
                     ictxb.pxikh.CreateProcessAsUser(
-                        new SafeAccessTokenHandle(hToken),
+                        tokenHandle,
                         null,
                         info.CommandLine,
                         IntPtr.Zero,
@@ -282,7 +284,7 @@ namespace rhrog
             }
             finally
             {
-                ictxb.uoaie.CloseHandle(hToken);
+                tokenHandle.Dispose();
             }
         }
 
