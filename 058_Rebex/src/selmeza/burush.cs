@@ -103,7 +103,7 @@ public static class LogSetup
       // Running as a service, only Error and above go to the event log, each with event id 0. No
       // minimum level is set here, so Serilog's default applies.
       if (!zsyig.evnbh(rczse.mbtau))
-        c.WriteTo.EventLog("DorviFen Server", (string?) null, "SFTP Server", true, OutputTemplate, (IFormatProvider?) null, LogEventLevel.Error, (IEventIdProvider) new ZeroEventIdProvider());
+        c.WriteTo.EventLog("DorviFen Server", (string?) null, ".", true, OutputTemplate, (IFormatProvider?) null, LogEventLevel.Error, (IEventIdProvider) new ZeroEventIdProvider());
     }
     else
     {
@@ -132,7 +132,7 @@ public static class LogSetup
 
   public static Logger CreateServerLogger(nezis config)
   {
-    return LogSetup.CreateLogger(config, "Application");
+    return LogSetup.CreateLogger(config, ServerLogFileName);
   }
 
   public static Logger CreateWebLogger(LogEventLevel? logLevel, WebLoggingSection? ws)
@@ -280,13 +280,13 @@ public static class LogSetup
       object[] objArray = new object[6]
       {
         (object) logEvent.Timestamp.ToString("yyMMdd HH:mm:ss.fff"),
-        (object) properties["Level"],
-        (object) properties["Message"],
-        (object) properties["NewLine"],
-        (object) properties["NewLine"],
-        (object) properties["Exception"]
+        (object) logEvent.Level,
+        (object) logEvent.RenderMessage(),
+        (object) Environment.NewLine,
+        (object) Environment.NewLine,
+        (object?) logEvent.Exception
       };
-      string str = string.Join("{0}{1}{2}{3}{4}{5}", objArray);
+      string str = string.Format("{0}{1}{2}{3}{4}{5}", objArray);
       output.WriteLine(str);
     }
   }
