@@ -80,9 +80,9 @@ namespace selmeza
                 : Path.Combine(directory, targetName);
             using (var source = mechh(type, name))
             {
-                // Opening for write does not truncate, so an existing longer file keeps its
-                // trailing bytes.
-                using (var dest = File.OpenWrite(target))
+                // Creating the file truncates it, so an existing longer file keeps no trailing
+                // bytes.
+                using (var dest = File.Create(target))
                 {
                     source.CopyTo(dest);
                 }
