@@ -39,11 +39,13 @@ public static class TaskHelpers
         await Task.WhenAny(work, delay).ConfigureAwait(false);
 
         // On timeout the work is only asked to cancel; when the work finishes first, its
-        // exceptions are not rethrown here.
+        // exceptions are rethrown here.
         if (!work.IsCompleted)
         {
             cancellation.Cancel();
             throw new TimeoutException();
         }
+
+        await work.ConfigureAwait(false);
     }
 }
