@@ -57,6 +57,7 @@ public partial class DatabaseConfigRepository: Repository<BsonDocument>, IDataba
 			var modificationTime = NullableHelper.Map(cfg.ModificationTime, _ => _.ToUniversalTime());
 			return new BsonDocument
 			{
+				["_id"] = cfg.Name,
 				[nameof(DatabaseConfig.Name)] = cfg.Name,
 				[nameof(DatabaseConfig.ModificationTime)] = modificationTime.HasValue ? new BsonValue(modificationTime.Value) : null,
 			};
