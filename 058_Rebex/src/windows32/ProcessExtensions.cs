@@ -142,7 +142,10 @@ namespace windows32
 
         public static nint DuplicateInheritableHandle(SafeHandle? handle, bool closeSource = false)
         {
-            return DuplicateInheritableHandle(handle != null ? handle.DangerousGetHandle() : IntPtr.Zero, closeSource);
+            var duplicate = DuplicateInheritableHandle(handle != null ? handle.DangerousGetHandle() : IntPtr.Zero, false);
+            if (closeSource)
+                handle?.Dispose();
+            return duplicate;
         }
 
         private static yxefc.vutzg CreateProcessWithToken(in yxefc.uasyq si,
