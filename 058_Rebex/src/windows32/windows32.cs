@@ -219,6 +219,7 @@ namespace windows32
                 {
                     Terminate();
                     waitHandle.WaitOne(); // wait for the process to exit
+                    OnProcessExited(null, false);
                 }
 
                 // The wait is unregistered before the handle closes, so OnProcessExited sees the
@@ -255,8 +256,8 @@ namespace windows32
         }
 
         /// <summary>
-        /// If the handle is closed or disposal has begun, no result is delivered, and the task
-        /// stays incomplete.
+        /// If the handle is closed, or disposal has begun in a mode that does not wait for the exit,
+        /// no result is delivered, and the task stays incomplete.
         /// </summary>
         private void OnProcessExited(object? state, bool timedOut)
         {
@@ -276,7 +277,7 @@ namespace windows32
 
             // Only the first caller gets past this line, so SetResult and the handler run at most
             // once.
-            if (Interlocked.Exchange(ref exited, 1) != 0 || disposed != 0)
+            if (Interlocked.Exchange(ref exited, 1) != 0 || (disposed != 0 && DisposeMode != nbzht.ljglh))
                 return;
 
             ExitCode = exitCode;
