@@ -41,7 +41,7 @@ public sealed class btthf
     /// The security identifier of the top-level authority.
     /// </summary>
     public static readonly SecurityIdentifier evyzy =
-        new(@"S-1-5-19");
+        new(WellKnownSidType.WorldSid, null);
 
     /// <summary>
     /// A name without a backslash has a null domain, for example "Everyone"; "PC\bob" gives domain
