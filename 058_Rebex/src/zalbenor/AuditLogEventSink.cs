@@ -57,7 +57,7 @@ public class AuditLogEventSink : ILogReceiver
         return s_ignored.Any(exception.Message.Contains);
     }
 
-    private static readonly string[] s_ignored = s_whitelist;
+    private static readonly string[] s_ignored = { };
     #endregion
 
     /// <summary>
