@@ -26,10 +26,10 @@ public static class PublicKeyHelper
     /// Key and Comment constants, so renaming a group breaks parsing.
     /// </summary>
     private static readonly Regex AuthorizedKeysLineRegex = new(
-        "^\\s*(([^#].*) +)?" + // matches the options list
+        "^[ \\t]*(([^#\\s].*) +)?" + // matches the options list
         "(ecdsa-sha2-nistp256|ecdsa-sha2-nistp384|ecdsa-sha2-nistp521|ssh-ed25519|ssh-dss|ssh-rsa) +" + // matches the key type
         "(?<key>[a-zA-Z0-9+\\/=]+)" + // matches the base64 encoded blob
-        "(?<comment> +.*)?$", // matches the comment
+        "(?<comment> +.*)?\\r?$", // matches the comment
         RegexOptions.Multiline | RegexOptions.Compiled);
 
     /// <summary>
@@ -324,7 +324,10 @@ public static class PublicKeyHelper
     private static OperationResult<PublicKey?[]> TryParseAuthorizedKeys(string keys)
     {
         // collect matching key strings and comments
-        var keyList =
+        PublicKey?[] keyList;
+        try
+        {
+        keyList =
             AuthorizedKeysLineRegex
                 .Matches(keys)
                 .Select(m =>
@@ -345,6 +348,11 @@ public static class PublicKeyHelper
                     return key;
                 })
                 .ToArray();
+        }
+        catch (Exception e)
+        {
+            return OperationResult<PublicKey?[]>.Failure($"Unable to parse authorized_keys public key: {e.Message}");
+        }
 
         // Text with no matching line fails, which lets the caller report an unsupported format.
         if (keyList.Length == 0)
