@@ -24,5 +24,6 @@ public static class TaskTimeouts
             cancellation.Cancel();
             throw new System.TimeoutException();
         }
+        await work.ConfigureAwait(false);
     }
 }
