@@ -35,7 +35,7 @@ public static class HostKeyFormatting
                 break;
 
             case Rebex.Net.SshHostKeyAlgorithm.DSS:
-                description = $"{key.wsgjq}-bit RSA";
+                description = $"{key.wsgjq}-bit DSA";
                 break;
 
             case Rebex.Net.SshHostKeyAlgorithm.ED25519:
