@@ -14,6 +14,10 @@ namespace zalbenor
     {
         private static readonly IntPtr resourceManager;
 
+        [DllImport("authz.dll", SetLastError = true)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool AuthzFreeContext(IntPtr hAuthzClientContext);
+
         /// <summary>
         /// The Authz resource manager is created once for the process and shared by every access
         /// check; a failure here makes the whole type unusable.
@@ -148,7 +152,7 @@ namespace zalbenor
                 Marshal.FreeHGlobal(grantedAccessMask);
                 Marshal.FreeHGlobal(sidPointer);
                 Marshal.FreeHGlobal(reply.rggbq);
-                Marshal.FreeHGlobal(clientContext);
+                if (clientContext != IntPtr.Zero) AuthzFreeContext(clientContext);
                 // The security descriptor from GetNamedSecurityInfo owns the owner, group and DACL
                 // pointers, so freeing it releases all of them.
                 hgblc.vaamb.LocalFree(securityDescriptor);
