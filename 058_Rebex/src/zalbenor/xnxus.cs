@@ -140,9 +140,11 @@ namespace zalbenor
             while (true)
             {
                 zykvc.zqley.ianwv($"[{promptColor}]{question.EscapeMarkup()} ({y.EscapeMarkup()}/{n.EscapeMarkup()})? [/]");
-                // A null from ReadLine (end of input) matches no case, so the loop keeps
-                // prompting.
-                switch (Console.ReadLine()?.ToLowerInvariant().Trim())
+                // A null from ReadLine (end of input) returns the default answer, or no when
+                // there is none.
+                var line = Console.ReadLine();
+                if (line is null) return def_ans ?? false;
+                switch (line.ToLowerInvariant().Trim())
                 {
                     case "y": return true;
                     case "n": return false;
