@@ -274,6 +274,9 @@ public static class FileWatcherObservableExtensions
         {
             // Created inside the try so that a failed write still closes and disposes the stream
             // in the finally block.
+            // A signal left by an earlier read that nobody awaited is consumed first, so the wait
+            // below completes only after a read that follows this write.
+            _ = source.WaitForReadAsync(new CancellationToken(true));
             waitTask = source.WaitForReadAsync(cancellationToken);
             await fileStream.WriteAsync(value, cancellationToken).ConfigureAwait(false);
         }
