@@ -31,7 +31,7 @@ public static class HexParser
 		bytes = new byte[digits.Length / 2];
 		for (int index = 0; index < digits.Length; index += 2)
 		{
-			if (!byte.TryParse(digits.Slice(index, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[index / 2]))
+			if (!byte.TryParse(digits.Slice(index, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out bytes[index / 2]))
 			{
 				bytes = null;
 				return false;

@@ -40,7 +40,7 @@ public static class TypeConverter
         {
             // Each pair of characters becomes one byte at index i / 2. On any non-hex pair the
             // partly filled array is dropped.
-            if (!byte.TryParse(span.Slice(i, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out bytes[i / 2]))
+            if (!byte.TryParse(span.Slice(i, 2), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out bytes[i / 2]))
             {
                 bytes = null;
                 return false;

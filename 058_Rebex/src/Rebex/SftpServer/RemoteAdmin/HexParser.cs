@@ -34,7 +34,7 @@ public static class HexParser
 
         for (int i = 0; i < span.Length; i += 2)
         {
-            if (byte.TryParse(span.Slice(i, 2), System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out result[i / 2]) == false)
+            if (byte.TryParse(span.Slice(i, 2), System.Globalization.NumberStyles.AllowHexSpecifier, System.Globalization.CultureInfo.InvariantCulture, out result[i / 2]) == false)
             {
                 result = null;
                 return false;
