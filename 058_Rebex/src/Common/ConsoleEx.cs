@@ -18,7 +18,7 @@ namespace Common
 
                 Write(PromptColor, $"{p0} [{c}/{d}]? ");
 
-                // A null from ReadLine at end of input matches no case, so the loop repeats.
+                // A null from ReadLine at end of input gives the default, or no when there is none.
                 var a = Console.ReadLine()?.ToLowerInvariant().Trim();
                 switch (a)
                 {
@@ -27,6 +27,9 @@ namespace Common
 
                     case "n":
                         return false;
+
+                    case null:
+                        return p1 ?? false;
 
                     // Empty input returns the default when one is given; otherwise the question is
                     // asked again.

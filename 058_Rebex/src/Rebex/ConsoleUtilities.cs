@@ -25,14 +25,16 @@ namespace Rebex
 				DefaultForeground.Write($"{prompt} [{yes}/{no}]: ");
 
 				// Answers are trimmed and compared case-insensitively. Any other answer, or a
-				// blank one with no default, asks again. End of input gives null, which matches no
-				// case, so the prompt repeats.
+				// blank one with no default, asks again. End of input gives null, which takes the
+				// default, or no when there is none.
 				switch (System.Console.ReadLine()?.ToLowerInvariant().Trim())
 				{
 					case "y":
 						return true;
 					case "n":
 						return false;
+					case null:
+						return defaultYes ?? false;
 					case "" when defaultYes.HasValue:
 						return defaultYes.Value;
 				}

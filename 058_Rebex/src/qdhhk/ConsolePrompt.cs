@@ -22,13 +22,14 @@ public static class ConsolePrompt
         while (true)
         {
             Output.Terminal.Markup($"[{QuestionColor}][bold][[?]][/] {title.EscapeMarkup()}[lightslategrey] ({yesText.EscapeMarkup()}/{noText.EscapeMarkup()})[/]: ");
-            // ReadLine returns null at end of input, which matches no case, so the loop keeps
-            // asking.
+            // ReadLine returns null at end of input; the default is then taken, or no when there is
+            // none.
             var response = Console.ReadLine()?.ToLowerInvariant().Trim();
             switch (response)
             {
                 case "y": return true;
                 case "n": return false;
+                case null: return defaultValue ?? false;
                 case { Length: 0 } when defaultValue.HasValue: return defaultValue.Value;
             }
         }
