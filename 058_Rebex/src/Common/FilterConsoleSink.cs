@@ -37,10 +37,10 @@ public class FilterConsoleSink : ILogEventSink
 		// differ fails here at startup.
 		var serilogAssembly = Assembly.GetAssembly(typeof(ConsoleLoggerConfigurationExtensions));
 
-		var consoleSinkType = serilogAssembly.GetType("Serilog.Sinks.SystemConsole.Sinks.SystemConsoleSink")
-			?? throw new InvalidOperationException("Could not load 'Serilog.Sinks.SystemConsole.Sinks.SystemConsoleSink'.");
-		var formatterType = serilogAssembly.GetType("Serilog.Formatting.Display.MessageTemplateTextFormatter")
-			?? throw new InvalidOperationException("Could not load 'Serilog.Formatting.Display.MessageTemplateTextFormatter'.");
+		var consoleSinkType = serilogAssembly.GetType("Serilog.Sinks.SystemConsole.ConsoleSink")
+			?? throw new InvalidOperationException("Could not load 'Serilog.Sinks.SystemConsole.ConsoleSink'.");
+		var formatterType = serilogAssembly.GetType("Serilog.Sinks.SystemConsole.Output.OutputTemplateRenderer")
+			?? throw new InvalidOperationException("Could not load 'Serilog.Sinks.SystemConsole.Output.OutputTemplateRenderer'.");
 
 		// Colour codes are dropped when either stream is redirected, so piped or file output stays
 		// plain text.
@@ -52,7 +52,7 @@ public class FilterConsoleSink : ILogEventSink
 		var errorFormatter = (ITextFormatter)Activator.CreateInstance(formatterType, theme, ErrorOutputTemplate, null);
 
 		this.outputSink = (ILogEventSink)Activator.CreateInstance(consoleSinkType, theme, formatter, null, SyncRoot);
-		this.errorSink = (ILogEventSink)Activator.CreateInstance(consoleSinkType, theme, errorFormatter, null, SyncRoot);
+		this.errorSink = (ILogEventSink)Activator.CreateInstance(consoleSinkType, theme, errorFormatter, (LogEventLevel?)LogEventLevel.Verbose, SyncRoot);
 	}
 
 	public void Emit(LogEvent logEvent)

@@ -33,8 +33,8 @@ namespace Rebex
 
 			while (true)
 			{
-				var consoleLoggerSinkType = loggerConfigurationExtensionsAssembly.GetType("Serilog.Sinks.SystemConsole.Sinks.SystemConsoleSink")
-					?? throw new InvalidOperationException($"Type 'Serilog.Sinks.SystemConsole.Sinks.SystemConsoleSink' not found in assembly '{loggerConfigurationExtensionsAssembly.FullName}'.");
+				var consoleLoggerSinkType = loggerConfigurationExtensionsAssembly.GetType("Serilog.Sinks.SystemConsole.ConsoleSink")
+					?? throw new InvalidOperationException($"Type 'Serilog.Sinks.SystemConsole.ConsoleSink' not found in assembly '{loggerConfigurationExtensionsAssembly.FullName}'.");
 
 				var outputTemplateFormatterType = loggerConfigurationExtensionsAssembly.GetType("Serilog.Sinks.SystemConsole.Output.OutputTemplateRenderer")
 					?? throw new InvalidOperationException($"Type 'Serilog.Sinks.SystemConsole.Output.OutputTemplateRenderer' not found in assembly '{loggerConfigurationExtensionsAssembly.FullName}'.");
@@ -48,8 +48,9 @@ namespace Rebex
 				ITextFormatter loggerFormatter = (ITextFormatter)Activator.CreateInstance(outputTemplateFormatterType, theme, consoleOutputTemplateWithoutDate, null)!;
 				ITextFormatter errorFormatter = (ITextFormatter)Activator.CreateInstance(outputTemplateFormatterType, theme, consoleOutputTemplateWithoutDateWithError, null)!;
 
-				this.nonErrorConsoleLogger = (ILogEventSink)Activator.CreateInstance(consoleLoggerSinkType, theme, loggerFormatter, null)!;
-				this.errorConsoleLogger = (ILogEventSink)Activator.CreateInstance(consoleLoggerSinkType, theme, errorFormatter, null)!;
+				var syncRoot = new object();
+				this.nonErrorConsoleLogger = (ILogEventSink)Activator.CreateInstance(consoleLoggerSinkType, theme, loggerFormatter, null, syncRoot)!;
+				this.errorConsoleLogger = (ILogEventSink)Activator.CreateInstance(consoleLoggerSinkType, theme, errorFormatter, (LogEventLevel?)LogEventLevel.Verbose, syncRoot)!;
 				break;
 			}
 		}

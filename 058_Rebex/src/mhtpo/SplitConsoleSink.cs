@@ -35,8 +35,8 @@ namespace mhtpo
             var loggingAssembly = System.Reflection.Assembly.GetAssembly(typeof(Serilog.ConsoleLoggerConfigurationExtensions));
             // Both type names are looked up by string, so a Serilog.Sinks.Console version that
             // renames or moves them makes construction throw here instead of at first log write.
-            var wrapperType = loggingAssembly.GetType("Serilog.Sinks.SystemConsole.Sinks.SystemConsoleSink") ?? throw new InvalidOperationException("Missing library type SystemConsoleSink.");
-            var templateFormatterType = loggingAssembly.GetType("Serilog.Formatting.Display.MessageTemplateOutputTextFormatter") ?? throw new InvalidOperationException("Missing library type MessageTemplateOutputTextFormatter.");
+            var wrapperType = loggingAssembly.GetType("Serilog.Sinks.SystemConsole.ConsoleSink") ?? throw new InvalidOperationException("Missing library type ConsoleSink.");
+            var templateFormatterType = loggingAssembly.GetType("Serilog.Sinks.SystemConsole.Output.OutputTemplateRenderer") ?? throw new InvalidOperationException("Missing library type OutputTemplateRenderer.");
 
             // Colour codes are dropped when either stream is redirected, so piped output and log
             // files carry no escape sequences; otherwise the given theme is used, falling back to

@@ -48,7 +48,7 @@ namespace przdo
             // Both sinks share one static lock object, so the two writers cannot interleave within
             // a single event.
             outSink = (ILogEventSink)(Activator.CreateInstance(sinkType, outputTheme, outFormat, null, errorSinkLock) ?? throw new InvalidOperationException());
-            errSink = (ILogEventSink)(Activator.CreateInstance(sinkType, outputTheme, errFormat, null, errorSinkLock) ?? throw new InvalidOperationException());
+            errSink = (ILogEventSink)(Activator.CreateInstance(sinkType, outputTheme, errFormat, (LogEventLevel?)LogEventLevel.Verbose, errorSinkLock) ?? throw new InvalidOperationException());
         }
 
         public void Emit(LogEvent logEvent)

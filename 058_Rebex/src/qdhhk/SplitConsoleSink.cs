@@ -23,7 +23,7 @@ public class SplitConsoleSink : ILogEventSink
             var assembly = Assembly.GetAssembly(typeof(ConsoleLoggerConfigurationExtensions));
             if (assembly == null) throw new InvalidOperationException("Could not find Serilog assembly.");
             var sinkType = assembly.GetType("Serilog.Sinks.SystemConsole.ConsoleSink") ?? throw new InvalidOperationException("Could not find Serilog.Sinks.SystemConsole.ConsoleSink type");
-            var formatterType = assembly.GetType("Serilog.Formatting.Display.MessageTemplateTextFormatter") ?? throw new InvalidOperationException("Could not find Serilog.Formatting.Display.MessageTemplateTextFormatter type");
+            var formatterType = assembly.GetType("Serilog.Sinks.SystemConsole.Output.OutputTemplateRenderer") ?? throw new InvalidOperationException("Could not find Serilog.Sinks.SystemConsole.Output.OutputTemplateRenderer type");
             // Colours are used only when neither stdout nor stderr is redirected, so redirected
             // output has no escape codes.
             theme = !Console.IsOutputRedirected && !Console.IsErrorRedirected ? theme ?? SystemConsoleTheme.Literate : ConsoleTheme.None;

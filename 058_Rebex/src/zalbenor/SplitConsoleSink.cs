@@ -35,7 +35,7 @@ namespace zalbenor
             // Both sinks share one lock so lines written to the two streams do not interleave
             // mid-line.
             m_StdoutSink = (ILogEventSink)(Activator.CreateInstance(sinkType, theme, stdOutFormatter, null!, s_SyncRoot) ?? throw new InvalidOperationException("Cannot create ConsoleSink"));
-            m_StderrSink = (ILogEventSink)(Activator.CreateInstance(sinkType, theme, stdErrFormatter, null!, s_SyncRoot) ?? throw new InvalidOperationException("Cannot create ConsoleSink"));
+            m_StderrSink = (ILogEventSink)(Activator.CreateInstance(sinkType, theme, stdErrFormatter, (LogEventLevel?)LogEventLevel.Verbose, s_SyncRoot) ?? throw new InvalidOperationException("Cannot create ConsoleSink"));
         }
 
         public void Emit(LogEvent logEvent)
