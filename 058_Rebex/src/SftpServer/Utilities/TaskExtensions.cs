@@ -18,7 +18,7 @@ namespace SftpServer.Utilities
         /// <summary>
         /// Waits for the work or the timeout, whichever finishes first. On timeout the token is
         /// cancelled before TimeoutException is thrown, so the work can stop. When the work wins,
-        /// its result or fault is not awaited here.
+        /// its fault is rethrown here.
         /// </summary>
         public static async Task RunWithTimeout(Func<CancellationToken, Task> action, TimeSpan timeout)
         {
@@ -31,6 +31,7 @@ namespace SftpServer.Utilities
 
             if (work.IsCompleted)
             {
+                await work.ConfigureAwait(false);
                 return;
             }
 
