@@ -56,8 +56,7 @@ public class AsyncNotifier : IDisposable
 			catch (Exception ex)
 			{
 				Log.Error(ex, "Notifier consume method failed.");
-				// Rethrowing ends the loop for good; later notifications are never consumed.
-				throw;
+				// The loop keeps running, so later notifications are still consumed.
 			}
 		}
 	}

@@ -29,8 +29,8 @@ namespace Rebex.SftpServer
 			// the action.
 			_cts.Cancel();
 			_events.Set();
-			// Blocks until the loop ends; if the action threw, Wait rethrows it wrapped in
-			// AggregateException.
+			// Blocks until the loop ends; action failures are logged by the loop and do not
+			// surface here.
 			_task.Wait();
 		}
 
@@ -53,11 +53,14 @@ namespace Rebex.SftpServer
 				{
 					await _action(_cts.Token).ConfigureAwait(false);
 				}
+				catch (OperationCanceledException) when (_cts.IsCancellationRequested)
+				{
+					break;
+				}
 				catch (Exception ex)
 				{
 					Log.Error(ex, "LOGIN_CACHE.CHANGELISTENER");
-					// Rethrowing ends the loop, so later Enqueue calls run nothing.
-					throw;
+					// The loop keeps running, so later Enqueue calls still run the action.
 				}
 			}
 		}

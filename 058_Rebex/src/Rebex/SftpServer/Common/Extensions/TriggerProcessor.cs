@@ -53,12 +53,14 @@ namespace Rebex.SftpServer.Common.Extensions
                 {
                     await _action(_cts.Token).ConfigureAwait(false);
                 }
+                catch (OperationCanceledException) when (_cts.IsCancellationRequested)
+                {
+                    return;
+                }
                 catch (Exception e)
                 {
                     Log.Error(e, "TriggerProcessor loop error");
-                    // Rethrowing ends the loop for good; later requests run nothing, and Dispose
-                    // will throw when it waits on the task.
-                    throw;
+                    // The loop keeps running, so later requests still run the action.
                 }
             }
         }
