@@ -404,7 +404,11 @@ namespace Utilities
         /// </summary>
         /// <param name="sender">Object that invoked event.</param>
         /// <param name="e">Event parameters.</param>
-        private void OnDeleted(object sender, FileSystemEventArgs e) => SetVersion(VersionedBuffer.Empty);
+        private void OnDeleted(object sender, FileSystemEventArgs e)
+        {
+            lock (syncRoot)
+                SetVersion(VersionedBuffer.Empty);
+        }
 
         /// <summary>
         /// Handles <see cref="FileSystemWatcher.Renamed"/> event.
@@ -421,7 +425,8 @@ namespace Utilities
             }
             else
             {
-                SetVersion(VersionedBuffer.Empty);
+                lock (syncRoot)
+                    SetVersion(VersionedBuffer.Empty);
             }
         }
 
@@ -551,12 +556,8 @@ namespace Utilities
             cancellation.Cancel();
             Trigger();
 
-            lock (syncRoot)
-            {
-                // The signal is read under the lock so the task returned is the one the worker is
-                // using at this moment.
-                return new ValueTask(signal.Task);
-            }
+            // Completes once the worker has seen the cancellation and returned.
+            return new ValueTask(workerTask);
         }
 
         /// <summary>
