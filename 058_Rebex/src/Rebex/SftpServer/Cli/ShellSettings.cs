@@ -13,12 +13,12 @@ public class ShellSettings
 	public string? HomeDirectory { get; set; }
 
 	/// <summary>
-	/// Each null property takes the value from defaults. Enabled is not copied, so the merged
-	/// result always has Enabled false.
+	/// Each null property takes the value from defaults. Enabled is taken from this instance.
 	/// </summary>
 	public ShellSettings MergeWith(ShellSettings defaults)
 	{
 		var merged = new ShellSettings();
+		merged.Enabled = Enabled;
 		merged.ShellType = ShellType ?? defaults.ShellType;
 		merged.LoginShell = LoginShell ?? defaults.LoginShell;
 		merged.HomeDirectory = HomeDirectory ?? defaults.HomeDirectory;
