@@ -611,7 +611,7 @@ namespace grcdc
 			// the node is not reattached elsewhere.
 			if (!ReferenceEquals(current.Parent, spepy.xflgv))
 			{
-				return current.Parent.Equals(p0);
+				return Equals(current.Parent, p0);
 			}
 
 			// The node is detached (its parent is the placeholder from spepy), so it is attached
