@@ -220,6 +220,8 @@ namespace grcdc
         {
             // The file is truncated first so only the kept bytes are copied into memory.
             fileStream.SetLength(length);
+            memoryStream.SetLength(0L);
+            memoryStream.Position = 0L;
             CopyContentTo(memoryStream);
             current = memoryStream;
             currentContent = memoryStream;
