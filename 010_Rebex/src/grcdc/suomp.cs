@@ -269,7 +269,8 @@ namespace grcdc
         public void rcirr()
         {
             ReleaseBuffer();
-            // Length is left unchanged.
+            // Length is reset along with the position.
+            length = 0L;
             position = 0;
         }
 
