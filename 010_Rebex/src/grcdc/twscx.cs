@@ -662,12 +662,12 @@ remove { eventHandlers.pihin(sredm.aghpu, value, DetachReadCustomText); }
         wrhvi<System.Tuple<figwy, xtecu, xtecu>> copied = new wrhvi<System.Tuple<figwy, xtecu, xtecu>>(System.Tuple.Create(items.Item2.tsopm.vuctg(items.Item1.ppwcu), items.Item1, items.Item2));
         this.RaiseValueEvent(sredm.sgdhr, value => new ibfsa(value), copied, CreateItemsFilter(items.Item1, items.Item2));
         // The triple is only a temporary wrapper, so a replacement set by a handler does not reach
-        // the provider on its own. The pair is rebuilt here, and the order is reversed: the
-        // triple's third element (the target) becomes Item1 and its second (the source) becomes
-        // Item2. For example, a handler that sets (x, S, T) hands (T, S) back to the provider.
+        // the provider on its own. The pair is rebuilt here in the provider's order: the
+        // triple's second element (the source) becomes Item1 and its third (the target) becomes
+        // Item2. For example, a handler that sets (x, S, T) hands (S, T) back to the provider.
         if (copied.xtfep)
         {
-            e.mxldx = System.Tuple.Create(copied.mxldx.Item3, copied.mxldx.Item2);
+            e.mxldx = System.Tuple.Create(copied.mxldx.Item2, copied.mxldx.Item3);
         }
     }
 
@@ -826,7 +826,7 @@ remove { eventHandlers.pihin(sredm.aghpu, value, DetachReadCustomText); }
         // the provider keeps the value it passed in.
         if (args.wrhpb)
         {
-            original.mxldx = (TOriginalValue)(object)((object)args.hihoz() as tdfas.hadvo<TOriginalValue>);
+            original.mxldx = (TOriginalValue)(object)args.hihoz();
         }
     }
 
