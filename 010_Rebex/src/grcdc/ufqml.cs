@@ -48,7 +48,7 @@ namespace grcdc {
     }
     public void skfyb(xtecu node) {
       // TryAdd keeps the existing entry when a path is already registered.
-      this.links.TryAdd(node.tsopm, node as jzawt);
+      if (node is jzawt link) this.links.TryAdd(node.tsopm, link);
       AddToParent(node);
     }
 
