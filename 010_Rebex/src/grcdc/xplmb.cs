@@ -37,7 +37,7 @@ namespace grcdc {
       string targetPath = null;
       if (content != null) {
         using (System.IO.Stream stream = content.etqrp()) {
-          targetPath = (stream != null) ? grcdc.tpxuw.hklzr(content.etqrp()) : null;
+          targetPath = (stream != null) ? grcdc.tpxuw.hklzr(stream) : null;
         }
       }
       // Empty or missing content means the link has nowhere to point, so the shared invalid-link
