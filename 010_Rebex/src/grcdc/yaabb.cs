@@ -113,14 +113,14 @@ internal abstract class yaabb : kkazu
     {
         bool exists = false;
 
-        // Here the links flag drives isFile and the files flag drives isLink, the reverse of
+        // Here the files flag drives isFile and the links flag drives isLink, as in
         // rqrgv; the link check runs only when the first check is false.
-        if (includeLinks(flags))
+        if (includeFiles(flags))
         {
             exists = isFile(name);
         }
 
-        if (!exists && includeFiles(flags))
+        if (!exists && includeLinks(flags))
         {
             exists = isLink(name);
         }
