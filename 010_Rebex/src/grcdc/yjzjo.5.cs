@@ -191,7 +191,7 @@ namespace grcdc {
 			// When twppo rejects the target, the original path p0 goes to bvaqr, not the
 			// redirected one.
 			if (!twppo(target)) { return bvaqr(p0); }
-			return ztxuw(tbkfn());
+			return ztxuw(rptnv(target));
 		}
 
 		/// <summary>
