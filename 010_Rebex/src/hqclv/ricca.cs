@@ -485,7 +485,7 @@ namespace hqclv
             children.Clear();
 
             children.AddRange(Enumerable.Select(mapping, p0 => p0.Item2));
-            this.children.Add(this.Key(NodeNew), children);
+            this.children.Add(NodeNew.whjch.obrob, children);
 
             foreach (var child in mapping)
             {
@@ -497,7 +497,7 @@ namespace hqclv
                 this.RenameNode(oldChild, newChild);
             }
             this.DeleteChild(NodeOld);
-            this.children.Remove(this.Key(NodeOld));
+            this.children.Remove(NodeOld.whjch.obrob);
 
             this.xtxub(children);
         }
