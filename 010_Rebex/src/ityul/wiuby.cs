@@ -29,10 +29,18 @@ namespace ityul {
             // If kcpxb reports the path as linked (jeewg), the call restarts with the resolved
             // path. Each hop goes through the ownership check again, so a link that points into a
             // mounted sub-system is still handed over. A chain of links that loops back on itself
-            // would recurse with no limit here.
+            // is reported as an IOException.
             ojohz<bool, jyhqr> resolved = kcpxb.yflyz(scope.svacj);
             if  (resolved.jeewg) {
-                return npgwg(resolved.vedgm);
+                HashSet<jyhqr> seen = new HashSet<jyhqr> { scope.svacj };
+                jyhqr target = resolved.vedgm;
+                while (!target.osokt && mdwkr(target) && (resolved = kcpxb.yflyz(target)).jeewg) {
+                    if  (!seen.Add(target)) {
+                        throw new IOException("Cyclic link.");
+                    }
+                    target = resolved.vedgm;
+                }
+                return npgwg(target);
             }
             // Null is the default result that is passed to the dispatcher below.
             scope.zkbpr = null;
