@@ -95,7 +95,7 @@ namespace kgduy {
             // xvint holds for the parent the check is done on the node from bequo instead of on
             // nodePath itself.
             knssf parent = ecwup.czbdu(nodePath).imggw;
-            if (!xdphw(parent)) return ((eaqag)idjgd.vmako(parent)).bwtbu(parent);
+            if (!xdphw(parent)) return ((eaqag)idjgd.vmako(parent)).bwtbu(nodePath);
             return xvint(parent) ? retty(bequo()) : jpnth(nodePath);
         }
 
