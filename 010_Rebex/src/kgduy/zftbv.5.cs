@@ -134,9 +134,6 @@ namespace kgduy{
         /// </summary>
         protected foclg thzgp(string name,sxwyv parent){
             foclg node=xzvil(name,parent);
-            if(node!=null){
-                jotfz(new foclg[]{node});
-            }
             knssf path=((foclg)parent).gnymq.olfrz(name);
             if(node!=null){
                 return node;
