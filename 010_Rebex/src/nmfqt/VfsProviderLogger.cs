@@ -200,14 +200,14 @@ namespace nmfqt
 		public override IEnumerable<wwcxe> pepob(IEnumerable<npkwa> paths)
 		{
 			var m = MethodBase.GetCurrentMethod() as MethodInfo;
-			return MethodCall(m!, new Func<IEnumerable<wwcxe>>(() => ((wfuke)hijoo).pepob(paths)), paths);
+			return MethodCall(m!, new Func<IEnumerable<object>>(() => ((wfuke)hijoo).pepob(paths).Cast<object>()), paths).Cast<wwcxe>();
 		}
 
 		/// <inheritdoc/>
 		public override IEnumerable<TNode> evtkb<TNode>(IEnumerable<npkwa> paths)
 		{
 			var m = MethodBase.GetCurrentMethod() as MethodInfo;
-			return MethodCall(m!, new Func<IEnumerable<TNode>>(() => ((wfuke)hijoo).evtkb<TNode>(paths)), paths);
+			return MethodCall(m!, new Func<IEnumerable<object>>(() => ((wfuke)hijoo).evtkb<TNode>(paths).Cast<object>()), paths).Cast<TNode>();
 		}
 
 		/// <inheritdoc/>
