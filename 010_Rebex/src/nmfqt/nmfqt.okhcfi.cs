@@ -184,12 +184,8 @@ namespace nmfqt
             // called with the read-only check on.
             lxavx.exabz(path);
 
-            // This read opener creates a missing file and rejects read-only files, unlike mjruh.
-            var file = GetFile(path, true, true);
-
-            // The content is replaced through juekd.qlouc() before opening, which sets up a new
-            // content for the file.
-            file.nqufo(juekd.qlouc());
+            // This read opener requires an existing file and rejects read-only files, unlike mjruh.
+            var file = GetFile(path, false, true);
 
             var open = file.zenrs(vabmz.bylbm);
 
@@ -729,8 +725,7 @@ namespace nmfqt
         /// <paramref name="path"  qualify="true" /> is read-only.</exception>
         public static void ruqnn(string path, IEnumerable<string> lines, Encoding encoding)
         {
-            // Append=false starts at position 0 without truncating. Longer old content remains
-            // past the new end, and the final newline is trimmed.
+            // Append=false replaces any old content, and the final newline is trimmed.
             WriteLines(path, lines, encoding, new WriteOptions { Append = false, KeepLastNewLine = false});
         }
 
@@ -779,9 +774,8 @@ namespace nmfqt
             // create an empty file.
             if (string.IsNullOrEmpty(contents)) throw new ArgumentNullException(nameof(contents));
 
-            // The file is opened with OpenOrCreate, so a shorter text leaves bytes from earlier,
-            // longer content at the end.
-            using (var stream = grcrf(path))
+            // The file is opened with Create, so any earlier content is replaced.
+            using (var stream = ghsfs(path, FileMode.Create, FileAccess.Write, FileShare.None))
             {
                 // StreamWriter emits the encoding's preamble. The default UTF8Encoding(false, …)
                 // used by fqgpt writes no BOM.
@@ -890,6 +884,7 @@ namespace nmfqt
                 case FileMode.Truncate:
                     if (stream.Length > 0)
                     {
+                        stream.Dispose();
                         stream = new MemoryStream();
                         // A non-empty file gets a fresh empty content, and writes then go to the
                         // MemoryStream. An already empty file keeps its original stream.
@@ -1259,13 +1254,10 @@ namespace nmfqt
                 eypxw(destinationPath, destinationBackupPath, true);
             }
 
-            // The destination is deleted through the item resolved before the backup move.
-            destinationFile.iajlj();
+            // Without a backup the destination is deleted here; with one it was already moved away.
+            if (!backup) destinationFile.iajlj();
             // qwmtu moves the source and then deletes it by path.
             qwmtu(sourcePath, destinationPath);
-            // The source was already moved and deleted by qwmtu, so this call works on the stale
-            // sourceFile item resolved earlier.
-            sourceFile.iajlj();
         }
 
         /// <summary>
@@ -1402,10 +1394,10 @@ namespace nmfqt
             // of WriteLines.
             using (Stream stream = file.zenrs(vabmz.jdijp).vpowv())
             {
-                // Append seeks to the end before the first write. Without the seek, writing starts
-                // at position 0 and overwrites the existing bytes in place without truncating the
-                // rest.
+                // Append seeks to the end before the first write. Without append, the existing
+                // content is cleared and writing starts at position 0.
                 if (options.Append) stream.Seek(0, SeekOrigin.End);
+                else stream.SetLength(0);
 
                 foreach (string line in lines)
                 {
