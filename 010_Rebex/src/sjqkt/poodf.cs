@@ -83,10 +83,13 @@ namespace sjqkt
                 throw new ArgumentNullException("breakerKey");
             if (breakRecursionFunc == null)
                 throw new ArgumentNullException("breakRecursionFunc");
-            // The breaker is fetched once here and captured, while the wrapper created on each
-            // call looks up no key, so depth accumulates on this instance across nested calls.
-            oxnjj<TA, TR> breaker = poodf.defaultStorage.pjxlu(breakerKey, breakRecursionFunc);
-            return (TA arg) => qygpm.qygyk<TA, TR>(qygpm.vbiak<oxnjj<TA, TR>, TA, TR>(originalFunc.odvnb(poodf.jjcjc, breakerKey), breaker), arg);
+            // The breaker is looked up by key on each call, so nested calls share the stored
+            // instance and depth accumulates on it until the outermost call removes it.
+            return (TA arg) =>
+            {
+                oxnjj<TA, TR> breaker = poodf.defaultStorage.pjxlu(breakerKey, breakRecursionFunc);
+                return qygpm.qygyk<TA, TR>(qygpm.vbiak<oxnjj<TA, TR>, TA, TR>(originalFunc.odvnb(poodf.jjcjc, breakerKey), breaker), arg);
+            };
         }
 
         private static TR InvokeGuarded<TA, TA2, TR>(Func<TA, TA2, TR> func, tknyc storage, object breakerKey, oxnjj<TA, TR> breaker, TA arg, TA2 arg2)
