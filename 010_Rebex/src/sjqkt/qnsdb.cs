@@ -153,7 +153,17 @@ namespace sjqkt
 			// non-link and is cut off at the limit.
 			while ( targetNode.ijzeq )
 			{
-				targetNode = ( ( tgzxp ) targetNode ).phdzl;
+				qnsdb link = targetNode as qnsdb;
+				if ( link != null )
+				{
+					// Resolve one hop without running the whole chain check again.
+					xmbbt step = link.tqegt();
+					if ( !step.xsufx )
+						return step;
+					targetNode = step.kfmzl;
+				}
+				else
+					targetNode = ( ( tgzxp ) targetNode ).phdzl;
 				i++;
 
 				// The limit is checked only while the current node is still a link, so a chain
