@@ -49,7 +49,7 @@ namespace sjqkt
 		{
 			// The rebuilt tuple keeps the original node and takes the current, possibly changed,
 			// path.
-			Tuple<atzyw, kpyfk> tuple = Tuple.Create<atzyw, kpyfk>(this.original.Item1, this.umnkf.uxpcc());
+			Tuple<atzyw, kpyfk> tuple = Tuple.Create<atzyw, kpyfk>(this.original.Item1, this.umnkf == (NodePath)null ? (kpyfk)null : this.umnkf.uxpcc());
 			return FileSystemOperationEventArgs.ryzwx.trjyg<Tuple<atzyw, kpyfk>>(tuple);
 		}
 	}
