@@ -278,7 +278,7 @@ internal class ReadOnlyDecorator : ddich
     public override ntvjs iqfjj(ghgjg nodePath)
     {
         this.riwhk();
-        // No deletion check is made in this overload, so it goes to the inner provider directly.
+        this.CheckDeletion(nodePath);
         return ((jqsat)this.uqjgk).iqfjj(nodePath);
     }
 
@@ -391,8 +391,8 @@ internal class ReadOnlyDecorator : ddich
     public override peupm ugvnb(string protocolName, nvojl clientId, avecn onProviderUnlocked)
     {
         this.riwhk();
-        // Releasing a lock is always refused, even when acquisition was permitted.
-        throw new FileSystemIsReadOnlyException(ReadOnlyErrorMessage);
+        // Releasing a lock is always passed through, so a permitted lock can be released.
+        return ((ybjns)this.uqjgk).ugvnb(protocolName, clientId, onProviderUnlocked);
     }
 
     /// <summary>
