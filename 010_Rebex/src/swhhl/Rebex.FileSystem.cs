@@ -239,7 +239,11 @@ namespace swhhl
             ntvjs node = resolution.uzcco;
             int hops = 1;
             while (node.tbypv) {
-                node = ((shzee)(node)).nnupq;
+                hrajn step = ((shzee)(node)).mmjsb();
+                if (!step.anjcn) {
+                    return step;
+                }
+                node = step.uzcco;
                 hops++;
                 // Stops after 20 nodes in the chain (the first resolved target counts as hop 1),
                 // which also breaks cycles between links. The check runs only while the current
