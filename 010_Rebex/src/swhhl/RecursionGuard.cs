@@ -75,10 +75,13 @@ namespace swhhl
             if (breakerKey == null) throw new ArgumentNullException("breakerKey");
             if (breakRecursionFunc == null) throw new ArgumentNullException("breakRecursionFunc");
 
-            // The guard is created once here and shared by every call of the returned function.
-            var breaker = defaultStorage.GetOrCreate(breakerKey, breakRecursionFunc);
+            // The guard is fetched from storage on each call, so nested calls share it until the outermost call removes it.
+            return (value) =>
+            {
+                var breaker = defaultStorage.GetOrCreate(breakerKey, breakRecursionFunc);
 
-            return (value) => xexed.gland(xexed.qrjdk(Wrap(originalFunc, defaultStorage, breakerKey), breaker), value);
+                return xexed.gland(xexed.qrjdk(Wrap(originalFunc, defaultStorage, breakerKey), breaker), value);
+            };
         }
 
         static TR Invoke<TA, TA2, TR>(jfpio<TA, TA2, TR> func, RecursionBreakerStorage storage, object breakerKey,
