@@ -712,9 +712,12 @@ namespace swhhl
 					{
 						stream = new MemoryStream();
 					}
-					// The provider content is released in the finally block once it has been
-					// wrapped, so the handle no longer holds it open.
-					replacedContent = content;
+					// The provider content is released in the finally block once its stream has been
+					// replaced by a memory stream, so the handle no longer holds it open.
+					if (access == prmbk.Read || access == prmbk.Write)
+					{
+						replacedContent = content;
+					}
 					content = NodeContent.CreateImmediateWriteContent(stream);
 				}
 				return content;
