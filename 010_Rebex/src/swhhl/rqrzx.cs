@@ -266,7 +266,7 @@ namespace swhhl {
             // Only the attributes change; the type, name, size and times are copied from the
             // current item.
             nlsqz updated = new nlsqz(item.mdbqk, itemAttributes, item.rmahj, item.nfoqo, item.bwwon, item.chwee, item.estam);
-            targetFileSystem.kifjl(ToTargetPath(node.cysun.zphof.xqzqz()), updated);
+            targetFileSystem.kifjl(ToTargetPath((node.tbypv ? GetLinkPath(node.cysun) : node.cysun).zphof.xqzqz()), updated);
             return node;
         }
 
@@ -274,7 +274,7 @@ namespace swhhl {
             nlsqz item = GetItemInfo(node);
             // The times are replaced in order: creation, last write, last access.
             nlsqz updated = new nlsqz(item.mdbqk, item.ccryu, item.rmahj, item.nfoqo, timeInfo.CreationTime, timeInfo.LastWriteTime, timeInfo.LastAccessTime);
-            targetFileSystem.kifjl(ToTargetPath(node.cysun.zphof.xqzqz()), updated);
+            targetFileSystem.kifjl(ToTargetPath((node.tbypv ? GetLinkPath(node.cysun) : node.cysun).zphof.xqzqz()), updated);
             return node;
         }
 
