@@ -703,7 +703,7 @@ namespace swhhl {
                 throw new System.ArgumentException(iixko, "childNode");
             }
             parentNode = this.vdfgt(parentNode);
-            return parentNode;
+            return target;
         }
 
         private ntvjs lborm(ntvjs node) {
