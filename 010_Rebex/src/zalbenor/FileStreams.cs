@@ -35,7 +35,7 @@ namespace zalbenor {
             {
                 // Capacity of the rented array, which is usually larger than Length.
                 ThrowIfDisposed();
-                return data.Length;
+                return data != null ? data.Length : 0;
             }
         }
         public override bool CanRead { get { return !disposed; } }
