@@ -16,12 +16,12 @@ namespace zalbenor {
         public DirectoryNode(string path, DirectoryNode parent, betnd info = null, mrmha attributes = null) : base(path, zwnbw.jmire, parent, info, attributes ?? new mrmha(System.IO.FileAttributes.Normal), parent == null) { }
         internal yabdk ResolveDirectory()
         {
-            // When ekxex is set the directory comes from vvnbq, not from the node. The result is
+            // When ekxex is set, the directory is the target returned by yahka. The result is
             // null when the object is not a yabdk.
             var node = zcnso();
             yabdk directory = null;
             if (node.ekxex)
-                directory = vvnbq as yabdk;
+                directory = ((fataz)node).yahka() as yabdk;
             else directory = node as yabdk;
             return directory;
         }
