@@ -309,10 +309,10 @@ namespace zalbenor {
         internal xtsqy PathInfo { get { return this.pathInfo; } }
 
         /// <summary>
-        /// Does nothing once a node is loaded. Only FileNotFoundException is swallowed; the
+        /// Drops any loaded node and loads it again. Only FileNotFoundException is swallowed; the
         /// IOException from LoadNode still propagates.
         /// </summary>
-        public void Refresh() { try { EnsureNode(); } catch (FileNotFoundException) { } }
+        public void Refresh() { Node = null; try { EnsureNode(); } catch (FileNotFoundException) { } }
         public override string ToString() { return FullPath; }
        
         internal void EnsureNode() { if (Node != null) return; LoadNode(); }
