@@ -97,7 +97,10 @@ namespace zalbenor
 			//identifies the first matching target
 			while (current.ekxex)
 			{
-				current = ((fataz)current).egdbr;
+				egpof next = ((fataz)current).tffyo();
+				if (!next.zfrkw)
+					return next;
+				current = next.idong;
 				redirects++;
 
 				//checks for cycle
