@@ -87,7 +87,7 @@ namespace zalbenor
             {
                 // Runs only when mount points are requested; without it the view stays on target
                 // as resolved by qimqd.
-                znwed.qwihb(target.eriot, target);
+                target = znwed.qwihb(target.eriot, target);
             }
 
             // Hands over the target that was already resolved; the Lazy only wraps it and does no
