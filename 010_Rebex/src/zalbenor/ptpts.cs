@@ -325,9 +325,9 @@ public static class ptpts
             nuadm.tekxs(sourcePath);
             nuadm.tekxs(destinationPath);
 
-            // The comparison here is the default string Equals, which is case-sensitive, unlike
-            // the case-insensitive path comparisons in rypan and eftlc.
-            if (sourcePath.Equals(destinationPath))
+            // The comparison here ignores letter case, like the path comparisons in rypan and
+            // eftlc.
+            if (sourcePath.Equals(destinationPath, System.StringComparison.OrdinalIgnoreCase))
             {
                 throw new System.IO.IOException(SameSourceAndDestinationMessage);
             }
@@ -1196,8 +1196,8 @@ public static class ptpts
     {
         try
         {
-            // An empty array is rejected as well as null, and both raise ArgumentNullException.
-            if (bytes == null || bytes.Length == 0)
+            // A null array raises ArgumentNullException. An empty array writes an empty file.
+            if (bytes == null)
             {
                 throw new System.ArgumentNullException(nameof(bytes));
             }
@@ -1369,8 +1369,8 @@ public static class ptpts
     {
         try
         {
-            // Empty contents are rejected as well as null, and both raise ArgumentNullException.
-            if (string.IsNullOrEmpty(contents))
+            // Null contents raise ArgumentNullException. Empty contents write an empty file.
+            if (contents == null)
             {
                 throw new System.ArgumentNullException(nameof(contents));
             }
@@ -1482,13 +1482,17 @@ public static class ptpts
     {
         nuadm.tekxs(path);
         var file = ptpts.GetFile(path, true, true);
-        // The stream keeps its start position unless append is requested, so a new writer
-        // overwrites from the beginning without truncating.
+        // Unless append is requested, the old content is cleared, so a new writer starts on an
+        // empty file.
         System.IO.Stream stream = file.qblvj(fwovq.akgpr).rdxmi();
 
         if (append)
         {
             stream.Seek(0, System.IO.SeekOrigin.End);
+        }
+        else
+        {
+            stream.SetLength(0);
         }
 
         // The writer always uses BOM-less UTF-8, whatever the file already contains.
@@ -1637,10 +1641,14 @@ public static class ptpts
         using (var destStream = dest.qblvj(fwovq.akgpr).rdxmi())
         {
             // Append seeks to the end before the first write, so existing content is kept.
-            // Otherwise writing starts at position 0.
+            // Otherwise the old content is cleared and writing starts at position 0.
             if (options.Append)
             {
                 destStream.Seek(0, System.IO.SeekOrigin.End);
+            }
+            else
+            {
+                destStream.SetLength(0);
             }
 
             // The buffer starts at 256 bytes. The pool may hand out a larger array, so only its
