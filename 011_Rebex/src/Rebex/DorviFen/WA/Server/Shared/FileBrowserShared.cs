@@ -410,17 +410,17 @@ namespace Rebex.DorviFen.WA.Server.Shared
             global::Microsoft.FSharp.Core.CompilerServices.ListCollector<global::Rebex.DorviFen.WA.Shared.ServerConfiguration.SshAlgorithm> a = default(global::Microsoft.FSharp.Core.CompilerServices.ListCollector<global::Rebex.DorviFen.WA.Shared.ServerConfiguration.SshAlgorithm>);
 
             // Each strength tier is looked up by its reserved suite name and tagged in the order
-            // Modern, Intermediate, Weak. An algorithm that appears in more than one tier shows up
-            // once per tier, and nothing removes the duplicates.
+            // Modern, Intermediate, Weak. Entries of "__ALL" that already appear in the modern or
+            // intermediate tier are not added again as Weak.
             string[] modern = p1.GetAlgorithms("__MODERN");
             a.AddMany(global::Microsoft.FSharp.Collections.ArrayModule.Map(CreateAlgorithmFactory(p0, global::Rebex.DorviFen.WA.Shared.ServerConfiguration.SshAlgorithmStrength.Modern), modern));
 
             string[] intermediate = p1.GetAlgorithms("__INTERMEDIATE");
             a.AddMany(global::Microsoft.FSharp.Collections.ArrayModule.Map(CreateAlgorithmFactory(p0, global::Rebex.DorviFen.WA.Shared.ServerConfiguration.SshAlgorithmStrength.Intermediate), intermediate));
 
-            string[] all = p1.GetAlgorithms("__ALL");
-            // Everything in "__ALL" is tagged Weak, even entries that also appear in the modern or
-            // intermediate tiers.
+            string[] all = global::System.Array.FindAll(p1.GetAlgorithms("__ALL"), x => global::System.Array.IndexOf(modern, x) < 0 && global::System.Array.IndexOf(intermediate, x) < 0);
+            // Everything left in "__ALL" is tagged Weak; entries that also appear in the modern or
+            // intermediate tiers were skipped above.
             return a.AddManyAndClose(global::Microsoft.FSharp.Collections.ArrayModule.Map(CreateAlgorithmFactory(p0, global::Rebex.DorviFen.WA.Shared.ServerConfiguration.SshAlgorithmStrength.Weak), all));
         }
     }
