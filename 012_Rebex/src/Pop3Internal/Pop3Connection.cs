@@ -324,7 +324,7 @@ namespace Pop3Internal
 				if (netDataReceived)
 				{
 					// Readable with nothing available means the server closed the connection.
-					if (baseSocket.Available == 0)
+					if (baseSocket.Available == 0 && (tlsSocket == null || tlsSocket.Available == 0))
 					{
 						client.gs(LogLevel.Info, "Info", "Connection closed.");
 						throw new Pop3Exception("The server has closed the connection.", Pop3ExceptionStatus.ConnectionClosed);
