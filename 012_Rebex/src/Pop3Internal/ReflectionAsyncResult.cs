@@ -341,7 +341,17 @@ namespace Pop3Internal
 				// The flag is set before the handle is signalled, so a woken waiter sees
 				// IsCompleted true. The callback runs last, on the worker thread.
 				Interlocked.Exchange(ref this.completed, 1);
-				this.waitHandle.Set();
+				ManualResetEvent handle = this.waitHandle;
+				if (handle != null)
+				{
+					try
+					{
+						handle.Set();
+					}
+					catch (ObjectDisposedException)
+					{
+					}
+				}
 
 				if (this.callback != null)
 					this.callback(this);
