@@ -154,7 +154,13 @@ namespace Rebex {
                 // The completed flag is set before the handle is signalled and the callback runs,
                 // so a callback or woken waiter sees IsCompleted as true.
                 System.Threading.Interlocked.Exchange(ref completed, 1);
-                waitHandle.Set();
+                System.Threading.ManualResetEvent handle = waitHandle;
+                if (handle != null) {
+                    try {
+                        handle.Set();
+                    } catch (ObjectDisposedException) {
+                    }
+                }
                 if (callback != null) {
                     callback(this);
                 }
