@@ -29,6 +29,7 @@ namespace oflwg
         }
 
         bool atLineStart = true;
+        bool pendingDot;
 
         public DotUnstuffingStream(Stream output)
         {
@@ -99,6 +100,20 @@ namespace oflwg
                 }
             }
 
+            // A leading dot that arrived alone without a line end is resolved by the next piece:
+            // an empty line end makes it the terminator, anything else makes it an escape.
+            if (pendingDot && (count > 0 || lineEnd))
+            {
+                pendingDot = false;
+                if (count == 0)
+                {
+                    endOfData = true;
+                    dataAfterEnd = false;
+                    atLineStart = true;
+                    return;
+                }
+            }
+
             // Dot escaping is only checked on the first byte of a line, which is why atLineStart
             // must survive across calls that split a line.
             if (atLineStart && count > 0)
@@ -109,6 +124,13 @@ namespace oflwg
                     // dataAfterEnd so that only bytes after this terminator count as trailing.
                     if (count == 1)
                     {
+                        if (!lineEnd)
+                        {
+                            pendingDot = true;
+                            atLineStart = false;
+                            return;
+                        }
+
                         endOfData = true;
                         dataAfterEnd = false;
                         atLineStart = lineEnd;
