@@ -13,6 +13,6 @@ namespace Rebex.Net
 		public const ImapListFields RawHeaders = (ImapListFields)0x20000000;
 
 		/// <summary>Specifies the 'Raw*' fields.</summary>
-		public const ImapListFields RawMessages = (ImapListFields)0x50000000;
+		public const ImapListFields RawMessages = (ImapListFields)0x30000000;
 	}
 }
