@@ -52,7 +52,7 @@ namespace Rebex.Net
 			if (!Contains (range._from) && _to != range._from - 1)
 				return null;
 
-			return new ImapRange (_from, range._to);
+			return new ImapRange (_from, Math.Max (_to, range._to));
 		}
 
 		/// <remarks/>
