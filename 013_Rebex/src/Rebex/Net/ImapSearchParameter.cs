@@ -551,18 +551,18 @@ namespace Rebex.Net
                 throw ExceptionUtils.CreateArgumentOutOfRangeException("before", before, "Argument is out of range of valid values.");
             if (since == before)
                 return Arrived(since);
-            // 1 Mar 2020 to 5 Mar 2020 gives SINCE 01-Mar-2020 BEFORE 05-Mar-2020. A max_date
+            // 1 Mar 2020 to 5 Mar 2020 gives SINCE 01-Mar-2020 BEFORE 06-Mar-2020. A max_date
             // upper bound leaves only SINCE, and a min_date lower bound leaves only BEFORE. Both
             // ends open gives ALL.
             if (since > ImapSearchParameter.min_date)
             {
                 if (before < ImapSearchParameter.max_date)
-                    return And(CreateParameter("SINCE", since), CreateParameter("BEFORE", before));
+                    return And(CreateParameter("SINCE", since), CreateParameter("BEFORE", before.AddDays(1)));
                 return CreateParameter("SINCE", since);
             }
             if (before < ImapSearchParameter.max_date)
             {
-                return CreateParameter("BEFORE", before);
+                return CreateParameter("BEFORE", before.AddDays(1));
             }
             return All;
         }
@@ -601,12 +601,12 @@ namespace Rebex.Net
             if (since > ImapSearchParameter.min_date)
             {
                 if (before < ImapSearchParameter.max_date)
-                    return And(CreateParameter("SENTSINCE", since), CreateParameter("SENTBEFORE", before));
+                    return And(CreateParameter("SENTSINCE", since), CreateParameter("SENTBEFORE", before.AddDays(1)));
                 return CreateParameter("SENTSINCE", since);
             }
             if (before < ImapSearchParameter.max_date)
             {
-                return CreateParameter("SENTBEFORE", before);
+                return CreateParameter("SENTBEFORE", before.AddDays(1));
             }
             return All;
         }
