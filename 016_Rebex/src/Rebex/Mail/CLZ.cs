@@ -341,10 +341,23 @@ namespace Rebex.Mail
 			}
 			catch (System.Net.Mail.SmtpFailedRecipientException e)
 			{
-				// The system client reports a single failed recipient here, so the rejected list
-				// has exactly one entry. This path is not logged, unlike the other failures.
-				SmtpRejectedRecipient[] rcpts = new SmtpRejectedRecipient[1] {
-					new SmtpRejectedRecipient(e.FailedRecipient, e)};
+				// The system client reports either a single failed recipient or, via the plural
+				// exception, a list of them. This path is not logged, unlike the other failures.
+				SmtpRejectedRecipient[] rcpts;
+				System.Net.Mail.SmtpFailedRecipientsException many = e as System.Net.Mail.SmtpFailedRecipientsException;
+				if (many != null && many.InnerExceptions != null && many.InnerExceptions.Length > 0)
+				{
+					rcpts = new SmtpRejectedRecipient[many.InnerExceptions.Length];
+					for (int i = 0; i < rcpts.Length; i++)
+					{
+						rcpts[i] = new SmtpRejectedRecipient(many.InnerExceptions[i].FailedRecipient, many.InnerExceptions[i]);
+					}
+				}
+				else
+				{
+					rcpts = new SmtpRejectedRecipient[1] {
+						new SmtpRejectedRecipient(e.FailedRecipient, e)};
+				}
 
 				throw new SmtpException(
 					"One or more recipients rejected. Call SmtpException.GetRejectedRecipients() to get a collection of rejected email addresses.",
