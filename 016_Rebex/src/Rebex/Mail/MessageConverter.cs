@@ -357,8 +357,16 @@ namespace Rebex.Mail
       {
         // one or more - but not all - recipients have rejected the message
         RN.SmtpRejectedRecipient[] rejectedRecipient = { new RN.SmtpRejectedRecipient(ex1.FailedRecipient, ex1) };
-        // SmtpClient reports one failed recipient here, so the rejected list holds exactly that
-        // one address. This path returns without calling OnError.
+        SM.SmtpFailedRecipientsException exAll = ex1 as SM.SmtpFailedRecipientsException;
+        if (exAll != null && exAll.InnerExceptions != null && exAll.InnerExceptions.Length > 0)
+        {
+          rejectedRecipient = new RN.SmtpRejectedRecipient[exAll.InnerExceptions.Length];
+          for (int i = 0; i < exAll.InnerExceptions.Length; i++)
+            rejectedRecipient[i] = new RN.SmtpRejectedRecipient(exAll.InnerExceptions[i].FailedRecipient, exAll.InnerExceptions[i]);
+        }
+
+        // When SmtpClient reports several failed recipients, each of them is listed; otherwise
+        // the rejected list holds the single reported address. This path returns without calling OnError.
         throw new RN.SmtpException("One or more recipients rejected. Call SmtpException.GetRejectedRecipients() to get a collection of rejected email addresses.", RN.SmtpExceptionStatus.OperationFailure, rejectedRecipient);
       }
       catch (SM.SmtpException x)
