@@ -236,9 +236,15 @@ namespace Rebex.Mail
 			}
 			catch (System.Net.Mail.SmtpFailedRecipientException ex)
 			{
-				// The framework reports a single failed recipient here, so the rejected list
-				// always has one entry.
-				SmtpRejectedRecipient[] rejectedRecipient = { new SmtpRejectedRecipient(ex.FailedRecipient, ex) };
+				// The framework reports either a single failed recipient or, for several, a list of
+				// inner exceptions with one entry per rejected address.
+				System.Net.Mail.SmtpFailedRecipientException[] failed = { ex };
+				System.Net.Mail.SmtpFailedRecipientsException multi = ex as System.Net.Mail.SmtpFailedRecipientsException;
+				if (multi != null && multi.InnerExceptions != null && multi.InnerExceptions.Length > 0)
+					failed = multi.InnerExceptions;
+				SmtpRejectedRecipient[] rejectedRecipient = new SmtpRejectedRecipient[failed.Length];
+				for (int i = 0; i < failed.Length; i++)
+					rejectedRecipient[i] = new SmtpRejectedRecipient(failed[i].FailedRecipient, failed[i]);
 				throw new SmtpException("One or more recipients rejected. Call SmtpException.GetRejectedRecipients() to get a collection of rejected email addresses.", SmtpExceptionStatus.OperationFailure, rejectedRecipient);
 			}
 			catch (System.Net.Mail.SmtpException ex)
