@@ -256,6 +256,15 @@ namespace Rebex.Mail
 				{
 					new Rebex.Net.SmtpRejectedRecipient(ex.FailedRecipient, ex)
 				};
+				System.Net.Mail.SmtpFailedRecipientsException multi = ex as System.Net.Mail.SmtpFailedRecipientsException;
+				if (multi != null && multi.InnerExceptions != null && multi.InnerExceptions.Length > 0)
+				{
+					rejectedRecipients = new Rebex.Net.SmtpRejectedRecipient[multi.InnerExceptions.Length];
+					for (int i = 0; i < multi.InnerExceptions.Length; i++)
+					{
+						rejectedRecipients[i] = new Rebex.Net.SmtpRejectedRecipient(multi.InnerExceptions[i].FailedRecipient, multi.InnerExceptions[i]);
+					}
+				}
 				throw new Rebex.Net.SmtpException("One or more recipients rejected. Call SmtpException.GetRejectedRecipients() to get a collection of rejected email addresses.", Rebex.Net.SmtpExceptionStatus.OperationFailure, rejectedRecipients);
 			}
 			catch (System.Net.Mail.SmtpException ex2)
