@@ -138,7 +138,7 @@ namespace avzmu
 
 				// get the first byte from the stream to detect EOD
 				//
-				peekedByte = stream.ReadByte();
+				peekedByte = peekedByte >= 0 ? peekedByte : stream.ReadByte();
 				if (peekedByte < 0)
 				{
 					endOfStream = true;
