@@ -110,6 +110,8 @@ namespace avzmu
 							// switch to reading directly from the base stream
 							state = 6;
 							pendingData = null;
+							if (totalBytesRead == 0)
+								goto case 6;
 							return totalBytesRead;
 						}
 						totalBytesRead += bytesRead;
