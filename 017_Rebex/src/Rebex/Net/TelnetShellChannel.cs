@@ -386,7 +386,7 @@ namespace Rebex.Net
             {
                 TelnetOption option = GetOptionField(OPTION_ECHO).RemoteOption;
 
-                if (_terminalOptions.Is5250Enabled == false)
+                if (_terminalOptions == null || _terminalOptions.Is5250Enabled == false)
                     RequestOption(option);
             }
         }
@@ -726,8 +726,14 @@ namespace Rebex.Net
                         // there are several IAC bytes not processed yet
                         if (InterpretAsCommand(_buffer, ref _start, _end, buffer, ref offset, ref receiveCount))
                         {
-                            SendInner(OptionNegotiationBuffer, 0, iSendIndex, 0);
+                            if (b5250Emul)
+                                iSendIndex--;
+
+                            SendInner(OptionNegotiationBuffer, 0, ++iSendIndex, 0);
                             iSendIndex = 0;
+
+                            bSendData = false;
+                            b5250Emul = false;
                         }
                     }
                     else
@@ -768,8 +774,14 @@ namespace Rebex.Net
                         // process IAC stuff
                         if (InterpretAsCommand(_buffer, ref _start, _end, buffer, ref offset, ref receiveCount))
                         {
-                            SendInner(OptionNegotiationBuffer, 0, iSendIndex, 0);
+                            if (b5250Emul)
+                                iSendIndex--;
+
+                            SendInner(OptionNegotiationBuffer, 0, ++iSendIndex, 0);
                             iSendIndex = 0;
+
+                            bSendData = false;
+                            b5250Emul = false;
                         }
                     }
                     else
@@ -1045,6 +1057,12 @@ namespace Rebex.Net
                 switch (_processingTelnetCommand)
                 {
                     case TelnetCommandProcess.Data:
+                        if (telnetCommand != TC_IAC)
+                        {
+                            // ordinary data follows; leave it for the caller
+                            idx--;
+                            return bSendData;
+                        }
                         _processingTelnetCommand = TelnetCommandProcess.IacRead;
                         break;
 
@@ -1497,24 +1515,33 @@ namespace Rebex.Net
             {
                 case TelnetOptionState.Initial:
                 case TelnetOptionState.Refused:
-                    if (_terminalOptions.Is5250Enabled == false)
+                    if (_terminalOptions == null || _terminalOptions.Is5250Enabled == false)
                     {
                         OptionNegotiationBuffer[1] = option.AcceptCommand;
                         OptionNegotiationBuffer[2] = option.Code;
                     }
                     else
                     {
+                        if (iSendIndex > 0) OptionNegotiationBuffer[++iSendIndex] = TC_IAC;
                         OptionNegotiationBuffer[++iSendIndex] = option.AcceptCommand;
                         OptionNegotiationBuffer[++iSendIndex] = option.Code;
                     }
 
                     Log(LogLevel.Debug, "Requesting {0} option for: {1}.", option.AcceptCommandName, option.Name);
 
-                    SendInner(OptionNegotiationBuffer, 0, 3, SocketFlags.None);
+                    if (_terminalOptions == null || _terminalOptions.Is5250Enabled == false)
+                    {
+                        SendInner(OptionNegotiationBuffer, 0, 3, SocketFlags.None);
+                    }
+                    else
+                    {
+                        SendInner(OptionNegotiationBuffer, 0, iSendIndex + 1, SocketFlags.None);
+                        iSendIndex = 0;
+                    }
 
                     option.State = TelnetOptionState.WaitingForReply;
 
-                    bSendData = true;
+                    bSendData = false;
 
                     break;
             }
@@ -1627,16 +1654,16 @@ namespace Rebex.Net
 
         private string CopyWindowSize(byte[] buffer, ref int idx, bool isForStatus)
         {
-            buffer[idx] = (byte)((_terminalOptions.Rows >> 8) & 0xFF);
-            EscapeByteIncreaseIndex(buffer, ref idx, isForStatus);
-
-            buffer[idx] = (byte)((_terminalOptions.Rows) & 0xFF);
-            EscapeByteIncreaseIndex(buffer, ref idx, isForStatus);
-
             buffer[idx] = (byte)((_terminalOptions.Columns >> 8) & 0xFF);
             EscapeByteIncreaseIndex(buffer, ref idx, isForStatus);
 
             buffer[idx] = (byte)((_terminalOptions.Columns) & 0xFF);
+            EscapeByteIncreaseIndex(buffer, ref idx, isForStatus);
+
+            buffer[idx] = (byte)((_terminalOptions.Rows >> 8) & 0xFF);
+            EscapeByteIncreaseIndex(buffer, ref idx, isForStatus);
+
+            buffer[idx] = (byte)((_terminalOptions.Rows) & 0xFF);
             EscapeByteIncreaseIndex(buffer, ref idx, isForStatus);
 
             return string.Format("{0}x{1}", _terminalOptions.Columns, _terminalOptions.Rows);
