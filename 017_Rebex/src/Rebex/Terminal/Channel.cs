@@ -1214,8 +1214,15 @@ namespace Rebex.Terminal
 						string opType = (state == ParserState.ReadingWont) ? "WON'T" : "DON'T";
 						VerboseLog(LogLevel.Debug, "Received {0} option for: {1} (0x{2:X2}).", opType, command.OptionName, command.OptionCode);
 
-						command.State = OptionState.Refused;
-						VerboseLog(LogLevel.Debug, "Refused: {0} (0x{1:X2}).", command.OptionName, command.OptionCode);
+						if (command.State == OptionState.IsYes)
+						{
+							RefuseOption(command);
+						}
+						else
+						{
+							command.State = OptionState.Refused;
+							VerboseLog(LogLevel.Debug, "Refused: {0} (0x{1:X2}).", command.OptionName, command.OptionCode);
+						}
 
 						// Secure telnet: Don't start TLS => break connection
 						if (data == TELNET_OPTION_AUTHENTICATION && security == SslMode.Explicit)
