@@ -127,8 +127,7 @@ namespace Rebex.Threading
 
 			_operation.Post(PostProxy<T>, new object[] { d, args, _signal });
 
-			// Blocks until the callback finishes. If the callback throws, Set is never reached and
-			// this wait does not return.
+			// Blocks until the callback finishes, whether it returns or throws.
 			_signal.WaitOne();
 		}
 
@@ -164,15 +163,20 @@ namespace Rebex.Threading
 			CallbackDelegate<T> d = (CallbackDelegate<T>) parameters[0];
 			T args = (T) parameters[1];
 
-			d(args);
-
-			// The signal is set only after the callback returns, which is what lets Call wait for
-			// completion.
+			// The signal is set only after the callback returns or throws, which is what lets Call
+			// wait for completion.
 			ManualResetEvent signal = (ManualResetEvent)parameters[2];
 
-			if (signal != null)
+			try
 			{
-				signal.Set();
+				d(args);
+			}
+			finally
+			{
+				if (signal != null)
+				{
+					signal.Set();
+				}
 			}
 		}
 
@@ -184,13 +188,18 @@ namespace Rebex.Threading
 			object sender = parameters[1];
 			T args = (T)parameters[2];
 
-			d(sender, args);
-
 			ManualResetEvent signal = (ManualResetEvent)parameters[3];
 
-			if (signal != null)
+			try
 			{
-				signal.Set();
+				d(sender, args);
+			}
+			finally
+			{
+				if (signal != null)
+				{
+					signal.Set();
+				}
 			}
 		}
 
