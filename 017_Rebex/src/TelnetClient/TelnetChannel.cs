@@ -79,6 +79,10 @@ namespace TelnetClient
 
 		private ParserState m_parsingState = ParserState.Data;
 
+		// Subnegotiation progress kept across reads.
+		private byte m_subnegValue = IAC;
+		private TelnetOption m_subneg;
+
 		private byte[] m_optionResponse;
 
 		private byte[] OptionResponse
@@ -715,8 +719,8 @@ namespace TelnetClient
 		{
 			// IAC here means that no IS or SEND byte has been seen yet in the current
 			// subnegotiation.
-			byte value = IAC;
-			TelnetOption subneg = null;
+			byte value = m_subnegValue;
+			TelnetOption subneg = m_subneg;
 			while (receiveBufferCount < receiveBufferLength)
 			{
 				// The cursor is advanced before the byte is examined, so every path leaves it
@@ -855,7 +859,8 @@ namespace TelnetClient
 					case ParserState.SubnegotiationBegin:
 						// A subnegotiation's option byte selects the record whose Local side
 						// answers a later SEND.
-						subneg = GetRecord(c);
+						subneg = m_subneg = GetRecord(c);
+						value = m_subnegValue = IAC;
 						m_parsingState = ParserState.SubnegotiationData;
 						break;
 
@@ -868,7 +873,7 @@ namespace TelnetClient
 								// payload do not change it.
 								if (value == IAC)
 								{
-									value = c;
+									value = m_subnegValue = c;
 								}
 								break;
 
@@ -907,6 +912,7 @@ namespace TelnetClient
 					// IAC SE closes it.
 					if (value == TEL_SEND)
 					{
+						m_subnegValue = IAC;
 						SendSubnegotiation(subneg.Local);
 					}
 
