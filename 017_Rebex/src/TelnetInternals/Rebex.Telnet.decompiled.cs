@@ -322,14 +322,17 @@ namespace TelnetInternals
             }
             catch (ProxySocketException e)
             {
+                Close();
                 throw new TelnetException("Unable to connect to a remote host.", CreateException(e), NetworkSessionExceptionStatus.ConnectFailure);
             }
             catch (SocketException e)
             {
+                Close();
                 throw new TelnetException("Unable to connect to a remote host.", CreateException(e), NetworkSessionExceptionStatus.ConnectFailure);
             }
             catch (Exception e)
             {
+                Close();
                 LogException(e);
                 throw new TelnetException("Unable to connect to a remote host.", e, NetworkSessionExceptionStatus.ConnectFailure);
             }
@@ -401,14 +404,17 @@ namespace TelnetInternals
             }
             catch (ProxySocketException e)
             {
+                Close();
                 throw CreateException(e);
             }
             catch (SocketException e)
             {
+                Close();
                 throw CreateException(e);
             }
             catch (Exception e)
             {
+                Close();
                 LogException(e);
                 throw;
             }
@@ -1085,8 +1091,6 @@ namespace TelnetInternals
         public void ParseInput(byte[] buffer, ref int index, int count, byte[] output, ref int outputIndex, ref int outputCount, int outputMax, out bool produced)
         {
             produced = false;
-            // Subnegotiation data collected during a previous call is discarded here.
-            m_subData.Clear();
             while (index < count)
             {
                 byte ch = buffer[index++];
@@ -1269,6 +1273,7 @@ namespace TelnetInternals
                         }
 
                     case ParserState.SubnegotiationOption:
+                        m_subData.Clear();
                         m_currentOption = GetOption(ch);
                         m_parserState = ParserState.Subnegotiation;
                         break;
