@@ -582,14 +582,17 @@ namespace idwzl
 			}
 			catch (ProxySocketException e)
 			{
+				Close();
 				throw ConvertException(e);
 			}
 			catch (SocketException e)
 			{
+				Close();
 				throw ConvertException(e);
 			}
 			catch (Exception e)
 			{
+				Close();
 				LogException(e);
 				throw;
 			}
