@@ -34,7 +34,7 @@ namespace lsoev
 		}
 	}
 
-	internal class TelnetShell : TerminalEmulation.Shell
+	internal class TelnetShell : Rebex.TerminalEmulation.Shell
 	{
 		/// <summary>
 		/// The shell channel forwards both reading and writing on separate threads.
@@ -46,7 +46,7 @@ namespace lsoev
 					  security, tls,
 					  null,
 					  -1, -1,
-					  TerminalEmulation.ShellChannelOptions.ForwardingReadThread | TerminalEmulation.ShellChannelOptions.ForwardingWriteThread))
+					  Rebex.TerminalEmulation.ShellChannelOptions.ForwardingReadThread | Rebex.TerminalEmulation.ShellChannelOptions.ForwardingWriteThread))
 		{
 			// Copies the connection's timeout onto the shell after the base constructor runs, so
 			// shell reads and writes wait as long as the connection would.
