@@ -41,7 +41,7 @@ namespace Rebex.Net
 
 			msg = new SyslogMessage();
 			msg.Facility = (FacilityLevel)(facilityLevelInt >> 3);
-			msg.Severity = (SeverityLevel)(facilityLevelInt & 7);
+			msg.Severity = (SyslogSeverity)(facilityLevelInt & 7);
 
 			closeBracketIndex++; //start of the rest of the message
 			count -= (closeBracketIndex - start);
