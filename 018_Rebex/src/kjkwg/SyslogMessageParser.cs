@@ -387,14 +387,18 @@ namespace kjkwg {
 			}
 
 			/// <summary>
-			/// The DateTime constructor throws for an impossible date such as Feb 30; no exception
-			/// is caught here.
+			/// The DateTime constructor throws for an impossible date such as Feb 30; such a date
+			/// yields null.
 			/// </summary>
 			private static DateTime? CreateTimestamp(int year, int month, int day, int hour, int minute, int second, int ticks, int offsetMinutes) {
-				DateTime dateTime = new DateTime(year, month, day, hour, minute, second, DateTimeKind.Utc);
-				dateTime = dateTime.AddTicks(ticks);
-				dateTime = dateTime.AddMinutes(offsetMinutes);
-				return dateTime.ToLocalTime();
+				try {
+					DateTime dateTime = new DateTime(year, month, day, hour, minute, second, DateTimeKind.Utc);
+					dateTime = dateTime.AddTicks(ticks);
+					dateTime = dateTime.AddMinutes(offsetMinutes);
+					return dateTime.ToLocalTime();
+				} catch (ArgumentOutOfRangeException) {
+					return null;
+				}
 			}
 
 			private static int ParseNumber(flxig<byte> data, int index, int digits) {
