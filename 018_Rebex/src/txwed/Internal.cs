@@ -12,6 +12,7 @@ namespace txwed {
     internal class SyslogListener: IDisposable {
         private readonly zkcab disposeGuard;
         private MulticastOption membership;
+        private IPv6MulticastOption membershipV6;
         public Socket Socket { get; private set; }
         public SyslogBinding Binding { get; private set; }
         public bool IsDisposed => this.disposeGuard.vvgaq;
@@ -25,6 +26,12 @@ namespace txwed {
         public void SetReceiveBufferSize(int size) => this.Socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveBuffer, size);
 
         public void JoinMulticastGroup(System.Net.IPAddress multicastAddress, System.Net.IPAddress interfaceAddress) {
+            if (this.GetMulticastOptionLevel() == SocketOptionLevel.IPv6) {
+                var option6 = new IPv6MulticastOption(multicastAddress, (interfaceAddress != null && interfaceAddress.AddressFamily == AddressFamily.InterNetworkV6) ? interfaceAddress.ScopeId : 0);
+                this.Socket.SetSocketOption(SocketOptionLevel.IPv6, SocketOptionName.AddMembership, option6);
+                this.membershipV6 = option6;
+                return;
+            }
             var option = new MulticastOption(multicastAddress, interfaceAddress);
             this.Socket.SetSocketOption(this.GetMulticastOptionLevel(), SocketOptionName.AddMembership, option);
             this.membership = option;
@@ -40,6 +47,11 @@ namespace txwed {
             if (this.membership != null)
                 try {
                     this.Socket.SetSocketOption(this.GetMulticastOptionLevel(), SocketOptionName.DropMembership, this.membership);
+                } catch {
+                }
+            if (this.membershipV6 != null)
+                try {
+                    this.Socket.SetSocketOption(SocketOptionLevel.IPv6, SocketOptionName.DropMembership, this.membershipV6);
                 } catch {
                 }
             this.Socket.Close();
