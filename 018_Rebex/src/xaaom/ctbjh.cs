@@ -429,8 +429,18 @@ namespace xaaom
 						zone = ((data[start] == 43) ? new TimeSpan(zoneHours, zoneMinutes, 0) : new TimeSpan(-zoneHours, -zoneMinutes, 0));
 					}
 				}
-				hasZone = zone.HasValue;
-				return new DateTimeOffset(new DateTime(year, month, day, hour, minute, second, DateTimeKind.Unspecified).AddTicks(fraction), zone.GetValueOrDefault());
+				// An invalid date or an offset outside the supported range makes the constructors
+				// throw and yields null.
+				try
+				{
+					DateTimeOffset result = new DateTimeOffset(new DateTime(year, month, day, hour, minute, second, DateTimeKind.Unspecified).AddTicks(fraction), zone.GetValueOrDefault());
+					hasZone = zone.HasValue;
+					return result;
+				}
+				catch (ArgumentException)
+				{
+					return null;
+				}
 			}
 
 			private static int ParseNumber(pwmph<byte> data, int index, int digits)
