@@ -86,6 +86,7 @@ public class Blake2b : KeyedHashAlgorithm
             }
 
             SetValueToKeyValue(value);
+            ReplaceHashCore();
         }
     }
 
