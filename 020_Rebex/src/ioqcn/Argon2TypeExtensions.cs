@@ -11,7 +11,7 @@ namespace ioqcn {
         [ExcludeFromCodeCoverage]
         [SuppressMessage("Style", "IDE0060")]
         public static cpavs ToVariant(this Argon2Type value) {
-            return value;
+            return (cpavs)value;
         }
         [ExcludeFromCodeCoverage]
         [SuppressMessage("Style", "IDE0060")]
