@@ -1545,12 +1545,16 @@ namespace LocalFileBackupPlugin
                         try
                         {
                             RunningTask result = await UploadToS3(manifest.Id);
+                            if (result.Status)
+                            {
+                                await result.WaitForCompletionAsync(Timeout.Infinite);
+                            }
                             if (!result.Status)
                             {
                                 log.Error($"Failed to upload backup to S3: {result.Reason}");
                                 BackupActionFailed?.Invoke(this, new BackupStatusChangeEventArgs(manifest, BackupAction.Archive, "Failed to upload backup to S3. See log for more information."));
                             }
-                            else if (!local)
+                            else if (!local && manifest.StoredRemotely)
                             {
                                 ActionResult tempResult = DeleteLocalBackup(manifest, true);
                                 if (!tempResult.Status)
