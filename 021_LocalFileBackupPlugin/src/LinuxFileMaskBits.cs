@@ -9,6 +9,6 @@ namespace LocalFileBackupPlugin;
 internal enum LinuxFileMaskBits : short
 {
     S_IXOTH = 1,
-    S_IXGRP = 16,
-    S_IEXEC = 256,
+    S_IXGRP = 8,
+    S_IEXEC = 64,
 }
