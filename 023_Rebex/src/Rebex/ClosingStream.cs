@@ -104,6 +104,10 @@ namespace Rebex
 		public override void SetLength(long value)
 		{
 			CheckDisposed();
+
+			if (!_writable)
+				throw new IOException("The stream is read-only.");
+
 			_inner.SetLength(value);
 		}
 
