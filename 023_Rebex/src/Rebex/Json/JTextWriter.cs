@@ -495,10 +495,13 @@ namespace Rebex.Json
 				throw new ObjectDisposedException("JTextWriter");
 			}
 
+			// A null newInnerTextWriter leaves the current inner writer attached.
+			if (null == newInnerTextWriter)
+			{
+				return null;
+			}
+
 			TextWriter result = DetachInnerWriter();
-			// A null newInnerTextWriter makes ReInit throw ArgumentNullException after the detach.
-			// The old writer is then not returned, and this instance is left without an inner
-			// writer.
 			ReInit(newInnerTextWriter);
 
 			return result;
