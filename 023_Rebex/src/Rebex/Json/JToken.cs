@@ -335,6 +335,11 @@ namespace Rebex.Json
 
 			var jValue = jToken as JValue;
 
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
+
 			if (jValue.ValueType == JValueType.Null)
 			{
 				return null;
@@ -371,6 +376,11 @@ namespace Rebex.Json
 
 			var jValue = jToken as JValue;
 
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
+
 			if (jValue.ValueType == JValueType.Null)
 			{
 				return null;
@@ -405,6 +415,11 @@ namespace Rebex.Json
 
 			var jValue = jToken as JValue;
 
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
+
 			if (jValue.ValueType == JValueType.Null)
 			{
 				return null;
@@ -436,6 +451,11 @@ namespace Rebex.Json
 			}
 
 			var jValue = jToken as JValue;
+
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
 
 			if (jValue.ValueType == JValueType.Null)
 			{
@@ -474,6 +494,11 @@ namespace Rebex.Json
 
 			var jValue = jToken as JValue;
 
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
+
 			if (jValue.ValueType == JValueType.Null)
 			{
 				return null;
@@ -508,6 +533,11 @@ namespace Rebex.Json
 			}
 
 			var jValue = jToken as JValue;
+
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
 
 			if (jValue.ValueType == JValueType.Null)
 			{
@@ -547,6 +577,11 @@ namespace Rebex.Json
 
 			var jValue = jToken as JValue;
 
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
+
 			if (jValue.ValueType == JValueType.Null)
 			{
 				return null;
@@ -582,6 +617,11 @@ namespace Rebex.Json
 
 			var jValue = jToken as JValue;
 
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
+
 			if (jValue.ValueType == JValueType.Null)
 			{
 				return null;
@@ -613,6 +653,11 @@ namespace Rebex.Json
 			}
 
 			var jValue = jToken as JValue;
+
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
 
 			if (jValue.ValueType == JValueType.Null)
 			{
@@ -647,6 +692,11 @@ namespace Rebex.Json
 			}
 
 			var jValue = jToken as JValue;
+
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
 
 			if (jValue.ValueType == JValueType.Null)
 			{
@@ -686,6 +736,11 @@ namespace Rebex.Json
 			}
 
 			var jValue = jToken as JValue;
+
+			if (null == jValue)
+			{
+				throw new JException(CAST_IS_NOT_SUPPORTED_ERROR);
+			}
 
 			if (jValue.ValueType == JValueType.Null)
 			{
