@@ -141,8 +141,8 @@ namespace Rebex.Json
 		/// </value>
 		public bool IsInt
 		{
-			// Only a '.' decides. "12" and "1E+20" both count as int, while "12.0" does not.
-			get { return this.ValueType == JValueType.Number && !this.Value.Contains("."); }
+			// A '.' or a negative exponent decides. "12" and "1E+20" both count as int, while "12.0" and "1E-05" do not.
+			get { return this.ValueType == JValueType.Number && !this.Value.Contains(".") && this.Value.IndexOf("E-", StringComparison.OrdinalIgnoreCase) < 0; }
 		}
 
 		#endregion
