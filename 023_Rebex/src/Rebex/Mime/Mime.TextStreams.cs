@@ -69,7 +69,7 @@ namespace Rebex.Mime
                 int firstPart = (_maxLineLength - (int)_buffer.Length);
                 _buffer.Write(buffer, offset, firstPart);
                 WriteLine(false);
-                _buffer.Write(buffer, offset + firstPart, count - firstPart);
+                WriteBytes(buffer, offset + firstPart, count - firstPart);
             }
             _lastByte = buffer[offset + count - 1];
         }
@@ -88,7 +88,7 @@ namespace Rebex.Mime
                 return;
 
 			// CR at the end of the previous write followed by LF is a CRLF
-			if (_lastByte == '\r' && buffer[index] == '\n')
+			if (_lastByte == '\r' && buffer[index] == '\n' && _buffer.Length > 0)
 			{
 				// Drop the CR the previous write left in the buffer; the pair ends that line.
 				_buffer.SetLength(_buffer.Length - 1);
