@@ -261,9 +261,14 @@ namespace advmj
 
                 // The first token after '{' has to be a property name or the closing '}'.
                 ExpectEither('"', '}', PropertyNameQuoteMessage);
+                if (PeekChar() == '}')
+                {
+                    ReadChar();
+                    return result;
+                }
 
                 // Each pass reads one property. The update step consumes the ',' or '}' that
-                // ExpectEither checked, and the loop ends when PeekChar shows '}'.
+                // ExpectEither checked, and the loop ends once that '}' is read.
                 for (char c = PeekChar(); c != '}'; c = ReadChar())
                 {
                     SkipWhitespace();
