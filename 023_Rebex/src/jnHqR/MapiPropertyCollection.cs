@@ -34,8 +34,31 @@ namespace jnHqR {
 		/// </summary>
 		internal void Remove(cdlvYS tag) {
 			// remove
-			Items.Remove(this._hashTag[tag]);
+			AumCla property = this._hashTag[tag];
+			Items.Remove(property);
 			this._hashTag.Remove(tag);
+			if(property.czRVqm == AiVfJL.NumericalNamed)
+				RemoveFromGroup(this._hashLid, property.xmQUC, property);
+			else if(property.czRVqm == AiVfJL.StringNamed)
+				RemoveFromGroup(this._hashName, property.CeZLkKZ, property);
+		}
+
+		private void RemoveFromGroup<TKey>(Dictionary<TKey, kvKnGZ<AumCla>> groups, TKey key, AumCla property) {
+			kvKnGZ<AumCla> group;
+			if(!groups.TryGetValue(key, out group))
+				return;
+			kvKnGZ<AumCla> rest = new kvKnGZ<AumCla>(Owner);
+			bool any = false;
+			foreach(AumCla item in group) {
+				if(!object.ReferenceEquals(item, property)) {
+					rest.uAZzG(item);
+					any = true;
+				}
+			}
+			if(any)
+				groups[key] = rest;
+			else
+				groups.Remove(key);
 		}
 
 		internal T GetNamedValue<T>(string name) {
