@@ -63,17 +63,20 @@ namespace lahqk
 
 		/// <summary>
 		/// The lid must be present, since the dictionary indexer throws otherwise. Every property
-		/// in its list is removed from the collection; the tag map is left as it is.
+		/// in its list is removed from the collection and from the tag map.
 		/// </summary>
 		internal void RemoveLid(MsgPropertyLid lid)
 		{
 			fadjn<kgdob> items;
+			kgdob mapped;
 			items = lidMap[lid];
 			if (items != null)
 			{
 				foreach (kgdob item in items)
 				{
 					this.lalhj.Remove(item);
+					if (this.tagMap.TryGetValue(item.oszdq, out mapped) && mapped == item)
+						this.tagMap.Remove(item.oszdq);
 				}
 			}
 			this.lidMap.Remove(lid);
@@ -148,6 +151,10 @@ namespace lahqk
 						return (T)item.uuuro;
 					case "Int32":
 						if (item.iihpk != xlpot.wqmtx)
+							continue;
+						return (T)item.uuuro;
+					case "Int16[]":
+						if (item.iihpk != xlpot.yonvi)
 							continue;
 						return (T)item.uuuro;
 					case "Int32[]":
@@ -399,7 +406,7 @@ namespace lahqk
 					this.AddNamedGuidArray(this.emoid.megbe.hqcib(lid, propertySet), (Guid[])(Object)value);
 					break;
 				case "Single":
-					this.AddNamedDouble(this.emoid.megbe.hqcib(lid, propertySet), (float)(Object)value);
+					this.AddSingle((MsgPropertyTag)(0x8000 + this.emoid.megbe.hqcib(lid, propertySet).qbkoq), (float)(Object)value);
 					break;
 				case "Single[]":
 					this.AddNamedSingleArray(this.emoid.megbe.hqcib(lid, propertySet), (float[])(Object)value);
