@@ -65,22 +65,45 @@ namespace shcnf
 
         /// <summary>
         /// Precondition: the tag must be present. The byTag indexer throws KeyNotFoundException
-        /// otherwise. Only the property indexed under the tag is removed from the list. It stays in
-        /// any lid or name list it was added to.
+        /// otherwise. Only the property indexed under the tag is removed from the list. It is also
+        /// removed from any lid or name list it was added to.
         /// </summary>
         internal void RemoveTag(Rebex.Mail.MsgPropertyTag tag)
         {
+            iuxvx prop = this.byTag[tag];
+
             // remove existing property with the same tag from the collection
-            gwxkm.Remove(this.byTag[tag]);
+            gwxkm.Remove(prop);
 
             // remove it from dictionary to lower the memory footprint
             this.byTag.Remove(tag);
+
+            if (prop.zyrjd == drkwg.iownu)
+                this.RemoveFromIndex(this.byLid, prop.qrlxq, prop);
+            else if (prop.zyrjd == drkwg.xkehv)
+                this.RemoveFromIndex(this.byName, prop.qpqqa, prop);
+        }
+
+        private void RemoveFromIndex<TKey>(Dictionary<TKey, kyseg<iuxvx>> index, TKey key, iuxvx prop)
+        {
+            kyseg<iuxvx> props;
+            if (!index.TryGetValue(key, out props) || props == null)
+                return;
+
+            kyseg<iuxvx> rest = new kyseg<iuxvx>(this.smjrt);
+            foreach (iuxvx p in props)
+                if (!object.ReferenceEquals(p, prop))
+                    rest.zcbrb(p);
+
+            if (rest.qdcbc == 0)
+                index.Remove(key);
+            else
+                index[key] = rest;
         }
 
         /// <summary>
         /// Precondition: the lid must be present, as the byLid indexer throws otherwise. Removed
-        /// properties stay in byTag, so ContainsTag and the tag indexer can still return them
-        /// afterwards.
+        /// properties are also removed from byTag where they are the indexed property.
         /// </summary>
         internal void RemoveLid(Rebex.Mail.MsgPropertyLid lid)
         {
@@ -89,7 +112,13 @@ namespace shcnf
             // The null check never triggers for lists created by zcbrb, which are never null.
             if (props != null)
                 foreach (iuxvx prop in props)
+                {
                     gwxkm.Remove(prop);
+
+                    iuxvx indexed;
+                    if (this.byTag.TryGetValue(prop.fwpxk, out indexed) && object.ReferenceEquals(indexed, prop))
+                        this.byTag.Remove(prop.fwpxk);
+                }
 
             this.byLid.Remove(lid);
         }
