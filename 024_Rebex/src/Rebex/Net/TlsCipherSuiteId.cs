@@ -6,7 +6,7 @@ namespace Rebex.Net
 	{
 		NULL = 0x0000, // needed for negotiation
 
-		RSA_EXPORT_WITH_RC4_40_MD5 = 0x0001,
+		RSA_EXPORT_WITH_RC4_40_MD5 = 0x0003,
 		RSA_WITH_RC4_128_MD5 = 0x0004,
 		RSA_WITH_RC4_128_SHA = 0x0005,
 		RSA_EXPORT_WITH_RC2_CBC_40_MD5 = 0x0006,
