@@ -254,6 +254,7 @@ namespace ityul
 		private Bitmap backBuffer;
 		private Graphics backBufferGraphics;
 		private object syncRoot;
+		private bool replacedGraphics;
 
 
 		public ManagedGraphics(Graphics graphics, int width, int height)
@@ -287,6 +288,7 @@ namespace ityul
 				// The previous Graphics is disposed whether or not this object created it.
 				graphics.Dispose();
 				graphics = createGraphics();
+				replacedGraphics = true;
 			}
 		}
 
@@ -317,13 +319,13 @@ namespace ityul
 				if (backBuffer == null)
 					return;
 
-				this.backBufferGraphics.Dispose();
-				this.backBuffer.Dispose();
-
 				Bitmap c =
 					new Bitmap(p0, p1, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
 				var cga = System.Drawing.Graphics.FromImage(c);
+
+				this.backBufferGraphics.Dispose();
+				this.backBuffer.Dispose();
 
 				this.backBuffer = c;
 				this.backBufferGraphics = cga;
@@ -337,11 +339,12 @@ namespace ityul
 
 			this.disposed = true;
 
-			if (p0 && this.ownsGraphics)
+			if (p0)
 			{
 				lock (syncRoot)
 				{
-					this.graphics.Dispose();
+					if (this.ownsGraphics || replacedGraphics)
+						this.graphics.Dispose();
 
 					if (backBuffer != null)
 					{
