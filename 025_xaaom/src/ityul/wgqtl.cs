@@ -1056,7 +1056,7 @@ namespace ityul
 								if ((style & 0x4) != 0)
 								{
 									// underlined
-									if (cellBounds.Height >= 0x10)
+									if (cellBounds.Height >= 0x10 && fontHandles != null)
 									{
 										// draw transparent underscores over the character
 										currentFontStyle = style;
