@@ -153,10 +153,9 @@ namespace MsgInternal
         {
             string? emailAddressType = NormalizeAddress(type, ref email, ref smtp, ref displayName);
 
-            // Only one raw-address property is stored for the represented sender, so differing
-            // email and SMTP values cannot both be kept.
-            if (email != null && smtp != null && !string.Equals(email, smtp, StringComparison.Ordinal))
-                throw new ArgumentException("Email address and SMTP address must be equal.");
+            // The SMTP address is stored separately from the raw address, so differing email and
+            // SMTP values are both kept.
+            message.Properties.SetValue(MsgPropertyTag.PidTagSentRepresentingSmtpAddress, smtp, false);
 
             message.Properties.SetValue(MsgPropertyTag.PidTagSentRepresentingAddressType, emailAddressType, false);
             // Either value may be null; whichever one is present becomes the stored raw address.
