@@ -101,7 +101,8 @@ namespace FileServer.Ssh
 				// release the channel
 				channels.Remove(id);
 				// The id is released before this log call runs.
-				controller.LogFormat(Rebex.LogLevel.Debug, "Shutting down channel {0}.", channel.RemoteId);
+				if (channel != null)
+					controller.LogFormat(Rebex.LogLevel.Debug, "Shutting down channel {0}.", channel.RemoteId);
 			}
 		}
 
