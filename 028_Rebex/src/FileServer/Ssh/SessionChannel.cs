@@ -370,7 +370,7 @@ namespace FileServer.Ssh
 					"Error while initializing subsystem ({0}{1}{2}): {3}",
 					subsystemName, command == null ? "" : ", ", command, error);
 				if (wantReply) SendCommand(FileServer.Ssh.MessageType.ChannelFailure);
-				return false;
+				return true;
 			}
 			lock (syncRoot)
 			{
@@ -528,9 +528,9 @@ namespace FileServer.Ssh
 					{
 							// the user requested a shell
 						case "shell":
-							// On success the method returns early; on failure StartSubsystem has
-							// already answered, so the final failure reply is skipped only because
-							// StartSubsystem returned true.
+							// StartSubsystem returns true once it has answered the request itself;
+							// a false return means no reply was sent, so the final failure reply
+							// follows.
 							if (StartSubsystem(null, null, request.WantReply)) return;
 							break;
 							
