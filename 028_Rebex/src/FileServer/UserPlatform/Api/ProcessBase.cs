@@ -24,9 +24,10 @@ namespace FileServer.UserPlatform.Api
 		const int MAX_ARGUMENTS = 64;
 
         /// <summary>
-        /// Decodes single input bytes in ReadChar and encodes all text written to OutputStream.
+        /// Supplies the decoder for input bytes in ReadChar and encodes all text written to OutputStream.
         /// </summary>
         Encoding encoding;
+        Decoder decoder;
         IProcessEnvironment env;
         IPtyConsole console;
         Thread thread;
@@ -103,6 +104,7 @@ namespace FileServer.UserPlatform.Api
         {
             this.env = env;
             this.encoding = env.Encoding;
+            this.decoder = this.encoding.GetDecoder();
             this.executionResultSource = new TaskCompletionSource<int>();
         }
 
@@ -523,8 +525,8 @@ namespace FileServer.UserPlatform.Api
             this.ThrowIfClosed();
 
             // Reads one byte at a time and stops at the first complete character; a multi-byte
-            // character returns no chars until its last byte, because the encoding's decoder state
-            // is not kept between calls.
+            // character returns no chars until its last byte, because the decoder keeps its state
+            // between calls.
             var bytes = new byte[1];
             var chars = new char[1];
 
@@ -536,7 +538,7 @@ namespace FileServer.UserPlatform.Api
                     return null;
 
                 bytes[0] = (byte)b;
-                if (encoding.GetChars(bytes, 0, 1, chars, 0) > 0)
+                if (decoder.GetChars(bytes, 0, 1, chars, 0) > 0)
                 {
                     return chars[0];
                 }
@@ -573,11 +575,18 @@ namespace FileServer.UserPlatform.Api
                 char read_char = chBox.Value;
                 if (console == null)
                 {
+                    if (cr_received)
+                    {
+                        cr_received = false;
+                        if (read_char == '\n')
+                            continue;
+                    }
                     switch (read_char)
                     {
                         case '\n':
                         case '\r':
                             { // Enter
+                                cr_received = read_char == '\r';
                                 var ret = readLine.ToString();
                                 readLine.Length = 0;
                                 return ret;
@@ -616,6 +625,8 @@ namespace FileServer.UserPlatform.Api
                                         if (LastArgsPtr == -1)
                                         {
                                             ReplaceArgsLine(readLine.ToString());
+                                            if (arguments.Count < 2)
+                                                break;
                                             LastArgsPtr = 1;
                                         }
                                         else
