@@ -616,7 +616,7 @@ namespace FileServer.UserPlatform.Api
 						if (name == null)
 							name = "*";
 
-						if (scpRecursive)
+						if (scpRecursive || force)
 						{
 							var list = fs.CreateEnumerator(parent, name);
 							try
