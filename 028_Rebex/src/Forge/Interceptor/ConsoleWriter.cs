@@ -219,7 +219,7 @@ namespace Forge.Interceptor
         {
             // VT100 sequence: clear screen, and move caret to upper left corner
             this.WriteString("\x1B[2J\x1B[H");
-            this.caretX = 0;
+            this.caretX = 1;
             this.caretY = 0;
         }
 
