@@ -39,7 +39,11 @@ namespace Forge.Interceptor
                     // to "\www" + "home/a".
                     if (absPath.StartsWith("/", StringComparison.Ordinal))
                         absPath = absPath.Substring(1);
-                    path = Path.Combine(this.basePath, absPath);
+                    var baseDir = this.basePath;
+                    // "C:" alone is drive-relative, so a separator makes it the drive root.
+                    if (baseDir.Length == 2 && baseDir[1] == ':')
+                        baseDir += Path.DirectorySeparatorChar;
+                    path = Path.Combine(baseDir, absPath);
 
                     // use separator characters of the underlying filesystem
                     path = path.Replace(this.basePathInfo.DirectorySeparatorChar, this.basePathInfo.AltDirectorySeparatorChar);
