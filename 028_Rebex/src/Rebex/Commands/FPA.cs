@@ -168,7 +168,7 @@ namespace Rebex.Commands
 		public void Z()
 		{
 			WriteText("\x001B[2J"); // clear
-			columnIndex = 0; // At the begining of a line
+			columnIndex = 1; // At the begining of a line
 			pageIndex = 0; // At the first page
 		}
 
@@ -281,7 +281,7 @@ namespace Rebex.Commands
 			}
 			else
 			{
-				newPageIndex = absOffset / terminalWidth;
+				newPageIndex = (absOffset + 1) / terminalWidth;
 				newColumnIndex = terminalWidth - (-(absOffset + 1) % terminalWidth);
 			}
 
