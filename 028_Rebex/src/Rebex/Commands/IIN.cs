@@ -147,9 +147,9 @@ namespace Rebex.Commands
 							if (flag)
 							{
 								Rebex.IO.VG vg;
-								// A target without '/' that is not an existing directory is
-								// treated as a file name, so its parent folder becomes the target.
-								if (text.IndexOf('/') < 0)
+								// A target without a trailing '/' that is not an existing directory
+								// is treated as a file name, so its parent folder becomes the target.
+								if (!text.EndsWith("/"))
 								{
 									vg = this.fileSystem.DE(this.currentPath);
 									if (vg == null || vg.J != DG.DIRECTORY)
@@ -516,7 +516,7 @@ namespace Rebex.Commands
 					{
 						mask = "*";
 					}
-					if (this.recursive)
+					if (this.recursive || contentsOnly)
 					{
 						Rebex.IO.PG pg = this.fileSystem.QE(path, mask);
 						try
