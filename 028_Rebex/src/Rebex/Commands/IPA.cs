@@ -213,11 +213,12 @@ namespace Rebex.Commands
 					index++;
 				}
 
-				// The name ends at the next space. ';' ends it only when no space follows.
+				// The name ends at the next space or ';', whichever comes first.
 				var end = text.IndexOf(' ', index);
-				if (end < 0)
+				var semicolon = text.IndexOf(';', index);
+				if (end < 0 || (semicolon >= 0 && semicolon < end))
 				{
-					end = text.IndexOf(';', index);
+					end = semicolon;
 				}
 				if (end < 0)
 				{
@@ -232,7 +233,7 @@ namespace Rebex.Commands
 				s.Length = 0;
 				// Arguments run up to the next ';' outside double quotes. Quote marks are kept in
 				// the text.
-				index = end + 1;
+				index = (end < text.Length && text[end] == ';') ? end : end + 1;
 				while (index < text.Length)
 				{
 					var c = text[index++];
