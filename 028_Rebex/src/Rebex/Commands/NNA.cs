@@ -15,6 +15,7 @@ namespace Rebex.Commands {
 	internal abstract class NNA : CNA, JNA {
 
 		readonly Encoding encoding;
+		readonly Decoder decoder;
 		readonly TNA client;
 		readonly HZA context;
 		readonly UEA channel;
@@ -33,6 +34,7 @@ namespace Rebex.Commands {
 			this.channel = client.LF;
 			this.context = client.BF;
 			this.encoding = client.BF.Z();
+			this.decoder = this.encoding.GetDecoder();
 			this.terminated = new ManualResetEvent(false);
 		}
 
@@ -308,7 +310,7 @@ namespace Rebex.Commands {
 				if (b < 0)
 					return null;
 				buf[0] = (byte)b;
-			} while (this.encoding.GetChars(buf, 0, 1, chars, 0) == 0);
+			} while (this.decoder.GetChars(buf, 0, 1, chars, 0) == 0);
 
 			return chars[0];
 		}
@@ -329,7 +331,10 @@ namespace Rebex.Commands {
 					// end of input
 					if (this.lineBuffer.Length == 0)
 						return null;
-					return this.lineBuffer.ToString();
+					line = this.lineBuffer.ToString();
+					this.lineBuffer.Length = 0;
+					this.terminalCursor = 0;
+					return line;
 				}
 
 				char c = read.Value;
