@@ -194,9 +194,9 @@ namespace Rebex.Commands
 				{
 					i++;
 				}
-				// The command name ends at the first space, or at the first ';' when the line has
-				// no space.
-				int eoc = line.IndexOf(' ', i);
+				// The command name ends at the first space or the first ';', whichever comes
+				// first.
+				int eoc = line.IndexOfAny(new char[] { ' ', ';' }, i);
 				if (eoc < 0)
 				{
 					eoc = line.IndexOf(';', i);
@@ -209,7 +209,7 @@ namespace Rebex.Commands
 				bool partial = false;
 				com.Length = 0;
 				i = eoc + 1;
-				while (i < line.Length)
+				while (i < line.Length && line[eoc] != ';')
 				{
 					char c = line[i];
 					i++;
