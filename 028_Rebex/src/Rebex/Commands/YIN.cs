@@ -16,6 +16,8 @@ namespace Rebex.Commands
 	{
 		private readonly Encoding encoding;
 
+		private readonly Decoder decoder;
+
 		private readonly ZIN context;
 
 		private readonly Rebex.Net.Protocols.WKN logger;
@@ -66,6 +68,7 @@ namespace Rebex.Commands
 			// Text is encoded and decoded one byte at a time with this encoding for the whole life
 			// of the command.
 			this.encoding = context.OZ.ME();
+			this.decoder = this.encoding.GetDecoder();
 			this.finishedEvent = new ManualResetEvent(false);
 		}
 
@@ -401,7 +404,7 @@ namespace Rebex.Commands
 					return null;
 				}
 				array[0] = (byte)num;
-				chars = this.encoding.GetChars(array, 0, 1, array2, 0);
+				chars = this.decoder.GetChars(array, 0, 1, array2, 0);
 			}
 			while (chars == 0);
 			return new char?(array2[0]);
@@ -429,7 +432,10 @@ namespace Rebex.Commands
 					{
 						return null;
 					}
-					return this.lineBuffer.ToString();
+					string partial = this.lineBuffer.ToString();
+					this.lineBuffer.Length = 0;
+					this.cursorPosition = 0;
+					return partial;
 				}
 				else
 				{
@@ -498,7 +504,7 @@ namespace Rebex.Commands
 									string text3 = this.lineBuffer.ToString();
 									this.terminal.FE(1);
 									this.terminal.YE();
-									this.OZ(text3.Substring(this.cursorPosition) + ' ', new object[0]);
+									this.OZ((masked ? "".PadLeft(text3.Length - this.cursorPosition, '*') : text3.Substring(this.cursorPosition)) + ' ', new object[0]);
 									this.terminal.UE();
 								}
 							}
@@ -662,7 +668,7 @@ namespace Rebex.Commands
 										this.lineBuffer.Remove(this.cursorPosition, 1);
 										string text9 = this.lineBuffer.ToString();
 										this.terminal.YE();
-										this.OZ(text9.Substring(this.cursorPosition) + ' ', new object[0]);
+										this.OZ((masked ? "".PadLeft(text9.Length - this.cursorPosition, '*') : text9.Substring(this.cursorPosition)) + ' ', new object[0]);
 										this.terminal.UE();
 									}
 								}
