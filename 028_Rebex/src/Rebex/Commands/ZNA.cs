@@ -531,7 +531,7 @@ namespace Rebex.Commands {
 						if (pattern == null)
 							pattern = "*";
 
-						if (this.recursive) {
+						if (this.recursive || transferRoot) {
 							Rebex.IO.BPA enumio = fileSystem.O(path, pattern);
 							bool success = false;
 							try {
