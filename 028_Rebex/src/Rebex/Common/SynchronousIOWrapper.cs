@@ -74,21 +74,21 @@ namespace Rebex.Common
 					// consumed.
 					return 0;
 				}
-			}
 
 			#endregion
 
-			// Copies no more than the reader asked for. For example, if 100 bytes were requested
-			// and 300 are offered, 100 are copied and the caller keeps the other 200.
-			returnedBytes = Math.Min(_requestedBytes, count);
-			Array.Copy(buffer, offset, _buffer, _offset, returnedBytes);
-			_offset += returnedBytes;
-			_requestedBytes -= returnedBytes;
-			_readBytes += returnedBytes;
+				// Copies no more than the reader asked for. For example, if 100 bytes were requested
+				// and 300 are offered, 100 are copied and the caller keeps the other 200.
+				returnedBytes = Math.Min(_requestedBytes, count);
+				Array.Copy(buffer, offset, _buffer, _offset, returnedBytes);
+				_offset += returnedBytes;
+				_requestedBytes -= returnedBytes;
+				_readBytes += returnedBytes;
 
-			// A single DoRead completes the read, even when fewer bytes arrived than were
-			// requested.
-			_waitingForInput = false;
+				// A single DoRead completes the read, even when fewer bytes arrived than were
+				// requested.
+				_waitingForInput = false;
+			}
 
 			// The handle is set before the callback runs, so the callback can call EndReceive
 			// without blocking.
@@ -129,7 +129,10 @@ namespace Rebex.Common
 		{
 			get
 			{
-				return _finished;
+				lock (_lock)
+				{
+					return _finished || !_waitingForInput;
+				}
 			}
 		}
 	}
