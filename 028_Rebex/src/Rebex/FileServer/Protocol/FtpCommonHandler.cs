@@ -369,6 +369,10 @@ namespace Rebex.FileServer.Protocol
 							case SessionState.Closed:
 								discarded = true;
 								return;
+							case SessionState.None:
+								// Only the server KEXINIT may go out together with the identification.
+								if ((int)messageType == 20) break;
+								goto default;
 							default:
 								throw new qcunr(false, jrilm.folgq, global::b.q(529));
 						}
@@ -403,10 +407,6 @@ namespace Rebex.FileServer.Protocol
 						// Sent payload bytes count toward RekeyByteLimit, which the watching timer
 						// checks.
 						bytesSinceKeyExchange += length;
-						if (onSent != null)
-						{
-							onSent();
-						}
 
 						lastActivityTime = now;
 
