@@ -330,7 +330,7 @@ namespace Rebex.FileServer.SFTP
                 case ItemType.SymbolicLink:
                     // Symbolic links and unknown types assign rather than OR, so the read-only
                     // write bits are dropped for them.
-                    permissions = 0x6000;
+                    permissions = 0xA000;
                     permissions |= filePermissions;
                     type = FileType.SymLink;
                     break;
