@@ -130,11 +130,11 @@ namespace Rebex.FileServer.Sftp
 						if (!data.IsEmpty)
 						{
 							// The bytes before the unsent tail were already written, so the packet
-							// is narrowed to the tail and appended last, after the packets taken
+							// is narrowed to the tail and placed first, ahead of the packets taken
 							// from the queue.
 							AsyncHelper.Ignore(packet.GetData().Slice(0, packet.Length - data.Count));
 							packet.SetData(data);
-							remaining = remaining.Value.Add(packet);
+							remaining = BufferSegment<SftpPacket>.Empty.Add(packet).Concat(remaining.Value);
 						}
 
 						if (_logger.IsEnabled(LogLevel.Debug))
