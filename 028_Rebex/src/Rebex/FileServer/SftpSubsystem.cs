@@ -903,6 +903,7 @@ namespace Rebex.FileServer
 			// EOF is reported only when nothing was read; a partial read is returned as data.
 			if (isEndOfFile && num1 == 0)
 			{
+				resp.Dispose();
 				SendProtocolError(requestId, SftpStatusCode.Eof, "End of file.");
 				return;
 			}
