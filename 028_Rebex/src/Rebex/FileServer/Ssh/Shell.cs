@@ -364,7 +364,7 @@ namespace Rebex.FileServer.Ssh
 							this, 
 							_writeFlowControl, 
 							StreamMode.Output, 
-							2);
+							1);
 					}
 				}
 				finally
