@@ -360,7 +360,8 @@ namespace Rebex.IO
 		}
 
 		/// <summary>
-		/// FileMode values are passed straight to CreateFileW as its creation disposition.
+		/// FileMode values are passed straight to CreateFileW as its creation disposition, except
+		/// Append, which opens or creates the file and then moves to its end.
 		/// </summary>
 		[SecuritySafeCritical]
 		private WindowsStream OpenFileInternal(string path, FileMode mode, FileAccess access)
@@ -375,11 +376,23 @@ namespace Rebex.IO
 
 			// A failed CreateFileW yields an invalid SafeFileHandle, not null, so IsInvalid is the
 			// check that matters.
-			SafeFileHandle file = NativeMethods.CreateFileW(path, managedAccessCode, FileShareRead, IntPtr.Zero, (uint)mode, FileAttributeNormal, IntPtr.Zero);
+			uint disposition = (mode == FileMode.Append) ? (uint)FileMode.OpenOrCreate : (uint)mode;
+			SafeFileHandle file = NativeMethods.CreateFileW(path, managedAccessCode, FileShareRead, IntPtr.Zero, disposition, FileAttributeNormal, IntPtr.Zero);
 
 			if (file.IsInvalid)
 			{
 				throw CreateErrorException();
+			}
+
+			if (mode == FileMode.Append)
+			{
+				long end;
+				if (!NativeMethods.SetFilePointerEx(file, 0, out end, SeekOrigin.End))
+				{
+					Exception error = CreateErrorException();
+					file.Dispose();
+					throw error;
+				}
 			}
 
 			return new WindowsStream(file, access);
