@@ -231,6 +231,10 @@ namespace Rebex.Net.Protocols
 							Thread.Sleep(1);
 						}
 					}
+					if (closing)
+					{
+						break;
+					}
 				}
 			}
 			catch (Exception ex)
