@@ -182,7 +182,7 @@ namespace Rebex.Net.Protocols
 						{
 							// Grow when the chunk does not fit, with 16 KiB slack to reduce later
 							// growth.
-							if (buffer.D - bufferedLength < chunk)
+							if (buffer.J().Length - bufferedLength < chunk)
 							{
 								buffer.XC(bufferedLength + chunk + 16384);
 							}
