@@ -185,7 +185,7 @@ namespace Rebex.Net.Protocols
 						{
 							// Grows the buffer when the room left is too small for this chunk,
 							// with 16384 bytes extra.
-							if (this.buffer.B - this.bufferLength < num)
+							if (this.buffer.Z().Length - this.bufferLength < num)
 							{
 								this.buffer.ON(this.bufferLength + num + 16384);
 							}
