@@ -77,7 +77,8 @@ namespace Rebex.Net.Protocols
 				if (m_actualProtocol < 4)
 					length += m_longName.Length;
 
-				length += m_attributes.FD;
+				if (m_attributes != null)
+					length += m_attributes.FD;
 
 				return length;
 			}
