@@ -150,6 +150,12 @@ namespace Rebex.Net.Protocols
 					m_dateSeconds = reader.TD();
 					m_creationTimeSeconds = reader.TD();
 				}
+
+				if ((m_flags & KFM.C) != 0)
+				{
+					// extended attributes are ignored
+					reader.QD();
+				}
 			}
 			else
 			{
