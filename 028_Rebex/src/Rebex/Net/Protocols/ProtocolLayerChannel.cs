@@ -418,6 +418,19 @@ namespace Rebex.Net.Protocols
             this.OnClosed();
         }
 
+        private void FailQueuedPackets(System.Exception error)
+        {
+            Tuple<ArraySegment<byte>, System.Action<System.Exception>>[] pending;
+            lock (this.syncSend)
+            {
+                pending = this.sendQueue.ToArray();
+                this.sendQueue.Clear();
+                this.isSendThreadRunning = false;
+            }
+            foreach (var item in pending)
+                item.Item2.Invoke(error);
+        }
+
 
         void JHN.ChannelClosed()
         {
@@ -483,10 +496,11 @@ namespace Rebex.Net.Protocols
                 delegate
                 {
                     Tuple<ArraySegment<byte>, System.Action<System.Exception>> tuple = null;
+                    bool ownsSender = true;
                     try
                     {
-                        // The 180-second timeout is measured from the start of the worker, not
-                        // reset for each queued packet.
+                        // The 180-second timeout is measured from the start of sending each
+                        // packet.
                         int tickCount = Environment.TickCount;
                         while (true)
                         {
@@ -517,6 +531,7 @@ namespace Rebex.Net.Protocols
                                             // enqueue check, so a new packet is either queued here
                                             // or sent directly.
                                             this.isSendThreadRunning = false;
+                                            ownsSender = false;
                                         }
                                     }
                                 }
@@ -537,12 +552,15 @@ namespace Rebex.Net.Protocols
                                 offset = segment.Offset;
                                 length = segment.Count;
                                 tuple = null;
+                                tickCount = Environment.TickCount;
                             }
                             else
                             {
                                 if ((Environment.TickCount - tickCount) > 180000)
                                 {
                                     callback.Invoke(new ChannelException("Timed out while sending data."));
+                                    ownsSender = false;
+                                    FailQueuedPackets(new ChannelException("Timed out while sending data."));
                                     break;
                                 }
                                 // Polls every millisecond until the channel accepts more data.
@@ -552,6 +570,11 @@ namespace Rebex.Net.Protocols
                     }
                     catch (Exception ex)
                     {
+                        if (ownsSender)
+                        {
+                            ownsSender = false;
+                            FailQueuedPackets(ex);
+                        }
                         callback.Invoke(ex);
                     }
                 });
