@@ -458,8 +458,7 @@ namespace Rebex.Net.Protocols
 
 				try
 				{
-					// The 180 s timeout is measured from when Run starts, not per item, so queued
-					// items share it.
+					// The 180 s timeout is measured from when each item starts.
 					var s = Environment.TickCount;
 					for (; ; )
 					{
@@ -510,14 +509,15 @@ namespace Rebex.Net.Protocols
 							offset = data.Offset;
 							count = data.Count;
 							next = null;
+							s = Environment.TickCount;
 						}
 						else
 						{
 							if (Environment.TickCount - s > 180000)
 							{
-								// After a timeout, m_sendPending remains set and queued items are
-								// not sent.
-								callback(new ChannelException("Timed out while sending data."));
+								// After a timeout, m_sendPending is cleared and queued items fail
+								// with the same error.
+								Fail(new ChannelException("Timed out while sending data."), null);
 								break;
 							}
 
@@ -527,8 +527,30 @@ namespace Rebex.Net.Protocols
 				}
 				catch (Exception e)
 				{
-					callback(e);
+					// A callback that throws after the queue was released must not fail sends
+					// that another operation now owns.
+					if (done && next == null)
+						callback(e);
+					else
+						Fail(e, next);
 				}
+			}
+
+			private void Fail(Exception error, Rebex.IB<ArraySegment<byte>, Action<Exception>> next)
+			{
+				var failed = new List<Rebex.IB<ArraySegment<byte>, Action<Exception>>>();
+				lock (owner.terminationLock)
+				{
+					if (next != null)
+						failed.Add(next);
+					failed.AddRange(owner.m_sendQueue);
+					owner.m_sendQueue.Clear();
+					owner.m_sendPending = false;
+				}
+
+				callback(error);
+				foreach (var item in failed)
+					item.Item2(error);
 			}
 		}
 	}
