@@ -176,6 +176,7 @@ namespace Rebex.Net.Protocols.Ssh
 						string password = _cachedCredentials.GetPassword();
 						if (password != null)
 						{
+							_cachedPassword = password;
 							var authRequest = new HUG(this._userName, _serviceName, new string[0]);
 							_owner.ZC(authRequest);
 							_keyboardInteractiveSent = true;
