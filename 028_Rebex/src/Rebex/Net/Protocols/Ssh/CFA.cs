@@ -138,8 +138,8 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 			else if (request.QA.Length == 1 && request.QA[0].IndexOf("assword:") >= 0 && !request.NA[0])
 			{
-				// The password field is filled only when the password method ran. Otherwise this
-				// may send null.
+				// The password field is filled when the password or keyboard-interactive method
+				// starts.
 				response = new OIM(password);
 			}
 			else
@@ -220,11 +220,10 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 			if (!keyboardInteractiveDone && keyboardInteractive)
 			{
-				// The password credential is used only to decide whether to start
-				// keyboard-interactive. It is not stored here; the answer sent later comes from
-				// the password field.
-				string response = credentials.D();
-				if (response != null)
+				// The password credential decides whether to start keyboard-interactive. It is
+				// stored in the password field, and the answer sent later comes from that field.
+				password = credentials.D();
+				if (password != null)
 				{
 					// create packet
 #pragma warning disable 612, 618
