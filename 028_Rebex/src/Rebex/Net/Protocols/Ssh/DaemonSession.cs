@@ -146,7 +146,7 @@ namespace Rebex.Net.Protocols.Ssh
 				remoteChannel = confirmationPacket.SenderChannel;
 				remoteWindowSize = confirmationPacket.InitialWindowSize;
 				localChannel = openPacket.SenderChannel;
-				localWindowSize = confirmationPacket.InitialWindowSize;
+				localWindowSize = openPacket.InitialWindowSize;
 				// The peer's maximum packet size is clamped to 256..32768, so a peer that
 				// advertises 0 still gets 256-byte packets and one that advertises 1 MB gets
 				// 32768.
@@ -362,6 +362,7 @@ namespace Rebex.Net.Protocols.Ssh
 					// Example: maximumPacketSize 32768, count 100000, window 5000 gives a
 					// 5000-byte chunk.
 					i = (int)Math.Min(Math.Min(this.maximumPacketSize, (UInt32)count), this.remoteWindowSize);
+					this.remoteWindowSize -= i;
 				}
 				finally
 				{
@@ -375,13 +376,12 @@ namespace Rebex.Net.Protocols.Ssh
 				try
 				{
 					// The state lock is released before sending, so a slow transport send never
-					// blocks state changes. The window is then decremented under the builder lock
-					// instead.
+					// blocks state changes. The window was already decremented under the state
+					// lock.
 					System.Threading.Monitor.Enter(thePacket = this.dataPacketBuilder, ref lockTaken);
 					// send the data packet
 					this.dataPacketBuilder.BuildPacket(dataType, buffer, offset, i);
 					this.transport.SendPacket(this.dataPacketBuilder);
-					this.remoteWindowSize -= i;
 				}
 				finally
 				{
@@ -744,10 +744,13 @@ namespace Rebex.Net.Protocols.Ssh
 					UInt32 size = reader.ReadUInt32();
 					// The window is tracked as long, so a sum past the 32-bit protocol limit can
 					// be detected. Example: 4294967295 plus 1 throws.
-					remoteWindowSize += size;
-					if (remoteWindowSize > UInt32.MaxValue)
+					lock (this.sync)
 					{
-						throw new SshException(true, DisconnectionReason.ProtocolError, "Remote window size overflow.");
+						remoteWindowSize += size;
+						if (remoteWindowSize > UInt32.MaxValue)
+						{
+							throw new SshException(true, DisconnectionReason.ProtocolError, "Remote window size overflow.");
+						}
 					}
 					break;
 				case DataPacketType.DataExtended:
@@ -772,7 +775,7 @@ namespace Rebex.Net.Protocols.Ssh
 							throw new SshException(true, DisconnectionReason.ProtocolError, "Received data in an unsuitable channel state.");
 						}
 						// test whether remote peer exceeds allocated window size
-						if (dataLength > localWindowSize)
+						if (dataLength < 0 || dataLength > localWindowSize)
 						{
 							throw new SshException(true, DisconnectionReason.ProtocolError, "Received too much data, exceeding the local window size.");
 						}
