@@ -259,7 +259,7 @@ namespace Rebex.Net.Protocols.Ssh
                 _remoteChannel = confirmation.CV;
                 _remoteWindow = confirmation.DV;
                 _localChannel = openRequest.CV;
-                _localWindow = confirmation.DV;
+                _localWindow = openRequest.DV;
                 _maxPacketSize = Math.Min(32768u, Math.Max(confirmation.KV, 256u));
             }
             else
@@ -353,14 +353,14 @@ namespace Rebex.Net.Protocols.Ssh
                     // example, with a 32768 size, 50000 left and a 10000 window, the chunk is
                     // 10000.
                     chunk = (int)Math.Min(Math.Min((long)_maxPacketSize, (long)count), _remoteWindow);
+                    // The window is reduced under _sync together with the chunk sizing, so
+                    // concurrent senders never claim the same window.
+                    _remoteWindow -= chunk;
                 }
                 lock (_packet)
                 {
                     _packet.Prepare(dataType, buffer, offset, chunk);
                     _session.GV(_packet);
-                    // The window is reduced under the packet lock rather than _sync, so it stays
-                    // in step with the order packets are handed to the session.
-                    _remoteWindow -= chunk;
                 }
                 sent += chunk;
                 _bytesSent += chunk;
@@ -607,10 +607,13 @@ namespace Rebex.Net.Protocols.Ssh
                         uint increment = reader.RI();
                         // The window is held as a long, so the overflow check can catch a total
                         // above the 32-bit limit.
-                        _remoteWindow += increment;
-                        if (_remoteWindow > 4294967295L)
+                        lock (_sync)
                         {
-                            throw new YZV(true, Rebex.Net.Protocols.Ssh.Packets.IZV.J, "Remote window size overflow.");
+                            _remoteWindow += increment;
+                            if (_remoteWindow > 4294967295L)
+                            {
+                                throw new YZV(true, Rebex.Net.Protocols.Ssh.Packets.IZV.J, "Remote window size overflow.");
+                            }
                         }
                         break;
                     }
