@@ -88,12 +88,12 @@ namespace Rebex.Net.Protocols.Ssh
 			byte[] data = X;
 
 			// Each round hashes the K/H prefix followed by data. The first round uses the letter
-			// plus session id; later rounds use only the previous digest. With a 20-byte digest
+			// plus session id; later rounds use all key material produced so far. With a 20-byte digest
 			// and length 32, two rounds give 20 + 12 bytes.
 			while (length > 0)
 			{
 				hash.Process(this.K, 0, this.K.Length);
-				hash.Process(data, 0, data.Length);
+				hash.Process(data, 0, data == X ? X.Length : index);
 
 				byte[] generatedKeyMaterial = hash.GetHash();
 				int count = Math.Min(generatedKeyMaterial.Length, length);
@@ -102,7 +102,7 @@ namespace Rebex.Net.Protocols.Ssh
 				index += count;
 				length -= count;
 
-				data = generatedKeyMaterial;
+				data = material;
 				// The reset is needed so the next round does not continue from this round's state.
 				hash.Reset();
 			}
