@@ -429,6 +429,7 @@ namespace Rebex.Net.Protocols.Ssh
 				{
 					switch (state)
 					{
+						case SessionState.ReceivingWelcome:
 						case SessionState.Negotiating:
 							// Before NEWKEYS completes, only transport-layer messages (numbers
 							// below 50) may leave. Authentication and connection messages would
@@ -572,6 +573,7 @@ namespace Rebex.Net.Protocols.Ssh
 			// start the key exchange right away if requested
 			if (initiateKeyExchange)
 			{
+				state = SessionState.ReceivingWelcome;
 				DM();
 			}
 		}
