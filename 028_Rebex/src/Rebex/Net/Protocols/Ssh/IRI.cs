@@ -46,8 +46,8 @@ namespace Rebex.Net.Protocols.Ssh
 		}
 
 		/// <summary>
-		/// Output is hash(K || H || letter || session_id), extended by hashing K || H || previous
-		/// block until enough bytes exist; for example, 40 bytes with a 32-byte hash takes two
+		/// Output is hash(K || H || letter || session_id), extended by hashing K || H || all previous
+		/// blocks until enough bytes exist; for example, 40 bytes with a 32-byte hash takes two
 		/// rounds.
 		/// </summary>
 		public byte[] B(char U, int C)
@@ -68,13 +68,13 @@ namespace Rebex.Net.Protocols.Ssh
 			while (C > 0)
 			{
 				this.U.Process(this.C, 0, this.C.Length);
-				this.U.Process(array2, 0, array2.Length);
+				this.U.Process(array2, 0, (num == 0) ? array2.Length : num);
 				byte[] hash = this.U.GetHash();
 				int num2 = Math.Min(hash.Length, C);
 				Array.Copy(hash, 0, array, num, num2);
 				num += num2;
 				C -= num2;
-				array2 = hash;
+				array2 = array;
 				this.U.Reset();
 			}
 			return array;
