@@ -318,7 +318,7 @@ namespace Rebex.Net.Protocols.Ssh
                         if (newKeysSent)
                         {
                             Packets.QGG newKeys = new Packets.QGG(reader);
-                            TTG decompressor = this.config.J(pendingCompression, true);
+                            TTG decompressor = this.config.J(pendingCompression, false);
 
                             this.session.AI(pendingMac, pendingDecryptor, decompressor);
 
