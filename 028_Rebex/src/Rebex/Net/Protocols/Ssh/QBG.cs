@@ -81,10 +81,11 @@ namespace Rebex.Net.Protocols.Ssh
                 offset += count;
                 length -= count;
 
-                // Later blocks hash the prefix and the previous block instead of the letter.
+                // Later blocks hash the prefix and all previous blocks instead of the letter.
                 // Example: a 32-byte hash with 40 bytes requested gives 32 bytes from block one
                 // and 8 from block two.
-                input = hash;
+                input = new byte[offset];
+                System.Array.Copy(result, input, offset);
                 // The reset is needed so the next block starts from a clean hash state.
                 this.transform.Reset();
             }
