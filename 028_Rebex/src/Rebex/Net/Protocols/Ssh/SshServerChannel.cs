@@ -57,7 +57,7 @@ namespace Rebex.Net.Protocols.Ssh {
 				this.remoteChannel = channelOpenConfirmationPacket.MN;
 				this.remoteWindow = channelOpenConfirmationPacket.YN;
 				localChannel = channelOpenRequestPacket.MN;
-				localWindow = channelOpenConfirmationPacket.YN;
+				localWindow = channelOpenRequestPacket.YN;
 				// Clamped to the range 256..32768; for example an advertised 100 becomes 256 and
 				// 65536 becomes 32768.
 				remoteMaxPacketSize = Math.Min(constMaxPacketSize, Math.Max(channelOpenConfirmationPacket.UN, minPacketSize));
@@ -236,6 +236,7 @@ namespace Rebex.Net.Protocols.Ssh {
 					// Example: count 100000, packet limit 32768 and window 20000 send 20000 bytes
 					// in this round.
 					packetSize = (int)Math.Min(Math.Min(remoteMaxPacketSize, count), remoteWindow);
+					remoteWindow = remoteWindow - packetSize;
 				}
 
 				// synchronous send (do not release) - prevent thread switching
@@ -243,8 +244,6 @@ namespace Rebex.Net.Protocols.Ssh {
                     writeRequestPacket.SetData(type, buffer, offset, packetSize);
 
                     session.BG(writeRequestPacket);
-
-					remoteWindow = remoteWindow - packetSize;
 				}
 
 				total = total + packetSize;
@@ -461,11 +460,13 @@ namespace Rebex.Net.Protocols.Ssh {
 				// SSH_MSG_CHANNEL_WINDOW_ADJUST
 				case CFN.EZ: {
 					uint bytesToAdd = reader.RE();
-					remoteWindow += bytesToAdd;
-					// A window adjust that takes the total past 2^32-1 is fatal, which is why the
-					// window is held in a long.
-					if (remoteWindow > uint.MaxValue) {
-						throw new HKN(true, TFN.M, "Remote window size overflow.");
+					lock (syncLock) {
+						remoteWindow += bytesToAdd;
+						// A window adjust that takes the total past 2^32-1 is fatal, which is why the
+						// window is held in a long.
+						if (remoteWindow > uint.MaxValue) {
+							throw new HKN(true, TFN.M, "Remote window size overflow.");
+						}
 					}
 					return;
 				}
