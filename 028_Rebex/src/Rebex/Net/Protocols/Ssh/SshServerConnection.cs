@@ -282,6 +282,23 @@ namespace Rebex.Net.Protocols.Ssh {
 		}
 
 		/// <summary>
+		/// Stops all channels and fails pending open requests.
+		/// </summary>
+		protected internal override void Release() {
+			base.Release();
+
+			List<ChannelRequest> pending;
+			lock (syncLock) {
+				pending = new List<ChannelRequest>(requests.Values);
+				requests.Clear();
+			}
+
+			foreach (ChannelRequest request in pending) {
+				request.SetError(new HKN(false, TFN.M, "Session closed."));
+			}
+		}
+
+		/// <summary>
 		/// Processes an incoming packet.
 		/// </summary>
 		protected internal override void ProcessPacket(CFN type, YM reader) {
