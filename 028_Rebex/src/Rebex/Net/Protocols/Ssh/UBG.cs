@@ -80,7 +80,7 @@ namespace Rebex.Net.Protocols.Ssh
             using (Rebex.Security.Cryptography.AsymmetricKeyAlgorithm ecdh=new Rebex.Security.Cryptography.AsymmetricKeyAlgorithm())
             {
                 ecdh.GenerateKey(
-                Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.Curve25519,
+                Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDH,
                 curve);
                 clientPublic = init.ZG();
                 serverPublic = ecdh.IT();
