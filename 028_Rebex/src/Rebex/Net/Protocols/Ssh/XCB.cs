@@ -686,7 +686,12 @@ namespace Rebex.Net.Protocols.Ssh {
             }
 
             // With no LF yet, ask for one byte more than is already buffered.
-            if (!found) { Receive(inputBuffer.D + 1); return; }
+            if (!found) {
+                // Unterminated input is not buffered beyond the largest accepted packet size.
+                if (inputBuffer.D > 131072) { throw new WCB(true, YUB.C, "Invalid welcome message."); }
+                Receive(inputBuffer.D + 1);
+                return;
+            }
 
             string line = null;
             byte[] lineBytes = null;
@@ -1122,7 +1127,7 @@ namespace Rebex.Net.Protocols.Ssh {
                     if (service == null) {
                         // Values below 10 seconds, including the default 0, turn the check off.
                         // The same holds for the checks below.
-                        if (authentication != null && authenticationTimeout >= 10 && sinceKeyExchange >= authenticationTimeout) {
+                        if (authenticationTimeout >= 10 && sinceKeyExchange >= authenticationTimeout) {
                             LI(LogLevel.Warning, "Closing session because of incomplete authentication after {0} seconds.", sinceKeyExchange);
                             Disconnect("Closing session because of incomplete authentication.", YUB.D);
                         }
