@@ -176,7 +176,7 @@ namespace Rebex.Net.Protocols.Ssh
 			{
 				throw new WCB(connectionError: true, YUB.I, "Unexpected server key algorithm.");
 			}
-			if (!sshPublicKey.VerifySignature(mI, WC, SignatureHashAlgorithm.MD5))
+			if (!sshPublicKey.VerifySignature(mI, WC, SignatureHashAlgorithm.SHA1))
 			{
 				throw new WCB(connectionError: true, YUB.I, "Server signature is not valid.");
 			}
