@@ -446,7 +446,7 @@ namespace Rebex.Net.Protocols.Ssh
 				{
 					Monitor.Enter(lockObject = syncRoot, ref lockTaken);
 
-					// Created and Greeting throw. Unsecured allows only message numbers below the
+					// Created throws and Greeting allows only SSH_MSG_KEXINIT. Unsecured allows only message numbers below the
 					// authentication range. Closing allows only SSH_MSG_DISCONNECT. Closed drops
 					// everything silently.
 					switch (state)
@@ -456,6 +456,11 @@ namespace Rebex.Net.Protocols.Ssh
 							// to send any higher level protocol packets.
 							if (type >= CFN.SE)
 								throw new HKN(false, TFN.B, "Cannot send high-level protocol packet over unsecure channel.");
+							break;
+						case SessionState.Greeting:
+							// only SSH_MSG_KEXINIT may be sent before the remote version is received
+							if (type != CFN.O)
+								throw new HKN(false, TFN.B, "Cannot send packet over channel in invalid state.");
 							break;
 						case SessionState.Closing:
 							// we allow to send out SSH_MSG_DISCONNECT packet even if we're closing.
@@ -839,8 +844,8 @@ namespace Rebex.Net.Protocols.Ssh
 
 			try
 			{
-				SendVersion();
 				state = SessionState.Greeting;
+				SendVersion();
 
 				// Timeouts are checked only once the version has been sent, every 60 s.
 				timer.Change(TimerPeriod, TimerPeriod);
