@@ -82,6 +82,7 @@ namespace Rebex.Net.Servers.Core
                     // No pending read: zero bytes are accepted and the caller keeps its data.
                     return 0;
                 }
+                isRunning = false;
             }
             finally
             {
