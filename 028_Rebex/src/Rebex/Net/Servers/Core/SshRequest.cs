@@ -142,7 +142,10 @@ namespace Rebex.Net.Servers.Core
 
 		void RequestContext.OnAfterSession(SshConnection protocol, Exception exception)
 		{
-			// FileServer is not null-checked here, unlike the other members.
+			// server does not support function
+			if(FileServer == null)
+				return;
+
 			this.FileServer.OnAfterSession(this.session, this.module.GetType(), exception);
 		}
 
