@@ -33,6 +33,7 @@ namespace Rebex.Net.Servers.Core
 			this.port = server.Port;
 			this.sessions = new Dictionary<int, ServerSession>();
 			this.parameters = new SshParameters();
+			this.dhCache = new DiffieHellmanParametersCache();
 
 			this.policyCallback = new SessionPolicyCallback(server, this);
 			this.subsystems = new Dictionary<string, SshSubsystemModule>();
