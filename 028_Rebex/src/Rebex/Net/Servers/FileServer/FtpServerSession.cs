@@ -81,14 +81,14 @@ namespace Rebex.Net.Servers.FileServer
 							if ((renameFlags & UnsupportedRenameFlags) != 0)
 							{
 								await SendStatusAsync(id, StatusCode.OperationUnsupported, "Unsupported rename flag.").ConfigureAwait(false);
-								break;
+								return;
 							}
 
 							if ((renameFlags & OverwriteExistingFlag) == 0 && dataAccessHandler.GetNativeObject(newPath) != null)
 							{
 								// the destination exists while overwriting isn't allowed
 								await SendStatusAsync(id, StatusCode.FileAlreadyExists, "Already exists.").ConfigureAwait(false);
-								break;
+								return;
 							}
 						}
 					}
