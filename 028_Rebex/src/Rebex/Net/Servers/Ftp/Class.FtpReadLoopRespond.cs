@@ -108,7 +108,7 @@ namespace Rebex.Net.Servers.Ftp
 					SessionCancellation = AsyncCancellationSource.CreateLinked(new AsyncCancellationToken[] { ServerCancellation.Token });
 					CommandContext.CancellationToken = SessionCancellation.Token;
 					previousCancellation.Dispose();
-					await TrySendResponse("550 Closing session due to inactivity.").ConfigureAwait(continueOnCapturedContext: false);
+					await TrySendResponse("421 Closing session due to inactivity.").ConfigureAwait(continueOnCapturedContext: false);
 					return null;
 				case CommandReader.ReadStatus.Closed:
 				case CommandReader.ReadStatus.Failed:
