@@ -340,11 +340,17 @@ namespace Rebex.Net.Servers.Ftp
 
 		private async Task<ConnectionResult> ConnectAsync(Socket socket, bool secure, CancellationToken cancellationToken)
 		{
+			// The data socket is set before the handshake, which runs on it. When securing fails,
+			// the socket is closed.
+			cvmob.Socket = socket;
+
 			if (secure)
 			{
+				bool authenticated = false;
 				try
 				{
 					await cvmob.AuthAsync(rvtut, TlsProtectionLevel.None, cancellationToken).ConfigureAwait(false);
+					authenticated = true;
 				}
 				catch (IOException ex)
 				{
@@ -374,11 +380,12 @@ namespace Rebex.Net.Servers.Ftp
 					await SendReplyAsync(pljpq).ConfigureAwait(false);
 					return ConnectionResult.Failed;
 				}
+				finally
+				{
+					if (!authenticated)
+						socket.Close();
+				}
 			}
-
-			// The data socket is set only after a successful handshake. Every failure path returns
-			// before this line and leaves cvmob.Socket unchanged.
-			cvmob.Socket = socket;
 
 			return ConnectionResult.Success;
 		}
@@ -480,7 +487,7 @@ namespace Rebex.Net.Servers.Ftp
 				throw new InvalidOperationException("Session was already started.");
 			}
 
-			var sessionCompletion = new TaskDispatcher<FtpConnectionTask>();
+			var sessionCompletion = wisuv;
 			jxhgv = sessionCompletion.Task;
 			MainTaskAsync(sessionCompletion).Observe();
 		}
