@@ -120,7 +120,7 @@ namespace Rebex.Net.Servers
 
         /// <summary>
         /// Field order matches the read order in the parsing constructor. The trailing 0 is written
-        /// as the reserved field and is never read back.
+        /// as the reserved field and is read back without being interpreted.
         /// </summary>
         protected override void WriteCore(SshPayload payload)
         {
@@ -157,6 +157,8 @@ namespace Rebex.Net.Servers
                 languagesClientToServer = payload.ReadNameList();
                 languagesServerToClient = payload.ReadNameList();
                 firstKexPacketFollows = payload.ReadBool();
+                // The four-byte reserved field is read but not interpreted.
+                payload.ReadBytes(4);
                 // Finish runs inside the try block, so any trailing or short data is reported as
                 // invalid data just like a read failure.
                 payload.Finish();
