@@ -629,7 +629,10 @@ namespace Rebex.Net.Servers
 			// being set up.
 			foreach (ServerSession item in DI())
 			{
-				item.Close();
+				if (item != null)
+				{
+					item.Close();
+				}
 			}
 		}
 
