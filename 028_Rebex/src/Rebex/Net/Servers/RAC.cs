@@ -118,7 +118,8 @@ namespace Rebex.Net.Servers
 		internal override void HW()
 		{
 			foreach (ServerSession session in Z())
-				session.Close();
+				if (session != null)
+					session.Close();
 		}
 
 		protected internal override void OnAccepted(Socket socket)
