@@ -79,13 +79,13 @@ namespace Rebex.Net.Servers
                                 if ((flags & UnsupportedRenameFlags) != 0)
                                 {
                                     await SendStatus(requestID, SftpStatus.OperationUnsupported, "Unsupported rename flag.").ConfigureAwait(false);
-                                    break;
+                                    return;
                                 }
                                 // Without bit 1, an existing target stops the rename.
                                 if ((flags & 1) == 0 && filesystem.GetRealEntry(target) != null)
                                 {
                                     await SendStatus(requestID, SftpStatus.FileAlreadyExists, "Already exists.").ConfigureAwait(false);
-                                    break;
+                                    return;
                                 }
                             }
                         }
