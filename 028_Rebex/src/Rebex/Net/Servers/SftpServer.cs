@@ -92,8 +92,8 @@ namespace Rebex.Net.Servers
 			_defaultWritePermissions = 128;
 			_defaultDirectoryPermissions = 320;
 
-			// One PublicKey instance is reused for every AddKey call, so each entry is handed the
-			// same object with its blob fields overwritten.
+			// A new PublicKey instance is created for every AddKey call, so each entry keeps its
+			// own blob fields.
 			PublicKey id_rsaPubKey;
 			id_rsaPubKey = new PublicKey();
 			// The array holds pairs: an even index is a key blob and the next index its matching
@@ -111,6 +111,7 @@ namespace Rebex.Net.Servers
 				int length = keyBlob.Length * 8;
 				if (length >= minLimit && length <= maxLimit)
 				{
+					id_rsaPubKey = new PublicKey();
 					id_rsaPubKey.KeyBlob = keyBlob;
 					id_rsaPubKey.SshNetPublicKey = sshNetPublicKey;
 					_serverPublicKeys.AddKey(id_rsaPubKey, length);
