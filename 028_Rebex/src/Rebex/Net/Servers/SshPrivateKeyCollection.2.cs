@@ -61,12 +61,12 @@ namespace Rebex.Net.Servers
 					cert = sshPrivateKey.Certificate;
 					break;
 				case SshHostKeyAlgorithm.ECDsaNistP384:
-					if (!Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.IsSupported(Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDiffieHellman, "1.2.840.10045.3.1.7", 0))
+					if (!Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.IsSupported(Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDiffieHellman, "1.3.132.0.34", 0))
 						throw new System.NotSupportedException("NIST P-384 ECDSA keys are not supported on this platform.");
 					cert = sshPrivateKey.Certificate;
 					break;
 				case SshHostKeyAlgorithm.ECDsaNistP521:
-					if (!Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.IsSupported(Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDiffieHellman, "1.2.840.10045.3.1.7", 0))
+					if (!Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.IsSupported(Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDiffieHellman, "1.3.132.0.35", 0))
 						throw new System.NotSupportedException("NIST P-521 ECDSA keys are not supported on this platform.");
 					cert = sshPrivateKey.Certificate;
 					break;
