@@ -100,11 +100,10 @@ namespace Rebex.Net.Servers
                         throw new System.NotSupportedException("NIST P-521 ECDSA keys are not supported on this platform.");
                     }
                     goto case SshHostKeyAlgorithm.RSA;
-                // The support probe here checks the same ECDSA curve identifier as the P-256 case,
-                // not a separate ED25519 identifier.
+                // The support probe here checks the ED25519 identifier.
                 case SshHostKeyAlgorithm.ED25519:
                     if (!Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.IsSupported(
-                        Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDsa, "1.2.840.10045.3.1.7", 0))
+                        Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.EdDsa, "1.3.101.112", 0))
                     {
                         throw new System.NotSupportedException(
                             "ED25519 keys are only supported with a plugin.");
