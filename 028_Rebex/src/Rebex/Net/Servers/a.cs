@@ -363,7 +363,7 @@ namespace Rebex.Net.Servers
 
          // final command name + parameters
          // truncate command string (remove CRLF)
-         string t_requestLine = Encoding.GetString(_buffer.Array, 0, t_endIndex - 1).Replace("\"", "\"\"");
+         string t_requestLine = Encoding.GetString(_buffer.Array, 0, t_endIndex - 1);
 
          // includes also LF char
          t_endIndex += 1;
