@@ -389,7 +389,7 @@ namespace Rebex.Net.Servers
 		/// </summary>
 		internal TunnelRequestEventArgs(tledx server, aeljp session, string hostName, int port, emkti lis)
 		{
-			this.User = server as jwfnx;
+			this.User = session.epqhs as jwfnx;
 			this.Session = session;
 			this.HostName = hostName;
 			this.Port = port;
