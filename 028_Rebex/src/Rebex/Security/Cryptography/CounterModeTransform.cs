@@ -115,7 +115,7 @@ namespace Rebex.Security.Cryptography
 
 				// now we have a buffer, encrypt it.
 
-				m_cipher.TransformBlock(m_buffer, 0, blockCount, m_buffer, 0);
+				m_cipher.TransformBlock(m_buffer, 0, bufferOffset, m_buffer, 0);
 
 				// the result of encrypting the counter blocks now acts as the key stream. Xor it with the input.
 
