@@ -218,13 +218,14 @@ namespace aymjo
 					{
 						throw new Rebex.Net.Protocols.Ssh.SshException(true, kfqro.kradi, "Unexpected SSH_MSG_CHANNEL_OPEN_FAILURE packet received.");
 					}
-					// Only logged; the socket is not closed here.
+					// Logged, then the accepted socket is closed.
 					this.session.vlabt(LogLevel.Debug, "Incoming tunnel request from {0} to {1} rejected by the client: {2}", new object[]
 					{
 						pending.Item2.RemoteEndPoint,
 						pending.Item2.LocalEndPoint,
 						failure.tkaqh()
 					});
+					pending.Item2.Close();
 					return;
 				}
 				default:
@@ -380,13 +381,13 @@ namespace aymjo
 				IPEndPoint originator = remoteEndPoint;
 				uint flags = this.session.ckqlq ? 1u : 0u;
 				kgukq openRequest = new kgukq("forwarded-tcpip", channelId, flags, address, port, originator);
-				// The open request is sent before the pending entry is added; if the client's
-				// reply is handled before the Add, it will not find the entry.
-				this.session.ittrz(openRequest, null);
+				// The pending entry is added before the open request is sent, so the client's
+				// reply always finds it.
 				lock (this.pendingChannels)
 				{
 					this.pendingChannels.Add(channelId, new Tuple<kgukq, Socket, int>(openRequest, socket, connectionToken));
 				}
+				this.session.ittrz(openRequest, null);
 				registered = true;
 			}
 			finally
@@ -395,6 +396,10 @@ namespace aymjo
 				// leaked.
 				if (!registered)
 				{
+					lock (this.pendingChannels)
+					{
+						this.pendingChannels.Remove(channelId);
+					}
 					this.auspr(channelId);
 				}
 			}
