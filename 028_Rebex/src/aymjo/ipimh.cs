@@ -557,9 +557,9 @@ namespace aymjo
 				{
 					mask = "*";
 				}
-				// Without -r a directory's contents are never listed, so only the D and E lines
-				// are sent.
-				if (recursive)
+				// Without -r a directory's contents are listed only when a mask selected them;
+				// otherwise only the D and E lines are sent.
+				if (recursive || contentsOnly)
 				{
 					zmfow list = fileSystem.hmade(path, mask);
 					try
