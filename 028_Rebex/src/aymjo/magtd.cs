@@ -260,7 +260,7 @@ namespace aymjo
 				itemType = ksspt.elrzx;
 				break;
 			case ItemType.Symlink:
-				permissions = 0x00006000;
+				permissions = 0x0000A000;
 				permissions |= filePermissions;
 				itemType = ksspt.csiwh;
 				break;
@@ -677,7 +677,7 @@ namespace aymjo
 			int length = packet.adsdw ();
 			byte[] buf = packet.vzeys ();
 			int dataOffset = packet.xtysi, count = packet.etvto - dataOffset;
-			if (length >= count) {
+			if (length <= count) {
 				file.ulsmg (buf, dataOffset, length);
 				entry.Position += length;
 			} else {
