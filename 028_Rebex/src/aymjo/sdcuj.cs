@@ -453,10 +453,9 @@ namespace aymjo
 							continue;
 						}
 
-						// Without recursive, matching files are only noted here. Other entries go
-						// to the recursive call, so a matching directory stops the whole removal
-						// with "Is a directory".
-						if (!recursive && entry.bqeol == ItemType.File)
+						// Without recursive, matching directories are skipped and the first one is
+						// noted, so it is reported with "Is a directory" after the files are removed.
+						if (!recursive && entry.bqeol == ItemType.Directory)
 						{
 							if (firstFile == null)
 							{
@@ -484,7 +483,7 @@ namespace aymjo
 					return true;
 				}
 
-				path = this.pathHelper.papzq(path, ("../" + firstFile.nleld));
+				path = this.pathHelper.papzq(path, firstFile.nleld);
 
 				item = firstFile;
 			}
