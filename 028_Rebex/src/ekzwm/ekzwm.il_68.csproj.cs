@@ -612,7 +612,6 @@ namespace ekzwm
 						// The byte counter here and in OnDataReceived drives the byte-limit rekey
 						// in OnTimer. It is reset whenever a key exchange starts or finishes.
 						bytesSinceKeyExchange += packetLength;
-						afterSend?.Invoke();
 						lastActivityTick = tickCount;
 						// After a DISCONNECT the send side of the socket is shut down, so nothing
 						// can follow it on the wire.
