@@ -123,9 +123,9 @@ namespace Rebex.Commands {
 					// A plain name that is not an existing directory denotes the target file,
 					// the items are stored in its parent directory.
 					Rebex.IO.JPA item;
-					// Without '/', a name that is not an existing directory is taken as the target
-					// file name, and items are stored in its parent.
-					if (param.IndexOf('/') < 0) {
+					// Without a trailing '/', a name that is not an existing directory is taken as
+					// the target file name, and items are stored in its parent.
+					if (!param.EndsWith("/")) {
 						item = this.fileSystem.MD(this.path);
 						if (item == null || item.O != Rebex.IO.CPA.Directory)
 							this.path = fileSystem.XD(this.path, ".."); // get to the upper directory
