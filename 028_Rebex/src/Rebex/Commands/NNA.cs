@@ -428,7 +428,7 @@ namespace Rebex.Commands {
 											// The tail is redrawn with a trailing space to clear
 											// the last cell; the DD/FD pair around the redraw
 											// returns the cursor to its place.
-											this.KF(line.Substring(this.terminalCursor) + ' ');
+											this.KF((masked ? "".PadLeft(line.Length - this.terminalCursor, '*') : line.Substring(this.terminalCursor)) + ' ');
 											this.terminal.FD();
 										}
 										break;
@@ -490,7 +490,7 @@ namespace Rebex.Commands {
 							line = this.lineBuffer.ToString();
 							this.terminal.VD(1);
 							this.terminal.DD();
-							this.KF(line.Substring(this.terminalCursor) + ' ');
+							this.KF((masked ? "".PadLeft(line.Length - this.terminalCursor, '*') : line.Substring(this.terminalCursor)) + ' ');
 							this.terminal.FD();
 							continue;
 					}
