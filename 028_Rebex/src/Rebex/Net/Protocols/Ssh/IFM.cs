@@ -768,6 +768,11 @@ namespace Rebex.Net.Protocols.Ssh
 			// No LF yet, so ask for at least one byte more than is buffered.
 			if (newLinePos == readBuffer.C)
 			{
+				// Unterminated input is not buffered beyond the largest accepted packet size.
+				if (readBuffer.C > 128 * 1024)
+				{
+					throw new AFM(true, ODM.D, "Invalid welcome message.");
+				}
 				// not received full welcome message yet, continue
 				ReceiveData(readBuffer.C + 1);
 				return;
@@ -1383,7 +1388,7 @@ namespace Rebex.Net.Protocols.Ssh
 			if (service == null)
 			{
 				// pre-authentication timeout
-				if (authenticator == null || authenticationTimeout < 10 || lastKeyExchange < authenticationTimeout)
+				if (authenticationTimeout < 10 || lastKeyExchange < authenticationTimeout)
 				{
 					return;
 				}
