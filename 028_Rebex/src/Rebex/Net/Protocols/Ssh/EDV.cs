@@ -589,7 +589,7 @@ namespace Rebex.Net.Protocols.Ssh
                             }
                             // A peer that sends more than the window granted breaks flow control,
                             // so the connection is failed.
-                            if (length > _localWindow)
+                            if (length < 0 || length > _localWindow)
                             {
                                 throw new YZV(true, Rebex.Net.Protocols.Ssh.Packets.IZV.J, "Received too much data, exceeding the local window size.");
                             }

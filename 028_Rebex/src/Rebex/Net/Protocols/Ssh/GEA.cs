@@ -324,15 +324,15 @@ namespace Rebex.Net.Protocols.Ssh
                     // Example: with a 32768-byte packet limit, 100000 bytes to send and a
                     // 5000-byte window, this chunk is 5000 bytes.
                     sendout = (int)Math.Min(Math.Min((long)maximumPacketSize, (long)count), remoteWindowSize);
+                    // The window is reduced inside the state lock, together with the chunk sizing, and atomically: the receiving
+                    // thread adds the peer's window adjustments meanwhile.
+                    System.Threading.Interlocked.Add(ref remoteWindowSize, -sendout);
                 }
 
-                // The window is reduced inside the packet lock, not the state lock, and atomically: the receiving
-                // thread adds the peer's window adjustments meanwhile.
                 lock (this.packet)
                 {
                     packet.Set(channel, buffer, offset, sendout);
                     manager.TA(this.packet);
-                    System.Threading.Interlocked.Add(ref remoteWindowSize, -sendout);
                 }
 
                 written += sendout;
@@ -604,7 +604,7 @@ namespace Rebex.Net.Protocols.Ssh
 
                         // Data larger than the window granted so far is treated as a fatal
                         // protocol error.
-                        if (length > windowSize)
+                        if (length < 0 || length > windowSize)
                         {
                             throw new AFM(true, ODM.D, "Received too much data, exceeding the local window size.");
                         }

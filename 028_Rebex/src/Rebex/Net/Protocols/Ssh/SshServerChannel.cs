@@ -493,7 +493,7 @@ namespace Rebex.Net.Protocols.Ssh {
 						}
 						// The peer may not exceed the window it was granted; doing so is a fatal
 						// error.
-						if (length > localWindow) {
+						if (length < 0 || length > localWindow) {
 							throw new HKN(true, TFN.M, "Received too much data, exceeding the local window size.");
 						}
 
