@@ -344,7 +344,7 @@ namespace Forge.Interceptor
             else
             {
                 // simple formula does not work in negative area, so solve it differently
-                newlY = absolute / this.pageWidth;
+                newlY = (absolute + 1) / this.pageWidth;
                 int rem = -(absolute + 1), mod = rem % this.pageWidth;
                 newlX = this.pageWidth - mod;
             }
