@@ -569,7 +569,10 @@ namespace FileServer.UserPlatform.Api
                     // nothing was typed.
                     if (readLine.Length == 0)
                         return null;
-                    return readLine.ToString();
+                    var rest = readLine.ToString();
+                    readLine.Length = 0;
+                    readOffset = 0;
+                    return rest;
                 }
 
                 char read_char = chBox.Value;
@@ -709,7 +712,7 @@ namespace FileServer.UserPlatform.Api
                                                         // erases the last column, and the cursor returns to
                                                         // the editing position.
                                                         Console.StoreCursorPosition();
-                                                        Write(path.Substring(readOffset) + ' ');
+                                                        Write((password ? "".PadLeft(path.Length - readOffset, '*') : path.Substring(readOffset)) + ' ');
                                                         Console.RestoreCursorPosition();
                                                     }
                                                     break;
@@ -777,7 +780,7 @@ namespace FileServer.UserPlatform.Api
                                     var path = readLine.ToString();
                                     Console.MoveLeft(1);
                                     Console.StoreCursorPosition();
-                                    Write(path.Substring(readOffset) + ' ');
+                                    Write((password ? "".PadLeft(path.Length - readOffset, '*') : path.Substring(readOffset)) + ' ');
                                     Console.RestoreCursorPosition();
                                     break;
                                 }
