@@ -71,7 +71,7 @@ namespace Rebex.Net.Servers
 					cert = sshPrivateKey.Certificate;
 					break;
 				case SshHostKeyAlgorithm.ED25519:
-					if (!Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.IsSupported(Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDiffieHellman, "1.2.840.10045.3.1.7", 0))
+					if (!Rebex.Security.Cryptography.AsymmetricKeyAlgorithm.IsSupported(Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.EdDsa, "1.3.101.112", 0))
 						throw new System.NotSupportedException("ED25519 keys are only supported with a plugin.");
 					cert = sshPrivateKey.Certificate;
 					break;
