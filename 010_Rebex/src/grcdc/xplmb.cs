@@ -63,7 +63,17 @@ namespace grcdc {
       grcdc.xtecu node = result.zwkfq;
       int hops = 1;
       while (node.kccut) {
-        node = ((grcdc.jzawt)node).dxwdy;
+        grcdc.xplmb link = node as grcdc.xplmb;
+        if (link != null) {
+          // Resolve one hop without running the whole chain check again.
+          grcdc.kyjom step = link.wusdk();
+          if (!step.zmkbh) {
+            return step;
+          }
+          node = step.zwkfq;
+        } else {
+          node = ((grcdc.jzawt)node).dxwdy;
+        }
         hops++;
         if (node.kccut && hops == 20) {
           return grcdc.kyjom.atgtp(grcdc.xtexa.jtszp("Link {0} Maximum {1} redirects exceeded.", ppwcu, 20));
