@@ -53,12 +53,34 @@ namespace lahqk
 		/// <summary>
 		/// The tag must be present, since the dictionary indexer throws KeyNotFoundException
 		/// otherwise. The property is taken out of the collection before the map entry is dropped,
-		/// because the lookup needs the entry. Lid and name lists are left as they are.
+		/// because the lookup needs the entry. It is also removed from its lid or name list.
 		/// </summary>
 		internal void RemoveTag(MsgPropertyTag tag)
 		{
-			this.lalhj.Remove(this.tagMap[tag]);
+			kgdob property = this.tagMap[tag];
+			this.lalhj.Remove(property);
 			this.tagMap.Remove(tag);
+			if (property.elnwr == mzdej.cjukz)
+				this.RemoveFromList(this.lidMap, property.majaf, property);
+			else if (property.elnwr == mzdej.smips)
+				this.RemoveFromList(this.nameMap, property.lihla, property);
+		}
+
+		private void RemoveFromList<TKey>(Dictionary<TKey, fadjn<kgdob>> map, TKey key, kgdob property)
+		{
+			fadjn<kgdob> items;
+			if (!map.TryGetValue(key, out items) || items == null)
+				return;
+
+			fadjn<kgdob> rest = new fadjn<kgdob>(this.emoid);
+			foreach (kgdob item in items)
+				if (!object.ReferenceEquals(item, property))
+					rest.arzuj(item);
+
+			if (rest.rdyen == 0)
+				map.Remove(key);
+			else
+				map[key] = rest;
 		}
 
 		/// <summary>

@@ -169,8 +169,8 @@ namespace shcnf
             foreach (iuxvx p in props)
             {
                 // The dispatch uses the simple type name, so "Int32[]" and "Int32" are distinct
-                // cases and any unlisted T throws. Int16[] and the Nullable forms accepted by
-                // SetValue have no case here, so reading them by lid or name throws
+                // cases and any unlisted T throws. The Nullable forms accepted by SetValue have
+                // no case here, so reading them by lid or name throws
                 // InvalidOperationException.
                 switch (typeof(T).Name)
                 {
@@ -191,6 +191,11 @@ namespace shcnf
 
                     case "Int16":
                         if (p.ybnsc == cbevn.djkeg)
+                            return (T)p.vbvtw;
+                        break;
+
+                    case "Int16[]":
+                        if (p.ybnsc == cbevn.awlgf)
                             return (T)p.vbvtw;
                         break;
 
@@ -514,10 +519,10 @@ namespace shcnf
                     this.AddNamedGuidArray(this.smjrt.wdzrg.mlsla(lid, ps), (Guid[])(object)value);
                     return;
 
-                // A Single value is widened to double and stored with the Double type kind. So
-                // GetValue<float> on this lid finds no Single match.
+                // A Single value is stored with the Single type kind, so GetValue<float> on this
+                // lid finds it.
                 case "Single":
-                    this.AddNamedDouble(this.smjrt.wdzrg.mlsla(lid, ps), (float)(object)value);
+                    this.AddSingle((Rebex.Mail.MsgPropertyTag)(0x8000 + this.smjrt.wdzrg.mlsla(lid, ps).gukuk), (float)(object)value);
                     return;
 
                 case "Single[]":
