@@ -557,14 +557,17 @@ namespace Rebex.TerminalEmulation
 			}
 			catch (ProxySocketException ex)
 			{
+				Close();
 				throw ToTelnetExceptionFromProxySocketException(ex);
 			}
 			catch (SocketException ex)
 			{
+				Close();
 				throw ToTelnetExceptionFromSocketException(ex);
 			}
 			catch (Exception ex)
 			{
+				Close();
 				LogException(ex);
 
 				// whatever, just rethrow
@@ -1503,8 +1506,15 @@ namespace Rebex.TerminalEmulation
 						string c1 = TelnetInputState == InputState.WONT ? "WON'T" : "DON'T";
 
 						Log(LogLevel.Debug, "Received {0} option for: {1} (0x{2:X2}).", c1, h1.Name, h1.Code);
-						h1.State = OptionState.REFUSED;
-						Log(LogLevel.Debug, "Refused: {0} (0x{1:X2}).", h1.Name, h1.Code);
+						if (h1.State == OptionState.ACTIVE)
+						{
+							RefuseOption(h1);
+						}
+						else
+						{
+							h1.State = OptionState.REFUSED;
+							Log(LogLevel.Debug, "Refused: {0} (0x{1:X2}).", h1.Name, h1.Code);
+						}
 
 						// In explicit mode, a refusal of AUTHENTICATION before TLS has started
 						// means TLS cannot be set up, so the connection attempt fails.
