@@ -134,11 +134,17 @@ namespace Rebex.Threading
             var args = (object[])state;
             var d = (CallbackDelegate<T>)args[0];
             var eArgs = (T)args[1];
-            d(eArgs);
             var signal = (ManualResetEvent)args[2];
-            // Null for Post, set for Call.
-            if (signal != null)
-                signal.Set();
+            try
+            {
+                d(eArgs);
+            }
+            finally
+            {
+                // Null for Post, set for Call.
+                if (signal != null)
+                    signal.Set();
+            }
         }
 
         static void PostEventHandlerProxy<T>(object state) where T : EventArgs
@@ -147,12 +153,17 @@ namespace Rebex.Threading
             var d = (EventHandler<T>)args[0];
             var sender = args[1];
             var eArgs = (T)args[2];
-
-            d(sender, eArgs);
-
             var signal = (ManualResetEvent)args[3];
-            if (signal != null)
-                signal.Set();
+
+            try
+            {
+                d(sender, eArgs);
+            }
+            finally
+            {
+                if (signal != null)
+                    signal.Set();
+            }
         }
 
         #endregion
