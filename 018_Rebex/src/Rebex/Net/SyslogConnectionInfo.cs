@@ -15,6 +15,8 @@ internal class SyslogConnectionInfo : IDisposable
 
     private MulticastOption? _multicastOption;
 
+    private IPv6MulticastOption? _multicastOptionV6;
+
     private Socket _socket;
 
     private SyslogBinding _binding;
@@ -79,6 +81,14 @@ internal class SyslogConnectionInfo : IDisposable
 
     public void JoinMulticastGroup(IPAddress multicastAddress, IPAddress localAddress)
     {
+        if (GetSocketOptionLevel() == SocketOptionLevel.IPv6)
+        {
+            var multicastOptionV6 = new IPv6MulticastOption(multicastAddress, (localAddress != null && localAddress.AddressFamily == AddressFamily.InterNetworkV6) ? localAddress.ScopeId : 0);
+            Socket.SetSocketOption(SocketOptionLevel.IPv6, SocketOptionName.AddMembership, multicastOptionV6);
+            _multicastOptionV6 = multicastOptionV6;
+            return;
+        }
+
         var multicastOption = new MulticastOption(multicastAddress, localAddress);
         Socket.SetSocketOption(GetSocketOptionLevel(), SocketOptionName.AddMembership, multicastOption);
         _multicastOption = multicastOption;
@@ -104,6 +114,17 @@ internal class SyslogConnectionInfo : IDisposable
             try
             {
                 Socket.SetSocketOption(GetSocketOptionLevel(), SocketOptionName.DropMembership, _multicastOption);
+            }
+            catch
+            {
+            }
+        }
+
+        if (_multicastOptionV6 != null)
+        {
+            try
+            {
+                Socket.SetSocketOption(SocketOptionLevel.IPv6, SocketOptionName.DropMembership, _multicastOptionV6);
             }
             catch
             {
