@@ -12,7 +12,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// 40-bit RSA - RC4.
 		/// </summary>
-		RSA_EXPORT_WITH_RC4_40_MD5 = 1,
+		RSA_EXPORT_WITH_RC4_40_MD5 = 3,
 		/// <summary>
 		/// RSA - RC4 cipher suite (SSL 2).
 		/// </summary>

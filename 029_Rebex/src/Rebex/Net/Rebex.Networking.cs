@@ -136,7 +136,7 @@ namespace Rebex.Net
     internal enum TlsCipherSuiteId
     {
         NULL = 0,
-        RSA_EXPORT_WITH_RC4_40_MD5 = 1,
+        RSA_EXPORT_WITH_RC4_40_MD5 = 3,
         RSA_WITH_RC4_128_MD5 = 4,
         RSA_WITH_RC4_128_SHA = 5,
         RSA_EXPORT_WITH_RC2_CBC_40_MD5 = 6,
