@@ -83,6 +83,26 @@ namespace Rebex.Net.Protocols.Ssh
             this.manager = manager;
         }
 
+        /// <summary>
+        /// Stops all channels and fails pending open requests.
+        /// </summary>
+        protected internal override void C()
+        {
+            base.C();
+
+            List<ChannelOpenResult> pending;
+            lock (locker)
+            {
+                pending = new List<ChannelOpenResult>(channelRequests.Values);
+                channelRequests.Clear();
+            }
+
+            foreach (ChannelOpenResult request in pending)
+            {
+                request.SetFailure(new AFM(false, ODM.D, "Session closed."));
+            }
+        }
+
         protected internal override void O(YDM type, Rebex.IO.PX from)
         {
             switch (type)
