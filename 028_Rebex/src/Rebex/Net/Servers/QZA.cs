@@ -572,7 +572,8 @@ namespace Rebex.Net.Servers
 			// table.
 			foreach (ServerSession item in MD())
 			{
-				item.Close();
+				if (item != null)
+					item.Close();
 			}
 		}
 
