@@ -70,6 +70,7 @@ namespace kjxap
                 {
                     return 0;
                 }
+                this.waitingForData = false;
             }
             // Example: with 100 bytes pending and a 40-byte read, 40 are copied and the caller
             // must deliver the remaining 60 again.

@@ -55,6 +55,7 @@ namespace wvwnv
                 {
                     return 0;
                 }
+                pending = false;
             }
             // Copies at most the space the reader asked for. Any extra bytes are left for the
             // sender to offer again.

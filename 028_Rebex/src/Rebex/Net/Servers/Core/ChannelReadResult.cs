@@ -81,6 +81,7 @@ namespace Rebex.Net.Servers.Core
 				// consumed and 0 is returned.
 				if (!processed)
 					return 0;
+				processed = false;
 			}
 
 			// Any bytes beyond the caller's count are left to the sender; for example, 10 bytes

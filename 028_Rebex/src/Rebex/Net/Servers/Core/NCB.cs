@@ -79,6 +79,7 @@ namespace Rebex.Net.Servers.Core
 				{
 					return 0;
 				}
+				readPending = false;
 			}
 			// At most the space left in the caller's buffer is taken; the rest is reported back as
 			// not accepted.

@@ -67,6 +67,7 @@ namespace Rebex.Net.Servers.Core
 				{
 					return 0;
 				}
+				this.pending = false;
 			}
 			int num = Math.Min(this.count, count);
 			Array.Copy(data, offset, this.buffer, this.offset, num);
