@@ -218,6 +218,7 @@ namespace xaaom
     private Bitmap buffer;
     private Graphics bufferGraphics;
     private object syncRoot;
+    private bool replacedGraphics;
     public lnxre(Graphics graphics, int width, int height)
             : base()
     {
@@ -240,6 +241,7 @@ namespace xaaom
           return;
         this.graphics.Dispose();
         this.graphics = p0.Invoke();
+        this.replacedGraphics = true;
       }
     }
     public lnxre(Bitmap bitmap)
@@ -261,12 +263,12 @@ namespace xaaom
       {
         if (this.buffer == null)
           return;
-        this.bufferGraphics.Dispose();
-        this.buffer.Dispose();
         // The new buffer starts out blank, so earlier contents are lost and must be repainted
         // before the next scroll copies from it.
         var bm = new Bitmap(width, height, PixelFormat.Format32bppArgb);
         var gr = Graphics.FromImage(bm);
+        this.bufferGraphics.Dispose();
+        this.buffer.Dispose();
         this.buffer = bm;
         this.bufferGraphics = gr;
       }
@@ -276,13 +278,14 @@ namespace xaaom
       if (this.disposed)
         return;
       this.disposed = true;
-      // Nothing is freed unless shouldDispose is set; the width/height constructor leaves it
-      // false.
-      if (p0 && this.shouldDispose)
+      // The graphics is freed only when shouldDispose is set or it was replaced; the back buffer
+      // is always freed.
+      if (p0)
       {
         lock (syncRoot)
         {
-          this.graphics.Dispose();
+          if (this.shouldDispose || this.replacedGraphics)
+            this.graphics.Dispose();
           if (this.buffer != null)
           {
             this.bufferGraphics.Dispose();
