@@ -308,6 +308,8 @@ public class ImapTests
 		var found = imap.Search(null, ImapListFields.Envelope, ImapSearchParameter.Subject("second"));
 		Assert.Equal("second", Assert.Single(found.Cast<ImapMessageInfo>()).Subject);
 		Assert.Empty(imap.Search(null, ImapListFields.Fast, ImapSearchParameter.From("nobody@example.org")).Cast<ImapMessageInfo>());
+		// the range of arrival dates takes in its last day
+		Assert.Equal(2, imap.Search(null, ImapListFields.Fast, ImapSearchParameter.Arrived(DateTime.Today.AddDays(-1), DateTime.Today)).Cast<ImapMessageInfo>().Count());
 		imap.Disconnect();
 	}
 

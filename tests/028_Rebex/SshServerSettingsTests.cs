@@ -104,6 +104,37 @@ public class SshServerSettingsTests
 
 			Assert.True(exitCode == 0, output);
 			Assert.Contains("listed.txt", output);
+
+			// ';' ends a command's name, and the next command runs
+			(exitCode, output) = Client("ssh", dir, "-p", port.ToString(), "alice@127.0.0.1", "pwd; ls");
+
+			Assert.True(exitCode == 0, output);
+			Assert.Contains("listed.txt", output);
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+
+	// "scp -O" through the shell module: a wildcard source without -r sends each matching file.
+	[Fact]
+	public void ScpOfAWildcardSendsTheMatchingFiles()
+	{
+		string dir = Directory.CreateTempSubdirectory("ssh-settings-").FullName;
+		string root = Directory.CreateDirectory(Path.Combine(dir, "root")).FullName;
+		string target = Directory.CreateDirectory(Path.Combine(dir, "target")).FullName;
+		File.WriteAllText(Path.Combine(root, "a.txt"), "a");
+		File.WriteAllText(Path.Combine(root, "b.log"), "b");
+		int port = FreePort();
+		var server = StartServer(port, root, new ShellModule());
+		try
+		{
+			var (exitCode, output) = Client("scp", dir, "-O", "-P", port.ToString(), "alice@127.0.0.1:/*.txt", target);
+
+			Assert.True(exitCode == 0, output);
+			Assert.Equal(new[] { Path.Combine(target, "a.txt") }, Directory.GetFiles(target));
 		}
 		finally
 		{

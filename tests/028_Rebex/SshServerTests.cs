@@ -171,4 +171,28 @@ public class SshServerTests
 			Directory.Delete(dir, true);
 		}
 	}
+
+	// With SHA-1 key exchange, the 64-byte hmac-sha2-512 key takes four hash rounds (RFC 4253 7.2), so each later round
+	// hashes all earlier key material.
+	[Fact]
+	public void KeyLongerThanTwoDigestsMatchesTheClients()
+	{
+		string dir = Directory.CreateTempSubdirectory("ssh-server-").FullName;
+		string root = Directory.CreateDirectory(Path.Combine(dir, "root")).FullName;
+		File.WriteAllText(Path.Combine(root, "seen.txt"), "x");
+		int port = FreePort();
+		var server = StartServer(port, root);
+		try
+		{
+			var (exitCode, output) = Sftp(port, "secret", dir, "ls\n", "KexAlgorithms=diffie-hellman-group14-sha1", "MACs=hmac-sha2-512");
+
+			Assert.True(exitCode == 0, output);
+			Assert.Contains("seen.txt", output);
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
 }
