@@ -39,9 +39,9 @@ namespace eyacb
 			var position = packet.chlhj;
 			var remaining = packet.kmpwl - position;
 
-			// The declared length must not be shorter than the bytes left in the packet; otherwise
+			// The declared length must not exceed the bytes left in the packet; otherwise
 			// the request is rejected and nothing is written.
-			if (length < remaining)
+			if (length > remaining)
 			{
 				await udayx(requestId, jrhbc.ahfqd, "Badly formed packet received.").ConfigureAwait(false);
 				return;
@@ -61,6 +61,8 @@ namespace eyacb
 					await stream.ehnsr(segment.dudgo, segment.fkpmn, segment.eolem).ConfigureAwait(false);
 				}
 			}
+
+			handle.mfqli += length;
 
 			// The acknowledgement is sent only after every segment has been written.
 			await orszt(requestId).ConfigureAwait(false);
