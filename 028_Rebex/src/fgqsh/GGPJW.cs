@@ -127,9 +127,9 @@ namespace fgqsh
 		internal ggpjw(string userName, string password, ibhbm provider, string virtualRootPath, string initialVirtualPath, vngmd shellType) :
 			base(userName, password)
 		{
-			// Without a virtual root nothing about the file system or initial folder is set, so
+			// Without a virtual root or a provider nothing about the file system or initial folder is set, so
 			// initialPath stays null and besgr falls back to "/".
-			if (virtualRootPath != null)
+			if (virtualRootPath != null || provider != null)
 			{
 				opvqe(provider, virtualRootPath);
 
