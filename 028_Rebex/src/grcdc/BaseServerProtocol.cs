@@ -316,7 +316,7 @@ break;
 
 case ItemType.Symlink:
 
-permissions = 0x6000;
+permissions = 0xA000; // S_IFLNK
 permissions |= basePermissions;
 type = xxdyd.cnoeu;
 break;
@@ -892,7 +892,7 @@ var data = packet.tuijn();
 var start = packet.bbdql;
 var available = packet.revbf - start;
 
-if (length < available)
+if (length > available)
 {
 SendStatus(id, livtw.yuggv, StringTable.cu(30323));
 return;
@@ -981,7 +981,7 @@ if ((flags & RenameUnsupportedFlags) != 0)
 SendStatus(id, livtw.ubjzd, StringTable.cu(30688));
 return;
 }
-if ((flags & RenameOverwriteFlag) != 0 && fileSystem.oenvy(newPath) != null)
+if ((flags & RenameOverwriteFlag) == 0 && fileSystem.oenvy(newPath) != null)
 {
 SendStatus(id, livtw.zupvt, StringTable.cu(30599));
 return;
