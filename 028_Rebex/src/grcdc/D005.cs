@@ -419,6 +419,7 @@ namespace grcdc
 			session = context.rqlzm;
 			server = context.vtvdr;
 			encoding = context.vtvdr.ahhlu();
+			decoder = encoding.GetDecoder();
 			finishedEvent = new System.Threading.ManualResetEvent(false);
 		}
 
@@ -641,7 +642,7 @@ namespace grcdc
 					break;
 				}
 				array[0] = (byte)num;
-				if (encoding.GetChars(array, 0, 1, array2, 0) != 0)
+				if (decoder.GetChars(array, 0, 1, array2, 0, false) != 0)
 				{
 					return array2[0];
 				}
@@ -669,7 +670,10 @@ namespace grcdc
 				{
 					if (line.Length != 0)
 					{
-						return line.ToString();
+						string rest = line.ToString();
+						line.Length = 0;
+						cursor = 0;
+						return rest;
 					}
 					return null;
 				}
@@ -783,7 +787,7 @@ namespace grcdc
 									line.Remove(cursor, 1);
 									string text2 = line.ToString();
 									terminal.xbxeb();
-									Write(text2.Substring(cursor) + cf.cu(30814));
+									Write((masked ? "".PadLeft(text2.Length - cursor, '*') : text2.Substring(cursor)) + cf.cu(30814));
 									terminal.fhgyf();
 								}
 							}
@@ -810,12 +814,13 @@ namespace grcdc
 						continue;
 					}
 				}
+				bool escaped = escapePending;
+				escapePending = false;
 				switch (value)
 				{
 				case '[':
-					if (escapePending)
+					if (escaped)
 					{
-						escapePending = false;
 						inEscapeSequence = true;
 						continue;
 					}
@@ -832,11 +837,11 @@ namespace grcdc
 						skipLineFeed = true;
 					}
 					WriteLine();
-					// Trailing spaces are trimmed, and empty lines are not added to history.
+					// Trailing spaces are trimmed, and empty or masked lines are not added to history.
 					string entered = line.ToString().TrimEnd();
 					line.Length = 0;
 					cursor = 0;
-					if (entered.Length > 0)
+					if (entered.Length > 0 && !masked)
 					{
 						AddToHistory(entered);
 					}
@@ -865,7 +870,7 @@ namespace grcdc
 						string text3 = line.ToString();
 						terminal.mzkru(1);
 						terminal.xbxeb();
-						Write(text3.Substring(cursor) + cf.cu(30814));
+						Write((masked ? "".PadLeft(text3.Length - cursor, '*') : text3.Substring(cursor)) + cf.cu(30814));
 						terminal.fhgyf();
 					}
 					continue;
@@ -937,6 +942,8 @@ namespace grcdc
 		}
 
 		private readonly System.Text.Encoding encoding;
+
+		private readonly System.Text.Decoder decoder;
 
 		private readonly fccli context;
 
