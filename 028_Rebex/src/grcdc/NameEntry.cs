@@ -21,7 +21,7 @@ namespace grcdc
 		{
 			get
 			{
-				int result = fileName.Length + attributes.EncodedLength;
+				int result = fileName.Length + (attributes != null ? attributes.EncodedLength : 0);
 				if (version < 4)
 				{
 					result += longName.Length;
@@ -75,9 +75,12 @@ namespace grcdc
 		{
 			this.version = version;
 			fileName = reader.ijhdm();
-			// The long name is always read, even when version is 4 or above, while Write skips it
+			// The long name is read only below version 4, matching Write, which skips it
 			// from version 4 on.
-			longName = reader.ijhdm();
+			if (version < 4)
+			{
+				longName = reader.ijhdm();
+			}
 			attributes = new EntryAttributes(reader, version);
 		}
 	}
