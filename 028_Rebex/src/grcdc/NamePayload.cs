@@ -36,10 +36,10 @@ namespace grcdc
 		public NamePayload(zrlhz reader, int version)
 			: base(jsahf.oxsfn)
 		{
-			// The count comes from the peer and sizes the list up front, so a large value reserves
-			// that capacity before any entry is read.
+			// The count comes from the peer, so the list grows only as each entry is actually
+			// read.
 			int count = reader.zpqvq();
-			entries = new List<NameEntry>(count);
+			entries = new List<NameEntry>();
 			for (int i = 0; i < count; i++)
 			{
 				NameEntry item = new NameEntry(reader, version);
