@@ -187,6 +187,7 @@ namespace grcdc
                 while (true)
                 {
                     int length;
+                    int readPosition;
 
                     // Local lock for synchronization between this an other threads.
                     var lh = m_lockLocal;
@@ -228,20 +229,21 @@ namespace grcdc
 
                         // Take the next message length from the queue.
                         length = m_messageTypes.Dequeue();
+
+                        // Set the read limit.
+                        readPosition = m_receivedMessageBuffer.Position + length;
+                        m_receivedMessageBuffer.Limit = readPosition;
                     }
                     finally
                     {
                         Monitor.Exit(lh);
                     }
 
-                    // Set the read limit.
-                    m_receivedMessageBuffer.Limit = m_receivedMessageBuffer.Position + length;
-
                     // Call protocol-defined read method.
                     var processData = ProcessData(m_receivedMessageBuffer);
 
                     // Position of the read pointer.
-                    var readPosition = m_receivedMessageBuffer.Position = m_receivedMessageBuffer.Limit;
+                    m_receivedMessageBuffer.Position = readPosition;
 
                     // A false result closes the extension. The worker exits without clearing
                     // m_threadIsRunning or m_threadScheduled, so no further processing starts.
@@ -606,9 +608,9 @@ namespace grcdc
                 Tuple<ArraySegment<byte>, Action<Exception>> elementToSend = null;
                 try
                 {
+                    var startWaiting = Environment.TickCount;
                     while (true)
                     {
-                        var startWaiting = Environment.TickCount;
 
                         lock (m_owner.m_lock)
                         {
@@ -656,6 +658,11 @@ namespace grcdc
                             }
                         }
 
+                        if (Written > 0)
+                        {
+                            startWaiting = Environment.TickCount;
+                        }
+
                         if (Done)
                         {
                             // Called outside the lock so that Write call can be called immediately
@@ -678,9 +685,9 @@ namespace grcdc
                         {
                             // Environment.TickCount wraps around, but the subtraction still gives
                             // the elapsed milliseconds unless the wait exceeds about 24.8 days.
-                            // 180000 ms is a three-minute limit. startWaiting is reset on every
-                            // pass of the loop, so this limit is only reached if a single pass
-                            // takes that long.
+                            // 180000 ms is a three-minute limit. startWaiting is reset whenever
+                            // bytes are written, so this limit is reached after three minutes
+                            // without progress.
                             if (Environment.TickCount - startWaiting > 180000)
                             {
                                 // After a timeout, the write flag stays set and queued writes are
