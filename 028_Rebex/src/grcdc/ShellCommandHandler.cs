@@ -406,6 +406,8 @@ internal class ShellCommandHandler : zvgra
       item = this.fileSystem.oenvy(path);
     if (item == null)
     {
+      if (force)
+        return true;
       this.errorMessage = cf.cu(32381) + path + cf.cu(32269);
       return false;
     }
