@@ -385,6 +385,10 @@ namespace grcdc
 							Thread.Sleep(1);
 						}
 					}
+					if (finished)
+					{
+						break;
+					}
 				}
 				// Only an end of stream or an abandoned send reaches the code below. Whichever
 				// pump finishes last closes the channel and sends the exit code, if it is already
