@@ -615,6 +615,7 @@ namespace grcdc
 									continue;
 								}
 								break;
+							case State.WaitingForIdentification:
 							case State.Negotiating:
 								if ((int)messageType >= FirstServiceMessage)
 									throw new SshException(false, hkrjb.bgmgw, global::cf.cu(26547));
@@ -993,8 +994,8 @@ namespace grcdc
 
 			try
 			{
-				SendIdentification();
 				state = State.WaitingForIdentification;
+				SendIdentification();
 				timer.Change(TimerPeriod, TimerPeriod);
 				BeginReceive(1);
 			}
