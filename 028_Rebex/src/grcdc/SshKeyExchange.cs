@@ -189,9 +189,9 @@ namespace grcdc
    strictKex);
    session.aziyh(scnxi.Debug, cf.cu(25389), new object[]{
    kexAlgorithm, hostKeyAlgorithm});
-   // The KEXINIT blobs go to the key exchange server-first here. The parameter order of ijtul has
+   // The KEXINIT blobs go to the key exchange client-first here. The parameter order of ijtul has
    // to stay matched to this call.
-   keyExchange.ijtul(hashAlgorithm, clientVersion, serverVersion, serverKexInit, clientKexInit);
+   keyExchange.ijtul(hashAlgorithm, clientVersion, serverVersion, clientKexInit, serverKexInit);
    return negotiated;
   }
   /// <summary>
