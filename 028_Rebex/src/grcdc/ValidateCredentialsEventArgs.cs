@@ -147,8 +147,8 @@ namespace grcdc
 				this.VirtualRoot = null;
 			}
 
-			// Reject leaves AnonymousLogon set to true, while Accept and Reset set it to false.
-			this.AnonymousLogon = true;
+			// Reject sets AnonymousLogon to false, as Accept and Reset do.
+			this.AnonymousLogon = false;
 		}
 
 
