@@ -366,7 +366,7 @@ class cftuq
 				{
 						// Negative offsets, possible only with the row unknown, map to rows at or
 						// below 0 and columns counted from the right edge.
-						row = position / width;
+						row = (position + 1) / width;
 						column = width - (-(position + 1)) % width;
 				}
 
