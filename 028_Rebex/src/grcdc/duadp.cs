@@ -495,6 +495,7 @@ namespace grcdc
             {
                 gssapiContext.Dispose();
                 gssapiContext = null;
+                gssapiComplete = false;
             }
         }
 
@@ -505,6 +506,8 @@ namespace grcdc
             if (!authIf.gjnjk(response.ozayp))
             {
                 session.aziyh(AuthLogLevel, cf.cu(27589), userName);
+                authIf.gsbdk();
+                keyboardInteractive = null;
                 HandleFail();
                 return true;
             }
