@@ -90,8 +90,16 @@ namespace grcdc
                 return false;
             }
             // The digit check does not check ranges, so an out-of-range month or day makes the
-            // DateTime constructor throw.
-            time = new DateTime(int.Parse(value.Substring(0, 4)), int.Parse(value.Substring(4, 2)), int.Parse(value.Substring(6, 2)), int.Parse(value.Substring(8, 2)), int.Parse(value.Substring(10, 2)), int.Parse(value.Substring(12, 2)), DateTimeKind.Utc);
+            // DateTime constructor throw, which is reported as a parse failure.
+            try
+            {
+                time = new DateTime(int.Parse(value.Substring(0, 4)), int.Parse(value.Substring(4, 2)), int.Parse(value.Substring(6, 2)), int.Parse(value.Substring(8, 2)), int.Parse(value.Substring(10, 2)), int.Parse(value.Substring(12, 2)), DateTimeKind.Utc);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                time = DateTime.MinValue;
+                return false;
+            }
             return true;
         }
         
