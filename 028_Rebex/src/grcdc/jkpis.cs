@@ -260,7 +260,16 @@ namespace grcdc
                     return false;
                 }
 
-                listener.pzmyq();
+                try
+                {
+                    listener.pzmyq();
+                }
+                catch (Exception)
+                {
+                    listener.Dispose();
+                    return false;
+                }
+
                 listeners.Add(key, listener);
             }
 
@@ -319,7 +328,6 @@ namespace grcdc
                 var originator = socket.RemoteEndPoint as IPEndPoint ?? new IPEndPoint(IPAddress.None, 0);
                 var flag = (uint) (session.uavys ? 1 : 0);
                 var request = new bziqf(cf.cu(24756), channelId, flag, address, port, originator);
-                session.vovua(request, null);
                 lock (pendingChannels)
                 {
                     // The socket waits here until a confirmation or a failure for this channel id
@@ -327,6 +335,7 @@ namespace grcdc
                     pendingChannels.Add(channelId, new Tuple<bziqf, Socket, int>(request, socket, slot));
                 }
 
+                session.vovua(request, null);
                 registered = true;
             }
             finally
@@ -334,7 +343,14 @@ namespace grcdc
                 // If sending or registering throws, the id is freed so it is not left reserved
                 // without an owner.
                 if (!registered)
+                {
+                    lock (pendingChannels)
+                    {
+                        pendingChannels.Remove(channelId);
+                    }
+
                     nesbu(channelId);
+                }
             }
         }
 
