@@ -28,7 +28,8 @@ namespace grcdc {
             var result = new System.Collections.Generic.List<sxnpx>();
             lock (syncRoot) {
                 foreach (var channel in channels.Values)
-                    result.Add(channel);
+                    if (channel != null)
+                        result.Add(channel);
             }
             return result.ToArray();
         }
@@ -82,10 +83,11 @@ namespace grcdc {
                     throw new SshException(true, hkrjb.oijno, xtexa.pygjj("Wrong channel id ({0}).", channelId));
 
                 // The channel is looked up before removal because a reserved id may still hold
-                // null. In that case the log call below would fail.
+                // null. In that case the log call below is skipped.
                 channels.Remove(channelId);
 
-                session.aziyh(scnxi.vflyragrmav, "Channel closed (id={0}).", channel.dtfph);
+                if (channel != null)
+                    session.aziyh(scnxi.vflyragrmav, "Channel closed (id={0}).", channel.dtfph);
             }
         }
 
