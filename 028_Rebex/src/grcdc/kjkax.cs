@@ -241,10 +241,9 @@ class kjkax : zvgra
 								pos++;
 						}
 
-						// The command name ends at the first space anywhere after pos, and only
-						// when there is no space at all at the first semicolon; so "a;b c" yields
-						// the name "a;b".
-						int p = line.IndexOf(' ',
+						// The command name ends at the first space or semicolon after pos, so
+						// "a;b c" yields the name "a".
+						int p = line.IndexOfAny(new char[] { ' ', ';' },
 								pos);
 
 						if (p < 0)
@@ -262,10 +261,10 @@ class kjkax : zvgra
 						bool in_quotes = false;
 
 						exp.Length = 0;
-						// Skips the one delimiter character; past the end of the line the argument
-						// text stays empty.
+						// Skips the one delimiter character; past the end of the line or after a
+						// semicolon the argument text stays empty.
 						pos = p + 1;
-						while (pos < line.Length)
+						while (p < line.Length && line[p] != ';' && pos < line.Length)
 						{
 								char c = line[pos];
 								pos++;
