@@ -570,7 +570,7 @@ namespace grcdc
 					{
 						mask = global::cf.cu(31984);
 					}
-					if (recursive)
+					if (recursive || contentsOnly)
 					{
 						iozbx list = fileSystem.iwlju(path, mask);
 						try
