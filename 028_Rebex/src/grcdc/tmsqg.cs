@@ -84,9 +84,11 @@ namespace grcdc {
 
 		void ICollection<T0>.CopyTo(T0[] array, int arrayIndex)
 		{
-			// Copies the stored values directly, without the kaaig conversion the enumerator
-			// applies.
-			users.Values.CopyTo(array, arrayIndex);
+			// Copies the stored values, converting any that is not already a T0 through kaaig as
+			// the enumerator does.
+			foreach (rspmx value in users.Values) {
+				array[arrayIndex++] = value == null ? null : (value as T0 ?? kaaig(value));
+			}
 		}
 
 		public int Count => users.Count;
