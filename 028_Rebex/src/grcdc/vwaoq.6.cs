@@ -64,10 +64,11 @@ namespace grcdc
         public async Task RemoveDirectoryAsync(string path)
         {
             var fullPath = this.ufnrm(this.xiijw, path);
-            // No return follows this reply, so removal is still attempted for this path.
+            // This path is refused and removal is not attempted.
             if (fullPath == cf.cu(30809))
             {
                 await this.aqrmt(cf.cu(9293)).ConfigureAwait(false);
+                return;
             }
 
             try
