@@ -112,15 +112,15 @@ namespace grcdc
 					string curveName = xqvby.zfktn(certificateKey.udytn());
 					// Only the three listed names add a flag; any other name leaves the flags
 					// unchanged.
-					if (curveName == "ssh-rsa")
+					if (curveName == "ecdsa-sha2-nistp256")
 					{
 						algorithms |= (Rebex.Net.SshHostKeyAlgorithm)16;
 					}
-					else if (curveName == "rsa-sha2-256")
+					else if (curveName == "ecdsa-sha2-nistp384")
 					{
 						algorithms |= (Rebex.Net.SshHostKeyAlgorithm)32;
 					}
-					else if (curveName == "rsa-sha2-512")
+					else if (curveName == "ecdsa-sha2-nistp521")
 					{
 						algorithms |= (Rebex.Net.SshHostKeyAlgorithm)64;
 					}
@@ -326,15 +326,15 @@ namespace grcdc
 				switch (algorithmName)
 				{
 				case "gss-group1-sha1-2SZtPtbpt9DD2Ei90jBh1Q==":
-					hashingAlgorithmId = HashingAlgorithmId.SHA1;
-					break;
 				case "gss-gex-sha1-toWM5Slw5Ew8Mqkay+al2g==":
 				case "gss-gex-sha1-TADoLseOjDFBZ6K+/ZX1aA==":
 				case "gss-gex-sha1-6Pu7/6HmlACOaoNUs9/K9w==":
+					hashingAlgorithmId = HashingAlgorithmId.SHA1;
+					break;
 				case "gss-group18-sha512-rrJq9PsBZyQhKmHmrd/yvw==":
+				case "gss-gex-sha256-hB10CO89sN8neihNK9gJyw==":
 					hashingAlgorithmId = HashingAlgorithmId.SHA256;
 					break;
-				case "gss-gex-sha256-hB10CO89sN8neihNK9gJyw==":
 				case "gss-gex-sha384-HHGShKgnkMVnd9BVymdRZw==":
 				case "gss-gex-sha512-JPUmapGVbyERM3+lZp7dWA==":
 				case "gss-gex-sha512-67Yg4jK9kYFR/dh4KrjW4w==":
@@ -407,6 +407,7 @@ namespace grcdc
 			serverOption = this.server.tirbt;
 			sessions = new Dictionary<int, csecb>();
 			parameters = new drwak();
+			groups = new slmkv();
 			handler = new SessionHandler(server, this);
 			modules = new Dictionary<string, ecipf>();
 		}
