@@ -545,6 +545,8 @@ public override void Close() {
 
 void MarkClosed() {
 	closed = true;
+	// Completes a waiting read with zero bytes so that its reader sees the end of the stream.
+	pendingRead.cmjfh(new byte[0], 0, 0);
 	base.Close();
 }
 
@@ -647,20 +649,23 @@ public void nscfk(byte[] buffer, int offset, int count, global::System.AsyncCall
 /// 10 bytes remaining, 25 offered, so 10 are copied and 10 returned.
 /// </summary>
 public int cmjfh(byte[] source, int sourceOffset, int count) {
+	int length;
+	global::System.AsyncCallback readCallback;
 	lock (syncRoot) {
 		if (!pending) return 0;
+		length = global::System.Math.Min(remaining, count);
+		global::System.Array.Copy(source, sourceOffset, buffer, offset, length);
+		offset += length;
+		remaining -= length;
+		transferred += length;
+		// A read completes on the first delivery even when fewer bytes than requested arrived, as the
+		// Stream contract allows for Read.
+		pending = false;
+		completedEvent.Set();
+		readCallback = callback;
 	}
-	int length = global::System.Math.Min(remaining, count);
-	global::System.Array.Copy(source, sourceOffset, buffer, offset, length);
-	offset += length;
-	remaining -= length;
-	transferred += length;
-	// A read completes on the first delivery even when fewer bytes than requested arrived, as the
-	// Stream contract allows for Read.
-	pending = false;
-	completedEvent.Set();
 	// The callback runs on the thread that delivered the data, after the wait handle is set.
-	if (callback != null) callback(this);
+	if (readCallback != null) readCallback(this);
 	return length;
 }
 
@@ -681,7 +686,7 @@ global::System.Threading.WaitHandle global::System.IAsyncResult.AsyncWaitHandle 
 
 bool global::System.IAsyncResult.CompletedSynchronously => false;
 
-bool global::System.IAsyncResult.IsCompleted => completed;
+bool global::System.IAsyncResult.IsCompleted => !pending;
 
 }
 
