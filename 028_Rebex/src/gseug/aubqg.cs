@@ -172,7 +172,7 @@ namespace gseug
                     switch (channelRequest.fbpbf)
                     {
                         case "direct-tcpip":
-                            AcceptChannel(channelRequest);
+                            ConnectForwardedChannel(channelRequest);
                             break;
                         case "forwarded-tcpip":
                             ConnectForwardedChannel(channelRequest);
@@ -221,8 +221,10 @@ namespace gseug
                         throw new SshException(true, fxuht.luoyy, "Unknown local channel in SSH_MSG_CHANNEL_OPEN_FAILURE.");
                     }
 
-                    // The socket stays in the entry after removal and is not closed on this path.
+                    // The socket is closed and the channel ID released on this path after the refusal is logged.
                     sessionContext.yxptg(qcpbk.ajjhq, "Client refused channel forwarded to [{0}] from [{1}]. Reason: [{2}].", new object[] { refused.Item2.RemoteEndPoint, refused.Item2.LocalEndPoint, failure.tbkwu() });
+                    refused.Item2.Close();
+                    sryda(failedChannel);
                     break;
                 case 93:    /* Channel messages */
                 case 94:
@@ -371,15 +373,15 @@ namespace gseug
                 // A non-IP remote endpoint is reported as IPAddress.None, port 0.
                 IPEndPoint from = (socket.RemoteEndPoint as IPEndPoint) ?? new IPEndPoint(IPAddress.None, 0);
                 uint indexer = sessionContext.tfyos ? 1u : 0u;
-                rbdcv request = new rbdcv("direct-tcpip", local, indexer, address, port, from);
-                sessionContext.rkwzw(request);
+                rbdcv request = new rbdcv("forwarded-tcpip", local, indexer, address, port, from);
 
-                // Added after the open request is sent, so a very quick confirmation can arrive
-                // before the entry exists and end the session as an unknown channel.
+                // Added before the open request is sent, so even a very quick confirmation finds
+                // the entry.
                 lock (pendingChannels)
                 {
                     pendingChannels.Add(local, new Tuple<rbdcv, Socket, int>(request, socket, slot));
                 }
+                sessionContext.rkwzw(request);
 
                 success = true;
             }
@@ -388,7 +390,13 @@ namespace gseug
                 // If sending or adding fails, the reserved channel ID is released; the socket and
                 // slot are not released here.
                 if (!success)
+                {
+                    lock (pendingChannels)
+                    {
+                        pendingChannels.Remove(local);
+                    }
                     sryda(local);
+                }
             }
         }
 
