@@ -275,9 +275,6 @@ namespace hpetd
 
       await ubbps();
 
-      if (!wdknx())
-        return false;
-
       if (!await uavyw())
         return false;
 
