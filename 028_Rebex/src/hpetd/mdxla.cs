@@ -189,12 +189,14 @@ namespace hpetd
 				switch (fact)
 				{
 					case fiqxx.uloow:
+						sb.Append(name).Append('=');
 						switch (item.qgnhr)
 						{
-							case ItemType.File: sb.Append("F"); break;
-							case ItemType.Directory: sb.Append("D"); break;
+							case ItemType.File: sb.Append("file"); break;
+							case ItemType.Directory: sb.Append("dir"); break;
 							default: sb.Append(""); break;
 						}
+						sb.Append(';');
 						break;
 					case fiqxx.fdbqw: ejxdy.lkjdj(sb, nuhrb.mxexn, name, item.iilrc.ToUniversalTime()); break;
 					case fiqxx.msnyj: ejxdy.lkjdj(sb, nuhrb.mxexn, name, item.bxqmq.ToUniversalTime()); break;
