@@ -239,9 +239,11 @@ namespace idwzl
 		{
 			this.version = version;
 			fileName = reader.xbnde();
-			// The long name is read for every version, although jnwso writes it only below version
-			// 4.
-			longName = reader.xbnde();
+			// The long name is read only below version 4, matching jnwso.
+			if (version < 4)
+			{
+				longName = reader.xbnde();
+			}
 			attributes = new khdbk(reader, version);
 		}
 
@@ -362,20 +364,20 @@ namespace idwzl
 			{
 				size = reader.ulxxb();
 			}
-			// The same flag bit selects numeric ids below version 4 and owner and group names from
-			// version 4 on; the writer uses xtmak.sjbxn for the names.
-			if ((flags & xtmak.jzpga) != 0)
+			// Numeric ids are selected by xtmak.jzpga below version 4, and owner and group names
+			// by xtmak.sjbxn from version 4 on, as in the writer.
+			if (this.version < 4)
 			{
-				if (this.version < 4)
+				if ((flags & xtmak.jzpga) != 0)
 				{
 					uid = (int) reader.tgshv();
 					gid = (int) reader.tgshv();
 				}
-				else
-				{
-					owner = reader.sehti();
-					group = reader.sehti();
-				}
+			}
+			else if ((flags & xtmak.sjbxn) != 0)
+			{
+				owner = reader.sehti();
+				group = reader.sehti();
 			}
 
 			if ((flags & xtmak.kodjt) != 0)
