@@ -368,7 +368,7 @@ namespace idwzl
                     type = avkbp.pcxis;
                     break;
                 case ItemType.Symlink:
-                    permissions = 24576u;
+                    permissions = 40960u;
                     permissions |= _userFileAttributes;
                     type = avkbp.zhzyy;
                     break;
@@ -456,7 +456,7 @@ namespace idwzl
             }
             if ((flags & sqoxa.vmifk) != 0)
             {
-                return eeazz.TruncateExisting;
+                return (flags & sqoxa.bybjl) != 0 ? eeazz.TruncateExisting : eeazz.OpenExisting;
             }
             if ((flags & sqoxa.bybjl) != 0)
             {
