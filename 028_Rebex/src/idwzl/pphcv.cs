@@ -832,6 +832,8 @@ namespace idwzl
 				case "ssh-rsa":
 					return this.host.FindKey(SshHostKeyAlgorithm.RSA, pphcv.HostKeyKind.Plain);
 				case "rsa-sha2-512":
+				case "ssh-rsa-sha384@ssh.com":
+				case "ssh-rsa-sha512@ssh.com":
 					return this.host.FindKey(SshHostKeyAlgorithm.RSA, pphcv.HostKeyKind.Plain);
 				case "rsa-sha2-256":
 				case "ssh-rsa-sha256@ssh.com":
