@@ -42,7 +42,7 @@ namespace idwzl
             
             filter = path.Substring(last_sep + 1);
             // With no separator in the path, last_sep is -1 and this Substring call throws.
-            path  = path.Substring(0, last_sep);
+            path  = path.Substring(0, last_sep == 0 ? 1 : last_sep);
 
             return path;
         }
@@ -506,6 +506,8 @@ namespace idwzl
                 
             if (item == null)
             {
+                if (force)
+                    return true;
                 message = "cannot remove `" + path + "': No such file or directory";
                 return false;
             }
