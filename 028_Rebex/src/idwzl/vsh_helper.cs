@@ -179,11 +179,11 @@ namespace idwzl
                     cmd_i++;
                 
                 
-                // The command name ends at the first space; ';' is only searched when the rest of
-                // the line has no space, so "pwd;ls" is read as one name.
+                // The command name ends at the first space or ';', whichever comes first.
                 int t_len = s_line.IndexOf(' ', cmd_i);
-                if (t_len < 0)
-                    t_len = s_line.IndexOf(';', cmd_i);
+                int t_semi = s_line.IndexOf(';', cmd_i);
+                if (t_len < 0 || (t_semi >= 0 && t_semi < t_len))
+                    t_len = t_semi;
                 if (t_len < 0)
                     t_len = s_line.Length;
                 
@@ -193,7 +193,7 @@ namespace idwzl
                 // parse params
                 bool quotes = false;
                 q_build.Length = 0;
-                cmd_i = t_len + 1;
+                cmd_i = (t_len < s_line.Length && s_line[t_len] == ';') ? t_len : t_len + 1;
 
                 while (cmd_i < s_line.Length)
                 {
