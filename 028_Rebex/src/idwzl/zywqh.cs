@@ -21,6 +21,10 @@ namespace idwzl
         /// </summary>
         private List<string> mItems;
         /// <summary>
+        /// Position in mItems of each entry of mArguments.
+        /// </summary>
+        private List<int> mArgumentItems;
+        /// <summary>
         /// Holds everything from the first unquoted '&gt;' or '|' to the end, with that character
         /// included; stays null when the line has none.
         /// </summary>
@@ -80,6 +84,7 @@ namespace idwzl
         private void AddArgument(string pValue)
         {
             mArguments.Add(pValue);
+            mArgumentItems.Add(mItems.Count);
             mItems.Add(pValue);
         }
 
@@ -110,6 +115,7 @@ namespace idwzl
             mArguments = new List<string>();
             mOptions = new List<string>();
             mItems = new List<string>();
+            mArgumentItems = new List<int>();
 
             var lState = ParserState.None;
             // Only a closing quote of the same kind ends the quoted section; the other kind is
@@ -349,14 +355,19 @@ namespace idwzl
                 // is stepped back so the next argument is not skipped.
                 if (lWords.Length == 1 && lWords[0] == "")
                 {
+                    mItems[mArgumentItems[i]] = null;
+                    mArgumentItems.RemoveAt(i);
                     mArguments.RemoveAt(i);
                     i--;
                 }
                 else
                 {
                     mArguments[i] = string.Join(" ", lWords);
+                    mItems[mArgumentItems[i]] = mArguments[i];
                 }
             }
+
+            mItems.RemoveAll(lItem => lItem == null);
         }
 
         private static bool IsVariableChar(char pChar)
