@@ -13,7 +13,8 @@ namespace iivul {
 			result = new System.Collections.Generic.List<kmmff>();
 			lock (syncRoot) {
 				foreach (kmmff channel in channels.Values) {
-					result.Add(channel);
+					if (channel != null)
+						result.Add(channel);
 				}
 			}
 			return result.ToArray();
@@ -48,7 +49,8 @@ namespace iivul {
 				if (!channels.TryGetValue(channelId, out channel))
 					throw new Rebex.Net.Protocols.Ssh.SshException(true, lubhk.etnly, nbeek.yhxje("Channel {0} does not exist.", channelId));
 				channels.Remove(channelId);
-				session.ynnpw(Rebex.LogLevel.Debug, "Shutting down channel {0}.", channel.zstbb);
+				if (channel != null)
+					session.ynnpw(Rebex.LogLevel.Debug, "Shutting down channel {0}.", channel.zstbb);
 			}
 		}
 		internal qdnin qfyxx(int channelId) {
@@ -234,6 +236,8 @@ namespace iivul {
 						if (pending == null)
 							throw new Rebex.Net.Protocols.Ssh.SshException(true, lubhk.etnly, "Unexpected SSH_MSG_CHANNEL_OPEN_FAILURE packet received.");
 						session.ynnpw(Rebex.LogLevel.Debug, "Incoming tunnel request from {0} to {1} rejected by the client: {2}", pending.hjaak.RemoteEndPoint, pending.hjaak.LocalEndPoint, openFailure.vaaol());
+						pending.hjaak.Close();
+						rdzrb(channelId);
 						break;
 					}
 				case jqirt.znnyg:
@@ -354,15 +358,18 @@ namespace iivul {
 				flags = session.mkvst ? (uint)1 : 0;
 				zlhvs openRequest;
 				openRequest = new zlhvs("forwarded-tcpip", channelId, flags, address, port, remoteEndPoint);
-				session.yeynd(openRequest, null);
 				lock (pendingConnections) {
 					// The socket and provider state are held until the client confirms or refuses
 					// the channel.
 					pendingConnections.Add(channelId, new kvwpf<zlhvs, System.Net.Sockets.Socket, int>(openRequest, socket, state));
 				}
+				session.yeynd(openRequest, null);
 				success = true;
 			} finally {
 				if (!success) {
+					lock (pendingConnections) {
+						pendingConnections.Remove(channelId);
+					}
 					rdzrb(channelId);
 				}
 			}
