@@ -434,6 +434,8 @@ namespace iivul
 
 		private bool HandleInfoResponse(xfegy response) {
 			if (!prompter.smgsz(response.czpme)) {
+				prompter.pzgpb();
+				prompter = null;
 				session.ynnpw(LogLevel.Info, "Response from '{0}' not accepted.", userName);
 				FailAttempt();
 				return true;
@@ -447,6 +449,8 @@ namespace iivul
 				return true;
 			}
 
+			prompter.pzgpb();
+			prompter = null;
 			remainingMethods.Remove(qkrfr);
 			if (result.xopph) {
 				session.ynnpw(LogLevel.Info, "Partially authenticated '{0}'.", userName);
