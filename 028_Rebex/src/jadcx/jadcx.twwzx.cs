@@ -110,7 +110,7 @@ namespace jadcx
 			akpub serverProposal;
 			switch (this.kind)
 			{
-			case wpcnx.yqqif:
+			case wpcnx.yhwhx:
 				this.clientVersion=p1;
 				this.serverVersion=p0;
 				clientProposal=p3;
