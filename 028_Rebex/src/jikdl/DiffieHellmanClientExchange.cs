@@ -920,7 +920,7 @@ namespace jikdl
 					{
 						ignoreGuessedPacket = false;
 					}
-					else if (keyExchange.eytxt(packetType, packet))
+					else if (!keyExchange.eytxt(packetType, packet))
 					{
 						CompleteKeyExchange();
 					}
