@@ -79,7 +79,7 @@ if (localOpen == true) {
 this.remoteChannelId = confirmation.llbwx;
 this.remoteWindow = confirmation.fvshr;
 this.channelId = open.qoeww;
-this.localWindow = confirmation.fvshr;
+this.localWindow = open.uewtg;
 // Clamps the peer's maximum packet size to between 256 and 32768 bytes, so a tiny or huge
 // advertised value never sets the chunk size used by Send. For example, 100 becomes 256 and 65536
 // becomes 32768.
