@@ -26,6 +26,7 @@ namespace jikdl
         private bool targetCreated;
         private readonly byte[] buffer;
         private int depth;
+        private readonly System.Collections.Generic.Stack<string> parentPaths = new System.Collections.Generic.Stack<string>();
         private readonly veecw arguments;
         private bool preserveTimes;
         private bool targetIsDirectory;
@@ -394,7 +395,9 @@ namespace jikdl
                         }
 
                         // Entering a directory deepens the working path. Each matching "E" goes
-                        // back up one level, so depth counts the unmatched "D" commands.
+                        // back to the folder its "D" came in, so depth counts the unmatched "D"
+                        // commands.
+                        parentPaths.Push(currentPath);
                         currentPath = path;
                         depth++;
                         SendStatus(0, null, null);
@@ -453,7 +456,7 @@ namespace jikdl
                             return false;
 
                         if (depth > 0)
-                            currentPath = pathHelper.qmidw(currentPath, "..");
+                            currentPath = parentPaths.Pop();
                         depth--;
                         return true;
                 }
