@@ -305,7 +305,7 @@ namespace jikdl
 				case ItemType.SymbolicLink:
 					// Symlinks and unknown types replace the permission bits entirely instead of
 					// adding to them.
-					permissions = 0x6000;
+					permissions = 0xA000;
 					fileType = ugymt.fpgud;
 					break;
 				default:
@@ -939,9 +939,9 @@ namespace jikdl
 								return;
 							}
 
-							// This rejects a rename when the OVERWRITE flag is set and the target
-							// already exists. A rename without the flag reaches vltkv unchecked.
-							if ((flags & SSH_FXP_RENAME_OVERWRITE) != 0 && serverFs.wwjrj(target) != null)
+							// This rejects a rename when the OVERWRITE flag is not set and the target
+							// already exists. A rename with the flag reaches vltkv unchecked.
+							if ((flags & SSH_FXP_RENAME_OVERWRITE) == 0 && serverFs.wwjrj(target) != null)
 							{
 								SendStatusFail(requestId, ngdli.jlpam, "Already exists.");
 								return;
