@@ -47,7 +47,7 @@ namespace jikdl
 				return path;
 			}
 			mask = path.Substring(startIndex + 1);
-			path = path.Substring(0, startIndex);
+			path = path.Substring(0, startIndex == 0 ? 1 : startIndex);
 			return path;
 		}
 
