@@ -534,6 +534,7 @@ namespace jikdl
 									continue;
 								break;
 
+							case ghaid.bexvy:
 							case ghaid.hrdim:
 								if (actual_type < npbov.neggl)
 									break;
@@ -575,7 +576,6 @@ namespace jikdl
 						transport.ngcfg(sendData, 0, left);
 
 						bytesTransferred += bufsize;
-						i_on_sending?.Invoke();
 
 						this.lastActivity = start;
 
@@ -676,8 +676,8 @@ namespace jikdl
 
 			try
 			{
-				SendVersion();
 				channelState = ghaid.bexvy;
+				SendVersion();
 				timer.Change(TimerPeriod, TimerPeriod);
 				Receive(1);
 			}
