@@ -196,11 +196,10 @@ namespace jtxij
 			{
 				return;
 			}
-			// Stop first, then unregister through Dispose(false); with disposing false the base
-			// Dispose(bool) does not unregister, so an override must handle that case if it must
-			// happen.
+			// Stop first, then unregister through Dispose(true); with disposing true the base
+			// Dispose(bool) unregisters from the server.
 			await DisposeAsyncCore().ConfigureAwait(false);
-			Dispose(false);
+			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
 		protected virtual async System.Threading.Tasks.ValueTask DisposeAsyncCore()
@@ -561,9 +560,12 @@ namespace jtxij
 		}
 		void ICollection<TUser>.CopyTo(TUser[] array, int arrayIndex)
 		{
-			// The cast requires the caller's array to also be a yptjq array; with a TUser array it
-			// works because array covariance allows the cast.
-			users.Values.CopyTo(((yptjq[])array), arrayIndex);
+			// Each stored user is wrapped as the enumerator does, so the array holds only TUser
+			// objects.
+			foreach (TUser user in this)
+			{
+				array[arrayIndex++] = user;
+			}
 		}
 		public int Count
 		{
