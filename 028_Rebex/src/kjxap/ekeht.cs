@@ -33,7 +33,10 @@ namespace kjxap
             {
                 foreach (jumdi channel in channels.Values)
                 {
-                    list.Add(channel);
+                    if (channel != null)
+                    {
+                        list.Add(channel);
+                    }
                 }
             }
             return list.ToArray();
