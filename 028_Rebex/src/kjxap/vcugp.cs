@@ -156,9 +156,11 @@ namespace kjxap
                     {
                         throw new SshException(true, zqqad.xbncm, "Unexpected SSH_MSG_CHANNEL_OPEN_FAILURE packet received.");
                     }
-                    // Only the log line is written here; the reserved channel id and the accepted
-                    // socket are not touched.
+                    // The refusal is logged, then the accepted socket is closed and the reserved
+                    // channel id released.
                     session.olqaz(Rebex.LogLevel.Debug, "Incoming tunnel request from {0} to {1} rejected by the client: {2}", pendingFailed.Item2.RemoteEndPoint, pendingFailed.Item2.LocalEndPoint, openFailure.tmgyl());
+                    pendingFailed.Item2.Close();
+                    lbrxd(failedChannel);
                     return;
                 case ygmcl.bfhmk:
                     throw new SshException(true, zqqad.xbncm, "Unexpected SSH_MSG_REQUEST_SUCCESS packet received.");
@@ -324,21 +326,25 @@ namespace kjxap
                 System.UInt32 flag;
                 flag = session.fzfsf ? 1u : 0u;
                 var request = new pdath("forwarded-tcpip", channelId, flag, address, port, origin);
-                session.ggzah(request, null);
-                // The entry is added only after the open is sent; a confirmation that arrives in
-                // between finds no entry and ends the connection.
+                // The entry is added before the open is sent, so a confirmation that arrives at
+                // once always finds it.
                 lock (pendingForwards)
                 {
                     pendingForwards.Add(channelId, new System.Tuple<pdath, Socket, System.Int32>(request, socket, token));
                 }
+                session.ggzah(request, null);
                 success = true;
             }
             finally
             {
-                // If sending the open or registering it throws, the reserved id is released so it
-                // does not leak.
+                // If sending the open or registering it throws, the entry is dropped and the
+                // reserved id is released so it does not leak.
                 if (!success)
                 {
+                    lock (pendingForwards)
+                    {
+                        pendingForwards.Remove(channelId);
+                    }
                     lbrxd(channelId);
                 }
             }
