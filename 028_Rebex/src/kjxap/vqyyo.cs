@@ -261,6 +261,7 @@ namespace kjxap {
                     }
 
                     ObjectIdentifier mechanism;
+                    this.sspiComplete = false;
                     this.sspi = this.authenticator.fyknw(request.tfhdd, out mechanism);
                     if (this.sspi == null) {
                         break;
@@ -505,10 +506,11 @@ namespace kjxap {
         private bool ProcessInfoResponse(khisz message) {
           
             // A rejected response counts as one failed attempt and sends a failure. The prompt
-            // object stays in place, so a later keyboard-interactive request is still treated as
-            // already pending.
+            // object is dropped, so a later keyboard-interactive request starts new prompts.
             if (!interactive.dimfl(message.okqwv)) {
                 session.olqaz(LogLevel.Info, "Response from '{0}' not accepted.", userName);
+                interactive.iqzge();
+                interactive = null;
                 FailAttempt();
                 return true;
             }
