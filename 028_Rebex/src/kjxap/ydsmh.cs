@@ -600,6 +600,7 @@ namespace kjxap {
 								continue;
 							}
 							break;
+						case zrtai.swznr:
 						case zrtai.tvjdx:
 							if (code >= ygmcl.iabae) {
 								throw new SshException(false, zqqad.bgtik, "Cannot send high-level protocol packet over unsecure channel.");
@@ -850,6 +851,9 @@ namespace kjxap {
 				}
 			}
 			if (!found) {
+				if (receiveBuffer.gtyck > alrhq) {
+					throw new SshException(true, zqqad.xbncm, "Invalid welcome message.");
+				}
 				ReceiveAtLeast(receiveBuffer.gtyck + 1);
 				return;
 			}
@@ -921,8 +925,8 @@ namespace kjxap {
 				}
 			}
 			try {
-				SendLocalVersion();
 				state = zrtai.swznr;
+				SendLocalVersion();
 				timer.Change(TimerPeriod, TimerPeriod);
 				ReceiveAtLeast(1);
 			} catch (Exception ex) {
