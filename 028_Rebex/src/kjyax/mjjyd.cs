@@ -876,6 +876,7 @@ namespace kjyax {
 					// listening connection, which the thrown message reports.
 					if (!zlabk.xrxrc(binding))
 						throw new InvalidOperationException("Can not remove last listening connection.");
+					wcoiy.Remove(binding.hwtub);
 
 					// lets see whether we were the last server on this endpoint
 					if (!server.fxjfe) {
