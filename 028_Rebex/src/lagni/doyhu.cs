@@ -250,6 +250,10 @@ namespace lagni
 					// This blocks on each session's dispose and then on its run task, one session
 					// at a time. An exception stops the loop, and the sessions after it are not
 					// waited on.
+					if (entry.Value.tattg == null)
+					{
+						continue;
+					}
 					ltlue.urcox(ltlue.dxmry(entry.Value.tattg.DisposeAsync()));
 					ltlue.urcox(entry.Value.wvvlt);
 				}
@@ -282,6 +286,10 @@ namespace lagni
 				{
 					KeyValuePair<int, ygbyo> entry = entries[i];
 					Rebex.Net.Servers.ServerSession session = entry.Value.tattg;
+					if (session == null)
+					{
+						continue;
+					}
 					tasks.Add(entry.Value.wvvlt);
 					tasks.Add(ltlue.dxmry(session.DisposeAsync()));
 				}
@@ -399,12 +407,12 @@ namespace lagni
 				return;
 			}
 			// The session task starts before the real entry is stored, so it may finish and remove
-			// the id first; this store would then put the entry back.
+			// the id first; the store below then finds no placeholder and leaves it out.
 			Task sessionTask = this.RunSessionAsync(connection, serverSession, sessionId, remoteEndPoint);
 			ygbyo entry = new ygbyo(serverSession, sessionTask);
 			// The placeholder reserved above is replaced only after the session task exists. Until
 			// then enumeration and shutdown see a null session and must tolerate it.
-			this.sessions[sessionId] = entry;
+			this.sessions.TryUpdate(sessionId, entry, default(ygbyo));
 		}
 
 		private async Task RunSessionAsync(coqri connection, Rebex.Net.Servers.ServerSession serverSession, int sessionId, System.Net.EndPoint remoteEndPoint)
@@ -860,6 +868,8 @@ namespace lagni
 					case "rsa-sha2-512":
 					case "rsa-sha2-256":
 					case "ssh-rsa-sha256@ssh.com":
+					case "ssh-rsa-sha384@ssh.com":
+					case "ssh-rsa-sha512@ssh.com":
 					case "ssh-rsa":
 						return this.owner.FindPrivateKey(SshHostKeyAlgorithm.RSA, KeyKind.Plain);
 					case "ssh-dss":
