@@ -636,7 +636,7 @@ namespace lagni
 				case Rebex.IO.ItemType.SymbolicLink:
 					// Symbolic links and unknown items use plain assignment, so the read-only bit
 					// set above is discarded.
-					fn = 0x6000;
+					fn = 0xA000;
 					fn |= hoqfq;
 					fo = xrmbb.oodmj;
 					break;
