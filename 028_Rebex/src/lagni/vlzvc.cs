@@ -239,9 +239,9 @@ namespace lagni
 		{
 			get
 			{
-				// This is a size estimate with a fixed 48 for the attributes. It needs the
-				// attributes to be set, which the constructor taking only a version does not do.
-				var typb = this.hhynm.Length + this.hexls.jbdsi;
+				// This is a size estimate with a fixed 48 for the attributes. The same 48 is
+				// used when no attributes are set.
+				var typb = this.hhynm.Length + (this.hexls != null ? this.hexls.jbdsi : 48);
 				if (this.qugcd < 4)
 				{
 					typb += this.joewf.Length;
@@ -269,8 +269,8 @@ namespace lagni
 		{
 			this.qugcd = version;
 			this.hhynm = aaa.vfwfd();
-			// Both strings are always read, whatever the version, before the attributes.
-			this.joewf = aaa.vfwfd();
+			// The second string is only read below version 4, before the attributes.
+			if (this.qugcd < 4) this.joewf = aaa.vfwfd();
 			this.hexls = new psqmi(aaa, version);
 		}
 	}
@@ -412,9 +412,9 @@ namespace lagni
 			{
 				this.yhpbp = (long)aaa.toqmo();
 			}
-			// One flag selects numeric ids below version 4 and owner and group strings from
-			// version 4 on.
-			if ((this.fszki & mxtxi.cagke) != 0)
+			// One flag selects numeric ids below version 4 and another selects owner and group
+			// strings from version 4 on.
+			if ((this.fszki & (this.rqkup < 4 ? mxtxi.cagke : mxtxi.cxmga)) != 0)
 			{
 				if (this.rqkup < 4)
 				{
