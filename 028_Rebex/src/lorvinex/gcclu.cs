@@ -149,6 +149,10 @@ namespace lorvinex
 
 		private mguxl connectionService;
 
+		private Exception closeError;
+
+		private bool released;
+
 		private int keyExchangeTick;
 
 		private int lastActivityTick;
@@ -531,6 +535,7 @@ namespace lorvinex
 
 								break;
 
+							case ConnectionState.ReceivingIdentification:
 							case ConnectionState.Negotiating:
 								// Before the first key exchange completes, only transport and
 								// key-exchange messages (below 50) may be sent.
@@ -588,11 +593,6 @@ namespace lorvinex
 						int packetSize = this.sendCipher.oiyzv(this.sendBuffer.vpfmp(), length, this.sendPacketBuffer);
 						this.connection.xdboo(this.sendPacketBuffer, 0, packetSize);
 						this.bytesSinceKeyExchange += (long) length;
-						if (sent != null)
-						{
-							sent();
-						}
-
 						this.lastActivityTick = tickCount;
 						// After the disconnect message, the send side of the socket is shut down
 						// so that nothing can follow it.
@@ -966,8 +966,8 @@ namespace lorvinex
 
 			try
 			{
-				this.SendIdentification();
 				this.state = ConnectionState.ReceivingIdentification;
+				this.SendIdentification();
 				// The timer was created stopped and is started only now, so identification timing
 				// begins once our identification has been sent.
 				this.timer.Change(TimerInterval, TimerInterval);
@@ -1368,7 +1368,7 @@ namespace lorvinex
 				});
 			}
 
-			if (this.kind == usrde.lboxb && this.authentication == null)
+			if (this.kind != usrde.lboxb && this.authentication == null)
 			{
 				this.authentication = this.qocop();
 				this.authentication.ppsbl();
@@ -1544,7 +1544,7 @@ namespace lorvinex
 
 		public void Dispose()
 		{
-			this.ReleaseConnection(null);
+			this.ReleaseConnection(this.closeError);
 		}
 
 		/// <summary>
@@ -1604,6 +1604,7 @@ namespace lorvinex
 			try
 			{
 				lgobs protocolError = error as lgobs;
+				this.closeError = error;
 
 				try
 				{
@@ -1640,6 +1641,12 @@ namespace lorvinex
 			{
 				lock (this.syncRoot)
 				{
+					if (this.released)
+					{
+						return;
+					}
+
+					this.released = true;
 					this.status = lrhha.tfvjf;
 					this.state = ConnectionState.Closed;
 					this.connection.ykzjq();
