@@ -92,7 +92,11 @@ namespace lwble {
 		/// The one-dimensional <see cref="T:System.Array" /> that is the destination of the elements copied from <see cref="T:lwble.xgndk`1" />. The <see cref="T:System.Array" /> must have zero-based indexing.
 		/// </param>
 		/// <param name="arrayIndex">The zero-based index in <paramref name="array" /> at which copying begins.</param>
-		void ICollection<T>.CopyTo(T[] array, int arrayIndex) => users.Values.CopyTo(array, arrayIndex);
+		void ICollection<T>.CopyTo(T[] array, int arrayIndex) {
+			List<T> wrapped = new List<T>(users.Count);
+			foreach (tjqxw user in users.Values) wrapped.Add(user as T ?? (user is null ? null : xjcus(user)));
+			wrapped.CopyTo(array, arrayIndex);
+		}
 
 		/// <summary>Gets the number of users contained in the <see cref="T:lwble.xgndk`1" />.</summary>
 		public int Count => users.Count;
