@@ -12,6 +12,7 @@ namespace oflwg
     internal abstract class avyoo : mvgvm, duvre
     {
         readonly Encoding encoding;
+        readonly Decoder decoder;
         readonly wuaxq request;
         readonly dzbkh owner;
         readonly ydncs channel;
@@ -124,6 +125,7 @@ namespace oflwg
             channel = request.cblwc;
             owner = request.iioep;
             encoding = request.iioep.lkbuc();
+            decoder = encoding.GetDecoder();
             finished = new ManualResetEvent(false);
         }
         /// <summary>
@@ -410,7 +412,7 @@ namespace oflwg
                 }
                 buffer[0] = (byte)value;
             }
-            while (this.encoding.GetChars(buffer, 0, 1, chars, 0) == 0);
+            while (this.decoder.GetChars(buffer, 0, 1, chars, 0) == 0);
             return chars[0];
         }
         /// <summary>
@@ -446,7 +448,10 @@ namespace oflwg
                     }
                     else
                     {
-                        return this.line.ToString();
+                        text = this.line.ToString();
+                        this.line.Length = 0;
+                        this.cursor = 0;
+                        return text;
                     }
                 }
                 ch = input.Value;
@@ -609,7 +614,7 @@ namespace oflwg
                                                             // one blank to clear the last cell, then restores
                                                             // the cursor.
                                                             this.terminal.hfuwv();
-                                                            this.immwx(text.Substring(this.cursor) + ' ');
+                                                            this.immwx((maskInput ? "".PadLeft(text.Length - this.cursor, '*') : text.Substring(this.cursor)) + ' ');
                                                             this.terminal.tqtog();
                                                         }
                                                         break;
@@ -647,6 +652,8 @@ namespace oflwg
                                 continue;
                             }
                         }
+                        bool escaped = this.escapeReceived;
+                        this.escapeReceived = false;
                         switch (ch)
                         {
                             case '\n':
@@ -662,7 +669,7 @@ namespace oflwg
                                     text = this.line.ToString().TrimEnd();
                                     this.line.Length = 0;
                                     this.cursor = 0;
-                                    if (text.Length > 0)
+                                    if (text.Length > 0 && !maskInput)
                                     {
                                         this.AddToHistory(text);
                                     }
@@ -690,7 +697,7 @@ namespace oflwg
                                             text = this.line.ToString();
                                             this.terminal.dyoya(1);
                                             this.terminal.hfuwv();
-                                            this.immwx(text.Substring(this.cursor) + ' ');
+                                            this.immwx((maskInput ? "".PadLeft(text.Length - this.cursor, '*') : text.Substring(this.cursor)) + ' ');
                                             this.terminal.tqtog();
                                         }
                                     }
@@ -699,9 +706,8 @@ namespace oflwg
                             default:
                                 {
                                     //capture beginning of <CSI> sequence
-                                    if (ch == '[' && this.escapeReceived)
+                                    if (ch == '[' && escaped)
                                     {
-                                        this.escapeReceived = false;
                                         this.inCsiSequence = true;
                                     }
                                     //1B == ESC; possiblly begin of <CSI> sequence from windows terminal
