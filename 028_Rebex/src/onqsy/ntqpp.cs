@@ -624,6 +624,7 @@ namespace onqsy
 								}
 								break;
 
+							case ntqpp.gxsmd.errav:
 							case ntqpp.gxsmd.mgjer:
 								// Before the first key exchange completes, only transport and
 								// key-exchange messages (numbers below 50) may go out.
@@ -673,7 +674,6 @@ namespace onqsy
 							encrypted
 						);
 						this.bytesSinceRekey += length;
-						onSent?.Invoke();
 						this.lastActivityTicks = started;
 						// After a disconnect message is written, the send side is shut down so
 						// that nothing can follow it on the wire.
@@ -1030,8 +1030,8 @@ namespace onqsy
 			}
 			try
 			{
-				this.SendVersion();
 				this.state = gxsmd.errav;
+				this.SendVersion();
 				this.timer.Change(
 					TimerPeriod,
 					TimerPeriod
@@ -1383,7 +1383,7 @@ namespace onqsy
 			}
 			this.ruhfc(wrbhi.Info, b.q(1197));
 			// A missing session means this was the initial exchange, so the event fires and
-			// server-side authentication is prepared. After a rekey the session simply resumes.
+			// client-side authentication is prepared. After a rekey the session simply resumes.
 			if (this.session == null)
 			{
 				this.sessionState = tippq.kuhrh;
@@ -1395,7 +1395,7 @@ namespace onqsy
 				{
 					this.afajz(wrbhi.Error, b.q(1364), failure);
 				}
-				if (this.kind == odnzn.aitpg && this.authentication == null)
+				if (this.kind != odnzn.aitpg && this.authentication == null)
 				{
 					this.authentication = this.weysk();
 					this.authentication.jycvg();
