@@ -838,6 +838,8 @@ namespace pzply
 						throw new InvalidOperationException(b.q(239));
 					}
 
+					this.bindings.Remove(entry.ivfgb);
+
 					// The module still serves other bindings, so its listener stays open.
 					if (module.nwwec)
 					{
