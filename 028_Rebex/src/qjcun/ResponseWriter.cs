@@ -118,11 +118,11 @@ namespace qjcun
 
 		private int EncodeLine(string line, int usedBytes = 0)
 		{
-			int num = Encoding.GetBytes(line, 0, line.Length, _buffer.Array, usedBytes);
-			// EncodeLine writes at offset usedBytes of the backing array, and the terminator goes
+			int num = Encoding.GetBytes(line, 0, line.Length, _buffer.Array, _buffer.Offset + usedBytes);
+			// EncodeLine writes at offset usedBytes of the segment, and the terminator goes
 			// right after the encoded text.
-			_buffer.Array[usedBytes + num] = 13;
-			_buffer.Array[usedBytes + num + 1] = 10;
+			_buffer.Array[_buffer.Offset + usedBytes + num] = 13;
+			_buffer.Array[_buffer.Offset + usedBytes + num + 1] = 10;
 			return num + 2;
 		}
 
