@@ -140,6 +140,7 @@ namespace qjcun
 					await sbeyw.xoyho(bt.cj(22294)).ConfigureAwait(false);
 					return;
 				}
+				whzww = new Socket(zcchi.iesjd.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 			}
 			else if (protocol == bt.cj(7647))
 			{
@@ -148,6 +149,7 @@ namespace qjcun
 					await sbeyw.xoyho(bt.cj(20730)).ConfigureAwait(false);
 					return;
 				}
+				whzww = new Socket(zcchi.iesjd.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 			}
 			else if (protocol == "")
 			{
