@@ -439,6 +439,7 @@ namespace qjcun
                                     continue;
                                 break;
 
+                            case khtcc.qdvmn:
                             case khtcc.cdfvh:
                                 // Before the first new keys, only transport and key exchange
                                 // messages (numbers below 50) may be sent.
@@ -730,6 +731,8 @@ namespace qjcun
 
             if (!found)
             {
+                if (this.receiveBuffer.etcjw > 128 * 1024)
+                    throw new SshException(true, qrwnk.eqfqo, bt.cj(564));
                 // Until a line feed arrives, at least one more byte than is buffered is requested.
                 this.BeginReceive(this.receiveBuffer.etcjw + 1);
                 return;
@@ -820,8 +823,8 @@ namespace qjcun
 
             try
             {
-                this.SendVersion();
                 this.state = khtcc.qdvmn;
+                this.SendVersion();
 
                 // The timer is armed only after the version line has been sent. It starts at 20 s
                 // and repeats every 20 s.
