@@ -223,7 +223,7 @@ namespace qjcun
                serverType,
                session.iokyt,
                bt.cj(13924),
-               new object[] { user.iapew });
+               new object[] { user != null ? (object)user.iapew : userName });
             }
 
             // A non-null user is still discarded when failed is set.
