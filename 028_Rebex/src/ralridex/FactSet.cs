@@ -86,8 +86,8 @@ namespace ralridex
         }
 
         /// <summary>
-        /// Every fact in All is listed whatever the mask holds; the mask only decides whether a
-        /// space follows the prefix.
+        /// Only the facts in All that the mask holds are listed, in All's order; an empty mask
+        /// also means no space follows the prefix.
         /// </summary>
         public static string FormatOptions(xnkgv facts)
         {
@@ -97,6 +97,8 @@ namespace ralridex
 
             foreach (xnkgv useMask in All)
             {
+                if (!Includes(facts, useMask))
+                    continue;
                 sb.Append(useMask.GetName());
                 sb.Append(';');
             }
