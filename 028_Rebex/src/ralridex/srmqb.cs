@@ -181,7 +181,7 @@ namespace ralridex
 		{
 			if (tcsyx.ftsfg(this.efmhz.pugsf) && this.efmhz.pugsf.Result.fzogq != null)
 			{
-				return this.qcsvg("TVFS is enabled, using public handle specific to {1}{0}", tcsyx.ffloe(this.efmhz.gcfzr));
+				return this.qcsvg("TVFS is enabled, using public handle specific to {0}", tcsyx.ffloe(this.efmhz.gcfzr));
 			}
 			return this.qcsvg("Server claims that it does not support the TVFS; 2Do not use:{0}", tcsyx.ffloe(this.efmhz.gcfzr));
 		}
