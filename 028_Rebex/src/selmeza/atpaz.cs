@@ -30,13 +30,13 @@ namespace selmeza {
         private const string MfaOptionsOption = "MfaOptions";
 
 
-        public atpaz(string userName, string password) : this(userName, password, null, null, nfxss.kmemr) {
+        public atpaz(string userName, string password) : this(userName, password, (string)null, null, nfxss.kmemr) {
         }
         public atpaz(string userName, string password, string virtualRootPath) : this(userName, password, virtualRootPath, null, nfxss.kmemr) {
         }
         public atpaz(string userName, string password, pexam provider, string virtualRootPath) : this(userName, password, provider, virtualRootPath, null, nfxss.kmemr) {
         }
-        public atpaz(string userName, string password, nfxss shellType) : this(userName, password, null, null, shellType) {
+        public atpaz(string userName, string password, nfxss shellType) : this(userName, password, (string)null, null, shellType) {
         }
         public atpaz(string userName, string password, string virtualRootPath, nfxss shellType) : this(userName, password, virtualRootPath, null, shellType) {
         }
@@ -50,11 +50,11 @@ namespace selmeza {
         }
 
         /// <summary>
-        /// All public constructors end here. Without a virtual root the initial path stays null,
+        /// All public constructors end here. Without a virtual root or a provider the initial path stays null,
         /// and tbpge then falls back to the same default that is used for an empty initial path.
         /// </summary>
         internal atpaz(string userName, string password, pexam provider, string virtualRootPath, string initialVirtualPath, nfxss shellType) : base(userName, password) {
-            if (virtualRootPath != null) {
+            if (virtualRootPath != null || provider != null) {
                 this.guzyz(provider, virtualRootPath);
                 // An empty or null initial path becomes the default, and every b.q(11442) in it is
                 // replaced by b.q(11404) so later prefix checks see one separator form.
