@@ -135,9 +135,9 @@ namespace sftpfls {
         internal FileServerUser(string userName, string password, IFileSystemProvider provider, string virtualRootPath
                 , string initialVirtualPath, ShellType shellType)
             : base(userName, password) {
-            // The start folder is only set up when a virtual root is given; without a root,
-            // initialVirtualPath stays null and GetInitialVirtualPath falls back to "/".
-            if (virtualRootPath is not null) {
+            // The start folder is only set up when a virtual root or a provider is given; without
+            // either, initialVirtualPath stays null and GetInitialVirtualPath falls back to "/".
+            if (virtualRootPath is not null || provider is not null) {
                 SetFileSystemAttributes(provider, virtualRootPath);
 
                 // Backslashes become forward slashes, so "sub\\dir" is stored as "sub/dir" and
