@@ -105,8 +105,7 @@ namespace swhhl
 
 		/// <summary>
 		/// Expects at least 14 leading digits in the form yyyyMMddHHmmss, read as UTC; any
-		/// characters after them are ignored. Out-of-range fields such as month 13 make the
-		/// DateTime constructor throw rather than return false.
+		/// characters after them are ignored. Out-of-range fields such as month 13 return false.
 		/// </summary>
 		public static bool TryParseTimestamp(string value, out DateTime time)
 		{
@@ -119,7 +118,15 @@ namespace swhhl
 			{
 				return false;
 			}
-			time = new DateTime(int.Parse(value.Substring(0, 4)), int.Parse(value.Substring(4, 2)), int.Parse(value.Substring(6, 2)), int.Parse(value.Substring(8, 2)), int.Parse(value.Substring(10, 2)), int.Parse(value.Substring(12, 2)), DateTimeKind.Utc);
+			try
+			{
+				time = new DateTime(int.Parse(value.Substring(0, 4)), int.Parse(value.Substring(4, 2)), int.Parse(value.Substring(6, 2)), int.Parse(value.Substring(8, 2)), int.Parse(value.Substring(10, 2)), int.Parse(value.Substring(12, 2)), DateTimeKind.Utc);
+			}
+			catch (ArgumentOutOfRangeException)
+			{
+				time = DateTime.MinValue;
+				return false;
+			}
 			return true;
 		}
 
