@@ -355,6 +355,7 @@ case rrldm.uzgjl:
 if (this.holdDuringKeyExchange && this.keyExchange != null && (int)messageType >= 50)
 continue;
 break;
+case rrldm.hhxya:
 case rrldm.unhze:
 // Before the first key exchange completes, only transport and key-exchange messages may be sent.
 if ((int)messageType >= 50)
@@ -640,6 +641,8 @@ break;
 }
 if (!found)
 {
+if (this.receiveBuffer.cmquj > 128 * 1024)
+throw new SshException(true, dvgje.lifai, global::b.q(680));
 this.BeginReceive(this.receiveBuffer.cmquj + 1);
 return;
 }
@@ -710,8 +713,8 @@ throw new InvalidOperationException(global::b.q(816));
 }
 try
 {
-this.SendIdentification();
 this.state = rrldm.hhxya;
+this.SendIdentification();
 this.timer.Change(TimerPeriod, TimerPeriod);
 this.BeginReceive(1);
 }
