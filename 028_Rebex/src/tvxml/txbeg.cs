@@ -364,6 +364,10 @@ namespace tvxml
                 {
                     // Each disposal and session task is handed off without waiting, so one slow
                     // session cannot delay closing the others.
+                    if (pair.Value.cxxqt == null)
+                    {
+                        continue;
+                    }
                     grbml.rwfwv(pair.Value.cxxqt.DisposeAsync().AsTask());
                     grbml.rwfwv(pair.Value.oclrk);
                 }
@@ -397,6 +401,10 @@ namespace tvxml
                     foreach (KeyValuePair<int, oftco> pair in activeSessions)
                     {
                         aeljp session = pair.Value.cxxqt;
+                        if (session == null)
+                        {
+                            continue;
+                        }
                         tasks.Add(pair.Value.oclrk);
                         tasks.Add(session.DisposeAsync().AsTask());
                     }
