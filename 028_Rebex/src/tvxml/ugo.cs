@@ -959,11 +959,10 @@ namespace tvxml
 		}
 		internal SessionEndedEventArgs(aeljp session)
 		{
-			// Client gets the session member the authentication event uses for the local endpoint,
-			// and server gets the remote one; that order is the opposite of
-			// AuthenticationEventArgs.
-			this.clientEndPoint = session.wnfxw;
-			this.serverEndPoint = session.tvcqt;
+			// Client gets the session's remote endpoint and server gets the local one, in the same
+			// order as AuthenticationEventArgs.
+			this.clientEndPoint = session.tvcqt;
+			this.serverEndPoint = session.wnfxw;
 			this.session = session;
 		}
 	}
@@ -1167,7 +1166,7 @@ namespace tvxml
 			, bool isClosed)
 		{
 			this.session = session;
-			// Endpoint order here matches AuthenticationEventArgs, unlike SessionEndedEventArgs.
+			// Endpoint order here matches AuthenticationEventArgs and SessionEndedEventArgs.
 			this.clientEndPoint = session.tvcqt;
 			this.serverEndPoint = session.wnfxw;
 			this.IsClosed = isClosed;
@@ -1264,7 +1263,7 @@ namespace tvxml
 		/// </summary>
 		public string CurrentDirectory
 		{
-			get { return context.kmrqg; }
+			get { return context == null ? null : context.kmrqg; }
 		}
 		/// <summary>
 		/// Gets or sets a callback function which will be 
