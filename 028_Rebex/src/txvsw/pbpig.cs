@@ -51,13 +51,13 @@ namespace txvsw
                         case FtpState.Running:
                             if (command.bwyvi && !this.ulrvx.ysoug)
                             {
-                                await this.upvhq("150 File status okay; about to open in ASCII mode.\r\n").ConfigureAwait(false);
+                                await this.upvhq("530 Not logged in.").ConfigureAwait(false);
                                 continue;
                             }
                             break;
                         case FtpState.WaitingForPassword:
                             {
-                                if (command.mfxut != "anonymous")
+                                if (command.mfxut != "PASS")
                                 {
                                     try
                                     {
