@@ -118,7 +118,7 @@ namespace uvsbr
 				}
 
 				this.fileServer.zawao(yuenz.Info, this.serverType, client.rionn,
-					"Channel {0} failed: {1}", new object[] { name });
+					"Channel {0} failed: {1}", new object[] { name, error });
 			}
 			else
 			{
