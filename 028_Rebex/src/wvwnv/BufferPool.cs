@@ -33,6 +33,7 @@ namespace wvwnv
                 if (pool.Count > 0)
                 {
                     buffer = pool.Pop();
+                    ((PooledBuffer)buffer).returned = false;
                 }
                 else
                 {
@@ -59,6 +60,11 @@ namespace wvwnv
             try
             {
                 System.Threading.Monitor.Enter(lockObject = pool, ref lockTaken);
+                if (buffer.returned)
+                {
+                    return;
+                }
+                buffer.returned = true;
                 if (pool.Count < maxPooledBuffers)
                 {
                     pool.Push(buffer);
@@ -79,6 +85,7 @@ namespace wvwnv
         private class PooledBuffer : eqbcw
         {
             private readonly BufferPool owner;
+            internal bool returned;
             /// <summary>
             /// Dispose does not free anything; it hands the buffer back to its owning pool.
             /// </summary>
