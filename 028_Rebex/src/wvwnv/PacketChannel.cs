@@ -244,7 +244,7 @@ namespace wvwnv
                         {
                             // Grows the buffer, with 16384 bytes of spare room, when the incoming
                             // fragment does not fit after the bytes already received.
-                            if (receiveBuffer.cawme - receivedLength < length)
+                            if (receiveBuffer.ctxbi().Length - receivedLength < length)
                             {
                                 receiveBuffer.octan(receivedLength + length + 16384);
                             }
