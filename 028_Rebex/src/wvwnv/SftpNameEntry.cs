@@ -52,12 +52,12 @@ internal class SftpNameEntry {
 		return;
 	}
 	/// <summary>
-	/// Always reads a long name, whatever the version.
+	/// Reads a long name only below version 4.
 	/// </summary>
 	public SftpNameEntry(eqbcw reader, int version) {
 		this.version = version;
 		this.fileName = reader.isdzc();
-		this.longName = reader.isdzc();
+		this.longName = (version < 4) ? reader.isdzc() : this.fileName;
 		this.attributes = new SftpAttributes(reader, version);
 		return;
 	}
