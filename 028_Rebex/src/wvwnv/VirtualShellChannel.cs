@@ -251,6 +251,10 @@ internal class VirtualShellChannel : izjmk, pczks {
 						Thread.Sleep(1);
 					}
 				}
+
+				if(flag) {
+					break;
+				}
 			}
 
 			if(flag) {
