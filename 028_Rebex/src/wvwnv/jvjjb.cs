@@ -563,6 +563,7 @@ namespace wvwnv
 								continue;
 							}
 							break;
+						case SessionState.Starting:
 						case SessionState.Unsecured:
 							// Before the first key exchange, only transport and key exchange
 							// messages may go out.
@@ -1009,8 +1010,8 @@ namespace wvwnv
 			}
 			try
 			{
-				this.SendVersion();
 				this.state = SessionState.Starting;
+				this.SendVersion();
 				// The timer is created disabled and is armed only once the version has been sent.
 				this.timer.Change(TimerPeriod, TimerPeriod);
 				this.ReceiveMore(1);
