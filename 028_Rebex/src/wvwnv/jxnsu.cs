@@ -172,6 +172,8 @@ namespace wvwnv
 						}
 						connection.tganx(Rebex.LogLevel.Debug, "Incoming tunnel request from {0} to {1} rejected by the client: {2}",
 							tuple.qgsmt.RemoteEndPoint, tuple.qgsmt.LocalEndPoint, failure.icxqt());
+						tuple.qgsmt.Close();
+						dukqb(channelId);
 						return;
 					}
 
@@ -373,11 +375,11 @@ namespace wvwnv
 					var originator = socket.RemoteEndPoint as IPEndPoint ?? new IPEndPoint(IPAddress.None, 0);
 					uint flags = connection.uflwd ? 1u : 0u;
 					var channelOpen = new rsten("forwarded-tcpip", channelId, flags, host, port, originator);
-					connection.kbylr(channelOpen, null);
 					lock (pendingChannels)
 					{
 						pendingChannels.Add(channelId, new mnhfm<rsten, Socket, int>(channelOpen, socket, tunnelTag));
 					}
+					connection.kbylr(channelOpen, null);
 					registered = true;
 				}
 				finally
@@ -386,6 +388,10 @@ namespace wvwnv
 					// does not stay allocated.
 					if (!registered)
 					{
+						lock (pendingChannels)
+						{
+							pendingChannels.Remove(channelId);
+						}
 						dukqb(channelId);
 					}
 				}
