@@ -17,6 +17,8 @@ namespace wvwnv
     {
         private readonly Encoding encoding;
 
+        private readonly Decoder decoder;
+
         private readonly pczks context;
 
         private readonly zruuv services;
@@ -143,6 +145,7 @@ namespace wvwnv
             sessionState = processContext.smjaq;
             services = processContext.sysbt;
             encoding = processContext.sysbt.eftst();
+            decoder = encoding.GetDecoder();
             finished = new ManualResetEvent(initialState: false);
         }
 
@@ -407,7 +410,7 @@ namespace wvwnv
             char[] chars = new char[1];
             Stream input = sbgmc;
             // Bytes are fed one at a time until the decoder yields a character, so multi-byte
-            // encodings are assembled across reads. The encoder keeps decoder state between calls.
+            // encodings are assembled across reads. The decoder keeps its state between calls.
             do
             {
                 int value = input.ReadByte();
@@ -418,7 +421,7 @@ namespace wvwnv
 
                 buffer[0] = (byte)value;
             }
-            while (encoding.GetChars(buffer, 0, 1, chars, 0) == 0);
+            while (decoder.GetChars(buffer, 0, 1, chars, 0) == 0);
             return chars[0];
         }
 
@@ -439,7 +442,10 @@ namespace wvwnv
                     // only if nothing was typed.
                     if (line.Length != 0)
                     {
-                        return line.ToString();
+                        string pending = line.ToString();
+                        line.Length = 0;
+                        cursor = 0;
+                        return pending;
                     }
 
                     return null;
@@ -492,7 +498,7 @@ namespace wvwnv
                                 if (historyIndex == -1)
                                 {
                                     AddToHistory(line.ToString());
-                                    historyIndex = 1;
+                                    historyIndex = Math.Min(1, history.Count - 1);
                                 }
                                 else
                                 {
@@ -564,7 +570,7 @@ namespace wvwnv
                                         // place left with a blank to erase the last cell, and the
                                         // cursor is restored.
                                         terminal.qspyb();
-                                        eznct(remaining.Substring(cursor) + ' ');
+                                        eznct((hidden ? "".PadLeft(remaining.Length - cursor, '*') : remaining.Substring(cursor)) + ' ');
                                         terminal.ragnd();
                                     }
 
@@ -591,6 +597,8 @@ namespace wvwnv
                     }
                 }
 
+                bool escaped = escapePending;
+                escapePending = false;
                 switch (c)
                 {
                     case '\r':
@@ -621,9 +629,8 @@ namespace wvwnv
                     case '[':
                         // ESC '[' starts a CSI sequence. A lone '[' without a preceding ESC falls
                         // through as normal text.
-                        if (escapePending)
+                        if (escaped)
                         {
-                            escapePending = false;
                             inEscapeSequence = true;
                             continue;
                         }
@@ -648,7 +655,7 @@ namespace wvwnv
                                 string remaining = line.ToString();
                                 terminal.kcmcd(1);
                                 terminal.qspyb();
-                                eznct(remaining.Substring(cursor) + ' ');
+                                eznct((hidden ? "".PadLeft(remaining.Length - cursor, '*') : remaining.Substring(cursor)) + ' ');
                                 terminal.ragnd();
                             }
                         }
