@@ -143,6 +143,7 @@ namespace wvwnv {
                                             host,
                                             port,
                                             ex});
+                                socket.Close();
                                 complete(null);
                                 return;
                             }
