@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Rebex.IO;
 
@@ -52,6 +53,7 @@ namespace wvwnv
         /// lastVirtualDir and sinkTarget apply.
         /// </summary>
         int stackDepth;
+        readonly Stack<string> parentDirs = new Stack<string>(); // sink mode: directories to restore on 'E'
         readonly wyjvh cmdLine;
         /// <summary>
         /// Set by -p: timestamps are sent before each file.
@@ -378,8 +380,8 @@ namespace wvwnv
                                 return false;
                             }
                             // "T mtime 0 atime 0": this code parses the first number into
-                            // lastAtime and the third into lastMtime.
-                            if (!clemv.utrkc(args[0], out lastAtime) || !clemv.utrkc(args[2], out lastMtime))
+                            // lastMtime and the third into lastAtime.
+                            if (!clemv.utrkc(args[0], out lastMtime) || !clemv.utrkc(args[2], out lastAtime))
                             {
                                 fail(2, null, "Invalid time.");
                                 return false;
@@ -462,6 +464,7 @@ namespace wvwnv
                                 }
                             }
                             
+                            parentDirs.Push(workDir);
                             workDir = virtualPath;
 
                             ++stackDepth;
@@ -534,7 +537,7 @@ namespace wvwnv
 
                             if (stackDepth > 0)
                             {
-                                workDir = naming.otxyo(workDir, "..");
+                                workDir = parentDirs.Pop();
                             }
 
                             --stackDepth;
@@ -570,6 +573,8 @@ namespace wvwnv
                 {
                     int toRead = (int)Math.Min(length, rwBuf.Length);
                     toRead = this.sbgmc.Read(rwBuf, 0, toRead);
+                    if (toRead == 0)
+                        return false;
                     // Read may return fewer bytes than requested; the loop counts only what was
                     // actually read.
                     localFile.nzlsg(rwBuf, 0, toRead);
@@ -705,7 +710,7 @@ namespace wvwnv
 
                         // Without -r a directory is announced and closed with nothing inside,
                         // matching the D/E pair above.
-                        if (optR)
+                        if (optR || nested)
                         {
                             search = fs.ivcdg(path, searchPattern);
                             try
@@ -774,8 +779,8 @@ namespace wvwnv
                     }
 
 
-                    // Sent as "T<mtime> 0 <atime> 0", with the access time first.
-                    eromr("T{0} 0 {1} 0", clemv.tzisp(lastAtime), clemv.tzisp(lastMtime));
+                    // Sent as "T<mtime> 0 <atime> 0".
+                    eromr("T{0} 0 {1} 0", clemv.tzisp(lastMtime), clemv.tzisp(lastAtime));
                     statusCheck();
                 }
 
