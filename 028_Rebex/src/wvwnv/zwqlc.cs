@@ -339,6 +339,8 @@ namespace wvwnv
             if (!interactive.oizvz(response.rrmji))
             {
                 session.tganx(Rebex.LogLevel.Debug, "Response from '{0}' not accepted.", userName);
+                interactive.yghxs();
+                interactive = null;
                 FailAttempt();
                 return true;
             }
