@@ -335,6 +335,7 @@ namespace wypqm {
 								if (holdDuringKeyExchange && keyExchange != null && type >= wrduv.ldoon)
 									continue;
 								break;
+							case Stage.Identification:
 							case Stage.Negotiating:
 								// During the first negotiation there are no keys yet, so messages
 								// at or above ldoon fail at once instead of waiting.
@@ -380,10 +381,6 @@ namespace wypqm {
 						// Counts plain bytes sent since the last key exchange. The timer compares
 						// this against the re-key byte limit.
 						bytesTransferred += length;
-
-						// notify caller
-
-						p1?.Invoke();
 
 						lastActivityTime = starttime;
 
@@ -672,8 +669,8 @@ namespace wypqm {
 			}
 
 			try {
-				SendIdentification();
 				stage = Stage.Identification;
+				SendIdentification();
 				// The idle clock is armed only after the version line is sent. If starting fails,
 				// the connection and timer are released and the session is marked closed.
 				idleTimer.Change(IdleCheckInterval, IdleCheckInterval);
