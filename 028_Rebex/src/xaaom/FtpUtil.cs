@@ -167,10 +167,17 @@ namespace xaaom
 				return false;
 
 			// UTC time is supposed to be used
-			timestamp = new DateTime(
-				int.Parse(s.Substring(0, 4)), int.Parse(s.Substring(4, 2)), int.Parse(s.Substring(6, 2)),
-				int.Parse(s.Substring(8, 2)), int.Parse(s.Substring(10, 2)), int.Parse(s.Substring(12, 2)), DateTimeKind.Utc
-			);
+			try
+			{
+				timestamp = new DateTime(
+					int.Parse(s.Substring(0, 4)), int.Parse(s.Substring(4, 2)), int.Parse(s.Substring(6, 2)),
+					int.Parse(s.Substring(8, 2)), int.Parse(s.Substring(10, 2)), int.Parse(s.Substring(12, 2)), DateTimeKind.Utc
+				);
+			}
+			catch (ArgumentOutOfRangeException)
+			{
+				return false;
+			}
 			return true;
 		}
 
