@@ -173,8 +173,8 @@ namespace xaaom
         }
 
         /// <summary>
-        /// Creation failures are ignored only when the status is ChildNotFound. Every other failure
-        /// reaches the caller.
+        /// Creation failures are ignored only when the path already exists as a directory. Every
+        /// other failure reaches the caller.
         /// </summary>
         private void CreateDirectoryIfMissing(string path)
         {
@@ -184,7 +184,8 @@ namespace xaaom
             }
             catch (FilesystemException error)
             {
-                if (error.Status != FilesystemExceptionStatus.ChildNotFound)
+                omftc existing = fileSystem.luygm(path);
+                if (existing == null || existing.peuxm != ItemType.Directory)
                 {
                     throw;
                 }
