@@ -236,9 +236,15 @@ namespace xaaom
 		{
 			try
 			{
-				await this.uzfnh(false).ConfigureAwait(false);
-				// The inner finally still runs if the first cleanup step throws.
-				await this.podvp(false).ConfigureAwait(false);
+				try
+				{
+					await this.uzfnh(false).ConfigureAwait(false);
+				}
+				finally
+				{
+					// The inner finally still runs if the first cleanup step throws.
+					await this.podvp(false).ConfigureAwait(false);
+				}
 			}
 			finally
 			{
