@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Rebex.IO;
 
@@ -27,6 +28,7 @@ namespace xaaom {
 
 		private readonly byte[] buffer;
 		private int depth;
+		private readonly Stack<string> parentPaths = new Stack<string>(); // sink mode: paths to restore on 'E'
 
 		private readonly lzphq commandLine;
 
@@ -411,6 +413,8 @@ namespace xaaom {
 							}
 						}
 
+						parentPaths.Push(currentPath);
+
 						currentPath = path;
 
 						depth++;
@@ -472,7 +476,7 @@ namespace xaaom {
 						}
 
 						if (depth > 0) {
-							currentPath = pathHelper.vbxxp(currentPath, "..");
+							currentPath = parentPaths.Pop();
 						}
 
 						depth--;
@@ -501,9 +505,12 @@ namespace xaaom {
 				while (length > 0L) {
 					int count = (int)Math.Min(length, (long)buffer.Length);
 
-					// No check is made for a read of 0 bytes; the loop relies on the stream
-					// delivering all length bytes.
+					// A read of 0 bytes means the stream ended before all length bytes arrived.
 					count = dgykl.Read(buffer, 0, count);
+
+					if (count <= 0) {
+						return false;
+					}
 
 					file.qaqll(buffer, 0, count);
 
@@ -624,7 +631,7 @@ namespace xaaom {
 							mask = "*";
 						}
 
-						if (recursive) {
+						if (recursive || contentsOnly) {
 							iulev items = fileSystem.jchyh(path, mask);
 
 							try {
