@@ -227,8 +227,8 @@ namespace xaaom
 		public void ltyqk()
 		{
 			WriteAscii("\u001b[2J\u001b[H");
-			// The column is set to 0 here, while everywhere else the first column is 1.
-			column = 0;
+			// The cursor is homed, so the column returns to the first column, 1.
+			column = 1;
 			row = 0;
 		}
 
@@ -339,7 +339,7 @@ namespace xaaom
 			}
 			else
 			{
-				int rowIndex = position / columns;
+				int rowIndex = (position + 1) / columns;
 				// Negative positions map backwards from the last column. Example: with 80 columns,
 				// position -1 gives column 80 at row index 0.
 				newColumn = columns - -(position + 1) % columns;
