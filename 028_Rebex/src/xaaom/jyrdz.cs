@@ -21,6 +21,7 @@ namespace xaaom {
 		// IO
 
 		private readonly System.Text.Encoding encoding;
+		private readonly System.Text.Decoder decoder;
 		private readonly mitdg core;
 
 		private ilsdn terminal;
@@ -122,6 +123,7 @@ namespace xaaom {
 			core = processCore;
 
 			encoding = processCore.wsnhk;
+			decoder = encoding.GetDecoder();
 
 			completion = new kxyew<int>();
 		}
@@ -378,8 +380,8 @@ namespace xaaom {
         public char? wxoin() {
             kelid();
 
-            // Reuses the same encoding instance, so bytes of a partly decoded character are
-            // assumed to stay buffered in it between calls.
+            // Reuses the same decoder instance, so bytes of a partly decoded character stay
+            // buffered in it between calls.
             byte[] bytes = new byte[1];
             char[] chars = new char[1];
 
@@ -394,7 +396,7 @@ namespace xaaom {
 
                 bytes[0] = (byte)value;
 
-                if (encoding.GetChars(bytes, 0, 1, chars, 0) > 0) {
+                if (decoder.GetChars(bytes, 0, 1, chars, 0) > 0) {
                     return chars[0];
                 }
             }
@@ -410,14 +412,17 @@ namespace xaaom {
             for (;;) {
                 char? next = wxoin();
 
-                // At end of input a partial line is still returned, but the line buffer is not
+                // At end of input a partial line is still returned, and the line buffer is
                 // cleared.
                 if (next == null) {
                     if (line.Length == 0) {
                         return null;
                     }
                     else {
-                        return line.ToString();
+                        text = line.ToString();
+                        line.Length = 0;
+                        cursor = 0;
+                        return text;
                     }
                 }
 
@@ -462,7 +467,7 @@ namespace xaaom {
                                     if (history.Count > 0) {
                                         if (historyIndex == -1) {
                                             AddToHistory(line.ToString());
-                                            historyIndex = 1;
+                                            historyIndex = Math.Min(1, history.Count - 1);
                                         }
                                         else {
                                             if (historyIndex == 0) {
@@ -563,7 +568,7 @@ namespace xaaom {
                                                 // cursor.
                                                 terminal.uheut();
 
-                                                sxpyq(text.Substring(cursor) + " ");
+                                                sxpyq((mask ? "".PadLeft(text.Length - cursor, '*') : text.Substring(cursor)) + " ");
 
                                                 terminal.pgsyh();
                                             }
@@ -587,8 +592,8 @@ namespace xaaom {
                                 }
                             }
                         }
-                        escapeSequence.Append(c);
                     }
+                    escapeSequence.Append(c);
 
                     continue;
                 }
@@ -615,7 +620,7 @@ namespace xaaom {
                     line.Length = 0;
                     cursor = 0;
 
-                    if (text.Length > 0) {
+                    if (text.Length > 0 && !mask) {
                         AddToHistory(text);
                     }
 
@@ -631,8 +636,8 @@ namespace xaaom {
                 // ESC followed by anything other than '[' falls through, and that character is
                 // handled as normal input.
                 if (escapeStarted) {
+                    escapeStarted = false;
                     if (c == '[') {
-                        escapeStarted = false;
                         inEscapeSequence = true;
                         continue;
                     }
@@ -660,7 +665,7 @@ namespace xaaom {
 
                             terminal.uheut();
 
-                            sxpyq(text.Substring(cursor) + " ");
+                            sxpyq((mask ? "".PadLeft(text.Length - cursor, '*') : text.Substring(cursor)) + " ");
 
                             terminal.pgsyh();
                         }
