@@ -106,16 +106,16 @@ internal class mwmdm {
             this.size = reader.flzqw();
         }
 
-        // Below version 4 this flag means numeric uid and gid; from version 4 it means owner and
-        // group strings.
-        if ((this.flags & vmwyc.oxcmx) != 0) {
-            if (this.version < 4) {
+        // Below version 4 the uid/gid flag means numeric uid and gid; from version 4 the
+        // owner/group flag means owner and group strings.
+        if (this.version < 4) {
+            if ((this.flags & vmwyc.oxcmx) != 0) {
                 this.uid = reader.qtywv();
                 this.gid = reader.qtywv();
-            } else {
-                this.owner = reader.gplim();
-                this.group = reader.gplim();
             }
+        } else if ((this.flags & vmwyc.fzkqa) != 0) {
+            this.owner = reader.gplim();
+            this.group = reader.gplim();
         }
 
         if ((this.flags & vmwyc.sjsbk) != 0) {
@@ -177,8 +177,7 @@ internal class mwmdm {
             writer.konsy(this.size);
         }
 
-        // Owner and group use a different flag when writing than when reading, so the two paths
-        // can differ.
+        // Owner and group use a different flag than numeric uid and gid.
         if (this.version < 4) {
             if ((this.flags & vmwyc.oxcmx) != 0) {
                 writer.breif(this.uid);
