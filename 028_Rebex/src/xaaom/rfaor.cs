@@ -777,6 +777,8 @@ namespace xaaom
 				switch (algorithm)
 				{
 				case "rsa-sha2-512":
+				case "ssh-rsa-sha384@ssh.com":
+				case "ssh-rsa-sha512@ssh.com":
 					return host.FindKey(SshHostKeyAlgorithm.RSA, KeyKind.Plain);
 				case "rsa-sha2-256":
 				case "ssh-rsa-sha256@ssh.com":
