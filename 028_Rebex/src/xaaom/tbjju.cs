@@ -11,6 +11,7 @@ class tbjju
     private class PooledBuffer : pepks
     {
         private readonly tbjju owner;
+        internal bool returned;
 
         public override void Dispose()
         {
@@ -42,7 +43,9 @@ class tbjju
         {
             if (this.pool.Count > 0)
             {
-                return this.pool.Pop();
+                var pooledBuffer = (PooledBuffer)this.pool.Pop();
+                pooledBuffer.returned = false;
+                return pooledBuffer;
             }
         }
         return new PooledBuffer(this.bufferSize, this);
@@ -52,6 +55,11 @@ class tbjju
     {
         lock (this.pool)
         {
+            if (buffer.returned)
+            {
+                return;
+            }
+            buffer.returned = true;
             // Once the pool is full, returned buffers are dropped and left to the garbage
             // collector.
             if (this.pool.Count < this.maxPooled)
