@@ -230,7 +230,7 @@ internal class uezfn
 		socket.SendTimeout = 0;
 		if (useTls)
 		{
-			_tlsSocket = TlsSocket.xybga(socket, makeClientSocket: true);
+			_tlsSocket = TlsSocket.xybga(socket, makeClientSocket: false);
 			if (tlsParameters != null)
 			{
 				// The parameters are cloned, so the certificate assignment in the TLS negotiation
