@@ -16,13 +16,18 @@ namespace xaaom
         await this.cdvxr.ulvvh.ConfigureAwait(false);
         this.uqjcv.uahtj(LogLevel.Info, "Sftp.RunSendDataLoop started.");
         pepks request = null;
+        bool resendRequest = false;
         pwmph<byte> data = pwmph<byte>.dnzbc;
         while (true)
         {
           sendToken.ThrowIfCancellationRequested();
           try
           {
-            if (remainingRequests.HasValue)
+            if (resendRequest)
+            {
+              resendRequest = false;
+            }
+            else if (remainingRequests.HasValue)
             {
               pwmph<pepks> queue = remainingRequests.Value;
               // While draining, an empty queue ends the loop normally instead of waiting for new
@@ -66,9 +71,9 @@ namespace xaaom
               // bytes 0..69.
               ixtpn.xiozy(request.dgtrg().wvxeg(0, request.jnqpw - data.jpnxx));
               request.betcp(data);
-              // The partly sent request goes to the end of the drained queue, so it is sent after
-              // every request that was still waiting.
-              remainingRequests = remainingRequests.Value.cotae(request);
+              // The partly sent request is sent again first, before every request that was still
+              // waiting.
+              resendRequest = true;
             }
             if (this.uqjcv.qooim(LogLevel.Info))
               this.uqjcv.oieke(LogLevel.Info, "Sftp.RunSendDataLoop canceled. Remaining send requests: {0}.", remainingRequests.Value.jpnxx);
