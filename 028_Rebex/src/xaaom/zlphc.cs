@@ -131,7 +131,7 @@ static class zlphc
                     linkCount = 2;
                     break;
                 case ItemType.Link:
-                    builder.Append("b");
+                    builder.Append("l");
                     permissions |= listingOptions.gmgtt;
                     break;
                 default:
