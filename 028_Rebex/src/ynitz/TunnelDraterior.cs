@@ -124,6 +124,7 @@ internal class TunnelDraterior
 						catch (Exception ex)
 						{
 							server.bzefo(ugsbd.Error, moduleType, channelId, logSource, bt.cj(896), hostName, port, ex);
+							socket.Close();
 							complete(null);
 							return;
 						}
