@@ -275,6 +275,7 @@ namespace ypucw
                 }
 
                 // get verifier object from the handler
+                tokenExchangeDone = false;
                 tokenVerifier = userHandler.iumkd(message.wtsgi, out rvcej hashAlgorithm);
                 if (tokenVerifier == null)
                 {
@@ -558,6 +559,8 @@ namespace ypucw
             }
 
             handshake.cpqao(bfxft.ncgyy, ca.cp(107), userName);
+            interaction.ftlgb();
+            interaction = null;
             FailAttempt();
             return true;
         }
