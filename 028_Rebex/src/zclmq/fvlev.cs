@@ -608,9 +608,10 @@ namespace zclmq
 		/// </summary>
 		internal virtual void ubsve(ajhad state)
 		{
-			// States are added and removed without taking the server lock. The snapshot method
-			// locks on the list object itself.
-			this.states.Add(state);
+			// States are added and removed under the lock on the list object itself, the same
+			// lock the snapshot method takes, rather than the server lock.
+			lock (this.states)
+				this.states.Add(state);
 		}
 
 		/// <summary>
@@ -618,7 +619,8 @@ namespace zclmq
 		/// </summary>
 		internal virtual void vnqzp(ajhad state)
 		{
-			this.states.Remove(state);
+			lock (this.states)
+				this.states.Remove(state);
 		}
 
 		/// <summary>
@@ -1161,6 +1163,8 @@ namespace zclmq
 					{
 						throw new InvalidOperationException(global::b.q(340));
 					}
+
+					this.modules.Remove(binding.uhgsj as mhudl);
 
 					// The endpoint survives while its state still holds other modules. Only an
 					// emptied state releases its listener.
