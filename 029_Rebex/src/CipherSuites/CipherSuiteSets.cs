@@ -76,7 +76,7 @@ internal static class CipherSuiteSets
 	;
 
 	/// <summary>
-	/// Weak holds 14 suites: export-grade, single DES, RC4 with an MD5 MAC, and two anonymous
+	/// Weak holds 15 suites: export-grade, single DES, RC4 with an MD5 MAC, and two anonymous
 	/// suites. A suite belongs here only if it is listed. The 3DES suites and the RC4 suites with a
 	/// SHA-1 MAC are not members, so taking Weak out of a selection leaves them in.
 	/// </summary>
@@ -92,6 +92,7 @@ internal static class CipherSuiteSets
 		Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
 		Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
 		Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
+		Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA |
 		Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
 		Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
 		Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA
