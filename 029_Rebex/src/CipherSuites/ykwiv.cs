@@ -12,7 +12,7 @@ public const Suite Tls12Only=Suite.RSA_WITH_AES_128_CBC_SHA256 | Suite.RSA_WITH_
 /// Weak holds export, single-DES and MD5-based suites. It leaves out RC4 with SHA and every 3DES
 /// suite, which live in TripleDes and Sha1Mac. Refusing Weak alone therefore still permits those.
 /// </summary>
-public const Suite Weak=Suite.RSA_EXPORT_WITH_RC4_40_MD5 | Suite.RSA_WITH_RC4_128_MD5 | Suite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Suite.RSA_EXPORT_WITH_DES40_CBC_SHA | Suite.RSA_WITH_DES_CBC_SHA | Suite.RSA_EXPORT1024_WITH_DES_CBC_SHA | Suite.RSA_EXPORT1024_WITH_RC4_56_SHA | Suite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Suite.DHE_DSS_WITH_DES_CBC_SHA | Suite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | Suite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | Suite.DHE_RSA_WITH_DES_CBC_SHA | Suite.DH_anon_WITH_RC4_128_MD5 | Suite.DH_anon_WITH_DES_CBC_SHA;
+public const Suite Weak=Suite.RSA_EXPORT_WITH_RC4_40_MD5 | Suite.RSA_WITH_RC4_128_MD5 | Suite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Suite.RSA_EXPORT_WITH_DES40_CBC_SHA | Suite.RSA_WITH_DES_CBC_SHA | Suite.RSA_EXPORT1024_WITH_DES_CBC_SHA | Suite.RSA_EXPORT1024_WITH_RC4_56_SHA | Suite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Suite.DHE_DSS_WITH_DES_CBC_SHA | Suite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | Suite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | Suite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Suite.DHE_RSA_WITH_DES_CBC_SHA | Suite.DH_anon_WITH_RC4_128_MD5 | Suite.DH_anon_WITH_DES_CBC_SHA;
 /// <summary>
 /// This set mixes plain RSA key-exchange suites without AES and all non-AES DH_anon suites. Unlike
 /// Weak, it also holds RC4_128_SHA and 3DES, so removing it cuts more than removing Weak does.
