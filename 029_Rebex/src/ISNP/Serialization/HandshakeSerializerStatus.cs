@@ -276,9 +276,9 @@ namespace ISNP.Serialization
         {
             get
             {
-                // A null selectedIdentity compares false here, so control falls through to the
-                // resumption state.
-                if (this.selectedIdentity > -1) return true;
+                // A value set here, even -1, takes precedence; a null selectedIdentity falls
+                // through to the resumption state.
+                if (this.selectedIdentity.HasValue) return this.selectedIdentity.Value > -1;
                 if (this.resumption.HasValue) return this.resumption.GetValue().SelectedIdentity > -1;
                 return false;
             }
