@@ -57,10 +57,11 @@ namespace ISNP.Serialization
         }
 
         /// <summary>
-        /// Unlike Clear, this may be called twice: Clear runs before the flag is set.
+        /// Unlike Clear, this may be called twice: a second call returns at once.
         /// </summary>
         public void Dispose()
         {
+            if (this.disposed) return;
             Dispose(true);
             this.disposed = true;
         }
