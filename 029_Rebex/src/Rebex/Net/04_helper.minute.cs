@@ -62,11 +62,11 @@ namespace Rebex.Net
 
                             // A transition that the message itself allowed can still be refused by
                             // the descriptor's rules. The failed state is then built from the
-                            // target state, not the current one.
+                            // current state, not the target one.
                             if (!handshakeStateMachineDescriptor.CanTransit(intermediate, target, currentMessage))
                             {
                                 result = CreateNotAllowedResult(intermediate, target, currentMessage);
-                                return EnterFailedState(result.Failure, stateFactory, target);
+                                return EnterFailedState(result.Failure, stateFactory, intermediate);
                             }
 
                             // A change of state is itself sent back through the loop as a
