@@ -297,8 +297,8 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
-		/// The outer loop walks arr1, so its order wins: callers pass the server list first and the
-		/// client list second. Returns null when nothing is shared or either list is empty.
+		/// The outer loop walks arr1, so its order wins: callers pass the list whose preference
+		/// decides first. Returns null when nothing is shared or either list is empty.
 		/// </summary>
 		private static string FindFirstMatch(string[] arr1, string[] arr2)
 		{
