@@ -83,7 +83,8 @@ namespace Rebex.Net
 			// original stack trace is kept by the rethrow helper.
 			if (error != null)
 			{
-				await SetFaultedAsync(error).ConfigureAwait(false);
+				if (!(error is InvalidOperationException && error.Message == InvalidLifecycleMessage))
+					await SetFaultedAsync(error).ConfigureAwait(false);
 				ExceptionHelper.Rethrow(error);
 			}
 		}
@@ -126,7 +127,8 @@ namespace Rebex.Net
 
 			if (error != null)
 			{
-				await SetFaultedAsync(error).ConfigureAwait(false);
+				if (!(error is InvalidOperationException && error.Message == InvalidLifecycleMessage))
+					await SetFaultedAsync(error).ConfigureAwait(false);
 				ExceptionHelper.Rethrow(error);
 			}
 		}
