@@ -88,6 +88,9 @@ namespace Rebex.Net
 		/// <summary>Flag indicating whether the input window is adjusted early.</summary>
 		private bool eagerWindowAdjust;
 
+		/// <summary>Flag indicating whether a pool callback is dispatching queued events.</summary>
+		private bool eventWorkerActive;
+
 		// Provide simple object for locking.
 		private object internalLock = new object();	// main lock
 		private object outputLock = new object();   // lock used for output window
@@ -430,6 +433,7 @@ namespace Rebex.Net
 				{
 					if (this.eventQueue.Count == 0)
 					{
+						this.eventWorkerActive = false;
 						return;
 					}
 
@@ -471,16 +475,23 @@ namespace Rebex.Net
 			lock (this.eventQueue)
 			{
 				this.eventQueue.Enqueue(e);
-				// If something is already queued, a pool callback is still draining the queue and
-				// will pick up this event too, so only the first item schedules a worker.
-				if (this.eventQueue.Count > 1)
+				// If a pool callback is still draining the queue, it will pick up this event too,
+				// so only one worker is scheduled at a time.
+				if (this.eventWorkerActive)
 				{
 					return;
 				}
+
+				this.eventWorkerActive = true;
 			}
 
 			if (!ThreadPoolHelper.QueueUserWorkItem(new WaitCallback(DispatchEventsCallback)))
 			{
+				lock (this.eventQueue)
+				{
+					this.eventWorkerActive = false;
+				}
+
 				throw new InvalidOperationException(Strings.Get(2215));
 			}
 		}
@@ -1206,7 +1217,7 @@ namespace Rebex.Net
 				offset += read;
 				count -= read;
 
-				if (read == 0)
+				while (read == 0)
 				{
 					// The wait also ends when a window adjustment is due. Without that, a full
 					// window with an empty buffer would leave both sides waiting forever.
@@ -1221,6 +1232,15 @@ namespace Rebex.Net
 					}
 
 					read += more;
+					if (read == 0 && (this.closeSent || this.state == SshChannelState.Closed))
+					{
+						break;
+					}
+
+					if (read == 0)
+					{
+						AdjustInputWindow();
+					}
 				}
 
 				AdjustInputWindow();
