@@ -345,11 +345,14 @@ namespace Rebex.Net
             // receive Poll task result
             var apmPoll = WithTimeout(m_pollTask);
             Utils._WaitTaskNoThrow(apmPoll);
+            var pollTask = m_pollTask;
+            if(!pollTask.IsCompleted)
+                return apmPoll.Result;   // the receive stays pending for the next Poll or Receive
             // Cleared before the result is read, so a failed poll task is dropped and a later Poll
             // starts a new receive.
             m_pollTask = null;
 
-            var received = apmPoll.Result;
+            var received = pollTask.Result;
             // Zero bytes from the channel means end of stream, so every later Receive returns 0 at
             // once.
             if(received == 0)
@@ -405,9 +408,16 @@ namespace Rebex.Net
         /// <returns>True when the poll task has completed.</returns>
         private bool IsPollTaskCompleted(int microSeconds)
         {
-            // A zero or negative wait only checks whether the task has finished, without blocking.
-            if(microSeconds <= 0)
+            // A zero wait only checks whether the task has finished, without blocking.
+            if(microSeconds == 0)
                 return m_pollTask.IsCompleted;
+
+            // A negative wait blocks until the task has finished.
+            if(microSeconds < 0)
+            {
+                m_pollTask.Wait(_NoTimeout);
+                return m_pollTask.IsCompleted;
+            }
 
             // Converts to milliseconds with rounding, so 1500 µs waits 2 ms and a wait under 500
             // µs becomes 0 ms, an immediate check.
