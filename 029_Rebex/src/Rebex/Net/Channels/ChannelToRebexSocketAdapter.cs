@@ -336,8 +336,14 @@ namespace Rebex.Net.Channels
 
 		private bool waitForPollTask(int microSeconds)
 		{
-			if (microSeconds <= 0)
+			if (microSeconds == 0)
 			{
+				return _pollTask.IsCompleted;
+			}
+
+			if (microSeconds < 0)
+			{
+				_pollTask.Wait(OPERATION_INFINITE_TIMEOUT_VALUE);
 				return _pollTask.IsCompleted;
 			}
 
