@@ -106,7 +106,7 @@ namespace Rebex.Net.Channels
 		{
 			// Blocks until the shutdown and dispose steps finish; errors are swallowed inside the
 			// async part.
-			DisposeAsync().AsTask().Wait();
+			DisposeAsync().Wait();
 		}
 
 		public Task DisposeAsync()
