@@ -117,7 +117,7 @@ namespace Rebex.Net.Channels
 		{
 			ThrowIfDisposed();
 			await entryNode.Connected.ConfigureAwait(false);
-			return await ((ITrySendExit)receiveNode).TrySetBytesAsync(data).ConfigureAwait(false);
+			return await ((ITrySendExit)sendNode).TrySetBytesAsync(data).ConfigureAwait(false);
 		}
 
 		/// <inheritdoc/>
