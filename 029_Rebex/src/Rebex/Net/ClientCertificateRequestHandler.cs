@@ -34,7 +34,7 @@ namespace Rebex.Net
 				// if there are no matching certificates for digital signature usage, search for other key usage
 				if(chain == null)
 				{
-					chain = FindCertificate(store, issuers,CertificateFindOptions.HasPrivateKey | CertificateFindOptions.SignatureHashSha512);
+					chain = FindCertificate(store, issuers,CertificateFindOptions.HasPrivateKey);
 				}
 
 				if(chain != null)
