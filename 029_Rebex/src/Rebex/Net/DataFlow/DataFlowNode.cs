@@ -378,7 +378,7 @@ namespace Rebex.Net.DataFlow
 			// zero again.
 			if (remaining < 0)
 			{
-				Interlocked.CompareExchange(ref this.sourceCount, remaining, 0);
+				Interlocked.CompareExchange(ref this.sourceCount, 0, remaining);
 				throw new InvalidOperationException(CompletionCountMessage + this.Name);
 			}
 
