@@ -265,11 +265,13 @@ namespace Rebex.Net.Dataflows
 
             var message = Message.Create<HandshakeCommand>(command);
 
-            // OfferMessage works as a precheck. If it is rejected, the handshake task is left
-            // pending and the exception goes to this caller.
+            // OfferMessage works as a precheck. If it is rejected, the handshake task is faulted
+            // and the exception goes to this caller.
             if (!this._handshakeMessageNode.OfferMessage(message, messageHeader))
             {
-                throw new HandshakeException(ControllerDidNotAcceptMessage);
+                var rejectedException = new HandshakeException(ControllerDidNotAcceptMessage);
+                this._handshakeTask.Value.TrySetException(rejectedException);
+                throw rejectedException;
             }
 
             try
