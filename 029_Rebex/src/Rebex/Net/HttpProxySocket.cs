@@ -232,7 +232,7 @@ namespace Rebex.Net
 								throw CreateReplyException(header, lineEnd);
 							}
 
-							string authHeader = "WWW-Authenticate:";
+							string authHeader = "Proxy-Authenticate:";
 							int authPos;
 							authPos = header.IndexOf(authHeader, StringComparison.OrdinalIgnoreCase);
 							if (authPos < 0)
