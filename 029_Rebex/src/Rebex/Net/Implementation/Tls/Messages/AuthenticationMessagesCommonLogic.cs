@@ -239,7 +239,7 @@ namespace Rebex.Net.Implementation.Tls.Messages
 
 			return ResultExtensions.SelectMany(
 						context.Prepare( finished ),
-						_ => context.Send( finished ),
+						m => context.Send( m ),
 						( prepared, written ) => finished );
 		}
 
