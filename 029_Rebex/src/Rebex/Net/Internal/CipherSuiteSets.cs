@@ -34,9 +34,7 @@ namespace Rebex.Net.Internal
             Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_AES_256_GCM_SHA384 |
             Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_CHACHA20_POLY1305_SHA256 |
             Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_CHACHA20_POLY1305_SHA256 |
-            Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256 |
-            Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_128_CBC_SHA |
-            Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
+            Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
         /// This set has every SHA256/SHA384 CBC suite and every GCM and ChaCha20 suite, including
