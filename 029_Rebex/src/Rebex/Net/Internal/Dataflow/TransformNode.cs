@@ -324,7 +324,7 @@ namespace Rebex.Net.Internal.Dataflow
 			// nothing changed it meanwhile, and the extra call throws.
 			if (count < 0)
 			{
-				Interlocked.CompareExchange(ref this.start_count, count, 0);
+				Interlocked.CompareExchange(ref this.start_count, 0, count);
 				throw new InvalidOperationException(CompleteErrorMessage + this.Name);
 			}
 
