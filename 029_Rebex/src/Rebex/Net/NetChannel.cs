@@ -64,7 +64,13 @@ namespace Rebex.Net
 		{
 			try
 			{
-				await CloseLockedAsync().ConfigureAwait(false);
+				try
+				{
+					await CloseLockedAsync().ConfigureAwait(false);
+				}
+				catch (Exception)
+				{
+				}
 				await objectLock.DisposeAsync(DisposeOrCloseInternalAsync).ConfigureAwait(false);
 			}
 			catch (Exception)
