@@ -66,18 +66,25 @@ namespace Rebex.Net
 		public override EndPoint Accept()
 		{
 			Socket socket;
-			// The listener is taken out under the lock, so only one Accept can use it and Close
-			// cannot close it twice.
+			// The listener stays in the field while waiting, so Close can still close it; it is
+			// taken out under the lock afterwards, so it is closed only once.
 			lock (syncLock)
 			{
 				socket = this.socket;
-				this.socket = null;
 			}
 			if (socket == null) throw new InvalidOperationException("Socket is not listening.");
 
 			Socket accepted = socket.Accept();
 			// Only one connection is accepted; the listener is closed right after.
-			socket.Close();
+			lock (syncLock)
+			{
+				if (this.socket == socket)
+					this.socket = null;
+				else
+					socket = null;
+			}
+			if (socket != null)
+				socket.Close();
 
 			var pxaccepted = new ProxySocketIntl(accepted);
 			Attach(pxaccepted);
