@@ -111,8 +111,7 @@ internal abstract class ProtocolLayerBase : Layer {
 				if (channel == null)
 					continue;
 				logger.Log(LogLevel.Info, "Shutting down channel {0}.", channel.LocalChannel);
-				await channel.ShutdownAsync().ConfigureAwait(false);
-				await channel.DisposeAsync().ConfigureAwait(false);
+				await DisposeChannelAsync(channel).ConfigureAwait(false);
 			}
 			logger.Log(LogLevel.Info, "Removing all channels.");
 			table.Clear();
