@@ -29,10 +29,11 @@ internal abstract class SshConnectionLayer : SshSessionLayer
 	public override ISshChannel[] GetChannels()
 	{
 		// Returns the shared empty array instead of allocating when no channels are present.
-		if (mapChannels.Values.Count != 0)
+		ConcurrentDictionary<int, SshChannelBase> channels = mapChannels;
+		if (channels != null && channels.Values.Count != 0)
 		{
 			// The snapshot can include null for ids that are reserved but not yet registered.
-			return mapChannels.Values.Cast<ISshChannel>().ToArray();
+			return channels.Values.Cast<ISshChannel>().ToArray();
 		}
 		return SshSessionLayer.EmptyChannels;
 	}
@@ -63,8 +64,7 @@ internal abstract class SshConnectionLayer : SshSessionLayer
 					continue;
 				}
 				base.Logger.LogDebug("Shutting down channel {0}.", item.ScopeId);
-				await item.ShutdownAsync().ConfigureAwait(continueOnCapturedContext: false);
-				await item.DisposeAsync().ConfigureAwait(continueOnCapturedContext: false);
+				await DisposeChannelAndWaitUntilReadyForCleanupAsync(item).ConfigureAwait(continueOnCapturedContext: false);
 			}
 			base.Logger.LogDebug("Removing all channels.");
 			concurrentDictionary.Clear();
