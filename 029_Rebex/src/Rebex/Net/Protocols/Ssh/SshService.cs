@@ -30,7 +30,8 @@ namespace Rebex.Net.Protocols.Ssh
 		public override SshChannel[] GetChannels()
 		{
 			// When there are no entries, the shared empty array is returned instead of a new one.
-			return (_channels.Values.Count > 0) ? _channels.Values.Cast<SshChannel>().ToArray() : s_emptyChannelArray;
+			ConcurrentDictionary<int, CoreChannel?>? channels = _channels;
+			return (channels is not null && channels.Values.Count > 0) ? channels.Values.Cast<SshChannel>().ToArray() : s_emptyChannelArray;
 		}
 
 		protected SshService(SshSession session, TraceWriter log)
@@ -141,6 +142,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 		protected async ValueTask HandleMessageBeforeAuthenticationAsync(ValueTask sendOperation, AppRequestState appRequestState, int channelId)
 		{
+			sendOperation = new ValueTask(sendOperation.AsTask());
 			try
 			{
 				await sendOperation.ConfigureAwait(false);
@@ -187,8 +189,7 @@ namespace Rebex.Net.Protocols.Ssh
 
 				Logger.Write(LogLevel.Debug, "Shutting down channel {0}.", channel.RemoteChannelNumber);
 
-				await channel.ShutdownAsync().ConfigureAwait(false);
-				await channel.DisposeAsync().ConfigureAwait(false);
+				await RemoveChannelPrivateAsync(channel).ConfigureAwait(false);
 			}
 
 			Logger.Write(LogLevel.Debug, "Removing all channels.");
