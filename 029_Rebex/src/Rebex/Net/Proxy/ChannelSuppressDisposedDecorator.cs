@@ -55,7 +55,7 @@ namespace Rebex.Net.Proxy
         /// <inheritdoc />
         public System.Threading.Tasks.Task RebindAsync()
         {
-            if (!_suppressCleanupSwitch.IsDisposed) return ((OutputChannel)_innerChannel).RebindAsync();
+            if (!_suppressCleanupSwitch.IsDisposed) return ((RebindableChannel)_innerChannel).RebindAsync();
             return TaskHelper.DefaultTask;
         }
 
