@@ -31,9 +31,10 @@ namespace Rebex.Net
             }
             catch
             {
-                // Exceptions from the native call are swallowed; the socket stays open but
+                // Exceptions from the native call close the socket and propagate;
                 // IsSecure remains false.
-                return;
+                Close();
+                throw;
             }
 
             //Success
