@@ -180,10 +180,16 @@ namespace Rebex.Net
             try
             {
                 // graceful shutdown first, then release the socket
-                await ShutdownLockedAsync().ConfigureAwait(false);
-                // The socket is released even when shutdown came first, because the locker runs
-                // both steps; a failure in either is ignored.
-                await m_locker.CloseAsync(OnCloseAsync).ConfigureAwait(false);
+                try
+                {
+                    await ShutdownLockedAsync().ConfigureAwait(false);
+                }
+                finally
+                {
+                    // The socket is released even when shutdown came first or failed, because the locker runs
+                    // both steps; a failure in either is ignored.
+                    await m_locker.CloseAsync(OnCloseAsync).ConfigureAwait(false);
+                }
             }
             catch(Exception)
             {
