@@ -324,15 +324,15 @@ namespace Rebex.Net
 			buffer.WriteString(clientEphemeralPublic);
 			buffer.WriteString(serverEphemeralPublic);
 
-			// A composite secret is a raw hash output, so it is hashed as a string; a classic one
-			// as an mpint.
+			// A composite secret is a raw hash output, and a classic one already holds mpint
+			// encoding, so both are hashed as a string.
 			if (compositeAlgorithm != null)
 			{
 				buffer.WriteString(sharedSecret);
 			}
 			else
 			{
-				buffer.WriteMpint(sharedSecret);
+				buffer.WriteString(sharedSecret);
 			}
 
 			exchangeHash = Provider.ComputeHash(buffer.GetBuffer(), 0, buffer.Length);
