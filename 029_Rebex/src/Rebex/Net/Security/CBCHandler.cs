@@ -69,7 +69,7 @@ namespace Rebex.Net.Security
 					case TlsProtocolVersion.Tls12:
 						{
 							/* encoded content */
-							System.Array.Copy(buffer, 5, buffer, 5 + m_blockSize, dataLen + macData.Length);
+							System.Array.Copy(buffer, 5, buffer, 5 + m_blockSize, dataLen - 5 + macData.Length);
 							dataLen += m_blockSize;
 							cipheredLen += m_blockSize;
 
