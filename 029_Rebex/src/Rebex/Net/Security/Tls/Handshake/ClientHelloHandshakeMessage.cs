@@ -514,9 +514,9 @@ namespace Rebex.Net.Security.Tls.Handshake {
                 newExtensions.Add( paddingExtension );
             }
 
-            // Returns a new message reusing the old header, whose cached length is then stale. The
-            // truncated pre-shared key extension is not carried over.
-            return new ClientHelloHandshakeMessage( Header, LegacyVersion, Random, LegacySessionId, CipherSuite, LegacyCompressionMethods, (IExtensionList)newExtensions );
+            // Returns a new message without the old header, so its length is computed anew. The
+            // truncated pre-shared key extension is carried over.
+            return new ClientHelloHandshakeMessage( LegacyVersion, Random, LegacySessionId, CipherSuite, LegacyCompressionMethods, (IExtensionList)newExtensions, truncatedPresharedKeyExtension );
         }
 
         #region Protected methods
