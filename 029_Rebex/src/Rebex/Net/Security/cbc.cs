@@ -4,7 +4,7 @@ using TlsAlertDescription = global::Rebex.Networking.Internal.TlsAlertDescriptio
 namespace Rebex.Net.Security
 {
 	/// <summary>
-	/// Builds one protected record in place: a 4-byte prefix that starts with the 24-bit length, a
+	/// Builds one protected record in place: a 4-byte prefix of a zero byte and the 24-bit length, a
 	/// padding-length byte at offset 4, the payload and the padding, then a 16-byte tag written by
 	/// the encryptor.
 	/// </summary>
@@ -90,7 +90,8 @@ namespace Rebex.Net.Security
 			}
 			/* LENGTH 
              * 3 bytes */
-			BinaryUtils.WriteUInt24(buffer, 0, totalLength);
+			buffer[0] = 0;
+			BinaryUtils.WriteUInt24(buffer, 1, totalLength);
 
 			// write padding length
 			buffer[4] = (byte) dataLength;
