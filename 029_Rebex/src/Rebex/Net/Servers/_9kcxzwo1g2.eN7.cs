@@ -474,7 +474,7 @@ namespace Rebex.Net.Servers
 				if (!channel.IsClosing)
 					await tunnel.CloseAsync().ConfigureAwait(false);
 
-				bool closed = await TryCloseChannelAsync(requestPacket.SenderChannel).ConfigureAwait(false);
+				bool closed = await TryCloseChannelAsync(channel.ChannelId).ConfigureAwait(false);
 				if (!closed)
 					await channel.CloseAsync().ConfigureAwait(false);
 
