@@ -190,7 +190,14 @@ namespace Rebex.Net
 			{
 				// Shutdown must run before release: the socket is disposed in the release step,
 				// and a shutdown after that would hit a disposed socket.
-				await TaskHelpers.ConfigureAwait(CloseInternalAsync(), false);
+				try
+				{
+					await TaskHelpers.ConfigureAwait(CloseInternalAsync(), false);
+				}
+				catch (Exception)
+				{
+					// errors while closing are ignored; the socket is still released below
+				}
 				await TaskHelpers.ConfigureAwait(lifeline.ReleaseTransition(ReleaseSocketAsync), false);
 			}
 			catch (Exception)
