@@ -43,7 +43,7 @@ namespace Rebex.Net.ssh.kex
             {
                 // v. 1  send preferred value only
                 sshbase.Debug(DebugLevel.Info, Resources.str(183));
-                min = pref = max = minimalGroupSize;
+                min = pref = max = Math.Max(PreferredGroupSize, minimalGroupSize);
                 var sshgex = new sshgexrequestold(pref);
                 // send dh server key exchange request
                 sshbase.SendPacket(sshgex, true);
