@@ -261,9 +261,9 @@ namespace Rebex.Net
 				}
 				// The peer's guessed first key exchange packet is ignored only when its guess was
 				// wrong, meaning the preferred key exchange or host key algorithms differ. Note
-				// that the code reads the flag from localProposal, not from the remote one.
+				// that the code reads the flag from remoteProposal, not from the local one.
 				bool flag = clientAlgorithms.PreferredKeyExchange != serverAlgorithms.PreferredKeyExchange || clientAlgorithms.PreferredHostKey != serverAlgorithms.PreferredHostKey;
-				m_ignoreNextKexPacket = localProposal.FirstKexPacketFollows & flag;
+				m_ignoreNextKexPacket = remoteProposal.FirstKexPacketFollows & flag;
 				m_kexAlg = m_provider.GetKeyExchangeAlgorithm(text);
 				if (m_kexAlg == null)
 				{
