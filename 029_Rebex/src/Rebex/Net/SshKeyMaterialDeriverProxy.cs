@@ -35,8 +35,11 @@ namespace Rebex.Net
 				length -= padding;
 				padding = 0;
 			}
-			// Only the low byte of length is written, so the first three prefix bytes stay zero.
+			// The length is written big-endian into the first four bytes; padding bytes stay zero.
 			_length = new byte[4 + padding];
+			_length[0] = (byte)(length >> 24);
+			_length[1] = (byte)(length >> 16);
+			_length[2] = (byte)(length >> 8);
 			_length[3] = (byte)length;
 		}
 
