@@ -129,7 +129,7 @@ namespace Rebex.Net
             this.CompressionServerToClient = (string[])other.CompressionServerToClient.Clone();
             this.EncryptionClientToServer = (string[])other.EncryptionClientToServer.Clone();
             this.EncryptionServerToClient = (string[])other.EncryptionServerToClient.Clone();
-            this.KeyExchangeAlgorithms = (string[])other.KeyExchangeAlgorithms.Clone();
+            this.KeyExchangeAlgorithms = (string[])other.KexAlgorithms.Clone();
             this.MacClientToServer = (string[])other.MacClientToServer.Clone();
             this.MacServerToClient = (string[])other.MacServerToClient.Clone();
             this.ServerHostKeyAlgorithms = (string[])other.ServerHostKeyAlgorithms.Clone();
