@@ -115,8 +115,8 @@ namespace wvwnv
         {
             get
             {
-                // This reports whether End has been called, not whether data has arrived.
-                return ended;
+                // This reports whether data has arrived for the current read.
+                return !pending;
             }
         }
     }
