@@ -5,7 +5,7 @@ namespace kjxap
 {
     /// <summary>
     /// Single reusable read slot. One read at a time is filled by at most one delivery, and
-    /// IsCompleted is true only while the slot is idle.
+    /// IsCompleted is true once data has arrived for the current read.
     /// </summary>
     internal class rvtzx : IAsyncResult
     {
@@ -132,7 +132,7 @@ namespace kjxap
         {
             get
             {
-                return this.idle;
+                return !this.waitingForData;
             }
         }
     }

@@ -149,8 +149,7 @@ namespace Rebex.Net.Servers.Core
 
         bool IAsyncResult.IsCompleted
         {
-            // Reports true only after End has run, not as soon as data has been delivered.
-            get { return this.wasWaitRead; }
+            get { return !this.isRunning; }
         }
 
         #endregion

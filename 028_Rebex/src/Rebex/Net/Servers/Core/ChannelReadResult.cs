@@ -133,7 +133,7 @@ namespace Rebex.Net.Servers.Core
 
 		bool IAsyncResult.IsCompleted
 		{
-			get { return completed; }
+			get { return !processed; }
 		}
 	}
 }

@@ -34,7 +34,7 @@ namespace Rebex.Net.Servers.Core
 
 		bool IAsyncResult.CompletedSynchronously => false;
 
-		bool IAsyncResult.IsCompleted => ended;
+		bool IAsyncResult.IsCompleted => !readPending;
 
 		public NCB()
 		{

@@ -122,13 +122,13 @@ namespace Rebex.Net.Servers.Core
 		}
 
 		/// <summary>
-		/// Reports true only after DN has ended the read, not as soon as the data arrives.
+		/// Reports true once the data of the current read has arrived.
 		/// </summary>
 		bool IAsyncResult.IsCompleted
 		{
 			get
 			{
-				return this.ended;
+				return !this.pending;
 			}
 		}
 	}
