@@ -382,7 +382,7 @@ namespace xaaom
                 case ItemType.Symlink:
                     // Symlinks overwrite any base bits rather than OR-ing into them, so only the
                     // link type bits and htkxa remain.
-                    permissions = 24576u;
+                    permissions = 40960u;
                     permissions |= htkxa;
                     fileType = hhqtr.gbhak;
                     break;
