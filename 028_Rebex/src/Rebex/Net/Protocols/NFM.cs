@@ -37,7 +37,8 @@ namespace Rebex.Net.Protocols
 			m_actualProtocol = actualProtocol;
 
 			m_filename = reader.ZD();
-			m_longName = reader.ZD();
+			if (m_actualProtocol < 4)
+				m_longName = reader.ZD();
 			m_attributes = new PFM(reader, actualProtocol);
 		}
 

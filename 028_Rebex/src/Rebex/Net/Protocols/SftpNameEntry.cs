@@ -52,7 +52,7 @@ namespace Rebex.Net.Protocols
 		{
 			this.version = version;
 			fileName = reader.IN();
-			longName = reader.IN();
+			longName = (version < 4) ? reader.IN() : fileName;
 			attributes = new SftpAttributes(reader, version);
 		}
 
