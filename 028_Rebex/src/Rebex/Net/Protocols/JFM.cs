@@ -29,7 +29,7 @@ namespace Rebex.Net.Protocols
 			: base(GFM.LD)
 		{
 			int count = reader.CD();
-			m_paths = new List<NFM>(count);
+			m_paths = new List<NFM>();
 
 			for (int i = 0; i < count; i++)
 			{
