@@ -66,7 +66,7 @@ namespace Rebex.Commands
 			}
 
 			mask = path.Substring(lastSlash + 1);
-			return path.Substring(0, lastSlash);
+			return path.Substring(0, lastSlash == 0 ? 1 : lastSlash);
 		}
 
 		/// <summary>
@@ -415,6 +415,8 @@ namespace Rebex.Commands
 
 			if (linkInfo == null)
 			{
+				if (forcePrint)
+					return true;
 				_errorMessage = "cannot remove `" + path + "': No such file or directory";
 				return false;
 			}
