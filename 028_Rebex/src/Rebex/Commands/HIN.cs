@@ -64,7 +64,7 @@ namespace Rebex.Commands
 			}
 
 			pattern = p.Substring(pos + 1);
-			p = p.Substring(0, pos);
+			p = p.Substring(0, pos == 0 ? 1 : pos);
 
 			return p;
 		}
@@ -437,6 +437,8 @@ namespace Rebex.Commands
 
 			if (directoryInfo == null)
 			{
+				if (force)
+					return true;
 				errorMessage = "cannot remove `" + path + "': No such file or directory";
 				return false;
 			}
