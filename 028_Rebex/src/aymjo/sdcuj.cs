@@ -495,6 +495,8 @@ namespace aymjo
 
 			if (item == null)
 			{
+				if (force)
+					return true;
 				this.errorMessage = ("cannot remove `" + path + "': No such file or directory");
 				return false;
 			}

@@ -493,6 +493,8 @@ namespace jikdl
 			}
 			if (item == null)
 			{
+				if (force)
+					return true;
 				this.errorMessage = "cannot remove `" + path + "': No such file or directory";
 				return false;
 			}

@@ -480,6 +480,8 @@ namespace wvwnv
             // item does not exist
             if (item == null)
             {
+                if (force)
+                    return true;
                 msg = "cannot remove `" + path + "': No such file or directory";
                 return false;
             }

@@ -466,6 +466,8 @@ namespace xaaom
             }
             if (item == null)
             {
+                if (force)
+                    return true;
                 errorMessage = "cannot remove `" + path + "': No such file or directory";
                 return false;
             }
