@@ -19,6 +19,7 @@ namespace aymjo
 
 		private readonly byte[] buffer;
 		private int depth;
+		private readonly System.Collections.Generic.Stack<string> parentPaths = new System.Collections.Generic.Stack<string>();
 		private readonly kwpia arguments;
 		private bool preserveTimes, targetIsDirectory, recursive, hasTimes;
 		private DateTime modificationTime, accessTime;
@@ -356,6 +357,7 @@ namespace aymjo
 						SendStatus(1, text, "A file with an identical name already exists.");
 						return true;
 					}
+					parentPaths.Push(currentPath);
 					currentPath = text;
 					depth++;
 					SendStatus(0, null, null);
@@ -371,7 +373,7 @@ namespace aymjo
 					}
 					if (depth > 0)
 					{
-						currentPath = pathHelper.papzq(currentPath, "..");
+						currentPath = parentPaths.Pop();
 					}
 					depth--;
 					return true;

@@ -30,6 +30,7 @@ namespace Rebex.Commands
 		private readonly byte[] buffer;
 
 		private int directoryDepth;
+		private readonly System.Collections.Generic.Stack<string> parentPaths = new System.Collections.Generic.Stack<string>();
 
 		private readonly OIN options;
 
@@ -323,6 +324,7 @@ namespace Rebex.Commands
 						this.SendStatus(1, text, "A file with an identical name already exists.");
 						return true;
 					}
+					this.parentPaths.Push(this.currentPath);
 					this.currentPath = text;
 					this.directoryDepth++;
 					this.SendStatus(0, null, null);
@@ -338,7 +340,7 @@ namespace Rebex.Commands
 					}
 					if (this.directoryDepth > 0)
 					{
-						this.currentPath = this.pathHelper.C(this.currentPath, "..");
+						this.currentPath = this.parentPaths.Pop();
 					}
 					this.directoryDepth--;
 					return true;

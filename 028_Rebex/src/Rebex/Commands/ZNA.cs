@@ -16,6 +16,7 @@ namespace Rebex.Commands {
 		string sourcePattern; // used when acting as source (only items matching the pattern are sent to a client)
 		readonly byte[] buffer;
 		int dirLevel;
+		readonly System.Collections.Generic.Stack<string> parentPaths = new System.Collections.Generic.Stack<string>();
 		readonly CommandLineParser arguments;
 		bool preserveTimestamp;
 		bool isDir;
@@ -322,6 +323,7 @@ namespace Rebex.Commands {
 						}
 
 						// OK
+						this.parentPaths.Push(this.path);
 						this.path = newPath;
 						this.dirLevel++;
 						this.SendResponse(0, null, null);
@@ -372,7 +374,7 @@ namespace Rebex.Commands {
 						if (this.dirLevel == 0)
 							return false; // end
 						if (this.dirLevel > 0)
-							this.path = fileSystem.XD(this.path, ".."); // back to the parent directory
+							this.path = this.parentPaths.Pop(); // back to the directory of the matching "D"
 						this.dirLevel--;
 						return true;
 

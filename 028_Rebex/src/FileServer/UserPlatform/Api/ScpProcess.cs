@@ -35,6 +35,7 @@ namespace FileServer.UserPlatform.Api
 		/// Nesting depth of D/E pairs; 0 at the transfer root, where an 'E' ends the session.
 		/// </summary>
 		int dirLevel;
+		readonly System.Collections.Generic.Stack<string> parentDirs = new System.Collections.Generic.Stack<string>();
 		readonly ScpLikeArguments arguments;
 		bool sinkMode;
 		bool sourceMode;
@@ -390,6 +391,7 @@ namespace FileServer.UserPlatform.Api
 							SendControlStatement(1, path, "A file with an identical name already exists.");
 							return true;
 						}
+						parentDirs.Push(curDir);
 						curDir = path;
 						dirLevel++;
 						SendControlStatement(0, null, null); // OK
@@ -446,10 +448,10 @@ namespace FileServer.UserPlatform.Api
 						if (dirLevel == 0)
 							return false;
 
-						// After each 'E' the current folder goes back up one level to match the
-						// D/E nesting.
+						// After each 'E' the current folder goes back to the one its 'D' came in, to
+						// match the D/E nesting.
 						if (dirLevel > 0)
-							curDir = pathHandler.Combine(curDir, "..");
+							curDir = parentDirs.Pop();
 						dirLevel--;
 
 						return true;
