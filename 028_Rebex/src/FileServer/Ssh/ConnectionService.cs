@@ -34,7 +34,8 @@ namespace FileServer.Ssh
 			lock (channelsLock)
 			{
 				foreach (FileServer.Ssh.IChannelInfo channel in channels.Values)
-					list.Add(channel);
+					if (channel != null)
+						list.Add(channel);
 			}
 			// A copy is returned so that callers can iterate over it without holding channelsLock.
 			return list.ToArray();

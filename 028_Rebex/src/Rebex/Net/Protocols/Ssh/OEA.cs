@@ -39,7 +39,8 @@ namespace Rebex.Net.Protocols.Ssh
                 foreach (GEA channel in channels.Values)
                 {
                     XEA item = channel;
-                    list.Add(item);
+                    if (item != null)
+                        list.Add(item);
                 }
             }
 

@@ -56,7 +56,8 @@ namespace Rebex.Net.Protocols.Ssh
 				System.Threading.Monitor.Enter(thisLock = this.sync, ref lockTaken);
 				foreach (var channel in this.channels.Values)
 				{
-					list.Add(channel);
+					if (channel != null)
+						list.Add(channel);
 				}
 			}
 			finally

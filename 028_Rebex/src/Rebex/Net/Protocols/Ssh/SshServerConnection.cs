@@ -68,7 +68,8 @@ namespace Rebex.Net.Protocols.Ssh {
 
 			lock (syncLock) {
 				foreach (HHN channel in channels.Values) {
-					objects.Add(channel);
+					if (channel != null)
+						objects.Add(channel);
 				}
 			}
 
