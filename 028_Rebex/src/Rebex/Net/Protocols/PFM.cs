@@ -45,12 +45,12 @@ namespace Rebex.Net.Protocols
 		private readonly int m_groupId;
 
 		/// <summary>
-		/// A string describing an owner of a file. Present when <see cref="KFM.D"/> is set. Version 4 and above.
+		/// A string describing an owner of a file. Present when <see cref="KFM.L"/> is set. Version 4 and above.
 		/// </summary>
 		private readonly string m_owner;
 
 		/// <summary>
-		/// A string describing a group of a file. Present when <see cref="KFM.D"/> is set. Version 4 and above.
+		/// A string describing a group of a file. Present when <see cref="KFM.L"/> is set. Version 4 and above.
 		/// </summary>
 		private readonly string m_group;
 
@@ -124,7 +124,7 @@ namespace Rebex.Net.Protocols
 			if ((m_flags & KFM.I) != 0)
 				m_size = reader.OD();
 
-			if ((m_flags & KFM.D) != 0)
+			if ((m_flags & (m_version < 4 ? KFM.D : KFM.L)) != 0)
 			{
 				// v3 or below used integers
 				if (m_version < 4)
@@ -200,7 +200,7 @@ namespace Rebex.Net.Protocols
 			if ((m_flags & KFM.I) != 0)
 				writer.UD(m_size);
 
-			if ((m_flags & KFM.D) != 0)
+			if ((m_flags & (m_version < 4 ? KFM.D : KFM.L)) != 0)
 			{
 				// v3 or below used integers
 				if (m_version < 4)
