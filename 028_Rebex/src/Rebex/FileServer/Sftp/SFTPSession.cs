@@ -20,7 +20,7 @@ namespace Rebex.FileServer.SFTP
         const string CheckFileNameExtension = "check-file-name";
         const string CheckFileHandleExtension = "check-file-handle";
 
-        const uint FxfCreateNewFlag = 0x00000001;
+        const uint FxfOverwriteFlag = 0x00000001;
         const uint FxfNativeFlag = 0x00000004;
         const uint FxfUnsupportedFlags = 0xFFFFFFFA;
 
@@ -1144,7 +1144,7 @@ namespace Rebex.FileServer.SFTP
                         // With the native flag set, the other rename flags are not checked.
                         if ((flags & FxfNativeFlag) == 0)
                         {
-                            // 0xFFFFFFFA rejects every bit except 0x1 (create-new) and 0x4
+                            // 0xFFFFFFFA rejects every bit except 0x1 (overwrite) and 0x4
                             // (native).
                             if ((flags & FxfUnsupportedFlags) != 0)
                             {
@@ -1152,9 +1152,9 @@ namespace Rebex.FileServer.SFTP
                                 return;
                             }
 
-                            // The create-new check is a separate lookup before Move, not part of
+                            // The overwrite check is a separate lookup before Move, not part of
                             // the move itself.
-                            if ((flags & FxfCreateNewFlag) != 0 && fileSystemDriver.GetAttributes(newPath) != null)
+                            if ((flags & FxfOverwriteFlag) == 0 && fileSystemDriver.GetAttributes(newPath) != null)
                             {
                                 SendError(command, StatusCode.FileAlreadyExists, "Already exists.");
                                 return;
