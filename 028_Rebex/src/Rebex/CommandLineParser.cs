@@ -15,6 +15,7 @@ namespace Rebex
 		private List<string> _parameters;
 		private List<string> _arguments;
 		private List<string> _plainText;
+		private List<int> _parameterPositions; // position in _plainText of each parameter
 		private string _redirectFile;
 
 		/// <summary>
@@ -35,6 +36,7 @@ namespace Rebex
 			_parameters = new List<string>();
 			_arguments = new List<string>();
 			_plainText = new List<string>();
+			_parameterPositions = new List<int>();
 
 			var state = State.Clean;
 			bool inLiteralState = false;
@@ -275,14 +277,18 @@ namespace Rebex
 					if (subStrings.Length == 1 && subStrings[0] == "")
 					{
 						// the parameter expanded to nothing -> drop it
+						_plainText[_parameterPositions[j]] = null;
+						_parameterPositions.RemoveAt(j);
 						_parameters.RemoveAt(j);
 						j--;
 						continue;
 					}
 
 					_parameters[j] = string.Join(" ", subStrings);
+					_plainText[_parameterPositions[j]] = _parameters[j];
 				}
 			}
+			_plainText.RemoveAll(p => p == null);
 		}
 
 		/// <summary>
@@ -389,6 +395,7 @@ namespace Rebex
 		{
 			// Each parameter is also appended to PlainText, which keeps the order of appearance.
 			_parameters.Add(parameter);
+			_parameterPositions.Add(_plainText.Count);
 			_plainText.Add(parameter);
 		}
 

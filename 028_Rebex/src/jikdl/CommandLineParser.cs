@@ -24,6 +24,9 @@ namespace jikdl
         private List<string> items;
         public List<string> Items { get { return items; } }
 
+        // position in items of each entry of arguments
+        private List<int> argumentItems;
+
         private string redirection;
         public string Redirection { get { return redirection; } }
 
@@ -67,6 +70,7 @@ namespace jikdl
         private void AddArgument(String item)
         {
             arguments.Add(item);
+            argumentItems.Add(items.Count);
             items.Add(item);
         }
 
@@ -100,6 +104,7 @@ namespace jikdl
             arguments = new List<string>();
             options = new List<string>();
             items = new List<string>();
+            argumentItems = new List<int>();
 
             ParserState state = ParserState.None;
             int quote = 0;
@@ -351,15 +356,19 @@ namespace jikdl
                             // back so the following argument is not skipped.
                             if (parts.Length == 1 && parts[0] == "")
                             {
+                                items[argumentItems[i]] = null;
+                                argumentItems.RemoveAt(i);
                                 arguments.RemoveAt(i);
                                 --i;
                                 continue;
                             }
 
                             arguments[i] = string.Join(" ", parts);
+                            items[argumentItems[i]] = arguments[i];
                         }
                     }
                 }
+                items.RemoveAll(x => x == null);
             }
         }
     }
