@@ -94,6 +94,8 @@ namespace kjxap
         private void MarkClosed()
         {
             this.closed = true;
+            // Completes a waiting read with zero bytes so that its reader sees the end of the stream.
+            this.pendingRead.pkbyx(new byte[0], 0, 0);
             base.Close();
         }
 

@@ -88,6 +88,8 @@ namespace wvwnv
         private void MarkClosed()
         {
             closed = true;
+            // Completes a waiting read with zero bytes so that its reader sees the end of the stream.
+            readRequest.Deliver(new byte[0], 0, 0);
             base.Close();
         }
 

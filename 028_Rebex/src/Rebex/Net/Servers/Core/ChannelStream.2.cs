@@ -85,6 +85,8 @@ namespace Rebex.Net.Servers.Core
 		private new void Dispose()
 		{
 			m_disposed = true;
+			// Completes a waiting read with zero bytes so that its reader sees the end of the stream.
+			m_activeRead.Deliver(new byte[0], 0, 0);
 			base.Close();
 		}
 

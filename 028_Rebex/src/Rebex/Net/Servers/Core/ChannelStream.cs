@@ -90,6 +90,8 @@ namespace Rebex.Net.Servers.Core
         private void MarkClosed()
         {
             this.isClosed = true;
+            // Completes a waiting read with zero bytes so that its reader sees the end of the stream.
+            this.asyncRequestWrapper.Deliver(new byte[0], 0, 0);
             base.Close();
         }
 

@@ -99,6 +99,8 @@ namespace Rebex.Net.Servers.Core
 		private void QK()
 		{
 			closed = true;
+			// Completes a waiting read with zero bytes so that its reader sees the end of the stream.
+			pendingRead.R(new byte[0], 0, 0);
 			base.Close();
 		}
 

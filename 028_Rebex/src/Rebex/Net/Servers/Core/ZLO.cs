@@ -146,6 +146,8 @@ namespace Rebex.Net.Servers.Core
 		private void MarkClosed()
 		{
 			this.closed = true;
+			// Completes a waiting read with zero bytes so that its reader sees the end of the stream.
+			this.readResult.I(new byte[0], 0, 0);
 			base.Close();
 		}
 
