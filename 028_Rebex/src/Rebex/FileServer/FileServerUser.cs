@@ -45,9 +45,9 @@ public class FileServerUser : ServerUser, IOptionAccessor {
         /// checked, so a bad shell type throws only after the root check has run.
         /// </summary>
         internal FileServerUser(string userName, string password, FileSystemProvider provider, string virtualRootPath, string initialVirtualPath, ShellType shellType): base(userName, password) {
-            if (virtualRootPath != null) {
+            if (virtualRootPath != null || provider != null) {
                 SetVirtualRoot(provider, virtualRootPath);
-                // The initial path is only set when a root is given; otherwise
+                // The initial path is only set when a root or a provider is given; otherwise
                 // GetInitialVirtualPath falls back to its default.
                 initialPath = (string.IsNullOrEmpty(initialVirtualPath) ? global::b.q(24679) : initialVirtualPath.Replace(global::b.q(24677), global::b.q(24679)));
                 // The initial path is forced to be absolute within the virtual root.

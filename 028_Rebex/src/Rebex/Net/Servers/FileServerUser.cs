@@ -85,9 +85,9 @@ namespace Rebex.Net.Servers
         internal FileServerUser(string userName, string password, FileSystemProvider fileSystemProvider, string rootPath, string homeDirectory, ShellType shellType)
             : base(userName, password)
         {
-            // Without a root path the user gets no file system, and the home directory stays null,
-            // so GetHomeDirectory supplies its fallback.
-            if (rootPath != null)
+            // Without a root path or a provider the user gets no file system, and the home directory
+            // stays null, so GetHomeDirectory supplies its fallback.
+            if (rootPath != null || fileSystemProvider != null)
             {
                 SetFileSystem(fileSystemProvider, rootPath);
 
