@@ -32,6 +32,7 @@ namespace idwzl
                     lRes = mBuffers.Pop();
                 else
                     lRes = new PooledBuffer(mBufferSize, this);
+                ((PooledBuffer)lRes).returned = false;
             }
 
             return lRes;
@@ -41,6 +42,9 @@ namespace idwzl
         {
             lock (mBuffers)
             {
+                if (pBuffer.returned)
+                    return;
+                pBuffer.returned = true;
                 // Buffers returned beyond the limit are not kept and are left to the garbage
                 // collector.
                 if (mBuffers.Count < mMaxCount)
@@ -56,6 +60,7 @@ namespace idwzl
         private class PooledBuffer : hhquf
         {
             private readonly uhybf mOwner;
+            internal bool returned;
 
             /// <summary>
             /// Disposing returns the buffer to the pool instead of freeing it, so it must not be

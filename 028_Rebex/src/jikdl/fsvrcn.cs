@@ -37,6 +37,7 @@ namespace jikdl
 		private class PooledBuffer : klvla
 		{
 			private readonly BufferPool pool;
+			internal bool returned;
 
 			public override void Dispose()
 			{
@@ -71,6 +72,7 @@ namespace jikdl
 				// A new buffer is made only when the pool is empty. Pooled buffers come back in
 				// last-in, first-out order.
 				result = ((buffers.Count <= 0) ? new PooledBuffer(initialBufferSize, this) : buffers.Pop());
+				((PooledBuffer)result).returned = false;
 			}
 			return result;
 		}
@@ -79,6 +81,11 @@ namespace jikdl
 		{
 			lock (buffers)
 			{
+				if (buffer.returned)
+				{
+					return;
+				}
+				buffer.returned = true;
 				// Once the pool holds maxBufferCount buffers, extra released buffers are not kept
 				// and are left for the garbage collector.
 				if (buffers.Count < maxBufferCount)
