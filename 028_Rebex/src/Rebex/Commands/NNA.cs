@@ -448,10 +448,11 @@ namespace Rebex.Commands {
 				}
 				else {
 
+					bool escaped = this.isEscape;
+					this.isEscape = false;
 					switch (c) {
 						case '[':
-							if (this.isEscape) {
-								this.isEscape = false;
+							if (escaped) {
 								this.isEscapeCode = true;
 								continue;
 							}

@@ -461,14 +461,15 @@ namespace Rebex.Commands
 					{
 						// ESC followed by '[' starts a CSI sequence; parameter characters collect
 						// until a letter or '~' ends it.
+						bool escaped = this.escapePending;
+						this.escapePending = false;
 						if (c2 == '\u001b')
 						{
 							this.escapeSequence.Length = 0;
 							this.escapePending = true;
 						}
-						else if (c2 == '[' && this.escapePending)
+						else if (c2 == '[' && escaped)
 						{
-							this.escapePending = false;
 							this.inEscapeSequence = true;
 						}
 						else if (c2 == '\r')
