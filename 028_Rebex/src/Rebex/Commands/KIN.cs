@@ -236,7 +236,7 @@ namespace Rebex.Commands
 		public void ME()
 		{
 			Send("\x1b[2J");
-			column = 0;
+			column = 1;
 			row = 0;
 		}
 
@@ -377,7 +377,7 @@ namespace Rebex.Commands
 			{
 				// Negative offsets count back from the end of the previous rows. For example, -86
 				// with 80 columns gives row -1, column 80-85%80=75.
-				newRow = offset / columns;
+				newRow = (offset + 1) / columns;
 				newColumn = columns - -(offset + 1) % columns;
 			}
 
