@@ -217,6 +217,10 @@ namespace Rebex.Net.Protocols
 							Thread.Sleep(1);
 						}
 					}
+					if (closed)
+					{
+						break;
+					}
 				}
 			}
 			catch (Exception ex)

@@ -237,6 +237,7 @@ namespace Rebex.Net.Protocols
 		private void ReceiveOutput(int? stream, Stream source)
 		{
 			byte[] buffer = new byte[16384];
+			bool stopped = false;
 			try
 			{
 				for (;;)
@@ -279,14 +280,15 @@ namespace Rebex.Net.Protocols
 						count -= written;
 						if (this.canceled)
 						{
+							stopped = true;
 							break;
 						}
 						int elapsed = Environment.TickCount - tickCount;
-						// After 180000 ms (3 minutes) without draining one chunk, that chunk is
-						// dropped and reading goes on.
+						// After 180000 ms (3 minutes) without draining one chunk, sending stops.
 						if (elapsed > 180000)
 						{
 							this.session.Log(LogLevel.Warning, "Timed out while sending data, closing channel.", new object[0]);
+							stopped = true;
 							break;
 						}
 						if (written == 0)
@@ -296,10 +298,15 @@ namespace Rebex.Net.Protocols
 							if (elapsed > 5000 && this.channel.EofSent)
 							{
 								this.session.Log(LogLevel.Warning, "Timed out while sending data through half-closed channel.", new object[0]);
+								stopped = true;
 								break;
 							}
 							Thread.Sleep(1);
 						}
+					}
+					if (stopped)
+					{
+						break;
 					}
 				}
 				bool last;
