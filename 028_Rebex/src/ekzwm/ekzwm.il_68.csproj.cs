@@ -561,6 +561,7 @@ namespace ekzwm
 							}
 							attempts++;
 							continue;
+						case SessionState.AwaitingVersion:
 						case SessionState.Unsecured:
 							// Before the first key exchange finishes, only transport and
 							// key-exchange packets (below the authentication range) may be sent.
@@ -942,8 +943,8 @@ namespace ekzwm
 			}
 			try
 			{
-				SendVersion();
 				state = SessionState.AwaitingVersion;
+				SendVersion();
 				timer.Change(TimerPeriod, TimerPeriod);
 				ReceiveAtLeast(1);
 			}
