@@ -431,6 +431,7 @@ namespace SftpServerCore
 						this.Owner.Owner.Port,
 						ex
 					});
+					this.ClientSocket.Close();
 					this.Owner.Complete(null);
 					return;
 				}

@@ -226,6 +226,7 @@ namespace aymjo
 						failure.tkaqh()
 					});
 					pending.Item2.Close();
+					this.auspr(channelId);
 					return;
 				}
 				default:

@@ -141,6 +141,7 @@ namespace aymjo
                                 {
                                     host, port, ex
                                 });
+                                tunnelSocket.Close();
                                 completed(null);
                                 return;
                             }

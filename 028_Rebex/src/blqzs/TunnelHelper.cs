@@ -176,6 +176,7 @@ namespace blqzs {
                     channel.elzql += this.owner.state.closedHandler ?? (this.owner.state.closedHandler = new EventHandler<mlcbj<Exception>>(this.owner.state.OnClosed));
                 } catch (Exception ex) {
                     this.owner.state.server.hnkly(hwdee.Error, this.owner.state.moduleType, this.owner.state.connectionId, this.owner.state.logArea, ca.cp(86), this.owner.state.host, this.owner.state.port, ex);
+                    this.socket.Close();
                     this.owner.complete(null);
                     return;
                 }

@@ -104,6 +104,7 @@ namespace hpcqy {
 								server.ggypz(hyvnx.LogError, t, tunnelId, n, b.q(815), new object[] { hostName, port, connectError });
 								// Return straight after reporting null, so the callback is never
 								// invoked twice for one attempt.
+								socket.Close();
 								Complete(null);
 								return;
 							}

@@ -116,10 +116,11 @@ namespace idwzl
 					}
 				}
 				Exception error = null;
+				Socket socket = null;
 				try
 				{
 					EndPoint remoteEndPoint = null;
-					Socket socket = new Socket(endPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+					socket = new Socket(endPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 					await cibgh.qxheh(qiwjq.frrva(socket, endPoint), false);
 					ucfwq stream = new ucfwq(socket);
 					// The remote endpoint is taken once here so the close handler can report it
@@ -154,6 +155,7 @@ namespace idwzl
 				}
 				catch (Exception ex)
 				{
+					socket?.Close();
 					server.kcwut(LogLevel.Error, type, channelId, module, "Unable to connect to '{0}:{1}': {2}", new object[]
 					{
 						host,

@@ -220,6 +220,7 @@ namespace jikdl
 						request.port,
 						ex
 					});
+                    socket.Close();
                     draterior.callback.Invoke(null);
                     return;
                 }

@@ -171,6 +171,7 @@ namespace kjxap
                                     port,
                                     ex
                                 });
+                                socket.Close();
                                 complete(null);
                                 return;
                             }

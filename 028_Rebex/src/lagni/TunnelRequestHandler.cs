@@ -120,9 +120,10 @@ namespace lagni
 					}
 				}
 				Exception error = null;
+				Socket socket = null;
 				try
 				{
-					Socket socket = new Socket(ipEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+					socket = new Socket(ipEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 					await ltlue.qmzbh(ztpwc.iqkxe(socket, ipEndPoint), false);
 					zoxlp socketChannel = new zoxlp(socket);
 					// The remote endpoint is captured now so the close handler reports it after
@@ -156,6 +157,7 @@ namespace lagni
 				}
 				catch (Exception ex2)
 				{
+					socket?.Close();
 					server.gklfn(LogLevel.Error, moduleType, channelId, logSource, "Unable to connect to '{0}:{1}': {2}", new object[]
 					{
 						host,
