@@ -188,6 +188,7 @@ namespace aymjo {
                 }
 
                 ObjectIdentifier mechanism;
+                gssapiComplete = false;
                 gssapiAuthentication = authenticator.hmxkw(p0.rvcub, out mechanism);
                 if (gssapiAuthentication == null) {
                     FailAttempt();
@@ -386,6 +387,8 @@ namespace aymjo {
         private bool ProcessInfoResponse(lqjwe p0) {
             if (!keyboardInteractive.aywgr(p0.rwzfz)) {
                 session.vlabt(Rebex.LogLevel.Info, "Response from '{0}' not accepted.", userName);
+                keyboardInteractive.xzcxt();
+                keyboardInteractive = null;
                 FailAttempt();
                 return true;
             }

@@ -275,6 +275,7 @@ namespace axqwa
 							break;
 						}
 
+						gssapiComplete = false;
 						gssapi = user.kcqri(p0.jbcyl, out var mechanism);
 						if ((object)gssapi == null)
 						{
@@ -551,6 +552,8 @@ namespace axqwa
 			if (!await keyboardInteractive.dhuse(p0.aoitd).ConfigureAwait(false))
 			{
 				session.zhlcf(LogLevel.Info, "Response from '{0}' not accepted.", userName);
+				keyboardInteractive.ckdzy();
+				keyboardInteractive = null;
 				await RegisterFailedAttemptAsync().ConfigureAwait(false);
 				return true;
 			}

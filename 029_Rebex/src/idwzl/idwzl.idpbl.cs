@@ -419,6 +419,8 @@ namespace idwzl
             if (!accepted)
             {
                 session.etnjc(LogLevel.Info, "Response from '{0}' not accepted.", userName);
+                keyboardInteractive.edeut();
+                keyboardInteractive = null;
                 await cibgh.qxheh(duxvp(), false);
                 return true;
             }

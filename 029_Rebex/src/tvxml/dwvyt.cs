@@ -459,6 +459,8 @@ namespace tvxml {
 			// means more prompts are needed, so another info request is sent.
 			if (!await interactiveHandler.grwsu(response.ukmjb).ConfigureAwait(false)) {
 				session.ybwed(fqkvi.slacb, "Response from '{0}' not accepted.", userName);
+				interactiveHandler.fcrdd();
+				interactiveHandler = null;
 				await RejectAttemptAsync()
 					.ConfigureAwait(false);
 				return true;
