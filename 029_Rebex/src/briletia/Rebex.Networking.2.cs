@@ -172,11 +172,11 @@ namespace briletia
 						tiwdt target = converted.qkezx;
 						// A conversion whose target is not allowed by the matcher becomes a
 						// transition error, and the session moves to the failure state from the
-						// target, not from the current state.
+						// current state, not from the target.
 						if (!matcher.wcigx(current, target, message))
 						{
 							result = mbvsf.CreateTransitionError(current, target, message);
-							current = mbvsf.EnterFailureState(result.rtijm, transitionController, target);
+							current = mbvsf.EnterFailureState(result.rtijm, transitionController, current);
 						}
 						else if (!target.Equals(current))
 						{

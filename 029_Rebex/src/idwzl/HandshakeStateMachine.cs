@@ -64,12 +64,12 @@ namespace idwzl
 						xdgzd deltaTransitionResult = maybeState.yuvwr;
 
 						// The descriptor must allow the step from the old state to the new one for
-						// this message. If it does not, the failure is applied to the target
+						// this message. If it does not, the failure is applied to the current
 						// state.
 						if (!handshakeStateMachineDescriptor.rbnff(resultState, deltaTransitionResult, currentMessage))
 						{
 							loadResult = InvalidTransitionResult(resultState, deltaTransitionResult, currentMessage);
-							resultState = TransitionErrorHandler(loadResult.oooll, handshakeContextDescriptor, deltaTransitionResult);
+							resultState = TransitionErrorHandler(loadResult.oooll, handshakeContextDescriptor, resultState);
 						}
 						else
 						{

@@ -54,11 +54,11 @@ namespace ityul
                         thluv transition = result.srdcw;
                         gvvcr target = transition.ljaoc;
                         // A transition the descriptor does not allow becomes an error, and the
-                        // failed state is derived from the target, not the current state.
+                        // failed state is derived from the current state, not the target.
                         if (!handshakeStateMachineDescriptor.rjdyj(current, target, next))
                         {
                             result = CreateTransitionError(current, target, next);
-                            current = fwehd.EnterFailedState(result.lijuq, stateFactory, target);
+                            current = fwehd.EnterFailedState(result.lijuq, stateFactory, current);
                         }
                         else if (!target.Equals((object)current))
                         {

@@ -60,9 +60,9 @@ namespace przdo
                     if (!validator.jjltv(state, target, item))
                     {
                         result = CreateTransitionError(state, target, item);
-                        // The error state is derived from the rejected target, not from the state
-                        // the message arrived in.
-                        state = EnterErrorState(result.ikyap, transitions, target);
+                        // The error state is derived from the state the message arrived in, not
+                        // from the rejected target.
+                        state = EnterErrorState(result.ikyap, transitions, state);
                         continue;
                     }
 

@@ -103,10 +103,10 @@ namespace rtuin {
                         gpzho transition = result.fbvlt;
                         oxnqr target = transition.skhkh;
                         // A transition the descriptor forbids becomes an error, and the error
-                        // state is derived from the target, not the source.
+                        // state is derived from the source, not the target.
                         if (!Descriptor.blpci(state, target, current)) {
                             result = HandshakeTransitions.CreateTransitionError(state, target, current);
-                            state = HandshakeTransitions.MoveToErrorState(result.ntwse, StateFactory, target);
+                            state = HandshakeTransitions.MoveToErrorState(result.ntwse, StateFactory, state);
                         } else if (!target.Equals((object)state)) {
                             pending = (sdrnp<zldxg>)(zldxg)new govyl((sdrnp<gpzho>)transition);
                             state = target;

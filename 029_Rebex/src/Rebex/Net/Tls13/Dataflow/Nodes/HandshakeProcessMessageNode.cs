@@ -62,9 +62,9 @@ namespace Rebex.Net.Tls13.DataFlow.Nodes
 					if (!handshakeStateMachineDescriptor.IsTransitionAllowed(currentState, newState,unwrappedMessage))
 					{
 						lastResult = makeInvalidTransitionError(currentState, newState, unwrappedMessage);
-						// Passes newState, not currentState, so the disconnected state is built
-						// from the rejected target state.
-						currentState = handleTransitionError(lastResult.Error, connectionStateFactory, newState);
+						// Passes currentState, not newState, so the disconnected state is built
+						// from the current state.
+						currentState = handleTransitionError(lastResult.Error, connectionStateFactory, currentState);
 						continue;
 					}
 
