@@ -33,6 +33,7 @@ namespace Rebex.Net
 		private int currentWidth;
 		private int currentHeight;
 		private bool fastWindowAdjust;
+		private bool eventWorkerActive;
 		private object closeLock = new object();
 		private object receiveLock = new object();
 		private object windowLock = new object();
@@ -312,6 +313,7 @@ namespace Rebex.Net
 				{
 					if (this.eventQueue.Count == 0)
 					{
+						this.eventWorkerActive = false;
 						return;
 					}
 					e = this.eventQueue.Dequeue();
@@ -330,8 +332,8 @@ namespace Rebex.Net
 			}
 		}
 		/// <summary>
-		/// In EventsSynchronous mode handlers run on the receiving thread. Otherwise only the
-		/// enqueue that makes the queue non-empty schedules a pool callback; later events are
+		/// In EventsSynchronous mode handlers run on the receiving thread. Otherwise only an
+		/// enqueue while no drain loop runs schedules a pool callback; later events are
 		/// picked up by the already running drain loop, which keeps them in order.
 		/// </summary>
 		private void QueueEvent(TerminalChannelEventArgs e)
@@ -348,13 +350,18 @@ namespace Rebex.Net
 			lock (this.eventQueue)
 			{
 				this.eventQueue.Enqueue(e);
-				if (this.eventQueue.Count > 1)
+				if (this.eventWorkerActive)
 				{
 					return;
 				}
+				this.eventWorkerActive = true;
 			}
 			if (!ThreadPoolHelper.QueueUserWorkItem(new WaitCallback(this.RaiseQueuedEventsCallback)))
 			{
+				lock (this.eventQueue)
+				{
+					this.eventWorkerActive = false;
+				}
 				throw new InvalidOperationException(ResourceStrings.Get(606));
 			}
 		}
@@ -920,7 +927,7 @@ namespace Rebex.Net
 				int read = this.incomingBuffer.Read(buffer, offset, count);
 				offset += read;
 				count -= read;
-				if (read == 0)
+				while (read == 0)
 				{
 					this.Wait<object, object>(new Session.Condition<object, object>(this.IsReadable), null);
 					int more = this.incomingBuffer.Read(buffer, offset, count);
@@ -931,6 +938,14 @@ namespace Rebex.Net
 						this.endOfStream = true;
 					}
 					read += more;
+					if (read == 0 && (this.closeSent || this.state == ChannelState.Closed))
+					{
+						break;
+					}
+					if (read == 0)
+					{
+						this.AdjustWindow();
+					}
 				}
 				// Reading frees buffer space, so the window is reconsidered after every read.
 				this.AdjustWindow();
