@@ -214,11 +214,14 @@ internal class dgqjh :
 		Task<int> t = WithTimeout(pendingReceive);
 
 		grbml.rwfwv(t);
+		Task<int> p = pendingReceive;
+		if (!p.IsCompleted)
+			return t.Result; // the receive stays pending for the next Poll or Receive
 
 		// Cleared before handling the result so the next Poll starts a fresh receive.
 		pendingReceive = null;
 
-		int r = t.Result;
+		int r = p.Result;
 		// A zero-byte result from the channel marks the end of the stream for all later calls.
 		if (r == 0)
 		{
@@ -280,9 +283,15 @@ internal class dgqjh :
 
 	private bool IsReceiveCompleted(int microSeconds)
 	{
-		if (microSeconds <= 0)
+		if (microSeconds == 0)
 		{
 			return pendingReceive.IsCompleted; // non-blocking poll
+		}
+
+		if (microSeconds < 0)
+		{
+			pendingReceive.Wait(hbvrb);
+			return pendingReceive.IsCompleted;
 		}
 
 		// Fractions round to the nearest millisecond, so 1500 microseconds waits 2 ms and 400
