@@ -55,6 +55,7 @@ namespace Rebex.Net
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
 			Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
 			Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
+			Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA |
 			Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 | Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 
 		/// <summary>
@@ -232,12 +233,13 @@ namespace Rebex.Net
 			Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
 		/// <summary>
-		/// RSA_EXPORT and DHE_DSS_EXPORT suites with 40-bit ciphers (RC4_40, RC2_CBC_40, DES40). It
-		/// shares no member with Export1024Suites.
+		/// RSA_EXPORT, DHE_DSS_EXPORT and DHE_RSA_EXPORT suites with 40-bit ciphers (RC4_40, RC2_CBC_40,
+		/// DES40). It shares no member with Export1024Suites.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export40Suites =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
-			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+			Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 		/// <summary>
 		/// EXPORT1024 suites with 56-bit DES or RC4, for both RSA and DHE_DSS key exchange.
