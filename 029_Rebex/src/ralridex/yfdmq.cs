@@ -265,7 +265,7 @@ namespace ralridex
 						{
 							throw CreateResponseException(response, lineEnd);
 						}
-						string headerName = "WWW-Authenticate:";
+						string headerName = "Proxy-Authenticate:";
 						int headerIndex = response.IndexOf(headerName, StringComparison.OrdinalIgnoreCase);
 						if (headerIndex < 0)
 						{
