@@ -146,9 +146,7 @@ namespace idwzl {
 
                         this.emjsc.etnjc(LogLevel.Debug, "Shutting down channel {0}.", channel.comxx);
 
-                        await cibgh.qxheh(channel.hmcis(), false);
-
-                        await cibgh.qxheh(channel.fjvuz(), false);
+                        await cibgh.gkcfi<bool>(this.CloseChannelAsync(channel), false);
                     }
 
                     this.emjsc.xotru(LogLevel.Debug, "Removing all channels.");
