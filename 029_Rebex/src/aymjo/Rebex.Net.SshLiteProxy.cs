@@ -62,12 +62,11 @@ namespace aymjo
         public override EndPoint kcats()
         {
             Socket socket;
-            // Taking the listener and nulling it under the lock lets only one caller use it. A
-            // second kcats, or one after cmdzu, throws InvalidState.
+            // The listener stays in the field while waiting, so cmdzu can still close it; it is
+            // taken out under the lock afterwards, so it is closed only once.
             lock (hqcmo)
             {
                 socket = listenSocket;
-                listenSocket = null;
             }
             if (socket == null)
             {
@@ -76,7 +75,15 @@ namespace aymjo
             // Accept blocks until one connection arrives. The listener is then closed, so only
             // that single connection is ever accepted.
             Socket accepted = socket.Accept();
-            socket.Close();
+            lock (hqcmo)
+            {
+                if (listenSocket == socket)
+                    listenSocket = null;
+                else
+                    socket = null;
+            }
+            if (socket != null)
+                socket.Close();
             pzzmg channel = new pzzmg(accepted);
             uccab(channel);
             return accepted.RemoteEndPoint;
@@ -87,7 +94,7 @@ namespace aymjo
             base.cmdzu();
             Socket socket;
             // The same swap as in kcats ensures the listener is closed at most once. A listener
-            // already taken by a blocked kcats is not closed here.
+            // that a blocked kcats waits on is closed here too.
             lock (hqcmo)
             {
                 socket = listenSocket;

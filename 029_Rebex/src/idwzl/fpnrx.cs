@@ -49,12 +49,11 @@ namespace idwzl
 		public override EndPoint nsxqr()
 		{
 			Socket socket;
-			// Taking and clearing the field under the lock means only one caller gets the
-			// listener; a later call, or one after jvxhb, throws.
+			// The listener stays in the field while waiting, so jvxhb can still close it; it is
+			// taken out under the lock afterwards, so it is closed only once.
 			lock (mttbo)
 			{
 				socket = listener;
-				listener = null;
 			}
 			if (socket == null)
 			{
@@ -62,7 +61,15 @@ namespace idwzl
 			}
 			Socket accepted = socket.Accept();
 			// Only one connection is accepted, then the listener is closed.
-			socket.Close();
+			lock (mttbo)
+			{
+				if (listener == socket)
+					listener = null;
+				else
+					socket = null;
+			}
+			if (socket != null)
+				socket.Close();
 			fnfty wrapper = new fnfty(accepted);
 			onqcg(wrapper);
 			return accepted.RemoteEndPoint;

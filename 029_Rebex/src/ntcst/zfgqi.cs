@@ -111,10 +111,9 @@ namespace ntcst
 			Socket? listener;
 			lock (this.dtubf())
 			{
-				// Taking and clearing the listener under the lock lets only one caller accept; a
-				// second call finds null and throws.
+				// The listener stays in the field while waiting, so yasne can still close it; it
+				// is taken out under the lock afterwards, so it is closed only once.
 				listener = this.listenSocket;
-				this.listenSocket = null;
 			}
 
 			if (listener == null)
@@ -125,7 +124,15 @@ namespace ntcst
 			Socket accepted = listener.Accept();
 			// The listener is closed after the first connection, so only one connection is ever
 			// accepted.
-			listener.Close();
+			lock (this.dtubf())
+			{
+				if (this.listenSocket == listener)
+					this.listenSocket = null;
+				else
+					listener = null;
+			}
+			if (listener != null)
+				listener.Close();
 			reojj connection = new(accepted);
 			this.uvdeq(connection);
 			return accepted.RemoteEndPoint!;

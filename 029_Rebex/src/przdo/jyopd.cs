@@ -140,7 +140,6 @@ namespace przdo
             lock (qiqma)
             {
                 socket = listenSocket;
-                listenSocket = null;
             }
             if (socket == null)
             {
@@ -153,7 +152,15 @@ namespace przdo
             Socket socket2 = socket.Accept();
             // The listener is closed right after the first accept, so a second call to flzes on
             // the same instance always throws.
-            socket.Close();
+            lock (qiqma)
+            {
+                if (listenSocket == socket)
+                    listenSocket = null;
+                else
+                    socket = null;
+            }
+            if (socket != null)
+                socket.Close();
             rulgd n = new rulgd(socket2);
             dircj(n);
             return socket2.RemoteEndPoint;
