@@ -203,7 +203,13 @@ namespace Rebex.Net
 		{
 			try
 			{
-				await CloseLockedAsync().ConfigureAwait(false);
+				try
+				{
+					await CloseLockedAsync().ConfigureAwait(false);
+				}
+				catch (Exception)
+				{
+				}
 				await objectLock.DisposeAsync(DisposeOnceAsync).ConfigureAwait(false);
 			}
 			catch (Exception)

@@ -139,7 +139,14 @@ namespace Rebex.Net
 			{
 				// Shutdown comes before release for the same reason as in SocketNativeChannel; any
 				// error in either step is ignored.
-				await TaskHelpers.ConfigureAwait(ShutdownAsyncInternal(), false);
+				try
+				{
+					await TaskHelpers.ConfigureAwait(ShutdownAsyncInternal(), false);
+				}
+				catch (Exception)
+				{
+					// errors while closing are ignored; the socket is still released below
+				}
 				await TaskHelpers.ConfigureAwait(lifeline.ReleaseTransition(ReleaseSocketAsync), false);
 			}
 			catch (Exception)
