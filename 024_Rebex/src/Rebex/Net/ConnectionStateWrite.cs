@@ -50,7 +50,7 @@ namespace Rebex.Net
 
 					case TlsProtocol.TLS11:
 						// generate random IV and insert it before data
-						Array.Copy(data, 5, data, 5 + _blockSize, count + hash.Length);
+						Array.Copy(data, 5, data, 5 + _blockSize, count - 5 + hash.Length);
 						count += _blockSize;
 						r += _blockSize;
 						Rebex.Helpers.Utils.RandomFill(data, 5, _blockSize);

@@ -217,7 +217,7 @@ internal class MacEncryptCipher : MacCipher
             if (explicitIv)
             {
                 // shift current buffer content and reserve IV position
-                Array.Copy(message, 5, message, 5 + _blockSize, length + hash.Length);
+                Array.Copy(message, 5, message, 5 + _blockSize, (length - 5) + hash.Length);
                 // Both lengths grow by one block so the padding and MAC offsets below point past
                 // the inserted IV.
                 length += _blockSize;

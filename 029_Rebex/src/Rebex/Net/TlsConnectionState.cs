@@ -174,7 +174,7 @@ namespace Rebex.Net
 					case TlsProtocol.TLS12:
 
 						// for > SSL 3.0 cbc mode has separate IV
-						Array.Copy(data, 5, data, 5 + _blockSize, count + hash.Length);
+						Array.Copy(data, 5, data, 5 + _blockSize, count - 5 + hash.Length);
 						count += _blockSize;
 						total_count += _blockSize;
 
