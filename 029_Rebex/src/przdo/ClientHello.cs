@@ -574,9 +574,9 @@ internal class ClientHello : ProtocolMessage, fdayw, IDisposable
         {
             extensions.tugmh(paddingExtension);
         }
-        // The new message reuses this message's Header object. It does not take the pending field,
-        // so that field is dropped.
-        return new ClientHello(Header, HighestVersion, Random, SessionId, CipherSuites, CompressionMethods, extensions);
+        // The new message gets no Header object, so its length is computed anew. It takes the
+        // pending field along.
+        return new ClientHello(HighestVersion, Random, SessionId, CipherSuites, CompressionMethods, extensions, pendingField);
     }
 
     /// <summary>

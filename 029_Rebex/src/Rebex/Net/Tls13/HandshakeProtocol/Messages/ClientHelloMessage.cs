@@ -502,8 +502,8 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Messages
                 return this;
             }
 
-            // A new message is built here instead of modifying this one. It carries the old header
-            // and no RawData.
+            // A new message is built here instead of modifying this one. It carries no header, so
+            // its length is computed anew, and no RawData.
             HandshakeExtensionsOwner extensions = HandshakeExtensionsOwner.Create();
 
             var paddingExtension = new PaddingExtension((ushort)delta, HandshakeMessageType.ClientHello);
@@ -530,9 +530,9 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Messages
                 extensions.AddExtension(paddingExtension);
             }
 
-            // The truncated pre-shared key state is not carried over to the padded copy.
-            return new ClientHelloMessage(Header, LegacyVersion, Random, LegacySessionId, CipherSuite,
-                LegacyCompressionMethods, extensions);
+            // The truncated pre-shared key state is carried over to the padded copy.
+            return new ClientHelloMessage(LegacyVersion, Random, LegacySessionId, CipherSuite,
+                LegacyCompressionMethods, extensions, _truncatedPresharedKeyExtension);
         }
 
         protected override Tls13Result<HandshakeTransitionResult> DoTriggerTransition(
