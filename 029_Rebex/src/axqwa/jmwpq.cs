@@ -427,7 +427,7 @@ namespace axqwa
 				{
 					await tunnel.DisposeAsync().ConfigureAwait(false);
 				}
-				if (!await ckclg(openRequest.forth).ConfigureAwait(false))
+				if (!await ckclg(channel.szrbp).ConfigureAwait(false))
 				{
 					await channel.DisposeAsync().ConfigureAwait(false);
 				}

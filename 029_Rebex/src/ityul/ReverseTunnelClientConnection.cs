@@ -354,7 +354,7 @@ namespace ityul
 				if (!channel.xwmom) {
 					await tmirz.zamqo(tunnel.jocad(), false);
 				}
-				if (!await tmirz.ymuij(qtxxz(packet.hdcmq), false)) {
+				if (!await tmirz.ymuij(qtxxz(channel.ojivo), false)) {
 					await tmirz.zamqo(channel.jocad(), false);
 				}
 				yvxdh.acdld(initError);
