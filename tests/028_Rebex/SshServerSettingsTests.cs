@@ -110,6 +110,11 @@ public class SshServerSettingsTests
 
 			Assert.True(exitCode == 0, output);
 			Assert.Contains("listed.txt", output);
+
+			// -f makes a missing path no error
+			(exitCode, output) = Client("ssh", dir, "-p", port.ToString(), "alice@127.0.0.1", "rm -f missing.txt");
+
+			Assert.True(exitCode == 0, output);
 		}
 		finally
 		{
@@ -135,6 +140,32 @@ public class SshServerSettingsTests
 
 			Assert.True(exitCode == 0, output);
 			Assert.Equal(new[] { Path.Combine(target, "a.txt") }, Directory.GetFiles(target));
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
+
+	// "scp -O -r" of "src/." and then of another folder: the second lands in the target too.
+	[Fact]
+	public void ScpOfAFolderDotKeepsTheNextSourceInTheTarget()
+	{
+		string dir = Directory.CreateTempSubdirectory("ssh-settings-").FullName;
+		string root = Directory.CreateDirectory(Path.Combine(dir, "root")).FullName;
+		Directory.CreateDirectory(Path.Combine(root, "up"));
+		File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "src")).FullName, "a.txt"), "a");
+		File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "extra")).FullName, "b.txt"), "b");
+		int port = FreePort();
+		var server = StartServer(port, root, new ShellModule());
+		try
+		{
+			var (exitCode, output) = Client("scp", dir, "-O", "-r", "-P", port.ToString(), Path.Combine(dir, "src") + "/.", Path.Combine(dir, "extra"), "alice@127.0.0.1:/up");
+
+			Assert.True(exitCode == 0, output);
+			Assert.True(File.Exists(Path.Combine(root, "up", "a.txt")), output);
+			Assert.True(File.Exists(Path.Combine(root, "up", "extra", "b.txt")), output);
 		}
 		finally
 		{
