@@ -248,12 +248,6 @@ class kjkax : zvgra
 
 						if (p < 0)
 						{
-								p = line.IndexOf(';',
-										pos);
-						}
-
-						if (p < 0)
-						{
 								p = line.Length;
 						}
 						string command = line.Substring(pos, p - pos);

@@ -1515,26 +1515,19 @@ namespace Rebex.Net
             {
                 case TelnetOptionState.Initial:
                 case TelnetOptionState.Refused:
+                    Log(LogLevel.Debug, "Requesting {0} option for: {1}.", option.AcceptCommandName, option.Name);
+
                     if (_terminalOptions == null || _terminalOptions.Is5250Enabled == false)
                     {
                         OptionNegotiationBuffer[1] = option.AcceptCommand;
                         OptionNegotiationBuffer[2] = option.Code;
+                        SendInner(OptionNegotiationBuffer, 0, 3, SocketFlags.None);
                     }
                     else
                     {
                         if (iSendIndex > 0) OptionNegotiationBuffer[++iSendIndex] = TC_IAC;
                         OptionNegotiationBuffer[++iSendIndex] = option.AcceptCommand;
                         OptionNegotiationBuffer[++iSendIndex] = option.Code;
-                    }
-
-                    Log(LogLevel.Debug, "Requesting {0} option for: {1}.", option.AcceptCommandName, option.Name);
-
-                    if (_terminalOptions == null || _terminalOptions.Is5250Enabled == false)
-                    {
-                        SendInner(OptionNegotiationBuffer, 0, 3, SocketFlags.None);
-                    }
-                    else
-                    {
                         SendInner(OptionNegotiationBuffer, 0, iSendIndex + 1, SocketFlags.None);
                         iSendIndex = 0;
                     }

@@ -199,10 +199,6 @@ namespace Rebex.Commands
 				int eoc = line.IndexOfAny(new char[] { ' ', ';' }, i);
 				if (eoc < 0)
 				{
-					eoc = line.IndexOf(';', i);
-				}
-				if (eoc < 0)
-				{
 					eoc = line.Length;
 				}
 				string name = line.Substring(i, eoc - i);

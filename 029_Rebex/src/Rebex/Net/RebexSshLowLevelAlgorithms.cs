@@ -326,14 +326,7 @@ namespace Rebex.Net
 
 			// A composite secret is a raw hash output, and a classic one already holds mpint
 			// encoding, so both are hashed as a string.
-			if (compositeAlgorithm != null)
-			{
-				buffer.WriteString(sharedSecret);
-			}
-			else
-			{
-				buffer.WriteString(sharedSecret);
-			}
+			buffer.WriteString(sharedSecret);
 
 			exchangeHash = Provider.ComputeHash(buffer.GetBuffer(), 0, buffer.Length);
 		}
