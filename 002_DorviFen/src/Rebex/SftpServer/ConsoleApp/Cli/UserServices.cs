@@ -466,9 +466,7 @@ namespace Rebex.SftpServer.ConsoleApp.Cli
 					if (user.WindowsAccount == null)
 						throw new ArgumentException(S_ERR_IMPERSONATE_FNF_ANON_USER).AsUserError();
 
-					// The prior checks reject SavedPassword when impersonating, so the
-					// SavedPassword cases in the switch below are reached only through other
-					// paths.
+					// SavedPassword is rejected only when no password hash is stored.
 					if (user.PasswordAuthMode == PasswordAuthMode.SavedPassword && user.PasswordHash == null)
 						throw new ArgumentException(S_ERR_IMPERSONATE_NO_PASSWORD_SET).AsUserError();
 
