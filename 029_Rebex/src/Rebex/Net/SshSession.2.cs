@@ -3259,9 +3259,6 @@ namespace Rebex.Net
 			}
 
 			object[] result = WaitFor<object[], SshPendingRequest>(new TryGetResult<object[], SshPendingRequest>(TryGetRequestResult), pending);
-			if (result == null)
-				throw new SshException(SshExceptionStatus.OperationFailure, StringTable.Get(23541));
-
 			return result;
 		}
 
