@@ -1392,9 +1392,9 @@ namespace Rebex.Net
             {
                 // Only the "_2.6." branch reads a single character, eight positions after the
                 // match, and accepts digits 2 to 4. The Length >= 9 test guards the string length
-                // as a whole, not that offset.
+                // as a whole, and the index test that offset.
                 int index = name.IndexOf("_2.6.", StringComparison.Ordinal);
-                if (index >= 0)
+                if (index >= 0 && index + 8 < name.Length)
                 {
                     int digit = name[index + 8] - '0';
                     if (digit < 2 || digit > 4)
