@@ -249,7 +249,7 @@ namespace Rebex.Net.Tls
 
 			var finishedMsg = new FinishedMessage( verifyData );
 			return from prepared in context.PrepareMessage( finishedMsg )
-				from written in context.WriteMessage( finishedMsg )
+				from written in context.WriteMessage( prepared )
 				select finishedMsg;
 		}
 
