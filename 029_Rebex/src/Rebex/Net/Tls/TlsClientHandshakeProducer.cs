@@ -53,11 +53,11 @@ namespace Rebex.Net.Tls
 						var targetState = transition.TargetState;
 
 						// A transition the descriptor rejects becomes an error and moves the
-						// target state, not the current one, into the error state.
+						// current state, not the target one, into the error state.
 						if (!handshakeStateMachineDescriptor.IsAllowed(currentState, targetState, input))
 						{
 							result = CreateBadTransitionResult(currentState, targetState, input);
-							currentState = EnterErrorState(result.Error, handshakeModel, targetState);
+							currentState = EnterErrorState(result.Error, handshakeModel, currentState);
 						}
 						else if (!targetState.Equals(currentState))
 						{
