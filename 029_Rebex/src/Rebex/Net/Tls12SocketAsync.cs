@@ -818,7 +818,7 @@ namespace Rebex.Net
         public void Shutdown(SocketShutdown how)
         {
             var secure = _secure;
-            LogWriter.Write(default(LogLevel), typeof(TlsSocket), Id, "TLS", $"{nameof(Tls12SocketAsync)} - shutting down.");
+            LogWriter?.Write(default(LogLevel), typeof(TlsSocket), Id, "TLS", $"{nameof(Tls12SocketAsync)} - shutting down.");
             // Errors during shutdown are guarded rather than rethrown, so shutting down a broken
             // connection does not throw from here.
             if (secure != null)
@@ -842,8 +842,10 @@ namespace Rebex.Net
             _secure = null;
             if (secure != null)
                 secure.Close().WaitAndRethrowFirstException();
+            else if (_channel != null)
+                _channel.Dispose();
             else
-                _channel!.Dispose();
+                _socket?.Close();
         }
 
         /// <inheritdoc cref="ISocketExt.ServerNameCandidate"/>
@@ -869,8 +871,10 @@ namespace Rebex.Net
             _secure = null;
             if (secure != null)
                 await secure.Close().ConfigureAwait(false);
+            else if (_channel != null)
+                await _channel.DisposeAsync().ConfigureAwait(false);
             else
-                await _channel!.DisposeAsync().ConfigureAwait(false);
+                _socket?.Close();
         }
 
         #endregion
@@ -941,7 +945,7 @@ namespace Rebex.Net
         public async Task ShutdownAsync()
         {
             var secure = _secure;
-            LogWriter.Write(default(LogLevel), typeof(TlsSocket), Id, "TLS", $"{nameof(Tls12SocketAsync)} - shutting down.");
+            LogWriter?.Write(default(LogLevel), typeof(TlsSocket), Id, "TLS", $"{nameof(Tls12SocketAsync)} - shutting down.");
             // The asynchronous variant without a TLS layer always shuts down only the send
             // direction of the raw socket.
             if (secure != null)
