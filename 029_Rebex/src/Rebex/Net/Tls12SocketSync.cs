@@ -351,6 +351,10 @@ namespace Rebex.Net
 				secure.Close();
 				_lowerLayerChannel = null;
 			}
+			else if (_socket != null)
+			{
+				_socket.Close();
+			}
 			// This is reached only when no session was ever secured, or it was unprotected. The
 			// adopted channel is then still owned here and has to be released directly.
 			if (_lowerLayerChannel != null)
