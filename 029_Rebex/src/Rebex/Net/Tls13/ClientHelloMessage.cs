@@ -58,15 +58,17 @@ namespace Rebex.Net.Tls13
         {
             get
             {
-                // The padding extension cannot be shorter than its 4 byte header, so a message 1
-                // to 3 bytes short of the minimum overshoots it. For example, with a minimum of
-                // 512 and 510 bytes unpadded, the result is 514, not 512.
+                // The padding extension cannot be shorter than its 4 byte header (6 with the
+                // extensions length when no other extension is present), so a message just short
+                // of the minimum overshoots it. For example, with a minimum of 512 and 510 bytes
+                // unpadded, the result is 514 (516 with no other extension), not 512.
                 var length = UnpaddedLength;
                 if (length >= extensionsMinSizeInBytes)
                     return length;
 
-                // padding extension needs at least 4 bytes
-                var paddedLength = length + 4;
+                // padding extension needs at least 4 bytes, plus the 2 byte extensions block
+                // length when no other extension is present
+                var paddedLength = length + 4 + (serverName == null && extensions == null ? 2 : 0);
                 return Math.Max(extensionsMinSizeInBytes, paddedLength);
             }
         }
@@ -439,6 +441,8 @@ namespace Rebex.Net.Tls13
         {
             // calculate padding length
             var paddingLength = Length - UnpaddedLength;
+            if (paddingLength > 0 && serverName == null && extensions == null)
+                paddingLength -= 2;
 
             // handshake header
             base.Write(buffer, offset);
