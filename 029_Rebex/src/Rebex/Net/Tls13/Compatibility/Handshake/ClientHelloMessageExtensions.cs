@@ -133,7 +133,7 @@ namespace Rebex.Net.Tls13.Compatibility.Handshake
 			{
 				throw new ArgumentException("rawData");
 			}
-			return new ClientHello(rawData.ToArray(), rawData.Offset, rawData.Count);
+			return new ClientHello(rawData.ToArray(), 0, rawData.Count);
 		}
 	}
 }
