@@ -803,6 +803,7 @@ internal class Tls13Socket : ITlsSocketAsync, ITlsSocket, IChannelBindingProvide
 	}
 
 	public IAsyncResult BeginConnect(string serverName, int serverPort, AsyncCallback callback, object state) {
+		_serverName = new ServerName(serverName);
 		var socketExt = getSocketExt();
 		return socketExt.BeginConnect(serverName, serverPort, callback, state);
 	}
