@@ -42,7 +42,7 @@ namespace Rebex.Net.Tls13.Crypto.Commons
 		/// <inheritdoc />
 		public bool Equals(Label other)
 		{
-			// Equals compares RawLabel strings, while GetHashCode uses the byte span. Keep the two
+			// Equals compares RawLabel strings, and GetHashCode hashes RawLabel too. Keep the two
 			// consistent if either changes.
 			return RawLabel.Equals(other.RawLabel);
 		}
@@ -56,7 +56,7 @@ namespace Rebex.Net.Tls13.Crypto.Commons
 		/// <inheritdoc />
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			return RawLabel.GetHashCode();
 		}
 
 		/// <summary>
