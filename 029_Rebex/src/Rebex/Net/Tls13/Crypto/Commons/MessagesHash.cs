@@ -48,7 +48,7 @@ namespace Rebex.Net.Tls13.Crypto.Commons
 		public bool Equals(MessagesHash other)
 		{
 			// Equality compares only the hash span, not the algorithm id.
-			return Hash.Equals(other.Hash);
+			return Hash.SequenceEqual(other.Hash);
 		}
 
 		/// <inheritdoc />
@@ -60,7 +60,16 @@ namespace Rebex.Net.Tls13.Crypto.Commons
 		/// <inheritdoc />
 		public override int GetHashCode()
 		{
-			return Hash.GetHashCode();
+			unchecked
+			{
+				int hashCode = 17;
+				foreach (byte b in Hash)
+				{
+					hashCode = hashCode * 31 + b;
+				}
+
+				return hashCode;
+			}
 		}
 
 		public static implicit operator ReadOnlySpan<byte>(MessagesHash messagesHash)
