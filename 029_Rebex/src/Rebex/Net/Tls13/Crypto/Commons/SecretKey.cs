@@ -47,7 +47,7 @@ namespace Rebex.Net.Tls13.Crypto.Commons
 		/// <inheritdoc />
 		public bool Equals(SecretKey other)
 		{
-			return Value.Equals(other.Value);
+			return Value.SequenceEqual(other.Value);
 		}
 
 		public override bool Equals(object? obj)
@@ -58,7 +58,16 @@ namespace Rebex.Net.Tls13.Crypto.Commons
 		/// <inheritdoc />
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			unchecked
+			{
+				int hashCode = 17;
+				foreach (byte b in Value)
+				{
+					hashCode = hashCode * 31 + b;
+				}
+
+				return hashCode;
+			}
 		}
 
 		public static implicit operator ReadOnlySpan<byte>(SecretKey secret)
