@@ -415,7 +415,8 @@ namespace Rebex.Net.Tls13.CryptoServices
             m_cachedSendSecret.Delete(css => css.Dispose(), () => { });
             m_cachedReceiveSecret.Delete(crs => crs.Dispose(), () => { });
 
-            // The takeover flow is not disposed here; its owner remains responsible for it.
+            // The takeover flow is owned by this flow and is deleted with it.
+            m_takeoverKeySchedule.Delete(t => t.Dispose(), () => { });
             m_secrets.Dispose();
             m_cache.Dispose();
         }
