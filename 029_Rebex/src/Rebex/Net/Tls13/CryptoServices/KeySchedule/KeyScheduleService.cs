@@ -429,9 +429,10 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 		{
 			var application = RegenerateApplicationSecrets(lastKeyScheduleResult);
 
-			// After an update, only the sending direction gets the new client secret and
-			// encryptor. The server secret, the decryptor and the read count carry over from the
+			// After an update, only the sending direction gets its new traffic secret and
+			// encryptor. The other secret, the decryptor and the read count carry over from the
 			// previous result.
+			var isClient = lastKeyScheduleResult.EndPointRole == EndPointRole.Client;
 			var result = new KeyScheduleResult(
 				application.EndPointRole,
 				application.Type,
@@ -441,8 +442,8 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 				Optional<TlsAeadDecryptor>.None,
 				new KeyScheduleSecrets(
 					lastKeyScheduleResult.Secrets.BaseSecret,
-					application.Secrets.ClientSecret,
-					lastKeyScheduleResult.Secrets.ServerSecret,
+					isClient ? application.Secrets.ClientSecret : lastKeyScheduleResult.Secrets.ClientSecret,
+					isClient ? lastKeyScheduleResult.Secrets.ServerSecret : application.Secrets.ServerSecret,
 					lastKeyScheduleResult.Secrets.BinderSecret,
 					lastKeyScheduleResult.Secrets.ResumptionSecret),
 				lastKeyScheduleResult.HashingAlgorithmId,
@@ -471,8 +472,9 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 		{
 			var application = RegenerateApplicationSecrets(lastKeyScheduleResult);
 
-			// This mirrors the encryptor variant: only the receiving direction gets the new server
+			// This mirrors the encryptor variant: only the receiving direction gets its new traffic
 			// secret and decryptor, while the encryptor and the write count carry over.
+			var isClient = lastKeyScheduleResult.EndPointRole == EndPointRole.Client;
 			var result = new KeyScheduleResult(
 				application.EndPointRole,
 				application.Type,
@@ -482,8 +484,8 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 				Optional<TlsAeadDecryptor>.None,
 				new KeyScheduleSecrets(
 					lastKeyScheduleResult.Secrets.BaseSecret,
-					lastKeyScheduleResult.Secrets.ClientSecret,
-					application.Secrets.ServerSecret,
+					isClient ? lastKeyScheduleResult.Secrets.ClientSecret : application.Secrets.ClientSecret,
+					isClient ? application.Secrets.ServerSecret : lastKeyScheduleResult.Secrets.ServerSecret,
 					lastKeyScheduleResult.Secrets.BinderSecret,
 					lastKeyScheduleResult.Secrets.ResumptionSecret),
 				lastKeyScheduleResult.HashingAlgorithmId,
