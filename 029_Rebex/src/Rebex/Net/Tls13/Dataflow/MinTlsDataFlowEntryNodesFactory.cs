@@ -587,12 +587,15 @@ namespace Rebex.Net.Tls13.DataFlow
                         processHandshakeMessageResult.Value.SingleOutput, Unit.Default, context)
                                        .SingleOutput.Map(receiveOperationState.HandshakeSendMessageNode,
                                             state.SendHandshakeMessageState);
-            if (sendHandshakeMessageResult.HasError
-                || sendHandshakeMessageResult.Value.SingleOutput.HasError)
+            if (sendHandshakeMessageResult.HasError)
             {
-                // When only the inner output has the error, this still returns the outer result's
-                // Error, and the send state is not updated.
                 return sendHandshakeMessageResult.Error;
+            }
+            if (sendHandshakeMessageResult.Value.SingleOutput.HasError)
+            {
+                // When only the inner output has the error, that error is returned, and the send
+                // state is not updated.
+                return sendHandshakeMessageResult.Value.SingleOutput.Error;
             }
             state.SendHandshakeMessageState
                 = sendHandshakeMessageResult.Value.TransformState;
