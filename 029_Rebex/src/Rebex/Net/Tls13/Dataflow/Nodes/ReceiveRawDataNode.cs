@@ -150,14 +150,14 @@ namespace Rebex.Net.Tls13.DataFlow.Nodes
         /// </summary>
         private static async Task<TransformFuncResultPair<ReceiveNodeState, Tls13Result<ArrayView<byte>>>> receiveAsyncOperationResultInner(ReceiveDataRequest request, ReceiveNodeState state, IDataFlowContext context)
         {
-            const int RECEIVED_BUFFER_SIZE = DEFAULT_RECEIVE_BUFFER_SIZE_IN_BYTES;
+            const int RECEIVED_BUFFER_SIZE = MIN_TO_BE_RECEIVED_BYTES + DEFAULT_RECEIVE_BUFFER_SIZE_IN_BYTES;
 
             // Reading starts with the fixed 5-byte header; only after the header is complete is
             // the body length known.
             int leftToReceive = MIN_TO_BE_RECEIVED_BYTES;
             var wasHeaderFetched = true;
             // The rented array can be larger than requested, so the view is trimmed to exactly
-            // 16640 bytes.
+            // the header plus 16640 bytes.
             var receiveBuffer = ArrayPool<byte>.Shared.Rent(RECEIVED_BUFFER_SIZE).Slice(0, RECEIVED_BUFFER_SIZE);
             int receivedDataLength = 0;
             var receiveBufferSegment = receiveBuffer.Slice(0, leftToReceive);
@@ -226,7 +226,7 @@ namespace Rebex.Net.Tls13.DataFlow.Nodes
         /// </summary>
         private static async Task<TransformFuncResultPair<ReceiveNodeState, Tls13Result<ArrayView<byte>>>> receiveTaskInner(ReceiveDataRequest request, ReceiveNodeState state, IDataFlowContext context)
         {
-            const int RECEIVED_BUFFER_SIZE = DEFAULT_RECEIVE_BUFFER_SIZE_IN_BYTES;
+            const int RECEIVED_BUFFER_SIZE = MIN_TO_BE_RECEIVED_BYTES + DEFAULT_RECEIVE_BUFFER_SIZE_IN_BYTES;
 
             int leftToReceive = MIN_TO_BE_RECEIVED_BYTES;
             var wasHeaderFetched = true;
