@@ -151,6 +151,7 @@ namespace Rebex.Net.Tls13.DataFlow
 			// decides whether a new receive is queued afterwards.
 			DataRequest dataRequest = networkContext.Request as DataRequest;
 			Tls13Result<IChannelMessage> tls13ResultChannelMessage;
+			int requestResult;
 
 			// We hold this lock until the result is processed. Usually it is enough to finish that in the HandleDataFlowResponse
 			// If there is no result, then we process the next request. In that case we still hold the action lock and since the
@@ -173,14 +174,16 @@ namespace Rebex.Net.Tls13.DataFlow
 				// read. ResultUndefined is returned, and no retry receive is scheduled.
 				if (!tls13ResultChannelMessage.HasValue)
 					return ResultUndefined;
+
+				requestResult = dataRequest.Result.Value;
 			}
 
 			// Only a result of ResultRetryReceive starts another receive. It is queued rather than
 			// run inline, and it runs after the receive lock has been released.
-			if (dataRequest.Result == ResultRetryReceive)
+			if (requestResult == ResultRetryReceive)
 				await RequestReceiveAsync(ScheduledOperationTaskType.QueueOperationTask).ConfigureAwait(false);
 
-			return dataRequest.Result.Value;
+			return requestResult;
 		}
 
 		/// <summary>
