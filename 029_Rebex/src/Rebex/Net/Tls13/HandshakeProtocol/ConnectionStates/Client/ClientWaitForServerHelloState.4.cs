@@ -109,7 +109,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.Client
 												"valid to: {1:yyyy-MM-dd HH:mm:ss}).",
 												ticket.CreationDate,
 												ticket.ValidTo),
-								ticket.Psk.PskValue);
+								ticket.NewSessionTicket.Ticket);
 				}
 			}
 
