@@ -16,7 +16,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.Server
             IHandshakeConnectionStateFactory handshakeConnectionStateFactory,
             HandshakeConnectionStateBase previousState,
             IHandshakeMessageSerializer handshakeSerializer)
-            : base(handshakeConnectionStateFactory, handshakeSerializer, previousState, HandshakeState.ClientDisconnected)
+            : base(handshakeConnectionStateFactory, handshakeSerializer, previousState, HandshakeState.ServerDisconnected)
         {
         }
     }
