@@ -334,7 +334,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.Server
                         return rawData.Merge(lastChTruncatedRawData);
                     }
 
-                    return rawData.Merge(message.TranscriptRawData);
+                    return rawData.Merge(hm.TranscriptRawData);
                 });
             return transcriptRawData;
         }
