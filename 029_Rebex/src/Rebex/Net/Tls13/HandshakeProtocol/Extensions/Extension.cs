@@ -157,9 +157,9 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
             }
 
             // DoGetExtensionLength must run before DoSerialize because implementations cache the
-            // body size there; its result is stored as the total length only when none was cached.
+            // body size there; the total length derived from it is stored only when none was cached.
             if (!_extensionTlsLength.HasValue)
-                _extensionTlsLength = DoGetExtensionLength();
+                _extensionTlsLength = (ushort) (EXTENSION_TYPE_AND_SIZE_LENGTH + DoGetExtensionLength());
 
             DoSerialize(packetStream);
         }
