@@ -495,10 +495,10 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Messages
 
             if (padding.IsSome)
             {
-                // An existing padding extension is resized in place; NotifyExtensionChanged then
-                // refreshes cached lengths.
-                padding.UnsafeGetValue().AsTypedExtension<PaddingExtension>().SetPaddingSize((ushort)delta);
-                NotifyExtensionChanged();
+                // An existing padding extension is replaced by one grown by delta; a new instance
+                // has no cached length, and ReplaceExtension resets the vector length.
+                PaddingExtension existingPadding = padding.UnsafeGetValue().AsTypedExtension<PaddingExtension>();
+                ReplaceExtension(new PaddingExtension((ushort)(existingPadding.PaddingRawSizeInBytes + delta), HandshakeMessageType.ClientHello));
                 return this;
             }
 
