@@ -205,7 +205,7 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 
 		/// <summary>
 		/// Client side of a key update: only the read side (server secret and decryptor) changes.
-		/// The updated client secret is put into the packet, but the old encryptor is kept.
+		/// The client secret and the old encryptor are kept.
 		/// </summary>
 		public IKeySchedule DeriveClientKeyScheduleFromPreviousApplicationKeySchedule(IKeySchedule keySchedule)
 		{
@@ -218,7 +218,7 @@ namespace Rebex.Net.Tls13.Internal.Crypto.CryptoServices
 				keySchedule.Encryptor,
 				Optional<RecordDecryptor>.None,
 				Optional<RecordEncryptor>.None,
-				new SecretPacket(secrets.StageSecret, updatedSchedule.Secrets.ClientTrafficSecret, secrets.ServerTrafficSecret, secrets.ExporterMasterSecret, secrets.ResumptionMasterSecret),
+				new SecretPacket(secrets.StageSecret, secrets.ClientTrafficSecret, updatedSchedule.Secrets.ServerTrafficSecret, secrets.ExporterMasterSecret, secrets.ResumptionMasterSecret),
 				keySchedule.HashingAlgorithmId,
 				keySchedule.CipherSuite,
 				(Optional<IKeySchedule>)(IKeySchedule)null,
