@@ -41,11 +41,11 @@ namespace Rebex.Net.Tls13.Internal
         public ReadOnlySegment<byte> SharedSecret => m_sharedSecret;
 
         /// <summary>
-        /// Returns the ciphertext, not a shared secret, and ignores both arguments.
+        /// Returns the stored shared secret and ignores both arguments.
         /// </summary>
         public override ReadOnlySegment<byte> DeriveSharedSecret( KeyShare peerKeyShare, NamedGroup namedGroup )
         {
-            return m_ciphertext;
+            return m_sharedSecret;
         }
 
         public override KeyShare CreateKeyPair( ReadOnlySegment<byte> newPublicKey, NamedGroup namedGroup, EndpointRole role )
