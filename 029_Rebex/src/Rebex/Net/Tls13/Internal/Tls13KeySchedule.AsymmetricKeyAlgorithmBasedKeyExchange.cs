@@ -92,7 +92,7 @@ namespace Rebex.Net.Tls13.Internal
             {
                 var signature = keyMaterialDeriver.DeriveKeyMaterial(kdfParameters);
 
-                if (m_namedGroup == NamedGroup.X25519 && BytesUtil.AreEqual(signature, ConstantValues.ZeroSharedSecret))
+                if (m_namedGroup == NamedGroup.X25519 && BytesUtil.AreEqual(m_asymmetricKeyAlgorithm.DeriveRawSecret(remotePublicKey.ToArray()), ConstantValues.ZeroSharedSecret))
                 {
                     throw new Tls13HandshakeException
                     (
