@@ -135,8 +135,8 @@ namespace Rebex.Net.Tls13
             using (HashContext hash = _hashServiceProvider.CreateHash(hashAlgorithm))
             {
                 hash.Update(clientHelloTranscript);
-                // The key schedule is built for the server role only.
-                KeyScheduleResult keySchedule = _keyScheduleService.CreateEarlyDataKeySchedule(EndPointRole.Server, pskSessionTicket.PskValue, hash, options.CreateContext());
+                // The key schedule is built for the client role, which offers the tickets.
+                KeyScheduleResult keySchedule = _keyScheduleService.CreateEarlyDataKeySchedule(EndPointRole.Client, pskSessionTicket.PskValue, hash, options.CreateContext());
                 return new PskTicketWithKeySchedule(pskSessionTicket, keySchedule);
             }
         }
