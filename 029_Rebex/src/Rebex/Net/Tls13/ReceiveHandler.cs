@@ -86,14 +86,13 @@ namespace Rebex.Net.Tls13
 
             IPacketChannel packetChannel = state.PacketChannel;
             // SendAsync may accept fewer bytes than offered, so the loop resends the remainder
-            // until the running total reaches the full count.
+            // until the last send accepts everything still left.
             int sent = await packetChannel.SendAsync((ArraySegment<byte>)data);
             while (sent < data.Count)
             {
-                // Slicing the already-sliced data by the running total relies on each send
-                // reporting its count relative to the original buffer.
+                // The remaining data is sliced by the count accepted in the last send.
                 data = data.Slice(sent);
-                sent += await packetChannel.SendAsync((ArraySegment<byte>)data);
+                sent = await packetChannel.SendAsync((ArraySegment<byte>)data);
             }
 
             LogParsedMessage(state.Log, input);
