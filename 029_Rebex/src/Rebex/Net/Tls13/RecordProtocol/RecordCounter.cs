@@ -228,6 +228,7 @@ namespace Rebex.Net.Tls13.RecordProtocol
                 if (!IsOwnedByCompositeCounter)
                 {
                     base.Dispose(disposing);
+                    this._whenMaxRecordLimitReachedTcs.TrySetCanceled();
                     
                     this._writeCounter.NotifyCompositeCounterDisposed();
                     this._writeCounter.Dispose();
