@@ -63,9 +63,9 @@ namespace Rebex.Net.Tls13
                                 targetState,
                                 m);
 
-                            // The terminal state is derived from the rejected target, not from the
-                            // state before the message.
-                            current = AssumeState(transitionResult.Error, transitionMarker, targetState);
+                            // The terminal state is derived from the state before the message, not
+                            // from the rejected target.
+                            current = AssumeState(transitionResult.Error, transitionMarker, current);
                         }
                         else if (!targetState.Equals(current)) {
                             remainingMessages = (HandshakeMessage)new TransitionMessage(value);
