@@ -38,6 +38,7 @@ namespace Rebex.Net.Tls13
 			// Starts as the special null; subclasses assign real material, and Dispose releases it
 			// only when it is not the null.
 			_privatePublicKeyMaterial = SpecialContainer.CreateNull<AsymmetricKeyAlgorithm>();
+			_kemProvider = SpecialContainer.CreateNull<KemProvider>();
 			_usesHybrid = false;
 			// An empty buffer counts as no public key; KEM keys on the server side are created
 			// with an empty key.
