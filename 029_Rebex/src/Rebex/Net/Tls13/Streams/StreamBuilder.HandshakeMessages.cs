@@ -288,7 +288,7 @@ namespace Rebex.Net.Tls13.Streams
 			return from order in MessageChecks.CheckOrder(message)
 				   from content in MessageChecks.CheckContent(message)
 				   from written in Write(message)
-				   let next = Transitions.Create(this, TlsProcessingStage.SendMessage, NextBuilder)
+				   let next = Transitions.Create(this, TlsProcessingStage.MessageSent, NextBuilder)
 				   select new HandshakingStreamBuilderResult(next);
 		}
 	}
