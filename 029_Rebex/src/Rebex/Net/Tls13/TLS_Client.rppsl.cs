@@ -173,8 +173,8 @@ namespace Rebex.Net.Tls13
 				// handler.
 				if (requestData.Request.Kind == RequestKind.Read || requestData.Request.Kind == RequestKind.Write)
 				{
-					AlertMessage alert = (AlertMessage)message;
-					if (alert.Data.Count > 0)
+					AlertMessage alert = message as AlertMessage;
+					if (alert != null && alert.Data.Count > 0)
 					{
 						return ProcessAlertAsync(alert, requestData);
 					}
