@@ -807,7 +807,7 @@ namespace Rebex.Net.Tls13
 				if (requested == copied)
 					return copied;
 
-				target.Slice(0, count);
+				target = target.Slice(count);
 			}
 
 			return copied;
