@@ -661,7 +661,7 @@ namespace Rebex.Net.Tls13 {
                 if (requested == transferred)
                     return transferred;
 
-                destination.Slice(0, count);
+                destination = destination.Skip(count);
                 hasData = HasInboundData();
             }
 
