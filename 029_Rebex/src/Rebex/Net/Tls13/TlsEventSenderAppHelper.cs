@@ -43,8 +43,10 @@ namespace Rebex.Net.Tls13 {
 					LogError(log, error);
 
 					// An alert received from the peer is not answered with another alert.
-					if (TlsErrorHelper.IsAlertReceived(error))
+					if (TlsErrorHelper.IsAlertReceived(error)) {
+						await toAltSender(error, context).ConfigureAwait(false);
 						return Ret.Create<Result<TRight>, NoState>(NoState.Instance, data);
+					}
 
 					Alert alert = TlsErrorHelper.GetAlert(error);
 					bool closing = TlsErrorHelper.IsClosure(error);
