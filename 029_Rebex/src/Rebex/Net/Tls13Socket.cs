@@ -977,6 +977,7 @@ namespace Rebex.Net
 		/// </summary>
 		public IAsyncResult BeginConnect(string serverName, int serverPort, AsyncCallback callback, object state)
 		{
+			_serverName = new HostName(serverName);
 			return GetSocketExt().BeginConnect(serverName, serverPort, callback, state);
 		}
 
