@@ -1077,7 +1077,7 @@ namespace Rebex.Net
 				}
 
 				NamedGroupInfo[] infos = ArrayUtil.Slice(groups, 0, count).Select(it => it.ToInternal()).ToArray();
-				result = new NamedGroupSettings(groups, infos, true, cryptoAlgorithmAvailabilityVersion);
+				result = new NamedGroupSettings(ArrayUtil.Slice(groups, 0, count), infos, true, cryptoAlgorithmAvailabilityVersion);
 			}
 			else
 			{
