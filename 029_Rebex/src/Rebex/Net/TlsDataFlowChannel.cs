@@ -538,7 +538,7 @@ namespace Rebex.Net
         /// completed, such as canceled ones, are dropped. If BeginSend suspends sending again, that
         /// entry's operation is pushed and the loop stops, leaving the later entries queued.
         /// </summary>
-        protected override Task ResumePendingSends()
+        protected override async Task ResumePendingSends()
         {
             Channel.SendStart start = default(Channel.SendStart);
             try
@@ -557,8 +557,14 @@ namespace Rebex.Net
                         pendingSends.Dequeue();
                         if (sendingSuspended)
                         {
-                            return PushSendOperationAsync(Envelope.Create<TlsSendOperation>(start.Operation), start.Source);
+                            await PushSendOperationAsync(Envelope.Create<TlsSendOperation>(start.Operation), start.Source).ConfigureAwait(false);
+                            return;
                         }
+                        if (start.Operation != null)
+                        {
+                            await PushSendOperationAsync(Envelope.Create<TlsSendOperation>(start.Operation), start.Source).ConfigureAwait(false);
+                        }
+                        start = default(Channel.SendStart);
                     }
                 }
             }
@@ -572,7 +578,6 @@ namespace Rebex.Net
                 }
                 throw;
             }
-            return CompletedTasks.Done;
         }
 
         protected override Task<int> SendAsync(DataSegment<byte> data, TaskMode mode, CancellationToken cancellationToken, TimeSpan timeout)
