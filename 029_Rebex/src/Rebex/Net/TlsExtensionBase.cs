@@ -255,9 +255,9 @@ namespace Rebex.Net {
 			//data not yet cached
 			var length = _length;
 			if (!length.HasValue) {
-				// Caches the body length alone, without the header, in the same field that
+				// Caches the full serialized length, header included, in the same field that
 				// GetLength reads.
-				_length = CalculateBodyLength();
+				_length = CalculateMessageLength();
 			}
 			WriteBodyCore(packetStream);
 		}
