@@ -400,6 +400,7 @@ namespace Rebex.Net
 					throw new ArgumentException(ExtensionMethods.Format(Internal.GetString(63845), bq), "ciphers");
 
 				bh.Add(cs);
+				n[by] = cs;
 			}
 
 			this.check_not_frozen();
@@ -1179,7 +1180,7 @@ namespace Rebex.Net
 				}
 
 				var ids = groups.Slice(0, count).Select(group => group.ToNamedGroupId()).ToArray();
-				contenido = new NamedGroupSettings((ReadOnlyArray<TlsNamedGroup>)groups, (ReadOnlyArray<NamedGroupId>)ids, true, p1);
+				contenido = new NamedGroupSettings((ReadOnlyArray<TlsNamedGroup>)groups.Take(count).ToArray(), (ReadOnlyArray<NamedGroupId>)ids, true, p1);
 			}
 
 			// Replaces the shared default only if it still equals p0, the instance this call
