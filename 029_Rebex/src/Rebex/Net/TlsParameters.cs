@@ -972,6 +972,7 @@ namespace Rebex.Net
 						groups[count++] = new NamedGroup(NamedGroup.Secp521r1.Name, false);
 				}
 
+				Array.Resize(ref groups, count);
 				// Infos are built only for the `count` entries actually filled.
 				NamedGroupInfo[] infos = ArrayUtil.Slice(groups, 0, count).Select(group => group.GetInfo()).ToArray();
 				result = new NamedGroupSet((ReadOnlyArray<NamedGroup>)groups, (ReadOnlyArray<NamedGroupInfo>)infos, true);
