@@ -912,6 +912,10 @@ namespace Rebex.Net
 				// disposing it.
 				_eventLogger = null;
 			}
+			else if (_socket != null)
+			{
+				_socket.Close();
+			}
 
 			if (_eventLogger != null)
 			{
