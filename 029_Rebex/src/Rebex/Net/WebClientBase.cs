@@ -717,6 +717,7 @@ namespace Rebex.Net
 			}
 
 			bool success = false;
+			HttpResponseReader? detachedResponse = null;
 			try
 			{
 				HttpResponseReader? response = null;
@@ -841,6 +842,7 @@ namespace Rebex.Net
 					{
 						DetachConnection();
 						detached = true;
+						detachedResponse = response;
 					}
 
 					// With AuthenticateWithEmptyBody the request carried Content-Length 0 and no
@@ -892,6 +894,7 @@ namespace Rebex.Net
 					}
 
 					response.Close();
+					detachedResponse = null;
 					// Once integrated authentication has completed, the next round carries the
 					// real body instead of the empty placeholder.
 					if (this.AuthenticateWithEmptyBody && authenticationComplete)
@@ -926,6 +929,10 @@ namespace Rebex.Net
 				if (!success && this.connection != null)
 				{
 					Close();
+				}
+				if (!success && detachedResponse != null)
+				{
+					detachedResponse.Close();
 				}
 			}
 		}
@@ -1250,10 +1257,9 @@ namespace Rebex.Net
 				{
 					this.requestHeaders["Content-Length"] = "0";
 				}
-				else if (this.requestLength.HasValue)
+				else if (this.requestLength.HasValue && !this.requestChunked)
 				{
-					// This is skipped for chunked bodies of unknown length; a chunked body with a
-					// known length still sends both headers.
+					// This is skipped for chunked bodies, which carry no Content-Length.
 					this.requestHeaders["Content-Length"] = this.requestLength.ToString();
 				}
 
