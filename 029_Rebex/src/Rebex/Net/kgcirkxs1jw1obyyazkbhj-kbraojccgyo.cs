@@ -230,6 +230,11 @@ namespace Rebex.Net
 
 		private async zeodo<smsua> RunDisposeAsync(mrdfz<smsua> disposeLogic)
 		{
+			if (state == zywki.wzylw)
+			{
+				return disposeCompletion.hrymq;
+			}
+
 			await fchnm.xbnse(gate.ememo(), false);
 			try
 			{
