@@ -79,7 +79,7 @@ namespace Rebex.Networking
 
     public void Stop()
     {
-      this.listener.Stop();
+      this.listener?.Stop();
       LogHelper.Write(this.log, LogLevel.Debug, nameof (AcceptTask), "[A{0}] Stopped listening.", (object) this.Index);
       lock (this.lockRapidOperation)
       {
