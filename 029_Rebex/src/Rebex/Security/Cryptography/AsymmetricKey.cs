@@ -254,7 +254,12 @@ namespace Rebex.Security.Cryptography
 			}
 
 			var buffer = new byte[0x7fff];
-			var size = stream.Read(buffer, 0, buffer.Length);
+			var size = 0;
+			int read;
+			while (size < buffer.Length && (read = stream.Read(buffer, size, buffer.Length - size)) > 0)
+			{
+				size += read;
+			}
 			if (size >= 0x7fff)
 			{
 				throw new CryptographicException(ResourceStrings.Get(14517));
