@@ -54,8 +54,7 @@ namespace Rebex.Security.Cryptography.Tls13
 
 		public bool Equals(Label other)
 		{
-			// Equality uses the text but the hash uses the encoded bytes; equal texts hash
-			// differently when their byte arrays differ.
+			// Equality and the hash both use the text.
 			return Text.Equals(other.Text);
 		}
 
@@ -67,7 +66,7 @@ namespace Rebex.Security.Cryptography.Tls13
 
 		public override int GetHashCode()
 		{
-			return MessageLabel.GetHashCode();
+			return Text.GetHashCode();
 		}
 
 		public void ThrowIfNotInitialized()
