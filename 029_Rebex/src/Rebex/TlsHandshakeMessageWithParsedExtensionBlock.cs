@@ -1,9 +1,10 @@
 using System.IO;
+using Rebex;
 using Rebex.IO;
 using Rebex.Net;
 using System.Net.Security;
 using System.Net.Sockets;
-using TlsHandshakeType = global::Rebex.Networking.Internal.TlsHandshakeType;
+using TlsHandshakeType = global::pynbi.TlsHandshakeType;
 
 namespace rebex
 {
