@@ -195,7 +195,7 @@ namespace SocksProxy
 
 					// Only the n bytes received are sent; the rest of the rented segment may hold
 					// data from an earlier read.
-					await ChannelExtensions.SendAsync(writer, new ArrayView<byte>(inBuffer.Array, 0, n)).ConfigureAwait(false);
+					await ChannelExtensions.SendAsync(writer, new ArrayView<byte>(inBuffer.Array, inBuffer.Offset, n)).ConfigureAwait(false);
 				}
 			}
 
