@@ -80,6 +80,7 @@ namespace TlsConfiguration
 			Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
 			Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
 			Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
+			Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA |
 			Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
 			Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
 			Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
@@ -360,7 +361,8 @@ namespace TlsConfiguration
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-			Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+			Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+			Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 		/// <summary>
 		/// Export cipher suites (EXPORT1024 ciphers only).
