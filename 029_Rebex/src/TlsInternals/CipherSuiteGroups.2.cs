@@ -80,6 +80,7 @@ namespace TlsInternals
                                                 Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
                                                 Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
                                                 Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
+                                                Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA |
                                                 Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
                                                 Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
                                                 Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
@@ -364,13 +365,14 @@ namespace TlsInternals
                                                 Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// This group holds the export suites limited to 40-bit ciphers, taken from the RSA and
-        /// DHE_DSS families only.
+        /// This group holds the export suites limited to 40-bit ciphers, taken from the RSA,
+        /// DHE_DSS and DHE_RSA families.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40 = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
                                                 Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
                                                 Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-                                                Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+                                                Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+                                                Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// This group holds the EXPORT1024 suites, meaning 56-bit DES or RC4 with a 1024-bit export
