@@ -77,7 +77,7 @@ namespace TlsSupport
             | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Lists 14 suites built on export-grade keys, single DES, RC2 or RC4 with MD5. RC4_128_SHA
+        /// Lists 15 suites built on export-grade keys, single DES, RC2 or RC4 with MD5. RC4_128_SHA
         /// and every 3DES suite are left out, so blocking Insecure alone still lets those through.
         /// Weak is wholly contained in this group, so removing Insecure also removes Weak.
         /// </summary>
@@ -93,6 +93,7 @@ namespace TlsSupport
             | Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA
             | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA
             | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA
+            | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
             | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
             | Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5
             | Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
@@ -339,7 +340,7 @@ namespace TlsSupport
         /// <summary>
         /// Holds the nine suites whose names carry EXPORT. It is the union of Export40 and Export56
         /// plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. That suite is in neither of the two narrower
-        /// groups, so it is blocked only by blocking Export itself.
+        /// groups, so blocking those two alone leaves it allowed.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export
             = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
