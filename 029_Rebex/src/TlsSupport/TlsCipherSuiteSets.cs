@@ -48,7 +48,7 @@ namespace TlsSupport
         /// <summary>
         /// Single-DES, RC2, 40- and 56-bit export and MD5-based RC4 suites, including the anonymous
         /// ones. RC4 with a SHA MAC and all 3DES suites are left out; they are in Sha1Suites and
-        /// TripleDesSuites instead. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is in ExportSuites but not in
+        /// TripleDesSuites instead. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is in both ExportSuites and
         /// this set.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite InsecureSuites =
@@ -63,6 +63,7 @@ namespace TlsSupport
             Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
