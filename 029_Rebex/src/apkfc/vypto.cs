@@ -267,8 +267,9 @@ namespace apkfc
 
 			if (pendingRead.IsCompleted)
 			{
-				bufferLength = pendingRead.Result;
+				Task<int> completed = pendingRead;
 				pendingRead = null;
+				bufferLength = completed.GetAwaiter().GetResult();
 				return bufferLength > bufferOffset;
 			}
 
@@ -298,8 +299,9 @@ namespace apkfc
 				return false;
 			}
 
-			bufferLength = pendingRead.Result;
+			Task<int> finished = pendingRead;
 			pendingRead = null;
+			bufferLength = finished.GetAwaiter().GetResult();
 			return bufferLength > bufferOffset;
 		}
 
@@ -450,6 +452,11 @@ namespace apkfc
 		public async Task<int> uzqum(cgmul<byte> target)
 		{
 			int total = 0;
+
+			if (bufferOffset >= bufferLength && pendingRead != null && !target.nuqyg)
+			{
+				await izifj(true).ConfigureAwait(false);
+			}
 
 			while (bufferOffset < bufferLength && !target.nuqyg)
 			{
