@@ -68,7 +68,7 @@ namespace axqwa
 					int totalBytesRead = 0;
 					// The read target starts at the current end of data; processedBytes keeps the
 					// original start so the received span can be rebuilt after the loop.
-					cvgth<byte> readBytes = wqsdb.rdbqu<byte>(buffer, jeduw.ggrza, bytesRequired - jeduw.ggrza),
+					cvgth<byte> readBytes = wqsdb.rdbqu<byte>(buffer, jeduw.ggrza, bytesRequired - (jeduw.ggrza - jeduw.vwhko)),
 								processedBytes = readBytes;
 					bool canceled = false;
 				
