@@ -110,7 +110,9 @@ namespace axqwa {
     }
 
     public void Dispose() {
-      this.inner.Dispose();
+      if (this.inner != null) {
+        this.inner.Dispose();
+      }
     }
   }
 }
