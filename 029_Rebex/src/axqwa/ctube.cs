@@ -264,7 +264,7 @@ namespace axqwa
 							|| ((isdga.Options & TlsOptions.AllowClientRenegotiation) == 0 && !bifyc)
 							|| ((isdga.Options & TlsOptions.RequireSecureRenegotiation) != 0 && !_secureRenegotiation)))
 					{
-						await irjxp(2, 100, true).ConfigureAwait(false);
+						await irjxp(1, 100, true).ConfigureAwait(false);
 						break;
 					}
 
@@ -327,7 +327,7 @@ namespace axqwa
 
 					CertificateChain serverChain;
 					_serverHello = new jcugx(isdga, selection, _clientHello, sessionId, extensions.ethvf(), out _cipher, out serverChain);
-					uirgi = _clientHello.qxarx;
+					uirgi = _serverHello.bopcf;
 					// Signature algorithm lists exist only from TLS 1.2 (0x0303); earlier versions
 					// use an empty list.
 					if (uirgi >= Tls12Version)
@@ -528,7 +528,7 @@ namespace axqwa
 							if (secret != null)
 							{
 								// A valid RSA premaster secret is exactly 48 bytes, and its first
-								// two bytes must equal the negotiated protocol version unless
+								// two bytes must equal the client's offered protocol version unless
 								// rollback detection is skipped. Any failure is not reported; the
 								// secret is wiped and replaced further down by 48 random bytes, so
 								// the handshake fails later at Finished instead of revealing which
@@ -538,7 +538,7 @@ namespace axqwa
 									Array.Clear(secret, 0, secret.Length);
 									secret = null;
 								}
-								else if ((isdga.Options & TlsOptions.SkipRollbackDetection) == 0 && (secret[0] << 8) + secret[1] != _serverHello.bopcf)
+								else if ((isdga.Options & TlsOptions.SkipRollbackDetection) == 0 && (secret[0] << 8) + secret[1] != _clientHello.qxarx)
 								{
 									Array.Clear(secret, 0, secret.Length);
 									secret = null;
@@ -695,7 +695,7 @@ namespace axqwa
 					}
 					else
 					{
-						await irjxp(2, 100, true).ConfigureAwait(false);
+						await irjxp(1, 100, true).ConfigureAwait(false);
 					}
 					break;
 
