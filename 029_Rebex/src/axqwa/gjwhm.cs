@@ -357,8 +357,10 @@ namespace axqwa
             var filtered = context.xcbmo(handled, npjsp.ugjnu, token);
             var actions = fgxhb.zmbtm<jugcv, dmaek.xnnqu, enist<dmaek.xnnqu, xyeyp<jugcv>>>(filtered.vpcvz, context.gyimi, handshakeResult.qetnb);
             // The method returns if either the runner or its inner result failed.
-            if (actions.duuwn || actions.gvqyq.vpcvz.duuwn)
+            if (actions.duuwn)
                 return (xyeyp<vysws>)actions.lvezz;
+            if (actions.gvqyq.vpcvz.duuwn)
+                return (xyeyp<vysws>)actions.gvqyq.vpcvz.lvezz;
             handshakeResult.qetnb = actions.gvqyq.aziil;
 
             // Tasks started by the actions are awaited before the response is written, so the
