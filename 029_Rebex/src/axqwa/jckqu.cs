@@ -73,9 +73,9 @@ namespace axqwa
 					return length;
 				}
 				// Padding written as its own extension needs at least 4 bytes for type and length,
-				// so a message just short of the target grows past it instead of carrying a
+				// and 2 more for the extensions length when no other extension is present, so a message just short of the target grows past it instead of carrying a
 				// padding extension too small to encode.
-				int minimum = length + 4;
+				int minimum = length + ((serverName == null && kmuzw == null) ? 6 : 4);
 				return Math.Max(paddedLength, minimum);
 			}
 		}
@@ -373,8 +373,12 @@ namespace axqwa
 		public override void aicit(byte[] buffer, int offset)
 		{
 			// Must be taken before anything is written; it is the gap between the padded and
-			// unpadded sizes and is zero or positive.
+			// unpadded sizes, less the extensions length field when padding alone needs one.
 			int padding = woyzr - iirlg;
+			if (padding > 0 && serverName == null && kmuzw == null)
+			{
+				padding -= 2;
+			}
 			base.aicit(buffer, offset);
 			buffer[offset + 4] = (byte)(qxarx >> 8 & 0xFF);
 			buffer[offset + 5] = (byte)(qxarx & 0xFF);
