@@ -253,7 +253,17 @@ namespace axqwa
 				await listener.oztxh().ConfigureAwait(false);
 				return false;
 			}
-			await listener.jfdpx().ConfigureAwait(false);
+			try
+			{
+				await listener.jfdpx().ConfigureAwait(false);
+			}
+			catch (Exception ex)
+			{
+				vvkec.zhlcf(LogLevel.Error, "Error while starting reverse tunnel listener: {0}", ex);
+				reverseListeners.TryRemove(key, out _);
+				await listener.oztxh().ConfigureAwait(false);
+				return false;
+			}
 			if (wantReply)
 			{
 				// The success reply echoes the port that was requested, so a port of 0 is reported
