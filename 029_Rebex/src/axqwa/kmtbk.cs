@@ -114,16 +114,19 @@ namespace axqwa {
         /// </summary>
         public override EndPoint ctpgr() {
             Socket accept;
-            // Taking the listener and clearing the field under one lock lets only one of accept or
-            // cancel close it; a second accept, or one without setup, throws.
+            // The listener stays in the field while waiting so that cancel can close it; an accept
+            // after a completed one, or one without setup, throws.
             lock (cssnx) {
                 accept = listenSocket;
-                listenSocket = null;
             }
             if (accept == null)
                 throw new InvalidOperationException("Operation is not allowed in the current state.");
 
             Socket r = accept.Accept();
+            lock (cssnx) {
+                if (listenSocket == accept)
+                    listenSocket = null;
+            }
             // The listener serves one connection and is closed once it has accepted.
             accept.Close();
             aagub socketBase = new aagub(r);
