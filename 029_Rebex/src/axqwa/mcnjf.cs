@@ -144,7 +144,7 @@ namespace axqwa {
 				ArraySegment<byte> buffer = lease.hmlmp;
 				int n;
 				while ((n = await ((lxlvj)source).ReceiveAsync(buffer).ConfigureAwait(continueOnCapturedContext: false)) != 0) {
-					await pifty.poqai(target, new cvgth<byte>(buffer.Array, 0, n)).ConfigureAwait(continueOnCapturedContext: false);
+					await pifty.poqai(target, new cvgth<byte>(buffer.Array, buffer.Offset, n)).ConfigureAwait(continueOnCapturedContext: false);
 				}
 			}
 			// When the source reports end of data (0 bytes), the target is shut down. The other
