@@ -516,11 +516,11 @@ namespace axqwa
 						// a larger rented buffer, with the prefix copied over first.
 						if (length + 4U > 8192U)
 						{
-							var larger = wqsdb.rdbqu<byte>(fzpck<byte>.dxfwz.Rent(size), 0, size);
+							var larger = wqsdb.rdbqu<byte>(fzpck<byte>.dxfwz.Rent(size + 4), 0, size + 4);
 							var header = buffer.limuo(0, 4);
 							header.qhwgt(larger);
 							dtazn.arymf(buffer);
-							buffer = larger.mwpig(4);
+							buffer = larger;
 						}
 						remaining = buffer.limuo(4, (int)length);
 						readingLength = false;
