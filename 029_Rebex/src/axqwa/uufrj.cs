@@ -278,7 +278,7 @@ namespace axqwa
 				bool wrongGuess = clientAlgorithms.wcgbj != serverAlgorithms.wcgbj ||
 					clientAlgorithms.vkhyb != serverAlgorithms.vkhyb;
 
-				skipGuessedPacket = localKexInit.gmxdi && wrongGuess;
+				skipGuessedPacket = remoteKexInit.gmxdi && wrongGuess;
 
 				// instantiate key exchange hash function
 				exchangeHash = provider.zlrna(kexAlgorithm);
