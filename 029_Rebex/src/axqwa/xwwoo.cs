@@ -92,9 +92,9 @@ private static async Task<enist<BlockArguments, efdfy>> WritePacketAsync(dfpzg s
     {
         // The slice offset is the running total, which assumes mwpig slices from the start of the
         // whole packet.
-        packetData = packetData.mwpig(totalBytes);
+        cvgth<byte> remainingData = packetData.mwpig(totalBytes);
         int writtenBytes = totalBytes;
-        totalBytes = writtenBytes + await writer.leffc((ArraySegment<byte>)packetData);
+        totalBytes = writtenBytes + await writer.leffc((ArraySegment<byte>)remainingData);
     }
     LogSent(arguments.Log, status);
     return smkhe.mvtoh<efdfy, BlockArguments>(arguments, status);
