@@ -25,11 +25,11 @@ namespace aymjo
 
 			// Partial writes are summed; for example, a 100-byte buffer written as 60 then 40
 			// takes two passes.
-			while (writtenBytesCount < buffer.slutq)
+			while (writtenBytesCount < context.hxufo.slutq)
 			{
-				// The buffer is advanced by the running total rather than by the last write, so it
-				// is correct only when the first write was partial.
-				buffer = buffer.qaqnr(writtenBytesCount);
+				// The original buffer is advanced by the running total, so each pass sends only
+				// the bytes not yet written.
+				buffer = context.hxufo.qaqnr(writtenBytesCount);
 				int previousBytesCount = writtenBytesCount;
 
 				writtenBytesCount =
