@@ -50,6 +50,8 @@ namespace aymjo
 
         private Rebex.Security.Certificates.CertificateChain _clientCertificates;
 
+        private bool _clientVerifyPending;
+
         private bfadh _clientKeyExchange;
 
         private lpinh<byte> _signatureAlgorithms;
@@ -239,6 +241,7 @@ namespace aymjo
                         // previous handshake's session or resume flag.
                         _session = null;
                         _resumingSession = false;
+                        _clientVerifyPending = false;
                         if (sessionCache != null)
                         {
                             if ((_clientHello.ejjze.Length > 0))
@@ -307,9 +310,9 @@ namespace aymjo
                         eyvdg.qjoqj(extensions, _applicationProtocol);
                         Rebex.Security.Certificates.CertificateChain serverChain;
                         _serverHello = new hogpe(gdyjo, selection, _clientHello, sessionId, extensions.lgzig(), out _cipher, out serverChain);
-                        // The client's offered version is stored here and is used as the current
+                        // The negotiated version is stored here and is used as the current
                         // protocol by later checks.
-                        cnhbo = _clientHello.pjouo;
+                        cnhbo = _serverHello.ddkxk;
                         // 771 is TLS 1.2 (0x0303). Only TLS 1.2 hellos carry a
                         // signature-algorithms list; older versions get the fixed default.
                         if ((cnhbo >= 771))
@@ -470,6 +473,7 @@ namespace aymjo
                             throw new Rebex.Net.TlsException((hiirt)10);
                         }
                         _clientCertificates = certificateMessage.abluf();
+                        _clientVerifyPending = _clientCertificates != null && _clientCertificates.LeafCertificate != null;
                         break;
                     }
                 case bqbjr.lzqmk:
@@ -549,7 +553,7 @@ namespace aymjo
                                         System.Array.Clear(secret, 0, secret.Length);
                                         secret = null;
                                     }
-                                    else if ((gdyjo.Options & Rebex.Net.TlsOptions.SkipRollbackDetection) != 0 && (secret[0] << 8) + secret[1] != _serverHello.ddkxk)
+                                    else if ((gdyjo.Options & Rebex.Net.TlsOptions.SkipRollbackDetection) == 0 && (secret[0] << 8) + secret[1] != _clientHello.pjouo)
                                     {
                                         System.Array.Clear(secret, 0, secret.Length);
                                         secret = null;
@@ -607,6 +611,7 @@ namespace aymjo
                             // algorithms. Only then is the chain itself validated.
                             _keys.gjcbk(verifiedMessages, clientLeaf, _signatureAlgorithms, certificateVerify);
                             VerifyCertificateChain(null, "client", clientChain);
+                            _clientVerifyPending = false;
                         }
                         break;
                     }
@@ -614,6 +619,10 @@ namespace aymjo
                     {
                         grpza finished = (grpza)message;
                         _channel.sljnm(Rebex.Net.TlsDebugEventType.Finished, faxou.faagd, yvamu.tyvjl, buffer, index, count);
+                        if (_clientVerifyPending)
+                        {
+                            throw new Rebex.Net.TlsException((hiirt)10);
+                        }
                         // Pending keys still staged, or a read state that shows the cipher was
                         // never switched, means Finished arrived without a preceding
                         // ChangeCipherSpec.
