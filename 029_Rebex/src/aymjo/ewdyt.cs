@@ -294,7 +294,7 @@ namespace aymjo
             ttjij<hmung>                                certificateRequest,
             cqplb                                       certificateStore,
             ttjij<CertificateChain>                     certificateChains,
-            ttjij<limsc>                                iSender,
+            limsc                                       iSender,
             vbwhg                                       authData,
             zrhjr                                       iCallback,
             krlpd                                       logger)
