@@ -27,8 +27,8 @@ namespace aymjo {
                 do {
                     var fw = t1.bhkvw(dw);
 
-                    // Zero bytes on the first read is an error.
-                    if (fw == 0 && wasFirstRead) {
+                    // Zero bytes before the reply is complete is an error.
+                    if (fw == 0) {
                         throw new Rebex.Net.SshException(lnkns);
                     }
 
@@ -46,13 +46,13 @@ namespace aymjo {
                         // Body plus its four-byte prefix must fit in 8192 bytes; e.g. length 10000
                         // needs 10004, so a larger buffer takes over.
                         if (length + 4 > 8192) {
-                            var tempBuffer = ayaqn.icumi<byte>(brkkp<byte>.wmjnv.imfrr(length0), 0, length0);
+                            var tempBuffer = ayaqn.icumi<byte>(brkkp<byte>.wmjnv.imfrr(length0 + 4), 0, length0 + 4);
                             var header = node.xhkrj(0, 4);
                             // The prefix is copied over so the body still starts at offset 4.
                             header.ikteo(tempBuffer);
 
                             ulftp.fhxhi(node);
-                            node = tempBuffer.qaqnr(4);
+                            node = tempBuffer;
                         }
 
                         dw = node.xhkrj(4, (int)length);
