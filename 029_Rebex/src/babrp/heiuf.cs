@@ -238,11 +238,16 @@ namespace babrp
             {
                 throw new ArgumentNullException(eu.fj(117));
             }
-            // The input is read with a single Read call into a 32767-byte buffer. Input that fills
-            // the whole buffer is treated as too large and rejected, so keys must be smaller than
-            // 32767 bytes.
+            // The input is read into a 32767-byte buffer until the stream ends or the buffer is
+            // full. Input that fills the whole buffer is treated as too large and rejected, so keys
+            // must be smaller than 32767 bytes.
             byte[] array = new byte[32767];
-            int num = input.Read(array, 0, array.Length);
+            int num = 0;
+            int read;
+            while (num < array.Length && (read = input.Read(array, num, array.Length - num)) > 0)
+            {
+                num += read;
+            }
             if (num >= 32767)
             {
                 throw new CryptographicException(eu.fj(127));
