@@ -22,8 +22,8 @@ internal readonly struct AsymmetricKeySize : IEquatable<AsymmetricKeySize> {
             // never collide with NotSpecified.
             throw new ArgumentOutOfRangeException(nameof(keySizeInBits));
         }
-        // Bytes divides this by 8 and truncates. For example, 2048 bits gives 256 bytes and 521
-        // bits gives 65.
+        // Bytes divides this by 8 and rounds up. For example, 2048 bits gives 256 bytes and 521
+        // bits gives 66.
         bits = keySizeInBits;
         // Only this constructor sets the flag, so default(AsymmetricKeySize) always stays
         // unspecified.
@@ -41,7 +41,7 @@ internal readonly struct AsymmetricKeySize : IEquatable<AsymmetricKeySize> {
     /// <summary>Gets numeric value represenging the actual size in bytes.</summary>
     /// <value>Numeric value represenging the actual size in bytes or <see cref="NotSpecified"/>
     /// when the instance of the structure has not been initialized.</value>
-    public int Bytes => IsSpecified ? bits / 8 : NotSpecified;
+    public int Bytes => IsSpecified ? bits / 8 + (bits % 8 != 0 ? 1 : 0) : NotSpecified;
     /// <summary>Determines whether the specified <see cref="AsymmetricKeySize"/> is equal to this instance.</summary>
     /// <param name="other">The <see cref="AsymmetricKeySize"/>
     /// to compare with this instance.</param>
