@@ -532,10 +532,9 @@ namespace briletia
 				do
 				{
 					read = client.xmmij(pending);
-					// A zero read before the 4-byte prefix is complete means the agent closed
-					// without a reply. Once the body is being read, a zero read leaves the window
-					// unchanged and the loop goes on.
-					if (read == 0 && readingLength)
+					// A zero read before the window is full means the agent closed the
+					// connection before the reply was complete.
+					if (read == 0)
 					{
 						throw new nzaay(fb.fq(27207));
 					}
@@ -555,14 +554,14 @@ namespace briletia
 						// is copied into it.
 						if (length + 4 > 8192)
 						{
-							// The rental is sized to the body length alone. Because ArrayPool may
+							// The rental is sized to the prefix plus the body. Because ArrayPool may
 							// return a larger array than asked for, the body is still addressed
 							// from offset 4 of that array.
-							ekhih<byte> larger = ebgyg.yhhbs(ArrayPool<byte>.Shared.Rent(size), 0, size);
+							ekhih<byte> larger = ebgyg.yhhbs(ArrayPool<byte>.Shared.Rent(size + 4), 0, size + 4);
 							ekhih<byte> header = buffer.itbid(0, 4);
 							header.tkiqf(larger);
 							cqjzn.cbgqj(buffer);
-							buffer = larger.ixabb(4);
+							buffer = larger;
 						}
 						// From here the loop reads into exactly the body window. It ends once that
 						// window is full, so a short read only resumes where it stopped.
