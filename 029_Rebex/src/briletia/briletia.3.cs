@@ -236,7 +236,7 @@ namespace briletia {
 		/// <summary>
 		/// Gets the size of the transferred file, in bytes, if available.
 		/// </summary>
-		public long kmosx { get { return size; } }
+		public long kmosx { get { return unchecked((uint)size); } }
 		string name;
 		/// <summary>
 		/// Gets the name of the file or directory involved in the request.
