@@ -557,6 +557,10 @@ public class mewch : ogbvo, midny
                     if (bitStrip)
                         signature = owydw.fftmg(signature);
                 }
+                else if (this.kxuyf != null)
+                {
+                    signature = this.kxuyf.zyelg(hash, ss);
+                }
 
                 break;
 
