@@ -31,6 +31,7 @@ namespace briletia
 		private qhesr certificateRequest;
 		private afyrw serverHelloDone;
 		private fewdl clientCertificates;
+		private bool clientVerifyPending;
 		private cfhtr clientKeyExchange;
 		private ekhih<byte> signatureAlgorithms;
 		private hkvvq ephemeralKey;
@@ -244,6 +245,7 @@ namespace briletia
 					byte[] sessionId = null;
 					this.cachedSession = null;
 					this.resumed = false;
+					this.clientVerifyPending = false;
 					// A session is resumed only when the client sends a non-empty id that the
 					// cache still holds. Resuming restores that session's extended-master-secret
 					// choice.
@@ -434,6 +436,7 @@ namespace briletia
 						throw new cfdgn(thays.UnexpectedMessage);
 					}
 					this.clientCertificates = certificateMessage.zeihi();
+					this.clientVerifyPending = this.clientCertificates is not null && this.clientCertificates.dyvsm is not null;
 					return;
 				}
 				case plpsh.xormq:
@@ -565,6 +568,7 @@ namespace briletia
 						wtlvl certificate = chain.dyvsm;
 						this.secrets.bwvuh(messagesBeforeVerify, certificate, this.signatureAlgorithms, certificateVerify);
 						this.ValidateCertificate(null, global::fb.fq(23771), chain);
+						this.clientVerifyPending = false;
 					}
 					return;
 				}
@@ -572,6 +576,10 @@ namespace briletia
 				{
 					pwfut finished = (pwfut)message;
 					this.owner.ogojr(TlsDebugEventType.Finished, wnenj.skfea, cnvhp.bistz, buffer, offset, count);
+					if (this.clientVerifyPending)
+					{
+						throw new cfdgn(thays.UnexpectedMessage);
+					}
 					// A Finished that arrives before ChangeCipherSpec has moved the pending keys
 					// into use is out of order.
 					if (this.yqacm != null || ReferenceEquals(this.vullh, disqu.mupwz))
