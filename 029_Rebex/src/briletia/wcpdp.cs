@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading.Tasks;
 using briletia;
 
@@ -98,14 +99,23 @@ namespace briletia {
 
 			var asyncOperationResultChannel = state.fvzow;
 			int bytesRead = await asyncOperationResultChannel.ucxgk((ArraySegment<byte>)buffer);
+			var remaining = buffer;
+			int lastRead = bytesRead;
 			// A single read may return fewer bytes than requested; the loop keeps reading until
 			// the total reaches the buffer length.
 			while (bytesRead < buffer.bmsin)
 			{
+				// A zero read means the stream ended before the buffer was full.
+				if (lastRead == 0)
+				{
+					throw new EndOfStreamException();
+				}
+
 				// The buffer is advanced past the bytes already read so the next read fills only
 				// the remaining part.
-				buffer = buffer.ixabb(bytesRead);
-				bytesRead += await asyncOperationResultChannel.ucxgk((ArraySegment<byte>)buffer);
+				remaining = remaining.ixabb(lastRead);
+				lastRead = await asyncOperationResultChannel.ucxgk((ArraySegment<byte>)remaining);
+				bytesRead += lastRead;
 			}
 
 			LogSslAlert(state.pddyl, operation);
