@@ -15,9 +15,8 @@ namespace briletia {
         }
         public override void iafxr(byte[] buffer, int offset) {
             base.iafxr(buffer, offset);
-            // Writes at a fixed index 4, not offset plus 4, so the message must be written at the
-            // start of the buffer.
-            keyData.CopyTo(buffer, 4);
+            // Writes the body after the 4-byte header at the given offset.
+            keyData.CopyTo(buffer, offset + 4);
         }
         public int tyrtb {
             get {
@@ -32,10 +31,9 @@ namespace briletia {
         }
         public cfhtr(byte[] buffer, int offset, int length)
             : base(plpsh.ghpch) {
-            // The body is copied from index 4 of the buffer, not from the offset, so the buffer
-            // must start at the message header.
+            // The body is copied from after the 4-byte header at the given offset.
             keyData = new byte[length - 4];
-            Array.Copy(buffer, 4, keyData, 0, length - 4);
+            Array.Copy(buffer, offset + 4, keyData, 0, length - 4);
         }
         /// <summary>
         /// lengthBytes is 0, 1 or 2: the size of the length prefix placed before the data.
