@@ -393,7 +393,7 @@ namespace briletia {
             : base(plpsh.bnuqa) {
             int position = offset + 4;
             if (cipher.fovkz == ginkm.opism || cipher.fovkz == ginkm.ykodh) {
-                eduit reader = new eduit(buffer, length);
+                eduit reader = new eduit(buffer, offset + length);
                 int paramsStart = position;
                 reader.gsytf(position);
                 // Only named curves (type 3) are supported. Any other curve type is treated as a
