@@ -666,7 +666,7 @@ namespace brjca
 				}
 				if (IsKeyExchangeEnabled(Rebex.Net.SshKeyExchangeAlgorithm.DiffieHellmanOakleyGroupSHA256) && IsGroupSizeAllowed(num, 2048, num2))
 				{
-					list.Add("diffie-hellman-group-14-sha256");
+					list.Add("diffie-hellman-group14-sha256");
 				}
 			}
 			if (flag6)
