@@ -247,12 +247,16 @@ namespace cirmf
 			{
 				throw new ArgumentNullException(global::go.hd(13846));
 			}
-			// The whole key must fit in one Read call into a 32767-byte buffer; a read that fills
+			// The whole key must fit in a 32767-byte buffer; a read that fills
 			// the buffer is taken as an oversized key and rejected rather than truncated.
 			byte[] buffer = new byte[32767];
-			// A single Read is used, so a stream that returns fewer bytes than it holds yields a
-			// partial key here.
-			int length = data.Read(buffer, 0, buffer.Length);
+			// Reads are repeated until the stream ends or the buffer is full.
+			int length = 0;
+			int read;
+			while (length < buffer.Length && (read = data.Read(buffer, length, buffer.Length - length)) > 0)
+			{
+				length += read;
+			}
 			if (length >= 32767)
 			{
 				throw new CryptographicException(global::go.hd(13852));
