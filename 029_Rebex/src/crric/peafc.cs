@@ -223,22 +223,22 @@ namespace crric
 					}
 				}
 			}
-			// The value still has its leading space at this point. A header written as
-			// "Connection: close" therefore does not compare equal to "close".
-			bool connectionClosed = string.Equals(peafc.GetHeaderValue(reply, "Connection", false), "close", StringComparison.OrdinalIgnoreCase);
+			// The value is trimmed, so a header written as "Connection: close" compares equal
+			// to "close".
+			bool connectionClosed = string.Equals((peafc.GetHeaderValue(reply, "Connection", false) ?? "").Trim(), "close", StringComparison.OrdinalIgnoreCase);
 			switch (this.authState)
 			{
 				case peafc.AuthState.NtlmNegotiating:
 				{
-					// Any 2xx reply ends negotiation at once. Only a 401 carries the NTLM
+					// Any 2xx reply ends negotiation at once. Only a 407 or 401 carries the NTLM
 					// challenge; every other status is reported as a failure.
 					if (reply[9] != '2')
 					{
-						if (reply.Substring(9, 3) != "401")
+						if (reply.Substring(9, 3) != "401" && reply.Substring(9, 3) != "407")
 						{
 							throw peafc.CreateReplyException(reply, lineEnd);
 						}
-						string authenticateHeader = "WWW-Authenticate: NTLM ";
+						string authenticateHeader = reply.Substring(9, 3) == "407" ? "Proxy-Authenticate: NTLM " : "WWW-Authenticate: NTLM ";
 						int headerIndex = reply.IndexOf(authenticateHeader, StringComparison.OrdinalIgnoreCase);
 						if (headerIndex < 0)
 						{
@@ -279,9 +279,9 @@ namespace crric
 				{
 					if (reply[9] != '2')
 					{
-						// The challenge value is read with its leading space, so a "Digest "
-						// prefix only matches when the header has no space after its colon.
-						string challenge = peafc.GetHeaderValue(reply, "Proxy-Authenticate", true);
+						// The challenge value is trimmed, so a "Digest " prefix matches whether
+						// or not the header has a space after its colon.
+						string challenge = peafc.GetHeaderValue(reply, "Proxy-Authenticate", true).Trim();
 						if (!challenge.StartsWith("Digest ", StringComparison.OrdinalIgnoreCase))
 						{
 							throw new mgitd("Proxy server returned an unexpected reply.", pgehn.svpvx);
