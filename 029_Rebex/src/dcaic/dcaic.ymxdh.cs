@@ -275,7 +275,7 @@ namespace dcaic
 				this.applicationProtocol = selection.tuiut;
 				this.addSelectedApplicationProtocol(extensions, this.applicationProtocol);
 				this.serverHello = new xmyqt(this.hxaye, certificateChain.bhgru, this.clientHello, random, extensions.uspvq());
-				this.awbfg = this.clientHello.raduh;
+				this.awbfg = this.serverHello.dpbgt;
 				// Versions from 771 upward carry the client's signature algorithm list; older
 				// versions use the empty default list.
 				if (this.awbfg >= 771)
@@ -472,14 +472,14 @@ namespace dcaic
 						if (premasterSecret != null)
 						{
 							// An RSA premaster secret must be exactly 48 bytes; if the version
-							// check flag is set its first two bytes must also equal the negotiated
-							// version, for example 0x03 0x03 for 771.
+							// check flag is set its first two bytes must also equal the version
+							// the client offered, for example 0x03 0x03 for 771.
 							if (premasterSecret.Length != 48)
 							{
 								Array.Clear(premasterSecret, 0, premasterSecret.Length);
 								premasterSecret = null;
 							}
-							else if ((this.hxaye.yvggb & lzgsa.arzhb) != 0 && (premasterSecret[0] << 8) + premasterSecret[1] != this.serverHello.dpbgt)
+							else if ((this.hxaye.yvggb & lzgsa.arzhb) != 0 && (premasterSecret[0] << 8) + premasterSecret[1] != this.clientHello.raduh)
 							{
 								Array.Clear(premasterSecret, 0, premasterSecret.Length);
 								premasterSecret = null;
