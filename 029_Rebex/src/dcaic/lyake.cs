@@ -128,8 +128,9 @@ namespace dcaic
 				}
 				lastCleanupTime = tickCount;
 				ArrayList arrayList = new ArrayList();
-				foreach (lyake value in cache.Values)
+				foreach (DictionaryEntry entry in cache)
 				{
+					lyake value = (lyake)entry.Value;
 					int num = tickCount - value.LastAccessTime;
 					// Never-used entries go after 5 minutes idle; used ones after 30 minutes idle
 					// or 24 hours from creation.
@@ -137,24 +138,24 @@ namespace dcaic
 					{
 						if (num > 300000)
 						{
-							arrayList.Add(value.Id);
+							arrayList.Add(entry.Key);
 						}
 					}
 					else if (num > 1800000)
 					{
-						arrayList.Add(value.Id);
+						arrayList.Add(entry.Key);
 					}
 					else if (tickCount - value.CreationTime > 86400000)
 					{
-						arrayList.Add(value.Id);
+						arrayList.Add(entry.Key);
 					}
 					else if (value.PskTicket.ahfwt((byojy s) => s.mtvpx, () => false))
 					{
-						arrayList.Add(value.Id);
+						arrayList.Add(entry.Key);
 					}
 				}
 				// Keys are collected first because removing from a Hashtable while enumerating its
-				// Values would throw.
+				// entries would throw.
 				string[] array = (string[])arrayList.ToArray(typeof(string));
 				for (int i = 0; i < array.Length; i++)
 				{
