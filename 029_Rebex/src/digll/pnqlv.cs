@@ -162,12 +162,11 @@ namespace digll
         }
 
         /// <summary>
-        /// Throws if no data was hashed since creation or the last reset, because the inner hash is
-        /// null.
+        /// Disposes the running inner hash, if one exists since creation or the last reset.
         /// </summary>
         public void Dispose()
         {
-            ((IDisposable)this.innerHash).Dispose();
+            ((IDisposable)this.innerHash)?.Dispose();
         }
     }
 }
