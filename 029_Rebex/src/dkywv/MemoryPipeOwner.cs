@@ -67,7 +67,7 @@ internal struct MemoryPipeOwner : IEquatable<MemoryPipeOwner> {
 	/// <returns>A hash code for the current <see cref="T:System.Object" />.</returns>
 	public override int GetHashCode() {
 		// Hashes the same Name used by Equals, so equal owners always hash alike.
-		return Name.GetHashCode();
+		return Name == null ? 0 : Name.GetHashCode();
 	}
 
 	/// <summary>
