@@ -160,6 +160,7 @@ namespace enwne
 				break;
 			}
 			base.Data[ez.fo(371)] = p0;
+			base.Data[ez.fo(381)] = p2;
 			base.Data[ez.fo(359)] = p1;
 			base.Data[ez.fo(24878)] = qmfgj;
 			base.Data[ez.fo(24855)] = ((int)p2).ToString(CultureInfo.InvariantCulture);
