@@ -194,7 +194,7 @@ namespace enxhu
 		}
 
 		public fljgv(byte[] Yc, bool ecc)
-			: base(oiqcs.gbopp)
+			: base(oiqcs.ClientKeyExchange)
 		{
 			this.SetPublicValue(Yc, ecc);
 		}
