@@ -50,7 +50,7 @@ namespace enxhu
 		/// The array is stored as given, not copied.
 		/// </summary>
 		public wcjch(byte[] verifyData)
-			: base(oiqcs.ltwqr)
+			: base(oiqcs.Finished)
 		{
 			this.verifyData = verifyData;
 		}
