@@ -394,14 +394,14 @@ internal static class CipherSuiteSets
 	;
 
 	/// <summary>
-	/// Export40 holds the four 40-bit export suites with RSA or DHE_DSS key exchange. The DHE_RSA
-	/// export suite is only in Exportable.
+	/// Export40 holds the five 40-bit export suites with RSA, DHE_DSS or DHE_RSA key exchange.
 	/// </summary>
 	public const Rebex.Net.TlsCipherSuite Export40 =
 		Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
 		Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
 		Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-		Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+		Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+		Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
 	;
 
 	/// <summary>

@@ -74,7 +74,7 @@ namespace Rebex
 
 			/// <summary>
 			/// Every Deprecated suite is also here. RC4_128_SHA, the 3DES suites,
-			/// DHE_DSS_WITH_RC4_128_SHA and DHE_RSA_EXPORT_WITH_DES40_CBC_SHA are not, so masking
+			/// and DHE_DSS_WITH_RC4_128_SHA are not, so masking
 			/// with ~Insecure leaves them enabled unless another group excludes them.
 			/// </summary>
 			public const Net.TlsCipherSuite Insecure = Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -88,7 +88,7 @@ namespace Rebex
 				Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
 				Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
 				Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
-				Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
+				Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
 				Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
 				Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 

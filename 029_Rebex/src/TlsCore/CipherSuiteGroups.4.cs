@@ -69,7 +69,7 @@ namespace TlsCore {
 
         /// <summary>
         /// Lists the export-grade, single-DES and RC4-with-MD5 suites. The 3DES suites and the
-        /// RC4-with-SHA suites are not included, nor is DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. Removing
+        /// RC4-with-SHA suites are not included. Removing
         /// one of those from an offer therefore needs its own group, not this one.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite InsecureSuites =
@@ -84,7 +84,7 @@ namespace TlsCore {
             Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
-            Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 

@@ -74,7 +74,7 @@ namespace TlsInternals
                Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// 14 suites, each either export-grade, single-DES or RC4 with MD5. 3DES and RC4-with-SHA-1
+        /// 15 suites, each either export-grade, single-DES or RC4 with MD5. 3DES and RC4-with-SHA-1
         /// suites are not in it; they are grouped in TripleDes, Sha1Mac and LegacyRsaAndAnonymous.
         /// Members overlap Export and SingleDesOrMd5, so one suite may be removed by more than one
         /// of these masks.
@@ -90,7 +90,7 @@ namespace TlsInternals
                Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
                Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
                Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
-               Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
+               Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
                Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
                Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 

@@ -72,7 +72,7 @@ namespace TlsSupport {
 
 		/// <summary>
 		/// This group is a subset of the export, MD5 and single-DES suites. It does not contain
-		/// RSA_WITH_RC4_128_SHA, any 3DES suite, or DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, so filtering
+		/// RSA_WITH_RC4_128_SHA or any 3DES suite, so filtering
 		/// with &amp; ~WeakSuites alone leaves those suites in place.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite WeakSuites =
@@ -87,7 +87,7 @@ namespace TlsSupport {
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA
-			| Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
+			| Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 

@@ -72,9 +72,9 @@ namespace TlsSupport
 
 		/// <summary>
 		/// Covers export-grade, single-DES, and MD5 or RC4-with-MD5 suites, including the anonymous
-		/// DH ones with RC4-MD5 or DES. It does not contain 3DES suites, RC4_128_SHA suites, or
-		/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. Masking this group out therefore leaves those
-		/// enabled; they can be removed with TripleDesSuites, ExportSuites or LegacyRsaSuites.
+		/// DH ones with RC4-MD5 or DES. It does not contain 3DES suites or RC4_128_SHA suites.
+		/// Masking this group out therefore leaves those enabled; they can be removed with
+		/// TripleDesSuites or LegacyRsaSuites.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite InsecureSuites =
 			global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -88,6 +88,7 @@ namespace TlsSupport
 			| global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA
 			| global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA
 			| global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA
+			| global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
 			| global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
 			| global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5
 			| global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;

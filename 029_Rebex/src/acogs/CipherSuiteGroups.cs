@@ -75,8 +75,9 @@ namespace acogs
                 Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256);
 
 		/// <summary>
-		/// Equals Export40 | Export1024 | Md5OrSingleDes. That is 4 + 4 + 8 entries, less the 2
-		/// export MD5 suites counted twice, giving 14. 3DES and RC4_128_SHA suites are not in it,
+		/// Equals Export40 | Export1024 | Md5OrSingleDes plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. That
+		/// is 4 + 4 + 8 + 1 entries, less the 2 export MD5 suites counted twice, giving 15. 3DES and
+		/// RC4_128_SHA suites are not in it,
 		/// so removing Weak alone leaves them enabled. Keep this union in step when editing those
 		/// three groups.
 		/// </summary>
@@ -92,6 +93,7 @@ namespace acogs
             Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA);

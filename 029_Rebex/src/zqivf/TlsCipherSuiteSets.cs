@@ -66,6 +66,7 @@ namespace zqivf {
             TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
             TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA | TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
             TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
+            TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA |
             TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
 
             // anon

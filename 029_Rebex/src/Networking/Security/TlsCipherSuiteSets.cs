@@ -77,7 +77,7 @@ namespace Networking.Security
 			);
 		/// <summary>
 		/// This holds export, single-DES and MD5 suites, plus two anonymous ones. It leaves out
-		/// RC4_128_SHA, every 3DES suite and DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. Masking out only
+		/// RC4_128_SHA and every 3DES suite. Masking out only
 		/// this set therefore still leaves those enabled, and ExportSuites or TripleDesSuites would
 		/// have to be removed as well.
 		/// </summary>
@@ -93,6 +93,7 @@ namespace Networking.Security
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA
+			| Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA

@@ -75,7 +75,7 @@ namespace Rebex.Internal
 
         /// <summary>
         /// This group differs from Obsolete and Export. It holds the export suites from Export40
-        /// and Export1024 (but not DHE_RSA_EXPORT_WITH_DES40_CBC_SHA), single-DES suites, and RC4
+        /// and Export1024 plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, single-DES suites, and RC4
         /// with MD5. RSA_WITH_RC4_128_SHA, the other RC4 suites and all 3DES suites are not
         /// members, so rejecting Weak alone still leaves them allowed.
         /// </summary>
@@ -91,6 +91,7 @@ namespace Rebex.Internal
          | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA
          | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA
          | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA
+         | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
          | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
          | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5
          | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA);

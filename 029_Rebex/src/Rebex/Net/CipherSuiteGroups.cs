@@ -346,13 +346,13 @@ namespace Rebex.Net
             | Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// Only these four 40-bit export suites are listed. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is
-        /// not among them, although it is in ExportSuites.
+        /// The five 40-bit export suites, all of them also in ExportSuites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Suites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
             | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
             | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-            | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+            | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+            | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// These are the four EXPORT1024 suites, with 56-bit DES or RC4 keys. Together with

@@ -74,8 +74,8 @@ namespace Rebex.Net {
 
         /// <summary>
         /// This holds the 40-bit and 1024 export suites, the MD5 RC4 suites and the single-DES
-        /// suites listed below. It does not hold RSA_WITH_RC4_128_SHA, DHE_DSS_WITH_RC4_128_SHA,
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA or any 3DES suite. Blocking this group alone therefore
+        /// suites listed below. It does not hold RSA_WITH_RC4_128_SHA, DHE_DSS_WITH_RC4_128_SHA
+        /// or any 3DES suite. Blocking this group alone therefore
         /// still leaves those enabled; they are covered by Export, TripleDes and Sha1Mac.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite LegacyWeak =
@@ -90,7 +90,7 @@ namespace Rebex.Net {
             Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
-            Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA
             ;

@@ -68,8 +68,8 @@ namespace Rebex.Net.Internal
 
         /// <summary>
         /// ObsoleteSuites is a strict subset of this set. This set adds the RSA and DHE_DSS export
-        /// suites. It does not hold DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, any 3DES suite, or any
-        /// RC4_128_SHA suite, so it covers less than ExportSuites.
+        /// suites and DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. It does not hold any 3DES suite or any
+        /// RC4_128_SHA suite.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite WeakSuites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -83,7 +83,7 @@ namespace Rebex.Net.Internal
             Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA |
-            Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 |
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 

@@ -73,8 +73,7 @@ namespace Rebex.Net.Tls
                                                         | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Export-grade, single-DES and RC4-with-MD5 suites. It is not a superset of ExportSuites:
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is absent. RC4 with SHA and all 3DES suites are also
+        /// Export-grade, single-DES and RC4-with-MD5 suites. RC4 with SHA and all 3DES suites are
         /// outside it. So clearing WeakSuites alone still leaves those enabled.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite WeakSuites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -88,7 +87,7 @@ namespace Rebex.Net.Tls
                                                         | Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA
                                                         | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA
                                                         | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA
-                                                        | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
+                                                        | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
                                                         | Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5
                                                         | Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 
