@@ -27,8 +27,9 @@ namespace tvxml
 
         /// <summary>
         /// Size actually written. It is raised to minimumLength when the message is shorter, and it
-        /// is always at least 4 bytes longer than the unpadded size. For example, with a minimum of
-        /// 512, a length of 300 becomes 512 and a length of 510 becomes 514. A minimumLength of -1
+        /// is always at least 4 bytes longer than the unpadded size (6 when padding is the only
+        /// extension). For example, with a minimum of 512, a length of 300 becomes 512 and a length
+        /// of 510 becomes 514 (516 with no other extension). A minimumLength of -1
         /// turns padding off.
         /// </summary>
         public override int gbuxq
@@ -40,7 +41,7 @@ namespace tvxml
                 {
                     return length;
                 }
-                int padded = length + 4;
+                int padded = length + ((serverName == null && xdyik == null) ? 6 : 4);
                 return Math.Max(minimumLength, padded);
             }
         }
@@ -311,6 +312,10 @@ namespace tvxml
             // Padding is worked out before the base class writes the header, from the same two
             // sizes the caller used to allocate the buffer.
             int paddingLength = gbuxq - ihgmi;
+            if (paddingLength > 0 && serverName == null && xdyik == null)
+            {
+                paddingLength -= 2;
+            }
             base.mvibq(buffer, offset);
             buffer[offset + 4] = (byte)((version >> 8) & 0xFF);
             buffer[offset + 5] = (byte)(version & 0xFF);

@@ -41,10 +41,11 @@ namespace Rebex.Net {
 				{
 					return length;
 				}
-				// Padding needs at least a 4-byte extension header (type and length), so a short
-				// body grows by no less than that. For example, with a target of 512, a body of
-				// 300 gives 512, but a body of 510 gives 514.
-				var current = length + 4;
+				// Padding needs at least a 4-byte extension header (type and length), and 2 more
+				// for the extensions length when it is the only extension, so a short body grows by
+				// no less than that. For example, with a target of 512, a body of 300 gives 512, but
+				// a body of 510 gives 514 (516 with no other extension).
+				var current = length + ((serverName == null && extensions == null) ? 6 : 4);
 				return Math.Max(desiredLength, current);
 			}
 		}
@@ -57,8 +58,8 @@ namespace Rebex.Net {
 			get {
 				// 42 counts the 4-byte handshake header, 2 version bytes, 32 random bytes, and the
 				// 1-byte session ID, 2-byte cipher and 1-byte compression length prefixes. This
-				// value has to match what WriteTo emits, because Length - BodyLength becomes the
-				// padding size.
+				// value has to match what WriteTo emits, because Length - BodyLength (less the
+				// 2-byte extensions length when padding is the only extension) becomes the padding size.
 				return 42 + sessionId.Length
 					+ ciphers.Length
 					+ compression.Length 
@@ -425,6 +426,8 @@ namespace Rebex.Net {
 			//	Client Hello
 
 			int padLen = Length - BodyLength;
+			if (padLen > 0 && serverName == null && extensions == null)
+				padLen -= 2;
 
 			// The base class writes the 4-byte handshake header. The version follows at offset +
 			// 4.
