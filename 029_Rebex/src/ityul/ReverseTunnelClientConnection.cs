@@ -211,7 +211,14 @@ namespace ityul
 
 			// The listener starts only after it is in the map, so a stop request can always find a
 			// running listener.
-			await tmirz.zamqo(reverseTunnel.htzkp(), false);
+			try {
+				await tmirz.zamqo(reverseTunnel.htzkp(), false);
+			} catch (Exception ex) {
+				kszna.rkroo(LogLevel.Error, "Error while starting reverse tunnel listener: {0}", ex);
+				outgoingTunnels.bpqoh(tunnel, out _);
+				await tmirz.zamqo(reverseTunnel.optqa(), false);
+				return false;
+			}
 			if (wantReply) {
 				// The success reply carries the port that was requested.
 				await tmirz.zamqo(kszna.dftat(new tmgsa(port)), false);

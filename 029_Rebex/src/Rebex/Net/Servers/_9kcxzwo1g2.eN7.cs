@@ -264,7 +264,17 @@ namespace Rebex.Net.Servers
 
 			// The listener is started only after it is registered, so a close that happens
 			// meanwhile can still dispose it.
-			tunnelListener.Start();
+			try
+			{
+				tunnelListener.Start();
+			}
+			catch (Exception ex)
+			{
+				Session.Log(LogLevel.Error, "Error while starting reverse tunnel listener: {0}", ex);
+				reverseTunnels.TryRemove(identifier, out _);
+				tunnelListener.Dispose();
+				return false;
+			}
 
 			if (wantReply)
 			{
