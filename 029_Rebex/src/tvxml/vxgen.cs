@@ -268,10 +268,9 @@ internal class bxgnj : ahioj
 		Socket temp;
 		lock (jehbv)
 		{
-			// Taking and clearing the listener under the lock lets only one caller accept; a
-			// repeat call throws.
+			// The listener stays in the field while waiting, so aaexq can still close it; a
+			// call after a completed accept throws.
 			temp = listenSocket;
-			listenSocket = null;
 		}
 
 		if (temp == null)
@@ -282,6 +281,11 @@ internal class bxgnj : ahioj
 		// Accept blocks until a peer connects, then the listener is closed, so at most one
 		// connection is accepted.
 		var newSocket = temp.Accept();
+		lock (jehbv)
+		{
+			if (listenSocket == temp)
+				listenSocket = null;
+		}
 		temp.Close();
 
 		ncnlx conn = new ncnlx(newSocket);
