@@ -236,8 +236,11 @@ namespace idwzl {
 
             var collected = pipeline.ycwva(fragment, bcxzt.Value, context);
             var parsed = ufkpb.dvcrf(collected.tlzfn, pipeline.ohvhj, outcome.evtio);
-            if (parsed.retux || parsed.vmzwh.tlzfn.retux) {
+            if (parsed.retux) {
                 return (pkmnu<mnqim>)parsed.oooll;
+            }
+            if (parsed.vmzwh.tlzfn.retux) {
+                return (pkmnu<mnqim>)parsed.vmzwh.tlzfn.oooll;
             }
 
             outcome.evtio = parsed.vmzwh.zarwx;

@@ -392,9 +392,14 @@ namespace rtuin
 
 			zxjrf<odtwp, slddj<gpzho>> handled = p2.yyoka(message, odtwp.rzxji, p1);
 			slddj<zxjrf<ctbub.gamom, slddj<gpzho>>> scheduled = yzfbq.hqbav<gpzho, ctbub.gamom, zxjrf<ctbub.gamom, slddj<gpzho>>>(handled.hshcv, p2.qdwpj, state.skkoi);
-			if (scheduled.cuzqk || scheduled.fbvlt.hshcv.cuzqk)
+			if (scheduled.cuzqk)
 			{
 				return scheduled.ntwse;
+			}
+
+			if (scheduled.fbvlt.hshcv.cuzqk)
+			{
+				return scheduled.fbvlt.hshcv.ntwse;
 			}
 
 			state.skkoi = scheduled.fbvlt.qwkce;
