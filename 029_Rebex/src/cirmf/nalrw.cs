@@ -201,6 +201,7 @@ namespace cirmf
 			}
 
 			this.Data[global::go.hd(110)] = subReason;
+			this.Data[global::go.hd(112)] = reason;
 			this.Data[global::go.hd(122)] = explicitImplicit;
 			this.Data[global::go.hd(25274)] = category;
 			// The reason is stored as invariant-culture text, so it reads the same under any

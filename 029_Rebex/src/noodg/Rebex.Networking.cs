@@ -1073,6 +1073,7 @@ namespace noodg
 				break;
 			}
 			base.Data[eu.fj(1035)] = status;
+			base.Data[eu.fj(1025)] = reason;
 			base.Data[eu.fj(1087)] = remote;
 			// Every key below is written on each call, so a second SetDetails overwrites the first
 			// rather than merging.

@@ -248,6 +248,7 @@ namespace rnvax
 			}
 
 			this.Data[global::ex.fm(1683)] = layer;
+			this.Data[global::ex.fm(1705)] = reason;
 			this.Data[global::ex.fm(1727)] = outgoing;
 			this.Data[global::ex.fm(26481)] = kind;
 			// Invariant culture keeps the number free of locale formatting; reason 11 is stored as

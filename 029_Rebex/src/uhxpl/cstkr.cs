@@ -170,6 +170,7 @@ namespace uhxpl
             }
 
             this.Data[ez.fo(1883)] = status;
+            this.Data[ez.fo(1869)] = reason;
             this.Data[ez.fo(1863)] = remote;
             this.Data[ez.fo(26246)] = code;
             // Invariant culture keeps the stored number free of locale formatting; for example,

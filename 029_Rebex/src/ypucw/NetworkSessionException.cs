@@ -199,6 +199,7 @@ namespace ypucw
 				break;
 			}
 			Data[go.hd(18)] = p0;
+			Data[go.hd(4)] = p2;
 			Data[go.hd(254)] = p1;
 			Data[go.hd(25278)] = n;
 			// The code is stored twice: as an invariant-culture number and as a short name.

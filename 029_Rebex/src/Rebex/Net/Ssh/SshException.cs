@@ -154,6 +154,7 @@ namespace Rebex.Net {
 		internal SshException(SshException e) : base(e.GetFormattedMessage(), e)
 		{
 			SetData(e.Status, e.IsRemote, e.DisconnectReason, e);
+			Data[global::fb.fq(30042)] = e.DisconnectReason;
 		}
 
 		/// <summary>
