@@ -219,11 +219,10 @@ namespace mqnbr
                 throw new ArgumentNullException(fb.fq(15848));
             }
 
-            // Only one Read call is made, so a stream that returns fewer bytes than it holds is
-            // parsed from that first chunk alone; a read of exactly 32767 bytes cannot be told
-            // apart from a longer input and is rejected.
+            // Reads go on until the stream ends or the buffer is full; a read of exactly 32767
+            // bytes cannot be told apart from a longer input and is rejected.
             byte[] buffer = new byte[32767];
-            int length = input.Read(buffer, 0, buffer.Length);
+            int length = input.ReadAtLeast(buffer, buffer.Length, false);
 
             // The limit is inclusive: 32766 bytes is accepted, 32767 is refused even if the stream
             // ends there.

@@ -250,10 +250,9 @@ namespace siesm
 			if (source == null)
 				throw new ArgumentNullException(go.hd(151));
 
-			// The buffer holds 32767 bytes and only one Read call is made, so a stream that
-			// delivers its data in several chunks is cut at the first chunk.
+			// The buffer holds 32767 bytes; reads go on until the stream ends or the buffer is full.
 			byte[] buffer = new byte[32767];
-			int length = source.Read(buffer, 0, buffer.Length);
+			int length = source.ReadAtLeast(buffer, buffer.Length, false);
 			// A read that fills the whole buffer is treated as too long, because more data may
 			// follow; accepted keys are therefore at most 32766 bytes.
 			if (length >= 32767)

@@ -177,11 +177,10 @@ namespace trzvf
 				throw new ArgumentNullException(global::go.hd(354));
 			}
 
-			// The whole input must fit in one read of 32767 bytes; a read that fills the buffer is
-			// treated as too large rather than read again, so a stream that returns data in
-			// several short chunks is cut at the first chunk.
+			// The whole input must fit in 32767 bytes; reads go on until the stream ends or the
+			// buffer is full, and a full buffer is treated as too large.
 			byte[] array = new byte[32767];
-			int num = input.Read(array, 0, array.Length);
+			int num = input.ReadAtLeast(array, array.Length, false);
 			if (num >= 32767)
 			{
 				throw new CryptographicException(global::go.hd(364));

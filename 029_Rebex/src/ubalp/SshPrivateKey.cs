@@ -195,10 +195,10 @@ namespace Rebex.Net
             if (stream == null)
                 throw new ArgumentNullException(go.hd(13335));
 
-            // The whole key must fit in one Read call into this buffer; a stream that delivers its
-            // data over several reads is cut to the first chunk.
+            // The whole key must fit in this buffer; reads go on until the stream ends or the
+            // buffer is full.
             var buffer = new byte[32767];
-            int bcount = stream.Read(buffer, 0, buffer.Length);
+            int bcount = stream.ReadAtLeast(buffer, buffer.Length, false);
 
             // A read that fills the buffer is rejected, because it cannot be told apart from a
             // truncated key; the largest accepted input is 32766 bytes.

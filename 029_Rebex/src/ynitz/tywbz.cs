@@ -178,9 +178,8 @@ namespace ynitz
 
 			// cache the stream content; limit it to sane size
 			byte[] buffer = new byte[32767];
-			// A single Read call can return fewer bytes than the stream holds, so only what the
-			// first read delivers is parsed as the key.
-			int n = input.Read(buffer, 0, buffer.Length);
+			// Reads go on until the stream ends or the buffer is full.
+			int n = input.ReadAtLeast(buffer, buffer.Length, false);
 			// A read that fills the whole 32767-byte buffer is treated as too large, since it
 			// cannot be told apart from a longer stream; the accepted content is therefore at most
 			// 32766 bytes.

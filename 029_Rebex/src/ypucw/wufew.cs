@@ -174,11 +174,10 @@ namespace ypucw
 			{
 				throw new ArgumentNullException(go.hd(13930));
 			}
-			// The whole key must arrive in one Read of at most 32766 bytes; a full buffer is taken
-			// as too large rather than read further, so a stream that returns data in several
-			// chunks loads only its first chunk.
+			// The whole key must be at most 32766 bytes; reads go on until the stream ends or the
+			// buffer is full, and a full buffer is taken as too large.
 			byte[] buffer = new byte[32767];
-			int read = input.Read(buffer, 0, buffer.Length);
+			int read = input.ReadAtLeast(buffer, buffer.Length, false);
 			if (read >= 32767)
 			{
 				throw new CryptographicException(go.hd(13920));

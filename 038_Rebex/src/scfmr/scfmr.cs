@@ -404,13 +404,13 @@ namespace scfmr
             }
 
             byte[] data = new byte[32767];
-            int read = stream.Read(data, 0, data.Length);
+            int read = stream.ReadAtLeast(data, data.Length, false);
             // The stream is closed here even when the caller supplied it, so the caller cannot
             // reuse it after this call.
             stream.Close();
-            // Only one Read call is made into a 32767-byte buffer. A result that fills the buffer
-            // is rejected as too long, because the end of the key cannot be told apart from
-            // truncation.
+            // Reads go on until the stream ends or the 32767-byte buffer is full. A result that
+            // fills the buffer is rejected as too long, because the end of the key cannot be told
+            // apart from truncation.
             if (read >= data.Length)
                 throw new CryptographicException("Public key too long (max is 32KB) or invalid stream.");
             // An empty stream is rejected here. This check must run before data[0] is inspected,
