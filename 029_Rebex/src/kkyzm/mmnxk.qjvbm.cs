@@ -130,7 +130,7 @@ namespace kkyzm
         /// </summary>
         public void Dispose()
         {
-            ((IDisposable)this.innerHash).Dispose();
+            ((IDisposable)this.innerHash)?.Dispose();
         }
     }
 }
