@@ -550,7 +550,7 @@ namespace przdo
 			// two-byte curve id, a one-byte-length public key, then the signature.
 			if (exchange == hwufu.xbeaj || exchange == hwufu.erwro)
 			{
-				snwfy reader = new snwfy(buffer, length);
+				snwfy reader = new snwfy(buffer, offset + length);
 				int parametersStart = position;
 				reader.nkhnp(position);
 				if (reader.douit() != 3)
