@@ -24,7 +24,7 @@ namespace Rebex.Net.Tls13.Crypto.Commons
 		/// <inheritdoc />
 		public bool Equals(MessagesHashContext other)
 		{
-			return Value.Equals(other.Value);
+			return Value.SequenceEqual(other.Value);
 		}
 
 		/// <inheritdoc />
@@ -36,7 +36,16 @@ namespace Rebex.Net.Tls13.Crypto.Commons
 		/// <inheritdoc />
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			unchecked
+			{
+				int hashCode = 17;
+				foreach (byte b in Value)
+				{
+					hashCode = hashCode * 31 + b;
+				}
+
+				return hashCode;
+			}
 		}
 
 		/// <summary>
