@@ -98,7 +98,7 @@ namespace przdo
 			{
 				throw new System.ArgumentException(gp.he(54319));
 			}
-			return new naqzj(p0.ToArray(), p0.Offset, p0.Length);
+			return new naqzj(p0.ToArray(), 0, p0.Length);
 		}
 
 		public static void zqrvn(pkoeo p0, gprer p1)
