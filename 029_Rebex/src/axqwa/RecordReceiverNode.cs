@@ -7,7 +7,7 @@ namespace axqwa
 {
     /// <summary>
     /// Reads one record at a time: a five-byte header, then the body length it names, into a single
-    /// rented buffer of MaxRecordBufferSize bytes.
+    /// rented buffer of HeaderLength + MaxRecordBufferSize bytes.
     /// </summary>
     internal static class RecordReceiverNode
     {
@@ -111,7 +111,7 @@ namespace axqwa
             // bytes are in.
             int remaining = HeaderLength;
             bool readingHeader = true;
-            cvgth<byte> buffer = wqsdb.rdbqu<byte>(fzpck<byte>.dxfwz.Rent(MaxRecordBufferSize), 0, MaxRecordBufferSize);
+            cvgth<byte> buffer = wqsdb.rdbqu<byte>(fzpck<byte>.dxfwz.Rent(HeaderLength + MaxRecordBufferSize), 0, HeaderLength + MaxRecordBufferSize);
             int received = 0;
             cvgth<byte> window = buffer.limuo(0, remaining);
             ccglq directChannel = state.DirectChannel;
@@ -168,7 +168,7 @@ namespace axqwa
         {
             int remaining = HeaderLength;
             bool readingHeader = true;
-            cvgth<byte> buffer = wqsdb.rdbqu<byte>(fzpck<byte>.dxfwz.Rent(MaxRecordBufferSize), 0, MaxRecordBufferSize);
+            cvgth<byte> buffer = wqsdb.rdbqu<byte>(fzpck<byte>.dxfwz.Rent(HeaderLength + MaxRecordBufferSize), 0, HeaderLength + MaxRecordBufferSize);
             int received = 0;
             cvgth<byte> window = buffer.limuo(0, remaining);
             while (remaining > 0)

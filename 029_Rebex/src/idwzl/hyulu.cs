@@ -61,10 +61,10 @@ namespace idwzl
 		{
 			int remaining = RecordHeaderLength;
 			bool readingHeader = true;
-			// The buffer holds at most bmotu (16640) bytes, so a header plus a body whose length
+			// The buffer holds the header plus bmotu (16640) bytes, so a header plus a body whose length
 			// passes yviha.obmza has to fit in it; the length check below is what keeps the body
 			// window in bounds.
-			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(bmotu), 0, bmotu);
+			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(RecordHeaderLength + bmotu), 0, RecordHeaderLength + bmotu);
 			int received = 0;
 			supgy<byte> window = buffer.jzetw(0, remaining);
 			oigjf receiver = data.tjunj;
@@ -125,7 +125,7 @@ namespace idwzl
 		{
 			int remaining = RecordHeaderLength;
 			bool readingHeader = true;
-			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(bmotu), 0, bmotu);
+			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(RecordHeaderLength + bmotu), 0, RecordHeaderLength + bmotu);
 			int received = 0;
 			supgy<byte> window = buffer.jzetw(0, remaining);
 			while (remaining > 0)
