@@ -722,7 +722,7 @@ internal abstract class qevhe
 
             // Narrows the target after each copy so the next pass writes past the bytes already
             // filled.
-            data.Slice(0, count);
+            data = data.Skip(count);
 
             hasBuffer = yrsvj();
         }
