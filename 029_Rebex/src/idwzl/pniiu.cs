@@ -1612,7 +1612,7 @@ namespace idwzl
                     mpfzv channel = rawChannel;
                     Exception receiveError = null;
                     int received = 0;
-                    supgy<byte> remaining = lpujd.tgfmc(data, receiveBuffer.rtcxf, required - receiveBuffer.rtcxf);
+                    supgy<byte> remaining = lpujd.tgfmc(data, receiveBuffer.rtcxf, required - (receiveBuffer.rtcxf - receiveBuffer.vwtbl));
                     supgy<byte> segment = remaining;
                     bool aborted = false;
 

@@ -1007,7 +1007,7 @@ namespace ityul
 						cxkll source = channel;
 						Exception receiveError = null;
 						int received = 0;
-						pwext<byte> remaining = byexf.jieey<byte>(buffer, receiveBuffer.jiyne, required - receiveBuffer.jiyne);
+						pwext<byte> remaining = byexf.jieey<byte>(buffer, receiveBuffer.jiyne, required - (receiveBuffer.jiyne - receiveBuffer.fnjob));
 						pwext<byte> start = remaining;
 						bool interrupted = false;
 

@@ -120,7 +120,7 @@ namespace ntcst {
                         kbhjd channel = fqhlj;
                         Exception receiveError = null;
                         int received = 0;
-                        fdobv<byte> remaining = wnmze.ntyzp<byte>(buffer, tkmof.dybsg, required - tkmof.dybsg);
+                        fdobv<byte> remaining = wnmze.ntyzp<byte>(buffer, tkmof.dybsg, required - (tkmof.dybsg - tkmof.btcwq));
                         fdobv<byte> target = remaining;
                         bool interrupted = false;
                         do {

@@ -120,7 +120,7 @@ namespace tvxml {
 
 						Exception receiveError = null;
 						int received = 0;
-						mepqk<byte> remaining = tsajv.hrcak<byte>(data, qojzk.pgqpk, required - qojzk.pgqpk);
+						mepqk<byte> remaining = tsajv.hrcak<byte>(data, qojzk.pgqpk, required - (qojzk.pgqpk - qojzk.uptgn));
 						mepqk<byte> target = remaining;
 						bool aborted = false;
 						do {
