@@ -853,6 +853,8 @@ namespace qxohm
 				// Once a session has existed the trace writer is dropped without disposal. It is
 				// disposed only when no session was ever made.
 				m_trace = null;
+			} else if (m_socket != null) {
+				m_socket.Close();
 			}
 
 			if (m_trace != null) {
