@@ -199,6 +199,10 @@ namespace idwzl
 
 		private async System.Threading.Tasks.Task<uasit> RunDisposeAsync(Func<uasit> p0)
 		{
+			if (state == veaso.lvcrn)
+			{
+				return disposeCompletion.cuyyz;
+			}
 			await stateLock.bydmd().ConfigureAwait(false);
 			try
 			{

@@ -208,6 +208,9 @@ namespace ityul {
 		}
 
 		private  async zqpvy< yrpio > DisposeCore(Func< yrpio > disposeLogic) {
+			if (this.state == sonix.cjkgx) {
+				return this.disposeCompletion.hwxtb; 
+			}
 			await tmirz.zamqo(this.gate.stjhj(), false); 
 			try { 
 				// Disposal runs at most once; later calls just return the same completion.
