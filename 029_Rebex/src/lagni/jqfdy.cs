@@ -192,7 +192,7 @@ namespace lagni
                     if (received == 0)
                         break;
 
-                    await ltlue.qmzbh(kdkxh.dudgs((jrqro)target, new lqewi<byte>(buffer.Array, 0, received)), false);
+                    await ltlue.qmzbh(kdkxh.dudgs((jrqro)target, new lqewi<byte>(buffer.Array, buffer.Offset, received)), false);
                 }
             }
 
