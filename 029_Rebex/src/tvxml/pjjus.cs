@@ -79,11 +79,11 @@ internal static class pjjus
 		// One call may accept fewer bytes than offered, so the count is checked against the full
 		// length.
 		int sent = await directSender.fpyey((ArraySegment<byte>)remaining);
-		while (sent < remaining.nmlyf)
+		while (sent < p.gjtnt.nmlyf)
 		{
-			// Cuts the buffer by the running total while the loop compares that total with the
-			// shortened length.
-			remaining = remaining.lvphu(sent);
+			// Cuts the original buffer by the running total, so each pass sends only the bytes
+			// not yet written.
+			remaining = p.gjtnt.lvphu(sent);
 			sent += await directSender.fpyey((ArraySegment<byte>)remaining);
 		}
 		TraceSentRecord(s.Logger, p);
