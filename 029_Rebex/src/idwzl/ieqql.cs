@@ -31,6 +31,7 @@ namespace idwzl
 		private cuchn certificateRequest;
 		private twpmd serverHelloDone;
 		private CertificateChain clientCertificate;
+		private bool clientVerifyPending;
 		private kcheo clientKeyExchange;
 		private supgy<byte> signatureAlgorithms;
 		private AsymmetricKeyAlgorithm serverKeyExchangeKey;
@@ -224,6 +225,7 @@ namespace idwzl
 					byte[] sessionId = null;
 					this.session = null;
 					this.isResumed = false;
+					this.clientVerifyPending = false;
 					if (cache != null && this.clientHello.uyqnx.Length > 0)
 					{
 						TlsSession cached = cache.jsmhy(this.clientHello.uyqnx);
@@ -279,7 +281,7 @@ namespace idwzl
 
 					CertificateChain serverChain;
 					this.serverHello = new pzesp(this.naoyn, selection, this.clientHello, sessionId, extensions.dwtxh(), out this.cipher, out serverChain);
-					this.dgvjb = this.clientHello.wczrd;
+					this.dgvjb = this.serverHello.hfotl;
 					// Signature algorithms from the client are used only at TLS 1.2 (771, 0x0303).
 					// Older versions get the empty list.
 					if (this.dgvjb >= 771)
@@ -428,6 +430,7 @@ namespace idwzl
 						throw new TlsException(zkaak.UnexpectedMessage);
 					}
 					this.clientCertificate = certificateMessage.niezj();
+					this.clientVerifyPending = this.clientCertificate != null && this.clientCertificate.LeafCertificate != null;
 					break;
 				}
 				case HandshakeType.ClientKeyExchange:
@@ -505,12 +508,12 @@ namespace idwzl
 									Array.Clear(premasterSecret, 0, premasterSecret.Length);
 									premasterSecret = null;
 								}
-								else if ((this.naoyn.Options & TlsOptions.SkipRollbackDetection) != 0)
+								else if ((this.naoyn.Options & TlsOptions.SkipRollbackDetection) == 0)
 								{
 									// The first two premaster bytes hold a big-endian version. For
 									// example, 0x03,0x03 gives 771.
 									int version = (premasterSecret[0] << 8) + premasterSecret[1];
-									if (version != this.serverHello.hfotl)
+									if (version != this.clientHello.wczrd)
 									{
 										Array.Clear(premasterSecret, 0, premasterSecret.Length);
 										premasterSecret = null;
@@ -573,6 +576,7 @@ namespace idwzl
 						// appended.
 						this.cryptoState.xnpms(handshakeData, leaf, this.signatureAlgorithms, certificateVerify);
 						this.VerifyCertificate(null, "client", chain);
+						this.clientVerifyPending = false;
 					}
 					break;
 				}
@@ -580,6 +584,10 @@ namespace idwzl
 				{
 					tdbkr finished = (tdbkr)message;
 					this.owner.xrxmj(xrfpr.vbejp, rlccz.jjjzw, gpylt.lcbit, buffer, offset, count);
+					if (this.clientVerifyPending)
+					{
+						throw new TlsException(zkaak.UnexpectedMessage);
+					}
 					// A pending cipher that is still set, or a missing read state, means
 					// ChangeCipherSpec did not come before Finished.
 					if (this.yeewm != null || ((object)this.lxivt == (object)giruj.clcrb))

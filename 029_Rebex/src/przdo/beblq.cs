@@ -60,6 +60,8 @@ namespace przdo {
 
 		private oclel clientCertificates;
 
+		private bool clientVerifyPending;
+
 		private uqepg clientKeyExchange;
 
 		private ArrayView<byte> signatureAlgorithms;
@@ -633,6 +635,7 @@ namespace przdo {
 				byte[] sessionId = null;
 				session = null;
 				isResuming = false;
+				clientVerifyPending = false;
 				if (sessionCache != null && clientHello.piqzr.Length != 0) {
 					uurjx cachedSession = sessionCache.uyyrf(clientHello.piqzr);
 					if (cachedSession != null) {
@@ -797,6 +800,7 @@ namespace przdo {
 					throw new rgezs(qgxwh.zxrln);
 				}
 				clientCertificates = certificateMessage.jvhqb();
+				clientVerifyPending = clientCertificates != null && clientCertificates.ahoxv != null;
 				break;
 			}
 			case HandshakeType.ClientKeyExchange:
@@ -918,6 +922,7 @@ namespace przdo {
 					vvfjp publicKey = chain.ahoxv;
 					keyMaterial.rfdkt(messagesBeforeVerify, publicKey, signatureAlgorithms, certificateVerify);
 					ValidateCertificateChain(null, global::gp.he (55980), chain);
+					clientVerifyPending = false;
 				}
 				finally
 				{
@@ -932,6 +937,10 @@ namespace przdo {
 			{
 				apbaq finished = (apbaq)message;
 				socket.rcvpm(TlsDebugEventType.Finished, jhofo.bkevw, colsb.nfgtd, buffer, offset, count);
+				if (clientVerifyPending)
+				{
+					throw new rgezs(qgxwh.zxrln);
+				}
 				// Same order check as on the client side.
 				if (laqyw != null || ngwog == boshj.eidom)
 				{

@@ -42,6 +42,7 @@ namespace przdo {
         private xafff certificateRequest;
         private vdgpo serverHelloDone;
         private oclel clientCertificates;
+        private bool clientVerifyPending;
         private uqepg clientKeyExchange;
         // crypto
         private ArrayView<byte> signatureAlgorithms;
@@ -189,6 +190,7 @@ namespace przdo {
                         byte[] sessionId = null;
                         session = null;
                         resuming = false;
+                        clientVerifyPending = false;
 
                         #region Resume previous session, create server hello
                         if ((cache != null) && (clientHello.piqzr.Length != 0)) {
@@ -395,6 +397,7 @@ namespace przdo {
                             throw new rgezs(qgxwh.UnexpectedMessage);
                         }
                         clientCertificates = certificateMessage.jvhqb();
+                        clientVerifyPending = clientCertificates != null && clientCertificates.ahoxv != null;
                         return;
                         #endregion
                     }
@@ -525,6 +528,7 @@ namespace przdo {
                             // validated.
                             this.keys.rfdkt(verifiedTranscript, publicKey, signatureAlgorithms, verify);
                             ValidateCertificateChain(null, global::gp.he(55980), chain);
+                            clientVerifyPending = false;
                         }
                         return;
                         #endregion
@@ -534,6 +538,9 @@ namespace przdo {
                         apbaq finished;
                         finished = (apbaq)message;
                         channel.cbbcd(Rebex.Net.TlsDebugEventType.Finished, jhofo.bkevw, colsb.nfgtd, buffer, offset, count);
+                        if (clientVerifyPending) {
+                            throw new rgezs(qgxwh.UnexpectedMessage);
+                        }
                         // A Finished message is only accepted while the pending keys are unset and
                         // the state is not the one checked here. A repeated or out-of-order
                         // Finished is rejected.
