@@ -39,9 +39,9 @@ namespace hlxlb {
 
                 do {
                     int read = connection.kzypl(remaining);
-                    // If the agent sends nothing before the 4-byte length is complete, the reply
-                    // is reported as empty.
-                    if (read == 0 && readingLength) {
+                    // If the agent sends nothing before the reply is complete, the reply is
+                    // reported as empty.
+                    if (read == 0) {
                         throw new tihtb(efrgn);
                     }
 
@@ -62,11 +62,11 @@ namespace hlxlb {
                         // moves to a larger pooled buffer. For example, a body of 10000 bytes
                         // needs 10004 bytes.
                         if (length + 4u > 8192u) {
-                            pnnzg<byte> larger = wapbh.hlahf<byte>(ArrayPool<byte>.Shared.Rent(size), 0, size);
+                            pnnzg<byte> larger = wapbh.hlahf<byte>(ArrayPool<byte>.Shared.Rent(size + nlidw), 0, size + nlidw);
                             pnnzg<byte> header = buffer.tsadw(0, nlidw);
                             header.davvd(larger);
                             fbbnz(buffer);
-                            buffer = larger.pdtiz(nlidw);
+                            buffer = larger;
                         }
 
                         // After the prefix, exactly length more bytes are read, starting at offset

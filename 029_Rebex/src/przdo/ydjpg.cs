@@ -561,9 +561,9 @@ namespace przdo
                 do
                 {
                     var read = communicator.nsdkx(remaining);
-                    // The agent closing the pipe before sending any length byte is reported as an
+                    // The agent closing the pipe before the reply is complete is reported as an
                     // empty reply.
-                    if (read == 0 && readingLength)
+                    if (read == 0)
                     {
                         throw new mijkt("Response from the SSH agent is empty. Cannot read message length.");
                     }
@@ -584,13 +584,13 @@ namespace przdo
                         // start of the buffer.
                         if (length + 4U > 8192U)
                         {
-                            var larger = ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(size), 0, size);
+                            var larger = ArrayViewArrayExtensions.Slice<byte>(ArrayPool<byte>.Shared.Rent(size + 4), 0, size + 4);
                             var header = buffer.Slice(0, 4);
                             // The already read length prefix is copied into the new buffer before
                             // the old one is wiped and returned.
                             header.CopyTo(larger);
                             pxaiy(buffer);
-                            buffer = larger.Skip(4);
+                            buffer = larger;
                         }
 
                         remaining = buffer.Slice(4, (int)length);
