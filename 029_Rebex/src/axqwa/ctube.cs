@@ -92,6 +92,7 @@ namespace axqwa
 		private zxblc _certificateRequest;
 		private zxzir _serverHelloDone;
 		private CertificateChain _clientCertificates;
+		private bool _clientVerifyPending;
 		private hhfwk _clientKeyExchange;
 		private cvgth<byte> _signatureAlgorithms;
 		private AsymmetricKeyAlgorithm _ephemeralKey;
@@ -273,6 +274,7 @@ namespace axqwa
 					byte[] sessionId = null;
 					_session = null;
 					_resuming = false;
+					_clientVerifyPending = false;
 					// An empty session id in ClientHello means the client is not asking to resume,
 					// so the cache is not consulted.
 					if (sessionCache != null && _clientHello.stfqk.Length != 0)
@@ -463,6 +465,7 @@ namespace axqwa
 					if (isdga.CertificatePolicy == default(TlsCertificatePolicy))
 						throw new TlsException(hlvnv.UnexpectedMessage);
 					_clientCertificates = certificateMessage.dalxs();
+					_clientVerifyPending = _clientCertificates != null && _clientCertificates.LeafCertificate != null;
 					break;
 				}
 
@@ -592,6 +595,7 @@ namespace axqwa
 						// this message, then the chain itself is verified.
 						_securityParameters.qprlb(handshakeData, leaf, _signatureAlgorithms, certificateVerify);
 						VerifyCertificate(null, "client", chain);
+						_clientVerifyPending = false;
 					}
 					finally
 					{
@@ -605,6 +609,8 @@ namespace axqwa
 				{
 					ndmat finished = (ndmat)message;
 					_channel.fcuhs(TlsDebugEventType.Finished, vzcmt.wjuhi, sbgpy.trhtj, buffer, offset, count);
+					if (_clientVerifyPending)
+						throw new TlsException(hlvnv.UnexpectedMessage);
 					// Finished must arrive after ChangeCipherSpec activated the pending keys; a
 					// still-pending read state or the initial state means it was skipped.
 					if (abacr != null || ReferenceEquals(qceuz, jdkpp.mwjuc))

@@ -231,7 +231,7 @@ namespace aymjo
                         // earlier.
                         if (_handshakeCompleted && ((gdyjo.Options & Rebex.Net.TlsOptions.DisableRenegotiation) != 0 || ((gdyjo.Options & Rebex.Net.TlsOptions.AllowClientRenegotiation) == 0 && !uouvx) || ((gdyjo.Options & Rebex.Net.TlsOptions.RequireSecureRenegotiation) != 0 && !_secureRenegotiation)))
                         {
-                            await roald(2, 100, true).ConfigureAwait(false);
+                            await roald(1, 100, true).ConfigureAwait(false);
                             break;
                         }
                         _clientHello = (mdgfg)message;
@@ -1132,7 +1132,7 @@ namespace aymjo
                         // absent. Otherwise a new ClientHello is started.
                         if ((_handshakeCompleted && ((gdyjo.Options & Rebex.Net.TlsOptions.DisableRenegotiation) != 0 || ((gdyjo.Options & Rebex.Net.TlsOptions.RequireSecureRenegotiation) != 0 && !_secureRenegotiation))))
                         {
-                            await roald(2, 100, true).ConfigureAwait(false);
+                            await roald(1, 100, true).ConfigureAwait(false);
                         }
                         else
                         {

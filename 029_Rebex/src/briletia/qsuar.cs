@@ -231,12 +231,12 @@ namespace briletia
 					}
 					if (this.handshakeCompleted)
 					{
-						// A renegotiating ClientHello is refused with a warning alert (level 2?
-						// no: level and code 2, 100) when options forbid renegotiation or require
+						// A renegotiating ClientHello is refused with a warning alert (level 1,
+						// code 100) when options forbid renegotiation or require
 						// it to be secure and it is not.
 						if ((this.itgxe.zykxl & pnwca.jdquy) != 0 || ((this.itgxe.zykxl & pnwca.dsark) == 0 && !this.furiz || (this.itgxe.zykxl & pnwca.ulvwi) != 0 && !this.secureRenegotiation))
 						{
-							this.setwb(2, 100, true);
+							this.setwb(1, 100, true);
 							return;
 						}
 					}
@@ -299,7 +299,7 @@ namespace briletia
 					pdpcj.lqxwf(extensions, this.applicationProtocol);
 					fewdl certificates;
 					this.serverHello = new piyxy(this.itgxe, selection, this.clientHello, sessionId, extensions.lxffa(), out this.cipher, out certificates);
-					this.tmslb = this.clientHello.uztxh;
+					this.tmslb = this.serverHello.pdgny;
 					// Signature algorithm lists are read only from clients at version 771 or
 					// above. Lower versions use the empty default.
 					if (this.tmslb >= 771)
@@ -503,14 +503,14 @@ namespace briletia
 							if (secret != null)
 							{
 								// A decrypted premaster of the wrong length, or one whose first
-								// two bytes do not match the negotiated version, is discarded. For
+								// two bytes do not match the offered version, is discarded. For
 								// version 771 the first bytes must be 3 and 3 (3 << 8 + 3 = 771).
 								if (secret != null && secret.Length != 48)
 								{
 									Array.Clear(secret, 0, secret.Length);
 									secret = null;
 								}
-								else if ((this.itgxe.zykxl & pnwca.rmtpt) != 0 && (secret[0] << 8) + secret[1] != this.serverHello.pdgny)
+								else if ((this.itgxe.zykxl & pnwca.rmtpt) != 0 && (secret[0] << 8) + secret[1] != this.clientHello.uztxh)
 								{
 									Array.Clear(secret, 0, secret.Length);
 									secret = null;
@@ -654,7 +654,7 @@ namespace briletia
 					{
 						if ((this.itgxe.zykxl & pnwca.jdquy) != 0 || (this.itgxe.zykxl & pnwca.ulvwi) != 0 && !this.secureRenegotiation)
 						{
-							this.setwb(2, 100, true);
+							this.setwb(1, 100, true);
 							return;
 						}
 					}

@@ -29,6 +29,7 @@ namespace dcaic
 		private yfxng certificateRequest;
 		private eebcl serverHelloDone;
 		private iejli clientCertificate;
+		private bool clientVerifyPending;
 		private xdwtk clientKeyExchange;
 		private djcwl<byte> signatureAlgorithms;
 		private nznsy ephemeralKey;
@@ -221,6 +222,7 @@ namespace dcaic
 				byte[] random = null;
 				this.session = null;
 				this.isResuming = false;
+				this.clientVerifyPending = false;
 				// An empty session id from the client means no resumption is attempted; a miss in
 				// the cache falls through to a full handshake with a fresh random id.
 				if (sessionCache != null && this.clientHello.kaxks.Length != 0)
@@ -407,6 +409,7 @@ namespace dcaic
 					throw new iaqea(pjdwm.UnexpectedMessage);
 				}
 				this.clientCertificate = certificateMessage.lchwo();
+				this.clientVerifyPending = this.clientCertificate != null && this.clientCertificate.bhgru != null;
 				return;
 			}
 			case hnyox.acybu:
@@ -543,6 +546,7 @@ namespace dcaic
 						throw new iaqea(pjdwm.BadCertificate);
 					}
 					this.validateCertificate(null, global::ex.fm(21298), chain);
+					this.clientVerifyPending = false;
 				}
 				return;
 			}
@@ -550,6 +554,10 @@ namespace dcaic
 			{
 				zmfio finished = (zmfio)(object)message;
 				this.owner.eeyhm(Rebex.Net.TlsDebugEventType.Finished, syrbm.utqwh, bfkpp.vfejn, buffer, offset, count);
+				if (this.clientVerifyPending)
+				{
+					throw new iaqea(pjdwm.UnexpectedMessage);
+				}
 				// A Finished that arrives before keys are switched by ChangeCipherSpec, or in the
 				// state compared here, is rejected as out of order.
 				if (this.xnvfh != null || this.mcdox == brryn.mawjs)

@@ -210,13 +210,13 @@ namespace idwzl
 					{
 						this.owner.xrxmj(xrfpr.nmpzu, rlccz.jjjzw, gpylt.lcbit, buffer, offset, count);
 					}
-					// On renegotiation, the request is refused with a level 2 alert with
+					// On renegotiation, the request is refused with a level 1 alert with
 					// description 100 if renegotiation is disabled, if client-initiated
 					// renegotiation is not allowed, or if secure renegotiation is required but was
 					// not negotiated.
 					if (this.hasCompletedHandshake && ((this.naoyn.Options & TlsOptions.DisableRenegotiation) != 0 || ((this.naoyn.Options & TlsOptions.AllowClientRenegotiation) == 0 && !this.hzdoq) || ((this.naoyn.Options & TlsOptions.RequireSecureRenegotiation) != 0 && !this.secureRenegotiation)))
 					{
-						await cibgh.qxheh(this.ztpsk(2, 100, true), false);
+						await cibgh.qxheh(this.ztpsk(1, 100, true), false);
 						return;
 					}
 
@@ -678,7 +678,7 @@ namespace idwzl
 					// handshake starts.
 					if (this.hasCompletedHandshake && ((this.naoyn.Options & TlsOptions.DisableRenegotiation) != 0 || ((this.naoyn.Options & TlsOptions.RequireSecureRenegotiation) != 0 && !this.secureRenegotiation)))
 					{
-						await cibgh.qxheh(this.ztpsk(2, 100, true), false);
+						await cibgh.qxheh(this.ztpsk(1, 100, true), false);
 					}
 					else
 					{

@@ -212,7 +212,7 @@ namespace przdo {
 				// (no_renegotiation) when renegotiation is disabled, or when it must be secure and
 				// secure renegotiation was not negotiated. Otherwise a new ClientHello is sent.
 				if (handshakeDone && ((jdbea.yfhae & tuagy.tnumy) != 0 || ((jdbea.yfhae & tuagy.zysow) != 0 && !secureRenegotiation))) {
-					await ayqpm(2, 100, true).ConfigureAwait(false);
+					await ayqpm(1, 100, true).ConfigureAwait(false);
 				}
 				else {
 					await nxrfk().ConfigureAwait(false);
@@ -627,7 +627,7 @@ namespace przdo {
 				// server and jwaji is not set, or when it must be secure and secure renegotiation
 				// was not negotiated.
 				if (handshakeDone && ((jdbea.yfhae & tuagy.tnumy) != 0 || ((jdbea.yfhae & tuagy.cgqvm) == 0 && !jwaji) || ((jdbea.yfhae & tuagy.zysow) != 0 && !secureRenegotiation))) {
-					await ayqpm(2, 100, true).ConfigureAwait(false);
+					await ayqpm(1, 100, true).ConfigureAwait(false);
 					break;
 				}
 				clientHello = (naqzj)message;
@@ -677,7 +677,7 @@ namespace przdo {
 				yiing.vbshr(extensions, serverName);
 				serverHello = new cxzgx(jdbea, selection, clientHello, sessionId, extensions.xneiw()
 					, out cipher, out oclel serverChain);
-				bgstp = clientHello.wdybh;
+				bgstp = serverHello.oofyx;
 				if (bgstp >= 771) {
 					signatureAlgorithms = clientHello.vozez();
 				}
@@ -865,14 +865,14 @@ namespace przdo {
 						if (secret != null)
 						{
 							// An RSA premaster secret has to be 48 bytes, and optionally start
-							// with the negotiated version, e.g. 0x03 0x03 for 771. If not, a
+							// with the client's offered version, e.g. 0x03 0x03 for 771. If not, a
 							// random one is used so there is no error that reveals the difference.
 							if (secret != null && secret.Length != 48)
 							{
 								Array.Clear(secret, 0, secret.Length);
 								secret = null;
 							}
-							else if ((jdbea.yfhae & tuagy.umsfm) != 0 && (secret[0] << 8) + secret[1] != serverHello.oofyx)
+							else if ((jdbea.yfhae & tuagy.umsfm) != 0 && (secret[0] << 8) + secret[1] != clientHello.wdybh)
 							{
 								Array.Clear(secret, 0, secret.Length);
 								secret = null;

@@ -172,7 +172,7 @@ namespace przdo {
                         }
                         if (negotiated) {
                             if ((yvdvo.yfhae & tuagy.tnumy) != 0) {
-                                jhamc(2, 100, true);
+                                jhamc(1, 100, true);
                                 return;
                             }
                             // On renegotiation, a ClientHello is refused with a warning, and the
@@ -180,7 +180,7 @@ namespace przdo {
                             // renegotiation is required but the peer never sent
                             // renegotiation_info.
                             if ((((yvdvo.yfhae & tuagy.cgqvm) == 0) && (!xvneb)) || (((yvdvo.yfhae & tuagy.zysow) != 0) && (!peerSupportsRenegotiationInfo))) {
-                                jhamc(2, 100, true);
+                                jhamc(1, 100, true);
                                 return;
                             }
                         }
@@ -254,7 +254,7 @@ namespace przdo {
                         oclel certificates;
                         serverHello = new cxzgx(yvdvo, selection, clientHello, sessionId, extensions.xneiw(), out cipher, out certificates);
 
-                        this.dlgkk = clientHello.wdybh;
+                        this.dlgkk = serverHello.oofyx;
 
                         // Only version 0x0303 and above carry the client's signature_algorithms
                         // list. Older versions use the empty default.
@@ -440,12 +440,12 @@ namespace przdo {
                                 if (secret != null) {
                                     // A decrypted pre-master secret must be exactly 48 bytes. When
                                     // the flag is set, its first two bytes must also equal the
-                                    // negotiated version (for example 0x03 0x03 gives 771). A bad
+                                    // client's offered version (for example 0x03 0x03 gives 771). A bad
                                     // value is wiped rather than rejected.
                                     if (secret.Length != 48) {
                                         Array.Clear(secret, 0, secret.Length);
                                         secret = null;
-                                    } else if (((yvdvo.yfhae & tuagy.umsfm) != 0) && ((secret[0] << 8) + secret[1] != serverHello.oofyx)) {
+                                    } else if (((yvdvo.yfhae & tuagy.umsfm) != 0) && ((secret[0] << 8) + secret[1] != clientHello.wdybh)) {
                                         Array.Clear(secret, 0, secret.Length);
                                         secret = null;
                                     }
@@ -638,11 +638,11 @@ namespace przdo {
                         if (negotiated) {
                             if ((yvdvo.yfhae & tuagy.tnumy) != 0) {
                                 // client controlled, always refuse
-                                this.jhamc(2, 100, true);
+                                this.jhamc(1, 100, true);
                                 return;
                             }
                             if (((yvdvo.yfhae & tuagy.zysow) != 0) && (!peerSupportsRenegotiationInfo)) {
-                                this.jhamc(2, 100, true);
+                                this.jhamc(1, 100, true);
                                 return;
                             }
                         }
