@@ -37,10 +37,10 @@ public class SshPublicKeyFileTests
 			key.Save(info, mqnbr.sgjbp.vhyaa);
 			Assert.Equal(PemBody(RunSshKeygen("-e", "-m", "PKCS8", "-f", path + ".pub")), info.ToArray());
 
-			key.Comment = "bob \"b\"";
+			key.Comment = "bob \"b\" {0}";
 			key.SaveToFile(path + ".ssh2");
 			Assert.Equal(line.Split(' ')[1], RunSshKeygen("-i", "-m", "RFC4716", "-f", path + ".ssh2").Split(' ')[1].Trim());
-			Assert.Equal("bob \"b\"", new SshPublicKey(path + ".ssh2").Comment);
+			Assert.Equal("bob \"b\" {0}", new SshPublicKey(path + ".ssh2").Comment);
 		}
 		finally
 		{

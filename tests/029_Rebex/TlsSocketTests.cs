@@ -49,6 +49,28 @@ public class TlsSocketTests
 		Assert.Equal(cert.Thumbprint, verifier.SeenThumbprint);
 	}
 
+	// Closing a TlsSocket that was never negotiated closes the connection under it: the peer reads the end
+	[Fact]
+	public void ClosingBeforeNegotiationEndsTheConnection()
+	{
+		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
+		listener.Start();
+		try
+		{
+			using var peer = new TcpClient();
+			peer.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+			var tls = new TlsSocket(listener.AcceptSocket());
+			tls.Close();
+
+			peer.Client.ReceiveTimeout = 5000;
+			Assert.Equal(0, peer.Client.Receive(new byte[1]));
+		}
+		finally
+		{
+			listener.Stop();
+		}
+	}
+
 	private static void RunPair(X509Certificate2 cert, Verifier verifier, Action<TlsSocket, TlsSocket> exchange)
 	{
 		var listener = new TcpListener(IPAddress.Loopback, global::Stubs.LocalPorts.Unused());
