@@ -336,9 +336,8 @@ internal static class CipherSuiteSets
 	;
 
 	/// <summary>
-	/// Exportable holds 9 suites: all four Export40 suites, all four Export1024 suites, and
-	/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which neither of those two sets contains. Because of that
-	/// extra suite, Export40 | Export1024 is smaller than Exportable.
+	/// Exportable holds 9 suites: all five Export40 suites and all four Export1024 suites, so
+	/// Export40 | Export1024 equals Exportable.
 	/// </summary>
 	public const Rebex.Net.TlsCipherSuite Exportable =
 		Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |

@@ -326,8 +326,7 @@ namespace CipherSuites
 			Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
 		/// <summary>
-		/// Export is the union of Export40 and Export1024, plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA.
-		/// That extra suite is in neither subgroup.
+		/// Export is the union of Export40 and Export1024.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -381,17 +380,17 @@ namespace CipherSuites
 			Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
 		/// <summary>
-		/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is not listed here, although it is in Export.
+		/// The 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export40 =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-			Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+			Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+			Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 		/// <summary>
-		/// Each member has EXPORT1024 in its name. Together with Export40 and
-		/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, this group makes up Export.
+		/// Each member has EXPORT1024 in its name. Together with Export40, this group makes up Export.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export1024 =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA |

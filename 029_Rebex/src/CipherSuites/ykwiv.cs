@@ -62,9 +62,8 @@ public const Suite AesGcm=Suite.RSA_WITH_AES_128_GCM_SHA256 | Suite.RSA_WITH_AES
 /// </summary>
 public const Suite ChaCha20Poly1305=Suite.ECDHE_RSA_WITH_CHACHA20_POLY1305_SHA256 | Suite.ECDHE_ECDSA_WITH_CHACHA20_POLY1305_SHA256 | Suite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 /// <summary>
-/// This set includes DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which Export40Bit and Export56Bit do not
-/// list. So the union of those two is smaller than Export, and callers should not treat them as
-/// interchangeable.
+/// This set is the union of Export40Bit and Export56Bit, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
+/// included.
 /// </summary>
 public const Suite Export=Suite.RSA_EXPORT_WITH_RC4_40_MD5 | Suite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Suite.RSA_EXPORT_WITH_DES40_CBC_SHA | Suite.RSA_EXPORT1024_WITH_DES_CBC_SHA | Suite.RSA_EXPORT1024_WITH_RC4_56_SHA | Suite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Suite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | Suite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | Suite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 /// <summary>
@@ -75,7 +74,7 @@ public const Suite Sha1Mac=Suite.RSA_WITH_RC4_128_SHA | Suite.RSA_EXPORT_WITH_DE
 /// <summary>
 /// The 40-bit export suites.
 /// </summary>
-public const Suite Export40Bit=Suite.RSA_EXPORT_WITH_RC4_40_MD5 | Suite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Suite.RSA_EXPORT_WITH_DES40_CBC_SHA | Suite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+public const Suite Export40Bit=Suite.RSA_EXPORT_WITH_RC4_40_MD5 | Suite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Suite.RSA_EXPORT_WITH_DES40_CBC_SHA | Suite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Suite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 /// <summary>
 /// The EXPORT1024 suites with 56-bit DES or RC4.
 /// </summary>

@@ -365,13 +365,13 @@ namespace Rebex
 				Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
 			/// <summary>
-			/// Holds 40-bit export suites. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is not here, though
-			/// Export has it.
+			/// Holds 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included.
 			/// </summary>
 			public const Net.TlsCipherSuite Export40 = Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
 				Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
 				Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-				Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+				Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+				Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 			/// <summary>
 			/// Holds the EXPORT1024 suites with 56-bit DES or RC4 keys.

@@ -4,8 +4,7 @@ internal static partial class CipherSuiteGroups
 {
     /// <summary>
     /// All nine export-grade suites, both the 40-bit and the EXPORT1024 kinds. Export40 and
-    /// Export1024 are subsets of this group, while DHE_RSA_EXPORT_WITH_DES40_CBC_SHA appears only
-    /// here.
+    /// Export1024 together make up this group.
     /// </summary>
     public const global::Rebex.Net.TlsCipherSuite Export =
         global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA

@@ -327,8 +327,7 @@ namespace Tls
 
         /// <summary>
         /// This contains both the 40-bit and the 1024 export families. Export40Suites and
-        /// Export1024Suites are subsets of it, but their union does not cover all of it.
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is only here.
+        /// Export1024Suites are subsets of it, and their union covers all of it.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ExportSuites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -382,13 +381,14 @@ namespace Tls
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// These four entries are all also in ExportSuites and LegacyOnlySuites.
+        /// These five entries are all also in ExportSuites and LegacyOnlySuites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Suites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// These four entries are all also in ExportSuites and LegacyOnlySuites.

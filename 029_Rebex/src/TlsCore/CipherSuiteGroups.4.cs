@@ -311,8 +311,7 @@ namespace TlsCore {
             Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Every suite with EXPORT in its name. Export40Suites and Export1024Suites split part of
-        /// it, but DHE_RSA_EXPORT_WITH_DES40_CBC_SHA appears only here.
+        /// Every suite with EXPORT in its name. Export40Suites and Export1024Suites split it.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ExportSuites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -365,14 +364,15 @@ namespace TlsCore {
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// Holds the four suites whose names mark a 40-bit export cipher (RC4_40, RC2_CBC_40,
-        /// DES40) with RSA or DHE_DSS key exchange.
+        /// Holds the five suites whose names mark a 40-bit export cipher (RC4_40, RC2_CBC_40,
+        /// DES40) with RSA, DHE_DSS or DHE_RSA key exchange.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Suites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// Holds the four EXPORT1024 suites, two with RSA and two with DHE_DSS key exchange.

@@ -310,9 +310,8 @@ namespace TlsInternals
                                                 Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// This group holds every EXPORT and EXPORT1024 suite. It equals Export40 plus Export1024
-        /// plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which is in neither subgroup. Anything adding or
-        /// removing an export suite should keep those three definitions consistent.
+        /// This group holds every EXPORT and EXPORT1024 suite. It equals Export40 plus Export1024.
+        /// Anything adding or removing an export suite should keep those three definitions consistent.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
                                                 Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |

@@ -83,9 +83,8 @@ namespace TlsInternals
         /// </summary>
         public const global::Rebex.Net.TlsCipherSuite ChaCha20Suites = global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_CHACHA20_POLY1305_SHA256 | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_CHACHA20_POLY1305_SHA256 | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
         /// <summary>
-        /// Contains the four members of Export40Suites and the four members of Export1024Suites. It
-        /// also contains DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which neither of those two groups
-        /// lists. That gives 9 members, not 8.
+        /// Contains the five members of Export40Suites and the four members of Export1024Suites.
+        /// That gives 9 members.
         /// </summary>
         public const global::Rebex.Net.TlsCipherSuite ExportSuites = global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
         /// <summary>
@@ -95,10 +94,9 @@ namespace TlsInternals
         /// </summary>
         public const global::Rebex.Net.TlsCipherSuite Sha1Suites = global::Rebex.Net.TlsCipherSuite.RSA_WITH_RC4_128_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_RC4_128_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_RC4_128_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_RC4_128_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
         /// <summary>
-        /// The 40-bit export suites, for RSA and DHE_DSS. The DHE_RSA 40-bit export suite is listed
-        /// only in ExportSuites.
+        /// The 40-bit export suites, for RSA, DHE_DSS and DHE_RSA.
         /// </summary>
-        public const global::Rebex.Net.TlsCipherSuite Export40Suites = global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+        public const global::Rebex.Net.TlsCipherSuite Export40Suites = global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
         /// <summary>
         /// The EXPORT1024 suites, which use 56-bit DES or RC4. It has four members, split two for
         /// RSA and two for DHE_DSS.

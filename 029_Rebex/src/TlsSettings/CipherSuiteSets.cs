@@ -92,8 +92,8 @@ namespace TlsSettings
         public const Rebex.Net.TlsCipherSuite ChaCha20Suites = (Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_CHACHA20_POLY1305_SHA256 | Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_CHACHA20_POLY1305_SHA256 | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256);
 
         /// <summary>
-        /// All EXPORT and EXPORT1024 suites. Export40Suites and Export1024Suites both lie within
-        /// this set, and this set also holds DHE_RSA_EXPORT_WITH_DES40_CBC_SHA.
+        /// All EXPORT and EXPORT1024 suites. Export40Suites and Export1024Suites together make up
+        /// this set.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ExportSuites = (Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA);
 
@@ -106,7 +106,7 @@ namespace TlsSettings
         /// <summary>
         /// The EXPORT suites with 40-bit ciphers. Every member also appears in ExportSuites.
         /// </summary>
-        public const Rebex.Net.TlsCipherSuite Export40Suites = (Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA);
+        public const Rebex.Net.TlsCipherSuite Export40Suites = (Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA);
 
         /// <summary>
         /// The EXPORT1024 suites with 56-bit DES or RC4. Every member also appears in ExportSuites.

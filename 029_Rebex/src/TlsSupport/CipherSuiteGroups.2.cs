@@ -311,8 +311,7 @@ namespace TlsSupport {
 			| Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
 		/// <summary>
-		/// This group holds nine suites. That is Export40Suites (4) plus Export1024Suites (4) plus
-		/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which is in neither subgroup.
+		/// This group holds nine suites. That is Export40Suites (5) plus Export1024Suites (4).
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite ExportSuites =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -365,18 +364,19 @@ namespace TlsSupport {
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
 		/// <summary>
-		/// This group covers the 40-bit export suites. It is a subset of ExportSuites but does not
-		/// list DHE_RSA_EXPORT_WITH_DES40_CBC_SHA.
+		/// This group covers the 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included. It
+		/// is a subset of ExportSuites.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export40Suites =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
 			| Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
 			| Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+			| Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 		/// <summary>
-		/// This group covers the EXPORT1024 suites. Together with Export40Suites, it makes up eight
-		/// of the nine members of ExportSuites.
+		/// This group covers the EXPORT1024 suites. Together with Export40Suites, it makes up all nine
+		/// members of ExportSuites.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export1024Suites =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA

@@ -315,9 +315,8 @@ namespace TlsSupport
 			| global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
 		/// <summary>
-		/// Union of Export40Suites and Export1024Suites plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA,
-		/// which neither of those two lists. Turning off both smaller groups therefore still leaves
-		/// that one suite enabled, while turning off this group removes it.
+		/// Union of Export40Suites and Export1024Suites. Turning off both smaller groups therefore
+		/// turns off every export suite, as turning off this group does.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite ExportSuites =
 			global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -370,14 +369,14 @@ namespace TlsSupport
 			| global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
 		/// <summary>
-		/// The four 40-bit export suites. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is not among them,
-		/// although ExportSuites does include it.
+		/// The five 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA among them.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite Export40Suites =
 			global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
 			| global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
 			| global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-			| global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+			| global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+			| global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 		/// <summary>
 		/// The four EXPORT1024 suites, with 56-bit DES or RC4 and RSA or DHE_DSS key exchange.

@@ -325,8 +325,7 @@ namespace TlsSupport {
 
 		/// <summary>
 		/// This set holds all export-grade suites, which is exactly Export40 together with
-		/// Export1024 plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. That last suite is not in Export40,
-		/// so Export40 | Export1024 is not equal to this set.
+		/// Export1024.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -379,13 +378,13 @@ namespace TlsSupport {
 		                                              Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
 		/// <summary>
-		/// This set holds the 40-bit export suites. It does not include
-		/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which appears only in Export.
+		/// This set holds the 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export40 = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
 		                                              Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
 		                                              Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-		                                              Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+		                                              Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+		                                              Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 		/// <summary>
 		/// This set holds the EXPORT1024 suites with 56-bit DES or RC4, under RSA and DHE_DSS.

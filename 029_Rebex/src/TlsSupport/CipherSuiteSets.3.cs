@@ -327,9 +327,7 @@ namespace TlsSupport {
 			| global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 		
 		/// <summary>
-		/// All export-grade suites. This equals Export40Suites | Export56Suites plus
-		/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which is in neither narrower set. Excluding only
-		/// those two sets would therefore leave that suite enabled.
+		/// All export-grade suites. This equals Export40Suites | Export56Suites.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite ExportSuites =
 			  global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -383,14 +381,15 @@ namespace TlsSupport {
 			| global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 		
 		/// <summary>
-		/// Export suites with 40-bit keys (RC4_40, RC2_40, DES40).
-		/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is not listed here, although ExportSuites has it.
+		/// Export suites with 40-bit keys (RC4_40, RC2_40, DES40), DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
+		/// included.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite Export40Suites =
 			  global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
 			| global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
 			| global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-			| global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+			| global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+			| global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 		
 		/// <summary>
 		/// EXPORT1024 suites, using 56-bit DES or RC4 keys. Together with Export40Suites this is

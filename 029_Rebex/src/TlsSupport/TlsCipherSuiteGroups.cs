@@ -401,7 +401,8 @@ namespace TlsSupport
             = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
             | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
             | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-            | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+            | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+            | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// Holds the four EXPORT1024 suites with 56-bit DES or RC4. It shares no member with

@@ -258,9 +258,7 @@ namespace TlsSupport
             Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Export40Suites and Export1024Suites together hold every member here except
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. Code that tests only the two narrower sets therefore
-        /// does not see that suite.
+        /// Export40Suites and Export1024Suites together hold every member here.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ExportSuites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -313,13 +311,14 @@ namespace TlsSupport
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// Export suites limited to 40-bit keys, RSA and DHE_DSS only.
+        /// Export suites limited to 40-bit keys, RSA, DHE_DSS and DHE_RSA.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Suites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// Export suites with 56-bit ciphers and 1024-bit export key exchange. None of them is

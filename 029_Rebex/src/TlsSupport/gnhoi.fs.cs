@@ -23,11 +23,11 @@ namespace TlsSupport
 
         /// <summary>
         /// Weak holds only the 40/56-bit export, single-DES and MD5-based RC4 suites. It does not
-        /// include any 3DES suite, RSA_WITH_RC4_128_SHA, the ECDHE RC4 suites,
-        /// DHE_DSS_WITH_RC4_128_SHA or DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. Removing Weak alone
-        /// leaves those enabled; clear TripleDes, Export or Sha1Mac as well if they must go.
+        /// include any 3DES suite, RSA_WITH_RC4_128_SHA, the ECDHE RC4 suites or
+        /// DHE_DSS_WITH_RC4_128_SHA. Removing Weak alone
+        /// leaves those enabled; clear TripleDes or Sha1Mac as well if they must go.
         /// </summary>
-        public const global::Rebex.Net.TlsCipherSuite @Weak = global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_WITH_RC4_128_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
+        public const global::Rebex.Net.TlsCipherSuite @Weak = global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_WITH_RC4_128_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5 | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 
         /// <summary>
         /// Plain RSA key exchange suites using RC4, RC2, DES or 3DES, plus the DH_anon suites using
@@ -91,9 +91,7 @@ namespace TlsSupport
         public const global::Rebex.Net.TlsCipherSuite @ChaCha20Poly1305 = global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_CHACHA20_POLY1305_SHA256 | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_CHACHA20_POLY1305_SHA256 | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Export is not simply Export40 | Export1024. It also holds
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which neither of those two groups contains. Code that
-        /// clears Export40 and Export1024 therefore still leaves that suite enabled.
+        /// Export is exactly Export40 | Export1024.
         /// </summary>
         public const global::Rebex.Net.TlsCipherSuite @Export = global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
@@ -105,10 +103,9 @@ namespace TlsSupport
         public const global::Rebex.Net.TlsCipherSuite @Sha1Mac = global::Rebex.Net.TlsCipherSuite.RSA_WITH_RC4_128_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.RSA_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_RC4_128_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_RSA_WITH_RC4_128_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_AES_256_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_RC4_128_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_3DES_EDE_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_128_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// The 40-bit export suites, limited to RSA and DHE_DSS. The DHE_RSA 40-bit export suite is
-        /// not in this group, only in Export.
+        /// The 40-bit export suites of RSA, DHE_DSS and DHE_RSA.
         /// </summary>
-        public const global::Rebex.Net.TlsCipherSuite @Export40 = global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+        public const global::Rebex.Net.TlsCipherSuite @Export40 = global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// The 56-bit EXPORT1024 suites for RSA and DHE_DSS. Each one is also in Export and in

@@ -75,8 +75,8 @@ namespace acogs
                 Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256);
 
 		/// <summary>
-		/// Equals Export40 | Export1024 | Md5OrSingleDes plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. That
-		/// is 4 + 4 + 8 + 1 entries, less the 2 export MD5 suites counted twice, giving 15. 3DES and
+		/// Equals Export40 | Export1024 | Md5OrSingleDes. That
+		/// is 5 + 4 + 8 entries, less the 2 export MD5 suites counted twice, giving 15. 3DES and
 		/// RC4_128_SHA suites are not in it,
 		/// so removing Weak alone leaves them enabled. Keep this union in step when editing those
 		/// three groups.
@@ -329,8 +329,7 @@ namespace acogs
              Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256);
 
 		/// <summary>
-		/// Export40 | Export1024 | DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which gives 4 + 4 + 1 = 9
-		/// suites. That last suite is in no other export subgroup and not in Weak.
+		/// Export40 | Export1024, which gives 5 + 4 = 9 suites.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export =
             (Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -383,14 +382,14 @@ namespace acogs
              Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA);
 
 		/// <summary>
-		/// Export suites limited to 40-bit keys. Together with Export1024 it covers Export except
-		/// for the DHE_RSA export suite.
+		/// Export suites limited to 40-bit keys. Together with Export1024 it covers Export.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export40 =
             (Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
              Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
              Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA);
+             Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+             Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA);
 
 		/// <summary>
 		/// Export suites named EXPORT1024, with 56-bit DES or RC4 keys.

@@ -318,9 +318,8 @@ namespace norleno
                                                                 | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Every export suite, nine in all. Export40Bit and Export56Bit hold four each, and their
-        /// union lacks DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. Use this set, not those two together,
-        /// when all export suites must be covered.
+        /// Every export suite, nine in all. Export40Bit holds five and Export56Bit four, and their
+        /// union is this set.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
                                                                 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
@@ -372,17 +371,17 @@ namespace norleno
                                                                 | Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// Export suites named with a 40-bit cipher. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which
-        /// Export holds, is not in this set.
+        /// Export suites named with a 40-bit cipher, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Bit = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
                                                                 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
                                                                 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-                                                                | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+                                                                | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+                                                                | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// EXPORT1024 suites with 56-bit DES or RC4, RSA and DHE_DSS only. Together with
-        /// Export40Bit this is eight of Export's nine members.
+        /// Export40Bit this is all nine of Export's members.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export56Bit = Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA
                                                                 | Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA

@@ -288,7 +288,8 @@ namespace zqivf {
             TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-            TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+            TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+            TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// Holds the EXPORT1024 suites with 56-bit DES or RC4.

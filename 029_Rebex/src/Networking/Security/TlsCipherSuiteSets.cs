@@ -331,8 +331,7 @@ namespace Networking.Security
 			| Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256
 			);
 		/// <summary>
-		/// This equals Export40Suites plus Export1024Suites plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA,
-		/// which belongs to neither of those subsets. That makes 4 + 4 + 1 = 9 suites.
+		/// This equals Export40Suites plus Export1024Suites. That makes 5 + 4 = 9 suites.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite ExportSuites = (Rebex.Net.TlsCipherSuite)(0
 			| Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -386,14 +385,15 @@ namespace Networking.Security
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA
 			);
 		/// <summary>
-		/// These are the export suites limited to 40-bit ciphers. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
-		/// is not in this set even though ExportSuites has it.
+		/// These are the export suites limited to 40-bit ciphers, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
+		/// included.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export40Suites = (Rebex.Net.TlsCipherSuite)(0
 			| Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
 			| Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
 			| Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+			| Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
 			);
 		/// <summary>
 		/// These are the EXPORT1024 suites with 56-bit DES or RC4. It is a disjoint companion to

@@ -75,7 +75,7 @@ namespace Rebex.Internal
 
         /// <summary>
         /// This group differs from Obsolete and Export. It holds the export suites from Export40
-        /// and Export1024 plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, single-DES suites, and RC4
+        /// and Export1024, single-DES suites, and RC4
         /// with MD5. RSA_WITH_RC4_128_SHA, the other RC4 suites and all 3DES suites are not
         /// members, so rejecting Weak alone still leaves them allowed.
         /// </summary>
@@ -329,8 +329,7 @@ namespace Rebex.Internal
          | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256);
 
         /// <summary>
-        /// This is Export40 and Export1024 together, plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which
-        /// neither subgroup lists. As a result, (Export40 | Export1024) is not equal to this mask.
+        /// This is Export40 and Export1024 together, so (Export40 | Export1024) equals this mask.
         /// </summary>
         public const TlsCipherSuite Export =
         (global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -384,18 +383,18 @@ namespace Rebex.Internal
          | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA);
 
         /// <summary>
-        /// These four suites carry the EXPORT_ prefix without the 1024 marker.
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA matches that pattern but is listed only in Export.
+        /// These five suites carry the EXPORT_ prefix without the 1024 marker.
         /// </summary>
         public const TlsCipherSuite Export40 =
         (global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
          | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
          | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-         | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA);
+         | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+         | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA);
 
         /// <summary>
-        /// These four suites carry the EXPORT1024 marker. Together with Export40 they cover eight
-        /// of the nine members of Export.
+        /// These four suites carry the EXPORT1024 marker. Together with Export40 they cover all nine
+        /// members of Export.
         /// </summary>
         public const TlsCipherSuite Export1024 =
         (global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA

@@ -294,8 +294,7 @@ namespace Rebex.Net
             | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// This set is the union of Export40Suites and Export1024Suites, plus
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which neither smaller set holds.
+        /// This set is the union of Export40Suites and Export1024Suites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ExportSuites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
             | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
@@ -356,8 +355,7 @@ namespace Rebex.Net
 
         /// <summary>
         /// These are the four EXPORT1024 suites, with 56-bit DES or RC4 keys. Together with
-        /// Export40Suites they make up all of ExportSuites except
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA.
+        /// Export40Suites they make up all of ExportSuites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export1024Suites = Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA
             | Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA

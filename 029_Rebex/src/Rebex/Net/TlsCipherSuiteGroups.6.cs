@@ -69,7 +69,7 @@ namespace Rebex.Net
         /// <summary>
         /// Includes cipher suites utilizing 40bit export ciphers.
         /// </summary>
-        public const Net.TlsCipherSuite Export40Bit = Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+        public const Net.TlsCipherSuite Export40Bit = Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 | Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
         /// <summary>Includes export cipher suites limited to 1024bit keys.</summary>
         public const Net.TlsCipherSuite Export1024 = Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA | Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA | Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA;
         /// <summary>Includes cipher suites utilizing single DES or MD5.</summary>

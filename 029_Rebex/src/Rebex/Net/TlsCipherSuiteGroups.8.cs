@@ -337,7 +337,7 @@ namespace Rebex.Net {
 
         /// <summary>
         /// This holds every suite with EXPORT in its name, 40-bit and 1024 alike. It is the union
-        /// of Export40, Export1024 and DHE_RSA_EXPORT_WITH_DES40_CBC_SHA.
+        /// of Export40 and Export1024.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -393,15 +393,15 @@ namespace Rebex.Net {
             ;
 
         /// <summary>
-        /// This holds only four of the nine suites in Export. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
-        /// appears in Export but not here. Export therefore equals Export40 | Export1024 plus that
-        /// one suite, so code that blocks Export40 and Export1024 does not block it.
+        /// This holds five of the nine suites in Export, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA among
+        /// them. Export therefore equals Export40 | Export1024.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40 =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
             ;
 
         /// <summary>

@@ -181,9 +181,8 @@ namespace Rebex.Net
             Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// All export-grade suites, 40-bit and 1024 variants. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is
-        /// a member here but not of Export40Suites. So Export40Suites | Export1024Suites is smaller
-        /// than this set, and masking with those two leaves that suite in.
+        /// All export-grade suites, 40-bit and 1024 variants. It equals
+        /// Export40Suites | Export1024Suites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ExportSuites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA | Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_RC4_56_SHA |
@@ -191,11 +190,11 @@ namespace Rebex.Net
             Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
-        /// The 40-bit export suites listed: three RSA and one DHE_DSS. It is a subset of
+        /// The 40-bit export suites listed: three RSA, one DHE_DSS and one DHE_RSA. It is a subset of
         /// ExportSuites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Suites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
-            Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+            Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// The EXPORT1024 suites (56-bit DES and RC4 over 1024-bit keys). It has no overlap with

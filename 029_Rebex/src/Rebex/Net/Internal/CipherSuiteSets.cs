@@ -316,9 +316,7 @@ namespace Rebex.Net.Internal
             Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Export40Suites and Export1024Suites together give this set minus
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. That suite appears only here and in RsaSuites,
-        /// DiffieHellmanSuites and Sha1Suites.
+        /// Export40Suites and Export1024Suites together give this set.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ExportSuites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
@@ -371,14 +369,14 @@ namespace Rebex.Net.Internal
             Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// These are the 40-bit export suites. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is not included,
-        /// although it is in ExportSuites.
+        /// These are the 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Suites =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
-            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+            Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
+            Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// These are the EXPORT1024 suites, four in all: two RSA and two DHE_DSS.

@@ -321,9 +321,8 @@ namespace Rebex.Net.Internal
 																	  | global::Rebex.Net.TlsCipherSuite.ECDHE_ECDSA_WITH_CHACHA20_POLY1305_SHA256
 																	  | global::Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 		/// <summary>
-		/// Every EXPORT and EXPORT1024 suite. It holds 9 members, while Export40Suites and
-		/// Export1024Suites hold 4 each. The extra member is DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, so
-		/// removing those two groups leaves that suite allowed.
+		/// Every EXPORT and EXPORT1024 suite. It holds 9 members: Export40Suites holds 5 and
+		/// Export1024Suites 4, so removing those two groups removes every export suite.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite ExportSuites = 0
 																	  | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -377,13 +376,14 @@ namespace Rebex.Net.Internal
 																	  | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_128_CBC_SHA
 																	  | global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 		/// <summary>
-		/// Export suites limited to 40-bit keys, with RSA or DHE_DSS key exchange.
+		/// Export suites limited to 40-bit keys, with RSA, DHE_DSS or DHE_RSA key exchange.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite Export40Suites = 0
 																	  | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
 																	  | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
 																	  | global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-																	  | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+																	  | global::Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+																	  | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 		/// <summary>
 		/// EXPORT1024 suites, which use 56-bit DES or RC4 keys with a 1024-bit export key exchange.
 		/// None of them is in Export40Suites.

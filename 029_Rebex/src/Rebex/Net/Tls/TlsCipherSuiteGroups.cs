@@ -310,9 +310,8 @@ namespace Rebex.Net.Tls
                                                         | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// All nine suites with EXPORT in the name, 40-bit and 1024-bit alike. This includes
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA, which neither Export40Suites nor Export1024Suites
-        /// lists.
+        /// All nine suites with EXPORT in the name, 40-bit and 1024-bit alike, that is
+        /// Export40Suites | Export1024Suites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ExportSuites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
                                                         | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
@@ -365,13 +364,13 @@ namespace Rebex.Net.Tls
 
 
         /// <summary>
-        /// Four of the 40-bit export suites. DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is only in
-        /// ExportSuites.
+        /// The five 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Suites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
                                                         | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5
                                                         | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA
-                                                        | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA;
+                                                        | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA
+                                                        | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
         /// The four EXPORT1024 suites.
