@@ -1341,12 +1341,13 @@ namespace digll
 				if (useChunked)
 				{
 					headers[global::et.fi(2185)] = global::et.fi(2207);
+					headers[global::et.fi(2279)] = null;
 				}
 				else
 				{
 					headers[global::et.fi(2185)] = null;
 				}
-				if (contentLength.HasValue)
+				if (!useChunked && contentLength.HasValue)
 				{
 					headers[global::et.fi(2279)] = contentLength.ToString();
 				}
