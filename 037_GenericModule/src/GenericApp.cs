@@ -1517,6 +1517,15 @@ namespace GenericModule
             if (!preStartResult.Status)
                 return preStartResult;
 
+            State = ApplicationState.Initializing;
+
+            // In Immediate mode there is no startup task. Otherwise one is created unless
+            // RapidStartup is set or an update-driven task already exists.
+            if (module.Settings.App.ApplicationReadyMode == GenericModuleConfig.ReadyIndicator.Immediate)
+                State = ApplicationState.Ready;
+            else if (!module.Settings.App.RapidStartup && CurrentTask == null)
+                CurrentTask = module.taskManager.CreateTask("Starting " + module.Settings.App.DisplayName + "...", "", false, true, true);
+
             try
             {
                 // StartTime is taken right before launch. The Ready handler logs the start time
@@ -1538,15 +1547,6 @@ namespace GenericModule
                 ApplicationProcess.BeginOutputReadLine();
                 ApplicationProcess.BeginErrorReadLine();
             }
-
-            State = ApplicationState.Initializing;
-
-            // In Immediate mode there is no startup task. Otherwise one is created unless
-            // RapidStartup is set or an update-driven task already exists.
-            if (module.Settings.App.ApplicationReadyMode == GenericModuleConfig.ReadyIndicator.Immediate)
-                State = ApplicationState.Ready;
-            else if (!module.Settings.App.RapidStartup && CurrentTask == null)
-                CurrentTask = module.taskManager.CreateTask("Starting " + module.Settings.App.DisplayName + "...", "", false, true, true);
 
             if (RCONClient != null)
             {
