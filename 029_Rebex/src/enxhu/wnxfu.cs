@@ -204,6 +204,10 @@ namespace enxhu
                     }
                 }
                 ghsyl.gpkuh(current.vpqsc());
+                if (current.hcjhn && current.oajrj == 0)
+                {
+                    return true;
+                }
             }
         }
         bool leiwh.znqvh(int timeout)
@@ -793,7 +797,7 @@ namespace enxhu
         public void pjktb(System.Net.Sockets.SocketShutdown how)
         {
             qjwvd current = tlsSession;
-            nwchp.oidhf((rzsmv)0, typeof(rliuh), hbxcu, global::ex.fm(62541), global::ex.fm(376));
+            nwchp?.oidhf((rzsmv)0, typeof(rliuh), hbxcu, global::ex.fm(62541), global::ex.fm(376));
             if (current == null)
             {
                 atnvn.zjgsm(delegate
@@ -926,7 +930,7 @@ namespace enxhu
         public async System.Threading.Tasks.Task irdgo()
         {
             qjwvd current = tlsSession;
-            nwchp.oidhf((rzsmv)0, typeof(rliuh), hbxcu, global::ex.fm(62541), global::ex.fm(376));
+            nwchp?.oidhf((rzsmv)0, typeof(rliuh), hbxcu, global::ex.fm(62541), global::ex.fm(376));
             if (current == null)
             {
                 atnvn.zjgsm(ShutdownSend);
