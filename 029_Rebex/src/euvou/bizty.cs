@@ -577,10 +577,9 @@ namespace euvou
 			if (renegotationDataEncoded.hxctl)
 				return renegotationDataEncoded;
 
-			// The payload must be a two-byte big-endian length followed by exactly that many
-			// bytes, so odd sizes or a mismatch are rejected. For example, 00 03 plus 3 bytes
-			// gives 5, which is odd, so it is rejected.
-			if ((renegotationDataEncoded.sbccp & 1) != 0 || ((renegotationDataEncoded[0] << 8) + renegotationDataEncoded[1] + 2) != renegotationDataEncoded.sbccp)
+			// The payload must be a one-byte length followed by exactly that many bytes, so a
+			// mismatch is rejected. For example, 03 plus 3 bytes gives 4, which is accepted.
+			if ((renegotationDataEncoded[0] + 1) != renegotationDataEncoded.sbccp)
 				throw new jndkh((cniuf)50, global::eu.fj(685));
 
 			return renegotationDataEncoded;
