@@ -179,7 +179,6 @@ namespace eyacb
 							}
 						}
 					}
-					break;
 				}
 				catch (SshException ex)
 				{
@@ -244,8 +243,8 @@ namespace eyacb
 				if (error != null)
 				{
 					otahm.wexbi();
-					break;
 				}
+				break;
 			}
 
 			// finishAction runs after every outcome, including failure, so callers can always rely
