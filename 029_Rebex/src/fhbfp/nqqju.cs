@@ -173,12 +173,12 @@ namespace fhbfp
 			var result = settings.afcki.stbjf(tlsParameters => flpwj.hnish(clientHello, tlsParameters), () => clientHello);
 			// If the custom hook fails, that failure is returned as it is and no binders are
 			// added.
-			if (!result.ecuka)
+			if (!result.ecuka || !pskCandidates.Any())
 			{
 				return result;
 			}
 
-			return AddPskBinders(result, settings, pskExtension, pskCandidates);
+			return result.enjom(hello => AddPskBinders(hello, settings, pskExtension, pskCandidates), (hello, boundHello) => boundHello);
 		}
 
 		private jkzgq<ttqoz> AddPskBinders(ttqoz clientHello, csvag settings, brdwg<aryhl> pskExtension, IEnumerable<bvckx> pskCandidates)
