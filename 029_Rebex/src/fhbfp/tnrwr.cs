@@ -116,9 +116,8 @@ namespace fhbfp
 		{
 			crmfn request = hybad<crmfn>().kyopb();
 			mfhag extension = request.rpyva.tqosd(item => item.corot == ejzli.qurxt).nygbd<mfhag>();
-			// Fails if any allowed algorithm differs from the one used, so more than one listed
-			// algorithm always rejects.
-			if (extension.boaxz.azzpy(algorithm => message.aekqr != algorithm))
+			// Fails if no allowed algorithm matches the one used.
+			if (!extension.boaxz.azzpy(algorithm => message.aekqr == algorithm))
 			{
 				return lcfqq.rhesx("ServerWaitForCertificateVerifyState/validateMessage - Client certificate signature uses signature algorithm which is not allowed by the CertificateRequest-SignatureAlgorithms extension.");
 			}
