@@ -309,7 +309,7 @@ namespace fimpx
 									new object[] { proxyEndPoint.Address, proxyEndPoint.Port });
 								return State.Connecting;
 							}
-							var data = fqrvk.GetBytes(requestHeaders);
+							var data = fqrvk.GetBytes(requestHeaders + eu.fj(4812));
 							qpdnx(data);
 							return State.AwaitingResponse;
 						}
