@@ -330,7 +330,7 @@ namespace fqegg
                 // Expected disconnection errors are logged at the lower level. Any other error is
                 // logged as more severe.
                 dasjc level = ex is SocketException || ex is lcscz || ex is ObjectDisposedException ? (dasjc) 20 : (dasjc) 40;
-                this.cofjb(level, "Rebex.Networking.Http.WebClient", "Connection {0} disconnected: {1}.", (object) ex);
+                this.cofjb(level, "Rebex.Networking.Http.WebClient", "Connection {0} disconnected: {1}.", (object) this.xvqjw, (object) ex);
                 this.buizc();
                 return false;
             }
@@ -776,7 +776,7 @@ namespace fqegg
                 return;
             }
             if (ritfr.IsCancellation(error))
-                this.cofjb((dasjc)30, "Rebex.Networking.Http.WebClient", "Exception while {0}: {1}", (object) activity);
+                this.cofjb((dasjc)30, "Rebex.Networking.Http.WebClient", "Exception while {0}: {1}", (object) activity, (object) error.Message);
             else
                 this.cofjb((dasjc)30, "Rebex.Networking.Http.WebClient", "Exception while {0}: {1}", (object) activity, (object) error);
         }
