@@ -170,7 +170,7 @@ namespace gjgit
         {
             // The group requested by the retry is checked against the groups in the client's own
             // KeyShare extension.
-            if (clientKeyShares.qxkst.qvrsi(x => x == helloRetryKeyShare.whcbi))
+            if (clientKeyShares.qxkst.qvrsi(x => x == helloRetryKeyShare.whcbi) is false)
             {
                 return (ovpwz<mnrgb>)mnrgb.npvfy;
             }
