@@ -171,7 +171,7 @@ internal struct jthwa : pvyzf, IDisposable
 
         // Skips past the prefix so only the digits between prefix and terminator are parsed.
         start += global::gp.he(3907).Length;
-        int length = end - start;
+        int length = end - global::gp.he(3907).Length;
         if (!int.TryParse(output.Slice(start, length), out int uid))
         {
             throw new vkoxz(global::gp.he(3912));
