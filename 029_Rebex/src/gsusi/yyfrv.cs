@@ -837,7 +837,7 @@ namespace gsusi
 		public void sisuz(SocketShutdown how)
 		{
 			otutn session = tlsSession;
-			tlmdp.dxmow(qypml.mmxeg, typeof(mpoqc), cncsw, et.fi(63372), et.fi(159));
+			tlmdp?.dxmow(qypml.mmxeg, typeof(mpoqc), cncsw, et.fi(63372), et.fi(159));
 			if (session != null)
 			{
 				// Task.Wait wraps failures in AggregateException, unlike the girds.jgoyk calls
@@ -971,7 +971,7 @@ namespace gsusi
 		public async Task ptsks()
 		{
 			otutn session = tlsSession;
-			tlmdp.dxmow(qypml.mmxeg, typeof(mpoqc), cncsw, et.fi(63372), et.fi(159));
+			tlmdp?.dxmow(qypml.mmxeg, typeof(mpoqc), cncsw, et.fi(63372), et.fi(159));
 			if (session != null)
 			{
 				await gxoaj.uvclg(session.afycs).ConfigureAwait(continueOnCapturedContext: false);
