@@ -153,9 +153,8 @@ default:
                         {
                             throw new ArgumentException("Invalid proxy URI format. Specify an absolute URI with a supported scheme (http or https)", "value");
                         }
-                        // Only the exact lowercase scheme "http" passes this check, so a https URI
-                        // is rejected here even though the error message names https.
-                        if (!(uriResult.Scheme == "http"))
+                        // Only the schemes "http" and "https" pass this check.
+                        if (!(uriResult.Scheme == Uri.UriSchemeHttp || uriResult.Scheme == Uri.UriSchemeHttps))
                         {
                             throw new ArgumentException("Invalid proxy URI format. Specify an absolute URI with a supported scheme (http or https)", "value");
                         }
