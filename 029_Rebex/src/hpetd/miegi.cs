@@ -240,7 +240,7 @@ namespace hpetd
 
 			// Keep-Alive decides whether re-authentication resends on this socket or goes through
 			// SendRequest again.
-			bool reconnect = string.Equals(GetHeader(text, "Proxy-Connection", false), "Keep-Alive", StringComparison.OrdinalIgnoreCase);
+			bool reconnect = !string.Equals(GetHeader(text, "Proxy-Connection", false), "Keep-Alive", StringComparison.OrdinalIgnoreCase);
 			switch (authState)
 			{
 				case AuthState.Negotiating:
@@ -268,13 +268,13 @@ namespace hpetd
 						{
 							throw new psmtw("Failed to parse SOCKS response: " + "Invalid response format.", fymuf.qyahl);
 						}
-						lineEnd = text.IndexOf("\r\n", mechanismIndex + 5, StringComparison.OrdinalIgnoreCase);
+						lineEnd = text.IndexOf("\r\n", mechanismIndex + 6, StringComparison.OrdinalIgnoreCase);
 						if (lineEnd < 0)
 						{
 							throw new psmtw("Failed to parse SOCKS response: " + "Invalid response format.", fymuf.qyahl);
 						}
 						byte[] challenge;
-						challenge = Convert.FromBase64String(text.Substring(mechanismIndex + 4, lineEnd - (mechanismIndex + 4)));
+						challenge = Convert.FromBase64String(text.Substring(mechanismIndex + 6, lineEnd - (mechanismIndex + 6)));
 						bool complete;
 						byte[] token;
 						string encodedToken;
