@@ -229,10 +229,10 @@ namespace hutfu {
 					break;
 				case "twofish256-ctr":
 				case "twofish256-cbc":
-					this.keySize = 128;
+					this.keySize = 256;
 					this.emlua = SshEncryptionAlgorithm.Twofish;
 					this.algorithmId = SymmetricKeyAlgorithmId.Twofish;
-					this.xhvjn = 16;
+					this.xhvjn = 32;
 					this.emlzo = this.blockSize = 16;
 					break;
 				case "rc4-128,aes128-ctr,hmac-sha1,hmac-md5":
@@ -266,7 +266,7 @@ namespace hutfu {
 					return;
 			}
 
-			if (name.EndsWith("-gcm@openssh.com")) {
+			if (name.EndsWith("-ctr")) {
 				this.kind = TransformKind.Counter;
 				this.cipherMode = CipherMode.ECB;
 				return;
