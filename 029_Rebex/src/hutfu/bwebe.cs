@@ -316,7 +316,7 @@ namespace hutfu
 		{
 			// Cancels even when no connection exists. Closing the socket then interrupts any
 			// blocking read or write.
-			var source = cancellation;
+			var source = cancellation ?? (cancellation = new CancellationTokenSource());
 			source.Cancel();
 
 			var current = connection;
