@@ -46,12 +46,12 @@ namespace idwzl
         /// <summary>
         ///  psk_ke Proposal that the client is willing to perform PSK key establishment using PSK-only key schedule (without the Diffie-Hellman shared secret).
         /// </summary>
-        public bool SupportsPskOnly() => Contains(PskKeyExchangeMode.psk_ke);
+        public bool SupportsPskOnly() => Contains(PskKeyExchangeMode.PskKe);
 
         /// <summary>
         /// psk_dhe_ke Proposal that the client is willing to perform PSK key establishment using PSK-DHE key schedule (with the Diffie-Hellman shared secret).
         /// </summary>
-        public bool SupportsPskDhe() => Contains(PskKeyExchangeMode.psk_dhe_ke);
+        public bool SupportsPskDhe() => Contains(PskKeyExchangeMode.PskDheKe);
 
 
         private bool Contains(PskKeyExchangeMode mode)
