@@ -86,7 +86,7 @@ namespace idwzl
 			var cm = message as mvxjd;
 			if (cm != null)
 			{
-				offer.djegh.lnyxz = st.oljro;
+				offer.djegh.lnyxz = new kfstl<mvxjd>(cm);
 
 				return bcxzt.Value;
 			}
