@@ -218,7 +218,7 @@ namespace idwzl
 
 					// Only the bytes just read are written; the rest of the buffer may hold stale
 					// data from earlier reads.
-					await fjzqc.uvcsu((rcyyr)target, new supgy<byte>(segment.Array, 0, read)).ConfigureAwait(false);
+					await fjzqc.uvcsu((rcyyr)target, new supgy<byte>(segment.Array, segment.Offset, read)).ConfigureAwait(false);
 				}
 			}
 
