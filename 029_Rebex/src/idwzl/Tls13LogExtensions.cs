@@ -561,12 +561,15 @@ namespace  idwzl
         }
 
         /// <summary>
-        /// This checks only whether the other instance holds an error. If it does, the two errors
+        /// Instances differ when only one holds an error. If both do, the two errors
         /// are compared; otherwise the two values are compared.
         /// </summary>
         public bool Equals(pkmnu<T0> other)
         {
-            if (!other.rjdxr)
+            if (this.hasError != other.hasError)
+                return false;
+
+            if (this.hasError)
             {
                 return object.Equals(this.error, other.error);
             }
