@@ -128,7 +128,7 @@ namespace idwzl
 			return ufkpb.dnfbb<cjyoe<vuuew, bdvub>, List<bdvub>>(added, new kufsw<cjyoe<vuuew, bdvub>, List<bdvub>>((cjyoe<vuuew, bdvub> val) => messages));
 		}
 
-		private static pkmnu<List<bdvub>> AddCertificateVerify(List<bdvub> messages, bool mustEncrypt, kfstl<uwdws> filter, enyib certificateSigner, kfstl<CertificateChain> identity, kfstl<rhoes> certificateRequest, ekrht stq, iisgb pct, cjbnu logger)
+		private static pkmnu<List<bdvub>> AddCertificateVerify(List<bdvub> messages, bool mustEncrypt, kfstl<uwdws> filter, enyib certificateSigner, kfstl<CertificateChain> identity, rhoes certificateRequest, ekrht stq, iisgb pct, cjbnu logger)
 		{
 			// When no identity was selected, no CertificateVerify is produced and the list is
 			// returned unchanged.
