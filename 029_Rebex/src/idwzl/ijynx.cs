@@ -229,9 +229,9 @@ namespace idwzl
             {
                 bool wasCompleted = ((uasit)_writeCounter.ajwzm).IsCompleted;
                 ulong num = _writeCounter.edeau();
-                // Write-side limits are relayed as wzupm, the same value as the read side.
+                // Write-side limits are relayed as ezuja, the write-direction value.
                 if (((uasit)_writeCounter.ajwzm).IsCompleted && !wasCompleted)
-                    _combinedKeyUpdateSource.nitcy(yvkml.wzupm);
+                    _combinedKeyUpdateSource.nitcy(yvkml.ezuja);
                 return num;
             }
 
@@ -336,7 +336,7 @@ namespace idwzl
 
             public override ijynx Copy()
             {
-                return base.Copy();
+                return this;
             }
 
             protected override void Dispose(bool disposing)
