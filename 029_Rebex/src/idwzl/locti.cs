@@ -163,8 +163,8 @@ namespace idwzl
 				// Any exception from either path is wrapped as a TLS 1.3 exception.
 				if (context.nmoii.khoea == yvkml.wzupm || context.nmoii.khoea == yvkml.ahwvj)
 				{
-					zqvmk handshake = (zqvmk)message;
-					if (handshake.zumld.Count > 0)
+					zqvmk handshake = message as zqvmk;
+					if (handshake != null && handshake.zumld.Count > 0)
 					{
 						return this.ProcessHandshakeAsync(handshake, context);
 					}
