@@ -49,13 +49,22 @@ namespace idwzl
 		public void ujdqi(byte[] sessionId, TlsSession session)
 		{
 			ggqdg();
-			realCache.ujdqi(sessionId, session);
+			lgitt cache = realCache;
+			if (cache != null)
+			{
+				cache.ujdqi(sessionId, session);
+			}
 		}
 
 		public TlsSession jsmhy(byte[] sessionId)
 		{
 			ggqdg();
-			return realCache.jsmhy(sessionId);
+			lgitt cache = realCache;
+			if (cache == null)
+			{
+				return null;
+			}
+			return cache.jsmhy(sessionId);
 		}
 
 		public bool qncqc
