@@ -80,9 +80,9 @@ namespace idwzl
                     throw new Rebex.Net.TlsException((zkaak)50, buqhy.hzwmp("Invalid {0} message.", "Certificate"));
                 }
                 num2 = (int)p0[num] * 65536 + (int)p0[num + 1] * 256 + (int)p0[num + 2];
-                // Both checks are against the end of the received region (p1 + p2), so an entry
-                // whose declared length runs past the input is rejected before any copy.
-                if ((p1 + p2) < (num + 3 + num2))
+                // The entry is checked against the end of the received region (p1 + p2) and the
+                // declared list end, so an entry running past either is rejected before any copy.
+                if ((p1 + p2) < (num + 3 + num2) || num3 < (num + 3 + num2))
                 {
                     throw new Rebex.Net.TlsException((zkaak)50, buqhy.hzwmp("Invalid {0} message.", "Certificate"));
                 }
