@@ -970,6 +970,7 @@ namespace idwzl
 		/// </summary>
 		public IAsyncResult BeginConnect(String serverName, Int32 serverPort, AsyncCallback callback, Object state)
 		{
+			remoteHost = new ivycu(serverName);
 			var sockExt = GetSocketExt();
 			return sockExt.BeginConnect(serverName, serverPort, callback, state);
 		}
