@@ -871,22 +871,29 @@ internal class yeeac : ihozz, hapfl, IDisposable, dfofa
 		// Stays true for requests that may carry a reply; window-change, exit-status, exit-signal
 		// and signal expect none, so a want-reply on them is logged.
 		bool flag = true;
+		// Set when the service start is rejected before it is attempted; an attempted start sends
+		// its own failure reply.
+		bool flag2;
+		lock (epyao)
+		{
+			flag2 = yhcno != 0 || ycefo != null;
+		}
 		switch (mdirt.sdkov)
 		{
 		case "shell":
-			if (await cibgh.gkcfi(lsoox(null, null, mdirt.pglrd), false))
+			if (await cibgh.gkcfi(lsoox(null, null, mdirt.pglrd), false) || !flag2)
 			{
 				return;
 			}
 			break;
 		case "exec":
-			if (await cibgh.gkcfi(lsoox(null, mdirt.fhdem, mdirt.pglrd), false))
+			if (await cibgh.gkcfi(lsoox(null, mdirt.fhdem, mdirt.pglrd), false) || !flag2)
 			{
 				return;
 			}
 			break;
 		case "subsystem":
-			if (await cibgh.gkcfi(lsoox(mdirt.fhdem, null, mdirt.pglrd), false))
+			if (await cibgh.gkcfi(lsoox(mdirt.fhdem, null, mdirt.pglrd), false) || !flag2)
 			{
 				return;
 			}
