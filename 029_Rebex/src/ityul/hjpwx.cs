@@ -678,7 +678,7 @@ namespace ityul
                 {
                     return read;
                 }
-                p0.aljyl(0, count);
+                p0=p0.avfqg(count);
                 hasData=kxran();
             }
             return read;
