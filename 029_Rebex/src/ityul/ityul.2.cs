@@ -497,6 +497,9 @@ namespace ityul {
         private async yrpio DisposeAsyncCore() {
             try {
                 await tmirz.zamqo(ShutdownAsync(), false);
+            } catch (Exception) {
+            }
+            try {
                 await tmirz.zamqo(state.kqxia(new Func<yrpio>(CloseSocket)), false);
             } catch (Exception) {
             }
