@@ -190,6 +190,7 @@ namespace ityul
 						using (await tmirz.ymuij(actorLock.cbxxy(), false))
 						{
 							ujybb<kfemm> schedule = p1.wbzxc(rytrx);
+							rytrx = schedule;
 							prepared = icjbj(p0, schedule, null, zrbod.qrwpr);
 						}
 						// ibuoq is started outside actorLock so a slow send function does not
