@@ -462,7 +462,7 @@ namespace iwrdf
 		/// </summary>
 		public void wryjt()
 		{
-			cancellation.Cancel();
+			cancellation?.Cancel();
 			zkrii zkrii = channel;
 			if (zkrii != null)
 			{
@@ -1284,7 +1284,7 @@ namespace iwrdf
 				}
 				else if (bodyLength.HasValue)
 				{
-					requestHeaders["Range"] = bodyLength.ToString();
+					requestHeaders["Content-Length"] = bodyLength.ToString();
 				}
 				// 100-continue is used only when allowed for this connection and there is body
 				// data to hold back: chunked, or a known non-zero length.
