@@ -165,11 +165,16 @@ namespace jalledor
         }
 
         /// <summary>
-        /// When other holds a value, only values are compared, so a value result can equal an error
-        /// result whose default value matches; otherwise only errors are compared.
+        /// An error result never equals a value result; two values are compared by value and
+        /// two errors by error.
         /// </summary>
         public bool Equals(Tls13Result<TValue> other)
         {
+            if (hasError != other.hasError)
+            {
+                return false;
+            }
+
             if (other.HasValue)
             {
                 return System.Collections.Generic.EqualityComparer<TValue>.Default.Equals(value, other.value);
