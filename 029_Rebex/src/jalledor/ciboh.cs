@@ -757,6 +757,7 @@ namespace jalledor
 
 		protected async Task<Task> rpdgv()
 		{
+			var disposing = false;
 			try
 			{
 				try
@@ -768,6 +769,7 @@ namespace jalledor
 						return this.state.nvhbq;
 					}
 
+					disposing = true;
 					if (!this.state.plvyz)
 					{
 						this.logger.coprt(savea.dutpw, et.fi(60885), et.fi(30966));
@@ -845,9 +847,9 @@ namespace jalledor
 			}
 			finally
 			{
-				// The completion is always signalled, even after an error, so waiting disposers
-				// return.
-				if (!this.state.nvhbq.IsCompleted)
+				// The caller that ran disposal always signals the completion, even after an error,
+				// so waiting disposers return.
+				if (disposing && !this.state.nvhbq.IsCompleted)
 					this.state.utzbu();
 			}
 
@@ -1087,7 +1089,7 @@ namespace jalledor
 					return total;
 				}
 
-				p0.xlbzr(0, count);
+				p0 = p0.mosro(count);
 				hasData = this.HasReceivedData();
 			}
 
