@@ -57,9 +57,14 @@ namespace jikdl
 		public zdqhv<int> gfsnn(ArraySegment<byte> buffer)
 		{
 			this.state.hxyjt();
-			// The result of the read check is ignored here, unlike in the raw-socket channel, so
-			// overlapping reads are not rejected.
-			this.state.jmdfp();
+			// The result of the read check is honoured, as in the raw-socket channel, so
+			// overlapping reads are rejected. A rejected caller undoes its own increment first.
+			int num = this.state.jmdfp();
+			if (num != 1)
+			{
+				this.state.ufrlw();
+				throw new InvalidOperationException("Another read operation is in progress.");
+			}
 			return aczze.avttg<int>(delegate()
 			{
 				int result;
