@@ -210,7 +210,7 @@ internal class bvcma
 
         ycwvo.ihnil(hiaxb.lvsyi, "protocol", "{{{0}}} headers received", headers);
 
-        if (pmjut.StartsWith("1xx"))
+        if (pmjut.StartsWith("1") && !pmjut.StartsWith("101"))
         {
             // nothing expected - next headers are part of this header block
             return;
@@ -245,6 +245,7 @@ internal class bvcma
             }
 
             oxqjq = flags;
+            return;
         }
 
         // fetch the content-length header:
@@ -288,7 +289,7 @@ internal class bvcma
             ycwvo.ihnil(hiaxb.lvsyi, "protocol", "Transfer-Encoding is unspecified");
 
         // do not decode body for upgrade or proxy-connect (may not be even keepalive then)
-        if (ycwvo.agaou == "CONNECT" || pmjut.StartsWith("101") || pmjut.StartsWith("200") || pmjut.StartsWith("407"))
+        if (ycwvo.agaou == "CONNECT" || pmjut.StartsWith("101") || pmjut.StartsWith("407"))
         {
             diedr = new coyry(tlohv, false, "", 0, keepalive, ycwvo, this);
         }
