@@ -1441,6 +1441,7 @@ namespace kkyzm
 				if (this.chunked)
 				{
 					this.headers["Transfer-Encoding"] = "";
+					this.headers["Content-Length"] = null;
 				}
 				else
 				{
@@ -1450,7 +1451,7 @@ namespace kkyzm
 				{
 					this.headers["Content-Length"] = "";
 				}
-				else if (this.bodyLength != null)
+				else if (!this.chunked && this.bodyLength != null)
 				{
 					this.headers["Content-Length"] = this.bodyLength.ToString();
 				}
