@@ -274,7 +274,7 @@ private xncsl.ProxyStep ReadResponse()
 				});
 				return xncsl.ProxyStep.SendRequest;
 			}
-			byte[] bytes = this.xwbxh.GetBytes(this.requestHeader);
+			byte[] bytes = this.xwbxh.GetBytes(this.requestHeader + global::go.hd(4176));
 			this.btayz(bytes);
 			return xncsl.ProxyStep.ReadResponse;
 		}
