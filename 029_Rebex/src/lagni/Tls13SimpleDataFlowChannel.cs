@@ -192,9 +192,13 @@ namespace lagni
 					return -1;
 				}
 			}
-			// signal is null when the token's signal is not a ConnectionDisposedSignal, and this
-			// line would then throw. A result of -2 closes the channel as terminated before that
+			// signal is null when the token's signal is not a ConnectionDisposedSignal, and -1 is
+			// then returned. A result of -2 closes the channel as terminated before that
 			// result is returned.
+			if (signal == null)
+			{
+				return -1;
+			}
 			if (signal.Result == -2)
 			{
 				await TaskHelpers.ConfigureAwait(CloseAsync(ChainContext.Terminated), false);
