@@ -18,7 +18,7 @@ namespace lwble
 			{
 				vnyhb reader = new vnyhb(this.hostKey, 0, this.hostKey.Length, bdnvk.chbdp);
 				string text = reader.zexuh();
-				if (text == "sntrup761x25519-sha512@openssh.com")
+				if (text == "ssh-dss")
 				{
 					tpbsu writer = new tpbsu(bdnvk.chbdp);
 					jcsgo.mkzpz(writer, text);
