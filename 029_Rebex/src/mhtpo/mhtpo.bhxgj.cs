@@ -83,7 +83,7 @@ public class bhxgj: cdpsv, IWebProxy, zzcco, IDeserializationCallback
 
    /// <summary>
    /// Copies through the public setters, so the copy goes through the same validation and clamping
-   /// as the original. The credential object is shared with the original.
+   /// as the original. The copy gets its own credential object with the same parts.
    /// </summary>
    public virtual bhxgj vmhus()
    {
@@ -93,7 +93,7 @@ public class bhxgj: cdpsv, IWebProxy, zzcco, IDeserializationCallback
       obj.psevp = psevp;
       // Credentials is assigned before the bypass list and type; the order does not matter here
       // because each setter stores its own field.
-      obj.Credentials = Credentials;
+      obj.Credentials = (networkCredential == null) ? null : new NetworkCredential(networkCredential.UserName, networkCredential.Password, networkCredential.Domain);
       obj.slyio = slyio;
       obj.oytjj = oytjj;
       obj.dketz = dketz;
