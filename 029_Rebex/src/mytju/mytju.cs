@@ -574,8 +574,8 @@ namespace mytju
             }
             glscb writer = new glscb();
             this.tcbtr(writer);
-            uzjjj copy = uzjjj.vyuay(this.extensionType, this.extensionData, this.handshakeType);
-            copy.extensionData = (txedd<byte>)writer.wgafl();
+            txedd<byte> data = (txedd<byte>)writer.wgafl();
+            uzjjj copy = uzjjj.vyuay(this.extensionType, data, this.handshakeType);
             return copy;
         }
 
