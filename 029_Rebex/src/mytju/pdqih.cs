@@ -191,6 +191,8 @@ namespace mytju
             try
             {
                 // extension_data length (an empty extension yields an empty list)
+                if (data.qkqxh == 0)
+                    return empty;
                 var list_length = reader.vkxow();
                 // A zero outer length yields the shared empty instance instead of parsing further.
                 if (list_length == 0)
