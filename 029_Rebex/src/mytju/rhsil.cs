@@ -141,7 +141,7 @@ namespace mytju
                 yaizl.ycykf<rmiwb, stadf<rmiwb, qdhba>>(CreateFinished(context.swbfk, computeVerifyData, transcript, connection), tg => new stadf<rmiwb, qdhba>(tg, AddFinishedMessage(tg, context, messages, flag, isFinal))),
                 tg => messages);
         }
-        private static evwwe<List<qdhba>> AddCertificateVerify(List<qdhba> messages, bool flag, mszul<cifpw> request, vqipj selector, mszul<mwoig> certificate, mszul<dudsd> context, kgkcp transcript, skldm connection, qbtxe logger)
+        private static evwwe<List<qdhba>> AddCertificateVerify(List<qdhba> messages, bool flag, mszul<cifpw> request, vqipj selector, mszul<mwoig> certificate, dudsd context, kgkcp transcript, skldm connection, qbtxe logger)
         {
             // Without a certificate there is nothing to sign, so no CertificateVerify is added.
             if (certificate.ujkex)
