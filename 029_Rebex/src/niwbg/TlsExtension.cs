@@ -88,10 +88,10 @@ namespace niwbg {
 			var ms = new jcebb();
 			this.WriteData( ms );
 				
-			// The new typed wrapper is picked by Create from the type and handshake kind; its data
-			// is then replaced with the written bytes.
-			var newExtension = Create( this.extensionType, this.data, handshakeType );
-			newExtension.data = ms.ytwbq();
+			// The new typed wrapper is picked by Create from the type, handshake kind and the
+			// written bytes.
+			var written = ms.ytwbq();
+			var newExtension = Create( this.extensionType, written, handshakeType );
 
 			return newExtension;
 		}
