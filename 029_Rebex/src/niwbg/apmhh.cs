@@ -144,6 +144,9 @@ namespace niwbg {
 
             // Binders are added last because they depend on the encoded hello, and any later
             // change to it would make them stale.
+            if (!validPskModes.Any()) {
+                return finalClientHello;
+            }
             return AddPskBinders(finalClientHello, settings, pskExtension, validPskModes);
         }
 
