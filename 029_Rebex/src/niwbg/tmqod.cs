@@ -89,6 +89,8 @@ namespace niwbg
                 throw new InvalidCastException();
 
             var data = extension.rbfhv;
+            if (0 == data.crbou)
+                return empty;
             using (var rdr = tacgx.jncyt.uoxio(data))
                 {
                     var namesListLength = rdr.nleav();
