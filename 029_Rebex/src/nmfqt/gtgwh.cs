@@ -651,6 +651,11 @@ namespace nmfqt {
 			}
 			if (this.attachedResource != null)
 				((IDisposable)this.attachedResource).Dispose();
+			if (engine == null) {
+				IDisposable inner = this.innerSocket as IDisposable;
+				if (inner != null)
+					inner.Dispose();
+			}
 		}
 
 		public string qibyr {
