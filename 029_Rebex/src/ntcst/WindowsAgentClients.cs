@@ -304,7 +304,10 @@ namespace ntcst
 			if (current != null)
 			{
 				// Shutting down the send side before Close lets the agent see end of input.
-				current.Shutdown(SocketShutdown.Send);
+				if (current.Connected)
+				{
+					current.Shutdown(SocketShutdown.Send);
+				}
 				current.Close();
 			}
 		}
