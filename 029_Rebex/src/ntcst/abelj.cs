@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Rebex.Net;
@@ -1173,9 +1174,9 @@ namespace ntcst
       await bsvge().ConfigureAwait(false);
     }
     /// <summary>
-    /// Async handshake loop. A null or non-downgrade failure from the engine is left alone; a
-    /// downgrade request swaps to the TLS 1.2 engine, waits for the TLS 1.3 side to finish, then
-    /// runs the handshake again on the new engine.
+    /// Async handshake loop. A null failure from the engine is left alone and any other
+    /// non-downgrade failure is rethrown; a downgrade request swaps to the TLS 1.2 engine, waits
+    /// for the TLS 1.3 side to finish, then runs the handshake again on the new engine.
     /// </summary>
     async Task bsvge()
     {
@@ -1184,10 +1185,13 @@ namespace ntcst
         var core = await bsfre.wkrsx().ConfigureAwait(false);
         if (core.gdmwo)
           return;
-        // The failure is read as a Tls13DowngradeRequiredException; any other failure type gives
-        // null here, which vxesd receives as its argument.
-        var ex = core.donfg.hkfjz.rqbub() as Tls13DowngradeRequiredException;
-        if (!vxesd(ex))
+        // The failure is read as a Tls13DowngradeRequiredException; any other failure is rethrown
+        // as it is.
+        var error = core.donfg.hkfjz.rqbub() as Exception;
+        var ex = error as Tls13DowngradeRequiredException;
+        if (ex == null && error != null)
+          ExceptionDispatchInfo.Capture(error).Throw();
+        if (ex == null || !vxesd(ex))
           return;
         // The TLS 1.3 engine's completion must settle before the retry, so the replayed hello and
         // received data are final when the TLS 1.2 engine reads them.
@@ -1313,9 +1317,12 @@ namespace ntcst
         var core = bsfre.dhwmm();
         if (core.gdmwo)
           return;
-        var ex = core.donfg.hkfjz.rqbub() as Tls13DowngradeRequiredException;
+        var error = core.donfg.hkfjz.rqbub() as Exception;
+        var ex = error as Tls13DowngradeRequiredException;
+        if (ex == null && error != null)
+          ExceptionDispatchInfo.Capture(error).Throw();
         // Unlike bsvge, a false result here simply ends the method.
-        if (vxesd(ex))
+        if (ex != null && vxesd(ex))
         {
           if (!ex.Tls13Completion.IsCompleted)
           {
