@@ -113,7 +113,7 @@ namespace ntcst
                     }
                     // Keyboard-interactive is only started when a password exists, since the only
                     // prompt answered is a single password prompt.
-                    if (((!(keyboardInteractiveDone) & keyboardInteractiveAllowed) && (credentials.fvgwe() != null)))
+                    if (((!(keyboardInteractiveDone) & keyboardInteractiveAllowed) && ((password = credentials.fvgwe()) != null)))
                     {
                         ajiol keyboardInteractiveRequest = new bypmo(userName, serviceName, new string[0]);
                         await session.gezqh(keyboardInteractiveRequest).ConfigureAwait(false);
