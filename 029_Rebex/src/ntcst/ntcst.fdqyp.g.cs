@@ -642,6 +642,8 @@ namespace ntcst
 
         public IAsyncResult hpdvu(string host, int port, AsyncCallback callback, object state)
         {
+            serverName = new minyb(host);
+
             return GetAsyncDraterior().hpdvu(host, port, callback, state);
         }
 
