@@ -437,7 +437,10 @@ namespace ojdnq
 
 		public void Dispose()
 		{
-			byflr.pylcq(this.connection.DisposeAsync().AsTask());
+			if (this.connection != null)
+			{
+				byflr.pylcq(this.connection.DisposeAsync().AsTask());
+			}
 		}
 
 		private class Session : cemms
