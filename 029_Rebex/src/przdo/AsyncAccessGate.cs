@@ -314,6 +314,7 @@ internal class AsyncAccessGate<TOwner> : yplly
     private async Task<Task> AccessCoreAsync(Func<Task> func)
     {
         await semaphore.xvhsp().ConfigureAwait(false);
+        bool accessStarted = false;
         try
         {
             // Any state other than the initial one means the single access is gone. A caller that
@@ -328,6 +329,7 @@ internal class AsyncAccessGate<TOwner> : yplly
                 return accessCompletion.Task;
             }
             SetState(stihs.swcbl);
+            accessStarted = true;
             // The function runs while the semaphore is held, so GetStateAsync, InspectAsync and
             // StopAsync wait until it finishes.
             await func().ConfigureAwait(false);
@@ -344,7 +346,10 @@ internal class AsyncAccessGate<TOwner> : yplly
         {
             // The finally block runs on every path. TrySetResult does nothing when an exception
             // was already stored, so a failure is never overwritten by success.
-            SetState(stihs.gnyaz);
+            if (accessStarted)
+            {
+                SetState(stihs.gnyaz);
+            }
             accessCompletion.TrySetResult(null);
             semaphore.bfhnf();
         }
