@@ -344,7 +344,7 @@ namespace przdo
 
 		public async Task AbortAsync()
 		{
-			m_cancel.Cancel();
+			m_cancel?.Cancel();
 			eqafg socket = m_socket;
 			if (socket == null)
 				return;
@@ -751,9 +751,9 @@ namespace przdo
 
 					if (m_body != null)
 					{
-						// A seekable body always sends its own length. A non-chunked body with no
-						// given length uses the body's length.
-						if (m_body.phusg || !m_chunked && !m_contentLength.HasValue)
+						// A seekable non-chunked body always sends its own length. A non-chunked body
+						// with no given length uses the body's length.
+						if (!m_chunked && (m_body.phusg || !m_contentLength.HasValue))
 							m_contentLength = m_body.miyge;
 					}
 
@@ -1208,7 +1208,7 @@ namespace przdo
 
 				if (SendEmptyBody)
 					m_headers[global::gp.he(30554)] = global::gp.he(29865);
-				else if (m_contentLength.HasValue)
+				else if (!m_chunked && m_contentLength.HasValue)
 					m_headers[global::gp.he(30554)] = m_contentLength.ToString();
 
 				if (m_mayExpectContinue && UseExpectContinue)
