@@ -88,11 +88,9 @@ namespace przdo
 			int written = await writer.WriteAsync((ArraySegment<byte>)buffer);
 			while (written < buffer.Count)
 			{
-				// Slicing by the running total after the buffer was already sliced can skip bytes;
-				// with a count of 10, writes of 4 then 3 slice at 4 and then at 7 of the
-				// remainder.
-				buffer = buffer.Slice(written);
-				written += await writer.WriteAsync((ArraySegment<byte>)buffer);
+				// Each retry slices the original buffer at the running total, so with a count of
+				// 10, writes of 4 then 3 slice at 4 and then at 7 of the whole buffer.
+				written += await writer.WriteAsync((ArraySegment<byte>)buffer.Slice(written));
 			}
 
 			LogState(input.Logger, context);
