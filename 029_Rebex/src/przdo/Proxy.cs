@@ -274,11 +274,17 @@ public class Proxy : emphy, IWebProxy
 		{
 			if (value != null)
 			{
-				// A '%' marks an IPv6 zone index. Such a value is accepted only as an absolute URI
-				// with the "https" scheme. Its host and port both replace the current ones, so
-				// this setter can change Port as well.
+				// A '%' marks an IPv6 zone index. Such a value is accepted as a plain IPv6 address
+				// or as an absolute URI with the "https" scheme. A URI's host and port both replace
+				// the current ones, so this setter can change Port as well.
 				int ipv6ZoneIndex = value.IndexOf("%", StringComparison.Ordinal);
 				if (ipv6ZoneIndex < 0)
+				{
+					this.host = value;
+					return;
+				}
+
+				if (IPAddress.TryParse(value, out var zoneAddress) && zoneAddress.AddressFamily == AddressFamily.InterNetworkV6)
 				{
 					this.host = value;
 					return;
@@ -292,7 +298,7 @@ public class Proxy : emphy, IWebProxy
 				{
 					throw new ArgumentException("The proxy host is not a valid URI.", nameof(value));
 				}
-				this.host = uriParam.Host;
+				this.host = uriParam.DnsSafeHost;
 				this.port = uriParam.Port;
 			}
 			else
