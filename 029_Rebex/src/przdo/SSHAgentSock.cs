@@ -383,16 +383,28 @@ namespace przdo {
             lwgfr.ceppg copyData = default(lwgfr.ceppg);
             // Pageant gets the mapping name as an ANSI string; the copied length counts the
             // terminating zero.
+            if (this.mappingNamePointer != global::System.IntPtr.Zero) {
+                global::System.Runtime.InteropServices.Marshal.ZeroFreeGlobalAllocAnsi(this.mappingNamePointer);
+                this.mappingNamePointer = global::System.IntPtr.Zero;
+            }
             this.mappingNamePointer = global::System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(this.mappingName);
             copyData.mpzxm = new global::System.UIntPtr(0x804e50ba);
             copyData.pvacr = this.mappingNamePointer;
             copyData.zzkne = this.mappingName.Length + 1;
 
             // Write the input message for Pageant.
+            if (this.copyDataPointer != global::System.IntPtr.Zero) {
+                global::System.Runtime.InteropServices.Marshal.FreeHGlobal(this.copyDataPointer);
+                this.copyDataPointer = global::System.IntPtr.Zero;
+            }
             this.copyDataPointer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(lwgfr.kzgrg);
             global::System.Runtime.InteropServices.Marshal.StructureToPtr(copyData, this.copyDataPointer, false);
             // The request is written at offset 0 and the position is reset, so the reply is read
             // back from the same start.
+            if (this.viewStream != null) {
+                this.viewStream.Dispose();
+                this.viewStream = null;
+            }
             this.viewStream = this.mappedFile.CreateViewStream(0, 256 * 1024);
             this.viewStream.Write(buffer.Array, buffer.Offset, buffer.Count);
             this.viewStream.Position = 0;
