@@ -565,7 +565,7 @@ namespace przdo {
 					kex.Add("diffie-hellman-group-exchange-sha256");
 				}
 				if (HasFlag(SshKeyExchangeAlgorithm.DiffieHellmanOakleyGroupSHA256) && IsBitLengthInRange(packageLen, 2048, maxLen)) {
-					kex.Add("diffie-hellman-group16-sha256");
+					kex.Add("diffie-hellman-group14-sha256");
 				}
 			}
 			if (sha512) {
