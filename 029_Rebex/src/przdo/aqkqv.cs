@@ -236,7 +236,7 @@ namespace przdo {
                         xhlno(jvmqm.Debug, global::gp.he(26041), global::gp.he(7144), new object[] {proxyEndPoint.Address, proxyEndPoint.Port});
                         return Step.SendRequest;
                     }
-                    sshth(mmucd.GetBytes(request));
+                    sshth(mmucd.GetBytes(request + global::gp.he(29888)));
                     return Step.ReadResponse;
                 }
                 default:
