@@ -297,8 +297,8 @@ namespace przdo
 				// routed to the handshake sink; every other message goes through the base path.
 				if (context.lynui.pcvmi == ekdns.mxoqt || context.lynui.pcvmi == ekdns.bnyqr)
 				{
-					mmgcp handshakeMessage = (mmgcp)message;
-					if (handshakeMessage.axtgt.Count > 0)
+					mmgcp handshakeMessage = message as mmgcp;
+					if (handshakeMessage != null && handshakeMessage.axtgt.Count > 0)
 					{
 						return sendHandshakeAsync(handshakeMessage, context);
 					}
