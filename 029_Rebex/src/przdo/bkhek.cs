@@ -49,7 +49,7 @@ namespace przdo
 			grzng<oclel> candidates = (grzng<oclel>)p0.qcvmh();
 			// The settings may act on the candidate list before filtering; it is passed a copy.
 			current.yyfhw(candidates);
-			oclel[] usable = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(p0, item => item != null && item.ahoxv != null && System.Linq.Enumerable.Any(System.Linq.Enumerable.Intersect(mbzyw.clovt(item.ahoxv, false), p1))));
+			oclel[] usable = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(candidates, item => item != null && item.ahoxv != null && System.Linq.Enumerable.Any(System.Linq.Enumerable.Intersect(mbzyw.clovt(item.ahoxv, false), p1))));
 			if (usable.Length == 0)
 			{
 				return krgyz<oclel>.snfsr;
