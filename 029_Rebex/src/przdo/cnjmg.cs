@@ -326,7 +326,7 @@ internal class cnjmg : mvbkx, IAsyncDisposable
         nhffi<cntoc<tjjdg.belhq, nhffi<qpxjr>>> tracked = gacax.bhgnf<qpxjr, tjjdg.belhq, cntoc<tjjdg.belhq, nhffi<qpxjr>>>(checkedMessage.ubvah, pipeline.mkutd, status.whboo);
         if (tracked.wupgt || tracked.wtpci.ubvah.wupgt)
         {
-            return (nhffi<vfeqc>)tracked.ikyap;
+            return (nhffi<vfeqc>)(tracked.wupgt ? tracked.ikyap : tracked.wtpci.ubvah.ikyap);
         }
 
         status.whboo = tracked.wtpci.ybcfp;
