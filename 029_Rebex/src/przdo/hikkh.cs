@@ -55,6 +55,7 @@ namespace przdo
 		public void xxpwg(byte[] buffer, int offset, int count, Action<SocketException, int> callback)
 		{
 			SocketException error = null;
+			bool completedSynchronously = false;
 			// The lock covers only the start of the receive. An error callback runs after the lock
 			// is released.
 			lock (this.socket)
@@ -71,8 +72,8 @@ namespace przdo
 					if (!this.socket.ReceiveAsync(this.receiveArgs))
 					{
 						// The receive finished at once, so Completed will not fire; the callback
-						// is called here, on the caller's thread.
-						this.OnReceiveCompleted(this.socket, this.receiveArgs);
+						// is called below, on the caller's thread.
+						completedSynchronously = true;
 					}
 				}
 				catch (ObjectDisposedException)
@@ -93,6 +94,10 @@ namespace przdo
 			if (error != null)
 			{
 				this.CompleteReceive(error, 0);
+			}
+			else if (completedSynchronously)
+			{
+				this.OnReceiveCompleted(this.socket, this.receiveArgs);
 			}
 		}
 
