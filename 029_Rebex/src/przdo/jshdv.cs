@@ -144,7 +144,7 @@ internal class jshdv : iheig, IAsyncDisposable, IDisposable
 
             // -2 is passed to xcluz only while the handshake is still pending after all epochs are
             // processed.
-            if (!handshakeCompletion.iihbw.vhnpo.IsCompleted)
+            if (handshakeCompletion.iihbw?.vhnpo.IsCompleted == false)
             {
                 transformationProcessContext.lynui.xcluz(-2);
             }
