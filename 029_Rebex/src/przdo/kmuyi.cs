@@ -828,11 +828,12 @@ namespace przdo
 				p.vzxsg();
 				// The handler is cleared when a session existed, so the Dispose below only runs
 				// for a handler that was set without any TLS session. The underlying connection is
-				// never closed here.
+				// closed afterwards.
 				certificateHandler = null;
 			}
 
 			(certificateHandler as global::System.IDisposable)?.Dispose(); //close custom certificate handler
+			(underlying as global::System.IDisposable)?.Dispose();
 		}
 
 		/// <summary>
