@@ -62,9 +62,9 @@ namespace przdo
 			}
 			
 			grzng<byte> expected = this.ComputeDigest(secret, input, hashAlgorithm);
-			// Compares only as many bytes as the expected digest holds, starting at offset zero in
-			// both buffers.
-			return mzwzo.ipzjn(expected.qcvmh(), 0, digest.qcvmh(), 0, expected.jccfr);
+			// The lengths must match; then the bytes are compared from offset zero in both
+			// buffers.
+			return digest.jccfr == expected.jccfr && mzwzo.ipzjn(expected.qcvmh(), 0, digest.qcvmh(), 0, expected.jccfr);
 		}
 		
 		public grzng<byte> yrukv(qrfuh secret, nimic input, HashingAlgorithmId hashAlgorithm)
@@ -106,8 +106,8 @@ namespace przdo
 			}
 			
 			grzng<byte> expected = this.ComputeDigest(secret, input, hashAlgorithm);
-			// Same comparison as the other check: the length comes from the expected digest.
-			return mzwzo.ipzjn(expected.qcvmh(), 0, digest.qcvmh(), 0, expected.jccfr);
+			// Same comparison as the other check: the lengths first, then the bytes.
+			return digest.jccfr == expected.jccfr && mzwzo.ipzjn(expected.qcvmh(), 0, digest.qcvmh(), 0, expected.jccfr);
 		}
 		
 		public void Dispose()
