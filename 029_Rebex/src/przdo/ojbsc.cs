@@ -1078,6 +1078,10 @@ namespace przdo
                         }
                         return closedValue;
                     }
+                    if (timeout != -1)
+                    {
+                        timeout = Math.Max(0, deadline - Environment.TickCount);
+                    }
                     if (!waiter.WaitOne(timeout, false))
                     {
                         timeout = deadline - Environment.TickCount;
