@@ -306,9 +306,9 @@ namespace przdo
 
                 if (receiveKeys.zjofy.IsCompleted && !wasCompleted)
                 {
-                    // A receive-side limit also completes the combined task with fqwal, so callers
-                    // cannot tell from the result which direction hit its limit.
-                    completion.lvrod(ekdns.fqwal);
+                    // A receive-side limit completes the combined task with avkgp, so callers
+                    // can tell from the result which direction hit its limit.
+                    completion.lvrod(ekdns.avkgp);
                 }
 
                 return sequence;
@@ -341,6 +341,11 @@ namespace przdo
                 // Ownership marks are cleared first, so each half's Dispose cancels its own
                 // completion.
                 base.imozf(disposing);
+                if (!completion.vhnpo.IsCompleted)
+                {
+                    completion.kwvjw();
+                }
+
                 receiveKeys.kfrvd();
                 receiveKeys.Dispose();
                 sendKeys.kfrvd();
