@@ -53,7 +53,7 @@ namespace przdo {
     // Each channel is built with the message's keys and does not own them or its stream, so
     // disposing a channel frees neither.
     brsti[] items = new brsti[streams.kigir];
-    for (int i = 0; i < streams.mlghe.Length; i++) {
+    for (int i = 0; i < streams.kigir; i++) {
         items[i] = new brsti(streams[i], message.kehoy);
     }
 
