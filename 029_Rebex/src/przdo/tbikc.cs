@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Rebex.Net;
@@ -1308,8 +1309,17 @@ namespace przdo
                     return;
                 }
                 // A failure whose exception is not a downgrade request leaves the cast null. That
-                // null is then passed straight into the downgrade check.
-                Tls13DowngradeRequiredException downgrade = result.ikyap.owlcs.zqxrh() as Tls13DowngradeRequiredException;
+                // failure's own exception is rethrown instead of entering the downgrade check.
+                Exception error = result.ikyap.owlcs.zqxrh() as Exception;
+                Tls13DowngradeRequiredException downgrade = error as Tls13DowngradeRequiredException;
+                if (downgrade == null)
+                {
+                    if (error != null)
+                    {
+                        ExceptionDispatchInfo.Capture(error).Throw();
+                    }
+                    return;
+                }
                 if (!TryHandleDowngrade(downgrade))
                 {
                     return;
@@ -1445,7 +1455,16 @@ namespace przdo
                 {
                     return;
                 }
-                Tls13DowngradeRequiredException downgrade = result.ikyap.owlcs.zqxrh() as Tls13DowngradeRequiredException;
+                Exception error = result.ikyap.owlcs.zqxrh() as Exception;
+                Tls13DowngradeRequiredException downgrade = error as Tls13DowngradeRequiredException;
+                if (downgrade == null)
+                {
+                    if (error != null)
+                    {
+                        ExceptionDispatchInfo.Capture(error).Throw();
+                    }
+                    return;
+                }
                 if (!TryHandleDowngrade(downgrade))
                 {
                     return;
