@@ -198,7 +198,7 @@ internal abstract class uucuq : IEquatable<uucuq>
         // Makes sure nnwlm has run before yioia, since yioia writes lengths cached by nnwlm.
         if (!cachedLength.HasValue)
         {
-            cachedLength = nnwlm();
+            cachedLength = (ushort)(lnsow + nnwlm());
         }
         yioia(writer);
     }
