@@ -630,9 +630,9 @@ namespace przdo
 				nczwx().fpyzn(output);
 				break;
 			case dxkqd.lhqfd:
-				// PKCS#1 output checks cpspv directly, so for a certificate-only instance cpspv is
-				// null and this throws NullReferenceException.
-				if (cpspv.ejwoe != AsymmetricKeyAlgorithmId.RSA)
+				// PKCS#1 output checks the bare key when present, otherwise the certificate's key
+				// algorithm.
+				if (cpspv != null ? cpspv.ejwoe != AsymmetricKeyAlgorithmId.RSA : blmrz.voalp != KeyAlgorithm.RSA)
 				{
 					throw new InvalidOperationException(gp.he(15506));
 				}
