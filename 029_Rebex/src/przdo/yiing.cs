@@ -341,7 +341,7 @@ namespace przdo {
                 case ttpmd.zvblv:
                     p1 = offvj.rbelw;
                     p2 = "curve448";
-                    p4 = 48;
+                    p4 = 56;
                     p3 = "ECDHE_X448";
                     break;
                 case ttpmd.xuyij:
