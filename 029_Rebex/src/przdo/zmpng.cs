@@ -767,6 +767,7 @@ internal class zmpng : rjukw, ytjff, fdyth, IDisposable, IAsyncDisposable, eqafg
 
 	public IAsyncResult bsbbj(string serverName, int serverPort, AsyncCallback callback, object state)
 	{
+		this.serverName = new uqlly(serverName);
 		return GetAsyncSocket().bsbbj(serverName, serverPort, callback, state);
 	}
 
