@@ -153,7 +153,7 @@ namespace przdo
                 _ => messages);
         }
 
-        private static nhffi<List<brsti>> AddCertificateVerify(List<brsti> messages, bool flag, krgyz<vjzbd> request, woala selector, krgyz<oclel> chosen, krgyz<yhxoa> keys, zwebt transcript, fgnsf state, wgbsj logger)
+        private static nhffi<List<brsti>> AddCertificateVerify(List<brsti> messages, bool flag, krgyz<vjzbd> request, woala selector, krgyz<oclel> chosen, yhxoa keys, zwebt transcript, fgnsf state, wgbsj logger)
         {
             if (chosen.ufeas)
             {
