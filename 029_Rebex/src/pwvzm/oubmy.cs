@@ -161,10 +161,15 @@ namespace pwvzm
                 socket.Listen(fbvre);
                 // AcceptAsync returns false when it completed synchronously; the Completed event
                 // does not fire then, so the handler is called by hand outside the lock.
-                pending = socket.AcceptAsync(acceptArgs);
-                // Set before the synchronous completion runs, since the accept loop stops as soon
+                // Set before the accept is queued, since the accept loop stops as soon
                 // as it sees active as false.
                 active = true;
+                try {
+                    pending = socket.AcceptAsync(acceptArgs);
+                } catch {
+                    active = false;
+                    throw;
+                }
             }
             if (! pending) {
                 OnAcceptCompleted(socket, acceptArgs);
