@@ -917,7 +917,7 @@ namespace qzkcw
 			}
 			// Tries every split where r gets i bytes' worth of the tail shifted to the end; with
 			// fewer than 20 bytes each half ends at offsets 20 and 40 respectively.
-			for (int i = 0; i <= num; i++)
+			for (int i = 0; i <= num && num <= 20; i++)
 			{
 				byte[] array2 = new byte[40];
 				Array.Copy(signature, 0, array2, 20 - num + i, num - i);
