@@ -147,6 +147,7 @@ namespace qzkcw
 			}
 			this.Data[fs.gh(550)] = status;
 			this.Data[fs.gh(586)] = remote;
+			this.Data[fs.gh(572)] = reason;
 			this.Data[fs.gh(31123)] = severity;
 			// The reason number is stored as an invariant-culture string so it reads the same
 			// under every locale.
