@@ -1170,10 +1170,10 @@ public class scqwu : cjuot
 			int q = serverServer.IndexOf("SSH-2.0-7.0.0", StringComparison.Ordinal);
 			if (q >= 0)
 			{
-				// Reads the digit at offset 8 of the matched prefix, the one after "SSH-2.0-";
-				// digits 2 to 4 keep the server old and any other character clears it. Example:
-				// "SSH-2.0-7.0.0" gives '7' - '0' = 7, so the server is not old.
-				int minor = (serverServer[q + 8] - '0');
+				// Reads the character right after the matched prefix; digits 2 to 4 keep the
+				// server old and any other character, or none, clears it. Example:
+				// "SSH-2.0-7.0.03" gives '3' - '0' = 3, so the server stays old.
+				int minor = (q + 13 < serverServer.Length) ? (serverServer[q + 13] - '0') : -1;
 				if (minor < 2 || minor > 4)
 					isOld = false;
 			}
