@@ -924,6 +924,7 @@ namespace rtuin
 
         public IAsyncResult BeginConnect(System.String serverName, System.Int32 serverPort, System.AsyncCallback callback, System.Object state)
         {
+            this.hostName = new kniqu(serverName);
             Rebex.Net.ISocketExt ext = this.GetSocketExt();
             return ext.BeginConnect(serverName, serverPort, callback, state);
         }
