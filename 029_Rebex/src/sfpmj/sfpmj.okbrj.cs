@@ -729,8 +729,8 @@ namespace sfpmj {
             }
           } finally {
             // If shutdown ended without completing the hioca shutdown task, jkryo is called here;
-            // skipped while suspended on an await.
-            if (runFinally && !owner.hioca.zcint.IsCompleted)
+            // skipped while suspended on an await or when this call did not begin the shutdown.
+            if (runFinally && !stoppedEarly && !owner.hioca.zcint.IsCompleted)
               owner.hioca.jkryo();
           }
           if (!stoppedEarly)
