@@ -270,7 +270,7 @@ namespace srzqn
     /// </summary>
     public void kxzdf()
     {
-      cancellation.Cancel();
+      (cancellation ?? (cancellation = new CancellationTokenSource())).Cancel();
       zuwlj current = connection;
       if (current == null)
         return;
