@@ -455,12 +455,17 @@ namespace swhhl
 		}
 
 		/// <summary>
-		/// The branch follows only the other side's flag: when it holds a value, the values are
-		/// compared even if this instance holds an error.
+		/// Two results are equal only when both hold errors or both hold values; the held errors
+		/// or values are then compared.
 		/// </summary>
 		public bool Equals(psikz<T0> other)
 		{
-			if (!other.fiwmw)
+			if (isError != other.isError)
+			{
+				return false;
+			}
+
+			if (isError)
 			{
 				return object.Equals(errorValue, other.errorValue);
 			}
