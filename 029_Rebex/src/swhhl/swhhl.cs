@@ -718,6 +718,10 @@ namespace swhhl
                 if (!this.IsTransferred)
                 {
                     base.Dispose(disposing);
+                    if (!((smsua)this.compositeKeyUpdateSource.vbeyf).IsCompleted)
+                    {
+                        this.compositeKeyUpdateSource.jpsyq();
+                    }
                     this.writeCounter.ResetTransferred();
                     this.writeCounter.Dispose();
                     this.readCounter.ResetTransferred();
