@@ -1319,9 +1319,9 @@ namespace tvxml
 					}
 				}
 				// The ids are taken from the first count entries only, so unused trailing slots
-				// never become ids. The array passed as groups on the next line still has its full
-				// length of three.
+				// never become ids. The groups array is trimmed to count entries as well.
 				mxkmk[] ids = ((IEnumerable<hlcie>)(object)tsajv.hrcak<hlcie>(groups, 0, count)).Select((hlcie group) => group.xluqp()).ToArray();
+				Array.Resize(ref groups, count);
 				created = new pqarw((mepqk<hlcie>)groups, (mepqk<mxkmk>)ids, useAllIfEmpty: true, generation);
 			}
 			// Compare-and-swap, so concurrent refreshes from different instances do not overwrite
