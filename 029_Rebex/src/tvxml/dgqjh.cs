@@ -201,14 +201,23 @@ internal class dgqjh :
 		{
 			return CopyReceivedData(a); // we already have data from a cancelled Receive operation
 		}
-		// With no receive pending, the read goes straight into the caller's buffer and nothing is
-		// buffered.
-		if (pendingReceive == null)
+		// With no receive pending and no timeout, the read goes straight into the caller's buffer
+		// and nothing is buffered.
+		if (pendingReceive == null && timeout == hbvrb)
 		{
 			Task<int> u = WithTimeout(channel.awcpv((ArraySegment<byte>)a));
 
 			grbml.rwfwv(u);
 			return u.Result;
+		}
+		if (pendingReceive == null)
+		{
+			if (receivedData.nknkp)
+			{
+				receivedData = tsajv.plpum<byte>(new byte[ReceiveBufferSize]);
+			}
+
+			pendingReceive = channel.awcpv((ArraySegment<byte>)receivedData);
 		}
 
 		Task<int> t = WithTimeout(pendingReceive);
