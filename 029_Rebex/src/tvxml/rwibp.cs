@@ -8,7 +8,8 @@ namespace tvxml
 {
 	/// <summary>
 	/// Blocking wrapper over an asynchronous client session: connect, then authenticate by
-	/// password; the session is only created by eofzs, so hjfgl and Dispose need it first.
+	/// password; the session is only created by eofzs, so hjfgl needs it first, and Dispose
+	/// without it does nothing.
 	/// </summary>
 	internal class rwibp : qoyxz, IDisposable
 	{
@@ -87,6 +88,9 @@ namespace tvxml
 
 		public void Dispose()
 		{
+			if (session_ == null)
+				return;
+
 			grbml.ahzjx(session_.DisposeAsync().AsTask());
 		}
 
