@@ -714,17 +714,17 @@ namespace idwzl
 					{
 						this.CheckRenegotiationInfo(TlsConnectionEnd.Client);
 					}
-					// The server's extension is honoured only if the client offered it.
-					if (this.extendedMasterSecretOffered && this.serverHello.nyoqw())
-					{
-						this.extendedMasterSecret = true;
-					}
 					// plyvo is expected to be set for every ServerHello parsed with twhmk; .Value
 					// throws otherwise.
 					bool resumed = this.serverHello.plyvo.Value;
 					if (this.extendedMasterSecretOffered)
 					{
 						this.CheckExtendedMasterSecret(TlsConnectionEnd.Client, resumed);
+					}
+					// The server's extension is honoured only if the client offered it.
+					if (this.extendedMasterSecretOffered && this.serverHello.nyoqw())
+					{
+						this.extendedMasterSecret = true;
 					}
 					if (resumed)
 					{
