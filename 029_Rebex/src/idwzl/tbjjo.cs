@@ -20,10 +20,16 @@ namespace idwzl {
         }
 
         public override ihozz[] grcxm() {
-            var count = this.channels.Values.Count;
+            var current = this.channels;
+
+            if (current == null) {
+                return scatu.duduc;
+            }
+
+            var count = current.Values.Count;
 
             if (count != 0) {
-                return this.channels.Values.Cast<ihozz>()
+                return current.Values.Cast<ihozz>()
                     .ToArray();
             }
 
@@ -109,7 +115,14 @@ namespace idwzl {
         }
 
         protected bool oxfmj(int channelNumber, out yeeac channel) {
-            return this.channels.TryGetValue(channelNumber, out channel);
+            var current = this.channels;
+
+            if (current == null) {
+                channel = null;
+                return false;
+            }
+
+            return current.TryGetValue(channelNumber, out channel);
         }
 
         protected async uasit kcvhd(uasit task, vrked requestType, int channelNumber) {
