@@ -404,9 +404,8 @@ internal class ClientHello : ProtocolMessage, fdayw, IDisposable
                 return false;
             }
             krgyz<uucuq> n = zttgz.zcatx;
-            // This reads the last entry of the sorted collection, so it throws or misreads when
-            // there are no extensions unless zqxrh handles empty.
-            return n.zqxrh().mmlfm == rwvrz.dygqq;
+            // This reads the last entry of the sorted collection only when there are extensions.
+            return n.wopni && n.zqxrh().mmlfm == rwvrz.dygqq;
         }
     }
 
@@ -547,11 +546,11 @@ internal class ClientHello : ProtocolMessage, fdayw, IDisposable
         }
         int padding = length - current;
         krgyz<uucuq> existing = jeqty(rwvrz.htosr);
-        // If a padding extension already exists, its size is set in place on this instance instead
-        // of building a new message.
+        // If a padding extension already exists, it grows by the missing length in place on this
+        // instance instead of building a new message; vzzaw drops the cached size.
         if (existing.wopni)
         {
-            existing.zqxrh().phfft<ckscu>().plkvv((ushort)padding);
+            existing.zqxrh().phfft<ckscu>().plkvv((ushort)(existing.zqxrh().phfft<ckscu>().nqffo + padding));
             vzzaw();
             return this;
         }
