@@ -51,7 +51,7 @@ namespace ralridex
 			// built from whatever this string holds.
 			if (ipEndPoint != null && ipEndPoint.AddressFamily == AddressFamily.InterNetworkV6)
 			{
-				host = $"(remote host \"{ipEndPoint.Address.ToString()}\")";
+				host = "[" + ipEndPoint.Address.ToString() + "]";
 				port = ipEndPoint.Port;
 			}
 			else
@@ -307,7 +307,7 @@ namespace ralridex
 						{
 							throw new vvlub("HTTP proxy returned invalid response header.", xzhna.garhn);
 						}
-						string authorization = new ernyk(challenge.Substring(7), "MD5", false).veqau(hnmuw, swdnu, requestMethod, requestTarget, "auth", true);
+						string authorization = new ernyk(challenge.Substring(9), "MD5", false).veqau(hnmuw, swdnu, requestMethod, requestTarget, "auth", true);
 						// The authorization is appended to requestHeader itself, so a reconnect
 						// through SendConnectRequest sends it too.
 						requestHeader = requestHeader + "Proxy-Authorization: Negotiate " + authorization + "\r\n";
