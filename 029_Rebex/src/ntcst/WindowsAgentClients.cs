@@ -219,14 +219,15 @@ namespace ntcst
 			{
 				throw new SshException(UidParseMessage);
 			}
-			// This index is relative to the slice, yet it is used below as an absolute position.
+			// This index is relative to the slice at num, so the digits' length is num2 less the
+			// prefix.
 			int num2 = output.Slice(num).IndexOf("(", StringComparison.OrdinalIgnoreCase);
 			if (num2 < 0)
 			{
 				throw new SshException(UidParseMessage);
 			}
 			num += "uid=".Length;
-			int length = num2 - num;
+			int length = num2 - "uid=".Length;
 			int result;
 			if (!int.TryParse(output.Slice(num, length), out result))
 			{

@@ -148,14 +148,13 @@ namespace tvxml
 			if (n < 0)
 				throw new svfwb(kphhw);
 
-			// m is relative to the slice at n, so it is absolute only because "uid=" is compared
-			// later; m - n assumes n is zero.
+			// m is relative to the slice at n, so the digits' length is m less the prefix.
 			var m = span[n..].IndexOf("(", StringComparison.OrdinalIgnoreCase);
 			if (m < 0)
 				throw new svfwb(kphhw);
 
 			n += "uid=".Length;
-			var span2 = span.Slice(n, m - n);
+			var span2 = span.Slice(n, m - "uid=".Length);
 			if (int.TryParse(span2, out var num))
 				return num;
 
