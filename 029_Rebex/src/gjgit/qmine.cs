@@ -180,9 +180,8 @@ namespace gjgit
 			// Reads the signature algorithms extension from the CertificateRequest this server
 			// sent earlier.
 			rcqzq evrdr = base.ccpdm<rdnlr>().sqndw().frrac.msvam((skkvl extension) => extension.ydhfi == dvrvz.rtvrf).updbg<rcqzq>();
-			// Fails when any listed algorithm differs from the client's, so it passes only when
-			// every listed entry equals the chosen one.
-			bool flag = evrdr.porxh.kqznj((finkn algorithm) => !(cuxxw.zcebd == algorithm));
+			// Fails when no listed algorithm equals the client's.
+			bool flag = !evrdr.porxh.kqznj((finkn algorithm) => cuxxw.zcebd == algorithm);
 			if (flag)
 			{
 				return (ovpwz<zgacg>)tuhax.vdlpv("ServerWaitForCertificateVerifyState/validateMessage - Client certificate signature uses signature algorithm which is not allowed by the CertificateRequest-SignatureAlgorithms extension.");

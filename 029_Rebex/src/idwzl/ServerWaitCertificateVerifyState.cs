@@ -156,7 +156,7 @@ namespace idwzl
 				.ippqf<thfex>();
 
 			// only allow specified client certificate signature algorithms
-			if (pd.ieyyb.jdplh(_ => message.diife != _))
+			if (!pd.ieyyb.jdplh(_ => message.diife == _))
 			{
 				return ohuvg.sejeg("ServerWaitForCertificateVerifyState/validateMessage - Client certificate signature uses signature algorithm which is not allowed by the CertificateRequest-SignatureAlgorithms extension.");
 			}
