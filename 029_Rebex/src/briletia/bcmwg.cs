@@ -230,7 +230,7 @@ internal abstract class bcmwg
         if (this.kycib != rturo.dnwnx)
         {
             connection.gqubo(endPoint.AddressFamily);
-            this.kycib.lefsr(connection.ysqfe, this.utavn ?? System.Net.IPAddress.Any);
+            this.kycib.lefsr(connection.ysqfe, this.utavn ?? (endPoint.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6 ? System.Net.IPAddress.IPv6Any : System.Net.IPAddress.Any));
         }
         else if (this.utavn != null)
         {

@@ -162,7 +162,7 @@ internal abstract class ozejs
          // The underlying socket is created for the target's address family before binding, so the
          // local address must be of that same family.
          connection.ccsoz(endPoint.AddressFamily);
-         rrtwm.scvrr(connection.rixym, ftxlh ?? IPAddress.Any);
+         rrtwm.scvrr(connection.rixym, ftxlh ?? (endPoint.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any));
       }
       else if (ftxlh != null)
       {
@@ -207,7 +207,7 @@ internal abstract class ozejs
       if (rrtwm != afxpm.teule)
       {
          connection.ccsoz(endPoint.AddressFamily);
-         rrtwm.scvrr(connection.rixym, ftxlh ?? IPAddress.Any);
+         rrtwm.scvrr(connection.rixym, ftxlh ?? (endPoint.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any));
       }
       else if (ftxlh != null)
       {
