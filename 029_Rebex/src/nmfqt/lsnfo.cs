@@ -1003,8 +1003,8 @@ namespace nmfqt
 		public void vjkzg(SocketShutdown how)
 		{
 			qyttu current = this.session;
-			// Logs through the zysbk property, so a log writer must be set before shutdown.
-			this.zysbk.ddrff(default(acwsz), typeof(zgjsb), this.jhppe, eu.fj(63277), eu.fj(636));
+			// Logs through the zysbk property when a log writer is set.
+			this.zysbk?.ddrff(default(acwsz), typeof(zgjsb), this.jhppe, eu.fj(63277), eu.fj(636));
 			if (current != null)
 			{
 				// With a session, shutdown goes through the session so it can send its closing
@@ -1140,7 +1140,7 @@ namespace nmfqt
 		public async Task krlqb()
 		{
 			qyttu current = this.session;
-			this.zysbk.ddrff(default(acwsz), typeof(zgjsb), this.jhppe, eu.fj(63277), eu.fj(636));
+			this.zysbk?.ddrff(default(acwsz), typeof(zgjsb), this.jhppe, eu.fj(63277), eu.fj(636));
 			if (current == null)
 			{
 				// Without a session, only the sending direction of the raw socket is shut down.

@@ -878,7 +878,7 @@ namespace qxohm
 		public void Shutdown(SocketShutdown how)
 		{
 			kcnwm session = tlsSession;
-			jmvot.xtgvn(gmzpx.Verbose, typeof(egiha), tcfhu, global::fb.fq(62060), global::fb.fq(894));
+			jmvot?.xtgvn(gmzpx.Verbose, typeof(egiha), tcfhu, global::fb.fq(62060), global::fb.fq(894));
 			if (session != null)
 			{
 				vqgbd.lguxv(new Func<SocketShutdown, Task>(session.ymlfm), how).Wait();
@@ -1028,7 +1028,7 @@ namespace qxohm
 		public async Task gjtfu()
 		{
 			kcnwm session = tlsSession;
-			jmvot.xtgvn(gmzpx.Verbose, typeof(egiha), tcfhu, global::fb.fq(62060), global::fb.fq(894));
+			jmvot?.xtgvn(gmzpx.Verbose, typeof(egiha), tcfhu, global::fb.fq(62060), global::fb.fq(894));
 			if (session != null)
 			{
 				await vqgbd.vqxgq(new Func<Task>(session.aaxtm)).ConfigureAwait(continueOnCapturedContext: false);
