@@ -951,7 +951,7 @@ namespace idwzl
 		private static supgy<vgdns> DefaultVersions = (supgy<vgdns>)new vgdns[] { vgdns.rkadq, vgdns.xvntv };
 
 		[oasrs]
-		private static gplik<PskKeyExchangeMode> DefaultPskModes = (gplik<PskKeyExchangeMode>)new PskKeyExchangeMode[] { PskKeyExchangeMode.psk_dhe_ke };
+		private static gplik<PskKeyExchangeMode> DefaultPskModes = (gplik<PskKeyExchangeMode>)new PskKeyExchangeMode[] { PskKeyExchangeMode.PskDheKe };
 
 		private bool disposed;
 
