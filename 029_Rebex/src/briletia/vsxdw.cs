@@ -143,7 +143,7 @@ namespace briletia {
                         break;
                     }
 
-                    await toplg.egzeb(destination, new ekhih<byte>(buffer.Array, 0, readResult)).ConfigureAwait(false);
+                    await toplg.egzeb(destination, new ekhih<byte>(buffer.Array, buffer.Offset, readResult)).ConfigureAwait(false);
                 }
             }
 

@@ -155,7 +155,7 @@ namespace tvxml
                     // copying.
                     if (read == 0) break;
 
-                    await szoub.uqucn(pTarget, new mepqk<byte>(segment.Array, 0, read)).ConfigureAwait(false);
+                    await szoub.uqucn(pTarget, new mepqk<byte>(segment.Array, segment.Offset, read)).ConfigureAwait(false);
                 }
             }
             // This runs on the target only after the source is drained, never while data may still
