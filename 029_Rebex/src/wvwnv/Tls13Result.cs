@@ -140,11 +140,14 @@ namespace wvwnv
         }
 
         /// <summary>
-        /// When other is an error only the errors are compared; otherwise only the values are, so
-        /// an error result compared with a value result is judged by values alone.
+        /// Instances differ when only one holds an error. If both do, the two errors are compared;
+        /// otherwise the two values are compared.
         /// </summary>
         public bool Equals(Tls13Result<T> other)
         {
+            if (isError != other.isError)
+                return false;
+
             if (other.IsError)
             {
                 return Equals(error, other.error);

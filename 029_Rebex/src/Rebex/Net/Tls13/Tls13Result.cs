@@ -244,8 +244,11 @@ namespace Rebex.Net.Tls13
         /// </returns>
         public bool Equals( Tls13Result<TValue> other )
         {
-            // Equality follows the state of the other instance. An error is compared only by its
-            // error, and a value only by its value. This instance's own flag is not checked.
+            // Instances differ when only one holds an error. An error is compared only by its
+            // error, and a value only by its value.
+            if (HasValue != other.HasValue)
+                return false;
+
             if (!other.HasValue)
                 return Equals( _error, other._error );
 

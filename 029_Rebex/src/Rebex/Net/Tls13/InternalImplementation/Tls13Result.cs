@@ -227,8 +227,11 @@ internal struct Tls13Result<T0> : IEquatable<Tls13Result<T0>>
     /// <returns><c>True</c> when the values are equal, <c>False</c> if otherwise.</returns>
     public bool Equals(Tls13Result<T0> other)
     {
-        // Only this instance's isError picks the comparison: an error compares errors, a success
-        // compares values; the other instance's flag is not compared.
+        // Instances differ when only one holds an error; otherwise an error compares errors and a
+        // success compares values.
+        if (isError != other.isError)
+            return false;
+
         return IsError
             ? Equals(error, other.error)
             : EqualityComparer<T0>.Default.Equals(result, other.result);
