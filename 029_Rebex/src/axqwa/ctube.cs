@@ -728,14 +728,14 @@ namespace axqwa
 					_applicationProtocol = _serverHello.lugcr();
 					if (_offerSecureRenegotiation)
 						CheckRenegotiationInfo(TlsConnectionEnd.Client);
-					if (_offerExtendedMasterSecret && _serverHello.hiivu())
-						_extendedMasterSecret = true;
 
 					// The server signals resumption through its ServerHello; on resumption the
 					// cached master secret is used and no certificate or key exchange follows.
 					bool resumed = _serverHello.ihzyz.Value;
 					if (_offerExtendedMasterSecret)
 						CheckExtendedMasterSecret(TlsConnectionEnd.Client, resumed);
+					if (_offerExtendedMasterSecret && _serverHello.hiivu())
+						_extendedMasterSecret = true;
 
 					if (resumed)
 					{

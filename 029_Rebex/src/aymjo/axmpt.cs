@@ -729,19 +729,19 @@ namespace aymjo
                         {
                             CheckRenegotiationInfo(Rebex.Net.TlsConnectionEnd.Client);
                         }
-                        if (_useExtendedMasterSecret)
-                        {
-                            if (_serverHello.hwigg())
-                            {
-                                _extendedMasterSecret = true;
-                            }
-                        }
                         // Resumption is detected only when a non-empty session identifier was
                         // offered and the server echoes exactly the same bytes.
                         bool resumed = ((_clientHello.ejjze.Length > 0) && tttep.nlxln(_clientHello.ejjze, _serverHello.bihfq));
                         if (_useExtendedMasterSecret)
                         {
                             CheckExtendedMasterSecret(Rebex.Net.TlsConnectionEnd.Client, resumed);
+                        }
+                        if (_useExtendedMasterSecret)
+                        {
+                            if (_serverHello.hwigg())
+                            {
+                                _extendedMasterSecret = true;
+                            }
                         }
                         if (resumed)
                         {

@@ -244,15 +244,15 @@ namespace przdo {
 				if (renegotiationInfoOffered) {
 					CheckRenegotiationInfo(TlsConnectionEnd.Client);
 				}
-				if (extendedMasterSecretOffered && serverHello.ulpey()) {
-					useExtendedMasterSecret = true;
-				}
 				// The server decides whether the session is resumed. On resumption the cached
 				// master secret is reused and keys are derived right away, because no key exchange
 				// messages will follow.
 				bool resumed = serverHello.ienzc.Value;
 				if (extendedMasterSecretOffered) {
 					CheckExtendedMasterSecret(TlsConnectionEnd.Client, resumed);
+				}
+				if (extendedMasterSecretOffered && serverHello.ulpey()) {
+					useExtendedMasterSecret = true;
 				}
 				if (resumed) {
 					socket.qnhjx(TlsDebugEventType.ResumingCachedSession, jhofo.ubgif, colsb.qgxsj);
