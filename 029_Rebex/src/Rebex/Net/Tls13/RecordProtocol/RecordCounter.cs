@@ -273,9 +273,9 @@ namespace Rebex.Net.Tls13.RecordProtocol
             }
             public override RecordCounter Clone()
             {
-                // Produces an ordinary RecordCounter, not another null counter, since With always
-                // builds the base type.
-                return base.Clone();
+                // Returns the shared instance itself, as the Clone*Counter methods above do, so a
+                // copy stays inert.
+                return this;
             }
             protected override void Dispose(bool disposing)
             {
