@@ -137,7 +137,15 @@ namespace Rebex.Net.Protocols.Ssh
 		/// <seealso cref="RemoveChannelAsync"/>
 		protected bool TryGetChannel(int id, out CoreChannel? channel)
 		{
-			return _channels.TryGetValue(id, out channel);
+			ConcurrentDictionary<int, CoreChannel?>? channels = _channels;
+
+			if (channels is null)
+			{
+				channel = null;
+				return false;
+			}
+
+			return channels.TryGetValue(id, out channel);
 		}
 
 		protected async ValueTask HandleMessageBeforeAuthenticationAsync(ValueTask sendOperation, AppRequestState appRequestState, int channelId)

@@ -163,7 +163,13 @@ internal abstract class SshConnectionLayer : SshSessionLayer
 	protected bool TryGetChannel(int id, out SshChannelBase channel)
 	{
 		// Returns true with a null channel when the id is only reserved.
-		return mapChannels.TryGetValue(id, out channel);
+		ConcurrentDictionary<int, SshChannelBase> concurrentDictionary = mapChannels;
+		if (concurrentDictionary == null)
+		{
+			channel = null;
+			return false;
+		}
+		return concurrentDictionary.TryGetValue(id, out channel);
 	}
 
 	protected async Task ProcessChannelMessageAsync(Task pendingPackets, MessageType messageType, int channelId)
