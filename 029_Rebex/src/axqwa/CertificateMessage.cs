@@ -79,7 +79,7 @@ namespace axqwa
 				}
 				length = buffer[position] * 65536 + buffer[position + 1] * 256 + buffer[position + 2];
 				// The certificate body must also fit within offset + count before it is copied.
-				if (offset + count < position + 3 + length)
+				if (offset + count < position + 3 + length || end < position + 3 + length)
 				{
 					throw new TlsException(AlertDescription.DecodeError, StringHelper.Format("Invalid {0} message.", (object)"Certificate"));
 				}

@@ -69,8 +69,8 @@ namespace mwgvd
         public asddm(byte[] buffer, int offset, int length) : base(qcfzm.Certificate)
         {
             int num = offset + 4;
-            // Each bounds check is against the end of the whole message, so a list length reaching
-            // past it fails inside the loop.
+            // Each bounds check is against the end of the whole message, and each entry also
+            // against the list end, so a length reaching past either fails inside the loop.
             if (offset + length < num + 3)
             {
                 throw new TlsException(bhjqe.DecodeError, yxega.kvppd("Invalid {0} message.", "Certificate"));
@@ -88,7 +88,7 @@ namespace mwgvd
                     throw new TlsException(bhjqe.DecodeError, yxega.kvppd("Invalid {0} message.", "Certificate"));
                 }
                 num2 = (int)buffer[num] * 65536 + (int)buffer[num + 1] * 256 + (int)buffer[num + 2];
-                if (offset + length < num + 3 + num2)
+                if (offset + length < num + 3 + num2 || num3 < num + 3 + num2)
                 {
                     throw new TlsException(bhjqe.DecodeError, yxega.kvppd("Invalid {0} message.", "Certificate"));
                 }

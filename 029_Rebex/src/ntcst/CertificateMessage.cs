@@ -96,9 +96,9 @@ namespace ntcst
 				}
 
 				int len = (buffer[limit] << 16) + (buffer[limit + 1] << 8) + buffer[limit + 2];
-				// Each entry's 3-byte length and its body must both fit within the data, or the
-				// message is rejected.
-				if (startIndex + length < (limit + 3 + len))
+				// Each entry's 3-byte length and its body must both fit within the data and the
+				// declared list, or the message is rejected.
+				if (startIndex + length < (limit + 3 + len) || end < (limit + 3 + len))
 				{
 					throw new TlsException(diueo.DecodeError, iifix.pwsfm("Invalid {0} message.", "Certificate"));
 				}

@@ -79,7 +79,7 @@ namespace tvxml
 					throw new srfco(sdaxt.DecodeError, shyef.sbrqz("Invalid {0} message.", "Certificate"));
 				}
 				length = (int)p0[position] * 65536 + (int)p0[position + 1] * 256 + (int)p0[position + 2];
-				if (p1 + p2 < position + 3 + length)
+				if (p1 + p2 < position + 3 + length || end < position + 3 + length)
 				{
 					throw new srfco(sdaxt.DecodeError, shyef.sbrqz("Invalid {0} message.", "Certificate"));
 				}

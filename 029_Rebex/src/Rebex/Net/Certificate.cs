@@ -87,7 +87,7 @@ namespace Rebex.Net
 				int certLength = buf[pos] * 65536 + buf[pos + 1] * 256 + buf[pos + 2];
 				// The declared certificate must fit within the received buffer before it is
 				// copied.
-				if (index + length < pos + 3 + certLength)
+				if (index + length < pos + 3 + certLength || certChainEnd < pos + 3 + certLength)
 					throw new TlsException(TlsAlert.DecodeError, String.Format("Invalid {0} message.", "Certificate"));
 				byte[] certData = new byte[certLength];
 				Array.Copy(buf, pos + 3, certData, 0, certLength);

@@ -108,7 +108,7 @@ namespace Rebex.Net
 
 				len = (buffer[pos + 0] << 16) | (buffer[pos + 1] << 8) | buffer[pos + 2];
 
-				if (offset + length < pos + 3 + len)
+				if (offset + length < pos + 3 + len || endPos < pos + 3 + len)
 				{
 					throw new TlsException(AlertDescription.DecodeError,
 						StringUtil.Format("Invalid {0} message.", "Certificate"));

@@ -79,7 +79,7 @@ namespace Rebex.Net
 				if (offset + count < position + 3)
 					throw new TlsException(hiirt.DecodeError, yvbhm.qjjot("Invalid {0} message.", (object) "Certificate"));
 				length = (buffer[position] * 65536 + buffer[position + 1] * 256 + buffer[position + 2]);
-				if (offset + count < position + 3 + length) {
+				if (offset + count < position + 3 + length || end < position + 3 + length) {
 					throw new TlsException(hiirt.DecodeError, yvbhm.qjjot("Invalid {0} message.", (object) "Certificate"));
 				}
 				// Each certificate is copied out, so the list does not refer to the caller's

@@ -71,7 +71,7 @@ namespace Rebex.Net.Tls {
                 size = buffer[position] * 65536 + buffer[position + 1] * 256 + buffer[position + 2];
                 // Bounds are checked against the end of the received data (offset + length), so no
                 // read goes past the supplied bytes.
-                if (offset + length < position + 3 + size) {
+                if (offset + length < position + 3 + size || end < position + 3 + size) {
                     throw new Rebex.Net.TlsException(TlsAlertDescription.DecodeError, StringUtil.Format("Invalid {0} message.", (object)"Certificate"));
                 }
 
