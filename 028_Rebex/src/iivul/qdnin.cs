@@ -266,7 +266,7 @@ namespace iivul {
 				if (wantReply) {
 					SendMessage(jqirt.woluq);
 				}
-				return false;
+				return true;
 			}
 
 			// Handler start and the running flag are set under the lock so data is not accepted

@@ -277,7 +277,7 @@ namespace kjxap {
                 if (wantReply) {
                     SendMessage(ygmcl.xzgjb);
                 }
-                return false;
+                return true;
             }
 
             // The started flag is set before the subsystem is notified, so data handling sees the

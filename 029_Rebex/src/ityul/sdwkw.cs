@@ -661,7 +661,7 @@ namespace ityul
 				{
 					await tmirz.zamqo(SendMessageTypeAsync(lendp.slbfj), false);
 				}
-				return false;
+				return true;
 			}
 			if (wantReply)
 			{

@@ -548,7 +548,7 @@ namespace tvxml
 				{
 					await sendMessageAsync(cybtr.xzppl).ConfigureAwait(false);
 				}
-				return false;
+				return true;
 			}
 			if (wantReply)
 			{

@@ -401,7 +401,7 @@ namespace Rebex.Net.Protocols.Ssh {
 				if (_wantReply) {
 					SendPacket(CFN.IZ);
 				}
-				return false;
+				return true;
 			}
 
 			// set state
