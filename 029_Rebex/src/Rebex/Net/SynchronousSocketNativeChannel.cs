@@ -53,9 +53,14 @@ namespace Rebex.Net
 		public Task<int> ReadAsync(ArraySegment<byte> buffer)
 		{
 			lifeline.Lock();
-			// Unlike the asynchronous channel, the result of the lock attempt is not checked here,
-			// so a second concurrent read is not rejected.
-			lifeline.TryReadLock();
+			int state = lifeline.TryReadLock();
+			// As in the asynchronous channel, a state other than 1 means the read slot was not
+			// acquired, so a second concurrent read is rejected after undoing this attempt.
+			if (state != 1)
+			{
+				lifeline.TryReadUnlock();
+				throw new InvalidOperationException("Another read operation is in progress.");
+			}
 
 			return TaskSources.CreateTask(() =>
 			{
