@@ -85,13 +85,13 @@ namespace fimpx
 		/// </returns>
 		public virtual Proxy Clone()
 		{
-			// CreateInstance is virtual so a derived type can return its own class. Credentials is
-			// copied by reference, so the clone shares the same NetworkCredential object.
+			// CreateInstance is virtual so a derived type can return its own class. The clone gets
+			// its own NetworkCredential object with the same parts.
 			Proxy proxy = CreateInstance();
 			proxy.Host = Host;
 			proxy.Port = Port;
 			proxy.BypassProxyOnLocal = BypassProxyOnLocal;
-			proxy.Credentials = Credentials;
+			proxy.Credentials = (credentials == null) ? null : new NetworkCredential(credentials.UserName, credentials.Password, credentials.Domain);
 			proxy.AuthenticationMethod = AuthenticationMethod;
 			// Host is assigned before Port, so the copied Port wins even if the Host value carried
 			// a port.

@@ -46,8 +46,9 @@ namespace krqyc
 		}
 
 		/// <summary>
-		/// Credentials, Settings, Encoding, SocketFactory and the bypass list are assigned by
-		/// reference, so the clone shares those objects with this instance.
+		/// Settings, Encoding, SocketFactory and the bypass list are assigned by reference, so the
+		/// clone shares those objects with this instance. Credentials get a new object with the
+		/// same parts.
 		/// </summary>
 		public virtual Proxy Clone()
 		{
@@ -56,7 +57,7 @@ namespace krqyc
 			proxy.Host = this.Host;
 			proxy.Port = this.Port;
 			proxy.BypassProxyOnLocal = this.BypassProxyOnLocal;
-			proxy.Credentials = this.Credentials;
+			proxy.Credentials = (this.credentials == null) ? null : new NetworkCredential(this.credentials.UserName, this.credentials.Password, this.credentials.Domain);
 			proxy.AuthenticationMethod = this.AuthenticationMethod;
 			proxy.Tag = this.Tag;
 			proxy.Encoding = this.Encoding;

@@ -702,9 +702,9 @@ namespace ralridex
 			clone.Host = Host;
 			clone.Port = Port;
 			clone.BypassProxyOnLocal = BypassProxyOnLocal;
-			// The credential instance is shared with the clone rather than duplicated, so editing
-			// UserName or Password on one object affects the other.
-			clone.Credentials = Credentials;
+			// The clone gets its own credential instance with the same parts, so editing UserName
+			// or Password on one object leaves the other alone.
+			clone.Credentials = (credentials == null) ? null : new NetworkCredential(credentials.UserName, credentials.Password, credentials.Domain);
 			clone.AuthenticationMethod = AuthenticationMethod;
 			clone.UserId = UserId;
 			clone.Encoding = Encoding;
