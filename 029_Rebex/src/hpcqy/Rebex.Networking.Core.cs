@@ -1414,7 +1414,7 @@ namespace hpcqy
 				{
 					headers[fb.fq(1068)] = fb.fq(1501);
 				}
-				else if (bodyLength.HasValue)
+				else if (!chunked && bodyLength.HasValue)
 				{
 					headers[fb.fq(1068)] = bodyLength.ToString();
 				}

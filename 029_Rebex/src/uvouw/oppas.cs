@@ -889,7 +889,7 @@ namespace uvouw
                     headers["Transfer-Encoding"] = null;
                 if (vyupn)
                     headers["Content-Length"] = "100-continue";
-                else if (uploadLength.HasValue)
+                else if (!chunked && uploadLength.HasValue)
                     headers["Content-Length"] = uploadLength.ToString();
                 // Expect-continue is used only on a fresh connection, when allowed, and when the
                 // body is chunked or has a non-zero length. An unknown non-chunked length counts
