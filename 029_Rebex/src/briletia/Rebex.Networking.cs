@@ -42,7 +42,10 @@ namespace briletia
 			if (socket != null)
 			{
 				// The send side is shut down before closing to signal the end of the request.
-				socket.Shutdown(SocketShutdown.Send);
+				if (socket.Connected)
+				{
+					socket.Shutdown(SocketShutdown.Send);
+				}
 				socket.Close();
 			}
 		}

@@ -32,7 +32,10 @@ internal struct jurkt : pvyzf, IDisposable
         socket = null;
         if (current != null)
         {
-            current.Shutdown(SocketShutdown.Send);
+            if (current.Connected)
+            {
+                current.Shutdown(SocketShutdown.Send);
+            }
             current.Close();
         }
     }

@@ -33,7 +33,10 @@ namespace tvxml
 			{
 				// Shutting down the send side first signals end of request to the agent before the
 				// socket is closed.
-				tmp.Shutdown(SocketShutdown.Send);
+				if (tmp.Connected)
+				{
+					tmp.Shutdown(SocketShutdown.Send);
+				}
 				tmp.Close();
 			}
 		}

@@ -225,7 +225,10 @@ namespace Rebex.Net
 			{
 				// Shutting down the send side tells the agent no more requests follow before the
 				// socket is closed.
-				sTemp.Shutdown(SocketShutdown.Send);
+				if (sTemp.Connected)
+				{
+					sTemp.Shutdown(SocketShutdown.Send);
+				}
 				sTemp.Close();
 			}
 		}
