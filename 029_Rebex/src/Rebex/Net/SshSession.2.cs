@@ -1299,6 +1299,9 @@ namespace Rebex.Net
 						return closedResult;
 					}
 
+					if (timeout != -1)
+						timeout = Math.Max(0, end - Environment.TickCount);
+
 					if (!waitHandle.WaitOne(timeout, false))
 					{
 						timeout = end - Environment.TickCount;
