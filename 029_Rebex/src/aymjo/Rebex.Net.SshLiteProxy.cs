@@ -207,6 +207,7 @@ namespace aymjo
         public void Receive(byte[] p0, int p1, int p2, Action<SocketException, int> p3)
         {
             SocketException e;
+            bool completedSynchronously = false;
             // Locking on the socket makes the pending check and set atomic. Two concurrent Receive
             // calls therefore cannot both start an operation.
             lock (socket)
@@ -221,10 +222,10 @@ namespace aymjo
                 try
                 {
                     // ReceiveAsync returns false when it finished synchronously, and in that case
-                    // the Completed event is not raised, so the handler is called directly.
+                    // the Completed event is not raised, so the handler is called directly, below.
                     // Otherwise the callback would never run.
                     if (!socket.ReceiveAsync(receiveArgs))
-                        OnReceiveCompleted(socket, receiveArgs);
+                        completedSynchronously = true;
                     e = null;
                 }
                 catch (ObjectDisposedException)
@@ -247,6 +248,10 @@ namespace aymjo
             if (e != null)
             {
                 CompleteReceive(e, 0);
+            }
+            else if (completedSynchronously)
+            {
+                OnReceiveCompleted(socket, receiveArgs);
             }
         }
 

@@ -54,6 +54,7 @@ namespace briletia
 		public void lozok(byte[] p0, int p1, int p2, Action<SocketException, int> p3)
 		{
 			SocketException ex = null;
+			bool completedSynchronously = false;
 			Socket obj = socket;
 			lock (obj)
 			{
@@ -67,11 +68,11 @@ namespace briletia
 				try
 				{
 					// If ReceiveAsync returns false, the operation finished synchronously and
-					// Completed will not fire, so completion is handled here on the calling
+					// Completed will not fire, so completion is handled below on the calling
 					// thread.
 					if (!socket.ReceiveAsync(receiveArgs))
 					{
-						OnReceiveCompleted(socket, receiveArgs);
+						completedSynchronously = true;
 					}
 				}
 				catch (ObjectDisposedException)
@@ -94,6 +95,10 @@ namespace briletia
 			if (ex != null)
 			{
 				CompleteReceive(ex, 0);
+			}
+			else if (completedSynchronously)
+			{
+				OnReceiveCompleted(socket, receiveArgs);
 			}
 		}
 
