@@ -940,8 +940,8 @@ namespace Rebex.Net
 				}
 			}
 			// This fallback treats the input as a short first half plus `split` trailing bytes. It
-			// runs for every length up to 40, including 0, where it verifies an all-zero buffer.
-			for (int split = 0; split <= length; split++)
+			// runs for every length up to 20, including 0, where it verifies an all-zero buffer.
+			for (int split = 0; split <= length && length <= 20; split++)
 			{
 				byte[] padded = new byte[40];
 				// With length 10 and split 4, the first 6 bytes land at indices 14..19 and the

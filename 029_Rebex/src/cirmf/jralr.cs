@@ -993,7 +993,7 @@ namespace cirmf
 			// This tries splitting the bytes between r and s, each part right-aligned in its half.
 			// For example, n=18 and d2=3 puts 15 bytes ending at offset 20 and 3 bytes at offsets
 			// 37..39.
-			for (int d2 = 0; d2 <= n; d2++)
+			for (int d2 = 0; d2 <= n && n <= 20; d2++)
 			{
 				var extended = new byte[40];
 				Array.Copy(signature, 0, extended, 20 - n + d2, n - d2);

@@ -904,10 +904,10 @@ namespace przdo
 					}
 				}
 			}
-			// Fallback for blobs shorter than 20 bytes, or when no split above verified: j bytes
+			// Fallback for blobs of at most 20 bytes, when no split above verified: j bytes
 			// are placed at the end of the s half and the rest right-aligned into the r half,
 			// covering j from 0 to the full length.
-			for (int j = 0; j <= length; j++)
+			for (int j = 0; j <= length && length <= 20; j++)
 			{
 				byte[] padded = new byte[40];
 				Array.Copy(signature, 0, padded, 20 - length + j, length - j);

@@ -1117,7 +1117,7 @@ namespace ypucw
 			// Second pass, reached when nothing above matched. r takes the first length - j bytes,
 			// right-aligned to byte 20, and s takes the last j bytes, right-aligned to byte 40.
 			// For a 10-byte signature, j = 3 puts r in bytes 13 to 19 and s in bytes 37 to 39.
-			for (int j = 0; j <= length; j++)
+			for (int j = 0; j <= length && length <= 20; j++)
 			{
 				byte[] array = new byte[40];
 				Array.Copy(signature, 0, array, 20 - length + j, length - j);

@@ -1085,8 +1085,8 @@ namespace Rebex.Net
 				}
 			}
 			// Further candidates pad only in front of r, copying the last i bytes to the end of
-			// the buffer. This loop also runs when the signature is under 20 bytes.
-			for (int i = 0; i <= signatureSize; i++)
+			// the buffer. This loop runs only when the signature is at most 20 bytes.
+			for (int i = 0; i <= signatureSize && signatureSize <= 20; i++)
 			{
 				var buffer = new byte[40];
 				Array.Copy(signature, 0, buffer, 20 - signatureSize + i, signatureSize - i);
