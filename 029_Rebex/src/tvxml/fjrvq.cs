@@ -6,6 +6,7 @@ using System;
 using System.ComponentModel;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -1221,8 +1222,15 @@ public class fjrvq : utbsj, shveo, nlves, sfvgb, upgvv, xxsfo, IDisposable, IAsy
 			if (netNegotiateResult.fqseh)
 				return;
 
-			Tls13DowngradeRequiredException downgrade = netNegotiateResult.vrwyw.ghrxg.woppo()
-				as Tls13DowngradeRequiredException;
+			// A failure that is not a downgrade request rethrows its own exception instead of
+			// entering the downgrade check.
+			Exception error = netNegotiateResult.vrwyw.ghrxg.woppo() as Exception;
+			Tls13DowngradeRequiredException downgrade = error as Tls13DowngradeRequiredException;
+			if (downgrade == null) {
+				if (error != null)
+					ExceptionDispatchInfo.Capture(error).Throw();
+				return;
+			}
 
 			if (AcceptDowngrade(downgrade)) {
 				if (!downgrade.Tls13Completion.IsCompleted)
@@ -1352,8 +1360,13 @@ public class fjrvq : utbsj, shveo, nlves, sfvgb, upgvv, xxsfo, IDisposable, IAsy
 			if (netNegotiateResult.fqseh)
 				return;
 
-			Tls13DowngradeRequiredException downgrade = netNegotiateResult.vrwyw.ghrxg.woppo()
-				as Tls13DowngradeRequiredException;
+			Exception error = netNegotiateResult.vrwyw.ghrxg.woppo() as Exception;
+			Tls13DowngradeRequiredException downgrade = error as Tls13DowngradeRequiredException;
+			if (downgrade == null) {
+				if (error != null)
+					ExceptionDispatchInfo.Capture(error).Throw();
+				return;
+			}
 
 			// The previous TLS 1.3 exchange is waited for before retrying, so the legacy handshake
 			// does not race the engine it replaces.
