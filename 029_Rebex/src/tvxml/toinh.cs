@@ -674,6 +674,7 @@ namespace tvxml
 		}
 		public IAsyncResult yoked(string serverName, int serverPort, AsyncCallback callback, object state)
 		{
+			targetHost = new cpslj(serverName);
 			return GetAsyncSocket().yoked(serverName, serverPort, callback, state);
 		}
 		public void oljak(IAsyncResult asyncResult)
