@@ -207,10 +207,18 @@ internal class lswjj : IDisposable
 			socket.NoDelay = wqgeu ?? true;
 			socket.Listen(ggehw);
 
-			pending = socket.AcceptAsync(acceptArgs);
-			// listening is set after the first accept is queued but before OnAccepted runs, so a
-			// synchronous completion keeps looping.
+			// listening is set before the first accept is queued, so a completion on another
+			// thread, or a synchronous one, keeps looping.
 			listening = true;
+			try
+			{
+				pending = socket.AcceptAsync(acceptArgs);
+			}
+			catch
+			{
+				listening = false;
+				throw;
+			}
 		}
 
 		if (!pending)
