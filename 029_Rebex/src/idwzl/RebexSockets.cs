@@ -267,15 +267,24 @@ namespace idwzl
             // never overtake data that was prefetched earlier.
             if (receiveBuffer.mlwpx != 0) return CopyBuffered(output);
 
-            // With no prefetch running, the read goes straight into the caller's buffer and skips
-            // the extra copy.
-            if (pendingReceive == null)
+            // With no prefetch running and no timeout, the read goes straight into the caller's
+            // buffer and skips the extra copy.
+            if (pendingReceive == null && timeout == InfiniteTimeout)
             {
                 var operation = ApplyTimeout(((yvszf)channel).sphyy((ArraySegment<byte>)output));
 
                 ((uasit)operation).GetAwaiter().GetResult();
 
                 return operation.Result;
+            }
+            if (pendingReceive == null)
+            {
+                if (receiveBuffer.ffiau)
+                {
+                    receiveBuffer = lpujd.ijtpe(new byte[ReceiveBufferSize]);
+                }
+
+                pendingReceive = ((yvszf)channel).sphyy((ArraySegment<byte>)receiveBuffer);
             }
 
             var receiveOperation = ApplyTimeout(pendingReceive);

@@ -333,13 +333,20 @@ namespace Rebex.Net
             if(m_pollBuffer.Length != 0)
                 return GetFromPollBuffer(segment);
 
-            // if regular Receive call
-            if(m_pollTask == null)
+            // if regular Receive call without timeout
+            if(m_pollTask == null && m_timeout == _NoTimeout)
             {
                 var apmRegular = WithTimeout(m_rawChannel.ReceiveAsync((ArraySegment<byte>)segment));
                 Utils._WaitTaskNoThrow(apmRegular);
 
                 return apmRegular.Result;
+            }
+            if(m_pollTask == null)
+            {
+                if(m_pollBuffer.IsEmpty)
+                    m_pollBuffer = ArrayPool.Wrap(new byte[ClientBufferSize]);
+
+                m_pollTask = m_rawChannel.ReceiveAsync((ArraySegment<byte>)m_pollBuffer);
             }
 
             // receive Poll task result

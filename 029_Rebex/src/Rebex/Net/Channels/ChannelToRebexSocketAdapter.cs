@@ -246,8 +246,8 @@ namespace Rebex.Net.Channels
 				return copyFromPollBufferToUserBuffer(userBuffer);
 			}
 
-			// There is no poll task -> use user's buffer for direct IO
-			if (_pollTask == null)
+			// There is no poll task and no timeout -> use user's buffer for direct IO
+			if (_pollTask == null && _timeoutInMs == OPERATION_INFINITE_TIMEOUT_VALUE)
 			{
 				// With no poll pending, the channel fills the caller's buffer directly and skips
 				// the extra copy.
@@ -255,6 +255,15 @@ namespace Rebex.Net.Channels
 				var timeoutedChannelRecvTask = applyTimeoutForTask(channelRecvTask);
 				timeoutedChannelRecvTask.WaitAndRethrowFirstException();
 				return timeoutedChannelRecvTask.Result;
+			}
+			if (_pollTask == null)
+			{
+				if (_pollBuffer.IsEmpty)
+				{
+					_pollBuffer = new byte[DEFAULT_POLL_BUFFER_SIZE_IN_BYTES].Slice();
+				}
+
+				_pollTask = ((IReceiveChannel)_channel).ReceiveAsync((ArraySegment<byte>)_pollBuffer);
 			}
 			
 			// ok, there is pollTask... let's continue as expected :-(
