@@ -443,7 +443,7 @@ namespace ztpba
 		/// </summary>
 		public void ojivi()
 		{
-			CancellationTokenSource cancellationTokenSource = this.cancellation;
+			CancellationTokenSource cancellationTokenSource = this.cancellation ?? (this.cancellation = new CancellationTokenSource());
 			cancellationTokenSource.Cancel();
 			pisbe current = this.connection;
 			if (current == null)

@@ -360,9 +360,9 @@ namespace Rebex.Net
 
 		public void Cancel()
 		{
-			// Cancel needs SetCancellationTokenSource to have been called first; closing the
-			// connection interrupts a blocking send or receive.
-			this.cancellationTokenSource!.Cancel();
+			// Without a source set by SetCancellationTokenSource, a fresh one is made and
+			// cancelled; closing the connection interrupts a blocking send or receive.
+			(this.cancellationTokenSource ??= new CancellationTokenSource()).Cancel();
 			var prevConn = this.connection;
 			if (prevConn != null)
 			{
