@@ -237,16 +237,16 @@ namespace niwbg
 
 		protected override async Task<Task> ytjgj()
 		{
+			// Only the first caller passes this check; later callers get the same completion
+			// task back instead of running shutdown again, and do not settle it early.
+			if (!this.rbunt.yjrer())
+			{
+				return this.rbunt.bquwv;
+			}
 			try
 			{
 				try
 				{
-					// Only the first caller passes this check; later callers get the same
-					// completion task back instead of running shutdown again.
-					if (!this.rbunt.yjrer())
-					{
-						return this.rbunt.bquwv;
-					}
 					// If the channel is disposed without having been started, it is started here
 					// first so the nodes can then be completed or faulted in the normal way.
 					if (!this.rbunt.szypw)
