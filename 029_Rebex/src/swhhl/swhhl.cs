@@ -679,10 +679,8 @@ namespace swhhl
                 ulong result = this.writeCounter.IncrementWriteRecords();
                 if (((smsua)this.writeCounter.KeyUpdateRequired).IsCompleted && !flag)
                 {
-                    // Write-side exhaustion is reported with the same value as read-side
-                    // exhaustion, so a listener on the composite cannot tell which direction
-                    // reached the limit.
-                    this.compositeKeyUpdateSource.blylm(pnfqw.xaquo);
+                    // Write-side exhaustion is reported with the write-direction value.
+                    this.compositeKeyUpdateSource.blylm(pnfqw.iauqe);
                 }
                 return result;
             }
@@ -792,12 +790,11 @@ namespace swhhl
             }
 
             /// <summary>
-            /// This produces a regular, counting RecordCounter with zero counts and a zero limit,
-            /// not another null counter.
+            /// The null counter is its own clone, as it is its own read and write counter.
             /// </summary>
             public override RecordCounter Clone()
             {
-                return base.Clone();
+                return this;
             }
 
             protected override void Dispose(bool disposing)
