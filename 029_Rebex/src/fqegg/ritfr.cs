@@ -936,7 +936,7 @@ namespace fqegg
                     this.headers["Transfer-Encoding"] = (string) null;
                 if (this.unzdj)
                     this.headers["Content-Length"] = "0";
-                else if (this.contentLength.HasValue)
+                else if (!this.chunked && this.contentLength.HasValue)
                     this.headers["Content-Length"] = this.contentLength.ToString();
                 // Expect: 100-continue is used only on a new connection and only when there is a
                 // body that is chunked or of non-zero length.

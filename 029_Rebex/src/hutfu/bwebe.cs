@@ -1105,7 +1105,7 @@ namespace hutfu
 				if (slxzt)
 					headers["Content-Length"] = hayuh.jibro;
 				else
-				if (contentLength.HasValue)
+				if (!chunked && contentLength.HasValue)
 					headers["Content-Length"] = contentLength.ToString();
 
 				if (expectAllowed && xvofp)

@@ -1282,7 +1282,7 @@ namespace iwrdf
 				{
 					requestHeaders["Range"] = Resources.HttpWebStreamExceptionInvalidRequestFormatRangeIgnored;
 				}
-				else if (bodyLength.HasValue)
+				else if (!chunkedBody && bodyLength.HasValue)
 				{
 					requestHeaders["Content-Length"] = bodyLength.ToString();
 				}

@@ -878,7 +878,7 @@ namespace srzqn
         this.headers[ex.fm(1359)] = !this.chunked ? (string) null : ex.fm(1361);
         if (this.bgrfl)
           this.headers[ex.fm(1385)] = ex.fm(1382);
-        else if (this.contentLength.HasValue)
+        else if (!this.chunked && this.contentLength.HasValue)
           this.headers[ex.fm(1385)] = this.contentLength.ToString();
         // Expect is used only for a chunked or non-empty body, and only while continueAllowed is
         // set, which is on a new connection or after authentication restarts.

@@ -1314,7 +1314,7 @@ namespace ztpba
 				{
 					this.headers[global::ex.fm(1701)] = global::ex.fm(1748);
 				}
-				else if (this.contentLength != null)
+				else if (!this.chunked && this.contentLength != null)
 				{
 					this.headers[global::ex.fm(1701)] = this.contentLength.ToString();
 				}
