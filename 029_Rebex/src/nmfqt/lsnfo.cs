@@ -1029,12 +1029,13 @@ namespace nmfqt
 			if (current != null)
 			{
 				// With a session, only the session is closed and the transport is not disposed
-				// here; without one, the transport is disposed directly and must already be set
-				// through hbyjr.
+				// here; without one, the transport, which must already be set through hbyjr, and
+				// then the socket are disposed directly.
 				yoksx.qixdc(current.gsdla());
 				return;
 			}
 			((IDisposable)this.transport).Dispose();
+			(this.socket as IDisposable)?.Dispose();
 		}
 
 		public string qibyr
@@ -1063,7 +1064,7 @@ namespace nmfqt
 			this.closed = true;
 			qyttu current = this.session;
 			// Same ordering as Close: mark closed, detach the session, then close either the
-			// session or the transport, but not both.
+			// session or the transport and socket, but not both.
 			this.session = null;
 			if (current != null)
 			{
@@ -1071,6 +1072,7 @@ namespace nmfqt
 				return;
 			}
 			await ((IAsyncDisposable)this.transport).DisposeAsync().ConfigureAwait(false);
+			(this.socket as IDisposable)?.Dispose();
 		}
 
 		internal zlkum vekyj
