@@ -101,8 +101,8 @@ default:
 
         /// <summary>
         /// The copy is built through CreateInstance, so a subclass can return its own type.
-        /// Credentials, Encoding, Settings and the socket factory are assigned by reference, not
-        /// copied.
+        /// Encoding, Settings and the socket factory are assigned by reference, not copied.
+        /// Credentials get a new object with the same parts.
         /// </summary>
         public virtual Proxy Clone()
         {
@@ -110,7 +110,7 @@ default:
             copy.Host = this.Host;
             copy.Port = this.Port;
             copy.BypassProxyOnLocal = this.BypassProxyOnLocal;
-            copy.Credentials = this.Credentials;
+            copy.Credentials = (this.credential == null) ? null : new NetworkCredential(this.credential.UserName, this.credential.Password, this.credential.Domain);
             copy.AuthenticationMethod = this.AuthenticationMethod;
             copy.Description = this.Description;
             copy.Encoding = this.Encoding;

@@ -231,9 +231,9 @@ public class Proxy : emphy, IWebProxy
 		proxy.Host = this.Host;
 		proxy.Port = this.Port;
 		proxy.BypassProxyOnLocal = this.BypassProxyOnLocal;
-		// The same NetworkCredential instance is shared with the copy. Later UserName, Password or
-		// Domain changes on either proxy alter the other's credential object.
-		proxy.Credentials = this.Credentials;
+		// The copy gets its own NetworkCredential instance with the same parts, so later UserName,
+		// Password or Domain changes on either proxy leave the other's credential object alone.
+		proxy.Credentials = (this.credential == null) ? null : new NetworkCredential(this.credential.UserName, this.credential.Password, this.credential.Domain);
 		proxy.SocksProtocol = this.SocksProtocol;
 		proxy.Realm = this.Realm;
 		proxy.Encoding = this.Encoding;
