@@ -242,7 +242,7 @@ namespace grcdc
             currentContent = fileStream;
             storage = hhiap.oqvex;
             // The memory buffer goes back to the pool once the file holds the content. The memory
-            // stream keeps its Length.
+            // stream's Length and position are reset to 0.
             memoryStream.rcirr();
         }
 

@@ -1253,9 +1253,11 @@ namespace nmfqt
                 // move destination to backup
                 eypxw(destinationPath, destinationBackupPath, true);
             }
-
-            // Without a backup the destination is deleted here; with one it was already moved away.
-            if (!backup) destinationFile.iajlj();
+            else
+            {
+                // Without a backup the destination is deleted here; with one it was moved away.
+                destinationFile.iajlj();
+            }
             // qwmtu moves the source and then deletes it by path.
             qwmtu(sourcePath, destinationPath);
         }

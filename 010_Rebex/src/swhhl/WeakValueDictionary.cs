@@ -145,7 +145,7 @@ namespace swhhl
                 throw new ArgumentNullException("valueFactory");
 
             // The returned value can be null if it was collected or the factory returned null.
-            return items.pmmmh(key, (k => valueFactory(k))).Target as T1;
+            return items.pmmmh(key, valueFactory).Target as T1;
         }
 
         public T1 GetOrAddValue(T0 key, T1 value)

@@ -702,7 +702,7 @@ namespace swhhl {
             if (this.vbjju(childNode)) {
                 throw new System.ArgumentException(iixko, "childNode");
             }
-            parentNode = this.vdfgt(parentNode);
+            this.vdfgt(parentNode);
             return target;
         }
 

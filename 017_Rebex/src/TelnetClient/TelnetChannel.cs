@@ -79,7 +79,8 @@ namespace TelnetClient
 
 		private ParserState m_parsingState = ParserState.Data;
 
-		// Subnegotiation progress kept across reads.
+		// Subnegotiation progress kept across reads. IAC means that no IS or SEND byte has been
+		// seen yet in the current subnegotiation.
 		private byte m_subnegValue = IAC;
 		private TelnetOption m_subneg;
 
@@ -717,10 +718,6 @@ namespace TelnetClient
 		/// </summary>
 		public void ProcessInput(byte[] receiveBuffer, ref int receiveBufferCount, int receiveBufferLength, byte[] buffer, ref int offset, ref int copiedBytes)
 		{
-			// IAC here means that no IS or SEND byte has been seen yet in the current
-			// subnegotiation.
-			byte value = m_subnegValue;
-			TelnetOption subneg = m_subneg;
 			while (receiveBufferCount < receiveBufferLength)
 			{
 				// The cursor is advanced before the byte is examined, so every path leaves it
@@ -859,8 +856,8 @@ namespace TelnetClient
 					case ParserState.SubnegotiationBegin:
 						// A subnegotiation's option byte selects the record whose Local side
 						// answers a later SEND.
-						subneg = m_subneg = GetRecord(c);
-						value = m_subnegValue = IAC;
+						m_subneg = GetRecord(c);
+						m_subnegValue = IAC;
 						m_parsingState = ParserState.SubnegotiationData;
 						break;
 
@@ -871,9 +868,9 @@ namespace TelnetClient
 							case TEL_IS:
 								// Only the first IS or SEND byte counts. Later 0 or 1 bytes in the
 								// payload do not change it.
-								if (value == IAC)
+								if (m_subnegValue == IAC)
 								{
-									value = m_subnegValue = c;
+									m_subnegValue = c;
 								}
 								break;
 
@@ -910,10 +907,10 @@ namespace TelnetClient
 				{
 					// A SEND subnegotiation, such as a request for terminal type, is answered once
 					// IAC SE closes it.
-					if (value == TEL_SEND)
+					if (m_subnegValue == TEL_SEND)
 					{
 						m_subnegValue = IAC;
-						SendSubnegotiation(subneg.Local);
+						SendSubnegotiation(m_subneg.Local);
 					}
 
 					return;

@@ -79,7 +79,6 @@ namespace kjxap
             this.offset += copied;
             this.remaining -= copied;
             this.bytesRead += copied;
-            this.waitingForData = false;
             this.completedEvent.Set();
             if (this.callback != null)
             {

@@ -731,7 +731,7 @@ namespace qjcun
 
             if (!found)
             {
-                if (this.receiveBuffer.etcjw > 128 * 1024)
+                if (this.receiveBuffer.etcjw > this.wepny)
                     throw new SshException(true, qrwnk.eqfqo, bt.cj(564));
                 // Until a line feed arrives, at least one more byte than is buffered is requested.
                 this.BeginReceive(this.receiveBuffer.etcjw + 1);

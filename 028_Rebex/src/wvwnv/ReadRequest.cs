@@ -55,6 +55,8 @@ namespace wvwnv
                 {
                     return 0;
                 }
+                // A single delivery completes the read, so a read never gathers data from several
+                // sends.
                 pending = false;
             }
             // Copies at most the space the reader asked for. Any extra bytes are left for the
@@ -64,9 +66,6 @@ namespace wvwnv
             offset += length;
             remaining -= length;
             bytesRead += length;
-            // A single delivery completes the read, so a read never gathers data from several
-            // sends.
-            pending = false;
             completedEvent.Set();
             if (callback != null)
             {

@@ -311,9 +311,7 @@ namespace Rebex
 				Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
 			/// <summary>
-			/// Export is exactly Export40 | Export1024 plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA.
-			/// Insecure lacks that extra suite, so excluding Insecure still leaves it enabled;
-			/// exclude Export as well to drop it.
+			/// Export is exactly Export40 | Export1024. Every Export suite is also in Insecure.
 			/// </summary>
 			public const Net.TlsCipherSuite Export = Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
 				Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |

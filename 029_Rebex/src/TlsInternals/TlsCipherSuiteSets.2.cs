@@ -68,9 +68,8 @@ namespace TlsInternals
             | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Equals Export40Suites | Export1024Suites | SingleDesAndMd5Suites plus
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA (4 + 4 + 6 + 1 distinct flags = 15). Keep the four
-        /// sets in step when one changes.
+        /// Equals Export40Suites | Export1024Suites | SingleDesAndMd5Suites (5 + 4 + 6 distinct
+        /// flags = 15). Keep the four sets in step when one changes.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite ObsoleteSuites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
             | Rebex.Net.TlsCipherSuite.RSA_WITH_RC4_128_MD5

@@ -393,7 +393,7 @@ namespace TlsSupport {
 		
 		/// <summary>
 		/// EXPORT1024 suites, using 56-bit DES or RC4 keys. Together with Export40Suites this is
-		/// one suite short of ExportSuites.
+		/// all of ExportSuites.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite Export56Suites =
 			  global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA

@@ -338,9 +338,8 @@ namespace TlsSupport
             | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Holds the nine suites whose names carry EXPORT. It is the union of Export40 and Export56
-        /// plus DHE_RSA_EXPORT_WITH_DES40_CBC_SHA. That suite is in neither of the two narrower
-        /// groups, so blocking those two alone leaves it allowed.
+        /// Holds the nine suites whose names carry EXPORT. It is exactly the union of Export40 and
+        /// Export56, 5 + 4 suites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export
             = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -394,8 +393,8 @@ namespace TlsSupport
             | Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
         /// <summary>
-        /// Holds four suites, all named RSA_EXPORT or DHE_DSS_EXPORT with 40-bit ciphers.
-        /// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA is listed in Export but not here.
+        /// Holds five suites, all named RSA_EXPORT, DHE_DSS_EXPORT or DHE_RSA_EXPORT with 40-bit
+        /// ciphers. Every member is also in Export.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40
             = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5

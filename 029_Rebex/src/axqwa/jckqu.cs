@@ -73,8 +73,9 @@ namespace axqwa
 					return length;
 				}
 				// Padding written as its own extension needs at least 4 bytes for type and length,
-				// and 2 more for the extensions length when no other extension is present, so a message just short of the target grows past it instead of carrying a
-				// padding extension too small to encode.
+				// and 2 more for the extensions length when no other extension is present, so a
+				// message just short of the target grows past it instead of carrying a padding
+				// extension too small to encode.
 				int minimum = length + ((serverName == null && kmuzw == null) ? 6 : 4);
 				return Math.Max(paddedLength, minimum);
 			}

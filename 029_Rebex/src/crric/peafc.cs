@@ -234,11 +234,12 @@ namespace crric
 					// challenge; every other status is reported as a failure.
 					if (reply[9] != '2')
 					{
-						if (reply.Substring(9, 3) != "401" && reply.Substring(9, 3) != "407")
+						string code = reply.Substring(9, 3);
+						if (code != "401" && code != "407")
 						{
 							throw peafc.CreateReplyException(reply, lineEnd);
 						}
-						string authenticateHeader = reply.Substring(9, 3) == "407" ? "Proxy-Authenticate: NTLM " : "WWW-Authenticate: NTLM ";
+						string authenticateHeader = code == "407" ? "Proxy-Authenticate: NTLM " : "WWW-Authenticate: NTLM ";
 						int headerIndex = reply.IndexOf(authenticateHeader, StringComparison.OrdinalIgnoreCase);
 						if (headerIndex < 0)
 						{

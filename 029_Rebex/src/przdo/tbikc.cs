@@ -1310,7 +1310,7 @@ namespace przdo
                 }
                 // A failure whose exception is not a downgrade request leaves the cast null. That
                 // failure's own exception is rethrown instead of entering the downgrade check.
-                Exception error = result.ikyap.owlcs.zqxrh() as Exception;
+                Exception error = result.ikyap.owlcs.zqxrh();
                 Tls13DowngradeRequiredException downgrade = error as Tls13DowngradeRequiredException;
                 if (downgrade == null)
                 {
@@ -1455,7 +1455,7 @@ namespace przdo
                 {
                     return;
                 }
-                Exception error = result.ikyap.owlcs.zqxrh() as Exception;
+                Exception error = result.ikyap.owlcs.zqxrh();
                 Tls13DowngradeRequiredException downgrade = error as Tls13DowngradeRequiredException;
                 if (downgrade == null)
                 {

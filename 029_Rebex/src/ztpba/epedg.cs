@@ -443,8 +443,7 @@ namespace ztpba
 		/// </summary>
 		public void ojivi()
 		{
-			CancellationTokenSource cancellationTokenSource = this.cancellation ?? (this.cancellation = new CancellationTokenSource());
-			cancellationTokenSource.Cancel();
+			(this.cancellation ??= new CancellationTokenSource()).Cancel();
 			pisbe current = this.connection;
 			if (current == null)
 			{

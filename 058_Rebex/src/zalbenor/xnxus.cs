@@ -142,12 +142,11 @@ namespace zalbenor
                 zykvc.zqley.ianwv($"[{promptColor}]{question.EscapeMarkup()} ({y.EscapeMarkup()}/{n.EscapeMarkup()})? [/]");
                 // A null from ReadLine (end of input) returns the default answer, or no when
                 // there is none.
-                var line = Console.ReadLine();
-                if (line is null) return def_ans ?? false;
-                switch (line.ToLowerInvariant().Trim())
+                switch (Console.ReadLine()?.ToLowerInvariant().Trim())
                 {
                     case "y": return true;
                     case "n": return false;
+                    case null: return def_ans ?? false;
                     // An empty reply is accepted only when there is a default; any other reply
                     // asks again.
                     case "" when def_ans.HasValue: return def_ans.Value;

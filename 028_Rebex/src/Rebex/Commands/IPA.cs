@@ -214,12 +214,7 @@ namespace Rebex.Commands
 				}
 
 				// The name ends at the next space or ';', whichever comes first.
-				var end = text.IndexOf(' ', index);
-				var semicolon = text.IndexOf(';', index);
-				if (end < 0 || (semicolon >= 0 && semicolon < end))
-				{
-					end = semicolon;
-				}
+				var end = text.IndexOfAny(new char[] { ' ', ';' }, index);
 				if (end < 0)
 				{
 					end = text.Length;

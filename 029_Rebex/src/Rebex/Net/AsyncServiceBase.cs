@@ -83,8 +83,7 @@ namespace Rebex.Net
 			// original stack trace is kept by the rethrow helper.
 			if (error != null)
 			{
-				if (!(error is InvalidOperationException && error.Message == InvalidLifecycleMessage))
-					await SetFaultedAsync(error).ConfigureAwait(false);
+				await SetFaultedAsync(error).ConfigureAwait(false);
 				ExceptionHelper.Rethrow(error);
 			}
 		}
@@ -127,8 +126,7 @@ namespace Rebex.Net
 
 			if (error != null)
 			{
-				if (!(error is InvalidOperationException && error.Message == InvalidLifecycleMessage))
-					await SetFaultedAsync(error).ConfigureAwait(false);
+				await SetFaultedAsync(error).ConfigureAwait(false);
 				ExceptionHelper.Rethrow(error);
 			}
 		}
@@ -198,6 +196,9 @@ namespace Rebex.Net
 
 		private async Task SetFaultedAsync(Exception exception)
 		{
+			// A lifecycle error (a call out of order) leaves the state unchanged.
+			if (exception is InvalidOperationException && exception.Message == InvalidLifecycleMessage)
+				return;
 			using (await _lock.LockAsync().ConfigureAwait(false))
 			{
 				_state = AsyncServiceState.Faulted;

@@ -1232,13 +1232,12 @@ namespace Rebex.Net
 					}
 
 					read += more;
-					if (read == 0 && (this.closeSent || this.state == SshChannelState.Closed))
-					{
-						break;
-					}
-
 					if (read == 0)
 					{
+						if (this.closeSent || this.state == SshChannelState.Closed)
+						{
+							break;
+						}
 						AdjustInputWindow();
 					}
 				}

@@ -938,12 +938,12 @@ namespace Rebex.Net
 						this.endOfStream = true;
 					}
 					read += more;
-					if (read == 0 && (this.closeSent || this.state == ChannelState.Closed))
-					{
-						break;
-					}
 					if (read == 0)
 					{
+						if (this.closeSent || this.state == ChannelState.Closed)
+						{
+							break;
+						}
 						this.AdjustWindow();
 					}
 				}

@@ -558,9 +558,10 @@ namespace Rebex.Net.Protocols
                             {
                                 if ((Environment.TickCount - tickCount) > 180000)
                                 {
-                                    callback.Invoke(new ChannelException("Timed out while sending data."));
+                                    var timeout = new ChannelException("Timed out while sending data.");
+                                    callback.Invoke(timeout);
                                     ownsSender = false;
-                                    FailQueuedPackets(new ChannelException("Timed out while sending data."));
+                                    FailQueuedPackets(timeout);
                                     break;
                                 }
                                 // Polls every millisecond until the channel accepts more data.
@@ -572,7 +573,6 @@ namespace Rebex.Net.Protocols
                     {
                         if (ownsSender)
                         {
-                            ownsSender = false;
                             FailQueuedPackets(ex);
                         }
                         callback.Invoke(ex);

@@ -94,8 +94,6 @@ namespace Rebex.Net.Servers
 
 			// A new PublicKey instance is created for every AddKey call, so each entry keeps its
 			// own blob fields.
-			PublicKey id_rsaPubKey;
-			id_rsaPubKey = new PublicKey();
 			// The array holds pairs: an even index is a key blob and the next index its matching
 			// public key, so the length must be even.
 			byte[][] sshCodes = SshParameters.SshNetSshCodes;
@@ -111,7 +109,7 @@ namespace Rebex.Net.Servers
 				int length = keyBlob.Length * 8;
 				if (length >= minLimit && length <= maxLimit)
 				{
-					id_rsaPubKey = new PublicKey();
+					PublicKey id_rsaPubKey = new PublicKey();
 					id_rsaPubKey.KeyBlob = keyBlob;
 					id_rsaPubKey.SshNetPublicKey = sshNetPublicKey;
 					_serverPublicKeys.AddKey(id_rsaPubKey, length);

@@ -740,7 +740,7 @@ namespace Rebex.Net
 					sb.AppendFormat("{0}\n", Ssh2Begin);
 
 					// print comment
-					sb.AppendFormat("{0} \"" + commentString.Replace("\"", "\\\"").Replace("{", "{{").Replace("}", "}}") + "\"\n", CommentTag);
+					sb.AppendFormat("{0} \"{1}\"\n", CommentTag, commentString.Replace("\"", "\\\""));
 
 					// print key in base64
 					int rowSize = 48;

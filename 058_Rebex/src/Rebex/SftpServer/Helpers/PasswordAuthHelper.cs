@@ -70,7 +70,7 @@ namespace Rebex.SftpServer.Helpers
 							token = null;
 							return false;
 						}
-					case (NativeMethods.Error) ERROR_LOGON_FAILURE:
+					case (NativeMethods.Error) Win32ErrorCodes.LogonFailure:
 						{
 							// wrong user name or password
 							token = null;
@@ -104,7 +104,6 @@ namespace Rebex.SftpServer.Helpers
 
 		private const int LOGON32_LOGON_INTERACTIVE = 2;
 		private const int LOGON32_LOGON_NETWORK = 8;
-		private const int ERROR_LOGON_FAILURE = 1326;
 	}
 
 	

@@ -62,7 +62,6 @@ public class PeriodicAsync : IDisposable
             {
                 Log.Error(e, "Failure when trying to scan the FileSystem for changes");
                 // The loop keeps running, so later callbacks still start work.
-                continue;
             }
         }
     }

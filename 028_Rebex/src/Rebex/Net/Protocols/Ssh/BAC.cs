@@ -173,10 +173,9 @@ namespace Rebex.Net.Protocols.Ssh
 					{
 						// Keyboard-interactive is only started when a password is available,
 						// because the only prompt it can answer is a password prompt.
-						string password = _cachedCredentials.GetPassword();
-						if (password != null)
+						_cachedPassword = _cachedCredentials.GetPassword();
+						if (_cachedPassword != null)
 						{
-							_cachedPassword = password;
 							var authRequest = new HUG(this._userName, _serviceName, new string[0]);
 							_owner.ZC(authRequest);
 							_keyboardInteractiveSent = true;

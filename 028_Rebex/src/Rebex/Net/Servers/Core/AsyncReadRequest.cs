@@ -82,6 +82,8 @@ namespace Rebex.Net.Servers.Core
                     // No pending read: zero bytes are accepted and the caller keeps its data.
                     return 0;
                 }
+                // One delivery completes the read, so it returns after a single chunk even if it
+                // is short.
                 isRunning = false;
             }
             finally
@@ -98,10 +100,6 @@ namespace Rebex.Net.Servers.Core
             this.dataOffset += copyLength;
             this.count -= copyLength;
             totalRead += copyLength;
-
-            // One delivery completes the read, so it returns after a single chunk even if it is
-            // short.
-            isRunning = false;
 
 
             // wake up EndRead() thread

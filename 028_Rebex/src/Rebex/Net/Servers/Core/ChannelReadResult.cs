@@ -91,7 +91,6 @@ namespace Rebex.Net.Servers.Core
 			offsetPublic += l;
 			countPublic -= l;
 			countInternal += l;
-			processed = false;
 
 			readWaitHandle.Set();
 

@@ -79,6 +79,8 @@ namespace Rebex.Net.Servers.Core
 				{
 					return 0;
 				}
+				// Each read completes after one delivery, even if fewer bytes than requested
+				// arrived.
 				readPending = false;
 			}
 			// At most the space left in the caller's buffer is taken; the rest is reported back as
@@ -88,8 +90,6 @@ namespace Rebex.Net.Servers.Core
 			this.offset += num;
 			this.count -= num;
 			bytesRead += num;
-			// Each read completes after one delivery, even if fewer bytes than requested arrived.
-			readPending = false;
 			completedEvent.Set();
 			if (callback != null)
 			{

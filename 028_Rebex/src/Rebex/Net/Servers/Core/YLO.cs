@@ -74,7 +74,6 @@ namespace Rebex.Net.Servers.Core
 			this.offset += num;
 			this.count -= num;
 			this.bytesRead += num;
-			this.pending = false;
 			this.completedEvent.Set();
 			if (this.callback != null)
 			{
