@@ -178,17 +178,23 @@ namespace tvxml
 		[AsyncMethodBuilder(typeof(AsyncValueTaskMethodBuilder))]
 		private async ValueTask DisposeCoreAsync()
 		{
-			// Send shutdown is awaited outside the try, so its errors reach the caller while
-			// disposal errors are swallowed.
-			await ShutdownSendAsync().ConfigureAwait(false);
+			// Send shutdown errors reach the caller, while disposal errors are swallowed; the
+			// socket is disposed either way.
 			try
 			{
-				await state.dnsop(DisposeSocket).ConfigureAwait(false);
+				await ShutdownSendAsync().ConfigureAwait(false);
 			}
-			catch (Exception)
+			finally
 			{
-				// we really don't care too much about errors during the disposal operation
-				// NOP
+				try
+				{
+					await state.dnsop(DisposeSocket).ConfigureAwait(false);
+				}
+				catch (Exception)
+				{
+					// we really don't care too much about errors during the disposal operation
+					// NOP
+				}
 			}
 		}
 #pragma warning restore 1998
