@@ -28,7 +28,10 @@ namespace tvxml
 			Dictionary<int, Tuple<ptoxz, ctlfm<tvznf>>>? dict = this.pendingOpens;
 			if (dict != null)
 			{
-				dict = Interlocked.CompareExchange(ref this.pendingOpens, null!, dict);
+				lock (this.syncRoot)
+				{
+					dict = Interlocked.CompareExchange(ref this.pendingOpens, null!, dict);
+				}
 				if (ReferenceEquals(dict, null))
 				{
 					return;
@@ -58,6 +61,11 @@ namespace tvxml
 			Tuple<ptoxz, ctlfm<tvznf>> entry = new Tuple<ptoxz, ctlfm<tvznf>>(open, source);
 			lock (this.syncRoot)
 			{
+				if (ReferenceEquals(this.pendingOpens, null))
+				{
+					throw new svfwb(true, mewtz.bynwr, "The connection was closed by the server.");
+				}
+
 				this.pendingOpens.Add(channelId, entry);
 			}
 
