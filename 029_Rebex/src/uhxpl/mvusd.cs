@@ -92,7 +92,7 @@ namespace uhxpl
         /// <summary>
         /// Specifies the highest value of diffie hellman key length.
         /// </summary>
-        private int maxGroupSize = 1023;
+        private int maxGroupSize = 4096;
         
         /// <summary>
         /// Maximum allowed length of decoded packet.
@@ -1269,7 +1269,7 @@ namespace uhxpl
         /// <summary>
         /// Gets or sets the highest number of bits of diffie hellman key.
         /// </summary>
-        /// <remarks>Minimum value is 512, maximum value is 16384. Default maximum value is 1023.</remarks>
+        /// <remarks>Minimum value is 512, maximum value is 16384. Default maximum value is 4096.</remarks>
         /// <exception cref="ArgumentOutOfRangeException">Value is out of the supported range.</exception>
         public int vosup{
             get { return maxGroupSize; }
