@@ -888,7 +888,7 @@ namespace uvouw
                 else
                     headers["Transfer-Encoding"] = null;
                 if (vyupn)
-                    headers["Content-Length"] = "100-continue";
+                    headers["Content-Length"] = "0";
                 else if (!chunked && uploadLength.HasValue)
                     headers["Content-Length"] = uploadLength.ToString();
                 // Expect-continue is used only on a fresh connection, when allowed, and when the
