@@ -122,7 +122,7 @@ namespace vcglw
 				return;
 			}
 
-			if (status.StartsWith("3."))
+			if (status.StartsWith("401") || status.StartsWith("407"))
             {
 				wjyob methods = wjyob.vrhyt;
 				foreach (string text in headers.zqpkg(uxthb.kyyfw))
@@ -199,7 +199,7 @@ namespace vcglw
 				client.piciy(hsebv.wcawg, "Http:Response", "Content-Type: {0}", contentType);
 			}
 
-			if (client.onopl == "HEAD" || status.StartsWith("1.") || status.StartsWith("204.") || status.StartsWith("304."))
+			if (client.onopl == "HEAD" || status.StartsWith("1") || status.StartsWith("204") || status.StartsWith("304"))
             {
 				// A zero-length, unencoded body, so nothing past the headers is read as content.
 				bodyStream = new ianek(reader, false, "", 0L, isChunked, client, this);
