@@ -251,6 +251,7 @@ namespace vcglw
                         break;
                     }
 
+                case "twofish-cbc":
                 case "twofish256-cbc":
                     {
                         exdcm = 256;
@@ -262,7 +263,6 @@ namespace vcglw
                         break;
                     }
 
-                case "twofish-cbc":
                 case "twofish192-cbc":
                     {
                         exdcm = 192;
@@ -292,9 +292,8 @@ namespace vcglw
                         keyAlgorithm = SymmetricKeyAlgorithmId.AES;
                         dpxvl = 16;
                         blockSize = 16;
-                        this.avlry = 12;
-                        mode = CipherKind.Aead;
-                        return;
+                        this.avlry = blockSize;
+                        break;
                     }
 
                 case "aes256-ctr":
@@ -304,23 +303,20 @@ namespace vcglw
                         keyAlgorithm = SymmetricKeyAlgorithmId.AES;
                         dpxvl = 32;
                         blockSize = 16;
-                        this.avlry = 12;
-                        mode = CipherKind.Aead;
-                        return;
+                        this.avlry = blockSize;
+                        break;
                     }
 
                 case "aes256-gcm@openssh.com":
                     {
                         exdcm = 256;
-                        qncyt = SshEncryptionAlgorithm.Chacha20Poly1305;
-                        // This key algorithm value matches no AES or ArcFour check below, so the
-                        // AEAD branch falls through to the non-AES stream types.
-                        keyAlgorithm = (SymmetricKeyAlgorithmId)(-1);
-                        // A 64-byte key and zero-length IV are used here. The key is passed whole
-                        // to the non-AES AEAD stream.
-                        dpxvl = 64; 
-                        blockSize = 1;
-                        this.avlry = 0;
+                        qncyt = SshEncryptionAlgorithm.AES;
+                        // The AES key algorithm makes the AEAD branch below pick the AES stream types.
+                        keyAlgorithm = SymmetricKeyAlgorithmId.AES;
+                        // A 32-byte key and 12-byte IV are used here.
+                        dpxvl = 32; 
+                        blockSize = 16;
+                        this.avlry = 12;
                         mode = CipherKind.Aead;
                         return;
                     }
@@ -329,8 +325,8 @@ namespace vcglw
                     return;
             }
 
-            // The cases that break out of the switch are CBC and ArcFour ciphers. Cases that set
-            // their own mode return before this point.
+            // The cases that break out of the switch are CBC, CTR and ArcFour ciphers. The AEAD
+            // case sets its own mode and returns before this point.
             if (alg.EndsWith("-ctr"))
             {
                 mode = CipherKind.Ctr;
