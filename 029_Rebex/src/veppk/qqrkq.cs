@@ -921,7 +921,7 @@ namespace veppk
 		/// <summary>
 		/// Safe to call repeatedly because only the first call acts. With a session, the session's
 		/// zcbyc handles teardown and ownedResource is released without being disposed here.
-		/// Without a session, ownedResource is disposed.
+		/// Without a session, ownedResource and then the inner socket are disposed.
 		/// </summary>
 		public void Close()
 		{
@@ -940,6 +940,10 @@ namespace veppk
 			if (ownedResource != null)
 			{
 				((IDisposable)ownedResource).Dispose();
+			}
+			if (session == null)
+			{
+				(innerSocket as IDisposable)?.Dispose();
 			}
 		}
 
