@@ -51,6 +51,7 @@ namespace vfowy
         private LinkedBuffer _localStream;
         private Queue<SshChannelDataReceivedEventArgs> _receivedData;  // data received but not yet sent to handler
         private EventHandler<SshChannelDataReceivedEventArgs> _event;
+        private bool _dispatching;  // a pool dispatch is scheduled or running; guarded by _receivedData
 
         // protects the channel state and sending of messages
         private readonly object _writeLock = new object();
@@ -270,7 +271,7 @@ namespace vfowy
                         // that would read past the packet.
                         int maxLength = length - i - 4;
                         int dataLength = ByteUtil.ReadInt32(packet, offset + i);
-                        if (dataLength > maxLength)
+                        if (dataLength < 0 || dataLength > maxLength)
                         {
                             _session.LogFormat(SshLogMessageType.Error, global::et.fi(3292), new object[] { maxLength, dataLength });
                             throw new SshException(SshError.ProtocolError, global::et.fi(3237));
@@ -387,7 +388,10 @@ namespace vfowy
                 lock (_receivedData)
                 {
                     if (_receivedData.Count == 0)
+                    {
+                        _dispatching = false;
                         return;
+                    }
                     message = _receivedData.Dequeue();
                 }
 
@@ -403,9 +407,9 @@ namespace vfowy
         }
 
         /// <summary>
-        /// In synchronous mode the handler runs on the calling thread; otherwise only the first
-        /// queued item schedules a pool work item, and later items are picked up by the drain
-        /// already running.
+        /// In synchronous mode the handler runs on the calling thread; otherwise an item schedules
+        /// a pool work item only when no drain is scheduled or running, and later items are picked
+        /// up by that drain.
         /// </summary>
         private void RaiseDataReceived(SshChannelDataReceivedEventArgs e)
         {
@@ -422,10 +426,11 @@ namespace vfowy
             lock (_receivedData)
             {
                 _receivedData.Enqueue(e);
-                // A non-empty queue means a dispatch is already scheduled or running, so no second
+                // A dispatch that is already scheduled or running picks up this item, so no second
                 // work item is queued.
-                if (_receivedData.Count > 1)
+                if (_dispatching)
                     return;
+                _dispatching = true;
             }
 
             // Failing to queue the work item is reported as an exception rather than leaving
