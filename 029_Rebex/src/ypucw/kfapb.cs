@@ -242,7 +242,7 @@ namespace ypucw
                                 break;
                         }
                         break;
-                    case 22:
+                    case 19:
                         if (p0 == "ecdh-sha2-secp256k1")
                         {
                             p1 = HashingAlgorithmId.SHA256;
@@ -392,7 +392,7 @@ namespace ypucw
                             }
                             break;
                         case 12:
-                            switch (algorithm[9])
+                            switch (algorithm[7])
                             {
                                 case '2':
                                     if (algorithm == "ssh-sha2-rsa")
@@ -497,6 +497,13 @@ namespace ypucw
                     else if (length == 30)
                     {
                         if (algorithm == "ecdsa-sha2-nistp256-cert-v01@ssh.com")
+                        {
+                            return SshHostKeyAlgorithm.Certificate;
+                        }
+                    }
+                    else if (length == 40)
+                    {
+                        if (algorithm == "ecdsa-sha2-nistp256-cert-v01@openssh.com")
                         {
                             return SshHostKeyAlgorithm.Certificate;
                         }
