@@ -959,6 +959,10 @@ namespace znekq
 				// disposed here only when no negotiation took place.
 				_validator = null;
 			}
+			else
+			{
+				_socket?.Close();
+			}
 
 			if (_validator != null)
 				((IDisposable)_validator).Dispose();
