@@ -44,13 +44,14 @@ namespace Rebex.TerminalEmulation
 		}
 
 		/// <summary>
-		/// Scrolls by translating the canvas vertically rather than copying pixels; the returned
-		/// rectangle is the area the caller must repaint.
+		/// Does not copy pixels; the returned rectangle covers both the source and target areas,
+		/// which the caller must repaint.
 		/// </summary>
 		public override Rectangle[] Copy(int sourceLeft, int sourceTop, int sourceWidth, int sourceHeight, int targetLeft, int targetTop)
 		{
-			_canvas.Translate(0, targetTop - sourceTop);
-			return new Rectangle[] { new Rectangle(0, sourceHeight, sourceWidth, sourceTop - targetTop) };
+			int left = System.Math.Min(sourceLeft, targetLeft);
+			int top = System.Math.Min(sourceTop, targetTop);
+			return new Rectangle[] { new Rectangle(left, top, System.Math.Max(sourceLeft, targetLeft) + sourceWidth - left, System.Math.Max(sourceTop, targetTop) + sourceHeight - top) };
 		}
 
 
