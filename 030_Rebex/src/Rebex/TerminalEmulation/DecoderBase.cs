@@ -185,7 +185,7 @@ namespace Rebex.TerminalEmulation
 
 			// A leading non-digit, such as a private marker, is skipped by starting at index 1.
 			// Because endIndex is passed as a length, it shrinks by one too.
-			if (this.parameter[0] < '0' || this.parameter[0] > '9')
+			if (endIndex > 0 && (this.parameter[0] < '0' || this.parameter[0] > '9'))
 			{
 				startIndex = 1;
 				endIndex--;
@@ -242,11 +242,11 @@ namespace Rebex.TerminalEmulation
 				this.parameter.Length = 0;
 			}
 			// The bytes of a fixed-length argument are consumed without inspection. When the count
-			// reaches zero the state stays SkippingBytes, and the next character goes on to the
-			// switches below.
+			// reaches zero the sequence is complete and the state returns to Success.
 			if (this.state == DecoderState.SkippingBytes && this.expectedBytes > 0)
 			{
 				this.expectedBytes--;
+				if (this.expectedBytes == 0) this.state = DecoderState.Success;
 				return true;
 			}
 			// After SGR 11 or 12, everything outside a sequence is returned as text, control
@@ -262,8 +262,11 @@ namespace Rebex.TerminalEmulation
 			switch (value)
 			{
 				// NUL, CAN, SUB and ESC are handled before the state switch, so they act the same
-				// inside any sequence. CAN and SUB abort the current sequence.
+				// inside any sequence, except that NUL ends a read up to NUL. CAN and SUB abort the
+				// current sequence.
 				case NUL:
+					if (this.state == DecoderState.ReadingToChar && this.terminatorChar == NUL)
+						this.state = DecoderState.Success;
 					return true;
 				case CAN:
 				case SUB:
@@ -318,6 +321,8 @@ namespace Rebex.TerminalEmulation
 					return this.TryDecodeSecondEscape(value);
 				case DecoderState.Intermediate:
 					this.state = DecoderState.Success;
+					return true;
+				case DecoderState.ReadingToChar:
 					return true;
 				case DecoderState.ParameterBytes:
 					this.parameter.Append(value);
@@ -392,7 +397,7 @@ namespace Rebex.TerminalEmulation
 				{
 					case ETX:
 						this.terminatorChar = NUL;
-						// Reading ends at NUL, but PushAnsi handles NUL before it checks the
+						// Reading ends at NUL, which PushAnsi handles before it checks the
 						// state.
 						this.state = DecoderState.ReadingToChar;
 						return true;
