@@ -286,6 +286,14 @@ namespace Rebex.TerminalEmulation
                 return true;
             }
 
+            // Characters are swallowed until the expected terminator arrives, which may be a NUL.
+            if (_state == EscapeState.AwaitingChar)
+            {
+                if (c == _awaitingChar)
+                    _state = EscapeState.Data;
+                return true;
+            }
+
             // With control-code display on, only ESC can start a sequence from the Data state.
             if (_displayControlCodes && _state == EscapeState.Data && c != ESC_CHAR)
                 return false;
@@ -362,10 +370,9 @@ namespace Rebex.TerminalEmulation
                                 // 12 turns it on. When several appear, the last one wins.
                                 if (c == 'm')
                                 {
-                                    // The final 'm' stays attached to the last element, so a 10,
-                                    // 11 or 12 in the last position (for example "10m") does not
-                                    // match.
-                                    string[] seqList = _lastCsiSequence.ToString().Split(';');
+                                    // The final 'm' is left out, so a 10, 11 or 12 in the last
+                                    // position (for example "10m") also matches.
+                                    string[] seqList = _lastCsiSequence.ToString(0, _lastCsiSequence.Length - 1).Split(';');
                                     for (int i = 0; i < seqList.Length; i++)
                                     {
                                         if (seqList[i] == "10")
