@@ -672,9 +672,8 @@ namespace Rebex.TerminalEmulation
 				}
 				if (key >= ConsoleKey.F1 && key <= ConsoleKey.F9)
 				{
-					// F1 to F9 become ESC followed by a raw control character from 1 to 9, not the
-					// digit characters.
-					return global::A.WLB.B(2556) + (char)(1 + (key - ConsoleKey.F1));
+					// F1 to F9 become ESC followed by the digit characters 1 to 9.
+					return global::A.WLB.B(2556) + (char)('1' + (key - ConsoleKey.F1));
 				}
 			}
 			else
