@@ -431,7 +431,7 @@ namespace Rebex.TerminalEmulation
 
 				// Only the control constructor creates a buffer, so this detects whether a control
 				// is attached.
-				if (_buffer == null)
+				if (_buffer == null || _disposed)
 				{
 					return;
 				}
@@ -493,6 +493,9 @@ namespace Rebex.TerminalEmulation
 				{
 					System.Threading.Monitor.Enter(_sync, ref lockTaken);
 					_graphics.Dispose();
+
+					if (_control != null)
+						_control.SizeChanged -= OnControlSizeChanged;
 
 					if (_buffer != null)
 					{
