@@ -277,11 +277,16 @@ namespace Rebex.TerminalEmulation
 						return false;
 					}
 				}
-				else if (waiting < 32 && shellChannel.Poll(0) == PollResult.DataAvailable)
+				else if (waiting < 32 && shellChannel != null && shellChannel.Poll(0) == PollResult.DataAvailable)
 				{
 					receiveStringBuilder.Remove(0, receiveStringBuilderStart);
 					receiveStringBuilderStart = 0;
+					string pending = receiveStringBuilder.ToString();
 					int ignored = XE(receiveStringBuilder);
+					if (receiveStringBuilder.Length == 0)
+					{
+						receiveStringBuilder.Append(pending);
+					}
 
 				}
 
