@@ -185,8 +185,8 @@ namespace Rebex.TerminalEmulation
 
 				// update to new width (new chars = " ")
 				int widthDiff = Math.Abs( screenSize.Width - _oldWidth );
-				// Iterates old row count, so when rows shrank this can index past the new array.
-				for ( int i = 0; i < _oldCannvasData.Length; i++ )
+				// Iterates only rows present in both the old and the new array.
+				for ( int i = 0; i < Math.Min( _oldCannvasData.Length, _regionText.Length ); i++ )
 				{
 					if ( _oldWidth < screenSize.Width )
 						_regionText[ i ].Append( "".PadRight( widthDiff, ' ' ) );
@@ -397,8 +397,8 @@ namespace Rebex.TerminalEmulation
 							{
 								_isTextMatch = true;
 								// Later rows overwrite earlier ones, so the last matching row is
-								// reported. The column is relative to the region, not the screen.
-								writtenCharStartPosition = new Point( x, Data.Position.Y + i );
+								// reported. The region column is converted to a screen column.
+								writtenCharStartPosition = new Point( Data.Position.X + x, Data.Position.Y + i );
 							}
 						}
 
@@ -414,7 +414,7 @@ namespace Rebex.TerminalEmulation
 					if ( index >= 0 )
 					{
 						_isTextMatch = true;
-						writtenCharStartPosition = new Point( index, WrittenCharRow );
+						writtenCharStartPosition = new Point( Data.Position.X + index, WrittenCharRow );
 					}
 
 					break;
