@@ -1163,7 +1163,7 @@ namespace Rebex.TerminalEmulation
 						int value;
 						if (this.mode != ShellMode.Prompt)
 						{
-							value = this.ReadCharFromBuffer(Environment.TickCount - this.lastActivity > EchoWaitTime);
+							value = this.ReadCharFromBuffer(this.marker != null && Environment.TickCount - this.lastActivity <= EchoWaitTime);
 							if (value == -3)
 							{
 								Thread.Sleep(1);
