@@ -424,8 +424,8 @@ namespace Rebex.TerminalEmulation {
 				if (fKey == ConsoleKey.F10) {
 					return EscString + '0';
 				} else if (fKey >= ConsoleKey.F1 && fKey <= ConsoleKey.F9) {
-					// Gives ESC followed by a control byte 0x01..0x09, not the digit characters.
-					return EscString + (char)(1 + fKey - ConsoleKey.F1);
+					// Gives ESC followed by the digit characters '1'..'9'.
+					return EscString + (char)('1' + fKey - ConsoleKey.F1);
 				}
 			} else if (_options.FunctionKeysMode == FunctionKeysMode.VT100Plus || _options.UseVt52Mode) {
 				if (fKey <= ConsoleKey.F12) {
