@@ -1292,6 +1292,8 @@ namespace Rebex.TerminalEmulation
 		{
 			if (overlap.Width == 0 || overlap.Height == 0)
 			{
+				if (clearedAreas != null)
+					clearedAreas.Add(area);
 				ClearCells(area.X, area.Y, area.Width, area.Height);
 				return;
 			}
@@ -1842,7 +1844,7 @@ namespace Rebex.TerminalEmulation
 							{
 								// Moving off the right half of a wide character leaves both halves
 								// needing a repaint to erase the cursor drawn over them.
-								if (cursorDrawn && screenBuffer[cursorPosition.Y * width + cursorPosition.X].LeftHalfOfWideChar)
+								if (cursorDrawn && cursorPosition.X < width && screenBuffer[cursorPosition.Y * width + cursorPosition.X].LeftHalfOfWideChar)
 									dirtyEndX = Math.Max(dirtyEndX, cursorPosition.X + 1);
 
 								cursorPosition.X--;
