@@ -399,7 +399,7 @@ namespace Rebex.TerminalEmulation
 
                             return 1;
                         }
-                        else if (I.Id == expectedPacket - 1)
+                        else if (I.Id == (byte)(expectedPacket - 1))
                         {
                             // already received packet, only ACK it
                             this.SendAck();
