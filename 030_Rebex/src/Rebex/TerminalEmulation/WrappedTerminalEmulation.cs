@@ -368,12 +368,34 @@ namespace Rebex.TerminalEmulation
 
 		public void MoveCursorDown()
 		{
-			_emulation.MoveCursorDown();
+			bool lockTaken = false;
+			try
+			{
+				System.Threading.Monitor.Enter(_lock, ref lockTaken);
+				XFlushInternal();
+				_emulation.MoveCursorDown();
+			}
+			finally
+			{
+				if (lockTaken)
+					System.Threading.Monitor.Exit(_lock);
+			}
 		}
 
 		public void MoveCursorUp()
 		{
-			_emulation.MoveCursorUp();
+			bool lockTaken = false;
+			try
+			{
+				System.Threading.Monitor.Enter(_lock, ref lockTaken);
+				XFlushInternal();
+				_emulation.MoveCursorUp();
+			}
+			finally
+			{
+				if (lockTaken)
+					System.Threading.Monitor.Exit(_lock);
+			}
 		}
 
 		public void MoveCursorTo(int row, int col)
