@@ -138,6 +138,8 @@ namespace idwzl
 				index = 1;
 				count--; // also another fall back
 			}
+			if (count < 1)
+				return 1;
 			try {
 				// Input such as "5;2" fails to parse, so the move falls back to 1 instead of
 				// throwing.
@@ -196,6 +198,15 @@ namespace idwzl
 			if (state == State.SkipChars && skipCount > 0)
 			{
 				skipCount--;
+				if (skipCount == 0)
+					state = State.Text;
+				return true;
+			}
+
+			if (state == State.WaitForChar)
+			{
+				if (ch == terminator)
+					state = State.Text;
 				return true;
 			}
 
@@ -289,10 +300,8 @@ namespace idwzl
 					{
 						if (ch == 'm') // look for font selection
 						{
-							// Parameters are split on ';' in the full sequence, including the
-							// final 'm', so a last parameter such as "11m" is not compared as
-							// "11".
-							string[] parameters = sequence.ToString().Split(new char[] { ';' });
+							// Parameters are split on ';' in the sequence without the final 'm'.
+							string[] parameters = sequence.ToString(0, sequence.Length - 1).Split(new char[] { ';' });
 							for (int i = 0; i < parameters.Length; ++i)
 							{
 								if (parameters[i] == "10")
