@@ -363,7 +363,7 @@ internal class dnqxu : uyxsg
                 // A duplicate of the previous block means the ACK was lost, so it is re-ACKed
                 // without writing. If no data has been written yet, the start character is resent
                 // as well.
-                if (wvlmq.qxcxd == expectedPacketNumber - 1)
+                if (wvlmq.qxcxd == (byte)(expectedPacketNumber - 1))
                 {
                     ResetAndAcknowledge();
                     if (fileBytes == 0L)
