@@ -16,7 +16,7 @@ namespace idwzl
 			var res = wideTable;
 			// The table is built on first use and cached. If two threads race here, each builds
 			// its own table from the same fixed data, and the last one assigned wins.
-			if (wideTable == null)
+			if (res == null)
 			{
 				// 16384 bytes give 131072 bits, one for each code point below 0x20000, so the
 				// index computed in IsWide always falls inside the array.
