@@ -482,7 +482,7 @@ namespace ntxuo
 							if (index >= 0)
 							{
 								success = true;
-								location = new Point(index, cjdqy.gluha.Y + row);
+								location = new Point(cjdqy.gluha.X + index, cjdqy.gluha.Y + row);
 							}
 						}
 
@@ -503,7 +503,7 @@ namespace ntxuo
 					}
 
 					success = true;
-					location = new Point(position, shuzb);
+					location = new Point(cjdqy.gluha.X + position, shuzb);
 					break;
 				}
 
@@ -584,7 +584,7 @@ namespace ntxuo
 
 		private bool isAreaOnScreen()
 		{
-			return this.screenArea.Contains(this.area) || this.area.Equals(this.area);
+			return this.screenArea.Contains(this.area) || this.area.Equals(this.screenArea);
 		}
 
 		private bool isStartOnScreen()
