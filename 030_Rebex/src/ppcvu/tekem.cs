@@ -25,6 +25,7 @@ namespace ppcvu
 			this.backBufferGraphics.SmoothingMode = SmoothingMode.HighSpeed;
 			this.backBufferGraphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SystemDefault;
 			this.targetControl = control;
+			this.ownsGraphics = true;
 			this.targetControl.SizeChanged += new EventHandler(this.OnControlSizeChanged);
 			this.syncRoot = new object();
 		}
@@ -87,6 +88,10 @@ namespace ppcvu
 			{
 				lock (this.syncRoot)
 				{
+					if (this.targetControl != null)
+					{
+						this.targetControl.SizeChanged -= new EventHandler(this.OnControlSizeChanged);
+					}
 					this.screenGraphics.Dispose();
 					if (this.backBuffer != null)
 					{
