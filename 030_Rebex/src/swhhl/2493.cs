@@ -256,7 +256,7 @@ namespace swhhl
                             // A repeat of the previous block means our ACK was lost, so it is
                             // ACKed again. If no data has been written yet, this is a repeated
                             // header (block 0), and the start byte is sent again as well.
-                            if (qnuwf.elitg == expectedPacketNumber - 1)
+                            if (qnuwf.elitg == (byte)(expectedPacketNumber - 1))
                             {
                                 Acknowledge();
                                 if (fileBytes == 0)
