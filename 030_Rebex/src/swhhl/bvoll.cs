@@ -1712,7 +1712,7 @@ namespace swhhl
 				{
 					// Assumes the first rows entries are the main-screen lines parked when the
 					// alternate buffer was entered.
-					history.RemoveRange(0, rows);
+					history.RemoveRange(0, System.Math.Min(rows, history.Count));
 					if (history.Count < historyLimit - 1)
 					{
 						changed = true;
