@@ -280,14 +280,19 @@ namespace swhhl
 			{
 				int available = this.textBuffer.Length - this.readPosition;
 
-				// Empty buffer: resets and blocks in a receive; returns false only when that
-				// yields nothing.
+				// Empty buffer: resets and blocks in receives until a char is decoded; returns
+				// false only when the stream is closed.
 				if (available == 0)
 				{
 					this.readPosition = 0;
 					this.textBuffer.Length = 0;
-					if (this.sjwvu(this.textBuffer) == 0)
+					while (this.sjwvu(this.textBuffer) == 0)
 					{
+						if (this.channel != null)
+						{
+							// Only part of a character arrived so far; receive more.
+							continue;
+						}
 						// Stream closed.
 						value = (char)0;
 						remaining = 0;
@@ -530,8 +535,8 @@ namespace swhhl
 					// Encode into byte buffer.
 					this.sendBuffer.SetLength(0);
 					
-					// Four bytes hold one char's encoding; a lone UTF-16 char never needs more.
-					byte[] buf = new byte[4];
+					// Sized to hold the encoding of one char or one surrogate pair.
+					byte[] buf = new byte[options.Encoding.GetMaxByteCount(2)];
 					int i;
 					int len;
 					for (i = 0; i < data.Length; i++)
@@ -545,8 +550,10 @@ namespace swhhl
 						}
 						else
 						{
-							len = options.Encoding.GetBytes(data, i, 1, buf, 0);
+							int n = (char.IsHighSurrogate(data[i]) && i + 1 < data.Length && char.IsLowSurrogate(data[i + 1])) ? 2 : 1;
+							len = options.Encoding.GetBytes(data, i, n, buf, 0);
 							this.sendBuffer.Write(buf, 0, len);
+							i += n - 1;
 						}
 					}
 
