@@ -1526,7 +1526,7 @@ namespace xaaom
 				}
 				else
 				{
-					history.RemoveRange(0, rows);
+					history.RemoveRange(0, Math.Min(rows, history.Count));
 
 					if (history.Count < historySize - 1) changed = true;
 				}
