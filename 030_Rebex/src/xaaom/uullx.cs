@@ -602,8 +602,8 @@ namespace xaaom
 					}
 					if (key >= ConsoleKey.F1 && key <= ConsoleKey.F9)
 					{
-						// F1..F9 send ESC with a control char 0x01..0x09.
-						return "\u001b" + (char)(1 + (int)(key - ConsoleKey.F1));
+						// F1..F9 send ESC with a digit '1'..'9'.
+						return "\u001b" + (char)('1' + (int)(key - ConsoleKey.F1));
 					}
 				}
 				else
