@@ -148,15 +148,15 @@ namespace Rebex.Net
             Monitor.Enter(this.channel);
             try
             {
-                // A failed channel poll is reported as Error; a successful poll with nothing
-                // buffered is NoData rather than a closed channel.
+                // A poll that times out is reported as NoData; a readable channel with nothing
+                // buffered has been closed and is reported as Error.
                 if (!this.channel.Poll(microSeconds, SocketSelectMode.SelectRead))
                 {
-                    error = PollResult.Error;
+                    error = PollResult.NoData;
                 }
                 else
                 {
-                    error = (this.channel.Available <= 0 ? PollResult.NoData : PollResult.DataAvailable);
+                    error = (this.channel.Available <= 0 ? PollResult.Error : PollResult.DataAvailable);
                 }
             }
             finally
