@@ -171,13 +171,19 @@ namespace Rebex.Threading
 			object[] parameters = (object[])state;
 			CallbackDelegate<T> d = (CallbackDelegate<T>)parameters[0];
 			T args = (T)parameters[1];
-			// If the handler throws, the signal is never set and the thread waiting in Call stays
-			// blocked.
-			d.Invoke(args);
+			// The signal is set even if the handler throws, so the thread waiting in Call is
+			// released.
 			ManualResetEvent signal = (ManualResetEvent)parameters[2];
-			// Post passes null, so only Call waits for this signal.
-			if (signal != null)
-				signal.Set();
+			try
+			{
+				d.Invoke(args);
+			}
+			finally
+			{
+				// Post passes null, so only Call waits for this signal.
+				if (signal != null)
+					signal.Set();
+			}
 		}
 
 		private static void PostEventHandlerProxy<T>(object state) where T : EventArgs
@@ -186,10 +192,16 @@ namespace Rebex.Threading
 			EventHandler<T> d = (EventHandler<T>)parameters[0];
 			object sender = parameters[1];
 			T args = (T)parameters[2];
-			d.Invoke(sender, args);
 			ManualResetEvent signal = (ManualResetEvent)parameters[3];
-			if (signal != null)
-				signal.Set();
+			try
+			{
+				d.Invoke(sender, args);
+			}
+			finally
+			{
+				if (signal != null)
+					signal.Set();
+			}
 		}
 
 		#region IDisposable
