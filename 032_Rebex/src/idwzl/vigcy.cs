@@ -139,12 +139,14 @@ namespace idwzl
                 int n1;
                 int n2;
                 bool b;
+                bool receive;
                 lock (sync)
                 {
                     if (sending) { return; }
                     sending = true;
 
-                    if (channel.Available > 0 || channelClosed)
+                    receive = channel.Available > 0 || channelClosed;
+                    if (receive || sendStart < sendEnd)
                     {
                         // When the buffer is empty, both indexes go back to zero so each read can
                         // use the whole buffer.
@@ -164,7 +166,8 @@ namespace idwzl
 
                 // This read runs outside the lock so a blocking Receive does not hold up other
                 // threads.
-                n2 += channel.Receive(channelBuffer, n2, channelBuffer.Length - n2);
+                if (receive)
+                    n2 += channel.Receive(channelBuffer, n2, channelBuffer.Length - n2);
 
                 // If the channel is closed and nothing new arrived, the socket is shut for sending
                 // so the local peer sees end of stream.
