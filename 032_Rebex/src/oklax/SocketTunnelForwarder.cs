@@ -119,11 +119,12 @@ namespace oklax
     {
       if (this.sending)
         return;
-      if (this.channel.Available > 0 || this.channelEof)
+      if (this.channel.Available > 0 || this.channelEof || this.sendOffset < this.sendLength)
       {
         if (this.sendOffset == this.sendLength)
           this.sendOffset = this.sendLength = 0;
-        this.sendLength += this.channel.Receive(this.sendBuffer, this.sendLength, this.sendBuffer.Length - this.sendLength);
+        if (this.channel.Available > 0 || this.channelEof)
+          this.sendLength += this.channel.Receive(this.sendBuffer, this.sendLength, this.sendBuffer.Length - this.sendLength);
         if (this.socket.Connected)
         {
           if (this.sendLength > this.sendOffset)
