@@ -143,9 +143,9 @@ namespace xaaom
 						return;
 					}
 					sending = true;
-					// Leaves early when there is nothing to read. A closed channel still passes
-					// through so that the shutdown branch below runs.
-					if (channel.Available <= 0 && !channelClosed)
+					// Leaves early when there is nothing to read or send. A closed channel still
+					// passes through so that the shutdown branch below runs.
+					if (channel.Available <= 0 && !channelClosed && sendOffset == dataEnd)
 					{
 						sending = false;
 						return;
@@ -169,7 +169,10 @@ namespace xaaom
 				// Reads only into the free tail after dataEnd, so bytes already queued for the
 				// socket are never overwritten. A read returning 0 with end equal to start is
 				// treated as channel end.
-				end += channel.Receive(channelBuffer, end, channelBuffer.Length - end);
+				if (channel.Available > 0 || channelClosed)
+				{
+					end += channel.Receive(channelBuffer, end, channelBuffer.Length - end);
+				}
 				bool startSend;
 				if (!socket.Connected)
 				{
