@@ -221,6 +221,8 @@ namespace FtpBridge
                 // _socket is the socket the TLS layer was built on, so it is dropped along with it
                 // and not closed a second time.
                 this._tls.Close();
+                this._tls = null;
+                this._tlsDebugForwarder = null;
                 this._socket = null;
             }
             else if (this._socket != null)
