@@ -207,7 +207,7 @@ namespace FtpBridge
 						type = FtpItemType.File;
 						break;
 					case 's':
-						size = FtpListingParser.ParseInt(line.Substring(factStart + 1, i - factStart - 1));
+						size = FtpListingParser.ParseLong(line.Substring(factStart + 1, i - factStart - 1));
 						break;
 					case 'm':
 						try
@@ -760,7 +760,7 @@ namespace FtpBridge
 			if (blocks >= 0L)
 			{
 				// A plain number counts 512-byte blocks. In the "used/allocated" form, the part
-				// after the slash is taken as the size as it is, without block scaling.
+				// after the slash is also in 512-byte blocks.
 				size = blocks * 512L;
 			}
 			else
@@ -771,7 +771,7 @@ namespace FtpBridge
 					blocks = FtpListingParser.ParseLong(token.Substring(slashIndex + 1));
 					if (blocks > 0L)
 					{
-						size = blocks;
+						size = blocks * 512L;
 					}
 				}
 			}
@@ -932,8 +932,9 @@ namespace FtpBridge
 		}
 
 		/// <summary>
-		/// Expects the size first. Tokens are then skipped until a ten-character date with three
-		/// dash-separated parts appears. A "DIR" token anywhere before the date marks a directory.
+		/// Expects the size first. Tokens are then skipped until an eight- or ten-character date
+		/// with three dash-separated parts appears. A "DIR" token anywhere before the date marks a
+		/// directory.
 		/// </summary>
 		private static FtpItem ParseOs2Line(string line)
 		{
@@ -962,7 +963,7 @@ namespace FtpBridge
 				{
 					return null;
 				}
-				if (token.Length == 10)
+				if (token.Length == 8 || token.Length == 10)
 				{
 					dateParts = token.Split(new char[]
 					{
@@ -1068,7 +1069,7 @@ namespace FtpBridge
 				return null;
 			}
 			string reference = FtpListingParser.NextToken(line, ref position);
-			if (reference != null)
+			if (reference == null)
 			{
 				return null;
 			}
@@ -1370,7 +1371,7 @@ namespace FtpBridge
 			{
 				modified = null;
 			}
-			int size = FtpListingParser.ParseInt(sizeToken);
+			long size = FtpListingParser.ParseLong(sizeToken);
 			FtpItemType type;
 			if (objectType == "*DIR")
 			{
