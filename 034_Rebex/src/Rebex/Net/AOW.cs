@@ -45,10 +45,10 @@ namespace Rebex.Net
 			{
 				if (list.Contains(item.Path))
 				{
-					ftp.GB(LogLevel.Info, "Info", "Duplicate item encountered: '{0}'.", item.Path);
-					// Duplicates are always logged, then skipped or rejected depending on
-					// SkipDuplicateItems.
-					if (!ftp.Settings.SkipDuplicateItems)
+					ftp?.GB(LogLevel.Info, "Info", "Duplicate item encountered: '{0}'.", item.Path);
+					// Duplicates are logged when a client is present, then skipped or rejected
+					// depending on SkipDuplicateItems (rejected when there are no settings).
+					if (ftp == null || !ftp.Settings.SkipDuplicateItems)
 					{
 						throw new FtpException(XC.C("Duplicate item '{0}' encountered.", item.Name), FtpExceptionStatus.ServerProtocolViolation);
 					}
