@@ -242,9 +242,12 @@ namespace Rebex.Net
 			{
 				// remove the initial directory
 				string currDir = GetCurrentDirectory();
-				// This is an ordinal prefix test only, so "/home/user2" also loses the
-				// "/home/user" prefix. If nothing remains, the full path is kept.
-				if (path.StartsWith(currDir, StringComparison.Ordinal))
+				// This is an ordinal prefix test that must end at a separator, so "/home/user2"
+				// keeps the "/home/user" prefix. If nothing remains, the full path is kept.
+				if (path.StartsWith(currDir, StringComparison.Ordinal)
+					&& (path.Length == currDir.Length
+						|| currDir[currDir.Length - 1] == UnixPathSeparator || currDir[currDir.Length - 1] == WindowsPathSeparator
+						|| path[currDir.Length] == UnixPathSeparator || path[currDir.Length] == WindowsPathSeparator))
 				{
 					string tmp = path.Remove(0, currDir.Length).TrimStart(UnixPathSeparator, WindowsPathSeparator);
 					if (tmp.Length != 0)
@@ -586,11 +589,8 @@ namespace Rebex.Net
 			bool silentChanging = this.FTP.SilentBatchChanging;
 
 			// In silent mode, a change-start action does not raise the task-starting event.
-			if (silentChanging)
-			{
-				if (batchAction != BatchAction.ChangeStart)
-					FTP.TriggerTaskStarting(batchAction, DelegateObject);
-			}
+			if (!silentChanging || batchAction != BatchAction.ChangeStart)
+				FTP.TriggerTaskStarting(batchAction, DelegateObject);
 		}
 
 		protected override object Descriptor => DelegateObject;
