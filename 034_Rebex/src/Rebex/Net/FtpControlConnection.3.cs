@@ -33,6 +33,8 @@ namespace Rebex.Net
 		}
 		private byte[] receiveBuffer = new byte[4096];
 		private string pendingText = "";
+		private Decoder decoder;
+		private Encoding decoderEncoding;
 		public bool HasReceivedResponse
 		{
 			get
@@ -431,7 +433,7 @@ namespace Rebex.Net
 				{
 					return false;
 				}
-				this.pendingText += this.ftp.VX().GetString(this.receiveBuffer, 0, num2);
+				this.pendingText += this.DecodeReceived(num2);
 				// The whole buffer is decoded each time, so the count is reset.
 				this.bufferedCount = 0;
 				// Caps the pending text at MaxResponseLength characters.
@@ -440,6 +442,18 @@ namespace Rebex.Net
 					throw new FtpException("FTP response is too long.", FtpExceptionStatus.ServerProtocolViolation);
 				}
 			}
+		}
+		private string DecodeReceived(int count)
+		{
+			Encoding encoding = this.ftp.VX();
+			if (this.decoder == null || !encoding.Equals(this.decoderEncoding))
+			{
+				this.decoderEncoding = encoding;
+				this.decoder = encoding.GetDecoder();
+			}
+			char[] chars = new char[this.decoder.GetCharCount(this.receiveBuffer, 0, count)];
+			int charCount = this.decoder.GetChars(this.receiveBuffer, 0, count, chars, 0);
+			return new string(chars, 0, charCount);
 		}
 		public FtpResponse ReadResponse()
 		{
