@@ -19,6 +19,7 @@ namespace Rebex.Net
 		/// header.
 		/// </summary>
 		private int _outstanding;
+		private bool _eofBlock; // current block carries the end-of-file descriptor
 		private int _lastResponseCheck;
 
 		public FtpDownloadStream(bool locking, Ftp ftp, FtpStream data, string command, long serverOffset) : base(locking, ftp, data, command, serverOffset, null)
@@ -112,11 +113,16 @@ namespace Rebex.Net
 							// reuse by TryReuse.
 							if (desc == 0x40)
 							{
-								_done = true;
-								_lastUsed = Environment.TickCount;
-								return 0;
+								_eofBlock = true;
+								if (_outstanding == 0)
+								{
+									_done = true;
+									_lastUsed = Environment.TickCount;
+									return 0;
+								}
 							}
-							throw new FtpException(FtpStrings.UnsupportedBlockDescriptor, FtpExceptionStatus.ServerProtocolViolation);
+							else
+								throw new FtpException(FtpStrings.UnsupportedBlockDescriptor, FtpExceptionStatus.ServerProtocolViolation);
 						}
 					}
 					// A read never goes past the current block, so the next header is not read as
@@ -133,7 +139,14 @@ namespace Rebex.Net
 					_ftp.Log(LogLevel.Debug, "Info", "Received {0} bytes of data through data connection.", count);
 
 				if (_transferMode == FtpTransferMode.Block)
+				{
 					_outstanding -= count;
+					if (_eofBlock && (_outstanding == 0) && (count > 0))
+					{
+						_done = true;
+						_lastUsed = Environment.TickCount;
+					}
+				}
 
 				_total += count;
 
