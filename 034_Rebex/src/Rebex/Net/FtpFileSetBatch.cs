@@ -248,9 +248,11 @@ namespace Rebex.Net
 			else
 			{
 				string dir = getcurrentdir();
-				// This is an ordinal prefix test, not a segment test. With current directory
-				// "/home", "/homer" also matches and becomes "r".
-				if (path.StartsWith(dir, StringComparison.Ordinal))
+				// This is an ordinal prefix test that must end on a segment boundary. With current
+				// directory "/home", "/homer" does not match.
+				if (path.StartsWith(dir, StringComparison.Ordinal) && (path.Length == dir.Length
+					|| dir[dir.Length - 1] == separator_local || dir[dir.Length - 1] == separator_remote
+					|| path[dir.Length] == separator_local || path[dir.Length] == separator_remote))
 				{
 					string tmp = path.Remove(0, dir.Length).TrimStart(new char[] { separator_local, separator_remote });
 					if (tmp.Length > 0)
@@ -326,7 +328,7 @@ namespace Rebex.Net
 
 		private string preprocess_path(string currentpath, string targetpath)
 		{
-			if (!isabslistroot(targetpath))
+			if (isabslistroot(targetpath))
 				return targetpath;
 
 			string path = strip(currentpath);
