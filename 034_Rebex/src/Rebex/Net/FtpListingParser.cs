@@ -130,7 +130,7 @@ namespace Rebex.Net
 			bool result;
 			try
 			{
-				date = DateTime.ParseExact(value, "yyyy-MM-dd", (IFormatProvider)CultureInfo.InvariantCulture).ToLocalTime();
+				date = DateTime.ParseExact(value, "yyyy-MM-dd", (IFormatProvider)CultureInfo.InvariantCulture);
 				result = true;
 			}
 			catch (FormatException)
@@ -213,7 +213,7 @@ namespace Rebex.Net
 					type = FtpItemType.Directory;
 					break;
 				case 's':
-					size = ParseInt(line.Substring(start + 1, j - start - 1));
+					size = ParseLong(line.Substring(start + 1, j - start - 1));
 					break;
 				case 'm':
 					try
@@ -765,7 +765,7 @@ namespace Rebex.Net
 			if (blocks >= 0)
 			{
 				// A plain number counts 512-byte blocks. In the "used/allocated" form, the
-				// allocated count after the slash is used as-is.
+				// allocated count after the slash is also in 512-byte blocks.
 				size = blocks * 512;
 			}
 			else
@@ -776,7 +776,7 @@ namespace Rebex.Net
 					blocks = ParseLong(token.Substring(separator + 1));
 					if (blocks > 0)
 					{
-						size = blocks;
+						size = blocks * 512;
 					}
 				}
 			}
@@ -929,8 +929,8 @@ namespace Rebex.Net
 			FtpItemType type = FtpItemType.File;
 			token = NextToken(line, ref position);
 			string[] dateParts;
-			// Skips attribute columns until a 10-character a-b-c date, noting any "DIR" seen on
-			// the way.
+			// Skips attribute columns until an 8- or 10-character a-b-c date, noting any "DIR"
+			// seen on the way.
 			while (true)
 			{
 				if (token == "DIR")
@@ -942,7 +942,7 @@ namespace Rebex.Net
 				{
 					return null;
 				}
-				if (token.Length == 10)
+				if (token.Length == 8 || token.Length == 10)
 				{
 					dateParts = token.Split('-');
 					if (dateParts.Length == 3)
@@ -1036,10 +1036,8 @@ namespace Rebex.Net
 				return null;
 			}
 			string seventh = NextToken(line, ref position);
-			// Exactly six columns are accepted, so a seventh token rejects the line. With seventh
-			// always null at this point, the header test below never matches, and only dash rulers
-			// set isHeader.
-			if (seventh != null)
+			// All seven columns are needed, so a line without a seventh token is rejected.
+			if (seventh == null)
 			{
 				return null;
 			}
@@ -1323,13 +1321,13 @@ namespace Rebex.Net
 			{
 				modified = null;
 			}
-			int size = ParseInt(sizeText);
+			long size = ParseLong(sizeText);
 			FtpItemType type;
 			if (objectType == "*DIR")
 			{
 				type = FtpItemType.Directory;
 				name = name.TrimEnd('/');
-				size = 0;
+				size = 0L;
 			}
 			else
 			{
