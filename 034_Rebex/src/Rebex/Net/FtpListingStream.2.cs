@@ -26,6 +26,7 @@ namespace Rebex.Net
 			this.lines = lines;
 		}
 		private bool aborted;
+		private bool remainderProcessed;
 		public bool IsAborted
 		{
 			get
@@ -148,10 +149,11 @@ namespace Rebex.Net
 		/// </summary>
 		private void ProcessRemainder()
 		{
-			if (this.aborted)
+			if (this.aborted || this.remainderProcessed)
 			{
 				return;
 			}
+			this.remainderProcessed = true;
 			this.ProcessLine(base.GetBuffer(), 0, (int)base.Length);
 			base.Close();
 		}
