@@ -186,7 +186,7 @@ namespace Rebex.Net
 
 			// Get rest of listing if exists
 			Add(base.GetBuffer(), 0, (int)base.Length);
-			base.Close();
+			base.SetLength(0);
 		}
 	}
 }
