@@ -74,9 +74,10 @@ namespace Rebex.Net
 				if (list.Contains(file.Path))
 				{
 					// skip the duplicate item:
-					session.SV(LogLevel.Info, "Info", "Duplicate item encountered: '{0}'.", file.Path);
+					if (session != null)
+						session.SV(LogLevel.Info, "Info", "Duplicate item encountered: '{0}'.", file.Path);
 
-					if (!session.Settings.SkipDuplicateItems)
+					if (session == null || !session.Settings.SkipDuplicateItems)
 					{
 						throw new FtpException(MG.QQ("Duplicate item '{0}' encountered.", file.Name), FtpExceptionStatus.ServerProtocolViolation);
 					}
