@@ -403,7 +403,7 @@ namespace Rebex.Net
 
 			// The code is inserted into the pattern, so for code 230 it removes a leading "230 "
 			// or "230-" on each line, plus leading spaces and trailing whitespace.
-			string pattern = @"(?:^\x20*|(?:^{0}(?:-{1}| )|[ \t\r]*$))";
+			string pattern = @"(?:^{0}(?:-{1}| )|^\x20*|[ \t\r]*$)";
 			string expression = string.Format(CultureInfo.InvariantCulture, pattern, response.Code, "");
 			Regex regex = new Regex(expression, RegexOptions.Multiline);
 
