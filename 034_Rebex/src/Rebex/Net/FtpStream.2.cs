@@ -110,7 +110,11 @@ namespace Rebex.Net
 			// Closing the TLS layer also closes the underlying socket, so the raw socket is closed
 			// only when TLS is not in use.
 			if (_tls != null)
+			{
 				_tls.Close();
+				_tls = null;
+				_tlsCallback = null;
+			}
 			else if (_socket != null)
 				_socket.Close();
 			_socket = null;
