@@ -506,7 +506,7 @@ namespace Rebex.Net
             CultureInfo ci = CultureInfo.InvariantCulture;
             // With the code substituted, this strips leading spaces, "nnn-" or "nnn " prefixes,
             // and trailing whitespace from every line.
-            string regex = "(?:^\\x20*|(?:^{0}(?:-{1}| )|[ \t\r]*$))";
+            string regex = "(?:^{0}(?:-{1}| )|^\\x20*|[ \t\r]*$)";
             string filter = string.Format(ci, regex, response.Code, "");
 
             Regex re = new Regex(filter, RegexOptions.Multiline);
