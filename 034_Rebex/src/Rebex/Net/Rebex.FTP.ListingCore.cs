@@ -15,6 +15,8 @@ namespace Rebex.Net {
 
             if (this.owner != null) {
                 this.encoding = this.owner.GetEncoding();
+            } else {
+                this.encoding = Encoding.Default;
             }
 
             this.listingType = type;
@@ -98,7 +100,8 @@ namespace Rebex.Net {
             }
 
             string text = encoding.GetString(buffer, offset, count);
-            owner.WriteLog(LogLevel.Info, "Info", "Item: {0}", text);
+            if (owner != null)
+                owner.WriteLog(LogLevel.Info, "Info", "Item: {0}", text);
             OnLineAcquired(text);
         }
 
