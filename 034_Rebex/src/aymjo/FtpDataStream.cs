@@ -118,6 +118,7 @@ namespace aymjo
 			if (tlsSocket != null)
 			{
 				tlsSocket.Close();
+				tlsSocket = null;
 				socket = null;
 			}
 			else
