@@ -227,9 +227,9 @@ namespace aymjo
 				String current = this.GetCurrentDirectory();
 				// Ordinal prefix match: with current "/home/u", "/home/u/a/b" becomes "a/b". A
 				// path equal to the current folder is kept whole, since removing the prefix would
-				// leave it empty. The prefix test does not check for a separator boundary, so
-				// "/home/user2" also matches and becomes "ser2".
-				if (path.StartsWith(current, StringComparison.Ordinal)) {
+				// leave it empty. The prefix must end at a separator boundary, so "/home/user2"
+				// does not match.
+				if (path.StartsWith(current, StringComparison.Ordinal) && (path.Length == current.Length || path[current.Length] == this.usorm || path[current.Length] == this.jvdjb || current[current.Length - 1] == this.usorm || current[current.Length - 1] == this.jvdjb)) {
 					String relative = path.Remove(0, current.Length).TrimStart(new char[] {
 						this.usorm,
 						this.jvdjb
