@@ -147,6 +147,7 @@ namespace idwzl
 			if (this.tlsSocket != null)
 			{
 				this.tlsSocket.Close();
+				this.tlsSocket = null;
 				this.socket = null;
 			}
 			else if (this.socket != null)
