@@ -238,9 +238,9 @@ internal static class phemk
                         break;
 
                     case 's':
-                        // ParseInt gives -1 on bad input; CreateItem later clamps a negative size
+                        // ParseLong gives -1 on bad input; CreateItem later clamps a negative size
                         // to 0.
-                        size = ParseInt (line.Substring ((fieldStart + 1), ((index - fieldStart) - 1)));
+                        size = ParseLong (line.Substring ((fieldStart + 1), ((index - fieldStart) - 1)));
                         break;
 
                     case 'm':
@@ -837,7 +837,7 @@ internal static class phemk
 
         long number = ParseLong (token);
         // A plain number is a count of 512-byte blocks, so 3 gives 1536. In the "used/allocated"
-        // form the number after '/' is used as the size.
+        // form the number after '/' is used as the block count.
         if ((number >= 0))
             size = (number * 512);
         else {
@@ -845,7 +845,7 @@ internal static class phemk
             if ((separatorIndex > 0)) {
                 number = ParseLong (token.Substring ((separatorIndex + 1)));
                 if ((number > 0))
-                    size = number;
+                    size = (number * 512);
             }
         }
 
@@ -979,8 +979,8 @@ internal static class phemk
     }
 
     /// <summary>
-    /// Parses OS/2 lines "size [attrs] [DIR] MM-DD-YY time name". Tokens are skipped until a
-    /// ten-character, three-part date is found.
+    /// Parses OS/2 lines "size [attrs] [DIR] MM-DD-YY time name". Tokens are skipped until
+    /// an eight- or ten-character, three-part date is found.
     /// </summary>
     private static Rebex.Net.FtpItem ParseOs2 (string line)
     {
@@ -1007,7 +1007,7 @@ internal static class phemk
             if ((token == null))
                 return null;
 
-            if ((token.Length == 10)) {
+            if (((token.Length == 8) || (token.Length == 10))) {
                 dateParts = token.Split (new char[] { '-' });
                 if ((dateParts.Length == 3))
                     break;
@@ -1351,7 +1351,7 @@ internal static class phemk
             modified = null;
         }
 
-        int size = ParseInt (sizeText);
+        long size = ParseLong (sizeText);
         Rebex.Net.FtpItemType type;
         if ((objectType == "*DIR")) {
             type = Rebex.Net.FtpItemType.Directory;
