@@ -254,8 +254,8 @@ namespace jmfbx
 			
 			// Paths are shortened relative to the working directory: "./dir/" becomes "dir" and
 			// "./" becomes "."; with working directory "/home" the path "/home/x" becomes "x". The
-			// prefix test is ordinal and does not check for a separator boundary, so "/homes" also
-			// matches "/home".
+			// prefix test is ordinal and requires a separator boundary, so "/homes" does not
+			// match "/home".
 			if (path [0] == '.') // relative to current directory in known format?
 			{
 				if (path.Length > 1 && (path [1] == evlsj || path [1] == qmlhv))
@@ -270,7 +270,10 @@ namespace jmfbx
 			else // partial to current directory in absolute format?
 			{
 				string currWorkDir = GetCurrentDirectory();
-				if (path.StartsWith (currWorkDir, StringComparison.Ordinal))
+				if (path.StartsWith (currWorkDir, StringComparison.Ordinal) &&
+					(path.Length == currWorkDir.Length ||
+					 path [currWorkDir.Length] == evlsj || path [currWorkDir.Length] == qmlhv ||
+					 currWorkDir [currWorkDir.Length - 1] == evlsj || currWorkDir [currWorkDir.Length - 1] == qmlhv))
 				{
 					string dir = path.Remove (0, currWorkDir.Length).TrimStart (evlsj, qmlhv);
 					if (dir.Length != 0)
