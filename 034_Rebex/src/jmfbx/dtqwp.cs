@@ -392,7 +392,7 @@ namespace jmfbx{
                 return null;
             // Removes leading spaces and the "CODE-" or "CODE " prefixes, and strips trailing
             // whitespace and CR from each line of the raw reply.
-            var f=new Regex(gqicq.nchwf("(?:^\\x20*|(?:^{0}(?:-{1}| )|[ \t\r]*$))", response.Code, ""),RegexOptions.Multiline);
+            var f=new Regex(gqicq.nchwf("(?:^\\x20+|(?:^{0}(?:-{1}| )|[ \t\r]*$))", response.Code, ""),RegexOptions.Multiline);
             return f.Replace(response.Raw,"");
         }
     }
