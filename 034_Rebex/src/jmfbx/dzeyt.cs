@@ -75,8 +75,8 @@ namespace jmfbx{
                 }
             }
 
-            string s=encoding.GetString(buffer,offset,count);
-            owner.iixxs(LogLevel.Info,"Info","Item: {0}",new object[]{s});
+            string s=(encoding??Encoding.UTF8).GetString(buffer,offset,count);
+            owner?.iixxs(LogLevel.Info,"Info","Item: {0}",new object[]{s});
             wdyou(s);
         }
 
