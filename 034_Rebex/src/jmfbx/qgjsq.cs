@@ -118,6 +118,7 @@ namespace jmfbx
             if (tlsSocket != null)
             {
                 tlsSocket.Close();
+                tlsSocket = null;
                 dataSocket = null;
             }
             else if (dataSocket != null)
