@@ -13,6 +13,7 @@ namespace BdMYQc {
         private BfdBSZ.CnYsEHZ _encryption;
         private BfdBSZ.COJwkBZ _ntfs;
         private BfdBSZ.ARArEMZ _zip64;
+        private BfdBSZ.CnYsEHZ _sharedEncryption;
 
         public BfdBSZ.CnYsEHZ cItEiEZ { get { return this._encryption; } }
         public BfdBSZ.COJwkBZ bXDFSB { get { return this._ntfs; } }
@@ -100,11 +101,18 @@ namespace BdMYQc {
             // A parsed block that was never modified is copied byte for byte from the current
             // buffer. Only modified or newly created blocks are serialized again.
             if (this.cItEiEZ != null) {
+                // A block shared from another field set keeps its place and state in its owner.
+                int encryptionOffset = this.cItEiEZ.Offset;
+                bool encryptionChanged = this.cItEiEZ.Changed;
                 if (this.cItEiEZ.Changed) {
                     this.cItEiEZ.WriteChangedData(newData, ref offset);
                 }
                 else {
                     this.cItEiEZ.WriteData(newData, ref offset);
+                }
+                if (this.cItEiEZ == this._sharedEncryption) {
+                    this.cItEiEZ.Offset = encryptionOffset;
+                    this.cItEiEZ.Changed = encryptionChanged;
                 }
             }
             if (this.cINapC != null) {
@@ -145,6 +153,7 @@ namespace BdMYQc {
                 // The same encryption instance is shared, not copied. While it is unchanged, its
                 // raw bytes are copied from its original owner's buffer.
                 result._encryption = this.cItEiEZ;
+                result._sharedEncryption = this.cItEiEZ;
                 result._length += result.cItEiEZ.Length;
                 result._changed = true;
             }
@@ -156,6 +165,7 @@ namespace BdMYQc {
             // stays in step when the block is replaced.
             if (this._encryption != null) {
                 this._length -= (ushort)this._encryption.Length;
+                this._encryption = null;
             }
             if (source.cItEiEZ != null) {
                 BfdBSZ.CnYsEHZ encryption = source.cItEiEZ;
@@ -622,14 +632,14 @@ namespace BdMYQc {
             public override void WriteChangedData(byte[] data, ref int offset) {
                 Offset = offset;
 
-                for (int i = 0; i < this._unknownFields.Count; i++) {
-                    this._unknownFields[i].WriteData(data, ref offset);
-                }
-
                 cmPgerZ.BPHFSfZ(IdNtfs, data, ref offset);
                 cmPgerZ.BPHFSfZ((ushort)(this.Length - 4), data, ref offset);
                 // The 4 reserved bytes are written as zero.
                 cmPgerZ.cQcrkm(0, data, ref offset);
+
+                for (int i = 0; i < this._unknownFields.Count; i++) {
+                    this._unknownFields[i].WriteData(data, ref offset);
+                }
 
                 if (_timeLength > 0) {
                     cmPgerZ.BPHFSfZ(IdNtfsTimes, data, ref offset);
