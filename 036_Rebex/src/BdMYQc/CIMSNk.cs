@@ -86,6 +86,7 @@ namespace BdMYQc {
             CentralDir.EndOfCentralDir.AksZVXZ = 0;
             CentralDir.EndOfCentralDir.BdoZBZ = 0;
             _headers.Clear();
+            _itemsCache = null;
             _items.APypHG();
             _tree.APypHG();
             // Everything is cleared, so the directory must be rewritten from its first header.
