@@ -350,7 +350,7 @@ namespace BdMYQc
 				}
 				else
 				{
-					ArchiveStartPosition = _zip64EndLocator.Zip64EndOfCentralDirStartOffset - BdoZBZ - AksZVXZ;
+					ArchiveStartPosition = recordPosition - 20L - _zip64End.Length - BdoZBZ - AksZVXZ;
 				}
 				if (ArchiveStartPosition < 0L)
 				{
