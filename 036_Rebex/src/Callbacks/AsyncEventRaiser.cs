@@ -80,14 +80,19 @@ namespace Callbacks
 
 			T e = (T)args[1];
 
-			method(e);
-
 			// The third slot is null for the RaiseEvent overloads, which have nothing to signal.
 			ManualResetEvent manualEvent = (ManualResetEvent)args[2];
 
-			if (manualEvent != null)
+			try
 			{
-				manualEvent.Set();
+				method(e);
+			}
+			finally
+			{
+				if (manualEvent != null)
+				{
+					manualEvent.Set();
+				}
 			}
 		}
 
@@ -113,13 +118,18 @@ namespace Callbacks
 
 			T e = (T)args[2];
 
-			method(sender, e);
-
 			ManualResetEvent manualEvent = (ManualResetEvent)args[3];
 
-			if (manualEvent != null)
+			try
 			{
-				manualEvent.Set();
+				method(sender, e);
+			}
+			finally
+			{
+				if (manualEvent != null)
+				{
+					manualEvent.Set();
+				}
 			}
 		}
 
