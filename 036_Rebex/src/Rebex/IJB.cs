@@ -520,8 +520,8 @@ namespace Rebex
 		/// <summary>
 		/// Called with currentIndex on a directory that was skipped or failed. It walks back over
 		/// the entries that were added before it, which include its contents, and counts those
-		/// files as processed. It stops at the first directory outside it, and the final increment
-		/// leaves currentIndex so that the outer loop's decrement lands on that directory next.
+		/// files as processed. It stops at the first entry outside it, and the final increment
+		/// leaves currentIndex so that the outer loop's decrement lands on that entry next.
 		/// </summary>
 		private void SkipDirectoryItems()
 		{
@@ -531,16 +531,15 @@ namespace Rebex
 			while (currentIndex >= 0)
 			{
 				GJB item = B[currentIndex];
-				// Any file met in the walk-back is counted without a path check, so only directory
-				// entries can stop the walk.
+				// Any entry outside the directory stops the walk; files inside it are counted.
+				if (!IsWithin(item.O, directoryPath))
+				{
+					break;
+				}
 				if (item.M.IsFile)
 				{
 					C.FilesProcessed++;
 					C.BytesProcessed += item.M.Length;
-				}
-				else if (!IsWithin(item.O, directoryPath))
-				{
-					break;
 				}
 				currentIndex--;
 			}
@@ -549,9 +548,17 @@ namespace Rebex
 
 		private bool IsWithin(string path, string parentPath)
 		{
-			// Prefix test with ordinal, case-insensitive comparison. "a/bc" counts as within "a/b"
-			// because no separator check is made.
-			return path.StartsWith(parentPath, StringComparison.OrdinalIgnoreCase);
+			// Prefix test with ordinal, case-insensitive comparison. The prefix must end at a
+			// separator, so "a/bc" does not count as within "a/b".
+			if (!path.StartsWith(parentPath, StringComparison.OrdinalIgnoreCase))
+			{
+				return false;
+			}
+			if (path.Length == parentPath.Length || parentPath.Length == 0)
+			{
+				return true;
+			}
+			return Array.IndexOf(D, parentPath[parentPath.Length - 1]) >= 0 || Array.IndexOf(D, path[parentPath.Length]) >= 0;
 		}
 
 		protected GJB PD()
