@@ -440,7 +440,8 @@ namespace Rebex.IO.Compression
 
 				// On a writable archive the comment is rewritten in place at once. Otherwise it is
 				// marked dirty so that a later save writes it.
-				if (this.parent.Owner.Writable)
+				if (this.parent.Owner.Writable
+					&& !this.parent.Owner.IsReadOnly)
 				{
 					this.WriteComment(true);
 				}
