@@ -78,15 +78,15 @@ namespace Rebex.IO.Compression {
 			if (end > endOfCentralDirectoryOffset) {
 				throw new Rebex.IO.Compression.ZipException("Invalid or corrupted ZIP archive.", new Rebex.IO.Compression.ZipException("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive));
 			}
-			// An end equal to the end-of-directory offset, or 12 bytes short of it, means there is
-			// no extensible data.
-			if (end == endOfCentralDirectoryOffset || end + 12 == endOfCentralDirectoryOffset) {
+			// An end equal to the end-of-directory offset, or 12 bytes short of it with a size of
+			// 44, means there is no extensible data.
+			if (end == endOfCentralDirectoryOffset || (end + 12 == endOfCentralDirectoryOffset && this.recordSize == Rebex.IO.Compression.CYR.R - 12)) {
 				this.extensibleData = new byte[0];
 				this.A = Rebex.IO.Compression.CYR.R;
 			}
 			else {
-				// Otherwise any gap longer than 12 bytes is taken in full as extensible data.
-				if (end + 12 < endOfCentralDirectoryOffset) {
+				// Otherwise any gap of 12 bytes or more is taken in full as extensible data.
+				if (end + 12 <= endOfCentralDirectoryOffset) {
 					end += 12;
 				}
 
