@@ -46,7 +46,7 @@ namespace Rebex.IO.Compression {
 			}
 
 			// compare by type, directories first
-			return Comparer<int>.Default.Compare(_CalculateZIndex(x.ItemType), _CalculateZIndex(y.ItemType));
+			return Comparer<int>.Default.Compare(_CalculateZIndex(y.ItemType), _CalculateZIndex(x.ItemType));
 		}
 
 
