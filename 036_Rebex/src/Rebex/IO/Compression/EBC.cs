@@ -202,8 +202,9 @@ namespace Rebex.IO.Compression
 			}
 			if (this.T != null)
 			{
-				// The same AES field object is shared with the source block rather than copied.
-				extra.T = this.T;
+				// The AES field is rebuilt with the new block as its parent rather than shared with the
+				// source.
+				extra.T = new BBC(extra, this.T.IC, this.T.HC, this.T.JC);
 				extra._length += extra.T.C; extra._modified = true;
 			}
 			// the caller of this function shall then take care of moving central directory extra content verbatim (unknowns)
@@ -229,6 +230,7 @@ namespace Rebex.IO.Compression
 				this.T = new BBC(this, field.IC, field.HC, field.JC);
 				this._length += this.T.C;
 			}
+			else this.T = null;
 			this._modified = true;
 		}
 
@@ -1040,13 +1042,13 @@ namespace Rebex.IO.Compression
 			private DBC(EBC owner, ushort length) : base(owner, 0, length, true) { }
 
 			/// <summary>
-			/// 14 = 4-byte CRC + 2 permission bytes + 4-byte size/device + 2-byte uid + 2-byte gid.
-			/// The symlink length is counted in characters here, while PB writes encoded bytes.
+			/// 18 = 4-byte header + 4-byte CRC + 2 permission bytes + 4-byte size/device + 2-byte uid
+			/// + 2-byte gid, plus the symlink's encoded byte count, as PB writes it.
 			/// </summary>
 			public DBC(EBC owner, int permissions, int uid, int gid, int sizeDev, string symlink)
-				: this(owner, (ushort)(14 + symlink.Length))
+				: this(owner, (ushort)(18 + owner._header.HC.GetByteCount(symlink)))
 			{
-				if (symlink.Length + 14 > ushort.MaxValue)
+				if (owner._header.HC.GetByteCount(symlink) + 18 > ushort.MaxValue)
 				{
 					throw new ZipException("Cannot perform operation. Symlink path is too long.", ArchiveProblemType.OperationFailure);
 				}
