@@ -161,6 +161,18 @@ namespace Rebex.IO.Compression
 				}
 			}
 
+			if (InfoZip != null)
+			{
+				if (InfoZip.Changed)
+				{
+					InfoZip.ToBuffer(buffer, ref offset);
+				}
+				else
+				{
+					InfoZip.CopyToBuffer(buffer, ref offset);
+				}
+			}
+
 			// The NTFS record is always rebuilt rather than copied, because its inner records are
 			// written from its own list.
 			if (Ntfs != null)
@@ -205,9 +217,9 @@ namespace Rebex.IO.Compression
 
 			if (WinZipAes != null)
 			{
-				// The AES entry object is shared with the source, not copied, so its TagOffset and
-				// Changed flag are changed by both fields.
-				ef.m_aes = WinZipAes;
+				// The copy gets its own AES entry built from the source's values, so neither
+				// field changes the other's TagOffset or Changed flag.
+				ef.m_aes = new WinZipAesEntry(ef, WinZipAes.Algorithm, WinZipAes.Version, WinZipAes.CompressionMethod);
 				ef.m_length += ef.WinZipAes.Length;
 				ef.m_changed = true;
 			}
@@ -220,6 +232,7 @@ namespace Rebex.IO.Compression
 			if (m_aes != null)
 			{
 				m_length -= m_aes.Length;
+				m_aes = null;
 			}
 
 			if (source.WinZipAes != null)
@@ -792,6 +805,11 @@ namespace Rebex.IO.Compression
 			{
 				TagOffset = offset;
 
+				RLB.WriteUInt16(UT_NTFS, buffer, ref offset);
+				RLB.WriteUInt16((ushort)(Length - 4), buffer, ref offset);
+
+				RLB.WriteUInt32(0, buffer, ref offset);
+
 				// Unknown inner records come first and the time block last, so a rebuilt record
 				// may differ in order from the one read.
 				int ie = 0;
@@ -800,11 +818,6 @@ namespace Rebex.IO.Compression
 					m_entries[ie].CopyToBuffer(buffer, ref offset);
 					ie++;
 				}
-
-				RLB.WriteUInt16(UT_NTFS, buffer, ref offset);
-				RLB.WriteUInt16((ushort)(Length - 4), buffer, ref offset);
-
-				RLB.WriteUInt32(0, buffer, ref offset);
 
 				if (m_reserved > 0)
 				{
@@ -979,13 +992,13 @@ namespace Rebex.IO.Compression
 			}
 
 			/// <summary>
-			/// Length assumes one byte per symlink character; an encoding that yields more bytes
-			/// would overrun the space counted here.
+			/// Length is the 4-byte header, the 14 fixed bytes and the symlink's encoded byte count,
+			/// as ToBuffer writes them.
 			/// </summary>
 			public InfoZipEntry(ExtraField ef, int permissions, int uid, int gid, int sizedev, string symlink)
-				: this(ef, (ushort)(14 + symlink.Length))
+				: this(ef, (ushort)(18 + ef.m_header.Encoding.GetByteCount(symlink)))
 			{
-				if ((symlink.Length + 14) > ushort.MaxValue)
+				if ((ef.m_header.Encoding.GetByteCount(symlink) + 18) > ushort.MaxValue)
 				{
 					throw new ZipException(Resources.OperationFailed, ArchiveProblemType.OperationFailure);
 				}
