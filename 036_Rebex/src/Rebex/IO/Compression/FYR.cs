@@ -275,7 +275,7 @@ namespace Rebex.IO.Compression {
 									default: throw new Rebex.IO.Compression.ZipException("Invalid ArchiveUnsupportedFeatureExtractMode.", Rebex.IO.Compression.ArchiveProblemType.InternalError);
 								}
 
-								this.ZH(zipEx, Rebex.IO.TransferProblemType.ItemTypeMismatch, arg.D, null, unsupportedReaction, Rebex.BatchProblemReactions.SkipAll, ref reaction);
+								this.ZH(zipEx, Rebex.IO.TransferProblemType.UnsupportedFeatureEncountered, arg.D, null, unsupportedReaction, Rebex.BatchProblemReactions.SkipAll, ref reaction);
 								continue;
 							}
 						}
@@ -416,7 +416,7 @@ namespace Rebex.IO.Compression {
 					}
 					this.archive.YH(item, false);
 				}
-				return this.archive.GH(localPath, remotePath, new Rebex.IO.Compression.ZipProgressChangedEventArgs(Rebex.IO.Compression.ArchiveOperation.Add, Rebex.IO.Compression.ArchiveOperationStep.FileDataBlockProcessed, remotePath, localPath, sourceItem.Length, sourceItem.LastWriteTime, 0, this.I.FilesTotal, this.I.FilesProcessed, this.I.FilesTransferred, this.I.BytesTotal, this.I.BytesProcessed));
+				return this.archive.GH(localPath, remotePath, new Rebex.IO.Compression.ZipProgressChangedEventArgs(Rebex.IO.Compression.ArchiveOperation.Add, Rebex.IO.Compression.ArchiveOperationStep.FileDataBlockProcessed, remotePath, localPath, sourceItem.Length, sourceItem.LastWriteTime ?? System.DateTime.MinValue, 0, this.I.FilesTotal, this.I.FilesProcessed, this.I.FilesTransferred, this.I.BytesTotal, this.I.BytesProcessed));
 			}
 			catch (System.UnauthorizedAccessException e) {
 				// Access and I/O errors are rewrapped with the item's path in front of the
