@@ -1001,6 +1001,7 @@ namespace Rebex.IO.Compression
                 {
                     bool result = extraFields.U.KB.HasValue;
                     extraFields.U.KB = null;
+                    extraLength = extraFields.W;
                     return result;
                 }
                 return false;
