@@ -337,7 +337,7 @@ namespace Rebex.IO.Compression
 		{
 			if (extra.T != null)
 				if (extra.T.QB)
-					extra.T.SB = lastAccessTime;
+					extra.T.TB = lastAccessTime;
 			changed = true;
 		}
 
