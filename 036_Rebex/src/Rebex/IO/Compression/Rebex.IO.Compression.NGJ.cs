@@ -201,7 +201,7 @@ namespace Rebex.IO.Compression {
 			}
 
 			if (Aes != null) {
-				copy.Aes = Aes;
+				copy.Aes = new AesField (copy, Aes.Algorithm, Aes.Version, Aes.Method);
 				copy.length += copy.Aes.Size;
 				copy.modified = true;
 			}
@@ -218,6 +218,7 @@ namespace Rebex.IO.Compression {
 		public void CopyAesFrom (ZipExtraFields source) {
 			if (Aes != null) {
 				length -= Aes.Size;
+				Aes = null;
 			}
 			if (source.Aes != null) {
 				AesField aes = source.Aes;
@@ -1109,8 +1110,8 @@ namespace Rebex.IO.Compression {
 			}
 
 			public UnixField (ZipExtraFields owner, int permissions, int uid, int gid, int sizeDev, string symlink)
-				: this (owner, (ushort)(14 + symlink.Length)) {
-				if (symlink.Length + 14 > ushort.MaxValue) {
+				: this (owner, (ushort)(18 + owner.header.FE.GetByteCount (symlink))) {
+				if (owner.header.FE.GetByteCount (symlink) + 18 > ushort.MaxValue) {
 					throw new ZipException (
 						"Cannot perform operation. Symlink path is too long.",
 						ArchiveProblemType.OperationFailure);
