@@ -592,8 +592,8 @@ namespace Rebex.IO.Compression
             }
             set
             {
+                if (this.ZY == value) return;
                 if (this.extraFields.N == null) this.extraFields.IE();
-                if (this.extraFields.N.YB == value) return;
                 this.extraFields.N.YB = value;
 
                 if (this.CY == false) return;
@@ -612,8 +612,8 @@ namespace Rebex.IO.Compression
             }
             set
             {
+                if (this.PH == value) return;
                 if (this.extraFields.N == null) this.extraFields.IE();
-                if (this.extraFields.N.HB == value) return;
                 this.extraFields.N.HB = value;
 
                 if (this.CY == false) return;
