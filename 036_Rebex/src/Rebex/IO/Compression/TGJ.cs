@@ -243,7 +243,7 @@ namespace Rebex.IO.Compression
 										throw new ZipException("Invalid ArchiveUnsupportedFeatureExtractMode.", ArchiveProblemType.InternalError);
 								}
 								Rebex.IO.BatchProblemReactions treactions;
-								Rebex.IO.YV problempd = this.WD(ex, Rebex.IO.TransferProblemType.ReadFailed, ffi.U, null, breactions, Rebex.IO.BatchProblemReactions.Skip, out treactions);
+								Rebex.IO.YV problempd = this.WD(ex, Rebex.IO.TransferProblemType.UnsupportedFeature, ffi.U, null, breactions, Rebex.IO.BatchProblemReactions.Skip, out treactions);
 							}
 							else if (items[i].IsDirectory || items[i].IsLink || ffi.O.VV(items[i].Path, this.C, Rebex.IO.FileSetMatchMode.Wildcards))
 							{
@@ -367,7 +367,7 @@ namespace Rebex.IO.Compression
 					destinationPath,
 					sourcePath,
 					source.Length,
-					source.LastWriteTime,
+					(source.LastWriteTime != null) ? source.LastWriteTime.Value : DateTime.MinValue,
 					0L,
 					this.L.FilesTotal,
 					this.L.FilesProcessed,
@@ -501,7 +501,7 @@ namespace Rebex.IO.Compression
 			{
 				// The engine step converts straight to ArchiveOperationStep, so the two
 				// enumerations must stay value-compatible.
-				ArchiveOperationStep step = tpcstep;
+				ArchiveOperationStep step = (ArchiveOperationStep)tpcstep;
 				long fileBlockLength = 0L;
 				switch (step)
 				{
