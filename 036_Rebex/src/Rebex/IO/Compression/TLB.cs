@@ -52,9 +52,10 @@ namespace Rebex.IO.Compression {
 
 		public bool Contains(T0 item) {
 			for (int i = 0; i < this.A.Count; ++i) {
-				// Matching uses StringComparer.OrdinalIgnoreCase, not T0 equality. For strings,
-				// "A.TXT" matches "a.txt". IndexOf follows the same rule.
-				if (StringComparer.OrdinalIgnoreCase.Compare(this.A[i], item) == 0) return true;
+				// Matching uses StringComparer.OrdinalIgnoreCase.Equals. For strings, "A.TXT"
+				// matches "a.txt"; other items match by their own Equals. IndexOf follows the
+				// same rule.
+				if (StringComparer.OrdinalIgnoreCase.Equals(this.A[i], item)) return true;
 			}
 			return false;
 		}
@@ -65,7 +66,7 @@ namespace Rebex.IO.Compression {
 
 		public int IndexOf(T0 item) {
 			for (int i = 0; i < this.A.Count; ++i) {
-				if (StringComparer.OrdinalIgnoreCase.Compare(this.A[i], item) == 0) return i;
+				if (StringComparer.OrdinalIgnoreCase.Equals(this.A[i], item)) return i;
 			}
 			return -1;
 		}
