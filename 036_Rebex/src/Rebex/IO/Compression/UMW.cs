@@ -206,7 +206,7 @@ namespace Rebex.IO.Compression
 			}
 			if (this.HH != null)
 			{
-				copy.HH = this.HH;
+				copy.HH = new LMW(copy, this.HH.OC, this.HH.KC, this.HH.JC);
 				copy.size += copy.HH.U;
 				copy.modified = true;
 			}
@@ -225,6 +225,7 @@ namespace Rebex.IO.Compression
 			// stays equal to the sum of field sizes.
 			if (this.HH != null)
 				this.size -= this.HH.U;
+			this.HH = null;
 			if (fromentry.HH != null)
 			{
 				var srcHH = fromentry.HH;
@@ -1224,9 +1225,9 @@ namespace Rebex.IO.Compression
 			/// Creates new field using the specified values.
 			/// </summary>
 			public WMW(UMW owner, int Permissions, int Uid, int Gid, int SizeDev, string Symlink) :
-				this(owner, (ushort)(4 + 14 + Symlink.Length))
+				this(owner, (ushort)(4 + 14 + owner.header.KC.GetByteCount(Symlink)))
 			{
-				if (Symlink.Length + (4 + 14) > ushort.MaxValue)
+				if (owner.header.KC.GetByteCount(Symlink) + (4 + 14) > ushort.MaxValue)
 					throw new ZipException(
 						"Cannot perform operation. Symlink path is too long.",
 						ArchiveProblemType.OperationFailure);
