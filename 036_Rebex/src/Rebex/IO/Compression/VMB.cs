@@ -368,7 +368,7 @@ namespace Rebex.IO.Compression
 					}
 					this.archive.YD(zipItem, false);
 				}
-				result = this.archive.HE(localPath, archivePath, new ZipProgressChangedEventArgs(ArchiveOperation.Add, ArchiveOperationStep.FileDataBlockProcessed, archivePath, localPath, source.Length, source.LastWriteTime, 0L, this.C.FilesTotal, this.C.FilesProcessed, this.C.FilesTransferred, this.C.BytesTotal, this.C.BytesProcessed));
+				result = this.archive.HE(localPath, archivePath, new ZipProgressChangedEventArgs(ArchiveOperation.Add, ArchiveOperationStep.FileDataBlockProcessed, archivePath, localPath, source.Length, source.LastWriteTime ?? DateTime.MinValue, 0L, this.C.FilesTotal, this.C.FilesProcessed, this.C.FilesTransferred, this.C.BytesTotal, this.C.BytesProcessed));
 			}
 			catch (UnauthorizedAccessException ex)
 			{
