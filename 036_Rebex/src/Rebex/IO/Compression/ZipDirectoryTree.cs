@@ -90,6 +90,7 @@ namespace Rebex.IO.Compression
             public DirectoryNode(DirectoryNode parent, ZipItem zipItem)
                 : base(parent, zipItem)
             {
+                _children = new List<Node>();
             }
 
             public int Count { [MethodImpl(MethodImplOptions.NoInlining)] get { return _children.Count; } }
