@@ -1194,10 +1194,10 @@ namespace Rebex.IO.Compression
 				ZipExtraField owner,
 				int permissions, int uid, int gid,
 				int sizeDev, string symlink)
-				: this(owner, (ushort)(14 + symlink.Length))
+				: this(owner, (ushort)(18 + owner._fileHeader.Encoding.GetByteCount(symlink)))
 			{
 				//check length
-				if (symlink.Length + 14 > ushort.MaxValue)
+				if (owner._fileHeader.Encoding.GetByteCount(symlink) + 18 > ushort.MaxValue)
 				{
 					throw new ZipException("Cannot perform operation. Symlink path is too long.", ArchiveProblemType.OperationFailure);
 				}
@@ -1309,8 +1309,7 @@ namespace Rebex.IO.Compression
 				if (Symlink.Length > 0)
 				{
 					// The link target is encoded with the header's encoding. Length was set from
-					// the character count, so if the encoded byte count differs, the written bytes
-					// no longer match Length.
+					// the same encoded byte count, so the written bytes match Length.
 					var symlink = _owner._fileHeader.Encoding.GetBytes(Symlink);
 					Array.Copy(symlink, 0, data, offset, symlink.Length);
 					offset += symlink.Length;
@@ -1563,9 +1562,9 @@ namespace Rebex.IO.Compression
 			}
 			if (Encryption != null)
 			{
-				// The same encryption field object is shared with the new header, so its owner
-				// reference still points to this object.
-				result.Encryption = Encryption;
+				// A separate encryption field owned by the new header is created with the same
+				// values.
+				result.Encryption = new FieldEncryption(result, Encryption.Algorithm, Encryption.Version, Encryption.Method);
 				result._length += result.Encryption.Length;
 				result._changed = true;
 			}
@@ -1595,6 +1594,7 @@ namespace Rebex.IO.Compression
 				// matches the fields actually present.
 				this._length -= this.Encryption.Length;
 			}
+			this.Encryption = null;
 
 			// set new encryption extra field
 			if (fromField.Encryption != null)
