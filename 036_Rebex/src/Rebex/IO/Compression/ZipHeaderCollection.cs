@@ -162,7 +162,7 @@ namespace Rebex.IO.Compression
 			}
 
 			// current state of saved ZIP file
-			this.isSaved = this.isModified;
+			this.isSaved = !this.isModified;
 		}
 
 
