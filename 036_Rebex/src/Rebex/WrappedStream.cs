@@ -112,6 +112,7 @@ namespace Rebex
 					// Example: start offset 100, length 50, Seek(-10, End) moves the outer stream
 					// to 140.
 					offset += this.m_startOffset + this.m_length;
+					origin = SeekOrigin.Begin;
 					break;
 			}
 
