@@ -193,7 +193,7 @@ namespace ZipArchiving
             }
             if (this.AesData != null)
             {
-                copy.aesField = this.AesData;
+                copy.aesField = new AesExtraField(copy, this.AesData.Algorithm, this.AesData.Version, this.AesData.Method);
                 copy.length = (ushort)(copy.length + copy.AesData.Length);
                 copy.isDirty = true;
             }
@@ -202,8 +202,8 @@ namespace ZipArchiving
 
         /// <summary>
         /// Replaces this set's AES data with a fresh copy built from the source, adjusting the
-        /// length for both the old and new field. If the source has none, only the old field's
-        /// length is removed.
+        /// length for both the old and new field. If the source has none, the old field and its
+        /// length are removed.
         /// </summary>
         public void CopyAesFrom(ExtraFieldSet source)
         {
@@ -211,6 +211,7 @@ namespace ZipArchiving
             {
                 this.length = (ushort)(this.length - this.aesField.Length);
             }
+            this.aesField = null;
             if (source.AesData != null)
             {
                 AesExtraField aes = source.AesData;
@@ -799,10 +800,6 @@ namespace ZipArchiving
             public override void WriteChangedData(byte[] data, ref int offset)
             {
                 this.Offset = offset;
-                for (int i = 0; i < this.otherAttributes.Count; i++)
-                {
-                    this.otherAttributes[i].WriteData(data, ref offset);
-                }
                 bc.vg(10, data, ref offset);
                 bc.vg((ushort)(this.Length - 4), data, ref offset);
                 // The 4 reserved bytes are always written as zero.
@@ -823,6 +820,10 @@ namespace ZipArchiving
                     {
                         WriteFileTime(this.creation, data, ref offset);
                     }
+                }
+                for (int i = 0; i < this.otherAttributes.Count; i++)
+                {
+                    this.otherAttributes[i].WriteData(data, ref offset);
                 }
                 this.Changed = false;
             }
