@@ -182,7 +182,7 @@ namespace ZipArchiving {
         }
         public void SetAccessTime(DateTime? time) {
             if (extraFields.TimestampData != null && extraFields.TimestampData.IsLastAccessIncluded)
-                extraFields.TimestampData.LastModification = time; // it can be reset to null (this is intended)
+                extraFields.TimestampData.LastAccess = time; // it can be reset to null (this is intended)
             hasChanges = true;
         }
         public void SetCreationTime(DateTime? time) {
