@@ -567,7 +567,7 @@ namespace ZipArchiving
 							}
 						}
 						System.Exception exception = null;
-						this.HandleException(must_be_processed, TransferProblemType.CannotCreateDirectory, traversalInfo.ItemInfo, null, problemAction, Options.Skip, out exception);
+						this.HandleException(must_be_processed, TransferProblemType.UnsupportedTarget, traversalInfo.ItemInfo, null, problemAction, Options.Skip, out exception);
 					}
 				}
 			}
