@@ -1422,6 +1422,7 @@ namespace ZipArchiving
 				{
 					bool wasOverflowed = extraFields.Zip64Data.LocalHeaderOffset.HasValue;
 					extraFields.Zip64Data.LocalHeaderOffset = null;
+					this.extraFieldLength = ExtraFields.ExtraLength;
 					return wasOverflowed;
 				}
 				return false;
