@@ -22,17 +22,17 @@ namespace ZipInternals
         /// <summary>
         /// Flag indicating that file is marked as system file.
         /// </summary>
-        System = 0x3,
+        System = 0x4,
 
         /// <summary>
         /// Flag indicating that file is marked as archive file.
         /// </summary>
-        Archive = 0x7,
+        Archive = 0x8,
 
         /// <summary>
         /// Flag indicating that file is non-compressible.
         /// </summary>
-        NonCompressible = 0xF,
+        NonCompressible = 0x10,
 
         /// <summary>
         /// Translation flag - divides the flags into DOS and UNIX parts.
