@@ -74,14 +74,23 @@ namespace ZipInternals
 
         protected override void TransformData(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
         {
-            // The MAC is fed the input bytes before the cipher runs. Output may share the input
-            // buffer, so swapping these two calls would hash already transformed bytes.
-            mac.Process(input, inputOffset, count);
+            // When reading, the MAC is fed the input bytes before the cipher runs. Output may share the input
+            // buffer, so swapping these two calls would hash already transformed bytes. When writing,
+            // the MAC is fed the encrypted output instead.
+            bool reading = ((System.IO.Stream)(this)).CanRead;
+            if (reading)
+            {
+                mac.Process(input, inputOffset, count);
+            }
             // A transform that returns fewer bytes than it was given would leave the stream out of
             // step with the data, so it is treated as a failure.
             if (cipher.TransformBlock(input, inputOffset, count, output, outputOffset) != count)
             {
                 throw new System.Security.Cryptography.CryptographicException("Decryption failed.");
+            }
+            if (!reading)
+            {
+                mac.Process(output, outputOffset, count);
             }
         }
 
