@@ -335,14 +335,14 @@ namespace anqtx
 			}
 		}
 		/// <summary>
-		/// Matches with StringComparer.OrdinalIgnoreCase on objects, so it suits string items;
-		/// non-string items must be comparable as such.
+		/// Matches with StringComparer.OrdinalIgnoreCase.Equals on objects: string items match
+		/// ignoring case, other items by their own Equals.
 		/// </summary>
 		public bool Contains(T0 item)
 		{
 			for (int i = 0; i < items.Count; i++)
 			{
-				if (StringComparer.OrdinalIgnoreCase.Compare((object)items[i], (object)item) == 0)
+				if (StringComparer.OrdinalIgnoreCase.Equals((object)items[i], (object)item))
 				{
 					return true;
 				}
@@ -361,7 +361,7 @@ namespace anqtx
 		{
 			for (int i = 0; i < items.Count; i++)
 			{
-				if (StringComparer.OrdinalIgnoreCase.Compare((object)items[i], (object)item) == 0)
+				if (StringComparer.OrdinalIgnoreCase.Equals((object)items[i], (object)item))
 				{
 					return i;
 				}
@@ -814,6 +814,7 @@ namespace anqtx
 				case SeekOrigin.End:
 				{
 					offset = startPosition + length + offset;
+					origin = SeekOrigin.Begin;
 					break;
 				}
 			}
