@@ -32,7 +32,7 @@ namespace bovsh {
 		/// <summary>
 		///     Allow to request user credentials.
 		/// </summary>
-		cxcgz = wudmu | fzmej | ufbqv | pqbcx,
+		cxcgz = fzmej | ufbqv | pqbcx,
 	}
 
 }
