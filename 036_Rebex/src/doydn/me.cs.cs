@@ -63,11 +63,11 @@ namespace doydn
         {
             get
             {
-                return foxoi;
+                return (nzkje)foxoi;
             }
             set
             {
-                foxoi = value;
+                foxoi = (qcrxf)value;
             }
         }
 
