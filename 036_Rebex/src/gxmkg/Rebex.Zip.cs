@@ -221,7 +221,7 @@ namespace gxmkg
 			}
 
 			if (balnp != null) {
-				copy.balnp = balnp;
+				copy.balnp = new kdblu(copy, balnp.fgrry, balnp.uavos, balnp.fjjio);
 				copy.totalLength += copy.balnp.azflg;
 				copy.isDirty = true;
 			}
@@ -243,6 +243,7 @@ namespace gxmkg
 		{
 			if (balnp != null) {
 				totalLength -= balnp.azflg;
+				balnp = null;
 			}
 
 			if (other.balnp != null) {
@@ -847,6 +848,18 @@ namespace gxmkg
 				return (fileTime != 0) ? (DateTime?)DateTime.FromFileTime(fileTime) : null;
 			}
 
+			public override void augka(byte[] buffer, ref int offset)
+			{
+				// The sub-tags are copied with the field, so their positions move by the same amount.
+				int shift = offset - zurfo;
+				if (otherTags != null) {
+					for (int i = 0 ; i < otherTags.Count ; i++) {
+						otherTags[i].zurfo += shift;
+					}
+				}
+				base.augka(buffer, ref offset);
+			}
+
 			public override void lbfhh(byte[] buffer, ref int offset)
 			{
 				zurfo = offset;
@@ -1146,9 +1159,9 @@ namespace gxmkg
 			}
 
 			public rnwrw(nspki owner, int fileMode, int user, int group, int sizeOrDeviceValue, string path)
-				: this(owner, (ushort)(11 + 3 + path.Length))
+				: this(owner, (ushort)(18 + owner.item.NameEncoding.GetByteCount(path)))
 			{
-				if (path.Length + 14 > ushort.MaxValue) {
+				if (owner.item.NameEncoding.GetByteCount(path) + 18 > ushort.MaxValue) {
 					throw new ohgxq("Cannot perform operation. Symlink path is too long.", sycyk.OperationFailure);
 				}
 
