@@ -490,7 +490,7 @@ namespace gxmkg {
     public ubayd(jjadq archive) {
       this.archive = archive;
       nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.ucgbf.Options.rkais ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
-      duplicates = new System.Collections.Generic.Dictionary<string, int>();
+      duplicates = new System.Collections.Generic.Dictionary<string, int>(nodes.Comparer);
       root = new dsnrj(null, archive.vqwqb);
     }
     public void playn() {
@@ -808,7 +808,7 @@ namespace gxmkg {
       /// </summary>
       public sytem quoew(string path, sytem excluded) {
         for (var i = 0; i < children.Count; i++) {
-          if (children[i].Item.fawnw.nkdze == path) {
+          if (string.Equals(children[i].Item.fawnw.nkdze, path, item.fawnw.uikte.taujw.Options.rkais ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase)) {
             if (children[i] != excluded) {
               return children[i];
             }
