@@ -109,13 +109,12 @@ namespace gxmkg
 				// Begin and End are translated into base-stream offsets; Current is passed through
 				// unchanged because it is already relative.
 				case System.IO.SeekOrigin.Begin: offset = this.segmentStart + offset; break;
-				case System.IO.SeekOrigin.End: offset = this.segmentStart + this.segmentLength + offset; break;
+				case System.IO.SeekOrigin.End: offset = this.segmentStart + this.segmentLength + offset; origin = System.IO.SeekOrigin.Begin; break;
 			}
 			var pos = base.Seek(offset, origin);
-			// The returned value is the base-stream position, while the stored position is
-			// relative to the segment start.
+			// The base-stream position is stored and returned relative to the segment start.
 			this.segmentPosition = pos - this.segmentStart;
-			return pos;
+			return this.segmentPosition;
 		}
 		/// <summary>
 		/// Sets the length of the current stream.
