@@ -582,6 +582,7 @@ namespace idwzl
 							}
 						}
 						catch (UnauthorizedAccessException) { }
+						catch (IOException) { }
 
 						try
 						{
@@ -591,6 +592,7 @@ namespace idwzl
 							}
 						}
 						catch (UnauthorizedAccessException) { }
+						catch (IOException) { }
 
 						using (FileStream tempStream = File.Open(tempPath, FileMode.Create))
 						{
