@@ -54,7 +54,7 @@ namespace idwzl
                 // Stops once fewer than 46 bytes are left before the central directory end,
                 // because 46 is the fixed part of a central directory file header. A trailing
                 // fragment shorter than that is never parsed as an item.
-                while (StorageStream.Position + 46 < Eocd.CentralDirectoryEnd)
+                while (StorageStream.Position + 46 <= Eocd.CentralDirectoryEnd)
                 {
                     uint nextHeader = StorageStream.iundb();
                     // A signature other than the central directory file header ends the scan
