@@ -18,7 +18,7 @@ namespace idwzl
             // Path lookups are case-sensitive only when the archive option asks for it; otherwise
             // paths that differ only in case collide and count as duplicates.
             this.md = new Dictionary<string, Node>(archive.tkqbc.Options.miuho ? StringComparer.Ordinal : StringComparer.OrdinalIgnoreCase);
-            this.md_dupl = new Dictionary<string, int>();
+            this.md_dupl = new Dictionary<string, int>(this.md.Comparer);
 
             this.root = new DirectoryNode(null, archive.fpbls);
         }
@@ -535,7 +535,7 @@ namespace idwzl
             {
                 for (int i = 0; i < this.children.Count; i++)
                 {
-                    if ((this.children[i].Item.tgnbt.nxxku == path) &&
+                    if (string.Equals(this.children[i].Item.tgnbt.nxxku, path, item.tgnbt.uwzuc.axwap.Options.miuho ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase) &&
                         (!ReferenceEquals(this.children[i], exclude)))
                     {
                         return this.children[i];
