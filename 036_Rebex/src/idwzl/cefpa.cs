@@ -86,14 +86,15 @@ namespace idwzl
 					break;
 				case SeekOrigin.End:
 					offset = startPosition + length + offset;
+					origin = SeekOrigin.Begin;
 					break;
 			}
 
 			long result = base.Seek(offset, origin);
-			// The base stream's absolute result is returned as is, while the local position is
-			// rebased onto the window.
+			// The base stream's absolute result is rebased onto the window, and that local
+			// position is returned.
 			position = result - startPosition;
-			return result;
+			return position;
 		}
 
 		/// <summary>
