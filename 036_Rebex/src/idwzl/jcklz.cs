@@ -100,10 +100,10 @@ namespace idwzl
 			get { return this.isModified; }
 			private set
 			{
-				// Every change to the modified flag, even setting it to false in gtglp, clears
-				// isSaved.
+				// Setting the modified flag clears isSaved; clearing it, as gtglp does when saving,
+				// sets isSaved.
 				this.isModified = value;
-				this.isSaved = false;
+				this.isSaved = !value;
 			}
 		}
 
@@ -235,9 +235,9 @@ namespace idwzl
 				}
 			}
 
-			// When loading itself set cbqpe, isSaved is left true here. Any later change to cbqpe
-			// clears isSaved through the setter.
-			this.isSaved = this.isModified; // indicates whether the archive has been saved
+			// When loading itself set cbqpe, isSaved is left false here. Later the setter keeps
+			// isSaved the opposite of cbqpe.
+			this.isSaved = !this.isModified; // indicates whether the archive has been saved
 		}
 
 		/// <summary>
