@@ -187,8 +187,8 @@ namespace idwzl
 			}
 			if (uncxf != null)
 			{
-				// The same AES field object is shared with the new block, not copied.
-				result.uncxf = uncxf;
+				// The new block gets its own copy of the AES field.
+				result.uncxf = new zkkky(result, uncxf.kgrdx, uncxf.pgccr, uncxf.wceqv);
 				result.length += result.uncxf.oangm;
 				result.isDirty = true;
 			}
@@ -210,6 +210,7 @@ namespace idwzl
 			if (uncxf != null)
 			{
 				length -= uncxf.oangm;
+				uncxf = null;
 			}
 			if (source.uncxf != null)
 			{
@@ -815,6 +816,19 @@ namespace idwzl
 				}
 			}
 
+			public override void dtowl(byte[] buffer, ref int position)
+			{
+				int shift = position - rpvhf;
+				if (otherTags != null)
+				{
+					for (int i = 0; i < otherTags.Count; i++)
+					{
+						otherTags[i].rpvhf += shift;
+					}
+				}
+				base.dtowl(buffer, ref position);
+			}
+
 			private static DateTime? ReadFileTime(byte[] buffer, ref int position)
 			{
 				Int64 fileTime = gtipg.bshgl(buffer, ref position);
@@ -1136,11 +1150,11 @@ namespace idwzl
 			}
 
 			/// <summary>
-			/// Size is the 14-byte fixed part plus the link length in characters.
+			/// Size is the 4-byte header, the 14-byte fixed part and the encoded link length in bytes.
 			/// </summary>
-			public lxtza(qoilc owner, int fileMode, int user, int group, int sizeOrDevice, string linkPath) : this(owner, (UInt16)(14 + linkPath.Length))
+			public lxtza(qoilc owner, int fileMode, int user, int group, int sizeOrDevice, string linkPath) : this(owner, (UInt16)(18 + owner.header.jctuj.GetByteCount(linkPath)))
 			{
-				if ((linkPath.Length + 14) > UInt16.MaxValue)
+				if ((owner.header.jctuj.GetByteCount(linkPath) + 18) > UInt16.MaxValue)
 				{
 					throw new ZipException("Cannot perform operation. Symlink path is too long.", ArchiveProblemType.OperationFailure);
 				}
