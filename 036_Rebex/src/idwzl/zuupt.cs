@@ -612,8 +612,8 @@ namespace idwzl
             else
             {
                 // With ZIP64, the directory ends where the ZIP64 record begins, which is the
-                // locator's offset.
-                ArchiveStart = zip64Locator.RecordOffset - (CentralDirectorySize + CentralDirectoryOffset);
+                // record's length before the locator's actual position.
+                ArchiveStart = (calculatedPosition - zip64Record.TotalLength) - (CentralDirectorySize + CentralDirectoryOffset);
             }
 
             if (ArchiveStart < 0)
