@@ -71,13 +71,14 @@ namespace kdbmv
                     offset = startOffset + limit + offset;
                 else
                     offset = startOffset + offset;
+                origin = SeekOrigin.Begin;
             }
 
             long newPosition = base.Seek(offset, origin);
             // The base result is absolute, while the window position is stored as relative. The
-            // return value itself stays absolute.
+            // return value is relative as well.
             currentPosition = newPosition - startOffset;
-            return newPosition;
+            return currentPosition;
         }
 
         public override void SetLength(long value)
