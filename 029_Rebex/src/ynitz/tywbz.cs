@@ -20,8 +20,8 @@ namespace ynitz
 		/// <returns>Generated key.</returns>
 		public static tywbz xffuq()
 		{
-			// The default generates RSA at 1024 bits.
-			return qseth(SshHostKeyAlgorithm.RSA, 1024);
+			// The default generates RSA at 2048 bits.
+			return qseth(SshHostKeyAlgorithm.RSA, 2048);
 		}
 
 		/// <summary>
