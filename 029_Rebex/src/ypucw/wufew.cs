@@ -12,11 +12,11 @@ namespace ypucw
 	public class wufew: kqhji , hbfvw
 	{
 		/// <summary>
-		/// Default generation uses RSA with a 1024-bit key.
+		/// Default generation uses RSA with a 2048-bit key.
 		/// </summary>
 		public static wufew xhkhv()
 		{
-			return sjfyg(SshHostKeyAlgorithm.RSA, 1024);
+			return sjfyg(SshHostKeyAlgorithm.RSA, 2048);
 		}
 
 		public static wufew mfteq(SshHostKeyAlgorithm algorithm)
