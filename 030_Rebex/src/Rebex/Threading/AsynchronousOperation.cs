@@ -104,8 +104,8 @@ namespace Rebex.Threading
 
             _operation.Post(PostProxy<T>, new object[] { d, args, _signal });
 
-            // Blocks the caller until the proxy sets the signal; if the callback throws on the
-            // context thread, Set is never reached.
+            // Blocks the caller until the proxy sets the signal; the proxy sets it even if the
+            // callback throws on the context thread.
             _signal.WaitOne();
         }
 
