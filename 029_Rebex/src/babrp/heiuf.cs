@@ -18,15 +18,15 @@ namespace babrp
     {
         /// <summary>
         /// Generates a new asymmetric private key, using the RSA
-        /// algorithm and a 1024-bit key.
+        /// algorithm and a 2048-bit key.
         /// </summary>
         /// <returns>
         /// Newly generated asymmetric private key.
         /// </returns>
         public static heiuf bqkws()
         {
-            // Shortcut that always generates a 1024-bit key with the RSA host key algorithm.
-            return heiuf.irpqw(SshHostKeyAlgorithm.RSA, 1024);
+            // Shortcut that always generates a 2048-bit key with the RSA host key algorithm.
+            return heiuf.irpqw(SshHostKeyAlgorithm.RSA, 2048);
         }
 
         /// <summary>

@@ -111,11 +111,11 @@ public class mewch : ogbvo, midny
     }
 
     /// <summary>
-    /// The parameterless generator always produces a 1024-bit RSA key.
+    /// The parameterless generator always produces a 2048-bit RSA key.
     /// </summary>
     public static mewch ncyuc()
     {
-        return kmljc(SshHostKeyAlgorithm.RSA, 1024);
+        return kmljc(SshHostKeyAlgorithm.RSA, 2048);
     }
 
     public static mewch klyty(SshHostKeyAlgorithm algorithm)

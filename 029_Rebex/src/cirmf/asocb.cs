@@ -23,11 +23,11 @@ namespace cirmf
 	public class asocb : jralr, erwgg
 	{
 		/// <summary>
-		/// Creates a new 1024-bit RSA key.
+		/// Creates a new 2048-bit RSA key.
 		/// </summary>
 		public static asocb hgobp()
 		{
-			return asocb.igdfd(Rebex.Net.SshHostKeyAlgorithm.RSA, 1024);
+			return asocb.igdfd(Rebex.Net.SshHostKeyAlgorithm.RSA, 2048);
 		}
 
 		/// <summary>

@@ -17,14 +17,14 @@ namespace mqnbr
     public class rfbss : kgzrq, sflhx
     {
         /// <summary>
-        /// Generates a new 1024-bit RSA SSH private key.
+        /// Generates a new 2048-bit RSA SSH private key.
         /// </summary>
-        /// <returns>A new 1024-bit RSA SSH private key.</returns>
+        /// <returns>A new 2048-bit RSA SSH private key.</returns>
         /// <exception cref="CryptographicException" />
         public static rfbss gqfab()
         {
-            // Fixed RSA at 1024 bits; use gnptn with an explicit length for a different size.
-            return mqnbr.rfbss.gnptn(SshHostKeyAlgorithm.RSA, 1024);
+            // Fixed RSA at 2048 bits; use gnptn with an explicit length for a different size.
+            return mqnbr.rfbss.gnptn(SshHostKeyAlgorithm.RSA, 2048);
         }
 
         /// <summary>

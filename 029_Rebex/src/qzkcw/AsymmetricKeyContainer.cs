@@ -11,13 +11,13 @@ namespace qzkcw
         //
 
         /// <summary>
-        /// Generates a new, random 1024b RSA key.
+        /// Generates a new, random 2048b RSA key.
         /// </summary>
         /// <returns>An <see cref="AsymmetricKeyContainer"/> containing the generated key.</returns>
         public static AsymmetricKeyContainer Generate()
         {
-            // Parameterless generation always yields RSA with a 1024-bit modulus.
-            return Generate(SshHostKeyAlgorithm.RSA, 1024);
+            // Parameterless generation always yields RSA with a 2048-bit modulus.
+            return Generate(SshHostKeyAlgorithm.RSA, 2048);
         }
 
         /// <summary>

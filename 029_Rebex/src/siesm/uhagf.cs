@@ -22,12 +22,12 @@ namespace siesm
 		#region " Generation "
 
 		/// <summary>
-		/// Generates a new RSA key pair with a key length of 1024 bits.
+		/// Generates a new RSA key pair with a key length of 2048 bits.
 		/// </summary>
 		/// <returns>New instance with the generated key in it.</returns>
 		public static uhagf pjfdy()
 		{
-			return xoskm(SshHostKeyAlgorithm.RSA, 1024);
+			return xoskm(SshHostKeyAlgorithm.RSA, 2048);
 		}
 
 		/// <summary>

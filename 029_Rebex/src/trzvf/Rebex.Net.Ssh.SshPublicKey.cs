@@ -10,8 +10,8 @@ namespace trzvf
 	{
 		public static exyqr qlsai()
 		{
-			// Parameterless creation always yields a 1024-bit RSA key.
-			return fuxjx(Rebex.Net.SshHostKeyAlgorithm.RSA, 1024);
+			// Parameterless creation always yields a 2048-bit RSA key.
+			return fuxjx(Rebex.Net.SshHostKeyAlgorithm.RSA, 2048);
 		}
 
 		public static exyqr vlviz(Rebex.Net.SshHostKeyAlgorithm algorithm)

@@ -26,10 +26,10 @@ namespace Rebex.Net
 	public class SshPrivateKey : kbjuq, ddljh
 	{
 		#region Static methods
-		/// <summary>Generates a new RSA key. Its length is 1024 bits.</summary>
+		/// <summary>Generates a new RSA key. Its length is 2048 bits.</summary>
 		public static SshPrivateKey Generate()
 		{
-			return Generate(SshHostKeyAlgorithm.RSA, 1024);
+			return Generate(SshHostKeyAlgorithm.RSA, 2048);
 		}
 
 		/// <summary>Generates a new key of given type. Key length will be set by default according to the algorithm type.</summary>

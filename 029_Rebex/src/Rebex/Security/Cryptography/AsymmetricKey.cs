@@ -16,12 +16,12 @@ namespace Rebex.Security.Cryptography
 		#region factory methods
 
 		/// <summary>
-		/// RSA key generator using default key size of 1024 bits.
+		/// RSA key generator using default key size of 2048 bits.
 		/// </summary>
 		/// <returns>An <b>AsymmetricKey</b> containing a newly generated key.</returns>
 		public static AsymmetricKey GenerateRsaKey()
 		{
-			return GenerateRsaKey(SshHostKeyAlgorithm.RSA, 1024);
+			return GenerateRsaKey(SshHostKeyAlgorithm.RSA, 2048);
 		}
 
 		/// <summary>
