@@ -787,14 +787,20 @@ internal class SocketChannel : yxlir, eqafg, ltoor, oivfz, IDisposable, IAsyncDi
     }
 
     /// <summary>
-    /// Send shutdown runs before close so the peer sees an orderly end. All exceptions are
-    /// swallowed so that disposal never throws.
+    /// Send shutdown runs before close so the peer sees an orderly end; a failed shutdown still
+    /// closes. All exceptions are swallowed so that disposal never throws.
     /// </summary>
     private async ValueTask DisposeCoreAsync()
     {
         try
         {
-            await lwknm.uksce(new Func<Task>(this.ShutdownSendAsync)).ConfigureAwait(false);
+            try
+            {
+                await lwknm.uksce(new Func<Task>(this.ShutdownSendAsync)).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+            }
             await lwknm.uksce(new Func<Task>(this.CloseAsync)).ConfigureAwait(false);
         }
         catch (Exception)

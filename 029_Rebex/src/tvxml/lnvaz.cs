@@ -468,8 +468,15 @@ internal class lnvaz : // actually internal
 	{
 		try
 		{
-			// Send shutdown runs before resources are released so the peer sees an orderly close.
-			await fznsz.ffbcz(ShutdownSendAsync).ConfigureAwait(false);
+			// Send shutdown runs before resources are released so the peer sees an orderly close;
+			// a failed shutdown still releases them.
+			try
+			{
+				await fznsz.ffbcz(ShutdownSendAsync).ConfigureAwait(false);
+			}
+			catch (Exception)
+			{
+			}
 			await fznsz.ffbcz(DisposeResourcesAsync).ConfigureAwait(false);
 		}
 		catch (Exception)
