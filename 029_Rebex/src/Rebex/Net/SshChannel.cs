@@ -38,6 +38,7 @@ namespace Rebex.Net
 		private ChannelBuffer _readBuffer;
 		private ChannelDataMode _dataMode;
 		private Queue<SshChannelDataEventArgs> _incomingEvents;
+		private bool _firing; // a thread-pool job is scheduled or running; guarded by _incomingEvents
 		private int _terminalWidth;
 		private int _terminalHeight;
 		private bool _eagerWindowAdjust;
@@ -240,7 +241,7 @@ namespace Rebex.Net
 						// type code as well.
 						int maxDataLength = length - position - 4;
 						int dataLength = ByteConverter.ReadInt32(bytes, offset + position);
-						if (dataLength > maxDataLength)
+						if (dataLength < 0 || dataLength > maxDataLength)
 						{
 							_session.Log(LogLevel.Error, StringTable.Get(28046), maxDataLength, dataLength);
 							throw new SshException(SshDisconnectReason.ProtocolError, StringTable.Get(28193));
@@ -361,7 +362,10 @@ namespace Rebex.Net
 				lock (_incomingEvents)
 				{
 					if (_incomingEvents.Count == 0)
+					{
+						_firing = false;
 						return;
+					}
 
 					ea = _incomingEvents.Dequeue();
 				}
@@ -390,13 +394,15 @@ namespace Rebex.Net
 				return;
 			}
 
-			// In async mode only the enqueue that finds the queue empty starts a thread-pool job.
-			// That job drains the whole queue, so events are raised in order and one at a time.
+			// In async mode only the enqueue that finds no job scheduled or running starts a
+			// thread-pool job. That job drains the whole queue, so events are raised in order and
+			// one at a time.
 			lock (_incomingEvents)
 			{
 				_incomingEvents.Enqueue(ea);
-				if (_incomingEvents.Count > 1)
+				if (_firing)
 					return;
+				_firing = true;
 			}
 
 			if (!SharedThreadPool.QueueUserWorkItem(new WaitCallback(OnThreadPoolJob)))
