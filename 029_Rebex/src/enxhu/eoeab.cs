@@ -778,7 +778,8 @@ namespace enxhu {
 
         /// <summary>
         /// Runs at most once. An active core is closed and takes the attached resource's place, so
-        /// that resource is disposed only when no TLS session was open.
+        /// that resource is disposed only when no TLS session was open; the inner socket is then
+        /// disposed as well.
         /// </summary>
         public void Close() {
             if (isClosed) {
@@ -790,6 +791,8 @@ namespace enxhu {
             if (core != null) {
                 core.zrepi();
                 attachedResource = null;
+            } else {
+                (innerSocket as System.IDisposable)?.Dispose();
             }
             if (attachedResource != null) {
                 ((System.IDisposable)attachedResource).Dispose();
