@@ -540,12 +540,12 @@ namespace jikdl {
       }
       if (options.FunctionKeysMode == FunctionKeysMode.CommonAlternative) {
         if (fkey == ConsoleKey.F10) {
-          // F1..F9 send ESC followed by the control byte 0x01..0x09, and F10 sends ESC '0'. Other
+          // F1..F9 send ESC followed by the digit '1'..'9', and F10 sends ESC '0'. Other
           // keys fall through to the numeric form.
           return "\x1b" + '0';
         }
         if (fkey >= ConsoleKey.F1 && fkey <= ConsoleKey.F9) {
-          return "\x1b" + (char) (1 + (fkey - ConsoleKey.F1));
+          return "\x1b" + (char) ('1' + (fkey - ConsoleKey.F1));
         }
       } else {
         if (options.FunctionKeysMode == FunctionKeysMode.VT100Plus || options.pateh) {

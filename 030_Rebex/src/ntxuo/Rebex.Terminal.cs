@@ -746,8 +746,8 @@ namespace ntxuo
 
                 if (((int)functionKey) >= ((int)ConsoleKey.F1) && ((int)functionKey) <= ((int)ConsoleKey.F9))
                 {
-                    // F1..F9 send ESC plus control codes 1..9, not the digit characters.
-                    return Esc + ((char)(1 + ((int)functionKey) - (int)ConsoleKey.F1)).ToString();
+                    // F1..F9 send ESC plus the digit characters '1'..'9'.
+                    return Esc + ((char)('1' + ((int)functionKey) - (int)ConsoleKey.F1)).ToString();
                 }
             }
             else
