@@ -870,8 +870,13 @@ namespace alvodor
                     // buffer that starts at zero after a drain.
                     textPosition = 0;
                     textBuffer.Length = 0;
-                    if (ymgcn(textBuffer) == 0)
+                    while (ymgcn(textBuffer) == 0)
                     {
+                        if (channel != null)
+                        {
+                            // Only part of a character arrived so far; receive more.
+                            continue;
+                        }
                         c = '\0';
                         left = 0;
                         return false;
@@ -1071,20 +1076,24 @@ namespace alvodor
                 {
                     sendStream.SetLength(0L);
 
-                    byte[] bytes = new byte[4];
+                    // Sized to hold the encoding of one char or one surrogate pair.
+                    byte[] bytes = new byte[options.Encoding.GetMaxByteCount(2)];
                     for (int i = 0; i < text.Length; i++)
                     {
                         // In Pick mode, chars U+E000..U+E0FF carry a raw byte in their low 8 bits
                         // and are sent as that single byte. Example: U+E01B sends 0x1B. Every
-                        // other char goes through the configured encoding one char at a time.
+                        // other char (or surrogate pair) goes through the configured encoding on
+                        // its own.
                         if (text[i] >= 0xe000 && text[i] <= 0xe0ff)
                         {
                             sendStream.WriteByte((byte)(text[i] & 0xff));
                         }
                         else
                         {
-                            var count = options.Encoding.GetBytes(text, i, 1, bytes, 0);
+                            var n = (char.IsHighSurrogate(text[i]) && i + 1 < text.Length && char.IsLowSurrogate(text[i + 1])) ? 2 : 1;
+                            var count = options.Encoding.GetBytes(text, i, n, bytes, 0);
                             sendStream.Write(bytes, 0, count);
+                            i += n - 1;
                         }
                     }
 

@@ -159,8 +159,13 @@ namespace idwzl
 				{
 					decodedPosition = 0;
 					decoded.Length = 0;
-					if (flawn(decoded) == 0)
+					while (flawn(decoded) == 0)
 					{
+						if (channel != null)
+						{
+							// Only part of a character arrived so far; receive more.
+							continue;
+						}
 						c = '\0';
 						remaining = 0;
 						return false;
@@ -328,17 +333,19 @@ namespace idwzl
 				if (options.FunctionKeysMode == FunctionKeysMode.Pick)
 				{
 					sendStream.SetLength(0);
-					byte[] buffer = new byte[4];
+					// Sized to hold the encoding of one char or one surrogate pair.
+					byte[] buffer = new byte[options.Encoding.GetMaxByteCount(2)];
 					for (int k = 0; k < data.Length; k++)
 					{
 						if (data[k] >= '\uE000' && data[k] <= '\uE0FF')
 							sendStream.WriteByte((byte)(data[k] & 0xFF));
 						else
 						{
-							// Encodes one character at a time into a 4-byte buffer, which is
-							// enough for any single UTF-16 code unit in UTF-8.
-							int j = options.Encoding.GetBytes(data, k, 1, buffer, 0);
+							// Encodes one character, or one surrogate pair, at a time.
+							int n = (char.IsHighSurrogate(data[k]) && k + 1 < data.Length && char.IsLowSurrogate(data[k + 1])) ? 2 : 1;
+							int j = options.Encoding.GetBytes(data, k, n, buffer, 0);
 							sendStream.Write(buffer, 0, j);
+							k += n - 1;
 						}
 					}
 					// Sends from the stream's internal buffer, limited to the written length,

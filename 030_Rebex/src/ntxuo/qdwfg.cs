@@ -195,8 +195,14 @@ namespace ntxuo
                     pendingIndex = 0;
                     pendingText.Length = 0;
 
-                    if (qsarn(pendingText) == 0)
+                    while (qsarn(pendingText) == 0)
                     {
+                        if (channel != null)
+                        {
+                            // Only part of a character arrived so far; receive more.
+                            continue;
+                        }
+
                         character = default;
                         remaining = 0;
 
@@ -423,21 +429,22 @@ namespace ntxuo
                     {
                         sendBuffer.SetLength(0);
 
-                        // Four bytes is enough for one UTF-16 char in common encodings. The code
-                        // does not check that.
-                        var bytes = new byte[4];
+                        // Sized to hold the encoding of one char or one surrogate pair.
+                        var bytes = new byte[options.Encoding.GetMaxByteCount(2)];
 
                         for (var index = 0; index < data.Length; index++)
                         {
                             // In Pick mode, chars U+E000 to U+E0FF are sent as the single raw byte
                             // in their low 8 bits. For example, U+E01B is sent as 0x1B. Other
-                            // chars go through the encoding one at a time.
+                            // chars, or surrogate pairs, go through the encoding one at a time.
                             if (data[index] >= 0xE000 &&
                                 data[index] <= 0xE0ff) sendBuffer.WriteByte((byte)(data[index] & 0xff));
                             else
                             {
-                                var byteCount = options.Encoding.GetBytes(data, index, 1, bytes, 0);
+                                var count = (char.IsHighSurrogate(data[index]) && index + 1 < data.Length && char.IsLowSurrogate(data[index + 1])) ? 2 : 1;
+                                var byteCount = options.Encoding.GetBytes(data, index, count, bytes, 0);
                                 sendBuffer.Write(bytes, 0, byteCount);
+                                index += count - 1;
                             }
                         }
 

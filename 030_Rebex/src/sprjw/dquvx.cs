@@ -266,12 +266,17 @@ namespace sprjw
                 int available = this.textBuffer.Length - this.textPosition;
                 if (0 == available)
                 {
-                    // With nothing unread, the buffer is reset before refilling; a return of 0
-                    // means the channel is gone or has no more data.
+                    // With nothing unread, the buffer is reset before refilling; while the channel
+                    // is open, a return of 0 (part of a character) means receive again.
                     this.textPosition = 0;
                     this.textBuffer.Length = 0;
-                    if (0 == this.ejfec(this.textBuffer))
+                    while (0 == this.ejfec(this.textBuffer))
                     {
+                        if (null != this.channel)
+                        {
+                            // Only part of a character arrived so far; receive more.
+                            continue;
+                        }
                         ch = '\0';
                         remaining = 0;
                         return false;
@@ -480,20 +485,23 @@ namespace sprjw
                 if (FunctionKeysMode.Pick == this.options.FunctionKeysMode)
                 {
                     this.sendStream.SetLength(0);
-                    byte[] bytes = new byte[4];
+                    // Sized to hold the encoding of one char or one surrogate pair.
+                    byte[] bytes = new byte[this.options.Encoding.GetMaxByteCount(2)];
                     for (int i = 0; i < data.Length; i++)
                     {
                         // In Pick mode, chars U+E000..U+E0FF carry a single raw byte in their low
-                        // 8 bits (U+E01B sends 0x1B) and are not encoded; other chars are encoded
-                        // one at a time into a 4-byte scratch array.
+                        // 8 bits (U+E01B sends 0x1B) and are not encoded; other chars, or
+                        // surrogate pairs, are encoded one at a time into a scratch array.
                         if ((data[i] >= 0xE000) && (data[i] <= 0xE0FF))
                         {
                             this.sendStream.WriteByte((byte)(data[i] & 0xFF));
                         }
                         else
                         {
-                            int length = this.options.Encoding.GetBytes(data, i, 1, bytes, 0);
+                            int n = (char.IsHighSurrogate(data[i]) && i + 1 < data.Length && char.IsLowSurrogate(data[i + 1])) ? 2 : 1;
+                            int length = this.options.Encoding.GetBytes(data, i, n, bytes, 0);
                             this.sendStream.Write(bytes, 0, length);
+                            i += n - 1;
                         }
                     }
 

@@ -191,14 +191,19 @@ namespace xaaom
 			{
 				int available = _lineBuffer.Length - _lineIndex;
 
-				// The line buffer is exhausted, so it is reset and refilled; when nothing arrives,
-				// false with '\0'.
+				// The line buffer is exhausted, so it is reset and refilled; when the channel is
+				// closed, false with '\0'.
 				if (available == 0)
 				{
 					_lineIndex = 0;
 					_lineBuffer.Length = 0;
-					if (dwjhc(_lineBuffer) == 0)
+					while (dwjhc(_lineBuffer) == 0)
 					{
+						if (_shellChannel != null)
+						{
+							// Only part of a character arrived so far; receive more.
+							continue;
+						}
 						character = '\0';
 						remaining = 0;
 						return false;
@@ -404,12 +409,13 @@ namespace xaaom
 			lock (_sendAsIsBuffer)
 			{
 				// In this mode, characters U+E000 to U+E0FF are sent as their low byte and the
-				// rest are encoded one at a time, so raw key bytes pass unencoded.
+				// rest are encoded one char or surrogate pair at a time, so raw key bytes pass
+				// unencoded.
 				if (_terminalOptions.FunctionKeysMode == FunctionKeysMode.Pick)
 				{
 					_sendAsIsBuffer.SetLength(0);
 
-					byte[] cmdBytes = new byte[4];
+					byte[] cmdBytes = new byte[_terminalOptions.Encoding.GetMaxByteCount(2)];
 
 					for (int i = 0; i < data.Length; i++)
 					{
@@ -419,9 +425,11 @@ namespace xaaom
 							continue;
 						}
 
-						// Four bytes hold any single UTF-16 unit in the usual encodings.
-						int count = _terminalOptions.Encoding.GetBytes(data, i, 1, cmdBytes, 0);
+						// The buffer holds one char or one surrogate pair in any encoding.
+						int n = (char.IsHighSurrogate(data[i]) && i + 1 < data.Length && char.IsLowSurrogate(data[i + 1])) ? 2 : 1;
+						int count = _terminalOptions.Encoding.GetBytes(data, i, n, cmdBytes, 0);
 						_sendAsIsBuffer.Write(cmdBytes, 0, count);
+						i += n - 1;
 					}
 					// GetBuffer avoids a copy; the length limits the send to written bytes.
 					channel.Send(_sendAsIsBuffer.GetBuffer(), 0, (int)(_sendAsIsBuffer.Length));

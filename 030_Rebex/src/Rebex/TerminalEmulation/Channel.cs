@@ -200,9 +200,9 @@ namespace Rebex.TerminalEmulation
         }
 
         /// <summary>
-        /// Returns false only when the queue is empty and Receive gets nothing. When fewer than 32
-        /// characters remain and more data waits, the consumed prefix is dropped and the queue is
-        /// topped up.
+        /// Returns false only when the queue is empty and the channel is closed. When fewer than
+        /// 32 characters remain and more data waits, the consumed prefix is dropped and the queue
+        /// is topped up.
         /// </summary>
         bool IDataReceiver.ReadChar(out char c, out int available)
         {
@@ -214,8 +214,13 @@ namespace Rebex.TerminalEmulation
                     _receivedDataOffset = 0;
                     _receivedData.Length = 0;
 
-                    if (Receive(_receivedData) == 0)
+                    while (Receive(_receivedData) == 0)
                     {
+                        if (_channel != null)
+                        {
+                            // Only part of a character arrived so far; receive more.
+                            continue;
+                        }
                         c = '\0';
                         available = 0;
                         return false;
@@ -356,12 +361,14 @@ namespace Rebex.TerminalEmulation
             lock (_sendBuffer)
             {
                 // In Pick mode characters U+E000 to U+E0FF carry special keys and are sent as
-                // their low byte raw; everything else is encoded one character at a time.
+                // their low byte raw; everything else is encoded one character (or surrogate pair)
+                // at a time.
                 if (_options.FunctionKeysMode == FunctionKeysMode.Pick)
                 {
                     _sendBuffer.SetLength(0);
 
-                    byte[] b = new byte[4];
+                    // Sized to hold the encoding of one char or one surrogate pair.
+                    byte[] b = new byte[_options.Encoding.GetMaxByteCount(2)];
                     for (int i = 0; i < data.Length; i++)
                     {
                         if (data[i] >= 0xE000 && data[i] <= 0xE0ff) // special keys
@@ -370,8 +377,10 @@ namespace Rebex.TerminalEmulation
                         }
                         else
                         {
-                            int n = _options.Encoding.GetBytes(data, i, 1, b, 0);
+                            int chars = (char.IsHighSurrogate(data[i]) && i + 1 < data.Length && char.IsLowSurrogate(data[i + 1])) ? 2 : 1;
+                            int n = _options.Encoding.GetBytes(data, i, chars, b, 0);
                             _sendBuffer.Write(b, 0, n);
+                            i += chars - 1;
                         }
                     }
 
