@@ -102,9 +102,9 @@ namespace aymjo {
 				lock (this.syncRoot) {
 					if (this.sending == true) return;
 					this.sending = true;
-					// Continues when data is waiting, or when the channel has closed so the socket
-					// can be shut down.
-					if (this.channel.Available <= 0 && this.channelClosed == false) {
+					// Continues when data is waiting or left unsent, or when the channel has
+					// closed so the socket can be shut down.
+					if (this.channel.Available <= 0 && this.channelClosed == false && this.sendOffset == this.sendEnd) {
 						this.sending = false;
 						return;
 					}
@@ -120,7 +120,9 @@ namespace aymjo {
 				// Receive runs outside the lock; the sending flag keeps other threads away from
 				// the buffer meanwhile. Example: start 0, end 0, 100 bytes received gives end 100,
 				// so 100 bytes are sent.
-				end += this.channel.Receive(this.channelBuffer, end, this.channelBuffer.Length - end);
+				if (this.channel.Available > 0 || this.channelClosed) {
+					end += this.channel.Receive(this.channelBuffer, end, this.channelBuffer.Length - end);
+				}
 				bool keepSending;
 				if (this.socket.Connected == false) {
 					keepSending = false;

@@ -106,13 +106,14 @@ namespace ioqcn
                 return;
             // With EOF set and the buffer empty, Receive adds nothing and the socket is shut down
             // and closed.
-            if (channel.Available > 0 || channelEof)
+            if (channel.Available > 0 || channelEof || sentOffset < bufferedLength)
             {
                 // Offsets rewind only when everything was sent, so a partial send keeps its unsent
                 // tail; e.g. 100 buffered, 40 sent leaves 60 and 16324 bytes of room.
                 if (sentOffset == bufferedLength)
                     sentOffset = bufferedLength = 0; // everything sent, reset the counters
-                bufferedLength += channel.Receive(channelBuffer, bufferedLength, channelBuffer.Length - bufferedLength);
+                if (channel.Available > 0 || channelEof)
+                    bufferedLength += channel.Receive(channelBuffer, bufferedLength, channelBuffer.Length - bufferedLength);
                 if (socket.Connected)
                 {
                     if (bufferedLength > sentOffset) // some data buffered to send

@@ -114,7 +114,7 @@ namespace Rebex.Net
                 return;
             }
 
-            if (channel.Available > 0 || channelEof)
+            if (channel.Available > 0 || channelEof || sendOffset < sendLength)
             {
                 // The buffer is rewound only once fully sent, so unsent bytes stay put and Receive
                 // appends after them. For example, with offset 100 and length 300, new data starts
@@ -124,7 +124,10 @@ namespace Rebex.Net
                     sendOffset = sendLength = 0;
                 }
 
-                sendLength += channel.Receive(sendBuffer, sendLength, sendBuffer.Length - sendLength);
+                if (channel.Available > 0 || channelEof)
+                {
+                    sendLength += channel.Receive(sendBuffer, sendLength, sendBuffer.Length - sendLength);
+                }
 
                 if (!socket.Connected)
                 {

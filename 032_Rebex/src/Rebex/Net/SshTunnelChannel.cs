@@ -129,7 +129,7 @@ namespace Rebex.Net
 
 		private void Send()
 		{
-			if (_channel.Available > 0 || _channelClosed)
+			if (_channel.Available > 0 || _channelClosed || _start < _end)
 			{
 				// Rewinds an empty buffer so the whole 16 KB can be reused. Example: start 500,
 				// end 500 becomes 0, 0.
@@ -137,7 +137,8 @@ namespace Rebex.Net
 					_start = _end = 0;
 				// A full buffer asks for zero bytes, which is also how end of stream is seen
 				// below.
-				_end += _channel.Receive(_incoming, _end, _incoming.Length - _end);
+				if (_channel.Available > 0 || _channelClosed)
+					_end += _channel.Receive(_incoming, _end, _incoming.Length - _end);
 				if (_socket.Connected)
 				{
 					if (_end > _start)
