@@ -223,7 +223,7 @@ namespace Ftp.Internal
 							break;
 						case 's':
 							// An invalid size gives -1 here, which CreateItem turns into 0.
-							size = ParseInt(line.Substring(factStart+1, i-factStart-1));
+							size = ParseSize(line.Substring(factStart+1, i-factStart-1));
 							break;
 						case 'm':
 							try
@@ -689,7 +689,7 @@ namespace Ftp.Internal
 			if (decsize >= 0)
 			{
 				// A plain number counts 512-byte blocks, e.g. 39 gives 19968 bytes; in the
-				// "used/allocated" form the value after '/' is used as it stands.
+				// "used/allocated" form the value after '/' also counts blocks.
 				size = decsize*512;
 			}
 			else 
@@ -702,7 +702,7 @@ namespace Ftp.Internal
 				
 					// set the size only when valid
 					if (decsize > 0)
-						size = decsize;
+						size = decsize*512;
 				}
 			}
 
@@ -859,8 +859,8 @@ namespace Ftp.Internal
 			field = SplitFields(line, ref cur);
 
 			String[] date;
-			// Fields before the date are skipped until one of ten characters splits into three
-			// parts; a line with no such field returns null.
+			// Fields before the date are skipped until one of eight or ten characters splits into
+			// three parts; a line with no such field returns null.
 			while (true)
 			{
 				// some servers return DIR before the date
@@ -871,8 +871,8 @@ namespace Ftp.Internal
 				if (field == null)
 					return null;
 
-				// date (mm-dd-yyyy)
-				if (field.Length == 10)
+				// date (mm-dd-yy or mm-dd-yyyy)
+				if (field.Length == 8 || field.Length == 10)
 				{
 					date = field.Split(new Char[] {'-'});
 					if (date.Length == 3)
