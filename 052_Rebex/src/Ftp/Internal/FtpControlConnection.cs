@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using Rebex;
 using Rebex.Net;
 using PrefixedLogging;
@@ -45,6 +46,8 @@ namespace Ftp.Internal
 		private FtpResponse _response = new FtpResponse();
 		private byte[] _array = new byte[ResponseBufferLength];
 		private string _buffer = "";
+		private Decoder _decoder;
+		private Encoding _decoderEncoding;
 		private TlsDebugLevel _tlsDebugLevel = TlsDebugLevel.Normal;
 		private FtpTlsDebugEventHandler _tlsDebugEvent = null;
 		private TlsDebugEventHandler _tlsCallback = null;
@@ -440,7 +443,15 @@ namespace Ftp.Internal
 
 				// append data to buffer
 				// codepage
-				_buffer += _ftp.GetEncoding().GetString(_array, 0, count);
+				// a decoder keeps a multibyte character split across two receives
+				Encoding encoding = _ftp.GetEncoding();
+				if (_decoder == null || !encoding.Equals(_decoderEncoding))
+				{
+					_decoderEncoding = encoding;
+					_decoder = encoding.GetDecoder();
+				}
+				char[] chars = new char[_decoder.GetCharCount(_array, 0, count)];
+				_buffer += new string(chars, 0, _decoder.GetChars(_array, 0, count, chars, 0));
 
 				// The limit is checked only after appending, so the buffer can exceed it by up to
 				// one read before this throws.
