@@ -377,6 +377,7 @@ namespace Ftp.Internal
 		private bool _done;
 		private bool _ended;
 		private int _outstanding;
+		private bool _eofBlock; // current block carries the end-of-file descriptor
 		private int _lastResponseCheck;
 
 		public DownloadStream(Rebex.Net.Ftp ftp, DataConnectionStream data, string command, long serverOffset) : base(ftp, data, command, serverOffset, null)
@@ -482,9 +483,14 @@ namespace Ftp.Internal
 								break;
 
 							case 0x40:
-								this._done = true;
-								this._lastUsed = Environment.TickCount;
-								return 0;
+								this._eofBlock = true;
+								if (this._outstanding == 0)
+								{
+									this._done = true;
+									this._lastUsed = Environment.TickCount;
+									return 0;
+								}
+								break;
 
 							default:
 								throw new Rebex.Net.FtpException("Unsupported block descriptor.", Rebex.Net.FtpExceptionStatus.ServerProtocolViolation);
@@ -508,6 +514,11 @@ namespace Ftp.Internal
 				if (this._transferMode == Rebex.Net.FtpTransferMode.Block)
 				{
 					this._outstanding -= count;
+					if (this._eofBlock && this._outstanding == 0 && count > 0)
+					{
+						this._done = true;
+						this._lastUsed = Environment.TickCount;
+					}
 				}
 				this._total += count;
 				// In stream mode a zero-byte receive is the end of the file, and later reads
