@@ -457,7 +457,7 @@ namespace Rebex.Net
 			// Strips leading spaces, the code prefix on each line and trailing whitespace, leaving
 			// message text.
 			var pattern = string.Format(CultureInfo.InvariantCulture,
-				@"(?:^\x20*|(?:^{0}(?:-{1}| )|[ \t\r]*$))", response.Code, "");
+				@"(?:^{0}(?:-{1}| )|^\x20*|[ \t\r]*$)", response.Code, "");
 
 			var re = new System.Text.RegularExpressions.Regex(pattern,
 				System.Text.RegularExpressions.RegexOptions.Multiline);

@@ -315,7 +315,7 @@ namespace Ftp.Internal
 			CultureInfo invariantCulture = CultureInfo.InvariantCulture;
 			// Removes leading spaces, the "CODE-" or "CODE " prefix of each line, and trailing
 			// whitespace, multiline-wise.
-			string trimRegex = "(?:^\\x20*|(?:^{0}(?:-{1}| )|[ \t\r]*$))";
+			string trimRegex = "(?:^{0}(?:-{1}| )|^\\x20*|[ \t\r]*$)";
 			string regex = string.Format(invariantCulture, trimRegex, response.Code, "");
 
 			Regex re = new Regex(

@@ -428,7 +428,7 @@ namespace Rebex.Net
 
 			// This removes leading spaces, the "code " or "code-" prefix at the start of each
 			// line, and trailing whitespace on each line.
-			string pattern = String.Format(CultureInfo.InvariantCulture, @"(?:^\x20*|(?:^{0}(?:-{1}| )|[ \t\r]*$))", response.Code, "");
+			string pattern = String.Format(CultureInfo.InvariantCulture, @"(?:^{0}(?:-{1}| )|^\x20*|[ \t\r]*$)", response.Code, "");
 			Regex re = new Regex(pattern, RegexOptions.Multiline);
 			string ret = re.Replace(response.Raw, "");
 			return ret;

@@ -453,7 +453,7 @@ namespace Rebex.Net.Internal
 				return null;
 
 			// remove code at the beginning of tha lines starting with XXX- and remove an empty ending line
-			string pattern2 = String.Format(CultureInfo.InvariantCulture, @"(?:^\x20*|(?:^{0}(?:-{1}| )|[ \t\r]*$))", response.Code, "");
+			string pattern2 = String.Format(CultureInfo.InvariantCulture, @"(?:^{0}(?:-{1}| )|^\x20*|[ \t\r]*$)", response.Code, "");
 			Regex rex = new Regex(pattern2, RegexOptions.Multiline);
 
 			// parse the response
