@@ -19,6 +19,8 @@ namespace idwzl {
             this.ftp = ftp;
             if (this.ftp != null) {
                 this.encoding = this.ftp.qibrl();
+            } else {
+                this.encoding = Encoding.Default;
             }
             this.listingType = listingType;
             this.lines = lines;
@@ -83,7 +85,9 @@ namespace idwzl {
                 }
             }
             line = this.encoding.GetString(buffer, offset, count);
-            this.ftp.uxehy(Rebex.LogLevel.Info, "Info", "Item: {0}", line);
+            if (this.ftp != null) {
+                this.ftp.uxehy(Rebex.LogLevel.Info, "Info", "Item: {0}", line);
+            }
             this.ProcessLine(line);
         }
         /// <summary>

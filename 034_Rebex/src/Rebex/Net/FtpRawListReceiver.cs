@@ -37,6 +37,10 @@ namespace Rebex.Net
 			{
 				_encoding = _ftp.GetEncoding();
 			}
+			else
+			{
+				_encoding = Encoding.Default;
+			}
 			_type = type;
 			_list = list;
 		}
@@ -116,7 +120,8 @@ namespace Rebex.Net
 
 			// add the line
 			string text = _encoding.GetString(buffer, offset, count);
-			_ftp.Log(LogLevel.Info, "Info", "Item: {0}", text);
+			if (_ftp != null)
+				_ftp.Log(LogLevel.Info, "Info", "Item: {0}", text);
 			Process(text);
 		}
 

@@ -27,6 +27,8 @@ namespace Rebex.Net
             this._ftp = ftp;
             if (this._ftp != null)
                 this._encoding = this._ftp.Encoding;
+            else
+                this._encoding = Encoding.Default;
 
             this._handler += handler;
             this._type = type;
