@@ -102,6 +102,8 @@ namespace Rebex.Net {
       if (this.FG != null) {
         // Only the TLS layer is closed here; ZG is dropped without a separate Close.
         this.FG.Close();
+        this.FG = (TlsSocket) null;
+        this.socketDebugHandler = (TlsDebugEventHandler) null;
         this.ZG = (ISocket) null;
       } else if (this.ZG != null) {
         this.ZG.Close();
