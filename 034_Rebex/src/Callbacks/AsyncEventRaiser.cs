@@ -84,13 +84,19 @@ namespace Callbacks
 			object[] values = (object[])state;
 			EventCallback<T> callback = (EventCallback<T>)values[0];
 			T args = (T)values[1];
-			callback(args);
-			// The handle is set only after the callback returns, so a waiting caller resumes once
-			// the handler has finished.
+			// The handle is set only after the callback returns or throws, so a waiting caller
+			// resumes once the handler has finished.
 			ManualResetEvent handle = (ManualResetEvent)values[2];
-			if (handle != null)
+			try
 			{
-				handle.Set();
+				callback(args);
+			}
+			finally
+			{
+				if (handle != null)
+				{
+					handle.Set();
+				}
 			}
 		}
 
@@ -118,11 +124,17 @@ namespace Callbacks
 			EventHandler<T> handler = (EventHandler<T>)values[0];
 			object sender = values[1];
 			T args = (T)values[2];
-			handler(sender, args);
 			ManualResetEvent handle = (ManualResetEvent)values[3];
-			if (handle != null)
+			try
 			{
-				handle.Set();
+				handler(sender, args);
+			}
+			finally
+			{
+				if (handle != null)
+				{
+					handle.Set();
+				}
 			}
 		}
 		public void RaiseEventAndWait<T>(EventCallback<T> callback, T args) where T : EventArgs
