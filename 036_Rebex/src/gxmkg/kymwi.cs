@@ -389,7 +389,7 @@ internal class kymwi
             }
             else
             {
-                ivllz = zip64Locator.xglna - ykolu - ucaow;
+                ivllz = locatorPosition - zip64Record.bmonv - ykolu - ucaow;
             }
             // A negative prefix means the recorded size and offset point outside the stream.
             if (ivllz < 0)

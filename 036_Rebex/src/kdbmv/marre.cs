@@ -423,7 +423,7 @@ namespace kdbmv
 			if (zip64EndRecord == null)
 				vxmcn = endOfCentralDirectoryPosition - centralDirectorySize - centralDirectoryOffset;
 			else
-				vxmcn = zip64Locator.zkiyv - centralDirectorySize - centralDirectoryOffset;
+				vxmcn = locatorPosition - zip64EndRecord.ejpxo - centralDirectorySize - centralDirectoryOffset;
 
 			// this is just a legal check
 			if (vxmcn < 0)

@@ -368,7 +368,7 @@ namespace qxohm
 			}
 			else
 			{
-				this.jbvpu = this.zip64Locator.owooe - this.gorag - this.nzlrh;
+				this.jbvpu = locatorPosition - this.zip64Record.mbqmm - this.gorag - this.nzlrh;
 			}
 			// A negative value means the stored size and offset point past the place where the
 			// directory should end.

@@ -106,7 +106,7 @@ namespace Rebex.IO.Compression {
 					// directory at stored offset 1000 gives Z = 400.
 					Z = recordStart - KB - MB;
 				} else {
-					Z = zip64Locator.D - KB - MB;
+					Z = recordStart - ANB.B - zip64Record.D - KB - MB;
 				}
 				if (Z < 0) {
 					throw new ZipException(global::A.IOB.B(20901), new ZipException(global::A.IOB.B(25165), ArchiveProblemType.CorruptedArchive));

@@ -283,7 +283,7 @@ namespace Rebex.IO.Compression
 				}
 
 				// EOCD validated, it is safe to find where the ZIP archive main data begin
-				this.ArchiveStart = ((this.zip64Record == null) ? (recordPosition) : (zip64Locator!.RecordOffset)) - centralDirectorySize - centralDirectoryOffset;
+				this.ArchiveStart = ((this.zip64Record == null) ? (recordPosition) : (locatorPosition - zip64Record.TotalLength)) - centralDirectorySize - centralDirectoryOffset;
 				if (ArchiveStart < 0)
 				{
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive start position refers beyond the stream.", ArchiveProblemType.CorruptedArchive));

@@ -358,7 +358,7 @@ namespace Rebex.IO.Compression
 				}
 				else
 				{
-					this.YV = this.zip64Locator.C - this.PV - this.XV;
+					this.YV = locatorPosition - this.zip64Record.C - this.PV - this.XV;
 				}
 				// A negative prefix means the size and offset point past the real directory end.
 				if (this.YV < 0L)

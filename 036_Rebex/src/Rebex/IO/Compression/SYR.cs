@@ -112,7 +112,7 @@ namespace Rebex.IO.Compression
 				if (zip64Record == null)
 					BE = endRecordPosition - GE - ME;
 				else
-					BE = zip64Locator.A - GE - ME;
+					BE = pos - zip64Record.A - GE - ME;
 
 				if (BE < 0)
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive start position refers beyond the stream.", ArchiveProblemType.CorruptedArchive));

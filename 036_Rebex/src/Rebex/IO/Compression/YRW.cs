@@ -467,9 +467,9 @@ namespace Rebex.IO.Compression
 				}
 				else
 				{
-					// With zip64, the directory ends at the position the locator stores, not at
-					// this record. The zip64 record and the locator sit between the two.
-					ArchiveStartPosition = _locator.EocdStart - CentralDirectoryLength - PositionCentralDirectory;
+					// With zip64, the directory ends where the zip64 record begins: its total length
+					// before the locator, which sits 20 bytes before this record.
+					ArchiveStartPosition = absoluteZip64Header - _zip64EndOfCentralDirectory.TotalLength - CentralDirectoryLength - PositionCentralDirectory;
 				}
 				// A negative start means the stored length and offset point before the beginning
 				// of the stream.
