@@ -203,7 +203,7 @@ namespace kdbmv
 
       if (obzgy != null)
       {
-        copy.obzgy = obzgy;
+        copy.obzgy = new kohuo(copy, obzgy.grepn, obzgy.ogvoi, obzgy.dauav);
         copy.totalLength += (ushort)copy.obzgy.sfrmd;
         copy.modified = true;
       }
@@ -226,7 +226,10 @@ namespace kdbmv
     {
 
       if (obzgy != null)
+      {
         totalLength -= (ushort)obzgy.sfrmd;
+        obzgy = null;
+      }
 
       if (other.obzgy != null)
       {
@@ -1263,13 +1266,13 @@ namespace kdbmv
       { }
 
       /// <summary>
-      /// Builds a new Unix field: 14 fixed bytes plus the link target, with symlink.Length used as
-      /// its byte count.
+      /// Builds a new Unix field: the 4-byte header, 14 fixed bytes and the link target's encoded
+      /// bytes, as zotnz writes them.
       /// </summary>
       public ykrhz(uwhce owner, int permissions, int uid, int gid, int sizeDev, string symlink)
-        : this(owner, (ushort)(14 + symlink.Length))
+        : this(owner, (ushort)(18 + owner.header.acmsk.GetByteCount(symlink)))
       {
-        if (symlink.Length + 14 > ushort.MaxValue)
+        if (owner.header.acmsk.GetByteCount(symlink) + 18 > ushort.MaxValue)
           throw new ZipException("Cannot perform operation. Symlink path is too long.",
             ArchiveProblemType.OperationFailure);
 

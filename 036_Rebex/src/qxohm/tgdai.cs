@@ -231,9 +231,9 @@ namespace qxohm {
             }
 
             if (ewhbq != null) {
-                // The AES member is shared, not copied, so it keeps its owner reference to this
-                // header and its offset into the old buffer.
-                newHeader.ewhbq = ewhbq;
+                // The new header gets its own AES member built from this one's values, so
+                // neither header moves the other's offset.
+                newHeader.ewhbq = new hjrox(newHeader, ewhbq.bmjda, ewhbq.vheqw, ewhbq.chjph);
                 newHeader.bufferLength += newHeader.ewhbq.oqomk;
                 newHeader.bufferInvalid = true;
             }
@@ -254,6 +254,7 @@ namespace qxohm {
         public void yrzqp(tgdai aes) {
             if (ewhbq is not null) {
                 bufferLength -= ewhbq.oqomk;
+                ewhbq = null;
             }
 
             if (aes.ewhbq is not null) {
@@ -1145,8 +1146,8 @@ namespace qxohm {
             /// <param name="gid">GID.</param>
             /// <param name="sizeDev">Size/Device.</param>
             /// <param name="symlink">Symlink path.</param>
-            public ojddf(tgdai owner, int permissions, int uid, int gid, int sizeDev, string symlink) : this(owner, (ushort)(14 + symlink.Length)) {
-                if (symlink.Length + 14 > ushort.MaxValue)
+            public ojddf(tgdai owner, int permissions, int uid, int gid, int sizeDev, string symlink) : this(owner, (ushort)(18 + owner.fileHeader.aeqpj.GetByteCount(symlink))) {
+                if (owner.fileHeader.aeqpj.GetByteCount(symlink) + 18 > ushort.MaxValue)
                     throw new lgvsq("Cannot perform operation. Symlink path is too long.", iollm.dadlv);
 
                 wvsig = (ushort)permissions;
