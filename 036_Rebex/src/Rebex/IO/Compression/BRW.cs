@@ -303,7 +303,7 @@ namespace Rebex.IO.Compression
 										throw new ZipException("Invalid ArchiveUnsupportedFeatureExtractMode.", ArchiveProblemType.InternalError);
 								}
 
-								TransferProblemType problemType = TransferProblemType.CannotOpenDestinationFile;
+								TransferProblemType problemType = TransferProblemType.CannotExtractUnsupportedArchive;
 								BatchProblemReactions selectedReaction;
 								WL(ex, problemType, directory.Q, null, reactionsSet, BatchProblemReactions.IgnoreAll, out selectedReaction);
 								// The entry is skipped whatever reaction is chosen; a throw
