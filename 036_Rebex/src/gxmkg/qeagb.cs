@@ -89,13 +89,13 @@ namespace gxmkg {
                 throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", sycyk.CorruptedArchive));
             }
 
-            if (recordEnd == end || recordEnd + 12 == end) {
+            if (recordEnd == end || (recordEnd + 12 == end && recordSize == dupdi - 12)) {
                 extensibleData = new Byte[0];
                 bmonv = dupdi;
             } else {
-                // A trailing 12 bytes are taken into the record only when more than 12 remain
-                // before end.
-                if (recordEnd + 12 < end) {
+                // A trailing 12 bytes are taken into the record when 12 or more remain before
+                // end.
+                if (recordEnd + 12 <= end) {
                     recordEnd += 12;
                 }
 
