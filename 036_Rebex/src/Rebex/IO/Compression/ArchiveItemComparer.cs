@@ -34,8 +34,9 @@ namespace Rebex.IO.Compression
                 return string.Compare(x.L, y.L, StringComparison.CurrentCulture);
             }
 
-            // Entries of different types order only by rank, and names are never consulted.
-            return Comparer<int>.Default.Compare(GetTypeRank(x.ItemType), GetTypeRank(y.ItemType));
+            // Entries of different types order only by rank, highest first (directories first),
+            // and names are never consulted.
+            return Comparer<int>.Default.Compare(GetTypeRank(y.ItemType), GetTypeRank(x.ItemType));
 		}
 
 	    private int GetTypeRank(ArchiveItemType itemType)
