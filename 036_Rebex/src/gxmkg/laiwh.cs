@@ -63,9 +63,9 @@ namespace gxmkg
 		{
 			for (int i = 0; i < lshax.Count; i++)
 			{
-				// Relies on StringComparer's object overload, so T0 should be a string or
-				// comparable type; other types may throw.
-				if (StringComparer.OrdinalIgnoreCase.Compare(lshax[i], item) == 0)
+				// Relies on StringComparer's object Equals: strings match ignoring case, other
+				// types by their own Equals.
+				if (StringComparer.OrdinalIgnoreCase.Equals(lshax[i], item))
 					return true;
 			}
 
@@ -89,7 +89,7 @@ namespace gxmkg
 		{
 			for (int i = 0; i < lshax.Count; i++)
 			{
-				if (StringComparer.OrdinalIgnoreCase.Compare(lshax[i], item) == 0)
+				if (StringComparer.OrdinalIgnoreCase.Equals(lshax[i], item))
 					return i;
 			}
 

@@ -57,10 +57,9 @@ namespace kdbmv {
 
 		public bool Contains(T0 item) {
 			for (int i = 0; i < items.Count; i++) {
-				// StringComparer's object comparison means Contains and IndexOf fit strings, or
-				// IComparable values of one type; other element types may throw. Strings match
-				// ignoring case.
-				if (StringComparer.OrdinalIgnoreCase.Compare(items[i], item) == 0)
+				// StringComparer's object Equals means Contains and IndexOf fit any element type:
+				// strings match ignoring case, other values by their own Equals.
+				if (StringComparer.OrdinalIgnoreCase.Equals(items[i], item))
 					return true;
 			}
 			return false;
@@ -76,7 +75,7 @@ namespace kdbmv {
 
 		public int IndexOf(T0 item) {
 			for (int i = 0; i < items.Count; i++) {
-				if (StringComparer.OrdinalIgnoreCase.Compare(items[i], item) == 0)
+				if (StringComparer.OrdinalIgnoreCase.Equals(items[i], item))
 					return i;
 			}
 			return -1;

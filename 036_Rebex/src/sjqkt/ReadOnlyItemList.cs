@@ -46,14 +46,14 @@ namespace sjqkt
 		}
 
 		/// <summary>
-		/// Equality uses ordinal ignore-case comparison through the non-generic comparer, which
-		/// expects strings or null; other element types throw.
+		/// Equality uses the non-generic comparer's ordinal ignore-case Equals: strings match
+		/// ignoring case, other element types by their own Equals.
 		/// </summary>
 		public bool Contains(T item)
 		{
 			for (int i = 0; i < items.Count; i++)
 			{
-				if (global::System.StringComparer.OrdinalIgnoreCase.Compare(items[i], item) == 0)
+				if (global::System.StringComparer.OrdinalIgnoreCase.Equals(items[i], item))
 				{
 					return true;
 				}
@@ -78,7 +78,7 @@ namespace sjqkt
 		{
 			for (int i = 0; i < items.Count; i++)
 			{
-				if (global::System.StringComparer.OrdinalIgnoreCase.Compare(items[i], item) == 0)
+				if (global::System.StringComparer.OrdinalIgnoreCase.Equals(items[i], item))
 				{
 					return i;
 				}

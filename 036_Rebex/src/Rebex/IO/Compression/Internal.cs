@@ -66,7 +66,7 @@ namespace Rebex.IO.Compression
 			{
 				// Compares through StringComparer's object overload, so case is ignored only when
 				// both values are strings.
-				if (StringComparer.OrdinalIgnoreCase.Compare(items[i], item) == 0)
+				if (StringComparer.OrdinalIgnoreCase.Equals(items[i], item))
 				{
 					return true;
 				}
@@ -93,7 +93,7 @@ namespace Rebex.IO.Compression
 			int i = 0;
 			while (i < items.Count)
 			{
-				if (StringComparer.OrdinalIgnoreCase.Compare(items[i], item) == 0)
+				if (StringComparer.OrdinalIgnoreCase.Equals(items[i], item))
 				{
 					return i;
 				}

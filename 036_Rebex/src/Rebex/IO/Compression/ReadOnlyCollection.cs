@@ -49,9 +49,9 @@ namespace Rebex.IO.Compression
 		{
 			for (int i = 0; i < _collection.Count; i++)
 			{
-				// Matching is ordinal and ignores case, which makes sense only for strings; other
-				// types go through the nongeneric comparer.
-				if (System.StringComparer.OrdinalIgnoreCase.Compare(_collection[i], item) == 0)
+				// Matching is ordinal and ignores case for strings; other types match by their own
+				// Equals through the nongeneric comparer.
+				if (System.StringComparer.OrdinalIgnoreCase.Equals(_collection[i], item))
 					return true;
 			}
 			return false;
@@ -71,7 +71,7 @@ namespace Rebex.IO.Compression
 		{
 			for (int i = 0; i < _collection.Count; i++)
 			{
-				if(System.StringComparer.OrdinalIgnoreCase.Compare (_collection[i], item) == 0)
+				if(System.StringComparer.OrdinalIgnoreCase.Equals (_collection[i], item))
 					return i;
 			}
 			return -1;

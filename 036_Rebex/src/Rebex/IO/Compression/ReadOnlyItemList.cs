@@ -44,13 +44,12 @@ namespace Rebex.IO.Compression {
 
 
 		/// <summary>
-		/// StringComparer.Compare takes objects and compares two strings case-insensitively.
-		/// Elements that are not strings throw ArgumentException unless they are equal references
-		/// or null.
+		/// StringComparer.Equals takes objects and compares two strings case-insensitively.
+		/// Elements that are not strings match by their own Equals.
 		/// </summary>
 		public int IndexOf(T item) {
 			for (int i = 0; i < this._list.Count; i++) {
-				if (StringComparer.OrdinalIgnoreCase.Compare(this._list[i], item) == 0) {
+				if (StringComparer.OrdinalIgnoreCase.Equals(this._list[i], item)) {
 					return i;
 				}
 			}
@@ -97,7 +96,7 @@ namespace Rebex.IO.Compression {
 		/// </summary>
 		public bool Contains(T item) {
 			for (int i = 0; i < this._list.Count; i++) {
-				if (StringComparer.OrdinalIgnoreCase.Compare(this._list[i], item) == 0) {
+				if (StringComparer.OrdinalIgnoreCase.Equals(this._list[i], item)) {
 					return true;
 				}
 			}
