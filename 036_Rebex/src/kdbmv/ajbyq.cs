@@ -223,7 +223,7 @@ namespace kdbmv
                                 default:
                                     throw new Rebex.IO.Compression.ZipException("Invalid ArchiveUnsupportedFeatureExtractMode.", Rebex.IO.Compression.ArchiveProblemType.InternalError);
                             }
-                            this.ftltd(innerException, (Rebex.IO.TransferProblemType)13, directory.Item, (mlhrh)null, doCancel, (gjufe)1, out gjufe _);
+                            this.ftltd(innerException, (Rebex.IO.TransferProblemType)15, directory.Item, (mlhrh)null, doCancel, (gjufe)1, out gjufe _);
                             continue;
                         }
                         // Items that fail ufsuu are queued without consulting the file set.
@@ -297,7 +297,7 @@ namespace kdbmv
                         throw new Rebex.IO.Compression.ZipException("Invalid item to compress.", Rebex.IO.Compression.ArchiveProblemType.InternalError);
                     this.archive.bzaks(existing, false);
                 }
-                return this.archive.ozizm(targetPath, sourcePath, new Rebex.IO.Compression.ZipProgressChangedEventArgs(Rebex.IO.Compression.ArchiveOperation.Add, Rebex.IO.Compression.ArchiveOperationStep.FileDataBlockProcessed, sourcePath, targetPath, ((FileSystemItem)source).Length, ((FileSystemItem)source).LastWriteTime, 0L, cmsix.bmaze, cmsix.vetzl, cmsix.uyumi, cmsix.oulch, cmsix.fwxbt));
+                return this.archive.ozizm(targetPath, sourcePath, new Rebex.IO.Compression.ZipProgressChangedEventArgs(Rebex.IO.Compression.ArchiveOperation.Add, Rebex.IO.Compression.ArchiveOperationStep.FileDataBlockProcessed, sourcePath, targetPath, ((FileSystemItem)source).Length, ((FileSystemItem)source).LastWriteTime ?? DateTime.MinValue, 0L, cmsix.bmaze, cmsix.vetzl, cmsix.uyumi, cmsix.oulch, cmsix.fwxbt));
             }
             catch (System.UnauthorizedAccessException ex)
             {
