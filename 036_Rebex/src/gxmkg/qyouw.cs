@@ -60,7 +60,7 @@ namespace gxmkg {
                 knmzg.Seek(mvvfe.xvzlg, SeekOrigin.Begin);
                 // A central directory header is at least 46 bytes, so reading stops when fewer
                 // remain or the signature differs.
-                while (knmzg.Position + 46 < mvvfe.xvjef) {
+                while (knmzg.Position + 46 <= mvvfe.xvjef) {
                     UInt32 signature = knmzg.fqgix();
                     if (signature != 0x02014b50) {
                         break;

@@ -52,7 +52,7 @@ namespace kdbmv
                 kqdcc.Seek(rnyzs.pviiy, SeekOrigin.Begin);
                 // 46 is the fixed size of a central directory file header, so reading stops once
                 // fewer bytes than that remain before the central directory end.
-                while (kqdcc.Position + 46 < rnyzs.mfcyj)
+                while (kqdcc.Position + 46 <= rnyzs.mfcyj)
                 {
                     // try to read next zip item
                     if (kqdcc.kbusm() != 0x02014b50)

@@ -36,7 +36,7 @@ namespace sjqkt
                 int itemCount = 0;
                 long itemEnd = jjppn.mespf;
                 pnxvp.Seek(jjppn.mxvnl, SeekOrigin.Begin);
-                while (pnxvp.Position + 46 < jjppn.mespf)
+                while (pnxvp.Position + 46 <= jjppn.mespf)
                 {
                     const uint CENTRAL_HEADER_SIGNATURE = 0x02014B50;   // "PK\x01\x02"
                     if (pnxvp.tgpya() != CENTRAL_HEADER_SIGNATURE)

@@ -30,7 +30,7 @@ namespace Rebex.IO.Compression
 
 					// 46 is the fixed size of a central directory file header. A header that could
 					// not fit before the directory end stops the scan.
-					while (this.Q.Position + 46 < this.J.AV)
+					while (this.Q.Position + 46 <= this.J.AV)
 					{
 						uint magic = (uint)this.Q.PQ();
 						// This is the central directory file header signature 0x02014B50 written

@@ -24,7 +24,7 @@ namespace Rebex.IO.Compression {
 				long end = this.R.TE;
 				long position = this.J.Seek(this.R.QE, System.IO.SeekOrigin.Begin);
 				// 46 = minimum length of a central directory file header
-				while (this.J.Position + 46 < this.R.TE) {
+				while (this.J.Position + 46 <= this.R.TE) {
 					uint header = this.J.DA();
 					// central directory file header signature
 					if (header != 0x02014B50) {

@@ -48,7 +48,7 @@ namespace Rebex.IO.Compression
 				long position = E.Seek(this.B.OB, System.IO.SeekOrigin.Begin);
 				// Each central header takes at least 46 bytes; reading stops at the directory end
 				// or at the first missing central header signature.
-				while (E.Position + 46 < this.B.PB &&
+				while (E.Position + 46 <= this.B.PB &&
 				       E.EB() == 0x02014b50u)
 				{
 					// load data into <see cref="KNB"/>
