@@ -20,7 +20,7 @@ namespace sjqkt{
 			this.owner = archive;
 			// Path lookup is case-sensitive or case-insensitive depending on the archive option.
 			this.items = new Dictionary<string, flzfj>(archive.ztpjn.Options.mwosk ? StringComparer.Ordinal : StringComparer.OrdinalIgnoreCase);
-			this.duplicates = new Dictionary<string, int>();
+			this.duplicates = new Dictionary<string, int>(this.items.Comparer);
 			this.root = new noncb(null, archive.dowtu);
 		}
 
@@ -343,7 +343,7 @@ namespace sjqkt{
 			/// </summary>
 			public flzfj zynly(string path, flzfj excluded){
 				for(int i = 0; i < this.children.Count; i++)
-					if(this.children[i].Item.jrlzm.bcxtt == path && !object.ReferenceEquals(this.children[i], excluded))
+					if(string.Equals(this.children[i].Item.jrlzm.bcxtt, path, this.item.jrlzm.xgazj.azkzh.Options.mwosk ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase) && !object.ReferenceEquals(this.children[i], excluded))
 						return this.children[i];
 				throw new ZipException("Cannot perform operation. No such child node.", ArchiveProblemType.InternalError);
 			}
