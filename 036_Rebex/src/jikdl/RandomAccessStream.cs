@@ -155,6 +155,9 @@ namespace jikdl
                         catch (UnauthorizedAccessException)
                         {
                         }
+                        catch (IOException)
+                        {
+                        }
                         try
                         {
                             using (File.Open(name, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
@@ -163,6 +166,9 @@ namespace jikdl
                             }
                         }
                         catch (UnauthorizedAccessException)
+                        {
+                        }
+                        catch (IOException)
                         {
                         }
                         using (FileStream destination = File.Open(text, FileMode.Create))

@@ -206,6 +206,7 @@ namespace Rebex.IO.Compression
 								}
 							}
 							catch (UnauthorizedAccessException) { }
+							catch (IOException) { }
 							try
 							{
 								using (FileStream B1 = File.Open(C, FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
@@ -214,6 +215,7 @@ namespace Rebex.IO.Compression
 								}
 							}
 							catch (UnauthorizedAccessException) { }
+							catch (IOException) { }
 							using (FileStream C1 = File.Open(D, FileMode.Create))
 							{
 								if (this.D == null || this.D.Length < VLB.A)
