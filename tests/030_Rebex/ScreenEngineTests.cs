@@ -85,4 +85,12 @@ public class ScreenEngineTests
 		screen.Write("\r\nabcdefghijklmnopqrst\r\u001B[15@");
 		Assert.Equal("               abcde", screen.GetLine(1));
 	}
+
+	[Fact]
+	public void BackspaceAfterTheLastColumnOfTheBottomRowStepsBack()
+	{
+		TerminalScreen screen = new VirtualTerminal(20, 4).Screen;
+		screen.Write("\u001B[4;1H" + new string('x', 20) + "\bY");
+		Assert.Equal(new string('x', 19) + "Y", screen.GetLine(3));
+	}
 }

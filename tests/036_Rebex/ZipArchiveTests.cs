@@ -116,4 +116,22 @@ public class ZipArchiveTests
 			Directory.Delete(dir, true);
 		}
 	}
+
+	[Fact]
+	public void DeletingOneOfTwoNamesThatDifferOnlyInCaseKeepsTheOther()
+	{
+		var ms = new MemoryStream();
+		using (var net = new NetZip(ms, ZipArchiveMode.Create, true))
+		{
+			using (var s = net.CreateEntry("A.txt").Open()) s.Write(Encoding.ASCII.GetBytes("upper"));
+			using (var s = net.CreateEntry("a.txt").Open()) s.Write(Encoding.ASCII.GetBytes("lower"));
+		}
+		var zip = OpenBehindLicenceCheck(ms);
+
+		zip.brfmr("/A.txt");
+		Assert.Single(zip);
+		var extracted = new MemoryStream();
+		zip.zpygy("/a.txt", extracted);
+		Assert.Equal("lower", Encoding.ASCII.GetString(extracted.ToArray()));
+	}
 }
