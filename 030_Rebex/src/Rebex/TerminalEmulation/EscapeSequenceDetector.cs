@@ -221,7 +221,7 @@ namespace Rebex.TerminalEmulation
             
             // A leading non-digit, such as a private-mode marker, is skipped and the length
             // shortened to match.
-            if (_lastCsiSequence[0] < '0' || _lastCsiSequence[0] > '9')
+            if (toIndex > 0 && (_lastCsiSequence[0] < '0' || _lastCsiSequence[0] > '9'))
             {
                 fromIndex = 1;
                 toIndex--;
