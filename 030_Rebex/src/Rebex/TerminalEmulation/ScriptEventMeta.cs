@@ -472,7 +472,7 @@ namespace Rebex.TerminalEmulation
 		}
 		private bool CheckRegion()
 		{
-			return _screenRegion.Contains( _scriptEventRegion ) || _scriptEventRegion.Equals( _scriptEventRegion );
+			return _screenRegion.Contains( _scriptEventRegion ) || _scriptEventRegion.Equals( _screenRegion );
 		}
 		private bool CheckPosition()
 		{
