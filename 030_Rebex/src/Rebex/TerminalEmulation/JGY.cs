@@ -270,8 +270,13 @@ namespace Rebex.TerminalEmulation
 					// stops it from growing without bound.
 					receiveStringBuilderStart = 0;
 					receiveStringBuilder.Length = 0;
-					if (XE(receiveStringBuilder) == 0)
+					while (XE(receiveStringBuilder) == 0)
 					{
+						if (shellChannel != null)
+						{
+							// Only part of a character arrived so far; receive more.
+							continue;
+						}
 						c = '\0';
 						pendingCharacterCount = 0;
 						return false;
@@ -484,7 +489,8 @@ namespace Rebex.TerminalEmulation
 				if (this.ultravioletOptions.FunctionKeysMode == FunctionKeysMode.Pick)
 				{
 					sendMemoryStream.SetLength(0);
-					byte[] encodedCharacters = new byte[4];
+					// Sized to hold the encoding of one char or one surrogate pair.
+					byte[] encodedCharacters = new byte[this.ultravioletOptions.Encoding.GetMaxByteCount(2)];
 					for (int i = 0; i < text.Length; i++)
 					{
 						// Chars U+E000 to U+E0FF carry raw function-key bytes and are sent as
@@ -495,10 +501,12 @@ namespace Rebex.TerminalEmulation
 						}
 						else
 						{
-							// Encodes one char at a time, which fits the 4-byte scratch array. A
-							// surrogate pair split this way is not encoded as a single code point.
-							int count = this.ultravioletOptions.Encoding.GetBytes(text, i, 1, encodedCharacters, 0);
+							// Encodes one char at a time, or a surrogate pair together as one code
+							// point.
+							int chars = (char.IsHighSurrogate(text[i]) && i + 1 < text.Length && char.IsLowSurrogate(text[i + 1])) ? 2 : 1;
+							int count = this.ultravioletOptions.Encoding.GetBytes(text, i, chars, encodedCharacters, 0);
 							this.sendMemoryStream.Write(encodedCharacters, 0, count);
+							i += chars - 1;
 						}
 					}
 
