@@ -85,6 +85,8 @@ namespace FtpBridge
 
         private byte[] _receiveBuffer = new byte[ReceiveBufferSize];
         private string _receiveString = "";
+        private Decoder _receiveDecoder;
+        private Encoding _receiveEncoding;
         private FtpResponse _lastResponse = new FtpResponse();
         private TlsDebugLevel _tlsDebugLevel = TlsDebugLevel.Warning;
 
@@ -419,9 +421,15 @@ namespace FtpBridge
                 }
 
                 _ftp.WriteLog(LogLevel.Verbose, "Info", "Response available to be received on control connection.", new object[0]);
-                // Chunks are decoded separately, so a multibyte character split between reads may
-                // not decode intact.
-                _receiveString += _ftp.GetControlEncoding().GetString(_receiveBuffer, 0, readSize);
+                // One decoder keeps a multibyte character split between reads intact.
+                var encoding = _ftp.GetControlEncoding();
+                if (_receiveDecoder == null || !encoding.Equals(_receiveEncoding))
+                {
+                    _receiveEncoding = encoding;
+                    _receiveDecoder = encoding.GetDecoder();
+                }
+                var chars = new char[_receiveDecoder.GetCharCount(_receiveBuffer, 0, readSize)];
+                _receiveString += new string(chars, 0, _receiveDecoder.GetChars(_receiveBuffer, 0, readSize, chars, 0));
             }
             while (_receiveString.Length <= MaxResponseLength);
 

@@ -4,6 +4,7 @@ using Rebex.IO;
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 namespace aymjo
 {
@@ -42,6 +43,10 @@ namespace aymjo
 		private byte[] receiveBuffer = new byte[4096];
 
 		private string pendingText = "";
+
+		private Decoder decoder;
+
+		private Encoding decoderEncoding;
 
 		private FtpResponse response = new FtpResponse();
 
@@ -468,7 +473,15 @@ namespace aymjo
 				{
 					return false;
 				}
-				this.pendingText += this.client.kqtwo().GetString(this.receiveBuffer, 0, count);
+				// One decoder keeps a multi-byte character split across two receives.
+				Encoding encoding = this.client.kqtwo();
+				if (this.decoder == null || !encoding.Equals(this.decoderEncoding))
+				{
+					this.decoderEncoding = encoding;
+					this.decoder = encoding.GetDecoder();
+				}
+				char[] chars = new char[this.decoder.GetCharCount(this.receiveBuffer, 0, count)];
+				this.pendingText += new string(chars, 0, this.decoder.GetChars(this.receiveBuffer, 0, count, chars, 0));
 				this.receivedCount = 0;
 				// This bounds memory when a server never sends a line end. The limit is 65536
 				// characters of text that has not yet been split into lines.

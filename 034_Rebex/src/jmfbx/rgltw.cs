@@ -3,6 +3,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Rebex;
 using Rebex.Net;
@@ -47,6 +48,8 @@ namespace jmfbx
         /// between reads.
         /// </summary>
         private string pendingText = "";       // decoded text not yet split into lines
+        private Decoder decoder;               // keeps a multi-byte character split across reads
+        private Encoding decoderEncoding;      // encoding the decoder was made for
 
         private bool greetingReceived;
         private int firstLineEnd;
@@ -512,9 +515,16 @@ namespace jmfbx
                     return false;
                 }
 
-                // Decodes the whole buffer and empties it. A multi-byte character split across
-                // reads may decode wrongly.
-                pendingText += ftp.cjxkh().GetString(buffer, 0, count);
+                // Decodes the whole buffer and empties it. The decoder keeps a multi-byte
+                // character split across reads until its last byte arrives.
+                Encoding encoding = ftp.cjxkh();
+                if (decoder == null || !encoding.Equals(decoderEncoding))
+                {
+                    decoderEncoding = encoding;
+                    decoder = encoding.GetDecoder();
+                }
+                char[] chars = new char[decoder.GetCharCount(buffer, 0, count)];
+                pendingText += new string(chars, 0, decoder.GetChars(buffer, 0, count, chars, 0));
 
                 bufferedLength = 0;
 

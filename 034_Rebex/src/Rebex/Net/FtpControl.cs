@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 
 namespace Rebex.Net
 {
@@ -184,6 +185,8 @@ namespace Rebex.Net
 		private TlsDebugEventHandler _tlsCallback;
 		private byte[] _received = new byte[ResponseBufferLength];
 		private string _buffer = "";
+		private Decoder _decoder;
+		private Encoding _decoderEncoding;
 		private FtpResponse _response = new FtpResponse();
 		private TlsDebugLevel _tlsDebugLevel = TlsDebugLevel.Normal;
 
@@ -541,8 +544,15 @@ namespace Rebex.Net
 					return false;
 				}
 
-				// add received data
-				_buffer += _ftp.GetEncoding().GetString(_received, 0, len);
+				// add received data; a decoder keeps a multibyte character split across two receives
+				Encoding encoding = _ftp.GetEncoding();
+				if (_decoder == null || !encoding.Equals(_decoderEncoding))
+				{
+					_decoderEncoding = encoding;
+					_decoder = encoding.GetDecoder();
+				}
+				char[] chars = new char[_decoder.GetCharCount(_received, 0, len)];
+				_buffer += new string(chars, 0, _decoder.GetChars(_received, 0, len, chars, 0));
 				// All received bytes were moved into _buffer, so the byte buffer starts empty
 				// again.
 				_receivedCount = 0;

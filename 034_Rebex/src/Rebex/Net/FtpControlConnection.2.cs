@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using Rebex.Net;
 using LOG = Rebex.LogLevel;
@@ -23,6 +24,8 @@ namespace Rebex.Net
 		private ISocket controlStream;
 		private bool IsConnectionUpgraded;
 		private byte[] data = new byte[4096];
+		private Decoder decoder;
+		private Encoding decoderEncoding;
 		private string accmult;
 		private int firstLineEnd;
 		private string multilineTerminator;
@@ -507,7 +510,15 @@ namespace Rebex.Net
 
 				// Received bytes are decoded into the text buffer, so the byte buffer starts over
 				// from offset zero.
-				buffer += ftp.RR().GetString(data, 0, _retVal);
+				// One decoder keeps a multibyte character split across two receives.
+				Encoding encoding = ftp.RR();
+				if (decoder == null || !encoding.Equals(decoderEncoding))
+				{
+					decoderEncoding = encoding;
+					decoder = encoding.GetDecoder();
+				}
+				char[] chars = new char[decoder.GetCharCount(data, 0, _retVal)];
+				buffer += new string(chars, 0, decoder.GetChars(data, 0, _retVal, chars, 0));
 				bufferOffset = 0;
 			}
 			while (buffer.Length <= BufferLength);

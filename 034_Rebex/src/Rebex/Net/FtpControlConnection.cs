@@ -99,6 +99,8 @@ namespace Rebex.Net
 
 		private int firstLineEnd;
 		private string pendingText = "";
+		private Decoder decoder;
+		private Encoding decoderEncoding;
 
 		private bool isSecure;
 
@@ -439,8 +441,8 @@ namespace Rebex.Net
         /// <summary>
         /// Appends one line to text, normalised to end in CRLF, whether the server sent LF or CRLF.
         /// It returns false if no data arrives within the timeout. Bytes are decoded in
-        /// whole-buffer chunks, so a multi-byte character split across reads depends on the
-        /// encoding's GetString behaviour.
+        /// whole-buffer chunks by one decoder, which keeps a multi-byte character split across
+        /// reads until its last byte arrives.
         /// </summary>
         private bool ReadLine(ref string text, int timeout)
         {
@@ -490,7 +492,14 @@ namespace Rebex.Net
                 {
                     return false;
                 }
-                this.pendingText += this.ftp.qibrl().GetString(this.buffer, 0, num2);
+                Encoding encoding = this.ftp.qibrl();
+                if (this.decoder == null || !encoding.Equals(this.decoderEncoding))
+                {
+                    this.decoderEncoding = encoding;
+                    this.decoder = encoding.GetDecoder();
+                }
+                char[] chars = new char[this.decoder.GetCharCount(this.buffer, 0, num2)];
+                this.pendingText += new string(chars, 0, this.decoder.GetChars(this.buffer, 0, num2, chars, 0));
                 // The whole buffer was appended to pendingText, so the byte count is reset before
                 // the next receive.
                 this.bufferedCount = 0;

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using Rebex;
 using Rebex.Net;
 
@@ -60,6 +61,8 @@ namespace Rebex.Net
 
         byte[] recvBuffer = new byte[MinBufferSize];
         string recvBufferString = String.Empty;
+        Decoder recvDecoder;
+        Encoding recvDecoderEncoding;
 
         FtpResponse recvResponse = new FtpResponse();
 
@@ -640,8 +643,15 @@ namespace Rebex.Net
                 if (ret == 0)
                     return false;
 
-                // since we have some data in the buffer, we read them to the recvBufferString
-                recvBufferString += ftp.GetEncoding().GetString(recvBuffer, 0, ret);
+                // since we have some data in the buffer, we read them to the recvBufferString;
+                // one decoder keeps a multibyte character split across two receives
+                Encoding encoding = ftp.GetEncoding();
+                if (recvDecoder == null || !encoding.Equals(recvDecoderEncoding)) {
+                    recvDecoderEncoding = encoding;
+                    recvDecoder = encoding.GetDecoder();
+                }
+                char[] chars = new char[recvDecoder.GetCharCount(recvBuffer, 0, ret)];
+                recvBufferString += new string(chars, 0, recvDecoder.GetChars(recvBuffer, 0, ret, chars, 0));
 
                 // empty the buffer
                 responseLength = 0;
