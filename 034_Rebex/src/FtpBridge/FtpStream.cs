@@ -324,6 +324,7 @@ namespace FtpBridge
 		private bool m_closed;
 		private bool m_aborted;
 		private int m_blockRemain;
+		private bool m_eofBlock; // current block carries the end-of-file descriptor
 		private int m_lastPoll;
 
 		/// <summary>
@@ -454,14 +455,18 @@ namespace FtpBridge
 						byte bHeader = header[0];
 						// Length is big-endian: header bytes 0x01, 0x00 give 256 payload bytes. It
 						// is read before the descriptor check, so an end-of-file header may also
-						// carry a length, which is ignored.
+						// carry a length, whose payload is read before the end of file.
 						m_blockRemain = header[1] * 256 + header[2];
 						if (bHeader == 64)
 						{
 							// eof
-							m_eof = true;
-							_lastUsed = Environment.TickCount;
-							return 0;
+							m_eofBlock = true;
+							if (m_blockRemain == 0)
+							{
+								m_eof = true;
+								_lastUsed = Environment.TickCount;
+								return 0;
+							}
 						}
 						else if (bHeader != 0)
 						{
@@ -490,6 +495,11 @@ namespace FtpBridge
 				if (_transferMode == FtpTransferMode.Block)
 				{
 					m_blockRemain -= count;
+					if (m_eofBlock && m_blockRemain == 0 && count > 0)
+					{
+						m_eof = true;
+						_lastUsed = Environment.TickCount;
+					}
 				}
 
 				_total += count;

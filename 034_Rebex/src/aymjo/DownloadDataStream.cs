@@ -21,6 +21,8 @@ namespace aymjo
 
 		private int blockBytesRemaining;
 
+		private bool endOfDataBlock; // current block carries the end-of-file descriptor
+
 		private int lastControlCheck;
 
 		private bool closeOnAbort;
@@ -122,17 +124,21 @@ namespace aymjo
 						while (num3 > 0);
 						int num5 = array[0];
 						blockBytesRemaining = array[1] * 256 + array[2];
-						// Descriptor 0 starts a plain data block and 64 marks end of file; any
-						// other value is rejected.
+						// Descriptor 0 starts a plain data block and 64 marks end of file, after
+						// the payload it may carry; any other value is rejected.
 						if (num5 != 0)
 						{
 							if (num5 != 64)
 							{
 								throw new FtpException("Unsupported block descriptor.", FtpExceptionStatus.ServerProtocolViolation);
 							}
-							endOfData = true;
-							eovic = Environment.TickCount;
-							return 0;
+							endOfDataBlock = true;
+							if (blockBytesRemaining == 0)
+							{
+								endOfData = true;
+								eovic = Environment.TickCount;
+								return 0;
+							}
 						}
 					}
 					// Never reads past the current block, so the next header is not taken as data.
@@ -146,6 +152,11 @@ namespace aymjo
 				if (hilpd == FtpTransferMode.Block)
 				{
 					blockBytesRemaining -= maxlen;
+					if (endOfDataBlock && blockBytesRemaining == 0 && maxlen > 0)
+					{
+						endOfData = true;
+						eovic = Environment.TickCount;
+					}
 				}
 				dtfdb += maxlen;
 				if (maxlen == 0)

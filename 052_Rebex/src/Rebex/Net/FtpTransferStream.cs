@@ -277,6 +277,7 @@ namespace Rebex.Net
 		}
 
 		private int _outstanding;
+		private bool _eofBlock; // current block carries the end-of-file descriptor
 		private int _lastResponseCheck;
 
 		/// <summary>
@@ -401,9 +402,14 @@ namespace Rebex.Net
 								case 0x00: // data block
 									break;
 								case 0x40: // EOD
-									_done = true;
-									_lastUsed = Environment.TickCount;
-									return 0;
+									_eofBlock = true;
+									if (_outstanding == 0)
+									{
+										_done = true;
+										_lastUsed = Environment.TickCount;
+										return 0;
+									}
+									break;
 								default:
 									throw new FtpException("Unsupported block descriptor.", FtpExceptionStatus.ServerProtocolViolation);
 							}
@@ -458,6 +464,11 @@ namespace Rebex.Net
 					// A block may arrive in several reads, so the remaining count is decreased by
 					// each partial read.
 					_outstanding -= count;
+					if (_eofBlock && _outstanding == 0 && count > 0)
+					{
+						_done = true;
+						_lastUsed = Environment.TickCount;
+					}
 				}
 				_total += count;
 
