@@ -1094,10 +1094,9 @@ internal static class phemk
         if ((sizeText == null))
             return null;
 
-        // A seventh column rejects the line. Because of this, extra is always null below, so the
-        // header test that compares it never matches.
+        // All seven columns are needed, so a line without a seventh token is rejected.
         string extra = NextToken (line, ref position);
-        if ((extra != null))
+        if ((extra == null))
             return null;
 
         if ((((((((first == "Sender") && (second == "ID")) && (third == "St")) && (fourth == "APRF")) && (fileName == "SNRF")) && (sizeText == "Service")) && (extra == "Ref."))) {
