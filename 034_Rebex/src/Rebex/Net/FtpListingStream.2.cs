@@ -22,6 +22,10 @@ namespace Rebex.Net
 				this.ftp = ftp;
 				this.encoding = ftp.VX();
 			}
+			else
+			{
+				this.encoding = Encoding.Default;
+			}
 			this.listingType = listingType;
 			this.lines = lines;
 		}
@@ -82,10 +86,13 @@ namespace Rebex.Net
 				}
 			}
 			string text = this.encoding.GetString(buffer, offset, count);
-			this.ftp.MI(LogLevel.Debug, "Info", "Item: {0}", new object[]
+			if (this.ftp != null)
 			{
-				text
-			});
+				this.ftp.MI(LogLevel.Debug, "Info", "Item: {0}", new object[]
+				{
+					text
+				});
+			}
 			this.ProcessLine(text);
 		}
 

@@ -34,6 +34,8 @@ namespace Rebex.Net
 			this.ftp = ftp;
 			if (this.ftp != null)
 				this.encoding = this.ftp.RR();
+			else
+				this.encoding = Encoding.Default;
 			this.listingType = type;
 			this.lines = lines;
 		}
@@ -122,7 +124,8 @@ namespace Rebex.Net
 
 			string item = encoding.GetString(buffer, index, count);
 
-			ftp.LQ(LOG.Info, "Info", "Item: {0}", item);
+			if (ftp != null)
+				ftp.LQ(LOG.Info, "Info", "Item: {0}", item);
 
 			Add(item);
 		}
