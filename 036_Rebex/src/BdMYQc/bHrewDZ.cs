@@ -78,9 +78,10 @@ namespace BdMYQc
 		{
 			throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive));
 		}
-		// A record ending at endPosition or 12 bytes short of it is taken as having no extra data.
-		// This accepts a size that either includes or excludes the 12 leading bytes.
-		if (recordEnd == endPosition || recordEnd + 12L == endPosition)
+		// A record ending at endPosition, or 12 bytes short of it with a size of 44, is taken as
+		// having no extra data. This accepts a size that either includes or excludes the 12
+		// leading bytes.
+		if (recordEnd == endPosition || (recordEnd + 12L == endPosition && _size == 44L))
 		{
 			_extraFieldBytes = new byte[0];
 			Length = 56L;
@@ -90,7 +91,7 @@ namespace BdMYQc
 			// Otherwise the extra data is kept, up to 8388608 bytes. _size is reset to the
 			// standard meaning. Example: start 1000, size 60, end 1100 gives recordEnd 1072,
 			// Length 72, 16 extra bytes and _size 60.
-			if (recordEnd + 12L < endPosition)
+			if (recordEnd + 12L <= endPosition)
 			{
 				recordEnd += 12L;
 			}

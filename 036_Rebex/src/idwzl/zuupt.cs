@@ -109,18 +109,19 @@ namespace idwzl
             }
 
             // The record is accepted as exactly fixed-size whether the stored size excludes the 12
-            // leading bytes (spec) or includes them. In both cases no extensible data is kept.
-            if (actualLocationEnd == locatorPosition || actualLocationEnd + 12 == locatorPosition)
+            // leading bytes (spec, with a size of 44) or includes them. In both cases no
+            // extensible data is kept.
+            if (actualLocationEnd == locatorPosition || (actualLocationEnd + 12 == locatorPosition && recordSize == 44))
             {
                 extensibleData = new byte[0];
                 TotalLength = StructureLength;
             }
             else
             {
-                // When the record ends more than 12 bytes before the locator, the stored size is
+                // When the record ends 12 or more bytes before the locator, the stored size is
                 // taken as excluding the 12 leading bytes. TotalLength then spans through the
                 // locator position's gap.
-                if (actualLocationEnd + 12 < locatorPosition)
+                if (actualLocationEnd + 12 <= locatorPosition)
                 {
                     actualLocationEnd += 12;
                 }

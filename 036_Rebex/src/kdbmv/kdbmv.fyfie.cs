@@ -493,14 +493,14 @@ namespace kdbmv
                         "Size in ZIP64 end-of-central-directory record refers beyond the valid position range.",
                         ArchiveProblemType.CorruptedArchive));
             }
-            else if (recordEnd == endPosition || recordEnd + 12 == endPosition)
+            else if (recordEnd == endPosition || (recordEnd + 12 == endPosition && recordSize == shjsb - 12))
             {
                 // valid endings, no anomaly
                 extensibleData = new byte[0];
                 ejpxo = shjsb;
                 return;
             }
-            else if (recordEnd + 12 < endPosition)
+            else if (recordEnd + 12 <= endPosition)
             {
                 // anomaly (probably Floating Point field) was detected
                 recordEnd += 12;

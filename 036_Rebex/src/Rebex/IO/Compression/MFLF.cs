@@ -83,10 +83,10 @@ namespace Rebex.IO.Compression
 			long limitMagic = position + this.recordSize;
 			if (limitMagic > length)
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive));
-			// When the record ends at the stream end, or 12 bytes before it, there is no
-			// extensible data. That leaves room for the size field and signature within the 56
-			// fixed bytes.
-			if ((limitMagic == length) || (limitMagic + 12 == length))
+			// When the record ends at the stream end, or 12 bytes before it with a size of 44,
+			// there is no extensible data. That leaves room for the size field and signature
+			// within the 56 fixed bytes.
+			if ((limitMagic == length) || (limitMagic + 12 == length && this.recordSize == 44))
 			{
 				this.extensibleData = new byte[0];
 				this.C = YGJ.J;
@@ -95,7 +95,7 @@ namespace Rebex.IO.Compression
 
 			// Any extra bytes after the record are counted as extensible data, up to 8 MiB past
 			// the fixed 56 bytes.
-			if (limitMagic + 12 < length)
+			if (limitMagic + 12 <= length)
 				limitMagic += 12;
 
 			this.C = limitMagic - position;

@@ -104,15 +104,15 @@ namespace Rebex.IO.Compression {
 				throw new ZipException(global::A.IOB.B(20901), new ZipException(global::A.IOB.B(24201), ArchiveProblemType.CorruptedArchive));
             }
 			// The record is treated as plain when it ends exactly at the limit, or when adding the
-			// 12 bytes excluded by the size field brings it exactly to the limit.
-			if (recordEnd == limit || recordEnd + 12 == limit) {
+			// 12 bytes excluded by the size field brings it exactly to the limit at a size of 44.
+			if (recordEnd == limit || (recordEnd + 12 == limit && recordSize == 44)) {
 	            extensibleData = new byte[0];
 				D = ZMB.B;
 				return;
 			}
 			// In every other case the 12 bytes excluded by the size field are counted, so D spans
 			// the signature, the size field and the body.
-			if (recordEnd + 12 < limit) {
+			if (recordEnd + 12 <= limit) {
 				recordEnd += 12;
 			}
 			D = recordEnd - recordStart;

@@ -129,7 +129,7 @@ namespace Rebex.IO.Compression
 				);
 
 			// store extensions
-			if (posEnd == endPosition || (posEnd + 12L == endPosition))
+			if (posEnd == endPosition || (posEnd + 12L == endPosition && m_sizeOfRecord == FixedSize - 12L))
 			{
 				// no extensions
 				m_extensions = new byte[0];
@@ -137,9 +137,9 @@ namespace Rebex.IO.Compression
 				return;
 			}
 
-			// A record size that leaves more than 12 bytes before the locator is extended by the
+			// A record size that leaves 12 or more bytes before the locator is extended by the
 			// 12 bytes the size field does not count, so Size spans the whole record.
-			if (posEnd + 12L < endPosition)
+			if (posEnd + 12L <= endPosition)
 				posEnd += 12;
 
 			// some extensions are present

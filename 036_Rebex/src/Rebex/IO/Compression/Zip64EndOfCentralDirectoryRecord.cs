@@ -98,14 +98,15 @@ namespace Rebex.IO.Compression
 			}
 
 			// The size counts either from the signature or from after the size field. Both
-			// readings that end exactly at the locator count as having no extensible data.
-			if (end == limit || end + 12 == limit)
+			// readings that end exactly at the locator count as having no extensible data, the
+			// second only with a size of 44.
+			if (end == limit || (end + 12 == limit && this.recordSize == FixedLength - 12))
 			{
 				this.extensibleData = new byte[0];
 				this.TotalLength = FixedLength;   // means it is the same as default
 				return;
 			}
-			else if (end + 12 < limit)
+			else if (end + 12 <= limit)
 			{
 				// If the record still ends 12 or more bytes short of the locator, the size is
 				// taken to leave out the 12 header bytes.
