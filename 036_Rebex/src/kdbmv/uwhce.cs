@@ -931,6 +931,15 @@ namespace kdbmv
       }
 
 
+      public override void oqlqg(byte[] buffer, ref int offset)
+      {
+        int shift = offset - lipcu;
+        if (otherFields != null)
+          for (int i = 0; i < otherFields.Count; i++)
+            otherFields[i].lipcu += shift;
+        base.oqlqg(buffer, ref offset);
+      }
+
       public override void zotnz(byte[] buffer, ref int offset)
       {
         lipcu = offset;

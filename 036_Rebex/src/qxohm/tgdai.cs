@@ -840,6 +840,16 @@ namespace qxohm {
                 return time == 0 ? null : DateTime.FromFileTime(time);
             }
 
+            public override void qxven(byte[] buffer, ref int pos) {
+                int shift = pos - cvxse;
+                if (unknowns != null) {
+                    for (int i = 0; i < unknowns.Count; i++) {
+                        unknowns[i].cvxse += shift;
+                    }
+                }
+                base.qxven(buffer, ref pos);
+            }
+
             public override void iyjbv(byte[] buffer, ref int pos) {
                 cvxse = pos;
 

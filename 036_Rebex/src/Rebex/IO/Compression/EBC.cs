@@ -811,6 +811,19 @@ namespace Rebex.IO.Compression
 				return DateTime.FromFileTime((long)fileTime);
 			}
 
+			public override void OB(byte[] buffer, ref int offset)
+			{
+				int shift = offset - this.B; // unparsable attrs move with the field
+				if (this._unknownAttributes != null)
+				{
+					for (int i = 0; i < this._unknownAttributes.Count; i++)
+					{
+						this._unknownAttributes[i].B += shift;
+					}
+				}
+				base.OB(buffer, ref offset);
+			}
+
 			public override void PB(byte[] buffer, ref int offset)
 			{
 				this.B = offset;

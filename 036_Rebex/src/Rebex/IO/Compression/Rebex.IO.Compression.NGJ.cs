@@ -844,6 +844,16 @@ namespace Rebex.IO.Compression {
 				return DateTime.FromFileTime (fileTime);
 			}
 
+			public override void CopyRaw (byte[] buffer, ref int offset) {
+				int shift = offset - Offset;
+				if (otherTags != null) {
+					for (int i = 0; i < otherTags.Count; i++) {
+						otherTags [i].Offset += shift;
+					}
+				}
+				base.CopyRaw (buffer, ref offset);
+			}
+
 			public override void Serialize (byte[] buffer, ref int offset) {
 				Offset = offset;
 

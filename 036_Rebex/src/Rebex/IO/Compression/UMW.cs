@@ -939,6 +939,17 @@ namespace Rebex.IO.Compression
 
 			#region serialization
 
+			public override void TH(byte[] buffer, ref int index)
+			{
+				int shift = index - this.L;
+				if (this.unknownFields != null)
+				{
+					for (int u = 0; u < this.unknownFields.Count; u++)
+						this.unknownFields[u].L += shift;
+				}
+				base.TH(buffer, ref index);
+			}
+
 			public override void EH(byte[] buffer, ref int index)
 			{
 				this.L = index;

@@ -791,6 +791,18 @@ namespace Rebex.IO.Compression
 
 			#region Overrides
 			/// <summary>
+			/// Writes the extra field without change and moves the sub-tags' offsets with it.
+			/// </summary>
+			/// <param name="data">Array for extra fields.</param>
+			/// <param name="offset">Offset where the writing starts.</param>
+			public override void WriteData(byte[] data, ref int offset)
+			{
+				var shift = offset - this.Offset;
+				if (_unknownFields != null) for (var i = 0; i < _unknownFields.Count; i++) _unknownFields[i].Offset += shift;
+				base.WriteData(data, ref offset);
+			}
+
+			/// <summary>
 			/// Writes changed extra field to data (changed == true).
 			/// </summary>
 			/// <param name="data">Array for extra fields.</param>
