@@ -800,7 +800,7 @@ namespace anqtx
 		}
 		/// <summary>
 		/// Begin and End offsets are translated to absolute ones; Current passes through unchanged.
-		/// The return value is the absolute position from the inner stream, not the relative one.
+		/// The return value is the relative position, the same as Position.
 		/// </summary>
 		public override long Seek(long offset, SeekOrigin origin)
 		{
@@ -821,7 +821,7 @@ namespace anqtx
 			long num;
 			num = base.Seek(offset, origin);
 			position = num - startPosition;
-			return num;
+			return position;
 		}
 		public override void SetLength(long value)
 		{
