@@ -50,7 +50,7 @@ namespace Rebex.IO.Compression
 			private set
 			{
 				this.isModified = value;
-				this.isSaved = false;
+				this.isSaved = !value;
 			}
 		}
 
