@@ -52,7 +52,7 @@ namespace BdMYQc
 				// The walk stops when fewer than 46 bytes remain before the directory end, or when
 				// the leading value differs. Comparing the count afterwards makes a truncated or
 				// garbled directory fail here instead of silently dropping entries.
-				while ((CneUYx.Position + 46) < EndOfCentralDir.AqPKpq && CneUYx.mkBlG() == 33639248u)
+				while ((CneUYx.Position + 46) <= EndOfCentralDir.AqPKpq && CneUYx.mkBlG() == 33639248u)
 				{
 					Helper.uAZzG(new BtsAHOZ(this, centralDirEnd));
 					++count;

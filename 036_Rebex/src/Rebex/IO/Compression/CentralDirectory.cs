@@ -61,7 +61,7 @@ namespace Rebex.IO.Compression
 				InnerStream.Seek(EndOfCentralDir.CentralDirStartPosition, SeekOrigin.Begin);
 				// 46 bytes is the fixed size of a central directory file header, so reading stops
 				// before a header that could not fit.
-				while (InnerStream.Position + 46 < EndOfCentralDir.CentralDirEndPosition)
+				while (InnerStream.Position + 46 <= EndOfCentralDir.CentralDirEndPosition)
 				{
 					if (InnerStream.ReadUInt32() != ZipConst.CentralHeaderSignature)
 						break;

@@ -45,7 +45,7 @@ namespace Rebex.IO.Compression
 				this.N.Seek(this.L.YH, System.IO.SeekOrigin.Begin);
 				// A central directory header is at least 46 bytes; reading stops when a full
 				// header no longer fits or the signature does not match.
-				while (this.N.Position + 46 < this.L.QH)
+				while (this.N.Position + 46 <= this.L.QH)
 				{
 					uint signature = this.N.QF();
 					if (signature != 0x02014B50) //// Central directory file header signature (PK12)
