@@ -33,7 +33,7 @@ namespace ZipArchiving
 				// prepare the stream
 				Stream.Seek(EndRecord.DirectoryStart, SeekOrigin.Begin);
 				// read items
-				while ((Stream.Position + 46 < EndRecord.DirectoryEnd) &&
+				while ((Stream.Position + 46 <= EndRecord.DirectoryEnd) &&
 					(Stream.ReadU32() == 0x02014B50u))
 				{
 					Entries.RegisterItem(new ZipItem2(this, CentralDirectoryEnd));
@@ -339,15 +339,15 @@ namespace ZipArchiving
 						ArchiveProblemType.CorruptedArchive));
 
 			// The stored size excludes the 12 bytes of signature and size field. If the record
-			// ends at the locator, with or without those 12 bytes, there is no extensible data and
-			// the fixed length is used.
-			if (lastPosition == endPosition || lastPosition + 12 == endPosition)
+			// ends at the locator without those 12 bytes, or with them at a size of 44, there is
+			// no extensible data and the fixed length is used.
+			if (lastPosition == endPosition || (lastPosition + 12 == endPosition && recordSize == FixedRecordSize - 12))
 			{
 				extensible_data_sector = new byte[0];
 				RecordLength = FixedRecordSize;
 				return;
 			}
-			else if (lastPosition + 12 < endPosition)
+			else if (lastPosition + 12 <= endPosition)
 			{
 				lastPosition = lastPosition + 12;
 			}
@@ -733,7 +733,7 @@ namespace ZipArchiving
 					if (endZip64 == null)
 						archiveStart = position - DirectorySize - DirectoryOffset;
 					else
-						archiveStart = endZip64Locator.RecordOffset - DirectorySize - DirectoryOffset;
+						archiveStart = position - Zip64EndLocator.LocatorSize - endZip64.RecordLength - DirectorySize - DirectoryOffset;
 
 					if (archiveStart < 0)
 						throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive start position refers beyond the stream.", ArchiveProblemType.CorruptedArchive));
