@@ -49,4 +49,18 @@ public class TerminalChannelTests
 		Assert.True(receiver.ReadChar(out char second, out _));
 		Assert.Equal("€!", new string(new[] { first, second }));
 	}
+
+	[Fact]
+	public void TextStillUnreadWhenTheChannelClosesIsReadBeforeTheEnd()
+	{
+		var channel = new Channel();
+		channel.SetOptions(new TerminalOptions { Encoding = Encoding.UTF8 });
+		channel.SetChannel(new PiecesChannel(Encoding.ASCII.GetBytes("ab"), new byte[0]));
+		IDataReceiver receiver = channel;
+
+		Assert.True(receiver.ReadChar(out char first, out _));
+		Assert.True(receiver.ReadChar(out char second, out _));
+		Assert.Equal("ab", new string(new[] { first, second }));
+		Assert.False(receiver.ReadChar(out _, out _));
+	}
 }
