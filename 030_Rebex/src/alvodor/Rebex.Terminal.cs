@@ -882,11 +882,14 @@ namespace alvodor
                         return false;
                     }
                 }
-                else if (length < 32 && channel.Poll(0) == PollResult.DataAvailable)
+                else if (length < 32 && channel != null && channel.Poll(0) == PollResult.DataAvailable)
                 {
                     textBuffer.Remove(0, textPosition);
                     textPosition = 0;
+                    string pending = textBuffer.ToString();
                     ymgcn(textBuffer);
+                    if (textBuffer.Length == 0)
+                        textBuffer.Append(pending);
                 }
 
                 c = textBuffer[textPosition++];

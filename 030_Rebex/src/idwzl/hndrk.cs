@@ -171,11 +171,14 @@ namespace idwzl
 						return false;
 					}
 				}
-				else if (32 > i && channel.Poll(0) == PollResult.DataAvailable)
+				else if (32 > i && channel != null && channel.Poll(0) == PollResult.DataAvailable)
 				{
 					decoded.Remove(0, decodedPosition);
 					decodedPosition = 0;
+					string pending = decoded.ToString();
 					flawn(decoded);
+					if (decoded.Length == 0)
+						decoded.Append(pending);
 				}
 				c = decoded[decodedPosition];
 				decodedPosition++;

@@ -209,13 +209,19 @@ namespace ntxuo
                         return false;
                     }
                 }
-                else if (available < 32 &&
+                else if (available < 32 && channel != null &&
                     channel.Poll(0) == PollResult.DataAvailable)
                 {
                     pendingText.Remove(0, pendingIndex);
 
                     pendingIndex = 0;
+                    var pending = pendingText.ToString();
                     qsarn(pendingText);
+
+                    if (pendingText.Length == 0)
+                    {
+                        pendingText.Append(pending);
+                    }
                 }
 
                 character = pendingText[pendingIndex];

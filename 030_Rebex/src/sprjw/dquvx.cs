@@ -288,11 +288,14 @@ namespace sprjw
                     // When fewer than 32 chars are left and more data is waiting, the consumed
                     // prefix is dropped and new text appended, so the buffer does not grow without
                     // bound while the reader keeps pace.
-                    if (PollResult.DataAvailable == this.channel.Poll(0))
+                    if (null != this.channel && PollResult.DataAvailable == this.channel.Poll(0))
                     {
                         this.textBuffer.Remove(0, this.textPosition);
                         this.textPosition = 0;
+                        string pending = this.textBuffer.ToString();
                         this.ejfec(this.textBuffer);
+                        if (0 == this.textBuffer.Length)
+                            this.textBuffer.Append(pending);
                     }
                 }
 

@@ -209,11 +209,16 @@ namespace xaaom
 						return false;
 					}
 				}
-				else if (available < 32 && _shellChannel.Poll(0) == PollResult.DataAvailable)
+				else if (available < 32 && _shellChannel != null && _shellChannel.Poll(0) == PollResult.DataAvailable)
 				{
 					_lineBuffer.Remove(0, _lineIndex);
 					_lineIndex = 0;
+					string pending = _lineBuffer.ToString();
 					dwjhc(_lineBuffer);
+					if (_lineBuffer.Length == 0)
+					{
+						_lineBuffer.Append(pending);
+					}
 				}
 
 				character = _lineBuffer[_lineIndex];

@@ -226,11 +226,14 @@ namespace Rebex.TerminalEmulation
                         return false;
                     }
                 }
-                else if (avail < 32 && _channel.Poll(0) == PollResult.DataAvailable)
+                else if (avail < 32 && _channel != null && _channel.Poll(0) == PollResult.DataAvailable)
                 {
                     _receivedData.Remove(0, _receivedDataOffset);
                     _receivedDataOffset = 0;
+                    string pending = _receivedData.ToString();
                     Receive(_receivedData);
+                    if (_receivedData.Length == 0)
+                        _receivedData.Append(pending);
                 }
 
                 c = _receivedData[_receivedDataOffset];
