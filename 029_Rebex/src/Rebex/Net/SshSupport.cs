@@ -118,7 +118,7 @@ namespace Rebex.Net
 
         private int minDHBits = 1024;
 
-        private int maxDHBits = 1023;
+        private int maxDHBits = 4096;
 
         private bool strictKeyExchange = true;
 
@@ -1276,7 +1276,7 @@ namespace Rebex.Net
         /// Maximal Diffie-Hellman group exchange key size.
         /// </summary>
         /// <remarks>
-        /// Default value is 1023. Allowed range is 512 to 16384.
+        /// Default value is 4096. Allowed range is 512 to 16384.
         /// </remarks>
         public int MaxDiffieHellmanGroupExchangeKeySize
         {
