@@ -97,7 +97,7 @@ namespace Rebex
 		/// </summary>
 		/// <param name="offset">The offset.</param>
 		/// <param name="origin">Where we're going to seek.</param>
-		/// <returns>The position of the underlying stream.</returns>
+		/// <returns>The new position within the window, the same as Position.</returns>
 		public override Int64 Seek(Int64 offset, SeekOrigin origin)
 		{
 			switch (origin)
@@ -117,10 +117,10 @@ namespace Rebex
 			}
 
 			Int64 result = base.Seek(offset, origin);
-			// The return value is the outer stream position, while Position reports the offset
-			// within the window.
+			// The outer stream position is rebased onto the window, and that position is
+			// returned.
 			this.m_position = result - this.m_startOffset;
-			return result;
+			return this.m_position;
 		}
 
 		/// <summary>
