@@ -64,9 +64,8 @@ namespace Rebex.IO.Compression {
 				// differ between threads with different cultures.
 				return string.Compare(x.Name, y.Name, StringComparison.CurrentCulture);
 			}
-			// In ascending order the lower importance sorts first: Unknown, Other, Link, File,
-			// Directory.
-			return Comparer<int>.Default.Compare(GetImportanceLevel(x.ItemType), GetImportanceLevel(y.ItemType));
+			// Higher importance sorts first: Directory, File, Link, Other, Unknown.
+			return Comparer<int>.Default.Compare(GetImportanceLevel(y.ItemType), GetImportanceLevel(x.ItemType));
 		}
 
 		private int GetImportanceLevel(ArchiveItemType itemType) {
