@@ -355,9 +355,9 @@ namespace idwzl
 		{
 			for (int i = 0; i < this.items.Count; i++)
 			{
-				// Matching uses ordinal case-insensitive comparison, not T's own equality. IndexOf
-				// does the same and returns the first match.
-				if (StringComparer.OrdinalIgnoreCase.Compare(this.items[i], item) == 0)
+				// Strings match by ordinal case-insensitive comparison, other items by their own
+				// Equals. IndexOf does the same and returns the first match.
+				if (StringComparer.OrdinalIgnoreCase.Equals(this.items[i], item))
 				{
 					return true;
 				}
@@ -380,7 +380,7 @@ namespace idwzl
 		{
 			for (int i = 0; i < this.items.Count; i++)
 			{
-				if (StringComparer.OrdinalIgnoreCase.Compare(this.items[i], item) == 0)
+				if (StringComparer.OrdinalIgnoreCase.Equals(this.items[i], item))
 				{
 					return i;
 				}
