@@ -1246,10 +1246,6 @@ namespace nmfqt
             {
                 // "open/create" backup
                 GetFile(destinationBackupPath, true, true);
-            }
-
-            if (backup)
-            {
                 // move destination to backup
                 eypxw(destinationPath, destinationBackupPath, true);
             }

@@ -258,7 +258,7 @@ class kjkax : zvgra
 						// Skips the one delimiter character; past the end of the line or after a
 						// semicolon the argument text stays empty.
 						pos = p + 1;
-						while (p < line.Length && line[p] != ';' && pos < line.Length)
+						while (pos < line.Length && line[p] != ';')
 						{
 								char c = line[pos];
 								pos++;

@@ -172,8 +172,6 @@ namespace gseug
                     switch (channelRequest.fbpbf)
                     {
                         case "direct-tcpip":
-                            ConnectForwardedChannel(channelRequest);
-                            break;
                         case "forwarded-tcpip":
                             ConnectForwardedChannel(channelRequest);
                             break;

@@ -454,10 +454,6 @@ namespace idwzl
                 }
                 return eeazz.OpenOrCreate;
             }
-            if ((flags & sqoxa.vmifk) != 0)
-            {
-                return (flags & sqoxa.bybjl) != 0 ? eeazz.TruncateExisting : eeazz.OpenExisting;
-            }
             if ((flags & sqoxa.bybjl) != 0)
             {
                 return eeazz.TruncateExisting;

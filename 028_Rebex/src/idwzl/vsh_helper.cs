@@ -180,10 +180,7 @@ namespace idwzl
                 
                 
                 // The command name ends at the first space or ';', whichever comes first.
-                int t_len = s_line.IndexOf(' ', cmd_i);
-                int t_semi = s_line.IndexOf(';', cmd_i);
-                if (t_len < 0 || (t_semi >= 0 && t_semi < t_len))
-                    t_len = t_semi;
+                int t_len = s_line.IndexOfAny(new char[] { ' ', ';' }, cmd_i);
                 if (t_len < 0)
                     t_len = s_line.Length;
                 

@@ -239,9 +239,8 @@ namespace lagni
 		{
 			get
 			{
-				// This is a size estimate with a fixed 48 for the attributes. The same 48 is
-				// used when no attributes are set.
-				var typb = this.hhynm.Length + (this.hexls != null ? this.hexls.jbdsi : 48);
+				// This is a size estimate with a fixed 48 for the attributes, set or not.
+				var typb = this.hhynm.Length + 48;
 				if (this.qugcd < 4)
 				{
 					typb += this.joewf.Length;

@@ -124,7 +124,6 @@ namespace swhhl
 			}
 			catch (ArgumentOutOfRangeException)
 			{
-				time = DateTime.MinValue;
 				return false;
 			}
 			return true;

@@ -182,7 +182,7 @@ namespace xaaom
             {
                 fileSystem.bqnns(path);
             }
-            catch (FilesystemException error)
+            catch (FilesystemException)
             {
                 omftc existing = fileSystem.luygm(path);
                 if (existing == null || existing.peuxm != ItemType.Directory)

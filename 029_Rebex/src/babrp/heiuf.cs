@@ -242,12 +242,7 @@ namespace babrp
             // full. Input that fills the whole buffer is treated as too large and rejected, so keys
             // must be smaller than 32767 bytes.
             byte[] array = new byte[32767];
-            int num = 0;
-            int read;
-            while (num < array.Length && (read = input.Read(array, num, array.Length - num)) > 0)
-            {
-                num += read;
-            }
+            int num = input.ReadAtLeast(array, array.Length, false);
             if (num >= 32767)
             {
                 throw new CryptographicException(eu.fj(127));

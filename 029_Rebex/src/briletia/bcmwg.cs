@@ -226,11 +226,12 @@ internal abstract class bcmwg
         }
 
         // A non-default address family binds through the family object, using the local address or
-        // Any; otherwise a local address alone is bound with port 0 so the system picks the port.
+        // the any-address of the endpoint's family; otherwise a local address alone is bound with
+        // port 0 so the system picks the port.
         if (this.kycib != rturo.dnwnx)
         {
             connection.gqubo(endPoint.AddressFamily);
-            this.kycib.lefsr(connection.ysqfe, this.utavn ?? (endPoint.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6 ? System.Net.IPAddress.IPv6Any : System.Net.IPAddress.Any));
+            this.kycib.lefsr(connection.ysqfe, this.utavn ?? (endPoint.AddressFamily == AddressFamily.InterNetworkV6 ? System.Net.IPAddress.IPv6Any : System.Net.IPAddress.Any));
         }
         else if (this.utavn != null)
         {

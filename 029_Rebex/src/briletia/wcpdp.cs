@@ -99,7 +99,6 @@ namespace briletia {
 
 			var asyncOperationResultChannel = state.fvzow;
 			int bytesRead = await asyncOperationResultChannel.ucxgk((ArraySegment<byte>)buffer);
-			var remaining = buffer;
 			int lastRead = bytesRead;
 			// A single read may return fewer bytes than requested; the loop keeps reading until
 			// the total reaches the buffer length.
@@ -113,8 +112,7 @@ namespace briletia {
 
 				// The buffer is advanced past the bytes already read so the next read fills only
 				// the remaining part.
-				remaining = remaining.ixabb(lastRead);
-				lastRead = await asyncOperationResultChannel.ucxgk((ArraySegment<byte>)remaining);
+				lastRead = await asyncOperationResultChannel.ucxgk((ArraySegment<byte>)buffer.ixabb(bytesRead));
 				bytesRead += lastRead;
 			}
 

@@ -251,12 +251,7 @@ namespace cirmf
 			// the buffer is taken as an oversized key and rejected rather than truncated.
 			byte[] buffer = new byte[32767];
 			// Reads are repeated until the stream ends or the buffer is full.
-			int length = 0;
-			int read;
-			while (length < buffer.Length && (read = data.Read(buffer, length, buffer.Length - length)) > 0)
-			{
-				length += read;
-			}
+			int length = data.ReadAtLeast(buffer, buffer.Length, false);
 			if (length >= 32767)
 			{
 				throw new CryptographicException(global::go.hd(13852));

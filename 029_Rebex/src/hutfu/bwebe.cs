@@ -316,8 +316,7 @@ namespace hutfu
 		{
 			// Cancels even when no connection exists. Closing the socket then interrupts any
 			// blocking read or write.
-			var source = cancellation ?? (cancellation = new CancellationTokenSource());
-			source.Cancel();
+			(cancellation ??= new CancellationTokenSource()).Cancel();
 
 			var current = connection;
 			if (current != null)

@@ -22,13 +22,7 @@ namespace idwzl {
         public override ihozz[] grcxm() {
             var current = this.channels;
 
-            if (current == null) {
-                return scatu.duduc;
-            }
-
-            var count = current.Values.Count;
-
-            if (count != 0) {
+            if (current != null && current.Values.Count != 0) {
                 return current.Values.Cast<ihozz>()
                     .ToArray();
             }

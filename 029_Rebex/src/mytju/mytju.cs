@@ -574,8 +574,7 @@ namespace mytju
             }
             glscb writer = new glscb();
             this.tcbtr(writer);
-            txedd<byte> data = (txedd<byte>)writer.wgafl();
-            uzjjj copy = uzjjj.vyuay(this.extensionType, data, this.handshakeType);
+            uzjjj copy = uzjjj.vyuay(this.extensionType, (txedd<byte>)writer.wgafl(), this.handshakeType);
             return copy;
         }
 

@@ -90,8 +90,7 @@ namespace niwbg {
 				
 			// The new typed wrapper is picked by Create from the type, handshake kind and the
 			// written bytes.
-			var written = ms.ytwbq();
-			var newExtension = Create( this.extensionType, written, handshakeType );
+			var newExtension = Create( this.extensionType, ms.ytwbq(), handshakeType );
 
 			return newExtension;
 		}

@@ -550,7 +550,8 @@ internal class ClientHello : ProtocolMessage, fdayw, IDisposable
         // instance instead of building a new message; vzzaw drops the cached size.
         if (existing.wopni)
         {
-            existing.zqxrh().phfft<ckscu>().plkvv((ushort)(existing.zqxrh().phfft<ckscu>().nqffo + padding));
+            ckscu existingPadding = existing.zqxrh().phfft<ckscu>();
+            existingPadding.plkvv((ushort)(existingPadding.nqffo + padding));
             vzzaw();
             return this;
         }

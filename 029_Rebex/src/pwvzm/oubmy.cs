@@ -159,11 +159,11 @@ namespace pwvzm
                 // without delay.
                 socket.NoDelay = rijvw ?? true;
                 socket.Listen(fbvre);
+                // Set before the accept is queued, since the accept loop stops as soon as it sees
+                // active as false.
+                active = true;
                 // AcceptAsync returns false when it completed synchronously; the Completed event
                 // does not fire then, so the handler is called by hand outside the lock.
-                // Set before the accept is queued, since the accept loop stops as soon
-                // as it sees active as false.
-                active = true;
                 try {
                     pending = socket.AcceptAsync(acceptArgs);
                 } catch {

@@ -270,7 +270,7 @@ namespace srzqn
     /// </summary>
     public void kxzdf()
     {
-      (cancellation ?? (cancellation = new CancellationTokenSource())).Cancel();
+      (cancellation ??= new CancellationTokenSource()).Cancel();
       zuwlj current = connection;
       if (current == null)
         return;

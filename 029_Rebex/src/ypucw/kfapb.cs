@@ -448,12 +448,6 @@ namespace ypucw
                                     break;
                             }
                             break;
-                        case 21:
-                            if (algorithm == "ecdsa-sha2-nistp256-cert-v01@openssh.com")
-                            {
-                                return SshHostKeyAlgorithm.Certificate;
-                            }
-                            break;
                         case 22:
                             if (algorithm == "rsa-sha2-256@ssh.com")
                             {

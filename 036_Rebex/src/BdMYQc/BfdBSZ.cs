@@ -104,7 +104,7 @@ namespace BdMYQc {
                 // A block shared from another field set keeps its place and state in its owner.
                 int encryptionOffset = this.cItEiEZ.Offset;
                 bool encryptionChanged = this.cItEiEZ.Changed;
-                if (this.cItEiEZ.Changed) {
+                if (encryptionChanged) {
                     this.cItEiEZ.WriteChangedData(newData, ref offset);
                 }
                 else {

@@ -77,9 +77,8 @@ namespace Networking.Security
 			);
 		/// <summary>
 		/// This holds export, single-DES and MD5 suites, plus two anonymous ones. It leaves out
-		/// RC4_128_SHA and every 3DES suite. Masking out only
-		/// this set therefore still leaves those enabled, and ExportSuites or TripleDesSuites would
-		/// have to be removed as well.
+		/// RC4_128_SHA and every 3DES suite. Masking out only this set therefore still leaves
+		/// those enabled, and TripleDesSuites would have to be removed as well.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite WeakSuites = (Rebex.Net.TlsCipherSuite)(0
 			| Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5

@@ -37,10 +37,7 @@ namespace Rebex.Net
 			}
 			// The length is written big-endian into the first four bytes; padding bytes stay zero.
 			_length = new byte[4 + padding];
-			_length[0] = (byte)(length >> 24);
-			_length[1] = (byte)(length >> 16);
-			_length[2] = (byte)(length >> 8);
-			_length[3] = (byte)length;
+			ByteArrayHelper.WriteInt32(_length, 0, length);
 		}
 
 		/// <summary>

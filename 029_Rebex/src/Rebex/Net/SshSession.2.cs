@@ -3261,8 +3261,7 @@ namespace Rebex.Net
 				Send(request);
 			}
 
-			object[] result = WaitFor<object[], SshPendingRequest>(new TryGetResult<object[], SshPendingRequest>(TryGetRequestResult), pending);
-			return result;
+			return WaitFor<object[], SshPendingRequest>(new TryGetResult<object[], SshPendingRequest>(TryGetRequestResult), pending);
 		}
 
 		public SshForwardingListener StartRemoteForwarding(string address, int port)

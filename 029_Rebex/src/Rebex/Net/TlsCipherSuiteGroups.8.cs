@@ -76,7 +76,7 @@ namespace Rebex.Net {
         /// This holds the 40-bit and 1024 export suites, the MD5 RC4 suites and the single-DES
         /// suites listed below. It does not hold RSA_WITH_RC4_128_SHA, DHE_DSS_WITH_RC4_128_SHA
         /// or any 3DES suite. Blocking this group alone therefore
-        /// still leaves those enabled; they are covered by Export, TripleDes and Sha1Mac.
+        /// still leaves those enabled; they are covered by TripleDes and Sha1Mac.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite LegacyWeak =
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |

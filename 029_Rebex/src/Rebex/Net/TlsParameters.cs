@@ -974,7 +974,7 @@ namespace Rebex.Net
 
 				Array.Resize(ref groups, count);
 				// Infos are built only for the `count` entries actually filled.
-				NamedGroupInfo[] infos = ArrayUtil.Slice(groups, 0, count).Select(group => group.GetInfo()).ToArray();
+				NamedGroupInfo[] infos = groups.Select(group => group.GetInfo()).ToArray();
 				result = new NamedGroupSet((ReadOnlyArray<NamedGroup>)groups, (ReadOnlyArray<NamedGroupInfo>)infos, true);
 			}
 

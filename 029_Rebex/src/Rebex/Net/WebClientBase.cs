@@ -835,13 +835,11 @@ namespace Rebex.Net
 						}
 					}
 
-					bool detached = false;
 					// An incomplete response still streams its body from this connection, so the
 					// connection moves to the reader and this client stops owning it.
 					if (!response.IsComplete)
 					{
 						DetachConnection();
-						detached = true;
 						detachedResponse = response;
 					}
 
@@ -880,7 +878,7 @@ namespace Rebex.Net
 					// When 100-continue was expected and never arrived, the body is still owed on
 					// this connection. It is sent now so the stream stays in step, unless the
 					// connection was already handed to the reader.
-					if (this.expectContinue && !detached)
+					if (this.expectContinue && detachedResponse == null)
 					{
 						SendRequestData();
 					}

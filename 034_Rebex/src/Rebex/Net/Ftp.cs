@@ -547,7 +547,7 @@ namespace Rebex.Net
             }
             // This removes leading spaces, the "NNN-" or "NNN " prefix at line starts, and
             // trailing whitespace at line ends.
-            string pattern = buqhy.nltqp("(?:(?:^{0}(?:-{1}| )|^\\x20*|[ \t\r]*$))", response.Code, "");
+            string pattern = buqhy.nltqp("(?:^{0}(?:-{1}| )|^\\x20*|[ \t\r]*$)", response.Code, "");
             Regex regex = new Regex(pattern, RegexOptions.Multiline);
             string result = regex.Replace(response.Raw, "");
             return result;

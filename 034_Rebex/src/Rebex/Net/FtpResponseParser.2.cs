@@ -471,7 +471,7 @@ namespace Rebex.Net
 			}
 			// On each line, removes leading spaces, a "<code>-" or "<code> " prefix, and trailing
 			// whitespace.
-			string pattern = string.Format(CultureInfo.InvariantCulture, "(?:(?:^{0}(?:-{1}| ))|^\\x20*|[ \t\r]*$)", new object[]
+			string pattern = string.Format(CultureInfo.InvariantCulture, "(?:^{0}(?:-{1}| )|^\\x20*|[ \t\r]*$)", new object[]
 			{
 				response.Code,
 				""

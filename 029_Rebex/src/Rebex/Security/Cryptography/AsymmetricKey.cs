@@ -254,12 +254,7 @@ namespace Rebex.Security.Cryptography
 			}
 
 			var buffer = new byte[0x7fff];
-			var size = 0;
-			int read;
-			while (size < buffer.Length && (read = stream.Read(buffer, size, buffer.Length - size)) > 0)
-			{
-				size += read;
-			}
+			var size = stream.ReadAtLeast(buffer, buffer.Length, false);
 			if (size >= 0x7fff)
 			{
 				throw new CryptographicException(ResourceStrings.Get(14517));

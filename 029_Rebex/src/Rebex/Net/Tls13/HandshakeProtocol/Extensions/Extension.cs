@@ -159,7 +159,7 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
             // DoGetExtensionLength must run before DoSerialize because implementations cache the
             // body size there; the total length derived from it is stored only when none was cached.
             if (!_extensionTlsLength.HasValue)
-                _extensionTlsLength = (ushort) (EXTENSION_TYPE_AND_SIZE_LENGTH + DoGetExtensionLength());
+                _extensionTlsLength = CalculateExtensionLength();
 
             DoSerialize(packetStream);
         }
