@@ -103,7 +103,10 @@ namespace kdbmv {
 				case ItemDateTimes.LastWriteTime:
 				case ItemDateTimes.CreationTime:
 				case ItemDateTimes.LastAccessTime:
-				// Combined flags are accepted only as all three together, not as pairs.
+				// Combined flags are accepted as pairs or as all three together.
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.CreationTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.CreationTime | ItemDateTimes.LastAccessTime:
 				case ItemDateTimes.LastWriteTime | ItemDateTimes.CreationTime | ItemDateTimes.LastAccessTime:
 					return;
 			}
