@@ -30,7 +30,7 @@ namespace kdbmv
             // The expected layout is tried first. If no header signature sits right after it, the
             // other width is tried. When the match implies the signature word was really the CRC,
             // index is reset to 0.
-            if (!isZip64)
+            if (isZip64)
             {
                 if (!IsHeaderSignature(values[index + 5]))
                 {
