@@ -295,9 +295,9 @@ namespace qxohm
 				throw new qxohm.lgvsq(@"Invalid or corrupted ZIP archive.", new qxohm.lgvsq(@"ZIP archive is too short.", iollm.lohen));
 			}
 			// The record is at least 22 bytes and may be followed by a comment of up to 65535
-			// bytes, so the search starts 22 bytes before the end and goes back at most 0xffe9
-			// (65513) bytes.
-			this.recordPosition = this.aitpy.lmrfh(Signature, this.aitpy.Length - 22, 0xffe9);
+			// bytes, so the search starts 22 bytes before the end and goes back at most 0xffff
+			// (65535) bytes.
+			this.recordPosition = this.aitpy.lmrfh(Signature, this.aitpy.Length - 22, 0xffff);
 			if (this.recordPosition < 0)
 			{
 				// This check only picks a clearer message; the archive is rejected either way.
