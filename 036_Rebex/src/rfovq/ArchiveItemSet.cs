@@ -13,18 +13,18 @@ namespace rfovq
             : base(flag)
         {
             options = archiveOptions;
-            // Each archive operation maps to exactly one transfer action: Add to Upload, Extract
-            // to Download, Delete to Delete, GetItems to Listing.
+            // Each archive operation maps to exactly one transfer action: Add to Uploading, Extract
+            // to Downloading, Delete to Deleting, GetItems to Listing.
             switch (operation)
             {
             case Rebex.IO.Compression.ArchiveOperation.Add:
-                base.yahui(path, mode, Rebex.IO.TransferAction.Upload);
+                base.yahui(path, mode, Rebex.IO.TransferAction.Uploading);
                 break;
             case Rebex.IO.Compression.ArchiveOperation.Extract:
-                base.yahui(path, mode, Rebex.IO.TransferAction.Download);
+                base.yahui(path, mode, Rebex.IO.TransferAction.Downloading);
                 break;
             case Rebex.IO.Compression.ArchiveOperation.Delete:
-                base.yahui(path, mode, Rebex.IO.TransferAction.Delete);
+                base.yahui(path, mode, Rebex.IO.TransferAction.Deleting);
                 break;
             case Rebex.IO.Compression.ArchiveOperation.GetItems:
                 base.yahui(path, mode, Rebex.IO.TransferAction.Listing);
