@@ -448,10 +448,9 @@ namespace GenericModule
 
             try
             {
-                // Skips the first half of the group names, on the assumption that the leading half
-                // are numbered groups and the rest are named.
+                // Skips the numbered groups, so only named groups are published.
                 foreach (var key in ServerInfoRegex.GetGroupNames()
-                    .Skip(match.Groups.Count / 2))
+                    .Where(name => !int.TryParse(name, out _)))
                 {
                     // Underscores in group names become spaces, so "Max_Players" is shown as "Max
                     // Players".
@@ -536,9 +535,9 @@ namespace GenericModule
             if (module.Settings.Limits.SleepOnStart && !SuppressSleepOnStart)
             {
                 module.log.Info("Sleep on start is enabled, sleeping now...");
-                SuppressSleepOnStart = false;
                 Sleep();
             }
+            SuppressSleepOnStart = false;
         }
         private void SleepServer_Wakeup(object? sender, WakeupReasonEventArgs e)
         {
@@ -792,7 +791,7 @@ namespace GenericModule
                 if (!_userLookup.TryGetValue(username, out UserLookupEntry? lookup))
                     _userLookup.TryGetValue(userId, out lookup);
 
-                if (lookup != null)
+                if (lookup != null && !string.IsNullOrEmpty(lookup.IP))
                     TryGetIPEndpoint(lookup.IP, out userEndPoint);
             }
 
@@ -3334,10 +3333,9 @@ namespace GenericModule
                         var tarPath = Utilities.GetEnvPathContaining(unixtool);
                         if (tarPath == null) return ActionResult.FailureReason($"'{unixtool}' is not installed.");
 
-                        // .bz2 uses "xvf", so tar detects the compression itself. The other listed
-                        // extensions use "zxf", which forces gzip, and that does not apply to
-                        // plain .tar files.
-                        var toolParams = extension == ".bz2" ? "xvf" : "zxf";
+                        // .bz2 and .tar use "xvf", so tar detects the compression itself. The
+                        // other listed extensions use "zxf", which forces gzip.
+                        var toolParams = extension is ".bz2" or ".tar" ? "xvf" : "zxf";
                         int exitCode = await Utilities.RunUtilityAsync(tarPath, toolParams + " \"" + archiveFilename + "\"", Path.GetFullPath(target));
 
                         if (exitCode != 0)
