@@ -596,12 +596,12 @@ public partial class GenericModuleConfig : ModuleShared.SettingStore
             {
                 previous = output;
 
-                // A platform tag that is not the target OS removes the whole block. An unknown
-                // name leaves its bare text without braces. Any %VAR% is then expanded from the
-                // process environment on each pass.
+                // A platform tag that does not match the target OS (All matches any, '!' inverts
+                // the match) removes the whole block. An unknown name leaves its bare text without
+                // braces. Any %VAR% is then expanded from the process environment on each pass.
                 output = Environment.ExpandEnvironmentVariables(TemplateMatchRegex.Replace(output, m =>
                     m.Groups["Platform"].Success
-                    && m.Groups["Platform"].Value != OS.ToString() ? string.Empty : variables.TryGetValue(m.Groups["Value"].Value, out string? value) ? value : m.Groups["Value"].Value
+                    && (m.Groups["Platform"].Value == "All" || m.Groups["Platform"].Value == OS.ToString()) == m.Value.StartsWith("{{!", StringComparison.Ordinal) ? string.Empty : variables.TryGetValue(m.Groups["Value"].Value, out string? value) ? value : m.Groups["Value"].Value
                 ));
 
                 iterations++;
@@ -635,7 +635,7 @@ public partial class GenericModuleConfig : ModuleShared.SettingStore
                 // escaped more than once.
                 output = TemplateMatchRegex.Replace(output, m =>
                     m.Groups["Platform"].Success
-                    && m.Groups["Platform"].Value != OS.ToString() ? string.Empty : variables.TryGetValue(m.Groups["Value"].Value, out string? value) ? Regex.Escape(value) : Regex.Escape(m.Groups["Value"].Value)
+                    && (m.Groups["Platform"].Value == "All" || m.Groups["Platform"].Value == OS.ToString()) == m.Value.StartsWith("{{!", StringComparison.Ordinal) ? string.Empty : variables.TryGetValue(m.Groups["Value"].Value, out string? value) ? Regex.Escape(value) : Regex.Escape(m.Groups["Value"].Value)
                 );
 
                 iterations++;
