@@ -880,6 +880,7 @@ namespace Platform.Windows
         {
             // Nothing in this method resets the flag. After a non-final block the transform stays
             // in progress until TransformFinal or a segment call ends it.
+            bool continuesOperation = IsTransformInProgress();
             BeginTransform();
 
             int bytesTransformed = 0;
@@ -895,8 +896,9 @@ namespace Platform.Windows
 
             try
             {
-                // dwFlags 1 is the chain-calls flag, used for every block except the last. With 0
-                // on the final call, BCrypt finishes the operation and writes or checks the tag.
+                // dwFlags 1 is the chain-calls flag, used for every block except the last. With it
+                // cleared on the final call, BCrypt finishes the operation and writes or checks the tag.
+                // dwFlags 2 marks a call that continues an operation already started.
                 var aesGcmAuthInfo = new BCryptNative.BCRYPT_AUTHENTICATED_CIPHER_MODE_INFO
                 {
                     cbSize = BCryptNative.BCRYPT_AUTHENTICATED_CIPHER_MODE_INFO.Size,
@@ -909,7 +911,7 @@ namespace Platform.Windows
                     cbTag = tag.Count,
                     pbMacContext = pinnedMacContext.GetAddress(),
                     cbMacContext = macContext.Length,
-                    dwFlags = isFinalBlock ? 0 : 1
+                    dwFlags = (isFinalBlock ? 0 : 1) | (continuesOperation ? 2 : 0)
                 };
 
                 var cipher = default(TCipher);
