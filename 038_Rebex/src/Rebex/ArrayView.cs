@@ -350,10 +350,13 @@ namespace Rebex
 				if(IsEmpty)
 					return GetChainedItem(index);
 
-				// The non-chained path indexes the backing array directly, without calling
-				// ValidateIndex.
+				// The non-chained path validates the index and then indexes the backing array
+				// directly.
 				if (IsNotChained)
+				{
+					ValidateIndex(index);
 					return array![offset + index];
+				}
 
 				return GetChainedItem(index);
 			}
@@ -370,7 +373,10 @@ namespace Rebex
 				}
 
 				if (IsNotChained)
+				{
+					ValidateIndex(index);
 					array![offset + index] = value;
+				}
 				else
 					SetChainedItem(index, value);
 			}
