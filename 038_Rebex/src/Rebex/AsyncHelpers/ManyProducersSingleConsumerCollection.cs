@@ -260,6 +260,13 @@ namespace Rebex.AsyncHelpers
 				return;
 			}
 
+			Action pendingContinuation;
+			lock( _fastAwaiterCollection )
+			{
+				pendingContinuation = _octcContinuation;
+				_octcContinuation = null;
+			}
+
 			// Fast Awaiter
 			FuncUtils.WithExceptionGuard(
 				() =>
@@ -272,6 +279,12 @@ namespace Rebex.AsyncHelpers
 
 			// ALL OK
 			_disposed = true;
+
+			// Wakes a pending take so that its GetResult reports the disposal.
+			if( pendingContinuation != null )
+			{
+				ThreadPool.QueueUserWorkItem( _threadPoolAction, pendingContinuation );
+			}
 		}
 		#endregion
 
@@ -519,6 +532,9 @@ namespace Rebex.AsyncHelpers
 						{
 							return;
 						}
+
+						collection._octcContinuation = null;
+						clearContinuation = false;
 
 						if( collection._tryInlineContinuations )
 						{
