@@ -94,7 +94,7 @@ namespace Rebex
                 _completionSource.TrySetCanceled();
             }
 
-            _completionSource = new TaskCompletionSource<T>();
+            _completionSource = SuppFeatures.RunContinuationsAsynchronously ? new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously) : new TaskCompletionSource<T>();
         }
 
         internal static void ConsumeException(Exception exception)
