@@ -657,8 +657,8 @@ namespace Rebex.IO.FileSystem.Internal
             if (mask == MATCH_ALL_NODES || mask.Equals(string.Empty))
                 return source;
 
-            // The mask is escaped and turned into a regex, with ';' taken literally, so "a;b"
-            // matches only the literal name "a;b".
+            // The mask is escaped and turned into a regex, with ';' separating alternatives, so
+            // "a;b" matches the name "a" or the name "b".
             return innerMatchingMask(source, nameSelector, mask);
         }
 
@@ -1099,9 +1099,13 @@ namespace Rebex.IO.FileSystem.Internal
         /// <returns>Last path part without extension. (For example "picture" from "image/picture.png").</returns>
         public static string GetLastPathPartWithoutExtension(this string path)
         {
-            // Throws for empty input. For a name with no '/' it gives PATH_EOF, so that marker,
-            // not the name, is what gets trimmed below.
+            // Throws for empty input. For a name with no '/' it gives PATH_EOF, so the name itself
+            // is taken as the last part instead.
             string lastPart = GetLastPathPart(path);
+            if (lastPart == PATH_EOF && path.EnsurePathEndSeparatorDeleted().IndexOf(VFSPATH_LEVEL_SEPARATOR) == NOT_FOUND_INDEX)
+            {
+                lastPart = path.EnsurePathEndSeparatorDeleted();
+            }
             
             if (string.IsNullOrEmpty(lastPart))
             {
@@ -1183,9 +1187,9 @@ namespace Rebex.IO.FileSystem.Internal
         {
             string maskToProcessEscaped = Regex.Escape(mask);
             // The replacements run on the escaped text, so only the user's '?' and '*' become
-            // wildcards and every other character stays literal. For example "a?.t*" becomes
-            // "^a.\.t.*$". The regex is case-sensitive, unlike the path checks.
-            maskToProcessEscaped = StringUtil.Format("{0}{1}{2}", REGEX_MASK_START, maskToProcessEscaped.Replace(SINGLE_WILDCARD, ".").Replace(MULTIPLE_WILDCARD, ".*"), REGEX_MASK_END);
+            // wildcards, ';' separates alternatives, and every other character stays literal. For
+            // example "a?.t*" becomes "^(?:a.\.t.*)$". The regex is case-sensitive, unlike the path checks.
+            maskToProcessEscaped = StringUtil.Format("{0}(?:{1}){2}", REGEX_MASK_START, maskToProcessEscaped.Replace(SINGLE_WILDCARD, ".").Replace(MULTIPLE_WILDCARD, ".*").Replace(";", "|"), REGEX_MASK_END);
             var rx = new Regex(maskToProcessEscaped);
             return rx;
         }
