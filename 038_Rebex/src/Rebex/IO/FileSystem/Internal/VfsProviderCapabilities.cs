@@ -23,7 +23,10 @@ namespace Rebex.IO.FileSystem.Internal
         {
             return SupportsMountCommand == supportsMountCommand
                 ? this
-                : new VfsProviderCapabilities(supportsMountCommand);
+                : new VfsProviderCapabilities(supportsMountCommand)
+                      {
+                          SupportsBackslashInNodeName = SupportsBackslashInNodeName
+                      };
         }
 
         /// <summary>
