@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -9,7 +10,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Each pass writes into the unfilled tail: with Count 10 and 4 bytes still remaining, the
 		/// receive goes to the slice starting at offset 6. The loop ends only once the whole buffer
-		/// is filled.
+		/// is filled, or throws if the stream ends first.
 		/// </summary>
 		public static async Task ReceiveFullyAsync(this IInputChannel channel, BufferSegment<byte> buffer)
 		{
@@ -17,6 +18,8 @@ namespace Rebex.Net
 			while (remaining > 0)
 			{
 				int received = await channel.ReceiveAsync((ArraySegment<byte>)buffer.Slice(buffer.Count - remaining)).ConfigureAwait(false);
+				if (received <= 0)
+					throw new EndOfStreamException();
 				remaining -= received;
 			}
 		}
@@ -259,6 +262,7 @@ namespace Rebex.Net
 		{
 			if (IsTimedOut(task))
 				channel.Dispose();
+			TaskHelper.Wait(task);
 		}
 
 		/// <summary>
