@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.InteropServices;
 
 namespace Rebex.Net
 {
@@ -17,8 +19,11 @@ namespace Rebex.Net
 			{
 				// ConfigureAwait(false) keeps continuations off the caller's context, so callers
 				// that block on this task do not wait on their own context.
-				int received = await channel.ReceiveAsync((ArraySegment<byte>)buffer.Slice(buffer.Length - remaining)).ConfigureAwait(
+				int received = await channel.ReceiveAsync(ToArraySegment(buffer.Slice(buffer.Length - remaining))).ConfigureAwait(
 					false);
+
+				if (received == 0)
+					throw new EndOfStreamException("The connection was closed before the buffer was filled.");
 
 				remaining -= received;
 			}
@@ -317,7 +322,8 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
-		/// Unlike the receive helper, this only disposes the channel and does not wait on the task.
+		/// Like the receive helper, the channel is disposed before waiting, and Wait then rethrows
+		/// the fault.
 		/// </summary>
 		static void AsyncSendHelper(IDisposable channel, Task task)
 		{
@@ -325,6 +331,8 @@ namespace Rebex.Net
 			{
 				channel.Dispose();
 			}
+
+			AsyncHelper.Wait(task);
 		}
 
 		/// <summary>
@@ -351,13 +359,21 @@ namespace Rebex.Net
 			{
 				cancellationToken.ThrowIfCancellationRequested();
 
-				int sent = await channel.SendAsync((ArraySegment<byte>)data).ConfigureAwait(
+				int sent = await channel.SendAsync(ToArraySegment(data)).ConfigureAwait(
 					false);
 
 				// The data is sliced by the count actually sent, so a partial send continues with
 				// the remaining bytes.
 				data = data.Slice(sent);
 			}
+		}
+
+		static ArraySegment<byte> ToArraySegment(Memory<byte> memory)
+		{
+			if (!MemoryMarshal.TryGetArray((ReadOnlyMemory<byte>)memory, out ArraySegment<byte> segment))
+				throw new ArgumentException("Memory must be backed by an array.", nameof(memory));
+
+			return segment;
 		}
 	}
 }
