@@ -28,8 +28,10 @@ namespace Rebex.Net.Channels
 				// Each receive targets the unfilled tail. For a 10-byte view after 4 bytes
 				// arrived, remaining is 6 and the slice starts at offset 4.
 				var read = await channel.ReceiveAsync((ArraySegment<Byte>)data.Slice(data.Count - remaining)).ConfigureAwait(false);
-				// The loop only ends when remaining reaches zero, so a receive that keeps
-				// returning 0 never ends this loop.
+				// A receive that returns 0 means the peer closed the stream before the view
+				// was filled.
+				if (read == 0)
+					throw new System.IO.EndOfStreamException();
 				remaining -= read;
 			}
 		}
@@ -433,13 +435,15 @@ namespace Rebex.Net.Channels
 		}
 
 		/// <summary>
-		/// The non-generic form only disposes. The fault or cancellation reaches the caller through
-		/// how SafeContinueWith passes on the previous task, which is not shown here.
+		/// The non-generic form disposes on timeout and then rethrows the first exception of the
+		/// wait, so a timed-out or failed send does not complete as if it had succeeded.
 		/// </summary>
 		private static void disposeChannelIfTimeout(IDisposable channel, Task previous)
 		{
 			if (taskTimedOut(previous))
 				channel.Dispose();
+
+			previous.WaitAndRethrowFirstException();
 		}
 
 		/// <summary>
