@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading.Tasks;
 using Rebex.Net;
@@ -130,7 +131,15 @@ namespace Rebex.Net.Servers.Http
 				return 0;
 			}
 
-			var receiveTask = ((IAsyncReceiver)_parent).ReceiveAsync((ArraySegment<byte>)asyncReadBuffer);
+			ArraySegment<byte> segment;
+			byte[] temp = null;
+			if (!MemoryMarshal.TryGetArray<byte>(asyncReadBuffer, out segment))
+			{
+				temp = new byte[asyncReadBuffer.Length];
+				segment = new ArraySegment<byte>(temp);
+			}
+
+			var receiveTask = ((IAsyncReceiver)_parent).ReceiveAsync(segment);
 			if (_dispatcher.Timeout > 0)
 				receiveTask = receiveTask.WithTimeout(TimeSpan.FromMilliseconds(_dispatcher.Timeout));
 			if (_dispatcher.Context != null && _dispatcher.Context.CancellationToken.CanBeCanceled)
@@ -139,9 +148,11 @@ namespace Rebex.Net.Servers.Http
 			try
 			{
 				int bytes = await receiveTask.ConfigureAwait(false);
+				if (temp != null && bytes > 0)
+					temp.AsSpan(0, bytes).CopyTo(asyncReadBuffer.Span);
 
 				if (bytes > 0)
-					Log.WriteData(LogLevel.Verbose, "HTTP", "Received data:", asyncReadBuffer.Array, asyncReadBuffer.Offset, bytes);
+					Log.WriteData(LogLevel.Verbose, "HTTP", "Received data:", segment.Array, segment.Offset, bytes);
 				else
 				{
 					Log.Write(LogLevel.Verbose, "HTTP", "Socket closed by the server.");
