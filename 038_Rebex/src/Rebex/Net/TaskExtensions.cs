@@ -34,6 +34,8 @@ internal static class TaskExtensions
 	{
 		if (IsTimeoutException(task))
 			disposable.Dispose();
+
+		TaskHelper.ThrowIfFaulted(task);
 	}
 
 	/// <summary>
