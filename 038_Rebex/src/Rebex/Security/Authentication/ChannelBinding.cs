@@ -78,7 +78,18 @@ namespace Rebex.Security.Authentication
 		{
 			if (other == null) return false;
 			if ((object)this == (object)other) return true;
-			return Specification.Equals(other.Specification) && BindingData.Equals(other.BindingData);
+			return Specification.Equals(other.Specification) && BytesEqual(BindingData, other.BindingData);
+		}
+
+
+		private static bool BytesEqual(byte[] a, byte[] b)
+		{
+			if (a.Length != b.Length) return false;
+			for (int i = 0; i < a.Length; i++)
+			{
+				if (a[i] != b[i]) return false;
+			}
+			return true;
 		}
 
 
@@ -95,7 +106,7 @@ namespace Rebex.Security.Authentication
 
 		public override int GetHashCode()
 		{
-			return Specification.GetHashCode() * 397 ^ BindingData.GetHashCode();
+			return Specification.GetHashCode() * 397 ^ BindingData.Length;
 		}
 
 		public override string ToString()
