@@ -231,9 +231,9 @@ namespace Rebex.Security.Certificates
 			if (notAfter <= notBefore)
 				throw new CertificateException(ExceptionResources.InvalidValidityTimeInterval);
 
-			// The certificate type gives the key usage extension; it is added directly, unlike the
-			// later extensions which go through AddExtension.
-			extensions.Add(CertificateExtension.ReadExtension(certificateType));
+			// The certificate type gives the key usage extension; like the later extensions, it
+			// goes through AddExtension.
+			AddExtension(extensions, CertificateExtension.ReadExtension(certificateType));
 
 			// A basic constraints extension marking a CA, with the optional path length, is added
 			// only when the type includes certificate signing.
@@ -252,10 +252,11 @@ namespace Rebex.Security.Certificates
 				foreach (string certificatePolicy in certificatePolicies)
 				{
 					// An empty policy string marks the whole policies extension as critical, and
-					// it is still added as a policy entry.
+					// it is not added as a policy entry.
 					if (certificatePolicy == string.Empty)
 						critical = true;
-					policies.Add(new PolicyInformation(certificatePolicy));
+					else
+						policies.Add(new PolicyInformation(certificatePolicy));
 				}
 
 				AddExtension(extensions, new CertificateExtension(ObjectIdentifier.CertificatePoliciesId, critical, Asn1Writer.Encode(policies)));
