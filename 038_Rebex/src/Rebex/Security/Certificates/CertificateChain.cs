@@ -666,6 +666,7 @@ namespace Rebex.Security.Certificates
 						if ((validationStatus & ValidationStatus.TimeNotValid) == 0 && (utcNow < certificate.omyjr() || utcNow > certificate.qyktv()))
 						{
 							validationStatus |= ValidationStatus.TimeNotValid;
+							isValid = false;
 						}
 						if ((validationStatus & ValidationStatus.TimeNotValid) == 0)
 						{
