@@ -264,7 +264,7 @@ namespace Rebex.Security.Certificates
 
 			// key usage
 
-			x509Extensions.Add(WriteableExtension.FromKeyUsage(usage));
+			AddOrReplaceExtension(x509Extensions, WriteableExtension.FromKeyUsage(usage));
 
 			if ((usage & KeyUses.KeyCertSign) != 0)
 				AddOrReplaceExtension(x509Extensions, new WriteableExtension(new ExtensionId(ExtensionId.BasicConstraints), true, new byte[] { 0x30, 0x03, 0x01, 0x01, 0xFF })); // always critical // SEQUENCE { BOOLEAN TRUE }
