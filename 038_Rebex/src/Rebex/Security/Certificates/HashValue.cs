@@ -74,7 +74,7 @@ namespace Rebex.Security.Certificates
 				return true;
 
 			if (AlgorithmInfo.Equals(other.AlgorithmInfo))
-				return Value.Equals(other.Value);
+				return BytesEqual(Value, other.Value);
 
 			return false;
 		}
@@ -95,9 +95,29 @@ namespace Rebex.Security.Certificates
 
 		public override int GetHashCode()
 		{
-			// Value.GetHashCode is the array's reference hash, which matches the reference
+			// The hash is computed from the array's contents, which matches the content
 			// equality used in Equals.
-			return AlgorithmInfo.GetHashCode() * 397 ^ Value.GetHashCode();
+			unchecked
+			{
+				int hash = AlgorithmInfo.GetHashCode();
+				for (int i = 0; i < Value.Length; i++)
+					hash = hash * 397 ^ Value[i];
+				return hash;
+			}
+		}
+
+		private static bool BytesEqual(byte[] a, byte[] b)
+		{
+			if (a.Length != b.Length)
+				return false;
+
+			for (int i = 0; i < a.Length; i++)
+			{
+				if (a[i] != b[i])
+					return false;
+			}
+
+			return true;
 		}
 
 		public override string ToString()
