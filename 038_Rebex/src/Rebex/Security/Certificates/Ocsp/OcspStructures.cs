@@ -433,6 +433,7 @@ namespace Rebex.Security.Certificates.Ocsp
         internal OcspResponse(OcspResponseStatus status)
         {
             _status = status;
+            _statusRaw = new EnumeratedNode((int)status);
         }
 
         public OcspResponse(OcspResponseStatus status, Certificate responder, DateTime producedAt, OcspSingleResponseCollection responses, params OcspExtension[] extensions)
