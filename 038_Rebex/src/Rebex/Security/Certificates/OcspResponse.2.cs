@@ -60,11 +60,12 @@ namespace Rebex.Security.Certificates
 		}
 
 		/// <summary>
-		/// This overload sets no encoded status value; Write then emits a null status element.
+		/// This overload sets the encoded status value and carries no response bytes.
 		/// </summary>
 		internal OcspResponse(OcspResponseStatus status)
 		{
 			this.status = status;
+			statusValue = new DerEnumerated((int)status);
 		}
 
 		/// <summary>
