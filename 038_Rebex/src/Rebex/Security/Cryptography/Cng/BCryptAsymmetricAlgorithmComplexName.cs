@@ -24,9 +24,9 @@ namespace Rebex.Security.Cryptography.Cng
 			{
 			    throw new ArgumentException(nameof(name));
 			}
-			// The specific-type tag is accepted only for RSA or DSA names. Any other combination
-			// is rejected at construction.
-			if ((algorithmTag == BCryptAsymmetricAlgorithmTag.OfSpecificType) && (!isRsaOrDsa(bCryptAlgorithmName)))
+			// Only RSA and DSA names may come without an algorithm tag; every other algorithm
+			// needs one.
+			if ((algorithmTag == BCryptAsymmetricAlgorithmTag.None) && (!isRsaOrDsa(bCryptAlgorithmName)))
 			{
 			    throw new ArgumentException(nameof(algorithmTag));
 			}
