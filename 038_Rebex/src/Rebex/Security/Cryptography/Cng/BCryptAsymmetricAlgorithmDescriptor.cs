@@ -176,7 +176,8 @@ namespace Rebex.Security.Cryptography.Cng
 			{
 				foreach (var desc in _wellKnowDescriptors.Values)
 				{
-					desc.AlgorithmHandle.Dispose();
+					if (desc != null)
+						desc.AlgorithmHandle.Dispose();
 				}
 			}
 			_wellKnowDescriptors = new ConcurrentDictionary<string, BCryptAsymmetricAlgorithmDescriptor>();
