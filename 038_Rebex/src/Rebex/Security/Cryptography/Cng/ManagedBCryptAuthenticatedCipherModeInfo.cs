@@ -134,6 +134,8 @@ namespace Rebex.Security.Cryptography.Cng
 			// flag) is cleared and the copy is written over the same memory.
 			if (!hasNativePtr() && (structure.dwFlags & 1) == 0)
 				return;
+			if (!hasNativePtr())
+				ToPtr();
 			// The structure is read from native memory rather than taken from ToNative(), so state
 			// the native call has written into it is kept.
 			var authModeInfo = NativeInfoFromNativePtr();
