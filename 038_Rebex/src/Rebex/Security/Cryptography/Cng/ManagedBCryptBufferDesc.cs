@@ -37,9 +37,6 @@ namespace Rebex.Security.Cryptography.Cng
 		/// <param name="buffers">Buffers to prepare.</param>
 		public ManagedBCryptBufferDesc(ArrayView<ManagedBCryptBuffer> buffers)
 		{
-			if (buffers.IsEmpty)
-				throw new ArgumentNullException("buffers");
-
 			_buffers = buffers;
 			_disposed = false;
 		}
