@@ -94,7 +94,7 @@ namespace Rebex.Security.Cryptography
 			}
 			else
 			{
-				serializer.WriteInt32(dsaParameters.Counter);
+				serializer.WriteInt32BigEndian(dsaParameters.Counter);
 				serializer.WriteBytes(dsaParameters.Seed);
 			}
 			serializer.WriteBytes(dsaParameters.Q);
@@ -124,7 +124,7 @@ namespace Rebex.Security.Cryptography
 			// read.
 			DsaKeyBlobHelper.ReadMagic(deserializer, includePrivateParameters);
 			int pLength = deserializer.ReadInt32();
-			int counter = deserializer.ReadInt32();
+			int counter = deserializer.ReadInt32BigEndian();
 			byte[] seed = deserializer.ReadBytes(DSA_PUBLIC_KEY_HEADER_LENGTH);
 			byte[] q = deserializer.ReadBytes(DSA_PUBLIC_KEY_HEADER_LENGTH);
 			byte[] p = deserializer.ReadBytes(pLength);
