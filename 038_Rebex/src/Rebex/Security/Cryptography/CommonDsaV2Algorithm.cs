@@ -96,8 +96,9 @@ namespace Rebex.Security.Cryptography
 			}
 			else
 			{
-				serializer.WriteInt32BigEndian(dsaParameters.Seed.Length);
+				serializer.WriteInt32(dsaParameters.Seed.Length);
 				serializer.WriteInt32(groupSize);
+				serializer.WriteInt32BigEndian(dsaParameters.Counter);
 				serializer.WriteBytes(dsaParameters.Seed);
 			}
 			serializer.WriteBytes(dsaParameters.Q);
