@@ -47,6 +47,7 @@ namespace Rebex.Security.Cryptography
 					// The rented array may be longer than requested, so only its first
 					// hashSizeInBytes bytes become the HMAC key.
 					actualSalt = ArrayPool<byte>.Shared.Rent(hashSizeInBytes).Slice(0, hashSizeInBytes);
+					Array.Clear(actualSalt.Array, 0, hashSizeInBytes);
 				}
 				else
 				{
