@@ -106,7 +106,7 @@ namespace Rebex.Security.Cryptography.Pkcs
 
 				case 0x10000 | 3:
 					_onlySomeReasons = new BitStringNode();
-					return new ExplicitNode(_onlySomeReasons, 3);
+					return new PermissiveExplicitNode(_onlySomeReasons, 3);
 
 				case 0x10000 | 4:
 					_indirectCRL = new BooleanNode();
