@@ -39,7 +39,8 @@ namespace Rebex.Security.Cryptography.Pkcs
 		// IAsn1Node
 		void IAsn1Node.Begin(Asn1Type type, bool constructed, int position)
 		{
-			Asn1Decoder.CheckType(Asn1Type.Tagged, type, constructed);
+			if (position != 0)
+				Asn1Decoder.CheckType(Asn1Type.Tagged, type, constructed);
 
 			switch (position)
 			{
