@@ -495,7 +495,7 @@ namespace Rebex.Security.Cryptography.Pkcs7
 				ObjectIdentifier contentType = GetContentTypeAttribute();
 				// This check requires the content type attribute to be present. A missing
 				// attribute gives a null here.
-				if (parent.ContentType.Value != contentType.Value)
+				if (contentType == null || parent.ContentType.Value != contentType.Value)
 					result.AddProblem(SignatureValidationStatus.ContentTypeMismatch);
 
 				byte[] messageDigest = GetMessageDigestAttribute();
