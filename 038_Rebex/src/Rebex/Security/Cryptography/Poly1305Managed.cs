@@ -132,9 +132,9 @@ namespace Rebex.Security.Cryptography
 					processNextMessage(new ArrayView<byte>(buffer, offset + count - srcData.Length, srcData.Length - newRemainingBytes), true);
 				}
 
-				if(newRemainingBytes > 0)
+				if(newRemainingBytes > 0 || (padAndProcessRemainingBytes && _remainingMessageBytesCount > 0))
 				{
-					srcData.Slice(srcData.Length - newRemainingBytes, newRemainingBytes).CopyTo(_remainingMessage.AsSpan());
+					srcData.Slice(srcData.Length - newRemainingBytes, newRemainingBytes).CopyTo(_remainingMessage.AsSpan(_remainingMessageBytesCount));
 
 					// If it is the last full or partial block
 					if(padAndProcessRemainingBytes)
