@@ -85,7 +85,7 @@ namespace Rebex.Security.Cryptography
 			{
 				curveOID_WrapperFailed_Result = false;
 				curveOID_WrapperFailed = true;
-				return true;
+				return false;
 			}
 
 			// One set of test parameters serves as the probe for the whole group, so a result for
@@ -243,7 +243,7 @@ namespace Rebex.Security.Cryptography
 		/// <summary>
 		/// Gets the SSH name of the algorithm.
 		/// </summary>
-		public override string SshName => "ecdh-sha2-" + this.CurveOid;
+		public override string SshName => "ecdh-sha2-" + ecdsa.GetSshCurveName(this.CurveOid);
 
 		/// <summary>
 		/// Derives symmetric key material from the other party public value.
