@@ -102,7 +102,21 @@ namespace Rebex.Security.Cryptography
 		/// <summary>
 		/// Gets the SSH name of the algorithm.
 		/// </summary>
-		public override string SshName => "ecdsa-sha2-" + this.CurveOid;
+		public override string SshName => "ecdsa-sha2-" + GetSshCurveName(this.CurveOid);
+
+		internal static string GetSshCurveName(string curveOid)
+		{
+			switch (curveOid)
+			{
+				case "1.2.840.10045.3.1.7": return "nistp256";
+				case "1.3.132.0.34": return "nistp384";
+				case "1.3.132.0.35": return "nistp521";
+				case "1.3.36.3.3.2.8.1.1.7": return "brainpoolp256r1";
+				case "1.3.36.3.3.2.8.1.1.11": return "brainpoolp384r1";
+				case "1.3.36.3.3.2.8.1.1.13": return "brainpoolp512r1";
+				default: return curveOid;
+			}
+		}
 
 		/// <summary>
 		/// Determines whether the specified signature padding scheme is supported by this implementation and can be used for signing.
