@@ -342,7 +342,7 @@ namespace Rebex.Utils
 
             // note - decrement should be with the same count with which OperationStared is called
             // otherwise, RunCallbacks would never end!!!
-            if (Interlocked.Decrement(ref _operationCount) != 0 || _callBacks == null) return;
+            if (Interlocked.Decrement(ref _operationCount) != 0) return;
 
             if (_callBacks != null)
             {
