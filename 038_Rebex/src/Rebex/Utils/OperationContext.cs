@@ -90,6 +90,8 @@ namespace Rebex.Utils
 
             if (suppressContext || IsDefaultContext)
                 action(args);
+            else if (hasTAPContext())
+                _legacyEventContext.Post((state) => action((T)state), args);
             else
                 _operation.PostOperationCompleted((_) => action(args), null);
         }
