@@ -137,14 +137,15 @@ namespace Rebex.Utils
         }
 
         /// <summary>
-        /// Async void: the caller can't await completion, and an exception from the reader is not
-        /// returned to the caller.
+        /// The caller awaits completion before using the buffer again; an exception from the reader
+        /// is returned to the caller through the task.
         /// </summary>
-        public async void ReadAsync(SegmentReadAsync<T> reader)
+        public async Task<int> ReadAsync(SegmentReadAsync<T> reader)
         {
             var seg = GetReadSegment();
             int read = await reader(seg).ConfigureAwait(false);
             Discard(read);
+            return read;
         }
 
         public int Write(SegmentWrite<T> writer)
