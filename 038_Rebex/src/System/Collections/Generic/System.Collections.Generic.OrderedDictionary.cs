@@ -277,11 +277,14 @@ namespace System.Collections.Generic
 
 		bool ICollection<KeyValuePair<TKey, TValue>>.Remove(KeyValuePair<TKey, TValue> item)
 		{
-			// The list removal matches the whole pair by default equality. The dictionary removal
-			// matches the key by _keyComparer and the value by default equality. A custom key
-			// comparer can make the two removals disagree.
-			_innerList.Remove(item);
-			return ((ICollection<KeyValuePair<TKey, TValue>>)_innerDictionary).Remove(item);
+			// The dictionary removal matches the key by _keyComparer and the value by default
+			// equality. The list entry is then located by the same key comparer and removed.
+			bool result = ((ICollection<KeyValuePair<TKey, TValue>>)_innerDictionary).Remove(item);
+			if (result)
+			{
+				_innerList.RemoveAt(IndexOf(item.Key));
+			}
+			return result;
 		}
 
 
@@ -656,9 +659,8 @@ namespace System.Collections.Generic
 
 		ICollection IDictionary.Keys
 		{
-			// Unlike Keys, this returns the hash map's own key collection, so its order is not
-			// tied to insertion order.
-			get { return ((IDictionary)_innerDictionary).Keys; }
+			// Returns the ordered key view, so its order matches the values view.
+			get { return Keys; }
 		}
 
 		// Returns a collection representing the values in this OrderedDictionary.
