@@ -138,7 +138,7 @@ namespace blqzs
             return consumed;
         }
 
-        public async void ConsumeWithAsync(jwyus<T> reader)
+        public async Task ConsumeWithAsync(jwyus<T> reader)
         {
             ArraySegment<T> data = GetData();
             int consumed = await reader(data).ConfigureAwait(false);
