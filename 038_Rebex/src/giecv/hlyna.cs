@@ -119,6 +119,11 @@ namespace giecv
                     gqekr.uxkkj(logger, LogLevel.Error, "CRL", "Unable to create directory '{0}': {1}", new object[] { CacheDirectory, ex });
                     return;
                 }
+                catch (UnauthorizedAccessException ex)
+                {
+                    gqekr.uxkkj(logger, LogLevel.Error, "CRL", "Unable to create directory '{0}': {1}", new object[] { CacheDirectory, ex });
+                    return;
+                }
             }
 
             // save
@@ -139,6 +144,10 @@ namespace giecv
                 }
             }
             catch (IOException ex)
+            {
+                gqekr.uxkkj(logger, LogLevel.Error, "CRL", "Unable to save CRL to '{0}': {1}", new object[] { filename, ex });
+            }
+            catch (UnauthorizedAccessException ex)
             {
                 gqekr.uxkkj(logger, LogLevel.Error, "CRL", "Unable to save CRL to '{0}': {1}", new object[] { filename, ex });
             }
