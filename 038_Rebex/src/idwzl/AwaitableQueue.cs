@@ -133,6 +133,17 @@ namespace idwzl
 		    }
 
 		    my_isDisposed = true;
+
+		    Action? cont;
+		    lock (myQueue)
+		    {
+			    cont = my_joinAction;
+			    my_joinAction = null;
+		    }
+		    if (cont != null)
+		    {
+			    ThreadPool.QueueUserWorkItem(ours_waitCallback, cont);
+		    }
 		}
 
 		protected void ThrowIfDisposed()
