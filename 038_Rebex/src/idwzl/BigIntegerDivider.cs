@@ -41,7 +41,10 @@ namespace idwzl
 			{
 				uint dividend = remainder[0];
 				uint digit = dividend / divisor;
-				quotient[0] = digit;
+				if (quotient != null)
+				{
+					quotient[0] = digit;
+				}
 				quotientLength = 1;
 				uint rest = dividend - digit * divisor;
 				remainder[0] = rest;
