@@ -193,8 +193,8 @@ namespace idwzl
 		/// </summary>
 		public int idnnq(supgy<byte> plaintext, supgy<byte> ciphertext, supgy<byte> nonce, supgy<byte> authTag, supgy<byte> authData)
 		{
-			nonceBuffer = nonce.ayntb;
-			authDataBuffer = authData.ayntb;
+			nonceBuffer = CopySegment(nonce.ayntb, nonce.mlwpx, nonce.ncwsp);
+			authDataBuffer = CopySegment(authData.ayntb, authData.mlwpx, authData.ncwsp);
 			qqtql();
 
 			EnsureInitialized();
@@ -222,8 +222,8 @@ namespace idwzl
 		/// <returns>The length of the decrypted data.</returns>
 		public int bzpxu(supgy<byte> ciphertext, supgy<byte> plaintext, supgy<byte> nonce, supgy<byte> authTag, supgy<byte> authData)
 		{
-			nonceBuffer = nonce.ayntb;
-			authDataBuffer = authData.ayntb;
+			nonceBuffer = CopySegment(nonce.ayntb, nonce.mlwpx, nonce.ncwsp);
+			authDataBuffer = CopySegment(authData.ayntb, authData.mlwpx, authData.ncwsp);
 			qqtql();
 			EnsureInitialized();
 
@@ -380,6 +380,16 @@ namespace idwzl
 			processedLength = checked(processedLength + srcLength);
 
 			return retSize;
+		}
+
+		private static byte[] CopySegment(byte[] array, int offset, int count)
+		{
+			if (array == null || (offset == 0 && count == array.Length))
+				return array;
+
+			var copy = new byte[count];
+			Buffer.BlockCopy(array, offset, copy, 0, count);
+			return copy;
 		}
 
 		/// <summary>
