@@ -233,6 +233,10 @@ namespace idwzl
 				// becomes 2048.
 				var index = unwantedLength / this.chunkSize;
 				this.RemoveChunks(index);
+
+				var tailIndex = this.GetIndexInChunk(value);
+				if (tailIndex > 0)
+					System.Array.Clear(this.GetChunk(value), tailIndex, this.chunkSize - tailIndex);
 			}
 
 			// Length can stay below Capacity. Later code relies on Length, not on the chunk count,
@@ -240,8 +244,8 @@ namespace idwzl
 			this.writteInStreamSize = value;
 
 			// Correct position if needed
-			if (this.Position > this.Length - 1)
-				this.Position = this.Length == 0 ? 0 : this.Length - 1;
+			if (this.Position > this.Length)
+				this.Position = this.Length;
 		}
 
 		/// <summary>
