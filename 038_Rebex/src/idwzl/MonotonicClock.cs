@@ -64,12 +64,12 @@ namespace idwzl {
             throw new InvalidOperationException();
           }
 
-          if(difference < maxDrift) {
+          if(difference < maxDrift || difference < tickRange - maxDrift) {
             return current;
           }
           
-          // More than a minute behind means the counter wrapped; each step adds one full range of
-          // about 49.7 days until the result is close to the wall clock.
+          // Being behind by about a full range or more means the counter wrapped; each step adds one
+          // full range of about 49.7 days until the result is close to the wall clock.
           baseTime += tickRange;
         } while(true);
         }
