@@ -79,6 +79,13 @@ namespace idwzl
 			// Completed is set before the callback runs, so any later Complete, Post or Send
 			// throws even if the callback fails.
 			this.completed = true;
+			if (!synchronous && this.HasContext())
+			{
+				OperationDispatcher.PostClosure<T> closure = new OperationDispatcher.PostClosure<T>();
+				closure.callback = callback;
+				this.context.Post(new SendOrPostCallback(closure.Invoke), state);
+				return;
+			}
 			callback(state);
 		}
 
