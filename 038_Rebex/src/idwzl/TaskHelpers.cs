@@ -281,9 +281,9 @@ internal static class TaskHelpers
             throw new ArgumentNullException(nameof(task));
         if (task.IsCompleted)
         {
-            // Reading IsFaulted marks a faulted task's exception as observed, so it is not
+            // Reading Exception marks a faulted task's exception as observed, so it is not
             // reported as unobserved when the task is finalized.
-            var ignored = task.IsFaulted;
+            var ignored = task.Exception;
             return;
         }
         // For a task still running, the same read happens in a continuation once it ends.
@@ -295,7 +295,7 @@ internal static class TaskHelpers
 
     private static void ContinueActionCore(Task p0)
     {
-        var ignored = p0.IsFaulted;
+        var ignored = p0.Exception;
     }
 
     public static async Task awaitSendResult(this Task<Task> outerTask)
