@@ -1047,12 +1047,14 @@ namespace idwzl
                 if (i > 0)
                     bits <<= 5;
 
-                // Padding and any other chars add nothing, so they count as zero bits. Lowercase
-                // letters pass IsLetter and give values outside 0..31.
-                if (char.IsLetter(block[i]))
+                // Padding adds nothing, so it counts as zero bits. Any char outside the alphabet
+                // is rejected.
+                if (block[i] >= 'A' && block[i] <= 'Z')
                     bits += block[i] - LetterOffset;
-                else if (char.IsDigit(block[i]))
+                else if (block[i] >= '2' && block[i] <= '7')
                     bits += block[i] - DigitOffset;
+                else if (block[i] != PaddingChar)
+                    throw new System.FormatException("Data are not base32 encoded.");
             }
 
             // The 40 bits take the low end of the long, so the first byte sits in bits 39..32,
