@@ -533,7 +533,8 @@ internal static class TaskHelper
 
 		// The disposal runs as a continuation of the delay task, so registration and timer live
 		// until it completes by timeout or cancellation.
-		return cibgh.qrshr (tcs.cuyyz, s_disposeAction, disposable);
+		cibgh.qrshr (tcs.cuyyz, s_disposeAction, disposable);
+		return tcs.cuyyz;
 	}
 
 	/// <summary>
