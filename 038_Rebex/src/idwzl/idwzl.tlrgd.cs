@@ -79,8 +79,9 @@ namespace idwzl
 			}
 			else
 			{
-				writer.wppfx(parameters.Seed.Length);
+				writer.vpwlk(parameters.Seed.Length);
 				writer.vpwlk(groupSize);
+				writer.wppfx(parameters.Counter);
 				writer.agczq(parameters.Seed);
 			}
 			writer.agczq(parameters.Q);
