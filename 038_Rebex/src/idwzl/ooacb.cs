@@ -264,7 +264,10 @@ namespace idwzl
         {
           // Every cached handle is disposed before the cache is replaced. A manager still held
           // elsewhere after debra keeps a disposed handle.
-          manager.qdraq.Dispose();
+          if (manager != null)
+          {
+            manager.qdraq.Dispose();
+          }
         }
       }
 
