@@ -118,7 +118,7 @@ namespace idwzl
 			// An empty view sums to 0.
 			int sum = 0;
 			var end = av.gecka;
-			for (var i = av.mlwpx; i < end; i++) {
+			for (var i = 0; i < end; i++) {
 				// checked makes an overflowing total throw OverflowException instead of wrapping
 				// to a negative number.
 				sum = checked(sum + av [i]);
@@ -133,7 +133,7 @@ namespace idwzl
 
 			long sum = 0;
 			var end = av.gecka;
-			for (var i = av.mlwpx; i < end; i++) {
+			for (var i = 0; i < end; i++) {
 				sum = checked(sum + av [i]);
 			}
 
