@@ -615,6 +615,7 @@ namespace idwzl {
                 // second call performs the operation - call with allocated output data buffer
                 status = operation(isatf, rgb, rgb.Length, paddingInfo, null, 0, output, outputLength, out outputLength, flags);
                 myzmk.bfdoi(status);
+                Array.Resize(ref output, outputLength);
 
                 return output;
             }
