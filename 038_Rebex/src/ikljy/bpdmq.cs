@@ -224,10 +224,14 @@ namespace ikljy
 			vzntz type = UnescapeValue(value, stringBuilder);
 			byte[] data;
 			// The string type picked while unescaping decides the byte encoding: big-endian UTF-16
-			// for one type, UTF-8 for all others.
+			// for one type, one byte per char for the hex-escape type, UTF-8 for all others.
 			if (type == vzntz.jiauw)
 			{
 				data = System.Text.Encoding.BigEndianUnicode.GetBytes(stringBuilder.ToString());
+			}
+			else if (type == vzntz.voqob)
+			{
+				data = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString());
 			}
 			else
 			{
