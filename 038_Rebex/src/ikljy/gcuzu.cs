@@ -136,7 +136,8 @@ namespace ikljy
 					return false;
 				}
 				string suffix = pattern.Substring(1);
-				if (hostName.EndsWith(suffix, StringComparison.OrdinalIgnoreCase))
+				if (hostName.EndsWith(suffix, StringComparison.OrdinalIgnoreCase)
+					&& hostName.IndexOf('.') == hostName.Length - suffix.Length)
 				{
 					return true;
 				}
