@@ -361,9 +361,9 @@ namespace irekm
             // reported is 0.
             if (IsChaining())
             {
-                if (macContextBuffer.oioph)
+                if (macContextBuffer.oioph || macContextBuffer.tvfwe < npsul)
                 {
-                    // Allocated once at the maximum tag size and reused across rebuilds.
+                    // Allocated at the maximum tag size and reused across rebuilds while large enough.
                     macContextBuffer = new byte[npsul];
                 }
 
