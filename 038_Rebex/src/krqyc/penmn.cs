@@ -242,9 +242,9 @@ namespace krqyc
             }
             StringBuilder stringBuilder = new StringBuilder();
             qnuru type = ParseValue(value, stringBuilder);
-            // Only the tbveh type is encoded as big-endian UTF-16; every other type is encoded as
-            // UTF-8.
-            byte[] bytes2 = (type == qnuru.tbveh) ? Encoding.BigEndianUnicode.GetBytes(stringBuilder.ToString()) : Encoding.UTF8.GetBytes(stringBuilder.ToString());
+            // Only the tbveh type is encoded as big-endian UTF-16; the jsjfk type keeps each char
+            // as one byte; every other type is encoded as UTF-8.
+            byte[] bytes2 = (type == qnuru.tbveh) ? Encoding.BigEndianUnicode.GetBytes(stringBuilder.ToString()) : (type == qnuru.jsjfk) ? Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString()) : Encoding.UTF8.GetBytes(stringBuilder.ToString());
             return new qaxvu(type, bytes2);
         }
 
