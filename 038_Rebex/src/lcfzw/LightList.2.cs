@@ -796,10 +796,11 @@ internal ref struct LightList<TItem, TPool> where TItem : IEquatable<TItem> wher
 		buffer = Span<TItem>.Empty;
 		allocatedCapacity = 0;
 		itemCount = 0;
-		// The storage handle is passed to the pool but is not reset here. For a list built over a
+		// The storage handle is passed to the pool and then reset. For a list built over a
 		// caller span, the handle is the default gieia.
 		TPool val = default(TPool);
 		val.gaiee(storage);
+		storage = default(gieia<TItem>);
 		return true;
 	}
 
