@@ -21,7 +21,7 @@ namespace lcfzw
 		{
 			get
 			{
-				return subject.Name;
+				return subject?.Name;
 			}
 			set
 			{
