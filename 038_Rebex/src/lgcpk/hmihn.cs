@@ -96,10 +96,10 @@ namespace lgcpk
                         out var resultSize,
                         0));
 
-                    // This copy happens only when a scratch buffer was used. It copies the whole
-                    // scratch array, which may be longer than the bytes produced.
+                    // This copy happens only when a scratch buffer was used. It copies only the
+                    // bytes produced, since the scratch array may be longer.
                     if (ReferenceEquals(output, outputBuffer) == false)
-                        output.CopyTo(outputBuffer, outputOffset);
+                        Array.Copy(output, offset, outputBuffer, outputOffset, resultSize);
 
                     return resultSize;
                 }
