@@ -86,7 +86,7 @@ namespace oflwg
 				// If a temporary array was used for output, the result is copied back into the
 				// caller's buffer.
 				if (!ReferenceEquals(outputArray_, outputBuffer))
-					Array.Copy(outputArray_, 0, outputBuffer, outputOffset, inputCount);
+					Array.Copy(outputArray_, 0, outputBuffer, outputOffset, resultSize);
 			}
 			finally
 			{
