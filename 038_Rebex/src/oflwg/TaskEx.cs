@@ -324,9 +324,9 @@ internal static class TaskEx
             // the one that brings it to 0 publishes the results.
             incompleteTaskCount = tasksToWaitOn.Count;
             if (incompleteTaskCount == 0) {
-                // When nothing is pending the original sequence is enumerated a second time, so a
-                // sequence that yields different items on each pass changes the outcome.
-                TaskEx.SetAllResults<TResult>(tcs,tasks);
+                // When nothing is pending the results are published at once from the tasks
+                // gathered on the single pass over the sequence.
+                TaskEx.SetAllResults<TResult>(tcs,allTasks);
             }
             else {
                 System.Collections.Generic.List<fcqre>.Enumerator enumerator = tasksToWaitOn.GetEnumerator();
