@@ -49,7 +49,7 @@ namespace przdo
 			    expected = previous;
 			    previous = Interlocked.CompareExchange<T0>(ref value, newValue, expected);
 		    }
-		    while(!object.Equals(previous, expected));
+		    while(!object.ReferenceEquals(previous, expected));
 		    return previous;
         }
 
@@ -62,7 +62,7 @@ namespace przdo
             // read and the swap, and it does not retry.
             T0 expected = value;
             T0 previous = Interlocked.CompareExchange<T0>(ref value, newValue, expected);
-            return object.Equals(expected, previous);
+            return object.ReferenceEquals(expected, previous);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace przdo
             if (predicate(expected, newValue))
             {
                 previous = Interlocked.CompareExchange<T0>(ref value, newValue, expected);
-                return object.Equals(expected, previous);
+                return object.ReferenceEquals(expected, previous);
             }
 
             return false;
