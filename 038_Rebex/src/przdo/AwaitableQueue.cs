@@ -373,6 +373,8 @@ internal class AwaitableQueue<T> : bhdkh<T>, IDisposable, INotifyCompletion
 				{
 					clear = queue.pendingContinuation != null;
 					action = queue.pendingContinuation;
+					queue.pendingContinuation = null;
+					clear = false;
 					if (action == null)
 					{
 						return;
