@@ -164,6 +164,7 @@ namespace przdo
 		// a readonly cache of the function
 		private readonly Func<int, TValue> _factory;
 		private readonly ConcurrentDictionary<int, TValue> _dictionary;
+		private readonly ConcurrentDictionary<int, Thread> _threads = new ConcurrentDictionary<int, Thread>();
 		private bool _disposed;
 
 		/// <summary>
@@ -213,16 +214,15 @@ namespace przdo
 			{
 				AssertNotDisposed();
 
-				// Values are keyed by the current thread's hash code, so a value stays after its
-				// thread ends and is served again to any later thread that reports the same hash
-				// code.
-				return _dictionary.GetOrAdd(Thread.CurrentThread.GetHashCode(), _factory).Value;
+				// Values are keyed by the current thread's managed id; entries left by threads
+				// that have ended are dropped before a thread first uses an id.
+				return _dictionary.GetOrAdd(CurrentKey(), _factory).Value;
 			}
 			set
 			{
 				AssertNotDisposed();
 
-				_dictionary[Thread.CurrentThread.GetHashCode()] = value;
+				_dictionary[CurrentKey()] = value;
 			}
 		}
 
@@ -249,7 +249,7 @@ namespace przdo
 				AssertNotDisposed();
 				// True only after this thread has read or set Value since the last Clear or Reset;
 				// a stored exception still counts as a value.
-				return _dictionary.ContainsKey(Thread.CurrentThread.GetHashCode());
+				return _dictionary.ContainsKey(CurrentKey());
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace przdo
 		{
 			AssertNotDisposed();
 			TValue value;
-			_dictionary.TryRemove(Thread.CurrentThread.GetHashCode(), out value);
+			_dictionary.TryRemove(CurrentKey(), out value);
 		}
 
 		public void Reset()
@@ -295,6 +295,29 @@ namespace przdo
 		private void ResetCore()
 		{
 			_dictionary.Clear();
+		}
+
+		private int CurrentKey()
+		{
+			var thread = Thread.CurrentThread;
+			var key = thread.ManagedThreadId;
+			Thread owner;
+			if (_threads.TryGetValue(key, out owner) && owner == thread)
+				return key;
+
+			lock (_threads)
+			{
+				foreach (var pair in _threads)
+				{
+					if (pair.Value.IsAlive)
+						continue;
+					TValue stale;
+					_dictionary.TryRemove(pair.Key, out stale);
+					_threads.TryRemove(pair.Key, out owner);
+				}
+				_threads[key] = thread;
+			}
+			return key;
 		}
 
 		~ThreadLocalStorageRef()
