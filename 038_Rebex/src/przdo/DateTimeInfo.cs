@@ -48,9 +48,9 @@ namespace przdo
             switch (value.Kind)
             {
                 case DateTimeKind.Unspecified:
-                    // This rebuild keeps whole seconds only, so Unspecified input loses
-                    // milliseconds and ticks while Utc and Local input keeps them.
-                    return new DateTime(value.Year, value.Month, value.Day, value.Hour, value.Minute, value.Second, DateTimeKind.Utc);
+                    // Only the Kind changes, so Unspecified input keeps all its ticks
+                    // just as Utc and Local input does.
+                    return DateTime.SpecifyKind(value, DateTimeKind.Utc);
 
                 case DateTimeKind.Local:
                     // Local values convert with the machine's current time zone rules.
