@@ -259,8 +259,8 @@ namespace przdo
 
         /// <summary>
         /// Characters that survive a Latin-1 round trip are returned as one char per byte.
-        /// Otherwise the value passes through unchanged if the server named a charset, and throws
-        /// if it did not.
+        /// Otherwise the value is encoded with the response charset, one char per byte, if the
+        /// server named a charset, and throws if it did not.
         /// </summary>
         private string EncodeCredential(string value)
         {
@@ -272,7 +272,7 @@ namespace przdo
             {
                 if (GetValue(bg.ck(543)).Length > 0)
                 {
-                    return value;
+                    return ToLatin1String(qhzro.uiugf(bg.ck(21137)).GetBytes(value));
                 }
 
                 throw new CryptographicException(bg.ck(872));
