@@ -573,7 +573,7 @@ namespace przdo
 
             // Store the constructor parameters.
             this.mode = mode;
-            this.key = key;
+            this.key = (byte[])key.Clone();
             this.needsInit = true;
 
             // Set aside a buffer for the Poly1305 key.
