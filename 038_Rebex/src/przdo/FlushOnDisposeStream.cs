@@ -123,10 +123,14 @@ namespace przdo
             {
                 if (this.isFlushDue)
                 {
-                    // Rewinds before the callback so it sees the data from the start. This needs a
-                    // seekable source, because setting Position on a non-seekable stream normally
-                    // throws.
-                    this.Position = 0;
+                    // Rewinds before the callback so it sees the data from the start. Only a
+                    // seekable source is rewound, because setting Position on a non-seekable stream
+                    // normally throws.
+                    if (this.CanSeek)
+                    {
+                        this.Position = 0;
+                    }
+
                     this.flushBufferCallback.fhoqm(this.writeMetaState);
                     this.isFlushDue = false;
                 }
