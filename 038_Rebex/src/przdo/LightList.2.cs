@@ -611,9 +611,10 @@ internal ref struct LightList<T, TStorageProvider> where T : IEquatable<T> where
 			count = 0;
 			capacity = 0;
 			TStorageProvider provider = default(TStorageProvider);
-			// storage itself is not reset after being returned to the provider. Any later
-			// Reallocate with elements present would hand it to the provider again.
+			// storage is reset after being returned to the provider, so a later Release or
+			// Reallocate does not hand the same buffer to the provider again.
 			provider.equaz(storage);
+			storage = default(yhihj<T>);
 			result = true;
 		}
 		return result;
