@@ -204,7 +204,8 @@ namespace przdo
         {
             // The whole buffer is cleared, including the unused tail, so no references stay
             // reachable. Capacity stays the same.
-            Array.Clear(this._array, 0, this._array.Length);
+            if (this._array != null)
+                Array.Clear(this._array, 0, this._array.Length);
             this._itemCount = 0;
         }
 
@@ -216,7 +217,7 @@ namespace przdo
         public bool Contains(T item)
         {
             // The search is limited to the live items, so stale slots past Count never match.
-            return Array.IndexOf(this._array, item, 0, this._itemCount) > -1;
+            return this._array != null && Array.IndexOf(this._array, item, 0, this._itemCount) > -1;
         }
 
         public void CopyTo(T[] dest)
@@ -471,17 +472,20 @@ namespace przdo
             if (index + count > this._itemCount)
                 throw new ArgumentException("arrayOffset plus count");
 
-            Array.Sort(this._array, index, count, comparer);
+            if (this._array != null)
+                Array.Sort(this._array, index, count, comparer);
         }
 
         public void Sort(IComparer<T> comparer)
         {
-            Array.Sort(this._array, 0, this._itemCount, comparer);
+            if (this._array != null)
+                Array.Sort(this._array, 0, this._itemCount, comparer);
         }
 
         public void Sort()
         {
-            Array.Sort(this._array, 0, this._itemCount);
+            if (this._array != null)
+                Array.Sort(this._array, 0, this._itemCount);
         }
 
         public void Validate()
@@ -561,15 +565,15 @@ namespace przdo
         }
 
         /// <summary>
-        /// Releases the internal storage unless its ownership is static.
+        /// Releases the internal storage unless the list does not own it.
         /// </summary>
         public bool Clear_GetData()
         {
             T[] items = this._array;
 
-            // Static buffers belong to the caller, so they are left untouched and false is
-            // returned.
-            if (this._ownership == MemoryOwnership.Static)
+            // Static and shared buffers belong to the caller, so they are left untouched and false
+            // is returned.
+            if (this._ownership != MemoryOwnership.Internal)
                 return false;
 
             this._array = null;
@@ -625,8 +629,12 @@ namespace przdo
             switch (this._ownership)
             {
                 case MemoryOwnership.Static:
-                    // Static ownership forbids replacing the buffer. Only Static is checked here.
+                    // Static ownership forbids replacing the buffer.
                     throw new InvalidOperationException("Cannot grow NBString due to the 'static' ownership");
+                case MemoryOwnership.Internal:
+                    break;
+                default:
+                    throw new InvalidOperationException(SharedOwnershipMessage);
             }
 
             // This applies the MinBlockSize floor. For example, a request for 3 allocates 8.
