@@ -14,6 +14,7 @@ namespace przdo {
         private bool ownsStream;
         private bool marked;
         private bool disposed;
+        private bool streamHandedOver;
         private System.IO.Stream stream;
         private itsro node;
         private readonly System.IO.Stream originalStream;
@@ -154,8 +155,9 @@ namespace przdo {
         internal NodeContent ToReadContent() {
             ThrowIfDisposed();
             if (!IsReadContent) {
-                NodeContent temp = CreateReadContent(GetStream(), OwnsStream);
+                NodeContent temp = CreateReadContent(GetStream(), OwnsStream || IsDelayedWriteContent);
                 ownsStream = false;
+                streamHandedOver = true;
                 return temp;
             }
             return this;
@@ -182,7 +184,7 @@ namespace przdo {
             if (disposing) {
                 // Delayed-write streams are disposed even when not owned, since they are the
                 // wrappers made for this content.
-                if (stream != null && (ownsStream || kind == NodeContent.ContentKind.DelayedWrite)) {
+                if (stream != null && !streamHandedOver && (ownsStream || kind == NodeContent.ContentKind.DelayedWrite)) {
                     stream.Dispose();
                 }
             }
