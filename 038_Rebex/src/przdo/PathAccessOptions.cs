@@ -35,7 +35,10 @@ namespace przdo
             // value already matches, so callers may share one instance.
             if (AllowCreate != allowCreate)
             {
-                return new PathAccessOptions(allowCreate);
+                return new PathAccessOptions(allowCreate)
+                       {
+                           AllowOverwrite = AllowOverwrite
+                       };
             }
 
             // No change, return unchanged
