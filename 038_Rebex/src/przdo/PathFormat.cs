@@ -165,10 +165,10 @@ namespace przdo
                 }
                 else if (fragment == bg.ck(21927))
                 {
-                    // With i greater than 1 the fragment and the one before it are removed
+                    // With i past the first segment the fragment and the one before it are removed
                     // together; otherwise only this fragment goes, so the root at index 0 is never
                     // consumed.
-                    if (i > 1)
+                    if (i > initialOffset)
                     {
                         fragments.jwgiw(i - 1, 2);
                         i -= 2;
@@ -186,7 +186,7 @@ namespace przdo
             // A lone root is joined with an empty string so the result keeps its trailing
             // separator, for example a root plus a separator.
             if (fragments.mjxoz == 1 && isRooted)
-                fragments.jckej(0, "");
+                fragments.jckej(1, "");
 
             return string.Join(this.DirectorySeparatorChar.ToString(), fragments.gogzz());
         }
