@@ -227,8 +227,8 @@ namespace przdo
 				int minPartCount = 4;
 				if (partCount >= minPartCount)
 				{
-					// After the split, parts[0] never begins with '$', yet ParseVariant compares
-					// against "$argon2..." strings, so it throws for every input reaching it.
+					// After the split, parts[0] never begins with '$', so ParseVariant compares
+					// against the bare "argon2..." names.
 					xsdcj variant = ParseVariant(parts[0]);
 					int parametersIndex = 1;
 					int saltIndex = 2;
@@ -313,15 +313,15 @@ namespace przdo
 		/// </summary>
 		private static xsdcj ParseVariant(string text)
 		{
-			if (text == "$argon2i")
+			if (text == "argon2i")
 			{
 				return xsdcj.mjtpk;
 			}
-			if (text == "$argon2d")
+			if (text == "argon2d")
 			{
 				return xsdcj.crxou;
 			}
-			if (text == "$argon2id")
+			if (text == "argon2id")
 			{
 				return xsdcj.ywxoq;
 			}
