@@ -732,7 +732,7 @@ namespace przdo
 				return new bzeyc(onlyContainsCACerts, 2);
 			case 0x10003:
 				onlySomeReasons = new zvujo();
-				return new wvjhr(onlySomeReasons, 3);
+				return new bzeyc(onlySomeReasons, 3);
 			case 0x10004:
 				indirectCrl = new fwwts();
 				return new bzeyc(indirectCrl, 4);
