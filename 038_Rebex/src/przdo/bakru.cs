@@ -390,12 +390,12 @@ namespace przdo
             // is scheduled.
             if (task.IsCompleted)
             {
-                _ = task.IsFaulted;
+                _ = task.Exception;
                 return;
             }
             // The lambda is static so it cannot capture state. It runs on the default scheduler
             // whatever the task's outcome.
-            task.ifaur(static completed => { _ = completed.IsFaulted; });
+            task.ifaur(static completed => { _ = completed.Exception; });
         }
         private static Task ContinueWithAction(Task task, Action<Task> continuation, CancellationToken cancellationToken, TaskContinuationOptions continuationOptions)
         {
