@@ -53,7 +53,7 @@ namespace przdo
 				}
 				return null;
 			}
-			if (path == "\\")
+			if (path == "/")
 			{
 				path = this.rootPath;
 				// A bare drive root such as C: needs a trailing backslash, or it would mean the
@@ -83,7 +83,7 @@ namespace przdo
 			{
 				dapcs = this.inner.rgnde(fullPath);
 				// The entry for the root reports its name as "*".
-				if (dapcs != null && path == "\\")
+				if (dapcs != null && path == "/")
 				{
 					dapcs.rlbih = "*";
 				}
@@ -130,7 +130,7 @@ namespace przdo
 		public override void xnkcs(string p, string q)
 		{
 			// The root cannot be renamed or moved, so it is rejected before any path is resolved.
-			if (p == "\\")
+			if (p == "/")
 			{
 				throw new uwwnd(faivo.hgbor, "Row is read-only.");
 			}
@@ -141,7 +141,7 @@ namespace przdo
 
 		public override void zubrk(string p, string q)
 		{
-			if (p == "\\")
+			if (p == "/")
 			{
 				throw new uwwnd(faivo.hgbor, "Row is read-only.");
 			}
