@@ -41,15 +41,15 @@ namespace przdo
 			{
 				sequence.Add(new gqlkt(value));
 			}
-			// Builds an extension with identifier 1.3.6.1.5.5.7.1.1 from a sequence of
+			// Builds an extension with identifier 2.5.29.37 from a sequence of
 			// identifiers, one per string given.
-			return new dllyv(new dyuiq("1.3.6.1.5.5.7.1.1"), critical, qiytt.dznqq(sequence));
+			return new dllyv(new dyuiq("2.5.29.37"), critical, qiytt.dznqq(sequence));
 		}
 
 		public static dllyv smcif(vwlot flags)
 		{
 			zvujo bits = dllyv.EncodeFlags(flags);
-			return new dllyv(new dyuiq("1.3.6.1.5.5.7.1.2"), true, bits.natnx());
+			return new dllyv(new dyuiq("2.5.29.15"), true, bits.natnx());
 		}
 
 		private static zvujo EncodeFlags(vwlot flags)
