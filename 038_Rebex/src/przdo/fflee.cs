@@ -13,7 +13,7 @@ namespace przdo
         private const uint FILE_ATTRIBUTE_DIRECTORY_ = 0x10;
         private const uint FILE_ATTRIBUTE_DEVICE_ = 0x40;
         private const uint FILE_ATTRIBUTE_NORMAL_ = 0x80;
-        private const uint FILE_ATTRIBUTE_REPARSE_POINT_ = 0x1000;
+        private const uint FILE_ATTRIBUTE_REPARSE_POINT_ = 0x400;
         // read-only, hidden, system, archive, sparse file and reparse point
         private const uint FILE_ATTRIBUTES_MASK_ = 0x627;
         private const int ERROR_NO_MORE_FILES_ = 18;
