@@ -370,6 +370,17 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		// The scan for the zero separator starts at index 9, so at least eight padding bytes
 		// always sit between the type byte and the payload.
 		int num = 9;
+		for (int i = 1; type == 1 && i < num; i++)
+		{
+			if (buffer[i] != byte.MaxValue)
+			{
+				if (failIfInvalid)
+				{
+					throw new CryptographicException("814a8637b4ab072aa23798e530f9825b");
+				}
+				return null;
+			}
+		}
 		while (buffer[num] != 0)
 		{
 			// Type 1 (signature) padding must be all 0xFF up to the separator. Type 2 padding is
