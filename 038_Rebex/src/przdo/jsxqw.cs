@@ -358,6 +358,7 @@ namespace przdo {
                 ubmwx.hwjqn(p2(keyHandle, p0, p0.Length, pPaddingInfo, null, 0, null, 0, out pcbResult, flags));
                 pbOutput = new byte[pcbResult];
                 ubmwx.hwjqn(p2(keyHandle, p0, p0.Length, pPaddingInfo, null, 0, pbOutput, pcbResult, out pcbResult, flags));
+                Array.Resize(ref pbOutput, pcbResult);
             }
             finally {
                 if (oaepInfo != null) {
