@@ -235,7 +235,7 @@ namespace przdo
 			{
 				return path;
 			}
-			string text = (EndsWithSlash(path) ? path.Substring(0, path.Length - 2) : path);
+			string text = (EndsWithSlash(path) ? path.Substring(0, path.Length - 1) : path);
 			int num = text.LastIndexOf('/');
 			if (num == -1)
 			{
@@ -244,7 +244,7 @@ namespace przdo
 			string text2 = text.Substring(0, num);
 			// A parent that ends in ':' is a bare scheme, so the slash is put back. For example,
 			// "ftp:/a" gives "ftp:", which becomes "ftp:/".
-			if (text2[text2.Length - 1] == ':')
+			if (text2.Length > 0 && text2[text2.Length - 1] == ':')
 			{
 				text2 = cmera(text2);
 			}
