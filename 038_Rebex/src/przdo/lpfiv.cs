@@ -170,8 +170,8 @@ namespace przdo
 		{
 			get
 			{
-				// Returns the encrypted state flag.
-				return this.m_isEncrypted;
+				// Returns the detached state flag.
+				return this.m_detached;
 			}
 		}
 
@@ -475,7 +475,7 @@ namespace przdo
 				{
 					this.m_authenticatedAttributes.llzgl(bg.ck(10841));
 					this.m_authenticatedAttributes.llzgl(bg.ck(10866));
-					this.m_authenticatedAttributes.Add(new przdo.vneac(new przdo.dyuiq(bg.ck(10841)), new byte[][]{new przdo.gqlkt(this.m_content.xygmt).nrozr()}));
+					this.m_authenticatedAttributes.Add(new przdo.vneac(new przdo.dyuiq(bg.ck(10841)), new byte[][]{new przdo.gqlkt(this.yysfd.xygmt).nrozr()}));
 					this.m_authenticatedAttributes.chehy();
 
 					byte[] keeping = przdo.qiytt.dznqq(this.m_authenticatedAttributes);
