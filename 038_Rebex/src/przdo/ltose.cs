@@ -485,7 +485,7 @@ public class ltose : xhzls {
 
     private llgsx ReadPssParameters() {
         llgsx pss = new llgsx();
-        byte[] encoded = this.parameters.jkawh;
+        byte[] encoded = this.parameters == null ? null : this.parameters.jkawh;
         // Absent or empty parameters yield a default PSS structure, which is not the same result
         // as the explicit NULL case below.
         if (encoded == null || encoded.Length == 0) {
