@@ -40,13 +40,13 @@ namespace przdo
 		}
 
 		/// <summary>
-		/// Years before 2050 take the two-digit form (dxjpw); 2050 and later need the four-digit
+		/// Years 1950 to 2049 take the two-digit form (dxjpw); other years need the four-digit
 		/// form (zthhr), since two digits only reach 1950 to 2049.
 		/// </summary>
 		private static ydwri GetDefaultResolution(DateTime value)
 		{
 			DateTime utc = value.ToUniversalTime();
-			return utc.Year < 2050 ? ydwri.dxjpw : ydwri.zthhr;
+			return utc.Year >= 1950 && utc.Year < 2050 ? ydwri.dxjpw : ydwri.zthhr;
 		}
 
 		private static byte[] EncodeTime(DateTime value, ydwri resolution)
