@@ -347,6 +347,7 @@ namespace przdo
 				if (!used)
 				{
 					this.digestAlgorithms.RemoveAt(i);
+					this.digests.RemoveAt(i);
 					i--;
 				}
 			}
