@@ -323,7 +323,7 @@ namespace przdo
             }
             // The buffer is zero from the last clear, so the bytes after the remainder act as
             // padding.
-            span.Slice(span.Length - remainder, remainder).CopyTo(buffer.AsSpan());
+            span.Slice(span.Length - remainder, remainder).CopyTo(buffer.AsSpan(bufferedCount));
             if (!isFinal)
             {
                 bufferedCount += remainder;
