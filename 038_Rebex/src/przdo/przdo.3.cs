@@ -101,9 +101,16 @@ namespace przdo {
 			if ((object)previous == (object)item) {
 				return;
 			}
+			if (item == null) {
+				throw new ArgumentNullException(bg.ck(50684));
+			}
+			if (item.lkmzy != null) {
+				throw new CryptographicException(bg.ck(55737));
+			}
 			this[index] = item;
-			// The replacement is stored without the ownership checks made on add and insert.
+			// The replacement is stored after the same ownership checks made on add and insert.
 			previous.kyube(null);
+			item.kyube(owner);
 		}
 	}
 	/// <summary>
