@@ -116,8 +116,15 @@ public class ifcji : uoenu<okfcb>, xhzls
         if (current == item)
             return;
 
-        this[index] = item;
+        if (item is null)
+            throw new ArgumentNullException(bg.ck(56635));
+
+        if (item.aerfd is not null)
+            throw new CryptographicException(bg.ck(57200));
+
+        base.jwozn(index, item);
         current.mosnk(null);
+        item.mosnk(this.associatedBlob);
     }
 
     #endregion
