@@ -354,6 +354,10 @@ namespace przdo
             Array.Copy(rgbSignature, 20, array2, 0, 20);
             fxedy r = fxedy.hrjwz(array);
             fxedy s = fxedy.hrjwz(array2);
+            if (r == (fxedy)0 || s == (fxedy)0 || r.hhrbr(primeQ) != r || s.hhrbr(primeQ) != s)
+            {
+                return false;
+            }
             fxedy hash = fxedy.hrjwz(rgbHash);
             fxedy w = s.bahfv(primeQ);
             fxedy u1 = (hash * w).hhrbr(primeQ);
