@@ -81,7 +81,7 @@ public class rxpln : okfcb, xhzls
     }
 
     /// <summary>
-    /// The selected key's bytes are cloned once and cached, so every call returns the same array;
+    /// The selected key's bytes are cloned once per selection and cached, so calls return the same array;
     /// selectedKey must be set first.
     /// </summary>
     public override byte[] qecoi
@@ -135,6 +135,7 @@ public class rxpln : okfcb, xhzls
             throw new CryptographicException(bg.ck(56483));
 
         this.selectedKey = lastKey;
+        this.encryptedKey = null;
         this.identityHints = bestIdentityHint;
     }
 
