@@ -139,9 +139,9 @@ internal class rgbla : zummr
 	{
 		if (gvtmm is RSA)
 		{
-			// The value 2 takes its own route for the known implementation: support depends only
+			// PSS (mslzw) takes its own route for the known implementation: support depends only
 			// on whether zicqt can map it to a platform padding and hash.
-			if ((int)signatureHashAlgorithm.squse == 2 && IsKnownImplementation())
+			if (signatureHashAlgorithm.squse == hgueb.mslzw && IsKnownImplementation())
 			{
 				return signatureHashAlgorithm.zicqt(out _, out _);
 			}
@@ -166,7 +166,7 @@ internal class rgbla : zummr
 	{
 		if (gvtmm is RSA rSA)
 		{
-			if ((int)signatureHashAlgorithm.squse == 2 && signatureHashAlgorithm.zicqt(out RSASignaturePadding padding, out HashAlgorithmName alg))
+			if (signatureHashAlgorithm.squse == hgueb.mslzw && signatureHashAlgorithm.zicqt(out RSASignaturePadding padding, out HashAlgorithmName alg))
 			{
 				return rSA.SignHash(hash, alg, padding);
 			}
