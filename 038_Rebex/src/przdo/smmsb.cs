@@ -146,7 +146,7 @@ namespace przdo {
 
                     // Cuts the payload just before the end marker. When the marker began in an
                     // earlier write, this comes out zero or negative and nothing is written.
-                    count = index - offset - endMarker.Length;
+                    count = index - offset - endMarker.Length + 1;
                     break;
                 }
             }
