@@ -82,7 +82,7 @@ namespace przdo
 			// 24 0xFF bytes (4 for the counter and 20 for the seed).
 			if (parameters.Counter > 0 && parameters.Seed != null)
 			{
-				socket.kmhxh(parameters.Counter);
+				socket.qxhoj(parameters.Counter);
 
 				socket.rokfw(parameters.Seed);
 			}
@@ -132,7 +132,7 @@ namespace przdo
 
 			int num = socket.cjfvo();
 
-			int counter = socket.cjfvo();
+			int counter = socket.ickvd();
 
 			byte[] seed = socket.naoop(20);
 
