@@ -88,9 +88,11 @@ namespace przdo
 
 			if (parameters.Counter > 0 && parameters.Seed != null)
 			{
-				socket.qxhoj(parameters.Seed.Length);
+				socket.kmhxh(parameters.Seed.Length);
 
 				socket.kmhxh(length);
+
+				socket.qxhoj(parameters.Counter);
 
 				socket.rokfw(parameters.Seed);
 			}
