@@ -927,9 +927,9 @@ namespace rcykc
 						throw new vjzms("failed to export the Pfx data, error code: " + Marshal.GetLastWin32Error());
 					}
 
-					// The length is read from lengthBlob, not dataBlob, so the returned array has
-					// the size reported by the first call.
-					length = lengthBlob.ccakh(0);
+					// The length is read from dataBlob, so the returned array has the size
+					// reported by the second call.
+					length = dataBlob.ccakh(0);
 
 					// store data
 					var data = new byte[length];
