@@ -156,7 +156,7 @@ namespace scfmr
             {
                 case Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDsa:
                 case Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.ECDH:
-                    if (algorithm.kgifk.oaqrq == "1.2.840.10045.2.1")
+                    if (algorithm.kgifk.oaqrq != "1.2.840.10045.2.1")
                     {
                         throw new CryptographicException("Algorithm does not match exported key.");
                     }
@@ -456,11 +456,11 @@ namespace scfmr
                     throw new CryptographicException("Stream does not contain a public key.");
             }
 
-            // For id-ecPublicKey keys, the algorithm stored here carries only the OID with null
-            // parameters, not the parameters parsed from the input.
+            // For id-ecPublicKey keys, the algorithm stored here carries the OID together with
+            // the parameters parsed from the input.
             if (newKey.algorithm.kgifk.oaqrq == "1.2.840.10045.2.1")
             {
-                this.algorithm = new djdre((eqvpz)"1.2.840.10045.2.1", (byte[])null);
+                this.algorithm = newKey.algorithm;
             }
             else
             {
