@@ -454,12 +454,12 @@ namespace sjqkt
 				{ nmhqb.uxelj, nmhqb.uxelj },
 
 				{ nmhqb.jhsse, nmhqb.tflfp },
-				{ nmhqb.puuhc, nmhqb.kzivv },
+				{ nmhqb.puuhc, nmhqb.ueckk },
 
 				{ nmhqb.tflfp, nmhqb.tflfp },
 				{ nmhqb.xnqsw, nmhqb.tflfp },
-				{ nmhqb.ueckk, nmhqb.kzivv },
-				{ nmhqb.kzivv, nmhqb.kzivv },
+				{ nmhqb.ueckk, nmhqb.ueckk },
+				{ nmhqb.kzivv, nmhqb.ueckk },
 
 				{ nmhqb.attqa, nmhqb.attqa },
 				{ nmhqb.xpifb, nmhqb.xpifb }
