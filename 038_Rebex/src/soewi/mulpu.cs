@@ -96,7 +96,7 @@ namespace soewi
             {
                 case nezwe.rhaad:
                     padding = RSASignaturePadding.Pkcs1;
-                    hashName = HashAlgorithmName.SHA1;
+                    hashName = new HashAlgorithmName(xkiiu.ToString());
                     return true;
                 case nezwe.bwqcg:
                     {
@@ -128,8 +128,8 @@ namespace soewi
         }
 
         /// <summary>
-        /// This constructor skips Validate. It leaves the MGF hash at its default and the salt
-        /// length at 0.
+        /// This constructor skips Validate. It leaves the MGF hash at its default unless PSS is
+        /// used, and the salt length at 0.
         /// </summary>
         internal mulpu(RSASignaturePadding padding, HashAlgorithmName hashName)
         {
@@ -141,6 +141,7 @@ namespace soewi
                     break;
                 case RSASignaturePaddingMode.Pss:
                     bzihh = nezwe.bwqcg;
+                    rrcmx = xkiiu;
                     break;
                 default:
                     throw new CryptographicException(aw.bq(4548));
