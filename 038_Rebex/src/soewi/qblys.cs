@@ -95,6 +95,7 @@ namespace soewi
                 case RSAEncryptionPaddingMode.Pkcs1:
                     paddingScheme = ogdpx.utmmh;
                     hashAlgorithm = (mgfHashAlgorithm = default(Rebex.Security.Cryptography.HashingAlgorithmId));
+                    label = new byte[0];
                     break;
                 case RSAEncryptionPaddingMode.Oaep:
                     paddingScheme = ogdpx.jhpjj;
