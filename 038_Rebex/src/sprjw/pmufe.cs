@@ -255,7 +255,8 @@ namespace sprjw
 				cleanup = timer;
 			}
 
-			return wpeih.yuoyx(source.ckwsv, disposeState, cleanup);
+			wpeih.yuoyx(source.ckwsv, disposeState, cleanup);
+			return source.ckwsv;
 		}
 
 		#endregion
@@ -425,7 +426,7 @@ namespace sprjw
 				throw new ArgumentException("No tasks specified.", "tasks");
 
 			// set up continuations between input and output tasks
-			Action<ziwpc, object> continuation = typeof(TInnerTaskType) == voidTaskType ? setCompletedTask : TypedContinuation<TTaskResult>.TrySetTask;
+			Action<ziwpc, object> continuation = typeof(TTaskResult) == voidTaskType ? setCompletedTask : TypedContinuation<TTaskResult>.TrySetTask;
 			using (wahxr<ziwpc, glosp<ziwpc>>.fxrck enumerator = pending.ncedk())
 			{
 				while (enumerator.MoveNext())
