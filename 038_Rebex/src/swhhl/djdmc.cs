@@ -213,8 +213,8 @@ namespace swhhl
             {
                 return absolutePath;
             }
-            // Two characters are cut here, not one, when the path ends with '/'.
-            string path = EndsWithSeparator(absolutePath) ? absolutePath.Substring(0, absolutePath.Length - 2) : absolutePath;
+            // The trailing '/' is cut here when the path ends with '/'.
+            string path = EndsWithSeparator(absolutePath) ? absolutePath.Substring(0, absolutePath.Length - 1) : absolutePath;
             int index = path.LastIndexOf('/');
             if (index == -1)
             {
@@ -225,7 +225,7 @@ namespace swhhl
             string parentPath = path.Substring(0, index);
             // A parent such as "vol:" gets its '/' back, so "vol:/a" yields "vol:/" rather than
             // "vol:".
-            if (parentPath[parentPath.Length - 1] == ':')
+            if ((parentPath.Length > 0) && (parentPath[parentPath.Length - 1] == ':'))
             {
                 parentPath = mfixr(parentPath);
             }
@@ -736,6 +736,10 @@ namespace swhhl
             if (string.IsNullOrEmpty(str))
             {
                 return string.Empty;
+            }
+            if (str == dsfvr)
+            {
+                return str;
             }
             string str2 = nemnr(path);
             if (!string.IsNullOrEmpty(str2))
