@@ -16,6 +16,9 @@ internal static class twxqh {
 		bool noSalt = salt.yoipz;
 		using(var hmac = new Rebex.Security.Cryptography.HashingAlgorithm(algorithm)) {
 			urpyx<byte> saltKey = noSalt ? vschb.uenjf<byte>(vdhya<byte>.vxsaj.gbnjk(hashSizeInBytes),0,hashSizeInBytes) : salt;
+			if(noSalt) {
+				Array.Clear(saltKey.dcwdo,0,hashSizeInBytes);
+			}
 			hmac.KeyMode = Rebex.Security.Cryptography.HashingAlgorithmKeyMode.HMAC;
 			hmac.SetKey(saltKey.wyhns());
 			byte[] prkBytes = hmac.ComputeHash(ikm.izwku.wyhns());
