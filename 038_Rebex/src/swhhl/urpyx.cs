@@ -516,8 +516,7 @@ namespace swhhl
 				return index - start;
 			}
 			int position = 0;
-			urpyx<T0>[] array = segments;
-			foreach (urpyx<T0> segment in array)
+			foreach (urpyx<T0> segment in gopks)
 			{
 				int index = segment.zpuwa(value);
 				if (index != -1)
@@ -1261,6 +1260,11 @@ namespace swhhl
 				}
 				sharedArray = segmentArray;
 				contiguousArray = segmentArray;
+				if (i == firstSegment)
+				{
+					contiguousOffset = segmentOffset;
+					expectedOffset = segmentOffset;
+				}
 				int segmentLength = segment.caprc;
 				expectedOffset = (expectedOffset.HasValue ? new int?(expectedOffset.GetValueOrDefault() + segmentLength) : ((int?)null));
 			}
