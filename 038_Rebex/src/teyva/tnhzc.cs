@@ -387,6 +387,10 @@ namespace teyva
 			Array.Copy(rgbSignature, 20, array2, 0, 20);
 			jmref jmref2 = jmref.iepoq(array);
 			jmref jmref3 = jmref.iepoq(array2);
+			if (jmref2 == (jmref)0 || jmref3 == (jmref)0 || jmref2.yaymu(subprime) != jmref2 || jmref3.yaymu(subprime) != jmref3)
+			{
+				return false;
+			}
 			jmref jmref4 = jmref.iepoq(rgbHash);
 			// w = s^-1 mod Q, u1 = H*w mod Q, u2 = r*w mod Q. The signature is valid when ((G^u1 *
 			// Y^u2) mod P) mod Q equals r.
