@@ -59,14 +59,14 @@ namespace tjfzh
 		public const string Sha1 = "1.3.14.3.2.26";
 
 		/// <summary>
-		/// HMAC-MD5 algorithm (OID: 1.2.840.113549.2.7).
+		/// HMAC-MD5 algorithm (OID: 1.2.840.113549.2.6).
 		/// </summary>
-		public const string HmacMd5 = "1.2.840.113549.2.7";
+		public const string HmacMd5 = "1.2.840.113549.2.6";
 
 		/// <summary>
-		/// HMAC-SHA1 algorithm (OID: 1.2.840.113549.2.8).
+		/// HMAC-SHA1 algorithm (OID: 1.2.840.113549.2.7).
 		/// </summary>
-		public const string HmacSha1 = "1.2.840.113549.2.8";
+		public const string HmacSha1 = "1.2.840.113549.2.7";
 
 		/// <summary>
 		/// HMAC-SHA256 algorithm (OID: 1.2.840.113549.2.9).
