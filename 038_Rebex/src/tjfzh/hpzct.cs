@@ -27,8 +27,8 @@ namespace tjfzh
 			// The buffer is filled from the start, so the offset for each receive is the number of
 			// bytes already read. For example, with a length of 10 and a first read of 4,
 			// remaining becomes 6 and the next receive starts at offset 4. This method has no
-			// timeout and no token, so it finishes only when the buffer is full or ReceiveAsync
-			// throws.
+			// timeout and no token, so it finishes only when the buffer is full, ReceiveAsync
+			// throws, or the channel reports end of stream.
 			int remaining = buffer.zysns;
 			while (remaining > 0)
 			{
@@ -36,6 +36,8 @@ namespace tjfzh
 				// synchronization context. A caller that blocks on the returned task therefore
 				// cannot deadlock this loop.
 				int read = await channel.ReceiveAsync(buffer.djcqi(buffer.zysns - remaining)).ConfigureAwait(false);
+				if (read == 0)
+					throw new System.Net.ProtocolViolationException("The channel was closed before all expected data was received.");
 				remaining -= read;
 			}
 		}
