@@ -83,11 +83,11 @@ namespace tzguv
             publicKeyTags = new Dictionary<BCryptAsymmetricAlgorithmTag, BCryptAsymmetricAlgorithmTag>() {
                 { BCryptAsymmetricAlgorithmTag.None, BCryptAsymmetricAlgorithmTag.None },
                 { BCryptAsymmetricAlgorithmTag.GenericDsaTag, BCryptAsymmetricAlgorithmTag.GenericPublicDSATag },
-                { BCryptAsymmetricAlgorithmTag.GenericECDHTag, BCryptAsymmetricAlgorithmTag.GenericPrivateECDHTag },
+                { BCryptAsymmetricAlgorithmTag.GenericECDHTag, BCryptAsymmetricAlgorithmTag.GenericPublicECDHTag },
                 { BCryptAsymmetricAlgorithmTag.GenericPublicDSATag, BCryptAsymmetricAlgorithmTag.GenericPublicDSATag },
                 { BCryptAsymmetricAlgorithmTag.GenericPrivateDSATag, BCryptAsymmetricAlgorithmTag.GenericPublicDSATag },
-                { BCryptAsymmetricAlgorithmTag.GenericPublicECDHTag, BCryptAsymmetricAlgorithmTag.GenericPrivateECDHTag },
-                { BCryptAsymmetricAlgorithmTag.GenericPrivateECDHTag, BCryptAsymmetricAlgorithmTag.GenericPrivateECDHTag },
+                { BCryptAsymmetricAlgorithmTag.GenericPublicECDHTag, BCryptAsymmetricAlgorithmTag.GenericPublicECDHTag },
+                { BCryptAsymmetricAlgorithmTag.GenericPrivateECDHTag, BCryptAsymmetricAlgorithmTag.GenericPublicECDHTag },
                 { BCryptAsymmetricAlgorithmTag.DiffieHellmanTag, BCryptAsymmetricAlgorithmTag.DiffieHellmanTag },
                 { BCryptAsymmetricAlgorithmTag.DsaTag, BCryptAsymmetricAlgorithmTag.DsaTag }
             };
