@@ -30,6 +30,8 @@ namespace Rebex.IO.FileSystem
 
 		private bool disposed;
 
+		private bool streamHandedOver;
+
 		private Stream stream;
 
 		private IVfsNode node;
@@ -227,8 +229,9 @@ namespace Rebex.IO.FileSystem
 			{
 				return this;
 			}
-			NodeContent val = CreateReadOnly(GetStream(), OwnsStream);
+			NodeContent val = CreateReadOnly(GetStream(), OwnsStream || IsDelayedWrite);
 			ownsStream = false;
+			streamHandedOver = true;
 			return val;
 		}
 
@@ -255,8 +258,8 @@ namespace Rebex.IO.FileSystem
 		private void Dispose(bool disposing)
 		{
 			// Delayed-write streams are disposed even when not owned, since they were rewrapped
-			// around the node on association.
-			if (disposing && stream != null && (ownsStream || kind == ContentKind.DelayedWrite))
+			// around the node on association, unless they were handed over to read-only content.
+			if (disposing && stream != null && !streamHandedOver && (ownsStream || kind == ContentKind.DelayedWrite))
 			{
 				stream.Dispose();
 			}
