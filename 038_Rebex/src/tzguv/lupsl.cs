@@ -47,6 +47,10 @@ namespace tzguv
                 // When salt.owgex is set, a pooled buffer of hashSizeInBytes bytes takes the place
                 // of the salt. It is returned to the pool after use.
                 fccyb<byte> notEmptySalt = saltWasEmpty ? xzags.imbfv<byte>(dmkix<byte>.ifrau.Rent(hashSizeInBytes), 0, hashSizeInBytes) : salt;
+                if (saltWasEmpty)
+                {
+                    Array.Clear(notEmptySalt.wjngj, 0, hashSizeInBytes);
+                }
                 hash.zpmap = Rebex.Security.Cryptography.HashingAlgorithmKeyMode.HMAC;
                 hash.xiava(notEmptySalt.lztkq());
                 byte[] result = hash.zeyag(inputKeyMaterial.jwuog.lztkq());
