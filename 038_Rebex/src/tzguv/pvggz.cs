@@ -80,8 +80,9 @@ namespace tzguv
 			}
 			else
 			{
-				writer.ugawj(parameters.Seed.Length);
+				writer.synjj(parameters.Seed.Length);
 				writer.synjj(groupSize);
+				writer.ugawj(parameters.Counter);
 				writer.lguvi(parameters.Seed);
 			}
 
