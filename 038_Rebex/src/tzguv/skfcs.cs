@@ -119,7 +119,7 @@ namespace tzguv
 					}
 				case wcutg.cjhxq:
 					padding = RSASignaturePadding.Pkcs1;
-					hashName = HashAlgorithmName.SHA1;
+					hashName = new HashAlgorithmName(vharh.ToString());
 					return true;
 				default:
 					padding = RSASignaturePadding.Pkcs1;
@@ -141,6 +141,8 @@ namespace tzguv
 					break;
 				case RSASignaturePaddingMode.Pss:
 					uyiqg = wcutg.jixtc;
+					ugsmx = vharh;
+					frnmn = uvwul.ealjs(vharh);
 					break;
 				default:
 					throw new CryptographicException("Unsupported padding mode.");
