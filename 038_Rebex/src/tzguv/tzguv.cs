@@ -239,6 +239,7 @@ namespace tzguv
         private lvnwy(mudfk status, tnwtj token)
         {
             statusInfo = status;
+            timestampToken = token;
             if (token != null)
                 tokenData = new jqlpp(token.ipugy());
         }
@@ -722,9 +723,6 @@ namespace tzguv
             if (hash != null && !ijatk.ufkix(hash, this.tokenInfo.ikjsa.kcios))
                 retval.eyaae(SignatureValidationStatus.InvalidSignature);
 
-            if (onlyLocalCache)
-                return retval;
-
             // These flags are read from the caller's revocationMode, not from the value passed
             // above. ignoreDate is therefore only true when the caller asked for it, even though
             // the chain check always ignores the date.
@@ -1004,11 +1002,11 @@ namespace tzguv
     internal class qducp : xlbgj
     {
         /// <summary>
-        /// The message imprint is read into an INTEGER holder, and the nonce is placed at position
-        /// 2 rather than matched by type.
+        /// The message imprint is read as a MessageImprint, and the nonce is matched by its
+        /// INTEGER type rather than by position.
         /// </summary>
         private qrpxo version;
-        private qrpxo messageImprint;
+        private dnybg messageImprint;
         private qrpxo nonce;
 
 
@@ -1019,7 +1017,7 @@ namespace tzguv
         public qducp(byte[] data)
         {
             this.version = new qrpxo();
-            this.messageImprint = new qrpxo();
+            this.messageImprint = new dnybg();
             this.nonce = new qrpxo();
 
             tsujt.oofeq(this, data);
@@ -1040,10 +1038,12 @@ namespace tzguv
                 case 0: return this.version;
                 // messageImprint           MessageImprint,
                 case 1: return this.messageImprint;
-                // nonce                    INTEGER      OPTIONAL,
-                case 2: return this.nonce;
-                default: return null;
+                default: break;
             }
+            // nonce                    INTEGER      OPTIONAL,
+            if (encoding == xkjxt.jcewq)
+                return this.nonce;
+            return null;
         }
 
         void xlbgj.bgiyw(byte[] buffer, int offset, int count)
