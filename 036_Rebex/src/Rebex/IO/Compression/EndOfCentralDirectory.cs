@@ -206,7 +206,7 @@ namespace Rebex.IO.Compression
 
 				// searching for End of Central Directory signature
 
-				this.recordPosition = DataStream.bteiz(Signature, DataStream.Length - 22, 65535 - 22);  // up to a maximal comment length before the last possible location
+				this.recordPosition = DataStream.bteiz(Signature, DataStream.Length - 22, 65535);  // up to a maximal comment length before the last possible location
 
 				// if the start position is still undefined, there were not enough data found to specify the central directory
 				// structure - most probably, the signature is absent
