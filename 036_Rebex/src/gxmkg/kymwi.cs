@@ -317,9 +317,9 @@ internal class kymwi
             {
                 throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive is too short.", sycyk.CorruptedArchive));
             }
-            // Searches backwards from the last possible record start. The window of 65513 = 65535
-            // - 22 allows for a comment of maximum length after the record.
-            recordPosition = tqjzf.mzdrk(EndOfCentralDirectorySignature, tqjzf.Length - 22, 65513L);
+            // Searches backwards from the last possible record start. The window of 65535 allows
+            // for a comment of maximum length after the record.
+            recordPosition = tqjzf.mzdrk(EndOfCentralDirectorySignature, tqjzf.Length - 22, 65535L);
             if (recordPosition < 0)
             {
                 // Before reporting a missing central directory, checks for the two header bytes
