@@ -527,7 +527,7 @@ namespace idwzl
             }
 
             // 22 is the minimum size of the EOCD record
-            eocdPosition = ArchiveStream.lqryr(Signature, ArchiveStream.Length - 22, 65513);
+            eocdPosition = ArchiveStream.lqryr(Signature, ArchiveStream.Length - 22, 65535);
             if (eocdPosition<0)
             {
                 // check for GZIP
