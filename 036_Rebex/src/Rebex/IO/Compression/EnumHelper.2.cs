@@ -214,8 +214,7 @@ namespace Rebex.IO.Compression {
 
 
 		/// <summary>
-		/// Only single flags, None or All are accepted; other combinations of date kinds, such as
-		/// write plus access time, throw.
+		/// None, single flags, any pair of them or All are accepted.
 		/// </summary>
 		public static void Validate(Rebex.IO.ItemDateTimes itemDateTimes, string paramName) {
 			switch (itemDateTimes) {
@@ -223,6 +222,9 @@ namespace Rebex.IO.Compression {
 				case Rebex.IO.ItemDateTimes.LastWriteTime:
 				case Rebex.IO.ItemDateTimes.LastAccessTime:
 				case Rebex.IO.ItemDateTimes.CreationTime:
+				case Rebex.IO.ItemDateTimes.LastWriteTime | Rebex.IO.ItemDateTimes.CreationTime:
+				case Rebex.IO.ItemDateTimes.LastWriteTime | Rebex.IO.ItemDateTimes.LastAccessTime:
+				case Rebex.IO.ItemDateTimes.CreationTime | Rebex.IO.ItemDateTimes.LastAccessTime:
 				case Rebex.IO.ItemDateTimes.All:
 					return;
 				default:
