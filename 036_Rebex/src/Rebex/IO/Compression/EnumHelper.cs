@@ -238,8 +238,7 @@ namespace Rebex.IO.Compression
 		}
 
 		/// <summary>
-		/// Only the single flags, None and All pass. Any other combination of date flags reaches
-		/// the throw below, even if each of its bits is named.
+		/// None, the single flags, any pair of them and All pass.
 		/// </summary>
 		public static void CheckDefined(ItemDateTimes value, string paramName)
 		{
@@ -249,6 +248,9 @@ namespace Rebex.IO.Compression
 				case ItemDateTimes.Modification:
 				case ItemDateTimes.Creation:
 				case ItemDateTimes.LastAccess:
+				case ItemDateTimes.Modification | ItemDateTimes.Creation:
+				case ItemDateTimes.Modification | ItemDateTimes.LastAccess:
+				case ItemDateTimes.Creation | ItemDateTimes.LastAccess:
 				case ItemDateTimes.All:
 					return;
 			}
