@@ -231,13 +231,15 @@ namespace Rebex.IO.Compression {
 		/// <param name="argName">Name of the argument to show in the exception.</param>
 		/// <exception cref="ArgumentOutOfRangeException"><paramref name="value"/> is not a defined value of the given enum type.</exception>
 		public static void CheckEnum(ItemDateTimes value, string argName) {
-			// None, each single time and All pass. Any other combination of times throws unless it
-			// equals one of these.
+			// None, each single time, any pair of them and All pass.
 			switch (value) {
 				case ItemDateTimes.None:
 				case ItemDateTimes.LastWriteTime:
 				case ItemDateTimes.CreationTime:
 				case ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.CreationTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.CreationTime | ItemDateTimes.LastAccessTime:
 				case ItemDateTimes.All:
 					break;
 				default:
