@@ -300,12 +300,14 @@ namespace Rebex.IO.Compression
 		{
 			switch (value)
 			{
-				// Single flags, None and the full combination are accepted; other partial
-				// combinations such as LastWriteTime | CreationTime are rejected.
+				// None, single flags, pairs and the full combination are accepted.
 				case ItemDateTimes.None:
 				case ItemDateTimes.LastWriteTime:
 				case ItemDateTimes.CreationTime:
 				case ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.CreationTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.CreationTime | ItemDateTimes.LastAccessTime:
 
 				case ItemDateTimes.LastWriteTime | ItemDateTimes.CreationTime | ItemDateTimes.LastAccessTime:
 					return;
