@@ -248,6 +248,9 @@ namespace anqtx
 				case ItemDateTimes.CreationTime:
 				case ItemDateTimes.LastWriteTime:
 				case ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.CreationTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.CreationTime | ItemDateTimes.LastAccessTime:
 				case ItemDateTimes.All:
 				{
 					return;
