@@ -265,6 +265,9 @@ namespace gxmkg
 				case radgp.LastWriteTime:
 				case radgp.CreationTime:
 				case radgp.LastAccessTime:
+				case radgp.LastWriteTime | radgp.CreationTime:
+				case radgp.LastWriteTime | radgp.LastAccessTime:
+				case radgp.CreationTime | radgp.LastAccessTime:
 				case radgp.All:
 					return;
 
