@@ -249,12 +249,14 @@ namespace idwzl
 			ItemDateTimes dateTimes = value;
 			switch (dateTimes)
 			{
-				// ItemDateTimes is tested as a closed list, so only None, the three single values
-				// and All pass. Other combinations are rejected.
+				// None, any pair of the three flags, each single flag and All pass.
 				case ItemDateTimes.None:
 				case ItemDateTimes.LastWriteTime:
 				case ItemDateTimes.CreationTime:
 				case ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.CreationTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.CreationTime | ItemDateTimes.LastAccessTime:
 				case ItemDateTimes.All:
 					return;
 				default:
