@@ -164,15 +164,17 @@ namespace sjqkt
 
 		public static void CheckItemDateTimes(ItemDateTimes value, string paramName)
 		{
-			// Accepts All, none, or exactly one of the three single flags; other combinations are
-			// rejected.
+			// Accepts none or any combination of the three flags.
 			switch (value)
 			{
 			case ItemDateTimes.All:
 			case (ItemDateTimes)0:
 			case (ItemDateTimes)1:
 			case (ItemDateTimes)2:
+			case (ItemDateTimes)3:
 			case (ItemDateTimes)4:
+			case (ItemDateTimes)5:
+			case (ItemDateTimes)6:
 				break;
 			default:
 				throw pljdr.ynlkj(paramName, value, "Invalid enum value.");
