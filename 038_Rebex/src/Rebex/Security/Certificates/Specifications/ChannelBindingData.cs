@@ -80,7 +80,7 @@ namespace Rebex.Security.Certificates.Specifications
 			{
 				return true;
 			}
-			return Specification.Equals(other.Specification) && BindingData.Equals(other.BindingData);
+			return Specification.Equals(other.Specification) && BindingData.AsSpan().SequenceEqual(other.BindingData);
 		}
 
 		/// <inheritdoc />
@@ -100,7 +100,7 @@ namespace Rebex.Security.Certificates.Specifications
 		/// <inheritdoc />
 		public override int GetHashCode()
 		{
-			return (Specification.GetHashCode() * 397) ^ BindingData.GetHashCode();
+			return (Specification.GetHashCode() * 397) ^ BindingData.Length;
 		}
 
 		/// <inheritdoc />
