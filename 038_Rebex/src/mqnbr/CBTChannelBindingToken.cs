@@ -65,10 +65,10 @@ namespace mqnbr
             if (ReferenceEquals(this, other))
                 return true;
 
-            // Arrays compare by reference here, so two tokens holding equal bytes in separate
-            // arrays are not equal.
+            // Arrays compare by content, so two tokens holding equal bytes in separate arrays
+            // are equal.
             return TypeSpecification.Equals(other.TypeSpecification) &&
-                BindingData.Equals(other.BindingData);
+                BindingData.AsSpan().SequenceEqual(other.BindingData);
         }
 
         /// <inheritdoc/>
@@ -88,8 +88,8 @@ namespace mqnbr
         /// <inheritdoc/>
         public override int GetHashCode()
         {
-            // The hash also uses the array reference, which keeps it consistent with Equals.
-            return unchecked(TypeSpecification.GetHashCode() * 397 ^ BindingData.GetHashCode());
+            // The hash uses the array length, which keeps it consistent with Equals.
+            return unchecked(TypeSpecification.GetHashCode() * 397 ^ BindingData.Length);
         }
 
         /// <inheritdoc/>
