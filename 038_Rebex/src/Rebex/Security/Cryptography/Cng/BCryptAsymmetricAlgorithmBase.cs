@@ -511,6 +511,7 @@ namespace Rebex.Security.Cryptography.Cng
                 result = new byte[cbResult];
                 BCryptNative.ThrowIfNtStatusError(cryptFunc(_key, rgb, rgb.Length, pPaddingInfo, null, 0,
                     result, cbResult, out cbResult, flags));
+                Array.Resize(ref result, cbResult);
             }
 
             #endregion Managed to unmanaged structures conversion and resource disposal
