@@ -79,7 +79,7 @@ namespace Rebex.Security.Cryptography.Cng
             if (dsaParameters.Counter > 0 && dsaParameters.Seed != null)
             {
                 // ok seed available
-                blobStream.WriteNativeInt32(dsaParameters.Counter);
+                blobStream.Write(dsaParameters.Counter);
                 blobStream.WriteData(dsaParameters.Seed);
             }
             else
@@ -124,7 +124,7 @@ namespace Rebex.Security.Cryptography.Cng
             // now read DSA Parameters
             int keysize = blobStream.ReadNativeInt32();
             // The counter comes right after the key size, before the seed.
-            int counter = blobStream.ReadNativeInt32();
+            int counter = blobStream.ReadInt32();
 
             // read the seed
             var seed = blobStream.ReadData(SEED_SIZE_IN_BYTES);
