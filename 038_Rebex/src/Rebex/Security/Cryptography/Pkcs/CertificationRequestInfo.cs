@@ -26,9 +26,8 @@ namespace Rebex.Security.Cryptography.Pkcs
 		{
 			get
 			{
-				// Throws NullReferenceException when no subject was decoded or Subject was set to
-				// null.
-				return _subject.Value;
+				// Returns null when no subject was decoded or Subject was set to null.
+				return _subject?.Value;
 			}
 			set
 			{
