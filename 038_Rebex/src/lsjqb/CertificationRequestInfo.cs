@@ -96,10 +96,10 @@ namespace lsjqb
         {
             get
             {
-                return this.subject.Name;
+                return this.subject?.Name;
             }
-            // Setting null clears the subject, and a later encode or the getter then has nothing
-            // to work with.
+            // Setting null clears the subject; a later encode then has nothing to work with, and
+            // the getter returns null.
             set
             {
                 if (value == null)
