@@ -32,6 +32,7 @@ public partial class OcspResponse : IDerSerializable
 	internal OcspResponse(OcspResponseStatus responseStatus)
 	{
 		_responseStatus = responseStatus;
+		_root = new EnumeratedObject((int)responseStatus);
 	}
 
 	internal OcspResponse(OcspResponseStatus responseStatus, OcspBasicResponse response)
