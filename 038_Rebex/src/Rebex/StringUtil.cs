@@ -966,13 +966,15 @@ namespace Rebex
 				if (i > 0)
 					result <<= 5;
 
-				// Letters map to 0 to 25 by subtracting 65, and digits '2' to '7' (50 to 55) map
-				// to 26 to 31 by subtracting 24. '=' is neither a letter nor a digit and adds
-				// nothing, so padded positions contribute zero bits.
-				if (Char.IsLetter(chars[i]))
+				// Letters 'A' to 'Z' map to 0 to 25 by subtracting 65, and digits '2' to '7' (50 to
+				// 55) map to 26 to 31 by subtracting 24. '=' adds nothing, so padded positions
+				// contribute zero bits. Any other char is rejected.
+				if (chars[i] >= 'A' && chars[i] <= 'Z')
 					result += chars[i] - LetterOffset;
-				else if (Char.IsDigit(chars[i]))
+				else if (chars[i] >= '2' && chars[i] <= '7')
 					result += chars[i] - DigitOffset;
+				else if (chars[i] != PaddingChar)
+					throw new FormatException("Data are not base32 encoded.");
 			}
 
 			// The 40 bits are read from the top, one byte at a time, with shifts of 32, 24, 16, 8
