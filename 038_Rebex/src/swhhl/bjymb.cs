@@ -659,15 +659,15 @@ namespace swhhl {
 				if (i > 0) {
 					value <<= 5;
 				}
-				if (char.IsLetter(block[i])) {
-					// Letters map to 0..25 by subtracting 'A'. Only upper case gives the right
-					// value, because 'a' - 'A' is 32.
+				if (block[i] >= 'A' && block[i] <= 'Z') {
+					// Letters map to 0..25 by subtracting 'A'.
 					value += block[i] - swhhl.StringHelper.LetterBase;
-				} else if (char.IsDigit(block[i])) {
+				} else if (block[i] >= '2' && block[i] <= '7') {
 					// Digits '2'..'7' sit at 26..31 in the alphabet, so subtracting 24 from the
-					// char maps '2' (50) to 26. Padding chars are neither letter nor digit and add
-					// 0.
+					// char maps '2' (50) to 26. Padding chars add 0.
 					value += block[i] - swhhl.StringHelper.DigitBase;
+				} else if (block[i] != swhhl.StringHelper.PaddingChar) {
+					throw new System.FormatException("Data are not base32 encoded.");
 				}
 			}
 			// Eight 5-bit groups fill 40 bits, so the first byte lies at bits 32..39 and each
