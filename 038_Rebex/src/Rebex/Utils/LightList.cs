@@ -260,7 +260,10 @@ namespace Rebex.Utils
         {
             // Clears the whole array, not only the used part, so no slot keeps references. The
             // array and its capacity are kept.
-            Array.Clear(_storage, 0, _storage.Length);
+            if (_storage != null)
+            {
+                Array.Clear(_storage, 0, _storage.Length);
+            }
             _length = 0;
         }
 
@@ -274,7 +277,7 @@ namespace Rebex.Utils
         {
             // Searches only the first Count slots, so old values in unused slots are never
             // matched.
-            return (Array.IndexOf(_storage, item, 0, _length) > ITEM_NOT_FOUND);
+            return (_storage != null && Array.IndexOf(_storage, item, 0, _length) > ITEM_NOT_FOUND);
         }
 
         public void CopyTo(T[] array)
@@ -609,19 +612,28 @@ namespace Rebex.Utils
             {
                 throw new ArgumentException("index + count");
             }
-            Array.Sort(_storage, index, count, comparer);
+            if (_storage != null)
+            {
+                Array.Sort(_storage, index, count, comparer);
+            }
         }
 
         /// <exception cref="InvalidOperationException"/>
         public void Sort(IComparer<T> comparer)
         {
-            Array.Sort(_storage, 0, _length, comparer);
+            if (_storage != null)
+            {
+                Array.Sort(_storage, 0, _length, comparer);
+            }
         }
 
         /// <exception cref="InvalidOperationException"/>
         public void Sort()
         {
-            Array.Sort(_storage, 0, _length);
+            if (_storage != null)
+            {
+                Array.Sort(_storage, 0, _length);
+            }
         }
 
         /// <summary>
