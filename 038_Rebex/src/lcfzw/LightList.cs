@@ -299,7 +299,10 @@ namespace lcfzw
         {
             // Clears the whole array, not just the used part, so stale references in spare slots
             // are also dropped. Capacity and ownership are kept.
-            Array.Clear(items, 0, items.Length);
+            if (items != null)
+            {
+                Array.Clear(items, 0, items.Length);
+            }
             count = 0;
         }
 
@@ -461,7 +464,7 @@ namespace lcfzw
                 throw new ArgumentOutOfRangeException(ay.bs(807));
             }
 
-            return Array.IndexOf(items, item, index, length);
+            return items == null ? -1 : Array.IndexOf(items, item, index, length);
         }
 
         /// <summary>
@@ -739,7 +742,10 @@ namespace lcfzw
 
             // A null comparer falls back to the default comparer. Only the given range inside the
             // stored items is sorted.
-            Array.Sort(items, index, length, comparer);
+            if (items != null)
+            {
+                Array.Sort(items, index, length, comparer);
+            }
         }
 
         /// <summary>
@@ -750,7 +756,10 @@ namespace lcfzw
         public void Sort(IComparer<T0> comparer)
         {
             // Sorts only the first count items, never the spare slots.
-            Array.Sort(items, 0, count, comparer);
+            if (items != null)
+            {
+                Array.Sort(items, 0, count, comparer);
+            }
         }
 
         /// <summary>
@@ -759,7 +768,10 @@ namespace lcfzw
         /// <exception cref="T:System.InvalidOperationException">The default comparer can not find an implementation of the System.IComparable generic interface or the <see cref="T:System.IComparable" /> interface for type T (index type of <see cref="LightList{T0, T1}" />).</exception>
         public void Sort()
         {
-            Array.Sort(items, 0, count);
+            if (items != null)
+            {
+                Array.Sort(items, 0, count);
+            }
         }
 
         /// <summary>
@@ -850,8 +862,11 @@ namespace lcfzw
                 return false;
             }
 
-            // For this ownership the fields are left untouched, so the list still points at the
-            // storage it handed back.
+            // For this ownership the storage is handed back and the list is emptied, so a later
+            // Release does not hand it back again.
+            items = null;
+            count = 0;
+            allocated = 0;
             ReturnStorage(array);
             return true;
         }
