@@ -217,11 +217,15 @@ namespace brjca
 			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 			igzvh resultType = ParseValue(value, stringBuilder);
 			byte[] b;
-			// The wide string type is written as UTF-16 big-endian; every other type is written as
-			// UTF-8.
+			// The wide string type is written as UTF-16 big-endian; the hex-escape type keeps each
+			// char as one byte; every other type is written as UTF-8.
 			if (resultType == igzvh.imyvn)
 			{
 				b = System.Text.Encoding.BigEndianUnicode.GetBytes(stringBuilder.ToString());
+			}
+			else if (resultType == igzvh.mjzdl)
+			{
+				b = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString());
 			}
 			else
 			{
