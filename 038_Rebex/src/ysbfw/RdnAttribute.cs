@@ -224,11 +224,15 @@ namespace ysbfw
 				StringBuilder stringBuilder = new StringBuilder();
 				xaiur stringType = this.ParseString(value, stringBuilder);
 				byte[] bytes;
-				// The widest string type is stored as big-endian UTF-16. Every other type is
-				// stored as UTF-8.
+				// The widest string type is stored as big-endian UTF-16. The hex-escape type keeps
+				// each char as one byte. Every other type is stored as UTF-8.
 				if (stringType == xaiur.xnmnd)
 				{
 					bytes = Encoding.BigEndianUnicode.GetBytes(stringBuilder.ToString());
+				}
+				else if (stringType == xaiur.khfbv)
+				{
+					bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString());
 				}
 				else
 				{
