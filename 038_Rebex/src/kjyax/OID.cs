@@ -72,9 +72,12 @@ namespace kjyax {
 			StringBuilder stringBuilder = new StringBuilder();
 			hnjjy stringType = saobf(p0, stringBuilder);
 			byte[] rawValue;
-			// lgtxi is encoded as big-endian UTF-16. Every other string type is encoded as UTF-8.
+			// lgtxi is encoded as big-endian UTF-16, ioubt keeps each char as one byte. Every other
+			// string type is encoded as UTF-8.
 			if (stringType == hnjjy.lgtxi) {
 				rawValue = Encoding.BigEndianUnicode.GetBytes(stringBuilder.ToString());
+			} else if (stringType == hnjjy.ioubt) {
+				rawValue = Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString());
 			} else {
 				rawValue = Encoding.UTF8.GetBytes(stringBuilder.ToString());
 			}
