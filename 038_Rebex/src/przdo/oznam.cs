@@ -192,10 +192,12 @@ namespace przdo
 				ydwri enc = ParseValue(p0, sb);
 
 				byte[] bytes;
-				// Values needing the widest encoding are stored as big-endian UTF-16; all others
-				// as UTF-8.
+				// Values needing the widest encoding are stored as big-endian UTF-16; T61String
+				// keeps each char as one byte; all others as UTF-8.
 				if (enc == ydwri.vgyha)
 					bytes = Encoding.BigEndianUnicode.GetBytes(sb.ToString());
+				else if (enc == ydwri.noles)
+					bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(sb.ToString());
 				else
 					bytes = Encoding.UTF8.GetBytes(sb.ToString());
 
