@@ -184,10 +184,12 @@ namespace srzqn
 			StringBuilder text = new StringBuilder();
 			qjhlm stringType = ParseValue(value, text);
 			byte[] encoded;
-			// Only this type is written as big-endian UTF-16; every other chosen type is emitted
-			// as UTF-8 bytes.
+			// Only this type is written as big-endian UTF-16; the hex-escape type keeps each char
+			// as one byte; every other chosen type is emitted as UTF-8 bytes.
 			if (stringType == qjhlm.nnqje)
 				encoded = Encoding.BigEndianUnicode.GetBytes(text.ToString());
+			else if (stringType == qjhlm.linsn)
+				encoded = Encoding.GetEncoding("iso-8859-1").GetBytes(text.ToString());
 			else
 				encoded = Encoding.UTF8.GetBytes(text.ToString());
 
