@@ -16,10 +16,11 @@ namespace huxpi
         /// </summary>
         private readonly Func<int, unirk<T0>.Cell> factory;
         /// <summary>
-        /// Keyed by the current thread's hash code, so a value belongs to the thread that first
+        /// Keyed by the current thread's managed id, so a value belongs to the thread that first
         /// read or set it.
         /// </summary>
         private readonly ruuuf<int, unirk<T0>.Cell> values;
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<int, Thread> threads = new System.Collections.Concurrent.ConcurrentDictionary<int, Thread>();
         private bool disposed;
 
         /// <summary>
@@ -67,14 +68,14 @@ namespace huxpi
                 this.EnsureNotDisposed();
 
                 // The first read on a thread creates and stores its cell; later reads reuse it.
-                unirk<T0>.Cell cell = this.values.wtper(Thread.CurrentThread.GetHashCode(), this.factory);
+                unirk<T0>.Cell cell = this.values.wtper(CurrentKey(), this.factory);
                 return cell.Value;
             }
             set
             {
                 this.EnsureNotDisposed();
                 // Assigning replaces any stored cell, including one holding a factory exception.
-                this.values[Thread.CurrentThread.GetHashCode()] = value;
+                this.values[CurrentKey()] = value;
             }
         }
 
@@ -99,7 +100,7 @@ namespace huxpi
             get
             {
                 this.EnsureNotDisposed();
-                return this.values.ContainsKey(Thread.CurrentThread.GetHashCode());
+                return this.values.ContainsKey(CurrentKey());
             }
         }
 
@@ -125,7 +126,7 @@ namespace huxpi
             this.EnsureNotDisposed();
             unirk<T0>.Cell cell;
             // Only removes the entry; the next read on this thread runs the factory again.
-            this.values.vnsjm(Thread.CurrentThread.GetHashCode(), out cell);
+            this.values.vnsjm(CurrentKey(), out cell);
         }
 
         /// <summary>
@@ -161,6 +162,33 @@ namespace huxpi
         private void ClearValues()
         {
             this.values.Clear();
+        }
+
+        /// <summary>
+        /// The current thread's managed id; entries left by threads that have ended are dropped
+        /// before a thread first uses an id, so a reused id does not serve a dead thread's value.
+        /// </summary>
+        private int CurrentKey()
+        {
+            Thread thread = Thread.CurrentThread;
+            int key = thread.ManagedThreadId;
+            Thread owner;
+            if (threads.TryGetValue(key, out owner) && owner == thread)
+                return key;
+
+            lock (threads)
+            {
+                foreach (var pair in threads)
+                {
+                    if (pair.Value.IsAlive)
+                        continue;
+                    unirk<T0>.Cell stale;
+                    values.vnsjm(pair.Key, out stale);
+                    threads.TryRemove(pair.Key, out owner);
+                }
+                threads[key] = thread;
+            }
+            return key;
         }
 
         ~unirk()
