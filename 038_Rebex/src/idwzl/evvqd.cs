@@ -3,13 +3,14 @@ using System.Threading;
 
 namespace idwzl {
 /// <summary>
-/// Keeps one value per thread, keyed by Thread.CurrentThread.GetHashCode(), and lets trtov
+/// Keeps one value per thread, keyed by the thread's managed id, and lets trtov
 /// enumerate every thread's value.
 /// </summary>
 internal class evvqd<T0> : IDisposable
 {
     private readonly Func<int, Holder> valueFactory;
     private readonly sdspc<int, Holder> values;
+    private readonly System.Collections.Concurrent.ConcurrentDictionary<int, Thread> threads = new System.Collections.Concurrent.ConcurrentDictionary<int, Thread>();
     private bool disposed;
 
     public evvqd()
@@ -47,7 +48,7 @@ internal class evvqd<T0> : IDisposable
             this.ThrowIfDisposed();
             // bplhk runs the factory only when this thread has no entry yet; the result is kept
             // after that.
-            Holder holder = this.values.bplhk(Thread.CurrentThread.GetHashCode(), this.valueFactory);
+            Holder holder = this.values.bplhk(CurrentKey(), this.valueFactory);
             return holder.Value;
         }
         set
@@ -55,7 +56,7 @@ internal class evvqd<T0> : IDisposable
             this.ThrowIfDisposed();
             // Assigning through the implicit Holder conversion replaces any stored exception with
             // a plain value.
-            this.values[Thread.CurrentThread.GetHashCode()] = value;
+            this.values[CurrentKey()] = value;
         }
     }
 
@@ -70,7 +71,7 @@ internal class evvqd<T0> : IDisposable
         }
     }
 
-    public bool piwsj { get { this.ThrowIfDisposed(); return this.values.ContainsKey(Thread.CurrentThread.GetHashCode()); } }
+    public bool piwsj { get { this.ThrowIfDisposed(); return this.values.ContainsKey(CurrentKey()); } }
 
 
     public void Dispose()
@@ -91,7 +92,7 @@ internal class evvqd<T0> : IDisposable
     {
         this.ThrowIfDisposed();
         Holder holder;
-        this.values.xwuqa(Thread.CurrentThread.GetHashCode(), out holder);
+        this.values.xwuqa(CurrentKey(), out holder);
     }
 
     public void vqcbp()
@@ -124,6 +125,33 @@ internal class evvqd<T0> : IDisposable
     private void ClearValues()
     {
         this.values.Clear();
+    }
+
+    /// <summary>
+    /// The current thread's managed id; entries left by threads that have ended are dropped
+    /// before a thread first uses an id, so a reused id does not serve a dead thread's value.
+    /// </summary>
+    private int CurrentKey()
+    {
+        Thread thread = Thread.CurrentThread;
+        int key = thread.ManagedThreadId;
+        Thread owner;
+        if (threads.TryGetValue(key, out owner) && owner == thread)
+            return key;
+
+        lock (threads)
+        {
+            foreach (var pair in threads)
+            {
+                if (pair.Value.IsAlive)
+                    continue;
+                Holder stale;
+                values.xwuqa(pair.Key, out stale);
+                threads.TryRemove(pair.Key, out owner);
+            }
+            threads[key] = thread;
+        }
+        return key;
     }
 
     ~evvqd()
