@@ -5,12 +5,13 @@ using System.Threading;
 namespace swhhl
 {
 	/// <summary>
-	/// Per-thread values keyed by the hash code of the current thread object.
+	/// Per-thread values keyed by the managed id of the current thread.
 	/// </summary>
 	internal class ravpu<T0> : IDisposable
 	{
 		private readonly kgbsq<int, Entry> factory;
 		private readonly bynag<int, Entry> values;
+		private readonly System.Collections.Concurrent.ConcurrentDictionary<int, Thread> threads = new System.Collections.Concurrent.ConcurrentDictionary<int, Thread>();
 
 		public ravpu()
 		{
@@ -46,12 +47,12 @@ namespace swhhl
 			{
 				EnsureNotDisposed();
 				// Creates the thread's entry on first read.
-				return values.pmmmh(Thread.CurrentThread.GetHashCode(), factory).Value;
+				return values.pmmmh(CurrentKey(), factory).Value;
 			}
 			set
 			{
 				EnsureNotDisposed();
-				values[Thread.CurrentThread.GetHashCode()] = value;
+				values[CurrentKey()] = value;
 			}
 		}
 
@@ -72,7 +73,7 @@ namespace swhhl
 			get
 			{
 				EnsureNotDisposed();
-				return values.ContainsKey(Thread.CurrentThread.GetHashCode());
+				return values.ContainsKey(CurrentKey());
 			}
 		}
 
@@ -90,7 +91,7 @@ namespace swhhl
 		{
 			EnsureNotDisposed();
 			// Removes only the current thread's value; a later read runs the factory again.
-			values.vojvb(Thread.CurrentThread.GetHashCode(), out _);
+			values.vojvb(CurrentKey(), out _);
 		}
 
 		public void mnirs()
@@ -145,6 +146,33 @@ namespace swhhl
 		private void ClearValues()
 		{
 			values.Clear();
+		}
+
+		/// <summary>
+		/// The current thread's managed id; entries left by threads that have ended are dropped
+		/// before a thread first uses an id, so a reused id does not serve a dead thread's value.
+		/// </summary>
+		private int CurrentKey()
+		{
+			Thread thread = Thread.CurrentThread;
+			int key = thread.ManagedThreadId;
+			Thread owner;
+			if (threads.TryGetValue(key, out owner) && owner == thread)
+				return key;
+
+			lock (threads)
+			{
+				foreach (var pair in threads)
+				{
+					if (pair.Value.IsAlive)
+						continue;
+					Entry stale;
+					values.vojvb(pair.Key, out stale);
+					threads.TryRemove(pair.Key, out owner);
+				}
+				threads[key] = thread;
+			}
+			return key;
 		}
 
 		private void EnsureNotDisposed()
