@@ -7,7 +7,7 @@ using System.Threading;
 namespace velmetor
 {
 	/// <summary>
-	/// Per-thread values keyed by the current thread's hash code; disposal clears all stored
+	/// Per-thread values keyed by the current thread's managed id; disposal clears all stored
 	/// values.
 	/// </summary>
 	internal class ThreadLocalStore<T> : IDisposable
@@ -15,6 +15,7 @@ namespace velmetor
 		private readonly Func<int, Holder> factory;
 
 		private readonly yngal<int, Holder> values;
+		private readonly System.Collections.Concurrent.ConcurrentDictionary<int, Thread> threads = new System.Collections.Concurrent.ConcurrentDictionary<int, Thread>();
 
 		private bool disposed;
 
@@ -52,14 +53,14 @@ namespace velmetor
 			get
 			{
 				ThrowIfDisposed();
-				return values.gtjpg(Thread.CurrentThread.GetHashCode(), factory).Value;
+				return values.gtjpg(CurrentKey(), factory).Value;
 			}
 			set
 			{
 				ThrowIfDisposed();
 				// Assigning stores a plain value, which replaces any stored factory error for this
 				// thread.
-				values[Thread.CurrentThread.GetHashCode()] = value;
+				values[CurrentKey()] = value;
 			}
 		}
 
@@ -79,7 +80,7 @@ namespace velmetor
 			{
 				ThrowIfDisposed();
 				// True once this thread has a stored entry, whether a value or a captured error.
-				return values.ContainsKey(Thread.CurrentThread.GetHashCode());
+				return values.ContainsKey(CurrentKey());
 			}
 		}
 
@@ -99,7 +100,7 @@ namespace velmetor
 		public void RemoveCurrent()
 		{
 			ThrowIfDisposed();
-			values.ybmru(Thread.CurrentThread.GetHashCode(), out var _);
+			values.ybmru(CurrentKey(), out var _);
 		}
 
 		public void Clear()
@@ -127,6 +128,33 @@ namespace velmetor
 		private void ClearValues()
 		{
 			values.Clear();
+		}
+
+		/// <summary>
+		/// The current thread's managed id; entries left by threads that have ended are dropped
+		/// before a thread first uses an id, so a reused id does not serve a dead thread's value.
+		/// </summary>
+		private int CurrentKey()
+		{
+			Thread thread = Thread.CurrentThread;
+			int key = thread.ManagedThreadId;
+			Thread owner;
+			if (threads.TryGetValue(key, out owner) && owner == thread)
+				return key;
+
+			lock (threads)
+			{
+				foreach (var pair in threads)
+				{
+					if (pair.Value.IsAlive)
+						continue;
+					Holder stale;
+					values.ybmru(pair.Key, out stale);
+					threads.TryRemove(pair.Key, out owner);
+				}
+				threads[key] = thread;
+			}
+			return key;
 		}
 
 		/// <summary>
