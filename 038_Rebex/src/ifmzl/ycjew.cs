@@ -366,6 +366,10 @@ public class ycjew : DSA, klewx, tmiyi, yjwmr
 		Array.Copy(rgbSignature, 20, array2, 0, 20);
 		umikl r = umikl.kwrhz(array);
 		umikl s = umikl.kwrhz(array2);
+		if (r == (umikl)0 || s == (umikl)0 || r.tseia(subprimeQ) != r || s.tseia(subprimeQ) != s)
+		{
+			return false;
+		}
 		umikl hashValue = umikl.kwrhz(rgbHash);
 		umikl w = s.ubclk(subprimeQ);
 		umikl u1 = (hashValue * w).tseia(subprimeQ);
