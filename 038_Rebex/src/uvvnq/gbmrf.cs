@@ -332,6 +332,10 @@ namespace uvvnq
 			Array.Copy(rgbSignature, 20, sBytes, 0, 20);
 			ieygl r = ieygl.mqpax(rBytes);
 			ieygl s = ieygl.mqpax(sBytes);
+			if (r == (ieygl)0 || s == (ieygl)0 || r.utrbh(subprimeQ) != r || s.utrbh(subprimeQ) != s)
+			{
+				return false;
+			}
 			ieygl hash = ieygl.mqpax(rgbHash);
 			ieygl w = s.efwyr(subprimeQ);
 			ieygl u1 = (hash * w).utrbh(subprimeQ);
