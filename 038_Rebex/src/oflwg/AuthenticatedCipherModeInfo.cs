@@ -260,9 +260,9 @@ namespace oflwg
 		{
 			if (UsesChaining())
 			{
-				// The MAC context array is created at MaxAuthTagSize on first use and kept for
-				// later builds.
-				if (macContext_.legyb)
+				// The MAC context array is created at MaxAuthTagSize and kept for later builds
+				// while large enough.
+				if (macContext_.legyb || macContext_.jzttl < MaxAuthTagSize)
 					macContext_ = (prwqq<byte>)new byte[MaxAuthTagSize];
 
 				CopyToNative(macContext_, info_.pvwqh, ref macContextHandle_);
