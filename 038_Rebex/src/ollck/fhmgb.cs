@@ -782,6 +782,7 @@ namespace ollck
                         if (ddd < certificate.blkck() || ddd > certificate.zdnrm())
                         {
                             vs |= ValidationStatus.TimeNotValid;
+                            result = false;
                         }
                     }
                     if ((vs & ValidationStatus.TimeNotValid) == 0)
