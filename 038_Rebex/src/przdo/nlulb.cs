@@ -1148,7 +1148,7 @@ namespace przdo
                     if (oadlc.PFXExportCertStoreEx(this.storeHandle, dataBlob.GetPointer(), password, IntPtr.Zero, (uint)exportFlags) == 0)
                         throw new dacgo(roihn.ihwnc(bg.ck(26267), (object)Marshal.GetLastWin32Error()));
 
-                    size = sizeBlob.ReadInt32(0);
+                    size = dataBlob.ReadInt32(0);
 
                     byte[] data = new byte[size];
                     // Copies only the data portion, skipping the header, into a managed array.
