@@ -740,7 +740,7 @@ public sealed partial class pajca : IEnumerable<xktsc>, IDisposable
 				dataBlob.zxyob(IntPtr.Size, new IntPtr(dataBlob.rvria().ToInt64() + 2 * IntPtr.Size));
 				if (bohcr.PFXExportCertStoreEx(storeHandle, dataBlob.rvria(), password, IntPtr.Zero, (uint) exportFlags) == 0)
 					throw new fegrs("PFXExportCertStoreEx=" + Marshal.GetLastWin32Error());
-				size = sizeBlob.heooo(0);
+				size = dataBlob.heooo(0);
 				byte[] result = new byte[size];
 				dataBlob.cuzas(2 * IntPtr.Size, size, result, 0);
 				return result;
