@@ -334,7 +334,7 @@ namespace przdo
 				dyuiq contentType = ReadContentType();
 				// A content-type mismatch is recorded, but checking goes on so the digest and the
 				// signature are still evaluated.
-				if (signedData.fnnwq.coxkm != contentType.coxkm)
+				if (contentType == null || signedData.fnnwq.coxkm != contentType.coxkm)
 				{
 					result.ihnjl(tieyg.ContentTypeMismatch);
 				}
