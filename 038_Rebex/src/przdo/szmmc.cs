@@ -551,6 +551,7 @@ namespace przdo
 			case RSAEncryptionPaddingMode.Pkcs1:
 				padding = upfup.zlhdd;
 				hashAlgorithm = (maskHashAlgorithm = default(HashingAlgorithmId));
+				label = new byte[0];
 				break;
 			case RSAEncryptionPaddingMode.Oaep:
 				padding = upfup.aaxnz;
