@@ -6,8 +6,8 @@ using System.Text;
 namespace tzguv
 {
 	/// <summary>
-	/// ASN.1: UTCTime or GeneralizedTime. Without a type given, times before 2050 are written as
-	/// UTCTime and later ones as GeneralizedTime.
+	/// ASN.1: UTCTime or GeneralizedTime. Without a type given, times from 1950 to 2049 are written
+	/// as UTCTime and other ones as GeneralizedTime.
 	/// </summary>
 	internal class teyad : Asn1Primitive
 	{
@@ -18,7 +18,7 @@ namespace tzguv
 		}
 
 		public teyad(DateTime value)
-			: this(value, value.ToUniversalTime().Year < 2050 ? xkjxt.hkskl : xkjxt.xprgp)
+			: this(value, value.ToUniversalTime().Year is >= 1950 and < 2050 ? xkjxt.hkskl : xkjxt.xprgp)
 		{
 		}
 
