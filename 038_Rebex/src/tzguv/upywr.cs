@@ -243,7 +243,9 @@ internal sealed class upywr {
 	public static void iuxsp () {
 		if (cache != null) {
 			foreach (upywr value in cache.Values) {
-				value.ztjrq.Dispose();
+				if (value != null) {
+					value.ztjrq.Dispose();
+				}
 			}
 		}
 
