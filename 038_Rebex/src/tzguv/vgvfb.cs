@@ -458,6 +458,7 @@ public class xxxoq : whgme, xlbgj
 			if (!used)
 			{
 				digestAlgorithms.RemoveAt(i);
+				digests.RemoveAt(i);
 				i--;
 			}
 		}
