@@ -324,7 +324,8 @@ namespace wngis
                 var timer = new System.Threading.Timer(timerCallback, tcs, millisecondsDelay, Timeout.Infinite);
                 // The timer is passed as state together with disposeStateCallback, which disposes
                 // whatever state it is given.
-                return qacvr.qieud(tcs.kansv, disposeStateCallback, timer);
+                qacvr.qieud(tcs.kansv, disposeStateCallback, timer);
+                return tcs.kansv;
             }
             else
                 // Checks for infinite timeout.
