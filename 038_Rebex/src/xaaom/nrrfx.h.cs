@@ -264,6 +264,7 @@ namespace xaaom
         {
             if (IsTimeout(task))
                 channel.Dispose();
+            ecadz.joptj(task);
         }
 
         /// <summary>
