@@ -183,8 +183,8 @@ namespace xaaom
 
         public int mhlon(pwmph<byte> input, pwmph<byte> output, pwmph<byte> nonce, pwmph<byte> tag, pwmph<byte> aad)
         {
-			currentNonce = nonce.cmhcv;
-			associatedData = aad.cmhcv;
+			currentNonce = CopySegment(nonce.cmhcv, nonce.ypqnz, nonce.jpnxx);
+			associatedData = CopySegment(aad.cmhcv, aad.ypqnz, aad.jpnxx);
 			lgdtv();
 
 			eajpy();
@@ -208,8 +208,8 @@ namespace xaaom
 
 		public int qgfco(pwmph<byte> input, pwmph<byte> output, pwmph<byte> nonce, pwmph<byte> tag, pwmph<byte> aad)
         {
-			currentNonce = nonce.cmhcv;
-			associatedData = aad.cmhcv;
+			currentNonce = CopySegment(nonce.cmhcv, nonce.ypqnz, nonce.jpnxx);
+			associatedData = CopySegment(aad.cmhcv, aad.ypqnz, aad.jpnxx);
 			lgdtv();
 
 			eajpy();
@@ -365,6 +365,16 @@ namespace xaaom
 
 			processedLength = checked(processedLength + bytesToProcess);
 			return processed;
+		}
+
+		private static byte[] CopySegment(byte[] array, int offset, int count)
+		{
+			if (array == null || (offset == 0 && count == array.Length))
+				return array;
+
+			var copy = new byte[count];
+			Buffer.BlockCopy(array, offset, copy, 0, count);
+			return copy;
 		}
 
 		protected enum vbmsi
