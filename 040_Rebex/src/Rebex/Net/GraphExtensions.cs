@@ -25,11 +25,12 @@ namespace Rebex.Net
 
 			// special case - no need to copy
 			var ms = stream as MemoryStream;
-			// Encodes straight from the exposed buffer, without the async read loop; only the
-			// buffer's Count bytes are used, regardless of Position.
+			// Encodes straight from the exposed buffer, without the async read loop, from the
+			// current Position to the buffer's Count.
 			if (ms != null && ms.TryGetBuffer(out var buffer))
 			{
-				int remaining = buffer.Count;
+				offset = (int)Math.Min(ms.Position, (long)buffer.Count);
+				int remaining = buffer.Count - offset;
 
 				while (remaining > 0)
 				{
