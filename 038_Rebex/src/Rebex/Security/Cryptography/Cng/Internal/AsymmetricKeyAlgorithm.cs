@@ -687,6 +687,7 @@ internal abstract class AsymmetricKeyAlgorithm : IDisposable, IAsymmetricKeyAlgo
             byte[] result = new byte[length];
 
             NativeMethods.CheckStatus(func(BCryptKeyHandle, rgb, rgb.Length, info, null, 0, result, length, out length, paddingFlags));
+            Array.Resize(ref result, length);
 
             return result;
         }
