@@ -228,7 +228,7 @@ namespace Rebex.Security
 			get { return AsymmetricKeyAlgorithmId.ECDH; }
 		}
 
-		public override string Value => "ecdh-sha2-" + Curve;
+		public override string Value => "ecdh-sha2-" + ecdsa.GetSshCurveName(Curve);
 
 		/// <summary>
 		/// Calculates the shared secret for the specified public key.
