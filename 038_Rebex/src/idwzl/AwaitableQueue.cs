@@ -359,6 +359,9 @@ namespace idwzl
 							return;
 						}
 
+						queue.my_joinAction = null;
+						clearAction = false;
+
 						if (queue.my_synchronousContinuations) {
 							var invokeCont = cont;
 							cont = null;
