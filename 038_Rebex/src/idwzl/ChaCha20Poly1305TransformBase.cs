@@ -50,9 +50,7 @@ namespace idwzl
 			CryptoHelper.advnp("ChaCha20Poly1305");
 
 			direction = dir;
-			// The caller's key array is kept without a copy and zeroed by Dispose, so callers must
-			// not rely on its content afterwards.
-			cipherKey = key;
+			cipherKey = (byte[])key.Clone();
 
 			needsInit = true;
 
