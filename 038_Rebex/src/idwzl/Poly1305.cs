@@ -206,7 +206,7 @@ namespace idwzl
 				}
 
 				// remember rest of data (if any)
-				if (suffixLen > 0)
+				if (suffixLen > 0 || (final && blockLength > 0))
 				{
 					// The tail is copied after any pending bytes in blockBuffer; the bytes after it
 					// are zero because the buffer is cleared after each use.
