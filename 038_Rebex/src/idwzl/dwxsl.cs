@@ -808,9 +808,9 @@ internal static class TaskHelper
 
 		var pending = zuerf.ufrew<uasit> (8);
 		int total = 0;
-		// The input is enumerated once here and again in SetWhenAllResult, so a lazy sequence must
-		// yield the same tasks in the same order both times, or the result array and count
-		// disagree.
+		// The input is enumerated once, into an array, and SetWhenAllResult reads that array, so a
+		// lazy sequence is never run twice.
+		tasks = tasks.ToArray ();
 		foreach (uasit task in tasks)
 		{
 			// Counted before the null check, but a null task throws, so total only sizes the
