@@ -72,7 +72,7 @@ namespace idwzl
 			}
 			else
 			{
-				writer.vpwlk(parameters.Counter);
+				writer.wppfx(parameters.Counter);
 				writer.agczq(parameters.Seed);
 			}
 			writer.agczq(parameters.Q);
@@ -104,7 +104,7 @@ namespace idwzl
 			uufwz.feihk(reader, includePrivate);
 			// Seed and Q are read with the fixed 20-byte size whatever the key length.
 			int keyLength = reader.zvbnt();
-			int counter = reader.zvbnt();
+			int counter = reader.tgshv();
 			byte[] seed = reader.gtait(20);
 			byte[] q = reader.gtait(20);
 			byte[] p = reader.gtait(keyLength);
