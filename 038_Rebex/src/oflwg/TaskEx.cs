@@ -187,7 +187,8 @@ internal static class TaskEx
                 System.IDisposable timer = mdyrs.bbcih(TaskEx.timerElapsedCallback,tcs,milliseconds);
                 // The continuation disposes the timer once the task finishes by either path, so a
                 // cancelled delay does not keep its timer alive.
-                return rlkan.savqd(tcs.einhx,TaskEx.disposeTimerContinuation,timer);
+                rlkan.savqd(tcs.einhx,TaskEx.disposeTimerContinuation,timer);
+                return tcs.einhx;
             }
             else {
                 // With -1 no timer is created; only cancellation can complete the returned task.
