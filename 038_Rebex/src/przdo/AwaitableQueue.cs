@@ -130,8 +130,19 @@ internal class AwaitableQueue<T> : bhdkh<T>, IDisposable, INotifyCompletion
 	{
 		if (!disposed)
 		{
+			Action action;
+			lock (items)
+			{
+				action = pendingContinuation;
+				pendingContinuation = null;
+			}
 			lwknm.lgony(DisposeRegistration);
 			disposed = true;
+			// Wakes a pending await so that its GetResult reports the disposal.
+			if (action != null)
+			{
+				ThreadPool.QueueUserWorkItem(InvokeCallback, action);
+			}
 		}
 	}
 
