@@ -715,8 +715,8 @@ namespace przdo
             Rebex.ArrayView<byte> tag,
             Rebex.ArrayView<byte> associatedData)
         {
-            this.nonce = nonce.Array;
-            this.associatedData = associatedData.Array;
+            this.nonce = nonce.CoalesceToArray();
+            this.associatedData = associatedData.CoalesceToArray();
             this.escve();
 
             this.EnsureInitialized();
@@ -730,8 +730,6 @@ namespace przdo
 
             // Add the ciphertext to the Poly1305 MAC.
             this.mac.nfyus(outputArray, outputOffset, length, true);
-            // Here the associated data length comes from the Count of the passed view, not from
-            // the array stored above.
             this.mac.jkdys((ulong)associatedData.Count, (ulong)processed);
             this.mac.ugctl((Span<byte>)tag);
 
@@ -746,8 +744,8 @@ namespace przdo
             Rebex.ArrayView<byte> tag,
             Rebex.ArrayView<byte> associatedData)
         {
-            this.nonce = nonce.Array;
-            this.associatedData = associatedData.Array;
+            this.nonce = nonce.CoalesceToArray();
+            this.associatedData = associatedData.CoalesceToArray();
             this.escve();
 
             this.EnsureInitialized();
