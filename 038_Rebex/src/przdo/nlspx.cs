@@ -317,7 +317,7 @@ namespace przdo
             {
                 ProcessBlocks(span.Slice(0, span.Length - remainder), true);
             }
-            if (remainder <= 0)
+            if (remainder <= 0 && (!isFinal || bufferedCount == 0))
             {
                 return;
             }
