@@ -871,6 +871,7 @@ namespace tjfzh
 			{
 				channel.Dispose();
 			}
+			fxrei.israd(task);
 		}
 
 		private static bool IsTimeout(Task task)
