@@ -155,7 +155,7 @@ namespace tzguv
         {
             get
             {
-                return "ecdh-sha2-" + base.ippyx;
+                return "ecdh-sha2-" + abrsr.GetSshCurveName(base.ippyx);
             }
         }
 
