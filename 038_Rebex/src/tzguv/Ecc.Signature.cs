@@ -99,7 +99,21 @@ namespace tzguv
         {
             get
             {
-                return "ecdsa-sha2-" + base.ippyx;
+                return "ecdsa-sha2-" + GetSshCurveName(base.ippyx);
+            }
+        }
+
+        internal static string GetSshCurveName(string curveId)
+        {
+            switch (curveId)
+            {
+                case "1.2.840.10045.3.1.7": return "nistp256";
+                case "1.3.132.0.34": return "nistp384";
+                case "1.3.132.0.35": return "nistp521";
+                case "1.3.36.3.3.2.8.1.1.7": return "brainpoolp256r1";
+                case "1.3.36.3.3.2.8.1.1.11": return "brainpoolp384r1";
+                case "1.3.36.3.3.2.8.1.1.13": return "brainpoolp512r1";
+                default: return curveId;
             }
         }
 
