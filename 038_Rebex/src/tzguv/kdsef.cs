@@ -74,7 +74,7 @@ namespace tzguv
 			}
 			else
 			{
-				writer.synjj(parameters.Counter);
+				writer.ugawj(parameters.Counter);
 				writer.lguvi(parameters.Seed);
 			}
 
@@ -105,7 +105,7 @@ namespace tzguv
 			cjsck reader = new cjsck(keyBlob);
 			qgnyn.rvmlj(reader, isPrivate);
 			int keyLength = reader.kwaxx();
-			int counter = reader.kwaxx();
+			int counter = reader.nycln();
 			byte[] seed = reader.gvjwk(SeedLength);
 			byte[] q = reader.gvjwk(GroupSize);
 			byte[] p = reader.gvjwk(keyLength);
