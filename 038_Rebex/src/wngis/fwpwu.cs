@@ -658,7 +658,7 @@ namespace wngis
             {
                 // Every task had completed already, so the result is set synchronously before
                 // returning.
-                SetResultFromTasks(resultSource, tasks);
+                SetResultFromTasks(resultSource, allTasks);
             }
             // =============================
             return resultSource.kansv;
