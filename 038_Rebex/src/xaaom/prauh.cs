@@ -54,7 +54,7 @@ namespace xaaom
 
 			transformMode = mode;
 
-			secretKey = key;
+			secretKey = (byte[])key.Clone();
 			resetPending = true;
 
 			authenticatorKeyBuffer = ugbja<byte>.wlxkt.Rent(32);
