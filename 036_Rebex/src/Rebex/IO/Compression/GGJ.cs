@@ -299,8 +299,8 @@ namespace Rebex.IO.Compression
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive is too short.", ArchiveProblemType.CorruptedArchive));
 				}
 				// The record is 22 bytes plus a comment of at most 65535 bytes, so the search runs
-				// back from Length - 22 over at most 65513 further positions; 65513 + 22 = 65535.
-				this.recordPosition = this.GV.AQ(EndOfCentralDirectorySignature, this.GV.Length - 22L, 65513L);
+				// back from Length - 22 over at most 65535 further positions.
+				this.recordPosition = this.GV.AQ(EndOfCentralDirectorySignature, this.GV.Length - 22L, 65535L);
 				if (this.recordPosition < 0L)
 				{
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive doesn't contain central directory structure.", ArchiveProblemType.CorruptedArchive));
