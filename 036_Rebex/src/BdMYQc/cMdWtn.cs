@@ -302,9 +302,8 @@ namespace BdMYQc
 			{
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive is too short.", ArchiveProblemType.CorruptedArchive));
 			}
-			// 65513 is MaxLength minus MinLength. The record cannot start later than Length minus
-			// 22.
-			long recordPosition = CneUYx.BUOlEM(101010256u, CneUYx.Length - 22L, 65513L);
+			// 65535 is the longest comment. The record cannot start later than Length minus 22.
+			long recordPosition = CneUYx.BUOlEM(101010256u, CneUYx.Length - 22L, 65535L);
 			if (recordPosition >= 0L)
 			{
 				_position = recordPosition;
