@@ -81,7 +81,7 @@ namespace Rebex.IO.Compression
 			//100% assuming, that only one central directory exists in the entrie file
 
 			// find central directory
-			long headerPos = Stream.OB(HDR, Stream.Length - Size, 65513L);
+			long headerPos = Stream.OB(HDR, Stream.Length - Size, 65535L);
 			if (headerPos >= 0)
 			{
 				// signature is part of fixed-length structure
