@@ -36,13 +36,13 @@ namespace elsario
 			switch (operationType)
 			{
 				case ArchiveOperation.Add:
-					this.zjtzr(baseDirectory, traversalMode, TransferAction.Upload); break;
+					this.zjtzr(baseDirectory, traversalMode, TransferAction.Uploading); break;
 				case ArchiveOperation.Extract:
-					this.zjtzr(baseDirectory, traversalMode, TransferAction.Download); break;
+					this.zjtzr(baseDirectory, traversalMode, TransferAction.Downloading); break;
 				case ArchiveOperation.Delete:
-					this.zjtzr(baseDirectory, traversalMode, TransferAction.Delete); break;
+					this.zjtzr(baseDirectory, traversalMode, TransferAction.Deleting); break;
 				case ArchiveOperation.GetItems:
-					this.zjtzr(baseDirectory, traversalMode, TransferAction.List); break;
+					this.zjtzr(baseDirectory, traversalMode, TransferAction.Listing); break;
 				// Any value outside the four handled operations is treated as an internal error
 				// rather than a bad argument.
 				default:
