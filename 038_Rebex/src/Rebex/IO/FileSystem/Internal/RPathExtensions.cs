@@ -390,10 +390,8 @@ namespace Rebex.IO.FileSystem.Internal
             if (isRootPath(absolutePath))
                 return absolutePath;
 
-            // Drops two characters when the path ends in '/', the slash and the last character of
-            // the name, which is cut off anyway. For example "abc:/x/y/" becomes "abc:/x/" before
-            // the search. Input shorter than two characters throws here.
-            var editedPath = lastCharIsDirectorySeparator(absolutePath) ? absolutePath.Substring(0, absolutePath.Length - SUBSTRACT_NUMBER_OF_CHARS_BEFORE_LAST_DIRECTORY) : absolutePath;
+            // Drops the trailing '/', so "abc:/x/y/" becomes "abc:/x/y" before the search.
+            var editedPath = lastCharIsDirectorySeparator(absolutePath) ? absolutePath.Substring(0, absolutePath.Length - 1) : absolutePath;
             int position = editedPath.LastIndexOf(VFSPATH_LEVEL_SEPARATOR);
 
             if (position == NOT_FOUND_INDEX)
@@ -405,9 +403,8 @@ namespace Rebex.IO.FileSystem.Internal
 
             string resultPath = editedPath.Substring(0, position);
             // When the cut leaves only "abc:", the '/' is put back so the parent of "abc:/x" is
-            // the root "abc:/". An empty cut, from a path starting with '/', throws
-            // IndexOutOfRange here.
-            if (resultPath[resultPath.Length - 1] == PROTOCOL_SEPARATOR)
+            // the root "abc:/".
+            if (resultPath.Length > 0 && resultPath[resultPath.Length - 1] == PROTOCOL_SEPARATOR)
             {
                 resultPath = resultPath.EnsurePathEndSeparatorPresent();
             }
