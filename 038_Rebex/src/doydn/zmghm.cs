@@ -24,7 +24,7 @@ switch(tag) {
 case 65536:distributionPoint=new otodd();return new rkbhc(distributionPoint,0);
 case 65537:onlyUserCertificates=new izrom();return new ciiqo(onlyUserCertificates,1);
 case 65538:onlyCaCertificates=new izrom();return new ciiqo(onlyCaCertificates,2);
-case 65539:onlySomeReasons=new boyjj();return new rkbhc(onlySomeReasons,3);
+case 65539:onlySomeReasons=new boyjj();return new ciiqo(onlySomeReasons,3);
 case 65540:indirectCrl=new izrom();return new ciiqo(indirectCrl,4);
 case 65541:onlyAttributeCertificates=new izrom();return new ciiqo(onlyAttributeCertificates,5);
 }
