@@ -75,7 +75,7 @@ namespace mytju {
 					return new ozpio(this.onlyCaCerts,(mzfog)2);
 				case 65539:
 					this.onlySomeReasons=new unnqx();
-					return new zdikc(this.onlySomeReasons,(mzfog)3);
+					return new ozpio(this.onlySomeReasons,(mzfog)3);
 				case 65540:
 					this.indirectCrl=new ushlm();
 					return new ozpio(this.indirectCrl,(mzfog)4);
