@@ -41,14 +41,13 @@ internal class akkhs : xlbgj
 
     xlbgj xlbgj.ecuha(xkjxt tag, bool constructed, int index)
     {
-        // Indexes 65536+n map to context tag n; tags 0 and 3 are wrapped with wmozy, the rest with
-        // oggos.
+        // Indexes 65536+n map to context tag n; tag 0 is wrapped with wmozy, the rest with oggos.
         return index switch
         {
             65536 => new wmozy(distributionPoint = new tpeaz(), 0), 
             65537 => new oggos(onlyUserCertificates = new hilpt(), 1), 
             65538 => new oggos(onlyCaCertificates = new hilpt(), 2), 
-            65539 => new wmozy(onlySomeReasons = new xhvib(), 3), 
+            65539 => new oggos(onlySomeReasons = new xhvib(), 3), 
             65540 => new oggos(indirectCrl = new hilpt(), 4), 
             65541 => new oggos(onlyAttributeCertificates = new hilpt(), 5), 
             _ => null, 
