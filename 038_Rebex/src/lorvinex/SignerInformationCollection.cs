@@ -88,8 +88,11 @@ namespace lorvinex
 			SignerInformation old = this[index];
 			if (old != item)
 			{
+				if (item == null) throw new ArgumentNullException(Resources.Get(931));
+				if (item.signedData != null) throw new CryptographicException(Resources.Get(65424));
 				this[index] = item;
 				old.SetParentData(null);
+				item.SetParentData(signedData);
 			}
 		}
 	}
