@@ -342,13 +342,13 @@ namespace sprjw
 			if (task == null)
 				throw new ArgumentNullException ("task");
 
-			// Reading rzkse marks the task's error as observed, so a failed fire-and-forget task
-			// is not reported later as unobserved. A task that has not finished gets the read in a
-			// continuation instead of a blocking wait.
+			// Reading uyuzd (the exception) marks the task's error as observed, so a failed
+			// fire-and-forget task is not reported later as unobserved. A task that has not finished
+			// gets the read in a continuation instead of a blocking wait.
 			if (!task.IsCompleted)
-				task.ContinueWith (delegate (ziwpc t) { _ = t.rzkse; });
+				task.ContinueWith (delegate (ziwpc t) { _ = t.uyuzd; });
 			else
-				_ = task.rzkse;
+				_ = task.uyuzd;
 		}
 
 
