@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Rebex;
+using Rebex.IO;
 using Rebex.IO.Compression;
 using Xunit;
 using NetZip = System.IO.Compression.ZipArchive;
@@ -80,6 +81,20 @@ public class ZipArchiveTests
 	}
 
 	[Fact]
+	public void ArchiveWithACommentOfNearlyTheLongestLengthIsListed()
+	{
+		var ms = new MemoryStream();
+		using (var net = new NetZip(ms, ZipArchiveMode.Create, true))
+		{
+			net.Comment = new string('x', 65530);
+			using (var s = net.CreateEntry("a.txt").Open()) s.Write(Encoding.ASCII.GetBytes("hello"));
+		}
+		var zip = OpenBehindLicenceCheck(new MemoryStream(ms.ToArray(), false));
+
+		Assert.Equal("/a.txt", Assert.Single(zip).Path);
+	}
+
+	[Fact]
 	public void ArchiveCreatedIsReadByAnotherZipReader()
 	{
 		var ms = new MemoryStream();
@@ -104,12 +119,19 @@ public class ZipArchiveTests
 		try
 		{
 			File.WriteAllBytes(Path.Combine(dir, "numbers.txt"), Numbers);
+			var modified = new DateTime(2020, 1, 2, 3, 4, 6, DateTimeKind.Utc);
+			File.SetLastWriteTimeUtc(Path.Combine(dir, "numbers.txt"), modified);
 			var zip = OpenBehindLicenceCheck(new MemoryStream());
 			zip.ujqlq(Path.Combine(dir, "numbers.txt"), "/docs");
 			Assert.Contains("/docs/numbers.txt", zip.Select(i => i.Path));
 
 			zip.ynizf("/docs/numbers.txt", Path.Combine(dir, "out"));
 			Assert.Equal(Numbers, File.ReadAllBytes(Path.Combine(dir, "out", "numbers.txt")));
+
+			// Two of the three times, as the options allow any combination of them.
+			zip.Options.lqpay = ItemDateTimes.LastWriteTime | ItemDateTimes.LastAccessTime;
+			zip.ynizf("/docs/numbers.txt", Directory.CreateDirectory(Path.Combine(dir, "again")).FullName);
+			Assert.Equal(modified, File.GetLastWriteTimeUtc(Path.Combine(dir, "again", "numbers.txt")));
 		}
 		finally
 		{

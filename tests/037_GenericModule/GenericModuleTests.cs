@@ -117,6 +117,7 @@ public sealed class GenericModuleTests : IDisposable
 	[Fact]
 	public void GameStartsItsConsoleTakesACommandAndUsersAreSeen()
 	{
+		settings.Console.ServerInfoRegex = @"^Unknown command: info (?<Map>\w+) (?<Players>\d+) (?<Max_Players>\d+)$";
 		GenericApp app = Load();
 		var joined = new List<string>();
 		var chats = new List<string>();
@@ -124,6 +125,8 @@ public sealed class GenericModuleTests : IDisposable
 		app.UserJoins += (s, e) => joined.Add(e.User.Name);
 		app.PlayerChats += (s, e) => chats.Add(e.User.Name + ": " + e.Message);
 		app.LastUserLeaves += (s, e) => left.Add(e.User.Name);
+		var info = new List<string>();
+		app.ServerInfoPublished += (s, e) => info.Add(e.Info);
 
 		StartAndWaitReady(app);
 		Assert.True(ConsoleShows(app, "Started with -console +map island"));
@@ -131,6 +134,11 @@ public sealed class GenericModuleTests : IDisposable
 
 		Run("WriteLine", new Dictionary<string, object> { ["message"] = "hello" });
 		WaitFor(() => ConsoleShows(app, "Unknown command: hello"), "the command's answer");
+
+		// Every named group of the server info line is published, under its name with '_' as a space.
+		Run("WriteLine", new Dictionary<string, object> { ["message"] = "info island 1 8" });
+		WaitFor(() => info.Count == 1, "the server info");
+		Assert.Equal("Map: island, Players: 1, Max Players: 8", info[0]);
 
 		Run("WriteLine", new Dictionary<string, object> { ["message"] = "join alice" });
 		WaitFor(() => joined.Count == 1, "the join");
@@ -146,6 +154,13 @@ public sealed class GenericModuleTests : IDisposable
 		WaitFor(() => left.Count == 1, "the leave");
 		Assert.Empty(app.Users);
 		Assert.Equal("alice", left[0]);
+	}
+
+	// A platform block is kept when it names "All", and a block with '!' on every platform but the one it names.
+	[Fact]
+	public void TemplatesKeepBlocksForAllPlatformsAndNegatedBlocksOfOthers()
+	{
+		Assert.Equal("-log -nographics", settings.App.GetTemplatedValue("{{All:-log}} {{!Windows:-nographics}}{{!Linux:-windowed}}", SupportedOS.Linux));
 	}
 
 	[Fact]
@@ -191,6 +206,35 @@ public sealed class GenericModuleTests : IDisposable
 		Assert.Equal("game files", File.ReadAllText(Path.Combine(game, "data.pak")).Trim());
 		Assert.Contains(app.ConsoleEntries, e => e.Source == "install" && e.Contents == "Installing into " + game);
 		Assert.True(settings.App.HasSuccessfullyUpdatedAtLeastOnce);
+		WaitFor(() => app.State == ApplicationState.Stopped, "the state after the update");
+	}
+
+	[Fact]
+	public void UpdateExtractsAPlainTarArchive()
+	{
+		// The stage takes the archive by its file name in the program's working folder.
+		string archive = Path.GetFullPath("game-" + Guid.NewGuid().ToString("N") + ".tar");
+		string content = Directory.CreateDirectory(Path.Combine(instance, "content")).FullName;
+		File.WriteAllText(Path.Combine(content, "data.pak"), "game files");
+		System.Formats.Tar.TarFile.CreateFromDirectory(content, archive, false);
+		settings.App.UpdateSources.Add(new GenericModuleConfig.UpdateSourceInfo
+		{
+			UpdateStageName = "Extract",
+			UpdateSource = GenericModuleConfig.UpdateSteps.ExtractArchive,
+			UpdateSourceData = archive,
+		});
+		GenericApp app = Load();
+
+		try
+		{
+			var update = Assert.IsType<RunningTask>(Run("Update"));
+			Assert.Equal(TaskState.Completed, update.WaitForCompletionAsync(30000).GetAwaiter().GetResult());
+		}
+		finally
+		{
+			File.Delete(archive);
+		}
+		Assert.Equal("game files", File.ReadAllText(Path.Combine(game, "data.pak")));
 		WaitFor(() => app.State == ApplicationState.Stopped, "the state after the update");
 	}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Buffers;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
@@ -36,5 +37,17 @@ public class KeyDerivationTests
 
 		var tls10 = new TlsPrf(SignatureHashAlgorithm.MD5SHA1, Enumerable.Range(1, 47).Select(i => (byte)i).ToArray(), "test label", seed);
 		Assert.Equal("E2473D14D71BCFD175D2F5B3085D5D7B9F5A4C775B76D0B6F0ACCD11E27161D40A34A625CF26FE68", Convert.ToHexString(tls10.GetBytes(40)));
+	}
+
+	// HKDF-Extract without a salt takes a hash length of zeros as the salt (RFC 5869), also when the shared pool hands back a used array.
+	[Fact]
+	public void HkdfExtractWithoutSaltMatchesThePlatform()
+	{
+		byte[] used = ArrayPool<byte>.Shared.Rent(32);
+		used.AsSpan().Fill(0xA5);
+		ArrayPool<byte>.Shared.Return(used);
+
+		byte[] ikm = Encoding.ASCII.GetBytes("input keying material");
+		Assert.Equal(System.Security.Cryptography.HKDF.Extract(HashAlgorithmName.SHA256, ikm), Rebex.Security.Cryptography.HKDF.Extract(HashingAlgorithmId.SHA256, ikm));
 	}
 }
