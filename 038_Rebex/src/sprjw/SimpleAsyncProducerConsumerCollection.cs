@@ -104,6 +104,17 @@ namespace sprjw
             }
             muzac.xetyk(new Action(this.DisposeRegistration));
             this.disposed = true;
+
+            Action action;
+            lock (this.queue)
+            {
+                action = this.continuation;
+                this.continuation = null;
+            }
+            if (action != null)
+            {
+                ThreadPool.QueueUserWorkItem(InvokeContinuationCallback, action);
+            }
         }
 
         protected void ThrowIfDisposed()
@@ -307,6 +318,8 @@ namespace sprjw
                         {
                             return;
                         }
+                        collection.continuation = null;
+                        clearContinuation = false;
                         if (collection.tryInlineContinuations)
                         {
                             Action toInvoke = action;
