@@ -49,7 +49,8 @@ public class TlsSocketTests
 		Assert.Equal(cert.Thumbprint, verifier.SeenThumbprint);
 	}
 
-	// Closing a TlsSocket that was never negotiated closes the connection under it: the peer reads the end
+	// Closing a TlsSocket that was never negotiated closes the connection under it: the peer reads
+	// the end
 	[Fact]
 	public void ClosingBeforeNegotiationEndsTheConnection()
 	{

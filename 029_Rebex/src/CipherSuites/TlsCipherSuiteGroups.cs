@@ -390,7 +390,8 @@ namespace CipherSuites
 			Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 		/// <summary>
-		/// Each member has EXPORT1024 in its name. Together with Export40, this group makes up Export.
+		/// Each member has EXPORT1024 in its name. Together with Export40, this group makes up
+		/// Export.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export1024 =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA |

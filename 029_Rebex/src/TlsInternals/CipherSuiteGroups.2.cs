@@ -311,7 +311,8 @@ namespace TlsInternals
 
         /// <summary>
         /// This group holds every EXPORT and EXPORT1024 suite. It equals Export40 plus Export1024.
-        /// Anything adding or removing an export suite should keep those three definitions consistent.
+        /// Anything adding or removing an export suite should keep those three definitions
+        /// consistent.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
                                                 Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |

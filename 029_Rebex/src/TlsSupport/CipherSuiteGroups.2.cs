@@ -87,7 +87,8 @@ namespace TlsSupport {
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA
-			| Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
+			| Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
+			| Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 
@@ -364,8 +365,8 @@ namespace TlsSupport {
 			| Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 
 		/// <summary>
-		/// This group covers the 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included. It
-		/// is a subset of ExportSuites.
+		/// This group covers the 40-bit export suites, DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included.
+		/// It is a subset of ExportSuites.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export40Suites =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
@@ -375,8 +376,8 @@ namespace TlsSupport {
 			| Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
 		/// <summary>
-		/// This group covers the EXPORT1024 suites. Together with Export40Suites, it makes up all nine
-		/// members of ExportSuites.
+		/// This group covers the EXPORT1024 suites. Together with Export40Suites, it makes up all
+		/// nine members of ExportSuites.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Export1024Suites =
 			Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA

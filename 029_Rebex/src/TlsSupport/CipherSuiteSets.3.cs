@@ -381,8 +381,8 @@ namespace TlsSupport {
 			| global::Rebex.Net.TlsCipherSuite.DH_anon_WITH_AES_256_CBC_SHA;
 		
 		/// <summary>
-		/// Export suites with 40-bit keys (RC4_40, RC2_40, DES40), DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
-		/// included.
+		/// Export suites with 40-bit keys (RC4_40, RC2_40, DES40),
+		/// DHE_RSA_EXPORT_WITH_DES40_CBC_SHA included.
 		/// </summary>
 		public const global::Rebex.Net.TlsCipherSuite Export40Suites =
 			  global::Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5

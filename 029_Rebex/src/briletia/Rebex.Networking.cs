@@ -557,8 +557,8 @@ namespace briletia
 						// is copied into it.
 						if (length + 4 > 8192)
 						{
-							// The rental is sized to the prefix plus the body. Because ArrayPool may
-							// return a larger array than asked for, the body is still addressed
+							// The rental is sized to the prefix plus the body. Because ArrayPool
+							// may return a larger array than asked for, the body is still addressed
 							// from offset 4 of that array.
 							ekhih<byte> larger = ebgyg.yhhbs(ArrayPool<byte>.Shared.Rent(size + 4), 0, size + 4);
 							ekhih<byte> header = buffer.itbid(0, 4);

@@ -214,6 +214,13 @@ namespace idwzl
             // will read and get 0.
             if (endOfStream.rafix) return true;
 
+            StartPrefetch();
+
+            return WaitForPendingReceive(microSeconds);
+        }
+
+        private void StartPrefetch()
+        {
             // The buffer is replaced only when it is empty, so the fixed ReceiveBufferSize array
             // is allocated again only after it has been released.
             if (receiveBuffer.ffiau)
@@ -224,8 +231,6 @@ namespace idwzl
             // The prefetch reads into the adapter's own buffer, not the caller's, because a poll
             // has no caller buffer; Receive later copies from it.
             pendingReceive = ((yvszf)channel).sphyy((ArraySegment<byte>)receiveBuffer);
-
-            return WaitForPendingReceive(microSeconds);
         }
 
         public void Connect(EndPoint remoteEP)
@@ -279,12 +284,7 @@ namespace idwzl
             }
             if (pendingReceive == null)
             {
-                if (receiveBuffer.ffiau)
-                {
-                    receiveBuffer = lpujd.ijtpe(new byte[ReceiveBufferSize]);
-                }
-
-                pendingReceive = ((yvszf)channel).sphyy((ArraySegment<byte>)receiveBuffer);
+                StartPrefetch();
             }
 
             var receiveOperation = ApplyTimeout(pendingReceive);

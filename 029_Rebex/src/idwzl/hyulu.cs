@@ -61,9 +61,9 @@ namespace idwzl
 		{
 			int remaining = RecordHeaderLength;
 			bool readingHeader = true;
-			// The buffer holds the header plus bmotu (16640) bytes, so a header plus a body whose length
-			// passes yviha.obmza has to fit in it; the length check below is what keeps the body
-			// window in bounds.
+			// The buffer holds the header plus bmotu (16640) bytes, so a header plus a body whose
+			// length passes yviha.obmza has to fit in it; the length check below is what keeps the
+			// body window in bounds.
 			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(RecordHeaderLength + bmotu), 0, RecordHeaderLength + bmotu);
 			int received = 0;
 			supgy<byte> window = buffer.jzetw(0, remaining);

@@ -49,22 +49,13 @@ namespace idwzl
 		public void ujdqi(byte[] sessionId, TlsSession session)
 		{
 			ggqdg();
-			lgitt cache = realCache;
-			if (cache != null)
-			{
-				cache.ujdqi(sessionId, session);
-			}
+			realCache?.ujdqi(sessionId, session);
 		}
 
 		public TlsSession jsmhy(byte[] sessionId)
 		{
 			ggqdg();
-			lgitt cache = realCache;
-			if (cache == null)
-			{
-				return null;
-			}
-			return cache.jsmhy(sessionId);
+			return realCache?.jsmhy(sessionId);
 		}
 
 		public bool qncqc

@@ -652,9 +652,7 @@ namespace nmfqt {
 			if (this.attachedResource != null)
 				((IDisposable)this.attachedResource).Dispose();
 			if (engine == null) {
-				IDisposable inner = this.innerSocket as IDisposable;
-				if (inner != null)
-					inner.Dispose();
+				(this.innerSocket as IDisposable)?.Dispose();
 			}
 		}
 

@@ -751,8 +751,8 @@ namespace przdo
 
 					if (m_body != null)
 					{
-						// A seekable non-chunked body always sends its own length. A non-chunked body
-						// with no given length uses the body's length.
+						// A seekable non-chunked body always sends its own length. A non-chunked
+						// body with no given length uses the body's length.
 						if (!m_chunked && (m_body.phusg || !m_contentLength.HasValue))
 							m_contentLength = m_body.miyge;
 					}

@@ -440,8 +440,8 @@ namespace przdo {
                                 if (secret != null) {
                                     // A decrypted pre-master secret must be exactly 48 bytes. When
                                     // the flag is set, its first two bytes must also equal the
-                                    // client's offered version (for example 0x03 0x03 gives 771). A bad
-                                    // value is wiped rather than rejected.
+                                    // client's offered version (for example 0x03 0x03 gives 771). A
+                                    // bad value is wiped rather than rejected.
                                     if (secret.Length != 48) {
                                         Array.Clear(secret, 0, secret.Length);
                                         secret = null;

@@ -146,6 +146,12 @@ internal class dgqjh :
 			return true; // the remote end has signaled EOF
 		}
 
+		StartPendingReceive();
+		return IsReceiveCompleted(microSeconds);
+	}
+
+	private void StartPendingReceive()
+	{
 		// The buffer is only allocated when receivedData holds nothing, so leftover bytes are
 		// never overwritten.
 		if (receivedData.nknkp)
@@ -156,7 +162,6 @@ internal class dgqjh :
 		// Poll starts a real receive into the internal buffer; a later Receive collects its result
 		// instead of issuing a second read.
 		pendingReceive = channel.awcpv((ArraySegment<byte>)receivedData);
-		return IsReceiveCompleted(microSeconds);
 	}
 
 	public void Connect(EndPoint remoteEP)
@@ -212,12 +217,7 @@ internal class dgqjh :
 		}
 		if (pendingReceive == null)
 		{
-			if (receivedData.nknkp)
-			{
-				receivedData = tsajv.plpum<byte>(new byte[ReceiveBufferSize]);
-			}
-
-			pendingReceive = channel.awcpv((ArraySegment<byte>)receivedData);
+			StartPendingReceive();
 		}
 
 		Task<int> t = WithTimeout(pendingReceive);

@@ -311,7 +311,8 @@ namespace vcglw
                     {
                         exdcm = 256;
                         qncyt = SshEncryptionAlgorithm.AES;
-                        // The AES key algorithm makes the AEAD branch below pick the AES stream types.
+                        // The AES key algorithm makes the AEAD branch below pick the AES stream
+                        // types.
                         keyAlgorithm = SymmetricKeyAlgorithmId.AES;
                         // A 32-byte key and 12-byte IV are used here.
                         dpxvl = 32; 

@@ -74,9 +74,9 @@ namespace ZipInternals
 
         protected override void TransformData(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
         {
-            // When reading, the MAC is fed the input bytes before the cipher runs. Output may share the input
-            // buffer, so swapping these two calls would hash already transformed bytes. When writing,
-            // the MAC is fed the encrypted output instead.
+            // When reading, the MAC is fed the input bytes before the cipher runs. Output may share
+            // the input buffer, so swapping these two calls would hash already transformed bytes.
+            // When writing, the MAC is fed the encrypted output instead.
             bool reading = ((System.IO.Stream)(this)).CanRead;
             if (reading)
             {

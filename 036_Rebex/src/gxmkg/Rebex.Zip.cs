@@ -850,7 +850,8 @@ namespace gxmkg
 
 			public override void augka(byte[] buffer, ref int offset)
 			{
-				// The sub-tags are copied with the field, so their positions move by the same amount.
+				// The sub-tags are copied with the field, so their positions move by the same
+				// amount.
 				int shift = offset - zurfo;
 				if (otherTags != null) {
 					for (int i = 0 ; i < otherTags.Count ; i++) {

@@ -1150,7 +1150,8 @@ namespace idwzl
 			}
 
 			/// <summary>
-			/// Size is the 4-byte header, the 14-byte fixed part and the encoded link length in bytes.
+			/// Size is the 4-byte header, the 14-byte fixed part and the encoded link length in
+			/// bytes.
 			/// </summary>
 			public lxtza(qoilc owner, int fileMode, int user, int group, int sizeOrDevice, string linkPath) : this(owner, (UInt16)(18 + owner.header.jctuj.GetByteCount(linkPath)))
 			{

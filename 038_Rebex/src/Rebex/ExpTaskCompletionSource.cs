@@ -17,7 +17,7 @@ namespace Rebex
 
         public ExpTaskCompletionSource()
         {
-            _completionSource = SuppFeatures.RunContinuationsAsynchronously ? new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously) : new TaskCompletionSource<T>();
+            _completionSource = CreateSource();
             _handler = CompletionSourceHandler<T>.Handler;
         }
 
@@ -94,7 +94,12 @@ namespace Rebex
                 _completionSource.TrySetCanceled();
             }
 
-            _completionSource = SuppFeatures.RunContinuationsAsynchronously ? new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously) : new TaskCompletionSource<T>();
+            _completionSource = CreateSource();
+        }
+
+        private static TaskCompletionSource<T> CreateSource()
+        {
+            return SuppFeatures.RunContinuationsAsynchronously ? new TaskCompletionSource<T>(TaskCreationOptions.RunContinuationsAsynchronously) : new TaskCompletionSource<T>();
         }
 
         internal static void ConsumeException(Exception exception)

@@ -114,12 +114,7 @@ namespace giecv
                 {
                     Directory.CreateDirectory(CacheDirectory);
                 }
-                catch (IOException ex)
-                {
-                    gqekr.uxkkj(logger, LogLevel.Error, "CRL", "Unable to create directory '{0}': {1}", new object[] { CacheDirectory, ex });
-                    return;
-                }
-                catch (UnauthorizedAccessException ex)
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
                 {
                     gqekr.uxkkj(logger, LogLevel.Error, "CRL", "Unable to create directory '{0}': {1}", new object[] { CacheDirectory, ex });
                     return;
@@ -143,11 +138,7 @@ namespace giecv
                     }
                 }
             }
-            catch (IOException ex)
-            {
-                gqekr.uxkkj(logger, LogLevel.Error, "CRL", "Unable to save CRL to '{0}': {1}", new object[] { filename, ex });
-            }
-            catch (UnauthorizedAccessException ex)
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
             {
                 gqekr.uxkkj(logger, LogLevel.Error, "CRL", "Unable to save CRL to '{0}': {1}", new object[] { filename, ex });
             }

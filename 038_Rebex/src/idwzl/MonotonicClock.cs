@@ -68,8 +68,8 @@ namespace idwzl {
             return current;
           }
           
-          // Being behind by about a full range or more means the counter wrapped; each step adds one
-          // full range of about 49.7 days until the result is close to the wall clock.
+          // Being behind by about a full range or more means the counter wrapped; each step adds
+          // one full range of about 49.7 days until the result is close to the wall clock.
           baseTime += tickRange;
         } while(true);
         }

@@ -363,7 +363,8 @@ namespace irekm
             {
                 if (macContextBuffer.oioph || macContextBuffer.tvfwe < npsul)
                 {
-                    // Allocated at the maximum tag size and reused across rebuilds while large enough.
+                    // Allocated at the maximum tag size and reused across rebuilds while large
+                    // enough.
                     macContextBuffer = new byte[npsul];
                 }
 

@@ -318,8 +318,9 @@ namespace kmiva
 			{
 				throw new CryptographicException(az.bp(645));
 			}
-			// Reads go on until the stream ends or this buffer is full; a read that fills it is treated
-			// as too large, so inputs of 32767 bytes or more are rejected rather than truncated.
+			// Reads go on until the stream ends or this buffer is full; a read that fills it is
+			// treated as too large, so inputs of 32767 bytes or more are rejected rather than
+			// truncated.
 			byte[] array = new byte[32767];
 			int num = stream.ReadAtLeast(array, array.Length, false);
 			// The stream passed in is closed here even though the caller owns it, so it cannot be

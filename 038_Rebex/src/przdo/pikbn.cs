@@ -110,7 +110,7 @@ namespace przdo
 				// copying into a rented buffer.
 				if (memoryStream != null && memoryStream.TryGetBuffer(out segment))
 				{
-					int start = (int)Math.Min(memoryStream.Position, (long)segment.Count);
+					int start = (int)Math.Min(memoryStream.Position, segment.Count);
 					segment = new ArraySegment<byte>(segment.Array, segment.Offset + start, segment.Count - start);
 					await hpmol.cgamn<byte>(segment, onNextBufferAsync, state, this.bufferSize);
 					return;

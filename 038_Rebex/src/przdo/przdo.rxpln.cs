@@ -81,8 +81,8 @@ public class rxpln : okfcb, xhzls
     }
 
     /// <summary>
-    /// The selected key's bytes are cloned once per selection and cached, so calls return the same array;
-    /// selectedKey must be set first.
+    /// The selected key's bytes are cloned once per selection and cached, so calls return the same
+    /// array; selectedKey must be set first.
     /// </summary>
     public override byte[] qecoi
     {

@@ -1038,7 +1038,6 @@ namespace tzguv
                 case 0: return this.version;
                 // messageImprint           MessageImprint,
                 case 1: return this.messageImprint;
-                default: break;
             }
             // nonce                    INTEGER      OPTIONAL,
             if (encoding == xkjxt.jcewq)

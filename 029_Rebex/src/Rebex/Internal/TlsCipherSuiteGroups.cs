@@ -393,8 +393,8 @@ namespace Rebex.Internal
          | global::Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA);
 
         /// <summary>
-        /// These four suites carry the EXPORT1024 marker. Together with Export40 they cover all nine
-        /// members of Export.
+        /// These four suites carry the EXPORT1024 marker. Together with Export40 they cover all
+        /// nine members of Export.
         /// </summary>
         public const TlsCipherSuite Export1024 =
         (global::Rebex.Net.TlsCipherSuite.RSA_EXPORT1024_WITH_DES_CBC_SHA

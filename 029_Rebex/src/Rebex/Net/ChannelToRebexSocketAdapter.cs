@@ -247,13 +247,7 @@ namespace Rebex.Net
             if(m_connected.Value)
                 return true;    // after simulated shutdown, 'Receive' returns immediately
 
-            // allocate temporary buffer, if needed
-            if(m_pollBuffer.IsEmpty)
-                m_pollBuffer = ArrayPool.Wrap(new byte[ClientBufferSize]);
-
-            // The receive goes into the adapter's own buffer, because the caller's buffer is not
-            // known until Receive; the data is handed over later by GetFromPollBuffer.
-            m_pollTask = m_rawChannel.ReceiveAsync((ArraySegment<byte>)m_pollBuffer);
+            StartPollTask();
             // When the wait times out the task keeps running and stays in m_pollTask for the next
             // Poll or Receive to collect.
             return IsPollTaskCompleted(microSeconds);
@@ -342,12 +336,7 @@ namespace Rebex.Net
                 return apmRegular.Result;
             }
             if(m_pollTask == null)
-            {
-                if(m_pollBuffer.IsEmpty)
-                    m_pollBuffer = ArrayPool.Wrap(new byte[ClientBufferSize]);
-
-                m_pollTask = m_rawChannel.ReceiveAsync((ArraySegment<byte>)m_pollBuffer);
-            }
+                StartPollTask();
 
             // receive Poll task result
             var apmPoll = WithTimeout(m_pollTask);
@@ -413,6 +402,17 @@ namespace Rebex.Net
         /// </summary>
         /// <param name="microSeconds">Time interval in microseconds.</param>
         /// <returns>True when the poll task has completed.</returns>
+        private void StartPollTask()
+        {
+            // allocate temporary buffer, if needed
+            if(m_pollBuffer.IsEmpty)
+                m_pollBuffer = ArrayPool.Wrap(new byte[ClientBufferSize]);
+
+            // The receive goes into the adapter's own buffer, because the caller's buffer is not
+            // known until Receive; the data is handed over later by GetFromPollBuffer.
+            m_pollTask = m_rawChannel.ReceiveAsync((ArraySegment<byte>)m_pollBuffer);
+        }
+
         private bool IsPollTaskCompleted(int microSeconds)
         {
             // A zero wait only checks whether the task has finished, without blocking.

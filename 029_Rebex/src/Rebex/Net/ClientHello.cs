@@ -59,7 +59,8 @@ namespace Rebex.Net {
 				// 42 counts the 4-byte handshake header, 2 version bytes, 32 random bytes, and the
 				// 1-byte session ID, 2-byte cipher and 1-byte compression length prefixes. This
 				// value has to match what WriteTo emits, because Length - BodyLength (less the
-				// 2-byte extensions length when padding is the only extension) becomes the padding size.
+				// 2-byte extensions length when padding is the only extension) becomes the padding
+				// size.
 				return 42 + sessionId.Length
 					+ ciphers.Length
 					+ compression.Length 

@@ -190,8 +190,8 @@ namespace Rebex.Net
             Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;
 
         /// <summary>
-        /// The 40-bit export suites listed: three RSA, one DHE_DSS and one DHE_RSA. It is a subset of
-        /// ExportSuites.
+        /// The 40-bit export suites listed: three RSA, one DHE_DSS and one DHE_RSA. It is a subset
+        /// of ExportSuites.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Export40Suites = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 | Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA;

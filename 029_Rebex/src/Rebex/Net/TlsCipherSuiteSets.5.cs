@@ -77,7 +77,8 @@ namespace Rebex.Net
             | Rebex.Net.TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA
             | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_DES_CBC_SHA
             | Rebex.Net.TlsCipherSuite.DHE_DSS_EXPORT1024_WITH_RC4_56_SHA
-            | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
+            | Rebex.Net.TlsCipherSuite.DHE_RSA_EXPORT_WITH_DES40_CBC_SHA
+            | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_DES_CBC_SHA
             | Rebex.Net.TlsCipherSuite.DH_anon_WITH_RC4_128_MD5
             | Rebex.Net.TlsCipherSuite.DH_anon_WITH_DES_CBC_SHA;
 

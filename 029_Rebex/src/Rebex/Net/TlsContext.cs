@@ -1076,8 +1076,9 @@ namespace Rebex.Net
 						groups[count++] = new NamedGroup(NamedGroup.NistP521.Name, false);
 				}
 
-				NamedGroupInfo[] infos = ArrayUtil.Slice(groups, 0, count).Select(it => it.ToInternal()).ToArray();
-				result = new NamedGroupSettings(ArrayUtil.Slice(groups, 0, count), infos, true, cryptoAlgorithmAvailabilityVersion);
+				Array.Resize(ref groups, count);
+				NamedGroupInfo[] infos = groups.Select(it => it.ToInternal()).ToArray();
+				result = new NamedGroupSettings(groups, infos, true, cryptoAlgorithmAvailabilityVersion);
 			}
 			else
 			{

@@ -1179,8 +1179,9 @@ namespace Rebex.Net
 						groups[count++] = new TlsNamedGroup(TlsNamedGroup.Secp521r1.Name, false);
 				}
 
-				var ids = groups.Slice(0, count).Select(group => group.ToNamedGroupId()).ToArray();
-				contenido = new NamedGroupSettings((ReadOnlyArray<TlsNamedGroup>)groups.Take(count).ToArray(), (ReadOnlyArray<NamedGroupId>)ids, true, p1);
+				Array.Resize(ref groups, count);
+				var ids = groups.Select(group => group.ToNamedGroupId()).ToArray();
+				contenido = new NamedGroupSettings((ReadOnlyArray<TlsNamedGroup>)groups, (ReadOnlyArray<NamedGroupId>)ids, true, p1);
 			}
 
 			// Replaces the shared default only if it still equals p0, the instance this call

@@ -972,8 +972,8 @@ namespace Rebex.Net
 						groups[count++] = new NamedGroup(NamedGroup.Secp521r1.Name, false);
 				}
 
+				// Only the `count` entries actually filled are kept, and infos are built for those.
 				Array.Resize(ref groups, count);
-				// Infos are built only for the `count` entries actually filled.
 				NamedGroupInfo[] infos = groups.Select(group => group.GetInfo()).ToArray();
 				result = new NamedGroupSet((ReadOnlyArray<NamedGroup>)groups, (ReadOnlyArray<NamedGroupInfo>)infos, true);
 			}

@@ -508,9 +508,9 @@ namespace Rebex.Net
 				if (_retVal == 0)
 					return false;
 
-				// Received bytes are decoded into the text buffer, so the byte buffer starts over
-				// from offset zero.
-				// One decoder keeps a multibyte character split across two receives.
+				// Received bytes are decoded into the text buffer by one decoder, which keeps a
+				// multibyte character split across two receives; the byte buffer starts over from
+				// offset zero.
 				Encoding encoding = ftp.RR();
 				if (decoder == null || !encoding.Equals(decoderEncoding))
 				{

@@ -897,8 +897,8 @@ namespace Platform.Windows
             try
             {
                 // dwFlags 1 is the chain-calls flag, used for every block except the last. With it
-                // cleared on the final call, BCrypt finishes the operation and writes or checks the tag.
-                // dwFlags 2 marks a call that continues an operation already started.
+                // cleared on the final call, BCrypt finishes the operation and writes or checks the
+                // tag. dwFlags 2 marks a call that continues an operation already started.
                 var aesGcmAuthInfo = new BCryptNative.BCRYPT_AUTHENTICATED_CIPHER_MODE_INFO
                 {
                     cbSize = BCryptNative.BCRYPT_AUTHENTICATED_CIPHER_MODE_INFO.Size,

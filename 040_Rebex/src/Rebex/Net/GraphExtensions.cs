@@ -29,7 +29,7 @@ namespace Rebex.Net
 			// current Position to the buffer's Count.
 			if (ms != null && ms.TryGetBuffer(out var buffer))
 			{
-				offset = (int)Math.Min(ms.Position, (long)buffer.Count);
+				offset = (int)Math.Min(ms.Position, buffer.Count);
 				int remaining = buffer.Count - offset;
 
 				while (remaining > 0)

@@ -92,8 +92,6 @@ namespace Rebex.Net.Servers
 			_defaultWritePermissions = 128;
 			_defaultDirectoryPermissions = 320;
 
-			// A new PublicKey instance is created for every AddKey call, so each entry keeps its
-			// own blob fields.
 			// The array holds pairs: an even index is a key blob and the next index its matching
 			// public key, so the length must be even.
 			byte[][] sshCodes = SshParameters.SshNetSshCodes;
@@ -109,6 +107,8 @@ namespace Rebex.Net.Servers
 				int length = keyBlob.Length * 8;
 				if (length >= minLimit && length <= maxLimit)
 				{
+					// A new PublicKey instance is created for every AddKey call, so each entry keeps
+					// its own blob fields.
 					PublicKey id_rsaPubKey = new PublicKey();
 					id_rsaPubKey.KeyBlob = keyBlob;
 					id_rsaPubKey.SshNetPublicKey = sshNetPublicKey;

@@ -184,6 +184,12 @@ namespace Rebex.Net.Channels
 				return true;
 			}
 
+			startPollTask();
+			return waitForPollTask(microSeconds);
+		}
+
+		private void startPollTask()
+		{
 			// Create poll task
 			if (_pollBuffer.IsEmpty)
 			{
@@ -195,7 +201,6 @@ namespace Rebex.Net.Channels
 			// The pending receive fills the poll buffer, not a caller's buffer, so the bytes it
 			// brings in are held here until a later Receive copies them out.
 			_pollTask = ((IReceiveChannel)_channel).ReceiveAsync((ArraySegment<byte>)_pollBuffer);
-			return waitForPollTask(microSeconds);
 		}
 
 		public void Connect(EndPoint remoteEP)
@@ -258,12 +263,7 @@ namespace Rebex.Net.Channels
 			}
 			if (_pollTask == null)
 			{
-				if (_pollBuffer.IsEmpty)
-				{
-					_pollBuffer = new byte[DEFAULT_POLL_BUFFER_SIZE_IN_BYTES].Slice();
-				}
-
-				_pollTask = ((IReceiveChannel)_channel).ReceiveAsync((ArraySegment<byte>)_pollBuffer);
+				startPollTask();
 			}
 			
 			// ok, there is pollTask... let's continue as expected :-(

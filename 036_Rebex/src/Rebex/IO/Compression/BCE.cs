@@ -438,10 +438,9 @@ namespace Rebex.IO.Compression
 				// update actual information
 				this.commentLength = (ushort)byteCount;
 
-				// On a writable archive the comment is rewritten in place at once. Otherwise it is
-				// marked dirty so that a later save writes it.
-				if (this.parent.Owner.Writable
-					&& !this.parent.Owner.IsReadOnly)
+				// On a writable archive that is not read-only, the comment is rewritten in place at
+				// once. Otherwise it is marked dirty so that a later save writes it.
+				if (this.parent.Owner.Writable && !this.parent.Owner.IsReadOnly)
 				{
 					this.WriteComment(true);
 				}

@@ -202,8 +202,8 @@ namespace Rebex.IO.Compression
 			}
 			if (this.T != null)
 			{
-				// The AES field is rebuilt with the new block as its parent rather than shared with the
-				// source.
+				// The AES field is rebuilt with the new block as its parent rather than shared with
+				// the source.
 				extra.T = new BBC(extra, this.T.IC, this.T.HC, this.T.JC);
 				extra._length += extra.T.C; extra._modified = true;
 			}
@@ -1055,8 +1055,8 @@ namespace Rebex.IO.Compression
 			private DBC(EBC owner, ushort length) : base(owner, 0, length, true) { }
 
 			/// <summary>
-			/// 18 = 4-byte header + 4-byte CRC + 2 permission bytes + 4-byte size/device + 2-byte uid
-			/// + 2-byte gid, plus the symlink's encoded byte count, as PB writes it.
+			/// 18 = 4-byte header + 4-byte CRC + 2 permission bytes + 4-byte size/device + 2-byte
+			/// uid + 2-byte gid, plus the symlink's encoded byte count, as PB writes it.
 			/// </summary>
 			public DBC(EBC owner, int permissions, int uid, int gid, int sizeDev, string symlink)
 				: this(owner, (ushort)(18 + owner._header.HC.GetByteCount(symlink)))

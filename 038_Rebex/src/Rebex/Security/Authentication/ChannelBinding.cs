@@ -78,18 +78,7 @@ namespace Rebex.Security.Authentication
 		{
 			if (other == null) return false;
 			if ((object)this == (object)other) return true;
-			return Specification.Equals(other.Specification) && BytesEqual(BindingData, other.BindingData);
-		}
-
-
-		private static bool BytesEqual(byte[] a, byte[] b)
-		{
-			if (a.Length != b.Length) return false;
-			for (int i = 0; i < a.Length; i++)
-			{
-				if (a[i] != b[i]) return false;
-			}
-			return true;
+			return Specification.Equals(other.Specification) && BindingData.AsSpan().SequenceEqual(other.BindingData);
 		}
 
 

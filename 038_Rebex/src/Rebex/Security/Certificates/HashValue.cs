@@ -74,7 +74,7 @@ namespace Rebex.Security.Certificates
 				return true;
 
 			if (AlgorithmInfo.Equals(other.AlgorithmInfo))
-				return BytesEqual(Value, other.Value);
+				return Value.AsSpan().SequenceEqual(other.Value);
 
 			return false;
 		}
@@ -104,20 +104,6 @@ namespace Rebex.Security.Certificates
 					hash = hash * 397 ^ Value[i];
 				return hash;
 			}
-		}
-
-		private static bool BytesEqual(byte[] a, byte[] b)
-		{
-			if (a.Length != b.Length)
-				return false;
-
-			for (int i = 0; i < a.Length; i++)
-			{
-				if (a[i] != b[i])
-					return false;
-			}
-
-			return true;
 		}
 
 		public override string ToString()

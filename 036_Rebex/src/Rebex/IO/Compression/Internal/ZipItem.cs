@@ -929,8 +929,9 @@ namespace Rebex.IO.Compression.Internal
 			_crc32 = input.ReadUInt32();
 			_compressedLength = input.ReadUInt32();
 			_uncompressedLength = input.ReadUInt32();
-			// Unencrypted stored entries must have equal sizes. This compares the 32-bit fields before
-			// any Zip64 override. When Zip64 holds both sizes, both read as 0xFFFFFFFF and pass.
+			// Unencrypted stored entries must have equal sizes. This compares the 32-bit fields
+			// before any Zip64 override. When Zip64 holds both sizes, both read as 0xFFFFFFFF and
+			// pass.
 			if (_compressionMethod == CompressionMethod.NoCompression && (_flags & FatFlags.Encrypted) == 0 && _compressedLength != _uncompressedLength)
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Compressed length and uncompressed length differ although data is stored uncompressed.", ArchiveProblemType.CorruptedArchive));
 			_rawPathLength = input.ReadUInt16();

@@ -1099,9 +1099,11 @@ namespace Rebex.IO.FileSystem.Internal
             // Throws for empty input. For a name with no '/' it gives PATH_EOF, so the name itself
             // is taken as the last part instead.
             string lastPart = GetLastPathPart(path);
-            if (lastPart == PATH_EOF && path.EnsurePathEndSeparatorDeleted().IndexOf(VFSPATH_LEVEL_SEPARATOR) == NOT_FOUND_INDEX)
+            if (lastPart == PATH_EOF)
             {
-                lastPart = path.EnsurePathEndSeparatorDeleted();
+                string name = path.EnsurePathEndSeparatorDeleted();
+                if (name.IndexOf(VFSPATH_LEVEL_SEPARATOR) == NOT_FOUND_INDEX)
+                    lastPart = name;
             }
             
             if (string.IsNullOrEmpty(lastPart))
@@ -1185,7 +1187,8 @@ namespace Rebex.IO.FileSystem.Internal
             string maskToProcessEscaped = Regex.Escape(mask);
             // The replacements run on the escaped text, so only the user's '?' and '*' become
             // wildcards, ';' separates alternatives, and every other character stays literal. For
-            // example "a?.t*" becomes "^(?:a.\.t.*)$". The regex is case-sensitive, unlike the path checks.
+            // example "a?.t*" becomes "^(?:a.\.t.*)$". The regex is case-sensitive, unlike the path
+            // checks.
             maskToProcessEscaped = StringUtil.Format("{0}(?:{1}){2}", REGEX_MASK_START, maskToProcessEscaped.Replace(SINGLE_WILDCARD, ".").Replace(MULTIPLE_WILDCARD, ".*").Replace(";", "|"), REGEX_MASK_END);
             var rx = new Regex(maskToProcessEscaped);
             return rx;

@@ -148,11 +148,13 @@ namespace Rebex.Net.Servers.Http
 			try
 			{
 				int bytes = await receiveTask.ConfigureAwait(false);
-				if (temp != null && bytes > 0)
-					temp.AsSpan(0, bytes).CopyTo(asyncReadBuffer.Span);
 
 				if (bytes > 0)
+				{
+					if (temp != null)
+						temp.AsSpan(0, bytes).CopyTo(asyncReadBuffer.Span);
 					Log.WriteData(LogLevel.Verbose, "HTTP", "Received data:", segment.Array, segment.Offset, bytes);
+				}
 				else
 				{
 					Log.Write(LogLevel.Verbose, "HTTP", "Socket closed by the server.");

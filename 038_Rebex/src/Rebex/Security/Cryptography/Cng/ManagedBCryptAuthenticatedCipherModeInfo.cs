@@ -130,12 +130,15 @@ namespace Rebex.Security.Cryptography.Cng
 			_lastEncryptDecryptCallSet = true;
 			var structure = ToNative();
 			// When no native block exists yet and the memoized structure lacks the chaining flag,
-			// nothing needs rewriting. Otherwise the native copy is read back, bit 1 (the chaining
-			// flag) is cleared and the copy is written over the same memory.
-			if (!hasNativePtr() && (structure.dwFlags & 1) == 0)
-				return;
+			// nothing needs rewriting; with the flag, the block is created first. Then the native
+			// copy is read back, bit 1 (the chaining flag) is cleared and the copy is written over
+			// the same memory.
 			if (!hasNativePtr())
+			{
+				if ((structure.dwFlags & 1) == 0)
+					return;
 				ToPtr();
+			}
 			// The structure is read from native memory rather than taken from ToNative(), so state
 			// the native call has written into it is kept.
 			var authModeInfo = NativeInfoFromNativePtr();

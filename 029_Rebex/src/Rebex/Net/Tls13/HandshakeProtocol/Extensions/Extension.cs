@@ -157,7 +157,8 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Extensions
             }
 
             // DoGetExtensionLength must run before DoSerialize because implementations cache the
-            // body size there; the total length derived from it is stored only when none was cached.
+            // body size there; the total length derived from it is stored only when none was
+            // cached.
             if (!_extensionTlsLength.HasValue)
                 _extensionTlsLength = CalculateExtensionLength();
 

@@ -724,7 +724,7 @@ internal abstract class AsymmetricKeyAlgorithm : IDisposable, IAsymmetricKeyAlgo
 
     private static LightupDescriptor DetectLightup(LightupKey key)
     {
-        // Lightup disabled globally means no algorithm is routed to BCrypt.
+        // Lightup disabled globally or for this key means no algorithm is routed to BCrypt.
         if (!CngSettings.EnableLightup || !key.AllowLightup)
             return LightupDescriptor.None;
 
