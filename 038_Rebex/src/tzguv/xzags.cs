@@ -55,17 +55,18 @@ namespace tzguv
             // An empty value list throws instead of returning -1.
             if (values.Length == 0)
                 throw new ArgumentException("At least one argument is required.", nameof(values));
-            // Values are tried in the order given, not by position in the array. For example,
-            // array {5, 7} with values (7, 5) returns 1, although 5 sits at 0.
+            // Every value is searched, and the smallest index found is returned. For example,
+            // array {5, 7} with values (7, 5) returns 0.
+            var result = -1;
             foreach (var value in values)
             {
                 // IndexOf throws when startIndex and count fall outside the array, and compares
                 // with default equality.
                 var i = Array.IndexOf(array, value, startIndex, count);
-                if (i >= 0)
-                    return i;
+                if (i >= 0 && (result < 0 || i < result))
+                    result = i;
             }
-            return -1;
+            return result;
         }
 
         #endregion Methods
