@@ -70,13 +70,13 @@ namespace uvsbr
 					return omqad.curveProbeResult;
 				}
 
-				// On this platform the curve is reported supported now, but the cached result is
-				// false, so every later call returns false.
+				// On this platform the curves are recorded as unsupported without a probe, and that
+				// result is cached for later calls.
 				if (jswwx.qvsxl)
 				{
 					omqad.curveProbeResult = false;
 					omqad.curveProbed = true;
-					return true;
+					return false;
 				}
 
 				// probe once and remember the result
