@@ -364,7 +364,7 @@ namespace wkfkx
 			if (name == az.br(734))
 			{
 				canonicalName = az.br(734);
-				algorithm = AsymmetricKeyAlgorithmId.ECDsa;
+				algorithm = AsymmetricKeyAlgorithmId.ECDH;
 				curveName = az.br(943);
 				keySize = 256;
 				fieldSize = 32;
