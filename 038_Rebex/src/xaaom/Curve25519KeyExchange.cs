@@ -34,9 +34,9 @@ internal class Curve25519KeyExchange :
   protected override byte[] GetNativeFormat(byte[] value) {
     EcdhSshBlobFormat format =
       EcdhSshUtility.GetBlobFormat(AlgorithmInfo.Identity.CurveName);
-    // The private flag depends only on the algorithm name, which selects how the OpenSSH blob is
-    // parsed.
-    bool isPrivate = AlgorithmInfo.Identity.Name == "ecdh-sha2-curve25519";
+    // The value converted here is a public OpenSSH blob, so it is always parsed as a public
+    // key.
+    bool isPrivate = false;
     CurveInfo curve = AlgorithmInfo.Attributes.Curve;
     return EcdhSshUtility.GetRawPublicKeyFromOpenSshKey(value, format, curve.KeySize, isPrivate);
   }
