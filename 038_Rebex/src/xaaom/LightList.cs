@@ -658,6 +658,7 @@ namespace xaaom
             TAllocator allocator = default;
 
             allocator.Free(_unsafeMemory);
+            _unsafeMemory = default;
 
             return true;
         }
