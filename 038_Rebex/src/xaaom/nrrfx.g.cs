@@ -16,6 +16,8 @@ namespace xaaom
             while (remaining > 0)
             {
                 int len = await channel.ReceiveAsync((ArraySegment<byte>)buffer.hhzir(buffer.hfiem - remaining)).ConfigureAwait(false);
+                if (len == 0)
+                    throw new System.IO.EndOfStreamException();
                 remaining -= len;
             }
         }
