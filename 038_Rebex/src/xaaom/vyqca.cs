@@ -137,9 +137,10 @@ namespace xaaom
 					ProcessChunk(input.Slice(0, input.Length - remaining_bytes), true);
 				}
 
-				if (remaining_bytes > 0)
+				if (remaining_bytes > 0 || (padding && leftovers_bytes > 0))
 				{
-					input.Slice(input.Length - remaining_bytes, remaining_bytes).CopyTo(leftovers_array);
+					input.Slice(input.Length - remaining_bytes, remaining_bytes)
+						.CopyTo(leftovers_array.AsSpan(leftovers_bytes));
 
 					if (padding)
 					{
