@@ -163,7 +163,7 @@ namespace zclmq {
         /// algorithm is owned by the object.</param>
         internal PublicKey(AsymmetricAlgorithmBase asymmetric, bool publicOnly, bool ownsAlgorithm) {
             m_wrappedKey = asymmetric;
-            m_ownsKey = true;
+            m_ownsKey = ownsAlgorithm;
             m_public = publicOnly;
         }
 
