@@ -156,12 +156,16 @@ namespace Rebex.Net
 		{
 			using (Stream sourceStream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read))
 			{
-				// The caller's options object is modified when Name is empty, so a shared instance
-				// keeps the file name.
+				// An empty Name is filled in a copy; the caller's options stay as they are.
 				options = options ?? new GraphAddAttachmentOptions(null);
 				if (string.IsNullOrEmpty(options.Name))
 				{
-					options.Name = Path.GetFileName(path);
+					options = new GraphAddAttachmentOptions(Path.GetFileName(path))
+					{
+						ContentType = options.ContentType,
+						ContentId = options.ContentId,
+						IsInline = options.IsInline,
+					};
 				}
 
 				return await UploadAttachmentAsync(message, sourceStream, options).ConfigureAwait(false);
