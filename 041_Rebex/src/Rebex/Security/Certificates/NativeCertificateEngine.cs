@@ -41,10 +41,12 @@ namespace Rebex.Security.Certificates
 				extraStoreCert.Add((X509Certificate2)new Certificate(v.GetEncoded()));
 			}
 			var chain = new CertificateChain();
+			var visited = new HashSet<string>();
+			visited.Add(Convert.ToBase64String(certificate.GetRawCertData()));
 
 			chain.Add(certificate);
 			// Each pass looks for the issuer of the last certificate added; the loop stops when no
-			// issuer is found or a self-issued certificate is reached.
+			// issuer is found, a self-issued certificate is reached, or a certificate repeats.
 			for (Certificate issuer = certificate; issuer != null;)
 			{
 				X509Certificate2Collection issuerCerts = null;
@@ -73,6 +75,10 @@ namespace Rebex.Security.Certificates
 				// Only the first match is used when several certificates share a key identifier or
 				// name.
 				issuer = (Certificate)issuerCerts[0];
+				if (!visited.Add(Convert.ToBase64String(issuer.GetRawCertData())))
+				{
+					break;
+				}
 				chain.Add(issuer);
 				if (IsRootCertificate(issuer))
 				{
