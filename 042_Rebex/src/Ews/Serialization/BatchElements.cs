@@ -288,7 +288,7 @@ namespace Ews.Serialization
 			}
 			if (objectToWrite.Properties != null)
 			{
-				writer.WriteStartElement("m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages");foreach (TrackingProperty property in objectToWrite.Properties){propertySerializer = TrackingPropertySerializer.GetInstance("", "http://schemas.microsoft.com/exchange/services/2006/types");
+				writer.WriteStartElement("m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages");foreach (TrackingProperty property in objectToWrite.Properties){propertySerializer = TrackingPropertySerializer.GetInstance("TrackingPropertyType", "http://schemas.microsoft.com/exchange/services/2006/types");
 				propertySerializer.Write(writer, property);}writer.WriteEndElement();
 			}
 			if (ElementName != null)
@@ -358,7 +358,7 @@ namespace Ews.Serialization
 			}
 			if (objectToWrite.Properties != null)
 			{
-				writer.WriteStartElement("t", "Properties", "http://schemas.microsoft.com/exchange/services/2006/types");foreach (TrackingProperty property in objectToWrite.Properties){propertySerializer = TrackingPropertySerializer.GetInstance("", "http://schemas.microsoft.com/exchange/services/2006/types");
+				writer.WriteStartElement("t", "Properties", "http://schemas.microsoft.com/exchange/services/2006/types");foreach (TrackingProperty property in objectToWrite.Properties){propertySerializer = TrackingPropertySerializer.GetInstance("TrackingPropertyType", "http://schemas.microsoft.com/exchange/services/2006/types");
 				propertySerializer.Write(writer, property);}writer.WriteEndElement();
 			}
 			if (ElementName != null)
@@ -427,7 +427,7 @@ namespace Ews.Serialization
 			XmlValueWriter.WriteString(writer, objectToWrite.RootAddress, "RootAddress", "http://schemas.microsoft.com/exchange/services/2006/types", ValueOptions.Optional);
 			if (objectToWrite.Properties != null)
 			{
-				writer.WriteStartElement("t", "Properties", "http://schemas.microsoft.com/exchange/services/2006/types");foreach (TrackingProperty property in objectToWrite.Properties){propertySerializer = TrackingPropertySerializer.GetInstance("", "http://schemas.microsoft.com/exchange/services/2006/types");
+				writer.WriteStartElement("t", "Properties", "http://schemas.microsoft.com/exchange/services/2006/types");foreach (TrackingProperty property in objectToWrite.Properties){propertySerializer = TrackingPropertySerializer.GetInstance("TrackingPropertyType", "http://schemas.microsoft.com/exchange/services/2006/types");
 				propertySerializer.Write(writer, property);}writer.WriteEndElement();
 			}
 			if (ElementName != null)
