@@ -53,8 +53,9 @@ namespace Ews.Serialization
 			if (TagName != null)
 				writer.WriteStartElement(NamespacePrefixes.GetPrefix(TagNamespace), TagName, TagNamespace);
 
-			// Version is written as a Required element, so it always appears inside the wrapper.
-			XmlValueWriter.WriteEnumElement(writer, obj.Version, "Version", "http://schemas.microsoft.com/exchange/services/2006/types", XmlElementUsage.Required);
+			// Version is an attribute of the wrapper, or of the caller's open element when
+			// TagName is null.
+			writer.WriteAttributeString("Version", obj.Version.ToString());
 			
 			// Same test as the opening one, so an end tag is written only when a start tag was.
 			if (TagName != null)
