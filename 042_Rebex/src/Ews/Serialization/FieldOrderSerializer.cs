@@ -28,7 +28,9 @@ namespace Ews.Serialization
 			{
 				p0.WriteStartElement(NamespacePrefixes.GetPrefix(Namespace), ElementName, Namespace);
 			}
-			XmlValueWriter.WriteEnum(p0, p1.Order, "Order", "http://schemas.microsoft.com/exchange/services/2006/types", XmlValueKind.Element);
+			XmlValueWriter.WriteEnum(p0, p1.Order, "Order",
+				"http://schemas.microsoft.com/exchange/services/2006/types",
+				XmlValueKind.Attribute);
 			if (ElementName != null)
 			{
 				p0.WriteEndElement();
