@@ -53,10 +53,11 @@ namespace EwsSerialization {
                     case "SubmitTime":
                         if (!reader.IsEmptyElement) {
                             reader.Read();
-                            // Convert.ToDateTime uses the current culture, and DateTimeKind
-                            // follows any offset in the text; a value it cannot parse throws.
-                            // SubmitTimeSpecified is set only on success.
-                            report.SubmitTime = System.Convert.ToDateTime(reader.Value);
+                            // XmlConvert.ToDateTime reads the invariant XML format, and
+                            // DateTimeKind follows any offset in the text; a value it cannot parse
+                            // throws. SubmitTimeSpecified is set only on success.
+                            report.SubmitTime = System.Xml.XmlConvert.ToDateTime(reader.Value,
+                                System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
                             report.SubmitTimeSpecified = true;
                         }
                         break;
