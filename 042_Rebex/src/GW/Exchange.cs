@@ -269,7 +269,8 @@ namespace GW
       if (response.Properties != null){
         writer.WriteStartElement("m", "Properties", ExchangeNamespaces.Messages);
         foreach (TrackingProperty property in response.Properties){
-          propertySerializer = TrackingPropertySerializer.Create("", ExchangeNamespaces.Types);
+          propertySerializer = TrackingPropertySerializer.Create("TrackingPropertyType",
+            ExchangeNamespaces.Types);
           propertySerializer.Serialize(writer, property);
         }
         writer.WriteEndElement();
@@ -349,7 +350,8 @@ namespace GW
       if (report.Properties != null){
         writer.WriteStartElement("t", "Properties", ExchangeNamespaces.Types);
         foreach (TrackingProperty property in report.Properties){
-          propertySerializer = TrackingPropertySerializer.Create("", ExchangeNamespaces.Types);
+          propertySerializer = TrackingPropertySerializer.Create("TrackingPropertyType",
+            ExchangeNamespaces.Types);
           propertySerializer.Serialize(writer, property);
         }
         writer.WriteEndElement();
@@ -421,7 +423,8 @@ namespace GW
       if (trackingEvent.Properties != null){
         writer.WriteStartElement("t", "Properties", ExchangeNamespaces.Types);
         foreach (TrackingProperty property in trackingEvent.Properties){
-          propertySerializer = TrackingPropertySerializer.Create("", ExchangeNamespaces.Types);
+          propertySerializer = TrackingPropertySerializer.Create("TrackingPropertyType",
+            ExchangeNamespaces.Types);
           propertySerializer.Serialize(writer, property);
         }
         writer.WriteEndElement();
