@@ -41,9 +41,10 @@ namespace Rebex.Ews
 						{
 							reader.Read();
 							string value = reader.Value;
-							// End date text goes through the same culture-dependent
-							// Convert.ToDateTime as the start date.
-							range.zgobh = Convert.ToDateTime(value);
+							// End date text is XML date text, read the same way as the start
+							// date, independent of culture.
+							range.zgobh = XmlConvert.ToDateTime(value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 					else
