@@ -140,7 +140,8 @@ namespace Rebex.Ews.Generated
 						{
 							reader.Read();
 							string value = reader.Value;
-							destination.TotalValue = System.Convert.ToDouble(value);
+							destination.TotalValue = System.Convert.ToDouble(value,
+								System.Globalization.CultureInfo.InvariantCulture);
 						}
 					}
 					else if (localName == "TotalCount")
@@ -149,7 +150,8 @@ namespace Rebex.Ews.Generated
 						{
 							reader.Read();
 							string value2 = reader.Value;
-							destination.TotalCount = System.Convert.ToDouble(value2);
+							destination.TotalCount = System.Convert.ToDouble(value2,
+								System.Globalization.CultureInfo.InvariantCulture);
 						}
 					}
 				}
