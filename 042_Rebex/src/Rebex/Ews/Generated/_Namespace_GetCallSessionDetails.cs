@@ -352,63 +352,72 @@ namespace Rebex.Ews.Generated
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.NMOS = System.Convert.ToSingle(reader.Value);
+							destination.NMOS = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "NMOSDegradation":
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.NMOSDegradation = System.Convert.ToSingle(reader.Value);
+							destination.NMOSDegradation = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "NMOSDegradationPacketLoss":
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.NMOSDegradationPacketLoss = System.Convert.ToSingle(reader.Value);
+							destination.NMOSDegradationPacketLoss = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "NMOSDegradationJitter":
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.NMOSDegradationJitter = System.Convert.ToSingle(reader.Value);
+							destination.NMOSDegradationJitter = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "Jitter":
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.Jitter = System.Convert.ToSingle(reader.Value);
+							destination.Jitter = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "PacketLoss":
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.PacketLoss = System.Convert.ToSingle(reader.Value);
+							destination.PacketLoss = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "RoundTrip":
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.RoundTrip = System.Convert.ToSingle(reader.Value);
+							destination.RoundTrip = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "BurstDensity":
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.BurstDensity = System.Convert.ToSingle(reader.Value);
+							destination.BurstDensity = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "BurstDuration":
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.BurstDuration = System.Convert.ToSingle(reader.Value);
+							destination.BurstDuration = System.Convert.ToSingle(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "AudioCodec":
