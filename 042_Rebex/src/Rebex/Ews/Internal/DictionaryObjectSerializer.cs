@@ -62,8 +62,12 @@ namespace Rebex.Ews.Internal
 						}
 						break;
 					case "Value":
-						reader.Read();
-						string valueText = reader.Value;
+						string valueText = string.Empty;
+						if (!reader.IsEmptyElement)
+						{
+							reader.Read();
+							valueText = reader.Value;
+						}
 						values.Add(valueText);
 						break;
 					}
