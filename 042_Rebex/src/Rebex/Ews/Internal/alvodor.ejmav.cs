@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Rebex.Ews.Internal
 {
@@ -39,7 +40,8 @@ namespace Rebex.Ews.Internal
         {
             return new TextValue
             {
-                Text = value.ToUniversalTime().ToString(DateTimeFormat)
+                Text = value.ToUniversalTime().ToString(DateTimeFormat,
+                    CultureInfo.InvariantCulture)
             };
         }
 
@@ -49,13 +51,14 @@ namespace Rebex.Ews.Internal
             // day; at UTC+2, 00:00 on 5 May becomes "...-04T22:00:00Z".
             return new TextValue
             {
-                Text = value.Date.ToUniversalTime().ToString(DateTimeFormat)
+                Text = value.Date.ToUniversalTime().ToString(DateTimeFormat,
+                    CultureInfo.InvariantCulture)
             };
         }
 
         internal static string FormatDateTime(DateTime value)
         {
-            return value.ToUniversalTime().ToString(DateTimeFormat);
+            return value.ToUniversalTime().ToString(DateTimeFormat, CultureInfo.InvariantCulture);
         }
     }
 }
