@@ -38,9 +38,10 @@ namespace Rebex.Ews
 					{
 						reader.Read();
 						string value = reader.Value;
-						// Convert.ToDateTime uses the current culture and throws FormatException
-						// on unparseable text.
-						range.efszp = Convert.ToDateTime(value);
+						// XmlConvert.ToDateTime reads the XML date format independent of culture
+						// and throws FormatException on unparseable text.
+						range.efszp = XmlConvert.ToDateTime(value,
+							XmlDateTimeSerializationMode.RoundtripKind);
 					}
 				}
 				if (tmjpg)
