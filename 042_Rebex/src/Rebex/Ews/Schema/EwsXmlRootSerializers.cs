@@ -667,11 +667,13 @@ namespace Rebex.EWS.Schema {
 
 					switch (reader.LocalName) {
 						case "Value":
-							// Unlike the single Value case in ExtendedPropertySerializer, there is
-							// no IsEmptyElement check here, so an empty Value element reads
-							// whatever node follows it rather than being skipped.
-							reader.Read ();
-							string value = (string)reader.Value;
+							// Unlike the single Value case in ExtendedPropertySerializer, an empty
+							// Value element is kept as an empty string so list positions are kept.
+							string value = string.Empty;
+							if (!reader.IsEmptyElement) {
+								reader.Read ();
+								value = (string)reader.Value;
+							}
 							values.Add (value);
 							break;
 					}
