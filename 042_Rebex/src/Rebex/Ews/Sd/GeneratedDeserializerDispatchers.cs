@@ -978,11 +978,14 @@ namespace Rebex.Ews.Sd
 					{
 						if (reader.LocalName == "Value")
 						{
-							// Unlike the single-value readers, this step does not check
-							// IsEmptyElement first, so for an empty Value element Read moves past
-							// it and the value taken is whatever node follows.
-							reader.Read();
-							string value = reader.Value;
+							// An empty Value element adds an empty string, so list positions are
+							// kept; Read moves onto the text node only of a non-empty element.
+							string value = string.Empty;
+							if (!reader.IsEmptyElement)
+							{
+								reader.Read();
+								value = reader.Value;
+							}
 							values.Add(value);
 						}
 					}
