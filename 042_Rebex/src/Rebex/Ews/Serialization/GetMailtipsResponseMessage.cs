@@ -384,9 +384,12 @@ namespace Rebex.Ews.Serialization
                     }
                     else if (name == "True")
                     {
-                        // Unlike the single-condition case, no empty-element check is made here
-                        // before stepping to the text.
-                        reader.Read();
+                        // Steps to the text only for a non-empty element; an empty one still adds
+                        // an operand with an empty value.
+                        if (!reader.IsEmptyElement)
+                        {
+                            reader.Read();
+                        }
                         items.Add(reader.Value);
                         itemTypes.Add(ProtectionRuleAndItemType.True);
                     }
@@ -399,7 +402,10 @@ namespace Rebex.Ews.Serialization
                     }
                     else if (name == "AllInternal")
                     {
-                        reader.Read();
+                        if (!reader.IsEmptyElement)
+                        {
+                            reader.Read();
+                        }
                         items.Add(reader.Value);
                         itemTypes.Add(ProtectionRuleAndItemType.AllInternal);
                     }
