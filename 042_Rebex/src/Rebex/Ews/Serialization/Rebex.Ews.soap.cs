@@ -9,7 +9,6 @@ namespace Rebex.Ews.Serialization
 	internal class GetMailTipsRequestSerializer : ElementSerializer<GetMailTipsRequest>
 	{
 		private RequestBaseSerializer baseSerializer;
-		private MailboxSerializer mailboxSerializer;
 		public static GetMailTipsRequestSerializer Get(string elementName, string xmlNamespace)
 		{
 			// The cache key is namespace plus "/" plus element name, so each pair gets one shared
@@ -40,8 +39,9 @@ namespace Rebex.Ews.Serialization
 			baseSerializer.WriteContent(writer, value);
 			if (value.SendingAs != null)
 			{
-				mailboxSerializer = MailboxSerializer.Get("SendingAs", "http://schemas.microsoft.com/exchange/services/2006/messages");
-				mailboxSerializer.Serialize(writer, value.SendingAs);
+				MailboxSerializer sendingAsSerializer = MailboxSerializer.Get("SendingAs",
+					"http://schemas.microsoft.com/exchange/services/2006/messages");
+				sendingAsSerializer.Serialize(writer, value.SendingAs);
 			}
 			if (value.Recipients != null)
 			{
@@ -51,8 +51,9 @@ namespace Rebex.Ews.Serialization
 				// An empty list still writes an empty Recipients element; only null omits it.
 				foreach (Mailbox mailbox in value.Recipients)
 				{
-					mailboxSerializer = MailboxSerializer.Get("Mailbox", "http://schemas.microsoft.com/exchange/services/2006/types");
-					mailboxSerializer.Serialize(writer, mailbox);
+					MailboxSerializer recipientSerializer = MailboxSerializer.Get("Mailbox",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
+					recipientSerializer.Serialize(writer, mailbox);
 				}
 				writer.WriteEndElement();
 			}
