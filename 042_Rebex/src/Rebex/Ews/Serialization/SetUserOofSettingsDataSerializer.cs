@@ -23,13 +23,14 @@ namespace Rebex.Ews.Serialization
 
 		public void Write(XmlWriter xmlWriter, SetUserOofSettingsData data)
 		{
-			// With a null namespace nothing is written; otherwise the element is opened and closed
+			// With a null name nothing is written; otherwise the element is opened and closed
 			// with no content between.
-			if (XmlNamespace != null)
+			if (ElementName != null)
 			{
-				xmlWriter.WriteStartElement(NamespacePrefixes.GetPrefix(ElementName), XmlNamespace, ElementName);
+				xmlWriter.WriteStartElement(NamespacePrefixes.GetPrefix(XmlNamespace), ElementName,
+					XmlNamespace);
 			}
-			if (XmlNamespace != null)
+			if (ElementName != null)
 			{
 				xmlWriter.WriteEndElement();
 			}
