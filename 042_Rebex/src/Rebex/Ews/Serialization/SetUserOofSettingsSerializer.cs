@@ -22,14 +22,15 @@ namespace Rebex.Ews.Serialization
 
 		public void Write(XmlWriter xmlWriter, SetUserOofSettingsRequest data)
 		{
-			if (XmlNamespace != null)
+			if (ElementName != null)
 			{
-				xmlWriter.WriteStartElement(NamespacePrefixes.GetPrefix(ElementName), XmlNamespace, ElementName);
+				xmlWriter.WriteStartElement(NamespacePrefixes.GetPrefix(XmlNamespace), ElementName,
+					XmlNamespace);
 			}
-			// StartDate is always written in the fixed types namespace, even when XmlNamespace is
+			// StartDate is always written in the fixed types namespace, even when ElementName is
 			// null and no wrapping element was opened.
 			XmlValueWriter.WriteDateTime(xmlWriter, data.StartDate, "StartDate", "http://schemas.microsoft.com/exchange/services/2006/types", XmlDateTimeFormat.Default);
-			if (XmlNamespace != null)
+			if (ElementName != null)
 			{
 				xmlWriter.WriteEndElement();
 			}
