@@ -123,9 +123,10 @@ namespace Rebex.Ews
 								// Moves onto the text node so that reader.Value holds the
 								// element's content.
 								reader.Read();
-								// Convert.ToBoolean accepts only "True" or "False" ignoring case,
-								// so XML forms such as "1" throw a FormatException.
-								value.MakeItemImmutable = Convert.ToBoolean(reader.Value);
+								// XmlConvert.ToBoolean accepts the XML forms "true", "false", "1"
+								// and "0"; the value is lowered so that any casing is accepted.
+								value.MakeItemImmutable =
+									XmlConvert.ToBoolean(reader.Value.ToLowerInvariant());
 								value.MakeItemImmutableSpecified = true;
 							}
 							break;
