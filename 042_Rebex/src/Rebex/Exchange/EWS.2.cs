@@ -629,16 +629,15 @@ namespace Rebex.Exchange {
         }
 
         /// <summary>
-        /// Writes an empty element carrying a nil="true" attribute instead of a value, for example
-        /// &lt;t:Name nil="true"/&gt; when the namespace is the types namespace.
+        /// Writes an empty element carrying an xsi:nil="true" attribute instead of a value, for
+        /// example &lt;t:Name xsi:nil="true"/&gt; when the namespace is the types namespace.
         /// </summary>
         public void WriteNil(System.Xml.XmlWriter writer, string name, string xmlNamespace, TSN kind) {
             this.WriteStart(writer, name, xmlNamespace, kind);
             // Writes the nil marker as a "nil" attribute on the element just opened. It must come
-            // before any content, because attributes cannot follow text or child elements. TSN.N
-            // ignores the namespace argument, so the attribute is written without the xsi prefix
-            // or namespace.
-            this.WriteStart(writer, "nil", "http://www.w3.org/2001/XMLSchema-instance", TSN.N);
+            // before any content, because attributes cannot follow text or child elements. The
+            // attribute is written with the xsi prefix and the schema-instance namespace.
+            writer.WriteStartAttribute(XmlNamespaces.XsiPrefix, "nil", XmlNamespaces.XsiNamespace);
             writer.WriteValue(true);
             this.WriteEnd(writer, TSN.N);
             this.WriteEnd(writer, kind);
