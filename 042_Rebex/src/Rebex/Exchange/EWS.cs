@@ -283,9 +283,14 @@ namespace Rebex.Exchange {
                         LC(reader, "SenderDepartments");
                         choices.Add(ItemsChoiceType3.SenderDepartments);
                         break;
-                    // This case has no empty-element guard. For an empty True element, the Read
-                    // moves off the element, and whatever node follows supplies the value.
+                    // An empty True element adds an empty item without moving the reader.
+                    // Otherwise the text node after the start tag supplies the value.
                     case "True":
+                        if (reader.IsEmptyElement) {
+                            items.Add(string.Empty);
+                            choices.Add(ItemsChoiceType3.True);
+                            break;
+                        }
                         reader.Read();
                         string trueValue = reader.Value;
                         items.Add(trueValue);
@@ -300,6 +305,11 @@ namespace Rebex.Exchange {
                     // Same shape as True: the text node after the element becomes the item, paired
                     // with the AllInternal choice.
                     case "AllInternal":
+                        if (reader.IsEmptyElement) {
+                            items.Add(string.Empty);
+                            choices.Add(ItemsChoiceType3.AllInternal);
+                            break;
+                        }
                         reader.Read();
                         string allInternalValue = reader.Value;
                         items.Add(allInternalValue);
