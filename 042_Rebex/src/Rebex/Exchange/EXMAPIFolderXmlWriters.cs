@@ -963,7 +963,6 @@ namespace Rebex.Exchange
 	internal class GetMailTipsPHXmlWriter : Writer<GetMailTipsPH>
 	{
 		private SimpleTypesXmlWriter _simpleTypesWriter;
-		private MailboxXmlWriter _mailboxWriter;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="GetMailTipsPHXmlWriter"/> class.
@@ -1006,8 +1005,9 @@ namespace Rebex.Exchange
 			{
 				// SendingAs is in the messages namespace. Recipients' Mailbox elements are in the
 				// types namespace.
-				_mailboxWriter = Rebex.Exchange.MailboxXmlWriter.GetInstance("SendingAs", "http://schemas.microsoft.com/exchange/services/2006/messages");
-				_mailboxWriter.WriteObject(writer, value.SendingAs);
+				var sendingAsWriter = Rebex.Exchange.MailboxXmlWriter.GetInstance("SendingAs",
+					"http://schemas.microsoft.com/exchange/services/2006/messages");
+				sendingAsWriter.WriteObject(writer, value.SendingAs);
 			}
 
 			// A null Recipients leaves out the wrapper. An empty collection writes an empty
@@ -1019,8 +1019,9 @@ namespace Rebex.Exchange
 				{
 					// This is fetched again on every iteration. It is a cache lookup with the same
 					// key each time, not a new writer per recipient.
-					_mailboxWriter = Rebex.Exchange.MailboxXmlWriter.GetInstance("Mailbox", "http://schemas.microsoft.com/exchange/services/2006/types");
-					_mailboxWriter.WriteObject(writer, recipient);
+					var recipientWriter = Rebex.Exchange.MailboxXmlWriter.GetInstance("Mailbox",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
+					recipientWriter.WriteObject(writer, recipient);
 				}
 				writer.WriteEndElement();
 			}
