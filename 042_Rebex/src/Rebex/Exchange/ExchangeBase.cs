@@ -929,10 +929,11 @@ namespace Rebex.Exchange
                                 // value.
                                 Boolean moved = reader.Read();
                                 String value = (String)reader.Value;
-                                // Convert.ToDateTime parses with the current culture. A value with
-                                // a "Z" or an offset comes back converted to local time. Empty
-                                // text throws FormatException.
-                                target.D = Convert.ToDateTime(value);
+                                // XmlConvert.ToDateTime parses the XML dateTime format independent
+                                // of culture and keeps a "Z" value in UTC. Empty text throws
+                                // FormatException.
+                                target.D = XmlConvert.ToDateTime(value,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
 
