@@ -163,9 +163,10 @@ namespace Rebex.Exchange {
             if (value.ME != null) {
                 writer.WriteStartElement("m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages");
                 for (int i = 0; (i < value.ME.Length); i = (i + 1)) {
-                    // The empty name goes through the same path as the Errors items: "" reaches
-                    // WriteStartElement, while null is the only value that suppresses the wrapper.
-                    propertySerializer = VFE.YB("", "http://schemas.microsoft.com/exchange/services/2006/types");
+                    // Each property is written under a TrackingPropertyType element, the same name
+                    // EFE uses for its items.
+                    propertySerializer = VFE.YB("TrackingPropertyType",
+                        "http://schemas.microsoft.com/exchange/services/2006/types");
                     propertySerializer.JB(writer, value.ME[i]);
                 }
                 writer.WriteEndElement();
@@ -232,7 +233,8 @@ namespace Rebex.Exchange {
             if (value.I != null) {
                 writer.WriteStartElement("t", "Properties", "http://schemas.microsoft.com/exchange/services/2006/types");
                 for (int i = 0; (i < value.I.Length); i = (i + 1)) {
-                    propertySerializer = VFE.YB("", "http://schemas.microsoft.com/exchange/services/2006/types");
+                    propertySerializer = VFE.YB("TrackingPropertyType",
+                        "http://schemas.microsoft.com/exchange/services/2006/types");
                     propertySerializer.JB(writer, value.I[i]);
                 }
                 writer.WriteEndElement();
