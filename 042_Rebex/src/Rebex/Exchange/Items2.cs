@@ -446,7 +446,8 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								value = reader.Value;
-								variance.PercentComplete = System.Convert.ToDouble(value);
+								variance.PercentComplete = System.Convert.ToDouble(value,
+									System.Globalization.CultureInfo.InvariantCulture);
 								variance.PercentCompleteSpecified = true;
 							}
 							
