@@ -659,6 +659,10 @@ namespace Rebex.Exchange {
 						if (W == null) continue;
 						result.Add(W);
 						break;
+					case HND.L:
+						if (M == null) continue;
+						result.Add(M);
+						break;
 					case HND.J:
 						if (L == null) continue;
 						result.Add(L);
