@@ -61,6 +61,12 @@ namespace Rebex.Exchange
 							break;
 
 						case "Value":
+							// An empty Value element adds an empty string.
+							if (reader.IsEmptyElement)
+							{
+								values.Add(string.Empty);
+								break;
+							}
 							reader.Read();
 							string valueText = reader.Value;
 							values.Add(valueText);
