@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Globalization;
 using Rebex.Mail;
 
 namespace Rebex.Exchange {
@@ -39,9 +40,9 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value1 = reader.Value;
 
-								// Convert.ToDateTime uses the current culture and throws
+								// Convert.ToDateTime uses the invariant culture and throws
 								// FormatException on text it cannot parse.
-								item.D = Convert.ToDateTime(value1);
+								item.D = Convert.ToDateTime(value1, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "CallType":
@@ -234,7 +235,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value24 = reader.Value;
 
-								item.FV = Convert.ToDateTime(value24);
+								item.FV = Convert.ToDateTime(value24, CultureInfo.InvariantCulture);
 							}
 							break;
 						default:
