@@ -585,6 +585,12 @@ namespace Rebex.Exchange
 							list.Add(VV);
 						}
 						break;
+					case DLT.B:
+						if (KV != null)
+						{
+							list.Add(KV);
+						}
+						break;
 				}
 			}
 			return list.ToArray();
