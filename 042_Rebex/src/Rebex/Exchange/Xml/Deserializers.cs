@@ -93,10 +93,11 @@ namespace Rebex.Exchange.Xml {
 							if (!p0.IsEmptyElement) {
 								p0.Read(); // ReadContentAsString() and others don't advance to the content node
 								string tmp5 = p0.Value;
-								// Convert.ToDateTime parses with the current culture and throws
+								// Convert.ToDateTime parses with the invariant culture and throws
 								// FormatException on text it cannot read. StartTimeSpecified is
 								// set only after parsing succeeds.
-								p1.StartTime = Convert.ToDateTime(tmp5);
+								p1.StartTime = Convert.ToDateTime(tmp5,
+									System.Globalization.CultureInfo.InvariantCulture);
 								p1.StartTimeSpecified = true;
 							}
 							break;
@@ -104,7 +105,8 @@ namespace Rebex.Exchange.Xml {
 							if (!p0.IsEmptyElement) {
 								p0.Read(); // ReadContentAsString() and others don't advance to the content node
 								string tmp6 = p0.Value;
-								p1.EndTime = Convert.ToDateTime(tmp6);
+								p1.EndTime = Convert.ToDateTime(tmp6,
+									System.Globalization.CultureInfo.InvariantCulture);
 								p1.EndTimeSpecified = true;
 							}
 							break;
