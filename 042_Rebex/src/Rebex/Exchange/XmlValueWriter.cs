@@ -104,7 +104,7 @@ namespace Rebex.Exchange {
         /// </summary>
         public void WriteNil(XmlWriter writer, string name, string xmlNamespace, ZTE kind) {
             WriteStart(writer, name, xmlNamespace, kind);
-            WriteStart(writer, "nil", XmlNamespaces.XsiNamespace, ZTE.J);
+            writer.WriteStartAttribute(XmlNamespaces.XsiPrefix, "nil", XmlNamespaces.XsiNamespace);
             writer.WriteValue(true);
             WriteEnd(writer, ZTE.J);
             WriteEnd(writer, kind);
