@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using Rebex.Mail;
 
@@ -17,8 +18,8 @@ namespace Rebex.Exchange {
 		}
 
 		/// <summary>
-		/// Reads audio quality figures; every numeric field goes through Convert.ToSingle, which
-		/// follows the current culture, so "4.2" may fail where the decimal separator is a comma.
+		/// Reads audio quality figures; every numeric field goes through Convert.ToSingle with the
+		/// invariant culture, so "4.2" parses the same whatever the current decimal separator.
 		/// </summary>
 		public override void JB(XmlReader reader, GGT item) {
 			if (LB(reader)) {
@@ -32,7 +33,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value1 = reader.Value;
 
-								item.D = Convert.ToSingle(value1);
+								item.D = Convert.ToSingle(value1, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "NMOSDegradation":
@@ -40,7 +41,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value2 = reader.Value;
 
-								item.J = Convert.ToSingle(value2);
+								item.J = Convert.ToSingle(value2, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "NMOSDegradationPacketLoss":
@@ -48,7 +49,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value3 = reader.Value;
 
-								item.L = Convert.ToSingle(value3);
+								item.L = Convert.ToSingle(value3, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "NMOSDegradationJitter":
@@ -56,7 +57,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value4 = reader.Value;
 
-								item.C = Convert.ToSingle(value4);
+								item.C = Convert.ToSingle(value4, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "Jitter":
@@ -64,7 +65,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value5 = reader.Value;
 
-								item.Q = Convert.ToSingle(value5);
+								item.Q = Convert.ToSingle(value5, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "PacketLoss":
@@ -72,7 +73,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value6 = reader.Value;
 
-								item.M = Convert.ToSingle(value6);
+								item.M = Convert.ToSingle(value6, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "RoundTrip":
@@ -80,7 +81,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value7 = reader.Value;
 
-								item.B = Convert.ToSingle(value7);
+								item.B = Convert.ToSingle(value7, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "BurstDensity":
@@ -88,7 +89,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value8 = reader.Value;
 
-								item.N = Convert.ToSingle(value8);
+								item.N = Convert.ToSingle(value8, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "BurstDuration":
@@ -96,7 +97,7 @@ namespace Rebex.Exchange {
 								reader.Read();
 								string value9 = reader.Value;
 
-								item.I = Convert.ToSingle(value9);
+								item.I = Convert.ToSingle(value9, CultureInfo.InvariantCulture);
 							}
 							break;
 						case "AudioCodec":
