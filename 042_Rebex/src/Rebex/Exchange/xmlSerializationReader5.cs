@@ -357,11 +357,13 @@ namespace Rebex.Exchange {
                             choices.Add(ItemsChoiceType3.SenderDepartments);
                             break;
                         case "True":
-                            // Unlike WGV, True is read without checking IsEmptyElement. For an
-                            // empty element, Read lands on the next node and its Value is taken
-                            // instead.
-                            reader.Read();
-                            trueValue = reader.Value;
+                            // An empty True element is stored as an empty string, so items and
+                            // choices stay parallel.
+                            trueValue = string.Empty;
+                            if ((reader.IsEmptyElement == false)) {
+                                reader.Read();
+                                trueValue = reader.Value;
+                            }
                             items.Add(trueValue);
                             choices.Add(ItemsChoiceType3.True);
                             break;
@@ -372,9 +374,12 @@ namespace Rebex.Exchange {
                             choices.Add(ItemsChoiceType3.RecipientIs);
                             break;
                         case "AllInternal":
-                            // AllInternal has the same missing empty-element check as True above.
-                            reader.Read();
-                            allInternalValue = reader.Value;
+                            // AllInternal handles an empty element the same way as True above.
+                            allInternalValue = string.Empty;
+                            if ((reader.IsEmptyElement == false)) {
+                                reader.Read();
+                                allInternalValue = reader.Value;
+                            }
                             items.Add(allInternalValue);
                             choices.Add(ItemsChoiceType3.AllInternal);
                             break;
