@@ -282,14 +282,16 @@ namespace Rebex.Mail.Ews
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.TotalValue = System.Convert.ToDouble(reader.Value);
+                                item.TotalValue = System.Convert.ToDouble(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "TotalCount":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.TotalCount = System.Convert.ToDouble(reader.Value);
+                                item.TotalCount = System.Convert.ToDouble(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                     }
