@@ -122,14 +122,15 @@ namespace Rebex.Mail.Ews
                 {
                     switch (reader.LocalName)
                     {
-                        // The start time is converted with Convert.ToDateTime under the current
+                        // The start time is converted with Convert.ToDateTime under the invariant
                         // culture. Malformed text throws FormatException and aborts the whole
                         // record.
                         case "CallStartTime":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.CallStartTime = System.Convert.ToDateTime(reader.Value);
+                                item.CallStartTime = System.Convert.ToDateTime(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         // Text fields are copied verbatim from the text node. An empty element
@@ -302,12 +303,13 @@ namespace Rebex.Mail.Ews
                             SkipToEndElement(reader, "AudioQualityMetrics");
                             break;
                         // CreationTime is converted in the same way as CallStartTime, using
-                        // Convert.ToDateTime with the current culture.
+                        // Convert.ToDateTime with the invariant culture.
                         case "CreationTime":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.CreationTime = System.Convert.ToDateTime(reader.Value);
+                                item.CreationTime = System.Convert.ToDateTime(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                     }
@@ -358,69 +360,79 @@ namespace Rebex.Mail.Ews
                 {
                     switch (reader.LocalName)
                     {
-                        // Convert.ToSingle uses the current culture's number format, and an empty
+                        // Convert.ToSingle uses the invariant number format, and an empty
                         // element leaves 0.
                         case "NMOS":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.NMOS = System.Convert.ToSingle(reader.Value);
+                                item.NMOS = System.Convert.ToSingle(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "NMOSDegradation":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.NMOSDegradation = System.Convert.ToSingle(reader.Value);
+                                item.NMOSDegradation = System.Convert.ToSingle(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "NMOSDegradationPacketLoss":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.NMOSDegradationPacketLoss = System.Convert.ToSingle(reader.Value);
+                                item.NMOSDegradationPacketLoss = System.Convert.ToSingle(
+                                    reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "NMOSDegradationJitter":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.NMOSDegradationJitter = System.Convert.ToSingle(reader.Value);
+                                item.NMOSDegradationJitter = System.Convert.ToSingle(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "Jitter":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.Jitter = System.Convert.ToSingle(reader.Value);
+                                item.Jitter = System.Convert.ToSingle(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "PacketLoss":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.PacketLoss = System.Convert.ToSingle(reader.Value);
+                                item.PacketLoss = System.Convert.ToSingle(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "RoundTrip":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.RoundTrip = System.Convert.ToSingle(reader.Value);
+                                item.RoundTrip = System.Convert.ToSingle(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "BurstDensity":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.BurstDensity = System.Convert.ToSingle(reader.Value);
+                                item.BurstDensity = System.Convert.ToSingle(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         case "BurstDuration":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.BurstDuration = System.Convert.ToSingle(reader.Value);
+                                item.BurstDuration = System.Convert.ToSingle(reader.Value,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                             }
                             break;
                         // The codec name is the only text field here and is stored as sent.
