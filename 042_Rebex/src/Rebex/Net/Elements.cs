@@ -794,14 +794,15 @@ namespace Rebex.Net
 					}
 					else
 					{
-						// Convert.ToBoolean accepts only "True" or "False" in any case, with
-						// surrounding spaces allowed. The XML forms "1" and "0" throw
-						// FormatException.
+						// The XML forms "1" and "0" are read as true and false; other text goes to
+						// Convert.ToBoolean, which accepts only "True" or "False" in any case, with
+						// surrounding spaces allowed.
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							string value2 = reader.Value;
-							value.keepProperties = Convert.ToBoolean(value2);
+							string value2 = reader.Value.Trim();
+							value.keepProperties = value2 == "1"
+								|| (value2 != "0" && Convert.ToBoolean(value2));
 						}
 					}
 				}
