@@ -43,10 +43,10 @@ namespace Rebex.Net.Ews
 							{
 								reader.Read();
 								var value = reader.Value;
-								// Convert.ToDateTime uses the current culture and may shift an ISO
-								// value with an offset into local time, for example
-								// "2020-01-01T00:00:00Z".
-								instance.StartDateTime = Convert.ToDateTime(value);
+								// XmlConvert.ToDateTime ignores the culture and keeps a UTC value
+								// such as "2020-01-01T00:00:00Z" in UTC.
+								instance.StartDateTime = XmlConvert.ToDateTime(value,
+									XmlDateTimeSerializationMode.RoundtripKind);
 								// The Specified flag is set only when a value was read, so an
 								// empty or missing element leaves it false.
 								instance.StartDateTimeSpecified = true;
@@ -58,7 +58,8 @@ namespace Rebex.Net.Ews
 							{
 								reader.Read();
 								var value = reader.Value;
-								instance.EndDateTime = Convert.ToDateTime(value);
+								instance.EndDateTime = XmlConvert.ToDateTime(value,
+									XmlDateTimeSerializationMode.RoundtripKind);
 								instance.EndDateTimeSpecified = true;
 							}
 							break;
