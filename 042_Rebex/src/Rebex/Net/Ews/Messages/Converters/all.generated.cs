@@ -49,7 +49,9 @@ namespace Rebex.Net.Ews.Messages.Converters
 				// This uses the fixed element name and messages namespace, not this converter's
 				// own _ns. The attachment result always appears under that name, whatever
 				// namespace the caller set up.
-				m_GetAttachmentResponseMessageConverter = GetAttachmentResponseMessageConverter.Get("ResponseMessages", "http://schemas.microsoft.com/exchange/services/2006/messages");
+				m_GetAttachmentResponseMessageConverter =
+					GetAttachmentResponseMessageConverter.Get("GetAttachmentResponseMessage",
+					"http://schemas.microsoft.com/exchange/services/2006/messages");
 				m_GetAttachmentResponseMessageConverter.Write(writer, instance.GetAttachmentResponseMessage);
 			}
 			if (_localName != null)
