@@ -117,12 +117,12 @@ namespace Rebex.Net.Ews
 								// Moves onto the text node; the value is read from that node and
 								// not through ReadContentAs.
 								reader.Read();
-								string text = reader.Value;
+								string text = reader.Value.Trim();
 								// Convert.ToBoolean takes only "True" or "False" in any letter
-								// case, with surrounding white space allowed. A value of "1" or
-								// "0" throws FormatException, unlike the xs:boolean readers used
-								// elsewhere.
-								value.ReturnNewItemIds = Convert.ToBoolean(text);
+								// case. The xs:boolean values "1" and "0" are recognised before
+								// it is called.
+								value.ReturnNewItemIds = text == "1"
+									|| (text != "0" && Convert.ToBoolean(text));
 								// Set only after a successful parse, so a failed parse never
 								// leaves the flag claiming a value.
 								value.ReturnNewItemIdsSpecified = true;
