@@ -23,6 +23,11 @@ namespace Rebex.Net.Ews.Schemas {
         public ItemResponseShapeReader(string elementName) : base(elementName) {
         }
 
+        private static bool ParseBoolean(string value) {
+            string text = value.Trim();
+            return text == "1" || (text != "0" && Convert.ToBoolean(text));
+        }
+
         /// <summary>
         /// Reads each shaping option. An empty element leaves the target property and its Specified
         /// flag unchanged.
@@ -49,9 +54,9 @@ namespace Rebex.Net.Ews.Schemas {
                                 break;
                             }
                             reader.Read();
-                            // Convert.ToBoolean accepts only "True" or "False", compared without
-                            // regard to case. A value of "1" or "0" throws a FormatException.
-                            target.IncludeMimeContent = Convert.ToBoolean(reader.Value);
+                            // ParseBoolean accepts "1" or "0", and "True" or "False" compared
+                            // without regard to case.
+                            target.IncludeMimeContent = ParseBoolean(reader.Value);
                             // The Specified flag tells an unset option apart from one given as
                             // false or zero.
                             target.IncludeMimeContentSpecified = true;
@@ -85,7 +90,7 @@ namespace Rebex.Net.Ews.Schemas {
                                 break;
                             }
                             reader.Read();
-                            target.FilterHtmlContent = Convert.ToBoolean(reader.Value);
+                            target.FilterHtmlContent = ParseBoolean(reader.Value);
                             target.FilterHtmlContentSpecified = true;
                             break;
                         case "ConvertHtmlCodePageToUTF8":
@@ -93,7 +98,7 @@ namespace Rebex.Net.Ews.Schemas {
                                 break;
                             }
                             reader.Read();
-                            target.ConvertHtmlCodePageToUTF8 = Convert.ToBoolean(reader.Value);
+                            target.ConvertHtmlCodePageToUTF8 = ParseBoolean(reader.Value);
                             target.ConvertHtmlCodePageToUTF8Specified = true;
                             break;
                         case "InlineImageUrlTemplate":
@@ -110,7 +115,7 @@ namespace Rebex.Net.Ews.Schemas {
                                 break;
                             }
                             reader.Read();
-                            target.BlockExternalImages = Convert.ToBoolean(reader.Value);
+                            target.BlockExternalImages = ParseBoolean(reader.Value);
                             target.BlockExternalImagesSpecified = true;
                             break;
                         case "AddBlankTargetToLinks":
@@ -118,7 +123,7 @@ namespace Rebex.Net.Ews.Schemas {
                                 break;
                             }
                             reader.Read();
-                            target.AddBlankTargetToLinks = Convert.ToBoolean(reader.Value);
+                            target.AddBlankTargetToLinks = ParseBoolean(reader.Value);
                             target.AddBlankTargetToLinksSpecified = true;
                             break;
                         case "MaximumBodySize":
