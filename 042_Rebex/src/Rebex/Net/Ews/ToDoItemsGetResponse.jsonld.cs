@@ -30,15 +30,16 @@ namespace Rebex.Net.Ews
 
 		public void Write(XmlWriter writer, GetCalendarEventDetailsResponse data)
 		{
-			// With no namespace, no wrapper is written and Format goes straight into the caller's
+			// With no name, no wrapper is written and Format goes straight into the caller's
 			// open element; the check below must match this one.
-			if (XmlNamespace != null)
-				writer.WriteStartElement(NamespacePrefixes.GetPrefix(ElementName), XmlNamespace, ElementName);
+			if (ElementName != null)
+				writer.WriteStartElement(NamespacePrefixes.GetPrefix(XmlNamespace), ElementName,
+					XmlNamespace);
 
 			// Format Element
 			XmlValueWriter.WriteEnumElement(writer, data.Format, "Format", "http://schemas.microsoft.com/exchange/services/2006/types", SerializationFlags.Default);
 
-			if (XmlNamespace != null)
+			if (ElementName != null)
 				writer.WriteEndElement();
 		}
 		#endregion
