@@ -70,7 +70,7 @@ namespace Rebex.Net {
 				// The server name and port are set only after the connection attempt has
 				// completed.
 				rqbuz.ServerName = state.squfx.Host;
-				rqbuz.ServerPort = state.squfx.Port;
+				rqbuz.ServerPort = port;
 				return Ews.setji;
 			}
 		}
