@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 using System.Collections.Generic;
 using Rebex.Net;
@@ -132,9 +133,10 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string date=reader.Value;
-						// Convert.ToDateTime parses with the current culture. An ISO timestamp
-						// with an offset is converted to local time.
-						value.Date = Convert.ToDateTime(date);
+						// XmlConvert parses the XML Schema format and keeps the time zone kind
+						// as sent, so the result does not depend on machine settings.
+						value.Date = XmlConvert.ToDateTime(
+							date, XmlDateTimeSerializationMode.RoundtripKind);
 						break;
 					case "AudioMetricsAverages":
 						// The serializer is looked up in the shared cache on each occurrence. The
@@ -267,7 +269,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string totalValue=reader.Value;
-						value.TotalValue = Convert.ToDouble(totalValue);
+						value.TotalValue = Convert.ToDouble(
+							totalValue, CultureInfo.InvariantCulture);
 						break;
 					case "TotalCount":
 						if (reader.IsEmptyElement) {
@@ -275,7 +278,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string totalCount=reader.Value;
-						value.TotalCount = Convert.ToDouble(totalCount);
+						value.TotalCount = Convert.ToDouble(
+							totalCount, CultureInfo.InvariantCulture);
 						break;
 					}
 				}
@@ -629,9 +633,9 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string nmos=reader.Value;
-						// Metrics are parsed as single precision with the current culture. Text
-						// such as "3.9" fails or misparses where the decimal separator is a comma.
-						value.Nmos = Convert.ToSingle(nmos);
+						// Metrics are parsed as single precision with the invariant culture, so
+						// text such as "3.9" reads the same on every machine.
+						value.Nmos = Convert.ToSingle(nmos, CultureInfo.InvariantCulture);
 						break;
 					case "NMOSDegradation":
 						if (reader.IsEmptyElement) {
@@ -639,7 +643,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string nMOSDegradation=reader.Value;
-						value.NmosDegradation = Convert.ToSingle(nMOSDegradation);
+						value.NmosDegradation = Convert.ToSingle(
+							nMOSDegradation, CultureInfo.InvariantCulture);
 						break;
 					case "NMOSDegradationPacketLoss":
 						if (reader.IsEmptyElement) {
@@ -647,7 +652,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string nMOSDegradationPacketLoss=reader.Value;
-						value.NmosDegradationPacketLoss = Convert.ToSingle(nMOSDegradationPacketLoss);
+						value.NmosDegradationPacketLoss = Convert.ToSingle(
+							nMOSDegradationPacketLoss, CultureInfo.InvariantCulture);
 						break;
 					case "NMOSDegradationJitter":
 						if (reader.IsEmptyElement) {
@@ -655,7 +661,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string nMOSDegradationJitter=reader.Value;
-						value.NmosDegradationJitter = Convert.ToSingle(nMOSDegradationJitter);
+						value.NmosDegradationJitter = Convert.ToSingle(
+							nMOSDegradationJitter, CultureInfo.InvariantCulture);
 						break;
 					case "Jitter":
 						if (reader.IsEmptyElement) {
@@ -663,7 +670,7 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string jitter=reader.Value;
-						value.Jitter = Convert.ToSingle(jitter);
+						value.Jitter = Convert.ToSingle(jitter, CultureInfo.InvariantCulture);
 						break;
 					case "PacketLoss":
 						if (reader.IsEmptyElement) {
@@ -671,7 +678,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string packetLoss=reader.Value;
-						value.PacketLoss = Convert.ToSingle(packetLoss);
+						value.PacketLoss = Convert.ToSingle(
+							packetLoss, CultureInfo.InvariantCulture);
 						break;
 					case "RoundTrip":
 						if (reader.IsEmptyElement) {
@@ -679,7 +687,7 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string roundTrip=reader.Value;
-						value.RoundTrip = Convert.ToSingle(roundTrip);
+						value.RoundTrip = Convert.ToSingle(roundTrip, CultureInfo.InvariantCulture);
 						break;
 					case "BurstDensity":
 						if (reader.IsEmptyElement) {
@@ -687,7 +695,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string burstDensity=reader.Value;
-						value.BurstDensity = Convert.ToSingle(burstDensity);
+						value.BurstDensity = Convert.ToSingle(
+							burstDensity, CultureInfo.InvariantCulture);
 						break;
 					case "BurstDuration":
 						if (reader.IsEmptyElement) {
@@ -695,7 +704,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string burstDuration=reader.Value;
-						value.BurstDuration = Convert.ToSingle(burstDuration);
+						value.BurstDuration = Convert.ToSingle(
+							burstDuration, CultureInfo.InvariantCulture);
 						break;
 					case "AudioCodec":
 						if (reader.IsEmptyElement) {
@@ -829,8 +839,7 @@ namespace Rebex.Net.Servers.Resolve {
 					string res0LocalName=reader.LocalName;
 					switch (res0LocalName) {
 					case "Result":
-						// ReadContentAsString is called while positioned on the Result element
-						// itself.
+						// Result is an attribute; ReadContentAsString reads its value.
 						value.Result = reader.ReadContentAsString();
 						break;
 					}
@@ -919,8 +928,8 @@ namespace Rebex.Net.Servers.Resolve {
 					string res0LocalName=reader.LocalName;
 					switch (res0LocalName) {
 					case "RequestId":
-						// The element shares the type's name: a RequestId element inside the
-						// RecognitionId subtree supplies the value.
+						// The attribute shares the type's name: the RequestId attribute of the
+						// RecognitionId element supplies the value.
 						value.Value = reader.ReadContentAsString();
 						break;
 					}
