@@ -190,7 +190,7 @@ namespace Rebex.Net.Services
 							}
 						case "SubscribeToAllFolders":
 							{
-								// ReadContentAsBoolean reads the element text using XML rules, so
+								// ReadContentAsBoolean reads the attribute with XML rules, so
 								// "1", "0", "true" and "false" are accepted, unlike
 								// Convert.ToBoolean elsewhere in this file.
 								value.SubscribeToAllFolders = reader.ReadContentAsBoolean();
@@ -231,8 +231,8 @@ namespace Rebex.Net.Services
 		}
 
 		/// <summary>
-		/// Called once per element by the derived readers, so it also runs its own loop from the
-		/// current position rather than from a fresh element.
+		/// Called once per element by the derived readers, so it reads only the element at the
+		/// current position and leaves the following siblings to the caller.
 		/// </summary>
 		public void ReadSubscriptionValue(System.Xml.XmlReader reader, SubscriptionRequest value)
 		{
