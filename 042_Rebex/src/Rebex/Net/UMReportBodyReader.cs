@@ -217,10 +217,11 @@ namespace Rebex.Net
 								{
 									reader.Read();
 									var stringValue = reader.Value;
-									// Convert.ToDateTime parses with the current culture rather
-									// than the XML Schema format, so the result can differ between
-									// machines with different settings.
-									obj.Date = System.Convert.ToDateTime(stringValue);
+									// XmlConvert parses the XML Schema format and keeps the time
+									// zone kind as sent, so the result does not depend on machine
+									// settings.
+									obj.Date = XmlConvert.ToDateTime(
+										stringValue, XmlDateTimeSerializationMode.RoundtripKind);
 								}
 								break;
 							}
