@@ -184,7 +184,7 @@ namespace alvodor
 		public void WriteNil(XmlWriter writer, string name, string ns, bitfo kind)
 		{
 			WriteStart(writer, name, ns, kind);
-			WriteStart(writer, "nil", "http://www.w3.org/2001/XMLSchema-instance", bitfo.uspwn);
+			writer.WriteStartAttribute(XmlNamespaces.XsiPrefix, "nil", XmlNamespaces.XsiNamespace);
 			writer.WriteValue(value: true);
 			WriteEnd(writer, bitfo.uspwn);
 			WriteEnd(writer, kind);
