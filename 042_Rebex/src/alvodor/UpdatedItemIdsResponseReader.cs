@@ -27,7 +27,8 @@ namespace alvodor {
 				uzcoh(reader);
 			}
 			do {{
-				if (reader.NodeType== System.Xml.XmlNodeType.Element || reader.NodeType== System.Xml.XmlNodeType.EndElement) {{
+				if (reader.NodeType== System.Xml.XmlNodeType.Element
+					|| reader.NodeType== System.Xml.XmlNodeType.Attribute) {{
 					string name= reader.LocalName;
 					switch (name) {
 						default:
