@@ -288,14 +288,15 @@ namespace alvodor
 				
 				do
 					{
-						if ( reader.NodeType == System.Xml.XmlNodeType.Element || reader.NodeType == System.Xml.XmlNodeType.EndElement )
+						if ( reader.NodeType == System.Xml.XmlNodeType.Element ||
+							reader.NodeType == System.Xml.XmlNodeType.Attribute )
 							{
 								string localname = reader.LocalName ;
 								if ( localname != null && localname == "CharacterSet" )
 									{
-										// ReadContentAsString moves the reader past the text, so
-										// the Text branch below does not see the character set
-										// value.
+										// ReadContentAsString returns the attribute value and
+										// leaves the reader on the attribute, so the Text branch
+										// below does not see the character set value.
 										target.zyhro = reader.ReadContentAsString ( ) ;
 									}
 							}
