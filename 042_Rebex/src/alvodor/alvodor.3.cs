@@ -589,9 +589,12 @@ internal class ValueListDeserializer: loqhh<sctrv> {
 				string str;
 				switch (localname) {
 				case "Value":
-					// Unlike the Value case in ExtendedPropertyDeserializer, an empty Value
-					// element is not checked for here, so Read moves to the next node and its
-					// Value, often an empty string, is added to the list.
+					// An empty Value element adds an empty string without moving the reader;
+					// otherwise Read moves onto the text node and its Value is added to the list.
+					if (p0.IsEmptyElement) {
+						values.Add(string.Empty);
+						break;
+					}
 					p0.Read();
 					str = p0.Value;
 					values.Add(str);
