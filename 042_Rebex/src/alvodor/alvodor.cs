@@ -134,9 +134,13 @@ namespace alvodor
 				// The converted ID always ends with "-", which is what later lets this constructor
 				// recognise it as converted when it is passed back in.
 				this.id = bhyyi.koaov("{0}-", bhyyi.qyrij(rawId, bhyyi.hfaek.marav));
-				// This line runs even when the change key is null, so rawChangeKey may be null
-				// here; the ID and the change key are converted with different hfaek values.
-				this.changeKey = bhyyi.koaov("{0}-", bhyyi.qyrij(rawChangeKey, bhyyi.hfaek.mfulv));
+				// This line runs only when a change key was given, so changeKey stays null
+				// otherwise; the ID and the change key are converted with different hfaek values.
+				if (rawChangeKey != null)
+				{
+					this.changeKey = bhyyi.koaov("{0}-",
+						bhyyi.qyrij(rawChangeKey, bhyyi.hfaek.mfulv));
+				}
 			}
 			else
 			{
