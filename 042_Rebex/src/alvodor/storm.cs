@@ -688,7 +688,8 @@ namespace alvodor {
 				values= new List<string>(target.tveal);
 			}
 			do {{
-				if (reader.NodeType== System.Xml.XmlNodeType.Element || reader.NodeType== System.Xml.XmlNodeType.EndElement) {{
+				if (reader.NodeType== System.Xml.XmlNodeType.Element
+					|| reader.NodeType== System.Xml.XmlNodeType.Attribute) {{
 					string name= reader.LocalName;
 					switch (name) {
 						default:
@@ -703,8 +704,12 @@ namespace alvodor {
 							break;
 						}
 						case "Value": {
-							// No empty check here, unlike Type. For an empty Value element, Read
-							// moves to the next node and whatever Value that node has gets added.
+							// Unlike Type, an empty Value element still adds an entry: an empty
+							// string, without moving the reader.
+							if (reader.IsEmptyElement) {
+								values.Add(string.Empty);
+								break;
+							}
 							reader.Read();
 							string value= reader.Value;
 							values.Add(value);
