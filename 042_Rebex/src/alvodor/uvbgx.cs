@@ -82,11 +82,14 @@ namespace alvodor
                             itemKinds.Add(hxeyi.fvkjk);
                             break;
                         case "True":
-                            // Unlike the condition parser, there is no empty-element check here.
-                            // For an empty True, Read moves to the next node and its value is
-                            // stored.
-                            reader.Read();
-                            string trueText = reader.Value;
+                            // An empty True is stored as an empty string and the reader is not
+                            // moved past it.
+                            string trueText = string.Empty;
+                            if ((reader.IsEmptyElement == false))
+                            {
+                                reader.Read();
+                                trueText = reader.Value;
+                            }
                             items.Add(trueText);
                             itemKinds.Add(hxeyi.hxdpm);
                             break;
@@ -97,8 +100,13 @@ namespace alvodor
                             itemKinds.Add(hxeyi.aiuzh);
                             break;
                         case "AllInternal":
-                            reader.Read();
-                            string allInternalText = reader.Value;
+                            // An empty AllInternal is handled as an empty True is.
+                            string allInternalText = string.Empty;
+                            if ((reader.IsEmptyElement == false))
+                            {
+                                reader.Read();
+                                allInternalText = reader.Value;
+                            }
                             items.Add(allInternalText);
                             itemKinds.Add(hxeyi.cogrh);
                             break;
