@@ -637,10 +637,12 @@ namespace alvodor {
             System.Net.WebHeaderCollection customHeaders = mxdrw;
             // Custom headers are added after the built-in ones, and each is logged at Verbose
             // level with its value.
-            foreach (string name in customHeaders.AllKeys) {
-                string value = customHeaders[name];
-                ((ltvbw) httpClient).xjcvr.wcmgz(name, value);
-                Log(LogLevel.Verbose, "HTTP", "Adding custom header {0}: {1}", name, value);
+            if (customHeaders != null) {
+                foreach (string name in customHeaders.AllKeys) {
+                    string value = customHeaders[name];
+                    ((ltvbw) httpClient).xjcvr.wcmgz(name, value);
+                    Log(LogLevel.Verbose, "HTTP", "Adding custom header {0}: {1}", name, value);
+                }
             }
             ((ltvbw) httpClient).sbjsq = "POST";
             long length = requestStream.Length;
@@ -997,6 +999,12 @@ namespace alvodor {
                             continue;
                         }
                         headers.Add(przoz);
+                        break;
+                    case prvjd.aofuj:
+                        if (phpga == null) {
+                            continue;
+                        }
+                        headers.Add(phpga);
                         break;
                     case prvjd.ooeun:
                         if (qzqzr == null) {
