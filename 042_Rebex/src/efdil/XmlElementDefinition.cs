@@ -23,13 +23,13 @@ internal class XmlElementDefinition : XmlItemDefinition
 
     public void WriteElement(System.Xml.XmlWriter wr, SerializationContext ctx)
     {
-        // With a null namespace nothing is written at all.
-        if (Namespace != null)
+        // With a null name nothing is written at all.
+        if (Name != null)
         {
-            wr.WriteStartElement(XmlPrefixes.GetPrefix(Name), Namespace, Name);
+            wr.WriteStartElement(XmlPrefixes.GetPrefix(Namespace), Name, Namespace);
         }
 
-        if (Namespace != null)
+        if (Name != null)
         {
             wr.WriteEndElement();
         }
