@@ -45,7 +45,8 @@ namespace gnyis
                             if (reader.IsEmptyElement) break;
                             reader.Read();
                             string dateTime = reader.Value;
-                            result.crlbw = System.Convert.ToDateTime(dateTime);
+                            result.crlbw = XmlConvert.ToDateTime(dateTime,
+                                XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         
                         default:
