@@ -1240,11 +1240,11 @@ internal static class ArrayExtensions
 	}
 
 	/// <summary>
-	/// Gets the index of the first of the specified values that is found in the whole array.
+	/// Gets the index of the first element in the whole array that equals any of the values.
 	/// </summary>
 	/// <param name="array">The array to search.</param>
 	/// <param name="values">The values.</param>
-	/// <returns>Returns the zero-based index of the first found value. Returns -1 if no value is found. </returns>
+	/// <returns>Returns the zero-based index of the earliest match. Returns -1 if no value is found. </returns>
 	/// <typeparam name="T">Type of array elements.</typeparam>
 	public static int IndexOfAny<T> (this T[] array, params T[] values)
 	{
@@ -1256,13 +1256,13 @@ internal static class ArrayExtensions
 	}
 
 	/// <summary>
-	/// Gets the index of the first of the specified values that is found in the range of the array.
+	/// Gets the index of the first element in the range of the array that equals any of the values.
 	/// </summary>
 	/// <param name="array">The array to search.</param>
 	/// <param name="startIndex">The starting index of the range.</param>
 	/// <param name="count">The number of elements in the range.</param>
 	/// <param name="values">The values.</param>
-	/// <returns>Returns the zero-based index of the first found value. Returns -1 if no value is found. </returns>
+	/// <returns>Returns the zero-based index of the earliest match. Returns -1 if no value is found. </returns>
 	/// <typeparam name="T">Type of array elements.</typeparam>
 	public static int IndexOfAnyInRange<T> (this T[] array, int startIndex, int count, params T[] values)
 	{
@@ -1279,17 +1279,18 @@ internal static class ArrayExtensions
 			throw new ArgumentException ("At least one argument is required.", "values");
 		}
 
-		// Values are tried in the order given, not by position in the array. Example: searching
-		// [a,b] for (b,a) returns the index of b, even though a comes earlier.
+		// Every value is searched, and the smallest index found is returned. Example: searching
+		// [a,b] for (b,a) returns the index of a.
+		var result = -1;
 		foreach (var t in values)
 		{
 			var found = Array.IndexOf (array, t, startIndex, count);
-			if (found >= 0)
+			if (found >= 0 && (result < 0 || found < result))
 			{
-				return found;
+				result = found;
 			}
 		}
-		return -1;
+		return result;
 	}
 #endregion
 }
