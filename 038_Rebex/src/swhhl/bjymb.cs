@@ -884,18 +884,19 @@ namespace swhhl {
 			if (values == null) {
 				throw new System.ArgumentNullException("values");
 			}
-			// Each value in turn is searched over the whole range, so the index returned belongs
-			// to the first value that is found, not to the earliest match in the array.
+			// Each value is searched over the whole range, and the earliest match in the array
+			// is returned.
 			if (values.Length == 0) {
 				throw new System.ArgumentException("At least one argument is required.", "values");
 			}
+			int result = -1;
 			foreach (T value in values) {
 				int index = System.Array.IndexOf<T>(array, value, startIndex, count);
-				if (index >= 0) {
-					return index;
+				if (index >= 0 && (result < 0 || index < result)) {
+					result = index;
 				}
 			}
-			return -1;
+			return result;
 		}
 	}
 
