@@ -27,11 +27,13 @@ namespace EwsSchema
 		}
 		public void Write(XmlWriter xw, OrderValue val)
 		{
-			// Without an element name, the Order element is written straight into the current
-			// element, unwrapped.
+			// Without an element name, the Order attribute goes straight onto the current element,
+			// unwrapped.
 			if (this.ElementName != null)
 				xw.WriteStartElement(XmlPrefixes.GetPrefix(this.ElementNamespace), this.ElementName, this.ElementNamespace);
-			XmlValueWriter.WriteEnum(xw, val.Order, "Order", "http://schemas.microsoft.com/exchange/services/2006/types", XmlValueKind.Element);
+			XmlValueWriter.WriteEnum(xw, val.Order, "Order",
+				"http://schemas.microsoft.com/exchange/services/2006/types",
+				XmlValueKind.Attribute);
 			if (this.ElementName != null) xw.WriteEndElement();
 		}
 	} // class
