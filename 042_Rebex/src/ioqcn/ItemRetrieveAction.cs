@@ -1,6 +1,7 @@
 namespace ioqcn
 {
 	using System;
+	using System.Globalization;
 
 	/// <summary>
 	/// Specifies item retrieve options.
@@ -42,20 +43,22 @@ namespace ioqcn
 		{
 			// Converts to UTC first because the format's literal Z claims UTC; local 2024-01-01
 			// 10:00 at UTC+2 becomes "2024-01-01T08:00:00Z".
-			return new lbxay { uppgq = value.ToUniversalTime().ToString(DateTimeFormat) };
+			return new lbxay { uppgq = value.ToUniversalTime().ToString(DateTimeFormat,
+				CultureInfo.InvariantCulture) };
 		}
 
 		internal static lbxay FromDate(DateTime value)
 		{
 			// Drops the time of day before converting, so non-UTC zones can shift the date: local
 			// midnight at UTC+2 gives the previous day at 22:00Z.
-			return new lbxay { uppgq = value.Date.ToUniversalTime().ToString(DateTimeFormat) };
+			return new lbxay { uppgq = value.Date.ToUniversalTime().ToString(DateTimeFormat,
+				CultureInfo.InvariantCulture) };
 		}
 
 		internal static String FormatDateTime(DateTime value)
 		{
 			// Same UTC formatting as FromDateTime, but returns the bare string.
-			return value.ToUniversalTime().ToString(DateTimeFormat);
+			return value.ToUniversalTime().ToString(DateTimeFormat, CultureInfo.InvariantCulture);
 		}
 	}
 }
