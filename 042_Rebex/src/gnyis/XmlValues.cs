@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Rebex.Net;
 using Rebex;
 
@@ -76,7 +77,8 @@ namespace gnyis
 		{
 			// A DateTime of unspecified kind is treated as local by ToUniversalTime, so it is
 			// shifted by the machine offset.
-			return new tlqkt { ilynr = value.ToUniversalTime().ToString(UtcDateTimeFormat) };
+			return new tlqkt { ilynr = value.ToUniversalTime().ToString(UtcDateTimeFormat,
+				CultureInfo.InvariantCulture) };
 		}
 
 		/// <summary>
@@ -90,7 +92,8 @@ namespace gnyis
 		{
 			// Midnight of the local day, converted to UTC; in a zone east of UTC the result falls
 			// on the previous calendar date.
-			return new tlqkt { ilynr = value.Date.ToUniversalTime().ToString(UtcDateTimeFormat) };
+			return new tlqkt { ilynr = value.Date.ToUniversalTime().ToString(UtcDateTimeFormat,
+				CultureInfo.InvariantCulture) };
 		}
 
 		/// <summary>
@@ -102,7 +105,8 @@ namespace gnyis
 		/// </returns>
 		internal static string FormatUtc(DateTime value)
 		{
-			return value.ToUniversalTime().ToString(UtcDateTimeFormat);
+			return value.ToUniversalTime().ToString(UtcDateTimeFormat,
+				CultureInfo.InvariantCulture);
 		}
 	}
 }
