@@ -72,7 +72,8 @@ namespace alvodor
 				writer.WriteStartElement("t", "Properties", "http://schemas.microsoft.com/exchange/services/2006/types");
 				foreach (beqns item in value.breol)
 				{
-					propertySerializer = cgutr.guvan("", "http://schemas.microsoft.com/exchange/services/2006/types");
+					propertySerializer = cgutr.guvan("TrackingPropertyType",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
 					propertySerializer.jsriw(writer, item);
 
 				}
