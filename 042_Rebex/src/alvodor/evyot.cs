@@ -79,7 +79,8 @@ namespace alvodor
 				writer.WriteStartElement("m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages");
 				foreach (beqns item in value.izuww)
 				{
-					propertySerializer = cgutr.guvan("", "http://schemas.microsoft.com/exchange/services/2006/types");
+					propertySerializer = cgutr.guvan("TrackingPropertyType",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
 					propertySerializer.jsriw(writer, item);
 
 				}
