@@ -94,7 +94,8 @@ namespace xxeeh
                 writer.WriteStartElement("m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages");
                 foreach (xfvpp property in value.ltgxa)
                 {
-                    this.propertySerializer = xbikz.wkska("", "http://schemas.microsoft.com/exchange/services/2006/types");
+                    this.propertySerializer = xbikz.wkska("TrackingPropertyType",
+                        "http://schemas.microsoft.com/exchange/services/2006/types");
                     this.propertySerializer.mrrhq(writer, property);
                 }
                 writer.WriteEndElement();
@@ -169,7 +170,8 @@ namespace xxeeh
                 writer.WriteStartElement("t", "Properties", "http://schemas.microsoft.com/exchange/services/2006/types");
                 foreach (xfvpp property in value.kilhn)
                 {
-                    this.propertySerializer = xbikz.wkska("", "http://schemas.microsoft.com/exchange/services/2006/types");
+                    this.propertySerializer = xbikz.wkska("TrackingPropertyType",
+                        "http://schemas.microsoft.com/exchange/services/2006/types");
                     this.propertySerializer.mrrhq(writer, property);
                 }
                 writer.WriteEndElement();
