@@ -853,7 +853,8 @@ namespace rtuin
 				{
 					// The property serializer is fetched again for each item and overwrites the
 					// field.
-					this.propertySerializer = tqbgk.kxqpo("", "http://schemas.microsoft.com/exchange/services/2006/types");
+					this.propertySerializer = tqbgk.kxqpo("TrackingPropertyType",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
 					this.propertySerializer.yybsn(p0, alv_item);
 				}
 
