@@ -86,7 +86,9 @@ namespace Rebex.Net.Ews.Serialization
 				foreach (TrackingPropertyType property in value.Properties) {
 					// The element is written in the messages namespace, while each property is
 					// written in the types namespace.
-					m_trackingPropertySerializer = TrackingPropertyTypeSerializer.GetInstance("", "http://schemas.microsoft.com/exchange/services/2006/types");
+					m_trackingPropertySerializer = TrackingPropertyTypeSerializer.GetInstance(
+						"TrackingPropertyType",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
 					m_trackingPropertySerializer.Serialize(writer, property);
 				}
 				writer.WriteEndElement();
