@@ -67,9 +67,10 @@ namespace Rebex.Net.Ews.Serialization
 				// element.
 				writer.WriteStartElement("m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages");
 				foreach (TrackingPropertyType property in value.Properties) {
-					// An empty element name is given for each property; its cache key is "types
-					// namespace/" followed by nothing.
-					m_trackingPropertySerializer = TrackingPropertyTypeSerializer.GetInstance("", "http://schemas.microsoft.com/exchange/services/2006/types");
+					// Each property is written as a TrackingPropertyType element.
+					m_trackingPropertySerializer = TrackingPropertyTypeSerializer.GetInstance(
+						"TrackingPropertyType",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
 					m_trackingPropertySerializer.Serialize(writer, property);
 				}
 				writer.WriteEndElement();
