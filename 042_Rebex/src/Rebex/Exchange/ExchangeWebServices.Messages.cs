@@ -742,10 +742,9 @@ namespace Rebex.Exchange {
                 writer.WriteStartElement("m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages");
                 foreach (YRT item in value.YD)
                 {
-                    // The property writer is fetched with an empty element name, unlike the other
-                    // child writers here, so what it writes for each property depends on how VFE
-                    // treats that name.
-                    m_propertySerializer = VFE.YB("", "http://schemas.microsoft.com/exchange/services/2006/types");
+                    // Each property is written as a TrackingPropertyType element.
+                    m_propertySerializer = VFE.YB("TrackingPropertyType",
+                        "http://schemas.microsoft.com/exchange/services/2006/types");
                     m_propertySerializer.JB(writer, item);
                 }
                 writer.WriteEndElement();
@@ -835,9 +834,10 @@ namespace Rebex.Exchange {
                 writer.WriteStartElement("m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages");
                 foreach (YRT item in value.YD)
                 {
-                    // Same empty element name as in the tracking report request; keep both in step
-                    // if the property writer changes.
-                    m_propertySerializer = VFE.YB("", "http://schemas.microsoft.com/exchange/services/2006/types");
+                    // Same element name as in the tracking report request; keep both in step if
+                    // the property writer changes.
+                    m_propertySerializer = VFE.YB("TrackingPropertyType",
+                        "http://schemas.microsoft.com/exchange/services/2006/types");
                     m_propertySerializer.JB(writer, item);
                 }
                 writer.WriteEndElement();
