@@ -54,7 +54,7 @@ namespace Rebex.Exchange
             // A null Properties omits the wrapper entirely, while a non-null empty list writes an
             // empty Properties element. The wrapper sits in the messages namespace, but each entry
             // is written in the types namespace.
-            if (request.Properties!=null) { writer.WriteStartElement("m","Properties", "http://schemas.microsoft.com/exchange/services/2006/messages"); foreach (TrackingPropertyType property in request.Properties) { trackingPropertyWriter = TrackingPropertyWriter.Get("", "http://schemas.microsoft.com/exchange/services/2006/types"); trackingPropertyWriter.Write(writer, property); } writer.WriteEndElement(); }
+            if (request.Properties!=null) { writer.WriteStartElement("m","Properties", "http://schemas.microsoft.com/exchange/services/2006/messages"); foreach (TrackingPropertyType property in request.Properties) { trackingPropertyWriter = TrackingPropertyWriter.Get("TrackingPropertyType", "http://schemas.microsoft.com/exchange/services/2006/types"); trackingPropertyWriter.Write(writer, property); } writer.WriteEndElement(); }
             // Closes only what this writer opened. It must stay paired with the ElementName check
             // at the top, or the document becomes unbalanced.
             if (ElementName!=null) { writer.WriteEndElement(); }
