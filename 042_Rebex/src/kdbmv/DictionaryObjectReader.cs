@@ -45,10 +45,13 @@ namespace kdbmv {
                             }
                             break;
                         case "Value":
-                            // Unlike Type, an empty Value is not guarded; Read moves past it, and
-                            // whatever node follows contributes its Value, often an empty string.
-                            reader.Read();
-                            string valueText = reader.Value;
+                            // Unlike Type, an empty Value element still adds an entry: an empty
+                            // string, without moving the reader.
+                            string valueText = string.Empty;
+                            if ( !reader.IsEmptyElement ) {
+                                reader.Read();
+                                valueText = reader.Value;
+                            }
                             values.Add(valueText);
                             break;
                     }
