@@ -39,9 +39,13 @@ namespace Rebex.Ews.Soap {
                                 target.Type = DictionaryObjectTypeParser.Parse(reader.Value);
                             }
                             break;
-                        // Unlike Type, an empty Value element is not skipped, so it adds the text
-                        // read after it, typically an empty string.
+                        // Unlike Type, an empty Value element still adds an entry: an empty
+                        // string, without moving the reader.
                         case "Value":
+                            if (reader.IsEmptyElement) {
+                                values.Add(string.Empty);
+                                break;
+                            }
                             reader.Read();
                             values.Add(reader.Value);
                             break;
