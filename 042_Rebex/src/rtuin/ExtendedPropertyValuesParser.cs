@@ -52,10 +52,13 @@ namespace rtuin
 					if ((localName = (reader.LocalName as String)) != null)
 					{
 						if (localName == "Value") {
-							// With no empty-element check, an empty Value reads whatever node
-							// follows it, so the added text may not be this element's own.
-							reader.Read();
-							text = reader.Value;
+							// An empty Value element adds an empty string; Read moves onto the
+							// text node only of a non-empty element.
+							text = string.Empty;
+							if (!reader.IsEmptyElement) {
+								reader.Read();
+								text = reader.Value;
+							}
 							items.Add(text);
 							}
 					}
