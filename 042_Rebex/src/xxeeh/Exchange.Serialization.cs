@@ -351,8 +351,13 @@ namespace xxeeh
 								{
 									if (valuesReader.LocalName == "Value")
 									{
-										valuesReader.Read();
-										string text = valuesReader.Value;
+										// An empty Value element adds an empty string.
+										string text = string.Empty;
+										if (!valuesReader.IsEmptyElement)
+										{
+											valuesReader.Read();
+											text = valuesReader.Value;
+										}
 										values.Add(text);
 									}
 								}
