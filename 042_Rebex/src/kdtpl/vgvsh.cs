@@ -46,10 +46,13 @@ namespace kdtpl {
                             if ((actualRoot.NodeType 
                                         == System.Xml.XmlNodeType.Element)) {
                                 if ((subTree.LocalName == "Value")) {
-                                    // Steps onto the text node; an empty Value element would take
-                                    // the next node's value.
-                                    subTree.Read();
-                                    string valuesElement = subTree.Value;
+                                    // An empty Value element adds an empty string; Read steps onto
+                                    // the text node only of a non-empty one.
+                                    string valuesElement = string.Empty;
+                                    if ((subTree.IsEmptyElement == false)) {
+                                        subTree.Read();
+                                        valuesElement = subTree.Value;
+                                    }
                                     valuesList.Add(valuesElement);
                                 }
                             }
