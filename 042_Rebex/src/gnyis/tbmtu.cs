@@ -53,8 +53,13 @@ namespace gnyis
 							{
 								if (valueReader.NodeType == XmlNodeType.Element && valueReader.LocalName == "Value")
 								{
-									valueReader.Read();
-									var c2 = valueReader.Value;
+									// An empty Value element adds an empty string.
+									var c2 = string.Empty;
+									if (!valueReader.IsEmptyElement)
+									{
+										valueReader.Read();
+										c2 = valueReader.Value;
+									}
 									c1.Add(c2);
 								}
 								dspjo(valueReader);
