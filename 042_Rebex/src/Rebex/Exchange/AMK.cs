@@ -9,7 +9,6 @@ namespace Rebex.Exchange
 	internal class AMK : XPR<UOJ>
 	{
 		private QTK baseSerializer;
-		private CGR mailboxSerializer;
 
 		public AMK(string elementName, string xmlNamespace)
 			: base(elementName, xmlNamespace)
@@ -37,8 +36,9 @@ namespace Rebex.Exchange
 			{
 				// The sender uses the same mailbox serializer type, but named SendingAs in the
 				// messages namespace.
-				mailboxSerializer = CGR.CH("SendingAs", "http://schemas.microsoft.com/exchange/services/2006/messages");
-				mailboxSerializer.DH(writer, request.QC);
+				CGR sendingAsSerializer = CGR.CH("SendingAs",
+					"http://schemas.microsoft.com/exchange/services/2006/messages");
+				sendingAsSerializer.DH(writer, request.QC);
 			}
 			if (request.DS != null)
 			{
@@ -47,8 +47,9 @@ namespace Rebex.Exchange
 				{
 					// Recipients are written as Mailbox elements in the types namespace, unlike
 					// the SendingAs element above.
-					mailboxSerializer = CGR.CH("Mailbox", "http://schemas.microsoft.com/exchange/services/2006/types");
-					mailboxSerializer.DH(writer, recipient);
+					CGR recipientSerializer = CGR.CH("Mailbox",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
+					recipientSerializer.DH(writer, recipient);
 				}
 				writer.WriteEndElement();
 			}
