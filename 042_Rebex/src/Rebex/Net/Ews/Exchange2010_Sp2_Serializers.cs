@@ -79,7 +79,6 @@ namespace Rebex.Net.Ews
 	internal class SerializableGetMailTipsType : EwsXmlSerializer<GetMailTipsType>
 	{
 		private SerializableBaseRequestType baseSerializer;
-		private SerializableEmailAddressType emailAddressSerializer;
 
 		public static SerializableGetMailTipsType Create(string elementName, string xmlNamespace)
 		{
@@ -110,8 +109,9 @@ namespace Rebex.Net.Ews
 			baseSerializer.SerializeMembers(writer, obj);
 			if (obj.SendingAs != null)
 			{
-				emailAddressSerializer = SerializableEmailAddressType.Create("SendingAs", "http://schemas.microsoft.com/exchange/services/2006/messages");
-				emailAddressSerializer.Serialize(writer, obj.SendingAs);
+				var sendingAsSerializer = SerializableEmailAddressType.Create("SendingAs",
+					"http://schemas.microsoft.com/exchange/services/2006/messages");
+				sendingAsSerializer.Serialize(writer, obj.SendingAs);
 			}
 
 			// A null list writes no Recipients element at all. An empty list still writes an empty
@@ -127,8 +127,9 @@ namespace Rebex.Net.Ews
 					// Each recipient is written as a Mailbox element. The "SendingAs" serializer
 					// fetched above is a separate registry entry because the element name is part
 					// of the key.
-					emailAddressSerializer = SerializableEmailAddressType.Create("Mailbox", "http://schemas.microsoft.com/exchange/services/2006/types");
-					emailAddressSerializer.Serialize(writer, _itemXmlMessage);
+					var recipientSerializer = SerializableEmailAddressType.Create("Mailbox",
+						"http://schemas.microsoft.com/exchange/services/2006/types");
+					recipientSerializer.Serialize(writer, _itemXmlMessage);
 				}
 				writer.WriteEndElement();
 			}
