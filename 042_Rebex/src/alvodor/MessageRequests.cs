@@ -771,8 +771,6 @@ namespace alvodor
     {
         private ibnmu baseSerializer;
 
-        private awaij mailboxWriter;
-
         public static suqrl ltmxj(string elementName, string namespaceUri)
         {
             suqrl serializer = cilai.uohqr<suqrl>(namespaceUri + "/" + elementName);
@@ -800,10 +798,10 @@ namespace alvodor
             if (request.danvy != null)
             {
                 // The same mailbox writer type is used under two different names: SendingAs in the
-                // messages namespace, and Mailbox in the types namespace for each recipient. The
-                // field ends up holding whichever was fetched last.
-                mailboxWriter = awaij.umwlp("SendingAs", "http://schemas.microsoft.com/exchange/services/2006/messages");
-                mailboxWriter.jsriw(writer, request.danvy);
+                // messages namespace, and Mailbox in the types namespace for each recipient.
+                awaij sendingAsWriter = awaij.umwlp("SendingAs",
+                    "http://schemas.microsoft.com/exchange/services/2006/messages");
+                sendingAsWriter.jsriw(writer, request.danvy);
             }
             if (request.tbcgi != null)
             {
@@ -811,8 +809,9 @@ namespace alvodor
                 scuaw[] array = request.tbcgi;
                 foreach (scuaw recipient in array)
                 {
-                    mailboxWriter = awaij.umwlp("Mailbox", "http://schemas.microsoft.com/exchange/services/2006/types");
-                    mailboxWriter.jsriw(writer, recipient);
+                    awaij recipientWriter = awaij.umwlp("Mailbox",
+                        "http://schemas.microsoft.com/exchange/services/2006/types");
+                    recipientWriter.jsriw(writer, recipient);
                 }
                 writer.WriteEndElement();
             }
