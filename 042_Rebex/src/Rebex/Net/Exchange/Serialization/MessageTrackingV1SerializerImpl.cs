@@ -222,9 +222,10 @@ namespace Rebex.Net.Exchange.Serialization
 							}
 							reader.Read();
 							string tmp3 = reader.Value;
-							// Convert.ToDateTime parses with the current culture and throws
-							// FormatException on text it cannot read.
-							result.SubmitTime = Convert.ToDateTime(tmp3);
+							// XmlConvert.ToDateTime reads the XML date format independent of
+							// culture and throws FormatException on text it cannot read.
+							result.SubmitTime = XmlConvert.ToDateTime(tmp3,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							// Set only after parsing succeeds, so the flag tells an absent or
 							// empty element apart from a parsed time.
 							result.SubmitTimeSpecified = true;
@@ -343,7 +344,8 @@ namespace Rebex.Net.Exchange.Serialization
 							string tmp2 = reader.Value;
 							// Date has no matching Specified flag, so an absent Date cannot be
 							// told apart from the default value.
-							result.Date = Convert.ToDateTime(tmp2);
+							result.Date = XmlConvert.ToDateTime(tmp2,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							break;
 						}
 						case ("Recipient"):
