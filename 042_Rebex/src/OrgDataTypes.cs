@@ -158,13 +158,14 @@ internal class MessageTrackingReportSerializer : zfvls<rrebe> {
                         result.skxij = subject;
                     }
                     break;
-                // Convert.ToDateTime parses with the current culture. Text it cannot parse throws
-                // FormatException and stops the whole read.
+                // XmlConvert.ToDateTime reads the XML date format independent of culture. Text it
+                // cannot parse throws FormatException and stops the whole read.
                 case "SubmitTime":
                     if (!reader.IsEmptyElement) {
                         reader.Read();
                         string submitTime = reader.Value;
-                        result.qcefr = System.Convert.ToDateTime(submitTime);
+                        result.qcefr = XmlConvert.ToDateTime(submitTime,
+                            XmlDateTimeSerializationMode.RoundtripKind);
                         // Set only after a successful parse. This lets callers tell a submit time
                         // that came from the reply apart from the default DateTime.
                         result.rrlon = true;
@@ -246,14 +247,15 @@ internal class RecipientTrackingEventSerializer : zfvls<wpxhp> {
             if (reader.NodeType == System.Xml.XmlNodeType.Element || reader.NodeType == System.Xml.XmlNodeType.Attribute) {
                 string localName = reader.LocalName;
                 switch (localName) {
-                // Same culture-dependent parse as SubmitTime. Unlike there, no presence flag is
+                // Same XML date parse as SubmitTime. Unlike there, no presence flag is
                 // set, so a missing Date leaves the field unchanged with nothing to show it was
                 // absent.
                 case "Date":
                     if (!reader.IsEmptyElement) {
                         reader.Read();
                         string date = reader.Value;
-                        result.zygqy = System.Convert.ToDateTime(date);
+                        result.zygqy = XmlConvert.ToDateTime(date,
+                            XmlDateTimeSerializationMode.RoundtripKind);
                     }
                     break;
                 case "Recipient":
@@ -614,13 +616,13 @@ internal class MessageTrackingSearchResultSerializer : zfvls<tsnnx> {
                     }
                     result.vhxtw = recipients.ToArray();
                     break;
-                // Parsed with the current culture in the same way as SubmitTime, but without a
-                // presence flag.
+                // Parsed in the same way as SubmitTime, but without a presence flag.
                 case "SubmittedTime":
                     if (!reader.IsEmptyElement) {
                         reader.Read();
                         string submittedTime = reader.Value;
-                        result.lgwoz = System.Convert.ToDateTime(submittedTime);
+                        result.lgwoz = XmlConvert.ToDateTime(submittedTime,
+                            XmlDateTimeSerializationMode.RoundtripKind);
                     }
                     break;
                 // Kept as an opaque string. It is stored exactly as received and not parsed.
