@@ -36,9 +36,10 @@ namespace swhhl
 				{
 					reader.Read();
 					string startDate = reader.Value;
-					// Convert.ToDateTime uses the current culture and throws FormatException on
-					// text it cannot parse.
-					range.wssud = Convert.ToDateTime(startDate);
+					// XmlConvert.ToDateTime reads the XML date format independent of culture and
+					// throws FormatException on text it cannot parse.
+					range.wssud = XmlConvert.ToDateTime(startDate,
+						XmlDateTimeSerializationMode.RoundtripKind);
 				}
 				if (iamty)
 				{
