@@ -51,10 +51,11 @@ namespace alvodor
                             {
                                 reader.Read();
                                 string value = reader.Value;
-                                // Convert.ToDateTime parses with the current culture and throws
-                                // FormatException on text it cannot read. That exception ends the
-                                // whole read.
-                                target.qyabs = System.Convert.ToDateTime(value);
+                                // XmlConvert.ToDateTime reads the XML date format independent
+                                // of culture and throws FormatException on text it cannot read.
+                                // That exception ends the whole read.
+                                target.qyabs = XmlConvert.ToDateTime(value,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                     }
@@ -117,7 +118,8 @@ namespace alvodor
                                 string value = reader.Value;
                                 // An empty EndDate element leaves the field at whatever the target
                                 // already held.
-                                target.rpntn = System.Convert.ToDateTime(value);
+                                target.rpntn = XmlConvert.ToDateTime(value,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         default:
