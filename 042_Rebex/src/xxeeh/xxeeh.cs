@@ -78,12 +78,12 @@ namespace xxeeh {
                     var localName = reader.LocalName;
                     if (localName == "StartDate") {
                         // An empty StartDate element is skipped and leaves the previous value;
-                        // otherwise the text node after the start tag is parsed with the current
-                        // culture.
+                        // otherwise the text node after the start tag is parsed as an XML date.
                         if ((reader.IsEmptyElement == true) == false) {
                             reader.Read();
                             var val = reader.Value;
-                            { obj.uajfy = System.Convert.ToDateTime(val); }
+                            { obj.uajfy = XmlConvert.ToDateTime(val,
+                                XmlDateTimeSerializationMode.RoundtripKind); }
                         }
                     }
                 }
@@ -124,7 +124,8 @@ namespace xxeeh {
                         if ((reader.IsEmptyElement == true) == false) {
                             reader.Read();
                             var val = reader.Value;
-                            { obj.dxdfv = System.Convert.ToDateTime(val); }
+                            { obj.dxdfv = XmlConvert.ToDateTime(val,
+                                XmlDateTimeSerializationMode.RoundtripKind); }
                         }
                     } else {
                         {
