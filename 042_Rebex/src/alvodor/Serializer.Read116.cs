@@ -307,7 +307,8 @@ namespace alvodor {
                             if ((reader.IsEmptyElement != true)) {
                                 reader.Read();
                                 string percentCompleteText = reader.Value;
-                                item.yjtdf = System.Convert.ToDouble(percentCompleteText);
+                                item.yjtdf = System.Convert.ToDouble(percentCompleteText,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                                 item.qnims = true;
                             }
                             break;
