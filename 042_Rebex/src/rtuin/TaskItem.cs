@@ -214,7 +214,8 @@ namespace rtuin {
                         if ((reader.IsEmptyElement == false)) {
                             reader.Read();
                             string percentComplete = reader.Value;
-                            targetObject.dgefz = Convert.ToDouble(percentComplete);
+                            targetObject.dgefz = Convert.ToDouble(percentComplete,
+                                System.Globalization.CultureInfo.InvariantCulture);
                             targetObject.afrme = true;
                         }
                         break;
