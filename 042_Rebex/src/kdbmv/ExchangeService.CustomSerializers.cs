@@ -351,7 +351,8 @@ namespace kdbmv
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							item.hitpt = Convert.ToDouble(reader.Value);
+							item.hitpt = Convert.ToDouble(reader.Value,
+								System.Globalization.CultureInfo.InvariantCulture);
 							item.rwnht = true;
 						}
 					}
