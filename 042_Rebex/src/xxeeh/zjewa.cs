@@ -193,7 +193,8 @@ namespace xxeeh
 							{
 								reader.Read();
 								var text=reader.Value;
-								value.ifchw=Convert.ToDouble(text);
+								value.ifchw=Convert.ToDouble(text,
+									System.Globalization.CultureInfo.InvariantCulture);
 								value.rnbza=true;
 							}
 							break;
