@@ -221,7 +221,8 @@ namespace Rebex.Exchange
                             {
                                 XR.Read();
                                 string PercentComplete = XR.Value;
-                                JO.WQ = Convert.ToDouble(PercentComplete);
+                                JO.WQ = Convert.ToDouble(PercentComplete,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                                 JO.DQ = true;
                             }
                             break;
