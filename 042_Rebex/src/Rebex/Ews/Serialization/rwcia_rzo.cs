@@ -1324,7 +1324,8 @@ namespace Rebex.Ews.Serialization
 						}
 						reader.Read();
 						string value = reader.Value;
-						objectInstance.PercentComplete = Convert.ToDouble(value);
+						objectInstance.PercentComplete = Convert.ToDouble(value,
+							System.Globalization.CultureInfo.InvariantCulture);
 						objectInstance.PercentCompleteSpecified = true;
 						break;
 					}
