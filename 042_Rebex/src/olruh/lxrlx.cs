@@ -56,9 +56,12 @@ namespace olruh {
 							}
 							break;
 						case "Value":
-							// Unlike the other cases, there is no empty-element check here, so an
-							// empty Value element adds whatever text the reader lands on next
-							// rather than being skipped.
+							// Unlike Type, an empty Value element still adds an entry: an empty
+							// string, without moving the reader.
+							if (reader.IsEmptyElement) {
+								sValue.Add(string.Empty);
+								break;
+							}
 							reader.Read();
 							string valueValue = reader.Value;
 
