@@ -296,8 +296,13 @@ namespace gnyis
 							context.mtasx = kcssx.buomn(typeText);
 							break;
 						case @"Value":
-							// Unlike Type, Value has no empty-element check, so an empty Value
-							// element adds whatever node follows it to the list.
+							// Unlike Type, an empty Value element still adds an entry: an empty
+							// string, without moving the reader.
+							if (xr.IsEmptyElement)
+							{
+								list_values.Add(string.Empty);
+								break;
+							}
 							xr.Read();
 							string value = xr.Value;
 							list_values.Add(value);
