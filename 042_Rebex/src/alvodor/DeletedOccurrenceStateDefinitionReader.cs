@@ -36,9 +36,11 @@ namespace alvodor {
 							if (reader.IsEmptyElement) {break;}
 							reader.Read();
 							occurrenceDate = reader.Value;
-							// Convert.ToDateTime throws FormatException on text it cannot parse,
-							// which aborts the whole read.
-							target.hjzjp = System.Convert.ToDateTime(occurrenceDate);
+							// XmlConvert.ToDateTime reads the XML date format independent of
+							// culture and throws FormatException on text it cannot parse, which
+							// aborts the whole read.
+							target.hjzjp = System.Xml.XmlConvert.ToDateTime(occurrenceDate,
+								System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							break;
 						case "IsOccurrencePresent":
 							if (reader.IsEmptyElement) {break;}
