@@ -57,15 +57,16 @@ namespace xxeeh
 					{
 							
 						// An empty OccurrenceDate element leaves uyodv unchanged.
-						// Convert.ToDateTime parses with the current culture and throws
-						// FormatException on unreadable text.
+						// XmlConvert.ToDateTime reads the XML date format independent of culture
+						// and throws FormatException on unreadable text.
 						case "OccurrenceDate":
 							if (!(tree.IsEmptyElement))
 							{
 								tree.Read();
 								string txt;
 								txt = tree.Value;
-								node.uyodv = Convert.ToDateTime(txt);
+								node.uyodv = XmlConvert.ToDateTime(txt,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 							
