@@ -45,9 +45,10 @@ namespace Rebex.Exchange
                         {
                             reader.Read();
                             string reader_Value = reader.Value;
-                            // Convert.ToDateTime parses the text with the current culture and
-                            // throws FormatException on text it cannot read.
-                            item.T = Convert.ToDateTime(reader_Value);
+                            // XmlConvert.ToDateTime reads the XML date format independent of
+                            // culture and throws FormatException on text it cannot read.
+                            item.T = XmlConvert.ToDateTime(reader_Value,
+                                XmlDateTimeSerializationMode.RoundtripKind);
                         }
                         break;
                         
