@@ -50,15 +50,16 @@ namespace Rebex.Exchange
 					string s;
 					switch (name)
 					{
-						// Convert.ToDateTime parses with the current culture and throws
-						// FormatException on text it cannot read. An empty element leaves the date
-						// unchanged.
+						// XmlConvert.ToDateTime reads the XML date format independent of culture
+						// and throws FormatException on text it cannot read. An empty element
+						// leaves the date unchanged.
 						case "OccurrenceDate":
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read();
 								s = reader.Value;
-								entity.L = Convert.ToDateTime(s); 
+								entity.L = XmlConvert.ToDateTime(s,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 						// Convert.ToBoolean accepts only "true" or "false", in any letter case.
