@@ -878,11 +878,11 @@ namespace gnyis
                      }
                      reader.Read();
                      string value = reader.Value;
-                     // Convert.ToDateTime parses using the current culture and throws
-                     // FormatException on text it cannot parse. For example,
-                     // "2020-01-02T00:00:00Z" is read as a UTC instant and converted to local
-                     // time.
-                     result.reppd = Convert.ToDateTime(value);
+                     // XmlConvert.ToDateTime reads the XML date format independent of culture and
+                     // throws FormatException on text it cannot parse. For example,
+                     // "2020-01-02T00:00:00Z" is read as a UTC value.
+                     result.reppd = XmlConvert.ToDateTime(value,
+                         XmlDateTimeSerializationMode.RoundtripKind);
                      break;
                   }
                   case "IsOccurrencePresent":
