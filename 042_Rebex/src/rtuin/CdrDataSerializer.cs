@@ -42,10 +42,11 @@ namespace rtuin
                         {
                             reader.Read();
                             callStartTime = reader.Value;
-                            // Convert.ToDateTime parses with the current culture and no time zone
+                            // Convert.ToDateTime parses with the invariant culture and no time zone
                             // handling. A value in another format throws FormatException and stops
                             // the whole record.
-                            target.ycvse = System.Convert.ToDateTime(callStartTime);
+                            target.ycvse = System.Convert.ToDateTime(callStartTime,
+                                System.Globalization.CultureInfo.InvariantCulture);
                         }
                         break;
                         case "CallType":
@@ -246,9 +247,10 @@ namespace rtuin
                         {
                             reader.Read();
                             creationTime = reader.Value;
-                            // The creation time follows the same culture-dependent parsing as the
-                            // call start time.
-                            target.jvfrg = System.Convert.ToDateTime(creationTime);
+                            // The creation time follows the same invariant parsing as the call
+                            // start time.
+                            target.jvfrg = System.Convert.ToDateTime(creationTime,
+                                System.Globalization.CultureInfo.InvariantCulture);
                         }
                         break;
                     }
