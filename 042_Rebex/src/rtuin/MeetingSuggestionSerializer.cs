@@ -89,9 +89,10 @@ namespace rtuin
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read ();
-								// Convert.ToDateTime parses with the current culture and throws
+								// Convert.ToDateTime parses with the invariant culture and throws
 								// FormatException on text it cannot parse, ending the whole read.
-								target.fhlfs = global::System.Convert.ToDateTime(reader.Value);
+								target.fhlfs = global::System.Convert.ToDateTime(reader.Value,
+									global::System.Globalization.CultureInfo.InvariantCulture);
 								// The flag records that a start time was actually present, since
 								// DateTime has no null to mark its absence.
 								target.lfolu = true;
@@ -103,7 +104,8 @@ namespace rtuin
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read ();
-								target.xdazn = global::System.Convert.ToDateTime(reader.Value);
+								target.xdazn = global::System.Convert.ToDateTime(reader.Value,
+									global::System.Globalization.CultureInfo.InvariantCulture);
 								// Set together with the end time so callers can tell a missing
 								// EndTime from a default DateTime.
 								target.rfmiv = true;
