@@ -96,9 +96,11 @@ internal class zbhoc : qcrqy<xwoxi> {
               }
               reader.Read();
               string startTime = reader.Value;
-              // Convert.ToDateTime throws FormatException if the text is not a date it can parse.
+              // Convert.ToDateTime reads the text with the invariant culture and throws
+              // FormatException if it is not a date it can parse.
               // The parse is done before the flag is set, so the flag stays false when it fails.
-              meeting.ggqdv = System.Convert.ToDateTime(startTime);
+              meeting.ggqdv = System.Convert.ToDateTime(startTime,
+                System.Globalization.CultureInfo.InvariantCulture);
               // The flag records that StartTime was actually present. Without it, an unset value
               // could not be told apart from the default DateTime.
               meeting.mpyfv = true;
@@ -109,7 +111,8 @@ internal class zbhoc : qcrqy<xwoxi> {
               }
               reader.Read();
               string endTime = reader.Value;
-              meeting.ribrp = System.Convert.ToDateTime(endTime);
+              meeting.ribrp = System.Convert.ToDateTime(endTime,
+                System.Globalization.CultureInfo.InvariantCulture);
               // The flag is set only after a successful parse, for the same reason as the
               // StartTime flag.
               meeting.uvujo = true;
