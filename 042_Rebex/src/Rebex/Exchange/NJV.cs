@@ -633,11 +633,10 @@ namespace Rebex.Exchange
 
                             reader.Read();
                             startTime = reader.Value;
-                            // Convert.ToDateTime parses with the current culture, so the same
-                            // StartTime text can give different values on machines with different
-                            // regional settings. Text that does not parse throws a FormatException
-                            // out of the whole parse.
-                            item.YV = System.Convert.ToDateTime(startTime);
+                            // Convert.ToDateTime parses with the invariant culture. Text that
+                            // does not parse throws a FormatException out of the whole parse.
+                            item.YV = System.Convert.ToDateTime(startTime,
+                                System.Globalization.CultureInfo.InvariantCulture);
                             // This flag is set only after the conversion succeeds. An empty
                             // StartTime element leaves it false, so callers can tell "no start
                             // time" apart from the default DateTime.
@@ -651,7 +650,8 @@ namespace Rebex.Exchange
                             endTime = reader.Value;
                             // The EndTime parse follows the same culture and exception rules as
                             // StartTime above.
-                            item.GV = System.Convert.ToDateTime(endTime);
+                            item.GV = System.Convert.ToDateTime(endTime,
+                                System.Globalization.CultureInfo.InvariantCulture);
                             // This is set together with the EndTime value, so it stays false when
                             // the element is empty or absent.
                             item.CV = true;
