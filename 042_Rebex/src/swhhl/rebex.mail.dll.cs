@@ -641,11 +641,13 @@ namespace swhhl {
                             if (!(reader.IsEmptyElement)) {
                                 reader.Read();
                                 string charValue = reader.Value;
-                                // Convert.ToDateTime parses with the current culture and throws
+                                // Convert.ToDateTime parses with the invariant culture and throws
                                 // FormatException on text it cannot read. The dkkub flag is set
                                 // only after the conversion returns, so it stays false when
                                 // parsing fails.
-                                value.rxyzi = System.Convert.ToDateTime(charValue); value.dkkub = true;
+                                value.rxyzi = System.Convert.ToDateTime(charValue,
+                                    System.Globalization.CultureInfo.InvariantCulture);
+                                value.dkkub = true;
                             }
 
                             break;
@@ -656,7 +658,9 @@ namespace swhhl {
                                 string charValue = reader.Value;
                                 // Same rule as StartTime: vprrd becomes true only once htnis holds
                                 // a parsed value.
-                                value.htnis = System.Convert.ToDateTime(charValue); value.vprrd = true;
+                                value.htnis = System.Convert.ToDateTime(charValue,
+                                    System.Globalization.CultureInfo.InvariantCulture);
+                                value.vprrd = true;
                             }
 
                             break;
