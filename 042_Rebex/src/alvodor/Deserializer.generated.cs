@@ -656,13 +656,14 @@ namespace alvodor {
                 props.ssbec = meetingString;
               }
               break;
-            // Convert.ToDateTime parses using the current culture and throws FormatException on
+            // Convert.ToDateTime parses using the invariant culture and throws FormatException on
             // text it cannot read. The has-value flag is set only after parsing succeeds.
             case "StartTime":
               if (!reader.IsEmptyElement) {
                 reader.Read();
                 startTime = reader.Value;
-                props.saumy = Convert.ToDateTime(startTime);
+                props.saumy = Convert.ToDateTime(startTime,
+                  System.Globalization.CultureInfo.InvariantCulture);
                 // This flag tells an unset start time apart from DateTime's default value. It
                 // stays false when StartTime is absent or empty.
                 props.yeove = true;
@@ -672,7 +673,8 @@ namespace alvodor {
               if (!reader.IsEmptyElement) {
                 reader.Read();
                 endTime = reader.Value;
-                props.kejdy = Convert.ToDateTime(endTime);
+                props.kejdy = Convert.ToDateTime(endTime,
+                  System.Globalization.CultureInfo.InvariantCulture);
                 // This pairs with the end time the same way. It stays false when EndTime is absent
                 // or empty.
                 props.uhikw = true;
