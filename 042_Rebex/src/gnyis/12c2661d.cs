@@ -662,7 +662,7 @@ namespace gnyis
                                 value.craut = text;
                             }
                             break;
-                        // Convert.ToDateTime parses with the current culture and throws
+                        // Convert.ToDateTime parses with the invariant culture and throws
                         // FormatException on text it cannot parse. The spzbp flag is set only
                         // after the parse succeeds.
                         case "StartTime":
@@ -670,7 +670,8 @@ namespace gnyis
                             {
                                 reader.Read();
                                 string text = reader.Value;
-                                value.rekda = Convert.ToDateTime(text);
+                                value.rekda = Convert.ToDateTime(text,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                                 // This flag tells callers the start time was really present,
                                 // because the default DateTime cannot be told apart from a missing
                                 // value.
@@ -682,7 +683,8 @@ namespace gnyis
                             {
                                 reader.Read();
                                 string text = reader.Value;
-                                value.zgzrq = Convert.ToDateTime(text);
+                                value.zgzrq = Convert.ToDateTime(text,
+                                    System.Globalization.CultureInfo.InvariantCulture);
                                 // This does the same for the end time. An end time present without
                                 // a start time is accepted, and the code does not check their
                                 // order.
