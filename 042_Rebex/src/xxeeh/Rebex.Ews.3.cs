@@ -848,6 +848,10 @@ namespace xxeeh
             if (this.TimeZoneContext != null)
               acrjrList.Add(this.TimeZoneContext);
             continue;
+          case sqfyi.aienv:
+            if (this.ManagementRole != null)
+              acrjrList.Add(this.ManagementRole);
+            continue;
           case sqfyi.livvq:
             if (this.DateTimePrecision != null)
               acrjrList.Add(this.DateTimePrecision);
