@@ -1201,6 +1201,13 @@ namespace rtuin {
                         }
 
                         break;
+                    case ubdul.rshji:
+                        if (this.tvcle != null)
+                        {
+                            headers.Add(this.tvcle);
+                        }
+
+                        break;
                     case ubdul.uulyu:
                         if (this.asdfo != null)
                         {
