@@ -221,9 +221,7 @@ namespace Rebex.Net
 			// assign instance variables
 			httpClient = connection;
 			ServerName = baseUri.Host;
-			// ServerPort records the URI's port, not the overriding _port, so it can differ from
-			// the port actually dialled.
-			ServerPort = baseUri.Port;
+			ServerPort = uriPort;
 		}
 
 	}
