@@ -158,10 +158,12 @@ namespace Rebex.Ews
 				if (((reader.NodeType == XmlNodeType.Element) || (reader.NodeType == XmlNodeType.Attribute)))
 				{
 					if (reader.LocalName == "KeepProperties") { if (!reader.IsEmptyElement) { reader.Read(); string keepProperties = reader.Value;
-								// Convert.ToBoolean accepts only "true" or "false" in any letter
-								// case, with surrounding whitespace. Text such as "1" or "0"
-								// throws FormatException and stops the read.
-								target.KeepProperties = Convert.ToBoolean(keepProperties); } }
+								// "1" and "0" are read first; Convert.ToBoolean accepts only "true"
+								// or "false" in any letter case, with surrounding whitespace.
+								keepProperties = keepProperties.Trim();
+								target.KeepProperties = keepProperties == "1"
+									|| (keepProperties != "0" && Convert.ToBoolean(keepProperties));
+								} }
 					else { baseBinding.ReadProperty(reader, target); }
 				}
 				if (AdvanceRequired) { MoveNext(reader); }
@@ -298,11 +300,15 @@ namespace Rebex.Ews
 							{ reader.Read(); string startDateTime = reader.Value;
 								// The Specified flag is set only after conversion succeeds. If
 								// ToDateTime throws, the flag stays false and the exception
-								// propagates. Convert.ToDateTime parses with the current culture.
-								target.StartDateTime = Convert.ToDateTime(startDateTime); target.StartDateTimeSpecified = true; } break;}
+								// propagates. XmlConvert.ToDateTime ignores the culture.
+								target.StartDateTime = XmlConvert.ToDateTime(startDateTime,
+									XmlDateTimeSerializationMode.RoundtripKind);
+								target.StartDateTimeSpecified = true; } break;}
 						case "EndDateTime": { if (!reader.IsEmptyElement)
 							{ reader.Read(); string endDateTime = reader.Value;
-								target.EndDateTime = Convert.ToDateTime(endDateTime); target.EndDateTimeSpecified = true; } break;}
+								target.EndDateTime = XmlConvert.ToDateTime(endDateTime,
+									XmlDateTimeSerializationMode.RoundtripKind);
+								target.EndDateTimeSpecified = true; } break;}
 						case "Offset": { if (!reader.IsEmptyElement)
 							{ reader.Read(); string offset = reader.Value;
 								// Convert.ToInt32 throws FormatException on non-numeric text and
