@@ -43,11 +43,12 @@ namespace Rebex.Net.Ews
 							// just read the value
 							if(!reader.IsEmptyElement)
 							{
-								// Convert.ToBoolean accepts only "True" or "False" in any case, so
-								// the XML form "1" or "0" throws a FormatException.
+								// The XML forms "1" and "0" are read first; Convert.ToBoolean
+								// accepts only "True" or "False" in any case.
 								reader.Read();
-								var value = reader.Value;
-								instance.KeepProperties = Convert.ToBoolean(value);
+								var value = reader.Value.Trim();
+								instance.KeepProperties = value == "1"
+									|| (value != "0" && Convert.ToBoolean(value));
 							}
 							break;
 						default:
