@@ -41,10 +41,12 @@ namespace Rebex.Net.Ews.Assistants
 							// An empty element keeps the property at its default value.
 							if (reader.IsEmptyElement) break;
 							reader.Read();
-							// Convert.ToBoolean accepts only "True" or "False", in any letter case
-							// and with surrounding white space. Any other text throws a
-							// FormatException out of this method.
-							response.KeepProperties = Convert.ToBoolean(reader.Value);
+							// "1" and "0" are read first; Convert.ToBoolean accepts only "True"
+							// or "False", in any letter case and with surrounding white space. Any
+							// other text throws a FormatException out of this method.
+							string keep = reader.Value.Trim();
+							response.KeepProperties = keep == "1"
+								|| (keep != "0" && Convert.ToBoolean(keep));
 							break;
 						default:
 							this.responseMessageAssistant.ReadElement(reader, response);
