@@ -53,10 +53,11 @@ namespace Rebex.Net.Ews.Readers
                             if (!xmlRdr.IsEmptyElement)
                             {
                                 xmlRdr.Read();
-                                string val = xmlRdr.Value;
-                                // Convert.ToBoolean accepts only "True" or "False" in any letter
-                                // case; "1" or "0" throws a FormatException.
-                                retval.KeepProperties = Convert.ToBoolean(val);
+                                string val = xmlRdr.Value.Trim();
+                                // "1" and "0" are read first; Convert.ToBoolean accepts only
+                                // "True" or "False" in any letter case.
+                                retval.KeepProperties = val == "1"
+                                    || (val != "0" && Convert.ToBoolean(val));
                             }
 
                             break;
