@@ -936,17 +936,17 @@ namespace alvodor
                             }
                             request.xrlot = itemIds.ToArray();
                             break;
-                        // Convert.ToBoolean accepts only "True" or "False", ignoring case and
-                        // surrounding white space. It throws FormatException for "1" or "0",
-                        // unlike ReadContentAsBoolean, which is used for the other boolean
-                        // elements.
+                        // The xs:boolean forms "1" and "0" are read first; other text goes to
+                        // Convert.ToBoolean, which accepts only "True" or "False", ignoring case
+                        // and surrounding white space.
                         case "ReturnNewItemIds":
                             if (!(reader.IsEmptyElement))
                             {
                                 reader.Read();
                                 string returnNewItemIds;
-                                returnNewItemIds = reader.Value;
-                                request.pdtsw = System.Convert.ToBoolean(returnNewItemIds);
+                                returnNewItemIds = reader.Value.Trim();
+                                request.pdtsw = returnNewItemIds == "1" || (returnNewItemIds != "0"
+                                    && System.Convert.ToBoolean(returnNewItemIds));
                                 // The presence flag is set only after the conversion succeeds. An
                                 // empty element leaves both the value and the flag unset.
                                 request.btahn = true;
