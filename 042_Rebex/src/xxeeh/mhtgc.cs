@@ -351,12 +351,15 @@ namespace xxeeh {
                             p1.xrrmj = itemIds.ToArray();
                             break;
                         case "ReturnNewItemIds":
-                            // The flag text goes through Convert.ToBoolean, which accepts only
-                            // "true" or "false" in any letter case, with surrounding white space
-                            // ignored. "1" or "0" throw FormatException here, although
-                            // SaveItemToFolder accepts them. An empty element is skipped, so bhvtn
-                            // and plenc keep their previous values and plenc stays false.
-                            if (!p0.IsEmptyElement) { p0.Read(); var flagText = p0.Value; p1.bhvtn = System.Convert.ToBoolean(flagText); p1.plenc = true; } break;
+                            // "1" and "0" are read first; other flag text goes through
+                            // Convert.ToBoolean, which accepts only "true" or "false" in any
+                            // letter case, with surrounding white space ignored. An empty element
+                            // is skipped, so bhvtn and plenc keep their previous values and plenc
+                            // stays false.
+                            if (!p0.IsEmptyElement) { p0.Read(); var flagText = p0.Value.Trim();
+                                p1.bhvtn = flagText == "1"
+                                    || (flagText != "0" && System.Convert.ToBoolean(flagText));
+                                p1.plenc = true; } break;
                         default: fallbackReader.frfzl(p0, p1); break;
                     }
                 }
