@@ -91,11 +91,12 @@ namespace Rebex.Exchange
 						// otherwise take the next node's value.
 						if(reader.IsEmptyElement) break;
 						reader.Read();
-						string returnText=reader.Value;
-						// Convert.ToBoolean accepts only "True" or "False", ignoring case and
-						// surrounding whitespace. Unlike the XML Schema readers, "1" and "0" throw
-						// FormatException. OV then marks XV as explicitly supplied.
-						target.XV=System.Convert.ToBoolean(returnText);
+						string returnText=reader.Value.Trim();
+						// "1" and "0" are read first; Convert.ToBoolean accepts only "True" or
+						// "False", ignoring case and surrounding whitespace. OV then marks XV as
+						// explicitly supplied.
+						target.XV=returnText=="1"
+							|| (returnText!="0" && System.Convert.ToBoolean(returnText));
 						target.OV=true;
 						break;
 					default:
