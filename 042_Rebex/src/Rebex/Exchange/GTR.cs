@@ -99,11 +99,11 @@ internal class GTR : PA<NGJ> {
 						// keep their previous values.
 						if ( reader.IsEmptyElement )
 							break;
-						// Moves onto the text node; Convert.ToBoolean accepts only "True" or
-						// "False" in any letter case, so "1" throws.
+						// Moves onto the text node; "1" and "0" are read first, and
+						// Convert.ToBoolean accepts only "True" or "False" in any letter case.
 						reader.Read();
-						String value = reader.Value;
-						obj.CZ = Convert.ToBoolean( value );
+						String value = reader.Value.Trim();
+						obj.CZ = value == "1" || ( value != "0" && Convert.ToBoolean( value ) );
 						// Marks the flag as present so that a real false can be told apart from a
 						// missing element.
 						obj.YZ = true;
