@@ -30,6 +30,12 @@ namespace Rebex.Net
 		{
 		}
 
+		private static bool ParseBoolean(string value)
+		{
+			string text = value.Trim();
+			return text == "1" || (text != "0" && Convert.ToBoolean(text));
+		}
+
 		public override void Deserialize(System.Xml.XmlReader reader, ItemResponseShape inst)
 		{
 			if (BeginLoop(reader)) { MoveToContent(reader); }
@@ -54,9 +60,8 @@ namespace Rebex.Net
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							// Convert.ToBoolean accepts only "True" or "False", in any case, so
-							// "1" or "0" throws a FormatException.
-							inst.IncludeMimeContent = Convert.ToBoolean(reader.Value);
+							// ParseBoolean accepts "1" or "0", and "True" or "False" in any case.
+							inst.IncludeMimeContent = ParseBoolean(reader.Value);
 							// The Specified flag is set only after the value has parsed, so it
 							// marks options that actually came with a value.
 							inst.IncludeMimeContentSpecified = true;
@@ -90,7 +95,7 @@ namespace Rebex.Net
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							inst.FilterHtmlContent = Convert.ToBoolean(reader.Value);
+							inst.FilterHtmlContent = ParseBoolean(reader.Value);
 							inst.FilterHtmlContentSpecified = true;
 						}
 						break;
@@ -98,7 +103,7 @@ namespace Rebex.Net
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							inst.ConvertHtmlCodePageToUTF8 = Convert.ToBoolean(reader.Value);
+							inst.ConvertHtmlCodePageToUTF8 = ParseBoolean(reader.Value);
 							inst.ConvertHtmlCodePageToUTF8Specified = true;
 						}
 						break;
@@ -114,7 +119,7 @@ namespace Rebex.Net
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							inst.BlockExternalImages = Convert.ToBoolean(reader.Value);
+							inst.BlockExternalImages = ParseBoolean(reader.Value);
 							inst.BlockExternalImagesSpecified = true;
 						}
 						break;
@@ -122,7 +127,7 @@ namespace Rebex.Net
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							inst.AddBlankTargetToLinks = Convert.ToBoolean(reader.Value);
+							inst.AddBlankTargetToLinks = ParseBoolean(reader.Value);
 							inst.AddBlankTargetToLinksSpecified = true;
 						}
 						break;
