@@ -658,6 +658,11 @@ namespace Rebex.Exchange {
 
 		public ItemResponseShapeTypeSerializer(string rootName) : base(rootName) {}
 
+		private static bool ParseBoolean(string value) {
+			string text = value.Trim();
+			return text == "1" || (text != "0" && Convert.ToBoolean(text));
+		}
+
 		public static ItemResponseShapeTypeSerializer GetPredefinedInstance (string rootName) {
 			ItemResponseShapeTypeSerializer predefinedResult = g_cache.GetInstance<ItemResponseShapeTypeSerializer>(rootName);
 			if (predefinedResult == null) {
@@ -680,7 +685,8 @@ namespace Rebex.Exchange {
 							if (!reader.IsEmptyElement) {
 								reader.Read();
 								string value = reader.Value;
-								result.IncludeMimeContent = Convert.ToBoolean(value);result.IncludeMimeContentSpecified=true;
+								result.IncludeMimeContent = ParseBoolean(value);
+								result.IncludeMimeContentSpecified=true;
 							}
 							break;
 						}
@@ -698,7 +704,8 @@ namespace Rebex.Exchange {
 							if (!reader.IsEmptyElement) {
 								reader.Read();
 								string value = reader.Value;
-								result.FilterHtmlContent = Convert.ToBoolean(value);result.FilterHtmlContentSpecified=true;
+								result.FilterHtmlContent = ParseBoolean(value);
+								result.FilterHtmlContentSpecified=true;
 							}
 							break;
 						}
