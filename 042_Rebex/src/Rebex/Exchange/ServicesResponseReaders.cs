@@ -25,6 +25,12 @@ namespace Rebex.Exchange
 		{
 		}
 
+		private static bool ParseBoolean(string value)
+		{
+			string text = value.Trim();
+			return text == "1" || (text != "0" && Convert.ToBoolean(text));
+		}
+
 		/// <summary>
 		/// Returns the reader registered under this name, creating and registering one on first use
 		/// so later calls share it.
@@ -81,9 +87,9 @@ namespace Rebex.Exchange
 							}
 							bool ignored2 = reader.Read();
 							value = reader.Value;
-							// Convert.ToBoolean accepts only "True"/"False" in any case, so an XML
-							// "1" or "0" throws FormatException here.
-							obj.IncludeMimeContent = Convert.ToBoolean(value);
+							// ParseBoolean accepts the XML "1" or "0", and "True"/"False" in any
+							// case.
+							obj.IncludeMimeContent = ParseBoolean(value);
 							// The Specified flag is set only after a successful parse; a throwing
 							// parse leaves both the value and the flag untouched.
 							obj.__IncludeMimeContentSpecified = true;
@@ -125,7 +131,7 @@ namespace Rebex.Exchange
 							}
 							bool ignored6 = reader.Read();
 							value = reader.Value;
-							obj.FilterHtmlContent = Convert.ToBoolean(value);
+							obj.FilterHtmlContent = ParseBoolean(value);
 							obj.__FilterHtmlContentSpecified = true;
 							break;
 						case "ConvertHtmlCodePageToUTF8":
@@ -135,7 +141,7 @@ namespace Rebex.Exchange
 							}
 							bool ignored7 = reader.Read();
 							value = reader.Value;
-							obj.ConvertHtmlCodePageToUTF8 = Convert.ToBoolean(value);
+							obj.ConvertHtmlCodePageToUTF8 = ParseBoolean(value);
 							obj.__ConvertHtmlCodePageToUTF8Specified = true;
 							break;
 						case "InlineImageUrlTemplate":
@@ -154,7 +160,7 @@ namespace Rebex.Exchange
 							}
 							bool ignored9 = reader.Read();
 							value = reader.Value;
-							obj.BlockExternalImages = Convert.ToBoolean(value);
+							obj.BlockExternalImages = ParseBoolean(value);
 							obj.__BlockExternalImagesSpecified = true;
 							break;
 						case "AddBlankTargetToLinks":
@@ -164,7 +170,7 @@ namespace Rebex.Exchange
 							}
 							bool ignored10 = reader.Read();
 							value = reader.Value;
-							obj.AddBlankTargetToLinks = Convert.ToBoolean(value);
+							obj.AddBlankTargetToLinks = ParseBoolean(value);
 							obj.__AddBlankTargetToLinksSpecified = true;
 							break;
 						case "MaximumBodySize":
@@ -1247,8 +1253,9 @@ namespace Rebex.Exchange
 								break;
 							}
 							bool ignored = reader.Read();
-							value = reader.Value;
-							obj.KeepProperties = Convert.ToBoolean(value);
+							value = reader.Value.Trim();
+							obj.KeepProperties = value == "1"
+								|| (value != "0" && Convert.ToBoolean(value));
 							break;
 						default:
 							_OutlookConfigurationResponseMessageReader.Read(reader, obj);
