@@ -33,6 +33,11 @@ namespace Rebex.Ews.Schema
 		{
 		}
 
+		private static bool ParseBoolean(string value)
+		{
+			string text = value.Trim();
+			return text == "1" || (text != "0" && System.Convert.ToBoolean(text));
+		}
 
 
 		public override void ReadXml(XmlReader reader, ItemResponseShapeType owner)
@@ -55,7 +60,7 @@ namespace Rebex.Ews.Schema
 							{
 								reader.Read();
 								string strValue = reader.Value;
-								owner.IncludeMimeContent = System.Convert.ToBoolean(strValue);
+								owner.IncludeMimeContent = ParseBoolean(strValue);
 								owner.IncludeMimeContentSpecified = true;
 							}
 							break;
@@ -83,7 +88,7 @@ namespace Rebex.Ews.Schema
 							{
 								reader.Read();
 								string strValue = reader.Value;
-								owner.FilterHtmlContent = System.Convert.ToBoolean(strValue);
+								owner.FilterHtmlContent = ParseBoolean(strValue);
 								owner.FilterHtmlContentSpecified = true;
 							}
 							break;
