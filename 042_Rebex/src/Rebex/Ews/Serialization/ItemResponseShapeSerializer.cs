@@ -39,6 +39,12 @@ namespace Rebex.Ews.Serialization
 		public ItemResponseShapeSerializer(string elementName) : base(elementName)
 		{
 		}
+
+		private static bool ParseBoolean(string value)
+		{
+			string text = value.Trim();
+			return text == "1" || (text != "0" && System.Convert.ToBoolean(text));
+		}
 		
 		/// <summary>
 		/// Reads the element content into the value.
@@ -69,9 +75,9 @@ namespace Rebex.Ews.Serialization
 							{
 								reader.Read();
 								string item = reader.Value;
-								// Convert.ToBoolean takes only "True" or "False" in any case, so
-								// XML "1" or "0" would throw FormatException here.
-								value.IncludeMimeContent = System.Convert.ToBoolean(item);
+								// ParseBoolean takes XML "1" or "0", and "True" or "False" in any
+								// case.
+								value.IncludeMimeContent = ParseBoolean(item);
 								// The Specified flag is set only when a value was actually read,
 								// so an absent or empty element leaves it false.
 								value.IncludeMimeContentSpecified = true;
@@ -109,7 +115,7 @@ namespace Rebex.Ews.Serialization
 							{
 								reader.Read();
 								string item = reader.Value;
-								value.FilterHtmlContent = System.Convert.ToBoolean(item);
+								value.FilterHtmlContent = ParseBoolean(item);
 								value.FilterHtmlContentSpecified = true;
 							}
 							break;
@@ -118,7 +124,7 @@ namespace Rebex.Ews.Serialization
 							{
 								reader.Read();
 								string item = reader.Value;
-								value.ConvertHtmlCodePageToUTF8 = System.Convert.ToBoolean(item);
+								value.ConvertHtmlCodePageToUTF8 = ParseBoolean(item);
 								value.ConvertHtmlCodePageToUTF8Specified = true;
 							}
 							break;
@@ -137,7 +143,7 @@ namespace Rebex.Ews.Serialization
 							{
 								reader.Read();
 								string item = reader.Value;
-								value.BlockExternalImages = System.Convert.ToBoolean(item);
+								value.BlockExternalImages = ParseBoolean(item);
 								value.BlockExternalImagesSpecified = true;
 							}
 							break;
@@ -146,7 +152,7 @@ namespace Rebex.Ews.Serialization
 							{
 								reader.Read();
 								string item = reader.Value;
-								value.AddBlankTargetToLinks = System.Convert.ToBoolean(item);
+								value.AddBlankTargetToLinks = ParseBoolean(item);
 								value.AddBlankTargetToLinksSpecified = true;
 							}
 							break;
