@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace rtuin
@@ -21,7 +22,7 @@ namespace rtuin
         }
         public AudioQualityMetricsSerializer(string elementName) : base(elementName) {}
         /// <summary>
-        /// Each numeric case converts with Convert.ToSingle under the current culture. Bad text
+        /// Each numeric case converts with Convert.ToSingle under the invariant culture. Bad text
         /// throws FormatException, and an empty element keeps the previous value.
         /// </summary>
         public override void pnnag(System.Xml.XmlReader reader, hgyyn target)
@@ -43,7 +44,8 @@ namespace rtuin
                             nmos = reader.Value;
                             // Single precision keeps about seven significant digits, so a value
                             // like 4.123456789 is stored as about 4.123457.
-                            target.solcb = System.Convert.ToSingle(nmos);
+                            target.solcb = System.Convert.ToSingle(
+                                nmos, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "NMOSDegradation":
@@ -51,7 +53,8 @@ namespace rtuin
                         {
                             reader.Read();
                             degradation = reader.Value;
-                            target.cklgf = System.Convert.ToSingle(degradation);
+                            target.cklgf = System.Convert.ToSingle(
+                                degradation, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "NMOSDegradationPacketLoss":
@@ -59,7 +62,8 @@ namespace rtuin
                         {
                             reader.Read();
                             degradationPacketLoss = reader.Value;
-                            target.fqnvt = System.Convert.ToSingle(degradationPacketLoss);
+                            target.fqnvt = System.Convert.ToSingle(
+                                degradationPacketLoss, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "NMOSDegradationJitter":
@@ -67,7 +71,8 @@ namespace rtuin
                         {
                             reader.Read();
                             degradationJitter = reader.Value;
-                            target.qbatc = System.Convert.ToSingle(degradationJitter);
+                            target.qbatc = System.Convert.ToSingle(
+                                degradationJitter, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "Jitter":
@@ -75,7 +80,8 @@ namespace rtuin
                         {
                             reader.Read();
                             jitter = reader.Value;
-                            target.yuezm = System.Convert.ToSingle(jitter);
+                            target.yuezm = System.Convert.ToSingle(
+                                jitter, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "PacketLoss":
@@ -85,7 +91,8 @@ namespace rtuin
                             packetLoss = reader.Value;
                             // This element is named PacketLoss here, while the average counters
                             // use PercentPacketLoss. Each name only matches in its own serializer.
-                            target.cfqmh = System.Convert.ToSingle(packetLoss);
+                            target.cfqmh = System.Convert.ToSingle(
+                                packetLoss, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "RoundTrip":
@@ -93,7 +100,8 @@ namespace rtuin
                         {
                             reader.Read();
                             roundTrip = reader.Value;
-                            target.tuiby = System.Convert.ToSingle(roundTrip);
+                            target.tuiby = System.Convert.ToSingle(
+                                roundTrip, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "BurstDensity":
@@ -101,7 +109,8 @@ namespace rtuin
                         {
                             reader.Read();
                             burstDensity = reader.Value;
-                            target.pevgx = System.Convert.ToSingle(burstDensity);
+                            target.pevgx = System.Convert.ToSingle(
+                                burstDensity, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "BurstDuration":
@@ -109,7 +118,8 @@ namespace rtuin
                         {
                             reader.Read();
                             burstDuration = reader.Value;
-                            target.amiud = System.Convert.ToSingle(burstDuration);
+                            target.amiud = System.Convert.ToSingle(
+                                burstDuration, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "AudioCodec":
