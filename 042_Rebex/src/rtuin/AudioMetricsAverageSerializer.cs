@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml;
 
 namespace rtuin
@@ -39,7 +40,8 @@ namespace rtuin
                         {
                             reader.Read();
                             totalValue = reader.Value;
-                            target.lbuap = System.Convert.ToDouble(totalValue);
+                            target.lbuap = System.Convert.ToDouble(
+                                totalValue, CultureInfo.InvariantCulture);
                         }
                         break;
                         case "TotalCount":
@@ -47,7 +49,8 @@ namespace rtuin
                         {
                             reader.Read();
                             totalCount = reader.Value;
-                            target.pxrpx = System.Convert.ToDouble(totalCount);
+                            target.pxrpx = System.Convert.ToDouble(
+                                totalCount, CultureInfo.InvariantCulture);
                         }
                         break;
                     }
