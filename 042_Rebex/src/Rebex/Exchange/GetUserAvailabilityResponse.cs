@@ -1078,9 +1078,10 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								string _value = reader.Value;
-								// Convert.ToDateTime uses the current culture, unlike the XML date
-								// parsing used for Range, so results can depend on locale.
-								obj.U = System.Convert.ToDateTime(_value);
+								// XmlConvert reads the XML date format and keeps the time zone kind
+								// as sent, so results do not depend on locale.
+								obj.U = System.Xml.XmlConvert.ToDateTime(
+									_value, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 						case "AudioMetricsAverages":
@@ -1210,7 +1211,8 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								string _value = reader.Value;
-								obj.D = System.Convert.ToDouble(_value);
+								obj.D = System.Convert.ToDouble(
+									_value, System.Globalization.CultureInfo.InvariantCulture);
 							}
 							break;
 						case "TotalCount":
@@ -1218,7 +1220,8 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								string _value = reader.Value;
-								obj.J = System.Convert.ToDouble(_value);
+								obj.J = System.Convert.ToDouble(
+									_value, System.Globalization.CultureInfo.InvariantCulture);
 							}
 							break;
 					}
