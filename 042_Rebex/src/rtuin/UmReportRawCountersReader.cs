@@ -137,10 +137,10 @@ namespace rtuin
                             {
                                 reader.Read();
                                 string date = reader.Value;
-                                // Convert.ToDateTime parses with the current culture rather than
-                                // XML date rules. A date in the XML format may read differently,
-                                // or fail, depending on the machine's culture settings.
-                                target.sxzaf = Convert.ToDateTime(date);
+                                // XmlConvert parses with XML date rules and keeps the time zone
+                                // kind as sent, so the result does not depend on machine settings.
+                                target.sxzaf = XmlConvert.ToDateTime(
+                                    date, XmlDateTimeSerializationMode.RoundtripKind);
                             }
 
                             break;
