@@ -254,10 +254,10 @@ namespace kdtpl
                             {
                                 reader.Read();
                                 string text = reader.Value;
-                                // Convert.ToDateTime reads the text with the current culture. An
-                                // XML dateTime such as 2020-01-31T00:00:00Z is turned into local
-                                // time.
-                                value.ipmbi = Convert.ToDateTime(text);
+                                // XmlConvert reads the XML Schema format and keeps the time zone
+                                // kind as sent, so the result does not depend on machine settings.
+                                value.ipmbi = System.Xml.XmlConvert.ToDateTime(
+                                    text, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
                             }
 
                             break;
