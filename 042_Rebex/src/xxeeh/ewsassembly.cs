@@ -462,7 +462,7 @@ namespace xxeeh
 			// content, because XmlWriter only accepts attributes while the start tag is still
 			// open. This holds when the element format is yshws; in attribute format the nested
 			// attribute start comes while one is already open.
-			WriteStart(writer, "nil", "http://www.w3.org/2001/XMLSchema-instance", psgpe.bsajy);
+			writer.WriteStartAttribute(XmlNamespaces.XsiPrefix, "nil", XmlNamespaces.XsiNamespace);
 			writer.WriteValue(true);
 			WriteEnd(writer, psgpe.bsajy);
 			WriteEnd(writer, serializationFormat);
