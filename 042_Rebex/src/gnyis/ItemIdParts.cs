@@ -93,9 +93,13 @@ namespace gnyis
 				}
 
 				this.readableId = gliwq.golsa("{0}-", gliwq.gyyhi(idBytes, gliwq.jxeru.hbgvq));
-				// Runs even when the change key is null, so the readable change key depends on
-				// what the helper returns for null bytes.
-				this.readableChangeKey = gliwq.golsa("{0}-", gliwq.gyyhi(changeKeyBytes, gliwq.jxeru.bvqrh));
+				// Runs only when a change key was given, so the readable change key stays null
+				// otherwise.
+				if (changeKeyBytes != null)
+				{
+					this.readableChangeKey = gliwq.golsa("{0}-",
+						gliwq.gyyhi(changeKeyBytes, gliwq.jxeru.bvqrh));
+				}
 			}
 			else
 			{
