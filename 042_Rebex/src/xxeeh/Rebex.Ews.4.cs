@@ -929,9 +929,11 @@ namespace xxeeh
                 // this constructor selects the readable branch and reproduces the same native
                 // values.
                 uniqueId = $"{ujacn.agegf(bytes, ujacn.xknwn.abxzz)}-";
-                // changeKeyBytes is still null here when no change key was given, and the
-                // converted result is passed on with the '-' appended.
-                uniqueChangeKey = $"{ujacn.agegf(changeKeyBytes, ujacn.xknwn.bzhil)}-";
+                // Only a given change key is converted; without one uniqueChangeKey stays null.
+                if (changeKeyBytes != null)
+                {
+                    uniqueChangeKey = $"{ujacn.agegf(changeKeyBytes, ujacn.xknwn.bzhil)}-";
+                }
             }
             else
             {
