@@ -90,9 +90,10 @@ namespace ioqcn
 
 				// Appends the dash so the stored form matches the dash-terminated form.
 				idValue = rwrgu.fxytp("{0}-", rwrgu.xasne(idBytes));
-				// Runs even with a null change key, so the result depends on how the helper treats
-				// null input.
-				changeKeyValue = rwrgu.fxytp("{0}-", rwrgu.xasne(changeKeyBytes, rwrgu.lgiqz.qxefn));
+				// Runs only with a change key, so changeKeyValue stays null without one.
+				if (changeKeyBytes != null)
+					changeKeyValue = rwrgu.fxytp("{0}-",
+						rwrgu.xasne(changeKeyBytes, rwrgu.lgiqz.qxefn));
 			}
 			else
 			{
