@@ -500,11 +500,14 @@ namespace rtuin
 							this.bhzob(p0, "SenderDepartments");
 							operandKinds.Add(jbedr.oagmw);
 							break;
-						// Inside And, True and AllInternal always read the next node, with no
-						// empty-element check.
+						// Inside And, an empty True or AllInternal adds an empty string without
+						// moving the reader.
 						case "True":
-							p0.Read();
-							trueValue = p0.Value;
+							trueValue = string.Empty;
+							if ((p0.IsEmptyElement == false)) {
+								p0.Read();
+								trueValue = p0.Value;
+							}
 							operands.Add(trueValue);
 							operandKinds.Add(jbedr.dkpnx);
 							break;
@@ -515,8 +518,11 @@ namespace rtuin
 							operandKinds.Add(jbedr.jzvid);
 							break;
 						case "AllInternal":
-							p0.Read();
-							allInternalValue = p0.Value;
+							allInternalValue = string.Empty;
+							if ((p0.IsEmptyElement == false)) {
+								p0.Read();
+								allInternalValue = p0.Value;
+							}
 							operands.Add(allInternalValue);
 							operandKinds.Add(jbedr.oastu);
 							break;
