@@ -168,10 +168,12 @@ namespace olruh {
                             kinds.Add(hdjem.hbtkn);
                             break;
                         case "True":
-                            // Unlike the single-choice reader, there is no empty-element check
-                            // here, so the next node's value is taken whatever it is.
-                            reader.Read();
-                            value = reader.Value;
+                            // An empty True adds an empty string without moving the reader.
+                            value = string.Empty;
+                            if (!reader.IsEmptyElement) {
+                                reader.Read();
+                                value = reader.Value;
+                            }
                             items.Add(value);
                             kinds.Add(hdjem.hrhnl);
                             break;
@@ -182,8 +184,11 @@ namespace olruh {
                             kinds.Add(hdjem.whnkl);
                             break;
                         case "AllInternal":
-                            reader.Read();
-                            value = reader.Value;
+                            value = string.Empty;
+                            if (!reader.IsEmptyElement) {
+                                reader.Read();
+                                value = reader.Value;
+                            }
                             items.Add(value);
                             kinds.Add(hdjem.zozsq);
                             break;
