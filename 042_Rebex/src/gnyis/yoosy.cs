@@ -58,11 +58,14 @@ namespace gnyis
 						break;
 					case "True":
 					{
-						// Unlike the single condition reader, True and AllInternal are not checked
-						// for an empty element. On an empty one, the following node's Value is
-						// stored.
-						reader.Read();
-						string value = reader.Value;
+						// An empty True or AllInternal adds an empty string without moving the
+						// reader.
+						string value = string.Empty;
+						if (!reader.IsEmptyElement)
+						{
+							reader.Read();
+							value = reader.Value;
+						}
 						items.Add(value);
 						kinds.Add(mtqyp.xdxiy);
 						break;
@@ -75,8 +78,12 @@ namespace gnyis
 						break;
 					case "AllInternal":
 					{
-						reader.Read();
-						string value = reader.Value;
+						string value = string.Empty;
+						if (!reader.IsEmptyElement)
+						{
+							reader.Read();
+							value = reader.Value;
+						}
 						items.Add(value);
 						kinds.Add(mtqyp.sigxj);
 						break;
