@@ -536,10 +536,14 @@ namespace kdbmv
                     if (reader.LocalName == "Value")
                     {
                         // Unlike the single Value case above, an empty Value element is not
-                        // skipped here. Reading past it adds whatever node follows, so changing
-                        // this affects how empty entries are counted.
-                        reader.Read();
-                        string value = reader.Value;
+                        // skipped here: it adds an empty string, and Read moves onto the text
+                        // node only of a non-empty element.
+                        string value = string.Empty;
+                        if (!reader.IsEmptyElement)
+                        {
+                            reader.Read();
+                            value = reader.Value;
+                        }
                         list.Add(value);
                     }
                 }
