@@ -359,9 +359,13 @@ namespace Rebex.Exchange
 							{
 								// Steps from the Value element onto its content node, so the
 								// string added is the element's text. An empty element adds
-								// whatever node follows, not an empty string.
-								reader.Read();
-								value = reader.Value;
+								// an empty string.
+								value = string.Empty;
+								if (!reader.IsEmptyElement)
+								{
+									reader.Read();
+									value = reader.Value;
+								}
 								values.Add(value);
 								break;
 							}
