@@ -385,15 +385,17 @@ namespace olruh
             ((lelct)httpRequest).deqda["X-AnchorMailbox"] = ((pkipo)hnvne.fcsui.ggxlr).ffarc;
          }
 
-         // qgrdg is enumerated with no null check, so it must be set to a collection, even an
-         // empty one, before any call.
+         // When qgrdg is left null, no custom headers are added.
          System.Net.WebHeaderCollection custom = qgrdg;
 
-         foreach (string name in custom.AllKeys)
+         if (custom != null)
          {
-            string value = custom[name];
-            ((lelct)httpRequest).deqda.vkgjm(name, value);
-            Log(LogLevel.Verbose, "HTTP", "Adding custom header {0}: {1}", name, value);
+            foreach (string name in custom.AllKeys)
+            {
+               string value = custom[name];
+               ((lelct)httpRequest).deqda.vkgjm(name, value);
+               Log(LogLevel.Verbose, "HTTP", "Adding custom header {0}: {1}", name, value);
+            }
          }
 
          ((lelct)httpRequest).vojfh = "POST";
@@ -905,6 +907,14 @@ namespace olruh
                   }
 
                   headers.Add(bflhm);
+                  break;
+               case prvyb.ltjqx:
+                  if (mubga == null)
+                  {
+                     continue;
+                  }
+
+                  headers.Add(mubga);
                   break;
                case prvyb.wijue:
                {
