@@ -747,7 +747,8 @@ namespace gnyis
 				httpClient.jhqgj["X-AnchorMailbox"] = nnakf.wheeg.ieyxx.yhrlg;
 			}
 			System.Net.WebHeaderCollection extraHeaders = wklas;
-			string[] headerNames = extraHeaders.AllKeys;
+			// When wklas is left null, no custom headers are added.
+			string[] headerNames = extraHeaders != null ? extraHeaders.AllKeys : new string[0];
 			foreach (string headerName in headerNames)
 			{
 				string headerValue = extraHeaders[headerName];
@@ -1213,6 +1214,14 @@ namespace gnyis
 						if (hmbtr != null)
 						{
 							result.Add(hmbtr);
+						}
+						break;
+					}
+					case fqzbk.ioehb:
+					{
+						if (vlvxj != null)
+						{
+							result.Add(vlvxj);
 						}
 						break;
 					}
