@@ -147,12 +147,12 @@ using System;
                             break;
                         case "MakeItemImmutable":
                             // An empty element leaves both fields untouched, so the paired flag
-                            // stays false. For text that is not "True" or "False",
-                            // Convert.ToBoolean throws FormatException.
+                            // stays false. XmlConvert.ToBoolean takes "true", "false", "1" and "0"
+                            // in any case; other text throws FormatException.
                             if ((reader.IsEmptyElement == false)) {
                                 reader.Read();
                                 text = reader.Value;
-                                target.pzwun = Convert.ToBoolean(text);
+                                target.pzwun = XmlConvert.ToBoolean(text.ToLowerInvariant());
                                 // Paired flag recording that the value was actually present in the
                                 // request.
                                 target.qeobu = true;
