@@ -176,10 +176,9 @@ namespace rtuin
                             // element's content.
                             reader.Read();
                             string value = reader.Value;
-                            // Convert.ToBoolean accepts only "True" or "False", ignoring case and
-                            // surrounding white space. The XML form "1" or "0" throws
-                            // FormatException here.
-                            target.xtzzb = System.Convert.ToBoolean(value);
+                            // XmlConvert.ToBoolean accepts "true", "false", "1" and "0"; the value
+                            // is lowered so that any casing is accepted.
+                            target.xtzzb = XmlConvert.ToBoolean(value.ToLowerInvariant());
                             // wffji records that a value was present, so a parsed false can be
                             // told apart from a missing element.
                             target.wffji = true;
