@@ -364,7 +364,8 @@ namespace Rebex.Net.Xml.Schema.Messages
                             {
                                 reader.Read();
                                 string makeItemImmutable = reader.Value;
-                                value.MakeItemImmutable = Convert.ToBoolean(makeItemImmutable);
+                                value.MakeItemImmutable =
+                                    XmlConvert.ToBoolean(makeItemImmutable.ToLowerInvariant());
                                 value.MakeItemImmutableSpecified = true;
                             }
                             break;
