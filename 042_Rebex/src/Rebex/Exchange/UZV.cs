@@ -130,9 +130,9 @@ namespace Rebex.Exchange
 							}
 							reader.Read();
 							string value = reader.Value;
-							// Convert.ToBoolean accepts only "True" or "False", in any case, and
-							// throws FormatException on anything else such as "1".
-							target.RG = System.Convert.ToBoolean(value);
+							// XmlConvert.ToBoolean accepts "true", "false", "1" and "0"; the value
+							// is lowered so that any casing is accepted.
+							target.RG = System.Xml.XmlConvert.ToBoolean(value.ToLowerInvariant());
 							target.PG = true;
 							break;
 						default:
