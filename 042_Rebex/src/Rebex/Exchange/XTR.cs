@@ -121,8 +121,8 @@ internal class XTR : PA<HGJ> {
 							break;
 						reader.Read();
 						String value = reader.Value;
-						// Convert.ToBoolean throws on text other than true or false, such as "1".
-						obj.PZ = Convert.ToBoolean( value );
+						// XmlConvert.ToBoolean takes "true", "false", "1" and "0"; lowered first.
+						obj.PZ = XmlConvert.ToBoolean( value.ToLowerInvariant() );
 						obj.BZ = true;
 						break;
 					default:
