@@ -102,8 +102,8 @@ namespace olruh {
 							break;
 						reader.Read ();
 						string valueZml = reader.Value;
-						// Convert.ToBoolean throws on text other than "True" or "False".
-						result.tttcr = System.Convert.ToBoolean (valueZml);
+						// XmlConvert.ToBoolean takes "true", "false", "1" and "0" in any case.
+						result.tttcr = XmlConvert.ToBoolean (valueZml.ToLowerInvariant ());
 						result.osuqk = true;
 						break;
 					default:
