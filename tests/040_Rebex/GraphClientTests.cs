@@ -69,6 +69,11 @@ public class GraphClientTests : IDisposable
 		Assert.True(client.IsAuthenticated);
 		Assert.Equal(Owner, client.UserName);
 
+		// a host without a port, with the port given apart: the port dialled is the one reported
+		using var byPort = BehindLicenceCheck();
+		await byPort.ConnectAsync("127.0.0.1", int.Parse(server.Authority.Split(':')[1]), false);
+		Assert.Equal(int.Parse(server.Authority.Split(':')[1]), byPort.ServerPort);
+
 		var folders = await client.GetFoldersAsync();
 		Assert.Contains("Inbox", folders.Select(f => f.Name));
 		Assert.Contains("Sent Items", folders.Select(f => f.Name));
@@ -209,5 +214,14 @@ public class GraphClientTests : IDisposable
 		Assert.Equal("notes.txt", added.Name);
 		var mail = await client.GetMailMessageAsync(new GraphMessageId(id));
 		Assert.Equal(new[] { "data.bin", "notes.txt" }, mail.Attachments.Select(a => a.FileName));
+
+		// files added from paths with one shared options object without a name: each keeps its own file name
+		string folder = Directory.CreateTempSubdirectory().FullName;
+		File.WriteAllText(Path.Combine(folder, "a.txt"), "first");
+		File.WriteAllText(Path.Combine(folder, "b.txt"), "second");
+		var shared = new GraphAddAttachmentOptions(null);
+		Assert.Equal("a.txt", (await client.AddAttachmentAsync(new GraphMessageId(id), Path.Combine(folder, "a.txt"), shared)).Name);
+		Assert.Equal("b.txt", (await client.AddAttachmentAsync(new GraphMessageId(id), Path.Combine(folder, "b.txt"), shared)).Name);
+		Directory.Delete(folder, true);
 	}
 }
