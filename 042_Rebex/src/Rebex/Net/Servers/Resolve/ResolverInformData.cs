@@ -396,7 +396,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string callStartTime=reader.Value;
-						value.CallStartTime = Convert.ToDateTime(callStartTime);
+						value.CallStartTime = Convert.ToDateTime(
+							callStartTime, CultureInfo.InvariantCulture);
 						break;
 					case "CallType":
 						if (reader.IsEmptyElement) {
@@ -589,7 +590,8 @@ namespace Rebex.Net.Servers.Resolve {
 						}
 						reader.Read();
 						string creationTime=reader.Value;
-						value.CreationTime = Convert.ToDateTime(creationTime);
+						value.CreationTime = Convert.ToDateTime(
+							creationTime, CultureInfo.InvariantCulture);
 						break;
 					}
 				}
