@@ -127,9 +127,10 @@ namespace Rebex.Ews.Generated
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							// Convert.ToDateTime uses the current culture and throws on text it
+							// Convert.ToDateTime uses the invariant culture and throws on text it
 							// cannot parse, which aborts the whole record.
-							destination.CallStartTime = System.Convert.ToDateTime(reader.Value);
+							destination.CallStartTime = System.Convert.ToDateTime(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					case "CallType":
@@ -299,7 +300,8 @@ namespace Rebex.Ews.Generated
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							destination.CreationTime = System.Convert.ToDateTime(reader.Value);
+							destination.CreationTime = System.Convert.ToDateTime(
+								reader.Value, System.Globalization.CultureInfo.InvariantCulture);
 						}
 						break;
 					}
