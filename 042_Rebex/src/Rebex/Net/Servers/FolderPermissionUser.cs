@@ -119,10 +119,11 @@ namespace Rebex.Net.Servers {
 							} else {
 								reader.Read();
 								string startTimeText = reader.Value;
-								// Convert.ToDateTime uses the current culture and throws
+								// Convert.ToDateTime uses the invariant culture and throws
 								// FormatException on text it cannot parse. The Specified flag is
 								// set only after a parse succeeds.
-								DateTime startTime = Convert.ToDateTime(startTimeText);
+								DateTime startTime = Convert.ToDateTime(startTimeText,
+									System.Globalization.CultureInfo.InvariantCulture);
 								target.StartTime = startTime;
 								// The Specified flag tells a missing StartTime apart from one
 								// equal to DateTime's default value.
@@ -135,7 +136,8 @@ namespace Rebex.Net.Servers {
 							} else {
 								reader.Read();
 								string endTimeText = reader.Value;
-								DateTime endTime = Convert.ToDateTime(endTimeText);
+								DateTime endTime = Convert.ToDateTime(endTimeText,
+									System.Globalization.CultureInfo.InvariantCulture);
 								target.EndTime = endTime;
 								target.EndTimeSpecified = true;
 							}
