@@ -117,13 +117,14 @@ namespace Rebex.Mail.Ews
                                 item.TotalCalls = System.Convert.ToInt64(reader.Value);
                             }
                             break;
-                        // Convert.ToDateTime parses with the current culture, and an empty <Date/>
-                        // leaves the default DateTime.
+                        // XmlConvert reads the XML Schema format and keeps the time zone kind as
+                        // sent. An empty <Date/> leaves the default DateTime.
                         case "Date":
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                item.Date = System.Convert.ToDateTime(reader.Value);
+                                item.Date = XmlConvert.ToDateTime(
+                                    reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         // The nested averages are handed a subtree reader so the child parser
