@@ -493,6 +493,12 @@ namespace Rebex.Net.Services
 		{
 		}
 
+		private static bool ParseBoolean(string value)
+		{
+			string text = value.Trim();
+			return text == "1" || (text != "0" && System.Convert.ToBoolean(text));
+		}
+
 		public override void ReadValue(System.Xml.XmlReader reader, ItemResponseShape value)
 		{
 			if (JumpToContent(reader))
@@ -510,7 +516,7 @@ namespace Rebex.Net.Services
 									{
 										reader.Read();
 										String str = reader.Value;
-										value.IncludeMimeContent = System.Convert.ToBoolean(str);
+										value.IncludeMimeContent = ParseBoolean(str);
 										value.IncludeMimeContentSpecified = true;
 									}
 								}
@@ -536,7 +542,7 @@ namespace Rebex.Net.Services
 									{
 										reader.Read();
 										String str = reader.Value;
-										value.FilterHtmlContent = System.Convert.ToBoolean(str);
+										value.FilterHtmlContent = ParseBoolean(str);
 										value.FilterHtmlContentSpecified = true;
 									}
 								}
