@@ -897,6 +897,10 @@ namespace Rebex.Mail.Ews {
 		/// <param name="elementName">Element name.</param>
 		public ItemResponseShapeSerializer(string elementName) : base(elementName) {
 		}
+		private static bool ParseBoolean(string value) {
+			string text = value.Trim();
+			return text == "1" || (text != "0" && System.Convert.ToBoolean(text));
+		}
 		/// <summary>
 		/// Deserializes object from XML to .NET.
 		/// </summary>
@@ -915,10 +919,10 @@ namespace Rebex.Mail.Ews {
 							reader.Read();
 							{
 								string aStr = reader.Value;
-								// Convert.ToBoolean accepts only "true" or "false", ignoring case.
-								// Any other text throws FormatException before the Specified flag
-								// is set.
-								o.IncludeMimeContent = System.Convert.ToBoolean(aStr);
+								// ParseBoolean accepts "1" or "0", and "true" or "false" ignoring
+								// case. Any other text throws FormatException before the Specified
+								// flag is set.
+								o.IncludeMimeContent = ParseBoolean(aStr);
 								o.IncludeMimeContentSpecified = true;
 							}
 							break;
@@ -938,7 +942,7 @@ namespace Rebex.Mail.Ews {
 							reader.Read();
 							{
 								string aStr = reader.Value;
-								o.FilterHtmlContent = System.Convert.ToBoolean(aStr);
+								o.FilterHtmlContent = ParseBoolean(aStr);
 								o.FilterHtmlContentSpecified = true;
 							}
 							break;
