@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 using Rebex.Exchange;
@@ -795,7 +796,8 @@ namespace xxeeh
         /// </summary>
         internal static ccqyv CreateDateTimeValue(DateTime value)
         {
-            return new ccqyv {tfnsr = value.ToUniversalTime().ToString(DateTimeFormat)};
+            return new ccqyv {tfnsr = value.ToUniversalTime().ToString(DateTimeFormat,
+                CultureInfo.InvariantCulture)};
         }
 
         internal static ccqyv CreateDateValue(DateTime value)
@@ -803,12 +805,13 @@ namespace xxeeh
             // The time of day is removed first, and then the value is shifted to UTC. For a local
             // midnight east of UTC, the result lands on the previous UTC day, for example a date
             // in UTC+2 becomes 22:00:00Z of the day before.
-            return new ccqyv {tfnsr = value.Date.ToUniversalTime().ToString(DateTimeFormat)};
+            return new ccqyv {tfnsr = value.Date.ToUniversalTime().ToString(DateTimeFormat,
+                CultureInfo.InvariantCulture)};
         }
 
         internal static string FormatDateTime(DateTime value)
         {
-            return value.ToUniversalTime().ToString(DateTimeFormat);
+            return value.ToUniversalTime().ToString(DateTimeFormat, CultureInfo.InvariantCulture);
         }
     }
 
