@@ -471,13 +471,16 @@ namespace xxeeh
       if (this.Impersonation != null)
         this.httpClient.dvstw["X-AnchorMailbox"] = ((mrqdh) this.Impersonation.ibwbx.swljp).xqbjs;
       System.Net.WebHeaderCollection customHeaders = this.CustomHeaders;
-      // CustomHeaders must be non-null; an empty collection adds nothing. Each custom header is
+      // When CustomHeaders is null, no custom headers are added. Each custom header is
       // applied after the built-in ones and is logged with its value.
-      foreach (string allKey in customHeaders.AllKeys)
+      if (customHeaders != null)
       {
-        string str1 = customHeaders[allKey];
-        this.httpClient.dvstw.pngoa(allKey, str1);
-        this.Log(LogLevel.Verbose, "HTTP", "Adding custom header {0}: {1}", allKey, str1);
+        foreach (string allKey in customHeaders.AllKeys)
+        {
+          string str1 = customHeaders[allKey];
+          this.httpClient.dvstw.pngoa(allKey, str1);
+          this.Log(LogLevel.Verbose, "HTTP", "Adding custom header {0}: {1}", allKey, str1);
+        }
       }
       this.httpClient.aduun = "POST";
       kwkje memoryStream = new kwkje(InitialBufferSize);
