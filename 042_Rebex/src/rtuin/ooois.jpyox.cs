@@ -734,12 +734,16 @@ namespace rtuin {
 
             // custom headers
             System.Net.WebHeaderCollection customHeaders = this.fdrns;
-            // fdrns is read without a null check, so it must be set before any request is made.
-            foreach (string name in customHeaders.AllKeys)
+            // When fdrns is null, no custom headers are added.
+            if (customHeaders != null)
             {
-                string value = customHeaders[name];
-                this.client.zbhaa.nphyd(name, value);
-                this.Log(LogLevel.Verbose, "HTTP", "Adding custom header {0}: {1}", name, value);
+                foreach (string name in customHeaders.AllKeys)
+                {
+                    string value = customHeaders[name];
+                    this.client.zbhaa.nphyd(name, value);
+                    this.Log(LogLevel.Verbose, "HTTP", "Adding custom header {0}: {1}",
+                        name, value);
+                }
             }
 
             // set HTTP method
