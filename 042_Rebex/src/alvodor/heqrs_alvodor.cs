@@ -82,7 +82,8 @@ namespace alvodor
 			if( target.vlhab != null ) {
 				writer.WriteStartElement( "m", "Properties", "http://schemas.microsoft.com/exchange/services/2006/messages" );
 				foreach( beqns t in target.vlhab ) {
-					propertySerializer = cgutr.guvan( "", "http://schemas.microsoft.com/exchange/services/2006/types" );
+					propertySerializer = cgutr.guvan( "TrackingPropertyType",
+						"http://schemas.microsoft.com/exchange/services/2006/types" );
 					propertySerializer.jsriw( writer, t );
 				}
 				writer.WriteEndElement();
@@ -158,7 +159,8 @@ namespace alvodor
 			if( target.lwhxc != null ) {
 				writer.WriteStartElement( "t", "Properties", "http://schemas.microsoft.com/exchange/services/2006/types" );
 				foreach( beqns t in target.lwhxc ) {
-					propertySerializer = cgutr.guvan( "", "http://schemas.microsoft.com/exchange/services/2006/types" );
+					propertySerializer = cgutr.guvan( "TrackingPropertyType",
+						"http://schemas.microsoft.com/exchange/services/2006/types" );
 					propertySerializer.jsriw( writer, t );
 				}
 				writer.WriteEndElement();
