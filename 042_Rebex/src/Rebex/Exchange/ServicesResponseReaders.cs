@@ -1438,10 +1438,10 @@ namespace Rebex.Exchange
 							}
 							bool ignored = reader.Read();
 							value = reader.Value;
-							// Convert.ToDateTime parses with the current culture, unlike
-							// ReadContentAsDateTime used elsewhere, so results can differ by
-							// locale.
-							obj.StartDateTime = Convert.ToDateTime(value);
+							// XmlConvert.ToDateTime ignores the culture and keeps a UTC value
+							// such as "2020-01-01T00:00:00Z" in UTC.
+							obj.StartDateTime = XmlConvert.ToDateTime(value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							obj.StartDateTimeSpecified = true;
 							break;
 						case "EndDateTime":
@@ -1451,7 +1451,8 @@ namespace Rebex.Exchange
 							}
 							bool ignored2 = reader.Read();
 							value = reader.Value;
-							obj.EndDateTime = Convert.ToDateTime(value);
+							obj.EndDateTime = XmlConvert.ToDateTime(value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							obj.EndDateTimeSpecified = true;
 							break;
 						case "Offset":
