@@ -29,6 +29,12 @@ namespace Rebex.Ews.Protocol
 		{
 		}
 
+		private static bool ParseBoolean(string value)
+		{
+			string text = value.Trim();
+			return text == "1" || (text != "0" && Convert.ToBoolean(text));
+		}
+
 		public override void Parse(XmlReader reader, ItemResponseShape result)
 		{
 			if (IsSchemaVersion(reader)) {
@@ -45,9 +51,9 @@ namespace Rebex.Ews.Protocol
 							if (!reader.IsEmptyElement) {
 								reader.Read();
 								var str_value = reader.Value;
-								// Convert.ToBoolean rejects "1" or "0"; only "true" or "false"
-								// text, in any case, is accepted.
-								result.includeMimeContentProperty = Convert.ToBoolean(str_value);
+								// ParseBoolean accepts "1" or "0", and "True" or "False" compared
+								// without regard to case.
+								result.includeMimeContentProperty = ParseBoolean(str_value);
 								result.includeMimeContentPropertyEnabled = true;
 							}
 							break;
@@ -65,7 +71,7 @@ namespace Rebex.Ews.Protocol
 							if (!reader.IsEmptyElement) {
 								reader.Read();
 								var str_value = reader.Value;
-								result.filterHtmlContentProperty = Convert.ToBoolean(str_value);
+								result.filterHtmlContentProperty = ParseBoolean(str_value);
 								result.filterHtmlContentPropertyEnabled = true;
 							}
 							break;
