@@ -40,6 +40,11 @@ namespace rtuin {
 				base(elementName) {
 		}
 		
+		private static bool ParseBoolean( string value ) {
+			string text = value.Trim();
+			return text == "1" || (text != "0" && Convert.ToBoolean(text));
+		}
+		
 		/// <summary>
 		/// Fills arg from the current element. Every value type comes with a second field set to
 		/// true, which tells a value read from the XML apart from one left at its default. An empty
@@ -61,10 +66,9 @@ namespace rtuin {
 							if ((reader.IsEmptyElement == false)) {
 								reader.Read();
 								string includeMimeContentValue = reader.Value;
-								// Convert.ToBoolean accepts only "True" or "False", ignoring case
-								// and surrounding white space. Any other text, for example "1",
-								// throws a FormatException.
-								arg.docnd = Convert.ToBoolean(includeMimeContentValue);
+								// ParseBoolean accepts "1" or "0", and "True" or "False" ignoring
+								// case and surrounding white space.
+								arg.docnd = ParseBoolean(includeMimeContentValue);
 								arg.rhanj = true;
 							}
 							break;
@@ -80,7 +84,7 @@ namespace rtuin {
 							if ((reader.IsEmptyElement == false)) {
 								reader.Read();
 								string filterHtmlContentValue = reader.Value;
-								arg.gmiif = Convert.ToBoolean(filterHtmlContentValue);
+								arg.gmiif = ParseBoolean(filterHtmlContentValue);
 								arg.deyly = true;
 							}
 							break;
