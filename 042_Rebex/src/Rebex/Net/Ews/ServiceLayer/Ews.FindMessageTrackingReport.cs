@@ -119,7 +119,8 @@ namespace Rebex.Net.Ews.ServiceLayer
 				writer.WriteStartElement("m", "Properties", MessagesNamespace);
 				foreach (TrackingPropertyType property in value.Properties)
 				{
-					propertySerializer = TrackingPropertySerializer.Create("", TypesNamespace);
+					propertySerializer = TrackingPropertySerializer.Create("TrackingPropertyType",
+						TypesNamespace);
 					propertySerializer.Write(writer, property);
 				}
 				writer.WriteEndElement();
