@@ -600,8 +600,11 @@ public partial class GenericModuleConfig : ModuleShared.SettingStore
                 // the match) removes the whole block. An unknown name leaves its bare text without
                 // braces. Any %VAR% is then expanded from the process environment on each pass.
                 output = Environment.ExpandEnvironmentVariables(TemplateMatchRegex.Replace(output, m =>
-                    m.Groups["Platform"].Success
-                    && (m.Groups["Platform"].Value == "All" || m.Groups["Platform"].Value == OS.ToString()) == m.Value.StartsWith("{{!", StringComparison.Ordinal) ? string.Empty : variables.TryGetValue(m.Groups["Value"].Value, out string? value) ? value : m.Groups["Value"].Value
+                    IsOtherPlatform(m, OS)
+                        ? string.Empty
+                        : variables.TryGetValue(m.Groups["Value"].Value, out string? value)
+                            ? value
+                            : m.Groups["Value"].Value
                 ));
 
                 iterations++;
@@ -634,14 +637,25 @@ public partial class GenericModuleConfig : ModuleShared.SettingStore
                 // Each pass escapes again, so a value that itself contains template syntax may be
                 // escaped more than once.
                 output = TemplateMatchRegex.Replace(output, m =>
-                    m.Groups["Platform"].Success
-                    && (m.Groups["Platform"].Value == "All" || m.Groups["Platform"].Value == OS.ToString()) == m.Value.StartsWith("{{!", StringComparison.Ordinal) ? string.Empty : variables.TryGetValue(m.Groups["Value"].Value, out string? value) ? Regex.Escape(value) : Regex.Escape(m.Groups["Value"].Value)
+                    IsOtherPlatform(m, OS)
+                        ? string.Empty
+                        : variables.TryGetValue(m.Groups["Value"].Value, out string? value)
+                            ? Regex.Escape(value)
+                            : Regex.Escape(m.Groups["Value"].Value)
                 );
 
                 iterations++;
             } while (output != previous && iterations < 20);
 
             return output;
+        }
+
+        private static bool IsOtherPlatform(Match m, ModuleShared.SupportedOS os)
+        {
+            return m.Groups["Platform"].Success
+                && (m.Groups["Platform"].Value == "All"
+                        || m.Groups["Platform"].Value == os.ToString())
+                    == m.Value.StartsWith("{{!", StringComparison.Ordinal);
         }
     }
 

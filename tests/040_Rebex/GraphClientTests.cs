@@ -71,8 +71,9 @@ public class GraphClientTests : IDisposable
 
 		// a host without a port, with the port given apart: the port dialled is the one reported
 		using var byPort = BehindLicenceCheck();
-		await byPort.ConnectAsync("127.0.0.1", int.Parse(server.Authority.Split(':')[1]), false);
-		Assert.Equal(int.Parse(server.Authority.Split(':')[1]), byPort.ServerPort);
+		int port = int.Parse(server.Authority.Split(':')[1]);
+		await byPort.ConnectAsync("127.0.0.1", port, false);
+		Assert.Equal(port, byPort.ServerPort);
 
 		var folders = await client.GetFoldersAsync();
 		Assert.Contains("Inbox", folders.Select(f => f.Name));

@@ -75,7 +75,7 @@ namespace TlsInternals
 
 		/// <summary>
 		/// This group leaves out RSA_WITH_RC4_128_SHA and every 3DES suite. Masking out Weak alone
-		/// still allows those suites. It is not the same set as the union of Export and Obsolete.
+		/// still allows those suites. It equals the union of Export and Obsolete.
 		/// </summary>
 		public const Rebex.Net.TlsCipherSuite Weak = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
 			| Rebex.Net.TlsCipherSuite.RSA_WITH_RC4_128_MD5

@@ -78,8 +78,8 @@ namespace axqwa
 					throw new TlsException(AlertDescription.DecodeError, StringHelper.Format("Invalid {0} message.", (object)"Certificate"));
 				}
 				length = buffer[position] * 65536 + buffer[position + 1] * 256 + buffer[position + 2];
-				// The certificate body must fit within offset + count and within the list before it is
-				// copied.
+				// The certificate body must fit within offset + count and within the list before it
+				// is copied.
 				if (offset + count < position + 3 + length || end < position + 3 + length)
 				{
 					throw new TlsException(AlertDescription.DecodeError, StringHelper.Format("Invalid {0} message.", (object)"Certificate"));

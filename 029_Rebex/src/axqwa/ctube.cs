@@ -734,8 +734,6 @@ namespace axqwa
 					bool resumed = _serverHello.ihzyz.Value;
 					if (_offerExtendedMasterSecret)
 						CheckExtendedMasterSecret(TlsConnectionEnd.Client, resumed);
-					if (_offerExtendedMasterSecret && _serverHello.hiivu())
-						_extendedMasterSecret = true;
 
 					if (resumed)
 					{

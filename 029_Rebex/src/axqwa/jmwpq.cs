@@ -259,7 +259,8 @@ namespace axqwa
 			}
 			catch (Exception ex)
 			{
-				vvkec.zhlcf(LogLevel.Error, "Error while starting reverse tunnel listener: {0}", ex);
+				vvkec.zhlcf(LogLevel.Error, "Error while starting reverse tunnel listener: {0}",
+					ex);
 				reverseListeners.TryRemove(key, out _);
 				await listener.oztxh().ConfigureAwait(false);
 				return false;

@@ -516,7 +516,8 @@ namespace axqwa
 						// a larger rented buffer, with the prefix copied over first.
 						if (length + 4U > 8192U)
 						{
-							var larger = wqsdb.rdbqu<byte>(fzpck<byte>.dxfwz.Rent(size + 4), 0, size + 4);
+							var larger = wqsdb.rdbqu<byte>(fzpck<byte>.dxfwz.Rent(size + 4),
+								0, size + 4);
 							var header = buffer.limuo(0, 4);
 							header.qhwgt(larger);
 							dtazn.arymf(buffer);

@@ -736,13 +736,6 @@ namespace aymjo
                         {
                             CheckExtendedMasterSecret(Rebex.Net.TlsConnectionEnd.Client, resumed);
                         }
-                        if (_useExtendedMasterSecret)
-                        {
-                            if (_serverHello.hwigg())
-                            {
-                                _extendedMasterSecret = true;
-                            }
-                        }
                         if (resumed)
                         {
                             _channel.fioun(Rebex.Net.TlsDebugEventType.ResumingCachedSession, faxou.zukoa, yvamu.drupw);

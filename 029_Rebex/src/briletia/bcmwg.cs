@@ -231,7 +231,10 @@ internal abstract class bcmwg
         if (this.kycib != rturo.dnwnx)
         {
             connection.gqubo(endPoint.AddressFamily);
-            this.kycib.lefsr(connection.ysqfe, this.utavn ?? (endPoint.AddressFamily == AddressFamily.InterNetworkV6 ? System.Net.IPAddress.IPv6Any : System.Net.IPAddress.Any));
+            this.kycib.lefsr(connection.ysqfe, this.utavn
+                ?? (endPoint.AddressFamily == AddressFamily.InterNetworkV6
+                    ? System.Net.IPAddress.IPv6Any
+                    : System.Net.IPAddress.Any));
         }
         else if (this.utavn != null)
         {

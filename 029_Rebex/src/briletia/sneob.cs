@@ -121,7 +121,9 @@ public class sneob : cdvjd, IWebProxy
 	    clone.ocplm = this.ocplm;
 	    // Credentials is copied before the user name, password and domain properties, so the
 	    // separate fields stay in step with the credential object.
-	    clone.Credentials = this.credential == null ? null : new NetworkCredential(this.credential.UserName, this.credential.Password, this.credential.Domain);
+	    clone.Credentials = this.credential == null ? null :
+	        new NetworkCredential(this.credential.UserName,
+	            this.credential.Password, this.credential.Domain);
 	    clone.vokzx = this.vokzx;
 	    clone.xwlqj = this.xwlqj;
 	    clone.eewbo = this.eewbo;

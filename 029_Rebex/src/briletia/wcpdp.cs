@@ -112,7 +112,8 @@ namespace briletia {
 
 				// The buffer is advanced past the bytes already read so the next read fills only
 				// the remaining part.
-				lastRead = await asyncOperationResultChannel.ucxgk((ArraySegment<byte>)buffer.ixabb(bytesRead));
+				lastRead = await asyncOperationResultChannel.ucxgk(
+					(ArraySegment<byte>)buffer.ixabb(bytesRead));
 				bytesRead += lastRead;
 			}
 

@@ -691,7 +691,8 @@ namespace cirmf
 
 					var sb = new StringBuilder();
 					rxhiw.obkbw(sb, "{0}\r\n", begin);
-					rxhiw.obkbw(sb, "{0} \"" + name.Replace("\"", "\"\"").Replace("{", "{{").Replace("}", "}}") + "\"\r\n", comment);
+					rxhiw.obkbw(sb, "{0} \"" + name.Replace("\"", "\"\"")
+						.Replace("{", "{{").Replace("}", "}}") + "\"\r\n", comment);
 					// Each 48-byte chunk encodes to exactly 64 base-64 characters without padding.
 					// Only the last line may be shorter or padded. For example, a 279-byte blob
 					// gives five full lines and one line from 39 bytes (52 chars).

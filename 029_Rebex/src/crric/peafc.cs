@@ -239,7 +239,8 @@ namespace crric
 						{
 							throw peafc.CreateReplyException(reply, lineEnd);
 						}
-						string authenticateHeader = code == "407" ? "Proxy-Authenticate: NTLM " : "WWW-Authenticate: NTLM ";
+						string authenticateHeader = code == "407"
+							? "Proxy-Authenticate: NTLM " : "WWW-Authenticate: NTLM ";
 						int headerIndex = reply.IndexOf(authenticateHeader, StringComparison.OrdinalIgnoreCase);
 						if (headerIndex < 0)
 						{
@@ -282,7 +283,8 @@ namespace crric
 					{
 						// The challenge value is trimmed, so a "Digest " prefix matches whether
 						// or not the header has a space after its colon.
-						string challenge = peafc.GetHeaderValue(reply, "Proxy-Authenticate", true).Trim();
+						string challenge = peafc.GetHeaderValue(reply, "Proxy-Authenticate", true)
+							.Trim();
 						if (!challenge.StartsWith("Digest ", StringComparison.OrdinalIgnoreCase))
 						{
 							throw new mgitd("Proxy server returned an unexpected reply.", pgehn.svpvx);

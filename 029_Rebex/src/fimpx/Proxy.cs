@@ -91,7 +91,9 @@ namespace fimpx
 			proxy.Host = Host;
 			proxy.Port = Port;
 			proxy.BypassProxyOnLocal = BypassProxyOnLocal;
-			proxy.Credentials = (credentials == null) ? null : new NetworkCredential(credentials.UserName, credentials.Password, credentials.Domain);
+			proxy.Credentials = (credentials == null) ? null :
+				new NetworkCredential(credentials.UserName,
+					credentials.Password, credentials.Domain);
 			proxy.AuthenticationMethod = AuthenticationMethod;
 			// Host is assigned before Port, so the copied Port wins even if the Host value carried
 			// a port.

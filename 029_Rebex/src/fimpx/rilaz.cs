@@ -167,7 +167,8 @@ namespace fimpx
 					// The socket is created for the proxy's address family before binding, so the
 					// local bind matches the family of the connect.
 					bound.slbaq(endPoint.AddressFamily);
-					efvvb.lwcjp(bound.hsngu, endPoint.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any);
+					efvvb.lwcjp(bound.hsngu, endPoint.AddressFamily == AddressFamily.InterNetworkV6
+						? IPAddress.IPv6Any : IPAddress.Any);
 				}
 			}
 			var message = mnohc == tojse.qipew ? eu.fj(476) : eu.fj(48);

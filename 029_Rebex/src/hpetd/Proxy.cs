@@ -110,7 +110,8 @@ default:
             copy.Host = this.Host;
             copy.Port = this.Port;
             copy.BypassProxyOnLocal = this.BypassProxyOnLocal;
-            copy.Credentials = (this.credential == null) ? null : new NetworkCredential(this.credential.UserName, this.credential.Password, this.credential.Domain);
+            copy.Credentials = (this.credential == null) ? null : new NetworkCredential(
+                this.credential.UserName, this.credential.Password, this.credential.Domain);
             copy.AuthenticationMethod = this.AuthenticationMethod;
             copy.Description = this.Description;
             copy.Encoding = this.Encoding;
@@ -154,7 +155,8 @@ default:
                             throw new ArgumentException("Invalid proxy URI format. Specify an absolute URI with a supported scheme (http or https)", "value");
                         }
                         // Only the schemes "http" and "https" pass this check.
-                        if (!(uriResult.Scheme == Uri.UriSchemeHttp || uriResult.Scheme == Uri.UriSchemeHttps))
+                        if (!(uriResult.Scheme == Uri.UriSchemeHttp
+                            || uriResult.Scheme == Uri.UriSchemeHttps))
                         {
                             throw new ArgumentException("Invalid proxy URI format. Specify an absolute URI with a supported scheme (http or https)", "value");
                         }

@@ -268,13 +268,16 @@ namespace hpetd
 						{
 							throw new psmtw("Failed to parse SOCKS response: " + "Invalid response format.", fymuf.qyahl);
 						}
-						lineEnd = text.IndexOf("\r\n", mechanismIndex + 6, StringComparison.OrdinalIgnoreCase);
+						int challengeStart = mechanismIndex + 6;
+						lineEnd = text.IndexOf("\r\n", challengeStart,
+							StringComparison.OrdinalIgnoreCase);
 						if (lineEnd < 0)
 						{
 							throw new psmtw("Failed to parse SOCKS response: " + "Invalid response format.", fymuf.qyahl);
 						}
 						byte[] challenge;
-						challenge = Convert.FromBase64String(text.Substring(mechanismIndex + 6, lineEnd - (mechanismIndex + 6)));
+						challenge = Convert.FromBase64String(
+							text.Substring(challengeStart, lineEnd - challengeStart));
 						bool complete;
 						byte[] token;
 						string encodedToken;

@@ -64,7 +64,8 @@ namespace idwzl
 			// The buffer holds the header plus bmotu (16640) bytes, so a header plus a body whose
 			// length passes yviha.obmza has to fit in it; the length check below is what keeps the
 			// body window in bounds.
-			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(RecordHeaderLength + bmotu), 0, RecordHeaderLength + bmotu);
+			int size = RecordHeaderLength + bmotu;
+			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(size), 0, size);
 			int received = 0;
 			supgy<byte> window = buffer.jzetw(0, remaining);
 			oigjf receiver = data.tjunj;
@@ -125,7 +126,8 @@ namespace idwzl
 		{
 			int remaining = RecordHeaderLength;
 			bool readingHeader = true;
-			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(RecordHeaderLength + bmotu), 0, RecordHeaderLength + bmotu);
+			int size = RecordHeaderLength + bmotu;
+			supgy<byte> buffer = lpujd.tgfmc<byte>(ypeop<byte>.nzlwx.vabsu(size), 0, size);
 			int received = 0;
 			supgy<byte> window = buffer.jzetw(0, remaining);
 			while (remaining > 0)

@@ -430,7 +430,7 @@ namespace idwzl
 						throw new TlsException(zkaak.UnexpectedMessage);
 					}
 					this.clientCertificate = certificateMessage.niezj();
-					this.clientVerifyPending = this.clientCertificate != null && this.clientCertificate.LeafCertificate != null;
+					this.clientVerifyPending = this.clientCertificate?.LeafCertificate != null;
 					break;
 				}
 				case HandshakeType.ClientKeyExchange:

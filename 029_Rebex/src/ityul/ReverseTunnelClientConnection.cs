@@ -214,7 +214,8 @@ namespace ityul
 			try {
 				await tmirz.zamqo(reverseTunnel.htzkp(), false);
 			} catch (Exception ex) {
-				kszna.rkroo(LogLevel.Error, "Error while starting reverse tunnel listener: {0}", ex);
+				kszna.rkroo(LogLevel.Error, "Error while starting reverse tunnel listener: {0}",
+					ex);
 				outgoingTunnels.bpqoh(tunnel, out _);
 				await tmirz.zamqo(reverseTunnel.optqa(), false);
 				return false;

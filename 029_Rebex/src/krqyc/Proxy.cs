@@ -57,7 +57,8 @@ namespace krqyc
 			proxy.Host = this.Host;
 			proxy.Port = this.Port;
 			proxy.BypassProxyOnLocal = this.BypassProxyOnLocal;
-			proxy.Credentials = (this.credentials == null) ? null : new NetworkCredential(this.credentials.UserName, this.credentials.Password, this.credentials.Domain);
+			proxy.Credentials = (this.credentials == null) ? null : new NetworkCredential(
+				this.credentials.UserName, this.credentials.Password, this.credentials.Domain);
 			proxy.AuthenticationMethod = this.AuthenticationMethod;
 			proxy.Tag = this.Tag;
 			proxy.Encoding = this.Encoding;

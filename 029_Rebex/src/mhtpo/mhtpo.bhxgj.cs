@@ -93,7 +93,8 @@ public class bhxgj: cdpsv, IWebProxy, zzcco, IDeserializationCallback
       obj.psevp = psevp;
       // Credentials is assigned before the bypass list and type; the order does not matter here
       // because each setter stores its own field.
-      obj.Credentials = (networkCredential == null) ? null : new NetworkCredential(networkCredential.UserName, networkCredential.Password, networkCredential.Domain);
+      obj.Credentials = (networkCredential == null) ? null : new NetworkCredential(
+         networkCredential.UserName, networkCredential.Password, networkCredential.Domain);
       obj.slyio = slyio;
       obj.oytjj = oytjj;
       obj.dketz = dketz;

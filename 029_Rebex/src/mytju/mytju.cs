@@ -574,8 +574,7 @@ namespace mytju
             }
             glscb writer = new glscb();
             this.tcbtr(writer);
-            uzjjj copy = uzjjj.vyuay(this.extensionType, (txedd<byte>)writer.wgafl(), this.handshakeType);
-            return copy;
+            return uzjjj.vyuay(this.extensionType, (txedd<byte>)writer.wgafl(), this.handshakeType);
         }
 
         /// <summary>

@@ -90,9 +90,7 @@ namespace niwbg {
 				
 			// The new typed wrapper is picked by Create from the type, handshake kind and the
 			// written bytes.
-			var newExtension = Create( this.extensionType, ms.ytwbq(), handshakeType );
-
-			return newExtension;
+			return Create( this.extensionType, ms.ytwbq(), handshakeType );
 		}
 
 		public bool Equals( TlsExtension other ) {

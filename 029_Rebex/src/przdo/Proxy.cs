@@ -233,7 +233,8 @@ public class Proxy : emphy, IWebProxy
 		proxy.BypassProxyOnLocal = this.BypassProxyOnLocal;
 		// The copy gets its own NetworkCredential instance with the same parts, so later UserName,
 		// Password or Domain changes on either proxy leave the other's credential object alone.
-		proxy.Credentials = (this.credential == null) ? null : new NetworkCredential(this.credential.UserName, this.credential.Password, this.credential.Domain);
+		proxy.Credentials = (this.credential == null) ? null : new NetworkCredential(
+			this.credential.UserName, this.credential.Password, this.credential.Domain);
 		proxy.SocksProtocol = this.SocksProtocol;
 		proxy.Realm = this.Realm;
 		proxy.Encoding = this.Encoding;
@@ -284,7 +285,8 @@ public class Proxy : emphy, IWebProxy
 					return;
 				}
 
-				if (IPAddress.TryParse(value, out var zoneAddress) && zoneAddress.AddressFamily == AddressFamily.InterNetworkV6)
+				if (IPAddress.TryParse(value, out var zoneAddress)
+					&& zoneAddress.AddressFamily == AddressFamily.InterNetworkV6)
 				{
 					this.host = value;
 					return;

@@ -800,7 +800,7 @@ namespace przdo {
 					throw new rgezs(qgxwh.zxrln);
 				}
 				clientCertificates = certificateMessage.jvhqb();
-				clientVerifyPending = clientCertificates != null && clientCertificates.ahoxv != null;
+				clientVerifyPending = clientCertificates?.ahoxv != null;
 				break;
 			}
 			case HandshakeType.ClientKeyExchange:

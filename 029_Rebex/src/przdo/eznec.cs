@@ -397,7 +397,7 @@ namespace przdo {
                             throw new rgezs(qgxwh.UnexpectedMessage);
                         }
                         clientCertificates = certificateMessage.jvhqb();
-                        clientVerifyPending = clientCertificates != null && clientCertificates.ahoxv != null;
+                        clientVerifyPending = clientCertificates?.ahoxv != null;
                         return;
                         #endregion
                     }

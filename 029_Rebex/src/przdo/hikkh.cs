@@ -56,8 +56,8 @@ namespace przdo
 		{
 			SocketException error = null;
 			bool completedSynchronously = false;
-			// The lock covers only the start of the receive. An error callback runs after the lock
-			// is released.
+			// The lock covers only the start of the receive. An error or synchronous-completion
+			// callback runs after the lock is released.
 			lock (this.socket)
 			{
 				if (this.receiving)

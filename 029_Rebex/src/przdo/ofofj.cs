@@ -64,7 +64,8 @@ namespace przdo
 			grzng<byte> expected = this.ComputeDigest(secret, input, hashAlgorithm);
 			// The lengths must match; then the bytes are compared from offset zero in both
 			// buffers.
-			return digest.jccfr == expected.jccfr && mzwzo.ipzjn(expected.qcvmh(), 0, digest.qcvmh(), 0, expected.jccfr);
+			return digest.jccfr == expected.jccfr
+				&& mzwzo.ipzjn(expected.qcvmh(), 0, digest.qcvmh(), 0, expected.jccfr);
 		}
 		
 		public grzng<byte> yrukv(qrfuh secret, nimic input, HashingAlgorithmId hashAlgorithm)
@@ -107,7 +108,8 @@ namespace przdo
 			
 			grzng<byte> expected = this.ComputeDigest(secret, input, hashAlgorithm);
 			// Same comparison as the other check: the lengths first, then the bytes.
-			return digest.jccfr == expected.jccfr && mzwzo.ipzjn(expected.qcvmh(), 0, digest.qcvmh(), 0, expected.jccfr);
+			return digest.jccfr == expected.jccfr
+				&& mzwzo.ipzjn(expected.qcvmh(), 0, digest.qcvmh(), 0, expected.jccfr);
 		}
 		
 		public void Dispose()

@@ -154,15 +154,15 @@ internal abstract class ozejs
          }
          socket = connection;
       }
-      // A non-default rrtwm value does the binding itself, using ftxlh or IPAddress.Any; otherwise
-      // the socket is bound only when a local address is set, with port 0 so any free local port
-      // is taken.
+      // A non-default rrtwm value does the binding itself, using ftxlh or the any-address of the
+      // target's family; otherwise the socket is bound only when a local address is set, with port
+      // 0 so any free local port is taken.
       if (rrtwm != afxpm.teule)
       {
          // The underlying socket is created for the target's address family before binding, so the
          // local address must be of that same family.
          connection.ccsoz(endPoint.AddressFamily);
-         rrtwm.scvrr(connection.rixym, ftxlh ?? (endPoint.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any));
+         rrtwm.scvrr(connection.rixym, ftxlh ?? AnyAddress(endPoint.AddressFamily));
       }
       else if (ftxlh != null)
       {
@@ -207,7 +207,7 @@ internal abstract class ozejs
       if (rrtwm != afxpm.teule)
       {
          connection.ccsoz(endPoint.AddressFamily);
-         rrtwm.scvrr(connection.rixym, ftxlh ?? (endPoint.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any));
+         rrtwm.scvrr(connection.rixym, ftxlh ?? AnyAddress(endPoint.AddressFamily));
       }
       else if (ftxlh != null)
       {
@@ -220,6 +220,9 @@ internal abstract class ozejs
       await connection.twwwh(endPoint).ConfigureAwait(false);
       xhlno(jvmqm.bcpeb, gp.he(26041), gp.he(26039));
    }
+
+   private static IPAddress AnyAddress (AddressFamily f) =>
+      f == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any;
 
    protected void sshth (byte[] data)
    {

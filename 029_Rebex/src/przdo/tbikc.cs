@@ -1311,7 +1311,7 @@ namespace przdo
                 // A failure whose exception is not a downgrade request leaves the cast null. That
                 // failure's own exception is rethrown instead of entering the downgrade check.
                 Exception error = result.ikyap.owlcs.zqxrh();
-                Tls13DowngradeRequiredException downgrade = error as Tls13DowngradeRequiredException;
+                var downgrade = error as Tls13DowngradeRequiredException;
                 if (downgrade == null)
                 {
                     if (error != null)
@@ -1456,7 +1456,7 @@ namespace przdo
                     return;
                 }
                 Exception error = result.ikyap.owlcs.zqxrh();
-                Tls13DowngradeRequiredException downgrade = error as Tls13DowngradeRequiredException;
+                var downgrade = error as Tls13DowngradeRequiredException;
                 if (downgrade == null)
                 {
                     if (error != null)

@@ -632,7 +632,9 @@ namespace przdo
 			case dxkqd.lhqfd:
 				// PKCS#1 output checks the bare key when present, otherwise the certificate's key
 				// algorithm.
-				if (cpspv != null ? cpspv.ejwoe != AsymmetricKeyAlgorithmId.RSA : blmrz.voalp != KeyAlgorithm.RSA)
+				if (cpspv != null
+					? cpspv.ejwoe != AsymmetricKeyAlgorithmId.RSA
+					: blmrz.voalp != KeyAlgorithm.RSA)
 				{
 					throw new InvalidOperationException(gp.he(15506));
 				}

@@ -704,7 +704,8 @@ namespace ralridex
 			clone.BypassProxyOnLocal = BypassProxyOnLocal;
 			// The clone gets its own credential instance with the same parts, so editing UserName
 			// or Password on one object leaves the other alone.
-			clone.Credentials = (credentials == null) ? null : new NetworkCredential(credentials.UserName, credentials.Password, credentials.Domain);
+			clone.Credentials = (credentials == null) ? null : new NetworkCredential(
+				credentials.UserName, credentials.Password, credentials.Domain);
 			clone.AuthenticationMethod = AuthenticationMethod;
 			clone.UserId = UserId;
 			clone.Encoding = Encoding;

@@ -250,7 +250,8 @@ namespace siesm
 			if (source == null)
 				throw new ArgumentNullException(go.hd(151));
 
-			// The buffer holds 32767 bytes; reads go on until the stream ends or the buffer is full.
+			// The buffer holds 32767 bytes; reads go on until the stream ends or the buffer is
+			// full.
 			byte[] buffer = new byte[32767];
 			int length = source.ReadAtLeast(buffer, buffer.Length, false);
 			// A read that fills the whole buffer is treated as too long, because more data may

@@ -79,12 +79,11 @@ internal static class pjjus
 		// One call may accept fewer bytes than offered, so the count is checked against the full
 		// length.
 		int sent = await directSender.fpyey((ArraySegment<byte>)remaining);
-		while (sent < p.gjtnt.nmlyf)
+		while (sent < remaining.nmlyf)
 		{
 			// Cuts the original buffer by the running total, so each pass sends only the bytes
 			// not yet written.
-			remaining = p.gjtnt.lvphu(sent);
-			sent += await directSender.fpyey((ArraySegment<byte>)remaining);
+			sent += await directSender.fpyey((ArraySegment<byte>)remaining.lvphu(sent));
 		}
 		TraceSentRecord(s.Logger, p);
 		return sezxa.ourfr<yiizl, SendState>(s, p);

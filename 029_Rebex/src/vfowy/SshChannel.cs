@@ -51,7 +51,8 @@ namespace vfowy
         private LinkedBuffer _localStream;
         private Queue<SshChannelDataReceivedEventArgs> _receivedData;  // data received but not yet sent to handler
         private EventHandler<SshChannelDataReceivedEventArgs> _event;
-        private bool _dispatching;  // a pool dispatch is scheduled or running; guarded by _receivedData
+        // a pool dispatch is scheduled or running; guarded by _receivedData
+        private bool _dispatching;
 
         // protects the channel state and sending of messages
         private readonly object _writeLock = new object();

@@ -882,7 +882,8 @@ namespace alvodor
                         return false;
                     }
                 }
-                else if (length < 32 && channel != null && channel.Poll(0) == PollResult.DataAvailable)
+                else if (length < 32 && channel != null
+                    && channel.Poll(0) == PollResult.DataAvailable)
                 {
                     textBuffer.Remove(0, textPosition);
                     textPosition = 0;
@@ -1093,7 +1094,7 @@ namespace alvodor
                         }
                         else
                         {
-                            var n = (char.IsHighSurrogate(text[i]) && i + 1 < text.Length && char.IsLowSurrogate(text[i + 1])) ? 2 : 1;
+                            var n = char.IsSurrogatePair(text, i) ? 2 : 1;
                             var count = options.Encoding.GetBytes(text, i, n, bytes, 0);
                             sendStream.Write(bytes, 0, count);
                             i += n - 1;

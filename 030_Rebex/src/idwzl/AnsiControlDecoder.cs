@@ -301,7 +301,8 @@ namespace idwzl
 						if (ch == 'm') // look for font selection
 						{
 							// Parameters are split on ';' in the sequence without the final 'm'.
-							string[] parameters = sequence.ToString(0, sequence.Length - 1).Split(new char[] { ';' });
+							string[] parameters =
+								sequence.ToString(0, sequence.Length - 1).Split(';');
 							for (int i = 0; i < parameters.Length; ++i)
 							{
 								if (parameters[i] == "10")

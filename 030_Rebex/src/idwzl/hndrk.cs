@@ -345,7 +345,7 @@ namespace idwzl
 						else
 						{
 							// Encodes one character, or one surrogate pair, at a time.
-							int n = (char.IsHighSurrogate(data[k]) && k + 1 < data.Length && char.IsLowSurrogate(data[k + 1])) ? 2 : 1;
+							int n = char.IsSurrogatePair(data, k) ? 2 : 1;
 							int j = options.Encoding.GetBytes(data, k, n, buffer, 0);
 							sendStream.Write(buffer, 0, j);
 							k += n - 1;

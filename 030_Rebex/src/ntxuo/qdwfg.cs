@@ -447,7 +447,7 @@ namespace ntxuo
                                 data[index] <= 0xE0ff) sendBuffer.WriteByte((byte)(data[index] & 0xff));
                             else
                             {
-                                var count = (char.IsHighSurrogate(data[index]) && index + 1 < data.Length && char.IsLowSurrogate(data[index + 1])) ? 2 : 1;
+                                var count = char.IsSurrogatePair(data, index) ? 2 : 1;
                                 var byteCount = options.Encoding.GetBytes(data, index, count, bytes, 0);
                                 sendBuffer.Write(bytes, 0, byteCount);
                                 index += count - 1;

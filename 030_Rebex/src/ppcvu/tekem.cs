@@ -90,7 +90,7 @@ namespace ppcvu
 				{
 					if (this.targetControl != null)
 					{
-						this.targetControl.SizeChanged -= new EventHandler(this.OnControlSizeChanged);
+						this.targetControl.SizeChanged -= this.OnControlSizeChanged;
 					}
 					this.screenGraphics.Dispose();
 					if (this.backBuffer != null)

@@ -501,7 +501,7 @@ namespace sprjw
                         }
                         else
                         {
-                            int n = (char.IsHighSurrogate(data[i]) && i + 1 < data.Length && char.IsLowSurrogate(data[i + 1])) ? 2 : 1;
+                            int n = char.IsSurrogatePair(data, i) ? 2 : 1;
                             int length = this.options.Encoding.GetBytes(data, i, n, bytes, 0);
                             this.sendStream.Write(bytes, 0, length);
                             i += n - 1;

@@ -550,7 +550,7 @@ namespace swhhl
 						}
 						else
 						{
-							int n = (char.IsHighSurrogate(data[i]) && i + 1 < data.Length && char.IsLowSurrogate(data[i + 1])) ? 2 : 1;
+							int n = char.IsSurrogatePair(data, i) ? 2 : 1;
 							len = options.Encoding.GetBytes(data, i, n, buf, 0);
 							this.sendBuffer.Write(buf, 0, len);
 							i += n - 1;

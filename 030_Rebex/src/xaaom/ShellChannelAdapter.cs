@@ -209,7 +209,8 @@ namespace xaaom
 						return false;
 					}
 				}
-				else if (available < 32 && _shellChannel != null && _shellChannel.Poll(0) == PollResult.DataAvailable)
+				else if (available < 32 && _shellChannel != null
+					&& _shellChannel.Poll(0) == PollResult.DataAvailable)
 				{
 					_lineBuffer.Remove(0, _lineIndex);
 					_lineIndex = 0;
@@ -431,7 +432,7 @@ namespace xaaom
 						}
 
 						// The buffer holds one char or one surrogate pair in any encoding.
-						int n = (char.IsHighSurrogate(data[i]) && i + 1 < data.Length && char.IsLowSurrogate(data[i + 1])) ? 2 : 1;
+						int n = char.IsSurrogatePair(data, i) ? 2 : 1;
 						int count = _terminalOptions.Encoding.GetBytes(data, i, n, cmdBytes, 0);
 						_sendAsIsBuffer.Write(cmdBytes, 0, count);
 						i += n - 1;

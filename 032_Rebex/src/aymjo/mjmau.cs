@@ -104,7 +104,8 @@ namespace aymjo {
 					this.sending = true;
 					// Continues when data is waiting or left unsent, or when the channel has
 					// closed so the socket can be shut down.
-					if (this.channel.Available <= 0 && this.channelClosed == false && this.sendOffset == this.sendEnd) {
+					if (this.channel.Available <= 0 && this.channelClosed == false
+						&& this.sendOffset == this.sendEnd) {
 						this.sending = false;
 						return;
 					}

@@ -429,7 +429,8 @@ namespace FtpBridge
                     _receiveDecoder = encoding.GetDecoder();
                 }
                 var chars = new char[_receiveDecoder.GetCharCount(_receiveBuffer, 0, readSize)];
-                _receiveString += new string(chars, 0, _receiveDecoder.GetChars(_receiveBuffer, 0, readSize, chars, 0));
+                _receiveString += new string(chars, 0,
+                    _receiveDecoder.GetChars(_receiveBuffer, 0, readSize, chars, 0));
             }
             while (_receiveString.Length <= MaxResponseLength);
 

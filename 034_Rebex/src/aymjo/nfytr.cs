@@ -481,7 +481,8 @@ namespace aymjo
 					this.decoder = encoding.GetDecoder();
 				}
 				char[] chars = new char[this.decoder.GetCharCount(this.receiveBuffer, 0, count)];
-				this.pendingText += new string(chars, 0, this.decoder.GetChars(this.receiveBuffer, 0, count, chars, 0));
+				this.pendingText += new string(chars, 0,
+					this.decoder.GetChars(this.receiveBuffer, 0, count, chars, 0));
 				this.receivedCount = 0;
 				// This bounds memory when a server never sends a line end. The limit is 65536
 				// characters of text that has not yet been split into lines.

@@ -229,7 +229,12 @@ namespace aymjo
 				// path equal to the current folder is kept whole, since removing the prefix would
 				// leave it empty. The prefix must end at a separator boundary, so "/home/user2"
 				// does not match.
-				if (path.StartsWith(current, StringComparison.Ordinal) && (path.Length == current.Length || path[current.Length] == this.usorm || path[current.Length] == this.jvdjb || current[current.Length - 1] == this.usorm || current[current.Length - 1] == this.jvdjb)) {
+				if (path.StartsWith(current, StringComparison.Ordinal)
+					&& (path.Length == current.Length
+						|| path[current.Length] == this.usorm
+						|| path[current.Length] == this.jvdjb
+						|| current[current.Length - 1] == this.usorm
+						|| current[current.Length - 1] == this.jvdjb)) {
 					String relative = path.Remove(0, current.Length).TrimStart(new char[] {
 						this.usorm,
 						this.jvdjb

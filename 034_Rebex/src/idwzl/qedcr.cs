@@ -257,8 +257,11 @@ namespace idwzl
 				// The prefix is compared ordinally and must end at a separator, so a working
 				// directory of /a matches neither /ab nor /A/b.
 				if (p0.StartsWith(_wdir, StringComparison.Ordinal)
-				    && (p0.Length == _wdir.Length || p0[_wdir.Length] == ckqpe || p0[_wdir.Length] == izaou
-				        || _wdir[_wdir.Length - 1] == ckqpe || _wdir[_wdir.Length - 1] == izaou)) {
+				    && (p0.Length == _wdir.Length
+				        || p0[_wdir.Length] == ckqpe
+				        || p0[_wdir.Length] == izaou
+				        || _wdir[_wdir.Length - 1] == ckqpe
+				        || _wdir[_wdir.Length - 1] == izaou)) {
 					String _str = p0.Remove(0, _wdir.Length).TrimStart(ckqpe, izaou);
 
 					// A path equal to the working directory is kept whole, since there is no

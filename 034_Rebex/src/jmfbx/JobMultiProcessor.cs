@@ -272,8 +272,10 @@ namespace jmfbx
 				string currWorkDir = GetCurrentDirectory();
 				if (path.StartsWith (currWorkDir, StringComparison.Ordinal) &&
 					(path.Length == currWorkDir.Length ||
-					 path [currWorkDir.Length] == evlsj || path [currWorkDir.Length] == qmlhv ||
-					 currWorkDir [currWorkDir.Length - 1] == evlsj || currWorkDir [currWorkDir.Length - 1] == qmlhv))
+					 path [currWorkDir.Length] == evlsj ||
+					 path [currWorkDir.Length] == qmlhv ||
+					 currWorkDir [currWorkDir.Length - 1] == evlsj ||
+					 currWorkDir [currWorkDir.Length - 1] == qmlhv))
 				{
 					string dir = path.Remove (0, currWorkDir.Length).TrimStart (evlsj, qmlhv);
 					if (dir.Length != 0)

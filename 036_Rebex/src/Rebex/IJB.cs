@@ -558,7 +558,8 @@ namespace Rebex
 			{
 				return true;
 			}
-			return Array.IndexOf(D, parentPath[parentPath.Length - 1]) >= 0 || Array.IndexOf(D, path[parentPath.Length]) >= 0;
+			return Array.IndexOf(D, parentPath[parentPath.Length - 1]) >= 0
+				|| Array.IndexOf(D, path[parentPath.Length]) >= 0;
 		}
 
 		protected GJB PD()

@@ -193,7 +193,8 @@ namespace ZipArchiving
             }
             if (this.AesData != null)
             {
-                copy.aesField = new AesExtraField(copy, this.AesData.Algorithm, this.AesData.Version, this.AesData.Method);
+                copy.aesField = new AesExtraField(
+                    copy, this.AesData.Algorithm, this.AesData.Version, this.AesData.Method);
                 copy.length = (ushort)(copy.length + copy.AesData.Length);
                 copy.isDirty = true;
             }

@@ -341,7 +341,8 @@ namespace ZipArchiving
 			// The stored size excludes the 12 bytes of signature and size field. If the record
 			// ends at the locator without those 12 bytes, or with them at a size of 44, there is
 			// no extensible data and the fixed length is used.
-			if (lastPosition == endPosition || (lastPosition + 12 == endPosition && recordSize == FixedRecordSize - 12))
+			if (lastPosition == endPosition ||
+				(lastPosition + 12 == endPosition && recordSize == FixedRecordSize - 12))
 			{
 				extensible_data_sector = new byte[0];
 				RecordLength = FixedRecordSize;
@@ -733,7 +734,8 @@ namespace ZipArchiving
 					if (endZip64 == null)
 						archiveStart = position - DirectorySize - DirectoryOffset;
 					else
-						archiveStart = position - Zip64EndLocator.LocatorSize - endZip64.RecordLength - DirectorySize - DirectoryOffset;
+						archiveStart = position - Zip64EndLocator.LocatorSize -
+							endZip64.RecordLength - DirectorySize - DirectoryOffset;
 
 					if (archiveStart < 0)
 						throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive start position refers beyond the stream.", ArchiveProblemType.CorruptedArchive));

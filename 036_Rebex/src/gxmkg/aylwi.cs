@@ -808,7 +808,10 @@ namespace gxmkg {
       /// </summary>
       public sytem quoew(string path, sytem excluded) {
         for (var i = 0; i < children.Count; i++) {
-          if (string.Equals(children[i].Item.fawnw.nkdze, path, item.fawnw.uikte.taujw.Options.rkais ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase)) {
+          if (string.Equals(children[i].Item.fawnw.nkdze, path,
+              item.fawnw.uikte.taujw.Options.rkais
+                ? System.StringComparison.Ordinal
+                : System.StringComparison.OrdinalIgnoreCase)) {
             if (children[i] != excluded) {
               return children[i];
             }

@@ -535,7 +535,10 @@ namespace idwzl
             {
                 for (int i = 0; i < this.children.Count; i++)
                 {
-                    if (string.Equals(this.children[i].Item.tgnbt.nxxku, path, item.tgnbt.uwzuc.axwap.Options.miuho ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase) &&
+                    if (string.Equals(this.children[i].Item.tgnbt.nxxku, path,
+                            item.tgnbt.uwzuc.axwap.Options.miuho
+                                ? StringComparison.Ordinal
+                                : StringComparison.OrdinalIgnoreCase) &&
                         (!ReferenceEquals(this.children[i], exclude)))
                     {
                         return this.children[i];

@@ -111,7 +111,8 @@ namespace idwzl
             // The record is accepted as exactly fixed-size whether the stored size excludes the 12
             // leading bytes (spec, with a size of 44) or includes them. In both cases no
             // extensible data is kept.
-            if (actualLocationEnd == locatorPosition || (actualLocationEnd + 12 == locatorPosition && recordSize == 44))
+            if (actualLocationEnd == locatorPosition
+                || (actualLocationEnd + 12 == locatorPosition && recordSize == 44))
             {
                 extensibleData = new byte[0];
                 TotalLength = StructureLength;
@@ -614,7 +615,8 @@ namespace idwzl
             {
                 // With ZIP64, the directory ends where the ZIP64 record begins, which is the
                 // record's length before the locator's actual position.
-                ArchiveStart = (calculatedPosition - zip64Record.TotalLength) - (CentralDirectorySize + CentralDirectoryOffset);
+                ArchiveStart = (calculatedPosition - zip64Record.TotalLength)
+                    - (CentralDirectorySize + CentralDirectoryOffset);
             }
 
             if (ArchiveStart < 0)

@@ -493,7 +493,8 @@ namespace kdbmv
                         "Size in ZIP64 end-of-central-directory record refers beyond the valid position range.",
                         ArchiveProblemType.CorruptedArchive));
             }
-            else if (recordEnd == endPosition || (recordEnd + 12 == endPosition && recordSize == shjsb - 12))
+            else if (recordEnd == endPosition
+                || (recordEnd + 12 == endPosition && recordSize == shjsb - 12))
             {
                 // valid endings, no anomaly
                 extensibleData = new byte[0];

@@ -423,7 +423,8 @@ namespace kdbmv
 			if (zip64EndRecord == null)
 				vxmcn = endOfCentralDirectoryPosition - centralDirectorySize - centralDirectoryOffset;
 			else
-				vxmcn = locatorPosition - zip64EndRecord.ejpxo - centralDirectorySize - centralDirectoryOffset;
+				vxmcn = locatorPosition - zip64EndRecord.ejpxo - centralDirectorySize
+					- centralDirectoryOffset;
 
 			// this is just a legal check
 			if (vxmcn < 0)

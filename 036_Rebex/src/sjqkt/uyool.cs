@@ -343,7 +343,11 @@ namespace sjqkt{
 			/// </summary>
 			public flzfj zynly(string path, flzfj excluded){
 				for(int i = 0; i < this.children.Count; i++)
-					if(string.Equals(this.children[i].Item.jrlzm.bcxtt, path, this.item.jrlzm.xgazj.azkzh.Options.mwosk ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase) && !object.ReferenceEquals(this.children[i], excluded))
+					if(string.Equals(this.children[i].Item.jrlzm.bcxtt, path,
+							this.item.jrlzm.xgazj.azkzh.Options.mwosk
+								? StringComparison.Ordinal
+								: StringComparison.OrdinalIgnoreCase)
+							&& !object.ReferenceEquals(this.children[i], excluded))
 						return this.children[i];
 				throw new ZipException("Cannot perform operation. No such child node.", ArchiveProblemType.InternalError);
 			}

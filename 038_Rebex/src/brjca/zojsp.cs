@@ -225,7 +225,7 @@ namespace brjca
 			}
 			else if (resultType == igzvh.mjzdl)
 			{
-				b = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString());
+				b = System.Text.Encoding.Latin1.GetBytes(stringBuilder.ToString());
 			}
 			else
 			{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -20,7 +21,7 @@ namespace huxpi
         /// read or set it.
         /// </summary>
         private readonly ruuuf<int, unirk<T0>.Cell> values;
-        private readonly System.Collections.Concurrent.ConcurrentDictionary<int, Thread> threads = new System.Collections.Concurrent.ConcurrentDictionary<int, Thread>();
+        private readonly ConcurrentDictionary<int, Thread> threads = new();
         private bool disposed;
 
         /// <summary>

@@ -347,34 +347,25 @@ namespace idwzl
 		private static void Invoke(AwaitableQueue<T0> queue)
 		{
 			Action? cont = null;
-			bool clearAction = false;
 
 			try {
 				lock (queue.myQueue) {
 
-					try {
-						clearAction = (queue.my_joinAction != null);
-						cont = queue.my_joinAction;
-						if (cont == null) {
-							return;
-						}
+					cont = queue.my_joinAction;
+					if (cont == null) {
+						return;
+					}
 
-						queue.my_joinAction = null;
-						clearAction = false;
+					queue.my_joinAction = null;
 
-						if (queue.my_synchronousContinuations) {
-							var invokeCont = cont;
-							cont = null;
-							invokeCont();
-						} else {
-							var queueCont = cont;
-							cont = null;
-							ThreadPool.QueueUserWorkItem(ours_waitCallback, queueCont);
-						}
-					} finally {
-						if (clearAction) {
-							queue.my_joinAction = null;
-						}
+					if (queue.my_synchronousContinuations) {
+						var invokeCont = cont;
+						cont = null;
+						invokeCont();
+					} else {
+						var queueCont = cont;
+						cont = null;
+						ThreadPool.QueueUserWorkItem(ours_waitCallback, queueCont);
 					}
 				}
 			} catch (Exception exception) {

@@ -81,7 +81,7 @@ namespace idwzl
 			this.completed = true;
 			if (!synchronous && this.HasContext())
 			{
-				OperationDispatcher.PostClosure<T> closure = new OperationDispatcher.PostClosure<T>();
+				var closure = new PostClosure<T>();
 				closure.callback = callback;
 				this.context.Post(new SendOrPostCallback(closure.Invoke), state);
 				return;

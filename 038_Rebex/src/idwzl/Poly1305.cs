@@ -210,7 +210,8 @@ namespace idwzl
 				{
 					// The tail is copied after any pending bytes in blockBuffer; the bytes after it
 					// are zero because the buffer is cleared after each use.
-					viewOnMessage.jzetw(viewOnMessage.ncwsp - suffixLen, suffixLen).ejmjt(lpujd.twynx(blockBuffer, blockLength));
+					viewOnMessage.jzetw(viewOnMessage.ncwsp - suffixLen, suffixLen)
+						.ejmjt(lpujd.twynx(blockBuffer, blockLength));
 
 					// On the final call the tail is taken as a full block padded with zeros and
 					// still gets 2^128 added, unlike the 0x01 padding in FinalizeTag.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Threading;
 
 namespace idwzl {
@@ -10,7 +11,7 @@ internal class evvqd<T0> : IDisposable
 {
     private readonly Func<int, Holder> valueFactory;
     private readonly sdspc<int, Holder> values;
-    private readonly System.Collections.Concurrent.ConcurrentDictionary<int, Thread> threads = new System.Collections.Concurrent.ConcurrentDictionary<int, Thread>();
+    private readonly ConcurrentDictionary<int, Thread> threads = new();
     private bool disposed;
 
     public evvqd()
@@ -71,7 +72,14 @@ internal class evvqd<T0> : IDisposable
         }
     }
 
-    public bool piwsj { get { this.ThrowIfDisposed(); return this.values.ContainsKey(CurrentKey()); } }
+    public bool piwsj
+    {
+        get
+        {
+            this.ThrowIfDisposed();
+            return this.values.ContainsKey(CurrentKey());
+        }
+    }
 
 
     public void Dispose()

@@ -264,10 +264,7 @@ namespace idwzl
         {
           // Every cached handle is disposed before the cache is replaced. A manager still held
           // elsewhere after debra keeps a disposed handle.
-          if (manager != null)
-          {
-            manager.qdraq.Dispose();
-          }
+          manager?.qdraq.Dispose();
         }
       }
 

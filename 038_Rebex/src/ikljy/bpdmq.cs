@@ -231,7 +231,7 @@ namespace ikljy
 			}
 			else if (type == vzntz.voqob)
 			{
-				data = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString());
+				data = System.Text.Encoding.Latin1.GetBytes(stringBuilder.ToString());
 			}
 			else
 			{

@@ -77,7 +77,7 @@ namespace kjyax {
 			if (stringType == hnjjy.lgtxi) {
 				rawValue = Encoding.BigEndianUnicode.GetBytes(stringBuilder.ToString());
 			} else if (stringType == hnjjy.ioubt) {
-				rawValue = Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString());
+				rawValue = Encoding.Latin1.GetBytes(stringBuilder.ToString());
 			} else {
 				rawValue = Encoding.UTF8.GetBytes(stringBuilder.ToString());
 			}

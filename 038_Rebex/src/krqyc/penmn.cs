@@ -244,7 +244,9 @@ namespace krqyc
             qnuru type = ParseValue(value, stringBuilder);
             // Only the tbveh type is encoded as big-endian UTF-16; the jsjfk type keeps each char
             // as one byte; every other type is encoded as UTF-8.
-            byte[] bytes2 = (type == qnuru.tbveh) ? Encoding.BigEndianUnicode.GetBytes(stringBuilder.ToString()) : (type == qnuru.jsjfk) ? Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString()) : Encoding.UTF8.GetBytes(stringBuilder.ToString());
+            Encoding encoding = type == qnuru.tbveh ? Encoding.BigEndianUnicode
+                : type == qnuru.jsjfk ? Encoding.Latin1 : Encoding.UTF8;
+            byte[] bytes2 = encoding.GetBytes(stringBuilder.ToString());
             return new qaxvu(type, bytes2);
         }
 

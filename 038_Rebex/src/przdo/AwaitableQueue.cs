@@ -375,38 +375,25 @@ internal class AwaitableQueue<T> : bhdkh<T>, IDisposable, INotifyCompletion
 	private static void OnCanceled(AwaitableQueue<T> queue)
 	{
 		Action action = null;
-		bool clear = false;
 		try
 		{
 			lock (queue.items)
 			{
-				try
+				action = queue.pendingContinuation;
+				queue.pendingContinuation = null;
+				if (action == null)
 				{
-					clear = queue.pendingContinuation != null;
-					action = queue.pendingContinuation;
-					queue.pendingContinuation = null;
-					clear = false;
-					if (action == null)
-					{
-						return;
-					}
-					if (queue.synchronousContinuations)
-					{
-						Action toInvoke = action;
-						action = null;
-						toInvoke();
-					}
-					else
-					{
-						ThreadPool.QueueUserWorkItem(InvokeCallback, action);
-					}
+					return;
 				}
-				finally
+				if (queue.synchronousContinuations)
 				{
-					if (clear)
-					{
-						queue.pendingContinuation = null;
-					}
+					Action toInvoke = action;
+					action = null;
+					toInvoke();
+				}
+				else
+				{
+					ThreadPool.QueueUserWorkItem(InvokeCallback, action);
 				}
 			}
 		}

@@ -164,7 +164,7 @@ namespace przdo
 		// a readonly cache of the function
 		private readonly Func<int, TValue> _factory;
 		private readonly ConcurrentDictionary<int, TValue> _dictionary;
-		private readonly ConcurrentDictionary<int, Thread> _threads = new ConcurrentDictionary<int, Thread>();
+		private readonly ConcurrentDictionary<int, Thread> _threads = new();
 		private bool _disposed;
 
 		/// <summary>

@@ -155,7 +155,8 @@ namespace przdo {
         internal NodeContent ToReadContent() {
             ThrowIfDisposed();
             if (!IsReadContent) {
-                NodeContent temp = CreateReadContent(GetStream(), OwnsStream || IsDelayedWriteContent);
+                NodeContent temp = CreateReadContent(GetStream(),
+                    OwnsStream || IsDelayedWriteContent);
                 ownsStream = false;
                 streamHandedOver = true;
                 return temp;
@@ -184,7 +185,8 @@ namespace przdo {
             if (disposing) {
                 // Delayed-write streams are disposed even when not owned, since they are the
                 // wrappers made for this content.
-                if (stream != null && !streamHandedOver && (ownsStream || kind == NodeContent.ContentKind.DelayedWrite)) {
+                if (stream != null && !streamHandedOver
+                    && (ownsStream || kind == NodeContent.ContentKind.DelayedWrite)) {
                     stream.Dispose();
                 }
             }

@@ -146,7 +146,8 @@ namespace przdo
 			var providerName = cspParameters.ProviderName;
 			// Only providers whose name starts with this prefix are handled here; others return
 			// null so another key backend can be tried.
-			if (providerName == null || !providerName.StartsWith(bg.ck(21600), StringComparison.Ordinal))
+			if (providerName == null
+				|| !providerName.StartsWith(bg.ck(21600), StringComparison.Ordinal))
 			{
 				// Not a CSP
 				return null;

@@ -197,7 +197,7 @@ namespace przdo
 				if (enc == ydwri.vgyha)
 					bytes = Encoding.BigEndianUnicode.GetBytes(sb.ToString());
 				else if (enc == ydwri.noles)
-					bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(sb.ToString());
+					bytes = qhzro.cnqpz.GetBytes(sb.ToString());
 				else
 					bytes = Encoding.UTF8.GetBytes(sb.ToString());
 

@@ -111,7 +111,7 @@ namespace przdo
 				if (memoryStream != null && memoryStream.TryGetBuffer(out segment))
 				{
 					int start = (int)Math.Min(memoryStream.Position, segment.Count);
-					segment = new ArraySegment<byte>(segment.Array, segment.Offset + start, segment.Count - start);
+					segment = segment.Slice(start);
 					await hpmol.cgamn<byte>(segment, onNextBufferAsync, state, this.bufferSize);
 					return;
 				}

@@ -166,7 +166,9 @@ internal class rgbla : zummr
 	{
 		if (gvtmm is RSA rSA)
 		{
-			if (signatureHashAlgorithm.squse == hgueb.mslzw && signatureHashAlgorithm.zicqt(out RSASignaturePadding padding, out HashAlgorithmName alg))
+			if (signatureHashAlgorithm.squse == hgueb.mslzw
+				&& signatureHashAlgorithm.zicqt(out RSASignaturePadding padding,
+					out HashAlgorithmName alg))
 			{
 				return rSA.SignHash(hash, alg, padding);
 			}

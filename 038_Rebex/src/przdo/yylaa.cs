@@ -84,7 +84,8 @@ namespace przdo
 
 				var z = p0.Substring(1);
 
-				if (p1.EndsWith(z, StringComparison.OrdinalIgnoreCase) && p1.IndexOf('.', 0, p1.Length - z.Length) < 0)
+				if (p1.EndsWith(z, StringComparison.OrdinalIgnoreCase)
+					&& p1.IndexOf('.', 0, p1.Length - z.Length) < 0)
 					return true;
 
 				p0 = z.Substring(1);

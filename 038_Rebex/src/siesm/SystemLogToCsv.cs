@@ -232,7 +232,7 @@ namespace siesm
 					// Entries disposed here stay usable as objects, so a caller still holding one
 					// keeps a disposed context; a later Find builds a fresh entry because the new
 					// dictionary starts empty.
-					if (algorithm != null) algorithm.Context.Dispose();
+					algorithm?.Context.Dispose();
 				}
 			}
 			// The dictionary is replaced, not cleared, so a lookup running at the same time may

@@ -305,38 +305,25 @@ namespace sprjw
         private static void OnCancellation(SimpleAsyncProducerConsumerCollection<T> collection)
         {
             Action action = null;
-            bool clearContinuation = false;
             try
             {
                 lock (collection.queue)
                 {
-                    try
+                    action = collection.continuation;
+                    if (action == null)
                     {
-                        clearContinuation = collection.continuation != null;
-                        action = collection.continuation;
-                        if (action == null)
-                        {
-                            return;
-                        }
-                        collection.continuation = null;
-                        clearContinuation = false;
-                        if (collection.tryInlineContinuations)
-                        {
-                            Action toInvoke = action;
-                            action = null;
-                            toInvoke();
-                        }
-                        else
-                        {
-                            ThreadPool.QueueUserWorkItem(InvokeContinuationCallback, action);
-                        }
+                        return;
                     }
-                    finally
+                    collection.continuation = null;
+                    if (collection.tryInlineContinuations)
                     {
-                        if (clearContinuation)
-                        {
-                            collection.continuation = null;
-                        }
+                        Action toInvoke = action;
+                        action = null;
+                        toInvoke();
+                    }
+                    else
+                    {
+                        ThreadPool.QueueUserWorkItem(InvokeContinuationCallback, action);
                     }
                 }
             }

@@ -343,8 +343,8 @@ namespace sprjw
 				throw new ArgumentNullException ("task");
 
 			// Reading uyuzd (the exception) marks the task's error as observed, so a failed
-			// fire-and-forget task is not reported later as unobserved. A task that has not finished
-			// gets the read in a continuation instead of a blocking wait.
+			// fire-and-forget task is not reported later as unobserved. A task that has not
+			// finished gets the read in a continuation instead of a blocking wait.
 			if (!task.IsCompleted)
 				task.ContinueWith (delegate (ziwpc t) { _ = t.uyuzd; });
 			else

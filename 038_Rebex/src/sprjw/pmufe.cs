@@ -447,7 +447,8 @@ namespace sprjw
 			// collect pending tasks, and fail on null task entries
 			wahxr<ziwpc, glosp<ziwpc>> pending = lyopk.szhha<ziwpc>(8);
 			int count = 0;
-			// The sequence is copied once, so axchq later reads the same tasks that are counted here.
+			// The sequence is copied once, so axchq later reads the same tasks
+			// that are counted here.
 			tasks = tasks.ToArray();
 			foreach (ziwpc task in tasks)
 			{

@@ -189,7 +189,7 @@ namespace srzqn
 			if (stringType == qjhlm.nnqje)
 				encoded = Encoding.BigEndianUnicode.GetBytes(text.ToString());
 			else if (stringType == qjhlm.linsn)
-				encoded = Encoding.GetEncoding("iso-8859-1").GetBytes(text.ToString());
+				encoded = Encoding.Latin1.GetBytes(text.ToString());
 			else
 				encoded = Encoding.UTF8.GetBytes(text.ToString());
 

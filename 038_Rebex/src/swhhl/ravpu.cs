@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Threading;
 
@@ -11,7 +12,7 @@ namespace swhhl
 	{
 		private readonly kgbsq<int, Entry> factory;
 		private readonly bynag<int, Entry> values;
-		private readonly System.Collections.Concurrent.ConcurrentDictionary<int, Thread> threads = new System.Collections.Concurrent.ConcurrentDictionary<int, Thread>();
+		private readonly ConcurrentDictionary<int, Thread> threads = new();
 
 		public ravpu()
 		{
@@ -166,8 +167,7 @@ namespace swhhl
 				{
 					if (pair.Value.IsAlive)
 						continue;
-					Entry stale;
-					values.vojvb(pair.Key, out stale);
+					values.vojvb(pair.Key, out _);
 					threads.TryRemove(pair.Key, out owner);
 				}
 				threads[key] = thread;

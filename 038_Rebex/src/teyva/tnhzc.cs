@@ -387,7 +387,8 @@ namespace teyva
 			Array.Copy(rgbSignature, 20, array2, 0, 20);
 			jmref jmref2 = jmref.iepoq(array);
 			jmref jmref3 = jmref.iepoq(array2);
-			if (jmref2 == (jmref)0 || jmref3 == (jmref)0 || jmref2.yaymu(subprime) != jmref2 || jmref3.yaymu(subprime) != jmref3)
+			if (jmref2 == (jmref)0 || jmref3 == (jmref)0
+				|| jmref2.yaymu(subprime) != jmref2 || jmref3.yaymu(subprime) != jmref3)
 			{
 				return false;
 			}

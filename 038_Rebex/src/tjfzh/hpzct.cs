@@ -37,7 +37,8 @@ namespace tjfzh
 				// cannot deadlock this loop.
 				int read = await channel.ReceiveAsync(buffer.djcqi(buffer.zysns - remaining)).ConfigureAwait(false);
 				if (read == 0)
-					throw new System.Net.ProtocolViolationException("The channel was closed before all expected data was received.");
+					throw new System.Net.ProtocolViolationException(
+						"The channel was closed before all expected data was received.");
 				remaining -= read;
 			}
 		}

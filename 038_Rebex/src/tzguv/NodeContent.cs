@@ -259,7 +259,8 @@ namespace Rebex.IO.FileSystem
 		{
 			// Delayed-write streams are disposed even when not owned, since they were rewrapped
 			// around the node on association, unless they were handed over to read-only content.
-			if (disposing && stream != null && !streamHandedOver && (ownsStream || kind == ContentKind.DelayedWrite))
+			if (disposing && stream != null && !streamHandedOver
+				&& (ownsStream || kind == ContentKind.DelayedWrite))
 			{
 				stream.Dispose();
 			}

@@ -18,7 +18,8 @@ namespace tzguv
 		}
 
 		public teyad(DateTime value)
-			: this(value, value.ToUniversalTime().Year is >= 1950 and < 2050 ? xkjxt.hkskl : xkjxt.xprgp)
+			: this(value, value.ToUniversalTime().Year is >= 1950 and < 2050
+				? xkjxt.hkskl : xkjxt.xprgp)
 		{
 		}
 

@@ -332,7 +332,8 @@ namespace uvvnq
 			Array.Copy(rgbSignature, 20, sBytes, 0, 20);
 			ieygl r = ieygl.mqpax(rBytes);
 			ieygl s = ieygl.mqpax(sBytes);
-			if (r == (ieygl)0 || s == (ieygl)0 || r.utrbh(subprimeQ) != r || s.utrbh(subprimeQ) != s)
+			if (r == (ieygl)0 || s == (ieygl)0
+				|| r.utrbh(subprimeQ) != r || s.utrbh(subprimeQ) != s)
 			{
 				return false;
 			}

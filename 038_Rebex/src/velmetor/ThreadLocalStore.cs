@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -15,7 +16,7 @@ namespace velmetor
 		private readonly Func<int, Holder> factory;
 
 		private readonly yngal<int, Holder> values;
-		private readonly System.Collections.Concurrent.ConcurrentDictionary<int, Thread> threads = new System.Collections.Concurrent.ConcurrentDictionary<int, Thread>();
+		private readonly ConcurrentDictionary<int, Thread> threads = new();
 
 		private bool disposed;
 
@@ -138,8 +139,7 @@ namespace velmetor
 		{
 			Thread thread = Thread.CurrentThread;
 			int key = thread.ManagedThreadId;
-			Thread owner;
-			if (threads.TryGetValue(key, out owner) && owner == thread)
+			if (threads.TryGetValue(key, out Thread owner) && owner == thread)
 				return key;
 
 			lock (threads)
@@ -148,9 +148,8 @@ namespace velmetor
 				{
 					if (pair.Value.IsAlive)
 						continue;
-					Holder stale;
-					values.ybmru(pair.Key, out stale);
-					threads.TryRemove(pair.Key, out owner);
+					values.ybmru(pair.Key, out _);
+					threads.TryRemove(pair.Key, out _);
 				}
 				threads[key] = thread;
 			}

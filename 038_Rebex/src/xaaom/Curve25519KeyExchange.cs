@@ -34,10 +34,9 @@ internal class Curve25519KeyExchange :
   protected override byte[] GetNativeFormat(byte[] value) {
     EcdhSshBlobFormat format =
       EcdhSshUtility.GetBlobFormat(AlgorithmInfo.Identity.CurveName);
+    CurveInfo curve = AlgorithmInfo.Attributes.Curve;
     // The value converted here is a public OpenSSH blob, so it is always parsed as a public
     // key.
-    bool isPrivate = false;
-    CurveInfo curve = AlgorithmInfo.Attributes.Curve;
-    return EcdhSshUtility.GetRawPublicKeyFromOpenSshKey(value, format, curve.KeySize, isPrivate);
+    return EcdhSshUtility.GetRawPublicKeyFromOpenSshKey(value, format, curve.KeySize, false);
   }
 }

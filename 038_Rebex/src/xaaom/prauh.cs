@@ -368,14 +368,7 @@ namespace xaaom
 		}
 
 		private static byte[] CopySegment(byte[] array, int offset, int count)
-		{
-			if (array == null || (offset == 0 && count == array.Length))
-				return array;
-
-			var copy = new byte[count];
-			Buffer.BlockCopy(array, offset, copy, 0, count);
-			return copy;
-		}
+			=> array == null ? null : mdpdo.nbhta(array, offset, count);
 
 		protected enum vbmsi
         {

@@ -232,7 +232,7 @@ namespace ysbfw
 				}
 				else if (stringType == xaiur.khfbv)
 				{
-					bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(stringBuilder.ToString());
+					bytes = Encoding.Latin1.GetBytes(stringBuilder.ToString());
 				}
 				else
 				{

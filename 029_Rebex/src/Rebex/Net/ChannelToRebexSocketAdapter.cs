@@ -397,11 +397,6 @@ namespace Rebex.Net
                 m_rawChannel.Dispose();
         }
 
-        /// <summary>
-        /// Waits for specified time.
-        /// </summary>
-        /// <param name="microSeconds">Time interval in microseconds.</param>
-        /// <returns>True when the poll task has completed.</returns>
         private void StartPollTask()
         {
             // allocate temporary buffer, if needed
@@ -413,6 +408,11 @@ namespace Rebex.Net
             m_pollTask = m_rawChannel.ReceiveAsync((ArraySegment<byte>)m_pollBuffer);
         }
 
+        /// <summary>
+        /// Waits for specified time.
+        /// </summary>
+        /// <param name="microSeconds">Time interval in microseconds.</param>
+        /// <returns>True when the poll task has completed.</returns>
         private bool IsPollTaskCompleted(int microSeconds)
         {
             // A zero wait only checks whether the task has finished, without blocking.

@@ -42,9 +42,9 @@ namespace Rebex.Net {
 					return length;
 				}
 				// Padding needs at least a 4-byte extension header (type and length), and 2 more
-				// for the extensions length when it is the only extension, so a short body grows by
-				// no less than that. For example, with a target of 512, a body of 300 gives 512, but
-				// a body of 510 gives 514 (516 with no other extension).
+				// for the extensions length when it is the only extension, so a short body grows
+				// by no less than that. For example, with a target of 512, a body of 300 gives
+				// 512, but a body of 510 gives 514 (516 with no other extension).
 				var current = length + ((serverName == null && extensions == null) ? 6 : 4);
 				return Math.Max(desiredLength, current);
 			}

@@ -186,8 +186,8 @@ namespace Rebex.Net
                 }
                 finally
                 {
-                    // The socket is released even when shutdown came first (the locker runs both steps)
-                    // or failed (this finally); a failure in either is ignored.
+                    // The socket is released even when shutdown came first (the locker runs both
+                    // steps) or failed (this finally); a failure in either is ignored.
                     await m_locker.CloseAsync(OnCloseAsync).ConfigureAwait(false);
                 }
             }

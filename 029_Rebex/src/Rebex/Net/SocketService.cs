@@ -167,7 +167,9 @@ namespace Rebex.Net
 				// The family must match the destination before binding, or an IPv4 bind could not
 				// connect to an IPv6 address.
 				socket.SetAddressFamily(destination.AddressFamily);
-				address_family_policy.AdjustBind(socket.Socket, source_address ?? (destination.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any));
+				IPAddress anyAddress = destination.AddressFamily == AddressFamily.InterNetworkV6
+					? IPAddress.IPv6Any : IPAddress.Any;
+				address_family_policy.AdjustBind(socket.Socket, source_address ?? anyAddress);
 			}
 			else if (source_address != null)
 			{
@@ -213,7 +215,9 @@ namespace Rebex.Net
 			if (address_family_policy != AddressFamilyPolicy.Default)
 			{
 				socket.SetAddressFamily(destination.AddressFamily);
-				address_family_policy.AdjustBind(socket.Socket, source_address ?? (destination.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any));
+				IPAddress anyAddress = destination.AddressFamily == AddressFamily.InterNetworkV6
+					? IPAddress.IPv6Any : IPAddress.Any;
+				address_family_policy.AdjustBind(socket.Socket, source_address ?? anyAddress);
 			}
 			else if (source_address != null)
 			{

@@ -38,7 +38,8 @@ namespace Rebex.Net
 		private ChannelBuffer _readBuffer;
 		private ChannelDataMode _dataMode;
 		private Queue<SshChannelDataEventArgs> _incomingEvents;
-		private bool _firing; // a thread-pool job is scheduled or running; guarded by _incomingEvents
+		// a thread-pool job is scheduled or running; guarded by _incomingEvents
+		private bool _firing;
 		private int _terminalWidth;
 		private int _terminalHeight;
 		private bool _eagerWindowAdjust;

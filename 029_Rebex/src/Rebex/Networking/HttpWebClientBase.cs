@@ -1237,7 +1237,8 @@ namespace Rebex.Networking
 
 				if (this.SuppressRequestBody)
 					this.headers[StringTable.Get(3216)] = StringTable.Get(3201);
-				else if (!this.requestOutputStreamChunked && this.requestOutputStreamLength.HasValue)
+				else if (!this.requestOutputStreamChunked
+					&& this.requestOutputStreamLength.HasValue)
 					this.headers[StringTable.Get(3216)] = this.requestOutputStreamLength.ToString();
 
 				// Expect is used only while authentication may still be needed and there is a

@@ -49,9 +49,14 @@ namespace Rebex.TerminalEmulation
 		/// </summary>
 		public override Rectangle[] Copy(int sourceLeft, int sourceTop, int sourceWidth, int sourceHeight, int targetLeft, int targetTop)
 		{
-			int left = System.Math.Min(sourceLeft, targetLeft);
-			int top = System.Math.Min(sourceTop, targetTop);
-			return new Rectangle[] { new Rectangle(left, top, System.Math.Max(sourceLeft, targetLeft) + sourceWidth - left, System.Math.Max(sourceTop, targetTop) + sourceHeight - top) };
+			return new Rectangle[]
+			{
+				Rectangle.FromLTRB(
+					System.Math.Min(sourceLeft, targetLeft),
+					System.Math.Min(sourceTop, targetTop),
+					System.Math.Max(sourceLeft, targetLeft) + sourceWidth,
+					System.Math.Max(sourceTop, targetTop) + sourceHeight)
+			};
 		}
 
 

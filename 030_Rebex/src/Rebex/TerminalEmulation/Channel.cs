@@ -226,7 +226,8 @@ namespace Rebex.TerminalEmulation
                         return false;
                     }
                 }
-                else if (avail < 32 && _channel != null && _channel.Poll(0) == PollResult.DataAvailable)
+                else if (avail < 32 && _channel != null
+                    && _channel.Poll(0) == PollResult.DataAvailable)
                 {
                     _receivedData.Remove(0, _receivedDataOffset);
                     _receivedDataOffset = 0;
@@ -380,7 +381,7 @@ namespace Rebex.TerminalEmulation
                         }
                         else
                         {
-                            int chars = (char.IsHighSurrogate(data[i]) && i + 1 < data.Length && char.IsLowSurrogate(data[i + 1])) ? 2 : 1;
+                            int chars = char.IsSurrogatePair(data, i) ? 2 : 1;
                             int n = _options.Encoding.GetBytes(data, i, chars, b, 0);
                             _sendBuffer.Write(b, 0, n);
                             i += chars - 1;

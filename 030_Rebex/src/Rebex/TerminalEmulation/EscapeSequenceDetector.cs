@@ -372,7 +372,9 @@ namespace Rebex.TerminalEmulation
                                 {
                                     // The final 'm' is left out, so a 10, 11 or 12 in the last
                                     // position (for example "10m") also matches.
-                                    string[] seqList = _lastCsiSequence.ToString(0, _lastCsiSequence.Length - 1).Split(';');
+                                    string[] seqList =
+                                        _lastCsiSequence.ToString(0, _lastCsiSequence.Length - 1)
+                                            .Split(';');
                                     for (int i = 0; i < seqList.Length; i++)
                                     {
                                         if (seqList[i] == "10")

@@ -282,7 +282,8 @@ namespace Rebex.TerminalEmulation
 						return false;
 					}
 				}
-				else if (waiting < 32 && shellChannel != null && shellChannel.Poll(0) == PollResult.DataAvailable)
+				else if (waiting < 32 && shellChannel != null
+					&& shellChannel.Poll(0) == PollResult.DataAvailable)
 				{
 					receiveStringBuilder.Remove(0, receiveStringBuilderStart);
 					receiveStringBuilderStart = 0;
@@ -490,7 +491,8 @@ namespace Rebex.TerminalEmulation
 				{
 					sendMemoryStream.SetLength(0);
 					// Sized to hold the encoding of one char or one surrogate pair.
-					byte[] encodedCharacters = new byte[this.ultravioletOptions.Encoding.GetMaxByteCount(2)];
+					byte[] encodedCharacters =
+						new byte[this.ultravioletOptions.Encoding.GetMaxByteCount(2)];
 					for (int i = 0; i < text.Length; i++)
 					{
 						// Chars U+E000 to U+E0FF carry raw function-key bytes and are sent as
@@ -503,7 +505,7 @@ namespace Rebex.TerminalEmulation
 						{
 							// Encodes one char at a time, or a surrogate pair together as one code
 							// point.
-							int chars = (char.IsHighSurrogate(text[i]) && i + 1 < text.Length && char.IsLowSurrogate(text[i + 1])) ? 2 : 1;
+							int chars = char.IsSurrogatePair(text, i) ? 2 : 1;
 							int count = this.ultravioletOptions.Encoding.GetBytes(text, i, chars, encodedCharacters, 0);
 							this.sendMemoryStream.Write(encodedCharacters, 0, count);
 							i += chars - 1;

@@ -398,7 +398,8 @@ namespace Rebex.TerminalEmulation
 								_isTextMatch = true;
 								// Later rows overwrite earlier ones, so the last matching row is
 								// reported. The region column is converted to a screen column.
-								writtenCharStartPosition = new Point( Data.Position.X + x, Data.Position.Y + i );
+								writtenCharStartPosition =
+									new Point( Data.Position.X + x, Data.Position.Y + i );
 							}
 						}
 
@@ -414,7 +415,8 @@ namespace Rebex.TerminalEmulation
 					if ( index >= 0 )
 					{
 						_isTextMatch = true;
-						writtenCharStartPosition = new Point( Data.Position.X + index, WrittenCharRow );
+						writtenCharStartPosition =
+							new Point( Data.Position.X + index, WrittenCharRow );
 					}
 
 					break;

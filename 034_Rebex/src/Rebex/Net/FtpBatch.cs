@@ -246,8 +246,10 @@ namespace Rebex.Net
 				// keeps the "/home/user" prefix. If nothing remains, the full path is kept.
 				if (path.StartsWith(currDir, StringComparison.Ordinal)
 					&& (path.Length == currDir.Length
-						|| currDir[currDir.Length - 1] == UnixPathSeparator || currDir[currDir.Length - 1] == WindowsPathSeparator
-						|| path[currDir.Length] == UnixPathSeparator || path[currDir.Length] == WindowsPathSeparator))
+						|| currDir[currDir.Length - 1] == UnixPathSeparator
+						|| currDir[currDir.Length - 1] == WindowsPathSeparator
+						|| path[currDir.Length] == UnixPathSeparator
+						|| path[currDir.Length] == WindowsPathSeparator))
 				{
 					string tmp = path.Remove(0, currDir.Length).TrimStart(UnixPathSeparator, WindowsPathSeparator);
 					if (tmp.Length != 0)

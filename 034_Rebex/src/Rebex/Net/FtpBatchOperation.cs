@@ -300,7 +300,11 @@ namespace Rebex.Net
 			string current = GetCurrentDirectory();
 			// Ordinal prefix match against the cached directory, so a path differing only by case
 			// keeps its full absolute form.
-			if (path.StartsWith(current, StringComparison.Ordinal) && (path.Length == current.Length || current.Length == 1 || path[current.Length] == YZ || path[current.Length] == UZ))
+			if (path.StartsWith(current, StringComparison.Ordinal)
+				&& (path.Length == current.Length
+					|| current.Length == 1
+					|| path[current.Length] == YZ
+					|| path[current.Length] == UZ))
 			{
 				string relative = path.Remove(0, current.Length).TrimStart(new char[] { YZ, UZ });
 

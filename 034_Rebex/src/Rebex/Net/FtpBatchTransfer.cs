@@ -294,12 +294,14 @@ namespace Rebex.Net
 			{
 				string dir = this.GetInitialDirectory();
 
-				// Ordinal prefix test that needs a separator right after the prefix, so "/ab/c" does
-				// not match initial directory "/a".
+				// Ordinal prefix test that needs a separator right after the prefix, so "/ab/c"
+				// does not match initial directory "/a".
 				if(remotePath.StartsWith(dir, StringComparison.Ordinal)
 					&& (remotePath.Length == dir.Length
-						|| dir[dir.Length - 1] == this.ServerDirectorySeparatorChar || dir[dir.Length - 1] == this.ServerAltDirectorySeparatorChar
-						|| remotePath[dir.Length] == this.ServerDirectorySeparatorChar || remotePath[dir.Length] == this.ServerAltDirectorySeparatorChar))
+						|| dir[dir.Length - 1] == this.ServerDirectorySeparatorChar
+						|| dir[dir.Length - 1] == this.ServerAltDirectorySeparatorChar
+						|| remotePath[dir.Length] == this.ServerDirectorySeparatorChar
+						|| remotePath[dir.Length] == this.ServerAltDirectorySeparatorChar))
 				{
 					string shortPath = remotePath.Remove(0, dir.Length).TrimStart(new char[] { this.ServerDirectorySeparatorChar, this.ServerAltDirectorySeparatorChar });
 

@@ -544,7 +544,8 @@ namespace Rebex.Net
 					return false;
 				}
 
-				// add received data; a decoder keeps a multibyte character split across two receives
+				// add received data; a decoder keeps a multibyte character split across two
+				// receives
 				Encoding encoding = _ftp.GetEncoding();
 				if (_decoder == null || !encoding.Equals(_decoderEncoding))
 				{

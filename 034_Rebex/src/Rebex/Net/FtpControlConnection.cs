@@ -499,7 +499,8 @@ namespace Rebex.Net
                     this.decoder = encoding.GetDecoder();
                 }
                 char[] chars = new char[this.decoder.GetCharCount(this.buffer, 0, num2)];
-                this.pendingText += new string(chars, 0, this.decoder.GetChars(this.buffer, 0, num2, chars, 0));
+                this.pendingText += new string(chars, 0,
+                    this.decoder.GetChars(this.buffer, 0, num2, chars, 0));
                 // The whole buffer was appended to pendingText, so the byte count is reset before
                 // the next receive.
                 this.bufferedCount = 0;

@@ -251,8 +251,10 @@ namespace Rebex.Net
 				// This is an ordinal prefix test that must end on a segment boundary. With current
 				// directory "/home", "/homer" does not match.
 				if (path.StartsWith(dir, StringComparison.Ordinal) && (path.Length == dir.Length
-					|| dir[dir.Length - 1] == separator_local || dir[dir.Length - 1] == separator_remote
-					|| path[dir.Length] == separator_local || path[dir.Length] == separator_remote))
+					|| dir[dir.Length - 1] == separator_local
+					|| dir[dir.Length - 1] == separator_remote
+					|| path[dir.Length] == separator_local
+					|| path[dir.Length] == separator_remote))
 				{
 					string tmp = path.Remove(0, dir.Length).TrimStart(new char[] { separator_local, separator_remote });
 					if (tmp.Length > 0)

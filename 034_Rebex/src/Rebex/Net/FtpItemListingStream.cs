@@ -92,10 +92,11 @@ namespace Rebex.Net
 				// SkipDuplicateItems is set.
 				if (this.items.Contains(item.Path))
 				{
-					if (this.ftp != null) this.ftp.MI(LogLevel.Info, "Info", "Duplicate item encountered: '{0}'.", new object[]
-					{
-						item.Path
-					});
+					this.ftp?.MI(LogLevel.Info, "Info", "Duplicate item encountered: '{0}'.",
+						new object[]
+						{
+							item.Path
+						});
 					if (this.ftp == null || !this.ftp.Settings.SkipDuplicateItems)
 					{
 						throw new FtpException(OI.TT("Duplicate item '{0}' encountered.", new object[]

@@ -45,7 +45,8 @@ namespace Rebex.Net
                 // added, only logged, or rejected unless SkipDuplicateItems is set.
                 if (this.items.Contains(item.Path))
                 {
-                    if (this.ftp != null) this.ftp.LQ(Rebex.LogLevel.Info, "Info", "Duplicate item encountered: '{0}'.", new object[] { item.Path });
+                    this.ftp?.LQ(Rebex.LogLevel.Info, "Info", "Duplicate item encountered: '{0}'.",
+                        new object[] { item.Path });
                     if (this.ftp == null || !this.ftp.Settings.SkipDuplicateItems)
                     {
                         throw new FtpException(Rebex.YD.EE("Duplicate item '{0}' encountered.", new object[] { item.Name }), FtpExceptionStatus.ServerProtocolViolation);

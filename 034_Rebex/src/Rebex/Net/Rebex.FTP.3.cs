@@ -651,7 +651,8 @@ namespace Rebex.Net
                     recvDecoder = encoding.GetDecoder();
                 }
                 char[] chars = new char[recvDecoder.GetCharCount(recvBuffer, 0, ret)];
-                recvBufferString += new string(chars, 0, recvDecoder.GetChars(recvBuffer, 0, ret, chars, 0));
+                recvBufferString += new string(chars, 0,
+                    recvDecoder.GetChars(recvBuffer, 0, ret, chars, 0));
 
                 // empty the buffer
                 responseLength = 0;

@@ -518,44 +518,31 @@ namespace Rebex.AsyncHelpers
 		private static void tryRunCancelCallback( ManyProducersSingleConsumerCollection<TItem> collection )
 		{
 			Action continuationToCall = null;
-			var clearContinuation = false;
 
 			try
 			{
 				lock( collection._fastAwaiterCollection )
 				{
-					try
+					continuationToCall = collection._octcContinuation;
+					if( continuationToCall == null )
 					{
-						clearContinuation = collection._octcContinuation != null;
-						continuationToCall = collection._octcContinuation;
-						if( continuationToCall == null )
-						{
-							return;
-						}
-
-						collection._octcContinuation = null;
-						clearContinuation = false;
-
-						if( collection._tryInlineContinuations )
-						{
-							var localContinuationToCall = continuationToCall;
-							continuationToCall = null;
-
-							// can cause StackOverflow
-							localContinuationToCall();
-						}
-						else
-						{
-							// no StackOverflow since run actions are in separate stack
-							ThreadPool.QueueUserWorkItem( _threadPoolAction, continuationToCall );
-						}
+						return;
 					}
-					finally
+
+					collection._octcContinuation = null;
+
+					if( collection._tryInlineContinuations )
 					{
-						if( clearContinuation )
-						{
-							collection._octcContinuation = null;
-						}
+						var localContinuationToCall = continuationToCall;
+						continuationToCall = null;
+
+						// can cause StackOverflow
+						localContinuationToCall();
+					}
+					else
+					{
+						// no StackOverflow since run actions are in separate stack
+						ThreadPool.QueueUserWorkItem( _threadPoolAction, continuationToCall );
 					}
 				}
 			}

@@ -23,7 +23,8 @@ namespace Rebex.Net
 					false);
 
 				if (received == 0)
-					throw new EndOfStreamException("The connection was closed before the buffer was filled.");
+					throw new EndOfStreamException(
+						"The connection was closed before the buffer was filled.");
 
 				remaining -= received;
 			}
@@ -370,7 +371,8 @@ namespace Rebex.Net
 
 		static ArraySegment<byte> ToArraySegment(Memory<byte> memory)
 		{
-			if (!MemoryMarshal.TryGetArray((ReadOnlyMemory<byte>)memory, out ArraySegment<byte> segment))
+			if (!MemoryMarshal.TryGetArray((ReadOnlyMemory<byte>)memory,
+					out ArraySegment<byte> segment))
 				throw new ArgumentException("Memory must be backed by an array.", nameof(memory));
 
 			return segment;

@@ -25,7 +25,7 @@ namespace Rebex.Exchange
 		{
 		}
 
-		private static bool ParseBoolean(string value)
+		internal static bool ParseBoolean(string value)
 		{
 			string text = value.Trim();
 			return text == "1" || (text != "0" && Convert.ToBoolean(text));
@@ -1253,9 +1253,8 @@ namespace Rebex.Exchange
 								break;
 							}
 							bool ignored = reader.Read();
-							value = reader.Value.Trim();
-							obj.KeepProperties = value == "1"
-								|| (value != "0" && Convert.ToBoolean(value));
+							value = reader.Value;
+							obj.KeepProperties = GetItemResponseReader.ParseBoolean(value);
 							break;
 						default:
 							_OutlookConfigurationResponseMessageReader.Read(reader, obj);

@@ -558,7 +558,8 @@ namespace Rebex.Net.Protocols
                             {
                                 if ((Environment.TickCount - tickCount) > 180000)
                                 {
-                                    var timeout = new ChannelException("Timed out while sending data.");
+                                    var timeout =
+                                        new ChannelException("Timed out while sending data.");
                                     callback.Invoke(timeout);
                                     ownsSender = false;
                                     FailQueuedPackets(timeout);

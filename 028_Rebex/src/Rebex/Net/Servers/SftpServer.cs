@@ -107,8 +107,8 @@ namespace Rebex.Net.Servers
 				int length = keyBlob.Length * 8;
 				if (length >= minLimit && length <= maxLimit)
 				{
-					// A new PublicKey instance is created for every AddKey call, so each entry keeps
-					// its own blob fields.
+					// A new PublicKey instance is created for every AddKey call, so each entry
+					// keeps its own blob fields.
 					PublicKey id_rsaPubKey = new PublicKey();
 					id_rsaPubKey.KeyBlob = keyBlob;
 					id_rsaPubKey.SshNetPublicKey = sshNetPublicKey;

@@ -270,7 +270,8 @@ namespace Rebex.Net.Servers
 			}
 			catch (Exception ex)
 			{
-				Session.Log(LogLevel.Error, "Error while starting reverse tunnel listener: {0}", ex);
+				Session.Log(LogLevel.Error, "Error while starting reverse tunnel listener: {0}",
+					ex);
 				reverseTunnels.TryRemove(identifier, out _);
 				tunnelListener.Dispose();
 				return false;

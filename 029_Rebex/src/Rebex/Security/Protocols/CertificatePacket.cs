@@ -93,7 +93,8 @@ namespace Rebex.Security.Protocols
 
 				certLength = (packet[position] << 16) + (packet[position + 1] << 8) + packet[position + 2];
 
-				if (offset + length < position + 3 + certLength || endPosition < position + 3 + certLength)
+				if (offset + length < position + 3 + certLength
+					|| endPosition < position + 3 + certLength)
 					throw new AlertException(AlertDescription.DecodeError, Resources.GetString("Invalid {0} message.", "Certificate"));
 
 				var data = new byte[certLength];

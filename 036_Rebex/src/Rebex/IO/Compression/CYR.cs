@@ -80,7 +80,9 @@ namespace Rebex.IO.Compression {
 			}
 			// An end equal to the end-of-directory offset, or 12 bytes short of it with a size of
 			// 44, means there is no extensible data.
-			if (end == endOfCentralDirectoryOffset || (end + 12 == endOfCentralDirectoryOffset && this.recordSize == Rebex.IO.Compression.CYR.R - 12)) {
+			if (end == endOfCentralDirectoryOffset
+				|| (end + 12 == endOfCentralDirectoryOffset
+					&& this.recordSize == Rebex.IO.Compression.CYR.R - 12)) {
 				this.extensibleData = new byte[0];
 				this.A = Rebex.IO.Compression.CYR.R;
 			}

@@ -149,7 +149,8 @@ namespace Rebex.IO.Compression
 				if (m_f64 == null)
 					ArchiveOffset = headerPos - CentralDirectorySize - CentralDirectoryOffset;
 				else
-					ArchiveOffset = posOffset - m_f64.Size - CentralDirectorySize - CentralDirectoryOffset;
+					ArchiveOffset = posOffset - m_f64.Size - CentralDirectorySize
+						- CentralDirectoryOffset;
 
 				if (ArchiveOffset < 0)
 					throw new ZipException(

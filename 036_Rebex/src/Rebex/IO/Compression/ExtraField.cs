@@ -219,7 +219,8 @@ namespace Rebex.IO.Compression
 			{
 				// The copy gets its own AES entry built from the source's values, so neither
 				// field changes the other's TagOffset or Changed flag.
-				ef.m_aes = new WinZipAesEntry(ef, WinZipAes.Algorithm, WinZipAes.Version, WinZipAes.CompressionMethod);
+				ef.m_aes = new WinZipAesEntry(ef, WinZipAes.Algorithm, WinZipAes.Version,
+					WinZipAes.CompressionMethod);
 				ef.m_length += ef.WinZipAes.Length;
 				ef.m_changed = true;
 			}
@@ -992,8 +993,8 @@ namespace Rebex.IO.Compression
 			}
 
 			/// <summary>
-			/// Length is the 4-byte header, the 14 fixed bytes and the symlink's encoded byte count,
-			/// as ToBuffer writes them.
+			/// Length is the 4-byte header, the 14 fixed bytes and the symlink's encoded byte
+			/// count, as ToBuffer writes them.
 			/// </summary>
 			public InfoZipEntry(ExtraField ef, int permissions, int uid, int gid, int sizedev, string symlink)
 				: this(ef, (ushort)(18 + ef.m_header.Encoding.GetByteCount(symlink)))

@@ -16,7 +16,11 @@ namespace Rebex.IO.Compression
 		public ZipHierarchyCache(IO.Compression.ZipArchiveCore owner)
 		{
 			this.owner = owner;
-			this.cache = new System.Collections.Generic.Dictionary<string, ZipHierarchyCache.ZipNode>(owner.apiWrapper.Options.CaseSensitiveNames ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
+			this.cache =
+				new System.Collections.Generic.Dictionary<string, ZipHierarchyCache.ZipNode>(
+					owner.apiWrapper.Options.CaseSensitiveNames
+						? System.StringComparer.Ordinal
+						: System.StringComparer.OrdinalIgnoreCase);
 			this.ambiguous = new System.Collections.Generic.Dictionary<string, int>(this.cache.Comparer);
 			this.root = new ZipHierarchyCache.ZipFolderNode(null, owner.zipFile);
 		}
@@ -501,7 +505,11 @@ namespace Rebex.IO.Compression
 			{
 				foreach (ZipHierarchyCache.ZipNode i in this.children)
 				{
-					if (string.Equals(i.Item.Data.Name, childPath, this.tmpFile.Data.Archive.Wrapper.Options.CaseSensitiveNames ? System.StringComparison.Ordinal : System.StringComparison.OrdinalIgnoreCase) && (i != excluding))
+					if (string.Equals(i.Item.Data.Name, childPath,
+							this.tmpFile.Data.Archive.Wrapper.Options.CaseSensitiveNames
+								? System.StringComparison.Ordinal
+								: System.StringComparison.OrdinalIgnoreCase)
+						&& (i != excluding))
 					{
 						return i;
 					}

@@ -129,7 +129,8 @@ namespace Rebex.IO.Compression
 				);
 
 			// store extensions
-			if (posEnd == endPosition || (posEnd + 12L == endPosition && m_sizeOfRecord == FixedSize - 12L))
+			if (posEnd == endPosition
+				|| (posEnd + 12L == endPosition && m_sizeOfRecord == FixedSize - 12L))
 			{
 				// no extensions
 				m_extensions = new byte[0];

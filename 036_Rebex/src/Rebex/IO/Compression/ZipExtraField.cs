@@ -798,7 +798,13 @@ namespace Rebex.IO.Compression
 			public override void WriteData(byte[] data, ref int offset)
 			{
 				var shift = offset - this.Offset;
-				if (_unknownFields != null) for (var i = 0; i < _unknownFields.Count; i++) _unknownFields[i].Offset += shift;
+				if (_unknownFields != null)
+				{
+					for (var i = 0; i < _unknownFields.Count; i++)
+					{
+						_unknownFields[i].Offset += shift;
+					}
+				}
 				base.WriteData(data, ref offset);
 			}
 
@@ -1576,7 +1582,8 @@ namespace Rebex.IO.Compression
 			{
 				// A separate encryption field owned by the new header is created with the same
 				// values.
-				result.Encryption = new FieldEncryption(result, Encryption.Algorithm, Encryption.Version, Encryption.Method);
+				result.Encryption = new FieldEncryption(
+					result, Encryption.Algorithm, Encryption.Version, Encryption.Method);
 				result._length += result.Encryption.Length;
 				result._changed = true;
 			}

@@ -185,7 +185,10 @@ namespace Rebex.IO.FileSystem
 						string linkTarget = LinkTool.GetTarget(localPath);
 						// GetTarget may return a path relative to the link, so it is resolved
 						// against the folder holding the link; an absolute target is kept as it is.
-						linkTarget = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(localPath.TrimEnd(PathTool.DirectorySeparators)), linkTarget);
+						linkTarget = System.IO.Path.Combine(
+							System.IO.Path.GetDirectoryName(
+								localPath.TrimEnd(PathTool.DirectorySeparators)),
+							linkTarget);
 						if (isMounted && !File.Exists(linkTarget))
 							isMounted = false;
 

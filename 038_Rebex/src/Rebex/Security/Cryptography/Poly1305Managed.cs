@@ -129,12 +129,14 @@ namespace Rebex.Security.Cryptography
 				int newRemainingBytes = srcData.Length & 15;
 				if(srcData.Length >= 16)
 				{
-					processNextMessage(new ArrayView<byte>(buffer, offset + count - srcData.Length, srcData.Length - newRemainingBytes), true);
+					processNextMessage(new ArrayView<byte>(buffer, offset + count - srcData.Length,
+						srcData.Length - newRemainingBytes), true);
 				}
 
 				if(newRemainingBytes > 0 || (padAndProcessRemainingBytes && _remainingMessageBytesCount > 0))
 				{
-					srcData.Slice(srcData.Length - newRemainingBytes, newRemainingBytes).CopyTo(_remainingMessage.AsSpan(_remainingMessageBytesCount));
+					srcData.Slice(srcData.Length - newRemainingBytes, newRemainingBytes)
+						.CopyTo(_remainingMessage.AsSpan(_remainingMessageBytesCount));
 
 					// If it is the last full or partial block
 					if(padAndProcessRemainingBytes)

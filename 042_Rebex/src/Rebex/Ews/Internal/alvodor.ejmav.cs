@@ -40,8 +40,7 @@ namespace Rebex.Ews.Internal
         {
             return new TextValue
             {
-                Text = value.ToUniversalTime().ToString(DateTimeFormat,
-                    CultureInfo.InvariantCulture)
+                Text = FormatDateTime(value)
             };
         }
 
@@ -51,8 +50,7 @@ namespace Rebex.Ews.Internal
             // day; at UTC+2, 00:00 on 5 May becomes "...-04T22:00:00Z".
             return new TextValue
             {
-                Text = value.Date.ToUniversalTime().ToString(DateTimeFormat,
-                    CultureInfo.InvariantCulture)
+                Text = FormatDateTime(value.Date)
             };
         }
 

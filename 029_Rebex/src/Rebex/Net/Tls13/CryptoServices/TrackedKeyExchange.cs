@@ -85,10 +85,11 @@ namespace Rebex.Net.Tls13.CryptoServices
             {
                 var sharedSecret = keyMaterialDeriver.DeriveKeyMaterial(derivationParameters);
 
-                // For X25519 and X448, an all-zero secret is rejected
-                // with a fatal illegal_parameter alert instead of being used as key material.
+                // For X25519 and X448, an all-zero secret is rejected with a fatal
+                // illegal_parameter alert instead of being used as key material.
                 if ((m_group == NamedGroup.X25519 && MemoryHelper.SequenceEqual((ReadOnlyMemory<byte>)sharedSecret, (ReadOnlyMemory<byte>)SharedConstants.NullArray))
-                    || (m_group == NamedGroup.X448 && IsAllZero(((ReadOnlyMemory<byte>)sharedSecret).Span)))
+                    || (m_group == NamedGroup.X448
+                        && IsAllZero(((ReadOnlyMemory<byte>)sharedSecret).Span)))
                     throw new Tls13HandshakeException("Invalid shared secret derived from X25519 or X448 key exchange.", (Deletable<AlertDescription>)new AlertDescription(AlertLevel.Fatal, TlsAlertDescription.IllegalParameter));
 
                 return new KeyMaterial((ReadOnlyMemory<byte>)sharedSecret);

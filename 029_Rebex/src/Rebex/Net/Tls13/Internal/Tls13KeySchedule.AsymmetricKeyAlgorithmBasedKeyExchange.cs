@@ -92,7 +92,10 @@ namespace Rebex.Net.Tls13.Internal
             {
                 var signature = keyMaterialDeriver.DeriveKeyMaterial(kdfParameters);
 
-                if (m_namedGroup == NamedGroup.X25519 && BytesUtil.AreEqual(m_asymmetricKeyAlgorithm.DeriveRawSecret(remotePublicKey.ToArray()), ConstantValues.ZeroSharedSecret))
+                if (m_namedGroup == NamedGroup.X25519
+                    && BytesUtil.AreEqual(
+                        m_asymmetricKeyAlgorithm.DeriveRawSecret(remotePublicKey.ToArray()),
+                        ConstantValues.ZeroSharedSecret))
                 {
                     throw new Tls13HandshakeException
                     (

@@ -80,7 +80,8 @@ namespace Rebex.Security.Certificates.Specifications
 			{
 				return true;
 			}
-			return Specification.Equals(other.Specification) && BindingData.AsSpan().SequenceEqual(other.BindingData);
+			return Specification.Equals(other.Specification)
+				&& BindingData.AsSpan().SequenceEqual(other.BindingData);
 		}
 
 		/// <inheritdoc />

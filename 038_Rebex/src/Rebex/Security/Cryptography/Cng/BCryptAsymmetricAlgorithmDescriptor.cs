@@ -176,8 +176,7 @@ namespace Rebex.Security.Cryptography.Cng
 			{
 				foreach (var desc in _wellKnowDescriptors.Values)
 				{
-					if (desc != null)
-						desc.AlgorithmHandle.Dispose();
+					desc?.AlgorithmHandle.Dispose();
 				}
 			}
 			_wellKnowDescriptors = new ConcurrentDictionary<string, BCryptAsymmetricAlgorithmDescriptor>();

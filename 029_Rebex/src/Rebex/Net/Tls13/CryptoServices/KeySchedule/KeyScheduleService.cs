@@ -442,8 +442,12 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 				Optional<TlsAeadDecryptor>.None,
 				new KeyScheduleSecrets(
 					lastKeyScheduleResult.Secrets.BaseSecret,
-					isClient ? application.Secrets.ClientSecret : lastKeyScheduleResult.Secrets.ClientSecret,
-					isClient ? lastKeyScheduleResult.Secrets.ServerSecret : application.Secrets.ServerSecret,
+					isClient
+						? application.Secrets.ClientSecret
+						: lastKeyScheduleResult.Secrets.ClientSecret,
+					isClient
+						? lastKeyScheduleResult.Secrets.ServerSecret
+						: application.Secrets.ServerSecret,
 					lastKeyScheduleResult.Secrets.BinderSecret,
 					lastKeyScheduleResult.Secrets.ResumptionSecret),
 				lastKeyScheduleResult.HashingAlgorithmId,
@@ -484,8 +488,12 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 				Optional<TlsAeadDecryptor>.None,
 				new KeyScheduleSecrets(
 					lastKeyScheduleResult.Secrets.BaseSecret,
-					isClient ? lastKeyScheduleResult.Secrets.ClientSecret : application.Secrets.ClientSecret,
-					isClient ? application.Secrets.ServerSecret : lastKeyScheduleResult.Secrets.ServerSecret,
+					isClient
+						? lastKeyScheduleResult.Secrets.ClientSecret
+						: application.Secrets.ClientSecret,
+					isClient
+						? application.Secrets.ServerSecret
+						: lastKeyScheduleResult.Secrets.ServerSecret,
 					lastKeyScheduleResult.Secrets.BinderSecret,
 					lastKeyScheduleResult.Secrets.ResumptionSecret),
 				lastKeyScheduleResult.HashingAlgorithmId,

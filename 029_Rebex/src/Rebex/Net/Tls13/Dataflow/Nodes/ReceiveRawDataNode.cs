@@ -150,7 +150,8 @@ namespace Rebex.Net.Tls13.DataFlow.Nodes
         /// </summary>
         private static async Task<TransformFuncResultPair<ReceiveNodeState, Tls13Result<ArrayView<byte>>>> receiveAsyncOperationResultInner(ReceiveDataRequest request, ReceiveNodeState state, IDataFlowContext context)
         {
-            const int RECEIVED_BUFFER_SIZE = MIN_TO_BE_RECEIVED_BYTES + DEFAULT_RECEIVE_BUFFER_SIZE_IN_BYTES;
+            const int RECEIVED_BUFFER_SIZE =
+                MIN_TO_BE_RECEIVED_BYTES + DEFAULT_RECEIVE_BUFFER_SIZE_IN_BYTES;
 
             // Reading starts with the fixed 5-byte header; only after the header is complete is
             // the body length known.
@@ -226,7 +227,8 @@ namespace Rebex.Net.Tls13.DataFlow.Nodes
         /// </summary>
         private static async Task<TransformFuncResultPair<ReceiveNodeState, Tls13Result<ArrayView<byte>>>> receiveTaskInner(ReceiveDataRequest request, ReceiveNodeState state, IDataFlowContext context)
         {
-            const int RECEIVED_BUFFER_SIZE = MIN_TO_BE_RECEIVED_BYTES + DEFAULT_RECEIVE_BUFFER_SIZE_IN_BYTES;
+            const int RECEIVED_BUFFER_SIZE =
+                MIN_TO_BE_RECEIVED_BYTES + DEFAULT_RECEIVE_BUFFER_SIZE_IN_BYTES;
 
             int leftToReceive = MIN_TO_BE_RECEIVED_BYTES;
             var wasHeaderFetched = true;

@@ -497,8 +497,11 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.Messages
             {
                 // An existing padding extension is replaced by one grown by delta; a new instance
                 // has no cached length, and ReplaceExtension resets the vector length.
-                PaddingExtension existingPadding = padding.UnsafeGetValue().AsTypedExtension<PaddingExtension>();
-                ReplaceExtension(new PaddingExtension((ushort)(existingPadding.PaddingRawSizeInBytes + delta), HandshakeMessageType.ClientHello));
+                PaddingExtension existingPadding =
+                    padding.UnsafeGetValue().AsTypedExtension<PaddingExtension>();
+                ReplaceExtension(new PaddingExtension(
+                    (ushort)(existingPadding.PaddingRawSizeInBytes + delta),
+                    HandshakeMessageType.ClientHello));
                 return this;
             }
 
