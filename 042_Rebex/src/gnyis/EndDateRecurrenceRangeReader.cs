@@ -45,9 +45,10 @@ namespace gnyis
                             if (reader.IsEmptyElement) break;
                             reader.Read();
                             string endDate = reader.Value;
+                            // XmlConvert reads the XML date format independent of culture.
                             // Unparsable text throws FormatException, and the rest of the range is
                             // not read.
-                            result.tiukz = System.Convert.ToDateTime(endDate);
+                            result.tiukz = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         
                         default:
