@@ -39,9 +39,9 @@ namespace gnyis
                             if (reader.IsEmptyElement) break;
                             reader.Read();
                             string startDate = reader.Value;
-                            // Convert.ToDateTime parses with the current culture and throws
+                            // XmlConvert parses the XML date format independent of culture and throws
                             // FormatException on text it cannot parse.
-                            result.uqhme = System.Convert.ToDateTime(startDate);
+                            result.uqhme = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         
                     }    // switch
