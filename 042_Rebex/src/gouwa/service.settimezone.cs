@@ -303,9 +303,9 @@ namespace gouwa
                         {
                             reader.Read();
                             var value = reader.Value;
-                            // Convert.ToBoolean rejects "1" and "0", so only "true" or "false"
-                            // text is accepted; an empty element leaves the value unset.
-                            target.tully = Convert.ToBoolean(value);
+                            // "1" and "0" are accepted as well as "true" or "false"
+                            // text; an empty element leaves the value unset.
+                            target.tully = value.Trim() == "1" || (value.Trim() != "0" && Convert.ToBoolean(value));
                         }
                     }
                     else
