@@ -76,9 +76,10 @@ namespace kdbmv
                         {
                             reader.Read();
                             string value = reader.Value;
-                            // Parsed with the current culture, and the flag is set only if the
+                            // Parsed in the schema date form, and the flag is set only if the
                             // parse succeeds.
-                            target.wqjou = Convert.ToDateTime(value);
+                            target.wqjou = XmlConvert.ToDateTime(
+                                value, XmlDateTimeSerializationMode.RoundtripKind);
                             target.pjndb = true;
                         }
                     }
