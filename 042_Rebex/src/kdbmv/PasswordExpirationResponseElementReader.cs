@@ -45,9 +45,10 @@ namespace kdbmv
 						{
 							reader.Read();
 							string value = reader.Value;
-							// The date is parsed with the current culture; an empty element leaves
+							// The date is parsed with XML schema rules; an empty element leaves
 							// the field unchanged.
-							target.cybwi = System.Convert.ToDateTime(value);
+							target.cybwi = System.Xml.XmlConvert.ToDateTime(
+								value, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 					else
