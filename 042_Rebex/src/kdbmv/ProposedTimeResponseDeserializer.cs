@@ -45,9 +45,10 @@ namespace kdbmv
                         {
                             reader.Read();
                             string value2 = reader.Value;
-                            // Convert.ToDateTime parses with the current culture and throws
+                            // XmlConvert.ToDateTime parses XML date-time text and throws
                             // FormatException on text it cannot read. The flag is then not set.
-                            target.btzay = Convert.ToDateTime(value2);
+                            target.btzay = XmlConvert.ToDateTime(
+                                value2, XmlDateTimeSerializationMode.RoundtripKind);
                             // The flag marks a proposed start that was actually read, since a
                             // DateTime itself has no empty state.
                             target.fcxls = true;
@@ -61,7 +62,8 @@ namespace kdbmv
                             string value = reader.Value;
                             // The same rules as the proposed start apply. Nothing here checks that
                             // the end falls after the start.
-                            target.kxksh = Convert.ToDateTime(value);
+                            target.kxksh = XmlConvert.ToDateTime(
+                                value, XmlDateTimeSerializationMode.RoundtripKind);
                             target.gsmcd = true;
                         }
                     }
