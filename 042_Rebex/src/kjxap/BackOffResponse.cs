@@ -15,9 +15,9 @@ namespace kjxap
         /// <returns>Cached or new BackOffResponse</returns>
         public static BackOffResponse Create (string ns, string localName)
         {
-            // The lookup key is the name, a slash, then the namespace, so "Foo" in "urn:a" is
-            // found under "Foo/urn:a".
-            BackOffResponse item = gvcrn.widmi<BackOffResponse>(localName + "/" + ns);
+            // The lookup key is the namespace, a slash, then the name, so "Foo" in "urn:a" is
+            // found under "urn:a/Foo".
+            BackOffResponse item = gvcrn.widmi<BackOffResponse>(ns + "/" + localName);
             if (item == null)
             {
                 item = new BackOffResponse(ns, localName);
@@ -33,7 +33,7 @@ namespace kjxap
         /// </summary>
         /// <param name="ns">XML namespace URI.</param>
         /// <param name="localName">Element name</param>
-        public BackOffResponse (string ns, string localName): base (ns, localName) {}
+        public BackOffResponse (string ns, string localName): base (localName, ns) {}
 
         /// <summary>
         /// Outputs BackOffResponse content into the specified writer.
