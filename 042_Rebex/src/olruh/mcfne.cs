@@ -80,10 +80,10 @@ namespace olruh {
 						if (reader.IsEmptyElement)
 							break;
 						reader.Read ();
-						string valueKlq = reader.Value;
-						// Convert.ToBoolean accepts only "True" or "False", ignoring case and
+						string valueKlq = reader.Value.Trim ();
+						// Accepts "1" or "0" as well as "True" or "False", ignoring case and
 						// surrounding space, and throws on anything else.
-						result.ekwte = System.Convert.ToBoolean (valueKlq);
+						result.ekwte = valueKlq == "1" || (valueKlq != "0" && System.Convert.ToBoolean (valueKlq));
 						// Marks the value as supplied, so an explicit false can be told apart from
 						// absent.
 						result.okeex = true;
