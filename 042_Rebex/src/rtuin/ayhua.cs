@@ -43,9 +43,9 @@ namespace rtuin {
 						if (!reader.IsEmptyElement) {
 							reader.Read();
 							text=reader.Value;
-							// Convert.ToDateTime parses with the current culture and throws
+							// XmlConvert.ToDateTime parses the XML dateTime format and throws
 							// FormatException on text it cannot parse.
-							sender.ptkzv=System.Convert.ToDateTime(text);
+							sender.ptkzv=XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
 							sender.zpgqi=true;
 						}
 						break;
@@ -53,7 +53,7 @@ namespace rtuin {
 						if (!reader.IsEmptyElement) {
 							reader.Read();
 							text=reader.Value;
-							sender.zbjmy=System.Convert.ToDateTime(text);
+							sender.zbjmy=XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
 							sender.kjrsf=true;
 						}
 						break;
@@ -61,7 +61,7 @@ namespace rtuin {
 						if (!reader.IsEmptyElement) {
 							reader.Read();
 							text=reader.Value;
-							sender.cfotw=System.Convert.ToDateTime(text);
+							sender.cfotw=XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
 							sender.bsxgv=true;
 						}
 						break;
