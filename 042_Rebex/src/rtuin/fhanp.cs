@@ -68,9 +68,8 @@ namespace rtuin {
         if (changeKey != null)
           changeKeyRaw = Convert.FromBase64String(changeKey);
 
-        // The ID and the change key are encoded with different alphabets here, ID as ascii and
-        // change key as ascii_url_safe.
-        this.rawId = string.Concat(hhbsn.vilsc(idRaw, hhbsn.otsxv.ascii), '-');
+        // The ID and the change key are both encoded as ascii_url_safe.
+        this.rawId = string.Concat(hhbsn.vilsc(idRaw, hhbsn.otsxv.ascii_url_safe), '-');
         if (changeKeyRaw != null)
           this.rawChangeKey = string.Concat(hhbsn.vilsc(changeKeyRaw, hhbsn.otsxv.ascii_url_safe), '-');
       } else {  // raw ID was submitted
