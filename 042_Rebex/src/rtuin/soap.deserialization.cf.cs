@@ -137,9 +137,9 @@ namespace rtuin
 							{
 								p0.Read();
 								var value = p0.Value;
-								// Convert.ToDateTime uses the current culture and throws
+								// XmlConvert.ToDateTime uses the xs:dateTime rules and throws
 								// FormatException on text it cannot parse.
-								p1.isuaz = Convert.ToDateTime(value);
+								p1.isuaz = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
 							}
 						break;
 						case "StartDate":
@@ -147,7 +147,7 @@ namespace rtuin
 							{
 								p0.Read();
 								var value = p0.Value;
-								p1.ypdid = Convert.ToDateTime(value);
+								p1.ypdid = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
 							}
 						break;
 						case "EndDate":
@@ -155,7 +155,7 @@ namespace rtuin
 							{
 								p0.Read();
 								var value = p0.Value;
-								p1.fwzga = Convert.ToDateTime(value);
+								p1.fwzga = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
 							}
 						break;
 						case "ItemId":
