@@ -931,7 +931,7 @@ namespace xxeeh
                 // The readable forms always get a trailing '-' appended, so passing them back into
                 // this constructor selects the readable branch and reproduces the same native
                 // values.
-                uniqueId = $"{ujacn.agegf(bytes, ujacn.xknwn.abxzz)}-";
+                uniqueId = $"{ujacn.agegf(bytes, ujacn.xknwn.bzhil)}-";
                 // Only a given change key is converted; without one uniqueChangeKey stays null.
                 if (changeKeyBytes != null)
                 {
