@@ -122,9 +122,9 @@ namespace xxeeh
                     }
                 }
 
-                // The flag is taken to mean the last read already moved the reader, so it is only
-                // advanced again when that flag is clear; otherwise a sibling would be skipped.
-                if (nkzhl == false)
+                // A reader with an element name advances itself; one made with a null name handles
+                // the node it is given once and leaves the step to its caller.
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -170,7 +170,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -216,7 +216,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -303,7 +303,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -373,7 +373,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -419,7 +419,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -513,7 +513,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -657,7 +657,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -753,7 +753,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
@@ -871,7 +871,7 @@ namespace xxeeh
                     }
                 }
 
-                if (nkzhl == false)
+                if (nkzhl)
                     mpjoc(reader);
             } while (tlkha(reader));
         }
