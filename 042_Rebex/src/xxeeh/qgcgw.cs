@@ -64,13 +64,13 @@ namespace xxeeh
 		    writer.WriteEndElement();
 	    }
 	    ylrii.zvqnb(writer, request.xelfh, "Language", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
-	    // rtgyw and gfbbs each suppress their boolean element when set, so only chosen options are
+	    // rtgyw and gfbbs each write their boolean element only when set, so only chosen options are
 	    // sent.
-	    if (!request.rtgyw)
+	    if (request.rtgyw)
 	    {
 		    ylrii.qazrt(writer, request.bwabo, "IncludeNonIndexableItems", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
 	    }
-	    if (!request.gfbbs)
+	    if (request.gfbbs)
 	    {
 		    ylrii.qazrt(writer, request.cxbaq, "Deduplication", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
 	    }
