@@ -57,8 +57,8 @@ namespace xxeeh{/// <summary>
 							var xsiType = xr.GetAttribute("type", "http://www.w3.org/2001/XMLSchema-instance");
 							// The xsi:type prefix is stripped so "t:AlternateIdType" and
 							// "AlternateIdType" match the same case; an AlternateId element
-							// without xsi:type gives null here and IndexOf throws.
-							var colon = xsiType.IndexOf(':');
+							// without xsi:type gives null here and matches no case.
+							var colon = xsiType == null ? -1 : xsiType.IndexOf(':');
 							if (colon>=0) xsiType = xsiType.Substring(colon+1);
 							// An xsi:type not listed below leaves the target field unchanged; the
 							// element is still consumed by the call that follows the switch.
