@@ -51,9 +51,9 @@ namespace xxeeh {
 						if (!reader.IsEmptyElement) {
 							reader.Read();
 							value = reader.Value;
-							// Parsing is culture-dependent, and text that is not a date throws a
+							// Parsing follows the XML date format, and text that is not a date throws a
 							// FormatException.
-							outputObject.ygyqm = Convert.ToDateTime(value);
+							outputObject.ygyqm = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					} else {
 						// Every other child is delegated to the shared response-message reader.
