@@ -38,7 +38,7 @@ namespace xxeeh
 	    }
 	    baseSerializer.vxjfp(writer, request);
 	    ylrii.zvqnb(writer, request.hucnf, "MailboxSmtpAddress", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
-	    if (!request.wjskg)
+	    if (request.wjskg)
 	    {
 		    ylrii.qazrt(writer, request.ebliw, "RemoveOutlookRuleBlob", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
 	    }
