@@ -77,7 +77,7 @@ namespace xxeeh {
 			{ typeof(iplpq), taapa.scuqg("DeleteUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages") },
 			{ typeof(zkmqo), wmjnm.fngdz("GetUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages") },
 			{ typeof(lhohf), aqmfa.pxlur("UpdateUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages") },
-			{ typeof(xnbqs), fzfma.ydakp("GetUserAvailabilityRequestType", "http://schemas.microsoft.com/exchange/services/2006/messages") },
+			{ typeof(xnbqs), fzfma.ydakp("GetUserAvailabilityRequest", "http://schemas.microsoft.com/exchange/services/2006/messages") },
 			{ typeof(tfsto), dchqr.dfovg("GetUserOofSettingsRequest", "http://schemas.microsoft.com/exchange/services/2006/messages") },
 			{ typeof(yuzen), oovjv.irbem("SetUserOofSettingsRequest", "http://schemas.microsoft.com/exchange/services/2006/messages") },
 			{ typeof(mixco), akaac.ehojf("GetServiceConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages") },
