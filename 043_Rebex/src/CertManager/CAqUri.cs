@@ -538,14 +538,14 @@ public class CaUri
                 return new(CaUriError.ChainBuilding, error);
             }
 
-            // In spite of the name Root, the root is matched by simple name, not by thumbprint.
+            // The root is matched by thumbprint, as documented, or by simple name.
             if (!string.IsNullOrEmpty(this.Root))
             {
                 // match root thumbprint
                 for (int i = 0; i < chains.Count; i++)
                 {
                     var root = chains[i].RootCertificate;
-                    if (root == null || !this.Root.EqualsIgnoreCase(root.GetSimpleName()))
+                    if (root == null || (!this.Root.EqualsIgnoreCase(root.Thumbprint) && !this.Root.EqualsIgnoreCase(root.GetSimpleName())))
                     {
                         chains[i].Dispose();
                         chains.RemoveAt(i--);
