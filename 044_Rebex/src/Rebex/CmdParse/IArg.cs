@@ -42,11 +42,11 @@ namespace Rebex.CmdParse
 
         public void Apply(object target)
         {
-            // A null value is accepted only for class-typed properties; value types, including
-            // Nullable<T>, are rejected here.
+            // A null value is accepted for reference-typed and Nullable<T> properties; other
+            // value types are rejected here.
             if (value == null)
             {
-                if (!property.PropertyType.IsClass)
+                if (property.PropertyType.IsValueType && Nullable.GetUnderlyingType(property.PropertyType) == null)
                     throw new InvalidOperationException("Type " + property.PropertyType.Name + " is not nullable.");
             }
             else if (!property.PropertyType.IsInstanceOfType(value))
