@@ -23,9 +23,9 @@ namespace Rebex.CmdParse
 		{
 			if(_value == null)
 			{
-				// IsClass is false for Nullable<T> and interface types, so null is accepted only
-				// for class-typed properties.
-				if(!_info.PropertyType.IsClass)
+				// Null is accepted for reference types (including interfaces) and for
+				// Nullable<T> properties.
+				if(_info.PropertyType.IsValueType && Nullable.GetUnderlyingType(_info.PropertyType) == null)
 					throw new InvalidOperationException($"Type {_info.PropertyType.Name} is not nullable.");
 			}
 			else if(!_info.PropertyType.IsInstanceOfType(_value))
