@@ -46,7 +46,7 @@ namespace Rebex.CmdParse.Tokens
 
 			// short form
 			const string ShortForm = "-";
-			if (s.StartsWith(ShortForm))
+			if (s.StartsWith(ShortForm) && s.Length > ShortForm.Length)
 			{
 				// make a lsit of option tokens
 				// with each single character being an option
