@@ -95,12 +95,17 @@ namespace Rebex.CmdParse
 				List<object> l = new List<object>();
 				while (true)
 				{
-					// Reads elements until no value token is left; a Failed element is still added
-					// as null, and for a plain bool element the loop never ends because it pops no
-					// token.
-					if (Convert(tokens, targetProperty, elementType, out object aElem) == ConvertResult.NoTokenLeft)
+					// Reads elements until no value token is left; a Failed element fails the whole
+					// array, and an element that pops no token (a plain bool) ends the loop.
+					int countBefore = tokens.Count;
+					ConvertResult elemResult = Convert(tokens, targetProperty, elementType, out object aElem);
+					if (elemResult == ConvertResult.NoTokenLeft)
 						break;
+					if (elemResult == ConvertResult.Failed)
+						return ConvertResult.Failed;
 					l.Add(aElem);
+					if (tokens.Count == countBefore)
+						break;
 				}
 
 				// convert to array of element type
@@ -118,8 +123,10 @@ namespace Rebex.CmdParse
 				// Every supported interface is satisfied by a List<T> built from the converted
 				// array, for example IEnumerable<int> from int[].
 				Type listType = typeof(List<>).MakeGenericType(collectionType.GenericTypeArguments);
-				Convert(tokens, targetProperty, collectionType.GenericTypeArguments[0].MakeArrayType(), out object values);
-				// Always reports Ok, even when no value was present, giving an empty list.
+				// Reports Ok even when no value was present, giving an empty list; a Failed element
+				// fails the list as it fails the array.
+				if (Convert(tokens, targetProperty, collectionType.GenericTypeArguments[0].MakeArrayType(), out object values) == ConvertResult.Failed)
+					return ConvertResult.Failed;
 				result = Activator.CreateInstance(listType, values);
 				return ConvertResult.Ok;
 			}
