@@ -711,20 +711,30 @@ namespace Rebex.CmdParse
 					System.Collections.Generic.List<object> list = new System.Collections.Generic.List<object>();
 					// Items are read until the next token is not a value token, so an array
 					// swallows every consecutive value up to the next option, the end-of-options
-					// marker or the end of input.
+					// marker or the end of input; an item that takes no token (a plain bool) is kept and ends it,
+					// and an invalid item fails the whole array.
 					for (;;)
 					{
 						object item;
+						int countBefore = tokens.Count;
 						ReadResult itemResult = ValueReader.TryReadValue(
 								tokens,
 								property,
 								type.GetElementType(),
 								out item);
+						if (itemResult == ReadResult.Invalid)
+						{
+							return ReadResult.Invalid;
+						}
 						if (itemResult == ReadResult.NoValue)
 						{
 							break;
 						}
 						list.Add(item);
+						if (tokens.Count == countBefore)
+						{
+							break;
+						}
 					}
 					System.Array array = System.Array.CreateInstance(
 							type.GetElementType() ?? throw new System.InvalidOperationException(string.Format("Element type of {0} is null", type)),
@@ -743,7 +753,10 @@ namespace Rebex.CmdParse
 				if (type.IsGenericType && System.Linq.Enumerable.Contains<System.Type>(ValueReader.s_knownContainerTypes, type.GetGenericTypeDefinition()))
 				{
 					System.Type listType = typeof(System.Collections.Generic.List<>).MakeGenericType(type.GenericTypeArguments);
-					ValueReader.TryReadValue(tokens, property, type.GenericTypeArguments[0].MakeArrayType(), out object items);
+					if (ValueReader.TryReadValue(tokens, property, type.GenericTypeArguments[0].MakeArrayType(), out object items) == ReadResult.Invalid)
+					{
+						return ReadResult.Invalid;
+					}
 					value = System.Activator.CreateInstance(listType, new object[] { items });
 					return ReadResult.Success;
 				}
