@@ -481,11 +481,18 @@ namespace cirmf
 					}
 					var items = new List<object>();
 					// Elements are read until no value token is left on top, that is an option, a
-					// "--" token or the end. An element that fails to parse returns pxaqh, which
-					// does not stop the loop, and its null item is still added.
-					while (TryParse(tokens, property, elementType, out object item) != yjbzn.jqcdi)
+					// "--" token or the end; an element that takes no token (a plain bool) is kept and
+					// ends it. An element that fails to parse fails the whole array with pxaqh.
+					int before = tokens.Count;
+					yjbzn itemResult;
+					while ((itemResult = TryParse(tokens, property, elementType, out object item)) != yjbzn.jqcdi)
 					{
+						if (itemResult == yjbzn.pxaqh)
+							return yjbzn.pxaqh;
 						items.Add(item);
+						if (tokens.Count >= before)
+							break;
+						before = tokens.Count;
 					}
 					Array array = Array.CreateInstance(elementType ?? throw new InvalidOperationException($"Element type of {type} is null"), items.Count);
 					for (int i = 0; i < array.Length; i++)
@@ -501,7 +508,8 @@ namespace cirmf
 					// Collection interfaces are filled by parsing an array of the element type,
 					// then copying it into a new List, which satisfies every type in
 					// CollectionTypes.
-					TryParse(tokens, property, type.GenericTypeArguments[0].MakeArrayType(), out var elements);
+					if (TryParse(tokens, property, type.GenericTypeArguments[0].MakeArrayType(), out var elements) == yjbzn.pxaqh)
+						return yjbzn.pxaqh;
 					value = Activator.CreateInstance(listType, elements);
 					return yjbzn.vsiod;
 				}
