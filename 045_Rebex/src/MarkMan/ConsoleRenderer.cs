@@ -225,7 +225,13 @@ namespace MarkMan
 
 			var sliceSpan = TakeLine(RemainingWidth, AvailableWidth, ref text);
 			if (sliceSpan.Length == 0)
+			{
+				// The break fell on leading whitespace, so the next word starts on a fresh line.
+				if (text.Length > 0)
+					EnsureNewLine();
+				WriteWrapped(text);
 				return;
+			}
 
 			// A slice wider than the room left is too wide for the current line, so it starts on a
 			// fresh one.
