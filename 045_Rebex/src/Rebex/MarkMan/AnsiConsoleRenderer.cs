@@ -258,10 +258,13 @@ internal class AnsiConsoleRenderer : RendererBase
             // that case is handled below by starting a new line first.
             var availableString = SplitStringRefTail(AvailableWidth, FullLineWidth, ref s);
 
-            // Guards against endless looping when the text begins with whitespace at the break
-            // point and yields an empty head.
+            // An empty head means the text begins with whitespace at the break point; that
+            // whitespace is already consumed, so the line is broken there and the rest follows.
             if (availableString.Length == 0)
-                break;
+            {
+                EnsureNewline();
+                continue;
+            }
 
             if (availableString.Length > AvailableWidth)
             {
