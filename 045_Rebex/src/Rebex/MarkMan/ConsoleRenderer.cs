@@ -221,9 +221,27 @@ namespace Rebex.MarkMan
         {
             var characters = transcodeChild(inline).ToArray();
 
-            foreach (var characterChunk in splitWords(characters))
+            int start = 0;
+            for (int i = 0; i <= characters.Length; i++)
             {
-                writeCharacters(characterChunk);
+                if (i < characters.Length && characters[i].Character.Character != '\n')
+                {
+                    continue;
+                }
+
+                var segment = new ArraySegment<ConsoleCharacter>(characters, start, i - start);
+                foreach (var characterChunk in splitWords(segment))
+                {
+                    writeCharacters(characterChunk);
+                }
+
+                if (i < characters.Length)
+                {
+                    buffer.CommitLine();
+                    buffer.AppendBlanks(Indentation);
+                }
+
+                start = i + 1;
             }
         }
 
@@ -314,10 +332,10 @@ namespace Rebex.MarkMan
                     accumulator.AddRange(toConsoleCharacters(l.Content));
                     break;
 
-                // A line break commits the buffer directly, ahead of any characters still waiting
-                // in the accumulator.
+                // A hard line break is kept as a newline character so the writer can start a new
+                // line at that position; a soft break only separates words.
                 case LineBreakInline l:
-                    WriteEmptyLine();
+                    accumulator.AddRange(toConsoleCharacters(l.IsHard ? "\n" : " "));
                     break;
 
                 case EmphasisInline e:
@@ -347,6 +365,19 @@ namespace Rebex.MarkMan
                     {
                         accumulator.AddRange(toConsoleCharacters(c.Content));
                     }
+                    break;
+
+                case AutolinkInline a:
+                    using (With(
+                        new ColorAccent(ConsoleColor.Cyan),
+                        new UnderlineAccent()))
+                    {
+                        accumulator.AddRange(toConsoleCharacters(a.Url));
+                    }
+                    break;
+
+                case HtmlInline h:
+                    accumulator.AddRange(toConsoleCharacters(h.Tag));
                     break;
 
                 default:
