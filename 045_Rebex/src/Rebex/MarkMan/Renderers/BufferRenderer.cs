@@ -163,9 +163,22 @@ namespace Rebex.MarkMan.Renderers
 		private void RenderInline(Inline inline)
 		{
 			var inlines = InlineToCharInfos(inline).ToArray();
-			foreach (var word in Wordize(inlines))
+			// A hard line break, kept as a newline character, ends the line at its position.
+			int start = 0;
+			for (int i = 0; i <= inlines.Length; i++)
 			{
-				RenderWord (word);
+				if (i < inlines.Length && inlines[i].Char.UnicodeChar != '\n')
+					continue;
+				if (start > 0)
+				{
+					_buf.EndLine();
+					_buf.WriteSpaces(CurrentIndent);
+				}
+				foreach (var word in Wordize(new ArraySegment<CharInfo>(inlines, start, i - start)))
+				{
+					RenderWord (word);
+				}
+				start = i + 1;
 			}
 		}
 
@@ -183,6 +196,11 @@ namespace Rebex.MarkMan.Renderers
 				RenderEmptyLine();
 				return;
 			}
+			// Each code line starts a line of its own; an empty current line is reused, so no
+			// extra blank line is added.
+			if (_buf.LineLength != 0)
+				_buf.EndLine();
+			_buf.WriteSpaces(CurrentIndent);
 			RenderInline(line);
 		}
 
@@ -239,10 +257,10 @@ namespace Rebex.MarkMan.Renderers
 				result.AddRange(Stylize(li.Content));
 				break;
 
-			// Line breaks are written straight to the buffer, ahead of text already collected but
-			// not yet rendered.
+			// Line breaks are collected in order with the surrounding text: a soft one as a space,
+			// which then wraps to the width, a hard one as a newline that ends the line there.
 			case LineBreakInline lbi:
-				RenderEmptyLine();
+				result.Add(StylizeChar(lbi.IsHard ? '\n' : ' '));
 				break;
 
 			case EmphasisInline ei:
@@ -269,6 +287,15 @@ namespace Rebex.MarkMan.Renderers
 			case CodeInline ci:
 				using (PushStyle(new ForegroundColorStyle(ConsoleColor.White)))
 					result.AddRange(Stylize(ci.Content));
+				break;
+
+			case AutolinkInline ai:
+				using (PushStyle(new ForegroundColorStyle(ConsoleColor.Cyan), new UnderscoreStyle()))
+					result.AddRange(Stylize(ai.Url));
+				break;
+
+			case HtmlInline hi:
+				result.AddRange(Stylize(hi.Tag));
 				break;
 
 			default:
