@@ -3,6 +3,7 @@ using System;
 using System.IO.Pipes;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
+using System.Security.Principal;
 using Microsoft.Win32.SafeHandles;
 #nullable enable
 namespace cnfbi;
@@ -15,8 +16,8 @@ internal static class NamedPipeFactory
     /// <summary>
     /// Used only when a caller passes no options.
     /// </summary>
-    private static readonly RawSecurityDescriptor EveryoneFullAccess =
-        new RawSecurityDescriptor("D:(A;;FA;;;WD)");
+    private static readonly RawSecurityDescriptor CurrentUserFullAccess =
+        new RawSecurityDescriptor($"D:P(A;;FA;;;{WindowsIdentity.GetCurrent().User})");
 
     private const guvmn.tsszo DefaultOpenMode = guvmn.tsszo.PipeAccessDuplex;
 
@@ -56,7 +57,7 @@ internal static class NamedPipeFactory
     public static SafePipeHandle CreateHandle(string pipeName,
         NamedPipeOptions? options = null)
     {
-        options ??= new(EveryoneFullAccess, DefaultOpenMode);
+        options ??= new(CurrentUserFullAccess, DefaultOpenMode);
 
         if (options.SecurityDescriptor is null)
             throw new ArgumentNullException(nameof(options.SecurityDescriptor));
