@@ -152,7 +152,12 @@ public class ddffk : zqeff, smgtg, IDisposable
                         "code {ExitCode}",
                         exitCode);
                 }
+                else
+                {
+                    launcherProcess.vvvef();
+                }
 
+                launcherProcess.buuuk();
                 throw;
             }
 
@@ -235,11 +240,12 @@ public class ddffk : zqeff, smgtg, IDisposable
         launcher.vvvef();
         launcher.buuuk();
 
+        // This will wait until the launcher sends us its program exit code.
+        manageTask.Wait();
+
         manageChannel.Dispose();
         childStreams.Dispose();
 
-        // This will wait until the launcher sends us its program exit code.
-        manageTask.Wait();
         errorTask.Wait();
     }
 
