@@ -68,7 +68,7 @@ public static partial class Handlers
         var fileMap = new KeyFileNames();
         var getFileFromMap = FSharpFunc<KeyFileKind, FSharpOption<string>>.FromConverter(key =>
         {
-            if (fileMap.TryGetValue(key, out var file))
+            if (!fileMap.TryGetValue(key, out var file))
             {
                 return null;
             }
