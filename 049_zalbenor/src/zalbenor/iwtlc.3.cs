@@ -32,6 +32,11 @@ namespace zalbenor
           return global::Microsoft.FSharp.Control.AsyncPrimitives.MakeAsync<FSharpResult<PublicKeyModel, string>>((FSharpFunc<AsyncActivation<FSharpResult<PublicKeyModel, string>>, AsyncReturn>) new iwtlc.ParseErrorResult(result));
         }
         cqwtc[] resultValue = result1.ResultValue;
+        if (resultValue.Length == 0)
+        {
+          FSharpResult<PublicKeyModel, string> resultNone = FSharpResult<PublicKeyModel, string>.NewError("No key found.");
+          return global::Microsoft.FSharp.Control.AsyncPrimitives.MakeAsync<FSharpResult<PublicKeyModel, string>>((FSharpFunc<AsyncActivation<FSharpResult<PublicKeyModel, string>>, AsyncReturn>) new iwtlc.ParseErrorResult(resultNone));
+        }
         // Only a result with at most one key gets past this check. Two or more keys produce the
         // fixed error below, even if every key parsed correctly.
         if (resultValue.Length > 1)
