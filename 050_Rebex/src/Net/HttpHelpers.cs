@@ -52,7 +52,7 @@ namespace Rebex.Net
 			{
 				key = key + credential.Domain + "/" + credential.UserName + "@";
 			}
-			key = key + uri.Scheme + "://" + uri.Host;
+			key = key + uri.Scheme + "://" + uri.Host + ":" + uri.Port;
 			return key;
 		}
 	}
