@@ -231,14 +231,17 @@ namespace Ftp.Internal
 			{
 				AsyncResult.OperationRunner.RunnerThread runner = null;
 				// A runner finds its own record by thread identity.
-				for (int i = 0; i < AsyncResult.OperationRunner._threads.Count; i++)
+				lock (AsyncResult.OperationRunner._sync)
 				{
-					runner = (AsyncResult.OperationRunner.RunnerThread)AsyncResult.OperationRunner._threads[i];
-					if (runner.Thread == Thread.CurrentThread)
+					for (int i = 0; i < AsyncResult.OperationRunner._threads.Count; i++)
 					{
-						break;
+						runner = (AsyncResult.OperationRunner.RunnerThread)AsyncResult.OperationRunner._threads[i];
+						if (runner.Thread == Thread.CurrentThread)
+						{
+							break;
+						}
+						runner = null;
 					}
-					runner = null;
 				}
 				if (runner == null)
 				{
