@@ -226,5 +226,11 @@ namespace Ftp.Internal
 				_lastItem = null;
 			}
 		}
+
+		public override void Close() {
+			base.Close();
+			// A line still held back has no continuation after the stream ends.
+			if (_lastLine != null) Commit(_lastLine, _lastItem);
+		}
 	}
 }
