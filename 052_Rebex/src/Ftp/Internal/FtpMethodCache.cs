@@ -61,7 +61,7 @@ namespace Ftp.Internal {
 		public static readonly MethodInfo GetRequestStream = typeof(FtpWebRequest).GetMethod("GetRequestStream", new Type[0]);
 		///ranges
 		public static readonly MethodInfo CalculateLocalChecksumPathBasic = typeof(Rebex.Net.Ftp).GetMethod("CalculateLocalChecksum", new Type[2] { typeof(FtpChecksumType), typeof(string) });
-		public static readonly MethodInfo CalculateLocalChecksumPath = typeof(Rebex.Net.Ftp).GetMethod("CalculateLocalChecksum", new Type[4] { typeof(FtpChecksumType), typeof(string), typeof(int), typeof(long) });
+		public static readonly MethodInfo CalculateLocalChecksumPath = typeof(Rebex.Net.Ftp).GetMethod("CalculateLocalChecksum", new Type[4] { typeof(FtpChecksumType), typeof(string), typeof(long), typeof(long) });
 		public static readonly MethodInfo CalculateLocalChecksumStreamBasic = typeof(Rebex.Net.Ftp).GetMethod("CalculateLocalChecksum", new Type[2] { typeof(FtpChecksumType), typeof(Stream) });
 		public static readonly MethodInfo CalculateLocalChecksumStream = typeof(Rebex.Net.Ftp).GetMethod("CalculateLocalChecksum", new Type[3] { typeof(FtpChecksumType), typeof(Stream), typeof(long) });
 		// Misc
