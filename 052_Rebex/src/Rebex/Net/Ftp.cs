@@ -265,6 +265,16 @@ namespace Rebex.Net
 			return _list;
 		}
 
+		public override void Close()
+		{
+			base.Close();
+
+			if (_lastLine != null)
+			{
+				Add(_lastLine, _lastItem);
+			}
+		}
+
 		private void Add(string rawLine, FtpItem item)
 		{
 			if (!PreAdd(ref rawLine, ref item))
