@@ -183,6 +183,7 @@ namespace Rebex.Net
 
 			// Size is kept as given, and nothing requires a directory or symlink to have a size of
 			// 0.
+			_system = system;
 			_filename = filename;
 			_size = size;
 			_type = type;
