@@ -36,6 +36,8 @@ namespace Rebex.Net.Internal
 			_ftp = ftp;
 			if (_ftp != null)
 				_encoding = _ftp.GetEncoding();
+			else
+				_encoding = Encoding.Default;
 			// A null handler leaves _handler null, and PreAdd then skips the callback.
 			_handler += handler;
 			_type = type;
@@ -245,6 +247,15 @@ namespace Rebex.Net.Internal
 		public FtpList GetList()
 		{
 			return _list;
+		}
+
+		public override void Close()
+		{
+			base.Close();
+
+			// A line still held back has no continuation after the stream ends.
+			if (_lastLine != null)
+				AddItem(_lastLine, _lastItem);
 		}
 
 		private void AddItem(string line, FtpItem item)
