@@ -334,7 +334,7 @@ namespace Rebex.Net
         private IPEndPoint GetEndPoint( byte[] buffer, int offset )
         {
             int port = ( buffer[ offset + 4 ] << 8 ) + buffer[ offset + 5 ];
-            long address = ( buffer[ offset + 3 ] << 24 ) + ( buffer[ offset + 2 ] << 16 ) + ( buffer[ offset + 1 ] << 8 ) + buffer[ offset ];
+            long address = ( (long)buffer[ offset + 3 ] << 24 ) + ( buffer[ offset + 2 ] << 16 ) + ( buffer[ offset + 1 ] << 8 ) + buffer[ offset ];
 
             if ( address == 0 )
                 address = ((IPEndPoint)RemoteEndPoint).Address.Address;
@@ -398,7 +398,7 @@ namespace Rebex.Net
             {
                 if ( Available > 0 )
                 {
-                    int read = Receive( bb, bb.Length, SocketFlags.None);
+                    int read = Receive( bb, 1, SocketFlags.None);
                     reply += System.Text.Encoding.ASCII.GetString( bb, 0, read );
 
                     if ( !Connected )
@@ -412,7 +412,8 @@ namespace Rebex.Net
                     if ( DateTime.Now.Ticks > timeEnd )
                         throw new ProxySocketException( FtpResource.GetString( "Socked.Timeout" ) );
 
-                Thread.Sleep( 1 );
+                if ( Available == 0 )
+                    Thread.Sleep( 1 );
             }
 
             int endOfLine = reply.IndexOf( "\r\n" );
@@ -485,7 +486,7 @@ namespace Rebex.Net
         private IPEndPoint GetEndPoint( byte[] buffer, int offset )
         {
             int port = ( buffer[ offset ] << 8 ) + buffer[ offset + 1 ];
-            long address = ( buffer[ offset + 5 ] << 24 ) + ( buffer[ offset + 4 ] << 16 ) + ( buffer[ offset + 3 ] << 8 ) + buffer[ offset + 2 ];
+            long address = ( (long)buffer[ offset + 5 ] << 24 ) + ( buffer[ offset + 4 ] << 16 ) + ( buffer[ offset + 3 ] << 8 ) + buffer[ offset + 2 ];
 
             if ( address == 0 )
                 address = ((IPEndPoint)RemoteEndPoint).Address.Address;
@@ -607,7 +608,7 @@ namespace Rebex.Net
         private IPEndPoint GetEndPoint( byte[] buffer, int offset )
         {
             int port = ( buffer[ offset + 4 ] << 8 ) + buffer[ offset + 5 ];
-            long address = ( buffer[ offset + 3 ] << 24 ) + ( buffer[ offset + 2 ] << 16 ) + ( buffer[ offset + 1 ] << 8 ) + buffer[ offset ];
+            long address = ( (long)buffer[ offset + 3 ] << 24 ) + ( buffer[ offset + 2 ] << 16 ) + ( buffer[ offset + 1 ] << 8 ) + buffer[ offset ];
 
             if ( address == 0 )
                 address = ((IPEndPoint)RemoteEndPoint).Address.Address;
@@ -706,9 +707,8 @@ namespace Rebex.Net
                     System.Text.Encoding.ASCII.GetBytes( _userName, 0, _userName.Length, authReq, 2 );
                     System.Text.Encoding.ASCII.GetBytes( _password, 0, _password.Length, authReq, 3 + _userName.Length );
 
-                    // The user name and password subnegotiation has version byte 1; this code
-                    // sends 5 here.
-                    authReq[ 0 ] = 5;
+                    // The user name and password subnegotiation has version byte 1.
+                    authReq[ 0 ] = 1;
                     authReq[ 1 ] = (byte)_userName.Length;
 
                     authReq[ 2 + _userName.Length ] = (byte)_password.Length;
@@ -725,7 +725,7 @@ namespace Rebex.Net
                     reply = new byte[ 2 ];
                     Receive( reply, 2, timeout );
 
-                    if ( reply[ 0 ] != 5 )
+                    if ( reply[ 0 ] != 1 )
                         throw new ProxySocketException( FtpResource.GetString( "Socket.Socks5.InvalidResponse" ));
 
                     if ( reply[ 1 ] != 0 )
