@@ -183,6 +183,21 @@ public class Pop3Tests
 	}
 
 	[Fact]
+	public void AnErrorToAMultilineCommandEndsItsResponse()
+	{
+		using var server = new Dovecot(First);
+		using var pop3 = new Pop3();
+		pop3.Connect("127.0.0.1", server.Port);
+		pop3.Login("alice", "secret");
+		pop3.Timeout = 3000;
+		pop3.SendCommand("RETR 9", true);
+		Assert.StartsWith("-ERR", pop3.ReadResponse());
+		Assert.Null(pop3.ReadResponse());
+		pop3.SendCommand("NOOP", false);
+		Assert.StartsWith("+OK", pop3.ReadResponse());
+	}
+
+	[Fact]
 	public void DeleteUndeleteAndDeleteOnDisconnect()
 	{
 		using var server = new Dovecot(First, Second);

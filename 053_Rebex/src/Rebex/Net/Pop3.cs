@@ -3264,17 +3264,31 @@ namespace Rebex.Net
 		public int? GetMessageSequenceNumber(string uniqueId)
 		{
 			// Downloads the full UIDL list on the first call and serves later calls from cache.
-			// This method takes no operation lock.
-			ArrayList listing = DownloadUidList();
+			// This method takes the operation lock.
+			CheckAsync();
 
-			for (int item = 0; item < listing.Count; item++)
+			try
 			{
-				Pop3MessageInfo mm = (Pop3MessageInfo)listing[item];
-				// Comparison is ordinal and case-sensitive.
-				if (mm.UniqueId == uniqueId)
-					return mm.SequenceNumber;
+				ArrayList listing = DownloadUidList();
+
+				for (int item = 0; item < listing.Count; item++)
+				{
+					Pop3MessageInfo mm = (Pop3MessageInfo)listing[item];
+					// Comparison is ordinal and case-sensitive.
+					if (mm.UniqueId == uniqueId)
+						return mm.SequenceNumber;
+				}
+				return null;
 			}
-			return null;
+			catch (Exception e)
+			{
+				HandleCallbackException(e);
+				throw;
+			}
+			finally
+			{
+				OperationComplete();
+			}
 		}
 
 		// download sizes of the messages
@@ -3472,11 +3486,11 @@ namespace Rebex.Net
 				if (_multiline < 0)
 					throw new InvalidOperationException("Not awaiting response.");
 
-				string line = ReadLine();
+				string line = _multiline == 3 ? null : ReadLine();
 				switch (_multiline)
 				{
 					// After an error status line, one more read returns null without reading from
-					// the server. The line read here before the switch is discarded.
+					// the server. No line is read before the switch in this case.
 					case 3:
 						_multiline = -1;
 						return null;
