@@ -226,10 +226,12 @@ namespace Rebex.Net
 				// Sequence number
 				if (item.SequenceNumber != 0)
 				{
-					// If this throws, the unique ID added above stays in _uidTable while the item
-					// is not in the list.
+					// If this throws, the unique ID added above is taken out of _uidTable again so
+					// the table matches the list.
 					if (_numTable.Contains(item.SequenceNumber))
 					{
+						if (item.UniqueId != null)
+							_uidTable.Remove(item.UniqueId);
 						throw new ArgumentException(
 							string.Format(
 								System.Globalization.CultureInfo.InvariantCulture,
