@@ -70,10 +70,19 @@ namespace Streams
             }
             else
             {
-                int toCopy = _maxLineLength - (int)_buffer.Length;
-                _buffer.Write(data, offset, toCopy);
-                PackBuffer(false);
-                _buffer.Write(data, offset + toCopy, count - toCopy);
+                while (count + _buffer.Length >= _maxLineLength)
+                {
+                    int toCopy = _maxLineLength - (int)_buffer.Length;
+                    _buffer.Write(data, offset, toCopy);
+                    PackBuffer(false);
+                    offset += toCopy;
+                    count -= toCopy;
+                }
+                if (count == 0)
+                {
+                    return;
+                }
+                _buffer.Write(data, offset, count);
             }
             // _lastByte lets Write recognise a CR at the end of one call followed by an LF at the
             // start of the next.
