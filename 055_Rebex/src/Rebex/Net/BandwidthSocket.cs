@@ -259,7 +259,7 @@ namespace Rebex.Net
 				return ret;
 			}
 
-			// With a limit set, this keeps receiving until count bytes arrive or the peer closes.
+			// With a limit set, this waits for the next scheduled slot and receives at most one block.
 			// The unlimited path returns after a single receive.
 			int num = 0;
 			while (count > 0)
@@ -279,6 +279,7 @@ namespace Rebex.Net
 				}
 
 				Schedule(Direction.Read, now, ret, _maxReadBlockSize);
+				break;
 			}
 			return num;
 		}
