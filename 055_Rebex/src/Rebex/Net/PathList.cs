@@ -292,15 +292,15 @@ namespace Rebex.Net
                 i--;
             }
             // Example: "a/b/.." is cut back to "a", and "a/b/." is cut back to "a/b".
-            return sourcePath.Substring(0, i + 1);
+            return sourcePath.Substring(0, Math.Max(i + 1, 0));
         }
 
         private int ResolveDirectoryUp(string sourcePath, int i)
         {
-            if (i < 0) return i;
             string sub;
             do
             {
+                if (i <= 0) return -1;
                 // Searches the i characters before the separator at i, to find the separator that
                 // starts the preceding segment.
                 int j = sourcePath.LastIndexOfAny(DirectorySeparators, i - 1, i);
