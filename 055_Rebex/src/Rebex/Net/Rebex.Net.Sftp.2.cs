@@ -573,7 +573,7 @@ StringBuilder builder = new StringBuilder();
 switch (Type)
 {
 case SftpItemType.Directory: {builder.Append ("drwx------   2 "); break;}
-case SftpItemType.Symlink: {builder.Append ("drwx------   1 "); break;}
+case SftpItemType.Symlink: {builder.Append ("lrwx------   1 "); break;}
 case SftpItemType.RegularFile: {builder.Append ("-rw-------   1 "); break;}
 case SftpItemType.BlockDevice: {builder.Append ("b---------   1 "); break;}
 default: {builder.Append ("----------   1 "); break;}
