@@ -115,12 +115,15 @@ namespace Rebex.Net
 			{
 				ThreadInfo ti = null;
 
-				for (int i = 0; i < _threads.Count; i++)
+				lock (_sync)
 				{
-					ti = (ThreadInfo)_threads[i];
-					if (ti.Thread == Thread.CurrentThread)
-						break;
-					ti = null;
+					for (int i = 0; i < _threads.Count; i++)
+					{
+						ti = (ThreadInfo)_threads[i];
+						if (ti.Thread == Thread.CurrentThread)
+							break;
+						ti = null;
+					}
 				}
 
 				if (ti == null)
