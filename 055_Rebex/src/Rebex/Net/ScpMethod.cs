@@ -345,8 +345,8 @@ namespace Rebex.Net
 
 				case ScpCommand.SetTime:
 					// The microsecond fields are always sent as 0. Example: mtime 100 and atime
-					// 200 give "T100 0 200 0 ", including the trailing space.
-					return "T" + _mtime + " 0 " + _atime + " 0 ";
+					// 200 give "T100 0 200 0".
+					return "T" + _mtime + " 0 " + _atime + " 0";
 
 				case ScpCommand.FinishDirectory:
 					return "E";
