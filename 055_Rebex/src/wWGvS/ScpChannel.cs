@@ -342,7 +342,7 @@ namespace wWGvS
 					count = stream.Read(buffer, 0, count);
 					// The stream ended before the announced size was reached. Sending less would
 					// break the server's framing, so the upload is aborted.
-					if (count == 0)
+					if (count == 0 && length >= 0L)
 					{
 						throw new Rebex.Net.ScpException("Local file changed while uploading.", Rebex.Net.ScpExceptionStatus.OperationFailure);
 					}
