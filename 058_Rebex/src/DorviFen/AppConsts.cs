@@ -64,22 +64,22 @@ public static class AppConsts
     /// <summary>
     /// Paths of the customization files.
     /// </summary>
-    public static string[] ActiveCustomizationPaths { get; } = CustomizationFilenames.Select(f => Path.Combine(AppBaseDataPath, f)).ToArray();
+    public static string[] ActiveCustomizationPaths => CustomizationFilenames.Select(f => Path.Combine(AppBaseDataPath, f)).ToArray();
 
     public const string logging_json = "logging.json";
 
     /// <summary>
-    /// Static readonly fields are computed once, when the type initializes. Setting ApplicationPath
-    /// after that does not change them, unlike the computed properties.
+    /// Computed on each read, so it follows the data path chosen on first use, like the other
+    /// computed properties. Static readonly fields, by contrast, are computed once at type init.
     /// </summary>
-    public static readonly string LoggingJsonPath = Path.Combine(AppBaseDataPath, logging_json);
+    public static string LoggingJsonPath => Path.Combine(AppBaseDataPath, logging_json);
 
     public static AppState State { get; } = new();
 
     public static string LicenseKeyPath { get; } = GetLicenseKeyPath(ApplicationPath);
 
-    public static readonly string AppKeysPath = Path.Combine(AppBaseDataPath, "keys");
-    public static readonly string ServiceKeysPath = Path.Combine(SystemBaseDataPath, "keys");
+    public static string AppKeysPath => Path.Combine(AppBaseDataPath, "keys");
+    public static string ServiceKeysPath => Path.Combine(SystemBaseDataPath, "keys");
     public static readonly string BundledKeysPath = EnsurePath("keys");
 
     public static string TrialLicenseKeyPath { get; } = GetTrialLicenseKeyPath(ApplicationPath);
