@@ -159,7 +159,9 @@ public class RuntimeUser
         // "/data/in/a.txt". Matching ignores case.
         var mapping = PathMappings
             .Where(x => virtualPath.StartsWith(x.VirtualPath,
-                StringComparison.InvariantCultureIgnoreCase))
+                StringComparison.InvariantCultureIgnoreCase) &&
+                (virtualPath.Length == x.VirtualPath.Length || x.VirtualPath.EndsWith("/") ||
+                 virtualPath[x.VirtualPath.Length] == '/'))
             .MaxBy(x => x.VirtualPath.Length);
         if (mapping is null)
             return null;
