@@ -73,9 +73,8 @@ public class UsersDatabase : FileDatabase, IUserDatabase, IUserProvider
         // it throws, the user is not deleted.
         _onUserAction.Invoke(user);
 
-        // The stored username acts as the document id, so deletion goes by the name that was read
-        // back rather than the one passed in.
-        return _collection.Delete(new BsonValue(user.Username));
+        // Deletion matches on the stored username that was read back rather than the one passed in.
+        return _collection.DeleteMany(GetFindByUsernameExpression(user.Username)) > 0;
     }
     
     /// <inheritdoc />
@@ -89,7 +88,11 @@ public class UsersDatabase : FileDatabase, IUserDatabase, IUserProvider
 
         // Update can still miss if the user is deleted between the read above and this write; that
         // case gets the same not-found error.
-        if (!_collection.Update(NoDbEntityConverter.ToDocument(user))) throw CreateUserNotFoundException();
+        var storedDocument = _collection.FindOne(GetFindByUsernameExpression(user.Username));
+        if (storedDocument == null) throw CreateUserNotFoundException();
+        var document = NoDbEntityConverter.ToDocument(user);
+        document["_id"] = storedDocument["_id"];
+        if (!_collection.Update(document)) throw CreateUserNotFoundException();
 
         Exception CreateUserNotFoundException() => ExceptionHelper.WithDetails(new InvalidOperationException("There is no user with this username."), "No user with username \"{Username}\"", new object[] { user.Username });
     }
