@@ -40,7 +40,7 @@ public static class PipeUtils
         // The duplicate gives the SafeFileHandle its own handle. When ownsHandle is true the
         // original pipe handle is closed here, so the caller must not use it afterwards.
         nint handle = NativeMethods.Kernel32.DuplicateHandle(pipe.DangerousGetHandle(), false);
-        var fileHandle = new SafeFileHandle(handle, ownsHandle);
+        var fileHandle = new SafeFileHandle(handle, true);
         if (ownsHandle)
             pipe.Close();
         return fileHandle;
@@ -49,7 +49,7 @@ public static class PipeUtils
     public static async Task<byte[]> ReadAllBytesAsync(this SafePipeHandle pipe, bool ownsHandle)
     {
         await using var buffer = new MemoryStream();
-        await CopyPipeToStreamAsync(pipe, buffer, true).ConfigureAwait(false);
+        await CopyPipeToStreamAsync(pipe, buffer, ownsHandle).ConfigureAwait(false);
         return buffer.ToArray();
     }
 }
