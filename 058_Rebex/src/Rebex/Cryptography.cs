@@ -50,7 +50,7 @@ namespace Rebex
 		private static PrivateKey[] LoadPrivateKeysFromAsciiText(string asciiText)
 		{
 			var matches = pemBodyRegex.Matches(asciiText);
-			var pemKeyFiles = matches.Select(match => match.Groups[4].Value).Distinct();
+			var pemKeyFiles = matches.Select(match => match.Groups[2].Value).Distinct();
 
 			return pemKeyFiles
 				.Select(Convert.FromBase64String)
