@@ -39,9 +39,8 @@ public static class ArgumentParser
 
         if (parseResult)
         {
-            // Only the lower bound is checked here, so any value above 65535 that fits in an int
-            // is still returned as Ok.
-            if (result < IPEndPoint.MinPort)
+            // Both bounds are checked here, so only values from 0 to 65535 are returned as Ok.
+            if (result < IPEndPoint.MinPort || result > IPEndPoint.MaxPort)
             {
                 return Result<int>.Failure($"{result} is not a valid port number");
             }
