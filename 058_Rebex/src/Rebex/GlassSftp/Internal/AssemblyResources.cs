@@ -124,7 +124,7 @@ public static class AssemblyResources
             : Path.Combine(directory, @as);
         
         using Stream resourceStream = GetStreamByType(type, name);
-        using FileStream outputFile = File.OpenWrite(outputFilePath);
+        using FileStream outputFile = File.Create(outputFilePath);
         
         resourceStream.CopyTo(outputFile);
     }
