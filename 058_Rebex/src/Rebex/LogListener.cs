@@ -50,13 +50,13 @@ public class LogListener
 
 	public string GetFilePath(DateTime p0) => Path.Combine(LogRootDir, GetFileName(p0));
 
-	public static LogListener Server(string p0) => new (@"server.log", p0, FileSuffixFormat);
-	public static LogListener CredentialInfos(string p0) => new (@"credentialinfos.log", p0, FileSuffixFormat);
+	public static LogListener Server(string p0) => new (@"server-" + PatternOfDate + @".log", p0, FileSuffixFormat);
+	public static LogListener CredentialInfos(string p0) => new (@"credentialinfos-" + PatternOfDate + @".log", p0, FileSuffixFormat);
 	public static LogListener Secondary(string p0) => new (global::ag.UC("HString.fiLogPattern"), p0, FileSuffixFormat);
 
-	public static LogListener Startup(string p0) => new (@"startup.log", p0, DateOnlySuffixFormat);
+	public static LogListener Startup(string p0) => new (@"startup-" + PatternOfDate + @".log", p0, DateOnlySuffixFormat);
 
-	public static LogListener StartupConsole(string p0) => new (@"startup.console.log", p0, DateOnlySuffixFormat);
+	public static LogListener StartupConsole(string p0) => new (@"startup.console-" + PatternOfDate + @".log", p0, DateOnlySuffixFormat);
 
 	public IEnumerable<string> GetLogFiles()
 	{
