@@ -27,7 +27,7 @@ public class SerilogLogging : Logging.Implementation
 	/// Group 1 is the id and group 2 the message text; the id must parse as an int below or
 	/// int.Parse throws.
 	/// </summary>
-	private static readonly Regex s_compilerWarningRegex = new Regex(@"(?<id>\w+\d+): (?<msg>.*)", RegexOptions.Compiled);
+	private static readonly Regex s_compilerWarningRegex = new Regex(@"\w*?(?<id>\d+): (?<msg>.*)", RegexOptions.Compiled);
 
 	/// <summary>
 	/// Maps one level up, the inverse of Write: Debug gives Info, Information gives Warning, and
