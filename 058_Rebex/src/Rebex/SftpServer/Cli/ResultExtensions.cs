@@ -23,9 +23,8 @@ namespace Rebex.SftpServer.Cli
 				return null;
 			}
 
-			// A help request that failed to parse and names no manual page falls back to the
-			// general manual.
-			if (result is NotParsedResult && invokedVerbOptions.Help && invokedVerbOptions.ManPageFileName == null)
+			// A help request that names no manual page falls back to the general manual.
+			if (invokedVerbOptions.Help && invokedVerbOptions.ManPageFileName == null)
 			{
 				TryPrintHelpSources(manpageFileName);
 				return null;
