@@ -87,14 +87,15 @@ namespace Rebex.SftpServer.Cli
                 logConfig.MinimumLevel.Is(options.StartupLogFileSetup == null ? defaultLevel : Min(options.EffectiveLogLevelOverride, LogEventLevel.Debug));
 
                 if (options.LogLevelOverride != null)
-                    logConfig.WriteTo.Sink(new AnsiConsoleSink(null)).MinimumLevel.Is(defaultLevel);
+                    logConfig.WriteTo.Sink(new AnsiConsoleSink(null), defaultLevel);
 
                 if (options.LogFileName is not null)
                 {
                     logConfig.WriteTo.File(options.LogFileName,
+                        restrictedToMinimumLevel: defaultLevel,
                         fileSizeLimitBytes: 1024 * 1024 * 1024,     // 1 GB
                         retainedFileCountLimit: 31
-                        ).MinimumLevel.Is(defaultLevel);
+                        );
                 }
             }
 
