@@ -125,6 +125,7 @@ public class ProgramConfig
             // fallback; the fallback is never changed.
             return new ShellConfig
             {
+                AutoConfirmDownload = AutoConfirmDownload,
                 DefaultShellType = DefaultShellType ?? fallback.DefaultShellType,
                 DefaultLocalDirectory = DefaultLocalDirectory ?? fallback.DefaultLocalDirectory,
                 DefaultRemoteDirectory = DefaultRemoteDirectory ?? fallback.DefaultRemoteDirectory
