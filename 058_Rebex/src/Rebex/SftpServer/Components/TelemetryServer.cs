@@ -49,9 +49,9 @@ public class TelemetryServer : IDisposable
             {
                 if (await _pipe.ReadAsync(buffer, 0, buffer.Length) is var read and not 0)
                 {
-                    // The returned task is not awaited, so the next read can start before this
+                    // The returned task is awaited, so the next read starts only after this
                     // write has finished with the shared buffer.
-                    _logger.WriteAsync(buffer, 0, read);
+                    await _logger.WriteAsync(buffer, 0, read);
                     continue;
                 }
                 break;
