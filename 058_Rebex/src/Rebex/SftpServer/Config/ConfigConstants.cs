@@ -26,7 +26,7 @@ namespace Rebex.SftpServer.Config
 
 		public const int PbKdf2Iterations = 20;
 
-		public const bool HashingAlgorithmForceUseFixedSalt = true;
+		public const bool HashingAlgorithmForceUseFixedSalt = false;
 
 		#endregion
 
