@@ -57,7 +57,15 @@ public class RestPath : Dictionary<string, string>
             return false;
         }
 
-        result = new RestPath(parameters[0].Value, parameters.Skip(1).Select(t => new KeyValuePair<string, string>(t.Key, t.Value)));
+        try
+        {
+            result = new RestPath(parameters[0].Value, parameters.Skip(1).Select(t => new KeyValuePair<string, string>(t.Key, t.Value)));
+        }
+        catch (ArgumentException)
+        {
+            result = null;
+            return false;
+        }
         return true;
     }
 
