@@ -156,10 +156,10 @@ public class User
         // Remainder after the prefix; for \data\in\a.txt under \data it is \in\a.txt.
         var mappedRemainder = virtualPath[mapping.VirtualPath.Length..];
 
-        // Only forward slashes are trimmed and converted; a leading backslash in the remainder is
-        // passed to Path.Combine as is.
+        // Leading slashes of either kind are trimmed and forward slashes converted, so the
+        // remainder stays relative when passed to Path.Combine.
         return Path.Combine(mapping.PhysicalPath,
-            mappedRemainder.TrimStart('/').Replace('/', Path.DirectorySeparatorChar));
+            mappedRemainder.TrimStart('/', '\\').Replace('/', Path.DirectorySeparatorChar));
     }
 
     /// <summary>
