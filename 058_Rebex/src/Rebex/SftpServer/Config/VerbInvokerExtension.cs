@@ -29,12 +29,12 @@ public static class VerbInvokerExtension
         // "a, ,b" gives ["a","b"].
         string[] hostnames = cm.AlternativeHostnames?.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries) ?? [];
         DateTime resultDate = DateTime.Now.AddMonths(cm.Months);
-        // Validity longer than the client-key minimal wait time is rejected, per the message, to
+        // Validity shorter than the client-key minimal wait time is rejected to
         // avoid regenerating the key on every start.
-        if (resultDate - DateTime.Now > RebexKeyCertUtil.ClientKeyMinimalWaitTime)
+        if (resultDate - DateTime.Now < RebexKeyCertUtil.ClientKeyMinimalWaitTime)
         {
             throw ConfigException.CliOption(
-                $"provided date is to far into the future, " +
+                $"provided date is too near, " +
                 $"this would causes possible exit code loop because client key will be " +
                 $"regenerated with each program start if it is going to expire in less then" +
                 $" {RebexKeyCertUtil.ClientKeyMinimalWaitTime.TotalDays} in the future."
