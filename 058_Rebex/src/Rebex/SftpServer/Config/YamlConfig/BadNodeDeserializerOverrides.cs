@@ -23,9 +23,10 @@ namespace Rebex.SftpServer.Config.YamlConfig
 		}
 
 		public bool Deserialize(IParser reader, System.Type expectedType,
-			Func<IParser, System.Type, object> nestedObjectDeserializer, out object value)
+			Func<IParser, System.Type, object> nestedObjectDeserializer, out object value,
+			ObjectDeserializer rootDeserializer)
 		{
-			bool didDeserialize = _nodeDeserializer.Deserialize(reader, expectedType, nestedObjectDeserializer, out value);
+			bool didDeserialize = _nodeDeserializer.Deserialize(reader, expectedType, nestedObjectDeserializer, out value, rootDeserializer);
 			if (didDeserialize)
 			{
 				var context = new ValidationContext(value, null, null);
@@ -48,6 +49,16 @@ namespace Rebex.SftpServer.Config.YamlConfig
 			return typeof(IPAddressRange).GetTypeInfo().IsAssignableFrom(type);
 		}
 
+		public object ReadYaml(IParser parser, System.Type type, ObjectDeserializer rootDeserializer)
+		{
+			return ReadYaml(parser, type);
+		}
+
+		public void WriteYaml(IEmitter emitter, object value, System.Type type, ObjectSerializer serializer)
+		{
+			WriteYaml(emitter, value, type);
+		}
+
 		public object ReadYaml(IParser parser, System.Type type)
 		{
 			Scalar scalar = parser.Consume<Scalar>();
@@ -66,6 +77,16 @@ namespace Rebex.SftpServer.Config.YamlConfig
 		public bool Accepts(System.Type type)
 		{
 			return type == typeof(PathMapping);
+		}
+
+		public object ReadYaml(IParser parser, System.Type type, ObjectDeserializer rootDeserializer)
+		{
+			return ReadYaml(parser, type);
+		}
+
+		public void WriteYaml(IEmitter emitter, object value, System.Type type, ObjectSerializer serializer)
+		{
+			WriteYaml(emitter, value, type);
 		}
 
 		public object ReadYaml(IParser parser, System.Type type)
