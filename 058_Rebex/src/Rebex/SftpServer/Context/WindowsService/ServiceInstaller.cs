@@ -26,8 +26,6 @@ namespace Rebex.SftpServer.Context.WindowsService
 		[DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
 		private static extern bool QueryServiceConfig(IntPtr hService, IntPtr intPtrQueryConfig, uint cbBufSize, out uint pcbBytesNeeded);
 
-		[DllImport("kernel32.dll")]
-		private static extern uint GetLastError();
 		#endregion
 
 		protected ServiceInstaller()
@@ -53,7 +51,7 @@ namespace Rebex.SftpServer.Context.WindowsService
 
 				if (svcManagerHandle == IntPtr.Zero)
 				{
-					int e = (int)GetLastError();
+					int e = Marshal.GetLastWin32Error();
 
 					if (e == 5) // ERROR_ACCESS_DENIED
 					{
@@ -69,7 +67,7 @@ namespace Rebex.SftpServer.Context.WindowsService
 
 				if (svcHandle == IntPtr.Zero)
 				{
-					int e = (int)GetLastError();
+					int e = Marshal.GetLastWin32Error();
 
 					switch (e)
 					{
@@ -91,7 +89,7 @@ namespace Rebex.SftpServer.Context.WindowsService
 				if (QueryServiceConfig(svcHandle, IntPtr.Zero, 0, out currentSizeOfAllocSpace))
 					throw new InvalidOperationException();
 
-				if (GetLastError() != 122) // ERROR_INSUFFICIENT_BUFFER
+				if (Marshal.GetLastWin32Error() != 122) // ERROR_INSUFFICIENT_BUFFER
 					throw new Win32Exception();
 
 				// The buffer holds the structure together with the strings its fields point into,
