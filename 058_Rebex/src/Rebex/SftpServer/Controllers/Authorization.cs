@@ -67,7 +67,7 @@ public class PublicKeyRequirer : UserController
     }
 
     protected override bool UserCanAuthenticateUsingCredentialType(User user, Users.CredentialType type) =>
-        type.HasFlag(Users.CredentialType.Password) && user.PasswordAuthentication != Users.AuthenticationMode.Forbidden;
+        type.HasFlag(Users.CredentialType.PublicKey) && user.Authentication != Users.AuthenticationMode.Forbidden;
 
     /// <summary>
     /// Only members of this group may sign in at all, and the check runs before lock status or
