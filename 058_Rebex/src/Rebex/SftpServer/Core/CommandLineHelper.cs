@@ -49,9 +49,9 @@ public static class CommandLineHelper {
             return null;
         }
 
-        // A failed parse that asks for help on a verb without its own manual page falls back to
+        // A parse that asks for help on a verb without its own manual page falls back to
         // the general manual page.
-        if (result is ParseErrorResult && verb.Help && verb.ManPageFileName is null) {
+        if (verb.Help && verb.ManPageFileName is null) {
             PrintManPage(manPage);
             return null;
         }
