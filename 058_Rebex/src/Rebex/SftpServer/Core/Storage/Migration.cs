@@ -50,11 +50,11 @@ namespace Rebex.SftpServer.Core.Storage
 						{
 							var collection = _db.GetCollection(collectionName);
 							var indexes = collection.GetIndexes().ToArray();
-							// Everything except the userName index on LOWER($.UserName) is
-							// dropped, including the indexes LiteDB creates itself.
+							// Everything except the userName index on LOWER($.UserName) and the
+							// primary _id index is dropped.
 							foreach (var indexInfo in indexes.Where(ii =>
-								ii.Field != "userName" ||
-								ii.Expression != "LOWER($.UserName)"))
+								ii.Field != "_id" && (ii.Field != "userName" ||
+								ii.Expression != "LOWER($.UserName)")))
 							{
 								Log.Debug("Dropping index: Field: {Field}; Expression: {Expression}; Collection: {Collection}",
 									indexInfo.Field, indexInfo.Expression, collectionName);
