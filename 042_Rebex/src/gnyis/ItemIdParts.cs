@@ -92,7 +92,7 @@ namespace gnyis
 					changeKeyBytes = Convert.FromBase64String(changeKey);
 				}
 
-				this.readableId = gliwq.golsa("{0}-", gliwq.gyyhi(idBytes, gliwq.jxeru.hbgvq));
+				this.readableId = gliwq.golsa("{0}-", gliwq.gyyhi(idBytes, gliwq.jxeru.bvqrh));
 				// Runs only when a change key was given, so the readable change key stays null
 				// otherwise.
 				if (changeKeyBytes != null)
