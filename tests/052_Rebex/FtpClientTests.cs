@@ -247,10 +247,13 @@ public class FtpListingParserTests
 		{
 			"12-31-23  10:15AM       <DIR>          folder",
 			"01-02-24  03:04PM                  567 report.pdf",
+			"01-02-24  12:30                    89 noon.txt",
 		}, FtpListingType.List);
 		Assert.True(dos["folder"].IsDirectory);
 		Assert.Equal(567, dos["report.pdf"].Size);
 		Assert.Equal(new DateTime(2024, 1, 2, 15, 4, 0), dos["report.pdf"].Modified);
+		// a 24-hour time (no AM/PM) keeps the hour 12
+		Assert.Equal(new DateTime(2024, 1, 2, 12, 30, 0), dos["noon.txt"].Modified);
 
 		var mlsd = new FtpList(new[] { "type=file;size=42;modify=20240102030405; x.bin", "type=dir;modify=20240102030405; sub" }, FtpListingType.MachineProcessingList);
 		Assert.Equal(42, mlsd["x.bin"].Size);

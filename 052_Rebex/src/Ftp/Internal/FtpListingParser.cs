@@ -786,7 +786,8 @@ namespace Ftp.Internal
 				return null;
 
 			bool isPm = false;
-			if (field.EndsWith("M"))
+			bool hasSuffix = field.EndsWith("M");
+			if (hasSuffix)
 			{
 				isPm = field.EndsWith("PM");
 				field = field.Substring(0, field.Length-2);
@@ -801,8 +802,8 @@ namespace Ftp.Internal
 			int secs = ParseInt(time[2]);
 
 			// 12 AM maps to 0 and 12 PM to 12 after the PM offset; 24-hour times without the AM/PM
-			// suffix skip both steps apart from an hour of 12.
-			if (hours == 12)
+			// suffix skip both steps.
+			if (hours == 12 && hasSuffix)
 				hours = 0; // 12:00am -> 0:00, 12:00pm -> 12:00
 			if (isPm)
 				hours += 12;
