@@ -52,8 +52,8 @@ namespace Authentication
       _cnonce_tmp = _cnonce_tmp.Replace("-", "");
       _cnonce_value = _cnonce_tmp.Substring(0, nonce.Length);
 
-      // Qop names match regardless of case. A higher number means stronger protection and wins in
-      // GetQopValue.
+      // Qop names match regardless of case. A higher number means stronger protection; GetQopValue
+      // picks the lowest one offered.
       _qopLevel = new Hashtable(StringComparer.CurrentCultureIgnoreCase);
       _qopLevel.Add("auth", 1);
       _qopLevel.Add("auth-int", 2);
@@ -116,7 +116,7 @@ namespace Authentication
       {
         response.Append(",qop=" + qop);
       }
-      if (cipher.Length > 0)
+      if (cipher.Length > 0 && string.Compare(qop, "auth-conf", StringComparison.OrdinalIgnoreCase) == 0)
       {
         response.Append(",cipher=" + cipher);
       }
@@ -237,8 +237,8 @@ namespace Authentication
 
 
     /// <summary>
-    /// Picks the strongest known option from a whitespace- or comma-separated list; for example,
-    /// "auth,auth-int" gives auth-int. Unknown names are skipped, and a list with no known name throws.
+    /// Picks the weakest known option from a whitespace- or comma-separated list; for example,
+    /// "auth,auth-int" gives auth. Unknown names are skipped, and a list with no known name throws.
     /// An empty qop returns empty without throwing.
     /// </summary>
     private string GetQopValue()
@@ -259,7 +259,7 @@ namespace Authentication
           if (opLevelObject != null)
           {
             int thisQopLevel = (int)opLevelObject;
-            if (thisQopLevel > bestQopLevel)
+            if (bestQopLevel == 0 || thisQopLevel < bestQopLevel)
             {
               bestQopValue = thisQopItem;
               bestQopLevel = thisQopLevel;
