@@ -392,9 +392,8 @@ namespace alvodor
 									{
 										string xsitype = reader.GetAttribute ( "type" , "http://www.w3.org/2001/XMLSchema-instance" ) ;
 										// GetAttribute returns null when the element carries no
-										// xsi:type, so this line throws in that case; every
-										// AlternateId reaching here is expected to be typed.
-										int colonpos = xsitype.IndexOf ( ':' ) ;
+										// xsi:type; such an AlternateId matches no case below.
+										int colonpos = xsitype == null ? -1 : xsitype.IndexOf ( ':' ) ;
 										// The xsi:type value is a qualified name such as
 										// "t:AlternateIdType"; only the part after the first colon
 										// is matched, so any namespace prefix the server chooses
