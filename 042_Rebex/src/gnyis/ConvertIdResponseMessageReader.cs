@@ -48,7 +48,7 @@ namespace gnyis
 						string attribute = reader.GetAttribute("type", "http://www.w3.org/2001/XMLSchema-instance");
 						// Drops a namespace prefix, for example "t:AlternateIdType" becomes
 						// "AlternateIdType".
-						int num = attribute.IndexOf(':');
+						int num = attribute == null ? -1 : attribute.IndexOf(':');
 						if (num >= 0)
 						{
 							attribute = attribute.Substring(num + 1);

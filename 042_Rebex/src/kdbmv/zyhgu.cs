@@ -68,7 +68,7 @@ namespace kdbmv
                                 "http://www.w3.org/2001/XMLSchema-instance");
 
                             // strip prefix
-                            int nsSeparatorPos = typeQualified.IndexOf(':');
+                            int nsSeparatorPos = typeQualified == null ? -1 : typeQualified.IndexOf(':');
                             // xsi:type may carry a namespace prefix, so only the part after the
                             // first colon is compared. For example, "t:AlternateIdType" becomes
                             // "AlternateIdType".
