@@ -142,7 +142,7 @@ namespace alvodor
 				fvspw.Add (typeof (mkywo) , ( cqnpr ) ekqeh.dqmli ("DeleteUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages")) ;;
 				fvspw.Add (typeof (zhway) , ( cqnpr ) tqdub.iieju ("GetUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages")) ;;
 				fvspw.Add (typeof (kikgy) , ( cqnpr ) fdhfs.drqnk ("UpdateUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages")) ;;
-				fvspw.Add (typeof (gfzcp) , ( cqnpr ) xcstu.njtoo ("GetUserAvailabilityRequestType", "http://schemas.microsoft.com/exchange/services/2006/messages")) ;;
+				fvspw.Add (typeof (gfzcp) , ( cqnpr ) xcstu.njtoo ("GetUserAvailabilityRequest", "http://schemas.microsoft.com/exchange/services/2006/messages")) ;;
 				fvspw.Add (typeof (kozwh) , ( cqnpr ) bpuup.vwvdh ("GetUserOofSettingsRequest", "http://schemas.microsoft.com/exchange/services/2006/messages")) ;;
 				fvspw.Add (typeof (fpwit) , ( cqnpr ) rheto.nncnd ("SetUserOofSettingsRequest", "http://schemas.microsoft.com/exchange/services/2006/messages")) ;;
 				fvspw.Add (typeof (zsvba) , ( cqnpr ) kauvm.nkquy ("GetServiceConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages")) ;;

@@ -152,7 +152,7 @@ namespace gnyis
 			serializers.Add(typeof(wyqmw), fyfxb.ubtyq("DeleteUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages"));
 			serializers.Add(typeof(bfrbb), ipdlu.fsvzi("GetUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages"));
 			serializers.Add(typeof(eqpmt), zrpph.crpnv("UpdateUserConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages"));
-			serializers.Add(typeof(yoxlu), ukmtg.ifsim("GetUserAvailabilityRequestType", "http://schemas.microsoft.com/exchange/services/2006/messages"));
+			serializers.Add(typeof(yoxlu), ukmtg.ifsim("GetUserAvailabilityRequest", "http://schemas.microsoft.com/exchange/services/2006/messages"));
 			serializers.Add(typeof(erodt), mudyk.dvtqe("GetUserOofSettingsRequest", "http://schemas.microsoft.com/exchange/services/2006/messages"));
 			serializers.Add(typeof(xxirt), bssxg.cbuvi("SetUserOofSettingsRequest", "http://schemas.microsoft.com/exchange/services/2006/messages"));
 			serializers.Add(typeof(sclvz), llndt.aldul("GetServiceConfiguration", "http://schemas.microsoft.com/exchange/services/2006/messages"));
