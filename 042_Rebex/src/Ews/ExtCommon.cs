@@ -306,10 +306,10 @@ namespace ews
 							{
 								source.Read();
 								string value2 = source.Value;
-								// Convert.ToDateTime parses using the current culture and throws
+								// XmlConvert.ToDateTime parses independent of culture and throws
 								// FormatException on text it cannot parse. That exception aborts
 								// the whole read.
-								value.StartDate = System.Convert.ToDateTime( value2 );
+								value.StartDate = XmlConvert.ToDateTime( value2, XmlDateTimeSerializationMode.RoundtripKind );
 							}
 							break;
 					}
@@ -366,7 +366,7 @@ namespace ews
 							{
 								source.Read();
 								string value2 = source.Value;
-								value.EndDate = System.Convert.ToDateTime( value2 );
+								value.EndDate = XmlConvert.ToDateTime( value2, XmlDateTimeSerializationMode.RoundtripKind );
 							}
 							break;
 

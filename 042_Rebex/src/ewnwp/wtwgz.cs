@@ -42,9 +42,9 @@ namespace ewnwp
 						{
 							reader.Read();
 							string value = reader.Value;
-							// Convert.ToDateTime parses with the current culture and throws
+							// XmlConvert.ToDateTime parses independent of culture and throws
 							// FormatException on text it cannot read.
-							target.nukdn = Convert.ToDateTime(value);
+							target.nukdn = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 				}

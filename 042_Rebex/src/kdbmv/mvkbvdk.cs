@@ -107,11 +107,11 @@ namespace kdbmv
 						// applies to every IsEmptyElement check below.
 						if (!p0.IsEmptyElement)
 						{
-							// Read moves onto the text node, and Convert.ToDateTime parses it with
-							// the current culture. Text that cannot be parsed throws
+							// Read moves onto the text node, and XmlConvert.ToDateTime parses it
+							// independent of culture. Text that cannot be parsed throws
 							// FormatException and stops the whole read.
 							p0.Read(); string g = p0.Value; p1.qspbg =
-								Convert.ToDateTime(g);
+								XmlConvert.ToDateTime(g, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 				}
@@ -165,7 +165,7 @@ namespace kdbmv
 						if (!p0.IsEmptyElement)
 						{
 							p0.Read(); string g = p0.Value; p1.yqifr =
-								Convert.ToDateTime(g);
+								XmlConvert.ToDateTime(g, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 					else

@@ -44,9 +44,9 @@ namespace swhhl
 						{
 							reader.Read();
 							string endDate = reader.Value;
-							// Parsing follows the current culture and throws on text it cannot
+							// Parsing is independent of culture and throws on text it cannot
 							// parse.
-							range.uwymq = Convert.ToDateTime(endDate);
+							range.uwymq = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 					else

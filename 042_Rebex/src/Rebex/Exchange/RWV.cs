@@ -52,10 +52,10 @@ namespace Rebex.Exchange
                             reader.Read();
                             value = reader.Value;
 
-                            // Convert.ToDateTime throws on text it cannot parse; an empty element
+                            // XmlConvert.ToDateTime throws on text it cannot parse; an empty element
                             // leaves the field unset.
                             e.J
-                                    = Convert.ToDateTime(value);
+                                    = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
                         }
 
                         break;

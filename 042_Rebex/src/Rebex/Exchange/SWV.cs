@@ -49,10 +49,10 @@ namespace Rebex.Exchange
                             reader.Read();
                             value = reader.Value;
 
-                            // Convert.ToDateTime uses the current culture, so the text format must
-                            // parse there or this throws FormatException.
+                            // XmlConvert.ToDateTime reads the XML date format independent of
+                            // culture, or throws FormatException.
                             e.D
-                                    = Convert.ToDateTime(value);
+                                    = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
                         }
 
                         break;
