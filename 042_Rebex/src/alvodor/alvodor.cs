@@ -133,9 +133,9 @@ namespace alvodor
 
 				// The converted ID always ends with "-", which is what later lets this constructor
 				// recognise it as converted when it is passed back in.
-				this.id = bhyyi.koaov("{0}-", bhyyi.qyrij(rawId, bhyyi.hfaek.marav));
+				this.id = bhyyi.koaov("{0}-", bhyyi.qyrij(rawId, bhyyi.hfaek.mfulv));
 				// This line runs only when a change key was given, so changeKey stays null
-				// otherwise; the ID and the change key are converted with different hfaek values.
+				// otherwise.
 				if (rawChangeKey != null)
 				{
 					this.changeKey = bhyyi.koaov("{0}-",
