@@ -209,11 +209,11 @@ namespace Rebex.Exchange
                             {
                                 reader.Read();
                                 value = reader.Value;
-                                // Convert.ToBoolean accepts "True" or "False" in any letter case,
-                                // with surrounding white space. Text such as "1", or the empty
-                                // value from an open and close pair with nothing between, throws
-                                // FormatException.
-                                target.T = Convert.ToBoolean(value);
+                                // "1" and "0" are read first; Convert.ToBoolean accepts "True" or
+                                // "False" in any letter case, with surrounding white space. Other
+                                // text, or the empty value from an open and close pair with nothing
+                                // between, throws FormatException.
+                                target.T = value.Trim() == "1" || (value.Trim() != "0" && Convert.ToBoolean(value));
                             }
                             break;
                         default:
