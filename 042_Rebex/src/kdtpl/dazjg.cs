@@ -175,9 +175,8 @@ namespace kdtpl {
                         break;
                     }
                 }
-                // Advance only when the step above did not already move the reader, so no sibling
-                // is skipped.
-                if (!owbsg) {
+                // Only a reader with an element name advances; one without handles a single node.
+                if (owbsg) {
                     gynos(actualRoot);
                 }
             } while (kyrlt(actualRoot));

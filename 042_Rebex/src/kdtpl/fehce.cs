@@ -47,7 +47,7 @@ namespace kdtpl {
                         this.baseHelper.zwrmo(actualRoot, root);
                     }
                 }
-                if (!owbsg) {
+                if (owbsg) {
                     gynos(actualRoot);
                 }
             } while (kyrlt(actualRoot));

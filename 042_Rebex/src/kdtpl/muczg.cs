@@ -66,7 +66,7 @@ namespace kdtpl {
                         root.lghsg = attributionsList.ToArray();
                     }
                 }
-                if (!owbsg) {
+                if (owbsg) {
                     gynos(actualRoot);
                 }
             } while (kyrlt(actualRoot));

@@ -83,7 +83,7 @@ namespace kdtpl {
                         root.exvvf = attributionsList.ToArray();
                     }
                 }
-                if (!owbsg) {
+                if (owbsg) {
                     gynos(actualRoot);
                 }
             } while (kyrlt(actualRoot));

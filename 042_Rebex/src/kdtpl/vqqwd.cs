@@ -48,7 +48,7 @@ namespace kdtpl {
                         this.baseHelper.zwrmo(actualRoot, root);
                     }
                 }
-                if (!owbsg) {
+                if (owbsg) {
                     gynos(actualRoot);
                 }
             } while (kyrlt(actualRoot));

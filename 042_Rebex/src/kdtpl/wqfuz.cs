@@ -71,7 +71,7 @@ namespace kdtpl {
                         root.xfivq = attributionsList.ToArray();
                     }
                 }
-                if (!owbsg) {
+                if (owbsg) {
                     gynos(actualRoot);
                 }
             } while (kyrlt(actualRoot));

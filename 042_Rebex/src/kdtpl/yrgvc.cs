@@ -37,7 +37,7 @@ namespace kdtpl {
                                 == System.Xml.XmlNodeType.Attribute))) {
                     this.baseHelper.zwrmo(actualRoot, root);
                 }
-                if (!owbsg) {
+                if (owbsg) {
                     gynos(actualRoot);
                 }
             } while (kyrlt(actualRoot));

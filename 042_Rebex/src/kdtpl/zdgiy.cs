@@ -37,8 +37,8 @@ namespace kdtpl {
                                 == System.Xml.XmlNodeType.Attribute))) {
                     this.baseHelper.zwrmo(actualRoot, root);
                 }
-                // The reader is advanced only when the base helper has not already moved it.
-                if (!owbsg) {
+                // Only a reader with an element name advances; one without handles a single node.
+                if (owbsg) {
                     gynos(actualRoot);
                 }
             } while (kyrlt(actualRoot));
