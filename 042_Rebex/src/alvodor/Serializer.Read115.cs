@@ -112,7 +112,8 @@ namespace alvodor {
                             if ((reader.IsEmptyElement != true)) {
                                 reader.Read();
                                 string proposedStartText = reader.Value;
-                                item.etnqr = System.Convert.ToDateTime(proposedStartText);
+                                item.etnqr = XmlConvert.ToDateTime(
+                                    proposedStartText, XmlDateTimeSerializationMode.RoundtripKind);
                                 item.phqnt = true;
                             }
                             break;
@@ -120,7 +121,8 @@ namespace alvodor {
                             if ((reader.IsEmptyElement != true)) {
                                 reader.Read();
                                 string proposedEndText = reader.Value;
-                                item.xjour = System.Convert.ToDateTime(proposedEndText);
+                                item.xjour = XmlConvert.ToDateTime(
+                                    proposedEndText, XmlDateTimeSerializationMode.RoundtripKind);
                                 item.hmfif = true;
                             }
                             break;

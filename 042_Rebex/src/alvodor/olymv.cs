@@ -66,8 +66,8 @@ namespace alvodor
                             {
 								reader.Read();
                                 String value = reader.Value;
-							    // The response time and the proposed times are parsed with
-							    // Convert.ToDateTime, which throws on text it cannot parse.
+							    // The response time is parsed with Convert.ToDateTime, which throws
+							    // on text it cannot parse.
 							    item.fiedy = Convert.ToDateTime(value);
 								 	item.zrrea = true;
 						
@@ -81,7 +81,8 @@ namespace alvodor
                             {
 								reader.Read();
                                 String value = reader.Value;
-							    item.anabp = Convert.ToDateTime(value);
+							    item.anabp = System.Xml.XmlConvert.ToDateTime(
+							        value, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 								 	item.dszqp = true;
 						
                             }
@@ -94,7 +95,8 @@ namespace alvodor
                             {
 								reader.Read();
                                 String value = reader.Value;
-							    item.jfdzl = Convert.ToDateTime(value);
+							    item.jfdzl = System.Xml.XmlConvert.ToDateTime(
+							        value, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 								 	item.xvpuk = true;
 						
                             }

@@ -628,7 +628,8 @@ namespace gnyis
 						if(!reader.IsEmptyElement) {
 							reader.Read();
 							string value = reader.Value;
-							item.hpcbq = global::System.Convert.ToDateTime(value);
+							item.hpcbq = global::System.Xml.XmlConvert.ToDateTime(
+								value, global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							item.uyzzz = true;
 						}
 						break;
@@ -637,7 +638,8 @@ namespace gnyis
 						if(!reader.IsEmptyElement) {
 							reader.Read();
 							string value = reader.Value;
-							item.nyptb = global::System.Convert.ToDateTime(value);
+							item.nyptb = global::System.Xml.XmlConvert.ToDateTime(
+								value, global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							item.epoyx = true;
 						}
 						break;

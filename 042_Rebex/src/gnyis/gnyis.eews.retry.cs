@@ -1600,9 +1600,10 @@ namespace gnyis
                         {
                             p0.Read();
                             string expirationDate = p0.Value;
-                            // Parsed with Convert.ToDateTime, so the current culture applies and
+                            // Parsed in the XML schema form, whatever the current culture, and
                             // text that is not a date throws FormatException.
-                            p1.xelyp = Convert.ToDateTime(expirationDate);
+                            p1.xelyp = XmlConvert.ToDateTime(
+                                expirationDate, XmlDateTimeSerializationMode.RoundtripKind);
                         }
                     }
                     else

@@ -79,7 +79,8 @@ namespace gnyis
 							}
 							Reader.Read();
 							text = Reader.Value;
-							PropValue.rjzlr = Convert.ToDateTime(text);
+							PropValue.rjzlr = XmlConvert.ToDateTime(
+								text, XmlDateTimeSerializationMode.RoundtripKind);
 							PropValue.xpiqr = true;
 							break;
 					}

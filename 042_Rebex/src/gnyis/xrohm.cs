@@ -48,9 +48,10 @@ namespace gnyis
 							}
 							Reader.Read();
 							text = Reader.Value;
-							// Convert.ToDateTime parses using the current culture and throws
+							// XmlConvert.ToDateTime parses the XML schema form and throws
 							// FormatException on unparseable text; nothing here catches it.
-							PropValue.zdtln = Convert.ToDateTime(text);
+							PropValue.zdtln = XmlConvert.ToDateTime(
+								text, XmlDateTimeSerializationMode.RoundtripKind);
 							// The flag records that the time was actually present in the reply.
 							PropValue.kkpzd = true;
 							break;
@@ -61,7 +62,8 @@ namespace gnyis
 							}
 							Reader.Read();
 							text = Reader.Value;
-							PropValue.gmkpt = Convert.ToDateTime(text);
+							PropValue.gmkpt = XmlConvert.ToDateTime(
+								text, XmlDateTimeSerializationMode.RoundtripKind);
 							PropValue.gtcyu = true;
 							break;
 						default:

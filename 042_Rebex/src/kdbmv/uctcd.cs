@@ -77,7 +77,8 @@ public	override	void acrsd(XmlReader reader, yecci item)
 					reader.Read();
 					// Proposed times keep their own flag so a reply with no proposal can be told
 					// apart from a zero date.
-					item.oicek=System.Convert.ToDateTime(reader.Value);
+					item.oicek=XmlConvert.ToDateTime(
+						reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 					item.nhure=true;
 				}
 				break;
@@ -85,7 +86,8 @@ public	override	void acrsd(XmlReader reader, yecci item)
 				if(!reader.IsEmptyElement)
 				{
 					reader.Read();
-					item.mxzgx=System.Convert.ToDateTime(reader.Value);
+					item.mxzgx=XmlConvert.ToDateTime(
+						reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 					item.zygrt=true;
 				}
 				break;

@@ -860,10 +860,11 @@ namespace rtuin
 							{
 								reader.Read(); // text
 								var s_0 = reader.Value;
-								// The proposed times are parsed the same way as Start and End.
+								// The proposed times are parsed in the XML schema form.
 								// Each has its own presence flag, so a reply with only
 								// ProposedStart leaves ytbkg unset.
-								target.andqe = System.Convert.ToDateTime(s_0);
+								target.andqe = XmlConvert.ToDateTime(
+									s_0, XmlDateTimeSerializationMode.RoundtripKind);
 								target.ndefv = true;
 							}
 						}
@@ -874,7 +875,8 @@ namespace rtuin
 							{
 								reader.Read(); // text
 								var s_0 = reader.Value;
-								target.hulkg = System.Convert.ToDateTime(s_0);
+								target.hulkg = XmlConvert.ToDateTime(
+									s_0, XmlDateTimeSerializationMode.RoundtripKind);
 								target.ytbkg = true;
 							}
 						}

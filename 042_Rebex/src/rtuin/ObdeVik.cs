@@ -586,7 +586,8 @@ namespace rtuin
 								reader.Read();
 								// A proposed start and end are parsed independently. Either flag
 								// can be set without the other.
-								attendee.eeulz = Convert.ToDateTime(reader.Value);
+								attendee.eeulz = XmlConvert.ToDateTime(
+									reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 								attendee.cvfnv = true;
 							}
 							break;
@@ -594,7 +595,8 @@ namespace rtuin
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read();
-								attendee.mdahl = Convert.ToDateTime(reader.Value);
+								attendee.mdahl = XmlConvert.ToDateTime(
+									reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 								attendee.edlsf = true;
 							}
 							break;

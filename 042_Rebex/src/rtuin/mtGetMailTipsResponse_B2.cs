@@ -183,7 +183,8 @@ namespace rtuin {
                             if ((p0.IsEmptyElement == false)) {
                                 p0.Read();
                                 string value = p0.Value;
-                                p1.awlzc = System.Convert.ToDateTime(value);
+                                p1.awlzc = System.Xml.XmlConvert.ToDateTime(
+                                    value, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         default:

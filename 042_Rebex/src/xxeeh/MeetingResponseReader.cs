@@ -50,7 +50,7 @@ namespace xxeeh
 					string localName = rdr.LocalName;
 					switch (localName)
 					{
-					// Dates go through Convert.ToDateTime, which depends on the current culture
+					// Start and End go through Convert.ToDateTime, which depends on the current culture
 					// and throws FormatException on text it cannot parse.
 					case "Start":
 						if (!rdr.IsEmptyElement)
@@ -103,7 +103,8 @@ namespace xxeeh
 						{
 							rdr.Read();
 							string value4 = rdr.Value;
-							item.smugu = System.Convert.ToDateTime(value4);
+							item.smugu = System.Xml.XmlConvert.ToDateTime(
+								value4, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							item.yczqe = true;
 						}
 						break;
@@ -112,7 +113,8 @@ namespace xxeeh
 						{
 							rdr.Read();
 							string value5 = rdr.Value;
-							item.ftsor = System.Convert.ToDateTime(value5);
+							item.ftsor = System.Xml.XmlConvert.ToDateTime(
+								value5, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							item.pzdlv = true;
 						}
 						break;

@@ -941,9 +941,9 @@ namespace Ews.Serialization {
                             reader.Read();
                             passwordExpirationDate = reader.Value;
 #pragma warning disable 612, 618
-                            // The date is parsed with the current culture, and a value with a zone
-                            // offset is turned into local time.
-                            target.PasswordExpirationDate = System.Convert.ToDateTime(passwordExpirationDate);
+                            // The date is parsed in the XML schema form; a UTC (Z) time stays UTC.
+                            target.PasswordExpirationDate = XmlConvert.ToDateTime(
+                                passwordExpirationDate, XmlDateTimeSerializationMode.RoundtripKind);
 #pragma warning restore 612, 618
                             break;
                         default:

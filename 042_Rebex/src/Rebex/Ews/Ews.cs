@@ -87,7 +87,8 @@ namespace Rebex.Ews
 								// the field keeps its default.
 								reader.Read();
 								string value = reader.Value;
-								target.ProposedStart = System.Convert.ToDateTime(value);
+								target.ProposedStart = XmlConvert.ToDateTime(
+									value, XmlDateTimeSerializationMode.RoundtripKind);
 								target.ProposedStartSpecified = true;
 							}
 							break;
@@ -96,7 +97,8 @@ namespace Rebex.Ews
 							{
 								reader.Read();
 								string value = reader.Value;
-								target.ProposedEnd = System.Convert.ToDateTime(value);
+								target.ProposedEnd = XmlConvert.ToDateTime(
+									value, XmlDateTimeSerializationMode.RoundtripKind);
 								target.ProposedEndSpecified = true;
 							}
 							break;

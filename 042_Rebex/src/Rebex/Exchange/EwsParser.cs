@@ -636,10 +636,11 @@ namespace Rebex.Exchange
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							// The expiration date is parsed with Convert.ToDateTime, which uses
-							// the current culture, unlike the ReadContentAs calls used elsewhere.
+							// The expiration date is parsed in the XML schema form, like the
+							// ReadContentAs calls used elsewhere.
 							// Text it cannot parse throws FormatException.
-							value.PasswordExpirationDate = Convert.ToDateTime(reader.Value);
+							value.PasswordExpirationDate = XmlConvert.ToDateTime(
+								reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 					else

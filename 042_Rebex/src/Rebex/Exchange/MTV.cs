@@ -60,9 +60,10 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								string value = reader.Value;
-								// Convert.ToDateTime throws FormatException when the text is not a
+								// XmlConvert.ToDateTime throws FormatException when the text is not a
 								// date, which aborts the whole parse.
-								target.PW = Convert.ToDateTime(value);
+								target.PW = XmlConvert.ToDateTime(
+									value, XmlDateTimeSerializationMode.RoundtripKind);
 								target.NW = true;
 							}
 							break;
@@ -72,7 +73,8 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								string value = reader.Value;
-								target.XW = Convert.ToDateTime(value);
+								target.XW = XmlConvert.ToDateTime(
+									value, XmlDateTimeSerializationMode.RoundtripKind);
 								target.IW = true;
 							}
 							break;

@@ -90,14 +90,16 @@ namespace Rebex.Exchange
                             if (XR.IsEmptyElement) break;
 							XR.Read(); 
 							string ProposedStart = XR.Value; 
-							JO.PW = Convert.ToDateTime(ProposedStart);
+							JO.PW = XmlConvert.ToDateTime(
+								ProposedStart, XmlDateTimeSerializationMode.RoundtripKind);
 							JO.NW = true;
 							break;
 						case "ProposedEnd":
                             if (XR.IsEmptyElement) break;
 							XR.Read(); 
 							string ProposedEnd = XR.Value; 
-							JO.XW = Convert.ToDateTime(ProposedEnd);
+							JO.XW = XmlConvert.ToDateTime(
+								ProposedEnd, XmlDateTimeSerializationMode.RoundtripKind);
 							JO.IW = true;
 							break;
 						case "EnhancedLocation":

@@ -615,7 +615,8 @@ namespace Rebex.Exchange {
 						if (!reader.IsEmptyElement) {
 							reader.Read();
 							// If the element is empty, CW keeps whatever value it had before.
-							target.CW = Convert.ToDateTime(reader.Value);
+							target.CW = XmlConvert.ToDateTime(
+								reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					} else {
 						baseParser.JB(reader, target);

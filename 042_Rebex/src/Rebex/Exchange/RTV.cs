@@ -86,7 +86,8 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								string value = reader.Value;
-								target.M = Convert.ToDateTime(value);
+								target.M = XmlConvert.ToDateTime(
+									value, XmlDateTimeSerializationMode.RoundtripKind);
 								target.B = true;
 							}
 							break;

@@ -121,7 +121,8 @@ namespace Rebex.Exchange
 								// ProposedStart and ProposedEnd hold a new time proposed by the
 								// attendee and have their own Specified flags, apart from Start
 								// and End.
-								variance.ProposedStart = System.Convert.ToDateTime(value);
+								variance.ProposedStart = XmlConvert.ToDateTime(
+									value, XmlDateTimeSerializationMode.RoundtripKind);
 								variance.ProposedStartSpecified = true;
 							}
 							
@@ -132,7 +133,8 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								value = reader.Value;
-								variance.ProposedEnd = System.Convert.ToDateTime(value);
+								variance.ProposedEnd = XmlConvert.ToDateTime(
+									value, XmlDateTimeSerializationMode.RoundtripKind);
 								variance.ProposedEndSpecified = true;
 							}
 							

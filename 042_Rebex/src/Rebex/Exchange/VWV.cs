@@ -77,8 +77,8 @@ namespace Rebex.Exchange {
 								reader.IsEmptyElement
 							) {
 								reader.Read();
-								item.M = Convert.ToDateTime(
-									reader.Value
+								item.M = XmlConvert.ToDateTime(
+									reader.Value, XmlDateTimeSerializationMode.RoundtripKind
 								);
 								item.B = true;
 							}
@@ -89,8 +89,8 @@ namespace Rebex.Exchange {
 								reader.IsEmptyElement
 							) {
 								reader.Read();
-								item.N = Convert.ToDateTime(
-									reader.Value
+								item.N = XmlConvert.ToDateTime(
+									reader.Value, XmlDateTimeSerializationMode.RoundtripKind
 								);
 								item.I = true;
 							}

@@ -129,7 +129,8 @@ namespace Rebex.Ews.Serialization
 						}
 						reader.Read();
 						string value = reader.Value;
-						objectInstance.ProposedStart = Convert.ToDateTime(value);
+						objectInstance.ProposedStart = XmlConvert.ToDateTime(
+							value, XmlDateTimeSerializationMode.RoundtripKind);
 						objectInstance.ProposedStartSpecified = true;
 						break;
 					}
@@ -141,7 +142,8 @@ namespace Rebex.Ews.Serialization
 						}
 						reader.Read();
 						string value = reader.Value;
-						objectInstance.ProposedEnd = Convert.ToDateTime(value);
+						objectInstance.ProposedEnd = XmlConvert.ToDateTime(
+							value, XmlDateTimeSerializationMode.RoundtripKind);
 						objectInstance.ProposedEndSpecified = true;
 						break;
 					}

@@ -107,9 +107,10 @@ namespace Rebex.Ews.Xml
 							if (reader.IsEmptyElement) { break; }
 							reader.Read();
 							{ String partialvalue = reader.Value;
-							// The decision time is parsed with the current culture, the same way
+							// The decision time is parsed in the XML schema form, the same way
 							// as the proposed meeting times.
-							value.ApprovalDecisionTime = Convert.ToDateTime(partialvalue);
+							value.ApprovalDecisionTime = XmlConvert.ToDateTime(
+								partialvalue, XmlDateTimeSerializationMode.RoundtripKind);
 							value.ApprovalDecisionTimeSpecified = true; }
 							break;
 					}

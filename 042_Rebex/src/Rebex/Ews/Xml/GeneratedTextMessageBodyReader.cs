@@ -431,17 +431,19 @@ namespace Rebex.Ews.Xml
 							if (reader.IsEmptyElement) { break; }
 							reader.Read();
 							{ String partialvalue = reader.Value;
-							// Convert.ToDateTime uses the current culture's parsing rules; a value
+							// XmlConvert.ToDateTime uses the XML schema date rules; a value
 							// that cannot be parsed throws FormatException and leaves
 							// ProposedStartSpecified false.
-							value.ProposedStart = Convert.ToDateTime(partialvalue);
+							value.ProposedStart = XmlConvert.ToDateTime(
+								partialvalue, XmlDateTimeSerializationMode.RoundtripKind);
 							value.ProposedStartSpecified = true; }
 							break;
 						case "ProposedEnd":
 							if (reader.IsEmptyElement) { break; }
 							reader.Read();
 							{ String partialvalue = reader.Value;
-							value.ProposedEnd = Convert.ToDateTime(partialvalue);
+							value.ProposedEnd = XmlConvert.ToDateTime(
+								partialvalue, XmlDateTimeSerializationMode.RoundtripKind);
 							value.ProposedEndSpecified = true; }
 							break;
 						default:

@@ -80,7 +80,8 @@ namespace Rebex.Ews.Assembly.Serializer
 						{
 							reader.Read();
 							string value = reader.Value;
-							item.mvrqj = Convert.ToDateTime(value);
+							item.mvrqj = System.Xml.XmlConvert.ToDateTime(
+								value, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							item.talwu = true;
 						}
 					}
@@ -90,7 +91,8 @@ namespace Rebex.Ews.Assembly.Serializer
 						{
 							reader.Read();
 							string value = reader.Value;
-							item.mvzms = Convert.ToDateTime(value);
+							item.mvzms = System.Xml.XmlConvert.ToDateTime(
+								value, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							item.vwpic = true;
 						}
 					}

@@ -100,9 +100,10 @@ namespace Rebex.Net.Ews.Generated.Reader {
               if (reader.IsEmptyElement) break;
               reader.Read();
               string serializedText370 = reader.Value;
-              // Convert.ToDateTime parses with the current culture and converts an offset or Z
-              // suffix to local time, so the stored value is not in UTC.
-              item.ProposedStart = Convert.ToDateTime(serializedText370);
+              // XmlConvert.ToDateTime parses the XML schema form, so a Z suffix gives a UTC
+              // value.
+              item.ProposedStart = XmlConvert.ToDateTime(
+                  serializedText370, XmlDateTimeSerializationMode.RoundtripKind);
               item.HasProposedStart = true;
               break;
             }
@@ -110,7 +111,8 @@ namespace Rebex.Net.Ews.Generated.Reader {
               if (reader.IsEmptyElement) break;
               reader.Read();
               string serializedText372 = reader.Value;
-              item.ProposedEnd = Convert.ToDateTime(serializedText372);
+              item.ProposedEnd = XmlConvert.ToDateTime(
+                  serializedText372, XmlDateTimeSerializationMode.RoundtripKind);
               item.HasProposedEnd = true;
               break;
             }

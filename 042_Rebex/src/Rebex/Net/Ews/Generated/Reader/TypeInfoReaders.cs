@@ -55,7 +55,8 @@ namespace Rebex.Net.Ews.Generated.Reader {
               if (reader.IsEmptyElement) break;
               reader.Read();
               string serializedText7403 = reader.Value;
-              item.ApprovalDecisionTime = Convert.ToDateTime(serializedText7403);
+              item.ApprovalDecisionTime = XmlConvert.ToDateTime(
+                  serializedText7403, XmlDateTimeSerializationMode.RoundtripKind);
               item.HasApprovalDecisionTime = true;
               break;
             }
