@@ -119,10 +119,10 @@ namespace alvodor {
 							}
 							reader.Read();
 							string reminderTime= reader.Value;
-							// Convert.ToDateTime uses the current culture and throws
+							// XmlConvert.ToDateTime uses the xs:dateTime rules and throws
 							// FormatException on text it cannot parse. The same holds for
 							// StartDate and EndDate.
-							target.bymdp= System.Convert.ToDateTime(reminderTime);
+							target.bymdp= System.Xml.XmlConvert.ToDateTime(reminderTime, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							break;
 						}
 						case "StartDate": {
@@ -131,7 +131,7 @@ namespace alvodor {
 							}
 							reader.Read();
 							string startDate= reader.Value;
-							target.funeb= System.Convert.ToDateTime(startDate);
+							target.funeb= System.Xml.XmlConvert.ToDateTime(startDate, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							break;
 						}
 						case "EndDate": {
@@ -140,7 +140,7 @@ namespace alvodor {
 							}
 							reader.Read();
 							string endDate= reader.Value;
-							target.utkxm= System.Convert.ToDateTime(endDate);
+							target.utkxm= System.Xml.XmlConvert.ToDateTime(endDate, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							break;
 						}
 						case "ItemId": {

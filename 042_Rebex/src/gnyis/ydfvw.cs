@@ -57,10 +57,9 @@ namespace gnyis
 						{
 							reader.Read();
 							string value = reader.Value;
-							// Convert.ToDateTime parses with the current culture. It throws on
-							// text it cannot parse, and any offset in the text is turned into
-							// local time.
-							target.odyoq = Convert.ToDateTime(value);
+							// XmlConvert.ToDateTime parses with the xs:dateTime rules. It throws on
+							// text it cannot parse; a UTC (Z) time stays UTC.
+							target.odyoq = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 						break;
 					case "StartDate":
@@ -68,7 +67,7 @@ namespace gnyis
 						{
 							reader.Read();
 							string value = reader.Value;
-							target.zthzo = Convert.ToDateTime(value);
+							target.zthzo = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 						break;
 					case "EndDate":
@@ -76,7 +75,7 @@ namespace gnyis
 						{
 							reader.Read();
 							string value = reader.Value;
-							target.vzshk = Convert.ToDateTime(value);
+							target.vzshk = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
 						}
 						break;
 					case "ItemId":

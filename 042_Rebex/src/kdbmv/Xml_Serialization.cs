@@ -339,10 +339,10 @@ namespace kdbmv
 							{
 								reader.Read();
 								string reminderTime = reader.Value;
-								// Convert.ToDateTime parses with the current culture and throws
+								// XmlConvert.ToDateTime parses with the xs:dateTime rules and throws
 								// FormatException on text it cannot parse. dxtup is set only after
 								// a successful parse.
-								o.lmwrk = System.Convert.ToDateTime(reminderTime);
+								o.lmwrk = XmlConvert.ToDateTime(reminderTime, XmlDateTimeSerializationMode.RoundtripKind);
 								o.dxtup = true;
 							}
 					
@@ -368,7 +368,7 @@ namespace kdbmv
 								string endDate = reader.Value;
 								// Unlike ReminderTime, EndDate and StartDate set no presence flag.
 								// An absent or empty element leaves the field at its prior value.
-								o.ucmix = System.Convert.ToDateTime(endDate);
+								o.ucmix = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
 							}
 					
 							break;
@@ -378,7 +378,7 @@ namespace kdbmv
 							{
 								reader.Read();
 								string startDate = reader.Value;
-								o.dtaxz = System.Convert.ToDateTime(startDate);
+								o.dtaxz = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
 							}
 					
 							break;

@@ -750,12 +750,11 @@ namespace olruh {
                             if (reader.IsEmptyElement) {
                                 break;
                             }
-                            // Convert.ToDateTime parses with the current culture and throws
-                            // FormatException on text it cannot read. The result can differ
-                            // between machines with different culture settings.
+                            // XmlConvert.ToDateTime parses with the xs:dateTime rules and throws
+                            // FormatException on text it cannot read; a UTC (Z) time stays UTC.
                             reader.Read();
                             string reminderTime = reader.Value;
-                            target.qhjhv = System.Convert.ToDateTime(reminderTime);
+                            target.qhjhv = XmlConvert.ToDateTime(reminderTime, XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         case "StartDate":
                             if (reader.IsEmptyElement) {
@@ -763,7 +762,7 @@ namespace olruh {
                             }
                             reader.Read();
                             string startDate = reader.Value;
-                            target.hwcyw = System.Convert.ToDateTime(startDate);
+                            target.hwcyw = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         case "EndDate":
                             if (reader.IsEmptyElement) {
@@ -771,7 +770,7 @@ namespace olruh {
                             }
                             reader.Read();
                             string endDate = reader.Value;
-                            target.rdsix = System.Convert.ToDateTime(endDate);
+                            target.rdsix = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         case "ItemId":
                             itemIdReader = hcwhs.exnik("ItemId");

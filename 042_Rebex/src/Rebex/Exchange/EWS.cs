@@ -805,7 +805,7 @@ namespace Rebex.Exchange {
                         string location = reader.Value;
                         value.N = location;
                         break;
-                    // Convert.ToDateTime parses with the current thread culture and throws
+                    // XmlConvert.ToDateTime parses with the xs:dateTime rules and throws
                     // FormatException on text it cannot read. The same applies to StartDate and
                     // EndDate.
                     case "ReminderTime":
@@ -814,7 +814,7 @@ namespace Rebex.Exchange {
                         }
                         reader.Read();
                         string reminderTime = reader.Value;
-                        value.T = System.Convert.ToDateTime(reminderTime);
+                        value.T = XmlConvert.ToDateTime(reminderTime, XmlDateTimeSerializationMode.RoundtripKind);
                         break;
                     case "StartDate":
                         if (reader.IsEmptyElement) {
@@ -822,7 +822,7 @@ namespace Rebex.Exchange {
                         }
                         reader.Read();
                         string startDate = reader.Value;
-                        value.O = System.Convert.ToDateTime(startDate);
+                        value.O = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
                         break;
                     case "EndDate":
                         if (reader.IsEmptyElement) {
@@ -830,7 +830,7 @@ namespace Rebex.Exchange {
                         }
                         reader.Read();
                         string endDate = reader.Value;
-                        value.J = System.Convert.ToDateTime(endDate);
+                        value.J = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
                         break;
                     // ItemId and RecurringMasterItemId share one field but fetch separate OZ
                     // instances, because the lookup key is the element name.

@@ -973,24 +973,24 @@ namespace Rebex.Exchange {
                             if ((reader.IsEmptyElement == false)) {
                                 reader.Read();
                                 reminderTime = reader.Value;
-                                // Convert.ToDateTime uses the current culture and can throw
+                                // XmlConvert.ToDateTime uses the xs:dateTime rules and can throw
                                 // FormatException. An ISO value such as "2000-01-02T03:04:05Z"
-                                // parses and is converted to local time.
-                                target.L = System.Convert.ToDateTime(reminderTime);
+                                // parses and keeps its UTC kind.
+                                target.L = XmlConvert.ToDateTime(reminderTime, XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         case "StartDate":
                             if ((reader.IsEmptyElement == false)) {
                                 reader.Read();
                                 startDate = reader.Value;
-                                target.C = System.Convert.ToDateTime(startDate);
+                                target.C = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         case "EndDate":
                             if ((reader.IsEmptyElement == false)) {
                                 reader.Read();
                                 endDate = reader.Value;
-                                target.Q = System.Convert.ToDateTime(endDate);
+                                target.Q = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         case "ItemId":

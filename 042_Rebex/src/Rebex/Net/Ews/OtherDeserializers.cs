@@ -358,24 +358,24 @@ namespace XmlSerializers
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read();
-								// Convert.ToDateTime parses with the current culture and throws
+								// XmlConvert.ToDateTime parses with the xs:dateTime rules and throws
 								// FormatException on text it cannot parse, so a bad date stops the
 								// whole read.
-								o.ReminderTime = Convert.ToDateTime(reader.Value);
+								o.ReminderTime = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 						case "StartDate":
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read();
-								o.StartDate = Convert.ToDateTime(reader.Value);
+								o.StartDate = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 						case "EndDate":
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read();
-								o.EndDate = Convert.ToDateTime(reader.Value);
+								o.EndDate = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 						case "ItemId":
