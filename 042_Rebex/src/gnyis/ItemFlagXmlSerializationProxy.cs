@@ -55,10 +55,10 @@ namespace gnyis
 							break;
 						}
 						reader.Read();
-						// Convert.ToDateTime parses using the current culture and throws on text
+						// XmlConvert.ToDateTime parses using the xs:dateTime rules and throws on text
 						// it cannot parse. glzlz is set after the date is stored, so it stays
 						// unset if parsing fails.
-						target.utioz = Convert.ToDateTime(reader.Value);
+						target.utioz = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 						target.glzlz = true;
 						break;
 					case "DueDate":
@@ -68,7 +68,7 @@ namespace gnyis
 						}
 						reader.Read();
 						// hqypz records that a due date was present; it is never cleared here.
-						target.igsge = Convert.ToDateTime(reader.Value);
+						target.igsge = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 						target.hqypz = true;
 						break;
 					case "CompleteDate":
@@ -77,7 +77,7 @@ namespace gnyis
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							target.yhgqd = Convert.ToDateTime(reader.Value);
+							target.yhgqd = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
 							target.llojm = true;
 						}
 						break;

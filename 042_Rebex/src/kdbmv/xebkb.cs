@@ -47,9 +47,9 @@ namespace kdbmv
 							{
 								reader.Read();
 								string completeDateValue = reader.Value;
-								// Convert.ToDateTime parses with the current culture and throws a
+								// XmlConvert.ToDateTime parses with the xs:dateTime rules and throws a
 								// FormatException on text it cannot read.
-								outerPropertyGroup.sbvhp = Convert.ToDateTime( completeDateValue );
+								outerPropertyGroup.sbvhp = XmlConvert.ToDateTime( completeDateValue, XmlDateTimeSerializationMode.RoundtripKind );
 								outerPropertyGroup.dcyhp = true;
 							}
 							break;
@@ -57,7 +57,7 @@ namespace kdbmv
 							if ( reader.IsEmptyElement ) break;
 							reader.Read();
 							string dueDateValue = reader.Value;
-							outerPropertyGroup.lzevf = Convert.ToDateTime( dueDateValue );
+							outerPropertyGroup.lzevf = XmlConvert.ToDateTime( dueDateValue, XmlDateTimeSerializationMode.RoundtripKind );
 							outerPropertyGroup.hesif = true;
 							break;
 						case"FlagStatus":
@@ -72,7 +72,7 @@ namespace kdbmv
 							if ( reader.IsEmptyElement ) break;
 							reader.Read();
 							string startDateValue = reader.Value;
-							outerPropertyGroup.uugpy = Convert.ToDateTime( startDateValue );
+							outerPropertyGroup.uugpy = XmlConvert.ToDateTime( startDateValue, XmlDateTimeSerializationMode.RoundtripKind );
 							outerPropertyGroup.tfmhv = true;
 							break;
 					}

@@ -741,10 +741,10 @@ namespace kdtpl
 						if (!p0.IsEmptyElement)
 						{
 							p0.Read();
-							// Convert.ToDateTime parses with the current culture. An ISO value
-							// like "2020-05-01T10:00:00Z" is converted to local time, and
+							// XmlConvert.ToDateTime parses with the xs:dateTime rules. An ISO value
+							// like "2020-05-01T10:00:00Z" keeps its UTC kind, and
 							// unparsable text throws FormatException.
-							p1.bfesf = Convert.ToDateTime(p0.Value);
+							p1.bfesf = global::System.Xml.XmlConvert.ToDateTime(p0.Value, global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							p1.hqdjp = true;
 						}
 						break;
@@ -752,7 +752,7 @@ namespace kdtpl
 						if (!p0.IsEmptyElement)
 						{
 							p0.Read();
-							p1.wzdkb = Convert.ToDateTime(p0.Value);
+							p1.wzdkb = global::System.Xml.XmlConvert.ToDateTime(p0.Value, global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							p1.iapop = true;
 						}
 						break;
@@ -760,7 +760,7 @@ namespace kdtpl
 						if (!p0.IsEmptyElement)
 						{
 							p0.Read();
-							p1.tuhzv = Convert.ToDateTime(p0.Value);
+							p1.tuhzv = global::System.Xml.XmlConvert.ToDateTime(p0.Value, global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							p1.glvrf = true;
 						}
 						break;

@@ -58,10 +58,10 @@ namespace Rebex.Exchange
 						{
 							reader.Read();
 							startDateText = reader.Value;
-							// Convert.ToDateTime parses the text using the current culture and
+							// XmlConvert.ToDateTime parses the text using the xs:dateTime rules and
 							// throws a FormatException on text it cannot parse. The presence flag
 							// is set only after a successful parse.
-							item.J = Convert.ToDateTime(startDateText);
+							item.J = XmlConvert.ToDateTime(startDateText, XmlDateTimeSerializationMode.RoundtripKind);
 							item.L = true;
 						}
 						break;
@@ -70,7 +70,7 @@ namespace Rebex.Exchange
 						{
 							reader.Read();
 							dueDateText = reader.Value;
-							item.C = Convert.ToDateTime(dueDateText);
+							item.C = XmlConvert.ToDateTime(dueDateText, XmlDateTimeSerializationMode.RoundtripKind);
 							item.Q = true;
 						}
 						break;
@@ -79,7 +79,7 @@ namespace Rebex.Exchange
 						{
 							reader.Read();
 							completeDateText = reader.Value;
-							item.M = Convert.ToDateTime(completeDateText);
+							item.M = XmlConvert.ToDateTime(completeDateText, XmlDateTimeSerializationMode.RoundtripKind);
 							item.B = true;
 						}
 						break;

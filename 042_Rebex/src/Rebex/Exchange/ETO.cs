@@ -828,17 +828,17 @@ namespace Rebex.Exchange {
                             if ( oXmlR.IsEmptyElement ) break;
                             oXmlR.Read();
                             string startDate = oXmlR.Value;
-                            // Convert.ToDateTime parses with the current culture and throws on
+                            // XmlConvert.ToDateTime parses with the xs:dateTime rules and throws on
                             // text it cannot read. In that case the presence flag on the next line
                             // is never set.
-                            target.N = Convert.ToDateTime( startDate );
+                            target.N = XmlConvert.ToDateTime( startDate, XmlDateTimeSerializationMode.RoundtripKind );
                             target.T = true;
                             break;
                         case "DueDate":
                             if ( oXmlR.IsEmptyElement ) break;
                             oXmlR.Read();
                             string dueDate = oXmlR.Value;
-                            target.O = Convert.ToDateTime( dueDate );
+                            target.O = XmlConvert.ToDateTime( dueDate, XmlDateTimeSerializationMode.RoundtripKind );
                             target.J = true;
                             break;
                         case "CompleteDate":
@@ -847,7 +847,7 @@ namespace Rebex.Exchange {
                             if ( !oXmlR.IsEmptyElement ) { 
                                 oXmlR.Read();
                                 string compDate = oXmlR.Value;
-                                target.L = Convert.ToDateTime( compDate );
+                                target.L = XmlConvert.ToDateTime( compDate, XmlDateTimeSerializationMode.RoundtripKind );
                                 target.A = true;
                             }
                             break;
