@@ -48,7 +48,7 @@ namespace xxeeh {
                         this.baseSerializer.mtkvd(reader, result);
                     }
                 }
-                if ((this.nkzhl == false)) {
+                if (this.nkzhl) {
                     this.mpjoc(reader);
                 }
             } while (this.tlkha(reader));

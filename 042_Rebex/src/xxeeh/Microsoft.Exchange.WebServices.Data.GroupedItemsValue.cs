@@ -50,7 +50,7 @@ namespace xxeeh {
                         }
                     }
                 }
-                if ((this.nkzhl == false)) {
+                if (this.nkzhl) {
                     this.mpjoc(reader);
                 }
             } while (this.tlkha(reader));

@@ -121,7 +121,7 @@ namespace xxeeh {
                         this.jkkwj(reader, "MeetingResponse");
                     }
                 }
-                if ((this.nkzhl == false)) {
+                if (this.nkzhl) {
                     this.mpjoc(reader);
                 }
             } while (this.tlkha(reader));

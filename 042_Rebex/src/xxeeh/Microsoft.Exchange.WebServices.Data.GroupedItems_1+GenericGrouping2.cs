@@ -49,7 +49,7 @@ namespace xxeeh {
                         }
                     }
                 }
-                if ((this.nkzhl == false)) {
+                if (this.nkzhl) {
                     this.mpjoc(reader);
                 }
             } while (this.tlkha(reader));

@@ -45,7 +45,7 @@ namespace xxeeh {
                         this.jkkwj(reader, "GroupedItems");
                     }
                 }
-                if ((this.nkzhl == false)) {
+                if (this.nkzhl) {
                     this.mpjoc(reader);
                 }
             } while (this.tlkha(reader));
