@@ -76,18 +76,18 @@ namespace xxeeh
 		    sortBySerializer.mrrhq(writer, request.zxuqo);
 	    }
 	    ylrii.zvqnb(writer, request.rrpmt, "Language", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
-	    if (!request.hlccj)
+	    if (request.hlccj)
 	    {
 		    ylrii.qazrt(writer, request.zylsc, "Deduplication", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
 	    }
-	    // dorhz and soqzi suppress PageSize and PageDirection when set. PageItemReference has no
+	    // dorhz and soqzi write PageSize and PageDirection only when set. PageItemReference has no
 	    // flag.
-	    if (!request.dorhz)
+	    if (request.dorhz)
 	    {
 		    ylrii.kivny(writer, request.gytir, "PageSize", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
 	    }
 	    ylrii.zvqnb(writer, request.wvnij, "PageItemReference", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
-	    if (!request.soqzi)
+	    if (request.soqzi)
 	    {
 		    ylrii.rjvsn(writer, request.sdvej, "PageDirection", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
 	    }
