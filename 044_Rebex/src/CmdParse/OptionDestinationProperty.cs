@@ -42,9 +42,9 @@ namespace CmdParse
         {
             if (defaultValue is null)
             {
-                // A null preset would fail for value types, so only class-typed properties accept
-                // it; Nullable<T> is a struct and is rejected here too.
-                if (!targetProperty.PropertyType.IsClass)
+                // A null preset would fail for plain value types, so only reference-typed and
+                // Nullable<T> properties accept it.
+                if (targetProperty.PropertyType.IsValueType && Nullable.GetUnderlyingType(targetProperty.PropertyType) == null)
                     throw new InvalidOperationException("Type " + targetProperty.PropertyType.Name + " is not nullable.");
             }
             else

@@ -45,9 +45,9 @@ namespace CmdParse
             // types, rather than as the reflection call's own exception.
             if (_value == null)
             {
-                // Null is accepted only for class types, so value types, Nullable<T> included, and
-                // interface types are rejected.
-                if (!_info.PropertyType.IsClass)
+                // Null is accepted for reference types, interfaces included, and for Nullable<T>;
+                // other value types are rejected.
+                if (_info.PropertyType.IsValueType && Nullable.GetUnderlyingType(_info.PropertyType) == null)
                 {
                     throw new InvalidOperationException("Type " + _info.PropertyType.Name + " is not nullable.");
                 }

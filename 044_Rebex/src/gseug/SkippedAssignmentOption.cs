@@ -41,9 +41,9 @@ namespace gseug
         {
             if (m_value == null)
             {
-                // A null value is accepted only for class types; Nullable<T> properties are value
-                // types, so a null meant for an int? property throws here.
-                if (!m_info.PropertyType.IsClass)
+                // A null value is accepted for reference types and Nullable<T>, but not for other
+                // value types.
+                if (m_info.PropertyType.IsValueType && Nullable.GetUnderlyingType(m_info.PropertyType) == null)
                 {
                     throw new InvalidOperationException($"Type {m_info.PropertyType.Name} is not nullable.");
                 }

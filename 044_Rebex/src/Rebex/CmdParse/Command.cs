@@ -44,11 +44,11 @@ namespace Rebex.CmdParse
 		{
 			if (_value == null)
 			{
-				// null is a valid value only for classes
+				// null is a valid value only for reference types and Nullable<T>
 				var type = _property.PropertyType;
 				// Null is rejected here, before SetValue runs, so a value-type property gets this
 				// message instead of a reflection error.
-				if (!type.IsClass)
+				if (type.IsValueType && Nullable.GetUnderlyingType(type) == null)
 				{
 					throw new InvalidOperationException("Type " + type.Name + " is not nullable.");
 				}

@@ -27,7 +27,7 @@ namespace Rebex.CmdParse.Binders
 			if (_value is null)
 			{
 				// we should not set null to a non-nullable type
-				if (!_propertyInfo.PropertyType.IsClass)
+				if (_propertyInfo.PropertyType.IsValueType && Nullable.GetUnderlyingType(_propertyInfo.PropertyType) == null)
 					throw new InvalidOperationException($"Type {_propertyInfo.PropertyType.Name} is not nullable.");
 			}
 			else
