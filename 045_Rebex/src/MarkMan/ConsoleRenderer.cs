@@ -155,6 +155,13 @@ namespace MarkMan
 					using (PushStyle(new ColorStyle(Color.FromConsoleColor(ConsoleColor.White))))
 						WriteWrapped(code.Content.AsSpan());
 					break;
+				case AutolinkInline autolink:
+					using (PushStyle(new ColorStyle(Color.FromConsoleColor(ConsoleColor.Cyan)), new UnderlineStyle()))
+						WriteWrapped(autolink.Url.AsSpan());
+					break;
+				case HtmlInline html:
+					WriteWrapped(html.Tag.AsSpan());
+					break;
 				default:
 					// Any inline type without a case here stops rendering with an exception.
 					throw new NotSupportedException(inline.GetType().Name);

@@ -154,6 +154,15 @@ internal class AnsiConsoleRenderer : RendererBase
                     WriteStylizedWithLineBreaks(code.Content);
                 }
                 break;
+            case AutolinkInline autolink:
+                using (PushStyle(new ForegroundColorStyle(ConsoleColor.Cyan), new UnderscoreStyle()))
+                {
+                    WriteStylizedWithLineBreaks(autolink.Url);
+                }
+                break;
+            case HtmlInline html:
+                WriteStylizedWithLineBreaks(html.Tag);
+                break;
             default:
                 throw new NotSupportedException(inline.GetType().Name);
         }
