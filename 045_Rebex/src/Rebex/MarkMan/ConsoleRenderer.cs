@@ -265,6 +265,13 @@ namespace Rebex.MarkMan
                 return;
             }
 
+            // Each code line starts a line of its own; an empty current line is reused.
+            if (this.buffer.CurrentLineLength != 0)
+            {
+                this.buffer.CommitLine();
+            }
+            this.buffer.AppendBlanks(this.Indentation);
+
             write(line);
         }
 
