@@ -604,8 +604,8 @@ namespace Rebex.CertManager
 					string certificateThumbprint = null;
 					try
 					{
-						// The CA and Root filters compare the issuer or root common name, not a
-						// hash, despite their names.
+						// The CA filter compares the issuer common name, not a hash, despite its
+						// name; the Root filter below takes the root's thumbprint or name.
 						if (!string.IsNullOrEmpty(this.CAThumbprint) && !this.CAThumbprint.EqualsIgnoreCase(certificate.nmoql().zurii()))
 						{
 							continue;
@@ -718,7 +718,7 @@ namespace Rebex.CertManager
 						for (int l = 0; l < chains.Count; l++)
 						{
 							Certificate root = chains[l].RootCertificate;
-							if (root == null || !this.RootThumbprint.EqualsIgnoreCase(root.wkjrn()))
+							if (root == null || (!this.RootThumbprint.EqualsIgnoreCase(root.mnfjg) && !this.RootThumbprint.EqualsIgnoreCase(root.wkjrn())))
 							{
 								chains[l].Dispose();
 								// l-- keeps the scan on the element that shifted into this slot.
