@@ -30,6 +30,11 @@ namespace Rebex.DorviFen.WA.Server.Impl
                 if (fSharpResult.Tag == FSharpResult<PublicKey[], string>.Tags.Ok)
                 {
                     PublicKey[] resultValue = fSharpResult.ResultValue;
+                    if (resultValue.Length == 0)
+                    {
+                        fSharpResult2 = FSharpResult<PublicKeyModel, string>.NewError("No key found.");
+                        return AsyncPrimitives.MakeAsync<FSharpResult<PublicKeyModel, string>>(new returnParseError(fSharpResult2));
+                    }
                     // A paste holding several keys is refused outright rather than silently
                     // keeping the first one.
                     if (resultValue.Length > 1)
