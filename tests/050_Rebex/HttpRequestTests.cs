@@ -117,6 +117,38 @@ public class HttpRequestTests
 		});
 	}
 
+	// A kept-alive connection is pooled per scheme, host and port: a request to another port of the same host goes to
+	// that port's server, not over the connection to the first one
+	[Fact]
+	public async Task PooledConnectionIsNotReusedForAnotherPort()
+	{
+		async Task<WebApplication> Start(string name)
+		{
+			var builder = WebApplication.CreateSlimBuilder();
+			builder.Logging.ClearProviders();
+			builder.WebHost.ConfigureKestrel(k => k.Listen(IPAddress.Loopback, 0));
+			var app = builder.Build();
+			app.MapGet("/", () => name);
+			await app.StartAsync();
+			return app;
+		}
+		await using var first = await Start("first");
+		await using var second = await Start("second");
+
+		var creator = new HttpRequestCreator();
+		string Get(WebApplication app)
+		{
+			using var response = creator.Create(new Uri($"http://127.0.0.1:{new Uri(app.Urls.First()).Port}/")).GetResponse();
+			return new StreamReader(response.GetResponseStream()).ReadToEnd();
+		}
+
+		await Task.Run(() =>
+		{
+			Assert.Equal("first", Get(first));
+			Assert.Equal("second", Get(second));
+		});
+	}
+
 	private static X509Certificate2 SelfSigned()
 	{
 		using var key = RSA.Create(2048);

@@ -21,7 +21,6 @@ namespace Rebex.Net
 		private readonly string key;
 		private readonly ISocketFactory socketFactory;
 		private HttpConnection connection;
-		private int port;
 		private Uri uri;
 		private string method;
 		private WebHeaderCollection headers;
@@ -40,10 +39,6 @@ namespace Rebex.Net
 		/// </summary>
 		internal void Reset(Uri uri)
 		{
-			// the cache's key names the scheme and host alone: a connection to another port is not reused
-			if (this.connection != null && uri.Port != this.port)
-				Dispose();
-
 			this.uri = uri;
 			this.method = "GET";
 			this.headers = new WebHeaderCollection();
@@ -102,7 +97,6 @@ namespace Rebex.Net
 				this.connection = new HttpConnection(this.uri.Host, this.uri.Port, this.uri.Scheme == Uri.UriSchemeHttps, this.socketFactory);
 				this.connection.KeepAlive = true;
 				this.connection.Security = this.owner.TlsParameters;
-				this.port = this.uri.Port;
 			}
 
 			byte[] content = null;

@@ -21,9 +21,9 @@ namespace Rebex.Net
 			// try to guess the context
 			if (credentials != null)
 				result += credentials.Domain + "/" + credentials.UserName + "@";
-			// Port and path are not part of the key, so hosts with the same scheme and user share
-			// entries whatever the port.
-			result += uri.Scheme + "://" + uri.Host;
+			// The path is not part of the key, so requests to the same scheme, host, port and user
+			// share entries.
+			result += uri.Scheme + "://" + uri.Host + ":" + uri.Port;
 			return result;
 		}
 	}
