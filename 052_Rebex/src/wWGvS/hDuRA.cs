@@ -270,7 +270,7 @@ namespace wWGvS
 		{
 			typeof(FtpChecksumType),
 			typeof(string),
-			typeof(int),
+			typeof(long),
 			typeof(long)
 		});
 

@@ -145,10 +145,10 @@ namespace Rebex.Net
             GetRequestStream = typeof(System.Net.FtpWebRequest).GetMethod("GetRequestStream", new Type[0]);
 
             // There are four CalculateLocalChecksum overloads, told apart by a string path or a
-            // Stream and by the optional trailing int and long arguments. The Basic variants are
+            // Stream and by the optional trailing long arguments. The Basic variants are
             // the two-argument forms.
             CalculateLocalChecksumPathBasic = typeof(Ftp).GetMethod("CalculateLocalChecksum", new Type[] { typeof(FtpChecksumType), typeof(string) });
-            CalculateLocalChecksumPath = typeof(Ftp).GetMethod("CalculateLocalChecksum", new Type[] { typeof(FtpChecksumType), typeof(string), typeof(int), typeof(long) });
+            CalculateLocalChecksumPath = typeof(Ftp).GetMethod("CalculateLocalChecksum", new Type[] { typeof(FtpChecksumType), typeof(string), typeof(long), typeof(long) });
             CalculateLocalChecksumStreamBasic = typeof(Ftp).GetMethod("CalculateLocalChecksum", new Type[] { typeof(FtpChecksumType), typeof(Stream) });
             CalculateLocalChecksumStream = typeof(Ftp).GetMethod("CalculateLocalChecksum", new Type[] { typeof(FtpChecksumType), typeof(Stream), typeof(long) });
 
