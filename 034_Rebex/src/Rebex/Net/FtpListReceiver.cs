@@ -39,6 +39,15 @@ namespace Rebex.Net
 			_info = info;
 		}
 
+		protected override void Dispose(bool disposing)
+		{
+			base.Dispose(disposing);
+
+			// A line still held back has no continuation after the stream ends.
+			if (disposing && _lastLine != null)
+				Add(_lastLine, _lastItem);
+		}
+
 		private void Add(string rawLine, FtpItem item)
 		{
 			if (!PreAdd(ref rawLine, ref item))

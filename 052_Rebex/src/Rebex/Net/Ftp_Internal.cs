@@ -204,6 +204,15 @@ namespace Rebex.Net
             return this._list;
         }
 
+        public override void Close()
+        {
+            base.Close();
+
+            // A line still held back has no continuation after the stream ends.
+            if (_lastLine != null)
+                Add(_lastLine, _lastItem);
+        }
+
         private void Add(string rawLine, FtpItem item)
         {
             if (!base.PreAdd(ref rawLine, ref item))
