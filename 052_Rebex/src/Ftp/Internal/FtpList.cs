@@ -33,6 +33,8 @@ namespace Ftp.Internal
 			_ftp = ftp;
 			if (_ftp != null) {
 				_encoding = _ftp.GetEncoding();
+			} else {
+				_encoding = Encoding.Default;
 			}
 			// A null handler leaves the field null, and then no event is raised.
 			_handler += handler;
@@ -94,7 +96,7 @@ namespace Ftp.Internal
 				}
 			}
 
-			// _encoding comes from the Ftp instance only, so this needs a non-null Ftp.
+			// _encoding comes from the Ftp instance, or is Encoding.Default without one.
 			string line = _encoding.GetString(buffer, offset, count);
 			AddItem(line);
 		}
@@ -161,7 +163,7 @@ namespace Ftp.Internal
 		private FtpItem _lastItem;
 
 		/// <summary>
-		/// This form has no Ftp instance, so it has no encoding or handler.
+		/// This form has no Ftp instance, so it has no handler and decodes with Encoding.Default.
 		/// </summary>
 		public ListingItemStream(FtpList list, FtpListingType type) : base(null, null, FtpListingType.List, null) {
 			_list = list;

@@ -45,6 +45,10 @@ namespace Rebex.Net
 			{
 				_encoding = _ftp.GetEncoding();
 			}
+			else
+			{
+				_encoding = Encoding.Default;
+			}
 
 			_handler += handler;
 			_type = type;
