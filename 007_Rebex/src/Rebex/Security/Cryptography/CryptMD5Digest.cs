@@ -64,8 +64,8 @@ namespace Rebex.Security.Cryptography
 			// init qop (quality-of-protection) table
 			_qopLevel = new Hashtable(StringComparer.CurrentCultureIgnoreCase);
 
-			// GetQop picks the highest-ranked of these, so the numbers must keep this order. Keys
-			// match case-insensitively.
+			// GetQop picks the lowest-ranked of these offered, so the numbers must keep this order.
+			// Keys match case-insensitively.
 			_qopLevel.Add("auth", 1);
 			_qopLevel.Add("auth-int", 2);
 			_qopLevel.Add("auth-conf", 3);
@@ -128,7 +128,7 @@ namespace Rebex.Security.Cryptography
 			if (qop.Length > 0)
 				sb.Append(",qop=" + qop);
 
-			if (cipher.Length > 0)
+			if (cipher.Length > 0 && string.Compare(qop, "auth-conf", StringComparison.OrdinalIgnoreCase) == 0)
 				sb.Append(",cipher=" + cipher);
 
 			if (authzid.Length > 0)
@@ -140,7 +140,7 @@ namespace Rebex.Security.Cryptography
 		/// <summary>
 		/// Process quality of protection string returned by the server.
 		/// The string may contain multiple qop values, or a single qop value.
-		/// The one with the highest level is selected.
+		/// The one with the lowest level is selected, as no security layer is implemented.
 		/// </summary>
 		/// <returns></returns>
 		private string GetQop()
@@ -174,8 +174,8 @@ namespace Rebex.Security.Cryptography
 						int newLevel = (int)result;
 
 						// Strict comparison keeps the first of equal levels, so duplicates are
-						// harmless. For example, "auth auth-conf" selects auth-conf (level 3).
-						if (newLevel > level)
+						// harmless. For example, "auth auth-conf" selects auth (level 1).
+						if (level == 0 || newLevel < level)
 						{
 							qopSelected = token;
 							level = newLevel;
