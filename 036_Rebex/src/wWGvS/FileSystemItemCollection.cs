@@ -191,7 +191,7 @@ namespace wWGvS
                 }
             }
 
-            return path.Substring(0, i + 1);
+            return path.Substring(0, Math.Max(i + 1, 0));
         }
 
         /// <summary>
@@ -201,12 +201,11 @@ namespace wWGvS
         /// </summary>
         private int ShortenPath(string path, int slash)
         {
-            if (slash < 0) return slash;
-
             string sub;
 
             do
             {
+                if (slash <= 0) return -1;
                 // Searches backwards from just before slash across slash characters, which covers
                 // indexes 0 through slash - 1.
                 int previous = path.LastIndexOfAny(DirectorySeparators, slash - 1, slash);
