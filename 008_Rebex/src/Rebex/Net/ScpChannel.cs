@@ -317,7 +317,7 @@ namespace Rebex.Net
 					remainingCount = sourceStream.Read(data, 0, (int)remainingCount);
 					// A known length is trusted; the stream ending early raises an error instead
 					// of sending a short file.
-					if (remainingCount == 0)
+					if (remainingCount == 0 && length >= 0)
 						throw new ScpException("Local file changed while uploading.", ScpExceptionStatus.OperationFailure);
 				}
 				if (remainingCount == 0)
