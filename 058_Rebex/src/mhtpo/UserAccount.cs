@@ -212,12 +212,14 @@ namespace mhtpo
 			// An account with no mappings, or none whose virtual prefix matches, sees no physical
 			// file system at all, so the result is null rather than an exception.
 			if (this.PathMappings.Count == 0) return null;
-			if (!this.PathMappings.Any(p => virtualPath.StartsWith(p.VirtualPath, StringComparison.InvariantCultureIgnoreCase))) return null;
 
 			// When several mappings match, the longest virtual prefix wins. For example, with "/"
 			// and "/data" both mapped, "/data/x" resolves through "/data". Matching ignores case,
 			// so "/DATA/x" takes the same mapping.
-			PathMapping mapping = this.PathMappings.Where(p => virtualPath.StartsWith(p.VirtualPath, StringComparison.InvariantCultureIgnoreCase)).OrderByDescending(p => p.VirtualPath.Length).FirstOrDefault();
+			PathMapping mapping = this.PathMappings.Where(p => virtualPath.StartsWith(p.VirtualPath, StringComparison.InvariantCultureIgnoreCase) &&
+				(virtualPath.Length == p.VirtualPath.Length || p.VirtualPath.EndsWith("/") || virtualPath[p.VirtualPath.Length] == '/'))
+				.OrderByDescending(p => p.VirtualPath.Length).FirstOrDefault();
+			if (mapping == null) return null;
 			// The remainder after the prefix may begin with '/'. It is trimmed so Path.Combine
 			// does not treat it as a rooted path and drop the mapping's physical folder.
 			string rest = virtualPath.Substring(mapping.VirtualPath.Length);

@@ -99,7 +99,9 @@ public class RuntimeUserConfigModel
         if (CustomPathMappings.Count == 0) return null;
 
         var match = CustomPathMappings.Where(m =>
-                virtualPath.StartsWith(m.VirtualPath, StringComparison.InvariantCultureIgnoreCase))
+                virtualPath.StartsWith(m.VirtualPath, StringComparison.InvariantCultureIgnoreCase) &&
+                (virtualPath.Length == m.VirtualPath.Length || m.VirtualPath.EndsWith("/") ||
+                 virtualPath[m.VirtualPath.Length] == '/'))
             .MaxBy(m => m.VirtualPath.Length);
         if (match == null) return null;
 

@@ -146,7 +146,9 @@ namespace Rebex.SftpServer.Users
 				return null;
 
 			var mapping = this.PathMappings
-				.Where(p => virtualPath.StartsWith(p.VirtualPath, StringComparison.InvariantCultureIgnoreCase))
+				.Where(p => virtualPath.StartsWith(p.VirtualPath, StringComparison.InvariantCultureIgnoreCase) &&
+					(virtualPath.Length == p.VirtualPath.Length || p.VirtualPath.EndsWith("/") ||
+					 virtualPath[p.VirtualPath.Length] == '/'))
 				.OrderByDescending(p => p.VirtualPath.Length)
 				.FirstOrDefault();
 

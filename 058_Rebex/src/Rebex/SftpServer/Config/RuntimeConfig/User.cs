@@ -147,7 +147,9 @@ public class User
 
         // The longest matching virtual prefix wins, so a mapping for \data\in takes precedence
         // over \data for \data\in\a.txt. Matching ignores case.
-        var mapping = Map.Where(d => virtualPath.StartsWith(d.VirtualPath, StringComparison.InvariantCultureIgnoreCase))
+        var mapping = Map.Where(d => virtualPath.StartsWith(d.VirtualPath, StringComparison.InvariantCultureIgnoreCase) &&
+                (virtualPath.Length == d.VirtualPath.Length || d.VirtualPath.EndsWith('\\') ||
+                 virtualPath[d.VirtualPath.Length] is '\\' or '/'))
             .MaxBy(d => d.VirtualPath.Length);
         if (mapping is null)
         {
