@@ -161,9 +161,8 @@ using System.Threading;
             // input. An exception thrown by it leaves the user in the collection.
             this.onUserRemoved(user);
 
-            // The delete key is the stored user name, so the document is deleted under the
-            // spelling it was saved with.
-            return this.Collection.Delete(new BsonValue(user.UserName));
+            // Deletion matches on the stored user name, the spelling it was saved with.
+            return this.Collection.DeleteMany(getByUserNameQuery(user.UserName)) > 0;
         }
 
         /// <summary>
@@ -182,7 +181,14 @@ using System.Threading;
             // keeps the same user name as the original. This line modifies the passed-in UserItem.
             config.UserName = realConfig.UserName;
 
+            var storedDoc = this.Collection.FindOne(getByUserNameQuery(config.UserName));
+            if (storedDoc == null)
+            {
+                throw userNotFound();
+            }
+
             var doc = ConversionHelper.ToDocument(config);
+            doc["_id"] = storedDoc["_id"];
             // Update can still return false if the document has been deleted since the lookup
             // above. That case reports the same error.
             if (!this.Collection.Update(doc))
