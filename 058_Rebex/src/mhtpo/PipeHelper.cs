@@ -22,7 +22,7 @@ public static class PipeHelper
 	{
 		// Wraps a second handle taken from the pipe handle so that a FileStream can read from it.
 		nint handle = qpree.mblpv.mczea(pipe.DangerousGetHandle(), false);
-		SafeFileHandle safeFileHandle = new SafeFileHandle(handle, ownsHandle);
+		SafeFileHandle safeFileHandle = new SafeFileHandle(handle, true);
 		// When ownsHandle is set, the original pipe is closed and only the returned handle stays
 		// alive.
 		if (ownsHandle)

@@ -36,13 +36,13 @@ public static class Pipes
 	}
 
 	/// <summary>
-	/// The clone is independent of the original handle; with ownsHandle the original is closed and
+	/// The clone is independent of the original handle; with ownsHandle the original is closed, and
 	/// the returned handle closes the clone when disposed.
 	/// </summary>
 	public static SafeFileHandle ToFileHandle(SafePipeHandle pipe, bool ownsHandle)
 	{
 		var handle = NativeMethods.Kernel32.CloneHandle(pipe.DangerousGetHandle(), false);
-		SafeFileHandle safeFileHandle = new SafeFileHandle(handle, ownsHandle);
+		SafeFileHandle safeFileHandle = new SafeFileHandle(handle, true);
 		if (ownsHandle)
 		{
 			pipe.Close();
