@@ -278,7 +278,15 @@ public class KeyLoaderLocation : Dictionary<string, string>
             location = null;
             return false;
         }
-        location = new KeyLoaderLocation(items[0].Value, items.Skip(1).Select(static it => new KeyValuePair<string, string>(it.Key, it.Value)));
+        try
+        {
+            location = new KeyLoaderLocation(items[0].Value, items.Skip(1).Select(static it => new KeyValuePair<string, string>(it.Key, it.Value)));
+        }
+        catch (ArgumentException)
+        {
+            location = null;
+            return false;
+        }
         return true;
     }
 

@@ -63,9 +63,17 @@ public class Endpoint : Dictionary<string, string>
 			return false;
 		}
 
-		endpoint = new Endpoint(
-			parts[0].Value,
-			parts.Skip(1).Select(part => new KeyValuePair<string, string>(part.Key, part.Value)));
+		try
+		{
+			endpoint = new Endpoint(
+				parts[0].Value,
+				parts.Skip(1).Select(part => new KeyValuePair<string, string>(part.Key, part.Value)));
+		}
+		catch (ArgumentException)
+		{
+			endpoint = null;
+			return false;
+		}
 		return true;
 	}
 
