@@ -136,7 +136,7 @@ namespace qgyzs
     [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
     public static extern bool QueryServiceConfig(IntPtr hService, IntPtr intPtrQueryConfig, uint cbBufSize, out uint pcbBytesNeeded);
 
-    [DllImport("kernel32.dll")]
-    public static extern uint GetLastError();
+    /// <summary>The error that the runtime kept from the last call above (SetLastError).</summary>
+    public static uint GetLastError() => (uint)Marshal.GetLastWin32Error();
   }
 }
