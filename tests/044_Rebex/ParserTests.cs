@@ -23,6 +23,34 @@ public class ParserTests
 		Assert.Equal("alice", Assert.IsType<AddOptions>(parsed.Instance).Name);
 	}
 
+	[Verb("open")]
+	public class OpenOptions
+	{
+		[Option('p', "ports")]
+		public int[] Ports { get; set; }
+
+		[Value("file")]
+		public string File { get; set; }
+	}
+
+	[Fact]
+	public void ArrayOptionWithAValueThatIsNoNumberIsNotParsed()
+	{
+		var result = Parser.Parse(new[] { typeof(OpenOptions) }, new[] { "open", "--ports", "21", "x22", "--", "a.txt" });
+
+		var notParsed = Assert.IsType<NotParsed>(result);
+		Assert.Contains(notParsed.BindingResult.Errors, e => e is ConversionError);
+	}
+
+	[Fact]
+	public void SingleDashIsAValue()
+	{
+		var result = Parser.Parse(new[] { typeof(OpenOptions) }, new[] { "open", "-" });
+
+		var parsed = Assert.IsType<Parsed>(result);
+		Assert.Equal("-", Assert.IsType<OpenOptions>(parsed.Instance).File);
+	}
+
 	[Fact]
 	public void UnknownVerbIsNotParsed()
 	{

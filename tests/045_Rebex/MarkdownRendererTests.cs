@@ -54,4 +54,30 @@ public class MarkdownRendererTests
 			"",
 		}, lines);
 	}
+
+	[Fact]
+	public void TextAfterAnInlineWhoseFirstWordDoesNotFitGoesOnTheNextLine()
+	{
+		var lines = Render("*aa* bbbbbbbbbbbbbbbbbbbbb cc\n", 30);
+
+		Assert.Equal(new[]
+		{
+			"      aa",
+			"      bbbbbbbbbbbbbbbbbbbbb",
+			"      cc",
+			"",
+		}, lines);
+	}
+
+	[Fact]
+	public void AutolinksAndInlineHtmlAreWrittenAsText()
+	{
+		var lines = Render("Write to <admin@example.com>, see <https://example.com> or run `add` <user>.\n", 100);
+
+		Assert.Equal(new[]
+		{
+			"      Write to admin@example.com, see https://example.com or run add <user>.",
+			"",
+		}, lines);
+	}
 }
