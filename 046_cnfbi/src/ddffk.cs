@@ -139,8 +139,8 @@ public class ddffk : zqeff, smgtg, IDisposable
             }
             catch
             {
-                // The exit code is logged only when the launcher has exited; a timeout with a live
-                // launcher just rethrows.
+                // The exit code is logged only when the launcher has exited; a live launcher is
+                // stopped. The launcher is then released and the error rethrown.
                 if (launcherProcess.vwshl)
                 {
                     var exitCode = launcherProcess.edsai ??

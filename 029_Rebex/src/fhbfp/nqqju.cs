@@ -178,8 +178,8 @@ namespace fhbfp
 				return result;
 			}
 
-			return result.enjom(hello => AddPskBinders(hello, settings, pskExtension, pskCandidates)
-				, (hello, boundHello) => boundHello);
+			return result.enjom(hello => AddPskBinders(hello, settings, pskExtension, pskCandidates),
+				(hello, boundHello) => boundHello);
 		}
 
 		private jkzgq<ttqoz> AddPskBinders(ttqoz clientHello, csvag settings, brdwg<aryhl> pskExtension, IEnumerable<bvckx> pskCandidates)

@@ -721,11 +721,6 @@ namespace idwzl
 					{
 						this.CheckExtendedMasterSecret(TlsConnectionEnd.Client, resumed);
 					}
-					// The server's extension is honoured only if the client offered it.
-					if (this.extendedMasterSecretOffered && this.serverHello.nyoqw())
-					{
-						this.extendedMasterSecret = true;
-					}
 					if (resumed)
 					{
 						this.owner.ypxbc(xrfpr.fjyxl, rlccz.femkq, gpylt.udwzv);

@@ -251,9 +251,6 @@ namespace przdo {
 				if (extendedMasterSecretOffered) {
 					CheckExtendedMasterSecret(TlsConnectionEnd.Client, resumed);
 				}
-				if (extendedMasterSecretOffered && serverHello.ulpey()) {
-					useExtendedMasterSecret = true;
-				}
 				if (resumed) {
 					socket.qnhjx(TlsDebugEventType.ResumingCachedSession, jhofo.ubgif, colsb.qgxsj);
 					serverCertificates = session.ynutz;

@@ -109,7 +109,10 @@ namespace gxmkg
 				// Begin and End are translated into base-stream offsets; Current is passed through
 				// unchanged because it is already relative.
 				case System.IO.SeekOrigin.Begin: offset = this.segmentStart + offset; break;
-				case System.IO.SeekOrigin.End: offset = this.segmentStart + this.segmentLength + offset; origin = System.IO.SeekOrigin.Begin; break;
+				case System.IO.SeekOrigin.End:
+					offset = this.segmentStart + this.segmentLength + offset;
+					origin = System.IO.SeekOrigin.Begin;
+					break;
 			}
 			var pos = base.Seek(offset, origin);
 			// The base-stream position is stored and returned relative to the segment start.

@@ -140,14 +140,18 @@ namespace velmetor
 			Thread thread = Thread.CurrentThread;
 			int key = thread.ManagedThreadId;
 			if (threads.TryGetValue(key, out Thread owner) && owner == thread)
+			{
 				return key;
+			}
 
 			lock (threads)
 			{
 				foreach (var pair in threads)
 				{
 					if (pair.Value.IsAlive)
+					{
 						continue;
+					}
 					values.ybmru(pair.Key, out _);
 					threads.TryRemove(pair.Key, out _);
 				}

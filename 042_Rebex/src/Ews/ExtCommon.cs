@@ -309,7 +309,8 @@ namespace ews
 								// XmlConvert.ToDateTime parses independent of culture and throws
 								// FormatException on text it cannot parse. That exception aborts
 								// the whole read.
-								value.StartDate = XmlConvert.ToDateTime( value2, XmlDateTimeSerializationMode.RoundtripKind );
+								value.StartDate = XmlConvert.ToDateTime( value2,
+									XmlDateTimeSerializationMode.RoundtripKind );
 							}
 							break;
 					}
@@ -366,7 +367,8 @@ namespace ews
 							{
 								source.Read();
 								string value2 = source.Value;
-								value.EndDate = XmlConvert.ToDateTime( value2, XmlDateTimeSerializationMode.RoundtripKind );
+								value.EndDate = XmlConvert.ToDateTime( value2,
+									XmlDateTimeSerializationMode.RoundtripKind );
 							}
 							break;
 

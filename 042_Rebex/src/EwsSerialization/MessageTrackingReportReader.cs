@@ -56,8 +56,8 @@ namespace EwsSerialization {
                             // XmlConvert.ToDateTime reads the invariant XML format, and
                             // DateTimeKind follows any offset in the text; a value it cannot parse
                             // throws. SubmitTimeSpecified is set only on success.
-                            report.SubmitTime = System.Xml.XmlConvert.ToDateTime(reader.Value,
-                                System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
+                            report.SubmitTime = XmlConvert.ToDateTime(reader.Value,
+                                XmlDateTimeSerializationMode.RoundtripKind);
                             report.SubmitTimeSpecified = true;
                         }
                         break;

@@ -122,7 +122,8 @@ namespace alvodor {
 							// XmlConvert.ToDateTime uses the xs:dateTime rules and throws
 							// FormatException on text it cannot parse. The same holds for
 							// StartDate and EndDate.
-							target.bymdp= System.Xml.XmlConvert.ToDateTime(reminderTime, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
+							target.bymdp= System.Xml.XmlConvert.ToDateTime(reminderTime,
+								System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							break;
 						}
 						case "StartDate": {
@@ -131,7 +132,8 @@ namespace alvodor {
 							}
 							reader.Read();
 							string startDate= reader.Value;
-							target.funeb= System.Xml.XmlConvert.ToDateTime(startDate, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
+							target.funeb= System.Xml.XmlConvert.ToDateTime(startDate,
+								System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							break;
 						}
 						case "EndDate": {
@@ -140,7 +142,8 @@ namespace alvodor {
 							}
 							reader.Read();
 							string endDate= reader.Value;
-							target.utkxm= System.Xml.XmlConvert.ToDateTime(endDate, System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
+							target.utkxm= System.Xml.XmlConvert.ToDateTime(endDate,
+								System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							break;
 						}
 						case "ItemId": {

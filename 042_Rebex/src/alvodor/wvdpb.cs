@@ -63,9 +63,10 @@ namespace alvodor
 							{
 								p0.Read();
 								string value2 = p0.Value;
-								// XmlConvert.ToDateTime parses with the xs:dateTime rules and throws
-								// FormatException on text it cannot read.
-								p1.snspy = XmlConvert.ToDateTime(value2, XmlDateTimeSerializationMode.RoundtripKind);
+								// XmlConvert.ToDateTime parses with the xs:dateTime rules and
+								// throws FormatException on text it cannot read.
+								p1.snspy = XmlConvert.ToDateTime(value2,
+									XmlDateTimeSerializationMode.RoundtripKind);
 								p1.fcugz = true;
 							}
 							break;
@@ -74,7 +75,8 @@ namespace alvodor
 							{
 								p0.Read();
 								string value3 = p0.Value;
-								p1.keeqd = XmlConvert.ToDateTime(value3, XmlDateTimeSerializationMode.RoundtripKind);
+								p1.keeqd = XmlConvert.ToDateTime(value3,
+									XmlDateTimeSerializationMode.RoundtripKind);
 								p1.uumml = true;
 							}
 							break;
@@ -83,7 +85,8 @@ namespace alvodor
 							{
 								p0.Read();
 								string value4 = p0.Value;
-								p1.fmwtg = XmlConvert.ToDateTime(value4, XmlDateTimeSerializationMode.RoundtripKind);
+								p1.fmwtg = XmlConvert.ToDateTime(value4,
+									XmlDateTimeSerializationMode.RoundtripKind);
 								p1.soaoc = true;
 							}
 							break;

@@ -44,7 +44,8 @@ namespace ewnwp
 							string value = reader.Value;
 							// XmlConvert.ToDateTime parses independent of culture and throws
 							// FormatException on text it cannot read.
-							target.nukdn = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+							target.nukdn = XmlConvert.ToDateTime(value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 				}

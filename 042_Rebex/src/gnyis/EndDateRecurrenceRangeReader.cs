@@ -48,7 +48,8 @@ namespace gnyis
                             // XmlConvert reads the XML date format independent of culture.
                             // Unparsable text throws FormatException, and the rest of the range is
                             // not read.
-                            result.tiukz = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
+                            result.tiukz = XmlConvert.ToDateTime(endDate,
+                                XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         
                         default:

@@ -55,10 +55,11 @@ namespace gnyis
 							break;
 						}
 						reader.Read();
-						// XmlConvert.ToDateTime parses using the xs:dateTime rules and throws on text
-						// it cannot parse. glzlz is set after the date is stored, so it stays
+						// XmlConvert.ToDateTime parses using the xs:dateTime rules and throws on
+						// text it cannot parse. glzlz is set after the date is stored, so it stays
 						// unset if parsing fails.
-						target.utioz = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
+						target.utioz = XmlConvert.ToDateTime(reader.Value,
+							XmlDateTimeSerializationMode.RoundtripKind);
 						target.glzlz = true;
 						break;
 					case "DueDate":
@@ -68,7 +69,8 @@ namespace gnyis
 						}
 						reader.Read();
 						// hqypz records that a due date was present; it is never cleared here.
-						target.igsge = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
+						target.igsge = XmlConvert.ToDateTime(reader.Value,
+							XmlDateTimeSerializationMode.RoundtripKind);
 						target.hqypz = true;
 						break;
 					case "CompleteDate":
@@ -77,7 +79,8 @@ namespace gnyis
 						if (!reader.IsEmptyElement)
 						{
 							reader.Read();
-							target.yhgqd = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
+							target.yhgqd = XmlConvert.ToDateTime(reader.Value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							target.llojm = true;
 						}
 						break;

@@ -39,9 +39,10 @@ namespace gnyis
                             if (reader.IsEmptyElement) break;
                             reader.Read();
                             string startDate = reader.Value;
-                            // XmlConvert parses the XML date format independent of culture and throws
-                            // FormatException on text it cannot parse.
-                            result.uqhme = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
+                            // XmlConvert parses the XML date format independent of culture and
+                            // throws FormatException on text it cannot parse.
+                            result.uqhme = XmlConvert.ToDateTime(startDate,
+                                XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         
                     }    // switch

@@ -59,7 +59,8 @@ namespace gnyis
 							string value = reader.Value;
 							// XmlConvert.ToDateTime parses with the xs:dateTime rules. It throws on
 							// text it cannot parse; a UTC (Z) time stays UTC.
-							target.odyoq = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+							target.odyoq = XmlConvert.ToDateTime(value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 						}
 						break;
 					case "StartDate":
@@ -67,7 +68,8 @@ namespace gnyis
 						{
 							reader.Read();
 							string value = reader.Value;
-							target.zthzo = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+							target.zthzo = XmlConvert.ToDateTime(value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 						}
 						break;
 					case "EndDate":
@@ -75,7 +77,8 @@ namespace gnyis
 						{
 							reader.Read();
 							string value = reader.Value;
-							target.vzshk = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+							target.vzshk = XmlConvert.ToDateTime(value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 						}
 						break;
 					case "ItemId":

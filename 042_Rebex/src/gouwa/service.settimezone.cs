@@ -302,10 +302,11 @@ namespace gouwa
                         if (!reader.IsEmptyElement)
                         {
                             reader.Read();
-                            var value = reader.Value;
+                            var value = reader.Value.Trim();
                             // "1" and "0" are accepted as well as "true" or "false"
                             // text; an empty element leaves the value unset.
-                            target.tully = value.Trim() == "1" || (value.Trim() != "0" && Convert.ToBoolean(value));
+                            target.tully = value == "1"
+                                || (value != "0" && Convert.ToBoolean(value));
                         }
                     }
                     else

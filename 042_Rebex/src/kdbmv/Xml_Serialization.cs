@@ -339,10 +339,11 @@ namespace kdbmv
 							{
 								reader.Read();
 								string reminderTime = reader.Value;
-								// XmlConvert.ToDateTime parses with the xs:dateTime rules and throws
-								// FormatException on text it cannot parse. dxtup is set only after
-								// a successful parse.
-								o.lmwrk = XmlConvert.ToDateTime(reminderTime, XmlDateTimeSerializationMode.RoundtripKind);
+								// XmlConvert.ToDateTime parses with the xs:dateTime rules and
+								// throws FormatException on text it cannot parse. dxtup is set only
+								// after a successful parse.
+								o.lmwrk = XmlConvert.ToDateTime(reminderTime,
+									XmlDateTimeSerializationMode.RoundtripKind);
 								o.dxtup = true;
 							}
 					
@@ -368,7 +369,8 @@ namespace kdbmv
 								string endDate = reader.Value;
 								// Unlike ReminderTime, EndDate and StartDate set no presence flag.
 								// An absent or empty element leaves the field at its prior value.
-								o.ucmix = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
+								o.ucmix = XmlConvert.ToDateTime(endDate,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 					
 							break;
@@ -378,7 +380,8 @@ namespace kdbmv
 							{
 								reader.Read();
 								string startDate = reader.Value;
-								o.dtaxz = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
+								o.dtaxz = XmlConvert.ToDateTime(startDate,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 					
 							break;

@@ -47,9 +47,10 @@ namespace kdbmv
 							{
 								reader.Read();
 								string completeDateValue = reader.Value;
-								// XmlConvert.ToDateTime parses with the xs:dateTime rules and throws a
-								// FormatException on text it cannot read.
-								outerPropertyGroup.sbvhp = XmlConvert.ToDateTime( completeDateValue, XmlDateTimeSerializationMode.RoundtripKind );
+								// XmlConvert.ToDateTime parses with the xs:dateTime rules and throws
+								// a FormatException on text it cannot read.
+								outerPropertyGroup.sbvhp = XmlConvert.ToDateTime(
+									completeDateValue, XmlDateTimeSerializationMode.RoundtripKind );
 								outerPropertyGroup.dcyhp = true;
 							}
 							break;
@@ -57,7 +58,8 @@ namespace kdbmv
 							if ( reader.IsEmptyElement ) break;
 							reader.Read();
 							string dueDateValue = reader.Value;
-							outerPropertyGroup.lzevf = XmlConvert.ToDateTime( dueDateValue, XmlDateTimeSerializationMode.RoundtripKind );
+							outerPropertyGroup.lzevf = XmlConvert.ToDateTime(
+								dueDateValue, XmlDateTimeSerializationMode.RoundtripKind );
 							outerPropertyGroup.hesif = true;
 							break;
 						case"FlagStatus":
@@ -72,7 +74,8 @@ namespace kdbmv
 							if ( reader.IsEmptyElement ) break;
 							reader.Read();
 							string startDateValue = reader.Value;
-							outerPropertyGroup.uugpy = XmlConvert.ToDateTime( startDateValue, XmlDateTimeSerializationMode.RoundtripKind );
+							outerPropertyGroup.uugpy = XmlConvert.ToDateTime(
+								startDateValue, XmlDateTimeSerializationMode.RoundtripKind );
 							outerPropertyGroup.tfmhv = true;
 							break;
 					}

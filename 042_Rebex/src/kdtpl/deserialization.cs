@@ -744,7 +744,8 @@ namespace kdtpl
 							// XmlConvert.ToDateTime parses with the xs:dateTime rules. An ISO value
 							// like "2020-05-01T10:00:00Z" keeps its UTC kind, and
 							// unparsable text throws FormatException.
-							p1.bfesf = global::System.Xml.XmlConvert.ToDateTime(p0.Value, global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
+							p1.bfesf = global::System.Xml.XmlConvert.ToDateTime(p0.Value,
+								global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							p1.hqdjp = true;
 						}
 						break;
@@ -752,7 +753,8 @@ namespace kdtpl
 						if (!p0.IsEmptyElement)
 						{
 							p0.Read();
-							p1.wzdkb = global::System.Xml.XmlConvert.ToDateTime(p0.Value, global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
+							p1.wzdkb = global::System.Xml.XmlConvert.ToDateTime(p0.Value,
+								global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							p1.iapop = true;
 						}
 						break;
@@ -760,7 +762,8 @@ namespace kdtpl
 						if (!p0.IsEmptyElement)
 						{
 							p0.Read();
-							p1.tuhzv = global::System.Xml.XmlConvert.ToDateTime(p0.Value, global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
+							p1.tuhzv = global::System.Xml.XmlConvert.ToDateTime(p0.Value,
+								global::System.Xml.XmlDateTimeSerializationMode.RoundtripKind);
 							p1.glvrf = true;
 						}
 						break;

@@ -754,7 +754,8 @@ namespace olruh {
                             // FormatException on text it cannot read; a UTC (Z) time stays UTC.
                             reader.Read();
                             string reminderTime = reader.Value;
-                            target.qhjhv = XmlConvert.ToDateTime(reminderTime, XmlDateTimeSerializationMode.RoundtripKind);
+                            target.qhjhv = XmlConvert.ToDateTime(reminderTime,
+                                XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         case "StartDate":
                             if (reader.IsEmptyElement) {
@@ -762,7 +763,8 @@ namespace olruh {
                             }
                             reader.Read();
                             string startDate = reader.Value;
-                            target.hwcyw = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
+                            target.hwcyw = XmlConvert.ToDateTime(startDate,
+                                XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         case "EndDate":
                             if (reader.IsEmptyElement) {
@@ -770,7 +772,8 @@ namespace olruh {
                             }
                             reader.Read();
                             string endDate = reader.Value;
-                            target.rdsix = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
+                            target.rdsix = XmlConvert.ToDateTime(endDate,
+                                XmlDateTimeSerializationMode.RoundtripKind);
                             break;
                         case "ItemId":
                             itemIdReader = hcwhs.exnik("ItemId");

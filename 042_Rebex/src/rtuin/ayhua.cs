@@ -45,7 +45,8 @@ namespace rtuin {
 							text=reader.Value;
 							// XmlConvert.ToDateTime parses the XML dateTime format and throws
 							// FormatException on text it cannot parse.
-							sender.ptkzv=XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
+							sender.ptkzv=XmlConvert.ToDateTime(text,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							sender.zpgqi=true;
 						}
 						break;
@@ -53,7 +54,8 @@ namespace rtuin {
 						if (!reader.IsEmptyElement) {
 							reader.Read();
 							text=reader.Value;
-							sender.zbjmy=XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
+							sender.zbjmy=XmlConvert.ToDateTime(text,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							sender.kjrsf=true;
 						}
 						break;
@@ -61,7 +63,8 @@ namespace rtuin {
 						if (!reader.IsEmptyElement) {
 							reader.Read();
 							text=reader.Value;
-							sender.cfotw=XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.RoundtripKind);
+							sender.cfotw=XmlConvert.ToDateTime(text,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							sender.bsxgv=true;
 						}
 						break;

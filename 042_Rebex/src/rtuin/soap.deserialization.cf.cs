@@ -139,7 +139,8 @@ namespace rtuin
 								var value = p0.Value;
 								// XmlConvert.ToDateTime uses the xs:dateTime rules and throws
 								// FormatException on text it cannot parse.
-								p1.isuaz = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+								p1.isuaz = XmlConvert.ToDateTime(value,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 						break;
 						case "StartDate":
@@ -147,7 +148,8 @@ namespace rtuin
 							{
 								p0.Read();
 								var value = p0.Value;
-								p1.ypdid = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+								p1.ypdid = XmlConvert.ToDateTime(value,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 						break;
 						case "EndDate":
@@ -155,7 +157,8 @@ namespace rtuin
 							{
 								p0.Read();
 								var value = p0.Value;
-								p1.fwzga = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+								p1.fwzga = XmlConvert.ToDateTime(value,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 						break;
 						case "ItemId":

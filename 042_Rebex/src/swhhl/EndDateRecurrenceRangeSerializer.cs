@@ -46,7 +46,8 @@ namespace swhhl
 							string endDate = reader.Value;
 							// Parsing is independent of culture and throws on text it cannot
 							// parse.
-							range.uwymq = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
+							range.uwymq = XmlConvert.ToDateTime(endDate,
+								XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					}
 					else

@@ -50,8 +50,8 @@ namespace xxeeh
 					string localName = rdr.LocalName;
 					switch (localName)
 					{
-					// Start and End go through Convert.ToDateTime, which depends on the current culture
-					// and throws FormatException on text it cannot parse.
+					// Start and End go through Convert.ToDateTime, which depends on the current
+					// culture and throws FormatException on text it cannot parse.
 					case "Start":
 						if (!rdr.IsEmptyElement)
 						{

@@ -941,9 +941,10 @@ namespace xxeeh
                             {
                                 reader.Read();
                                 string stringValue = reader.Value;
-                                // XmlConvert.ToDateTime parses using the xs:dateTime rules. Text with
-                                // no date in it throws FormatException and ends the read.
-                                targetValue.qchhz = XmlConvert.ToDateTime(stringValue, XmlDateTimeSerializationMode.RoundtripKind);
+                                // XmlConvert.ToDateTime parses using the xs:dateTime rules. Text
+                                // with no date in it throws FormatException and ends the read.
+                                targetValue.qchhz = XmlConvert.ToDateTime(stringValue,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                                 // flnzb is set only after qchhz parsed, so callers can tell a
                                 // missing start date from a default DateTime.
                                 targetValue.flnzb = true;
@@ -956,7 +957,8 @@ namespace xxeeh
                                 string stringValue = reader.Value;
                                 // The due date is parsed the same way as the start date. yxkbc
                                 // records that it was present.
-                                targetValue.lvqun = XmlConvert.ToDateTime(stringValue, XmlDateTimeSerializationMode.RoundtripKind);
+                                targetValue.lvqun = XmlConvert.ToDateTime(stringValue,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                                 targetValue.yxkbc = true;
                             }
                             break;
@@ -967,7 +969,8 @@ namespace xxeeh
                                 string stringValue = reader.Value;
                                 // The completion date is parsed the same way. nwnml is set only
                                 // when parsing succeeded.
-                                targetValue.isjtq = XmlConvert.ToDateTime(stringValue, XmlDateTimeSerializationMode.RoundtripKind);
+                                targetValue.isjtq = XmlConvert.ToDateTime(stringValue,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                                 targetValue.nwnml = true;
                             }
                             break;

@@ -64,8 +64,8 @@ namespace xxeeh
 		    writer.WriteEndElement();
 	    }
 	    ylrii.zvqnb(writer, request.xelfh, "Language", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);
-	    // rtgyw and gfbbs each write their boolean element only when set, so only chosen options are
-	    // sent.
+	    // rtgyw and gfbbs each write their boolean element only when set, so only chosen options
+	    // are sent.
 	    if (request.rtgyw)
 	    {
 		    ylrii.qazrt(writer, request.bwabo, "IncludeNonIndexableItems", "http://schemas.microsoft.com/exchange/services/2006/messages", psgpe.yshws);

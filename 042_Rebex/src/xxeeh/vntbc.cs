@@ -51,9 +51,10 @@ namespace xxeeh {
 						if (!reader.IsEmptyElement) {
 							reader.Read();
 							value = reader.Value;
-							// Parsing follows the XML date format, and text that is not a date throws a
-							// FormatException.
-							outputObject.ygyqm = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+							// Parsing follows the XML date format, and text that is not a date throws
+							// a FormatException.
+							outputObject.ygyqm = XmlConvert.ToDateTime(value,
+								XmlDateTimeSerializationMode.RoundtripKind);
 						}
 					} else {
 						// Every other child is delegated to the shared response-message reader.

@@ -21,8 +21,8 @@ namespace CmdParse
         public int Score => score;
         public void Apply(object target)
         {
-            // A null value passes only for reference-type and Nullable<T> properties; another value-type
-            // property such as int or a struct rejects it before SetValue is reached.
+            // A null value passes only for reference-type and Nullable<T> properties; another
+            // value-type property such as int or a struct rejects it before SetValue is reached.
             if (value == null)
             {
                 if (property.PropertyType.IsValueType && Nullable.GetUnderlyingType(property.PropertyType) == null)

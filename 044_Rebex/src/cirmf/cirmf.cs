@@ -481,8 +481,9 @@ namespace cirmf
 					}
 					var items = new List<object>();
 					// Elements are read until no value token is left on top, that is an option, a
-					// "--" token or the end; an element that takes no token (a plain bool) is kept and
-					// ends it. An element that fails to parse fails the whole array with pxaqh.
+					// "--" token or the end; an element that takes no token (a plain bool) is kept
+					// and ends it. An element that fails to parse fails the whole array with
+					// pxaqh.
 					int before = tokens.Count;
 					yjbzn itemResult;
 					while ((itemResult = TryParse(tokens, property, elementType, out object item)) != yjbzn.jqcdi)

@@ -64,26 +64,19 @@ namespace Streams
                 return;
             }
 
-            if (count + _buffer.Length < _maxLineLength)
+            while (count + _buffer.Length >= _maxLineLength)
             {
-                _buffer.Write(data, offset, count);
+                int toCopy = _maxLineLength - (int)_buffer.Length;
+                _buffer.Write(data, offset, toCopy);
+                PackBuffer(false);
+                offset += toCopy;
+                count -= toCopy;
             }
-            else
+            if (count == 0)
             {
-                while (count + _buffer.Length >= _maxLineLength)
-                {
-                    int toCopy = _maxLineLength - (int)_buffer.Length;
-                    _buffer.Write(data, offset, toCopy);
-                    PackBuffer(false);
-                    offset += toCopy;
-                    count -= toCopy;
-                }
-                if (count == 0)
-                {
-                    return;
-                }
-                _buffer.Write(data, offset, count);
+                return;
             }
+            _buffer.Write(data, offset, count);
             // _lastByte lets Write recognise a CR at the end of one call followed by an LF at the
             // start of the next.
             _lastByte = data[offset + count - 1];

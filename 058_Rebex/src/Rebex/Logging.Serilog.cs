@@ -24,8 +24,8 @@ public class SerilogLogging : Logging.Implementation
 	private static readonly string[] s_debugExceptionMsgs = s_transientExceptionMsgs;
 
 	/// <summary>
-	/// Group 1 is the id and group 2 the message text; the id must parse as an int below or
-	/// int.Parse throws.
+	/// Group 1 is the id, its digits alone so that int.Parse below reads it, and group 2 the
+	/// message text.
 	/// </summary>
 	private static readonly Regex s_compilerWarningRegex = new Regex(@"\w*?(?<id>\d+): (?<msg>.*)", RegexOptions.Compiled);
 

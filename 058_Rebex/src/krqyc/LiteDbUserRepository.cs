@@ -172,20 +172,15 @@ using System.Threading;
         /// <exception cref="System.InvalidOperationException">Username not found.</exception>
         public void UpdateUser(UserItem config)
         {
-            if (!this.TryGetByUsername(config.UserName, out UserItem? realConfig))
+            var storedDoc = this.Collection.FindOne(getByUserNameQuery(config.UserName));
+            if (storedDoc == null)
             {
                 throw userNotFound();
             }
 
             // The caller's object takes the stored spelling of the name, so the rewritten document
             // keeps the same user name as the original. This line modifies the passed-in UserItem.
-            config.UserName = realConfig.UserName;
-
-            var storedDoc = this.Collection.FindOne(getByUserNameQuery(config.UserName));
-            if (storedDoc == null)
-            {
-                throw userNotFound();
-            }
+            config.UserName = ConversionHelper.FromDocument(storedDoc).UserName;
 
             var doc = ConversionHelper.ToDocument(config);
             doc["_id"] = storedDoc["_id"];

@@ -61,7 +61,8 @@ namespace Rebex.Exchange
 							// XmlConvert.ToDateTime parses the text using the xs:dateTime rules and
 							// throws a FormatException on text it cannot parse. The presence flag
 							// is set only after a successful parse.
-							item.J = XmlConvert.ToDateTime(startDateText, XmlDateTimeSerializationMode.RoundtripKind);
+							item.J = XmlConvert.ToDateTime(startDateText,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							item.L = true;
 						}
 						break;
@@ -70,7 +71,8 @@ namespace Rebex.Exchange
 						{
 							reader.Read();
 							dueDateText = reader.Value;
-							item.C = XmlConvert.ToDateTime(dueDateText, XmlDateTimeSerializationMode.RoundtripKind);
+							item.C = XmlConvert.ToDateTime(dueDateText,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							item.Q = true;
 						}
 						break;
@@ -79,7 +81,8 @@ namespace Rebex.Exchange
 						{
 							reader.Read();
 							completeDateText = reader.Value;
-							item.M = XmlConvert.ToDateTime(completeDateText, XmlDateTimeSerializationMode.RoundtripKind);
+							item.M = XmlConvert.ToDateTime(completeDateText,
+								XmlDateTimeSerializationMode.RoundtripKind);
 							item.B = true;
 						}
 						break;

@@ -831,14 +831,16 @@ namespace Rebex.Exchange {
                             // XmlConvert.ToDateTime parses with the xs:dateTime rules and throws on
                             // text it cannot read. In that case the presence flag on the next line
                             // is never set.
-                            target.N = XmlConvert.ToDateTime( startDate, XmlDateTimeSerializationMode.RoundtripKind );
+                            target.N = XmlConvert.ToDateTime( startDate,
+                                XmlDateTimeSerializationMode.RoundtripKind );
                             target.T = true;
                             break;
                         case "DueDate":
                             if ( oXmlR.IsEmptyElement ) break;
                             oXmlR.Read();
                             string dueDate = oXmlR.Value;
-                            target.O = XmlConvert.ToDateTime( dueDate, XmlDateTimeSerializationMode.RoundtripKind );
+                            target.O = XmlConvert.ToDateTime( dueDate,
+                                XmlDateTimeSerializationMode.RoundtripKind );
                             target.J = true;
                             break;
                         case "CompleteDate":
@@ -847,7 +849,8 @@ namespace Rebex.Exchange {
                             if ( !oXmlR.IsEmptyElement ) { 
                                 oXmlR.Read();
                                 string compDate = oXmlR.Value;
-                                target.L = XmlConvert.ToDateTime( compDate, XmlDateTimeSerializationMode.RoundtripKind );
+                                target.L = XmlConvert.ToDateTime( compDate,
+                                    XmlDateTimeSerializationMode.RoundtripKind );
                                 target.A = true;
                             }
                             break;

@@ -814,7 +814,8 @@ namespace Rebex.Exchange {
                         }
                         reader.Read();
                         string reminderTime = reader.Value;
-                        value.T = XmlConvert.ToDateTime(reminderTime, XmlDateTimeSerializationMode.RoundtripKind);
+                        value.T = XmlConvert.ToDateTime(reminderTime,
+                            XmlDateTimeSerializationMode.RoundtripKind);
                         break;
                     case "StartDate":
                         if (reader.IsEmptyElement) {
@@ -822,7 +823,8 @@ namespace Rebex.Exchange {
                         }
                         reader.Read();
                         string startDate = reader.Value;
-                        value.O = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
+                        value.O = XmlConvert.ToDateTime(startDate,
+                            XmlDateTimeSerializationMode.RoundtripKind);
                         break;
                     case "EndDate":
                         if (reader.IsEmptyElement) {
@@ -830,7 +832,8 @@ namespace Rebex.Exchange {
                         }
                         reader.Read();
                         string endDate = reader.Value;
-                        value.J = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
+                        value.J = XmlConvert.ToDateTime(endDate,
+                            XmlDateTimeSerializationMode.RoundtripKind);
                         break;
                     // ItemId and RecurringMasterItemId share one field but fetch separate OZ
                     // instances, because the lookup key is the element name.

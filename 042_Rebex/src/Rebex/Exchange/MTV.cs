@@ -60,8 +60,8 @@ namespace Rebex.Exchange
 							{
 								reader.Read();
 								string value = reader.Value;
-								// XmlConvert.ToDateTime throws FormatException when the text is not a
-								// date, which aborts the whole parse.
+								// XmlConvert.ToDateTime throws FormatException when the text is not
+								// a date, which aborts the whole parse.
 								target.PW = XmlConvert.ToDateTime(
 									value, XmlDateTimeSerializationMode.RoundtripKind);
 								target.NW = true;

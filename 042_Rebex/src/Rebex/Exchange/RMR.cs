@@ -208,12 +208,13 @@ namespace Rebex.Exchange
                             if (!reader.IsEmptyElement)
                             {
                                 reader.Read();
-                                value = reader.Value;
+                                value = reader.Value.Trim();
                                 // "1" and "0" are read first; Convert.ToBoolean accepts "True" or
                                 // "False" in any letter case, with surrounding white space. Other
                                 // text, or the empty value from an open and close pair with nothing
                                 // between, throws FormatException.
-                                target.T = value.Trim() == "1" || (value.Trim() != "0" && Convert.ToBoolean(value));
+                                target.T = value == "1"
+                                    || (value != "0" && Convert.ToBoolean(value));
                             }
                             break;
                         default:

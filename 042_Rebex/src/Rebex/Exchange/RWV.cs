@@ -52,10 +52,11 @@ namespace Rebex.Exchange
                             reader.Read();
                             value = reader.Value;
 
-                            // XmlConvert.ToDateTime throws on text it cannot parse; an empty element
-                            // leaves the field unset.
+                            // XmlConvert.ToDateTime throws on text it cannot parse; an empty
+                            // element leaves the field unset.
                             e.J
-                                    = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+                                    = XmlConvert.ToDateTime(value,
+                                        XmlDateTimeSerializationMode.RoundtripKind);
                         }
 
                         break;

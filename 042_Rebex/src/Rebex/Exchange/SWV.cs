@@ -52,7 +52,8 @@ namespace Rebex.Exchange
                             // XmlConvert.ToDateTime reads the XML date format independent of
                             // culture, or throws FormatException.
                             e.D
-                                    = XmlConvert.ToDateTime(value, XmlDateTimeSerializationMode.RoundtripKind);
+                                    = XmlConvert.ToDateTime(value,
+                                        XmlDateTimeSerializationMode.RoundtripKind);
                         }
 
                         break;

@@ -976,21 +976,24 @@ namespace Rebex.Exchange {
                                 // XmlConvert.ToDateTime uses the xs:dateTime rules and can throw
                                 // FormatException. An ISO value such as "2000-01-02T03:04:05Z"
                                 // parses and keeps its UTC kind.
-                                target.L = XmlConvert.ToDateTime(reminderTime, XmlDateTimeSerializationMode.RoundtripKind);
+                                target.L = XmlConvert.ToDateTime(reminderTime,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         case "StartDate":
                             if ((reader.IsEmptyElement == false)) {
                                 reader.Read();
                                 startDate = reader.Value;
-                                target.C = XmlConvert.ToDateTime(startDate, XmlDateTimeSerializationMode.RoundtripKind);
+                                target.C = XmlConvert.ToDateTime(startDate,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         case "EndDate":
                             if ((reader.IsEmptyElement == false)) {
                                 reader.Read();
                                 endDate = reader.Value;
-                                target.Q = XmlConvert.ToDateTime(endDate, XmlDateTimeSerializationMode.RoundtripKind);
+                                target.Q = XmlConvert.ToDateTime(endDate,
+                                    XmlDateTimeSerializationMode.RoundtripKind);
                             }
                             break;
                         case "ItemId":

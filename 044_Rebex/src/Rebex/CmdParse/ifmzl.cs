@@ -711,8 +711,8 @@ namespace Rebex.CmdParse
 					System.Collections.Generic.List<object> list = new System.Collections.Generic.List<object>();
 					// Items are read until the next token is not a value token, so an array
 					// swallows every consecutive value up to the next option, the end-of-options
-					// marker or the end of input; an item that takes no token (a plain bool) is kept and ends it,
-					// and an invalid item fails the whole array.
+					// marker or the end of input; an item that takes no token (a plain bool) is kept
+					// and ends it, and an invalid item fails the whole array.
 					for (;;)
 					{
 						object item;

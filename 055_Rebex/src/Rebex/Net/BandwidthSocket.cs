@@ -259,28 +259,14 @@ namespace Rebex.Net
 				return ret;
 			}
 
-			// With a limit set, this waits for the next scheduled slot and receives at most one block.
-			// The unlimited path returns after a single receive.
-			int num = 0;
-			while (count > 0)
-			{
-				long now = Wait(Direction.Read);
-				int cnt = Math.Min(count, _maxReadBlockSize);
-				int ret = _inner.Receive(buffer, offset, cnt, flags);
-
-				offset += ret;
-				count -= ret;
-				num += ret;
-
-				if (ret == 0)
-				{
-					_readEof = true;
-					break;
-				}
-
-				Schedule(Direction.Read, now, ret, _maxReadBlockSize);
-				break;
-			}
+			// With a limit set, this waits for the next scheduled slot and then, like the unlimited
+			// path, receives once: at most one block.
+			long now = Wait(Direction.Read);
+			int num = _inner.Receive(buffer, offset, Math.Min(count, _maxReadBlockSize), flags);
+			if (num == 0)
+				_readEof = true;
+			else
+				Schedule(Direction.Read, now, num, _maxReadBlockSize);
 			return num;
 		}
 

@@ -80,16 +80,15 @@ public class UsersDatabase : FileDatabase, IUserDatabase, IUserProvider
     /// <inheritdoc />
     public void Update(UserEntity user)
     {
-        if (!TryGet(user.Username, out var singleReadUser)) throw CreateUserNotFoundException();
-        // Copies the stored spelling of the username onto the entity so the update targets the
-        // existing document id even when the caller's name differs from it, for example only in
+        var storedDocument = _collection.FindOne(GetFindByUsernameExpression(user.Username));
+        if (storedDocument == null) throw CreateUserNotFoundException();
+        // Copies the stored spelling of the username onto the entity, and the update keeps the
+        // existing document id, even when the caller's name differs from it, for example only in
         // letter case.
-        user.Username = singleReadUser.Username;
+        user.Username = NoDbEntityConverter.FromDocument(storedDocument).Username;
 
         // Update can still miss if the user is deleted between the read above and this write; that
         // case gets the same not-found error.
-        var storedDocument = _collection.FindOne(GetFindByUsernameExpression(user.Username));
-        if (storedDocument == null) throw CreateUserNotFoundException();
         var document = NoDbEntityConverter.ToDocument(user);
         document["_id"] = storedDocument["_id"];
         if (!_collection.Update(document)) throw CreateUserNotFoundException();

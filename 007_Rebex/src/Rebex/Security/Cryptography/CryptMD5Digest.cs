@@ -128,7 +128,8 @@ namespace Rebex.Security.Cryptography
 			if (qop.Length > 0)
 				sb.Append(",qop=" + qop);
 
-			if (cipher.Length > 0 && string.Compare(qop, "auth-conf", StringComparison.OrdinalIgnoreCase) == 0)
+			if (cipher.Length > 0
+				&& string.Compare(qop, "auth-conf", StringComparison.OrdinalIgnoreCase) == 0)
 				sb.Append(",cipher=" + cipher);
 
 			if (authzid.Length > 0)

@@ -21,7 +21,8 @@ namespace Rebex.IO.Compression
 					owner.apiWrapper.Options.CaseSensitiveNames
 						? System.StringComparer.Ordinal
 						: System.StringComparer.OrdinalIgnoreCase);
-			this.ambiguous = new System.Collections.Generic.Dictionary<string, int>(this.cache.Comparer);
+			this.ambiguous =
+				new System.Collections.Generic.Dictionary<string, int>(this.cache.Comparer);
 			this.root = new ZipHierarchyCache.ZipFolderNode(null, owner.zipFile);
 		}
 

@@ -467,8 +467,8 @@ namespace Rebex.IO.Compression
 				}
 				else
 				{
-					// With zip64, the directory ends where the zip64 record begins: its total length
-					// before the locator, which sits 20 bytes before this record.
+					// With zip64, the directory ends where the zip64 record begins: its total
+					// length before the locator, which sits 20 bytes before this record.
 					ArchiveStartPosition = absoluteZip64Header - _zip64EndOfCentralDirectory.TotalLength - CentralDirectoryLength - PositionCentralDirectory;
 				}
 				// A negative start means the stored length and offset point before the beginning

@@ -78,7 +78,8 @@ namespace Rebex.Security.Authentication
 		{
 			if (other == null) return false;
 			if ((object)this == (object)other) return true;
-			return Specification.Equals(other.Specification) && BindingData.AsSpan().SequenceEqual(other.BindingData);
+			return Specification.Equals(other.Specification)
+				&& BindingData.AsSpan().SequenceEqual(other.BindingData);
 		}
 
 

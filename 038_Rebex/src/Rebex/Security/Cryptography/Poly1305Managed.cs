@@ -133,7 +133,8 @@ namespace Rebex.Security.Cryptography
 						srcData.Length - newRemainingBytes), true);
 				}
 
-				if(newRemainingBytes > 0 || (padAndProcessRemainingBytes && _remainingMessageBytesCount > 0))
+				if(newRemainingBytes > 0
+					|| (padAndProcessRemainingBytes && _remainingMessageBytesCount > 0))
 				{
 					srcData.Slice(srcData.Length - newRemainingBytes, newRemainingBytes)
 						.CopyTo(_remainingMessage.AsSpan(_remainingMessageBytesCount));

@@ -358,24 +358,27 @@ namespace XmlSerializers
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read();
-								// XmlConvert.ToDateTime parses with the xs:dateTime rules and throws
-								// FormatException on text it cannot parse, so a bad date stops the
-								// whole read.
-								o.ReminderTime = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
+								// XmlConvert.ToDateTime parses with the xs:dateTime rules and
+								// throws FormatException on text it cannot parse, so a bad date
+								// stops the whole read.
+								o.ReminderTime = XmlConvert.ToDateTime(reader.Value,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 						case "StartDate":
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read();
-								o.StartDate = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
+								o.StartDate = XmlConvert.ToDateTime(reader.Value,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 						case "EndDate":
 							if (!reader.IsEmptyElement)
 							{
 								reader.Read();
-								o.EndDate = XmlConvert.ToDateTime(reader.Value, XmlDateTimeSerializationMode.RoundtripKind);
+								o.EndDate = XmlConvert.ToDateTime(reader.Value,
+									XmlDateTimeSerializationMode.RoundtripKind);
 							}
 							break;
 						case "ItemId":

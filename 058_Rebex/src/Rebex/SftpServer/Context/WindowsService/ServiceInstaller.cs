@@ -25,7 +25,6 @@ namespace Rebex.SftpServer.Context.WindowsService
 
 		[DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Unicode)]
 		private static extern bool QueryServiceConfig(IntPtr hService, IntPtr intPtrQueryConfig, uint cbBufSize, out uint pcbBytesNeeded);
-
 		#endregion
 
 		protected ServiceInstaller()
