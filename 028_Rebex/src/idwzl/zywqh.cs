@@ -30,33 +30,33 @@ namespace idwzl
         /// </summary>
         private string mRedirection;
 
-        public string rkpiw
+        public string CommandLine
         {
             get { return mInput; }
         }
 
-        public List<string> sxrqc
+        public List<string> Arguments
         {
             get { return mArguments; }
         }
 
-        public List<string> bnvgt
+        public List<string> Options
         {
             get { return mOptions; }
         }
 
-        public List<string> wmwhm
+        public List<string> Items
         {
             get { return mItems; }
         }
 
-        public string prorc
+        public string Redirection
         {
             get { return mRedirection; }
         }
 
         // gets the value of the specified option ("" for an option without a value)
-        public string mwega(string pName)
+        public string GetOptionValue(string pName)
         {
             // A null name matches no option.
             if (pName == null)
