@@ -6,171 +6,171 @@ namespace lagni
 	using System.Threading.Tasks;
 
 	/// <summary>
-	/// Login progress: ktncn, then kcgpo to ofhyf, tgecr to sbchg and cxzui to klkfe; wrkga goes
-	/// straight to klkfe from ktncn or ofhyf.
+	/// Login progress: ktncn, then StartWaitingForPassword to ofhyf, StartWaitingForAccount to
+	/// sbchg and Complete to klkfe; SetLogged goes straight to klkfe from ktncn or ofhyf.
 	/// </summary>
 	internal class jzzfu
 	{
-		private xgwqm sxpso;
+		private xgwqm initializationStatus;
 
-		private string zjtjc;
+		private string userName;
 
-		private ServerUser wctdl;
+		private ServerUser user;
 
-		private Func<string, Task<bool?>> yyvkh;
+		private Func<string, Task<bool?>> multifactorCallback;
 
-		private string mitxo;
+		private string userError;
 
-		private string czjil;
+		private string mfaPrompt;
 
-		public xgwqm ckuvb
+		public xgwqm InitializationStatus
 		{
 			get
 			{
-				return this.sxpso;
+				return this.initializationStatus;
 			}
 			private set
 			{
-				this.sxpso = value;
+				this.initializationStatus = value;
 			}
 		}
 
-		public string izkaj
+		public string UserName
 		{
 			get
 			{
-				return this.zjtjc;
+				return this.userName;
 			}
 			private set
 			{
-				this.zjtjc = value;
+				this.userName = value;
 			}
 		}
 
-		public ServerUser micht
+		public ServerUser User
 		{
 			get
 			{
-				return this.wctdl;
+				return this.user;
 			}
 			private set
 			{
-				this.wctdl = value;
+				this.user = value;
 			}
 		}
 
-		public Func<string, Task<bool?>> fcsvu
+		public Func<string, Task<bool?>> MultifactorCallback
 		{
 			get
 			{
-				return this.yyvkh;
+				return this.multifactorCallback;
 			}
 			private set
 			{
-				this.yyvkh = value;
+				this.multifactorCallback = value;
 			}
 		}
 
-		public string yklfa
+		public string UserError
 		{
 			get
 			{
-				return this.mitxo;
+				return this.userError;
 			}
 			private set
 			{
-				this.mitxo = value;
+				this.userError = value;
 			}
 		}
 
-		public string wfowa
+		public string MfaPrompt
 		{
 			get
 			{
-				return this.czjil;
+				return this.mfaPrompt;
 			}
 			private set
 			{
-				this.czjil = value;
+				this.mfaPrompt = value;
 			}
 		}
 
-		public bool wtrao
+		public bool IsLogged
 		{
 			get
 			{
-				return this.ckuvb == xgwqm.klkfe;
+				return this.InitializationStatus == xgwqm.klkfe;
 			}
 		}
 
 		/// <summary>
 		/// Returns to ktncn and drops the user, the name and the second-step data.
 		/// </summary>
-		public void urckb()
+		public void Reset()
 		{
-			this.ckuvb = xgwqm.ktncn;
-			this.izkaj = null;
-			this.micht = null;
-			this.fcsvu = null;
-			this.yklfa = null;
-			this.wfowa = null;
+			this.InitializationStatus = xgwqm.ktncn;
+			this.UserName = null;
+			this.User = null;
+			this.MultifactorCallback = null;
+			this.UserError = null;
+			this.MfaPrompt = null;
 		}
 
-		internal void kcgpo(string p0)
+		internal void StartWaitingForPassword(string userName)
 		{
-			if (this.ckuvb != 0)
+			if (this.InitializationStatus != 0)
 			{
 				throw new InvalidOperationException("Cannot change state to WaitingForPassword.");
 			}
-			this.ckuvb = xgwqm.ofhyf;
-			this.izkaj = p0;
+			this.InitializationStatus = xgwqm.ofhyf;
+			this.UserName = userName;
 		}
 
 		/// <summary>
 		/// Allowed only from ofhyf. The user is required; the callback and both strings may be
 		/// null.
 		/// </summary>
-		internal void tgecr(ServerUser p0, Func<string, Task<bool?>> p1, string p2, string p3)
+		internal void StartWaitingForAccount(ServerUser user, Func<string, Task<bool?>> multifactorCallback, string userError, string mfaPrompt)
 		{
-			if (p0 == null)
+			if (user == null)
 			{
 				throw new ArgumentNullException("user");
 			}
-			if (this.ckuvb != xgwqm.ofhyf)
+			if (this.InitializationStatus != xgwqm.ofhyf)
 			{
 				throw new InvalidOperationException("Cannot change state to WaitingForAccount.");
 			}
-			this.ckuvb = xgwqm.sbchg;
-			this.micht = p0;
-			this.fcsvu = p1;
-			this.yklfa = p2;
-			this.wfowa = p3;
+			this.InitializationStatus = xgwqm.sbchg;
+			this.User = user;
+			this.MultifactorCallback = multifactorCallback;
+			this.UserError = userError;
+			this.MfaPrompt = mfaPrompt;
 		}
 
 		/// <summary>
-		/// Needs the user stored by tgecr; this finishes the second step.
+		/// Needs the user stored by StartWaitingForAccount; this finishes the second step.
 		/// </summary>
-		internal void cxzui()
+		internal void Complete()
 		{
-			if (this.ckuvb != xgwqm.sbchg || this.micht == null)
+			if (this.InitializationStatus != xgwqm.sbchg || this.User == null)
 			{
 				throw new InvalidOperationException("Cannot complete MFA in this state.");
 			}
-			this.ckuvb = xgwqm.klkfe;
+			this.InitializationStatus = xgwqm.klkfe;
 		}
 
-		internal void wrkga(ServerUser p0)
+		internal void SetLogged(ServerUser user)
 		{
-			if (p0 == null)
+			if (user == null)
 			{
 				throw new ArgumentNullException("user");
 			}
-			if (this.ckuvb != 0 && this.ckuvb != xgwqm.ofhyf)
+			if (this.InitializationStatus != 0 && this.InitializationStatus != xgwqm.ofhyf)
 			{
 				throw new InvalidOperationException("Cannot change state to Logged.");
 			}
-			this.ckuvb = xgwqm.klkfe;
-			this.micht = p0;
+			this.InitializationStatus = xgwqm.klkfe;
+			this.User = user;
 		}
 	}
 }

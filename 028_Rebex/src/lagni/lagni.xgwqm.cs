@@ -3,7 +3,7 @@ namespace lagni
 	internal enum xgwqm
 	{
 		/// <summary>
-		/// Must stay 0: jzzfu compares ckuvb against the literal 0.
+		/// Must stay 0: jzzfu compares InitializationStatus against the literal 0.
 		/// </summary>
 		ktncn = 0,
 		ofhyf,
