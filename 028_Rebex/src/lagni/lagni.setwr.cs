@@ -4,53 +4,53 @@ namespace lagni
 
 	internal class setwr
 	{
-		private readonly object tuxcl;
+		private readonly object lockObj;
 
-		private FtpState dkmdb;
+		private FtpState state;
 
-		public FtpState emoci
+		public FtpState Value
 		{
 			get
 			{
-				return this.dkmdb;
+				return this.state;
 			}
 		}
 
-		public bool vjanf
+		public bool IsOpened
 		{
 			get
 			{
-				return (int)this.dkmdb >= 100;
+				return (int)this.state >= 100;
 			}
 		}
 
 		public setwr()
 		{
-			this.tuxcl = new object();
-			this.dkmdb = FtpState.Initializing;
+			this.lockObj = new object();
+			this.state = FtpState.Initializing;
 		}
 
 		/// <summary>
 		/// Returns false and keeps the state if it is Closed, if Closing would go anywhere but
 		/// Closed, or if Starting is asked from a non-zero state.
 		/// </summary>
-		public bool qcbkc(FtpState p0)
+		public bool TryUpdate(FtpState state)
 		{
-			lock (this.tuxcl)
+			lock (this.lockObj)
 			{
-				if (this.dkmdb == FtpState.Closed)
+				if (this.state == FtpState.Closed)
 				{
 					return false;
 				}
-				if (this.dkmdb == FtpState.Closing && p0 != FtpState.Closed)
+				if (this.state == FtpState.Closing && state != FtpState.Closed)
 				{
 					return false;
 				}
-				if (p0 == FtpState.Starting && this.dkmdb != 0)
+				if (state == FtpState.Starting && this.state != FtpState.Initializing)
 				{
 					return false;
 				}
-				this.dkmdb = p0;
+				this.state = state;
 			}
 			return true;
 		}

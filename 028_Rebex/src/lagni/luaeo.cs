@@ -764,10 +764,10 @@ namespace lagni
 
 		private void notgt(zmtqs p0)
 		{
-			// Timeouts are neither logged nor acted on while xrmbo.vjanf is set. Otherwise only
+			// Timeouts are neither logged nor acted on while xrmbo.IsOpened is set. Otherwise only
 			// the matching source is cancelled: a data timeout cancels lzagd and leaves the
 			// control connection running, and any other kind cancels lxxvk.
-			if (!xrmbo.vjanf)
+			if (!xrmbo.IsOpened)
 			{
 				if (p0 == zmtqs.yehes)
 				{

@@ -4,48 +4,48 @@ namespace txvsw
 {
     internal class nupep
     {
-        private readonly object aqpye;
-        private FtpState hhnjs;
+        private readonly object lockObj;
+        private FtpState state;
 
         public FtpState mewwu
         {
             get
             {
-                return hhnjs;
+                return state;
             }
         }
 
         /// <summary>
         /// True for any state whose numeric value is 100 or above.
         /// </summary>
-        public bool xdjwk
+        public bool IsOpened
         {
-            get { return (int)hhnjs >= 100; }
+            get { return (int)state >= 100; }
         }
 
         public nupep()
         {
-            aqpye = new object();
-            hhnjs = FtpState.Initializing;
+            lockObj = new object();
+            state = FtpState.Initializing;
         }
 
         /// <summary>
         /// Changes state under the lock and returns false when the change is refused. State 101 is
         /// final. Closing may only move to Closed. Starting is accepted only from state 0.
         /// </summary>
-        public bool wcvvz(FtpState p0)
+        public bool TryUpdate(FtpState newState)
         {
-            lock (aqpye)
+            lock (lockObj)
             {
-                if ((int)hhnjs == 101 || hhnjs == FtpState.Closing && p0 != FtpState.Closed)
+                if (state == FtpState.Closed || state == FtpState.Closing && newState != FtpState.Closed)
                 {
                     return false;
                 }
-                if (p0 == FtpState.Starting && (int)hhnjs != 0)
+                if (newState == FtpState.Starting && state != FtpState.Initializing)
                 {
                     return false;
                 }
-                hhnjs = p0;
+                state = newState;
                 return true;
             }
         }
