@@ -37,20 +37,20 @@ namespace wvwnv
             }
         }
 
-        int udegh.ulkao(byte[] p0, int p1, int p2)
+        int udegh.ulkao(byte[] buffer, int offset, int count)
         {
             if (closed)
             {
                 throw new InvalidOperationException("Unable to send data over a closed channel.");
             }
             // With no read pending, this returns 0 and the sender keeps retrying.
-            return readRequest.Deliver(p0, p1, p2);
+            return readRequest.Deliver(buffer, offset, count);
         }
 
-        int udegh.wtuem(int p0, byte[] p1, int p2, int p3)
+        int udegh.wtuem(int dataType, byte[] buffer, int offset, int count)
         {
             // Only data type -1 is accepted; any other value throws.
-            if (p0 != -1)
+            if (dataType != -1)
             {
                 throw new InvalidOperationException("Unable to send this data type.");
             }
@@ -58,14 +58,14 @@ namespace wvwnv
             {
                 throw new InvalidOperationException("Unable to send data over a closed channel.");
             }
-            return readRequest.Deliver(p1, p2, p3);
+            return readRequest.Deliver(buffer, offset, count);
         }
 
         void udegh.jnahd()
         {
         }
 
-        void udegh.tpiek(int? p0)
+        void udegh.tpiek(int? exitCode)
         {
             MarkClosed();
         }

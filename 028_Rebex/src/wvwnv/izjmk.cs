@@ -12,8 +12,8 @@ namespace wvwnv
         int vtowk { get; }
         string dwgli { get; }
         void nryyh(string p0, int p1, int p2);
-        void puooq(udegh p0, string p1);
-        void lmdvr(byte[] p0, int p1, int p2);
+        void puooq(udegh channel, string p1);
+        void lmdvr(byte[] data, int offset, int count);
         void cweci();
         void gfudk();
         void zsgkp();

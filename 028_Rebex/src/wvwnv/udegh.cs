@@ -15,13 +15,13 @@ namespace wvwnv
 			get;
 		}
 
-		int ulkao(byte[] p0, int p1, int p2);
+		int ulkao(byte[] buffer, int offset, int count);
 
-		int wtuem(int p0, byte[] p1, int p2, int p3);
+		int wtuem(int dataType, byte[] buffer, int offset, int count);
 
 		void jnahd();
 
-		void tpiek(int? p0);
+		void tpiek(int? exitCode);
 
 		void bcyvb();
 
