@@ -50,7 +50,7 @@ namespace kjxap
             {
                 throw new InvalidOperationException("Unable to send data over a closed channel.");
             }
-            return this.pendingRead.pkbyx(buffer, offset, count);
+            return this.pendingRead.Deliver(buffer, offset, count);
         }
 
         int chzmq.vunhy(int dataType, byte[] buffer, int offset, int count)
@@ -64,7 +64,7 @@ namespace kjxap
             {
                 throw new InvalidOperationException("Unable to send data over a closed channel.");
             }
-            return this.pendingRead.pkbyx(buffer, offset, count);
+            return this.pendingRead.Deliver(buffer, offset, count);
         }
 
         void chzmq.nfldd()
@@ -95,13 +95,13 @@ namespace kjxap
         {
             this.closed = true;
             // Completes a waiting read with zero bytes so that its reader sees the end of the stream.
-            this.pendingRead.pkbyx(new byte[0], 0, 0);
+            this.pendingRead.Deliver(new byte[0], 0, 0);
             base.Close();
         }
 
         public override IAsyncResult BeginRead(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
         {
-            this.pendingRead.plpsb(buffer, offset, count, callback, state);
+            this.pendingRead.Begin(buffer, offset, count, callback, state);
             return this.pendingRead;
         }
 
@@ -111,7 +111,7 @@ namespace kjxap
             {
                 throw new InvalidOperationException("Invalid asynchronous request.");
             }
-            return this.pendingRead.mlvvs();
+            return this.pendingRead.End();
         }
 
         /// <summary>

@@ -36,7 +36,7 @@ namespace kjxap
             this.completedEvent = new ManualResetEvent(false);
         }
 
-        public void plpsb(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
+        public void Begin(byte[] buffer, int offset, int count, AsyncCallback callback, object state)
         {
             lock (this.syncRoot)
             {
@@ -62,7 +62,7 @@ namespace kjxap
         /// Copies up to the requested count and completes the read. Any surplus bytes are not
         /// taken, and the caller gets back the count copied.
         /// </summary>
-        public int pkbyx(byte[] data, int offset, int count)
+        public int Deliver(byte[] data, int offset, int count)
         {
             lock (this.syncRoot)
             {
@@ -92,7 +92,7 @@ namespace kjxap
         /// Waits for delivery, then frees the slot for the next read. Calling it twice without a
         /// new read throws.
         /// </summary>
-        public int mlvvs()
+        public int End()
         {
             if (this.idle)
             {
