@@ -344,12 +344,12 @@ namespace idwzl
 			this.uid = uid;
 			this.gid = gid;
 			this.permissions = permissions;
-			createTime = inhrk.xwoge(created);
-			createTimeNanos = inhrk.uwnly(created);
-			accessTime = inhrk.xwoge(accessed);
-			accessTimeNanos = inhrk.uwnly(accessed);
-			modifyTime = inhrk.xwoge(modified);
-			modifyTimeNanos = inhrk.uwnly(modified);
+			createTime = inhrk.ToSeconds(created);
+			createTimeNanos = inhrk.GetNanoseconds(created);
+			accessTime = inhrk.ToSeconds(accessed);
+			accessTimeNanos = inhrk.GetNanoseconds(accessed);
+			modifyTime = inhrk.ToSeconds(modified);
+			modifyTimeNanos = inhrk.GetNanoseconds(modified);
 		}
 
 		public khdbk(hhquf reader, int version)
@@ -440,9 +440,9 @@ namespace idwzl
 		public long fomjt { get { return this.size; } }
 		public int codly { get { return this.uid; } }
 		public int jbimj { get { return this.gid; } }
-		public DateTime ksceo { get { return inhrk.rpclt(createTime, createTimeNanos); } }
-		public DateTime lysvh { get { return inhrk.rpclt(accessTime, accessTimeNanos); } }
-		public DateTime gdipy { get { return inhrk.rpclt(modifyTime, modifyTimeNanos); } }
+		public DateTime ksceo { get { return inhrk.FromSeconds(createTime, createTimeNanos); } }
+		public DateTime lysvh { get { return inhrk.FromSeconds(accessTime, accessTimeNanos); } }
+		public DateTime gdipy { get { return inhrk.FromSeconds(modifyTime, modifyTimeNanos); } }
 
 		private int version;
 		private readonly xtmak flags;

@@ -13,7 +13,7 @@ namespace idwzl
         // number of ticks per second
         private const long TicksPerSecond = 10000000L;
 
-        public static bool xhtoj(string pString, out DateTime pDateTime)
+        public static bool TryParse(string pString, out DateTime pDateTime)
         {
             uint lTime;
 
@@ -30,13 +30,13 @@ namespace idwzl
             }
 
             // convert
-            pDateTime = rpclt(lTime, 0);
+            pDateTime = FromSeconds(lTime, 0);
             return true;
         }
 
-        public static long bigiz(DateTime pDateTime)
+        public static long ToSecondsNonNegative(DateTime pDateTime)
         {
-            long lTime = xwoge(pDateTime);
+            long lTime = ToSeconds(pDateTime);
             // Times before 1970 give 0 instead of a negative value.
             if (lTime < 0)
                 return 0;
@@ -44,7 +44,7 @@ namespace idwzl
                 return lTime;
         }
 
-        public static long xwoge(DateTime pDateTime)
+        public static long ToSeconds(DateTime pDateTime)
         {
             // convert to seconds
             long lTicks = pDateTime.Ticks;
@@ -55,7 +55,7 @@ namespace idwzl
             return lTicks;
         }
 
-        public static DateTime rpclt(long pTime, int pNanoSeconds)
+        public static DateTime FromSeconds(long pTime, int pNanoSeconds)
         {
             // get offset from 1.1.1970
             long lTicks = pTime;
@@ -72,7 +72,7 @@ namespace idwzl
             return new DateTime(lTicks, DateTimeKind.Utc);
         }
 
-        public static int uwnly(DateTime pDateTime)
+        public static int GetNanoseconds(DateTime pDateTime)
         {
             // return rest of ticks (part after 1s) as nanoseconds
             long lTicks = pDateTime.Ticks % TicksPerSecond;

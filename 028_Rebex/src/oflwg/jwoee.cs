@@ -19,7 +19,7 @@ namespace oflwg
 
         private const long TicksPerSecond = 10000000L;
 
-        public static bool lifcz(string text, out DateTime time)
+        public static bool TryParse(string text, out DateTime time)
         {
             bool result;
             // Any parse failure, including negative numbers, values past uint range and null,
@@ -27,7 +27,7 @@ namespace oflwg
             try
             {
                 uint seconds = uint.Parse(text);
-                time = jwoee.xbxzf(seconds, 0);
+                time = jwoee.FromSeconds(seconds, 0);
                 result = true;
             }
             catch
@@ -42,7 +42,7 @@ namespace oflwg
         /// Whole Unix seconds for a DateTime; times before 1970 clamp to 0 and fractions of a
         /// second are dropped.
         /// </summary>
-        public static long czbar(DateTime time)
+        public static long ToSecondsNonNegative(DateTime time)
         {
             long seconds = time.Ticks;
             if (seconds < 0L)
@@ -65,7 +65,7 @@ namespace oflwg
         /// Out-of-range seconds are clamped to [0, MaxSeconds] instead of throwing; nanoseconds are
         /// cut to 100 ns ticks, so 150 ns adds 1 tick.
         /// </summary>
-        public static DateTime xbxzf(long seconds, int nanoseconds)
+        public static DateTime FromSeconds(long seconds, int nanoseconds)
         {
             seconds = Math.Max(seconds, 0L);
             seconds = Math.Min(seconds, MaxSeconds);
@@ -76,7 +76,7 @@ namespace oflwg
             return new DateTime(ticks, DateTimeKind.Utc);
         }
 
-        public static int dmxfq(DateTime time)
+        public static int GetNanoseconds(DateTime time)
         {
             // The sub-second part in nanoseconds; for example 1234567 remaining ticks gives
             // 123456700.

@@ -342,7 +342,7 @@ namespace xaaom {
 						// 2 - atime
 						// 3 - atime usec
 
-						if (!zgcod.gggei(arguments[0], out modificationTime) || !zgcod.gggei(arguments[2], out accessTime)) {
+						if (!zgcod.TryParse(arguments[0], out modificationTime) || !zgcod.TryParse(arguments[2], out accessTime)) {
 							SendResponse(2, null, "Invalid time.");
 							return false;
 						}
@@ -686,7 +686,7 @@ namespace xaaom {
 						}
 					}
 
-					tkvhv("T{0} 0 {1} 0", zgcod.tqchg(modificationTime), zgcod.tqchg(accessTime));
+					tkvhv("T{0} 0 {1} 0", zgcod.ToSecondsNonNegative(modificationTime), zgcod.ToSecondsNonNegative(accessTime));
 					ReadAck();
 				}
 

@@ -52,15 +52,15 @@ internal class mwmdm {
     }
 
     public System.DateTime iwzjw {
-        get { return zgcod.aigiv(this.creationTime, this.creationTimeNanos); }
+        get { return zgcod.FromSeconds(this.creationTime, this.creationTimeNanos); }
     }
 
     public System.DateTime aqpka {
-        get { return zgcod.aigiv(this.accessTime, this.accessTimeNanos); }
+        get { return zgcod.FromSeconds(this.accessTime, this.accessTimeNanos); }
     }
 
     public System.DateTime vayzv {
-        get { return zgcod.aigiv(this.modifiedTime, this.modifiedTimeNanos); }
+        get { return zgcod.FromSeconds(this.modifiedTime, this.modifiedTimeNanos); }
     }
 
     public int fwpox {
@@ -81,12 +81,12 @@ internal class mwmdm {
         this.uid = uid;
         this.gid = gid;
         this.permissions = permissions;
-        this.creationTime = zgcod.ycokp(creationTime);
-        this.creationTimeNanos = zgcod.savtl(creationTime);
-        this.accessTime = zgcod.ycokp(accessTime);
-        this.accessTimeNanos = zgcod.savtl(accessTime);
-        this.modifiedTime = zgcod.ycokp(modifiedTime);
-        this.modifiedTimeNanos = zgcod.savtl(modifiedTime);
+        this.creationTime = zgcod.ToSeconds(creationTime);
+        this.creationTimeNanos = zgcod.GetNanoseconds(creationTime);
+        this.accessTime = zgcod.ToSeconds(accessTime);
+        this.accessTimeNanos = zgcod.GetNanoseconds(accessTime);
+        this.modifiedTime = zgcod.ToSeconds(modifiedTime);
+        this.modifiedTimeNanos = zgcod.GetNanoseconds(modifiedTime);
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ static class zgcod
     private const long EpochSeconds = 62135596800L;
     private const long TicksPerSecond = 0x989680L;
 
-    public static bool gggei(string text, out DateTime time)
+    public static bool TryParse(string text, out DateTime time)
     {
         uint value;
         if (!uint.TryParse(text, out value))
@@ -21,16 +21,16 @@ static class zgcod
             time = new DateTime(EpochSeconds, DateTimeKind.Utc);
             return false;
         }
-        time = aigiv(value, 0);
+        time = FromSeconds(value, 0);
         return true;
     }
 
     /// <summary>
     /// Clamps times before 1970 to zero seconds.
     /// </summary>
-    public static long tqchg(DateTime time)
+    public static long ToSecondsNonNegative(DateTime time)
     {
-        long seconds = ycokp(time);
+        long seconds = ToSeconds(time);
         if (seconds < 0L)
         {
             seconds = 0L;
@@ -38,12 +38,12 @@ static class zgcod
         return seconds;
     }
 
-    public static long ycokp(DateTime time)
+    public static long ToSeconds(DateTime time)
     {
         return (time.Ticks / TicksPerSecond) - EpochSeconds;
     }
 
-    public static DateTime aigiv(long seconds, int nanoseconds)
+    public static DateTime FromSeconds(long seconds, int nanoseconds)
     {
         // Nanoseconds become 100 ns ticks; e.g. 1,500 ns adds 15 ticks and any remainder below 100
         // ns is dropped.
@@ -53,7 +53,7 @@ static class zgcod
     /// <summary>
     /// Returns the sub-second part in nanoseconds, e.g. 1,234,567 remaining ticks give 123,456,700.
     /// </summary>
-    public static int savtl(DateTime time)
+    public static int GetNanoseconds(DateTime time)
     {
         return (int)(time.Ticks % TicksPerSecond) * 100;
     }
