@@ -31,7 +31,7 @@ namespace hpetd
                         continue;
                     }
 
-                    switch (dsccy.iazpo)
+                    switch (dsccy.Value)
                     {
                         case FtpState.Running:
                             if (command.jtnze && !kuqws.jlnvm)
@@ -82,7 +82,7 @@ namespace hpetd
                         case FtpState.Closed:
                             return;
                         default:
-                            throw mampo(global::ca.cp(15844), new object[] { (int)dsccy.iazpo });
+                            throw mampo(global::ca.cp(15844), new object[] { (int)dsccy.Value });
                     }
 
                     await command.rdcyp(this).ConfigureAwait(false);
@@ -132,7 +132,7 @@ namespace hpetd
 
                 // Checked after the command has run, so a command that ends the session still gets
                 // to send its reply first.
-                if (command.drfab || command.aoorw || dsccy.iazpo == FtpState.EndingSession)
+                if (command.drfab || command.aoorw || dsccy.Value == FtpState.EndingSession)
                     return;
             }
         }

@@ -30,7 +30,7 @@ namespace hpetd
       nvopp = p0.hsmzn;
       jehcp = p5;
       dsccy = new ryigc();
-      uawsx = new ipzpw(ezxoi.qoasg,
+      uawsx = new ipzpw(ezxoi.SessionType,
                         p1,
                         (lwioo) null);
       kuqws = new otqbv();
@@ -150,13 +150,13 @@ namespace hpetd
     }
 
     /// <summary>
-    /// Timeout callback from tdsqe. Once dsccy.ieicm is set it does nothing. ctpoi.cwmnj cancels
+    /// Timeout callback from tdsqe. Once dsccy.IsOpened is set it does nothing. ctpoi.cwmnj cancels
     /// only the current data-transfer token. Every other kind sets lneds and cancels hqykp, which
     /// also cancels waraw.
     /// </summary>
     private void yjwwp(ctpoi p0)
     {
-      if (dsccy.ieicm)
+      if (dsccy.IsOpened)
         return;
 
       switch (p0)

@@ -159,16 +159,16 @@ namespace hpetd
 
 		private bool gqass(FtpState state)
 		{
-			return dsccy.mubnd(state);
+			return dsccy.TryUpdate(state);
 		}
 
 		public void pnmju()
 		{
 			if (!gqass(FtpState.Starting))
 			{
-				if (dsccy.ieicm)
+				if (dsccy.IsOpened)
 				{
-					// The message differs depending on dsccy.ieicm, so a caller can tell why the
+					// The message differs depending on dsccy.IsOpened, so a caller can tell why the
 					// session could not start.
 					throw new InvalidOperationException(ca.cp(5942));
 				}
@@ -377,7 +377,7 @@ namespace hpetd
 			get
 			{
 				// True only while closing; after the move to Closed this is false again.
-				return dsccy.iazpo == FtpState.Closing;
+				return dsccy.Value == FtpState.Closing;
 			}
 		}
 

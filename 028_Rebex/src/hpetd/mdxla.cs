@@ -17,7 +17,7 @@ namespace hpetd
 		/// </summary>
 		public static pobje rsfcz(this ryigc session)
 		{
-			switch (session.iazpo)
+			switch (session.Value)
 			{
 				case Rebex.Net.Servers.Ftp.FtpState.Initializing:
 				case Rebex.Net.Servers.Ftp.FtpState.Starting:
@@ -36,7 +36,7 @@ namespace hpetd
 				case Rebex.Net.Servers.Ftp.FtpState.WaitingForRNTO:
 					return pobje.npofs;
 				default:
-					throw usoyt.hncrz("Illegal state of FTP session.", session.iazpo, "08321");
+					throw usoyt.hncrz("Illegal state of FTP session.", session.Value, "08321");
 			}
 		}
 		public static string skqpc(this wbbxz value)

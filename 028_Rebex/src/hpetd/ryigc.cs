@@ -6,13 +6,13 @@ namespace hpetd
 
         private Rebex.Net.Servers.Ftp.FtpState state;
 
-        public Rebex.Net.Servers.Ftp.FtpState iazpo => state;
+        public Rebex.Net.Servers.Ftp.FtpState Value => state;
 
         /// <summary>
         /// Relies on the numeric values of FtpState: every state with value 100 or above counts as
         /// true here.
         /// </summary>
-        public bool ieicm => (int)state >= 100;
+        public bool IsOpened => (int)state >= 100;
 
         public ryigc()
         {
@@ -24,7 +24,7 @@ namespace hpetd
         /// Returns false when the transition is refused. Closed is final. Once Closing, only Closed
         /// is accepted. Starting is allowed only from the state with value 0.
         /// </summary>
-        public bool mubnd(Rebex.Net.Servers.Ftp.FtpState newState)
+        public bool TryUpdate(Rebex.Net.Servers.Ftp.FtpState newState)
         {
             // The checks and the assignment share one lock so concurrent callers cannot both pass
             // a check against the same old state.
@@ -38,7 +38,7 @@ namespace hpetd
                 {
                     return false;
                 }
-                if (newState == Rebex.Net.Servers.Ftp.FtpState.Starting && this.state != 0)
+                if (newState == Rebex.Net.Servers.Ftp.FtpState.Starting && this.state != Rebex.Net.Servers.Ftp.FtpState.Initializing)
                 {
                     return false;
                 }

@@ -60,7 +60,7 @@ namespace ityul
 			mbfgf = new fzakx<wfxiq>();
 			xpoag = new tfywj();
 
-			wvomw = new vedye(cbmna.xhhcu, p1, null);
+			wvomw = new vedye(cbmna.SessionType, p1, null);
 
 			sqfbm = new egczf();
 
@@ -233,7 +233,7 @@ namespace ityul
 			// message if the session is already closed.
 			if (!pskue(FtpState.Starting))
 			{
-				if (xpoag.lxfis)
+				if (xpoag.IsOpened)
 				{
 					throw new InvalidOperationException("Session was already closed.");
 				}
@@ -253,7 +253,7 @@ namespace ityul
 
 		bool pskue(FtpState p0)
 		{
-			return xpoag.hspfq(p0);
+			return xpoag.TryUpdate(p0);
 		}
 
 		#endregion
@@ -376,7 +376,7 @@ namespace ityul
 		/// The raw connection interface is present only for status; every read, write and shutdown
 		/// member throws NotSupportedException.
 		/// </summary>
-		bool guldy.chcfq => xpoag.hqypn == FtpState.Closing;
+		bool guldy.chcfq => xpoag.Value == FtpState.Closing;
 
 		int guldy.vrmcx => wiwgy;
 

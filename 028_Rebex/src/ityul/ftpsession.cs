@@ -756,7 +756,7 @@ namespace ityul
         /// </summary>
         private void OnTimeout(sggxf mode)
         {
-            if (sessionState.lxfis)
+            if (sessionState.IsOpened)
                 return;
 
             if (mode == sggxf.fkjtz)

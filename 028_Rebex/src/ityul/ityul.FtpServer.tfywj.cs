@@ -12,7 +12,7 @@ namespace ityul
     {
         private readonly object syncRoot;
         private Rebex.Net.Servers.Ftp.FtpState state;
-        public Rebex.Net.Servers.Ftp.FtpState hqypn
+        public Rebex.Net.Servers.Ftp.FtpState Value
         {
             get
             {
@@ -20,7 +20,7 @@ namespace ityul
             }
         }
 
-        public bool lxfis
+        public bool IsOpened
         {
             get
             {
@@ -40,7 +40,7 @@ namespace ityul
         /// Returns false and leaves the state alone if the move is refused. Closed is final, and
         /// Closing allows only a move to Closed.
         /// </summary>
-        public bool hspfq(Rebex.Net.Servers.Ftp.FtpState newState)
+        public bool TryUpdate(Rebex.Net.Servers.Ftp.FtpState newState)
         {
             object lockObject = this.syncRoot;
             System.Threading.Monitor.Enter(lockObject);
@@ -58,7 +58,7 @@ namespace ityul
 
                 // Starting is allowed only from the state with value 0, so a session cannot be
                 // started twice.
-                if (newState == Rebex.Net.Servers.Ftp.FtpState.Starting && (int)this.state != 0)
+                if (newState == Rebex.Net.Servers.Ftp.FtpState.Starting && this.state != Rebex.Net.Servers.Ftp.FtpState.Initializing)
                 {
                     return false;
                 }

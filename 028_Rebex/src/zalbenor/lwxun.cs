@@ -4,7 +4,7 @@ namespace zalbenor
 {
 	internal class lwxun
 	{
-		public FtpState jciil
+		public FtpState Value
 		{
 			get
 			{
@@ -12,7 +12,7 @@ namespace zalbenor
 			}
 		}
 
-		public bool jjdfm
+		public bool IsOpened
 		{
 			get
 			{
@@ -32,7 +32,7 @@ namespace zalbenor
 		/// Closed is final and Closing may only move to Closed. Starting is accepted only from the
 		/// zero-valued state. Returns false instead of throwing when a transition is refused.
 		/// </summary>
-		public bool uqlaf(FtpState newState)
+		public bool TryUpdate(FtpState newState)
 		{
 			lock (this.syncRoot)
 			{
