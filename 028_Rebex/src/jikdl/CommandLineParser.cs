@@ -123,13 +123,13 @@ namespace jikdl
                     c = ' ';
                 }
 
-                char c2 = c;
+                char charClass = c;
                 if (escape)
                 {
                     escape = false;
                     // Any placeholder other than a separator, quote, backslash or dash makes the
                     // escaped character fall through to be appended literally.
-                    c2 = 'a';
+                    charClass = 'a';
                     // An escaped dollar becomes the marker "$\a", so the expansion pass keeps a
                     // literal dollar instead of reading a variable name.
                     if (c == '$' && environment != null && (state == ParserState.Argument || state == ParserState.None))
@@ -140,7 +140,7 @@ namespace jikdl
                     }
                 }
 
-                switch (c2)
+                switch (charClass)
                 {
                     case '\\':
                         escape = true;

@@ -153,15 +153,15 @@ namespace Rebex.Net.Protocols
 				{
 					if (this.remaining > 0)
 					{
-						int num = Math.Min(this.remaining, count);
+						int bodyBytes = Math.Min(this.remaining, count);
 						lock (this.receiveLock)
 						{
-							this.buffer.SD(this.bufferLength + num);
-							Array.Copy(data, offset, this.buffer.Q(), this.bufferLength, num);
-							this.bufferLength += num;
-							offset += num;
-							count -= num;
-							this.remaining -= num;
+							this.buffer.SD(this.bufferLength + bodyBytes);
+							Array.Copy(data, offset, this.buffer.Q(), this.bufferLength, bodyBytes);
+							this.bufferLength += bodyBytes;
+							offset += bodyBytes;
+							count -= bodyBytes;
+							this.remaining -= bodyBytes;
 							if (this.remaining == 0)
 							{
 								if (this.closed)
@@ -181,11 +181,11 @@ namespace Rebex.Net.Protocols
 					}
 					else
 					{
-						int num2 = Math.Min(count, 4 - this.headerLength);
-						Array.Copy(data, offset, this.header, this.headerLength, num2);
-						this.headerLength += num2;
-						offset += num2;
-						count -= num2;
+						int headerBytes = Math.Min(count, 4 - this.headerLength);
+						Array.Copy(data, offset, this.header, this.headerLength, headerBytes);
+						this.headerLength += headerBytes;
+						offset += headerBytes;
+						count -= headerBytes;
 						if (this.headerLength == 4)
 						{
 							// The header is big-endian and its first byte must be zero; the length

@@ -53,11 +53,11 @@ namespace Rebex.Net.Servers
         {
             try
             {
-                int num = payload.ReadInt32();
+                int entryCount = payload.ReadInt32();
                 // Duplicate names overwrite earlier values, so the map can end up with fewer
                 // entries than the count says. Unlike the key exchange parser, this one never
                 // calls Finish, so trailing bytes are ignored.
-                while (num-- > 0)
+                while (entryCount-- > 0)
                 {
                     string key = payload.ReadString();
                     byte[] value = payload.ReadByteString();

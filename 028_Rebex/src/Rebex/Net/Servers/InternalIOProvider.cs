@@ -148,9 +148,9 @@ namespace Rebex.Net.Servers
 			try
 			{
 				Authorize(path, FileSystemOperation.List);
-				BPA bPA = fileSystem.O(path, filter);
+				BPA handle = fileSystem.O(path, filter);
 				success = true;
-				return new IAM(bPA, path, false);
+				return new IAM(handle, path, false);
 			}
 			finally
 			{

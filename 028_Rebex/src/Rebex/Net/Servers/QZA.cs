@@ -76,8 +76,8 @@ namespace Rebex.Net.Servers
 					inflater.SetInput(input.Q(), input.T, input.C - input.T, BlockFlag.None);
 					while (true)
 					{
-						int num = inflater.Process(buffer.Q(), buffer.C, buffer.J - buffer.C);
-						buffer.C += num;
+						int written = inflater.Process(buffer.Q(), buffer.C, buffer.J - buffer.C);
+						buffer.C += written;
 						if (inflater.State == CompressorState.NewInput)
 						{
 							// Resets the position to 0 so the caller reads the decompressed bytes
@@ -112,8 +112,8 @@ namespace Rebex.Net.Servers
 					deflater.SetInput(buffer.Q(), 0, buffer.C, BlockFlag.FlushBlock);
 					while (true)
 					{
-						int num = deflater.Process(output.Q(), output.C, output.J - output.C);
-						output.C += num;
+						int written = deflater.Process(output.Q(), output.C, output.J - output.C);
+						output.C += written;
 						if (deflater.State == CompressorState.NewInput)
 						{
 							break;
@@ -137,10 +137,10 @@ namespace Rebex.Net.Servers
 
 			bool ZZA.U(int keySize, out DiffieHellmanParameters parameters)
 			{
-				SshParameters wD = host.WD;
+				SshParameters sshParameters = host.WD;
 				// Requests for a group smaller than MinimumDiffieHellmanKeySize are refused with
 				// false, and parameters are left at their default.
-				if (keySize < wD.MinimumDiffieHellmanKeySize)
+				if (keySize < sshParameters.MinimumDiffieHellmanKeySize)
 				{
 					parameters = default(DiffieHellmanParameters);
 					return false;
@@ -161,7 +161,7 @@ namespace Rebex.Net.Servers
 			/// </summary>
 			string[] ZZA.L()
 			{
-				SshParameters wD = host.WD;
+				SshParameters sshParameters = host.WD;
 				SshHostKeyAlgorithm sshHostKeyAlgorithm = SshHostKeyAlgorithm.None;
 				SshHostKeyAlgorithm sshHostKeyAlgorithm2 = SshHostKeyAlgorithm.None;
 				using (IEnumerator<SshPrivateKey> enumerator = server.Keys.GetEnumerator())
@@ -187,7 +187,7 @@ namespace Rebex.Net.Servers
 						}
 					}
 				}
-				return wD.YD(fips: false, sshHostKeyAlgorithm, sshHostKeyAlgorithm2);
+				return sshParameters.YD(fips: false, sshHostKeyAlgorithm, sshHostKeyAlgorithm2);
 			}
 
 			NZA ZZA.O(string algorithmName)
@@ -248,48 +248,48 @@ namespace Rebex.Net.Servers
 			/// </summary>
 			string[] ZZA.C()
 			{
-				SshParameters wD = host.WD;
-				string[] encryptionAlgorithms = wD.GetEncryptionAlgorithms();
+				SshParameters sshParameters = host.WD;
+				string[] encryptionAlgorithms = sshParameters.GetEncryptionAlgorithms();
 				List<string> list = new List<string>();
-				if ((wD.EncryptionModes & SshEncryptionMode.CTR) != 0)
+				if ((sshParameters.EncryptionModes & SshEncryptionMode.CTR) != 0)
 				{
-					if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.AES) != 0)
+					if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.AES) != 0)
 					{
 						list.AddRange(new string[3] { "aes256-ctr", "aes192-ctr", "aes128-ctr" });
 					}
-					if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.TripleDES) != 0)
+					if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.TripleDES) != 0)
 					{
 						list.AddRange(new string[1] { "3des-ctr" });
 					}
-					if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.Twofish) != 0)
+					if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.Twofish) != 0)
 					{
 						list.AddRange(new string[3] { "twofish256-ctr", "twofish192-ctr", "twofish128-ctr" });
 					}
-					if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.Blowfish) != 0)
+					if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.Blowfish) != 0)
 					{
 						list.AddRange(new string[1] { "blowfish-ctr" });
 					}
 				}
-				if ((wD.EncryptionModes & SshEncryptionMode.CBC) != 0)
+				if ((sshParameters.EncryptionModes & SshEncryptionMode.CBC) != 0)
 				{
-					if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.AES) != 0)
+					if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.AES) != 0)
 					{
 						list.AddRange(new string[3] { "aes256-cbc", "aes192-cbc", "aes128-cbc" });
 					}
-					if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.TripleDES) != 0)
+					if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.TripleDES) != 0)
 					{
 						list.AddRange(new string[1] { "3des-cbc" });
 					}
-					if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.Twofish) != 0)
+					if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.Twofish) != 0)
 					{
 						list.AddRange(new string[4] { "twofish256-cbc", "twofish192-cbc", "twofish128-cbc", "twofish-cbc" });
 					}
-					if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.Blowfish) != 0)
+					if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.Blowfish) != 0)
 					{
 						list.AddRange(new string[1] { "blowfish-cbc" });
 					}
 				}
-				if ((wD.EncryptionAlgorithms & SshEncryptionAlgorithm.RC4) != 0)
+				if ((sshParameters.EncryptionAlgorithms & SshEncryptionAlgorithm.RC4) != 0)
 				{
 					list.AddRange(new string[2] { "arcfour256", "arcfour128" });
 					if (encryptionAlgorithms != null && Array.IndexOf(encryptionAlgorithms, "arcfour") >= 0)
@@ -301,15 +301,15 @@ namespace Rebex.Net.Servers
 				// names also allowed by the flags. An empty explicit list yields no ciphers.
 				if (encryptionAlgorithms != null)
 				{
-					List<string> list2 = new List<string>();
+					List<string> ordered = new List<string>();
 					foreach (string item in encryptionAlgorithms)
 					{
 						if (list.Contains(item))
 						{
-							list2.Add(item);
+							ordered.Add(item);
 						}
 					}
-					list = list2;
+					list = ordered;
 				}
 				return list.ToArray();
 			}
@@ -325,8 +325,7 @@ namespace Rebex.Net.Servers
 
 			string[] ZZA.J()
 			{
-				SshParameters wD = host.WD;
-				return wD.XD(fips: false);
+				return host.WD.XD(fips: false);
 			}
 
 			HashingAlgorithm ZZA.Q(string algorithmName, out int keyLength)
@@ -365,8 +364,7 @@ namespace Rebex.Net.Servers
 
 			string[] ZZA.V()
 			{
-				SshParameters wD = host.WD;
-				return wD.GD(fips: false);
+				return host.WD.GD(fips: false);
 			}
 
 			/// <summary>
@@ -406,12 +404,12 @@ namespace Rebex.Net.Servers
 
 			string[] ZZA.N()
 			{
-				SshParameters wD = host.WD;
+				SshParameters sshParameters = host.WD;
 				List<string> list = new List<string>();
 				// "none" is always offered first. "zlib" is offered only when compression is
 				// enabled.
 				list.Add("none");
-				if (wD.Compression)
+				if (sshParameters.Compression)
 				{
 					list.Add("zlib");
 				}
@@ -558,9 +556,9 @@ namespace Rebex.Net.Servers
 			subsystems.TryGetValue("tunneling", out var value);
 			if (value is TunnelingModule)
 			{
-				int num = CZA.KD();
-				server.QD(LogLevel.Debug, serverType, session.GF, "Starting {0}({1}) subsystem.", value.GetType().Name, num);
-				return OZA.I(server, user, session, num, host, port, callback);
+				int id = CZA.KD();
+				server.QD(LogLevel.Debug, serverType, session.GF, "Starting {0}({1}) subsystem.", value.GetType().Name, id);
+				return OZA.I(server, user, session, id, host, port, callback);
 			}
 			server.QD(LogLevel.Debug, serverType, session.GF, "Rejected tunneling request to '{0}:{1}'. Tunneling not enabled.", host, port);
 			return false;
@@ -640,13 +638,13 @@ namespace Rebex.Net.Servers
 				session.MF += OnSessionClosed;
 				session.TF();
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
 				lock (syncRoot)
 				{
 					sessions.Remove(sessionId);
 				}
-				System.Net.Sockets.SocketException socketException = ex2 as System.Net.Sockets.SocketException;
+				System.Net.Sockets.SocketException socketException = ex as System.Net.Sockets.SocketException;
 				int errorCode = ((socketException != null) ? FKM.I(socketException) : 0);
 				// 10053 and 10054 are the Winsock codes for a connection aborted or reset. Such a
 				// drop is logged as a client abort rather than reported as a session error.
@@ -656,7 +654,7 @@ namespace Rebex.Net.Servers
 				}
 				else
 				{
-					server.JD(sessionId, serverType, ex2);
+					server.JD(sessionId, serverType, ex);
 				}
 			}
 		}
@@ -681,14 +679,14 @@ namespace Rebex.Net.Servers
 
 		private PEA CreateSession(System.Net.Sockets.Socket socket, int sessionId)
 		{
-			FFM fFM = new FFM(socket, serverType, serverCode, sessionId, protocolProvider);
-			fFM.GM = server.Settings.Banner;
-			fFM.LM = server.Settings.MaxAuthenticationAttempts;
-			fFM.GA = server.Settings.KeyExchangeBytesLimit;
-			fFM.LA = server.Settings.KeyExchangeTimeLimit;
+			FFM session = new FFM(socket, serverType, serverCode, sessionId, protocolProvider);
+			session.GM = server.Settings.Banner;
+			session.LM = server.Settings.MaxAuthenticationAttempts;
+			session.GA = server.Settings.KeyExchangeBytesLimit;
+			session.LA = server.Settings.KeyExchangeTimeLimit;
 			// zlib is offered (ZZA.N) as the server's settings allow it when the session starts.
 			sshParameters.Compression = server.Settings.AllowCompression;
-			return fFM;
+			return session;
 		}
 
 		private SshPrivateKey FindPrivateKey(SshHostKeyAlgorithm algorithm)
@@ -696,7 +694,7 @@ namespace Rebex.Net.Servers
 			// With the Certificate bit set, only keys that carry a certificate match, chosen by
 			// the certificate's key type. Without it, only plain keys whose KeyAlgorithm equals
 			// the request match. The first match in server.Keys wins.
-			bool flag = (algorithm & SshHostKeyAlgorithm.Certificate) == SshHostKeyAlgorithm.Certificate;
+			bool withCertificate = (algorithm & SshHostKeyAlgorithm.Certificate) == SshHostKeyAlgorithm.Certificate;
 			algorithm &= ~SshHostKeyAlgorithm.Certificate;
 			using (IEnumerator<SshPrivateKey> enumerator = server.Keys.GetEnumerator())
 			{
@@ -707,13 +705,13 @@ namespace Rebex.Net.Servers
 					global::przdo.vvfjp certificate = sshPrivateKey.GetCertificate();
 					if (certificate == null)
 					{
-						if (!flag && sshPrivateKey.KeyAlgorithm == algorithm)
+						if (!withCertificate && sshPrivateKey.KeyAlgorithm == algorithm)
 						{
 							return sshPrivateKey;
 						}
 						continue;
 					}
-					if (!flag)
+					if (!withCertificate)
 					{
 						continue;
 					}

@@ -108,8 +108,8 @@ namespace Rebex.Security.Cryptography
 
 					// Big-endian increment with carry from the last byte: ...00 FF becomes ...01
 					// 00, and all FF bytes wrap to all zero.
-					for (int p0 = m_blockSize; p0 != 0; p0--)
-						if (++m_counter[p0 - 1] != 0)
+					for (int j = m_blockSize; j != 0; j--)
+						if (++m_counter[j - 1] != 0)
 							break;
 				}
 

@@ -85,17 +85,17 @@ namespace Rebex.Net.Servers.Core
 			}
 			// At most the space left in the caller's buffer is taken; the rest is reported back as
 			// not accepted.
-			int num = Math.Min(this.count, count);
-			Array.Copy(data, offset, buffer, this.offset, num);
-			this.offset += num;
-			this.count -= num;
-			bytesRead += num;
+			int length = Math.Min(this.count, count);
+			Array.Copy(data, offset, buffer, this.offset, length);
+			this.offset += length;
+			this.count -= length;
+			bytesRead += length;
 			completedEvent.Set();
 			if (callback != null)
 			{
 				callback(this);
 			}
-			return num;
+			return length;
 		}
 
 		/// <summary>

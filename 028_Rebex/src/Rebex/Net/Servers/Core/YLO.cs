@@ -69,17 +69,17 @@ namespace Rebex.Net.Servers.Core
 				}
 				this.pending = false;
 			}
-			int num = Math.Min(this.count, count);
-			Array.Copy(data, offset, this.buffer, this.offset, num);
-			this.offset += num;
-			this.count -= num;
-			this.bytesRead += num;
+			int length = Math.Min(this.count, count);
+			Array.Copy(data, offset, this.buffer, this.offset, length);
+			this.offset += length;
+			this.count -= length;
+			this.bytesRead += length;
 			this.completedEvent.Set();
 			if (this.callback != null)
 			{
 				this.callback(this);
 			}
-			return num;
+			return length;
 		}
 
 		/// <summary>
