@@ -5,10 +5,10 @@ namespace wvwnv
     /// </summary>
     internal interface bmhul
     {
-        void eznct(string p0, params object[] p1);
-        void eromr(string p0, params object[] p1);
-        void puorb(object p0);
-        void uovjp(object p0);
-        void zhsil();
+        void Write(string format, params object[] args);
+        void WriteLine(string format, params object[] args);
+        void Write(object value);
+        void WriteLine(object value);
+        void WriteLine();
     }
 }

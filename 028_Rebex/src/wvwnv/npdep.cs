@@ -300,7 +300,7 @@ namespace wvwnv
             ktaql.Write(bytes, 0, bytes.Length);
         }
 
-        public void eznct(string format, params object[] args)
+        public void Write(string format, params object[] args)
         {
             if (args == null || args.Length == 0)
             {
@@ -312,7 +312,7 @@ namespace wvwnv
             }
         }
 
-        public void eromr(string format, params object[] args)
+        public void WriteLine(string format, params object[] args)
         {
             if (args == null || args.Length == 0)
             {
@@ -324,17 +324,17 @@ namespace wvwnv
             }
         }
 
-        public void puorb(object value)
+        public void Write(object value)
         {
             WriteText(value.ToString(), newLine: false);
         }
 
-        public void uovjp(object value)
+        public void WriteLine(object value)
         {
             WriteText(value.ToString(), newLine: true);
         }
 
-        public void zhsil()
+        public void WriteLine()
         {
             WriteText("", newLine: true);
         }
@@ -364,7 +364,7 @@ namespace wvwnv
             // example, replacing "hello" with "hi" writes "hi   ", puts the cursor at 5, then
             // moves it back 3 to stop after "hi".
             string text = newLine.PadRight(line.Length);
-            eznct(text);
+            Write(text);
             line.Length = 0;
             line.Append(newLine);
             cursor = text.Length;
@@ -570,7 +570,7 @@ namespace wvwnv
                                         // place left with a blank to erase the last cell, and the
                                         // cursor is restored.
                                         terminal.qspyb();
-                                        eznct((hidden ? "".PadLeft(remaining.Length - cursor, '*') : remaining.Substring(cursor)) + ' ');
+                                        Write((hidden ? "".PadLeft(remaining.Length - cursor, '*') : remaining.Substring(cursor)) + ' ');
                                         terminal.ragnd();
                                     }
 
@@ -609,7 +609,7 @@ namespace wvwnv
                                 skipLineFeed = true;
                             }
 
-                            zhsil();
+                            WriteLine();
                             // Trailing spaces are trimmed. Hidden input such as passwords is never
                             // put in the history.
                             string result = line.ToString().TrimEnd();
@@ -655,7 +655,7 @@ namespace wvwnv
                                 string remaining = line.ToString();
                                 terminal.kcmcd(1);
                                 terminal.qspyb();
-                                eznct((hidden ? "".PadLeft(remaining.Length - cursor, '*') : remaining.Substring(cursor)) + ' ');
+                                Write((hidden ? "".PadLeft(remaining.Length - cursor, '*') : remaining.Substring(cursor)) + ' ');
                                 terminal.ragnd();
                             }
                         }
@@ -674,11 +674,11 @@ namespace wvwnv
                     cursor++;
                     if (!hidden)
                     {
-                        puorb(c);
+                        Write(c);
                     }
                     else
                     {
-                        puorb('*');
+                        Write('*');
                     }
 
                     continue;
@@ -690,11 +690,11 @@ namespace wvwnv
                     cursor++;
                     if (!hidden)
                     {
-                        puorb(c);
+                        Write(c);
                     }
                     else
                     {
-                        puorb('*');
+                        Write('*');
                     }
 
                     continue;
@@ -705,23 +705,23 @@ namespace wvwnv
                 string current = line.ToString();
                 if (!hidden)
                 {
-                    puorb(c);
+                    Write(c);
                 }
                 else
                 {
-                    puorb('*');
+                    Write('*');
                 }
 
                 terminal.qspyb();
                 if (!hidden)
                 {
-                    eznct(current.Substring(cursor));
+                    Write(current.Substring(cursor));
                 }
                 else
                 {
                     // Hidden input redraws the tail as asterisks of the same length, so typed
                     // characters are never echoed.
-                    eznct(current.Length - cursor >= 0 && cursor < current.Length ? "".PadLeft(current.Length - cursor, '*') : "");
+                    Write(current.Length - cursor >= 0 && cursor < current.Length ? "".PadLeft(current.Length - cursor, '*') : "");
                 }
 
                 terminal.ragnd();

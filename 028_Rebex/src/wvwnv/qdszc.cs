@@ -112,7 +112,7 @@ namespace wvwnv
 
             if (msg != null)
             {
-                eromr("{0}: {1}", method, msg);
+                WriteLine("{0}: {1}", method, msg);
                 // A message without an explicit exit code still yields a non-zero exit status.
                 if (exitCode == 0)
                     exitCode = 127;
@@ -360,7 +360,7 @@ namespace wvwnv
 
                 if (verbose)
                 {
-                    eromr(qpukl.wksiy("`{1}' -> `{2}'", word1, source, target));
+                    WriteLine(qpukl.wksiy("`{1}' -> `{2}'", word1, source, target));
                 }
             }
         }
@@ -503,7 +503,7 @@ namespace wvwnv
                     // 'rm' normally does not remove a directory unless 'rmdir' is used
                     fs.vdhln(path);
                     if (verbose)
-                        eromr("removed `" + path + "'");
+                        WriteLine("removed `" + path + "'");
                     break;
 
                 case Rebex.IO.ItemType.Directory:
@@ -524,7 +524,7 @@ namespace wvwnv
 
                     fs.ynjdj(path);
                     if (verbose)
-                        eromr("removed `" + path + "'");
+                        WriteLine("removed `" + path + "'");
                     break;
                 default:
                     msg = "cannot remove `" + path + "': Is " + item.owkud.ToString().ToLower(CultureInfo.InvariantCulture);
@@ -591,7 +591,7 @@ namespace wvwnv
                         stringBuilder.Length=0;
                         xosce.okssr(stringBuilder, item, date2, winscpHack, this.cout, level);
                         stringBuilder.Append('\n');
-                        eznct(stringBuilder.ToString());
+                        Write(stringBuilder.ToString());
                         continue;
                     }
                     pattern = "*";
@@ -617,7 +617,7 @@ namespace wvwnv
                         stringBuilder.Length = 0;
                         xosce.okssr(stringBuilder, entry, date2, winscpHack, this.cout, level);
                         stringBuilder.Append('\n');
-                        eznct(stringBuilder.ToString());
+                        Write(stringBuilder.ToString());
                     }
                 }
                 finally

@@ -701,7 +701,7 @@ namespace wvwnv
                             name = path.EndsWith("/.") ? "." : item.vangm;
 
                             ++stackDepth;
-                            eromr("D0700 0 {0}", name);
+                            WriteLine("D0700 0 {0}", name);
                             statusCheck();
                         }
 
@@ -735,7 +735,7 @@ namespace wvwnv
 
                         if (!nested)
                         {
-                            eromr("E");
+                            WriteLine("E");
                             statusCheck();
                             --stackDepth;
                         }
@@ -780,7 +780,7 @@ namespace wvwnv
 
 
                     // Sent as "T<mtime> 0 <atime> 0".
-                    eromr("T{0} 0 {1} 0", clemv.tzisp(lastMtime), clemv.tzisp(lastAtime));
+                    WriteLine("T{0} 0 {1} 0", clemv.tzisp(lastMtime), clemv.tzisp(lastAtime));
                     statusCheck();
                 }
 
@@ -794,7 +794,7 @@ namespace wvwnv
                     // count still matches the 'C' header.
                     length = properties.bdpqa;
 
-                    eromr("C0700 {0} {1}", length, properties.vangm);
+                    WriteLine("C0700 {0} {1}", length, properties.vangm);
                     statusCheck();
 
                     while (length > 0)
@@ -879,11 +879,11 @@ namespace wvwnv
 
                 if (virtPath != null)
                 {
-                    eromr("scp: {0}: {1}", virtPath, message);
+                    WriteLine("scp: {0}: {1}", virtPath, message);
                 }
                 else
                 {
-                    eromr("scp: {0}", message);
+                    WriteLine("scp: {0}", message);
                 }
             }
         }
