@@ -62,8 +62,8 @@ namespace przdo
 			case 10050:
 			case 10051:
 			case 10052:
-			case 10053:
-			case 10054:
+			case ConnectionAborted:
+			case ConnectionReset:
 				return true;
 			}
 		}
@@ -88,15 +88,15 @@ namespace przdo
 			{
 			case 110:
 				return gp.he(27712);
-			case 995:
+			case OperationAborted:
 				return gp.he(28078);
-			case 10013:
+			case AccessDenied:
 				return gp.he(28081);
 			case 10040:
 				return gp.he(28126);
-			case 10048:
+			case AddressInUse:
 				return gp.he(27944);
-			case 10049:
+			case AddressNotAvailable:
 				return gp.he(27955);
 			case 10050:
 				return gp.he(28012);
@@ -104,13 +104,13 @@ namespace przdo
 				return gp.he(27971);
 			case 10052:
 				return gp.he(25223);
-			case 10053:
+			case ConnectionAborted:
 				return gp.he(25138);
-			case 10054:
+			case ConnectionReset:
 				return gp.he(25193);
 			case 10057:
 				return gp.he(25512);
-			case 10060:
+			case TimedOut:
 				return gp.he(25590);
 			case 10061:
 				return gp.he(24767);
@@ -180,11 +180,11 @@ namespace przdo
 		/// </summary>
 		public static string GetFullHostName()
 		{
-			string text;
+			string hostName;
 			try
 			{
-				text = Dns.GetHostName();
-				if (string.IsNullOrEmpty(text))
+				hostName = Dns.GetHostName();
+				if (string.IsNullOrEmpty(hostName))
 				{
 					return gp.he(24882);
 				}
@@ -194,18 +194,18 @@ namespace przdo
 					if (iPGlobalProperties != null)
 					{
 						string domainName = iPGlobalProperties.DomainName;
-						if (!string.IsNullOrEmpty(domainName) && !text.Contains(domainName))
+						if (!string.IsNullOrEmpty(domainName) && !hostName.Contains(domainName))
 						{
-							text = text + gp.he(24836) + domainName;
+							hostName = hostName + gp.he(24836) + domainName;
 						}
 					}
 				}
 			}
 			catch (SecurityException)
 			{
-				text = Environment.MachineName;
+				hostName = Environment.MachineName;
 			}
-			return text.ToLower(CultureInfo.InvariantCulture);
+			return hostName.ToLower(CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
@@ -291,25 +291,25 @@ namespace przdo
 			if (hostname == gp.he(24882) && xrpcj.tfnqe)
 			{
 				IPHostEntry iPHostEntry = new IPHostEntry();
-				bool flag = false;
-				bool flag2 = false;
+				bool hasIPv4 = false;
+				bool hasIPv6 = false;
 				List<IPAddress> list = new List<IPAddress>();
-				for (int num = 0; num < entry.AddressList.Length; num++)
+				for (int i = 0; i < entry.AddressList.Length; i++)
 				{
-					switch (entry.AddressList[num].AddressFamily)
+					switch (entry.AddressList[i].AddressFamily)
 					{
 					case AddressFamily.InterNetwork:
-						if (!flag)
+						if (!hasIPv4)
 						{
 							list.Add(IPAddress.Loopback);
-							flag = true;
+							hasIPv4 = true;
 						}
 						break;
 					case AddressFamily.InterNetworkV6:
-						if (!flag2)
+						if (!hasIPv6)
 						{
 							list.Add(IPAddress.IPv6Loopback);
-							flag2 = true;
+							hasIPv6 = true;
 						}
 						break;
 					}
@@ -351,8 +351,7 @@ namespace przdo
 		/// </summary>
 		public static IPEndPoint ParseIPEndPoint(string hostname, int defaultPort)
 		{
-			string text = hostname;
-			if (text == null)
+			if (hostname == null)
 			{
 				throw new ArgumentNullException(gp.he(31903));
 			}
@@ -375,17 +374,17 @@ namespace przdo
 			{
 				return null;
 			}
-			uint num = 0U;
+			uint address = 0U;
 			for (int j = 0; j < 4; j++)
 			{
-				uint num2 = uint.Parse(match.Groups[j + 1].Value);
-				if (num2 > 255U)
+				uint octet = uint.Parse(match.Groups[j + 1].Value);
+				if (octet > 255U)
 				{
 					return null;
 				}
-				num |= num2 << 8 * j;
+				address |= octet << 8 * j;
 			}
-			return new IPEndPoint((long)((ulong)num), defaultPort);
+			return new IPEndPoint((long)((ulong)address), defaultPort);
 		}
 
 		/// <summary>
@@ -424,8 +423,7 @@ namespace przdo
 		/// </summary>
 		public static bool IsValidHostName(string hostname)
 		{
-			string text = hostname;
-			if (text == null)
+			if (hostname == null)
 			{
 				throw new ArgumentNullException(gp.he(31903));
 			}
@@ -433,31 +431,31 @@ namespace przdo
 			{
 				return false;
 			}
-			bool result = true;
-			bool flag = true;
+			bool onlyDigitsAndDots = true;
+			bool noDnsOnlyChar = true;
 			for (int i = 0; i < hostname.Length; i++)
 			{
-				int num = (int)hostname[i];
-				if ((num < 48 || num > 57) && num != 46)
+				int c = (int)hostname[i];
+				if ((c < 48 || c > 57) && c != 46)
 				{
-					if ((num >= 97 && num <= 102) || (num >= 65 && num <= 70))
+					if ((c >= 97 && c <= 102) || (c >= 65 && c <= 70))
 					{
-						result = false;
+						onlyDigitsAndDots = false;
 					}
-					else if ((num >= 103 && num <= 122) || (num >= 71 && num <= 90) || num > 128 || num == 45 || num == 95)
+					else if ((c >= 103 && c <= 122) || (c >= 71 && c <= 90) || c > 128 || c == 45 || c == 95)
 					{
-						result = false;
-						flag = false;
+						onlyDigitsAndDots = false;
+						noDnsOnlyChar = false;
 					}
 					else
 					{
 						// ':', '%', '[' and ']' are allowed only when no DNS-only character came
 						// earlier, and then the whole string must parse as an address.
-						if (num != 58 && num != 37 && num != 91 && num != 93)
+						if (c != 58 && c != 37 && c != 91 && c != 93)
 						{
 							return false;
 						}
-						if (!flag)
+						if (!noDnsOnlyChar)
 						{
 							return false;
 						}
@@ -466,7 +464,7 @@ namespace przdo
 				}
 			}
 			// A string of only digits and dots must be a valid dotted quad to be accepted.
-			if (result)
+			if (onlyDigitsAndDots)
 			{
 				return NetworkHelper.ParseIPEndPoint(hostname, 0) != null;
 			}
@@ -484,13 +482,13 @@ namespace przdo
 			{
 				return port;
 			}
-			string text = uri.Scheme;
-			if (text == gp.he(26130) || text == gp.he(26223))
+			string scheme = uri.Scheme;
+			if (scheme == gp.he(26130) || scheme == gp.he(26223))
 			{
 				port = 80;
 				return port;
 			}
-			if (text == gp.he(32223) || text == gp.he(26218))
+			if (scheme == gp.he(32223) || scheme == gp.he(26218))
 			{
 				port = 443;
 				return port;
