@@ -46,27 +46,27 @@ namespace przdo
 			memoryStream.Write(prefix, 0, prefix.Length);
 			memoryStream.WriteByte((byte)letter);
 			memoryStream.Write(sessionId, 0, sessionId.Length);
-			byte[] array = hash.ComputeHash(null, memoryStream.ToArray());
+			byte[] block = hash.ComputeHash(null, memoryStream.ToArray());
 			// Truncated back to the prefix so each extension hashes prefix plus all blocks
 			// produced so far, without the letter or session id.
 			memoryStream.SetLength(prefix.Length);
-			byte[] array2 = new byte[length];
-			int num = 0;
+			byte[] key = new byte[length];
+			int filled = 0;
 			while (true)
 			{
 				// For example with a 32-byte hash and length 40, the first block gives 32 bytes
 				// and a second hash gives the last 8.
-				int num2 = Math.Min(array.Length, length - num);
-				Array.Copy(array, 0, array2, num, num2);
-				num += num2;
-				if (num == length)
+				int count = Math.Min(block.Length, length - filled);
+				Array.Copy(block, 0, key, filled, count);
+				filled += count;
+				if (filled == length)
 				{
 					break;
 				}
-				memoryStream.Write(array, 0, array.Length);
-				array = hash.ComputeHash(null, memoryStream.ToArray());
+				memoryStream.Write(block, 0, block.Length);
+				block = hash.ComputeHash(null, memoryStream.ToArray());
 			}
-			return array2;
+			return key;
 		}
 	}
 	internal class SecretKeyDerivationHash : KeyDerivationHash
