@@ -33,12 +33,12 @@ namespace kkyzm
         {
             if (count < 0) throw new ArgumentException();
             if (count > this.Length) throw new ArgumentException();
-            int num = checked((int)this.Length - count);
-            if (num > 0)
+            int remaining = checked((int)this.Length - count);
+            if (remaining > 0)
             {
-                byte[] array = this.GetBuffer();
-                Array.Copy(array, count, array, 0, num);
-                this.SetLength(checked(num));
+                byte[] buffer = this.GetBuffer();
+                Array.Copy(buffer, count, buffer, 0, remaining);
+                this.SetLength(checked(remaining));
                 return;
             }
             this.SetLength(0L);
@@ -54,9 +54,9 @@ namespace kkyzm
                     throw new ArgumentException();
                 }
                 byte[] buffer = this.GetBuffer();
-                byte[] array = new byte[count];
-                Array.Copy(buffer, offset, array, 0, count);
-                return array;
+                byte[] result = new byte[count];
+                Array.Copy(buffer, offset, result, 0, count);
+                return result;
             }
         }
         public void evakj()

@@ -69,32 +69,27 @@ namespace kkyzm
                 {
                     case 0:
                         {
-                            object obj = this.typeName;
-                            result = obj;
+                            result = this.typeName;
                             break;
                         }
                     case 1:
                         {
-                            object obj = this.value1;
-                            result = obj;
+                            result = this.value1;
                             break;
                         }
                     case 2:
                         {
-                            object obj = this.value2;
-                            result = obj;
+                            result = this.value2;
                             break;
                         }
                     case 3:
                         {
-                            object obj = this.value3;
-                            result = obj;
+                            result = this.value3;
                             break;
                         }
                     case 4:
                         {
-                            object obj = this.value4;
-                            result = obj;
+                            result = this.value4;
                             break;
                         }
                     default:
