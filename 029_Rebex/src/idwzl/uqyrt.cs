@@ -7,58 +7,58 @@ namespace idwzl {
 	/// Declarations for the Windows CE Connection Manager in CellCore.dll and for the WinINet
 	/// connected-state check.
 	/// </summary>
-	internal class uqyrt
+	internal class nf_lib
 	{
 		[DllImport("CellCore.dll", EntryPoint = "ConnMgrMapURL", CharSet = CharSet.Unicode, SetLastError = true)]
 		public static extern int ConnMgrMapURL(string url, ref Guid ppGuid, int pdwIndex);
 
 		/// <summary>
-		/// The handle written to phConnection must later go to ConnMgrReleaseConnection. azywu does
-		/// that.
+		/// The handle written to phConnection must later go to ConnMgrReleaseConnection.
+		/// DefaultConnection does that.
 		/// </summary>
 		[DllImport("CellCore.dll", EntryPoint = "ConnMgrEstablishConnection", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern int ConnMgrEstablishConnection(ref uqyrt.ievls pConnInfo, ref IntPtr phConnection);
+		public static extern int ConnMgrEstablishConnection(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection);
 
 		/// <summary>
 		/// Waits up to dwTimeout milliseconds and writes the final state to pdwStatus.
 		/// </summary>
 		[DllImport("CellCore.dll", EntryPoint = "ConnMgrEstablishConnectionSync", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern int ConnMgrEstablishConnectionSync(ref uqyrt.ievls pConnInfo, ref IntPtr phConnection, uint dwTimeout, ref uqyrt.uaarp pdwStatus);
+		public static extern int ConnMgrEstablishConnectionSync(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection, uint dwTimeout, ref nf_lib.ConnMgrStatus pdwStatus);
 
 		[DllImport("CellCore.dll", EntryPoint = "ConnMgrReleaseConnection", CharSet = CharSet.Unicode, SetLastError = true)]
 		public static extern int ConnMgrReleaseConnection(IntPtr phConnection, int cache);
 
 		[DllImport("CellCore.dll", EntryPoint = "ConnMgrConnectionStatus", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern int ConnMgrConnectionStatus(IntPtr phConnection, ref uqyrt.uaarp status);
+		public static extern int ConnMgrConnectionStatus(IntPtr phConnection, ref nf_lib.ConnMgrStatus status);
 
 		/// <summary>
 		/// dwReserved must be 0. The connection flags are written to lpdwFlags.
 		/// </summary>
 		[DllImport("wininet.dll", EntryPoint = "InternetGetConnectedState", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern bool InternetGetConnectedState(out uqyrt.fafnw lpdwFlags, int dwReserved);
+		public static extern bool InternetGetConnectedState(out nf_lib.ConnectionStates lpdwFlags, int dwReserved);
 
 		/// <summary>
 		/// Any nonzero return counts as failure. The ConnMgr calls return an HRESULT, where 0 is
 		/// success.
 		/// </summary>
-		public static bool lzzjk(int p0)
+		public static bool IsError(int hr)
 		{
-			return p0 != 0;
+			return hr != 0;
 		}
 
 		private const uint reserved = 0U;
 
-		public static readonly Guid ktbkq = new Guid("436EF144-B4FB-4863-A041-8F905A62C572");
+		public static readonly Guid IID_DestNetInternet = new Guid("436EF144-B4FB-4863-A041-8F905A62C572");
 
-		public const int lhcvo = 1;
+		public const int CONNMGR_RELEASE_CACHE = 1;
 
-		public const int qpjjs = 0;
+		public const int CONNMGR_RELEASE_NOCACHE = 0;
 
 		/// <summary>
 		/// Values combine bitwise, and 0 means no flag is set.
 		/// </summary>
 		[Flags]
-		public enum fafnw : int
+		public enum ConnectionStates : int
 		{
 			rtnls = 0,
 			grlsj = 1,
@@ -70,7 +70,7 @@ namespace idwzl {
 		}
 
 		[Flags]
-		public enum fggcd : int
+		public enum ConnMgrFlags : int
 		{
 			ddayq = 0,
 			dvoep = 1,
@@ -83,37 +83,37 @@ namespace idwzl {
 		/// Passed by ref to native code, so field order and types fix the layout that native code
 		/// reads. Reordering or resizing a field breaks the call.
 		/// </summary>
-		public struct ievls
+		public struct CONNMGR_CONNECTIONINFO
 		{
-			public int imnal;
+			public int cbSize;
 
-			public uqyrt.nvwbf evgrz;
+			public nf_lib.ConnMgrParams dwParams;
 
-			public uqyrt.fggcd hdqrk;
+			public nf_lib.ConnMgrFlags dwFlags;
 
-			public uqyrt.nyonp ovnns;
+			public nf_lib.ConnMgrPriority dwPriority;
 
-			public int fhtox;
+			public int bExclusive;
 
-			public int vhpwy;
+			public int bDisabled;
 
-			public Guid ycapp;
+			public Guid guidDestNet;
 
-			public IntPtr djrhx;
+			public IntPtr hWnd;
 
-			public uint tdomr;
+			public uint uMsg;
 
-			public int lcgpa;
+			public int lParam;
 
-			public uint pgtjn;
+			public uint ulMaxCost;
 
-			public uint gsgbw;
+			public uint ulMinRcvBw;
 
-			public uint pgvhk;
+			public uint ulMaxConnLatency;
 		}
 
 		[Flags]
-		public enum nvwbf : int
+		public enum ConnMgrParams : int
 		{
 			utmcb = 0,
 			qefga = 1,
@@ -122,7 +122,7 @@ namespace idwzl {
 			lozju = 8
 		}
 
-		public enum nyonp : int
+		public enum ConnMgrPriority : int
 		{
 			yvoxk = 0,
 			ldstz = 32768,
@@ -131,9 +131,9 @@ namespace idwzl {
 		}
 
 		/// <summary>
-		/// ppexu treats only bxqxq as connected.
+		/// DefaultConnectionState treats only bxqxq as connected.
 		/// </summary>
-		public enum uaarp : int
+		public enum ConnMgrStatus : int
 		{
 			zezua = 0,
 			bxqxq = 16,

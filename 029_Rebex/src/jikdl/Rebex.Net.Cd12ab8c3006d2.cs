@@ -10,10 +10,10 @@ namespace jikdl
 	/// Interop declarations for connection-manager data connections and the wininet connected-state
 	/// query.
 	/// </summary>
-	internal class eqgpu
+	internal class nf_lib
 	{
 		[Flags]
-		public enum gmfkh
+		public enum ConnMgrParams
 		{
 			myjvp = 0,
 			zrhgr = 1,
@@ -24,39 +24,39 @@ namespace jikdl
 
 		/// <summary>
 		/// The field order and types must match the native structure layout, because it is passed
-		/// by ref to the native calls. hrogi must hold the structure's marshalled size.
+		/// by ref to the native calls. cbSize must hold the structure's marshalled size.
 		/// </summary>
-		public struct goxqg
+		public struct CONNMGR_CONNECTIONINFO
 		{
-			public int hrogi;
+			public int cbSize;
 
-			public gmfkh ryzhu;
+			public ConnMgrParams dwParams;
 
-			public xmeyn wnlgj;
+			public ConnMgrFlags dwFlags;
 
-			public smmnn ffwnr;
+			public ConnMgrPriority dwPriority;
 
-			public int cxobq;
+			public int bExclusive;
 
-			public int mehiv;
+			public int bDisabled;
 
-			public Guid kkeqb;
+			public Guid guidDestNet;
 
-			public IntPtr wtjhr;
+			public IntPtr hWnd;
 
-			public uint utgko;
+			public uint uMsg;
 
-			public int ercem;
+			public int lParam;
 
-			public uint cpivv;
+			public uint ulMaxCost;
 
-			public uint ddyij;
+			public uint ulMinRcvBw;
 
-			public uint lgrar;
+			public uint ulMaxConnLatency;
 		}
 
 		[Flags]
-		public enum onucm
+		public enum ConnectionStates
 		{
 			itxkr = 0,
 			xtfov = 1,
@@ -67,7 +67,7 @@ namespace jikdl
 			yzevb = 64
 		}
 
-		public enum smmnn
+		public enum ConnMgrPriority
 		{
 			dkpkt = 0,
 			bzwbp = 32768,
@@ -75,7 +75,7 @@ namespace jikdl
 			luooq = 8
 		}
 
-		public enum tpfyd
+		public enum ConnMgrStatus
 		{
 			xoozr = 0,
 			annge = 16,
@@ -101,7 +101,7 @@ namespace jikdl
 		}
 
 		[Flags]
-		public enum xmeyn
+		public enum ConnMgrFlags
 		{
 			yebxf = 0,
 			lxbdd = 1,
@@ -114,42 +114,42 @@ namespace jikdl
 		public static extern int ConnMgrMapURL(string url, ref Guid ppGuid, int pdwIndex);
 
 		[DllImport("CellCore.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern int ConnMgrEstablishConnection(ref eqgpu.goxqg pConnInfo, ref IntPtr phConnection);
+		public static extern int ConnMgrEstablishConnection(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection);
 
 		[DllImport("CellCore.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern int ConnMgrEstablishConnectionSync(ref eqgpu.goxqg pConnInfo, ref IntPtr phConnection, uint dwTimeout, ref eqgpu.tpfyd pdwStatus);
+		public static extern int ConnMgrEstablishConnectionSync(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection, uint dwTimeout, ref nf_lib.ConnMgrStatus pdwStatus);
 
 		[DllImport("CellCore.dll", CharSet = CharSet.Unicode, SetLastError = true)]
 		public static extern int ConnMgrReleaseConnection(IntPtr phConnection, int cache);
 
 		[DllImport("CellCore.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern int ConnMgrConnectionStatus(IntPtr phConnection, ref eqgpu.tpfyd status);
+		public static extern int ConnMgrConnectionStatus(IntPtr phConnection, ref nf_lib.ConnMgrStatus status);
 
 		[DllImport("wininet.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern bool InternetGetConnectedState(out eqgpu.onucm lpdwFlags, int dwReserved);
+		public static extern bool InternetGetConnectedState(out nf_lib.ConnectionStates lpdwFlags, int dwReserved);
 
 		/// <summary>
 		/// True when the native result code is nonzero, which is treated as failure. Only 0 counts
 		/// as success.
 		/// </summary>
-		public static bool qvzja(int hr)
+		public static bool IsError(int hr)
 		{
 			return hr != 0;
 		}
 
-		public eqgpu()
+		public nf_lib()
 		{
 		}
 
-		private const uint jfvpl = 0U;
+		private const uint dependencyTimeout = 0U;
 
-		public static readonly Guid uasfr = new Guid("436EF144-B4FB-4863-A041-8F905A62C572");
+		public static readonly Guid IID_DestNetInternet = new Guid("436EF144-B4FB-4863-A041-8F905A62C572");
 
 		/// <summary>
 		/// Value passed as the cache argument of ConnMgrReleaseConnection.
 		/// </summary>
-		public const int ptyjr = 0;
+		public const int CONNMGR_RELEASE_NOCACHE = 0;
 
-		public const int feywk = 1;
+		public const int CONNMGR_RELEASE_CACHE = 1;
 	}
 }
