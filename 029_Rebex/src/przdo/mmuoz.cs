@@ -19,31 +19,31 @@ namespace przdo
 		{
 		}
 
-        public mmuoz(int p0)
-			: base(p0)
+        public mmuoz(int capacity)
+			: base(capacity)
 		{
 		}
 
         /// <summary>
-        /// Drops the first p0 bytes and moves the rest to the front. p0 equal to Length empties the
-        /// stream; negative or larger values throw.
+        /// Drops the first count bytes and moves the rest to the front. count equal to Length empties
+        /// the stream; negative or larger values throw.
         /// </summary>
-        public void wqpaa(int p0)
+        public void wqpaa(int count)
 		{
-			if (p0 < 0)
+			if (count < 0)
 			{
 				throw new ArgumentException();
 			}
-			if (p0 > base.Length)
+			if (count > base.Length)
 			{
 				throw new ArgumentException();
 			}
-			int num = (int)base.Length - p0;
-			if (num != 0)
+			int remaining = (int)base.Length - count;
+			if (remaining != 0)
 			{
 				byte[] buffer = GetBuffer();
-				Array.Copy(buffer, p0, buffer, 0, num);
-				SetLength(num);
+				Array.Copy(buffer, count, buffer, 0, remaining);
+				SetLength(remaining);
 			}
 			else
 			{
@@ -52,19 +52,19 @@ namespace przdo
 		}
 
         /// <summary>
-        /// Copies p1 bytes starting at p0 from the stream's buffer. Only the upper bound is checked
-        /// against Length; negative arguments fail inside Array.Copy.
+        /// Copies count bytes starting at offset from the stream's buffer. Only the upper bound is
+        /// checked against Length; negative arguments fail inside Array.Copy.
         /// </summary>
-        public byte[] hphri(int p0, int p1)
+        public byte[] hphri(int offset, int count)
 		{
-			if (p0 + p1 > base.Length)
+			if (offset + count > base.Length)
 			{
 				throw new ArgumentException();
 			}
 			byte[] buffer = GetBuffer();
-			byte[] array = new byte[p1];
-			Array.Copy(buffer, p0, array, 0, p1);
-			return array;
+			byte[] result = new byte[count];
+			Array.Copy(buffer, offset, result, 0, count);
+			return result;
 		}
 
         public void occos()

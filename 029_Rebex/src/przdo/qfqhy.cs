@@ -16,11 +16,11 @@ internal class qfqhy
 	private int offset;
 	private int remaining;
 
-	public const string jscir = "Not enough data.";
+	public const string NotEnoughDataMessage = "Not enough data.";
 
-	public const string bazjl = "Data too long.";
+	public const string DataTooLongMessage = "Data too long.";
 
-	public const string oxfwj = "Invalid data.";
+	public const string InvalidDataMessage = "Invalid data.";
 
 	public byte[] rvaya()
 	{
@@ -127,11 +127,11 @@ internal class qfqhy
 			throw new InvalidOperationException(he(27092));
 		}
 
-		byte[] array = new byte[length];
-		Array.Copy(data, offset, array, 0, length);
+		byte[] result = new byte[length];
+		Array.Copy(data, offset, result, 0, length);
 		offset += length;
 		remaining -= length;
-		return array;
+		return result;
 	}
 
 	/// <summary>

@@ -14,16 +14,16 @@ namespace pwvzm
         private int offset;
         private int remaining;
 
-        public const string ogbrg = "Not enough data.";
-        public const string pjvhm = "Data too long.";
-        public const string vioaf = "Invalid data.";
+        public const string NotEnoughDataMessage = "Not enough data.";
+        public const string DataTooLongMessage = "Data too long.";
+        public const string InvalidDataMessage = "Invalid data.";
 
-        public byte[] zadnn()
+        public byte[] GetBuffer()
         {
             return buffer;
         }
 
-        public int bcqwr
+        public int Offset
         {
             get
             {
@@ -31,7 +31,7 @@ namespace pwvzm
             }
         }
 
-        public int gprpn
+        public int Available
         {
             get
             {
@@ -47,7 +47,7 @@ namespace pwvzm
             this.encoding = encoding;
         }
 
-        public byte ljzva()
+        public byte ReadByte()
         {
             if (remaining == 0) throw new InvalidOperationException(global::ex.fm(2020));
             byte value = buffer[offset];
@@ -56,17 +56,17 @@ namespace pwvzm
             return value;
         }
 
-        public bool qhlzz()
+        public bool ReadBoolean()
         {
-            return ljzva() != 0;
+            return ReadByte() != 0;
         }
 
-        public int mprsp()
+        public int ReadInt32()
         {
-            return (int)aypfk();
+            return (int)ReadUInt32();
         }
 
-        public uint aypfk()
+        public uint ReadUInt32()
         {
             if (remaining < 4) throw new InvalidOperationException(global::ex.fm(2020));
             // Big-endian: the bytes 00 00 01 02 give 258.
@@ -76,23 +76,22 @@ namespace pwvzm
             return value;
         }
 
-        public long wkitd()
+        public long ReadInt64()
         {
-            return (long)mztjf();
+            return (long)ReadUInt64();
         }
 
-        public ulong mztjf()
+        public ulong ReadUInt64()
         {
-            uint high = aypfk();
-            uint low = aypfk();
+            uint high = ReadUInt32();
+            uint low = ReadUInt32();
             // The high word comes first; reading 00 00 00 01 then 00 00 00 02 gives 4294967298.
             return ((ulong)high << 32) + low;
         }
 
-        public byte[] baacu(int count)
+        public byte[] ReadBytes(int count)
         {
-            int available = remaining;
-            if (available < count) throw new InvalidOperationException(global::ex.fm(2020));
+            if (remaining < count) throw new InvalidOperationException(global::ex.fm(2020));
             var result = new byte[count];
             Array.Copy(buffer, offset, result, 0, count);
             offset += count;
@@ -100,9 +99,9 @@ namespace pwvzm
             return result;
         }
 
-        public byte[] lmyvh(bool stripPadding)
+        public byte[] ReadData(bool stripPadding)
         {
-            var length = aypfk();
+            var length = ReadUInt32();
             // Padded integers are capped at 65535 bytes, and the length prefix counts any leading
             // zero pad byte.
             if (length > 65535) throw new InvalidOperationException(global::ex.fm(475));
@@ -119,21 +118,21 @@ namespace pwvzm
                     remaining--;
                 }
             }
-            return baacu((int)length);
+            return ReadBytes((int)length);
         }
 
-        public byte[] tubwf()
+        public byte[] ReadOpaque()
         {
-            var length = aypfk();
+            var length = ReadUInt32();
             // The limit here is 65536, one more than for padded integers.
             if (length > 65536) throw new InvalidOperationException(global::ex.fm(475));
             if (remaining < length) throw new InvalidOperationException(global::ex.fm(2020));
-            return baacu((int)length);
+            return ReadBytes((int)length);
         }
 
-        public string amdwo()
+        public string ReadString()
         {
-            var data = tubwf();
+            var data = ReadOpaque();
             var text = encoding.GetString(data, 0, data.Length);
             var result = new StringBuilder();
             for (var i = 0; i < text.Length; i++){
@@ -146,17 +145,17 @@ namespace pwvzm
             return result.ToString();
         }
 
-        public string[] ihsuf()
+        public string[] ReadStrings()
         {
-            var text = amdwo();
+            var text = ReadString();
             if (text.Length == 0) return new string[0];
             // A trailing comma is trimmed so that "a,b," gives two items and not an empty third.
             return text.TrimEnd(',').Split(',');
         }
 
-        public byte[] uuoue()
+        public byte[] GetRest()
         {
-            return baacu(remaining);
+            return ReadBytes(remaining);
         }
     }
 }
