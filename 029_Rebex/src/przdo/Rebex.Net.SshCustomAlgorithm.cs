@@ -5,15 +5,15 @@ namespace przdo
 {
 	public class tynix
 	{
-		private string yfoxx;
+		private string typeName;
 
-		private string fnhet;
+		private string value2;
 
-		private string ttfhv;
+		private string value4;
 
-		private string ulhup;
+		private string value3;
 
-		private string rnqxj;
+		private string value1;
 
 		private tynix()
 		{
@@ -32,23 +32,23 @@ namespace przdo
 			}
 			tynix tynix = new tynix
 			{
-				rnqxj = p1,
-				fnhet = p2,
-				ulhup = p3,
-				ttfhv = p4
+				value1 = p1,
+				value2 = p2,
+				value3 = p3,
+				value4 = p4
 			};
-			string text = p0.ToLower(System.Globalization.CultureInfo.InvariantCulture);
-			if (text == global::gp.he(32638))
+			string lower = p0.ToLower(System.Globalization.CultureInfo.InvariantCulture);
+			if (lower == global::gp.he(32638))
 			{
-				tynix.yfoxx = global::gp.he(32582);
+				tynix.typeName = global::gp.he(32582);
 			}
-			else if (text == global::gp.he(32635))
+			else if (lower == global::gp.he(32635))
 			{
-				tynix.yfoxx = global::gp.he(32579);
+				tynix.typeName = global::gp.he(32579);
 			}
-			else if (text == global::gp.he(32589))
+			else if (lower == global::gp.he(32589))
 			{
-				tynix.yfoxx = global::gp.he(32597);
+				tynix.typeName = global::gp.he(32597);
 			}
 			else
 			{
@@ -65,11 +65,11 @@ namespace przdo
 		{
 			return p0 switch
 			{
-				0 => yfoxx, 
-				1 => rnqxj, 
-				2 => fnhet, 
-				3 => ulhup, 
-				4 => ttfhv, 
+				0 => typeName, 
+				1 => value1, 
+				2 => value2, 
+				3 => value3, 
+				4 => value4, 
 				_ => null, 
 			};
 		}

@@ -9,9 +9,9 @@ namespace przdo
 	{
 		private class fqwyx : boshj
 		{
-			public override int sbvhh(byte[] p0, int p1)
+			public override int sbvhh(byte[] record, int length)
 			{
-				return p1;
+				return length;
 			}
 		}
 
@@ -19,7 +19,7 @@ namespace przdo
 
 		public virtual ICryptoTransform xymrg => null;
 
-		public abstract int sbvhh(byte[] p0, int p1);
+		public abstract int sbvhh(byte[] record, int length);
 
 		public virtual void sbhzi()
 		{

@@ -7,7 +7,7 @@ namespace przdo
     {
         private readonly string jreka;
 
-        private readonly ffmtn wgmha;
+        private readonly ffmtn item;
 
         private bool vzbbs;
 
@@ -35,7 +35,7 @@ namespace przdo
 		{
 			get
 			{
-				return wgmha;
+				return item;
 			}
 		}
 
@@ -72,7 +72,7 @@ namespace przdo
 		public ozczy(string p0, ffmtn p1)
 		{
 			jreka = p0;
-			wgmha = p1;
+			item = p1;
 		}
 
 		/// <summary>
@@ -81,7 +81,7 @@ namespace przdo
 		internal ozczy(string p0, ffmtn p1, object p2)
 		{
 			jreka = p0;
-			wgmha = p1;
+			item = p1;
 			gxmfm = p2;
 		}
 	}

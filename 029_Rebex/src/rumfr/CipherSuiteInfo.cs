@@ -9,14 +9,14 @@ namespace rumfr
         /// <summary>
         /// Arguments are stored as given, without null checks.
         /// </summary>
-        public CipherSuiteInfo(Rebex.Net.TlsCipherSuite p0, qdowy p1, urydb p2, bool p3, bool p4, bool p5)
+        public CipherSuiteInfo(Rebex.Net.TlsCipherSuite cipherSuite, qdowy keyExchange, urydb cipher, bool firstOption, bool secondOption, bool thirdOption)
         {
-            this.CipherSuite = p0;
-            this.KeyExchange = p1;
-            this.Cipher = p2;
-            this.FirstOption = p3;
-            this.SecondOption = p4;
-            this.ThirdOption = p5;
+            this.CipherSuite = cipherSuite;
+            this.KeyExchange = keyExchange;
+            this.Cipher = cipher;
+            this.FirstOption = firstOption;
+            this.SecondOption = secondOption;
+            this.ThirdOption = thirdOption;
         }
 
         public Rebex.Net.TlsCipherSuite CipherSuite { get; private set; }

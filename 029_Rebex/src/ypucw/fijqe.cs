@@ -7,34 +7,34 @@ namespace ypucw
     /// </summary>
     public class fijqe : EventArgs
     {
-        private readonly byte[] fvjhm;
-        private readonly int kredy;
+        private readonly byte[] data;
+        private readonly int channelId;
 
         /// <summary>
         /// Gets the data received on the channel.
         /// </summary>
-        public byte[] tgkzd() => fvjhm;
+        public byte[] tgkzd() => data;
 
         /// <summary>
         /// The number of bytes received on the channel.
         /// </summary>
-        public int odxvc => fvjhm.Length;
+        public int odxvc => data.Length;
 
         /// <summary>
         /// Gets the opened channel id.
         /// </summary>
         public int ortuc
         {
-            get { return kredy; }
+            get { return channelId; }
         }
 
-        internal fijqe(int p0, byte[] p1, int p2, int p3)
+        internal fijqe(int channelId, byte[] buffer, int offset, int count)
         {
-            kredy = p0;
-            // The slice is copied so that the caller can reuse p1 after the event; Array.Copy
-            // throws if p2 and p3 go outside p1.
-            fvjhm = new byte[p3];
-            Array.Copy(p1, p2, fvjhm, 0, p3);
+            this.channelId = channelId;
+            // The slice is copied so that the caller can reuse buffer after the event; Array.Copy
+            // throws if offset and count go outside buffer.
+            data = new byte[count];
+            Array.Copy(buffer, offset, data, 0, count);
         }
     }
 }

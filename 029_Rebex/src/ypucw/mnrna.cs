@@ -7,14 +7,14 @@ namespace ypucw
     /// </summary>
     public class mnrna : EventArgs
     {
-        private readonly string xllec;
+        private readonly string text;
 
         /// <summary>
         /// Event text.
         /// </summary>
         public string nexdl
         {
-            get { return xllec; }
+            get { return text; }
         }
 
         /// <summary>
@@ -22,7 +22,7 @@ namespace ypucw
         /// </summary>
         public mnrna(string p0)
         {
-            xllec = p0;
+            text = p0;
         }
     }
 }
