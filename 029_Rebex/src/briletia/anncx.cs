@@ -18,9 +18,9 @@ namespace briletia
 
 		private Action<SocketException, int> receiveCallback;
 
-		public EndPoint cunyg => socket.LocalEndPoint;
+		public EndPoint LocalEndPoint => socket.LocalEndPoint;
 
-		public EndPoint digpc => socket.RemoteEndPoint;
+		public EndPoint RemoteEndPoint => socket.RemoteEndPoint;
 
 		public anncx(Socket socket)
 		{
@@ -29,9 +29,9 @@ namespace briletia
 			receiveArgs.Completed += OnReceiveCompleted;
 		}
 
-		public void pwmbw(byte[] p0, int p1, int p2)
+		public void Send(byte[] buffer, int offset, int count)
 		{
-			socket.Send(p0, p1, p2, SocketFlags.None);
+			socket.Send(buffer, offset, count, SocketFlags.None);
 		}
 
 		private void CompleteReceive(SocketException error, int bytesTransferred)
@@ -51,20 +51,19 @@ namespace briletia
 			CompleteReceive(error, bytesTransferred);
 		}
 
-		public void lozok(byte[] p0, int p1, int p2, Action<SocketException, int> p3)
+		public void Receive(byte[] buffer, int offset, int count, Action<SocketException, int> callback)
 		{
 			SocketException ex = null;
 			bool completedSynchronously = false;
-			Socket obj = socket;
-			lock (obj)
+			lock (socket)
 			{
 				if (receiving)
 				{
 					throw new InvalidOperationException(global::fb.fq(26100));
 				}
 				receiving = true;
-				receiveCallback = p3;
-				receiveArgs.SetBuffer(p0, p1, p2);
+				receiveCallback = callback;
+				receiveArgs.SetBuffer(buffer, offset, count);
 				try
 				{
 					// If ReceiveAsync returns false, the operation finished synchronously and
@@ -102,12 +101,12 @@ namespace briletia
 			}
 		}
 
-		public void mgwmn(SocketShutdown p0)
+		public void Shutdown(SocketShutdown how)
 		{
-			socket.Shutdown(p0);
+			socket.Shutdown(how);
 		}
 
-		public void ljctu()
+		public void Close()
 		{
 			socket.Dispose();
 			receiveArgs.Dispose();
