@@ -6,6 +6,6 @@ using System.Threading.Tasks;
 /// </summary>
 internal interface IAsyncSink
 {
-    Task SendAsync(object p0);
+    Task SendAsync(object item);
     ValueTask CompleteAsync();
 }

@@ -15,7 +15,7 @@ namespace cyveno
         string nahbk { get; set; }
         void iqfax();
         void revfi();
-        void mivoq(System.Exception p0);
+        void mivoq(System.Exception exception);
         /// <summary>
         /// This completes when the node finishes.
         /// </summary>

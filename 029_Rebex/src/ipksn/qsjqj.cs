@@ -5,8 +5,8 @@ namespace ipksn
 	/// </summary>
 	internal interface qsjqj
 	{
-		void sbwim(System.Net.Sockets.Socket p0);
-		System.Threading.Tasks.Task fqcdm(System.Net.Sockets.Socket p0);
+		void sbwim(System.Net.Sockets.Socket socket);
+		System.Threading.Tasks.Task fqcdm(System.Net.Sockets.Socket socket);
 		
 		/// <summary>
 		/// Writes a detailed message to the log
@@ -30,6 +30,6 @@ namespace ipksn
 		///
 		/// If an exception info is specified, it is printed out after the message.
 		/// </remarks>
-		void pikwx(Rebex.LogLevel p0, string p1, System.Exception p2);
+		void pikwx(Rebex.LogLevel level, string message, System.Exception ex);
 	}
 }

@@ -7,8 +7,8 @@ namespace rpolm
 {
     internal interface sgqsd
     {
-        void rkvgi(Socket p0);
-        ValueTask dbncp(Socket p0);
-        void kygcq(LogLevel p0, string p1, Exception p2);
+        void rkvgi(Socket socket);
+        ValueTask dbncp(Socket socket);
+        void kygcq(LogLevel level, string message, Exception ex);
     }
 }

@@ -8,7 +8,7 @@ namespace rpolm
     {
         pkape zrfrf { get; }
         string avkva { get; }
-        Task hjrww(CancellationToken p0);
+        Task hjrww(CancellationToken cancellationToken);
         Task xggff();
 
         ILogWriter cewsj { get; set; }

@@ -8,6 +8,6 @@ namespace rtuin
 	/// Converts an argument of type <typeparamref name="T0"/> to a result of type <typeparamref name="T1"/>.
 	/// </summary>
 	/// <returns>Object</returns>
-	/// <param name="p0">argument</param>
-	internal delegate T1 akeya<T0, T1>(T0 p0);
+	/// <param name="arg">argument</param>
+	internal delegate T1 akeya<T0, T1>(T0 arg);
 }

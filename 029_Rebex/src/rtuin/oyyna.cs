@@ -5,9 +5,9 @@ namespace rtuin
 		/// <summary>
 		/// Gives "&lt;Null&gt;" for null so it can be used in messages without a null check.
 		/// </summary>
-		public static string qbkzk(this object p0)
+		public static string ToStringOrNull(this object value)
 		{
-			if (p0 != null) return p0.ToString();
+			if (value != null) return value.ToString();
 			return "<Null>";
 		}
 	}

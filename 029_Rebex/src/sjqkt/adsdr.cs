@@ -10,9 +10,9 @@ namespace sjqkt;
 /// </summary>
 internal interface adsdr
 {
-	void wchok(Socket p0);
+	void wchok(Socket socket);
 
-	ValueTask vwigl(Socket p0);
+	ValueTask vwigl(Socket socket);
 
-	void aaxhv(LogLevel p0, string p1, System.Exception p2);
+	void aaxhv(LogLevel level, string message, System.Exception ex);
 }

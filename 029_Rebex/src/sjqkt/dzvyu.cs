@@ -13,7 +13,7 @@ internal interface dzvyu
 
 	string ahztu { get; }
 
-	Task nnzkx(CancellationToken p0);
+	Task nnzkx(CancellationToken cancellationToken);
 
 	Task tvefn();
 

@@ -7,7 +7,7 @@ namespace sjqkt;
 /// </summary>
 internal interface giuce
 {
-	Task wrovn(object p0);
+	Task wrovn(object item);
 
 	ValueTask ckbzm();
 }

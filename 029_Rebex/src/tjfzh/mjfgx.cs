@@ -15,13 +15,13 @@ namespace tjfzh
     /// </summary>
     internal interface mjfgx
     {
-        void tjnfu(global::System.Net.Sockets.Socket p0);
+        void tjnfu(global::System.Net.Sockets.Socket socket);
 
         /// <summary>
         /// Async counterpart of tjnfu, returning a ValueTask.
         /// </summary>
-        global::System.Threading.Tasks.ValueTask poxyj(global::System.Net.Sockets.Socket p0);
+        global::System.Threading.Tasks.ValueTask poxyj(global::System.Net.Sockets.Socket socket);
 
-        void avktl(global::Rebex.LogLevel p0, global::System.String p1, global::System.Exception p2);
+        void avktl(global::Rebex.LogLevel level, global::System.String message, global::System.Exception ex);
     }
 }

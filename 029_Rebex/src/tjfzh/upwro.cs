@@ -16,7 +16,7 @@ namespace tjfzh
     internal interface upwro
     {
 
-        global::System.Threading.Tasks.Task tdfym(object p0);
+        global::System.Threading.Tasks.Task tdfym(object item);
 
         /// <summary>
         /// Returns a ValueTask, which must be awaited only once.
