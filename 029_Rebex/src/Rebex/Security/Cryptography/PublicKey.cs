@@ -417,9 +417,9 @@ namespace Rebex.Net
 			}
 		}
 
-		internal string ConvertPublicKeyInfo(ieapg p0)
+		internal string ConvertPublicKeyInfo(ieapg key)
 		{
-			switch (p0.Algorithm)
+			switch (key.Algorithm)
 			{
 				case AsymmetricKeyAlgorithmId.RSA:
 					return "ssh-rsa";
@@ -432,7 +432,7 @@ namespace Rebex.Net
 
 				case AsymmetricKeyAlgorithmId.ECDsa:
 				{
-					var curveName = wolem.gwgtm(p0.GetPublicKey().KeyAlgorithm.Parameters);
+					var curveName = wolem.gwgtm(key.GetPublicKey().KeyAlgorithm.Parameters);
 					switch (curveName)
 					{
 						case "nistp256":
@@ -451,9 +451,9 @@ namespace Rebex.Net
 			}
 		}
 
-		internal static string GetKeyAlgorithmName(emwfc p0)
+		internal static string GetKeyAlgorithmName(emwfc certificate)
 		{
-			switch (p0.voalp)
+			switch (certificate.voalp)
 			{
 				case CertificateKeyAlgorithm.RSA:
 					return "X509v3-sign-rsa";
@@ -463,7 +463,7 @@ namespace Rebex.Net
 
 				case CertificateKeyAlgorithm.ECDsa:
 				{
-					var curveName = wolem.gwgtm(p0.omuhe());
+					var curveName = wolem.gwgtm(certificate.omuhe());
 					switch (curveName)
 					{
 						case "nistp256":
@@ -478,7 +478,7 @@ namespace Rebex.Net
 				}
 
 				default:
-					throw new System.InvalidOperationException(StringUtil.Format("Unsupported key type: {0}.", p0.voalp));
+					throw new System.InvalidOperationException(StringUtil.Format("Unsupported key type: {0}.", certificate.voalp));
 			}
 		}
 
