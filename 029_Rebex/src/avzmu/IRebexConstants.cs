@@ -4,27 +4,27 @@ namespace avzmu
     /// These strings are sent and compared as exact, case-sensitive values, so changing spelling or
     /// case changes which protocol is matched.
     /// </summary>
-    internal static class hyrea
+    internal static class ApplicationProtocolNames
     {
-        public const string ybmpg = "http/0.9";
-        public const string vkiyk = "http/1.0";
-        public const string kjgxc = "http/1.1";
-        public const string kxmrm = "spdy/1";
-        public const string pegdg = "spdy/2";
-        public const string ymmcl = "spdy/3";
-        public const string fadma = "stun.turn";
-        public const string jsnfn = "stun.nat-discovery";
-        public const string ursxg = "h2";
-        public const string xjagf = "h2c";
-        public const string insjv = "webrtc";
-        public const string ebewf = "c-webrtc";
-        public const string pjyxz = "ftp";
-        public const string ojclv = "imap";
-        public const string dtkia = "pop3";
-        public const string qhboe = "managesieve";
-        public const string leqbg = "coap";
-        public const string spucy = "xmpp-client";
-        public const string idqsl = "xmpp-server";
+        public const string Http09 = "http/0.9";
+        public const string Http10 = "http/1.0";
+        public const string Http11 = "http/1.1";
+        public const string Spdy1 = "spdy/1";
+        public const string Spdy2 = "spdy/2";
+        public const string Spdy3 = "spdy/3";
+        public const string StunTurn = "stun.turn";
+        public const string StunNatDiscovery = "stun.nat-discovery";
+        public const string Http2 = "h2";
+        public const string Http2Cleartext = "h2c";
+        public const string WebRtc = "webrtc";
+        public const string ConfidentialWebRtc = "c-webrtc";
+        public const string Ftp = "ftp";
+        public const string Imap = "imap";
+        public const string Pop3 = "pop3";
+        public const string ManageSieve = "managesieve";
+        public const string Coap = "coap";
+        public const string XmppClient = "xmpp-client";
+        public const string XmppServer = "xmpp-server";
     }
 
     /// <summary>
