@@ -13,7 +13,7 @@ namespace przdo
         /// Each child element met during decoding appends a fresh item to the list and returns it
         /// to be filled.
         /// </summary>
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 ) { ltose item = new ltose ();
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index ) { ltose item = new ltose ();
             chbin . Add (item ) ; return item ; }
       }
 
@@ -45,21 +45,21 @@ namespace przdo
 
         }
 
-        void xhzls . egoam (ydwri  p0 , bool  p1 , int  p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri  tag , bool  isConstructed , int  length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
           {
-            switch (p2 )
+            switch (index )
               {case 0 : return version ; case 1 : return iv ; default : return null; }
             ;
           }
 
-        void xhzls . vszwr (byte [] p0 ,int p1 ,int p2 ) { }
+        void xhzls . vszwr (byte [] buffer ,int offset ,int count ) { }
 
 
         void xhzls . qqtyr () { }
 
-        void xhzls . xshbp (przdo . qiytt p0 ) { p0 . dkvkm () ; p0 . upmga (new xhzls [] {version ,iv}) ; p0 . rntko () ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { writer . dkvkm () ; writer . upmga (new xhzls [] {version ,iv}) ; writer . rntko () ; }
 
         private readonly henaf version;
         private readonly iwlcz iv;
@@ -75,8 +75,8 @@ namespace przdo
         /// The ICV length must lie within 12..16 inclusive. It is checked here for constructed
         /// values and again on read, because decoded values bypass this constructor.
         /// </summary>
-        public bkgml (byte [] p0 , int p1 )
-          { if (p1 < 12 || p1 > 16 ) {throw new System.Security.Cryptography.CryptographicException (bg . ck (9842 ) ); } ; nonce = new iwlcz (p0 ) ; icvLength = new henaf (p1 ) ; }
+        public bkgml (byte [] nonceBytes , int icvSize )
+          { if (icvSize < 12 || icvSize > 16 ) {throw new System.Security.Cryptography.CryptographicException (bg . ck (9842 ) ); } ; nonce = new iwlcz (nonceBytes ) ; icvLength = new henaf (icvSize ) ; }
 
         public int  qfbun {get
               {
@@ -93,21 +93,21 @@ namespace przdo
 
         }
 
-        void xhzls . egoam (ydwri p0 , bool p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls xhzls . rledk (ydwri p0 , bool p1 , int p2 )
+        xhzls xhzls . rledk (ydwri tag , bool isConstructed , int index )
           {
-            switch (p2 )
+            switch (index )
               {case 0 : return nonce ; case 1 : return icvLength ; default : return null; }
             ;
           }
 
-        void xhzls . vszwr (byte [] p0 ,int p1 ,int p2 ) { }
+        void xhzls . vszwr (byte [] buffer ,int offset ,int count ) { }
 
 
         void xhzls . qqtyr () { }
 
-        void xhzls . xshbp (przdo . qiytt p0 ) { p0 . dkvkm () ; p0 . upmga (new xhzls [] {nonce ,icvLength}) ; p0 . rntko () ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { writer . dkvkm () ; writer . upmga (new xhzls [] {nonce ,icvLength}) ; writer . rntko () ; }
       }
 
     public class bcaxa :  pjjnv , xhzls
@@ -119,10 +119,10 @@ namespace przdo
         /// </summary>
         internal bcaxa () : base (ydwri . pundl , new System . Collections . Generic . List < mklxp > () ) { items = (System . Collections . Generic . List < mklxp > ) (object) (Items ); }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 ) { mklxp item = new mklxp (); items . Add (item ) ; return
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index ) { mklxp item = new mklxp (); items . Add (item ) ; return
         item ; }
 
-        internal void fdafx (mklxp p0 ) { items . Add (p0 ) ; }
+        internal void fdafx (mklxp item ) { items . Add (item ) ; }
         public byte []  this [int index ]{get { return items [index ] . jkawh ; }
 
         }
@@ -164,19 +164,19 @@ namespace przdo
         /// </summary>
         internal vneac iszol () { vneac copy = new vneac () ; for (int index = 0 ;index <values . Count ;index ++ ){ byte[] value = values[index]; copy . values . fdafx (new mklxp (value ) ) ; }copy .attributeType = attributeType ; return copy ; }
 
-        void xhzls . egoam (ydwri p0 , bool
-        p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool
+        isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 ,
-        bool p1 , int p2 ) { switch ( p2 ) { case 0 : attributeType = new gqlkt () ; return attributeType ; case 1 : return values; default : return null; } }
+        xhzls  xhzls . rledk (ydwri tag ,
+        bool isConstructed , int index ) { switch ( index ) { case 0 : attributeType = new gqlkt () ; return attributeType ; case 1 : return values; default : return null; } }
 
-        void xhzls . vszwr (byte [] p0 ,int p1 ,int p2 )
+        void xhzls . vszwr (byte [] buffer ,int offset ,int count )
         {}
 
         void xhzls . qqtyr ()
           { if (attributeType == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9979 ) ); } ; }
 
-        void xhzls . xshbp (przdo . qiytt p0 ) { p0 . upmga (new xhzls [] {attributeType ,values}) ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { writer . upmga (new xhzls [] {attributeType ,values}) ; }
         private gqlkt attributeType;
         private readonly bcaxa values = new bcaxa () ;
       }
@@ -185,7 +185,7 @@ namespace przdo
       {
         internal gjesq () : base (ydwri . pundl ) { }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
           { vneac attribute = new vneac () ; chbin . Add (attribute ) ; return attribute ; }
 
         public vneac  this [int index ]{get { return base [index ]; }
@@ -204,8 +204,8 @@ namespace przdo
         }
 
 
-        internal void llzgl (string p0 )
-          { if (p0 == null ) { throw new System . ArgumentNullException (bg . ck (31416 ) ); } ; for (int index = 0 ;index <Count ;index ++ ) { if (this [index ] . ryrpf . coxkm == p0 ) { RemoveAt (index ) ; index -- ; } ; } ; }
+        internal void llzgl (string oid )
+          { if (oid == null ) { throw new System . ArgumentNullException (bg . ck (31416 ) ); } ; for (int index = 0 ;index <Count ;index ++ ) { if (this [index ] . ryrpf . coxkm == oid ) { RemoveAt (index ) ; index -- ; } ; } ; }
       }
 
     public class echty : xhzls
@@ -215,24 +215,24 @@ namespace przdo
 
         internal echty () { }
 
-        internal void aorni (byte [] p0 ) { fcgca . bktbh (this ,p0 ) ; }
+        internal void aorni (byte [] data ) { fcgca . bktbh (this ,data ) ; }
 
         public byte []  xodyv ()
           { System . IO . MemoryStream stream = new System . IO . MemoryStream () ; qiytt writer = new qiytt (stream ) ; writer . dkvkm () ; writer . gwvif (this ) ; writer . rntko () ; writer . gwniw () ; return stream . ToArray () ; }
 
         public const string vzfau = "1.2.840.113549.1.9.16.2.47";
 
-        void xhzls . egoam (ydwri p0 , bool p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
-          {switch (p2 ){case 0 : certificates = new ajasm () ; return certificates ; default : return null; } ; }
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
+          {switch (index ){case 0 : certificates = new ajasm () ; return certificates ; default : return null; } ; }
 
         void xhzls . vszwr (
-        byte [] p0 ,int p1 ,int p2 ) { }
+        byte [] buffer ,int offset ,int count ) { }
 
         void xhzls . qqtyr () { if (certificates == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9907 ) ); } ; }
 
-        void xhzls . xshbp (przdo . qiytt p0 ) { p0 . zdqgz (ydwri . ghauf , new xhzls [] {certificates }) ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { writer . zdqgz (ydwri . ghauf , new xhzls [] {certificates }) ; }
         private ajasm certificates;
       }
 
@@ -240,28 +240,28 @@ namespace przdo
       {
         public ajasm () : base (ydwri . ghauf ) { }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 ) { xgknw item = new xgknw (); chbin . Add (item ) ; return
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index ) { xgknw item = new xgknw (); chbin . Add (item ) ; return
         item ; }
       }
 
     internal class xgknw : xhzls
       {
-        public xgknw (vvfjp p0 ,xdiuk p1 , Rebex . Security . Cryptography . HashingAlgorithmId p2 )
-          { hashAlgorithm = ltose . kpeeu (p2 ,true ); certificateHash = new iwlcz (p0 . osssq (p2 ) ) ; issuerSerial = new zqdpg (p1 ,p0 . szodr () ) ; }
+        public xgknw (vvfjp certificate ,xdiuk issuerName , Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithmId )
+          { hashAlgorithm = ltose . kpeeu (hashAlgorithmId ,true ); certificateHash = new iwlcz (certificate . osssq (hashAlgorithmId ) ) ; issuerSerial = new zqdpg (issuerName ,certificate . szodr () ) ; }
 
         public xgknw () { }
 
-        void xhzls . egoam (ydwri p0 , bool p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
-          {switch (p2 ){case 0 : hashAlgorithm = new ltose (); return hashAlgorithm ; case 1 : certificateHash = new iwlcz (); return certificateHash ; case 2 : issuerSerial = new zqdpg () ; return issuerSerial ; default : return null; } ; }
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
+          {switch (index ){case 0 : hashAlgorithm = new ltose (); return hashAlgorithm ; case 1 : certificateHash = new iwlcz (); return certificateHash ; case 2 : issuerSerial = new zqdpg () ; return issuerSerial ; default : return null; } ; }
 
-        void xhzls . vszwr (byte [] p0 ,int p1 ,int p2 ) { }
+        void xhzls . vszwr (byte [] buffer ,int offset ,int count ) { }
 
         void xhzls . qqtyr ()
           { if (hashAlgorithm == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (10077 ) ); } ; if (certificateHash == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (10092 ) ); } ; if (issuerSerial == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (10033 ) ); } ; }
 
-        void xhzls . xshbp (przdo . qiytt p0 ) { p0 . zdqgz (ydwri . ghauf , new xhzls [] {hashAlgorithm ,certificateHash ,issuerSerial }) ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { writer . zdqgz (ydwri . ghauf , new xhzls [] {hashAlgorithm ,certificateHash ,issuerSerial }) ; }
 
         private ltose hashAlgorithm;
         private iwlcz certificateHash;
@@ -276,9 +276,9 @@ namespace przdo
         public zqdpg () { }
 
         /// <summary>
-        /// The issuer is stored as a single-name collection holding p0.
+        /// The issuer is stored as a single-name collection holding issuerName.
         /// </summary>
-        public zqdpg (xdiuk p0 , byte [] p1 ) { issuer = new ghion () ; issuer . Add (new ptsgi (p0 ) ) ; serialNumber = new henaf (p1 ) ; }
+        public zqdpg (xdiuk issuerName , byte [] serial ) { issuer = new ghion () ; issuer . Add (new ptsgi (issuerName ) ) ; serialNumber = new henaf (serial ) ; }
 
         public ghion  vtajl {get { return issuer ; }
 
@@ -288,19 +288,19 @@ namespace przdo
 
         }
 
-        void xhzls . egoam (ydwri p0 , bool p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
-          {switch (p2 ){case 0 : issuer = new ghion (); return issuer ; case 1 : serialNumber = new henaf (); return serialNumber ; default :
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
+          {switch (index ){case 0 : issuer = new ghion (); return issuer ; case 1 : serialNumber = new henaf (); return serialNumber ; default :
         return null; } ; }
 
         void xhzls . vszwr (
-        byte [] p0 ,int p1 ,int p2 ) { }
+        byte [] buffer ,int offset ,int count ) { }
 
         void xhzls . qqtyr ()
           { if (issuer == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (10176 ) ); } ; if (serialNumber == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (10217 ) ); } ; }
 
-        void xhzls . xshbp (przdo . qiytt p0 ) { p0 . zdqgz (ydwri . ghauf , new xhzls [] {issuer ,serialNumber }) ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { writer . zdqgz (ydwri . ghauf , new xhzls [] {issuer ,serialNumber }) ; }
       }
 
 
@@ -327,20 +327,20 @@ namespace przdo
     internal class nkvkv : wcoer
       {
 
-        public nkvkv (vvfjp p0 ,Rebex .
-              Security . Certificates . SignatureHashAlgorithm ? p1 )
-          { certificate = p0 ; signatureAlgorithm = ltose . uimiz (p0 . lwaog () ,p1 ) ; signatureFormat = p0 . voalp != Rebex.Security.Certificates.KeyAlgorithm.ED25519 ? Rebex.Security.Cryptography.SignatureFormat.X509 : Rebex.Security.Cryptography.SignatureFormat.Direct; }
+        public nkvkv (vvfjp signingCertificate ,Rebex .
+              Security . Certificates . SignatureHashAlgorithm ? hashAlgorithm )
+          { certificate = signingCertificate ; signatureAlgorithm = ltose . uimiz (signingCertificate . lwaog () ,hashAlgorithm ) ; signatureFormat = signingCertificate . voalp != Rebex.Security.Certificates.KeyAlgorithm.ED25519 ? Rebex.Security.Cryptography.SignatureFormat.X509 : Rebex.Security.Cryptography.SignatureFormat.Direct; }
 
         public ltose  uuzei {get { return signatureAlgorithm ; }
 
         }
 
-        public nkvkv (ltfaq p0 ,Rebex .
-              Security . Certificates . SignatureHashAlgorithm ? p1 )
-          { privateKey = p0 ; signatureAlgorithm = p0 . rnfye (p1 ); signatureFormat = p0 . ejwoe != Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.EdDsa ? Rebex.Security.Cryptography.SignatureFormat.X509 : Rebex.Security.Cryptography.SignatureFormat.Direct; }
+        public nkvkv (ltfaq signingKey ,Rebex .
+              Security . Certificates . SignatureHashAlgorithm ? hashAlgorithm )
+          { privateKey = signingKey ; signatureAlgorithm = signingKey . rnfye (hashAlgorithm ); signatureFormat = signingKey . ejwoe != Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.EdDsa ? Rebex.Security.Cryptography.SignatureFormat.X509 : Rebex.Security.Cryptography.SignatureFormat.Direct; }
 
-        public byte[] kneuw (byte[] p0 )
-          { inpam parameters = new inpam () ; Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithm = signatureAlgorithm . qltju (true ) ; parameters . Format = this . signatureFormat ; parameters . HashAlgorithm = hashAlgorithm ; return certificate != null ? certificate . vjkmi (p0, parameters) : privateKey.euekk (p0, parameters); }
+        public byte[] kneuw (byte[] data )
+          { inpam parameters = new inpam () ; Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithm = signatureAlgorithm . qltju (true ) ; parameters . Format = this . signatureFormat ; parameters . HashAlgorithm = hashAlgorithm ; return certificate != null ? certificate . vjkmi (data, parameters) : privateKey.euekk (data, parameters); }
 
 
 
@@ -354,28 +354,28 @@ namespace przdo
 
     internal class kaxsl : xhzls
       {
-        internal kaxsl (wcoer p0 , xdiuk p1 , byte [] p2 , xdiuk p3 , ltojo p4 ,
-              ueepd p5 , System . DateTime p6 , System . DateTime p7 )
+        internal kaxsl (wcoer signer , xdiuk issuerName , byte [] serial , xdiuk subjectName , ltojo publicKey ,
+              ueepd extensions , System . DateTime validFrom , System . DateTime validTo )
           {
             // The body is encoded once, and those exact bytes are both signed and kept in rawBody.
             // Verification and hashing later use rawBody, so a re-encoding of the body can never
             // drift from what was signed. Extensions are added to the body and chehy is called on
             // them before encoding, so the signature covers the final extension list.
-            signatureAlgorithm = p0 . uuzei ; body = new rlnbe (p1 ,p2 ,p3 ,p4 ,signatureAlgorithm ,new dsemg (p6 ,p7 ) ); using (System . Collections . Generic . IEnumerator < dllyv > enumerator = p5 . ngktd () ) { while (enumerator . MoveNext () ) { body . henho . Add (enumerator . Current ) ; } ; } ; body . henho . chehy () ; byte[] bodyBytes = henvc (); byte[] signatureBytes =p0.kneuw(bodyBytes); rawBody =new mklxp (bodyBytes); signature =new zvujo (signatureBytes,0); }
+            signatureAlgorithm = signer . uuzei ; body = new rlnbe (issuerName ,serial ,subjectName ,publicKey ,signatureAlgorithm ,new dsemg (validFrom ,validTo ) ); using (System . Collections . Generic . IEnumerator < dllyv > enumerator = extensions . ngktd () ) { while (enumerator . MoveNext () ) { body . henho . Add (enumerator . Current ) ; } ; } ; body . henho . chehy () ; byte[] bodyBytes = henvc (); byte[] signatureBytes =signer.kneuw(bodyBytes); rawBody =new mklxp (bodyBytes); signature =new zvujo (signatureBytes,0); }
 
         internal byte []  henvc ()
           { using (System . IO . MemoryStream stream = new System . IO . MemoryStream () ) { qiytt writer = new qiytt (stream ) ; writer . dkvkm () ; writer . gwvif (body ) ; writer . rntko () ; writer . gwniw () ; return stream . ToArray () ; } ; }
 
-        public kaxsl (byte [] p0 ) { fcgca . bktbh (this ,p0 ) ; }
+        public kaxsl (byte [] data ) { fcgca . bktbh (this ,data ) ; }
 
         private kaxsl () { }
 
-        public static kaxsl  kxclw (byte [] p0 )
+        public static kaxsl  kxclw (byte [] data )
           {kaxsl result =new kaxsl ();
             // A decoding failure returns null only when unsupportedFormat was set while reading
             // the first element. Any other CryptographicException is rethrown. The flag is set
             // before rledk returns null, so it already holds when the failure reaches this catch.
-            try{fcgca .bktbh (result ,p0 );return result ;}catch (System . Security . Cryptography . CryptographicException ){if (result .unsupportedFormat ){ return null ; } ; throw ; } ; }
+            try{fcgca .bktbh (result ,data );return result ;}catch (System . Security . Cryptography . CryptographicException ){if (result .unsupportedFormat ){ return null ; } ; throw ; } ; }
 
         public byte []  saddf () { return mzwzo . wojkx (body . mijeo ) ; }
 
@@ -412,26 +412,26 @@ namespace przdo
         public byte []  whhxc
           () { return kudfu . avtsp (signatureAlgorithm . qltju (true ) ,rawBody . jkawh ) ; }
 
-        public bool  zzgfd (vvfjp p0 )
-          { inpam parameters = new inpam () ; parameters . Format = Rebex . Security . Cryptography . SignatureFormat . Pkcs ; parameters . HashAlgorithm = signatureAlgorithm . qltju (true ) ; return p0 . snsho (rawBody . jkawh ,signature . qgelj ,parameters ); }
+        public bool  zzgfd (vvfjp certificate )
+          { inpam parameters = new inpam () ; parameters . Format = Rebex . Security . Cryptography . SignatureFormat . Pkcs ; parameters . HashAlgorithm = signatureAlgorithm . qltju (true ) ; return certificate . snsho (rawBody . jkawh ,signature . qgelj ,parameters ); }
 
         public byte []  feorv () { return mzwzo . wojkx (signature . qgelj ) ; }
 
         public int  uvsga () { return body . qvdoh () ; }
 
-        void xhzls . egoam (ydwri p0 , bool p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
-          {switch (p2 ){case 0 : if (p0 == ydwri . nkxnm ||p0 == ydwri.thlwc ){ unsupportedFormat = true ; } ; if (p0 != ydwri . ghauf ) { return null ; } ; rawBody = new mklxp () ; return rawBody ; case 1 : signatureAlgorithm = new ltose () ; return signatureAlgorithm ; case 2 : signature = new zvujo () ; return signature ; default : return null; } ; }
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
+          {switch (index ){case 0 : if (tag == ydwri . nkxnm ||tag == ydwri.thlwc ){ unsupportedFormat = true ; } ; if (tag != ydwri . ghauf ) { return null ; } ; rawBody = new mklxp () ; return rawBody ; case 1 : signatureAlgorithm = new ltose () ; return signatureAlgorithm ; case 2 : signature = new zvujo () ; return signature ; default : return null; } ; }
 
         void xhzls . vszwr (
-        byte [] p0 ,int p1 ,int p2 ) { }
+        byte [] buffer ,int offset ,int count ) { }
 
         void xhzls . qqtyr ()
           { if (rawBody == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (10168 ) ); } ; if (signatureAlgorithm == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9281 ) ); } ; if (signature == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9235 ) ); } ; body = new rlnbe () ; fcgca . bktbh (body ,rawBody . jkawh ) ; if (!henaf . ydvld
               (qiytt . dznqq (signatureAlgorithm ),qiytt . dznqq (body . nvees )) ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9271 ) ); } ; }
 
-        void xhzls . xshbp (przdo . qiytt p0 ) { p0 . upmga (new xhzls [] {rawBody ,signatureAlgorithm ,signature }) ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { writer . upmga (new xhzls [] {rawBody ,signatureAlgorithm ,signature }) ; }
         private mklxp rawBody;
         private ltose signatureAlgorithm;
         private zvujo signature;
@@ -441,8 +441,8 @@ namespace przdo
 
     internal class rlnbe : xhzls
       {
-        internal rlnbe (xdiuk p0 , byte [] p1 , xdiuk p2 , ltojo p3 , ltose p4 ,dsemg p5 )
-          { issuer = new eofjd (p0 ) ; serialNumber = new henaf (p1 ,false ) ; subject = new eofjd (p2 ) ; publicKeyInfo = p3 ; signatureAlgorithm = p4 ; validity = p5 ; version = new henaf (2 ) ; }
+        internal rlnbe (xdiuk issuerName , byte [] serial , xdiuk subjectName , ltojo publicKey , ltose algorithm ,dsemg validityPeriod )
+          { issuer = new eofjd (issuerName ) ; serialNumber = new henaf (serial ,false ) ; subject = new eofjd (subjectName ) ; publicKeyInfo = publicKey ; signatureAlgorithm = algorithm ; validity = validityPeriod ; version = new henaf (2 ) ; }
 
         internal rlnbe () { }
 
@@ -480,13 +480,13 @@ namespace przdo
         /// </summary>
         public int  qvdoh () { if (version != null ) { return version . xdkqd () ; } ; return 0 ; }
 
-        void xhzls . egoam (ydwri p0 , bool p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
-          {switch (p2 ){case 0 : serialNumber = new henaf (); return serialNumber ; case 1 : signatureAlgorithm = new ltose (); return signatureAlgorithm ; case 2 : issuer = new eofjd () ; return issuer ; case 3 : validity = new dsemg () ; return validity ; case 4 : subject = new eofjd () ; return subject ; case 5 : publicKeyInfo = new ltojo () ; return publicKeyInfo ; case 65536 : version = new henaf () ; return new wvjhr (version ,0 ) ; case 65539 : return new wvjhr (extensions ,3 ) ; default : return null; } ; }
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
+          {switch (index ){case 0 : serialNumber = new henaf (); return serialNumber ; case 1 : signatureAlgorithm = new ltose (); return signatureAlgorithm ; case 2 : issuer = new eofjd () ; return issuer ; case 3 : validity = new dsemg () ; return validity ; case 4 : subject = new eofjd () ; return subject ; case 5 : publicKeyInfo = new ltojo () ; return publicKeyInfo ; case 65536 : version = new henaf () ; return new wvjhr (version ,0 ) ; case 65539 : return new wvjhr (extensions ,3 ) ; default : return null; } ; }
 
         void xhzls . vszwr (
-        byte [] p0 ,int p1 ,int p2 ) { }
+        byte [] buffer ,int offset ,int count ) { }
 
         void xhzls . qqtyr ()
           { if (serialNumber == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9434 ) ); } ; if (signatureAlgorithm == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9235 ) ); } ; if (issuer == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9442 ) ); } ; if (validity == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9353 ) ); } ; if (subject == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9388 ) ); } ; if (publicKeyInfo == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9586 ) ); } ; extensions . chehy () ; }
@@ -496,7 +496,7 @@ namespace przdo
         /// when present. Extensions are written as explicit tag 3 only when there is at least one,
         /// so an empty list leaves no trace in the output.
         /// </summary>
-        void xhzls . xshbp (przdo . qiytt p0 ) { System . Collections . ArrayList list = new System . Collections . ArrayList () ; if (version != null ) { list . Add (new wvjhr (version , 0 ) ); } ; list.Add(serialNumber); list .Add (signatureAlgorithm ) ; list .Add (issuer ) ; list .Add (validity ) ; list .Add (subject ) ; list .Add (publicKeyInfo ) ; if (extensions .Count > 0 ) { list .Add (new wvjhr (extensions ,3 ) ) ; } ; p0 . zdqgz (ydwri . ghauf , list ) ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { System . Collections . ArrayList list = new System . Collections . ArrayList () ; if (version != null ) { list . Add (new wvjhr (version , 0 ) ); } ; list.Add(serialNumber); list .Add (signatureAlgorithm ) ; list .Add (issuer ) ; list .Add (validity ) ; list .Add (subject ) ; list .Add (publicKeyInfo ) ; if (extensions .Count > 0 ) { list .Add (new wvjhr (extensions ,3 ) ) ; } ; writer . zdqgz (ydwri . ghauf , list ) ; }
 
         private henaf version;
         private henaf serialNumber;
@@ -515,8 +515,8 @@ namespace przdo
 
         internal dsemg () { }
 
-        internal dsemg (System . DateTime p0 , System . DateTime p1 )
-          { notBefore = new lwaal (p0 ) ; notAfter = new lwaal (p1 ) ; }
+        internal dsemg (System . DateTime validFrom , System . DateTime validTo )
+          { notBefore = new lwaal (validFrom ) ; notAfter = new lwaal (validTo ) ; }
 
         public System . DateTime  aotun {get { return notBefore . wcfpd () ; }
 
@@ -526,25 +526,25 @@ namespace przdo
 
         }
 
-        void xhzls . egoam (ydwri p0 , bool p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
-          {switch (p2 ){case 0 : notBefore = new lwaal (); return notBefore ; case 1 : notAfter = new lwaal (); return notAfter ; default
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
+          {switch (index ){case 0 : notBefore = new lwaal (); return notBefore ; case 1 : notAfter = new lwaal (); return notAfter ; default
         : return null; } ; }
 
-        void xhzls . vszwr (byte [] p0 ,int p1 ,int p2 ) { }
+        void xhzls . vszwr (byte [] buffer ,int offset ,int count ) { }
 
         void xhzls . qqtyr ()
           { if (notBefore == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9496 ) ); } ; if (notAfter == null ) { throw new System . Security . Cryptography . CryptographicException (bg . ck (9505 ) ); } ; }
 
-        void xhzls . xshbp (przdo . qiytt p0 ) { p0 . upmga (new xhzls [] {notBefore ,notAfter }) ; }
+        void xhzls . xshbp (przdo . qiytt writer ) { writer . upmga (new xhzls [] {notBefore ,notAfter }) ; }
       }
 
     internal class ddtfb :  uoenu < gqlkt > , xhzls
       {
         internal ddtfb () : base (ydwri . ghauf ) { }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 ) { gqlkt item = new gqlkt (); chbin . Add (item ) ; return
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index ) { gqlkt item = new gqlkt (); chbin . Add (item ) ; return
         item ; }
 
         public dyuiq  this [int index ]{get { return base [index ] . exzla ; }
@@ -557,7 +557,7 @@ namespace przdo
 
     internal class wsvbi : xhzls
       {
-        public wsvbi (byte [] p0 ) { keyIdentifier = new iwlcz (p0 ) ; }
+        public wsvbi (byte [] identifier ) { keyIdentifier = new iwlcz (identifier ) ; }
 
         public byte []  osbsw {get
               { if (keyIdentifier == null ) { return null ; } ; return keyIdentifier . ihtaf ; }
@@ -566,19 +566,19 @@ namespace przdo
 
         internal wsvbi () { }
 
-        void xhzls . egoam (ydwri p0 , bool p1 , int p2 ) { fcgca . jkthr (ydwri . ghauf , p0 , p1 ) ; }
+        void xhzls . egoam (ydwri tag , bool isConstructed , int length ) { fcgca . jkthr (ydwri . ghauf , tag , isConstructed ) ; }
 
-        xhzls  xhzls . rledk (ydwri p0 , bool p1 , int p2 )
-          { if (p2 != 65536 ) { return null ; } ; keyIdentifier = new iwlcz () ; return new hvhvh
+        xhzls  xhzls . rledk (ydwri tag , bool isConstructed , int index )
+          { if (index != 65536 ) { return null ; } ; keyIdentifier = new iwlcz () ; return new hvhvh
         (keyIdentifier ,0 ,ydwri . nkxnm ); }
 
         void xhzls . vszwr (
-        byte [] p0 ,int p1 ,int p2 ) { }
+        byte [] buffer ,int offset ,int count ) { }
 
         void xhzls . qqtyr () { }
 
-        void xhzls . xshbp (przdo . qiytt p0 )
-          { p0 . upmga (new xhzls [] {new hvhvh (keyIdentifier ,0 ,ydwri . nkxnm ) }) ; }
+        void xhzls . xshbp (przdo . qiytt writer )
+          { writer . upmga (new xhzls [] {new hvhvh (keyIdentifier ,0 ,ydwri . nkxnm ) }) ; }
 
         private iwlcz keyIdentifier;
       }

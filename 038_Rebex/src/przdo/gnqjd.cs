@@ -73,14 +73,14 @@ namespace przdo
 			return p0.snsho(signedData.jkawh, signature.qgelj, new inpam { dogbm = algorithm.qltju(true), fwbmw = SignatureFormat.Pkcs });
 		}
 
-		public void egoam(ydwri p0, bool p1, int p2)
+		public void egoam(ydwri tag, bool isConstructed, int length)
 		{
-			fcgca.jkthr(ydwri.ghauf, p0, p1);
+			fcgca.jkthr(ydwri.ghauf, tag, isConstructed);
 		}
 
-		public xhzls rledk(ydwri p0, bool p1, int p2)
+		public xhzls rledk(ydwri tag, bool isConstructed, int index)
 		{
-			switch (p2)
+			switch (index)
 			{
 				// Child positions 0 to 2 are the signed data, algorithm and signature; 65536 is
 				// the optional explicitly tagged block with tag 0.
@@ -111,18 +111,18 @@ namespace przdo
 				lcmvh.chehy();
 		}
 
-		public void vszwr(byte[] p0, int p1, int p2)
+		public void vszwr(byte[] buffer, int offset, int count)
 		{
 		}
 
-		public void xshbp(qiytt p0)
+		public void xshbp(qiytt writer)
 		{
 			// The optional tagged block is written only when it has entries, so an empty one
 			// leaves no trace in the output.
 			if (lcmvh == null || lcmvh.Count == 0)
-				p0.upmga(new xhzls[] { signedData, algorithm, signature });
+				writer.upmga(new xhzls[] { signedData, algorithm, signature });
 			else
-				p0.upmga(new xhzls[] { signedData, algorithm, signature, new wvjhr(lcmvh, 0) });
+				writer.upmga(new xhzls[] { signedData, algorithm, signature, new wvjhr(lcmvh, 0) });
 		}
 
 		public static readonly dyuiq uembx = (dyuiq)bg.ck(27940);

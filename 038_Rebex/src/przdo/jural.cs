@@ -46,14 +46,14 @@ namespace przdo
 				extensions = klpkz.wrwpg(p3);
 		}
 
-		public void egoam(ydwri p0, bool p1, int p2)
+		public void egoam(ydwri tag, bool isConstructed, int length)
 		{
-			fcgca.jkthr(ydwri.ghauf, p0, p1);
+			fcgca.jkthr(ydwri.ghauf, tag, isConstructed);
 		}
 
-		public xhzls rledk(ydwri p0, bool p1, int p2)
+		public xhzls rledk(ydwri tag, bool isConstructed, int index)
 		{
-			switch (p2)
+			switch (index)
 			{
 				case 0: return time = new lwaal();
 				case 1: return algorithm = new sxrxx();
@@ -63,7 +63,7 @@ namespace przdo
 				case 65537:
 					wvjhr rr;
 					if (identity == null)
-						return rr = (identity = new wvjhr(kqarh.uppzb(p0, p1, p2), 1));
+						return rr = (identity = new wvjhr(kqarh.uppzb(tag, isConstructed, index), 1));
 					else
 					{
 						// A second tag-1 child replaces any earlier extensions rather than
@@ -71,7 +71,7 @@ namespace przdo
 						extensions = new klpkz();
 						return rr = new wvjhr(extensions, 1);
 					}
-				case 65538: return rr = (identity = new wvjhr(kqarh.uppzb(p0, p1, p2), 2));
+				case 65538: return rr = (identity = new wvjhr(kqarh.uppzb(tag, isConstructed, index), 2));
 				default: return null;
 			}
 		}
@@ -90,11 +90,11 @@ namespace przdo
 				extensions.chehy();
 		}
 
-		public void vszwr(byte[] p0, int p1, int p2)
+		public void vszwr(byte[] buffer, int offset, int count)
 		{
 		}
 
-		public void xshbp(qiytt p0)
+		public void xshbp(qiytt writer)
 		{
 			System.Collections.Generic.List<xhzls> list = new System.Collections.Generic.List<xhzls> { identity, time, algorithm };
 
@@ -111,7 +111,7 @@ namespace przdo
 				if (extensions.Count > 0)
 					list.Add(new wvjhr(extensions, 1));
 			}
-			p0.qknqc(list);
+			writer.qknqc(list);
 		}
 	}
 }

@@ -275,16 +275,16 @@ namespace przdo
 			this.detached = detached;
 		}
 
-		internal mshsv(fyvfh p0)
+		internal mshsv(fyvfh contentInfo)
 		{
-			if (p0 == null) throw new ArgumentNullException(bg.ck(11258));
+			if (contentInfo == null) throw new ArgumentNullException(bg.ck(11258));
 			// A container without a content type cannot be written or identified, so it is
 			// rejected early.
-			if (p0.dnrfc == null) throw new ArgumentException(bg.ck(11243), bg.ck(11258));
+			if (contentInfo.dnrfc == null) throw new ArgumentException(bg.ck(11243), bg.ck(11258));
 			this.certificateMode = jgicb.ExcludeRoot;
 			this.signatureAlgorithm = unhqm.nqcwq;
 
-			this.ResetStructure(p0);
+			this.ResetStructure(contentInfo);
 		}
 
 		[NonSerialized]
@@ -441,11 +441,11 @@ namespace przdo
 			};
 		}
 
-		private void ResetStructure(fyvfh p0)
+		private void ResetStructure(fyvfh contentInfo)
 		{
-			if (p0 == null)
+			if (contentInfo == null)
 			{
-				p0 = new fyvfh(this, ltzfv.fgzoi, (dyuiq)"1.2.840.113549.1.7.2");
+				contentInfo = new fyvfh(this, ltzfv.fgzoi, (dyuiq)"1.2.840.113549.1.7.2");
 			}
 			else
 			{
@@ -463,7 +463,7 @@ namespace przdo
 			this.digests = new System.Collections.ArrayList();
 			this.revocationLists = new zofjc();
 			this.certificates = new ucegz();
-			this.contentInfo = p0;
+			this.contentInfo = contentInfo;
 		}
 
 		/// <summary>
@@ -609,7 +609,7 @@ namespace przdo
 			}
 		}
 
-		void xhzls.xshbp(qiytt p0)
+		void xhzls.xshbp(qiytt writer)
 		{
 			int versionNumber = 1;
 			// Version is 3 when the content type is not plain data ("1.2.840.113549.1.7.1") or any
@@ -653,7 +653,7 @@ namespace przdo
 				al.Add(new hvhvh(this.revocationLists, 1, ydwri.pundl));
 
 			al.Add(new unizl(this.signers));
-			p0.zdqgz(ydwri.ghauf, al);
+			writer.zdqgz(ydwri.ghauf, al);
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace przdo
 		/// <summary>
 		/// Each child read adds a new element to the list, so decoding appends in input order.
 		/// </summary>
-		xhzls xhzls.rledk(ydwri p0, bool p1, int p2)
+		xhzls xhzls.rledk(ydwri tag, bool isConstructed, int index)
 		{
 			ebkgu rr = new ebkgu();
 			chbin.Add(rr);
