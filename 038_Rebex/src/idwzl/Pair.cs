@@ -46,12 +46,12 @@ namespace idwzl
         /// <summary>
         /// Constructor.
         /// </summary>
-        /// <param name="p0"></param>
-        /// <param name="p1"></param>
-        public Pair(T0 p0, T1 p1)
+        /// <param name="first"></param>
+        /// <param name="second"></param>
+        public Pair(T0 first, T1 second)
         {
-            Item1 = p0;
-            Item2 = p1;
+            Item1 = first;
+            Item2 = second;
         }
 
         /// <summary>

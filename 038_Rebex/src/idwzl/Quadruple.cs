@@ -81,16 +81,16 @@ namespace idwzl
         /// <summary>
         /// Constructor.
         /// </summary>
-        /// <param name="p0"></param>
-        /// <param name="p1"></param>
-        /// <param name="p2"></param>
-        /// <param name="p3"></param>
-        public Quadruple(T0 p0, T1 p1, T2 p2, T3 p3)
+        /// <param name="first"></param>
+        /// <param name="second"></param>
+        /// <param name="third"></param>
+        /// <param name="fourth"></param>
+        public Quadruple(T0 first, T1 second, T2 third, T3 fourth)
         {
-            Item1 = p0;
-            Item2 = p1;
-            Item3 = p2;
-            Item4 = p3;
+            Item1 = first;
+            Item2 = second;
+            Item3 = third;
+            Item4 = fourth;
         }
 
         /// <summary>

@@ -64,14 +64,14 @@ namespace idwzl
         /// <summary>
         /// Constructor.
         /// </summary>
-        /// <param name="p0"></param>
-        /// <param name="p1"></param>
-        /// <param name="p2"></param>
-        public Triple(T0 p0, T1 p1, T2 p2)
+        /// <param name="first"></param>
+        /// <param name="second"></param>
+        /// <param name="third"></param>
+        public Triple(T0 first, T1 second, T2 third)
         {
-            Item1 = p0;
-            Item2 = p1;
-            Item3 = p2;
+            Item1 = first;
+            Item2 = second;
+            Item3 = third;
         }
 
         /// <summary>

@@ -18,9 +18,9 @@ namespace idwzl
             strategy = wfcae<T0>.okofx;
         }
 
-        public bool tmcpx(System.Exception p0)
+        public bool tmcpx(System.Exception exception)
         {
-            var result = strategy.ajjaf(p0, completion);
+            var result = strategy.ajjaf(exception, completion);
             // qwbzj is called only when the fault was actually stored, and only if the task holds
             // an exception.
             if (result)
@@ -29,9 +29,9 @@ namespace idwzl
             return result;
         }
 
-		public bool dzxha(System.Collections.Generic.IEnumerable<System.Exception> p0)
+		public bool dzxha(System.Collections.Generic.IEnumerable<System.Exception> exceptions)
         {
-            bool result = strategy.ogyyo(p0, completion);
+            bool result = strategy.ogyyo(exceptions, completion);
             if (result)
             {
                 if (completion.Task.Exception != null)
@@ -40,29 +40,29 @@ namespace idwzl
             return result;
         }
 
-        public void eblja(System.Exception p0)
+        public void eblja(System.Exception exception)
         {
-            strategy.dgthj(p0, completion);
+            strategy.dgthj(exception, completion);
             if (completion.Task.Exception != null)
                 qwbzj(completion.Task.Exception);
         }
 
-        public void tnhzx(System.Collections.Generic.IEnumerable<System.Exception> p0)
+        public void tnhzx(System.Collections.Generic.IEnumerable<System.Exception> exceptions)
         {
-            strategy.jbrju(p0, completion);
+            strategy.jbrju(exceptions, completion);
             if (completion.Task.Exception != null)
                 qwbzj(completion.Task.Exception);
         }
 
-        public bool nitcy(T0 p0)
+        public bool nitcy(T0 value)
         {
             // Setting a result has no exception to pass on, so qwbzj is not called.
-            return strategy.tmiwu(p0, completion);
+            return strategy.tmiwu(value, completion);
         }
 
-        public void xoeaw(T0 p0)
+        public void xoeaw(T0 value)
         {
-            strategy.hgeia(p0, completion);
+            strategy.hgeia(value, completion);
         }
 
         public void apegv()
@@ -100,6 +100,6 @@ namespace idwzl
 
         private System.Threading.Tasks.TaskCompletionSource<T0> completion;
         private readonly gwoun<T0> strategy;
-        internal static void qwbzj(Exception p0) { }
+        internal static void qwbzj(Exception exception) { }
     }
 }

@@ -13,45 +13,45 @@ namespace idwzl
             }
         }
 
-        public bool tmiwu(T0 p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public bool tmiwu(T0 value, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
             // This strategy calls the completion object's own methods directly.
-            return p1.TrySetResult(p0);
+            return source.TrySetResult(value);
         }
 
-        public void hgeia(T0 p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public void hgeia(T0 value, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            p1.SetResult(p0);
+            source.SetResult(value);
         }
 
-        public bool ogyyo(System.Collections.Generic.IEnumerable<System.Exception> p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public bool ogyyo(System.Collections.Generic.IEnumerable<System.Exception> exceptions, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            return p1.TrySetException(p0);
+            return source.TrySetException(exceptions);
         }
 
-        public bool ajjaf(System.Exception p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public bool ajjaf(System.Exception exception, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            return p1.TrySetException(p0);
+            return source.TrySetException(exception);
         }
 
-        public void jbrju(System.Collections.Generic.IEnumerable<System.Exception> p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public void jbrju(System.Collections.Generic.IEnumerable<System.Exception> exceptions, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            p1.SetException(p0);
+            source.SetException(exceptions);
         }
 
-        public void dgthj(System.Exception p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public void dgthj(System.Exception exception, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            p1.SetException(p0);
+            source.SetException(exception);
         }
 
-        public bool lirnr(System.Threading.Tasks.TaskCompletionSource<T0> p0)
+        public bool lirnr(System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            return p0.TrySetCanceled();
+            return source.TrySetCanceled();
         }
 
-        public void wksxb(System.Threading.Tasks.TaskCompletionSource<T0> p0)
+        public void wksxb(System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            p0.SetCanceled();
+            source.SetCanceled();
         }
 
         private static gwoun<T0> instance = new qunzc<T0>();

@@ -13,45 +13,45 @@ namespace idwzl
             }
         }
 
-        public bool tmiwu(T0 p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public bool tmiwu(T0 value, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
             // This strategy routes every operation through xteic with the completion passed first.
-            return xteic.ukmgi(p1, p0);
+            return xteic.ukmgi(source, value);
         }
 
-        public void hgeia(T0 p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public void hgeia(T0 value, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            xteic.tnuha(p1, p0);
+            xteic.tnuha(source, value);
         }
 
-        public bool ogyyo(System.Collections.Generic.IEnumerable<System.Exception> p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public bool ogyyo(System.Collections.Generic.IEnumerable<System.Exception> exceptions, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            return xteic.ydyqn(p1, p0);
+            return xteic.ydyqn(source, exceptions);
         }
 
-        public bool ajjaf(System.Exception p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public bool ajjaf(System.Exception exception, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            return xteic.grchw(p1, p0);
+            return xteic.grchw(source, exception);
         }
 
-        public void jbrju(System.Collections.Generic.IEnumerable<System.Exception> p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public void jbrju(System.Collections.Generic.IEnumerable<System.Exception> exceptions, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            xteic.xpywc(p1, p0);
+            xteic.xpywc(source, exceptions);
         }
 
-        public void dgthj(System.Exception p0, System.Threading.Tasks.TaskCompletionSource<T0> p1)
+        public void dgthj(System.Exception exception, System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            xteic.dmmia(p1, p0);
+            xteic.dmmia(source, exception);
         }
 
-        public void wksxb(System.Threading.Tasks.TaskCompletionSource<T0> p0)
+        public void wksxb(System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            xteic.esuii(p0);
+            xteic.esuii(source);
         }
 
-        public bool lirnr(System.Threading.Tasks.TaskCompletionSource<T0> p0)
+        public bool lirnr(System.Threading.Tasks.TaskCompletionSource<T0> source)
         {
-            return xteic.rvxsg(p0);
+            return xteic.rvxsg(source);
         }
 
         private static gwoun<T0> instance = new ypyzx<T0>();

@@ -727,16 +727,16 @@ internal static class Blake2b
         [FieldOffset(56)]
         public ulong H7;
 
-        public Blake2bHash(ulong p0, ulong p1, ulong p2, ulong p3, ulong p4, ulong p5, ulong p6, ulong p7)
+        public Blake2bHash(ulong h0, ulong h1, ulong h2, ulong h3, ulong h4, ulong h5, ulong h6, ulong h7)
         {
-            H0 = p0;
-            H1 = p1;
-            H2 = p2;
-            H3 = p3;
-            H4 = p4;
-            H5 = p5;
-            H6 = p6;
-            H7 = p7;
+            H0 = h0;
+            H1 = h1;
+            H2 = h2;
+            H3 = h3;
+            H4 = h4;
+            H5 = h5;
+            H6 = h6;
+            H7 = h7;
         }
     }
 }

@@ -42,7 +42,7 @@ namespace przdo
 			};
 		}
 
-		protected abstract void czefi(byte[] p0, int p1);
+		protected abstract void czefi(byte[] block, int offset);
 
 		protected abstract byte[] aztzy();
 
@@ -114,24 +114,24 @@ namespace przdo
 			return aztzy();
 		}
 
-		internal void kysne(byte[] p0, int p1, uint p2)
+		internal void kysne(byte[] buffer, int offset, uint value)
 		{
-			p0[p1++] = (byte)(p2 >> 24);
-			p0[p1++] = (byte)(p2 >> 16);
-			p0[p1++] = (byte)(p2 >> 8);
-			p0[p1] = (byte)p2;
+			buffer[offset++] = (byte)(value >> 24);
+			buffer[offset++] = (byte)(value >> 16);
+			buffer[offset++] = (byte)(value >> 8);
+			buffer[offset] = (byte)value;
 		}
 
-		internal void sitwd(byte[] p0, int p1, ulong p2)
+		internal void sitwd(byte[] buffer, int offset, ulong value)
 		{
-			p0[p1++] = (byte)(p2 >> 56);
-			p0[p1++] = (byte)(p2 >> 48);
-			p0[p1++] = (byte)(p2 >> 40);
-			p0[p1++] = (byte)(p2 >> 32);
-			p0[p1++] = (byte)(p2 >> 24);
-			p0[p1++] = (byte)(p2 >> 16);
-			p0[p1++] = (byte)(p2 >> 8);
-			p0[p1] = (byte)p2;
+			buffer[offset++] = (byte)(value >> 56);
+			buffer[offset++] = (byte)(value >> 48);
+			buffer[offset++] = (byte)(value >> 40);
+			buffer[offset++] = (byte)(value >> 32);
+			buffer[offset++] = (byte)(value >> 24);
+			buffer[offset++] = (byte)(value >> 16);
+			buffer[offset++] = (byte)(value >> 8);
+			buffer[offset] = (byte)value;
 		}
 
 		/// <summary>

@@ -11,29 +11,29 @@ namespace przdo {
         /// Describes an algorithm by name, kind and id. The name must be non-empty, and the id must
         /// be a defined enum value.
         /// </summary>
-        public hnlmq(string p0, qowod p1, hcjgi p2, AsymmetricKeyAlgorithmId p3) {
-            if (string.IsNullOrEmpty(p0)) {
+        public hnlmq(string name, qowod algorithmTag, hcjgi algorithmName, AsymmetricKeyAlgorithmId algorithmId) {
+            if (string.IsNullOrEmpty(name)) {
                 throw new ArgumentException(bg.ck(21189));
             }
-            // The hcjgi value is checked only when p1 is zero, and then it must be one of two
+            // The hcjgi value is checked only when algorithmTag is zero, and then it must be one of two
             // allowed values.
-            if (p1 == 0) {
-                if (!IsSupportedKind(p2)) {
+            if (algorithmTag == 0) {
+                if (!IsSupportedKind(algorithmName)) {
                     throw new ArgumentException(bg.ck(61949));
                 }
             }
-            if (!Enum.IsDefined(typeof(AsymmetricKeyAlgorithmId), p3)) {
+            if (!Enum.IsDefined(typeof(AsymmetricKeyAlgorithmId), algorithmId)) {
                 throw new ArgumentException(bg.ck(61934));
             }
-            lmuka = p0;
-            vvbew = p1;
-            xnxfr = p2;
-            wnihq = p3;
-            // gigsw is always derived from p1 and is never set on its own.
-            gigsw = Rebex.Security.Cryptography.Asymmetric.ECCngHelper.ToGenericTag(p1);
+            lmuka = name;
+            vvbew = algorithmTag;
+            xnxfr = algorithmName;
+            wnihq = algorithmId;
+            // gigsw is always derived from algorithmTag and is never set on its own.
+            gigsw = Rebex.Security.Cryptography.Asymmetric.ECCngHelper.ToGenericTag(algorithmTag);
         }
-        private static bool IsSupportedKind(hcjgi p0) {
-            return p0.Equals(hcjgi.Rsa) || p0.Equals(hcjgi.Dsa);
+        private static bool IsSupportedKind(hcjgi algorithmName) {
+            return algorithmName.Equals(hcjgi.Rsa) || algorithmName.Equals(hcjgi.Dsa);
         }
         public string lmuka {
             get;

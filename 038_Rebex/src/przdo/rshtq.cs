@@ -186,37 +186,37 @@ namespace przdo
 			}
 		}
 
-		internal static rshtq zfmnh(string p0)
+		internal static rshtq zfmnh(string name)
 		{
 			// This name yields null, meaning there is no cipher, instead of throwing.
-			if (p0 == bg.ck(6728))
+			if (name == bg.ck(6728))
 			{
 				return null;
 			}
 			rshtq result;
-			if (p0 == bg.ck(12736) || p0 == bg.ck(12769))
+			if (name == bg.ck(12736) || name == bg.ck(12769))
 			{
 				result = new rshtq(SymmetricKeyAlgorithmId.AES);
 				result.lcnfy = 128;
 			}
-			else if (p0 == bg.ck(12751) || p0 == bg.ck(12781))
+			else if (name == bg.ck(12751) || name == bg.ck(12781))
 			{
 				result = new rshtq(SymmetricKeyAlgorithmId.AES);
 				result.lcnfy = 192;
 			}
-			else if (p0 == bg.ck(12794) || p0 == bg.ck(12697))
+			else if (name == bg.ck(12794) || name == bg.ck(12697))
 			{
 				result = new rshtq(SymmetricKeyAlgorithmId.AES);
 				result.lcnfy = 256;
 			}
-			else if (p0 == bg.ck(12677) || p0 == bg.ck(12722))
+			else if (name == bg.ck(12677) || name == bg.ck(12722))
 			{
 				result = new rshtq(SymmetricKeyAlgorithmId.TripleDES);
 				result.lcnfy = 192;
 			}
 			else
 			{
-				throw new CryptographicException(roihn.ihwnc(bg.ck(12735), p0));
+				throw new CryptographicException(roihn.ihwnc(bg.ck(12735), name));
 			}
 			// Every name accepted here yields CBC with no padding, so callers must supply whole
 			// blocks.
@@ -291,16 +291,16 @@ namespace przdo
 			iv = p0;
 		}
 
-		internal void gpoja(byte[] p0)
+		internal void gpoja(byte[] value)
 		{
-			tag = p0;
+			tag = value;
 			// A null tag resets the tag size to 0.
-			tagSize = p0 != null ? p0.Length : 0;
+			tagSize = value != null ? value.Length : 0;
 		}
 
-		internal void uspqf(int p0)
+		internal void uspqf(int value)
 		{
-			tagSize = p0;
+			tagSize = value;
 		}
 
 		public ICryptoTransform flhlc()
@@ -350,7 +350,7 @@ namespace przdo
 			}
 		}
 
-		internal ArraySegment<byte> ewmkx(Rebex.ArrayView<byte> p0, Rebex.ArrayView<byte> p1, string p2 = null)
+		internal ArraySegment<byte> ewmkx(Rebex.ArrayView<byte> input, Rebex.ArrayView<byte> associatedData, string errorMessage = null)
 		{
 			rletj cipher = null;
 			if (isAead)
@@ -376,22 +376,22 @@ namespace przdo
 			{
 				// The output buffer is sized to the whole input, and the returned segment is
 				// trimmed to the length the cipher reports.
-				byte[] output = new byte[p0.Count];
+				byte[] output = new byte[input.Count];
 				int length;
 				try
 				{
-					length = cipher.Decrypt(p0, output, iv, tag, p1);
+					length = cipher.Decrypt(input, output, iv, tag, associatedData);
 				}
 				catch (CryptographicException ex)
 				{
 					// With no message given, the original exception is rethrown unchanged;
-					// otherwise it is wrapped with p2 as the message and the original as the inner
+					// otherwise it is wrapped with errorMessage as the message and the original as the inner
 					// exception.
-					if (p2 == null)
+					if (errorMessage == null)
 					{
 						throw;
 					}
-					throw new CryptographicException(p2, ex);
+					throw new CryptographicException(errorMessage, ex);
 				}
 				return new ArraySegment<byte>(output, 0, length);
 			}
@@ -401,7 +401,7 @@ namespace przdo
 			}
 		}
 
-		internal ArraySegment<byte> iyatl(Rebex.ArrayView<byte> p0, Rebex.ArrayView<byte> p1)
+		internal ArraySegment<byte> iyatl(Rebex.ArrayView<byte> input, Rebex.ArrayView<byte> associatedData)
 		{
 			poick cipher = null;
 			if (isAead)
@@ -423,8 +423,8 @@ namespace przdo
 			}
 			try
 			{
-				byte[] output = new byte[p0.Count];
-				int length = cipher.Encrypt(p0, output, iv, tag, p1);
+				byte[] output = new byte[input.Count];
+				int length = cipher.Encrypt(input, output, iv, tag, associatedData);
 				return new ArraySegment<byte>(output, 0, length);
 			}
 			finally
@@ -621,80 +621,80 @@ namespace przdo
 			}
 		}
 
-		internal rshtq(string p0)
+		internal rshtq(string name)
 		{
-			if (p0 == null)
+			if (name == null)
 			{
 				throw new ArgumentNullException(bg.ck(31416));
 			}
 			// Names are matched after upper-casing with the invariant culture, so the match
 			// ignores case and does not depend on locale.
-			p0 = p0.ToUpper(CultureInfo.InvariantCulture);
-			if (p0 == bg.ck(1586) || p0 == bg.ck(6380) || p0 == bg.ck(16224))
+			name = name.ToUpper(CultureInfo.InvariantCulture);
+			if (name == bg.ck(1586) || name == bg.ck(6380) || name == bg.ck(16224))
 			{
 				algorithm = SymmetricKeyAlgorithmId.TripleDES;
 				keySize = 192;
 				blockSize = 64;
 			}
-			else if (p0 == bg.ck(6376) || p0 == bg.ck(1755))
+			else if (name == bg.ck(6376) || name == bg.ck(1755))
 			{
 				algorithm = SymmetricKeyAlgorithmId.DES;
 				keySize = 64;
 				blockSize = 64;
 			}
-			else if (p0 == bg.ck(6391) || p0 == bg.ck(16238) || p0 == bg.ck(1611))
+			else if (name == bg.ck(6391) || name == bg.ck(16238) || name == bg.ck(1611))
 			{
 				algorithm = SymmetricKeyAlgorithmId.AES;
 				keySize = 128;
 				blockSize = 128;
 			}
-			else if (p0 == bg.ck(16145) || p0 == bg.ck(1634))
+			else if (name == bg.ck(16145) || name == bg.ck(1634))
 			{
 				algorithm = SymmetricKeyAlgorithmId.AES;
 				keySize = 192;
 				blockSize = 128;
 			}
-			else if (p0 == bg.ck(16152) || p0 == bg.ck(1562))
+			else if (name == bg.ck(16152) || name == bg.ck(1562))
 			{
 				algorithm = SymmetricKeyAlgorithmId.AES;
 				keySize = 256;
 				blockSize = 128;
 			}
-			else if (p0 == bg.ck(16131))
+			else if (name == bg.ck(16131))
 			{
 				algorithm = SymmetricKeyAlgorithmId.AES;
 				isAead = true;
 				keySize = 128;
 				blockSize = 128;
 			}
-			else if (p0 == bg.ck(16186))
+			else if (name == bg.ck(16186))
 			{
 				algorithm = SymmetricKeyAlgorithmId.AES;
 				isAead = true;
 				keySize = 192;
 				blockSize = 128;
 			}
-			else if (p0 == bg.ck(16338))
+			else if (name == bg.ck(16338))
 			{
 				algorithm = SymmetricKeyAlgorithmId.AES;
 				isAead = true;
 				keySize = 256;
 				blockSize = 128;
 			}
-			else if (p0 == bg.ck(16330))
+			else if (name == bg.ck(16330))
 			{
 				algorithm = SymmetricKeyAlgorithmIdExt.ChaCha20Poly1305;
 				isAead = true;
 				keySize = 256;
 				blockSize = 512;
 			}
-			else if (p0 == bg.ck(1732) || p0 == bg.ck(6351))
+			else if (name == bg.ck(1732) || name == bg.ck(6351))
 			{
 				algorithm = SymmetricKeyAlgorithmId.ArcTwo;
 				keySize = 128;
 				blockSize = 64;
 			}
-			else if (p0 == bg.ck(1787) || p0 == bg.ck(6387))
+			else if (name == bg.ck(1787) || name == bg.ck(6387))
 			{
 				algorithm = SymmetricKeyAlgorithmId.ArcFour;
 				keySize = 128;
@@ -702,7 +702,7 @@ namespace przdo
 			}
 			else
 			{
-				throw new CryptographicException(roihn.ihwnc(bg.ck(16353), p0));
+				throw new CryptographicException(roihn.ihwnc(bg.ck(16353), name));
 			}
 			if (isAead)
 			{
