@@ -14,6 +14,6 @@ namespace fenronix
 	{
 		AlgorithmIdentifier Algorithm { get; }
 
-		byte[] Transform(byte[] p0);
+		byte[] Transform(byte[] data);
 	}
 }

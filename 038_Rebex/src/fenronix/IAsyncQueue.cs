@@ -9,11 +9,11 @@ namespace fenronix
 	/// </summary>
 	internal interface IAsyncQueue<T0> : IDisposable
 	{
-		void Add(T0 p0);
+		void Add(T0 item);
 
-		exdps AddAsync(T0 p0);
+		exdps AddAsync(T0 item);
 
-		taqgv<T0> TakeAsync(exyyp p0);
+		taqgv<T0> TakeAsync(exyyp cancellationToken);
 
 		T0[] ToArray();
 	}

@@ -12,18 +12,18 @@ namespace fenronix
 
 		int Position { get; set; }
 
-		void Skip(int p0);
+		void Skip(int count);
 
 		byte ReadByte();
 
-		void Read(byte[] p0, int p1, int p2);
+		void Read(byte[] buffer, int offset, int count);
 
-		byte[] ReadBytes(int p0);
+		byte[] ReadBytes(int count);
 
 		/// <summary>
 		/// Unlike ReadBytes, this returns an xmfen&lt;byte&gt; segment rather than a byte array.
 		/// </summary>
-		xmfen<byte> ReadSegment(int p0);
+		xmfen<byte> ReadSegment(int count);
 
 		byte[] ReadRemaining();
 

@@ -8,8 +8,8 @@ namespace fenronix
 		/// </summary>
 		int BlockSize { get; }
 
-		void EncryptBlock(byte[] p0, int p1, byte[] p2, int p3);
+		void EncryptBlock(byte[] input, int inputOffset, byte[] output, int outputOffset);
 
-		void DecryptBlock(byte[] p0, int p1, byte[] p2, int p3);
+		void DecryptBlock(byte[] input, int inputOffset, byte[] output, int outputOffset);
 	}
 }

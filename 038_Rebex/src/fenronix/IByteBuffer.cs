@@ -6,12 +6,12 @@ namespace fenronix
 	{
 		byte[] ToArray();
 
-		void WriteTo(Stream p0);
+		void WriteTo(Stream stream);
 
 		/// <summary>
 		/// The index is a long, matching the long Length.
 		/// </summary>
-		byte GetByte(long p0);
+		byte GetByte(long index);
 
 		long Length { get; }
 	}

@@ -8,6 +8,6 @@ namespace fenronix
 	/// </summary>
 	internal interface IDataSink : bqmjh, IDisposable
 	{
-		void Write(byte[] p0, int p1, int p2);
+		void Write(byte[] buffer, int offset, int count);
 	}
 }

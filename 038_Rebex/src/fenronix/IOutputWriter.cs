@@ -9,7 +9,7 @@ namespace fenronix
 
 		IOutputWriter CreateChild(eprog p0, bool p1, int p2);
 
-		void Write(byte[] p0, int p1, int p2);
+		void Write(byte[] buffer, int offset, int count);
 
 		void Flush();
 

@@ -7,8 +7,8 @@ namespace fenronix
 	/// </summary>
 	internal interface IPrivateKeyFormatter
 	{
-		PrivateKeyInfo DecodePrivateKey(byte[] p0);
+		PrivateKeyInfo DecodePrivateKey(byte[] data);
 
-		byte[] EncodePrivateKey(PrivateKeyInfo p0);
+		byte[] EncodePrivateKey(PrivateKeyInfo key);
 	}
 }

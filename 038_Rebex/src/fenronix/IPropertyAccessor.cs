@@ -1,13 +1,13 @@
 namespace fenronix
 {
 	/// <summary>
-	/// Gets or sets a value on object p0 under string key p1. The caller's T chooses the value
+	/// Gets or sets a value on object owner under string key. The caller's T chooses the value
 	/// type.
 	/// </summary>
 	internal interface IPropertyAccessor
 	{
-		T GetValue<T>(object p0, string p1);
+		T GetValue<T>(object owner, string key);
 
-		void SetValue<T>(object p0, string p1, T p2);
+		void SetValue<T>(object owner, string key, T value);
 	}
 }

@@ -7,8 +7,8 @@ namespace fenronix
 		/// <summary>
 		/// Converts between raw bytes and PublicKeyInfo in both directions.
 		/// </summary>
-		PublicKeyInfo DecodePublicKey(byte[] p0);
+		PublicKeyInfo DecodePublicKey(byte[] data);
 
-		byte[] EncodePublicKey(PublicKeyInfo p0);
+		byte[] EncodePublicKey(PublicKeyInfo key);
 	}
 }

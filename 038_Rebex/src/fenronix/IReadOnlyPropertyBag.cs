@@ -13,7 +13,7 @@ namespace fenronix
 
 		ICollection<object> Values { get; }
 
-		bool ContainsKey(string p0);
+		bool ContainsKey(string key);
 
 		IEnumerator<KeyValuePair<string, object>> GetEntries();
 	}

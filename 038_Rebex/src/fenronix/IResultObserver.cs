@@ -12,8 +12,8 @@ namespace fenronix
 	{
 		void OnCompleted();
 
-		void OnError(Exception p0);
+		void OnError(Exception error);
 
-		void OnNext(T0 p0);
+		void OnNext(T0 value);
 	}
 }

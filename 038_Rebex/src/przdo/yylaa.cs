@@ -28,71 +28,71 @@ namespace przdo
 
 		public int wuwxl => nativeErrorCode;
 
-		internal zledm(bool p0, long p1, int p2)
+		internal zledm(bool isValid, long statusFlags, int errorCode)
 		{
-			valid = p0;
-			status = p1;
-			nativeErrorCode = p2;
+			valid = isValid;
+			status = statusFlags;
+			nativeErrorCode = errorCode;
 		}
 
 		public zledm(ValidationStatus p0) : this(p0 == 0, (long)p0, 0)
 		{
 		}
 
-		internal void hhkgf(bool p0, long p1)
+		internal void hhkgf(bool isValid, long statusFlags)
 		{
-			valid &= p0;
-			status |= p1;
+			valid &= isValid;
+			status |= statusFlags;
 		}
 
-		internal void wtfpg(vvfjp p0, string p1, hkqkm p2)
+		internal void wtfpg(vvfjp certificate, string serverName, hkqkm options)
 		{
-			if ((p2 & hkqkm.IgnoreServerNameMismatch) != 0)
+			if ((options & hkqkm.IgnoreServerNameMismatch) != 0)
 				return;
 
-			if (MatchesHostName(p0, p1) == false)
+			if (MatchesHostName(certificate, serverName) == false)
 				hhkgf(false, SubjectMismatchStatus);
 		}
 
-		private static bool MatchesHostName(vvfjp p0, string p1)
+		private static bool MatchesHostName(vvfjp certificate, string serverName)
 		{
-			if (p1 == null)
+			if (serverName == null)
 				return true;
 
-			var cn = p0.wkjrn();
+			var cn = certificate.wkjrn();
 			if (cn != null)
-				if (MatchesName(cn, p1))
+				if (MatchesName(cn, serverName))
 					return true;
 
-			var names = p0.wjbuq();
+			var names = certificate.wjbuq();
 			foreach (var name in names)
-				if (MatchesName(name, p1))
+				if (MatchesName(name, serverName))
 					return true;
 			return false;
 		}
 
-		private static bool MatchesName(string p0, string p1)
+		private static bool MatchesName(string pattern, string serverName)
 		{
-			if (p0 == null)
+			if (pattern == null)
 				return false;
 
 			// strip the '*'
-			if (p0.StartsWith(bg.ck(27863), StringComparison.OrdinalIgnoreCase))
+			if (pattern.StartsWith(bg.ck(27863), StringComparison.OrdinalIgnoreCase))
 			{
-				if (p0.Length < 3)
+				if (pattern.Length < 3)
 					return false;
 
-				var z = p0.Substring(1);
+				var z = pattern.Substring(1);
 
-				if (p1.EndsWith(z, StringComparison.OrdinalIgnoreCase)
-					&& p1.IndexOf('.', 0, p1.Length - z.Length) < 0)
+				if (serverName.EndsWith(z, StringComparison.OrdinalIgnoreCase)
+					&& serverName.IndexOf('.', 0, serverName.Length - z.Length) < 0)
 					return true;
 
-				p0 = z.Substring(1);
+				pattern = z.Substring(1);
 			}
 
 			// compare lengths and match characters
-			if (string.Compare(p0, p1, StringComparison.OrdinalIgnoreCase) == 0)
+			if (string.Compare(pattern, serverName, StringComparison.OrdinalIgnoreCase) == 0)
 				return true;
 			return false;
 		}
@@ -106,31 +106,31 @@ namespace przdo
 		#region .NET compatibility extensions
 
 		#if NETCOREAPP
-		public static IntPtr wuckd(this System.Security.Cryptography.X509Certificates.X509Certificate p0)
+		public static IntPtr wuckd(this System.Security.Cryptography.X509Certificates.X509Certificate certificate)
 		{
-			return p0.Handle;
+			return certificate.Handle;
 		}
 
-		public static byte[] hentj(this System.Security.Cryptography.X509Certificates.X509Certificate2 p0)
+		public static byte[] hentj(this System.Security.Cryptography.X509Certificates.X509Certificate2 certificate)
 		{
-			return p0.SubjectName.RawData;
+			return certificate.SubjectName.RawData;
 		}
 		#endif
 
 		#endregion
 
-		static bool HasKeyAlgorithm(vvfjp p0, KeyAlgorithm p1)
+		static bool HasKeyAlgorithm(vvfjp certificate, KeyAlgorithm algorithm)
 		{
-			return p0.voalp == p1 || p0.ybrzg() == p1;
+			return certificate.voalp == algorithm || certificate.ybrzg() == algorithm;
 		}
 
-		internal static bool? fhprk(System.Security.Cryptography.X509Certificates.X509Chain p0, vvfjp p1)
+		internal static bool? fhprk(System.Security.Cryptography.X509Certificates.X509Chain chain, vvfjp certificate)
 		{
 			try
 			{
 				try
 				{
-					return p0.Build(p1.gxlnb());
+					return chain.Build(certificate.gxlnb());
 				}
 				catch (NullReferenceException)
 				{
@@ -149,20 +149,20 @@ namespace przdo
 						store.Close();
 					}
 
-					return p0.Build(p1.gxlnb());
+					return chain.Build(certificate.gxlnb());
 				}
 			}
 			catch (Exception ex)
 			{
 				if (xrpcj.zzkvt)
 				{
-					if ((HasKeyAlgorithm(p1, KeyAlgorithm.ECDsa) || HasKeyAlgorithm(p1, KeyAlgorithm.ED25519))
+					if ((HasKeyAlgorithm(certificate, KeyAlgorithm.ECDsa) || HasKeyAlgorithm(certificate, KeyAlgorithm.ED25519))
 						&& (ex is NotSupportedException || ex.Message.Contains(bg.ck(27802), StringComparison.Ordinal) || ex is ArgumentException))
 						return null;
 				}
 				else if (xrpcj.eypsd)
 				{
-					if (HasKeyAlgorithm(p1, KeyAlgorithm.ECDsa) || HasKeyAlgorithm(p1, KeyAlgorithm.ED25519))
+					if (HasKeyAlgorithm(certificate, KeyAlgorithm.ECDsa) || HasKeyAlgorithm(certificate, KeyAlgorithm.ED25519))
 					{
 						var code = ex.HResult;
 						if (code == HResultBadAlgorithm || code == HResultSystem)
@@ -174,7 +174,7 @@ namespace przdo
 					if (ex is System.Security.Cryptography.CryptographicException)
 						return null;
 				}
-				else if (xrpcj.ozbut && xrpcj.ngwcg && p1.voalp == KeyAlgorithm.DSA)
+				else if (xrpcj.ozbut && xrpcj.ngwcg && certificate.voalp == KeyAlgorithm.DSA)
 				{
 					return null;
 				}
@@ -183,15 +183,15 @@ namespace przdo
 			}
 		}
 
-		internal static bool iyajr(System.Security.Cryptography.CryptographicException p0, out Exception p1)
+		internal static bool iyajr(System.Security.Cryptography.CryptographicException exception, out Exception replacement)
 		{
-			if (p0.InnerException is PlatformNotSupportedException ex && xrpcj.tfnqe && !xrpcj.cqzbk && ex.Message != null
+			if (exception.InnerException is PlatformNotSupportedException ex && xrpcj.tfnqe && !xrpcj.cqzbk && ex.Message != null
 				&& (ex.Message.Contains(bg.ck(27866), StringComparison.Ordinal) || ex.Message.EndsWith(bg.ck(27868), StringComparison.Ordinal)))
 			{
-				p1 = new System.Security.Cryptography.CryptographicException(bg.ck(27846), p0.InnerException);
+				replacement = new System.Security.Cryptography.CryptographicException(bg.ck(27846), exception.InnerException);
 				return true;
 			}
-			p1 = null;
+			replacement = null;
 			return false;
 		}
 	}

@@ -9,9 +9,9 @@ internal interface atarx : IDisposable
 {
     int InputBlockSize { get; }
 
-    void nvdgc(byte[] p0);
+    void nvdgc(byte[] nonce);
 
-    void fusek(byte[] p0);
+    void fusek(byte[] associatedData);
 
-    int uhdmw(byte[] p0, int p1, int p2, byte[] p3, int p4);
+    int uhdmw(byte[] input, int offset, int count, byte[] output, int outputOffset);
 }

@@ -10,19 +10,19 @@ namespace xaaom;
 /// </summary>
 interface njolo<T0>
 {
-    bool guvkj(T0 p0, TaskCompletionSource<T0> p1);
+    bool guvkj(T0 value, TaskCompletionSource<T0> source);
 
-    void fgskk(T0 p0, TaskCompletionSource<T0> p1);
+    void fgskk(T0 value, TaskCompletionSource<T0> source);
 
-    bool egzan(IEnumerable<Exception> p0, TaskCompletionSource<T0> p1);
+    bool egzan(IEnumerable<Exception> exceptions, TaskCompletionSource<T0> source);
 
-    bool gosis(Exception p0, TaskCompletionSource<T0> p1);
+    bool gosis(Exception exception, TaskCompletionSource<T0> source);
 
-    void pmujq(IEnumerable<Exception> p0, TaskCompletionSource<T0> p1);
+    void pmujq(IEnumerable<Exception> exceptions, TaskCompletionSource<T0> source);
 
-    void ckbhj(Exception p0, TaskCompletionSource<T0> p1);
+    void ckbhj(Exception exception, TaskCompletionSource<T0> source);
 
-    bool ugcwf(TaskCompletionSource<T0> p0);
+    bool ugcwf(TaskCompletionSource<T0> source);
 
-    void izgdv(TaskCompletionSource<T0> p0);
+    void izgdv(TaskCompletionSource<T0> source);
 }

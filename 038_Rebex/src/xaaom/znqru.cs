@@ -29,25 +29,25 @@ namespace xaaom
             return new znqru();
         }
 
-        bulgo lbjmr.rnllu(byte[] p0, vvvrn p1)
+        bulgo lbjmr.rnllu(byte[] key, vvvrn parameters)
         {
             // Decryption direction: the final constructor argument is true only for encryption.
-            return new erxmo(p0, p1, false);
+            return new erxmo(key, parameters, false);
         }
 
-        vhcfk lbjmr.tukzc(byte[] p0, vvvrn p1)
+        vhcfk lbjmr.tukzc(byte[] key, vvvrn parameters)
         {
-            return new erxmo(p0, p1, true);
+            return new erxmo(key, parameters, true);
         }
 
-        public pbwyn mabig(byte[] p0, vvvrn p1)
+        public pbwyn mabig(byte[] key, vvvrn parameters)
         {
-            return new erxmo(p0, p1, true);
+            return new erxmo(key, parameters, true);
         }
 
-        public nucny srwny(byte[] p0, vvvrn p1)
+        public nucny srwny(byte[] key, vvvrn parameters)
         {
-            return new erxmo(p0, p1, false);
+            return new erxmo(key, parameters, false);
         }
 
         public partial class erxmo : vhcfk, atarx, IDisposable, bulgo, pbwyn, nucny
@@ -63,21 +63,21 @@ namespace xaaom
             private pwmph<byte> _nonce;
             private bool _disposed;
 
-            public erxmo(byte[] p0, vvvrn p1, bool p2)
+            public erxmo(byte[] key, vvvrn parameters, bool encrypt)
             {
-                _tagSize = p1.aezia;
+                _tagSize = parameters.aezia;
                 oyfdy.qpimz(_tagSize, "parameters");
 
                 // AES has a fixed 16-byte block, so other block sizes are rejected. This check
                 // runs before the AesGcm instance is created, so a rejected size leaves no
                 // instance to dispose.
-                if (p1.bbxkk != 16)
+                if (parameters.bbxkk != 16)
                 {
-                    throw caavl.tomrt("parameters", p1.bbxkk, "Unsupported block size.");
+                    throw caavl.tomrt("parameters", parameters.bbxkk, "Unsupported block size.");
                 }
 
-                _aesGcm = new AesGcm(p0);
-                _encrypt = p2;
+                _aesGcm = new AesGcm(key);
+                _encrypt = encrypt;
 
                 // Sized to the tag length so hdqtw can copy into it and vsvho reports that length.
                 _tag = new byte[_tagSize];
@@ -110,50 +110,50 @@ namespace xaaom
                 }
             }
 
-            public void fusek(byte[] p0)
+            public void fusek(byte[] associatedData)
             {
                 EnsureNotDisposed();
-                _associatedData = p0;
+                _associatedData = associatedData;
             }
 
-            public void hdqtw(byte[] p0, int p1, int p2)
+            public void hdqtw(byte[] tag, int offset, int count)
             {
                 EnsureNotDisposed();
                 // The tag must match the configured size exactly. A shorter or longer tag is
                 // rejected before copying.
-                if (p2 != _tagSize)
+                if (count != _tagSize)
                 {
                     throw new InvalidOperationException("Invalid authentication tag size.");
                 }
-                Array.Copy(p0, p1, _tag.cmhcv, 0, p2);
+                Array.Copy(tag, offset, _tag.cmhcv, 0, count);
             }
 
-            public int vsvho(byte[] p0, int p1)
+            public int vsvho(byte[] output, int offset)
             {
                 EnsureNotDisposed();
-                _tag.xcxdc(pgphg.adtij<byte>(p0, p1));
+                _tag.xcxdc(pgphg.adtij<byte>(output, offset));
                 return _tag.jpnxx;
             }
 
-            public void nvdgc(byte[] p0)
+            public void nvdgc(byte[] nonce)
             {
                 EnsureNotDisposed();
-                if (p0.Length != 12)
+                if (nonce.Length != 12)
                 {
                     throw new ArgumentException("IV must be exactly 12 bytes long.", "rgbIV");
                 }
 
-                _nonce = p0;
+                _nonce = nonce;
             }
 
-            public int mhlon(pwmph<byte> p0, pwmph<byte> p1, pwmph<byte> p2, pwmph<byte> p3, pwmph<byte> p4)
+            public int mhlon(pwmph<byte> input, pwmph<byte> output, pwmph<byte> nonce, pwmph<byte> tag, pwmph<byte> associatedData)
             {
-                return Process(p0, p1, p2, p3, p4);
+                return Process(input, output, nonce, tag, associatedData);
             }
 
-            public int qgfco(pwmph<byte> p0, pwmph<byte> p1, pwmph<byte> p2, pwmph<byte> p3, pwmph<byte> p4)
+            public int qgfco(pwmph<byte> input, pwmph<byte> output, pwmph<byte> nonce, pwmph<byte> tag, pwmph<byte> associatedData)
             {
-                return Process(p0, p1, p2, p3, p4);
+                return Process(input, output, nonce, tag, associatedData);
             }
 
             [MethodImpl(MethodImplOptions.AggressiveInlining)]
