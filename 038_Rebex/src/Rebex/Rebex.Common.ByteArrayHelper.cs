@@ -800,12 +800,12 @@ namespace Rebex
 			hlyiy.PlatformUtils.CheckBufferArguments( array1, offset1, count );
 			hlyiy.PlatformUtils.CheckBufferArguments( array2, offset2, count );
 
-			int p1 = offset1;
-			int p2 = offset2;
+			int index1 = offset1;
+			int index2 = offset2;
 
 			for( int i = count; i > 0; i-- )
 			{
-				if( array1[ p1++ ] != array2[ p2++ ] )
+				if( array1[ index1++ ] != array2[ index2++ ] )
 					return false;
 			}
 

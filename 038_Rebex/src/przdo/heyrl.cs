@@ -12,8 +12,8 @@ namespace przdo
         {
         }
 
-        internal heyrl(string p0)
-            : base(p0)
+        internal heyrl(string message)
+            : base(message)
         {
         }
     }

@@ -449,9 +449,9 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	/// <summary>
 	/// Only PKCS#1 v1.5 and OAEP encryption padding are accepted, matching CheckPadding.
 	/// </summary>
-	bool srfxg.crzzt(wlvdq A_0)
+	bool srfxg.crzzt(wlvdq parameters)
 	{
-		return A_0.Padding switch
+		return parameters.Padding switch
 		{
 			upfup.zlhdd => true, 
 			upfup.aaxnz => true, 
@@ -509,9 +509,9 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		return humkz(ouyua);
 	}
 
-	byte[] srfxg.hlykq(byte[] sjjoa, wlvdq upalv)
+	byte[] srfxg.hlykq(byte[] data, wlvdq parameters)
 	{
-		return DecryptBuffer(sjjoa, upalv);
+		return DecryptBuffer(data, parameters);
 	}
 
 	private byte[] DecryptBuffer(byte[] buffer, wlvdq padding)
@@ -541,9 +541,9 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		return DecryptBuffer(buffer, wlvdq.DefaultPkcs1);
 	}
 
-	byte[] srfxg.svxef(byte[] ouyua, wlvdq upalv)
+	byte[] srfxg.svxef(byte[] data, wlvdq parameters)
 	{
-		return EncryptBuffer(ouyua, upalv);
+		return EncryptBuffer(data, parameters);
 	}
 
 	private byte[] EncryptBuffer(byte[] buffer, wlvdq padding)
@@ -595,9 +595,9 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	/// Only PKCS#1 v1.5 and PSS signature padding are accepted, matching the switches in
 	/// SignWithPadding and VerifyWithPadding.
 	/// </summary>
-	bool ydybv.czgvy(rsjjs A_0)
+	bool ydybv.czgvy(rsjjs parameters)
 	{
-		return A_0.squse switch
+		return parameters.squse switch
 		{
 			hgueb.mslzw => true, 
 			hgueb.phvmj => true, 
@@ -613,9 +613,9 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		return idmjv(zvyii, GetHashAlgorithmName(zvyii), dfnim);
 	}
 
-	bool ydybv.fhldt(byte[] A_0, byte[] A_1, rsjjs A_2)
+	bool ydybv.fhldt(byte[] hash, byte[] signature, rsjjs parameters)
 	{
-		return VerifyWithPadding(A_0, A_1, A_2);
+		return VerifyWithPadding(hash, signature, parameters);
 	}
 
 	private bool VerifyWithPadding(byte[] bufferHash, byte[] signature, rsjjs padding)
@@ -696,9 +696,9 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		return nrvxs(lqxfd, GetHashAlgorithmName(lqxfd));
 	}
 
-	byte[] ydybv.lmrji(byte[] A_0, rsjjs A_1)
+	byte[] ydybv.lmrji(byte[] hash, rsjjs parameters)
 	{
-		return SignWithPadding(A_0, A_1);
+		return SignWithPadding(hash, parameters);
 	}
 
 	private byte[] SignWithPadding(byte[] bufferHash, rsjjs padding)

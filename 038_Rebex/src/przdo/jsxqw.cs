@@ -30,7 +30,7 @@ namespace przdo {
         private byte[] privateKeyBlob;
         private rdrqi algorithm;
         private readonly ffsok keyFormatter;
-        public abstract bool czgvy(rsjjs p0);
+        public abstract bool czgvy(rsjjs parameters);
         /// <summary>
         /// The support resolver is wrapped by lwknm.blmsh before use. Both probes run at most once
         /// per process, and concurrent callers wait for that single run.
@@ -125,31 +125,31 @@ namespace przdo {
         /// Loads a public key only. A loaded key must not be replaced, so this throws if a key
         /// already exists.
         /// </summary>
-        public virtual void vkgny(byte[] p0) {
+        public virtual void vkgny(byte[] publicBlob) {
             plczf();
             if (lghmv()) {
                 tdcqt();
             }
-            jqtrc(p0);
+            jqtrc(publicBlob);
         }
         /// <summary>
         /// The private blob is cloned so that later changes to the caller's array do not alter the
         /// stored copy.
         /// </summary>
-        public virtual void hvnwd(byte[] p0) {
+        public virtual void hvnwd(byte[] privateBlob) {
             plczf();
             if (lghmv()) {
                 tdcqt();
             }
-            jgbzk(p0);
-            nhemg = (byte[]) p0.Clone();
+            jgbzk(privateBlob);
+            nhemg = (byte[]) privateBlob.Clone();
             MarkPrivateKeyLoaded();
         }
-        public virtual void keqrw(bbaen p0) {
+        public virtual void keqrw(bbaen privateKeyInfo) {
             plczf();
-            hvnwd(evvzf.rlfio(p0));
+            hvnwd(evvzf.rlfio(privateKeyInfo));
         }
-        public virtual bool crzzt(wlvdq p0) {
+        public virtual bool crzzt(wlvdq parameters) {
             return false;
         }
         /// <summary>
@@ -160,12 +160,12 @@ namespace przdo {
             pacpb(true);
             disposed = true;
         }
-        public virtual void kxexs(ltojo p0) {
+        public virtual void kxexs(ltojo publicKeyInfo) {
             plczf();
             if (lghmv()) {
                 tdcqt();
             }
-            byte[] blob = evvzf.ppuhj(p0);
+            byte[] blob = evvzf.ppuhj(publicKeyInfo);
             jqtrc(blob);
         }
         public virtual ltojo ngtvv() {
@@ -173,7 +173,7 @@ namespace przdo {
             byte[] blob = zkfbh();
             return evvzf.ojlfv(blob);
         }
-        public virtual bbaen uqanr(bool p0) {
+        public virtual bbaen uqanr(bool includePrivateParameters) {
             plczf();
             byte[] blob = ourrh();
             return evvzf.znuuv(blob);
@@ -192,23 +192,23 @@ namespace przdo {
             gnmem = true;
             uhxwv = false;
         }
-        protected virtual byte[] vxhrw(byte[] p0, rsjjs p1) {
-            if (p0 == null) {
+        protected virtual byte[] vxhrw(byte[] hash, rsjjs parameters) {
+            if (hash == null) {
                 throw new ArgumentNullException(bg.ck(32400));
             }
-            if (p1 == null) {
+            if (parameters == null) {
                 throw new ArgumentNullException(bg.ck(61530));
             }
             mehza();
-            PaddingInfo padding = CreateSignaturePadding(p1);
+            PaddingInfo padding = CreateSignaturePadding(parameters);
             try {
                 int pcbResult;
                 // First call passes a null output buffer and only asks for the signature size. The
                 // second call fills a buffer of that size.
-                uint status = ubmwx.BCryptSignHash(keyHandle, padding.Pointer, p0, p0.Length, null, 0, out pcbResult, padding.Flags);
+                uint status = ubmwx.BCryptSignHash(keyHandle, padding.Pointer, hash, hash.Length, null, 0, out pcbResult, padding.Flags);
                 ubmwx.hwjqn(status);
                 byte[] pbOutput = new byte[pcbResult];
-                ubmwx.hwjqn(ubmwx.BCryptSignHash(keyHandle, padding.Pointer, p0, p0.Length, pbOutput, pbOutput.Length, out pcbResult, padding.Flags));
+                ubmwx.hwjqn(ubmwx.BCryptSignHash(keyHandle, padding.Pointer, hash, hash.Length, pbOutput, pbOutput.Length, out pcbResult, padding.Flags));
                 return pbOutput;
             }
             finally {
@@ -221,20 +221,20 @@ namespace przdo {
         /// A signature that does not match returns false instead of throwing. Any other failure
         /// status still throws through hwjqn.
         /// </summary>
-        protected virtual bool vklkm(byte[] p0, byte[] p1, rsjjs p2) {
-            if (p0 == null) {
+        protected virtual bool vklkm(byte[] hash, byte[] signature, rsjjs parameters) {
+            if (hash == null) {
                 throw new ArgumentNullException(bg.ck(32400));
             }
-            if (p1 == null) {
+            if (signature == null) {
                 throw new ArgumentNullException(bg.ck(32405));
             }
-            if (p2 == null) {
+            if (parameters == null) {
                 throw new ArgumentNullException(bg.ck(61530));
             }
             oxmhk();
-            PaddingInfo padding = CreateSignaturePadding(p2);
+            PaddingInfo padding = CreateSignaturePadding(parameters);
             try {
-                uint status = ubmwx.BCryptVerifySignature(keyHandle, padding.Pointer, p0, p0.Length, p1, p1.Length, padding.Flags);
+                uint status = ubmwx.BCryptVerifySignature(keyHandle, padding.Pointer, hash, hash.Length, signature, signature.Length, padding.Flags);
                 // CNG reports a signature mismatch with this status.
                 if (status == 0xC000A000u) {
                     return false;
@@ -269,8 +269,8 @@ namespace przdo {
             ubmwx.hwjqn(ubmwx.BCryptExportKey(keyHandle, emptyKeyHandle, GetPublicExportBlobType(), blob, cbOutput, out cbOutput, 0));
             return blob;
         }
-        protected virtual void pacpb(bool p0) {
-            if (p0 && keyHandle != null) {
+        protected virtual void pacpb(bool disposing) {
+            if (disposing && keyHandle != null) {
                 keyHandle.Dispose();
             }
         }
@@ -286,12 +286,12 @@ namespace przdo {
         }
         protected virtual void ehwix(ubmwx.gtemk p0, object p1) {
         }
-        protected virtual xlyvk azrab(byte[] p0) {
-            if (p0 == null) {
+        protected virtual xlyvk azrab(byte[] peerPublicKey) {
+            if (peerPublicKey == null) {
                 throw new ArgumentNullException(bg.ck(61519));
             }
             mehza();
-            byte[] publicKeyBlob = smvys(p0);
+            byte[] publicKeyBlob = smvys(peerPublicKey);
             ubmwx.gtemk peerHandle;
             // A temporary key object parses the peer's public blob. Its handle is taken and its
             // field set to null before disposal, so disposing the temporary does not close the
@@ -303,47 +303,47 @@ namespace przdo {
             }
             return new mqewh(keyHandle, peerHandle);
         }
-        protected virtual byte[] opgty(byte[] p0, wlvdq p1) {
-            if (p0 == null) {
+        protected virtual byte[] opgty(byte[] data, wlvdq parameters) {
+            if (data == null) {
                 throw new ArgumentNullException(bg.ck(31870));
             }
             // Empty input returns a new empty array and makes no native call.
-            if (p0.Length == 0) {
+            if (data.Length == 0) {
                 return new byte[0];
             }
             // Each delegate is created once and then reused. If two threads race, each builds an
             // equal delegate and both results are the same.
             ubmwx.bhcgr encrypt = DelegateCache.Encrypt ?? (DelegateCache.Encrypt = ubmwx.BCryptEncrypt);
-            return Transform(p0, p1, encrypt);
+            return Transform(data, parameters, encrypt);
         }
-        protected byte[] bbqmh(byte[] p0, wlvdq p1) {
-            if (p0 == null) {
+        protected byte[] bbqmh(byte[] data, wlvdq parameters) {
+            if (data == null) {
                 throw new ArgumentNullException(bg.ck(31870));
             }
-            if (p0.Length == 0) {
+            if (data.Length == 0) {
                 return new byte[0];
             }
             ubmwx.bhcgr decrypt = DelegateCache.Decrypt ?? (DelegateCache.Decrypt = ubmwx.BCryptDecrypt);
-            return Transform(p0, p1, decrypt);
+            return Transform(data, parameters, decrypt);
         }
-        protected virtual void jgbzk(byte[] p0) {
-            byte[] pbInput = p0;
+        protected virtual void jgbzk(byte[] privateBlob) {
+            byte[] pbInput = privateBlob;
             ubmwx.hwjqn(ubmwx.BCryptImportKeyPair((ubmwx.pneyq) algorithm.midfm, emptyKeyHandle, GetPrivateImportBlobType(), out keyHandle, pbInput, pbInput.Length, 0));
         }
-        private byte[] Transform(byte[] p0, wlvdq p1, ubmwx.bhcgr p2) {
+        private byte[] Transform(byte[] data, wlvdq parameters, ubmwx.bhcgr cryptFunction) {
             // This hash id is rejected before any padding is built.
-            if (p1.HashAlgorithm == (HashingAlgorithmId) 2) {
+            if (parameters.HashAlgorithm == (HashingAlgorithmId) 2) {
                 throw new CryptographicException(bg.ck(61565));
             }
-            bool oaep = p1.Padding == upfup.aaxnz;
+            bool oaep = parameters.Padding == upfup.aaxnz;
             fjuzh oaepInfo;
             if (oaep) {
                 // OAEP here needs the mask hash to equal the label hash, since only one hash goes
                 // into the padding structure.
-                if (p1.MaskHashAlgorithm != p1.HashAlgorithm) {
+                if (parameters.MaskHashAlgorithm != parameters.HashAlgorithm) {
                     throw new CryptographicException(bg.ck(61494));
                 }
-                oaepInfo = new fjuzh(p1.HashAlgorithm, p1.Label);
+                oaepInfo = new fjuzh(parameters.HashAlgorithm, parameters.Label);
             } else {
                 oaepInfo = null;
             }
@@ -355,9 +355,9 @@ namespace przdo {
                 int pcbResult;
                 // Size query first, with a null output buffer. The second call then writes into a
                 // buffer sized from pcbResult.
-                ubmwx.hwjqn(p2(keyHandle, p0, p0.Length, pPaddingInfo, null, 0, null, 0, out pcbResult, flags));
+                ubmwx.hwjqn(cryptFunction(keyHandle, data, data.Length, pPaddingInfo, null, 0, null, 0, out pcbResult, flags));
                 pbOutput = new byte[pcbResult];
-                ubmwx.hwjqn(p2(keyHandle, p0, p0.Length, pPaddingInfo, null, 0, pbOutput, pcbResult, out pcbResult, flags));
+                ubmwx.hwjqn(cryptFunction(keyHandle, data, data.Length, pPaddingInfo, null, 0, pbOutput, pcbResult, out pcbResult, flags));
                 Array.Resize(ref pbOutput, pcbResult);
             }
             finally {
@@ -367,8 +367,8 @@ namespace przdo {
             }
             return pbOutput;
         }
-        protected virtual void llyiw(byte[] p0) {
-            byte[] pbInput = p0;
+        protected virtual void llyiw(byte[] publicBlob) {
+            byte[] pbInput = publicBlob;
             ubmwx.hwjqn(ubmwx.BCryptImportKeyPair((ubmwx.pneyq) algorithm.midfm, emptyKeyHandle, GetPublicImportBlobType(), out keyHandle, pbInput, pbInput.Length, 0));
         }
         /// <summary>
@@ -430,36 +430,36 @@ namespace przdo {
             ubmwx.hwjqn(ubmwx.BCryptExportKey(keyHandle, emptyKeyHandle, GetPrivateExportBlobType(), blob, cbOutput, out cbOutput, 0));
             return blob;
         }
-        private PaddingInfo CreateSignaturePadding(rsjjs p0) {
+        private PaddingInfo CreateSignaturePadding(rsjjs parameters) {
             // An unset padding scheme (-1) sends no padding structure and flags 0 to CNG.
-            if ((int) p0.squse == -1) {
+            if ((int) parameters.squse == -1) {
                 return new PaddingInfo(null, nint.Zero, 0u);
             }
-            if (p0.udkfl == (SignatureHashAlgorithm) 8) {
+            if (parameters.udkfl == (SignatureHashAlgorithm) 8) {
                 throw new CryptographicException(bg.ck(61582));
             }
             // PKCS#1 v1.5 padding uses flag 2, and PSS padding uses flag 8.
-            if (p0.squse == hgueb.phvmj) {
-                npwsm pkcs1Padding = new npwsm(p0.udkfl);
+            if (parameters.squse == hgueb.phvmj) {
+                npwsm pkcs1Padding = new npwsm(parameters.udkfl);
                 return new PaddingInfo(pkcs1Padding, pkcs1Padding.GetNativePointer(), 0x00000002u);
             }
             // PSS here needs the MGF hash to equal the signature hash, since only one hash goes
             // into the padding structure.
-            if (p0.udkfl != p0.tmbiz) {
+            if (parameters.udkfl != parameters.tmbiz) {
                 throw new CryptographicException(bg.ck(61762));
             }
-            mphtf pssPadding = new mphtf(p0.udkfl, p0.avauh);
+            mphtf pssPadding = new mphtf(parameters.udkfl, parameters.avauh);
             return new PaddingInfo(pssPadding, pssPadding.GetNativePointer(), 0x00000008u);
         }
         /// <summary>
         /// Returns yvgnc when the platform check fails or the name is not known. Names with the
         /// given prefix give mhecl when the key agreement probe fails.
         /// </summary>
-        private static rlhjo ResolveSupport(SupportQuery p0) {
+        private static rlhjo ResolveSupport(SupportQuery query) {
             if (!nlgdm.yghyc) {
                 return rlhjo.None;
             }
-            string name = p0.Name;
+            string name = query.Name;
             if (rdrqi.hbtgb(name, false) == null) {
                 return rlhjo.None;
             }
@@ -490,7 +490,7 @@ namespace przdo {
         /// Runs a full agreement between two freshly generated keys. Only a CryptographicException
         /// counts as unsupported, and any other exception is passed on.
         /// </summary>
-        private static bool RunKeyAgreementTest(pfcpi p0) {
+        private static bool RunKeyAgreementTest(pfcpi parameters) {
             rdrqi testAlgorithm = rdrqi.hbtgb(bg.ck(8082), false);
             if (testAlgorithm == null) {
                 return false;
@@ -500,7 +500,7 @@ namespace przdo {
                     using (xuaei second = new xuaei(testAlgorithm)) {
                         byte[] publicKeyBlob = second.ngtvv().uhlsp();
                         using (xlyvk agreement = first.tofbg(publicKeyBlob)) {
-                            agreement.DeriveKeyMaterial(p0);
+                            agreement.DeriveKeyMaterial(parameters);
                             return true;
                         }
                     }
@@ -513,11 +513,11 @@ namespace przdo {
         /// <summary>
         /// Returns null instead of throwing when the key agreement probe failed.
         /// </summary>
-        protected virtual byte[] slxel(byte[] p0) {
+        protected virtual byte[] slxel(byte[] peerPublicKey) {
             if (!cohob()) {
                 return null;
             }
-            using (xlyvk agreement = azrab(p0)) {
+            using (xlyvk agreement = azrab(peerPublicKey)) {
                 pfcpi parameters = new pfcpi { KeyDerivationFunction = bg.ck(13645) };
                 byte[] secret = agreement.DeriveKeyMaterial(parameters);
                 // The secret from CNG is reversed in place before it is returned, so callers get
@@ -530,11 +530,11 @@ namespace przdo {
         /// The default throws, so subclasses that support agreement must turn peer data into a
         /// public key blob.
         /// </summary>
-        protected virtual byte[] smvys(byte[] p0) {
+        protected virtual byte[] smvys(byte[] peerPublicKey) {
             throw new CryptographicException(bg.ck(61742));
         }
-        internal static rlhjo undyd(string p0) {
-            SupportQuery query = new SupportQuery(p0, nlgdm.xmtxv);
+        internal static rlhjo undyd(string name) {
+            SupportQuery query = new SupportQuery(name, nlgdm.xmtxv);
             return supportResolver(query);
         }
         internal static bool cohob() {
@@ -605,10 +605,10 @@ namespace przdo {
         /// Dispose releases that object once and then zeros the pointer.
         /// </summary>
         private class PaddingInfo : IDisposable {
-            public PaddingInfo(IDisposable p0, nint p1, uint p2) {
-                Owner = p0;
-                Pointer = p1;
-                Flags = p2;
+            public PaddingInfo(IDisposable owner, nint pointer, uint flags) {
+                Owner = owner;
+                Pointer = pointer;
+                Flags = flags;
             }
             public uint Flags {
                 get;

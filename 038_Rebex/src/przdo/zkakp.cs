@@ -218,17 +218,17 @@ namespace przdo {
 			DisposeCore(false);
 		}
 
-		public abstract bbaen uqanr(bool p0);
+		public abstract bbaen uqanr(bool includePrivateParameters);
 
 		public abstract System.Security.Cryptography.CspParameters frxus();
 
-		public abstract bool czgvy(rsjjs p0);
+		public abstract bool czgvy(rsjjs parameters);
 
-		public abstract byte[] lmrji(byte[] p0, rsjjs p1);
+		public abstract byte[] lmrji(byte[] hash, rsjjs parameters);
 
-		public abstract bool crzzt(wlvdq p0);
+		public abstract bool crzzt(wlvdq parameters);
 
-		public abstract byte[] hlykq(byte[] p0, wlvdq p1);
+		public abstract byte[] hlykq(byte[] data, wlvdq parameters);
 
 		protected void xxtdd() {
 			if (disposed) {

@@ -15,9 +15,9 @@ namespace uvvnq
 			exhck = 16
 		};
 
-		public string gnzcp(string p0)
+		public string gnzcp(string value)
 		{
-			return p0;
+			return value;
 		}
 	}
 }

@@ -7,7 +7,7 @@ internal interface cdgsj
 {
     int etjcl { get; }
 
-    void xbmcc(byte[] p0, int p1, byte[] p2, int p3);
+    void xbmcc(byte[] input, int inputOffset, byte[] output, int outputOffset);
 
-    void fsxia(byte[] p0, int p1, byte[] p2, int p3);
+    void fsxia(byte[] input, int inputOffset, byte[] output, int outputOffset);
 }

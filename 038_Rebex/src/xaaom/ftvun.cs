@@ -9,7 +9,7 @@ internal interface ftvun
 {
     baojx fpemf();
 
-    baojx cxtva(PrivateKeyInfo p0);
+    baojx cxtva(PrivateKeyInfo key);
 
-    baojx gzrhz(PublicKeyInfo p0);
+    baojx gzrhz(PublicKeyInfo key);
 }

@@ -10,7 +10,7 @@ internal interface fvhqk
 {
     LogLevel Level { get; }
 
-    void jmavq(LogLevel p0, string p1, string p2);
+    void jmavq(LogLevel level, string area, string message);
 
-    void ffutt(LogLevel p0, string p1, string p2, byte[] p3, int p4, int p5);
+    void ffutt(LogLevel level, string area, string message, byte[] buffer, int offset, int count);
 }

@@ -9,9 +9,9 @@ internal interface ggmoz
 {
     byte[] czpte();
 
-    void kvtzr(Stream p0);
+    void kvtzr(Stream stream);
 
-    byte wqbsd(long p0);
+    byte wqbsd(long index);
 
     long kzkjv { get; }
 }

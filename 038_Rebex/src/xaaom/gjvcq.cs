@@ -6,7 +6,7 @@ namespace xaaom;
 /// </summary>
 internal interface gjvcq
 {
-    T rdwjk<T>(object p0, string p1);
+    T rdwjk<T>(object owner, string key);
 
-    void lqrmp<T>(object p0, string p1, T p2);
+    void lqrmp<T>(object owner, string key, T value);
 }

@@ -5,7 +5,7 @@ namespace xaaom;
 /// </summary>
 internal interface loxdq
 {
-    object lccdi(string p0);
+    object lccdi(string key);
 
-    void jihsx(string p0, object p1);
+    void jihsx(string key, object value);
 }

@@ -18,11 +18,11 @@ internal interface ltrjk
 
     ICryptoTransform dedop();
 
-    ICryptoTransform acorx(byte[] p0, byte[] p1);
+    ICryptoTransform acorx(byte[] key, byte[] iv);
 
     ICryptoTransform zmltp();
 
-    ICryptoTransform tzrty(byte[] p0, byte[] p1);
+    ICryptoTransform tzrty(byte[] key, byte[] iv);
 
     void zxksc();
 

@@ -7,7 +7,7 @@ namespace xaaom;
 /// </summary>
 internal interface lvuvl
 {
-    PublicKeyInfo qwtpk(byte[] p0);
+    PublicKeyInfo qwtpk(byte[] data);
 
-    byte[] vhxmn(PublicKeyInfo p0);
+    byte[] vhxmn(PublicKeyInfo key);
 }
