@@ -9,10 +9,10 @@ namespace Rebex.SftpServer.Config.YamlConfig;
 public class SshTunnelingSectionYaml
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private bool ztjnc;
+    private bool enabled;
 
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private BindingSectionYaml[]? dokpl;
+    private BindingSectionYaml[]? bindings;
 
     public SshTunnelingSectionYaml()
     { }
@@ -48,23 +48,23 @@ public class SshTunnelingSectionYaml
 
     public bool Enabled
     {
-        get => ztjnc;
-        set => ztjnc = value;
+        get => enabled;
+        set => enabled = value;
     }
 
     public BindingSectionYaml[]? Bindings
     {
-        get => dokpl;
-        set => dokpl = value;
+        get => bindings;
+        set => bindings = value;
     }
 
     public class BindingSectionYaml
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private string? kwova;
+        private string? ipAddress;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private int? xqnet;
+        private int? port;
 
         public BindingSectionYaml()
         { }
@@ -85,8 +85,8 @@ public class SshTunnelingSectionYaml
         [YamlDotNet.Serialization.YamlMember(Alias = "ipAddress")]
         public string? IPAddress
         {
-            get => kwova;
-            set => kwova = value;
+            get => ipAddress;
+            set => ipAddress = value;
         }
 
         /// <summary>
@@ -94,8 +94,8 @@ public class SshTunnelingSectionYaml
         /// </summary>
         public int? Port
         {
-            get => xqnet;
-            set => xqnet = value;
+            get => port;
+            set => port = value;
         }
     }
 }
