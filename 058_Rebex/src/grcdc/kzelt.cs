@@ -91,7 +91,7 @@ public static class kzelt
     /// Printable ASCII 32 to 126 passes through; NUL, CR, LF and every other byte are replaced with
     /// fixed substitutes so raw control bytes never reach the log.
     /// </summary>
-    private static string hnbgc(byte c) // čitelná podoba ASCII, která se nerozlobí v jinak neinteligentních logovadlech
+    private static string ReadableChar(byte c) // čitelná podoba ASCII, která se nerozlobí v jinak neinteligentních logovadlech
     {
         return c switch
         {
@@ -111,7 +111,7 @@ public static class kzelt
         StringBuilder builder = new StringBuilder();
         for (var i = 0; i < data.Length; i++)
         {
-            builder.Append(hnbgc(data[i]));
+            builder.Append(ReadableChar(data[i]));
             // A line break follows each LF byte, so the dump keeps the original line structure
             // while the LF itself stays visible.
             bool precedingEol = data[i]==10;
@@ -131,10 +131,10 @@ public static class kzelt
         // Example: 70 bytes with 32 columns give slices of 32, 32 and 6 bytes.
         for (int offset = 0; offset < data.Length; offset += columns)
             // Extract a line of data
-            popwd(data.Slice(offset, Math.Min(columns, data.Length - offset)));
+            AppendDumpLine(data.Slice(offset, Math.Min(columns, data.Length - offset)));
         return builder.ToString();
 
-        void popwd(Span<byte> data)
+        void AppendDumpLine(Span<byte> data)
         {
             // Empty input produces no lines at all, so the result is an empty string.
             if (data.Length==0) return;
@@ -156,7 +156,7 @@ public static class kzelt
             for (int i = 0; i < data.Length; i++)
             {
                 if (i % 16 == 0) builder.Append(' '); // oddělit i v textové části mezerou po 16 znacích - jen v hexa části nestačí
-                string atom = hnbgc(data[i]);
+                string atom = ReadableChar(data[i]);
                 builder.Append(atom);
             }
 

@@ -12,17 +12,17 @@ namespace grcdc;
 public class eyunz
 {
     public const string xsjzz = "{Date}";
-    private readonly string wemrq;
-    private readonly string kphxe;
-    private readonly string ujcdf;
+    private readonly string directoryPath;
+    private readonly string namingPattern;
+    private readonly string dateFormat;
 
     public static eyunz qgfap(string adresar) => new (global::af.av(762), adresar, global::af.av(660));
     public static eyunz khmzx(string adresar) => new (global::af.av(669), adresar, global::af.av(660));
     public static eyunz fltvm(string adresar) => new (global::af.av(696), adresar, global::af.av(660));
     public static eyunz cdssy(string adresar) => new (global::af.av(591), adresar, global::af.av(614));
     public static eyunz wjggo(string adresar) => new (global::af.av(634), adresar, global::af.av(614));
-    private const string vwukr = "yyyyMMdd-HHmmss-fff";
-    private const string abcfg = "yyyyMMdd";
+    private const string TimestampFormat = "yyyyMMdd-HHmmss-fff";
+    private const string DayFormat = "yyyyMMdd";
 
     public eyunz(string naming, string directory, string format)
     {
@@ -31,16 +31,16 @@ public class eyunz
         // ArgumentNullException.
         if (!stem.EndsWith(global::af.av(776))) throw new ArgumentException(global::af.av(783), nameof(naming));
         
-        ujcdf = format ?? throw new ArgumentNullException(nameof(format));
-        kphxe = naming ?? throw new ArgumentNullException(nameof(naming));
-        wemrq = directory ?? throw new ArgumentNullException(nameof(directory));
+        dateFormat = format ?? throw new ArgumentNullException(nameof(format));
+        namingPattern = naming ?? throw new ArgumentNullException(nameof(naming));
+        directoryPath = directory ?? throw new ArgumentNullException(nameof(directory));
     }
 
-    public string eppzb => wemrq;
+    public string eppzb => directoryPath;
 
-    public string pnsjm => kphxe;
+    public string pnsjm => namingPattern;
 
-    public string peioz => ujcdf;
+    public string peioz => dateFormat;
 
     public string ahzfl(DateTime cas) => pnsjm.Replace(global::af.av(776), cas.ToString(peioz));
 
@@ -71,11 +71,11 @@ public class eyunz
         int offset = pnsjm.IndexOf(global::af.av(776), StringComparison.InvariantCulture);
         // Names too short for the format give null rather than an exception.
         if (offset < 0 || offset + peioz.Length > filename.Length) return null;
-        string casdill = filename.Substring(offset, peioz.Length);
-        bool parsed = DateTime.TryParseExact(casdill, peioz, System.Globalization.CultureInfo.InvariantCulture,
-            System.Globalization.DateTimeStyles.None, out var zcasu);
+        string datePart = filename.Substring(offset, peioz.Length);
+        bool parsed = DateTime.TryParseExact(datePart, peioz, System.Globalization.CultureInfo.InvariantCulture,
+            System.Globalization.DateTimeStyles.None, out var parsedDate);
         
-        return parsed ? zcasu : (DateTime?)null;
+        return parsed ? parsedDate : (DateTime?)null;
     }
 }
 
