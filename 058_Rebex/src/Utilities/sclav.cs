@@ -39,8 +39,7 @@ namespace Utilities
 			this._rwLock.EnterReadLock();
 			try
 			{
-				T s = callback();
-				return s;
+				return callback();
 			}
 			finally { this._rwLock.ExitReadLock(); }
 		}
@@ -52,8 +51,8 @@ namespace Utilities
 		{
 			// Only bytes up to the array end are returned; wrapped data needs a second acquire
 			// after release.
-			int e = _buffer.Length - _readerPosition;
-			return Math.Min(e, _occupied);
+			int untilEnd = _buffer.Length - _readerPosition;
+			return Math.Min(untilEnd, _occupied);
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -62,35 +61,35 @@ namespace Utilities
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		private int GetFreeSpaceLengthFrom(int index)
 		{
-			int s = _buffer.Length - index;
+			int untilEnd = _buffer.Length - index;
 			// Bounded by both the array end and total free space, so a write never overwrites
 			// unread bytes.
-			return Math.Min(s, _buffer.Length - _occupied);
+			return Math.Min(untilEnd, _buffer.Length - _occupied);
 		}
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		private int GetWritableUpTo()
 		{
-			int e = GetFreePosition();
-			return GetFreeSpaceLengthFrom(e);
+			int freePosition = GetFreePosition();
+			return GetFreeSpaceLengthFrom(freePosition);
 		}
 
 		public Span<byte> AcquireRead(int maximumBytes)
 		{
-			bool e = Interlocked.Exchange(ref this._readerLock, Locked) is not Unlocked;
-			if (e) throw new System.InvalidOperationException(string.Empty);
+			bool alreadyAcquired = Interlocked.Exchange(ref this._readerLock, Locked) is not Unlocked;
+			if (alreadyAcquired) throw new System.InvalidOperationException(string.Empty);
 
-			Span<byte> y;
+			Span<byte> span;
 			this._rwLock.EnterReadLock();
 			try
 			{
-				int i = this.GetReadableContinuousUpTo();
-				int f = Math.Min(i, maximumBytes);
-				y = new(_buffer, this._readerPosition, f);
+				int readable = this.GetReadableContinuousUpTo();
+				int length = Math.Min(readable, maximumBytes);
+				span = new(_buffer, this._readerPosition, length);
 			}
 			finally { this._rwLock.ExitReadLock(); }
 
-			return y;
+			return span;
 		}
 
 		/// <summary>
@@ -121,21 +120,21 @@ namespace Utilities
 
 		public Span<byte> AcquireWrite(int maximumBytes)
 		{
-			bool e = Interlocked.Exchange(ref this._writerLock, Locked) is not Unlocked;
-			if (e) throw new System.InvalidOperationException(string.Empty);
+			bool alreadyAcquired = Interlocked.Exchange(ref this._writerLock, Locked) is not Unlocked;
+			if (alreadyAcquired) throw new System.InvalidOperationException(string.Empty);
 
-			Span<byte> y;
+			Span<byte> span;
 			this._rwLock.EnterReadLock();
 			try
 			{
-				int i = this.GetFreePosition();
-				int f = this.GetFreeSpaceLengthFrom(i);
-				int min = Math.Min(maximumBytes, f);
-				y = new(_buffer, i, min);
+				int freePosition = this.GetFreePosition();
+				int free = this.GetFreeSpaceLengthFrom(freePosition);
+				int min = Math.Min(maximumBytes, free);
+				span = new(_buffer, freePosition, min);
 			}
 			finally { this._rwLock.ExitReadLock(); }
 
-			return y;
+			return span;
 		}
 
 		public void ReleaseWrite(Span<byte> span)
@@ -164,18 +163,18 @@ namespace Utilities
 	{
 		public static byte[] ReadAllBytes(this Stream stream)
 		{
-			using var e = new MemoryStream();
+			using var memory = new MemoryStream();
 
-			stream.CopyTo(e);
-			return e.ToArray();
+			stream.CopyTo(memory);
+			return memory.ToArray();
 		}
 
 		public static async Task<byte[]> ReadAllBytesAsync(this Stream stream)
 		{
-			using var e = new MemoryStream();
+			using var memory = new MemoryStream();
 
-			await stream.CopyToAsync(e).ConfigureAwait(false);
-			return e.ToArray();
+			await stream.CopyToAsync(memory).ConfigureAwait(false);
+			return memory.ToArray();
 		}
 	}
 }
