@@ -20,30 +20,30 @@ namespace garrito
         {
             // The most specific mapping decides every action except Rename, which checks the
             // parent directory instead.
-            var r = this.FindMapping(path, user.PathMappings);
+            var mapping = this.FindMapping(path, user.PathMappings);
 
             // default root path is read only
             switch (action)
             {
                 case FileServerAction.Create:
                 case FileServerAction.Open:
-                    return this.IsOperationAllowed(operations, r.FileAccess);
+                    return this.IsOperationAllowed(operations, mapping.FileAccess);
 
                 case FileServerAction.Delete:
                 case FileServerAction.RemoveDirectory:
-                    return r.FileAccess.HasFlag(FileAccessRights.Delete);
+                    return mapping.FileAccess.HasFlag(FileAccessRights.Delete);
 
                 case FileServerAction.Rename:
                     // Rename needs Write on the parent directory of the path; the root has no
                     // parent, so renaming it is allowed here.
-                    string d = ykphg(path);
-                    if (d == null) return true;
-                    var y = this.FindMapping(d, user.PathMappings);
-                    return y.FileAccess.HasFlag(FileAccessRights.Write);
+                    string parent = ykphg(path);
+                    if (parent == null) return true;
+                    var parentMapping = this.FindMapping(parent, user.PathMappings);
+                    return parentMapping.FileAccess.HasFlag(FileAccessRights.Write);
 
                 case FileServerAction.CreateDirectory:
                 case FileServerAction.SetAttributes:
-                    return r.FileAccess.HasFlag(FileAccessRights.Write);
+                    return mapping.FileAccess.HasFlag(FileAccessRights.Write);
 
                 // Any action not listed is rejected with an exception rather than allowed by
                 // default.
@@ -54,18 +54,18 @@ namespace garrito
 
         private bool IsOperationAllowed(FileSystemOperation operations, FileAccessRights rights)
         {
-            siejz.OperationRights s = new siejz.OperationRights();
-            s.Operations = operations;
-            s.Rights = rights;
+            siejz.OperationRights requested = new siejz.OperationRights();
+            requested.Operations = operations;
+            requested.Rights = rights;
 
             // Every requested operation must have its right; Overwrite needs both Write and
             // Delete.
-            if (CheckRight(FileSystemOperation.Create, FileAccessRights.Write, ref s) &&
-                CheckRight(FileSystemOperation.Overwrite, FileAccessRights.Write | FileAccessRights.Delete, ref s) &&
-                CheckRight(FileSystemOperation.Truncate, FileAccessRights.Write, ref s) &&
-                CheckRight(FileSystemOperation.Append, FileAccessRights.Write, ref s))
+            if (CheckRight(FileSystemOperation.Create, FileAccessRights.Write, ref requested) &&
+                CheckRight(FileSystemOperation.Overwrite, FileAccessRights.Write | FileAccessRights.Delete, ref requested) &&
+                CheckRight(FileSystemOperation.Truncate, FileAccessRights.Write, ref requested) &&
+                CheckRight(FileSystemOperation.Append, FileAccessRights.Write, ref requested))
             {
-                return CheckRight(FileSystemOperation.Read, FileAccessRights.Read, ref s);
+                return CheckRight(FileSystemOperation.Read, FileAccessRights.Read, ref requested);
             }
 
             return false;
@@ -102,11 +102,9 @@ namespace garrito
 
         private RuntimeConfig.PathMapping FindMapping(string path, IList<RuntimeConfig.PathMapping> mappings)
         {
-            string n = path;
-
             // The longest matching virtual path wins, so "/a/b" overrides "/a" for paths below it.
             return mappings
-                .Where(x => zelrz(x.VirtualPath, n))
+                .Where(x => zelrz(x.VirtualPath, path))
                 .OrderByDescending(x => x.VirtualPath.Length)
                 .FirstOrDefault() ?? defaultMapping;
         }
