@@ -17,9 +17,9 @@ public class DurationParser
 	{
 		try
 		{
-			cxddx cxddx = new cxddx(part);
-			TimeSpan t = cxddx.yedup(start);
-			return total.Add(t);
+			cxddx durationPart = new cxddx(part);
+			TimeSpan partLength = durationPart.MeasureFrom(start);
+			return total.Add(partLength);
 		}
 		catch (ArgumentException innerException)
 		{

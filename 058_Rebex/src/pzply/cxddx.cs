@@ -18,7 +18,7 @@ internal class cxddx
 		unit = char.ToLowerInvariant(match.Groups[2].Value[0]);
 	}
 
-	public TimeSpan yedup(DateTime start) => unit switch
+	public TimeSpan MeasureFrom(DateTime start) => unit switch
 	{
 		'd' => start.AddDays(count) - start,
 		'h' => TimeSpan.FromHours(count),

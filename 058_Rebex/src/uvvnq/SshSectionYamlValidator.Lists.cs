@@ -10,24 +10,24 @@ namespace uvvnq
 {
 	internal static class pzpfr
 	{
-		public static string[] dsaqh() => SshSupport.GetAllEncryptionAlgorithms();
+		public static string[] GetEncryptionAlgorithms() => SshSupport.GetAllEncryptionAlgorithms();
 
-		public static string[] kquve() => SshSupport.GetAllMacAlgorithms();
+		public static string[] GetMacAlgorithms() => SshSupport.GetAllMacAlgorithms();
 
-		public static string[] ajfag() => SshSupport.GetAllKeyExchangeAlgorithms();
+		public static string[] GetKeyExchangeAlgorithms() => SshSupport.GetAllKeyExchangeAlgorithms();
 
-		public static string[] ykemr() => SshSupport.GetAllSupportedHostKeyAlgorithms();
+		public static string[] GetHostKeyAlgorithms() => SshSupport.GetAllSupportedHostKeyAlgorithms();
 	}
 
-	internal static class vlxir
+	internal static class SshSectionDefaults
 	{
 		/// <summary>
 		/// The software version's characters (qdhhk.ServerDefaults.SoftwareVersionRegex): letters, digits, '_' and '.'.
 		/// </summary>
-		public static readonly Regex gtbyy = new Regex(@"^[\w\.]*$", RegexOptions.Compiled | RegexOptions.ECMAScript);
+		public static readonly Regex SoftwareVersionRegex = new Regex(@"^[\w\.]*$", RegexOptions.Compiled | RegexOptions.ECMAScript);
 
-		public static readonly TimeSpan tbgui = TimeSpan.Zero;
+		public static readonly TimeSpan MinIdleDuration = TimeSpan.Zero;
 
-		public static readonly TimeSpan rklfv = TimeSpan.Zero;
+		public static readonly TimeSpan MinSessionDuration = TimeSpan.Zero;
 	}
 }

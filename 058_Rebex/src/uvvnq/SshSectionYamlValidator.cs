@@ -25,10 +25,10 @@ namespace uvvnq {
 		/// name to the base list.
 		/// </summary>
 		static SshSectionYamlValidator() {
-			allowedEncryptionAlgorithms = pzpfr.dsaqh().Concat(new string[] { af.av(21270) }).ToArray();
-			allowedMacAlgorithms = pzpfr.kquve();
-			allowedKexAlgorithms = pzpfr.ajfag().Concat(new string[] { af.av(21366) }).ToArray();
-			allowedHostKeyAlgorithms = pzpfr.ykemr().Concat(new string[] { af.av(21278) }).ToArray();
+			allowedEncryptionAlgorithms = pzpfr.GetEncryptionAlgorithms().Concat(new string[] { af.av(21270) }).ToArray();
+			allowedMacAlgorithms = pzpfr.GetMacAlgorithms();
+			allowedKexAlgorithms = pzpfr.GetKeyExchangeAlgorithms().Concat(new string[] { af.av(21366) }).ToArray();
+			allowedHostKeyAlgorithms = pzpfr.GetHostKeyAlgorithms().Concat(new string[] { af.av(21278) }).ToArray();
 		}
 
 		/// <summary>
@@ -39,12 +39,9 @@ namespace uvvnq {
 			yield return af.av(21423);
 			yield return af.av(23646);
 
-			string[] array = values;
-			int length = array.Length;
+			int length = values.Length;
 			for (int i = 0; i < length; i++) {
-				string value = array[i];
-
-				yield return value;
+				yield return values[i];
 			}
 		}
 
@@ -76,7 +73,7 @@ namespace uvvnq {
 			#endregion
 
 			RuleFor(section => section.SoftwareVersion)
-				.Matches(vlxir.gtbyy)
+				.Matches(SshSectionDefaults.SoftwareVersionRegex)
 				.Unless(section => section.SoftwareVersion == null)
 				.WithMessage(af.av(21236));
 
@@ -87,11 +84,11 @@ namespace uvvnq {
 			// A null or zero limit skips the check, so zero stays usable to turn the limit off;
 			// other values must reach the minimum.
 			RuleFor(section => section.MaxIdleDurationSeconds)
-				.GreaterThanOrEqualTo((int)vlxir.tbgui.TotalSeconds)
+				.GreaterThanOrEqualTo((int)SshSectionDefaults.MinIdleDuration.TotalSeconds)
 				.Unless(section => section.MaxIdleDurationSeconds == null || section.MaxIdleDurationSeconds == 0);
 
 			RuleFor(section => section.MaxSessionDurationSeconds)
-				.GreaterThanOrEqualTo((int)vlxir.rklfv.TotalSeconds)
+				.GreaterThanOrEqualTo((int)SshSectionDefaults.MinSessionDuration.TotalSeconds)
 				.Unless(section => section.MaxSessionDurationSeconds == null || section.MaxSessionDurationSeconds == 0);
 
 			// Any byte limit that is set and not zero must be at least 16777216 bytes, which is 16
