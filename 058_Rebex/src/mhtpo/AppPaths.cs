@@ -209,7 +209,7 @@ public static class AppPaths
 			return;
 		}
 		// A null result counts as no rights, so nothing is reported.
-		FileAccessRights valueOrDefault = lbyqd.jfszc(svc, rootDirectory, rights).GetValueOrDefault();
+		FileAccessRights valueOrDefault = ServiceDirectoryRights.GetAllowedRights(svc, rootDirectory, rights).GetValueOrDefault();
 		List<string> permissions = new List<string>();
 		if (valueOrDefault.HasFlag(FileAccessRights.Read))
 		{
