@@ -62,15 +62,13 @@ public readonly struct fywcz
         if (ep == null)
             throw new ArgumentNullException(nameof(ep));
 
-        EndPoint epbase = ep;
-
         // A DnsEndPoint host goes through the private constructor, which skips the empty-name
         // check and the literal-address preload.
-        if (epbase is DnsEndPoint ep1)
-            return new fywcz((IPAddress?)null, ep1.Host);
+        if (ep is DnsEndPoint dnsEndPoint)
+            return new fywcz((IPAddress?)null, dnsEndPoint.Host);
 
-        if (epbase is IPEndPoint ep2)
-            return new fywcz(ep2.Address, null);
+        if (ep is IPEndPoint ipEndPoint)
+            return new fywcz(ipEndPoint.Address, null);
 
         throw new NotSupportedException();
     }

@@ -15,8 +15,7 @@ namespace qdhhk
         /// </summary>
         public static IDisposable zhpws(params rmcvz[] items) {
             for (int i = 0; i < items.Length; i++) {
-                rmcvz o = items[i];
-                scopeStack.Push(o);
+                scopeStack.Push(items[i]);
             }
             return Disposable.Create(() =>
             {

@@ -24,7 +24,7 @@ namespace selmeza
         /// </summary>
         public T1 iuxil() { if (mowlp) { throw new InvalidOperationException(ag.aw(16254)); } return error; }
         public T0 tupve() { if (!mowlp) { throw new InvalidOperationException(ag.aw(16195)); } return value; }
-        public T0 cfmmt(Func<T1, Exception> createException) { var self = this; self.ewsqe(createException); return value; }
+        public T0 cfmmt(Func<T1, Exception> createException) { ewsqe(createException); return value; }
         /// <summary>
         /// Maps only a success; a failure keeps its error and the mapper is never called.
         /// </summary>

@@ -52,14 +52,14 @@ public sealed class btthf
         fullName = fullUserName;
         sid = userSid;
         isBuiltIn = builtIn;
-        var c = fullUserName.IndexOf('\\');
-        if (c == -1)
+        var backslash = fullUserName.IndexOf('\\');
+        if (backslash == -1)
         {
             name = fullUserName;
             return;
         }
-        domain = fullUserName[..c];
-        name = fullUserName[(c + 1)..];
+        domain = fullUserName[..backslash];
+        name = fullUserName[(backslash + 1)..];
     }
 
     /// <summary>
