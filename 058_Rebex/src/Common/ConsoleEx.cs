@@ -8,19 +8,19 @@ namespace Common
         private const ConsoleColor PromptColor = ConsoleColor.White;
         private const ConsoleColor WarningColor = ConsoleColor.Yellow;
 
-        public static bool AskYesNo(string p0, bool? p1 = null)
+        public static bool AskYesNo(string question, bool? defaultAnswer = null)
         {
             while (true)
             {
-                // The default answer is shown in upper case, e.g. "[Y/n]" when p1 is true.
-                string c = p1 == true ? "Y" : "y";
-                string d = p1 == false ? "N" : "n";
+                // The default answer is shown in upper case, e.g. "[Y/n]" when defaultAnswer is true.
+                string yes = defaultAnswer == true ? "Y" : "y";
+                string no = defaultAnswer == false ? "N" : "n";
 
-                Write(PromptColor, $"{p0} [{c}/{d}]? ");
+                Write(PromptColor, $"{question} [{yes}/{no}]? ");
 
                 // A null from ReadLine at end of input gives the default, or no when there is none.
-                var a = Console.ReadLine()?.ToLowerInvariant().Trim();
-                switch (a)
+                var answer = Console.ReadLine()?.ToLowerInvariant().Trim();
+                switch (answer)
                 {
                     case "y":
                         return true;
@@ -29,12 +29,12 @@ namespace Common
                         return false;
 
                     case null:
-                        return p1 ?? false;
+                        return defaultAnswer ?? false;
 
                     // Empty input returns the default when one is given; otherwise the question is
                     // asked again.
                     case "":
-                        if (p1.HasValue) return p1.Value;
+                        if (defaultAnswer.HasValue) return defaultAnswer.Value;
 
                         continue;
 
@@ -44,51 +44,51 @@ namespace Common
             }
         }
 
-        public static string ReadPassword(string p0)
+        public static string ReadPassword(string prompt)
         {
-            Write(PromptColor, p0);
+            Write(PromptColor, prompt);
 
             Console.Write(' ');
             return ReadMasked('*');
         }
 
-        public static string AskString(string p0, string p1 = null)
+        public static string AskString(string prompt, string defaultValue = null)
         {
-            var c = p1 == null ? "" : "Press [Enter] to set \"" + p1 + "\". ";
+            var hint = defaultValue == null ? "" : "Press [Enter] to set \"" + defaultValue + "\". ";
 
-            Write(PromptColor, p0 + ": " + c);
-            var a = Console.ReadLine();
+            Write(PromptColor, prompt + ": " + hint);
+            var line = Console.ReadLine();
             // Whitespace-only input also counts as accepting the default; without a default the
             // raw line, possibly null, is returned.
-            if (string.IsNullOrWhiteSpace(a) && p1 != null) return p1;
-            return a;
+            if (string.IsNullOrWhiteSpace(line) && defaultValue != null) return defaultValue;
+            return line;
         }
 
-        public static void RunStep(string p0, Action p1)
+        public static void RunStep(string caption, Action action)
         {
-            RunWithStatus(p0, () =>
+            RunWithStatus(caption, () =>
             {
-                p1();
+                action();
                 return 0;
             }, _ => (ConsoleColor.Green, "OK"));
         }
 
-        public static T RunCheck<T>(string p0, Func<T> p1, Predicate<T> p2 = null)
+        public static T RunCheck<T>(string caption, Func<T> check, Predicate<T> isOk = null)
         {
-            return RunWithStatus(p0, p1, x =>
-                p2 != null && !p2(x) ? (ConsoleColor.Red, "FAILED") : (ConsoleColor.Green, "OK"));
+            return RunWithStatus(caption, check, x =>
+                isOk != null && !isOk(x) ? (ConsoleColor.Red, "FAILED") : (ConsoleColor.Green, "OK"));
         }
 
-        public static T RunWithStatus<T>(string p0, Func<T> p1, Func<T, (ConsoleColor color, string rtext)> p2)
+        public static T RunWithStatus<T>(string caption, Func<T> func, Func<T, (ConsoleColor color, string rtext)> getStatus)
         {
-            Console.Write(p0 + "… ");
+            Console.Write(caption + "… ");
             try
             {
-                var y = p1();
-                var (a, x) = p2(y);
+                var result = func();
+                var (color, text) = getStatus(result);
 
-                WriteLine(a, $"[{x}]");
-                return y;
+                WriteLine(color, $"[{text}]");
+                return result;
             }
             catch
             {
@@ -98,27 +98,27 @@ namespace Common
             }
         }
 
-        public static void Write(this ConsoleColor p0, string p1, params object[] p2)
+        public static void Write(this ConsoleColor color, string format, params object[] args)
         {
-            void write() => Console.Write(p1, p2);
-            WithColor(p0, write);
+            void write() => Console.Write(format, args);
+            WithColor(color, write);
         }
 
-        public static void WriteLine(this ConsoleColor p0, string p1, params object[] p2)
+        public static void WriteLine(this ConsoleColor color, string format, params object[] args)
         {
-            void writeLine() => Console.WriteLine(p1, p2);
-            WithColor(p0, writeLine);
+            void writeLine() => Console.WriteLine(format, args);
+            WithColor(color, writeLine);
         }
 
-        private static string ReadMasked(char p0)
+        private static string ReadMasked(char mask)
         {
             var sb = new StringBuilder();
             while (true)
             {
                 // Reading with intercept keeps typed characters from echoing, so only the mask
                 // appears.
-                var r = Console.ReadKey(true);
-                switch (r.Key)
+                var key = Console.ReadKey(true);
+                switch (key.Key)
                 {
                     case ConsoleKey.Enter:
                         Console.WriteLine();
@@ -138,45 +138,45 @@ namespace Common
                         continue;
 
                     default:
-                        var c = r.KeyChar;
+                        var keyChar = key.KeyChar;
                         // Control and empty key chars are skipped so they neither enter the result
                         // nor print a mask.
-                        if (char.IsControl(c)) continue;
-                        if (c == default) continue;
+                        if (char.IsControl(keyChar)) continue;
+                        if (keyChar == default) continue;
 
-                        sb.Append(c);
+                        sb.Append(keyChar);
                         break;
                 }
 
                 // One mask character is printed per appended character, keeping the screen in step
                 // with the buffer.
-                Console.Write(p0);
+                Console.Write(mask);
             }
         }
 
         /// <summary>
-        /// Ensures cleanup action is executed after <paramref name="p1"/>  even if Ctrl+C is pressed.
+        /// Ensures cleanup action is executed after <paramref name="action"/>  even if Ctrl+C is pressed.
         /// </summary>
-        public static void WithCleanup(Action p0, Action p1)
+        public static void WithCleanup(Action cleanup, Action action)
         {
-            void onCancel(object a, ConsoleCancelEventArgs e) { p0(); }
+            void onCancel(object sender, ConsoleCancelEventArgs e) { cleanup(); }
             // The handler runs cleanup on Ctrl+C, since the finally block may not run when the
             // process is terminated.
             Console.CancelKeyPress += onCancel;
             try
             {
-                p1();
+                action();
             }
             finally
             {
                 Console.CancelKeyPress -= onCancel;
                 // Cleanup may run twice if Ctrl+C fires and the action still finishes, so it must
                 // tolerate repeats.
-                p0();
+                cleanup();
             }
         }
 
-        public static void WithColor(ConsoleColor p0, Action p1)
+        public static void WithColor(ConsoleColor color, Action action)
         {
             // The original colour is captured before the change so it can be restored even on
             // cancel.
@@ -185,8 +185,8 @@ namespace Common
 
             void run()
             {
-                Console.ForegroundColor = p0;
-                p1();
+                Console.ForegroundColor = color;
+                action();
             }
 
             WithCleanup(restore, run);

@@ -2,10 +2,10 @@ namespace Common
 {
 	internal static class StringExtensions
 	{
-		public static string TrimToNull(this string p0)
+		public static string TrimToNull(this string text)
 		{
 			// Whitespace-only input becomes null, so " a " gives "a" but "  " gives null.
-			return string.IsNullOrWhiteSpace(p0) ? null : p0.Trim();
+			return string.IsNullOrWhiteSpace(text) ? null : text.Trim();
 		}
 	}
 }
