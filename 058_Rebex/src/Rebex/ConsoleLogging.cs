@@ -21,22 +21,22 @@ public static class ConsoleLogging
     /// their arguments.
     /// </summary>
     [Conditional("DEBUG")]
-    public static void Information(string p2) => Log.Debug(p2);
+    public static void Information(string message) => Log.Debug(message);
     [Conditional("DEBUG")]
-    public static void Information(string p0, params object?[] p1) => Log.Debug(p0, p1);
+    public static void Information(string messageTemplate, params object?[] propertyValues) => Log.Debug(messageTemplate, propertyValues);
 
     [Conditional("DEBUG")]
-    public static void DebugBytes(Span<byte> p0)
+    public static void DebugBytes(Span<byte> data)
     {
-        Log.Debug(global::ag.UC("HString.fiDebugBytes"), DebugBytes(p0, 32));
+        Log.Debug(global::ag.UC("HString.fiDebugBytes"), DebugBytes(data, 32));
     }
 
     [Conditional("DEBUG")]
-    public static void Ctor(object? p0, string p1 = "", [CallerMemberName] string? p2 = null) => Log.Debug(global::ag.UC("HString.fiCtor") + p1, p0?.GetType().Name, p2);
+    public static void Ctor(object? owner, string message = "", [CallerMemberName] string? method = null) => Log.Debug(global::ag.UC("HString.fiCtor") + message, owner?.GetType().Name, method);
     [Conditional("DEBUG")]
-    public static void TypeCtor(Type p0, string p1 = "", [CallerMemberName] string? p2 = null) => Log.Debug(global::ag.UC("HString.fiCtor") + p1, p0.Name, p2);
+    public static void TypeCtor(Type ownerType, string message = "", [CallerMemberName] string? method = null) => Log.Debug(global::ag.UC("HString.fiCtor") + message, ownerType.Name, method);
     [Conditional("DEBUG")]
-    public static void Setup(object? p0, string p1 = "", [CallerMemberName] string? p2 = null) => Log.Debug(global::ag.UC("HString.fiSetup") + p1, p0?.GetType().Name, p2, Thread.CurrentThread.ManagedThreadId);
+    public static void Setup(object? owner, string message = "", [CallerMemberName] string? method = null) => Log.Debug(global::ag.UC("HString.fiSetup") + message, owner?.GetType().Name, method, Thread.CurrentThread.ManagedThreadId);
 
     /// <summary>
     /// The sink accepts Verbose, but the logger minimum of Debug still filters out Verbose events.
@@ -57,10 +57,10 @@ public static class ConsoleLogging
 	/// Maps a byte to a single visible token: NUL becomes the NUL control picture, CR and LF get
 	/// their own markers, printable ASCII 32 to 126 appears as is, and all else is a placeholder.
 	/// </summary>
-	private static string RenderChar(byte p0)
+	private static string RenderChar(byte byteValue)
 	{
 		string value;
-		switch (p0) // \t == 9, \n == 10, \r == 13
+		switch (byteValue) // \t == 9, \n == 10, \r == 13
 		{
 			case 0:
 				value = "\u2400";
@@ -72,8 +72,8 @@ public static class ConsoleLogging
 				value = global::ag.UC("HString.fiLineFeed");
 				break;
 			default:
-				if (p0 >= 32 && p0 < 127) //all other usable chars range
-					value = ((char)p0).ToString();
+				if (byteValue >= 32 && byteValue < 127) //all other usable chars range
+					value = ((char)byteValue).ToString();
 				else
 					value = global::ag.UC("HString.pbXX");
 				break;
@@ -85,16 +85,16 @@ public static class ConsoleLogging
 	/// <summary>
 	///		Render whole byte array as string
 	/// </summary>
-	public static string RenderText(Span<byte> p0)
+	public static string RenderText(Span<byte> data)
 	{
 		var sb = new StringBuilder();
 
-		for (var i = 0; i < p0.Length; i++)
+		for (var i = 0; i < data.Length; i++)
 		{
-			sb.Append(RenderChar(p0[i]));
+			sb.Append(RenderChar(data[i]));
 			// A line break follows the LF marker, so the rendered text keeps the original line
 			// structure.
-			if (p0[i] == 0x0a)
+			if (data[i] == 0x0a)
 			{
 				sb.AppendLine();
 			}
@@ -104,45 +104,44 @@ public static class ConsoleLogging
 	}
 
 	/// <summary>
-	///		Render the byte array p0 as a hex dump
+	///		Render the byte array data as a hex dump
 	/// </summary>
-	/// <param name="p0">byte array to debug</param>
-	/// <param name="p1">number of bytes per line</param>
-	public static string DebugBytes(Span<byte> p0, int p1 = 32)
+	/// <param name="data">byte array to debug</param>
+	/// <param name="width">number of bytes per line</param>
+	public static string DebugBytes(Span<byte> data, int width = 32)
 	{
-		var state = new HexDumpState { Width = p1, Builder = new StringBuilder() };
+		var state = new HexDumpState { Width = width, Builder = new StringBuilder() };
 
-		for (int i = 0; i < p0.Length; i += state.Width)
-			AppendHexLine(p0.Slice(i, Math.Min(state.Width, p0.Length - i)), ref state);
+		for (int i = 0; i < data.Length; i += state.Width)
+			AppendHexLine(data.Slice(i, Math.Min(state.Width, data.Length - i)), ref state);
 
 		return state.Builder.ToString();
 	}
 
-	private static void AppendHexLine(Span<byte> p0, ref HexDumpState p1)
+	private static void AppendHexLine(Span<byte> line, ref HexDumpState state)
 	{
-		if (p0.Length == 0) return;
+		if (line.Length == 0) return;
 
-		for (var c = 0; c < p1.Width; c++)
+		for (var c = 0; c < state.Width; c++)
 		{
 			// indent by additional space
 			if (c % 16 == 0)
-				p1.Builder.Append(' ');
+				state.Builder.Append(' ');
 
-			p1.Builder.Append(c < p0.Length
-				? p0[c].ToString(global::ag.UC("HString.fiFormatX2"))
+			state.Builder.Append(c < line.Length
+				? line[c].ToString(global::ag.UC("HString.fiFormatX2"))
 				: global::ag.UC("HString.fiXX"));
 		}
 
-		for (var c = 0; c < p0.Length; c++)
+		for (var c = 0; c < line.Length; c++)
 		{
 			if (c % 16 == 0)
-				p1.Builder.Append(' ');
+				state.Builder.Append(' ');
 
-			var _c = RenderChar(p0[c]);
-			p1.Builder.Append(_c);
+			state.Builder.Append(RenderChar(line[c]));
 		}
 
-		p1.Builder.AppendLine();
+		state.Builder.AppendLine();
 	}
 
 	[StructLayout(LayoutKind.Auto)]

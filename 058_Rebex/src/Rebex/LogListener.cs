@@ -46,17 +46,17 @@ public class LogListener
 
 	public string DatePattern => _datePattern;
 
-	public string GetFileName(DateTime p0) => FilePathPattern.Replace(PatternOfDate, p0.ToString(DatePattern));
+	public string GetFileName(DateTime date) => FilePathPattern.Replace(PatternOfDate, date.ToString(DatePattern));
 
-	public string GetFilePath(DateTime p0) => Path.Combine(LogRootDir, GetFileName(p0));
+	public string GetFilePath(DateTime date) => Path.Combine(LogRootDir, GetFileName(date));
 
-	public static LogListener Server(string p0) => new (@"server-" + PatternOfDate + @".log", p0, FileSuffixFormat);
-	public static LogListener CredentialInfos(string p0) => new (@"credentialinfos-" + PatternOfDate + @".log", p0, FileSuffixFormat);
-	public static LogListener Secondary(string p0) => new (global::ag.UC("HString.fiLogPattern"), p0, FileSuffixFormat);
+	public static LogListener Server(string logRootDir) => new (@"server-" + PatternOfDate + @".log", logRootDir, FileSuffixFormat);
+	public static LogListener CredentialInfos(string logRootDir) => new (@"credentialinfos-" + PatternOfDate + @".log", logRootDir, FileSuffixFormat);
+	public static LogListener Secondary(string logRootDir) => new (global::ag.UC("HString.fiLogPattern"), logRootDir, FileSuffixFormat);
 
-	public static LogListener Startup(string p0) => new (@"startup-" + PatternOfDate + @".log", p0, DateOnlySuffixFormat);
+	public static LogListener Startup(string logRootDir) => new (@"startup-" + PatternOfDate + @".log", logRootDir, DateOnlySuffixFormat);
 
-	public static LogListener StartupConsole(string p0) => new (@"startup.console-" + PatternOfDate + @".log", p0, DateOnlySuffixFormat);
+	public static LogListener StartupConsole(string logRootDir) => new (@"startup.console-" + PatternOfDate + @".log", logRootDir, DateOnlySuffixFormat);
 
 	public IEnumerable<string> GetLogFiles()
 	{
@@ -79,11 +79,11 @@ public class LogListener
 	/// numeric formats. A name shorter than index plus pattern length throws instead of returning
 	/// null.
 	/// </summary>
-	public DateTime? GetDate(string p0)
+	public DateTime? GetDate(string fileName)
 	{
-		p0 = Path.GetFileName(p0);
+		fileName = Path.GetFileName(fileName);
 		var index = FilePathPattern.IndexOf(PatternOfDate, StringComparison.InvariantCulture);
-		var text = p0.Substring(startIndex: index, _datePattern.Length);
+		var text = fileName.Substring(startIndex: index, _datePattern.Length);
 		return DateTime.TryParseExact(text, DatePattern, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date)
 			? date
 			: null;
