@@ -9,23 +9,23 @@ namespace SftpServer
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private readonly uint value;
 
-		public ExitCode(uint p0)
+		public ExitCode(uint code)
 		{
-			value = p0;
+			value = code;
 		}
 
-		public ExitCode(int p0)
+		public ExitCode(int code)
 		{
 			// The cast keeps the bits, so -1 is stored as 4294967295 and equals new
 			// ExitCode(uint.MaxValue).
-			value = (uint)p0;
+			value = (uint)code;
 		}
 
 		public uint Value => value;
 
-		public bool Equals(ExitCode p0)
+		public bool Equals(ExitCode other)
 		{
-			return Value == p0.Value;
+			return Value == other.Value;
 		}
 
 		public override int GetHashCode()

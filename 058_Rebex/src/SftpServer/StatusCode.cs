@@ -6,18 +6,18 @@ namespace SftpServer
         [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
         private readonly uint value;
 
-        public StatusCode(uint p0) => this.value = p0;
+        public StatusCode(uint code) => this.value = code;
         /// <summary>
         /// Negative input keeps its bit pattern, so -1 is stored as 4294967295 (uint.MaxValue); no
         /// exception is thrown.
         /// </summary>
-        public StatusCode(int p0) => this.value = (uint)p0;
+        public StatusCode(int code) => this.value = (uint)code;
 
         public uint Value => this.value;
 
-        public bool Equals(StatusCode p0)
+        public bool Equals(StatusCode other)
         {
-            return this.Value == p0.Value;
+            return this.Value == other.Value;
         }
 
         public override int GetHashCode()

@@ -6,33 +6,33 @@ public static class ByteArrayComparison
 {
     /**
      * Preconditions:
-     *   p0 != null;
-     *   p1 != null;
+     *   left != null;
+     *   right != null;
      */
-    public static int CompareByteArrays(byte[] p0, byte[] p1)
+    public static int CompareByteArrays(byte[] left, byte[] right)
     {
         // Swapping puts the longer array first and negating keeps the sign right.
-        if (p0.Length < p1.Length) // Leading zeroes prediction
+        if (left.Length < right.Length) // Leading zeroes prediction
         {
-            return -CompareByteArrays(p1, p0);
+            return -CompareByteArrays(right, left);
         }
 
         // Any nonzero byte in the extra leading part makes the longer array larger.
-        for (var i = 0; i < p0.Length - p1.Length; i++)
+        for (var i = 0; i < left.Length - right.Length; i++)
         {
-            if (p0[i] is not 0)
+            if (left[i] is not 0)
                 return 1;
         }
 
         // Aligns the shorter array with the low-order end of the longer one, e.g. lengths 5 and 3
         // give offset 2.
-        var rightOffset = p0.Length - p1.Length;
+        var rightOffset = left.Length - right.Length;
 
-        for (var i = 0; i < p1.Length; i++)
+        for (var i = 0; i < right.Length; i++)
         {
-            if (p0[i + rightOffset] < p1[i])
+            if (left[i + rightOffset] < right[i])
                 return -1;
-            if (p0[i + rightOffset] > p1[i])
+            if (left[i + rightOffset] > right[i])
                 return 1;
         }
 

@@ -48,14 +48,14 @@ namespace Rebex.SftpServer.Helpers
 			get => _virtual;
 		}
 
-		private static bool IsVirtualAccount(SecurityIdentifier p0)
+		private static bool IsVirtualAccount(SecurityIdentifier sid)
 		{
 			// Everyone stands in for a name-only service account, so it counts as passwordless
 			// along with the built-in service accounts and NT SERVICE SIDs.
-			return p0 == Everyone || p0.IsWellKnown(WellKnownSidType.LocalServiceSid)
-									|| p0.IsWellKnown(WellKnownSidType.NetworkServiceSid)
+			return sid == Everyone || sid.IsWellKnown(WellKnownSidType.LocalServiceSid)
+									|| sid.IsWellKnown(WellKnownSidType.NetworkServiceSid)
 									||
-									p0.IsWellKnown(WellKnownSidType.LocalSystemSid) || p0.Value.StartsWith(VirtualServiceSidPrefix);
+									sid.IsWellKnown(WellKnownSidType.LocalSystemSid) || sid.Value.StartsWith(VirtualServiceSidPrefix);
 		}
 
 		private WindowsIdentity(string fullname, SecurityIdentifier sid, bool passwordless)
