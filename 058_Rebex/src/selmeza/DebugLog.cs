@@ -15,60 +15,60 @@ namespace selmeza
         /// their arguments are not evaluated there either.
         /// </summary>
         [Conditional("DEBUG")]
-        public static void Message(string p0)
+        public static void Message(string message)
         {
-            Log.Debug(p0);
+            Log.Debug(message);
         }
 
         [Conditional("DEBUG")]
         public static void Format(
-            string p0,
-            params object[] p1
+            string messageTemplate,
+            params object[] propertyValues
         )
         {
-            Log.Debug(p0, p1);
+            Log.Debug(messageTemplate, propertyValues);
         }
 
         [Conditional("DEBUG")]
-        public static void Dump(Span<byte> p0)
+        public static void Dump(Span<byte> data)
         {
-            Log.Debug(ag.aw(9217), ToHexDump(p0, 32));
+            Log.Debug(ag.aw(9217), ToHexDump(data, 32));
         }
 
         [Conditional("DEBUG")]
         public static void Trace(
-            object p0,
-            string p1 = "",
+            object owner,
+            string message = "",
             [CallerMemberName]
-            string p2 = null
+            string method = null
         )
         {
-            // Null objects log a null type name instead of throwing; p2 is filled with the calling
+            // Null objects log a null type name instead of throwing; method is filled with the calling
             // member's name.
-            Log.Debug(ag.aw(9242) + p1, p0?.GetType().Name, p2);
+            Log.Debug(ag.aw(9242) + message, owner?.GetType().Name, method);
         }
 
         [Conditional("DEBUG")]
         public static void TraceType(
-            Type p0,
-            string p1 = "",
+            Type ownerType,
+            string message = "",
             [CallerMemberName]
-            string p2 = null
+            string method = null
         )
         {
             // Unlike Trace, a null type throws here because Name is read directly.
-            Log.Debug(ag.aw(9242) + p1, p0.Name, p2);
+            Log.Debug(ag.aw(9242) + message, ownerType.Name, method);
         }
 
         [Conditional("DEBUG")]
         public static void TraceThread(
-            object p0,
-            string p1 = "",
+            object owner,
+            string message = "",
             [CallerMemberName]
-            string p2 = null
+            string method = null
         )
         {
-            Log.Debug(ag.aw(9313) + p1, p0?.GetType().Name, p2, Thread.CurrentThread.ManagedThreadId);
+            Log.Debug(ag.aw(9313) + message, owner?.GetType().Name, method, Thread.CurrentThread.ManagedThreadId);
         }
 
         /// <summary>
@@ -111,15 +111,15 @@ namespace selmeza
             return ag.aw(10216);
         }
 
-        public static string ToText(Span<byte> p0)
+        public static string ToText(Span<byte> data)
         {
             StringBuilder builder = new StringBuilder();
-            for (int i = 0; i < p0.Length; i++)
+            for (int i = 0; i < data.Length; i++)
             {
-                builder.Append(ToPrintable(p0[i]));
+                builder.Append(ToPrintable(data[i]));
                 // A line feed also breaks the output line, so text keeps its original line
                 // structure after being made printable.
-                if (p0[i] == 10)
+                if (data[i] == 10)
                 {
                     builder.AppendLine();
                 }
@@ -129,18 +129,18 @@ namespace selmeza
         }
 
         public static string ToHexDump(
-            Span<byte> p0,
-            int p1 = 32
+            Span<byte> data,
+            int bytesPerLine = 32
         )
         {
             HexDumpState state;
-            state.BytesPerLine = p1;
+            state.BytesPerLine = bytesPerLine;
             state.Builder = new StringBuilder();
             // Each pass takes at most BytesPerLine bytes; with the default 32 and a 70-byte span
             // that gives lines of 32, 32 and 6 bytes.
-            for (int offset = 0; offset < p0.Length; offset += state.BytesPerLine)
+            for (int offset = 0; offset < data.Length; offset += state.BytesPerLine)
             {
-                Span<byte> line = p0.Slice(offset, Math.Min(state.BytesPerLine, p0.Length - offset));
+                Span<byte> line = data.Slice(offset, Math.Min(state.BytesPerLine, data.Length - offset));
                 AppendHexLine(line, ref state);
             }
 
@@ -148,40 +148,40 @@ namespace selmeza
         }
 
         private static void AppendHexLine(
-            Span<byte> p0,
-            ref HexDumpState p1
+            Span<byte> line,
+            ref HexDumpState state
         )
         {
-            if (p0.Length == 0)
+            if (line.Length == 0)
             {
                 return;
             }
 
             // The hex column is always padded to BytesPerLine entries, so a short final line still
             // lines up its text column with the lines above.
-            for (int i = 0; i < p1.BytesPerLine; i++)
+            for (int i = 0; i < state.BytesPerLine; i++)
             {
                 // A space before every 16th byte splits the hex and text columns into groups of
                 // 16.
                 if (i % 16 == 0)
                 {
-                    p1.Builder.Append(' ');
+                    state.Builder.Append(' ');
                 }
 
-                if (i < p0.Length)
-                    p1.Builder.Append(p0[i].ToString(ag.aw(10214)));
+                if (i < line.Length)
+                    state.Builder.Append(line[i].ToString(ag.aw(10214)));
                 else
-                    p1.Builder.Append(ag.aw(10219));
+                    state.Builder.Append(ag.aw(10219));
             }
 
-            for (int i = 0; i < p0.Length; i++)
+            for (int i = 0; i < line.Length; i++)
             {
                 if (i % 16 == 0)
-                    p1.Builder.Append(' ');
-                p1.Builder.Append(ToPrintable(p0[i]));
+                    state.Builder.Append(' ');
+                state.Builder.Append(ToPrintable(line[i]));
             }
 
-            p1.Builder.AppendLine();
+            state.Builder.AppendLine();
         }
 
         [StructLayout(LayoutKind.Auto)]
