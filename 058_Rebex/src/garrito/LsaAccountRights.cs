@@ -47,7 +47,7 @@ namespace garrito
                     // finally block.
                     var rights = new string[(int)rightsCount];
 
-                    for (var i = 0; i < (uint)rightsCount; i++)
+                    for (var i = 0; i < rightsCount; i++)
                         rights[i] = Marshal.PtrToStructure<Rebex.SftpServer.Util.Acl.Native.LSA_UNICODE_STRING>(rightsBuffer + Marshal.SizeOf<Rebex.SftpServer.Util.Acl.Native.LSA_UNICODE_STRING>() * i).Buffer;
 
                     return rights;
@@ -83,17 +83,17 @@ namespace garrito
 
         static byte[] GetSidBytes(SecurityIdentifier sid)
         {
-            var s = new byte[sid.BinaryLength];
-            sid.GetBinaryForm(s, 0);
+            var sidBytes = new byte[sid.BinaryLength];
+            sid.GetBinaryForm(sidBytes, 0);
 
-            return s;
+            return sidBytes;
         }
 
         static IntPtr OpenPolicy()
         {
-            var s = new Rebex.SftpServer.Util.Acl.Native.LSA_OBJECT_ATTRIBUTES();
+            var attributes = new Rebex.SftpServer.Util.Acl.Native.LSA_OBJECT_ATTRIBUTES();
 
-            CheckNtStatus(Rebex.SftpServer.Util.Acl.Native.LsaFunctions.LsaOpenPolicy(IntPtr.Zero, ref s, PolicyAccess, out var result));
+            CheckNtStatus(Rebex.SftpServer.Util.Acl.Native.LsaFunctions.LsaOpenPolicy(IntPtr.Zero, ref attributes, PolicyAccess, out var result));
             return result;
         }
 

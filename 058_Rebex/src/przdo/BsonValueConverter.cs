@@ -26,8 +26,8 @@ namespace przdo
 
             // Reinterprets the stored int as the enum without range checking, so an undefined
             // number such as 99 becomes an unnamed enum value.
-            var x = value.AsInt32;
-            return Unsafe.As<int, TEnum>(ref x);
+            var number = value.AsInt32;
+            return Unsafe.As<int, TEnum>(ref number);
         }
 
         public static T[] ToArray<T>(BsonValue value, Func<BsonValue, T> getValue)

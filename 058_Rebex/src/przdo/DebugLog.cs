@@ -87,48 +87,47 @@ public static class DebugLog
 	}
 
 	/// <summary>
-	/// Each output line covers BYTES_PER_LINE bytes, hex first and then printable text; a 40-byte
+	/// Each output line covers bytesPerLine bytes, hex first and then printable text; a 40-byte
 	/// buffer at 32 per line gives one full line and one of 8 bytes.
 	/// </summary>
-	public static string ToHexDump(Span<byte> data, int BYTES_PER_LINE = 32)
+	public static string ToHexDump(Span<byte> data, int bytesPerLine = 32)
 	{
 		StringBuilder sb = new StringBuilder();
 
-		for (int i = 0; i < data.Length; i += BYTES_PER_LINE)
+		for (int i = 0; i < data.Length; i += bytesPerLine)
 		{
 			// The last chunk is cut to the bytes left, so slicing never runs past the end.
-			Span<byte> chunk = data.Slice(i, Math.Min(BYTES_PER_LINE, data.Length - i));
+			Span<byte> chunk = data.Slice(i, Math.Min(bytesPerLine, data.Length - i));
 
 			AppendChunk(chunk);
 		}
 
 		return sb.ToString();
 
-		void AppendChunk(Span<byte> xs)
+		void AppendChunk(Span<byte> line)
 		{
-			if (xs.Length == 0) return;
+			if (line.Length == 0) return;
 
 			// print hex values
-			for (int a = 0; a < BYTES_PER_LINE; a++)
+			for (int column = 0; column < bytesPerLine; column++)
 			{
 				// add space at start of each 16th char
-				if (a % 16 == 0) sb.Append(' ');
+				if (column % 16 == 0) sb.Append(' ');
 
 				// print number or empty space
-				if (a < xs.Length) sb.Append(xs[a].ToString(af.av(3695)));
+				if (column < line.Length) sb.Append(line[column].ToString(af.av(3695)));
 				else sb.Append(af.av(3692));
 			}
 
 			// Text is written only for real bytes, while the hex part above is padded to the full
 			// width so the text column stays aligned on a short last line.
-			for (int a = 0; a < xs.Length; a++)
+			for (int column = 0; column < line.Length; column++)
 			{
 				// add space at start of each 16th char
-				if (a % 16 == 0) sb.Append(' ');
+				if (column % 16 == 0) sb.Append(' ');
 
 				// print character
-				string ch = ToPrintable(xs[a]);
-				sb.Append(ch);
+				sb.Append(ToPrintable(line[column]));
 			}
 
 			sb.AppendLine();

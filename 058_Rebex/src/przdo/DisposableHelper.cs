@@ -23,8 +23,8 @@ public static class DisposableHelper {
     {
         // The field is cleared atomically before disposing, so concurrent or repeated calls
         // dispose the object at most once.
-        var d = Interlocked.Exchange(ref value, null);
-        d?.Dispose();
+        var disposable = Interlocked.Exchange(ref value, null);
+        disposable?.Dispose();
     }
 
     public static void DisposeAll<T>(IEnumerable<T> disposables)
@@ -34,9 +34,9 @@ public static class DisposableHelper {
         // afterwards.
         var exceptions = new List<Exception>();
 
-        foreach (var d in disposables) {
+        foreach (var disposable in disposables) {
             try {
-                (d as IDisposable)?.Dispose();
+                (disposable as IDisposable)?.Dispose();
             } catch (Exception ex) {
                 exceptions.Add(ex);
             }

@@ -148,23 +148,23 @@ namespace rhrog
             int bytesPerLine = 32
         )
         {
-            var c = new HexDumpState
+            var state = new HexDumpState
             {
                 Builder = new StringBuilder(),
                 BytesPerLine = bytesPerLine,
             };
 
-            for (var i = 0; i < data.Length; i += c.BytesPerLine)
+            for (var i = 0; i < data.Length; i += state.BytesPerLine)
             {
-                Span<byte> x = data.Slice(
+                Span<byte> line = data.Slice(
                     i,
-                    Math.Min(c.BytesPerLine, data.Length - i)
+                    Math.Min(state.BytesPerLine, data.Length - i)
                 );
 
-                AppendHexLine(x, ref c);
+                AppendHexLine(line, ref state);
             }
 
-            return c.Builder.ToString();
+            return state.Builder.ToString();
         }
 
         [StructLayout(LayoutKind.Auto)]

@@ -66,16 +66,16 @@ public static class ObjectExtensions
 	{
 		// The field is cleared atomically before disposal, so a repeated call finds null and does
 		// nothing.
-		var d = Interlocked.Exchange(ref disposables, null);
-		if (d is not null)
-			DisposeMany(d);
+		var items = Interlocked.Exchange(ref disposables, null);
+		if (items is not null)
+			DisposeMany(items);
 	}
 
 	public static void DisposeAndClear<T>(ref IEnumerable<T>? disposables)
 		where T : IDisposable
 	{
-		var d = Interlocked.Exchange(ref disposables, null);
-		if (d is not null)
-			DisposeMany(d);
+		var items = Interlocked.Exchange(ref disposables, null);
+		if (items is not null)
+			DisposeMany(items);
 	}
 }
