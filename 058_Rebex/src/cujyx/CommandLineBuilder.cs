@@ -136,8 +136,8 @@ namespace cujyx
                     // is written as is. Each backslash in such a run is replaced on its own.
                     case '\\':
                     {
-                        bool flag = CommandLineBuilder.PrecedesQuote(value.AsSpan(i, value.Length - i));
-                        target.Append((flag ? af.av(142) : af.av(140)));
+                        bool beforeQuote = CommandLineBuilder.PrecedesQuote(value.AsSpan(i, value.Length - i));
+                        target.Append((beforeQuote ? af.av(142) : af.av(140)));
                         break;
                     }
 

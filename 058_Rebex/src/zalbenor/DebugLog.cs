@@ -40,10 +40,10 @@ public static class DebugLog
     }
 
     [Conditional("DEBUG")]
-    public static void wg_msg(object o, string message = "", [CallerMemberName] string? method = default)
+    public static void wg_msg(object owner, string message = "", [CallerMemberName] string? method = default)
     {
-        // The :l format writes the names without quotes. A null o gives a null type name.
-        Log.Debug("[{Type:l}.{Member:l}] " + message, o?.GetType().Name, method);
+        // The :l format writes the names without quotes. A null owner gives a null type name.
+        Log.Debug("[{Type:l}.{Member:l}] " + message, owner?.GetType().Name, method);
     }
 
     [Conditional("DEBUG")]
@@ -53,9 +53,9 @@ public static class DebugLog
     }
 
     [Conditional("DEBUG")]
-    public static void wg_msg_thread(object o, string message = "", [CallerMemberName] string? method = default)
+    public static void wg_msg_thread(object owner, string message = "", [CallerMemberName] string? method = default)
     {
-        Log.Debug("[{Type:l}.{Member:l}] Thread #{Thread}: " + message, o?.GetType().Name, method, Thread.CurrentThread.ManagedThreadId);
+        Log.Debug("[{Type:l}.{Member:l}] Thread #{Thread}: " + message, owner?.GetType().Name, method, Thread.CurrentThread.ManagedThreadId);
     }
 
     public static void configure()
@@ -110,13 +110,13 @@ public static class DebugLog
         // and then a line of 8.
         for (var i = 0; i < buffer.Length; i += dump.bytes_per_line)
         {
-            wz_1_line(buffer.Slice(i, Math.Min(dump.bytes_per_line, buffer.Length - i)), ref dump);
+            dump_line(buffer.Slice(i, Math.Min(dump.bytes_per_line, buffer.Length - i)), ref dump);
         }
 
         return dump.sb.ToString();
     }
 
-    private static void wz_1_line(Span<byte> buffer, ref memory_dump_state dump)
+    private static void dump_line(Span<byte> buffer, ref memory_dump_state dump)
     {
         if (buffer.Length == 0)
             return;
@@ -141,8 +141,7 @@ public static class DebugLog
             // line.
             if (i % 16 == 0) dump.sb.Append(' ');
 
-            var str = ToString(buffer[i]);
-            dump.sb.Append(str);
+            dump.sb.Append(ToString(buffer[i]));
         }
 
         dump.sb.AppendLine();

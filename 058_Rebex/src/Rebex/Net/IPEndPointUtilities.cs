@@ -133,12 +133,12 @@ namespace Rebex.Net
                         if ( ret.Length == 1 || !noDuplicates )
                             return ret;
 
-                        IPEndPoint[] ret2 = ToUniqueEndpoints(ret);
+                        IPEndPoint[] unique = ToUniqueEndpoints(ret);
 
                         // An empty address list ends up here when deduplication is requested and
                         // is reported as HostNotFound. Without deduplication an empty array is
                         // returned instead.
-                        return ret2.Length > 0 ? ret2 : throw new SocketException((int)SocketError.HostNotFound);
+                        return unique.Length > 0 ? unique : throw new SocketException((int)SocketError.HostNotFound);
                     }
                     catch ( SocketException )
                     {

@@ -183,9 +183,9 @@ public class FixedSizeCircularBuffer(int capacity)
 
         stateLock.EnterReadLock();
 
-        int pre0 = ContiguousUsedBytes();
-        int min0 = Math.Min(pre0, howMuch);
-        Span<byte> span = new(data, readerIndex, min0);
+        int used = ContiguousUsedBytes();
+        int readable = Math.Min(used, howMuch);
+        Span<byte> span = new(data, readerIndex, readable);
 
         stateLock.ExitReadLock();
 
