@@ -140,9 +140,7 @@ namespace garrito
             var fileSystemRights = AuthzAccessChecker.GetEffectiveFileSystemRights(sid, path);
 
             // convert the FileSystemRights to FileAccessRights
-            var accessRights = AuthzAccessChecker.ToFileAccessRights(fileSystemRights);
-
-            return accessRights;
+            return AuthzAccessChecker.ToFileAccessRights(fileSystemRights);
         }
 
         /// <summary>

@@ -114,8 +114,7 @@ public static class ConsolePrompt
         Output.Terminal.Markup($"[{QuestionColor}][bold][[?]][/] {title.EscapeMarkup()}{defaultValueText.EscapeMarkup()} [orange1]>[/] ");
         var value = Console.ReadLine();
         // Blank or whitespace-only input, or end of input, gives the default, which may be null.
-        var result = !String.IsNullOrWhiteSpace(value) ? value : defaultValue;
-        return result;
+        return !String.IsNullOrWhiteSpace(value) ? value : defaultValue;
     }
 
     public static T Run<T>(string title, Func<T> function, Func<T, string> stringSelector)

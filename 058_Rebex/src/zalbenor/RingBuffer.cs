@@ -67,8 +67,7 @@ public class RingBuffer
     private int GetWritableLength()
     {
         int position = GetWritePosition();
-        int length = GetWritableFrom(position);
-        return length;
+        return GetWritableFrom(position);
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.AggressiveInlining)]

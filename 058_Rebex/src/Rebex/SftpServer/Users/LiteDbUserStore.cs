@@ -186,8 +186,7 @@ namespace Rebex.SftpServer.Users
 
 		internal static PublicKeySection document2keys(BsonDocument document)
 		{
-			var document2keys = BsonMapper.Global.ToObject<PublicKeySection>(document);
-			return document2keys;
+			return BsonMapper.Global.ToObject<PublicKeySection>(document);
 		}
 
 		internal static RuntimeConfig.PathMapping document2mapping(BsonDocument document)

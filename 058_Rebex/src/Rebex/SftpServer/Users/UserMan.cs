@@ -146,14 +146,12 @@ namespace Rebex.SftpServer.Users
 			}
 			
 
-			var result = hasher.GetHash();
-
-			return result;
+			return hasher.GetHash();
 		}
 
-		private static FluentValidation.ValidationException CreateUserExistsException(User u)
+		private static FluentValidation.ValidationException CreateUserExistsException(User user)
 		{
-			return new FluentValidation.ValidationException(new[] { new FluentValidation.Results.ValidationFailure(Strings.UValiUsername, $"User {u.Username} already exists", u.Username ) });
+			return new FluentValidation.ValidationException(new[] { new FluentValidation.Results.ValidationFailure(Strings.UValiUsername, $"User {user.Username} already exists", user.Username ) });
 		}
 
     }
