@@ -103,15 +103,15 @@ namespace mhtpo
             }
 
             // Construct a new array without the element.
-            T[] r = new T[enumerable.Count - 1];
+            T[] remaining = new T[enumerable.Count - 1];
             // Elements before the match keep their positions.
-            for (int i = 0; i < index; i++) r[i] = enumerable[i];
+            for (int i = 0; i < index; i++) remaining[i] = enumerable[i];
             // Elements after the match shift down by one; removing index 1 from [a, b, c] gives
             // [a, c].
-            for (int i = index + 1; i < enumerable.Count; i++) r[i - 1] = enumerable[i];
+            for (int i = index + 1; i < enumerable.Count; i++) remaining[i - 1] = enumerable[i];
 
             // Ready.
-            result = r;
+            result = remaining;
             return true;
         }
     }

@@ -80,9 +80,9 @@ public class LockoutService : ILockoutService
         return history?.IsLockedOut(_lockoutPolicy) == true;
     }
 
-    private bool IsLockedOutByAccountData(FlatUserData u)
+    private bool IsLockedOutByAccountData(FlatUserData userData)
     {
-        return u?.IsActive() == true;
+        return userData?.IsActive() == true;
     }
 
     public void RegisterSuccessfulLogin(string username)
