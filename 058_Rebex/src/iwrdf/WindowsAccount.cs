@@ -59,23 +59,22 @@ public sealed class WindowsAccount
 	/// </summary>
 	private WindowsAccount(string fullname, System.Security.Principal.SecurityIdentifier sid, bool passwordless)
 	{
-		var da = fullname;
 		{
 			this.sid = sid;
 			isPasswordless = passwordless;
-			var pct = fullname.IndexOf('\\');
-			if (pct == -1)
+			var backslash = fullname.IndexOf('\\');
+			if (backslash == -1)
 			{
 				userName = fullname;
 				domain = null;
 			}
 			else
 			{
-				domain = fullname.Substring(0, pct);
-				userName = fullname.Substring(pct + 1);
+				domain = fullname.Substring(0, backslash);
+				userName = fullname.Substring(backslash + 1);
 			}
 		}
-		fullName = da;
+		fullName = fullname;
 	}
 
 	/// <summary>

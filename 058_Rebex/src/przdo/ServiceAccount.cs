@@ -39,11 +39,9 @@ public sealed class ServiceAccount
             throw new InvalidOperationException(af.av(7481));
         }
 
-        var userSid = identitySid;
-
         // The current account keeps the name as WindowsIdentity reports it, without the round-trip
         // lookup that TryParse does.
-        currentAccount = new ServiceAccount(identity.Name, userSid, IsBuiltInAccount(userSid));
+        currentAccount = new ServiceAccount(identity.Name, identitySid, IsBuiltInAccount(identitySid));
     }
 
     private ServiceAccount(string name, SecurityIdentifier accountSid, bool builtIn)

@@ -117,10 +117,7 @@ namespace Rebex.Logging
         /// <param name="args">Message template parameters.</param>
         public static Exception LogAndRethrow(this Exception e, string messageTemplate, params object[] args)
         {
-            string msgTemplate = messageTemplate;
-            object[] msgArgs = args;
-
-            Serilog.Log.Error(msgTemplate, msgArgs);
+            Serilog.Log.Error(messageTemplate, args);
 
             return e.Rethrow(default);
         }

@@ -45,24 +45,23 @@ public static class SystemUtils
             throw new InvalidOperationException("Cannot get current process path.");
         }
 
-        var arg_path = fileName;
-        IEnumerable<string> arg_args = Environment.GetCommandLineArgs();
+        IEnumerable<string> commandLineArgs = Environment.GetCommandLineArgs();
 
         // Under dotnet.exe the first argument is the assembly path the host needs again; otherwise
         // it is the executable itself, already given as the file name.
-        if (!arg_path.EndsWith("dotnet.exe"))
-            arg_args = arg_args.Skip(1); // The first parameter is full path to the executed assembly, which we exclude.
+        if (!fileName.EndsWith("dotnet.exe"))
+            commandLineArgs = commandLineArgs.Skip(1); // The first parameter is full path to the executed assembly, which we exclude.
 
         // Each argument is quoted so values with spaces survive re-parsing; arguments that contain
         // quotes are not escaped.
-        var args = string.Join(" ", arg_args.Select(arg => "\"" + arg + "\""));
+        var args = string.Join(" ", commandLineArgs.Select(arg => "\"" + arg + "\""));
         
 
         if (!string.IsNullOrWhiteSpace(arguments))
             args += " " + arguments;
 
         // The "runas" verb needs shell execute, which shows the elevation prompt.
-        var elevatedProcessStartInfo = new ProcessStartInfo(arg_path, args)
+        var elevatedProcessStartInfo = new ProcessStartInfo(fileName, args)
         {
             Verb = "runas",
             UseShellExecute = true
