@@ -1,4 +1,4 @@
-using tvnjo = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 namespace alrenia
 {
     /// <summary>
@@ -6,7 +6,7 @@ namespace alrenia
     /// serializing the type fails even though the base class is serializable.
     /// </summary>
     [System.Serializable]
-    public class FileSystemOperationException : tvnjo
+    public class FileSystemOperationException : FileSystemException
     {
         public FileSystemOperationException() : base()
         {
@@ -29,7 +29,7 @@ namespace alrenia
     }
 
     [System.Serializable]
-    public class FileSystemItemException : tvnjo
+    public class FileSystemItemException : FileSystemException
     {
         public FileSystemItemException() : base()
         {
@@ -51,7 +51,7 @@ namespace alrenia
     }
 
     [System.Serializable]
-    public class FileSystemPathException : tvnjo
+    public class FileSystemPathException : FileSystemException
     {
         public FileSystemPathException() : base()
         {

@@ -1,8 +1,8 @@
-using yefgf = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace blqzs {
-public class ilaeb : yefgf
+public class ilaeb : FileSystemException
 {
     public ilaeb()
         : base()

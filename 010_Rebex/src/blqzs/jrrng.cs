@@ -1,11 +1,11 @@
-using yefgf = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace blqzs {
 /// <summary>
-/// A distinct type lets handlers catch this failure apart from sibling yefgf errors.
+/// A distinct type lets handlers catch this failure apart from sibling FileSystemException errors.
 /// </summary>
-public class jrrng : yefgf
+public class jrrng : FileSystemException
 {
     public jrrng()
         : base()

@@ -1,8 +1,8 @@
-using yefgf = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace blqzs {
-public class meikm : yefgf
+public class meikm : FileSystemException
 {
     public meikm()
         : base()

@@ -1,11 +1,11 @@
-using yefgf = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace blqzs {
 /// <summary>
-/// Sibling of the other yefgf errors; catch by this type to handle it alone.
+/// Sibling of the other FileSystemException errors; catch by this type to handle it alone.
 /// </summary>
-public class xrxaz : yefgf
+public class xrxaz : FileSystemException
 {
     public xrxaz()
         : base()

@@ -1,4 +1,4 @@
-using ptjsi = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace bovsh
@@ -6,7 +6,7 @@ namespace bovsh
     /// <summary>
     /// Represents errors related to VFS operations.
     /// </summary>
-    public class osjtv : ptjsi
+    public class osjtv : FileSystemException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="osjtv" /> class.

@@ -1,4 +1,4 @@
-using ezevs = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace briletia
@@ -6,7 +6,7 @@ namespace briletia
     /// <summary>
     /// Signals that a provider object is in a state where the requested operation cannot be done.
     /// </summary>
-    public class IllegalProviderObjectStateException : ezevs
+    public class IllegalProviderObjectStateException : FileSystemException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="IllegalProviderObjectStateException"/> class.

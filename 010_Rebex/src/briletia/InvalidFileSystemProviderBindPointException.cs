@@ -1,4 +1,4 @@
-using ezevs = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 
@@ -7,7 +7,7 @@ namespace briletia
     /// <summary>
     /// Reports that the point a provider was asked to bind to is not valid.
     /// </summary>
-    public class InvalidFileSystemProviderBindPointException : ezevs
+    public class InvalidFileSystemProviderBindPointException : FileSystemException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="InvalidFileSystemProviderBindPointException"/> class.

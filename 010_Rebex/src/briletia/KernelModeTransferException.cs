@@ -1,4 +1,4 @@
-using ezevs = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 
@@ -8,7 +8,7 @@ namespace briletia
     /// Reports a failure while moving data in a kernel-mode transfer. It derives from the same base
     /// as the other provider errors.
     /// </summary>
-    public class KernelModeTransferException : ezevs
+    public class KernelModeTransferException : FileSystemException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="KernelModeTransferException"/> class.

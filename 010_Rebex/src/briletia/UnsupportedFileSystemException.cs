@@ -1,4 +1,4 @@
-using ezevs = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace briletia
@@ -7,7 +7,7 @@ namespace briletia
     /// Reports that the requested file system type is not supported. It shares its base type with
     /// the other provider errors.
     /// </summary>
-    public class UnsupportedFileSystemException : ezevs
+    public class UnsupportedFileSystemException : FileSystemException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="UnsupportedFileSystemException"/> class.

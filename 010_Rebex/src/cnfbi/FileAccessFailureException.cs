@@ -1,10 +1,10 @@
-using vihbm = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 namespace cnfbi
 {
     /// <summary>
     /// The exception that is thrown when a file system operation fails.
     /// </summary>
-    public class FileAccessFailureException : vihbm
+    public class FileAccessFailureException : FileSystemException
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="FileAccessFailureException" /> class.

@@ -1,12 +1,12 @@
-using jcxvw = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 namespace jtxij;
 
 using System;
 
 /// <summary>
-/// Failure type for the combined view; every constructor only forwards its arguments to jcxvw.
+/// Failure type for the combined view; every constructor only forwards its arguments to FileSystemException.
 /// </summary>
-internal class HybridProviderException : jcxvw
+internal class HybridProviderException : FileSystemException
 {
     public HybridProviderException()
     {

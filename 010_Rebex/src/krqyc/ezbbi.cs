@@ -1,10 +1,10 @@
-using ljnjg = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 namespace krqyc;
 
 /// <summary>
 /// Represents error that occurred during file system operation.
 /// </summary>
-public class ezbbi : ljnjg
+public class ezbbi : FileSystemException
 {
 	/// <summary>
 	/// Creates new instance of this exception.

@@ -1,13 +1,12 @@
-using wwnop = Rebex.IO.FileSystem.FileSystemException;
 using System;
 using Rebex.IO.FileSystem;
 
 namespace qgyzs
 {
 	/// <summary>
-	/// Connection failure error; constructors only forward the message and inner error to wwnop.
+	/// Connection failure error; constructors only forward the message and inner error to FileSystemException.
 	/// </summary>
-	internal class FileSystemConnectionException : wwnop
+	internal class FileSystemConnectionException : FileSystemException
 	{
 		public FileSystemConnectionException()
 		{

@@ -1,4 +1,4 @@
-using qwxwo = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace ralridex;
@@ -6,7 +6,7 @@ namespace ralridex;
 /// <summary>
 /// A sibling of the file exceptions, not their base, so a handler for this type never catches them.
 /// </summary>
-public class DriveException : qwxwo
+public class DriveException : FileSystemException
 {
 	public DriveException()
 	{

@@ -1,13 +1,13 @@
-using qwxwo = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace ralridex;
 
 /// <summary>
-/// Catching this misses MemoryFileException and PhysicalDiskFileException, which derive from qwxwo
+/// Catching this misses MemoryFileException and PhysicalDiskFileException, which derive from FileSystemException
 /// directly.
 /// </summary>
-public class FileException : qwxwo
+public class FileException : FileSystemException
 {
 	public FileException()
 	{

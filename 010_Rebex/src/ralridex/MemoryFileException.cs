@@ -1,4 +1,4 @@
-using qwxwo = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace ralridex;
@@ -6,7 +6,7 @@ namespace ralridex;
 /// <summary>
 /// Not a FileException subclass, so FileException handlers never see it.
 /// </summary>
-public class MemoryFileException : qwxwo
+public class MemoryFileException : FileSystemException
 {
 	public MemoryFileException()
 	{

@@ -1,12 +1,12 @@
-using qwxwo = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 using System;
 
 namespace ralridex;
 
 /// <summary>
-/// Derives from qwxwo, not FileException; catch it separately.
+/// Derives from FileSystemException, not FileException; catch it separately.
 /// </summary>
-public class PhysicalDiskFileException : qwxwo
+public class PhysicalDiskFileException : FileSystemException
 {
 	public PhysicalDiskFileException()
 	{

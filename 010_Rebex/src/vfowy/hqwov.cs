@@ -1,4 +1,4 @@
-using fscml = Rebex.IO.FileSystem.FileSystemException;
+using FileSystemException = Rebex.IO.FileSystem.FileSystemException;
 namespace vfowy
 {
     using System;
@@ -8,7 +8,7 @@ namespace vfowy
     /// serialized and rebuilt.
     /// </summary>
     [Serializable]
-    internal class hqwov : fscml
+    internal class hqwov : FileSystemException
     {
         public hqwov()
         {
