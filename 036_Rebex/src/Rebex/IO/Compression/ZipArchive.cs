@@ -1,10 +1,8 @@
 using sczmh = gxmkg.rbbzq;
-using sguoc = hlyiy.PlatformUtils;
-using dsnft = Rebex.TimeComparisonGranularity;
-using uzbag = Rebex.IO.FileSystemItem;
-using fymva = Rebex.IO.Tracking.LocalItem;
+using PlatformUtils = hlyiy.PlatformUtils;
+using LocalItem = Rebex.IO.Tracking.LocalItem;
 using lwgoi = przdo.khwxb;
-using jfght = idwzl.OperationDispatcher;
+using OperationDispatcher = idwzl.OperationDispatcher;
 using hfjii = przdo.vdyep;
 using qxsph = Rebex.LicenseType;
 using igndk = sjqkt.ZipProductInfo;
@@ -13,22 +11,17 @@ using kzafm = przdo.wxuft;
 using mrark = gxmkg.pxhvz;
 using ffwbz = gxmkg.wtgbo;
 using hileu = gxmkg.nwomx;
-using chyji = Rebex.IO.Compression.Streams.PkwareDecryptingStream;
+using PkwareDecryptingStream = Rebex.IO.Compression.Streams.PkwareDecryptingStream;
 using jwbbs = gxmkg.ixjun;
 using jnmzg = idwzl.sfpiw;
 using ozhqn = idwzl.xwqal;
 using uuzlp = idwzl.jrqzw;
 using xmxoc = przdo.mzwzo;
 using tctqp = przdo.nihiu;
-using qsywd = System.IO.Stream;
-using zbpvl = Rebex.ThreadedAsyncResult;
-using dhprg = Rebex.IO.Compression.ZipLocalHeader;
-using tqvil = Rebex.Security.Cryptography.CryptoHelper;
+using CryptoHelper = Rebex.Security.Cryptography.CryptoHelper;
 using kmvhp = idwzl.rjwlq;
 using yjxaw = idwzl.fiqaw;
-using nhnhd = Rebex.ComponentLogger;
 using fgzsx = gxmkg.eqghk;
-using xzjhl = Rebex.ILog;
 using xztzv = tzguv.zlnky;
 using dqfwg = gxmkg.qorzl;
 using cefpy = gxmkg.qyouw;
@@ -36,15 +29,8 @@ using rnpvl = gxmkg.yurvf;
 using kvihj = gxmkg.eroee;
 using vxqpr = gxmkg.rniuo;
 using xyoai = Rebex.IO.Compression.Streams.OpenMode;
-using wbtir = Rebex.IO.Compression.Streams.CompressionFormat;
-using ebppw = Rebex.IO.Compression.ArchiveStreamCloseMode;
-using nlhiy = Rebex.IO.Compression.ArchiveSaveMode;
-using nrorr = Rebex.IO.Compression.ArchiveSaveAction;
-using drnbz = Rebex.IO.Compression.ArchivePasswordActions;
-using zsmja = Rebex.IO.Compression.ArchivePasswordReason;
+using CompressionFormat = Rebex.IO.Compression.Streams.CompressionFormat;
 using cmkxx = gxmkg.infbs;
-using yfqgh = Rebex.IO.Compression.EncryptionAlgorithm;
-using ujwbq = Rebex.IO.Compression.CompressionMethod;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,33 +40,11 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
-using jixsf = Rebex.IO.TraversalMode;
-using aoxbk = Rebex.IO.TransferMethod;
-using ildhb = Rebex.AsyncMethodAttribute;
 using tmgqa = gxmkg.bleqz;
-using osrzs = Rebex.IO.Compression.ZipItemCollection;
-using mfxpo = Rebex.IO.Compression.ZipAddCompletedEventArgs;
-using bhaas = Rebex.IO.Compression.ZipExtractCompletedEventArgs;
-using zfvnt = Rebex.IO.Compression.ZipMoveCompletedEventArgs;
-using iutvg = Rebex.IO.Compression.ZipDeleteCompletedEventArgs;
-using zghwn = Rebex.IO.Compression.ZipSaveCompletedEventArgs;
-using aqlik = Rebex.IO.Compression.ZipGetItemsCompletedEventArgs;
-using ckdoe = Rebex.IO.Compression.ArchiveProblemType;
-using nuavt = Rebex.IO.Compression.ZipException;
-using mezcn = Rebex.LogLevel;
-using kiaya = Rebex.ILogWriter;
-using qwkbt = Rebex.StringUtil;
-using jojug = Rebex.IO.Compression.ZipItem;
-using ckyhk = Rebex.IO.ActionOnExistingFiles;
-using lggzi = Rebex.IO.Compression.ArchiveOpenMode;
-using iehar = Rebex.IO.Compression.ArchiveAccessMode;
-using ohatt = Rebex.IO.Compression.ArchiveItemTypes;
 using lenym = gxmkg.mmxzw;
 using wsuma = gxmkg.kmyje;
-using idbjl = przdo.PathPatternSet;
+using PathPatternSet = przdo.PathPatternSet;
 using jsiec = gxmkg.tgaqz;
-using tsuhl = Rebex.IO.Compression.ArchiveOperation;
-using pojle = Rebex.IO.Compression.ArchiveOperationStep;
 using bovsh;
 
 namespace Rebex.IO.Compression
@@ -88,9 +52,9 @@ namespace Rebex.IO.Compression
 	/// <summary>
 	/// Managing class for ZIP archives.
 	/// </summary>
-	public class ZipArchive : IDisposable, IEnumerable<jojug>
+	public class ZipArchive : IDisposable, IEnumerable<ZipItem>
 	{
-		internal const string wvsli = "ZipArchive";
+		internal const string ObjectName = "ZipArchive";
 		private static int instanceCounter;
 		private readonly int instanceId;
 
@@ -98,14 +62,14 @@ namespace Rebex.IO.Compression
 
 		private readonly StringBuilder pathBuilder;
 
-		private nlhiy saveMode;
-		private nlhiy writeMode;
+		private ArchiveSaveMode saveMode;
+		private ArchiveSaveMode writeMode;
 		private qqxew options;
-		private iehar accessMode;
+		private ArchiveAccessMode accessMode;
 		private bool readOnly;
 		private int compressionLevel;
-		private ujwbq compressionMethod;
-		private yfqgh encryptionAlgorithm;
+		private CompressionMethod compressionMethod;
+		private EncryptionAlgorithm encryptionAlgorithm;
 		private string password;
 		private rnpvl sourceEntry;
 		private object syncRoot;
@@ -113,12 +77,12 @@ namespace Rebex.IO.Compression
 		private bool busy;
 		private bool streamOpen;
 		private volatile bool cancelRequested;
-		private jfght operationContext;
-		private zbpvl pendingResult;
+		private OperationDispatcher operationContext;
+		private ThreadedAsyncResult pendingResult;
 		private lenym archiveStream;
 		private cefpy archiveDirectory;
 		private byte[] copyBuffer;
-		private nhnhd logger;
+		private ComponentLogger logger;
 		private tmgqa operationResult;
 		private long bytesTransferred;
 		private string operationPassword;
@@ -128,72 +92,72 @@ namespace Rebex.IO.Compression
 		private EventHandler<jsiec> progressHandlers;
 		private EventHandler<rhsmw> itemHandlers;
 		private EventHandler<pymav> passwordNeededHandlers;
-		private EventHandler<mfxpo> addCompletedHandlers;
-		private EventHandler<bhaas> extractCompletedHandlers;
-		private EventHandler<zfvnt> moveCompletedHandlers;
-		private EventHandler<iutvg> deleteCompletedHandlers;
-		private EventHandler<zghwn> saveCompletedHandlers;
-		private EventHandler<aqlik> getItemsCompletedHandlers;
+		private EventHandler<ZipAddCompletedEventArgs> addCompletedHandlers;
+		private EventHandler<ZipExtractCompletedEventArgs> extractCompletedHandlers;
+		private EventHandler<ZipMoveCompletedEventArgs> moveCompletedHandlers;
+		private EventHandler<ZipDeleteCompletedEventArgs> deleteCompletedHandlers;
+		private EventHandler<ZipSaveCompletedEventArgs> saveCompletedHandlers;
+		private EventHandler<ZipGetItemsCompletedEventArgs> getItemsCompletedHandlers;
 
-		internal rnpvl djctg
+		internal rnpvl SourceEntry
 		{
 			get { return sourceEntry; }
 		}
 
-		internal bool avlrb
+		internal bool HasSourceEntry
 		{
 			get { return sourceEntry != null; }
 		}
 
-		internal lenym ymzxk
+		internal lenym ArchiveStream
 		{
 			get { return archiveStream; }
 		}
 
-		internal long cgmib
+		internal long BytesTransferred
 		{
 			get { return bytesTransferred; }
 		}
 
-		internal void rbzqe()
+		internal void MarkReadOnly()
 		{
 			// Archives opened with non-zip data in the file cannot be written back, since
 			// rewriting could destroy that data.
-			if (accessMode == iehar.ReadWrite) throw new nuavt("ZIP file cannot be opened for writing because it contains some non-zip data.", ckdoe.CannotOpenArchiveForWriting);
+			if (accessMode == ArchiveAccessMode.ReadWrite) throw new ZipException("ZIP file cannot be opened for writing because it contains some non-zip data.", ArchiveProblemType.CannotOpenArchiveForWriting);
 			readOnly = true;
 		}
 
-		internal bool fmjpl
+		internal bool SavesImmediately
 		{
-			get { return writeMode == nlhiy.Immediate; }
+			get { return writeMode == ArchiveSaveMode.Immediate; }
 		}
 
 		/// <summary>
 		/// Initializes a new instance of the class, opening the specified ZIP file.
 		/// </summary>
 		public ZipArchive(string p0)
-			: this(p0, lggzi.OpenOrCreate, iehar.Auto) { }
+			: this(p0, ArchiveOpenMode.OpenOrCreate, ArchiveAccessMode.Auto) { }
 
-		public ZipArchive(string p0, lggzi p1)
-			: this(p0, p1, iehar.Auto) { }
+		public ZipArchive(string p0, ArchiveOpenMode p1)
+			: this(p0, p1, ArchiveAccessMode.Auto) { }
 
-		public ZipArchive(string p0, lggzi p1, iehar p2)
+		public ZipArchive(string p0, ArchiveOpenMode p1, ArchiveAccessMode p2)
 			: this(p0, p1, p2, (fgzsx) null) { }
 
-		private ZipArchive(string zipFilePath, lggzi openMode, iehar access, fgzsx settings)
+		private ZipArchive(string zipFilePath, ArchiveOpenMode openMode, ArchiveAccessMode access, fgzsx settings)
 		{
-			sguoc.EnsureInitialized();
+			PlatformUtils.EnsureInitialized();
 
 			if (zipFilePath == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
 			if (zipFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
 			kvihj.uksmu(openMode, "openMode");
 			kvihj.nwkep(access, "accessMode");
 
-			if (access == iehar.Read)
+			if (access == ArchiveAccessMode.Read)
 			{
 				// The create, create-new and truncate modes have to write the file, so they are
 				// refused when only read access is requested.
-				if (openMode == lggzi.Create || openMode == lggzi.CreateNew || openMode == lggzi.Truncate) throw new ArgumentException(@"Unable to create ZIP archive within read-only file (specify ReadWrite access permission instead).");
+				if (openMode == ArchiveOpenMode.Create || openMode == ArchiveOpenMode.CreateNew || openMode == ArchiveOpenMode.Truncate) throw new ArgumentException(@"Unable to create ZIP archive within read-only file (specify ReadWrite access permission instead).");
 			}
 
 			archivePath = zipFilePath = FileSystemHelper.CorrectPath(zipFilePath);
@@ -202,45 +166,45 @@ namespace Rebex.IO.Compression
 			FileAccess fileAccess;
 			switch (access)
 			{
-				case iehar.Read:
+				case ArchiveAccessMode.Read:
 					fileAccess = FileAccess.Read;
 					break;
-				case iehar.Auto:
-				case iehar.ReadWrite:
+				case ArchiveAccessMode.Auto:
+				case ArchiveAccessMode.ReadWrite:
 					fileAccess = FileAccess.ReadWrite;
 					break;
 				default:
-					throw new nuavt("Invalid ArchiveAccessMode value.", ckdoe.InternalError);
+					throw new ZipException("Invalid ArchiveAccessMode value.", ArchiveProblemType.InternalError);
 			}
 
 			Stream zipStream;
 			bool isNew;
 			switch (openMode)
 			{
-				case lggzi.OpenOrCreate:
+				case ArchiveOpenMode.OpenOrCreate:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.OpenOrCreate, fileAccess);
 					// OpenOrCreate can give an existing but empty file; an empty file is treated
 					// as a new archive, not as a corrupt one.
 					isNew = GetStreamLength(zipStream, true) == 0L;
 					break;
-				case lggzi.Open:
+				case ArchiveOpenMode.Open:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.Open, fileAccess);
 					isNew = GetStreamLength(zipStream, true) == 0L;
 					break;
-				case lggzi.Create:
+				case ArchiveOpenMode.Create:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.Create, fileAccess);
 					isNew = true;
 					break;
-				case lggzi.CreateNew:
+				case ArchiveOpenMode.CreateNew:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.CreateNew, fileAccess);
 					isNew = true;
 					break;
-				case lggzi.Truncate:
+				case ArchiveOpenMode.Truncate:
 					zipStream = OpenArchiveStream(zipFilePath, FileMode.Truncate, fileAccess);
 					isNew = true;
 					break;
 				default:
-					throw new nuavt("Invalid ArchiveOpenMode value.", ckdoe.InternalError);
+					throw new ZipException("Invalid ArchiveOpenMode value.", ArchiveProblemType.InternalError);
 			}
 
 			instanceId = Interlocked.Increment(ref instanceCounter);
@@ -253,7 +217,7 @@ namespace Rebex.IO.Compression
 		{
 			// Anything other than plain read-only opening of an existing file uses the requested
 			// access directly.
-			if (accessMode != iehar.Read || mode == FileMode.Create || mode == FileMode.CreateNew || mode == FileMode.Truncate)
+			if (accessMode != ArchiveAccessMode.Read || mode == FileMode.Create || mode == FileMode.CreateNew || mode == FileMode.Truncate)
 			{
 				return OpenFile(path, mode, access, FileShare.Read);
 			}
@@ -261,7 +225,7 @@ namespace Rebex.IO.Compression
 			// read-only archive
 			if (access == FileAccess.ReadWrite)
 			{
-				var fileInfo = new fymva(path);
+				var fileInfo = new LocalItem(path);
 				// A file marked read-only on disk is opened read-only from the start, instead of
 				// failing and retrying.
 				if (fileInfo.Exists && (fileInfo.Attributes & FileAttributes.ReadOnly) != 0) access = FileAccess.Read;
@@ -325,12 +289,12 @@ namespace Rebex.IO.Compression
 		public ZipArchive(Stream p0)
 			: this(p0, (fgzsx) null) { }
 
-		public ZipArchive(Stream p0, ebppw p1)
+		public ZipArchive(Stream p0, ArchiveStreamCloseMode p1)
 			: this(p0, fgzsx.nyopk(p1)) { }
 
 		public ZipArchive(Stream p0, fgzsx p1)
 		{
-			sguoc.EnsureInitialized();
+			PlatformUtils.EnsureInitialized();
 
 			if (p0 == null) throw new ArgumentNullException("zipStream", @"Stream cannot be null.");
 			if (!p0.CanSeek) throw new ArgumentException(@"Only seekable streams are supported.", "zipStream");
@@ -345,22 +309,22 @@ namespace Rebex.IO.Compression
 		private void Initialize(Stream zipStream, bool isNew, fgzsx settings)
 		{
 			// With no settings given, defaults are used that leave the caller's stream open.
-			settings = settings ?? fgzsx.nyopk(ebppw.Close);
+			settings = settings ?? fgzsx.nyopk(ArchiveStreamCloseMode.Close);
 
 			// nastavime vychozi encryption algorithm
-			encryptionAlgorithm = yfqgh.Aes256;
+			encryptionAlgorithm = EncryptionAlgorithm.Aes256;
 
 			// nastavime vychozi uroven komprimace
 			compressionLevel = 6;
 
 			// nastavime vychozi kompresni metodu
-			compressionMethod = ujwbq.Deflate;
+			compressionMethod = CompressionMethod.Deflate;
 
 			// inicializujeme zamek
 			syncRoot = new object();
 
 			// inicializace loggeru
-			logger = new nhnhd(GetType(), instanceId, settings.dfhvl ?? fhjsr);
+			logger = new ComponentLogger(GetType(), instanceId, settings.dfhvl ?? fhjsr);
 
 			// rozsirene moznosti
 			options = settings.rzgix ?? qqxew.notru();
@@ -369,7 +333,7 @@ namespace Rebex.IO.Compression
 			readOnly = !zipStream.CanWrite;
 
 			// inicializace streamu
-			archiveStream = new lenym(zipStream, settings.mltwx == ebppw.LeaveOpen);
+			archiveStream = new lenym(zipStream, settings.mltwx == ArchiveStreamCloseMode.LeaveOpen);
 
 			// The exception is logged only after the opening message was logged. Errors that
 			// happen before logging is set up are just passed on.
@@ -384,15 +348,15 @@ namespace Rebex.IO.Compression
 				}
 				catch (qczbf ex)
 				{
-					zgutg(mezcn.Error, ex.Message);
-					throw new nuavt(ex.Message);
+					Log(LogLevel.Error, ex.Message);
+					throw new ZipException(ex.Message);
 				}
 
 				kzafm.jzbsq(axnhr, igndk.Create(), assemblyInfo, GetType(), instanceId);
 
-				lrphq(mezcn.Info, "{0} ZIP archive using {1}.",
+				LogFormat(LogLevel.Info, "{0} ZIP archive using {1}.",
 					isNew ? "Creating new" : "Opening",
-					archivePath == null ? qwkbt.Format("stream '{0}'", zipStream.GetType()) : qwkbt.Format("file '{0}'", archivePath));
+					archivePath == null ? StringUtil.Format("stream '{0}'", zipStream.GetType()) : StringUtil.Format("file '{0}'", archivePath));
 				logged = true;
 
 				// konstrukce ZIP archivu
@@ -401,17 +365,17 @@ namespace Rebex.IO.Compression
 			catch (Exception ex)
 			{
 				// exception - close stream
-				((qsywd) archiveStream).Close();
+				((Stream) archiveStream).Close();
 				if (logged)
 				{
-					lzcbu(ex);
+					LogError(ex);
 				}
 
 				throw;
 			}
 		}
 
-		internal void ptaca<T0>(Action<T0> action, T0 sender)
+		internal void SendEvent<T0>(Action<T0> action, T0 sender)
 		{
 			// Handlers run on the current thread when no asynchronous operation is active or the
 			// synchronous option is set; otherwise they go through the operation context.
@@ -425,7 +389,7 @@ namespace Rebex.IO.Compression
 			}
 		}
 
-		internal void ohibq<T0>(Action<T0> action, T0 sender)
+		internal void PostEvent<T0>(Action<T0> action, T0 sender)
 		{
 			if (operationContext == null || options.mnwht)
 			{
@@ -437,27 +401,27 @@ namespace Rebex.IO.Compression
 			}
 		}
 
-		internal bool yalzc
+		internal bool HasProblemHandlers
 		{
 			get { return problemHandlers != null; }
 		}
 
-		internal bool wlnsy
+		internal bool HasProgressHandlers
 		{
 			get { return progressHandlers != null; }
 		}
 
-		internal bool nhgzr
+		internal bool HasItemHandlers
 		{
 			get { return itemHandlers != null; }
 		}
 
-		internal bool bjbmg
+		internal bool HasPasswordNeededHandlers
 		{
 			get { return passwordNeededHandlers != null; }
 		}
 
-		internal void dosfn(dqfwg eventData)
+		internal void OnProblemDetected(dqfwg eventData)
 		{
 			// The delegate is copied into a local first, so a handler removed on another thread
 			// between the null check and the call cannot cause a NullReferenceException.
@@ -465,7 +429,7 @@ namespace Rebex.IO.Compression
 			if (handlers != null) handlers(this, eventData);
 		}
 
-		internal void lmjho(jsiec eventData)
+		internal void OnProgressChanged(jsiec eventData)
 		{
 			EventHandler<jsiec> handlers = progressHandlers;
 			if (handlers != null) handlers(this, eventData);
@@ -483,39 +447,39 @@ namespace Rebex.IO.Compression
 			if (handlers != null) handlers(this, eventData);
 		}
 
-		private void OnAddCompleted(mfxpo eventData)
+		private void OnAddCompleted(ZipAddCompletedEventArgs eventData)
 		{
-			EventHandler<mfxpo> handlers = addCompletedHandlers;
+			EventHandler<ZipAddCompletedEventArgs> handlers = addCompletedHandlers;
 			if (handlers != null) handlers(this, eventData);
 		}
 
-		private void OnExtractCompleted(bhaas eventData)
+		private void OnExtractCompleted(ZipExtractCompletedEventArgs eventData)
 		{
-			EventHandler<bhaas> handlers = extractCompletedHandlers;
+			EventHandler<ZipExtractCompletedEventArgs> handlers = extractCompletedHandlers;
 			if (handlers != null) handlers(this, eventData);
 		}
 
-		private void OnMoveCompleted(zfvnt eventData)
+		private void OnMoveCompleted(ZipMoveCompletedEventArgs eventData)
 		{
-			EventHandler<zfvnt> handlers = moveCompletedHandlers;
+			EventHandler<ZipMoveCompletedEventArgs> handlers = moveCompletedHandlers;
 			if (handlers != null) handlers(this, eventData);
 		}
 
-		private void OnDeleteCompleted(iutvg eventData)
+		private void OnDeleteCompleted(ZipDeleteCompletedEventArgs eventData)
 		{
-			EventHandler<iutvg> handlers = deleteCompletedHandlers;
+			EventHandler<ZipDeleteCompletedEventArgs> handlers = deleteCompletedHandlers;
 			if (handlers != null) handlers(this, eventData);
 		}
 
-		private void OnSaveCompleted(zghwn eventData)
+		private void OnSaveCompleted(ZipSaveCompletedEventArgs eventData)
 		{
-			EventHandler<zghwn> handlers = saveCompletedHandlers;
+			EventHandler<ZipSaveCompletedEventArgs> handlers = saveCompletedHandlers;
 			if (handlers != null) handlers(this, eventData);
 		}
 
-		private void OnGetItemsCompleted(aqlik eventData)
+		private void OnGetItemsCompleted(ZipGetItemsCompletedEventArgs eventData)
 		{
-			EventHandler<aqlik> handlers = getItemsCompletedHandlers;
+			EventHandler<ZipGetItemsCompletedEventArgs> handlers = getItemsCompletedHandlers;
 			if (handlers != null) handlers(this, eventData);
 		}
 
@@ -556,7 +520,7 @@ namespace Rebex.IO.Compression
 					break;
 
 				default:
-					throw new nuavt("Invalid method.", ckdoe.InternalError);
+					throw new ZipException("Invalid method.", ArchiveProblemType.InternalError);
 			}
 
 			return (handlers != null);
@@ -571,7 +535,7 @@ namespace Rebex.IO.Compression
 
 			// Static operations have no instance, so the busy flag and pending context of an
 			// instance are not used.
-			var result = new zbpvl(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), null, method, null, callback, state, args);
+			var result = new ThreadedAsyncResult(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), null, method, null, callback, state, args);
 			result.Start();
 			return result;
 		}
@@ -582,11 +546,11 @@ namespace Rebex.IO.Compression
 			{
 				// Only one asynchronous operation can run per instance. The context is set under
 				// the lock, so two threads starting at once cannot both pass the check.
-				if (operationContext != null) throw new nuavt("Another operation is pending.", ckdoe.AnotherOperationPending);
-				operationContext = jfght.ForCurrentThread();
+				if (operationContext != null) throw new ZipException("Another operation is pending.", ArchiveProblemType.AnotherOperationPending);
+				operationContext = OperationDispatcher.ForCurrentThread();
 			}
 
-			pendingResult = new zbpvl(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), this, method, null, callback, state, args);
+			pendingResult = new ThreadedAsyncResult(async, Callbacks.Invoker ?? (Callbacks.Invoker = InvokeOperation), this, method, null, callback, state, args);
 			pendingResult.Start();
 			return pendingResult;
 		}
@@ -596,22 +560,22 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		private static object EndOperation(IAsyncResult asyncResult, ZipArchive archive, string callingMethodName, out Exception error, params Enum[] methods)
 		{
-			var result = zbpvl.End(asyncResult, archive, callingMethodName, methods);
+			var result = ThreadedAsyncResult.End(asyncResult, archive, callingMethodName, methods);
 
 			error = result.WorkerException;
 			var value = result.Result;
-			var zipError = error as nuavt;
-			bool canceled = (zipError != null && zipError.ProblemType == ckdoe.OperationCanceled);
+			var zipError = error as ZipException;
+			bool canceled = (zipError != null && zipError.ProblemType == ArchiveProblemType.OperationCanceled);
 
 			var transferResult = value as tmgqa;
-			var items = value as osrzs;
+			var items = value as ZipItemCollection;
 
 			if (archive != null)
 			{
 				// The method has to be read before pendingResult is cleared below.
 				var method = (WorkingMethod) archive.pendingResult.OperationId;
 
-				jfght context;
+				OperationDispatcher context;
 				lock (archive.syncRoot)
 				{
 					context = archive.operationContext;
@@ -625,34 +589,34 @@ namespace Rebex.IO.Compression
 					case WorkingMethod.AddFile:
 					case WorkingMethod.AddStream:
 					case WorkingMethod.AddItems:
-						context.Complete<mfxpo>(synchronous, archive.OnAddCompleted, new mfxpo(transferResult, error, canceled));
+						context.Complete<ZipAddCompletedEventArgs>(synchronous, archive.OnAddCompleted, new ZipAddCompletedEventArgs(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.ExtractFile:
 					case WorkingMethod.ExtractToStream:
 					case WorkingMethod.ExtractItems:
-						context.Complete<bhaas>(synchronous, archive.OnExtractCompleted, new bhaas(transferResult, error, canceled));
+						context.Complete<ZipExtractCompletedEventArgs>(synchronous, archive.OnExtractCompleted, new ZipExtractCompletedEventArgs(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.Move:
-						context.Complete<zfvnt>(synchronous, archive.OnMoveCompleted, new zfvnt(error, canceled));
+						context.Complete<ZipMoveCompletedEventArgs>(synchronous, archive.OnMoveCompleted, new ZipMoveCompletedEventArgs(error, canceled));
 						break;
 
 					case WorkingMethod.DeleteFile:
 					case WorkingMethod.DeleteItems:
-						context.Complete<iutvg>(synchronous, archive.OnDeleteCompleted, new iutvg(transferResult, error, canceled));
+						context.Complete<ZipDeleteCompletedEventArgs>(synchronous, archive.OnDeleteCompleted, new ZipDeleteCompletedEventArgs(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.Save:
-						context.Complete<zghwn>(synchronous, archive.OnSaveCompleted, new zghwn(error, canceled));
+						context.Complete<ZipSaveCompletedEventArgs>(synchronous, archive.OnSaveCompleted, new ZipSaveCompletedEventArgs(error, canceled));
 						break;
 
 					case WorkingMethod.GetItems:
-						context.Complete<aqlik>(synchronous, archive.OnGetItemsCompleted, new aqlik(items, error, canceled));
+						context.Complete<ZipGetItemsCompletedEventArgs>(synchronous, archive.OnGetItemsCompleted, new ZipGetItemsCompletedEventArgs(items, error, canceled));
 						break;
 
 					default:
-						throw new nuavt("Invalid method.", ckdoe.InternalError);
+						throw new ZipException("Invalid method.", ArchiveProblemType.InternalError);
 				}
 			}
 
@@ -663,29 +627,29 @@ namespace Rebex.IO.Compression
 			return value;
 		}
 
-		internal void rqvqb()
+		internal void StartOperation()
 		{
-			qagad(false);
+			StartOperation(false);
 		}
 
-		internal void qagad(bool openingStream)
+		internal void StartOperation(bool openingStream)
 		{
-			dkpoc("Another operation is pending.", openingStream);
+			StartOperation("Another operation is pending.", openingStream);
 		}
 
-		internal void xhyik(string message)
+		internal void StartOperation(string message)
 		{
-			dkpoc(message, false);
+			StartOperation(message, false);
 		}
 
-		internal void dkpoc(string message, bool openingStream)
+		internal void StartOperation(string message, bool openingStream)
 		{
 			lock (syncRoot)
 			{
-				if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+				if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 				// The message names a still-open item stream when that is what keeps the archive
 				// busy, so the caller knows what to close.
-				if (busy) throw new nuavt(streamOpen ? message + " A stream returned by the ZipItem.Open() method was not already closed." : message, ckdoe.AnotherOperationPending);
+				if (busy) throw new ZipException(streamOpen ? message + " A stream returned by the ZipItem.Open() method was not already closed." : message, ArchiveProblemType.AnotherOperationPending);
 				busy = true;
 				streamOpen = openingStream;
 				// Each operation works on its own copy of the password, so a prompt can change it
@@ -694,12 +658,12 @@ namespace Rebex.IO.Compression
 			}
 		}
 
-		internal void qynhk()
+		internal void FinishOperation()
 		{
 			lock (syncRoot)
 			{
 				if (busy) busy = false;
-				else throw new nuavt("No operation is pending.", ckdoe.InternalError);
+				else throw new ZipException("No operation is pending.", ArchiveProblemType.InternalError);
 
 				cancelRequested = false;
 				operationPassword = null;
@@ -717,34 +681,34 @@ namespace Rebex.IO.Compression
 			archiveDirectory = null;
 		}
 
-		internal bool lpqrb
+		internal bool CancelRequested
 		{
 			get { return cancelRequested; }
 		}
 
-		internal void utoqz()
+		internal void ThrowIfCanceled()
 		{
-			if (cancelRequested) throw wbcpe();
+			if (cancelRequested) throw CreateCanceledException();
 		}
 
-		internal static nuavt wbcpe()
+		internal static ZipException CreateCanceledException()
 		{
-			return new nuavt("Operation was canceled.", ckdoe.OperationCanceled);
+			return new ZipException("Operation was canceled.", ArchiveProblemType.OperationCanceled);
 		}
 
-		internal string uhntt(nuavt error, string itemPath, string targetPath, bool retry)
+		internal string AskForPassword(ZipException error, string itemPath, string targetPath, bool retry)
 		{
-			if (bjbmg)
+			if (HasPasswordNeededHandlers)
 			{
-				var args = new pymav(error == null ? zsmja.PasswordRequired : zsmja.IncorrectPasswordOrCorruptedData, itemPath, targetPath, retry);
+				var args = new pymav(error == null ? ArchivePasswordReason.PasswordRequired : ArchivePasswordReason.IncorrectPasswordOrCorruptedData, itemPath, targetPath, retry);
 				ptaca<pymav>(OnPasswordNeeded, args);
 				switch (args.rvekf)
 				{
-					case drnbz.SkipFile:
+					case ArchivePasswordActions.SkipFile:
 						return null;
-					case drnbz.Cancel:
-						throw wbcpe();
-					case drnbz.UsePassword:
+					case ArchivePasswordActions.Cancel:
+						throw CreateCanceledException();
+					case ArchivePasswordActions.UsePassword:
 						string newPassword = args.ophsg;
 						// A password from the handler wins; if it is null, the archive password is
 						// tried. If both are null, the code goes on to throw.
@@ -753,27 +717,27 @@ namespace Rebex.IO.Compression
 						if (newPassword != null) return operationPassword = newPassword;
 						break;
 					default:
-						throw new nuavt("Invalid ArchivePasswordAction", ckdoe.InternalError);
+						throw new ZipException("Invalid ArchivePasswordAction", ArchiveProblemType.InternalError);
 				}
 			}
 
-			if (error != null) throw new nuavt(error);
-			throw new nuavt("Password required.", ckdoe.IncorrectPasswordOrCorruptedData, itemPath, targetPath);
+			if (error != null) throw new ZipException(error);
+			throw new ZipException("Password required.", ArchiveProblemType.IncorrectPasswordOrCorruptedData, itemPath, targetPath);
 		}
 
-		private void RaiseProgress(tsuhl operation, pojle state, string itemPath, string localPath, long length, DateTime? modified, long transferred)
+		private void RaiseProgress(ArchiveOperation operation, ArchiveOperationStep state, string itemPath, string localPath, long length, DateTime? modified, long transferred)
 		{
-			if (wlnsy) ohibq<jsiec>(lmjho, jsiec.ooimh(operation, state, itemPath, localPath, length, modified, transferred));
+			if (HasProgressHandlers) ohibq<jsiec>(OnProgressChanged, jsiec.ooimh(operation, state, itemPath, localPath, length, modified, transferred));
 		}
 
-		internal void fqkdi(jsiec progress, long bytes)
+		internal void ReportProgress(jsiec progress, long bytes)
 		{
-			if (progress.oocri(bytes, wlnsy)) ohibq<jsiec>(lmjho, progress.fdkpv());
+			if (progress.oocri(bytes, HasProgressHandlers)) ohibq<jsiec>(OnProgressChanged, progress.fdkpv());
 		}
 
-		private void ApplyFileAttributes(string path, jojug item)
+		private void ApplyFileAttributes(string path, ZipItem item)
 		{
-			FileSystemHelper.ApplyItemDateTimes(path, (uzbag) item, Options.lqpay);
+			FileSystemHelper.ApplyItemDateTimes(path, (FileSystemItem) item, Options.lqpay);
 			if (Options.ebtqh && item.fawnw.yzyrp != 0)
 			{
 				var fileInfo = new FileInfo(path);
@@ -781,7 +745,7 @@ namespace Rebex.IO.Compression
 			}
 		}
 
-		internal static bool dgxfu(yfqgh algorithm)
+		internal static bool IsAesAlgorithm(EncryptionAlgorithm algorithm)
 		{
 			int value = (int) algorithm;
 			// The values 2-4 are the algorithms handled by the AES-style stream classes; xbtew
@@ -789,7 +753,7 @@ namespace Rebex.IO.Compression
 			return value >= 2 && value <= 4;
 		}
 
-		internal static bool xbtew(yfqgh algorithm)
+		internal static bool IsAesOrZip20Algorithm(EncryptionAlgorithm algorithm)
 		{
 			int value = (int) algorithm;
 			return value >= 2 && value <= 5;
@@ -800,14 +764,14 @@ namespace Rebex.IO.Compression
 			return false;
 		}
 
-		internal static bool uwquj(ujwbq method)
+		internal static bool IsValidCompressionMethod(CompressionMethod method)
 		{
 			int value = (int) method;
 			// Only methods 0, 8 and 9 are accepted. Setting any other value fails.
 			return value == 0 || value == 8 || value == 9;
 		}
 
-		internal string lwmbl(string path)
+		internal string NormalizeArchivePath(string path)
 		{
 			if (path == null || path.Length == 0) return Options.gdmvq;
 
@@ -822,12 +786,12 @@ namespace Rebex.IO.Compression
 			return Options.cftwd[0] + normalized;
 		}
 
-		private kmvhp CreateItemSource(idbjl set)
+		private kmvhp CreateItemSource(PathPatternSet set)
 		{
 			return new kmvhp(set);
 		}
 
-		private kmvhp CreateItemSource(string pathOrMask, jixsf mode, tsuhl operation)
+		private kmvhp CreateItemSource(string pathOrMask, TraversalMode mode, ArchiveOperation operation)
 		{
 			return new kmvhp(Options, pathOrMask, mode, operation);
 		}
@@ -841,47 +805,47 @@ namespace Rebex.IO.Compression
 			bytesTransferred = 0L;
 			while (true)
 			{
-				utoqz();
+				ThrowIfCanceled();
 				int read = input.Read(copyBuffer, 0, copyBuffer.Length);
 				if (read <= 0) break;
 
 				output.Write(copyBuffer, 0, read);
 				bytesTransferred += read;
-				if (progress != null) fqkdi(progress, read);
+				if (progress != null) ReportProgress(progress, read);
 			}
 		}
 
-		internal void lzcbu(Exception error)
+		internal void LogError(Exception error)
 		{
-			if (logger.jadfm <= mezcn.Error) logger.duujh(mezcn.Error, "Info", error.ToString());
+			if (logger.jadfm <= LogLevel.Error) logger.duujh(LogLevel.Error, "Info", error.ToString());
 		}
 
-		internal void zgutg(mezcn level, string message)
+		internal void Log(LogLevel level, string message)
 		{
 			logger.duujh(level, "ZIP", message);
 		}
 
-		internal void lrphq(mezcn level, string format, params object[] args)
+		internal void LogFormat(LogLevel level, string format, params object[] args)
 		{
-			xztzv.zrygp((xzjhl) logger, level, "ZIP", format, args);
+			xztzv.zrygp((ILog) logger, level, "ZIP", format, args);
 		}
 
-		internal void kggfy(mezcn level, string message, byte[] data, int offset, int count)
+		internal void LogData(LogLevel level, string message, byte[] data, int offset, int count)
 		{
 			logger.qhpxe(level, "ZIP", message, data, offset, count);
 		}
 
-		internal bool cwtkg(mezcn level)
+		internal bool IsLogEnabled(LogLevel level)
 		{
 			return logger.jadfm <= level;
 		}
 
-		private static void CheckPathOrMask(string paramName, string pathOrMask, jixsf mode, char[] separators)
+		private static void CheckPathOrMask(string paramName, string pathOrMask, TraversalMode mode, char[] separators)
 		{
 			CheckPathOrMask(paramName, pathOrMask, mode, separators, false);
 		}
 
-		private static void CheckPathOrMask(string paramName, string pathOrMask, jixsf mode, char[] separators, bool allowNull)
+		private static void CheckPathOrMask(string paramName, string pathOrMask, TraversalMode mode, char[] separators, bool allowNull)
 		{
 			if (pathOrMask == null)
 			{
@@ -891,7 +855,7 @@ namespace Rebex.IO.Compression
 			{
 				if (pathOrMask.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", paramName);
 				if (tctqp.jnigz(pathOrMask, separators)) throw new ArgumentException(@"Illegal use of wildcards in path.", paramName);
-				if (mode == jixsf.MatchFilesDeep || mode == jixsf.MatchFilesShallow)
+				if (mode == TraversalMode.MatchFilesDeep || mode == TraversalMode.MatchFilesShallow)
 				{
 					if (tctqp.gdksi(pathOrMask, separators)) throw new ArgumentException(@"Ambiguous usage of path and mode.", paramName);
 				}
@@ -900,50 +864,50 @@ namespace Rebex.IO.Compression
 			vbegm.lrusw(mode, "mode");
 		}
 
-		private static void CheckArchivePathAndMask(string zipFilePath, string paramName, string pathOrMask, jixsf mode, char[] separators)
+		private static void CheckArchivePathAndMask(string zipFilePath, string paramName, string pathOrMask, TraversalMode mode, char[] separators)
 		{
 			if (zipFilePath == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
 			if (zipFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
 			CheckPathOrMask(paramName, pathOrMask, mode, separators);
 		}
 
-		private void CheckDeleteArguments(string pathOrMask, jixsf mode, nrorr action)
+		private void CheckDeleteArguments(string pathOrMask, TraversalMode mode, ArchiveSaveAction action)
 		{
 			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd);
 			CheckCanDelete(action);
 		}
 
-		private void CheckDeleteSet(idbjl set, nrorr action)
+		private void CheckDeleteSet(PathPatternSet set, ArchiveSaveAction action)
 		{
 			if (set == null) throw new ArgumentNullException("set", @"Set cannot be null.");
 			CheckCanDelete(action);
 		}
 
-		private void CheckCanDelete(nrorr action)
+		private void CheckCanDelete(ArchiveSaveAction action)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			kvihj.vmmqe(action, "action");
 			if (readOnly) throw new InvalidOperationException(@"Cannot delete items because the ZIP archive is not open for writing.");
 		}
 
-		private void CheckAddArguments(string pathOrMask, string archiveDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action)
+		private void CheckAddArguments(string pathOrMask, string archiveDirectoryPath, TraversalMode mode, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
 			CheckPathOrMask("sourcePathOrMask", pathOrMask, mode, wsuma.hxtxx);
 			CheckCanAdd(archiveDirectoryPath, transferMethod, action);
 		}
 
-		private void CheckAddSet(idbjl set, string archiveDirectoryPath, aoxbk transferMethod, ckyhk action)
+		private void CheckAddSet(PathPatternSet set, string archiveDirectoryPath, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
 			if (set == null) throw new ArgumentNullException("set", @"Set cannot be null.");
 			CheckCanAdd(archiveDirectoryPath, transferMethod, action);
 		}
 
-		private void CheckCanAdd(string archiveDirectoryPath, aoxbk transferMethod, ckyhk action)
+		private void CheckCanAdd(string archiveDirectoryPath, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (archiveDirectoryPath != null)
 			{
-				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archiveDirectoryPath");
+				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(StringUtil.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archiveDirectoryPath");
 				if (archiveDirectoryPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
 			vbegm.eomob(transferMethod, "transferMethod");
@@ -951,40 +915,40 @@ namespace Rebex.IO.Compression
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
 		}
 
-		private void CheckExtractArguments(string pathOrMask, string targetDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action)
+		private void CheckExtractArguments(string pathOrMask, string targetDirectoryPath, TraversalMode mode, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
 			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd);
 			CheckCanExtract(targetDirectoryPath, transferMethod, action);
 		}
 
-		private void CheckExtractSet(idbjl set, string targetDirectoryPath, aoxbk transferMethod, ckyhk action)
+		private void CheckExtractSet(PathPatternSet set, string targetDirectoryPath, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
 			if (set == null) throw new ArgumentNullException("set", @"Set cannot be null.");
 			CheckCanExtract(targetDirectoryPath, transferMethod, action);
 		}
 
-		private void CheckCanExtract(string targetDirectoryPath, aoxbk transferMethod, ckyhk action)
+		private void CheckCanExtract(string targetDirectoryPath, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (targetDirectoryPath == null) throw new ArgumentNullException("targetDirectoryPath", @"Path cannot be null.");
 			if (targetDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
 			vbegm.eomob(transferMethod, "transferMethod");
 			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 		}
 
-		private void CheckGetItemsArguments(string pathOrMask, jixsf mode, ohatt types)
+		private void CheckGetItemsArguments(string pathOrMask, TraversalMode mode, ArchiveItemTypes types)
 		{
 			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd, true);
 			CheckItemTypes(types);
 		}
 
-		private void CheckGetItemsSet(idbjl set, ohatt types)
+		private void CheckGetItemsSet(PathPatternSet set, ArchiveItemTypes types)
 		{
 			if (set == null) throw new ArgumentNullException("set", @"Set cannot be null.");
 			CheckItemTypes(types);
 		}
 
-		private void CheckItemTypes(ohatt types)
+		private void CheckItemTypes(ArchiveItemTypes types)
 		{
 			kvihj.ucpol(types, "types");
 		}
@@ -1101,28 +1065,28 @@ namespace Rebex.IO.Compression
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Obsolete("This event has been deprecated. Use Task API instead.")]
-		public event EventHandler<mfxpo> qfaxy
+		public event EventHandler<ZipAddCompletedEventArgs> qfaxy
 		{
 			add
 			{
-				EventHandler<mfxpo> current = addCompletedHandlers;
-				EventHandler<mfxpo> original;
+				EventHandler<ZipAddCompletedEventArgs> current = addCompletedHandlers;
+				EventHandler<ZipAddCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<mfxpo>) Delegate.Combine(original, value);
+					var combined = (EventHandler<ZipAddCompletedEventArgs>) Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref addCompletedHandlers, combined, original);
 				} while (current != original);
 			}
 			// Same lock-free compare-and-swap pattern as the other event accessors.
 			remove
 			{
-				EventHandler<mfxpo> current = addCompletedHandlers;
-				EventHandler<mfxpo> original;
+				EventHandler<ZipAddCompletedEventArgs> current = addCompletedHandlers;
+				EventHandler<ZipAddCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<mfxpo>) Delegate.Remove(original, value);
+					var combined = (EventHandler<ZipAddCompletedEventArgs>) Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref addCompletedHandlers, combined, original);
 				} while (current != original);
 			}
@@ -1132,27 +1096,27 @@ namespace Rebex.IO.Compression
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Obsolete("This event has been deprecated. Use Task API instead.")]
-		public event EventHandler<bhaas> ihljs
+		public event EventHandler<ZipExtractCompletedEventArgs> ihljs
 		{
 			add
 			{
-				EventHandler<bhaas> current = extractCompletedHandlers;
-				EventHandler<bhaas> original;
+				EventHandler<ZipExtractCompletedEventArgs> current = extractCompletedHandlers;
+				EventHandler<ZipExtractCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<bhaas>) Delegate.Combine(original, value);
+					var combined = (EventHandler<ZipExtractCompletedEventArgs>) Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref extractCompletedHandlers, combined, original);
 				} while (current != original);
 			}
 			remove
 			{
-				EventHandler<bhaas> current = extractCompletedHandlers;
-				EventHandler<bhaas> original;
+				EventHandler<ZipExtractCompletedEventArgs> current = extractCompletedHandlers;
+				EventHandler<ZipExtractCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<bhaas>) Delegate.Remove(original, value);
+					var combined = (EventHandler<ZipExtractCompletedEventArgs>) Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref extractCompletedHandlers, combined, original);
 				} while (current != original);
 			}
@@ -1162,27 +1126,27 @@ namespace Rebex.IO.Compression
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Obsolete("This event has been deprecated. Use Task API instead.")]
-		public event EventHandler<zfvnt> grrud
+		public event EventHandler<ZipMoveCompletedEventArgs> grrud
 		{
 			add
 			{
-				EventHandler<zfvnt> current = moveCompletedHandlers;
-				EventHandler<zfvnt> original;
+				EventHandler<ZipMoveCompletedEventArgs> current = moveCompletedHandlers;
+				EventHandler<ZipMoveCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<zfvnt>) Delegate.Combine(original, value);
+					var combined = (EventHandler<ZipMoveCompletedEventArgs>) Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref moveCompletedHandlers, combined, original);
 				} while (current != original);
 			}
 			remove
 			{
-				EventHandler<zfvnt> current = moveCompletedHandlers;
-				EventHandler<zfvnt> original;
+				EventHandler<ZipMoveCompletedEventArgs> current = moveCompletedHandlers;
+				EventHandler<ZipMoveCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<zfvnt>) Delegate.Remove(original, value);
+					var combined = (EventHandler<ZipMoveCompletedEventArgs>) Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref moveCompletedHandlers, combined, original);
 				} while (current != original);
 			}
@@ -1192,27 +1156,27 @@ namespace Rebex.IO.Compression
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Obsolete("This event has been deprecated. Use Task API instead.")]
-		public event EventHandler<iutvg> vimbf
+		public event EventHandler<ZipDeleteCompletedEventArgs> vimbf
 		{
 			add
 			{
-				EventHandler<iutvg> current = deleteCompletedHandlers;
-				EventHandler<iutvg> original;
+				EventHandler<ZipDeleteCompletedEventArgs> current = deleteCompletedHandlers;
+				EventHandler<ZipDeleteCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<iutvg>) Delegate.Combine(original, value);
+					var combined = (EventHandler<ZipDeleteCompletedEventArgs>) Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref deleteCompletedHandlers, combined, original);
 				} while (current != original);
 			}
 			remove
 			{
-				EventHandler<iutvg> current = deleteCompletedHandlers;
-				EventHandler<iutvg> original;
+				EventHandler<ZipDeleteCompletedEventArgs> current = deleteCompletedHandlers;
+				EventHandler<ZipDeleteCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<iutvg>) Delegate.Remove(original, value);
+					var combined = (EventHandler<ZipDeleteCompletedEventArgs>) Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref deleteCompletedHandlers, combined, original);
 				} while (current != original);
 			}
@@ -1222,27 +1186,27 @@ namespace Rebex.IO.Compression
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Obsolete("This event has been deprecated. Use Task API instead.")]
-		public event EventHandler<zghwn> hoede
+		public event EventHandler<ZipSaveCompletedEventArgs> hoede
 		{
 			add
 			{
-				EventHandler<zghwn> current = saveCompletedHandlers;
-				EventHandler<zghwn> original;
+				EventHandler<ZipSaveCompletedEventArgs> current = saveCompletedHandlers;
+				EventHandler<ZipSaveCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<zghwn>) Delegate.Combine(original, value);
+					var combined = (EventHandler<ZipSaveCompletedEventArgs>) Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref saveCompletedHandlers, combined, original);
 				} while (current != original);
 			}
 			remove
 			{
-				EventHandler<zghwn> current = saveCompletedHandlers;
-				EventHandler<zghwn> original;
+				EventHandler<ZipSaveCompletedEventArgs> current = saveCompletedHandlers;
+				EventHandler<ZipSaveCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<zghwn>) Delegate.Remove(original, value);
+					var combined = (EventHandler<ZipSaveCompletedEventArgs>) Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref saveCompletedHandlers, combined, original);
 				} while (current != original);
 			}
@@ -1252,42 +1216,42 @@ namespace Rebex.IO.Compression
 		[Browsable(false)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		[Obsolete("This event has been deprecated. Use Task API instead.")]
-		public event EventHandler<aqlik> uhtoh
+		public event EventHandler<ZipGetItemsCompletedEventArgs> uhtoh
 		{
 			add
 			{
-				EventHandler<aqlik> current = getItemsCompletedHandlers;
-				EventHandler<aqlik> original;
+				EventHandler<ZipGetItemsCompletedEventArgs> current = getItemsCompletedHandlers;
+				EventHandler<ZipGetItemsCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<aqlik>) Delegate.Combine(original, value);
+					var combined = (EventHandler<ZipGetItemsCompletedEventArgs>) Delegate.Combine(original, value);
 					current = Interlocked.CompareExchange(ref getItemsCompletedHandlers, combined, original);
 				} while (current != original);
 			}
 			remove
 			{
-				EventHandler<aqlik> current = getItemsCompletedHandlers;
-				EventHandler<aqlik> original;
+				EventHandler<ZipGetItemsCompletedEventArgs> current = getItemsCompletedHandlers;
+				EventHandler<ZipGetItemsCompletedEventArgs> original;
 				do
 				{
 					original = current;
-					var combined = (EventHandler<aqlik>) Delegate.Remove(original, value);
+					var combined = (EventHandler<ZipGetItemsCompletedEventArgs>) Delegate.Remove(original, value);
 					current = Interlocked.CompareExchange(ref getItemsCompletedHandlers, combined, original);
 				} while (current != original);
 			}
 		}
 
 		/// <summary>Gets or sets default trace writer for all newly created instances. <see langword="Null"/> if messages should not be traced.</summary>
-		public static kiaya fhjsr
+		public static ILogWriter fhjsr
 		{
 			get { return defaultTraceWriter; }
 			set { defaultTraceWriter = value; }
 		}
 
-		private static kiaya defaultTraceWriter;
+		private static ILogWriter defaultTraceWriter;
 
-		internal string tqiiu(string path)
+		internal string FormatPathForLog(string path)
 		{
 			if (options.dzjsv)
 			{
@@ -1304,7 +1268,7 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Gets or sets the trace writer used for event logging.
 		/// </summary>
-		public kiaya axnhr
+		public ILogWriter axnhr
 		{
 			get { return logger.Logger; }
 			set { logger.Logger = value; }
@@ -1353,26 +1317,26 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Gets or sets the mode of archive file update.
 		/// </summary>
-		public nlhiy xlgwy
+		public ArchiveSaveMode xlgwy
 		{
 			get { return saveMode; }
 			set
 			{
 				if (saveMode == value) return;
 				kvihj.mxmuj(value, "value");
-				xhyik(qwkbt.Format("Cannot set the {0} property because another operation is pending.", "SaveMode"));
+				StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "SaveMode"));
 				try
 				{
 					// Switching to streaming mode with unsaved changes would lose them, because in
 					// streaming mode only shrinking saves are allowed.
-					if (saveMode != nlhiy.Immediate && value == nlhiy.Immediate && archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
+					if (saveMode != ArchiveSaveMode.Immediate && value == ArchiveSaveMode.Immediate && archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
 					// Both fields are set together. writeMode is later changed for a short time
 					// during operations and is put back to saveMode in their finally blocks.
 					saveMode = writeMode = value;
 				}
 				finally
 				{
-					qynhk();
+					FinishOperation();
 				}
 			}
 		}
@@ -1394,25 +1358,25 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Gets or sets the compression method. The default value is Deflate.
 		/// </summary>
-		public ujwbq rwgse
+		public CompressionMethod rwgse
 		{
 			get { return compressionMethod; }
 			set
 			{
 				kvihj.ehmhh(value, "value");
-				if (uwquj(value))
+				if (IsValidCompressionMethod(value))
 				{
 					compressionMethod = value;
 					return;
 				}
-				throw new nuavt("Compression method is not supported.", ckdoe.UnsupportedFeature);
+				throw new ZipException("Compression method is not supported.", ArchiveProblemType.UnsupportedFeature);
 			}
 		}
 
 		/// <summary>
 		/// Gets or sets the encryption algorithm for the items added to the archive.
 		/// </summary>
-		public yfqgh wednj
+		public EncryptionAlgorithm wednj
 		{
 			get { return encryptionAlgorithm; }
 			set
@@ -1422,13 +1386,13 @@ namespace Rebex.IO.Compression
 			}
 		}
 
-		private static void CheckEncryptionAlgorithm(yfqgh algorithm, string paramName, bool allowNone)
+		private static void CheckEncryptionAlgorithm(EncryptionAlgorithm algorithm, string paramName, bool allowNone)
 		{
 			kvihj.pdpqv(algorithm, paramName);
 			// In FIPS mode, traditional encryption is refused before the general support check.
-			if (tqvil.UseFipsAlgorithmsOnly && algorithm == yfqgh.Zip20) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
-			if (algorithm != yfqgh.None && !xbtew(algorithm)) throw new nuavt("Encryption algorithm is not supported.", ckdoe.UnsupportedFeature);
-			if (!allowNone && algorithm == yfqgh.None) throw new ArgumentException("Encryption algorithm cannot be None.", paramName);
+			if (CryptoHelper.UseFipsAlgorithmsOnly && algorithm == EncryptionAlgorithm.Zip20) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
+			if (algorithm != EncryptionAlgorithm.None && !IsAesOrZip20Algorithm(algorithm)) throw new ZipException("Encryption algorithm is not supported.", ArchiveProblemType.UnsupportedFeature);
+			if (!allowNone && algorithm == EncryptionAlgorithm.None) throw new ArgumentException("Encryption algorithm cannot be None.", paramName);
 		}
 
 		/// <summary>
@@ -1450,7 +1414,7 @@ namespace Rebex.IO.Compression
 					string decoded = encoding.GetString(bytes, 0, bytes.Length);
 					// A password that does not survive encoding and decoding would create data
 					// that cannot be decrypted the same way, so it is rejected.
-					if (String.CompareOrdinal(decoded, value) != 0) throw new nuavt("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ckdoe.PasswordInconsistence);
+					if (String.CompareOrdinal(decoded, value) != 0) throw new ZipException("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ArchiveProblemType.PasswordInconsistence);
 				}
 
 				password = operationPassword = value;
@@ -1471,15 +1435,15 @@ namespace Rebex.IO.Compression
 			}
 			set
 			{
-				if (readOnly) throw new InvalidOperationException(qwkbt.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", "Comment"));
-				xhyik(qwkbt.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
+				if (readOnly) throw new InvalidOperationException(StringUtil.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", "Comment"));
+				StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
 				try
 				{
 					archiveDirectory.mvvfe.ajzyb = value;
 				}
 				finally
 				{
-					qynhk();
+					FinishOperation();
 				}
 			}
 		}
@@ -1487,7 +1451,7 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Gets the item with the specified archive path, or Null if it does not exist.
 		/// </summary>
-		public jojug this[string archivePath]
+		public ZipItem this[string archivePath]
 		{
 			get { return vlrih(archivePath); }
 		}
@@ -1511,24 +1475,24 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Gets the item with specified archive path, or Null if it does not exist.
 		/// </summary>
-		public jojug vlrih(string p0)
+		public ZipItem vlrih(string p0)
 		{
-			return tqnqn(p0, true);
+			return FindItem(p0, true);
 		}
 
-		internal jojug tqnqn(string path, bool lockArchive)
+		internal ZipItem FindItem(string path, bool lockArchive)
 		{
 			if (path == null) throw new ArgumentNullException("archivePath", @"Path cannot be null.");
 			if (path.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archivePath");
 
-			if (lockArchive) rqvqb();
+			if (lockArchive) StartOperation();
 			try
 			{
 				return archiveDirectory.tuihn.wxvbk(path);
 			}
 			finally
 			{
-				if (lockArchive) qynhk();
+				if (lockArchive) FinishOperation();
 			}
 		}
 
@@ -1537,61 +1501,61 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public void cgpiq()
 		{
-			SaveArchive(tsuhl.Save, nrorr.Auto, true);
+			SaveArchive(ArchiveOperation.Save, ArchiveSaveAction.Auto, true);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public void exljq(nrorr p0)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public void exljq(ArchiveSaveAction p0)
 		{
-			SaveArchive(tsuhl.Save, p0, true);
+			SaveArchive(ArchiveOperation.Save, p0, true);
 		}
 
-		private void CheckCanSave(nrorr action)
+		private void CheckCanSave(ArchiveSaveAction action)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			kvihj.vmmqe(action, "action");
 			if (readOnly) throw new InvalidOperationException(@"Cannot save the ZIP archive because it is not open for writing.");
 		}
 
 		/// <returns>Whether the archive has been saved. <see langword="False"/> is returned in streaming mode unless shrinking was requested.</returns>
-		[ildhb(EventBasedStyle = true)]
-		private bool SaveArchive(tsuhl operation, nrorr action, bool lockArchive)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		private bool SaveArchive(ArchiveOperation operation, ArchiveSaveAction action, bool lockArchive)
 		{
 			CheckCanSave(action);
 			return SaveInternal(operation, action, lockArchive);
 		}
 
-		private bool SaveInternal(tsuhl operation, nrorr action, bool lockArchive)
+		private bool SaveInternal(ArchiveOperation operation, ArchiveSaveAction action, bool lockArchive)
 		{
-			if (lockArchive) rqvqb();
+			if (lockArchive) StartOperation();
 			try
 			{
 				// Auto becomes Shrink when the directory is in this state. In streaming mode only
 				// a shrinking save can write anything.
-				if (action == nrorr.Auto) if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) action = nrorr.Shrink;
+				if (action == ArchiveSaveAction.Auto) if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) action = ArchiveSaveAction.Shrink;
 
 				// In streaming mode a non-shrinking save returns false, and callers use that
 				// result to rewrite the directory themselves.
-				if (fmjpl)
+				if (SavesImmediately)
 				{
 					// streaming output mode - only shrinking allowed
-					if (action == nrorr.Shrink) archiveDirectory.pdzph(operation, ufprz.rxdzk);
+					if (action == ArchiveSaveAction.Shrink) archiveDirectory.pdzph(operation, ufprz.rxdzk);
 					else return false;
 				}
 				else
 				{
 					// random access save mode
-					if (action == nrorr.Shrink) archiveDirectory.pdzph(operation, ufprz.nbvxn);
+					if (action == ArchiveSaveAction.Shrink) archiveDirectory.pdzph(operation, ufprz.nbvxn);
 					else archiveDirectory.wqgur();
 				}
 
-				lrphq(mezcn.Verbose, "ZIP archive saved (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).",
-					archiveDirectory.mvvfe.ivllz, archiveDirectory.mvvfe.zgxon, archiveDirectory.mvvfe.qpsjq, ymzxk.Length);
+				LogFormat(LogLevel.Verbose, "ZIP archive saved (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).",
+					archiveDirectory.mvvfe.ivllz, archiveDirectory.mvvfe.zgxon, archiveDirectory.mvvfe.qpsjq, ArchiveStream.Length);
 				return true;
 			}
 			finally
 			{
-				if (lockArchive) qynhk();
+				if (lockArchive) FinishOperation();
 			}
 		}
 
@@ -1600,30 +1564,30 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public xntlz dgxkh()
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
 				if (!readOnly)
 				{
 					// The check reads the saved bytes on disk, so every kind of pending change is
 					// refused first. The hex code shows which check failed.
-					if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
-					if (archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
+					if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
+					if (archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
 					for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
 					{
 						rnpvl entry = archiveDirectory.tuihn[i];
-						if (entry.ilwel) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
+						if (entry.ilwel) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
 						if (entry.rwpzr)
 						{
-							if (entry.jcgja.IsDirty) throw new InvalidOperationException(qwkbt.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
+							if (entry.jcgja.IsDirty) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
 						}
 					}
 				}
-				return zvrwm(ymzxk);
+				return zvrwm(ArchiveStream);
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
@@ -1635,7 +1599,7 @@ namespace Rebex.IO.Compression
 			if (p0 == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
 			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
 
-			rqvqb();
+			StartOperation();
 			try
 			{
 				var item = archiveDirectory.tuihn.wxvbk(p0);
@@ -1643,7 +1607,7 @@ namespace Rebex.IO.Compression
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
@@ -1655,7 +1619,7 @@ namespace Rebex.IO.Compression
 			if (p0 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
 			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
 
-			rqvqb();
+			StartOperation();
 			try
 			{
 				var item = archiveDirectory.tuihn.wxvbk(p0);
@@ -1663,162 +1627,162 @@ namespace Rebex.IO.Compression
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
 		/// <summary>
 		/// Creates a directory within a ZIP archive.
 		/// </summary>
-		public jojug wgbxl(string p0)
+		public ZipItem wgbxl(string p0)
 		{
 			if (p0 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
 			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
 			if (p0.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			if (readOnly) throw new InvalidOperationException("Cannot create directory because the ZIP archive is not open for writing.");
 
-			rqvqb();
+			StartOperation();
 			try
 			{
-				if (fmjpl)
+				if (SavesImmediately)
 				{
 					return ybhjy(p0, null, ufprz.nbvxn);
 				}
 
-				jojug item = ybhjy(p0, null, ufprz.pinei);
+				ZipItem item = ybhjy(p0, null, ufprz.pinei);
 				// The file is cut to the end of the new valid data, so it never keeps stale tail
 				// bytes after the directory entry was added.
-				ymzxk.SetLength(archiveDirectory.mvvfe.qpsjq);
+				ArchiveStream.SetLength(archiveDirectory.mvvfe.qpsjq);
 				return item;
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
-		internal jojug ybhjy(string path, string sourcePath, ufprz mode)
+		internal ZipItem ybhjy(string path, string sourcePath, ufprz mode)
 		{
 			// kontrola existence
-			jojug item = archiveDirectory.tuihn.wxvbk(path);
+			ZipItem item = archiveDirectory.tuihn.wxvbk(path);
 			if (item != null)
 			{
-				if (item.IsRootDirectory) throw new nuavt("Cannot create directory because specified path refers to the root directory.", ckdoe.InvalidPath);
-				if (item.IsDirectory) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", item.Path), ckdoe.InvalidPath);
-				throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", item.Path), ckdoe.InvalidPath);
+				if (item.IsRootDirectory) throw new ZipException("Cannot create directory because specified path refers to the root directory.", ArchiveProblemType.InvalidPath);
+				if (item.IsDirectory) throw new ZipException(StringUtil.Format("Directory with the same name already exists within the ZIP archive ('{0}').", item.Path), ArchiveProblemType.InvalidPath);
+				throw new ZipException(StringUtil.Format("File with the same name already exists within the ZIP archive ('{0}').", item.Path), ArchiveProblemType.InvalidPath);
 			}
 
 			// vytvareni zaznamu
-			if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Creating new directory in ZIP archive '{0}'.", tqiiu(path));
+			if (IsLogEnabled(LogLevel.Debug)) LogFormat(LogLevel.Debug, "Creating new directory in ZIP archive '{0}'.", FormatPathForLog(path));
 			return archiveDirectory.apecy(path, new sczmh(sourcePath, false), mode);
 		}
 
 		public tmgqa brfmr(string p0)
 		{
-			return kjfvj(p0, nrorr.Auto);
+			return kjfvj(p0, ArchiveSaveAction.Auto);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa kjfvj(string p0, nrorr p1)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa kjfvj(string p0, ArchiveSaveAction p1)
 		{
-			CheckDeleteArguments(p0, jixsf.NonRecursive, p1);
+			CheckDeleteArguments(p0, TraversalMode.NonRecursive, p1);
 			return DeleteFileCore(p0, p1);
 		}
 
-		private tmgqa DeleteFileCore(string path, nrorr action)
+		private tmgqa DeleteFileCore(string path, ArchiveSaveAction action)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
-				path = lwmbl(path);
+				path = NormalizeArchivePath(path);
 
 				// overeni existence zaznamu
-				jojug item = archiveDirectory.tuihn.wxvbk(path);
-				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", path), ckdoe.ItemNotFound, path, null);
-				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is a directory ('{0}').", path));
-				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot delete file because it is not a file ('{0}').", path));
+				ZipItem item = archiveDirectory.tuihn.wxvbk(path);
+				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", path), ArchiveProblemType.ItemNotFound, path, null);
+				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot delete file because it is a directory ('{0}').", path));
+				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot delete file because it is not a file ('{0}').", path));
 
 				operationResult = new tmgqa();
-				RaiseProgress(tsuhl.Delete, pojle.FileChecking, path, null, -1L, null, 0L);
+				RaiseProgress(ArchiveOperation.Delete, ArchiveOperationStep.FileChecking, path, null, -1L, null, 0L);
 				DeleteItem(item, path, action);
 
 				return operationResult;
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
 		public tmgqa ivbop(string p0)
 		{
-			return ilpni(p0, jixsf.NonRecursive, nrorr.Auto);
+			return ilpni(p0, TraversalMode.NonRecursive, ArchiveSaveAction.Auto);
 		}
 
-		public tmgqa cdaey(string p0, jixsf p1)
+		public tmgqa cdaey(string p0, TraversalMode p1)
 		{
-			return ilpni(p0, p1, nrorr.Auto);
+			return ilpni(p0, p1, ArchiveSaveAction.Auto);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa ilpni(string p0, jixsf p1, nrorr p2)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa ilpni(string p0, TraversalMode p1, ArchiveSaveAction p2)
 		{
 			CheckDeleteArguments(p0, p1, p2);
-			var source = CreateItemSource(p0, p1, tsuhl.Delete);
+			var source = CreateItemSource(p0, p1, ArchiveOperation.Delete);
 			return DeleteItemsCore(source, p2);
 		}
 
-		public tmgqa bvkyi(idbjl p0)
+		public tmgqa bvkyi(PathPatternSet p0)
 		{
-			return rqszu(p0, nrorr.Auto);
+			return rqszu(p0, ArchiveSaveAction.Auto);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa rqszu(idbjl p0, nrorr p1)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa rqszu(PathPatternSet p0, ArchiveSaveAction p1)
 		{
 			CheckDeleteSet(p0, p1);
 			var source = CreateItemSource(p0);
 			return DeleteItemsCore(source, p1);
 		}
 
-		private tmgqa DeleteItemsCore(yjxaw source, nrorr action)
+		private tmgqa DeleteItemsCore(yjxaw source, ArchiveSaveAction action)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
 				return lmiaz(null, source, action);
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
-		internal tmgqa lmiaz(jojug parent, yjxaw source, nrorr action)
+		internal tmgqa lmiaz(ZipItem parent, yjxaw source, ArchiveSaveAction action)
 		{
 			try
 			{
 				// inicializace
-				writeMode = nlhiy.Delayed;
+				writeMode = ArchiveSaveMode.Delayed;
 				operationResult = new tmgqa();
 				var worker = new uuzlp(this);
 
 				// provadime mazani
 				worker.wpcze(parent, source);
 			}
-			catch (nuavt ex)
+			catch (ZipException ex)
 			{
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
 				archiveDirectory.tuihn.dqdit();
 
 				// This checks the configured save mode (xlgwy), not fmjpl, because writeMode has
 				// been switched temporarily at this point.
-				if (xlgwy == nlhiy.Immediate)
+				if (xlgwy == ArchiveSaveMode.Immediate)
 				{
-					nuavt inner = ex;
+					ZipException inner = ex;
 					while (inner.InnerException != null)
 					{
-						if (inner.InnerException is nuavt) inner = (nuavt) inner.InnerException;
+						if (inner.InnerException is ZipException) inner = (ZipException) inner.InnerException;
 						else throw;
 					}
 
@@ -1832,27 +1796,27 @@ namespace Rebex.IO.Compression
 			}
 
 			// save archive if requested
-			if (fmjpl || action == nrorr.Shrink)
+			if (SavesImmediately || action == ArchiveSaveAction.Shrink)
 			{
-				bool saved = SaveArchive(tsuhl.Delete, action, false);
+				bool saved = SaveArchive(ArchiveOperation.Delete, action, false);
 				// A save that returned false in streaming mode means nothing was written, so the
 				// directory is rewritten here instead.
-				if (fmjpl && !saved) archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
+				if (SavesImmediately && !saved) archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
 			}
 
 			return operationResult;
 		}
 
-		internal tmgqa dwibf(jojug item, jixsf mode, nrorr action)
+		internal tmgqa dwibf(ZipItem item, TraversalMode mode, ArchiveSaveAction action)
 		{
-			return lmiaz(item, CreateItemSource(item.Path, mode, tsuhl.Delete), action);
+			return lmiaz(item, CreateItemSource(item.Path, mode, ArchiveOperation.Delete), action);
 		}
 
-		internal void uwpup(jojug item, bool count)
+		internal void uwpup(ZipItem item, bool count)
 		{
-			if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Deleting item from ZIP archive '{0}'.", tqiiu(item.Path));
+			if (IsLogEnabled(LogLevel.Debug)) LogFormat(LogLevel.Debug, "Deleting item from ZIP archive '{0}'.", FormatPathForLog(item.Path));
 
-			archiveDirectory.qhcql(item.fawnw, fmjpl ? ufprz.rxdzk : ufprz.pinei);
+			archiveDirectory.qhcql(item.fawnw, SavesImmediately ? ufprz.rxdzk : ufprz.pinei);
 			if (item.IsFile & count)
 			{
 				operationResult.jcqgg++;
@@ -1861,28 +1825,28 @@ namespace Rebex.IO.Compression
 			}
 		}
 
-		private void DeleteItem(jojug item, string path, nrorr action)
+		private void DeleteItem(ZipItem item, string path, ArchiveSaveAction action)
 		{
 			// event - item deleting
-			RaiseProgress(tsuhl.Delete, pojle.FileProcessing, path, null, item.Length, item.LastWriteTime, 0L);
+			RaiseProgress(ArchiveOperation.Delete, ArchiveOperationStep.FileProcessing, path, null, item.Length, item.LastWriteTime, 0L);
 
-			pojle state = pojle.FileProcessingFailed;
+			ArchiveOperationStep state = ArchiveOperationStep.FileProcessingFailed;
 			try
 			{
 				uwpup(item, true);
-				state = pojle.FileDeleted;
+				state = ArchiveOperationStep.FileDeleted;
 			}
-			catch (nuavt ex)
+			catch (ZipException ex)
 			{
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
 				archiveDirectory.tuihn.dqdit();
 
-				if (fmjpl)
+				if (SavesImmediately)
 				{
-					nuavt inner = ex;
+					ZipException inner = ex;
 					while (inner.InnerException != null)
 					{
-						if (inner.InnerException is nuavt) inner = (nuavt) inner.InnerException;
+						if (inner.InnerException is ZipException) inner = (ZipException) inner.InnerException;
 						else throw;
 					}
 
@@ -1893,18 +1857,18 @@ namespace Rebex.IO.Compression
 			finally
 			{
 				// event - delete completed
-				RaiseProgress(tsuhl.Delete, state, path, null, item.Length, item.LastWriteTime, bytesTransferred);
+				RaiseProgress(ArchiveOperation.Delete, state, path, null, item.Length, item.LastWriteTime, bytesTransferred);
 			}
 
 			// save archive if requested
-			if (fmjpl || action == nrorr.Shrink)
+			if (SavesImmediately || action == ArchiveSaveAction.Shrink)
 			{
-				bool saved = SaveArchive(tsuhl.Delete, action, false);
-				if (fmjpl && !saved) archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
+				bool saved = SaveArchive(ArchiveOperation.Delete, action, false);
+				if (SavesImmediately && !saved) archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
 			}
 		}
 
-		[ildhb(EventBasedStyle = true)]
+		[AsyncMethodAttribute(EventBasedStyle = true)]
 		public void jofey(string p0, string p1)
 		{
 			CheckMoveArguments(p0, p1);
@@ -1913,11 +1877,11 @@ namespace Rebex.IO.Compression
 
 		private void MoveCore(string fromPath, string toPath)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
-				jojug item = archiveDirectory.tuihn.wxvbk(fromPath);
-				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", fromPath), ckdoe.ItemNotFound);
+				ZipItem item = archiveDirectory.tuihn.wxvbk(fromPath);
+				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", fromPath), ArchiveProblemType.ItemNotFound);
 				if (item.IsRootDirectory) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
 				// A target ending in a separator means a directory, so the source file name is
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
@@ -1927,13 +1891,13 @@ namespace Rebex.IO.Compression
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
 		private void CheckMoveArguments(string fromPath, string toPath)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (fromPath == null) throw new ArgumentNullException("fromPath", @"Path cannot be null.");
 			if (fromPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "fromPath");
 			if (toPath == null) throw new ArgumentNullException("toPath", @"Path cannot be null.");
@@ -1947,34 +1911,34 @@ namespace Rebex.IO.Compression
 			return frztu(p0, Options.gdmvq);
 		}
 
-		[ildhb(EventBasedStyle = true)]
+		[AsyncMethodAttribute(EventBasedStyle = true)]
 		public tmgqa frztu(string p0, string p1)
 		{
-			return tvlqz(p0, p1, ckyhk.ThrowException);
+			return tvlqz(p0, p1, ActionOnExistingFiles.ThrowException);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa tvlqz(string p0, string p1, ckyhk p2)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa tvlqz(string p0, string p1, ActionOnExistingFiles p2)
 		{
 			CheckAddFileArguments(p0, p1, p2);
 			return AddFileCore(p0, p1, p2);
 		}
 
-		private tmgqa AddFileCore(string sourceFilePath, string archiveFilePath, ckyhk action)
+		private tmgqa AddFileCore(string sourceFilePath, string archiveFilePath, ActionOnExistingFiles action)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
 				// normalizace cest
 				sourceFilePath = FileSystemHelper.CorrectPath(sourceFilePath);
-				archiveFilePath = lwmbl(archiveFilePath);
+				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 				// An archive path ending in the separator means a directory, so the source file
 				// name is appended to it.
 				if (archiveFilePath[archiveFilePath.Length - 1] == Options.cftwd[0]) archiveFilePath += Path.GetFileName(sourceFilePath);
 
 				// inicializace
 				operationResult = new tmgqa();
-				RaiseProgress(tsuhl.Add, pojle.FileChecking, archiveFilePath, sourceFilePath, -1L, null, 0L);
+				RaiseProgress(ArchiveOperation.Add, ArchiveOperationStep.FileChecking, archiveFilePath, sourceFilePath, -1L, null, 0L);
 
 				Stream source;
 				try
@@ -1983,7 +1947,7 @@ namespace Rebex.IO.Compression
 				}
 				catch (UnauthorizedAccessException ex)
 				{
-					if (FileSystemHelper.IsDirectoryExisting(sourceFilePath)) throw new nuavt(qwkbt.Format("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ckdoe.InvalidPath, archiveFilePath, sourceFilePath);
+					if (FileSystemHelper.IsDirectoryExisting(sourceFilePath)) throw new ZipException(StringUtil.Format("Specified path refers to a directory ('{0}'). Use the ZipArchive.Add method instead.", sourceFilePath), ex, ArchiveProblemType.InvalidPath, archiveFilePath, sourceFilePath);
 					throw;
 				}
 
@@ -2000,19 +1964,19 @@ namespace Rebex.IO.Compression
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
-		private void CheckAddFileArguments(string sourceFilePath, string archivePath, ckyhk action)
+		private void CheckAddFileArguments(string sourceFilePath, string archivePath, ActionOnExistingFiles action)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (sourceFilePath == null) throw new ArgumentNullException("sourceFilePath", @"Path cannot be null.");
 			if (sourceFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "sourceFilePath");
 			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 			if (archivePath != null)
 			{
-				if (archivePath.Trim().Length == 0) throw new ArgumentException(qwkbt.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archivePath");
+				if (archivePath.Trim().Length == 0) throw new ArgumentException(StringUtil.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archivePath");
 				if (archivePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archivePath");
 			}
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
@@ -2021,36 +1985,36 @@ namespace Rebex.IO.Compression
 			if (this.archivePath != null && this.archivePath.Equals(FileSystemHelper.CorrectPath(sourceFilePath), StringComparison.OrdinalIgnoreCase)) throw new InvalidOperationException(@"Cannot add the file that represents the ZIP archive itself.");
 		}
 
-		[ildhb(EventBasedStyle = true)]
+		[AsyncMethodAttribute(EventBasedStyle = true)]
 		public tmgqa ralry(Stream p0, string p1)
 		{
-			return jrckf(p0, p1, ckyhk.ThrowException);
+			return jrckf(p0, p1, ActionOnExistingFiles.ThrowException);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa jrckf(Stream p0, string p1, ckyhk p2)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa jrckf(Stream p0, string p1, ActionOnExistingFiles p2)
 		{
 			CheckAddStreamArguments(p0, p1, p2);
 			return AddStreamCore(p0, p1, p2);
 		}
 
-		private tmgqa AddStreamCore(Stream input, string archiveFilePath, ckyhk action)
+		private tmgqa AddStreamCore(Stream input, string archiveFilePath, ActionOnExistingFiles action)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
 				// nastaveni vychozi cesty v archivu
-				archiveFilePath = lwmbl(archiveFilePath);
+				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 
 				// inicializace
 				operationResult = new tmgqa();
-				RaiseProgress(tsuhl.Add, pojle.FileChecking, archiveFilePath, null, -1L, null, 0L);
+				RaiseProgress(ArchiveOperation.Add, ArchiveOperationStep.FileChecking, archiveFilePath, null, -1L, null, 0L);
 
 				long length = GetStreamLength(input, false);
 
 				// prevzeti casovych udaju ze zdrojove polozky
 				var metadata = new sczmh();
-				if (avlrb)
+				if (HasSourceEntry)
 				{
 					metadata.cmqej = sourceEntry.syxdn;
 					metadata.wcnez = sourceEntry.sjkpa;
@@ -2062,19 +2026,19 @@ namespace Rebex.IO.Compression
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
-		private void CheckAddStreamArguments(Stream input, string archiveFilePath, ckyhk action)
+		private void CheckAddStreamArguments(Stream input, string archiveFilePath, ActionOnExistingFiles action)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (input == null) throw new ArgumentNullException("inputStream", @"Stream cannot be null.");
 			if (!input.CanRead) throw new InvalidOperationException(@"Input stream is not opened for reading.");
 			if (archiveFilePath == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
 			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
 			if (archiveFilePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveFilePath");
-			if (archiveFilePath[archiveFilePath.Length - 1] == '/' || archiveFilePath[archiveFilePath.Length - 1] == '\\') throw new ArgumentException(qwkbt.Format("Invalid path to a file ('{0}').", archiveFilePath), "archiveFilePath");
+			if (archiveFilePath[archiveFilePath.Length - 1] == '/' || archiveFilePath[archiveFilePath.Length - 1] == '\\') throw new ArgumentException(StringUtil.Format("Invalid path to a file ('{0}').", archiveFilePath), "archiveFilePath");
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
 			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 
@@ -2087,58 +2051,58 @@ namespace Rebex.IO.Compression
 			{
 				switch (action)
 				{
-					case ckyhk.OverwriteDifferentChecksum:
-					case ckyhk.OverwriteDifferentSize:
-					case ckyhk.OverwriteOlder:
-						throw new ArgumentException(qwkbt.Format("ActionOnExistingFiles '{0}' is not allowed when using non-file streams.", action), "defaultActionOnExistingFiles");
+					case ActionOnExistingFiles.OverwriteDifferentChecksum:
+					case ActionOnExistingFiles.OverwriteDifferentSize:
+					case ActionOnExistingFiles.OverwriteOlder:
+						throw new ArgumentException(StringUtil.Format("ActionOnExistingFiles '{0}' is not allowed when using non-file streams.", action), "defaultActionOnExistingFiles");
 				}
 			}
 		}
 
 		public tmgqa ufztq(string p0)
 		{
-			return kmbnm(p0, null, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+			return kmbnm(p0, null, TraversalMode.Recursive, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public tmgqa rraqs(idbjl p0)
+		public tmgqa rraqs(PathPatternSet p0)
 		{
-			return nwbdp(p0, null, aoxbk.Copy, ckyhk.ThrowException);
+			return nwbdp(p0, null, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
 		public tmgqa ujqlq(string p0, string p1)
 		{
-			return kmbnm(p0, p1, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+			return kmbnm(p0, p1, TraversalMode.Recursive, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public tmgqa dedxg(idbjl p0, string p1)
+		public tmgqa dedxg(PathPatternSet p0, string p1)
 		{
-			return nwbdp(p0, p1, aoxbk.Copy, ckyhk.ThrowException);
+			return nwbdp(p0, p1, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public tmgqa vayoe(string p0, string p1, jixsf p2)
+		public tmgqa vayoe(string p0, string p1, TraversalMode p2)
 		{
-			return kmbnm(p0, p1, p2, aoxbk.Copy, ckyhk.ThrowException);
+			return kmbnm(p0, p1, p2, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa kmbnm(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa kmbnm(string p0, string p1, TraversalMode p2, TransferMethod p3, ActionOnExistingFiles p4)
 		{
 			CheckAddArguments(p0, p1, p2, p3, p4);
-			var source = CreateItemSource(p0, p2, tsuhl.Add);
+			var source = CreateItemSource(p0, p2, ArchiveOperation.Add);
 			return AddItemsCore(source, p1, p3, p4);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa nwbdp(idbjl p0, string p1, aoxbk p2, ckyhk p3)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa nwbdp(PathPatternSet p0, string p1, TransferMethod p2, ActionOnExistingFiles p3)
 		{
 			CheckAddSet(p0, p1, p2, p3);
 			var source = CreateItemSource(p0);
 			return AddItemsCore(source, p1, p2, p3);
 		}
 
-		private tmgqa AddItemsCore(yjxaw source, string archiveDirectoryPath, aoxbk transferMethod, ckyhk action)
+		private tmgqa AddItemsCore(yjxaw source, string archiveDirectoryPath, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
 				try
@@ -2146,27 +2110,27 @@ namespace Rebex.IO.Compression
 					if (archiveDirectoryPath == null) archiveDirectoryPath = Options.gdmvq; // default value
 					// In streaming mode, pending changes are written out before new entries are
 					// appended.
-					if (fmjpl) SaveArchive(tsuhl.Add, nrorr.Shrink, false);
+					if (SavesImmediately) SaveArchive(ArchiveOperation.Add, ArchiveSaveAction.Shrink, false);
 
 					// inicializace
-					writeMode = nlhiy.Delayed;
+					writeMode = ArchiveSaveMode.Delayed;
 					operationResult = new tmgqa();
 					var worker = new uuzlp(this);
 
 					// provadime pridavani zaznamu
-					worker.zmkjp(tsuhl.Add, source, archiveDirectoryPath, transferMethod, action);
+					worker.zmkjp(ArchiveOperation.Add, source, archiveDirectoryPath, transferMethod, action);
 				}
-				catch (nuavt ex)
+				catch (ZipException ex)
 				{
 					// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
 					archiveDirectory.tuihn.dqdit();
 
-					if (xlgwy == nlhiy.Immediate)
+					if (xlgwy == ArchiveSaveMode.Immediate)
 					{
-						nuavt inner = ex;
+						ZipException inner = ex;
 						while (inner.InnerException != null)
 						{
-							if (inner.InnerException is nuavt) inner = (nuavt) inner.InnerException;
+							if (inner.InnerException is ZipException) inner = (ZipException) inner.InnerException;
 							else throw;
 						}
 
@@ -2179,70 +2143,70 @@ namespace Rebex.IO.Compression
 					writeMode = xlgwy;
 				}
 
-				if (fmjpl)
+				if (SavesImmediately)
 				{
 					// zapsat centralni adresar a ulozit zmeny
-					SaveArchive(tsuhl.Add, nrorr.Shrink, false);
+					SaveArchive(ArchiveOperation.Add, ArchiveSaveAction.Shrink, false);
 				}
 				else
 				{
 					// Truncate and flush after adding so the file ends at the end of the valid
 					// archive data.
-					ymzxk.SetLength(archiveDirectory.mvvfe.qpsjq);
-					ymzxk.Flush();
+					ArchiveStream.SetLength(archiveDirectory.mvvfe.qpsjq);
+					ArchiveStream.Flush();
 				}
 
 				return operationResult;
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
-		private void AddEntry(Stream input, long length, string sourcePath, string archiveFilePath, sczmh metadata, ckyhk action)
+		private void AddEntry(Stream input, long length, string sourcePath, string archiveFilePath, sczmh metadata, ActionOnExistingFiles action)
 		{
 			// kontrola existence souboru v ZIP archivu
-			jojug existing;
-			pojle state;
-			nuavt error;
+			ZipItem existing;
+			ArchiveOperationStep state;
+			ZipException error;
 
 			while (true)
 			{
 				// When copying an entry from another archive, the existence check is skipped and
 				// the new entry is always added.
-				existing = avlrb ? null : archiveDirectory.tuihn.wxvbk(archiveFilePath);
+				existing = HasSourceEntry ? null : archiveDirectory.tuihn.wxvbk(archiveFilePath);
 				if (existing != null)
 				{
 					bool overwrite = false;
 					switch (action)
 					{
-						case ckyhk.ThrowException:
+						case ActionOnExistingFiles.ThrowException:
 							break;
-						case ckyhk.SkipAll:
+						case ActionOnExistingFiles.SkipAll:
 							return;
-						case ckyhk.OverwriteAll:
+						case ActionOnExistingFiles.OverwriteAll:
 							overwrite = true;
 							break;
-						case ckyhk.OverwriteOlder:
-						case ckyhk.OverwriteDifferentSize:
-						case ckyhk.OverwriteDifferentChecksum:
+						case ActionOnExistingFiles.OverwriteOlder:
+						case ActionOnExistingFiles.OverwriteDifferentSize:
+						case ActionOnExistingFiles.OverwriteDifferentChecksum:
 							string localPath = FileSystemHelper.GetStreamFileName(input);
-							if (localPath == null) throw new nuavt("Invalid ActionOnExistingFiles value - cannot check overwrite condition from a non-file stream.", ckdoe.InternalError);
-							var fileInfo = new fymva(localPath);
+							if (localPath == null) throw new ZipException("Invalid ActionOnExistingFiles value - cannot check overwrite condition from a non-file stream.", ArchiveProblemType.InternalError);
+							var fileInfo = new LocalItem(localPath);
 							switch (action)
 							{
-								case ckyhk.OverwriteDifferentChecksum:
+								case ActionOnExistingFiles.OverwriteDifferentChecksum:
 									// Skips the item when both size and checksum match the local
 									// file. The checksum is only computed when the sizes are
 									// equal, because of the && short-circuit.
-									if (existing.Length == ((uzbag) fileInfo).Length && existing.vlfjh == fileInfo.CalculateChecksum()) return;
+									if (existing.Length == ((FileSystemItem) fileInfo).Length && existing.vlfjh == fileInfo.CalculateChecksum()) return;
 									break;
-								case ckyhk.OverwriteDifferentSize:
-									if (existing.Length == ((uzbag) fileInfo).Length) return;
+								case ActionOnExistingFiles.OverwriteDifferentSize:
+									if (existing.Length == ((FileSystemItem) fileInfo).Length) return;
 									break;
-								case ckyhk.OverwriteOlder:
-									int? comparison = sguoc.CompareTimes(existing.LastWriteTime, ((uzbag) fileInfo).LastWriteTime, dsnft.TwoSeconds);
+								case ActionOnExistingFiles.OverwriteOlder:
+									int? comparison = PlatformUtils.CompareTimes(existing.LastWriteTime, ((FileSystemItem) fileInfo).LastWriteTime, TimeComparisonGranularity.TwoSeconds);
 									// A null comparison (timestamps that cannot be compared) is
 									// not <= 0, so the item is overwritten in that case.
 									if (comparison <= 0) return;
@@ -2251,7 +2215,7 @@ namespace Rebex.IO.Compression
 							overwrite = true;
 							break;
 
-						case ckyhk.Rename:
+						case ActionOnExistingFiles.Rename:
 							string fileName = Path.GetFileName(archiveFilePath);
 							archiveFilePath = archiveFilePath.Substring(0, archiveFilePath.Length - fileName.Length) + rbjyh.yzdub(fileName);
 							// Loops again with the new name, because the renamed path may also
@@ -2259,12 +2223,12 @@ namespace Rebex.IO.Compression
 							continue;
 
 						default:
-							throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.InternalError);
+							throw new ZipException("Invalid ActionOnExistingFiles value.", ArchiveProblemType.InternalError);
 					}
 
 					// adresare nepatri do techto akci
-					if (existing.IsRootDirectory) throw new nuavt("Cannot add file because specified path refers to the root directory.", ckdoe.FileExists, archiveFilePath, sourcePath);
-					if (existing.IsDirectory) throw new nuavt(qwkbt.Format("Directory with the same name already exists within the ZIP archive ('{0}').", existing.Path), ckdoe.FileExists, archiveFilePath, sourcePath);
+					if (existing.IsRootDirectory) throw new ZipException("Cannot add file because specified path refers to the root directory.", ArchiveProblemType.FileExists, archiveFilePath, sourcePath);
+					if (existing.IsDirectory) throw new ZipException(StringUtil.Format("Directory with the same name already exists within the ZIP archive ('{0}').", existing.Path), ArchiveProblemType.FileExists, archiveFilePath, sourcePath);
 
 					if (overwrite)
 					{
@@ -2274,7 +2238,7 @@ namespace Rebex.IO.Compression
 							// The old entry is removed while the write mode is forced to the
 							// non-streaming value. The setting is put back in finally, even if the
 							// delete throws.
-							writeMode = nlhiy.Delayed;
+							writeMode = ArchiveSaveMode.Delayed;
 							uwpup(existing, false);
 						}
 						finally
@@ -2284,40 +2248,40 @@ namespace Rebex.IO.Compression
 
 						// In streaming mode the deletion is saved right away, before the new data
 						// is appended after it.
-						if (fmjpl) SaveArchive(tsuhl.Add, nrorr.Shrink, false);
+						if (SavesImmediately) SaveArchive(ArchiveOperation.Add, ArchiveSaveAction.Shrink, false);
 					}
 					else
 					{
-						throw new nuavt(qwkbt.Format("File with the same name already exists within the ZIP archive ('{0}').", existing.Path), ckdoe.FileExists, archiveFilePath, sourcePath);
+						throw new ZipException(StringUtil.Format("File with the same name already exists within the ZIP archive ('{0}').", existing.Path), ArchiveProblemType.FileExists, archiveFilePath, sourcePath);
 					}
 				}
 				break;
 			}
 
 			// event - begin
-			RaiseProgress(tsuhl.Add, pojle.FileProcessing, archiveFilePath, sourcePath, length, metadata.cmqej, 0L);
+			RaiseProgress(ArchiveOperation.Add, ArchiveOperationStep.FileProcessing, archiveFilePath, sourcePath, length, metadata.cmqej, 0L);
 
-			state = pojle.FileProcessingFailed;
+			state = ArchiveOperationStep.FileProcessingFailed;
 			error = null;
 			try
 			{
 				// kopirovani souboru do ZIP archivu a zapis do centralniho adresare
-				WriteEntry(input, length, sourcePath, archiveFilePath, metadata, fmjpl ? ufprz.rxdzk : ufprz.pinei, jsiec.hylxp(tsuhl.Add, archiveFilePath, sourcePath, length, metadata.cmqej));
+				WriteEntry(input, length, sourcePath, archiveFilePath, metadata, SavesImmediately ? ufprz.rxdzk : ufprz.pinei, jsiec.hylxp(ArchiveOperation.Add, archiveFilePath, sourcePath, length, metadata.cmqej));
 
-				state = pojle.FileProcessed;
+				state = ArchiveOperationStep.FileProcessed;
 			}
-			catch (nuavt ex)
+			catch (ZipException ex)
 			{
 				error = ex;
 
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
 				archiveDirectory.tuihn.dqdit();
 
-				if (fmjpl)
+				if (SavesImmediately)
 				{
-					nuavt inner = ex;
+					ZipException inner = ex;
 					// In streaming mode the directory is rewritten only if every exception in the
-					// inner chain is a nuavt. Any other inner exception leaves it unchanged.
+					// inner chain is a ZipException. Any other inner exception leaves it unchanged.
 					while (true)
 					{
 						if (inner.InnerException == null)
@@ -2326,25 +2290,25 @@ namespace Rebex.IO.Compression
 							break;
 						}
 
-						if (!(inner.InnerException is nuavt)) break;
-						inner = (nuavt) inner.InnerException;
+						if (!(inner.InnerException is ZipException)) break;
+						inner = (ZipException) inner.InnerException;
 					}
 				}
 			}
 			finally
 			{
 				// event - konec
-				RaiseProgress(tsuhl.Add, state, archiveFilePath, sourcePath, length, metadata.cmqej, bytesTransferred);
+				RaiseProgress(ArchiveOperation.Add, state, archiveFilePath, sourcePath, length, metadata.cmqej, bytesTransferred);
 			}
 
-			if (error != null) throw new nuavt(error);
+			if (error != null) throw new ZipException(error);
 
-			if (!fmjpl)
+			if (!SavesImmediately)
 			{
 				// The stream is truncated to the end of the valid data, so no leftover bytes from
 				// an earlier, longer archive remain after the central directory.
-				ymzxk.SetLength(archiveDirectory.mvvfe.qpsjq);
-				ymzxk.Flush();
+				ArchiveStream.SetLength(archiveDirectory.mvvfe.qpsjq);
+				ArchiveStream.Flush();
 			}
 		}
 
@@ -2358,34 +2322,34 @@ namespace Rebex.IO.Compression
 			return bytesTransferred;
 		}
 
-		internal jnmzg jufex(rnpvl entry, bool ownsEntry, ujwbq method, yfqgh algorithm, int level, out long dataStart)
+		internal jnmzg jufex(rnpvl entry, bool ownsEntry, CompressionMethod method, EncryptionAlgorithm algorithm, int level, out long dataStart)
 		{
 			string entryPassword = operationPassword;
 			bool isTraditional = true;
 			Stream output;
 			// With no password, the algorithm is ignored and the entry is written without
 			// encryption, even when an algorithm is selected.
-			if (algorithm != yfqgh.None && entryPassword != null)
+			if (algorithm != EncryptionAlgorithm.None && entryPassword != null)
 			{
 				// kontrola textu hesla
 				Encoding encoding = options.dvpev;
 				byte[] passwordBytes = encoding.GetBytes(entryPassword);
 				string decoded = encoding.GetString(passwordBytes, 0, passwordBytes.Length);
-				if (String.CompareOrdinal(decoded, entryPassword) != 0) throw new nuavt("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ckdoe.PasswordInconsistence);
+				if (String.CompareOrdinal(decoded, entryPassword) != 0) throw new ZipException("Specified password cannot be encoded using the current charset. Use only English letters, numbers and ASCII special characters like !@#$%. Alternatively, you can set Options.PasswordEncoding to handle encoding issue, but other programs would probably not be able to decrypt the file.", ArchiveProblemType.PasswordInconsistence);
 
-				if (dgxfu(algorithm))
+				if (IsAesAlgorithm(algorithm))
 				{
 					isTraditional = false;
 					// isTraditional was just set to false, so this always passes 2. Method code 99
 					// is written as the entry method, and the real compression method is passed
 					// alongside it.
-					entry.jersp(algorithm, isTraditional ? 1 : 2, method, (ujwbq) 99);
+					entry.jersp(algorithm, isTraditional ? 1 : 2, method, (CompressionMethod) 99);
 					entry.jsjjw();
 
 					dataStart = archiveStream.Position;
 					output = new ffwbz(archiveStream, xyoai.Write, algorithm, passwordBytes, true);
 				}
-				else if (algorithm == yfqgh.Zip20)
+				else if (algorithm == EncryptionAlgorithm.Zip20)
 				{
 					entry.jersp(encryptionAlgorithm, 1, method, method);
 					entry.jsjjw();
@@ -2398,7 +2362,7 @@ namespace Rebex.IO.Compression
 				}
 				else
 				{
-					throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.InternalError);
+					throw new ZipException("Cannot perform operation. Unsupported encryption algorithm.", ArchiveProblemType.InternalError);
 				}
 			}
 			else
@@ -2410,23 +2374,23 @@ namespace Rebex.IO.Compression
 			}
 
 			// zajisteni komprimace
-			if (method != ujwbq.NoCompression)
+			if (method != CompressionMethod.NoCompression)
 			{
-				if (method == ujwbq.Deflate || method == ujwbq.EnhancedDeflate)
+				if (method == CompressionMethod.Deflate || method == CompressionMethod.EnhancedDeflate)
 				{
 					// A copied entry already holds compressed data, so no compressor is wrapped
 					// around it; wrapping one would compress the data a second time.
-					if (!avlrb)
+					if (!HasSourceEntry)
 					{
-						var settings = new ichyv(wbtir.Deflate, method, level, logger);
-						settings.labjv = options.tykwd;
-						settings.npbdr = options.bsxvw;
+						var settings = new ichyv(CompressionFormat.Deflate, method, level, logger);
+						settings.WorkerCount = options.tykwd;
+						settings.MaxChunkSize = options.bsxvw;
 						output = new vxqpr(output, xyoai.Write, settings);
 					}
 				}
 				else
 				{
-					throw new nuavt("Invalid compression method.", ckdoe.InternalError);
+					throw new ZipException("Invalid compression method.", ArchiveProblemType.InternalError);
 				}
 			}
 
@@ -2438,8 +2402,8 @@ namespace Rebex.IO.Compression
 			try
 			{
 				int level = compressionLevel;
-				ujwbq method = compressionMethod;
-				yfqgh algorithm = encryptionAlgorithm;
+				CompressionMethod method = compressionMethod;
+				EncryptionAlgorithm algorithm = encryptionAlgorithm;
 				// Captured into locals so that property changes made while the entry is written
 				// cannot change it halfway; the entry header, the flags and the output stream must
 				// all agree on the same level, method, algorithm and Zip64 setting.
@@ -2448,7 +2412,7 @@ namespace Rebex.IO.Compression
 				// When copying an existing entry, its data is passed through as already
 				// compressed, so the method comes from the source entry and not from the current
 				// compression setting.
-				if (avlrb)
+				if (HasSourceEntry)
 				{
 					method = sourceEntry.vecgv;
 					switch ((npdqo) zip64)
@@ -2459,16 +2423,16 @@ namespace Rebex.IO.Compression
 							zip64 = ydhud.tlqhq;
 							break;
 						case npdqo.xwpjn:
-							if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.OperationFailure);
+							if (length >= 4294967263L) throw new ZipException("Unable to add file without the Zip64 extension (file is too long).", ArchiveProblemType.OperationFailure);
 							break;
 						default:
-							throw new nuavt("Invalid Zip64Mode.", ckdoe.InternalError);
+							throw new ZipException("Invalid Zip64Mode.", ArchiveProblemType.InternalError);
 					}
 				}
 				else
 				{
 					// pokud je vybrana uroven komprimace 0, data se pouze ulozi
-					if (level == 0) method = ujwbq.NoCompression;
+					if (level == 0) method = CompressionMethod.NoCompression;
 
 					// kontrola zip64 volby
 					switch ((npdqo) zip64)
@@ -2481,14 +2445,14 @@ namespace Rebex.IO.Compression
 								// automatic mode.
 								zip64 = ydhud.tlqhq;
 							}
-							else if (method == ujwbq.NoCompression)
+							else if (method == CompressionMethod.NoCompression)
 							{
 								// A stored entry grows by nothing, so only the raw length counts.
 								// An entry this close to 4 GiB would not leave room for the 32-bit
 								// size fields.
 								if (length >= 4294967263L) zip64 = ydhud.hmhvo;
 							}
-							else if (method == ujwbq.Deflate || method == ujwbq.EnhancedDeflate)
+							else if (method == CompressionMethod.Deflate || method == CompressionMethod.EnhancedDeflate)
 							{
 								// Deflate can grow incompressible input a little, so the limit for
 								// compressed methods sits lower than the stored limit. The
@@ -2498,27 +2462,27 @@ namespace Rebex.IO.Compression
 							}
 							else
 							{
-								throw new nuavt("Invalid compression method.", ckdoe.InternalError);
+								throw new ZipException("Invalid compression method.", ArchiveProblemType.InternalError);
 							}
 							break;
 						case npdqo.xwpjn:
-							if (method == ujwbq.NoCompression)
+							if (method == CompressionMethod.NoCompression)
 							{
-								if (length >= 4294967263L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.OperationFailure);
+								if (length >= 4294967263L) throw new ZipException("Unable to add file without the Zip64 extension (file is too long).", ArchiveProblemType.OperationFailure);
 							}
-							else if (method == ujwbq.Deflate || method == ujwbq.EnhancedDeflate)
+							else if (method == CompressionMethod.Deflate || method == CompressionMethod.EnhancedDeflate)
 							{
-								if (length >= 4294508512L) throw new nuavt("Unable to add file without the Zip64 extension (file is too long).", ckdoe.OperationFailure);
+								if (length >= 4294508512L) throw new ZipException("Unable to add file without the Zip64 extension (file is too long).", ArchiveProblemType.OperationFailure);
 							}
 							else
 							{
-								throw new nuavt("Invalid compression method.", ckdoe.InternalError);
+								throw new ZipException("Invalid compression method.", ArchiveProblemType.InternalError);
 							}
 							break;
 						case npdqo.ricul:
 							break;
 						default:
-							throw new nuavt("Invalid Zip64Mode.", ckdoe.InternalError);
+							throw new ZipException("Invalid Zip64Mode.", ArchiveProblemType.InternalError);
 					}
 				}
 
@@ -2526,7 +2490,7 @@ namespace Rebex.IO.Compression
 				wfvvc flags = 0;
 				hgpki compressionInfo;
 				FileAttributes attributes;
-				if (avlrb)
+				if (HasSourceEntry)
 				{
 					// The encryption bit of the copied entry is cleared because it does not apply to
 					// the rewritten record (DecryptTo writes the data decrypted; an encrypting target
@@ -2542,29 +2506,29 @@ namespace Rebex.IO.Compression
 					attributes = wsuma.ibkib(sourcePath, options.hwrps);
 					switch (method)
 					{
-						case ujwbq.NoCompression:
+						case CompressionMethod.NoCompression:
 							compressionInfo = hgpki.uutcj;
 							break;
-						case ujwbq.Deflate:
+						case CompressionMethod.Deflate:
 							flags = GetDeflateFlags(level);
 							compressionInfo = hgpki.emvbg;
 							break;
-						case ujwbq.EnhancedDeflate:
+						case CompressionMethod.EnhancedDeflate:
 							flags = GetDeflateFlags(level);
 							compressionInfo = hgpki.ufrwf;
 							break;
 
 						default:
-							throw new nuavt("Invalid compression method.", ckdoe.InternalError);
+							throw new ZipException("Invalid compression method.", ArchiveProblemType.InternalError);
 					}
 				}
 
-				if (cwtkg(mezcn.Debug)) lrphq(mezcn.Debug, "Adding new file to ZIP archive '{0}'.", tqiiu(archiveFilePath));
+				if (IsLogEnabled(LogLevel.Debug)) LogFormat(LogLevel.Debug, "Adding new file to ZIP archive '{0}'.", FormatPathForLog(archiveFilePath));
 
 				rnpvl entry = archiveDirectory.wvfaw(archiveFilePath, zip64, metadata, method, flags, compressionInfo, attributes);
 
 				long dataStart, writtenLength, uncompressedLength;
-				jojug item;
+				ZipItem item;
 				using (jnmzg output = jufex(entry, false, method, algorithm, level, out dataStart))
 				{
 					CopyData(input, output, progress);
@@ -2572,7 +2536,7 @@ namespace Rebex.IO.Compression
 					// A copied entry arrives already compressed, so the bytes that went through
 					// the copy are the compressed bytes. Its uncompressed length therefore has to
 					// come from the source entry.
-					if (avlrb) uncompressedLength = sourceEntry.yghjj;
+					if (HasSourceEntry) uncompressedLength = sourceEntry.yghjj;
 					else uncompressedLength = bytesTransferred;
 
 					writtenLength = output.qyhzy;
@@ -2587,7 +2551,7 @@ namespace Rebex.IO.Compression
 				// overeni CRC
 				if (options.fpbpb == shsjc.dkjon)
 				{
-					zgutg(mezcn.Debug, "Checking CRC of newly added file.");
+					Log(LogLevel.Debug, "Checking CRC of newly added file.");
 					ExtractData(item, Stream.Null, sourcePath, operationPassword, true, null);
 				}
 
@@ -2597,7 +2561,7 @@ namespace Rebex.IO.Compression
 			}
 			catch (Exception ex)
 			{
-				lzcbu(ex);
+				LogError(ex);
 				throw;
 			}
 		}
@@ -2612,47 +2576,47 @@ namespace Rebex.IO.Compression
 			return wfvvc.pddnv;
 		}
 
-		[ildhb(EventBasedStyle = true)]
+		[AsyncMethodAttribute(EventBasedStyle = true)]
 		public tmgqa xbrgt(string p0, string p1)
 		{
-			return gqiui(p0, p1, ckyhk.ThrowException);
+			return gqiui(p0, p1, ActionOnExistingFiles.ThrowException);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa gqiui(string p0, string p1, ckyhk p2)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa gqiui(string p0, string p1, ActionOnExistingFiles p2)
 		{
 			CheckExtractFileArguments(p0, p1, p2);
 			return ExtractFileCore(p0, p1, p2);
 		}
 
-		private tmgqa ExtractFileCore(string archiveFilePath, string targetPath, ckyhk action)
+		private tmgqa ExtractFileCore(string archiveFilePath, string targetPath, ActionOnExistingFiles action)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
 				// normalizace cest
 				targetPath = FileSystemHelper.CorrectPath(targetPath);
-				archiveFilePath = lwmbl(archiveFilePath);
+				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 
 				// overeni existence v archivu
-				jojug item = archiveDirectory.tuihn.wxvbk(archiveFilePath);
-				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, targetPath);
-				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
-				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
+				ZipItem item = archiveDirectory.tuihn.wxvbk(archiveFilePath);
+				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ArchiveProblemType.ItemNotFound, archiveFilePath, targetPath);
+				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
+				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
 				if (targetPath[targetPath.Length - 1] == Options.cftwd[0]) targetPath += item.Name;
 
 				// rozbaleni zaznamu
-				return xwfhf(item, ref targetPath, action);
+				return ExtractItemToFile(item, ref targetPath, action);
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
-		private void CheckExtractFileArguments(string archiveFilePath, string targetPath, ckyhk action)
+		private void CheckExtractFileArguments(string archiveFilePath, string targetPath, ActionOnExistingFiles action)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (archiveFilePath == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
 			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
 			if (targetPath == null) throw new ArgumentNullException("targetPath", @"Path cannot be null.");
@@ -2660,7 +2624,7 @@ namespace Rebex.IO.Compression
 			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 		}
 
-		[ildhb(EventBasedStyle = true)]
+		[AsyncMethodAttribute(EventBasedStyle = true)]
 		public tmgqa zpygy(string p0, Stream p1)
 		{
 			CheckExtractToStreamArguments(p0, p1);
@@ -2669,29 +2633,29 @@ namespace Rebex.IO.Compression
 
 		private tmgqa ExtractToStreamCore(string archiveFilePath, Stream output)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
-				archiveFilePath = lwmbl(archiveFilePath);
+				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 
 				// overeni existence v archivu
-				jojug item = archiveDirectory.tuihn.wxvbk(archiveFilePath);
-				if (item == null) throw new nuavt(qwkbt.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ckdoe.ItemNotFound, archiveFilePath, null);
-				if (item.IsDirectory) throw new InvalidOperationException(qwkbt.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
-				if (!item.IsFile) throw new InvalidOperationException(qwkbt.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
+				ZipItem item = archiveDirectory.tuihn.wxvbk(archiveFilePath);
+				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ArchiveProblemType.ItemNotFound, archiveFilePath, null);
+				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
+				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
 
 				// rozbaleni zaznamu
-				return voekl(item, output);
+				return ExtractItemToStream(item, output);
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
 		private void CheckExtractToStreamArguments(string archiveFilePath, Stream output)
 		{
-			if (disposed) throw new ObjectDisposedException(wvsli, "ZipArchive object was already disposed.");
+			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (archiveFilePath == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
 			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
 			if (output == null) throw new ArgumentNullException("outputStream", @"Stream cannot be null.");
@@ -2700,53 +2664,53 @@ namespace Rebex.IO.Compression
 
 		public tmgqa uyldh(string p0)
 		{
-			return fxqpy(Options.gdmvq, p0, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+			return fxqpy(Options.gdmvq, p0, TraversalMode.Recursive, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public tmgqa hsgmx(string p0, ckyhk p1)
+		public tmgqa hsgmx(string p0, ActionOnExistingFiles p1)
 		{
-			return fxqpy(Options.gdmvq, p0, jixsf.Recursive, aoxbk.Copy, p1);
+			return fxqpy(Options.gdmvq, p0, TraversalMode.Recursive, TransferMethod.Copy, p1);
 		}
 
-		public tmgqa qacjx(string p0, aoxbk p1, ckyhk p2)
+		public tmgqa qacjx(string p0, TransferMethod p1, ActionOnExistingFiles p2)
 		{
-			return fxqpy(Options.gdmvq, p0, jixsf.Recursive, p1, p2);
+			return fxqpy(Options.gdmvq, p0, TraversalMode.Recursive, p1, p2);
 		}
 
 		public tmgqa ynizf(string p0, string p1)
 		{
-			return fxqpy(p0, p1, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+			return fxqpy(p0, p1, TraversalMode.Recursive, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public tmgqa dccjk(idbjl p0, string p1)
+		public tmgqa dccjk(PathPatternSet p0, string p1)
 		{
-			return kkxyd(p0, p1, aoxbk.Copy, ckyhk.ThrowException);
+			return kkxyd(p0, p1, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public tmgqa jgybn(string p0, string p1, jixsf p2)
+		public tmgqa jgybn(string p0, string p1, TraversalMode p2)
 		{
-			return fxqpy(p0, p1, p2, aoxbk.Copy, ckyhk.ThrowException);
+			return fxqpy(p0, p1, p2, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa fxqpy(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa fxqpy(string p0, string p1, TraversalMode p2, TransferMethod p3, ActionOnExistingFiles p4)
 		{
 			CheckExtractArguments(p0, p1, p2, p3, p4);
-			var source = CreateItemSource(p0, p2, tsuhl.Extract);
+			var source = CreateItemSource(p0, p2, ArchiveOperation.Extract);
 			return ExtractItemsCore(source, p1, p3, p4);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public tmgqa kkxyd(idbjl p0, string p1, aoxbk p2, ckyhk p3)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public tmgqa kkxyd(PathPatternSet p0, string p1, TransferMethod p2, ActionOnExistingFiles p3)
 		{
 			CheckExtractSet(p0, p1, p2, p3);
 			var source = CreateItemSource(p0);
 			return ExtractItemsCore(source, p1, p2, p3);
 		}
 
-		private tmgqa ExtractItemsCore(yjxaw source, string targetDirectoryPath, aoxbk transferMethod, ckyhk action)
+		private tmgqa ExtractItemsCore(yjxaw source, string targetDirectoryPath, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
 				// inicializace
@@ -2754,21 +2718,21 @@ namespace Rebex.IO.Compression
 				var worker = new uuzlp(this);
 
 				// vlastni extrahovani archivu
-				worker.zmkjp(tsuhl.Extract, source, targetDirectoryPath, transferMethod, action);
+				worker.zmkjp(ArchiveOperation.Extract, source, targetDirectoryPath, transferMethod, action);
 				return operationResult;
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
-		internal tmgqa xwfhf(jojug item, ref string targetPath, ckyhk action)
+		internal tmgqa ExtractItemToFile(ZipItem item, ref string targetPath, ActionOnExistingFiles action)
 		{
 			operationResult = new tmgqa();
 
 			// event - begin
-			RaiseProgress(tsuhl.Extract, pojle.FileChecking, item.Path, targetPath, -1L, null, 0L);
+			RaiseProgress(ArchiveOperation.Extract, ArchiveOperationStep.FileChecking, item.Path, targetPath, -1L, null, 0L);
 
 			item.sslcb(targetPath);
 
@@ -2778,32 +2742,32 @@ namespace Rebex.IO.Compression
 
 			switch (action)
 			{
-				case ckyhk.ThrowException:
-				case ckyhk.SkipAll:
-				case ckyhk.Rename:
+				case ActionOnExistingFiles.ThrowException:
+				case ActionOnExistingFiles.SkipAll:
+				case ActionOnExistingFiles.Rename:
 					// CreateNew makes an existing target fail with an IOException. That exception
 					// is how the Skip and Rename cases below learn that the file exists.
 					mode = FileMode.CreateNew;
 					break;
-				case ckyhk.OverwriteAll:
+				case ActionOnExistingFiles.OverwriteAll:
 					mode = FileMode.Create;
 					break;
-				case ckyhk.OverwriteOlder:
-				case ckyhk.OverwriteDifferentSize:
-				case ckyhk.OverwriteDifferentChecksum:
-					var fileInfo = new fymva(targetPath);
+				case ActionOnExistingFiles.OverwriteOlder:
+				case ActionOnExistingFiles.OverwriteDifferentSize:
+				case ActionOnExistingFiles.OverwriteDifferentChecksum:
+					var fileInfo = new LocalItem(targetPath);
 					if (fileInfo.Exists)
 					{
 						switch (action)
 						{
-							case ckyhk.OverwriteDifferentChecksum:
-								if (item.Length == ((uzbag) fileInfo).Length && item.vlfjh == fileInfo.CalculateChecksum()) return operationResult;
+							case ActionOnExistingFiles.OverwriteDifferentChecksum:
+								if (item.Length == ((FileSystemItem) fileInfo).Length && item.vlfjh == fileInfo.CalculateChecksum()) return operationResult;
 								break;
-							case ckyhk.OverwriteDifferentSize:
-								if (item.Length == ((uzbag) fileInfo).Length) return operationResult;
+							case ActionOnExistingFiles.OverwriteDifferentSize:
+								if (item.Length == ((FileSystemItem) fileInfo).Length) return operationResult;
 								break;
-							case ckyhk.OverwriteOlder:
-								int? comparison = sguoc.CompareTimes(item.LastWriteTime, ((uzbag) fileInfo).LastWriteTime, dsnft.TwoSeconds);
+							case ActionOnExistingFiles.OverwriteOlder:
+								int? comparison = PlatformUtils.CompareTimes(item.LastWriteTime, ((FileSystemItem) fileInfo).LastWriteTime, TimeComparisonGranularity.TwoSeconds);
 								if (comparison <= 0) return operationResult;
 								break;
 						}
@@ -2811,7 +2775,7 @@ namespace Rebex.IO.Compression
 					mode = FileMode.Create;
 					break;
 				default:
-					throw new nuavt("Invalid ActionOnExistingFiles value.", ckdoe.InternalError);
+					throw new ZipException("Invalid ActionOnExistingFiles value.", ArchiveProblemType.InternalError);
 			}
 
 			itemPassword = GetPassword(item, targetPath);
@@ -2836,10 +2800,10 @@ namespace Rebex.IO.Compression
 				catch (IOException ex)
 				{
 					// soubor existuje a ma se preskocit
-					if (action == ckyhk.SkipAll && FileSystemHelper.IsItemExisting(targetPath)) return operationResult;
+					if (action == ActionOnExistingFiles.SkipAll && FileSystemHelper.IsItemExisting(targetPath)) return operationResult;
 
 					// soubor existuje a ma se prejmenovat
-					if (action == ckyhk.Rename && FileSystemHelper.IsItemExisting(targetPath))
+					if (action == ActionOnExistingFiles.Rename && FileSystemHelper.IsItemExisting(targetPath))
 					{
 						string fileName = Path.GetFileName(targetPath);
 						targetPath = targetPath.Substring(0, targetPath.Length - fileName.Length) + rbjyh.yzdub(fileName);
@@ -2867,10 +2831,10 @@ namespace Rebex.IO.Compression
 					output.Close();
 				}
 			}
-			catch (nuavt ex)
+			catch (ZipException ex)
 			{
 				// odmazani nedokonceneho souboru
-				if (ex.ProblemType == ckdoe.IncorrectPasswordOrCorruptedData || options.jrdyj) DeleteIncompleteFile(targetPath);
+				if (ex.ProblemType == ArchiveProblemType.IncorrectPasswordOrCorruptedData || options.jrdyj) DeleteIncompleteFile(targetPath);
 				throw;
 			}
 			catch
@@ -2886,19 +2850,19 @@ namespace Rebex.IO.Compression
 			return operationResult;
 		}
 
-		private static nuavt CreateTargetException(Exception error, string itemPath, string targetPath)
+		private static ZipException CreateTargetException(Exception error, string itemPath, string targetPath)
 		{
-			if (FileSystemHelper.IsDirectoryExisting(targetPath)) return new nuavt(qwkbt.Format("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ckdoe.InvalidPath, itemPath, targetPath);
-			if (FileSystemHelper.IsItemExisting(targetPath)) return new nuavt(qwkbt.Format("Target file already exists ('{0}').", targetPath), error, ckdoe.FileExists, itemPath, targetPath);
+			if (FileSystemHelper.IsDirectoryExisting(targetPath)) return new ZipException(StringUtil.Format("Target path refers to a directory but file path was expected ('{0}').", targetPath), error, ArchiveProblemType.InvalidPath, itemPath, targetPath);
+			if (FileSystemHelper.IsItemExisting(targetPath)) return new ZipException(StringUtil.Format("Target file already exists ('{0}').", targetPath), error, ArchiveProblemType.FileExists, itemPath, targetPath);
 			return null;
 		}
 
-		internal tmgqa voekl(jojug item, Stream output)
+		internal tmgqa ExtractItemToStream(ZipItem item, Stream output)
 		{
 			operationResult = new tmgqa();
 
 			// event - begin
-			RaiseProgress(tsuhl.Extract, pojle.FileChecking, item.Path, null, -1L, null, 0L);
+			RaiseProgress(ArchiveOperation.Extract, ArchiveOperationStep.FileChecking, item.Path, null, -1L, null, 0L);
 
 			item.sslcb(null);
 
@@ -2910,32 +2874,32 @@ namespace Rebex.IO.Compression
 			return operationResult;
 		}
 
-		private void ExtractEntry(jojug item, Stream output, string targetPath, string itemPassword)
+		private void ExtractEntry(ZipItem item, Stream output, string targetPath, string itemPassword)
 		{
-			RaiseProgress(tsuhl.Extract, pojle.FileProcessing, item.Path, targetPath, item.Length, item.LastWriteTime, 0L);
-			pojle state = pojle.FileProcessingFailed;
+			RaiseProgress(ArchiveOperation.Extract, ArchiveOperationStep.FileProcessing, item.Path, targetPath, item.Length, item.LastWriteTime, 0L);
+			ArchiveOperationStep state = ArchiveOperationStep.FileProcessingFailed;
 
-			nuavt error = null;
+			ZipException error = null;
 			try
 			{
-				ExtractData(item, output, targetPath, itemPassword, false, jsiec.hylxp(tsuhl.Extract, item.Path, targetPath, item.Length, item.LastWriteTime));
+				ExtractData(item, output, targetPath, itemPassword, false, jsiec.hylxp(ArchiveOperation.Extract, item.Path, targetPath, item.Length, item.LastWriteTime));
 
-				state = pojle.FileProcessed;
+				state = ArchiveOperationStep.FileProcessed;
 			}
-			catch (nuavt ex)
+			catch (ZipException ex)
 			{
 				error = ex;
 			}
 			finally
 			{
 				// event - end
-				RaiseProgress(tsuhl.Extract, state, item.Path, targetPath, item.Length, item.LastWriteTime, bytesTransferred);
+				RaiseProgress(ArchiveOperation.Extract, state, item.Path, targetPath, item.Length, item.LastWriteTime, bytesTransferred);
 			}
 
-			if (error != null) throw new nuavt(error);
+			if (error != null) throw new ZipException(error);
 		}
 
-		internal tmgqa zzucc(jojug item, string targetDirectoryPath, jixsf mode, ckyhk action)
+		internal tmgqa ExtractItemToDirectory(ZipItem item, string targetDirectoryPath, TraversalMode mode, ActionOnExistingFiles action)
 		{
 			operationResult = new tmgqa();
 			var worker = new uuzlp(this);
@@ -2943,7 +2907,7 @@ namespace Rebex.IO.Compression
 			return operationResult;
 		}
 
-		internal long cxdss(jojug item, string targetPath, jsiec progress)
+		internal long cxdss(ZipItem item, string targetPath, jsiec progress)
 		{
 			string itemPassword = GetPassword(item, targetPath);
 			if (item.rrjla && itemPassword == null) return 0L; // rozbaleni zruseno uzivatelem
@@ -2954,10 +2918,10 @@ namespace Rebex.IO.Compression
 					ExtractData(item, output, targetPath, itemPassword, false, progress);
 				}
 			}
-			catch (nuavt ex)
+			catch (ZipException ex)
 			{
 				// odmazani nedokonceneho souboru
-				if (ex.ProblemType == ckdoe.IncorrectPasswordOrCorruptedData || options.jrdyj) DeleteIncompleteFile(targetPath);
+				if (ex.ProblemType == ArchiveProblemType.IncorrectPasswordOrCorruptedData || options.jrdyj) DeleteIncompleteFile(targetPath);
 				throw;
 			}
 			catch
@@ -2973,12 +2937,12 @@ namespace Rebex.IO.Compression
 			return bytesTransferred;
 		}
 
-		private string GetPassword(jojug item, string targetPath)
+		private string GetPassword(ZipItem item, string targetPath)
 		{
 			string itemPassword = operationPassword;
 			if (item.rrjla && itemPassword == null)
 			{
-				itemPassword = uhntt(null, item.Path, targetPath, false);
+				itemPassword = AskForPassword(null, item.Path, targetPath, false);
 			}
 			return itemPassword;
 		}
@@ -2987,19 +2951,19 @@ namespace Rebex.IO.Compression
 		{
 			try
 			{
-				fymva fileInfo = new fymva(path);
-				if (((uzbag) fileInfo).IsFile) fileInfo.Delete();
+				LocalItem fileInfo = new LocalItem(path);
+				if (((FileSystemItem) fileInfo).IsFile) fileInfo.Delete();
 			}
 			catch (UnauthorizedAccessException) { }
 			catch (IOException) { }
 		}
 
-		internal string jzkrb(jojug item)
+		internal string GetLinkTarget(ZipItem item)
 		{
-			if (!item.IsLink) throw new nuavt("Cannot perform operation. Item is not a link.", ckdoe.InternalError);
+			if (!item.IsLink) throw new ZipException("Cannot perform operation. Item is not a link.", ArchiveProblemType.InternalError);
 			if (item.rrjla || !item.fawnw.zdzav(true)) return null;
 
-			xhyik("Cannot retrieve link target, because another operation is pending.");
+			StartOperation("Cannot retrieve link target, because another operation is pending.");
 			try
 			{
 				long dataStart;
@@ -3014,7 +2978,7 @@ namespace Rebex.IO.Compression
 					}
 				}
 			}
-			catch (nuavt)
+			catch (ZipException)
 			{
 				// error extracting link target
 			}
@@ -3024,15 +2988,15 @@ namespace Rebex.IO.Compression
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 
 			return null;
 		}
 
-		internal ozhqn vavky(jojug item, string targetPath, string itemPassword, bool ownsArchive, bool allowLink, out long dataStart)
+		internal ozhqn vavky(ZipItem item, string targetPath, string itemPassword, bool ownsArchive, bool allowLink, out long dataStart)
 		{
-			if (!item.fawnw.zdzav(allowLink)) throw new nuavt("Cannot perform operation. Cannot extract item.", ckdoe.InternalError);
+			if (!item.fawnw.zdzav(allowLink)) throw new ZipException("Cannot perform operation. Cannot extract item.", ArchiveProblemType.InternalError);
 
 			item.fawnw.jsjjw();
 			dataStart = archiveStream.Position;
@@ -3051,20 +3015,20 @@ namespace Rebex.IO.Compression
 
 			switch (item.ccrvl)
 			{
-				case ujwbq.NoCompression:
+				case CompressionMethod.NoCompression:
 					break;
-				case ujwbq.Deflate:
-				case ujwbq.EnhancedDeflate:
-					input = new cmkxx(input, xyoai.Read, wbtir.Deflate, item.ccrvl, logger);
+				case CompressionMethod.Deflate:
+				case CompressionMethod.EnhancedDeflate:
+					input = new cmkxx(input, xyoai.Read, CompressionFormat.Deflate, item.ccrvl, logger);
 					break;
 				default:
-					throw new nuavt("Cannot perform operation. Unsupported compression method.", ckdoe.InternalError);
+					throw new ZipException("Cannot perform operation. Unsupported compression method.", ArchiveProblemType.InternalError);
 			}
 
 			return new ozhqn(this, input, ownsArchive, checkCrc, item, targetPath);
 		}
 
-		private Stream OpenRawDataStream(jojug item, string targetPath, string itemPassword)
+		private Stream OpenRawDataStream(ZipItem item, string targetPath, string itemPassword)
 		{
 			item.fawnw.jsjjw();
 			if (item.rrjla)
@@ -3076,7 +3040,7 @@ namespace Rebex.IO.Compression
 			return new jwbbs(archiveStream, item.CompressedLength, true);
 		}
 
-		private Stream OpenDecryptionStream(jojug item, string targetPath, string itemPassword, out bool checkCrc)
+		private Stream OpenDecryptionStream(ZipItem item, string targetPath, string itemPassword, out bool checkCrc)
 		{
 			try
 			{
@@ -3084,10 +3048,10 @@ namespace Rebex.IO.Compression
 
 				byte[] passwordBytes = options.dvpev.GetBytes(itemPassword);
 
-				yfqgh algorithm = item.smtah;
-				if (dgxfu(algorithm))
+				EncryptionAlgorithm algorithm = item.smtah;
+				if (IsAesAlgorithm(algorithm))
 				{
-					if (item.fawnw.rrdow.balnp == null) throw new nuavt("Cannot perform operation. No encryption extra field.", ckdoe.InternalError);
+					if (item.fawnw.rrdow.balnp == null) throw new ZipException("Cannot perform operation. No encryption extra field.", ArchiveProblemType.InternalError);
 
 					// The value 1 in the encryption extra field means the entry still carries a
 					// usable CRC. Any other value turns off the CRC check after decryption.
@@ -3096,19 +3060,19 @@ namespace Rebex.IO.Compression
 					return new hileu(archiveStream, xyoai.Read, item.smtah, passwordBytes, item.CompressedLength, true);
 				}
 
-				if (algorithm == yfqgh.Zip20)
+				if (algorithm == EncryptionAlgorithm.Zip20)
 				{
 					// overovaci hodnota (z GPF bitu 3 je-li nastaveno)
 					uint check = ((item.fawnw.gzisn & wfvvc.gmifk) != 0) ? item.fawnw.xkohl << 16 : item.fawnw.bcxgn;
 
-					return new chyji(archiveStream, xyoai.Read, passwordBytes, item.CompressedLength, check, true);
+					return new PkwareDecryptingStream(archiveStream, xyoai.Read, passwordBytes, item.CompressedLength, check, true);
 				}
 
-				throw new nuavt("Cannot perform operation. Unsupported encryption algorithm.", ckdoe.InternalError);
+				throw new ZipException("Cannot perform operation. Unsupported encryption algorithm.", ArchiveProblemType.InternalError);
 			}
 			catch (CryptographicException ex)
 			{
-				throw cxlfm(@"Specified password is incorrect or encrypted data is corrupted.", ex, item, targetPath);
+				throw CreateCorruptedDataException(@"Specified password is incorrect or encrypted data is corrupted.", ex, item, targetPath);
 			}
 		}
 
@@ -3119,13 +3083,13 @@ namespace Rebex.IO.Compression
 			return new jwbbs(archiveStream, entry.mtebf, true);
 		}
 
-		internal static nuavt cxlfm(string message, Exception inner, jojug item, string targetPath)
+		internal static ZipException CreateCorruptedDataException(string message, Exception inner, ZipItem item, string targetPath)
 		{
-			if (item.rrjla) return new nuavt("Specified password is incorrect or encrypted data is corrupted.", inner, ckdoe.IncorrectPasswordOrCorruptedData, item.Path, targetPath);
-			return new nuavt("Invalid or corrupted ZIP archive.", new nuavt(message, inner, ckdoe.CorruptedArchive, item.Path, targetPath));
+			if (item.rrjla) return new ZipException("Specified password is incorrect or encrypted data is corrupted.", inner, ArchiveProblemType.IncorrectPasswordOrCorruptedData, item.Path, targetPath);
+			return new ZipException("Invalid or corrupted ZIP archive.", new ZipException(message, inner, ArchiveProblemType.CorruptedArchive, item.Path, targetPath));
 		}
 
-		private void ExtractData(jojug item, Stream output, string targetPath, string itemPassword, bool testOnly, jsiec progress)
+		private void ExtractData(ZipItem item, Stream output, string targetPath, string itemPassword, bool testOnly, jsiec progress)
 		{
 			try
 			{
@@ -3149,20 +3113,20 @@ namespace Rebex.IO.Compression
 						// Both checks run after the full copy. The first finds a stream that ended
 						// before or after the stored compressed size; the second finds a size
 						// mismatch after decompression.
-						if (archiveStream.Position - dataStart != item.CompressedLength) throw cxlfm("Compressed data doesn't end properly or stored compressed length is invalid.", null, item, targetPath);
+						if (archiveStream.Position - dataStart != item.CompressedLength) throw CreateCorruptedDataException("Compressed data doesn't end properly or stored compressed length is invalid.", null, item, targetPath);
 
-						if (bytesTransferred != item.Length) throw cxlfm("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, targetPath);
+						if (bytesTransferred != item.Length) throw CreateCorruptedDataException("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, targetPath);
 
 						break;
 					}
-					catch (nuavt ex)
+					catch (ZipException ex)
 					{
 						// The retry happens only for password, corruption or the third error kind,
 						// since a wrong password can show up as any of these. The loop runs again
 						// from the start of the entry data with the new password.
-						if (attempts > 0 && (ex.ProblemType == ckdoe.IncorrectPasswordOrCorruptedData || ex.ProblemType == ckdoe.CorruptedArchive || ex.ProblemType == ckdoe.CrcCheckFailed))
+						if (attempts > 0 && (ex.ProblemType == ArchiveProblemType.IncorrectPasswordOrCorruptedData || ex.ProblemType == ArchiveProblemType.CorruptedArchive || ex.ProblemType == ArchiveProblemType.CrcCheckFailed))
 						{
-							itemPassword = uhntt(ex, item.Path, targetPath, false);
+							itemPassword = AskForPassword(ex, item.Path, targetPath, false);
 							// The handler returned no password, which means skip. The method
 							// returns with nothing counted in the result.
 							if (itemPassword == null) return; // user abort
@@ -3184,7 +3148,7 @@ namespace Rebex.IO.Compression
 			}
 			catch (Exception ex)
 			{
-				lzcbu(ex);
+				LogError(ex);
 				throw;
 			}
 		}
@@ -3193,12 +3157,12 @@ namespace Rebex.IO.Compression
 		{
 			// Encrypting is refused when any item is already encrypted.
 			for (int i = 0; i < archiveDirectory.tuihn.platc; i++) if (archiveDirectory.tuihn[i].dctvp) throw new InvalidOperationException("One or more items are encrypted already.");
-			using (ZipArchive target = new ZipArchive(targetZipFilePath, lggzi.CreateNew, iehar.ReadWrite))
+			using (ZipArchive target = new ZipArchive(targetZipFilePath, ArchiveOpenMode.CreateNew, ArchiveAccessMode.ReadWrite))
 			{
 				target.jcjxq = jcjxq;
 				target.wednj = wednj;
 				target.Options.lsjvy = Options.lsjvy;
-				target.xlgwy = nlhiy.Delayed;
+				target.xlgwy = ArchiveSaveMode.Delayed;
 				for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
 				{
 					rnpvl entry = archiveDirectory.tuihn[i];
@@ -3225,11 +3189,11 @@ namespace Rebex.IO.Compression
 				}
 
 			if (!anyEncrypted) throw new InvalidOperationException("No item is encrypted.");
-			using (ZipArchive target = new ZipArchive(targetZipFilePath, lggzi.CreateNew, iehar.ReadWrite))
+			using (ZipArchive target = new ZipArchive(targetZipFilePath, ArchiveOpenMode.CreateNew, ArchiveAccessMode.ReadWrite))
 			{
-				target.wednj = yfqgh.None;
+				target.wednj = EncryptionAlgorithm.None;
 				target.Options.lsjvy = Options.lsjvy;
-				target.xlgwy = nlhiy.Delayed;
+				target.xlgwy = ArchiveSaveMode.Delayed;
 				foreach (var item in archiveDirectory.tuihn.lgqwi())
 				{
 					if (item.fawnw.uewun && !item.IsRootDirectory)
@@ -3244,34 +3208,34 @@ namespace Rebex.IO.Compression
 			}
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public osrzs GetItems()
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public ZipItemCollection GetItems()
 		{
-			return GetItems(null, jixsf.Recursive, ohatt.All);
+			return GetItems(null, TraversalMode.Recursive, ArchiveItemTypes.All);
 		}
 
-		public osrzs GetItems(string p0, jixsf p1)
+		public ZipItemCollection GetItems(string p0, TraversalMode p1)
 		{
-			return GetItems(p0, p1, ohatt.All);
+			return GetItems(p0, p1, ArchiveItemTypes.All);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public osrzs GetItems(string p0, jixsf p1, ohatt p2)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public ZipItemCollection GetItems(string p0, TraversalMode p1, ArchiveItemTypes p2)
 		{
 			// kontrola parametru
 			CheckGetItemsArguments(p0, p1, p2);
 			if (p0 == null) p0 = options.gdmvq; // default value
 
-			return GetItemsCore(CreateItemSource(p0, p1, tsuhl.GetItems), p2);
+			return GetItemsCore(CreateItemSource(p0, p1, ArchiveOperation.GetItems), p2);
 		}
 
-		public osrzs GetItems(idbjl p0)
+		public ZipItemCollection GetItems(PathPatternSet p0)
 		{
-			return GetItems(p0, ohatt.All);
+			return GetItems(p0, ArchiveItemTypes.All);
 		}
 
-		[ildhb(EventBasedStyle = true)]
-		public osrzs GetItems(idbjl p0, ohatt p1)
+		[AsyncMethodAttribute(EventBasedStyle = true)]
+		public ZipItemCollection GetItems(PathPatternSet p0, ArchiveItemTypes p1)
 		{
 			// kontrola parametru
 			CheckGetItemsSet(p0, p1);
@@ -3280,9 +3244,9 @@ namespace Rebex.IO.Compression
 			return GetItemsCore(source, p1);
 		}
 
-		private osrzs GetItemsCore(yjxaw source, ohatt types)
+		private ZipItemCollection GetItemsCore(yjxaw source, ArchiveItemTypes types)
 		{
-			rqvqb();
+			StartOperation();
 			try
 			{
 				var worker = new uuzlp(this);
@@ -3291,13 +3255,13 @@ namespace Rebex.IO.Compression
 			}
 			finally
 			{
-				qynhk();
+				FinishOperation();
 			}
 		}
 
-		internal osrzs spwym(string path)
+		internal ZipItemCollection spwym(string path)
 		{
-			string normalized = lwmbl(path);
+			string normalized = NormalizeArchivePath(path);
 
 			return archiveDirectory.tuihn.ltsto(normalized);
 		}
@@ -3307,57 +3271,57 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public void yrdxo()
 		{
-			tgrab(nrorr.Auto);
+			tgrab(ArchiveSaveAction.Auto);
 		}
 
-		public void tgrab(nrorr p0)
+		public void tgrab(ArchiveSaveAction p0)
 		{
 			kvihj.vmmqe(p0, "action");
 
 			switch (p0)
 			{
-				case nrorr.None:
+				case ArchiveSaveAction.None:
 					// nic se neuklada
 					wlazy(true);
 					break;
 
-				case nrorr.Shrink:
+				case ArchiveSaveAction.Shrink:
 					if (readOnly) throw new InvalidOperationException(@"Cannot save the ZIP archive because it is not open for writing.");
-					xhyik(@"Cannot close the archive with 'Shrink' action, because another operation is pending.");
+					StartOperation(@"Cannot close the archive with 'Shrink' action, because another operation is pending.");
 					try
 					{
 						// ulozit a zkratit
-						archiveDirectory.pdzph(tsuhl.Close, ufprz.nbvxn);
+						archiveDirectory.pdzph(ArchiveOperation.Close, ufprz.nbvxn);
 					}
 					finally
 					{
 						wlazy(true);
-						qynhk();
+						FinishOperation();
 					}
 					break;
 
-				case nrorr.Auto:
+				case ArchiveSaveAction.Auto:
 					if (readOnly)
 					{
 						// nic se neuklada
 						wlazy(true);
 						break;
 					}
-					xhyik(@"Cannot close the archive with 'Auto' action, because another operation is pending.");
+					StartOperation(@"Cannot close the archive with 'Auto' action, because another operation is pending.");
 					try
 					{
 						// ulozit, kdyz jsou zmeny
-						if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao || archiveDirectory.tuihn.ryffi) archiveDirectory.pdzph(tsuhl.Close, ufprz.nbvxn);
+						if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao || archiveDirectory.tuihn.ryffi) archiveDirectory.pdzph(ArchiveOperation.Close, ufprz.nbvxn);
 					}
 					finally
 					{
 						wlazy(true);
-						qynhk();
+						FinishOperation();
 					}
 					break;
 
 				default:
-					throw new nuavt("Invalid ArchiveSaveAction.", ckdoe.InternalError);
+					throw new ZipException("Invalid ArchiveSaveAction.", ArchiveProblemType.InternalError);
 			}
 		}
 
@@ -3374,7 +3338,7 @@ namespace Rebex.IO.Compression
 				disposed = true;
 				if (p0)
 				{
-					((qsywd) archiveStream).Close();
+					((Stream) archiveStream).Close();
 					// While an operation is running, the directory is kept; qynhk releases it when
 					// the operation ends.
 					if (!busy) ReleaseDirectory();
@@ -3409,7 +3373,7 @@ namespace Rebex.IO.Compression
 			ZipArchive archive;
 			try
 			{
-				archive = new ZipArchive(p0, ebppw.LeaveOpen);
+				archive = new ZipArchive(p0, ArchiveStreamCloseMode.LeaveOpen);
 			}
 			catch (Exception ex)
 			{
@@ -3428,7 +3392,7 @@ namespace Rebex.IO.Compression
 					// pozice dalsiho lokalniho headeru
 					long nextPosition = i + 1 < directory.tuihn.platc ? directory.mvvfe.ivllz + directory.tuihn[i + 1].nvyry : directory.mvvfe.xvzlg;
 
-					var localHeader = new dhprg(entry);
+					var localHeader = new ZipLocalHeader(entry);
 					try
 					{
 						localHeader.Load(nextPosition, false);
@@ -3441,11 +3405,11 @@ namespace Rebex.IO.Compression
 					}
 
 					// flags vs LH flags: bit3 - data descriptor switch
-					if (((ushort) localHeader.Flags & 8) != ((ushort) entry.gzisn & 8)) report.rmjju.Add(qwkbt.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.yzlha));
+					if (((ushort) localHeader.Flags & 8) != ((ushort) entry.gzisn & 8)) report.rmjju.Add(StringUtil.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.yzlha));
 
-					if (localHeader.UncompressedLength != entry.yghjj) report.rmjju.Add(qwkbt.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.yzlha));
+					if (localHeader.UncompressedLength != entry.yghjj) report.rmjju.Add(StringUtil.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.yzlha));
 
-					if (localHeader.NameLength != entry.noyqm || !xmxoc.baoea(localHeader.GetNameBytes(), entry.yvjfx)) report.rmjju.Add(qwkbt.Format("{0}: Item path differs for Local and Central file headers.", entry.yzlha));
+					if (localHeader.NameLength != entry.noyqm || !xmxoc.baoea(localHeader.GetNameBytes(), entry.yvjfx)) report.rmjju.Add(StringUtil.Format("{0}: Item path differs for Local and Central file headers.", entry.yzlha));
 				}
 			}
 			finally
@@ -3458,13 +3422,13 @@ namespace Rebex.IO.Compression
 
 		private static bool AddError(Exception error, xntlz report)
 		{
-			nuavt zipError = null;
+			ZipException zipError = null;
 			for (var current = error; current != null; current = current.InnerException)
 			{
-				var candidate = current as nuavt;
+				var candidate = current as ZipException;
 				// The innermost corruption error in the chain is the one reported, because it
 				// carries the most specific message.
-				if (candidate != null && candidate.ProblemType == ckdoe.CorruptedArchive)
+				if (candidate != null && candidate.ProblemType == ArchiveProblemType.CorruptedArchive)
 				{
 					zipError = candidate;
 				}
@@ -3473,18 +3437,18 @@ namespace Rebex.IO.Compression
 			if (zipError != null)
 			{
 				if (String.IsNullOrEmpty(zipError.ArchiveItemPath)) report.pctdg.Add(zipError.Message);
-				else report.pctdg.Add(qwkbt.Format("{0}: {1}", zipError.ArchiveItemPath, zipError.Message));
+				else report.pctdg.Add(StringUtil.Format("{0}: {1}", zipError.ArchiveItemPath, zipError.Message));
 				return true;
 			}
 
-			report.pctdg.Add(qwkbt.Format("An unexpected error occurred: {0}", error));
+			report.pctdg.Add(StringUtil.Format("An unexpected error occurred: {0}", error));
 			return false;
 		}
 
 		/// <summary>
 		/// Encrypts the previously created archive into a new file.
 		/// </summary>
-		public static void thowz(string p0, string p1, string p2, yfqgh p3)
+		public static void thowz(string p0, string p1, string p2, EncryptionAlgorithm p3)
 		{
 			if (p0 == null) throw new ArgumentNullException("zipFileToEncrypt", @"Path cannot be null.");
 			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFileToEncrypt");
@@ -3496,11 +3460,11 @@ namespace Rebex.IO.Compression
 
 			// The source is opened read-only; the result is written to a new file that must not
 			// already exist, because the create-new mode fails on an existing file.
-			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.Read))
+			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.Read))
 			{
 				archive.jcjxq = p2;
 				archive.wednj = p3;
-				archive.xlgwy = nlhiy.Immediate;
+				archive.xlgwy = ArchiveSaveMode.Immediate;
 				archive.EncryptTo(p1);
 			}
 		}
@@ -3516,10 +3480,10 @@ namespace Rebex.IO.Compression
 			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "encryptedZipFile");
 			if (p2 == null) throw new ArgumentNullException("password", @"Password cannot be null.");
 			if (p2.Length == 0) throw new ArgumentException(@"Password cannot be empty.", "password");
-			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.Read))
+			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.Read))
 			{
 				archive.jcjxq = p2;
-				archive.xlgwy = nlhiy.Immediate;
+				archive.xlgwy = ArchiveSaveMode.Immediate;
 				archive.DecryptTo(p1);
 			}
 		}
@@ -3534,7 +3498,7 @@ namespace Rebex.IO.Compression
 			if (p1 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
 			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
 			if (p1.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
-			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.ReadWrite))
+			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.ReadWrite))
 			{
 				archive.wgbxl(p1);
 			}
@@ -3542,26 +3506,26 @@ namespace Rebex.IO.Compression
 
 		public static tmgqa ynuvd(string p0, string p1)
 		{
-			return rvevf(p0, p1, jixsf.NonRecursive, nrorr.Auto);
+			return rvevf(p0, p1, TraversalMode.NonRecursive, ArchiveSaveAction.Auto);
 		}
 
-		public static tmgqa vjnja(string p0, string p1, jixsf p2)
+		public static tmgqa vjnja(string p0, string p1, TraversalMode p2)
 		{
-			return rvevf(p0, p1, p2, nrorr.Auto);
+			return rvevf(p0, p1, p2, ArchiveSaveAction.Auto);
 		}
 
-		public static tmgqa yfxxn(string p0, string p1, nrorr p2)
+		public static tmgqa yfxxn(string p0, string p1, ArchiveSaveAction p2)
 		{
-			return rvevf(p0, p1, jixsf.NonRecursive, p2);
+			return rvevf(p0, p1, TraversalMode.NonRecursive, p2);
 		}
 
-		public static tmgqa rvevf(string p0, string p1, jixsf p2, nrorr p3)
+		public static tmgqa rvevf(string p0, string p1, TraversalMode p2, ArchiveSaveAction p3)
 		{
 			// kontrola parametru
 			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p2, qqxew.notru().cftwd);
 			kvihj.vmmqe(p3, "action");
 
-			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.ReadWrite))
+			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.ReadWrite))
 			{
 				return archive.ilpni(p1, p2, p3);
 			}
@@ -3576,7 +3540,7 @@ namespace Rebex.IO.Compression
 			if (p2 == null) throw new ArgumentNullException("toPath", @"Path cannot be null.");
 			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "toPath");
 			if (p2.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "toPath");
-			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.ReadWrite))
+			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.ReadWrite))
 			{
 				archive.jofey(p1, p2);
 			}
@@ -3584,15 +3548,15 @@ namespace Rebex.IO.Compression
 
 		public static tmgqa xybpl(string p0, string p1, string p2)
 		{
-			return jtoyo(p0, p1, p2, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+			return jtoyo(p0, p1, p2, TraversalMode.Recursive, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public static tmgqa jtoyo(string p0, string p1, string p2, jixsf p3, aoxbk p4, ckyhk p5)
+		public static tmgqa jtoyo(string p0, string p1, string p2, TraversalMode p3, TransferMethod p4, ActionOnExistingFiles p5)
 		{
 			return AddToArchive(p0, p1, p2, p3, p4, p5, false);
 		}
 
-		private static tmgqa AddToArchive(string zipFilePath, string sourcePathOrMask, string archiveDirectoryPath, jixsf mode, aoxbk transferMethod, ckyhk action, bool reserved)
+		private static tmgqa AddToArchive(string zipFilePath, string sourcePathOrMask, string archiveDirectoryPath, TraversalMode mode, TransferMethod transferMethod, ActionOnExistingFiles action, bool reserved)
 		{
 			// kontrola parametru
 			CheckArchivePathAndMask(zipFilePath, "sourcePathOrMask", sourcePathOrMask, mode, wsuma.hxtxx);
@@ -3603,7 +3567,7 @@ namespace Rebex.IO.Compression
 			}
 			kvihj.diqiu(action, "defaultActionOnExistingFiles");
 
-			using (ZipArchive archive = new ZipArchive(zipFilePath, lggzi.OpenOrCreate, iehar.ReadWrite))
+			using (ZipArchive archive = new ZipArchive(zipFilePath, ArchiveOpenMode.OpenOrCreate, ArchiveAccessMode.ReadWrite))
 			{
 				return archive.kmbnm(sourcePathOrMask, archiveDirectoryPath, mode, transferMethod, action);
 			}
@@ -3611,20 +3575,20 @@ namespace Rebex.IO.Compression
 
 		public static tmgqa rhrqy(string p0, string p1)
 		{
-			return sdfgj(p0, p1, aoxbk.Copy, ckyhk.ThrowException);
+			return sdfgj(p0, p1, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public static tmgqa sdfgj(string p0, string p1, aoxbk p2, ckyhk p3)
+		public static tmgqa sdfgj(string p0, string p1, TransferMethod p2, ActionOnExistingFiles p3)
 		{
-			return btxqb(p0, qqxew.notru().gdmvq, p1, jixsf.Recursive, p2, p3);
+			return btxqb(p0, qqxew.notru().gdmvq, p1, TraversalMode.Recursive, p2, p3);
 		}
 
 		public static tmgqa jyhib(string p0, string p1, string p2)
 		{
-			return btxqb(p0, p1, p2, jixsf.Recursive, aoxbk.Copy, ckyhk.ThrowException);
+			return btxqb(p0, p1, p2, TraversalMode.Recursive, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
-		public static tmgqa btxqb(string p0, string p1, string p2, jixsf p3, aoxbk p4, ckyhk p5)
+		public static tmgqa btxqb(string p0, string p1, string p2, TraversalMode p3, TransferMethod p4, ActionOnExistingFiles p5)
 		{
 			// kontrola vstupu
 			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p3, qqxew.notru().cftwd);
@@ -3632,13 +3596,13 @@ namespace Rebex.IO.Compression
 			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
 			kvihj.diqiu(p5, "defaultActionOnExistingFiles");
 
-			using (ZipArchive archive = new ZipArchive(p0, lggzi.Open, iehar.Read))
+			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.Read))
 			{
 				return archive.fxqpy(p1, p2, p3, p4, p5);
 			}
 		}
 
-		#region Generic Implementation (IEnumerable<jojug>)
+		#region Generic Implementation (IEnumerable<ZipItem>)
 		IEnumerator IEnumerable.GetEnumerator()
 		{
 			return archiveDirectory.tuihn.lgqwi().GetEnumerator();
@@ -3647,7 +3611,7 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// Enumerates the items within the ZIP archive.
 		/// </summary>
-		public IEnumerator<jojug> GetEnumerator()
+		public IEnumerator<ZipItem> GetEnumerator()
 		{
 			return archiveDirectory.tuihn.lgqwi().GetEnumerator();
 		}
@@ -3677,28 +3641,28 @@ namespace Rebex.IO.Compression
 			switch ((WorkingMethod) method)
 			{
 				case WorkingMethod.Save:
-					return archive.SaveInternal((tsuhl) args[0], (nrorr) args[1], (bool) args[2]);
+					return archive.SaveInternal((ArchiveOperation) args[0], (ArchiveSaveAction) args[1], (bool) args[2]);
 				case WorkingMethod.DeleteFile:
-					return archive.DeleteFileCore((string) args[0], (nrorr) args[1]);
+					return archive.DeleteFileCore((string) args[0], (ArchiveSaveAction) args[1]);
 				case WorkingMethod.DeleteItems:
-					return archive.DeleteItemsCore((yjxaw) args[0], (nrorr) args[1]);
+					return archive.DeleteItemsCore((yjxaw) args[0], (ArchiveSaveAction) args[1]);
 				case WorkingMethod.Move:
 					archive.MoveCore((string) args[0], (string) args[1]);
 					return null;
 				case WorkingMethod.AddFile:
-					return archive.AddFileCore((string) args[0], (string) args[1], (ckyhk) args[2]);
+					return archive.AddFileCore((string) args[0], (string) args[1], (ActionOnExistingFiles) args[2]);
 				case WorkingMethod.AddStream:
-					return archive.AddStreamCore((Stream) args[0], (string) args[1], (ckyhk) args[2]);
+					return archive.AddStreamCore((Stream) args[0], (string) args[1], (ActionOnExistingFiles) args[2]);
 				case WorkingMethod.AddItems:
-					return archive.AddItemsCore((yjxaw) args[0], (string) args[1], (aoxbk) args[2], (ckyhk) args[3]);
+					return archive.AddItemsCore((yjxaw) args[0], (string) args[1], (TransferMethod) args[2], (ActionOnExistingFiles) args[3]);
 				case WorkingMethod.ExtractFile:
-					return archive.ExtractFileCore((string) args[0], (string) args[1], (ckyhk) args[2]);
+					return archive.ExtractFileCore((string) args[0], (string) args[1], (ActionOnExistingFiles) args[2]);
 				case WorkingMethod.ExtractToStream:
 					return archive.ExtractToStreamCore((string) args[0], (Stream) args[1]);
 				case WorkingMethod.ExtractItems:
-					return archive.ExtractItemsCore((yjxaw) args[0], (string) args[1], (aoxbk) args[2], (ckyhk) args[3]);
+					return archive.ExtractItemsCore((yjxaw) args[0], (string) args[1], (TransferMethod) args[2], (ActionOnExistingFiles) args[3]);
 				case WorkingMethod.GetItems:
-					return archive.GetItemsCore((yjxaw) args[0], (ohatt) args[1]);
+					return archive.GetItemsCore((yjxaw) args[0], (ArchiveItemTypes) args[1]);
 				default:
 					throw new InvalidOperationException("Invalid asynchronous method.");
 			}
@@ -3769,7 +3733,7 @@ namespace Rebex.IO.Compression
 
 		private static class Callbacks
 		{
-			public static zbpvl.OperationCallback Invoker;
+			public static ThreadedAsyncResult.OperationCallback Invoker;
 		}
 
 		private static Task<TResult> StartTask<TResult, TInnerResult>(ZipArchive archive, WorkingMethod method, ResultConverter<TResult, TInnerResult> converter, object state, params object[] args)
@@ -3799,36 +3763,36 @@ namespace Rebex.IO.Compression
 		/// <param name="p0">The action to perform when saving.</param>
 		/// <param name="p1">A user-defined object that can be used to distinguish the operation among others.</param>
 		/// <returns>A <strong>Task</strong> object that represents the asynchronous operation.</returns>
-		public Task dyffm(nrorr p0, object p1 = null)
+		public Task dyffm(ArchiveSaveAction p0, object p1 = null)
 		{
-			return SaveAsyncCore(tsuhl.Save, p0, true, p1);
+			return SaveAsyncCore(ArchiveOperation.Save, p0, true, p1);
 		}
 
-		private Task<bool> SaveAsyncCore(tsuhl operation, nrorr action, bool lockArchive, object state = null)
+		private Task<bool> SaveAsyncCore(ArchiveOperation operation, ArchiveSaveAction action, bool lockArchive, object state = null)
 		{
 			CheckCanSave(action);
 			return StartTask<bool>(this, WorkingMethod.Save, state, operation, action, lockArchive);
 		}
 
-		public Task<tmgqa> unrws(string p0, nrorr p1, object p2 = null)
+		public Task<tmgqa> unrws(string p0, ArchiveSaveAction p1, object p2 = null)
 		{
-			CheckDeleteArguments(p0, jixsf.NonRecursive, p1);
+			CheckDeleteArguments(p0, TraversalMode.NonRecursive, p1);
 			return StartTask<tmgqa>(this, WorkingMethod.DeleteFile, p2, p0, p1);
 		}
 
-		public Task<tmgqa> lwtwf(string p0, jixsf p1, nrorr p2, object p3 = null)
+		public Task<tmgqa> lwtwf(string p0, TraversalMode p1, ArchiveSaveAction p2, object p3 = null)
 		{
 			// kontrola parametru
 			CheckDeleteArguments(p0, p1, p2);
 
-			var source = CreateItemSource(p0, p1, tsuhl.Delete);
+			var source = CreateItemSource(p0, p1, ArchiveOperation.Delete);
 			return StartTask<tmgqa>(this, WorkingMethod.DeleteItems, p3, source, p2);
 		}
 
 		/// <summary>
 		/// Begins an asynchronous deleting of items matched by given set.
 		/// </summary>
-		public Task<tmgqa> lwwpx(idbjl p0, nrorr p1, object p2 = null)
+		public Task<tmgqa> lwwpx(PathPatternSet p0, ArchiveSaveAction p1, object p2 = null)
 		{
 			CheckDeleteSet(p0, p1);
 			var source = CreateItemSource(p0);
@@ -3843,10 +3807,10 @@ namespace Rebex.IO.Compression
 
 		public Task<tmgqa> pajqz(string p0, string p1, object p2 = null)
 		{
-			return cjnpu(p0, p1, ckyhk.ThrowException, p2);
+			return cjnpu(p0, p1, ActionOnExistingFiles.ThrowException, p2);
 		}
 
-		public Task<tmgqa> cjnpu(string p0, string p1, ckyhk p2, object p3 = null)
+		public Task<tmgqa> cjnpu(string p0, string p1, ActionOnExistingFiles p2, object p3 = null)
 		{
 			CheckAddFileArguments(p0, p1, p2);
 			return StartTask<tmgqa>(this, WorkingMethod.AddFile, p3, p0, p1, p2);
@@ -3854,25 +3818,25 @@ namespace Rebex.IO.Compression
 
 		public Task<tmgqa> ywtgu(Stream p0, string p1, object p2 = null)
 		{
-			return reled(p0, p1, ckyhk.ThrowException, p2);
+			return reled(p0, p1, ActionOnExistingFiles.ThrowException, p2);
 		}
 
-		public Task<tmgqa> reled(Stream p0, string p1, ckyhk p2, object p3 = null)
+		public Task<tmgqa> reled(Stream p0, string p1, ActionOnExistingFiles p2, object p3 = null)
 		{
 			CheckAddStreamArguments(p0, p1, p2);
 			return StartTask<tmgqa>(this, WorkingMethod.AddStream, p3, p0, p1, p2);
 		}
 
-		public Task<tmgqa> kebsf(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4, object p5 = null)
+		public Task<tmgqa> kebsf(string p0, string p1, TraversalMode p2, TransferMethod p3, ActionOnExistingFiles p4, object p5 = null)
 		{
 			// kontrola parametru
 			CheckAddArguments(p0, p1, p2, p3, p4);
 
-			var source = CreateItemSource(p0, p2, tsuhl.Add);
+			var source = CreateItemSource(p0, p2, ArchiveOperation.Add);
 			return StartTask<tmgqa>(this, WorkingMethod.AddItems, p5, source, p1, p3, p4);
 		}
 
-		public Task<tmgqa> pgxnb(idbjl p0, string p1, aoxbk p2, ckyhk p3, object p4 = null)
+		public Task<tmgqa> pgxnb(PathPatternSet p0, string p1, TransferMethod p2, ActionOnExistingFiles p3, object p4 = null)
 		{
 			CheckAddSet(p0, p1, p2, p3);
 			var source = CreateItemSource(p0);
@@ -3881,10 +3845,10 @@ namespace Rebex.IO.Compression
 
 		public Task<tmgqa> bnnsh(string p0, string p1, object p2 = null)
 		{
-			return wtgfh(p0, p1, ckyhk.ThrowException, p2);
+			return wtgfh(p0, p1, ActionOnExistingFiles.ThrowException, p2);
 		}
 
-		public Task<tmgqa> wtgfh(string p0, string p1, ckyhk p2, object p3 = null)
+		public Task<tmgqa> wtgfh(string p0, string p1, ActionOnExistingFiles p2, object p3 = null)
 		{
 			CheckExtractFileArguments(p0, p1, p2);
 			return StartTask<tmgqa>(this, WorkingMethod.ExtractFile, p3, p0, p1, p2);
@@ -3896,41 +3860,41 @@ namespace Rebex.IO.Compression
 			return StartTask<tmgqa>(this, WorkingMethod.ExtractToStream, p2, p0, p1);
 		}
 
-		public Task<tmgqa> cnpyg(string p0, string p1, jixsf p2, aoxbk p3, ckyhk p4, object p5 = null)
+		public Task<tmgqa> cnpyg(string p0, string p1, TraversalMode p2, TransferMethod p3, ActionOnExistingFiles p4, object p5 = null)
 		{
 			CheckExtractArguments(p0, p1, p2, p3, p4);
-			var source = CreateItemSource(p0, p2, tsuhl.Extract);
+			var source = CreateItemSource(p0, p2, ArchiveOperation.Extract);
 			return StartTask<tmgqa>(this, WorkingMethod.ExtractItems, p5, source, p1, p3, p4);
 		}
 
-		public Task<tmgqa> idqac(idbjl p0, string p1, aoxbk p2, ckyhk p3, object p4 = null)
+		public Task<tmgqa> idqac(PathPatternSet p0, string p1, TransferMethod p2, ActionOnExistingFiles p3, object p4 = null)
 		{
 			CheckExtractSet(p0, p1, p2, p3);
 			var source = CreateItemSource(p0);
 			return StartTask<tmgqa>(this, WorkingMethod.ExtractItems, p4, source, p1, p2, p3);
 		}
 
-		public Task<osrzs> tgpzp(object p0 = null)
+		public Task<ZipItemCollection> tgpzp(object p0 = null)
 		{
-			return agxez(null, jixsf.Recursive, ohatt.All, p0);
+			return agxez(null, TraversalMode.Recursive, ArchiveItemTypes.All, p0);
 		}
 
-		public Task<osrzs> agxez(string p0, jixsf p1, ohatt p2, object p3 = null)
+		public Task<ZipItemCollection> agxez(string p0, TraversalMode p1, ArchiveItemTypes p2, object p3 = null)
 		{
 			// kontrola parametru
 			CheckGetItemsArguments(p0, p1, p2);
 			if (p0 == null) p0 = options.gdmvq; // default value
 
-			return StartTask<osrzs>(this, WorkingMethod.GetItems, p3, CreateItemSource(p0, p1, tsuhl.GetItems), p2);
+			return StartTask<ZipItemCollection>(this, WorkingMethod.GetItems, p3, CreateItemSource(p0, p1, ArchiveOperation.GetItems), p2);
 		}
 
-		public Task<osrzs> qoncv(idbjl p0, ohatt p1, object p2 = null)
+		public Task<ZipItemCollection> qoncv(PathPatternSet p0, ArchiveItemTypes p1, object p2 = null)
 		{
 			// kontrola parametru
 			CheckGetItemsSet(p0, p1);
 
 			var source = CreateItemSource(p0);
-			return StartTask<osrzs>(this, WorkingMethod.GetItems, p2, source, p1);
+			return StartTask<ZipItemCollection>(this, WorkingMethod.GetItems, p2, source, p1);
 		}
 		#endregion
 	}
