@@ -1,31 +1,30 @@
-using nhnhd = Rebex.ComponentLogger;
-using xzjhl = Rebex.ILog;
-using wbtir = Rebex.IO.Compression.Streams.CompressionFormat;
-using ujwbq = Rebex.IO.Compression.CompressionMethod;
+using ComponentLogger = Rebex.ComponentLogger;
+using ILog = Rebex.ILog;
+using CompressionFormat = Rebex.IO.Compression.Streams.CompressionFormat;
 using Rebex.IO.Compression;
 using Rebex.Security.Cryptography;
 
 namespace bovsh {
 #line hidden
 	/// <summary>
-	/// Per-entry settings passed together; the constructor never leaves epbda null, because it
-	/// falls back to nhnhd.NullLogger.
+	/// Per-entry settings passed together; the constructor never leaves Logger null, because it
+	/// falls back to ComponentLogger.NullLogger.
 	/// </summary>
 	class ichyv {
 
-		public wbtir yfvks;
-		public ujwbq azjlu;
-		public int xvaoj;
-		public xzjhl epbda;
-		public int labjv;
-		public int npbdr;
+		public CompressionFormat Format;
+		public CompressionMethod Method;
+		public int Level;
+		public ILog Logger;
+		public int WorkerCount;
+		public int MaxChunkSize;
 
-		public ichyv(wbtir yfvks, ujwbq azjlu, int xvaoj, xzjhl epbda) {
-			this.yfvks = yfvks;
-			this.azjlu = azjlu;
-			this.xvaoj = xvaoj;
-			// A null argument becomes nhnhd.NullLogger, so readers of epbda need no null check.
-			this.epbda = epbda ?? nhnhd.NullLogger;
+		public ichyv(CompressionFormat format, CompressionMethod method, int level, ILog logger) {
+			this.Format = format;
+			this.Method = method;
+			this.Level = level;
+			// A null argument becomes ComponentLogger.NullLogger, so readers of Logger need no null check.
+			this.Logger = logger ?? ComponentLogger.NullLogger;
 		}
 
 	}

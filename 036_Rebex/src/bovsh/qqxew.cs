@@ -1,10 +1,10 @@
-using sguoc = hlyiy.PlatformUtils;
+using PlatformUtils = hlyiy.PlatformUtils;
 using wsuma = gxmkg.kmyje;
 using kvihj = gxmkg.eroee;
-using gbhpa = Rebex.IO.LinkProcessingMode;
-using rgczq = Rebex.IO.MoveMode;
-using bekjf = Rebex.IO.ItemDateTimes;
-using uxaxa = Rebex.EncodingTools;
+using LinkProcessingMode = Rebex.IO.LinkProcessingMode;
+using MoveMode = Rebex.IO.MoveMode;
+using ItemDateTimes = Rebex.IO.ItemDateTimes;
+using EncodingTools = Rebex.EncodingTools;
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -13,11 +13,11 @@ namespace bovsh
 {
 	public class qqxew
 	{
-		private rgczq timeMode;
+		private MoveMode timeMode;
 
-		private gbhpa archiveMode;
+		private LinkProcessingMode archiveMode;
 
-		private bekjf attributeMode;
+		private ItemDateTimes attributeMode;
 
 		private acjsf pathMode;
 
@@ -63,7 +63,7 @@ namespace bovsh
 
 		private char[] checkedChars;
 
-		public gbhpa swjdh
+		public LinkProcessingMode swjdh
 		{
 			get
 			{
@@ -76,7 +76,7 @@ namespace bovsh
 			}
 		}
 
-		public rgczq uphsa
+		public MoveMode uphsa
 		{
 			get
 			{
@@ -89,7 +89,7 @@ namespace bovsh
 			}
 		}
 
-		public bekjf lqpay
+		public ItemDateTimes lqpay
 		{
 			get
 			{
@@ -194,7 +194,7 @@ namespace bovsh
 			{
 				if (threadCount == 0)
 				{
-					threadCount = sguoc.GetDefaultParallelism();
+					threadCount = PlatformUtils.GetDefaultParallelism();
 				}
 				return threadCount;
 			}
@@ -333,7 +333,7 @@ namespace bovsh
 				alternateSeparatorsEnabled = value;
 				if (value)
 				{
-					if (sguoc.DirectorySeparatorChar == '\\')
+					if (PlatformUtils.DirectorySeparatorChar == '\\')
 					{
 						cftwd = new char[2]
 						{
@@ -419,7 +419,7 @@ namespace bovsh
 			}
 		}
 
-		private qqxew(gbhpa archiveModeValue, rgczq timeModeValue, bekjf attributeModeValue, bool firstOptionValue, bool secondOptionValue, bool fourthOptionValue, bool deleteOnFailureValue, pgnwo pathFlags, int compressionLevelValue, Encoding encoding, acjsf pathModeValue, npdqo encryptionModeValue)
+		private qqxew(LinkProcessingMode archiveModeValue, MoveMode timeModeValue, ItemDateTimes attributeModeValue, bool firstOptionValue, bool secondOptionValue, bool fourthOptionValue, bool deleteOnFailureValue, pgnwo pathFlags, int compressionLevelValue, Encoding encoding, acjsf pathModeValue, npdqo encryptionModeValue)
 		{
 			swjdh = archiveModeValue;
 			uphsa = timeModeValue;
@@ -444,7 +444,7 @@ namespace bovsh
 		internal static pgnwo ehhxc()
 		{
 			pgnwo flags = pgnwo.flfre | pgnwo.jjsir;
-			if (sguoc.DirectorySeparatorChar == '\\' || sguoc.AltDirectorySeparatorChar == '\\')
+			if (PlatformUtils.DirectorySeparatorChar == '\\' || PlatformUtils.AltDirectorySeparatorChar == '\\')
 			{
 				flags |= pgnwo.zrnwp;
 			}
@@ -458,7 +458,7 @@ namespace bovsh
 
 		internal static qqxew ydxkd(pgnwo pathFlags)
 		{
-			return new qqxew(default(gbhpa), default(rgczq), (sguoc.IsCompactFramework || sguoc.IsUniversalWindows) ? default(bekjf) : bekjf.All, false, true, false, true, pathFlags, 5, uxaxa.GetEncoding("windows-1252"), acjsf.qawpv, npdqo.tytbq);
+			return new qqxew(default(LinkProcessingMode), default(MoveMode), (PlatformUtils.IsCompactFramework || PlatformUtils.IsUniversalWindows) ? default(ItemDateTimes) : ItemDateTimes.All, false, true, false, true, pathFlags, 5, EncodingTools.GetEncoding("windows-1252"), acjsf.qawpv, npdqo.tytbq);
 		}
 
 		internal StringBuilder xncxt()
@@ -482,6 +482,6 @@ namespace bovsh
 			}
 		}
 
-		internal static Encoding vcpoi = uxaxa.GetEncoding("IBM437");
+		internal static Encoding defaultEncoding = EncodingTools.GetEncoding("IBM437");
 	}
 }

@@ -1,12 +1,12 @@
 using fsqwo = bovsh.wwguc;
 using hfnbd = bovsh.cfnyh;
-using nsvxs = idwzl.IZipHeader;
+using IZipHeader = idwzl.IZipHeader;
 using ctuek = przdo.urcik;
-using nannr = Rebex.Crc32;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using Crc32 = Rebex.Crc32;
+using EncryptionAlgorithm = Rebex.IO.Compression.EncryptionAlgorithm;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.Text;
 using System.Collections.Generic;
@@ -22,7 +22,7 @@ namespace gxmkg
 		private const ushort PaddingFieldId = 0x5852;
 		private const ushort StrongEncryptionFieldId = 0x0017;
 
-		private nsvxs item;				// parent
+		private IZipHeader item;				// parent
 		private byte[] rawData;				// image of raw data
 		private ushort totalLength;				// total length
 		private bool isDirty;
@@ -70,7 +70,7 @@ namespace gxmkg
 			get { return totalLength; }
 		}
 
-		private nspki(nsvxs owner, ushort length)
+		private nspki(IZipHeader owner, ushort length)
 		{
 			item = owner;
 
@@ -81,12 +81,12 @@ namespace gxmkg
 			knownFields = new sefug[6];
 		}
 
-		public nspki(nsvxs owner)
+		public nspki(IZipHeader owner)
 			: this(owner, 0)
 		{
 		}
 
-		public nspki(nsvxs owner, mmxzw stream, ushort length)
+		public nspki(IZipHeader owner, mmxzw stream, ushort length)
 			: this(owner, length)
 		{
 			if (length == 0) return;
@@ -97,8 +97,8 @@ namespace gxmkg
 			while (offset < length) {
 				// signature + length
 				if (offset + 4 > length)
-					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+					throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 
 				ushort id = ijbbq.rhfhl(rawData, ref offset);			// extra field signature
@@ -106,8 +106,8 @@ namespace gxmkg
 				ushort fieldLength = ijbbq.rhfhl(rawData, ref offset);		// extra field data length
 
 				if (offset + fieldLength > length)
-					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+					throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 				switch (id) {
 					case AesFieldId:	// AES
@@ -206,7 +206,7 @@ namespace gxmkg
 			stream.Write(rawData, 0, rawData.Length);
 		}
 
-		public nspki pvmet(nsvxs owner, bool addPadding)		// copy
+		public nspki pvmet(IZipHeader owner, bool addPadding)		// copy
 		{
 			// A copy keeps only Zip64 sizes, AES settings and optional padding; all other fields
 			// are dropped.
@@ -284,10 +284,10 @@ namespace gxmkg
 			isDirty = true;
 		}
 
-		public void fhhix(qasur algorithm, int vendorVersion, tbeoz compressionMethod)
+		public void fhhix(EncryptionAlgorithm algorithm, int vendorVersion, CompressionMethod compressionMethod)
 		{
 			// ecaiv asks for no AES field, so nothing is added.
-			if (algorithm == qasur.Zip20) return;
+			if (algorithm == EncryptionAlgorithm.Zip20) return;
 
 			balnp = new kdblu(this, algorithm, vendorVersion, compressionMethod);
 
@@ -340,7 +340,7 @@ namespace gxmkg
 
 			public override void lbfhh(byte[] buffer, ref int offset)
 			{
-				throw new ohgxq("Cannot perform operation on FieldUnknown.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation on FieldUnknown.", ArchiveProblemType.InternalError);
 			}
 		}
 
@@ -420,7 +420,7 @@ namespace gxmkg
 			public rovhi(nspki owner, ref int offset, ushort length)
 				: base(owner, offset - 4, (ushort)(length + 4), false)
 			{
-				nsvxs zipItem = owner.item;		// zip item
+				IZipHeader zipItem = owner.item;		// zip item
 
 				if (length == 0) return;
 
@@ -450,32 +450,32 @@ namespace gxmkg
 						// read is bounds-checked.
 						if (zipItem.UncompressedLength32 == 0xFFFFFFFF) {
 							if (length < 8)
-								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+								throw new ZipException("Invalid or corrupted ZIP archive.",
+									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 							uncompressedSize = ijbbq.bhfox(data, ref offset);
 							length -= 8;
 						}
 						if (zipItem.CompressedLength32 == 0xFFFFFFFF) {
 							if (length < 8)
-								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+								throw new ZipException("Invalid or corrupted ZIP archive.",
+									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 							compressedSize = ijbbq.bhfox(data, ref offset);
 							length -= 8;
 						}
 						if (zipItem.LocalHeaderOffset32 == 0xFFFFFFFF) {
 							if (length < 8)
-								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+								throw new ZipException("Invalid or corrupted ZIP archive.",
+									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 							headerOffset = ijbbq.bhfox(data, ref offset);
 							length -= 8;
 						}
 						if (zipItem.DiskNumber == 0xFFFF) {
 							if (length < 4)
-								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+								throw new ZipException("Invalid or corrupted ZIP archive.",
+									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 							diskNumber = ijbbq.lotfi(data, ref offset);
 							length -= 4;
@@ -499,15 +499,15 @@ namespace gxmkg
 							compressedSize = value;
 						}
 						else if (zipItem.UncompressedLength32 == 0xFFFFFFFF && zipItem.CompressedLength32 == 0xFFFFFFFF) {
-							throw new ohgxq("Invalid or corrupted ZIP archive.",
-								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+							throw new ZipException("Invalid or corrupted ZIP archive.",
+								new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 						}
 						else {
 							// if the value in the item (which initialized the file, which exists anyway)
 							// is different from the value that is in the extra field...
 							if (((long)zipItem.UncompressedLength32 != value) && ((long)zipItem.CompressedLength32 != value)) {
-								throw new ohgxq("Invalid or corrupted ZIP archive.",
-									new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+								throw new ZipException("Invalid or corrupted ZIP archive.",
+									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 							}
 						}
 						return;
@@ -516,8 +516,8 @@ namespace gxmkg
 
 				// Leftover bytes mean the markers and the field length disagree.
 				if (length != 0) {	// somehow it doesn't match the expectations
-					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+					throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 				}
 			}
 
@@ -584,7 +584,7 @@ namespace gxmkg
 					// Empty space may only be resized in central headers; local header sizes must
 					// not change.
 					if (!parent.item.IsCentralDirectoryHeader) {
-						throw new ohgxq("Cannot perform operation. Setting EmptySpaceLength is not valid for local headers.", sycyk.InternalError);
+						throw new ZipException("Cannot perform operation. Setting EmptySpaceLength is not valid for local headers.", ArchiveProblemType.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
@@ -633,8 +633,8 @@ namespace gxmkg
 
 					length -= 0x04;
 					if (tagLength > length) {
-						throw new ohgxq("Invalid or corrupted ZIP archive.",
-								new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+						throw new ZipException("Invalid or corrupted ZIP archive.",
+								new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 					}
 					length -= tagLength;
 
@@ -651,8 +651,8 @@ namespace gxmkg
 				}
 
 				if (length != 0) {	// somehow it doesn't match the expectations
-					throw new ohgxq("Invalid or corrupted ZIP archive.",
-							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+					throw new ZipException("Invalid or corrupted ZIP archive.",
+							new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 				}
 			}
 
@@ -718,7 +718,7 @@ namespace gxmkg
 					// A local header has a fixed layout, so only times already present may change;
 					// central headers are widened to all three times.
 					if (!parent.item.IsCentralDirectoryHeader && !pmufh) {
-						throw new ohgxq("Cannot perform operation. Last modification date is not present.", sycyk.InternalError);
+						throw new ZipException("Cannot perform operation. Last modification date is not present.", ArchiveProblemType.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
@@ -736,7 +736,7 @@ namespace gxmkg
 				get { return lastAccess; }
 				set {
 					if (!parent.item.IsCentralDirectoryHeader && !kgits) {
-						throw new ohgxq("Cannot perform operation. Last access date is not present.", sycyk.InternalError);
+						throw new ZipException("Cannot perform operation. Last access date is not present.", ArchiveProblemType.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
@@ -753,7 +753,7 @@ namespace gxmkg
 				get { return creation; }
 				set {
 					if (!parent.item.IsCentralDirectoryHeader && !xspzy) {
-						throw new ohgxq("Cannot perform operation. Creation date is not present.", sycyk.InternalError);
+						throw new ZipException("Cannot perform operation. Creation date is not present.", ArchiveProblemType.InternalError);
 					}
 
 					jndhl = parent.isDirty = true;
@@ -792,8 +792,8 @@ namespace gxmkg
 				int end = offset + length;
 
 				if (length < 0x04) {
-						throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+						throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 				}
 
 				// Skips the 4 reserved bytes that open the NTFS field; lbfhh writes them as zero.
@@ -804,16 +804,16 @@ namespace gxmkg
 				// tag + length
 				while (offset < end) {
 					if (offset + 0x04 > end) {
-						throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+						throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 					}
 
 					ushort tag = ijbbq.rhfhl(data, ref offset);			// attribute tag
 					ushort tagLength = ijbbq.rhfhl(data, ref offset);			// attribute size
 
 					if (offset + tagLength > end) {
-						throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+						throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 					}
 
 					if (tag == TimeTag) {	// time attribute tag
@@ -821,8 +821,8 @@ namespace gxmkg
 						// Times are 8 bytes each and at most three (modified, access, creation),
 						// so only 0, 8, 16 or 24 are accepted.
 						if ((tagLength > 0x18) || ((tagLength & 0x07) != 0x00)) {
-							throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+							throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 						}
 
 						if (pmufh) lastModified = ReadFileTime(data, ref offset);
@@ -902,11 +902,11 @@ namespace gxmkg
 
 		public class cpetl : sefug			// strong encryption header
 		{
-			private qasur algorithm;
+			private EncryptionAlgorithm algorithm;
 			private fsqwo keyLength;
 			private int strength;
 
-			public qasur prbwd
+			public EncryptionAlgorithm prbwd
 			{
 				get { return algorithm; }
 				private set { algorithm = value; }
@@ -932,8 +932,8 @@ namespace gxmkg
 			{
 				// Eight bytes: data length, algorithm id, strength, key length.
 				if (length < 0x08)
-					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+					throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 				byte[] data = owner.rawData;
 
@@ -943,16 +943,16 @@ namespace gxmkg
 
 				switch ((hfnbd)ijbbq.rhfhl(data, ref offset)) {		// algorithm
 					case hfnbd.setnh:
-						prbwd = qasur.Aes128;
+						prbwd = EncryptionAlgorithm.Aes128;
 						break;
 					case hfnbd.rhtfe:
-						prbwd = qasur.Aes192;
+						prbwd = EncryptionAlgorithm.Aes192;
 						break;
 					case hfnbd.yvili:
-						prbwd = qasur.Aes256;
+						prbwd = EncryptionAlgorithm.Aes256;
 						break;
 					default:
-						prbwd = qasur.Unknown;
+						prbwd = EncryptionAlgorithm.Unknown;
 						break;
 				}
 
@@ -992,20 +992,20 @@ namespace gxmkg
 			private const ushort VendorId = 0x4541;	// "AE"
 
 			private ushort vendorVersion;
-			private qasur algorithm;
-			private tbeoz compressionMethod;
+			private EncryptionAlgorithm algorithm;
+			private CompressionMethod compressionMethod;
 
 			public ushort uavos
 			{
 				get { return vendorVersion; }
 			}
 
-			public qasur fgrry
+			public EncryptionAlgorithm fgrry
 			{
 				get { return algorithm; }
 			}
 
-			public tbeoz fjjio
+			public CompressionMethod fjjio
 			{
 				get { return compressionMethod; }
 			}
@@ -1015,7 +1015,7 @@ namespace gxmkg
 			{
 			}
 
-			public kdblu(nspki owner, qasur algorithm, int vendorVersion, tbeoz compressionMethod)
+			public kdblu(nspki owner, EncryptionAlgorithm algorithm, int vendorVersion, CompressionMethod compressionMethod)
 				: this(owner, 0x0B)	// header
 			{
 				this.algorithm = algorithm;
@@ -1028,8 +1028,8 @@ namespace gxmkg
 			{
 				// Seven bytes: vendor version, vendor id, strength byte, compression method.
 				if (length < 0x07)
-					throw new ohgxq("Invalid or corrupted ZIP archive.",
-						new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+					throw new ZipException("Invalid or corrupted ZIP archive.",
+						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 				byte[] data = owner.rawData;
 
@@ -1042,21 +1042,21 @@ namespace gxmkg
 				if (vendor == VendorId) {
 					switch (strengthCode) {
 						case 0x01:
-							algorithm = qasur.Aes128;
+							algorithm = EncryptionAlgorithm.Aes128;
 							break;
 						case 0x02:
-							algorithm = qasur.Aes192;
+							algorithm = EncryptionAlgorithm.Aes192;
 							break;
 						case 0x03:
-							algorithm = qasur.Aes256;
+							algorithm = EncryptionAlgorithm.Aes256;
 							break;
 						default:
-							algorithm = qasur.Unknown;
+							algorithm = EncryptionAlgorithm.Unknown;
 							break;
 					}
 				}
 
-				compressionMethod = (tbeoz)ijbbq.rhfhl(data, ref offset);		// compression method
+				compressionMethod = (CompressionMethod)ijbbq.rhfhl(data, ref offset);		// compression method
 
 				offset += (length - 0x07);
 
@@ -1075,24 +1075,24 @@ namespace gxmkg
 				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
 				ijbbq.lctdc(vendorVersion, buffer, ref offset);
 				switch (algorithm) {
-					case qasur.Aes128:
+					case EncryptionAlgorithm.Aes128:
 						ijbbq.lctdc(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x01;
 						break;
-					case qasur.Aes192:
+					case EncryptionAlgorithm.Aes192:
 						ijbbq.lctdc(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x02;
 						break;
-					case qasur.Aes256:
+					case EncryptionAlgorithm.Aes256:
 						ijbbq.lctdc(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x03;
 						break;
 					// ecaiv writes no vendor id or strength byte; the skip to zurfo + azflg keeps
 					// the field's full declared size.
-					case qasur.Zip20:
+					case EncryptionAlgorithm.Zip20:
 						break;
 					default:
-						throw new ohgxq("Cannot perform operation. Invalid encryption algorithm.", sycyk.InternalError);
+						throw new ZipException("Cannot perform operation. Invalid encryption algorithm.", ArchiveProblemType.InternalError);
 				}
 				ijbbq.lctdc((ushort)compressionMethod, buffer, ref offset);
 				offset = zurfo + azflg;	// skip unknown part of the extra field
@@ -1113,14 +1113,14 @@ namespace gxmkg
 			public long? zlxhw
 			{
 				get {
-					return (upfeh.uecxf(clkdv)) ? (long?)cckrt : null;
+					return (upfeh.IsDevice(clkdv)) ? (long?)cckrt : null;
 				}
 			}
 
 			public string jssya
 			{
 				get {
-					return (upfeh.ksqtr(clkdv)) ? iftbm : null;
+					return (upfeh.IsLink(clkdv)) ? iftbm : null;
 				}
 			}
 
@@ -1163,7 +1163,7 @@ namespace gxmkg
 				: this(owner, (ushort)(18 + owner.item.NameEncoding.GetByteCount(path)))
 			{
 				if (owner.item.NameEncoding.GetByteCount(path) + 18 > ushort.MaxValue) {
-					throw new ohgxq("Cannot perform operation. Symlink path is too long.", sycyk.OperationFailure);
+					throw new ZipException("Cannot perform operation. Symlink path is too long.", ArchiveProblemType.OperationFailure);
 				}
 
 				clkdv = (ushort)fileMode;
@@ -1193,8 +1193,8 @@ namespace gxmkg
 				bool tooShort = length < 14;
 				if (tooShort) {
 					if (!fitsRemaining) {
-						throw new ohgxq("Invalid or corrupted ZIP archive.",
-							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+						throw new ZipException("Invalid or corrupted ZIP archive.",
+							new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 					}
 					// A declared length under 14 cannot hold CRC plus fixed fields, so 4 extra
 					// bytes past the declared end are taken into the field, both here and in
@@ -1204,7 +1204,7 @@ namespace gxmkg
 				}
 
 				// crc check
-				nannr checksum = new nannr();
+				Crc32 checksum = new Crc32();
 				checksum.Update(data, start + 4, length - 4);
 				// The CRC covers the bytes after the CRC word; on mismatch the 4 bytes past the
 				// declared end are folded in as well, for writers that count the length 4 short.
@@ -1214,8 +1214,8 @@ namespace gxmkg
 					}
 
 					if (crc != (uint)~checksum.Value) {
-						throw new ohgxq("Invalid or corrupted ZIP archive. CRC-32 check of the ASi Unix Extra Field failed.",
-							new ohgxq("Corrupted extra field in ZIP item header.", sycyk.CorruptedArchive));
+						throw new ZipException("Invalid or corrupted ZIP archive. CRC-32 check of the ASi Unix Extra Field failed.",
+							new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 					}
 					// The CRC only matched once the trailing 4 bytes were included, so the field
 					// is widened to cover them.
@@ -1254,7 +1254,7 @@ namespace gxmkg
 					offset += path.Length;
 				}
 
-				nannr checksum = new nannr();
+				Crc32 checksum = new Crc32();
 				checksum.Update(buffer, dataStart, offset - dataStart);
 				crc = (uint)~checksum.Value;
 

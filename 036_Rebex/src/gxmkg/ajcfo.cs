@@ -1,9 +1,9 @@
-using nannr = Rebex.Crc32;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
-using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using Crc32 = Rebex.Crc32;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
+using CompressionFormat = Rebex.IO.Compression.Streams.CompressionFormat;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -29,11 +29,11 @@ namespace gxmkg
 			// methods go through a decompressor first; any other method fails at construction.
 			switch (entry.vecgv)
 			{
-				case tbeoz.NoCompression: this.targetStream = this.checksumStream; break;
-				case tbeoz.Deflate:
-				case tbeoz.EnhancedDeflate:
-					this.targetStream = new infbs(this.checksumStream, emrhw.Write, uznkt.Deflate, entry.vecgv); break;
-				default: throw new ohgxq("Cannot perform operation. Unsupported compression method.", sycyk.InternalError);
+				case CompressionMethod.NoCompression: this.targetStream = this.checksumStream; break;
+				case CompressionMethod.Deflate:
+				case CompressionMethod.EnhancedDeflate:
+					this.targetStream = new infbs(this.checksumStream, OpenMode.Write, CompressionFormat.Deflate, entry.vecgv); break;
+				default: throw new ZipException("Cannot perform operation. Unsupported compression method.", ArchiveProblemType.InternalError);
 			}
 		}
 		public void ztffi(Byte[] buffer, Int32 offset, Int32 count)
@@ -43,8 +43,8 @@ namespace gxmkg
 		private class ChecksumStream : uqtod
 		{
 			#region Properties
-			private nannr checksum;
-			public nannr Checksum
+			private Crc32 checksum;
+			public Crc32 Checksum
 			{
 				get { return this.checksum; }
 				private set { this.checksum = value; }
@@ -57,7 +57,7 @@ namespace gxmkg
 			public ChecksumStream()
 				: base(Stream.Null, false)
 			{
-				this.Checksum = new nannr();
+				this.Checksum = new Crc32();
 			}
 			#endregion
 

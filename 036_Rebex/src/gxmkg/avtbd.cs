@@ -1,5 +1,5 @@
-using xwzab = rmagh.AesEntryStreamBase;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using AesEntryStreamBase = rmagh.AesEntryStreamBase;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
 using System;
 using System.IO;
 
@@ -9,9 +9,9 @@ namespace gxmkg
     /// Encrypting stream base: emits a header, then data run through the transform in chunks of at
     /// most 512 bytes, then a footer built once all data has passed.
     /// </summary>
-    internal abstract class avtbd : xwzab
+    internal abstract class avtbd : AesEntryStreamBase
     {
-        private readonly emrhw streamMode;
+        private readonly OpenMode streamMode;
         private readonly byte[] workBuffer;
         private byte[] header;
         private byte[] footer;
@@ -29,13 +29,13 @@ namespace gxmkg
 
         protected abstract byte[] apkez();
 
-        public avtbd(Stream inner, emrhw mode, bool leaveOpen) : base(inner, leaveOpen)
+        public avtbd(Stream inner, OpenMode mode, bool leaveOpen) : base(inner, leaveOpen)
         {
             if (inner == null)
             {
                 throw new ArgumentNullException("inner", "Stream cannot be null.");
             }
-            if (mode != emrhw.Read && mode != emrhw.Write)
+            if (mode != OpenMode.Read && mode != OpenMode.Write)
             {
                 throw przdo.khwxb.sirmd("mode", mode, "Specified mode is invalid.");
             }
@@ -55,10 +55,10 @@ namespace gxmkg
             {
                 header = fauid();
             }
-            int num = Math.Min(header.Length - headerPosition, count);
-            Array.Copy(header, headerPosition, output, offset, num);
-            headerPosition += num;
-            return num;
+            int length = Math.Min(header.Length - headerPosition, count);
+            Array.Copy(header, headerPosition, output, offset, length);
+            headerPosition += length;
+            return length;
         }
 
         private int ReadFooter(byte[] output, int offset, int count)
@@ -69,16 +69,16 @@ namespace gxmkg
                 // transform, so a MAC footer covers all the data.
                 footer = apkez();
             }
-            int num = Math.Min(footer.Length - footerPosition, count);
-            Array.Copy(footer, footerPosition, output, offset, num);
-            footerPosition += num;
-            return num;
+            int length = Math.Min(footer.Length - footerPosition, count);
+            Array.Copy(footer, footerPosition, output, offset, length);
+            footerPosition += length;
+            return length;
         }
 
         public override int Read(byte[] buffer, int offset, int count)
         {
             vkvjq();
-            if (streamMode != emrhw.Read)
+            if (streamMode != OpenMode.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }
@@ -98,7 +98,7 @@ namespace gxmkg
             {
                 return 0;
             }
-            int num;
+            int length;
             // Output is header bytes, then transformed data, then footer bytes, all in one stream;
             // one call may span the borders between them.
             int total = 0;
@@ -108,10 +108,10 @@ namespace gxmkg
                 {
                     case State.Header:
                     {
-                        num = ReadHeader(buffer, offset, count);
-                        offset += num;
-                        count -= num;
-                        total += num;
+                        length = ReadHeader(buffer, offset, count);
+                        offset += length;
+                        count -= length;
+                        total += length;
                         if (headerPosition == header.Length)
                         {
                             state = State.Data;
@@ -122,14 +122,14 @@ namespace gxmkg
                     {
                         // Reads at most 512 bytes at a time so the transformed bytes fit the work
                         // buffer, then writes them straight into the caller's buffer.
-                        num = Math.Min(workBuffer.Length, count);
-                        num = base.Read(workBuffer, 0, num);
-                        if (num > 0)
+                        length = Math.Min(workBuffer.Length, count);
+                        length = base.Read(workBuffer, 0, length);
+                        if (length > 0)
                         {
-                            bnytr(workBuffer, 0, num, buffer, offset);
-                            offset += num;
-                            count -= num;
-                            total += num;
+                            bnytr(workBuffer, 0, length, buffer, offset);
+                            offset += length;
+                            count -= length;
+                            total += length;
                         }
                         else
                         {
@@ -141,10 +141,10 @@ namespace gxmkg
                     }
                     case State.Footer:
                     {
-                        num = ReadFooter(buffer, offset, count);
-                        offset += num;
-                        count -= num;
-                        total += num;
+                        length = ReadFooter(buffer, offset, count);
+                        offset += length;
+                        count -= length;
+                        total += length;
                         if (footerPosition == footer.Length)
                         {
                             state = State.Finished;
@@ -163,7 +163,7 @@ namespace gxmkg
         public override void Write(byte[] buffer, int offset, int count)
         {
             vkvjq();
-            if (streamMode != emrhw.Write)
+            if (streamMode != OpenMode.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }
@@ -184,9 +184,9 @@ namespace gxmkg
             writeCompleted = false;
             while (count > 0)
             {
-                int num = jvwtg(buffer, offset, count);
-                offset += num;
-                count -= num;
+                int length = jvwtg(buffer, offset, count);
+                offset += length;
+                count -= length;
             }
             writeCompleted = true;
         }
@@ -197,32 +197,32 @@ namespace gxmkg
         /// </summary>
         protected int jvwtg(byte[] data, int offset, int count)
         {
-            int num = 0;
+            int length = 0;
             switch (state)
             {
                 case State.Header:
                 {
                     // Header must fit in the 512-byte work buffer, since only one call to
                     // ReadHeader is made; for these headers at most 18 bytes.
-                    num = ReadHeader(workBuffer, 0, workBuffer.Length);
-                    base.Write(workBuffer, 0, num);
+                    length = ReadHeader(workBuffer, 0, workBuffer.Length);
+                    base.Write(workBuffer, 0, length);
                     state = State.Data;
                     break;
                 }
                 case State.Data:
                 {
-                    num = Math.Min(count, workBuffer.Length);
-                    bnytr(data, offset, num, workBuffer, 0);
-                    base.Write(workBuffer, 0, num);
-                    offset += num;
-                    count -= num;
+                    length = Math.Min(count, workBuffer.Length);
+                    bnytr(data, offset, length, workBuffer, 0);
+                    base.Write(workBuffer, 0, length);
+                    offset += length;
+                    count -= length;
                     break;
                 }
                 case State.Footer:
                 {
                     // Footer is written in one piece; it too has to fit in 512 bytes.
-                    num = ReadFooter(workBuffer, 0, workBuffer.Length);
-                    base.Write(workBuffer, 0, num);
+                    length = ReadFooter(workBuffer, 0, workBuffer.Length);
+                    base.Write(workBuffer, 0, length);
                     state = State.Finished;
                     break;
                 }
@@ -231,13 +231,13 @@ namespace gxmkg
                     throw new InvalidOperationException("Unable to accept more data because the stream has already been closed.");
                 }
             }
-            return num;
+            return length;
         }
 
         public override void Flush()
         {
             vkvjq();
-            if (streamMode == emrhw.Write)
+            if (streamMode == OpenMode.Write)
             {
                 base.Flush();
             }
@@ -245,7 +245,7 @@ namespace gxmkg
 
         public override bool CanRead
         {
-            get { return base.CanRead && streamMode == emrhw.Read; }
+            get { return base.CanRead && streamMode == OpenMode.Read; }
         }
 
         public override bool CanSeek
@@ -259,7 +259,7 @@ namespace gxmkg
 
         public override bool CanWrite
         {
-            get { return base.CanWrite && streamMode == emrhw.Write; }
+            get { return base.CanWrite && streamMode == OpenMode.Write; }
         }
 
         public override long Length

@@ -1,20 +1,20 @@
-using grhia = Rebex.FileSystemHelper;
+using FileSystemHelper = Rebex.FileSystemHelper;
 using lpnbn = bovsh.ufprz;
-using uqayv = Rebex.IO.Compression.ZipItemCollection;
+using ZipItemCollection = Rebex.IO.Compression.ZipItemCollection;
 using wxlup = bovsh.qqxew;
-using abgfh = Rebex.IO.Compression.ArchiveItemType;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using vyoqn = Rebex.IO.TraversalMode;
-using ndyan = Rebex.IO.ActionOnExistingFiles;
-using ndvol = Rebex.IO.Compression.ArchiveSaveAction;
-using tqzob = Rebex.IO.Compression.ZipItem;
-using ovhae = Rebex.StringUtil;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using ArchiveItemType = Rebex.IO.Compression.ArchiveItemType;
+using EncryptionAlgorithm = Rebex.IO.Compression.EncryptionAlgorithm;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using TraversalMode = Rebex.IO.TraversalMode;
+using ActionOnExistingFiles = Rebex.IO.ActionOnExistingFiles;
+using ArchiveSaveAction = Rebex.IO.Compression.ArchiveSaveAction;
+using ZipItem = Rebex.IO.Compression.ZipItem;
+using StringUtil = Rebex.StringUtil;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 using gxmkg;
-using heglp = Rebex.IO.Compression.ArchiveStreamCloseMode;
-using bkkjq = Rebex.ILogWriter;
+using ArchiveStreamCloseMode = Rebex.IO.Compression.ArchiveStreamCloseMode;
+using ILogWriter = Rebex.ILogWriter;
 
 namespace Rebex.IO.Compression {
   public class ZipItem : blszz {
@@ -30,7 +30,7 @@ namespace Rebex.IO.Compression {
     internal void sslcb(string targetPath) {
       if (!fawnw.zdzav(false)) {
         string reason = fawnw.xyobc ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.";
-        throw new ohgxq("File cannot be extracted: " + reason, sycyk.UnsupportedFeature, Path, targetPath);
+        throw new ZipException("File cannot be extracted: " + reason, ArchiveProblemType.UnsupportedFeature, Path, targetPath);
       }
     }
     /// <summary>
@@ -39,13 +39,13 @@ namespace Rebex.IO.Compression {
     /// </summary>
     internal void rrbpd(yurvf realEntry) {
       if (entry.uewun) {
-        throw new ohgxq("Cannot perform operation. Item already exist.", sycyk.InternalError);
+        throw new ZipException("Cannot perform operation. Item already exist.", ArchiveProblemType.InternalError);
       }
       if (!realEntry.uewun) {
-        throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.InternalError);
+        throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
       }
       if (entry.ohosj != realEntry.ohosj) {
-        throw new ohgxq("Cannot perform operation. Items are not equivalent.", sycyk.InternalError);
+        throw new ZipException("Cannot perform operation. Items are not equivalent.", ArchiveProblemType.InternalError);
       }
       entry = realEntry;
     }
@@ -58,7 +58,7 @@ namespace Rebex.IO.Compression {
         return;
       }
       entry.yzxxb();
-      if (entry.uikte.taujw.fmjpl) {
+      if (entry.uikte.taujw.SavesImmediately) {
         entry.uikte.tuihn.mbtgf(lpnbn.rxdzk);
       }
     }
@@ -67,13 +67,13 @@ namespace Rebex.IO.Compression {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (entry.uikte.taujw.IsReadOnly) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", propertyName));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", propertyName));
       }
       if (entry.zllqi) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot set the {0} property because the item is deleted.", propertyName));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot set the {0} property because the item is deleted.", propertyName));
       }
       if (entry.idiad) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot set the {0} property of the root directory.", propertyName));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot set the {0} property of the root directory.", propertyName));
       }
     }
     public override bool IsRootDirectory {
@@ -91,29 +91,29 @@ namespace Rebex.IO.Compression {
         return entry.dctvp;
       }
     }
-    public override qasur smtah {
+    public override EncryptionAlgorithm smtah {
       get {
         return entry.hkdvq;
       }
     }
-    public override abgfh xyzzk {
+    public override ArchiveItemType xyzzk {
       get {
         return entry.lebje;
       }
     }
     public override bool IsFile {
       get {
-        return entry.lebje == abgfh.File;
+        return entry.lebje == ArchiveItemType.File;
       }
     }
     public override bool IsDirectory {
       get {
-        return entry.lebje == abgfh.Directory;
+        return entry.lebje == ArchiveItemType.Directory;
       }
     }
     public override bool IsLink {
       get {
-        return entry.lebje == abgfh.Link;
+        return entry.lebje == ArchiveItemType.Link;
       }
     }
     public virtual string iijhm {
@@ -170,7 +170,7 @@ namespace Rebex.IO.Compression {
         return entry.mtebf;
       }
     }
-    public override tbeoz ccrvl {
+    public override CompressionMethod ccrvl {
       get {
         return entry.vecgv;
       }
@@ -197,13 +197,13 @@ namespace Rebex.IO.Compression {
       set {
         // Every setter reserves the archive for the operation first and releases it in finally, so
         // a failed check still leaves the archive usable.
-        entry.uikte.taujw.xhyik(ovhae.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
+        entry.uikte.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
         try {
           CheckCanSetProperty("LastWriteTime");
           entry.syxdn = value ?? System.DateTime.MinValue;
           MarkModified();
         } finally {
-          entry.uikte.taujw.qynhk();
+          entry.uikte.taujw.FinishOperation();
         }
       }
     }
@@ -212,13 +212,13 @@ namespace Rebex.IO.Compression {
         return entry.sjkpa;
       }
       set {
-        entry.uikte.taujw.xhyik(ovhae.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
+        entry.uikte.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
         try {
           CheckCanSetProperty("LastAccessTime");
           entry.sjkpa = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.qynhk();
+          entry.uikte.taujw.FinishOperation();
         }
       }
     }
@@ -227,13 +227,13 @@ namespace Rebex.IO.Compression {
         return entry.pwsmp;
       }
       set {
-        entry.uikte.taujw.xhyik(ovhae.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
+        entry.uikte.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
         try {
           CheckCanSetProperty("CreationTime");
           entry.pwsmp = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.qynhk();
+          entry.uikte.taujw.FinishOperation();
         }
       }
     }
@@ -242,13 +242,13 @@ namespace Rebex.IO.Compression {
         return entry.vqbwj;
       }
       set {
-        entry.uikte.taujw.xhyik(ovhae.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
+        entry.uikte.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
         try {
           CheckCanSetProperty("Comment");
           entry.vqbwj = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.qynhk();
+          entry.uikte.taujw.FinishOperation();
         }
       }
     }
@@ -263,20 +263,20 @@ namespace Rebex.IO.Compression {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a stream ('{0}'). Use the ZipArchive.Extract method instead.", Path));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot extract directory to a stream ('{0}'). Use the ZipArchive.Extract method instead.", Path));
       }
       if (!IsFile) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a stream ('{0}').", Path));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a stream ('{0}').", Path));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       sslcb(null);
-      entry.uikte.taujw.rqvqb();
+      entry.uikte.taujw.StartOperation();
       try {
-        return entry.uikte.taujw.voekl(this, outputStream);
+        return entry.uikte.taujw.ExtractItemToStream(this, outputStream);
       } finally {
-        entry.uikte.taujw.qynhk();
+        entry.uikte.taujw.FinishOperation();
       }
     }
     public override byte[] lotju() {
@@ -284,10 +284,10 @@ namespace Rebex.IO.Compression {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a byte array ('{0}'). Use the ZipArchive.Extract method instead.", Path));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot extract directory to a byte array ('{0}'). Use the ZipArchive.Extract method instead.", Path));
       }
       if (!IsFile) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a byte array ('{0}').", Path));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a byte array ('{0}').", Path));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
@@ -298,9 +298,9 @@ namespace Rebex.IO.Compression {
       }
       sslcb(null);
       using (var buffer = new System.IO.MemoryStream(System.Math.Max(0, (int) entry.yghjj))) {
-        entry.uikte.taujw.rqvqb();
+        entry.uikte.taujw.StartOperation();
         try {
-          entry.uikte.taujw.voekl(this, buffer);
+          entry.uikte.taujw.ExtractItemToStream(this, buffer);
           // When the capacity matched the real size exactly, the internal buffer is returned as it
           // is to avoid a second copy. Otherwise ToArray trims the unused tail.
           if (buffer.GetBuffer().Length == buffer.Length) {
@@ -308,14 +308,14 @@ namespace Rebex.IO.Compression {
           }
           return buffer.ToArray();
         } finally {
-          entry.uikte.taujw.qynhk();
+          entry.uikte.taujw.FinishOperation();
         }
       }
     }
     public override bleqz nyaxu(string targetFilePath) {
-      return rktmm(targetFilePath, default(ndyan));
+      return rktmm(targetFilePath, default(ActionOnExistingFiles));
     }
-    public bleqz rktmm(string targetFilePath, ndyan actionOnExistingFiles) {
+    public bleqz rktmm(string targetFilePath, ActionOnExistingFiles actionOnExistingFiles) {
       if (targetFilePath == null) {
         throw new System.ArgumentNullException("targetFilePath", "Path cannot be null.");
       }
@@ -327,24 +327,24 @@ namespace Rebex.IO.Compression {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", Path));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", Path));
       }
       if (!IsFile) {
-        throw new System.InvalidOperationException(ovhae.Format("Cannot extract item other than file to a file ('{0}').", Path));
+        throw new System.InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", Path));
       }
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      targetFilePath = grhia.CorrectPath(targetFilePath);
+      targetFilePath = FileSystemHelper.CorrectPath(targetFilePath);
       sslcb(targetFilePath);
-      entry.uikte.taujw.rqvqb();
+      entry.uikte.taujw.StartOperation();
       try {
-        return entry.uikte.taujw.xwfhf(this, ref targetFilePath, actionOnExistingFiles);
+        return entry.uikte.taujw.ExtractItemToFile(this, ref targetFilePath, actionOnExistingFiles);
       } finally {
-        entry.uikte.taujw.qynhk();
+        entry.uikte.taujw.FinishOperation();
       }
     }
-    public override bleqz ezbfm(string targetDirectoryPath, vyoqn mode, ndyan actionOnExistingFiles) {
+    public override bleqz ezbfm(string targetDirectoryPath, TraversalMode mode, ActionOnExistingFiles actionOnExistingFiles) {
       if (targetDirectoryPath == null) {
         throw new System.ArgumentNullException("targetDirectoryPath", "Path cannot be null.");
       }
@@ -359,16 +359,16 @@ namespace Rebex.IO.Compression {
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      targetDirectoryPath = grhia.CorrectPath(targetDirectoryPath);
+      targetDirectoryPath = FileSystemHelper.CorrectPath(targetDirectoryPath);
       sslcb(targetDirectoryPath);
-      entry.uikte.taujw.rqvqb();
+      entry.uikte.taujw.StartOperation();
       try {
-        return entry.uikte.taujw.zzucc(this, targetDirectoryPath, mode, actionOnExistingFiles);
+        return entry.uikte.taujw.ExtractItemToDirectory(this, targetDirectoryPath, mode, actionOnExistingFiles);
       } finally {
-        entry.uikte.taujw.qynhk();
+        entry.uikte.taujw.FinishOperation();
       }
     }
-    public override bleqz zcvua(vyoqn mode, ndvol action) {
+    public override bleqz zcvua(TraversalMode mode, ArchiveSaveAction action) {
       bovsh.vbegm.lrusw(mode, "mode");
       eroee.vmmqe(action, "action");
       if (entry.uikte.taujw.yewvb) {
@@ -380,11 +380,11 @@ namespace Rebex.IO.Compression {
       if (entry.zllqi) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      entry.uikte.taujw.rqvqb();
+      entry.uikte.taujw.StartOperation();
       try {
         return entry.uikte.taujw.dwibf(this, mode, action);
       } finally {
-        entry.uikte.taujw.qynhk();
+        entry.uikte.taujw.FinishOperation();
       }
     }
     public override void tngut(string newName) {
@@ -409,11 +409,11 @@ namespace Rebex.IO.Compression {
       if (entry.idiad) {
         throw new System.InvalidOperationException("Cannot rename root directory.");
       }
-      entry.uikte.taujw.rqvqb();
+      entry.uikte.taujw.StartOperation();
       try {
         entry.uikte.fyydo(this, kmyje.iuxtu(entry.oznlc, newName));
       } finally {
-        entry.uikte.taujw.qynhk();
+        entry.uikte.taujw.FinishOperation();
       }
     }
     /// <summary>
@@ -436,7 +436,7 @@ namespace Rebex.IO.Compression {
       }
       sslcb(null);
       var opened = false;
-      entry.uikte.taujw.qagad(true);
+      entry.uikte.taujw.StartOperation(true);
       try {
         System.IO.Stream stream = null;
         long length;
@@ -447,7 +447,7 @@ namespace Rebex.IO.Compression {
             password = entry.uikte.taujw.jcjxq;
           }
           if (password == null) {
-            password = entry.uikte.taujw.uhntt(null, Path, null, true);
+            password = entry.uikte.taujw.AskForPassword(null, Path, null, true);
           }
           // Only the three password-related error codes trigger a new prompt, up to the configured
           // number of extra attempts. Any other error, or running out of attempts, rethrows the
@@ -456,10 +456,10 @@ namespace Rebex.IO.Compression {
           while (stream == null) {
             try {
               stream = entry.uikte.taujw.vavky(this, null, password, true, false, out length);
-            } catch (ohgxq ex) {
+            } catch (ZipException ex) {
               if (attemptsLeft > 0) {
-                if (ex.ProblemType == sycyk.IncorrectPasswordOrCorruptedData || ex.ProblemType == sycyk.CorruptedArchive || ex.ProblemType == sycyk.CrcCheckFailed) {
-                  password = entry.uikte.taujw.uhntt(ex, Path, null, true);
+                if (ex.ProblemType == ArchiveProblemType.IncorrectPasswordOrCorruptedData || ex.ProblemType == ArchiveProblemType.CorruptedArchive || ex.ProblemType == ArchiveProblemType.CrcCheckFailed) {
+                  password = entry.uikte.taujw.AskForPassword(ex, Path, null, true);
                   attemptsLeft--;
                   continue;
                 }
@@ -474,7 +474,7 @@ namespace Rebex.IO.Compression {
         return stream;
       } finally {
         if (!opened) {
-          entry.uikte.taujw.qynhk();
+          entry.uikte.taujw.FinishOperation();
         }
       }
     }
@@ -512,11 +512,11 @@ namespace gxmkg {
     /// file with the same path only raises the duplicate count, so the first registered node stays
     /// the lookup target.
     /// </summary>
-    public tqzob wzksr(yurvf entry) {
+    public ZipItem wzksr(yurvf entry) {
       sytem node;
       var parent = GetParent(entry);
-      if (entry.lebje != abgfh.Directory) {
-        node = new brwgw(parent, new tqzob(entry));
+      if (entry.lebje != ArchiveItemType.Directory) {
+        node = new brwgw(parent, new ZipItem(entry));
         parent.jfloj(node);
         if (nodes.ContainsKey(entry.nkdze)) {
           AddDuplicate(entry.nkdze);
@@ -525,7 +525,7 @@ namespace gxmkg {
         }
       } else if (nodes.TryGetValue(entry.nkdze, out node)) {
         if (!node.Item.IsDirectory) {
-          node = new dsnrj(parent, new tqzob(entry));
+          node = new dsnrj(parent, new ZipItem(entry));
           AddDuplicate(entry.nkdze);
           nodes[entry.nkdze] = node;
           parent.jfloj(node);
@@ -539,7 +539,7 @@ namespace gxmkg {
           node.Item.rrbpd(entry);
         }
       } else {
-        node = new dsnrj(parent, new tqzob(entry));
+        node = new dsnrj(parent, new ZipItem(entry));
         nodes[entry.nkdze] = node;
         parent.jfloj(node);
       }
@@ -677,22 +677,22 @@ namespace gxmkg {
     /// An empty normalised path means the root. A path held by a file is reported as not being a
     /// directory, unlike a path that is not found at all.
     /// </summary>
-    public uqayv tpixa(string path) {
+    public ZipItemCollection tpixa(string path) {
       var normalized = kmyje.cfcqq(archive.ucgbf.Options, path, false);
       if (normalized.Length == 0) {
         return root.qvdka;
       }
       sytem node;
       if (!nodes.TryGetValue(normalized, out node)) {
-        throw new ohgxq(ovhae.Format("Could not find a part of the archive path ('{0}').", path), sycyk.ItemNotFound);
+        throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", path), ArchiveProblemType.ItemNotFound);
       }
       var directory = node as dsnrj;
       if (directory == null) {
-        throw new ohgxq(ovhae.Format("Specified path is not a directory '{0}'.", path), sycyk.InvalidPath);
+        throw new ZipException(StringUtil.Format("Specified path is not a directory '{0}'.", path), ArchiveProblemType.InvalidPath);
       }
       return directory.qvdka;
     }
-    public tqzob miwvs(string path) {
+    public ZipItem miwvs(string path) {
       var normalized = kmyje.cfcqq(archive.ucgbf.Options, path, false);
       if (normalized.Length == 0) {
         return root.Item;
@@ -704,9 +704,9 @@ namespace gxmkg {
       return node.Item;
     }
     internal abstract class sytem {
-      protected tqzob item;
+      protected ZipItem item;
       protected dsnrj parentNode;
-      public tqzob Item {
+      public ZipItem Item {
         get {
           return item;
         }
@@ -735,7 +735,7 @@ namespace gxmkg {
       /// The constructor links the entry back to this node but does not add the node to the
       /// parent's children, so callers call jfloj themselves.
       /// </summary>
-      public sytem(dsnrj parent, tqzob entryItem) {
+      public sytem(dsnrj parent, ZipItem entryItem) {
         parentNode = parent;
         item = entryItem;
         entryItem.fawnw.ohosj = this;
@@ -746,14 +746,14 @@ namespace gxmkg {
     }
 
     internal class brwgw : sytem {
-      public brwgw(dsnrj parent, tqzob entryItem) : base(parent, entryItem) {
+      public brwgw(dsnrj parent, ZipItem entryItem) : base(parent, entryItem) {
       }
     }
 
     internal class dsnrj : sytem {
       private System.Collections.Generic.List<sytem> children;
-      private uqayv childList;
-      public dsnrj(dsnrj parent, tqzob entryItem) : base(parent, entryItem) {
+      private ZipItemCollection childList;
+      public dsnrj(dsnrj parent, ZipItem entryItem) : base(parent, entryItem) {
       }
       public int rwbnw {
         get {
@@ -772,13 +772,13 @@ namespace gxmkg {
       /// The child list is built lazily and then kept in step with every jfloj and fygoa, so it
       /// must not be rebuilt separately.
       /// </summary>
-      public uqayv qvdka {
+      public ZipItemCollection qvdka {
         get {
           if (childList == null) {
             if (children == null) {
-              childList = uqayv.Create(item.fawnw.uikte.taujw.Options.rkais);
+              childList = ZipItemCollection.Create(item.fawnw.uikte.taujw.Options.rkais);
             } else {
-              childList = uqayv.Create(children.Count, item.fawnw.uikte.taujw.Options.rkais);
+              childList = ZipItemCollection.Create(children.Count, item.fawnw.uikte.taujw.Options.rkais);
               for (var i = 0; i < children.Count; i++) {
                 childList.AddItem(children[i].Item);
               }
@@ -817,7 +817,7 @@ namespace gxmkg {
             }
           }
         }
-        throw new ohgxq("Cannot perform operation. No such child node.", sycyk.InternalError);
+        throw new ZipException("Cannot perform operation. No such child node.", ArchiveProblemType.InternalError);
       }
       public void univo() {
         if (children != null) {
@@ -831,10 +831,10 @@ namespace gxmkg {
   }
 
   public class eqghk {
-    private heglp currentCloseMode;
-    private bkkjq extraOption;
+    private ArchiveStreamCloseMode currentCloseMode;
+    private ILogWriter extraOption;
     private wxlup optionValue;
-    public heglp mltwx {
+    public ArchiveStreamCloseMode mltwx {
       get {
         return currentCloseMode;
       }
@@ -843,7 +843,7 @@ namespace gxmkg {
         currentCloseMode = value;
       }
     }
-    public bkkjq dfhvl {
+    public ILogWriter dfhvl {
       get {
         return extraOption;
       }
@@ -864,10 +864,10 @@ namespace gxmkg {
     /// close mode, after validating it.
     /// </summary>
     public eqghk() {
-      currentCloseMode = heglp.Close;
+      currentCloseMode = ArchiveStreamCloseMode.Close;
       rzgix = wxlup.notru();
     }
-    internal static eqghk nyopk(heglp closeMode) {
+    internal static eqghk nyopk(ArchiveStreamCloseMode closeMode) {
       eroee.mqmus(closeMode, "closeMode");
       return new eqghk {currentCloseMode = closeMode};
     }

@@ -1,6 +1,6 @@
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
-using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
+using CompressionFormat = Rebex.IO.Compression.Streams.CompressionFormat;
 using System;
 using System.IO;
 
@@ -19,20 +19,20 @@ namespace gxmkg
         /// <summary>
         /// Default level is 6 when no level is given.
         /// </summary>
-        public bbzdf(Stream inner, emrhw mode) : this(inner, mode, 6, null, null, null)
+        public bbzdf(Stream inner, OpenMode mode) : this(inner, mode, 6, null, null, null)
         {
         }
 
-        public bbzdf(Stream inner, emrhw mode, int level) : this(inner, mode, level, null, null, null)
+        public bbzdf(Stream inner, OpenMode mode, int level) : this(inner, mode, level, null, null, null)
         {
         }
 
-        public bbzdf(Stream inner, emrhw mode, string fileName) : this(inner, mode, 6, fileName, null, null)
+        public bbzdf(Stream inner, OpenMode mode, string fileName) : this(inner, mode, 6, fileName, null, null)
         {
         }
 
-        public bbzdf(Stream inner, emrhw mode, int level, string fileName, DateTime? modified, string comment) : base(inner, mode, uznkt.Gzip,
-            tbeoz.Deflate, level)
+        public bbzdf(Stream inner, OpenMode mode, int level, string fileName, DateTime? modified, string comment) : base(inner, mode, CompressionFormat.Gzip,
+            CompressionMethod.Deflate, level)
         {
             // Header fields are set after the base constructor has built the encoder, since the
             // Encoder property casts the base codec.
@@ -70,7 +70,7 @@ namespace gxmkg
         public void lgbrd(string fileName, DateTime? modified, string comment)
         {
             ulvov.flsmz();
-            if (dgqfz != emrhw.Write)
+            if (dgqfz != OpenMode.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }

@@ -1,10 +1,10 @@
-using abgfh = Rebex.IO.Compression.ArchiveItemType;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using vyoqn = Rebex.IO.TraversalMode;
-using ndyan = Rebex.IO.ActionOnExistingFiles;
-using ndvol = Rebex.IO.Compression.ArchiveSaveAction;
-using svlgq = Rebex.IO.FileSystemItem;
+using ArchiveItemType = Rebex.IO.Compression.ArchiveItemType;
+using EncryptionAlgorithm = Rebex.IO.Compression.EncryptionAlgorithm;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using TraversalMode = Rebex.IO.TraversalMode;
+using ActionOnExistingFiles = Rebex.IO.ActionOnExistingFiles;
+using ArchiveSaveAction = Rebex.IO.Compression.ArchiveSaveAction;
+using FileSystemItem = Rebex.IO.FileSystemItem;
 using System;
 using System.IO;
 
@@ -14,7 +14,7 @@ namespace gxmkg
 	/// Base for archive entries; the file-system-only size is unsupported, and the time getters map
 	/// to the entry's own properties.
 	/// </summary>
-	public abstract class blszz : svlgq
+	public abstract class blszz : FileSystemItem
 	{
 		protected blszz()
 		{
@@ -26,9 +26,9 @@ namespace gxmkg
 
 		public abstract bool rrjla { get; }
 
-		public abstract qasur smtah { get; }
+		public abstract EncryptionAlgorithm smtah { get; }
 
-		public abstract abgfh xyzzk { get; }
+		public abstract ArchiveItemType xyzzk { get; }
 
 		public abstract bool fmzzi { get; }
 
@@ -42,7 +42,7 @@ namespace gxmkg
 
 		public abstract long CompressedLength { get; }
 
-		public abstract tbeoz ccrvl { get; }
+		public abstract CompressionMethod ccrvl { get; }
 
 		public abstract long vlfjh { get; }
 
@@ -56,9 +56,9 @@ namespace gxmkg
 
 		public abstract bleqz nyaxu(string path);
 
-		public abstract bleqz ezbfm(string path, vyoqn mode, ndyan option);
+		public abstract bleqz ezbfm(string path, TraversalMode mode, ActionOnExistingFiles option);
 
-		public abstract bleqz zcvua(vyoqn mode, ndvol option);
+		public abstract bleqz zcvua(TraversalMode mode, ArchiveSaveAction option);
 
 		public abstract void tngut(string path);
 
@@ -97,17 +97,17 @@ namespace gxmkg
 		public virtual bleqz sbmsx(string path)
 		{
 			// Defaults for the derived overloads.
-			return ezbfm(path, vyoqn.Recursive, ndyan.ThrowException);
+			return ezbfm(path, TraversalMode.Recursive, ActionOnExistingFiles.ThrowException);
 		}
 
 		public virtual bleqz thvlk()
 		{
-			return zcvua(vyoqn.NonRecursive, ndvol.Auto);
+			return zcvua(TraversalMode.NonRecursive, ArchiveSaveAction.Auto);
 		}
 
-		public virtual bleqz ugegw(ndvol option)
+		public virtual bleqz ugegw(ArchiveSaveAction option)
 		{
-			return zcvua(vyoqn.NonRecursive, option);
+			return zcvua(TraversalMode.NonRecursive, option);
 		}
 
 		public virtual Stream bisud()

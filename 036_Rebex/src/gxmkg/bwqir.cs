@@ -1,7 +1,7 @@
 // Written from its callers (infbs's gzip case and xlsdq): the gzip member decoder over the raw inflater.
-using hcyyp = Rebex.IO.Compression.CompressorState;
-using ijtvf = Rebex.IO.Compression.BlockFlag;
-using aytew = Rebex.IO.Compression.ICompressor;
+using CompressorState = Rebex.IO.Compression.CompressorState;
+using BlockFlag = Rebex.IO.Compression.BlockFlag;
+using ICompressor = Rebex.IO.Compression.ICompressor;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,15 +13,15 @@ namespace gxmkg
     /// Decodes one gzip member at a time (RFC 1952): the header with its file name, time and
     /// comment, the deflated body, and the trailer whose CRC-32 and length are checked.
     /// </summary>
-    internal class bwqir : aytew
+    internal class bwqir : ICompressor
     {
         private enum Phase { Header, Body, Trailer }
 
-        private readonly aytew inflater = new przdo.gzyvs(false);
+        private readonly ICompressor inflater = new przdo.gzyvs(false);
         private readonly Rebex.Crc32 crc = new Rebex.Crc32();
         private readonly List<byte> pending = new List<byte>();
         private Phase phase;
-        private hcyyp state = hcyyp.NewInput;
+        private CompressorState state = CompressorState.NewInput;
         private bool started;
         private long length;
         private byte[] input;
@@ -32,7 +32,7 @@ namespace gxmkg
         public DateTime? mugrl { get; private set; }
         public string hgtmj { get; private set; }
 
-        public hcyyp State
+        public CompressorState State
         {
             get { return state; }
         }
@@ -42,12 +42,12 @@ namespace gxmkg
         /// </summary>
         public bool vdoul
         {
-            get { return !started || state == hcyyp.Finish; }
+            get { return !started || state == CompressorState.Finish; }
         }
 
-        public void SetInput(byte[] buffer, int offset, int count, ijtvf flag)
+        public void SetInput(byte[] buffer, int offset, int count, BlockFlag flag)
         {
-            if (state != hcyyp.NewInput)
+            if (state != CompressorState.NewInput)
                 throw new InvalidOperationException("The decoder does not accept input in its current state.");
             if (buffer == null)
                 throw new ArgumentNullException("buffer");
@@ -71,18 +71,18 @@ namespace gxmkg
 
         public int Process(byte[] buffer, int offset, int count)
         {
-            if (state != hcyyp.MoreOutput)
+            if (state != CompressorState.MoreOutput)
                 throw new InvalidOperationException("The decoder has no output in its current state.");
             int n = inflater.Process(buffer, offset, count);
             crc.Update(buffer, offset, n);
             length += n;
             state = inflater.State;
-            if (state == hcyyp.Finish)
+            if (state == CompressorState.Finish)
             {
                 // Input bytes past the deflated body start the trailer.
                 int left = inflater.Finish();
                 phase = Phase.Trailer;
-                state = hcyyp.NewInput;
+                state = CompressorState.NewInput;
                 TakeTrailer(input, inputEnd - left, left);
             }
             return n;
@@ -93,7 +93,7 @@ namespace gxmkg
         /// </summary>
         public int Finish()
         {
-            if (state != hcyyp.Finish)
+            if (state != CompressorState.Finish)
                 throw new InvalidOperationException("The gzip member has not ended yet.");
             int left = unused;
             Reset();
@@ -109,26 +109,26 @@ namespace gxmkg
             int left = 0;
             byte[] rest = input;
             int restEnd = inputEnd;
-            if (state == hcyyp.Finish)
+            if (state == CompressorState.Finish)
                 left = Finish();
             else
                 Reset();
             if (left > 0)
             {
-                SetInput(rest, restEnd - left, left, default(ijtvf));
+                SetInput(rest, restEnd - left, left, default(BlockFlag));
                 return true;
             }
             int n = stream.Read(buffer, 0, buffer.Length);
             if (n == 0)
                 return false;
-            SetInput(buffer, 0, n, default(ijtvf));
+            SetInput(buffer, 0, n, default(BlockFlag));
             return true;
         }
 
         private void Reset()
         {
             phase = Phase.Header;
-            state = hcyyp.NewInput;
+            state = CompressorState.NewInput;
             started = false;
             pending.Clear();
             crc.Reset();
@@ -152,7 +152,7 @@ namespace gxmkg
             phase = Phase.Body;
             if (body < count)
             {
-                inflater.SetInput(buffer, offset + body, count - body, default(ijtvf));
+                inflater.SetInput(buffer, offset + body, count - body, default(BlockFlag));
                 state = inflater.State;
             }
         }
@@ -216,7 +216,7 @@ namespace gxmkg
                 throw new przdo.heyrl("The gzip data is corrupted: checksum or length mismatch.");
             pending.Clear();
             unused = count - take;
-            state = hcyyp.Finish;
+            state = CompressorState.Finish;
         }
     }
 }

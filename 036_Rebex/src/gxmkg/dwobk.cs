@@ -1,5 +1,5 @@
-using gegvw = Rebex.IO.Compression.ZipArchive;
-using nannr = Rebex.Crc32;
+using ZipArchive = Rebex.IO.Compression.ZipArchive;
+using Crc32 = Rebex.Crc32;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -12,22 +12,22 @@ namespace gxmkg
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	internal class dwobk : uqtod
 	{
-		private gegvw archiveEntry;
+		private ZipArchive archiveEntry;
 		private Boolean closeArchive;
-		private nannr checksum;
+		private Crc32 checksum;
 		private Int64 storedValue;
 		private ajcfo decompressedChecksum;
 		/// <summary>
 		/// Initializes a new instance of the <see cref="dwobk"/> class.
 		/// </summary>
-		/// <param name="entry">A <see cref="gegvw"/> object
+		/// <param name="entry">A <see cref="ZipArchive"/> object
 		/// representing a compressed file, directory or archive. Cannot be null.</param>
 		/// <param name="baseStream">The stream in which the compressed data should be stored. This parameter is an input.</param>
 		/// <param name="closeArchive">A <c>Boolean</c> indicating whether to close underlying
 		/// ZIP archive when the stream is closed.</param>
 		/// <param name="isCrcReadingEnabled">True to enable readin byte count and CRC32 checksum of extracted data,
 		/// false otherwise.</param>
-		public dwobk(gegvw entry, System.IO.Stream baseStream, Boolean closeArchive, Boolean isCrcReadingEnabled)
+		public dwobk(ZipArchive entry, System.IO.Stream baseStream, Boolean closeArchive, Boolean isCrcReadingEnabled)
 			: base(baseStream, false)
 		{
 			// Exactly one of the three measures below is active, chosen once here; enxec reads
@@ -36,24 +36,24 @@ namespace gxmkg
 			this.closeArchive = closeArchive;
 			if (isCrcReadingEnabled)
 			{
-				if (entry.avlrb)
+				if (entry.HasSourceEntry)
 				{
 					// When the entry already holds data, the count comes either from recompressing
 					// that data through a checksum stream or, if that is not possible, from the
 					// stored value.
-					if (entry.djctg.dctvp)
-						this.decompressedChecksum = new ajcfo(entry.djctg);
+					if (entry.SourceEntry.dctvp)
+						this.decompressedChecksum = new ajcfo(entry.SourceEntry);
 					else
-						this.storedValue = entry.djctg.bcxgn;
+						this.storedValue = entry.SourceEntry.bcxgn;
 				}
 				else
 				{
-					this.checksum = new nannr();
+					this.checksum = new Crc32();
 				}
 			}
 			// The entry is marked here so closing this stream later closes the archive as well.
 			if (this.closeArchive)
-				this.archiveEntry.qagad(true);
+				this.archiveEntry.StartOperation(true);
 		}
 		/// <summary>
 		/// Gets the number of read and processed bytes.
@@ -98,7 +98,7 @@ namespace gxmkg
 			// The archive is closed before the base stream so the entry is finished first.
 			if (this.closeArchive)
 				// close archive as well
-				this.archiveEntry.qynhk();
+				this.archiveEntry.FinishOperation();
 			base.xodxv();
 		}
 	}

@@ -1,23 +1,22 @@
-using sozev = Rebex.IO.Compression.ArchiveTraversalMode;
-using wwrdh = Rebex.IO.Compression.ArchiveItemTypes;
-using vmxhb = Rebex.IO.Compression.ArchiveSaveMode;
-using muwfs = Rebex.IO.Compression.ArchiveLinkMode;
-using mqmdg = Rebex.IO.Compression.ArchiveUnsupportedFeatureExtractMode;
-using gssuq = Rebex.IO.Compression.Zip64Mode;
-using xkfha = Rebex.IO.Compression.ArchiveProblemActions;
-using vcsup = Rebex.IO.Compression.ArchiveActionOnExistingFile;
-using ddnfo = Rebex.IO.Compression.ArchiveOpenMode;
-using zwqkt = Rebex.IO.Compression.ArchiveAccessMode;
-using kjixx = Rebex.IO.Compression.ArchivePasswordActions;
-using heglp = Rebex.IO.Compression.ArchiveStreamCloseMode;
-using radgp = Rebex.IO.ItemDateTimes;
-using abgfh = Rebex.IO.Compression.ArchiveItemType;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using vyoqn = Rebex.IO.TraversalMode;
-using ndyan = Rebex.IO.ActionOnExistingFiles;
-using ndvol = Rebex.IO.Compression.ArchiveSaveAction;
-using ovhae = Rebex.StringUtil;
+using ArchiveTraversalMode = Rebex.IO.Compression.ArchiveTraversalMode;
+using ArchiveItemTypes = Rebex.IO.Compression.ArchiveItemTypes;
+using ArchiveSaveMode = Rebex.IO.Compression.ArchiveSaveMode;
+using ArchiveLinkMode = Rebex.IO.Compression.ArchiveLinkMode;
+using ArchiveUnsupportedFeatureExtractMode = Rebex.IO.Compression.ArchiveUnsupportedFeatureExtractMode;
+using Zip64Mode = Rebex.IO.Compression.Zip64Mode;
+using ArchiveProblemActions = Rebex.IO.Compression.ArchiveProblemActions;
+using ArchiveActionOnExistingFile = Rebex.IO.Compression.ArchiveActionOnExistingFile;
+using ArchiveOpenMode = Rebex.IO.Compression.ArchiveOpenMode;
+using ArchiveAccessMode = Rebex.IO.Compression.ArchiveAccessMode;
+using ArchivePasswordActions = Rebex.IO.Compression.ArchivePasswordActions;
+using ArchiveStreamCloseMode = Rebex.IO.Compression.ArchiveStreamCloseMode;
+using ItemDateTimes = Rebex.IO.ItemDateTimes;
+using ArchiveItemType = Rebex.IO.Compression.ArchiveItemType;
+using EncryptionAlgorithm = Rebex.IO.Compression.EncryptionAlgorithm;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using TraversalMode = Rebex.IO.TraversalMode;
+using ActionOnExistingFiles = Rebex.IO.ActionOnExistingFiles;
+using ArchiveSaveAction = Rebex.IO.Compression.ArchiveSaveAction;
 using System;
 
 using Rebex;
@@ -26,37 +25,37 @@ namespace gxmkg
 {
 	internal static class eroee
 	{
-		public static vyoqn uxacp(sozev mode)
+		public static TraversalMode uxacp(ArchiveTraversalMode mode)
 		{
 			switch (mode)
 			{
-				case sozev.Recursive:
-					return vyoqn.Recursive;
-				case sozev.NonRecursive:
-					return vyoqn.NonRecursive;
-				case sozev.DeepMatch:
-					return vyoqn.MatchFilesDeep;
+				case ArchiveTraversalMode.Recursive:
+					return TraversalMode.Recursive;
+				case ArchiveTraversalMode.NonRecursive:
+					return TraversalMode.NonRecursive;
+				case ArchiveTraversalMode.DeepMatch:
+					return TraversalMode.MatchFilesDeep;
 				default:
 					// Maps each supported mode to its file mode; anything else is rejected.
 					throw przdo.khwxb.sirmd("mode", mode, "Invalid enum value.");
 			}
 		}
 
-		public static void ucpol(wwrdh value, string paramName)
+		public static void ucpol(ArchiveItemTypes value, string paramName)
 		{
 			// A flags value is valid only if it adds no bits outside the combined mask.
-			if ((value | wwrdh.All) != wwrdh.All)
+			if ((value | ArchiveItemTypes.All) != ArchiveItemTypes.All)
 				throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 		}
 
-		public static void zaafp(sozev value, string paramName)
+		public static void zaafp(ArchiveTraversalMode value, string paramName)
 		{
 			switch (value)
 			{
-				case sozev.Recursive:
-				case sozev.NonRecursive:
+				case ArchiveTraversalMode.Recursive:
+				case ArchiveTraversalMode.NonRecursive:
 				// This value is accepted so that loading can use it.
-				case sozev.DeepMatch: // technically not valid, but works well on load
+				case ArchiveTraversalMode.DeepMatch: // technically not valid, but works well on load
 					return;
 
 				default:
@@ -64,13 +63,13 @@ namespace gxmkg
 			}
 		}
 
-		public static void vmmqe(ndvol value, string paramName)
+		public static void vmmqe(ArchiveSaveAction value, string paramName)
 		{
 			switch (value)
 			{
-				case ndvol.None:
-				case ndvol.Shrink:
-				case ndvol.Auto:
+				case ArchiveSaveAction.None:
+				case ArchiveSaveAction.Shrink:
+				case ArchiveSaveAction.Auto:
 					return;
 
 				default:
@@ -78,12 +77,12 @@ namespace gxmkg
 			}
 		}
 
-		public static void mxmuj(vmxhb value, string paramName)
+		public static void mxmuj(ArchiveSaveMode value, string paramName)
 		{
 			switch (value)
 			{
-				case vmxhb.Immediate:
-				case vmxhb.Delayed:
+				case ArchiveSaveMode.Immediate:
+				case ArchiveSaveMode.Delayed:
 					return;
 
 				default:
@@ -91,13 +90,13 @@ namespace gxmkg
 			}
 		}
 
-		public static void ktgcx(muwfs value, string paramName)
+		public static void ktgcx(ArchiveLinkMode value, string paramName)
 		{
 			switch (value)
 			{
-				case muwfs.FollowLinks:
-				case muwfs.SkipLinks:
-				case muwfs.ThrowExceptionOnLinks:
+				case ArchiveLinkMode.FollowLinks:
+				case ArchiveLinkMode.SkipLinks:
+				case ArchiveLinkMode.ThrowExceptionOnLinks:
 					return;
 
 				default:
@@ -105,12 +104,12 @@ namespace gxmkg
 			}
 		}
 
-		public static void hqycg(mqmdg value, string paramName)
+		public static void hqycg(ArchiveUnsupportedFeatureExtractMode value, string paramName)
 		{
 			switch (value)
 			{
-				case mqmdg.ThrowException:
-				case mqmdg.SkipAll:
+				case ArchiveUnsupportedFeatureExtractMode.ThrowException:
+				case ArchiveUnsupportedFeatureExtractMode.SkipAll:
 					return;
 
 				default:
@@ -118,13 +117,13 @@ namespace gxmkg
 			}
 		}
 
-		public static void gewzu(gssuq value, string paramName)
+		public static void gewzu(Zip64Mode value, string paramName)
 		{
 			switch (value)
 			{
-				case gssuq.Auto:
-				case gssuq.Never:
-				case gssuq.Always:
+				case Zip64Mode.Auto:
+				case Zip64Mode.Never:
+				case Zip64Mode.Always:
 					return;
 
 				default:
@@ -132,20 +131,20 @@ namespace gxmkg
 			}
 		}
 
-		public static void qlcrk(xkfha value, string paramName)
+		public static void qlcrk(ArchiveProblemActions value, string paramName)
 		{
 			switch (value)
 			{
-				case xkfha.Skip:
-				case xkfha.Overwrite:
-				case xkfha.OverwriteIfOlder:
-				case xkfha.OverwriteIfDifferentSize:
-				case xkfha.Rename:
-				case xkfha.Retry:
-				case xkfha.FollowLink:
-				case xkfha.Cancel:
-				case xkfha.OverwriteIfDifferentChecksum:
-				case xkfha.ThrowException:
+				case ArchiveProblemActions.Skip:
+				case ArchiveProblemActions.Overwrite:
+				case ArchiveProblemActions.OverwriteIfOlder:
+				case ArchiveProblemActions.OverwriteIfDifferentSize:
+				case ArchiveProblemActions.Rename:
+				case ArchiveProblemActions.Retry:
+				case ArchiveProblemActions.FollowLink:
+				case ArchiveProblemActions.Cancel:
+				case ArchiveProblemActions.OverwriteIfDifferentChecksum:
+				case ArchiveProblemActions.ThrowException:
 					return;
 
 				default:
@@ -153,15 +152,15 @@ namespace gxmkg
 			}
 		}
 
-		public static void qiwru(vcsup value, string paramName)
+		public static void qiwru(ArchiveActionOnExistingFile value, string paramName)
 		{
 			switch (value)
 			{
-				case vcsup.ThrowException:
-				case vcsup.SkipAll:
-				case vcsup.OverwriteAll:
-				case vcsup.OverwriteOlder:
-				case vcsup.OverwriteDifferentSize:
+				case ArchiveActionOnExistingFile.ThrowException:
+				case ArchiveActionOnExistingFile.SkipAll:
+				case ArchiveActionOnExistingFile.OverwriteAll:
+				case ArchiveActionOnExistingFile.OverwriteOlder:
+				case ArchiveActionOnExistingFile.OverwriteDifferentSize:
 					return;
 
 				default:
@@ -169,15 +168,15 @@ namespace gxmkg
 			}
 		}
 
-		public static void uksmu(ddnfo value, string paramName)
+		public static void uksmu(ArchiveOpenMode value, string paramName)
 		{
 			switch (value)
 			{
-				case ddnfo.OpenOrCreate:
-				case ddnfo.CreateNew:
-				case ddnfo.Create:
-				case ddnfo.Open:
-				case ddnfo.Truncate:
+				case ArchiveOpenMode.OpenOrCreate:
+				case ArchiveOpenMode.CreateNew:
+				case ArchiveOpenMode.Create:
+				case ArchiveOpenMode.Open:
+				case ArchiveOpenMode.Truncate:
 					return;
 
 				default:
@@ -185,13 +184,13 @@ namespace gxmkg
 			}
 		}
 
-		public static void nwkep(zwqkt value, string paramName)
+		public static void nwkep(ArchiveAccessMode value, string paramName)
 		{
 			switch (value)
 			{
-				case zwqkt.Auto:
-				case zwqkt.Read:
-				case zwqkt.ReadWrite:
+				case ArchiveAccessMode.Auto:
+				case ArchiveAccessMode.Read:
+				case ArchiveAccessMode.ReadWrite:
 					return;
 
 				default:
@@ -199,13 +198,13 @@ namespace gxmkg
 			}
 		}
 
-		public static void ehmhh(tbeoz value, string paramName)
+		public static void ehmhh(CompressionMethod value, string paramName)
 		{
 			switch (value)
 			{
-				case tbeoz.NoCompression:
-				case tbeoz.Deflate:
-				case tbeoz.EnhancedDeflate:
+				case CompressionMethod.NoCompression:
+				case CompressionMethod.Deflate:
+				case CompressionMethod.EnhancedDeflate:
 					return;
 
 				default:
@@ -213,16 +212,16 @@ namespace gxmkg
 			}
 		}
 
-		public static void pdpqv(qasur value, string paramName)
+		public static void pdpqv(EncryptionAlgorithm value, string paramName)
 		{
 			switch (value)
 			{
-				case qasur.None:
-				case qasur.Unknown:
-				case qasur.Aes128:
-				case qasur.Aes192:
-				case qasur.Aes256:
-				case qasur.Zip20:
+				case EncryptionAlgorithm.None:
+				case EncryptionAlgorithm.Unknown:
+				case EncryptionAlgorithm.Aes128:
+				case EncryptionAlgorithm.Aes192:
+				case EncryptionAlgorithm.Aes256:
+				case EncryptionAlgorithm.Zip20:
 					return;
 
 				default:
@@ -230,13 +229,13 @@ namespace gxmkg
 			}
 		}
 
-		public static void fuxrm(kjixx value, string paramName)
+		public static void fuxrm(ArchivePasswordActions value, string paramName)
 		{
 			switch (value)
 			{
-				case kjixx.UsePassword:
-				case kjixx.SkipFile:
-				case kjixx.Cancel:
+				case ArchivePasswordActions.UsePassword:
+				case ArchivePasswordActions.SkipFile:
+				case ArchivePasswordActions.Cancel:
 					return;
 
 				default:
@@ -244,12 +243,12 @@ namespace gxmkg
 			}
 		}
 
-		public static void mqmus(heglp value, string paramName)
+		public static void mqmus(ArchiveStreamCloseMode value, string paramName)
 		{
 			switch (value)
 			{
-				case heglp.Close:
-				case heglp.LeaveOpen:
+				case ArchiveStreamCloseMode.Close:
+				case ArchiveStreamCloseMode.LeaveOpen:
 					return;
 
 				default:
@@ -257,18 +256,18 @@ namespace gxmkg
 			}
 		}
 
-		public static void ivjzm(radgp value, string paramName)
+		public static void ivjzm(ItemDateTimes value, string paramName)
 		{
 			switch (value)
 			{
-				case radgp.None:
-				case radgp.LastWriteTime:
-				case radgp.CreationTime:
-				case radgp.LastAccessTime:
-				case radgp.LastWriteTime | radgp.CreationTime:
-				case radgp.LastWriteTime | radgp.LastAccessTime:
-				case radgp.CreationTime | radgp.LastAccessTime:
-				case radgp.All:
+				case ItemDateTimes.None:
+				case ItemDateTimes.LastWriteTime:
+				case ItemDateTimes.CreationTime:
+				case ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.CreationTime:
+				case ItemDateTimes.LastWriteTime | ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.CreationTime | ItemDateTimes.LastAccessTime:
+				case ItemDateTimes.All:
 					return;
 
 				default:
@@ -276,21 +275,21 @@ namespace gxmkg
 			}
 		}
 
-		public static void diqiu(ndyan value, string paramName)
+		public static void diqiu(ActionOnExistingFiles value, string paramName)
 		{
 			switch (value)
 			{
-				case ndyan.ThrowException:
-				case ndyan.SkipAll:
-				case ndyan.OverwriteAll:
-				case ndyan.OverwriteOlder:
-				case ndyan.OverwriteDifferentSize:
-				case ndyan.Rename:
-				case ndyan.OverwriteDifferentChecksum:
+				case ActionOnExistingFiles.ThrowException:
+				case ActionOnExistingFiles.SkipAll:
+				case ActionOnExistingFiles.OverwriteAll:
+				case ActionOnExistingFiles.OverwriteOlder:
+				case ActionOnExistingFiles.OverwriteDifferentSize:
+				case ActionOnExistingFiles.Rename:
+				case ActionOnExistingFiles.OverwriteDifferentChecksum:
 					return;
 				// This member is defined but explicitly rejected as unsupported.
-				case ndyan.ResumeIfPossible:
-					throw new ArgumentException(ovhae.Format("Enum value '{0}' is not supported.", value), paramName);
+				case ActionOnExistingFiles.ResumeIfPossible:
+					throw new ArgumentException(StringUtil.Format("Enum value '{0}' is not supported.", value), paramName);
 				default:
 					throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 			}
@@ -328,9 +327,9 @@ namespace gxmkg
 		/// True when the entry type's bit is set in the mode flags; the enum values must line up
 		/// bitwise.
 		/// </summary>
-		public static bool xixuq(wwrdh sourceMode, abgfh entryType)
+		public static bool xixuq(ArchiveItemTypes sourceMode, ArchiveItemType entryType)
 		{
-			return (sourceMode & (wwrdh)entryType) != 0;
+			return (sourceMode & (ArchiveItemTypes)entryType) != 0;
 		}
 	}
 }

@@ -1,7 +1,7 @@
 // Written from its callers (rniuo's gzip case and bbzdf): the gzip member encoder over the deflater, the writing twin of bwqir.
-using hcyyp = Rebex.IO.Compression.CompressorState;
-using ijtvf = Rebex.IO.Compression.BlockFlag;
-using aytew = Rebex.IO.Compression.ICompressor;
+using CompressorState = Rebex.IO.Compression.CompressorState;
+using BlockFlag = Rebex.IO.Compression.BlockFlag;
+using ICompressor = Rebex.IO.Compression.ICompressor;
 using System;
 using System.IO;
 using System.Text;
@@ -13,7 +13,7 @@ namespace gxmkg
     /// (bxjbz) and comment (jqqux) when set, the deflated input, and the trailer with the CRC-32 and
     /// the length of the input.
     /// </summary>
-    internal class gsgiu : aytew
+    internal class gsgiu : ICompressor
     {
         private readonly Rebex.IO.Compression.DeflateCompressor deflater;
         private readonly Rebex.Crc32 crc = new Rebex.Crc32();
@@ -22,7 +22,7 @@ namespace gxmkg
         private bool headerWritten;
         private bool trailerQueued;
         private uint length;
-        private hcyyp state = hcyyp.NewInput;
+        private CompressorState state = CompressorState.NewInput;
 
         public string urlbk { get; set; }
         public DateTime? bxjbz { get; set; }
@@ -33,7 +33,7 @@ namespace gxmkg
             deflater = new Rebex.IO.Compression.DeflateCompressor(level);
         }
 
-        public hcyyp State
+        public CompressorState State
         {
             get { return state; }
         }
@@ -50,7 +50,7 @@ namespace gxmkg
             pendingOffset = 0;
             headerWritten = false;
             trailerQueued = false;
-            state = hcyyp.NewInput;
+            state = CompressorState.NewInput;
         }
 
         /// <summary>
@@ -81,9 +81,9 @@ namespace gxmkg
             return header.ToArray();
         }
 
-        public void SetInput(byte[] buffer, int offset, int count, ijtvf flag)
+        public void SetInput(byte[] buffer, int offset, int count, BlockFlag flag)
         {
-            if (state != hcyyp.NewInput)
+            if (state != CompressorState.NewInput)
                 throw new InvalidOperationException("SetInput method can be called only when State is CompressorState.NewInput.");
             if (!headerWritten)
             {
@@ -94,12 +94,12 @@ namespace gxmkg
             crc.Update(buffer, offset, count);
             length += (uint)count;
             deflater.SetInput(buffer, offset, count, flag);
-            state = hcyyp.MoreOutput;
+            state = CompressorState.MoreOutput;
         }
 
         public int Process(byte[] buffer, int offset, int count)
         {
-            if (state != hcyyp.MoreOutput)
+            if (state != CompressorState.MoreOutput)
                 throw new InvalidOperationException("Process method can be called only when State is CompressorState.MoreOutput.");
 
             int done = 0;
@@ -118,19 +118,19 @@ namespace gxmkg
                     pendingOffset = 0;
                     if (trailerQueued)
                     {
-                        state = hcyyp.Finish;
+                        state = CompressorState.Finish;
                         return done;
                     }
                     continue;
                 }
 
-                if (deflater.State == hcyyp.MoreOutput)
+                if (deflater.State == CompressorState.MoreOutput)
                 {
                     done += deflater.Process(buffer, offset + done, count - done);
                     continue;
                 }
 
-                if (deflater.State == hcyyp.Finish && !trailerQueued)
+                if (deflater.State == CompressorState.Finish && !trailerQueued)
                 {
                     uint value = (uint)crc.Value;
                     pending = new byte[] {
@@ -141,18 +141,18 @@ namespace gxmkg
                 }
 
                 // the deflater wants more input
-                state = hcyyp.NewInput;
+                state = CompressorState.NewInput;
                 return done;
             }
 
-            if (pending == null && deflater.State == hcyyp.NewInput)
-                state = hcyyp.NewInput;
+            if (pending == null && deflater.State == CompressorState.NewInput)
+                state = CompressorState.NewInput;
             return done;
         }
 
         public int Finish()
         {
-            if (state != hcyyp.Finish)
+            if (state != CompressorState.Finish)
                 throw new InvalidOperationException("Finish method can be called only when State is CompressorState.Finish.");
             return 0;
         }

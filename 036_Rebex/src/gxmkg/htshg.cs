@@ -1,5 +1,5 @@
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
     using System;
     using System.IO;
@@ -29,7 +29,7 @@ namespace gxmkg {
             directory = owner;
             directory.tqjzf.Seek(offset, SeekOrigin.Begin);
             if (LocatorSignature != directory.tqjzf.fqgix()) {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Cannot find ZIP64 end-of-central-directory record.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Cannot find ZIP64 end-of-central-directory record.", ArchiveProblemType.CorruptedArchive));
             }
 
             diskNumber = directory.tqjzf.fqgix();
@@ -39,7 +39,7 @@ namespace gxmkg {
             // A non-zero disk number or more than one disk means a spanned archive, which is
             // refused.
             if (diskNumber > 0 || totalDisks > 1) { // multidisk archive?
-                throw new ohgxq("Multidisk archives are not supported.", sycyk.UnsupportedFeature);
+                throw new ZipException("Multidisk archives are not supported.", ArchiveProblemType.UnsupportedFeature);
             }
         }
 

@@ -1,4 +1,4 @@
-using abgfh = Rebex.IO.Compression.ArchiveItemType;
+using ArchiveItemType = Rebex.IO.Compression.ArchiveItemType;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,15 +13,15 @@ namespace gxmkg
 		/// <summary>
 		/// The lazy singleton is not synchronized; a race only creates an extra stateless instance.
 		/// </summary>
-		private static icrgl jmknm;
+		private static icrgl instance;
 
 		internal static icrgl xzlqj
 		{
 			get
 			{
-				if (jmknm == null)
-					jmknm = new icrgl();
-				return jmknm;
+				if (instance == null)
+					instance = new icrgl();
+				return instance;
 			}
 		}
 
@@ -32,23 +32,23 @@ namespace gxmkg
 			if (x.xyzzk == y.xyzzk)
 				return string.Compare(x.ywuyd, y.ywuyd, StringComparison.CurrentCulture);
 
-			return Comparer<int>.Default.Compare(dvqqx(x.xyzzk), dvqqx(y.xyzzk));
+			return Comparer<int>.Default.Compare(GetTypeRank(x.xyzzk), GetTypeRank(y.xyzzk));
 		}
 
-		private int dvqqx(abgfh type)
+		private int GetTypeRank(ArchiveItemType type)
 		{
 			switch (type)
 			{
-				case abgfh.Directory:
+				case ArchiveItemType.Directory:
 					return 10;
-				case abgfh.File:
+				case ArchiveItemType.File:
 					return 20;
-				case abgfh.Link:
+				case ArchiveItemType.Link:
 					return 30;
 				// Values without a rank of their own take 99, before the rank-100 type.
 				default:
 					return 99;
-				case abgfh.Unknown:
+				case ArchiveItemType.Unknown:
 					return 100;
 			}
 		}
@@ -59,31 +59,31 @@ namespace gxmkg
 		/// </summary>
 		internal class rqllo<T0> : IComparer<blszz> where T0 : blszz
 		{
-			private IComparer<T0> wvfst;
+			private IComparer<T0> innerComparer;
 
 			public rqllo(IComparer<T0> comparer)
 			{
-				wvfst = comparer;
+				innerComparer = comparer;
 			}
 
 			public int Compare(blszz x, blszz y)
 			{
-				return wvfst.Compare((T0)x, (T0)y);
+				return innerComparer.Compare((T0)x, (T0)y);
 			}
 		}
 
 		internal class ipwtu : IComparer<blszz>
 		{
-			private IComparer eilnf;
+			private IComparer innerComparer;
 		
 			public ipwtu(IComparer comparer)
 			{
-				eilnf = comparer;
+				innerComparer = comparer;
 			}
 		
 			public int Compare(blszz x, blszz y)
 			{
-				return eilnf.Compare(x, y);
+				return innerComparer.Compare(x, y);
 			}
 		}
 	}

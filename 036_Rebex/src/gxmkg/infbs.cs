@@ -1,12 +1,12 @@
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
-using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
-using hcyyp = Rebex.IO.Compression.CompressorState;
-using ijtvf = Rebex.IO.Compression.BlockFlag;
-using aytew = Rebex.IO.Compression.ICompressor;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
+using CompressionFormat = Rebex.IO.Compression.Streams.CompressionFormat;
+using CompressorState = Rebex.IO.Compression.CompressorState;
+using BlockFlag = Rebex.IO.Compression.BlockFlag;
+using ICompressor = Rebex.IO.Compression.ICompressor;
 using gubku = przdo.gzyvs;
 using pooaf = Rebex.IO.Compression.JLB;
-using vfdbc = Rebex.ILogWriter;
+using ILogWriter = Rebex.ILogWriter;
 using System;
 using System.IO;
 
@@ -20,11 +20,11 @@ namespace gxmkg
     public class infbs : Stream
     {
         private readonly dkugg baseStream;
-        private readonly emrhw streamMode;
+        private readonly OpenMode streamMode;
         private readonly byte[] workBuffer;
-        private readonly aytew codec;
+        private readonly ICompressor codec;
 
-        internal aytew rwdjq
+        internal ICompressor rwdjq
         {
             get { return codec; }
         }
@@ -34,7 +34,7 @@ namespace gxmkg
             get { return baseStream; }
         }
 
-        internal emrhw jsfpk
+        internal OpenMode jsfpk
         {
             get { return streamMode; }
         }
@@ -44,7 +44,7 @@ namespace gxmkg
             get { return workBuffer; }
         }
 
-        public infbs(Stream inner, emrhw mode, uznkt format, tbeoz method) : this(inner, mode, format, method, null)
+        public infbs(Stream inner, OpenMode mode, CompressionFormat format, CompressionMethod method) : this(inner, mode, format, method, null)
         {
         }
 
@@ -53,34 +53,34 @@ namespace gxmkg
         /// decompressing method, gzip only the second, and a third method value is recognized but
         /// always rejected as unsupported.
         /// </summary>
-        internal infbs(Stream inner, emrhw mode, uznkt format, tbeoz method, vfdbc settings)
+        internal infbs(Stream inner, OpenMode mode, CompressionFormat format, CompressionMethod method, ILogWriter settings)
         {
             if (inner == null)
             {
                 throw new ArgumentNullException("inner", "Stream cannot be null.");
             }
-            if (mode != emrhw.Read && mode != emrhw.Write)
+            if (mode != OpenMode.Read && mode != OpenMode.Write)
             {
                 throw przdo.khwxb.sirmd("mode", mode, "Specified mode is invalid.");
             }
             switch (format)
             {
-                case uznkt.Deflate:
+                case CompressionFormat.Deflate:
                 {
                     switch (method)
                     {
-                        case tbeoz.EnhancedDeflate:
-                        case tbeoz.Deflate:
+                        case CompressionMethod.EnhancedDeflate:
+                        case CompressionMethod.Deflate:
                         {
                             // Work buffer is 49152 + 1 bytes; every accepted format and method
                             // uses the same size.
                             workBuffer = new byte[49152 + 1];
                             // The flag passed to the codec is true only for the compressing
                             // method, so one codec class serves both directions.
-                            codec = new gubku(method == tbeoz.EnhancedDeflate, settings);
+                            codec = new gubku(method == CompressionMethod.EnhancedDeflate, settings);
                             break;
                         }
-                        case tbeoz.NoCompression:
+                        case CompressionMethod.NoCompression:
                         {
                             throw new NotSupportedException("Specified compression method is not supported.");
                         }
@@ -91,20 +91,20 @@ namespace gxmkg
                     }
                     break;
                 }
-                case uznkt.Zlib:
+                case CompressionFormat.Zlib:
                 {
                     switch (method)
                     {
-                        case tbeoz.EnhancedDeflate:
-                        case tbeoz.Deflate:
+                        case CompressionMethod.EnhancedDeflate:
+                        case CompressionMethod.Deflate:
                         {
                             workBuffer = new byte[49152 + 1];
                             // Same flag as the raw deflate case; the two trailing true arguments
                             // are passed as fixed values.
-                            codec = new pooaf(method == tbeoz.EnhancedDeflate, true, true);
+                            codec = new pooaf(method == CompressionMethod.EnhancedDeflate, true, true);
                             break;
                         }
-                        case tbeoz.NoCompression:
+                        case CompressionMethod.NoCompression:
                         {
                             throw new NotSupportedException("Specified compression method is not supported.");
                         }
@@ -115,18 +115,18 @@ namespace gxmkg
                     }
                     break;
                 }
-                case uznkt.Gzip:
+                case CompressionFormat.Gzip:
                 {
                     switch (method)
                     {
-                        case tbeoz.Deflate:
+                        case CompressionMethod.Deflate:
                         {
                             workBuffer = new byte[49152 + 1];
                             codec = new bwqir();
                             break;
                         }
-                        case tbeoz.EnhancedDeflate:
-                        case tbeoz.NoCompression:
+                        case CompressionMethod.EnhancedDeflate:
+                        case CompressionMethod.NoCompression:
                         {
                             throw new NotSupportedException("Specified compression method is not supported.");
                         }
@@ -153,7 +153,7 @@ namespace gxmkg
             // Runs before the mode check, so calls on a stream whose inner stream fails this check
             // throw from here first.
             baseStream.flsmz();
-            if (streamMode != emrhw.Read)
+            if (streamMode != OpenMode.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }
@@ -183,27 +183,27 @@ namespace gxmkg
             {
                 switch (codec.State)
                 {
-                    case hcyyp.Finish:
+                    case CompressorState.Finish:
                     {
                         // After the end state, Read returns what has been gathered so far, and 0
                         // on every later call.
                         return result;
                     }
-                    case hcyyp.NewInput:
+                    case CompressorState.NewInput:
                     {
                         // Fills the whole work buffer from the inner stream and hands it to the
                         // codec in one call.
                         n = baseStream.Read(workBuffer, 0, workBuffer.Length);
                         if (n > 0)
                         {
-                            codec.SetInput(workBuffer, 0, n, default(ijtvf));
+                            codec.SetInput(workBuffer, 0, n, default(BlockFlag));
                             continue;
                         }
                         // Inner stream ran dry while the codec still wanted input, so the
                         // compressed data was cut short; this is an error, not a normal end.
                         throw new InvalidOperationException("Data does not end properly.");
                     }
-                    case hcyyp.MoreOutput:
+                    case CompressorState.MoreOutput:
                     {
                         n = codec.Process(buffer, offset, count);
                         offset += n;
@@ -224,7 +224,7 @@ namespace gxmkg
         public override void Write(byte[] buffer, int offset, int count)
         {
             baseStream.flsmz();
-            if (streamMode != emrhw.Write)
+            if (streamMode != OpenMode.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }
@@ -242,14 +242,14 @@ namespace gxmkg
             }
             // Writing is refused once the codec has left its input-accepting state, so no data can
             // be added after the end.
-            if (codec.State != hcyyp.NewInput)
+            if (codec.State != CompressorState.NewInput)
             {
                 throw new InvalidOperationException("Unable to accept more data because the compressed data has already ended.");
             }
             // Zero-byte writes pass every check but never reach the codec.
             if (count != 0)
             {
-                codec.SetInput(buffer, offset, count, default(ijtvf));
+                codec.SetInput(buffer, offset, count, default(BlockFlag));
                 WritePendingOutput();
             }
         }
@@ -260,12 +260,12 @@ namespace gxmkg
         /// </summary>
         private void WritePendingOutput()
         {
-            while (codec.State == hcyyp.MoreOutput)
+            while (codec.State == CompressorState.MoreOutput)
             {
-                int num = codec.Process(workBuffer, 0, workBuffer.Length);
-                if (num > 0)
+                int length = codec.Process(workBuffer, 0, workBuffer.Length);
+                if (length > 0)
                 {
-                    baseStream.Write(workBuffer, 0, num);
+                    baseStream.Write(workBuffer, 0, length);
                 }
             }
         }
@@ -275,7 +275,7 @@ namespace gxmkg
             baseStream.flsmz();
             // Flush only forwards to the inner stream in write mode; in read mode it only runs the
             // check.
-            if (streamMode == emrhw.Write)
+            if (streamMode == OpenMode.Write)
             {
                 baseStream.Flush();
             }
@@ -283,7 +283,7 @@ namespace gxmkg
 
         public override bool CanRead
         {
-            get { return baseStream.CanRead && streamMode == emrhw.Read; }
+            get { return baseStream.CanRead && streamMode == OpenMode.Read; }
         }
 
         public override bool CanSeek
@@ -299,7 +299,7 @@ namespace gxmkg
 
         public override bool CanWrite
         {
-            get { return baseStream.CanWrite && streamMode == emrhw.Write; }
+            get { return baseStream.CanWrite && streamMode == OpenMode.Write; }
         }
 
         public override long Length

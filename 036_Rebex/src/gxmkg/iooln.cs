@@ -1,6 +1,6 @@
 using ctuek = przdo.urcik;
-using xwzab = rmagh.AesEntryStreamBase;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using AesEntryStreamBase = rmagh.AesEntryStreamBase;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -11,9 +11,9 @@ namespace gxmkg
     /// Decrypting stream base for a known total length that holds header, data and footer. It reads
     /// or takes in the header, then decrypts exactly the data bytes, then checks the footer.
     /// </summary>
-    internal abstract class iooln : xwzab
+    internal abstract class iooln : AesEntryStreamBase
     {
-        private readonly emrhw streamMode;
+        private readonly OpenMode streamMode;
         private readonly byte[] workBuffer;
         /// <summary>
         /// Total encrypted length still to handle; the header and footer sizes are subtracted once
@@ -37,13 +37,13 @@ namespace gxmkg
 
         protected abstract void udeke(byte[] data, int offset, int count);
 
-        protected iooln(Stream inner, emrhw mode, long length, bool leaveOpen) : base(inner, leaveOpen)
+        protected iooln(Stream inner, OpenMode mode, long length, bool leaveOpen) : base(inner, leaveOpen)
         {
             if (inner == null)
             {
                 throw new ArgumentNullException("inner", "Stream cannot be null.");
             }
-            if (mode != emrhw.Read && mode != emrhw.Write)
+            if (mode != OpenMode.Read && mode != OpenMode.Write)
             {
                 throw przdo.khwxb.sirmd("mode", mode, "Specified mode is invalid.");
             }
@@ -96,10 +96,10 @@ namespace gxmkg
             {
                 header = new byte[iyvab];
             }
-            int num = Math.Min(header.Length - headerLength, count);
-            Array.Copy(data, offset, header, headerLength, num);
-            headerLength += num;
-            return num;
+            int length = Math.Min(header.Length - headerLength, count);
+            Array.Copy(data, offset, header, headerLength, length);
+            headerLength += length;
+            return length;
         }
 
         private int AppendFooter(byte[] data, int offset, int count)
@@ -108,16 +108,16 @@ namespace gxmkg
             {
                 footer = new byte[wyozi];
             }
-            int num = Math.Min(footer.Length - footerLength, count);
-            Array.Copy(data, offset, footer, footerLength, num);
-            footerLength += num;
-            return num;
+            int length = Math.Min(footer.Length - footerLength, count);
+            Array.Copy(data, offset, footer, footerLength, length);
+            footerLength += length;
+            return length;
         }
 
         public override int Read(byte[] buffer, int offset, int count)
         {
             vkvjq();
-            if (streamMode != emrhw.Read)
+            if (streamMode != OpenMode.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }
@@ -137,10 +137,10 @@ namespace gxmkg
             // Stops once the footer has been checked; later reads return 0.
             while (count > 0 && state != State.Finished)
             {
-                int num = ookoi(buffer, offset, count);
-                offset += num;
-                count -= num;
-                total += num;
+                int length = ookoi(buffer, offset, count);
+                offset += length;
+                count -= length;
+                total += length;
             }
             return total;
         }
@@ -151,7 +151,7 @@ namespace gxmkg
         /// </summary>
         protected int ookoi(byte[] output, int offset, int count)
         {
-            int num = 0;
+            int length = 0;
             switch (state)
             {
                 case State.Header:
@@ -175,15 +175,15 @@ namespace gxmkg
                 {
                     // Chunk is capped by the caller's room, 512 and the data left, so it never
                     // reads into the footer.
-                    num = (int)Math.Min(Math.Min(count, workBuffer.Length), remaining);
-                    num = base.Read(workBuffer, 0, num);
+                    length = (int)Math.Min(Math.Min(count, workBuffer.Length), remaining);
+                    length = base.Read(workBuffer, 0, length);
                     // Inner stream ending before the declared length is reached is an error.
-                    if (num <= 0)
+                    if (length <= 0)
                     {
                         throw new CryptographicException("Not enough data within the encrypted stream.");
                     }
-                    ydrfa(workBuffer, 0, num, output, offset);
-                    remaining -= num;
+                    ydrfa(workBuffer, 0, length, output, offset);
+                    remaining -= length;
                     // Footer is checked as soon as the last data byte is decrypted, so the Read
                     // call that hands over the last byte also verifies the MAC.
                     if (remaining == 0)
@@ -201,13 +201,13 @@ namespace gxmkg
                     break;
                 }
             }
-            return num;
+            return length;
         }
 
         public override void Write(byte[] buffer, int offset, int count)
         {
             vkvjq();
-            if (streamMode != emrhw.Write)
+            if (streamMode != OpenMode.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }
@@ -231,14 +231,14 @@ namespace gxmkg
             // is decrypted to the inner stream, and the footer is buffered and then checked.
             while (true)
             {
-                int num;
+                int length;
                 switch (state)
                 {
                     case State.Header:
                     {
-                        num = AppendHeader(buffer, offset, count);
-                        offset += num;
-                        count -= num;
+                        length = AppendHeader(buffer, offset, count);
+                        offset += length;
+                        count -= length;
                         if (headerLength == header.Length)
                         {
                             ProcessHeader();
@@ -256,12 +256,12 @@ namespace gxmkg
                     {
                         // Chunk never passes the data end, so bytes after it in the same call fall
                         // through to the footer step.
-                        num = (int)Math.Min(Math.Min(count, workBuffer.Length), remaining);
-                        ydrfa(buffer, offset, num, workBuffer, 0);
-                        offset += num;
-                        count -= num;
-                        remaining -= num;
-                        base.Write(workBuffer, 0, num);
+                        length = (int)Math.Min(Math.Min(count, workBuffer.Length), remaining);
+                        ydrfa(buffer, offset, length, workBuffer, 0);
+                        offset += length;
+                        count -= length;
+                        remaining -= length;
+                        base.Write(workBuffer, 0, length);
                         if (remaining == 0)
                         {
                             state = State.Footer;
@@ -270,10 +270,10 @@ namespace gxmkg
                     }
                     case State.Footer:
                     {
-                        num = AppendFooter(buffer, offset, count);
+                        length = AppendFooter(buffer, offset, count);
                         // offset is not advanced here, so a footer split across this call is
                         // gathered from its start again on the next pass.
-                        count -= num;
+                        count -= length;
                         if (footerLength == footer.Length)
                         {
                             ProcessFooter();
@@ -295,7 +295,7 @@ namespace gxmkg
         public override void Flush()
         {
             vkvjq();
-            if (streamMode == emrhw.Write)
+            if (streamMode == OpenMode.Write)
             {
                 base.Flush();
             }
@@ -303,7 +303,7 @@ namespace gxmkg
 
         public override bool CanRead
         {
-            get { return base.CanRead && streamMode == emrhw.Read; }
+            get { return base.CanRead && streamMode == OpenMode.Read; }
         }
 
         public override bool CanSeek
@@ -317,7 +317,7 @@ namespace gxmkg
 
         public override bool CanWrite
         {
-            get { return base.CanWrite && streamMode == emrhw.Write; }
+            get { return base.CanWrite && streamMode == OpenMode.Write; }
         }
 
         public override long Length

@@ -1,5 +1,5 @@
-using hgcwl = Rebex.Security.Cryptography.CryptoHelper;
-using nannr = Rebex.Crc32;
+using CryptoHelper = Rebex.Security.Cryptography.CryptoHelper;
+using Crc32 = Rebex.Crc32;
 using System;
 using System.Security.Cryptography;
 namespace gxmkg
@@ -8,8 +8,8 @@ namespace gxmkg
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	internal abstract class iuxuw : System.Security.Cryptography.ICryptoTransform, System.IDisposable
 	{
-		private nannr key0Checksum;
-		private nannr key2Checksum;
+		private Crc32 key0Checksum;
+		private Crc32 key2Checksum;
 		private UInt32 key0;
 		private UInt32 key1;
 		private UInt32 key2;
@@ -34,16 +34,16 @@ namespace gxmkg
 		public iuxuw(byte[] key)
 		{
 			// Construction is refused when the FIPS flag is set, before any keys are derived.
-			if (hgcwl.InFipsMode)
+			if (CryptoHelper.InFipsMode)
 				throw new System.Security.Cryptography.CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
 			// Keys are reset to their fixed initial values before the password bytes are mixed in,
 			// so the same password always gives the same key state.
 			this.ResetKeys();
-			this.key0Checksum = new nannr();
+			this.key0Checksum = new Crc32();
 			// The checksum objects keep the complement of key0 and key2, so each update of a
 			// checksum and complement again yields the next key.
 			this.key0Checksum.Value = (Int64)~this.key0;
-			this.key2Checksum = new nannr();
+			this.key2Checksum = new Crc32();
 			this.key2Checksum.Value = (Int64)~this.key2;
 			// An empty password leaves the keys at their initial values.
 			for (int i = 0; i < key.Length; i++)

@@ -1,14 +1,14 @@
 // Written from its callers (qyouw, ubayd, yurvf, the archive) after its readable twin Rebex/IO/Compression/ZipHeaderHelper.cs.
 using lpnbn = bovsh.ufprz;
-using gegvw = Rebex.IO.Compression.ZipArchive;
-using pklnz = Rebex.LogLevel;
-using hjwht = Rebex.IO.Compression.ArchiveOperation;
-using abgfh = Rebex.IO.Compression.ArchiveItemType;
-using tqzob = Rebex.IO.Compression.ZipItem;
-using uqayv = Rebex.IO.Compression.ZipItemCollection;
-using ovhae = Rebex.StringUtil;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using ZipArchive = Rebex.IO.Compression.ZipArchive;
+using LogLevel = Rebex.LogLevel;
+using ArchiveOperation = Rebex.IO.Compression.ArchiveOperation;
+using ArchiveItemType = Rebex.IO.Compression.ArchiveItemType;
+using ZipItem = Rebex.IO.Compression.ZipItem;
+using ZipItemCollection = Rebex.IO.Compression.ZipItemCollection;
+using StringUtil = Rebex.StringUtil;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
     using System;
     using System.Collections.Generic;
@@ -22,10 +22,10 @@ namespace gxmkg {
 
         public readonly qyouw ukrtc;
 
-        public readonly tqzob vqwqb;
+        public readonly ZipItem vqwqb;
 
         private readonly ubayd tree;
-        private readonly uqayv items;
+        private readonly ZipItemCollection items;
         private readonly List<yurvf> entries;
         private bool initialReadFinished;
         private long initialDirectorySize;
@@ -34,7 +34,7 @@ namespace gxmkg {
         private int saveFrom;
         private int writeFrom;
 
-        public gegvw ucgbf {
+        public ZipArchive ucgbf {
             get {
                 return ukrtc.taujw;
             }
@@ -76,9 +76,9 @@ namespace gxmkg {
 
         public jjadq(qyouw owner) {
             ukrtc = owner;
-            vqwqb = new tqzob(yurvf.hjunm(owner));
+            vqwqb = new ZipItem(yurvf.hjunm(owner));
             entries = new List<yurvf>();
-            items = uqayv.Create(owner.taujw.Options.rkais);
+            items = ZipItemCollection.Create(owner.taujw.Options.rkais);
             tree = new ubayd(this);
             // int.MaxValue: nothing to save or rewrite yet; the marks are only ever lowered.
             saveFrom = writeFrom = int.MaxValue;
@@ -86,7 +86,7 @@ namespace gxmkg {
 
         public void ctksd() {
             if (initialReadFinished) {
-                throw new ohgxq("Cannot perform operation. Initial read was already performed.", sycyk.InternalError);
+                throw new ZipException("Cannot perform operation. Initial read was already performed.", ArchiveProblemType.InternalError);
             }
             initialReadFinished = true;
 
@@ -133,8 +133,8 @@ namespace gxmkg {
             isInitialChange = ryffi;
         }
 
-        public tqzob fhtkd(yurvf entry) {
-            tqzob item = tree.wzksr(entry);
+        public ZipItem fhtkd(yurvf entry) {
+            ZipItem item = tree.wzksr(entry);
             if (item != null) {
                 items.AddItem(item);
                 if (item.fawnw.uewun) {
@@ -146,7 +146,7 @@ namespace gxmkg {
 
         public void hvkdi(yurvf entry) {
             if (!entry.uewun) {
-                throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.InternalError);
+                throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
             }
 
             // Before the initial read ends, entries come from the existing directory: only its
@@ -169,7 +169,7 @@ namespace gxmkg {
             // A match means two central records share one local header.
             int index = entries.BinarySearch(entry);
             if (index >= 0) {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("There are two central directory headers referring to the same local header.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("There are two central directory headers referring to the same local header.", ArchiveProblemType.CorruptedArchive));
             }
             index = ~index;
             entries.Insert(index, entry);
@@ -203,7 +203,7 @@ namespace gxmkg {
 
         public void nqpwr(yurvf entry, bool lengthChanged, uint oldLength) {
             if (!entry.uewun) {
-                throw new ohgxq("Cannot perform operation. Cannot change virtual header.", sycyk.InternalError);
+                throw new ZipException("Cannot perform operation. Cannot change virtual header.", ArchiveProblemType.InternalError);
             }
 
             if (lengthChanged) {
@@ -219,13 +219,13 @@ namespace gxmkg {
         /// </summary>
         public bool jkesr(yurvf entry) {
             if (entry.idiad) {
-                throw new ohgxq("Cannot delete root directory.", sycyk.InternalError);
+                throw new ZipException("Cannot delete root directory.", ArchiveProblemType.InternalError);
             }
             if (entry.zllqi) {
-                throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.InternalError);
+                throw new ZipException("Cannot perform operation. Item is already deleted.", ArchiveProblemType.InternalError);
             }
-            if (entry.lebje == abgfh.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
-                throw new ohgxq(ovhae.Format("Directory ('{0}') is not empty.", entry.kcomt), sycyk.InternalError);
+            if (entry.lebje == ArchiveItemType.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+                throw new ZipException(StringUtil.Format("Directory ('{0}') is not empty.", entry.kcomt), ArchiveProblemType.InternalError);
             }
 
             tree.spphs(entry);
@@ -255,22 +255,22 @@ namespace gxmkg {
             items.RemoveItem(entry.ohosj.Item);
             entry.zhjei();
 
-            if (ucgbf.cwtkg(pklnz.Verbose)) {
-                ucgbf.lrphq(pklnz.Verbose, "ZIP item removed from collection (name={0}; shrink={1}).", entry.nmrtw(), shrink);
+            if (ucgbf.IsLogEnabled(LogLevel.Verbose)) {
+                ucgbf.LogFormat(LogLevel.Verbose, "ZIP item removed from collection (name={0}; shrink={1}).", entry.nmrtw(), shrink);
             }
 
             return shrink;
         }
 
-        public uqayv lgqwi() {
+        public ZipItemCollection lgqwi() {
             return items;
         }
 
-        public uqayv ltsto(string path) {
+        public ZipItemCollection ltsto(string path) {
             return tree.tpixa(path);
         }
 
-        public tqzob wxvbk(string path) {
+        public ZipItem wxvbk(string path) {
             return tree.miwvs(path);
         }
 
@@ -314,8 +314,8 @@ namespace gxmkg {
             return needMove;
         }
 
-        public void ispka(hjwht operation) {
-            ucgbf.lrphq(pklnz.Verbose, "Shrinking started.");
+        public void ispka(ArchiveOperation operation) {
+            ucgbf.LogFormat(LogLevel.Verbose, "Shrinking started.");
 
             int needMove = computeNewPositions();
             int moved = 0;
@@ -353,8 +353,8 @@ namespace gxmkg {
             }
 
             moveData(entry.jcgja.DataStart, entry.jcgja.ComputedDataStart, entry.jcgja.DataAndDescriptorLength);
-            if (ucgbf.cwtkg(pklnz.Verbose)) {
-                ucgbf.lrphq(pklnz.Verbose, "Compressed data moved (name={0}; from={1}; to={2}; len={3}).", entry.nmrtw(), entry.jcgja.DataStart, entry.jcgja.ComputedDataStart, entry.jcgja.DataAndDescriptorLength);
+            if (ucgbf.IsLogEnabled(LogLevel.Verbose)) {
+                ucgbf.LogFormat(LogLevel.Verbose, "Compressed data moved (name={0}; from={1}; to={2}; len={3}).", entry.nmrtw(), entry.jcgja.DataStart, entry.jcgja.ComputedDataStart, entry.jcgja.DataAndDescriptorLength);
             }
 
             // The local header is written at its new place after its data has moved.
@@ -371,7 +371,7 @@ namespace gxmkg {
                 return;
             }
 
-            mmxzw stream = ucgbf.ymzxk;
+            mmxzw stream = ucgbf.ArchiveStream;
             byte[] buffer = new byte[(int)Math.Min(length, 0x10000)];
             long done = 0;
             while (done < length) {
@@ -399,7 +399,7 @@ namespace gxmkg {
 
         public void mbtgf(lpnbn saveMode) {
             if (!initialReadFinished) {
-                throw new ohgxq("Cannot perform operation. ZIP archive was not read completely.", sycyk.InternalError);
+                throw new ZipException("Cannot perform operation. ZIP archive was not read completely.", ArchiveProblemType.InternalError);
             }
 
             if (ryffi && saveMode != lpnbn.pinei) {
@@ -416,9 +416,9 @@ namespace gxmkg {
 
             // Rewriting starts right after the last unchanged header, or at the directory start.
             if (writeFrom == 0) {
-                ucgbf.ymzxk.Seek(ukrtc.mvvfe.xvzlg, SeekOrigin.Begin);
+                ucgbf.ArchiveStream.Seek(ukrtc.mvvfe.xvzlg, SeekOrigin.Begin);
             } else {
-                ucgbf.ymzxk.Seek(entries[writeFrom - 1].jojff + entries[writeFrom - 1].fabmb, SeekOrigin.Begin);
+                ucgbf.ArchiveStream.Seek(entries[writeFrom - 1].jojff + entries[writeFrom - 1].fabmb, SeekOrigin.Begin);
             }
 
             for (int i = writeFrom; i < entries.Count; i++) {
@@ -433,7 +433,7 @@ namespace gxmkg {
                         entries[i].jcgja.Write();
                     }
                 }
-                ucgbf.ymzxk.Flush();
+                ucgbf.ArchiveStream.Flush();
             }
 
             // nothing pending: later changes can only lower the marks again

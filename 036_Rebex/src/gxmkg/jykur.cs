@@ -1,4 +1,4 @@
-using hjwht = Rebex.IO.Compression.ArchiveOperation;
+using ArchiveOperation = Rebex.IO.Compression.ArchiveOperation;
 using System;
 using System.ComponentModel;
 
@@ -9,7 +9,7 @@ namespace gxmkg;
 /// </summary>
 public class jykur : ProgressChangedEventArgs
 {
-    private hjwht operation;
+    private ArchiveOperation operation;
 
     private long currentTotal;
 
@@ -23,7 +23,7 @@ public class jykur : ProgressChangedEventArgs
 
     private long bytesProcessed;
 
-    public hjwht ynfev => operation;
+    public ArchiveOperation ynfev => operation;
 
     public int foedw => filesTotal;
 
@@ -84,7 +84,7 @@ public class jykur : ProgressChangedEventArgs
         bytesProcessed += count;
     }
 
-    internal jykur(hjwht operationType, int totalFiles, long totalBytes)
+    internal jykur(ArchiveOperation operationType, int totalFiles, long totalBytes)
         : base(0, null)
     {
         operation = operationType;
@@ -92,7 +92,7 @@ public class jykur : ProgressChangedEventArgs
         bytesTotal = totalBytes;
     }
 
-    private jykur(hjwht operationType, long total, long processed, int totalFiles, int processedFiles, long totalBytes, long processedBytes)
+    private jykur(ArchiveOperation operationType, long total, long processed, int totalFiles, int processedFiles, long totalBytes, long processedBytes)
         : base(ComputePercentage(processedBytes, totalBytes), null)
     {
         operation = operationType;

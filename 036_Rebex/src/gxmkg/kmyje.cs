@@ -1,4 +1,4 @@
-using kfftx = hlyiy.PlatformUtils;
+using PlatformUtils = hlyiy.PlatformUtils;
 using wxlup = bovsh.qqxew;
 using System;
 using System.Collections.Generic;
@@ -106,7 +106,7 @@ namespace gxmkg
 		{
 			// Characters in the preserved set are kept even when they are also in the invalid
 			// list.
-			if (preserveUnicode && Array.IndexOf(kfftx.DirectorySeparators, ch) >= 0)
+			if (preserveUnicode && Array.IndexOf(PlatformUtils.DirectorySeparators, ch) >= 0)
 				return ch;
 			if (metrics.crwzx.Length != 0 && Array.IndexOf(metrics.crwzx, ch) >= 0)
 				return '_';
@@ -368,18 +368,18 @@ namespace gxmkg
 		/// <summary>
 		/// Directory separator, which is also valid separator for ZIP folder structure.
 		/// </summary>
-		public static readonly char[] hxtxx = new char[] { kfftx.DirectorySeparatorChar, kfftx.AltDirectorySeparatorChar };
+		public static readonly char[] hxtxx = new char[] { PlatformUtils.DirectorySeparatorChar, PlatformUtils.AltDirectorySeparatorChar };
 
 		/// <summary>
 		/// Collection of unsorted invalid characters in a relative path of an entry in a ZIP file, which can not be used
 		/// on file systems, where separator for directory levels is slash (or backslash) and on Windows.
 		/// </summary>
-		public static readonly char[] pkjmt = Array.FindAll(kfftx.GetInvalidFileNameChars(), ch => Array.IndexOf(hxtxx, ch) < 0);
+		public static readonly char[] pkjmt = Array.FindAll(PlatformUtils.GetInvalidFileNameChars(), ch => Array.IndexOf(hxtxx, ch) < 0);
 
 		/// <summary>
 		/// Collection of unsorted invalid characters in a relative path of an entry in a ZIP file, which can not be used
 		/// on file systems, where the separator for directory levels is only slash.
 		/// </summary>
-		public static readonly char[] musuj = kfftx.GetInvalidPathChars();
+		public static readonly char[] musuj = PlatformUtils.GetInvalidPathChars();
 	}
 }

@@ -1,10 +1,8 @@
 using wubco = bovsh.hgpki;
-using gssuq = Rebex.IO.Compression.Zip64Mode;
+using Zip64Mode = Rebex.IO.Compression.Zip64Mode;
 using wxlup = bovsh.qqxew;
-using pklnz = Rebex.LogLevel;
-using ovhae = Rebex.StringUtil;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.IO;
 using Rebex;
@@ -256,7 +254,7 @@ internal class kymwi
             {
                 // The length field is 16 bits, so the encoded byte count, not the character count,
                 // must not exceed 65535.
-                int byteCount = wxlup.vcpoi.GetByteCount(value);
+                int byteCount = wxlup.defaultEncoding.GetByteCount(value);
                 if (byteCount > 65535)
                 {
                     throw new ArgumentException("Comment is too long.", "value");
@@ -267,7 +265,7 @@ internal class kymwi
                 commentLength = (ushort)byteCount;
                 // In this mode the comment is rewritten in the stream at once and the stream
                 // truncated after it. Otherwise it is only flagged for the next save.
-                if (archive.taujw.fmjpl)
+                if (archive.taujw.SavesImmediately)
                 {
                     vnito(true);
                 }
@@ -285,7 +283,7 @@ internal class kymwi
         {
             if (commentBytes == null)
             {
-                commentBytes = wxlup.vcpoi.GetBytes(comment);
+                commentBytes = wxlup.defaultEncoding.GetBytes(comment);
             }
             return commentBytes;
         }
@@ -293,7 +291,7 @@ internal class kymwi
 
     /// <summary>
     /// With create set, this starts an empty record. Otherwise it locates and parses the end record
-    /// of an existing stream, throwing ohgxq for streams that are too short, corrupted, multi-disk
+    /// of an existing stream, throwing ZipException for streams that are too short, corrupted, multi-disk
     /// or unsupported.
     /// </summary>
     public kymwi(qyouw owner, bool create)
@@ -305,7 +303,7 @@ internal class kymwi
             comment = string.Empty;
             // In this mode an empty archive is written immediately: an end record at position 0
             // and nothing else.
-            if (archive.taujw.fmjpl && !archive.taujw.IsReadOnly)
+            if (archive.taujw.SavesImmediately && !archive.taujw.IsReadOnly)
             {
                 tqjzf.Seek(0L, SeekOrigin.Begin);
                 jxmjc(true);
@@ -315,7 +313,7 @@ internal class kymwi
         {
             if (tqjzf.Length < 22)
             {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive is too short.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive is too short.", ArchiveProblemType.CorruptedArchive));
             }
             // Searches backwards from the last possible record start. The window of 65535 allows
             // for a comment of maximum length after the record.
@@ -330,17 +328,17 @@ internal class kymwi
                     int[] header = new int[2] { tqjzf.ReadByte(), tqjzf.ReadByte() };
                     if (header[0] == 31 && header[1] == 139)
                     {
-                        throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Archive seems to be using GZIP format. Use Gzip class instead.", sycyk.CorruptedArchive));
+                        throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Archive seems to be using GZIP format. Use Gzip class instead.", ArchiveProblemType.CorruptedArchive));
                     }
                 }
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive doesn't contain central directory structure.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive doesn't contain central directory structure.", ArchiveProblemType.CorruptedArchive));
             }
             diskNumber = tqjzf.twemq();
             centralDirectoryDisk = tqjzf.twemq();
             // Any non-zero disk number means a split archive, which is rejected.
             if (diskNumber > 0 || centralDirectoryDisk > 0)
             {
-                throw new ohgxq("Multidisk archives are not supported.", sycyk.UnsupportedFeature);
+                throw new ZipException("Multidisk archives are not supported.", ArchiveProblemType.UnsupportedFeature);
             }
             diskEntryCount = tqjzf.twemq();
             totalEntryCount = tqjzf.twemq();
@@ -351,9 +349,9 @@ internal class kymwi
             // comment is read.
             if (tqjzf.ayycs < commentLength)
             {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP comment length refers beyond the stream.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP comment length refers beyond the stream.", ArchiveProblemType.CorruptedArchive));
             }
-            comment = tqjzf.xixch(out commentBytes, commentLength, wxlup.vcpoi);
+            comment = tqjzf.xixch(out commentBytes, commentLength, wxlup.defaultEncoding);
             // Bytes after the comment mean the stream holds more than the archive.
             if (tqjzf.Position != tqjzf.Length)
             {
@@ -377,7 +375,7 @@ internal class kymwi
                 // Checks the version first, so an archive from a newer or unsupported format
                 // reports that instead of a generic corruption error.
                 jtcaq();
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("This disk entries count and total entries count differ in the end-of-central-directory record.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("This disk entries count and total entries count differ in the end-of-central-directory record.", ArchiveProblemType.CorruptedArchive));
             }
             // Computes the offset of the archive within the stream. The central directory should
             // end where the next structure begins: the end record, or the extension record when
@@ -394,7 +392,7 @@ internal class kymwi
             // A negative prefix means the recorded size and offset point outside the stream.
             if (ivllz < 0)
             {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive start position refers beyond the stream.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive start position refers beyond the stream.", ArchiveProblemType.CorruptedArchive));
             }
             if (ivllz > 0)
             {
@@ -413,15 +411,15 @@ internal class kymwi
         {
             // When large-archive support is disabled in this setting, oversized archives cannot be
             // saved.
-            if ((gssuq)archive.taujw.Options.lsjvy == gssuq.Never)
+            if ((Zip64Mode)archive.taujw.Options.lsjvy == Zip64Mode.Never)
             {
-                throw new ohgxq("Unable to save file without the Zip64 extension (archive is too large).", sycyk.OperationFailure);
+                throw new ZipException("Unable to save file without the Zip64 extension (archive is too large).", ArchiveProblemType.OperationFailure);
             }
             Zip64Record.hbmic(Zip64Locator);
         }
         if (tqjzf.Position != zgxon)
         {
-            throw new ohgxq("Cannot perform operation. Position within the stream is invalid.", sycyk.InternalError);
+            throw new ZipException("Cannot perform operation. Position within the stream is invalid.", ArchiveProblemType.InternalError);
         }
         recordPosition = zgxon;
         tqjzf.sigqx(EndOfCentralDirectorySignature);
@@ -444,7 +442,7 @@ internal class kymwi
             tqjzf.Flush();
         }
         commentModified = false;
-        archive.taujw.lrphq((pklnz)10, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ivllz, zgxon, qpsjq, tqjzf.Length });
+        archive.taujw.LogFormat(LogLevel.Verbose, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ivllz, zgxon, qpsjq, tqjzf.Length });
     }
 
     /// <summary>
@@ -456,8 +454,8 @@ internal class kymwi
         wubco version = ((zip64Record == null) ? wubco.uutcj : zip64Record.gcsuv);
         if ((ushort)version > 45)
         {
-            string message = ((version == wubco.ylvsh) ? "This file uses PKWARE's proprietary encryption algorithm." : ovhae.Format("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));
-            throw new ohgxq(message, sycyk.UnsupportedFeature);
+            string message = ((version == wubco.ylvsh) ? "This file uses PKWARE's proprietary encryption algorithm." : StringUtil.Format("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));
+            throw new ZipException(message, ArchiveProblemType.UnsupportedFeature);
         }
     }
 

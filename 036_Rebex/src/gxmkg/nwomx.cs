@@ -1,8 +1,5 @@
-using usyvq = Rebex.Security.Cryptography.HashingAlgorithm;
-using ctshl = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
-using uhnlo = Rebex.Security.Cryptography.IHashTransform;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
+using EncryptionAlgorithm = Rebex.IO.Compression.EncryptionAlgorithm;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -18,24 +15,24 @@ namespace gxmkg
         private readonly int saltLength;
         private readonly int keyLength;
         private ICryptoTransform cipher;
-        private uhnlo mac;
+        private IHashTransform mac;
         private byte[] password;
 
-        internal nwomx(Stream inner, emrhw mode, qasur algorithm, byte[] password, long length, bool leaveOpen) : base(inner, mode, length, leaveOpen)
+        internal nwomx(Stream inner, OpenMode mode, EncryptionAlgorithm algorithm, byte[] password, long length, bool leaveOpen) : base(inner, mode, length, leaveOpen)
         {
             switch (algorithm)
             {
-                case qasur.Aes128:
+                case EncryptionAlgorithm.Aes128:
                 {
                     keyLength = 128 >> 3;
                     break;
                 }
-                case qasur.Aes256:
+                case EncryptionAlgorithm.Aes256:
                 {
                     keyLength = 256 >> 3;
                     break;
                 }
-                case qasur.Aes192:
+                case EncryptionAlgorithm.Aes192:
                 {
                     keyLength = 192 >> 3;
                     break;
@@ -96,8 +93,8 @@ namespace gxmkg
             {
                 throw new CryptographicException("Specified password is incorrect or encrypted data is corrupted.");
             }
-            usyvq hmac = new usyvq(HashingAlgorithmId.SHA1);
-            hmac.KeyMode = ctshl.HMAC;
+            HashingAlgorithm hmac = new HashingAlgorithm(HashingAlgorithmId.SHA1);
+            hmac.KeyMode = HashingAlgorithmKeyMode.HMAC;
             hmac.SetKey(macKey);
             mac = hmac.CreateTransform();
             cipher = new oaipm(encryptionKey, 16);

@@ -1,5 +1,5 @@
-using hgcwl = Rebex.Security.Cryptography.CryptoHelper;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
+using CryptoHelper = Rebex.Security.Cryptography.CryptoHelper;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
 using System.IO;
 using System.Security.Cryptography;
 
@@ -13,11 +13,11 @@ namespace gxmkg
         private readonly ICryptoTransform cipher;
         private readonly byte[] header;
 
-        internal pxhvz(Stream inner, emrhw mode, byte[] password, uint check, bool leaveOpen) : base(inner, mode, leaveOpen)
+        internal pxhvz(Stream inner, OpenMode mode, byte[] password, uint check, bool leaveOpen) : base(inner, mode, leaveOpen)
         {
             // 10 random bytes are encrypted first, so the cipher state has advanced by them before
             // the two check bytes follow.
-            byte[] random = hgcwl.GetRandomBytes(10);
+            byte[] random = CryptoHelper.GetRandomBytes(10);
             cipher = new zfmmh(password);
             header = new byte[12];
             cipher.TransformBlock(random, 0, 10, header, 0);

@@ -1,7 +1,7 @@
-using addva = Rebex.IO.Compression.HostSystem;
+using HostSystem = Rebex.IO.Compression.HostSystem;
 using wubco = bovsh.hgpki;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
     using System;
     using System.IO;
@@ -19,9 +19,9 @@ namespace gxmkg {
 
         private Int64 recordSize;
         private wubco versionMadeBy;
-        private addva madeByHost;
+        private HostSystem madeByHost;
         public wubco gcsuv;
-        private addva neededHost;
+        private HostSystem neededHost;
         private UInt32 diskNumber;
         private UInt32 centralDirectoryDisk;
 
@@ -56,7 +56,7 @@ namespace gxmkg {
             Int64 lastStart = end - dupdi; // -4(header)-8(head-size)-44(mandatory)
 
             if (offset > lastStart) {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Offset in ZIP64 end-of-central-directory record refers to illegal position.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Offset in ZIP64 end-of-central-directory record refers to illegal position.", ArchiveProblemType.CorruptedArchive));
             }
 
             if (RecordSignature != directory.tqjzf.fqgix()) {
@@ -64,19 +64,19 @@ namespace gxmkg {
                 // possible start is made before giving up.
                 recordStart = directory.tqjzf.mzdrk(RecordSignature, lastStart, lastStart - offset);
                 if (recordStart < 0) {
-                    throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("ZIP archive doesn't contain ZIP64 end-of-central-directory record.", sycyk.CorruptedArchive));
+                    throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive doesn't contain ZIP64 end-of-central-directory record.", ArchiveProblemType.CorruptedArchive));
                 }
             }
 
             // read record
             recordSize = directory.tqjzf.wujrn();
             if (recordSize < 44) {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record is invalid.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Size in ZIP64 end-of-central-directory record is invalid.", ArchiveProblemType.CorruptedArchive));
             }
             versionMadeBy = (wubco)directory.tqjzf.ReadByte();
-            madeByHost = (addva)directory.tqjzf.ReadByte();
+            madeByHost = (HostSystem)directory.tqjzf.ReadByte();
             gcsuv = (wubco)directory.tqjzf.ReadByte();
-            neededHost = (addva)directory.tqjzf.ReadByte();
+            neededHost = (HostSystem)directory.tqjzf.ReadByte();
             diskNumber = directory.tqjzf.fqgix();
             centralDirectoryDisk = directory.tqjzf.fqgix();
             sjldd = directory.tqjzf.wujrn();
@@ -86,7 +86,7 @@ namespace gxmkg {
 
             Int64 recordEnd = recordStart + recordSize;
             if (recordEnd > end) {
-                throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", sycyk.CorruptedArchive));
+                throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive));
             }
 
             if (recordEnd == end || (recordEnd + 12 == end && recordSize == dupdi - 12)) {
@@ -103,7 +103,7 @@ namespace gxmkg {
 
                 // sanity check (otherwise we may allocate a lot of RAM)
                 if (bmonv - dupdi > 8388608) {
-                    throw new ohgxq("ZIP64 end-of-central-directory record is too long.", sycyk.UnsupportedFeature);
+                    throw new ZipException("ZIP64 end-of-central-directory record is too long.", ArchiveProblemType.UnsupportedFeature);
                 }
 
                 recordSize = bmonv - 12;
@@ -115,7 +115,7 @@ namespace gxmkg {
         public void hbmic(cwofc locator) {
             // The record must be written exactly where the locator says it starts.
             if (directory.tqjzf.Position != locator.xglna) {
-                throw new ohgxq("Cannot perform operation. Position within the stream is invalid.", sycyk.InternalError);
+                throw new ZipException("Cannot perform operation. Position within the stream is invalid.", ArchiveProblemType.InternalError);
             }
 
             directory.tqjzf.sigqx(RecordSignature);
@@ -138,7 +138,7 @@ namespace gxmkg {
             // The count check comes after the record is written, so the stream already holds it
             // when this throws.
             if (vhsdh > Int32.MaxValue) {
-                throw new ohgxq("Too many entries in the ZIP archive.", sycyk.UnsupportedFeature);
+                throw new ZipException("Too many entries in the ZIP archive.", ArchiveProblemType.UnsupportedFeature);
             }
 
             locator.sewyw();

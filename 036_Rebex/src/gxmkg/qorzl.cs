@@ -1,9 +1,9 @@
 using xoggb = idwzl.oplix;
-using xkfha = Rebex.IO.Compression.ArchiveProblemActions;
-using hjwht = Rebex.IO.Compression.ArchiveOperation;
-using ovhae = Rebex.StringUtil;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using ArchiveProblemActions = Rebex.IO.Compression.ArchiveProblemActions;
+using ArchiveOperation = Rebex.IO.Compression.ArchiveOperation;
+using StringUtil = Rebex.StringUtil;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 
 namespace gxmkg;
@@ -14,13 +14,13 @@ namespace gxmkg;
 /// </summary>
 public class qorzl : EventArgs
 {
-    private hjwht operation;
+    private ArchiveOperation operation;
 
-    private ohgxq error;
+    private ZipException error;
 
-    private xkfha possibleActions;
+    private ArchiveProblemActions possibleActions;
 
-    private xkfha action;
+    private ArchiveProblemActions action;
 
     private long archiveItemLength;
 
@@ -34,9 +34,9 @@ public class qorzl : EventArgs
 
     private char[] invalidChars;
 
-    public hjwht bytcm => operation;
+    public ArchiveOperation bytcm => operation;
 
-    public ohgxq kqfdv => error;
+    public ZipException kqfdv => error;
 
     /// <summary>
     /// These read the path data stored in the error and throw if the error was null.
@@ -53,15 +53,15 @@ public class qorzl : EventArgs
 
     public DateTime kuwry => externalItemTime;
 
-    public sycyk tjugh => error.ProblemType;
+    public ArchiveProblemType tjugh => error.ProblemType;
 
-    public xkfha mqqow => possibleActions;
+    public ArchiveProblemActions mqqow => possibleActions;
 
     /// <summary>
     /// Only an action within mqqow may be chosen; anything else throws instead of being silently
     /// ignored.
     /// </summary>
-    public xkfha fsumn
+    public ArchiveProblemActions fsumn
     {
         get
         {
@@ -72,7 +72,7 @@ public class qorzl : EventArgs
             eroee.qlcrk(value, "value");
             if (!lalfr(value))
             {
-                throw new InvalidOperationException(ovhae.Format("The specified action ({0}) cannot be selected in the current state. Use the PossibleActions property or the IsActionPossible method to determine whether an action is possible.", value));
+                throw new InvalidOperationException(StringUtil.Format("The specified action ({0}) cannot be selected in the current state. Use the PossibleActions property or the IsActionPossible method to determine whether an action is possible.", value));
             }
             action = value;
         }
@@ -98,20 +98,20 @@ public class qorzl : EventArgs
             }
             if (value.IndexOfAny(invalidChars) >= 0)
             {
-                throw new ArgumentException(ovhae.Format("NewName ('{0}') contains one or more invalid characters.", value), "value");
+                throw new ArgumentException(StringUtil.Format("NewName ('{0}') contains one or more invalid characters.", value), "value");
             }
             newName = value;
         }
     }
 
-    internal qorzl(ohgxq problem, xoggb state, hjwht operationType, long archiveLength, DateTime archiveTime, long externalLength, DateTime externalTime, char[] forbiddenChars)
+    internal qorzl(ZipException problem, xoggb state, ArchiveOperation operationType, long archiveLength, DateTime archiveTime, long externalLength, DateTime externalTime, char[] forbiddenChars)
     {
         operation = operationType;
         error = problem;
         action = state.xjqkp;
         // Clears the bit with value 512 from the offered actions, so that action can never be
         // selected through this event.
-        possibleActions = (xkfha)((int)state.nipop & -513);
+        possibleActions = (ArchiveProblemActions)((int)state.nipop & -513);
         newName = state.kqybf;
         archiveItemLength = archiveLength;
         archiveItemTime = archiveTime;
@@ -124,7 +124,7 @@ public class qorzl : EventArgs
     /// True only if every flag in candidate is offered. A combined value fails when any one of its
     /// parts is not offered.
     /// </summary>
-    public bool lalfr(xkfha candidate)
+    public bool lalfr(ArchiveProblemActions candidate)
     {
         return (candidate & possibleActions) == candidate;
     }

@@ -1,17 +1,17 @@
 using wubco = bovsh.hgpki;
 using ggqgh = bovsh.ydhud;
 using zxqru = bovsh.wfvvc;
-using grhia = Rebex.FileSystemHelper;
+using FileSystemHelper = Rebex.FileSystemHelper;
 using lpnbn = bovsh.ufprz;
-using gegvw = Rebex.IO.Compression.ZipArchive;
-using pklnz = Rebex.LogLevel;
-using hjwht = Rebex.IO.Compression.ArchiveOperation;
-using abgfh = Rebex.IO.Compression.ArchiveItemType;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using tqzob = Rebex.IO.Compression.ZipItem;
-using ovhae = Rebex.StringUtil;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using ZipArchive = Rebex.IO.Compression.ZipArchive;
+using LogLevel = Rebex.LogLevel;
+using ArchiveOperation = Rebex.IO.Compression.ArchiveOperation;
+using ArchiveItemType = Rebex.IO.Compression.ArchiveItemType;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using ZipItem = Rebex.IO.Compression.ZipItem;
+using StringUtil = Rebex.StringUtil;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 namespace gxmkg {
     using System;
     using System.IO;
@@ -22,7 +22,7 @@ namespace gxmkg {
     /// </summary>
     internal class qyouw {
 
-        public readonly gegvw taujw;
+        public readonly ZipArchive taujw;
 
         public kymwi mvvfe;
         public jjadq tuihn;
@@ -30,7 +30,7 @@ namespace gxmkg {
 
         public mmxzw knmzg {
             get {
-                return taujw.ymzxk;
+                return taujw.ArchiveStream;
             }
         }
 
@@ -40,17 +40,17 @@ namespace gxmkg {
             }
         }
 
-        public qyouw(gegvw archive, bool isNew) {
+        public qyouw(ZipArchive archive, bool isNew) {
             taujw = archive;
             tuihn = new jjadq(this);
 
             mvvfe = new kymwi(this, isNew);
             // Calls vwmhf when mvvfe reports jteqs after reading the end record.
             if (mvvfe.jteqs) {
-                taujw.rbzqe();
+                taujw.MarkReadOnly();
             }
 
-            taujw.lrphq(pklnz.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", mvvfe.ivllz, mvvfe.zgxon, mvvfe.qpsjq, knmzg.Length);
+            taujw.LogFormat(LogLevel.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", mvvfe.ivllz, mvvfe.zgxon, mvvfe.qpsjq, knmzg.Length);
 
             if (!isNew) {
 
@@ -71,25 +71,25 @@ namespace gxmkg {
                     tuihn.fhtkd(item);
 
                     itemCount++;
-                    if (taujw.cwtkg(pklnz.Debug)) {
-                        taujw.lrphq(pklnz.Debug, " - item read: [{0}] {1}", item.lebje, taujw.tqiiu(item.yzlha));
-                        if (taujw.cwtkg(pklnz.Verbose)) {
-                            taujw.lrphq(pklnz.Verbose, " * {0}", item.kaojt());
+                    if (taujw.IsLogEnabled(LogLevel.Debug)) {
+                        taujw.LogFormat(LogLevel.Debug, " - item read: [{0}] {1}", item.lebje, taujw.FormatPathForLog(item.yzlha));
+                        if (taujw.IsLogEnabled(LogLevel.Verbose)) {
+                            taujw.LogFormat(LogLevel.Verbose, " * {0}", item.kaojt());
                         }
                     }
 
                     if (item.rrdow != null && item.rrdow.uujyo > 0) {
-                        taujw.kggfy(pklnz.Verbose, " * extra fields:", item.rrdow.ybknn(), 0, item.rrdow.uujyo);
+                        taujw.LogData(LogLevel.Verbose, " * extra fields:", item.rrdow.ybknn(), 0, item.rrdow.uujyo);
                     } else {
-                        taujw.zgutg(pklnz.Verbose, " * no extra fields.");
+                        taujw.Log(LogLevel.Verbose, " * no extra fields.");
                     }
                 }
-                taujw.lrphq(pklnz.Debug, "{0} items read in total.", itemCount);
+                taujw.LogFormat(LogLevel.Debug, "{0} items read in total.", itemCount);
 
                 // check item count
                 if (itemCount != mvvfe.ekiuc) {
                     mvvfe.jtcaq();
-                    throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Number of files within the ZIP archive doesn't correspond to the value specified in the ZIP archive header.", sycyk.CorruptedArchive));
+                    throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Number of files within the ZIP archive doesn't correspond to the value specified in the ZIP archive header.", ArchiveProblemType.CorruptedArchive));
                 }
             }
 
@@ -119,7 +119,7 @@ namespace gxmkg {
 
             knmzg.Seek(0, SeekOrigin.Begin);
             if (0x04034b50 != knmzg.fqgix()) {
-                taujw.rbzqe();
+                taujw.MarkReadOnly();
             }
         }
 
@@ -127,22 +127,22 @@ namespace gxmkg {
 			return yurvf.eieey(this, path, options);
 		}
 
-		public tqzob apecy(string path, rbbzq options, lpnbn saveMode) {
+		public ZipItem apecy(string path, rbbzq options, lpnbn saveMode) {
 			var entry = yurvf.lmehh(this, path, options);
 			var item = tuihn.fhtkd(entry);
 			tuihn.mbtgf(saveMode);
 			return item;
 		}
 
-		public yurvf wvfaw(string path, ggqgh compression, rbbzq options, tbeoz encryption, zxqru password, wubco version, System.IO.FileAttributes attributes) {
-			if (taujw.fmjpl) {
-				pdzph(hjwht.Add, lpnbn.pinei);
+		public yurvf wvfaw(string path, ggqgh compression, rbbzq options, CompressionMethod encryption, zxqru password, wubco version, System.IO.FileAttributes attributes) {
+			if (taujw.SavesImmediately) {
+				pdzph(ArchiveOperation.Add, lpnbn.pinei);
 			}
 
 			return yurvf.ptirb(this, path, compression, encryption, options, password, version, attributes);
 		}
 
-		public tqzob yplcr(yurvf entry, lpnbn saveMode) {
+		public ZipItem yplcr(yurvf entry, lpnbn saveMode) {
 			entry.jcgja.WriteDataDescriptor();
 			entry.jcgja.Write();
 
@@ -156,12 +156,12 @@ namespace gxmkg {
 
         public void qhcql(yurvf entry, lpnbn saveMode) {
             if (entry.zllqi) {
-                throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.InternalError);
+                throw new ZipException("Cannot perform operation. Item is already deleted.", ArchiveProblemType.InternalError);
             }
 
             // A directory can be removed only when it has no children.
-            if (entry.lebje == abgfh.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
-                throw new ohgxq(ovhae.Format("Directory ('{0}') is not empty.", entry.kcomt), sycyk.CannotDeleteNotEmptyDirectory, entry.kcomt, null);
+            if (entry.lebje == ArchiveItemType.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+                throw new ZipException(StringUtil.Format("Directory ('{0}') is not empty.", entry.kcomt), ArchiveProblemType.CannotDeleteNotEmptyDirectory, entry.kcomt, null);
             }
 
             if (entry.idiad) {
@@ -183,18 +183,18 @@ namespace gxmkg {
             tuihn.mbtgf(saveMode);
         }
 
-		public void fyydo(tqzob item, string newPath) {
+		public void fyydo(ZipItem item, string newPath) {
 			if (item.kcrad) {
-				throw new ohgxq("Cannot perform move or rename operation. Item is already deleted.", sycyk.InternalError);
+				throw new ZipException("Cannot perform move or rename operation. Item is already deleted.", ArchiveProblemType.InternalError);
 			}
 
 			if (item.IsRootDirectory) {
-				throw new ohgxq("Cannot perform move or rename operation. Item is a root directory.", sycyk.InternalError);
+				throw new ZipException("Cannot perform move or rename operation. Item is a root directory.", ArchiveProblemType.InternalError);
 			}
 
 			var existing = tuihn.wxvbk(newPath);
 			if (existing != null && existing != item) {
-				throw new ohgxq("Cannot move or rename an item because another item with the same new name already exists.", sycyk.FileExists);
+				throw new ZipException("Cannot move or rename an item because another item with the same new name already exists.", ArchiveProblemType.FileExists);
 			}
 
 			// Lengths are checked for the whole subtree before anything is renamed, so a failure
@@ -218,7 +218,7 @@ namespace gxmkg {
 				parent.Item.fawnw.yzxxb();
 			}
 
-			if (taujw.fmjpl) {
+			if (taujw.SavesImmediately) {
 				tuihn.mbtgf(lpnbn.nbvxn);
 			}
 		}
@@ -233,7 +233,7 @@ namespace gxmkg {
             // ZIP stores name lengths in 16 bits, so an encoded path above 65535 bytes cannot be
             // written.
             if (entry.nwvzm.GetByteCount(newPath) > 65535) {
-                throw grhia.CreateIOException("New path is too long ('{0}').", newPath);
+                throw FileSystemHelper.CreateIOException("New path is too long ('{0}').", newPath);
             }
 
             var directory = entry.ohosj as ubayd.dsnrj;
@@ -274,7 +274,7 @@ namespace gxmkg {
             return headerChanged;
         }
 
-        public void pdzph(hjwht operation, lpnbn saveMode) {
+        public void pdzph(ArchiveOperation operation, lpnbn saveMode) {
             // The ispka step runs only on the first call; later calls only save.
             if (state == kqugd.teiya) {
                 tuihn.mbtgf(saveMode);
@@ -287,8 +287,8 @@ namespace gxmkg {
         }
 
         public void wqgur() {
-            if (taujw.fmjpl) {
-                throw new ohgxq("Cannot perform operation. ZIP archive should already be saved.", sycyk.InternalError);
+            if (taujw.SavesImmediately) {
+                throw new ZipException("Cannot perform operation. ZIP archive should already be saved.", ArchiveProblemType.InternalError);
             }
 
             if (tuihn.ryffi) {

@@ -1,4 +1,4 @@
-using svlgq = Rebex.IO.FileSystemItem;
+using FileSystemItem = Rebex.IO.FileSystemItem;
 using System;
 
 namespace gxmkg
@@ -31,7 +31,7 @@ namespace gxmkg
 				return;
 			}
 
-			svlgq info = new Rebex.IO.Tracking.LocalItem(path);
+			FileSystemItem info = new Rebex.IO.Tracking.LocalItem(path);
 			cmqej = info.LastWriteTime.GetValueOrDefault(DateTime.Now);
 			wcnez = info.LastAccessTime;
 			pzcgn = info.CreationTime;

@@ -1,27 +1,15 @@
 // Moved out of gxmkg/wviyz.cs (beside the streaming reader, whose types stand nowhere), so that the compressing
 // stream ZipArchive writes through compiles without them; the deflater calls cut to the level DeflateCompressor takes.
-using addva = Rebex.IO.Compression.HostSystem;
-using nsvxs = idwzl.IZipHeader;
+using IZipHeader = idwzl.IZipHeader;
 using wubco = bovsh.hgpki;
 using zxqru = bovsh.wfvvc;
 using wcixk = przdo.heyrl;
 using xwefe = bovsh.ichyv;
-using gegvw = Rebex.IO.Compression.ZipArchive;
 using wxlup = bovsh.qqxew;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using abgfh = Rebex.IO.Compression.ArchiveItemType;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
-using nannr = Rebex.Crc32;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
-using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
-using hcyyp = Rebex.IO.Compression.CompressorState;
-using uorac = Rebex.IO.Compression.DeflateCompressor;
-using rsyaa = Rebex.IO.Compression.Streams.ThreadedCompressor;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
+using CompressionFormat = Rebex.IO.Compression.Streams.CompressionFormat;
+using ThreadedCompressor = Rebex.IO.Compression.Streams.ThreadedCompressor;
 using ighbn = Rebex.IO.Compression.HLB;
-using ijtvf = Rebex.IO.Compression.BlockFlag;
-using aytew = Rebex.IO.Compression.ICompressor;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using Rebex;
 using Rebex.IO;
 using Rebex.IO.Compression;
@@ -35,11 +23,11 @@ namespace gxmkg
 	{
 		private readonly dkugg inner;
 
-		private readonly emrhw mode;
+		private readonly OpenMode mode;
 
 		private readonly byte[] workBuffer;
 
-		private readonly aytew codec;
+		private readonly ICompressor codec;
 
 		private bool idle;
 
@@ -47,11 +35,11 @@ namespace gxmkg
 
 		public const int hytzk = 6;
 
-		internal aytew ejoek => codec;
+		internal ICompressor ejoek => codec;
 
 		internal dkugg ulvov => inner;
 
-		internal emrhw dgqfz => mode;
+		internal OpenMode dgqfz => mode;
 
 		internal bool ngetl
 		{
@@ -65,23 +53,23 @@ namespace gxmkg
 			}
 		}
 
-		public rniuo(Stream stream, emrhw streamMode, uznkt format, tbeoz method)
+		public rniuo(Stream stream, OpenMode streamMode, CompressionFormat format, CompressionMethod method)
 			: this(stream, streamMode, format, method, 6)
 		{
 		}
 
-		public rniuo(Stream stream, emrhw streamMode, uznkt format, tbeoz method, int level)
+		public rniuo(Stream stream, OpenMode streamMode, CompressionFormat format, CompressionMethod method, int level)
 			: this(stream, streamMode, new xwefe(format, method, level, null))
 		{
 		}
 
-		internal rniuo(Stream stream, emrhw streamMode, xwefe settings)
+		internal rniuo(Stream stream, OpenMode streamMode, xwefe settings)
 		{
 			if (stream == null)
 			{
 				throw new ArgumentNullException("inner", "Stream cannot be null.");
 			}
-			if (streamMode != emrhw.Read && streamMode != emrhw.Write)
+			if (streamMode != OpenMode.Read && streamMode != OpenMode.Write)
 			{
 				throw przdo.khwxb.sirmd("mode", streamMode, "Specified mode is invalid.");
 			}
@@ -94,66 +82,66 @@ namespace gxmkg
 			idle = true;
 		}
 
-		private static aytew CreateCodec(xwefe settings)
+		private static ICompressor CreateCodec(xwefe settings)
 		{
-			bool stored = settings.azjlu == tbeoz.NoCompression;
-			uznkt format = settings.yfvks;
-			if (format == uznkt.Deflate)
+			bool stored = settings.Method == CompressionMethod.NoCompression;
+			CompressionFormat format = settings.Format;
+			if (format == CompressionFormat.Deflate)
 			{
-				switch (settings.azjlu)
+				switch (settings.Method)
 				{
-				case tbeoz.EnhancedDeflate:
-				case tbeoz.Deflate:
+				case CompressionMethod.EnhancedDeflate:
+				case CompressionMethod.Deflate:
 					// With several workers and a positive level, a parallel codec is built; each
 					// worker gets the level plus one.
-					if (settings.labjv > 1 && settings.xvaoj > 0)
+					if (settings.WorkerCount > 1 && settings.Level > 0)
 					{
-						uorac[] workers = new uorac[settings.labjv];
+						DeflateCompressor[] workers = new DeflateCompressor[settings.WorkerCount];
 						for (int i = 0; i < workers.Length; i++)
 						{
-							int options = settings.xvaoj + 1;
-							workers[i] = new uorac(options);
+							int options = settings.Level + 1;
+							workers[i] = new DeflateCompressor(options);
 						}
-						return new rsyaa(workers, settings.npbdr);
+						return new ThreadedCompressor(workers, settings.MaxChunkSize);
 					}
-					return new uorac(settings.xvaoj);
-				case tbeoz.NoCompression:
+					return new DeflateCompressor(settings.Level);
+				case CompressionMethod.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.Method, "Specified compression method is invalid.");
 			}
-			if (format == uznkt.Zlib)
+			if (format == CompressionFormat.Zlib)
 			{
-				switch (settings.azjlu)
+				switch (settings.Method)
 				{
-				case tbeoz.EnhancedDeflate:
-				case tbeoz.Deflate:
-					return new ighbn(stored, settings.xvaoj, 49152, true, true);
-				case tbeoz.NoCompression:
+				case CompressionMethod.EnhancedDeflate:
+				case CompressionMethod.Deflate:
+					return new ighbn(stored, settings.Level, 49152, true, true);
+				case CompressionMethod.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.Method, "Specified compression method is invalid.");
 			}
-			if (format == uznkt.Gzip)
+			if (format == CompressionFormat.Gzip)
 			{
-				switch (settings.azjlu)
+				switch (settings.Method)
 				{
-				case tbeoz.Deflate:
-					return new gsgiu(settings.xvaoj);
-				case tbeoz.EnhancedDeflate:
-				case tbeoz.NoCompression:
+				case CompressionMethod.Deflate:
+					return new gsgiu(settings.Level);
+				case CompressionMethod.EnhancedDeflate:
+				case CompressionMethod.NoCompression:
 					throw new NotSupportedException("Specified compression method is not supported.");
 				}
-				throw przdo.khwxb.sirmd("method", settings.azjlu, "Specified compression method is invalid.");
+				throw przdo.khwxb.sirmd("method", settings.Method, "Specified compression method is invalid.");
 			}
-			throw przdo.khwxb.sirmd("format", settings.yfvks, "Specified format is invalid.");
+			throw przdo.khwxb.sirmd("format", settings.Format, "Specified format is invalid.");
 		}
 
 		public override int Read(byte[] buffer, int offset, int count)
 		{
 			// Every public member first calls this on the inner stream before doing its own work.
 			inner.flsmz();
-			if (mode != emrhw.Read)
+			if (mode != OpenMode.Read)
 			{
 				throw new NotSupportedException("The stream is not opened for reading.");
 			}
@@ -178,26 +166,26 @@ namespace gxmkg
 			{
 				switch (codec.State)
 				{
-				case hcyyp.Finish:
+				case CompressorState.Finish:
 					return total;
 				// The codec wants input: a read of zero bytes from the inner stream tells it the
 				// input has ended.
-				case hcyyp.NewInput:
+				case CompressorState.NewInput:
 				{
 					int read = ((Stream)inner).Read(workBuffer, 0, workBuffer.Length);
 					if (read > 0)
 					{
-						codec.SetInput(workBuffer, 0, read, ijtvf.None);
+						codec.SetInput(workBuffer, 0, read, BlockFlag.None);
 					}
 					else
 					{
-						codec.SetInput(workBuffer, 0, 0, ijtvf.FinalBlock);
+						codec.SetInput(workBuffer, 0, 0, BlockFlag.FinalBlock);
 					}
 					break;
 				}
 				// Output is drained into the caller's buffer until it is full or the codec changes
 				// state.
-				case hcyyp.MoreOutput:
+				case CompressorState.MoreOutput:
 				{
 					int read = codec.Process(buffer, offset, count);
 					offset += read;
@@ -216,7 +204,7 @@ namespace gxmkg
 		public override void Write(byte[] buffer, int offset, int count)
 		{
 			inner.flsmz();
-			if (mode != emrhw.Write)
+			if (mode != OpenMode.Write)
 			{
 				throw new NotSupportedException("The stream is not opened for writing.");
 			}
@@ -233,7 +221,7 @@ namespace gxmkg
 				throw new ArgumentException("Count is outside the bounds of an array.", "count");
 			}
 			// Once the codec has left the input state, no more data can be written.
-			if (codec.State != hcyyp.NewInput)
+			if (codec.State != CompressorState.NewInput)
 			{
 				throw new InvalidOperationException("Unable to accept more data because the stream has already been closed.");
 			}
@@ -242,7 +230,7 @@ namespace gxmkg
 				// While the codec is busy, idle is false, so a Dispose during a failed write skips
 				// the final flush.
 				idle = false;
-				codec.SetInput(buffer, offset, count, ijtvf.None);
+				codec.SetInput(buffer, offset, count, BlockFlag.None);
 				WriteOutput();
 				idle = true;
 			}
@@ -250,7 +238,7 @@ namespace gxmkg
 
 		private void WriteOutput()
 		{
-			while (codec.State == hcyyp.MoreOutput)
+			while (codec.State == CompressorState.MoreOutput)
 			{
 				int produced = codec.Process(workBuffer, 0, workBuffer.Length);
 				if (produced > 0)
@@ -263,12 +251,12 @@ namespace gxmkg
 		public override void Flush()
 		{
 			inner.flsmz();
-			if (mode == emrhw.Write)
+			if (mode == OpenMode.Write)
 			{
 				idle = false;
 				// A flush-kind call makes the codec emit everything buffered so far without ending
 				// the stream.
-				codec.SetInput(workBuffer, 0, 0, ijtvf.FlushBlock);
+				codec.SetInput(workBuffer, 0, 0, BlockFlag.FlushBlock);
 				WriteOutput();
 				((Stream)inner).Flush();
 				idle = true;
@@ -277,7 +265,7 @@ namespace gxmkg
 
 		internal void svqwb()
 		{
-			codec.SetInput(workBuffer, 0, 0, ijtvf.FinalBlock);
+			codec.SetInput(workBuffer, 0, 0, BlockFlag.FinalBlock);
 			WriteOutput();
 		}
 
@@ -287,7 +275,7 @@ namespace gxmkg
 			{
 				if (((Stream)inner).CanRead)
 				{
-					return mode == emrhw.Read;
+					return mode == OpenMode.Read;
 				}
 				return false;
 			}
@@ -308,7 +296,7 @@ namespace gxmkg
 			{
 				if (((Stream)inner).CanWrite)
 				{
-					return mode == emrhw.Write;
+					return mode == OpenMode.Write;
 				}
 				return false;
 			}

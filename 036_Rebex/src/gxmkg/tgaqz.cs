@@ -1,6 +1,6 @@
-using kfftx = hlyiy.PlatformUtils;
-using katpy = Rebex.IO.Compression.ArchiveOperationStep;
-using hjwht = Rebex.IO.Compression.ArchiveOperation;
+using PlatformUtils = hlyiy.PlatformUtils;
+using ArchiveOperationStep = Rebex.IO.Compression.ArchiveOperationStep;
+using ArchiveOperation = Rebex.IO.Compression.ArchiveOperation;
 using System;
 using System.ComponentModel;
 
@@ -12,9 +12,9 @@ namespace gxmkg;
 /// </summary>
 public class tgaqz : ProgressChangedEventArgs
 {
-    private hjwht currentOperation;
+    private ArchiveOperation currentOperation;
 
-    private katpy currentState;
+    private ArchiveOperationStep currentState;
 
     private string archiveItemPath;
 
@@ -36,9 +36,9 @@ public class tgaqz : ProgressChangedEventArgs
 
     private long currentItemBytesProcessed;
 
-    public hjwht etzxx => currentOperation;
+    public ArchiveOperation etzxx => currentOperation;
 
-    public katpy echiq => currentState;
+    public ArchiveOperationStep echiq => currentState;
 
     public string rvqun => archiveItemPath;
 
@@ -68,19 +68,19 @@ public class tgaqz : ProgressChangedEventArgs
     /// Overall progress follows bytes when a byte total is known, except for nyoke, which always
     /// counts files.
     /// </summary>
-    private static int ComputeTotalPercentage(hjwht operation, katpy state, int totalFiles, int processedFiles, long totalBytes, long processedBytes)
+    private static int ComputeTotalPercentage(ArchiveOperation operation, ArchiveOperationStep state, int totalFiles, int processedFiles, long totalBytes, long processedBytes)
     {
-        if (operation != hjwht.Delete && totalBytes > 0)
+        if (operation != ArchiveOperation.Delete && totalBytes > 0)
         {
             return ComputePercentage(operation, state, processedBytes, totalBytes);
         }
         return ComputePercentage(operation, state, processedFiles, totalFiles);
     }
 
-    private static int ComputePercentage(hjwht operation, katpy state, long processed, long total)
+    private static int ComputePercentage(ArchiveOperation operation, ArchiveOperationStep state, long processed, long total)
     {
         // For ijwow in states 2 and 3, progress is reported as complete regardless of counts.
-        if (operation == hjwht.GetItems && (uint)(state - 2) <= 1u)
+        if (operation == ArchiveOperation.GetItems && (uint)(state - 2) <= 1u)
         {
             return 100;
         }
@@ -122,7 +122,7 @@ public class tgaqz : ProgressChangedEventArgs
         return false;
     }
 
-    internal tgaqz(hjwht operation, katpy state, string archivePath, string externalPath, long itemLength, DateTime? itemTime, long itemBytesProcessed, int totalFiles, int processedFiles, int skippedFiles, long totalBytes, long processedBytes)
+    internal tgaqz(ArchiveOperation operation, ArchiveOperationStep state, string archivePath, string externalPath, long itemLength, DateTime? itemTime, long itemBytesProcessed, int totalFiles, int processedFiles, int skippedFiles, long totalBytes, long processedBytes)
         : base(ComputeTotalPercentage(operation, state, totalFiles, processedFiles, totalBytes, processedBytes), null)
     {
         currentOperation = operation;
@@ -150,7 +150,7 @@ public class tgaqz : ProgressChangedEventArgs
         // leading "./" or ".\" pairs are stripped.
         if (archivePath.Length == 0 || archivePath == ".")
         {
-            archiveItemPath = kfftx.DirectorySeparatorChar.ToString();
+            archiveItemPath = PlatformUtils.DirectorySeparatorChar.ToString();
         }
         else
         {
@@ -161,7 +161,7 @@ public class tgaqz : ProgressChangedEventArgs
             }
             if (archivePath.Length == 0 || (archivePath[0] != '/' && archivePath[0] != '\\'))
             {
-                archiveItemPath = kfftx.DirectorySeparatorChar + archivePath;
+                archiveItemPath = PlatformUtils.DirectorySeparatorChar + archivePath;
             }
         }
     }
@@ -192,9 +192,9 @@ public class tgaqz : ProgressChangedEventArgs
         return new tgaqz(this, ComputeTotalPercentage(currentOperation, currentState, filesTotal, filesProcessed, bytesTotal, bytesProcessed));
     }
 
-    internal static tgaqz hylxp(hjwht operation, string archivePath, string externalPath, long itemLength, DateTime? itemTime)
+    internal static tgaqz hylxp(ArchiveOperation operation, string archivePath, string externalPath, long itemLength, DateTime? itemTime)
     {
-        return ooimh(operation, katpy.FileDataBlockProcessed, archivePath, externalPath, itemLength, itemTime, 0L);
+        return ooimh(operation, ArchiveOperationStep.FileDataBlockProcessed, archivePath, externalPath, itemLength, itemTime, 0L);
     }
 
     /// <summary>
@@ -202,10 +202,10 @@ public class tgaqz : ProgressChangedEventArgs
     /// total. qtima counts the file as both processed and skipped; gkdid counts it as processed
     /// only.
     /// </summary>
-    internal static tgaqz ooimh(hjwht operation, katpy state, string archivePath, string externalPath, long itemLength, DateTime? itemTime, long itemBytesProcessed)
+    internal static tgaqz ooimh(ArchiveOperation operation, ArchiveOperationStep state, string archivePath, string externalPath, long itemLength, DateTime? itemTime, long itemBytesProcessed)
     {
-        int processedFiles = ((state == katpy.FileSkipped || state == katpy.FileProcessed) ? 1 : 0);
-        int skippedFiles = ((state == katpy.FileSkipped) ? 1 : 0);
+        int processedFiles = ((state == ArchiveOperationStep.FileSkipped || state == ArchiveOperationStep.FileProcessed) ? 1 : 0);
+        int skippedFiles = ((state == ArchiveOperationStep.FileSkipped) ? 1 : 0);
         return new tgaqz(operation, state, archivePath, externalPath, itemLength, itemTime, itemBytesProcessed, 1, processedFiles, skippedFiles, itemLength, itemBytesProcessed);
     }
 }

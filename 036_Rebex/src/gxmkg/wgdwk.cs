@@ -1,4 +1,4 @@
-using uqayv = Rebex.IO.Compression.ZipItemCollection;
+using ZipItemCollection = Rebex.IO.Compression.ZipItemCollection;
 using System;
 using System.ComponentModel;
 
@@ -6,13 +6,13 @@ namespace gxmkg;
 
 public class wgdwk : AsyncCompletedEventArgs
 {
-    private uqayv result;
+    private ZipItemCollection result;
 
     /// <summary>
     /// Throws the stored error, or reports cancellation, before returning the result, so a failed
     /// operation never yields a partial result silently.
     /// </summary>
-    public uqayv bkeld
+    public ZipItemCollection bkeld
     {
         get
         {
@@ -21,7 +21,7 @@ public class wgdwk : AsyncCompletedEventArgs
         }
     }
 
-    internal wgdwk(uqayv value, Exception error, bool cancelled)
+    internal wgdwk(ZipItemCollection value, Exception error, bool cancelled)
         : base(error, cancelled, null)
     {
         result = value;

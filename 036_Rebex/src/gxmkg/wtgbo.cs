@@ -1,9 +1,5 @@
-using usyvq = Rebex.Security.Cryptography.HashingAlgorithm;
-using ctshl = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
-using uhnlo = Rebex.Security.Cryptography.IHashTransform;
-using hgcwl = Rebex.Security.Cryptography.CryptoHelper;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
+using EncryptionAlgorithm = Rebex.IO.Compression.EncryptionAlgorithm;
 using System;
 using System.IO;
 using System.Security.Cryptography;
@@ -18,26 +14,26 @@ namespace gxmkg
     internal class wtgbo : avtbd
     {
         private readonly ICryptoTransform cipher;
-        private readonly uhnlo mac;
+        private readonly IHashTransform mac;
         private readonly byte[] header;
 
-        internal wtgbo(Stream inner, emrhw mode, qasur algorithm, byte[] password, bool leaveOpen) : base(inner, mode, leaveOpen)
+        internal wtgbo(Stream inner, OpenMode mode, EncryptionAlgorithm algorithm, byte[] password, bool leaveOpen) : base(inner, mode, leaveOpen)
         {
             int keyLength;
             switch (algorithm)
             {
-                case qasur.Aes128:
+                case EncryptionAlgorithm.Aes128:
                 {
                     // Key length in bytes: 128 >> 3 = 16; the other cases give 32 and 24.
                     keyLength = 128 >> 3;
                     break;
                 }
-                case qasur.Aes256:
+                case EncryptionAlgorithm.Aes256:
                 {
                     keyLength = 256 >> 3;
                     break;
                 }
-                case qasur.Aes192:
+                case EncryptionAlgorithm.Aes192:
                 {
                     keyLength = 192 >> 3;
                     break;
@@ -49,10 +45,10 @@ namespace gxmkg
             }
             // Salt is half the key length: 8, 12 or 16 bytes, so the header is 10, 14 or 18 bytes.
             int saltLength = keyLength >> 1;
-            byte[] salt = hgcwl.GetRandomBytes(saltLength);
+            byte[] salt = CryptoHelper.GetRandomBytes(saltLength);
             DeriveKeys(password, keyLength, salt, out var encryptionKey, out var macKey, out var verifier);
-            usyvq hmac = new usyvq(HashingAlgorithmId.SHA1);
-            hmac.KeyMode = ctshl.HMAC;
+            HashingAlgorithm hmac = new HashingAlgorithm(HashingAlgorithmId.SHA1);
+            hmac.KeyMode = HashingAlgorithmKeyMode.HMAC;
             // Separate keys from the derivation drive the MAC and the cipher, so the MAC covers
             // the ciphertext under its own key.
             hmac.SetKey(macKey);
@@ -93,9 +89,9 @@ namespace gxmkg
             }
             // Footer is the hash truncated to 10 bytes; a hash shorter than that is rejected.
             int destinationIndex = 0;
-            int num = 10;
-            byte[] result = new byte[num];
-            Array.Copy(hash, 0, result, destinationIndex, num);
+            int macLength = 10;
+            byte[] result = new byte[macLength];
+            Array.Copy(hash, 0, result, destinationIndex, macLength);
             return result;
         }
 

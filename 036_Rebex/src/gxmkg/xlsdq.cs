@@ -1,6 +1,6 @@
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
-using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
+using CompressionFormat = Rebex.IO.Compression.Streams.CompressionFormat;
 using System;
 using System.IO;
 
@@ -17,7 +17,7 @@ namespace gxmkg
             get { return (bwqir) rwdjq; }
         }
 
-        public xlsdq(Stream inner, emrhw mode) : base(inner, mode, uznkt.Gzip, tbeoz.Deflate)
+        public xlsdq(Stream inner, OpenMode mode) : base(inner, mode, CompressionFormat.Gzip, CompressionMethod.Deflate)
         {
         }
 
@@ -42,7 +42,7 @@ namespace gxmkg
         public bool qzvjp()
         {
             jqnqj.flsmz();
-            if (jsfpk != emrhw.Read)
+            if (jsfpk != OpenMode.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }

@@ -1,6 +1,6 @@
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using emrhw = Rebex.IO.Compression.Streams.OpenMode;
-using uznkt = Rebex.IO.Compression.Streams.CompressionFormat;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using OpenMode = Rebex.IO.Compression.Streams.OpenMode;
+using CompressionFormat = Rebex.IO.Compression.Streams.CompressionFormat;
 using System;
 using System.IO;
 using System.Collections.Generic;
@@ -46,7 +46,7 @@ namespace gxmkg
 			// into the memory stream; reading earlier would return truncated output.
 			using (var ms = new System.IO.MemoryStream())
 			{
-				using (var dos = new rniuo(ms, emrhw.Write, uznkt.Zlib, tbeoz.Deflate))
+				using (var dos = new rniuo(ms, OpenMode.Write, CompressionFormat.Zlib, CompressionMethod.Deflate))
 				{
 					dos.Write(data, 0, data.Length);
 				}
@@ -75,14 +75,14 @@ namespace gxmkg
 			var sb = new StringBuilder();
 			using (var ins = new MemoryStream(data))
 			{
-				using (var disis = new infbs(ins, emrhw.Read, uznkt.Zlib, tbeoz.Deflate))
+				using (var decompressor = new infbs(ins, OpenMode.Read, CompressionFormat.Zlib, CompressionMethod.Deflate))
 				{
 					var bytes = new byte[1024];
 					Decoder decoder = null;
 					char[] chars = null;
 					while (true)
 					{
-						int readed = disis.Read(bytes, 0, bytes.Length);
+						int readed = decompressor.Read(bytes, 0, bytes.Length);
 						if (readed == 0) break;
 						// The decoder is created lazily and kept across reads so a multi-byte
 						// character split between two 1024-byte chunks is still decoded correctly.
@@ -117,12 +117,12 @@ namespace gxmkg
 			var list = new List<byte>(data.Length);
 			using (var ins = new MemoryStream(data))
 			{
-				using (var disis = new infbs(ins, emrhw.Read, uznkt.Zlib, tbeoz.Deflate))
+				using (var decompressor = new infbs(ins, OpenMode.Read, CompressionFormat.Zlib, CompressionMethod.Deflate))
 				{
 					var bytes = new byte[1024];
 					while (true)
 					{
-						int readed = disis.Read(bytes, 0, bytes.Length);
+						int readed = decompressor.Read(bytes, 0, bytes.Length);
 						if (readed == 0) break;
 						// A short read is copied into an exact-size array because AddRange adds
 						// the whole array; after this the buffer stays small, so later reads

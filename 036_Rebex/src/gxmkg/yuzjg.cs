@@ -1,9 +1,9 @@
 using wcixk = przdo.heyrl;
-using gegvw = Rebex.IO.Compression.ZipArchive;
-using nannr = Rebex.Crc32;
-using tqzob = Rebex.IO.Compression.ZipItem;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using ZipArchive = Rebex.IO.Compression.ZipArchive;
+using Crc32 = Rebex.Crc32;
+using ZipItem = Rebex.IO.Compression.ZipItem;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -17,24 +17,24 @@ namespace gxmkg
 	[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 	internal class yuzjg : uqtod
 	{
-		private gegvw entry;
+		private ZipArchive entry;
 		private Boolean closeArchive;
-		private nannr checksum;
-		private tqzob fileInfo;
+		private Crc32 checksum;
+		private ZipItem fileInfo;
 		private String archivePath;
 		private Int64 totalRead;
 		private object syncRoot;
 		/// <summary>
 		/// Initializes a new instance of the <see cref="yuzjg"/> class.
 		/// </summary>
-		/// <param name="entry">An <see cref="gegvw"/> object representing an entry in ZIP archive.</param>
+		/// <param name="entry">An <see cref="ZipArchive"/> object representing an entry in ZIP archive.</param>
 		/// <param name="baseStream">The stream from which read data.</param>
 		/// <param name="closeArchive">A <b>System.Boolean</b> value specifying whether to close automatically underlying stream when this stream is closed.</param>
 		/// <param name="isCrcReadingEnabled">True if CRC32 calculation should be performed, false otherwise.</param>
-		/// <param name="fileInfo">A <see cref="tqzob"/> class instance containing information about
+		/// <param name="fileInfo">A <see cref="ZipItem"/> class instance containing information about
 		/// compressed entry.</param>
 		/// <param name="archivePath">Archive name (path), used only to throw exceptions. Can be null or empty.</param>
-		public yuzjg(gegvw entry, System.IO.Stream baseStream, Boolean closeArchive, Boolean isCrcReadingEnabled, tqzob fileInfo, String archivePath)
+		public yuzjg(ZipArchive entry, System.IO.Stream baseStream, Boolean closeArchive, Boolean isCrcReadingEnabled, ZipItem fileInfo, String archivePath)
 			: base(baseStream, false)
 		{
 			this.entry = entry;
@@ -43,7 +43,7 @@ namespace gxmkg
 			this.archivePath = archivePath;
 			this.syncRoot = new object();
 			if (isCrcReadingEnabled)
-				this.checksum = new nannr();
+				this.checksum = new Crc32();
 		}
 		/// <summary>
 		/// Reads a sequence of bytes from the current stream and advances the position within the stream by the number of bytes read.
@@ -69,7 +69,7 @@ namespace gxmkg
 				var readed = base.Read(buffer, offset, count);
 				this.totalRead += readed;
 				if (this.totalRead > this.fileInfo.Length)
-					throw gegvw.cxlfm("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, this.fileInfo, this.archivePath);
+					throw ZipArchive.CreateCorruptedDataException("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, this.fileInfo, this.archivePath);
 				if (this.checksum != null)
 				{
 					if (readed > 0)
@@ -79,18 +79,18 @@ namespace gxmkg
 					if (readed <= 0 || this.totalRead == this.fileInfo.Length)
 					{
 						if (this.checksum.Value != this.fileInfo.vlfjh)
-							throw new ohgxq("CRC32 check failed.", sycyk.CrcCheckFailed, this.fileInfo.Path, this.archivePath);
+							throw new ZipException("CRC32 check failed.", ArchiveProblemType.CrcCheckFailed, this.fileInfo.Path, this.archivePath);
 					}
 				}
 				return readed;
 			}
 			catch (wcixk nex)
 			{
-				throw gegvw.cxlfm("Compressed data is corrupted.", nex, this.fileInfo, this.archivePath);
+				throw ZipArchive.CreateCorruptedDataException("Compressed data is corrupted.", nex, this.fileInfo, this.archivePath);
 			}
 			catch (System.Security.Cryptography.CryptographicException cex)
 			{
-				throw gegvw.cxlfm("Specified password is incorrect or encrypted data is corrupted.", cex, this.fileInfo, this.archivePath);
+				throw ZipArchive.CreateCorruptedDataException("Specified password is incorrect or encrypted data is corrupted.", cex, this.fileInfo, this.archivePath);
 			}
 		}
 		/// <exclude />
@@ -101,7 +101,7 @@ namespace gxmkg
 			lock (this.syncRoot)
 			{
 				if (this.closeArchive)
-					this.entry.qynhk();
+					this.entry.FinishOperation();
 				this.closeArchive = false;
 			}
 			base.xodxv();

@@ -7,7 +7,7 @@ using Rebex.IO;
 using Rebex.IO.Tracking;
 using PlatformUtils = hlyiy.PlatformUtils;
 using TransferProblemType = Rebex.IO.Compression.ArchiveProblemType;
-using xfvtz = Rebex.IO.Compression.ArchiveProblemActions;
+using ArchiveProblemActions = Rebex.IO.Compression.ArchiveProblemActions;
 
 namespace idwzl
 {
@@ -202,9 +202,9 @@ namespace idwzl
     {
         private readonly Exception error;
         private readonly TransferProblemType problemType;
-        private readonly xfvtz possible;
+        private readonly ArchiveProblemActions possible;
 
-        public oplix(Exception error, TransferProblemType problemType, xfvtz reaction, xfvtz possible)
+        public oplix(Exception error, TransferProblemType problemType, ArchiveProblemActions reaction, ArchiveProblemActions possible)
         {
             this.error = error;
             this.problemType = problemType;
@@ -217,10 +217,10 @@ namespace idwzl
         public TransferProblemType ProblemType { get { return problemType; } }
 
         /// <summary>The reaction (the default one until the handler picks another).</summary>
-        public xfvtz xjqkp;
+        public ArchiveProblemActions xjqkp;
 
         /// <summary>The reactions that may be picked.</summary>
-        public xfvtz nipop { get { return possible; } }
+        public ArchiveProblemActions nipop { get { return possible; } }
 
         /// <summary>The new name for the Rename reaction.</summary>
         public string kqybf;
@@ -233,13 +233,13 @@ namespace idwzl
     internal abstract class hvecm
     {
         /// <summary>Characters a local file name cannot hold.</summary>
-        internal static readonly char[] drrmm = PlatformUtils.GetInvalidFileNameChars();
+        internal static readonly char[] invalidFileNameChars = PlatformUtils.GetInvalidFileNameChars();
 
-        private const xfvtz ItemReactions = xfvtz.Skip | xfvtz.Retry | xfvtz.Cancel | xfvtz.ThrowException;
+        private const ArchiveProblemActions ItemReactions = ArchiveProblemActions.Skip | ArchiveProblemActions.Retry | ArchiveProblemActions.Cancel | ArchiveProblemActions.ThrowException;
 
-        private const xfvtz ExistingReactions = xfvtz.Skip | xfvtz.Overwrite | xfvtz.OverwriteIfOlder |
-            xfvtz.OverwriteIfDifferentSize | xfvtz.OverwriteIfDifferentChecksum | xfvtz.Rename | xfvtz.Cancel |
-            xfvtz.ThrowException;
+        private const ArchiveProblemActions ExistingReactions = ArchiveProblemActions.Skip | ArchiveProblemActions.Overwrite | ArchiveProblemActions.OverwriteIfOlder |
+            ArchiveProblemActions.OverwriteIfDifferentSize | ArchiveProblemActions.OverwriteIfDifferentChecksum | ArchiveProblemActions.Rename | ArchiveProblemActions.Cancel |
+            ArchiveProblemActions.ThrowException;
 
         protected wsixu jfdem = new wsixu(TransferAction.Listing);
 
@@ -258,10 +258,10 @@ namespace idwzl
         protected char[] ncknr;
 
         /// <summary>True while uploading (local to remote).</summary>
-        protected bool kqrrj;
+        protected bool uploading;
 
         /// <summary>True while downloading (remote to local).</summary>
-        protected bool nvicz;
+        protected bool downloading;
 
         //
         // what the remote side gives
@@ -381,10 +381,10 @@ namespace idwzl
                 throw iymiw("The object cannot be used now.");
 
             linkMode = linkProcessing;
-            kqrrj = action == TransferAction.Uploading;
-            nvicz = action == TransferAction.Downloading;
+            uploading = action == TransferAction.Uploading;
+            downloading = action == TransferAction.Downloading;
             aypmi = ckqpe == izaou ? new char[] { ckqpe } : new char[] { ckqpe, izaou };
-            sourceSeparators = kqrrj ? PlatformUtils.DirectorySeparators : aypmi;
+            sourceSeparators = uploading ? PlatformUtils.DirectorySeparators : aypmi;
             ncknr = sourceSeparators;
             jfdem = new wsixu(action);
             zavmy.Clear();
@@ -393,7 +393,7 @@ namespace idwzl
             string basePath = fileSet.BasePath ?? string.Empty;
             string sourceRoot;
             tbuhz root;
-            if (kqrrj)
+            if (uploading)
             {
                 sourceRoot = Path.GetFullPath(basePath.Length == 0 ? "." : basePath);
                 var local = new LocalItem(sourceRoot);
@@ -411,8 +411,8 @@ namespace idwzl
 
             string target = null;
             if (targetPath != null)
-                target = kqrrj ? rlppt(targetPath) : Path.GetFullPath(targetPath);
-            if (kqrrj && gjkpy)
+                target = uploading ? rlppt(targetPath) : Path.GetFullPath(targetPath);
+            if (uploading && gjkpy)
             {
                 var dir = ckztf(target, null);
                 if (dir == null || !dir.IsDirectory)
@@ -499,17 +499,17 @@ namespace idwzl
 
             if (item.IsLink)
             {
-                xfvtz reaction = xfvtz.FollowLink;
+                ArchiveProblemActions reaction = ArchiveProblemActions.FollowLink;
                 if (linkMode == LinkProcessingMode.SkipLinks)
                     return;
                 if (linkMode == LinkProcessingMode.ThrowExceptionOnLinks)
                 {
                     var error = mnfut(buqhy.hzwmp("Link detected ('{0}').", entry.hmvdn), null, TransferProblemType.LinkDetected);
-                    autqs(error, TransferProblemType.LinkDetected, item, null, xfvtz.ThrowException, xfvtz.Skip | xfvtz.FollowLink, ref reaction);
-                    if (reaction != xfvtz.FollowLink)
+                    autqs(error, TransferProblemType.LinkDetected, item, null, ArchiveProblemActions.ThrowException, ArchiveProblemActions.Skip | ArchiveProblemActions.FollowLink, ref reaction);
+                    if (reaction != ArchiveProblemActions.FollowLink)
                         return;
                 }
-                if (!kqrrj && dquab)
+                if (!uploading && dquab)
                 {
                     var target = icmim(entry.hmvdn, true, item);
                     if (target == null)
@@ -524,7 +524,7 @@ namespace idwzl
                 entry.selected = entry.vczbd.zbnhy(matchPath, sourceSeparators, FileSetMatchMode.MatchDirectory);
                 entry.traverse = entry.vczbd.zbnhy(matchPath, sourceSeparators, FileSetMatchMode.TraverseDirectory);
             }
-            else if (sghpa(entry.Item.Item, !kqrrj))
+            else if (sghpa(entry.Item.Item, !uploading))
             {
                 entry.selected = entry.vczbd.zbnhy(matchPath, sourceSeparators, FileSetMatchMode.MatchFile);
             }
@@ -557,7 +557,7 @@ namespace idwzl
             if (path.Length == 0)
                 return name;
 
-            bool remote = source ? !kqrrj : kqrrj;
+            bool remote = source ? !uploading : uploading;
             char[] separators = remote ? aypmi : PlatformUtils.DirectorySeparators;
             if (Array.IndexOf(separators, path[path.Length - 1]) >= 0)
                 return path + name;
@@ -569,10 +569,10 @@ namespace idwzl
         /// error when the reaction is ThrowException, and cancels the batch for Cancel.
         /// </summary>
         protected void autqs(Exception error, TransferProblemType problemType, tbuhz item, tbuhz other,
-            xfvtz initial, xfvtz possible, ref xfvtz reaction)
+            ArchiveProblemActions initial, ArchiveProblemActions possible, ref ArchiveProblemActions reaction)
         {
             var problem = new oplix(error, problemType, initial, possible | initial);
-            if (kqrrj)
+            if (uploading)
                 snoyg(problem, other, item);
             else
                 snoyg(problem, item, other);
@@ -581,9 +581,9 @@ namespace idwzl
             newName = problem.kqybf;
             mzqjx("Problem ({0}): {1} Reaction: {2}.", problemType, error.Message, reaction);
 
-            if (reaction == xfvtz.ThrowException)
+            if (reaction == ArchiveProblemActions.ThrowException)
                 throw error;
-            if (reaction == xfvtz.Cancel)
+            if (reaction == ArchiveProblemActions.Cancel)
                 throw mnfut("Operation was canceled.", error, TransferProblemType.OperationCanceled);
         }
 
@@ -670,7 +670,7 @@ namespace idwzl
                 {
                     try
                     {
-                        if (kqrrj)
+                        if (uploading)
                             ReadLocalDirectory(directory);
                         else
                             bkyjw(directory, true);
@@ -729,7 +729,7 @@ namespace idwzl
 
         private tbuhz GetTarget(string path)
         {
-            if (kqrrj)
+            if (uploading)
                 return ckztf(path, null);
             var local = new LocalItem(path);
             return local.Exists ? new tbuhz(local, local.Name, path) : null;
@@ -742,7 +742,7 @@ namespace idwzl
             {
                 try
                 {
-                    if (kqrrj)
+                    if (uploading)
                     {
                         var existing = ckztf(entry.eoyoq, null);
                         if (existing == null)
@@ -775,7 +775,7 @@ namespace idwzl
             {
                 try
                 {
-                    if (kqrrj && tgcvm != null && string.Equals(Path.GetFullPath(tgcvm), entry.hmvdn, StringComparison.Ordinal))
+                    if (uploading && tgcvm != null && string.Equals(Path.GetFullPath(tgcvm), entry.hmvdn, StringComparison.Ordinal))
                         throw new eohoe(cqmvg(entry.hmvdn), null);
 
                     string targetPath = entry.eoyoq;
@@ -787,51 +787,51 @@ namespace idwzl
                         if (target.IsDirectory)
                             throw new eohoe(buqhy.hzwmp("Cannot overwrite a directory with a file ('{0}').", targetPath), null);
 
-                        xfvtz reaction;
+                        ArchiveProblemActions reaction;
                         newName = null;
                         switch (existing)
                         {
-                            case ActionOnExistingFiles.SkipAll: reaction = xfvtz.Skip; break;
-                            case ActionOnExistingFiles.OverwriteAll: reaction = xfvtz.Overwrite; break;
-                            case ActionOnExistingFiles.OverwriteOlder: reaction = xfvtz.OverwriteIfOlder; break;
-                            case ActionOnExistingFiles.OverwriteDifferentSize: reaction = xfvtz.OverwriteIfDifferentSize; break;
-                            case ActionOnExistingFiles.OverwriteDifferentChecksum: reaction = xfvtz.OverwriteIfDifferentChecksum; break;
-                            case ActionOnExistingFiles.Rename: reaction = xfvtz.Rename; break;
+                            case ActionOnExistingFiles.SkipAll: reaction = ArchiveProblemActions.Skip; break;
+                            case ActionOnExistingFiles.OverwriteAll: reaction = ArchiveProblemActions.Overwrite; break;
+                            case ActionOnExistingFiles.OverwriteOlder: reaction = ArchiveProblemActions.OverwriteIfOlder; break;
+                            case ActionOnExistingFiles.OverwriteDifferentSize: reaction = ArchiveProblemActions.OverwriteIfDifferentSize; break;
+                            case ActionOnExistingFiles.OverwriteDifferentChecksum: reaction = ArchiveProblemActions.OverwriteIfDifferentChecksum; break;
+                            case ActionOnExistingFiles.Rename: reaction = ArchiveProblemActions.Rename; break;
                             case ActionOnExistingFiles.ResumeIfPossible: reaction = 0; resume = target.Length < entry.Item.Length; break;
                             default:
-                                reaction = default(xfvtz);
+                                reaction = default(ArchiveProblemActions);
                                 var error = mnfut(buqhy.hzwmp("File already exists ('{0}').", targetPath), null, TransferProblemType.FileExists);
-                                autqs(error, TransferProblemType.FileExists, entry.Item, target, xfvtz.ThrowException, ExistingReactions, ref reaction);
+                                autqs(error, TransferProblemType.FileExists, entry.Item, target, ArchiveProblemActions.ThrowException, ExistingReactions, ref reaction);
                                 break;
                         }
 
-                        tbuhz local = kqrrj ? entry.Item : target;
-                        tbuhz remote = kqrrj ? target : entry.Item;
+                        tbuhz local = uploading ? entry.Item : target;
+                        tbuhz remote = uploading ? target : entry.Item;
                         switch (reaction)
                         {
                             case 0:
                                 overwrite = !resume;
                                 break;
-                            case xfvtz.Skip:
+                            case ArchiveProblemActions.Skip:
                                 Skipped();
                                 return;
-                            case xfvtz.Overwrite:
+                            case ArchiveProblemActions.Overwrite:
                                 overwrite = true;
                                 break;
-                            case xfvtz.OverwriteIfOlder:
+                            case ArchiveProblemActions.OverwriteIfOlder:
                                 if (!(entry.Item.LastWriteTime > target.LastWriteTime)) { Skipped(); return; }
                                 overwrite = true;
                                 break;
-                            case xfvtz.OverwriteIfDifferentSize:
+                            case ArchiveProblemActions.OverwriteIfDifferentSize:
                                 if (entry.Item.Length == target.Length) { Skipped(); return; }
                                 overwrite = true;
                                 break;
-                            case xfvtz.OverwriteIfDifferentChecksum:
+                            case ArchiveProblemActions.OverwriteIfDifferentChecksum:
                                 mzqjx("Comparing {0} checksums ('{1}').", cbuyw, targetPath);
                                 if (uvdxz(local, remote)) { Skipped(); return; }
                                 overwrite = true;
                                 break;
-                            case xfvtz.Rename:
+                            case ArchiveProblemActions.Rename:
                                 targetPath = Rename(targetPath, newName);
                                 target = null;
                                 break;
@@ -842,7 +842,7 @@ namespace idwzl
 
                     meiwf(BatchOperationStep.FileTransferStarting);
                     long bytes;
-                    if (kqrrj)
+                    if (uploading)
                     {
                         bytes = resume
                             ? heyio(entry.Item, target, entry.hmvdn, targetPath, target.Length, target.Length)
@@ -861,7 +861,7 @@ namespace idwzl
 
                     if (method == TransferMethod.Move)
                     {
-                        if (kqrrj)
+                        if (uploading)
                             LocalCall(delegate { File.Delete(entry.hmvdn); }, "Cannot delete file ('{0}'). ", entry.hmvdn);
                         else
                             kiiwd(entry.Item, entry.hmvdn);
@@ -892,9 +892,9 @@ namespace idwzl
             if (abort != null)
                 throw abort;
             meiwf(failedStep);
-            var reaction = default(xfvtz);
-            autqs(mnfut(ex.Message, ex, type), type, item, null, xfvtz.ThrowException, ItemReactions, ref reaction);
-            return reaction == xfvtz.Retry;
+            var reaction = default(ArchiveProblemActions);
+            autqs(mnfut(ex.Message, ex, type), type, item, null, ArchiveProblemActions.ThrowException, ItemReactions, ref reaction);
+            return reaction == ArchiveProblemActions.Retry;
         }
 
         private void Skipped()
@@ -910,7 +910,7 @@ namespace idwzl
         /// </summary>
         private string Rename(string targetPath, string name)
         {
-            char[] separators = kqrrj ? aypmi : PlatformUtils.DirectorySeparators;
+            char[] separators = uploading ? aypmi : PlatformUtils.DirectorySeparators;
             int slash = targetPath.LastIndexOfAny(separators);
             string directory = slash >= 0 ? targetPath.Substring(0, slash + 1) : string.Empty;
             if (!string.IsNullOrEmpty(name))
@@ -969,7 +969,7 @@ namespace idwzl
                     continue;
                 try
                 {
-                    if (kqrrj)
+                    if (uploading)
                     {
                         if (Directory.Exists(entry.hmvdn) && Directory.GetFileSystemEntries(entry.hmvdn).Length == 0)
                             LocalCall(delegate { Directory.Delete(entry.hmvdn); }, "Cannot delete directory ('{0}'). ", entry.hmvdn);

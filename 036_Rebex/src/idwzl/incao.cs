@@ -1,5 +1,5 @@
 using xobhd = gxmkg.uqtod;
-using sbqed = Rebex.Crc32;
+using Crc32 = Rebex.Crc32;
 using System.IO;
 using Rebex.IO.Compression;
 using Rebex.IO.Compression.Streams;
@@ -26,15 +26,15 @@ namespace idwzl
 
 		private class CrcStream : xobhd
 		{
-			private sbqed crc;
+			private Crc32 crc;
 
 			public CrcStream()
 				: base(Stream.Null, false)
 			{
-				Crc = new sbqed();
+				Crc = new Crc32();
 			}
 
-			public sbqed Crc
+			public Crc32 Crc
 			{
 				get
 				{

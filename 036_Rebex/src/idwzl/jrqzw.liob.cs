@@ -2,7 +2,6 @@ using ZipProgressChangedEventArgs = gxmkg.tgaqz;
 using ZipProblemDetectedEventArgs = gxmkg.qorzl;
 using ohcxg = bovsh.ufprz;
 using TransferProblemType = Rebex.IO.Compression.ArchiveProblemType;
-using xfvtz = Rebex.IO.Compression.ArchiveProblemActions;
 using System;
 using System.IO;
 using Rebex;
@@ -109,7 +108,7 @@ namespace idwzl
             // An empty result means the path named the archive root, so the single root delimiter
             // is returned instead of an empty string; trailing delimiters are trimmed so "a/b/"
             // and "a/b" compare equal.
-            string ret = zipArchive.lwmbl(path).TrimEnd(aypmi);
+            string ret = zipArchive.NormalizeArchivePath(path).TrimEnd(aypmi);
             if (ret.Length == 0)
                 return ((char)ckqpe).ToString();
             return ret;
@@ -117,7 +116,7 @@ namespace idwzl
 
         protected override void ivvbz()
         {
-            zipArchive.utoqz();
+            zipArchive.ThrowIfCanceled();
         }
 
         protected override bool oynvp()
@@ -172,7 +171,7 @@ namespace idwzl
 
         protected override void mzqjx(string message, params object[] args)
         {
-            zipArchive.lrphq(LogLevel.Info, message, args);
+            zipArchive.LogFormat(LogLevel.Info, message, args);
         }
 
         protected override tbuhz icmim(string path, bool follow, tbuhz baseItem)
@@ -185,7 +184,7 @@ namespace idwzl
         {
             // Lookup of an archive item by path; a missing item yields null rather than an
             // exception.
-            var zi = zipArchive.tqnqn(path, false);
+            var zi = zipArchive.FindItem(path, false);
             if (zi == null)
                 return null;
 
@@ -236,7 +235,7 @@ namespace idwzl
                     for (i = 0; i < items.Count; i++)
                     {
                         // check if we can read the contents
-                        if (nvicz && !items[i].fawnw.zdzav(true))
+                        if (downloading && !items[i].fawnw.zdzav(true))
                         {
                             // cannot unpack, issue exception
 
@@ -265,14 +264,14 @@ namespace idwzl
 
                             // Only ThrowException and SkipAll are valid modes here; any other
                             // value is an internal error, not a user choice.
-                            xfvtz allowed;
+                            ArchiveProblemActions allowed;
                             switch ((ArchiveUnsupportedFeatureExtractMode)zipArchive.Options.zngxl)
                             {
                                 case ArchiveUnsupportedFeatureExtractMode.ThrowException:
-                                    allowed = xfvtz.ThrowException;
+                                    allowed = ArchiveProblemActions.ThrowException;
                                     break;
                                 case ArchiveUnsupportedFeatureExtractMode.SkipAll:
-                                    allowed = xfvtz.Skip;
+                                    allowed = ArchiveProblemActions.Skip;
                                     break;
                                 default:
                                     throw new ZipException("Invalid ArchiveUnsupportedFeatureExtractMode.", 
@@ -281,10 +280,10 @@ namespace idwzl
 
                             // The reaction is not inspected afterwards: the item is always skipped
                             // unless the problem handler throws.
-                            var reaction = default(xfvtz);
+                            var reaction = default(ArchiveProblemActions);
 
                             autqs(error, TransferProblemType.UnsupportedFeature, pathContext.Item, null, allowed, 
-                                xfvtz.Skip, ref reaction);
+                                ArchiveProblemActions.Skip, ref reaction);
                             continue;
                         }
 
@@ -632,7 +631,7 @@ namespace idwzl
         /// </summary>
         protected override void snoyg(oplix args, tbuhz copiedItem, tbuhz conflictingItem)
         {
-            if (zipArchive.yalzc)
+            if (zipArchive.HasProblemHandlers)
             {
                 // trigger the event
 
@@ -673,10 +672,10 @@ namespace idwzl
                     cdtime,
                     dsize,
                     ddtime,
-                    kqrrj ? cwkdx : hvecm.drrmm);
+                    uploading ? cwkdx : hvecm.invalidFileNameChars);
 
 
-                zipArchive.ptaca(new Action<ZipProblemDetectedEventArgs>(zipArchive.dosfn), ea);
+                zipArchive.SendEvent(new Action<ZipProblemDetectedEventArgs>(zipArchive.OnProblemDetected), ea);
 
                 // The handler's choice of action and new name is copied back so the traversal
                 // applies it.
@@ -690,7 +689,7 @@ namespace idwzl
             // The base handling runs first, before the progress event is raised.
             base.meiwf(step);
 
-            if (zipArchive.wlnsy)
+            if (zipArchive.HasProgressHandlers)
             {
                 // trigger the event
                 if (step != BatchOperationStep.TransferCompleted)
@@ -703,7 +702,7 @@ namespace idwzl
                         case ArchiveOperationStep.FileProcessed:
                         case ArchiveOperationStep.FileDeleted:
                         case ArchiveOperationStep.FileProcessingFailed:
-                            n = zipArchive.cgmib;
+                            n = zipArchive.BytesTransferred;
                             break;
                     }
 
@@ -722,7 +721,7 @@ namespace idwzl
                             jfdem.ixlkh,
                             jfdem.muhan);
 
-                    zipArchive.ohibq(new Action<ZipProgressChangedEventArgs>(zipArchive.lmjho), ea1);
+                    zipArchive.PostEvent(new Action<ZipProgressChangedEventArgs>(zipArchive.OnProgressChanged), ea1);
                 }
             }
 

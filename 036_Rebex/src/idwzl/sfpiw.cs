@@ -1,5 +1,5 @@
 using xobhd = gxmkg.uqtod;
-using sbqed = Rebex.Crc32;
+using Crc32 = Rebex.Crc32;
 using System.IO;
 using Rebex.IO.Compression;
 
@@ -12,7 +12,7 @@ namespace idwzl
 	{
 		private ZipArchive owner;
 		private bool writeInfo;
-		private sbqed crc;
+		private Crc32 crc;
 		private long storedCrc;
 		private incao crcCalculator;
 		public sfpiw(ZipArchive owner, Stream s, bool writeInfo, bool calculateCrc32)
@@ -26,27 +26,27 @@ namespace idwzl
 			// is computed over the bytes as written.
 			if (calculateCrc32)
 			{
-				if (owner.avlrb)
+				if (owner.HasSourceEntry)
 				{
-					if (owner.djctg.dctvp)
+					if (owner.SourceEntry.dctvp)
 					{
-						crcCalculator = new incao(owner.djctg);
+						crcCalculator = new incao(owner.SourceEntry);
 					}
 					else
 					{
-						storedCrc = owner.djctg.bcxgn;
+						storedCrc = owner.SourceEntry.bcxgn;
 					}
 				}
 				else
 				{
-					crc = new sbqed();
+					crc = new Crc32();
 				}
 			}
 
 			// Takes a hold on the owner that is released in jemsa, so every stream created with
 			// writeInfo must be disposed.
 			if (this.writeInfo)
-				this.owner.qagad(true);
+				this.owner.StartOperation(true);
 		}
 
 		public long qyhzy
@@ -84,7 +84,7 @@ namespace idwzl
 		protected override void xodxv()
 		{
 			if (writeInfo)
-				owner.qynhk();
+				owner.FinishOperation();
 
 			base.xodxv();
 		}

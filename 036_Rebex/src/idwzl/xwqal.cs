@@ -1,5 +1,5 @@
 using xobhd = gxmkg.uqtod;
-using sbqed = Rebex.Crc32;
+using Crc32 = Rebex.Crc32;
 using gvaxb = przdo.heyrl;
 using System.IO;
 using System.Security.Cryptography;
@@ -14,7 +14,7 @@ namespace idwzl
 	{
 		private ZipArchive owner;
 		private bool releaseOwner;
-		private sbqed crc;
+		private Crc32 crc;
 		private ZipItem item;
 		private string archivePath;
 		private long totalRead;
@@ -30,7 +30,7 @@ namespace idwzl
 			this.syncRoot = new object();
 
 			if (calculateCrc32)
-				crc = new sbqed();
+				crc = new Crc32();
 		}
 
 		public override int Read(byte[] buffer, int offset, int count)
@@ -43,7 +43,7 @@ namespace idwzl
 				// Reading past the declared length means the stored size or the compressed stream
 				// is wrong.
 				if (totalRead > item.Length)
-					throw ZipArchive.cxlfm("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, archivePath);
+					throw ZipArchive.CreateCorruptedDataException("Compressed data doesn't end properly or stored uncompressed length is invalid.", null, item, archivePath);
 
 				if (crc != null)
 				{
@@ -62,11 +62,11 @@ namespace idwzl
 			}
 			catch (gvaxb e)
 			{
-				throw ZipArchive.cxlfm("Compressed data is corrupted.", e, item, archivePath);
+				throw ZipArchive.CreateCorruptedDataException("Compressed data is corrupted.", e, item, archivePath);
 			}
 			catch (CryptographicException e)
 			{
-				throw ZipArchive.cxlfm("Specified password is incorrect or encrypted data is corrupted.", e, item, archivePath);
+				throw ZipArchive.CreateCorruptedDataException("Specified password is incorrect or encrypted data is corrupted.", e, item, archivePath);
 			}
 		}
 
@@ -77,7 +77,7 @@ namespace idwzl
 			lock (syncRoot)
 			{
 				if (releaseOwner)
-					owner.qynhk();
+					owner.FinishOperation();
 				releaseOwner = false;
 			}
 

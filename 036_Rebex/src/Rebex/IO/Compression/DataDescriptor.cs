@@ -1,6 +1,4 @@
 using mmxzw = gxmkg.mmxzw;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using Rebex;
 
 namespace Rebex.IO.Compression
@@ -41,9 +39,9 @@ namespace Rebex.IO.Compression
 		{
 			// The 12-byte minimum descriptor must fit after the data, or the sizes are corrupt.
 			if (stream.Position + compressed + ShortLength > limit)
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
+				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
 					"Cannot read data descriptor. Compressed size refers beyond the valid position range.",
-					sycyk.CorruptedArchive));
+					ArchiveProblemType.CorruptedArchive));
 
 			stream.Seek(compressed, System.IO.SeekOrigin.Current);
 

@@ -1,4 +1,3 @@
-using ovhae = Rebex.StringUtil;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,7 +44,7 @@ namespace Rebex.IO.Compression
 		{
 			// Warnings are listed before errors, one per line after the status.
 			return HasNoErrorsOrWarnings ? Status.ToString() : 
-				ovhae.Format("{0}:{1}{2}", Status, Environment.NewLine, 
+				StringUtil.Format("{0}:{1}{2}", Status, Environment.NewLine, 
 				string.Join(Environment.NewLine, Warnings.Concat(Errors)));
 		}
 	}

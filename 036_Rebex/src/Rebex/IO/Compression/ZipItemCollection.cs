@@ -1,4 +1,3 @@
-using tqzob = Rebex.IO.Compression.ZipItem;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,7 +11,7 @@ using gxmkg;
 namespace Rebex.IO.Compression
 {
 	/// <include file='docs.xml' path='fzip/FzipItemCollection/class/*'/>
-	public class ZipItemCollection : IList<tqzob>, IList
+	public class ZipItemCollection : IList<ZipItem>, IList
 	{
 		readonly yqxcq items;
 
@@ -29,7 +28,7 @@ namespace Rebex.IO.Compression
 		}
 
 		/// <include file='docs.xml' path='fzip/FzipItemCollection/ctor[@name="ITEM"]/*'/>
-		protected internal ZipItemCollection(tqzob item)
+		protected internal ZipItemCollection(ZipItem item)
 		{
 			items = new yqxcq(item);
 		}
@@ -85,16 +84,16 @@ namespace Rebex.IO.Compression
 		}
 
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="IComparer&lt;FzipItem&gt;"]/*'/>
-		public void Sort(IComparer<tqzob> comparer)
+		public void Sort(IComparer<ZipItem> comparer)
 		{
 			// A null comparer gives the default sort instead of failing.
 			if (comparer == null) items.kkmwe();
-			else items.ucdtg(new icrgl.rqllo<tqzob>(comparer));
+			else items.ucdtg(new icrgl.rqllo<ZipItem>(comparer));
 		}
 		#endregion
 
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.Item/overload[@name="string"]/*'/>
-		public tqzob this[string path] {
+		public ZipItem this[string path] {
 			get
 			{
 				// An empty collection returns null, since the key is built from the first item's
@@ -104,28 +103,28 @@ namespace Rebex.IO.Compression
 				// the stored keys.
 				string key = kmyje.cfcqq(this[0].fawnw.uikte.taujw.Options, path, false); // slow but less problematic (lifetime, consistency)
 
-				return (tqzob)items.kkccq(key);
+				return (ZipItem)items.kkccq(key);
 			}
 		}
 
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.IndexOf/*'/>
-		public int IndexOf(tqzob item)
+		public int IndexOf(ZipItem item)
 		{
 			return InnerList.IndexOf(item);
 		}
 
 		#region IList<FzipItem>
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.Item/overload[@name="int"]/*'/>
-		public tqzob this[int index] { get { return (tqzob)InnerList[index]; } }
+		public ZipItem this[int index] { get { return (ZipItem)InnerList[index]; } }
 
 		/// <exclude />
-		public bool Contains(tqzob item) { return InnerList.Contains(item); }
+		public bool Contains(ZipItem item) { return InnerList.Contains(item); }
 
 		/// <exclude />
-		public void CopyTo(tqzob[] array, int arrayIndex) { InnerList.CopyTo(array, arrayIndex); }
+		public void CopyTo(ZipItem[] array, int arrayIndex) { InnerList.CopyTo(array, arrayIndex); }
 
 		/// <exclude />
-		public IEnumerator<tqzob> GetEnumerator() { return InnerList.Cast<tqzob>().GetEnumerator(); }
+		public IEnumerator<ZipItem> GetEnumerator() { return InnerList.Cast<ZipItem>().GetEnumerator(); }
 		#endregion
 
 		#region Not supported API
@@ -133,14 +132,14 @@ namespace Rebex.IO.Compression
 		/// Public edits are refused; the archive changes items through AddItem, RemoveItem and
 		/// ClearItems.
 		/// </summary>
-		void IList<tqzob>.Insert(int index, tqzob item) { throw new NotSupportedException("Collection is read-only."); }
-		void IList<tqzob>.RemoveAt(int index) { throw new NotSupportedException("Collection is read-only."); }
-		tqzob IList<tqzob>.this[int index] {
-			get { return (tqzob)InnerList[index]; } set { throw new NotSupportedException("Collection is read-only."); }
+		void IList<ZipItem>.Insert(int index, ZipItem item) { throw new NotSupportedException("Collection is read-only."); }
+		void IList<ZipItem>.RemoveAt(int index) { throw new NotSupportedException("Collection is read-only."); }
+		ZipItem IList<ZipItem>.this[int index] {
+			get { return (ZipItem)InnerList[index]; } set { throw new NotSupportedException("Collection is read-only."); }
 		}
-		void ICollection<tqzob>.Add(tqzob item) { throw new NotSupportedException("Collection is read-only."); }
-		void ICollection<tqzob>.Clear() { throw new NotSupportedException("Collection is read-only."); }
-		bool ICollection<tqzob>.Remove(tqzob item) { throw new NotSupportedException("Collection is read-only."); }
+		void ICollection<ZipItem>.Add(ZipItem item) { throw new NotSupportedException("Collection is read-only."); }
+		void ICollection<ZipItem>.Clear() { throw new NotSupportedException("Collection is read-only."); }
+		bool ICollection<ZipItem>.Remove(ZipItem item) { throw new NotSupportedException("Collection is read-only."); }
 
 		int IList.Add(object value) { throw new NotSupportedException("Collection is read-only."); }
 		void IList.Clear() { throw new NotSupportedException("Collection is read-only."); }
@@ -162,12 +161,12 @@ namespace Rebex.IO.Compression
 		IEnumerator IEnumerable.GetEnumerator() { return InnerList.GetEnumerator(); }
 		#endregion
 
-		internal void AddItem(tqzob item)
+		internal void AddItem(ZipItem item)
 		{
 			items.btchu(item);
 		}
 
-		internal void RemoveItem(tqzob item) { items.rxnrp(item); }
+		internal void RemoveItem(ZipItem item) { items.rxnrp(item); }
 
 		internal void ClearItems()
 		{

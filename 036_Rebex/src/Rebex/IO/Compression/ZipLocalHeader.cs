@@ -1,17 +1,9 @@
 using nsvxs = idwzl.IZipHeader;
 using wubco = bovsh.hgpki;
 using zxqru = bovsh.wfvvc;
-using addva = Rebex.IO.Compression.HostSystem;
-using johjf = Rebex.IO.Compression.ZipLocalHeaderVerificationModes;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
-using gegvw = Rebex.IO.Compression.ZipArchive;
-using pklnz = Rebex.LogLevel;
 using yurvf = gxmkg.yurvf;
 using nspki = gxmkg.nspki;
 using mmxzw = gxmkg.mmxzw;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.Text;
 
@@ -34,8 +26,8 @@ namespace Rebex.IO.Compression
 		/// version + 2 flags + 2 method + 4 time + 4 CRC + 4 + 4 sizes + 2 + 2 lengths = 30.
 		/// </summary>
 		public const uint FixedLength = 30;
-		wubco version; addva hostSystem;
-		zxqru flags; tbeoz method;
+		wubco version; HostSystem hostSystem;
+		zxqru flags; CompressionMethod method;
 		uint dosTime; uint crc32;
 		long compressedLength; long uncompressedLength;
 		ushort nameLength; ushort extraLength;
@@ -46,7 +38,7 @@ namespace Rebex.IO.Compression
 		long offset; uint length;
 		bool dirty; public long OriginalOffset;
 
-		public gegvw Archive { get { return item.imprg; } }
+		public ZipArchive Archive { get { return item.imprg; } }
 		public long DataAndDescriptorLength { get { return compressedLength + dataDescriptor.Length; } }
 
 		public long Offset { get { return offset; } }
@@ -120,7 +112,7 @@ namespace Rebex.IO.Compression
 			if (IsRelocated)
 			{
 				// Clear Data Descriptor flag if set
-				if ((flags & zxqru.gmifk) != 0 && item.hkdvq != qasur.Zip20)
+				if ((flags & zxqru.gmifk) != 0 && item.hkdvq != EncryptionAlgorithm.Zip20)
 				{
 					flags ^= zxqru.gmifk; dataDescriptor = new DataDescriptor();
 					dirty = true;
@@ -196,29 +188,29 @@ namespace Rebex.IO.Compression
 				// At least 30 bytes must be left before limit, otherwise the fixed fields cannot
 				// be read.
 				if (stream.Position + FixedLength > limit)
-					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Local file header refers beyond the valid position range.", sycyk.CorruptedArchive, item.yzlha, null));
+					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
+						"Local file header refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
 
 				if (stream.fqgix() != Signature)
-					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Offset to a local file header refers to an invalid position.", sycyk.CorruptedArchive, item.yzlha, null));
+					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
+						"Offset to a local file header refers to an invalid position.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
 
-				version = (wubco)stream.ReadByte(); hostSystem = (addva)stream.ReadByte();
-				flags = (zxqru)stream.twemq(); method = (tbeoz)stream.twemq();
+				version = (wubco)stream.ReadByte(); hostSystem = (HostSystem)stream.ReadByte();
+				flags = (zxqru)stream.twemq(); method = (CompressionMethod)stream.twemq();
 				dosTime = stream.fqgix();
 				crc32 = stream.fqgix();
 				compressedLength = stream.fqgix();
 				uncompressedLength = stream.fqgix();
 				nameLength = stream.twemq(); extraLength = stream.twemq();
 
-				if (stream.Position + nameLength > limit) throw new ohgxq("Invalid or corrupted ZIP archive.",
-					new ohgxq("File name length refers beyond the Local file header.", sycyk.CorruptedArchive, item.yzlha, null));
+				if (stream.Position + nameLength > limit) throw new ZipException("Invalid or corrupted ZIP archive.",
+					new ZipException("File name length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
 
 				nameBytes = new byte[nameLength];
 				stream.uqpnm(nameBytes, 0, nameLength);
 
-				if (stream.Position + extraLength > limit) throw new ohgxq("Invalid or corrupted ZIP archive.",
-					new ohgxq("Extra field length refers beyond the Local file header.", sycyk.CorruptedArchive, item.yzlha, null));
+				if (stream.Position + extraLength > limit) throw new ZipException("Invalid or corrupted ZIP archive.",
+					new ZipException("Extra field length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
 
 				extraFields = new nspki(this, stream, extraLength);
 
@@ -250,19 +242,19 @@ namespace Rebex.IO.Compression
 
 				// Which local and central fields are compared depends on options set on the
 				// archive; each check can be turned off.
-				johjf checks = item.imprg.Options.ydctw;
+				ZipLocalHeaderVerificationModes checks = item.imprg.Options.ydctw;
 
-				if ((checks & johjf.Crc) != 0 && crc32 != item.bcxgn)
-					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"CRC32 differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha, null));
+				if ((checks & ZipLocalHeaderVerificationModes.Crc) != 0 && crc32 != item.bcxgn)
+					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
+						"CRC32 differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
 
-				if ((checks & johjf.CompressedLength) != 0 && compressedLength != item.mtebf)
-					throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq(
-						"Compressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha, null));
+				if ((checks & ZipLocalHeaderVerificationModes.CompressedLength) != 0 && compressedLength != item.mtebf)
+					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
+						"Compressed length differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
 
-				if ((checks & johjf.UncompressedLength) != 0 && uncompressedLength != item.yghjj)
-					throw new ohgxq(
-						"Uncompressed length differs for Local and Central file headers.", sycyk.CorruptedArchive, item.yzlha, null);
+				if ((checks & ZipLocalHeaderVerificationModes.UncompressedLength) != 0 && uncompressedLength != item.yghjj)
+					throw new ZipException(
+						"Uncompressed length differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.yzlha, null);
 
 				// Records the size as read; later writes compare against ComputedLength to find a
 				// header that has changed size.
@@ -279,7 +271,7 @@ namespace Rebex.IO.Compression
 		{
 			// A header that was loaded or filled before has a non-zero length, so filling it again
 			// is refused.
-			if (length != 0) throw new ohgxq("Cannot perform operation. Header is already filled.", sycyk.InternalError);
+			if (length != 0) throw new ZipException("Cannot perform operation. Header is already filled.", ArchiveProblemType.InternalError);
 
 			version = item.zcezn;
 			hostSystem = item.npfxz;
@@ -311,7 +303,7 @@ namespace Rebex.IO.Compression
 				// but now needs it: erase old and insert new
 
 				if (extraFields.epmkt == null || extraFields.epmkt.azflg != 20)
-					throw new ohgxq("Cannot perform operation. Item should be in Zip64 format.", sycyk.InternalError);
+					throw new ZipException("Cannot perform operation. Item should be in Zip64 format.", ArchiveProblemType.InternalError);
 
 				extraFields.zdbyl();
 				extraFields.mtfbc();
@@ -323,7 +315,7 @@ namespace Rebex.IO.Compression
 				// The swap must keep the extra length, otherwise the header written earlier would
 				// no longer fit before the data.
 				if (extraLength != extraFields.uujyo) 
-					throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.InternalError);
+					throw new ZipException("Cannot perform operation. Unexpected extra field length.", ArchiveProblemType.InternalError);
 			}
 
 			// The header flag decides if a descriptor is written; a Zip64 entry gets the 24-byte
@@ -338,12 +330,12 @@ namespace Rebex.IO.Compression
 			if (dataDescriptor.Length <= 0) return;
 
 			item.uikte.knmzg.Seek(DataEnd, System.IO.SeekOrigin.Begin);
-			dataDescriptor.Write(Archive.ymzxk);
+			dataDescriptor.Write(Archive.ArchiveStream);
 
-			if (Archive.cwtkg(pklnz.Debug))
-				Archive.lrphq(pklnz.Debug,
+			if (Archive.IsLogEnabled(LogLevel.Debug))
+				Archive.LogFormat(LogLevel.Debug,
 					"Data descriptor written (name={0}; pos={1}; len={2})."
-					, item.nmrtw(), DataEnd, Archive.ymzxk.Position - DataEnd);
+					, item.nmrtw(), DataEnd, Archive.ArchiveStream.Position - DataEnd);
 		}
 
 		public void Write()
@@ -351,9 +343,9 @@ namespace Rebex.IO.Compression
 			// An in-place rewrite needs the same size, or the header would overwrite the entry
 			// data.
 			if (length != ComputedLength)
-				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Header is corrupted.", ArchiveProblemType.InternalError);
 
-			Archive.ymzxk.Seek(offset, System.IO.SeekOrigin.Begin);
+			Archive.ArchiveStream.Seek(offset, System.IO.SeekOrigin.Begin);
 			WriteHeader();
 		}
 
@@ -362,26 +354,26 @@ namespace Rebex.IO.Compression
 			// The header must end where the data starts; e.g. a 60-byte header at 1000 needs the
 			// data at 1060.
 			if (newOffset + ComputedLength != dataStart)
-				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Header is corrupted.", ArchiveProblemType.InternalError);
 
 			offset = newOffset;
 			length = ComputedLength;
-			Archive.ymzxk.Seek(newOffset, System.IO.SeekOrigin.Begin);
+			Archive.ArchiveStream.Seek(newOffset, System.IO.SeekOrigin.Begin);
 			WriteHeader();
 		}
 
 		void WriteHeader()
 		{
-			if (offset != Archive.ymzxk.Position)
-				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.InternalError);
+			if (offset != Archive.ArchiveStream.Position)
+				throw new ZipException("Cannot perform operation. Unexpected position within stream.", ArchiveProblemType.InternalError);
 
 			if (nameLength != nameBytes.Length)
-				throw new ohgxq("Cannot perform operation. Unexpected path length.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Unexpected path length.", ArchiveProblemType.InternalError);
 
 			if (extraLength != extraFields.uujyo)
-				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Unexpected extra field length.", ArchiveProblemType.InternalError);
 
-			mmxzw stream = Archive.ymzxk;
+			mmxzw stream = Archive.ArchiveStream;
 
 			stream.sigqx(Signature);
 			stream.WriteByte((byte)version); stream.WriteByte((byte)hostSystem);
@@ -412,11 +404,11 @@ namespace Rebex.IO.Compression
 
 			// Checks that the bytes written match the recorded length, so the data start did not
 			// shift.
-			if (offset + length != Archive.ymzxk.Position)
-				throw new ohgxq("Corrupted header. Unexpected stream position after writing Local file header.", sycyk.InternalError);
+			if (offset + length != Archive.ArchiveStream.Position)
+				throw new ZipException("Corrupted header. Unexpected stream position after writing Local file header.", ArchiveProblemType.InternalError);
 
-			if (Archive.cwtkg(pklnz.Debug))
-				Archive.lrphq(pklnz.Debug,
+			if (Archive.IsLogEnabled(LogLevel.Debug))
+				Archive.LogFormat(LogLevel.Debug,
 					"Local file header written (name={0}; pos={1}; len={2}; data-start={3}; data-end={4}; CD-offset={5})."
 					, item.nmrtw(), offset, length, DataStart, DataEnd, item.nvyry);
 		}
@@ -436,19 +428,19 @@ namespace Rebex.IO.Compression
 		/// <summary>
 		/// A local header has no offset or disk number; only the central record has them.
 		/// </summary>
-		uint nsvxs.LocalHeaderOffset32 { get { throw new ohgxq("Cannot perform operation. Local header offset is not present.", 
-							   sycyk.InternalError); } }
-		ushort nsvxs.DiskNumber { get { throw new ohgxq("Cannot perform operation. Disk number is not present.", sycyk.InternalError); } }
+		uint nsvxs.LocalHeaderOffset32 { get { throw new ZipException("Cannot perform operation. Local header offset is not present.", 
+							   ArchiveProblemType.InternalError); } }
+		ushort nsvxs.DiskNumber { get { throw new ZipException("Cannot perform operation. Disk number is not present.", ArchiveProblemType.InternalError); } }
 
 		System.Text.Encoding nsvxs.NameEncoding => Encoding;
 		public void ApplyExtraFields(nspki extra)
 		{
 			if (length != ComputedLength)
-				throw new ohgxq("Cannot perform operation. Header is corrupted.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Header is corrupted.", ArchiveProblemType.InternalError);
 
 			// Sets the descriptor flag only when the owner requires it, and sets the second flag
 			// every time.
-			if (item.hkdvq == qasur.Zip20)
+			if (item.hkdvq == EncryptionAlgorithm.Zip20)
 				flags |= zxqru.gmifk;
 			flags |= zxqru.hbccp;
 

@@ -1,40 +1,40 @@
-using nsvxs = idwzl.IZipHeader;
+using IZipHeader = idwzl.IZipHeader;
 using wubco = bovsh.hgpki;
-using fdjar = Rebex.IO.Compression.ZipLocalHeader;
-using addva = Rebex.IO.Compression.HostSystem;
+using ZipLocalHeader = Rebex.IO.Compression.ZipLocalHeader;
+using HostSystem = Rebex.IO.Compression.HostSystem;
 using ggqgh = bovsh.ydhud;
-using kfftx = hlyiy.PlatformUtils;
+using PlatformUtils = hlyiy.PlatformUtils;
 using zxqru = bovsh.wfvvc;
-using grhia = Rebex.FileSystemHelper;
+using FileSystemHelper = Rebex.FileSystemHelper;
 using lpnbn = bovsh.ufprz;
-using gegvw = Rebex.IO.Compression.ZipArchive;
+using ZipArchive = Rebex.IO.Compression.ZipArchive;
 using wxlup = bovsh.qqxew;
-using pklnz = Rebex.LogLevel;
-using abgfh = Rebex.IO.Compression.ArchiveItemType;
-using qasur = Rebex.IO.Compression.EncryptionAlgorithm;
-using tbeoz = Rebex.IO.Compression.CompressionMethod;
-using tqzob = Rebex.IO.Compression.ZipItem;
-using ovhae = Rebex.StringUtil;
-using ohgxq = Rebex.IO.Compression.ZipException;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
+using LogLevel = Rebex.LogLevel;
+using ArchiveItemType = Rebex.IO.Compression.ArchiveItemType;
+using EncryptionAlgorithm = Rebex.IO.Compression.EncryptionAlgorithm;
+using CompressionMethod = Rebex.IO.Compression.CompressionMethod;
+using ZipItem = Rebex.IO.Compression.ZipItem;
+using StringUtil = Rebex.StringUtil;
+using ZipException = Rebex.IO.Compression.ZipException;
+using ArchiveProblemType = Rebex.IO.Compression.ArchiveProblemType;
 using System;
 using System.IO;
 using System.Text;
 
 namespace gxmkg {
-	internal class yurvf : nsvxs, global::System.IComparable<yurvf>
+	internal class yurvf : IZipHeader, global::System.IComparable<yurvf>
 	{
 		/// <summary>
 		/// Loaded lazily from localHeaderPosition on first access, so reading the central directory
 		/// does not touch each local header.
 		/// </summary>
-		internal fdjar jcgja
+		internal ZipLocalHeader jcgja
 		{
 			get
 			{
 				if (localHeader == null)
 				{
-					localHeader = new fdjar(this);
+					localHeader = new ZipLocalHeader(this);
 					localHeader.Load(localHeaderPosition, true);
 				}
 				return localHeader;
@@ -68,7 +68,7 @@ namespace gxmkg {
 
 		public qyouw uikte => archive;
 
-		public gegvw imprg => archive.taujw;
+		public ZipArchive imprg => archive.taujw;
 
 		/// <summary>
 		/// The UTF-8 flag bit decides how the path and comment bytes are decoded and encoded;
@@ -80,7 +80,7 @@ namespace gxmkg {
 			{
 				if ((flags & zxqru.jzaki) == 0)
 				{
-					return wxlup.vcpoi;
+					return wxlup.defaultEncoding;
 				}
 				return Encoding.UTF8;
 			}
@@ -99,17 +99,17 @@ namespace gxmkg {
 
 		public long nvyry => localHeaderOffset;
 
-		bool nsvxs.IsCentralDirectoryHeader => true;
+		bool IZipHeader.IsCentralDirectoryHeader => true;
 
-		uint nsvxs.CompressedLength32 => headerCompressedLength;
+		uint IZipHeader.CompressedLength32 => headerCompressedLength;
 
-		uint nsvxs.UncompressedLength32 => headerUncompressedLength;
+		uint IZipHeader.UncompressedLength32 => headerUncompressedLength;
 
-		uint nsvxs.LocalHeaderOffset32 => headerLocalHeaderOffset;
+		uint IZipHeader.LocalHeaderOffset32 => headerLocalHeaderOffset;
 
-		ushort nsvxs.DiskNumber => (ushort)this.diskNumberStart;
+		ushort IZipHeader.DiskNumber => (ushort)this.diskNumberStart;
 
-		System.Text.Encoding nsvxs.NameEncoding => nwvzm;
+		System.Text.Encoding IZipHeader.NameEncoding => nwvzm;
 
 		private bool hasZip64Field
 		{
@@ -187,7 +187,7 @@ namespace gxmkg {
 			}
 		}
 
-		public qasur hkdvq => encryptionAlgorithm;
+		public EncryptionAlgorithm hkdvq => encryptionAlgorithm;
 
 		public ushort zgrml
 		{
@@ -195,7 +195,7 @@ namespace gxmkg {
 			{
 				if (!this.dctvp)
 				{
-					throw new ohgxq("Cannot perform operation. File is not encrypted.", sycyk.InternalError);
+					throw new ZipException("Cannot perform operation. File is not encrypted.", ArchiveProblemType.InternalError);
 				}
 				return extraFields.balnp.uavos;
 			}
@@ -205,13 +205,13 @@ namespace gxmkg {
 
 		public zxqru gzisn => flags;
 
-		public tbeoz qjhwr => compressionMethod;
+		public CompressionMethod qjhwr => compressionMethod;
 
 		/// <summary>
 		/// For encrypted entries that use that extra field, the header method is only a
 		/// placeholder, and the real method comes from the extra field.
 		/// </summary>
-		public tbeoz vecgv
+		public CompressionMethod vecgv
 		{
 			get
 			{
@@ -233,7 +233,7 @@ namespace gxmkg {
 
 		public wubco zcezn => versionNeeded;
 
-		public addva npfxz => targetSystem;
+		public HostSystem npfxz => targetSystem;
 
 		/// <summary>
 		/// versionNeeded only ever rises, so a Zip64 requirement added earlier is never lowered by
@@ -261,7 +261,7 @@ namespace gxmkg {
 		public void zhjei()
 		{
 			if (this.isDeleted) {
-				throw new ohgxq("Cannot perform operation. Item is already deleted.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Item is already deleted.", ArchiveProblemType.InternalError);
 			}
 			isDeleted = true;
 			this.isStored = false;
@@ -274,9 +274,9 @@ namespace gxmkg {
 		/// present; otherwise the data is read only when the uncompressed length is at most 32768
 		/// bytes.
 		/// </summary>
-		public void lrhir(tqzob source) {
+		public void lrhir(ZipItem source) {
 			if (source.fawnw != this) {
-				throw new ohgxq("Cannot perform operation. Item is not valid.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Item is not valid.", ArchiveProblemType.InternalError);
 			}
 			if (!source.IsLink) {
 				return;
@@ -284,14 +284,14 @@ namespace gxmkg {
 			if (extraFields.yzhae != null && extraFields.yzhae.jssya != null) {
 				linkTarget = extraFields.yzhae.jssya;
 			} else if (this.yghjj <= 32768L) {
-				this.linkTarget = archive.taujw.jzkrb(source);
+				this.linkTarget = archive.taujw.GetLinkTarget(source);
 			}
 		}
 		
 		/// <summary>
 		/// The type is worked out once and cached; it stays unresolved until first access.
 		/// </summary>
-		public abgfh lebje
+		public ArchiveItemType lebje
 		{
 			get {
 				if (this.itemType == 0) {
@@ -299,36 +299,33 @@ namespace gxmkg {
 					// Mode bits 61440 (0xF000) hold the Unix file type; when they are absent, the
 					// type is guessed from version and header fields.
 					if (v != null && (v.Value & 61440) != 0) {
-						bool flag = upfeh.gwqrz(v);
-						if (!flag) {
-							bool flag2 = upfeh.xkxpx(v);
-							if (flag2) {
-								this.itemType = abgfh.Directory;
+						if (!upfeh.IsFile(v)) {
+							if (upfeh.IsDirectory(v)) {
+								this.itemType = ArchiveItemType.Directory;
 							} else {
-								bool flag3 = upfeh.ksqtr(v);
-								if (flag3) {
-									this.itemType = abgfh.Link;
+								if (upfeh.IsLink(v)) {
+									this.itemType = ArchiveItemType.Link;
 								} else {
-									this.itemType = abgfh.Unknown;
+									this.itemType = ArchiveItemType.Unknown;
 								}
 							}
 						} else {
-							this.itemType = abgfh.File;
+							this.itemType = ArchiveItemType.File;
 						}
 					} else {
 						switch (this.versionNeeded) {
 						case wubco.hptcl:
 						case wubco.yxubv:
 						case wubco.ylvsh:
-							this.itemType = abgfh.Unknown;
+							this.itemType = ArchiveItemType.Unknown;
 							break;
 						default:
 							if ((ushort)this.versionNeeded > 63) {
-								this.itemType = abgfh.Unknown;
-							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == tbeoz.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.Options.favyo && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
-								this.itemType = abgfh.Directory;
+								this.itemType = ArchiveItemType.Unknown;
+							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == CompressionMethod.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.Options.favyo && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
+								this.itemType = ArchiveItemType.Directory;
 							} else {
-								this.itemType = abgfh.File;
+								this.itemType = ArchiveItemType.File;
 							}
 							break;
 						}
@@ -342,7 +339,7 @@ namespace gxmkg {
 		{
 			get
 			{
-				if (this.hostSystem == addva.MsDos)
+				if (this.hostSystem == HostSystem.MsDos)
 				{
 					return (FileAttributes)this.externalAttributes;
 				}
@@ -358,7 +355,7 @@ namespace gxmkg {
 				if (this.extraFields.yzhae != null && this.extraFields.yzhae.clkdv != 0) {
 					return new int?((int)this.extraFields.yzhae.clkdv);
 				}
-				if (this.hostSystem == addva.Unix && this.externalAttributes != 0U) {
+				if (this.hostSystem == HostSystem.Unix && this.externalAttributes != 0U) {
 					return new int?((int)this.externalAttributes >>> 16 & 65535);
 				}
 				return default(int?);
@@ -478,7 +475,7 @@ namespace gxmkg {
 
 		public string nmrtw()
 		{
-			return this.imprg.tqiiu(this.yzlha);
+			return this.imprg.FormatPathForLog(this.yzlha);
 		}
 
 		public string yzlha
@@ -489,12 +486,12 @@ namespace gxmkg {
 			// Folder paths regain their trailing slash. The length is checked in the entry's
 			// encoding because the header field is 16-bit.
 			set {
-				if (this.lebje == abgfh.Directory) {
+				if (this.lebje == ArchiveItemType.Directory) {
 					value += "/";
 				}
 				int byteCount = this.nwvzm.GetByteCount(value);
 				if (byteCount > 65535) {
-					throw new ohgxq("Absolute path within the ZIP archive is too long.", sycyk.InvalidPath);
+					throw new ZipException("Absolute path within the ZIP archive is too long.", ArchiveProblemType.InvalidPath);
 				}
 				this.path = value;
 				// Every cached form derived from the path is cleared, so each one is rebuilt from
@@ -505,15 +502,15 @@ namespace gxmkg {
 				this.fileName = null;
 				if (this.uewun) {
 					this.jcgja.SetName(this.yvjfx, (ushort)byteCount);
-					uint num = 0U;
+					uint oldLength = 0U;
 					// The old record size is captured before pathLength changes, so the archive
 					// can shift the data that follows by the difference.
-					bool flag = (int)this.pathLength != byteCount;
-					if (flag) {
-						num = this.fabmb;
+					bool lengthChanged = (int)this.pathLength != byteCount;
+					if (lengthChanged) {
+						oldLength = this.fabmb;
 						this.pathLength = (ushort)byteCount;
 					}
-					this.CommitChange(flag, num);
+					this.CommitChange(lengthChanged, oldLength);
 				}
 			}
 		}
@@ -547,15 +544,15 @@ namespace gxmkg {
 		{
 			get {
 				if (this.nativePath == null) {
-					if (kfftx.DirectorySeparatorChar == '/') {
+					if (PlatformUtils.DirectorySeparatorChar == '/') {
 						this.nativePath = this.oznlc;
 					} else {
-						this.nativePath = this.oznlc.Replace('/', kfftx.DirectorySeparatorChar);
+						this.nativePath = this.oznlc.Replace('/', PlatformUtils.DirectorySeparatorChar);
 					}
 					// Native paths always start with the platform separator.
-					if (this.nativePath.Length > 0 && this.nativePath[0] != kfftx.DirectorySeparatorChar) {
+					if (this.nativePath.Length > 0 && this.nativePath[0] != PlatformUtils.DirectorySeparatorChar) {
 						string oldValue = this.nativePath;
-						char c = kfftx.DirectorySeparatorChar;
+						char c = PlatformUtils.DirectorySeparatorChar;
 						this.nativePath = c.ToString() + oldValue;
 					}
 				}
@@ -593,13 +590,13 @@ namespace gxmkg {
 					this.comment = value;
 					this.commentBytes = null;
 					if (this.uewun) {
-						uint num = 0U;
-						bool flag = (int)this.commentLength != byteCount;
-						if (flag) {
-							num = this.fabmb;
+						uint oldLength = 0U;
+						bool lengthChanged = (int)this.commentLength != byteCount;
+						if (lengthChanged) {
+							oldLength = this.fabmb;
 							this.commentLength = (ushort)byteCount;
 						}
-						this.CommitChange(flag, num);
+						this.CommitChange(lengthChanged, oldLength);
 					}
 				}
 			}
@@ -621,7 +618,7 @@ namespace gxmkg {
 		/// item is marked modified.
 		/// </summary>
 		private void CommitChange(bool lengthChanged, uint oldLength) {
-			if (archive.taujw.fmjpl) {
+			if (archive.taujw.SavesImmediately) {
 				if (lengthChanged) {
 					archive.tuihn.nqpwr(this, lengthChanged, oldLength);
 					archive.tuihn.mbtgf(lpnbn.rxdzk);
@@ -661,8 +658,8 @@ namespace gxmkg {
 		{
 			yurvf root = eieey(owner, string.Empty, new rbbzq());
 			root.normalizedPath = string.Empty;
-			char nrbch = kfftx.DirectorySeparatorChar;
-			root.fileName = root.nativePath = nrbch.ToString();
+			char separator = PlatformUtils.DirectorySeparatorChar;
+			root.fileName = root.nativePath = separator.ToString();
 			root.isRoot = true;
 			return root;
 		}
@@ -675,7 +672,7 @@ namespace gxmkg {
 			return item;
 		}
 
-		public static yurvf ptirb(qyouw owner, string itemPath, ggqgh zip64Mode, tbeoz method, rbbzq info, zxqru itemFlags, wubco version, FileAttributes attributes)
+		public static yurvf ptirb(qyouw owner, string itemPath, ggqgh zip64Mode, CompressionMethod method, rbbzq info, zxqru itemFlags, wubco version, FileAttributes attributes)
 		{
 			itemPath = kmyje.cfcqq(owner.taujw.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, false, info);
@@ -688,18 +685,18 @@ namespace gxmkg {
 			archive = owner;
 			if (isDirectory)
 			{
-				itemType = abgfh.Directory;
+				itemType = ArchiveItemType.Directory;
 				path = itemPath + "/";
 			}
 			else
 			{
-				itemType = abgfh.File;
+				itemType = ArchiveItemType.File;
 				path = itemPath;
 			}
 			int byteCount = nwvzm.GetByteCount(path);
 			if (byteCount > 65535)
 			{
-				throw grhia.CreateIOException("Path is too long ({0}).", byteCount);
+				throw FileSystemHelper.CreateIOException("Path is too long ({0}).", byteCount);
 			}
 			lastWriteTime = info.cmqej;
 			extraFields = new nspki(this);
@@ -722,11 +719,11 @@ namespace gxmkg {
 			isStored = true;
 			headerPosition = archive.knmzg.Position - 4L;
 			versionMadeBy = (wubco)archive.knmzg.ReadByte();
-			hostSystem = (addva)archive.knmzg.ReadByte();
+			hostSystem = (HostSystem)archive.knmzg.ReadByte();
 			versionNeeded = (wubco)archive.knmzg.ReadByte();
-			targetSystem = (addva)archive.knmzg.ReadByte();
+			targetSystem = (HostSystem)archive.knmzg.ReadByte();
 			flags = (zxqru)archive.knmzg.twemq();
-			compressionMethod = (tbeoz)archive.knmzg.twemq();
+			compressionMethod = (CompressionMethod)archive.knmzg.twemq();
 			dosDateTime = archive.knmzg.fqgix();
 			ogyzz.xzowj(dosDateTime, out lastWriteTime);
 			crc32 = archive.knmzg.fqgix();
@@ -742,11 +739,11 @@ namespace gxmkg {
 			// Each variable-length part is checked against endPosition before reading, so a
 			// corrupt length cannot read past the directory.
 			if (archive.knmzg.Position + pathLength > endPosition) {
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("File name length refers beyond the valid position.", sycyk.CorruptedArchive));
+				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("File name length refers beyond the valid position.", ArchiveProblemType.CorruptedArchive));
 			}
 			path = archive.knmzg.htvec(pathLength, nwvzm);
 			if (archive.knmzg.Position + extraFieldLength > endPosition) {
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Extra field length refers beyond the valid position.", sycyk.CorruptedArchive, path, null));
+				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Extra field length refers beyond the valid position.", ArchiveProblemType.CorruptedArchive, path, null));
 			}
 			extraFields = new nspki(this, archive.knmzg, extraFieldLength);
 			// Zip64 values replace the 32-bit placeholders read above.
@@ -772,18 +769,18 @@ namespace gxmkg {
 			} else if (extraFields.hsmur != null) {
 				encryptionAlgorithm = extraFields.hsmur.prbwd;
 			} else if ((flags & zxqru.hbccp) == zxqru.hbccp) {
-				encryptionAlgorithm = qasur.Zip20;
+				encryptionAlgorithm = EncryptionAlgorithm.Zip20;
 			}
 			// A stored, unencrypted entry must have equal compressed and uncompressed lengths.
-			if (compressionMethod == tbeoz.NoCompression && !dctvp && compressedLength != uncompressedLength) {
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Compressed length and uncompressed length differ although data is stored uncompressed.", sycyk.CorruptedArchive, path, null));
+			if (compressionMethod == CompressionMethod.NoCompression && !dctvp && compressedLength != uncompressedLength) {
+				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Compressed length and uncompressed length differ although data is stored uncompressed.", ArchiveProblemType.CorruptedArchive, path, null));
 			}
 			if (archive.knmzg.Position + commentLength > endPosition) {
-				throw new ohgxq("Invalid or corrupted ZIP archive.", new ohgxq("Comment length refers beyond the valid position.", sycyk.CorruptedArchive, path, null));
+				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Comment length refers beyond the valid position.", ArchiveProblemType.CorruptedArchive, path, null));
 			}
 			comment = archive.knmzg.xixch(out commentBytes, commentLength, nwvzm);
 			if (diskNumberStart > 0) {
-				throw new ohgxq("Multidisk archives are not supported.", sycyk.UnsupportedFeature);
+				throw new ZipException("Multidisk archives are not supported.", ArchiveProblemType.UnsupportedFeature);
 			}
 		}
 
@@ -794,26 +791,26 @@ namespace gxmkg {
 		public bool zdzav(bool followLinks)
 		{
 			switch (lebje) {
-				case abgfh.Directory:
+				case ArchiveItemType.Directory:
 					return true;
-				case abgfh.Link:
+				case ArchiveItemType.Link:
 					if (!followLinks) {
 						return false;
 					}
 					break;
-				case abgfh.File:
+				case ArchiveItemType.File:
 					break;
 				default:
 					return false;
 			}
-			if (!gegvw.uwquj(vecgv)) {
+			if (!ZipArchive.IsValidCompressionMethod(vecgv)) {
 				return false;
 			}
 			if (this.dctvp) {
-				if (!gegvw.xbtew(hkdvq)) {
+				if (!ZipArchive.IsAesOrZip20Algorithm(hkdvq)) {
 					return false;
 				}
-				if (extraFields != null && extraFields.balnp == null && extraFields.hsmur != null && !gegvw.wyqks(extraFields.hsmur.djlbk)) {
+				if (extraFields != null && extraFields.balnp == null && extraFields.hsmur != null && !ZipArchive.wyqks(extraFields.hsmur.djlbk)) {
 					return false;
 				}
 			}
@@ -822,26 +819,26 @@ namespace gxmkg {
 
 		
 		public void yzxxb() {
-			if (this.lebje != abgfh.Directory) {
-				throw new ohgxq("Cannot perform operation. Item is not a directory.", sycyk.InternalError);
+			if (this.lebje != ArchiveItemType.Directory) {
+				throw new ZipException("Cannot perform operation. Item is not a directory.", ArchiveProblemType.InternalError);
 			}
-			this.cucem(ggqgh.avybl, tbeoz.NoCompression, (zxqru)0, wubco.emvbg, FileAttributes.Directory);
+			this.cucem(ggqgh.avybl, CompressionMethod.NoCompression, (zxqru)0, wubco.emvbg, FileAttributes.Directory);
 		}
 
 		/// <summary>
 		/// Turns a virtual item into a stored one. It fills in header fields and creates the local
 		/// header; it throws for items that are deleted, root or already stored.
 		/// </summary>
-		public void cucem(ggqgh zip64Mode, tbeoz method, zxqru itemFlags, wubco version, FileAttributes attributes)
+		public void cucem(ggqgh zip64Mode, CompressionMethod method, zxqru itemFlags, wubco version, FileAttributes attributes)
 		{
 			if (zllqi) {
-				throw new ohgxq("Cannot perform operation. Item is deleted.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Item is deleted.", ArchiveProblemType.InternalError);
 			}
 			if (idiad) {
-				throw new ohgxq("Cannot perform operation. Item is root.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Item is root.", ArchiveProblemType.InternalError);
 			}
 			if (uewun) {
-				throw new ohgxq("Cannot perform operation. Item is not virtual.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Item is not virtual.", ArchiveProblemType.InternalError);
 			}
 			if (extraFields.qgkrp == null) {
 				extraFields.rvfbq();
@@ -857,7 +854,7 @@ namespace gxmkg {
 					// Once the archive reaches uint.MaxValue bytes, a 32-bit local header offset
 					// no longer fits.
 					if (archive.mvvfe.ucaow >= uint.MaxValue)
-						throw new ohgxq("Unable to add file without the Zip64 extension (archive is too large).", sycyk.OperationFailure);
+						throw new ZipException("Unable to add file without the Zip64 extension (archive is too large).", ArchiveProblemType.OperationFailure);
 					break;
 				case ggqgh.hmhvo:
 					useZip64 = true;
@@ -878,7 +875,7 @@ namespace gxmkg {
 					}
 					break;
 				default:
-					throw new ohgxq("Invalid Zip64Mode.", sycyk.InternalError);
+					throw new ZipException("Invalid Zip64Mode.", ArchiveProblemType.InternalError);
 			}
 			if (useZip64)
 			{
@@ -891,7 +888,7 @@ namespace gxmkg {
 					extraFields.fopff.iilmv = archive.mvvfe.ucaow;
 			}
 			versionMadeBy = wubco.nfbyt;
-			hostSystem = addva.MsDos;
+			hostSystem = HostSystem.MsDos;
 			RaiseVersionNeeded(version);
 			flags = itemFlags;
 			compressionMethod = method;
@@ -903,18 +900,18 @@ namespace gxmkg {
 			}
 			int byteCount = nwvzm.GetByteCount(path);
 			if (byteCount > 65535) {
-				throw grhia.CreateIOException("Path is too long ({0}).", byteCount);
+				throw FileSystemHelper.CreateIOException("Path is too long ({0}).", byteCount);
 			}
 			pathLength = (ushort)byteCount;
 			extraFieldLength = extraFields.uujyo;
 			commentLength = (ushort)nwvzm.GetByteCount(comment);
 			externalAttributes = (uint)attributes;
 			localHeaderOffset = archive.mvvfe.ucaow;
-			jcgja = new fdjar(this);
+			jcgja = new ZipLocalHeader(this);
 			jcgja.Fill(deferred);
 			this.isStored = true;
 			this.isModified = true;
-			if (this.lebje == abgfh.Directory) {
+			if (this.lebje == ArchiveItemType.Directory) {
 				jcgja.Write();
 				if (this.ohosj != null) {
 					this.archive.tuihn.hvkdi(this);
@@ -940,7 +937,7 @@ namespace gxmkg {
 			{
 				if (zip64Mode == ggqgh.dfrde)
 				{
-					throw new ohgxq("Unable to add file without the Zip64 extension (file is too long).", sycyk.OperationFailure);
+					throw new ZipException("Unable to add file without the Zip64 extension (file is too long).", ArchiveProblemType.OperationFailure);
 				}
 				extraFields.mtfbc();
 				extraFields.fopff.ncoxs = packedLength;
@@ -955,9 +952,9 @@ namespace gxmkg {
 		/// Sets the encryption flag, and an extra flag bit for the ecaiv algorithm. It puts the
 		/// header method in the header and keeps the real method in the extra fields.
 		/// </summary>
-		public void jersp(qasur algorithm, int keySize, tbeoz actualMethod, tbeoz headerMethod)
+		public void jersp(EncryptionAlgorithm algorithm, int keySize, CompressionMethod actualMethod, CompressionMethod headerMethod)
 		{
-			if (algorithm == qasur.Zip20)
+			if (algorithm == EncryptionAlgorithm.Zip20)
 			{
 				flags |= zxqru.gmifk;
 			}
@@ -988,23 +985,23 @@ namespace gxmkg {
 		{
 			if (!uewun)
 			{
-				throw new ohgxq("Cannot perform operation. Item is virtual.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
 			}
 			if (headerPosition != archive.knmzg.Position)
 			{
-				throw new ohgxq("Cannot perform operation. Unexpected position within stream.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Unexpected position within stream.", ArchiveProblemType.InternalError);
 			}
 			if (pathLength != yvjfx.Length)
 			{
-				throw new ohgxq("Cannot perform operation. Unexpected path length.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Unexpected path length.", ArchiveProblemType.InternalError);
 			}
 			if (extraFieldLength != extraFields.uujyo)
 			{
-				throw new ohgxq("Cannot perform operation. Unexpected extra field length.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Unexpected extra field length.", ArchiveProblemType.InternalError);
 			}
 			if (commentLength != lovbs.Length)
 			{
-				throw new ohgxq("Cannot perform operation. Unexpected comment length.", sycyk.InternalError);
+				throw new ZipException("Cannot perform operation. Unexpected comment length.", ArchiveProblemType.InternalError);
 			}
 			mmxzw stream = archive.knmzg;
 			stream.sigqx(rlphc);
@@ -1035,13 +1032,13 @@ namespace gxmkg {
 				stream.Write(lovbs, 0, commentLength);
 			}
 			isModified = false;
-			if (headerPosition + fabmb != imprg.ymzxk.Position)
+			if (headerPosition + fabmb != imprg.ArchiveStream.Position)
 			{
-				throw new ohgxq("Corrupted header. Unexpected stream position after writing Central file header.", sycyk.InternalError);
+				throw new ZipException("Corrupted header. Unexpected stream position after writing Central file header.", ArchiveProblemType.InternalError);
 			}
-			if (imprg.cwtkg(pklnz.Debug))
+			if (imprg.IsLogEnabled(LogLevel.Debug))
 			{
-				imprg.lrphq(pklnz.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.Offset, jcgja.OriginalOffset, nvyry);
+				imprg.LogFormat(LogLevel.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.Offset, jcgja.OriginalOffset, nvyry);
 			}
 		}
 
@@ -1109,7 +1106,7 @@ namespace gxmkg {
 		
 		public string kaojt()
 		{
-			return ovhae.Format("ver:{0} (OS:{1}), vneed:{2} (OS:{3}), flags:{4:X4}, iatt:{5:X4}, eatt:{6:X8}, comp:{7}, enc:{8}, clen:{9}, len:{10}, crc:{11:X8}", (int)versionMadeBy, (int)hostSystem, (int)versionNeeded, (int)targetSystem, (int)flags, internalAttributes, externalAttributes, compressionMethod, encryptionAlgorithm, compressedLength, uncompressedLength, crc32);
+			return StringUtil.Format("ver:{0} (OS:{1}), vneed:{2} (OS:{3}), flags:{4:X4}, iatt:{5:X4}, eatt:{6:X8}, comp:{7}, enc:{8}, clen:{9}, len:{10}, crc:{11:X8}", (int)versionMadeBy, (int)hostSystem, (int)versionNeeded, (int)targetSystem, (int)flags, internalAttributes, externalAttributes, compressionMethod, encryptionAlgorithm, compressedLength, uncompressedLength, crc32);
 		}
 
 		/// <summary>
@@ -1123,15 +1120,15 @@ namespace gxmkg {
 
 		private wubco versionMadeBy;
 
-		private addva hostSystem;
+		private HostSystem hostSystem;
 
 		private wubco versionNeeded;
 
-		private addva targetSystem;
+		private HostSystem targetSystem;
 
 		private zxqru flags;
 
-		private tbeoz compressionMethod;
+		private CompressionMethod compressionMethod;
 
 		private uint dosDateTime;
 
@@ -1171,7 +1168,7 @@ namespace gxmkg {
 
 		private bool isRoot;
 
-		private abgfh itemType;
+		private ArchiveItemType itemType;
 
 		private string linkTarget;
 
@@ -1193,8 +1190,8 @@ namespace gxmkg {
 
 		private long localHeaderPosition;
 
-		private fdjar localHeader;
+		private ZipLocalHeader localHeader;
 
-		private qasur encryptionAlgorithm;
+		private EncryptionAlgorithm encryptionAlgorithm;
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using sycyk = Rebex.IO.Compression.ArchiveProblemType;
 
 namespace Rebex.IO.Compression;
 
@@ -27,10 +26,10 @@ public class ZipException : Exception
 
     private static string FormatMessage(string message)
     {
-        return FormatMessage(message, sycyk.OperationFailure);
+        return FormatMessage(message, ArchiveProblemType.OperationFailure);
     }
 
-    private static string FormatMessage(string message, sycyk problemType)
+    private static string FormatMessage(string message, ArchiveProblemType problemType)
     {
         return message;
     }
@@ -38,16 +37,16 @@ public class ZipException : Exception
     /// <summary>
     /// Falls back to OperationFailure when no valid problem type is stored.
     /// </summary>
-    public sycyk ProblemType
+    public ArchiveProblemType ProblemType
     {
         get
         {
             object value = base.Data["ProblemType"];
-            if (!(value is sycyk))
+            if (!(value is ArchiveProblemType))
             {
-                return sycyk.OperationFailure;
+                return ArchiveProblemType.OperationFailure;
             }
-            return (sycyk)value;
+            return (ArchiveProblemType)value;
         }
     }
 
@@ -56,21 +55,21 @@ public class ZipException : Exception
     public string ExternalItemPath => base.Data["ExternalItemPath"] as string;
 
     public ZipException()
-        : this((string)null, sycyk.OperationFailure)
+        : this((string)null, ArchiveProblemType.OperationFailure)
     {
     }
 
     public ZipException(string message)
-        : this(message, sycyk.OperationFailure)
+        : this(message, ArchiveProblemType.OperationFailure)
     {
     }
 
     public ZipException(string message, Exception innerException)
-        : this(message, innerException, sycyk.OperationFailure, null, null)
+        : this(message, innerException, ArchiveProblemType.OperationFailure, null, null)
     {
     }
 
-    public ZipException(string message, Exception innerException, sycyk problemType)
+    public ZipException(string message, Exception innerException, ArchiveProblemType problemType)
         : this(message, innerException, problemType, null, null)
     {
     }
@@ -80,21 +79,21 @@ public class ZipException : Exception
     /// the inner cause's category.
     /// </summary>
     public ZipException(string message, ZipException innerException)
-        : this(message, innerException, innerException?.ProblemType ?? sycyk.OperationFailure, innerException?.ArchiveItemPath, innerException?.ExternalItemPath)
+        : this(message, innerException, innerException?.ProblemType ?? ArchiveProblemType.OperationFailure, innerException?.ArchiveItemPath, innerException?.ExternalItemPath)
     {
     }
 
-    public ZipException(string message, sycyk problemType)
+    public ZipException(string message, ArchiveProblemType problemType)
         : this(message, null, problemType, null, null)
     {
     }
 
-    public ZipException(string message, sycyk problemType, string archiveItemPath, string externalItemPath)
+    public ZipException(string message, ArchiveProblemType problemType, string archiveItemPath, string externalItemPath)
         : this(message, null, problemType, archiveItemPath, externalItemPath)
     {
     }
 
-    public ZipException(string message, Exception innerException, sycyk problemType, string archiveItemPath, string externalItemPath)
+    public ZipException(string message, Exception innerException, ArchiveProblemType problemType, string archiveItemPath, string externalItemPath)
         : base(FormatMessage(message, problemType), innerException)
     {
         SetData(problemType, archiveItemPath, externalItemPath);
@@ -105,7 +104,7 @@ public class ZipException : Exception
     /// becomes the root, and a leading "." plus separator is removed. A null path leaves the entry
     /// unset.
     /// </summary>
-    private void SetData(sycyk problemType, string archiveItemPath, string externalItemPath)
+    private void SetData(ArchiveProblemType problemType, string archiveItemPath, string externalItemPath)
     {
         base.Data["ProblemType"] = problemType;
         base.Data["ExternalItemPath"] = externalItemPath;
