@@ -93,10 +93,10 @@ namespace aymjo
 		/// <summary>
 		/// Create/access storage item.
 		/// </summary>
-		public vtgxn<TA, TR> jtwlh<TA, TR>(object p0)
+		public vtgxn<TA, TR> jtwlh<TA, TR>(object breakerKey)
 		{
 			// Passing null selects the break function that throws with the key text.
-			return this.kyozw<TA, TR>(p0, null);
+			return this.kyozw<TA, TR>(breakerKey, null);
 		}
 
 		/// <inheritdoc />

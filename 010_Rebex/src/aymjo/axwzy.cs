@@ -5,6 +5,6 @@ namespace aymjo
         /// <summary>
         /// Generic method taking one value of any type and returning a string.
         /// </summary>
-        string ubxvb<TA>(TA p0);
+        string ubxvb<TA>(TA value);
     }
 }

@@ -11,7 +11,7 @@ namespace aymjo
         void italc();
         int kmemm();
         void owdai();
-        void dvhwh(string p0);
+        void dvhwh(string description);
         bool fyntp();
     }
 }

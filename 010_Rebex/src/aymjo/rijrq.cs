@@ -83,7 +83,7 @@ namespace aymjo
 			{
 				// The default break throws when more than one call is active and otherwise returns
 				// default(T1).
-				recurseBreakFn = recurseBreakFn ?? (p0 =>
+				recurseBreakFn = recurseBreakFn ?? (argument =>
 					{
 						owdai();
 
@@ -94,7 +94,7 @@ namespace aymjo
 				// rewrites it with the same value.
 				normalFunc = callOriginalFunc;
 				callCount = 0;
-				breakingFunc = p0 => new Rebex.FileSystem.OperationResult<T1>(true, recurseBreakFn(p0));
+				breakingFunc = argument => new Rebex.FileSystem.OperationResult<T1>(true, recurseBreakFn(argument));
 			}
 
 			/// <summary>
@@ -137,18 +137,18 @@ namespace aymjo
 			/// If the result is marked to unwind, the routine should avoid doing any avoidable
 			/// calls to the routine Enter is breaking.
 			/// </summary>
-			public Rebex.FileSystem.OperationResult<T1> jdfip(T0 p0)
+			public Rebex.FileSystem.OperationResult<T1> jdfip(T0 argument)
 			{
 				// we're in the recursion, run the breaking func
 				if (fyntp())
 				{
 					// The returned sgudh is marked to unwind, carrying the break function's
 					// result.
-					return breakingFunc(p0);
+					return breakingFunc(argument);
 				}
 
 				// execute original function in normal operation
-				return normalFunc(p0);
+				return normalFunc(argument);
 			}
 
 			/// <summary>
@@ -195,7 +195,7 @@ namespace aymjo
 			/// <summary>
 			/// Not marked to unwind, so the caller goes on to run the real function.
 			/// </summary>
-			private static readonly Func<T0, Rebex.FileSystem.OperationResult<T1>> callOriginalFunc = p0 => new Rebex.FileSystem.OperationResult<T1>(false, default(T1));
+			private static readonly Func<T0, Rebex.FileSystem.OperationResult<T1>> callOriginalFunc = argument => new Rebex.FileSystem.OperationResult<T1>(false, default(T1));
 		}
 	}
 }

@@ -7,7 +7,7 @@ namespace aymjo
         /// <summary>
         /// Typed read by string key, paired with an untyped write by key.
         /// </summary>
-        T uhpur<T>(string p0);
-        void wenpb(string p0, object p1);
+        T uhpur<T>(string key);
+        void wenpb(string key, object value);
     }
 }

@@ -5,6 +5,6 @@ namespace aymjo
     /// </summary>
     internal interface vtgxn<T0, T1> : bmodj
     {
-        Rebex.FileSystem.OperationResult<T1> jdfip(T0 p0);
+        Rebex.FileSystem.OperationResult<T1> jdfip(T0 argument);
     }
 }

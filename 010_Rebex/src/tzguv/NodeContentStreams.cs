@@ -3,7 +3,7 @@ using System.IO;
 
 namespace tzguv
 {
-	// The pieces that Rebex.IO.FileSystem.NodeContent (038_Rebex/src/tzguv/NodeContent.cs) names and
+	// The pieces that Rebex.IO.FileSystem.NodeContent (038_Rebex/src/Rebex/IO/FileSystem/NodeContent.cs) names and
 	// no file holds, written from that caller: its info object and the streams it wraps.
 
 	/// <summary>
@@ -91,8 +91,8 @@ namespace tzguv
 	/// </summary>
 	internal sealed class zyuuj : lkrwl
 	{
-		public zyuuj(Stream p1, bool p3)
-			: base(p1, p3)
+		public zyuuj(Stream source, bool p3)
+			: base(source, p3)
 		{
 		}
 
