@@ -120,12 +120,12 @@ namespace Rebex
 			}
 			byte[] buffer = new byte[(A.Length / 3) + 1];
 			int index = 0;
-			int num2 = 0;
+			int position = 0;
 			while (index < buffer.Length)
 			{
-				buffer[index] = Convert.ToByte(A.Substring(num2, 2), 0x10);
+				buffer[index] = Convert.ToByte(A.Substring(position, 2), 0x10);
 				index++;
-				num2 += 3;
+				position += 3;
 			}
 			return buffer;
 		}
@@ -146,12 +146,12 @@ namespace Rebex
 			}
 			byte[] buffer = new byte[A.Length / 2];
 			int index = 0;
-			int num2 = 0;
+			int position = 0;
 			while (index < buffer.Length)
 			{
-				buffer[index] = Convert.ToByte(A.Substring(num2, 2), 0x10);
+				buffer[index] = Convert.ToByte(A.Substring(position, 2), 0x10);
 				index++;
-				num2 += 2;
+				position += 2;
 			}
 			return buffer;
 		}

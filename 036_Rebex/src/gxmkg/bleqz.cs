@@ -5,26 +5,26 @@ namespace gxmkg
 	/// </summary>
 	public class bleqz
 	{
-		private int bdqvr;
-		private long tqinj;
-		private long jnvhj;
+		private int itemCount;
+		private long compressedLength;
+		private long uncompressedLength;
 
 		public int jcqgg
 		{
-			get { return bdqvr; }
-			internal set { bdqvr = value; }
+			get { return itemCount; }
+			internal set { itemCount = value; }
 		}
 
 		public long eprmy
 		{
-			get { return tqinj; }
-			internal set { tqinj = value; }
+			get { return compressedLength; }
+			internal set { compressedLength = value; }
 		}
 
 		public long iixbs
 		{
-			get { return jnvhj; }
-			internal set { jnvhj = value; }
+			get { return uncompressedLength; }
+			internal set { uncompressedLength = value; }
 		}
 
 		/// <summary>
@@ -32,9 +32,9 @@ namespace gxmkg
 		/// </summary>
 		internal void copwz(bleqz other)
 		{
-			bdqvr += other.jcqgg;
-			tqinj += other.eprmy;
-			jnvhj += other.iixbs;
+			itemCount += other.jcqgg;
+			compressedLength += other.eprmy;
+			uncompressedLength += other.iixbs;
 		}
 	}
 }

@@ -45,18 +45,18 @@ namespace gxmkg
 		public static void czhnt(int length, byte[] outbuf, ref int pos)
 		{
 			// caching filled-up buffer
-			byte[] cachebuf = fybnm;
+			byte[] cachebuf = zeroBuffer;
 
 			// The first buffer is between 64 and 1024 bytes long. The static cache is not
 			// synchronized, but it is never written to, so it always stays zero.
 			if (cachebuf == null)
 				// no buffer
-				cachebuf = fybnm = new byte[Math.Max(1024/16, Math.Min(length, 1024))];
+				cachebuf = zeroBuffer = new byte[Math.Max(1024/16, Math.Min(length, 1024))];
 			else
 			if (length > cachebuf.Length * 2 && cachebuf.Length < 1024)
 				// allocatable buffer is larger than the cached buffer
 				// recreate the cached buffer
-				cachebuf = fybnm = new byte[Math.Min(length, 1024)];
+				cachebuf = zeroBuffer = new byte[Math.Min(length, 1024)];
 
 			while (length > 0)
 			{
@@ -72,6 +72,6 @@ namespace gxmkg
 			ctuek.hfhpg(arr, start, end, b);
 		}
 		
-		private static byte[] fybnm;
+		private static byte[] zeroBuffer;
 	}
 }

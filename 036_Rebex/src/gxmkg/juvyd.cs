@@ -9,12 +9,12 @@ namespace gxmkg
 	/// </summary>
 	internal class juvyd : IEqualityComparer<string>
 	{
-		private IEqualityComparer<string> cayfw;
+		private IEqualityComparer<string> comparer;
 
-		private IEqualityComparer<string> sapdg
+		private IEqualityComparer<string> CurrentComparer
 		{
-			get { return cayfw; }
-			set { cayfw = value; }
+			get { return comparer; }
+			set { comparer = value; }
 		}
 
 		public juvyd(bool caseSensitive)
@@ -25,17 +25,17 @@ namespace gxmkg
 		public void ikmrs(bool caseSensitive)
 		{
 			// Ordinal comparison, so the result does not depend on culture.
-			sapdg = caseSensitive ? StringComparer.Ordinal : StringComparer.OrdinalIgnoreCase;
+			CurrentComparer = caseSensitive ? StringComparer.Ordinal : StringComparer.OrdinalIgnoreCase;
 		}
 
 		public bool Equals(string x, string y)
 		{
-			return sapdg.Equals(x, y);
+			return CurrentComparer.Equals(x, y);
 		}
 
 		public int GetHashCode(string obj)
 		{
-			return sapdg.GetHashCode(obj);
+			return CurrentComparer.GetHashCode(obj);
 		}
 	}
 }

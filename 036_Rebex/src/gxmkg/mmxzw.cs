@@ -14,7 +14,7 @@ namespace gxmkg
 		/// <summary>
 		/// Size of the buffer that is revinded after a certain distance.
 		/// </summary>
-		protected const int hzhlf = 0xff00;
+		protected const int MaxSearchBufferLength = 0xff00;
 		/// <summary>
 		/// Initializes a new instance of the <see cref="mmxzw"/> class.
 		/// </summary>
@@ -25,7 +25,7 @@ namespace gxmkg
 		{
 			// Eight bytes cover the largest fixed-size value read or written here; string reads
 			// and the signature search may grow this buffer.
-			this.qxypb = new byte[8];
+			this.workBuffer = new byte[8];
 		}
 		/// <summary>
 		/// Reads a 2-byte value from the stream.
@@ -35,7 +35,7 @@ namespace gxmkg
 		{
 			this.paowz(2);
 			// Values are little-endian: bytes 0x34 and 0x12 give 0x1234.
-			return (System.UInt16)(this.qxypb[0] | this.qxypb[1] << 8);
+			return (System.UInt16)(this.workBuffer[0] | this.workBuffer[1] << 8);
 		}
 		/// <summary>
 		/// Converts the specified buffer to the 4-byte value.
@@ -55,7 +55,7 @@ namespace gxmkg
 		public UInt32 fqgix()
 		{
 			this.paowz(4);
-			return (UInt32)mmxzw.pvqzm(this.qxypb);
+			return (UInt32)mmxzw.pvqzm(this.workBuffer);
 		}
 		/// <summary>
 		/// Reads a 4-byte value from the stream without throwing an exception if the end of the stream has been reached.
@@ -65,12 +65,12 @@ namespace gxmkg
 		{
 			// A short read, including one of one to three bytes, reports end of stream instead of
 			// throwing.
-			if (this.pszkm(this.qxypb, 0, 4) != 4)
+			if (this.pszkm(this.workBuffer, 0, 4) != 4)
 			{
 				value = 0;
 				return false;
 			}
-			value = (UInt32)mmxzw.pvqzm(this.qxypb);
+			value = (UInt32)mmxzw.pvqzm(this.workBuffer);
 			return true;
 		}
 		/// <summary>
@@ -102,9 +102,9 @@ namespace gxmkg
 		/// <param name="value"></param>
 		public void lsted(System.UInt16 value)
 		{
-			this.qxypb[0] = (byte)value;
-			this.qxypb[1] = (byte)(value >> 8);
-			this.Write(this.qxypb, 0, 2);
+			this.workBuffer[0] = (byte)value;
+			this.workBuffer[1] = (byte)(value >> 8);
+			this.Write(this.workBuffer, 0, 2);
 		}
 		/// <summary>
 		/// Writes 4 bytes to the stream.
@@ -112,11 +112,11 @@ namespace gxmkg
 		/// <param name="value"></param>
 		public void sigqx(System.UInt32 value)
 		{
-			this.qxypb[0] = (byte)value;
-			this.qxypb[1] = (byte)(value >> 8);
-			this.qxypb[2] = (byte)(value >> 16);
-			this.qxypb[3] = (byte)(value >> 24);
-			this.Write(this.qxypb, 0, 4);
+			this.workBuffer[0] = (byte)value;
+			this.workBuffer[1] = (byte)(value >> 8);
+			this.workBuffer[2] = (byte)(value >> 16);
+			this.workBuffer[3] = (byte)(value >> 24);
+			this.Write(this.workBuffer, 0, 4);
 		}
 		/// <summary>
 		/// Writes 8 bytes to the stream.
@@ -124,15 +124,15 @@ namespace gxmkg
 		/// <param name="value"></param>
 		public void rojxk(System.Int64 value)
 		{
-			this.qxypb[0] = (byte)value;
-			this.qxypb[1] = (byte)(value >> 8);
-			this.qxypb[2] = (byte)(value >> 16);
-			this.qxypb[3] = (byte)(value >> 24);
-			this.qxypb[4] = (byte)(value >> 32);
-			this.qxypb[5] = (byte)(value >> 40);
-			this.qxypb[6] = (byte)(value >> 48);
-			this.qxypb[7] = (byte)(value >> 56);
-			this.Write(this.qxypb, 0, 8);
+			this.workBuffer[0] = (byte)value;
+			this.workBuffer[1] = (byte)(value >> 8);
+			this.workBuffer[2] = (byte)(value >> 16);
+			this.workBuffer[3] = (byte)(value >> 24);
+			this.workBuffer[4] = (byte)(value >> 32);
+			this.workBuffer[5] = (byte)(value >> 40);
+			this.workBuffer[6] = (byte)(value >> 48);
+			this.workBuffer[7] = (byte)(value >> 56);
+			this.Write(this.workBuffer, 0, 8);
 		}
 		/// <summary>
 		/// Reads string from the stream.
@@ -162,10 +162,10 @@ namespace gxmkg
 				return string.Empty;
 			// The shared buffer is enlarged rather than allocated per call, so its contents are
 			// overwritten by the next read.
-			if (this.qxypb.Length < length)
-				this.qxypb = new byte[length];
-			this.uqpnm(this.qxypb, 0, length);
-			return encoding.GetString(this.qxypb, 0, length);
+			if (this.workBuffer.Length < length)
+				this.workBuffer = new byte[length];
+			this.uqpnm(this.workBuffer, 0, length);
+			return encoding.GetString(this.workBuffer, 0, length);
 		}
 		/// <summary>
 		/// Searches for the specified signature backward from current position.
@@ -182,14 +182,14 @@ namespace gxmkg
 			UInt32 result = this.fqgix();
 			if (signature == result)
 				return startOffset;
-			if (this.qxypb.Length < mmxzw.hzhlf)
-				this.qxypb = new byte[mmxzw.hzhlf];
+			if (this.workBuffer.Length < mmxzw.MaxSearchBufferLength)
+				this.workBuffer = new byte[mmxzw.MaxSearchBufferLength];
 			Int64 length;
 			while (maxSearchLength > 0)
 			{
 				// Each pass reads at most one buffer of bytes preceding the current start, moving
 				// backwards until the search length or the stream start is exhausted.
-				length = Math.Min(this.qxypb.Length, maxSearchLength);
+				length = Math.Min(this.workBuffer.Length, maxSearchLength);
 				if (startOffset > length)
 				{
 					startOffset -= length;
@@ -211,7 +211,7 @@ namespace gxmkg
 					// holds the four bytes starting at index i in little-endian order, matching
 					// across chunk boundaries.
 					result <<= 8;
-					result |= this.qxypb[i];
+					result |= this.workBuffer[i];
 					if (signature == result)
 					{
 						startOffset += i;

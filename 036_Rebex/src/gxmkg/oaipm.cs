@@ -18,11 +18,11 @@ namespace gxmkg
 		{
 			// Starting the keystream position at the block size forces a fresh keystream block
 			// before the first byte is processed.
-			this.darnb = blockSize;
-			this.ztpsz = blockSize;
+			this.blockSize = blockSize;
+			this.keyStreamPosition = blockSize;
 
-			soukf = new byte[blockSize];
-			bqwfl = new byte[blockSize];
+			keyStream = new byte[blockSize];
+			counter = new byte[blockSize];
 
 			using (przdo.rshtq symmetricAlgorithm = new przdo.rshtq(Rebex.Security.Cryptography.SymmetricKeyAlgorithmId.AES))
 			{
@@ -33,7 +33,7 @@ namespace gxmkg
 				symmetricAlgorithm.lcnfy = blockSize * 8;
 				symmetricAlgorithm.ykccs(key);
 
-				hwuck = symmetricAlgorithm.flhlc();
+				encryptor = symmetricAlgorithm.flhlc();
 			}
 		}
 
@@ -56,25 +56,25 @@ namespace gxmkg
 			{
 				// The keystream block is used up, so a new one is generated from the next counter
 				// value.
-				if (ztpsz == darnb)
+				if (keyStreamPosition == blockSize)
 				{
-					ztpsz = 0;
+					keyStreamPosition = 0;
 
 					// Increments the counter as a little-endian integer, so byte 0 changes
 					// fastest; the carry stops at the first byte that does not wrap to zero. All
 					// 0xFF bytes wrap to all zeros.
-					for (int j = 0; j < bqwfl.Length; j++)
+					for (int j = 0; j < counter.Length; j++)
 					{
-						if (++(bqwfl[j]) != 0)
+						if (++(counter[j]) != 0)
 							break;
 					}
 
 					// The first block uses counter value 1, because the counter starts at zero and
 					// is incremented before encryption.
-					hwuck.TransformBlock(bqwfl, 0, bqwfl.Length, soukf, 0);
+					encryptor.TransformBlock(counter, 0, counter.Length, keyStream, 0);
 				}
 
-				outputBuffer[outputOffset++] = (byte)(inputBuffer[inputOffset++] ^ soukf[ztpsz++]);
+				outputBuffer[outputOffset++] = (byte)(inputBuffer[inputOffset++] ^ keyStream[keyStreamPosition++]);
 			}
 
 			return inputCount;
@@ -98,8 +98,8 @@ namespace gxmkg
 
 			// Resets the counter and keystream position so the instance can be reused for a new
 			// stream, which is what CanReuseTransform promises.
-			Array.Clear(bqwfl, 0, bqwfl.Length);
-			ztpsz = darnb;
+			Array.Clear(counter, 0, counter.Length);
+			keyStreamPosition = blockSize;
 
 			return outputBuffer;
 		}
@@ -146,13 +146,13 @@ namespace gxmkg
 			if (disposing)
 			{
 				// The null check makes a second Dispose call do nothing.
-				if (hwuck != null)
+				if (encryptor != null)
                 {
-					hwuck.Dispose();
-					hwuck = null;
+					encryptor.Dispose();
+					encryptor = null;
 
-					soukf = null;
-					bqwfl = null;
+					keyStream = null;
+					counter = null;
                 }
 			}
 		}
@@ -168,12 +168,12 @@ namespace gxmkg
 			GC.SuppressFinalize(this);
 		}
 
-		private readonly int darnb;
+		private readonly int blockSize;
 
-		private ICryptoTransform hwuck = null;
-		private byte[] soukf = null;
-		private byte[] bqwfl = null;
-		private int ztpsz = 0;
+		private ICryptoTransform encryptor = null;
+		private byte[] keyStream = null;
+		private byte[] counter = null;
+		private int keyStreamPosition = 0;
 
 		#endregion
 	}

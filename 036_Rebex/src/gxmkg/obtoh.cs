@@ -11,7 +11,7 @@ namespace gxmkg
 		/// <summary>
 		/// Work buffer; derived classes size it and may grow it.
 		/// </summary>
-		protected byte[] qxypb;
+		protected byte[] workBuffer;
 
 		protected obtoh(Stream baseStream, bool leaveOpen)
 			: base(baseStream, leaveOpen)
@@ -56,7 +56,7 @@ namespace gxmkg
 		/// </summary>
 		protected void paowz(int count)
 		{
-			uqpnm(qxypb, 0, count);
+			uqpnm(workBuffer, 0, count);
 		}
 	}
 }

@@ -12,14 +12,14 @@ namespace gxmkg
 	{
 		internal yqxcq()
 		{
-			jinfz = new List<blszz>();
-			formv = new Dictionary<string, blszz>(new juvyd(xvlki));
+			entries = new List<blszz>();
+			entriesByName = new Dictionary<string, blszz>(new juvyd(caseSensitive));
 		}
 
 		internal yqxcq(int capacity)
 		{
-			jinfz = new List<blszz>(capacity);
-			formv = new Dictionary<string, blszz>(capacity, new juvyd(xvlki));
+			entries = new List<blszz>(capacity);
+			entriesByName = new Dictionary<string, blszz>(capacity, new juvyd(caseSensitive));
 		}
 
 		internal yqxcq(IEnumerable<blszz> values) : this()
@@ -34,7 +34,7 @@ namespace gxmkg
 
 		internal IList<blszz> yxanq
 		{
-			get { return jinfz; }
+			get { return entries; }
 		}
 
 		/// <summary>
@@ -42,23 +42,23 @@ namespace gxmkg
 		/// </summary>
 		internal bool lwfcb
 		{
-			get { return xvlki; }
+			get { return caseSensitive; }
 			// The comparer is changed in place, so existing keys would hash differently; for that
 			// reason the collection must be empty.
 			set
 			{
-				if (jinfz.Count > 0)
+				if (entries.Count > 0)
 					throw new InvalidOperationException("The operation can be performed on empty collection only.");
 
-				xvlki = value;
-				((juvyd)formv.Comparer).ikmrs(value);
+				caseSensitive = value;
+				((juvyd)entriesByName.Comparer).ikmrs(value);
 			}
 		}
 
 		/// <inheritdoc />
 		public int Count
 		{
-			get { return jinfz.Count; }
+			get { return entries.Count; }
 		}
 
 		/// <inheritdoc />
@@ -72,15 +72,15 @@ namespace gxmkg
 		public void kkmwe()
 		{
 			// Default sort: by entry type rank, then by name using the current culture.
-			jinfz.Sort(icrgl.xzlqj);
+			entries.Sort(icrgl.xzlqj);
 		}
 
 		public void ucdtg(IComparer<blszz> comparer)
 		{
 			if (comparer == null)
-				jinfz.Sort(icrgl.xzlqj);
+				entries.Sort(icrgl.xzlqj);
 			else
-				jinfz.Sort(comparer);
+				entries.Sort(comparer);
 		}
 
 		/// <summary>
@@ -89,16 +89,16 @@ namespace gxmkg
 		public void mvpga(IComparer comparer)
 		{
 			if (comparer == null)
-				jinfz.Sort(icrgl.xzlqj);
+				entries.Sort(icrgl.xzlqj);
 			else
-				jinfz.Sort(new icrgl.ipwtu(comparer));
+				entries.Sort(new icrgl.ipwtu(comparer));
 		}
 
 		#region IList<Entry> members
 
 		int IList<blszz>.IndexOf(blszz value)
 		{
-			return jinfz.IndexOf(value);
+			return entries.IndexOf(value);
 		}
 
 		void IList<blszz>.Insert(int index, blszz value)
@@ -113,7 +113,7 @@ namespace gxmkg
 
 		blszz IList<blszz>.this[int index]
 		{
-			get { return jinfz[index]; }
+			get { return entries[index]; }
 			set { throw new NotSupportedException("Collection is read-only."); }
 		}
 
@@ -133,12 +133,12 @@ namespace gxmkg
 
 		bool ICollection<blszz>.Contains(blszz value)
 		{
-			return jinfz.Contains(value);
+			return entries.Contains(value);
 		}
 
 		void ICollection<blszz>.CopyTo(blszz[] array, int arrayIndex)
 		{
-			jinfz.CopyTo(array, arrayIndex);
+			entries.CopyTo(array, arrayIndex);
 		}
 
 		bool ICollection<blszz>.Remove(blszz value)
@@ -152,7 +152,7 @@ namespace gxmkg
 
 		IEnumerator<blszz> IEnumerable<blszz>.GetEnumerator()
 		{
-			return jinfz.GetEnumerator();
+			return entries.GetEnumerator();
 		}
 
 		#endregion
@@ -161,7 +161,7 @@ namespace gxmkg
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return jinfz.GetEnumerator();
+			return entries.GetEnumerator();
 		}
 
 		#endregion
@@ -169,7 +169,7 @@ namespace gxmkg
 		internal blszz kkccq(string name)
 		{
 			blszz retVal;
-			if (formv.TryGetValue(name, out retVal))
+			if (entriesByName.TryGetValue(name, out retVal))
 				return retVal;
 
 			return null;
@@ -179,27 +179,27 @@ namespace gxmkg
 		/// On a duplicate name the first entry stays indexed while the list still holds both
 		/// entries.
 		/// </summary>
-		private void rsqjs(blszz value)
+		private void AddToIndex(blszz value)
 		{
-			if (formv.ContainsKey(value.ywuyd))
+			if (entriesByName.ContainsKey(value.ywuyd))
 				return;
 
-			formv.Add(value.ywuyd, value);
+			entriesByName.Add(value.ywuyd, value);
 		}
 
 		internal void btchu(blszz value)
 		{
-			jinfz.Add(value);
-			rsqjs(value);
+			entries.Add(value);
+			AddToIndex(value);
 		}
 
 		internal void jrnsk(IEnumerable<blszz> values)
 		{
 			// The values are enumerated twice, once for the list and once for the index, so a
 			// one-shot sequence would leave the index empty.
-			jinfz.AddRange(values);
+			entries.AddRange(values);
 			foreach (blszz entry in values)
-				rsqjs(entry);
+				AddToIndex(entry);
 		}
 
 		/// <summary>
@@ -208,22 +208,22 @@ namespace gxmkg
 		/// </summary>
 		internal void rxnrp(blszz value)
 		{
-			jinfz.Remove(value);
-			formv.Remove(value.ywuyd);
+			entries.Remove(value);
+			entriesByName.Remove(value.ywuyd);
 		}
 
 		internal void ntwmh()
 		{
-			jinfz.Clear();
-			formv.Clear();
+			entries.Clear();
+			entriesByName.Clear();
 		}
 
 		// List of entries.
-		private readonly List<blszz> jinfz;
+		private readonly List<blszz> entries;
 
 		// Dictionary with entries as values and names as keys.
-		private readonly Dictionary<string, blszz> formv;
+		private readonly Dictionary<string, blszz> entriesByName;
 
-		private bool xvlki;
+		private bool caseSensitive;
 	}
 }
