@@ -213,7 +213,7 @@ namespace gxmkg
 				{
 					return Encoding.UTF8;
 				}
-				return wxlup.vcpoi;
+				return wxlup.defaultEncoding;
 			}
 		}
 
@@ -331,7 +331,7 @@ namespace gxmkg
 			default:
 				return false;
 			}
-			if (!gegvw.uwquj(ohlpc))
+			if (!gegvw.IsValidCompressionMethod(ohlpc))
 			{
 				return false;
 			}
@@ -343,7 +343,7 @@ namespace gxmkg
 			{
 				return true;
 			}
-			if (!gegvw.xbtew(vrtxq))
+			if (!gegvw.IsAesOrZip20Algorithm(vrtxq))
 			{
 				return false;
 			}
@@ -372,15 +372,15 @@ namespace gxmkg
 					int? kind = mizoo;
 					if (kind.HasValue)
 					{
-						if (upfeh.gwqrz(kind))
+						if (upfeh.IsFile(kind))
 						{
 							return entryKind = abgfh.File;
 						}
-						if (upfeh.xkxpx(kind))
+						if (upfeh.IsDirectory(kind))
 						{
 							return entryKind = abgfh.Directory;
 						}
-						if (upfeh.ksqtr(kind))
+						if (upfeh.IsLink(kind))
 						{
 							return entryKind = abgfh.Link;
 						}
