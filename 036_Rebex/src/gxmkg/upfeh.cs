@@ -6,28 +6,28 @@ namespace gxmkg
 		/// The mask 0xF000 selects the file type bits of a Unix mode; a missing mode never matches
 		/// any type.
 		/// </summary>
-		public static bool gwqrz(int? unixMode)
+		public static bool IsFile(int? unixMode)
 		{
 			return
 				unixMode.HasValue &&
 				(unixMode.Value & 0xF000) == 0x8000;
 		}
 
-		public static bool xkxpx(int? unixMode)
+		public static bool IsDirectory(int? unixMode)
 		{
 			return
 				unixMode.HasValue &&
 				(unixMode.Value & 0xF000) == 0x4000;
 		}
 
-		public static bool ksqtr(int? unixMode)
+		public static bool IsLink(int? unixMode)
 		{
 			return
 				unixMode.HasValue &&
 				(unixMode.Value & 0xF000) == 0xA000;
 		}
 
-		public static bool uecxf(int? unixMode)
+		public static bool IsDevice(int? unixMode)
 		{
 			return
 				CharDevice(unixMode) || BlockDevice(unixMode);
