@@ -11,7 +11,7 @@ namespace lagni
 		/// <summary>
 		/// The XOAUTH2 initial response: "user={user}^Aauth=Bearer {token}^A^A" in base64.
 		/// </summary>
-		public static string xxdjo(string userName, string token)
+		public static string BuildInitialResponse(string userName, string token)
 		{
 			string text = "user=" + userName + "\u0001auth=Bearer " + token + "\u0001\u0001";
 			return Convert.ToBase64String(Encoding.UTF8.GetBytes(text));
@@ -24,7 +24,7 @@ namespace lagni
 		/// Reads the server's XOAUTH2 error challenge (base64 of a JSON object): gives its "status" and the JSON text
 		/// in <paramref name="jsonError"/>; null when the challenge is no such object (the text is then given as is).
 		/// </summary>
-		public static string dzyhq(string challenge, ref string jsonError)
+		public static string ParseErrorChallenge(string challenge, ref string jsonError)
 		{
 			try
 			{

@@ -43,17 +43,17 @@ namespace Rebex.Net
 		private int _updates;
 
 		// authenticated (Imap.cs)
-		private bool dbdrs;
+		private bool _authenticated;
 		// the login methods the server offers
-		private ImapAuthentication[] emwmi;
+		private ImapAuthentication[] _supportedAuthenticationMethods;
 		// the extensions the server offers
-		private ImapExtensions lpsvh;
+		private ImapExtensions _supportedExtensions;
 		// the selected folder
-		private ImapFolder wzukq;
+		private ImapFolder _currentFolder;
 		// the server's kind
-		private lagni.xkxyx ipphd;
+		private lagni.xkxyx _serverType;
 		// UIDONLY enabled
-		private bool tshgu;
+		private bool _uidOnlyEnabled;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="Imap"/> class.
@@ -89,11 +89,11 @@ namespace Rebex.Net
 		/// </summary>
 		public Encoding Encoding
 		{
-			get { return vgydk; }
+			get { return EffectiveEncoding; }
 			set { _encoding = value; }
 		}
 
-		private Encoding vgydk
+		private Encoding EffectiveEncoding
 		{
 			get { return _encoding ?? Encoding.UTF8; }
 		}
@@ -103,11 +103,11 @@ namespace Rebex.Net
 		/// </summary>
 		public ImapExtensions EnabledExtensions
 		{
-			get { return rsryy; }
+			get { return AllowedExtensions; }
 			set { _disabledExtensions = ImapExtensions.All & ~value; }
 		}
 
-		private ImapExtensions rsryy
+		private ImapExtensions AllowedExtensions
 		{
 			get { return ImapExtensions.All & ~_disabledExtensions; }
 		}
@@ -154,7 +154,7 @@ namespace Rebex.Net
 		/// </summary>
 		public bool IsAuthenticated
 		{
-			get { return dbdrs; }
+			get { return _authenticated; }
 		}
 
 		/// <summary>
@@ -162,7 +162,7 @@ namespace Rebex.Net
 		/// </summary>
 		public ImapFolder CurrentFolder
 		{
-			get { return wzukq; }
+			get { return _currentFolder; }
 		}
 
 		/// <summary>
@@ -170,8 +170,8 @@ namespace Rebex.Net
 		/// </summary>
 		public ImapExtensions GetSupportedExtensions()
 		{
-			kxmmh();
-			return lpsvh;
+			CheckConnected();
+			return _supportedExtensions;
 		}
 
 		/// <summary>
@@ -179,8 +179,8 @@ namespace Rebex.Net
 		/// </summary>
 		public ImapAuthentication[] GetSupportedAuthenticationMethods()
 		{
-			kxmmh();
-			return (ImapAuthentication[])emwmi.Clone();
+			CheckConnected();
+			return (ImapAuthentication[])_supportedAuthenticationMethods.Clone();
 		}
 
 		#endregion
@@ -199,12 +199,12 @@ namespace Rebex.Net
 				LogWriter.Write(level, GetType(), InstanceId, category, message, bytes, offset, count);
 		}
 
-		private void lodfq(LogLevel level, string category, string message)
+		private void WriteLog(LogLevel level, string category, string message)
 		{
 			Log(level, category, message);
 		}
 
-		private void cpqei(LogLevel level, string category, string format, object[] args)
+		private void WriteLogFormat(LogLevel level, string category, string format, object[] args)
 		{
 			if (LogWriter != null && LogWriter.Level <= level)
 				Log(level, category, string.Format(CultureInfo.InvariantCulture, format, args));
@@ -223,36 +223,36 @@ namespace Rebex.Net
 		#region Operation lock and state checks
 
 		// begins an operation: one at a time on a session
-		private void nyses()
+		private void BeginOperation()
 		{
 			if (!Monitor.TryEnter(this))
 				throw new InvalidOperationException("Another operation is pending.");
 			_timerStart = Environment.TickCount;
 		}
 
-		// ends the operation begun by nyses
-		private void thiuw()
+		// ends the operation begun by BeginOperation
+		private void EndOperation()
 		{
 			Monitor.Exit(this);
 		}
 
 		// connected
-		private void kxmmh()
+		private void CheckConnected()
 		{
 			if (_connection == null)
 				throw new InvalidOperationException("Not connected to the server.");
 		}
 
 		// connected and logged in
-		private void vgigx()
+		private void CheckAuthenticated()
 		{
-			kxmmh();
-			if (!dbdrs)
+			CheckConnected();
+			if (!_authenticated)
 				throw new InvalidOperationException("Not logged in.");
 		}
 
 		// a failed operation: a lost connection ends the session
-		private void zbalc(Exception exception)
+		private void HandleOperationFailure(Exception exception)
 		{
 			ImapException ie = exception as ImapException;
 			if (exception is SocketException || exception is IOException || (ie != null &&
@@ -278,26 +278,26 @@ namespace Rebex.Net
 			}
 			_connection = null;
 			_secured = false;
-			dbdrs = false;
-			wzukq = null;
-			tshgu = false;
+			_authenticated = false;
+			_currentFolder = null;
+			_uidOnlyEnabled = false;
 		}
 
 		// runs one command of the public API under the operation lock
 		private T Run<T>(bool loggedIn, Func<T> operation)
 		{
-			nyses();
+			BeginOperation();
 			try
 			{
 				if (loggedIn)
-					vgigx();
+					CheckAuthenticated();
 				else
-					kxmmh();
+					CheckConnected();
 				return operation();
 			}
 			catch (Exception exception)
 			{
-				zbalc(exception);
+				HandleOperationFailure(exception);
 				// a socket's own error (a reset by the server) is reported as the client's exception, as Connect does
 				if (exception is SocketException socketError)
 					throw new ImapException(socketError, ImapExceptionStatus.SocketError);
@@ -305,7 +305,7 @@ namespace Rebex.Net
 			}
 			finally
 			{
-				thiuw();
+				EndOperation();
 			}
 		}
 
@@ -316,9 +316,9 @@ namespace Rebex.Net
 
 		private ImapFolder SelectedFolder()
 		{
-			if (wzukq == null)
+			if (_currentFolder == null)
 				throw new InvalidOperationException("No folder is selected.");
-			return wzukq;
+			return _currentFolder;
 		}
 
 		#endregion
@@ -326,13 +326,13 @@ namespace Rebex.Net
 		#region Command runner
 
 		// writes a command line with its arguments, each literal after the server's go-ahead; returns its tag
-		private string tabjd(string command, params object[] args)
+		private string WriteCommand(string command, params object[] args)
 		{
-			return crgwh(command, null, args);
+			return WriteCommandMasked(command, null, args);
 		}
 
 		// the same, logging logText in place of the arguments (a password)
-		private string crgwh(string command, string logText, object[] args)
+		private string WriteCommandMasked(string command, string logText, object[] args)
 		{
 			_pendingResponse = null;
 			string tag = "R" + (++_tagNumber).ToString("D5", CultureInfo.InvariantCulture);
@@ -371,7 +371,7 @@ namespace Rebex.Net
 						// an atom, or a quoted string; a string beyond ASCII goes as a literal
 						text = lagni.ImapStringTools.ToAString((string)arg);
 						if (text == null)
-							literal = vgydk.GetBytes((string)arg);
+							literal = EffectiveEncoding.GetBytes((string)arg);
 					}
 					else
 					{
@@ -410,13 +410,13 @@ namespace Rebex.Net
 		}
 
 		// a continuation line of an exchange (SASL)
-		private void ccall(string line)
+		private void WriteContinuation(string line)
 		{
 			WriteLine(line, line);
 		}
 
 		// the same, logging logText in its place
-		private void twthc(string line, string logText)
+		private void WriteContinuationMasked(string line, string logText)
 		{
 			WriteLine(line, logText);
 		}
@@ -424,7 +424,7 @@ namespace Rebex.Net
 		private void WriteLine(string line, string logText)
 		{
 			Log(LogLevel.Info, "Command", logText);
-			byte[] data = vgydk.GetBytes(line + "\r\n");
+			byte[] data = EffectiveEncoding.GetBytes(line + "\r\n");
 			_connection.Write(data, 0, data.Length);
 		}
 
@@ -436,7 +436,7 @@ namespace Rebex.Net
 		}
 
 		// reads the response of the command with that tag: its untagged lines, and the tagged line or a continuation
-		private ImapResponse hcink(string command, ImapResponseKind kind, string tag, bool unused)
+		private ImapResponse GetCommandResponse(string command, ImapResponseKind kind, string tag, bool unused)
 		{
 			if (_pendingResponse != null)
 			{
@@ -533,18 +533,18 @@ namespace Rebex.Net
 			if (kind == "EXISTS" || kind == "RECENT" || kind == "EXPUNGE" || kind == "FETCH")
 			{
 				_updates++;
-				if (wzukq != null && kind != "FETCH")
-					wzukq.FolderNotification(kind, words[1], "SELECT");
+				if (_currentFolder != null && kind != "FETCH")
+					_currentFolder.FolderNotification(kind, words[1], "SELECT");
 			}
 		}
 
 		// checks a response: a refusal, or what is not the expected kind, throws
-		private void eoqtb(string command, ImapResponse response)
+		private void CheckResponse(string command, ImapResponse response)
 		{
-			ttkjq(command, response, true);
+			CheckResponse(command, response, true);
 		}
 
-		private void ttkjq(string command, ImapResponse response, bool throwOnRefusal)
+		private void CheckResponse(string command, ImapResponse response, bool throwOnRefusal)
 		{
 			switch (response.Code)
 			{
@@ -562,21 +562,21 @@ namespace Rebex.Net
 		}
 
 		// runs a command and checks its response
-		private ImapResponse zwmkz(string command, params object[] args)
+		private ImapResponse ExecuteCommand(string command, params object[] args)
 		{
-			return ynvsa(true, command, args);
+			return ExecuteCommand(true, command, args);
 		}
 
-		private ImapResponse ynvsa(bool throwOnRefusal, string command, object[] args)
+		private ImapResponse ExecuteCommand(bool throwOnRefusal, string command, object[] args)
 		{
-			string tag = tabjd(command, args);
-			ImapResponse response = hcink(command, ImapResponseKind.Command, tag, false);
-			ttkjq(command, response, throwOnRefusal);
+			string tag = WriteCommand(command, args);
+			ImapResponse response = GetCommandResponse(command, ImapResponseKind.Command, tag, false);
+			CheckResponse(command, response, throwOnRefusal);
 			return response;
 		}
 
 		// the server's CAPABILITY list: its login methods and extensions
-		private void qqinh(string capabilities)
+		private void ParseCapabilities(string capabilities)
 		{
 			ArrayList methods = new ArrayList();
 			ImapExtensions extensions = 0;
@@ -609,8 +609,8 @@ namespace Rebex.Net
 			if (!loginDisabled)
 				methods.Add(ImapAuthentication.ClearText);
 
-			emwmi = (ImapAuthentication[])methods.ToArray(typeof(ImapAuthentication));
-			lpsvh = extensions;
+			_supportedAuthenticationMethods = (ImapAuthentication[])methods.ToArray(typeof(ImapAuthentication));
+			_supportedExtensions = extensions;
 		}
 
 		// asks for the capabilities when a response did not bring them
@@ -619,14 +619,14 @@ namespace Rebex.Net
 			ImapResponseLine line = response == null ? null : response.FindLine("OK", "CAPABILITY");
 			if (line == null)
 			{
-				response = zwmkz("CAPABILITY");
+				response = ExecuteCommand("CAPABILITY");
 				line = response.FindLine("CAPABILITY");
 			}
-			qqinh(line == null ? "" : line.Parameters);
+			ParseCapabilities(line == null ? "" : line.Parameters);
 		}
 
 		// a FETCH line's items (Imap.cs's DownloadMessagePart and SetMessagePartBody)
-		private static lagni.ResponseList jzidp(ImapResponseLine line, ImapResponse response, Encoding encoding)
+		private static lagni.ResponseList ParseFetchItems(ImapResponseLine line, ImapResponse response, Encoding encoding)
 		{
 			int number;
 			string uniqueId;
@@ -670,7 +670,7 @@ namespace Rebex.Net
 			if (serverPort < 1 || serverPort > 65535)
 				throw new ArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
 
-			nyses();
+			BeginOperation();
 			try
 			{
 				if (_connection != null)
@@ -691,7 +691,7 @@ namespace Rebex.Net
 				ImapResponseLine status = greeting.GetResponseLines()[0];
 				if (status.Code == "BYE")
 					throw new ImapException(status.Description, ImapExceptionStatus.ConnectFailure);
-				dbdrs = status.Code == "PREAUTH";
+				_authenticated = status.Code == "PREAUTH";
 				LoadCapabilities(greeting);
 
 				if (security == ImapSecurity.Explicit)
@@ -716,7 +716,7 @@ namespace Rebex.Net
 			}
 			finally
 			{
-				thiuw();
+				EndOperation();
 			}
 		}
 
@@ -748,7 +748,7 @@ namespace Rebex.Net
 		{
 			if (_secured)
 				throw new InvalidOperationException("The connection is already secured.");
-			zwmkz("STARTTLS");
+			ExecuteCommand("STARTTLS");
 			_connection.UpgradeToTls(ForServer(parameters));
 			_secured = true;
 			// the capabilities offered before TLS are not to be trusted
@@ -768,13 +768,13 @@ namespace Rebex.Net
 		/// </summary>
 		public void Disconnect()
 		{
-			nyses();
+			BeginOperation();
 			try
 			{
-				kxmmh();
+				CheckConnected();
 				try
 				{
-					ynvsa(false, "LOGOUT", null);
+					ExecuteCommand(false, "LOGOUT", null);
 				}
 				finally
 				{
@@ -783,7 +783,7 @@ namespace Rebex.Net
 			}
 			finally
 			{
-				thiuw();
+				EndOperation();
 			}
 		}
 
@@ -806,7 +806,7 @@ namespace Rebex.Net
 		{
 			if (command == null)
 				throw new ArgumentNullException("command");
-			Run(false, delegate { tabjd(command, args); });
+			Run(false, delegate { WriteCommand(command, args); });
 		}
 
 		/// <summary>
@@ -814,7 +814,7 @@ namespace Rebex.Net
 		/// </summary>
 		public ImapResponse ReadResponse()
 		{
-			return Run(false, delegate { return hcink(null, ImapResponseKind.Command, _lastTag, false); });
+			return Run(false, delegate { return GetCommandResponse(null, ImapResponseKind.Command, _lastTag, false); });
 		}
 
 		/// <summary>
@@ -822,7 +822,7 @@ namespace Rebex.Net
 		/// </summary>
 		public void RequestCheckpoint()
 		{
-			Run(true, delegate { SelectedFolder(); zwmkz("CHECK"); });
+			Run(true, delegate { SelectedFolder(); ExecuteCommand("CHECK"); });
 		}
 
 		#endregion
@@ -863,13 +863,13 @@ namespace Rebex.Net
 
 		private ImapFolderCollection ListFolders(string command, string pattern)
 		{
-			ImapResponse response = zwmkz(command, "", pattern);
+			ImapResponse response = ExecuteCommand(command, "", pattern);
 			ImapFolderCollection folders = new ImapFolderCollection();
 			foreach (ImapResponseLine line in response.GetResponseLines())
 			{
 				if (line.Code != command)
 					continue;
-				lagni.ResponseList list = lagni.ResponseList.Parse(line.Parameters, response, vgydk);
+				lagni.ResponseList list = lagni.ResponseList.Parse(line.Parameters, response, EffectiveEncoding);
 				folders.Add(ImapFolder.Parse(list, command));
 			}
 			return folders;
@@ -892,11 +892,11 @@ namespace Rebex.Net
 			CheckFolderName(folderName, "folderName");
 			return Run(true, delegate
 			{
-				ImapResponse response = zwmkz("STATUS", lagni.ImapStringTools.EncodeFolderName(folderName), new StringBuilder("(MESSAGES RECENT UIDNEXT UIDVALIDITY UNSEEN)"));
+				ImapResponse response = ExecuteCommand("STATUS", lagni.ImapStringTools.EncodeFolderName(folderName), new StringBuilder("(MESSAGES RECENT UIDNEXT UIDVALIDITY UNSEEN)"));
 				ImapResponseLine line = response.FindLine("STATUS");
 				if (line == null)
-					throw new ImapException(lagni.adgom.uaohe("Missing expected '{0}' response.", (object)"STATUS"), ImapExceptionStatus.ServerProtocolViolation);
-				return ImapFolder.ParseStatus(folderName, lagni.ResponseList.Parse(line.Parameters, response, vgydk));
+					throw new ImapException(lagni.adgom.uaohe("Missing expected '{0}' response.", "STATUS"), ImapExceptionStatus.ServerProtocolViolation);
+				return ImapFolder.ParseStatus(folderName, lagni.ResponseList.Parse(line.Parameters, response, EffectiveEncoding));
 			});
 		}
 
@@ -939,13 +939,13 @@ namespace Rebex.Net
 		{
 			CheckFolderName(oldFolderName, "oldFolderName");
 			CheckFolderName(newFolderName, "newFolderName");
-			Run(true, delegate { zwmkz("RENAME", lagni.ImapStringTools.EncodeFolderName(oldFolderName), lagni.ImapStringTools.EncodeFolderName(newFolderName)); });
+			Run(true, delegate { ExecuteCommand("RENAME", lagni.ImapStringTools.EncodeFolderName(oldFolderName), lagni.ImapStringTools.EncodeFolderName(newFolderName)); });
 		}
 
 		private void FolderCommand(string command, string folderName)
 		{
 			CheckFolderName(folderName, "folderName");
-			Run(true, delegate { zwmkz(command, lagni.ImapStringTools.EncodeFolderName(folderName)); });
+			Run(true, delegate { ExecuteCommand(command, lagni.ImapStringTools.EncodeFolderName(folderName)); });
 		}
 
 		private static void CheckFolderName(string folderName, string name)
@@ -972,14 +972,14 @@ namespace Rebex.Net
 			CheckFolderName(folderName, "folderName");
 			Run(true, delegate
 			{
-				wzukq = null;
-				ImapResponse response = zwmkz(readOnly ? "EXAMINE" : "SELECT", lagni.ImapStringTools.EncodeFolderName(folderName));
+				_currentFolder = null;
+				ImapResponse response = ExecuteCommand(readOnly ? "EXAMINE" : "SELECT", lagni.ImapStringTools.EncodeFolderName(folderName));
 				ImapFolder folder = new ImapFolder(folderName, readOnly || response.FindLine("OK", "READ-ONLY") != null, true);
 				foreach (ImapResponseLine line in response.GetResponseLines())
 				{
 					if (line.Code == "FLAGS" || (line.Code == "OK" && line.OptionalCode == "PERMANENTFLAGS"))
 					{
-						lagni.ResponseList flags = lagni.ResponseList.Parse(line.Parameters, response, vgydk);
+						lagni.ResponseList flags = lagni.ResponseList.Parse(line.Parameters, response, EffectiveEncoding);
 						if (flags.Count > 0 && flags.GetItem(0) is lagni.ResponseList)
 							folder.ParseFlags(line.Code == "FLAGS" ? "FLAGS" : "PERMANENTFLAGS", lagni.ImapStringTools.ParseFlags((lagni.ResponseList)flags.GetItem(0)));
 					}
@@ -992,7 +992,7 @@ namespace Rebex.Net
 						folder.FolderNotification(line.OptionalCode, line.Parameters, "SELECT");
 					}
 				}
-				wzukq = folder;
+				_currentFolder = folder;
 			});
 		}
 
@@ -1004,8 +1004,8 @@ namespace Rebex.Net
 			Run(true, delegate
 			{
 				SelectedFolder();
-				zwmkz(purge ? "CLOSE" : "UNSELECT");
-				wzukq = null;
+				ExecuteCommand(purge ? "CLOSE" : "UNSELECT");
+				_currentFolder = null;
 			});
 		}
 
@@ -1084,9 +1084,9 @@ namespace Rebex.Net
 			items.Append(')');
 
 			uint validity = (uint)SelectedFolder().ValidityId;
-			ImapResponse response = zwmkz(UidCommand(set, "FETCH"), MessageSetText(set), items);
+			ImapResponse response = ExecuteCommand(UidCommand(set, "FETCH"), MessageSetText(set), items);
 			ImapMessageCollection messages = new ImapMessageCollection();
-			FillMessageList(messages, set, response, fields | ImapListFields.UniqueId, validity, vgydk, -1, Settings);
+			FillMessageList(messages, set, response, fields | ImapListFields.UniqueId, validity, EffectiveEncoding, -1, Settings);
 
 			// the text and HTML bodies of the messages whose structure names them
 			if ((fields & ImapListFields.Body) != 0)
@@ -1097,8 +1097,8 @@ namespace Rebex.Net
 					{
 						if (part.Kind != ImapMessagePartKind.Text || (part.TextType != "plain" && part.TextType != "html"))
 							continue;
-						ImapResponse body = zwmkz("UID FETCH", ImapMessageSet.Create(info.UniqueId).BuildString(validity), new StringBuilder("(BODY.PEEK[" + part.SectionId + "])"));
-						SetMessagePartBody(info, part, body, vgydk);
+						ImapResponse body = ExecuteCommand("UID FETCH", ImapMessageSet.Create(info.UniqueId).BuildString(validity), new StringBuilder("(BODY.PEEK[" + part.SectionId + "])"));
+						SetMessagePartBody(info, part, body, EffectiveEncoding);
 					}
 				}
 			}
@@ -1138,8 +1138,8 @@ namespace Rebex.Net
 				if (criteria.Length == 0)
 					criteria.Append("ALL");
 
-				ImapResponse response = zwmkz("UID SEARCH", criteria);
-				ImapMessageSet found = new ImapMessageSet(global::Imap.Internal.MessageSetType.UniqueID, (uint)wzukq.ValidityId);
+				ImapResponse response = ExecuteCommand("UID SEARCH", criteria);
+				ImapMessageSet found = new ImapMessageSet(global::Imap.Internal.MessageSetType.UniqueID, (uint)_currentFolder.ValidityId);
 				foreach (ImapResponseLine line in response.GetResponseLines())
 				{
 					if (line.Code != "SEARCH")
@@ -1319,10 +1319,10 @@ namespace Rebex.Net
 			{
 				string item = "BODY[" + section + "]";
 				bool peek = Settings.UsePeekForGetMessage || section.Length > 0;
-				ImapResponse response = zwmkz(UidCommand(set, "FETCH"), MessageSetText(set), new StringBuilder(peek ? "(BODY.PEEK[" + section + "])" : "(" + item + ")"));
+				ImapResponse response = ExecuteCommand(UidCommand(set, "FETCH"), MessageSetText(set), new StringBuilder(peek ? "(BODY.PEEK[" + section + "])" : "(" + item + ")"));
 				foreach (ImapResponseLine line in response.GetResponseLines())
 				{
-					lagni.ResponseList items = jzidp(line, response, vgydk);
+					lagni.ResponseList items = ParseFetchItems(line, response, EffectiveEncoding);
 					if (items == null)
 						continue;
 					for (int i = 0; i < items.Count - 1; i += 2)
@@ -1334,7 +1334,7 @@ namespace Rebex.Net
 						if (data == null)
 						{
 							string text = items.GetString(i + 1);
-							data = text == null ? new byte[0] : vgydk.GetBytes(text);
+							data = text == null ? new byte[0] : EffectiveEncoding.GetBytes(text);
 						}
 						output.Write(data, 0, data.Length);
 						return;
@@ -1404,7 +1404,7 @@ namespace Rebex.Net
 					case ImapFlagAction.Replace: item = "FLAGS.SILENT"; break;
 					default: throw new ArgumentException("Unknown flag action.", "action");
 				}
-				zwmkz(UidCommand(set, "STORE"), MessageSetText(set), new StringBuilder(item), lagni.ImapStringTools.FormatFlagsAndKeywords(flags, keywords));
+				ExecuteCommand(UidCommand(set, "STORE"), MessageSetText(set), new StringBuilder(item), lagni.ImapStringTools.FormatFlagsAndKeywords(flags, keywords));
 			});
 		}
 
@@ -1414,7 +1414,7 @@ namespace Rebex.Net
 		public void CopyMessage(ImapMessageSet set, string folderName)
 		{
 			CheckFolderName(folderName, "folderName");
-			Run(true, delegate { zwmkz(UidCommand(set, "COPY"), MessageSetText(set), lagni.ImapStringTools.EncodeFolderName(folderName)); });
+			Run(true, delegate { ExecuteCommand(UidCommand(set, "COPY"), MessageSetText(set), lagni.ImapStringTools.EncodeFolderName(folderName)); });
 		}
 
 		/// <summary>
@@ -1486,7 +1486,7 @@ namespace Rebex.Net
 		/// </summary>
 		public void Purge()
 		{
-			Run(true, delegate { SelectedFolder(); zwmkz("EXPUNGE"); });
+			Run(true, delegate { SelectedFolder(); ExecuteCommand("EXPUNGE"); });
 		}
 
 		/// <summary>
@@ -1500,28 +1500,28 @@ namespace Rebex.Net
 				throw new ArgumentException("The message set must be made of unique IDs.", "set");
 			Run(true, delegate
 			{
-				if ((lpsvh & rsryy & ImapExtensions.UniqueIdPlus) == 0)
+				if ((_supportedExtensions & AllowedExtensions & ImapExtensions.UniqueIdPlus) == 0)
 					throw new ImapException("The server does not support the UIDPLUS extension.", ImapExceptionStatus.OperationFailure);
-				zwmkz("UID EXPUNGE", MessageSetText(set));
+				ExecuteCommand("UID EXPUNGE", MessageSetText(set));
 			});
 		}
 
 		// CheckForUpdates: waits for news of the selected folder (IDLE when offered, else NOOP), at most duration ms
-		private bool ykdpu(int duration)
+		private bool CheckForUpdatesInternal(int duration)
 		{
 			return Run(true, delegate
 			{
 				SelectedFolder();
 				_updates = 0;
-				if ((lpsvh & rsryy & ImapExtensions.Idle) == 0)
+				if ((_supportedExtensions & AllowedExtensions & ImapExtensions.Idle) == 0)
 				{
-					zwmkz("NOOP");
+					ExecuteCommand("NOOP");
 					return _updates > 0;
 				}
 
-				string tag = tabjd("IDLE");
-				ImapResponse idling = hcink("IDLE", ImapResponseKind.Continuation, tag, false);
-				eoqtb("IDLE", idling);
+				string tag = WriteCommand("IDLE");
+				ImapResponse idling = GetCommandResponse("IDLE", ImapResponseKind.Continuation, tag, false);
+				CheckResponse("IDLE", idling);
 				int start = Environment.TickCount;
 				while (_updates == 0 && Environment.TickCount - start < duration)
 				{
@@ -1532,8 +1532,8 @@ namespace Rebex.Net
 						NoteUntagged(ReadResponseLine(literals));
 					}
 				}
-				ccall("DONE");
-				eoqtb("IDLE", hcink("IDLE", ImapResponseKind.Command, tag, false));
+				WriteContinuation("DONE");
+				CheckResponse("IDLE", GetCommandResponse("IDLE", ImapResponseKind.Command, tag, false));
 				return _updates > 0;
 			});
 		}

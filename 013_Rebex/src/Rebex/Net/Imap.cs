@@ -95,7 +95,7 @@ namespace Rebex.Net
 			string prefix = "BODY[" + part.SectionId + "]";
 			foreach (ImapResponseLine line in response.GetResponseLines())
 			{
-				lagni.ResponseList itemList = jzidp(line, response, encoding);
+				lagni.ResponseList itemList = ParseFetchItems(line, response, encoding);
 				if (itemList != null)
 				{
 					// Items come in key/value pairs. Stopping at Count - 1 means a trailing key
@@ -355,12 +355,12 @@ namespace Rebex.Net
 			// first. Closing it on success also closes the wrapper chain.
 			decodedOutput = msgPart.TransferEncodingHeader.CreateDecodingStream(decodedOutput);
 
-			nyses();
+			BeginOperation();
 			try
 			{
-				vgigx();
+				CheckAuthenticated();
 
-				if (wzukq == null)
+				if (_currentFolder == null)
 				{
 					throw new InvalidOperationException("No folder is selected.");
 				}
@@ -391,7 +391,7 @@ namespace Rebex.Net
 
 					// The validity id is read fresh on every chunk because the message set is
 					// rebuilt against the folder currently selected.
-					uint currentValidityId = (uint)wzukq.ValidityId;
+					uint currentValidityId = (uint)_currentFolder.ValidityId;
 					System.Text.StringBuilder messageSet = set.BuildString(currentValidityId);
 
 					string command;
@@ -404,7 +404,7 @@ namespace Rebex.Net
 						command = "FETCH";
 					}
 
-					ImapResponse response = zwmkz(command, new object[]{messageSet, attributes});
+					ImapResponse response = ExecuteCommand(command, new object[]{messageSet, attributes});
 
 					string prefix = "BODY[" + msgPart.SectionId + "]";
 					if (partial)
@@ -420,7 +420,7 @@ namespace Rebex.Net
 					bool readNextChunk = false;
 					foreach (ImapResponseLine line in response.GetResponseLines())
 					{
-						lagni.ResponseList itemList = jzidp(line, response, vgydk);
+						lagni.ResponseList itemList = ParseFetchItems(line, response, EffectiveEncoding);
 						if (itemList == null)
 						{
 							continue;
@@ -513,14 +513,14 @@ namespace Rebex.Net
 			}
 			catch (Exception exception)
 			{
-				// zbalc sees every failure before it is rethrown unchanged, and thiuw always runs
-				// afterwards, pairing with nyses.
-				zbalc(exception);
+				// HandleOperationFailure sees every failure before it is rethrown unchanged, and EndOperation always runs
+				// afterwards, pairing with BeginOperation.
+				HandleOperationFailure(exception);
 				throw;
 			}
 			finally
 			{
-				thiuw();
+				EndOperation();
 			}
 		}
 
@@ -547,11 +547,11 @@ namespace Rebex.Net
 			string formattedDate = dateTime == null ? null : lagni.ImapStringTools.FormatDate(dateTime);
 			System.Text.StringBuilder formattedFlags = lagni.ImapStringTools.FormatFlagsAndKeywords(flags, keywords);
 
-			ImapResponse response = zwmkz("APPEND", new object[]{lagni.ImapStringTools.EncodeFolderName(folder), formattedFlags, formattedDate, input});
+			ImapResponse response = ExecuteCommand("APPEND", new object[]{lagni.ImapStringTools.EncodeFolderName(folder), formattedFlags, formattedDate, input});
 
-			// The UIDPLUS bit must be set in both lpsvh and rsryy. Without it there is no
+			// The UIDPLUS bit must be set in both _supportedExtensions and AllowedExtensions. Without it there is no
 			// APPENDUID, and null is returned instead of an id.
-			if ((lpsvh & rsryy & ImapExtensions.UniqueIdPlus) == 0)
+			if ((_supportedExtensions & AllowedExtensions & ImapExtensions.UniqueIdPlus) == 0)
 			{
 				// we can only support next operations if the server supports UIDPLUS extension
 				return null;
@@ -561,10 +561,10 @@ namespace Rebex.Net
 			ImapResponseLine appendUidResult = response.FindLine("OK", "APPENDUID");
 			if (appendUidResult == null || appendUidResult.Parameters == null)
 			{
-				throw new ImapException(lagni.adgom.uaohe("Missing expected '{0}' response.", (object)"APPENDUID"), ImapExceptionStatus.ServerProtocolViolation);
+				throw new ImapException(lagni.adgom.uaohe("Missing expected '{0}' response.", "APPENDUID"), ImapExceptionStatus.ServerProtocolViolation);
 			}
 
-			lagni.ResponseList parameters = lagni.ResponseList.Parse(appendUidResult.Parameters, response, vgydk);
+			lagni.ResponseList parameters = lagni.ResponseList.Parse(appendUidResult.Parameters, response, EffectiveEncoding);
 			if (parameters.Count < 2)
 			{
 				throw new ImapException("Unable to parse server response.", ImapExceptionStatus.ParsingError);
@@ -663,27 +663,27 @@ namespace Rebex.Net
 			}
 			if (line != null)
 			{
-				qqinh(line.Parameters);
+				ParseCapabilities(line.Parameters);
 			}
 
 			// The authenticated flag is set before COMPRESS and ENABLE, so a failure in those
 			// optional steps still leaves the session signed in.
-			dbdrs = true;
+			_authenticated = true;
 
 			// try compression extension
-			if ((lpsvh & rsryy & ImapExtensions.Compression) != 0)
+			if ((_supportedExtensions & AllowedExtensions & ImapExtensions.Compression) != 0)
 			{
 				string c = "COMPRESS";
-				string cmd = tabjd(c, "DEFLATE");
+				string cmd = WriteCommand(c, "DEFLATE");
 
 				// start deflate compression
-				ImapResponse compressResponse = hcink(c, ImapResponseKind.Command, cmd, false);
+				ImapResponse compressResponse = GetCommandResponse(c, ImapResponseKind.Command, cmd, false);
 				// The final false argument lets a refusal from the server come back as a response
 				// code instead of an exception, so the session continues uncompressed.
-				ttkjq(c, compressResponse, false);
+				CheckResponse(c, compressResponse, false);
 				if (compressResponse.Code == ImapResponseCode.Ok)
 				{
-					lodfq(LogLevel.Info, "Info", "Starting DEFLATE compression.");
+					WriteLog(LogLevel.Info, "Info", "Starting DEFLATE compression.");
 
 					// Deflate is switched on only after OK, since data after that reply is
 					// compressed on both sides.
@@ -692,11 +692,11 @@ namespace Rebex.Net
 			}
 
 			// try UIDONLY extension
-			if ((lpsvh & rsryy & ImapExtensions.UidOnly) != 0)
+			if ((_supportedExtensions & AllowedExtensions & ImapExtensions.UidOnly) != 0)
 			{
-				ImapResponse uidOnlyResult = ynvsa(false, "ENABLE", new object[]{"UIDONLY"});
-				// tshgu records whether UIDONLY is really enabled. A refusal only leaves it false.
-				tshgu = uidOnlyResult.Code == ImapResponseCode.Ok;
+				ImapResponse uidOnlyResult = ExecuteCommand(false, "ENABLE", new object[]{"UIDONLY"});
+				// _uidOnlyEnabled records whether UIDONLY is really enabled. A refusal only leaves it false.
+				_uidOnlyEnabled = uidOnlyResult.Code == ImapResponseCode.Ok;
 			}
 		}
 
@@ -710,9 +710,9 @@ namespace Rebex.Net
 		{
 			string c = "LOGIN";
 			// The second argument is the form written to the log, with the password masked.
-			string cmd = crgwh(c, "LOGIN " + userName + " **********", new object[]{userName, password});
-			ImapResponse response = hcink(c, ImapResponseKind.Command, cmd, false);
-			eoqtb(c, response);
+			string cmd = WriteCommandMasked(c, "LOGIN " + userName + " **********", new object[]{userName, password});
+			ImapResponse response = GetCommandResponse(c, ImapResponseKind.Command, cmd, false);
+			CheckResponse(c, response);
 			return response;
 		}
 
@@ -725,9 +725,9 @@ namespace Rebex.Net
 			string c = "AUTHENTICATE";
 
 			if (cert == null)
-				return zwmkz(c, "EXTERNAL", "");
+				return ExecuteCommand(c, "EXTERNAL", "");
 
-			return zwmkz(c, "EXTERNAL", cert);
+			return ExecuteCommand(c, "EXTERNAL", cert);
 		}
 
 		private ImapResponse AuthenticateOAuth20(string token)
@@ -735,17 +735,17 @@ namespace Rebex.Net
 			string c = "AUTHENTICATE";
 
 			System.Text.StringBuilder authString = new System.Text.StringBuilder(token);
-			string cmd = tabjd(c, "XOAUTH2", authString);
+			string cmd = WriteCommand(c, "XOAUTH2", authString);
 
-			ImapResponse response = hcink(c, ImapResponseKind.CommandOrContinuation, cmd, false);
-			eoqtb(c, response);
+			ImapResponse response = GetCommandResponse(c, ImapResponseKind.CommandOrContinuation, cmd, false);
+			CheckResponse(c, response);
 
 			string jsonError = null;
 
 			// check for error
 			if ((int)response.Kind != 0)
 			{
-				string error = lagni.wabda.dzyhq(response.Description, ref jsonError);
+				string error = lagni.wabda.ParseErrorChallenge(response.Description, ref jsonError);
 				if (error == null)
 					throw new ImapException(jsonError, ImapExceptionStatus.OperationFailure);
 
@@ -766,16 +766,16 @@ namespace Rebex.Net
 		private ImapResponse AuthenticatePlain(string userName, string password)
 		{
 			string c = "AUTHENTICATE";
-			string cmd = tabjd(c, "PLAIN");
-			ImapResponse response = hcink(c, ImapResponseKind.Continuation, cmd, false);
-			eoqtb(c, response);
+			string cmd = WriteCommand(c, "PLAIN");
+			ImapResponse response = GetCommandResponse(c, ImapResponseKind.Continuation, cmd, false);
+			CheckResponse(c, response);
 
 			// A user name that already contains a NUL is taken as a preformatted
 			// authorization\0authentication pair and is sent as is.
 			if (userName.IndexOf('\0') < 0)
 			{
 				bool ok = false;
-				if (ipphd == lagni.xkxyx.swnbk)
+				if (_serverType == lagni.xkxyx.swnbk)
 				{
 					int firstSlash = userName.IndexOfAny(new char[]{'/', '@', '\\'});
 					if (firstSlash >= 0)
@@ -804,10 +804,10 @@ namespace Rebex.Net
 			string userPassEncoded = Convert.ToBase64String(userPass, 0, userPass.Length);
 			// The encoded credentials go out as a continuation line. The second argument is what
 			// gets logged in their place.
-			twthc(userPassEncoded, "**********");
+			WriteContinuationMasked(userPassEncoded, "**********");
 
-			response = hcink(c, ImapResponseKind.Command, cmd, false);
-			eoqtb(c, response);
+			response = GetCommandResponse(c, ImapResponseKind.Command, cmd, false);
+			CheckResponse(c, response);
 			return response;
 		}
 
@@ -827,16 +827,16 @@ namespace Rebex.Net
 			try
 			{
 				string c = "AUTHENTICATE";
-				string cmd = tabjd(c, "DIGEST-MD5");
-				ImapResponse response = hcink(c, ImapResponseKind.Continuation, cmd, false);
-				eoqtb(c, response);
+				string cmd = WriteCommand(c, "DIGEST-MD5");
+				ImapResponse response = GetCommandResponse(c, ImapResponseKind.Continuation, cmd, false);
+				CheckResponse(c, response);
 
 				Rebex.Security.Cryptography.CryptMD5Digest authenticationState = new Rebex.Security.Cryptography.CryptMD5Digest(response.Description, "imap");
 				string md5_1 = authenticationState.DigestMD5(userName, password);
 
-				ccall(md5_1);
-				response = hcink(c, ImapResponseKind.Continuation, cmd, false);
-				eoqtb(c, response);
+				WriteContinuation(md5_1);
+				response = GetCommandResponse(c, ImapResponseKind.Continuation, cmd, false);
+				CheckResponse(c, response);
 
 				// The server's rspauth is verified before the final empty reply is sent, so a
 				// server that cannot prove it knows the password is rejected.
@@ -845,9 +845,9 @@ namespace Rebex.Net
 					throw new ImapException("Bad DIGEST-MD5 response was received from the server.", ImapExceptionStatus.OperationFailure);
 				}
 
-				ccall("");
-				response = hcink(c, ImapResponseKind.Command, cmd, false);
-				eoqtb(c, response);
+				WriteContinuation("");
+				response = GetCommandResponse(c, ImapResponseKind.Command, cmd, false);
+				CheckResponse(c, response);
 
 				return response;
 			}
@@ -868,23 +868,23 @@ namespace Rebex.Net
 				throw new ImapException("CramMD5 not supported in FIPS-compliant mode.", ImapExceptionStatus.OperationFailure);
 
 			string c = "AUTHENTICATE";
-			string cmd = tabjd(c, "CRAM-MD5");
-			ImapResponse response = hcink(c, ImapResponseKind.Continuation, cmd, false);
-			eoqtb(c, response);
+			string cmd = WriteCommand(c, "CRAM-MD5");
+			ImapResponse response = GetCommandResponse(c, ImapResponseKind.Continuation, cmd, false);
+			CheckResponse(c, response);
 
 			// The challenge arrives base64-encoded. The reply is "user hexdigest", with the digest
 			// written as lower-case hex without dashes.
 			byte[] bytes = Convert.FromBase64String(response.Description);
-			string serverChallenge = vgydk.GetString(bytes, 0, bytes.Length);
+			string serverChallenge = EffectiveEncoding.GetString(bytes, 0, bytes.Length);
 
 			// Prepare and write response to server
-			string hash = BitConverter.ToString(new Rebex.Security.Cryptography.CryptMD5Cram(vgydk.GetBytes(password)).ComputeHash(vgydk.GetBytes(serverChallenge))).Replace("-", "").ToLowerInvariant();
-			byte[] clientResponse = vgydk.GetBytes(userName + " " + hash);
+			string hash = BitConverter.ToString(new Rebex.Security.Cryptography.CryptMD5Cram(EffectiveEncoding.GetBytes(password)).ComputeHash(EffectiveEncoding.GetBytes(serverChallenge))).Replace("-", "").ToLowerInvariant();
+			byte[] clientResponse = EffectiveEncoding.GetBytes(userName + " " + hash);
 			string base64 = Convert.ToBase64String (clientResponse, 0, clientResponse.Length);
 
-			ccall(base64);
-			response = hcink(c, ImapResponseKind.Command, cmd, false);
-			eoqtb(c, response);
+			WriteContinuation(base64);
+			response = GetCommandResponse(c, ImapResponseKind.Command, cmd, false);
+			CheckResponse(c, response);
 			return response;
 		}
 
@@ -898,24 +898,24 @@ namespace Rebex.Net
 		private ImapResponse AuthenticateLogin(string userName, string password)
 		{
 			string c = "AUTHENTICATE";
-			string cmd = tabjd(c, "LOGIN");
-			ImapResponse response = hcink(c, ImapResponseKind.Continuation, cmd, false);
-			eoqtb(c, response);
+			string cmd = WriteCommand(c, "LOGIN");
+			ImapResponse response = GetCommandResponse(c, ImapResponseKind.Continuation, cmd, false);
+			CheckResponse(c, response);
 
-			byte[] userNameBytes = vgydk.GetBytes(userName);
+			byte[] userNameBytes = EffectiveEncoding.GetBytes(userName);
 			// LOGIN sends the user name and the password as separate base64 continuation replies,
 			// each after a server prompt.
 			userName = Convert.ToBase64String(userNameBytes, 0, userNameBytes.Length);
-			ccall(userName);
-			response = hcink(c, ImapResponseKind.Continuation, cmd, false);
-			eoqtb(c, response);
+			WriteContinuation(userName);
+			response = GetCommandResponse(c, ImapResponseKind.Continuation, cmd, false);
+			CheckResponse(c, response);
 
-			byte[] passwordBytes = vgydk.GetBytes(password);
+			byte[] passwordBytes = EffectiveEncoding.GetBytes(password);
 			password = Convert.ToBase64String(passwordBytes, 0, passwordBytes.Length);
-			twthc(password, "**********");
+			WriteContinuationMasked(password, "**********");
 
-			response = hcink(c, ImapResponseKind.Command, cmd, false);
-			eoqtb(c, response);
+			response = GetCommandResponse(c, ImapResponseKind.Command, cmd, false);
+			CheckResponse(c, response);
 			return response;
 		}
 
@@ -935,7 +935,7 @@ namespace Rebex.Net
 			if (!OperatingSystem.IsWindows())
 				throw new ImapException("SSPI authentication is not supported on non-Windows systems.", ImapExceptionStatus.OperationFailure);
 
-			cpqei(LogLevel.Debug, "Info", "Attempting {0} authentication.", new object[] { method.ToString().ToUpperInvariant() });
+			WriteLogFormat(LogLevel.Debug, "Info", "Attempting {0} authentication.", new object[] { method.ToString().ToUpperInvariant() });
 
 			Rebex.Security.Authentication.SspiAuthentication auth = null;
 			ImapResponse response;
@@ -976,7 +976,7 @@ namespace Rebex.Net
 					// build service principal name, if not explicitly specified
 					if (serverName == null && protocol != "NTLM")
 					{
-						if (ipphd == lagni.xkxyx.swnbk)
+						if (_serverType == lagni.xkxyx.swnbk)
 							serverName = "smtp/" + ServerName;
 						else
 							serverName = "imap/" + ServerName;
@@ -999,7 +999,7 @@ namespace Rebex.Net
 					if (!channelBinding.IsEmpty)
 					{
 						auth.SecureChannelBinding = channelBinding;
-						lodfq(LogLevel.Debug, "Info", "Binding secure chanel.");
+						WriteLog(LogLevel.Debug, "Info", "Binding secure chanel.");
 					}
 				}
 
@@ -1018,19 +1018,19 @@ namespace Rebex.Net
 					if (mechanism != null)
 					{
 						command = "AUTHENTICATE";
-						cmd = tabjd(command, mechanism);
-						response = hcink(command, ImapResponseKind.Continuation, cmd, false);
-						eoqtb(command, response);
+						cmd = WriteCommand(command, mechanism);
+						response = GetCommandResponse(command, ImapResponseKind.Continuation, cmd, false);
+						CheckResponse(command, response);
 						mechanism = null;
 					}
 
 					if (bytes != null)
 					{
-						ccall(Convert.ToBase64String(bytes, 0, bytes.Length));
+						WriteContinuation(Convert.ToBase64String(bytes, 0, bytes.Length));
 					}
 					else
 					{
-						ccall("");
+						WriteContinuation("");
 					}
 
 
@@ -1039,15 +1039,15 @@ namespace Rebex.Net
 						break;
 					}
 
-					response = hcink(command, ImapResponseKind.Continuation, cmd, false);
-					eoqtb(command, response);
+					response = GetCommandResponse(command, ImapResponseKind.Continuation, cmd, false);
+					CheckResponse(command, response);
 					serverHashDecoded = Convert.FromBase64String(response.Description);
 				}
 
 				// A further continuation here carries the GSSAPI security-layer offer, which must
 				// be unwrapped and answered.
-				response = hcink(command, ImapResponseKind.CommandOrContinuation, cmd, false);
-				eoqtb(command, response);
+				response = GetCommandResponse(command, ImapResponseKind.CommandOrContinuation, cmd, false);
+				CheckResponse(command, response);
 
 				if ((int)response.Kind != 0)
 				{
@@ -1064,10 +1064,10 @@ namespace Rebex.Net
 					trailerLength = unchecked((int)0x80000000 + 1);
 					bytes = auth.Wrap(bytes, trailerLength, out done);
 
-					ccall(Convert.ToBase64String(bytes, 0, bytes.Length));
+					WriteContinuation(Convert.ToBase64String(bytes, 0, bytes.Length));
 
-					response = hcink(command, ImapResponseKind.Command, cmd, false);
-					eoqtb(command, response);
+					response = GetCommandResponse(command, ImapResponseKind.Command, cmd, false);
+					CheckResponse(command, response);
 				}
 
 				return response;
@@ -1109,17 +1109,17 @@ namespace Rebex.Net
 			{
 				// Auto without credentials tries GssApi first, then Ntlm, then External, taking
 				// the first one the server lists.
-				if (Array.IndexOf(emwmi, ImapAuthentication.GssApi, 0, emwmi.Length) >= 0)
+				if (Array.IndexOf(_supportedAuthenticationMethods, ImapAuthentication.GssApi, 0, _supportedAuthenticationMethods.Length) >= 0)
 				{
 					// if the GssApi method is supported, use it
 					method = ImapAuthentication.GssApi;
 				}
-				else if (Array.IndexOf(emwmi, ImapAuthentication.Ntlm, 0, emwmi.Length) >= 0)
+				else if (Array.IndexOf(_supportedAuthenticationMethods, ImapAuthentication.Ntlm, 0, _supportedAuthenticationMethods.Length) >= 0)
 				{
 					// if the Ntlm method is supported, use it
 					method = ImapAuthentication.Ntlm;
 				}
-				else if (Array.IndexOf(emwmi, ImapAuthentication.External, 0, emwmi.Length) >= 0)
+				else if (Array.IndexOf(_supportedAuthenticationMethods, ImapAuthentication.External, 0, _supportedAuthenticationMethods.Length) >= 0)
 				{
 					// if the External method is supported, use it
 					method = ImapAuthentication.External;
@@ -1139,42 +1139,42 @@ namespace Rebex.Net
 			}
 			else if (method == ImapAuthentication.OAuth20)
 			{
-				throw new ImapException(lagni.adgom.uaohe("You have to specify token for '{0}' authentication method.", (object)method), ImapExceptionStatus.OperationFailure);
+				throw new ImapException(lagni.adgom.uaohe("You have to specify token for '{0}' authentication method.", method), ImapExceptionStatus.OperationFailure);
 			}
 			else
 			{
 				// Any other method needs a user name and password, so it cannot be used from this
 				// overload.
-				throw new ImapException(lagni.adgom.uaohe("You have to specify username and password for '{0}' authentication method.", (object)method), ImapExceptionStatus.OperationFailure);
+				throw new ImapException(lagni.adgom.uaohe("You have to specify username and password for '{0}' authentication method.", method), ImapExceptionStatus.OperationFailure);
 			}
 
-			nyses();
+			BeginOperation();
 			try
 			{
-				kxmmh();
+				CheckConnected();
 
-				if (dbdrs)
+				if (_authenticated)
 				{
 					throw new InvalidOperationException("Already authenticated.");
 				}
 
 				// An explicit method must be advertised by the server. This is checked only after
 				// the connection state is validated.
-				if (Array.IndexOf(emwmi, method, 0, emwmi.Length) < 0)
+				if (Array.IndexOf(_supportedAuthenticationMethods, method, 0, _supportedAuthenticationMethods.Length) < 0)
 				{
-					throw new ImapException(lagni.adgom.uaohe("Authentication method '{0}' is not supported. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", (object)method), ImapExceptionStatus.OperationFailure);
+					throw new ImapException(lagni.adgom.uaohe("Authentication method '{0}' is not supported. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", method), ImapExceptionStatus.OperationFailure);
 				}
 
 				Authenticate(null, null, method, null);
 			}
 			catch (Exception exception)
 			{
-				zbalc(exception);
+				HandleOperationFailure(exception);
 				throw;
 			}
 			finally
 			{
-				thiuw();
+				EndOperation();
 			}
 		}
 
@@ -1190,27 +1190,27 @@ namespace Rebex.Net
 
 		private void LoginWithProvider(GssApiProvider provider)
 		{
-			nyses();
+			BeginOperation();
 			try
 			{
-				kxmmh();
+				CheckConnected();
 
-				if (dbdrs)
+				if (_authenticated)
 				{
 					throw new InvalidOperationException("Already authenticated.");
 				}
 
-				if (Array.IndexOf(emwmi, ImapAuthentication.GssApi, 0, emwmi.Length) < 0)
+				if (Array.IndexOf(_supportedAuthenticationMethods, ImapAuthentication.GssApi, 0, _supportedAuthenticationMethods.Length) < 0)
 				{
 					string message;
 					// check if system has acceptable sspi security package 
 					if (Rebex.Security.Authentication.SspiAuthentication.faikg())
 					{
-						message = lagni.adgom.uaohe("Authentication method '{0}' is not supported by the server. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", (object)ImapAuthentication.GssApi);
+						message = lagni.adgom.uaohe("Authentication method '{0}' is not supported by the server. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", ImapAuthentication.GssApi);
 					}
 					else
 					{
-						message = lagni.adgom.uaohe("Authentication method '{0}' is not supported. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", (object)ImapAuthentication.GssApi);
+						message = lagni.adgom.uaohe("Authentication method '{0}' is not supported. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", ImapAuthentication.GssApi);
 					}
 					throw new ImapException(message, ImapExceptionStatus.OperationFailure);
 				}
@@ -1219,12 +1219,12 @@ namespace Rebex.Net
 			}
 			catch (Exception exception)
 			{
-				zbalc(exception);
+				HandleOperationFailure(exception);
 				throw;
 			}
 			finally
 			{
-				thiuw();
+				EndOperation();
 			}
 		}
 
@@ -1258,12 +1258,12 @@ namespace Rebex.Net
 
 		private void LoginWithCredentials(string userName, string password, ImapAuthentication method)
 		{
-			nyses();
+			BeginOperation();
 			try
 			{
-				kxmmh();
+				CheckConnected();
 
-				if (dbdrs)
+				if (_authenticated)
 				{
 					throw new InvalidOperationException("Already authenticated.");
 				}
@@ -1279,8 +1279,8 @@ namespace Rebex.Net
 						c.Add(ImapAuthentication.CramMD5);
 						c.Add(ImapAuthentication.DigestMD5);
 					}
-					// PLAIN is left out when ipphd equals ipswo.
-					if (ipphd != lagni.xkxyx.ipswo)
+					// PLAIN is left out when _serverType equals ipswo.
+					if (_serverType != lagni.xkxyx.ipswo)
 					{
 						c.Add(ImapAuthentication.Plain);
 					}
@@ -1299,7 +1299,7 @@ namespace Rebex.Net
 
 					foreach (ImapAuthentication m in c)
 					{
-						if (Array.IndexOf(emwmi, m, 0, emwmi.Length) >= 0)
+						if (Array.IndexOf(_supportedAuthenticationMethods, m, 0, _supportedAuthenticationMethods.Length) >= 0)
 						{
 							Authenticate(userName, password, m, null);
 							return;
@@ -1309,28 +1309,28 @@ namespace Rebex.Net
 					throw new ImapException("None of the supported authentication methods is accepted by the server. Try using TLS/SSL connection.", ImapExceptionStatus.OperationFailure);
 				}
 			
-				if (Array.IndexOf(emwmi, method, 0, emwmi.Length) < 0)
+				if (Array.IndexOf(_supportedAuthenticationMethods, method, 0, _supportedAuthenticationMethods.Length) < 0)
 				{
-					throw new ImapException(lagni.adgom.uaohe("Authentication method '{0}' is not supported. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", (object)method), ImapExceptionStatus.OperationFailure);
+					throw new ImapException(lagni.adgom.uaohe("Authentication method '{0}' is not supported. Consider using 'Auto' or use another method from the list returned by GetSupportedAuthenticationMethods.", method), ImapExceptionStatus.OperationFailure);
 				}
 
 				if (method == ImapAuthentication.OAuth20)
 				{
 					// For OAuth20, the user name and token are combined into the single string
 					// that AuthenticateOAuth20 sends.
-					password = lagni.hfcuq.xxdjo(userName, password);
+					password = lagni.hfcuq.BuildInitialResponse(userName, password);
 				}
 
 				Authenticate(userName, password, method, null);
 			}
 			catch (Exception exception)
 			{
-				zbalc(exception);
+				HandleOperationFailure(exception);
 				throw;
 			}
 			finally
 			{
-				thiuw();
+				EndOperation();
 			}
 		}
 
@@ -1355,7 +1355,7 @@ namespace Rebex.Net
 			}
 			if (method != ImapAuthentication.OAuth20)
 			{
-				throw new ImapException(lagni.adgom.uaohe("Authentication method '{0}' is not token-based.", (object)method), ImapExceptionStatus.OperationFailure);
+				throw new ImapException(lagni.adgom.uaohe("Authentication method '{0}' is not token-based.", method), ImapExceptionStatus.OperationFailure);
 			}
 
 			// A null user name is passed deliberately, so UserName stays null after a token login.
@@ -1376,10 +1376,10 @@ namespace Rebex.Net
 			// Zero and negative durations are rejected before any command is sent.
 			if (duration < 1)
 			{
-				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("duration", (object)duration, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("duration", duration, "Argument is out of range of valid values.");
 			}
 
-			return ykdpu(duration);
+			return CheckForUpdatesInternal(duration);
 		}
 		#endregion
 	}
