@@ -433,7 +433,7 @@ namespace advmj
                     }
 
                     double val;
-                    if (!iqnlf.mrtjw(tempJSONNumber, NumberStyles.Float, CultureInfo.InvariantCulture, out val))
+                    if (!NumberParser.TryParseDouble(tempJSONNumber, NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     {
                         throw new kjsbu(olfck.uupnn(InvalidDocumentFormat, olfck.mepdn(InvalidNumberFormat, tempJSONNumber), line, start));
                     }
