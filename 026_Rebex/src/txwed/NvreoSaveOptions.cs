@@ -6,50 +6,50 @@ namespace txwed
 {
 	/// <include file='XmlDoc/Msg/NvreoSaveOptions.xml' path='class/class[@name="SaveOptions"]/*'/>
 	[Serializable]
-	internal class tjrrn
+	internal class SaveOptions
 	{
 		/// <summary>
 		/// Defaults to false, so Unicode output has to be asked for.
 		/// </summary>
 		private bool useUnicode;
-		private qcyum addBcc;
+		private AddressProcessing addBcc;
 		/// <summary>
 		/// Starts at Never (0) because the constructor sets only the Bcc option.
 		/// </summary>
-		private qcyum addCc;
+		private AddressProcessing addCc;
 
 		/// <include file='XmlDoc/Msg/NvreoSaveOptions.xml' path='class/class[@name="SaveOptions"]/property[@name="UseUnicode"]/*'/>
-		public bool doehx
+		public bool UseUnicode
 		{
 			get { return useUnicode; }
 			set { useUnicode = value; }
 		}
 
 		/// <include file='XmlDoc/Msg/NvreoSaveOptions.xml' path='class/class[@name="SaveOptions"]/property[@name="AddBcc"]/*'/>
-		public qcyum gppys
+		public AddressProcessing AddBcc
 		{
 			get { return addBcc; }
 			set { addBcc = value; }
 		}
 
 		/// <include file='XmlDoc/Msg/NvreoSaveOptions.xml' path='class/class[@name="SaveOptions"]/property[@name="AddCc"]/*'/>
-		public qcyum vyace
+		public AddressProcessing AddCc
 		{
 			get { return addCc; }
 			set { addCc = value; }
 		}
 
 		/// <include file='XmlDoc/Msg/NvreoSaveOptions.xml' path='class/class[@name="SaveOptions"]/constructor[@name="Default"]/*'/>
-		public tjrrn()
+		public SaveOptions()
 		{
 			// Bcc handling defaults to Auto while Cc handling stays at Never; a new instance gives
 			// the two different results.
-			gppys = qcyum.fbghl;
+			AddBcc = AddressProcessing.fbghl;
 		}
 	}
 
 	/// <include file='XmlDoc/Msg/NvreoSaveOptions.xml' path='class/class[@name="AddressProcessing"]/*'/>
-	internal enum qcyum
+	internal enum AddressProcessing
 	{
 		/// <include file='XmlDoc/Msg/NvreoSaveOptions.xml' path='class/class[@name="AddressProcessing"]/field[@name="Never"]/*'/>
 		jvvep = 0,
