@@ -241,11 +241,11 @@ namespace Rebex.Net
             // First form: a status with a bracketed code, capturing the code word, its parameters
             // up to the closing bracket, and the rest. Second form: an optional number, a word,
             // and optional text.
-            string ftprtype = "(OK|NO|BAD) \\[(\\w*)(?:\\]|\\x20([^\\]]*))(.*)";
-            string kudos = "(?:(\\d+)\\x20)?(\\w*)(?:\\x20(.*))?";
+            string statusCodePattern = "(OK|NO|BAD) \\[(\\w*)(?:\\]|\\x20([^\\]]*))(.*)";
+            string plainPattern = "(?:(\\d+)\\x20)?(\\w*)(?:\\x20(.*))?";
             // The leading two characters, normally an asterisk and a space, are skipped without
             // checking. Matching ignores case, so status words are accepted in any case.
-            string expr = String.Format(CultureInfo.InvariantCulture, "^..(?:{0}|{1})$", ftprtype, kudos);
+            string expr = String.Format(CultureInfo.InvariantCulture, "^..(?:{0}|{1})$", statusCodePattern, plainPattern);
             // The regex is built anew on every call.
             Regex r = new Regex(expr, RegexOptions.IgnoreCase);
 
