@@ -60,13 +60,13 @@ namespace Authentication
         {
             // Offsets are added as 64-bit values, so this works in both 32- and 64-bit processes.
             // Callers must keep the offset plus length within the allocation.
-            IntPtr ptr = new IntPtr(((IntPtr)_ptr).ToInt64() + destOffset);
+            IntPtr ptr = new IntPtr(_ptr.ToInt64() + destOffset);
             Marshal.Copy(data, offset, ptr, length);
         }
 
         internal void CopyTo(int offset, int length, byte[] data, int destOffset)
         {
-            IntPtr ptr = new IntPtr(((IntPtr)_ptr).ToInt64() + offset);
+            IntPtr ptr = new IntPtr(_ptr.ToInt64() + offset);
             Marshal.Copy(ptr, data, destOffset, length);
         }
 

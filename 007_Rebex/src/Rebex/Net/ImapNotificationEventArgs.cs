@@ -56,8 +56,7 @@ namespace Rebex.Net
 				// The message number is read from the parameters of the stored line and falls back
 				// to 0 when they do not parse; a line index beyond the response lines throws here,
 				// not in the constructor.
-				int intReturn = lagni.ImapStringTools.ParseInt(lines[_line].Parameters, 0);
-				return intReturn;
+				return lagni.ImapStringTools.ParseInt(lines[_line].Parameters, 0);
 			}
 		}
 

@@ -668,7 +668,7 @@ namespace Rebex.Net
 						for (int i = 0; i < parameters.Count - 1; i += 2)
 						{
 							string key = parameters.GetString(i);
-							string value = (string)parameters.GetString(i + 1, true);
+							string value = parameters.GetString(i + 1, true);
 
 							if (String.Compare(key, "charset", StringComparison.OrdinalIgnoreCase) == 0)
 							{ // TCHAR:TESTED // just ascii

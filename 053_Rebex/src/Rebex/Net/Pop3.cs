@@ -2004,8 +2004,7 @@ namespace Rebex.Net
 			using (MD5 md5 = MD5.Create())
 			{
 				byte[] md5Hash = md5.ComputeHash(all);
-				string hash = BitConverter.ToString(md5Hash).Replace("-", "").ToLower(CultureInfo.InvariantCulture);
-				return hash;
+				return BitConverter.ToString(md5Hash).Replace("-", "").ToLower(CultureInfo.InvariantCulture);
 			}
 		}
 
