@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests.Part023;
 
-// A header read from a file is written back as its own text only while its value is unchanged (issue 40).
+// A header read from a file is written back as its own text only while its value is unchanged.
 public class MimeHeaderTests
 {
 	[Fact]
