@@ -1,4 +1,4 @@
-// Written from its caller (ubalp/SshPrivateKey.cs, SignDigest with convert set): an RSA signature given as Base64 text, as another copy of this signer (qzkcw/AsymmetricKeyContainer.cs) tells.
+// Written from its caller (Rebex/Net/SshPrivateKey.cs, SignDigest with convert set): an RSA signature given as Base64 text, as another copy of this signer (qzkcw/AsymmetricKeyContainer.cs) tells.
 using System;
 using System.Text;
 

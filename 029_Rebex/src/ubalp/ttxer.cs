@@ -1,4 +1,4 @@
-// Written from its callers (ubalp/SshPrivateKey.cs): the SSH name of a host key algorithm, and an ECDSA signature framed for SSH.
+// Written from its callers (Rebex/Net/SshPrivateKey.cs): the SSH name of a host key algorithm, and an ECDSA signature framed for SSH.
 using System;
 using System.Security.Cryptography;
 using Rebex.IO;

@@ -1,4 +1,4 @@
-// Written from its callers (ubalp/SshPrivateKey.cs, Rebex/Security/Cryptography/PublicKey.cs): the error for an algorithm name that a key cannot sign or verify with.
+// Written from its callers (Rebex/Net/SshPrivateKey.cs, Rebex/Security/Cryptography/PublicKey.cs): the error for an algorithm name that a key cannot sign or verify with.
 using System;
 using Rebex;
 

@@ -1,4 +1,4 @@
-// Written from its caller (ubalp/SshPrivateKey.cs, DetectAlgorithm): the curve OID of an EC private key.
+// Written from its caller (Rebex/Net/SshPrivateKey.cs, DetectAlgorithm): the curve OID of an EC private key.
 using System.Formats.Asn1;
 using Rebex.Security.Cryptography.Pkcs;
 

@@ -1,4 +1,4 @@
-// Written from its callers (ZipArchive in bovsh/uzvit.cs, its options bovsh/qqxew.cs): the checks of the Rebex.IO enum arguments, as gxmkg.eroee checks the archive's own enums.
+// Written from its callers (ZipArchive in Rebex/IO/Compression/ZipArchive.cs, its options bovsh/qqxew.cs): the checks of the Rebex.IO enum arguments, as gxmkg.eroee checks the archive's own enums.
 using System;
 
 namespace bovsh
