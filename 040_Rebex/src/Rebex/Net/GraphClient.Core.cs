@@ -10,7 +10,7 @@ namespace Rebex.Net
 {
 	/// <summary>
 	/// GraphClient's state, its requests on the HTTP layer, and the public methods over the *CoreAsync bodies of
-	/// GraphClient.2.cs and GraphClient.3.cs (written from those bodies; they stood nowhere).
+	/// GraphClient.LoginAndFolders.cs and GraphClient.MessagesAndAttachments.cs (written from those bodies; they stood nowhere).
 	/// </summary>
 	public partial class GraphClient
 	{
