@@ -1,7 +1,7 @@
 namespace MailInternals
 {
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.2021.0.8.1011.2.0.cs): the constructor they call.
+	/// Written from its callers (ResultProducerBase.cs): the constructor they call.
 	/// </summary>
 	internal abstract class MessageComponentBase
 	{
@@ -11,21 +11,21 @@ namespace MailInternals
 	}
 
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.2021.0.8.1011.2.0.cs), which only pass it on or return it.
+	/// Written from its callers (ResultProducerBase.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ComponentOwner
 	{
 	}
 
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.2021.0.8.1011.2.0.cs), which only pass it on or return it.
+	/// Written from its callers (ResultProducerBase.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ComponentResult
 	{
 	}
 
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.2021.0.8.1011.2.0.cs), which only pass it on or return it.
+	/// Written from its callers (ResultProducerBase.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ComponentSettings
 	{

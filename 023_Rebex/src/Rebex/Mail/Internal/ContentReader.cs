@@ -1,7 +1,7 @@
 namespace Rebex.Mail.Internal
 {
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.3.cs): the constructor they call.
+	/// Written from its callers (ContentReaderBase.cs): the constructor they call.
 	/// </summary>
 	internal abstract class ContentReader
 	{
@@ -11,21 +11,21 @@ namespace Rebex.Mail.Internal
 	}
 
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.3.cs), which only pass it on or return it.
+	/// Written from its callers (ContentReaderBase.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ContentResult
 	{
 	}
 
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.3.cs), which only pass it on or return it.
+	/// Written from its callers (ContentReaderBase.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ReaderContext
 	{
 	}
 
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.3.cs), which only pass it on or return it.
+	/// Written from its callers (ContentReaderBase.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ReaderSettings
 	{
