@@ -7,9 +7,9 @@ namespace DorviFen;
 
 public static partial class ContainerSetup
 {
-    static partial void RegisterServerPlugin(IWindsorContainer cora)
+    static partial void RegisterServerPlugin(IWindsorContainer container)
     {
-        cora.Register(Component.For<garrito.siejz>());
-        cora.Register(Component.For<IServerPlugin>().ImplementedBy<FileServerPlugin>().LifestyleTransient());
+        container.Register(Component.For<garrito.siejz>());
+        container.Register(Component.For<IServerPlugin>().ImplementedBy<FileServerPlugin>().LifestyleTransient());
     }
 }

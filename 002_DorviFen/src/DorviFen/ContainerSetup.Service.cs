@@ -9,9 +9,9 @@ namespace DorviFen;
 
 public static partial class ContainerSetup
 {
-    static partial void RegisterServiceInstaller(IWindsorContainer cora)
+    static partial void RegisterServiceInstaller(IWindsorContainer container)
     {
-        cora.Register(Component.For<ServiceInstaller>().UsingFactoryMethod(() =>
+        container.Register(Component.For<ServiceInstaller>().UsingFactoryMethod(() =>
             new ServiceInstaller(WindowsServices.ServerService, "GlobalSFTPServerSetup", new ScreenConsoleOutput())).LifestyleTransient());
     }
 }

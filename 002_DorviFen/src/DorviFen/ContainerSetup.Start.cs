@@ -32,11 +32,11 @@ public static partial class ContainerSetup
     /// Registers the components and the application settings. Registrations without a lifestyle
     /// call use Windsor's default, which is singleton.
     /// </summary>
-    public static IWindsorContainer setup(this IWindsorContainer cora, settings settings1)
+    public static IWindsorContainer setup(this IWindsorContainer container, settings appSettings)
     {
-        cora.Register(new IRegistration[]
+        container.Register(new IRegistration[]
         {
-            Component.For<settings>().Instance(settings1),
+            Component.For<settings>().Instance(appSettings),
             Component.For<ConsoleAppVerbHandler>(),
             Component.For<UserStoreCommand>().LifestyleTransient(),
             Component.For<UserMan>().LifestyleTransient(),
@@ -65,19 +65,19 @@ public static partial class ContainerSetup
                 : new ServerConfiguration { Alp = LockoutConfig.Default }),
         });
         // The svc verbs' service installer (ContainerSetup.Service.cs).
-        RegisterServiceInstaller(cora);
+        RegisterServiceInstaller(container);
         // The SFTP server plugin that the run verb starts (ContainerSetup.Plugin.cs).
-        RegisterServerPlugin(cora);
+        RegisterServerPlugin(container);
         // Returns the same container so registration can be chained.
-        return cora;
+        return container;
     }
 
-    static partial void RegisterServiceInstaller(IWindsorContainer cora);
+    static partial void RegisterServiceInstaller(IWindsorContainer container);
 
-    static partial void RegisterServerPlugin(IWindsorContainer cora);
+    static partial void RegisterServerPlugin(IWindsorContainer container);
 
-    public static WindsorContainer CreateContainer(settings p0)
+    public static WindsorContainer CreateContainer(settings appSettings)
     {
-        return (WindsorContainer)setup(KernelExtensions.WithDefaults(new WindsorContainer()), p0);
+        return (WindsorContainer)setup(KernelExtensions.WithDefaults(new WindsorContainer()), appSettings);
     }
 }
