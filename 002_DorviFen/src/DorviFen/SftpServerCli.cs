@@ -23,26 +23,25 @@ internal class SftpServerCli
     /// <summary>
     /// Parse and process the command line arguments.
     /// </summary>
-    /// <param name="commandLineArguments1">What did the user submit for
+    /// <param name="commandLineArguments">What did the user submit for
     /// our execution?</param>
     /// <returns>Integer Result Code</returns>
-    private static int Main(string[] commandLineArguments1)
+    private static int Main(string[] commandLineArguments)
     {
         VerbOptionsBase runtimeConfigOptions;
 
         // Parsing happens before any service exists, so parse failures can only affect console
         // options, not the container.
-        VerbParseResult verbForHere =
+        VerbParseResult parseResult =
             VerbParser.Parse(ConsoleAppVerbHandler.SupportedVerbTypes,
-                commandLineArguments1);
+                commandLineArguments);
         // Falls back to baseline options so the colour, output and key-press settings below and in
         // finally are always non-null.
         runtimeConfigOptions =
-            verbForHere.Instance as VerbOptionsBase ?? new VerbOptionsBaseline();
-        bool noColorParamsX = runtimeConfigOptions.NoColor;
-        if (noColorParamsX) ConsoleOutput.DisableColors();
+            parseResult.Instance as VerbOptionsBase ?? new VerbOptionsBaseline();
+        if (runtimeConfigOptions.NoColor) ConsoleOutput.DisableColors();
         // Output is restricted only when a verb was actually parsed, not for help or parse errors.
-        if (runtimeConfigOptions.OutputRestricted && verbForHere is ParsedVerbResult)
+        if (runtimeConfigOptions.OutputRestricted && parseResult is ParsedVerbResult)
             ConsoleOutput.Screen.Suppress();
         var appSettings = new settings();
         appSettings.ApplyOptions(runtimeConfigOptions);
@@ -53,7 +52,7 @@ internal class SftpServerCli
         {
             // The main man page (man/dorvifen.md) is shown when no verb parses or a verb without its own
             // page asks for help.
-            if (!VerbParser.TryGetOptions(verbForHere,
+            if (!VerbParser.TryGetOptions(parseResult,
                     "dorvifen",
                     out var verbOptions))
                 return (int)ExitCode.InvalidArguments;
@@ -95,9 +94,9 @@ internal class SftpServerCli
                     {
                         // The handler's result is the server lifetime; ServerHost.Run disposes it
                         // on stop.
-                        IDisposable kq2 =
+                        IDisposable server =
                             consoleAppVerbHandler.HandleVerb(verbOptions);
-                        if (kq2 == null)
+                        if (server == null)
                             throw new
                                 InvalidOperationException(
                                     "Verb handler returned null.");
@@ -105,7 +104,7 @@ internal class SftpServerCli
                         // Marked started only after the handler returned a live object, so a
                         // failed start never counts as started.
                         appSettings.MarkStarted();
-                        return kq2;
+                        return server;
                     });
             } else
             {
