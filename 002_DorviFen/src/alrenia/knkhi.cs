@@ -11,7 +11,7 @@ namespace alrenia
         public string yykcw(string wrapper, string[] args)
         {
             var result = new System.Text.StringBuilder();
-            var inq = false;
+            var inQuotes = false;
             for (var i = 0; i < wrapper.Length; ++i)
             {
                 var c = wrapper[i];
@@ -20,14 +20,14 @@ namespace alrenia
                     case '"':
                         // Quotes are copied through, and only the toggle decides how later
                         // variables are escaped.
-                        inq = !inq;
+                        inQuotes = !inQuotes;
                         result.Append(c);
                         break;
                     case '\\':
                         result.Append(EscapeBackslash(ref i, wrapper));
                         break;
                     case '$':
-                        result.Append(ExpandVariable(ref i, inq, wrapper, args));
+                        result.Append(ExpandVariable(ref i, inQuotes, wrapper, args));
                         break;
                     default:
                         result.Append(c);
@@ -46,7 +46,7 @@ namespace alrenia
             commandLine = commandLine.Trim();
             var len = commandLine.Length;
             var result = new System.Text.StringBuilder();
-            var inq = false; //in quote
+            var inQuotes = false; //in quote
             for (var i = 0; i < len; ++i)
             {
                 var c = commandLine[i];
@@ -56,19 +56,19 @@ namespace alrenia
                         if (result.Length == 0) break; //no space at the beginning
                         // Only the first unquoted space splits; everything after it is returned as
                         // is, e.g. "a b" c d gives (a b, c d).
-                        if (!inq) return (result.ToString(), commandLine.Substring(i + 1));
+                        if (!inQuotes) return (result.ToString(), commandLine.Substring(i + 1));
                         result.Append(c); //space in quoted string
                         break;
                     case '"':
-                        inq = !inq;
+                        inQuotes = !inQuotes;
                         break;
                     case '\\':
                         if (i + 1 < len)
                         {
-                            var c2 = commandLine[i + 1];
-                            if (c2 == '\"')
+                            var next = commandLine[i + 1];
+                            if (next == '\"')
                             {
-                                result.Append(c2);
+                                result.Append(next);
                                 i++;
                                 break;
                             }
@@ -103,7 +103,7 @@ namespace alrenia
         }
 
 
-        private string ExpandVariable(ref int i, bool inq, string wrapper, string[] args)
+        private string ExpandVariable(ref int i, bool inQuotes, string wrapper, string[] args)
         {
             if (i < wrapper.Length - 1)
             {
@@ -122,7 +122,7 @@ namespace alrenia
                     var val = args[j];
                     // Inside quotes the value is escaped without adding quotes, since the template
                     // supplies them.
-                    if (inq)
+                    if (inQuotes)
                     {
                         val = val.Replace("\\", "\\\\").Replace("\"", "\\\"");
                         i++;
@@ -144,9 +144,9 @@ namespace alrenia
                     {
                         var val = args[j];
                         val = val.Replace("\\", "\\\\").Replace("\"", "\\\"");
-                        result.Append(inq ? val : $"\"{val}\"");
+                        result.Append(inQuotes ? val : $"\"{val}\"");
                         if (j < args.Length - 1)
-                            result.Append(inq && c == '@' ? "\" \"" : " ");
+                            result.Append(inQuotes && c == '@' ? "\" \"" : " ");
                     }
 
                     return result.ToString();
