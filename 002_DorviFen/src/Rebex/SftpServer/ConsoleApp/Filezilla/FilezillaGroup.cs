@@ -14,7 +14,7 @@ namespace Rebex.SftpServer.ConsoleApp.Filezilla
 
     public static FilezillaGroup Create(XElement node)
     {
-      var result = new FilezillaGroup
+      return new FilezillaGroup
       {
         Name = node.Attribute("Name")!.Value,
         Paths = node
@@ -22,8 +22,6 @@ namespace Rebex.SftpServer.ConsoleApp.Filezilla
           .Select(GroupUserNode.Create)
           .ToArray()
       };
-
-      return result;
     }
 
     public static FilezillaGroup[] ExtractGroups(XDocument document)

@@ -38,14 +38,12 @@ namespace Rebex.SftpServer.ConsoleApp.Filezilla
     {
       // No Path children means the physical path is mapped to the root "/".
       var paths = node.XPathSelectElements(@"Path").Select(n => n.Value).ToArray();
-      var result = new GroupUserNode
+      return new GroupUserNode
       {
         VirtualPath = paths.Length != 0 ? paths : new[] { "/" },
         PhysicalPath = node.Attribute("PhysicalPath")?.Value ?? throw new InvalidOperationException("PhysicalPath attribute is missing! (requires FileZilla 0.9.60+)"),
         AccessRights = ResolvePermissionsRights(node)
       };
-
-      return result;
     }
 
     private static FileAccessRights ResolvePermissionsRights(XElement groupUserNode)

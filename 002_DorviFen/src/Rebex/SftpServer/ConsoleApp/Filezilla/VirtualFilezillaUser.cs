@@ -13,13 +13,11 @@ namespace Rebex.SftpServer.ConsoleApp.Filezilla {
     /// Requires a Name attribute; each Mapping child becomes one group mapping.
     /// </summary>
     public static VirtualFilezillaUser FromXml(XElement el) {
-      var res = new VirtualFilezillaUser {
+      return new VirtualFilezillaUser {
         UserName = el.Attribute("Name")?.Value
                    ?? throw new InvalidOperationException("Missing 'Name' attribute on user!"),
         GroupMappings = el.XPathSelectElements("Mapping").Select(FilezillaGroupMapping.FromXml).ToArray()
       };
-
-      return res;
     }
 
     /// <summary>
