@@ -12,8 +12,8 @@ public class FilezillaGroupMapping {
   public FileAccessRights  FileAccess    { get; set; }
   public required string   PhysicalPath  { get; set; }
 
-  public PathMapping[] ToPathMapping(string user, bool auth) {
-    String Expand(string path) => auth ? path.Replace("{user}", user) : path;
+  public PathMapping[] ToPathMapping(string user, bool expandUserName) {
+    String Expand(string path) => expandUserName ? path.Replace("{user}", user) : path;
     return VirtualPaths.Select(virt=>new PathMapping() {
       FileAccess   = FileAccess,
       PhysicalPath = Expand(PhysicalPath),
@@ -22,10 +22,10 @@ public class FilezillaGroupMapping {
   }
 
   public static FilezillaGroupMapping FromXml(XElement el) {
-    var pn = el.XPathSelectElements("VirtualPath/Part")
+    var paths = el.XPathSelectElements("VirtualPath/Part")
                .Select(z => z.Value).ToArray();
     return new FilezillaGroupMapping() {
-      VirtualPaths  = pn.Length == 0 ? new string[]{"/"} : pn,
+      VirtualPaths  = paths.Length == 0 ? new string[]{"/"} : paths,
       PhysicalPath = el.Attribute("Path")?.Value ?? throw new InvalidOperationException("Missing 'Path' attribute on mapping!"),
       FileAccess   = ToSftpRights(el),
     };

@@ -67,16 +67,16 @@ public class MapElement
     /// <summary>
     /// Reads FileZilla directory permissions and maps them to DorviFen <see cref="FileAccessRights"/>.
     /// </summary>
-    private static FileAccessRights ParseFileAccessRights(XElement p_map)
+    private static FileAccessRights ParseFileAccessRights(XElement map)
     {
         // Every permission flag that is missing from the element counts as false. Pairs of
         // FileZilla flags fold into one right each: FileWrite alone still grants Write, and a
         // FileRead-only map yields Read.
         return Enum.GetValues(typeof(FilezillaDirectoryPermission))
             .Cast<FilezillaDirectoryPermission>()
-            .Select(u => p_map.XPathExistsWithValue(u.ToString(), false)? u: 0)
+            .Select(u => map.XPathExistsWithValue(u.ToString(), false)? u: FilezillaDirectoryPermission.None)
             .Aggregate(
-                (FileAccessRights)0,
+                FileAccessRights.None,
                 (u, v) => v switch
                 {
                     // Delete
