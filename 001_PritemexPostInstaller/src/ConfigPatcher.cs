@@ -49,16 +49,16 @@ public static class ConfigPatcher
 
     public static void PatchBindings(string filePath, IReadOnlyList<EndPoint> endPoints)
     {
-        string c = string.Join(Environment.NewLine, endPoints.Select(static ep => $"  - {{ port: {ep.GetPort()}, ipAddress: \"{ep.GetIPAddress()}\", scp: true, sftp: true }}")) + Environment.NewLine;
+        string replacement = string.Join(Environment.NewLine, endPoints.Select(static ep => $"  - {{ port: {ep.GetPort()}, ipAddress: \"{ep.GetIPAddress()}\", scp: true, sftp: true }}")) + Environment.NewLine;
 
-        Replace(filePath, bindingsRegex, c);
+        Replace(filePath, bindingsRegex, replacement);
     }
 
     public static void PatchWABindings(string filePath, IReadOnlyList<EndPoint> endPoints)
     {
-        string c = string.Join(Environment.NewLine, endPoints.Select(static ep => $"  - {{ port: {ep.GetPort()}, hostname: \"{ep.GetIPAddress()}\" }}")) + Environment.NewLine;
+        string replacement = string.Join(Environment.NewLine, endPoints.Select(static ep => $"  - {{ port: {ep.GetPort()}, hostname: \"{ep.GetIPAddress()}\" }}")) + Environment.NewLine;
 
-        Replace(filePath, waBindingsRegex, c);
+        Replace(filePath, waBindingsRegex, replacement);
     }
 
     public static void PatchKeyPath(string filePath, string keyPath)
