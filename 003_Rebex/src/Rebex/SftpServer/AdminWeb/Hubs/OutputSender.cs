@@ -31,7 +31,7 @@ namespace Rebex.SftpServer.AdminWeb.Hubs
 		/// <summary>
 		/// The status of the SFTP server's service.
 		/// </summary>
-		public ServiceStatus OwnerID
+		public ServiceStatus ServiceStatus
 		{
 			get
 			{

@@ -11,7 +11,7 @@ namespace Rebex.SftpServer.AdminWeb.Hubs {
 	[Authorize]
 	public class ServiceHub : Hub<IRTAppInfoHubClient> {
 		/// <summary>
-		/// The sender's OwnerID is what clients receive as the service status.
+		/// The sender's ServiceStatus is what clients receive as the service status.
 		/// </summary>
 		public readonly OutputSender sender;
 
@@ -19,7 +19,7 @@ namespace Rebex.SftpServer.AdminWeb.Hubs {
 
 		public override async Task OnConnectedAsync() {
 			// Only the connecting client gets the status, once per connection.
-			await Clients.Caller.ReceiveServiceStatus(sender.OwnerID.ToString()).ConfigureAwait(false);
+			await Clients.Caller.ReceiveServiceStatus(sender.ServiceStatus.ToString()).ConfigureAwait(false);
 		}
 	}
 }
