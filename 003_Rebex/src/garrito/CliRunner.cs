@@ -37,23 +37,23 @@ namespace garrito
             // Both output files share this base path, so a FileName of "server" produces
             // "server.pfx" and "server.crt" next to each other in the current directory.
             var fileName = Path.GetFullPath(cliOptions.FileName);
-            var path1 = fileName + ".pfx";
-            var path2 = fileName + ".crt";
-            if (!cliOptions.Overwrite && AnyFileExists(path1, path2))
+            var pfxPath = fileName + ".pfx";
+            var crtPath = fileName + ".crt";
+            if (!cliOptions.Overwrite && AnyFileExists(pfxPath, crtPath))
                 return;
             // The existence check is repeated after generation because creating the key can take
             // long enough for either file to appear in the meantime; without the second check an
             // existing file could be overwritten even though Overwrite was not set.
-            var certificate = eniak.amhdl(cliOptions.Subject, cliOptions.KeyAlgorithm, cliOptions.KeySize, cliOptions.Hash, cliOptions.Months, cliOptions.AlternativeHostnames);
+            var certificate = eniak.CreateSelfSigned(cliOptions.Subject, cliOptions.KeyAlgorithm, cliOptions.KeySize, cliOptions.Hash, cliOptions.Months, cliOptions.AlternativeHostnames);
             // double test in case files are created between test/generated
-            if (!cliOptions.Overwrite && AnyFileExists(path1, path2))
+            if (!cliOptions.Overwrite && AnyFileExists(pfxPath, crtPath))
                 return;
             // The .pfx is written with the private key and protected by the given password, while
             // the .crt beside it holds only the public part, so only the .crt can be handed out to
             // clients.
-            certificate.oztqh(path1, kcwqu.WithPrivateKey, cliOptions.Password);
-            certificate.wjrbj(path2, kcwqu.PublicKeyOnly);
-            Serilog.Log.Information("{KeyAlgorithm} self-signed certificate was generated. You can find it in {PfxPath}.", cliOptions.KeyAlgorithm.ToUpper(), path1);
+            certificate.SavePkcs12(pfxPath, CertificateFileContent.WithPrivateKey, cliOptions.Password);
+            certificate.SaveDer(crtPath, CertificateFileContent.PublicKeyOnly);
+            Serilog.Log.Information("{KeyAlgorithm} self-signed certificate was generated. You can find it in {PfxPath}.", cliOptions.KeyAlgorithm.ToUpper(), pfxPath);
         }
         private static bool AnyFileExists(string path1, string path2)
         {
@@ -98,9 +98,9 @@ namespace garrito
                     "SFTPWEB",
                     new ScreenConsoleOutput()));
         }
-        public void Execute(VerbOptionsBase x)
+        public void Execute(VerbOptionsBase options)
         {
-            switch (x)
+            switch (options)
             {
                 case RunCliOptions runCliOptions:
                     Run(runCliOptions);
@@ -124,10 +124,10 @@ namespace garrito
                     certGenCliOptions.GenerateCertificate();
                     return;
                 default:
-                    throw new NotSupportedException("Unsupported `VerbCliOptionsBase`: `" + x.GetType().FullName + "`.");
+                    throw new NotSupportedException("Unsupported `VerbCliOptionsBase`: `" + options.GetType().FullName + "`.");
             }
         }
-        private void Run(RunCliOptions x)
+        private void Run(RunCliOptions options)
         {
             // The handler is added before the host is built, so failures during setup and in the
             // service host are still logged as fatal.
@@ -143,32 +143,32 @@ namespace garrito
             }
             // Demo mode has to be set before the host is built, because Startup reads it while
             // services are being registered.
-            Startup.RunAsDemo(x.Demo);
-            var build = Host.CreateDefaultBuilder().UseServiceProviderFactory<Castle.Windsor.IWindsorContainer>(new Castle.Windsor.MsDependencyInjection.WindsorServiceProviderFactory()).ConfigureWebHost(ConfigureWebHostBuilder).Build();
+            Startup.RunAsDemo(options.Demo);
+            var host = Host.CreateDefaultBuilder().UseServiceProviderFactory<Castle.Windsor.IWindsorContainer>(new Castle.Windsor.MsDependencyInjection.WindsorServiceProviderFactory()).ConfigureWebHost(ConfigureWebHostBuilder).Build();
             // As a service, the host's lifetime is driven by the Windows service control manager
             // through the wrapper rather than by the console.
-            if (x.RunAsService)
+            if (options.RunAsService)
             {
-                var service = new ServiceLifecycle(build);
+                var service = new ServiceLifecycle(host);
                 new DasMulli.Win32.ServiceUtils.Win32ServiceHost(service).Run();
                 return;
             }
             else
             {
-                build.Start();
+                host.Start();
                 Console.WriteLine(@"Server is running, press Ctrl + C to exit.");
-                build.WaitForShutdown();
+                host.WaitForShutdown();
                 // After shutdown the host lifetime is disposed explicitly when it supports
                 // disposal, before the host itself is disposed.
-                IDisposable disposable = build.Services.GetService<IHostLifetime>() as IDisposable;
+                IDisposable disposable = host.Services.GetService<IHostLifetime>() as IDisposable;
                 if (disposable != null)
                 {
                     disposable.Dispose();
                 }
             }
-            build.Dispose();
+            host.Dispose();
         }
-        private void StartService(SvcStartCliOptionsBase x)
+        private void StartService(SvcStartCliOptionsBase options)
         {
             try
             {
@@ -184,7 +184,7 @@ namespace garrito
         }
         internal static void LogListening(string name, IPEndPoint endpoint)
         {
-            var text = string.Format("Now listening on: {0}://{1}", name, (object)endpoint);
+            var text = string.Format("Now listening on: {0}://{1}", name, endpoint);
             Console.WriteLine(@"  " + text);
             Serilog.Log.Information("Now listening on: {0}.", text);
         }

@@ -13,7 +13,7 @@ namespace garrito
     /// <summary>
     /// What a saved certificate file holds.
     /// </summary>
-    public enum kcwqu
+    public enum CertificateFileContent
     {
         PublicKeyOnly,
         WithPrivateKey,
@@ -33,7 +33,7 @@ namespace garrito
         /// server authentication, with the subject's host name and <paramref name="alternativeHostnames"/> (a comma
         /// list) as its alternative names.
         /// </summary>
-        public static eniak amhdl(string subject, string keyAlgorithm, int keySize, string hash, int months, string alternativeHostnames)
+        public static eniak CreateSelfSigned(string subject, string keyAlgorithm, int keySize, string hash, int months, string alternativeHostnames)
         {
             if (string.IsNullOrWhiteSpace(subject))
                 throw new ArgumentException("The subject is empty.", nameof(subject));
@@ -97,15 +97,15 @@ namespace garrito
         /// <summary>
         /// Saves the certificate as PKCS#12 (with its private key, protected by <paramref name="password"/>).
         /// </summary>
-        public void oztqh(string path, kcwqu content, string password) =>
-            File.WriteAllBytes(path, content == kcwqu.WithPrivateKey ? certificate.Export(X509ContentType.Pkcs12, password) : certificate.Export(X509ContentType.Cert));
+        public void SavePkcs12(string path, CertificateFileContent content, string password) =>
+            File.WriteAllBytes(path, content == CertificateFileContent.WithPrivateKey ? certificate.Export(X509ContentType.Pkcs12, password) : certificate.Export(X509ContentType.Cert));
 
         /// <summary>
         /// Saves the certificate as DER; the private key can only go with PKCS#12.
         /// </summary>
-        public void wjrbj(string path, kcwqu content)
+        public void SaveDer(string path, CertificateFileContent content)
         {
-            if (content == kcwqu.WithPrivateKey)
+            if (content == CertificateFileContent.WithPrivateKey)
                 throw new ArgumentException("A private key is saved only with a PKCS#12 file.", nameof(content));
             File.WriteAllBytes(path, certificate.Export(X509ContentType.Cert));
         }
