@@ -20,7 +20,7 @@ namespace Rebex.SftpServer.AdminWeb.Converters
             // A JSON null token yields a null string here, which maps to a null address.
             string str = reader.GetString();
             if (str == null)
-                return (IPAddress) null;
+                return null;
             // Both IPv4 and IPv6 text are accepted; a malformed value raises ArgumentException,
             // not JsonException, so callers see a different exception type than the other
             // converters.

@@ -17,7 +17,7 @@ namespace Rebex.SftpServer.AdminWeb.Converters
             // JSON null maps to a null pattern.
             string str = reader.GetString();
             if (str == null)
-                return (Regex) null;
+                return null;
             // Any construction failure, including a malformed pattern, is reported as
             // JsonException quoting the input.
             try

@@ -21,7 +21,7 @@ namespace Rebex.SftpServer.AdminWeb.Converters
             // JSON null maps to a null version.
             string str = reader.GetString();
             if (str == null)
-                return (Version) null;
+                return null;
             return Version.TryParse(str, out Version version) ? version : throw new ArgumentException("Invalid version format '" + str + "'.");
         }
 
@@ -33,7 +33,7 @@ namespace Rebex.SftpServer.AdminWeb.Converters
         {
             // Write emits ToString, so "1.2" is written back as "1.2" with no padding of missing
             // parts.
-            if (value == (Version) null)
+            if (value == null)
                 writer.WriteNullValue();
             else
                 writer.WriteStringValue(value.ToString());
