@@ -27,10 +27,10 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
 		};
 
 
-		public LogController(ServerConfiguration serverConfiguration, WebConfiguration wc)
+		public LogController(ServerConfiguration serverConfiguration, WebConfiguration webConfiguration)
 		{
 			this.logs = (serverConfiguration ?? throw new ArgumentNullException(nameof(serverConfiguration))).Logs;
-			this.webLogging = (wc ?? throw new ArgumentNullException(nameof(wc))).Logging;
+			this.webLogging = (webConfiguration ?? throw new ArgumentNullException(nameof(webConfiguration))).Logging;
 		}
 
 
@@ -49,7 +49,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
 			// Each pattern becomes a wildcard search by replacing {Date} with *. The date is then
 			// cut out at the offset {Date} has in the pattern, which works because the text before
 			// it is fixed. For the audit pattern that is offset 15, eight characters long.
-			var dates = Directory.EnumerateFiles(directory, pattern.Replace("{Date}", "*"))
+			return Directory.EnumerateFiles(directory, pattern.Replace("{Date}", "*"))
 				.Select(Path.GetFileName)
 				.Select(x => x.Substring(pattern.IndexOf("{Date}", StringComparison.InvariantCulture), "yyyyMMdd".Length))
 				.Select((x) =>
@@ -61,7 +61,6 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
 				})
 				.Where(x => x != default)
 				.ToArray();
-			return dates;
 		}
 
 
@@ -70,11 +69,11 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
 		{
 			string directory;
 			directory = this.GetLogDirectory(logType);
-			DateTime changedate;
+			DateTime localDate;
 			// The file name is built from the local-time date.
-			changedate = date.ToLocalTime();
+			localDate = date.ToLocalTime();
 			string file;
-			file = LogFileNaming.FormatFileName(logFilePatterns[logType], changedate);
+			file = LogFileNaming.FormatFileName(logFilePatterns[logType], localDate);
 			string path;
 			path = Path.Combine(directory, file);
 			return this.PhysicalFile(path, "text/plain");

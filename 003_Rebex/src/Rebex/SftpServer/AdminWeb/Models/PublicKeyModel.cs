@@ -45,8 +45,7 @@ namespace Rebex.SftpServer.AdminWeb.Models
         /// </summary>
         public SshPublicKey ToSshPublicKey()
         {
-            var sshPublicKey = new SshPublicKey(Convert.FromBase64String(SerializedKey)) { Comment = Comment };
-            return sshPublicKey;
+            return new SshPublicKey(Convert.FromBase64String(SerializedKey)) { Comment = Comment };
         }
     }
 

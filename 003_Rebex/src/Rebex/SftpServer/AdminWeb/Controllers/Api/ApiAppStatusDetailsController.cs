@@ -29,11 +29,11 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
         readonly Service.AppMode.ApplicationMode _appMode;
         readonly Func<ServicesOverview> _fServicesOverview;
 
-        public ApiAppStatusDetailsController(Config.IConfigurationRepository configRepo, WebConfiguration wc, Func<ServicesOverview> fServicesOverview, ICreateServiceController createServiceController, Service.AppMode.ApplicationMode appMode)
+        public ApiAppStatusDetailsController(Config.IConfigurationRepository configRepo, WebConfiguration webConfiguration, Func<ServicesOverview> fServicesOverview, ICreateServiceController createServiceController, Service.AppMode.ApplicationMode appMode)
         {
             _configRepo = configRepo ?? throw new ArgumentNullException(nameof(configRepo));
             _fServicesOverview = fServicesOverview ?? throw new ArgumentNullException(nameof(fServicesOverview));
-            _webConfiguration = wc ?? throw new ArgumentNullException(nameof(wc));
+            _webConfiguration = webConfiguration ?? throw new ArgumentNullException(nameof(webConfiguration));
             if (createServiceController == null) throw new ArgumentNullException(nameof(createServiceController));
             _serviceController = createServiceController.Invoke("RebexDorviFen");
             _waServiceController = createServiceController.Invoke("RebexDorviFenWA");
@@ -45,12 +45,12 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
         /// status with both ParseException and SemanticErrors reports Unparseable; a status with
         /// none of these set throws NotSupportedException.
         /// </summary>
-        static ConfigFileStatus ToConfigFileStatus(Config.YamlConfigurationStatus s)
+        static ConfigFileStatus ToConfigFileStatus(Config.YamlConfigurationStatus status)
         {
-            if (s.Missing) return ConfigFileStatus.Missing;
-            if (s.ParseException != null) return ConfigFileStatus.Unparseable;
-            if (s.SemanticErrors != null) return ConfigFileStatus.WithErrors;
-            if (s.Configuration != null) return ConfigFileStatus.OK;
+            if (status.Missing) return ConfigFileStatus.Missing;
+            if (status.ParseException != null) return ConfigFileStatus.Unparseable;
+            if (status.SemanticErrors != null) return ConfigFileStatus.WithErrors;
+            if (status.Configuration != null) return ConfigFileStatus.OK;
             throw new NotSupportedException();
         }
 
@@ -58,10 +58,10 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
         /// Uses the same precedence as ToConfigFileStatus; a missing file or a valid configuration
         /// yields null.
         /// </summary>
-        static string? GetError(Config.YamlConfigurationStatus s)
+        static string? GetError(Config.YamlConfigurationStatus status)
         {
-            if (s.ParseException != null) return s.ParseException.ToString();
-            if (s.SemanticErrors != null) return s.SemanticErrors.ToString();
+            if (status.ParseException != null) return status.ParseException.ToString();
+            if (status.SemanticErrors != null) return status.SemanticErrors.ToString();
             return null;
         }
 
@@ -104,7 +104,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
             // Exact, case-sensitive match on the account name returned for the service.
             bool isRunningAsSystem = serviceUser == @"SYSTEM";
 
-            var appStatusDetails = new AppStatusDetails
+            return new AppStatusDetails
                                    {
                                        ConfigDir = SftpServerPaths.ConfigDirectoryDisplayValue,
                                        ConfigError = GetError(configInFile),
@@ -121,8 +121,6 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
                                        WAServiceUser = (serviceOverview.WAService as ServiceStatusInfo)?.Service.GetUserCached(),
                                        WAServiceStatus = _waServiceController.GetStatus()
                                    };
-
-            return appStatusDetails;
         }
 
         #region Public API

@@ -36,7 +36,7 @@ public class ApiConfigurationController : Controller
         IValidator<SshSectionModel> serverConfigurationValidator,
         IValidator<SshShellSectionModel> sshShellSectionValidator,
         IValidator<SshAlgorithmsModel> sshAlgorithmsValidator,
-        IValidator<UsersSectionModel> usersSerctionValidator,
+        IValidator<UsersSectionModel> usersSectionValidator,
         IValidator<ServerConfigurationYaml> configYamlValidator
     )
     {
@@ -68,8 +68,8 @@ public class ApiConfigurationController : Controller
             throw new ArgumentNullException(nameof(sshShellSectionValidator));
 
         _usersSectionValidator =
-            usersSerctionValidator ??
-            throw new ArgumentNullException(nameof(usersSerctionValidator));
+            usersSectionValidator ??
+            throw new ArgumentNullException(nameof(usersSectionValidator));
     }
 
     [HttpGet]

@@ -32,10 +32,10 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
         private LogLocation GetInitializedLogLocation(LogType logType) => GetLogLocation(logType)
             ?? throw new ArgumentException("Selected log is not configured");
 
-        public ApiLogController(bovsh.ServerConfiguration serverConfiguration, WebConfig.WebConfiguration wc)
+        public ApiLogController(bovsh.ServerConfiguration serverConfiguration, WebConfig.WebConfiguration webConfiguration)
         {
             this.serverLogLocations = (serverConfiguration ?? throw new ArgumentNullException(nameof(serverConfiguration))).LogLocationToDisplay;
-            this.webAdminLoggingSection = (wc ?? throw new ArgumentNullException(nameof(wc))).Logging;
+            this.webAdminLoggingSection = (webConfiguration ?? throw new ArgumentNullException(nameof(webConfiguration))).Logging;
         }
 
         [HttpGet]
@@ -43,31 +43,31 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
         {
             // Null means the selected log has no configured location; the startup logs always
             // yield a location.
-            var lg = GetLogLocation(logType);
-            if (lg == null) return null;
+            var logLocation = GetLogLocation(logType);
+            if (logLocation == null) return null;
 
             // Newest files first, by last write time, with the timestamp formatted per the log's
             // own DateTimeFormat.
-            var logFiles = lg.EnumerateRelativeFileNames()
+            var logFiles = logLocation.EnumerateRelativeFileNames()
                 .OrderByDescending(x => x.LastWriteTime)
-                .Select(x => new LogFile(x.RelativePath, x.LastWriteTime.ToString(lg.DateTimeFormat)))
+                .Select(x => new LogFile(x.RelativePath, x.LastWriteTime.ToString(logLocation.DateTimeFormat)))
                 .ToArray();
-            return new LogOverview(lg.Directory, logFiles);
+            return new LogOverview(logLocation.Directory, logFiles);
         }
 
         [HttpGet]
         public async Task<FileResult?> GetLog(string filename, LogType logType)
         {
             // Unlike the overview, an unconfigured log throws here instead of returning null.
-            var lg = GetInitializedLogLocation(logType);
+            var logLocation = GetInitializedLogLocation(logType);
 
             // check if the filename matches (and avoid path traversal)
-            if (!lg.GetRelativeFileNames().Contains(filename))
+            if (!logLocation.GetRelativeFileNames().Contains(filename))
                 return null;
 
             // Safe to combine only because filename was matched against the directory's own
             // listing above.
-            var fullPath = Path.Combine(lg.Directory, filename);
+            var fullPath = Path.Combine(logLocation.Directory, filename);
 
             //Mime type not really important for txt file
             var contentType = "text/plain";

@@ -114,9 +114,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers.Api
 					throw new NotSupportedException();
 			}
 
-			var model = new GetUsersModel(admAccount, userModels);
-
-			return model;
+			return new GetUsersModel(admAccount, userModels);
 		}
 
 		[HttpDelete]

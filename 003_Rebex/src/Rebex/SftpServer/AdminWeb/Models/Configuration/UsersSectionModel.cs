@@ -21,8 +21,8 @@ public class UsersSectionModel : ModelBase {
   /// The whole lockout policy is replaced, creating the security section when absent.
   /// </summary>
   public void ApplyTo(ServerConfigurationYaml yaml) {
-    AccountLockoutPolicyYaml yaml2 = this.LockoutPolicy.ToYaml();
+    AccountLockoutPolicyYaml lockoutPolicy = this.LockoutPolicy.ToYaml();
     yaml.Security ??= new SecuritySectionYaml();
-    yaml.Security.AccountLockoutPolicy = yaml2;
+    yaml.Security.AccountLockoutPolicy = lockoutPolicy;
   }
 }
