@@ -20,29 +20,29 @@ namespace Rebex.SftpServer.AdminWeb.Models.Configuration
 				.SetValidator(new EndpointConfigurationSectionValidator());
 
 			this.RuleFor(m => m.Bindings)
-				.CustomAsync(async (i, context, _) =>
+				.CustomAsync(async (bindings, context, _) =>
 				{
-					if (i == null)
+					if (bindings == null)
 						return;
 					var sectionValidator = new EndpointConfigurationSectionValidator();
-					var validationResults = await Task.WhenAll(i.Select(endpoint => sectionValidator.ValidateAsync(endpoint))).ConfigureAwait(false);
+					var validationResults = await Task.WhenAll(bindings.Select(endpoint => sectionValidator.ValidateAsync(endpoint))).ConfigureAwait(false);
 					// Duplicate detection resolves every address, so it only runs once every
 					// binding passes its own checks; otherwise resolution failures would be
 					// reported twice.
 					if (validationResults.Any(r => !r.IsValid))
 						return;
 
-					var result = (await Task.WhenAll(i.Select(endpoint => endpoint.ToEndPoint().AsResultTask())).ConfigureAwait(false))
+					var resolvedEndPoints = (await Task.WhenAll(bindings.Select(endpoint => endpoint.ToEndPoint().AsResultTask())).ConfigureAwait(false))
 						.Select(m => m.ToNullable())
 						.ToArray();
 
 					// Each duplicate is reported under its binding's index, e.g. "Bindings[2]", so
 					// the error shows next to that entry.
-					var endPoints = result.FindDuplicates();
+					var duplicates = resolvedEndPoints.FindDuplicates();
 
-					foreach (var (endpoint, value) in endPoints)
+					foreach (var (index, value) in duplicates)
 					{
-						context.AddFailure($"{nameof(EndpointConfigurationModel.Bindings)}[{endpoint}]", $"Another endpoint is already configured for '{value}'.");
+						context.AddFailure($"{nameof(EndpointConfigurationModel.Bindings)}[{index}]", $"Another endpoint is already configured for '{value}'.");
 					}
 				});
 
@@ -75,13 +75,13 @@ namespace Rebex.SftpServer.AdminWeb.Models.Configuration
 			public EndpointConfigurationSectionValidator()
 			{
 				this.RuleFor(i => i.Address)
-					.CustomAsync(async (i, context, _) =>
+					.CustomAsync(async (address, context, _) =>
 					{
 						// An empty address is left unresolved and not reported here.
-						if (string.IsNullOrWhiteSpace(i))
+						if (string.IsNullOrWhiteSpace(address))
 					        return;
 
-						var resolvedAddress = await ((HostAddress)i).ResolveAsync(default);
+						var resolvedAddress = await ((HostAddress)address).ResolveAsync(default);
 
 						resolvedAddress.TestEither(context.AddFailure);
 					});
