@@ -20,9 +20,9 @@ namespace bravanix
             }
             // Only the server (read) end is inheritable; the client handle string is meant for a
             // child process.
-            ValueTuple<PipeStream, PipeStream> valueTuple = PipeRedirector.CreatePipe(HandleInheritability.Inheritable);
-            this.readStream = valueTuple.Item1;
-            this.writeStream = valueTuple.Item2;
+            ValueTuple<PipeStream, PipeStream> pipes = PipeRedirector.CreatePipe(HandleInheritability.Inheritable);
+            this.readStream = pipes.Item1;
+            this.writeStream = pipes.Item2;
             this.copyTask = this.readStream.CopyToAsync(targetStream, ct);
         }
 
@@ -61,8 +61,8 @@ namespace bravanix
         private static ValueTuple<PipeStream, PipeStream> CreatePipe(HandleInheritability localInheritability)
         {
             AnonymousPipeServerStream anonymousPipeServerStream = new AnonymousPipeServerStream(PipeDirection.In, localInheritability);
-            AnonymousPipeClientStream item = new AnonymousPipeClientStream(PipeDirection.Out, anonymousPipeServerStream.GetClientHandleAsString());
-            return new ValueTuple<PipeStream, PipeStream>(anonymousPipeServerStream, item);
+            AnonymousPipeClientStream clientStream = new AnonymousPipeClientStream(PipeDirection.Out, anonymousPipeServerStream.GetClientHandleAsString());
+            return new ValueTuple<PipeStream, PipeStream>(anonymousPipeServerStream, clientStream);
         }
 
         private readonly Task copyTask;

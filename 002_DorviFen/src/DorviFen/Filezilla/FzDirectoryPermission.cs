@@ -34,10 +34,10 @@ public class FzDirectoryPermission
     {
         // Each "from" child becomes a virtual path; with none, the mapping is exposed at the root
         // "/".
-        var path = element.XPathSelectElements("from").Select(static x => x.Value).ToArray();
+        var paths = element.XPathSelectElements("from").Select(static x => x.Value).ToArray();
         return new FzDirectoryPermission
         {
-            Paths = path is { Length: not 0 } ? path : new[] { "/" },
+            Paths = paths is { Length: not 0 } ? paths : new[] { "/" },
             PhysicalPath = element.Attribute("To")?.Value ?? throw new InvalidOperationException("Attribute \"To\" is required."),
             Permission = ResolvePermissionIndividually(element)
         };

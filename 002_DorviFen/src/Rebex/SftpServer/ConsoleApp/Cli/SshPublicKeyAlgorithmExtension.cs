@@ -5,9 +5,9 @@ namespace Rebex.SftpServer.ConsoleApp.Cli
 {
     public static class SshPublicKeyAlgorithmExtension
     {
-        public static bool Matches(this SshPublicKey o, SshPublicKeyAlgorithm type)
+        public static bool Matches(this SshPublicKey key, SshPublicKeyAlgorithm type)
         {
-            SshHostKeyAlgorithm algorithm = o.KeyAlgorithm;
+            SshHostKeyAlgorithm algorithm = key.KeyAlgorithm;
             switch (type)
             {
                 case SshPublicKeyAlgorithm.Rsa: return algorithm == SshHostKeyAlgorithm.RSA;
