@@ -8,7 +8,7 @@ namespace hpetd {
 		/// <summary>
 		/// Exposes the type of a nested private class for code outside this class.
 		/// </summary>
-		public static readonly Type qoasg = typeof(FtpSession);
+		public static readonly Type SessionType = typeof(FtpSession);
 
 		class FtpSession {
 

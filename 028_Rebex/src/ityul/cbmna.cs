@@ -10,6 +10,6 @@ namespace ityul
 		{
 		}
 
-		public static readonly Type xhhcu = typeof(cbmna.FtpSession);
+		public static readonly Type SessionType = typeof(cbmna.FtpSession);
 	}
 }

@@ -7,7 +7,7 @@ namespace ityul
         /// This is the 32-bit FNV-1a hash over UTF-16 code units. A null string hashes to 0, and an
         /// empty string gives the offset basis 2166136261.
         /// </summary>
-        internal static uint sfiuz(string value)
+        internal static uint ComputeStringHash(string value)
         {
             uint hash = default;
             if (value != null)

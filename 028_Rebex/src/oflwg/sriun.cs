@@ -6,7 +6,7 @@ namespace oflwg
     {
         private SspiAuthentication authentication;
 
-        public SspiAuthentication hyrom()
+        public SspiAuthentication GetAuthentication()
         {
             return this.authentication;
         }

@@ -7,7 +7,7 @@ namespace oflwg
     {
         readonly T0 value;
 
-        public T0 kbeyc
+        public T0 Value
         {
             get { return this.value; }
         }
