@@ -4,13 +4,13 @@ namespace lwble
         /// <summary>
         /// Takes a format string with arguments.
         /// </summary>
-        void gsawz(string format, params object[] backk);
+        void gsawz(string format, params object[] args);
 
-        void klrab(string format, params object[] backk);
+        void klrab(string format, params object[] args);
 
-        void fiayw(object toolSet);
+        void fiayw(object value);
 
-        void xaint(object globalNode);
+        void xaint(object value);
         void vrdtn();
     }
 }
