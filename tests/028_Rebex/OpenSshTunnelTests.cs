@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Part028;
 
-// A local port forwarded through Debian's sshd ("direct-tcpip" channels of 028's client line, issue 40): the channel
+// A local port forwarded through Debian's sshd ("direct-tcpip" channels of 028's client line): the channel
 // opens its own receive window, so sshd sends; a megabyte each way outgrows the first window.
 public class OpenSshTunnelTests
 {
