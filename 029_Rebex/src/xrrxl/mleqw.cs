@@ -11,7 +11,7 @@ namespace xrrxl {
     /// strong, RSA, elliptic-curve, AES and GCM masks. Any suite added to the enum must be added by
     /// hand to every mask it belongs to, since none of the masks is computed from the others.
     /// </summary>
-    internal static class mleqw {
+    internal static class CipherSuiteMasks {
 
         /// <summary>
         /// A single bit (1 shifted left by 56) cast to TlsCipherSuite. Its value must not collide
@@ -22,7 +22,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all supported strong cipher suites (using 128-bit secret keys or better).
         /// </summary>
-        public const TlsCipherSuite rdxsd =
+        public const TlsCipherSuite Tls12OnlySuites =
             TlsCipherSuite.RSA_WITH_AES_128_CBC_SHA256 |
             TlsCipherSuite.RSA_WITH_AES_256_CBC_SHA256 |
             TlsCipherSuite.DHE_DSS_WITH_AES_128_CBC_SHA256 |
@@ -50,7 +50,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all weak cipher suites.
         /// </summary>
-        public const TlsCipherSuite zqxyx =
+        public const TlsCipherSuite LegacyRsaAndAnonymousSuites =
             TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             TlsCipherSuite.RSA_WITH_RC4_128_MD5 |
             TlsCipherSuite.RSA_WITH_RC4_128_SHA |
@@ -67,7 +67,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all cipher suites using RSA certificates.
         /// </summary>
-        public const TlsCipherSuite ylxzc =
+        public const TlsCipherSuite RsaCertificateSuites =
             TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             TlsCipherSuite.RSA_WITH_RC4_128_MD5 |
             TlsCipherSuite.RSA_WITH_RC4_128_SHA |
@@ -106,7 +106,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all cipher suites that use DSS key-exchange or signing.
         /// </summary>
-        public const TlsCipherSuite jvvnq =
+        public const TlsCipherSuite DssCertificateSuites =
             TlsCipherSuite.DHE_DSS_EXPORT_WITH_DES40_CBC_SHA |
             TlsCipherSuite.DHE_DSS_WITH_DES_CBC_SHA |
             TlsCipherSuite.DHE_DSS_WITH_3DES_EDE_CBC_SHA |
@@ -130,7 +130,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all elliptic curve cipher suites using ECDSA cerificates.
         /// </summary>
-        public const TlsCipherSuite sbluu =
+        public const TlsCipherSuite EcdsaCertificateSuites =
             TlsCipherSuite.ECDHE_ECDSA_WITH_AES_128_CBC_SHA |
             TlsCipherSuite.ECDHE_ECDSA_WITH_AES_256_CBC_SHA |
             TlsCipherSuite.ECDHE_ECDSA_WITH_AES_128_CBC_SHA256 |
@@ -144,7 +144,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all elliptic curve cipher suites.
         /// </summary>
-        public const TlsCipherSuite ueahg =
+        public const TlsCipherSuite EllipticCurveSuites =
             TlsCipherSuite.ECDHE_RSA_WITH_AES_128_CBC_SHA |
             TlsCipherSuite.ECDHE_RSA_WITH_AES_256_CBC_SHA |
             TlsCipherSuite.ECDHE_RSA_WITH_AES_128_CBC_SHA256 |
@@ -167,7 +167,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all cipher suites that use 3DES encryption.
         /// </summary>
-        public const TlsCipherSuite bixou =
+        public const TlsCipherSuite TripleDesSuites =
             TlsCipherSuite.RSA_WITH_3DES_EDE_CBC_SHA |
             TlsCipherSuite.DHE_DSS_WITH_3DES_EDE_CBC_SHA |
             TlsCipherSuite.DHE_RSA_WITH_3DES_EDE_CBC_SHA |
@@ -178,7 +178,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all cipher suites that use AES encryption.
         /// </summary>
-        public const TlsCipherSuite edrpx =
+        public const TlsCipherSuite AesSuites =
             TlsCipherSuite.RSA_WITH_AES_128_CBC_SHA |
             TlsCipherSuite.RSA_WITH_AES_256_CBC_SHA |
             TlsCipherSuite.DHE_DSS_WITH_AES_128_CBC_SHA |
@@ -217,7 +217,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all cipher suites that use authenticated encryption (GCM mode).
         /// </summary>
-        public const TlsCipherSuite kzbio =
+        public const TlsCipherSuite GcmSuites =
             TlsCipherSuite.RSA_WITH_AES_128_GCM_SHA256 |
             TlsCipherSuite.RSA_WITH_AES_256_GCM_SHA384 |
             TlsCipherSuite.DHE_RSA_WITH_AES_128_GCM_SHA256 |
@@ -230,7 +230,7 @@ namespace xrrxl {
             TlsCipherSuite.ECDHE_RSA_WITH_AES_256_GCM_SHA384;
 
         // Mask: CHACHA20_POLY1305_SHA256
-        public const TlsCipherSuite hufco =
+        public const TlsCipherSuite ChaCha20Poly1305Suites =
             TlsCipherSuite.ECDHE_RSA_WITH_CHACHA20_POLY1305_SHA256 |
             TlsCipherSuite.ECDHE_ECDSA_WITH_CHACHA20_POLY1305_SHA256 |
             TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
@@ -238,7 +238,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all cipher suites with export-grade encryption.
         /// </summary>
-        public const TlsCipherSuite ktcgl =
+        public const TlsCipherSuite ExportSuites =
             TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5 |
             TlsCipherSuite.RSA_EXPORT_WITH_RC2_CBC_40_MD5 |
             TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
@@ -252,7 +252,7 @@ namespace xrrxl {
         /// <summary>
         /// Gets a mask containing all cipher suites that use SHA-1 message authentication.
         /// </summary>
-        public const TlsCipherSuite xecec =
+        public const TlsCipherSuite Sha1Suites =
             TlsCipherSuite.RSA_WITH_RC4_128_SHA |
             TlsCipherSuite.RSA_EXPORT_WITH_DES40_CBC_SHA |
             TlsCipherSuite.RSA_WITH_DES_CBC_SHA |
