@@ -8,21 +8,21 @@ namespace idwzl{
 		#region Property Kind
 
 		private fpwne _kind;
-		public fpwne fpcst{get{return _kind;}private set{_kind=value;}}
+		public fpwne Kind{get{return _kind;}private set{_kind=value;}}
 		
 		#endregion
 
 		#region Property AsyncState
 
 		private object _asyncState;
-		public object iwzte{get{return _asyncState;}private set{_asyncState=value;}}
+		public object AsyncState{get{return _asyncState;}private set{_asyncState=value;}}
 		
 		#endregion
 
 		#region Property Id
 
 		private object _id;
-		public object unrpn{get{return _id;}private set{_id=value;}}
+		public object Id{get{return _id;}private set{_id=value;}}
 		
 		#endregion
 
@@ -31,9 +31,9 @@ namespace idwzl{
 		private iiuzj(object asyncState,fpwne kind,object id)
 		{
 			this = default(iiuzj);
-			iwzte=asyncState;
-			unrpn=id;
-			fpcst=kind;
+			AsyncState=asyncState;
+			Id=id;
+			Kind=kind;
 		}
 
 		#region Raise
@@ -42,11 +42,11 @@ namespace idwzl{
 		/// Calls to this method are removed entirely unless SSH_CHECKED_BUILD is defined, so its
 		/// arguments are not evaluated either.
 		/// </summary>
-		[Conditional("SSH_CHECKED_BUILD")]public static void faeul(object asyncState,fpwne kind,object id)
+		[Conditional("SSH_CHECKED_BUILD")]public static void Raise(object asyncState,fpwne kind,object id)
 		{
 			// Copying the handler first keeps a concurrent reset to null from causing a null call
 			// between the check and the invoke.
-			var handler = xvksv;
+			var handler = Handler;
 			if(handler==null)return;
 			
 			var args = new iiuzj(asyncState,kind,id);
@@ -57,7 +57,7 @@ namespace idwzl{
 
 		#region UseEventArgsLogging
 
-		public static bool xpubu{get{return false;}}
+		public static bool UseEventArgsLogging{get{return false;}}
 
 		#endregion
 
@@ -68,7 +68,7 @@ namespace idwzl{
 		/// subscriber.
 		/// </summary>
 		static System.Action<iiuzj> _handler;
-		public static System.Action<iiuzj> xvksv { get { return _handler; } set { _handler = value; } }
+		public static System.Action<iiuzj> Handler { get { return _handler; } set { _handler = value; } }
 
 		#endregion
 	

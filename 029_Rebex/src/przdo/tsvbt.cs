@@ -27,12 +27,12 @@ namespace przdo
                 throw new ArgumentNullException(gp.he(37820));
             }
 
-            gaygx = first;
-            sgyaw = second;
-            lijrt = true;
+            First = first;
+            Second = second;
+            IsSet = true;
         }
 
-        public bool lijrt
+        public bool IsSet
         {
             readonly get
             {
@@ -55,7 +55,7 @@ namespace przdo
             }
         }
 
-        public ArrayView<byte> gaygx
+        public ArrayView<byte> First
         {
             readonly get
             {
@@ -67,7 +67,7 @@ namespace przdo
             }
         }
 
-        public ArrayView<byte> sgyaw
+        public ArrayView<byte> Second
         {
             readonly get
             {
@@ -84,7 +84,7 @@ namespace przdo
         /// </summary>
         public bool Equals(tsvbt other)
         {
-            return lijrt == other.lijrt && gaygx.Equals(other.gaygx) && sgyaw.Equals(other.sgyaw);
+            return IsSet == other.IsSet && First.Equals(other.First) && Second.Equals(other.Second);
         }
 
         public override bool Equals(object obj)
@@ -99,7 +99,7 @@ namespace przdo
 
         public override int GetHashCode()
         {
-            return (lijrt.GetHashCode() * 397 ^ gaygx.GetHashCode()) * 397 ^ sgyaw.GetHashCode();
+            return (IsSet.GetHashCode() * 397 ^ First.GetHashCode()) * 397 ^ Second.GetHashCode();
         }
     }
 }
