@@ -340,12 +340,12 @@ namespace przdo {
         /// <exception cref="System.Exception">Unable to find Pageant window.</exception>
         public void vffde(zbesc options, int length) {
             // Initialize pageant window handle.
-            this.windowHandle = lwgfr.FindWindowW(global::gp.he(4891), global::gp.he(4891));
+            this.windowHandle = NativeMethods.FindWindowW(global::gp.he(4891), global::gp.he(4891));
             // FindWindowW gives zero when no Pageant window exists.
             if (this.windowHandle == global::System.IntPtr.Zero) {
                 throw new mijkt(global::gp.he(4883));
             }
-            uint threadId = lwgfr.GetCurrentThreadId();
+            uint threadId = NativeMethods.GetCurrentThreadId();
 
             // Initialize memory mapped file name for this transaction.
             this.mappingName = roihn.ihwnc(global::gp.he(4978), threadId);
@@ -380,7 +380,7 @@ namespace przdo {
         /// <param name="buffer">Data to send.</param>
         /// <exception cref="System.Exception">Sending data to Pageant failed.</exception>
         public int kruog(ArrayView<byte> buffer) {
-            lwgfr.ceppg copyData = default(lwgfr.ceppg);
+            NativeMethods.COPYDATASTRUCT_PTRAN copyData = default(NativeMethods.COPYDATASTRUCT_PTRAN);
             // Pageant gets the mapping name as an ANSI string; the copied length counts the
             // terminating zero.
             if (this.mappingNamePointer != global::System.IntPtr.Zero) {
@@ -388,16 +388,16 @@ namespace przdo {
                 this.mappingNamePointer = global::System.IntPtr.Zero;
             }
             this.mappingNamePointer = global::System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(this.mappingName);
-            copyData.mpzxm = new global::System.UIntPtr(0x804e50ba);
-            copyData.pvacr = this.mappingNamePointer;
-            copyData.zzkne = this.mappingName.Length + 1;
+            copyData.dwData = new global::System.UIntPtr(0x804e50ba);
+            copyData.lpData = this.mappingNamePointer;
+            copyData.cbData = this.mappingName.Length + 1;
 
             // Write the input message for Pageant.
             if (this.copyDataPointer != global::System.IntPtr.Zero) {
                 global::System.Runtime.InteropServices.Marshal.FreeHGlobal(this.copyDataPointer);
                 this.copyDataPointer = global::System.IntPtr.Zero;
             }
-            this.copyDataPointer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(lwgfr.kzgrg);
+            this.copyDataPointer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(NativeMethods.COPYDATASTRUCT_SIZE);
             global::System.Runtime.InteropServices.Marshal.StructureToPtr(copyData, this.copyDataPointer, false);
             // The request is written at offset 0 and the position is reset, so the reply is read
             // back from the same start.
@@ -410,7 +410,7 @@ namespace przdo {
             this.viewStream.Position = 0;
 
             // Pageant is ready.
-            nint result = lwgfr.SendMessageW(this.windowHandle, 0x004a, global::System.IntPtr.Zero, this.copyDataPointer);
+            nint result = NativeMethods.SendMessageW(this.windowHandle, 0x004a, global::System.IntPtr.Zero, this.copyDataPointer);
             // A result of zero or less means Pageant did not accept the request.
             if (result.ToInt64() <= 0L) {
                 throw new mijkt(global::gp.he(4959));

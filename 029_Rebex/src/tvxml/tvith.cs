@@ -32,15 +32,15 @@ namespace tvxml
 
 		public void ecvvd(adwzr _, int rxbuffsize)
 		{
-			h_wnd_ = teivu.FindWindowW("Pageant", "Pageant");
+			h_wnd_ = NativeMethods.FindWindowW("Pageant", "Pageant");
 			if (h_wnd_ == IntPtr.Zero)
 				throw new svfwb(fcmar);
 
-			var thread_id = teivu.GetCurrentThreadId();
+			var thread_id = NativeMethods.GetCurrentThreadId();
 			// The mapping name includes the current thread id, so concurrent drateriors on one
 			// thread would collide.
 			this.file_name_ = string.Format(ijxpm, thread_id);
-			file_ = MemoryMappedFile.CreateNew(this.file_name_, teivu.atouc, MemoryMappedFileAccess.ReadWrite);
+			file_ = MemoryMappedFile.CreateNew(this.file_name_, NativeMethods.MAPPING_SIZE, MemoryMappedFileAccess.ReadWrite);
 		}
 
 		public void wwkfp()
@@ -73,18 +73,18 @@ namespace tvxml
 
 		public int pabrr(mepqk<byte> span)
 		{
-			teivu.nbhwl copy_data;
+			NativeMethods.COPYDATASTRUCT_PTRAN copy_data;
 
 			pointer_ = Marshal.StringToHGlobalAnsi(this.file_name_);
-			copy_data.nwhns = new UIntPtr(teivu.wwnkm);
-			copy_data.ujvor = pointer_;
+			copy_data.dwData = new UIntPtr(NativeMethods.AGENT_COPYDATA_ID);
+			copy_data.lpData = pointer_;
 			// Byte count includes the terminating zero of the ANSI string.
-			copy_data.lonby = this.file_name_.Length + 1;
+			copy_data.cbData = this.file_name_.Length + 1;
 
-			ptr_ = Marshal.AllocHGlobal(teivu.fjvqg);
+			ptr_ = Marshal.AllocHGlobal(NativeMethods.COPYDATASTRUCT_SIZE);
 			Marshal.StructureToPtr(copy_data, ptr_, false);
 
-			view_stream_ = file_.CreateViewStream(0L, teivu.atouc);
+			view_stream_ = file_.CreateViewStream(0L, NativeMethods.MAPPING_SIZE);
 			view_stream_.Write(span.whulm, span.fqmna, span.nmlyf);
 			// Rewinds so hgacl reads the agent's reply from the start of the mapping, where
 			// Pageant writes it.
@@ -92,7 +92,7 @@ namespace tvxml
 
 			// SendMessageW is synchronous; a non-positive result means Pageant refused or did not
 			// process the request.
-			if (teivu.SendMessageW(h_wnd_, teivu.uitnb, IntPtr.Zero, ptr_).ToInt64() <= 0)
+			if (NativeMethods.SendMessageW(h_wnd_, NativeMethods.WM_COPYDATA, IntPtr.Zero, ptr_).ToInt64() <= 0)
 				throw new svfwb(bgevd);
 
 			return span.nmlyf;
