@@ -29,7 +29,7 @@ namespace ntcst
             hashAlgorithm = hash;
         }
 
-        public override void cpymz(mnegr session, byte[] clientVersion, byte[] serverVersion, byte[] clientInit, byte[] serverInit, out wmkij hasher, out byte[] exchangeHash, out hzasw hostKeyInfo) // client
+        public override void cpymz(mnegr session, byte[] clientVersion, byte[] serverVersion, byte[] clientInit, byte[] serverInit, out KeyDerivationHash hasher, out byte[] exchangeHash, out hzasw hostKeyInfo) // client
         {
             session.fkqsq(wktdp.uwcsg, "Negotiating key using '{0}'.", vweqh);
 
@@ -132,7 +132,7 @@ namespace ntcst
             jzcav(exchangeData, clientKeyData);
             jzcav(exchangeData, serverKeyData);
 
-            exchangeHash = hasher.cbzzw(exchangeData.ToArray(), null);
+            exchangeHash = hasher.ComputeHash(exchangeData.ToArray(), null);
 
             pskmr(hostKey, exchangeHash, signature, out hostKeyInfo);
         }

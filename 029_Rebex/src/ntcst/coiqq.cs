@@ -2,7 +2,7 @@ using System;
 
 namespace ntcst
 {
-    internal class coiqq : wmkij
+    internal class coiqq : KeyDerivationHash
     {
         private readonly hitzb hash;
         private readonly byte[] sharedSecret;
@@ -26,7 +26,7 @@ namespace ntcst
         /// Hashes the prefix, then the secret's length, then the secret, then the suffix. A null
         /// prefix or suffix is simply left out.
         /// </summary>
-        public override byte[] cbzzw(byte[] prefix, byte[] suffix)
+        public override byte[] ComputeHash(byte[] prefix, byte[] suffix)
         {
             if (prefix != null)
             {
@@ -47,7 +47,7 @@ namespace ntcst
             return result;
         }
 
-        public override void gcoqi()
+        public override void Release()
         {
             ((IDisposable)hash).Dispose();
         }

@@ -11,33 +11,33 @@ using UINT32 = System.UInt32;
 /// <summary>
 /// Hash function used for the SSH transport layer key derivation.
 /// </summary>
-internal abstract class wmkij {
-	public abstract byte[] cbzzw(byte[] password, byte[] salt);
-	public abstract void gcoqi();
+internal abstract class KeyDerivationHash {
+	public abstract byte[] ComputeHash(byte[] prefix, byte[] data);
+	public abstract void Release();
 
-	public qfvul vazzx(byte[] pKey, byte[] pVector) {
-		return new qfvul(this, pKey, pVector);
+	public KeyDeriver CreateDeriver(byte[] key, byte[] exchangeHash) {
+		return new KeyDeriver(this, key, exchangeHash);
 	}
 }
 
 /// <summary>
 /// Key derivation, as specified by http://www.ietf.org/rfc/rfc4253.txt.
 /// </summary>
-internal class qfvul {
-	private readonly wmkij hash;
+internal class KeyDeriver {
+	private readonly KeyDerivationHash hash;
 	private readonly byte[] key;
 	private readonly byte[] exchangeHash;
 
-	public qfvul(wmkij hash, byte[] key, byte[] salt) {
+	public KeyDeriver(KeyDerivationHash hash, byte[] key, byte[] exchangeHash) {
 		this.hash = hash;
 		this.key = key;
-		this.exchangeHash = salt;
+		this.exchangeHash = exchangeHash;
 	}
 
 	/// <summary>
 	/// Creates IV or encryption key for the given character (the character option is the symbol from the RFC).
 	/// </summary>
-	public byte[] muxqe(char character, int keyLength) {
+	public byte[] DeriveKey(char character, int keyLength) {
 		// A zero length returns an empty array without hashing anything.
 		if (keyLength == 0)
 			return new byte[0];
@@ -47,27 +47,27 @@ internal class qfvul {
 		// Only the low 8 bits of the character are written.
 		ms.WriteByte((byte)character);
 		ms.Write(exchangeHash, 0, exchangeHash.Length);
-		byte[] initial = hash.cbzzw(null, ms.ToArray());
+		byte[] initial = hash.ComputeHash(null, ms.ToArray());
 		// The stream is cut back to the key, so each later block hashes key followed by all
 		// earlier blocks.
 		ms.SetLength(key.Length);
 
 		var result = new byte[keyLength];
-		int resulti = 0;
+		int filled = 0;
 
 		while (true) {
 			// With a 20-byte SHA-1 output and keyLength 32, the first block fills 20 bytes. The
 			// second block adds the remaining 12.
-			int count = Math.Min(initial.Length, keyLength - resulti);
-			Array.Copy(initial, 0, result, resulti, count);
+			int count = Math.Min(initial.Length, keyLength - filled);
+			Array.Copy(initial, 0, result, filled, count);
 
-			resulti += count;
-			if (resulti == keyLength)
+			filled += count;
+			if (filled == keyLength)
 				break;
 
 			// This appends the newest block, so the stream grows to key || K1 || K2 …
 			ms.Write(initial, 0, initial.Length);
-			initial = hash.cbzzw(null, ms.ToArray());
+			initial = hash.ComputeHash(null, ms.ToArray());
 		}
 
 		return result;

@@ -19,7 +19,7 @@ namespace ntcst
         /// Client side: sends our public key, reads the server reply, and returns the secret
         /// hasher, the exchange hash and the host key details.
         /// </summary>
-        public override void cpymz(mnegr session, byte[] clientVersion, byte[] serverVersion, byte[] clientInit, byte[] serverInit, out wmkij hasher, out byte[] exchangeHash, out hzasw hostKeyInfo) // client
+        public override void cpymz(mnegr session, byte[] clientVersion, byte[] serverVersion, byte[] clientInit, byte[] serverInit, out KeyDerivationHash hasher, out byte[] exchangeHash, out hzasw hostKeyInfo) // client
         {
             session.fkqsq(wktdp.uwcsg, "Negotiating key using '{0}'.", vweqh);
 
@@ -74,7 +74,7 @@ namespace ntcst
 
             // With no suffix, the hash input is this data followed by the length-prefixed shared
             // secret.
-            exchangeHash = hasher.cbzzw(val_I.ToArray(), null);
+            exchangeHash = hasher.ComputeHash(val_I.ToArray(), null);
 
             pskmr(hostKey, exchangeHash, signature, out hostKeyInfo);
         }
