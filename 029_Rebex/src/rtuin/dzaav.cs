@@ -8,26 +8,26 @@ namespace rtuin
 	[DebuggerStepThrough]
 	internal sealed class dzaav<T0, T1>
 	{
-		private readonly T0 fptts;
-		private readonly T1 okkhh;
+		private readonly T0 finishedMessage;
+		private readonly T1 handshakeMessageKeySchedulePair;
 
 		/// <summary>
 		/// Immutable after construction, so the pair can serve as a key.
 		/// </summary>
 		public dzaav(T0 finishedMessage, T1 handshakeMessageKeySchedulePair)
 		{
-			this.fptts = finishedMessage;
-			this.okkhh = handshakeMessageKeySchedulePair;
+			this.finishedMessage = finishedMessage;
+			this.handshakeMessageKeySchedulePair = handshakeMessageKeySchedulePair;
 		}
 
-		public T0 xgffu => this.fptts;
-		public T1 bkliw => this.okkhh;
+		public T0 FinishedMessage => this.finishedMessage;
+		public T1 HandshakeMessageKeySchedulePair => this.handshakeMessageKeySchedulePair;
 
 		#region optimized
 		public override string ToString()
 		{
 			var e = new System.Text.StringBuilder();
-			e.Append("{ finishedMessage = ").Append(fptts).Append(", handshakeMessageKeySchedulePair = ").Append(okkhh).Append(" }");
+			e.Append("{ finishedMessage = ").Append(finishedMessage).Append(", handshakeMessageKeySchedulePair = ").Append(handshakeMessageKeySchedulePair).Append(" }");
 			return e.ToString();
 		}
 
@@ -39,8 +39,8 @@ namespace rtuin
 			var p = value as dzaav<T0, T1>;
 
 			if (p != null)
-				if (System.Collections.Generic.EqualityComparer<T0>.Default.Equals(this.fptts, p.fptts))
-					if (System.Collections.Generic.EqualityComparer<T1>.Default.Equals(this.okkhh, p.okkhh))
+				if (System.Collections.Generic.EqualityComparer<T0>.Default.Equals(this.finishedMessage, p.finishedMessage))
+					if (System.Collections.Generic.EqualityComparer<T1>.Default.Equals(this.handshakeMessageKeySchedulePair, p.handshakeMessageKeySchedulePair))
 						return true;
 
 			return false;
@@ -55,8 +55,8 @@ namespace rtuin
 			unchecked
 			{
 				// Overflow in the multiply wraps by design inside unchecked.
-				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T0>.Default.GetHashCode(this.fptts);
-				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T1>.Default.GetHashCode(this.okkhh);
+				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T0>.Default.GetHashCode(this.finishedMessage);
+				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T1>.Default.GetHashCode(this.handshakeMessageKeySchedulePair);
 			}
 
 			return hashCode;

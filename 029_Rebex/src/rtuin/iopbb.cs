@@ -8,8 +8,8 @@ namespace rtuin
 	[DebuggerStepThrough]
 	internal sealed class iopbb<T0, T1>
 	{
-		private readonly T0 kjakk;
-		private readonly T1 phiyc;
+		private readonly T0 serializedCertificateMessage;
+		private readonly T1 storeCertificateMessage;
 
 		/// <summary>
 		/// Members never change after construction, so equality and hash stay valid for the pair's
@@ -17,18 +17,18 @@ namespace rtuin
 		/// </summary>
 		public iopbb(T0 serializedCertificateMessage, T1 storeCertificateMessage)
 		{
-			this.kjakk = serializedCertificateMessage;
-			this.phiyc = storeCertificateMessage;
+			this.serializedCertificateMessage = serializedCertificateMessage;
+			this.storeCertificateMessage = storeCertificateMessage;
 		}
 
-		public T0 uzphh => this.kjakk;
-		public T1 zojhz => this.phiyc;
+		public T0 SerializedCertificateMessage => this.serializedCertificateMessage;
+		public T1 StoreCertificateMessage => this.storeCertificateMessage;
 
 		#region optimized
 		public override string ToString()
 		{
 			var e = new System.Text.StringBuilder();
-			e.Append("{ serializedCertificateMessage = ").Append(kjakk).Append(", storeCertificateMessage = ").Append(phiyc).Append(" }");
+			e.Append("{ serializedCertificateMessage = ").Append(serializedCertificateMessage).Append(", storeCertificateMessage = ").Append(storeCertificateMessage).Append(" }");
 			return e.ToString();
 		}
 
@@ -39,8 +39,8 @@ namespace rtuin
 			var p = value as iopbb<T0, T1>;
 
 			if (p != null)
-				if (System.Collections.Generic.EqualityComparer<T0>.Default.Equals(this.kjakk, p.kjakk))
-					if (System.Collections.Generic.EqualityComparer<T1>.Default.Equals(this.phiyc, p.phiyc))
+				if (System.Collections.Generic.EqualityComparer<T0>.Default.Equals(this.serializedCertificateMessage, p.serializedCertificateMessage))
+					if (System.Collections.Generic.EqualityComparer<T1>.Default.Equals(this.storeCertificateMessage, p.storeCertificateMessage))
 						return true;
 
 			return false;
@@ -55,8 +55,8 @@ namespace rtuin
 			unchecked
 			{
 				// The default comparer accepts null members without throwing.
-				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T0>.Default.GetHashCode(this.kjakk);
-				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T1>.Default.GetHashCode(this.phiyc);
+				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T0>.Default.GetHashCode(this.serializedCertificateMessage);
+				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T1>.Default.GetHashCode(this.storeCertificateMessage);
 			}
 
 			return hashCode;

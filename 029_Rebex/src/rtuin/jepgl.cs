@@ -8,8 +8,8 @@ namespace rtuin
 	[DebuggerStepThrough]
 	internal sealed class jepgl<T0, T1>
 	{
-		private readonly T0 jlpdn;
-		private readonly T1 fjwdr;
+		private readonly T0 serializedCertificateVerifyMessage;
+		private readonly T1 savedCertificateVerifyMessage;
 
 		/// <summary>
 		/// Fields are set once here and never change, so equality and hash stay stable while the
@@ -17,18 +17,18 @@ namespace rtuin
 		/// </summary>
 		public jepgl(T0 serializedCertificateVerifyMessage, T1 savedCertificateVerifyMessage)
 		{
-			this.jlpdn = serializedCertificateVerifyMessage;
-			this.fjwdr = savedCertificateVerifyMessage;
+			this.serializedCertificateVerifyMessage = serializedCertificateVerifyMessage;
+			this.savedCertificateVerifyMessage = savedCertificateVerifyMessage;
 		}
 
-		public T0 aploi => this.jlpdn;
-		public T1 oplfa => this.fjwdr;
+		public T0 SerializedCertificateVerifyMessage => this.serializedCertificateVerifyMessage;
+		public T1 SavedCertificateVerifyMessage => this.savedCertificateVerifyMessage;
 
 		#region optimized
 		public override string ToString()
 		{
 			var e = new System.Text.StringBuilder();
-			e.Append("{ serializedCertificateVerifyMessage = ").Append(jlpdn).Append(", savedCertificateVerifyMessage = ").Append(fjwdr).Append(" }");
+			e.Append("{ serializedCertificateVerifyMessage = ").Append(serializedCertificateVerifyMessage).Append(", savedCertificateVerifyMessage = ").Append(savedCertificateVerifyMessage).Append(" }");
 			return e.ToString();
 		}
 
@@ -39,8 +39,8 @@ namespace rtuin
 			var p = value as jepgl<T0, T1>;
 
 			if (p != null)
-				if (System.Collections.Generic.EqualityComparer<T0>.Default.Equals(this.jlpdn, p.jlpdn))
-					if (System.Collections.Generic.EqualityComparer<T1>.Default.Equals(this.fjwdr, p.fjwdr))
+				if (System.Collections.Generic.EqualityComparer<T0>.Default.Equals(this.serializedCertificateVerifyMessage, p.serializedCertificateVerifyMessage))
+					if (System.Collections.Generic.EqualityComparer<T1>.Default.Equals(this.savedCertificateVerifyMessage, p.savedCertificateVerifyMessage))
 						return true;
 
 			return false;
@@ -57,8 +57,8 @@ namespace rtuin
 			{
 				// EqualityComparer default handles null members, giving them a fixed hash instead
 				// of throwing.
-				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T0>.Default.GetHashCode(this.jlpdn);
-				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T1>.Default.GetHashCode(this.fjwdr);
+				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T0>.Default.GetHashCode(this.serializedCertificateVerifyMessage);
+				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T1>.Default.GetHashCode(this.savedCertificateVerifyMessage);
 			}
 
 			return hashCode;

@@ -8,8 +8,8 @@ namespace rtuin
 	[DebuggerStepThrough]
 	internal sealed class wyabj<T0, T1>
 	{
-		private readonly T0 wtays;
-		private readonly T1 oento;
+		private readonly T0 postHandshakeAuthAllowedResult;
+		private readonly T1 checkNonEmptyContextResult;
 
 		/// <summary>
 		/// Both values are fixed at construction, keeping Equals and GetHashCode consistent over
@@ -17,18 +17,18 @@ namespace rtuin
 		/// </summary>
 		public wyabj(T0 postHandshakeAuthAllowedResult, T1 checkNonEmptyContextResult)
 		{
-			this.wtays = postHandshakeAuthAllowedResult;
-			this.oento = checkNonEmptyContextResult;
+			this.postHandshakeAuthAllowedResult = postHandshakeAuthAllowedResult;
+			this.checkNonEmptyContextResult = checkNonEmptyContextResult;
 		}
 
-		public T0 xodsl => this.wtays;
-		public T1 ywjtr => this.oento;
+		public T0 PostHandshakeAuthAllowedResult => this.postHandshakeAuthAllowedResult;
+		public T1 CheckNonEmptyContextResult => this.checkNonEmptyContextResult;
 
 		#region optimized
 		public override string ToString()
 		{
 			var e = new System.Text.StringBuilder();
-			e.Append("{ postHandshakeAuthAllowedResult = ").Append(wtays).Append(", checkNonEmptyContextResult = ").Append(oento).Append(" }");
+			e.Append("{ postHandshakeAuthAllowedResult = ").Append(postHandshakeAuthAllowedResult).Append(", checkNonEmptyContextResult = ").Append(checkNonEmptyContextResult).Append(" }");
 			return e.ToString();
 		}
 
@@ -40,8 +40,8 @@ namespace rtuin
 			var p = value as wyabj<T0, T1>;
 
 			if (p != null)
-				if (System.Collections.Generic.EqualityComparer<T0>.Default.Equals(this.wtays, p.wtays))
-					if (System.Collections.Generic.EqualityComparer<T1>.Default.Equals(this.oento, p.oento))
+				if (System.Collections.Generic.EqualityComparer<T0>.Default.Equals(this.postHandshakeAuthAllowedResult, p.postHandshakeAuthAllowedResult))
+					if (System.Collections.Generic.EqualityComparer<T1>.Default.Equals(this.checkNonEmptyContextResult, p.checkNonEmptyContextResult))
 						return true;
 
 			return false;
@@ -56,8 +56,8 @@ namespace rtuin
 			unchecked
 			{
 				// Null members are hashed through the default comparer without throwing.
-				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T0>.Default.GetHashCode(this.wtays);
-				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T1>.Default.GetHashCode(this.oento);
+				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T0>.Default.GetHashCode(this.postHandshakeAuthAllowedResult);
+				hashCode = (hashCode * -1521134295) + System.Collections.Generic.EqualityComparer<T1>.Default.GetHashCode(this.checkNonEmptyContextResult);
 			}
 
 			return hashCode;
