@@ -64,52 +64,52 @@ namespace przdo
 
 			snwfy ctx = new snwfy(blob);
 
-			int num = ctx.cjfvo();
+			int magic = ctx.cjfvo();
 
 			// The magic must match the requested kind, so a public blob cannot be read as private
 			// and a private blob cannot be read as public.
-			if (isPrivate && num != 1448101956)
+			if (isPrivate && magic != 1448101956)
 			{
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(64597));
 			}
 
-			if (!isPrivate && num != 1112557636)
+			if (!isPrivate && magic != 1112557636)
 			{
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(64614));
 			}
 
-			int num2 = ctx.cjfvo();
+			int keyLength = ctx.cjfvo();
 
-			byte[] array2 = ctx.naoop(num2);
+			byte[] prime = ctx.naoop(keyLength);
 
-			byte[] array3 = ctx.naoop(num2);
+			byte[] generator = ctx.naoop(keyLength);
 
-			byte[] array4 = ctx.naoop(num2);
+			byte[] publicValue = ctx.naoop(keyLength);
 
 			// Fields are fixed width in the blob, and this trims each one before it is stored in
 			// the parameters.
-			array2 = mzwzo.riqoi(array2);
+			prime = mzwzo.riqoi(prime);
 
-			array3 = mzwzo.riqoi(array3);
+			generator = mzwzo.riqoi(generator);
 
-			array4 = mzwzo.riqoi(array4);
+			publicValue = mzwzo.riqoi(publicValue);
 
 			qqbse result = new qqbse
 			{
-				P = array2,
+				P = prime,
 
-				G = array3,
+				G = generator,
 
-				Y = array4
+				Y = publicValue
 			};
 
 			if (isPrivate)
 			{
-				byte[] array5 = ctx.naoop(num2);
+				byte[] privateValue = ctx.naoop(keyLength);
 
-				array5 = mzwzo.riqoi(array5);
+				privateValue = mzwzo.riqoi(privateValue);
 
-				result.X = array5;
+				result.X = privateValue;
 			}
 
 			return result;
@@ -148,30 +148,30 @@ namespace przdo
 
 			// The header is the parameters-only struct or the key struct, followed by one
 			// prime-length slot for each field written.
-			int num = (isParametersOnly ? Marshal.SizeOf<ubmwx.ayjxl>() : Marshal.SizeOf<ubmwx.rkemi>()) + size + size;
+			int blobLength = (isParametersOnly ? Marshal.SizeOf<ubmwx.ayjxl>() : Marshal.SizeOf<ubmwx.rkemi>()) + size + size;
 
 			if (isPublicKey)
 			{
-				num += size;
+				blobLength += size;
 			}
 
 			if (isPrivateKey)
 			{
-				num += size;
+				blobLength += size;
 			}
 
-			byte[] array2 = new byte[num];
+			byte[] keyBlob = new byte[blobLength];
 
-			snwfy ctx = new snwfy(array2);
+			snwfy ctx = new snwfy(keyBlob);
 
-			int num2 = isPrivateKey ? 1448101956 : (isPublicKey ? 1112557636 : 1297107012);
+			int magic = isPrivateKey ? 1448101956 : (isPublicKey ? 1112557636 : 1297107012);
 
 			if (isParametersOnly)
 			{
-				ctx.kmhxh(num);
+				ctx.kmhxh(blobLength);
 			}
 
-			ctx.kmhxh(num2);
+			ctx.kmhxh(magic);
 
 			ctx.kmhxh(size);
 
@@ -189,7 +189,7 @@ namespace przdo
 				ctx.rokfw(parameters.X);
 			}
 
-			return array2;
+			return keyBlob;
 		}
 
 		/// <summary>
@@ -198,43 +198,43 @@ namespace przdo
 		/// </summary>
 		private static void kedwy(ref qqbse parameters, bool isPrivateKey, bool isPublicKey)
 		{
-			byte[] array2 = mzwzo.riqoi(parameters.P);
+			byte[] prime = mzwzo.riqoi(parameters.P);
 
-			parameters.P = array2;
+			parameters.P = prime;
 
-			int num = parameters.P.Length;
+			int size = parameters.P.Length;
 
-			if (parameters.G.Length > num)
+			if (parameters.G.Length > size)
 			{
 				parameters.G = mzwzo.riqoi(parameters.G);
 			}
 
-			if (parameters.G.Length < num)
+			if (parameters.G.Length < size)
 			{
-				parameters.G = mzwzo.xnrdn(parameters.G, num);
+				parameters.G = mzwzo.xnrdn(parameters.G, size);
 			}
 
 			if (isPrivateKey)
 			{
-				if (parameters.X.Length > num)
+				if (parameters.X.Length > size)
 				{
 					parameters.X = mzwzo.riqoi(parameters.X);
 				}
 
-				if (parameters.X.Length < num)
+				if (parameters.X.Length < size)
 				{
-					parameters.X = mzwzo.xnrdn(parameters.X, num);
+					parameters.X = mzwzo.xnrdn(parameters.X, size);
 				}
 			}
 
-			if (isPublicKey && parameters.Y.Length > num)
+			if (isPublicKey && parameters.Y.Length > size)
 			{
 				parameters.Y = mzwzo.riqoi(parameters.Y);
 			}
 
-			if (isPublicKey && parameters.Y.Length < num)
+			if (isPublicKey && parameters.Y.Length < size)
 			{
-				parameters.Y = mzwzo.xnrdn(parameters.Y, num);
+				parameters.Y = mzwzo.xnrdn(parameters.Y, size);
 			}
 		}
 	}

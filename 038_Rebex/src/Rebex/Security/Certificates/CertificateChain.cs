@@ -68,8 +68,8 @@ namespace Rebex.Security.Certificates
 		{
 			get
 			{
-				int num = this.certificates.Count;
-				while (num != 0)
+				int count = this.certificates.Count;
+				while (count != 0)
 				{
 					vvfjp certificate = this.certificates[this.certificates.Count - 1];
 					if (certificate.gpzmn() != certificate.jmsvy())
@@ -314,8 +314,8 @@ namespace Rebex.Security.Certificates
 
 		internal bool VerifyHash(byte[] hash, byte[] signature, SignatureParameters parameters)
 		{
-			int num = this.Count;
-			if (num == 0)
+			int count = this.Count;
+			if (count == 0)
 			{
 				throw new dacgo(bg.ck(31973));
 			}
@@ -335,19 +335,19 @@ namespace Rebex.Security.Certificates
 
 		internal CertificateChain Duplicate()
 		{
-			int num = this.Count;
-			if (num == 0)
+			int count = this.Count;
+			if (count == 0)
 			{
 				return new CertificateChain();
 			}
-			vvfjp[] array = new vvfjp[num];
-			for (int i = 0; i < num; i++)
+			vvfjp[] copies = new vvfjp[count];
+			for (int i = 0; i < count; i++)
 			{
 				// Each certificate is copied through fttoo, so the new chain can be disposed
 				// independently of this one.
-				array[i] = this.certificates[i].fttoo();
+				copies[i] = this.certificates[i].fttoo();
 			}
-			return new CertificateChain(array);
+			return new CertificateChain(copies);
 		}
 
 		public void Dispose()
@@ -374,8 +374,8 @@ namespace Rebex.Security.Certificates
 			{
 				throw new ArgumentNullException(bg.ck(32405));
 			}
-			int num = this.Count;
-			if (num == 0)
+			int count = this.Count;
+			if (count == 0)
 			{
 				throw new dacgo(bg.ck(31973));
 			}
@@ -391,10 +391,10 @@ namespace Rebex.Security.Certificates
 				// may inherit them from its issuer. If no element has any, the call throws.
 				for (int i = 0; i < this.Count; i++)
 				{
-					byte[] array = this[i].omuhe();
-					if (array.Length != 0)
+					byte[] parameterBytes = this[i].omuhe();
+					if (parameterBytes.Length != 0)
 					{
-						DSAParameters parameters = certificate.sdvpl(array);
+						DSAParameters parameters = certificate.sdvpl(parameterBytes);
 						bool result;
 						using (ltfaq dsa = new ltfaq())
 						{
@@ -507,15 +507,15 @@ namespace Rebex.Security.Certificates
 		{
 			// An empty chain is reported as IncompleteChain rather than throwing. Elements after
 			// the leaf only serve as extra store input.
-			int num = this.Count;
-			if (num == 0)
+			int count = this.Count;
+			if (count == 0)
 			{
 				return new zledm(ValidationStatus.IncompleteChain);
 			}
 			zledm result;
 			using (nlulb store = new nlulb())
 			{
-				for (int i = 1; i < num; i++)
+				for (int i = 1; i < count; i++)
 				{
 					store.rydaj(this[i]);
 				}
@@ -593,7 +593,7 @@ namespace Rebex.Security.Certificates
 			try
 			{
 				ValidationStatus validationStatus = 0;
-				int num = 0;
+				int platformFlags = 0;
 				x509Chain.ChainPolicy = x509ChainPolicy;
 				bool? flag = niaat.fhprk(x509Chain, certificate);
 				if (!flag.HasValue)
@@ -616,9 +616,9 @@ namespace Rebex.Security.Certificates
 					foreach (X509ChainStatus x509ChainStatus in x509Chain.ChainStatus)
 					{
 						X509ChainStatusFlags x509ChainStatusFlags = x509ChainStatus.Status;
-						// num keeps the raw, unmasked platform flags. The option bits below clear
+						// platformFlags keeps the raw, unmasked platform flags. The option bits below clear
 						// selected flags only in the reported status.
-						num |= (int)x509ChainStatusFlags;
+						platformFlags |= (int)x509ChainStatusFlags;
 						if ((options & ValidationOptions.IgnoreCtlNotTimeValid) != ValidationOptions.None)
 						{
 							x509ChainStatusFlags &= ~X509ChainStatusFlags.CtlNotTimeValid;
@@ -689,11 +689,11 @@ namespace Rebex.Security.Certificates
 							validationStatus = ((validationStatus | ValidationStatus.RootNotTrusted) & ~ValidationStatus.IncompleteChain);
 						}
 					}
-					if (num != (num & 253755391))
+					if (platformFlags != (platformFlags & 253755391))
 					{
 						validationStatus |= ValidationStatus.MoreErrors;
 					}
-					zledm validation = new zledm(isValid, oadlc.dgcag((long)validationStatus), num);
+					zledm validation = new zledm(isValid, oadlc.dgcag((long)validationStatus), platformFlags);
 					validation.wtfpg(certificate, serverName, options);
 					result = validation;
 				}
@@ -780,47 +780,47 @@ namespace Rebex.Security.Certificates
 			string text = bg.ck(32218);
 			string text2 = bg.ck(28924);
 			string text3 = bg.ck(28824);
-			int num = 1048576;
-			byte[] array;
+			int maxLength = 1048576;
+			byte[] data;
 			using (Stream stream = gcjxi.oaaqf(path))
 			{
-				array = nlgdm.kruit(stream, num);
+				data = nlgdm.kruit(stream, maxLength);
 			}
-			if (array.Length == 0)
+			if (data.Length == 0)
 			{
 				throw new dacgo(bg.ck(32198));
 			}
 			List<vvfjp> list = new List<vvfjp>();
-			if (array[0] == 48)
+			if (data[0] == 48)
 			{
-				vvfjp certificate = new vvfjp(array);
+				vvfjp certificate = new vvfjp(data);
 				return CertificateEngine.GetCurrentOrDefault().BuildChain(certificate, null);
 			}
 			// Parses PEM text: each begin marker needs a matching end marker after it and the
 			// decoded label must match; otherwise the call throws. The first block found is used
 			// as the leaf.
-			string text4 = qhzro.rwyhv.GetString(array, 0, array.Length).Replace(bg.ck(22890), "");
-			int num2 = 0;
+			string content = qhzro.rwyhv.GetString(data, 0, data.Length).Replace(bg.ck(22890), "");
+			int end = 0;
 			for (;;)
 			{
-				int num3 = text4.IndexOf(text2, num2);
-				if (num3 < 0)
+				int start = content.IndexOf(text2, end);
+				if (start < 0)
 				{
 					break;
 				}
-				num2 = text4.IndexOf(text3, num3);
-				if (num2 < 0)
+				end = content.IndexOf(text3, start);
+				if (end < 0)
 				{
 					throw new dacgo(bg.ck(29013));
 				}
-				num2 += text3.Length;
-				string text5;
-				array = PemFormat.Decode(text4.Substring(num3, num2 - num3), out text5);
-				if (text5 != text)
+				end += text3.Length;
+				string label;
+				data = PemFormat.Decode(content.Substring(start, end - start), out label);
+				if (label != text)
 				{
 					throw new dacgo(bg.ck(29013));
 				}
-				list.Add(new vvfjp(array));
+				list.Add(new vvfjp(data));
 			}
 			if (list.Count == 0)
 			{
