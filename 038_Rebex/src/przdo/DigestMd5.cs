@@ -452,8 +452,7 @@ namespace przdo
             }
 
             result.Append(text.Substring(last));
-            text = result.ToString();
-            return text;
+            return result.ToString();
         }
 
         /// <summary>

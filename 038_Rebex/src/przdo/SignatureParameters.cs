@@ -231,8 +231,7 @@ namespace przdo
 						}
 						SignatureParameters.ValidatePssKeySize(parameters, AsymmetricKeyAlgorithmId.RSA, keySize, new Func<string, Exception>(delegate(string message)
 						{
-							Exception ex = new CryptographicException(message);
-							return ex;
+							return new CryptographicException(message);
 						}));
 						paddingMode = hgueb.mslzw;
 						mgfHashAlgorithm = parameters.MgfHashAlgorithm;

@@ -150,15 +150,13 @@ internal struct aarbj : IComparable<aarbj>, IComparable, IEquatable<aarbj>
 	{
 		// The prefix is cut by length only, so this relies on the matching check in the caller
 		// having already seen that prefix.
-		int? num = ParseNumber(RemovePrefix(str, bg.ck(7705)));
-		if (num != null)
+		int? keySize = ParseNumber(RemovePrefix(str, bg.ck(7705)));
+		if (keySize != null)
 		{
-			int? num2 = num;
-			int? num3 = num2;
-			int num4 = num3.GetValueOrDefault();
-			if (num3.HasValue && IsValidLargeKeySize(num4))
+			int bits = keySize.GetValueOrDefault();
+			if (keySize.HasValue && IsValidLargeKeySize(bits))
 			{
-				return new aarbj(num4);
+				return new aarbj(bits);
 			}
 		}
 		return null;
@@ -166,15 +164,13 @@ internal struct aarbj : IComparable<aarbj>, IComparable, IEquatable<aarbj>
 
 	private static aarbj? ParseSmallKeySize(string str)
 	{
-		int? num = ParseNumber(RemovePrefix(str, bg.ck(7709)));
-		if (num != null)
+		int? keySize = ParseNumber(RemovePrefix(str, bg.ck(7709)));
+		if (keySize != null)
 		{
-			int? num2 = num;
-			int? num3 = num2;
-			int num4 = num3.GetValueOrDefault();
-			if (num3.HasValue && IsValidSmallKeySize(num4))
+			int bits = keySize.GetValueOrDefault();
+			if (keySize.HasValue && IsValidSmallKeySize(bits))
 			{
-				return new aarbj(num4);
+				return new aarbj(bits);
 			}
 		}
 		return null;
@@ -182,15 +178,13 @@ internal struct aarbj : IComparable<aarbj>, IComparable, IEquatable<aarbj>
 
 	private static aarbj? ParseMediumKeySize(string str)
 	{
-		int? num = ParseNumber(RemovePrefix(str, bg.ck(7729)));
-		if (num != null)
+		int? keySize = ParseNumber(RemovePrefix(str, bg.ck(7729)));
+		if (keySize != null)
 		{
-			int? num2 = num;
-			int? num3 = num2;
-			int num4 = num3.GetValueOrDefault();
-			if (num3.HasValue && mxcmg(num4))
+			int bits = keySize.GetValueOrDefault();
+			if (keySize.HasValue && mxcmg(bits))
 			{
-				return new aarbj(num4);
+				return new aarbj(bits);
 			}
 		}
 		return null;
@@ -219,9 +213,7 @@ internal struct aarbj : IComparable<aarbj>, IComparable, IEquatable<aarbj>
 	/// </summary>
 	private static bool IsValidSmallKeySize(int size)
 	{
-		int i = 512;
-		int num = 1024;
-		if (IsInRange(size, i, num))
+		if (IsInRange(size, 512, 1024))
 			return IsMultipleOf64(size);
 
 		return false;

@@ -277,8 +277,7 @@ namespace przdo
             {
                 // Returns false on timeout without throwing. The task continues running in the
                 // background.
-                bool completed = task.Wait(timeout);
-                return completed;
+                return task.Wait(timeout);
             }
             catch (AggregateException e)
             {

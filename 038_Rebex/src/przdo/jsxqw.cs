@@ -327,12 +327,11 @@ namespace przdo {
             return Transform(data, parameters, decrypt);
         }
         protected virtual void jgbzk(byte[] privateBlob) {
-            byte[] pbInput = privateBlob;
-            ubmwx.hwjqn(ubmwx.BCryptImportKeyPair((ubmwx.pneyq) algorithm.midfm, emptyKeyHandle, GetPrivateImportBlobType(), out keyHandle, pbInput, pbInput.Length, 0));
+            ubmwx.hwjqn(ubmwx.BCryptImportKeyPair((ubmwx.pneyq) algorithm.midfm, emptyKeyHandle, GetPrivateImportBlobType(), out keyHandle, privateBlob, privateBlob.Length, 0));
         }
         private byte[] Transform(byte[] data, wlvdq parameters, ubmwx.bhcgr cryptFunction) {
             // This hash id is rejected before any padding is built.
-            if (parameters.HashAlgorithm == (HashingAlgorithmId) 2) {
+            if (parameters.HashAlgorithm == HashingAlgorithmId.SHA224) {
                 throw new CryptographicException(bg.ck(61565));
             }
             bool oaep = parameters.Padding == upfup.aaxnz;
@@ -368,8 +367,7 @@ namespace przdo {
             return pbOutput;
         }
         protected virtual void llyiw(byte[] publicBlob) {
-            byte[] pbInput = publicBlob;
-            ubmwx.hwjqn(ubmwx.BCryptImportKeyPair((ubmwx.pneyq) algorithm.midfm, emptyKeyHandle, GetPublicImportBlobType(), out keyHandle, pbInput, pbInput.Length, 0));
+            ubmwx.hwjqn(ubmwx.BCryptImportKeyPair((ubmwx.pneyq) algorithm.midfm, emptyKeyHandle, GetPublicImportBlobType(), out keyHandle, publicBlob, publicBlob.Length, 0));
         }
         /// <summary>
         /// Private operations need a private key. Only when no key exists at all is one generated
@@ -435,7 +433,7 @@ namespace przdo {
             if ((int) parameters.squse == -1) {
                 return new PaddingInfo(null, nint.Zero, 0u);
             }
-            if (parameters.udkfl == (SignatureHashAlgorithm) 8) {
+            if (parameters.udkfl == SignatureHashAlgorithm.SHA224) {
                 throw new CryptographicException(bg.ck(61582));
             }
             // PKCS#1 v1.5 padding uses flag 2, and PSS padding uses flag 8.

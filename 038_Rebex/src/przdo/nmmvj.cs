@@ -117,7 +117,7 @@ namespace przdo
 		/// </summary>
 		internal override okfcb agjed()
 		{
-			var clone = new nmmvj()
+			return new nmmvj()
 			{
 				version = this.version,
 				keyEncryptionOid = this.keyEncryptionOid,
@@ -125,7 +125,6 @@ namespace przdo
 				encryptedKey = this.encryptedKey,
 				keyInfo = this.keyInfo
 			};
-			return clone;
 		}
 
 		internal override int mxzig

@@ -32,9 +32,7 @@ namespace przdo {
             var buffer = new byte[4]; // the length of an int
             var new_cbResult = 0;
             ubmwx.hwjqn(ubmwx.BCryptGetProperty(handle, propertyName, buffer, buffer.Length, ref new_cbResult, 0));
-            var result = BitConverter.ToInt32(buffer, 0);
-
-            return result;
+            return BitConverter.ToInt32(buffer, 0);
         }
 
         public static ubmwx.hlqzl zmdnp(khxja algorithm) => ReadProperty<ubmwx.hlqzl>(bg.ck(64777), (ubmwx.pneyq)algorithm);

@@ -311,8 +311,7 @@ namespace Rebex.Tasks
             // If selectManyFunc returns null, awaiting it throws NullReferenceException, which
             // faults the returned task.
             var resultTask = selectManyFunc(value);
-            var result = await resultTask.ConfigureAwait(false);
-            return result;
+            return await resultTask.ConfigureAwait(false);
         }
 
         /// <summary>

@@ -15,8 +15,7 @@ namespace Rebex.Utils
 			{
 				return IntPtr.Zero;
 			}
-			IntPtr res = Marshal.StringToHGlobalUni(value);
-			return res;
+			return Marshal.StringToHGlobalUni(value);
 		}
 	}
 }

@@ -1190,8 +1190,7 @@ namespace Rebex.IO.FileSystem.Internal
             // example "a?.t*" becomes "^(?:a.\.t.*)$". The regex is case-sensitive, unlike the path
             // checks.
             maskToProcessEscaped = StringUtil.Format("{0}(?:{1}){2}", REGEX_MASK_START, maskToProcessEscaped.Replace(SINGLE_WILDCARD, ".").Replace(MULTIPLE_WILDCARD, ".*").Replace(";", "|"), REGEX_MASK_END);
-            var rx = new Regex(maskToProcessEscaped);
-            return rx;
+            return new Regex(maskToProcessEscaped);
         }
 
         /// <summary>

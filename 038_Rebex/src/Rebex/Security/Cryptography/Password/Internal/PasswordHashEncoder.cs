@@ -32,9 +32,8 @@ namespace Rebex.Security.Cryptography.Password.Internal
 			var encodedSalt = Convert.ToBase64String(ToArray(salt)).Trim(PaddingChars);
 			var encodedHash = Convert.ToBase64String(ToArray(hash)).Trim(PaddingChars);
 
-			var result = string.Format(EncodingConstants.HashFormat, kdfParams.Type, kdfParams.MemorySizeInKB,
+			return string.Format(EncodingConstants.HashFormat, kdfParams.Type, kdfParams.MemorySizeInKB,
 				kdfParams.Iterations, kdfParams.DegreeOfParallelism, encodedSalt, encodedHash);
-			return result;
 		}
 
 		private static byte[] ToArray(ArraySegment<byte> segment)
