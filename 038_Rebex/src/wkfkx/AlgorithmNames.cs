@@ -798,7 +798,7 @@ namespace wkfkx
 		/// </summary>
 		public static int GetHashSize(SignatureHashAlgorithm hashAlgorithm)
 		{
-			if (hashAlgorithm == (SignatureHashAlgorithm)2)
+			if (hashAlgorithm == SignatureHashAlgorithm.MD5SHA1)
 			{
 				return 36;
 			}
