@@ -29,7 +29,7 @@ namespace Rebex.IO.Compression {
     }
     internal void sslcb(string targetPath) {
       if (!fawnw.zdzav(false)) {
-        string reason = fawnw.xyobc ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.";
+        string reason = fawnw.UsesPkwareStrongEncryption ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.";
         throw new ZipException("File cannot be extracted: " + reason, ArchiveProblemType.UnsupportedFeature, Path, targetPath);
       }
     }
@@ -38,10 +38,10 @@ namespace Rebex.IO.Compression {
     /// virtual entry can be replaced, only by a real one, and only when both share one tree node.
     /// </summary>
     internal void rrbpd(yurvf realEntry) {
-      if (entry.uewun) {
+      if (entry.IsStored) {
         throw new ZipException("Cannot perform operation. Item already exist.", ArchiveProblemType.InternalError);
       }
-      if (!realEntry.uewun) {
+      if (!realEntry.IsStored) {
         throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
       }
       if (entry.ohosj != realEntry.ohosj) {
@@ -54,76 +54,76 @@ namespace Rebex.IO.Compression {
     /// directory has nothing of its own to record, so it is skipped.
     /// </summary>
     private void MarkModified() {
-      if (entry.uewun) {
+      if (entry.IsStored) {
         return;
       }
-      entry.yzxxb();
-      if (entry.uikte.taujw.SavesImmediately) {
-        entry.uikte.tuihn.mbtgf(lpnbn.rxdzk);
+      entry.InitializeDirectory();
+      if (entry.ArchiveDirectory.taujw.SavesImmediately) {
+        entry.ArchiveDirectory.tuihn.mbtgf(lpnbn.rxdzk);
       }
     }
     private void CheckCanSetProperty(string propertyName) {
-      if (entry.uikte.taujw.yewvb) {
+      if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.uikte.taujw.IsReadOnly) {
+      if (entry.ArchiveDirectory.taujw.IsReadOnly) {
         throw new System.InvalidOperationException(StringUtil.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", propertyName));
       }
-      if (entry.zllqi) {
+      if (entry.IsDeleted) {
         throw new System.InvalidOperationException(StringUtil.Format("Cannot set the {0} property because the item is deleted.", propertyName));
       }
-      if (entry.idiad) {
+      if (entry.IsRoot) {
         throw new System.InvalidOperationException(StringUtil.Format("Cannot set the {0} property of the root directory.", propertyName));
       }
     }
     public override bool IsRootDirectory {
       get {
-        return entry.idiad;
+        return entry.IsRoot;
       }
     }
     public override bool kcrad {
       get {
-        return entry.zllqi;
+        return entry.IsDeleted;
       }
     }
     public override bool rrjla {
       get {
-        return entry.dctvp;
+        return entry.IsEncrypted;
       }
     }
     public override EncryptionAlgorithm smtah {
       get {
-        return entry.hkdvq;
+        return entry.Encryption;
       }
     }
     public override ArchiveItemType xyzzk {
       get {
-        return entry.lebje;
+        return entry.ItemType;
       }
     }
     public override bool IsFile {
       get {
-        return entry.lebje == ArchiveItemType.File;
+        return entry.ItemType == ArchiveItemType.File;
       }
     }
     public override bool IsDirectory {
       get {
-        return entry.lebje == ArchiveItemType.Directory;
+        return entry.ItemType == ArchiveItemType.Directory;
       }
     }
     public override bool IsLink {
       get {
-        return entry.lebje == ArchiveItemType.Link;
+        return entry.ItemType == ArchiveItemType.Link;
       }
     }
     public virtual string iijhm {
       get {
-        return entry.zzosd;
+        return entry.LinkTarget;
       }
     }
     public virtual int? luour {
       get {
-        return entry.anqnb;
+        return entry.UnixMode;
       }
     }
     public virtual long? bqsdx {
@@ -147,12 +147,12 @@ namespace Rebex.IO.Compression {
     }
     public override string Name {
       get {
-        return entry.molmh;
+        return entry.FileName;
       }
     }
     public override string Path {
       get {
-        return entry.kcomt;
+        return entry.NativePath;
       }
     }
     internal override string ywuyd {
@@ -162,22 +162,22 @@ namespace Rebex.IO.Compression {
     }
     public override long Length {
       get {
-        return entry.yghjj;
+        return entry.UncompressedLength;
       }
     }
     public override long CompressedLength {
       get {
-        return entry.mtebf;
+        return entry.CompressedLength;
       }
     }
     public override CompressionMethod ccrvl {
       get {
-        return entry.vecgv;
+        return entry.ActualCompressionMethod;
       }
     }
     public override long vlfjh {
       get {
-        return entry.bcxgn;
+        return entry.Crc;
       }
     }
     public override bool grkwh {
@@ -197,13 +197,13 @@ namespace Rebex.IO.Compression {
       set {
         // Every setter reserves the archive for the operation first and releases it in finally, so
         // a failed check still leaves the archive usable.
-        entry.uikte.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
+        entry.ArchiveDirectory.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
         try {
           CheckCanSetProperty("LastWriteTime");
           entry.syxdn = value ?? System.DateTime.MinValue;
           MarkModified();
         } finally {
-          entry.uikte.taujw.FinishOperation();
+          entry.ArchiveDirectory.taujw.FinishOperation();
         }
       }
     }
@@ -212,13 +212,13 @@ namespace Rebex.IO.Compression {
         return entry.sjkpa;
       }
       set {
-        entry.uikte.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
+        entry.ArchiveDirectory.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
         try {
           CheckCanSetProperty("LastAccessTime");
           entry.sjkpa = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.FinishOperation();
+          entry.ArchiveDirectory.taujw.FinishOperation();
         }
       }
     }
@@ -227,28 +227,28 @@ namespace Rebex.IO.Compression {
         return entry.pwsmp;
       }
       set {
-        entry.uikte.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
+        entry.ArchiveDirectory.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
         try {
           CheckCanSetProperty("CreationTime");
           entry.pwsmp = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.FinishOperation();
+          entry.ArchiveDirectory.taujw.FinishOperation();
         }
       }
     }
     public override string Comment {
       get {
-        return entry.vqbwj;
+        return entry.Comment;
       }
       set {
-        entry.uikte.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
+        entry.ArchiveDirectory.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
         try {
           CheckCanSetProperty("Comment");
-          entry.vqbwj = value;
+          entry.Comment = value;
           MarkModified();
         } finally {
-          entry.uikte.taujw.FinishOperation();
+          entry.ArchiveDirectory.taujw.FinishOperation();
         }
       }
     }
@@ -259,7 +259,7 @@ namespace Rebex.IO.Compression {
       if (!outputStream.CanWrite) {
         throw new System.InvalidOperationException("Output stream is not opened for writing.");
       }
-      if (entry.uikte.taujw.yewvb) {
+      if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -268,19 +268,19 @@ namespace Rebex.IO.Compression {
       if (!IsFile) {
         throw new System.InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a stream ('{0}').", Path));
       }
-      if (entry.zllqi) {
+      if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       sslcb(null);
-      entry.uikte.taujw.StartOperation();
+      entry.ArchiveDirectory.taujw.StartOperation();
       try {
-        return entry.uikte.taujw.ExtractItemToStream(this, outputStream);
+        return entry.ArchiveDirectory.taujw.ExtractItemToStream(this, outputStream);
       } finally {
-        entry.uikte.taujw.FinishOperation();
+        entry.ArchiveDirectory.taujw.FinishOperation();
       }
     }
     public override byte[] lotju() {
-      if (entry.uikte.taujw.yewvb) {
+      if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -289,18 +289,18 @@ namespace Rebex.IO.Compression {
       if (!IsFile) {
         throw new System.InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a byte array ('{0}').", Path));
       }
-      if (entry.zllqi) {
+      if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       // The length is capped at int.MaxValue because a MemoryStream capacity is an int.
-      if (entry.yghjj > 2147483647) {
+      if (entry.UncompressedLength > 2147483647) {
         throw new System.InvalidOperationException("File is too large.");
       }
       sslcb(null);
-      using (var buffer = new System.IO.MemoryStream(System.Math.Max(0, (int) entry.yghjj))) {
-        entry.uikte.taujw.StartOperation();
+      using (var buffer = new System.IO.MemoryStream(System.Math.Max(0, (int) entry.UncompressedLength))) {
+        entry.ArchiveDirectory.taujw.StartOperation();
         try {
-          entry.uikte.taujw.ExtractItemToStream(this, buffer);
+          entry.ArchiveDirectory.taujw.ExtractItemToStream(this, buffer);
           // When the capacity matched the real size exactly, the internal buffer is returned as it
           // is to avoid a second copy. Otherwise ToArray trims the unused tail.
           if (buffer.GetBuffer().Length == buffer.Length) {
@@ -308,7 +308,7 @@ namespace Rebex.IO.Compression {
           }
           return buffer.ToArray();
         } finally {
-          entry.uikte.taujw.FinishOperation();
+          entry.ArchiveDirectory.taujw.FinishOperation();
         }
       }
     }
@@ -323,7 +323,7 @@ namespace Rebex.IO.Compression {
         throw new System.ArgumentException("Path cannot be empty.", "targetFilePath");
       }
       eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
-      if (entry.uikte.taujw.yewvb) {
+      if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -332,16 +332,16 @@ namespace Rebex.IO.Compression {
       if (!IsFile) {
         throw new System.InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", Path));
       }
-      if (entry.zllqi) {
+      if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       targetFilePath = FileSystemHelper.CorrectPath(targetFilePath);
       sslcb(targetFilePath);
-      entry.uikte.taujw.StartOperation();
+      entry.ArchiveDirectory.taujw.StartOperation();
       try {
-        return entry.uikte.taujw.ExtractItemToFile(this, ref targetFilePath, actionOnExistingFiles);
+        return entry.ArchiveDirectory.taujw.ExtractItemToFile(this, ref targetFilePath, actionOnExistingFiles);
       } finally {
-        entry.uikte.taujw.FinishOperation();
+        entry.ArchiveDirectory.taujw.FinishOperation();
       }
     }
     public override bleqz ezbfm(string targetDirectoryPath, TraversalMode mode, ActionOnExistingFiles actionOnExistingFiles) {
@@ -353,38 +353,38 @@ namespace Rebex.IO.Compression {
       }
       bovsh.vbegm.lrusw(mode, "mode");
       eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
-      if (entry.uikte.taujw.yewvb) {
+      if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.zllqi) {
+      if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       targetDirectoryPath = FileSystemHelper.CorrectPath(targetDirectoryPath);
       sslcb(targetDirectoryPath);
-      entry.uikte.taujw.StartOperation();
+      entry.ArchiveDirectory.taujw.StartOperation();
       try {
-        return entry.uikte.taujw.ExtractItemToDirectory(this, targetDirectoryPath, mode, actionOnExistingFiles);
+        return entry.ArchiveDirectory.taujw.ExtractItemToDirectory(this, targetDirectoryPath, mode, actionOnExistingFiles);
       } finally {
-        entry.uikte.taujw.FinishOperation();
+        entry.ArchiveDirectory.taujw.FinishOperation();
       }
     }
     public override bleqz zcvua(TraversalMode mode, ArchiveSaveAction action) {
       bovsh.vbegm.lrusw(mode, "mode");
       eroee.vmmqe(action, "action");
-      if (entry.uikte.taujw.yewvb) {
+      if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.uikte.taujw.IsReadOnly) {
+      if (entry.ArchiveDirectory.taujw.IsReadOnly) {
         throw new System.InvalidOperationException("Cannot delete items because the ZIP archive is not open for writing.");
       }
-      if (entry.zllqi) {
+      if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      entry.uikte.taujw.StartOperation();
+      entry.ArchiveDirectory.taujw.StartOperation();
       try {
-        return entry.uikte.taujw.dwibf(this, mode, action);
+        return entry.ArchiveDirectory.taujw.dwibf(this, mode, action);
       } finally {
-        entry.uikte.taujw.FinishOperation();
+        entry.ArchiveDirectory.taujw.FinishOperation();
       }
     }
     public override void tngut(string newName) {
@@ -394,26 +394,26 @@ namespace Rebex.IO.Compression {
       if (newName.Length == 0) {
         throw new System.ArgumentException("Name cannot be empty.", "newName");
       }
-      if (newName.IndexOfAny(entry.uikte.taujw.Options.crwzx) >= 0) {
+      if (newName.IndexOfAny(entry.ArchiveDirectory.taujw.Options.crwzx) >= 0) {
         throw new System.ArgumentException("Name contains invalid character.", "newName");
       }
-      if (entry.uikte.taujw.yewvb) {
+      if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.uikte.taujw.IsReadOnly) {
+      if (entry.ArchiveDirectory.taujw.IsReadOnly) {
         throw new System.InvalidOperationException("Cannot move or rename items because the ZIP archive is not open for writing.");
       }
-      if (entry.zllqi) {
+      if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      if (entry.idiad) {
+      if (entry.IsRoot) {
         throw new System.InvalidOperationException("Cannot rename root directory.");
       }
-      entry.uikte.taujw.StartOperation();
+      entry.ArchiveDirectory.taujw.StartOperation();
       try {
-        entry.uikte.fyydo(this, kmyje.iuxtu(entry.oznlc, newName));
+        entry.ArchiveDirectory.fyydo(this, kmyje.iuxtu(entry.NormalizedPath, newName));
       } finally {
-        entry.uikte.taujw.FinishOperation();
+        entry.ArchiveDirectory.taujw.FinishOperation();
       }
     }
     /// <summary>
@@ -422,7 +422,7 @@ namespace Rebex.IO.Compression {
     /// closed.
     /// </summary>
     public override System.IO.Stream xndfg(string password) {
-      if (entry.uikte.taujw.yewvb) {
+      if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -431,12 +431,12 @@ namespace Rebex.IO.Compression {
       if (!IsFile) {
         throw new System.InvalidOperationException("Cannot open stream from an item other than file.");
       }
-      if (entry.zllqi) {
+      if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       sslcb(null);
       var opened = false;
-      entry.uikte.taujw.StartOperation(true);
+      entry.ArchiveDirectory.taujw.StartOperation(true);
       try {
         System.IO.Stream stream = null;
         long length;
@@ -444,22 +444,22 @@ namespace Rebex.IO.Compression {
           // For an encrypted item the password is taken first from the argument, then from the
           // archive's stored password, and finally from the archive's prompt.
           if (password == null) {
-            password = entry.uikte.taujw.jcjxq;
+            password = entry.ArchiveDirectory.taujw.jcjxq;
           }
           if (password == null) {
-            password = entry.uikte.taujw.AskForPassword(null, Path, null, true);
+            password = entry.ArchiveDirectory.taujw.AskForPassword(null, Path, null, true);
           }
           // Only the three password-related error codes trigger a new prompt, up to the configured
           // number of extra attempts. Any other error, or running out of attempts, rethrows the
           // error as it was.
-          var attemptsLeft = entry.uikte.taujw.Options.ggknv;
+          var attemptsLeft = entry.ArchiveDirectory.taujw.Options.ggknv;
           while (stream == null) {
             try {
-              stream = entry.uikte.taujw.vavky(this, null, password, true, false, out length);
+              stream = entry.ArchiveDirectory.taujw.vavky(this, null, password, true, false, out length);
             } catch (ZipException ex) {
               if (attemptsLeft > 0) {
                 if (ex.ProblemType == ArchiveProblemType.IncorrectPasswordOrCorruptedData || ex.ProblemType == ArchiveProblemType.CorruptedArchive || ex.ProblemType == ArchiveProblemType.CrcCheckFailed) {
-                  password = entry.uikte.taujw.AskForPassword(ex, Path, null, true);
+                  password = entry.ArchiveDirectory.taujw.AskForPassword(ex, Path, null, true);
                   attemptsLeft--;
                   continue;
                 }
@@ -468,13 +468,13 @@ namespace Rebex.IO.Compression {
             }
           }
         } else {
-          stream = entry.uikte.taujw.vavky(this, null, password, true, false, out length);
+          stream = entry.ArchiveDirectory.taujw.vavky(this, null, password, true, false, out length);
         }
         opened = true;
         return stream;
       } finally {
         if (!opened) {
-          entry.uikte.taujw.FinishOperation();
+          entry.ArchiveDirectory.taujw.FinishOperation();
         }
       }
     }
@@ -515,7 +515,7 @@ namespace gxmkg {
     public ZipItem wzksr(yurvf entry) {
       sytem node;
       var parent = GetParent(entry);
-      if (entry.lebje != ArchiveItemType.Directory) {
+      if (entry.ItemType != ArchiveItemType.Directory) {
         node = new brwgw(parent, new ZipItem(entry));
         parent.jfloj(node);
         if (nodes.ContainsKey(entry.nkdze)) {
@@ -532,7 +532,7 @@ namespace gxmkg {
         } else {
           // The path already has a real directory entry, so the second one is not added to the
           // tree.
-          if (node.Item.fawnw.uewun) {
+          if (node.Item.fawnw.IsStored) {
             return null;
           }
           entry.ohosj = node;
@@ -570,7 +570,7 @@ namespace gxmkg {
       // then created from the entry's own unnormalised path prefix and added through the archive.
       // For "a/b/c.txt" the prefix is "a/b", and adding it recurses the same way to create "a".
       if (!nodes.TryGetValue(parentPath, out node) || node is brwgw) {
-        var parentFullPath = entry.oznlc.Substring(0, slash);
+        var parentFullPath = entry.NormalizedPath.Substring(0, slash);
         var parentEntry = archive.ukrtc.uibwd(parentFullPath, new rbbzq(time));
         archive.fhtkd(parentEntry);
         return parentEntry.ohosj as dsnrj;
@@ -578,7 +578,7 @@ namespace gxmkg {
       var parent = (dsnrj) node;
       // The parent is captured before the loop because the loop reuses node to walk upward.
       do {
-        if (node.Item.fawnw.uewun) {
+        if (node.Item.fawnw.IsStored) {
           break;
         }
         if (node.Item.LastWriteTime >= time) {
@@ -776,9 +776,9 @@ namespace gxmkg {
         get {
           if (childList == null) {
             if (children == null) {
-              childList = ZipItemCollection.Create(item.fawnw.uikte.taujw.Options.rkais);
+              childList = ZipItemCollection.Create(item.fawnw.ArchiveDirectory.taujw.Options.rkais);
             } else {
-              childList = ZipItemCollection.Create(children.Count, item.fawnw.uikte.taujw.Options.rkais);
+              childList = ZipItemCollection.Create(children.Count, item.fawnw.ArchiveDirectory.taujw.Options.rkais);
               for (var i = 0; i < children.Count; i++) {
                 childList.AddItem(children[i].Item);
               }
@@ -809,7 +809,7 @@ namespace gxmkg {
       public sytem quoew(string path, sytem excluded) {
         for (var i = 0; i < children.Count; i++) {
           if (string.Equals(children[i].Item.fawnw.nkdze, path,
-              item.fawnw.uikte.taujw.Options.rkais
+              item.fawnw.ArchiveDirectory.taujw.Options.rkais
                 ? System.StringComparison.Ordinal
                 : System.StringComparison.OrdinalIgnoreCase)) {
             if (children[i] != excluded) {

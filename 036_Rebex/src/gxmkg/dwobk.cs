@@ -41,10 +41,10 @@ namespace gxmkg
 					// When the entry already holds data, the count comes either from recompressing
 					// that data through a checksum stream or, if that is not possible, from the
 					// stored value.
-					if (entry.SourceEntry.dctvp)
+					if (entry.SourceEntry.IsEncrypted)
 						this.decompressedChecksum = new ajcfo(entry.SourceEntry);
 					else
-						this.storedValue = entry.SourceEntry.bcxgn;
+						this.storedValue = entry.SourceEntry.Crc;
 				}
 				else
 				{

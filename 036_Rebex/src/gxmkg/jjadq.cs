@@ -98,17 +98,17 @@ namespace gxmkg {
             // central directory start, so the entries must already be sorted.
             int last = entries.Count - 1;
             for (int i = 0; i < last; i++) {
-                entries[i].mtmdi(ukrtc.mvvfe.ivllz + entries[i + 1].nvyry);
+                entries[i].SetLocalHeaderPosition(ukrtc.mvvfe.ivllz + entries[i + 1].LocalHeaderOffset);
             }
             if (last >= 0) {
-                entries[last].mtmdi(ukrtc.mvvfe.xvzlg);
+                entries[last].SetLocalHeaderPosition(ukrtc.mvvfe.xvzlg);
             }
 
             if (!ucgbf.IsReadOnly) {
                 // verify central directory and directory end
                 long directoryStart = 0;
                 if (last >= 0) {
-                    directoryStart = entries[last].jcgja.End;
+                    directoryStart = entries[last].LocalHeader.End;
                 }
 
                 // The end record disagrees with what was read: the whole directory is rewritten.
@@ -126,7 +126,7 @@ namespace gxmkg {
 
             for (int i = 0; i < items.Count; i++) {
                 if (items[i].IsLink) {
-                    items[i].fawnw.lrhir(items[i]);
+                    items[i].fawnw.LoadLinkTarget(items[i]);
                 }
             }
 
@@ -137,7 +137,7 @@ namespace gxmkg {
             ZipItem item = tree.wzksr(entry);
             if (item != null) {
                 items.AddItem(item);
-                if (item.fawnw.uewun) {
+                if (item.fawnw.IsStored) {
                     hvkdi(item.fawnw);
                 }
             }
@@ -145,22 +145,22 @@ namespace gxmkg {
         }
 
         public void hvkdi(yurvf entry) {
-            if (!entry.uewun) {
+            if (!entry.IsStored) {
                 throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
             }
 
             // Before the initial read ends, entries come from the existing directory: only its
             // size is summed, the totals are checked in ctksd.
             if (initialReadFinished) {
-                ukrtc.mvvfe.ucaow += entry.jcgja.TotalLength;
-                ukrtc.mvvfe.ykolu += entry.fabmb;
+                ukrtc.mvvfe.ucaow += entry.LocalHeader.TotalLength;
+                ukrtc.mvvfe.ykolu += entry.RecordLength;
                 ukrtc.mvvfe.nrpgk(1);
                 setWriteFrom(0);
             } else {
-                initialDirectorySize += entry.fabmb;
+                initialDirectorySize += entry.RecordLength;
             }
 
-            if (entries.Count == 0 || entry.nvyry > entries[entries.Count - 1].nvyry) {
+            if (entries.Count == 0 || entry.LocalHeaderOffset > entries[entries.Count - 1].LocalHeaderOffset) {
                 // appended
                 entries.Add(entry);
                 return;
@@ -202,12 +202,12 @@ namespace gxmkg {
         }
 
         public void nqpwr(yurvf entry, bool lengthChanged, uint oldLength) {
-            if (!entry.uewun) {
+            if (!entry.IsStored) {
                 throw new ZipException("Cannot perform operation. Cannot change virtual header.", ArchiveProblemType.InternalError);
             }
 
             if (lengthChanged) {
-                ukrtc.mvvfe.ykolu = ukrtc.mvvfe.ykolu + entry.fabmb - oldLength;
+                ukrtc.mvvfe.ykolu = ukrtc.mvvfe.ykolu + entry.RecordLength - oldLength;
                 setWriteFrom(entries.BinarySearch(entry));
             } else {
                 setSaveFrom(entries.BinarySearch(entry));
@@ -218,21 +218,21 @@ namespace gxmkg {
         /// Removes an entry; returns true when data follows it, so the archive needs shrinking.
         /// </summary>
         public bool jkesr(yurvf entry) {
-            if (entry.idiad) {
+            if (entry.IsRoot) {
                 throw new ZipException("Cannot delete root directory.", ArchiveProblemType.InternalError);
             }
-            if (entry.zllqi) {
+            if (entry.IsDeleted) {
                 throw new ZipException("Cannot perform operation. Item is already deleted.", ArchiveProblemType.InternalError);
             }
-            if (entry.lebje == ArchiveItemType.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
-                throw new ZipException(StringUtil.Format("Directory ('{0}') is not empty.", entry.kcomt), ArchiveProblemType.InternalError);
+            if (entry.ItemType == ArchiveItemType.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+                throw new ZipException(StringUtil.Format("Directory ('{0}') is not empty.", entry.NativePath), ArchiveProblemType.InternalError);
             }
 
             tree.spphs(entry);
 
             bool shrink = false;
-            if (entry.uewun) {
-                ukrtc.mvvfe.ykolu -= entry.fabmb;
+            if (entry.IsStored) {
+                ukrtc.mvvfe.ykolu -= entry.RecordLength;
                 ukrtc.mvvfe.nrpgk(-1);
 
                 int index = entries.BinarySearch(entry);
@@ -243,7 +243,7 @@ namespace gxmkg {
                     if (entries.Count == 0) {
                         ukrtc.mvvfe.ucaow = 0;
                     } else {
-                        ukrtc.mvvfe.ucaow = entries[index - 1].jcgja.End;
+                        ukrtc.mvvfe.ucaow = entries[index - 1].LocalHeader.End;
                     }
                     setWriteFrom(0);
                 } else {
@@ -253,10 +253,10 @@ namespace gxmkg {
             }
 
             items.RemoveItem(entry.ohosj.Item);
-            entry.zhjei();
+            entry.MarkDeleted();
 
             if (ucgbf.IsLogEnabled(LogLevel.Verbose)) {
-                ucgbf.LogFormat(LogLevel.Verbose, "ZIP item removed from collection (name={0}; shrink={1}).", entry.nmrtw(), shrink);
+                ucgbf.LogFormat(LogLevel.Verbose, "ZIP item removed from collection (name={0}; shrink={1}).", entry.PathForLog(), shrink);
             }
 
             return shrink;
@@ -292,17 +292,17 @@ namespace gxmkg {
             long directorySize = 0;
 
             for (int i = 0; i < entries.Count; i++) {
-                if (entries[i].xdyeb(offset)) {
+                if (entries[i].SetLocalHeaderOffset(offset)) {
                     setWriteFrom(i);
                 }
-                if (entries[i].ziihx()) {
+                if (entries[i].PrepareLocalHeaderUpdate()) {
                     setSaveFrom(i);
                 }
-                if (entries[i].jcgja.IsRelocated) {
+                if (entries[i].LocalHeader.IsRelocated) {
                     needMove++;
                 }
-                offset += entries[i].jcgja.ComputedTotalLength;
-                directorySize += entries[i].fabmb;
+                offset += entries[i].LocalHeader.ComputedTotalLength;
+                directorySize += entries[i].RecordLength;
             }
 
             if (ukrtc.mvvfe.ucaow != offset) {
@@ -345,20 +345,20 @@ namespace gxmkg {
 
         private bool moveIfPossible(int index) {
             yurvf entry = entries[index];
-            if (!entry.jcgja.IsRelocated) {
+            if (!entry.LocalHeader.IsRelocated) {
                 return false;
             }
             if (!canMove(index)) {
                 return false;
             }
 
-            moveData(entry.jcgja.DataStart, entry.jcgja.ComputedDataStart, entry.jcgja.DataAndDescriptorLength);
+            moveData(entry.LocalHeader.DataStart, entry.LocalHeader.ComputedDataStart, entry.LocalHeader.DataAndDescriptorLength);
             if (ucgbf.IsLogEnabled(LogLevel.Verbose)) {
-                ucgbf.LogFormat(LogLevel.Verbose, "Compressed data moved (name={0}; from={1}; to={2}; len={3}).", entry.nmrtw(), entry.jcgja.DataStart, entry.jcgja.ComputedDataStart, entry.jcgja.DataAndDescriptorLength);
+                ucgbf.LogFormat(LogLevel.Verbose, "Compressed data moved (name={0}; from={1}; to={2}; len={3}).", entry.PathForLog(), entry.LocalHeader.DataStart, entry.LocalHeader.ComputedDataStart, entry.LocalHeader.DataAndDescriptorLength);
             }
 
             // The local header is written at its new place after its data has moved.
-            entry.jcgja.WriteAt(entry.jcgja.OriginalOffset, entry.jcgja.ComputedDataStart);
+            entry.LocalHeader.WriteAt(entry.LocalHeader.OriginalOffset, entry.LocalHeader.ComputedDataStart);
             return true;
         }
 
@@ -388,10 +388,10 @@ namespace gxmkg {
         private bool canMove(int index) {
             // the previous entry still ends after this one's target, or this one's target ends
             // after the next entry's current position
-            if (index > 0 && entries[index - 1].jcgja.End > entries[index].jcgja.OriginalOffset) {
+            if (index > 0 && entries[index - 1].LocalHeader.End > entries[index].LocalHeader.OriginalOffset) {
                 return false;
             }
-            if (index + 1 < entries.Count && entries[index].jcgja.ComputedEnd > entries[index + 1].jcgja.Offset) {
+            if (index + 1 < entries.Count && entries[index].LocalHeader.ComputedEnd > entries[index + 1].LocalHeader.Offset) {
                 return false;
             }
             return true;
@@ -409,8 +409,8 @@ namespace gxmkg {
             }
 
             for (int i = saveFrom; i < writeFrom; i++) {
-                if (entries[i].ilwel) {
-                    entries[i].bdbra();
+                if (entries[i].IsModified) {
+                    entries[i].RewriteHeader();
                 }
             }
 
@@ -418,19 +418,19 @@ namespace gxmkg {
             if (writeFrom == 0) {
                 ucgbf.ArchiveStream.Seek(ukrtc.mvvfe.xvzlg, SeekOrigin.Begin);
             } else {
-                ucgbf.ArchiveStream.Seek(entries[writeFrom - 1].jojff + entries[writeFrom - 1].fabmb, SeekOrigin.Begin);
+                ucgbf.ArchiveStream.Seek(entries[writeFrom - 1].HeaderPosition + entries[writeFrom - 1].RecordLength, SeekOrigin.Begin);
             }
 
             for (int i = writeFrom; i < entries.Count; i++) {
-                entries[i].kbzbc();
+                entries[i].AppendHeader();
             }
 
             ukrtc.mvvfe.jxmjc(true);
 
             if (saveMode == lpnbn.nbvxn) {
                 for (int i = Math.Min(saveFrom, writeFrom); i < entries.Count; i++) {
-                    if (entries[i].jcgja.IsDirty) {
-                        entries[i].jcgja.Write();
+                    if (entries[i].LocalHeader.IsDirty) {
+                        entries[i].LocalHeader.Write();
                     }
                 }
                 ucgbf.ArchiveStream.Flush();

@@ -160,7 +160,7 @@ namespace gxmkg {
         protected override string wmqjs(string path) {
             // Separators are trimmed from the end; a path that trims to nothing becomes the root,
             // a single separator.
-            string normalized = archive.lwmbl(path).TrimEnd(wyror);
+            string normalized = archive.NormalizeArchivePath(path).TrimEnd(wyror);
             if (normalized.Length == 0) {
                 return ledqq.ToString();
             }
@@ -169,7 +169,7 @@ namespace gxmkg {
         }
 
         protected override void kropz() {
-            archive.utoqz();
+            archive.ThrowIfCanceled();
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace gxmkg {
         }
 
         protected override void zeugl(string format, params object[] args) {
-            archive.lrphq(pklnz.Debug, format, args);
+            archive.LogFormat(pklnz.Debug, format, args);
         }
 
         protected override npepx eqzqu(string path, bool followLinks, npepx entry) {
@@ -224,7 +224,7 @@ namespace gxmkg {
         /// ywuyd); otherwise null means not found.
         /// </summary>
         protected override npepx krpwo(string path, npepx existing) {
-            var found = archive.tqnqn(path, false);
+            var found = archive.FindItem(path, false);
             if (found == null) {
                 return null;
             }
@@ -260,14 +260,14 @@ namespace gxmkg {
 				try {
 					for (int index = 0; index < items.Count; index++) {
 						// With jrldy set, items whose zdzav check fails are reported rather than
-						// queued, with the reason depending on xyobc.
+						// queued, with the reason depending on UsesPkwareStrongEncryption.
 						if (jrldy && !items[index].fawnw.zdzav(true)) {
 							string sourcePath = yrvon(folder.selwy, items[index].Name, true);
 							string targetPath = yrvon(folder.wyjle, items[index].Name, false);
 
 							lbqkw.norug((svlgq)items[index], sourcePath, targetPath);
 
-							string reason = items[index].fawnw.xyobc ? "This file uses PKWARE's proprietary encryption algorithm." : "Item type or compression method or encryption method is not supported.";
+							string reason = items[index].fawnw.UsesPkwareStrongEncryption ? "This file uses PKWARE's proprietary encryption algorithm." : "Item type or compression method or encryption method is not supported.";
 							var error = gqdhi(ovhae.Format("Item cannot be extracted ('{0}'): {1}", sourcePath, reason), null, jmhxd.CannotExtract);
 
 							sdoha skipAction;
@@ -424,7 +424,7 @@ namespace gxmkg {
 		protected override void pizfx(xoggb problem, npepx sourceEntry, npepx targetEntry) {
             // Problem events are raised only when kbxzr is set; a missing source or target is
             // reported with length -1 and time DateTime.MinValue.
-            if (archive.yalzc) {
+            if (archive.HasProblemHandlers) {
 				long sourceLength;
 				long targetLength;
 				DateTime sourceTime;
@@ -449,7 +449,7 @@ namespace gxmkg {
 				}
 
 				var args = new qorzl(error, problem, toOperation(lbqkw.cchmg), sourceLength, sourceTime, targetLength, targetTime, gkytp ? wpjjm : pgnvj);
-				archive.ptaca(archive.dosfn, args);
+				archive.SendEvent(archive.OnProblemDetected, args);
 				// Handler choices written into the event args are copied back to the problem so
 				// the engine acts on them.
 				problem.xjqkp = args.fsumn;
@@ -462,19 +462,19 @@ namespace gxmkg {
 
 			// Transfer-type events are left to the base; for other events bytes are filled only
 			// for qtima, hwojd and gkdid and stay 0 otherwise.
-			if (archive.wlnsy && eventType != cgllt.Transfer) {
+			if (archive.HasProgressHandlers && eventType != cgllt.Transfer) {
 				long bytesTransferred = 0;
 				switch ((katpy)eventType) {
 					case katpy.FileSkipped:
 					case katpy.FileProcessingFailed:
 					case katpy.FileProcessed:
-						bytesTransferred = archive.cgmib;
+						bytesTransferred = archive.BytesTransferred;
 						break;
 				}
 
 				hjwht operation = toOperation(lbqkw.cchmg);
 				var args = new tgaqz(operation, (katpy)eventType, lbqkw.utgkm, lbqkw.kjqss, lbqkw.Item.Length, lbqkw.Item.xplbq ?? DateTime.MinValue, bytesTransferred, lbqkw.vudgc, lbqkw.thdmr, lbqkw.pahjt, lbqkw.hleql, lbqkw.enbya);
-				archive.ohibq(archive.lmjho, args);
+				archive.PostEvent(archive.OnProgressChanged, args);
 			}
 		}
 

@@ -72,14 +72,14 @@ namespace gxmkg {
 
                     itemCount++;
                     if (taujw.IsLogEnabled(LogLevel.Debug)) {
-                        taujw.LogFormat(LogLevel.Debug, " - item read: [{0}] {1}", item.lebje, taujw.FormatPathForLog(item.yzlha));
+                        taujw.LogFormat(LogLevel.Debug, " - item read: [{0}] {1}", item.ItemType, taujw.FormatPathForLog(item.Path));
                         if (taujw.IsLogEnabled(LogLevel.Verbose)) {
                             taujw.LogFormat(LogLevel.Verbose, " * {0}", item.kaojt());
                         }
                     }
 
-                    if (item.rrdow != null && item.rrdow.uujyo > 0) {
-                        taujw.LogData(LogLevel.Verbose, " * extra fields:", item.rrdow.ybknn(), 0, item.rrdow.uujyo);
+                    if (item.ExtraFields != null && item.ExtraFields.uujyo > 0) {
+                        taujw.LogData(LogLevel.Verbose, " * extra fields:", item.ExtraFields.ybknn(), 0, item.ExtraFields.uujyo);
                     } else {
                         taujw.Log(LogLevel.Verbose, " * no extra fields.");
                     }
@@ -101,7 +101,7 @@ namespace gxmkg {
                         checkArchiveStart();
                     }
                 } else {
-                    if (tuihn[0].nvyry != 0) {
+                    if (tuihn[0].LocalHeaderOffset != 0) {
                         checkArchiveStart();
                     }
                 }
@@ -143,28 +143,28 @@ namespace gxmkg {
 		}
 
 		public ZipItem yplcr(yurvf entry, lpnbn saveMode) {
-			entry.jcgja.WriteDataDescriptor();
-			entry.jcgja.Write();
+			entry.LocalHeader.WriteDataDescriptor();
+			entry.LocalHeader.Write();
 
 			var item = tuihn.fhtkd(entry);
 			tuihn.mbtgf(saveMode);
 
-			entry.batqu(mvvfe.xvzlg);
+			entry.MoveLocalHeader(mvvfe.xvzlg);
 
 			return item;
 		}
 
         public void qhcql(yurvf entry, lpnbn saveMode) {
-            if (entry.zllqi) {
+            if (entry.IsDeleted) {
                 throw new ZipException("Cannot perform operation. Item is already deleted.", ArchiveProblemType.InternalError);
             }
 
             // A directory can be removed only when it has no children.
-            if (entry.lebje == ArchiveItemType.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
-                throw new ZipException(StringUtil.Format("Directory ('{0}') is not empty.", entry.kcomt), ArchiveProblemType.CannotDeleteNotEmptyDirectory, entry.kcomt, null);
+            if (entry.ItemType == ArchiveItemType.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+                throw new ZipException(StringUtil.Format("Directory ('{0}') is not empty.", entry.NativePath), ArchiveProblemType.CannotDeleteNotEmptyDirectory, entry.NativePath, null);
             }
 
-            if (entry.idiad) {
+            if (entry.IsRoot) {
                 return;
             }
 
@@ -175,9 +175,9 @@ namespace gxmkg {
                 state = kqugd.dufao;
             }
 
-            // A parent left empty gets its own yzxxb call, so the folder remains in the archive.
-            if (parent.rwbnw == 0 && !parent.Item.IsRootDirectory && !parent.Item.fawnw.uewun) {
-                parent.Item.fawnw.yzxxb();
+            // A parent left empty gets its own InitializeDirectory call, so the folder remains in the archive.
+            if (parent.rwbnw == 0 && !parent.Item.IsRootDirectory && !parent.Item.fawnw.IsStored) {
+                parent.Item.fawnw.InitializeDirectory();
             }
 
             tuihn.mbtgf(saveMode);
@@ -199,7 +199,7 @@ namespace gxmkg {
 
 			// Lengths are checked for the whole subtree before anything is renamed, so a failure
 			// leaves every name unchanged.
-			checkPathLengths(item.fawnw, item.fawnw.oznlc, newPath);
+			checkPathLengths(item.fawnw, item.fawnw.NormalizedPath, newPath);
 
 			var entry = item.fawnw;
 
@@ -209,13 +209,13 @@ namespace gxmkg {
 			// the new path.
 			tuihn.qadfd(entry);
 
-			if (renameEntry(entry, entry.oznlc, newPath)) {
+			if (renameEntry(entry, entry.NormalizedPath, newPath)) {
 				state = kqugd.dufao;
 			}
 			tuihn.wnpeu(entry);
 
-			if (parent.rwbnw == 0 && !parent.Item.fawnw.uewun) {
-				parent.Item.fawnw.yzxxb();
+			if (parent.rwbnw == 0 && !parent.Item.fawnw.IsStored) {
+				parent.Item.fawnw.InitializeDirectory();
 			}
 
 			if (taujw.SavesImmediately) {
@@ -226,8 +226,8 @@ namespace gxmkg {
         private void checkPathLengths(yurvf entry, string oldPrefix, string newPrefix) {
             string newPath = newPrefix;
 
-            if (entry.oznlc.Length > oldPrefix.Length) {
-                newPath = newPath + entry.oznlc.Substring(oldPrefix.Length);
+            if (entry.NormalizedPath.Length > oldPrefix.Length) {
+                newPath = newPath + entry.NormalizedPath.Substring(oldPrefix.Length);
             }
 
             // ZIP stores name lengths in 16 bits, so an encoded path above 65535 bytes cannot be
@@ -250,15 +250,15 @@ namespace gxmkg {
         /// </summary>
         private Boolean renameEntry(yurvf entry, string oldPrefix, string newPrefix) {
             bool headerChanged = false;
-            UInt16 oldNameLength = entry.uewun ? entry.jcgja.NameLength : (UInt16)0;
+            UInt16 oldNameLength = entry.IsStored ? entry.LocalHeader.NameLength : (UInt16)0;
 
-			if (entry.oznlc.Length == oldPrefix.Length) {
-                entry.yzlha = newPrefix;
+			if (entry.NormalizedPath.Length == oldPrefix.Length) {
+                entry.Path = newPrefix;
             } else {
-                entry.yzlha = newPrefix + entry.oznlc.Substring(oldPrefix.Length);
+                entry.Path = newPrefix + entry.NormalizedPath.Substring(oldPrefix.Length);
             }
 
-            if (entry.uewun && oldNameLength != entry.noyqm) {
+            if (entry.IsStored && oldNameLength != entry.PathLength) {
                 headerChanged = true;
             }
 

@@ -28,7 +28,7 @@ namespace gxmkg {
 		/// Loaded lazily from localHeaderPosition on first access, so reading the central directory
 		/// does not touch each local header.
 		/// </summary>
-		internal ZipLocalHeader jcgja
+		internal ZipLocalHeader LocalHeader
 		{
 			get
 			{
@@ -45,9 +45,9 @@ namespace gxmkg {
 			}
 		}
 
-		public bool rwpzr => localHeader != null;
+		public bool HasLocalHeader => localHeader != null;
 
-		public void mtmdi(long position) {
+		public void SetLocalHeaderPosition(long position) {
 			localHeaderPosition = position;
 		}
 
@@ -55,7 +55,7 @@ namespace gxmkg {
 		/// Moves the local header position and drops any cached header, so the next access rereads
 		/// it from the new place.
 		/// </summary>
-		internal void batqu(long position)
+		internal void MoveLocalHeader(long position)
 		{
 			localHeaderPosition = position;
 			if (localHeader != null)
@@ -64,11 +64,11 @@ namespace gxmkg {
 				localHeader = null;
 			}
 		}
-		public nspki rrdow => extraFields;
+		public nspki ExtraFields => extraFields;
 
-		public qyouw uikte => archive;
+		public qyouw ArchiveDirectory => archive;
 
-		public ZipArchive imprg => archive.taujw;
+		public ZipArchive Archive => archive.taujw;
 
 		/// <summary>
 		/// The UTF-8 flag bit decides how the path and comment bytes are decoded and encoded;
@@ -91,13 +91,13 @@ namespace gxmkg {
 		/// field and comment. For example, a 10-byte path with a 28-byte extra field and no comment
 		/// gives 84.
 		/// </summary>
-		public uint fabmb => xinam + pathLength + extraFieldLength + commentLength;
+		public uint RecordLength => FixedLength + pathLength + extraFieldLength + commentLength;
 
-		public long mtebf => compressedLength;
+		public long CompressedLength => compressedLength;
 
-		public long yghjj => uncompressedLength;
+		public long UncompressedLength => uncompressedLength;
 
-		public long nvyry => localHeaderOffset;
+		public long LocalHeaderOffset => localHeaderOffset;
 
 		bool IZipHeader.IsCentralDirectoryHeader => true;
 
@@ -171,7 +171,7 @@ namespace gxmkg {
 		/// An entry counts as encrypted when the flag bit is set or when the extra field that
 		/// supplies the real compression method is present.
 		/// </summary>
-		public bool dctvp
+		public bool IsEncrypted
 		{
 			get
 			{
@@ -187,13 +187,13 @@ namespace gxmkg {
 			}
 		}
 
-		public EncryptionAlgorithm hkdvq => encryptionAlgorithm;
+		public EncryptionAlgorithm Encryption => encryptionAlgorithm;
 
 		public ushort zgrml
 		{
 			get
 			{
-				if (!this.dctvp)
+				if (!this.IsEncrypted)
 				{
 					throw new ZipException("Cannot perform operation. File is not encrypted.", ArchiveProblemType.InternalError);
 				}
@@ -201,21 +201,21 @@ namespace gxmkg {
 			}
 		}
 
-		public bool xyobc => (flags & zxqru.zvfol) == zxqru.zvfol;
+		public bool UsesPkwareStrongEncryption => (flags & zxqru.zvfol) == zxqru.zvfol;
 
-		public zxqru gzisn => flags;
+		public zxqru Flags => flags;
 
-		public CompressionMethod qjhwr => compressionMethod;
+		public CompressionMethod HeaderCompressionMethod => compressionMethod;
 
 		/// <summary>
 		/// For encrypted entries that use that extra field, the header method is only a
 		/// placeholder, and the real method comes from the extra field.
 		/// </summary>
-		public CompressionMethod vecgv
+		public CompressionMethod ActualCompressionMethod
 		{
 			get
 			{
-				if (!this.dctvp || extraFields.balnp == null)
+				if (!this.IsEncrypted || extraFields.balnp == null)
 				{
 					return compressionMethod;
 				}
@@ -223,17 +223,17 @@ namespace gxmkg {
 			}
 		}
 
-		public uint xkohl => dosDateTime;
+		public uint DosDateTime => dosDateTime;
 
-		public uint qwrvr => externalAttributes;
+		public uint ExternalAttributes => externalAttributes;
 
-		public uint bcxgn => crc32;
+		public uint Crc => crc32;
 
-		public ushort noyqm => pathLength;
+		public ushort PathLength => pathLength;
 
-		public wubco zcezn => versionNeeded;
+		public wubco VersionNeeded => versionNeeded;
 
-		public HostSystem npfxz => targetSystem;
+		public HostSystem TargetSystem => targetSystem;
 
 		/// <summary>
 		/// versionNeeded only ever rises, so a Zip64 requirement added earlier is never lowered by
@@ -245,20 +245,20 @@ namespace gxmkg {
 			}
 		}
 
-		public bool uewun => isStored;
+		public bool IsStored => isStored;
 
-		public bool idiad => isRoot;
+		public bool IsRoot => isRoot;
 
-		public bool ilwel => isModified;
+		public bool IsModified => isModified;
 
-		public long jojff => headerPosition;
+		public long HeaderPosition => headerPosition;
 
-		public bool zllqi => isDeleted;
+		public bool IsDeleted => isDeleted;
 		
 		/// <summary>
 		/// Marks the item deleted and no longer stored; deleting twice throws.
 		/// </summary>
-		public void zhjei()
+		public void MarkDeleted()
 		{
 			if (this.isDeleted) {
 				throw new ZipException("Cannot perform operation. Item is already deleted.", ArchiveProblemType.InternalError);
@@ -267,14 +267,14 @@ namespace gxmkg {
 			this.isStored = false;
 		}
 		
-		public string zzosd => this.linkTarget;
+		public string LinkTarget => this.linkTarget;
 
 		/// <summary>
 		/// The source must belong to this item. The link target is taken from the extra field when
 		/// present; otherwise the data is read only when the uncompressed length is at most 32768
 		/// bytes.
 		/// </summary>
-		public void lrhir(ZipItem source) {
+		public void LoadLinkTarget(ZipItem source) {
 			if (source.fawnw != this) {
 				throw new ZipException("Cannot perform operation. Item is not valid.", ArchiveProblemType.InternalError);
 			}
@@ -283,7 +283,7 @@ namespace gxmkg {
 			}
 			if (extraFields.yzhae != null && extraFields.yzhae.jssya != null) {
 				linkTarget = extraFields.yzhae.jssya;
-			} else if (this.yghjj <= 32768L) {
+			} else if (this.UncompressedLength <= 32768L) {
 				this.linkTarget = archive.taujw.GetLinkTarget(source);
 			}
 		}
@@ -291,11 +291,11 @@ namespace gxmkg {
 		/// <summary>
 		/// The type is worked out once and cached; it stays unresolved until first access.
 		/// </summary>
-		public ArchiveItemType lebje
+		public ArchiveItemType ItemType
 		{
 			get {
 				if (this.itemType == 0) {
-					System.Nullable<int> v = this.anqnb;
+					System.Nullable<int> v = this.UnixMode;
 					// Mode bits 61440 (0xF000) hold the Unix file type; when they are absent, the
 					// type is guessed from version and header fields.
 					if (v != null && (v.Value & 61440) != 0) {
@@ -335,7 +335,7 @@ namespace gxmkg {
 			}
 		}
 
-		public FileAttributes yzyrp
+		public FileAttributes DosAttributes
 		{
 			get
 			{
@@ -347,7 +347,7 @@ namespace gxmkg {
 			}
 		}
 		
-		public int? anqnb
+		public int? UnixMode
 		{
 			get {
 				// A nonzero mode from the extra field wins; otherwise the upper 16 bits of the
@@ -414,9 +414,9 @@ namespace gxmkg {
 						this.extraFields.rvfbq();
 					}
 					this.extraFields.qgkrp.fbdep = new DateTime?(value);
-					if (this.uewun) {
+					if (this.IsStored) {
 						this.dosDateTime = ogyzz.wtmrn(value);
-						this.jcgja.UpdateModifiedTime(value, this.xkohl);
+						this.LocalHeader.UpdateModifiedTime(value, this.DosDateTime);
 						this.UpdateExtraFieldLength();
 					}
 				}
@@ -441,8 +441,8 @@ namespace gxmkg {
 				// so setting null is detected.
 				if ((datetime.GetValueOrDefault() != datetime2.GetValueOrDefault()) || (datetime != null != (datetime2 != null))) {
 					this.extraFields.qgkrp.rmrud = value;
-					if (this.uewun) {
-						this.jcgja.UpdateLastWriteTime(value);
+					if (this.IsStored) {
+						this.LocalHeader.UpdateLastWriteTime(value);
 						this.UpdateExtraFieldLength();
 					}
 				}
@@ -465,20 +465,20 @@ namespace gxmkg {
 				DateTime? datetime2 = value;
 				if ((datetime.GetValueOrDefault() != datetime2.GetValueOrDefault()) || (datetime != null != (datetime2 != null))) {
 					this.extraFields.qgkrp.npuaa = value;
-					if (this.uewun) {
-						this.jcgja.UpdateOtherTime(value);
+					if (this.IsStored) {
+						this.LocalHeader.UpdateOtherTime(value);
 						this.UpdateExtraFieldLength();
 					}
 				}
 			}
 		}
 
-		public string nmrtw()
+		public string PathForLog()
 		{
-			return this.imprg.FormatPathForLog(this.yzlha);
+			return this.Archive.FormatPathForLog(this.Path);
 		}
 
-		public string yzlha
+		public string Path
 		{
 			get {
 				return this.path;
@@ -486,7 +486,7 @@ namespace gxmkg {
 			// Folder paths regain their trailing slash. The length is checked in the entry's
 			// encoding because the header field is 16-bit.
 			set {
-				if (this.lebje == ArchiveItemType.Directory) {
+				if (this.ItemType == ArchiveItemType.Directory) {
 					value += "/";
 				}
 				int byteCount = this.nwvzm.GetByteCount(value);
@@ -500,14 +500,14 @@ namespace gxmkg {
 				this.normalizedPath = null;
 				this.nativePath = null;
 				this.fileName = null;
-				if (this.uewun) {
-					this.jcgja.SetName(this.yvjfx, (ushort)byteCount);
+				if (this.IsStored) {
+					this.LocalHeader.SetName(this.PathBytes, (ushort)byteCount);
 					uint oldLength = 0U;
 					// The old record size is captured before pathLength changes, so the archive
 					// can shift the data that follows by the difference.
 					bool lengthChanged = (int)this.pathLength != byteCount;
 					if (lengthChanged) {
-						oldLength = this.fabmb;
+						oldLength = this.RecordLength;
 						this.pathLength = (ushort)byteCount;
 					}
 					this.CommitChange(lengthChanged, oldLength);
@@ -515,7 +515,7 @@ namespace gxmkg {
 			}
 		}
 
-		public byte[] yvjfx
+		public byte[] PathBytes
 		{
 			get {
 				if (this.pathBytes == null) {
@@ -525,11 +525,11 @@ namespace gxmkg {
 			}
 		}
 
-		public string oznlc
+		public string NormalizedPath
 		{
 			get {
 				if (this.normalizedPath == null) {
-					this.normalizedPath = kmyje.cfcqq(this.uikte.taujw.Options, this.path, false);
+					this.normalizedPath = kmyje.cfcqq(this.ArchiveDirectory.taujw.Options, this.path, false);
 					// A path that normalizes to empty becomes "_" when the option is set, so the
 					// item still has a name.
 					if (this.normalizedPath.Length == 0 && this.archive.taujw.Options.sapgy) {
@@ -540,14 +540,14 @@ namespace gxmkg {
 			}
 		}
 
-		public string kcomt
+		public string NativePath
 		{
 			get {
 				if (this.nativePath == null) {
 					if (PlatformUtils.DirectorySeparatorChar == '/') {
-						this.nativePath = this.oznlc;
+						this.nativePath = this.NormalizedPath;
 					} else {
-						this.nativePath = this.oznlc.Replace('/', PlatformUtils.DirectorySeparatorChar);
+						this.nativePath = this.NormalizedPath.Replace('/', PlatformUtils.DirectorySeparatorChar);
 					}
 					// Native paths always start with the platform separator.
 					if (this.nativePath.Length > 0 && this.nativePath[0] != PlatformUtils.DirectorySeparatorChar) {
@@ -560,19 +560,19 @@ namespace gxmkg {
 			}
 		}
 
-		public string nkdze => this.oznlc;
+		public string nkdze => this.NormalizedPath;
 
-		public string molmh
+		public string FileName
 		{
 			get {
 				if (this.fileName == null) {
-					this.fileName = kmyje.irokc(this.oznlc);
+					this.fileName = kmyje.irokc(this.NormalizedPath);
 				}
 				return this.fileName;
 			}
 		}
 
-		public string vqbwj
+		public string Comment
 		{
 			get {
 				return this.comment;
@@ -589,11 +589,11 @@ namespace gxmkg {
 					}
 					this.comment = value;
 					this.commentBytes = null;
-					if (this.uewun) {
+					if (this.IsStored) {
 						uint oldLength = 0U;
 						bool lengthChanged = (int)this.commentLength != byteCount;
 						if (lengthChanged) {
-							oldLength = this.fabmb;
+							oldLength = this.RecordLength;
 							this.commentLength = (ushort)byteCount;
 						}
 						this.CommitChange(lengthChanged, oldLength);
@@ -602,7 +602,7 @@ namespace gxmkg {
 			}
 		}
 
-		public byte[] lovbs
+		public byte[] CommentBytes
 		{
 			get {
 				if (this.commentBytes == null) {
@@ -623,9 +623,9 @@ namespace gxmkg {
 					archive.tuihn.nqpwr(this, lengthChanged, oldLength);
 					archive.tuihn.mbtgf(lpnbn.rxdzk);
 				} else {
-					this.bdbra();
+					this.RewriteHeader();
 				}
-				jcgja.Write();
+				LocalHeader.Write();
 			} else {
 				archive.tuihn.nqpwr(this, lengthChanged, oldLength);
 				isModified = true;
@@ -640,7 +640,7 @@ namespace gxmkg {
 			uint oldLength = 0U;
 			bool changed = extraFieldLength != extraFields.uujyo;
 			if (changed){
-				oldLength = fabmb;
+				oldLength = RecordLength;
 				extraFieldLength = extraFields.uujyo;
 			}
 			CommitChange(changed, oldLength);
@@ -668,7 +668,7 @@ namespace gxmkg {
 		{
 			itemPath = kmyje.cfcqq(owner.taujw.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, true, info);
-			item.yzxxb();
+			item.InitializeDirectory();
 			return item;
 		}
 
@@ -676,7 +676,7 @@ namespace gxmkg {
 		{
 			itemPath = kmyje.cfcqq(owner.taujw.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, false, info);
-			item.cucem(zip64Mode, method, itemFlags, version, attributes);
+			item.InitializeHeader(zip64Mode, method, itemFlags, version, attributes);
 			return item;
 		}
 
@@ -772,7 +772,7 @@ namespace gxmkg {
 				encryptionAlgorithm = EncryptionAlgorithm.Zip20;
 			}
 			// A stored, unencrypted entry must have equal compressed and uncompressed lengths.
-			if (compressionMethod == CompressionMethod.NoCompression && !dctvp && compressedLength != uncompressedLength) {
+			if (compressionMethod == CompressionMethod.NoCompression && !IsEncrypted && compressedLength != uncompressedLength) {
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Compressed length and uncompressed length differ although data is stored uncompressed.", ArchiveProblemType.CorruptedArchive, path, null));
 			}
 			if (archive.knmzg.Position + commentLength > endPosition) {
@@ -790,7 +790,7 @@ namespace gxmkg {
 		/// </summary>
 		public bool zdzav(bool followLinks)
 		{
-			switch (lebje) {
+			switch (ItemType) {
 				case ArchiveItemType.Directory:
 					return true;
 				case ArchiveItemType.Link:
@@ -803,11 +803,11 @@ namespace gxmkg {
 				default:
 					return false;
 			}
-			if (!ZipArchive.IsValidCompressionMethod(vecgv)) {
+			if (!ZipArchive.IsValidCompressionMethod(ActualCompressionMethod)) {
 				return false;
 			}
-			if (this.dctvp) {
-				if (!ZipArchive.IsAesOrZip20Algorithm(hkdvq)) {
+			if (this.IsEncrypted) {
+				if (!ZipArchive.IsAesOrZip20Algorithm(Encryption)) {
 					return false;
 				}
 				if (extraFields != null && extraFields.balnp == null && extraFields.hsmur != null && !ZipArchive.wyqks(extraFields.hsmur.djlbk)) {
@@ -818,26 +818,26 @@ namespace gxmkg {
 		}
 
 		
-		public void yzxxb() {
-			if (this.lebje != ArchiveItemType.Directory) {
+		public void InitializeDirectory() {
+			if (this.ItemType != ArchiveItemType.Directory) {
 				throw new ZipException("Cannot perform operation. Item is not a directory.", ArchiveProblemType.InternalError);
 			}
-			this.cucem(ggqgh.avybl, CompressionMethod.NoCompression, (zxqru)0, wubco.emvbg, FileAttributes.Directory);
+			this.InitializeHeader(ggqgh.avybl, CompressionMethod.NoCompression, (zxqru)0, wubco.emvbg, FileAttributes.Directory);
 		}
 
 		/// <summary>
 		/// Turns a virtual item into a stored one. It fills in header fields and creates the local
 		/// header; it throws for items that are deleted, root or already stored.
 		/// </summary>
-		public void cucem(ggqgh zip64Mode, CompressionMethod method, zxqru itemFlags, wubco version, FileAttributes attributes)
+		public void InitializeHeader(ggqgh zip64Mode, CompressionMethod method, zxqru itemFlags, wubco version, FileAttributes attributes)
 		{
-			if (zllqi) {
+			if (IsDeleted) {
 				throw new ZipException("Cannot perform operation. Item is deleted.", ArchiveProblemType.InternalError);
 			}
-			if (idiad) {
+			if (IsRoot) {
 				throw new ZipException("Cannot perform operation. Item is root.", ArchiveProblemType.InternalError);
 			}
-			if (uewun) {
+			if (IsStored) {
 				throw new ZipException("Cannot perform operation. Item is not virtual.", ArchiveProblemType.InternalError);
 			}
 			if (extraFields.qgkrp == null) {
@@ -880,7 +880,7 @@ namespace gxmkg {
 			if (useZip64)
 			{
 				extraFields.mtfbc();
-				// Sizes start at zero in the Zip64 field; gwtsw fills in the real values later.
+				// Sizes start at zero in the Zip64 field; SetSizes fills in the real values later.
 				extraFields.fopff.ncoxs = 0L;
 				extraFields.fopff.sdpxb = 0L;
 				RaiseVersionNeeded(wubco.nfbyt);
@@ -907,12 +907,12 @@ namespace gxmkg {
 			commentLength = (ushort)nwvzm.GetByteCount(comment);
 			externalAttributes = (uint)attributes;
 			localHeaderOffset = archive.mvvfe.ucaow;
-			jcgja = new ZipLocalHeader(this);
-			jcgja.Fill(deferred);
+			LocalHeader = new ZipLocalHeader(this);
+			LocalHeader.Fill(deferred);
 			this.isStored = true;
 			this.isModified = true;
-			if (this.lebje == ArchiveItemType.Directory) {
-				jcgja.Write();
+			if (this.ItemType == ArchiveItemType.Directory) {
+				LocalHeader.Write();
 				if (this.ohosj != null) {
 					this.archive.tuihn.hvkdi(this);
 				}
@@ -923,7 +923,7 @@ namespace gxmkg {
 		/// Records the final checksum and sizes; a Zip64 field is added only when a size reaches
 		/// uint.MaxValue and the mode allows it.
 		/// </summary>
-		public void gwtsw(ggqgh zip64Mode, uint crc, long packedLength, long length)
+		public void SetSizes(ggqgh zip64Mode, uint crc, long packedLength, long length)
 		{
 			crc32 = crc;
 			compressedLength = packedLength;
@@ -945,14 +945,14 @@ namespace gxmkg {
 				extraFieldLength = extraFields.uujyo;
 				RaiseVersionNeeded(wubco.nfbyt);
 			}
-			jcgja.UpdateSizes();
+			LocalHeader.UpdateSizes();
 		}
 
 		/// <summary>
 		/// Sets the encryption flag, and an extra flag bit for the ecaiv algorithm. It puts the
 		/// header method in the header and keeps the real method in the extra fields.
 		/// </summary>
-		public void jersp(EncryptionAlgorithm algorithm, int keySize, CompressionMethod actualMethod, CompressionMethod headerMethod)
+		public void SetEncryption(EncryptionAlgorithm algorithm, int keySize, CompressionMethod actualMethod, CompressionMethod headerMethod)
 		{
 			if (algorithm == EncryptionAlgorithm.Zip20)
 			{
@@ -963,15 +963,15 @@ namespace gxmkg {
 			encryptionAlgorithm = algorithm;
 			extraFields.fhhix(algorithm, keySize, actualMethod);
 			extraFieldLength = extraFields.uujyo;
-			jcgja.ApplyExtraFields(extraFields);
+			LocalHeader.ApplyExtraFields(extraFields);
 		}
 		
-		public void bdbra() {
+		public void RewriteHeader() {
 			archive.knmzg.Seek(headerPosition, SeekOrigin.Begin);
 			WriteHeader();
 		}
 
-		public void kbzbc()
+		public void AppendHeader()
 		{
 			headerPosition = archive.knmzg.Position;
 			WriteHeader();
@@ -983,7 +983,7 @@ namespace gxmkg {
 		/// </summary>
 		private void WriteHeader()
 		{
-			if (!uewun)
+			if (!IsStored)
 			{
 				throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
 			}
@@ -991,7 +991,7 @@ namespace gxmkg {
 			{
 				throw new ZipException("Cannot perform operation. Unexpected position within stream.", ArchiveProblemType.InternalError);
 			}
-			if (pathLength != yvjfx.Length)
+			if (pathLength != PathBytes.Length)
 			{
 				throw new ZipException("Cannot perform operation. Unexpected path length.", ArchiveProblemType.InternalError);
 			}
@@ -999,12 +999,12 @@ namespace gxmkg {
 			{
 				throw new ZipException("Cannot perform operation. Unexpected extra field length.", ArchiveProblemType.InternalError);
 			}
-			if (commentLength != lovbs.Length)
+			if (commentLength != CommentBytes.Length)
 			{
 				throw new ZipException("Cannot perform operation. Unexpected comment length.", ArchiveProblemType.InternalError);
 			}
 			mmxzw stream = archive.knmzg;
-			stream.sigqx(rlphc);
+			stream.sigqx(Signature);
 			stream.WriteByte((byte)versionMadeBy);
 			stream.WriteByte((byte)hostSystem);
 			stream.WriteByte((byte)versionNeeded);
@@ -1022,23 +1022,23 @@ namespace gxmkg {
 			stream.lsted(internalAttributes);
 			stream.sigqx(externalAttributes);
 			stream.sigqx(headerLocalHeaderOffset);
-			stream.Write(yvjfx, 0, pathLength);
+			stream.Write(PathBytes, 0, pathLength);
 			if (extraFieldLength > 0)
 			{
 				extraFields.vgulx(stream);
 			}
 			if (commentLength > 0)
 			{
-				stream.Write(lovbs, 0, commentLength);
+				stream.Write(CommentBytes, 0, commentLength);
 			}
 			isModified = false;
-			if (headerPosition + fabmb != imprg.ArchiveStream.Position)
+			if (headerPosition + RecordLength != Archive.ArchiveStream.Position)
 			{
 				throw new ZipException("Corrupted header. Unexpected stream position after writing Central file header.", ArchiveProblemType.InternalError);
 			}
-			if (imprg.IsLogEnabled(LogLevel.Debug))
+			if (Archive.IsLogEnabled(LogLevel.Debug))
 			{
-				imprg.LogFormat(LogLevel.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", nmrtw(), headerPosition, fabmb, jcgja.Offset, jcgja.OriginalOffset, nvyry);
+				Archive.LogFormat(LogLevel.Debug, "Central file header written (name={0}; pos={1}; len={2}; LF-offset-phys={3}; LF-offset-mem={4}; CD-offset={5}).", PathForLog(), headerPosition, RecordLength, LocalHeader.Offset, LocalHeader.OriginalOffset, LocalHeaderOffset);
 			}
 		}
 
@@ -1047,9 +1047,9 @@ namespace gxmkg {
 		/// and removed below it. It returns true when the presence of that field changed, which
 		/// changes the record size.
 		/// </summary>
-		public bool xdyeb(long offset)
+		public bool SetLocalHeaderOffset(long offset)
 		{
-			jcgja.OriginalOffset = archive.mvvfe.ivllz + offset;
+			LocalHeader.OriginalOffset = archive.mvvfe.ivllz + offset;
 			localHeaderOffset = offset;
 			if (offset >= uint.MaxValue)
 			{
@@ -1073,12 +1073,12 @@ namespace gxmkg {
 			return false;
 		}
 
-		public bool ziihx()
+		public bool PrepareLocalHeaderUpdate()
 		{
-			bool result = jcgja.PrepareUpdate();
+			bool result = LocalHeader.PrepareUpdate();
 			// Clears the flag bit here if the local header no longer has it, so that both headers
 			// agree.
-			if ((jcgja.Flags & zxqru.gmifk) == 0 && (flags & zxqru.gmifk) != 0)
+			if ((LocalHeader.Flags & zxqru.gmifk) == 0 && (flags & zxqru.gmifk) != 0)
 			{
 				flags ^= zxqru.gmifk;
 				isModified = true;
@@ -1086,9 +1086,9 @@ namespace gxmkg {
 			return this.isModified | result;
 		}
 
-		public void jsjjw()
+		public void SeekToData()
 		{
-			archive.knmzg.Seek(jcgja.DataStart, SeekOrigin.Begin);
+			archive.knmzg.Seek(LocalHeader.DataStart, SeekOrigin.Begin);
 		}
 
 		/// <summary>
@@ -1096,7 +1096,7 @@ namespace gxmkg {
 		/// </summary>
 		public int CompareTo(yurvf other)
 		{
-			return nvyry.CompareTo(other.nvyry);
+			return LocalHeaderOffset.CompareTo(other.LocalHeaderOffset);
 		}
 
 		public override string ToString()
@@ -1112,9 +1112,9 @@ namespace gxmkg {
 		/// <summary>
 		/// Central file header signature, written little-endian as the bytes "PK\x01\x02".
 		/// </summary>
-		public const uint rlphc = 33639248U;
+		public const uint Signature = 33639248U;
 
-		public const uint xinam = 46U;
+		public const uint FixedLength = 46U;
 		
 		public const uint fbxfz = 32768U;
 

@@ -250,7 +250,7 @@ namespace idwzl
 
                             // The message distinguishes the PKWARE proprietary encryption case
                             // from other unsupported types and methods.
-                            string what = items[i].fawnw.xyobc ?
+                            string what = items[i].fawnw.UsesPkwareStrongEncryption ?
                                 "This file uses PKWARE's proprietary encryption algorithm." :
                                 "Item type or compression method or encryption method is not supported.";
 

@@ -28,13 +28,13 @@ namespace idwzl
 			{
 				if (owner.HasSourceEntry)
 				{
-					if (owner.SourceEntry.dctvp)
+					if (owner.SourceEntry.IsEncrypted)
 					{
 						crcCalculator = new incao(owner.SourceEntry);
 					}
 					else
 					{
-						storedCrc = owner.SourceEntry.bcxgn;
+						storedCrc = owner.SourceEntry.Crc;
 					}
 				}
 				else

@@ -701,7 +701,7 @@ namespace Rebex.IO.Compression
 			if (HasPasswordNeededHandlers)
 			{
 				var args = new pymav(error == null ? ArchivePasswordReason.PasswordRequired : ArchivePasswordReason.IncorrectPasswordOrCorruptedData, itemPath, targetPath, retry);
-				ptaca<pymav>(OnPasswordNeeded, args);
+				SendEvent<pymav>(OnPasswordNeeded, args);
 				switch (args.rvekf)
 				{
 					case ArchivePasswordActions.SkipFile:
@@ -727,28 +727,28 @@ namespace Rebex.IO.Compression
 
 		private void RaiseProgress(ArchiveOperation operation, ArchiveOperationStep state, string itemPath, string localPath, long length, DateTime? modified, long transferred)
 		{
-			if (HasProgressHandlers) ohibq<jsiec>(OnProgressChanged, jsiec.ooimh(operation, state, itemPath, localPath, length, modified, transferred));
+			if (HasProgressHandlers) PostEvent<jsiec>(OnProgressChanged, jsiec.ooimh(operation, state, itemPath, localPath, length, modified, transferred));
 		}
 
 		internal void ReportProgress(jsiec progress, long bytes)
 		{
-			if (progress.oocri(bytes, HasProgressHandlers)) ohibq<jsiec>(OnProgressChanged, progress.fdkpv());
+			if (progress.oocri(bytes, HasProgressHandlers)) PostEvent<jsiec>(OnProgressChanged, progress.fdkpv());
 		}
 
 		private void ApplyFileAttributes(string path, ZipItem item)
 		{
 			FileSystemHelper.ApplyItemDateTimes(path, (FileSystemItem) item, Options.lqpay);
-			if (Options.ebtqh && item.fawnw.yzyrp != 0)
+			if (Options.ebtqh && item.fawnw.DosAttributes != 0)
 			{
 				var fileInfo = new FileInfo(path);
-				fileInfo.Attributes = item.fawnw.yzyrp;
+				fileInfo.Attributes = item.fawnw.DosAttributes;
 			}
 		}
 
 		internal static bool IsAesAlgorithm(EncryptionAlgorithm algorithm)
 		{
 			int value = (int) algorithm;
-			// The values 2-4 are the algorithms handled by the AES-style stream classes; xbtew
+			// The values 2-4 are the algorithms handled by the AES-style stream classes; IsAesOrZip20Algorithm
 			// also accepts 5.
 			return value >= 2 && value <= 4;
 		}
@@ -1576,10 +1576,10 @@ namespace Rebex.IO.Compression
 					for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
 					{
 						rnpvl entry = archiveDirectory.tuihn[i];
-						if (entry.ilwel) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
-						if (entry.rwpzr)
+						if (entry.IsModified) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
+						if (entry.HasLocalHeader)
 						{
-							if (entry.jcgja.IsDirty) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
+							if (entry.LocalHeader.IsDirty) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x4));
 						}
 					}
 				}
@@ -1775,7 +1775,7 @@ namespace Rebex.IO.Compression
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
 				archiveDirectory.tuihn.dqdit();
 
-				// This checks the configured save mode (xlgwy), not fmjpl, because writeMode has
+				// This checks the configured save mode (xlgwy), not SavesImmediately, because writeMode has
 				// been switched temporarily at this point.
 				if (xlgwy == ArchiveSaveMode.Immediate)
 				{
@@ -2343,22 +2343,22 @@ namespace Rebex.IO.Compression
 					// isTraditional was just set to false, so this always passes 2. Method code 99
 					// is written as the entry method, and the real compression method is passed
 					// alongside it.
-					entry.jersp(algorithm, isTraditional ? 1 : 2, method, (CompressionMethod) 99);
-					entry.jsjjw();
+					entry.SetEncryption(algorithm, isTraditional ? 1 : 2, method, (CompressionMethod) 99);
+					entry.SeekToData();
 
 					dataStart = archiveStream.Position;
 					output = new ffwbz(archiveStream, xyoai.Write, algorithm, passwordBytes, true);
 				}
 				else if (algorithm == EncryptionAlgorithm.Zip20)
 				{
-					entry.jersp(encryptionAlgorithm, 1, method, method);
-					entry.jsjjw();
+					entry.SetEncryption(encryptionAlgorithm, 1, method, method);
+					entry.SeekToData();
 
 					dataStart = archiveStream.Position;
 					// The upper 16 bits of the stored value are passed as the check value for the
 					// traditional encryption header. The decryption path reads the same bits back
 					// when bit 3 of the flags is set.
-					output = new mrark(archiveStream, xyoai.Write, passwordBytes, entry.xkohl << 16, true);
+					output = new mrark(archiveStream, xyoai.Write, passwordBytes, entry.DosDateTime << 16, true);
 				}
 				else
 				{
@@ -2367,7 +2367,7 @@ namespace Rebex.IO.Compression
 			}
 			else
 			{
-				entry.jsjjw();
+				entry.SeekToData();
 
 				dataStart = archiveStream.Position;
 				output = new gxmkg.OwnedStreamWrapper(archiveStream);
@@ -2414,7 +2414,7 @@ namespace Rebex.IO.Compression
 				// compression setting.
 				if (HasSourceEntry)
 				{
-					method = sourceEntry.vecgv;
+					method = sourceEntry.ActualCompressionMethod;
 					switch ((npdqo) zip64)
 					{
 						case npdqo.ricul:
@@ -2496,10 +2496,10 @@ namespace Rebex.IO.Compression
 					// the rewritten record (DecryptTo writes the data decrypted; an encrypting target
 					// sets it again). All other bits, including the compression option bits, are
 					// kept as they are.
-					flags = sourceEntry.gzisn & ~wfvvc.hbccp;
-					compressionInfo = sourceEntry.zcezn;
+					flags = sourceEntry.Flags & ~wfvvc.hbccp;
+					compressionInfo = sourceEntry.VersionNeeded;
 
-					attributes = (FileAttributes) sourceEntry.qwrvr;
+					attributes = (FileAttributes) sourceEntry.ExternalAttributes;
 				}
 				else
 				{
@@ -2536,14 +2536,14 @@ namespace Rebex.IO.Compression
 					// A copied entry arrives already compressed, so the bytes that went through
 					// the copy are the compressed bytes. Its uncompressed length therefore has to
 					// come from the source entry.
-					if (HasSourceEntry) uncompressedLength = sourceEntry.yghjj;
+					if (HasSourceEntry) uncompressedLength = sourceEntry.UncompressedLength;
 					else uncompressedLength = bytesTransferred;
 
 					writtenLength = output.qyhzy;
 				}
 
 				// dopocitani informaci o kompresi
-				entry.gwtsw(zip64, (uint) writtenLength, archiveStream.Position - dataStart, uncompressedLength);
+				entry.SetSizes(zip64, (uint) writtenLength, archiveStream.Position - dataStart, uncompressedLength);
 
 				// dokonceni ukladani informaci o souboru
 				item = archiveDirectory.yplcr(entry, mode);
@@ -2556,8 +2556,8 @@ namespace Rebex.IO.Compression
 				}
 
 				operationResult.jcqgg++;
-				operationResult.eprmy += entry.mtebf;
-				operationResult.iixbs += entry.yghjj;
+				operationResult.eprmy += entry.CompressedLength;
+				operationResult.iixbs += entry.UncompressedLength;
 			}
 			catch (Exception ex)
 			{
@@ -2998,7 +2998,7 @@ namespace Rebex.IO.Compression
 		{
 			if (!item.fawnw.zdzav(allowLink)) throw new ZipException("Cannot perform operation. Cannot extract item.", ArchiveProblemType.InternalError);
 
-			item.fawnw.jsjjw();
+			item.fawnw.SeekToData();
 			dataStart = archiveStream.Position;
 
 			bool checkCrc;
@@ -3030,7 +3030,7 @@ namespace Rebex.IO.Compression
 
 		private Stream OpenRawDataStream(ZipItem item, string targetPath, string itemPassword)
 		{
-			item.fawnw.jsjjw();
+			item.fawnw.SeekToData();
 			if (item.rrjla)
 			{
 				bool checkCrc;
@@ -3051,11 +3051,11 @@ namespace Rebex.IO.Compression
 				EncryptionAlgorithm algorithm = item.smtah;
 				if (IsAesAlgorithm(algorithm))
 				{
-					if (item.fawnw.rrdow.balnp == null) throw new ZipException("Cannot perform operation. No encryption extra field.", ArchiveProblemType.InternalError);
+					if (item.fawnw.ExtraFields.balnp == null) throw new ZipException("Cannot perform operation. No encryption extra field.", ArchiveProblemType.InternalError);
 
 					// The value 1 in the encryption extra field means the entry still carries a
 					// usable CRC. Any other value turns off the CRC check after decryption.
-					checkCrc = item.fawnw.rrdow.balnp.uavos == 1;
+					checkCrc = item.fawnw.ExtraFields.balnp.uavos == 1;
 
 					return new hileu(archiveStream, xyoai.Read, item.smtah, passwordBytes, item.CompressedLength, true);
 				}
@@ -3063,7 +3063,7 @@ namespace Rebex.IO.Compression
 				if (algorithm == EncryptionAlgorithm.Zip20)
 				{
 					// overovaci hodnota (z GPF bitu 3 je-li nastaveno)
-					uint check = ((item.fawnw.gzisn & wfvvc.gmifk) != 0) ? item.fawnw.xkohl << 16 : item.fawnw.bcxgn;
+					uint check = ((item.fawnw.Flags & wfvvc.gmifk) != 0) ? item.fawnw.DosDateTime << 16 : item.fawnw.Crc;
 
 					return new PkwareDecryptingStream(archiveStream, xyoai.Read, passwordBytes, item.CompressedLength, check, true);
 				}
@@ -3078,9 +3078,9 @@ namespace Rebex.IO.Compression
 
 		private Stream OpenStoredDataStream(rnpvl entry)
 		{
-			entry.jsjjw();
+			entry.SeekToData();
 
-			return new jwbbs(archiveStream, entry.mtebf, true);
+			return new jwbbs(archiveStream, entry.CompressedLength, true);
 		}
 
 		internal static ZipException CreateCorruptedDataException(string message, Exception inner, ZipItem item, string targetPath)
@@ -3142,8 +3142,8 @@ namespace Rebex.IO.Compression
 				if (!testOnly)
 				{
 					operationResult.jcqgg++;
-					operationResult.eprmy += item.fawnw.mtebf;
-					operationResult.iixbs += item.fawnw.yghjj;
+					operationResult.eprmy += item.fawnw.CompressedLength;
+					operationResult.iixbs += item.fawnw.UncompressedLength;
 				}
 			}
 			catch (Exception ex)
@@ -3156,7 +3156,7 @@ namespace Rebex.IO.Compression
 		private void EncryptTo(string targetZipFilePath)
 		{
 			// Encrypting is refused when any item is already encrypted.
-			for (int i = 0; i < archiveDirectory.tuihn.platc; i++) if (archiveDirectory.tuihn[i].dctvp) throw new InvalidOperationException("One or more items are encrypted already.");
+			for (int i = 0; i < archiveDirectory.tuihn.platc; i++) if (archiveDirectory.tuihn[i].IsEncrypted) throw new InvalidOperationException("One or more items are encrypted already.");
 			using (ZipArchive target = new ZipArchive(targetZipFilePath, ArchiveOpenMode.CreateNew, ArchiveAccessMode.ReadWrite))
 			{
 				target.jcjxq = jcjxq;
@@ -3168,10 +3168,10 @@ namespace Rebex.IO.Compression
 					rnpvl entry = archiveDirectory.tuihn[i];
 					// Each entry is copied as raw stored data through sourceEntry, so it is not
 					// decompressed and compressed again.
-					if (entry.uewun && !entry.idiad)
+					if (entry.IsStored && !entry.IsRoot)
 					{
 						target.sourceEntry = entry;
-						target.ralry(OpenStoredDataStream(entry), entry.yzlha);
+						target.ralry(OpenStoredDataStream(entry), entry.Path);
 					}
 				}
 				target.cgpiq();
@@ -3182,7 +3182,7 @@ namespace Rebex.IO.Compression
 		{
 			bool anyEncrypted = false;
 			for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
-				if (archiveDirectory.tuihn[i].dctvp)
+				if (archiveDirectory.tuihn[i].IsEncrypted)
 				{
 					anyEncrypted = true;
 					break;
@@ -3196,7 +3196,7 @@ namespace Rebex.IO.Compression
 				target.xlgwy = ArchiveSaveMode.Delayed;
 				foreach (var item in archiveDirectory.tuihn.lgqwi())
 				{
-					if (item.fawnw.uewun && !item.IsRootDirectory)
+					if (item.fawnw.IsStored && !item.IsRootDirectory)
 					{
 						target.sourceEntry = item.fawnw;
 						// The raw stream is decrypted but still compressed. Setting sourceEntry
@@ -3339,7 +3339,7 @@ namespace Rebex.IO.Compression
 				if (p0)
 				{
 					((Stream) archiveStream).Close();
-					// While an operation is running, the directory is kept; qynhk releases it when
+					// While an operation is running, the directory is kept; FinishOperation releases it when
 					// the operation ends.
 					if (!busy) ReleaseDirectory();
 				}
@@ -3390,7 +3390,7 @@ namespace Rebex.IO.Compression
 					var entry = directory.tuihn[i];
 
 					// pozice dalsiho lokalniho headeru
-					long nextPosition = i + 1 < directory.tuihn.platc ? directory.mvvfe.ivllz + directory.tuihn[i + 1].nvyry : directory.mvvfe.xvzlg;
+					long nextPosition = i + 1 < directory.tuihn.platc ? directory.mvvfe.ivllz + directory.tuihn[i + 1].LocalHeaderOffset : directory.mvvfe.xvzlg;
 
 					var localHeader = new ZipLocalHeader(entry);
 					try
@@ -3405,11 +3405,11 @@ namespace Rebex.IO.Compression
 					}
 
 					// flags vs LH flags: bit3 - data descriptor switch
-					if (((ushort) localHeader.Flags & 8) != ((ushort) entry.gzisn & 8)) report.rmjju.Add(StringUtil.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.yzlha));
+					if (((ushort) localHeader.Flags & 8) != ((ushort) entry.Flags & 8)) report.rmjju.Add(StringUtil.Format("{0}: Use of Data Descriptor differs for Local and Central file headers.", entry.Path));
 
-					if (localHeader.UncompressedLength != entry.yghjj) report.rmjju.Add(StringUtil.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.yzlha));
+					if (localHeader.UncompressedLength != entry.UncompressedLength) report.rmjju.Add(StringUtil.Format("{0}: Uncompressed length differs for Local and Central file headers.", entry.Path));
 
-					if (localHeader.NameLength != entry.noyqm || !xmxoc.baoea(localHeader.GetNameBytes(), entry.yvjfx)) report.rmjju.Add(StringUtil.Format("{0}: Item path differs for Local and Central file headers.", entry.yzlha));
+					if (localHeader.NameLength != entry.PathLength || !xmxoc.baoea(localHeader.GetNameBytes(), entry.PathBytes)) report.rmjju.Add(StringUtil.Format("{0}: Item path differs for Local and Central file headers.", entry.Path));
 				}
 			}
 			finally

@@ -38,7 +38,7 @@ namespace Rebex.IO.Compression
 		long offset; uint length;
 		bool dirty; public long OriginalOffset;
 
-		public ZipArchive Archive { get { return item.imprg; } }
+		public ZipArchive Archive { get { return item.Archive; } }
 		public long DataAndDescriptorLength { get { return compressedLength + dataDescriptor.Length; } }
 
 		public long Offset { get { return offset; } }
@@ -91,7 +91,7 @@ namespace Rebex.IO.Compression
 		{
 			// Once the flag on the owner is set, a rename that changes the name length is ignored,
 			// because the header cannot grow or shrink in place.
-			if (item.uewun && nameSize != nameLength) return;
+			if (item.IsStored && nameSize != nameLength) return;
 
 			nameBytes = name; nameLength = nameSize; dirty = true;
 		}
@@ -102,9 +102,9 @@ namespace Rebex.IO.Compression
 		{
 			// Takes the name from the owner when its length has changed, so the rewritten header
 			// matches the central record.
-			if (nameLength != item.noyqm)
+			if (nameLength != item.PathLength)
 			{
-				nameBytes = item.yvjfx; nameLength = item.noyqm;
+				nameBytes = item.PathBytes; nameLength = item.PathLength;
 				dirty = true;
 			}
 			// The steps below only run when the header moves, because only then may its size
@@ -112,7 +112,7 @@ namespace Rebex.IO.Compression
 			if (IsRelocated)
 			{
 				// Clear Data Descriptor flag if set
-				if ((flags & zxqru.gmifk) != 0 && item.hkdvq != EncryptionAlgorithm.Zip20)
+				if ((flags & zxqru.gmifk) != 0 && item.Encryption != EncryptionAlgorithm.Zip20)
 				{
 					flags ^= zxqru.gmifk; dataDescriptor = new DataDescriptor();
 					dirty = true;
@@ -165,7 +165,7 @@ namespace Rebex.IO.Compression
 			item = owner;
 			// The header offset is the owner's offset plus the base position from the archive, so
 			// it counts from the start of the stream.
-			offset = OriginalOffset = owner.uikte.mvvfe.ivllz + owner.nvyry;
+			offset = OriginalOffset = owner.ArchiveDirectory.mvvfe.ivllz + owner.LocalHeaderOffset;
 		}
 
 		public void Detach()
@@ -179,7 +179,7 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public void Load(long limit, bool restorePosition = true)
 		{
-			mmxzw stream = item.uikte.knmzg;
+			mmxzw stream = item.ArchiveDirectory.knmzg;
 			long position = stream.Position;
 
 			try
@@ -189,11 +189,11 @@ namespace Rebex.IO.Compression
 				// be read.
 				if (stream.Position + FixedLength > limit)
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
-						"Local file header refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
+						"Local file header refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
 				if (stream.fqgix() != Signature)
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
-						"Offset to a local file header refers to an invalid position.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
+						"Offset to a local file header refers to an invalid position.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
 				version = (wubco)stream.ReadByte(); hostSystem = (HostSystem)stream.ReadByte();
 				flags = (zxqru)stream.twemq(); method = (CompressionMethod)stream.twemq();
@@ -204,13 +204,13 @@ namespace Rebex.IO.Compression
 				nameLength = stream.twemq(); extraLength = stream.twemq();
 
 				if (stream.Position + nameLength > limit) throw new ZipException("Invalid or corrupted ZIP archive.",
-					new ZipException("File name length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
+					new ZipException("File name length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
 				nameBytes = new byte[nameLength];
 				stream.uqpnm(nameBytes, 0, nameLength);
 
 				if (stream.Position + extraLength > limit) throw new ZipException("Invalid or corrupted ZIP archive.",
-					new ZipException("Extra field length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
+					new ZipException("Extra field length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
 				extraFields = new nspki(this, stream, extraLength);
 
@@ -220,7 +220,7 @@ namespace Rebex.IO.Compression
 				{
 					// The descriptor is found by skipping the compressed size taken from the
 					// central record, because the local size is zero here.
-					dataDescriptor = new DataDescriptor(stream, extraFields.fopff != null, item.rrdow != null && item.rrdow.fopff != null, item.mtebf, limit);
+					dataDescriptor = new DataDescriptor(stream, extraFields.fopff != null, item.ExtraFields != null && item.ExtraFields.fopff != null, item.CompressedLength, limit);
 
 					crc32 = dataDescriptor.Crc32;
 					compressedLength = dataDescriptor.CompressedLength;
@@ -242,19 +242,19 @@ namespace Rebex.IO.Compression
 
 				// Which local and central fields are compared depends on options set on the
 				// archive; each check can be turned off.
-				ZipLocalHeaderVerificationModes checks = item.imprg.Options.ydctw;
+				ZipLocalHeaderVerificationModes checks = item.Archive.Options.ydctw;
 
-				if ((checks & ZipLocalHeaderVerificationModes.Crc) != 0 && crc32 != item.bcxgn)
+				if ((checks & ZipLocalHeaderVerificationModes.Crc) != 0 && crc32 != item.Crc)
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
-						"CRC32 differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
+						"CRC32 differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
-				if ((checks & ZipLocalHeaderVerificationModes.CompressedLength) != 0 && compressedLength != item.mtebf)
+				if ((checks & ZipLocalHeaderVerificationModes.CompressedLength) != 0 && compressedLength != item.CompressedLength)
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
-						"Compressed length differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.yzlha, null));
+						"Compressed length differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
-				if ((checks & ZipLocalHeaderVerificationModes.UncompressedLength) != 0 && uncompressedLength != item.yghjj)
+				if ((checks & ZipLocalHeaderVerificationModes.UncompressedLength) != 0 && uncompressedLength != item.UncompressedLength)
 					throw new ZipException(
-						"Uncompressed length differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.yzlha, null);
+						"Uncompressed length differs for Local and Central file headers.", ArchiveProblemType.CorruptedArchive, item.Path, null);
 
 				// Records the size as read; later writes compare against ComputedLength to find a
 				// header that has changed size.
@@ -273,13 +273,13 @@ namespace Rebex.IO.Compression
 			// is refused.
 			if (length != 0) throw new ZipException("Cannot perform operation. Header is already filled.", ArchiveProblemType.InternalError);
 
-			version = item.zcezn;
-			hostSystem = item.npfxz;
-			flags = item.gzisn;
-			method = item.qjhwr;
-			dosTime = item.xkohl;
-			nameBytes = item.yvjfx; nameLength = item.noyqm;
-			extraFields = item.rrdow.pvmet(this, zip64);
+			version = item.VersionNeeded;
+			hostSystem = item.TargetSystem;
+			flags = item.Flags;
+			method = item.HeaderCompressionMethod;
+			dosTime = item.DosDateTime;
+			nameBytes = item.PathBytes; nameLength = item.PathLength;
+			extraFields = item.ExtraFields.pvmet(this, zip64);
 			extraLength = extraFields.uujyo;
 			dataDescriptor = new DataDescriptor();
 			length = ComputedLength;
@@ -288,16 +288,16 @@ namespace Rebex.IO.Compression
 
 		public void UpdateSizes()
 		{
-			crc32 = item.bcxgn;
-			compressedLength = item.mtebf;
-			uncompressedLength = item.yghjj;
+			crc32 = item.Crc;
+			compressedLength = item.CompressedLength;
+			uncompressedLength = item.UncompressedLength;
 
 			if (extraFields.fopff != null)
 			{
-				extraFields.fopff.ncoxs = item.mtebf;
-				extraFields.fopff.sdpxb = item.yghjj;
+				extraFields.fopff.ncoxs = item.CompressedLength;
+				extraFields.fopff.sdpxb = item.UncompressedLength;
 			}
-			else if (item.mtebf >= uint.MaxValue || item.yghjj >= uint.MaxValue)
+			else if (item.CompressedLength >= uint.MaxValue || item.UncompressedLength >= uint.MaxValue)
 			{
 				// File has small size, no Zip64 extra block present yet
 				// but now needs it: erase old and insert new
@@ -307,10 +307,10 @@ namespace Rebex.IO.Compression
 
 				extraFields.zdbyl();
 				extraFields.mtfbc();
-				extraFields.fopff.ncoxs = item.mtebf;
-				extraFields.fopff.sdpxb = item.yghjj;
-				version = item.zcezn;
-				hostSystem = item.npfxz;
+				extraFields.fopff.ncoxs = item.CompressedLength;
+				extraFields.fopff.sdpxb = item.UncompressedLength;
+				version = item.VersionNeeded;
+				hostSystem = item.TargetSystem;
 				
 				// The swap must keep the extra length, otherwise the header written earlier would
 				// no longer fit before the data.
@@ -329,13 +329,13 @@ namespace Rebex.IO.Compression
 			// Length is zero when there is no descriptor, and nothing is written.
 			if (dataDescriptor.Length <= 0) return;
 
-			item.uikte.knmzg.Seek(DataEnd, System.IO.SeekOrigin.Begin);
+			item.ArchiveDirectory.knmzg.Seek(DataEnd, System.IO.SeekOrigin.Begin);
 			dataDescriptor.Write(Archive.ArchiveStream);
 
 			if (Archive.IsLogEnabled(LogLevel.Debug))
 				Archive.LogFormat(LogLevel.Debug,
 					"Data descriptor written (name={0}; pos={1}; len={2})."
-					, item.nmrtw(), DataEnd, Archive.ArchiveStream.Position - DataEnd);
+					, item.PathForLog(), DataEnd, Archive.ArchiveStream.Position - DataEnd);
 		}
 
 		public void Write()
@@ -410,12 +410,12 @@ namespace Rebex.IO.Compression
 			if (Archive.IsLogEnabled(LogLevel.Debug))
 				Archive.LogFormat(LogLevel.Debug,
 					"Local file header written (name={0}; pos={1}; len={2}; data-start={3}; data-end={4}; CD-offset={5})."
-					, item.nmrtw(), offset, length, DataStart, DataEnd, item.nvyry);
+					, item.PathForLog(), offset, length, DataStart, DataEnd, item.LocalHeaderOffset);
 		}
 
 		public override string ToString()
 		{
-			return item.yzlha;
+			return item.Path;
 		}
 
 		#endregion
@@ -440,11 +440,11 @@ namespace Rebex.IO.Compression
 
 			// Sets the descriptor flag only when the owner requires it, and sets the second flag
 			// every time.
-			if (item.hkdvq == EncryptionAlgorithm.Zip20)
+			if (item.Encryption == EncryptionAlgorithm.Zip20)
 				flags |= zxqru.gmifk;
 			flags |= zxqru.hbccp;
 
-			method = item.qjhwr;
+			method = item.HeaderCompressionMethod;
 			extraFields.ponji(extra);
 			extraLength = extraFields.uujyo;
 			// The extra field may change size, so length is recomputed and the header must then be
