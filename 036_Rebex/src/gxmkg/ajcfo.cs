@@ -27,12 +27,12 @@ namespace gxmkg
 			this.checksumStream = new ajcfo.ChecksumStream();
 			// Uncompressed entries feed the checksum directly; the two supported compressed
 			// methods go through a decompressor first; any other method fails at construction.
-			switch (entry.vecgv)
+			switch (entry.ActualCompressionMethod)
 			{
 				case CompressionMethod.NoCompression: this.targetStream = this.checksumStream; break;
 				case CompressionMethod.Deflate:
 				case CompressionMethod.EnhancedDeflate:
-					this.targetStream = new infbs(this.checksumStream, OpenMode.Write, CompressionFormat.Deflate, entry.vecgv); break;
+					this.targetStream = new infbs(this.checksumStream, OpenMode.Write, CompressionFormat.Deflate, entry.ActualCompressionMethod); break;
 				default: throw new ZipException("Cannot perform operation. Unsupported compression method.", ArchiveProblemType.InternalError);
 			}
 		}

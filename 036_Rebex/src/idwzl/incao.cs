@@ -56,7 +56,7 @@ namespace idwzl
 		public incao(gxmkg.yurvf settings)
 		{
 			crcStream = new CrcStream();
-			switch (settings.vecgv)
+			switch (settings.ActualCompressionMethod)
 			{
 				case Rebex.IO.Compression.CompressionMethod.NoCompression:
 					target = crcStream;
@@ -65,7 +65,7 @@ namespace idwzl
 				case Rebex.IO.Compression.CompressionMethod.EnhancedDeflate:
 					// The data written here is treated as compressed. It is inflated into
 					// crcStream, so the CRC covers the uncompressed bytes.
-					target = new gxmkg.infbs(crcStream, Rebex.IO.Compression.Streams.OpenMode.Write, Rebex.IO.Compression.Streams.CompressionFormat.Deflate, settings.vecgv);
+					target = new gxmkg.infbs(crcStream, Rebex.IO.Compression.Streams.OpenMode.Write, Rebex.IO.Compression.Streams.CompressionFormat.Deflate, settings.ActualCompressionMethod);
 					break;
 				// Only stored and Deflate variants can have their CRC recomputed this way.
 				default:
