@@ -6,7 +6,7 @@ namespace sjqkt;
 /// <summary>
 /// Single method taking a buffer, an offset and a count and returning an int.
 /// </summary>
-internal interface dwltk
+internal interface IBufferReader
 {
-	int tkvgh(byte[] p0, int p1, int p2);
+	int Read(byte[] buffer, int offset, int count);
 }

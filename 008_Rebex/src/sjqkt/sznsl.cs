@@ -5,7 +5,7 @@ namespace sjqkt
 {
 	using Rebex.Net;
 
-	internal class sznsl
+	internal class ThrottledChannel
 	{
 		private readonly SshChannel channel;
 
@@ -23,15 +23,15 @@ namespace sjqkt
 		private const int DefaultPacketSize = ushort.MaxValue + 1;  // Constants for dynamic buffering
 		private const int MinPacketSize = 512;
 
-		public SshChannel bktgt => channel;
+		public SshChannel Channel => channel;
 
-		public int wtlew
+		public int MaxReceiveSpeed
 		{
 			get => receiveLimit;
 			set => SetLimit(value, Direction.Receive);
 		}
 
-		public int vjjtf
+		public int MaxSendSpeed
 		{
 			get => sendLimit;
 			set => SetLimit(value, Direction.Send);
@@ -182,12 +182,12 @@ namespace sjqkt
 			}
 		}
 
-		public sznsl(SshChannel channel)
+		public ThrottledChannel(SshChannel channel)
 		{
 			this.channel = channel;
 		}
 
-		public int tufec(byte[] buffer, int offset, int count)
+		public int Receive(byte[] buffer, int offset, int count)
 		{
 			// Once the channel returned 0, later reads return 0 without touching the channel.
 			if (endOfStream || count == 0)
@@ -226,7 +226,7 @@ namespace sjqkt
 			return totalCount;
 		}
 
-		public int acblu(byte[] buffer, int offset, int count)
+		public int Send(byte[] buffer, int offset, int count)
 		{
 			if (count == 0)
 				return 0;
