@@ -479,7 +479,7 @@ namespace Rebex.Net
         /// Each enabled boolean setting becomes one SshOptions flag. Options that are not enabled
         /// stay clear, so the default settings produce no flags at all.
         /// </summary>
-        internal SshOptions ijwaw()
+        internal SshOptions GetSshOptions()
         {
             SshOptions options = 0;
             if (this.WaitForServerWelcomeMessage) options |= SshOptions.WaitForServerWelcomeMessage;
@@ -568,7 +568,7 @@ namespace Rebex.Net
         /// setting always wins. When no setting is given, the decision comes from the server's
         /// identification string, and a null session gives false.
         /// </summary>
-        internal bool kurmm(SshSession session)
+        internal bool ShouldAnnounceFileName(SshSession session)
         {
             if (this.AnnounceFileName.HasValue)
             {
@@ -597,7 +597,7 @@ namespace Rebex.Net
         /// This passes the remote command through the user's hook when one is set; otherwise the
         /// command is returned unchanged.
         /// </summary>
-        internal string iormq(string command)
+        internal string ApplyProcessCommand(string command)
         {
             var processCommand = this.ProcessCommand;
             if (processCommand != null)
