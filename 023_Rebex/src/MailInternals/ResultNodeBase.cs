@@ -9,7 +9,7 @@ namespace MailInternals
         /// <summary>
         /// Adds no state; both arguments go to the base.
         /// </summary>
-        public ResultNodeBase(NodeContext p0, NodeOptions p1) : base(p0, p1)
+        public ResultNodeBase(NodeContext context, NodeOptions options) : base(context, options)
         {
         }
 

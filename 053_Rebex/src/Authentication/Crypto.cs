@@ -55,26 +55,26 @@ namespace Authentication
        int dwProvType, uint dwFlags);
 
     [DllImport("advapi32.dll", EntryPoint = "CryptReleaseContext", SetLastError = true)]
-    static extern int CryptReleaseContext(IntPtr p0, int p1);
+    static extern int CryptReleaseContext(IntPtr hProv, int dwFlags);
 
     [DllImport("advapi32.dll", EntryPoint = "CryptCreateHash", SetLastError = true)]
     static extern int CryptCreateHash(IntPtr hProv, int Algid,
       IntPtr hKey, int dwFlags, out IntPtr phHash);
 
     [DllImport("advapi32.dll", EntryPoint = "CryptDestroyHash", SetLastError = true)]
-    static extern int CryptDestroyHash(IntPtr p0);
+    static extern int CryptDestroyHash(IntPtr hHash);
 
     [DllImport("advapi32.dll", EntryPoint = "CryptHashData", SetLastError = true)]
-    static extern int CryptHashData(IntPtr p0,
-       byte[] p1, int p2, int p3);
+    static extern int CryptHashData(IntPtr hHash,
+       byte[] pbData, int dwDataLen, int dwFlags);
 
     [DllImport("advapi32.dll", EntryPoint = "CryptGetHashParam", SetLastError = true)]
-    static extern int CryptGetHashParam(IntPtr p0,
-      int p1, byte[] p2, ref int p3, int p4);
+    static extern int CryptGetHashParam(IntPtr hHash,
+      int dwParam, byte[] pbData, ref int pdwDataLen, int dwFlags);
 
     [DllImport("advapi32.dll", EntryPoint = "CryptGenRandom", SetLastError = true)]
-    static extern int CryptGenRandom(IntPtr p0,
-       int p1, byte[] p2);
+    static extern int CryptGenRandom(IntPtr hProv,
+       int dwLen, byte[] pbBuffer);
     #endregion
 
 

@@ -10,8 +10,8 @@ namespace Imap.Internal {
 		/// Private constructor limits instances to LeftBracket and RightBracket, so tokens can be
 		/// compared by reference instead of by string.
 		/// </summary>
-		private BracketToken(string e) {
-			_value = e;
+		private BracketToken(string value) {
+			_value = value;
 		}
 
 		/// <summary>

@@ -64,20 +64,20 @@ namespace Rebex.Net
 			// The name is decoded before the inbox comparison, so the check sees the decoded name.
 			folder = lagni.ImapStringTools.DecodeFolderName(folder);
 
-			ImapFolder sStatus = new ImapFolder(folder, false, false);
-			sStatus._delimiter = delimiter;
+			ImapFolder parsedFolder = new ImapFolder(folder, false, false);
+			parsedFolder._delimiter = delimiter;
 
 			// Inbox is matched case-insensitively, so "INBOX" and "inbox" both get the purpose
 			// "Inbox".
 			if (string.Compare(folder, "inbox", true, CultureInfo.InvariantCulture) == 0)
-				sStatus._purpose = "Inbox";
+				parsedFolder._purpose = "Inbox";
 
 			lagni.ResponseList 
 				attributes = result.GetItem(0) as lagni.ResponseList;
 			// Without an attribute list the folder keeps no type bits, so it counts as selectable
 			// and able to contain inferiors.
 			if (attributes == null)
-				return sStatus;
+				return parsedFolder;
 
 			for (int ij = 0; ij < attributes.Count; ij++)
 			{
@@ -92,36 +92,36 @@ namespace Rebex.Net
 				switch (prop.ToLower(System.Globalization.CultureInfo.InvariantCulture))
 				{
 					case "\\hasnochildren":
-						sStatus._type |= FolderType.HasNoChildren;
+						parsedFolder._type |= FolderType.HasNoChildren;
 						break;
 
 					case "\\haschildren":
-						sStatus._type |= FolderType.HasChildren;
+						parsedFolder._type |= FolderType.HasChildren;
 						break;
 
 					case "\\noinferiors":
-						sStatus._type |= FolderType.NoInferiors;
+						parsedFolder._type |= FolderType.NoInferiors;
 						break;
 
 					case "\\noselect":
-						sStatus._type |= FolderType.NoSelect;
+						parsedFolder._type |= FolderType.NoSelect;
 						break;
 
 					case "\\marked":
-						sStatus._type |= FolderType.Marked;
+						parsedFolder._type |= FolderType.Marked;
 						break;
 
 					case "\\unmarked":
-						sStatus._type |= FolderType.NotMarked;
+						parsedFolder._type |= FolderType.NotMarked;
 						break;
 
 					case "\\inbox":
 						// The \Inbox attribute renames the folder to "Inbox" whatever name the
 						// server sent.
-						sStatus._folder = "Inbox";
+						parsedFolder._folder = "Inbox";
 						// Purpose comes from the attribute without its backslash, in the server's
 						// casing, and only for XLIST replies.
-						if (command == "XLIST") sStatus._purpose = prop.Substring(1);
+						if (command == "XLIST") parsedFolder._purpose = prop.Substring(1);
 						break;
 
 					case "\\allmail":
@@ -130,12 +130,12 @@ namespace Rebex.Net
 					case "\\spam":
 					case "\\starred":
 					case "\\trash":
-						if (command == "XLIST") sStatus._purpose = prop.Substring(1);
+						if (command == "XLIST") parsedFolder._purpose = prop.Substring(1);
 						break;
 				}
 			}
 
-			return sStatus;
+			return parsedFolder;
 		}
 
 		#endregion // IMAP4rev1 Response Parser

@@ -19,17 +19,17 @@ namespace App.Text
 		/// <summary>
 		/// An unknown encoding name makes this throw ArgumentException.
 		/// </summary>
-		public static Encoding GetEncoding(string e)
+		public static Encoding GetEncoding(string name)
 		{
-			return Encoding.GetEncoding(e);
+			return Encoding.GetEncoding(name);
 		}
 
 		/// <summary>
 		/// An unsupported code page number makes this throw.
 		/// </summary>
-		public static Encoding GetEncoding(int e)
+		public static Encoding GetEncoding(int codePage)
 		{
-			return Encoding.GetEncoding(e);
+			return Encoding.GetEncoding(codePage);
 		}
 	}
 }

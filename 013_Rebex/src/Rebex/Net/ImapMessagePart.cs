@@ -183,8 +183,8 @@ namespace Rebex.Net
 
 			MemoryStream outputStream = new MemoryStream();
 
-			byte[] twrBuf = EncodingTools.ASCII.GetBytes(header.ToString());
-			outputStream.Write(twrBuf, 0, twrBuf.Length);
+			byte[] headerBytes = EncodingTools.ASCII.GetBytes(header.ToString());
+			outputStream.Write(headerBytes, 0, headerBytes.Length);
 			outputStream.Write(buffer, 0, buffer.Length);
 			outputStream.Position = 0;
 

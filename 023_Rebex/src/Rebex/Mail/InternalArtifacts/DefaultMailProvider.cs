@@ -7,7 +7,7 @@ namespace Rebex.Mail.InternalArtifacts
 		/// </summary>
 		abstract public MailRepositoryPredefinedAuthType PredefinedAuthType { get; }
 
-		public DefaultMailProvider(EwsDefines p0, MailRepositoryProtocol p1) : base(p0, p1) { }
+		public DefaultMailProvider(EwsDefines ewsDefines, MailRepositoryProtocol protocol) : base(ewsDefines, protocol) { }
 
 		public override MailRepositoryPredefinedAuthType GetPredefinedAuthType()
 		{

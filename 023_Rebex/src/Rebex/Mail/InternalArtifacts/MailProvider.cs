@@ -5,7 +5,7 @@ namespace Rebex.Mail.InternalArtifacts
 	/// </summary>
 	internal abstract class MailProvider
 	{
-		protected MailProvider(EwsDefines p0, MailRepositoryProtocol p1)
+		protected MailProvider(EwsDefines ewsDefines, MailRepositoryProtocol protocol)
 		{
 		}
 
