@@ -743,7 +743,7 @@ namespace Rebex.Net
 			string jsonError = null;
 
 			// check for error
-			if ((int)response.Kind != 0)
+			if (response.Kind != ImapResponseKind.Command)
 			{
 				string error = lagni.wabda.ParseErrorChallenge(response.Description, ref jsonError);
 				if (error == null)
@@ -1049,7 +1049,7 @@ namespace Rebex.Net
 				response = GetCommandResponse(command, ImapResponseKind.CommandOrContinuation, cmd, false);
 				CheckResponse(command, response);
 
-				if ((int)response.Kind != 0)
+				if (response.Kind != ImapResponseKind.Command)
 				{
 					serverHashDecoded = Convert.FromBase64String(response.Description);
 					int trailerLength;

@@ -44,15 +44,13 @@ namespace Rebex.Net
 				throw new ArgumentException("Hostname cannot be empty.", "serverName");
 			if (serverPort < 1 || serverPort > 65535)
 				throw new ArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			// The worker calls this method through reflection with p as the argument list, so the
 			// array's size and order must match the target overload.
 			MethodInfo api = asyncFunctions.ConnectBasic;
 			object[] p = new object[2];
 			p[0] = serverName;
 			p[1] = serverPort;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -109,12 +107,10 @@ namespace Rebex.Net
 						Pop3ExceptionStatus.OperationFailure);
 			}
 
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.Login1;
 			object[] p = new object[1];
 			p[0] = method;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -140,12 +136,10 @@ namespace Rebex.Net
 			if (provider == null)
 				throw new ArgumentNullException("provider");
 
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.Login2;
 			object[] p = new object[1];
 			p[0] = provider;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -184,14 +178,12 @@ namespace Rebex.Net
 				throw new ArgumentNullException("password");
 			if (password.Trim().Length == 0)
 				throw new ArgumentException("String cannot have zero length.", "password");
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.Login;
 			object[] p = new object[3];
 			p[0] = userName;
 			p[1] = password;
 			p[2] = method;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -230,12 +222,10 @@ namespace Rebex.Net
 		/// </returns>
 		public IAsyncResult BeginDisconnect(bool rollbackChanges, AsyncCallback callback, object state)
 		{
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.Disconnect;
 			object[] p = new object[1];
 			p[0] = rollbackChanges;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -279,12 +269,10 @@ namespace Rebex.Net
 			if (sequenceNumber <= 0)
 				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
 
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.Delete;
 			object[] p = new object[1];
 			p[0] = sequenceNumber;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -317,13 +305,11 @@ namespace Rebex.Net
 		/// </returns>
 		public IAsyncResult BeginUndelete(AsyncCallback callback, object state)
 		{
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.Undelete;
 			// An empty array, not null, so BeginInvoke does not substitute a one-element null
 			// argument.
 			object[] p = new object[0];
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -370,15 +356,13 @@ namespace Rebex.Net
 
 			if (command.Length == 0)
 				throw new ArgumentException("Command has zero length.", "command");
-			AsyncCallback callback1 = callback;
 			// The multiline flag is set by SendCommand on the worker; read the reply with
 			// ReadResponse or BeginReadResponse afterwards.
-			object state1 = state;
 			MethodInfo api = asyncFunctions.SendCommand;
 			object[] p = new object[2];
 			p[0] = command;
 			p[1] = multiline;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -411,11 +395,9 @@ namespace Rebex.Net
 		/// </returns>
 		public IAsyncResult BeginGetMessageCount(AsyncCallback callback, object state)
 		{
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMessageCount;
 			object[] p = new object[0];
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -451,11 +433,9 @@ namespace Rebex.Net
 		/// </returns>
 		public IAsyncResult BeginGetMailboxSize(AsyncCallback callback, object state)
 		{
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMailboxSize;
 			object[] p = new object[0];
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -491,11 +471,9 @@ namespace Rebex.Net
 		/// </returns>
 		public IAsyncResult BeginReadResponse(AsyncCallback callback, object state)
 		{
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.ReadResponse;
 			object[] p = new object[0];
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -539,12 +517,10 @@ namespace Rebex.Net
 		{
 			if (fields == Pop3ListFields.None)
 				throw new ArgumentException("No fields specified.", "fields");
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMessageList;
 			object[] p = new object[1];
 			p[0] = fields;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -585,12 +561,10 @@ namespace Rebex.Net
 		{
 			if (sequenceNumber <= 0)
 				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMimeMessage;
 			object[] p = new object[1];
 			p[0] = sequenceNumber;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -631,12 +605,10 @@ namespace Rebex.Net
 		{
 			if (sequenceNumber <= 0)
 				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMailMessage;
 			object[] p = new object[1];
 			p[0] = sequenceNumber;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -691,15 +663,13 @@ namespace Rebex.Net
 			if (fileName.Length == 0)
 				throw new ArgumentException("Path cannot be empty.");
 
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			// Path and stream downloads map to different entries but share EndGetMessage, which
 			// passes the stream entry.
 			MethodInfo api = asyncFunctions.GetMessagePath;
 			object[] p = new object[2];
 			p[0] = sequenceNumber;
 			p[1] = fileName;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -728,13 +698,11 @@ namespace Rebex.Net
 				throw new ArgumentNullException("output");
 			if (!output.CanWrite)
 				throw new IOException("Stream is not writable.");
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMessageStream;
 			object[] p = new object[2];
 			p[0] = sequenceNumber;
 			p[1] = output;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -784,13 +752,11 @@ namespace Rebex.Net
 				throw new ArgumentException("No fields specified.", "fields");
 			if (sequenceNumber <= 0)
 				throw new ArgumentOutOfRangeException("sequenceNumber", sequenceNumber, "Specified sequence number is out of range. Must be greater than 0 and less than Int32.MaxValue.");
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMessageInfo;
 			object[] p = new object[2];
 			p[0] = sequenceNumber;
 			p[1] = fields;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -838,13 +804,11 @@ namespace Rebex.Net
 				throw new ArgumentNullException("output");
 			if (!output.CanWrite)
 				throw new IOException("Stream is not writable.");
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMessageHeaders;
 			object[] p = new object[2];
 			p[0] = sequenceNumber;
 			p[1] = output;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -883,14 +847,12 @@ namespace Rebex.Net
 		/// </returns>
 		public IAsyncResult BeginGetMessageSequenceNumber(string uniqueId, AsyncCallback callback, object state)
 		{
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			MethodInfo api = asyncFunctions.GetMessageSequenceNumber;
 			object[] p = new object[1];
 			// A null id is passed through and simply matches no message, giving a result with no
 			// value.
 			p[0] = uniqueId;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -951,8 +913,6 @@ namespace Rebex.Net
 			if (serverPort < 1 || serverPort > 65535)
 				throw new ArgumentOutOfRangeException("serverPort", serverPort, "Port is out of range of valid values.");
 
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			// Implicit TLS, STLS and the CAPA requery all run on the worker thread inside the sync
 			// Connect.
 			MethodInfo api = asyncFunctions.ConnectSecure;
@@ -961,7 +921,7 @@ namespace Rebex.Net
 			p[1] = serverPort;
 			p[2] = parameters;
 			p[3] = security;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
@@ -981,13 +941,11 @@ namespace Rebex.Net
 		/// </returns>
 		public IAsyncResult BeginSecure(TlsParameters parameters, AsyncCallback callback, object state)
 		{
-			AsyncCallback callback1 = callback;
-			object state1 = state;
 			// Fails on the worker if not connected; the error shows up in EndSecure.
 			MethodInfo api = asyncFunctions.Secure;
 			object[] p = new object[1];
 			p[0] = parameters;
-			return BeginInvoke(callback1, state1, api, p);
+			return BeginInvoke(callback, state, api, p);
 		}
 
 		/// <summary>
