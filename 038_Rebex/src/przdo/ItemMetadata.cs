@@ -1,4 +1,4 @@
-// Moved unchanged from przdo/gbxxm.cs, where these two classes stood after PathPatternSet; they are typed on the file-system
+// Moved unchanged from przdo/PathPatternSet.cs, where these two classes stood after PathPatternSet; they are typed on the file-system
 // layer of kymej (faivo, hurjo, rsovc), which PathPatternSet does not use.
 using System;
 
