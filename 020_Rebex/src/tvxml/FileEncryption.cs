@@ -195,9 +195,7 @@ namespace tvxml
 	        }
 	        set
 	        {
-		        int? num = value;
-		        int num2 = 0;
-		        if ((num.GetValueOrDefault() <= num2) && (num != null))
+		        if ((value.GetValueOrDefault() <= 0) && (value != null))
 		        {
 			        throw wpcsg.sirmd("value", value, "Invalid key size.");
 		        }
@@ -374,12 +372,12 @@ namespace tvxml
 
         private void CopyStream(Stream source, Stream target)
         {
-	        byte[] array = new byte[FileEncryption.BufferSize];
-	        int num = StreamHelper.ReadFully(source, array, 0, FileEncryption.BufferSize);
-	        while (num != 0)
+	        byte[] buffer = new byte[FileEncryption.BufferSize];
+	        int bytesRead = StreamHelper.ReadFully(source, buffer, 0, FileEncryption.BufferSize);
+	        while (bytesRead != 0)
 	        {
-		        target.Write(array, 0, num);
-		        num = StreamHelper.ReadFully(source, array, 0, FileEncryption.BufferSize);
+		        target.Write(buffer, 0, bytesRead);
+		        bytesRead = StreamHelper.ReadFully(source, buffer, 0, FileEncryption.BufferSize);
 	        }
         }
 
@@ -387,7 +385,7 @@ namespace tvxml
         {
 	        if (mode == FileEncryption.Mode.Encrypt)
 	        {
-		        if (this.passwordKey.Salt.Length != 40)
+		        if (this.passwordKey.Salt.Length != PasswordKeyDeriver.SaltLength)
 		        {
 			        throw new InvalidOperationException("Salt length is not valid.");
 		        }
@@ -398,12 +396,12 @@ namespace tvxml
 	        {
 		        if (mode == FileEncryption.Mode.Decrypt)
 		        {
-			        byte[] array = new byte[40];
-			        if (StreamHelper.ReadFully(stream, array, 0, 40) != 40)
+			        byte[] salt = new byte[PasswordKeyDeriver.SaltLength];
+			        if (StreamHelper.ReadFully(stream, salt, 0, PasswordKeyDeriver.SaltLength) != PasswordKeyDeriver.SaltLength)
 			        {
 				        throw new CryptographicException("Header of provided stream is not in correct format. It is possible it was not encrypted by this utility.");
 			        }
-			        this.passwordKey.Salt = array;
+			        this.passwordKey.Salt = salt;
 			        return;
 		        }
 		        throw new NotSupportedException(shyef.Format("Encryption mode '{0}' is not supported.", mode));
@@ -445,15 +443,15 @@ namespace tvxml
 	        {
 		        cipher.lmyhl = CipherMode.CBC;
 		        cipher.atppe = PaddingMode.PKCS7;
-		        int num = this.keySize.GetValueOrDefault(cipher.lcnfy) / 8;
-		        int num2 = cipher.dxzgb / 8;
-		        byte[] array = this.passwordKey.DeriveKey(num + num2);
-		        byte[] array2 = new byte[num];
-		        Array.Copy(array, 0, array2, 0, num);
-		        cipher.ykccs(array2);
-		        byte[] array3 = new byte[num2];
-		        Array.Copy(array, num, array3, 0, num2);
-		        cipher.nnown(array3);
+		        int keyLength = this.keySize.GetValueOrDefault(cipher.lcnfy) / 8;
+		        int ivLength = cipher.dxzgb / 8;
+		        byte[] keyMaterial = this.passwordKey.DeriveKey(keyLength + ivLength);
+		        byte[] key = new byte[keyLength];
+		        Array.Copy(keyMaterial, 0, key, 0, keyLength);
+		        cipher.ykccs(key);
+		        byte[] iv = new byte[ivLength];
+		        Array.Copy(keyMaterial, keyLength, iv, 0, ivLength);
+		        cipher.nnown(iv);
 		        ICryptoTransform result;
 		        switch (mode)
 		        {

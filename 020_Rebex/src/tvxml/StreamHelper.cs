@@ -6,15 +6,15 @@ namespace tvxml
 	{
 		internal static int ReadFully(Stream stream, byte[] buffer, int offset, int count)
 		{
-			int num = 0;
-			int num2;
+			int totalRead = 0;
+			int bytesRead;
 			do
 			{
-				num2 = stream.Read(buffer, offset + num, count - num);
-				num += num2;
+				bytesRead = stream.Read(buffer, offset + totalRead, count - totalRead);
+				totalRead += bytesRead;
 			}
-			while (num2 != 0 && num != count);
-			return num;
+			while (bytesRead != 0 && totalRead != count);
+			return totalRead;
 		}
 	}
 }

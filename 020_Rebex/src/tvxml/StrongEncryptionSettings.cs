@@ -56,8 +56,7 @@ namespace tvxml
 			}
 			set
 			{
-				int num = value;
-				if (num == 128 || num == 192 || num == 256)
+				if (value == 128 || value == 192 || value == 256)
 				{
 					this.keySize = value;
 					return;

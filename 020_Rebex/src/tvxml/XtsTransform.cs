@@ -57,17 +57,17 @@ namespace tvxml
 		/// </summary>
 		private static void MultiplyByAlpha(byte[] tweak)
 		{
-			int num = 0;
-			int num2 = 0;
+			int carry = 0;
+			int nextCarry = 0;
 			for (int i = 0; i < BlockLength; i++)
 			{
-				num2 = ((tweak[i] >> 7) & 1);
-				tweak[i] = (byte)(((tweak[i] << 1) + num) & 0xFF);
-				num = num2;
+				nextCarry = ((tweak[i] >> 7) & 1);
+				tweak[i] = (byte)(((tweak[i] << 1) + carry) & 0xFF);
+				carry = nextCarry;
 			}
-			// -num2 is all ones when the final carry is 1 and zero otherwise, so the reduction is
+			// -nextCarry is all ones when the final carry is 1 and zero otherwise, so the reduction is
 			// applied without a branch.
-			tweak[0] = (byte)(tweak[0] ^ (ReductionPolynomial & -num2));
+			tweak[0] = (byte)(tweak[0] ^ (ReductionPolynomial & -nextCarry));
 		}
 
 		/// <summary>
@@ -77,16 +77,16 @@ namespace tvxml
 		/// </summary>
 		private int FillTweakBuffer(byte[] tweak, int count)
 		{
-			int num = 0;
+			int length = 0;
 			count = Math.Min(count, TweakBufferSize);
 			count /= BlockLength;
 			for (int i = 0; i < count; i++)
 			{
-				Array.Copy(tweak, 0, tweakBuffer, num, BlockLength);
+				Array.Copy(tweak, 0, tweakBuffer, length, BlockLength);
 				MultiplyByAlpha(tweak);
-				num += BlockLength;
+				length += BlockLength;
 			}
-			return num;
+			return length;
 		}
 
 		/// <summary>
@@ -95,14 +95,14 @@ namespace tvxml
 		/// </summary>
 		private static byte[] UnitNumberToTweak(long unitNumber)
 		{
-			ulong num = (ulong)unitNumber;
-			byte[] array = new byte[BlockLength];
-			for (int i = 0; i < array.Length; i++)
+			ulong remaining = (ulong)unitNumber;
+			byte[] tweak = new byte[BlockLength];
+			for (int i = 0; i < tweak.Length; i++)
 			{
-				array[i] = (byte)(num & 0xFF);
-				num >>= 8;
+				tweak[i] = (byte)(remaining & 0xFF);
+				remaining >>= 8;
 			}
-			return array;
+			return tweak;
 		}
 
 		/// <summary>
@@ -198,20 +198,20 @@ namespace tvxml
 		public void Encrypt(byte[] tweak, byte[] inputBuffer, int inputOffset, int inputCount, byte[] outputBuffer, int outputOffset)
 		{
 			ValidateArguments(tweak, inputBuffer, inputOffset, inputCount, outputBuffer, outputOffset);
-			byte[] array = new byte[BlockLength];
+			byte[] currentTweak = new byte[BlockLength];
 			// The caller's tweak is encrypted once with the tweak key, and the loops only multiply
 			// that result by alpha.
-			tweakEncryptor.TransformBlock(tweak, 0, BlockLength, array, 0);
+			tweakEncryptor.TransformBlock(tweak, 0, BlockLength, currentTweak, 0);
 			ICryptoTransform cryptoTransform = GetDataEncryptor();
 			while (inputCount >= BlockLength)
 			{
-				int num = FillTweakBuffer(array, inputCount);
-				XorBlocks(tweakBuffer, inputBuffer, inputOffset, num, outputBuffer, outputOffset);
-				cryptoTransform.TransformBlock(outputBuffer, outputOffset, num, outputBuffer, outputOffset);
-				XorBlocks(tweakBuffer, outputBuffer, outputOffset, num, outputBuffer, outputOffset);
-				inputOffset += num;
-				outputOffset += num;
-				inputCount -= num;
+				int length = FillTweakBuffer(currentTweak, inputCount);
+				XorBlocks(tweakBuffer, inputBuffer, inputOffset, length, outputBuffer, outputOffset);
+				cryptoTransform.TransformBlock(outputBuffer, outputOffset, length, outputBuffer, outputOffset);
+				XorBlocks(tweakBuffer, outputBuffer, outputOffset, length, outputBuffer, outputOffset);
+				inputOffset += length;
+				outputOffset += length;
+				inputCount -= length;
 			}
 			// Ciphertext stealing: the head of the last full ciphertext block becomes the short
 			// final block. The partial plaintext then fills that block's head over the remaining
@@ -221,45 +221,45 @@ namespace tvxml
 				Array.Copy(outputBuffer, outputOffset - BlockLength, outputBuffer, outputOffset, inputCount);
 				outputOffset -= BlockLength;
 				Array.Copy(inputBuffer, inputOffset, outputBuffer, outputOffset, inputCount);
-				XorBlocks(array, outputBuffer, outputOffset, BlockLength, outputBuffer, outputOffset);
+				XorBlocks(currentTweak, outputBuffer, outputOffset, BlockLength, outputBuffer, outputOffset);
 				cryptoTransform.TransformBlock(outputBuffer, outputOffset, BlockLength, outputBuffer, outputOffset);
-				XorBlocks(array, outputBuffer, outputOffset, BlockLength, outputBuffer, outputOffset);
+				XorBlocks(currentTweak, outputBuffer, outputOffset, BlockLength, outputBuffer, outputOffset);
 			}
 		}
 
 		public void Decrypt(byte[] tweak, byte[] inputBuffer, int inputOffset, int inputCount, byte[] outputBuffer, int outputOffset)
 		{
 			ValidateArguments(tweak, inputBuffer, inputOffset, inputCount, outputBuffer, outputOffset);
-			byte[] array = new byte[BlockLength];
-			tweakEncryptor.TransformBlock(tweak, 0, BlockLength, array, 0);
+			byte[] currentTweak = new byte[BlockLength];
+			tweakEncryptor.TransformBlock(tweak, 0, BlockLength, currentTweak, 0);
 			ICryptoTransform cryptoTransform = GetDataDecryptor();
-			bool flag = false;
+			bool hasPartialBlock = false;
 			// With a partial tail, the last full block is held back, since it must be decrypted
 			// with the later tweak before the earlier one.
 			if (inputCount % BlockLength != 0)
 			{
-				flag = true;
+				hasPartialBlock = true;
 				inputCount -= BlockLength;
 			}
 			while (inputCount >= BlockLength)
 			{
-				int num = FillTweakBuffer(array, inputCount);
-				XorBlocks(tweakBuffer, inputBuffer, inputOffset, num, outputBuffer, outputOffset);
-				cryptoTransform.TransformBlock(outputBuffer, outputOffset, num, outputBuffer, outputOffset);
-				XorBlocks(tweakBuffer, outputBuffer, outputOffset, num, outputBuffer, outputOffset);
-				inputOffset += num;
-				outputOffset += num;
-				inputCount -= num;
+				int length = FillTweakBuffer(currentTweak, inputCount);
+				XorBlocks(tweakBuffer, inputBuffer, inputOffset, length, outputBuffer, outputOffset);
+				cryptoTransform.TransformBlock(outputBuffer, outputOffset, length, outputBuffer, outputOffset);
+				XorBlocks(tweakBuffer, outputBuffer, outputOffset, length, outputBuffer, outputOffset);
+				inputOffset += length;
+				outputOffset += length;
+				inputCount -= length;
 			}
-			if (flag)
+			if (hasPartialBlock)
 			{
 				inputCount += BlockLength;
-				// This copies the current tweak into tweakBuffer and advances array to the next
-				// one. The held block uses array; the rebuilt block uses tweakBuffer.
-				FillTweakBuffer(array, BlockLength);
-				XorBlocks(array, inputBuffer, inputOffset, BlockLength, outputBuffer, outputOffset);
+				// This copies the current tweak into tweakBuffer and advances currentTweak to the next
+				// one. The held block uses currentTweak; the rebuilt block uses tweakBuffer.
+				FillTweakBuffer(currentTweak, BlockLength);
+				XorBlocks(currentTweak, inputBuffer, inputOffset, BlockLength, outputBuffer, outputOffset);
 				cryptoTransform.TransformBlock(outputBuffer, outputOffset, BlockLength, outputBuffer, outputOffset);
-				XorBlocks(array, outputBuffer, outputOffset, BlockLength, outputBuffer, outputOffset);
+				XorBlocks(currentTweak, outputBuffer, outputOffset, BlockLength, outputBuffer, outputOffset);
 				// The decrypted head becomes the short final plaintext, and the stolen ciphertext
 				// tail stays behind in the block that is rebuilt.
 				Array.Copy(outputBuffer, outputOffset, outputBuffer, outputOffset + BlockLength, inputCount - BlockLength);
