@@ -264,10 +264,10 @@ namespace Rebex.TerminalEmulation
 			{
 				this.SendCommand("echo %ERRORLEVEL%");
 				string text = this.ReadAll();
-				int num2 = text.IndexOf('\n');
-				if (num2 > 0)
+				int lineEnd = text.IndexOf('\n');
+				if (lineEnd > 0)
 				{
-					text = text.Substring(0, num2).TrimEnd(new char[0]);
+					text = text.Substring(0, lineEnd).TrimEnd(new char[0]);
 					this.exitCode = Shell.ParseExitCode(text);
 				}
 			}
@@ -282,24 +282,23 @@ namespace Rebex.TerminalEmulation
 			this.mode = ShellMode.WellKnownShell;
 			// The marker includes the tick count in hex so that it will not turn up in normal
 			// output. For a tick count of 0x1A2B3C4D the marker is "qz-1A2B3C4D-:".
-			string text = "qz-";
 			int tickCount = Environment.TickCount;
-			string text2 = text + tickCount.ToString("X8", CultureInfo.InvariantCulture) + "-";
-			this.marker = text2 + ":";
+			string markerBase = "qz-" + tickCount.ToString("X8", CultureInfo.InvariantCulture) + "-";
+			this.marker = markerBase + ":";
 			// The output should be "y" followed by the marker. If the shell echoes the command,
 			// the echoed line "echo y<marker>..." is found first, and the response reads "echo y".
-			this.SendCommand("echo y" + text2 + ":0");
-			string text3 = this.ReadInternal(false, null);
-			if (text3 == null)
+			this.SendCommand("echo y" + markerBase + ":0");
+			string response = this.ReadInternal(false, null);
+			if (response == null)
 			{
 				throw new TerminalException(TerminalExceptionStatus.OperationFailure, "Unsupported shell - echo command not supported.");
 			}
-			if (text3.EndsWith("echo y", StringComparison.Ordinal))
+			if (response.EndsWith("echo y", StringComparison.Ordinal))
 			{
 				this.echoesCommand = true;
 				this.RemoveResponse();
-				text3 = this.ReadInternal(false, null);
-				if (text3 != "y")
+				response = this.ReadInternal(false, null);
+				if (response != "y")
 				{
 					throw new TerminalException(TerminalExceptionStatus.OperationFailure, "Unsupported shell - unexpected echo command output.");
 				}
@@ -307,20 +306,19 @@ namespace Rebex.TerminalEmulation
 			// The output of this command tells the shells apart. A DOS-like shell prints "$? ;
 			// echo " followed by the marker. csh-style shells reject "$?" with one of the messages
 			// passed as question prompts, and never reach the marker. POSIX shells print "0".
-			this.SendCommand("echo $? ; echo " + text2 + ":0");
-			bool flag = false;
-			string[] array = new string[] { "Illegal variable name.", "Variable syntax" };
-			text3 = this.ReadInternal(flag, array);
-			if (text3 == "$? ; echo ")
+			this.SendCommand("echo $? ; echo " + markerBase + ":0");
+			string[] cshErrors = new string[] { "Illegal variable name.", "Variable syntax" };
+			response = this.ReadInternal(false, cshErrors);
+			if (response == "$? ; echo ")
 			{
 				// From here on, the DOS prompt itself is the marker, so every command ends when
 				// the prompt appears.
 				this.SendCommand("set PROMPT=" + this.marker);
 				this.isDos = true;
-				text3 = this.ReadInternal(false, null);
+				response = this.ReadInternal(false, null);
 				this.SendCommand("echo %ERRORLEVEL%");
-				text3 = this.ReadInternal(false, null);
-				if (!text3.StartsWith("0\n", StringComparison.Ordinal))
+				response = this.ReadInternal(false, null);
+				if (!response.StartsWith("0\n", StringComparison.Ordinal))
 				{
 					throw new TerminalException(TerminalExceptionStatus.OperationFailure, "Unsupported shell - looks DOS-like but does not report exit code.");
 				}
@@ -329,7 +327,7 @@ namespace Rebex.TerminalEmulation
 			}
 			string shellName = null;
 			string statusVariable = "?";
-			if (text3 == "Variable syntax\n" || text3 == "Illegal variable name.\n")
+			if (response == "Variable syntax\n" || response == "Illegal variable name.\n")
 			{
 				this.promptMatched = true;
 				shellName = "-csh";
@@ -338,43 +336,41 @@ namespace Rebex.TerminalEmulation
 			else
 			{
 				// An empty "$?" means the exit status is held in $status instead.
-				if (text3 == "\n")
+				if (response == "\n")
 				{
-					this.SendCommand("echo $status ; echo " + text2 + ":0");
-					text3 = this.ReadInternal(false, null);
+					this.SendCommand("echo $status ; echo " + markerBase + ":0");
+					response = this.ReadInternal(false, null);
 					statusVariable = "status";
 				}
-				if (text3 != "0\n")
+				if (response != "0\n")
 				{
 					throw new TerminalException(TerminalExceptionStatus.OperationFailure, "Unsupported shell - unable to determine exit code.");
 				}
 			}
 			// Every command is followed by "echo <marker>$status". FindResponseEnd reads the exit
 			// code from the text after the marker, up to the newline.
-			this.commandSuffix = " ; echo " + text2 + ":$" + statusVariable;
+			this.commandSuffix = " ; echo " + markerBase + ":$" + statusVariable;
 			if (this.echoesCommand)
 			{
-				Shell shell = this;
 				// When commands are echoed, this prefix prints a marker line ahead of the real
 				// output. SendCommand then reads and discards everything up to that line, which
 				// includes the echoed command.
-				string[] array2 = new string[5];
-				array2[0] = "echo ";
-				array2[1] = this.marker;
-				array2[2] = ":$";
-				array2[3] = statusVariable;
-				array2[4] = " ; ";
-				shell.commandPrefix = string.Concat(array2);
+				string[] prefixParts = new string[5];
+				prefixParts[0] = "echo ";
+				prefixParts[1] = this.marker;
+				prefixParts[2] = ":$";
+				prefixParts[3] = statusVariable;
+				prefixParts[4] = " ; ";
+				this.commandPrefix = string.Concat(prefixParts);
 			}
 			else if (shellName == null)
 			{
 				this.SendCommand("echo $0");
-				text3 = this.ReadInternal(false, null);
-				string text5 = text3;
-				char[] array4 = new char[2];
-				array4[0] = '\n';
-				array4[1] = '\r';
-				shellName = text5.TrimEnd(array4);
+				response = this.ReadInternal(false, null);
+				char[] lineBreaks = new char[2];
+				lineBreaks[0] = '\n';
+				lineBreaks[1] = '\r';
+				shellName = response.TrimEnd(lineBreaks);
 				switch (shellName)
 				{
 					case "-csh":
@@ -390,22 +386,22 @@ namespace Rebex.TerminalEmulation
 						// If nothing comes back, stderr is not shown on the channel, so every
 						// command gets " 2>&1".
 						this.SendCommand("echo 0 >&2");
-						text3 = this.ReadInternal(false, null);
-						if (text3.Length == 0)
+						response = this.ReadInternal(false, null);
+						if (response.Length == 0)
 						{
 							this.commandSuffix = " 2>&1" + this.commandSuffix;
 						}
-						else if (text3 != "0\n")
+						else if (response != "0\n")
 						{
 							throw new TerminalException(TerminalExceptionStatus.OperationFailure, "Unsupported shell - unable read response.");
 						}
 						break;
 					default:
-						throw new TerminalException(TerminalExceptionStatus.OperationFailure, string.Format(CultureInfo.InvariantCulture, "Unsupported shell '{0}'.", text3));
+						throw new TerminalException(TerminalExceptionStatus.OperationFailure, string.Format(CultureInfo.InvariantCulture, "Unsupported shell '{0}'.", response));
 				}
 			}
 			this.SendCommand("unset TERM");
-			text3 = this.ReadInternal(false, null);
+			response = this.ReadInternal(false, null);
 		}
 
 		public Encoding Encoding
