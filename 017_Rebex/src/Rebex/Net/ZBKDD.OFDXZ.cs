@@ -24,7 +24,7 @@ namespace Rebex.Net {
         /// <summary>
         /// Protocol name.
         /// </summary>
-        internal const string dqhtm = "Telnet";
+        internal const string ProtocolName = "Telnet";
         
         private readonly string hostName;
         
@@ -212,10 +212,10 @@ namespace Rebex.Net {
         /// </summary>
         public Rebex.Net.Proxy Proxy {
             get {
-                bool flag = false;
+                bool lockTaken = false;
                 Rebex.Net.Proxy result;
                 try {
-                    System.Threading.Monitor.Enter(this.syncRoot, ref flag);
+                    System.Threading.Monitor.Enter(this.syncRoot, ref lockTaken);
                     // The first read lazily creates a Proxy, so the getter never returns null
                     // while no factory is set. If a non-Proxy factory was set through
                     // SetSocketFactory, the "as" cast makes this getter return null instead.
@@ -225,7 +225,7 @@ namespace Rebex.Net {
                     result = (this.socketFactory as Rebex.Net.Proxy);
                 }
                 finally {
-                    if (flag) {
+                    if (lockTaken) {
                         System.Threading.Monitor.Exit(this.syncRoot);
                     }
                 }
@@ -237,13 +237,13 @@ namespace Rebex.Net {
                 if ((value == null)) {
                     throw new System.ArgumentNullException("value");
                 }
-                bool flag = false;
+                bool lockTaken = false;
                 try {
-                    System.Threading.Monitor.Enter(this.syncRoot, ref flag);
+                    System.Threading.Monitor.Enter(this.syncRoot, ref lockTaken);
                     this.socketFactory = value;
                 }
                 finally {
-                    if (flag) {
+                    if (lockTaken) {
                         System.Threading.Monitor.Exit(this.syncRoot);
                     }
                 }
@@ -255,15 +255,15 @@ namespace Rebex.Net {
         /// </summary>
         /// <param name="factory">Socket factory instance.</param>
         public void SetSocketFactory(ISocketFactory factory) {
-            bool flag = false;
+            bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(this.syncRoot, ref flag);
+                System.Threading.Monitor.Enter(this.syncRoot, ref lockTaken);
                 // Null is accepted here. Whatever is stored is read by the next StartShell or
                 // CreateShellChannel call; already created channels are unaffected.
                 this.socketFactory = factory;
             }
             finally {
-                if (flag) {
+                if (lockTaken) {
                     System.Threading.Monitor.Exit(this.syncRoot);
                 }
             }
@@ -434,10 +434,10 @@ namespace Rebex.Net {
             // Only then is the busy state released.
             idwzl.usfxh result = idwzl.usfxh.ddduj(asyncResult, client, methodName, methods);
             if ((client != null)) {
-                bool flag = false;
-                object obj = default(object);
+                bool lockTaken = false;
+                object lockObject = default(object);
                 try {
-                    System.Threading.Monitor.Enter(obj = client.syncRoot, ref flag);
+                    System.Threading.Monitor.Enter(lockObject = client.syncRoot, ref lockTaken);
                     // The busy state is cleared even when the operation failed, so a new Begin
                     // call is allowed after every End call.
                     client.pendingResult = null;
@@ -445,8 +445,8 @@ namespace Rebex.Net {
                     client.dispatcher = null;
                 }
                 finally {
-                    if (flag) {
-                        System.Threading.Monitor.Exit(obj);
+                    if (lockTaken) {
+                        System.Threading.Monitor.Exit(lockObject);
                     }
                 }
             }
@@ -532,17 +532,17 @@ namespace Rebex.Net {
         /// </of>
         [idwzl.psyet]
         public Scripting StartScripting(TerminalOptions options) {
-            int num;
+            int columns;
             if ((options != null)) {
                 // A Columns value set on the options wins over the default 80, and Rows likewise
                 // over 25. For example, Columns 132 with Rows unset gives 132 by 25.
-                System.Nullable<int> num2 = options.Columns;
-                num = ((num2 != null) ? num2.GetValueOrDefault() : 80);
+                System.Nullable<int> optionColumns = options.Columns;
+                columns = ((optionColumns != null) ? optionColumns.GetValueOrDefault() : DefaultColumns);
             }
             else {
-                num = 80;
+                columns = DefaultColumns;
             }
-            return this.StartScripting(options, num, ((options != null) ? options.Rows : null).GetValueOrDefault(25));
+            return this.StartScripting(options, columns, ((options != null) ? options.Rows : null).GetValueOrDefault(DefaultRows));
         }
         
         /// <summary>
@@ -624,15 +624,15 @@ namespace Rebex.Net {
         /// </of>
         [idwzl.psyet]
         public VirtualTerminal StartVirtualTerminal(TerminalOptions options) {
-            int num;
+            int columns;
             if ((options != null)) {
-                System.Nullable<int> num2 = options.Columns;
-                num = ((num2 != null) ? num2.GetValueOrDefault() : 80);
+                System.Nullable<int> optionColumns = options.Columns;
+                columns = ((optionColumns != null) ? optionColumns.GetValueOrDefault() : DefaultColumns);
             }
             else {
-                num = 80;
+                columns = DefaultColumns;
             }
-            return this.StartVirtualTerminal(options, num, ((options != null) ? options.Rows : null).GetValueOrDefault(25));
+            return this.StartVirtualTerminal(options, columns, ((options != null) ? options.Rows : null).GetValueOrDefault(DefaultRows));
         }
         
         /// <summary>
@@ -697,18 +697,18 @@ namespace Rebex.Net {
         /// New instance of <see cref="T:Rebex.TerminalEmulation.ShellChannel"/>.
         /// </returns>
         ShellChannel Rebex.TerminalEmulation.IShellChannelFactory.CreateShellChannel(TerminalOptions options, int columns, int rows) {
-            bool flag = false;
+            bool lockTaken = false;
             ShellChannel result;
-            object obj = default(object);
+            object lockObject = default(object);
             try {
                 // The lock gives a consistent snapshot of the socket factory against concurrent
                 // Proxy and SetSocketFactory calls.
-                System.Threading.Monitor.Enter(obj = this.syncRoot, ref flag);
+                System.Threading.Monitor.Enter(lockObject = this.syncRoot, ref lockTaken);
                 result = new TelnetShellChannel(this.socketFactory, this, this.security, this.CreateTlsParameters(), options, columns, rows, Rebex.TerminalEmulation.ShellChannelOptions.Shell | Rebex.TerminalEmulation.ShellChannelOptions.Terminal);
             }
             finally {
-                if (flag) {
-                    System.Threading.Monitor.Exit(obj);
+                if (lockTaken) {
+                    System.Threading.Monitor.Exit(lockObject);
                 }
             }
             return result;
@@ -754,15 +754,15 @@ namespace Rebex.Net {
         public System.IAsyncResult BeginStartScripting(TerminalOptions options, System.AsyncCallback callback, object state) {
             // Columns and rows are resolved from options before starting, using the same rules as
             // StartScripting(options).
-            int num;
+            int columns;
             if ((options != null)) {
-                System.Nullable<int> num2 = options.Columns;
-                num = ((num2 != null) ? num2.GetValueOrDefault() : 80);
+                System.Nullable<int> optionColumns = options.Columns;
+                columns = ((optionColumns != null) ? optionColumns.GetValueOrDefault() : DefaultColumns);
             }
             else {
-                num = 80;
+                columns = DefaultColumns;
             }
-            return this.BeginStartScripting(options, num, ((options != null) ? options.Rows : null).GetValueOrDefault(25), callback, state);
+            return this.BeginStartScripting(options, columns, ((options != null) ? options.Rows : null).GetValueOrDefault(DefaultRows), callback, state);
         }
         
         /// <summary>
@@ -811,15 +811,15 @@ namespace Rebex.Net {
         public System.IAsyncResult BeginStartVirtualTerminal(TerminalOptions options, System.AsyncCallback callback, object state) {
             // Columns and rows are resolved from options with fallbacks of 80 and 25, the same as
             // the synchronous overload.
-            int num;
+            int columns;
             if ((options != null)) {
-                System.Nullable<int> num2 = options.Columns;
-                num = ((num2 != null) ? num2.GetValueOrDefault() : 80);
+                System.Nullable<int> optionColumns = options.Columns;
+                columns = ((optionColumns != null) ? optionColumns.GetValueOrDefault() : DefaultColumns);
             }
             else {
-                num = 80;
+                columns = DefaultColumns;
             }
-            return this.BeginStartVirtualTerminal(options, num, ((options != null) ? options.Rows : null).GetValueOrDefault(25), callback, state);
+            return this.BeginStartVirtualTerminal(options, columns, ((options != null) ? options.Rows : null).GetValueOrDefault(DefaultRows), callback, state);
         }
         
         /// <summary>
