@@ -36,15 +36,15 @@ namespace jikdl {
         string s = prompts[i];
         // Only the last occurrence of each prompt is checked. The prompts are tried in order, and
         // the first one that matches wins.
-        int num = text.LastIndexOf(s);
-        if (num >= 0) {
+        int promptIndex = text.LastIndexOf(s);
+        if (promptIndex >= 0) {
           // got it => scan for control characters
           parser.Reset();
 
           bool isQuestion = true;
           // Text after the prompt may only be CR, LF or characters the parser accepts. Anything
           // else means the prompt is not at the end.
-          for (int j = num + s.Length; j < text.Length; j++) {
+          for (int j = promptIndex + s.Length; j < text.Length; j++) {
             if (text[j] != '\r' && text[j] != '\n' && !parser.IsEscapeSequence(text[j])) {
               isQuestion = false;
               break;

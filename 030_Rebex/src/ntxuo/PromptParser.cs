@@ -20,30 +20,30 @@ namespace ntxuo
     {
       // There are two prompt shapes, "user@host:dir$" and "user@host dir$". The VAR group captures
       // the directory part, which is ended by $, # or > and an optional space.
-      List<string> a = new List<string>
+      List<string> patterns = new List<string>
       {
         @"[^@]+@[^:]+:(?<VAR>.*)[$#>] ?",
         @"[^@]+@[^ ]+\ (?<VAR>.*)[$#>] ?",
       };
-      promptRegex = new Regex(CombinePatterns(a));
+      promptRegex = new Regex(CombinePatterns(patterns));
     }
 
     /// <summary>
     /// Converts list of regexes to one regex.
     /// </summary>
-    /// <param name="p0">input list of regexes.</param>
+    /// <param name="patterns">input list of regexes.</param>
     /// <returns>String respresentation of desired regex.</returns>
-    private static string CombinePatterns(List<string> p0)
+    private static string CombinePatterns(List<string> patterns)
     {
       StringBuilder sb = new StringBuilder();
 
-      for (int i = 0; i < p0.Count; i++)
+      for (int i = 0; i < patterns.Count; i++)
       {
         if (i > 0)
         {
           sb.Append('|');
         }
-        sb.Append(string.Format("({0})", p0[i]));
+        sb.Append(string.Format("({0})", patterns[i]));
       }
       // The combined pattern is wrapped as ((a)|(b))$, so the prompt must sit at the end of the
       // input.
@@ -54,25 +54,25 @@ namespace ntxuo
     /// Converts the prompt sequence, which is used by the location check,
     /// to the corresponding pattern.
     /// </summary>
-    /// <param name="p0">Conversion from input string</param>
+    /// <param name="prompt">Conversion from input string</param>
     /// <returns>Output string</returns>
-    public static string ToLocationPattern(string p0)
+    public static string ToLocationPattern(string prompt)
     {
       // Example: "user@host:~/src$ " gives VAR "~/src", and the result is "regex:user@host:.*\$\
       // ", so any directory matches. Input without a known prompt shape becomes "string:" followed
       // by the raw text.
-      Match m = PromptParser.promptRegex.Match(p0);
+      Match m = PromptParser.promptRegex.Match(prompt);
       if (m.Success)
       {
         var g = m.Groups["VAR"];
         if (g.Success)
         {
-          string s1 = p0.Substring(0, g.Index);
-          string s2 = p0.Substring(g.Index + g.Length);
+          string s1 = prompt.Substring(0, g.Index);
+          string s2 = prompt.Substring(g.Index + g.Length);
           return string.Format("regex:{0}.*{1}", Regex.Escape(s1), Regex.Escape(s2));
         }
       }
-      return "string:" + p0;
+      return "string:" + prompt;
     }
   }
 }

@@ -49,10 +49,10 @@ namespace ntxuo
     /// <summary>
     /// Find element by parameters.
     /// </summary>
-    public ScriptMatchInfo Find(Predicate<ScriptMatchInfo> p0)
+    public ScriptMatchInfo Find(Predicate<ScriptMatchInfo> match)
     {
       // Returns the default value when no element satisfies the predicate.
-      return items.Find(p0);
+      return items.Find(match);
     }
 
     /// <summary>
@@ -80,17 +80,17 @@ namespace ntxuo
     /// Determines whether the ICollection contains subascripted ScriptEvent
     /// and thier parameters.
     /// </summary>
-    public bool ContainsEvent(ScriptEvent p0)
+    public bool ContainsEvent(ScriptEvent scriptEvent)
     {
-      if (p0 == null)
+      if (scriptEvent == null)
       {
         throw new ArgumentNullException("scriptEvent");
       }
 
       // The probe carries only the event, with a default position and null. Whether it equals a
       // stored entry with another position depends on the equality of ScriptMatchInfo.
-      ScriptMatchInfo a = new ScriptMatchInfo(p0, default(System.Drawing.Point), null);
-      return items.Contains(a);
+      ScriptMatchInfo probe = new ScriptMatchInfo(scriptEvent, default(System.Drawing.Point), null);
+      return items.Contains(probe);
     }
 
     /// <summary>

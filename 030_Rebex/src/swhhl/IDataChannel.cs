@@ -5,11 +5,11 @@ namespace swhhl
         bool IsConnected { get; }
         bool IsAvailable { get; }
 
-        void SendText(string p0);
+        void SendText(string text);
         /// <summary>
         /// The two ints come after the byte array, letting a part of one buffer be sent.
         /// </summary>
-        void SendData(byte[] p0, int p1, int p2);
+        void SendData(byte[] buffer, int offset, int count);
         void Poll(int p0);
         void Close();
     }

@@ -127,17 +127,17 @@ namespace Rebex.Net
         {
             // Logs the count the channel reports as sent, which may differ from the requested
             // count.
-            int num = this.channel.Send(buffer, offset, count);
-            this.ssh.Log(LogLevel.Info, "Info", "Sent {0} bytes of data.", new object[] { num });
-            this.ssh.Log(LogLevel.Debug, "Info", "Sent data: ", buffer, offset, num);
-            return num;
+            int sent = this.channel.Send(buffer, offset, count);
+            this.ssh.Log(LogLevel.Info, "Info", "Sent {0} bytes of data.", new object[] { sent });
+            this.ssh.Log(LogLevel.Debug, "Info", "Sent data: ", buffer, offset, sent);
+            return sent;
         }
         public override int Receive(byte[] buffer, int offset, int count)
         {
-            int num = this.channel.Receive(buffer, offset, count);
-            this.ssh.Log(LogLevel.Info, "Info", "Received {0} bytes of data.", new object[] { num });
-            this.ssh.Log(LogLevel.Debug, "Info", "Received data: ", buffer, offset, num);
-            return num;
+            int received = this.channel.Receive(buffer, offset, count);
+            this.ssh.Log(LogLevel.Info, "Info", "Received {0} bytes of data.", new object[] { received });
+            this.ssh.Log(LogLevel.Debug, "Info", "Received data: ", buffer, offset, received);
+            return received;
         }
         internal override void Log(LogLevel level, string format, params object[] args)
         {
