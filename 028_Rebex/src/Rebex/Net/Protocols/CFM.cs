@@ -9,7 +9,7 @@ namespace Rebex.Net.Protocols
 	{
 		private readonly GFM m_type;
 
-		public abstract void B(PX writer);
+		public abstract void WritePacket(PX writer);
 
 		/// <summary>
 		/// The type is the message type byte written ahead of the payload.
@@ -19,7 +19,7 @@ namespace Rebex.Net.Protocols
 			m_type = type;
 		}
 
-		public GFM L
+		public GFM Type
 		{
 			get
 			{

@@ -38,13 +38,13 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public override void B(PX writer)
+		public override void WritePacket(PX writer)
 		{
 			// Entries are written as a count followed by each entry, in list order.
 			writer.UD(m_paths.Count);
 			for (int i = 0; i < m_paths.Count; i++)
 			{
-				m_paths[i].V(writer);
+				m_paths[i].WritePacket(writer);
 			}
 		}
 	}

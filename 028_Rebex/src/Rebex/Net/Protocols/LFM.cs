@@ -96,14 +96,14 @@ namespace Rebex.Net.Protocols
 			m_invalidFileNameChars = m_hostFilesystem.RD().R();
 		}
 
-		protected override void UA(Ssh.UEA client)
+		protected override void OnStarted(Ssh.UEA client)
 		{
 			m_sshProxy = client;
 			// Directory long names are formatted differently for this client.
 			m_isWinScp = client.KD.StartsWith("WinSCP");
 		}
 
-		protected override void BA(Exception ex)
+		protected override void OnError(Exception ex)
 		{
 			m_server.DD(m_sshProxy, ex);
 		}
@@ -112,7 +112,7 @@ namespace Rebex.Net.Protocols
 		/// Runs when the session ends and releases every stream still open. Closed slots are null,
 		/// so they are skipped.
 		/// </summary>
-		protected override void XA()
+		protected override void OnClosed()
 		{
 			// close all pending handles
 			foreach (OpenHandle handle in m_handles)
@@ -266,7 +266,7 @@ namespace Rebex.Net.Protocols
 		/// </summary>
 		private static JPA AttributesFromPacket(PFM attributes)
 		{
-			KFM flags = attributes.AD;
+			KFM flags = attributes.Flags;
 
 			// normalize variants to what's needed here
 			DateTime? creationTime = null;
@@ -275,7 +275,7 @@ namespace Rebex.Net.Protocols
 
 			long? length = default(long?);
 			// Below v4 one flag covers two times, written as a pair.
-			if (attributes.DD < 4)
+			if (attributes.Version < 4)
 			{
 				if ((flags & KFM.M) != 0)
 				{
@@ -301,7 +301,7 @@ namespace Rebex.Net.Protocols
 
 			if ((flags & KFM.I) != 0)
 			{
-				length = attributes.SD;
+				length = attributes.Size;
 			}
 
 			return new JPA(null, null, null, length, accessTime, date, creationTime);
@@ -347,7 +347,7 @@ namespace Rebex.Net.Protocols
 			return fileAccess;
 		}
 
-		protected override bool PF(PX reader)
+		protected override bool ProcessPacket(PX reader)
 		{
 			GFM packetType = (GFM)reader.FD();
 
@@ -451,7 +451,7 @@ namespace Rebex.Net.Protocols
 				{
 					// For unexpected errors the exception is reported first. The session ends only
 					// if even the status reply cannot be sent.
-					BA(ex);
+					OnError(ex);
 
 					// try to respond to the client at least
 					try
@@ -629,7 +629,7 @@ namespace Rebex.Net.Protocols
 			PX.UD(m_buffer, 5, (uint)callId);
 			PX.UD(m_buffer, 9, (uint)filled);
 
-			FM(m_buffer, 0, 13 + filled);
+			Send(m_buffer, 0, 13 + filled);
 		}
 
 		private void HandleWrite(PX reader, int callId)
@@ -696,7 +696,7 @@ namespace Rebex.Net.Protocols
 				NFM entryResponse = ReadNameAndAttributes(entry, now);
 				names.Add(entryResponse);
 
-				currentSize += entryResponse.R;
+				currentSize += entryResponse.PacketSize;
 				// Limits one reply to about 65 entries or 16 KB of estimated size. The next read
 				// continues from the same stream.
 				if (names.Count > 64 || currentSize >= 0x4000)
@@ -902,7 +902,7 @@ namespace Rebex.Net.Protocols
 			m_buffer[18] = (byte)'K';
 			PX.UD(m_buffer, 19, 0);     // language tag length
 
-			FM(m_buffer, 0, 23);
+			Send(m_buffer, 0, 23);
 		}
 
 		private void SendHandle(int callId, int index)
@@ -915,7 +915,7 @@ namespace Rebex.Net.Protocols
 			PX.UD(m_buffer, 9, 4);     // index length
 			PX.UD(m_buffer, 13, (uint)index);  // index
 
-			FM(m_buffer, 0, 17);
+			Send(m_buffer, 0, 17);
 		}
 
 		private void SendPacket(int? callId, CFM packet)
@@ -925,10 +925,10 @@ namespace Rebex.Net.Protocols
 			m_writer.C = 0;
 
 			m_writer.UD(0);
-			m_writer.UD((byte)packet.L);
+			m_writer.UD((byte)packet.Type);
 			if (callId != null)
 				m_writer.UD(callId.Value);
-			packet.B(m_writer);
+			packet.WritePacket(m_writer);
 			int size = m_writer.C;
 
 			// Only the low three bytes of the length are patched. Byte 0 stays 0 from the
@@ -939,7 +939,7 @@ namespace Rebex.Net.Protocols
 			m_buffer[3] = (byte)(size & 0xff);
 			size += 4;
 
-			FM(m_buffer, 0, size);
+			Send(m_buffer, 0, size);
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Rebex.Net.Protocols
 
 		public NFM(string fullName, string longname, PFM attrs)
 		{
-			m_actualProtocol = attrs.DD;
+			m_actualProtocol = attrs.Version;
 
 			m_filename = fullName;
 			m_longName = longname;
@@ -22,7 +22,7 @@ namespace Rebex.Net.Protocols
 		}
 
 		/// <summary>
-		/// Creates an entry without attributes. V then writes an empty flags word, plus an unknown
+		/// Creates an entry without attributes. WritePacket then writes an empty flags word, plus an unknown
 		/// file type from v4 on.
 		/// </summary>
 		public NFM(int actualProtocol, string name)
@@ -42,7 +42,7 @@ namespace Rebex.Net.Protocols
 			m_attributes = new PFM(reader, actualProtocol);
 		}
 
-		public void V(PX writer)
+		public void WritePacket(PX writer)
 		{
 			writer.UD(m_filename);
 			// The long name exists only below v4.
@@ -53,7 +53,7 @@ namespace Rebex.Net.Protocols
 
 			if (m_attributes != null)
 			{
-				m_attributes.Z(writer);
+				m_attributes.WritePacket(writer);
 			}
 			else
 			{
@@ -67,7 +67,7 @@ namespace Rebex.Net.Protocols
 		/// A size estimate used to batch directory replies. It counts characters, not encoded
 		/// bytes, and adds a fixed 48 for attributes.
 		/// </summary>
-		public int R
+		public int PacketSize
 		{
 			get
 			{
@@ -79,7 +79,7 @@ namespace Rebex.Net.Protocols
 					length += m_longName.Length;
 
 				if (m_attributes != null)
-					length += m_attributes.FD;
+					length += m_attributes.PacketSize;
 
 				return length;
 			}

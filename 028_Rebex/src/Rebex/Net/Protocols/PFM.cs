@@ -87,7 +87,7 @@ namespace Rebex.Net.Protocols
 		{
 			m_version = actualVersion;
 
-			// The unsupported flag bits are cleared here so Z never writes fields it has no data
+			// The unsupported flag bits are cleared here so WritePacket never writes fields it has no data
 			// for.
 			m_flags = (KFM)((uint)flags & ~UnsupportedFlags);
 
@@ -100,20 +100,20 @@ namespace Rebex.Net.Protocols
 			m_groupId = groupUID;
 			m_permissions = permissions;
 
-			m_accessTimeSeconds = Rebex.RZA.V(accessTime);
-			m_accessTimeSubseconds = Rebex.RZA.U(accessTime);
+			m_accessTimeSeconds = Rebex.RZA.ToSeconds(accessTime);
+			m_accessTimeSubseconds = Rebex.RZA.GetNanoseconds(accessTime);
 
-			m_dateSeconds = Rebex.RZA.V(date);
-			m_dateSubseconds = Rebex.RZA.U(date);
+			m_dateSeconds = Rebex.RZA.ToSeconds(date);
+			m_dateSubseconds = Rebex.RZA.GetNanoseconds(date);
 
-			m_creationTimeSeconds = Rebex.RZA.V(creationTime);
-			m_creationTimeSubseconds = Rebex.RZA.U(creationTime);
+			m_creationTimeSeconds = Rebex.RZA.ToSeconds(creationTime);
+			m_creationTimeSubseconds = Rebex.RZA.GetNanoseconds(creationTime);
 		}
 
 		public PFM(PX reader, int actualVersion)
 		{
 			m_version = actualVersion;
-			// Fields follow in a fixed order that is set by the flags and the version, and Z
+			// Fields follow in a fixed order that is set by the flags and the version, and WritePacket
 			// writes them back in the same order.
 			m_flags = (KFM)reader.TD();
 
@@ -190,7 +190,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public void Z(PX writer)
+		public void WritePacket(PX writer)
 		{
 			writer.UD((uint)m_flags);
 			// file type was only added in version 4
@@ -258,7 +258,7 @@ namespace Rebex.Net.Protocols
 		/// <summary>
 		/// Version that was used when serializing the packet.
 		/// </summary>
-		public int DD
+		public int Version
 		{
 			get
 			{
@@ -266,7 +266,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public int FD
+		public int PacketSize
 		{
 			get
 			{
@@ -275,7 +275,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public KFM AD
+		public KFM Flags
 		{
 			get
 			{
@@ -283,7 +283,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public YFM MD
+		public YFM FileType
 		{
 			get
 			{
@@ -291,7 +291,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public long SD
+		public long Size
 		{
 			get
 			{
@@ -299,7 +299,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public int VD
+		public int OwnerId
 		{
 			get
 			{
@@ -307,7 +307,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public int RD
+		public int GroupId
 		{
 			get
 			{
@@ -315,7 +315,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public uint UD
+		public uint Permissions
 		{
 			get
 			{
@@ -327,7 +327,7 @@ namespace Rebex.Net.Protocols
 		{
 			get
 			{
-				return Rebex.RZA.R(m_accessTimeSeconds, m_accessTimeSubseconds);
+				return Rebex.RZA.FromSeconds(m_accessTimeSeconds, m_accessTimeSubseconds);
 			}
 		}
 
@@ -335,7 +335,7 @@ namespace Rebex.Net.Protocols
 		{
 			get
 			{
-				return Rebex.RZA.R(m_dateSeconds, m_dateSubseconds);
+				return Rebex.RZA.FromSeconds(m_dateSeconds, m_dateSubseconds);
 			}
 		}
 
@@ -343,7 +343,7 @@ namespace Rebex.Net.Protocols
 		{
 			get
 			{
-				return Rebex.RZA.R(m_creationTimeSeconds, m_creationTimeSubseconds);
+				return Rebex.RZA.FromSeconds(m_creationTimeSeconds, m_creationTimeSubseconds);
 			}
 		}
 	}

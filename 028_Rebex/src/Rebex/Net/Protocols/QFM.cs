@@ -21,10 +21,10 @@ namespace Rebex.Net.Protocols
 			m_attrs = new PFM(reader, actualVersion);
 		}
 
-		public override void B(PX writer)
+		public override void WritePacket(PX writer)
 		{
 			// The reply body is just the attribute block.
-			m_attrs.Z(writer);
+			m_attrs.WritePacket(writer);
 		}
 	}
 }

@@ -27,7 +27,7 @@ namespace Rebex.Net.Protocols
 			m_version = reader.CD();
 		}
 
-		public override void B(PX writer)
+		public override void WritePacket(PX writer)
 		{
 			writer.UD(m_version);
 			foreach (string item in m_extensionPairs)
@@ -40,7 +40,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public int O
+		public int Version
 		{
 			get
 			{

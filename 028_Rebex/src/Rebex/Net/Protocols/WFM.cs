@@ -16,7 +16,7 @@ namespace Rebex.Net.Protocols
 			m_message = message;
 		}
 
-		public override void B(PX writer)
+		public override void WritePacket(PX writer)
 		{
 			// The language tag is always sent empty.
 			writer.UD((int)m_errorCode);
@@ -25,7 +25,7 @@ namespace Rebex.Net.Protocols
 			writer.UD(0);
 		}
 
-		public OFM C
+		public OFM Code
 		{
 			get
 			{
@@ -33,7 +33,7 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		public string T
+		public string Message
 		{
 			get
 			{
