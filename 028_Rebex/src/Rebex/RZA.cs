@@ -17,7 +17,7 @@ namespace Rebex
 		/// <summary>
 		/// Whole seconds since the epoch.
 		/// </summary>
-		public static long V(DateTime time)
+		public static long ToSeconds(DateTime time)
 		{
 			return (long)Math.Floor((ToUtc(time) - Epoch).TotalSeconds);
 		}
@@ -25,7 +25,7 @@ namespace Rebex
 		/// <summary>
 		/// Nanoseconds past the whole second.
 		/// </summary>
-		public static int U(DateTime time)
+		public static int GetNanoseconds(DateTime time)
 		{
 			long ticks = (ToUtc(time) - Epoch).Ticks % TimeSpan.TicksPerSecond;
 			if (ticks < 0)
@@ -33,7 +33,7 @@ namespace Rebex
 			return (int)(ticks * 100);
 		}
 
-		public static DateTime R(long seconds, int nanoseconds)
+		public static DateTime FromSeconds(long seconds, int nanoseconds)
 		{
 			return Epoch.AddSeconds(seconds).AddTicks(nanoseconds / 100);
 		}
@@ -41,7 +41,7 @@ namespace Rebex
 		/// <summary>
 		/// Parses a decimal count of seconds since the epoch.
 		/// </summary>
-		public static bool M(string text, out DateTime time)
+		public static bool TryParse(string text, out DateTime time)
 		{
 			long seconds;
 			if (!long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out seconds))
@@ -50,7 +50,7 @@ namespace Rebex
 				return false;
 			}
 
-			time = R(seconds, 0);
+			time = FromSeconds(seconds, 0);
 			return true;
 		}
 	}

@@ -272,7 +272,7 @@ namespace Rebex.Commands {
 							return false;
 						}
 						// parse time
-						if (!RZA.M(args[0], out this.mtime) || !RZA.M(args[2], out this.atime)) {
+						if (!RZA.TryParse(args[0], out this.mtime) || !RZA.TryParse(args[2], out this.atime)) {
 							this.SendResponse(2, null, "Invalid time.");
 							return false;
 						}
@@ -605,7 +605,7 @@ namespace Rebex.Commands {
 					}
 
 					// send timestamp
-					this.YF("T{0} 0 {1} 0", RZA.V(mtime), RZA.V(atime));
+					this.YF("T{0} 0 {1} 0", RZA.ToSeconds(mtime), RZA.ToSeconds(atime));
 					this.ReadResponse();
 				}
 
