@@ -1,7 +1,8 @@
-// Written from its caller, the SFTP subsystem LFM (base("sftp"), PF(PX), FM, UA, XA, BA): no file
-// declares SFM. It is the channel application BZA that MLO.cs is for the ZB buffer and the IXO
-// channel interface, and does the same: it splits the channel's byte stream into packets with a
-// 4-byte length header and hands them, in order, to PF on one thread-pool worker at a time.
+// Written from its caller, the SFTP subsystem LFM (base("sftp"), ProcessPacket(PX), Send,
+// OnStarted, OnClosed, OnError): no file declares SFM. It is the channel application BZA that
+// MLO.cs is for the ZB buffer and the IXO channel interface, and does the same: it splits the
+// channel's byte stream into packets with a 4-byte length header and hands them, in order, to
+// ProcessPacket on one thread-pool worker at a time.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -80,7 +81,7 @@ namespace Rebex.Net.Protocols
 
 		void BZA.NF()
 		{
-			this.UA(this.channel);
+			this.OnStarted(this.channel);
 		}
 
 		private void ProcessPackets(object state)
@@ -102,7 +103,7 @@ namespace Rebex.Net.Protocols
 					// Limits the view to one packet; PF reads from T up to C, and C is then taken
 					// as the end of what it consumed.
 					this.buffer.C = this.buffer.T + length;
-					bool success = this.PF(this.buffer);
+					bool success = this.ProcessPacket(this.buffer);
 					int consumed = this.buffer.T = this.buffer.C;
 					if (!success)
 					{
@@ -135,7 +136,7 @@ namespace Rebex.Net.Protocols
 			}
 			catch (Exception ex)
 			{
-				this.BA(ex);
+				this.OnError(ex);
 				lock (this.receiveLock)
 				{
 					this.processing = false;
@@ -211,7 +212,7 @@ namespace Rebex.Net.Protocols
 			}
 			catch (Exception ex)
 			{
-				this.BA(ex);
+				this.OnError(ex);
 				this.Shutdown();
 			}
 		}
@@ -234,7 +235,7 @@ namespace Rebex.Net.Protocols
 				}
 				catch (Exception ex)
 				{
-					this.BA(ex);
+					this.OnError(ex);
 				}
 			}
 		}
@@ -242,7 +243,7 @@ namespace Rebex.Net.Protocols
 		private void Shutdown()
 		{
 			this.Close();
-			this.XA();
+			this.OnClosed();
 		}
 
 		void BZA.ZF()
@@ -259,7 +260,7 @@ namespace Rebex.Net.Protocols
 		/// Loops until all bytes are sent, sleeping 1 ms between partial sends. It throws after 180
 		/// s without finishing, and returns quietly if the channel closes.
 		/// </summary>
-		protected void FM(byte[] data, int offset, int count)
+		protected void Send(byte[] data, int offset, int count)
 		{
 			int tickCount = Environment.TickCount;
 			while (true)
@@ -287,17 +288,17 @@ namespace Rebex.Net.Protocols
 			}
 		}
 
-		protected virtual void UA(UEA channel)
+		protected virtual void OnStarted(UEA channel)
 		{
 		}
 
-		protected abstract bool PF(PX reader);
+		protected abstract bool ProcessPacket(PX reader);
 
-		protected virtual void XA()
+		protected virtual void OnClosed()
 		{
 		}
 
-		protected virtual void BA(Exception ex)
+		protected virtual void OnError(Exception ex)
 		{
 		}
 	}
