@@ -23,12 +23,12 @@ namespace Rebex.Net.Servers
 				this.algorithmName = algorithmName;
 			}
 
-			public byte[] A()
+			public byte[] GetPublicKey()
 			{
 				return privateKey.GetBytes();
 			}
 
-			public byte[] M(byte[] data)
+			public byte[] CreateSignature(byte[] data)
 			{
 				return privateKey.BD(data, algorithmName, fips: false);
 			}
@@ -54,13 +54,13 @@ namespace Rebex.Net.Servers
 					this.compressionLevel = compressionLevel;
 				}
 
-				public PX R(PX input)
+				public PX Uncompress(PX input)
 				{
 					if (inflater == null)
 					{
 						inflater = new global::przdo.gzyvs();
 					}
-					// This flag is shared with U. Whichever direction runs first sets it, so one
+					// This flag is shared with Compress. Whichever direction runs first sets it, so one
 					// instance should serve a single direction only.
 					if (!headerProcessed)
 					{
@@ -91,7 +91,7 @@ namespace Rebex.Net.Servers
 					}
 				}
 
-				public void U(QX input, PX output)
+				public void Compress(QX input, PX output)
 				{
 					if (deflater == null)
 					{
@@ -107,7 +107,7 @@ namespace Rebex.Net.Servers
 					}
 					buffer.O();
 					input.EF(buffer);
-					// Uses a flush mode other than the one in R so each packet ends on a boundary
+					// Uses a flush mode other than the one in Uncompress so each packet ends on a boundary
 					// the peer can decode alone, keeping one deflate stream across packets.
 					deflater.SetInput(buffer.Q(), 0, buffer.C, BlockFlag.FlushBlock);
 					while (true)
@@ -137,7 +137,7 @@ namespace Rebex.Net.Servers
 
 			bool ZZA.U(int keySize, out DiffieHellmanParameters parameters)
 			{
-				SshParameters sshParameters = host.WD;
+				SshParameters sshParameters = host.Parameters;
 				// Requests for a group smaller than MinimumDiffieHellmanKeySize are refused with
 				// false, and parameters are left at their default.
 				if (keySize < sshParameters.MinimumDiffieHellmanKeySize)
@@ -145,13 +145,13 @@ namespace Rebex.Net.Servers
 					parameters = default(DiffieHellmanParameters);
 					return false;
 				}
-				parameters = host.TD.GetDiffieHellmanParameters(keySize);
+				parameters = host.DiffieHellmanParametersCache.GetDiffieHellmanParameters(keySize);
 				return true;
 			}
 
 			int[] ZZA.B()
 			{
-				return host.TD.GetSupportedKeySizes(host.WD.MinimumDiffieHellmanKeySize);
+				return host.DiffieHellmanParametersCache.GetSupportedKeySizes(host.Parameters.MinimumDiffieHellmanKeySize);
 			}
 
 			/// <summary>
@@ -161,7 +161,7 @@ namespace Rebex.Net.Servers
 			/// </summary>
 			string[] ZZA.L()
 			{
-				SshParameters sshParameters = host.WD;
+				SshParameters sshParameters = host.Parameters;
 				SshHostKeyAlgorithm sshHostKeyAlgorithm = SshHostKeyAlgorithm.None;
 				SshHostKeyAlgorithm sshHostKeyAlgorithm2 = SshHostKeyAlgorithm.None;
 				using (IEnumerator<SshPrivateKey> enumerator = server.Keys.GetEnumerator())
@@ -248,7 +248,7 @@ namespace Rebex.Net.Servers
 			/// </summary>
 			string[] ZZA.C()
 			{
-				SshParameters sshParameters = host.WD;
+				SshParameters sshParameters = host.Parameters;
 				string[] encryptionAlgorithms = sshParameters.GetEncryptionAlgorithms();
 				List<string> list = new List<string>();
 				if ((sshParameters.EncryptionModes & SshEncryptionMode.CTR) != 0)
@@ -325,7 +325,7 @@ namespace Rebex.Net.Servers
 
 			string[] ZZA.J()
 			{
-				return host.WD.XD(fips: false);
+				return host.Parameters.XD(fips: false);
 			}
 
 			HashingAlgorithm ZZA.Q(string algorithmName, out int keyLength)
@@ -364,7 +364,7 @@ namespace Rebex.Net.Servers
 
 			string[] ZZA.V()
 			{
-				return host.WD.GD(fips: false);
+				return host.Parameters.GD(fips: false);
 			}
 
 			/// <summary>
@@ -404,7 +404,7 @@ namespace Rebex.Net.Servers
 
 			string[] ZZA.N()
 			{
-				SshParameters sshParameters = host.WD;
+				SshParameters sshParameters = host.Parameters;
 				List<string> list = new List<string>();
 				// "none" is always offered first. "zlib" is offered only when compression is
 				// enabled.
@@ -447,7 +447,7 @@ namespace Rebex.Net.Servers
 
 		private readonly Dictionary<string, SshSubsystemModule> subsystems;
 
-		internal DiffieHellmanParametersCache TD
+		internal DiffieHellmanParametersCache DiffieHellmanParametersCache
 		{
 			get
 			{
@@ -455,8 +455,8 @@ namespace Rebex.Net.Servers
 			}
 			set
 			{
-				// Assigning null installs a new default cache, so TD is never null after it is
-				// set.
+				// Assigning null installs a new default cache, so DiffieHellmanParametersCache is never
+				// null after it is set.
 				DiffieHellmanParametersCache diffieHellmanParametersCache = value;
 				if (value == null)
 				{
@@ -466,7 +466,7 @@ namespace Rebex.Net.Servers
 			}
 		}
 
-		internal SshParameters WD
+		internal SshParameters Parameters
 		{
 			get
 			{
@@ -474,7 +474,7 @@ namespace Rebex.Net.Servers
 			}
 			set
 			{
-				// Assigning null installs default parameters, so WD is never null.
+				// Assigning null installs default parameters, so Parameters is never null.
 				SshParameters parameters = value;
 				if (value == null)
 				{
@@ -494,7 +494,7 @@ namespace Rebex.Net.Servers
 			sessions = new Dictionary<int, ServerSession>();
 			// The server's algorithms (ServerSettings.SshParameters), shared by its SSH hosts.
 			sshParameters = server.Settings.SshParameters;
-			// Nothing else assigns TD, and the group exchange reads it.
+			// Nothing else assigns DiffieHellmanParametersCache, and the group exchange reads it.
 			dhParametersCache = new DiffieHellmanParametersCache();
 			protocolProvider = new SshProtocolProvider(server, this);
 			subsystems = new Dictionary<string, SshSubsystemModule>();
@@ -527,7 +527,7 @@ namespace Rebex.Net.Servers
 			return removed;
 		}
 
-		internal override BZA UD(ServerUser user, PEA session, string subsystemName)
+		internal override BZA GetSubsystem(ServerUser user, PEA session, string subsystemName)
 		{
 			if (subsystemName == null)
 			{
@@ -550,7 +550,7 @@ namespace Rebex.Net.Servers
 			return result;
 		}
 
-		internal override bool XD(ServerUser user, PEA session, string host, int port, Action<BZA> callback)
+		internal override bool GetTunneling(ServerUser user, PEA session, string host, int port, Action<BZA> callback)
 		{
 			// Tunneling is allowed only when a TunnelingModule is registered under "tunneling".
 			subsystems.TryGetValue("tunneling", out var value);
@@ -564,11 +564,11 @@ namespace Rebex.Net.Servers
 			return false;
 		}
 
-		internal override void BD()
+		internal override void ShutdownServers()
 		{
 			// Closes a snapshot of the sessions. Close can fire OnSessionClosed, which edits the
 			// table.
-			foreach (ServerSession item in MD())
+			foreach (ServerSession item in GetSessions())
 			{
 				if (item != null)
 					item.Close();
@@ -604,8 +604,8 @@ namespace Rebex.Net.Servers
 					while (sessions.ContainsKey(lastSessionId));
 					sessionId = lastSessionId;
 					// The id is reserved with a null placeholder before the session is built, so a
-					// concurrent accept cannot take the same id. MD and SD can therefore return
-					// null for a session still being created.
+					// concurrent accept cannot take the same id. GetSessions and GetSession can therefore
+					// return null for a session still being created.
 					sessions.Add(sessionId, null);
 				}
 				session = CreateSession(socket, sessionId);
@@ -735,7 +735,7 @@ namespace Rebex.Net.Servers
 			return null;
 		}
 
-		internal override IEnumerable<ServerSession> MD()
+		internal override IEnumerable<ServerSession> GetSessions()
 		{
 			// Returns a copy taken under the lock, so callers can iterate while sessions are added
 			// or removed.
@@ -750,7 +750,7 @@ namespace Rebex.Net.Servers
 			}
 		}
 
-		internal override ServerSession SD(int sessionId)
+		internal override ServerSession GetSession(int sessionId)
 		{
 			lock (syncRoot)
 			{

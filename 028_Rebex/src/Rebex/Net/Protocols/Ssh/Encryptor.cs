@@ -22,14 +22,14 @@ namespace Rebex.Net.Protocols.Ssh
 		/// Client data arrives here in order; ZF signals the client sent no more and EF forces
 		/// shutdown.
 		/// </summary>
-		void PF(byte[] I, int D, int A);
+		void PF(byte[] data, int offset, int count);
 		void ZF();
 		void EF();
 	}
 	internal interface EZA
 	{
-		Rebex.IO.PX R(Rebex.IO.PX I);
-		void U(Rebex.IO.QX I, Rebex.IO.PX D);
+		Rebex.IO.PX Uncompress(Rebex.IO.PX input);
+		void Compress(Rebex.IO.QX input, Rebex.IO.PX output);
 	}
 	internal interface HNA
 	{
@@ -62,8 +62,8 @@ namespace Rebex.Net.Protocols.Ssh
 	}
 	internal interface NZA
 	{
-		byte[] A();
-		byte[] M(byte[] I);
+		byte[] GetPublicKey();
+		byte[] CreateSignature(byte[] data);
 	}
 	internal interface PEA
 	{

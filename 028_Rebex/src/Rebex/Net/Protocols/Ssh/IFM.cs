@@ -970,7 +970,7 @@ namespace Rebex.Net.Protocols.Ssh
 			{
 				try
 				{
-					decompressedData = decompressor.R(readBuffer);
+					decompressedData = decompressor.Uncompress(readBuffer);
 				}
 				catch (Exception error)
 				{

@@ -509,13 +509,13 @@ namespace Rebex.Net.Protocols.Ssh
 			LE(dhInitPacket, out otherPublicKey, out publicKey);
 
 			// send the server host key
-			byte[] idKey = ME.A();
+			byte[] idKey = ME.GetPublicKey();
 
 			// compute the exchange hash
 			OE(idKey, otherPublicKey, publicKey);
 
 			// sign the exchange packet
-			byte[] signature = ME.M(QE);
+			byte[] signature = ME.CreateSignature(QE);
 
 			Rebex.Net.Protocols.Ssh.Packets.DhReplyPacketBase responsePacket;
 			if (groupExchange)
@@ -832,13 +832,13 @@ namespace Rebex.Net.Protocols.Ssh
 			LE(dhInitPacket, out otherPublicKey, out publicKey);
 
 			// send the server host key
-			byte[] idKey = ME.A();
+			byte[] idKey = ME.GetPublicKey();
 
 			// compute the exchange hash
 			OE(idKey, otherPublicKey, publicKey);
 
 			// sign the exchange packet
-			byte[] signature = ME.M(QE);
+			byte[] signature = ME.CreateSignature(QE);
 
 			Rebex.Net.Protocols.Ssh.Packets.EcdhReplyPacket responsePacket;
 			responsePacket = new Rebex.Net.Protocols.Ssh.Packets.EcdhReplyPacket(idKey, publicKey, signature);

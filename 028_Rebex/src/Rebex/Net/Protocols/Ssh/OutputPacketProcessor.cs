@@ -38,7 +38,7 @@ namespace Rebex.Net.Protocols.Ssh
 			// write packet
 			if (compression != null) {
 				try {
-					compression.U (decompressed, output);
+					compression.Compress (decompressed, output);
 				} catch (Exception e) {
 					throw new AFM (false, ODM.R, "Error while compressing data packet.", e);
 				}
