@@ -61,7 +61,7 @@ namespace Rebex.Net.Servers {
 			// applies.
 			QZA sshModule = module as QZA;
 			if (sshModule != null)
-				moduleMethods = sshModule.WD.AuthenticationMethods;
+				moduleMethods = sshModule.Parameters.AuthenticationMethods;
 			else
 				moduleMethods = SshAuthenticationMethod.Any;
 
@@ -181,13 +181,13 @@ namespace Rebex.Net.Servers {
 
 				// authentication completed -> create connection
 
-				return module.UD(user, sshProvider, serviceName);
+				return module.GetSubsystem(user, sshProvider, serviceName);
 
 			}
 
 			bool HNA.R(string serviceName, int requestNumber, Action<BZA> onResponse) {
 
-				return module.XD(user, sshProvider, serviceName, requestNumber, onResponse);
+				return module.GetTunneling(user, sshProvider, serviceName, requestNumber, onResponse);
 
 			}
 

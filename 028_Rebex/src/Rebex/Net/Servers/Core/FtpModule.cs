@@ -174,15 +174,15 @@ namespace Rebex.Net.Servers.Core
 			Server.WD(new DisconnectedEventArgs(session.OF));
 		}
 
-		internal override void BD()
+		internal override void ShutdownServers()
 		{
-			foreach (ServerSession session in MD())
+			foreach (ServerSession session in GetSessions())
 			{
 				session.Close();
 			}
 		}
 
-		internal override IEnumerable<ServerSession> MD()
+		internal override IEnumerable<ServerSession> GetSessions()
 		{
 			lock (syncRoot)
 			{
@@ -190,7 +190,7 @@ namespace Rebex.Net.Servers.Core
 			}
 		}
 
-		internal override ServerSession SD(int sessionId)
+		internal override ServerSession GetSession(int sessionId)
 		{
 			lock (syncRoot)
 			{

@@ -142,7 +142,7 @@ namespace Rebex.Net.Servers.Core
 						binding.Socket.Close();
 						binding.Socket = null;
 					}
-					binding.Host.BD();
+					binding.Host.ShutdownServers();
 				}
 			}
 		}
@@ -327,7 +327,7 @@ namespace Rebex.Net.Servers.Core
 		/// <summary>
 		/// Starts the named subsystem (null for a shell) for an authenticated user.
 		/// </summary>
-		internal virtual BZA UD(ServerUser user, PEA session, string subsystemName)
+		internal virtual BZA GetSubsystem(ServerUser user, PEA session, string subsystemName)
 		{
 			return null;
 		}
@@ -335,7 +335,7 @@ namespace Rebex.Net.Servers.Core
 		/// <summary>
 		/// Opens a tunnel to host:port; the callback gets the tunnel's channel handler.
 		/// </summary>
-		internal virtual bool XD(ServerUser user, PEA session, string host, int port, Action<BZA> callback)
+		internal virtual bool GetTunneling(ServerUser user, PEA session, string host, int port, Action<BZA> callback)
 		{
 			return false;
 		}
@@ -343,11 +343,11 @@ namespace Rebex.Net.Servers.Core
 		/// <summary>
 		/// Closes every session.
 		/// </summary>
-		internal abstract void BD();
+		internal abstract void ShutdownServers();
 
-		internal abstract IEnumerable<ServerSession> MD();
+		internal abstract IEnumerable<ServerSession> GetSessions();
 
-		internal abstract ServerSession SD(int sessionId);
+		internal abstract ServerSession GetSession(int sessionId);
 	}
 
 	/// <summary>
