@@ -6,7 +6,7 @@ namespace digll
     /// <summary>
     /// Growable byte buffer that can drop consumed bytes from the front.
     /// </summary>
-    internal class dwnvs : MemoryStream
+    internal class EnhancedMemoryStream : MemoryStream
     {
         public byte this[int n]
         {
@@ -18,11 +18,11 @@ namespace digll
             }
         }
 
-        public dwnvs()
+        public EnhancedMemoryStream()
         {
         }
 
-        public dwnvs(int capacity) : base(capacity)
+        public EnhancedMemoryStream(int capacity) : base(capacity)
         {
         }
 
@@ -30,7 +30,7 @@ namespace digll
         /// Removes count bytes from the front and shifts the rest down. Count must be between 0 and
         /// Length; removing everything just empties the buffer.
         /// </summary>
-        public void wjbtc(int count)
+        public void RemoveFirst(int count)
         {
             if (count < 0)
             {
@@ -58,7 +58,7 @@ namespace digll
         /// Copies bytes out without changing the position. Negative offset or count is not checked
         /// here, so it fails inside Array.Copy or the array allocation.
         /// </summary>
-        public byte[] wewsg(int offset, int count)
+        public byte[] GetBytes(int offset, int count)
         {
             if (offset + count > this.Length)
             {
@@ -71,7 +71,7 @@ namespace digll
             return array;
         }
 
-        public void vxnuq()
+        public void Clear()
         {
             this.SetLength(0L);
         }

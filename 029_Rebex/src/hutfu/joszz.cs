@@ -5,18 +5,18 @@ namespace hutfu {
 	/// <summary>
 	/// Provides a <see cref="System.IO.MemoryStream"/> that avoids unnecessary data copies.
 	/// </summary>
-	internal class joszz : System.IO.MemoryStream {
+	internal class EnhancedMemoryStream : System.IO.MemoryStream {
 		/// <summary>
-		/// Creates a new instance of <see cref="joszz"/> class.
+		/// Creates a new instance of <see cref="EnhancedMemoryStream"/> class.
 		/// </summary>
-		public joszz() :
+		public EnhancedMemoryStream() :
 			base() {
 		}
 
 		/// <summary>
-		/// Creates a new instance of <see cref="joszz"/> class.
+		/// Creates a new instance of <see cref="EnhancedMemoryStream"/> class.
 		/// </summary>
-		public joszz(int capacity) :
+		public EnhancedMemoryStream(int capacity) :
 			base(capacity) {
 		}
 
@@ -32,7 +32,7 @@ namespace hutfu {
         /// Removes first N bytes of the buffer.
         /// </summary>
         /// <param name="count">Number of bytes to remove.</param>
-		public void bgjks(int count) {
+		public void RemoveFirst(int count) {
 			if (count < 0)
 				throw new ArgumentException();
 
@@ -56,7 +56,7 @@ namespace hutfu {
         /// <param name="index">Index.</param>
         /// <param name="count">Count</param>
         /// <returns>New byte array with data.</returns>
-		public byte[] bvosx(int index, int count) {
+		public byte[] GetBytes(int index, int count) {
 			if (index + count > this.Length)
 				throw new ArgumentException();
 
@@ -69,7 +69,7 @@ namespace hutfu {
         /// <summary>
         /// Clears the stream.
         /// </summary>
-		public void rcfzh() {
+		public void Clear() {
 			SetLength(0);
 		}
 	}

@@ -8,12 +8,12 @@ namespace kkyzm
     /// MemoryStream that exposes its underlying buffer, for indexing and for dropping consumed
     /// bytes.
     /// </summary>
-    internal class wvjyr : MemoryStream
+    internal class EnhancedMemoryStream : MemoryStream
     {
-        public wvjyr()
+        public EnhancedMemoryStream()
         {
         }
-        public wvjyr(int capacity) : base(capacity)
+        public EnhancedMemoryStream(int capacity) : base(capacity)
         {
         }
         public byte this[int index]
@@ -29,7 +29,7 @@ namespace kkyzm
         /// Removes count bytes from the front and shifts the rest down; for example, with Length 10
         /// and count 4, 6 bytes remain. The position is not adjusted.
         /// </summary>
-        public void ggife(int count)
+        public void RemoveFirst(int count)
         {
             if (count < 0) throw new ArgumentException();
             if (count > this.Length) throw new ArgumentException();
@@ -43,7 +43,7 @@ namespace kkyzm
             }
             this.SetLength(0L);
         }
-        public byte[] gxwzh(int offset, int count)
+        public byte[] GetBytes(int offset, int count)
         {
             checked
             {
@@ -59,7 +59,7 @@ namespace kkyzm
                 return result;
             }
         }
-        public void evakj()
+        public void Clear()
         {
             this.SetLength(0L);
         }

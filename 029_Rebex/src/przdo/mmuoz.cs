@@ -3,7 +3,7 @@ using System.IO;
 
 namespace przdo
 {
-    internal class mmuoz : MemoryStream
+    internal class EnhancedMemoryStream : MemoryStream
     {
 		public byte this[int n]
 		{
@@ -15,11 +15,11 @@ namespace przdo
 			}
 		}
 
-        public mmuoz()
+        public EnhancedMemoryStream()
 		{
 		}
 
-        public mmuoz(int capacity)
+        public EnhancedMemoryStream(int capacity)
 			: base(capacity)
 		{
 		}
@@ -28,7 +28,7 @@ namespace przdo
         /// Drops the first count bytes and moves the rest to the front. count equal to Length empties
         /// the stream; negative or larger values throw.
         /// </summary>
-        public void wqpaa(int count)
+        public void RemoveFirst(int count)
 		{
 			if (count < 0)
 			{
@@ -55,7 +55,7 @@ namespace przdo
         /// Copies count bytes starting at offset from the stream's buffer. Only the upper bound is
         /// checked against Length; negative arguments fail inside Array.Copy.
         /// </summary>
-        public byte[] hphri(int offset, int count)
+        public byte[] GetBytes(int offset, int count)
 		{
 			if (offset + count > base.Length)
 			{
@@ -67,7 +67,7 @@ namespace przdo
 			return result;
 		}
 
-        public void occos()
+        public void Clear()
 		{
 			SetLength(0L);
 		}

@@ -302,7 +302,7 @@ namespace przdo
 
         private lhecm hmac;
 
-        private mmuoz output;
+        private EnhancedMemoryStream output;
 
         public gtyuy(HashingAlgorithmId algorithm, byte[] secret, byte[] seed)
         {
@@ -311,13 +311,13 @@ namespace przdo
             kudfu.bivhf(secret);
             hmac = kudfu.eqnbb();
             this.seed = seed;
-            output = new mmuoz();
+            output = new EnhancedMemoryStream();
             Reset();
         }
 
         public override void Reset()
         {
-            output.occos();
+            output.Clear();
             // The chain restarts from the seed, so after Reset the same bytes come out again from
             // the start.
             chainValue = seed;
@@ -341,8 +341,8 @@ namespace przdo
             }
             // Only the requested count is returned and then dropped from the buffer. The rest is
             // kept for later calls.
-            byte[] result = output.hphri(0, count);
-            output.wqpaa(count);
+            byte[] result = output.GetBytes(0, count);
+            output.RemoveFirst(count);
             return result;
         }
 
@@ -461,7 +461,7 @@ namespace przdo
 
         private byte[] label;
 
-        private mmuoz output = new mmuoz();
+        private EnhancedMemoryStream output = new EnhancedMemoryStream();
 
         public manbi(byte[] secret, byte[] random)
         {
@@ -475,7 +475,7 @@ namespace przdo
 
         public override void Reset()
         {
-            output.occos();
+            output.Clear();
             // Rounds are numbered from 1 because the round number sets how many label bytes are
             // hashed.
             round = 1;
@@ -503,8 +503,8 @@ namespace przdo
                 output.Write(md5.vgfke(), 0, 16);
                 round++;
             }
-            byte[] result = output.hphri(0, count);
-            output.wqpaa(count);
+            byte[] result = output.GetBytes(0, count);
+            output.RemoveFirst(count);
             return result;
         }
 

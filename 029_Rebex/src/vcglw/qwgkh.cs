@@ -3,10 +3,10 @@ using System.IO;
 
 namespace vcglw
 {
-    internal class qwgkh : MemoryStream
+    internal class EnhancedMemoryStream : MemoryStream
     {
-        public qwgkh() { }
-        public qwgkh(int capacity) : base(capacity) { }
+        public EnhancedMemoryStream() { }
+        public EnhancedMemoryStream(int capacity) : base(capacity) { }
 
         public byte this[int n]
         {
@@ -18,15 +18,15 @@ namespace vcglw
             }
         }
 
-        public void nvgmv(int offset)
+        public void RemoveFirst(int count)
         {
-            if (offset < 0)
+            if (count < 0)
                 throw new ArgumentException();
-            if (offset > this.Length)
+            if (count > this.Length)
                 throw new ArgumentException();
 
-            int num = (int)this.Length - offset;
-            if (num == 0)
+            int remaining = (int)this.Length - count;
+            if (remaining == 0)
             {
                 // When nothing remains, the copy is skipped. SetLength keeps the capacity, and
                 // Position is clamped to the new length.
@@ -35,11 +35,11 @@ namespace vcglw
             }
 
             byte[] buf = this.GetBuffer();
-            Array.Copy(buf, offset, buf, 0, num);
-            this.SetLength((long)num);
+            Array.Copy(buf, count, buf, 0, remaining);
+            this.SetLength((long)remaining);
         }
 
-        public byte[] zpzfy(int offset, int count)
+        public byte[] GetBytes(int offset, int count)
         {
             // Negative offset or count are not rejected here; Array.Copy throws for them instead.
             if (offset + count > this.Length)
@@ -54,7 +54,7 @@ namespace vcglw
         /// The length is reset but the allocated capacity is kept, so the buffer can be reused
         /// without reallocating.
         /// </summary>
-        public void ibvle()
+        public void Clear()
         {
             this.SetLength(0L);
         }
