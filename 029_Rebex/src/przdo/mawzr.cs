@@ -36,13 +36,13 @@ namespace przdo
 		}
 
 		/// <summary>Gets a value indicating whether <see langword="this"/> is valid.</summary>
-		public bool rnzvv => isValid;
+		public bool IsValid => isValid;
 
 		/// <summary>Gets the first value.</summary>
-		public ArrayView<byte> tvgzg => first;
+		public ArrayView<byte> First => first;
 
 		/// <summary>Gets the second value.</summary>
-		public ArrayView<byte> tqkqz => second;
+		public ArrayView<byte> Second => second;
 
 		/// <summary>Retrieves a value indicating whether the specified <see cref="mawzr" /> is same as this value.</summary>
 		/// <param name="other">The <see cref="mawzr" /> to compare.</param>
@@ -51,9 +51,9 @@ namespace przdo
 		public bool Equals(mawzr other)
 		{
 			// Both values must match: the first, then the second.
-			if (tvgzg.Equals(other.tvgzg))
+			if (First.Equals(other.First))
 			{
-				return tqkqz.Equals(other.tqkqz);
+				return Second.Equals(other.Second);
 			}
 			return false;
 		}
@@ -78,7 +78,7 @@ namespace przdo
 		/// <returns>A hash code of this object.</returns>
 		public override int GetHashCode()
 		{
-			return tvgzg.GetHashCode() * 397 ^ tqkqz.GetHashCode();
+			return First.GetHashCode() * 397 ^ Second.GetHashCode();
 		}
 	}
 }
