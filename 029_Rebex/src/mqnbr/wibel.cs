@@ -13,7 +13,7 @@ namespace mqnbr
 		/// <summary>
 		/// Reads the rest of an SSH ECDSA key blob (the curve name and the point Q) and gives the key.
 		/// </summary>
-		internal static AsymmetricKeyAlgorithm yxccz(AsymmetricKeyAlgorithmId algorithm, string curveName, PacketStream reader)
+		internal static AsymmetricKeyAlgorithm ReadPublicKey(AsymmetricKeyAlgorithmId algorithm, string curveName, PacketStream reader)
 		{
 			if (algorithm != AsymmetricKeyAlgorithmId.ECDsa)
 				throw new CryptographicException("Not an ECDSA key.");
@@ -35,7 +35,7 @@ namespace mqnbr
 		/// Turns an SSH ECDSA signature blob (r and s as two mpints) into the raw signature: r and s,
 		/// each as long as the key's size in bytes.
 		/// </summary>
-		internal static byte[] nfwmk(byte[] signature, int keySize)
+		internal static byte[] DecodeSignature(byte[] signature, int keySize)
 		{
 			int half = (keySize + 7) / 8;
 			var reader = new PacketStream(signature);

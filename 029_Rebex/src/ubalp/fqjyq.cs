@@ -6,7 +6,7 @@ namespace ubalp
 {
 	internal static class fqjyq
 	{
-		internal static byte[] ktirb(byte[] signature)
+		internal static byte[] ToBase64Bytes(byte[] signature)
 		{
 			return Encoding.ASCII.GetBytes(Convert.ToBase64String(signature));
 		}

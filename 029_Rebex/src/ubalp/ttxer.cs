@@ -12,7 +12,7 @@ namespace ubalp
 		/// The SSH algorithm name of a generated key: the same names that SshPrivateKey gives a
 		/// loaded key of that algorithm (its DetectAlgorithm) and accepts in GetPrivateKeyInfo.
 		/// </summary>
-		internal static string oynes(SshHostKeyAlgorithm algorithm)
+		internal static string GetAlgorithmName(SshHostKeyAlgorithm algorithm)
 		{
 			switch (algorithm)
 			{
@@ -31,7 +31,7 @@ namespace ubalp
 		/// Turns a raw ECDSA signature (r and s, each as long as the key's size in bytes) into the
 		/// SSH signature blob: r and s as two mpints.
 		/// </summary>
-		internal static byte[] gugbj(byte[] signature, int keySize)
+		internal static byte[] EncodeSignature(byte[] signature, int keySize)
 		{
 			int half = (keySize + 7) / 8;
 			if (signature == null || signature.Length != 2 * half)

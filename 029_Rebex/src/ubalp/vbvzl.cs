@@ -9,7 +9,7 @@ namespace ubalp
 		/// <summary>
 		/// An ArgumentException for the parameter named, whose message names the value refused.
 		/// </summary>
-		internal static ArgumentException qqqht(string message, object value, string paramName)
+		internal static ArgumentException CreateArgumentException(string message, object value, string paramName)
 		{
 			return new ArgumentException(StringUtil.Format("{0}: '{1}'.", message, value), paramName);
 		}

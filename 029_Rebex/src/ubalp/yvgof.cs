@@ -1166,7 +1166,7 @@ namespace ubalp
 				// The range is checked but EnsureUnlocked is not called.
 				if ((value < 512) || (value > 16384))
 				{
-					throw vbvzl.qqqht(global::go.hd(25647), value, global::go.hd(2637));
+					throw vbvzl.CreateArgumentException(global::go.hd(25647), value, global::go.hd(2637));
 				}
 				minimumGroupSize = value;
 			}
@@ -1187,7 +1187,7 @@ namespace ubalp
 				// same check a caller's value would.
 				if ((value < 512) || (value > 16384))
 				{
-					throw vbvzl.qqqht(global::go.hd(25647), value, global::go.hd(2637));
+					throw vbvzl.CreateArgumentException(global::go.hd(25647), value, global::go.hd(2637));
 				}
 				secondaryKeySize = value;
 			}
@@ -1227,7 +1227,7 @@ namespace ubalp
 			{
 				if ((value < 0) || (value > 9))
 				{
-					throw vbvzl.qqqht(global::go.hd(25647), value, global::go.hd(2651));
+					throw vbvzl.CreateArgumentException(global::go.hd(25647), value, global::go.hd(2651));
 				}
 				levelValue = value;
 			}
@@ -1366,7 +1366,7 @@ namespace ubalp
 				// inside it.
 				if ((value < 4 * 1024) || (value > 128 * 1024))
 				{
-					throw vbvzl.qqqht(global::go.hd(25647), value, global::go.hd(13610));
+					throw vbvzl.CreateArgumentException(global::go.hd(25647), value, global::go.hd(13610));
 				}
 				maxDataLength = value;
 			}
@@ -1403,7 +1403,7 @@ namespace ubalp
 					// below -1 throw.
 					if (value < -1 || (value > 0 && value < 1000))
 					{
-						throw vbvzl.qqqht(global::go.hd(25647), value, global::go.hd(26727));
+						throw vbvzl.CreateArgumentException(global::go.hd(25647), value, global::go.hd(26727));
 					}
 				}
 				optionalLimit = value;

@@ -9,7 +9,7 @@ namespace ubalp
 		/// <summary>
 		/// The OID of the named curve that the key algorithm's parameters give; null when they give none.
 		/// </summary>
-		internal static string hylgj(PrivateKeyInfo keyInfo)
+		internal static string GetCurveOid(PrivateKeyInfo keyInfo)
 		{
 			byte[] parameters = keyInfo.KeyAlgorithm?.Parameters;
 			if (parameters == null || parameters.Length == 0)

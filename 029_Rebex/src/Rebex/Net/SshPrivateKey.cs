@@ -293,7 +293,7 @@ namespace Rebex.Net
                 KeyAlgorithmName = go.hd(625);
             else if (oid == go.hd(13486))
             {
-                string curveOid = zavld.hylgj(keyInfo);
+                string curveOid = zavld.GetCurveOid(keyInfo);
 
                 if (curveOid == go.hd(778))
                     KeyAlgorithmName = go.hd(525);
@@ -583,7 +583,7 @@ namespace Rebex.Net
 			// A default hash id means the name is not known to the mapping, and it is rejected
 			// before any key is touched.
 			if (hashAlgorithmId == default(HashingAlgorithmId))
-				throw vbvzl.qqqht(go.hd(13944), hostKeyAlgorithm, go.hd(13897));
+				throw vbvzl.CreateArgumentException(go.hd(13944), hostKeyAlgorithm, go.hd(13897));
 
 			var algorithm = new vujzd();
 			algorithm.HashInput = true;
@@ -601,7 +601,7 @@ namespace Rebex.Net
 
 				signatureBytes = asymmetricKey.SignHash(digest, algorithm);
 				if (convert)
-					signatureBytes = fqjyq.ktirb(signatureBytes);
+					signatureBytes = fqjyq.ToBase64Bytes(signatureBytes);
 			}
 			else if (hostKeyAlgorithm == go.hd(6171))
 			{
@@ -617,12 +617,12 @@ namespace Rebex.Net
 					throw new CryptographicException(go.hd(13989));
 
 				signatureBytes = asymmetricKey.SignHash(digest, algorithm);
-				signatureBytes = ttxer.gugbj(signatureBytes, asymmetricKey.KeySize);
+				signatureBytes = ttxer.EncodeSignature(signatureBytes, asymmetricKey.KeySize);
 			}
 			else if (hostKeyAlgorithm == go.hd(1006) || hostKeyAlgorithm == go.hd(1011) || hostKeyAlgorithm == go.hd(980))
 			{
 				signatureBytes = certificate.hykky(digest, algorithm);
-				signatureBytes = ttxer.gugbj(signatureBytes, certificate.gbeoe());
+				signatureBytes = ttxer.EncodeSignature(signatureBytes, certificate.gbeoe());
 				// The prefix is cut after signing, so the hash above is still chosen from the full
 				// name.
 				hostKeyAlgorithm = hostKeyAlgorithm.Substring(go.hd(13997).Length);
@@ -694,7 +694,7 @@ namespace Rebex.Net
 				case SshHostKeyAlgorithm.ECDsaNistP256:
 				case SshHostKeyAlgorithm.ECDsaNistP384:
 				case SshHostKeyAlgorithm.ECDsaNistP521:
-					signatureBytes = ttxer.gugbj(asymmetricKey.SignHash(data, algorithm), asymmetricKey.KeySize);
+					signatureBytes = ttxer.EncodeSignature(asymmetricKey.SignHash(data, algorithm), asymmetricKey.KeySize);
 					break;
 				case SshHostKeyAlgorithm.ED25519:
 					signatureBytes = asymmetricKey.SignMessage(data);

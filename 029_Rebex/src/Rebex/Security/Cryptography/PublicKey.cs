@@ -1145,7 +1145,7 @@ namespace Rebex.Net
 					case "ecdsa-sha2-secp256k1":
 					{
 						var curveName = wolem.vqmmu(header);
-						key = wibel.yxccz(AsymmetricKeyAlgorithmId.ECDsa, curveName, input);
+						key = wibel.ReadPublicKey(AsymmetricKeyAlgorithmId.ECDsa, curveName, input);
 						certificate = null;
 						return header;
 					}
@@ -1211,7 +1211,7 @@ namespace Rebex.Net
 			// instead of being verified.
 			if (algorithmId == HashingAlgorithmId.MD5)
 			{
-				throw ubalp.vbvzl.qqqht("Unsupported signature hash algorithm", signatureAlgorithm, "signatureAlgorithm");
+				throw ubalp.vbvzl.CreateArgumentException("Unsupported signature hash algorithm", signatureAlgorithm, "signatureAlgorithm");
 			}
 
 			var format = new ngqnp
@@ -1259,7 +1259,7 @@ namespace Rebex.Net
 
 					// The SSH signature blob is converted using the key size before raw
 					// verification.
-					signature = wibel.nfwmk(signature, this.asymmetricKey.KeySize);
+					signature = wibel.DecodeSignature(signature, this.asymmetricKey.KeySize);
 					return this.asymmetricKey.VerifyMessage(message, signature, format);
 				}
 
@@ -1272,7 +1272,7 @@ namespace Rebex.Net
 						return false;
 					}
 
-					signature = wibel.nfwmk(signature, this.certificate.gbeoe());
+					signature = wibel.DecodeSignature(signature, this.certificate.gbeoe());
 					return this.certificate.snsho(message, signature, format);
 				}
 
