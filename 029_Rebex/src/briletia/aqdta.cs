@@ -6,27 +6,27 @@ namespace briletia {
 	/// <summary>
 	/// Struct with the int as a typed value specifically for block size.
 	/// </summary>
-	internal struct aqdta : IEquatable<aqdta> {
+	internal struct BlockSizeInBytes : IEquatable<BlockSizeInBytes> {
 		/// <inheritdoc />
-		public aqdta(int value) : this() {
+		public BlockSizeInBytes(int value) : this() {
 			// Any int is accepted; no range is checked, so zero or negative block sizes are
 			// possible.
-			this.szflk = value;
+			this.Value = value;
 		}
 
 		/// <summary>
-		/// Implicit conversion from <see cref="aqdta"/> to the int.
+		/// Implicit conversion from <see cref="BlockSizeInBytes"/> to the int.
 		/// </summary>
-		/// <param name="this"><see cref="aqdta"/> value to convert.</param>
+		/// <param name="this"><see cref="BlockSizeInBytes"/> value to convert.</param>
 		/// <returns>Int representation of the <paramref name="this"/>.</returns>
-		public static implicit operator int(aqdta @this) {
-			return @this.szflk;
+		public static implicit operator int(BlockSizeInBytes @this) {
+			return @this.Value;
 		}
 
         /// <inheritdoc />
-		public bool Equals(aqdta other) {
+		public bool Equals(BlockSizeInBytes other) {
 			// Two block sizes are equal when their integer values match.
-			return this.szflk == other.szflk;
+			return this.Value == other.Value;
 		}
 
 		/// <inheritdoc />
@@ -35,19 +35,19 @@ namespace briletia {
 				return false;
 			}
 
-			return obj is aqdta && this.Equals((aqdta)obj);
+			return obj is BlockSizeInBytes && this.Equals((BlockSizeInBytes)obj);
 		}
 
 		/// <inheritdoc />
 		public override int GetHashCode() {
 			// The hash is the stored value itself, consistent with Equals.
-			return this.szflk;
+			return this.Value;
 		}
 
 		/// <summary>
-		/// Int representation of the <see cref="aqdta"/>.
+		/// Int representation of the <see cref="BlockSizeInBytes"/>.
 		/// </summary>
-		public int szflk {
+		public int Value {
 			get;
 			private set;
 		}

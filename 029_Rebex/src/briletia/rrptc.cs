@@ -8,12 +8,12 @@ namespace briletia {
 	/// <summary>
 	/// Represent authentication tag of an encrypted messages.
 	/// </summary>
-	/// <remarks>Initializes a new instance of the <see cref="rrptc"/> struct, used to decorate <see cref="ekhih{T}"/> and <see cref="vlbrd"/> as an authentication tag.</remarks>
+	/// <remarks>Initializes a new instance of the <see cref="rrptc"/> struct, used to decorate <see cref="ekhih{T}"/> and <see cref="AuthTagSizeInBytes"/> as an authentication tag.</remarks>
 	/// <param name="value">Array of bytes representing the authentication tag.</param>
 	/// <param name="size">Size of the authentication tag in bytes.</param>
 	/// <exception cref="ArgumentException">Encapsulated data do not have an expected length.</exception>
 	internal readonly struct rrptc : IEquatable<rrptc> {
-		public rrptc(ekhih<byte> value, vlbrd size) {
+		public rrptc(ekhih<byte> value, AuthTagSizeInBytes size) {
 			// The byte length must equal the size; for example, 16 bytes with a size of 16 pass,
 			// while 12 bytes with a size of 16 throw.
 			if (value.phksg != size) {
@@ -30,7 +30,7 @@ namespace briletia {
 		/// Initializes a new instance of the <see cref="rrptc"/> struct with the size taken from the value.
 		/// </summary>
 		/// <param name="value">Array of bytes representing the authentication tag.</param>
-		public rrptc(ekhih<byte> value) : this(value, new vlbrd(value.phksg)) {
+		public rrptc(ekhih<byte> value) : this(value, new AuthTagSizeInBytes(value.phksg)) {
 		}
 
 		/// <summary>
@@ -49,7 +49,7 @@ namespace briletia {
 		/// Size of the authentication tag in bytes.
 		/// </summary>
 		[field: bsvfq]
-		public vlbrd cywsj { get; }
+		public AuthTagSizeInBytes cywsj { get; }
 
 		/// <summary>
 		/// Implicit conversion to any type of <see cref="ekhih{T}"/>.

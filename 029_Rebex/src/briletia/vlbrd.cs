@@ -6,27 +6,27 @@ namespace briletia {
 	/// <summary>
 	/// Struct with the int as a typed value specifically for tag size.
 	/// </summary>
-	internal struct vlbrd : IEquatable<vlbrd> {
+	internal struct AuthTagSizeInBytes : IEquatable<AuthTagSizeInBytes> {
 	    /// <inheritdoc />
-		public vlbrd(int value) : this() {
+		public AuthTagSizeInBytes(int value) : this() {
 			// Any int is accepted, including zero and negative values; no range is enforced.
-			this.cefus = value;
+			this.Value = value;
 		}
 
 		/// <summary>
-		/// Implicit conversion from <see cref="vlbrd"/> to the int.
+		/// Implicit conversion from <see cref="AuthTagSizeInBytes"/> to the int.
 		/// </summary>
-		/// <param name="this"><see cref="vlbrd"/> value to convert.</param>
+		/// <param name="this"><see cref="AuthTagSizeInBytes"/> value to convert.</param>
 		/// <returns>Int representation of the <paramref name="this"/>.</returns>
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		public static implicit operator int(vlbrd @this) {
-			return @this.cefus;
+		public static implicit operator int(AuthTagSizeInBytes @this) {
+			return @this.Value;
 		}
 
         /// <inheritdoc />
-		public bool Equals(vlbrd other) {
+		public bool Equals(AuthTagSizeInBytes other) {
 			// Two sizes are equal when their integer values match.
-			return this.cefus == other.cefus;
+			return this.Value == other.Value;
 		}
 
 		/// <inheritdoc />
@@ -35,19 +35,19 @@ namespace briletia {
 				return false;
 			}
 
-			return obj is vlbrd && this.Equals((vlbrd)obj);
+			return obj is AuthTagSizeInBytes && this.Equals((AuthTagSizeInBytes)obj);
 		}
 
 		/// <inheritdoc />
 		public override int GetHashCode() {
 			// The hash is the value itself, so equal sizes always hash alike.
-			return this.cefus;
+			return this.Value;
 		}
 
 		/// <summary>
-		/// Int representation of the <see cref="vlbrd"/>.
+		/// Int representation of the <see cref="AuthTagSizeInBytes"/>.
 		/// </summary>
-		public int cefus {
+		public int Value {
 			get;
 			private set;
 		}
