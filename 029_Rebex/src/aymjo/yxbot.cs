@@ -9,7 +9,7 @@ namespace aymjo
 		/// </summary>
 		private static readonly Func<DateTime> utcNowProvider = () => DateTime.UtcNow;
 
-		public static Func<DateTime> qdjif()
+		public static Func<DateTime> GetUtcNowProvider()
 		{
 			return yxbot.utcNowProvider;
 		}

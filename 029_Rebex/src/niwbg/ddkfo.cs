@@ -6,38 +6,38 @@ namespace niwbg
     /// <summary>
     /// Tag size (Tag Length).
     /// </summary>
-    internal struct ddkfo : IEquatable<ddkfo>
+    internal struct AuthTagSizeInBytes : IEquatable<AuthTagSizeInBytes>
     {
         /// <summary>
         /// Represents the tag size (number of bytes in the tag).
         /// </summary>
         /// <returns>The tag size.</returns>
-        public int nonbv { get; private set; }
+        public int Value { get; private set; }
 
         /// <summary>
         /// Initializes a new instance.
         /// </summary>
-        public ddkfo(int value) : this() => nonbv = value;
+        public AuthTagSizeInBytes(int value) : this() => Value = value;
 
         /// <summary>
         /// Lets a tag size be used directly wherever an int is expected, as in the length check in
         /// slwuc.
         /// </summary>
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static implicit operator int(ddkfo @this) => @this.nonbv;
+        public static implicit operator int(AuthTagSizeInBytes @this) => @this.Value;
 
         #region Equals() and GetHashCode() implementation
 
-        public bool Equals(ddkfo other)
+        public bool Equals(AuthTagSizeInBytes other)
         {
             // Equality depends only on the byte count, and the hash code is the count itself, so
             // the two stay consistent.
-            return nonbv == other.nonbv;
+            return Value == other.Value;
         }
 
-        public override bool Equals(object obj) => obj is ddkfo other && Equals(other);
+        public override bool Equals(object obj) => obj is AuthTagSizeInBytes other && Equals(other);
 
-        public override int GetHashCode() => nonbv;
+        public override int GetHashCode() => Value;
 
         #endregion
     }

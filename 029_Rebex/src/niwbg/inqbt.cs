@@ -6,7 +6,7 @@ namespace niwbg
         /// <summary>
         /// Unlike the block size, the tag size stays publicly settable after construction.
         /// </summary>
-        private ddkfo tag;
+        private AuthTagSizeInBytes tag;
         private hknjn blk;
 
         /// <summary>Gets the default cipher block size.</summary>
@@ -17,7 +17,7 @@ namespace niwbg
         }
 
         /// <summary>Gets the default cipher tag size.</summary>
-        public ddkfo yuqtu
+        public AuthTagSizeInBytes yuqtu
         {
             get => tag;
             set => tag = value;
@@ -26,7 +26,7 @@ namespace niwbg
         /// <summary>Initializes a new instance of the <see cref="inqbt"/> class.</summary>
         /// <param name="tagSize">The default tag size.</param>
         /// <param name="blockSize">The cipher block size.</param>
-        public inqbt(ddkfo tagSize, hknjn blockSize)
+        public inqbt(AuthTagSizeInBytes tagSize, hknjn blockSize)
         {
             // Both values are stored as given; no check ties the tag size to the block size.
             this.yuqtu = tagSize;

@@ -15,7 +15,7 @@ namespace niwbg
         private gaksa<byte> data;
 
         [dbmns]
-        private readonly ddkfo size;
+        private readonly AuthTagSizeInBytes size;
 
         [dbmns]
         private bool initialized;
@@ -28,7 +28,7 @@ namespace niwbg
         /// <summary>
         /// Constructs a new instance.
         /// </summary>
-        public slwuc(gaksa<byte> value, ddkfo size)
+        public slwuc(gaksa<byte> value, AuthTagSizeInBytes size)
         {
             // check size
             if (value.crbou != size)
@@ -47,7 +47,7 @@ namespace niwbg
         /// <summary>
         /// Constructs a new instance.
         /// </summary>
-        public slwuc(gaksa<byte> value) : this(value, new ddkfo(value.crbou))
+        public slwuc(gaksa<byte> value) : this(value, new AuthTagSizeInBytes(value.crbou))
         {
         }
 
@@ -59,7 +59,7 @@ namespace niwbg
         /// <summary>
         /// Gets the AEAD Tag Size .
         /// </summary>
-        public ddkfo ojhud => size;
+        public AuthTagSizeInBytes ojhud => size;
 
         /// <summary>
         /// Provides debugging output when executed code tries to use the struct without initializing it by calling the constructor.

@@ -9,7 +9,7 @@ namespace przdo
     internal static class bobws
     {
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public static void rshql(ArrayView<byte> iv, ArrayView<byte> nonce, ulong sequenceNumber)
+        public static void ComputeNonce(ArrayView<byte> iv, ArrayView<byte> nonce, ulong sequenceNumber)
         {
             byte[] ivBytes = iv.Array;
             byte[] nonceBytes = nonce.Array;

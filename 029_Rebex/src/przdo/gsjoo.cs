@@ -25,12 +25,12 @@ internal class gsjoo : uucuq, IEquatable<gsjoo>
     /// Gets a list of supported certificate types by the client.
     /// </summary>
     /// <value>
-    /// The list of <see cref="T:przdo.pwaej" /> certificate types.
+    /// The list of <see cref="T:przdo.ClientCertificateType" /> certificate types.
     /// </value>
-    public grzng<byte> gawgp => certificateTypes.usxip;
+    public grzng<byte> gawgp => certificateTypes.CertificateTypes;
 
     [xueel]
-    private pwaej certificateTypes;
+    private ClientCertificateType certificateTypes;
 
     private ushort bodyLength;
 
@@ -40,7 +40,7 @@ internal class gsjoo : uucuq, IEquatable<gsjoo>
     /// </summary>
     /// <param name="types">The supported certificate types.</param>
     /// <param name="origin"></param>
-    public gsjoo(pwaej types, nqscu origin)
+    public gsjoo(ClientCertificateType types, nqscu origin)
         : base(rwvrz.gumki, origin)
     {
         certificateTypes = types;
@@ -78,7 +78,7 @@ internal class gsjoo : uucuq, IEquatable<gsjoo>
         {
             vdehw();
         }
-        certificateTypes = new pwaej(reader.ontuv(length));
+        certificateTypes = new ClientCertificateType(reader.ontuv(length));
         // Trailing bytes after the type list make the extension malformed.
         if (!bxosv.dleed(reader))
         {
@@ -122,8 +122,8 @@ internal class gsjoo : uucuq, IEquatable<gsjoo>
         // bodyLength is the value nnwlm stored; the caller must compute the size first or a stale
         // length is written.
         writer.xaadq(bodyLength);
-        writer.xaadq((ushort)certificateTypes.usxip.jccfr);
-        xuplt.bknpl(writer, certificateTypes.usxip);
+        writer.xaadq((ushort)certificateTypes.CertificateTypes.jccfr);
+        xuplt.bknpl(writer, certificateTypes.CertificateTypes);
     }
 
     /// <inheritdoc />
@@ -131,7 +131,7 @@ internal class gsjoo : uucuq, IEquatable<gsjoo>
     {
         // The body is the 2-byte list length plus the type bytes. For example, 3 types give a body
         // of 5.
-        bodyLength = (ushort)(certificateTypes.usxip.jccfr + 2);
+        bodyLength = (ushort)(certificateTypes.CertificateTypes.jccfr + 2);
         return bodyLength;
     }
 }

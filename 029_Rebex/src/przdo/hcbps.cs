@@ -106,7 +106,7 @@ namespace przdo
             // The nonce comes from the current sequence number. That number is advanced in
             // DecodeNextRecord only after a successful decode, so a failed record does not use up
             // a number.
-            bobws.rshql(cipher.axiuu, cipher.eclgc, state.ljqox);
+            bobws.ComputeNonce(cipher.axiuu, cipher.eclgc, state.ljqox);
             ArrayView<byte> plainText = fragment.Slice(0, fragment.Length - (int)cipher.qtmng).Coalesce();
             try
             {

@@ -6,7 +6,7 @@ namespace tvxml;
 /// <summary>
 /// Helper class for bearer token authentication.
 /// </summary>
-internal class gdttz
+internal class OAuthHelper
 {
     /// <summary>
     /// Builds the login string for bearer token authentication.
@@ -15,7 +15,7 @@ internal class gdttz
     /// <param name="password">Access token.</param>
     /// <returns>Base64-encoded login string, or the token alone when no user name is given.</returns>
     /// <exception cref="ArgumentException">The access token is null or empty.</exception>
-    public static String kyxsj(String userName, String password)
+    public static String CreateBearerString(String userName, String password)
     {
         // A missing token is rejected before the user name is looked at.
         if (string.IsNullOrEmpty(password))
@@ -28,8 +28,6 @@ internal class gdttz
         // "user=a\x01auth=Bearer t\x01\x01" before Base64.
         string LoginElementsString = "user=" + userName + '\x01' + "auth=Bearer " + password + '\x01' + '\x01';
         // ASCII encoding turns any non-ASCII character into '?'.
-        string base64Auth = Convert.ToBase64String(Encoding.ASCII.GetBytes(LoginElementsString));
-
-        return base64Auth;
+        return Convert.ToBase64String(Encoding.ASCII.GetBytes(LoginElementsString));
     }
 }
