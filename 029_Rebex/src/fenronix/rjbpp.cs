@@ -5,24 +5,24 @@ using Rebex.Security.Cryptography;
 
 namespace fenronix
 {
-    internal interface rjbpp
+    internal interface IHostKey
     {
-        byte[] ebgfj(byte[] familySpecificData, string encoding, bool ascii);
+        byte[] CreateSignature(byte[] data, string algorithmId, bool raw);
 
-        byte[] grufw();
+        byte[] GetPublicKey();
 
-        SshHostKeyAlgorithm klpcj { get; }
+        SshHostKeyAlgorithm KeyAlgorithm { get; }
 
         string KeyAlgorithmId { get; }
 
-        int quozk { get; }
+        int KeySize { get; }
 
-        Certificate hqbze { get; }
+        Certificate Certificate { get; }
 
-        SshFingerprint jqkkh { get; }
+        SshFingerprint Fingerprint { get; }
 
-        byte[] ldxvl(string socketOptionId);
+        byte[] GetPublicKey(string algorithmId);
 
-        bool jdtrw { get; }
+        bool HasPrivateKey { get; }
     }
 }

@@ -1,15 +1,15 @@
 namespace ipksn
 {
-	internal interface kuxjy
+	internal interface IHostKey
 	{
-		byte[] iuqre(byte[] p0, string p1, bool p2);
-		byte[] cdhyf();
-		Rebex.Net.SshHostKeyAlgorithm eojac { get; }
+		byte[] CreateSignature(byte[] data, string algorithmId, bool raw);
+		byte[] GetPublicKey();
+		Rebex.Net.SshHostKeyAlgorithm KeyAlgorithm { get; }
 		string KeyAlgorithmId { get; }
-		int vpxuz { get; }
-		Rebex.Security.Certificates.Certificate rmpop { get; }
-		Rebex.Net.SshFingerprint ymdqn { get; }
-		byte[] guugf(string p0);
-		bool qiggx { get; }
+		int KeySize { get; }
+		Rebex.Security.Certificates.Certificate Certificate { get; }
+		Rebex.Net.SshFingerprint Fingerprint { get; }
+		byte[] GetPublicKey(string algorithmId);
+		bool HasPrivateKey { get; }
 	}
 }

@@ -4,17 +4,17 @@ using Certificate = Rebex.Security.Certificates.Certificate;
 
 namespace rpolm
 {
-    internal interface zjhmf
+    internal interface IHostKey
     {
-        byte[] gqlkf(byte[] p0, string p1, bool p2);
-        byte[] uwrtx();
-        SshHostKeyAlgorithm zzpbd { get; }
+        byte[] CreateSignature(byte[] data, string algorithmId, bool raw);
+        byte[] GetPublicKey();
+        SshHostKeyAlgorithm KeyAlgorithm { get; }
         string KeyAlgorithmId { get; }
-        int kfiwk { get; }
-        Certificate rhvfn { get; }
-        SshFingerprint ukkmf { get; }
+        int KeySize { get; }
+        Certificate Certificate { get; }
+        SshFingerprint Fingerprint { get; }
 
-        byte[] enopx(string p0);
-        bool lcjqy { get; }
+        byte[] GetPublicKey(string algorithmId);
+        bool HasPrivateKey { get; }
     }
 }
