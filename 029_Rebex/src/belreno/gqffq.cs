@@ -4,11 +4,11 @@ using System.Threading.Tasks;
 
 namespace belreno
 {
-    interface gqffq
+    interface IAuthenticationCallbackProvider
     {
         /// <summary>
         /// The delegate returns bool?, so null is a third outcome besides true and false.
         /// </summary>
-        Func<string, Task<bool?>> pvljz(out IDictionary<string, object> defaultArguments);
+        Func<string, Task<bool?>> GetCallback(out IDictionary<string, object> defaultArguments);
     }
 }

@@ -2,13 +2,13 @@ using System.Threading.Tasks;
 
 namespace belreno
 {
-    interface mrigz
+    interface IAsyncSink
     {
-        Task ajebj(object buffer);
+        Task SendAsync(object buffer);
 
         /// <summary>
         /// Returns ValueTask, which may be awaited only once.
         /// </summary>
-        ValueTask kjqzr();
+        ValueTask CompleteAsync();
     }
 }

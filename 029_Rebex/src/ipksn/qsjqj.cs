@@ -3,10 +3,10 @@ namespace ipksn
 	/// <summary>
 	/// Provides support for lifecycle management and interaction with the transport layer.
 	/// </summary>
-	internal interface qsjqj
+	internal interface ISocketHandler
 	{
-		void sbwim(System.Net.Sockets.Socket socket);
-		System.Threading.Tasks.Task fqcdm(System.Net.Sockets.Socket socket);
+		void ConfigureSocket(System.Net.Sockets.Socket socket);
+		System.Threading.Tasks.Task ConfigureSocketAsync(System.Net.Sockets.Socket socket);
 		
 		/// <summary>
 		/// Writes a detailed message to the log
@@ -30,6 +30,6 @@ namespace ipksn
 		///
 		/// If an exception info is specified, it is printed out after the message.
 		/// </remarks>
-		void pikwx(Rebex.LogLevel level, string message, System.Exception ex);
+		void Log(Rebex.LogLevel level, string message, System.Exception ex);
 	}
 }

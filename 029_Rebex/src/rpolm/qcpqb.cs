@@ -4,12 +4,12 @@ using System.Threading.Tasks;
 
 namespace rpolm
 {
-    internal interface qcpqb
+    internal interface IAuthenticationCallbackProvider
     {
         /// <summary>
-        /// p0 is assigned on every return; the returned delegate yields bool?, so callers must
-        /// handle null as well as true and false.
+        /// properties is assigned on every return; the returned delegate yields bool?, so callers
+        /// must handle null as well as true and false.
         /// </summary>
-        Func<string, Task<bool?>> amrjv(out IDictionary<string, object> p0);
+        Func<string, Task<bool?>> GetCallback(out IDictionary<string, object> properties);
     }
 }

@@ -5,10 +5,10 @@ using Rebex;
 
 namespace rpolm
 {
-    internal interface sgqsd
+    internal interface ISocketHandler
     {
-        void rkvgi(Socket socket);
-        ValueTask dbncp(Socket socket);
-        void kygcq(LogLevel level, string message, Exception ex);
+        void ConfigureSocket(Socket socket);
+        ValueTask ConfigureSocketAsync(Socket socket);
+        void Log(LogLevel level, string message, Exception ex);
     }
 }

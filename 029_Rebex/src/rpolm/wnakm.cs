@@ -4,13 +4,13 @@ using Rebex;
 
 namespace rpolm
 {
-    internal interface wnakm
+    internal interface IRunnableSession
     {
-        pkape zrfrf { get; }
-        string avkva { get; }
-        Task hjrww(CancellationToken cancellationToken);
-        Task xggff();
+        pkape State { get; }
+        string Name { get; }
+        Task RunAsync(CancellationToken cancellationToken);
+        Task StopAsync();
 
-        ILogWriter cewsj { get; set; }
+        ILogWriter LogWriter { get; set; }
     }
 }

@@ -5,14 +5,14 @@ using Rebex;
 namespace sjqkt;
 
 /// <summary>
-/// Socket hooks. vwigl is the asynchronous counterpart of wchok. aaxhv logs with a level and an
-/// optional exception.
+/// Socket hooks. ConfigureSocketAsync is the asynchronous counterpart of ConfigureSocket. Log
+/// logs with a level and an optional exception.
 /// </summary>
-internal interface adsdr
+internal interface ISocketHandler
 {
-	void wchok(Socket socket);
+	void ConfigureSocket(Socket socket);
 
-	ValueTask vwigl(Socket socket);
+	ValueTask ConfigureSocketAsync(Socket socket);
 
-	void aaxhv(LogLevel level, string message, System.Exception ex);
+	void Log(LogLevel level, string message, System.Exception ex);
 }

@@ -4,9 +4,10 @@ using System.Threading.Tasks;
 namespace sjqkt;
 
 /// <summary>
-/// Returns a callback that yields a nullable bool, and outputs a property dictionary through p0.
+/// Returns a callback that yields a nullable bool, and outputs a property dictionary through
+/// properties.
 /// </summary>
-internal interface crzzg
+internal interface IAuthenticationCallbackProvider
 {
-	System.Func<string, Task<bool?>> yenit(out IDictionary<string, object> p0);
+	System.Func<string, Task<bool?>> GetCallback(out IDictionary<string, object> properties);
 }

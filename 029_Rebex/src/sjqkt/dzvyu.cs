@@ -5,17 +5,17 @@ using Rebex;
 namespace sjqkt;
 
 /// <summary>
-/// nnzkx accepts cancellation, while tvefn does not. The log writer can be replaced.
+/// RunAsync accepts cancellation, while StopAsync does not. The log writer can be replaced.
 /// </summary>
-internal interface dzvyu
+internal interface IRunnableSession
 {
-	pxurq bioqk { get; }
+	pxurq State { get; }
 
-	string ahztu { get; }
+	string Name { get; }
 
-	Task nnzkx(CancellationToken cancellationToken);
+	Task RunAsync(CancellationToken cancellationToken);
 
-	Task tvefn();
+	Task StopAsync();
 
-	ILogWriter hnsea { get; set; }
+	ILogWriter LogWriter { get; set; }
 }

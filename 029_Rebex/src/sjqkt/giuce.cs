@@ -3,11 +3,11 @@ using System.Threading.Tasks;
 namespace sjqkt;
 
 /// <summary>
-/// wrovn takes an untyped object. ckbzm completes as a ValueTask.
+/// SendAsync takes an untyped object. CompleteAsync completes as a ValueTask.
 /// </summary>
-internal interface giuce
+internal interface IAsyncSink
 {
-	Task wrovn(object item);
+	Task SendAsync(object item);
 
-	ValueTask ckbzm();
+	ValueTask CompleteAsync();
 }

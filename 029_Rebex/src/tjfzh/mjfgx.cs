@@ -13,15 +13,15 @@ namespace tjfzh
     /// <summary>
     /// Hooks for a raw system socket plus a logging callback.
     /// </summary>
-    internal interface mjfgx
+    internal interface ISocketHandler
     {
-        void tjnfu(global::System.Net.Sockets.Socket socket);
+        void ConfigureSocket(global::System.Net.Sockets.Socket socket);
 
         /// <summary>
-        /// Async counterpart of tjnfu, returning a ValueTask.
+        /// Async counterpart of ConfigureSocket, returning a ValueTask.
         /// </summary>
-        global::System.Threading.Tasks.ValueTask poxyj(global::System.Net.Sockets.Socket socket);
+        global::System.Threading.Tasks.ValueTask ConfigureSocketAsync(global::System.Net.Sockets.Socket socket);
 
-        void avktl(global::Rebex.LogLevel level, global::System.String message, global::System.Exception ex);
+        void Log(global::Rebex.LogLevel level, global::System.String message, global::System.Exception ex);
     }
 }

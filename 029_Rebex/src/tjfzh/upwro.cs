@@ -13,15 +13,15 @@ namespace tjfzh
     /// <summary>
     /// Async contract with an object-typed argument and a ValueTask step.
     /// </summary>
-    internal interface upwro
+    internal interface IAsyncSink
     {
 
-        global::System.Threading.Tasks.Task tdfym(object item);
+        global::System.Threading.Tasks.Task SendAsync(object item);
 
         /// <summary>
         /// Returns a ValueTask, which must be awaited only once.
         /// </summary>
-        global::System.Threading.Tasks.ValueTask sscyf();
+        global::System.Threading.Tasks.ValueTask CompleteAsync();
 
     }
 }
