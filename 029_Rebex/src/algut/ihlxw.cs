@@ -5,7 +5,7 @@ namespace algut;
 /// <summary>
 /// Exposes a single unsigned 64-bit value.
 /// </summary>
-internal interface ihlxw
+internal interface ISequenceNumberSource
 {
-	ulong kiyea {get;}
+	ulong SequenceNumber {get;}
 }

@@ -20,7 +20,7 @@ namespace belreno
 
         string[] ggtps();
 
-        pmnby jrrts(string fileName);
+        IKeyExchange jrrts(string fileName);
 
         string[] peknc(string path);
 

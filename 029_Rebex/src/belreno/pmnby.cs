@@ -1,9 +1,9 @@
 namespace belreno
 {
-    interface pmnby
+    interface IKeyExchange
     {
-        byte[] pirzr();
+        byte[] GetPublicKey();
 
-        byte[] eqnbl(byte[] data);
+        byte[] ComputeSharedSecret(byte[] peerPublicKey);
     }
 }

@@ -3,11 +3,11 @@ namespace cyveno
     /// <summary>
     /// This exposes a single read-only 64-bit value.
     /// </summary>
-    internal interface sueia
+    internal interface ISequenceNumberSource
     {
         #region Dependencies
 
-        ulong evsgv { get; }
+        ulong SequenceNumber { get; }
 
 
         #endregion

@@ -16,7 +16,7 @@ namespace fenronix
 
         string[] eddeh();
 
-        urgmf ybapo(string curve);
+        IKeyExchange ybapo(string curve);
 
         string[] iveuo(string curve);
 

@@ -1,9 +1,9 @@
 namespace fenronix
 {
-    internal interface urgmf
+    internal interface IKeyExchange
     {
-        byte[] pcqiw();
+        byte[] GetPublicKey();
 
-        byte[] ibozv(byte[] remotePublicKey);
+        byte[] ComputeSharedSecret(byte[] peerPublicKey);
     }
 }

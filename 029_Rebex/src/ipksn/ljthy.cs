@@ -12,7 +12,7 @@ namespace ipksn
 		bool nijfi(int p0, out Rebex.Security.Cryptography.DiffieHellmanParameters p1);
 		int[] lpbbm();
 		string[] yshcj();
-		noqoi yxgwm(string p0);
+		IKeyExchange yxgwm(string p0);
 		string[] wjmxr(string p0);
 		gbpcp clyad(string p0, bool p1);
 		string[] klimc(string p0);

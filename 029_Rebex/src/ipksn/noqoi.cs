@@ -4,9 +4,9 @@ namespace ipksn
 	/// Provides a cryptographic service that takes the group generator value and a secret
 	/// mpint and computes a Diffie-Hellman public key.
 	/// </summary>
-	internal interface noqoi
+	internal interface IKeyExchange
 	{
-		byte[] lgmsb();
-		byte[] weysk(byte[] p0);
+		byte[] GetPublicKey();
+		byte[] ComputeSharedSecret(byte[] peerPublicKey);
 	}
 }

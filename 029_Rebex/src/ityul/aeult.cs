@@ -7,7 +7,7 @@ namespace ityul {
 	/// Extends aalkf with settings input and an operation over five byte buffers returning an int.
 	/// </summary>
 	internal interface aeult : aalkf, IDisposable { 
-		void sgdlv(pabwp settings); 
+		void sgdlv(ISequenceNumberSource settings); 
 
 		int oxxmn(pwext< byte > first, pwext< byte > second, pwext< byte > third, pwext< byte > fourth, pwext< byte > fifth); 
     }

@@ -8,7 +8,7 @@ namespace ityul
     /// </summary>
     internal interface fqyli
     {
-        vsxja<jgbau> fobqm(pwext<byte> data, hhqeb contentType, ujybb<ksfud> protection, mfhzp sequence);
-        vsxja<jgbau> laumv(pwext<byte> data, hhqeb contentType, anwux header, ujybb<ksfud> protection, mfhzp sequence);
+        vsxja<jgbau> fobqm(pwext<byte> data, hhqeb contentType, ujybb<ksfud> protection, ISequenceNumberGenerator sequence);
+        vsxja<jgbau> laumv(pwext<byte> data, hhqeb contentType, anwux header, ujybb<ksfud> protection, ISequenceNumberGenerator sequence);
     }
 }

@@ -5,7 +5,7 @@ namespace ityul
     /// </summary>
     internal interface lhsch
     {
-        byte[] gwjjt();
-        byte[] oizzz(byte[] data);
+        byte[] GetPublicKey();
+        byte[] ComputeSharedSecret(byte[] peerPublicKey);
     }
 }

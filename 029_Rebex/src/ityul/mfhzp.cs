@@ -5,8 +5,8 @@ namespace ityul
     /// <summary>
     /// Adds a ulong method on top of the ulong property it inherits.
     /// </summary>
-    internal interface mfhzp : pabwp
+    internal interface ISequenceNumberGenerator : ISequenceNumberSource
     {
-        ulong ejlth();
+        ulong NextSequenceNumber();
     }
 }

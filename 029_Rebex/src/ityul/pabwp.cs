@@ -5,8 +5,8 @@ namespace ityul
     /// <summary>
     /// Single ulong property.
     /// </summary>
-    internal interface pabwp
+    internal interface ISequenceNumberSource
     {
-        ulong oxquv { get; }
+        ulong SequenceNumber { get; }
     }
 }

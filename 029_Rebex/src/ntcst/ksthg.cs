@@ -2,12 +2,13 @@ using System;
 #nullable enable
 
 namespace ntcst {
-internal interface ksthg 
+internal interface ISequenceNumberSource 
 {
 /// <summary>
-/// Read-only 64-bit value; phwzw extends this interface with a kzbde method.
+/// Read-only 64-bit value; ISequenceNumberGenerator extends this interface with a
+/// NextSequenceNumber method.
 /// </summary>
-System.UInt64 zvlxr 
+System.UInt64 SequenceNumber 
 {
 get; 
 }

@@ -3,13 +3,13 @@ using System;
 
 namespace ntcst {
 /// <summary>
-/// ggkym takes no input, while xjhyh maps one byte array to another.
+/// GetPublicKey takes no input, while ComputeSharedSecret maps one byte array to another.
 /// </summary>
 internal interface ohivr 
 {
-System.Byte[] ggkym();
+System.Byte[] GetPublicKey();
 
-System.Byte[] xjhyh(System.Byte[] data);
+System.Byte[] ComputeSharedSecret(System.Byte[] peerPublicKey);
 }
 
 }

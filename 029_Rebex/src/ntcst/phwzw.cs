@@ -2,12 +2,13 @@ using System;
 #nullable enable
 
 namespace ntcst {
-internal interface phwzw : ksthg 
+internal interface ISequenceNumberGenerator : ISequenceNumberSource 
 {
 /// <summary>
-/// kzbde is a method beside the inherited zvlxr property; both return UInt64.
+/// NextSequenceNumber is a method beside the inherited SequenceNumber property; both return
+/// UInt64.
 /// </summary>
-System.UInt64 kzbde();
+System.UInt64 NextSequenceNumber();
 }
 
 }

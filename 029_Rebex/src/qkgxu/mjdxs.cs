@@ -1,9 +1,9 @@
 namespace qkgxu;
 
 /// <summary>
-/// Adds a method returning ulong next to the inherited wscfv property.
+/// Adds a method returning ulong next to the inherited SequenceNumber property.
 /// </summary>
-internal interface mjdxs : ndewy
+internal interface ISequenceNumberGenerator : ISequenceNumberSource
 {
-	ulong nrtmf();
+	ulong NextSequenceNumber();
 }

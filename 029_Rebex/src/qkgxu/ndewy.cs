@@ -3,7 +3,7 @@ namespace qkgxu;
 /// <summary>
 /// Exposes a single read-only ulong value.
 /// </summary>
-internal interface ndewy
+internal interface ISequenceNumberSource
 {
-	ulong wscfv { get; }
+	ulong SequenceNumber { get; }
 }

@@ -14,7 +14,7 @@ namespace rpolm
         bool wxhsi(int p0, out DiffieHellmanParameters p1);
         int[] ddobp();
         string[] qqhxd();
-        wgusm wghnq(string p0);
+        IKeyExchange wghnq(string p0);
         string[] nklew(string p0);
         xtmkb ykrtb(string p0, bool p1);
         string[] szvnp(string p0);

@@ -1,8 +1,8 @@
 namespace rpolm
 {
-    internal interface wgusm
+    internal interface IKeyExchange
     {
-        byte[] hahvw();
-        byte[] bouzt(byte[] p0);
+        byte[] GetPublicKey();
+        byte[] ComputeSharedSecret(byte[] peerPublicKey);
     }
 }

@@ -1,11 +1,11 @@
 namespace sjqkt;
 
 /// <summary>
-/// tncit maps a byte array to a new byte array.
+/// ComputeSharedSecret maps a byte array to a new byte array.
 /// </summary>
-internal interface oiedw
+internal interface IKeyExchange
 {
-	byte[] aktbo();
+	byte[] GetPublicKey();
 
-	byte[] tncit(byte[] p0);
+	byte[] ComputeSharedSecret(byte[] peerPublicKey);
 }

@@ -35,9 +35,9 @@ namespace tjfzh
         global::System.String[] ilefb();
 
         /// <summary>
-        /// Looks up a jefrv by its shell-protocol name.
+        /// Looks up a IKeyExchange by its shell-protocol name.
         /// </summary>
-        jefrv smbtc(global::System.String sshName);
+        IKeyExchange smbtc(global::System.String sshName);
 
         global::System.String[] zwnsi(global::System.String serverName);
 

@@ -11,14 +11,14 @@ namespace tjfzh
     using global::System.Threading;
     using global::System.IO;
     /// <summary>
-    /// Two byte-array operations; rkpms takes input, bemwm takes none.
+    /// Two byte-array operations; ComputeSharedSecret takes input, GetPublicKey takes none.
     /// </summary>
-    internal interface jefrv
+    internal interface IKeyExchange
     {
-        global::System.Byte[] bemwm();
+        global::System.Byte[] GetPublicKey();
         /// <summary>
-        /// Returns a new byte array derived from p0.
+        /// Returns a new byte array derived from peerPublicKey.
         /// </summary>
-        global::System.Byte[] rkpms(global::System.Byte[] p0);
+        global::System.Byte[] ComputeSharedSecret(global::System.Byte[] peerPublicKey);
     }
 }
