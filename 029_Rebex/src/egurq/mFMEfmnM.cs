@@ -1,14 +1,14 @@
 namespace egurq
 {
 	/// <summary>
-	/// Adds wwbbd to the hyumv property from nvdsy.
+	/// Adds NextSequenceNumber to the SequenceNumber property from ISequenceNumberSource.
 	/// </summary>
-	internal interface nltwx : nvdsy
+	internal interface ISequenceNumberGenerator : ISequenceNumberSource
 	{
-		ulong wwbbd();
+		ulong NextSequenceNumber();
 	}
-	internal interface nvdsy
+	internal interface ISequenceNumberSource
 	{
-		ulong hyumv { get; }
+		ulong SequenceNumber { get; }
 	}
 }

@@ -2,6 +2,6 @@ namespace fenronix
 {
     internal interface qnhpd : tnmff
     {
-        ulong jilsh();
+        ulong NextSequenceNumber();
     }
 }

@@ -2,6 +2,6 @@ namespace fenronix
 {
     internal interface srpdi : wnftk
     {
-        ulong mdfyy();
+        ulong NextSequenceNumber();
     }
 }

@@ -2,6 +2,6 @@ namespace fenronix
 {
     internal interface tnmff
     {
-        ulong rprbp { get; }
+        ulong SequenceNumber { get; }
     }
 }

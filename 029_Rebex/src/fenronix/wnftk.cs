@@ -2,6 +2,6 @@ namespace fenronix
 {
     internal interface wnftk
     {
-        ulong kammy { get; }
+        ulong SequenceNumber { get; }
     }
 }

@@ -5,7 +5,7 @@ namespace ipksn
 	/// </summary>
 	internal interface kowrz
 	{
-		ulong wdljz
+		ulong SequenceNumber
 		{
 			get;
 		}

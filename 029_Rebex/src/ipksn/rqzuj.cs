@@ -5,6 +5,6 @@ namespace ipksn
 	/// </summary>
 	internal interface rqzuj : kowrz
 	{
-		ulong dptpi();
+		ulong NextSequenceNumber();
 	}
 }

@@ -2,6 +2,6 @@ namespace rpolm
 {
     internal interface nkoep : yilpk
     {
-        ulong jwnmz();
+        ulong NextSequenceNumber();
     }
 }

@@ -2,6 +2,6 @@ namespace rpolm
 {
     internal interface xukog
     {
-        ulong cpjhd { get; }
+        ulong SequenceNumber { get; }
     }
 }

@@ -2,6 +2,6 @@ namespace rpolm
 {
     internal interface yilpk
     {
-        ulong sdsie { get; }
+        ulong SequenceNumber { get; }
     }
 }

@@ -5,5 +5,5 @@ namespace sjqkt;
 /// </summary>
 internal interface kmbqm
 {
-	ulong jlgie { get; }
+	ulong SequenceNumber { get; }
 }

@@ -5,5 +5,5 @@ namespace sjqkt;
 /// </summary>
 internal interface lojkd
 {
-	ulong lvdfs { get; }
+	ulong SequenceNumber { get; }
 }

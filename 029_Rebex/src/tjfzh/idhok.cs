@@ -11,13 +11,13 @@ namespace tjfzh
     using global::System.Threading;
     using global::System.IO;
     /// <summary>
-    /// Extends kqstr, so implementers also expose tlejk.
+    /// Extends kqstr, so implementers also expose SequenceNumber.
     /// </summary>
     internal interface idhok : kqstr
     {
         /// <summary>
-        /// Returns an unsigned 64-bit value alongside the inherited tlejk.
+        /// Returns an unsigned 64-bit value alongside the inherited SequenceNumber.
         /// </summary>
-        global::System.UInt64 oevbv();
+        global::System.UInt64 NextSequenceNumber();
     }
 }

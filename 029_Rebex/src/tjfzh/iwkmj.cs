@@ -15,6 +15,6 @@ namespace tjfzh
     /// </summary>
     internal interface iwkmj
     {
-        global::System.UInt64 snljy { get; }
+        global::System.UInt64 SequenceNumber { get; }
     }
 }

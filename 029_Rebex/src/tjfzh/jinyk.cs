@@ -13,23 +13,23 @@ namespace tjfzh
     /// <summary>
     /// Exposes state, a name, a log writer, and two async operations.
     /// </summary>
-    internal interface jinyk
+    internal interface IRunnableSession
     {
-        gmkyy iqtqj { get; }
+        gmkyy State { get; }
 
-        global::System.String jyuxz { get; }
+        global::System.String Name { get; }
 
         /// <summary>
-        /// Honours a cancellation token; mgiek takes none.
+        /// Honours a cancellation token; StopAsync takes none.
         /// </summary>
-        global::System.Threading.Tasks.Task lhucn(global::System.Threading.CancellationToken cancellationToken);
+        global::System.Threading.Tasks.Task RunAsync(global::System.Threading.CancellationToken cancellationToken);
         
-        global::System.Threading.Tasks.Task mgiek();
+        global::System.Threading.Tasks.Task StopAsync();
 
         /// <summary>
         /// Log writer is settable and may be replaced while in use.
         /// </summary>
-        global::Rebex.ILogWriter wmevn { get; set; }
+        global::Rebex.ILogWriter LogWriter { get; set; }
 
     }
 }

@@ -15,6 +15,6 @@ namespace tjfzh
     /// </summary>
     internal interface kqstr
     {
-        global::System.UInt64 tlejk { get; }
+        global::System.UInt64 SequenceNumber { get; }
     }
 }

@@ -11,10 +11,10 @@ namespace tjfzh
     using global::System.Threading;
     using global::System.IO;
     /// <summary>
-    /// Extends iwkmj, adding a method beside the inherited snljy.
+    /// Extends iwkmj, adding a method beside the inherited SequenceNumber.
     /// </summary>
     internal interface nygmn : iwkmj
     {
-        global::System.UInt64 niseh();
+        global::System.UInt64 NextSequenceNumber();
     }
 }

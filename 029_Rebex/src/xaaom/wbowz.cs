@@ -5,6 +5,6 @@ namespace xaaom
     /// </summary>
     internal interface wbowz
     {
-        ulong sbkns { get; }
+        ulong SequenceNumber { get; }
     }
 }
