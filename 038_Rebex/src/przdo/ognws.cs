@@ -285,12 +285,12 @@ namespace przdo
 			{
 				return null;
 			}
-			HashingAlgorithmId a = digestAlgorithm.qltju(false);
-			if (a == default(HashingAlgorithmId))
+			HashingAlgorithmId hashAlgorithm = digestAlgorithm.qltju(false);
+			if (hashAlgorithm == default(HashingAlgorithmId))
 			{
 				return null;
 			}
-			return signatureAlgorithm.qfwqf(a);
+			return signatureAlgorithm.qfwqf(hashAlgorithm);
 		}
 		public yeubt ajkqo()
 		{
@@ -323,8 +323,8 @@ namespace przdo
 			yeubt result = new yeubt(default(tieyg));
 			// A null digest means signedData could not hash with this algorithm. It is reported
 			// like an unsupported hash.
-			byte[] array = signedData.oxgsg(digestAlgorithm);
-			if (array == null)
+			byte[] contentDigest = signedData.oxgsg(digestAlgorithm);
+			if (contentDigest == null)
 			{
 				result.ihnjl(tieyg.UnsupportedDigestAlgorithm);
 				return result;
@@ -338,8 +338,8 @@ namespace przdo
 				{
 					result.ihnjl(tieyg.ContentTypeMismatch);
 				}
-				byte[] array2 = ReadMessageDigest();
-				if (!henaf.ydvld(array, array2))
+				byte[] messageDigest = ReadMessageDigest();
+				if (!henaf.ydvld(contentDigest, messageDigest))
 				{
 					result.ihnjl(tieyg.InvalidSignature);
 					return result;
@@ -350,30 +350,30 @@ namespace przdo
 				result.ihnjl(tieyg.CertificateNotAvailable);
 				return result;
 			}
-			HashingAlgorithmId a = digestAlgorithm.qltju(false);
-			if (a == default(HashingAlgorithmId) || !kudfu.seidc(a))
+			HashingAlgorithmId hashAlgorithm = digestAlgorithm.qltju(false);
+			if (hashAlgorithm == default(HashingAlgorithmId) || !kudfu.seidc(hashAlgorithm))
 			{
 				result.ihnjl(tieyg.UnsupportedDigestAlgorithm);
 				return result;
 			}
-			inpam parameters = signatureAlgorithm.qfwqf(a);
+			inpam parameters = signatureAlgorithm.qfwqf(hashAlgorithm);
 			if (parameters == null)
 			{
 				result.ihnjl(tieyg.UnsupportedSignatureAlgorithm);
 				return result;
 			}
-			byte[] array3;
+			byte[] signedHash;
 			if (signedAttributesData != null)
 			{
 				// With signed attributes, the signature covers the hash of their encoded bytes,
 				// not the content digest itself.
-				array3 = kudfu.avtsp(a, signedAttributesData.jkawh);
+				signedHash = kudfu.avtsp(hashAlgorithm, signedAttributesData.jkawh);
 			}
 			else
 			{
-				array3 = array;
+				signedHash = contentDigest;
 			}
-			if (!certificates.VerifyHash(array3, signature.ihtaf, parameters))
+			if (!certificates.VerifyHash(signedHash, signature.ihtaf, parameters))
 			{
 				result.ihnjl(tieyg.InvalidSignature);
 				return result;
@@ -408,12 +408,12 @@ namespace przdo
 			{
 				if ((certificate.ccogw() & (Rebex.Security.Certificates.KeyUses.DigitalSignature | Rebex.Security.Certificates.KeyUses.NonRepudiation)) != 0)
 				{
-					string[] array = certificate.bdzpt();
-					if (array == null)
+					string[] enhancedUsages = certificate.bdzpt();
+					if (enhancedUsages == null)
 					{
 						return true;
 					}
-					return bijxv.biepc<string>(array, new string[]
+					return bijxv.biepc<string>(enhancedUsages, new string[]
 					{
 						"signer1@mail.example",
 						"signer2@mail.example"
@@ -457,17 +457,17 @@ namespace przdo
 			{
 				throw new System.Security.Cryptography.CryptographicException("Certificate does not support signing");
 			}
-			HashingAlgorithmId a = digestAlgorithm.qltju(false);
-			if (a == default(HashingAlgorithmId))
+			HashingAlgorithmId hashAlgorithm = digestAlgorithm.qltju(false);
+			if (hashAlgorithm == default(HashingAlgorithmId))
 			{
 				throw new System.Security.Cryptography.CryptographicException("Hash algorithm is unsupported or MD-5 message digest returned.");
 			}
-			if (!kudfu.seidc(a))
+			if (!kudfu.seidc(hashAlgorithm))
 			{
 				throw new System.Security.Cryptography.CryptographicException("Hash algorithm is unsupported or MD-5 message digest returned.");
 			}
-			byte[] array = signedData.oxgsg(digestAlgorithm);
-			if (array == null)
+			byte[] contentDigest = signedData.oxgsg(digestAlgorithm);
+			if (contentDigest == null)
 			{
 				throw new System.Security.Cryptography.CryptographicException("Hash algorithm is unsupported or MD-5 message digest returned.");
 			}
@@ -485,14 +485,14 @@ namespace przdo
 					throw new System.Security.Cryptography.CryptographicException(roihn.ihwnc("Unsupported signature algorithm {0}.", signatureAlgorithm.ojvdn.coxkm));
 				}
 			}
-			inpam parameters = signatureAlgorithm.qfwqf(a);
+			inpam parameters = signatureAlgorithm.qfwqf(hashAlgorithm);
 			if (parameters == null)
 			{
 				throw new System.Security.Cryptography.CryptographicException("Unsupported hash algorithm");
 			}
 			// Normalizes the capability list before it may be encoded into the signed attributes.
 			capabilities.chehy();
-			byte[] array2;
+			byte[] hashToSign;
 			if ((options & uiuxi.DisableSignedAttributes) == 0)
 			{
 				// Existing entries with these identifiers are removed first, so a repeated build
@@ -505,25 +505,25 @@ namespace przdo
 				}));
 				signedAttributes.Add(new vneac(new dyuiq("1.2.840.113549.1.7.1"), new byte[][]
 				{
-					new iwlcz(array).nrozr()
+					new iwlcz(contentDigest).nrozr()
 				}));
 				AddSignedAttributes(options);
-				// Normalized before encoding. The bytes in array3 are what gets hashed and later
+				// Normalized before encoding. The bytes in encodedAttributes are what gets hashed and later
 				// stored, so verify hashes the same order.
 				signedAttributes.chehy();
-				byte[] array3 = qiytt.dznqq(signedAttributes);
-				signedAttributesData = new mklxp(array3);
-				array2 = kudfu.avtsp(a, array3);
+				byte[] encodedAttributes = qiytt.dznqq(signedAttributes);
+				signedAttributesData = new mklxp(encodedAttributes);
+				hashToSign = kudfu.avtsp(hashAlgorithm, encodedAttributes);
 			}
 			else
 			{
 				// With option DisableSignedAttributes, no signed attributes are written, and the raw content digest
 				// is signed directly.
-				array2 = array;
+				hashToSign = contentDigest;
 			}
 			parameters.UseDefaults = (signedData.tbpkv && defaultParameterFlag);
-			byte[] array4 = certificates[0].hykky(array2, parameters);
-			signature = new iwlcz(array4, false);
+			byte[] signatureBytes = certificates[0].hykky(hashToSign, parameters);
+			signature = new iwlcz(signatureBytes, false);
 		}
 		private void AddSignedAttributes(uiuxi options)
 		{
@@ -574,12 +574,12 @@ namespace przdo
 			gjesq attributes = new gjesq();
 			if (signedAttributesData != null)
 			{
-				byte[] array = signedAttributesData.jkawh;
+				byte[] encoded = signedAttributesData.jkawh;
 				// The stored bytes carry the implicit [0] tag from the encoding. The first byte is
 				// rewritten to 49 (0x31, SET) so they decode as a plain attribute set. This writes
 				// into the array that jkawh returns.
-				array[0] = 49;
-				fcgca.bktbh(attributes, array);
+				encoded[0] = 49;
+				fcgca.bktbh(attributes, encoded);
 			}
 			if (normalize)
 			{
@@ -763,28 +763,28 @@ namespace przdo
 			{
 				throw new System.Security.Cryptography.CryptographicException("CMS structure data was not available\r\n Library.Assert.NotNull(pkcs7.Encrypted, \"Deserialization failed.\")");
 			}
-			bool flag;
+			bool isSigned;
 			// An empty signature marks an unsigned entry. It is turned back into null so that
 			// ihtbs reports false and the setters stay usable.
 			if (signature.ihtaf.Length == 0)
 			{
 				signature = null;
-				flag = false;
+				isSigned = false;
 			}
 			else
 			{
-				flag = true;
+				isSigned = true;
 			}
-			signedAttributes = DecodeSignedAttributes(flag);
+			signedAttributes = DecodeSignedAttributes(isSigned);
 			// For an unsigned entry, the raw attribute bytes are dropped so that xshbp rebuilds
 			// them from the decoded values.
-			if (!flag)
+			if (!isSigned)
 			{
 				signedAttributesData = null;
 			}
 			signingTime = ReadSigningTime();
 			signerReference = ReadSignerReference();
-			capabilities = ReadCapabilities(flag);
+			capabilities = ReadCapabilities(isSigned);
 		}
 		void xhzls.xshbp(qiytt writer)
 		{

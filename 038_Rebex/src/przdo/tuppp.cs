@@ -59,55 +59,55 @@ namespace przdo
 				dpovd.dhmhs(ref parameters);
 			}
 
-			int length = parameters.P.Length;
+			int keyLength = parameters.P.Length;
 
-			int num = Marshal.SizeOf<ubmwx.gkspq>() + parameters.P.Length + parameters.G.Length + length;
+			int blobLength = Marshal.SizeOf<ubmwx.gkspq>() + parameters.P.Length + parameters.G.Length + keyLength;
 
 			if (isPrivateKey)
 			{
-				num += 20;
+				blobLength += 20;
 			}
 
-			byte[] result = new byte[num];
+			byte[] result = new byte[blobLength];
 
-			snwfy socket = new snwfy(result);
+			snwfy writer = new snwfy(result);
 
-			int num2 = (isPrivateKey ? 1448104772 : 1112560452);
+			int magic = (isPrivateKey ? 1448104772 : 1112560452);
 
-			socket.kmhxh(num2);
+			writer.kmhxh(magic);
 
-			socket.kmhxh(parameters.P.Length);
+			writer.kmhxh(parameters.P.Length);
 
 			// Without both a positive counter and a seed, the counter and seed area is filled with
 			// 24 0xFF bytes (4 for the counter and 20 for the seed).
 			if (parameters.Counter > 0 && parameters.Seed != null)
 			{
-				socket.qxhoj(parameters.Counter);
+				writer.qxhoj(parameters.Counter);
 
-				socket.rokfw(parameters.Seed);
+				writer.rokfw(parameters.Seed);
 			}
 			else
 			{
-				socket.cqfni(byte.MaxValue, 24);
+				writer.cqfni(byte.MaxValue, 24);
 			}
 
-			socket.rokfw(parameters.Q);
+			writer.rokfw(parameters.Q);
 
-			socket.rokfw(parameters.P);
+			writer.rokfw(parameters.P);
 
-			socket.rokfw(parameters.G);
+			writer.rokfw(parameters.G);
 
 			if (isPrivateKey)
 			{
 				// In the private blob, the prime-length slot before X is filled by this writer
 				// call instead of Y.
-				socket.slvlk(length);
+				writer.slvlk(keyLength);
 
-				socket.rokfw(parameters.X);
+				writer.rokfw(parameters.X);
 			}
 			else
 			{
-				socket.rokfw(parameters.Y);
+				writer.rokfw(parameters.Y);
 			}
 
 			return result;
@@ -126,25 +126,25 @@ namespace przdo
 
 			DSAParameters result;
 
-			snwfy socket = new snwfy(blob);
+			snwfy reader = new snwfy(blob);
 
-			dpovd.geqka(socket, isPrivateKey);
+			dpovd.geqka(reader, isPrivateKey);
 
-			int num = socket.cjfvo();
+			int keyLength = reader.cjfvo();
 
-			int counter = socket.ickvd();
+			int counter = reader.ickvd();
 
-			byte[] seed = socket.naoop(20);
+			byte[] seed = reader.naoop(20);
 
-			byte[] q = socket.naoop(20);
+			byte[] q = reader.naoop(20);
 
-			byte[] p = socket.naoop(num);
+			byte[] p = reader.naoop(keyLength);
 
-			byte[] g = socket.naoop(num);
+			byte[] g = reader.naoop(keyLength);
 
-			byte[] y = socket.naoop(num);
+			byte[] y = reader.naoop(keyLength);
 
-			byte[] x = (isPrivateKey ? socket.naoop(20) : null);
+			byte[] x = (isPrivateKey ? reader.naoop(20) : null);
 
 			result = new DSAParameters
 			{

@@ -55,73 +55,73 @@ namespace przdo
 				dpovd.dhmhs(ref parameters);
 			}
 
-			int length = parameters.Q.Length;
+			int groupLength = parameters.Q.Length;
 
-			int length2 = parameters.P.Length;
+			int keyLength = parameters.P.Length;
 
 			// The seed slot uses the seed's own length when a seed is kept, and otherwise the
 			// length of Q.
-			int num = Marshal.SizeOf<ubmwx.joasp>() + ((parameters.Seed != null && parameters.Counter > 0) ? parameters.Seed.Length : length) + length + parameters.P.Length + parameters.G.Length + length2;
+			int blobLength = Marshal.SizeOf<ubmwx.joasp>() + ((parameters.Seed != null && parameters.Counter > 0) ? parameters.Seed.Length : groupLength) + groupLength + parameters.P.Length + parameters.G.Length + keyLength;
 
 			if (isPrivateKey)
 			{
-				num += parameters.X.Length;
+				blobLength += parameters.X.Length;
 			}
 
-			byte[] result = new byte[num];
+			byte[] result = new byte[blobLength];
 
-			snwfy socket = new snwfy(result);
+			snwfy writer = new snwfy(result);
 
-			int num2 = (isPrivateKey ? 844517444 : 843206724);
+			int magic = (isPrivateKey ? 844517444 : 843206724);
 
-			socket.kmhxh(num2);
+			writer.kmhxh(magic);
 
-			socket.kmhxh(length2);
+			writer.kmhxh(keyLength);
 
-			ubmwx.seryt seryt = vgszy.xsqpo(length);
+			ubmwx.seryt hashAlgorithm = vgszy.xsqpo(groupLength);
 
-			socket.kmhxh((int)seryt);
+			writer.kmhxh((int)hashAlgorithm);
 
 			// The remaining fields are placed at offsets worked out from the lengths written here,
 			// so this order must match the reader.
-			socket.kmhxh(1);
+			writer.kmhxh(1);
 
 			if (parameters.Counter > 0 && parameters.Seed != null)
 			{
-				socket.kmhxh(parameters.Seed.Length);
+				writer.kmhxh(parameters.Seed.Length);
 
-				socket.kmhxh(length);
+				writer.kmhxh(groupLength);
 
-				socket.qxhoj(parameters.Counter);
+				writer.qxhoj(parameters.Counter);
 
-				socket.rokfw(parameters.Seed);
+				writer.rokfw(parameters.Seed);
 			}
 			else
 			{
-				socket.kmhxh(length);
+				writer.kmhxh(groupLength);
 
-				socket.kmhxh(length);
+				writer.kmhxh(groupLength);
 
 				// With no seed, the counter and seed area is filled with 0xFF: 4 bytes for the
 				// counter plus one Q-length seed.
-				socket.cqfni(byte.MaxValue, length + 4);
+				writer.cqfni(byte.MaxValue, groupLength + 4);
 			}
 
-			socket.rokfw(parameters.Q);
+			writer.rokfw(parameters.Q);
 
-			socket.rokfw(parameters.P);
+			writer.rokfw(parameters.P);
 
-			socket.rokfw(parameters.G);
+			writer.rokfw(parameters.G);
 
 			if (isPrivateKey)
 			{
-				socket.slvlk(length2);
+				writer.slvlk(keyLength);
 
-				socket.rokfw(parameters.X);
+				writer.rokfw(parameters.X);
 			}
 			else
 			{
-				socket.rokfw(parameters.Y);
+				writer.rokfw(parameters.Y);
 			}
 
 			return result;
@@ -136,35 +136,35 @@ namespace przdo
 
 			DSAParameters result;
 
-			snwfy socket = new snwfy(blob);
+			snwfy reader = new snwfy(blob);
 
-			dpovd.geqka(socket, isPrivateKey);
+			dpovd.geqka(reader, isPrivateKey);
 
 			// Two of the header values are skipped; only the seed length and group length are used
 			// to size the fields that follow.
-			int num = socket.cjfvo();
+			int keyLength = reader.cjfvo();
 
-			socket.cjfvo();
+			reader.cjfvo();
 
-			socket.cjfvo();
+			reader.cjfvo();
 
-			int num2 = socket.cjfvo();
+			int seedLength = reader.cjfvo();
 
-			int num3 = socket.cjfvo();
+			int groupLength = reader.cjfvo();
 
-			int counter = socket.ickvd();
+			int counter = reader.ickvd();
 
-			byte[] seed = socket.naoop(num2);
+			byte[] seed = reader.naoop(seedLength);
 
-			byte[] q = socket.naoop(num3);
+			byte[] q = reader.naoop(groupLength);
 
-			byte[] p = socket.naoop(num);
+			byte[] p = reader.naoop(keyLength);
 
-			byte[] g = socket.naoop(num);
+			byte[] g = reader.naoop(keyLength);
 
-			byte[] y = socket.naoop(num);
+			byte[] y = reader.naoop(keyLength);
 
-			byte[] x = (isPrivateKey ? socket.naoop(num3) : null);
+			byte[] x = (isPrivateKey ? reader.naoop(groupLength) : null);
 
 			result = new DSAParameters
 			{

@@ -17,15 +17,15 @@ namespace tzguv
 		/// </summary>
 		public static kknub kbrku(string text, int startIndex)
 		{
-			int num = FindQuote(text, startIndex);
-			if (num < 0)
+			int quoteIndex = FindQuote(text, startIndex);
+			if (quoteIndex < 0)
 			{
 				return null;
 			}
 			kknub result = new kknub
 			{
-				start = num,
-				end = FindQuote(text, num + 1)
+				start = quoteIndex,
+				end = FindQuote(text, quoteIndex + 1)
 			};
 			if (result.end > result.start)
 			{
@@ -40,55 +40,55 @@ namespace tzguv
 			{
 				return -1;
 			}
-			int num = index;
+			int position = index;
 			while (true)
 			{
-				num = text.IndexOf('"', num);
+				position = text.IndexOf('"', position);
 				// A quote at index 0 is returned as is. Quotes preceded by a backslash or followed
 				// by another quote are stepped over, and an unescaped quote in the last position
 				// ends the search.
-				if (num >= 0 && num != 0 && (num != text.Length - 1 || IsEscaped(text, num)) && (IsDoubled(text, num) || IsEscaped(text, num)))
+				if (position >= 0 && position != 0 && (position != text.Length - 1 || IsEscaped(text, position)) && (IsDoubled(text, position) || IsEscaped(text, position)))
 				{
-					if (IsEscaped(text, num))
+					if (IsEscaped(text, position))
 					{
-						num++;
+						position++;
 					}
 					else
 					{
-						if (!IsDoubled(text, num))
+						if (!IsDoubled(text, position))
 						{
 							throw new DnParserException("This is ");
 						}
 						// A doubled quote skips both characters.
-						num += 2;
+						position += 2;
 					}
-					if (num < text.Length)
+					if (position < text.Length)
 					{
 						continue;
 					}
 					break;
 				}
-				return num;
+				return position;
 			}
 			return -1;
 		}
 
 		private static bool IsEscaped(string text, int index)
 		{
-			int num = index - 1;
-			if (num >= 0)
+			int previous = index - 1;
+			if (previous >= 0)
 			{
-				return text[num] == '\\';
+				return text[previous] == '\\';
 			}
 			return false;
 		}
 
 		private static bool IsDoubled(string text, int index)
 		{
-			int num = index + 1;
-			if (num < text.Length)
+			int next = index + 1;
+			if (next < text.Length)
 			{
-				return text[num] == '"';
+				return text[next] == '"';
 			}
 			return false;
 		}
