@@ -169,18 +169,18 @@ namespace przdo
                 return 0;
             }
 
-            int num = 0;
-            int num2 = segment.Length;
+            int sum = 0;
+            int end = segment.Length;
             // The loop starts at Offset and runs up to Length, and both are used as indexer
             // positions.
-            for (int i = segment.Offset; i < num2; i++)
+            for (int i = segment.Offset; i < end; i++)
             {
                 // The checked addition throws OverflowException instead of wrapping. For example,
                 // int.MaxValue plus 1 throws.
-                num = checked(num + segment[i]);
+                sum = checked(sum + segment[i]);
             }
 
-            return num;
+            return sum;
         }
 
         public static long SumChecked(this ArrayView<long> segment)
@@ -190,14 +190,14 @@ namespace przdo
                 return 0L;
             }
 
-            long num = 0L;
-            int num2 = segment.Length;
-            for (int i = segment.Offset; i < num2; i++)
+            long sum = 0L;
+            int end = segment.Length;
+            for (int i = segment.Offset; i < end; i++)
             {
-                num = checked(num + segment[i]);
+                sum = checked(sum + segment[i]);
             }
 
-            return num;
+            return sum;
         }
     }
 }

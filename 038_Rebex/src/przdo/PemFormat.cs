@@ -58,13 +58,13 @@ namespace przdo
 
             // The label line is searched from offset 11, within at most 64 characters. Text
             // shorter than 11 characters makes IndexOf throw.
-            int num = text.IndexOf('\n', 11, Math.Min(64, text.Length - 11));
-            if (num < 8)
+            int lineEnd = text.IndexOf('\n', 11, Math.Min(64, text.Length - 11));
+            if (lineEnd < 8)
             {
                 throw new FormatException(bg.ck(22888));
             }
 
-            string line = text.Substring(11, num - 11);
+            string line = text.Substring(11, lineEnd - 11);
             line = line.TrimEnd();
             if (!line.EndsWith(bg.ck(22787), StringComparison.Ordinal))
             {
@@ -75,34 +75,34 @@ namespace przdo
             // same label.
             label = line.Substring(0, line.Length - 5);
             string footer = bg.ck(22789) + label + bg.ck(22787);
-            int num2 = text.IndexOf(footer, StringComparison.Ordinal);
-            if (num2 < 0)
+            int footerIndex = text.IndexOf(footer, StringComparison.Ordinal);
+            if (footerIndex < 0)
             {
                 throw new FormatException(bg.ck(22835));
             }
 
-            text = text.Substring(0, num2 + footer.Length);
+            text = text.Substring(0, footerIndex + footer.Length);
             for (int i = 0; i < text.Length; i++)
             {
-                int num3 = text[i];
+                int code = text[i];
                 // Only LF, tab and printable ASCII 32–127 are accepted. Any other character is
                 // reported with its code and position.
-                if (num3 != 10 && num3 != 9 && (num3 < 32 || num3 > 127))
+                if (code != 10 && code != 9 && (code < 32 || code > 127))
                 {
-                    throw new FormatException(roihn.ozcij(bg.ck(22819), num3, i));
+                    throw new FormatException(roihn.ozcij(bg.ck(22819), code, i));
                 }
             }
 
             // The cut assumes the header and footer lines have the same length as the footer
             // string, and it removes their line breaks.
             text = text.Substring(footer.Length + 2, text.Length - 2 - 2 * footer.Length);
-            int num4 = text.IndexOf(bg.ck(22986), StringComparison.Ordinal);
+            int separatorIndex = text.IndexOf(bg.ck(22986), StringComparison.Ordinal);
             // Text before the separator becomes headers only when the separator is found after
             // position 0.
-            if (num4 > 0)
+            if (separatorIndex > 0)
             {
-                headers = text.Substring(0, num4).Trim();
-                text = text.Substring(num4 + 2);
+                headers = text.Substring(0, separatorIndex).Trim();
+                text = text.Substring(separatorIndex + 2);
             }
             else
             {

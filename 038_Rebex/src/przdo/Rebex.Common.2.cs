@@ -736,10 +736,10 @@ namespace przdo
             Exception innerException = null;
             try
             {
-                khwqg khwqg = source as khwqg;
-                if (khwqg != null)
+                khwqg exporter = source as khwqg;
+                if (exporter != null)
                 {
-                    publicKey = khwqg.ngtvv();
+                    publicKey = exporter.ngtvv();
                 }
             }
             catch (Exception ex)

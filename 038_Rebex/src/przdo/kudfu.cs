@@ -258,12 +258,12 @@ namespace przdo
 		public lhecm eqnbb()
 		{
 			HashAlgorithm hashAlgorithm = frtwl(allowRandomKey: false);
-			lhecm lhecm = hashAlgorithm as lhecm;
-			if (lhecm == null)
+			lhecm hash = hashAlgorithm as lhecm;
+			if (hash == null)
 			{
-				lhecm = hrshb(hashAlgorithm);
+				hash = hrshb(hashAlgorithm);
 			}
-			return lhecm;
+			return hash;
 		}
 
 		/// <summary>
@@ -348,9 +348,9 @@ namespace przdo
 
 		public byte[] nrkem(byte[] data, int offset, int count)
 		{
-			using lhecm lhecm = eqnbb();
-			lhecm.cltej(data, offset, count);
-			return lhecm.vgfke();
+			using lhecm hash = eqnbb();
+			hash.cltej(data, offset, count);
+			return hash.vgfke();
 		}
 
 		public static byte[] avtsp(HashingAlgorithmId algorithm, byte[] data)
@@ -360,8 +360,8 @@ namespace przdo
 
 		public static byte[] ambuj(HashingAlgorithmId algorithm, byte[] data, int offset, int count)
 		{
-			using kudfu kudfu = new kudfu(algorithm);
-			return kudfu.nrkem(data, offset, count);
+			using kudfu hasher = new kudfu(algorithm);
+			return hasher.nrkem(data, offset, count);
 		}
 
 		public void Dispose()

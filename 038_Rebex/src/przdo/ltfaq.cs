@@ -202,20 +202,20 @@ public class ltfaq : IDisposable
 
     private itggd FindProvider(string algorithmKey)
     {
-        itggd itggd = null;
+        itggd provider = null;
         // With this hint an alternative lookup is tried first. The general provider registry is
         // the fallback when that lookup finds nothing.
         if (wickj == hqzuc.Any)
         {
-            itggd = fxvya.ntues(algorithmKey);
+            provider = fxvya.ntues(algorithmKey);
         }
 
-        if (itggd == null)
+        if (provider == null)
         {
-            itggd = GetProvider(algorithmKey);
+            provider = GetProvider(algorithmKey);
         }
 
-        return itggd;
+        return provider;
     }
 
     internal ltose rnfye(SignatureHashAlgorithm? hashAlgorithm)
@@ -273,8 +273,8 @@ public class ltfaq : IDisposable
         // the instance is left empty rather than holding the old key.
         ReleaseAlgorithm();
         string key = publicKey.cyypg();
-        itggd itggd = FindProvider(key);
-        keyAlgorithm = itggd.fgemb(publicKey);
+        itggd provider = FindProvider(key);
+        keyAlgorithm = provider.fgemb(publicKey);
         ownsAlgorithm = true;
         isPublic = true;
     }
@@ -285,8 +285,8 @@ public class ltfaq : IDisposable
         CheckState(throwIfNotReady: false);
         ReleaseAlgorithm();
         string key = privateKey.bwlee();
-        itggd itggd = FindProvider(key);
-        keyAlgorithm = itggd.beycr(privateKey);
+        itggd provider = FindProvider(key);
+        keyAlgorithm = provider.beycr(privateKey);
         ownsAlgorithm = true;
         isPublic = false;
     }
@@ -464,13 +464,13 @@ public class ltfaq : IDisposable
         // instead of falling back.
         if (hint != hqzuc.CryptoApi && hint != hqzuc.Managed)
         {
-            using (tgrbq tgrbq = emyjp.rkggl(keySize))
+            using (tgrbq generator = emyjp.rkggl(keySize))
             {
-                if (tgrbq != null)
+                if (generator != null)
                 {
                     // The private part is cleared on every returned result, in both the
                     // dedicated-generator path and the fallback path.
-                    qqbse result = tgrbq.wtgih(remainPublic: false);
+                    qqbse result = generator.wtgih(remainPublic: false);
                     result.Y = null;
                     return result;
                 }
@@ -482,34 +482,34 @@ public class ltfaq : IDisposable
             }
         }
 
-        eukln eukln;
+        eukln provider;
         if (hint == hqzuc.CryptoApi)
         {
-            eukln = new febfa(keySize);
+            provider = new febfa(keySize);
         }
         else if (hint == hqzuc.Managed)
         {
-            eukln = vjdwp.GetDefaultProvider();
+            provider = vjdwp.GetDefaultProvider();
         }
         else if (febfa.uztwe(keySize))
         {
-            eukln = new febfa(keySize);
+            provider = new febfa(keySize);
         }
         else
         {
-            eukln = vjdwp.GetDefaultProvider();
+            provider = vjdwp.GetDefaultProvider();
         }
 
         try
         {
-            eukln.aqpym(keySize);
-            qqbse result2 = eukln.ysrpq(remainPublic: false);
+            provider.aqpym(keySize);
+            qqbse result2 = provider.ysrpq(remainPublic: false);
             result2.Y = null;
             return result2;
         }
         finally
         {
-            eukln.Dispose();
+            provider.Dispose();
         }
     }
 
@@ -557,10 +557,10 @@ public class ltfaq : IDisposable
         }
 
         string key = jhege.dyooa(algorithm, curve, keySize, forGeneration: true);
-        itggd itggd = GetProvider(key);
+        itggd provider = GetProvider(key);
         try
         {
-            keyAlgorithm = itggd.fnzri();
+            keyAlgorithm = provider.fnzri();
         }
         catch (NotSupportedException)
         {
@@ -799,7 +799,7 @@ public class ltfaq : IDisposable
 
         CheckState(throwIfNotReady: true);
         uqxql.dymex(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, null, out var parameters);
-        if (keyAlgorithm is srfxg srfxg)
+        if (keyAlgorithm is srfxg cipher)
         {
             if (keyAlgorithm.tdogy == AsymmetricKeyAlgorithmId.RSA)
             {
@@ -807,16 +807,16 @@ public class ltfaq : IDisposable
                 // zeros to the modulus length before decryption. For a 2048-bit key the target is
                 // 256 bytes, and a 255-byte input is copied to offset 1. Longer inputs are passed
                 // on unchanged.
-                int num = (keyAlgorithm.KeySize + 7) / 8;
-                if (num > input.Length)
+                int modulusLength = (keyAlgorithm.KeySize + 7) / 8;
+                if (modulusLength > input.Length)
                 {
-                    byte[] array = new byte[num];
-                    input.CopyTo(array, num - input.Length);
-                    input = array;
+                    byte[] padded = new byte[modulusLength];
+                    input.CopyTo(padded, modulusLength - input.Length);
+                    input = padded;
                 }
             }
 
-            return srfxg.hlykq(input, parameters);
+            return cipher.hlykq(input, parameters);
         }
 
         throw new CryptographicException(bg.ck(1500));
@@ -825,35 +825,35 @@ public class ltfaq : IDisposable
     internal byte[] xpxas(byte[] otherPublicKey)
     {
         CheckState(throwIfNotReady: true);
-        byte[] array = null;
-        if (keyAlgorithm is iwgxc iwgxc)
+        byte[] secret = null;
+        if (keyAlgorithm is iwgxc agreement)
         {
             // It returns null when the key does not support agreement. nttnk turns that into an
             // exception, and ahugt tries a dedicated agreement interface first.
-            array = iwgxc.kndil(otherPublicKey);
+            secret = agreement.kndil(otherPublicKey);
         }
 
-        if (array != null && ejwoe == AsymmetricKeyAlgorithmId.ECDH)
+        if (secret != null && ejwoe == AsymmetricKeyAlgorithmId.ECDH)
         {
             // ECDH secrets are passed through a helper with the key byte length as both bounds, so
             // the result is expected to be exactly that many bytes; the callback turns any size
             // error it reports into a CryptographicException.
-            int num = whxjt();
-            array = mzwzo.ulqia(array, num, num, message => new CryptographicException(message));
+            int keyLength = whxjt();
+            secret = mzwzo.ulqia(secret, keyLength, keyLength, message => new CryptographicException(message));
         }
 
-        return array;
+        return secret;
     }
 
     internal byte[] nttnk(byte[] otherPublicKey)
     {
-        byte[] array = xpxas(otherPublicKey);
-        if (array == null)
+        byte[] secret = xpxas(otherPublicKey);
+        if (secret == null)
         {
             throw new CryptographicException(bg.ck(1516));
         }
 
-        return array;
+        return secret;
     }
 
     public xlyvk ahugt(byte[] otherPublicKey)

@@ -128,14 +128,14 @@ namespace przdo
         /// </summary>
         private static byte[] AddToBigEndian(byte[] value, int carry)
         {
-            byte[] array = new byte[value.Length];
-            for (int num = value.Length - 1; num >= 0; num--)
+            byte[] result = new byte[value.Length];
+            for (int i = value.Length - 1; i >= 0; i--)
             {
-                int sum = carry + value[num];
-                array[num] = (byte)(sum & 0xFF);
+                int sum = carry + value[i];
+                result[i] = (byte)(sum & 0xFF);
                 carry = sum >> 8;
             }
-            return array;
+            return result;
         }
 
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -326,10 +326,10 @@ namespace przdo
             Span<byte> sBytes = s.miqyw(false);
             // r and s are right-aligned into 20-byte halves. A value with fewer bytes gets leading
             // zero bytes, so r = 0x01 becomes 19 zero bytes followed by 0x01.
-            byte[] array = new byte[40];
-            rBytes.CopyTo(array.AsSpan((20 - rBytes.Length)..));
-            sBytes.CopyTo(array.AsSpan((40 - sBytes.Length)..));
-            return array;
+            byte[] signature = new byte[40];
+            rBytes.CopyTo(signature.AsSpan((20 - rBytes.Length)..));
+            sBytes.CopyTo(signature.AsSpan((40 - sBytes.Length)..));
+            return signature;
         }
 
         public override bool VerifySignature(byte[] rgbHash, byte[] rgbSignature)
@@ -348,12 +348,12 @@ namespace przdo
             {
                 return false;
             }
-            byte[] array = new byte[20];
-            byte[] array2 = new byte[20];
-            Array.Copy(rgbSignature, 0, array, 0, 20);
-            Array.Copy(rgbSignature, 20, array2, 0, 20);
-            fxedy r = fxedy.hrjwz(array);
-            fxedy s = fxedy.hrjwz(array2);
+            byte[] rPart = new byte[20];
+            byte[] sPart = new byte[20];
+            Array.Copy(rgbSignature, 0, rPart, 0, 20);
+            Array.Copy(rgbSignature, 20, sPart, 0, 20);
+            fxedy r = fxedy.hrjwz(rPart);
+            fxedy s = fxedy.hrjwz(sPart);
             if (r == (fxedy)0 || s == (fxedy)0 || r.hhrbr(primeQ) != r || s.hhrbr(primeQ) != s)
             {
                 return false;

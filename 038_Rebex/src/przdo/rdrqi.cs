@@ -140,10 +140,10 @@ namespace przdo;
     }
     // A cached entry wins over ignoreSupport. A name cached as null on an unsupported platform
     // falls through and is resolved again.
-    rdrqi rdrqi = Lookup(name);
-    if (rdrqi != null)
+    rdrqi cached = Lookup(name);
+    if (cached != null)
     {
-      return rdrqi;
+      return cached;
     }
     if (name.StartsWith(bg.ck(61701)))
     {
@@ -247,12 +247,12 @@ namespace przdo;
   /// </summary>
   private static rdrqi GetRsa(string name)
   {
-    bpafo bpafo = ParseHash(name);
-    if (bpafo == null)
+    bpafo hash = ParseHash(name);
+    if (hash == null)
     {
       return null;
     }
-    rdrqi value = CreateRsa(bpafo);
+    rdrqi value = CreateRsa(hash);
     // GetOrAdd keeps the first instance stored under a name, so a racing caller's freshly built
     // descriptor is dropped.
     return cache.GetOrAdd(name, value);
@@ -260,23 +260,23 @@ namespace przdo;
 
   private static rdrqi GetDsa(string name)
   {
-    bpafo bpafo = ParseHash(name);
-    if (bpafo == null)
+    bpafo hash = ParseHash(name);
+    if (hash == null)
     {
       return null;
     }
-    rdrqi value = CreateDsa(bpafo);
+    rdrqi value = CreateDsa(hash);
     return cache.GetOrAdd(name, value);
   }
 
   private static rdrqi GetDiffieHellman(string name)
   {
-    bpafo bpafo = ParseHash(name);
-    if (bpafo == null)
+    bpafo hash = ParseHash(name);
+    if (hash == null)
     {
       return null;
     }
-    rdrqi value = CreateDiffieHellman(bpafo);
+    rdrqi value = CreateDiffieHellman(hash);
     return cache.GetOrAdd(name, value);
   }
 

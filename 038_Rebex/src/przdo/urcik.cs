@@ -25,11 +25,11 @@ namespace przdo
 
 		public static void ycqco(Stream stream, byte[] buffer, int offset, int count, ref long limit)
 		{
-			int num = urcik.gxpld(stream, buffer, offset, count);
+			int bytesRead = urcik.gxpld(stream, buffer, offset, count);
 			// The budget is charged with the bytes actually read, even when the read then fails as
 			// too short.
-			limit -= (long)num;
-			if (num >= count)
+			limit -= bytesRead;
+			if (bytesRead >= count)
 			{
 				return;
 			}
@@ -79,9 +79,9 @@ namespace przdo
 
 		public static long cerag(byte[] buffer, ref int offset)
 		{
-			uint num = urcik.vjfal(buffer, ref offset);
+			uint low = urcik.vjfal(buffer, ref offset);
 			// The low word is read first; a high word of 0x80000000 or more gives a negative long.
-			return (long)((ulong)num | (ulong)urcik.vjfal(buffer, ref offset) << 32);
+			return (long)((ulong)low | (ulong)urcik.vjfal(buffer, ref offset) << 32);
 		}
 
 		public static void fezxk(ushort value, byte[] buffer, ref int offset)
@@ -133,9 +133,9 @@ namespace przdo
 			buffer[index + 1] = value;
 			buffer[index + 2] = value;
 			buffer[index + 3] = value;
-			for (int num2 = 4; num2 < length; num2 *= 2)
+			for (int filled = 4; filled < length; filled *= 2)
 			{
-				Array.Copy(buffer, index, buffer, index + num2, Math.Min(num2, length - num2));
+				Array.Copy(buffer, index, buffer, index + filled, Math.Min(filled, length - filled));
 			}
 		}
 	}

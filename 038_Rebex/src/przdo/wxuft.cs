@@ -144,15 +144,15 @@ namespace przdo
             // 20 gives a row of 16 and a row of 4.
             for (int i = 0; i < count; i += 16)
             {
-                int num = Math.Min(16, count - i);
+                int rowLength = Math.Min(16, count - i);
                 string text;
-                if (num <= 8)
+                if (rowLength <= 8)
                 {
-                    text = BitConverter.ToString(buffer, offset + i, num);
+                    text = BitConverter.ToString(buffer, offset + i, rowLength);
                 }
                 else
                 {
-                    text = BitConverter.ToString(buffer, offset + i, 8) + bg.ck(20709) + BitConverter.ToString(buffer, offset + i + 8, num - 8);
+                    text = BitConverter.ToString(buffer, offset + i, 8) + bg.ck(20709) + BitConverter.ToString(buffer, offset + i + 8, rowLength - 8);
                 }
                 xfhbf.knoic(stringBuilder, bg.ck(20792), new object[]
                 {
@@ -161,7 +161,7 @@ namespace przdo
                     text.PadRight(47),
                     newLine
                 });
-                for (int j = 0; j < num; j++)
+                for (int j = 0; j < rowLength; j++)
                 {
                     byte b = buffer[offset + i + j];
                     // Bytes outside printable ASCII 32..126 are shown as '.'.
@@ -206,7 +206,7 @@ namespace przdo
             {
                 return;
             }
-            string arg = roihn.jyxcu(new string[]
+            string product = roihn.jyxcu(new string[]
             {
                 assemblyInfo.zrssw,
                 bg.ck(20709),
@@ -215,19 +215,18 @@ namespace przdo
                 assemblyInfo.gkupy
             });
             // A null kind counts as 0. Only kind 1 adds an extra suffix.
-            int num = (int)kind.GetValueOrDefault();
-            string arg2;
-            if (num != 1)
+            int kindValue = (int)kind.GetValueOrDefault();
+            string suffix;
+            if (kindValue != 1)
             {
-                arg2 = "";
+                suffix = "";
             }
             else
             {
-                arg2 = bg.ck(20880);
+                suffix = bg.ck(20880);
             }
-            string arg3 = arg2;
             jvmqm messageLevel = lowerLevel ? jvmqm.Debug : jvmqm.Info;
-            logger.Write(messageLevel, source, id, bg.ck(20889), roihn.ozcij(bg.ck(20866), arg, arg3));
+            logger.Write(messageLevel, source, id, bg.ck(20889), roihn.ozcij(bg.ck(20866), product, suffix));
             logger.Write(messageLevel, source, id, bg.ck(20889), xrpcj.ymwxu());
             logger.Write(jvmqm.Debug, source, id, bg.ck(20889), roihn.ihwnc(bg.ck(20915), xrpcj.aeyzs()));
         }

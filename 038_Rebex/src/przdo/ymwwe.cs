@@ -18,28 +18,25 @@ namespace przdo
 
 		public vvfjp dpcvz(nlulb certificates)
 		{
-			bool flag = xrpcj.zzkvt;
 			vvfjp result;
-			if (flag)
+			if (xrpcj.zzkvt)
 			{
 				// The third argument is true only when certificates.bkyzv is false.
 				result = vvfjp.qlkva(this.cnoxe, this.epqxe, !certificates.bkyzv);
 			}
 			else
 			{
-				vvfjp vvfjp = vvfjp.plrqz(this.jlnzy, false);
-				bool flag2 = xrpcj.tfnqe;
-				if (flag2)
+				vvfjp certificate = vvfjp.plrqz(this.jlnzy, false);
+				if (xrpcj.tfnqe)
 				{
 					// ymxth is called only when tfnqe is set, cqzbk is not, and certificates.bkyzv
 					// is false.
-					bool flag3 = !xrpcj.cqzbk && !certificates.bkyzv;
-					if (flag3)
+					if (!xrpcj.cqzbk && !certificates.bkyzv)
 					{
-						vvfjp.ymxth();
+						certificate.ymxth();
 					}
 				}
-				result = vvfjp;
+				result = certificate;
 			}
 			return result;
 		}
