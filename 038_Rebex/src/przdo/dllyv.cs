@@ -22,8 +22,7 @@ namespace przdo
 		internal dllyv(dyuiq oid, bool critical, byte[] value)
 		{
 			this.vjxip = new gqlkt(oid);
-			bool flag = critical;
-			if (flag)
+			if (critical)
 			{
 				this.adwho = new fwwts(critical);
 			}
@@ -138,8 +137,7 @@ namespace przdo
 		{
 			get
 			{
-				bool flag = this.ekzda == null;
-				if (flag)
+				if (this.ekzda == null)
 				{
 					// Copied once and cached, so callers all share this copy while the stored
 					// value stays untouched.
@@ -193,8 +191,7 @@ namespace przdo
 
 		void xhzls.xshbp(qiytt writer)
 		{
-			bool flag = this.adwho != null;
-			if (flag)
+			if (this.adwho != null)
 			{
 				writer.upmga(new xhzls[]
 				{

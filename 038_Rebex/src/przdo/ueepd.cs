@@ -33,8 +33,7 @@ namespace przdo
 		{
 			get
 			{
-				bool flag = oid == null;
-				if (flag)
+				if (oid == null)
 				{
 					throw new ArgumentNullException("oid");
 				}

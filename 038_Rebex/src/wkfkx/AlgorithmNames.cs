@@ -109,15 +109,13 @@ namespace wkfkx
 		/// </summary>
 		public static shiri GetKeyAlgorithmInfo(string name, SignatureHashAlgorithm? hashAlgorithm)
 		{
-			bool flag = name.StartsWith(az.br(151), StringComparison.Ordinal);
-			if (flag)
+			if (name.StartsWith(az.br(151), StringComparison.Ordinal))
 			{
 				name = az.br(151);
 			}
 			else
 			{
-				bool flag2 = name.StartsWith(az.br(235), StringComparison.Ordinal);
-				if (flag2)
+				if (name.StartsWith(az.br(235), StringComparison.Ordinal))
 				{
 					name = az.br(235);
 				}
@@ -559,8 +557,7 @@ namespace wkfkx
 			int fieldSize;
 			int hashSize;
 			HashingAlgorithmId result;
-			bool flag = AlgorithmNames.TryGetCurveInfo(name, out canonicalName, out algorithm, out curveName, out keySize, out fieldSize, out hashSize, out result);
-			if (!flag)
+			if (!AlgorithmNames.TryGetCurveInfo(name, out canonicalName, out algorithm, out curveName, out keySize, out fieldSize, out hashSize, out result))
 			{
 				result = HashingAlgorithmId.SHA256;
 			}
@@ -679,38 +676,31 @@ namespace wkfkx
 		/// </summary>
 		public static string GetCurveNameOfKey(shiri key)
 		{
-			bool flag = key == null;
-			if (flag)
+			if (key == null)
 			{
 				return null;
 			}
 			string name = key.ojvdn.coxkm;
-			bool flag2 = name == az.br(25494);
-			if (flag2)
+			if (name == az.br(25494))
 			{
 				return az.br(25494);
 			}
-			bool flag4 = name == az.br(802);
-			if (flag4)
+			if (name == az.br(802))
 			{
 				return az.br(802);
 			}
-			bool flag6 = key.ejffg() != AsymmetricKeyAlgorithmId.ECDsa;
-			if (flag6)
+			if (key.ejffg() != AsymmetricKeyAlgorithmId.ECDsa)
 			{
 				return null;
 			}
-			byte[] array = key.jugru;
-			bool flag8 = array != null;
-			if (flag8)
+			byte[] parameterBytes = key.jugru;
+			if (parameterBytes != null)
 			{
-				bool flag9 = array.Length >= 1;
-				if (flag9)
+				if (parameterBytes.Length >= 1)
 				{
-					bool flag10 = array[0] == 6;
-					if (flag10)
+					if (parameterBytes[0] == 6)
 					{
-						return ykivu.kztwh(array).exzla.coxkm;
+						return ykivu.kztwh(parameterBytes).exzla.coxkm;
 					}
 				}
 			}
@@ -802,11 +792,10 @@ namespace wkfkx
 			{
 				return 36;
 			}
-			int? num = uinwv.xyodn(AlgorithmNames.ToHashingAlgorithmId(hashAlgorithm));
-			bool flag = num != null;
-			if (flag)
+			int? hashSize = uinwv.xyodn(AlgorithmNames.ToHashingAlgorithmId(hashAlgorithm));
+			if (hashSize != null)
 			{
-				return num.GetValueOrDefault();
+				return hashSize.GetValueOrDefault();
 			}
 			throw ewidz.sirmd(az.br(1684), hashAlgorithm, az.br(1768));
 		}
@@ -1054,8 +1043,7 @@ namespace wkfkx
 		public static AsymmetricKeyAlgorithmId ToAsymmetricKeyAlgorithm(KeyAlgorithm algorithm, bool throwIfUnknown)
 		{
 			AsymmetricKeyAlgorithmId asymmetricKeyAlgorithmId = AlgorithmNames.TryToAsymmetricKeyAlgorithm(algorithm);
-			bool flag = asymmetricKeyAlgorithmId == (AsymmetricKeyAlgorithmId)(-1) && throwIfUnknown;
-			if (flag)
+			if (asymmetricKeyAlgorithmId == (AsymmetricKeyAlgorithmId)(-1) && throwIfUnknown)
 			{
 				throw ewidz.sirmd(az.br(153), algorithm, az.br(18367));
 			}

@@ -465,12 +465,12 @@ namespace Rebex.Security.Certificates
 			try
 			{
 				x509Chain.ChainPolicy = x509ChainPolicy;
-				bool? flag = niaat.fhprk(x509Chain, certificate);
+				bool? built = niaat.fhprk(x509Chain, certificate);
 				CertificateChain chain = new CertificateChain();
 				chain.Add(certificate);
 				// If the platform call returned null, the result holds just the leaf. Element 0 is
 				// skipped because it is the leaf, already added.
-				if (flag.HasValue)
+				if (built.HasValue)
 				{
 					for (int i = 1; i < x509Chain.ChainElements.Count; i++)
 					{
@@ -595,8 +595,8 @@ namespace Rebex.Security.Certificates
 				ValidationStatus validationStatus = 0;
 				int platformFlags = 0;
 				x509Chain.ChainPolicy = x509ChainPolicy;
-				bool? flag = niaat.fhprk(x509Chain, certificate);
-				if (!flag.HasValue)
+				bool? built = niaat.fhprk(x509Chain, certificate);
+				if (!built.HasValue)
 				{
 					zledm failure;
 					if (xrpcj.hiwag())
@@ -612,7 +612,7 @@ namespace Rebex.Security.Certificates
 				}
 				else
 				{
-					bool isValid = flag.Value;
+					bool isValid = built.Value;
 					foreach (X509ChainStatus x509ChainStatus in x509Chain.ChainStatus)
 					{
 						X509ChainStatusFlags x509ChainStatusFlags = x509ChainStatus.Status;
@@ -709,8 +709,7 @@ namespace Rebex.Security.Certificates
 		{
 			// The leaf is checked via its own parsed field and the rest via platform data. An
 			// element whose algorithm cannot be read counts as unsupported.
-			bool flag = certificate.hreel().ojvdn.coxkm == bg.ck(28978);
-			if (flag)
+			if (certificate.hreel().ojvdn.coxkm == bg.ck(28978))
 			{
 				return true;
 			}
