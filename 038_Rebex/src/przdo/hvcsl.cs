@@ -369,8 +369,8 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		}
 		// The scan for the zero separator starts at index 9, so at least eight padding bytes
 		// always sit between the type byte and the payload.
-		int num = 9;
-		for (int i = 1; type == 1 && i < num; i++)
+		int separatorIndex = 9;
+		for (int i = 1; type == 1 && i < separatorIndex; i++)
 		{
 			if (buffer[i] != byte.MaxValue)
 			{
@@ -381,11 +381,11 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 				return null;
 			}
 		}
-		while (buffer[num] != 0)
+		while (buffer[separatorIndex] != 0)
 		{
 			// Type 1 (signature) padding must be all 0xFF up to the separator. Type 2 padding is
 			// not inspected here.
-			if (type == 1 && buffer[num] != byte.MaxValue)
+			if (type == 1 && buffer[separatorIndex] != byte.MaxValue)
 			{
 				if (failIfInvalid)
 				{
@@ -393,9 +393,9 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 				}
 				return null;
 			}
-			num++;
+			separatorIndex++;
 			// Running off the end without finding a zero separator counts as invalid padding.
-			if (num >= buffer.Length)
+			if (separatorIndex >= buffer.Length)
 			{
 				if (failIfInvalid)
 				{
@@ -404,9 +404,9 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 				return null;
 			}
 		}
-		byte[] array = new byte[buffer.Length - num - 1];
-		Array.Copy(buffer, num + 1, array, 0, buffer.Length - num - 1);
-		return array;
+		byte[] payload = new byte[buffer.Length - separatorIndex - 1];
+		Array.Copy(buffer, separatorIndex + 1, payload, 0, buffer.Length - separatorIndex - 1);
+		return payload;
 	}
 
 	/// <summary>
@@ -417,33 +417,33 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	/// </summary>
 	private static byte[] PadPkcs1(int length, byte[] bytes, int type)
 	{
-		int num = length - 11;
-		if (bytes.Length > num)
+		int maxPayloadLength = length - 11;
+		if (bytes.Length > maxPayloadLength)
 		{
 			throw new ArgumentException("02e5501e80c876dc2c8bcea6ee5e12c6", "60161d3733776f3ac4d8e70b67122812");
 		}
-		int num2 = length - 1;
-		byte[] array = new byte[num2];
-		array[0] = (byte)type;
-		Array.Copy(bytes, 0, array, array.Length - bytes.Length, bytes.Length);
+		int blockLength = length - 1;
+		byte[] block = new byte[blockLength];
+		block[0] = (byte)type;
+		Array.Copy(bytes, 0, block, block.Length - bytes.Length, bytes.Length);
 		// The byte just before the payload is left at zero by the fresh array and acts as the
 		// separator.
-		int num3 = num2 - 2 - bytes.Length;
-		byte[] array2;
+		int paddingLength = blockLength - 2 - bytes.Length;
+		byte[] padding;
 		if (type == 1)
 		{
-			array2 = new byte[num3];
-			for (int i = 0; i < num3; i++)
+			padding = new byte[paddingLength];
+			for (int i = 0; i < paddingLength; i++)
 			{
-				array2[i] = byte.MaxValue;
+				padding[i] = byte.MaxValue;
 			}
 		}
 		else
 		{
-			array2 = nlgdm.ttuiw(num3);
+			padding = nlgdm.ttuiw(paddingLength);
 		}
-		Array.Copy(array2, 0, array, 1, array2.Length);
-		return array;
+		Array.Copy(padding, 0, block, 1, padding.Length);
+		return block;
 	}
 
 	/// <summary>
@@ -647,8 +647,8 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		int count = data.Length;
 		// The payload must fit in a type 1 block: KeySize / 8 - 11, which is 117 bytes for a
 		// 1024-bit key.
-		int num = key.KeySize / 8 - 11;
-		if (count > num)
+		int maxLength = key.KeySize / 8 - 11;
+		if (count > maxLength)
 		{
 			throw new ArgumentException("5fed0c5e00df0f3aa3011b356d0f3624", "data");
 		}
@@ -656,31 +656,31 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		{
 			throw new ArgumentNullException("4633c93a01353849be06fe76b413cd43");
 		}
-		byte[] array = key.humkz(signature);
+		byte[] encoded = key.humkz(signature);
 		// Malformed padding gives false rather than an exception.
-		array = kdcgt(array, 1, failIfInvalid: false);
-		if (array == null)
+		encoded = kdcgt(encoded, 1, failIfInvalid: false);
+		if (encoded == null)
 		{
 			return false;
 		}
-		byte[] array2;
+		byte[] digest;
 		if (digestAlgorithm == null)
 		{
-			array2 = array;
+			digest = encoded;
 		}
 		else
 		{
 			zcvtf digestInfo = new zcvtf();
-			fcgca.bktbh(digestInfo, array);
+			fcgca.bktbh(digestInfo, encoded);
 			// The DigestInfo algorithm must match the requested one, so a valid signature over a
 			// different hash is rejected.
 			if (digestAlgorithm.coxkm != digestInfo.AlgorithmOid.coxkm)
 			{
 				return false;
 			}
-			array2 = digestInfo.Digest;
+			digest = digestInfo.Digest;
 		}
-		return henaf.ydvld(data, array2);
+		return henaf.ydvld(data, digest);
 	}
 
 	public bool idmjv(byte[] zvyii, string dfnim, byte[] kwtjw)

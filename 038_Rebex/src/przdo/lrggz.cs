@@ -52,9 +52,9 @@ namespace przdo {
             /// </summary>
             public long Now {
                 get {
-                    int num = lastTick;
+                    int previousTick = lastTick;
                     lastTick = Environment.TickCount;
-                    elapsed += (uint)(lastTick - num);
+                    elapsed += (uint)(lastTick - previousTick);
                     return elapsed;
                 }
             }
@@ -105,10 +105,9 @@ namespace przdo {
         }
 
         public T1 gcbil(T0 key, T1 value) {
-            object obj = (object)syncRoot;
             bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(obj, ref lockTaken);
+                System.Threading.Monitor.Enter(syncRoot, ref lockTaken);
 
                 // Rotate before the lookup so that a stale previous generation is never promoted.
                 Rotate();
@@ -126,17 +125,16 @@ namespace przdo {
             }
             finally {
                 if (lockTaken) {
-                    System.Threading.Monitor.Exit(obj);
+                    System.Threading.Monitor.Exit(syncRoot);
                 }
             }
         }
 
         public T1 yqdig(T0 key) {
-            object obj = (object)syncRoot;
             bool lockTaken = false;
             T1 result;
             try {
-                System.Threading.Monitor.Enter(obj, ref lockTaken);
+                System.Threading.Monitor.Enter(syncRoot, ref lockTaken);
 
                 Rotate();
                 Entry entry = Find(key, true);
@@ -146,7 +144,7 @@ namespace przdo {
             }
             finally {
                 if (lockTaken) {
-                    System.Threading.Monitor.Exit(obj);
+                    System.Threading.Monitor.Exit(syncRoot);
                 }
             }
 
@@ -154,10 +152,9 @@ namespace przdo {
         }
 
         public bool qabhf(T0 key, out T1 value) {
-            object obj = (object)syncRoot;
             bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(obj, ref lockTaken);
+                System.Threading.Monitor.Enter(syncRoot, ref lockTaken);
 
                 Rotate();
                 Entry entry = Find(key, true);
@@ -171,23 +168,22 @@ namespace przdo {
             }
             finally {
                 if (lockTaken) {
-                    System.Threading.Monitor.Exit(obj);
+                    System.Threading.Monitor.Exit(syncRoot);
                 }
             }
         }
 
         public void agmha() {
-            object obj = (object)syncRoot;
             bool lockTaken = false;
             try {
-                System.Threading.Monitor.Enter(obj, ref lockTaken);
+                System.Threading.Monitor.Enter(syncRoot, ref lockTaken);
 
                 previous.Clear();
                 current.Clear();
             }
             finally {
                 if (lockTaken) {
-                    System.Threading.Monitor.Exit(obj);
+                    System.Threading.Monitor.Exit(syncRoot);
                 }
             }
         }
