@@ -611,10 +611,10 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			throw new ArgumentNullException("password");
 		}
 		using System.IO.FileStream fileStream = gcjxi.oaaqf(filePath);
-		byte[] array = new byte[fileStream.Length];
-		fileStream.ReadExactly(array, 0, array.Length);
+		byte[] data = new byte[fileStream.Length];
+		fileStream.ReadExactly(data, 0, data.Length);
 		fileStream.Close();
-		return npuiq(array, password, keySetOptions);
+		return npuiq(data, password, keySetOptions);
 	}
 
 	/// <summary>
@@ -638,14 +638,14 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		if (oadlc.zsaro && OperatingSystem.IsWindows())
 		{
 			nlulb store = nlulb.mgxea(certificate, password, keySetOptions);
-			vvfjp[] array = store.fhond(CertificateFindOptions.HasPrivateKey);
-			if (array == null || array.Length == 0)
+			vvfjp[] found = store.fhond(CertificateFindOptions.HasPrivateKey);
+			if (found == null || found.Length == 0)
 			{
 				store.Dispose();
 				throw new dacgo(bg.ck(29497));
 			}
 			// If the store holds several certificates that fhond returns, only the first is used.
-			vvfjp result = array[0];
+			vvfjp result = found[0];
 			result.kllsb(store);
 			// Unless PersistKeySet was requested, dkijj(true) is applied to the loaded private
 			// key.
@@ -767,12 +767,12 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="password">The password that protects the private key. Using this parameter applies only to the <see cref="F:Rebex.Security.Certificates.CertificateFormat.PfxFile" /> format.</param>
 	public void umcbe(System.IO.Stream stream, yaeeg format, string password)
 	{
-		byte[] array;
+		byte[] data;
 		switch (format)
 		{
 		case yaeeg.Der:
 		case yaeeg.Base64Der:
-			array = cdrgx();
+			data = cdrgx();
 			break;
 		case yaeeg.Pfx:
 		{
@@ -792,11 +792,11 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 				CspParameters cspParameters = key.lzyew();
 				if (cspParameters != null)
 				{
-					array = rdzlg.xelyi(this, cspParameters, password);
+					data = rdzlg.xelyi(this, cspParameters, password);
 					break;
 				}
 				bbaen keyData = key.ntwam();
-				array = rdzlg.jxqkj(this, keyData, password);
+				data = rdzlg.jxqkj(this, keyData, password);
 			}
 			else if (nativeCertificate == null || !nativeCertificate.HasPrivateKey)
 			{
@@ -809,7 +809,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 					using RSA rSA = RSA.Create();
 					rSA.ImportParameters(keyData.ocduh());
 					using X509Certificate2 x509Certificate = publicCertificate.CopyWithPrivateKey(rSA);
-					array = x509Certificate.Export(X509ContentType.Pfx, password);
+					data = x509Certificate.Export(X509ContentType.Pfx, password);
 					break;
 				}
 				case KeyAlgorithm.DSA:
@@ -817,14 +817,14 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 					using DSA dSA = DSA.Create();
 					dSA.ImportParameters(keyData.plqga());
 					using X509Certificate2 x509Certificate2 = publicCertificate.CopyWithPrivateKey(dSA);
-					array = x509Certificate2.Export(X509ContentType.Pfx, password);
+					data = x509Certificate2.Export(X509ContentType.Pfx, password);
 					break;
 				}
 				case KeyAlgorithm.ECDsa:
 				{
 					using ECDsa eCDsa = ECDsa.Create(haxeg.desyb(keyData.qqzmc()));
 					using X509Certificate2 x509Certificate3 = publicCertificate.CopyWithPrivateKey(eCDsa);
-					array = x509Certificate3.Export(X509ContentType.Pfx, password);
+					data = x509Certificate3.Export(X509ContentType.Pfx, password);
 					break;
 				}
 				default:
@@ -835,7 +835,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			{
 				try
 				{
-					array = nativeCertificate.Export(X509ContentType.Pfx, password);
+					data = nativeCertificate.Export(X509ContentType.Pfx, password);
 				}
 				catch (NotSupportedException innerException)
 				{
@@ -856,12 +856,12 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			using (StreamWriter streamWriter = new StreamWriter(memoryStream, qhzro.evpra))
 			{
 				streamWriter.WriteLine("-----BEGIN CERTIFICATE-----");
-				PemFormat.WriteBody(streamWriter, array);
+				PemFormat.WriteBody(streamWriter, data);
 				streamWriter.WriteLine("-----END CERTIFICATE-----");
 			}
-			array = memoryStream.ToArray();
+			data = memoryStream.ToArray();
 		}
-		stream.Write(array, 0, array.Length);
+		stream.Write(data, 0, data.Length);
 	}
 
 	/// <summary>
@@ -1042,24 +1042,24 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	private static byte[] DecodePem(byte[] data)
 	{
-		string text = "-----BEGIN CERTIFICATE-----";
-		string text2 = "-----END CERTIFICATE-----";
+		string beginMarker = "-----BEGIN CERTIFICATE-----";
+		string endMarker = "-----END CERTIFICATE-----";
 		string str = qhzro.rwyhv.GetString(data, 0, data.Length);
-		int num = str.IndexOf(text, 0);
-		if (num < 0)
+		int start = str.IndexOf(beginMarker, 0);
+		if (start < 0)
 		{
 			throw new dacgo("No certificate found. The Base64-encoded certificate must be surrounded with 'X509 CERTIFICATE' type (everything else is ignored).");
 		}
 		// The search for the end marker starts after the begin marker, so a stray end marker
 		// earlier in the text is not matched.
-		int num2 = str.IndexOf(text2, num + text.Length);
-		if (num2 < 0)
+		int end = str.IndexOf(endMarker, start + beginMarker.Length);
+		if (end < 0)
 		{
 			throw new dacgo("No certificate found. The Base64-encoded certificate must be surrounded with 'X509 CERTIFICATE' type (everything else is ignored).");
 		}
 		// Only the first PEM block, markers included, is decoded; any later blocks and text
 		// outside the markers are dropped.
-		str = str.Substring(num, num2 + text2.Length - num);
+		str = str.Substring(start, end + endMarker.Length - start);
 		try
 		{
 			return PemFormat.Decode(str);
@@ -1253,13 +1253,13 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			ghion names = new ghion();
 			fcgca.bktbh(names, extension.pncij);
 			List<string> list = new List<string>();
-			string[] array = names.vjkyh(wdxqu.wzgdv);
-			foreach (string item in array)
+			string[] dnsNames = names.vjkyh(wdxqu.wzgdv);
+			foreach (string item in dnsNames)
 			{
 				list.Add(item);
 			}
-			IPAddress[] array2 = names.qvrbn();
-			foreach (IPAddress iPAddress in array2)
+			IPAddress[] ipAddresses = names.qvrbn();
+			foreach (IPAddress iPAddress in ipAddresses)
 			{
 				list.Add(iPAddress.ToString());
 			}
@@ -1295,8 +1295,8 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			ghion names = new ghion();
 			fcgca.bktbh(names, extension.pncij);
 			List<string> list = new List<string>();
-			string[] array = names.vjkyh(wdxqu.kqjpg);
-			foreach (string item in array)
+			string[] emailAddresses = names.vjkyh(wdxqu.kqjpg);
+			foreach (string item in emailAddresses)
 			{
 				list.Add(item);
 			}
@@ -1319,10 +1319,10 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		{
 			ghion names = new ghion();
 			fcgca.bktbh(names, extension.pncij);
-			string[] array = names.vjkyh(wdxqu.kqjpg);
-			for (int i = 0; i < array.Length; i++)
+			string[] emailAddresses = names.vjkyh(wdxqu.kqjpg);
+			for (int i = 0; i < emailAddresses.Length; i++)
 			{
-				if (string.Compare(array[i], hostName, StringComparison.OrdinalIgnoreCase) == 0)
+				if (string.Compare(emailAddresses[i], hostName, StringComparison.OrdinalIgnoreCase) == 0)
 				{
 					return true;
 				}
@@ -1415,8 +1415,8 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	{
 		get
 		{
-			byte[] array = kudfu.avtsp(HashingAlgorithmId.SHA1, rawData);
-			return BitConverter.ToString(array, 0, array.Length).Replace(bg.ck(18532), "").ToUpperInvariant();
+			byte[] hash = kudfu.avtsp(HashingAlgorithmId.SHA1, rawData);
+			return BitConverter.ToString(hash, 0, hash.Length).Replace(bg.ck(18532), "").ToUpperInvariant();
 		}
 	}
 
@@ -1479,12 +1479,12 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			return null;
 		}
 		fcgca.bktbh(usages, extension.pncij);
-		string[] array = new string[usages.Count];
-		for (int i = 0; i < array.Length; i++)
+		string[] oids = new string[usages.Count];
+		for (int i = 0; i < oids.Length; i++)
 		{
-			array[i] = usages[i].coxkm;
+			oids[i] = usages[i].coxkm;
 		}
-		return array;
+		return oids;
 	}
 
 	/// <summary>
@@ -1551,15 +1551,14 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	internal DSAParameters sdvpl(byte[] algorithmParameters)
 	{
 		DSAParameters dSAParameters = fmsom.ParseParameters(algorithmParameters);
-		byte[] array = rlaou();
-		byte[] array2 = array;
-		if (array2 == null || array2.Length == 0)
+		byte[] publicKey = rlaou();
+		if (publicKey == null || publicKey.Length == 0)
 		{
 			throw new dacgo("The public key is not a DSA key.");
 		}
 		// The public key bit string holds the encoded DSA Y integer; skbjn decodes it, and
 		// kuzbd.wjmwg then processes the whole parameter set.
-		dSAParameters.Y = henaf.skbjn(array2).ihtaf;
+		dSAParameters.Y = henaf.skbjn(publicKey).ihtaf;
 		dSAParameters = kuzbd.wjmwg(dSAParameters);
 		return dSAParameters;
 	}
@@ -1741,12 +1740,12 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			{
 				// For ECDSA the bit size comes from the curve name; a curve that jhege.ehmjb does
 				// not know yields 0 and is rejected.
-				int num = jhege.ehmjb(jhege.vgaia(lwaog()));
-				if (num == 0)
+				int curveBits = jhege.ehmjb(jhege.vgaia(lwaog()));
+				if (curveBits == 0)
 				{
 					throw new NotSupportedException(bg.ck(28990));
 				}
-				keySize = num;
+				keySize = curveBits;
 				break;
 			}
 			default:
