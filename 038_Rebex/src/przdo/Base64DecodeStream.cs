@@ -188,26 +188,26 @@ namespace przdo
 
             // Computes how many characters are missing for a 4-character group. A remainder of 0
             // gives 4, which means no padding is needed.
-            int num = 4 - charCount % 4;
-            if (4 != num)
+            int missing = 4 - charCount % 4;
+            if (4 != missing)
             {
                 // A lone trailing character cannot form a byte. 'M' and one '=' are appended to
                 // make a decodable group. For example, 5 chars become "xxxxxM==".
-                if (3 == num)
+                if (3 == missing)
                 {
                     chars[charCount] = 'M';
                     charCount++;
-                    num = 2;
+                    missing = 2;
                 }
 
                 // For 2 leftover characters this adds "=="; for 3 it adds "=". Each batch
                 // therefore decodes independently.
-                for (int i = 0; i < num; i++)
+                for (int i = 0; i < missing; i++)
                 {
                     chars[charCount + i] = '=';
                 }
 
-                charCount += num;
+                charCount += missing;
             }
 
             byte[] array;

@@ -525,7 +525,7 @@ namespace przdo
 				throw new CryptographicException(bg.ck(57082));
 			}
 
-			ltojo obj;
+			ltojo parsed;
 			bbaen.msrap format;
 			KeyAlgorithm malg;
 			string header;
@@ -551,8 +551,8 @@ namespace przdo
 				// A full SubjectPublicKeyInfo structure is decoded directly into a fresh instance,
 				// so a parse failure leaves this object unchanged.
 				case bbaen.msrap.bwdvg:
-					obj = new ltojo();
-					fcgca.qjbrq(obj, buff, 0, len);
+					parsed = new ltojo();
+					fcgca.qjbrq(parsed, buff, 0, len);
 					break;
 				// The bare algorithm-specific form carries no algorithm identifier, so only RSA is
 				// accepted in it; any other algorithm is rejected.
@@ -561,7 +561,7 @@ namespace przdo
 					{
 						hojfz info = new hojfz();
 						fcgca.qjbrq(info, buff, 0, len);
-						obj = new ltojo(info);
+						parsed = new ltojo(info);
 					}
 					else
 					{
@@ -574,19 +574,19 @@ namespace przdo
 
 			// For this one algorithm the parsed identifier is swapped for a fixed identifier with
 			// null parameters instead of the one read from the data.
-			if (obj.keyAlgorithm.ojvdn.coxkm == bg.ck(7571))
+			if (parsed.keyAlgorithm.ojvdn.coxkm == bg.ck(7571))
 			{
 				// sanitize to version without parameters
 				this.keyAlgorithm = new ltose((dyuiq)bg.ck(28978), (byte[])null);
 			}
 			else
 			{
-				this.keyAlgorithm = obj.keyAlgorithm;
+				this.keyAlgorithm = parsed.keyAlgorithm;
 			}
 			// Resetting the cached copy makes the algorithm getter clone the newly loaded
 			// algorithm instead of returning the old one.
 			this.keyAlgorithmCopy = null;
-			this.keyData = obj.keyData;
+			this.keyData = parsed.keyData;
 		}
 
 		internal void vipwm()

@@ -99,12 +99,12 @@ namespace przdo
 			// Replaces repeatedly until the length stops changing, so overlapping runs such as
 			// tripled separators collapse fully; the result is the last string that was still
 			// shrinking.
-			string text2 = text.Replace(oldValue, newValue);
-			while (text2.Length != text.Length)
+			string replaced = text.Replace(oldValue, newValue);
+			while (replaced.Length != text.Length)
 			{
-				string text3 = text2;
-				text2 = text2.Replace(oldValue, newValue);
-				text = text3;
+				string previous = replaced;
+				replaced = replaced.Replace(oldValue, newValue);
+				text = previous;
 			}
 			return text;
 		}

@@ -134,16 +134,16 @@ internal class rplcz : rxelc
     {
         if (isReadable(position))
         {
-            int num = baseStream.Read(buffer, offset, count);
-            if (num > 0)
+            int bytesRead = baseStream.Read(buffer, offset, count);
+            if (bytesRead > 0)
             {
-                position += num;
+                position += bytesRead;
             }
             else
             {
                 knownEnd = position;
             }
-            return num;
+            return bytesRead;
         }
         return 0;
     }

@@ -14,19 +14,19 @@ namespace swhhl
         /// </summary>
         internal static uint ComputeFnv1a(string text)
         {
-            uint num = default(uint);
+            uint hash = default(uint);
             // Null yields 0. Any other text, even an empty one, starts from the FNV offset basis.
             if (text != null)
             {
-                num = 0x811C9DC5;
+                hash = 0x811C9DC5;
                 for (int i = 0; i < text.Length; i++)
                 {
                     // Each char is XORed in whole, not byte by byte. The multiply wraps mod 2^32
                     // and would throw under checked arithmetic. Example: "a" gives 0xE40C292C.
-                    num = (text[i] ^ num) * 16777619;
+                    hash = (text[i] ^ hash) * 16777619;
                 }
             }
-            return num;
+            return hash;
         }
     }
 }

@@ -128,12 +128,12 @@ namespace Rebex.IO.FileSystem
 			{
 				// Underlying count includes the root entry, so "/a/b" gives 3 there and 2 here; an
 				// empty path gives 0.
-				int num = AbsolutePath.GetPathPartsCount();
-				if (num == 0)
+				int partCount = AbsolutePath.GetPathPartsCount();
+				if (partCount == 0)
 				{
 					return 0;
 				}
-				return num - 1;
+				return partCount - 1;
 			}
 		}
 
