@@ -13,7 +13,7 @@ using System.Collections.Generic;
 
 namespace gxmkg
 {
-	internal class nspki			// Rebex.IO.Compression.Zip.ZipItemHeader
+	internal class ZipExtraFieldList			// Rebex.IO.Compression.Zip.ZipItemHeader
 	{
 		private const ushort Zip64FieldId = 1;
 		private const ushort NtfsFieldId = 0x000A;
@@ -26,67 +26,67 @@ namespace gxmkg
 		private byte[] rawData;				// image of raw data
 		private ushort totalLength;				// total length
 		private bool isDirty;
-		private List<wupbi> unknownFields;
-		private sefug[] knownFields;
+		private List<ZipItemFieldUnknown> unknownFields;
+		private ZipItemField[] knownFields;
 
-		public kdblu balnp
+		public ZipItemFieldAes AesField
 		{
-			get { return knownFields[0] as kdblu; }
+			get { return knownFields[0] as ZipItemFieldAes; }
 			set { knownFields[0] = value; }
 		}
 		
-		public wnmbt qgkrp
+		public ZipItemFieldNtfs NtfsField
 		{
-			get { return knownFields[1] as wnmbt; }
+			get { return knownFields[1] as ZipItemFieldNtfs; }
 			set { knownFields[1] = value; }
 		}
 
-		public rovhi fopff
+		public ZipItemFieldZip64 Zip64Field
 		{
-			get { return knownFields[2] as rovhi; }
+			get { return knownFields[2] as ZipItemFieldZip64; }
 			set { knownFields[2] = value; }
 		}
 
-		public rnwrw yzhae
+		public ZipItemFieldUnix UnixField
 		{
-			get { return knownFields[3] as rnwrw; }
+			get { return knownFields[3] as ZipItemFieldUnix; }
 			set { knownFields[3] = value; }
 		}
 
-		public ixxwj epmkt
+		public ZipItemFieldPadding PaddingField
 		{
-			get { return knownFields[4] as ixxwj; }
+			get { return knownFields[4] as ZipItemFieldPadding; }
 			set { knownFields[4] = value; }
 		}
 
-		public cpetl hsmur
+		public ZipItemFieldStrongEncryption StrongEncryptionField
 		{
-			get { return knownFields[5] as cpetl; }
+			get { return knownFields[5] as ZipItemFieldStrongEncryption; }
 			set { knownFields[5] = value; }
 		}
 
-		public ushort uujyo
+		public ushort TotalLength
 		{
 			get { return totalLength; }
 		}
 
-		private nspki(IZipHeader owner, ushort length)
+		private ZipExtraFieldList(IZipHeader owner, ushort length)
 		{
 			item = owner;
 
 			totalLength = length;
 			rawData = new byte[length];
 
-			unknownFields = new List<wupbi>();
-			knownFields = new sefug[6];
+			unknownFields = new List<ZipItemFieldUnknown>();
+			knownFields = new ZipItemField[6];
 		}
 
-		public nspki(IZipHeader owner)
+		public ZipExtraFieldList(IZipHeader owner)
 			: this(owner, 0)
 		{
 		}
 
-		public nspki(IZipHeader owner, mmxzw stream, ushort length)
+		public ZipExtraFieldList(IZipHeader owner, mmxzw stream, ushort length)
 			: this(owner, length)
 		{
 			if (length == 0) return;
@@ -111,43 +111,43 @@ namespace gxmkg
 
 				switch (id) {
 					case AesFieldId:	// AES
-						balnp = new kdblu(this, ref offset, fieldLength);
+						AesField = new ZipItemFieldAes(this, ref offset, fieldLength);
 						break;
 
 					case NtfsFieldId:	// NTFS
-						qgkrp = new wnmbt(this, ref offset, fieldLength);
+						NtfsField = new ZipItemFieldNtfs(this, ref offset, fieldLength);
 						break;
 
 					case Zip64FieldId:	// Zip64
-						fopff = new rovhi(this, ref offset, fieldLength);
+						Zip64Field = new ZipItemFieldZip64(this, ref offset, fieldLength);
 						break;
 
 					case StrongEncryptionFieldId:	// strong encryption
-						hsmur = new cpetl(this, ref offset, fieldLength);
+						StrongEncryptionField = new ZipItemFieldStrongEncryption(this, ref offset, fieldLength);
 						break;
 
 					case UnixFieldId: // Unix (ASi)
 						// The Unix field is also passed the bytes left in the block after its
 						// header, so a length that is 4 short can be detected.
-						yzhae = new rnwrw(this, ref offset, fieldLength, length - offset);
+						UnixField = new ZipItemFieldUnix(this, ref offset, fieldLength, length - offset);
 						break;
 
 					case PaddingFieldId: {
 						int backup = offset;
 
-						epmkt = new ixxwj(this, ref offset, fieldLength);
+						PaddingField = new ZipItemFieldPadding(this, ref offset, fieldLength);
 						// A padding field without the expected signature is given back as an
 						// unknown field, reparsed from its start so its bytes are kept.
-						if (!epmkt.omjqx) {
-							epmkt = null;
+						if (!PaddingField.HasSignature) {
+							PaddingField = null;
 							offset = backup;
-							unknownFields.Add(new wupbi(this, ref offset, fieldLength));
+							unknownFields.Add(new ZipItemFieldUnknown(this, ref offset, fieldLength));
 						}
 					}
 					break;
 
 					default:
-						unknownFields.Add(new wupbi(this, ref offset, fieldLength));
+						unknownFields.Add(new ZipItemFieldUnknown(this, ref offset, fieldLength));
 						break;
 				}
 			}
@@ -167,7 +167,7 @@ namespace gxmkg
 				return;
 			}
 
-			// totalLength must equal the sum of every field's azflg, or writes fall short or past
+			// totalLength must equal the sum of every field's Length, or writes fall short or past
 			// the buffer.
 			byte[] buffer = new byte[totalLength];
 			int offset = 0;
@@ -176,59 +176,59 @@ namespace gxmkg
 			// order, so their original positions are not kept.
 			for (int i = 0 ; i < knownFields.Length ; i++) {
 				if (knownFields[i] != null) {
-					if (knownFields[i].jndhl == true) {
-						knownFields[i].lbfhh(buffer, ref offset);
+					if (knownFields[i].IsDirty == true) {
+						knownFields[i].Write(buffer, ref offset);
 					}
 					else {
-						knownFields[i].augka(buffer, ref offset);
+						knownFields[i].CopyUnchanged(buffer, ref offset);
 					}
 				}
 			}
 
 			for (int i = 0 ; i < unknownFields.Count ; i++) {
-				unknownFields[i].augka(buffer, ref offset);
+				unknownFields[i].CopyUnchanged(buffer, ref offset);
 			}
 
 			rawData = buffer;
 		}
 
-		public byte[] ybknn()
+		public byte[] GetRawData()
 		{
 			Synchronize();
 
 			return rawData;
 		}
 
-		public void vgulx(mmxzw stream)
+		public void WriteTo(mmxzw stream)
 		{
 			Synchronize();
 
 			stream.Write(rawData, 0, rawData.Length);
 		}
 
-		public nspki pvmet(IZipHeader owner, bool addPadding)		// copy
+		public ZipExtraFieldList Copy(IZipHeader owner, bool addPadding)		// copy
 		{
 			// A copy keeps only Zip64 sizes, AES settings and optional padding; all other fields
 			// are dropped.
-			nspki copy = new nspki(owner, 0);
+			ZipExtraFieldList copy = new ZipExtraFieldList(owner, 0);
 
-			if (fopff != null) {
-				copy.fopff = fopff.rhfxe(copy);
-				if (copy.fopff != null) {
-					copy.totalLength += copy.fopff.azflg;
+			if (Zip64Field != null) {
+				copy.Zip64Field = Zip64Field.Copy(copy);
+				if (copy.Zip64Field != null) {
+					copy.totalLength += copy.Zip64Field.Length;
 					copy.isDirty = true;
 				}
 			}
 
-			if (balnp != null) {
-				copy.balnp = new kdblu(copy, balnp.fgrry, balnp.uavos, balnp.fjjio);
-				copy.totalLength += copy.balnp.azflg;
+			if (AesField != null) {
+				copy.AesField = new ZipItemFieldAes(copy, AesField.Algorithm, AesField.VendorVersion, AesField.Method);
+				copy.totalLength += copy.AesField.Length;
 				copy.isDirty = true;
 			}
 
 			if (addPadding) {
-				copy.epmkt = ixxwj.kvhej(copy);
-				copy.totalLength += copy.epmkt.azflg;
+				copy.PaddingField = ZipItemFieldPadding.Create(copy);
+				copy.totalLength += copy.PaddingField.Length;
 				copy.isDirty = true;
 			}
 
@@ -239,147 +239,147 @@ namespace gxmkg
 		/// Takes the AES settings from the other header, replacing this header's own and adjusting
 		/// the total length by both sizes.
 		/// </summary>
-		public void ponji(nspki other)
+		public void CopyAesFieldFrom(ZipExtraFieldList other)
 		{
-			if (balnp != null) {
-				totalLength -= balnp.azflg;
-				balnp = null;
+			if (AesField != null) {
+				totalLength -= AesField.Length;
+				AesField = null;
 			}
 
-			if (other.balnp != null) {
-				kdblu aes = other.balnp;
-				balnp = new kdblu(this, aes.fgrry, aes.uavos, aes.fjjio);
-				totalLength += balnp.azflg;
+			if (other.AesField != null) {
+				ZipItemFieldAes aes = other.AesField;
+				AesField = new ZipItemFieldAes(this, aes.Algorithm, aes.VendorVersion, aes.Method);
+				totalLength += AesField.Length;
 			}
 
 			isDirty = true;
 		}
 
-		public void rvfbq()
+		public void AddNtfsField()
 		{
-			qgkrp = new wnmbt(this);
-			totalLength += qgkrp.azflg;
+			NtfsField = new ZipItemFieldNtfs(this);
+			totalLength += NtfsField.Length;
 			isDirty = true;
 		}
 
-		public void mtfbc()
+		public void AddZip64Field()
 		{
-			fopff = new rovhi(this);
-			totalLength += fopff.azflg;
+			Zip64Field = new ZipItemFieldZip64(this);
+			totalLength += Zip64Field.Length;
 			isDirty = true;
 		}
 
-		public void pprep()
+		public void AddPaddingField()
 		{
-			epmkt = ixxwj.kvhej(this);
-			totalLength += epmkt.azflg;
+			PaddingField = ZipItemFieldPadding.Create(this);
+			totalLength += PaddingField.Length;
 			isDirty = true;
 		}
 
-		public void zdbyl()
+		public void RemovePaddingField()
 		{
-			// Assumes a padding field is present; epmkt must not be null.
-			totalLength -= epmkt.azflg;
-			epmkt = null;
+			// Assumes a padding field is present; PaddingField must not be null.
+			totalLength -= PaddingField.Length;
+			PaddingField = null;
 			isDirty = true;
 		}
 
-		public void fhhix(EncryptionAlgorithm algorithm, int vendorVersion, CompressionMethod compressionMethod)
+		public void AddAesField(EncryptionAlgorithm algorithm, int vendorVersion, CompressionMethod compressionMethod)
 		{
 			// ecaiv asks for no AES field, so nothing is added.
 			if (algorithm == EncryptionAlgorithm.Zip20) return;
 
-			balnp = new kdblu(this, algorithm, vendorVersion, compressionMethod);
+			AesField = new ZipItemFieldAes(this, algorithm, vendorVersion, compressionMethod);
 
-			totalLength += balnp.azflg;
+			totalLength += AesField.Length;
 			isDirty = true;
 		}
 		
-		public abstract class sefug
+		public abstract class ZipItemField
 		{
-			protected nspki parent;		// parent
+			protected ZipExtraFieldList parent;		// parent
 
-			public int zurfo;
-			public ushort azflg;
-			public bool jndhl;
+			public int Offset;
+			public ushort Length;
+			public bool IsDirty;
 
-			public sefug(nspki owner, int offset, ushort length, bool dirty)
+			public ZipItemField(ZipExtraFieldList owner, int offset, ushort length, bool dirty)
 			{
 				parent = owner;
-				zurfo = offset;
-				azflg = length;
-				jndhl = dirty;
+				Offset = offset;
+				Length = length;
+				IsDirty = dirty;
 			}
 
-			public abstract void lbfhh(byte[] buffer, ref int offset);
+			public abstract void Write(byte[] buffer, ref int offset);
 
 			/// <summary>
 			/// Copies the field unchanged from the old image, then records its new position so
 			/// later copies read from the right place.
 			/// </summary>
-			public virtual void augka(byte[] buffer, ref int offset)
+			public virtual void CopyUnchanged(byte[] buffer, ref int offset)
 			{
-				Array.Copy(parent.rawData, zurfo, buffer, offset, azflg);
+				Array.Copy(parent.rawData, Offset, buffer, offset, Length);
 
-				zurfo = offset;
-				offset += azflg;
+				Offset = offset;
+				offset += Length;
 			}
 		}
 
-		public class wupbi : sefug			// ZipItemFieldUnknown
+		public class ZipItemFieldUnknown : ZipItemField			// ZipItemFieldUnknown
 		{
 			/// <summary>
 			/// Offset points past the 4-byte id and length header, so the field starts 4 bytes
 			/// earlier and spans length + 4.
 			/// </summary>
-			public wupbi(nspki owner, ref int offset, ushort length)
+			public ZipItemFieldUnknown(ZipExtraFieldList owner, ref int offset, ushort length)
 				: base(owner, offset - 4, (ushort)(length + 4), false)
 			{
 				offset += length;
 			}
 
-			public override void lbfhh(byte[] buffer, ref int offset)
+			public override void Write(byte[] buffer, ref int offset)
 			{
 				throw new ZipException("Cannot perform operation on FieldUnknown.", ArchiveProblemType.InternalError);
 			}
 		}
 
-		public class rovhi : sefug				// ZipItemFieldZip64
+		public class ZipItemFieldZip64 : ZipItemField				// ZipItemFieldZip64
 		{
 			private long? uncompressedSize;
 			private long? compressedSize;
 			private long? headerOffset;
 			private uint? diskNumber;
 
-			public long? sdpxb
+			public long? UncompressedSize
 			{
 				get { return uncompressedSize; }
 				set {
-					jndhl = parent.isDirty = true;
+					IsDirty = parent.isDirty = true;
 					uncompressedSize = value;
 					UpdateLength();
 				}
 			}
-			public long? ncoxs
+			public long? CompressedSize
 			{
 				get { return compressedSize; }
 				set {
-					jndhl = parent.isDirty = true;
+					IsDirty = parent.isDirty = true;
 					compressedSize = value;
 					UpdateLength();
 				}
 			}
-			public long? iilmv
+			public long? HeaderOffset
 			{
 				get { return headerOffset; }
 				set {
-					jndhl = parent.isDirty = true;
+					IsDirty = parent.isDirty = true;
 					headerOffset = value;
 					UpdateLength();
 				}
 			}
 
-			public uint? qkkij
+			public uint? DiskNumber
 			{
 				get { return diskNumber; }
 			}
@@ -403,21 +403,21 @@ namespace gxmkg
 				// Keeps the parent's total in step: the old field size is swapped for the new.
 				// Example: adding one 64-bit value to a 4-byte header gives 12, adding 8 to the
 				// total.
-				parent.totalLength = (ushort)(parent.totalLength - azflg + length);
-				azflg = length;
+				parent.totalLength = (ushort)(parent.totalLength - Length + length);
+				Length = length;
 			}
 
-			private rovhi(nspki owner, ushort length)
+			private ZipItemFieldZip64(ZipExtraFieldList owner, ushort length)
 				: base(owner, 0, length, true)
 			{
 			}
 
-			public rovhi(nspki owner)
+			public ZipItemFieldZip64(ZipExtraFieldList owner)
 				: this(owner, 0x04)		// header
 			{
 			}
 
-			public rovhi(nspki owner, ref int offset, ushort length)
+			public ZipItemFieldZip64(ZipExtraFieldList owner, ref int offset, ushort length)
 				: base(owner, offset - 4, (ushort)(length + 4), false)
 			{
 				IZipHeader zipItem = owner.item;		// zip item
@@ -525,7 +525,7 @@ namespace gxmkg
 			/// Only sizes are carried into a copy; the header offset and disk number belong to the
 			/// original's position. Returns null when nothing would be stored.
 			/// </summary>
-			public nspki.rovhi rhfxe(nspki owner)
+			public ZipExtraFieldList.ZipItemFieldZip64 Copy(ZipExtraFieldList owner)
 			{
 				ushort length = 4;
 				if (uncompressedSize != null) {
@@ -536,14 +536,14 @@ namespace gxmkg
 				}
 				if (length == 4) return null;
 
-				return new nspki.rovhi(owner, length) { uncompressedSize = uncompressedSize, compressedSize = compressedSize };
+				return new ZipExtraFieldList.ZipItemFieldZip64(owner, length) { uncompressedSize = uncompressedSize, compressedSize = compressedSize };
 			}
 
-			public override void lbfhh(byte[] buffer, ref int offset)
+			public override void Write(byte[] buffer, ref int offset)
 			{
-				zurfo = offset;
+				Offset = offset;
 				ijbbq.lctdc(Zip64FieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
 				if (uncompressedSize != null) {
 					ijbbq.rshcl((long)uncompressedSize, buffer, ref offset);
 				}
@@ -557,11 +557,11 @@ namespace gxmkg
 					ijbbq.cdtaw((uint)diskNumber, buffer, ref offset);
 				}
 
-				jndhl = false;
+				IsDirty = false;
 			}
 		}
 
-		public class ixxwj : sefug
+		public class ZipItemFieldPadding : ZipItemField
 		{
 			private const uint Signature = 0x31786252;
 			private const ushort EmptySpaceTag = 1;
@@ -569,13 +569,13 @@ namespace gxmkg
 			private bool hasSignature;
 			private ushort emptySpaceLength;
 
-			public bool omjqx
+			public bool HasSignature
 			{
 				get { return hasSignature; }
 				private set { hasSignature = value; }
 			}
 
-			public ushort xopod
+			public ushort EmptySpaceLength
 			{
 				get { return emptySpaceLength; }
 				set {
@@ -587,7 +587,7 @@ namespace gxmkg
 						throw new ZipException("Cannot perform operation. Setting EmptySpaceLength is not valid for local headers.", ArchiveProblemType.InternalError);
 					}
 
-					jndhl = parent.isDirty = true;
+					IsDirty = parent.isDirty = true;
 
 					// The empty-space sub-record has a 4-byte tag header that exists only while
 					// its length is nonzero. Example: 0 to 10 grows the field by 14, and 10 to 0
@@ -600,29 +600,29 @@ namespace gxmkg
 						delta -= 4;
 					}
 
-					azflg += (ushort)delta;
+					Length += (ushort)delta;
 					parent.totalLength += (ushort)delta;
 					emptySpaceLength = value;
 				}
 			}
 
-			public ixxwj(nspki owner)
+			public ZipItemFieldPadding(ZipExtraFieldList owner)
 				: base(owner, 0, 0x08, true)		// header
 			{
-				omjqx = true;
+				HasSignature = true;
 			}
 
-			public ixxwj(nspki owner, ref int offset, ushort length)
+			public ZipItemFieldPadding(ZipExtraFieldList owner, ref int offset, ushort length)
 				: base(owner, offset - 4, (ushort)(length + 4), false)
 			{
 				byte[] data = owner.rawData;
 
 				// signature + id + length
 				while (length >= 0x04) {
-					if (omjqx == false) {
+					if (HasSignature == false) {
 						// data signature
 						if (Signature != ijbbq.lotfi(data, ref offset)) return;		// none
-						omjqx = true;
+						HasSignature = true;
 
 						length -= 0x04;
 						if (length < 0x04) break;
@@ -645,7 +645,7 @@ namespace gxmkg
 					else {
 						// An unknown tag after the signature means the field cannot be rebuilt, so
 						// it is reported as unsigned and kept as raw bytes.
-						omjqx = false;		// signature present, but the rest doesn't fit (not removable)
+						HasSignature = false;		// signature present, but the rest doesn't fit (not removable)
 						return;
 					}
 				}
@@ -656,36 +656,36 @@ namespace gxmkg
 				}
 			}
 
-			public static nspki.ixxwj kvhej(nspki owner)
+			public static ZipExtraFieldList.ZipItemFieldPadding Create(ZipExtraFieldList owner)
 			{
-				nspki.ixxwj field = new nspki.ixxwj(owner);
+				ZipExtraFieldList.ZipItemFieldPadding field = new ZipExtraFieldList.ZipItemFieldPadding(owner);
 				// New padding field is 8 bytes (header plus signature), so the empty space is 8
 				// and the field grows by a 4-byte tag header plus 8, to 20 bytes.
-				field.emptySpaceLength = (ushort)(16 - field.azflg);
-				field.azflg += (ushort)(4 + field.emptySpaceLength);
+				field.emptySpaceLength = (ushort)(16 - field.Length);
+				field.Length += (ushort)(4 + field.emptySpaceLength);
 				return field;
 			}
 
-			public override void lbfhh(byte[] buffer, ref int offset)
+			public override void Write(byte[] buffer, ref int offset)
 			{
-				zurfo = offset;
+				Offset = offset;
 				ijbbq.lctdc(PaddingFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
 				ijbbq.cdtaw(Signature, buffer, ref offset);
 
-				if (xopod > 0) {
+				if (EmptySpaceLength > 0) {
 					ijbbq.lctdc(EmptySpaceTag, buffer, ref offset);
-					ijbbq.lctdc(xopod, buffer, ref offset);
+					ijbbq.lctdc(EmptySpaceLength, buffer, ref offset);
 
 					// ignoring actual data for now
-					offset += xopod;
+					offset += EmptySpaceLength;
 				}
 
-				jndhl = false;
+				IsDirty = false;
 			}
 		}
 
-		public class wnmbt : sefug			// ZipItemFieldNtfs
+		public class ZipItemFieldNtfs : ZipItemField			// ZipItemFieldNtfs
 		{
 			private const ushort TimeTag = 0x0001;
 
@@ -693,35 +693,35 @@ namespace gxmkg
 			private DateTime? lastAccess;
 			private DateTime? creation;
 			private int timesLength;
-			private List<wupbi> otherTags;
+			private List<ZipItemFieldUnknown> otherTags;
 
 
-			public bool pmufh		// has last modification date
+			public bool HasLastModified		// has last modification date
 			{
 				get { return timesLength >= 0x08; }
 			}
 
-			public bool kgits		// has last access date
+			public bool HasLastAccess		// has last access date
 			{
 				get { return timesLength >= 0x10; }
 			}
 
-			public bool xspzy		// has creation date
+			public bool HasCreation		// has creation date
 			{
 				get { return timesLength >= 0x18; }
 			}
 
-			public DateTime? fbdep
+			public DateTime? LastModified
 			{
 				get { return lastModified; }
 				set {
 					// A local header has a fixed layout, so only times already present may change;
 					// central headers are widened to all three times.
-					if (!parent.item.IsCentralDirectoryHeader && !pmufh) {
+					if (!parent.item.IsCentralDirectoryHeader && !HasLastModified) {
 						throw new ZipException("Cannot perform operation. Last modification date is not present.", ArchiveProblemType.InternalError);
 					}
 
-					jndhl = parent.isDirty = true;
+					IsDirty = parent.isDirty = true;
 
 					// DateTime.MinValue is stored as null, so it is written as a zero file time.
 					lastModified = (((value != null) && (value == DateTime.MinValue)) ? null : value);
@@ -731,15 +731,15 @@ namespace gxmkg
 				}
 			}
 
-			public DateTime? rmrud
+			public DateTime? LastAccess
 			{
 				get { return lastAccess; }
 				set {
-					if (!parent.item.IsCentralDirectoryHeader && !kgits) {
+					if (!parent.item.IsCentralDirectoryHeader && !HasLastAccess) {
 						throw new ZipException("Cannot perform operation. Last access date is not present.", ArchiveProblemType.InternalError);
 					}
 
-					jndhl = parent.isDirty = true;
+					IsDirty = parent.isDirty = true;
 
 					lastAccess = (((value != null) && (value == DateTime.MinValue)) ? null : value);
 					if (parent.item.IsCentralDirectoryHeader) {
@@ -748,15 +748,15 @@ namespace gxmkg
 				}
 			}
 
-			public DateTime? npuaa
+			public DateTime? Creation
 			{
 				get { return creation; }
 				set {
-					if (!parent.item.IsCentralDirectoryHeader && !xspzy) {
+					if (!parent.item.IsCentralDirectoryHeader && !HasCreation) {
 						throw new ZipException("Cannot perform operation. Creation date is not present.", ArchiveProblemType.InternalError);
 					}
 
-					jndhl = parent.isDirty = true;
+					IsDirty = parent.isDirty = true;
 
 					creation = (((value != null) && (value == DateTime.MinValue)) ? null : value);
 					if (parent.item.IsCentralDirectoryHeader) {
@@ -772,19 +772,19 @@ namespace gxmkg
 					// bytes. Otherwise only the missing 8-byte times are added, e.g. 8 to 24 adds
 					// 16.
 					int delta = (timesLength < 0 ? 0x1C : 0x18 - timesLength);
-					azflg += (ushort)delta;
+					Length += (ushort)delta;
 					parent.totalLength += (ushort)delta;
 					timesLength = 0x18;
 				}
 			}
 
-			public wnmbt(nspki owner)		// our initialization
+			public ZipItemFieldNtfs(ZipExtraFieldList owner)		// our initialization
 				: base(owner, 0, 0x24, true)
 			{
 				timesLength = 0x18;
 			}
 
-			public wnmbt(nspki owner, ref int offset, ushort length)
+			public ZipItemFieldNtfs(ZipExtraFieldList owner, ref int offset, ushort length)
 				: base(owner, offset - 4, (ushort)(length + 4), false)
 			{
 				byte[] data = owner.rawData;
@@ -796,7 +796,7 @@ namespace gxmkg
 						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 				}
 
-				// Skips the 4 reserved bytes that open the NTFS field; lbfhh writes them as zero.
+				// Skips the 4 reserved bytes that open the NTFS field; Write writes them as zero.
 				offset += 0x04;
 
 				timesLength = -1;		// none
@@ -825,17 +825,17 @@ namespace gxmkg
 						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 						}
 
-						if (pmufh) lastModified = ReadFileTime(data, ref offset);
+						if (HasLastModified) lastModified = ReadFileTime(data, ref offset);
 
-						if (kgits) lastAccess = ReadFileTime(data, ref offset);
+						if (HasLastAccess) lastAccess = ReadFileTime(data, ref offset);
 
-						if (xspzy) creation = ReadFileTime(data, ref offset);
+						if (HasCreation) creation = ReadFileTime(data, ref offset);
 					}
 					else {
 						if (otherTags == null) {
-							otherTags = new List<wupbi>();
+							otherTags = new List<ZipItemFieldUnknown>();
 						}
-						otherTags.Add(new wupbi(parent, ref offset, tagLength));
+						otherTags.Add(new ZipItemFieldUnknown(parent, ref offset, tagLength));
 					}
 				}
 			}
@@ -848,44 +848,44 @@ namespace gxmkg
 				return (fileTime != 0) ? (DateTime?)DateTime.FromFileTime(fileTime) : null;
 			}
 
-			public override void augka(byte[] buffer, ref int offset)
+			public override void CopyUnchanged(byte[] buffer, ref int offset)
 			{
 				// The sub-tags are copied with the field, so their positions move by the same
 				// amount.
-				int shift = offset - zurfo;
+				int shift = offset - Offset;
 				if (otherTags != null) {
 					for (int i = 0 ; i < otherTags.Count ; i++) {
-						otherTags[i].zurfo += shift;
+						otherTags[i].Offset += shift;
 					}
 				}
-				base.augka(buffer, ref offset);
+				base.CopyUnchanged(buffer, ref offset);
 			}
 
-			public override void lbfhh(byte[] buffer, ref int offset)
+			public override void Write(byte[] buffer, ref int offset)
 			{
-				zurfo = offset;
+				Offset = offset;
 				ijbbq.lctdc(NtfsFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
 				ijbbq.cdtaw(0x00000000, buffer, ref offset);
 
 				if (timesLength > 0) {
 					ijbbq.lctdc(TimeTag, buffer, ref offset);
 					ijbbq.lctdc((ushort)timesLength, buffer, ref offset);
 
-					if (pmufh) WriteFileTime(lastModified, buffer, ref offset);
+					if (HasLastModified) WriteFileTime(lastModified, buffer, ref offset);
 
-					if (kgits) WriteFileTime(lastAccess, buffer, ref offset);
+					if (HasLastAccess) WriteFileTime(lastAccess, buffer, ref offset);
 
-					if (xspzy) WriteFileTime(creation, buffer, ref offset);
+					if (HasCreation) WriteFileTime(creation, buffer, ref offset);
 				}
 
 				if (otherTags != null) {
 					for (int i = 0 ; i < otherTags.Count ; i++) {
-						otherTags[i].augka(buffer, ref offset);
+						otherTags[i].CopyUnchanged(buffer, ref offset);
 					}
 				}
 
-				jndhl = false;
+				IsDirty = false;
 			}
 
 			private static void WriteFileTime(DateTime? value, byte[] buffer, ref int offset)
@@ -900,34 +900,34 @@ namespace gxmkg
 			}
 		}
 
-		public class cpetl : sefug			// strong encryption header
+		public class ZipItemFieldStrongEncryption : ZipItemField			// strong encryption header
 		{
 			private EncryptionAlgorithm algorithm;
 			private fsqwo keyLength;
 			private int strength;
 
-			public EncryptionAlgorithm prbwd
+			public EncryptionAlgorithm Algorithm
 			{
 				get { return algorithm; }
 				private set { algorithm = value; }
 			}
-			public fsqwo djlbk
+			public fsqwo KeyLength
 			{
 				get { return keyLength; }
 				private set { keyLength = value; }
 			}
-			public int upyii
+			public int Strength
 			{
 				get { return strength; }
 				private set { strength = value; }
 			}
 
-			private cpetl(nspki owner, ushort length)
+			private ZipItemFieldStrongEncryption(ZipExtraFieldList owner, ushort length)
 				: base(owner, 0, length, true)
 			{
 			}
 
-			public cpetl(nspki owner, ref int offset, ushort length)
+			public ZipItemFieldStrongEncryption(ZipExtraFieldList owner, ref int offset, ushort length)
 				: base(owner, offset - 4, (ushort)(length + 4), false)
 			{
 				// Eight bytes: data length, algorithm id, strength, key length.
@@ -943,51 +943,51 @@ namespace gxmkg
 
 				switch ((hfnbd)ijbbq.rhfhl(data, ref offset)) {		// algorithm
 					case hfnbd.setnh:
-						prbwd = EncryptionAlgorithm.Aes128;
+						Algorithm = EncryptionAlgorithm.Aes128;
 						break;
 					case hfnbd.rhtfe:
-						prbwd = EncryptionAlgorithm.Aes192;
+						Algorithm = EncryptionAlgorithm.Aes192;
 						break;
 					case hfnbd.yvili:
-						prbwd = EncryptionAlgorithm.Aes256;
+						Algorithm = EncryptionAlgorithm.Aes256;
 						break;
 					default:
-						prbwd = EncryptionAlgorithm.Unknown;
+						Algorithm = EncryptionAlgorithm.Unknown;
 						break;
 				}
 
-				upyii = ijbbq.rhfhl(data, ref offset);						// strength
-				djlbk =	(fsqwo)ijbbq.rhfhl(data, ref offset);		// key length
+				Strength = ijbbq.rhfhl(data, ref offset);						// strength
+				KeyLength =	(fsqwo)ijbbq.rhfhl(data, ref offset);		// key length
 
 				offset += (length - 8);
 			}
 
-			public override void lbfhh(byte[] buffer, ref int offset)
+			public override void Write(byte[] buffer, ref int offset)
 			{
 				// Bytes after the first 12 are not parsed, so they are copied from the old image
 				// while it still reaches the field's old end.
-				if (parent.rawData.Length >= zurfo + azflg) {
+				if (parent.rawData.Length >= Offset + Length) {
 					// copy unknown part of the extra field
-					Array.Copy(parent.rawData, zurfo + 0x0C, buffer, offset + 0x0C, (azflg - 0x0C));
+					Array.Copy(parent.rawData, Offset + 0x0C, buffer, offset + 0x0C, (Length - 0x0C));
 				}
-				zurfo = offset;
+				Offset = offset;
 				ijbbq.lctdc(StrongEncryptionFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
 				ijbbq.lctdc(0x02, buffer, ref offset);
-				ijbbq.lctdc((ushort)prbwd, buffer, ref offset);
-				ijbbq.lctdc((ushort)upyii, buffer, ref offset);
-				ijbbq.lctdc((ushort)djlbk, buffer, ref offset);
+				ijbbq.lctdc((ushort)Algorithm, buffer, ref offset);
+				ijbbq.lctdc((ushort)Strength, buffer, ref offset);
+				ijbbq.lctdc((ushort)KeyLength, buffer, ref offset);
 				// Jumps past the copied bytes so the next field follows this one.
-				offset = zurfo + azflg;	// skip unknown part of the extra field
+				offset = Offset + Length;	// skip unknown part of the extra field
 
-				jndhl = false;
+				IsDirty = false;
 			}
 		}
 
 
 
 		// id = 0x9901
-		public class kdblu : sefug			// ZipItemFieldAes
+		public class ZipItemFieldAes : ZipItemField			// ZipItemFieldAes
 		{
 			private const ushort VendorId = 0x4541;	// "AE"
 
@@ -995,27 +995,27 @@ namespace gxmkg
 			private EncryptionAlgorithm algorithm;
 			private CompressionMethod compressionMethod;
 
-			public ushort uavos
+			public ushort VendorVersion
 			{
 				get { return vendorVersion; }
 			}
 
-			public EncryptionAlgorithm fgrry
+			public EncryptionAlgorithm Algorithm
 			{
 				get { return algorithm; }
 			}
 
-			public CompressionMethod fjjio
+			public CompressionMethod Method
 			{
 				get { return compressionMethod; }
 			}
 
-			private kdblu(nspki owner, ushort length)
+			private ZipItemFieldAes(ZipExtraFieldList owner, ushort length)
 				: base(owner, 0, length, true)
 			{
 			}
 
-			public kdblu(nspki owner, EncryptionAlgorithm algorithm, int vendorVersion, CompressionMethod compressionMethod)
+			public ZipItemFieldAes(ZipExtraFieldList owner, EncryptionAlgorithm algorithm, int vendorVersion, CompressionMethod compressionMethod)
 				: this(owner, 0x0B)	// header
 			{
 				this.algorithm = algorithm;
@@ -1023,7 +1023,7 @@ namespace gxmkg
 				this.compressionMethod = compressionMethod;
 			}
 
-			public kdblu(nspki owner, ref int offset, ushort length)
+			public ZipItemFieldAes(ZipExtraFieldList owner, ref int offset, ushort length)
 				: base(owner, offset - 4, (ushort)(length + 4), false)
 			{
 				// Seven bytes: vendor version, vendor id, strength byte, compression method.
@@ -1062,17 +1062,17 @@ namespace gxmkg
 
 			}
 
-			public override void lbfhh(byte[] buffer, ref int offset)
+			public override void Write(byte[] buffer, ref int offset)
 			{
 				// Bytes past the 11-byte AES field are kept from the old image when it still
 				// covers the field.
-				if (parent.rawData.Length >= zurfo + azflg) {
+				if (parent.rawData.Length >= Offset + Length) {
 					// copy unknown part of the extra field
-					Array.Copy(parent.rawData, zurfo + 0x0B, buffer, offset + 0x0B, (azflg - 0x0B));
+					Array.Copy(parent.rawData, Offset + 0x0B, buffer, offset + 0x0B, (Length - 0x0B));
 				}
-				zurfo = offset;
+				Offset = offset;
 				ijbbq.lctdc(AesFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
 				ijbbq.lctdc(vendorVersion, buffer, ref offset);
 				switch (algorithm) {
 					case EncryptionAlgorithm.Aes128:
@@ -1087,7 +1087,7 @@ namespace gxmkg
 						ijbbq.lctdc(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x03;
 						break;
-					// ecaiv writes no vendor id or strength byte; the skip to zurfo + azflg keeps
+					// ecaiv writes no vendor id or strength byte; the skip to Offset + Length keeps
 					// the field's full declared size.
 					case EncryptionAlgorithm.Zip20:
 						break;
@@ -1095,13 +1095,13 @@ namespace gxmkg
 						throw new ZipException("Cannot perform operation. Invalid encryption algorithm.", ArchiveProblemType.InternalError);
 				}
 				ijbbq.lctdc((ushort)compressionMethod, buffer, ref offset);
-				offset = zurfo + azflg;	// skip unknown part of the extra field
+				offset = Offset + Length;	// skip unknown part of the extra field
 
-				jndhl = false;
+				IsDirty = false;
 			}
 		}
 
-		public class rnwrw : sefug		// ZipItemFieldUnix
+		public class ZipItemFieldUnix : ZipItemField		// ZipItemFieldUnix
 		{
 			private uint crc;
 			private ushort mode;
@@ -1110,80 +1110,80 @@ namespace gxmkg
 			private ushort groupId;
 			private string linkPath;
 
-			public long? zlxhw
+			public long? Device
 			{
 				get {
-					return (upfeh.IsDevice(clkdv)) ? (long?)cckrt : null;
+					return (upfeh.IsDevice(Mode)) ? (long?)SizeOrDevice : null;
 				}
 			}
 
-			public string jssya
+			public string LinkTarget
 			{
 				get {
-					return (upfeh.IsLink(clkdv)) ? iftbm : null;
+					return (upfeh.IsLink(Mode)) ? LinkPath : null;
 				}
 			}
 
-			public ushort clkdv
+			public ushort Mode
 			{
 				get { return mode; }
 				private set { mode = value; }
 			}
 
-			public uint cckrt
+			public uint SizeOrDevice
 			{
 				get { return sizeOrDevice; }
 				private set { sizeOrDevice = value; }
 			}
 
-			public ushort owdrj
+			public ushort UserId
 			{
 				get { return userId; }
 				private set { userId = value; }
 			}
 
-			public ushort myqlx
+			public ushort GroupId
 			{
 				get { return groupId; }
 				private set { groupId = value; }
 			}
 
-			public string iftbm
+			public string LinkPath
 			{
 				get { return linkPath; }
 				private set { linkPath = value; }
 			}
 
-			private rnwrw(nspki owner, ushort length)
+			private ZipItemFieldUnix(ZipExtraFieldList owner, ushort length)
 				: base(owner, 0, length, true)
 			{
 			}
 
-			public rnwrw(nspki owner, int fileMode, int user, int group, int sizeOrDeviceValue, string path)
+			public ZipItemFieldUnix(ZipExtraFieldList owner, int fileMode, int user, int group, int sizeOrDeviceValue, string path)
 				: this(owner, (ushort)(18 + owner.item.NameEncoding.GetByteCount(path)))
 			{
 				if (owner.item.NameEncoding.GetByteCount(path) + 18 > ushort.MaxValue) {
 					throw new ZipException("Cannot perform operation. Symlink path is too long.", ArchiveProblemType.OperationFailure);
 				}
 
-				clkdv = (ushort)fileMode;
-				owdrj = (ushort)user;
-				myqlx = (ushort)group;
-				cckrt = (uint)sizeOrDeviceValue;
-				iftbm = path;
+				Mode = (ushort)fileMode;
+				UserId = (ushort)user;
+				GroupId = (ushort)group;
+				SizeOrDevice = (uint)sizeOrDeviceValue;
+				LinkPath = path;
 			}
 
-			public rnwrw(nspki owner, ref int offset, ushort length, int remaining)
+			public ZipItemFieldUnix(ZipExtraFieldList owner, ref int offset, ushort length, int remaining)
 				: base(owner, offset - 4, (ushort)(length + 4), false)
 			{
 				int start = offset;
 				byte[] data = owner.rawData;
 
 				crc = ijbbq.lotfi(data, ref offset);
-				clkdv =	ijbbq.rhfhl(data, ref offset);
-				cckrt = ijbbq.lotfi(data, ref offset);
-				owdrj = ijbbq.rhfhl(data, ref offset);
-				myqlx = ijbbq.rhfhl(data, ref offset);
+				Mode =	ijbbq.rhfhl(data, ref offset);
+				SizeOrDevice = ijbbq.lotfi(data, ref offset);
+				UserId = ijbbq.rhfhl(data, ref offset);
+				GroupId = ijbbq.rhfhl(data, ref offset);
 
 				// Tolerates a length field that is 4 short: the field counts if it ends exactly at
 				// the block end or leaves at least 4 bytes after it for a possibly uncounted CRC
@@ -1198,9 +1198,9 @@ namespace gxmkg
 					}
 					// A declared length under 14 cannot hold CRC plus fixed fields, so 4 extra
 					// bytes past the declared end are taken into the field, both here and in
-					// azflg.
+					// Length.
 					length += 4;
-					azflg += 4;
+					Length += 4;
 				}
 
 				// crc check
@@ -1220,36 +1220,36 @@ namespace gxmkg
 					// The CRC only matched once the trailing 4 bytes were included, so the field
 					// is widened to cover them.
 					length += 4;
-					azflg += 4;
+					Length += 4;
 				}
 
 				// Anything beyond CRC and fixed fields is the link path, decoded with the item's
 				// encoding.
 				if (length > 14) {		// 14 = CRC (4) + fixed fields (10)
-					iftbm = ctuek.emyap(data, ref offset, length - 14, owner.item.NameEncoding);
+					LinkPath = ctuek.emyap(data, ref offset, length - 14, owner.item.NameEncoding);
 				}
 				else {
-					iftbm = string.Empty;
+					LinkPath = string.Empty;
 				}
 			}
 
-			public override void lbfhh(byte[] buffer, ref int offset)
+			public override void Write(byte[] buffer, ref int offset)
 			{
-				zurfo = offset;
+				Offset = offset;
 				ijbbq.lctdc(UnixFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(azflg - 4), buffer, ref offset);
+				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
 				// The CRC covers the bytes after it, so it is filled in only after they are
 				// written.
 				offset = offset + 4;		// placeholder for CRC-32 value
 				int dataStart = offset;
 
-				ijbbq.lctdc(clkdv, buffer, ref offset);
-				ijbbq.cdtaw(cckrt, buffer, ref offset);
-				ijbbq.lctdc(owdrj, buffer, ref offset);
-				ijbbq.lctdc(myqlx, buffer, ref offset);
+				ijbbq.lctdc(Mode, buffer, ref offset);
+				ijbbq.cdtaw(SizeOrDevice, buffer, ref offset);
+				ijbbq.lctdc(UserId, buffer, ref offset);
+				ijbbq.lctdc(GroupId, buffer, ref offset);
 
-				if (iftbm.Length > 0) {
-					byte[] path = parent.item.NameEncoding.GetBytes(iftbm);
+				if (LinkPath.Length > 0) {
+					byte[] path = parent.item.NameEncoding.GetBytes(LinkPath);
 					Array.Copy(path, 0, buffer, offset, path.Length);
 					offset += path.Length;
 				}
@@ -1261,7 +1261,7 @@ namespace gxmkg
 				int crcOffset = dataStart - 4;		// go back to the placeholder to write the CRC
 				ijbbq.cdtaw(crc, buffer, ref crcOffset);
 
-				jndhl = false;
+				IsDirty = false;
 			}
 		}
 	}

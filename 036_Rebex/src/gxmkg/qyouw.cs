@@ -45,22 +45,22 @@ namespace gxmkg {
             tuihn = new jjadq(this);
 
             mvvfe = new kymwi(this, isNew);
-            // Calls vwmhf when mvvfe reports jteqs after reading the end record.
-            if (mvvfe.jteqs) {
+            // Calls vwmhf when mvvfe reports HasExtraData after reading the end record.
+            if (mvvfe.HasExtraData) {
                 taujw.MarkReadOnly();
             }
 
-            taujw.LogFormat(LogLevel.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", mvvfe.ivllz, mvvfe.zgxon, mvvfe.qpsjq, knmzg.Length);
+            taujw.LogFormat(LogLevel.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", mvvfe.ArchiveStart, mvvfe.EndRecordPosition, mvvfe.ArchiveEnd, knmzg.Length);
 
             if (!isNew) {
 
                 // read items
                 Int32 itemCount = 0;
-                Int64 directoryEnd = mvvfe.xvjef;
-                knmzg.Seek(mvvfe.xvzlg, SeekOrigin.Begin);
+                Int64 directoryEnd = mvvfe.CentralDirectoryEnd;
+                knmzg.Seek(mvvfe.CentralDirectoryPosition, SeekOrigin.Begin);
                 // A central directory header is at least 46 bytes, so reading stops when fewer
                 // remain or the signature differs.
-                while (knmzg.Position + 46 <= mvvfe.xvjef) {
+                while (knmzg.Position + 46 <= mvvfe.CentralDirectoryEnd) {
                     UInt32 signature = knmzg.fqgix();
                     if (signature != 0x02014b50) {
                         break;
@@ -68,7 +68,7 @@ namespace gxmkg {
 
                     yurvf item = new yurvf(this, directoryEnd);
 
-                    tuihn.fhtkd(item);
+                    tuihn.AddEntry(item);
 
                     itemCount++;
                     if (taujw.IsLogEnabled(LogLevel.Debug)) {
@@ -78,8 +78,8 @@ namespace gxmkg {
                         }
                     }
 
-                    if (item.ExtraFields != null && item.ExtraFields.uujyo > 0) {
-                        taujw.LogData(LogLevel.Verbose, " * extra fields:", item.ExtraFields.ybknn(), 0, item.ExtraFields.uujyo);
+                    if (item.ExtraFields != null && item.ExtraFields.TotalLength > 0) {
+                        taujw.LogData(LogLevel.Verbose, " * extra fields:", item.ExtraFields.GetRawData(), 0, item.ExtraFields.TotalLength);
                     } else {
                         taujw.Log(LogLevel.Verbose, " * no extra fields.");
                     }
@@ -87,8 +87,8 @@ namespace gxmkg {
                 taujw.LogFormat(LogLevel.Debug, "{0} items read in total.", itemCount);
 
                 // check item count
-                if (itemCount != mvvfe.ekiuc) {
-                    mvvfe.jtcaq();
+                if (itemCount != mvvfe.TotalEntryCount) {
+                    mvvfe.CheckVersion();
                     throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Number of files within the ZIP archive doesn't correspond to the value specified in the ZIP archive header.", ArchiveProblemType.CorruptedArchive));
                 }
             }
@@ -96,8 +96,8 @@ namespace gxmkg {
             // When the first item or the directory does not start at offset 0, the stream start is
             // checked for a local header signature.
             if (!taujw.IsReadOnly && !isNew) {
-                if (mvvfe.ekiuc == 0) {
-                    if (mvvfe.xvzlg != 0) {
+                if (mvvfe.TotalEntryCount == 0) {
+                    if (mvvfe.CentralDirectoryPosition != 0) {
                         checkArchiveStart();
                     }
                 } else {
@@ -107,7 +107,7 @@ namespace gxmkg {
                 }
             }
 
-            tuihn.ctksd();
+            tuihn.FinishInitialRead();
         }
 
         private void checkArchiveStart() {
@@ -129,8 +129,8 @@ namespace gxmkg {
 
 		public ZipItem apecy(string path, rbbzq options, lpnbn saveMode) {
 			var entry = yurvf.lmehh(this, path, options);
-			var item = tuihn.fhtkd(entry);
-			tuihn.mbtgf(saveMode);
+			var item = tuihn.AddEntry(entry);
+			tuihn.Save(saveMode);
 			return item;
 		}
 
@@ -146,10 +146,10 @@ namespace gxmkg {
 			entry.LocalHeader.WriteDataDescriptor();
 			entry.LocalHeader.Write();
 
-			var item = tuihn.fhtkd(entry);
-			tuihn.mbtgf(saveMode);
+			var item = tuihn.AddEntry(entry);
+			tuihn.Save(saveMode);
 
-			entry.MoveLocalHeader(mvvfe.xvzlg);
+			entry.MoveLocalHeader(mvvfe.CentralDirectoryPosition);
 
 			return item;
 		}
@@ -170,8 +170,8 @@ namespace gxmkg {
 
             var parent = entry.ohosj.uqwyv;
 
-            // State becomes dufao when jkesr returns true for the removed entry.
-            if (tuihn.jkesr(entry)) {
+            // State becomes dufao when RemoveEntry returns true for the removed entry.
+            if (tuihn.RemoveEntry(entry)) {
                 state = kqugd.dufao;
             }
 
@@ -180,7 +180,7 @@ namespace gxmkg {
                 parent.Item.fawnw.InitializeDirectory();
             }
 
-            tuihn.mbtgf(saveMode);
+            tuihn.Save(saveMode);
         }
 
 		public void fyydo(ZipItem item, string newPath) {
@@ -192,7 +192,7 @@ namespace gxmkg {
 				throw new ZipException("Cannot perform move or rename operation. Item is a root directory.", ArchiveProblemType.InternalError);
 			}
 
-			var existing = tuihn.wxvbk(newPath);
+			var existing = tuihn.FindItem(newPath);
 			if (existing != null && existing != item) {
 				throw new ZipException("Cannot move or rename an item because another item with the same new name already exists.", ArchiveProblemType.FileExists);
 			}
@@ -219,7 +219,7 @@ namespace gxmkg {
 			}
 
 			if (taujw.SavesImmediately) {
-				tuihn.mbtgf(lpnbn.nbvxn);
+				tuihn.Save(lpnbn.nbvxn);
 			}
 		}
 
@@ -275,15 +275,15 @@ namespace gxmkg {
         }
 
         public void pdzph(ArchiveOperation operation, lpnbn saveMode) {
-            // The ispka step runs only on the first call; later calls only save.
+            // The Shrink step runs only on the first call; later calls only save.
             if (state == kqugd.teiya) {
-                tuihn.mbtgf(saveMode);
+                tuihn.Save(saveMode);
                 return;
             }
 
             state = kqugd.teiya;
-            tuihn.ispka(operation);
-            tuihn.mbtgf(saveMode);
+            tuihn.Shrink(operation);
+            tuihn.Save(saveMode);
         }
 
         public void wqgur() {
@@ -291,13 +291,13 @@ namespace gxmkg {
                 throw new ZipException("Cannot perform operation. ZIP archive should already be saved.", ArchiveProblemType.InternalError);
             }
 
-            if (tuihn.ryffi) {
-                tuihn.mbtgf(lpnbn.nbvxn);
+            if (tuihn.IsChanged) {
+                tuihn.Save(lpnbn.nbvxn);
                 return;
             }
 
-            if (mvvfe.zukeb) {
-                mvvfe.vnito(true);
+            if (mvvfe.IsCommentModified) {
+                mvvfe.RewriteComment(true);
             }
         }
 

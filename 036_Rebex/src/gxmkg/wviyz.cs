@@ -54,7 +54,7 @@ namespace gxmkg
 
 		private abgfh entryKind;
 
-		private nspki extraFields;
+		private ZipExtraFieldList extraFields;
 
 		private qasur encryption;
 
@@ -81,7 +81,7 @@ namespace gxmkg
 					{
 						if (yukee)
 						{
-							return extraFields.fopff.ncoxs.GetValueOrDefault() != 0;
+							return extraFields.Zip64Field.CompressedSize.GetValueOrDefault() != 0;
 						}
 						return false;
 					}
@@ -101,7 +101,7 @@ namespace gxmkg
 					{
 						if (yukee)
 						{
-							return extraFields.fopff.sdpxb.GetValueOrDefault() != 0;
+							return extraFields.Zip64Field.UncompressedSize.GetValueOrDefault() != 0;
 						}
 						return false;
 					}
@@ -145,10 +145,10 @@ namespace gxmkg
 				// method wins over the header method, which then names the encryption scheme.
 				if (egqyz)
 				{
-					nspki extra = extraFields;
-					if (extra != null && extra.balnp != null)
+					ZipExtraFieldList extra = extraFields;
+					if (extra != null && extra.AesField != null)
 					{
-						return extraFields.balnp.fjjio;
+						return extraFields.AesField.Method;
 					}
 				}
 				return method;
@@ -157,16 +157,16 @@ namespace gxmkg
 
 		public qasur vrtxq => encryption;
 
-		public nspki wprix => extraFields;
+		public ZipExtraFieldList wprix => extraFields;
 
 		public bool yukee
 		{
 			get
 			{
-				nspki extra = extraFields;
+				ZipExtraFieldList extra = extraFields;
 				if (extra != null)
 				{
-					return extra.fopff != null;
+					return extra.Zip64Field != null;
 				}
 				return false;
 			}
@@ -178,7 +178,7 @@ namespace gxmkg
 			{
 				// When the Zip64 field carries the size, the 32-bit header slot holds all ones, so
 				// this reports that marker instead of a truncated value.
-				if (yukee && extraFields.fopff.ncoxs.HasValue)
+				if (yukee && extraFields.Zip64Field.CompressedSize.HasValue)
 				{
 					return uint.MaxValue;
 				}
@@ -190,7 +190,7 @@ namespace gxmkg
 		{
 			get
 			{
-				if (yukee && extraFields.fopff.sdpxb.HasValue)
+				if (yukee && extraFields.Zip64Field.UncompressedSize.HasValue)
 				{
 					return uint.MaxValue;
 				}
@@ -223,10 +223,10 @@ namespace gxmkg
 			{
 				if ((flags & zxqru.hbccp) == 0)
 				{
-					nspki extra = extraFields;
+					ZipExtraFieldList extra = extraFields;
 					if (extra != null)
 					{
-						return extra.balnp != null;
+						return extra.AesField != null;
 					}
 					return false;
 				}
@@ -262,37 +262,37 @@ namespace gxmkg
 				// name with a 20-byte extra field gives 60.
 				headerLength = 30u + nameLength + extraLength;
 				rawName = input.htvec(nameLength, nwvzm);
-				extraFields = new nspki(this, input, extraLength);
+				extraFields = new ZipExtraFieldList(this, input, extraLength);
 				// Zip64 values replace the 32-bit sizes read above, so this must follow the
 				// extra-field parse and precede the stored-length check below.
-				nspki.rovhi zip64 = extraFields.fopff;
+				ZipExtraFieldList.ZipItemFieldZip64 zip64 = extraFields.Zip64Field;
 				if (zip64 != null)
 				{
-					if (zip64.ncoxs.HasValue)
+					if (zip64.CompressedSize.HasValue)
 					{
-						compressedLength = extraFields.fopff.ncoxs.Value;
+						compressedLength = extraFields.Zip64Field.CompressedSize.Value;
 					}
-					if (zip64.sdpxb.HasValue)
+					if (zip64.UncompressedSize.HasValue)
 					{
-						uncompressedLength = extraFields.fopff.sdpxb.Value;
-					}
-				}
-				nspki extra = extraFields;
-				if (extra != null && extra.qgkrp != null)
-				{
-					nspki extraTimes = extraFields;
-					if (extraTimes != null && extraTimes.qgkrp.fbdep.HasValue)
-					{
-						lastWriteTime = extraFields.qgkrp.fbdep.Value;
+						uncompressedLength = extraFields.Zip64Field.UncompressedSize.Value;
 					}
 				}
-				if (extraFields.balnp != null)
+				ZipExtraFieldList extra = extraFields;
+				if (extra != null && extra.NtfsField != null)
 				{
-					encryption = extraFields.balnp.fgrry;
+					ZipExtraFieldList extraTimes = extraFields;
+					if (extraTimes != null && extraTimes.NtfsField.LastModified.HasValue)
+					{
+						lastWriteTime = extraFields.NtfsField.LastModified.Value;
+					}
 				}
-				else if (extraFields.hsmur != null)
+				if (extraFields.AesField != null)
 				{
-					encryption = extraFields.hsmur.prbwd;
+					encryption = extraFields.AesField.Algorithm;
+				}
+				else if (extraFields.StrongEncryptionField != null)
+				{
+					encryption = extraFields.StrongEncryptionField.Algorithm;
 				}
 				else if ((flags & zxqru.hbccp) == zxqru.hbccp)
 				{
@@ -347,15 +347,15 @@ namespace gxmkg
 			{
 				return false;
 			}
-			nspki extra = extraFields;
-			if (extra == null || extra.balnp != null)
+			ZipExtraFieldList extra = extraFields;
+			if (extra == null || extra.AesField != null)
 			{
 				return true;
 			}
-			nspki extraAes = extraFields;
-			if (extraAes != null && extraAes.hsmur != null)
+			ZipExtraFieldList extraAes = extraFields;
+			if (extraAes != null && extraAes.StrongEncryptionField != null)
 			{
-				return gegvw.wyqks(extraFields.hsmur.djlbk);
+				return gegvw.wyqks(extraFields.StrongEncryptionField.KeyLength);
 			}
 			return true;
 		}
@@ -420,10 +420,10 @@ namespace gxmkg
 		{
 			get
 			{
-				nspki extra = extraFields;
-				if (extra != null && extra.yzhae != null && extraFields.yzhae.clkdv != 0)
+				ZipExtraFieldList extra = extraFields;
+				if (extra != null && extra.UnixField != null && extraFields.UnixField.Mode != 0)
 				{
-					return (int)extraFields.yzhae.clkdv;
+					return (int)extraFields.UnixField.Mode;
 				}
 				return null;
 			}
@@ -433,10 +433,10 @@ namespace gxmkg
 		{
 			get
 			{
-				nspki extra = extraFields;
-				if (extra != null && extra.yzhae != null)
+				ZipExtraFieldList extra = extraFields;
+				if (extra != null && extra.UnixField != null)
 				{
-					return extraFields.yzhae.zlxhw;
+					return extraFields.UnixField.Device;
 				}
 				return null;
 			}
@@ -446,10 +446,10 @@ namespace gxmkg
 		{
 			get
 			{
-				nspki extra = extraFields;
-				if (extra != null && extra.yzhae != null)
+				ZipExtraFieldList extra = extraFields;
+				if (extra != null && extra.UnixField != null)
 				{
-					return extraFields.yzhae.owdrj;
+					return extraFields.UnixField.UserId;
 				}
 				return null;
 			}
@@ -459,10 +459,10 @@ namespace gxmkg
 		{
 			get
 			{
-				nspki extra = extraFields;
-				if (extra != null && extra.yzhae != null)
+				ZipExtraFieldList extra = extraFields;
+				if (extra != null && extra.UnixField != null)
 				{
-					return extraFields.yzhae.myqlx;
+					return extraFields.UnixField.GroupId;
 				}
 				return null;
 			}
@@ -472,10 +472,10 @@ namespace gxmkg
 		{
 			get
 			{
-				nspki extra = extraFields;
-				if (extra != null && extra.qgkrp != null && extraFields.qgkrp.fbdep.HasValue)
+				ZipExtraFieldList extra = extraFields;
+				if (extra != null && extra.NtfsField != null && extraFields.NtfsField.LastModified.HasValue)
 				{
-					return extraFields.qgkrp.fbdep;
+					return extraFields.NtfsField.LastModified;
 				}
 				// The sentinel from DOS-time conversion and DateTime.MinValue both mean "no usable
 				// time", so null is returned.
@@ -491,10 +491,10 @@ namespace gxmkg
 		{
 			get
 			{
-				nspki extra = extraFields;
-				if (extra != null && extra.qgkrp != null)
+				ZipExtraFieldList extra = extraFields;
+				if (extra != null && extra.NtfsField != null)
 				{
-					return extraFields.qgkrp.rmrud;
+					return extraFields.NtfsField.LastAccess;
 				}
 				return null;
 			}
@@ -504,10 +504,10 @@ namespace gxmkg
 		{
 			get
 			{
-				nspki extra = extraFields;
-				if (extra != null && extra.qgkrp != null)
+				ZipExtraFieldList extra = extraFields;
+				if (extra != null && extra.NtfsField != null)
 				{
-					return extraFields.qgkrp.npuaa;
+					return extraFields.NtfsField.Creation;
 				}
 				return null;
 			}

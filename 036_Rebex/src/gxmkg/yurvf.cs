@@ -64,7 +64,7 @@ namespace gxmkg {
 				localHeader = null;
 			}
 		}
-		public nspki ExtraFields => extraFields;
+		public ZipExtraFieldList ExtraFields => extraFields;
 
 		public qyouw ArchiveDirectory => archive;
 
@@ -117,7 +117,7 @@ namespace gxmkg {
 			{
 				if (extraFields != null)
 				{
-					return extraFields.fopff != null;
+					return extraFields.Zip64Field != null;
 				}
 				return false;
 			}
@@ -131,7 +131,7 @@ namespace gxmkg {
 		{
 			get
 			{
-				if (hasZip64Field && extraFields.fopff.ncoxs.HasValue)
+				if (hasZip64Field && extraFields.Zip64Field.CompressedSize.HasValue)
 				{
 					return uint.MaxValue;
 				}
@@ -143,7 +143,7 @@ namespace gxmkg {
 		{
 			get
 			{
-				if (hasZip64Field && extraFields.fopff.sdpxb.HasValue)
+				if (hasZip64Field && extraFields.Zip64Field.UncompressedSize.HasValue)
 				{
 					return uint.MaxValue;
 				}
@@ -159,7 +159,7 @@ namespace gxmkg {
 		{
 			get
 			{
-				if (hasZip64Field && extraFields.fopff.iilmv.HasValue)
+				if (hasZip64Field && extraFields.Zip64Field.HeaderOffset.HasValue)
 				{
 					return uint.MaxValue;
 				}
@@ -179,7 +179,7 @@ namespace gxmkg {
 				{
 					if (extraFields != null)
 					{
-						return extraFields.balnp != null;
+						return extraFields.AesField != null;
 					}
 					return false;
 				}
@@ -197,7 +197,7 @@ namespace gxmkg {
 				{
 					throw new ZipException("Cannot perform operation. File is not encrypted.", ArchiveProblemType.InternalError);
 				}
-				return extraFields.balnp.uavos;
+				return extraFields.AesField.VendorVersion;
 			}
 		}
 
@@ -215,11 +215,11 @@ namespace gxmkg {
 		{
 			get
 			{
-				if (!this.IsEncrypted || extraFields.balnp == null)
+				if (!this.IsEncrypted || extraFields.AesField == null)
 				{
 					return compressionMethod;
 				}
-				return extraFields.balnp.fjjio;
+				return extraFields.AesField.Method;
 			}
 		}
 
@@ -281,8 +281,8 @@ namespace gxmkg {
 			if (!source.IsLink) {
 				return;
 			}
-			if (extraFields.yzhae != null && extraFields.yzhae.jssya != null) {
-				linkTarget = extraFields.yzhae.jssya;
+			if (extraFields.UnixField != null && extraFields.UnixField.LinkTarget != null) {
+				linkTarget = extraFields.UnixField.LinkTarget;
 			} else if (this.UncompressedLength <= 32768L) {
 				this.linkTarget = archive.taujw.GetLinkTarget(source);
 			}
@@ -352,8 +352,8 @@ namespace gxmkg {
 			get {
 				// A nonzero mode from the extra field wins; otherwise the upper 16 bits of the
 				// external attributes are used, but only for the matching host system.
-				if (this.extraFields.yzhae != null && this.extraFields.yzhae.clkdv != 0) {
-					return new int?((int)this.extraFields.yzhae.clkdv);
+				if (this.extraFields.UnixField != null && this.extraFields.UnixField.Mode != 0) {
+					return new int?((int)this.extraFields.UnixField.Mode);
 				}
 				if (this.hostSystem == HostSystem.Unix && this.externalAttributes != 0U) {
 					return new int?((int)this.externalAttributes >>> 16 & 65535);
@@ -365,8 +365,8 @@ namespace gxmkg {
 		public long? zmyag
 		{
 			get {
-				if (this.extraFields.yzhae != null) {
-					return this.extraFields.yzhae.zlxhw;
+				if (this.extraFields.UnixField != null) {
+					return this.extraFields.UnixField.Device;
 				}
 				return null;
 			}
@@ -375,8 +375,8 @@ namespace gxmkg {
 		public virtual long? pjfoz
 		{
 			get {
-				if (this.extraFields.yzhae != null) {
-					return new long?((long)this.extraFields.yzhae.owdrj);
+				if (this.extraFields.UnixField != null) {
+					return new long?((long)this.extraFields.UnixField.UserId);
 				}
 				return null;
 			}
@@ -385,8 +385,8 @@ namespace gxmkg {
 		public virtual long? qwbqu
 		{
 			get {
-				if (this.extraFields.yzhae != null) {
-					return new long?((long)this.extraFields.yzhae.myqlx);
+				if (this.extraFields.UnixField != null) {
+					return new long?((long)this.extraFields.UnixField.GroupId);
 				}
 				return null;
 			}
@@ -395,8 +395,8 @@ namespace gxmkg {
 		public DateTime syxdn
 		{
 			get {
-				if (this.extraFields.qgkrp != null && this.extraFields.qgkrp.fbdep != null) {
-					return this.extraFields.qgkrp.fbdep.Value;
+				if (this.extraFields.NtfsField != null && this.extraFields.NtfsField.LastModified != null) {
+					return this.extraFields.NtfsField.LastModified.Value;
 				}
 				// The sentinel value from ogyzz means there is no time, and it is reported as
 				// DateTime.MinValue.
@@ -410,10 +410,10 @@ namespace gxmkg {
 			set {
 				if (this.lastWriteTime != value) {
 					this.lastWriteTime = value;
-					if (this.extraFields.qgkrp == null) {
-						this.extraFields.rvfbq();
+					if (this.extraFields.NtfsField == null) {
+						this.extraFields.AddNtfsField();
 					}
-					this.extraFields.qgkrp.fbdep = new DateTime?(value);
+					this.extraFields.NtfsField.LastModified = new DateTime?(value);
 					if (this.IsStored) {
 						this.dosDateTime = ogyzz.wtmrn(value);
 						this.LocalHeader.UpdateModifiedTime(value, this.DosDateTime);
@@ -426,21 +426,21 @@ namespace gxmkg {
 		public DateTime? sjkpa
 		{
 			get {
-				if (this.extraFields.qgkrp != null) {
-					return this.extraFields.qgkrp.rmrud;
+				if (this.extraFields.NtfsField != null) {
+					return this.extraFields.NtfsField.LastAccess;
 				}
 				return null;
 			}
 			set {
-				if (this.extraFields.qgkrp == null) {
-					this.extraFields.rvfbq();
+				if (this.extraFields.NtfsField == null) {
+					this.extraFields.AddNtfsField();
 				}
-				DateTime? datetime = this.extraFields.qgkrp.rmrud;
+				DateTime? datetime = this.extraFields.NtfsField.LastAccess;
 				DateTime? datetime2 = value;
 				// A change counts when the values differ or when only one of the two has a value,
 				// so setting null is detected.
 				if ((datetime.GetValueOrDefault() != datetime2.GetValueOrDefault()) || (datetime != null != (datetime2 != null))) {
-					this.extraFields.qgkrp.rmrud = value;
+					this.extraFields.NtfsField.LastAccess = value;
 					if (this.IsStored) {
 						this.LocalHeader.UpdateLastWriteTime(value);
 						this.UpdateExtraFieldLength();
@@ -452,19 +452,19 @@ namespace gxmkg {
 		public DateTime? pwsmp
 		{
 			get {
-				if (this.extraFields.qgkrp != null) {
-					return this.extraFields.qgkrp.npuaa;
+				if (this.extraFields.NtfsField != null) {
+					return this.extraFields.NtfsField.Creation;
 				}
 				return null;
 			}
 			set {
-				if (this.extraFields.qgkrp == null) {
-					this.extraFields.rvfbq();
+				if (this.extraFields.NtfsField == null) {
+					this.extraFields.AddNtfsField();
 				}
-				DateTime? datetime = this.extraFields.qgkrp.npuaa;
+				DateTime? datetime = this.extraFields.NtfsField.Creation;
 				DateTime? datetime2 = value;
 				if ((datetime.GetValueOrDefault() != datetime2.GetValueOrDefault()) || (datetime != null != (datetime2 != null))) {
-					this.extraFields.qgkrp.npuaa = value;
+					this.extraFields.NtfsField.Creation = value;
 					if (this.IsStored) {
 						this.LocalHeader.UpdateOtherTime(value);
 						this.UpdateExtraFieldLength();
@@ -620,14 +620,14 @@ namespace gxmkg {
 		private void CommitChange(bool lengthChanged, uint oldLength) {
 			if (archive.taujw.SavesImmediately) {
 				if (lengthChanged) {
-					archive.tuihn.nqpwr(this, lengthChanged, oldLength);
-					archive.tuihn.mbtgf(lpnbn.rxdzk);
+					archive.tuihn.UpdateEntry(this, lengthChanged, oldLength);
+					archive.tuihn.Save(lpnbn.rxdzk);
 				} else {
 					this.RewriteHeader();
 				}
 				LocalHeader.Write();
 			} else {
-				archive.tuihn.nqpwr(this, lengthChanged, oldLength);
+				archive.tuihn.UpdateEntry(this, lengthChanged, oldLength);
 				isModified = true;
 			}
 		}
@@ -638,10 +638,10 @@ namespace gxmkg {
 		/// </summary>
 		private void UpdateExtraFieldLength(){
 			uint oldLength = 0U;
-			bool changed = extraFieldLength != extraFields.uujyo;
+			bool changed = extraFieldLength != extraFields.TotalLength;
 			if (changed){
 				oldLength = RecordLength;
-				extraFieldLength = extraFields.uujyo;
+				extraFieldLength = extraFields.TotalLength;
 			}
 			CommitChange(changed, oldLength);
 		}
@@ -699,13 +699,13 @@ namespace gxmkg {
 				throw FileSystemHelper.CreateIOException("Path is too long ({0}).", byteCount);
 			}
 			lastWriteTime = info.cmqej;
-			extraFields = new nspki(this);
+			extraFields = new ZipExtraFieldList(this);
 			comment = string.Empty;
 			if (info.wcnez.HasValue || info.pzcgn.HasValue)
 			{
-				extraFields.rvfbq();
-				extraFields.qgkrp.rmrud = info.wcnez;
-				extraFields.qgkrp.npuaa = info.pzcgn;
+				extraFields.AddNtfsField();
+				extraFields.NtfsField.LastAccess = info.wcnez;
+				extraFields.NtfsField.Creation = info.pzcgn;
 			}
 		}
 
@@ -745,29 +745,29 @@ namespace gxmkg {
 			if (archive.knmzg.Position + extraFieldLength > endPosition) {
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Extra field length refers beyond the valid position.", ArchiveProblemType.CorruptedArchive, path, null));
 			}
-			extraFields = new nspki(this, archive.knmzg, extraFieldLength);
+			extraFields = new ZipExtraFieldList(this, archive.knmzg, extraFieldLength);
 			// Zip64 values replace the 32-bit placeholders read above.
-			if (extraFields.fopff != null) {
-				if (extraFields.fopff.ncoxs != null) {
-					compressedLength = extraFields.fopff.ncoxs.Value;
+			if (extraFields.Zip64Field != null) {
+				if (extraFields.Zip64Field.CompressedSize != null) {
+					compressedLength = extraFields.Zip64Field.CompressedSize.Value;
 				}
-				if (extraFields.fopff.sdpxb != null) {
-					uncompressedLength = extraFields.fopff.sdpxb.Value;
+				if (extraFields.Zip64Field.UncompressedSize != null) {
+					uncompressedLength = extraFields.Zip64Field.UncompressedSize.Value;
 				}
-				if (extraFields.fopff.iilmv != null) {
-					localHeaderOffset = extraFields.fopff.iilmv.Value;
+				if (extraFields.Zip64Field.HeaderOffset != null) {
+					localHeaderOffset = extraFields.Zip64Field.HeaderOffset.Value;
 				}
-				if (extraFields.fopff.qkkij != null) {
-					diskNumberStart = extraFields.fopff.qkkij.Value;
+				if (extraFields.Zip64Field.DiskNumber != null) {
+					diskNumberStart = extraFields.Zip64Field.DiskNumber.Value;
 				}
 			}
-			if (extraFields.qgkrp != null && extraFields.qgkrp.fbdep != null) {
-				lastWriteTime = extraFields.qgkrp.fbdep.Value;
+			if (extraFields.NtfsField != null && extraFields.NtfsField.LastModified != null) {
+				lastWriteTime = extraFields.NtfsField.LastModified.Value;
 			}
-			if (extraFields.balnp != null) {
-				encryptionAlgorithm = extraFields.balnp.fgrry;
-			} else if (extraFields.hsmur != null) {
-				encryptionAlgorithm = extraFields.hsmur.prbwd;
+			if (extraFields.AesField != null) {
+				encryptionAlgorithm = extraFields.AesField.Algorithm;
+			} else if (extraFields.StrongEncryptionField != null) {
+				encryptionAlgorithm = extraFields.StrongEncryptionField.Algorithm;
 			} else if ((flags & zxqru.hbccp) == zxqru.hbccp) {
 				encryptionAlgorithm = EncryptionAlgorithm.Zip20;
 			}
@@ -810,7 +810,7 @@ namespace gxmkg {
 				if (!ZipArchive.IsAesOrZip20Algorithm(Encryption)) {
 					return false;
 				}
-				if (extraFields != null && extraFields.balnp == null && extraFields.hsmur != null && !ZipArchive.wyqks(extraFields.hsmur.djlbk)) {
+				if (extraFields != null && extraFields.AesField == null && extraFields.StrongEncryptionField != null && !ZipArchive.wyqks(extraFields.StrongEncryptionField.KeyLength)) {
 					return false;
 				}
 			}
@@ -840,11 +840,11 @@ namespace gxmkg {
 			if (IsStored) {
 				throw new ZipException("Cannot perform operation. Item is not virtual.", ArchiveProblemType.InternalError);
 			}
-			if (extraFields.qgkrp == null) {
-				extraFields.rvfbq();
+			if (extraFields.NtfsField == null) {
+				extraFields.AddNtfsField();
 			}
-			if (extraFields.qgkrp.fbdep == null) {
-				extraFields.qgkrp.fbdep = new DateTime?(lastWriteTime);
+			if (extraFields.NtfsField.LastModified == null) {
+				extraFields.NtfsField.LastModified = new DateTime?(lastWriteTime);
 			}
 			bool deferred = false;
 			bool useZip64 = false;
@@ -853,18 +853,18 @@ namespace gxmkg {
 				case ggqgh.dfrde:
 					// Once the archive reaches uint.MaxValue bytes, a 32-bit local header offset
 					// no longer fits.
-					if (archive.mvvfe.ucaow >= uint.MaxValue)
+					if (archive.mvvfe.CentralDirectoryOffset >= uint.MaxValue)
 						throw new ZipException("Unable to add file without the Zip64 extension (archive is too large).", ArchiveProblemType.OperationFailure);
 					break;
 				case ggqgh.hmhvo:
 					useZip64 = true;
 					break;
 				case ggqgh.avybl:
-					if (archive.mvvfe.ucaow >= uint.MaxValue)
+					if (archive.mvvfe.CentralDirectoryOffset >= uint.MaxValue)
 						useZip64 = true;
 					break;
 				case ggqgh.tlqhq:
-					if (archive.mvvfe.ucaow >= uint.MaxValue)
+					if (archive.mvvfe.CentralDirectoryOffset >= uint.MaxValue)
 					{
 						useZip64 = true;
 					}
@@ -879,13 +879,13 @@ namespace gxmkg {
 			}
 			if (useZip64)
 			{
-				extraFields.mtfbc();
+				extraFields.AddZip64Field();
 				// Sizes start at zero in the Zip64 field; SetSizes fills in the real values later.
-				extraFields.fopff.ncoxs = 0L;
-				extraFields.fopff.sdpxb = 0L;
+				extraFields.Zip64Field.CompressedSize = 0L;
+				extraFields.Zip64Field.UncompressedSize = 0L;
 				RaiseVersionNeeded(wubco.nfbyt);
-				if (archive.mvvfe.ucaow >= uint.MaxValue)
-					extraFields.fopff.iilmv = archive.mvvfe.ucaow;
+				if (archive.mvvfe.CentralDirectoryOffset >= uint.MaxValue)
+					extraFields.Zip64Field.HeaderOffset = archive.mvvfe.CentralDirectoryOffset;
 			}
 			versionMadeBy = wubco.nfbyt;
 			hostSystem = HostSystem.MsDos;
@@ -903,10 +903,10 @@ namespace gxmkg {
 				throw FileSystemHelper.CreateIOException("Path is too long ({0}).", byteCount);
 			}
 			pathLength = (ushort)byteCount;
-			extraFieldLength = extraFields.uujyo;
+			extraFieldLength = extraFields.TotalLength;
 			commentLength = (ushort)nwvzm.GetByteCount(comment);
 			externalAttributes = (uint)attributes;
-			localHeaderOffset = archive.mvvfe.ucaow;
+			localHeaderOffset = archive.mvvfe.CentralDirectoryOffset;
 			LocalHeader = new ZipLocalHeader(this);
 			LocalHeader.Fill(deferred);
 			this.isStored = true;
@@ -914,7 +914,7 @@ namespace gxmkg {
 			if (this.ItemType == ArchiveItemType.Directory) {
 				LocalHeader.Write();
 				if (this.ohosj != null) {
-					this.archive.tuihn.hvkdi(this);
+					this.archive.tuihn.InsertEntry(this);
 				}
 			}
 		}
@@ -928,10 +928,10 @@ namespace gxmkg {
 			crc32 = crc;
 			compressedLength = packedLength;
 			uncompressedLength = length;
-			if (extraFields.fopff != null)
+			if (extraFields.Zip64Field != null)
 			{
-				extraFields.fopff.ncoxs = packedLength;
-				extraFields.fopff.sdpxb = length;
+				extraFields.Zip64Field.CompressedSize = packedLength;
+				extraFields.Zip64Field.UncompressedSize = length;
 			}
 			else if (packedLength >= uint.MaxValue || length >= uint.MaxValue)
 			{
@@ -939,10 +939,10 @@ namespace gxmkg {
 				{
 					throw new ZipException("Unable to add file without the Zip64 extension (file is too long).", ArchiveProblemType.OperationFailure);
 				}
-				extraFields.mtfbc();
-				extraFields.fopff.ncoxs = packedLength;
-				extraFields.fopff.sdpxb = length;
-				extraFieldLength = extraFields.uujyo;
+				extraFields.AddZip64Field();
+				extraFields.Zip64Field.CompressedSize = packedLength;
+				extraFields.Zip64Field.UncompressedSize = length;
+				extraFieldLength = extraFields.TotalLength;
 				RaiseVersionNeeded(wubco.nfbyt);
 			}
 			LocalHeader.UpdateSizes();
@@ -961,8 +961,8 @@ namespace gxmkg {
 			flags |= zxqru.hbccp;
 			compressionMethod = headerMethod;
 			encryptionAlgorithm = algorithm;
-			extraFields.fhhix(algorithm, keySize, actualMethod);
-			extraFieldLength = extraFields.uujyo;
+			extraFields.AddAesField(algorithm, keySize, actualMethod);
+			extraFieldLength = extraFields.TotalLength;
 			LocalHeader.ApplyExtraFields(extraFields);
 		}
 		
@@ -995,7 +995,7 @@ namespace gxmkg {
 			{
 				throw new ZipException("Cannot perform operation. Unexpected path length.", ArchiveProblemType.InternalError);
 			}
-			if (extraFieldLength != extraFields.uujyo)
+			if (extraFieldLength != extraFields.TotalLength)
 			{
 				throw new ZipException("Cannot perform operation. Unexpected extra field length.", ArchiveProblemType.InternalError);
 			}
@@ -1025,7 +1025,7 @@ namespace gxmkg {
 			stream.Write(PathBytes, 0, pathLength);
 			if (extraFieldLength > 0)
 			{
-				extraFields.vgulx(stream);
+				extraFields.WriteTo(stream);
 			}
 			if (commentLength > 0)
 			{
@@ -1049,25 +1049,25 @@ namespace gxmkg {
 		/// </summary>
 		public bool SetLocalHeaderOffset(long offset)
 		{
-			LocalHeader.OriginalOffset = archive.mvvfe.ivllz + offset;
+			LocalHeader.OriginalOffset = archive.mvvfe.ArchiveStart + offset;
 			localHeaderOffset = offset;
 			if (offset >= uint.MaxValue)
 			{
-				if (extraFields.fopff == null)
+				if (extraFields.Zip64Field == null)
 				{
-					extraFields.mtfbc();
+					extraFields.AddZip64Field();
 					RaiseVersionNeeded(wubco.nfbyt);
 				}
-				bool result = !extraFields.fopff.iilmv.HasValue;
-				extraFields.fopff.iilmv = offset;
-				extraFieldLength = extraFields.uujyo;
+				bool result = !extraFields.Zip64Field.HeaderOffset.HasValue;
+				extraFields.Zip64Field.HeaderOffset = offset;
+				extraFieldLength = extraFields.TotalLength;
 				return result;
 			}
-			if (extraFields.fopff != null)
+			if (extraFields.Zip64Field != null)
 			{
-				bool result2 = extraFields.fopff.iilmv.HasValue;
-				extraFields.fopff.iilmv = null;
-				extraFieldLength = extraFields.uujyo;
+				bool result2 = extraFields.Zip64Field.HeaderOffset.HasValue;
+				extraFields.Zip64Field.HeaderOffset = null;
+				extraFieldLength = extraFields.TotalLength;
 				return result2;
 			}
 			return false;
@@ -1152,7 +1152,7 @@ namespace gxmkg {
 
 		private long localHeaderOffset;
 
-		private nspki extraFields;
+		private ZipExtraFieldList extraFields;
 
 		public ubayd.sytem ohosj;
 

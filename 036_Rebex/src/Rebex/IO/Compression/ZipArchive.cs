@@ -150,8 +150,8 @@ namespace Rebex.IO.Compression
 
 			if (zipFilePath == null) throw new ArgumentNullException("zipFilePath", @"Path cannot be null.");
 			if (zipFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
-			kvihj.uksmu(openMode, "openMode");
-			kvihj.nwkep(access, "accessMode");
+			kvihj.CheckOpenMode(openMode, "openMode");
+			kvihj.CheckAccessMode(access, "accessMode");
 
 			if (access == ArchiveAccessMode.Read)
 			{
@@ -861,7 +861,7 @@ namespace Rebex.IO.Compression
 				}
 			}
 
-			vbegm.lrusw(mode, "mode");
+			vbegm.CheckTraversalMode(mode, "mode");
 		}
 
 		private static void CheckArchivePathAndMask(string zipFilePath, string paramName, string pathOrMask, TraversalMode mode, char[] separators)
@@ -886,7 +886,7 @@ namespace Rebex.IO.Compression
 		private void CheckCanDelete(ArchiveSaveAction action)
 		{
 			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
-			kvihj.vmmqe(action, "action");
+			kvihj.CheckSaveAction(action, "action");
 			if (readOnly) throw new InvalidOperationException(@"Cannot delete items because the ZIP archive is not open for writing.");
 		}
 
@@ -910,8 +910,8 @@ namespace Rebex.IO.Compression
 				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(StringUtil.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archiveDirectoryPath");
 				if (archiveDirectoryPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
-			vbegm.eomob(transferMethod, "transferMethod");
-			kvihj.diqiu(action, "defaultActionOnExistingFiles");
+			vbegm.CheckTransferMethod(transferMethod, "transferMethod");
+			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
 		}
 
@@ -932,8 +932,8 @@ namespace Rebex.IO.Compression
 			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (targetDirectoryPath == null) throw new ArgumentNullException("targetDirectoryPath", @"Path cannot be null.");
 			if (targetDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
-			vbegm.eomob(transferMethod, "transferMethod");
-			kvihj.diqiu(action, "defaultActionOnExistingFiles");
+			vbegm.CheckTransferMethod(transferMethod, "transferMethod");
+			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
 		}
 
 		private void CheckGetItemsArguments(string pathOrMask, TraversalMode mode, ArchiveItemTypes types)
@@ -950,7 +950,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckItemTypes(ArchiveItemTypes types)
 		{
-			kvihj.ucpol(types, "types");
+			kvihj.CheckItemTypes(types, "types");
 		}
 
 		public event EventHandler<dqfwg> wfdgr
@@ -1323,13 +1323,13 @@ namespace Rebex.IO.Compression
 			set
 			{
 				if (saveMode == value) return;
-				kvihj.mxmuj(value, "value");
+				kvihj.CheckSaveMode(value, "value");
 				StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "SaveMode"));
 				try
 				{
 					// Switching to streaming mode with unsaved changes would lose them, because in
 					// streaming mode only shrinking saves are allowed.
-					if (saveMode != ArchiveSaveMode.Immediate && value == ArchiveSaveMode.Immediate && archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
+					if (saveMode != ArchiveSaveMode.Immediate && value == ArchiveSaveMode.Immediate && archiveDirectory.tuihn.IsChanged && !archiveDirectory.tuihn.IsInitialChange) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
 					// Both fields are set together. writeMode is later changed for a short time
 					// during operations and is put back to saveMode in their finally blocks.
 					saveMode = writeMode = value;
@@ -1363,7 +1363,7 @@ namespace Rebex.IO.Compression
 			get { return compressionMethod; }
 			set
 			{
-				kvihj.ehmhh(value, "value");
+				kvihj.CheckCompressionMethod(value, "value");
 				if (IsValidCompressionMethod(value))
 				{
 					compressionMethod = value;
@@ -1388,7 +1388,7 @@ namespace Rebex.IO.Compression
 
 		private static void CheckEncryptionAlgorithm(EncryptionAlgorithm algorithm, string paramName, bool allowNone)
 		{
-			kvihj.pdpqv(algorithm, paramName);
+			kvihj.CheckEncryptionAlgorithm(algorithm, paramName);
 			// In FIPS mode, traditional encryption is refused before the general support check.
 			if (CryptoHelper.UseFipsAlgorithmsOnly && algorithm == EncryptionAlgorithm.Zip20) throw new CryptographicException("Traditional PKWARE encryption is not available in FIPS mode.");
 			if (algorithm != EncryptionAlgorithm.None && !IsAesOrZip20Algorithm(algorithm)) throw new ZipException("Encryption algorithm is not supported.", ArchiveProblemType.UnsupportedFeature);
@@ -1430,7 +1430,7 @@ namespace Rebex.IO.Compression
 			{
 				lock (syncRoot)
 				{
-					return disposed ? null : archiveDirectory.mvvfe.ajzyb;
+					return disposed ? null : archiveDirectory.mvvfe.Comment;
 				}
 			}
 			set
@@ -1439,7 +1439,7 @@ namespace Rebex.IO.Compression
 				StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
 				try
 				{
-					archiveDirectory.mvvfe.ajzyb = value;
+					archiveDirectory.mvvfe.Comment = value;
 				}
 				finally
 				{
@@ -1488,7 +1488,7 @@ namespace Rebex.IO.Compression
 			if (lockArchive) StartOperation();
 			try
 			{
-				return archiveDirectory.tuihn.wxvbk(path);
+				return archiveDirectory.tuihn.FindItem(path);
 			}
 			finally
 			{
@@ -1513,7 +1513,7 @@ namespace Rebex.IO.Compression
 		private void CheckCanSave(ArchiveSaveAction action)
 		{
 			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
-			kvihj.vmmqe(action, "action");
+			kvihj.CheckSaveAction(action, "action");
 			if (readOnly) throw new InvalidOperationException(@"Cannot save the ZIP archive because it is not open for writing.");
 		}
 
@@ -1550,7 +1550,7 @@ namespace Rebex.IO.Compression
 				}
 
 				LogFormat(LogLevel.Verbose, "ZIP archive saved (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).",
-					archiveDirectory.mvvfe.ivllz, archiveDirectory.mvvfe.zgxon, archiveDirectory.mvvfe.qpsjq, ArchiveStream.Length);
+					archiveDirectory.mvvfe.ArchiveStart, archiveDirectory.mvvfe.EndRecordPosition, archiveDirectory.mvvfe.ArchiveEnd, ArchiveStream.Length);
 				return true;
 			}
 			finally
@@ -1572,8 +1572,8 @@ namespace Rebex.IO.Compression
 					// The check reads the saved bytes on disk, so every kind of pending change is
 					// refused first. The hex code shows which check failed.
 					if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
-					if (archiveDirectory.tuihn.ryffi && !archiveDirectory.tuihn.aivxi) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
-					for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
+					if (archiveDirectory.tuihn.IsChanged && !archiveDirectory.tuihn.IsInitialChange) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
+					for (int i = 0; i < archiveDirectory.tuihn.Count; i++)
 					{
 						rnpvl entry = archiveDirectory.tuihn[i];
 						if (entry.IsModified) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
@@ -1602,7 +1602,7 @@ namespace Rebex.IO.Compression
 			StartOperation();
 			try
 			{
-				var item = archiveDirectory.tuihn.wxvbk(p0);
+				var item = archiveDirectory.tuihn.FindItem(p0);
 				return (item != null && item.IsFile);
 			}
 			finally
@@ -1622,7 +1622,7 @@ namespace Rebex.IO.Compression
 			StartOperation();
 			try
 			{
-				var item = archiveDirectory.tuihn.wxvbk(p0);
+				var item = archiveDirectory.tuihn.FindItem(p0);
 				return (item != null && item.IsDirectory);
 			}
 			finally
@@ -1652,7 +1652,7 @@ namespace Rebex.IO.Compression
 				ZipItem item = ybhjy(p0, null, ufprz.pinei);
 				// The file is cut to the end of the new valid data, so it never keeps stale tail
 				// bytes after the directory entry was added.
-				ArchiveStream.SetLength(archiveDirectory.mvvfe.qpsjq);
+				ArchiveStream.SetLength(archiveDirectory.mvvfe.ArchiveEnd);
 				return item;
 			}
 			finally
@@ -1664,7 +1664,7 @@ namespace Rebex.IO.Compression
 		internal ZipItem ybhjy(string path, string sourcePath, ufprz mode)
 		{
 			// kontrola existence
-			ZipItem item = archiveDirectory.tuihn.wxvbk(path);
+			ZipItem item = archiveDirectory.tuihn.FindItem(path);
 			if (item != null)
 			{
 				if (item.IsRootDirectory) throw new ZipException("Cannot create directory because specified path refers to the root directory.", ArchiveProblemType.InvalidPath);
@@ -1697,7 +1697,7 @@ namespace Rebex.IO.Compression
 				path = NormalizeArchivePath(path);
 
 				// overeni existence zaznamu
-				ZipItem item = archiveDirectory.tuihn.wxvbk(path);
+				ZipItem item = archiveDirectory.tuihn.FindItem(path);
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", path), ArchiveProblemType.ItemNotFound, path, null);
 				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot delete file because it is a directory ('{0}').", path));
 				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot delete file because it is not a file ('{0}').", path));
@@ -1773,7 +1773,7 @@ namespace Rebex.IO.Compression
 			catch (ZipException ex)
 			{
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.tuihn.dqdit();
+				archiveDirectory.tuihn.MarkAllForRewrite();
 
 				// This checks the configured save mode (xlgwy), not SavesImmediately, because writeMode has
 				// been switched temporarily at this point.
@@ -1786,7 +1786,7 @@ namespace Rebex.IO.Compression
 						else throw;
 					}
 
-					archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
+					archiveDirectory.tuihn.Save(ufprz.rxdzk);
 				}
 				throw;
 			}
@@ -1801,7 +1801,7 @@ namespace Rebex.IO.Compression
 				bool saved = SaveArchive(ArchiveOperation.Delete, action, false);
 				// A save that returned false in streaming mode means nothing was written, so the
 				// directory is rewritten here instead.
-				if (SavesImmediately && !saved) archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
+				if (SavesImmediately && !saved) archiveDirectory.tuihn.Save(ufprz.rxdzk);
 			}
 
 			return operationResult;
@@ -1839,7 +1839,7 @@ namespace Rebex.IO.Compression
 			catch (ZipException ex)
 			{
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.tuihn.dqdit();
+				archiveDirectory.tuihn.MarkAllForRewrite();
 
 				if (SavesImmediately)
 				{
@@ -1850,7 +1850,7 @@ namespace Rebex.IO.Compression
 						else throw;
 					}
 
-					archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
+					archiveDirectory.tuihn.Save(ufprz.rxdzk);
 				}
 				throw;
 			}
@@ -1864,7 +1864,7 @@ namespace Rebex.IO.Compression
 			if (SavesImmediately || action == ArchiveSaveAction.Shrink)
 			{
 				bool saved = SaveArchive(ArchiveOperation.Delete, action, false);
-				if (SavesImmediately && !saved) archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
+				if (SavesImmediately && !saved) archiveDirectory.tuihn.Save(ufprz.rxdzk);
 			}
 		}
 
@@ -1880,7 +1880,7 @@ namespace Rebex.IO.Compression
 			StartOperation();
 			try
 			{
-				ZipItem item = archiveDirectory.tuihn.wxvbk(fromPath);
+				ZipItem item = archiveDirectory.tuihn.FindItem(fromPath);
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", fromPath), ArchiveProblemType.ItemNotFound);
 				if (item.IsRootDirectory) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
 				// A target ending in a separator means a directory, so the source file name is
@@ -1973,7 +1973,7 @@ namespace Rebex.IO.Compression
 			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (sourceFilePath == null) throw new ArgumentNullException("sourceFilePath", @"Path cannot be null.");
 			if (sourceFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "sourceFilePath");
-			kvihj.diqiu(action, "defaultActionOnExistingFiles");
+			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
 			if (archivePath != null)
 			{
 				if (archivePath.Trim().Length == 0) throw new ArgumentException(StringUtil.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archivePath");
@@ -2040,7 +2040,7 @@ namespace Rebex.IO.Compression
 			if (archiveFilePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveFilePath");
 			if (archiveFilePath[archiveFilePath.Length - 1] == '/' || archiveFilePath[archiveFilePath.Length - 1] == '\\') throw new ArgumentException(StringUtil.Format("Invalid path to a file ('{0}').", archiveFilePath), "archiveFilePath");
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
-			kvihj.diqiu(action, "defaultActionOnExistingFiles");
+			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
 
 			// je zadany stream souborovy?
 			string localPath = FileSystemHelper.GetStreamFileName(input);
@@ -2123,7 +2123,7 @@ namespace Rebex.IO.Compression
 				catch (ZipException ex)
 				{
 					// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-					archiveDirectory.tuihn.dqdit();
+					archiveDirectory.tuihn.MarkAllForRewrite();
 
 					if (xlgwy == ArchiveSaveMode.Immediate)
 					{
@@ -2134,7 +2134,7 @@ namespace Rebex.IO.Compression
 							else throw;
 						}
 
-						archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
+						archiveDirectory.tuihn.Save(ufprz.rxdzk);
 					}
 					throw;
 				}
@@ -2152,7 +2152,7 @@ namespace Rebex.IO.Compression
 				{
 					// Truncate and flush after adding so the file ends at the end of the valid
 					// archive data.
-					ArchiveStream.SetLength(archiveDirectory.mvvfe.qpsjq);
+					ArchiveStream.SetLength(archiveDirectory.mvvfe.ArchiveEnd);
 					ArchiveStream.Flush();
 				}
 
@@ -2175,7 +2175,7 @@ namespace Rebex.IO.Compression
 			{
 				// When copying an entry from another archive, the existence check is skipped and
 				// the new entry is always added.
-				existing = HasSourceEntry ? null : archiveDirectory.tuihn.wxvbk(archiveFilePath);
+				existing = HasSourceEntry ? null : archiveDirectory.tuihn.FindItem(archiveFilePath);
 				if (existing != null)
 				{
 					bool overwrite = false;
@@ -2275,7 +2275,7 @@ namespace Rebex.IO.Compression
 				error = ex;
 
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.tuihn.dqdit();
+				archiveDirectory.tuihn.MarkAllForRewrite();
 
 				if (SavesImmediately)
 				{
@@ -2286,7 +2286,7 @@ namespace Rebex.IO.Compression
 					{
 						if (inner.InnerException == null)
 						{
-							archiveDirectory.tuihn.mbtgf(ufprz.rxdzk);
+							archiveDirectory.tuihn.Save(ufprz.rxdzk);
 							break;
 						}
 
@@ -2307,7 +2307,7 @@ namespace Rebex.IO.Compression
 			{
 				// The stream is truncated to the end of the valid data, so no leftover bytes from
 				// an earlier, longer archive remain after the central directory.
-				ArchiveStream.SetLength(archiveDirectory.mvvfe.qpsjq);
+				ArchiveStream.SetLength(archiveDirectory.mvvfe.ArchiveEnd);
 				ArchiveStream.Flush();
 			}
 		}
@@ -2599,7 +2599,7 @@ namespace Rebex.IO.Compression
 				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 
 				// overeni existence v archivu
-				ZipItem item = archiveDirectory.tuihn.wxvbk(archiveFilePath);
+				ZipItem item = archiveDirectory.tuihn.FindItem(archiveFilePath);
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ArchiveProblemType.ItemNotFound, archiveFilePath, targetPath);
 				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
@@ -2621,7 +2621,7 @@ namespace Rebex.IO.Compression
 			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
 			if (targetPath == null) throw new ArgumentNullException("targetPath", @"Path cannot be null.");
 			if (targetPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetPath");
-			kvihj.diqiu(action, "defaultActionOnExistingFiles");
+			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
 		}
 
 		[AsyncMethodAttribute(EventBasedStyle = true)]
@@ -2639,7 +2639,7 @@ namespace Rebex.IO.Compression
 				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 
 				// overeni existence v archivu
-				ZipItem item = archiveDirectory.tuihn.wxvbk(archiveFilePath);
+				ZipItem item = archiveDirectory.tuihn.FindItem(archiveFilePath);
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ArchiveProblemType.ItemNotFound, archiveFilePath, null);
 				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
@@ -3051,11 +3051,11 @@ namespace Rebex.IO.Compression
 				EncryptionAlgorithm algorithm = item.smtah;
 				if (IsAesAlgorithm(algorithm))
 				{
-					if (item.fawnw.ExtraFields.balnp == null) throw new ZipException("Cannot perform operation. No encryption extra field.", ArchiveProblemType.InternalError);
+					if (item.fawnw.ExtraFields.AesField == null) throw new ZipException("Cannot perform operation. No encryption extra field.", ArchiveProblemType.InternalError);
 
 					// The value 1 in the encryption extra field means the entry still carries a
 					// usable CRC. Any other value turns off the CRC check after decryption.
-					checkCrc = item.fawnw.ExtraFields.balnp.uavos == 1;
+					checkCrc = item.fawnw.ExtraFields.AesField.VendorVersion == 1;
 
 					return new hileu(archiveStream, xyoai.Read, item.smtah, passwordBytes, item.CompressedLength, true);
 				}
@@ -3156,14 +3156,14 @@ namespace Rebex.IO.Compression
 		private void EncryptTo(string targetZipFilePath)
 		{
 			// Encrypting is refused when any item is already encrypted.
-			for (int i = 0; i < archiveDirectory.tuihn.platc; i++) if (archiveDirectory.tuihn[i].IsEncrypted) throw new InvalidOperationException("One or more items are encrypted already.");
+			for (int i = 0; i < archiveDirectory.tuihn.Count; i++) if (archiveDirectory.tuihn[i].IsEncrypted) throw new InvalidOperationException("One or more items are encrypted already.");
 			using (ZipArchive target = new ZipArchive(targetZipFilePath, ArchiveOpenMode.CreateNew, ArchiveAccessMode.ReadWrite))
 			{
 				target.jcjxq = jcjxq;
 				target.wednj = wednj;
 				target.Options.lsjvy = Options.lsjvy;
 				target.xlgwy = ArchiveSaveMode.Delayed;
-				for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
+				for (int i = 0; i < archiveDirectory.tuihn.Count; i++)
 				{
 					rnpvl entry = archiveDirectory.tuihn[i];
 					// Each entry is copied as raw stored data through sourceEntry, so it is not
@@ -3181,7 +3181,7 @@ namespace Rebex.IO.Compression
 		private void DecryptTo(string targetZipFilePath)
 		{
 			bool anyEncrypted = false;
-			for (int i = 0; i < archiveDirectory.tuihn.platc; i++)
+			for (int i = 0; i < archiveDirectory.tuihn.Count; i++)
 				if (archiveDirectory.tuihn[i].IsEncrypted)
 				{
 					anyEncrypted = true;
@@ -3194,7 +3194,7 @@ namespace Rebex.IO.Compression
 				target.wednj = EncryptionAlgorithm.None;
 				target.Options.lsjvy = Options.lsjvy;
 				target.xlgwy = ArchiveSaveMode.Delayed;
-				foreach (var item in archiveDirectory.tuihn.lgqwi())
+				foreach (var item in archiveDirectory.tuihn.GetItems())
 				{
 					if (item.fawnw.IsStored && !item.IsRootDirectory)
 					{
@@ -3276,7 +3276,7 @@ namespace Rebex.IO.Compression
 
 		public void tgrab(ArchiveSaveAction p0)
 		{
-			kvihj.vmmqe(p0, "action");
+			kvihj.CheckSaveAction(p0, "action");
 
 			switch (p0)
 			{
@@ -3311,7 +3311,7 @@ namespace Rebex.IO.Compression
 					try
 					{
 						// ulozit, kdyz jsou zmeny
-						if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao || archiveDirectory.tuihn.ryffi) archiveDirectory.pdzph(ArchiveOperation.Close, ufprz.nbvxn);
+						if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao || archiveDirectory.tuihn.IsChanged) archiveDirectory.pdzph(ArchiveOperation.Close, ufprz.nbvxn);
 					}
 					finally
 					{
@@ -3384,13 +3384,13 @@ namespace Rebex.IO.Compression
 			try
 			{
 				var directory = archive.archiveDirectory;
-				for (int i = 0; i < directory.tuihn.platc; i++)
+				for (int i = 0; i < directory.tuihn.Count; i++)
 				{
 					// informace z centralniho adresare
 					var entry = directory.tuihn[i];
 
 					// pozice dalsiho lokalniho headeru
-					long nextPosition = i + 1 < directory.tuihn.platc ? directory.mvvfe.ivllz + directory.tuihn[i + 1].LocalHeaderOffset : directory.mvvfe.xvzlg;
+					long nextPosition = i + 1 < directory.tuihn.Count ? directory.mvvfe.ArchiveStart + directory.tuihn[i + 1].LocalHeaderOffset : directory.mvvfe.CentralDirectoryPosition;
 
 					var localHeader = new ZipLocalHeader(entry);
 					try
@@ -3523,7 +3523,7 @@ namespace Rebex.IO.Compression
 		{
 			// kontrola parametru
 			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p2, qqxew.notru().cftwd);
-			kvihj.vmmqe(p3, "action");
+			kvihj.CheckSaveAction(p3, "action");
 
 			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.ReadWrite))
 			{
@@ -3565,7 +3565,7 @@ namespace Rebex.IO.Compression
 				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
 				if (archiveDirectoryPath.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
-			kvihj.diqiu(action, "defaultActionOnExistingFiles");
+			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
 
 			using (ZipArchive archive = new ZipArchive(zipFilePath, ArchiveOpenMode.OpenOrCreate, ArchiveAccessMode.ReadWrite))
 			{
@@ -3594,7 +3594,7 @@ namespace Rebex.IO.Compression
 			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p3, qqxew.notru().cftwd);
 			if (p2 == null) throw new ArgumentNullException("targetDirectoryPath", @"Path cannot be null.");
 			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
-			kvihj.diqiu(p5, "defaultActionOnExistingFiles");
+			kvihj.CheckActionOnExistingFiles(p5, "defaultActionOnExistingFiles");
 
 			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.Read))
 			{
@@ -3605,7 +3605,7 @@ namespace Rebex.IO.Compression
 		#region Generic Implementation (IEnumerable<ZipItem>)
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return archiveDirectory.tuihn.lgqwi().GetEnumerator();
+			return archiveDirectory.tuihn.GetItems().GetEnumerator();
 		}
 
 		/// <summary>
@@ -3613,7 +3613,7 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public IEnumerator<ZipItem> GetEnumerator()
 		{
-			return archiveDirectory.tuihn.lgqwi().GetEnumerator();
+			return archiveDirectory.tuihn.GetItems().GetEnumerator();
 		}
 		#endregion
 

@@ -2,7 +2,7 @@ using nsvxs = idwzl.IZipHeader;
 using wubco = bovsh.hgpki;
 using zxqru = bovsh.wfvvc;
 using yurvf = gxmkg.yurvf;
-using nspki = gxmkg.nspki;
+using ZipExtraFieldList = gxmkg.ZipExtraFieldList;
 using mmxzw = gxmkg.mmxzw;
 using System;
 using System.Text;
@@ -32,7 +32,7 @@ namespace Rebex.IO.Compression
 		long compressedLength; long uncompressedLength;
 		ushort nameLength; ushort extraLength;
 		byte[] nameBytes;
-		nspki extraFields;
+		ZipExtraFieldList extraFields;
 		DataDescriptor dataDescriptor;
 		yurvf item;
 		long offset; uint length;
@@ -69,14 +69,14 @@ namespace Rebex.IO.Compression
 		public bool IsRelocated { get { return offset != OriginalOffset || !(length == ComputedLength); } }
 		public bool IsDirty { get { return dirty; } }
 
-		bool HasZip64Extra { get { return extraFields != null && extraFields.fopff != null; } }
+		bool HasZip64Extra { get { return extraFields != null && extraFields.Zip64Field != null; } }
 
 		/// <summary>
 		/// When the Zip64 extra field carries the compressed size, the 32-bit field must hold
 		/// 0xFFFFFFFF so readers take the 64-bit value.
 		/// </summary>
-		uint CompressedLengthField { get { return HasZip64Extra && extraFields.fopff.ncoxs != null ? uint.MaxValue : (uint)compressedLength; } }
-		uint UncompressedLengthField { get { return HasZip64Extra && extraFields.fopff.sdpxb != null ? uint.MaxValue : (uint)uncompressedLength; } }
+		uint CompressedLengthField { get { return HasZip64Extra && extraFields.Zip64Field.CompressedSize != null ? uint.MaxValue : (uint)compressedLength; } }
+		uint UncompressedLengthField { get { return HasZip64Extra && extraFields.Zip64Field.UncompressedSize != null ? uint.MaxValue : (uint)uncompressedLength; } }
 
 		public long CompressedLength { get { return compressedLength; } }
 		public long UncompressedLength { get { return uncompressedLength; } }
@@ -119,12 +119,12 @@ namespace Rebex.IO.Compression
 				}
 
 				// Old Zip64 extra block erasing
-				if (extraFields.epmkt != null)
+				if (extraFields.PaddingField != null)
 				{
 					// Shrinks the recorded extra length before the block is removed, so
 					// extraLength keeps matching the extra field's own total.
-					extraLength -= extraFields.epmkt.azflg;
-					extraFields.zdbyl();
+					extraLength -= extraFields.PaddingField.Length;
+					extraFields.RemovePaddingField();
 					dirty = true;
 				}
 			}
@@ -136,26 +136,26 @@ namespace Rebex.IO.Compression
 		{
 			// Only stored when that timestamp is already present; an extra field of a fixed size
 			// must keep its length.
-			if (extraFields.qgkrp != null && extraFields.qgkrp.pmufh)
-				extraFields.qgkrp.fbdep = time;
+			if (extraFields.NtfsField != null && extraFields.NtfsField.HasLastModified)
+				extraFields.NtfsField.LastModified = time;
 
 			dosTime = dosDateTime; dirty = true;
 		}
 
 		public void UpdateLastWriteTime(DateTime? time)
 		{
-			if (extraFields.qgkrp != null && extraFields.qgkrp.kgits)
+			if (extraFields.NtfsField != null && extraFields.NtfsField.HasLastAccess)
 			{
-				extraFields.qgkrp.rmrud = time;
+				extraFields.NtfsField.LastAccess = time;
 				dirty = true;
 			}
 		}
 
 		public void UpdateOtherTime(DateTime? time)
 		{
-			if (extraFields.qgkrp != null && extraFields.qgkrp.xspzy)
+			if (extraFields.NtfsField != null && extraFields.NtfsField.HasCreation)
 			{
-				extraFields.qgkrp.npuaa = time;
+				extraFields.NtfsField.Creation = time;
 				dirty = true;
 			}
 		}
@@ -165,7 +165,7 @@ namespace Rebex.IO.Compression
 			item = owner;
 			// The header offset is the owner's offset plus the base position from the archive, so
 			// it counts from the start of the stream.
-			offset = OriginalOffset = owner.ArchiveDirectory.mvvfe.ivllz + owner.LocalHeaderOffset;
+			offset = OriginalOffset = owner.ArchiveDirectory.mvvfe.ArchiveStart + owner.LocalHeaderOffset;
 		}
 
 		public void Detach()
@@ -212,7 +212,7 @@ namespace Rebex.IO.Compression
 				if (stream.Position + extraLength > limit) throw new ZipException("Invalid or corrupted ZIP archive.",
 					new ZipException("Extra field length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
-				extraFields = new nspki(this, stream, extraLength);
+				extraFields = new ZipExtraFieldList(this, stream, extraLength);
 
 				// Bit 3 means CRC and sizes follow the data in a descriptor, and the header fields
 				// then hold zeros.
@@ -220,7 +220,7 @@ namespace Rebex.IO.Compression
 				{
 					// The descriptor is found by skipping the compressed size taken from the
 					// central record, because the local size is zero here.
-					dataDescriptor = new DataDescriptor(stream, extraFields.fopff != null, item.ExtraFields != null && item.ExtraFields.fopff != null, item.CompressedLength, limit);
+					dataDescriptor = new DataDescriptor(stream, extraFields.Zip64Field != null, item.ExtraFields != null && item.ExtraFields.Zip64Field != null, item.CompressedLength, limit);
 
 					crc32 = dataDescriptor.Crc32;
 					compressedLength = dataDescriptor.CompressedLength;
@@ -231,12 +231,12 @@ namespace Rebex.IO.Compression
 					dataDescriptor = new DataDescriptor();
 					// When the Zip64 block is present, its 64-bit sizes replace the 0xFFFFFFFF
 					// values read above.
-					if (extraFields.fopff != null)
+					if (extraFields.Zip64Field != null)
 					{
-						if (extraFields.fopff.ncoxs != null)
-							compressedLength = extraFields.fopff.ncoxs.Value;
-						if (extraFields.fopff.sdpxb != null)
-							uncompressedLength = extraFields.fopff.sdpxb.Value;
+						if (extraFields.Zip64Field.CompressedSize != null)
+							compressedLength = extraFields.Zip64Field.CompressedSize.Value;
+						if (extraFields.Zip64Field.UncompressedSize != null)
+							uncompressedLength = extraFields.Zip64Field.UncompressedSize.Value;
 					}
 				}
 
@@ -279,8 +279,8 @@ namespace Rebex.IO.Compression
 			method = item.HeaderCompressionMethod;
 			dosTime = item.DosDateTime;
 			nameBytes = item.PathBytes; nameLength = item.PathLength;
-			extraFields = item.ExtraFields.pvmet(this, zip64);
-			extraLength = extraFields.uujyo;
+			extraFields = item.ExtraFields.Copy(this, zip64);
+			extraLength = extraFields.TotalLength;
 			dataDescriptor = new DataDescriptor();
 			length = ComputedLength;
 			dirty = true;
@@ -292,36 +292,36 @@ namespace Rebex.IO.Compression
 			compressedLength = item.CompressedLength;
 			uncompressedLength = item.UncompressedLength;
 
-			if (extraFields.fopff != null)
+			if (extraFields.Zip64Field != null)
 			{
-				extraFields.fopff.ncoxs = item.CompressedLength;
-				extraFields.fopff.sdpxb = item.UncompressedLength;
+				extraFields.Zip64Field.CompressedSize = item.CompressedLength;
+				extraFields.Zip64Field.UncompressedSize = item.UncompressedLength;
 			}
 			else if (item.CompressedLength >= uint.MaxValue || item.UncompressedLength >= uint.MaxValue)
 			{
 				// File has small size, no Zip64 extra block present yet
 				// but now needs it: erase old and insert new
 
-				if (extraFields.epmkt == null || extraFields.epmkt.azflg != 20)
+				if (extraFields.PaddingField == null || extraFields.PaddingField.Length != 20)
 					throw new ZipException("Cannot perform operation. Item should be in Zip64 format.", ArchiveProblemType.InternalError);
 
-				extraFields.zdbyl();
-				extraFields.mtfbc();
-				extraFields.fopff.ncoxs = item.CompressedLength;
-				extraFields.fopff.sdpxb = item.UncompressedLength;
+				extraFields.RemovePaddingField();
+				extraFields.AddZip64Field();
+				extraFields.Zip64Field.CompressedSize = item.CompressedLength;
+				extraFields.Zip64Field.UncompressedSize = item.UncompressedLength;
 				version = item.VersionNeeded;
 				hostSystem = item.TargetSystem;
 				
 				// The swap must keep the extra length, otherwise the header written earlier would
 				// no longer fit before the data.
-				if (extraLength != extraFields.uujyo) 
+				if (extraLength != extraFields.TotalLength) 
 					throw new ZipException("Cannot perform operation. Unexpected extra field length.", ArchiveProblemType.InternalError);
 			}
 
 			// The header flag decides if a descriptor is written; a Zip64 entry gets the 24-byte
 			// form.
 			if ((flags & zxqru.gmifk) != 0)
-				dataDescriptor = new DataDescriptor(extraFields.fopff != null, crc32, compressedLength, uncompressedLength);
+				dataDescriptor = new DataDescriptor(extraFields.Zip64Field != null, crc32, compressedLength, uncompressedLength);
 		}
 
 		public void WriteDataDescriptor()
@@ -370,7 +370,7 @@ namespace Rebex.IO.Compression
 			if (nameLength != nameBytes.Length)
 				throw new ZipException("Cannot perform operation. Unexpected path length.", ArchiveProblemType.InternalError);
 
-			if (extraLength != extraFields.uujyo)
+			if (extraLength != extraFields.TotalLength)
 				throw new ZipException("Cannot perform operation. Unexpected extra field length.", ArchiveProblemType.InternalError);
 
 			mmxzw stream = Archive.ArchiveStream;
@@ -398,7 +398,7 @@ namespace Rebex.IO.Compression
 			stream.Write(nameBytes, 0, nameLength);
 			
 			if (extraLength > 0)
-				extraFields.vgulx(stream);
+				extraFields.WriteTo(stream);
 
 			dirty = false; // Header no longer requires updating
 
@@ -433,7 +433,7 @@ namespace Rebex.IO.Compression
 		ushort nsvxs.DiskNumber { get { throw new ZipException("Cannot perform operation. Disk number is not present.", ArchiveProblemType.InternalError); } }
 
 		System.Text.Encoding nsvxs.NameEncoding => Encoding;
-		public void ApplyExtraFields(nspki extra)
+		public void ApplyExtraFields(ZipExtraFieldList extra)
 		{
 			if (length != ComputedLength)
 				throw new ZipException("Cannot perform operation. Header is corrupted.", ArchiveProblemType.InternalError);
@@ -445,8 +445,8 @@ namespace Rebex.IO.Compression
 			flags |= zxqru.hbccp;
 
 			method = item.HeaderCompressionMethod;
-			extraFields.ponji(extra);
-			extraLength = extraFields.uujyo;
+			extraFields.CopyAesFieldFrom(extra);
+			extraLength = extraFields.TotalLength;
 			// The extra field may change size, so length is recomputed and the header must then be
 			// written with WriteAt.
 			length = ComputedLength;
