@@ -27,14 +27,14 @@ namespace gxmkg {
         public cwofc(kymwi owner, Int64 offset) {
 
             directory = owner;
-            directory.tqjzf.Seek(offset, SeekOrigin.Begin);
-            if (LocatorSignature != directory.tqjzf.fqgix()) {
+            directory.ArchiveStream.Seek(offset, SeekOrigin.Begin);
+            if (LocatorSignature != directory.ArchiveStream.fqgix()) {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Cannot find ZIP64 end-of-central-directory record.", ArchiveProblemType.CorruptedArchive));
             }
 
-            diskNumber = directory.tqjzf.fqgix();
-            xglna = directory.tqjzf.wujrn();
-            totalDisks = directory.tqjzf.fqgix();
+            diskNumber = directory.ArchiveStream.fqgix();
+            xglna = directory.ArchiveStream.wujrn();
+            totalDisks = directory.ArchiveStream.fqgix();
 
             // A non-zero disk number or more than one disk means a spanned archive, which is
             // refused.
@@ -51,15 +51,15 @@ namespace gxmkg {
             if (offset < 0) {
                 return false;
             }
-            owner.tqjzf.Seek(offset, SeekOrigin.Begin);
-            return LocatorSignature == owner.tqjzf.fqgix();
+            owner.ArchiveStream.Seek(offset, SeekOrigin.Begin);
+            return LocatorSignature == owner.ArchiveStream.fqgix();
         }
 
         public void sewyw() {
-            directory.tqjzf.sigqx(LocatorSignature);
-            directory.tqjzf.sigqx(diskNumber);
-            directory.tqjzf.rojxk(xglna);
-            directory.tqjzf.sigqx(totalDisks);
+            directory.ArchiveStream.sigqx(LocatorSignature);
+            directory.ArchiveStream.sigqx(diskNumber);
+            directory.ArchiveStream.rojxk(xglna);
+            directory.ArchiveStream.sigqx(totalDisks);
         }
     }
 }

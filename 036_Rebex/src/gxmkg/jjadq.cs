@@ -20,9 +20,9 @@ namespace gxmkg {
     /// </summary>
     internal class jjadq {
 
-        public readonly qyouw ukrtc;
+        public readonly qyouw Owner;
 
-        public readonly ZipItem vqwqb;
+        public readonly ZipItem RootItem;
 
         private readonly ubayd tree;
         private readonly ZipItemCollection items;
@@ -34,9 +34,9 @@ namespace gxmkg {
         private int saveFrom;
         private int writeFrom;
 
-        public ZipArchive ucgbf {
+        public ZipArchive Archive {
             get {
-                return ukrtc.taujw;
+                return Owner.taujw;
             }
         }
 
@@ -46,16 +46,16 @@ namespace gxmkg {
             }
         }
 
-        public int platc {
+        public int Count {
             get {
                 return entries.Count;
             }
         }
 
         /// <summary>
-        /// Whether something changed since the last save; any change resets aivxi.
+        /// Whether something changed since the last save; any change resets IsInitialChange.
         /// </summary>
-        public bool ryffi {
+        public bool IsChanged {
             get {
                 return changed;
             }
@@ -66,17 +66,17 @@ namespace gxmkg {
         }
 
         /// <summary>
-        /// Whether ryffi comes from the initial read alone.
+        /// Whether IsChanged comes from the initial read alone.
         /// </summary>
-        public bool aivxi {
+        public bool IsInitialChange {
             get {
                 return isInitialChange;
             }
         }
 
         public jjadq(qyouw owner) {
-            ukrtc = owner;
-            vqwqb = new ZipItem(yurvf.hjunm(owner));
+            Owner = owner;
+            RootItem = new ZipItem(yurvf.hjunm(owner));
             entries = new List<yurvf>();
             items = ZipItemCollection.Create(owner.taujw.Options.rkais);
             tree = new ubayd(this);
@@ -84,7 +84,7 @@ namespace gxmkg {
             saveFrom = writeFrom = int.MaxValue;
         }
 
-        public void ctksd() {
+        public void FinishInitialRead() {
             if (initialReadFinished) {
                 throw new ZipException("Cannot perform operation. Initial read was already performed.", ArchiveProblemType.InternalError);
             }
@@ -98,13 +98,13 @@ namespace gxmkg {
             // central directory start, so the entries must already be sorted.
             int last = entries.Count - 1;
             for (int i = 0; i < last; i++) {
-                entries[i].SetLocalHeaderPosition(ukrtc.mvvfe.ivllz + entries[i + 1].LocalHeaderOffset);
+                entries[i].SetLocalHeaderPosition(Owner.mvvfe.ArchiveStart + entries[i + 1].LocalHeaderOffset);
             }
             if (last >= 0) {
-                entries[last].SetLocalHeaderPosition(ukrtc.mvvfe.xvzlg);
+                entries[last].SetLocalHeaderPosition(Owner.mvvfe.CentralDirectoryPosition);
             }
 
-            if (!ucgbf.IsReadOnly) {
+            if (!Archive.IsReadOnly) {
                 // verify central directory and directory end
                 long directoryStart = 0;
                 if (last >= 0) {
@@ -112,13 +112,13 @@ namespace gxmkg {
                 }
 
                 // The end record disagrees with what was read: the whole directory is rewritten.
-                if (ukrtc.mvvfe.ucaow != directoryStart || ukrtc.mvvfe.ekiuc != entries.Count) {
-                    ukrtc.mvvfe.ucaow = directoryStart;
-                    ukrtc.mvvfe.ykolu = initialDirectorySize;
-                    ukrtc.mvvfe.nrpgk(entries.Count - ukrtc.mvvfe.ekiuc);
+                if (Owner.mvvfe.CentralDirectoryOffset != directoryStart || Owner.mvvfe.TotalEntryCount != entries.Count) {
+                    Owner.mvvfe.CentralDirectoryOffset = directoryStart;
+                    Owner.mvvfe.CentralDirectorySize = initialDirectorySize;
+                    Owner.mvvfe.AddEntries(entries.Count - Owner.mvvfe.TotalEntryCount);
                     setWriteFrom(0);
-                } else if (ukrtc.mvvfe.ykolu != initialDirectorySize) {
-                    ukrtc.mvvfe.ykolu = initialDirectorySize;
+                } else if (Owner.mvvfe.CentralDirectorySize != initialDirectorySize) {
+                    Owner.mvvfe.CentralDirectorySize = initialDirectorySize;
                     // only the end record is rewritten
                     setWriteFrom(entries.Count);
                 }
@@ -130,31 +130,31 @@ namespace gxmkg {
                 }
             }
 
-            isInitialChange = ryffi;
+            isInitialChange = IsChanged;
         }
 
-        public ZipItem fhtkd(yurvf entry) {
+        public ZipItem AddEntry(yurvf entry) {
             ZipItem item = tree.wzksr(entry);
             if (item != null) {
                 items.AddItem(item);
                 if (item.fawnw.IsStored) {
-                    hvkdi(item.fawnw);
+                    InsertEntry(item.fawnw);
                 }
             }
             return item;
         }
 
-        public void hvkdi(yurvf entry) {
+        public void InsertEntry(yurvf entry) {
             if (!entry.IsStored) {
                 throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
             }
 
             // Before the initial read ends, entries come from the existing directory: only its
-            // size is summed, the totals are checked in ctksd.
+            // size is summed, the totals are checked in FinishInitialRead.
             if (initialReadFinished) {
-                ukrtc.mvvfe.ucaow += entry.LocalHeader.TotalLength;
-                ukrtc.mvvfe.ykolu += entry.RecordLength;
-                ukrtc.mvvfe.nrpgk(1);
+                Owner.mvvfe.CentralDirectoryOffset += entry.LocalHeader.TotalLength;
+                Owner.mvvfe.CentralDirectorySize += entry.RecordLength;
+                Owner.mvvfe.AddEntries(1);
                 setWriteFrom(0);
             } else {
                 initialDirectorySize += entry.RecordLength;
@@ -184,30 +184,30 @@ namespace gxmkg {
             if (index < saveFrom) {
                 saveFrom = index;
             }
-            ryffi = true;
+            IsChanged = true;
         }
 
         private void setWriteFrom(int index) {
             if (index < writeFrom) {
                 writeFrom = index;
             }
-            ryffi = true;
+            IsChanged = true;
         }
 
         /// <summary>
         /// After a failed operation the whole central directory is written again.
         /// </summary>
-        public void dqdit() {
+        public void MarkAllForRewrite() {
             setWriteFrom(0);
         }
 
-        public void nqpwr(yurvf entry, bool lengthChanged, uint oldLength) {
+        public void UpdateEntry(yurvf entry, bool lengthChanged, uint oldLength) {
             if (!entry.IsStored) {
                 throw new ZipException("Cannot perform operation. Cannot change virtual header.", ArchiveProblemType.InternalError);
             }
 
             if (lengthChanged) {
-                ukrtc.mvvfe.ykolu = ukrtc.mvvfe.ykolu + entry.RecordLength - oldLength;
+                Owner.mvvfe.CentralDirectorySize = Owner.mvvfe.CentralDirectorySize + entry.RecordLength - oldLength;
                 setWriteFrom(entries.BinarySearch(entry));
             } else {
                 setSaveFrom(entries.BinarySearch(entry));
@@ -217,7 +217,7 @@ namespace gxmkg {
         /// <summary>
         /// Removes an entry; returns true when data follows it, so the archive needs shrinking.
         /// </summary>
-        public bool jkesr(yurvf entry) {
+        public bool RemoveEntry(yurvf entry) {
             if (entry.IsRoot) {
                 throw new ZipException("Cannot delete root directory.", ArchiveProblemType.InternalError);
             }
@@ -232,8 +232,8 @@ namespace gxmkg {
 
             bool shrink = false;
             if (entry.IsStored) {
-                ukrtc.mvvfe.ykolu -= entry.RecordLength;
-                ukrtc.mvvfe.nrpgk(-1);
+                Owner.mvvfe.CentralDirectorySize -= entry.RecordLength;
+                Owner.mvvfe.AddEntries(-1);
 
                 int index = entries.BinarySearch(entry);
                 entries.RemoveAt(index);
@@ -241,9 +241,9 @@ namespace gxmkg {
                 if (index == entries.Count) {
                     // last item: the directory moves back to the end of the previous one
                     if (entries.Count == 0) {
-                        ukrtc.mvvfe.ucaow = 0;
+                        Owner.mvvfe.CentralDirectoryOffset = 0;
                     } else {
-                        ukrtc.mvvfe.ucaow = entries[index - 1].LocalHeader.End;
+                        Owner.mvvfe.CentralDirectoryOffset = entries[index - 1].LocalHeader.End;
                     }
                     setWriteFrom(0);
                 } else {
@@ -255,14 +255,14 @@ namespace gxmkg {
             items.RemoveItem(entry.ohosj.Item);
             entry.MarkDeleted();
 
-            if (ucgbf.IsLogEnabled(LogLevel.Verbose)) {
-                ucgbf.LogFormat(LogLevel.Verbose, "ZIP item removed from collection (name={0}; shrink={1}).", entry.PathForLog(), shrink);
+            if (Archive.IsLogEnabled(LogLevel.Verbose)) {
+                Archive.LogFormat(LogLevel.Verbose, "ZIP item removed from collection (name={0}; shrink={1}).", entry.PathForLog(), shrink);
             }
 
             return shrink;
         }
 
-        public ZipItemCollection lgqwi() {
+        public ZipItemCollection GetItems() {
             return items;
         }
 
@@ -270,7 +270,7 @@ namespace gxmkg {
             return tree.tpixa(path);
         }
 
-        public ZipItem wxvbk(string path) {
+        public ZipItem FindItem(string path) {
             return tree.miwvs(path);
         }
 
@@ -305,17 +305,17 @@ namespace gxmkg {
                 directorySize += entries[i].RecordLength;
             }
 
-            if (ukrtc.mvvfe.ucaow != offset) {
-                ukrtc.mvvfe.ucaow = offset;
+            if (Owner.mvvfe.CentralDirectoryOffset != offset) {
+                Owner.mvvfe.CentralDirectoryOffset = offset;
                 setWriteFrom(0);
             }
-            ukrtc.mvvfe.ykolu = directorySize;
+            Owner.mvvfe.CentralDirectorySize = directorySize;
 
             return needMove;
         }
 
-        public void ispka(ArchiveOperation operation) {
-            ucgbf.LogFormat(LogLevel.Verbose, "Shrinking started.");
+        public void Shrink(ArchiveOperation operation) {
+            Archive.LogFormat(LogLevel.Verbose, "Shrinking started.");
 
             int needMove = computeNewPositions();
             int moved = 0;
@@ -323,7 +323,7 @@ namespace gxmkg {
             // An entry moves only when no neighbour overlaps its target; sweeping forward and
             // backward lets each move free space for the next.
             while (needMove > moved) {
-                for (int i = 0; i < platc; i++) {
+                for (int i = 0; i < Count; i++) {
                     if (moveIfPossible(i)) {
                         moved++;
                         if (needMove == moved) {
@@ -332,7 +332,7 @@ namespace gxmkg {
                     }
                 }
 
-                for (int i = platc - 1; i >= 0; i--) {
+                for (int i = Count - 1; i >= 0; i--) {
                     if (moveIfPossible(i)) {
                         moved++;
                         if (needMove == moved) {
@@ -353,8 +353,8 @@ namespace gxmkg {
             }
 
             moveData(entry.LocalHeader.DataStart, entry.LocalHeader.ComputedDataStart, entry.LocalHeader.DataAndDescriptorLength);
-            if (ucgbf.IsLogEnabled(LogLevel.Verbose)) {
-                ucgbf.LogFormat(LogLevel.Verbose, "Compressed data moved (name={0}; from={1}; to={2}; len={3}).", entry.PathForLog(), entry.LocalHeader.DataStart, entry.LocalHeader.ComputedDataStart, entry.LocalHeader.DataAndDescriptorLength);
+            if (Archive.IsLogEnabled(LogLevel.Verbose)) {
+                Archive.LogFormat(LogLevel.Verbose, "Compressed data moved (name={0}; from={1}; to={2}; len={3}).", entry.PathForLog(), entry.LocalHeader.DataStart, entry.LocalHeader.ComputedDataStart, entry.LocalHeader.DataAndDescriptorLength);
             }
 
             // The local header is written at its new place after its data has moved.
@@ -371,7 +371,7 @@ namespace gxmkg {
                 return;
             }
 
-            mmxzw stream = ucgbf.ArchiveStream;
+            mmxzw stream = Archive.ArchiveStream;
             byte[] buffer = new byte[(int)Math.Min(length, 0x10000)];
             long done = 0;
             while (done < length) {
@@ -397,13 +397,13 @@ namespace gxmkg {
             return true;
         }
 
-        public void mbtgf(lpnbn saveMode) {
+        public void Save(lpnbn saveMode) {
             if (!initialReadFinished) {
                 throw new ZipException("Cannot perform operation. ZIP archive was not read completely.", ArchiveProblemType.InternalError);
             }
 
-            if (ryffi && saveMode != lpnbn.pinei) {
-                ryffi = false;
+            if (IsChanged && saveMode != lpnbn.pinei) {
+                IsChanged = false;
             } else {
                 return;
             }
@@ -416,16 +416,16 @@ namespace gxmkg {
 
             // Rewriting starts right after the last unchanged header, or at the directory start.
             if (writeFrom == 0) {
-                ucgbf.ArchiveStream.Seek(ukrtc.mvvfe.xvzlg, SeekOrigin.Begin);
+                Archive.ArchiveStream.Seek(Owner.mvvfe.CentralDirectoryPosition, SeekOrigin.Begin);
             } else {
-                ucgbf.ArchiveStream.Seek(entries[writeFrom - 1].HeaderPosition + entries[writeFrom - 1].RecordLength, SeekOrigin.Begin);
+                Archive.ArchiveStream.Seek(entries[writeFrom - 1].HeaderPosition + entries[writeFrom - 1].RecordLength, SeekOrigin.Begin);
             }
 
             for (int i = writeFrom; i < entries.Count; i++) {
                 entries[i].AppendHeader();
             }
 
-            ukrtc.mvvfe.jxmjc(true);
+            Owner.mvvfe.Write(true);
 
             if (saveMode == lpnbn.nbvxn) {
                 for (int i = Math.Min(saveFrom, writeFrom); i < entries.Count; i++) {
@@ -433,7 +433,7 @@ namespace gxmkg {
                         entries[i].LocalHeader.Write();
                     }
                 }
-                ucgbf.ArchiveStream.Flush();
+                Archive.ArchiveStream.Flush();
             }
 
             // nothing pending: later changes can only lower the marks again

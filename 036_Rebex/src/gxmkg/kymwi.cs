@@ -52,11 +52,11 @@ internal class kymwi
 
     private bool hasExtraData;
 
-    public readonly long ivllz;
+    public readonly long ArchiveStart;
 
-    internal bool jteqs => hasExtraData;
+    internal bool HasExtraData => hasExtraData;
 
-    internal mmxzw tqjzf => archive.knmzg;
+    internal mmxzw ArchiveStream => archive.knmzg;
 
     /// <summary>
     /// True once any value no longer fits the plain end record. All-ones in a field marks it as
@@ -97,7 +97,7 @@ internal class kymwi
 
     /// <summary>
     /// The locator must point at the extension record, which is written directly after the central
-    /// directory, at xvjef.
+    /// directory, at CentralDirectoryEnd.
     /// </summary>
     private cwofc Zip64Locator
     {
@@ -107,18 +107,18 @@ internal class kymwi
             {
                 zip64Locator = new cwofc(this);
             }
-            zip64Locator.xglna = xvjef;
+            zip64Locator.xglna = CentralDirectoryEnd;
             return zip64Locator;
         }
     }
 
-    public long pfgad => diskEntryCount;
+    public long DiskEntryCount => diskEntryCount;
 
     /// <summary>
     /// Clamps to 65535 when the total reaches that limit. The test uses the total count, so both
     /// count fields switch to the marker together.
     /// </summary>
-    public ushort nzzos
+    public ushort DiskEntryCount16
     {
         get
         {
@@ -130,9 +130,9 @@ internal class kymwi
         }
     }
 
-    public long ekiuc => totalEntryCount;
+    public long TotalEntryCount => totalEntryCount;
 
-    public ushort sdtjw
+    public ushort TotalEntryCount16
     {
         get
         {
@@ -147,13 +147,13 @@ internal class kymwi
     /// <summary>
     /// Both counts move together; the reader rejects archives where they differ.
     /// </summary>
-    public void nrpgk(long count)
+    public void AddEntries(long count)
     {
         diskEntryCount += count;
         totalEntryCount += count;
     }
 
-    public long ykolu
+    public long CentralDirectorySize
     {
         get
         {
@@ -169,7 +169,7 @@ internal class kymwi
     /// Values of 4294967295 or more are written as uint.MaxValue and carried in the extension
     /// record instead.
     /// </summary>
-    public uint fosnp
+    public uint CentralDirectorySize32
     {
         get
         {
@@ -181,7 +181,7 @@ internal class kymwi
         }
     }
 
-    public long ucaow
+    public long CentralDirectoryOffset
     {
         get
         {
@@ -193,7 +193,7 @@ internal class kymwi
         }
     }
 
-    public uint zytsx
+    public uint CentralDirectoryOffset32
     {
         get
         {
@@ -207,36 +207,36 @@ internal class kymwi
 
     /// <summary>
     /// The central directory's absolute stream position, shifted by any data found before the
-    /// archive (ivllz).
+    /// archive (ArchiveStart).
     /// </summary>
-    public long xvzlg => ivllz + ucaow;
+    public long CentralDirectoryPosition => ArchiveStart + CentralDirectoryOffset;
 
-    public long xvjef => xvzlg + ykolu;
+    public long CentralDirectoryEnd => CentralDirectoryPosition + CentralDirectorySize;
 
     /// <summary>
     /// Where the plain end record starts. With the extension, the extension record (bmonv bytes)
     /// and the 20-byte locator come first.
     /// </summary>
-    public long zgxon
+    public long EndRecordPosition
     {
         get
         {
             if (RequiresZip64)
             {
-                return xvjef + Zip64Record.bmonv + 20;
+                return CentralDirectoryEnd + Zip64Record.bmonv + 20;
             }
-            return xvjef;
+            return CentralDirectoryEnd;
         }
     }
 
     /// <summary>
     /// The end of the archive: the 22-byte fixed end record plus the comment bytes.
     /// </summary>
-    public long qpsjq => zgxon + 22 + commentLength;
+    public long ArchiveEnd => EndRecordPosition + EndOfCentralDirectoryLength + commentLength;
 
-    public bool zukeb => commentModified;
+    public bool IsCommentModified => commentModified;
 
-    public string ajzyb
+    public string Comment
     {
         get
         {
@@ -267,7 +267,7 @@ internal class kymwi
                 // truncated after it. Otherwise it is only flagged for the next save.
                 if (archive.taujw.SavesImmediately)
                 {
-                    vnito(true);
+                    RewriteComment(true);
                 }
                 else
                 {
@@ -305,27 +305,27 @@ internal class kymwi
             // and nothing else.
             if (archive.taujw.SavesImmediately && !archive.taujw.IsReadOnly)
             {
-                tqjzf.Seek(0L, SeekOrigin.Begin);
-                jxmjc(true);
+                ArchiveStream.Seek(0L, SeekOrigin.Begin);
+                Write(true);
             }
         }
         else
         {
-            if (tqjzf.Length < 22)
+            if (ArchiveStream.Length < EndOfCentralDirectoryLength)
             {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive is too short.", ArchiveProblemType.CorruptedArchive));
             }
             // Searches backwards from the last possible record start. The window of 65535 allows
             // for a comment of maximum length after the record.
-            recordPosition = tqjzf.mzdrk(EndOfCentralDirectorySignature, tqjzf.Length - 22, 65535L);
+            recordPosition = ArchiveStream.mzdrk(EndOfCentralDirectorySignature, ArchiveStream.Length - EndOfCentralDirectoryLength, MaxUInt16Value);
             if (recordPosition < 0)
             {
                 // Before reporting a missing central directory, checks for the two header bytes
                 // the error message identifies as GZIP, so that case gets a clearer message.
-                if (tqjzf.Length > 2)
+                if (ArchiveStream.Length > 2)
                 {
-                    tqjzf.Position = 0L;
-                    int[] header = new int[2] { tqjzf.ReadByte(), tqjzf.ReadByte() };
+                    ArchiveStream.Position = 0L;
+                    int[] header = new int[2] { ArchiveStream.ReadByte(), ArchiveStream.ReadByte() };
                     if (header[0] == 31 && header[1] == 139)
                     {
                         throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Archive seems to be using GZIP format. Use Gzip class instead.", ArchiveProblemType.CorruptedArchive));
@@ -333,27 +333,27 @@ internal class kymwi
                 }
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive doesn't contain central directory structure.", ArchiveProblemType.CorruptedArchive));
             }
-            diskNumber = tqjzf.twemq();
-            centralDirectoryDisk = tqjzf.twemq();
+            diskNumber = ArchiveStream.twemq();
+            centralDirectoryDisk = ArchiveStream.twemq();
             // Any non-zero disk number means a split archive, which is rejected.
             if (diskNumber > 0 || centralDirectoryDisk > 0)
             {
                 throw new ZipException("Multidisk archives are not supported.", ArchiveProblemType.UnsupportedFeature);
             }
-            diskEntryCount = tqjzf.twemq();
-            totalEntryCount = tqjzf.twemq();
-            centralDirectorySize = tqjzf.fqgix();
-            centralDirectoryOffset = tqjzf.fqgix();
-            commentLength = tqjzf.twemq();
+            diskEntryCount = ArchiveStream.twemq();
+            totalEntryCount = ArchiveStream.twemq();
+            centralDirectorySize = ArchiveStream.fqgix();
+            centralDirectoryOffset = ArchiveStream.fqgix();
+            commentLength = ArchiveStream.twemq();
             // Guards against a comment length that runs past the end of the stream, before the
             // comment is read.
-            if (tqjzf.ayycs < commentLength)
+            if (ArchiveStream.ayycs < commentLength)
             {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP comment length refers beyond the stream.", ArchiveProblemType.CorruptedArchive));
             }
-            comment = tqjzf.xixch(out commentBytes, commentLength, wxlup.defaultEncoding);
+            comment = ArchiveStream.xixch(out commentBytes, commentLength, wxlup.defaultEncoding);
             // Bytes after the comment mean the stream holds more than the archive.
-            if (tqjzf.Position != tqjzf.Length)
+            if (ArchiveStream.Position != ArchiveStream.Length)
             {
                 hasExtraData = true;
             }
@@ -374,7 +374,7 @@ internal class kymwi
             {
                 // Checks the version first, so an archive from a newer or unsupported format
                 // reports that instead of a generic corruption error.
-                jtcaq();
+                CheckVersion();
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("This disk entries count and total entries count differ in the end-of-central-directory record.", ArchiveProblemType.CorruptedArchive));
             }
             // Computes the offset of the archive within the stream. The central directory should
@@ -383,18 +383,18 @@ internal class kymwi
             // directory size of 200 and an offset of 700, the prefix is 100.
             if (zip64Record == null)
             {
-                ivllz = recordPosition - ykolu - ucaow;
+                ArchiveStart = recordPosition - CentralDirectorySize - CentralDirectoryOffset;
             }
             else
             {
-                ivllz = locatorPosition - zip64Record.bmonv - ykolu - ucaow;
+                ArchiveStart = locatorPosition - zip64Record.bmonv - CentralDirectorySize - CentralDirectoryOffset;
             }
             // A negative prefix means the recorded size and offset point outside the stream.
-            if (ivllz < 0)
+            if (ArchiveStart < 0)
             {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive start position refers beyond the stream.", ArchiveProblemType.CorruptedArchive));
             }
-            if (ivllz > 0)
+            if (ArchiveStart > 0)
             {
                 hasExtraData = true;
             }
@@ -405,7 +405,7 @@ internal class kymwi
     /// Writes the end record, preceded by the extension record and locator when needed. The stream
     /// must already be positioned exactly where the record belongs.
     /// </summary>
-    public void jxmjc(bool truncate)
+    public void Write(bool truncate)
     {
         if (RequiresZip64)
         {
@@ -417,39 +417,39 @@ internal class kymwi
             }
             Zip64Record.hbmic(Zip64Locator);
         }
-        if (tqjzf.Position != zgxon)
+        if (ArchiveStream.Position != EndRecordPosition)
         {
             throw new ZipException("Cannot perform operation. Position within the stream is invalid.", ArchiveProblemType.InternalError);
         }
-        recordPosition = zgxon;
-        tqjzf.sigqx(EndOfCentralDirectorySignature);
-        tqjzf.lsted(diskNumber);
-        tqjzf.lsted(centralDirectoryDisk);
-        tqjzf.lsted(nzzos);
-        tqjzf.lsted(sdtjw);
-        tqjzf.sigqx(fosnp);
-        tqjzf.sigqx(zytsx);
-        tqjzf.lsted(commentLength);
+        recordPosition = EndRecordPosition;
+        ArchiveStream.sigqx(EndOfCentralDirectorySignature);
+        ArchiveStream.lsted(diskNumber);
+        ArchiveStream.lsted(centralDirectoryDisk);
+        ArchiveStream.lsted(DiskEntryCount16);
+        ArchiveStream.lsted(TotalEntryCount16);
+        ArchiveStream.sigqx(CentralDirectorySize32);
+        ArchiveStream.sigqx(CentralDirectoryOffset32);
+        ArchiveStream.lsted(commentLength);
         if (commentLength > 0)
         {
-            tqjzf.Write(EncodedComment, 0, commentLength);
+            ArchiveStream.Write(EncodedComment, 0, commentLength);
         }
         if (truncate)
         {
             // Truncation removes whatever followed the old record, such as an older, longer
             // comment.
-            tqjzf.SetLength(tqjzf.Position);
-            tqjzf.Flush();
+            ArchiveStream.SetLength(ArchiveStream.Position);
+            ArchiveStream.Flush();
         }
         commentModified = false;
-        archive.taujw.LogFormat(LogLevel.Verbose, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ivllz, zgxon, qpsjq, tqjzf.Length });
+        archive.taujw.LogFormat(LogLevel.Verbose, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ArchiveStart, EndRecordPosition, ArchiveEnd, ArchiveStream.Length });
     }
 
     /// <summary>
     /// Throws for archives whose extension record declares a format version above 45. Without an
     /// extension record, uutcj (version 1.0) is used as the version.
     /// </summary>
-    public void jtcaq()
+    public void CheckVersion()
     {
         wubco version = ((zip64Record == null) ? wubco.uutcj : zip64Record.gcsuv);
         if ((ushort)version > 45)
@@ -463,18 +463,18 @@ internal class kymwi
     /// Rewrites only the comment length and the comment in place. recordPosition + 22 - 2 is the
     /// offset of the 2-byte comment length field, the last fixed field of the record.
     /// </summary>
-    public void vnito(bool truncate)
+    public void RewriteComment(bool truncate)
     {
-        tqjzf.Seek(recordPosition + 22 - 2, SeekOrigin.Begin);
-        tqjzf.lsted(commentLength);
+        ArchiveStream.Seek(recordPosition + EndOfCentralDirectoryLength - 2, SeekOrigin.Begin);
+        ArchiveStream.lsted(commentLength);
         if (commentLength > 0)
         {
-            tqjzf.Write(EncodedComment, 0, commentLength);
+            ArchiveStream.Write(EncodedComment, 0, commentLength);
         }
         if (truncate)
         {
-            tqjzf.SetLength(tqjzf.Position);
-            tqjzf.Flush();
+            ArchiveStream.SetLength(ArchiveStream.Position);
+            ArchiveStream.Flush();
         }
         commentModified = false;
     }

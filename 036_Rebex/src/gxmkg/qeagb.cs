@@ -40,17 +40,17 @@ namespace gxmkg {
             recordSize = dupdi - 12;
             versionMadeBy = wubco.nfbyt;
             gcsuv = wubco.nfbyt;
-            sjldd = owner.pfgad;
-            vhsdh = owner.ekiuc;
-            ddwjl = owner.ykolu;
-            nabhp = owner.ucaow;
+            sjldd = owner.DiskEntryCount;
+            vhsdh = owner.TotalEntryCount;
+            ddwjl = owner.CentralDirectorySize;
+            nabhp = owner.CentralDirectoryOffset;
             extensibleData = new Byte[0];
         }
 
         public qeagb(kymwi owner, Int64 offset, Int64 end) {
 
             directory = owner;
-            directory.tqjzf.Seek(offset, SeekOrigin.Begin);
+            directory.ArchiveStream.Seek(offset, SeekOrigin.Begin);
 
             Int64 recordStart = offset;
             Int64 lastStart = end - dupdi; // -4(header)-8(head-size)-44(mandatory)
@@ -59,30 +59,30 @@ namespace gxmkg {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Offset in ZIP64 end-of-central-directory record refers to illegal position.", ArchiveProblemType.CorruptedArchive));
             }
 
-            if (RecordSignature != directory.tqjzf.fqgix()) {
+            if (RecordSignature != directory.ArchiveStream.fqgix()) {
                 // When the offset does not point at the signature, a scan back from the last
                 // possible start is made before giving up.
-                recordStart = directory.tqjzf.mzdrk(RecordSignature, lastStart, lastStart - offset);
+                recordStart = directory.ArchiveStream.mzdrk(RecordSignature, lastStart, lastStart - offset);
                 if (recordStart < 0) {
                     throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive doesn't contain ZIP64 end-of-central-directory record.", ArchiveProblemType.CorruptedArchive));
                 }
             }
 
             // read record
-            recordSize = directory.tqjzf.wujrn();
+            recordSize = directory.ArchiveStream.wujrn();
             if (recordSize < 44) {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Size in ZIP64 end-of-central-directory record is invalid.", ArchiveProblemType.CorruptedArchive));
             }
-            versionMadeBy = (wubco)directory.tqjzf.ReadByte();
-            madeByHost = (HostSystem)directory.tqjzf.ReadByte();
-            gcsuv = (wubco)directory.tqjzf.ReadByte();
-            neededHost = (HostSystem)directory.tqjzf.ReadByte();
-            diskNumber = directory.tqjzf.fqgix();
-            centralDirectoryDisk = directory.tqjzf.fqgix();
-            sjldd = directory.tqjzf.wujrn();
-            vhsdh = directory.tqjzf.wujrn();
-            ddwjl = directory.tqjzf.wujrn();
-            nabhp = directory.tqjzf.wujrn();
+            versionMadeBy = (wubco)directory.ArchiveStream.ReadByte();
+            madeByHost = (HostSystem)directory.ArchiveStream.ReadByte();
+            gcsuv = (wubco)directory.ArchiveStream.ReadByte();
+            neededHost = (HostSystem)directory.ArchiveStream.ReadByte();
+            diskNumber = directory.ArchiveStream.fqgix();
+            centralDirectoryDisk = directory.ArchiveStream.fqgix();
+            sjldd = directory.ArchiveStream.wujrn();
+            vhsdh = directory.ArchiveStream.wujrn();
+            ddwjl = directory.ArchiveStream.wujrn();
+            nabhp = directory.ArchiveStream.wujrn();
 
             Int64 recordEnd = recordStart + recordSize;
             if (recordEnd > end) {
@@ -108,31 +108,31 @@ namespace gxmkg {
 
                 recordSize = bmonv - 12;
                 extensibleData = new Byte[bmonv - dupdi];
-                directory.tqjzf.ReadExactly(extensibleData, 0, extensibleData.Length);
+                directory.ArchiveStream.ReadExactly(extensibleData, 0, extensibleData.Length);
             }
         }
 
         public void hbmic(cwofc locator) {
             // The record must be written exactly where the locator says it starts.
-            if (directory.tqjzf.Position != locator.xglna) {
+            if (directory.ArchiveStream.Position != locator.xglna) {
                 throw new ZipException("Cannot perform operation. Position within the stream is invalid.", ArchiveProblemType.InternalError);
             }
 
-            directory.tqjzf.sigqx(RecordSignature);
-            directory.tqjzf.rojxk(recordSize);
-            directory.tqjzf.WriteByte((byte)versionMadeBy);
-            directory.tqjzf.WriteByte((byte)madeByHost);
-            directory.tqjzf.WriteByte((byte)gcsuv);
-            directory.tqjzf.WriteByte((byte)neededHost);
-            directory.tqjzf.sigqx(diskNumber);
-            directory.tqjzf.sigqx(centralDirectoryDisk);
-            directory.tqjzf.rojxk(sjldd);
-            directory.tqjzf.rojxk(vhsdh);
-            directory.tqjzf.rojxk(ddwjl);
-            directory.tqjzf.rojxk(nabhp);
+            directory.ArchiveStream.sigqx(RecordSignature);
+            directory.ArchiveStream.rojxk(recordSize);
+            directory.ArchiveStream.WriteByte((byte)versionMadeBy);
+            directory.ArchiveStream.WriteByte((byte)madeByHost);
+            directory.ArchiveStream.WriteByte((byte)gcsuv);
+            directory.ArchiveStream.WriteByte((byte)neededHost);
+            directory.ArchiveStream.sigqx(diskNumber);
+            directory.ArchiveStream.sigqx(centralDirectoryDisk);
+            directory.ArchiveStream.rojxk(sjldd);
+            directory.ArchiveStream.rojxk(vhsdh);
+            directory.ArchiveStream.rojxk(ddwjl);
+            directory.ArchiveStream.rojxk(nabhp);
 
             if (extensibleData.Length > 0) {
-                directory.tqjzf.Write(extensibleData, 0, extensibleData.Length);
+                directory.ArchiveStream.Write(extensibleData, 0, extensibleData.Length);
             }
 
             // The count check comes after the record is written, so the stream already holds it
