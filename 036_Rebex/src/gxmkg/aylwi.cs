@@ -59,7 +59,7 @@ namespace Rebex.IO.Compression {
       }
       entry.InitializeDirectory();
       if (entry.ArchiveDirectory.taujw.SavesImmediately) {
-        entry.ArchiveDirectory.tuihn.mbtgf(lpnbn.rxdzk);
+        entry.ArchiveDirectory.tuihn.Save(lpnbn.rxdzk);
       }
     }
     private void CheckCanSetProperty(string propertyName) {
@@ -322,7 +322,7 @@ namespace Rebex.IO.Compression {
       if (targetFilePath.Trim().Length == 0) {
         throw new System.ArgumentException("Path cannot be empty.", "targetFilePath");
       }
-      eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
+      eroee.CheckActionOnExistingFiles(actionOnExistingFiles, "defaultActionOnExistingFiles");
       if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
@@ -351,8 +351,8 @@ namespace Rebex.IO.Compression {
       if (targetDirectoryPath.Trim().Length == 0) {
         throw new System.ArgumentException("Path cannot be empty.", "targetDirectoryPath");
       }
-      bovsh.vbegm.lrusw(mode, "mode");
-      eroee.diqiu(actionOnExistingFiles, "defaultActionOnExistingFiles");
+      bovsh.vbegm.CheckTraversalMode(mode, "mode");
+      eroee.CheckActionOnExistingFiles(actionOnExistingFiles, "defaultActionOnExistingFiles");
       if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
@@ -369,8 +369,8 @@ namespace Rebex.IO.Compression {
       }
     }
     public override bleqz zcvua(TraversalMode mode, ArchiveSaveAction action) {
-      bovsh.vbegm.lrusw(mode, "mode");
-      eroee.vmmqe(action, "action");
+      bovsh.vbegm.CheckTraversalMode(mode, "mode");
+      eroee.CheckSaveAction(action, "action");
       if (entry.ArchiveDirectory.taujw.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
@@ -489,9 +489,9 @@ namespace gxmkg {
     private System.Collections.Generic.Dictionary<string, int> duplicates;
     public ubayd(jjadq archive) {
       this.archive = archive;
-      nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.ucgbf.Options.rkais ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
+      nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.Archive.Options.rkais ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
       duplicates = new System.Collections.Generic.Dictionary<string, int>(nodes.Comparer);
-      root = new dsnrj(null, archive.vqwqb);
+      root = new dsnrj(null, archive.RootItem);
     }
     public void playn() {
       nodes.Clear();
@@ -571,8 +571,8 @@ namespace gxmkg {
       // For "a/b/c.txt" the prefix is "a/b", and adding it recurses the same way to create "a".
       if (!nodes.TryGetValue(parentPath, out node) || node is brwgw) {
         var parentFullPath = entry.NormalizedPath.Substring(0, slash);
-        var parentEntry = archive.ukrtc.uibwd(parentFullPath, new rbbzq(time));
-        archive.fhtkd(parentEntry);
+        var parentEntry = archive.Owner.uibwd(parentFullPath, new rbbzq(time));
+        archive.AddEntry(parentEntry);
         return parentEntry.ohosj as dsnrj;
       }
       var parent = (dsnrj) node;
@@ -678,7 +678,7 @@ namespace gxmkg {
     /// directory, unlike a path that is not found at all.
     /// </summary>
     public ZipItemCollection tpixa(string path) {
-      var normalized = kmyje.cfcqq(archive.ucgbf.Options, path, false);
+      var normalized = kmyje.cfcqq(archive.Archive.Options, path, false);
       if (normalized.Length == 0) {
         return root.qvdka;
       }
@@ -693,7 +693,7 @@ namespace gxmkg {
       return directory.qvdka;
     }
     public ZipItem miwvs(string path) {
-      var normalized = kmyje.cfcqq(archive.ucgbf.Options, path, false);
+      var normalized = kmyje.cfcqq(archive.Archive.Options, path, false);
       if (normalized.Length == 0) {
         return root.Item;
       }
@@ -839,7 +839,7 @@ namespace gxmkg {
         return currentCloseMode;
       }
       set {
-        eroee.mqmus(value, "value");
+        eroee.CheckStreamCloseMode(value, "value");
         currentCloseMode = value;
       }
     }
@@ -868,7 +868,7 @@ namespace gxmkg {
       rzgix = wxlup.notru();
     }
     internal static eqghk nyopk(ArchiveStreamCloseMode closeMode) {
-      eroee.mqmus(closeMode, "closeMode");
+      eroee.CheckStreamCloseMode(closeMode, "closeMode");
       return new eqghk {currentCloseMode = closeMode};
     }
   }
