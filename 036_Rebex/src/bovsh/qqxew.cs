@@ -71,7 +71,7 @@ namespace bovsh
 			}
 			set
 			{
-				vbegm.uuhng(value, "value");
+				vbegm.CheckLinkProcessingMode(value, "value");
 				archiveMode = value;
 			}
 		}
@@ -84,7 +84,7 @@ namespace bovsh
 			}
 			set
 			{
-				vbegm.ymdeo(value, "value");
+				vbegm.CheckMoveMode(value, "value");
 				timeMode = value;
 			}
 		}
@@ -97,7 +97,7 @@ namespace bovsh
 			}
 			set
 			{
-				kvihj.ivjzm(value, "value");
+				kvihj.CheckItemDateTimes(value, "value");
 				attributeMode = value;
 			}
 		}

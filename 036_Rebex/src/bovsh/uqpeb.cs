@@ -277,7 +277,7 @@ namespace bovsh
 			{
 				throw new ArgumentException("Path cannot be empty.", "targetFilePath");
 			}
-			kvihj.diqiu(defaultActionOnExistingFiles, "defaultActionOnExistingFiles");
+			kvihj.CheckActionOnExistingFiles(defaultActionOnExistingFiles, "defaultActionOnExistingFiles");
 			if (iztnn)
 			{
 				throw new InvalidOperationException(qwkbt.vrdzh("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", (object)kcdyj));

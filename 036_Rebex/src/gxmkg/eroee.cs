@@ -25,7 +25,7 @@ namespace gxmkg
 {
 	internal static class eroee
 	{
-		public static TraversalMode uxacp(ArchiveTraversalMode mode)
+		public static TraversalMode ToTraversalMode(ArchiveTraversalMode mode)
 		{
 			switch (mode)
 			{
@@ -41,14 +41,14 @@ namespace gxmkg
 			}
 		}
 
-		public static void ucpol(ArchiveItemTypes value, string paramName)
+		public static void CheckItemTypes(ArchiveItemTypes value, string paramName)
 		{
 			// A flags value is valid only if it adds no bits outside the combined mask.
 			if ((value | ArchiveItemTypes.All) != ArchiveItemTypes.All)
 				throw przdo.khwxb.sirmd(paramName, value, "Invalid enum value.");
 		}
 
-		public static void zaafp(ArchiveTraversalMode value, string paramName)
+		public static void CheckTraversalMode(ArchiveTraversalMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -63,7 +63,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void vmmqe(ArchiveSaveAction value, string paramName)
+		public static void CheckSaveAction(ArchiveSaveAction value, string paramName)
 		{
 			switch (value)
 			{
@@ -77,7 +77,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void mxmuj(ArchiveSaveMode value, string paramName)
+		public static void CheckSaveMode(ArchiveSaveMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -90,7 +90,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void ktgcx(ArchiveLinkMode value, string paramName)
+		public static void CheckLinkMode(ArchiveLinkMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -104,7 +104,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void hqycg(ArchiveUnsupportedFeatureExtractMode value, string paramName)
+		public static void CheckUnsupportedFeatureExtractMode(ArchiveUnsupportedFeatureExtractMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -117,7 +117,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void gewzu(Zip64Mode value, string paramName)
+		public static void CheckZip64Mode(Zip64Mode value, string paramName)
 		{
 			switch (value)
 			{
@@ -131,7 +131,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void qlcrk(ArchiveProblemActions value, string paramName)
+		public static void CheckProblemActions(ArchiveProblemActions value, string paramName)
 		{
 			switch (value)
 			{
@@ -152,7 +152,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void qiwru(ArchiveActionOnExistingFile value, string paramName)
+		public static void CheckActionOnExistingFile(ArchiveActionOnExistingFile value, string paramName)
 		{
 			switch (value)
 			{
@@ -168,7 +168,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void uksmu(ArchiveOpenMode value, string paramName)
+		public static void CheckOpenMode(ArchiveOpenMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -184,7 +184,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void nwkep(ArchiveAccessMode value, string paramName)
+		public static void CheckAccessMode(ArchiveAccessMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -198,7 +198,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void ehmhh(CompressionMethod value, string paramName)
+		public static void CheckCompressionMethod(CompressionMethod value, string paramName)
 		{
 			switch (value)
 			{
@@ -212,7 +212,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void pdpqv(EncryptionAlgorithm value, string paramName)
+		public static void CheckEncryptionAlgorithm(EncryptionAlgorithm value, string paramName)
 		{
 			switch (value)
 			{
@@ -229,7 +229,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void fuxrm(ArchivePasswordActions value, string paramName)
+		public static void CheckPasswordActions(ArchivePasswordActions value, string paramName)
 		{
 			switch (value)
 			{
@@ -243,7 +243,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void mqmus(ArchiveStreamCloseMode value, string paramName)
+		public static void CheckStreamCloseMode(ArchiveStreamCloseMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -256,7 +256,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void ivjzm(ItemDateTimes value, string paramName)
+		public static void CheckItemDateTimes(ItemDateTimes value, string paramName)
 		{
 			switch (value)
 			{
@@ -275,7 +275,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void diqiu(ActionOnExistingFiles value, string paramName)
+		public static void CheckActionOnExistingFiles(ActionOnExistingFiles value, string paramName)
 		{
 			switch (value)
 			{
@@ -327,7 +327,7 @@ namespace gxmkg
 		/// True when the entry type's bit is set in the mode flags; the enum values must line up
 		/// bitwise.
 		/// </summary>
-		public static bool xixuq(ArchiveItemTypes sourceMode, ArchiveItemType entryType)
+		public static bool IncludesType(ArchiveItemTypes sourceMode, ArchiveItemType entryType)
 		{
 			return (sourceMode & (ArchiveItemTypes)entryType) != 0;
 		}

@@ -50,7 +50,7 @@ public class gwunv : EventArgs
         }
         set
         {
-            eroee.fuxrm(value, "value");
+            eroee.CheckPasswordActions(value, "value");
             if (!dtlmh(value))
             {
                 throw new InvalidOperationException(ovhae.Format("The specified action ({0}) cannot be selected in the current state. Use the PossibleActions property or the IsActionPossible method to determine whether an action is possible.", value));

@@ -52,7 +52,7 @@ namespace gxmkg {
 					throw new ohgxq("A ZipItem expected.", sycyk.InternalError);
 				}
 
-                if (eroee.xixuq(filter, item.xyzzk)) {
+                if (eroee.IncludesType(filter, item.xyzzk)) {
                     result.AddItem(item);
                 }
             }

@@ -69,7 +69,7 @@ public class qorzl : EventArgs
         }
         set
         {
-            eroee.qlcrk(value, "value");
+            eroee.CheckProblemActions(value, "value");
             if (!lalfr(value))
             {
                 throw new InvalidOperationException(StringUtil.Format("The specified action ({0}) cannot be selected in the current state. Use the PossibleActions property or the IsActionPossible method to determine whether an action is possible.", value));

@@ -405,7 +405,7 @@ namespace idwzl
                 if (zi == null)
                     throw new ZipException("A ZipItem expected.", ArchiveProblemType.InternalError);
 
-                if (gxmkg.eroee.xixuq(types, zi.xyzzk))
+                if (gxmkg.eroee.IncludesType(types, zi.xyzzk))
                     ret.AddItem(zi);
             }
 
