@@ -5,7 +5,7 @@ namespace bovsh
 {
 	internal static class vbegm
 	{
-		public static void lrusw(Rebex.IO.TraversalMode value, string paramName)
+		public static void CheckTraversalMode(Rebex.IO.TraversalMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -20,7 +20,7 @@ namespace bovsh
 			}
 		}
 
-		public static void eomob(Rebex.IO.TransferMethod value, string paramName)
+		public static void CheckTransferMethod(Rebex.IO.TransferMethod value, string paramName)
 		{
 			switch (value)
 			{
@@ -33,7 +33,7 @@ namespace bovsh
 			}
 		}
 
-		public static void uuhng(Rebex.IO.LinkProcessingMode value, string paramName)
+		public static void CheckLinkProcessingMode(Rebex.IO.LinkProcessingMode value, string paramName)
 		{
 			switch (value)
 			{
@@ -47,7 +47,7 @@ namespace bovsh
 			}
 		}
 
-		public static void ymdeo(Rebex.IO.MoveMode value, string paramName)
+		public static void CheckMoveMode(Rebex.IO.MoveMode value, string paramName)
 		{
 			switch (value)
 			{
