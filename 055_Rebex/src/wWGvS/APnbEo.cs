@@ -102,7 +102,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sets the number of milliseconds that synchronous receive calls will wait for a reply before timing out.
 		/// </summary>
-		public int BaRwBL
+		public int Timeout
 		{
 			set => _timeout = value;
 		}
@@ -110,12 +110,12 @@ namespace wWGvS
 		/// <summary>
 		/// Gets the negotiated SFTP protocol version.
 		/// </summary>
-		public int Qlbv => _version.Version;
+		public int Version => _version.Version;
 
 		/// <summary>
 		/// Sets the encoding used to encode and decode SFTP names and paths.
 		/// </summary>
-		public Encoding cwfWoN
+		public Encoding Encoding
 		{
 			// Once a v4 server is negotiated, Initialize forces UTF-8, but a later assignment here
 			// still overrides it. Only the WsFtp workaround blocks the change.
@@ -169,7 +169,7 @@ namespace wWGvS
 		/// </summary>
 		/// <param name="channel">Actual channel wrapper.</param>
 		/// <param name="serverType">Server type.</param>
-		public SftpServerType kRCyw(ThrottledChannel channel, SftpServerType serverType)
+		public SftpServerType Initialize(ThrottledChannel channel, SftpServerType serverType)
 		{
 			_channel = channel;
 			return Initialize(serverType);
@@ -179,7 +179,7 @@ namespace wWGvS
 		/// Sends the INIT request packet, waits for a reply and negotiates version.
 		/// </summary>
 		/// <param name="socket">Actual socket.</param>
-		public SftpServerType kRCyw(ISocket socket)
+		public SftpServerType Initialize(ISocket socket)
 		{
 			_socket = socket;
 			return Initialize(SftpServerType.Unknown);
@@ -260,16 +260,16 @@ namespace wWGvS
 		/// </summary>
 		/// <returns><see langword="null" /> when the file does not exist and <paramref name="throwIfNotFound" /> is <see langword="false" />. A <see cref="T:wWGvS.SftpHandle" /> instance that is associated with the
 		/// newly opened file.</returns>
-		public SftpHandle Nbjil(string pathname, Rebex.Net.SftpOpenMode openFlags, bool throwIfNotFound)
+		public SftpHandle OpenFile(string pathname, Rebex.Net.SftpOpenMode openFlags, bool throwIfNotFound)
 		{
 			var requestId = NextRequestId();
 			SftpOpenPacket request = new SftpOpenPacket(requestId, pathname, openFlags, _version);
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as StatusMessage;
+			var status = result as StatusMessage;
 			// Only NO_SUCH_FILE is turned into null. Every other status still throws from
 			// CheckResponse.
-			if (arp != null && arp.Code == StatusNoSuchFile && !throwIfNotFound)
+			if (status != null && status.Code == StatusNoSuchFile && !throwIfNotFound)
 			{
 				return null;
 			}
@@ -277,9 +277,7 @@ namespace wWGvS
 			CheckResponse(result, typeof(HandleMessage));
 			var reply = (HandleMessage)result;
 
-			SftpHandle v = new SftpHandle(reply.Handle);
-
-			return v;
+			return new SftpHandle(reply.Handle);
 		}
 
 		/// <summary>
@@ -288,14 +286,14 @@ namespace wWGvS
 		/// <returns>
 		/// <see langword="null" /> when the opening has failed and <paramref name="throwOnError" /> is <see langword="false" />. A <see cref="T:wWGvS.SftpHandle" /> instance that is associated with the newly opened directory.
 		/// </returns>
-		public SftpHandle BRivZYZ(string pathname, bool throwOnError, out StatusMessage statusMessage)
+		public SftpHandle OpenDirectory(string pathname, bool throwOnError, out StatusMessage statusMessage)
 		{
 			var requestId = NextRequestId();
 			SftpOpenDirPacket request = new SftpOpenDirPacket(requestId, pathname);
 			var result = SendAndReceive(request, requestId);
 
 			statusMessage = result as StatusMessage;
-			// Unlike Nbjil, any status reply, OK included, returns null here when throwOnError is
+			// Unlike OpenFile, any status reply, OK included, returns null here when throwOnError is
 			// false. The status itself is handed back through statusMessage.
 			if (statusMessage != null && !throwOnError)
 			{
@@ -305,15 +303,13 @@ namespace wWGvS
 			CheckResponse(result, typeof(HandleMessage));
 			var reply = (HandleMessage)result;
 
-			SftpHandle v = new SftpHandle(reply.Handle);
-
-			return v;
+			return new SftpHandle(reply.Handle);
 		}
 
 		/// <summary>
 		/// Sends the CLOSE request packet, waits for a reply and checks it.
 		/// </summary>
-		public void BioFbnZ(SftpHandle handle, bool ignoreErrors)
+		public void CloseHandle(SftpHandle handle, bool ignoreErrors)
 		{
 			var requestId = NextRequestId();
 			SftpClosePacket request = new SftpClosePacket(requestId, handle.Handle);
@@ -338,17 +334,17 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the READ request packet, waits for a reply and returns DATA packet.
 		/// </summary>
-		public byte[] KsZclZ(SftpHandle handle, long offset, int length)
+		public byte[] ReadData(SftpHandle handle, long offset, int length)
 		{
 			var requestId = NextRequestId();
 			SftpReadPacket request = new SftpReadPacket(requestId, handle.Handle, offset, length);
 
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as StatusMessage;
+			var status = result as StatusMessage;
 			// EOF comes back as an empty array, never null, so a caller detects the end by a
 			// length of zero.
-			if (arp != null && arp.Code == StatusEof)
+			if (status != null && status.Code == StatusEof)
 			{
 				return new byte[0];
 			}
@@ -361,7 +357,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the READ request packet and wraps the waiting for the reply. Used for internal purposes.
 		/// </summary>
-		public void AXKDlv(SftpHandle handle, long offset, int length, ReadRequest reader)
+		public void BeginReadData(SftpHandle handle, long offset, int length, ReadRequest reader)
 		{
 			var requestId = NextRequestId();
 			// The reader's ID must be set before the request is sent, because WriteDataReply
@@ -377,7 +373,7 @@ namespace wWGvS
 		/// <summary>
 		/// Processes the DATA packet received as a reply to an asynchronous READ request. Used for internal purposes.
 		/// </summary>
-		public int BdgSrC(uint requestId)
+		public int GetReadLength(uint requestId)
 		{
 			// The reply returned here is a SftpDataPacket holding only a byte count, since WriteDataReply
 			// already wrote the data to the output stream.
@@ -385,8 +381,8 @@ namespace wWGvS
 
 			_sftp.BeDVqP(typeof(SftpReadPacket), result);
 
-			var arp = result as StatusMessage;
-			if (arp != null && arp.Code == StatusEof)
+			var status = result as StatusMessage;
+			if (status != null && status.Code == StatusEof)
 			{
 				return 0;
 			}
@@ -399,7 +395,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the WRITE request packet, waits for a reply and checks it.
 		/// </summary>
-		public void ByklbC(SftpHandle handle, long filePos, byte[] buf, int bufPos, int count)
+		public void WriteData(SftpHandle handle, long filePos, byte[] buf, int bufPos, int count)
 		{
 			var requestId = NextRequestId();
 			SftpWritePacket request = new SftpWritePacket(requestId, handle.Handle, filePos, buf, bufPos, count);
@@ -412,12 +408,12 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the WRITE request packet, and wraps the waiting for the reply. Used for internal purposes.
 		/// </summary>
-		public uint BEkjVTZ(SftpHandle handle, long filePos, byte[] buf, int bufPos, int count)
+		public uint BeginWriteData(SftpHandle handle, long filePos, byte[] buf, int bufPos, int count)
 		{
 			var requestId = NextRequestId();
 			SftpWritePacket request = new SftpWritePacket(requestId, handle.Handle, filePos, buf, bufPos, count);
 
-			// The ID stays in the pending table until AQJlLd is called with it. Until then its
+			// The ID stays in the pending table until EndWriteData is called with it. Until then its
 			// reply is parked there, and the table entry is never cleared by anything else.
 			SendRequest(request, requestId, null);
 
@@ -427,7 +423,7 @@ namespace wWGvS
 		/// <summary>
 		/// Processes the STATUS packet received as a reply to an asynchronous WRITE request. Used for internal purposes.
 		/// </summary>
-		public void AQJlLd(uint requestId)
+		public void EndWriteData(uint requestId)
 		{
 			var result = ReceiveResponse(requestId);
 
@@ -440,31 +436,29 @@ namespace wWGvS
 		/// Sends the FSTAT request packet, waits for a reply and returns SftpItem instance.
 		/// </summary>
 		/// <returns><see langword="null" /> when the server replies with a status and <paramref name="throwOnError" /> is <see langword="false" />. An <see cref="T:Rebex.Net.SftpItem" /> instance that holds the attributes.</returns>
-		public SftpItem heFhx(SftpHandle handle, Rebex.Net.FxpAttributeFlags flags, bool throwOnError)
+		public SftpItem GetHandleAttributes(SftpHandle handle, Rebex.Net.FxpAttributeFlags flags, bool throwOnError)
 		{
 			var requestId = NextRequestId();
 			SftpFileStatPacket request = new SftpFileStatPacket(requestId, handle.Handle, flags, _version.Version);
 
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as StatusMessage;
+			var status = result as StatusMessage;
 			// Any status, OK included, yields null when throwOnError is false.
-			if (arp != null && !throwOnError)
+			if (status != null && !throwOnError)
 			{
 				return null;
 			}
 
 			CheckResponse(result, typeof(SftpAttrsPacket));
 			var reply = (SftpAttrsPacket)result;
-			SftpItem v = new SftpItem(null, reply.Attributes);
-
-			return v;
+			return new SftpItem(null, reply.Attributes);
 		}
 
 		/// <summary>
 		/// Sends STAT/LSTAT request packet, waits for a reply and returns SftpItem instance.
 		/// </summary>
-		public SftpItem BzHJoy(string path, bool linkFlag, bool throwIfNotFound, bool throwIfDenied, SftpServerType serverType, Rebex.Net.FxpAttributeFlags flags, out StatusMessage status)
+		public SftpItem GetAttributes(string path, bool linkFlag, bool throwIfNotFound, bool throwIfDenied, SftpServerType serverType, Rebex.Net.FxpAttributeFlags flags, out StatusMessage status)
 		{
 			var requestId = NextRequestId();
 			SftpStatPacket request = new SftpStatPacket(requestId, path, linkFlag, flags, _version.Version);
@@ -512,15 +506,13 @@ namespace wWGvS
 				name = path;
 			}
 
-			SftpItem v = new SftpItem(name, reply.Attributes);
-
-			return v;
+			return new SftpItem(name, reply.Attributes);
 		}
 
 		/// <summary>
 		/// Sends the SETSTAT request packet, waits for a reply and checks it.
 		/// </summary>
-		public void Bindhs(string pathname, SftpAttributes attributes)
+		public void SetAttributes(string pathname, SftpAttributes attributes)
 		{
 			var requestId = NextRequestId();
 
@@ -534,7 +526,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the FSETSTAT request packet, waits for a reply and checks it.
 		/// </summary>
-		public void AcubYv(SftpHandle handle, SftpAttributes attributes)
+		public void SetHandleAttributes(SftpHandle handle, SftpAttributes attributes)
 		{
 			var requestId = NextRequestId();
 
@@ -549,15 +541,15 @@ namespace wWGvS
 		/// Sends the READDIR request packet, waits for a reply and returns SftpItem(s).
 		/// </summary>
 		/// <returns><see langword="null" /> when end of the stream is reached (no more items to read). An array of <see cref="T:Rebex.Net.SftpItem" /> instances read from the directory.</returns>
-		public SftpItem[] AyVKLS(SftpHandle handle)
+		public SftpItem[] ReadDirectory(SftpHandle handle)
 		{
 			var requestId = NextRequestId();
 			SftpReadDirPacket request = new SftpReadDirPacket(requestId, handle.Handle);
 
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as StatusMessage;
-			if (arp != null && arp.Code == StatusEof)
+			var status = result as StatusMessage;
+			if (status != null && status.Code == StatusEof)
 			{
 				return null;
 			}
@@ -584,7 +576,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the MKDIR request packet, waits for a reply and checks it.
 		/// </summary>
-		public void ALRJaI(string pathname)
+		public void CreateDirectory(string pathname)
 		{
 			var requestId = NextRequestId();
 			SftpMakeDirPacket request = new SftpMakeDirPacket(requestId, pathname, _version);
@@ -610,7 +602,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the RENAME request packet, waits for a reply and checks it.
 		/// </summary>
-		public void AFBpeu(string oldPath, string newPath)
+		public void RenameFile(string oldPath, string newPath)
 		{
 			var requestId = NextRequestId();
 			SftpRenamePacket request = new SftpRenamePacket(requestId, oldPath, newPath);
@@ -656,9 +648,9 @@ namespace wWGvS
 
 			var result = SendAndReceive(request, requestId);
 
-			var arp = result as StatusMessage;
+			var status = result as StatusMessage;
 			// NO_SUCH_FILE becomes null here without any flag, while other statuses still throw.
-			if (arp != null && arp.Code == StatusNoSuchFile)
+			if (status != null && status.Code == StatusNoSuchFile)
 			{
 				return null;
 			}
@@ -759,7 +751,7 @@ namespace wWGvS
 			}
 
 			// Called outside the lock, after the data has gone out.
-			_sftp.CcsdoI(request);
+			_sftp.ReportCommandSent(request);
 		}
 
 		/// <summary>
@@ -900,33 +892,32 @@ namespace wWGvS
 			// receive data
 			while (_receivedBytes < count)
 			{
-				int r;
+				int received;
 
 				if (_channel != null)
 				{
-					r = _channel.Read(_receivedBuffer, _receivedBytes, _receivedBuffer.Length - _receivedBytes);
+					received = _channel.Read(_receivedBuffer, _receivedBytes, _receivedBuffer.Length - _receivedBytes);
 				}
 				else
 				{
-					r = _socket.Receive(_receivedBuffer, _receivedBytes,
+					received = _socket.Receive(_receivedBuffer, _receivedBytes,
 						_receivedBuffer.Length - _receivedBytes,
 						SocketFlags.None);
 				}
 
-				if (r == 0)
+				if (received == 0)
 				{
 					throw new SftpException("The server has closed the connection.", SftpExceptionStatus.ConnectionClosed);
 				}
 
-				_receivedBytes += r;
+				_receivedBytes += received;
 			}
 		}
 
-		public static uint BVZOFd(byte[] buffer, int offset)
+		public static uint ReadUInt32(byte[] buffer, int offset)
 		{
 			// Reads a big-endian uint32. Example: bytes 00 00 01 02 give 258.
-			var v = ((uint)buffer[offset] << 24) + ((uint)buffer[offset + 1] << 16) + ((uint)buffer[offset + 2] << 8) + buffer[offset + 3];
-			return v;
+			return ((uint)buffer[offset] << 24) + ((uint)buffer[offset + 1] << 16) + ((uint)buffer[offset + 2] << 8) + buffer[offset + 3];
 		}
 
 		/// <summary>
@@ -943,7 +934,7 @@ namespace wWGvS
 				EnsureReceived(4);
 
 				// read length
-				var streamLength = BVZOFd(_receivedBuffer, 0);
+				var streamLength = ReadUInt32(_receivedBuffer, 0);
 
 				// check length
 				if (streamLength < 5 || streamLength > MaxReceiveBufferLength - 4 || (packetLength = (int)streamLength + 4) > MaxReceiveBufferLength)
@@ -973,7 +964,7 @@ namespace wWGvS
 			var tag = _receivedBuffer[4];
 
 			// read id
-			var id = tag == PacketVersion ? 0 : BVZOFd(_receivedBuffer, 5);
+			var id = tag == PacketVersion ? 0 : ReadUInt32(_receivedBuffer, 5);
 
 			// special-case asynchronous READ reply - written directly to the output
 			// to save precious memcopy
@@ -1057,7 +1048,7 @@ namespace wWGvS
 			offset += 5;
 			length -= 5;
 
-			var count = (int)BVZOFd(buffer, offset);
+			var count = (int)ReadUInt32(buffer, offset);
 			offset += 4;
 			length -= 4;
 

@@ -13,7 +13,7 @@ namespace wWGvS
 			// close only once.
 			if (_handle != null)
 			{
-				_sftp.BioFbnZ(_handle, true); // CloseFile
+				_sftp.CloseHandle(_handle, true); // CloseFile
 				_handle = null;
 			}
 		}
@@ -68,8 +68,8 @@ namespace wWGvS
 					throw new InvalidOperationException("Stream is not seekable.");
 
 				// Each Length call asks the server for the current size instead of caching it.
-				Rebex.Net.SftpItem ATTRS = _sftp.heFhx(_handle, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, true);
-				return ATTRS.Size;
+				Rebex.Net.SftpItem item = _sftp.GetHandleAttributes(_handle, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, true);
+				return item.Size;
 			}
 		}
 		
@@ -141,7 +141,7 @@ namespace wWGvS
 			// The size attribute is set alone, so the server truncates or extends the file to this
 			// size.
 			attrs.Size = value;
-			_sftp.AcubYv(_handle, attrs); // SetHandleAttributes
+			_sftp.SetHandleAttributes(_handle, attrs); // SetHandleAttributes
 		}
 
 		public override int Read(byte[] buffer, int offset, int count)
@@ -167,8 +167,8 @@ namespace wWGvS
 			{
 				// Requests are capped at 64 KB each, so a 150 KB read needs at least three
 				// requests: 64, 64 and 22 KB.
-				int l = Math.Min(count, 64 * 1024);
-				byte[] data = _sftp.KsZclZ(_handle, this._offset, l); // ReadHandle
+				int blockLength = Math.Min(count, 64 * 1024);
+				byte[] data = _sftp.ReadData(_handle, this._offset, blockLength); // ReadHandle
 				// A zero-length reply marks end of file, and the loop stops with a short count.
 				if (data.Length == 0)
 					break;
@@ -205,13 +205,13 @@ namespace wWGvS
 
 			while (count > 0)
 			{
-				int l = Math.Min(count, 64 * 1024);
-				_sftp.ByklbC(_handle, _offset, buffer, offset, l); // WriteHandle
+				int blockLength = Math.Min(count, 64 * 1024);
+				_sftp.WriteData(_handle, _offset, buffer, offset, blockLength); // WriteHandle
 				// Each chunk is assumed to be written in full; the offset advances by the size of
 				// the requested chunk.
-				_offset += l;
-				offset += l;
-				count -= l;
+				_offset += blockLength;
+				offset += blockLength;
+				count -= blockLength;
 			}
 		}
 
@@ -263,9 +263,9 @@ namespace wWGvS
 
 		internal void SeekToEnd()
 		{
-			Rebex.Net.SftpItem ATTRS = _sftp.heFhx(_handle, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, true);
+			Rebex.Net.SftpItem item = _sftp.GetHandleAttributes(_handle, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, true);
 			// The server size becomes the write position, and later writes go on from there.
-			_offset = ATTRS.Size;
+			_offset = item.Size;
 			_mode |= Rebex.Net.SftpOpenMode.Append;
 		}
 	}

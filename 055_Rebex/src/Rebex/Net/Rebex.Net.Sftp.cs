@@ -245,52 +245,52 @@ namespace Rebex.Net
 			}
 		}
 
-		private void OnSessionBannerReceived(Object a, SshMessageEventArgs b)
+		private void OnSessionBannerReceived(Object sender, SshMessageEventArgs e)
 		{
 			if (_bannerReceived != null)
 			{
-				_bannerReceived(this, b);
+				_bannerReceived(this, e);
 			}
 		}
 
-		private void OnSessionFingerprintCheck(Object a, SshFingerprintEventArgs b)
+		private void OnSessionFingerprintCheck(Object sender, SshFingerprintEventArgs e)
 		{
 			if (_fingerprintCheck != null)
 			{
-				_fingerprintCheck(this, b);
+				_fingerprintCheck(this, e);
 			}
 			else
 			{
-				b.Accept = true;
+				e.Accept = true;
 			}
 		}
 
-		private void OnSessionAuthenticationRequest(Object a, SshAuthenticationRequestEventArgs b)
+		private void OnSessionAuthenticationRequest(Object sender, SshAuthenticationRequestEventArgs e)
 		{
 			if (_authenticationRequest != null)
 			{
-				_authenticationRequest(this, b);
+				_authenticationRequest(this, e);
 			}
 		}
 
-		internal void CcsdoI(wWGvS.SftpMessage a)
+		internal void ReportCommandSent(wWGvS.SftpMessage message)
 		{
 			if (LogWriter != null)
 			{
-				var level = (a is wWGvS.SftpReadPacket || a is wWGvS.SftpWritePacket) ? LogLevel.Debug : LogLevel.Info;
+				var level = (message is wWGvS.SftpReadPacket || message is wWGvS.SftpWritePacket) ? LogLevel.Debug : LogLevel.Info;
 				if (LogWriter.Level <= level)
 				{
-					BYnLei(level, Rebex.Net.LogArea.Command, a.ToString());
+					BYnLei(level, Rebex.Net.LogArea.Command, message.ToString());
 				}
 			}
 
 			if (_commandSent != null)
 			{
-				_commandSent(this, new SftpCommandSentEventArgs(a.ToString()));
+				_commandSent(this, new SftpCommandSentEventArgs(message.ToString()));
 			}
 		}
 
-		internal void BeDVqP(Type a, wWGvS.SftpMessage b)
+		internal void BeDVqP(Type requestType, wWGvS.SftpMessage response)
 		{
 			if (LogWriter == null && _responseRead == null)
 			{
@@ -298,17 +298,17 @@ namespace Rebex.Net
 			}
 
 			var logLevel = LogLevel.Info;
-			if (a == typeof(wWGvS.SftpWritePacket))
+			if (requestType == typeof(wWGvS.SftpWritePacket))
 			{
-				var packet = (b as wWGvS.StatusMessage);
+				var packet = (response as wWGvS.StatusMessage);
 				if (packet.Code == (uint)wWGvS.AOJPmH.Success)
 				{
 					logLevel = LogLevel.Debug;
 				}
 			}
-			else if (a == typeof(wWGvS.SftpReadPacket))
+			else if (requestType == typeof(wWGvS.SftpReadPacket))
 			{
-				if (b is wWGvS.SftpDataPacket)
+				if (response is wWGvS.SftpDataPacket)
 				{
 					logLevel = LogLevel.Debug;
 				}
@@ -316,115 +316,115 @@ namespace Rebex.Net
 
 			if (LogWriter != null && LogWriter.Level <= logLevel)
 			{
-				BYnLei(logLevel, Rebex.Net.LogArea.Response, b.ToString());
+				BYnLei(logLevel, Rebex.Net.LogArea.Response, response.ToString());
 			}
 
 			if (_responseRead != null)
 			{
-				_responseRead(this, new SftpResponseReadEventArgs(b.ToString()));
+				_responseRead(this, new SftpResponseReadEventArgs(response.ToString()));
 			}
 		}
 
-		internal void BYnLei(LogLevel a, Rebex.Net.LogArea b, string c, byte[] d, int e, int f)
+		internal void BYnLei(LogLevel level, Rebex.Net.LogArea area, string message, byte[] buffer, int offset, int length)
 		{
-			if (LogWriter != null && LogWriter.Level <= a)
+			if (LogWriter != null && LogWriter.Level <= level)
 			{
-				LogWriter.Write(a, base.GetType(), base.InstanceId, b.ToString(), c, d, e, f);
+				LogWriter.Write(level, base.GetType(), base.InstanceId, area.ToString(), message, buffer, offset, length);
 			}
 		}
 
-		internal void BYnLei(LogLevel a, Rebex.Net.LogArea b, string c, params object[] d)
+		internal void BYnLei(LogLevel level, Rebex.Net.LogArea area, string format, params object[] args)
 		{
-			if (LogWriter != null && LogWriter.Level <= a)
+			if (LogWriter != null && LogWriter.Level <= level)
 			{
 				string s;
-				if (d == null || d.Length == 0)
+				if (args == null || args.Length == 0)
 				{
-					s = c;
+					s = format;
 				}
 				else
 				{
-					s = String.Format(c, d);
+					s = String.Format(format, args);
 				}
-				LogWriter.Write(a, base.GetType(), base.InstanceId, b.ToString(), s);
+				LogWriter.Write(level, base.GetType(), base.InstanceId, area.ToString(), s);
 			}
 		}
 
-		private void RaiseTransferProgress(object a, SftpTransferState b, bool c, long d, long e, string f, string g, ref long v, ref long w, ref int x)
+		private void RaiseTransferProgress(object id, SftpTransferState state, bool force, long bytesTransferred, long bytesTotal, string remotePath, string localPath, ref long lastReportedBytes, ref long bytesPerSecond, ref int lastTick)
 		{
 			if (_transferProgress == null)
 			{
 				return;
 			}
 
-			int dif = (int)(d - v);
+			int dif = (int)(bytesTransferred - lastReportedBytes);
 			if (dif > 0)
 			{
 				int cur = Environment.TickCount;
-				int elapsed = cur - x;
+				int elapsed = cur - lastTick;
 
 				// skip update if elapsed less then 100ms (unless forced otherwise)
 				if (elapsed < 100)
 				{
-					if (!c)
+					if (!force)
 					{
 						return;
 					}
 				}
 				else
 				{
-					x = cur;
-					v = d;
+					lastTick = cur;
+					lastReportedBytes = bytesTransferred;
 
 					long newSpeed = dif;
 					newSpeed = (newSpeed * 1000) / elapsed;
 
 					// calculate moving average (with 8 last values weighted)
-					if (w <= 0)
+					if (bytesPerSecond <= 0)
 					{
 						// if no value yet or last was zero, set without average
-						if (w == 0)
+						if (bytesPerSecond == 0)
 						{
 							newSpeed = -1; // display as N/A
 						}
-						w = newSpeed;
+						bytesPerSecond = newSpeed;
 					}
 					else
 					{
-						w = ((w * 7) + newSpeed) / 8;
+						bytesPerSecond = ((bytesPerSecond * 7) + newSpeed) / 8;
 					}
 				}
 			}
 
-			_transferProgress(this, new SftpTransferProgressEventArgs(a, b, f, g, e, c, d, dif, (w > 0) ? w : 0));
+			_transferProgress(this, new SftpTransferProgressEventArgs(id, state, remotePath, localPath, bytesTotal, force, bytesTransferred, dif, (bytesPerSecond > 0) ? bytesPerSecond : 0));
 		}
 
-		private string GetAbsolutePath(string a)
+		private string GetAbsolutePath(string path)
 		{
-			if (a.StartsWith("/"))
+			if (path.StartsWith("/"))
 			{
-				if (a.Length == 1) return a;
+				if (path.Length == 1) return path;
 			}
 			else if (_currentPath == "/")
 			{
-				a = "/" + a;
+				path = "/" + path;
 			}
 			else
 			{
-				a = _currentPath + '/' + a;
+				path = _currentPath + '/' + path;
 			}
-			a = a.TrimEnd('/');
-			if (a.Length == 0) return "/";
-			return a;
+			path = path.TrimEnd('/');
+			if (path.Length == 0) return "/";
+			return path;
 		}
 
-		private string GetRemotePathFromLocal(string a)
+		private string GetRemotePathFromLocal(string path)
 		{
-			string win = Path.GetFullPath(a);
+			string win = Path.GetFullPath(path);
 			int colon = win.IndexOf(System.IO.Path.VolumeSeparatorChar);
 			if (colon < 0)
 			{
-				return a;
+				return path;
 			}
 
 			colon++;
@@ -438,9 +438,9 @@ namespace Rebex.Net
 			return win;
 		}
 
-		private string GetRealDirectoryPath(string a)
+		private string GetRealDirectoryPath(string path)
 		{
-			string full = _ftp.cqzixOZ(a);
+			string full = _ftp.cqzixOZ(path);
 
 			if (full == null)
 			{
@@ -449,7 +449,7 @@ namespace Rebex.Net
 					case Rebex.Net.SftpServerBrand.CoreFTP:
 					case Rebex.Net.SftpServerBrand.ModSftp:
 					case Rebex.Net.SftpServerBrand.AxwaySecureTransport:
-						full = GetRemotePathFromLocal(a);
+						full = GetRemotePathFromLocal(path);
 						break;
 					default:
 						throw new SftpException(NoSuchFileStatus, "No such directory.");
@@ -461,17 +461,17 @@ namespace Rebex.Net
 			return full;
 		}
 
-		private void SetState(SftpState a)
+		private void SetState(SftpState state)
 		{
-			if (_state == a)
+			if (_state == state)
 			{
 				return;
 			}
 
 			SftpState old = _state;
-			_state = a;
+			_state = state;
 
-			OnStateChanged(new SftpStateChangedEventArgs(old, a));
+			OnStateChanged(new SftpStateChangedEventArgs(old, state));
 		}
 
 		private void EnsureConnected()
@@ -688,22 +688,22 @@ namespace Rebex.Net
 
 		#region Async framework
 
-		private IAsyncResult BeginOperation(AsyncCallback a, object b, MethodInfo c, params object[] d)
+		private IAsyncResult BeginOperation(AsyncCallback callback, object state, MethodInfo method, params object[] parameters)
 		{
-			if (d == null)
+			if (parameters == null)
 			{
-				d = new object[1];
+				parameters = new object[1];
 			}
 
-			var operation = new wWGvS.AsyncMethodResult(this, c, a, b, d);
+			var operation = new wWGvS.AsyncMethodResult(this, method, callback, state, parameters);
 			operation.Start();
 			return operation;
 		}
 
-		private object EndOperation(IAsyncResult a, MethodBase b)
+		private object EndOperation(IAsyncResult asyncResult, MethodBase methodBase)
 		{
-			var operation = a as wWGvS.AsyncMethodResult;
-			var method = b as MethodInfo;
+			var operation = asyncResult as wWGvS.AsyncMethodResult;
+			var method = methodBase as MethodInfo;
 
 			object result = operation.End(this, method);
 
@@ -724,22 +724,22 @@ namespace Rebex.Net
 			return result;
 		}
 
-		private IAsyncResult BeginOperation(AsyncCallback a, object b, string c, Delegate d, AYPecc e, params object[] f)
+		private IAsyncResult BeginOperation(AsyncCallback callback, object state, string name, Delegate invoke, AYPecc signal, params object[] parameters)
 		{
-			if (f == null)
+			if (parameters == null)
 			{
-				f = new object[1];
+				parameters = new object[1];
 			}
 
 			lock (_transfers)
 			{
-				_transfers.Add(e);
+				_transfers.Add(signal);
 			}
 
 			bool ok = false;
 			try
 			{
-				var operation = new TransferOperation(e, c, d, a, b, f);
+				var operation = new TransferOperation(signal, name, invoke, callback, state, parameters);
 				operation.Start();
 				ok = true;
 				return operation;
@@ -750,18 +750,18 @@ namespace Rebex.Net
 				{
 					lock (_transfers)
 					{
-						_transfers.Remove(e);
+						_transfers.Remove(signal);
 					}
 				}
 			}
 		}
 
-		private object EndOperation(IAsyncResult a, string b)
+		private object EndOperation(IAsyncResult asyncResult, string name)
 		{
-			var operation = a as TransferOperation;
-			if (operation == null || operation.Name != b)
+			var operation = asyncResult as TransferOperation;
+			if (operation == null || operation.Name != name)
 			{
-				throw new ArgumentException("The IAsyncResult object supplied to End" + b + " was not returned from the corresponding Begin" + b + " method on this class.", "asyncResult");
+				throw new ArgumentException("The IAsyncResult object supplied to End" + name + " was not returned from the corresponding Begin" + name + " method on this class.", "asyncResult");
 			}
 
 			object result = operation.End();
@@ -794,20 +794,20 @@ namespace Rebex.Net
 		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="AbortTransfer"]/*' />
 		public void AbortTransfer(object state)
 		{
-			bool not_found = false;
+			bool found = false;
 			lock (_sync)
 			{
 				foreach (AYPecc each in _transfers)
 				{
-					if (state == null || each.cLYPqN == state)
+					if (state == null || each.State == state)
 					{
-						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Operation [{0}] scheduled to abort.", each.TGOUW);
-						each.BBAcam = true;
-						not_found = true;
+						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Operation [{0}] scheduled to abort.", each.Id);
+						each.Aborting = true;
+						found = true;
 					}
 				}
 			}
-			if (!not_found)
+			if (!found)
 			{
 				BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Not aborting, state not found.");
 			}
@@ -1270,7 +1270,7 @@ namespace Rebex.Net
 			_channelThrottle.MaxWriteSpeed = _maxUploadSpeed;
 
 			_ftp = new wWGvS.APnbEo(this, _encoding, _serverBrand, _options);
-			_ftp.BaRwBL = _timeout;
+			_ftp.Timeout = _timeout;
 
 			SftpServerType eff;
 
@@ -1295,7 +1295,7 @@ namespace Rebex.Net
 					break;
 			}
 
-			eff = _ftp.kRCyw(_channelThrottle, eff);
+			eff = _ftp.Initialize(_channelThrottle, eff);
 
 			if (_serverType == SftpServerType.Unknown)
 			{
@@ -1386,9 +1386,9 @@ namespace Rebex.Net
 					_connected = true;
 
 					_ftp = new wWGvS.APnbEo(this, _encoding, Rebex.Net.SftpServerBrand.Unknown, _options);
-					_ftp.BaRwBL = _timeout;
+					_ftp.Timeout = _timeout;
 
-					SftpServerType eff = _ftp.kRCyw(_socket);
+					SftpServerType eff = _ftp.Initialize(_socket);
 
 					if (_serverType == SftpServerType.Unknown)
 					{
@@ -1414,35 +1414,35 @@ namespace Rebex.Net
 
 		#region File transfer (send/receive)
 
-		internal long cqcMbi(Rebex.Net.SftpOpenMode a, AYPecc b, string c, System.IO.Stream d, long e, long f)
+		internal long cqcMbi(Rebex.Net.SftpOpenMode mode, AYPecc signal, string remotePath, System.IO.Stream sourceStream, long remoteOffset, long length)
 		{
-			if (c == null)
+			if (remotePath == null)
 			{
 				throw new ArgumentNullException("remotePath", "Path cannot be null.");
 			}
-			if (c.Length == 0)
+			if (remotePath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
-			if (c.IndexOfAny(InvalidRemotePathChars) >= 0)
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "remotePath");
 			}
-			if (d == null)
+			if (sourceStream == null)
 			{
 				throw new ArgumentNullException("sourceStream", "Stream cannot be null.");
 			}
-			if (e < 0)
+			if (remoteOffset < 0)
 			{
-				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", e, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
 			}
-			if (f < -1)
+			if (length < -1)
 			{
-				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("length", f, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("length", length, "Argument is out of range of valid values.");
 			}
 
 			string sourcePathForLogging = null;
-			var input = d as FileStream;
+			var input = sourceStream as FileStream;
 			if (input != null)
 			{
 				sourcePathForLogging = input.Name;
@@ -1458,27 +1458,27 @@ namespace Rebex.Net
 					EnsureAuthenticated();
 					ftp = _ftp;
 
-					if (b == null)
+					if (signal == null)
 					{
 						allowAbort = true;
-						b = new AYPecc(null);
-						_transfers.Add(b);
+						signal = new AYPecc(null);
+						_transfers.Add(signal);
 					}
-					c = GetAbsolutePath(c);
+					remotePath = GetAbsolutePath(remotePath);
 				}
 
-				a |= Rebex.Net.SftpOpenMode.Write;
+				mode |= Rebex.Net.SftpOpenMode.Write;
 
 				wWGvS.SftpHandle hndl = null;
-				if ((a & Rebex.Net.SftpOpenMode.Truncate) == 0 && e > 0 || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld)
+				if ((mode & Rebex.Net.SftpOpenMode.Truncate) == 0 && remoteOffset > 0 || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld)
 				{
-					hndl = ftp.Nbjil(c, a, false);
+					hndl = ftp.OpenFile(remotePath, mode, false);
 				}
 
 				if (hndl == null)
 				{
-					a |= Rebex.Net.SftpOpenMode.Create;
-					hndl = ftp.Nbjil(c, a, true);
+					mode |= Rebex.Net.SftpOpenMode.Create;
+					hndl = ftp.OpenFile(remotePath, mode, true);
 				}
 
 				int maxWriteRequests;
@@ -1500,17 +1500,17 @@ namespace Rebex.Net
 
 				// the progress total is based on the local stream, not on the remote file size
 				long total;
-				if (d.CanSeek && (_options & SftpOptions.DisableProgressPercentage) == 0)
+				if (sourceStream.CanSeek && (_options & SftpOptions.DisableProgressPercentage) == 0)
 				{
-					total = d.Length - d.Position;
-					if (f >= 0)
+					total = sourceStream.Length - sourceStream.Position;
+					if (length >= 0)
 					{
-						total = Math.Min(total, f);
+						total = Math.Min(total, length);
 					}
 				}
 				else
 				{
-					total = f;
+					total = length;
 				}
 
 				int maxBlockSize = 28672;
@@ -1520,7 +1520,7 @@ namespace Rebex.Net
 				}
 
 				// raise with total, but without time or anything magical
-				RaiseTransferProgress(b.cLYPqN, SftpTransferState.Uploading, false, 0, total, c, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+				RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, 0, total, remotePath, sourcePathForLogging, ref speed, ref sent, ref lastUp);
 
 				try
 				{
@@ -1537,7 +1537,7 @@ namespace Rebex.Net
 						// check wanna abort
 						lock (_sync)
 						{
-							if (b.BBAcam)
+							if (signal.Aborting)
 							{
 								BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 								throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted, bytesWritten);
@@ -1556,45 +1556,45 @@ namespace Rebex.Net
 
 						if (!tempByte)
 						{
-							if (f >= 0)
+							if (length >= 0)
 							{
-								toRead = (int)Math.Min(f - bytesWritten, toRead);
+								toRead = (int)Math.Min(length - bytesWritten, toRead);
 							}
 							if (toRead > 0)
 							{
-								toRead = d.Read(data, 0, toRead);
+								toRead = sourceStream.Read(data, 0, toRead);
 							}
 						}
 						else
 						{
 							tempByte = false;
-							if (f >= 0)
+							if (length >= 0)
 							{
-								toRead = (int)Math.Min(f - bytesWritten, toRead);
+								toRead = (int)Math.Min(length - bytesWritten, toRead);
 							}
 
 							data[0] = 13;
 							if (toRead > 1)
 							{
-								toRead = 1 + d.Read(data, 1, toRead - 1);
+								toRead = 1 + sourceStream.Read(data, 1, toRead - 1);
 							}
 
 							if (toRead <= 1)
 							{
 								// write the held back CR; the end of the data was reached
-								uint srs = ftp.BEkjVTZ(hndl, e, data, 0, 1);
+								uint srs = ftp.BeginWriteData(hndl, remoteOffset, data, 0, 1);
 								queue.Enqueue(srs);
 								bytesWritten++;
-								e++;
+								remoteOffset++;
 
-								RaiseTransferProgress(b.cLYPqN, SftpTransferState.Uploading, false, bytesWritten, total, c, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+								RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, bytesWritten, total, remotePath, sourcePathForLogging, ref speed, ref sent, ref lastUp);
 								toRead = 0;
 							}
 						}
 
 						if (toRead == 0)
 						{
-							RaiseTransferProgress(b.cLYPqN, SftpTransferState.Uploading, true, bytesWritten, total, c, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+							RaiseTransferProgress(signal.State, SftpTransferState.Uploading, true, bytesWritten, total, remotePath, sourcePathForLogging, ref speed, ref sent, ref lastUp);
 							return bytesWritten;
 						}
 
@@ -1623,20 +1623,20 @@ namespace Rebex.Net
 							}
 						}
 
-						uint rid = ftp.BEkjVTZ(hndl, e, data, 0, toRead);
+						uint rid = ftp.BeginWriteData(hndl, remoteOffset, data, 0, toRead);
 						queue.Enqueue(rid);
 
 						// wait for the oldest reply once the queue is full
 						if (queue.Count > maxWriteRequests)
 						{
 							rid = (uint)queue.Dequeue();
-							ftp.AQJlLd(rid);
+							ftp.EndWriteData(rid);
 						}
 
 						bytesWritten += toRead;
-						e += toRead;
+						remoteOffset += toRead;
 
-						RaiseTransferProgress(b.cLYPqN, SftpTransferState.Uploading, false, bytesWritten, total, c, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+						RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, bytesWritten, total, remotePath, sourcePathForLogging, ref speed, ref sent, ref lastUp);
 					}
 				}
 				finally
@@ -1645,7 +1645,7 @@ namespace Rebex.Net
 					{
 						lock (_sync)
 						{
-							_transfers.Remove(b);
+							_transfers.Remove(signal);
 						}
 					}
 
@@ -1653,10 +1653,10 @@ namespace Rebex.Net
 					while (queue.Count > 0)
 					{
 						uint rid = (uint)queue.Dequeue();
-						ftp.AQJlLd(rid);
+						ftp.EndWriteData(rid);
 					}
 
-					ftp.BioFbnZ(hndl, true);
+					ftp.CloseHandle(hndl, true);
 				}
 			}
 			catch (SocketException ex)
@@ -1674,31 +1674,31 @@ namespace Rebex.Net
 			}
 		}
 
-		internal long CipxfYZ(AYPecc a, string b, System.IO.Stream c, long d, long e)
+		internal long CipxfYZ(AYPecc signal, string remotePath, System.IO.Stream outputStream, long remoteOffset, long length)
 		{
-			if (b == null)
+			if (remotePath == null)
 			{
 				throw new ArgumentNullException("remotePath", "Path cannot be null.");
 			}
-			if (b.IndexOfAny(InvalidRemotePathChars) >= 0)
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "remotePath");
 			}
-			if (b.Length == 0)
+			if (remotePath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
-			if (c == null)
+			if (outputStream == null)
 			{
 				throw new ArgumentNullException("outputStream", "Stream cannot be null.");
 			}
-			if (d < 0)
+			if (remoteOffset < 0)
 			{
-				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", d, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
 			}
 
 			string targetPathForLogging = null;
-			var output = c as FileStream;
+			var output = outputStream as FileStream;
 			if (output != null)
 			{
 				targetPathForLogging = output.Name;
@@ -1714,13 +1714,13 @@ namespace Rebex.Net
 					EnsureAuthenticated();
 					ftp = _ftp;
 
-					if (a == null)
+					if (signal == null)
 					{
 						allowAbort = true;
-						a = new AYPecc(null);
-						_transfers.Add(a);
+						signal = new AYPecc(null);
+						_transfers.Add(signal);
 					}
-					b = GetAbsolutePath(b);
+					remotePath = GetAbsolutePath(remotePath);
 				}
 
 				int maxReadRequests;
@@ -1735,7 +1735,7 @@ namespace Rebex.Net
 				}
 
 				bool textModeConversion = (_transferType == SftpTransferType.Ascii && _serverType == SftpServerType.Unix);
-				var target = new wWGvS.TransferOutputInfo(c, textModeConversion);
+				var target = new wWGvS.TransferOutputInfo(outputStream, textModeConversion);
 
 				var queue = new Queue();
 
@@ -1749,32 +1749,32 @@ namespace Rebex.Net
 					f |= Rebex.Net.SftpOpenMode.Exclusive;
 				}
 
-				wWGvS.SftpHandle hndl = ftp.Nbjil(b, f, true);
+				wWGvS.SftpHandle hndl = ftp.OpenFile(remotePath, f, true);
 
 				long total = -1;
 				if (_transferProgress != null && (_options & SftpOptions.DisableProgressPercentage) == 0)
 				{
-					var att = ftp.heFhx(hndl, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, false);
+					var att = ftp.GetHandleAttributes(hndl, Rebex.Net.FxpAttributeFlags.SSH_FILEXFER_ATTR_SIZE, false);
 					if (att != null)
 					{
-						total = att.Size - d;
+						total = att.Size - remoteOffset;
 						if (total < 0)
 						{
 							total = -1;
 						}
-						else if (e >= 0)
+						else if (length >= 0)
 						{
-							total = Math.Min(total, e);
+							total = Math.Min(total, length);
 						}
 					}
 				}
 
 				// raise with total, but without time or anything magical
-				RaiseTransferProgress(a.cLYPqN, SftpTransferState.Downloading, false, 0, total, b, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+				RaiseTransferProgress(signal.State, SftpTransferState.Downloading, false, 0, total, remotePath, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
 
 				try
 				{
-					long remoteOffsetOriginal = d;
+					long remoteOffsetOriginal = remoteOffset;
 					long bytesRead = 0;
 
 					while (true)
@@ -1794,7 +1794,7 @@ namespace Rebex.Net
 						// check wanna abort
 						lock (_sync)
 						{
-							if (a.BBAcam)
+							if (signal.Aborting)
 							{
 								BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 								target.Suspended = true; // don't write completions
@@ -1803,10 +1803,10 @@ namespace Rebex.Net
 						}
 
 						int toRead;
-						if (e >= 0)
+						if (length >= 0)
 						{
 							// do not request data beyond the requested length
-							long remaining = remoteOffsetOriginal + e - d;
+							long remaining = remoteOffsetOriginal + length - remoteOffset;
 							toRead = (int)Math.Min(remaining, numberOfBytesToRequest);
 						}
 						else
@@ -1818,12 +1818,12 @@ namespace Rebex.Net
 						int l = queue.Count;
 						if (toRead > 0)
 						{
-							wWGvS.ReadRequest rss = new wWGvS.ReadRequest(target, d, toRead);
-							ftp.AXKDlv(hndl, d, toRead, rss);
+							wWGvS.ReadRequest rss = new wWGvS.ReadRequest(target, remoteOffset, toRead);
+							ftp.BeginReadData(hndl, remoteOffset, toRead, rss);
 							queue.Enqueue(rss);
 
 							l++;
-							d += toRead;
+							remoteOffset += toRead;
 
 							if (l < maxReadRequests) continue;
 						}
@@ -1833,7 +1833,7 @@ namespace Rebex.Net
 						if (l > 0)
 						{
 							rri = (wWGvS.ReadRequest)queue.Dequeue();
-							toRead = ftp.BdgSrC(rri.RequestId);
+							toRead = ftp.GetReadLength(rri.RequestId);
 						}
 						else
 						{
@@ -1843,7 +1843,7 @@ namespace Rebex.Net
 
 						if (toRead == 0)
 						{
-							RaiseTransferProgress(a.cLYPqN, SftpTransferState.Downloading, true, bytesRead, total, b, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+							RaiseTransferProgress(signal.State, SftpTransferState.Downloading, true, bytesRead, total, remotePath, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
 							return bytesRead;
 						}
 						else
@@ -1856,17 +1856,17 @@ namespace Rebex.Net
 							throw rri.Error;
 						}
 
-						RaiseTransferProgress(a.cLYPqN, SftpTransferState.Downloading, false, bytesRead, total, b, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+						RaiseTransferProgress(signal.State, SftpTransferState.Downloading, false, bytesRead, total, remotePath, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
 
 						// a short read: drain the outstanding requests and continue right after the received data
 						if (rri.Count != toRead)
 						{
 							maxReadRequests = 0;
-							d = rri.RemoteOffset + toRead;
+							remoteOffset = rri.RemoteOffset + toRead;
 							while (queue.Count > 0)
 							{
 								rri = (wWGvS.ReadRequest)queue.Dequeue();
-								ftp.BdgSrC(rri.RequestId);
+								ftp.GetReadLength(rri.RequestId);
 								if (rri.Error != null)
 								{
 									throw rri.Error;
@@ -1883,7 +1883,7 @@ namespace Rebex.Net
 					{
 						lock (_sync)
 						{
-							_transfers.Remove(a);
+							_transfers.Remove(signal);
 						}
 					}
 
@@ -1891,10 +1891,10 @@ namespace Rebex.Net
 					{
 						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Waiting for {0} outstanding read requests to arrive.", queue.Count);
 						wWGvS.ReadRequest rri = (wWGvS.ReadRequest)queue.Dequeue();
-						ftp.BdgSrC(rri.RequestId);
+						ftp.GetReadLength(rri.RequestId);
 					}
 
-					ftp.BioFbnZ(hndl, true);
+					ftp.CloseHandle(hndl, true);
 				}
 			}
 			catch (SocketException ex)
@@ -1954,7 +1954,7 @@ namespace Rebex.Net
 					toPath = GetAbsolutePath(toPath);
 				}
 
-				ftp.AFBpeu(fromPath, toPath);
+				ftp.RenameFile(fromPath, toPath);
 			}
 			catch (SocketException ex)
 			{
@@ -1971,23 +1971,23 @@ namespace Rebex.Net
 			}
 		}
 
-		private SftpItem OpenDirectory(wWGvS.APnbEo a, string b, Regex c, out wWGvS.SftpHandle d)
+		private SftpItem OpenDirectory(wWGvS.APnbEo ftp, string path, Regex mask, out wWGvS.SftpHandle handle)
 		{
 			if (_serverBrand == Rebex.Net.SftpServerBrand.WsFtp)
 			{
-				b = a.cqzixOZ(b);
-				if (b == null) throw new SftpException(NoSuchFileStatus, "No such directory.");
+				path = ftp.cqzixOZ(path);
+				if (path == null) throw new SftpException(NoSuchFileStatus, "No such directory.");
 			}
 
 			wWGvS.StatusMessage errRsp;
-			d = a.BRivZYZ(b, false, out errRsp);
-			if (d != null) return null;
+			handle = ftp.OpenDirectory(path, false, out errRsp);
+			if (handle != null) return null;
 
 			// the path might be a single file
-			if (c == null)
+			if (mask == null)
 			{
 				wWGvS.StatusMessage errItm;
-				SftpItem item = a.BzHJoy(b, true, false, false, _serverType, Rebex.Net.FxpAttributeFlags.None, out errItm);
+				SftpItem item = ftp.GetAttributes(path, true, false, false, _serverType, Rebex.Net.FxpAttributeFlags.None, out errItm);
 				if (item != null && item.IsFile)
 				{
 					return item;
@@ -1997,13 +1997,13 @@ namespace Rebex.Net
 			throw new SftpException(errRsp);
 		}
 
-		private bool ProcessListItem(out bool abort, string a, SftpItem b, string c, SftpListItemReceivedEventHandler d, AYPecc e, Regex f)
+		private bool ProcessListItem(out bool abort, string name, SftpItem item, string rawLine, SftpListItemReceivedEventHandler handler, AYPecc signal, Regex mask)
 		{
-			if (e != null)
+			if (signal != null)
 			{
 				lock (_sync)
 				{
-					if (e.BBAcam)
+					if (signal.Aborting)
 					{
 						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 						throw new SftpException("The operation was aborted.", SftpExceptionStatus.OperationAborted);
@@ -2011,18 +2011,18 @@ namespace Rebex.Net
 				}
 			}
 
-			if (f != null && !f.IsMatch(a))
+			if (mask != null && !mask.IsMatch(name))
 			{
 				abort = true;
 				return true;
 			}
 
-			if (d != null)
+			if (handler != null)
 			{
-				SftpListItemReceivedEventArgs ee = new SftpListItemReceivedEventArgs(c, b);
-				d(this, ee);
-				abort = ee.CNvTi;
-				if (ee.cSPqaV) return false;
+				SftpListItemReceivedEventArgs ee = new SftpListItemReceivedEventArgs(rawLine, item);
+				handler(this, ee);
+				abort = ee.Ignored;
+				if (ee.Aborted) return false;
 			}
 			else
 			{
@@ -2031,7 +2031,7 @@ namespace Rebex.Net
 			return true;
 		}
 
-		internal SftpItemCollection cdseth(string a, Regex b, AYPecc c)
+		internal SftpItemCollection GetListInternal(string path, Regex mask, AYPecc signal)
 		{
 			wWGvS.APnbEo ftp;
 			bool allowAbort = false;
@@ -2043,35 +2043,35 @@ namespace Rebex.Net
 					EnsureAuthenticated();
 					ftp = _ftp;
 
-					if (c == null)
+					if (signal == null)
 					{
 						allowAbort = true;
-						c = new AYPecc(null);
-						_transfers.Add(c);
+						signal = new AYPecc(null);
+						_transfers.Add(signal);
 					}
 
-					if (a == null)
+					if (path == null)
 					{
-						a = _currentPath;
+						path = _currentPath;
 					}
 					else
 					{
-						a = GetAbsolutePath(a);
+						path = GetAbsolutePath(path);
 					}
 				}
 
 				SftpItemCollection result = new SftpItemCollection();
 
-				SftpListItemReceivedEventHandler newg = _listItemReceived;
+				SftpListItemReceivedEventHandler listItemReceived = _listItemReceived;
 
 				wWGvS.SftpHandle hndl;
-				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
+				SftpItem item = OpenDirectory(ftp, path, mask, out hndl);
 				if (hndl == null)
 				{
 					if (item != null)
 					{
 						bool abort;
-						ProcessListItem(out abort, item.Name, item, item.LongName, newg, null, null);
+						ProcessListItem(out abort, item.Name, item, item.LongName, listItemReceived, null, null);
 						if (!abort) result.AddIfMissing(item);
 					}
 					return result;
@@ -2084,7 +2084,7 @@ namespace Rebex.Net
 					allowContinue = true;
 					while (allowContinue)
 					{
-						SftpItem[] itemz = ftp.AyVKLS(hndl);
+						SftpItem[] itemz = ftp.ReadDirectory(hndl);
 						if (itemz == null)
 						{
 							break;
@@ -2102,7 +2102,7 @@ namespace Rebex.Net
 							}
 
 							bool abort;
-							allowContinue = ProcessListItem(out abort, item.Name, item, item.LongName, newg, c, b);
+							allowContinue = ProcessListItem(out abort, item.Name, item, item.LongName, listItemReceived, signal, mask);
 							if (!abort) result.AddIfMissing(item);
 
 							if (!allowContinue)
@@ -2118,11 +2118,11 @@ namespace Rebex.Net
 					{
 						lock (_sync)
 						{
-							_transfers.Remove(c);
+							_transfers.Remove(signal);
 						}
 					}
 
-					ftp.BioFbnZ(hndl, true);
+					ftp.CloseHandle(hndl, true);
 				}
 
 				return result;
@@ -2142,7 +2142,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal string[] AcqIHsZ(string a, Regex b, AYPecc c)
+		internal string[] GetRawListInternal(string path, Regex mask, AYPecc signal)
 		{
 			wWGvS.APnbEo ftp;
 			bool allowAbort = false;
@@ -2154,27 +2154,27 @@ namespace Rebex.Net
 					EnsureAuthenticated();
 					ftp = _ftp;
 
-					if (c == null)
+					if (signal == null)
 					{
 						allowAbort = true;
-						c = new AYPecc(null);
-						_transfers.Add(c);
+						signal = new AYPecc(null);
+						_transfers.Add(signal);
 					}
 
-					if (a == null)
+					if (path == null)
 					{
-						a = _currentPath;
+						path = _currentPath;
 					}
 					else
 					{
-						a = GetAbsolutePath(a);
+						path = GetAbsolutePath(path);
 					}
 				}
 
-				SftpListItemReceivedEventHandler newg = _listItemReceived;
+				SftpListItemReceivedEventHandler listItemReceived = _listItemReceived;
 
 				wWGvS.SftpHandle hndl;
-				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
+				SftpItem item = OpenDirectory(ftp, path, mask, out hndl);
 				if (hndl == null)
 				{
 					throw new SftpException("Server doesn't support retrieving GetRawList for single file, use GetInfo method instead.", SftpExceptionStatus.UnclassifiableError);
@@ -2192,7 +2192,7 @@ namespace Rebex.Net
 
 					while (allowContinue)
 					{
-						SftpItem[] itemz = ftp.AyVKLS(hndl);
+						SftpItem[] itemz = ftp.ReadDirectory(hndl);
 						if (itemz == null)
 						{
 							break;
@@ -2207,7 +2207,7 @@ namespace Rebex.Net
 							string fete = item.FormatLongName(currentTime);
 
 							bool abort;
-							allowContinue = ProcessListItem(out abort, item.Name, null, fete, newg, c, b);
+							allowContinue = ProcessListItem(out abort, item.Name, null, fete, listItemReceived, signal, mask);
 							if (!abort) result.Add(fete);
 
 							if (!allowContinue)
@@ -2223,11 +2223,11 @@ namespace Rebex.Net
 					{
 						lock (_sync)
 						{
-							_transfers.Remove(c);
+							_transfers.Remove(signal);
 						}
 					}
 
-					ftp.BioFbnZ(hndl, true);
+					ftp.CloseHandle(hndl, true);
 				}
 				return (string[])result.ToArray(typeof(string));
 			}
@@ -2246,7 +2246,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal string[] APhdmN(string a, Regex b, AYPecc c)
+		internal string[] GetNameListInternal(string path, Regex mask, AYPecc signal)
 		{
 			wWGvS.APnbEo ftp;
 			bool allowAbort = false;
@@ -2258,34 +2258,34 @@ namespace Rebex.Net
 					EnsureAuthenticated();
 					ftp = _ftp;
 
-					if (c == null)
+					if (signal == null)
 					{
 						allowAbort = true;
-						c = new AYPecc(null);
-						_transfers.Add(c);
+						signal = new AYPecc(null);
+						_transfers.Add(signal);
 					}
 
-					if (a == null)
+					if (path == null)
 					{
-						a = _currentPath;
+						path = _currentPath;
 					}
 					else
 					{
-						a = GetAbsolutePath(a);
+						path = GetAbsolutePath(path);
 					}
 				}
 
-				SftpListItemReceivedEventHandler newg = _listItemReceived;
+				SftpListItemReceivedEventHandler listItemReceived = _listItemReceived;
 
 				wWGvS.SftpHandle hndl;
-				SftpItem item = OpenDirectory(ftp, a, b, out hndl);
+				SftpItem item = OpenDirectory(ftp, path, mask, out hndl);
 
 				if (hndl == null)
 				{
 					if (item != null)
 					{
 						bool abort;
-						ProcessListItem(out abort, item.Name, null, item.Name, newg, null, null);
+						ProcessListItem(out abort, item.Name, null, item.Name, listItemReceived, null, null);
 						if (!abort)
 						{
 							return new string[] { item.Name };
@@ -2304,7 +2304,7 @@ namespace Rebex.Net
 					allowContinue = true;
 					while (allowContinue)
 					{
-						SftpItem[] itemz = ftp.AyVKLS(hndl);
+						SftpItem[] itemz = ftp.ReadDirectory(hndl);
 						if (itemz == null)
 						{
 							break;
@@ -2317,7 +2317,7 @@ namespace Rebex.Net
 							if (item.Name == "..") continue;
 
 							bool abort;
-							allowContinue = ProcessListItem(out abort, item.Name, null, item.Name, newg, c, b);
+							allowContinue = ProcessListItem(out abort, item.Name, null, item.Name, listItemReceived, signal, mask);
 							if (!abort) result.Add(item.Name);
 
 							if (!allowContinue)
@@ -2333,11 +2333,11 @@ namespace Rebex.Net
 					{
 						lock (_sync)
 						{
-							_transfers.Remove(c);
+							_transfers.Remove(signal);
 						}
 					}
 
-					ftp.BioFbnZ(hndl, true);
+					ftp.CloseHandle(hndl, true);
 				}
 
 				return (string[])result.ToArray(typeof(string));
@@ -2447,7 +2447,7 @@ namespace Rebex.Net
 
 					remotePath = GetRealDirectoryPath(remotePath);
 
-					item = _ftp.BzHJoy(remotePath, true, false, true, _serverType, Rebex.Net.FxpAttributeFlags.None, out statErrRspnse);
+					item = _ftp.GetAttributes(remotePath, true, false, true, _serverType, Rebex.Net.FxpAttributeFlags.None, out statErrRspnse);
 					if (item == null)
 					{
 						// some servers fail to stat directories; try to open the directory instead
@@ -2455,14 +2455,14 @@ namespace Rebex.Net
 						{
 							BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Trying SSH_FXP_STAT problem workaround.");
 							wWGvS.StatusMessage statpackerr;
-							wWGvS.SftpHandle rootink = _ftp.BRivZYZ(remotePath, false, out statpackerr);
+							wWGvS.SftpHandle rootink = _ftp.OpenDirectory(remotePath, false, out statpackerr);
 							if (rootink == null)
 							{
 								throw new SftpException(statErrRspnse);
 							}
 							else
 							{
-								_ftp.BioFbnZ(rootink, false);
+								_ftp.CloseHandle(rootink, false);
 							}
 						}
 						else
@@ -2530,7 +2530,7 @@ namespace Rebex.Net
 					}
 				}
 
-				ftp.ALRJaI(remotePath);
+				ftp.CreateDirectory(remotePath);
 
 				return GetRealDirectoryPath(remotePath);
 			}
@@ -2653,20 +2653,20 @@ namespace Rebex.Net
 		/// <include file='CS/Sftp.cs.xml' path='doc/method[@name="GetInfo_Params"]/*' />
 		public SftpItem GetInfo(string remotePath, bool failIfNotFound)
 		{
-			return bDSUPt(remotePath, failIfNotFound, true);
+			return GetInfo(remotePath, failIfNotFound, true);
 		}
 
-		internal SftpItem bDSUPt(string a, bool b, bool c)
+		internal SftpItem GetInfo(string remotePath, bool failIfNotFound, bool followSymlinks)
 		{
-			if (a == null)
+			if (remotePath == null)
 			{
 				throw new ArgumentNullException("remotePath", "Path cannot be null.");
 			}
-			if (a.IndexOfAny(InvalidRemotePathChars) >= 0)
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "remotePath");
 			}
-			if (a.Length == 0)
+			if (remotePath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
@@ -2679,12 +2679,12 @@ namespace Rebex.Net
 					EnsureAuthenticated();
 					ftp = _ftp;
 
-					a = GetAbsolutePath(a);
+					remotePath = GetAbsolutePath(remotePath);
 				}
 
 				wWGvS.StatusMessage error;
-				SftpItem item = ftp.BzHJoy(
-					a, c, b, b || _serverBrand != Rebex.Net.SftpServerBrand.WeOnlyDo1, _serverType, Rebex.Net.FxpAttributeFlags.Supported4, out error);
+				SftpItem item = ftp.GetAttributes(
+					remotePath, followSymlinks, failIfNotFound, failIfNotFound || _serverBrand != Rebex.Net.SftpServerBrand.WeOnlyDo1, _serverType, Rebex.Net.FxpAttributeFlags.Supported4, out error);
 
 				if (item != null)
 				{
@@ -2738,7 +2738,7 @@ namespace Rebex.Net
 					remotePath = GetAbsolutePath(remotePath);
 				}
 
-				ftp.Bindhs(remotePath, attributes);
+				ftp.SetAttributes(remotePath, attributes);
 			}
 			catch (SocketException ex)
 			{
@@ -2789,7 +2789,7 @@ namespace Rebex.Net
 				SftpAttributes newAttributes = new SftpAttributes();
 				newAttributes.Modified = newDateTime;
 
-				ftp.Bindhs(remotePath, newAttributes);
+				ftp.SetAttributes(remotePath, newAttributes);
 			}
 			catch (SocketException ex)
 			{
@@ -2806,17 +2806,17 @@ namespace Rebex.Net
 			}
 		}
 
-		internal System.IO.Stream caaniz(string a, Rebex.Net.SftpOpenMode b)
+		internal System.IO.Stream GetStreamInternal(string remotePath, Rebex.Net.SftpOpenMode mode)
 		{
-			if (a == null)
+			if (remotePath == null)
 			{
 				throw new ArgumentNullException("remotePath", "Path cannot be null.");
 			}
-			if (a.IndexOfAny(InvalidRemotePathChars) >= 0)
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "remotePath");
 			}
-			if (a.Length == 0)
+			if (remotePath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
@@ -2829,19 +2829,19 @@ namespace Rebex.Net
 					EnsureAuthenticated();
 					ftp = _ftp;
 
-					a = GetAbsolutePath(a);
+					remotePath = GetAbsolutePath(remotePath);
 				}
 
 				// some servers need the append mode emulated by the stream
 				bool preOpenWriteBadCallback = false;
-				if ((b & Rebex.Net.SftpOpenMode.Append) != 0)
+				if ((mode & Rebex.Net.SftpOpenMode.Append) != 0)
 				{
 					switch (_serverBrand)
 					{
 						case Rebex.Net.SftpServerBrand.BitVise5:
 							break;
 						case Rebex.Net.SftpServerBrand.VShell:
-							b &= ~Rebex.Net.SftpOpenMode.Append;
+							mode &= ~Rebex.Net.SftpOpenMode.Append;
 							preOpenWriteBadCallback = true;
 							break;
 						case Rebex.Net.SftpServerBrand.OpenSsh:
@@ -2852,8 +2852,8 @@ namespace Rebex.Net
 					}
 				}
 
-				wWGvS.SftpHandle handle = ftp.Nbjil(a, b, true);
-				var hnd = new wWGvS.SftpStream(ftp, handle, b);
+				wWGvS.SftpHandle handle = ftp.OpenFile(remotePath, mode, true);
+				var hnd = new wWGvS.SftpStream(ftp, handle, mode);
 				if (preOpenWriteBadCallback)
 				{
 					hnd.SeekToEnd();
@@ -2875,29 +2875,29 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void bRwYQrZ(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e)
+		internal void bRwYQrZ(AYPecc signal, string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
 		{
-			if (b == null)
+			if (localPath == null)
 			{
 				throw new ArgumentNullException("localPath", "Path cannot be null.");
 			}
-			if (b.IndexOfAny(InvalidLocalPathChars) >= 0)
+			if (localPath.IndexOfAny(InvalidLocalPathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "localPath");
 			}
-			if (b.Length == 0)
+			if (localPath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "localPath");
 			}
-			if (c == null)
+			if (remoteDirectoryPath == null)
 			{
 				throw new ArgumentNullException("remoteDirectoryPath", "Path cannot be null.");
 			}
-			if (c.Length == 0)
+			if (remoteDirectoryPath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "remoteDirectoryPath");
 			}
-			if (c.IndexOfAny(InvalidRemotePathChars) >= 0)
+			if (remoteDirectoryPath.IndexOfAny(InvalidRemotePathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "remoteDirectoryPath");
 			}
@@ -2912,20 +2912,20 @@ namespace Rebex.Net
 				EnsureAuthenticated();
 				qPe = _batchTransferProblemDetected;
 				rPe = _batchTransferProgress;
-				c = GetAbsolutePath(c);
+				remoteDirectoryPath = GetAbsolutePath(remoteDirectoryPath);
 
-				if (a == null)
+				if (signal == null)
 				{
 					isMultiRunnable = true;
-					a = new AYPecc(null);
-					_transfers.Add(a);
+					signal = new AYPecc(null);
+					_transfers.Add(signal);
 				}
 			}
 
 			try
 			{
-				operWithAFile = new wWGvS.SftpBatchTransfer(this, a, qPe, rPe);
-				operWithAFile.PutFiles(b, c, d, e);
+				operWithAFile = new wWGvS.SftpBatchTransfer(this, signal, qPe, rPe);
+				operWithAFile.PutFiles(localPath, remoteDirectoryPath, transferOptions, existingFileMode);
 			}
 			finally
 			{
@@ -2933,35 +2933,35 @@ namespace Rebex.Net
 				{
 					lock (_sync)
 					{
-						_transfers.Remove(a);
+						_transfers.Remove(signal);
 					}
 				}
 			}
 		}
 
-		internal void bTGgmEZ(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e)
+		internal void bTGgmEZ(AYPecc signal, string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
 		{
-			if (b == null)
+			if (remotePath == null)
 			{
 				throw new ArgumentNullException("remotePath", "Path cannot be null.");
 			}
-			if (b.Length == 0)
+			if (remotePath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
-			if (b.IndexOfAny(InvalidRemotePathChars) >= 0)
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "remotePath");
 			}
-			if (c == null)
+			if (localDirectoryPath == null)
 			{
 				throw new ArgumentNullException("localDirectoryPath", "Path cannot be null.");
 			}
-			if (c.Length == 0)
+			if (localDirectoryPath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "localDirectoryPath");
 			}
-			if (c.IndexOfAny(InvalidLocalPathChars) >= 0)
+			if (localDirectoryPath.IndexOfAny(InvalidLocalPathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "localDirectoryPath");
 			}
@@ -2976,20 +2976,20 @@ namespace Rebex.Net
 				EnsureAuthenticated();
 				qPe = _batchTransferProblemDetected;
 				rPe = _batchTransferProgress;
-				b = GetAbsolutePath(b);
+				remotePath = GetAbsolutePath(remotePath);
 
-				if (a == null)
+				if (signal == null)
 				{
 					isMultiRunnable = true;
-					a = new AYPecc(null);
-					_transfers.Add(a);
+					signal = new AYPecc(null);
+					_transfers.Add(signal);
 				}
 			}
 
 			try
 			{
-				operWithAFile = new wWGvS.SftpBatchTransfer(this, a, qPe, rPe);
-				operWithAFile.GetFiles(c, b, d, e);
+				operWithAFile = new wWGvS.SftpBatchTransfer(this, signal, qPe, rPe);
+				operWithAFile.GetFiles(localDirectoryPath, remotePath, transferOptions, existingFileMode);
 			}
 			finally
 			{
@@ -2997,7 +2997,7 @@ namespace Rebex.Net
 				{
 					lock (_sync)
 					{
-						_transfers.Remove(a);
+						_transfers.Remove(signal);
 					}
 				}
 			}
@@ -3101,12 +3101,12 @@ namespace Rebex.Net
 
 		public System.IO.Stream GetUploadStream(string remotePath)
 		{
-			return caaniz(remotePath, Rebex.Net.SftpOpenMode.Write | Rebex.Net.SftpOpenMode.Create | Rebex.Net.SftpOpenMode.Truncate);
+			return GetStreamInternal(remotePath, Rebex.Net.SftpOpenMode.Write | Rebex.Net.SftpOpenMode.Create | Rebex.Net.SftpOpenMode.Truncate);
 		}
 
 		public System.IO.Stream GetDownloadStream(string remotePath)
 		{
-			return caaniz(remotePath, Rebex.Net.SftpOpenMode.Read);
+			return GetStreamInternal(remotePath, Rebex.Net.SftpOpenMode.Read);
 		}
 
 		public System.IO.Stream GetStream(string remotePath, FileMode mode)
@@ -3166,13 +3166,13 @@ namespace Rebex.Net
 					throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("access", access, "Argument is out of range of valid values.");
 			}
 
-			System.IO.Stream stream = caaniz(remotePath, flags);
+			System.IO.Stream stream = GetStreamInternal(remotePath, flags);
 			if (mode == FileMode.Truncate)
 			{
 				if (_serverBrand == Rebex.Net.SftpServerBrand.BitVise34 || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld || _serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeNew)
 				{
 					stream.Close();
-					stream = caaniz(remotePath, flags | Rebex.Net.SftpOpenMode.Create | Rebex.Net.SftpOpenMode.Truncate);
+					stream = GetStreamInternal(remotePath, flags | Rebex.Net.SftpOpenMode.Create | Rebex.Net.SftpOpenMode.Truncate);
 				}
 				else
 				{
@@ -3196,29 +3196,29 @@ namespace Rebex.Net
 
 		#region Local file transfers
 
-		internal long cqcMbi(Rebex.Net.SftpOpenMode a, AYPecc b, string c, string d, long e, long f, long g)
+		internal long cqcMbi(Rebex.Net.SftpOpenMode mode, AYPecc signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length)
 		{
-			if (d == null)
+			if (localPath == null)
 			{
 				throw new ArgumentNullException("localPath", "Path cannot be null.");
 			}
-			if (d.Length == 0)
+			if (localPath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "localPath");
 			}
-			if (d.IndexOfAny(InvalidLocalPathChars) >= 0)
+			if (localPath.IndexOfAny(InvalidLocalPathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "localPath");
 			}
-			if (f < 0)
+			if (localOffset < 0)
 			{
-				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", f, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", localOffset, "Argument is out of range of valid values.");
 			}
 
 			FileStream input;
 			try
 			{
-				input = File.Open(d, FileMode.Open, FileAccess.Read, FileShare.Read);
+				input = File.Open(localPath, FileMode.Open, FileAccess.Read, FileShare.Read);
 			}
 			catch (UnauthorizedAccessException ex)
 			{
@@ -3227,11 +3227,11 @@ namespace Rebex.Net
 
 			try
 			{
-				if (f > 0)
+				if (localOffset > 0)
 				{
-					input.Seek(f, SeekOrigin.Begin);
+					input.Seek(localOffset, SeekOrigin.Begin);
 				}
-				return cqcMbi(a, b, c, input, e, g);
+				return cqcMbi(mode, signal, remotePath, input, remoteOffset, length);
 			}
 			finally
 			{
@@ -3242,39 +3242,39 @@ namespace Rebex.Net
 			}
 		}
 
-		internal long CipxfYZ(FileMode a, AYPecc b, string c, string d, long e, long f, long g)
+		internal long CipxfYZ(FileMode mode, AYPecc signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length)
 		{
-			if (c == null)
+			if (remotePath == null)
 			{
 				throw new ArgumentNullException("remotePath", "Path cannot be null.");
 			}
-			if (c.IndexOfAny(InvalidRemotePathChars) >= 0)
+			if (remotePath.IndexOfAny(InvalidRemotePathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "remotePath");
 			}
-			if (c.Length == 0)
+			if (remotePath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
-			if (d == null)
+			if (localPath == null)
 			{
 				throw new ArgumentNullException("localPath", "Path cannot be null.");
 			}
-			if (d.IndexOfAny(InvalidLocalPathChars) >= 0)
+			if (localPath.IndexOfAny(InvalidLocalPathChars) >= 0)
 			{
 				throw new ArgumentException("Illegal characters in path.", "localPath");
 			}
-			if (d.Length == 0)
+			if (localPath.Length == 0)
 			{
 				throw new ArgumentException("Path cannot be empty.", "localPath");
 			}
-			if (e < 0)
+			if (remoteOffset < 0)
 			{
-				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", e, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
 			}
-			if (f < 0)
+			if (localOffset < 0)
 			{
-				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", f, "Argument is out of range of valid values.");
+				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", localOffset, "Argument is out of range of valid values.");
 			}
 
 			FileStream output = null;
@@ -3288,14 +3288,14 @@ namespace Rebex.Net
 			{
 				try
 				{
-					if (f > 0)
+					if (localOffset > 0)
 					{
-						output = File.Open(d, a, FileAccess.Write, FileShare.Read);
-						output.Seek(f, SeekOrigin.Current);
+						output = File.Open(localPath, mode, FileAccess.Write, FileShare.Read);
+						output.Seek(localOffset, SeekOrigin.Current);
 					}
 					else
 					{
-						output = File.Open(d, FileMode.Create, FileAccess.Write, FileShare.Read);
+						output = File.Open(localPath, FileMode.Create, FileAccess.Write, FileShare.Read);
 					}
 				}
 				catch (UnauthorizedAccessException ex)
@@ -3303,7 +3303,7 @@ namespace Rebex.Net
 					throw new SftpException("Local path is not a file path or you do not have permission to access it.", ex, SftpExceptionStatus.OperationFailure);
 				}
 
-				return CipxfYZ(b, c, output, e, g);
+				return CipxfYZ(signal, remotePath, output, remoteOffset, length);
 			}
 			finally
 			{
@@ -3401,35 +3401,35 @@ namespace Rebex.Net
 
 		public SftpItemCollection GetList()
 		{
-			return cdseth(null, null, null);
+			return GetListInternal(null, null, null);
 		}
 
 		public SftpItemCollection GetList(string path)
 		{
-			return cdseth(path, null);
+			return GetListInternal(path, null);
 		}
 
-		internal SftpItemCollection cdseth(string a, AYPecc b)
+		internal SftpItemCollection GetListInternal(string path, AYPecc signal)
 		{
 			Regex mask = null;
-			if (a != null)
+			if (path != null)
 			{
-				if (a.IndexOfAny(InvalidRemotePathChars) >= 0)
+				if (path.IndexOfAny(InvalidRemotePathChars) >= 0)
 				{
 					throw new ArgumentException("Illegal characters in path.", "path");
 				}
-				if (a.Length == 0)
+				if (path.Length == 0)
 				{
 					throw new ArgumentException("Path cannot be empty.", "path");
 				}
-				a = SftpItemCollection.GetFilter(a, out mask, _serverType == SftpServerType.Unix);
+				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
-			return cdseth(a, mask, b);
+			return GetListInternal(path, mask, signal);
 		}
 
 		public string[] GetRawList()
 		{
-			return AcqIHsZ(null, null, null);
+			return GetRawListInternal(null, null, null);
 		}
 
 		public string[] GetRawList(string path)
@@ -3447,12 +3447,12 @@ namespace Rebex.Net
 				}
 				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
-			return AcqIHsZ(path, mask, null);
+			return GetRawListInternal(path, mask, null);
 		}
 
 		public string[] GetNameList()
 		{
-			return APhdmN(null, null, null);
+			return GetNameListInternal(null, null, null);
 		}
 
 		public string[] GetNameList(string path)
@@ -3470,7 +3470,7 @@ namespace Rebex.Net
 				}
 				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
-			return APhdmN(path, mask, null);
+			return GetNameListInternal(path, mask, null);
 		}
 
 		public bool FileExists(string remotePath)
@@ -3496,12 +3496,12 @@ namespace Rebex.Net
 				{
 					BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Trying SSH_FXP_STAT problem workaround.");
 					wWGvS.StatusMessage error;
-					wWGvS.SftpHandle handle = _ftp.BRivZYZ(remotePath, false, out error);
+					wWGvS.SftpHandle handle = _ftp.OpenDirectory(remotePath, false, out error);
 					if (handle == null)
 					{
 						return false;
 					}
-					_ftp.BioFbnZ(handle, false);
+					_ftp.CloseHandle(handle, false);
 					return true;
 				}
 				return false;
@@ -3572,7 +3572,7 @@ namespace Rebex.Net
 				wWGvS.APnbEo ftp = _ftp;
 				if (ftp != null)
 				{
-					ftp.cwfWoN = value;
+					ftp.Encoding = value;
 				}
 
 				SshSession session = _session;
@@ -3715,7 +3715,7 @@ namespace Rebex.Net
 					}
 					if (_ftp != null)
 					{
-						_ftp.BaRwBL = value;
+						_ftp.Timeout = value;
 					}
 					if (_socket != null)
 					{
@@ -3732,7 +3732,7 @@ namespace Rebex.Net
 				lock (_sync)
 				{
 					EnsureAuthenticated();
-					return _ftp.Qlbv;
+					return _ftp.Version;
 				}
 			}
 		}
@@ -3872,7 +3872,7 @@ namespace Rebex.Net
 			}
 
 			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "GetRawList", new GetRawListCall(AcqIHsZ), signal, new object[] { path, mask, signal });
+			return BeginOperation(callback, state, "GetRawList", new GetRawListCall(GetRawListInternal), signal, new object[] { path, mask, signal });
 		}
 
 		public string[] EndGetRawList(IAsyncResult asyncResult)
@@ -3897,7 +3897,7 @@ namespace Rebex.Net
 			}
 
 			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "GetList", new GetListCall(cdseth), signal, new object[] { path, mask, signal });
+			return BeginOperation(callback, state, "GetList", new GetListCall(GetListInternal), signal, new object[] { path, mask, signal });
 		}
 
 		public SftpItemCollection EndGetList(IAsyncResult asyncResult)
@@ -3922,7 +3922,7 @@ namespace Rebex.Net
 			}
 
 			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "GetNameList", new GetNameListCall(APhdmN), signal, new object[] { path, mask, signal });
+			return BeginOperation(callback, state, "GetNameList", new GetNameListCall(GetNameListInternal), signal, new object[] { path, mask, signal });
 		}
 
 		public string[] EndGetNameList(IAsyncResult asyncResult)
@@ -4606,19 +4606,19 @@ namespace Rebex.Net
 			private int _id;
 			private static int GlobalId;
 
-			public int TGOUW
+			public int Id
 			{
 				get { return _id; }
 				set { _id = value; }
 			}
 
-			public bool BBAcam
+			public bool Aborting
 			{
 				get { return _aborting; }
 				set { _aborting = value; }
 			}
 
-			public object cLYPqN
+			public object State
 			{
 				get { return _state; }
 			}
@@ -4646,15 +4646,15 @@ namespace Rebex.Net
 			}
 		}
 
-		private delegate long PutLocalFileCall(Rebex.Net.SftpOpenMode a, AYPecc b, string c, string d, long e, long f, long g);
-		private delegate void GetFilesCall(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e);
-		private delegate long PutStreamCall(Rebex.Net.SftpOpenMode a, AYPecc b, string c, System.IO.Stream d, long e, long f);
-		private delegate string[] GetNameListCall(string a, Regex b, AYPecc c);
-		private delegate void PutFilesCall(AYPecc a, string b, string c, SftpBatchTransferOptions d, SftpActionOnExistingFiles e);
-		private delegate long GetStreamCall(AYPecc a, string b, System.IO.Stream c, long d, long e);
-		private delegate SftpItemCollection GetListCall(string a, Regex b, AYPecc c);
-		private delegate long GetLocalFileCall(FileMode a, AYPecc b, string c, string d, long e, long f, long g);
-		private delegate string[] GetRawListCall(string a, Regex b, AYPecc c);
+		private delegate long PutLocalFileCall(Rebex.Net.SftpOpenMode mode, AYPecc signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length);
+		private delegate void GetFilesCall(AYPecc signal, string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode);
+		private delegate long PutStreamCall(Rebex.Net.SftpOpenMode mode, AYPecc signal, string remotePath, System.IO.Stream sourceStream, long remoteOffset, long length);
+		private delegate string[] GetNameListCall(string path, Regex mask, AYPecc signal);
+		private delegate void PutFilesCall(AYPecc signal, string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode);
+		private delegate long GetStreamCall(AYPecc signal, string remotePath, System.IO.Stream outputStream, long remoteOffset, long length);
+		private delegate SftpItemCollection GetListCall(string path, Regex mask, AYPecc signal);
+		private delegate long GetLocalFileCall(FileMode mode, AYPecc signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length);
+		private delegate string[] GetRawListCall(string path, Regex mask, AYPecc signal);
 
 		#endregion
 	}
