@@ -44,7 +44,7 @@ namespace wWGvS
 		{
 			// Checked between steps so an abort stops the batch with an OperationAborted status
 			// instead of a generic failure.
-			if (_abortSignal.BBAcam)
+			if (_abortSignal.Aborting)
 			{
 				throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted);
 			}
@@ -87,7 +87,7 @@ namespace wWGvS
 		{
 			try
 			{
-				SftpItem remoteItem = _sftp.bDSUPt(remotePath, failIfNotFound, followSymlinks);
+				SftpItem remoteItem = _sftp.GetInfo(remotePath, failIfNotFound, followSymlinks);
 				if (remoteItem == null)
 				{
 					return null;
@@ -119,7 +119,7 @@ namespace wWGvS
 			SftpItemCollection remoteSubItems;
 			try
 			{
-				remoteSubItems = _sftp.cdseth(remotePathInfo.Path, _abortSignal);
+				remoteSubItems = _sftp.GetListInternal(remotePathInfo.Path, _abortSignal);
 			}
 			catch (SftpException ex)
 			{
