@@ -239,9 +239,9 @@ namespace Rebex.Net
 			_aborted = true;
 		}
 
-		internal bool CNvTi => _ignored;
+		internal bool Ignored => _ignored;
 
-		internal bool cSPqaV => _aborted;
+		internal bool Aborted => _aborted;
 
 		/// <summary>
 		/// Initializes a new instance of the <see cref="SftpListItemReceivedEventArgs"/> class with specified parameters.
@@ -398,10 +398,10 @@ namespace Rebex.Net
 			}
 		}
 
-		internal SftpBatchTransferProblemDetectedEventArgs(SftpBatchTransferException prob, SftpTransferState state, SftpBatchTransferAction action, SftpBatchTransferAction possibleActions, long remoteFileLength, DateTime remoteFileModified, long localFileLength, DateTime localFileModified, char[] invalidNameChars)
+		internal SftpBatchTransferProblemDetectedEventArgs(SftpBatchTransferException exception, SftpTransferState state, SftpBatchTransferAction action, SftpBatchTransferAction possibleActions, long remoteFileLength, DateTime remoteFileModified, long localFileLength, DateTime localFileModified, char[] invalidNameChars)
 		{
 			_state = state;
-			_exception = prob;
+			_exception = exception;
 			_action = action;
 			_possibleActions = possibleActions;
 			_remoteFileLength = remoteFileLength;
