@@ -181,7 +181,7 @@ namespace Ftp.Internal
 				}
 				else
 				{
-					this._ftp.io();
+					this._ftp.OnDataActivity();
 					var result = this._socket.BeginSend(buffer, offset, count, System.Net.Sockets.SocketFlags.None, null, null);
 					// Timeout argument 0 is passed unchanged; its meaning lies with
 					// WaitForCompletion.
@@ -191,7 +191,7 @@ namespace Ftp.Internal
 				// Counts payload only on success; in block mode this includes the three header
 				// bytes.
 				this._total += count;
-				this._ftp.io();
+				this._ftp.OnDataActivity();
 			}
 			catch (System.Net.Sockets.SocketException ex)
 			{
@@ -208,7 +208,7 @@ namespace Ftp.Internal
 				this._socket.Close();
 				this._socket = null;
 				this._ended = true;
-				this._ftp.ji(this, this._response, this._command, this._total + this._serverOffset, this._remotePath, true);
+				this._ftp.EndTransfer(this, this._response, this._command, this._total + this._serverOffset, this._remotePath, true);
 			}
 		}
 
@@ -223,7 +223,7 @@ namespace Ftp.Internal
 			if ((elapsed < 0) || (elapsed > 0x1388))
 			{
 				this._lastResponseCheck = tickCount;
-				Rebex.Net.FtpResponse response = this._ftp.iv(true);
+				Rebex.Net.FtpResponse response = this._ftp.PollResponse(true);
 				// Any reply arriving mid-upload is treated as a failure: the connection is closed
 				// and the reply becomes the exception.
 				if (response != null)
@@ -356,7 +356,7 @@ namespace Ftp.Internal
 					// Runs even if closing failed, so the transfer is always reported as finished
 					// with offset total + serverOffset.
 					this._ended = true;
-					this._ftp.ji(this, this._response, this._command, this._total + this._serverOffset, this._remotePath, false);
+					this._ftp.EndTransfer(this, this._response, this._command, this._total + this._serverOffset, this._remotePath, false);
 				}
 				this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Data connection closed.");
 			}
@@ -395,7 +395,7 @@ namespace Ftp.Internal
 		/// </summary>
 		private void CheckServerResponse()
 		{
-			var response = this._ftp.iv(true);
+			var response = this._ftp.PollResponse(true);
 			if (response != null)
 			{
 				if (this._response.Group != 1)
@@ -428,20 +428,20 @@ namespace Ftp.Internal
 					socket = this.Tls;
 				}
 				this._ftp.DebugInfo(Rebex.LogLevel.Verbose, LogCategory.Info, "Checking incoming data.");
-				int now = this._ftp.io();
+				int now = this._ftp.OnDataActivity();
 				int elapsed = now - this._lastResponseCheck;
-				// Same 5000 ms throttle as the upload side, with ticks taken from io().
+				// Same 5000 ms throttle as the upload side, with ticks taken from OnDataActivity().
 				if ((elapsed < 0) || (elapsed > 0x1388))
 				{
 					this._lastResponseCheck = now;
 					this.CheckServerResponse();
 				}
 				// Polls in 1-second (1,000,000 µs) steps until data is readable, checking the
-				// control connection and calling ip() on each pass.
+				// control connection and calling OnDataWait() on each pass.
 				while (!socket.Poll(0xf4240, Rebex.Net.SocketSelectMode.SelectRead))
 				{
 					this.CheckServerResponse();
-					this._ftp.ip();
+					this._ftp.OnDataWait();
 				}
 				if (this._transferMode == Rebex.Net.FtpTransferMode.Block)
 				{
@@ -585,11 +585,11 @@ namespace Ftp.Internal
 			try
 			{
 				// While only the preliminary reply has been seen and data is still pending, the
-				// transfer is aborted through jg rather than closed.
+				// transfer is aborted through AbortDownload rather than closed.
 				if ((!this._done) && (this._response.Group == 1))
 				{
 					this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Aborting downloading data connection.");
-					this._ftp.jg(this, this._total);
+					this._ftp.AbortDownload(this, this._total);
 					this._transferMode = Rebex.Net.FtpTransferMode.Stream;
 					this._socket = null;
 					this._ended = true;
@@ -639,7 +639,7 @@ namespace Ftp.Internal
 				{
 					this._ended = true;
 					// Downloads always report offset 0, unlike uploads.
-					this._ftp.ji(this, this._response, this._command, 0L, this._remotePath, false);
+					this._ftp.EndTransfer(this, this._response, this._command, 0L, this._remotePath, false);
 				}
 				this._ftp.DebugInfo(Rebex.LogLevel.Debug, LogCategory.Info, "Data connection closed.");
 			}

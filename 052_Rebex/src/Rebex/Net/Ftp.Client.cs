@@ -218,7 +218,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Activity on a data connection: the time-out starts again. Returns the tick count.
 		/// </summary>
-		internal int io()
+		internal int OnDataActivity()
 		{
 			RestartTimeoutCounter();
 			return _timeoutStart;
@@ -227,7 +227,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Called while a data connection waits for data: the time-out is checked.
 		/// </summary>
-		internal void ip()
+		internal void OnDataWait()
 		{
 			CheckTimeout();
 		}
@@ -664,7 +664,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// A poll of the control connection during a transfer: the server's reply, or null when none has come.
 		/// </summary>
-		internal FtpResponse iv(bool poll)
+		internal FtpResponse PollResponse(bool poll)
 		{
 			if (!_control.HasDataAvailable(0))
 				return null;
@@ -675,7 +675,7 @@ namespace Rebex.Net
 		/// The end of a transfer whose data connection is closed: the server's final reply is read (unless it
 		/// came already) and a negative one thrown.
 		/// </summary>
-		internal void ji(DataConnectionStream data, FtpResponse response, string command, long offset, string remotePath, bool closedByServer)
+		internal void EndTransfer(DataConnectionStream data, FtpResponse response, string command, long offset, string remotePath, bool closedByServer)
 		{
 			while (response.Group == 1)
 				response = ReadResponse();
@@ -689,7 +689,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// A download closed before its end: ABOR, and the replies to the transfer and to ABOR read.
 		/// </summary>
-		internal void jg(DataConnectionStream data, long transferred)
+		internal void AbortDownload(DataConnectionStream data, long transferred)
 		{
 			DebugInfo(LogLevel.Debug, LogCategory.Info, "Aborting transfer after {0} bytes.", transferred);
 			_control.SendAbort(!IsSecured);

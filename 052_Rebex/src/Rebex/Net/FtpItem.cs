@@ -28,7 +28,7 @@ namespace Rebex.Net
 		public static event FtpItemParseEventHandler ItemParse;
 
 		/// <summary>
-		/// Apart from the value behind HhIXLZ, these fields are assigned only in the constructor
+		/// Apart from the value behind ListingFormat, these fields are assigned only in the constructor
 		/// and have no setters, so an item does not change after it is built.
 		/// </summary>
 		string _filename;
@@ -91,7 +91,7 @@ namespace Rebex.Net
 		/// The setter is internal so that Parse can re-tag an item returned by an ItemParse handler
 		/// after construction.
 		/// </summary>
-		internal global::Ftp.Internal.ListingFormat HhIXLZ
+		internal global::Ftp.Internal.ListingFormat ListingFormat
 		{
 			get { return _system; }
 			set { _system = value; }
@@ -350,7 +350,7 @@ namespace Rebex.Net
 				// own item keeps its value even if the handler changed its contents.
 				if(!ReferenceEquals(e.Item, item))
 				{
-					e.Item.HhIXLZ = global::Ftp.Internal.ListingFormat.Custom;
+					e.Item.ListingFormat = global::Ftp.Internal.ListingFormat.Custom;
 				}
 				return e.Item;
 			}
