@@ -4,13 +4,13 @@ using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 namespace aymjo
 {
-	internal class npfku
+	internal class OtpKeyGenerator
 	{
 		/// <summary>
 		/// Each round hashes the data and folds the first 16 bytes into 8 by XOR, byte j with byte
 		/// j+8. There are iterations+1 rounds in total, so passing 0 still hashes once.
 		/// </summary>
-		public static string uzfju(HashingAlgorithm algorithm, int iterations, string passphrase, string seed)
+		public static string ComputeResponse(HashingAlgorithm algorithm, int iterations, string passphrase, string seed)
 		{
 			byte[] passphraseBytes = Rebex.EncodingTools.Default.GetBytes(passphrase);
 			// The seed is lowercased and comes before the passphrase.

@@ -16,12 +16,12 @@ namespace Rebex.Net
             byte[] asciiSeed = EncodingTools.Default.GetBytes(seed.ToLower(CultureInfo.InvariantCulture));
 
             // lowercased seed concatenated with password
-            byte[] rbasc = new byte[asciiSeed.Length + rawData.Length];
-            asciiSeed.CopyTo(rbasc, 0);
-            rawData.CopyTo(rbasc, asciiSeed.Length);
+            byte[] combined = new byte[asciiSeed.Length + rawData.Length];
+            asciiSeed.CopyTo(combined, 0);
+            rawData.CopyTo(combined, asciiSeed.Length);
 
             // hash and fold to 8 bytes (XOR of both halves) count + 1 times
-            rawData = rbasc;
+            rawData = combined;
             // The hash runs count + 1 times: once over seed+password, then count more times over
             // the 8-byte fold; it needs a digest of at least 16 bytes.
             for (int i = 0; i <= count; i++) {
