@@ -125,7 +125,7 @@ namespace Rebex.Net
 					// A 2xx reply during an upload is still an error, since the data has not all
 					// been sent.
 					if (serverResponse.Group == 2)
-						throw new FtpException(ERT.HC, FtpExceptionStatus.OperationFailure);
+						throw new FtpException(ERT.PrematureResponse, FtpExceptionStatus.OperationFailure);
 					else
 						throw new FtpException(serverResponse);
 				}

@@ -114,7 +114,7 @@ namespace Rebex.Net
 							// A close in the middle of a header is a protocol violation, not the
 							// end of data.
 							if (read == 0)
-								throw new FtpException(ERT.HK, FtpExceptionStatus.ServerProtocolViolation);
+								throw new FtpException(ERT.UnsupportedBlockDescriptor, FtpExceptionStatus.ServerProtocolViolation);
 							missing -= read;
 						} while (missing > 0);
 
@@ -133,7 +133,7 @@ namespace Rebex.Net
 								lastBlockTick = Environment.TickCount;
 								return 0;
 							default:
-								throw new FtpException(ERT.HK, FtpExceptionStatus.ServerProtocolViolation);
+								throw new FtpException(ERT.UnsupportedBlockDescriptor, FtpExceptionStatus.ServerProtocolViolation);
 						}
 					}
 
