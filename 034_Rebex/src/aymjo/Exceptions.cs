@@ -3,18 +3,18 @@ namespace aymjo
 	/// <summary>
 	/// An exception type with no message.
 	/// </summary>
-	internal class yctya : System.Exception
+	internal class FtpInterruptException : System.Exception
 	{
-        public yctya()
+        public FtpInterruptException()
 		{
 		}
 	}
-    internal class ixcio : System.Exception
+    internal class FtpWrappedException : System.Exception
     {
         /// <summary>
         /// Wraps another exception and takes over its message.
         /// </summary>
-        public ixcio(System.Exception innerException) : base(innerException.Message, innerException)
+        public FtpWrappedException(System.Exception innerException) : base(innerException.Message, innerException)
         {
         }
     }
