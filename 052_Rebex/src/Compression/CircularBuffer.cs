@@ -45,18 +45,18 @@ namespace Compression
 		{
 			// Room before the physical end of the array. Example: capacity 8, _end 6, count 4 puts
 			// 2 bytes at the tail and 2 at the start, leaving _end at 2.
-			int num = this._maximumCapacity - this._end;
-			if (count <= num)
+			int roomAtEnd = this._maximumCapacity - this._end;
+			if (count <= roomAtEnd)
 			{
 				Array.Copy(data, offset, this._buffer, this._end, count);
 				this._end += count;
 			}
 			else
 			{
-				Array.Copy(data, offset, this._buffer, this._end, num);
+				Array.Copy(data, offset, this._buffer, this._end, roomAtEnd);
 				// Requires count below capacity; WriteBytes ensures this.
-				this._end = count - num;
-				Array.Copy(data, offset + num, this._buffer, 0, this._end);
+				this._end = count - roomAtEnd;
+				Array.Copy(data, offset + roomAtEnd, this._buffer, 0, this._end);
 			}
 		}
 
@@ -80,19 +80,19 @@ namespace Compression
 				// distance.
 				if (distance >= this._end)
 				{
-					int num = this._maximumCapacity - distance;
-					if (length <= num)
+					int available = this._maximumCapacity - distance;
+					if (length <= available)
 					{
 						Array.Copy(this._buffer, distance, output, outputOffset, length);
 						Array.Copy(this._buffer, distance, this._buffer, this._end, length);
 						this._end += length;
 						break;
 					}
-					Array.Copy(this._buffer, distance, output, outputOffset, num);
-					outputOffset += num;
-					length -= num;
-					Array.Copy(this._buffer, distance, this._buffer, this._end, num);
-					this._end += num;
+					Array.Copy(this._buffer, distance, output, outputOffset, available);
+					outputOffset += available;
+					length -= available;
+					Array.Copy(this._buffer, distance, this._buffer, this._end, available);
+					this._end += available;
 					if (length <= this._end)
 					{
 						Array.Copy(this._buffer, 0, output, outputOffset, length);
@@ -110,17 +110,17 @@ namespace Compression
 					// At most _end - distance bytes are available per pass. Each pass appends what
 					// it copied, so a length longer than the distance repeats the pattern.
 					// Example: distance 1, length 4 writes the last byte four times.
-					int num = this._end - distance;
-					if (length <= num)
+					int available = this._end - distance;
+					if (length <= available)
 					{
 						Array.Copy(this._buffer, distance, output, outputOffset, length);
 						this.AppendBytes(this._buffer, distance, length);
 						break;
 					}
-					Array.Copy(this._buffer, distance, output, outputOffset, num);
-					outputOffset += num;
-					length -= num;
-					this.AppendBytes(this._buffer, distance, num);
+					Array.Copy(this._buffer, distance, output, outputOffset, available);
+					outputOffset += available;
+					length -= available;
+					this.AppendBytes(this._buffer, distance, available);
 				}
 			}
 		}

@@ -98,9 +98,9 @@ namespace Cryptography
 			// buffer of cbSize bytes.
 			if (ibStart > 0)
 			{
-				byte[] array2 = array;
+				byte[] source = array;
 				array = new byte[cbSize];
-				Array.Copy(array2, ibStart, array, 0, cbSize);
+				Array.Copy(source, ibStart, array, 0, cbSize);
 			}
 			this._used = true;
 			if (NativeHashAlgorithm.CryptHashData(this._hash, array, cbSize, 0) == 0)
@@ -118,8 +118,8 @@ namespace Cryptography
 			// Marks the object used so the next Initialize builds a new hash object.
 			this._used = true;
 			byte[] array = new byte[this._length];
-			int num = array.Length;
-			if (NativeHashAlgorithm.CryptGetHashParam(this._hash, 2, array, ref num, 0) == 0)
+			int hashLength = array.Length;
+			if (NativeHashAlgorithm.CryptGetHashParam(this._hash, 2, array, ref hashLength, 0) == 0)
 			{
 				throw new CryptoException(string.Format("Unable to get hash value ({0}).", Marshal.GetLastWin32Error()));
 			}
