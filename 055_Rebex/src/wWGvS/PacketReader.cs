@@ -82,8 +82,7 @@ namespace wWGvS {
             // The high word comes first. The cast keeps the bit pattern, so eight FF bytes read as
             // -1.
             ulong uresult = ((ulong) high << 32) + low;
-            long result = (long) uresult;
-            return result;
+            return (long) uresult;
         }
 
         // Reads 'length' bytes from the current buffer

@@ -383,8 +383,7 @@ namespace Rebex.Net
 
 			// The segment covers the buffer's Length bytes, for example 2 for a status with no
 			// description.
-			var payload = new ArraySegment<byte>(closeMessagePayload.ToArray(), 0, (int)closeMessagePayload.Length);
-			return payload;
+			return new ArraySegment<byte>(closeMessagePayload.ToArray(), 0, (int)closeMessagePayload.Length);
 		}
 	}
 }

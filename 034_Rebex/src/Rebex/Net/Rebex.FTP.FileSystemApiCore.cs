@@ -510,8 +510,7 @@ namespace Rebex.Net
             string filter = string.Format(ci, regex, response.Code, "");
 
             Regex re = new Regex(filter, RegexOptions.Multiline);
-            string result = re.Replace(response.Raw, "");
-            return result;
+            return re.Replace(response.Raw, "");
         }
     }
 }

@@ -323,8 +323,7 @@ namespace Ftp.Internal
 				RegexOptions.Multiline
 			);
 
-			string text = re.Replace(response.Raw, "");
-			return text;
+			return re.Replace(response.Raw, "");
 		}
 		#endregion
 	}
