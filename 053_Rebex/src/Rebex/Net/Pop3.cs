@@ -1180,19 +1180,18 @@ namespace Rebex.Net
 		private object EndInvoke(IAsyncResult asyncResult, MethodInfo api)
 		{
 			AsyncOp asyncOp = asyncResult as AsyncOp;
-			MethodInfo call = api;
 
 			// Rejects results from another instance or another Begin call. When _async is null
 			// only the null and type checks apply, so a result whose lock was already cleared is
 			// accepted again.
-			if (asyncOp == null || call == null || _async != null && (object)asyncOp != (object)_async)
+			if (asyncOp == null || api == null || _async != null && (object)asyncOp != (object)_async)
 				throw new ArgumentException(
 					String.Format(CultureInfo.InvariantCulture, "The IAsyncResult object supplied to End{0} was not returned from the corresponding Begin{0} method on this class.", api.Name),
 					"asyncResult"
 				);
 
 			// release pending call
-			object result = asyncOp.EndInvoke(this, call);
+			object result = asyncOp.EndInvoke(this, api);
 
 			// The lock is released before rethrowing so the instance can be used again after a
 			// failed async call.
@@ -1326,9 +1325,7 @@ namespace Rebex.Net
 				StartTimer();
 
 				int count;
-				string result = _control.ReadLine(out count);
-
-				return result;
+				return _control.ReadLine(out count);
 			}
 			catch (Pop3Exception pe)
 			{
@@ -3109,24 +3106,24 @@ namespace Rebex.Net
 				int count = (int)ms.Length;
 
 				// GetBuffer returns the buffer without copying; bytes past Length are not read.
-				byte[] ear = ms.GetBuffer();
+				byte[] bytes = ms.GetBuffer();
 				// Looks for the first blank line. Example: "A: 1\r\n\r\nbody" gives count 6,
 				// keeping the final CRLF of the last header. The preview's trailing CRLF is
 				// skipped by the "- 4" bound.
 				for (int i = 0; i < count - 4; i++)
 				{
 					// strip everything after the "\r\n\r\n" header end
-					if (ear[i + 0] == '\r')
-						if (ear[i + 1] == '\n')
-							if (ear[i + 2] == '\r')
-								if (ear[i + 3] == '\n')
+					if (bytes[i + 0] == '\r')
+						if (bytes[i + 1] == '\n')
+							if (bytes[i + 2] == '\r')
+								if (bytes[i + 3] == '\n')
 								{
 									count = i + 2;
 									break;
 								}
 				}
 
-				output.Write(ear, 0, count);
+				output.Write(bytes, 0, count);
 				ms.Close();
 				return count;
 			}
