@@ -18,38 +18,38 @@ namespace lagni
 		//
 		// construction
 		//
-		private ResponseList(ResponseTokenizer p, ImapResponse resp, bool skipLiteralSize, Encoding encoding)
+		private ResponseList(ResponseTokenizer tokenizer, ImapResponse resp, bool isSublist, Encoding encoding)
 		{
 			// Sublists are entered with the cursor on '(' and must end on a matching ')'; the
 			// top-level list has no brackets, so a ')' there is an error.
-			if (skipLiteralSize)
+			if (isSublist)
 			{
-				if (p.Current != '(')
+				if (tokenizer.Current != '(')
 					throw new ImapException(ErrorText.ParseError, ImapExceptionStatus.ParsingError);
-				p.Advance();
+				tokenizer.Advance();
 			}
 
-			p.SkipSpaces();
+			tokenizer.SkipSpaces();
 
 			listItems = new ArrayList();
 			this.encoding = encoding;
 
 			// Any token other than ')' adds exactly one item, so indexes follow the order of
 			// tokens on the line.
-			while (!p.IsAtEnd)
+			while (!tokenizer.IsAtEnd)
 			{
-				switch (p.Current)
+				switch (tokenizer.Current)
 				{
 					case ')':
-						if (!skipLiteralSize)
+						if (!isSublist)
 							throw new ImapException(ErrorText.ParseError, ImapExceptionStatus.ParsingError);
-						p.Advance();
+						tokenizer.Advance();
 						return;
 
 					case '(':
 					{
 						// sublist
-						ResponseList sublist = new ResponseList(p, resp, true, encoding);
+						ResponseList sublist = new ResponseList(tokenizer, resp, true, encoding);
 						listItems.Add(sublist);
 						break;
 					}
@@ -57,7 +57,7 @@ namespace lagni
 					case '{':
 					{
 						// literal
-						int octets = p.ReadLiteralSize();
+						int octets = tokenizer.ReadLiteralSize();
 						byte[] buf = resp.ReadLiteral(octets);
 						listItems.Add(buf);
 						break;
@@ -66,7 +66,7 @@ namespace lagni
 					case '"':
 					{
 						// quoted string
-						string quotedstring = p.ReadQuotedString();
+						string quotedstring = tokenizer.ReadQuotedString();
 						listItems.Add(quotedstring);
 						break;
 					}
@@ -74,7 +74,7 @@ namespace lagni
 					default:
 					{
 						// atom?
-						string atom = p.ReadAtom();
+						string atom = tokenizer.ReadAtom();
 						// NIL is matched case-sensitively and stored as null, so GetString returns
 						// null for it just as for a sublist.
 						if (string.Compare(atom, "NIL", StringComparison.Ordinal) == 0)
@@ -88,11 +88,11 @@ namespace lagni
 						break;
 					}
 				}
-				p.SkipSpaces();
+				tokenizer.SkipSpaces();
 			}
 
 			// Reaching the end inside a sublist means the closing ')' never came.
-			if (skipLiteralSize)
+			if (isSublist)
 				throw new ImapException(ErrorText.ParseError, ImapExceptionStatus.ParsingError);
 		}
 
@@ -132,15 +132,15 @@ namespace lagni
 		//
 		// public static methods
 		//
-		public static string ItemToString(object o, Encoding encoding)
+		public static string ItemToString(object item, Encoding encoding)
 		{
 			// treat any token item as string
-			string rs = o as string;
-			if (rs != null)
-				return rs;
+			string text = item as string;
+			if (text != null)
+				return text;
 
 			// if it is literal, convert it to string
-			byte[] literal = o as byte[];
+			byte[] literal = item as byte[];
 			if (literal != null)
 				return encoding.GetString(literal, 0, literal.Length);
 
@@ -572,14 +572,14 @@ namespace lagni
 		}
 
 		// returns keywords contained in a flag list
-		internal static string[] GetKeywords(ResponseList l)
+		internal static string[] GetKeywords(ResponseList list)
 		{
 			// Keywords are the non-null items without a leading backslash; null is returned
 			// instead of an empty array when there are none.
 			List<string> keywords = null;
-			for (int i = 0; i < l.Count; i++)
+			for (int i = 0; i < list.Count; i++)
 			{
-				string item = l.GetString(i);
+				string item = list.GetString(i);
 				if (item != null && !item.StartsWith("\\", StringComparison.Ordinal))
 				{
 					if (keywords == null)
