@@ -417,26 +417,26 @@ namespace Rebex.Net
 				uid = uid.PadLeft(12, 'A');
 
 				// try to decode
-				byte[] o = Convert.FromBase64String(uid);
+				byte[] bytes = Convert.FromBase64String(uid);
 				// Only the 9-byte layout is accepted: one zero byte, four validity bytes, then
 				// four id bytes.
-				if (o.Length != 9)
+				if (bytes.Length != 9)
 					return false;
 
 				// leading 0
-				if (o[0] != 0)
+				if (bytes[0] != 0)
 					return false;
 
 				// The id is big-endian in bytes 5..8. For example, bytes 00 00 00 12 34 gives
 				// 0x1234 = 4660.
-				id = (uint)((o[5] << 24) + (o[6] << 16) + (o[7] << 8) + (o[8] << 0));
+				id = (uint)((bytes[5] << 24) + (bytes[6] << 16) + (bytes[7] << 8) + (bytes[8] << 0));
 				// An id of zero is rejected, so any string that parses always yields an id of at
 				// least 1.
 				if (id == 0)
 					return false;
 
 				// The validity is big-endian in bytes 1..4 and may be zero.
-				validity = (uint)((o[1] << 24) + (o[2] << 16) + (o[3] << 8) + (o[4] << 0));
+				validity = (uint)((bytes[1] << 24) + (bytes[2] << 16) + (bytes[3] << 8) + (bytes[4] << 0));
 				return true;
 			}
 			catch (FormatException) {
@@ -557,8 +557,8 @@ namespace Rebex.Net
 		{
 			if (value == null)
 				throw new ArgumentNullException("uniqueId");
-			uint validity, u;
-			if (!TryParseUniqueId(value, out validity, out u))
+			uint validity, id;
+			if (!TryParseUniqueId(value, out validity, out id))
 				throw new ArgumentException("Specified unique ID is invalid.", "uniqueId");
 		}
 

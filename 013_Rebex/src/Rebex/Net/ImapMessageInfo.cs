@@ -557,39 +557,39 @@ namespace Rebex.Net
 				{
 					isSignedOrEncrypted = true;
 
-					ObjectList o = part.GetItem(0) as ObjectList;
-					if (o != null)
-						GetBodyParts(o, sectionPrefix + "1.", kind);
+					ObjectList child = part.GetItem(0) as ObjectList;
+					if (child != null)
+						GetBodyParts(child, sectionPrefix + "1.", kind);
 				}
 				else if (String.Compare(subtype, "alternative", StringComparison.OrdinalIgnoreCase) == 0) // TCHAR:TESTED // just ascii
 				{
 					for (int i = 0; i < index; i++)
 					{
-						ObjectList o = part.GetItem(i) as ObjectList;
-						if (o != null)
-							GetBodyParts(o, sectionPrefix + (i + 1).ToString() + ".", kind);
+						ObjectList child = part.GetItem(i) as ObjectList;
+						if (child != null)
+							GetBodyParts(child, sectionPrefix + (i + 1).ToString() + ".", kind);
 					}
 				}
 				else if (String.Compare(subtype, "mixed", StringComparison.OrdinalIgnoreCase) == 0) // TCHAR:TESTED // just ascii
 				{
 					for (int i = 0; i < index; i++)
 					{
-						ObjectList o = part.GetItem(i) as ObjectList;
-						if (o != null)
+						ObjectList child = part.GetItem(i) as ObjectList;
+						if (child != null)
 						{
-							GetBodyParts(o, sectionPrefix + (i + 1).ToString() + ".", kind);
+							GetBodyParts(child, sectionPrefix + (i + 1).ToString() + ".", kind);
 							// After the first text-like child of a mixed part, every later sibling
 							// is treated as an attachment.
-							if (IsTextBody(o))
+							if (IsTextBody(child))
 								kind = ImapMessagePartKind.Attachment;
 						}
 					}
 				}
 				else
 				{
-					ObjectList o = part.GetItem(0) as ObjectList;
-					if (o != null)
-						GetBodyParts(o, sectionPrefix + "1.", kind);
+					ObjectList child = part.GetItem(0) as ObjectList;
+					if (child != null)
+						GetBodyParts(child, sectionPrefix + "1.", kind);
 
 					// In related and other multiparts the first child keeps the incoming kind, and
 					// the remaining children become resources or attachments.
@@ -600,9 +600,9 @@ namespace Rebex.Net
 
 					for (int i = 1; i < index; i++)
 					{
-						o = part.GetItem(i) as ObjectList;
-						if (o != null)
-							GetBodyParts(o, sectionPrefix + (i + 1).ToString() + ".", kind);
+						child = part.GetItem(i) as ObjectList;
+						if (child != null)
+							GetBodyParts(child, sectionPrefix + (i + 1).ToString() + ".", kind);
 					}
 				}
 			}
@@ -722,13 +722,13 @@ namespace Rebex.Net
 				if (!(list.GetItem(i) is ObjectList))
 					continue;
 
-				ObjectList a = (ObjectList)list.GetItem(i);
-				if (a.Count < 4)
+				ObjectList addressFields = (ObjectList)list.GetItem(i);
+				if (addressFields.Count < 4)
 					continue;
 
-				string displayName = a.GetString(0, true);
-				string mailbox = a.GetString(2);
-				string host = a.GetString(3);
+				string displayName = addressFields.GetString(0, true);
+				string mailbox = addressFields.GetString(2);
+				string host = addressFields.GetString(3);
 
 				// The display name is run through a MIME header so encoded words get decoded.
 				if (displayName != null)
