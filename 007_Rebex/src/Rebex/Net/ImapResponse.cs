@@ -161,32 +161,32 @@ namespace Rebex.Net
                 else
                 {
                     _rawCode = code.Substring(0, i);
-                    string p = code.Substring(i + 1);
+                    string rest = code.Substring(i + 1);
                     bool hasOptionalCode = false;
                     // A bracketed code needs at least an opening bracket, a character and a
                     // closing bracket, hence length 3.
-                    if (p.Length >= 3 && p[0] == '[')
+                    if (rest.Length >= 3 && rest[0] == '[')
                     {
-                        int x = p.IndexOf(']');
-                        // x greater than 1 requires a non-empty code between brackets; an empty
+                        int closeBracket = rest.IndexOf(']');
+                        // closeBracket greater than 1 requires a non-empty code between brackets; an empty
                         // "[]" is left in the description.
-                        if (x > 1)
+                        if (closeBracket > 1)
                         {
                             // Skips the bracket and the following space. For "[READ-WRITE] done",
-                            // x is 11 and the description starts at index 13, giving "done".
-                            if (p.Length > x + 1)
-                                _description = p.Substring(x + 2);
+                            // closeBracket is 11 and the description starts at index 13, giving "done".
+                            if (rest.Length > closeBracket + 1)
+                                _description = rest.Substring(closeBracket + 2);
                             else
                                 _description = "";
                             // Rebuilds the bracketed part as an untagged line, for example "* OK
                             // [READ-WRITE]", so FindLine can locate it by code and optional code
                             // like any other line.
-                            lines.Add(String.Format(CultureInfo.InvariantCulture, "* {0} {1}", _rawCode, p.Substring(0, x + 1)));
+                            lines.Add(String.Format(CultureInfo.InvariantCulture, "* {0} {1}", _rawCode, rest.Substring(0, closeBracket + 1)));
                             hasOptionalCode = true;
                         }
                     }
                     if (!hasOptionalCode)
-                        _description = p;
+                        _description = rest;
                 }
 
                 // Status words are matched without regard to case; anything else is Unknown, while

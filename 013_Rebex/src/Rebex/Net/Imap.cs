@@ -1272,32 +1272,32 @@ namespace Rebex.Net
 				{
 					bool secure = IsSecured;
 					bool fips = Rebex.Security.Cryptography.CryptoHelper.UseFipsAlgorithmsOnly;
-					System.Collections.Generic.List<ImapAuthentication> c = new System.Collections.Generic.List<ImapAuthentication>();
+					System.Collections.Generic.List<ImapAuthentication> candidates = new System.Collections.Generic.List<ImapAuthentication>();
 					// autodetect method
 					if (!secure && !fips)
 					{
-						c.Add(ImapAuthentication.CramMD5);
-						c.Add(ImapAuthentication.DigestMD5);
+						candidates.Add(ImapAuthentication.CramMD5);
+						candidates.Add(ImapAuthentication.DigestMD5);
 					}
 					// PLAIN is left out when _serverType equals ipswo.
 					if (_serverType != lagni.xkxyx.ipswo)
 					{
-						c.Add(ImapAuthentication.Plain);
+						candidates.Add(ImapAuthentication.Plain);
 					}
-					c.Add(ImapAuthentication.Login);
-					c.Add(ImapAuthentication.ClearText);
+					candidates.Add(ImapAuthentication.Login);
+					candidates.Add(ImapAuthentication.ClearText);
 					if (secure && !fips)
 					{
-						c.Add(ImapAuthentication.CramMD5);
-						c.Add(ImapAuthentication.DigestMD5);
+						candidates.Add(ImapAuthentication.CramMD5);
+						candidates.Add(ImapAuthentication.DigestMD5);
 					}
 					if (Rebex.Security.Authentication.SspiAuthentication.ywgrg(userName))
 					{
-						c.Add(ImapAuthentication.GssApi);
-						c.Add(ImapAuthentication.Ntlm);
+						candidates.Add(ImapAuthentication.GssApi);
+						candidates.Add(ImapAuthentication.Ntlm);
 					}
 
-					foreach (ImapAuthentication m in c)
+					foreach (ImapAuthentication m in candidates)
 					{
 						if (Array.IndexOf(_supportedAuthenticationMethods, m, 0, _supportedAuthenticationMethods.Length) >= 0)
 						{
