@@ -283,11 +283,11 @@ namespace Authentication
       // get charset value and decide whether stick to Latin-1 (= not defined) or use UTF-8 (= defined)
       string charset = GetDirectiveValue("charset");
       // Any charset value switches the whole response to UTF-8. Without one it stays Latin-1.
-      string sEncode = (charset.Length == 0) ? "iso-8859-1" : "utf-8";
+      string encodingName = (charset.Length == 0) ? "iso-8859-1" : "utf-8";
 
-      System.Text.Encoding utf8 = System.Text.Encoding.GetEncoding(sEncode);
-      byte[] str = utf8.GetBytes(responseString);
-      return Convert.ToBase64String(str, 0, str.Length);
+      System.Text.Encoding encoding = System.Text.Encoding.GetEncoding(encodingName);
+      byte[] bytes = encoding.GetBytes(responseString);
+      return Convert.ToBase64String(bytes, 0, bytes.Length);
     }
 
     private static string ByteArrayToHexString(byte[] b)
