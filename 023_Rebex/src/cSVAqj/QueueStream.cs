@@ -62,7 +62,7 @@ namespace cSVAqj
 		}
 
 
-		public override void SetLength (long v)
+		public override void SetLength (long value)
 		{
 			throw new NotSupportedException();
 		}

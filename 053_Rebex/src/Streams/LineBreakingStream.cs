@@ -331,7 +331,7 @@ namespace Streams
         /// <exception cref="T:System.ObjectDisposedException">
         /// Methods were called after the stream was closed.
         /// </exception>
-        public override void SetLength(long v)
+        public override void SetLength(long value)
         {
             throw new NotSupportedException();
         }

@@ -219,7 +219,7 @@ namespace Rebex.Mime
             throw new NotSupportedException();
         }
 
-        public override void SetLength(long v)
+        public override void SetLength(long value)
         {
             throw new NotSupportedException();
         }
