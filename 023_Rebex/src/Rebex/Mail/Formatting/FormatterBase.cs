@@ -1,7 +1,7 @@
 namespace Rebex.Mail.Formatting
 {
 	/// <summary>
-	/// Written from its callers (MessageFormatterBase.cs, Rebex.Mail.cs): the constructor they call.
+	/// Written from its callers (MessageFormatterBase.cs, ModelFormatter.cs): the constructor they call.
 	/// </summary>
 	internal abstract class FormatterBase
 	{
@@ -29,14 +29,14 @@ namespace Rebex.Mail.Formatting
 	}
 
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.cs), which only pass it on or return it.
+	/// Written from its callers (ModelFormatter.cs), which only pass it on or return it.
 	/// </summary>
 	internal class DocumentModel
 	{
 	}
 
 	/// <summary>
-	/// Written from its callers (Rebex.Mail.cs), which only pass it on or return it.
+	/// Written from its callers (ModelFormatter.cs), which only pass it on or return it.
 	/// </summary>
 	internal class FormattedResult
 	{
