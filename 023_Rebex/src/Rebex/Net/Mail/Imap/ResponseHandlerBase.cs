@@ -1,7 +1,7 @@
 namespace Rebex.Net.Mail.Imap
 {
 	/// <summary>
-	/// Written from its callers (Imap4Client.Version.cs): the constructor they call.
+	/// Written from its callers (ImapResponseHandler.cs): the constructor they call.
 	/// </summary>
 	internal abstract class ResponseHandlerBase
 	{
@@ -11,21 +11,21 @@ namespace Rebex.Net.Mail.Imap
 	}
 
 	/// <summary>
-	/// Written from its callers (Imap4Client.Version.cs), which only pass it on or return it.
+	/// Written from its callers (ImapResponseHandler.cs), which only pass it on or return it.
 	/// </summary>
 	internal class HandlerResult
 	{
 	}
 
 	/// <summary>
-	/// Written from its callers (Imap4Client.Version.cs), which only pass it on or return it.
+	/// Written from its callers (ImapResponseHandler.cs), which only pass it on or return it.
 	/// </summary>
 	internal class ResponseMessage
 	{
 	}
 
 	/// <summary>
-	/// Written from its callers (Imap4Client.Version.cs), which only pass it on or return it.
+	/// Written from its callers (ImapResponseHandler.cs), which only pass it on or return it.
 	/// </summary>
 	internal class StatusLine
 	{
