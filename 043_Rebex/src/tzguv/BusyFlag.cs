@@ -13,22 +13,22 @@ namespace tzguv
 
     public BusyFlag()
     {
-      this.state = 0;
+      this.state = Idle;
     }
 
     /// <summary>
     /// Comparing against -1, which is never stored, leaves the value unchanged and only performs an
     /// atomic read.
     /// </summary>
-    public bool IsSet => System.Threading.Interlocked.CompareExchange(ref this.state, -1, -1) == 1;
+    public bool IsSet => System.Threading.Interlocked.CompareExchange(ref this.state, NoMatch, NoMatch) == Busy;
 
     public bool IsClear => !this.IsSet;
 
     /// <summary>
     /// Succeeds only on the 0 to 1 transition, so a second concurrent caller gets false.
     /// </summary>
-    public bool TrySet() => System.Threading.Interlocked.CompareExchange(ref this.state, 1, 0) == 0;
+    public bool TrySet() => System.Threading.Interlocked.CompareExchange(ref this.state, Busy, Idle) == Idle;
 
-    public bool TryClear() => System.Threading.Interlocked.CompareExchange(ref this.state, 0, 1) == 1;
+    public bool TryClear() => System.Threading.Interlocked.CompareExchange(ref this.state, Idle, Busy) == Busy;
   }
 }

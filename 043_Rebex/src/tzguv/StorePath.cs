@@ -17,7 +17,7 @@ namespace tzguv
       Path.DirectorySeparatorChar,
       Path.AltDirectorySeparatorChar
     };
-    private static readonly Dictionary<string, CertificateStoreLocation> storeLocations = new Dictionary<string, CertificateStoreLocation>((IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase)
+    private static readonly Dictionary<string, CertificateStoreLocation> storeLocations = new Dictionary<string, CertificateStoreLocation>(StringComparer.OrdinalIgnoreCase)
     {
       {
         "LocalMachine",
@@ -68,7 +68,7 @@ namespace tzguv
         CertificateStoreLocation.CurrentService
       }
     };
-    private static readonly Dictionary<string, string> storeNames = new Dictionary<string, string>((IEqualityComparer<string>) StringComparer.OrdinalIgnoreCase)
+    private static readonly Dictionary<string, string> storeNames = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
     {
       {
         "My",
@@ -155,12 +155,12 @@ namespace tzguv
     public static (CertificateStoreLocation, string, string) Parse(string path)
     {
       if (path.Length == 0)
-        return (default (CertificateStoreLocation), (string) null, (string) null);
+        return (default (CertificateStoreLocation), null, null);
       // Split into at most three parts, so anything after the second separator stays whole in the
       // third part, for example "CurrentUser/My/a/b" gives "a/b". Empty segments are dropped, so
       // "//User//Root" still parses.
-      string[] strArray = path.Split(StorePath.separators, 3, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
-      return (strArray.Length < 1 ? default (CertificateStoreLocation) : StorePath.ParseLocation(strArray[0]), strArray.Length < 2 ? (string) null : StorePath.NormalizeStoreName(strArray[1]), strArray.Length < 3 ? (string) null : strArray[2]);
+      string[] parts = path.Split(StorePath.separators, 3, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+      return (parts.Length < 1 ? default (CertificateStoreLocation) : StorePath.ParseLocation(parts[0]), parts.Length < 2 ? null : StorePath.NormalizeStoreName(parts[1]), parts.Length < 3 ? null : parts[2]);
     }
 
     public static CertificateStoreLocation ParseLocation(string location)
@@ -175,10 +175,10 @@ namespace tzguv
 
     public static string NormalizeStoreName(string storeName)
     {
-      string str;
+      string canonicalName;
       // Spaces are removed before lookup, so "Trusted Root Certification Authorities" maps to
       // "Root"; names not in the table are returned unchanged with their spaces.
-      return !StorePath.storeNames.TryGetValue(storeName.Replace(" ", ""), out str) ? storeName : str;
+      return !StorePath.storeNames.TryGetValue(storeName.Replace(" ", ""), out canonicalName) ? storeName : canonicalName;
     }
 
     /// <summary>

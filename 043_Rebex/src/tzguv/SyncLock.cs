@@ -18,7 +18,7 @@ namespace tzguv
 
     public IDisposable Enter()
     {
-      return this.monitorLock != null ? this.monitorLock.Enter() : (IDisposable) SyncLock.NullLock.Instance;
+      return this.monitorLock != null ? this.monitorLock.Enter() : SyncLock.NullLock.Instance;
     }
 
     public IDisposable TryEnter(int timeout, out bool entered)
@@ -26,12 +26,12 @@ namespace tzguv
       entered = false;
       // Unsynchronized mode reports entered as false even though the no-op lock is returned;
       // callers must not treat false as a timeout here.
-      return this.monitorLock != null ? this.monitorLock.TryEnter(timeout, out entered) : (IDisposable) SyncLock.NullLock.Instance;
+      return this.monitorLock != null ? this.monitorLock.TryEnter(timeout, out entered) : SyncLock.NullLock.Instance;
     }
 
     private class NullLock : IDisposable
     {
-      public static readonly IDisposable Instance = (IDisposable) new SyncLock.NullLock();
+      public static readonly IDisposable Instance = new SyncLock.NullLock();
 
       void IDisposable.Dispose()
       {
@@ -45,7 +45,7 @@ namespace tzguv
       public IDisposable Enter()
       {
         System.Threading.Monitor.Enter(this.syncRoot);
-        return (IDisposable) this;
+        return this;
       }
 
       public IDisposable TryEnter(int timeout, out bool entered)
@@ -53,7 +53,7 @@ namespace tzguv
         entered = System.Threading.Monitor.TryEnter(this.syncRoot, timeout);
         // On timeout the shared no-op instance is returned so disposing it never calls
         // Monitor.Exit on a lock this thread does not hold.
-        return entered ? (IDisposable) this : SyncLock.NullLock.Instance;
+        return entered ? this : SyncLock.NullLock.Instance;
       }
 
       void IDisposable.Dispose()
