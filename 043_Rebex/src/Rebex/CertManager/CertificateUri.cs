@@ -485,9 +485,8 @@ namespace Rebex.CertManager
 		/// <exception cref="ArgumentNullException"><paramref name="parameters" /> contains one or more <c>null</c> values that cannot be <c>null</c>.</exception>
 		public bool TryLoad(out CertificateChain certificate, out CertificateLoadResult error, CertificateUriParameters parameters = null)
 		{
-			CertificateLoadResult result;
-			error = (result = this.TryLoadCore(out certificate, parameters, null));
-			return result.Error == CertificateError.None;
+			error = this.TryLoadCore(out certificate, parameters, null);
+			return error.Error == CertificateError.None;
 		}
 
 		[SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods")]
@@ -504,10 +503,10 @@ namespace Rebex.CertManager
 				certificate = null;
 				return new CertificateLoadResult(this.OriginalString, operation.Error, null);
 			}
-			catch (Exception value)
+			catch (Exception ex)
 			{
 				certificate = null;
-				return new CertificateLoadResult(this.OriginalString, CertificateError.Other, value);
+				return new CertificateLoadResult(this.OriginalString, CertificateError.Other, ex);
 			}
 		}
 
@@ -583,18 +582,18 @@ namespace Rebex.CertManager
 				{
 					store = new CertificateStore(this.StoreName, this.StoreLocation, CertificateStoreOpenFlags.ReadOnly);
 				}
-				catch (Exception value)
+				catch (Exception ex)
 				{
-					return new CertificateLoadOperation(CertificateError.CannotOpenStore, value);
+					return new CertificateLoadOperation(CertificateError.CannotOpenStore, ex);
 				}
 				Certificate[] certificates;
 				try
 				{
 					certificates = store.fhond(CertificateFindOptions.None);
 				}
-				catch (Exception value2)
+				catch (Exception ex)
 				{
-					return new CertificateLoadOperation(CertificateError.CannotSearchInStore, value2);
+					return new CertificateLoadOperation(CertificateError.CannotSearchInStore, ex);
 				}
 				Exception matchError = null;
 				List<Certificate> matches = new List<Certificate>();
@@ -779,9 +778,9 @@ namespace Rebex.CertManager
 						// case is decided earlier by File.Exists.
 						chain = this.LoadChainFile(parameters);
 					}
-					catch (Exception value)
+					catch (Exception ex)
 					{
-						return new CertificateLoadOperation(CertificateError.CerificateLoadFailed, value);
+						return new CertificateLoadOperation(CertificateError.CerificateLoadFailed, ex);
 					}
 					if (chain.LeafCertificate == null)
 					{
@@ -803,9 +802,9 @@ namespace Rebex.CertManager
 								privateKey.gzuvl(this.KeyPath, this.Password ?? "");
 								chain.LeafCertificate.tnbtf(privateKey, false);
 							}
-							catch (Exception value2)
+							catch (Exception ex)
 							{
-								return new CertificateLoadOperation(CertificateError.KeyLoadFailed, value2);
+								return new CertificateLoadOperation(CertificateError.KeyLoadFailed, ex);
 							}
 						}
 						if (parameters.RequirePrivateKey && !chain.LeafCertificate.xpxvs())
@@ -1381,17 +1380,17 @@ namespace Rebex.CertManager
 				this.AddPair(name, value);
 				return;
 			}
-			string text;
+			string pairName;
 			// With allowEmptyPairs the first token is read as a value with an empty name. This is
 			// the location part that CertificateUri reads as item 0.
 			if (allowEmptyPairs)
 			{
-				text = string.Empty;
+				pairName = string.Empty;
 				this.state = ParameterStringParser.ParserState.Value;
 			}
 			else
 			{
-				text = null;
+				pairName = null;
 				this.state = ParameterStringParser.ParserState.Name;
 			}
 			while (this.state != ParameterStringParser.ParserState.Done)
@@ -1400,23 +1399,23 @@ namespace Rebex.CertManager
 				{
 				case ParameterStringParser.ParserState.Name:
 				{
-					text = this.ReadToken(ParameterStringParser.NameDelimiters);
+					pairName = this.ReadToken(ParameterStringParser.NameDelimiters);
 					if (this.IsAtEnd)
 					{
 						// A bare name with no '=' becomes a pair with a null value.
-						this.AddPair(text, null);
+						this.AddPair(pairName, null);
 						this.state = ParameterStringParser.ParserState.Done;
 					}
 					else if (this.Current == ';')
 					{
-						this.AddPair(text, null);
+						this.AddPair(pairName, null);
 						this.ReadChar();
 						this.state = ParameterStringParser.ParserState.Name;
 					}
 					else if (this.Current == '=')
 					{
 						// "=x" with no name before '=' is rejected.
-						if (string.IsNullOrEmpty(text))
+						if (string.IsNullOrEmpty(pairName))
 						{
 							this.SetError(ParameterStringParser.ParseError.MissingName, -1);
 						}
@@ -1436,17 +1435,17 @@ namespace Rebex.CertManager
 				}
 				case ParameterStringParser.ParserState.Value:
 				{
-					string text2 = this.ReadToken(ParameterStringParser.ValueDelimiters);
+					string pairValue = this.ReadToken(ParameterStringParser.ValueDelimiters);
 					if (this.IsAtEnd)
 					{
 						// A value missing at the end, as in "a=", becomes an empty string. Before
 						// ';' it stays null.
-						this.AddPair(text, text2 ?? string.Empty);
+						this.AddPair(pairName, pairValue ?? string.Empty);
 						this.state = ParameterStringParser.ParserState.Done;
 					}
 					else if (this.Current == ';')
 					{
-						this.AddPair(text, text2);
+						this.AddPair(pairName, pairValue);
 						this.ReadChar();
 						this.state = ParameterStringParser.ParserState.Name;
 					}
@@ -1583,13 +1582,13 @@ namespace Rebex.CertManager
 				{
 					if (this.ProcessesEnvironmentVariables && this.input[this.position] == '$')
 					{
-						string text = this.ReadVariable();
-						if (text == null)
+						string variableValue = this.ReadVariable();
+						if (variableValue == null)
 						{
 							failed = true;
 							continue;
 						}
-						this.buffer.Append(text);
+						this.buffer.Append(variableValue);
 						continue;
 					}
 					this.buffer.Append(this.input[this.position++]);
@@ -1612,15 +1611,15 @@ namespace Rebex.CertManager
 			{
 				if (this.ProcessesEnvironmentVariables && this.input[this.position] == '$')
 				{
-					string text = this.ReadVariable();
-					if (text == null)
+					string variableValue = this.ReadVariable();
+					if (variableValue == null)
 					{
 						// The unresolved variable has already called SetError, which moved
 						// position to the end, so this loop exits on the next check.
 						failed = true;
 						continue;
 					}
-					this.buffer.Append(text);
+					this.buffer.Append(variableValue);
 				}
 				else
 				{
