@@ -10,6 +10,6 @@ namespace idwzl
 		/// </summary>
 		void Invalidate(Rectangle invalidateRect);
 
-		void DrawDecoration(int x, int y, int width, bkhqm underline, LineRendition rendition, rdtpf foreColor, rdtpf backColor);
+		void DrawDecoration(int x, int y, int width, bkhqm underline, LineRendition rendition, DisplayColor foreColor, DisplayColor backColor);
 	}
 }

@@ -16,19 +16,19 @@ namespace idwzl
 			return null;
 		}
 
-		public override void lnbjl(rdtpf icon, int x, int y, int charWidth, int charHeight) { }
+		public override void lnbjl(DisplayColor icon, int x, int y, int charWidth, int charHeight) { }
 
-		public override void mqach(int y, int dy, int x, bkhqm bitmap, kqxvn row, rdtpf bkgBrush, rdtpf fgBrush) { }
+		public override void mqach(int y, int dy, int x, bkhqm bitmap, kqxvn row, DisplayColor bkgBrush, DisplayColor fgBrush) { }
 
 		public override void ivefg(int x, int y) { }
 		public override void mvmmd() { }
 		public override void npvnj() { }
 		public override void ulfdh() { }
 
-		public override rdtpf ndzbx(Color color)
+		public override DisplayColor ndzbx(Color color)
 		{
 			// Still returns a real brush so that color lookups keep working without drawing.
-			return new wpebf(color);
+			return new SimpleDisplayColor(color);
 		}
 
 		public override bkhqm eaimt(pjyqe version)

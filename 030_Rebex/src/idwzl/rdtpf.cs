@@ -5,15 +5,15 @@ using Rebex.TerminalEmulation;
 namespace idwzl
 {
 	/// <summary>
-	/// Base for a color-holding resource; subclasses release their handles by overriding lwgrx,
+	/// Base for a color-holding resource; subclasses release their handles by overriding Dispose,
 	/// which the finalizer calls with false.
 	/// </summary>
-	internal abstract class rdtpf : System.IDisposable
+	internal abstract class DisplayColor : System.IDisposable
 	{
 		readonly Color color;
-		public Color otpsl { get { return color; } }
+		public Color Color { get { return color; } }
 
-		public rdtpf(Color color)
+		public DisplayColor(Color color)
 		{
 			this.color = color;
 		}
@@ -21,18 +21,18 @@ namespace idwzl
 		/// <summary>
 		/// Packs the color as a 32-bit ARGB value.
 		/// </summary>
-		public int ryphb() { return color.ToArgb(); }
-		protected virtual void lwgrx(bool disposing) { }
+		public int ToArgb() { return color.ToArgb(); }
+		protected virtual void Dispose(bool disposing) { }
 
 		public void Dispose()
 		{
-			lwgrx(true);
+			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
 
-		~rdtpf()
+		~DisplayColor()
 		{
-			lwgrx(false);
+			Dispose(false);
 		}
 	}
 }

@@ -12,11 +12,11 @@ namespace idwzl
 	{
 		public abstract Rectangle[] juled(int y0, int y1, int charWidth, int charHeight, int x, int count);
 
-		public abstract void lnbjl(rdtpf icon, int x, int y, int charWidth, int charHeight);
+		public abstract void lnbjl(DisplayColor icon, int x, int y, int charWidth, int charHeight);
 
-		public abstract void mqach(int y, int dy, int x, bkhqm bitmap, kqxvn row, rdtpf bkgBrush, rdtpf fgBrush);
+		public abstract void mqach(int y, int dy, int x, bkhqm bitmap, kqxvn row, DisplayColor bkgBrush, DisplayColor fgBrush);
 
-		public abstract rdtpf ndzbx(Color color);
+		public abstract DisplayColor ndzbx(Color color);
 
 		public abstract bkhqm eaimt(pjyqe version);
 

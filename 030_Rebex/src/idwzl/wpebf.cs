@@ -6,9 +6,9 @@ namespace idwzl
 	/// <summary>
 	/// Holds only the color and releases nothing, so disposing it does no work.
 	/// </summary>
-	internal class wpebf : rdtpf
+	internal class SimpleDisplayColor : DisplayColor
 	{
-		public wpebf(Color color) : base(color)
+		public SimpleDisplayColor(Color color) : base(color)
 		{
 		}
 	}

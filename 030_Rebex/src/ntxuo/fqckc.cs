@@ -25,11 +25,11 @@ namespace ntxuo
 			return null;
 		}
 
-		public override void rvezm(qcjmh brush, int x, int y, int width, int height)
+		public override void rvezm(DisplayColor brush, int x, int y, int width, int height)
 		{
 		}
 
-		public override void njdyk(char character, int x, int y, ypjxf font, kytcl style, qcjmh foreground, qcjmh background)
+		public override void njdyk(char character, int x, int y, ypjxf font, kytcl style, DisplayColor foreground, DisplayColor background)
 		{
 		}
 
@@ -49,10 +49,10 @@ namespace ntxuo
 		{
 		}
 
-		public override qcjmh fucuh(Color color)
+		public override DisplayColor fucuh(Color color)
 		{
 			// Brushes are still real objects, so colour lookups keep working.
-			return new vqvwr(color);
+			return new SimpleDisplayColor(color);
 		}
 
 		public override ypjxf jdivy(phzww fontInfo)

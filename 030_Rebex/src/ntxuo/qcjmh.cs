@@ -8,14 +8,14 @@ namespace ntxuo
 	/// Base for a colour brush. It stores a Color and uses the standard dispose pattern with an
 	/// overridable hook.
 	/// </summary>
-	internal abstract class qcjmh : IDisposable
+	internal abstract class DisplayColor : IDisposable
 	{
-		public qcjmh(Color color)
+		public DisplayColor(Color color)
 		{
 			this.color = color;
 		}
 
-		public Color hqvlm
+		public Color Color
 		{
 			get
 			{
@@ -23,27 +23,27 @@ namespace ntxuo
 			}
 		}
 
-		public int gsdcm()
+		public int ToArgb()
 		{
 			// Packs the colour into one 32-bit ARGB value.
 			return this.color.ToArgb();
 		}
 
 		[SecuritySafeCritical]
-		protected virtual void oooum(bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 		}
 
 		public void Dispose()
 		{
-			this.oooum(true);
+			this.Dispose(true);
 			// The finalizer is suppressed because cleanup has already run through the hook.
 			GC.SuppressFinalize(this);
 		}
 
-		~qcjmh()
+		~DisplayColor()
 		{
-			this.oooum(false);
+			this.Dispose(false);
 		}
 
 		private readonly Color color;

@@ -5,9 +5,9 @@ namespace ntxuo
 	/// <summary>
 	/// A brush that holds only its colour and adds nothing to the base.
 	/// </summary>
-	internal class vqvwr : qcjmh
+	internal class SimpleDisplayColor : DisplayColor
 	{
-		public vqvwr(Color color) : base(color)
+		public SimpleDisplayColor(Color color) : base(color)
 		{
 		}
 	}

@@ -11,9 +11,9 @@ namespace ntxuo
 	{
 		public abstract Rectangle[] ebbbe(int x1, int y1, int x2, int y2, int cw, int ch);
 
-		public abstract void rvezm(qcjmh brush, int x, int y, int width, int height);
+		public abstract void rvezm(DisplayColor brush, int x, int y, int width, int height);
 
-		public abstract void njdyk(char character, int x, int y, ypjxf font, kytcl style, qcjmh foreground, qcjmh background);
+		public abstract void njdyk(char character, int x, int y, ypjxf font, kytcl style, DisplayColor foreground, DisplayColor background);
 
 		public void Dispose()
 		{
@@ -43,7 +43,7 @@ namespace ntxuo
 		{
 		}
 
-		public abstract qcjmh fucuh(Color color);
+		public abstract DisplayColor fucuh(Color color);
 
 		public abstract ypjxf jdivy(phzww fontInfo);
 

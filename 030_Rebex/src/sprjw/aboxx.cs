@@ -15,7 +15,7 @@ internal class aboxx : ybxpf
   /// </summary>
   public override Rectangle[] dtenx(int column, int row, int columnCount, int rowCount, int cellWidth, int cellHeight) => null;
 
-  public override void sulaz(ptelq brush, int x, int y, int width, int height)
+  public override void sulaz(DisplayColor brush, int x, int y, int width, int height)
   {
   }
 
@@ -25,8 +25,8 @@ internal class aboxx : ybxpf
     int y,
     ynemc font,
     ofsaa attributes,
-    ptelq foreground,
-    ptelq background)
+    DisplayColor foreground,
+    DisplayColor background)
   {
   }
 
@@ -49,7 +49,7 @@ internal class aboxx : ybxpf
   /// <summary>
   /// Still hands out real brush objects so callers always receive a color handle.
   /// </summary>
-  public override ptelq dlcif(Color color) => new xiomf(color);
+  public override DisplayColor dlcif(Color color) => new SimpleDisplayColor(color);
 
   /// <summary>
   /// There is no font; callers get null back.

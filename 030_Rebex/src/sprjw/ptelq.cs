@@ -8,21 +8,21 @@ namespace sprjw;
 /// <summary>
 /// Wraps a color as a brush handle and gives it a disposal pattern that subclasses can hook into.
 /// </summary>
-internal abstract class ptelq : IDisposable
+internal abstract class DisplayColor : IDisposable
 {
   private readonly Color color;
 
-  public ptelq(Color color) => this.color = color;
+  public DisplayColor(Color color) => this.color = color;
 
-  public Color dgyqv => this.color;
+  public Color Color => this.color;
 
   /// <summary>
   /// Returns the packed 32-bit ARGB value of the held color.
   /// </summary>
-  public int fczza() => this.color.ToArgb();
+  public int ToArgb() => this.color.ToArgb();
 
   [SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.UnmanagedCode)]
-  protected virtual void gxedc(bool disposing)
+  protected virtual void Dispose(bool disposing)
   {
   }
 
@@ -30,9 +30,9 @@ internal abstract class ptelq : IDisposable
   {
     // Dispose runs the cleanup hook with disposing true; the finalizer calls it with false, so
     // overrides must check the flag before touching managed state.
-    this.gxedc(true);
+    this.Dispose(true);
     GC.SuppressFinalize(this);
   }
 
-  ~ptelq() => this.gxedc(false);
+  ~DisplayColor() => this.Dispose(false);
 }

@@ -18,7 +18,7 @@ internal abstract class ybxpf : IDisposable
     int cellWidth,
     int cellHeight);
 
-  public abstract void sulaz(ptelq brush, int x, int y, int width, int height);
+  public abstract void sulaz(DisplayColor brush, int x, int y, int width, int height);
 
   /// <summary>
   /// False by default; only the renderer that draws nothing overrides it to true.
@@ -47,10 +47,10 @@ internal abstract class ybxpf : IDisposable
     int y,
     ynemc font,
     ofsaa attributes,
-    ptelq foreground,
-    ptelq background);
+    DisplayColor foreground,
+    DisplayColor background);
 
-  public abstract ptelq dlcif(Color color);
+  public abstract DisplayColor dlcif(Color color);
 
   public abstract ynemc apmwm(yfqwy fontInfo);
 

@@ -8,6 +8,6 @@ namespace swhhl
         /// <summary>
         /// The last two arguments share one type, so their order matters at each call.
         /// </summary>
-        void DrawText(int p0, int p1, int p2, feify p3, cdkbp p4, qprtc p5, qprtc p6);
+        void DrawText(int p0, int p1, int p2, DisplayFont p3, cdkbp p4, DisplayColor p5, DisplayColor p6);
     }
 }

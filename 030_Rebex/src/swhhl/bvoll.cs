@@ -47,7 +47,7 @@ namespace swhhl
 		private int foreColor;
 		private int backColor;
 		private System.Nullable<System.Drawing.Color> cachedBackground;
-		private qprtc backgroundBrush;
+		private DisplayColor backgroundBrush;
 		private int optionsVersion;
 		private int paletteVersion;
 		private Rebex.TerminalEmulation.ConsoleUnderline underline;
@@ -59,7 +59,7 @@ namespace swhhl
 		private int cellHeight;
 		private System.Drawing.Rectangle[] uncoveredAreas;
 		private Rebex.TerminalEmulation.TerminalPalette palette;
-		private qprtc[] brushes;
+		private DisplayColor[] brushes;
 		private readonly object syncRoot = new object();
 		private System.EventHandler resizing;
 		private System.EventHandler resized;
@@ -68,7 +68,7 @@ namespace swhhl
 		{
 			for (int i = 0; i < brushes.Length; i++)
 			{
-				qprtc brush = brushes[i];
+				DisplayColor brush = brushes[i];
 				if (brush != null)
 				{
 					brush.Dispose();
@@ -278,7 +278,7 @@ namespace swhhl
 			self = this;
 			host = owner;
 			cursor = new System.Drawing.Point(0, 0);
-			brushes = new qprtc[16];
+			brushes = new DisplayColor[16];
 			foreColor = 7;
 			palette = Rebex.TerminalEmulation.TerminalPalette.Ansi;
 			ResetColorCache();
@@ -1287,7 +1287,7 @@ namespace swhhl
 			{
 				backgroundBrush = canvas.pxrzz(color);
 			}
-			else if (backgroundBrush.tyjee != color)
+			else if (backgroundBrush.Color != color)
 			{
 				backgroundBrush.Dispose();
 				backgroundBrush = canvas.pxrzz(color);
@@ -2255,7 +2255,7 @@ namespace swhhl
 			{
 				return;
 			}
-			feify fontInfo = ((cellFont != null) ? target.imitr(cellFont) : null);
+			DisplayFont fontInfo = ((cellFont != null) ? target.imitr(cellFont) : null);
 			if (cellFont == null)
 			{
 				throw new System.InvalidOperationException("Font not specified.");
@@ -2272,7 +2272,7 @@ namespace swhhl
 				{
 					ResetColorCache();
 				}
-				qprtc emptyBrush = (options.ypjzc ? GetBrush(target, (foreColor < 16) ? foreColor : 7) : GetBrush(target, 0));
+				DisplayColor emptyBrush = (options.ypjzc ? GetBrush(target, (foreColor < 16) ? foreColor : 7) : GetBrush(target, 0));
 				if (options.ColorScheme != Rebex.TerminalEmulation.TerminalColorScheme.Standard)
 				{
 					int schemeBack;
@@ -2291,15 +2291,15 @@ namespace swhhl
 					}
 				}
 				int backIndex = 0;
-				qprtc backBrush = GetBrush(target, 0);
+				DisplayColor backBrush = GetBrush(target, 0);
 				int foreIndex = 0;
-				qprtc foreBrush = GetBrush(target, 0);
+				DisplayColor foreBrush = GetBrush(target, 0);
 				try
 				{
 					uwjra clipped = target as uwjra;
-					fontInfo.pvkpk();
-					int charWidth = fontInfo.ghbfx;
-					int charHeight = fontInfo.synha;
+					fontInfo.Refresh();
+					int charWidth = fontInfo.CellWidth;
+					int charHeight = fontInfo.CellHeight;
 					int offset = (y - scrollOffset) * columns + x;
 					int row = y;
 					for (int i = 0; i < height; i++, offset += columns, row++)
@@ -2526,7 +2526,7 @@ namespace swhhl
 		/// Indexes past the palette size fall back to 1. Only 0..15 are cached; higher indexes
 		/// return a new brush that the caller must dispose.
 		/// </summary>
-		private qprtc GetBrush(qrkdm target, int colorIndex)
+		private DisplayColor GetBrush(qrkdm target, int colorIndex)
 		{
 			if (colorIndex >= palette.vfdki)
 			{

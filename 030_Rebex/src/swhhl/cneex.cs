@@ -20,9 +20,9 @@ namespace swhhl
 			}
 		}
 
-		public override qprtc pxrzz(Color color)
+		public override DisplayColor pxrzz(Color color)
 		{
-			return new wvelu(color);
+			return new SimpleDisplayColor(color);
 		}
 
 		public override Rectangle[] ktden(int left, int top, int right, int bottom, int columns, int rows)
@@ -30,11 +30,11 @@ namespace swhhl
 			return null;
 		}
 
-		public override void ywreo(qprtc color, int x, int y, int width, int height)
+		public override void ywreo(DisplayColor color, int x, int y, int width, int height)
 		{
 		}
 
-		public override void mgitv(int x, int y, int length, feify font, cdkbp style, qprtc foreground, qprtc background)
+		public override void mgitv(int x, int y, int length, DisplayFont font, cdkbp style, DisplayColor foreground, DisplayColor background)
 		{
 		}
 
@@ -54,7 +54,7 @@ namespace swhhl
 		{
 		}
 
-		public override feify imitr(wnkgo font)
+		public override DisplayFont imitr(wnkgo font)
 		{
 			return null;
 		}

@@ -7,9 +7,9 @@ namespace swhhl
 	/// <summary>
 	/// Font base; Dispose does nothing unless overridden.
 	/// </summary>
-	internal abstract class feify : IDisposable
+	internal abstract class DisplayFont : IDisposable
 	{
-		public virtual void pvkpk()
+		public virtual void Refresh()
 		{ 
 		}
 
@@ -17,12 +17,12 @@ namespace swhhl
 		{ 
 		}
 
-		public abstract int ghbfx
+		public abstract int CellWidth
 		{
 			get;
 		}
 
-		public abstract int synha
+		public abstract int CellHeight
 		{
 			get;
 		}

@@ -7,29 +7,29 @@ namespace swhhl
 	#region Not documented (internal)
 
 	/// <summary>
-	/// Wraps a Color; derived types may hold unmanaged resources released in yrcxu.
+	/// Wraps a Color; derived types may hold unmanaged resources released in Dispose.
 	/// </summary>
-	internal abstract class qprtc : IDisposable
+	internal abstract class DisplayColor : IDisposable
 	{
 		private readonly Color color;
 
-		public qprtc(Color color)
+		public DisplayColor(Color color)
 		{
 			this.color = color;
 		}
 
-		public Color tyjee
+		public Color Color
 		{
 			get { return this.color; }
 		}
 
-		public int gisct()
+		public int ToArgb()
 		{
 			return color.ToArgb();
 		}
 
 		[SecurityPermission(SecurityAction.LinkDemand, Flags = SecurityPermissionFlag.UnmanagedCode)]
-		protected virtual void yrcxu(bool disposing)
+		protected virtual void Dispose(bool disposing)
 		{
 		}
 
@@ -39,15 +39,15 @@ namespace swhhl
 		public void Dispose()
 		{
 			// Releases first, then suppresses the finalizer so it does not run twice.
-			this.yrcxu(true);
+			this.Dispose(true);
 			System.GC.SuppressFinalize(this);
 		}
 
 		// Destructor.
-		~qprtc()
+		~DisplayColor()
 		{
 			// From the finalizer disposing is false, so managed objects must not be touched.
-			this.yrcxu(false);
+			this.Dispose(false);
 		}
 
 		#endregion IDisposable members.

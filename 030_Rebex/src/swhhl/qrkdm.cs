@@ -18,9 +18,9 @@ namespace swhhl
 	{
 		public abstract Rectangle[] ktden(int left, int top, int right, int bottom, int columns, int rows);
 
-		public abstract void ywreo(qprtc color, int x, int y, int width, int height);
+		public abstract void ywreo(DisplayColor color, int x, int y, int width, int height);
 
-		public abstract void mgitv(int x, int y, int length, feify font, cdkbp style, qprtc foreground, qprtc background);
+		public abstract void mgitv(int x, int y, int length, DisplayFont font, cdkbp style, DisplayColor foreground, DisplayColor background);
 
 		public virtual bool bpxtc
 		{
@@ -46,9 +46,9 @@ namespace swhhl
 		{
 		}
 
-		public abstract qprtc pxrzz(Color color);
+		public abstract DisplayColor pxrzz(Color color);
 
-		public abstract feify imitr(wnkgo font);
+		public abstract DisplayFont imitr(wnkgo font);
 
 		#region IDisposable members.
 

@@ -8,10 +8,10 @@ namespace swhhl
 	/// <summary>
 	/// Holds only the color; nothing to release.
 	/// </summary>
-	internal class wvelu : qprtc
+	internal class SimpleDisplayColor : DisplayColor
 	{
 		// Constructor
-		public wvelu(Color color) : base(color)
+		public SimpleDisplayColor(Color color) : base(color)
 		{
 		}
 
