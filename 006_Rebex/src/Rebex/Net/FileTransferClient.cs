@@ -1,5 +1,5 @@
 // Written from its caller, 006's FileTransferSettings (the client it is made for: its Inner, the active protocol's
-// client, Ftp or Sftp), and the jobs of its issue: one client over 052's Ftp and 055's Sftp, chosen by protocol, with
+// client, Ftp or Sftp): one client over 052's Ftp and 055's Sftp, chosen by protocol, with
 // the settings handed on (the TLS options to Ftp's TlsParameters, the SSH parameters to Sftp's Connect). It stood in
 // no file. The FileTransfer product's licence is checked first (006's descriptor, basaq.ProductInfo, by 038's check).
 using System;
