@@ -398,7 +398,7 @@ namespace Rebex.IO.FileSystem.Internal
 			if (RN.ZZ(aliasPath, RN.J))
 				throw new ArgumentException(nameof(aliasPath));
 
-			// potentially return new real (issue 7604) instance
+			// potentially return new real instance
 			if (!force)
 			{
 				if (RN.ZZ(node.UG, aliasPath))
