@@ -145,8 +145,7 @@ namespace Rebex.Net.Servers
 				return false;
 
 			// remove it
-			bool removed = this.keys.Remove(algorithm);
-			return removed;
+			return this.keys.Remove(algorithm);
 		}
 
 		private static SshHostKeyAlgorithm GetSshKeyAlgorithm(SshPrivateKey sshPrivateKey)

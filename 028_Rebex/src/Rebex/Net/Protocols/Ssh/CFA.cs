@@ -589,8 +589,7 @@ namespace Rebex.Net.Protocols.Ssh
 				if (responses.Length != 1 || user != null) return false;
 				string password = responses[0];
 				this.user = this.authenticator.R(this.serviceName, userName, this.remoteEndPoint, password);
-				bool accepted = this.user != null;
-				return accepted;
+				return this.user != null;
 			}
 			void VEA.O()
 			{

@@ -45,12 +45,12 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 				// pty-req
 				case "pty-req":
 					argument = input.ZD();
-					columns = (int)input.CD();
-					rows = (int)input.CD();
+					columns = input.CD();
+					rows = input.CD();
 					break;
 				// exit-status (the client reads the exit code of its command)
 				case "exit-status":
-					exitStatus = (int)input.CD();
+					exitStatus = input.CD();
 					break;
 				// exec, subsystem
 				case "exec":
@@ -59,8 +59,8 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 					break;
 				// window-change
 				case "window-change":
-					columns = (int)input.CD();
-					rows = (int)input.CD();
+					columns = input.CD();
+					rows = input.CD();
 					// Pixel sizes are read to move past them and are not kept.
 					int width = input.CD();		// width in pixels
 					int height = input.CD();		// height in pixels
@@ -946,8 +946,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
 		public override string ToString()
 		{
             // Example: "Failed." with 1 and 2 gives "Failed(1.2).".
-            string disconnected = message.TrimEnd(' ', '.') + "(" + majorStatus + "." + minorStatus + ").";
-			return disconnected;
+			return message.TrimEnd(' ', '.') + "(" + majorStatus + "." + minorStatus + ").";
 		}
 	}
 
