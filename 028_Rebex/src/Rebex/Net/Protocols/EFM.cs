@@ -256,7 +256,7 @@ namespace Rebex.Net.Protocols
 					shellCommand.LF();
 					// Waits up to 1000 ms for a clean exit; only then is the real exit code passed
 					// to LD, otherwise LD gets null.
-					bool finished = shellCommand.BF(1000);
+					bool finished = shellCommand.BF(ExitWaitTimeout);
 					// Setting the flag under the same lock as PF keeps any late client data from
 					// being written into a pipe about to be disposed.
 					lock (inputWriter)
@@ -332,7 +332,7 @@ namespace Rebex.Net.Protocols
 			}
 			shellCommand.LF();
 			// Same shutdown order as SendLoop, except the channel is not closed from here.
-			finished = shellCommand.BF(1000);
+			finished = shellCommand.BF(CloseWaitTimeout);
 			inputPipe.SD();
 			outputPipe.SD();
 			if (!finished)
