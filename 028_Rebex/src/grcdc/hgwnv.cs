@@ -1,12 +1,12 @@
 namespace grcdc
 {
 	/// <summary>
-	/// werhe takes input bytes and returns output bytes.
+	/// CreateSignature takes input bytes and returns output bytes.
 	/// </summary>
 	internal interface hgwnv
 	{
-		byte[] fzwre();
+		byte[] GetPublicKey();
 
-		byte[] werhe(byte[] data);
+		byte[] CreateSignature(byte[] data);
 	}
 }

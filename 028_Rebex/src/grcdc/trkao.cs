@@ -97,10 +97,10 @@ namespace grcdc
 
             byte[] clientValue, serverValue;
             wjwcq(init, out clientValue, out serverValue);
-            byte[] hostKeyData = klsab.fzwre();
+            byte[] hostKeyData = klsab.GetPublicKey();
             pfkbt(hostKeyData, clientValue, serverValue);
             // The host key signs the exchange hash that was just computed.
-            byte[] signature = klsab.werhe(momde);
+            byte[] signature = klsab.CreateSignature(momde);
 
             mwkmy exchangeReply;
             if (isGroupExchange)

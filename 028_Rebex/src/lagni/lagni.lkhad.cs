@@ -10,7 +10,7 @@ namespace lagni
 	{
 		void uhlha();
 
-		Task qawgo(CancellationToken p0 = default(CancellationToken));
+		Task qawgo(CancellationToken cancellationToken = default(CancellationToken));
 
 		void pczkd();
 

@@ -7,7 +7,7 @@ namespace wvwnv
     /// </summary>
     internal interface ipvwt
     {
-        byte[] fykrd();
-        byte[] pekjr(byte[] p0);
+        byte[] GetPublicKey();
+        byte[] CreateSignature(byte[] data);
     }
 }

@@ -48,9 +48,9 @@ namespace wvwnv
 			byte[] clientPublicKey;
 			byte[] serverPublicKey;
 			ycyxc(initPacket, out clientPublicKey, out serverPublicKey);
-			byte[] hostKey = tsnmr.fykrd();
+			byte[] hostKey = tsnmr.GetPublicKey();
 			yptjv(hostKey, clientPublicKey, serverPublicKey);
-			byte[] signature = tsnmr.pekjr(qezfz);
+			byte[] signature = tsnmr.CreateSignature(qezfz);
 			var reply = new dlnkk(hostKey, serverPublicKey, signature);
 			hhvnu.kbylr(reply, null);
 			return false;

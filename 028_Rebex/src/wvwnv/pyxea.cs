@@ -121,10 +121,10 @@ namespace wvwnv
 			byte[] clientPublicKey;
 			byte[] serverPublicKey;
 			pnjvp(initPacket, out clientPublicKey, out serverPublicKey);
-			byte[] hostKey = dogkn.fykrd();
+			byte[] hostKey = dogkn.GetPublicKey();
 			ttowb(hostKey, clientPublicKey, serverPublicKey);
 			// The signature covers the exchange hash, so the hash must be computed first.
-			byte[] signature = dogkn.pekjr(qezfz);
+			byte[] signature = dogkn.CreateSignature(qezfz);
 			lcmkj reply;
 			if (groupExchange)
 			{
