@@ -1,8 +1,8 @@
 namespace ipksn
 {
-	internal interface noeju
+	internal interface ISocketProvider
 	{
-		bool roigt();
+		bool IsAlive();
 		Rebex.Net.ISocket Socket { get; }
 	}
 }

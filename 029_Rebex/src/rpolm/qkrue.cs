@@ -1,8 +1,8 @@
 namespace rpolm
 {
-    internal interface qkrue
+    internal interface ISocketProvider
     {
-        bool ufwyq();
+        bool IsAlive();
 
         Rebex.Net.ISocket Socket { get; }
     }

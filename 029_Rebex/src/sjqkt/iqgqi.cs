@@ -5,9 +5,9 @@ namespace sjqkt;
 /// <summary>
 /// Exposes the socket, plus a bool query.
 /// </summary>
-internal interface iqgqi
+internal interface ISocketProvider
 {
-	bool phihy();
+	bool IsAlive();
 
 	ISocket Socket { get; }
 }

@@ -13,12 +13,12 @@ namespace tjfzh
     /// <summary>
     /// Exposes the library socket and a boolean check.
     /// </summary>
-    internal interface itnta
+    internal interface ISocketProvider
     {
         /// <summary>
         /// Returns a boolean state; read it before relying on Socket.
         /// </summary>
-        global::System.Boolean rbecf();
+        global::System.Boolean IsAlive();
 
         global::Rebex.Net.ISocket Socket {
             get;
