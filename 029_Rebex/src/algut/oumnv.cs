@@ -6,7 +6,7 @@ namespace algut;
 /// Many names share a value (30, 31, 60 and others). Switching on this enum cannot separate
 /// aliases, and ToString returns just one of the names.
 /// </summary>
-internal enum oumnv : int
+internal enum SshMessageType : int
 {
 	vdgae = 1,
 	cxrkp = 2,

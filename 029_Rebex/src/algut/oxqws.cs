@@ -5,7 +5,7 @@ namespace algut;
 /// <summary>
 /// Sparse byte codes kept for exact values. oxgev (0) is the zero value.
 /// </summary>
-internal enum oxqws : byte
+internal enum TlsAlertDescription : byte
 {
 	oxgev = 0,
 	gbygb = 10,

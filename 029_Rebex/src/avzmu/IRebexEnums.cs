@@ -136,7 +136,7 @@ namespace avzmu
     /// The values are sparse within one byte. Any byte read from input may not match a member, so
     /// check with Enum.IsDefined or a default case.
     /// </summary>
-    internal enum pochh : byte
+    internal enum TlsAlertDescription : byte
     {
         pkgae = 0,
         bwsnr = 10,

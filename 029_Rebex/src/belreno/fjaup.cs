@@ -3,7 +3,7 @@ namespace belreno
     /// <summary>
     /// ushort values with gaps: 17 and 46 fall inside runs but name no member after a cast.
     /// </summary>
-    enum fjaup : ushort
+    enum TlsExtensionType : ushort
     {
         tilgk = 0,
         cpjjs = 1,

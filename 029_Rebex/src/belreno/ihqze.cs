@@ -5,7 +5,7 @@ namespace belreno
     /// to dosrf, qhbav, puwul, sgkii and vqbhb. Adding a member inside those runs shifts every
     /// implicit value after it, and the VALUE comments would no longer match.
     /// </summary>
-    enum ihqze : byte
+    enum TlsAlertDescription : byte
     {
         /// <summary>
         /// VALUE = 0.

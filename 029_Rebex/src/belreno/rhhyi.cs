@@ -5,7 +5,7 @@ namespace belreno
     /// between 24 and 111 without affecting them. Numbers between listed ones, such as 3 or 12,
     /// name no member after a cast.
     /// </summary>
-    enum rhhyi : byte
+    enum TlsHandshakeType : byte
     {
         /// <summary>
         /// Value 0

@@ -4,7 +4,7 @@ namespace egurq
 	/// Every value is explicit, so the declaration order doesn't affect the numbers. mkdho exceeds
 	/// the byte range.
 	/// </summary>
-	internal enum alufw
+	internal enum TlsExtensionType
 	{
 		lvcnp = 10,
 		uuvah = 11,

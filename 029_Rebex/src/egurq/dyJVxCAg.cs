@@ -34,7 +34,7 @@ namespace egurq
 		/// </summary>
 		rgwpl = 7
 	}
-	internal enum aswty : ushort
+	internal enum TlsSignatureScheme : ushort
 	{
 		sdzhh = 0,
 		brngl = 1025,

@@ -3,7 +3,7 @@ namespace egurq
 	/// <summary>
 	/// Values mix decimal and hex: gspcb is 20, mkooo is 0x15 (21).
 	/// </summary>
-	internal enum hbjnt : byte
+	internal enum TlsAlertDescription : byte
 	{
 		ierlu = 0,
 		ucjtk = 10,

@@ -1,6 +1,6 @@
 namespace egurq
 {
-	internal enum hdygv : byte
+	internal enum TlsHandshakeType : byte
 	{
 		qjypa = 0,
 		omfai,

@@ -5,7 +5,7 @@ namespace fenronix
     /// <summary>
     /// The underlying type is byte, so the largest value here, 120, must stay within 255.
     /// </summary>
-    internal enum rqyqt : byte
+    internal enum TlsAlertDescription : byte
     {
         ekvxt = 0,
         qlmre = 10,

@@ -3,7 +3,7 @@ namespace htzcw
     /// <summary>
     /// Backed by ushort, so every member must fit 16 bits.
     /// </summary>
-    internal enum opbsr : ushort
+    internal enum TlsSignatureScheme : ushort
     {
         fvape = 0x0000,
 

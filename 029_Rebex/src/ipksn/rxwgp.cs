@@ -3,7 +3,7 @@ namespace ipksn
 	/// <summary>
 	/// Defines the identifiers for extended SSL/TLS status and error codes.
 	/// </summary>
-	internal enum rxwgp
+	internal enum SshMessageType
 	{
 		/// <summary>
 		/// Several members share 30 and 60; equal values are indistinguishable at runtime and

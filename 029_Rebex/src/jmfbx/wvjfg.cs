@@ -3,7 +3,7 @@ namespace jmfbx
     /// <summary>
     /// Byte codes with wide gaps; only listed values are named, default pixne is 0.
     /// </summary>
-    internal enum wvjfg : byte
+    internal enum TlsAlertDescription : byte
     {
         pixne = 0,
         cxzsh = 10,

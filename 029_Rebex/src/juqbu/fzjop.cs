@@ -1,6 +1,6 @@
 namespace juqbu
 {
-    enum fzjop
+    enum TlsExtensionType
     {
         kxkcw = 10,
         wqcfa = 11,

@@ -3,7 +3,7 @@ namespace qkgxu;
 /// <summary>
 /// Backed by ushort; the values are explicit and sparse. Do not renumber them.
 /// </summary>
-internal enum nqjzf : ushort
+internal enum TlsSignatureScheme : ushort
 {
 	nhngb = 0,
 	jzmku = 1025,

@@ -3,7 +3,7 @@ namespace rpolm
     /// <summary>
     /// Byte backing limits values to 0–255; gaps between values are not named members.
     /// </summary>
-    internal enum tcson : byte
+    internal enum TlsAlertDescription : byte
     {
         ihoqu = 0,
         lopdx = 10,

@@ -4,7 +4,7 @@ namespace rpolm
     /// Byte backing; uaxcx = 254 is declared before 111–118, but each value is explicit, so order
     /// does not matter.
     /// </summary>
-    internal enum temtw : byte
+    internal enum TlsHandshakeType : byte
     {
         hhtaa = 0,
         aknoy = 1,

@@ -10,7 +10,7 @@ namespace rumfr
 	/// Byte-backed with sparse values, so a byte cast to this type need not match a declared
 	/// member; check with Enum.IsDefined before switching on it.
 	/// </summary>
-	internal enum ilttx : byte
+	internal enum TlsAlertDescription : byte
 	{
 		ooyju = 0x00, rkfbd = 0x0A, reeiy = 0x14,
 		yuega = 0x16, foogt = 0x28, unnjr = 0x2A,

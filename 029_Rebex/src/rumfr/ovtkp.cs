@@ -16,7 +16,7 @@ namespace rumfr
 	/// Several names share a value (for example 30 and 60), so ToString may return any name for
 	/// that value, and a switch cannot list two same-valued names as separate cases.
 	/// </summary>
-	internal enum wmqej : int
+	internal enum SshMessageType : int
 	{
 		glpfs = 1, wsalu = 2, hmrlx = 3, dznuy = 4, fsbfi = 5, snehn = 6, reqza = 7,
 		swrun = 20, fmiae = 21, fisub = 30, noudj = 31,

@@ -3,7 +3,7 @@ namespace rumfr
 	/// <summary>
 	/// Values are fixed byte codes with gaps; never renumber existing members.
 	/// </summary>
-	internal enum ygdgb : byte
+	internal enum TlsHandshakeType : byte
 	{
 		crcqu,
 		mnzqh,

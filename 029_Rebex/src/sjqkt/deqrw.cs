@@ -4,7 +4,7 @@ namespace sjqkt;
 /// Ushort codes. Values such as 1025 equal 0x0401, so the high and low bytes may each carry
 /// meaning.
 /// </summary>
-internal enum deqrw : ushort
+internal enum TlsSignatureScheme : ushort
 {
 	epojq = 0,
 	yiheg = 1025,

@@ -3,7 +3,7 @@ namespace sjqkt;
 /// <summary>
 /// Int-typed, because lkhcy (65281) does not fit in a byte.
 /// </summary>
-internal enum exble : int
+internal enum TlsExtensionType : int
 {
 	nopmk = 10,
 	usrcp = 11,

@@ -13,7 +13,7 @@ namespace tjfzh
     /// <summary>
     /// Byte-backed with many aliases: 30, 31, 60 and 61 each carry several names.
     /// </summary>
-    internal enum umeik : byte
+    internal enum SshMessageType : byte
     {
         /// <summary>
         /// Because of the aliases, converting a value back to a name is ambiguous; compare by

@@ -54,7 +54,7 @@ namespace tzguv {
     /// Several members share a value, so ToString and switch labels cannot tell them apart and a
     /// switch cannot name both as case labels.
     /// </summary>
-    internal enum ehrdg {
+    internal enum SshMessageType {
         nfkeo = 1,
         kydca = 2,
         iyldh = 3,
@@ -443,7 +443,7 @@ namespace tzguv {
     /// <summary>
     /// Byte-based codes with gaps; a cast from a received byte may give a value that has no name.
     /// </summary>
-    internal enum oesib : byte {
+    internal enum TlsAlertDescription : byte {
         seslf = 0x00,
         vcreo = 10,
         oeefa = 20,

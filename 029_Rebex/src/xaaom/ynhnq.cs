@@ -4,7 +4,7 @@ namespace xaaom
     /// Byte-sized alert codes; the gaps are intentional, so keep each value exactly as listed when
     /// adding members.
     /// </summary>
-    internal enum ynhnq : byte
+    internal enum TlsAlertDescription : byte
     {
         moshu = 0,
         vugyl = 10,

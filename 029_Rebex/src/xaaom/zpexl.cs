@@ -4,7 +4,7 @@ namespace xaaom
     /// 16-bit scheme codes; each code is fixed, so keep every value exactly as listed, for example
     /// 1025 = 0x0401.
     /// </summary>
-    internal enum zpexl : ushort
+    internal enum TlsSignatureScheme : ushort
     {
         ibjev = 0,
         cvkbp = 1025,
