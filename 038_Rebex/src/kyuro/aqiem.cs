@@ -54,16 +54,16 @@ namespace kyuro
                 return new byte[0];
             }
             // Integer division drops the last character when the length is odd.
-            byte[] array = new byte[data.Length / 2];
+            byte[] bytes = new byte[data.Length / 2];
             int i = 0;
-            int num = 0;
-            while (i < array.Length)
+            int position = 0;
+            while (i < bytes.Length)
             {
-                array[i] = Convert.ToByte(data.Substring(num, 2), 16);
+                bytes[i] = Convert.ToByte(data.Substring(position, 2), 16);
                 i++;
-                num += 2;
+                position += 2;
             }
-            return array;
+            return bytes;
         }
 
         public static bool ujnux(string value, out int result)

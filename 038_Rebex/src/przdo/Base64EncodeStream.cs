@@ -188,11 +188,11 @@ namespace przdo
         /// </summary>
         private void FlushChunk()
         {
-            int num = chunkLength;
+            int length = chunkLength;
             // Reset before writing, so an exception from the inner stream does not cause the same
             // bytes to be re-emitted later.
             chunkLength = 0;
-            WriteEncodedLine(chunk, 0, num);
+            WriteEncodedLine(chunk, 0, length);
         }
 
         /// <summary>

@@ -38,14 +38,14 @@ namespace przdo
 			{
 				return 0;
 			}
-			int num = Interlocked.Decrement(ref this.count);
-			if (num == 0)
+			int remaining = Interlocked.Decrement(ref this.count);
+			if (remaining == 0)
 			{
 				// Runs only on the call whose decrement lands exactly on zero.
 				this.OnReleased();
 			}
 
-			return num;
+			return remaining;
 		}
 
 		public int Count

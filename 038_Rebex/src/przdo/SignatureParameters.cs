@@ -188,7 +188,7 @@ namespace przdo
 			hgueb paddingMode = ((keyAlgorithm == AsymmetricKeyAlgorithmId.RSA) ? hgueb.phvmj : ((hgueb)(-1)));
 			HashingAlgorithmId hashingAlgorithmId = HashingAlgorithmId.None;
 			HashingAlgorithmId mgfHashAlgorithm = HashingAlgorithmId.None;
-			int? num = null;
+			int? saltLength = null;
 			if (parameters == null)
 			{
 				format = default(SignatureFormat);
@@ -197,7 +197,7 @@ namespace przdo
 			{
 				format = parameters.GetFormat();
 				hashingAlgorithmId = parameters.HashAlgorithm;
-				num = parameters.SaltLength;
+				saltLength = parameters.SaltLength;
 				// Key-specific hash limits apply only when a hash was set explicitly; defaults
 				// picked below are not checked here.
 				if (hashingAlgorithmId != HashingAlgorithmId.None)
@@ -289,18 +289,18 @@ namespace przdo
 			}
 			// When no salt length is given, PSS defaults to the hash size in bytes and every other
 			// mode to 0.
-			if (num == null)
+			if (saltLength == null)
 			{
 				if (paddingMode == hgueb.mslzw)
 				{
-					num = new int?(HashingAlgorithm.GetHashByteSize(hashingAlgorithmId).GetValueOrDefault());
+					saltLength = new int?(HashingAlgorithm.GetHashByteSize(hashingAlgorithmId).GetValueOrDefault());
 				}
 				else
 				{
-					num = new int?(0);
+					saltLength = new int?(0);
 				}
 			}
-			scheme = new rsjjs(signatureHashAlgorithm, signatureHashAlgorithm2, paddingMode, num.Value);
+			scheme = new rsjjs(signatureHashAlgorithm, signatureHashAlgorithm2, paddingMode, saltLength.Value);
 		}
 
 		private HashingAlgorithmId hashAlgorithm;

@@ -11,17 +11,17 @@ return;
 }
 internal static klpkz wrwpg(params alcji[] items)
 {
-var num = new klpkz();
+var list = new klpkz();
 if (items is not null)
 {
 foreach (alcji item in items)
 {
-num.Add(item);
+list.Add(item);
 }
 }
 // Validates the list as soon as it is built from caller items.
-num.chehy();
-return num;
+list.chehy();
+return list;
 }
 public alcji this[string oid]
 {

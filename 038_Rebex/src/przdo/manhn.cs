@@ -24,10 +24,10 @@ namespace przdo {
         /// </summary>
         public uint this[int index] {
             get {
-                var num = index * 4;
+                var offset = index * 4;
                 int length = keyBytes.Length;
-                return (uint)(keyBytes[num % length] << 24 | keyBytes[(num + 1) % length] << 16 | keyBytes[(num + 2) % length] << 8 |
-                    keyBytes[(num + 3) % length]);
+                return (uint)(keyBytes[offset % length] << 24 | keyBytes[(offset + 1) % length] << 16 | keyBytes[(offset + 2) % length] << 8 |
+                    keyBytes[(offset + 3) % length]);
             }
         }
     }

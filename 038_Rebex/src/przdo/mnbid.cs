@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Cryptography.Asymmetric;
-using qowod = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
+using BCryptAsymmetricAlgorithmTag = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
 
 namespace przdo
 {
@@ -71,20 +71,20 @@ namespace przdo
 
 			byte[] array = key.izcas();
 
-			qowod secretAgreementAlgorithm = ECCngHelper.ToPrivateKeyTag(algorithm.vvbew);
+			BCryptAsymmetricAlgorithmTag secretAgreementAlgorithm = ECCngHelper.ToPrivateKeyTag(algorithm.vvbew);
 
 			// The byte length comes from the key size given in the constructor, e.g. 521 bits
 			// gives 66 bytes.
-			int num = keySize.lckkx;
+			int keyLength = keySize.lckkx;
 
 			if (key.dpbbv.ojvdn.coxkm == bg.ck(7317))
 			{
 				byte[] privB = key.ckpva();
 
-				return ECCngHelper.ConvertX25519KeyPairToPrivateKeyBlob(array, privB, secretAgreementAlgorithm, num);
+				return ECCngHelper.ConvertX25519KeyPairToPrivateKeyBlob(array, privB, secretAgreementAlgorithm, keyLength);
 			}
 
-			return ECCngHelper.ConvertStandardPrivateKeyToPrivateKeyBlob(array, secretAgreementAlgorithm, num);
+			return ECCngHelper.ConvertStandardPrivateKeyToPrivateKeyBlob(array, secretAgreementAlgorithm, keyLength);
 		}
 
 		public ltojo ojlfv(byte[] blob)
@@ -112,7 +112,7 @@ namespace przdo
 
 			bool forXmls = key.esrhh.ojvdn.coxkm == bg.ck(7317);
 
-			qowod secretAgreementAlgorithm = ECCngHelper.ToPublicKeyTag(algorithm.vvbew);
+			BCryptAsymmetricAlgorithmTag secretAgreementAlgorithm = ECCngHelper.ToPublicKeyTag(algorithm.vvbew);
 
 			return ECCngHelper.ConvertRawPublicKeyToPublicKeyBlob(key.uhlsp(), secretAgreementAlgorithm, keySize.lckkx, forXmls);
 		}

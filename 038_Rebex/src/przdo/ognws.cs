@@ -1,20 +1,15 @@
-using ucegz = Rebex.Security.Certificates.CertificateCollection;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using oclel = Rebex.Security.Certificates.CertificateChain;
-using inpam = przdo.SignatureParameters;
-using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
-using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
-using vvttx = Rebex.Security.Certificates.CertificateEngine;
-using tieyg = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
-using zoeur = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
-using jgicb = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
-using uiuxi = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
-using hkqkm = Rebex.Internal.ValidationOptions;
-using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
+using SubjectIdentifierType = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using ICertificateFinder = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using SignatureValidationStatus = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
+using KeyUsageCheckType = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
+using CertificateIncludeOption = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
+using SignatureOptions = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
 namespace przdo
 {
 	public class ognws : xhzls
@@ -49,7 +44,7 @@ namespace przdo
 		private ltose signatureAlgorithmCopy;
 		private iwlcz signature;
 		private gjesq unsignedAttributes;
-		private oclel certificates;
+		private CertificateChain certificates;
 		private mshsv signedData;
 		/// <summary>
 		/// Lazily cloned copy of the signature bytes, so callers of gzdgd cannot change the stored
@@ -155,7 +150,7 @@ namespace przdo
 				return certificates[0];
 			}
 		}
-		public oclel gwicr
+		public CertificateChain gwicr
 		{
 			get
 			{
@@ -234,9 +229,9 @@ namespace przdo
 			}
 			signedData = data;
 		}
-		internal void cfuqb(nlulb store, nvtyi options)
+		internal void cfuqb(nlulb store, ICertificateFinder options)
 		{
-			oclel chain = signerId.iqnar(store, options);
+			CertificateChain chain = signerId.iqnar(store, options);
 			// A failed lookup keeps any chain already present instead of clearing it.
 			if (chain != null)
 			{
@@ -247,7 +242,7 @@ namespace przdo
 		/// Appends this signer's chain to the list, skipping duplicates. The end-entity certificate
 		/// always goes first; mode EndCertificateOnly adds only that one.
 		/// </summary>
-		internal void kxbrb(ucegz list, jgicb mode)
+		internal void kxbrb(CertificateCollection list, CertificateIncludeOption mode)
 		{
 			if (certificates == null || certificates.Count < 1)
 			{
@@ -257,7 +252,7 @@ namespace przdo
 			{
 				list.Add(certificates[0]);
 			}
-			if (mode == jgicb.EndCertificateOnly)
+			if (mode == CertificateIncludeOption.EndCertificateOnly)
 			{
 				return;
 			}
@@ -268,7 +263,7 @@ namespace przdo
 				// With mode ExcludeRoot, a last certificate whose two compared values match is left out.
 				// For a chain of 3 whose third is such a certificate, only indexes 0 and 1 are
 				// added.
-				if (mode == jgicb.ExcludeRoot && i == (certificates.Count - 1) && certificate.jmsvy() == certificate.gpzmn())
+				if (mode == CertificateIncludeOption.ExcludeRoot && i == (certificates.Count - 1) && certificate.jmsvy() == certificate.gpzmn())
 				{
 					break;
 				}
@@ -279,7 +274,7 @@ namespace przdo
 				i++;
 			}
 		}
-		public inpam jyowm()
+		public SignatureParameters jyowm()
 		{
 			if (digestAlgorithm == null || signatureAlgorithm == null)
 			{
@@ -294,22 +289,22 @@ namespace przdo
 		}
 		public yeubt ajkqo()
 		{
-			return yphly(false, hkqkm.None, vbnqk.Auto, zoeur.Cms);
+			return yphly(false, ValidationOptions.None, CertificateChainEngine.Auto, KeyUsageCheckType.Cms);
 		}
-		public yeubt lifgt(bool signatureOnly, hkqkm options)
+		public yeubt lifgt(bool signatureOnly, ValidationOptions options)
 		{
-			return yphly(signatureOnly, options, vbnqk.Auto, zoeur.Cms);
+			return yphly(signatureOnly, options, CertificateChainEngine.Auto, KeyUsageCheckType.Cms);
 		}
-		public yeubt zeofv(bool signatureOnly, hkqkm options, vbnqk mode)
+		public yeubt zeofv(bool signatureOnly, ValidationOptions options, CertificateChainEngine mode)
 		{
-			return yphly(signatureOnly, options, mode, zoeur.Cms);
+			return yphly(signatureOnly, options, mode, KeyUsageCheckType.Cms);
 		}
 		/// <summary>
 		/// Checks run cheapest first: content digest, then attribute digest, then certificate
 		/// presence, then the hash, then the signature, then key use, then the chain. Every failure
 		/// except the content-type mismatch and the key-use check returns at once with one status.
 		/// </summary>
-		internal yeubt yphly(bool signatureOnly, hkqkm options, vbnqk mode, zoeur subjectSource)
+		internal yeubt yphly(bool signatureOnly, ValidationOptions options, CertificateChainEngine mode, KeyUsageCheckType subjectSource)
 		{
 			if (signedData == null)
 			{
@@ -320,13 +315,13 @@ namespace przdo
 			{
 				throw new System.Security.Cryptography.CryptographicException("Message does not contain signedAttributes, usage of sign(messageContentHash) is not possible");
 			}
-			yeubt result = new yeubt(default(tieyg));
+			yeubt result = new yeubt(default(SignatureValidationStatus));
 			// A null digest means signedData could not hash with this algorithm. It is reported
 			// like an unsupported hash.
 			byte[] contentDigest = signedData.oxgsg(digestAlgorithm);
 			if (contentDigest == null)
 			{
-				result.ihnjl(tieyg.UnsupportedDigestAlgorithm);
+				result.ihnjl(SignatureValidationStatus.UnsupportedDigestAlgorithm);
 				return result;
 			}
 			if (signedAttributesData != null)
@@ -336,30 +331,30 @@ namespace przdo
 				// signature are still evaluated.
 				if (contentType == null || signedData.fnnwq.coxkm != contentType.coxkm)
 				{
-					result.ihnjl(tieyg.ContentTypeMismatch);
+					result.ihnjl(SignatureValidationStatus.ContentTypeMismatch);
 				}
 				byte[] messageDigest = ReadMessageDigest();
 				if (!henaf.ydvld(contentDigest, messageDigest))
 				{
-					result.ihnjl(tieyg.InvalidSignature);
+					result.ihnjl(SignatureValidationStatus.InvalidSignature);
 					return result;
 				}
 			}
 			if (certificates == null || certificates.Count == 0)
 			{
-				result.ihnjl(tieyg.CertificateNotAvailable);
+				result.ihnjl(SignatureValidationStatus.CertificateNotAvailable);
 				return result;
 			}
 			HashingAlgorithmId hashAlgorithm = digestAlgorithm.qltju(false);
 			if (hashAlgorithm == default(HashingAlgorithmId) || !kudfu.seidc(hashAlgorithm))
 			{
-				result.ihnjl(tieyg.UnsupportedDigestAlgorithm);
+				result.ihnjl(SignatureValidationStatus.UnsupportedDigestAlgorithm);
 				return result;
 			}
-			inpam parameters = signatureAlgorithm.qfwqf(hashAlgorithm);
+			SignatureParameters parameters = signatureAlgorithm.qfwqf(hashAlgorithm);
 			if (parameters == null)
 			{
-				result.ihnjl(tieyg.UnsupportedSignatureAlgorithm);
+				result.ihnjl(SignatureValidationStatus.UnsupportedSignatureAlgorithm);
 				return result;
 			}
 			byte[] signedHash;
@@ -375,7 +370,7 @@ namespace przdo
 			}
 			if (!certificates.VerifyHash(signedHash, signature.ihtaf, parameters))
 			{
-				result.ihnjl(tieyg.InvalidSignature);
+				result.ihnjl(SignatureValidationStatus.InvalidSignature);
 				return result;
 			}
 			// signatureOnly stops after the cryptographic check and skips key-use and chain
@@ -384,27 +379,27 @@ namespace przdo
 			{
 				return result;
 			}
-			if ((options & hkqkm.IgnoreWrongUsage) == 0 && !IsSigningAllowed(certificates[0], subjectSource))
+			if ((options & ValidationOptions.IgnoreWrongUsage) == 0 && !IsSigningAllowed(certificates[0], subjectSource))
 			{
-				result.ihnjl(tieyg.InvalidKeyUsage);
+				result.ihnjl(SignatureValidationStatus.InvalidKeyUsage);
 			}
 			zledm validation = certificates.Validate(null, options, mode);
 			result.jhjvp(validation);
 			return result;
 		}
-		private bool IsSigningAllowed(vvfjp certificate, zoeur subjectSource)
+		private bool IsSigningAllowed(vvfjp certificate, KeyUsageCheckType subjectSource)
 		{
-			// Only zoeur.SMime actually inspects the certificate. The other two sources accept any
+			// Only KeyUsageCheckType.SMime actually inspects the certificate. The other two sources accept any
 			// certificate.
-			if (subjectSource == zoeur.NoCheck)
+			if (subjectSource == KeyUsageCheckType.NoCheck)
 			{
 				return true;
 			}
-			if (subjectSource == zoeur.Cms)
+			if (subjectSource == KeyUsageCheckType.Cms)
 			{
 				return true;
 			}
-			if (subjectSource == zoeur.SMime)
+			if (subjectSource == KeyUsageCheckType.SMime)
 			{
 				if ((certificate.ccogw() & (Rebex.Security.Certificates.KeyUses.DigitalSignature | Rebex.Security.Certificates.KeyUses.NonRepudiation)) != 0)
 				{
@@ -426,18 +421,18 @@ namespace przdo
 		}
 		public void vybkk()
 		{
-			bosag(default(uiuxi), zoeur.Cms);
+			bosag(default(SignatureOptions), KeyUsageCheckType.Cms);
 		}
-		public void eduvh(uiuxi options)
+		public void eduvh(SignatureOptions options)
 		{
-			bosag(options, zoeur.Cms);
+			bosag(options, KeyUsageCheckType.Cms);
 		}
 		/// <summary>
 		/// Signing order matters. All preconditions are checked before any state changes, so a
 		/// failed call leaves no half-built signed attributes. signature is assigned last, which
 		/// makes the entry immutable afterwards.
 		/// </summary>
-		internal void bosag(uiuxi options, zoeur subjectSource)
+		internal void bosag(SignatureOptions options, KeyUsageCheckType subjectSource)
 		{
 			if (signature != null)
 			{
@@ -453,7 +448,7 @@ namespace przdo
 			}
 			// Uses certificates[0] without a null check. It relies on the public constructors
 			// always setting a chain.
-			if ((options & uiuxi.SkipCertificateUsageCheck) == 0 && !IsSigningAllowed(certificates[0], subjectSource))
+			if ((options & SignatureOptions.SkipCertificateUsageCheck) == 0 && !IsSigningAllowed(certificates[0], subjectSource))
 			{
 				throw new System.Security.Cryptography.CryptographicException("Certificate does not support signing");
 			}
@@ -485,7 +480,7 @@ namespace przdo
 					throw new System.Security.Cryptography.CryptographicException(roihn.ihwnc("Unsupported signature algorithm {0}.", signatureAlgorithm.ojvdn.coxkm));
 				}
 			}
-			inpam parameters = signatureAlgorithm.qfwqf(hashAlgorithm);
+			SignatureParameters parameters = signatureAlgorithm.qfwqf(hashAlgorithm);
 			if (parameters == null)
 			{
 				throw new System.Security.Cryptography.CryptographicException("Unsupported hash algorithm");
@@ -493,7 +488,7 @@ namespace przdo
 			// Normalizes the capability list before it may be encoded into the signed attributes.
 			capabilities.chehy();
 			byte[] hashToSign;
-			if ((options & uiuxi.DisableSignedAttributes) == 0)
+			if ((options & SignatureOptions.DisableSignedAttributes) == 0)
 			{
 				// Existing entries with these identifiers are removed first, so a repeated build
 				// cannot leave duplicate attributes.
@@ -525,7 +520,7 @@ namespace przdo
 			byte[] signatureBytes = certificates[0].hykky(hashToSign, parameters);
 			signature = new iwlcz(signatureBytes, false);
 		}
-		private void AddSignedAttributes(uiuxi options)
+		private void AddSignedAttributes(SignatureOptions options)
 		{
 			// Drops previously added entries of the attributes built here, so a second call (for
 			// example from xshbp) replaces them rather than appending.
@@ -541,7 +536,7 @@ namespace przdo
 				}));
 			}
 			// Capabilities are written only when non-empty and not suppressed by option DisableSMimeCapabilities.
-			if (capabilities.Count > 0 && (options & uiuxi.DisableSMimeCapabilities) == 0)
+			if (capabilities.Count > 0 && (options & SignatureOptions.DisableSMimeCapabilities) == 0)
 			{
 				signedAttributes.Add(new vneac(new dyuiq("2.16.840.1.113730.1.1"), new byte[][]
 				{
@@ -552,7 +547,7 @@ namespace przdo
 			{
 				// The first attribute is written only for identifier type IssuerAndSerialNumber and when DisableMicrosoftExtensions is
 				// not set. The second one is written whenever bczmt yields a reference.
-				if ((options & uiuxi.DisableMicrosoftExtensions) == 0 && signerReference.rpuhe == wtroi.IssuerAndSerialNumber)
+				if ((options & SignatureOptions.DisableMicrosoftExtensions) == 0 && signerReference.rpuhe == SubjectIdentifierType.IssuerAndSerialNumber)
 				{
 					signedAttributes.Add(new vneac(new dyuiq("1.2.840.113549.1.9.4"), new byte[][]
 					{
@@ -688,7 +683,7 @@ namespace przdo
 				switch (index)
 				{
 				case 1:
-					signerId = new ovqij(wtroi.IssuerAndSerialNumber);
+					signerId = new ovqij(SubjectIdentifierType.IssuerAndSerialNumber);
 					return signerId.jjobp();
 				case 2:
 					digestAlgorithm = new ltose();
@@ -724,7 +719,7 @@ namespace przdo
 				case 65536:
 					if (signerId == null)
 					{
-						signerId = new ovqij(wtroi.SubjectKeyIdentifier);
+						signerId = new ovqij(SubjectIdentifierType.SubjectKeyIdentifier);
 						return signerId.jjobp();
 					}
 					signedAttributesData = new mklxp();
@@ -805,7 +800,7 @@ namespace przdo
 			}
 			else
 			{
-				AddSignedAttributes(default(uiuxi));
+				AddSignedAttributes(default(SignatureOptions));
 				list.Add(new hvhvh(signedAttributes, 0, ydwri.pundl));
 			}
 			list.Add(signatureAlgorithm);
@@ -830,37 +825,37 @@ namespace przdo
 		{
 			unsignedAttributes = new gjesq();
 		}
-		public ognws(vvfjp certificate) : this(certificate, wtroi.IssuerAndSerialNumber, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
+		public ognws(vvfjp certificate) : this(certificate, SubjectIdentifierType.IssuerAndSerialNumber, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
 		{
 		}
-		public ognws(vvfjp certificate, wtroi identifierType) : this(certificate, identifierType, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
+		public ognws(vvfjp certificate, SubjectIdentifierType identifierType) : this(certificate, identifierType, Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
 		{
 		}
 		/// <summary>
-		/// The hash enum is turned into parameters by inpam.FromSignatureHashAlgorithm. Both shorter overloads default
+		/// The hash enum is turned into parameters by SignatureParameters.FromSignatureHashAlgorithm. Both shorter overloads default
 		/// to SHA1 and identifier type IssuerAndSerialNumber.
 		/// </summary>
-		public ognws(vvfjp certificate, wtroi identifierType, Rebex.Security.Certificates.SignatureHashAlgorithm hashAlgorithm) : this(certificate, inpam.FromSignatureHashAlgorithm(hashAlgorithm, "sign.CadesSigApk.Language"), identifierType)
+		public ognws(vvfjp certificate, SubjectIdentifierType identifierType, Rebex.Security.Certificates.SignatureHashAlgorithm hashAlgorithm) : this(certificate, SignatureParameters.FromSignatureHashAlgorithm(hashAlgorithm, "sign.CadesSigApk.Language"), identifierType)
 		{
 		}
-		public ognws(vvfjp certificate, inpam parameters) : this(certificate, parameters, wtroi.SubjectKeyIdentifier)
+		public ognws(vvfjp certificate, SignatureParameters parameters) : this(certificate, parameters, SubjectIdentifierType.SubjectKeyIdentifier)
 		{
 		}
-		public ognws(vvfjp certificate, inpam parameters, wtroi identifierType) : this(certificate, BuildChain(certificate), parameters, identifierType)
+		public ognws(vvfjp certificate, SignatureParameters parameters, SubjectIdentifierType identifierType) : this(certificate, BuildChain(certificate), parameters, identifierType)
 		{
 		}
-		private static oclel BuildChain(vvfjp certificate)
+		private static CertificateChain BuildChain(vvfjp certificate)
 		{
 			if (certificate == null)
 			{
 				throw new System.ArgumentNullException("certificate");
 			}
-			return vvttx.GetCurrentOrDefault().BuildChain(certificate);
+			return CertificateEngine.GetCurrentOrDefault().BuildChain(certificate);
 		}
-		internal ognws(oclel chain, inpam parameters, wtroi identifierType) : this(GetEndEntityCertificate(chain), chain, parameters, identifierType)
+		internal ognws(CertificateChain chain, SignatureParameters parameters, SubjectIdentifierType identifierType) : this(GetEndEntityCertificate(chain), chain, parameters, identifierType)
 		{
 		}
-		private static vvfjp GetEndEntityCertificate(oclel chain)
+		private static vvfjp GetEndEntityCertificate(CertificateChain chain)
 		{
 			if (chain == null)
 			{
@@ -873,16 +868,16 @@ namespace przdo
 			}
 			return certificate;
 		}
-		private ognws(vvfjp certificate, oclel chain, inpam parameters, wtroi identifierType)
+		private ognws(vvfjp certificate, CertificateChain chain, SignatureParameters parameters, SubjectIdentifierType identifierType)
 		{
-			// Resolves the key type and size first, because inpam.Resolve needs them to choose the
+			// Resolves the key type and size first, because SignatureParameters.Resolve needs them to choose the
 			// format, hash and padding.
 			AsymmetricKeyAlgorithmId keyAlgorithm = jhege.mbkoj(certificate.voalp);
 			int keySize = certificate.gbeoe();
 			SignatureFormat format;
 			HashingAlgorithmId hashAlgorithm;
 			rsjjs signatureParameters;
-			inpam.Resolve(parameters, keyAlgorithm, keySize, out format, out hashAlgorithm, out signatureParameters);
+			SignatureParameters.Resolve(parameters, keyAlgorithm, keySize, out format, out hashAlgorithm, out signatureParameters);
 			hgueb padding = signatureParameters.squse;
 			switch (format)
 			{
@@ -956,10 +951,10 @@ namespace przdo
 				// relies on this pairing when decoding.
 				switch (identifierType)
 				{
-				case wtroi.IssuerAndSerialNumber:
+				case SubjectIdentifierType.IssuerAndSerialNumber:
 					flags = 1;
 					break;
-				case wtroi.SubjectKeyIdentifier:
+				case SubjectIdentifierType.SubjectKeyIdentifier:
 					flags = 3;
 					break;
 				default:

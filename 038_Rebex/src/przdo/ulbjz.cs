@@ -6,11 +6,8 @@ using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography.Pkcs;
-using wlvdq = przdo.RsaEncryptionParameters;
-using pzrzk = swhhl.HGlobalBuffer;
-using fjuzh = przdo.HashInfo;
-using mphtf = przdo.SignatureInfo;
-using cxinh = Rebex.Security.Cryptography.Cng.BCryptAlgorithmTraits;
+using HGlobalBuffer = swhhl.HGlobalBuffer;
+using BCryptAlgorithmTraits = Rebex.Security.Cryptography.Cng.BCryptAlgorithmTraits;
 
 namespace przdo
 {
@@ -259,7 +256,7 @@ namespace przdo
                         byte[] array = System.Text.Encoding.Unicode.GetBytes($"{parameters.udkfl}{bg.ck(19092)}");
 
                         // alignment - String buffer needs to align to sizeof(void*)
-                        pzrzk buffer = new pzrzk(IntPtr.Size + array.Length);
+                        HGlobalBuffer buffer = new HGlobalBuffer(IntPtr.Size + array.Length);
                         paddingOwner = buffer;
                         // The buffer starts with one pointer-sized slot that points to the string
                         // stored right after it. That forms an info structure whose first field is
@@ -282,7 +279,7 @@ namespace przdo
                         if (parameters.udkfl != parameters.tmbiz)
                             throw new CryptographicException(bg.ck(61762));
 
-                        mphtf pssInfo = new mphtf(parameters.udkfl, parameters.avauh);
+                        SignatureInfo pssInfo = new SignatureInfo(parameters.udkfl, parameters.avauh);
                         paddingOwner = pssInfo;
                         paddingInfo = (IntPtr)pssInfo;
                         flags = 8;
@@ -330,7 +327,7 @@ namespace przdo
             }
         }
 
-        public override bool crzzt(wlvdq parameters)
+        public override bool crzzt(RsaEncryptionParameters parameters)
         {
             switch (keyAlgorithm)
             {
@@ -347,7 +344,7 @@ namespace przdo
             return true;
         }
 
-        public override byte[] hlykq(byte[] data, wlvdq parameters)
+        public override byte[] hlykq(byte[] data, RsaEncryptionParameters parameters)
         {
             xxtdd();
 
@@ -359,7 +356,7 @@ namespace przdo
                     throw new CryptographicException(bg.ck(57978));
             }
 
-            fjuzh padding;
+            HashInfo padding;
             int flags;
 
             switch (parameters.Padding)
@@ -373,14 +370,14 @@ namespace przdo
                 case upfup.aaxnz:
                     if (parameters.MaskHashAlgorithm != parameters.HashAlgorithm)
                         throw new CryptographicException(bg.ck(61494));
-                    padding = new fjuzh(parameters.HashAlgorithm, parameters.Label);
+                    padding = new HashInfo(parameters.HashAlgorithm, parameters.Label);
                     flags = 4;
                     break;
                 default:
                     throw new CryptographicException(bg.ck(12951));
             }
 
-            fjuzh paddingOwner = padding;
+            HashInfo paddingOwner = padding;
 
             try
             {
@@ -469,9 +466,8 @@ namespace przdo
 
             // Elliptic-curve keys are exported in a different blob format from the other
             // algorithms.
-            bool flag = IsEllipticCurve();
-            byte[] array = ExportKey(includePrivateParameters: true, flag ? bg.ck(65355) : bg.ck(58082));
-            cxinh keyInfo = new cxinh
+            byte[] array = ExportKey(includePrivateParameters: true, IsEllipticCurve() ? bg.ck(65355) : bg.ck(58082));
+            BCryptAlgorithmTraits keyInfo = new BCryptAlgorithmTraits
             {
                 AlgorithmId = keyAlgorithm,
                 KeySizeInBits = BitConverter.ToInt32(GetProperty(bg.ck(58089)), 0)
@@ -486,7 +482,7 @@ namespace przdo
             return parser.gyqzs.whbgx.ojlfv(array);
         }
 
-        private void SetCurveName(byte[] blob, cxinh keyInfo)
+        private void SetCurveName(byte[] blob, BCryptAlgorithmTraits keyInfo)
         {
             if (IsEllipticCurve())
             {

@@ -11,20 +11,11 @@ using System.Security.Cryptography.X509Certificates;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using Rebex.Security.Cryptography.Pkcs;
-using inpam = przdo.SignatureParameters;
-using hkqkm = Rebex.Internal.ValidationOptions;
-using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
-using yaeeg = Rebex.Security.Certificates.CertificateFormat;
-using vwlot = Rebex.Security.Certificates.KeyUses;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
 using oclel = Rebex.Security.Certificates.CertificateChain;
-using nwqhq = Rebex.Security.Cryptography.X509Certificates.OcspResponse;
-using hsvlk = przdo.CertificateRevocationList;
-using rocjl = Rebex.Security.Cryptography.Pkcs.CertificateRevocationListStatus;
-using yjiqd = Rebex.Security.Authentication.ChannelBinding;
-using huukw = Rebex.Security.Authentication.ChannelBindingSpecification;
-using lbsiz = przdo.BasicConstraints;
-using fmsom = przdo.DsaDomainParameters;
+using OcspResponse = Rebex.Security.Cryptography.X509Certificates.OcspResponse;
+using ChannelBinding = Rebex.Security.Authentication.ChannelBinding;
+using ChannelBindingSpecification = Rebex.Security.Authentication.ChannelBindingSpecification;
 
 namespace przdo;
 
@@ -75,7 +66,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	private mklxp decoder;
 
 	[NonSerialized]
-	private krgyz<nwqhq> attachment;
+	private krgyz<OcspResponse> attachment;
 
 	private byte[] rawData;
 
@@ -102,7 +93,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	internal bool cqbhm => nmoql().Equals(yxket());
 
-	internal krgyz<nwqhq> erdzn
+	internal krgyz<OcspResponse> erdzn
 	{
 		get
 		{
@@ -715,7 +706,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="path">The path where to save the certificate.</param>
 	public void jqotv(string path)
 	{
-		hqldi(path, yaeeg.Der, null);
+		hqldi(path, CertificateFormat.Der, null);
 	}
 
 	/// <summary>
@@ -724,7 +715,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="stream">The stream to which to write the certificate.</param>
 	public void asozz(System.IO.Stream stream)
 	{
-		umcbe(stream, yaeeg.Der, null);
+		umcbe(stream, CertificateFormat.Der, null);
 	}
 
 	/// <summary>
@@ -732,7 +723,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// </summary>
 	/// <param name="path">The path where to save the certificate.</param>
 	/// <param name="format">The format of the output.</param>
-	public void sfbwm(string path, yaeeg format)
+	public void sfbwm(string path, CertificateFormat format)
 	{
 		hqldi(path, format, null);
 	}
@@ -742,7 +733,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// </summary>
 	/// <param name="stream">The stream to which to write the certificate.</param>
 	/// <param name="format">The format of the output.</param>
-	public void zdyqh(System.IO.Stream stream, yaeeg format)
+	public void zdyqh(System.IO.Stream stream, CertificateFormat format)
 	{
 		umcbe(stream, format, null);
 	}
@@ -753,7 +744,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="path">The path where to save the certificate.</param>
 	/// <param name="format">The format of the output.</param>
 	/// <param name="password">The password that protects the private key. Using this parameter applies only to the <see cref="F:Rebex.Security.Certificates.CertificateFormat.PfxFile" /> format.</param>
-	public void hqldi(string path, yaeeg format, string password)
+	public void hqldi(string path, CertificateFormat format, string password)
 	{
 		using System.IO.Stream stream = gcjxi.xuxwz(path);
 		umcbe(stream, format, password);
@@ -765,16 +756,16 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="stream">The stream to which to write the certificate.</param>
 	/// <param name="format">The format of the output.</param>
 	/// <param name="password">The password that protects the private key. Using this parameter applies only to the <see cref="F:Rebex.Security.Certificates.CertificateFormat.PfxFile" /> format.</param>
-	public void umcbe(System.IO.Stream stream, yaeeg format, string password)
+	public void umcbe(System.IO.Stream stream, CertificateFormat format, string password)
 	{
 		byte[] data;
 		switch (format)
 		{
-		case yaeeg.Der:
-		case yaeeg.Base64Der:
+		case CertificateFormat.Der:
+		case CertificateFormat.Base64Der:
 			data = cdrgx();
 			break;
-		case yaeeg.Pfx:
+		case CertificateFormat.Pfx:
 		{
 			// Ed25519 and, under the xrpcj.eypsd / kamdl condition, ECDSA keys cannot be written
 			// to PFX on this path and are rejected before any key is fetched.
@@ -850,7 +841,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			throw khwxb.sirmd(bg.ck(28865), format, bg.ck(28872));
 		}
 		// The PEM form is built from the DER bytes produced by the ltbvh/ycuep branch.
-		if (format == yaeeg.Base64Der)
+		if (format == CertificateFormat.Base64Der)
 		{
 			using MemoryStream memoryStream = new MemoryStream();
 			using (StreamWriter streamWriter = new StreamWriter(memoryStream, qhzro.evpra))
@@ -980,7 +971,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			bool exported = false;
 			try
 			{
-				certificate.umcbe(memoryStream, yaeeg.Pfx, password);
+				certificate.umcbe(memoryStream, CertificateFormat.Pfx, password);
 				exported = true;
 			}
 			catch (CryptographicException)
@@ -1122,7 +1113,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <summary>
 	/// Gets the certificate issuer's distinguished name.
 	/// </summary>
-	public xdiuk nmoql()
+	public DistinguishedName nmoql()
 	{
 		return certificateInfo.cknii;
 	}
@@ -1138,7 +1129,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <summary>
 	/// Gets the certificate subject's distinguished name.
 	/// </summary>
-	public xdiuk yxket()
+	public DistinguishedName yxket()
 	{
 		return certificateInfo.ayaug;
 	}
@@ -1348,7 +1339,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		return extension;
 	}
 
-	internal lbsiz eibdr(out bool critical)
+	internal BasicConstraints eibdr(out bool critical)
 	{
 		dllyv extension = utuhj[bg.ck(29072)];
 		if (extension == null)
@@ -1357,7 +1348,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			return null;
 		}
 		critical = extension.kdwyw;
-		lbsiz result = new lbsiz();
+		BasicConstraints result = new BasicConstraints();
 		fcgca.bktbh(result, extension.pncij);
 		return result;
 	}
@@ -1443,17 +1434,17 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <summary>
 	/// Retrieves the allowed purposes.
 	/// </summary>
-	public vwlot ccogw()
+	public KeyUses ccogw()
 	{
 		zvujo usage = new zvujo();
 		dllyv extension = mfxzq(bg.ck(29086));
 		if (extension == null || extension.pncij == null)
 		{
 			// With no key usage extension, every usage flag listed here is returned.
-			return vwlot.DigitalSignature | vwlot.NonRepudiation | vwlot.KeyEncipherment | vwlot.DataEncipherment | vwlot.KeyAgreement | vwlot.KeyCertSign | vwlot.CrlSign | vwlot.EncipherOnly | vwlot.DecipherOnly;
+			return KeyUses.DigitalSignature | KeyUses.NonRepudiation | KeyUses.KeyEncipherment | KeyUses.DataEncipherment | KeyUses.KeyAgreement | KeyUses.KeyCertSign | KeyUses.CrlSign | KeyUses.EncipherOnly | KeyUses.DecipherOnly;
 		}
 		fcgca.bktbh(usage, extension.pncij);
-		return (vwlot)usage.rdiin();
+		return (KeyUses)usage.rdiin();
 	}
 
 	/// <summary>
@@ -1550,7 +1541,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	internal DSAParameters sdvpl(byte[] algorithmParameters)
 	{
-		DSAParameters dSAParameters = fmsom.ParseParameters(algorithmParameters);
+		DSAParameters dSAParameters = DsaDomainParameters.ParseParameters(algorithmParameters);
 		byte[] publicKey = rlaou();
 		if (publicKey == null || publicKey.Length == 0)
 		{
@@ -1781,7 +1772,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		return key.rvbax(data, hashAlgorithm, signature);
 	}
 
-	internal bool njudw(byte[] data, byte[] signature, inpam options)
+	internal bool njudw(byte[] data, byte[] signature, SignatureParameters options)
 	{
 		if (data == null)
 		{
@@ -1813,7 +1804,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="signature">The signature to verify.</param>
 	/// <param name="options">The options to use for the signing operation.</param>
 	/// <returns>True if the signature is valid; false otherwise.</returns>
-	public bool snsho(byte[] data, byte[] signature, inpam options)
+	public bool snsho(byte[] data, byte[] signature, SignatureParameters options)
 	{
 		if (data == null)
 		{
@@ -1861,7 +1852,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		return GetPrivateKey(ensureCertificateKeySafetyIsVerified).yuaiq(data, hashingAlgorithmId);
 	}
 
-	internal byte[] hykky(byte[] data, inpam options)
+	internal byte[] hykky(byte[] data, SignatureParameters options)
 	{
 		if (data == null)
 		{
@@ -1886,7 +1877,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// </summary>
 	/// <param name="data">The data to sign.</param>
 	/// <param name="options">The options to use for the signing operation.</param>
-	public byte[] vjkmi(byte[] data, inpam options)
+	public byte[] vjkmi(byte[] data, SignatureParameters options)
 	{
 		if (data == null)
 		{
@@ -2021,16 +2012,16 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// </summary>
 	public zledm fysgq()
 	{
-		return oclel.ValidateChain(vbnqk.Auto, null, this, null, null, hkqkm.None);
+		return oclel.ValidateChain(CertificateChainEngine.Auto, null, this, null, null, ValidationOptions.None);
 	}
 
 	/// <summary>
 	/// Validates the certificate's chain (see CertificateChain.Validate).
 	/// </summary>
 	/// <param name="encryptionAlgorithm">The validation options.</param>
-	public zledm ymijc(hkqkm encryptionAlgorithm)
+	public zledm ymijc(ValidationOptions encryptionAlgorithm)
 	{
-		return oclel.ValidateChain(vbnqk.Auto, null, this, null, null, encryptionAlgorithm);
+		return oclel.ValidateChain(CertificateChainEngine.Auto, null, this, null, null, encryptionAlgorithm);
 	}
 
 	/// <summary>
@@ -2038,9 +2029,9 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// </summary>
 	/// <param name="friendlyName">The server name that the certificate is checked against.</param>
 	/// <param name="encryptionAlgorithm">The validation options.</param>
-	public zledm eidtz(string friendlyName, hkqkm encryptionAlgorithm)
+	public zledm eidtz(string friendlyName, ValidationOptions encryptionAlgorithm)
 	{
-		return oclel.ValidateChain(vbnqk.Auto, null, this, null, friendlyName, encryptionAlgorithm);
+		return oclel.ValidateChain(CertificateChainEngine.Auto, null, this, null, friendlyName, encryptionAlgorithm);
 	}
 
 	/// <summary>
@@ -2049,7 +2040,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// <param name="friendlyName">The server name that the certificate is checked against.</param>
 	/// <param name="encryptionAlgorithm">The validation options.</param>
 	/// <param name="obfuscationAlgorithm">The chain engine.</param>
-	public zledm frxbh(string friendlyName, hkqkm encryptionAlgorithm, vbnqk obfuscationAlgorithm)
+	public zledm frxbh(string friendlyName, ValidationOptions encryptionAlgorithm, CertificateChainEngine obfuscationAlgorithm)
 	{
 		return oclel.ValidateChain(obfuscationAlgorithm, null, this, null, friendlyName, encryptionAlgorithm);
 	}
@@ -2059,7 +2050,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	/// </summary>
 	/// <param name="filter">The revocation list.</param>
 	/// <param name="timestamp">The effective time of the evaluation, or <c>null</c> if the current time is to be used.</param>
-	public rocjl votxh(hsvlk filter, DateTime? timestamp)
+	public CertificateRevocationListStatus votxh(CertificateRevocationList filter, DateTime? timestamp)
 	{
 		if (filter == null)
 		{
@@ -2170,14 +2161,14 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		writer.gwvif(encoded);
 	}
 
-	internal yjiqd pqfrm(huukw context)
+	internal ChannelBinding pqfrm(ChannelBindingSpecification context)
 	{
 		HashingAlgorithmId hashingAlgorithmId = certificateInfo.tiqhr.qltju(false);
 		// A signature algorithm with no known hash is passed to fxryx, which is not given a
 		// certificate hash.
 		if (hashingAlgorithmId == default(HashingAlgorithmId))
 		{
-			return yjiqd.CreateEmpty(context);
+			return ChannelBinding.CreateEmpty(context);
 		}
 		switch (hashingAlgorithmId)
 		{
@@ -2189,6 +2180,6 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 			break;
 		}
 		byte[] hash = kudfu.avtsp(hashingAlgorithmId, rawData);
-		return yjiqd.CreatePrefixed(context, hash);
+		return ChannelBinding.CreatePrefixed(context, hash);
 	}
 }

@@ -19,15 +19,15 @@ namespace xaaom
             try
             {
                 global::System.IntPtr intPtr = SymbolicLinkHelper.readlink(gchandle2.AddrOfPinnedObject(), gchandle.AddrOfPinnedObject(), new global::System.IntPtr(i));
-                int num = intPtr.ToInt32();
+                int length = intPtr.ToInt32();
                 // A negative result signals failure with errno, read through SetLastError; a
                 // length above the buffer is treated as an error too.
-                if (num < 0 || num > i)
+                if (length < 0 || length > i)
                 {
                     int lastWin32Error = global::System.Runtime.InteropServices.Marshal.GetLastWin32Error();
                     throw new global::System.IO.IOException("Unable to determine symlink path (error code " + lastWin32Error.ToString() + ").");
                 }
-                @string = global::Rebex.EncodingTools.UTF8.GetString(array, 0, num);
+                @string = global::Rebex.EncodingTools.UTF8.GetString(array, 0, length);
             }
             finally
             {
