@@ -1,5 +1,5 @@
-using hyohg = System.Threading.CancellationToken;
-using uasit = System.Threading.Tasks.Task;
+using System.Threading;
+using System.Threading.Tasks;
 using System;
 using System.IO;
 
@@ -17,13 +17,13 @@ namespace idwzl
         /// </summary>
         public static System.Threading.Tasks.Task<int> ReadBytesAsync(this Stream stream, byte[] buffer, int offset, int count)
         {
-            return ReadBytesAsync(stream, buffer, offset, count, hyohg.None);
+            return ReadBytesAsync(stream, buffer, offset, count, CancellationToken.None);
         }
 
         /// <summary>
         /// Asynchronously reads a sequence of bytes from the current stream, using the specified cancellation token.
         /// </summary>
-        public static System.Threading.Tasks.Task<int> ReadBytesAsync(this Stream stream, byte[] buffer, int offset, int count, hyohg cancellationToken)
+        public static System.Threading.Tasks.Task<int> ReadBytesAsync(this Stream stream, byte[] buffer, int offset, int count, CancellationToken cancellationToken)
         {
             if (stream == null)
             {
@@ -45,7 +45,7 @@ namespace idwzl
                 // has already started is not cancelled.
                 cancellationToken.ThrowIfCancellationRequested();
                 int result = stream.Read(buffer, offset, count);
-                return uasit.FromResult<int>(result);
+                return Task.FromResult<int>(result);
             }
 
             // The token is combined with the task only when CanBeCanceled is set, so a token without it
@@ -60,22 +60,22 @@ namespace idwzl
         /// <summary>
         /// Asynchronously writes a sequence of bytes to the current stream.
         /// </summary>
-        public static uasit WriteBytesAsync(this Stream stream, byte[] buffer, int offset, int count)
+        public static Task WriteBytesAsync(this Stream stream, byte[] buffer, int offset, int count)
         {
-            return WriteBytesAsync(stream, buffer, offset, count, hyohg.None);
+            return WriteBytesAsync(stream, buffer, offset, count, CancellationToken.None);
         }
 
         /// <summary>
         /// Asynchronously writes a sequence of bytes to the current stream, using the specified cancellation token.
         /// </summary>
-        public static uasit WriteBytesAsync(this Stream stream, byte[] buffer, int offset, int count, hyohg cancellationToken)
+        public static Task WriteBytesAsync(this Stream stream, byte[] buffer, int offset, int count, CancellationToken cancellationToken)
         {
             if (stream == null)
             {
                 throw new ArgumentNullException(nameof(stream));
             }
 
-            uasit task;
+            Task task;
             // Mirrors ReadBytesAsync. WriteAsync is used only when the dyzow flag is set,
             // otherwise the write happens synchronously before returning.
             amanb writerStream = stream as amanb;
@@ -87,7 +87,7 @@ namespace idwzl
             {
                 cancellationToken.ThrowIfCancellationRequested();
                 stream.Write(buffer, offset, count);
-                return uasit.CompletedTask;
+                return Task.CompletedTask;
             }
 
             if (cancellationToken.CanBeCanceled)
@@ -101,7 +101,7 @@ namespace idwzl
         /// Unlike the read and write helpers, this has no synchronous fallback. A stream that is
         /// not a dfofa throws InvalidOperationException.
         /// </summary>
-        public static uasit DisposeStreamAsync(this Stream stream)
+        public static Task DisposeStreamAsync(this Stream stream)
         {
             if (stream == null)
             {

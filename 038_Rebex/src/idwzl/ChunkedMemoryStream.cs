@@ -3,7 +3,7 @@ namespace idwzl
 	using System;
 	using System.Collections.Generic;
 	using System.IO;
-	using uasit = System.Threading.Tasks.Task;
+	using System.Threading.Tasks;
 
 	/// <summary>
 	/// Contains an in-memory chunked stream.
@@ -429,7 +429,7 @@ namespace idwzl
 		/// <param name="state">The state.</param>
 		/// <returns>Void task.</returns>
 		/// <exception cref="ArgumentNullException">is thrown when <paramref name="func"/> is <see langword="null"/></exception>
-		public virtual async uasit ForEachAsync(Func<byte[], int, object, uasit> func, object state)
+		public virtual async Task ForEachAsync(Func<byte[], int, object, Task> func, object state)
 		{
 			if (func == null)
 				throw new ArgumentNullException("action");
@@ -468,7 +468,7 @@ namespace idwzl
 		/// <param name="state">The state.</param>
 		/// <returns>Void task.</returns>
 		/// <exception cref="ArgumentNullException">is thrown when <paramref name="func"/> is <see langword="null"/></exception>
-		public async uasit ForEachAsync(Func<ArraySegment<byte>, object, uasit> func, object state)
+		public async Task ForEachAsync(Func<ArraySegment<byte>, object, Task> func, object state)
 		{
 			if (func == null)
 				throw new ArgumentNullException(nameof(func));
@@ -687,7 +687,7 @@ namespace idwzl
 		/// </summary>
 		byte cvvhw<byte>.this[int index] => this.GetByte(index);
 
-		uasit cjugm<byte>.yuhrx(Func<ArraySegment<byte>, object, uasit> callback, object state) => this.ForEachAsync(callback, state);
+		Task cjugm<byte>.yuhrx(Func<ArraySegment<byte>, object, Task> callback, object state) => this.ForEachAsync(callback, state);
 
 		byte[] bmdcm.xjoxr() => this.GetBuffer();
 

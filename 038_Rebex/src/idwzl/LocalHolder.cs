@@ -1,5 +1,4 @@
-using uauzs = System.Threading.CancellationTokenSource;
-using uasit = System.Threading.Tasks.Task;
+using System.Threading.Tasks;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -12,16 +11,16 @@ namespace idwzl
 	/// </summary>
 	internal class LocalHolder : IDisposable
 	{
-		private uasit
+		private Task
 			har_lastTask;
 
-		private readonly uauzs
+		private readonly CancellationTokenSource
 			har_cancellation;
 
 		public LocalHolder()
 		{
-			this.har_lastTask = uasit.CompletedTask;
-			this.har_cancellation = new uauzs();
+			this.har_lastTask = Task.CompletedTask;
+			this.har_cancellation = new CancellationTokenSource();
 		}
 
 		private async System.Threading.Tasks.Task<System.Threading.Tasks.TaskCompletionSource<object>> Acquire()
@@ -29,7 +28,7 @@ namespace idwzl
 			har_cancellation.Token.ThrowIfCancellationRequested();
 
 			var releaser = new System.Threading.Tasks.TaskCompletionSource<object>();
-			var previous = Interlocked.Exchange<uasit>(ref har_lastTask, releaser.Task);
+			var previous = Interlocked.Exchange<Task>(ref har_lastTask, releaser.Task);
 
 			try
 			{
@@ -55,7 +54,7 @@ namespace idwzl
 			}
 		}
 
-		public async uasit RunCallFreeForSync(Func<uasit> carryOut, Action<uasit>? defer = default)
+		public async Task RunCallFreeForSync(Func<Task> carryOut, Action<Task>? defer = default)
 		{
 			var releaser = await Acquire().ConfigureAwait(false);
 			try

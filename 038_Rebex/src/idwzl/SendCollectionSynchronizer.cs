@@ -1,4 +1,4 @@
-using uasit = System.Threading.Tasks.Task;
+using System.Threading.Tasks;
 using System;
 
 namespace idwzl
@@ -37,8 +37,8 @@ namespace idwzl
 		/// carryOut receives the current value and Preserve as the setter. Updates run one at a
 		/// time through the holder.
 		/// </summary>
-		public uasit SafeChange(
-			Func<T, InRange, uasit> carryOut) =>
+		public Task SafeChange(
+			Func<T, InRange, Task> carryOut) =>
 				this.harMySo_lock.RunCallFreeForSync(() =>
 					carryOut(this.NewGet, this.Preserve));
 

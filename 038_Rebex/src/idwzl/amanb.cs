@@ -1,5 +1,5 @@
-using hyohg = System.Threading.CancellationToken;
-using uasit = System.Threading.Tasks.Task;
+using System.Threading;
+using System.Threading.Tasks;
 using System;
 
 namespace idwzl {
@@ -9,7 +9,7 @@ internal interface amanb
     /// <summary>
     /// Writes buffer[offset..offset+count] and honours the cancellation token.
     /// </summary>
-    uasit WriteAsync(Byte[] buffer, Int32 offset, Int32 count, hyohg cancellationToken);
+    Task WriteAsync(Byte[] buffer, Int32 offset, Int32 count, CancellationToken cancellationToken);
 
 }
 }

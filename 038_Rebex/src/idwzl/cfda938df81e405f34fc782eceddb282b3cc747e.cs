@@ -1,5 +1,5 @@
-using hyohg = System.Threading.CancellationToken;
-using uasit = System.Threading.Tasks.Task;
+using System.Threading;
+using System.Threading.Tasks;
 namespace idwzl {
 internal interface mwmwl {
 	bool lhaqz { get; }
@@ -8,10 +8,10 @@ internal interface mwmwl {
 	/// Asynchronous read into buffer[offset..offset+count]; the int result is the number of bytes
 	/// read.
 	/// </summary>
-	System.Threading.Tasks.Task<int> narmr(byte[] buffer, int offset, int count, hyohg cancellationToken);
+	System.Threading.Tasks.Task<int> narmr(byte[] buffer, int offset, int count, CancellationToken cancellationToken);
 }
 
 internal interface dfofa {
-	uasit fjvuz();
+	Task fjvuz();
 }
 }

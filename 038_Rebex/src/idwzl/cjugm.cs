@@ -1,11 +1,11 @@
 using System;
-using uasit = System.Threading.Tasks.Task;
+using System.Threading.Tasks;
 
 namespace idwzl {
 /// <summary>
-/// The callback receives a segment of data plus the state object and returns an uasit.
+/// The callback receives a segment of data plus the state object and returns an Task.
 /// </summary>
 internal interface cjugm<T0> {
-	uasit yuhrx(Func<ArraySegment<T0>, object, uasit> callback, object state);
+	Task yuhrx(Func<ArraySegment<T0>, object, Task> callback, object state);
 }
 }

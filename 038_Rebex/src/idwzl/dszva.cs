@@ -1,4 +1,4 @@
-using uasit = System.Threading.Tasks.Task;
+using System.Threading.Tasks;
 using System;
 
 namespace idwzl
@@ -34,7 +34,7 @@ namespace idwzl
         /// Устраняет необходимость явной проверки на уже настроенные свойства в обработчике:
         /// <code>if (!tcs.IsCompleted) SetResult/*or SetException or SetCanceled*/(...);</code>
         /// </summary>
-        public static void wwnfl<TR>(this clydx<TR> source, uasit sourceTask)
+        public static void wwnfl<TR>(this clydx<TR> source, Task sourceTask)
         {
             if (source == null) throw new ArgumentNullException("source");
             if (sourceTask == null) throw new ArgumentNullException("sourceTask");
@@ -50,7 +50,7 @@ namespace idwzl
         /// Переносит в источник исключения или отмену завершённой задачи.
         /// Возвращает true, если что-либо было перенесено.
         /// </summary>
-        private static bool TryPropagateFailure<TR>(this clydx<TR> source, uasit sourceTask)
+        private static bool TryPropagateFailure<TR>(this clydx<TR> source, Task sourceTask)
         {
             // A fault takes precedence over cancellation, and all its inner exceptions are passed
             // on.

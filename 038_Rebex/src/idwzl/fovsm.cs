@@ -1,9 +1,7 @@
 using System;
-using ymdwf = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
-using htiko = System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute;
 using System.Threading;
 using System.Threading.Tasks;
-using bcxzt = Rebex.Unit;
+using Unit = Rebex.Unit;
 
 namespace idwzl
 {
@@ -185,10 +183,10 @@ namespace idwzl
         //Wait for a task until a cancellation is requested.
         private static async Task WithCancellationCore(Task task, CancellationToken cancellationToken)
         {
-            // bcxzt serves only as a placeholder result type; the completion source is only ever
+            // Unit serves only as a placeholder result type; the completion source is only ever
             // cancelled, never given a value.
-            var source = new TaskCompletionSource<bcxzt>();
-            using (cancellationToken.Register(CancellationCallback<bcxzt>.Cancel, source))
+            var source = new TaskCompletionSource<Unit>();
+            using (cancellationToken.Register(CancellationCallback<Unit>.Cancel, source))
             {
                 Task completed = await Task.WhenAny(task, source.Task).ConfigureAwait(false);
                 await completed.ConfigureAwait(false);

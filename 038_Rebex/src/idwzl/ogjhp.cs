@@ -4,8 +4,8 @@ using System.Diagnostics;
 using System.Linq;
 using System.Security;
 using System.Runtime.CompilerServices;
-using uasit = System.Threading.Tasks.Task;
-using bcxzt = Rebex.Unit;
+using System.Threading.Tasks;
+using Unit = Rebex.Unit;
 
 namespace idwzl
 {
@@ -15,7 +15,7 @@ namespace idwzl
     static class ogjhp
     {
 
-        public static readonly Func<uasit> wdidp = GetCompletedTask;
+        public static readonly Func<Task> wdidp = GetCompletedTask;
         public static readonly Action gmpzh = DoNothing;
         public static readonly Func<bool> ihjdl = ReturnFalse;
 
@@ -123,7 +123,7 @@ namespace idwzl
             return () => originalFunc(arg);
         }
 
-        public static Func<bcxzt> hhvew(this Action action)
+        public static Func<Unit> hhvew(this Action action)
         {
             if (action == null)
                 throw new ArgumentNullException("action");
@@ -131,11 +131,11 @@ namespace idwzl
             return () =>
             {
                 action();
-                return bcxzt.Value;
+                return Unit.Value;
             };
         }
 
-        public static Func<TA, bcxzt> avyiu<TA>(this Action<TA> action)
+        public static Func<TA, Unit> avyiu<TA>(this Action<TA> action)
         {
             if (action == null)
                 throw new ArgumentNullException("action");
@@ -143,7 +143,7 @@ namespace idwzl
             return arg =>
             {
                 action(arg);
-                return bcxzt.Value;
+                return Unit.Value;
             };
         }
 
@@ -308,7 +308,7 @@ namespace idwzl
             return () => originalFunc.aiwcu(exceptionalFunc);
         }
 
-        public static Func<bcxzt> aiods<TR>(this Func<bcxzt> originalFunc, Func<Exception, bcxzt> exceptionalFunc)
+        public static Func<Unit> aiods<TR>(this Func<Unit> originalFunc, Func<Exception, Unit> exceptionalFunc)
         {
             if (originalFunc == null)
                 throw new ArgumentNullException("originalFunc");
@@ -318,7 +318,7 @@ namespace idwzl
             return () => originalFunc.aiwcu(exceptionalFunc);
         }
 
-        public static Func<bcxzt> fvzes<TR>(this Action originalAction, Action<Exception> exceptionalAction)
+        public static Func<Unit> fvzes<TR>(this Action originalAction, Action<Exception> exceptionalAction)
         {
             if (originalAction == null)
                 throw new ArgumentNullException("originalAction");
@@ -330,7 +330,7 @@ namespace idwzl
             return () => originalAction.hhvew().aiwcu(exceptionalAction.avyiu());
         }
 
-        public static uasit pupon(this Func<uasit> originalFunc, Func<Exception, uasit> exceptionalFunc)
+        public static Task pupon(this Func<Task> originalFunc, Func<Exception, Task> exceptionalFunc)
         {
             if (originalFunc == null)
                 throw new ArgumentNullException("originalFunc");
@@ -358,7 +358,7 @@ namespace idwzl
             return originalFunc.aiqkc(ReturnDefaultTaskOnFailure<TR>);
         }
 
-        public static async uasit thzsc<TA>(this Func<TA, uasit> originalFunc, TA arg, Func<Exception, uasit> exceptionalFunc)
+        public static async Task thzsc<TA>(this Func<TA, Task> originalFunc, TA arg, Func<Exception, Task> exceptionalFunc)
         {
             if (originalFunc == null)
                 throw new ArgumentNullException("originalFunc");
@@ -383,7 +383,7 @@ namespace idwzl
             await exceptionalFunc(exception).ConfigureAwait(false);
         }
 
-        public static async uasit rfrjx<TA1, TA2>(this Func<TA1, TA2, uasit> originalFunc, TA1 arg1, TA2 arg2, Func<Exception, uasit> exceptionalFunc)
+        public static async Task rfrjx<TA1, TA2>(this Func<TA1, TA2, Task> originalFunc, TA1 arg1, TA2 arg2, Func<Exception, Task> exceptionalFunc)
         {
             if (originalFunc == null)
                 throw new ArgumentNullException("originalFunc");
@@ -404,23 +404,23 @@ namespace idwzl
             await exceptionalFunc(exception).ConfigureAwait(false);
         }
 
-        public static uasit zcatt<TA>(this Func<TA, uasit> originalFunc, TA arg)
+        public static Task zcatt<TA>(this Func<TA, Task> originalFunc, TA arg)
         {
             // Any failure from originalFunc is swallowed and replaced by an already-finished task.
             return originalFunc.thzsc(arg, HandleUnaryFailure<TA>);
         }
 
-        public static uasit zcugh<TA1, TA2>(this Func<TA1, TA2, uasit> originalFunc, TA1 arg1, TA2 arg2)
+        public static Task zcugh<TA1, TA2>(this Func<TA1, TA2, Task> originalFunc, TA1 arg1, TA2 arg2)
         {
             return originalFunc.rfrjx(arg1, arg2, HandleBinaryFailure<TA1, TA2>);
         }
 
-        public static uasit dkova(this Func<uasit> originalFunc)
+        public static Task dkova(this Func<Task> originalFunc)
         {
             return originalFunc.pupon(HandleFailure);
         }
 
-        public static uasit fbtyq(this uasit task, Func<uasit> finallyAction)
+        public static Task fbtyq(this Task task, Func<Task> finallyAction)
         {
             if (task == null)
                 throw new ArgumentNullException("task");
@@ -432,7 +432,7 @@ namespace idwzl
             return RunFinallyAsync(task, finallyAction);
         }
 
-        public static System.Threading.Tasks.Task<TR> jokif<TR>(this System.Threading.Tasks.Task<TR> task, Func<uasit> finallyAction)
+        public static System.Threading.Tasks.Task<TR> jokif<TR>(this System.Threading.Tasks.Task<TR> task, Func<Task> finallyAction)
         {
             if (task == null)
                 throw new ArgumentNullException("task");
@@ -442,7 +442,7 @@ namespace idwzl
             return RunFinallyWithResultAsync(task, finallyAction);
         }
 
-        public static uasit wujtf(this uasit task, Func<uasit, uasit> finallyAction)
+        public static Task wujtf(this Task task, Func<Task, Task> finallyAction)
         {
             if (task == null)
                 throw new ArgumentNullException("task");
@@ -452,7 +452,7 @@ namespace idwzl
             return RunFinallyWithTaskAsync(task, finallyAction);
         }
 
-        public static System.Threading.Tasks.Task<TR> ynjtk<TR>(this System.Threading.Tasks.Task<TR> task, Func<System.Threading.Tasks.Task<TR>, uasit> finallyAction)
+        public static System.Threading.Tasks.Task<TR> ynjtk<TR>(this System.Threading.Tasks.Task<TR> task, Func<System.Threading.Tasks.Task<TR>, Task> finallyAction)
         {
             if (task == null)
                 throw new ArgumentNullException("task");
@@ -462,7 +462,7 @@ namespace idwzl
             return RunFinallyWithResultTaskAsync(task, finallyAction);
         }
 
-        private static async uasit ExecuteWithFallbackAsync(Func<uasit> originalFunc, Func<Exception, uasit> exceptionalFunc)
+        private static async Task ExecuteWithFallbackAsync(Func<Task> originalFunc, Func<Exception, Task> exceptionalFunc)
         {
             Exception exception = null;
             try
@@ -497,7 +497,7 @@ namespace idwzl
             return await exceptionalFunc(exception).ConfigureAwait(false);
         }
 
-        private static async uasit RunFinallyAsync(uasit task, Func<uasit> finallyAction)
+        private static async Task RunFinallyAsync(Task task, Func<Task> finallyAction)
         {
             try
             {
@@ -519,7 +519,7 @@ namespace idwzl
             await task.ConfigureAwait(false);
         }
 
-        private static async System.Threading.Tasks.Task<TR> RunFinallyWithResultAsync<TR>(System.Threading.Tasks.Task<TR> task, Func<uasit> finallyAction)
+        private static async System.Threading.Tasks.Task<TR> RunFinallyWithResultAsync<TR>(System.Threading.Tasks.Task<TR> task, Func<Task> finallyAction)
         {
             try
             {
@@ -536,7 +536,7 @@ namespace idwzl
             return await task.ConfigureAwait(false);
         }
 
-        private static async uasit RunFinallyWithTaskAsync(uasit task, Func<uasit, uasit> finallyAction)
+        private static async Task RunFinallyWithTaskAsync(Task task, Func<Task, Task> finallyAction)
         {
             try
             {
@@ -553,7 +553,7 @@ namespace idwzl
             await task.ConfigureAwait(false);
         }
 
-        private static async System.Threading.Tasks.Task<TR> RunFinallyWithResultTaskAsync<TR>(System.Threading.Tasks.Task<TR> task, Func<System.Threading.Tasks.Task<TR>, uasit> finallyAction)
+        private static async System.Threading.Tasks.Task<TR> RunFinallyWithResultTaskAsync<TR>(System.Threading.Tasks.Task<TR> task, Func<System.Threading.Tasks.Task<TR>, Task> finallyAction)
         {
             try
             {
@@ -602,30 +602,30 @@ namespace idwzl
         private static System.Threading.Tasks.Task<TR> ReturnDefaultTaskOnFailure<TR>(Exception exception)
         {
             IgnoreException(exception);
-            return uasit.FromResult<TR>(default(TR));
+            return Task.FromResult<TR>(default(TR));
         }
 
-        private static uasit HandleUnaryFailure<TA>(Exception exception)
+        private static Task HandleUnaryFailure<TA>(Exception exception)
         {
             IgnoreException(exception);
-            return uasit.CompletedTask;
+            return Task.CompletedTask;
         }
 
-        private static uasit HandleBinaryFailure<TA1, TA2>(Exception exception)
+        private static Task HandleBinaryFailure<TA1, TA2>(Exception exception)
         {
             IgnoreException(exception);
-            return uasit.CompletedTask;
+            return Task.CompletedTask;
         }
 
-        private static uasit HandleFailure(Exception exception)
+        private static Task HandleFailure(Exception exception)
         {
             IgnoreException(exception);
-            return uasit.CompletedTask;
+            return Task.CompletedTask;
         }
 
-        private static uasit GetCompletedTask()
+        private static Task GetCompletedTask()
         {
-            return uasit.CompletedTask;
+            return Task.CompletedTask;
         }
 
         private static void DoNothing()

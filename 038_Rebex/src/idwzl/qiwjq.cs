@@ -1,5 +1,5 @@
-using uasit = System.Threading.Tasks.Task;
-using bcxzt = Rebex.Unit;
+using System.Threading.Tasks;
+using Unit = Rebex.Unit;
 using System;
 using System.Net;
 using System.Net.Sockets;
@@ -165,9 +165,9 @@ namespace idwzl
 
         /// <summary>
         /// Connects to remoteEP. The task carries no value, so completion uses the placeholder
-        /// bcxzt.Value.
+        /// Unit.Value.
         /// </summary>
-        public static uasit frrva(this Socket socket, EndPoint remoteEP)
+        public static Task frrva(this Socket socket, EndPoint remoteEP)
         {
             if ((object) socket == null)
             {
@@ -179,9 +179,9 @@ namespace idwzl
                 throw new ArgumentNullException("remoteEP");
             }
 
-            // TaskCompletionSource<bcxzt> is created for a result-less connect, and its Task is returned as
-            // uasit.
-            var tcs = new System.Threading.Tasks.TaskCompletionSource<bcxzt>(socket);
+            // TaskCompletionSource<Unit> is created for a result-less connect, and its Task is returned as
+            // Task.
+            var tcs = new System.Threading.Tasks.TaskCompletionSource<Unit>(socket);
             var asyncResult = socket.BeginConnect(remoteEP, connectCallback, tcs);
 
             // The synchronous path must be completed here because ConnectCallback returns without
@@ -191,7 +191,7 @@ namespace idwzl
                 try
                 {
                     socket.EndConnect(asyncResult);
-                    tcs.TrySetResult(bcxzt.Value);
+                    tcs.TrySetResult(Unit.Value);
                 }
                 catch (Exception ex)
                 {
@@ -214,13 +214,13 @@ namespace idwzl
                 return;
             }
 
-            var tcs = res.AsyncState as System.Threading.Tasks.TaskCompletionSource<bcxzt>;
+            var tcs = res.AsyncState as System.Threading.Tasks.TaskCompletionSource<Unit>;
             var socket = tcs.Task.AsyncState as Socket;
 
             try
             {
                 socket.EndConnect(res);
-                tcs.TrySetResult(bcxzt.Value);
+                tcs.TrySetResult(Unit.Value);
             }
             catch (Exception ex)
             {

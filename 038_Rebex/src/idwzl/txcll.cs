@@ -1,5 +1,3 @@
-using ymdwf = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
-using htiko = System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute;
 using System.Diagnostics;
 
 namespace idwzl

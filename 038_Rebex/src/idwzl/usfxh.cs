@@ -1,6 +1,4 @@
 using System;
-using ymdwf = System.Diagnostics.CodeAnalysis.SuppressMessageAttribute;
-using htiko = System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute;
 using System.Threading;
 using IAsyncResult = System.IAsyncResult;
 
