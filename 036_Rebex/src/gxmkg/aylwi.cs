@@ -19,7 +19,7 @@ using ILogWriter = Rebex.ILogWriter;
 namespace Rebex.IO.Compression {
   public class ZipItem : blszz {
     private yurvf entry;
-    internal yurvf fawnw {
+    internal yurvf Entry {
       get {
         return entry;
       }
@@ -27,9 +27,9 @@ namespace Rebex.IO.Compression {
     internal ZipItem(yurvf entry) {
       this.entry = entry;
     }
-    internal void sslcb(string targetPath) {
-      if (!fawnw.zdzav(false)) {
-        string reason = fawnw.UsesPkwareStrongEncryption ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.";
+    internal void ThrowIfNotExtractable(string targetPath) {
+      if (!Entry.zdzav(false)) {
+        string reason = Entry.UsesPkwareStrongEncryption ? "This file uses PKWARE's proprietary encryption algorithm." : "Compression method or encryption method is not supported.";
         throw new ZipException("File cannot be extracted: " + reason, ArchiveProblemType.UnsupportedFeature, Path, targetPath);
       }
     }
@@ -37,14 +37,14 @@ namespace Rebex.IO.Compression {
     /// Swaps a placeholder directory for the real entry that arrives for the same node. Only a
     /// virtual entry can be replaced, only by a real one, and only when both share one tree node.
     /// </summary>
-    internal void rrbpd(yurvf realEntry) {
+    internal void AttachRealEntry(yurvf realEntry) {
       if (entry.IsStored) {
         throw new ZipException("Cannot perform operation. Item already exist.", ArchiveProblemType.InternalError);
       }
       if (!realEntry.IsStored) {
         throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
       }
-      if (entry.ohosj != realEntry.ohosj) {
+      if (entry.Node != realEntry.Node) {
         throw new ZipException("Cannot perform operation. Items are not equivalent.", ArchiveProblemType.InternalError);
       }
       entry = realEntry;
@@ -58,15 +58,15 @@ namespace Rebex.IO.Compression {
         return;
       }
       entry.InitializeDirectory();
-      if (entry.ArchiveDirectory.taujw.SavesImmediately) {
-        entry.ArchiveDirectory.tuihn.Save(lpnbn.rxdzk);
+      if (entry.ArchiveDirectory.Archive.SavesImmediately) {
+        entry.ArchiveDirectory.CentralDirectory.Save(lpnbn.rxdzk);
       }
     }
     private void CheckCanSetProperty(string propertyName) {
-      if (entry.ArchiveDirectory.taujw.yewvb) {
+      if (entry.ArchiveDirectory.Archive.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.ArchiveDirectory.taujw.IsReadOnly) {
+      if (entry.ArchiveDirectory.Archive.IsReadOnly) {
         throw new System.InvalidOperationException(StringUtil.Format("Cannot set the {0} property because the ZIP archive is not open for writing.", propertyName));
       }
       if (entry.IsDeleted) {
@@ -141,8 +141,8 @@ namespace Rebex.IO.Compression {
     /// </summary>
     public override bool fmzzi {
       get {
-        var directory = entry.ohosj as ubayd.dsnrj;
-        return directory != null && directory.rwbnw == 0;
+        var directory = entry.Node as ItemTree.DirectoryNode;
+        return directory != null && directory.ChildCount == 0;
       }
     }
     public override string Name {
@@ -197,13 +197,13 @@ namespace Rebex.IO.Compression {
       set {
         // Every setter reserves the archive for the operation first and releases it in finally, so
         // a failed check still leaves the archive usable.
-        entry.ArchiveDirectory.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
+        entry.ArchiveDirectory.Archive.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastWriteTime"));
         try {
           CheckCanSetProperty("LastWriteTime");
           entry.syxdn = value ?? System.DateTime.MinValue;
           MarkModified();
         } finally {
-          entry.ArchiveDirectory.taujw.FinishOperation();
+          entry.ArchiveDirectory.Archive.FinishOperation();
         }
       }
     }
@@ -212,13 +212,13 @@ namespace Rebex.IO.Compression {
         return entry.sjkpa;
       }
       set {
-        entry.ArchiveDirectory.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
+        entry.ArchiveDirectory.Archive.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "LastAccessTime"));
         try {
           CheckCanSetProperty("LastAccessTime");
           entry.sjkpa = value;
           MarkModified();
         } finally {
-          entry.ArchiveDirectory.taujw.FinishOperation();
+          entry.ArchiveDirectory.Archive.FinishOperation();
         }
       }
     }
@@ -227,13 +227,13 @@ namespace Rebex.IO.Compression {
         return entry.pwsmp;
       }
       set {
-        entry.ArchiveDirectory.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
+        entry.ArchiveDirectory.Archive.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "CreationTime"));
         try {
           CheckCanSetProperty("CreationTime");
           entry.pwsmp = value;
           MarkModified();
         } finally {
-          entry.ArchiveDirectory.taujw.FinishOperation();
+          entry.ArchiveDirectory.Archive.FinishOperation();
         }
       }
     }
@@ -242,13 +242,13 @@ namespace Rebex.IO.Compression {
         return entry.Comment;
       }
       set {
-        entry.ArchiveDirectory.taujw.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
+        entry.ArchiveDirectory.Archive.StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
         try {
           CheckCanSetProperty("Comment");
           entry.Comment = value;
           MarkModified();
         } finally {
-          entry.ArchiveDirectory.taujw.FinishOperation();
+          entry.ArchiveDirectory.Archive.FinishOperation();
         }
       }
     }
@@ -259,7 +259,7 @@ namespace Rebex.IO.Compression {
       if (!outputStream.CanWrite) {
         throw new System.InvalidOperationException("Output stream is not opened for writing.");
       }
-      if (entry.ArchiveDirectory.taujw.yewvb) {
+      if (entry.ArchiveDirectory.Archive.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -271,16 +271,16 @@ namespace Rebex.IO.Compression {
       if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      sslcb(null);
-      entry.ArchiveDirectory.taujw.StartOperation();
+      ThrowIfNotExtractable(null);
+      entry.ArchiveDirectory.Archive.StartOperation();
       try {
-        return entry.ArchiveDirectory.taujw.ExtractItemToStream(this, outputStream);
+        return entry.ArchiveDirectory.Archive.ExtractItemToStream(this, outputStream);
       } finally {
-        entry.ArchiveDirectory.taujw.FinishOperation();
+        entry.ArchiveDirectory.Archive.FinishOperation();
       }
     }
     public override byte[] lotju() {
-      if (entry.ArchiveDirectory.taujw.yewvb) {
+      if (entry.ArchiveDirectory.Archive.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -296,11 +296,11 @@ namespace Rebex.IO.Compression {
       if (entry.UncompressedLength > 2147483647) {
         throw new System.InvalidOperationException("File is too large.");
       }
-      sslcb(null);
+      ThrowIfNotExtractable(null);
       using (var buffer = new System.IO.MemoryStream(System.Math.Max(0, (int) entry.UncompressedLength))) {
-        entry.ArchiveDirectory.taujw.StartOperation();
+        entry.ArchiveDirectory.Archive.StartOperation();
         try {
-          entry.ArchiveDirectory.taujw.ExtractItemToStream(this, buffer);
+          entry.ArchiveDirectory.Archive.ExtractItemToStream(this, buffer);
           // When the capacity matched the real size exactly, the internal buffer is returned as it
           // is to avoid a second copy. Otherwise ToArray trims the unused tail.
           if (buffer.GetBuffer().Length == buffer.Length) {
@@ -308,7 +308,7 @@ namespace Rebex.IO.Compression {
           }
           return buffer.ToArray();
         } finally {
-          entry.ArchiveDirectory.taujw.FinishOperation();
+          entry.ArchiveDirectory.Archive.FinishOperation();
         }
       }
     }
@@ -323,7 +323,7 @@ namespace Rebex.IO.Compression {
         throw new System.ArgumentException("Path cannot be empty.", "targetFilePath");
       }
       eroee.CheckActionOnExistingFiles(actionOnExistingFiles, "defaultActionOnExistingFiles");
-      if (entry.ArchiveDirectory.taujw.yewvb) {
+      if (entry.ArchiveDirectory.Archive.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -336,12 +336,12 @@ namespace Rebex.IO.Compression {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       targetFilePath = FileSystemHelper.CorrectPath(targetFilePath);
-      sslcb(targetFilePath);
-      entry.ArchiveDirectory.taujw.StartOperation();
+      ThrowIfNotExtractable(targetFilePath);
+      entry.ArchiveDirectory.Archive.StartOperation();
       try {
-        return entry.ArchiveDirectory.taujw.ExtractItemToFile(this, ref targetFilePath, actionOnExistingFiles);
+        return entry.ArchiveDirectory.Archive.ExtractItemToFile(this, ref targetFilePath, actionOnExistingFiles);
       } finally {
-        entry.ArchiveDirectory.taujw.FinishOperation();
+        entry.ArchiveDirectory.Archive.FinishOperation();
       }
     }
     public override bleqz ezbfm(string targetDirectoryPath, TraversalMode mode, ActionOnExistingFiles actionOnExistingFiles) {
@@ -353,38 +353,38 @@ namespace Rebex.IO.Compression {
       }
       bovsh.vbegm.CheckTraversalMode(mode, "mode");
       eroee.CheckActionOnExistingFiles(actionOnExistingFiles, "defaultActionOnExistingFiles");
-      if (entry.ArchiveDirectory.taujw.yewvb) {
+      if (entry.ArchiveDirectory.Archive.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
       targetDirectoryPath = FileSystemHelper.CorrectPath(targetDirectoryPath);
-      sslcb(targetDirectoryPath);
-      entry.ArchiveDirectory.taujw.StartOperation();
+      ThrowIfNotExtractable(targetDirectoryPath);
+      entry.ArchiveDirectory.Archive.StartOperation();
       try {
-        return entry.ArchiveDirectory.taujw.ExtractItemToDirectory(this, targetDirectoryPath, mode, actionOnExistingFiles);
+        return entry.ArchiveDirectory.Archive.ExtractItemToDirectory(this, targetDirectoryPath, mode, actionOnExistingFiles);
       } finally {
-        entry.ArchiveDirectory.taujw.FinishOperation();
+        entry.ArchiveDirectory.Archive.FinishOperation();
       }
     }
     public override bleqz zcvua(TraversalMode mode, ArchiveSaveAction action) {
       bovsh.vbegm.CheckTraversalMode(mode, "mode");
       eroee.CheckSaveAction(action, "action");
-      if (entry.ArchiveDirectory.taujw.yewvb) {
+      if (entry.ArchiveDirectory.Archive.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.ArchiveDirectory.taujw.IsReadOnly) {
+      if (entry.ArchiveDirectory.Archive.IsReadOnly) {
         throw new System.InvalidOperationException("Cannot delete items because the ZIP archive is not open for writing.");
       }
       if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      entry.ArchiveDirectory.taujw.StartOperation();
+      entry.ArchiveDirectory.Archive.StartOperation();
       try {
-        return entry.ArchiveDirectory.taujw.dwibf(this, mode, action);
+        return entry.ArchiveDirectory.Archive.dwibf(this, mode, action);
       } finally {
-        entry.ArchiveDirectory.taujw.FinishOperation();
+        entry.ArchiveDirectory.Archive.FinishOperation();
       }
     }
     public override void tngut(string newName) {
@@ -394,13 +394,13 @@ namespace Rebex.IO.Compression {
       if (newName.Length == 0) {
         throw new System.ArgumentException("Name cannot be empty.", "newName");
       }
-      if (newName.IndexOfAny(entry.ArchiveDirectory.taujw.Options.crwzx) >= 0) {
+      if (newName.IndexOfAny(entry.ArchiveDirectory.Archive.Options.crwzx) >= 0) {
         throw new System.ArgumentException("Name contains invalid character.", "newName");
       }
-      if (entry.ArchiveDirectory.taujw.yewvb) {
+      if (entry.ArchiveDirectory.Archive.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
-      if (entry.ArchiveDirectory.taujw.IsReadOnly) {
+      if (entry.ArchiveDirectory.Archive.IsReadOnly) {
         throw new System.InvalidOperationException("Cannot move or rename items because the ZIP archive is not open for writing.");
       }
       if (entry.IsDeleted) {
@@ -409,11 +409,11 @@ namespace Rebex.IO.Compression {
       if (entry.IsRoot) {
         throw new System.InvalidOperationException("Cannot rename root directory.");
       }
-      entry.ArchiveDirectory.taujw.StartOperation();
+      entry.ArchiveDirectory.Archive.StartOperation();
       try {
-        entry.ArchiveDirectory.fyydo(this, kmyje.iuxtu(entry.NormalizedPath, newName));
+        entry.ArchiveDirectory.MoveItem(this, kmyje.iuxtu(entry.NormalizedPath, newName));
       } finally {
-        entry.ArchiveDirectory.taujw.FinishOperation();
+        entry.ArchiveDirectory.Archive.FinishOperation();
       }
     }
     /// <summary>
@@ -422,7 +422,7 @@ namespace Rebex.IO.Compression {
     /// closed.
     /// </summary>
     public override System.IO.Stream xndfg(string password) {
-      if (entry.ArchiveDirectory.taujw.yewvb) {
+      if (entry.ArchiveDirectory.Archive.yewvb) {
         throw new System.ObjectDisposedException("ZipArchive", "ZipArchive object was already disposed.");
       }
       if (IsDirectory) {
@@ -434,9 +434,9 @@ namespace Rebex.IO.Compression {
       if (entry.IsDeleted) {
         throw new System.InvalidOperationException("Item is already deleted.");
       }
-      sslcb(null);
+      ThrowIfNotExtractable(null);
       var opened = false;
-      entry.ArchiveDirectory.taujw.StartOperation(true);
+      entry.ArchiveDirectory.Archive.StartOperation(true);
       try {
         System.IO.Stream stream = null;
         long length;
@@ -444,22 +444,22 @@ namespace Rebex.IO.Compression {
           // For an encrypted item the password is taken first from the argument, then from the
           // archive's stored password, and finally from the archive's prompt.
           if (password == null) {
-            password = entry.ArchiveDirectory.taujw.jcjxq;
+            password = entry.ArchiveDirectory.Archive.jcjxq;
           }
           if (password == null) {
-            password = entry.ArchiveDirectory.taujw.AskForPassword(null, Path, null, true);
+            password = entry.ArchiveDirectory.Archive.AskForPassword(null, Path, null, true);
           }
           // Only the three password-related error codes trigger a new prompt, up to the configured
           // number of extra attempts. Any other error, or running out of attempts, rethrows the
           // error as it was.
-          var attemptsLeft = entry.ArchiveDirectory.taujw.Options.ggknv;
+          var attemptsLeft = entry.ArchiveDirectory.Archive.Options.ggknv;
           while (stream == null) {
             try {
-              stream = entry.ArchiveDirectory.taujw.vavky(this, null, password, true, false, out length);
+              stream = entry.ArchiveDirectory.Archive.vavky(this, null, password, true, false, out length);
             } catch (ZipException ex) {
               if (attemptsLeft > 0) {
                 if (ex.ProblemType == ArchiveProblemType.IncorrectPasswordOrCorruptedData || ex.ProblemType == ArchiveProblemType.CorruptedArchive || ex.ProblemType == ArchiveProblemType.CrcCheckFailed) {
-                  password = entry.ArchiveDirectory.taujw.AskForPassword(ex, Path, null, true);
+                  password = entry.ArchiveDirectory.Archive.AskForPassword(ex, Path, null, true);
                   attemptsLeft--;
                   continue;
                 }
@@ -468,13 +468,13 @@ namespace Rebex.IO.Compression {
             }
           }
         } else {
-          stream = entry.ArchiveDirectory.taujw.vavky(this, null, password, true, false, out length);
+          stream = entry.ArchiveDirectory.Archive.vavky(this, null, password, true, false, out length);
         }
         opened = true;
         return stream;
       } finally {
         if (!opened) {
-          entry.ArchiveDirectory.taujw.FinishOperation();
+          entry.ArchiveDirectory.Archive.FinishOperation();
         }
       }
     }
@@ -482,21 +482,21 @@ namespace Rebex.IO.Compression {
 
 }
 namespace gxmkg {
-  internal class ubayd {
+  internal class ItemTree {
     private jjadq archive;
-    private dsnrj root;
-    private System.Collections.Generic.Dictionary<string, sytem> nodes;
+    private DirectoryNode root;
+    private System.Collections.Generic.Dictionary<string, Node> nodes;
     private System.Collections.Generic.Dictionary<string, int> duplicates;
-    public ubayd(jjadq archive) {
+    public ItemTree(jjadq archive) {
       this.archive = archive;
-      nodes = new System.Collections.Generic.Dictionary<string, sytem>(archive.Archive.Options.rkais ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
+      nodes = new System.Collections.Generic.Dictionary<string, Node>(archive.Archive.Options.rkais ? System.StringComparer.Ordinal : System.StringComparer.OrdinalIgnoreCase);
       duplicates = new System.Collections.Generic.Dictionary<string, int>(nodes.Comparer);
-      root = new dsnrj(null, archive.RootItem);
+      root = new DirectoryNode(null, archive.RootItem);
     }
-    public void playn() {
+    public void Clear() {
       nodes.Clear();
       duplicates.Clear();
-      root.univo();
+      root.ClearChildren();
     }
     private void AddDuplicate(string path) {
       int count;
@@ -512,12 +512,12 @@ namespace gxmkg {
     /// file with the same path only raises the duplicate count, so the first registered node stays
     /// the lookup target.
     /// </summary>
-    public ZipItem wzksr(yurvf entry) {
-      sytem node;
+    public ZipItem AddEntry(yurvf entry) {
+      Node node;
       var parent = GetParent(entry);
       if (entry.ItemType != ArchiveItemType.Directory) {
-        node = new brwgw(parent, new ZipItem(entry));
-        parent.jfloj(node);
+        node = new FileNode(parent, new ZipItem(entry));
+        parent.AddChild(node);
         if (nodes.ContainsKey(entry.nkdze)) {
           AddDuplicate(entry.nkdze);
         } else {
@@ -525,23 +525,23 @@ namespace gxmkg {
         }
       } else if (nodes.TryGetValue(entry.nkdze, out node)) {
         if (!node.Item.IsDirectory) {
-          node = new dsnrj(parent, new ZipItem(entry));
+          node = new DirectoryNode(parent, new ZipItem(entry));
           AddDuplicate(entry.nkdze);
           nodes[entry.nkdze] = node;
-          parent.jfloj(node);
+          parent.AddChild(node);
         } else {
           // The path already has a real directory entry, so the second one is not added to the
           // tree.
-          if (node.Item.fawnw.IsStored) {
+          if (node.Item.Entry.IsStored) {
             return null;
           }
-          entry.ohosj = node;
-          node.Item.rrbpd(entry);
+          entry.Node = node;
+          node.Item.AttachRealEntry(entry);
         }
       } else {
-        node = new dsnrj(parent, new ZipItem(entry));
+        node = new DirectoryNode(parent, new ZipItem(entry));
         nodes[entry.nkdze] = node;
-        parent.jfloj(node);
+        parent.AddChild(node);
       }
       return node.Item;
     }
@@ -550,42 +550,42 @@ namespace gxmkg {
     /// placeholder ancestors. Each ancestor's time only moves forward, and the walk stops at the
     /// first real entry or at the first ancestor that is already as new.
     /// </summary>
-    private dsnrj GetParent(yurvf entry) {
+    private DirectoryNode GetParent(yurvf entry) {
       // An entry that is already attached, as during a rename, keeps its current parent.
-      if (entry.ohosj != null && entry.ohosj.uqwyv != null) {
-        return entry.ohosj.uqwyv;
+      if (entry.Node != null && entry.Node.Parent != null) {
+        return entry.Node.Parent;
       }
       var time = entry.syxdn;
       var slash = entry.nkdze.LastIndexOf('/');
       if (slash < 0) {
         // The root takes the time of its first child, then only later times after that.
-        if (root.rwbnw == 0 || root.Item.LastWriteTime < time) {
-          root.Item.fawnw.syxdn = time;
+        if (root.ChildCount == 0 || root.Item.LastWriteTime < time) {
+          root.Item.Entry.syxdn = time;
         }
         return root;
       }
       var parentPath = entry.nkdze.Substring(0, slash);
-      sytem node;
+      Node node;
       // The parent directory is missing, or its path is held by a file. A placeholder directory is
       // then created from the entry's own unnormalised path prefix and added through the archive.
       // For "a/b/c.txt" the prefix is "a/b", and adding it recurses the same way to create "a".
-      if (!nodes.TryGetValue(parentPath, out node) || node is brwgw) {
+      if (!nodes.TryGetValue(parentPath, out node) || node is FileNode) {
         var parentFullPath = entry.NormalizedPath.Substring(0, slash);
-        var parentEntry = archive.Owner.uibwd(parentFullPath, new rbbzq(time));
+        var parentEntry = archive.Owner.CreateEntry(parentFullPath, new rbbzq(time));
         archive.AddEntry(parentEntry);
-        return parentEntry.ohosj as dsnrj;
+        return parentEntry.Node as DirectoryNode;
       }
-      var parent = (dsnrj) node;
+      var parent = (DirectoryNode) node;
       // The parent is captured before the loop because the loop reuses node to walk upward.
       do {
-        if (node.Item.fawnw.IsStored) {
+        if (node.Item.Entry.IsStored) {
           break;
         }
         if (node.Item.LastWriteTime >= time) {
           break;
         }
-        node.Item.fawnw.syxdn = time;
-      } while ((node = node.uqwyv) != null);
+        node.Item.Entry.syxdn = time;
+      } while ((node = node.Parent) != null);
       return parent;
     }
     /// <summary>
@@ -593,13 +593,13 @@ namespace gxmkg {
     /// leaving node is the one the lookup points at, a sibling with the same path takes its place.
     /// Otherwise only the duplicate count drops, and a count of 1 removes the entry entirely.
     /// </summary>
-    private void RemoveNode(sytem node, string path) {
+    private void RemoveNode(Node node, string path) {
       int count;
       if (nodes[path] == node) {
         if (duplicates.TryGetValue(path, out count)) {
           // A positive duplicate count means another child of the same parent carries this path,
-          // so quoew finds it or throws.
-          nodes[path] = node.uqwyv.quoew(path, node);
+          // so FindOtherChild finds it or throws.
+          nodes[path] = node.Parent.FindOtherChild(path, node);
           if (count == 1) {
             duplicates.Remove(path);
           } else {
@@ -619,24 +619,24 @@ namespace gxmkg {
     }
     /// <summary>
     /// Detaches an entry and its whole subtree from the lookup and from its parent. The subtree
-    /// stays linked inside the node, so kfiem can re-add it, as during a move.
+    /// stays linked inside the node, so Reattach can re-add it, as during a move.
     /// </summary>
-    public void spphs(yurvf entry) {
-      var node = entry.ohosj;
+    public void Detach(yurvf entry) {
+      var node = entry.Node;
       RemoveNode(node, entry.nkdze);
       RemoveChildren(node);
-      node.uqwyv = null;
+      node.Parent = null;
     }
     /// <summary>
     /// Descendant paths are removed outright, together with their duplicate counts, instead of
     /// being decremented one by one.
     /// </summary>
-    private void RemoveChildren(sytem node) {
-      var directory = node as dsnrj;
+    private void RemoveChildren(Node node) {
+      var directory = node as DirectoryNode;
       if (directory != null) {
-        for (var i = 0; i < directory.rwbnw; i++) {
-          nodes.Remove(directory[i].Item.fawnw.nkdze);
-          duplicates.Remove(directory[i].Item.fawnw.nkdze);
+        for (var i = 0; i < directory.ChildCount; i++) {
+          nodes.Remove(directory[i].Item.Entry.nkdze);
+          duplicates.Remove(directory[i].Item.Entry.nkdze);
           if (directory[i].Item.IsDirectory) {
             RemoveChildren(directory[i]);
           }
@@ -647,17 +647,17 @@ namespace gxmkg {
     /// Re-attaches a detached node and its subtree under the parent derived from the entry's
     /// current path.
     /// </summary>
-    public void kfiem(yurvf entry) {
-      var node = entry.ohosj;
+    public void Reattach(yurvf entry) {
+      var node = entry.Node;
       AddNode(node);
-      node.uqwyv = GetParent(entry);
+      node.Parent = GetParent(entry);
     }
     /// <summary>
     /// On a path clash a directory takes over the lookup while a file only adds to the count. This
-    /// mirrors wzksr, so directory lookups keep resolving to directories.
+    /// mirrors AddEntry, so directory lookups keep resolving to directories.
     /// </summary>
-    private void AddNode(sytem node) {
-      var path = node.Item.fawnw.nkdze;
+    private void AddNode(Node node) {
+      var path = node.Item.Entry.nkdze;
       if (nodes.ContainsKey(path)) {
         AddDuplicate(path);
         if (node.Item.IsDirectory) {
@@ -666,9 +666,9 @@ namespace gxmkg {
       } else {
         nodes[path] = node;
       }
-      var directory = node as dsnrj;
+      var directory = node as DirectoryNode;
       if (directory != null) {
-        for (var i = 0; i < directory.rwbnw; i++) {
+        for (var i = 0; i < directory.ChildCount; i++) {
           AddNode(directory[i]);
         }
       }
@@ -677,35 +677,35 @@ namespace gxmkg {
     /// An empty normalised path means the root. A path held by a file is reported as not being a
     /// directory, unlike a path that is not found at all.
     /// </summary>
-    public ZipItemCollection tpixa(string path) {
+    public ZipItemCollection GetDirectoryItems(string path) {
       var normalized = kmyje.cfcqq(archive.Archive.Options, path, false);
       if (normalized.Length == 0) {
-        return root.qvdka;
+        return root.ChildItems;
       }
-      sytem node;
+      Node node;
       if (!nodes.TryGetValue(normalized, out node)) {
         throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", path), ArchiveProblemType.ItemNotFound);
       }
-      var directory = node as dsnrj;
+      var directory = node as DirectoryNode;
       if (directory == null) {
         throw new ZipException(StringUtil.Format("Specified path is not a directory '{0}'.", path), ArchiveProblemType.InvalidPath);
       }
-      return directory.qvdka;
+      return directory.ChildItems;
     }
-    public ZipItem miwvs(string path) {
+    public ZipItem FindItem(string path) {
       var normalized = kmyje.cfcqq(archive.Archive.Options, path, false);
       if (normalized.Length == 0) {
         return root.Item;
       }
-      sytem node;
+      Node node;
       if (!nodes.TryGetValue(normalized, out node)) {
         return null;
       }
       return node.Item;
     }
-    internal abstract class sytem {
+    internal abstract class Node {
       protected ZipItem item;
-      protected dsnrj parentNode;
+      protected DirectoryNode parentNode;
       public ZipItem Item {
         get {
           return item;
@@ -715,47 +715,47 @@ namespace gxmkg {
       /// Setting the parent moves the node between child lists. Setting it to null needs an
       /// existing parent, because parentNode is dereferenced without a check.
       /// </summary>
-      public dsnrj uqwyv {
+      public DirectoryNode Parent {
         get {
           return parentNode;
         }
         set {
           if (value == null) {
-            parentNode.fygoa(this);
+            parentNode.RemoveChild(this);
           } else {
             if (parentNode != null) {
-              parentNode.fygoa(this);
+              parentNode.RemoveChild(this);
             }
-            value.jfloj(this);
+            value.AddChild(this);
           }
           parentNode = value;
         }
       }
       /// <summary>
       /// The constructor links the entry back to this node but does not add the node to the
-      /// parent's children, so callers call jfloj themselves.
+      /// parent's children, so callers call AddChild themselves.
       /// </summary>
-      public sytem(dsnrj parent, ZipItem entryItem) {
+      public Node(DirectoryNode parent, ZipItem entryItem) {
         parentNode = parent;
         item = entryItem;
-        entryItem.fawnw.ohosj = this;
+        entryItem.Entry.Node = this;
       }
       public override string ToString() {
         return item.ToString();
       }
     }
 
-    internal class brwgw : sytem {
-      public brwgw(dsnrj parent, ZipItem entryItem) : base(parent, entryItem) {
+    internal class FileNode : Node {
+      public FileNode(DirectoryNode parent, ZipItem entryItem) : base(parent, entryItem) {
       }
     }
 
-    internal class dsnrj : sytem {
-      private System.Collections.Generic.List<sytem> children;
+    internal class DirectoryNode : Node {
+      private System.Collections.Generic.List<Node> children;
       private ZipItemCollection childList;
-      public dsnrj(dsnrj parent, ZipItem entryItem) : base(parent, entryItem) {
+      public DirectoryNode(DirectoryNode parent, ZipItem entryItem) : base(parent, entryItem) {
       }
-      public int rwbnw {
+      public int ChildCount {
         get {
           if (children != null) {
             return children.Count;
@@ -763,22 +763,22 @@ namespace gxmkg {
           return 0;
         }
       }
-      public sytem this[int idx] {
+      public Node this[int idx] {
         get {
           return children[idx];
         }
       }
       /// <summary>
-      /// The child list is built lazily and then kept in step with every jfloj and fygoa, so it
+      /// The child list is built lazily and then kept in step with every AddChild and RemoveChild, so it
       /// must not be rebuilt separately.
       /// </summary>
-      public ZipItemCollection qvdka {
+      public ZipItemCollection ChildItems {
         get {
           if (childList == null) {
             if (children == null) {
-              childList = ZipItemCollection.Create(item.fawnw.ArchiveDirectory.taujw.Options.rkais);
+              childList = ZipItemCollection.Create(item.Entry.ArchiveDirectory.Archive.Options.rkais);
             } else {
-              childList = ZipItemCollection.Create(children.Count, item.fawnw.ArchiveDirectory.taujw.Options.rkais);
+              childList = ZipItemCollection.Create(children.Count, item.Entry.ArchiveDirectory.Archive.Options.rkais);
               for (var i = 0; i < children.Count; i++) {
                 childList.AddItem(children[i].Item);
               }
@@ -787,16 +787,16 @@ namespace gxmkg {
           return childList;
         }
       }
-      public void jfloj(sytem child) {
+      public void AddChild(Node child) {
         if (childList != null) {
           childList.AddItem(child.Item);
         }
         if (children == null) {
-          children = new System.Collections.Generic.List<sytem>();
+          children = new System.Collections.Generic.List<Node>();
         }
         children.Add(child);
       }
-      public void fygoa(sytem child) {
+      public void RemoveChild(Node child) {
         if (childList != null) {
           childList.RemoveItem(child.Item);
         }
@@ -806,10 +806,10 @@ namespace gxmkg {
       /// Finds a node other than the excluded one that has the same path. It throws when none
       /// exists, which means the duplicate bookkeeping and the tree have diverged.
       /// </summary>
-      public sytem quoew(string path, sytem excluded) {
+      public Node FindOtherChild(string path, Node excluded) {
         for (var i = 0; i < children.Count; i++) {
-          if (string.Equals(children[i].Item.fawnw.nkdze, path,
-              item.fawnw.ArchiveDirectory.taujw.Options.rkais
+          if (string.Equals(children[i].Item.Entry.nkdze, path,
+              item.Entry.ArchiveDirectory.Archive.Options.rkais
                 ? System.StringComparison.Ordinal
                 : System.StringComparison.OrdinalIgnoreCase)) {
             if (children[i] != excluded) {
@@ -819,7 +819,7 @@ namespace gxmkg {
         }
         throw new ZipException("Cannot perform operation. No such child node.", ArchiveProblemType.InternalError);
       }
-      public void univo() {
+      public void ClearChildren() {
         if (children != null) {
           children.Clear();
         }
@@ -860,14 +860,14 @@ namespace gxmkg {
       }
     }
     /// <summary>
-    /// Defaults apply to an archive-close options object created directly. nyopk sets only the
+    /// Defaults apply to an archive-close options object created directly. FromCloseMode sets only the
     /// close mode, after validating it.
     /// </summary>
     public eqghk() {
       currentCloseMode = ArchiveStreamCloseMode.Close;
       rzgix = wxlup.notru();
     }
-    internal static eqghk nyopk(ArchiveStreamCloseMode closeMode) {
+    internal static eqghk FromCloseMode(ArchiveStreamCloseMode closeMode) {
       eroee.CheckStreamCloseMode(closeMode, "closeMode");
       return new eqghk {currentCloseMode = closeMode};
     }

@@ -1,4 +1,4 @@
-// Written from its callers (qyouw, ubayd, yurvf, the archive) after its readable twin Rebex/IO/Compression/ZipHeaderHelper.cs.
+// Written from its callers (qyouw, ItemTree, yurvf, the archive) after its readable twin Rebex/IO/Compression/ZipHeaderHelper.cs.
 using lpnbn = bovsh.ufprz;
 using ZipArchive = Rebex.IO.Compression.ZipArchive;
 using LogLevel = Rebex.LogLevel;
@@ -24,7 +24,7 @@ namespace gxmkg {
 
         public readonly ZipItem RootItem;
 
-        private readonly ubayd tree;
+        private readonly ItemTree tree;
         private readonly ZipItemCollection items;
         private readonly List<yurvf> entries;
         private bool initialReadFinished;
@@ -36,7 +36,7 @@ namespace gxmkg {
 
         public ZipArchive Archive {
             get {
-                return Owner.taujw;
+                return Owner.Archive;
             }
         }
 
@@ -78,8 +78,8 @@ namespace gxmkg {
             Owner = owner;
             RootItem = new ZipItem(yurvf.hjunm(owner));
             entries = new List<yurvf>();
-            items = ZipItemCollection.Create(owner.taujw.Options.rkais);
-            tree = new ubayd(this);
+            items = ZipItemCollection.Create(owner.Archive.Options.rkais);
+            tree = new ItemTree(this);
             // int.MaxValue: nothing to save or rewrite yet; the marks are only ever lowered.
             saveFrom = writeFrom = int.MaxValue;
         }
@@ -98,10 +98,10 @@ namespace gxmkg {
             // central directory start, so the entries must already be sorted.
             int last = entries.Count - 1;
             for (int i = 0; i < last; i++) {
-                entries[i].SetLocalHeaderPosition(Owner.mvvfe.ArchiveStart + entries[i + 1].LocalHeaderOffset);
+                entries[i].SetLocalHeaderPosition(Owner.EndRecord.ArchiveStart + entries[i + 1].LocalHeaderOffset);
             }
             if (last >= 0) {
-                entries[last].SetLocalHeaderPosition(Owner.mvvfe.CentralDirectoryPosition);
+                entries[last].SetLocalHeaderPosition(Owner.EndRecord.CentralDirectoryPosition);
             }
 
             if (!Archive.IsReadOnly) {
@@ -112,13 +112,13 @@ namespace gxmkg {
                 }
 
                 // The end record disagrees with what was read: the whole directory is rewritten.
-                if (Owner.mvvfe.CentralDirectoryOffset != directoryStart || Owner.mvvfe.TotalEntryCount != entries.Count) {
-                    Owner.mvvfe.CentralDirectoryOffset = directoryStart;
-                    Owner.mvvfe.CentralDirectorySize = initialDirectorySize;
-                    Owner.mvvfe.AddEntries(entries.Count - Owner.mvvfe.TotalEntryCount);
+                if (Owner.EndRecord.CentralDirectoryOffset != directoryStart || Owner.EndRecord.TotalEntryCount != entries.Count) {
+                    Owner.EndRecord.CentralDirectoryOffset = directoryStart;
+                    Owner.EndRecord.CentralDirectorySize = initialDirectorySize;
+                    Owner.EndRecord.AddEntries(entries.Count - Owner.EndRecord.TotalEntryCount);
                     setWriteFrom(0);
-                } else if (Owner.mvvfe.CentralDirectorySize != initialDirectorySize) {
-                    Owner.mvvfe.CentralDirectorySize = initialDirectorySize;
+                } else if (Owner.EndRecord.CentralDirectorySize != initialDirectorySize) {
+                    Owner.EndRecord.CentralDirectorySize = initialDirectorySize;
                     // only the end record is rewritten
                     setWriteFrom(entries.Count);
                 }
@@ -126,7 +126,7 @@ namespace gxmkg {
 
             for (int i = 0; i < items.Count; i++) {
                 if (items[i].IsLink) {
-                    items[i].fawnw.LoadLinkTarget(items[i]);
+                    items[i].Entry.LoadLinkTarget(items[i]);
                 }
             }
 
@@ -134,11 +134,11 @@ namespace gxmkg {
         }
 
         public ZipItem AddEntry(yurvf entry) {
-            ZipItem item = tree.wzksr(entry);
+            ZipItem item = tree.AddEntry(entry);
             if (item != null) {
                 items.AddItem(item);
-                if (item.fawnw.IsStored) {
-                    InsertEntry(item.fawnw);
+                if (item.Entry.IsStored) {
+                    InsertEntry(item.Entry);
                 }
             }
             return item;
@@ -152,9 +152,9 @@ namespace gxmkg {
             // Before the initial read ends, entries come from the existing directory: only its
             // size is summed, the totals are checked in FinishInitialRead.
             if (initialReadFinished) {
-                Owner.mvvfe.CentralDirectoryOffset += entry.LocalHeader.TotalLength;
-                Owner.mvvfe.CentralDirectorySize += entry.RecordLength;
-                Owner.mvvfe.AddEntries(1);
+                Owner.EndRecord.CentralDirectoryOffset += entry.LocalHeader.TotalLength;
+                Owner.EndRecord.CentralDirectorySize += entry.RecordLength;
+                Owner.EndRecord.AddEntries(1);
                 setWriteFrom(0);
             } else {
                 initialDirectorySize += entry.RecordLength;
@@ -207,7 +207,7 @@ namespace gxmkg {
             }
 
             if (lengthChanged) {
-                Owner.mvvfe.CentralDirectorySize = Owner.mvvfe.CentralDirectorySize + entry.RecordLength - oldLength;
+                Owner.EndRecord.CentralDirectorySize = Owner.EndRecord.CentralDirectorySize + entry.RecordLength - oldLength;
                 setWriteFrom(entries.BinarySearch(entry));
             } else {
                 setSaveFrom(entries.BinarySearch(entry));
@@ -224,16 +224,16 @@ namespace gxmkg {
             if (entry.IsDeleted) {
                 throw new ZipException("Cannot perform operation. Item is already deleted.", ArchiveProblemType.InternalError);
             }
-            if (entry.ItemType == ArchiveItemType.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+            if (entry.ItemType == ArchiveItemType.Directory && ((ItemTree.DirectoryNode)entry.Node).ChildCount > 0) {
                 throw new ZipException(StringUtil.Format("Directory ('{0}') is not empty.", entry.NativePath), ArchiveProblemType.InternalError);
             }
 
-            tree.spphs(entry);
+            tree.Detach(entry);
 
             bool shrink = false;
             if (entry.IsStored) {
-                Owner.mvvfe.CentralDirectorySize -= entry.RecordLength;
-                Owner.mvvfe.AddEntries(-1);
+                Owner.EndRecord.CentralDirectorySize -= entry.RecordLength;
+                Owner.EndRecord.AddEntries(-1);
 
                 int index = entries.BinarySearch(entry);
                 entries.RemoveAt(index);
@@ -241,9 +241,9 @@ namespace gxmkg {
                 if (index == entries.Count) {
                     // last item: the directory moves back to the end of the previous one
                     if (entries.Count == 0) {
-                        Owner.mvvfe.CentralDirectoryOffset = 0;
+                        Owner.EndRecord.CentralDirectoryOffset = 0;
                     } else {
-                        Owner.mvvfe.CentralDirectoryOffset = entries[index - 1].LocalHeader.End;
+                        Owner.EndRecord.CentralDirectoryOffset = entries[index - 1].LocalHeader.End;
                     }
                     setWriteFrom(0);
                 } else {
@@ -252,7 +252,7 @@ namespace gxmkg {
                 }
             }
 
-            items.RemoveItem(entry.ohosj.Item);
+            items.RemoveItem(entry.Node.Item);
             entry.MarkDeleted();
 
             if (Archive.IsLogEnabled(LogLevel.Verbose)) {
@@ -266,20 +266,20 @@ namespace gxmkg {
             return items;
         }
 
-        public ZipItemCollection ltsto(string path) {
-            return tree.tpixa(path);
+        public ZipItemCollection GetDirectoryItems(string path) {
+            return tree.GetDirectoryItems(path);
         }
 
         public ZipItem FindItem(string path) {
-            return tree.miwvs(path);
+            return tree.FindItem(path);
         }
 
-        public void qadfd(yurvf entry) {
-            tree.spphs(entry);
+        public void DetachEntry(yurvf entry) {
+            tree.Detach(entry);
         }
 
-        public void wnpeu(yurvf entry) {
-            tree.kfiem(entry);
+        public void ReattachEntry(yurvf entry) {
+            tree.Reattach(entry);
         }
 
         /// <summary>
@@ -305,11 +305,11 @@ namespace gxmkg {
                 directorySize += entries[i].RecordLength;
             }
 
-            if (Owner.mvvfe.CentralDirectoryOffset != offset) {
-                Owner.mvvfe.CentralDirectoryOffset = offset;
+            if (Owner.EndRecord.CentralDirectoryOffset != offset) {
+                Owner.EndRecord.CentralDirectoryOffset = offset;
                 setWriteFrom(0);
             }
-            Owner.mvvfe.CentralDirectorySize = directorySize;
+            Owner.EndRecord.CentralDirectorySize = directorySize;
 
             return needMove;
         }
@@ -378,7 +378,7 @@ namespace gxmkg {
                 int count = (int)Math.Min(buffer.Length, length - done);
                 long offset = to < from ? done : length - done - count;
                 stream.Seek(from + offset, SeekOrigin.Begin);
-                stream.uqpnm(buffer, 0, count);
+                stream.ReadFully(buffer, 0, count);
                 stream.Seek(to + offset, SeekOrigin.Begin);
                 stream.Write(buffer, 0, count);
                 done += count;
@@ -416,7 +416,7 @@ namespace gxmkg {
 
             // Rewriting starts right after the last unchanged header, or at the directory start.
             if (writeFrom == 0) {
-                Archive.ArchiveStream.Seek(Owner.mvvfe.CentralDirectoryPosition, SeekOrigin.Begin);
+                Archive.ArchiveStream.Seek(Owner.EndRecord.CentralDirectoryPosition, SeekOrigin.Begin);
             } else {
                 Archive.ArchiveStream.Seek(entries[writeFrom - 1].HeaderPosition + entries[writeFrom - 1].RecordLength, SeekOrigin.Begin);
             }
@@ -425,7 +425,7 @@ namespace gxmkg {
                 entries[i].AppendHeader();
             }
 
-            Owner.mvvfe.Write(true);
+            Owner.EndRecord.Write(true);
 
             if (saveMode == lpnbn.nbvxn) {
                 for (int i = Math.Min(saveFrom, writeFrom); i < entries.Count; i++) {

@@ -56,7 +56,7 @@ internal class kymwi
 
     internal bool HasExtraData => hasExtraData;
 
-    internal mmxzw ArchiveStream => archive.knmzg;
+    internal mmxzw ArchiveStream => archive.ArchiveStream;
 
     /// <summary>
     /// True once any value no longer fits the plain end record. All-ones in a field marks it as
@@ -265,7 +265,7 @@ internal class kymwi
                 commentLength = (ushort)byteCount;
                 // In this mode the comment is rewritten in the stream at once and the stream
                 // truncated after it. Otherwise it is only flagged for the next save.
-                if (archive.taujw.SavesImmediately)
+                if (archive.Archive.SavesImmediately)
                 {
                     RewriteComment(true);
                 }
@@ -303,7 +303,7 @@ internal class kymwi
             comment = string.Empty;
             // In this mode an empty archive is written immediately: an end record at position 0
             // and nothing else.
-            if (archive.taujw.SavesImmediately && !archive.taujw.IsReadOnly)
+            if (archive.Archive.SavesImmediately && !archive.Archive.IsReadOnly)
             {
                 ArchiveStream.Seek(0L, SeekOrigin.Begin);
                 Write(true);
@@ -317,7 +317,7 @@ internal class kymwi
             }
             // Searches backwards from the last possible record start. The window of 65535 allows
             // for a comment of maximum length after the record.
-            recordPosition = ArchiveStream.mzdrk(EndOfCentralDirectorySignature, ArchiveStream.Length - EndOfCentralDirectoryLength, MaxUInt16Value);
+            recordPosition = ArchiveStream.FindSignatureBackward(EndOfCentralDirectorySignature, ArchiveStream.Length - EndOfCentralDirectoryLength, MaxUInt16Value);
             if (recordPosition < 0)
             {
                 // Before reporting a missing central directory, checks for the two header bytes
@@ -333,25 +333,25 @@ internal class kymwi
                 }
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive doesn't contain central directory structure.", ArchiveProblemType.CorruptedArchive));
             }
-            diskNumber = ArchiveStream.twemq();
-            centralDirectoryDisk = ArchiveStream.twemq();
+            diskNumber = ArchiveStream.ReadUInt16();
+            centralDirectoryDisk = ArchiveStream.ReadUInt16();
             // Any non-zero disk number means a split archive, which is rejected.
             if (diskNumber > 0 || centralDirectoryDisk > 0)
             {
                 throw new ZipException("Multidisk archives are not supported.", ArchiveProblemType.UnsupportedFeature);
             }
-            diskEntryCount = ArchiveStream.twemq();
-            totalEntryCount = ArchiveStream.twemq();
-            centralDirectorySize = ArchiveStream.fqgix();
-            centralDirectoryOffset = ArchiveStream.fqgix();
-            commentLength = ArchiveStream.twemq();
+            diskEntryCount = ArchiveStream.ReadUInt16();
+            totalEntryCount = ArchiveStream.ReadUInt16();
+            centralDirectorySize = ArchiveStream.ReadUInt32();
+            centralDirectoryOffset = ArchiveStream.ReadUInt32();
+            commentLength = ArchiveStream.ReadUInt16();
             // Guards against a comment length that runs past the end of the stream, before the
             // comment is read.
-            if (ArchiveStream.ayycs < commentLength)
+            if (ArchiveStream.Remaining < commentLength)
             {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP comment length refers beyond the stream.", ArchiveProblemType.CorruptedArchive));
             }
-            comment = ArchiveStream.xixch(out commentBytes, commentLength, wxlup.defaultEncoding);
+            comment = ArchiveStream.ReadStringAndBytes(out commentBytes, commentLength, wxlup.defaultEncoding);
             // Bytes after the comment mean the stream holds more than the archive.
             if (ArchiveStream.Position != ArchiveStream.Length)
             {
@@ -411,7 +411,7 @@ internal class kymwi
         {
             // When large-archive support is disabled in this setting, oversized archives cannot be
             // saved.
-            if ((Zip64Mode)archive.taujw.Options.lsjvy == Zip64Mode.Never)
+            if ((Zip64Mode)archive.Archive.Options.lsjvy == Zip64Mode.Never)
             {
                 throw new ZipException("Unable to save file without the Zip64 extension (archive is too large).", ArchiveProblemType.OperationFailure);
             }
@@ -422,14 +422,14 @@ internal class kymwi
             throw new ZipException("Cannot perform operation. Position within the stream is invalid.", ArchiveProblemType.InternalError);
         }
         recordPosition = EndRecordPosition;
-        ArchiveStream.sigqx(EndOfCentralDirectorySignature);
-        ArchiveStream.lsted(diskNumber);
-        ArchiveStream.lsted(centralDirectoryDisk);
-        ArchiveStream.lsted(DiskEntryCount16);
-        ArchiveStream.lsted(TotalEntryCount16);
-        ArchiveStream.sigqx(CentralDirectorySize32);
-        ArchiveStream.sigqx(CentralDirectoryOffset32);
-        ArchiveStream.lsted(commentLength);
+        ArchiveStream.WriteUInt32(EndOfCentralDirectorySignature);
+        ArchiveStream.WriteUInt16(diskNumber);
+        ArchiveStream.WriteUInt16(centralDirectoryDisk);
+        ArchiveStream.WriteUInt16(DiskEntryCount16);
+        ArchiveStream.WriteUInt16(TotalEntryCount16);
+        ArchiveStream.WriteUInt32(CentralDirectorySize32);
+        ArchiveStream.WriteUInt32(CentralDirectoryOffset32);
+        ArchiveStream.WriteUInt16(commentLength);
         if (commentLength > 0)
         {
             ArchiveStream.Write(EncodedComment, 0, commentLength);
@@ -442,7 +442,7 @@ internal class kymwi
             ArchiveStream.Flush();
         }
         commentModified = false;
-        archive.taujw.LogFormat(LogLevel.Verbose, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ArchiveStart, EndRecordPosition, ArchiveEnd, ArchiveStream.Length });
+        archive.Archive.LogFormat(LogLevel.Verbose, "EOCD written (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", new object[4] { ArchiveStart, EndRecordPosition, ArchiveEnd, ArchiveStream.Length });
     }
 
     /// <summary>
@@ -466,7 +466,7 @@ internal class kymwi
     public void RewriteComment(bool truncate)
     {
         ArchiveStream.Seek(recordPosition + EndOfCentralDirectoryLength - 2, SeekOrigin.Begin);
-        ArchiveStream.lsted(commentLength);
+        ArchiveStream.WriteUInt16(commentLength);
         if (commentLength > 0)
         {
             ArchiveStream.Write(EncodedComment, 0, commentLength);

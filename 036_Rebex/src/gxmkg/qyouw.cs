@@ -17,150 +17,150 @@ namespace gxmkg {
     using System.IO;
 
     /// <summary>
-    /// Loads the central directory into tuihn when opening an existing archive and applies adds,
+    /// Loads the central directory into CentralDirectory when opening an existing archive and applies adds,
     /// renames and deletes to it.
     /// </summary>
     internal class qyouw {
 
-        public readonly ZipArchive taujw;
+        public readonly ZipArchive Archive;
 
-        public kymwi mvvfe;
-        public jjadq tuihn;
+        public kymwi EndRecord;
+        public jjadq CentralDirectory;
         private kqugd state;
 
-        public mmxzw knmzg {
+        public mmxzw ArchiveStream {
             get {
-                return taujw.ArchiveStream;
+                return Archive.ArchiveStream;
             }
         }
 
-        public kqugd pbnkf {
+        public kqugd State {
             get {
                 return state;
             }
         }
 
         public qyouw(ZipArchive archive, bool isNew) {
-            taujw = archive;
-            tuihn = new jjadq(this);
+            Archive = archive;
+            CentralDirectory = new jjadq(this);
 
-            mvvfe = new kymwi(this, isNew);
-            // Calls vwmhf when mvvfe reports HasExtraData after reading the end record.
-            if (mvvfe.HasExtraData) {
-                taujw.MarkReadOnly();
+            EndRecord = new kymwi(this, isNew);
+            // Calls vwmhf when EndRecord reports HasExtraData after reading the end record.
+            if (EndRecord.HasExtraData) {
+                Archive.MarkReadOnly();
             }
 
-            taujw.LogFormat(LogLevel.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", mvvfe.ArchiveStart, mvvfe.EndRecordPosition, mvvfe.ArchiveEnd, knmzg.Length);
+            Archive.LogFormat(LogLevel.Verbose, "EOCD read (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).", EndRecord.ArchiveStart, EndRecord.EndRecordPosition, EndRecord.ArchiveEnd, ArchiveStream.Length);
 
             if (!isNew) {
 
                 // read items
                 Int32 itemCount = 0;
-                Int64 directoryEnd = mvvfe.CentralDirectoryEnd;
-                knmzg.Seek(mvvfe.CentralDirectoryPosition, SeekOrigin.Begin);
+                Int64 directoryEnd = EndRecord.CentralDirectoryEnd;
+                ArchiveStream.Seek(EndRecord.CentralDirectoryPosition, SeekOrigin.Begin);
                 // A central directory header is at least 46 bytes, so reading stops when fewer
                 // remain or the signature differs.
-                while (knmzg.Position + 46 <= mvvfe.CentralDirectoryEnd) {
-                    UInt32 signature = knmzg.fqgix();
+                while (ArchiveStream.Position + 46 <= EndRecord.CentralDirectoryEnd) {
+                    UInt32 signature = ArchiveStream.ReadUInt32();
                     if (signature != 0x02014b50) {
                         break;
                     }
 
                     yurvf item = new yurvf(this, directoryEnd);
 
-                    tuihn.AddEntry(item);
+                    CentralDirectory.AddEntry(item);
 
                     itemCount++;
-                    if (taujw.IsLogEnabled(LogLevel.Debug)) {
-                        taujw.LogFormat(LogLevel.Debug, " - item read: [{0}] {1}", item.ItemType, taujw.FormatPathForLog(item.Path));
-                        if (taujw.IsLogEnabled(LogLevel.Verbose)) {
-                            taujw.LogFormat(LogLevel.Verbose, " * {0}", item.kaojt());
+                    if (Archive.IsLogEnabled(LogLevel.Debug)) {
+                        Archive.LogFormat(LogLevel.Debug, " - item read: [{0}] {1}", item.ItemType, Archive.FormatPathForLog(item.Path));
+                        if (Archive.IsLogEnabled(LogLevel.Verbose)) {
+                            Archive.LogFormat(LogLevel.Verbose, " * {0}", item.kaojt());
                         }
                     }
 
                     if (item.ExtraFields != null && item.ExtraFields.TotalLength > 0) {
-                        taujw.LogData(LogLevel.Verbose, " * extra fields:", item.ExtraFields.GetRawData(), 0, item.ExtraFields.TotalLength);
+                        Archive.LogData(LogLevel.Verbose, " * extra fields:", item.ExtraFields.GetRawData(), 0, item.ExtraFields.TotalLength);
                     } else {
-                        taujw.Log(LogLevel.Verbose, " * no extra fields.");
+                        Archive.Log(LogLevel.Verbose, " * no extra fields.");
                     }
                 }
-                taujw.LogFormat(LogLevel.Debug, "{0} items read in total.", itemCount);
+                Archive.LogFormat(LogLevel.Debug, "{0} items read in total.", itemCount);
 
                 // check item count
-                if (itemCount != mvvfe.TotalEntryCount) {
-                    mvvfe.CheckVersion();
+                if (itemCount != EndRecord.TotalEntryCount) {
+                    EndRecord.CheckVersion();
                     throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Number of files within the ZIP archive doesn't correspond to the value specified in the ZIP archive header.", ArchiveProblemType.CorruptedArchive));
                 }
             }
 
             // When the first item or the directory does not start at offset 0, the stream start is
             // checked for a local header signature.
-            if (!taujw.IsReadOnly && !isNew) {
-                if (mvvfe.TotalEntryCount == 0) {
-                    if (mvvfe.CentralDirectoryPosition != 0) {
+            if (!Archive.IsReadOnly && !isNew) {
+                if (EndRecord.TotalEntryCount == 0) {
+                    if (EndRecord.CentralDirectoryPosition != 0) {
                         checkArchiveStart();
                     }
                 } else {
-                    if (tuihn[0].LocalHeaderOffset != 0) {
+                    if (CentralDirectory[0].LocalHeaderOffset != 0) {
                         checkArchiveStart();
                     }
                 }
             }
 
-            tuihn.FinishInitialRead();
+            CentralDirectory.FinishInitialRead();
         }
 
         private void checkArchiveStart() {
-            if (knmzg.Length == 0) {
+            if (ArchiveStream.Length == 0) {
 
                 // empty stream, valid
                 return;
             }
 
-            knmzg.Seek(0, SeekOrigin.Begin);
-            if (0x04034b50 != knmzg.fqgix()) {
-                taujw.MarkReadOnly();
+            ArchiveStream.Seek(0, SeekOrigin.Begin);
+            if (0x04034b50 != ArchiveStream.ReadUInt32()) {
+                Archive.MarkReadOnly();
             }
         }
 
-		public yurvf uibwd(string path, rbbzq options) {
-			return yurvf.eieey(this, path, options);
+		public yurvf CreateEntry(string path, rbbzq options) {
+			return yurvf.Create(this, path, options);
 		}
 
-		public ZipItem apecy(string path, rbbzq options, lpnbn saveMode) {
-			var entry = yurvf.lmehh(this, path, options);
-			var item = tuihn.AddEntry(entry);
-			tuihn.Save(saveMode);
+		public ZipItem AddDirectory(string path, rbbzq options, lpnbn saveMode) {
+			var entry = yurvf.CreateDirectory(this, path, options);
+			var item = CentralDirectory.AddEntry(entry);
+			CentralDirectory.Save(saveMode);
 			return item;
 		}
 
-		public yurvf wvfaw(string path, ggqgh compression, rbbzq options, CompressionMethod encryption, zxqru password, wubco version, System.IO.FileAttributes attributes) {
-			if (taujw.SavesImmediately) {
-				pdzph(ArchiveOperation.Add, lpnbn.pinei);
+		public yurvf CreateFileEntry(string path, ggqgh zip64Mode, rbbzq options, CompressionMethod method, zxqru itemFlags, wubco version, System.IO.FileAttributes attributes) {
+			if (Archive.SavesImmediately) {
+				ShrinkAndSave(ArchiveOperation.Add, lpnbn.pinei);
 			}
 
-			return yurvf.ptirb(this, path, compression, encryption, options, password, version, attributes);
+			return yurvf.CreateFile(this, path, zip64Mode, method, options, itemFlags, version, attributes);
 		}
 
-		public ZipItem yplcr(yurvf entry, lpnbn saveMode) {
+		public ZipItem AddWrittenEntry(yurvf entry, lpnbn saveMode) {
 			entry.LocalHeader.WriteDataDescriptor();
 			entry.LocalHeader.Write();
 
-			var item = tuihn.AddEntry(entry);
-			tuihn.Save(saveMode);
+			var item = CentralDirectory.AddEntry(entry);
+			CentralDirectory.Save(saveMode);
 
-			entry.MoveLocalHeader(mvvfe.CentralDirectoryPosition);
+			entry.MoveLocalHeader(EndRecord.CentralDirectoryPosition);
 
 			return item;
 		}
 
-        public void qhcql(yurvf entry, lpnbn saveMode) {
+        public void DeleteEntry(yurvf entry, lpnbn saveMode) {
             if (entry.IsDeleted) {
                 throw new ZipException("Cannot perform operation. Item is already deleted.", ArchiveProblemType.InternalError);
             }
 
             // A directory can be removed only when it has no children.
-            if (entry.ItemType == ArchiveItemType.Directory && ((ubayd.dsnrj)entry.ohosj).rwbnw > 0) {
+            if (entry.ItemType == ArchiveItemType.Directory && ((ItemTree.DirectoryNode)entry.Node).ChildCount > 0) {
                 throw new ZipException(StringUtil.Format("Directory ('{0}') is not empty.", entry.NativePath), ArchiveProblemType.CannotDeleteNotEmptyDirectory, entry.NativePath, null);
             }
 
@@ -168,22 +168,22 @@ namespace gxmkg {
                 return;
             }
 
-            var parent = entry.ohosj.uqwyv;
+            var parent = entry.Node.Parent;
 
             // State becomes dufao when RemoveEntry returns true for the removed entry.
-            if (tuihn.RemoveEntry(entry)) {
+            if (CentralDirectory.RemoveEntry(entry)) {
                 state = kqugd.dufao;
             }
 
             // A parent left empty gets its own InitializeDirectory call, so the folder remains in the archive.
-            if (parent.rwbnw == 0 && !parent.Item.IsRootDirectory && !parent.Item.fawnw.IsStored) {
-                parent.Item.fawnw.InitializeDirectory();
+            if (parent.ChildCount == 0 && !parent.Item.IsRootDirectory && !parent.Item.Entry.IsStored) {
+                parent.Item.Entry.InitializeDirectory();
             }
 
-            tuihn.Save(saveMode);
+            CentralDirectory.Save(saveMode);
         }
 
-		public void fyydo(ZipItem item, string newPath) {
+		public void MoveItem(ZipItem item, string newPath) {
 			if (item.kcrad) {
 				throw new ZipException("Cannot perform move or rename operation. Item is already deleted.", ArchiveProblemType.InternalError);
 			}
@@ -192,34 +192,34 @@ namespace gxmkg {
 				throw new ZipException("Cannot perform move or rename operation. Item is a root directory.", ArchiveProblemType.InternalError);
 			}
 
-			var existing = tuihn.FindItem(newPath);
+			var existing = CentralDirectory.FindItem(newPath);
 			if (existing != null && existing != item) {
 				throw new ZipException("Cannot move or rename an item because another item with the same new name already exists.", ArchiveProblemType.FileExists);
 			}
 
 			// Lengths are checked for the whole subtree before anything is renamed, so a failure
 			// leaves every name unchanged.
-			checkPathLengths(item.fawnw, item.fawnw.NormalizedPath, newPath);
+			checkPathLengths(item.Entry, item.Entry.NormalizedPath, newPath);
 
-			var entry = item.fawnw;
+			var entry = item.Entry;
 
-			var parent = entry.ohosj.uqwyv;
+			var parent = entry.Node.Parent;
 
 			// The entry is taken out of the index and reinserted after renaming, so lookups use
 			// the new path.
-			tuihn.qadfd(entry);
+			CentralDirectory.DetachEntry(entry);
 
 			if (renameEntry(entry, entry.NormalizedPath, newPath)) {
 				state = kqugd.dufao;
 			}
-			tuihn.wnpeu(entry);
+			CentralDirectory.ReattachEntry(entry);
 
-			if (parent.rwbnw == 0 && !parent.Item.fawnw.IsStored) {
-				parent.Item.fawnw.InitializeDirectory();
+			if (parent.ChildCount == 0 && !parent.Item.Entry.IsStored) {
+				parent.Item.Entry.InitializeDirectory();
 			}
 
-			if (taujw.SavesImmediately) {
-				tuihn.Save(lpnbn.nbvxn);
+			if (Archive.SavesImmediately) {
+				CentralDirectory.Save(lpnbn.nbvxn);
 			}
 		}
 
@@ -236,10 +236,10 @@ namespace gxmkg {
                 throw FileSystemHelper.CreateIOException("New path is too long ('{0}').", newPath);
             }
 
-            var directory = entry.ohosj as ubayd.dsnrj;
+            var directory = entry.Node as ItemTree.DirectoryNode;
             if (directory != null) {
-                for (Int32 index = 0; index < directory.rwbnw; index++) {
-                    checkPathLengths(directory[index].Item.fawnw, oldPrefix, newPrefix);
+                for (Int32 index = 0; index < directory.ChildCount; index++) {
+                    checkPathLengths(directory[index].Item.Entry, oldPrefix, newPrefix);
                 }
             }
         }
@@ -262,10 +262,10 @@ namespace gxmkg {
                 headerChanged = true;
             }
 
-            var directory = entry.ohosj as ubayd.dsnrj;
+            var directory = entry.Node as ItemTree.DirectoryNode;
             if (directory != null) {
-                for (Int32 index = 0; index < directory.rwbnw; index++) {
-                    if (renameEntry(directory[index].Item.fawnw, oldPrefix, newPrefix)) {
+                for (Int32 index = 0; index < directory.ChildCount; index++) {
+                    if (renameEntry(directory[index].Item.Entry, oldPrefix, newPrefix)) {
                         headerChanged = true;
                     }
                 }
@@ -274,36 +274,36 @@ namespace gxmkg {
             return headerChanged;
         }
 
-        public void pdzph(ArchiveOperation operation, lpnbn saveMode) {
+        public void ShrinkAndSave(ArchiveOperation operation, lpnbn saveMode) {
             // The Shrink step runs only on the first call; later calls only save.
             if (state == kqugd.teiya) {
-                tuihn.Save(saveMode);
+                CentralDirectory.Save(saveMode);
                 return;
             }
 
             state = kqugd.teiya;
-            tuihn.Shrink(operation);
-            tuihn.Save(saveMode);
+            CentralDirectory.Shrink(operation);
+            CentralDirectory.Save(saveMode);
         }
 
-        public void wqgur() {
-            if (taujw.SavesImmediately) {
+        public void SaveChanges() {
+            if (Archive.SavesImmediately) {
                 throw new ZipException("Cannot perform operation. ZIP archive should already be saved.", ArchiveProblemType.InternalError);
             }
 
-            if (tuihn.IsChanged) {
-                tuihn.Save(lpnbn.nbvxn);
+            if (CentralDirectory.IsChanged) {
+                CentralDirectory.Save(lpnbn.nbvxn);
                 return;
             }
 
-            if (mvvfe.IsCommentModified) {
-                mvvfe.RewriteComment(true);
+            if (EndRecord.IsCommentModified) {
+                EndRecord.RewriteComment(true);
             }
         }
 
-        public void hkvjj() {
-            tuihn = null;
-            mvvfe = null;
+        public void Release() {
+            CentralDirectory = null;
+            EndRecord = null;
         }
     }
 }

@@ -68,7 +68,7 @@ namespace gxmkg {
 
 		public qyouw ArchiveDirectory => archive;
 
-		public ZipArchive Archive => archive.taujw;
+		public ZipArchive Archive => archive.Archive;
 
 		/// <summary>
 		/// The UTF-8 flag bit decides how the path and comment bytes are decoded and encoded;
@@ -275,7 +275,7 @@ namespace gxmkg {
 		/// bytes.
 		/// </summary>
 		public void LoadLinkTarget(ZipItem source) {
-			if (source.fawnw != this) {
+			if (source.Entry != this) {
 				throw new ZipException("Cannot perform operation. Item is not valid.", ArchiveProblemType.InternalError);
 			}
 			if (!source.IsLink) {
@@ -284,7 +284,7 @@ namespace gxmkg {
 			if (extraFields.UnixField != null && extraFields.UnixField.LinkTarget != null) {
 				linkTarget = extraFields.UnixField.LinkTarget;
 			} else if (this.UncompressedLength <= 32768L) {
-				this.linkTarget = archive.taujw.GetLinkTarget(source);
+				this.linkTarget = archive.Archive.GetLinkTarget(source);
 			}
 		}
 		
@@ -322,7 +322,7 @@ namespace gxmkg {
 						default:
 							if ((ushort)this.versionNeeded > 63) {
 								this.itemType = ArchiveItemType.Unknown;
-							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == CompressionMethod.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.taujw.Options.favyo && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
+							} else if (this.compressedLength == 0L && this.uncompressedLength == 0L && this.crc32 == 0U && this.compressionMethod == CompressionMethod.NoCompression && (this.path.EndsWith("/", StringComparison.Ordinal) || (this.archive.Archive.Options.favyo && this.path.EndsWith("\\", StringComparison.Ordinal)))) {
 								this.itemType = ArchiveItemType.Directory;
 							} else {
 								this.itemType = ArchiveItemType.File;
@@ -529,10 +529,10 @@ namespace gxmkg {
 		{
 			get {
 				if (this.normalizedPath == null) {
-					this.normalizedPath = kmyje.cfcqq(this.ArchiveDirectory.taujw.Options, this.path, false);
+					this.normalizedPath = kmyje.cfcqq(this.ArchiveDirectory.Archive.Options, this.path, false);
 					// A path that normalizes to empty becomes "_" when the option is set, so the
 					// item still has a name.
-					if (this.normalizedPath.Length == 0 && this.archive.taujw.Options.sapgy) {
+					if (this.normalizedPath.Length == 0 && this.archive.Archive.Options.sapgy) {
 						this.normalizedPath = "_";
 					}
 				}
@@ -618,16 +618,16 @@ namespace gxmkg {
 		/// item is marked modified.
 		/// </summary>
 		private void CommitChange(bool lengthChanged, uint oldLength) {
-			if (archive.taujw.SavesImmediately) {
+			if (archive.Archive.SavesImmediately) {
 				if (lengthChanged) {
-					archive.tuihn.UpdateEntry(this, lengthChanged, oldLength);
-					archive.tuihn.Save(lpnbn.rxdzk);
+					archive.CentralDirectory.UpdateEntry(this, lengthChanged, oldLength);
+					archive.CentralDirectory.Save(lpnbn.rxdzk);
 				} else {
 					this.RewriteHeader();
 				}
 				LocalHeader.Write();
 			} else {
-				archive.tuihn.UpdateEntry(this, lengthChanged, oldLength);
+				archive.CentralDirectory.UpdateEntry(this, lengthChanged, oldLength);
 				isModified = true;
 			}
 		}
@@ -646,7 +646,7 @@ namespace gxmkg {
 			CommitChange(changed, oldLength);
 		}
 		
-		public static yurvf eieey(qyouw owner, string itemPath, rbbzq info) {
+		public static yurvf Create(qyouw owner, string itemPath, rbbzq info) {
 			return new yurvf(owner, itemPath, true, info);
 		}
 
@@ -656,7 +656,7 @@ namespace gxmkg {
 		/// </summary>
 		internal static yurvf hjunm(qyouw owner)
 		{
-			yurvf root = eieey(owner, string.Empty, new rbbzq());
+			yurvf root = Create(owner, string.Empty, new rbbzq());
 			root.normalizedPath = string.Empty;
 			char separator = PlatformUtils.DirectorySeparatorChar;
 			root.fileName = root.nativePath = separator.ToString();
@@ -664,17 +664,17 @@ namespace gxmkg {
 			return root;
 		}
 
-		public static yurvf lmehh(qyouw owner, string itemPath, rbbzq info)
+		public static yurvf CreateDirectory(qyouw owner, string itemPath, rbbzq info)
 		{
-			itemPath = kmyje.cfcqq(owner.taujw.Options, itemPath, false);
+			itemPath = kmyje.cfcqq(owner.Archive.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, true, info);
 			item.InitializeDirectory();
 			return item;
 		}
 
-		public static yurvf ptirb(qyouw owner, string itemPath, ggqgh zip64Mode, CompressionMethod method, rbbzq info, zxqru itemFlags, wubco version, FileAttributes attributes)
+		public static yurvf CreateFile(qyouw owner, string itemPath, ggqgh zip64Mode, CompressionMethod method, rbbzq info, zxqru itemFlags, wubco version, FileAttributes attributes)
 		{
-			itemPath = kmyje.cfcqq(owner.taujw.Options, itemPath, false);
+			itemPath = kmyje.cfcqq(owner.Archive.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, false, info);
 			item.InitializeHeader(zip64Mode, method, itemFlags, version, attributes);
 			return item;
@@ -717,35 +717,35 @@ namespace gxmkg {
 		{
 			archive = owner;
 			isStored = true;
-			headerPosition = archive.knmzg.Position - 4L;
-			versionMadeBy = (wubco)archive.knmzg.ReadByte();
-			hostSystem = (HostSystem)archive.knmzg.ReadByte();
-			versionNeeded = (wubco)archive.knmzg.ReadByte();
-			targetSystem = (HostSystem)archive.knmzg.ReadByte();
-			flags = (zxqru)archive.knmzg.twemq();
-			compressionMethod = (CompressionMethod)archive.knmzg.twemq();
-			dosDateTime = archive.knmzg.fqgix();
+			headerPosition = archive.ArchiveStream.Position - 4L;
+			versionMadeBy = (wubco)archive.ArchiveStream.ReadByte();
+			hostSystem = (HostSystem)archive.ArchiveStream.ReadByte();
+			versionNeeded = (wubco)archive.ArchiveStream.ReadByte();
+			targetSystem = (HostSystem)archive.ArchiveStream.ReadByte();
+			flags = (zxqru)archive.ArchiveStream.ReadUInt16();
+			compressionMethod = (CompressionMethod)archive.ArchiveStream.ReadUInt16();
+			dosDateTime = archive.ArchiveStream.ReadUInt32();
 			ogyzz.xzowj(dosDateTime, out lastWriteTime);
-			crc32 = archive.knmzg.fqgix();
-			compressedLength = archive.knmzg.fqgix();
-			uncompressedLength = archive.knmzg.fqgix();
-			pathLength = archive.knmzg.twemq();
-			extraFieldLength = archive.knmzg.twemq();
-			commentLength = archive.knmzg.twemq();
-			diskNumberStart = archive.knmzg.twemq();
-			internalAttributes = archive.knmzg.twemq();
-			externalAttributes = archive.knmzg.fqgix();
-			localHeaderOffset = archive.knmzg.fqgix();
+			crc32 = archive.ArchiveStream.ReadUInt32();
+			compressedLength = archive.ArchiveStream.ReadUInt32();
+			uncompressedLength = archive.ArchiveStream.ReadUInt32();
+			pathLength = archive.ArchiveStream.ReadUInt16();
+			extraFieldLength = archive.ArchiveStream.ReadUInt16();
+			commentLength = archive.ArchiveStream.ReadUInt16();
+			diskNumberStart = archive.ArchiveStream.ReadUInt16();
+			internalAttributes = archive.ArchiveStream.ReadUInt16();
+			externalAttributes = archive.ArchiveStream.ReadUInt32();
+			localHeaderOffset = archive.ArchiveStream.ReadUInt32();
 			// Each variable-length part is checked against endPosition before reading, so a
 			// corrupt length cannot read past the directory.
-			if (archive.knmzg.Position + pathLength > endPosition) {
+			if (archive.ArchiveStream.Position + pathLength > endPosition) {
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("File name length refers beyond the valid position.", ArchiveProblemType.CorruptedArchive));
 			}
-			path = archive.knmzg.htvec(pathLength, nwvzm);
-			if (archive.knmzg.Position + extraFieldLength > endPosition) {
+			path = archive.ArchiveStream.ReadString(pathLength, nwvzm);
+			if (archive.ArchiveStream.Position + extraFieldLength > endPosition) {
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Extra field length refers beyond the valid position.", ArchiveProblemType.CorruptedArchive, path, null));
 			}
-			extraFields = new ZipExtraFieldList(this, archive.knmzg, extraFieldLength);
+			extraFields = new ZipExtraFieldList(this, archive.ArchiveStream, extraFieldLength);
 			// Zip64 values replace the 32-bit placeholders read above.
 			if (extraFields.Zip64Field != null) {
 				if (extraFields.Zip64Field.CompressedSize != null) {
@@ -775,10 +775,10 @@ namespace gxmkg {
 			if (compressionMethod == CompressionMethod.NoCompression && !IsEncrypted && compressedLength != uncompressedLength) {
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Compressed length and uncompressed length differ although data is stored uncompressed.", ArchiveProblemType.CorruptedArchive, path, null));
 			}
-			if (archive.knmzg.Position + commentLength > endPosition) {
+			if (archive.ArchiveStream.Position + commentLength > endPosition) {
 				throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Comment length refers beyond the valid position.", ArchiveProblemType.CorruptedArchive, path, null));
 			}
-			comment = archive.knmzg.xixch(out commentBytes, commentLength, nwvzm);
+			comment = archive.ArchiveStream.ReadStringAndBytes(out commentBytes, commentLength, nwvzm);
 			if (diskNumberStart > 0) {
 				throw new ZipException("Multidisk archives are not supported.", ArchiveProblemType.UnsupportedFeature);
 			}
@@ -853,18 +853,18 @@ namespace gxmkg {
 				case ggqgh.dfrde:
 					// Once the archive reaches uint.MaxValue bytes, a 32-bit local header offset
 					// no longer fits.
-					if (archive.mvvfe.CentralDirectoryOffset >= uint.MaxValue)
+					if (archive.EndRecord.CentralDirectoryOffset >= uint.MaxValue)
 						throw new ZipException("Unable to add file without the Zip64 extension (archive is too large).", ArchiveProblemType.OperationFailure);
 					break;
 				case ggqgh.hmhvo:
 					useZip64 = true;
 					break;
 				case ggqgh.avybl:
-					if (archive.mvvfe.CentralDirectoryOffset >= uint.MaxValue)
+					if (archive.EndRecord.CentralDirectoryOffset >= uint.MaxValue)
 						useZip64 = true;
 					break;
 				case ggqgh.tlqhq:
-					if (archive.mvvfe.CentralDirectoryOffset >= uint.MaxValue)
+					if (archive.EndRecord.CentralDirectoryOffset >= uint.MaxValue)
 					{
 						useZip64 = true;
 					}
@@ -884,8 +884,8 @@ namespace gxmkg {
 				extraFields.Zip64Field.CompressedSize = 0L;
 				extraFields.Zip64Field.UncompressedSize = 0L;
 				RaiseVersionNeeded(wubco.nfbyt);
-				if (archive.mvvfe.CentralDirectoryOffset >= uint.MaxValue)
-					extraFields.Zip64Field.HeaderOffset = archive.mvvfe.CentralDirectoryOffset;
+				if (archive.EndRecord.CentralDirectoryOffset >= uint.MaxValue)
+					extraFields.Zip64Field.HeaderOffset = archive.EndRecord.CentralDirectoryOffset;
 			}
 			versionMadeBy = wubco.nfbyt;
 			hostSystem = HostSystem.MsDos;
@@ -906,15 +906,15 @@ namespace gxmkg {
 			extraFieldLength = extraFields.TotalLength;
 			commentLength = (ushort)nwvzm.GetByteCount(comment);
 			externalAttributes = (uint)attributes;
-			localHeaderOffset = archive.mvvfe.CentralDirectoryOffset;
+			localHeaderOffset = archive.EndRecord.CentralDirectoryOffset;
 			LocalHeader = new ZipLocalHeader(this);
 			LocalHeader.Fill(deferred);
 			this.isStored = true;
 			this.isModified = true;
 			if (this.ItemType == ArchiveItemType.Directory) {
 				LocalHeader.Write();
-				if (this.ohosj != null) {
-					this.archive.tuihn.InsertEntry(this);
+				if (this.Node != null) {
+					this.archive.CentralDirectory.InsertEntry(this);
 				}
 			}
 		}
@@ -967,13 +967,13 @@ namespace gxmkg {
 		}
 		
 		public void RewriteHeader() {
-			archive.knmzg.Seek(headerPosition, SeekOrigin.Begin);
+			archive.ArchiveStream.Seek(headerPosition, SeekOrigin.Begin);
 			WriteHeader();
 		}
 
 		public void AppendHeader()
 		{
-			headerPosition = archive.knmzg.Position;
+			headerPosition = archive.ArchiveStream.Position;
 			WriteHeader();
 		}
 
@@ -987,7 +987,7 @@ namespace gxmkg {
 			{
 				throw new ZipException("Cannot perform operation. Item is virtual.", ArchiveProblemType.InternalError);
 			}
-			if (headerPosition != archive.knmzg.Position)
+			if (headerPosition != archive.ArchiveStream.Position)
 			{
 				throw new ZipException("Cannot perform operation. Unexpected position within stream.", ArchiveProblemType.InternalError);
 			}
@@ -1003,25 +1003,25 @@ namespace gxmkg {
 			{
 				throw new ZipException("Cannot perform operation. Unexpected comment length.", ArchiveProblemType.InternalError);
 			}
-			mmxzw stream = archive.knmzg;
-			stream.sigqx(Signature);
+			mmxzw stream = archive.ArchiveStream;
+			stream.WriteUInt32(Signature);
 			stream.WriteByte((byte)versionMadeBy);
 			stream.WriteByte((byte)hostSystem);
 			stream.WriteByte((byte)versionNeeded);
 			stream.WriteByte((byte)targetSystem);
-			stream.lsted((ushort)flags);
-			stream.lsted((ushort)compressionMethod);
-			stream.sigqx(dosDateTime);
-			stream.sigqx(crc32);
-			stream.sigqx(headerCompressedLength);
-			stream.sigqx(headerUncompressedLength);
-			stream.lsted(pathLength);
-			stream.lsted(extraFieldLength);
-			stream.lsted(commentLength);
-			stream.lsted((ushort)diskNumberStart);
-			stream.lsted(internalAttributes);
-			stream.sigqx(externalAttributes);
-			stream.sigqx(headerLocalHeaderOffset);
+			stream.WriteUInt16((ushort)flags);
+			stream.WriteUInt16((ushort)compressionMethod);
+			stream.WriteUInt32(dosDateTime);
+			stream.WriteUInt32(crc32);
+			stream.WriteUInt32(headerCompressedLength);
+			stream.WriteUInt32(headerUncompressedLength);
+			stream.WriteUInt16(pathLength);
+			stream.WriteUInt16(extraFieldLength);
+			stream.WriteUInt16(commentLength);
+			stream.WriteUInt16((ushort)diskNumberStart);
+			stream.WriteUInt16(internalAttributes);
+			stream.WriteUInt32(externalAttributes);
+			stream.WriteUInt32(headerLocalHeaderOffset);
 			stream.Write(PathBytes, 0, pathLength);
 			if (extraFieldLength > 0)
 			{
@@ -1049,7 +1049,7 @@ namespace gxmkg {
 		/// </summary>
 		public bool SetLocalHeaderOffset(long offset)
 		{
-			LocalHeader.OriginalOffset = archive.mvvfe.ArchiveStart + offset;
+			LocalHeader.OriginalOffset = archive.EndRecord.ArchiveStart + offset;
 			localHeaderOffset = offset;
 			if (offset >= uint.MaxValue)
 			{
@@ -1088,7 +1088,7 @@ namespace gxmkg {
 
 		public void SeekToData()
 		{
-			archive.knmzg.Seek(LocalHeader.DataStart, SeekOrigin.Begin);
+			archive.ArchiveStream.Seek(LocalHeader.DataStart, SeekOrigin.Begin);
 		}
 
 		/// <summary>
@@ -1154,7 +1154,7 @@ namespace gxmkg {
 
 		private ZipExtraFieldList extraFields;
 
-		public ubayd.sytem ohosj;
+		public ItemTree.Node Node;
 
 		private qyouw archive;
 

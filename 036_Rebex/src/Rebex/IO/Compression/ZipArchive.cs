@@ -290,7 +290,7 @@ namespace Rebex.IO.Compression
 			: this(p0, (fgzsx) null) { }
 
 		public ZipArchive(Stream p0, ArchiveStreamCloseMode p1)
-			: this(p0, fgzsx.nyopk(p1)) { }
+			: this(p0, fgzsx.FromCloseMode(p1)) { }
 
 		public ZipArchive(Stream p0, fgzsx p1)
 		{
@@ -309,7 +309,7 @@ namespace Rebex.IO.Compression
 		private void Initialize(Stream zipStream, bool isNew, fgzsx settings)
 		{
 			// With no settings given, defaults are used that leave the caller's stream open.
-			settings = settings ?? fgzsx.nyopk(ArchiveStreamCloseMode.Close);
+			settings = settings ?? fgzsx.FromCloseMode(ArchiveStreamCloseMode.Close);
 
 			// nastavime vychozi encryption algorithm
 			encryptionAlgorithm = EncryptionAlgorithm.Aes256;
@@ -676,7 +676,7 @@ namespace Rebex.IO.Compression
 		private void ReleaseDirectory()
 		{
 			if (archiveDirectory == null) return;
-			archiveDirectory.hkvjj();
+			archiveDirectory.Release();
 			archiveStream = null;
 			archiveDirectory = null;
 		}
@@ -738,10 +738,10 @@ namespace Rebex.IO.Compression
 		private void ApplyFileAttributes(string path, ZipItem item)
 		{
 			FileSystemHelper.ApplyItemDateTimes(path, (FileSystemItem) item, Options.lqpay);
-			if (Options.ebtqh && item.fawnw.DosAttributes != 0)
+			if (Options.ebtqh && item.Entry.DosAttributes != 0)
 			{
 				var fileInfo = new FileInfo(path);
-				fileInfo.Attributes = item.fawnw.DosAttributes;
+				fileInfo.Attributes = item.Entry.DosAttributes;
 			}
 		}
 
@@ -1329,7 +1329,7 @@ namespace Rebex.IO.Compression
 				{
 					// Switching to streaming mode with unsaved changes would lose them, because in
 					// streaming mode only shrinking saves are allowed.
-					if (saveMode != ArchiveSaveMode.Immediate && value == ArchiveSaveMode.Immediate && archiveDirectory.tuihn.IsChanged && !archiveDirectory.tuihn.IsInitialChange) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
+					if (saveMode != ArchiveSaveMode.Immediate && value == ArchiveSaveMode.Immediate && archiveDirectory.CentralDirectory.IsChanged && !archiveDirectory.CentralDirectory.IsInitialChange) throw new InvalidOperationException("There are some unsaved changes within the ZIP archive. Please call the Save method first.");
 					// Both fields are set together. writeMode is later changed for a short time
 					// during operations and is put back to saveMode in their finally blocks.
 					saveMode = writeMode = value;
@@ -1430,7 +1430,7 @@ namespace Rebex.IO.Compression
 			{
 				lock (syncRoot)
 				{
-					return disposed ? null : archiveDirectory.mvvfe.Comment;
+					return disposed ? null : archiveDirectory.EndRecord.Comment;
 				}
 			}
 			set
@@ -1439,7 +1439,7 @@ namespace Rebex.IO.Compression
 				StartOperation(StringUtil.Format("Cannot set the {0} property because another operation is pending.", "Comment"));
 				try
 				{
-					archiveDirectory.mvvfe.Comment = value;
+					archiveDirectory.EndRecord.Comment = value;
 				}
 				finally
 				{
@@ -1488,7 +1488,7 @@ namespace Rebex.IO.Compression
 			if (lockArchive) StartOperation();
 			try
 			{
-				return archiveDirectory.tuihn.FindItem(path);
+				return archiveDirectory.CentralDirectory.FindItem(path);
 			}
 			finally
 			{
@@ -1532,25 +1532,25 @@ namespace Rebex.IO.Compression
 			{
 				// Auto becomes Shrink when the directory is in this state. In streaming mode only
 				// a shrinking save can write anything.
-				if (action == ArchiveSaveAction.Auto) if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) action = ArchiveSaveAction.Shrink;
+				if (action == ArchiveSaveAction.Auto) if (archiveDirectory.State == gxmkg.kqugd.dufao) action = ArchiveSaveAction.Shrink;
 
 				// In streaming mode a non-shrinking save returns false, and callers use that
 				// result to rewrite the directory themselves.
 				if (SavesImmediately)
 				{
 					// streaming output mode - only shrinking allowed
-					if (action == ArchiveSaveAction.Shrink) archiveDirectory.pdzph(operation, ufprz.rxdzk);
+					if (action == ArchiveSaveAction.Shrink) archiveDirectory.ShrinkAndSave(operation, ufprz.rxdzk);
 					else return false;
 				}
 				else
 				{
 					// random access save mode
-					if (action == ArchiveSaveAction.Shrink) archiveDirectory.pdzph(operation, ufprz.nbvxn);
-					else archiveDirectory.wqgur();
+					if (action == ArchiveSaveAction.Shrink) archiveDirectory.ShrinkAndSave(operation, ufprz.nbvxn);
+					else archiveDirectory.SaveChanges();
 				}
 
 				LogFormat(LogLevel.Verbose, "ZIP archive saved (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).",
-					archiveDirectory.mvvfe.ArchiveStart, archiveDirectory.mvvfe.EndRecordPosition, archiveDirectory.mvvfe.ArchiveEnd, ArchiveStream.Length);
+					archiveDirectory.EndRecord.ArchiveStart, archiveDirectory.EndRecord.EndRecordPosition, archiveDirectory.EndRecord.ArchiveEnd, ArchiveStream.Length);
 				return true;
 			}
 			finally
@@ -1571,11 +1571,11 @@ namespace Rebex.IO.Compression
 				{
 					// The check reads the saved bytes on disk, so every kind of pending change is
 					// refused first. The hex code shows which check failed.
-					if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
-					if (archiveDirectory.tuihn.IsChanged && !archiveDirectory.tuihn.IsInitialChange) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
-					for (int i = 0; i < archiveDirectory.tuihn.Count; i++)
+					if (archiveDirectory.State == gxmkg.kqugd.dufao) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x1));
+					if (archiveDirectory.CentralDirectory.IsChanged && !archiveDirectory.CentralDirectory.IsInitialChange) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x2));
+					for (int i = 0; i < archiveDirectory.CentralDirectory.Count; i++)
 					{
-						rnpvl entry = archiveDirectory.tuihn[i];
+						rnpvl entry = archiveDirectory.CentralDirectory[i];
 						if (entry.IsModified) throw new InvalidOperationException(StringUtil.Format("Cannot perform operation because there are some unsaved changes (0x{0:x4}).", 0x3));
 						if (entry.HasLocalHeader)
 						{
@@ -1602,7 +1602,7 @@ namespace Rebex.IO.Compression
 			StartOperation();
 			try
 			{
-				var item = archiveDirectory.tuihn.FindItem(p0);
+				var item = archiveDirectory.CentralDirectory.FindItem(p0);
 				return (item != null && item.IsFile);
 			}
 			finally
@@ -1622,7 +1622,7 @@ namespace Rebex.IO.Compression
 			StartOperation();
 			try
 			{
-				var item = archiveDirectory.tuihn.FindItem(p0);
+				var item = archiveDirectory.CentralDirectory.FindItem(p0);
 				return (item != null && item.IsDirectory);
 			}
 			finally
@@ -1652,7 +1652,7 @@ namespace Rebex.IO.Compression
 				ZipItem item = ybhjy(p0, null, ufprz.pinei);
 				// The file is cut to the end of the new valid data, so it never keeps stale tail
 				// bytes after the directory entry was added.
-				ArchiveStream.SetLength(archiveDirectory.mvvfe.ArchiveEnd);
+				ArchiveStream.SetLength(archiveDirectory.EndRecord.ArchiveEnd);
 				return item;
 			}
 			finally
@@ -1664,7 +1664,7 @@ namespace Rebex.IO.Compression
 		internal ZipItem ybhjy(string path, string sourcePath, ufprz mode)
 		{
 			// kontrola existence
-			ZipItem item = archiveDirectory.tuihn.FindItem(path);
+			ZipItem item = archiveDirectory.CentralDirectory.FindItem(path);
 			if (item != null)
 			{
 				if (item.IsRootDirectory) throw new ZipException("Cannot create directory because specified path refers to the root directory.", ArchiveProblemType.InvalidPath);
@@ -1674,7 +1674,7 @@ namespace Rebex.IO.Compression
 
 			// vytvareni zaznamu
 			if (IsLogEnabled(LogLevel.Debug)) LogFormat(LogLevel.Debug, "Creating new directory in ZIP archive '{0}'.", FormatPathForLog(path));
-			return archiveDirectory.apecy(path, new sczmh(sourcePath, false), mode);
+			return archiveDirectory.AddDirectory(path, new sczmh(sourcePath, false), mode);
 		}
 
 		public tmgqa brfmr(string p0)
@@ -1697,7 +1697,7 @@ namespace Rebex.IO.Compression
 				path = NormalizeArchivePath(path);
 
 				// overeni existence zaznamu
-				ZipItem item = archiveDirectory.tuihn.FindItem(path);
+				ZipItem item = archiveDirectory.CentralDirectory.FindItem(path);
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", path), ArchiveProblemType.ItemNotFound, path, null);
 				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot delete file because it is a directory ('{0}').", path));
 				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot delete file because it is not a file ('{0}').", path));
@@ -1773,7 +1773,7 @@ namespace Rebex.IO.Compression
 			catch (ZipException ex)
 			{
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.tuihn.MarkAllForRewrite();
+				archiveDirectory.CentralDirectory.MarkAllForRewrite();
 
 				// This checks the configured save mode (xlgwy), not SavesImmediately, because writeMode has
 				// been switched temporarily at this point.
@@ -1786,7 +1786,7 @@ namespace Rebex.IO.Compression
 						else throw;
 					}
 
-					archiveDirectory.tuihn.Save(ufprz.rxdzk);
+					archiveDirectory.CentralDirectory.Save(ufprz.rxdzk);
 				}
 				throw;
 			}
@@ -1801,7 +1801,7 @@ namespace Rebex.IO.Compression
 				bool saved = SaveArchive(ArchiveOperation.Delete, action, false);
 				// A save that returned false in streaming mode means nothing was written, so the
 				// directory is rewritten here instead.
-				if (SavesImmediately && !saved) archiveDirectory.tuihn.Save(ufprz.rxdzk);
+				if (SavesImmediately && !saved) archiveDirectory.CentralDirectory.Save(ufprz.rxdzk);
 			}
 
 			return operationResult;
@@ -1816,7 +1816,7 @@ namespace Rebex.IO.Compression
 		{
 			if (IsLogEnabled(LogLevel.Debug)) LogFormat(LogLevel.Debug, "Deleting item from ZIP archive '{0}'.", FormatPathForLog(item.Path));
 
-			archiveDirectory.qhcql(item.fawnw, SavesImmediately ? ufprz.rxdzk : ufprz.pinei);
+			archiveDirectory.DeleteEntry(item.Entry, SavesImmediately ? ufprz.rxdzk : ufprz.pinei);
 			if (item.IsFile & count)
 			{
 				operationResult.jcqgg++;
@@ -1839,7 +1839,7 @@ namespace Rebex.IO.Compression
 			catch (ZipException ex)
 			{
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.tuihn.MarkAllForRewrite();
+				archiveDirectory.CentralDirectory.MarkAllForRewrite();
 
 				if (SavesImmediately)
 				{
@@ -1850,7 +1850,7 @@ namespace Rebex.IO.Compression
 						else throw;
 					}
 
-					archiveDirectory.tuihn.Save(ufprz.rxdzk);
+					archiveDirectory.CentralDirectory.Save(ufprz.rxdzk);
 				}
 				throw;
 			}
@@ -1864,7 +1864,7 @@ namespace Rebex.IO.Compression
 			if (SavesImmediately || action == ArchiveSaveAction.Shrink)
 			{
 				bool saved = SaveArchive(ArchiveOperation.Delete, action, false);
-				if (SavesImmediately && !saved) archiveDirectory.tuihn.Save(ufprz.rxdzk);
+				if (SavesImmediately && !saved) archiveDirectory.CentralDirectory.Save(ufprz.rxdzk);
 			}
 		}
 
@@ -1880,14 +1880,14 @@ namespace Rebex.IO.Compression
 			StartOperation();
 			try
 			{
-				ZipItem item = archiveDirectory.tuihn.FindItem(fromPath);
+				ZipItem item = archiveDirectory.CentralDirectory.FindItem(fromPath);
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", fromPath), ArchiveProblemType.ItemNotFound);
 				if (item.IsRootDirectory) throw new ArgumentException("Cannot move or rename root directory.", "fromPath");
 				// A target ending in a separator means a directory, so the source file name is
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
 				if (toPath[toPath.Length - 1] == '/' || toPath[toPath.Length - 1] == '\\') toPath += Path.GetFileName(fromPath);
 				toPath = wsuma.cfcqq(options, toPath, false);
-				archiveDirectory.fyydo(item, toPath);
+				archiveDirectory.MoveItem(item, toPath);
 			}
 			finally
 			{
@@ -2123,7 +2123,7 @@ namespace Rebex.IO.Compression
 				catch (ZipException ex)
 				{
 					// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-					archiveDirectory.tuihn.MarkAllForRewrite();
+					archiveDirectory.CentralDirectory.MarkAllForRewrite();
 
 					if (xlgwy == ArchiveSaveMode.Immediate)
 					{
@@ -2134,7 +2134,7 @@ namespace Rebex.IO.Compression
 							else throw;
 						}
 
-						archiveDirectory.tuihn.Save(ufprz.rxdzk);
+						archiveDirectory.CentralDirectory.Save(ufprz.rxdzk);
 					}
 					throw;
 				}
@@ -2152,7 +2152,7 @@ namespace Rebex.IO.Compression
 				{
 					// Truncate and flush after adding so the file ends at the end of the valid
 					// archive data.
-					ArchiveStream.SetLength(archiveDirectory.mvvfe.ArchiveEnd);
+					ArchiveStream.SetLength(archiveDirectory.EndRecord.ArchiveEnd);
 					ArchiveStream.Flush();
 				}
 
@@ -2175,7 +2175,7 @@ namespace Rebex.IO.Compression
 			{
 				// When copying an entry from another archive, the existence check is skipped and
 				// the new entry is always added.
-				existing = HasSourceEntry ? null : archiveDirectory.tuihn.FindItem(archiveFilePath);
+				existing = HasSourceEntry ? null : archiveDirectory.CentralDirectory.FindItem(archiveFilePath);
 				if (existing != null)
 				{
 					bool overwrite = false;
@@ -2275,7 +2275,7 @@ namespace Rebex.IO.Compression
 				error = ex;
 
 				// soubor zriznout na maximalni platnou delku - aby byl OK struktura archivu
-				archiveDirectory.tuihn.MarkAllForRewrite();
+				archiveDirectory.CentralDirectory.MarkAllForRewrite();
 
 				if (SavesImmediately)
 				{
@@ -2286,7 +2286,7 @@ namespace Rebex.IO.Compression
 					{
 						if (inner.InnerException == null)
 						{
-							archiveDirectory.tuihn.Save(ufprz.rxdzk);
+							archiveDirectory.CentralDirectory.Save(ufprz.rxdzk);
 							break;
 						}
 
@@ -2307,7 +2307,7 @@ namespace Rebex.IO.Compression
 			{
 				// The stream is truncated to the end of the valid data, so no leftover bytes from
 				// an earlier, longer archive remain after the central directory.
-				ArchiveStream.SetLength(archiveDirectory.mvvfe.ArchiveEnd);
+				ArchiveStream.SetLength(archiveDirectory.EndRecord.ArchiveEnd);
 				ArchiveStream.Flush();
 			}
 		}
@@ -2525,7 +2525,7 @@ namespace Rebex.IO.Compression
 
 				if (IsLogEnabled(LogLevel.Debug)) LogFormat(LogLevel.Debug, "Adding new file to ZIP archive '{0}'.", FormatPathForLog(archiveFilePath));
 
-				rnpvl entry = archiveDirectory.wvfaw(archiveFilePath, zip64, metadata, method, flags, compressionInfo, attributes);
+				rnpvl entry = archiveDirectory.CreateFileEntry(archiveFilePath, zip64, metadata, method, flags, compressionInfo, attributes);
 
 				long dataStart, writtenLength, uncompressedLength;
 				ZipItem item;
@@ -2546,7 +2546,7 @@ namespace Rebex.IO.Compression
 				entry.SetSizes(zip64, (uint) writtenLength, archiveStream.Position - dataStart, uncompressedLength);
 
 				// dokonceni ukladani informaci o souboru
-				item = archiveDirectory.yplcr(entry, mode);
+				item = archiveDirectory.AddWrittenEntry(entry, mode);
 
 				// overeni CRC
 				if (options.fpbpb == shsjc.dkjon)
@@ -2599,7 +2599,7 @@ namespace Rebex.IO.Compression
 				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 
 				// overeni existence v archivu
-				ZipItem item = archiveDirectory.tuihn.FindItem(archiveFilePath);
+				ZipItem item = archiveDirectory.CentralDirectory.FindItem(archiveFilePath);
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ArchiveProblemType.ItemNotFound, archiveFilePath, targetPath);
 				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
@@ -2639,7 +2639,7 @@ namespace Rebex.IO.Compression
 				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 
 				// overeni existence v archivu
-				ZipItem item = archiveDirectory.tuihn.FindItem(archiveFilePath);
+				ZipItem item = archiveDirectory.CentralDirectory.FindItem(archiveFilePath);
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ArchiveProblemType.ItemNotFound, archiveFilePath, null);
 				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
@@ -2734,7 +2734,7 @@ namespace Rebex.IO.Compression
 			// event - begin
 			RaiseProgress(ArchiveOperation.Extract, ArchiveOperationStep.FileChecking, item.Path, targetPath, -1L, null, 0L);
 
-			item.sslcb(targetPath);
+			item.ThrowIfNotExtractable(targetPath);
 
 			FileMode mode;
 			string itemPassword;
@@ -2864,7 +2864,7 @@ namespace Rebex.IO.Compression
 			// event - begin
 			RaiseProgress(ArchiveOperation.Extract, ArchiveOperationStep.FileChecking, item.Path, null, -1L, null, 0L);
 
-			item.sslcb(null);
+			item.ThrowIfNotExtractable(null);
 
 			string itemPassword = GetPassword(item, null);
 			if (item.rrjla && itemPassword == null) return operationResult; // rozbaleni zruseno uzivatelem
@@ -2961,7 +2961,7 @@ namespace Rebex.IO.Compression
 		internal string GetLinkTarget(ZipItem item)
 		{
 			if (!item.IsLink) throw new ZipException("Cannot perform operation. Item is not a link.", ArchiveProblemType.InternalError);
-			if (item.rrjla || !item.fawnw.zdzav(true)) return null;
+			if (item.rrjla || !item.Entry.zdzav(true)) return null;
 
 			StartOperation("Cannot retrieve link target, because another operation is pending.");
 			try
@@ -2974,7 +2974,7 @@ namespace Rebex.IO.Compression
 					using (MemoryStream buffer = new MemoryStream(Math.Max(0, (int) item.Length)))
 					{
 						input.CopyTo(buffer);
-						return item.fawnw.nwvzm.GetString(buffer.GetBuffer(), 0, (int) buffer.Length);
+						return item.Entry.nwvzm.GetString(buffer.GetBuffer(), 0, (int) buffer.Length);
 					}
 				}
 			}
@@ -2996,9 +2996,9 @@ namespace Rebex.IO.Compression
 
 		internal ozhqn vavky(ZipItem item, string targetPath, string itemPassword, bool ownsArchive, bool allowLink, out long dataStart)
 		{
-			if (!item.fawnw.zdzav(allowLink)) throw new ZipException("Cannot perform operation. Cannot extract item.", ArchiveProblemType.InternalError);
+			if (!item.Entry.zdzav(allowLink)) throw new ZipException("Cannot perform operation. Cannot extract item.", ArchiveProblemType.InternalError);
 
-			item.fawnw.SeekToData();
+			item.Entry.SeekToData();
 			dataStart = archiveStream.Position;
 
 			bool checkCrc;
@@ -3030,7 +3030,7 @@ namespace Rebex.IO.Compression
 
 		private Stream OpenRawDataStream(ZipItem item, string targetPath, string itemPassword)
 		{
-			item.fawnw.SeekToData();
+			item.Entry.SeekToData();
 			if (item.rrjla)
 			{
 				bool checkCrc;
@@ -3051,11 +3051,11 @@ namespace Rebex.IO.Compression
 				EncryptionAlgorithm algorithm = item.smtah;
 				if (IsAesAlgorithm(algorithm))
 				{
-					if (item.fawnw.ExtraFields.AesField == null) throw new ZipException("Cannot perform operation. No encryption extra field.", ArchiveProblemType.InternalError);
+					if (item.Entry.ExtraFields.AesField == null) throw new ZipException("Cannot perform operation. No encryption extra field.", ArchiveProblemType.InternalError);
 
 					// The value 1 in the encryption extra field means the entry still carries a
 					// usable CRC. Any other value turns off the CRC check after decryption.
-					checkCrc = item.fawnw.ExtraFields.AesField.VendorVersion == 1;
+					checkCrc = item.Entry.ExtraFields.AesField.VendorVersion == 1;
 
 					return new hileu(archiveStream, xyoai.Read, item.smtah, passwordBytes, item.CompressedLength, true);
 				}
@@ -3063,7 +3063,7 @@ namespace Rebex.IO.Compression
 				if (algorithm == EncryptionAlgorithm.Zip20)
 				{
 					// overovaci hodnota (z GPF bitu 3 je-li nastaveno)
-					uint check = ((item.fawnw.Flags & wfvvc.gmifk) != 0) ? item.fawnw.DosDateTime << 16 : item.fawnw.Crc;
+					uint check = ((item.Entry.Flags & wfvvc.gmifk) != 0) ? item.Entry.DosDateTime << 16 : item.Entry.Crc;
 
 					return new PkwareDecryptingStream(archiveStream, xyoai.Read, passwordBytes, item.CompressedLength, check, true);
 				}
@@ -3142,8 +3142,8 @@ namespace Rebex.IO.Compression
 				if (!testOnly)
 				{
 					operationResult.jcqgg++;
-					operationResult.eprmy += item.fawnw.CompressedLength;
-					operationResult.iixbs += item.fawnw.UncompressedLength;
+					operationResult.eprmy += item.Entry.CompressedLength;
+					operationResult.iixbs += item.Entry.UncompressedLength;
 				}
 			}
 			catch (Exception ex)
@@ -3156,16 +3156,16 @@ namespace Rebex.IO.Compression
 		private void EncryptTo(string targetZipFilePath)
 		{
 			// Encrypting is refused when any item is already encrypted.
-			for (int i = 0; i < archiveDirectory.tuihn.Count; i++) if (archiveDirectory.tuihn[i].IsEncrypted) throw new InvalidOperationException("One or more items are encrypted already.");
+			for (int i = 0; i < archiveDirectory.CentralDirectory.Count; i++) if (archiveDirectory.CentralDirectory[i].IsEncrypted) throw new InvalidOperationException("One or more items are encrypted already.");
 			using (ZipArchive target = new ZipArchive(targetZipFilePath, ArchiveOpenMode.CreateNew, ArchiveAccessMode.ReadWrite))
 			{
 				target.jcjxq = jcjxq;
 				target.wednj = wednj;
 				target.Options.lsjvy = Options.lsjvy;
 				target.xlgwy = ArchiveSaveMode.Delayed;
-				for (int i = 0; i < archiveDirectory.tuihn.Count; i++)
+				for (int i = 0; i < archiveDirectory.CentralDirectory.Count; i++)
 				{
-					rnpvl entry = archiveDirectory.tuihn[i];
+					rnpvl entry = archiveDirectory.CentralDirectory[i];
 					// Each entry is copied as raw stored data through sourceEntry, so it is not
 					// decompressed and compressed again.
 					if (entry.IsStored && !entry.IsRoot)
@@ -3181,8 +3181,8 @@ namespace Rebex.IO.Compression
 		private void DecryptTo(string targetZipFilePath)
 		{
 			bool anyEncrypted = false;
-			for (int i = 0; i < archiveDirectory.tuihn.Count; i++)
-				if (archiveDirectory.tuihn[i].IsEncrypted)
+			for (int i = 0; i < archiveDirectory.CentralDirectory.Count; i++)
+				if (archiveDirectory.CentralDirectory[i].IsEncrypted)
 				{
 					anyEncrypted = true;
 					break;
@@ -3194,11 +3194,11 @@ namespace Rebex.IO.Compression
 				target.wednj = EncryptionAlgorithm.None;
 				target.Options.lsjvy = Options.lsjvy;
 				target.xlgwy = ArchiveSaveMode.Delayed;
-				foreach (var item in archiveDirectory.tuihn.GetItems())
+				foreach (var item in archiveDirectory.CentralDirectory.GetItems())
 				{
-					if (item.fawnw.IsStored && !item.IsRootDirectory)
+					if (item.Entry.IsStored && !item.IsRootDirectory)
 					{
-						target.sourceEntry = item.fawnw;
+						target.sourceEntry = item.Entry;
 						// The raw stream is decrypted but still compressed. Setting sourceEntry
 						// keeps the original compression method.
 						target.ralry(OpenRawDataStream(item, null, jcjxq), item.Path);
@@ -3259,11 +3259,11 @@ namespace Rebex.IO.Compression
 			}
 		}
 
-		internal ZipItemCollection spwym(string path)
+		internal ZipItemCollection GetDirectoryItems(string path)
 		{
 			string normalized = NormalizeArchivePath(path);
 
-			return archiveDirectory.tuihn.ltsto(normalized);
+			return archiveDirectory.CentralDirectory.GetDirectoryItems(normalized);
 		}
 
 		/// <summary>
@@ -3291,7 +3291,7 @@ namespace Rebex.IO.Compression
 					try
 					{
 						// ulozit a zkratit
-						archiveDirectory.pdzph(ArchiveOperation.Close, ufprz.nbvxn);
+						archiveDirectory.ShrinkAndSave(ArchiveOperation.Close, ufprz.nbvxn);
 					}
 					finally
 					{
@@ -3311,7 +3311,7 @@ namespace Rebex.IO.Compression
 					try
 					{
 						// ulozit, kdyz jsou zmeny
-						if (archiveDirectory.pbnkf == gxmkg.kqugd.dufao || archiveDirectory.tuihn.IsChanged) archiveDirectory.pdzph(ArchiveOperation.Close, ufprz.nbvxn);
+						if (archiveDirectory.State == gxmkg.kqugd.dufao || archiveDirectory.CentralDirectory.IsChanged) archiveDirectory.ShrinkAndSave(ArchiveOperation.Close, ufprz.nbvxn);
 					}
 					finally
 					{
@@ -3384,13 +3384,13 @@ namespace Rebex.IO.Compression
 			try
 			{
 				var directory = archive.archiveDirectory;
-				for (int i = 0; i < directory.tuihn.Count; i++)
+				for (int i = 0; i < directory.CentralDirectory.Count; i++)
 				{
 					// informace z centralniho adresare
-					var entry = directory.tuihn[i];
+					var entry = directory.CentralDirectory[i];
 
 					// pozice dalsiho lokalniho headeru
-					long nextPosition = i + 1 < directory.tuihn.Count ? directory.mvvfe.ArchiveStart + directory.tuihn[i + 1].LocalHeaderOffset : directory.mvvfe.CentralDirectoryPosition;
+					long nextPosition = i + 1 < directory.CentralDirectory.Count ? directory.EndRecord.ArchiveStart + directory.CentralDirectory[i + 1].LocalHeaderOffset : directory.EndRecord.CentralDirectoryPosition;
 
 					var localHeader = new ZipLocalHeader(entry);
 					try
@@ -3605,7 +3605,7 @@ namespace Rebex.IO.Compression
 		#region Generic Implementation (IEnumerable<ZipItem>)
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			return archiveDirectory.tuihn.GetItems().GetEnumerator();
+			return archiveDirectory.CentralDirectory.GetItems().GetEnumerator();
 		}
 
 		/// <summary>
@@ -3613,7 +3613,7 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public IEnumerator<ZipItem> GetEnumerator()
 		{
-			return archiveDirectory.tuihn.GetItems().GetEnumerator();
+			return archiveDirectory.CentralDirectory.GetItems().GetEnumerator();
 		}
 		#endregion
 

@@ -165,7 +165,7 @@ namespace Rebex.IO.Compression
 			item = owner;
 			// The header offset is the owner's offset plus the base position from the archive, so
 			// it counts from the start of the stream.
-			offset = OriginalOffset = owner.ArchiveDirectory.mvvfe.ArchiveStart + owner.LocalHeaderOffset;
+			offset = OriginalOffset = owner.ArchiveDirectory.EndRecord.ArchiveStart + owner.LocalHeaderOffset;
 		}
 
 		public void Detach()
@@ -179,7 +179,7 @@ namespace Rebex.IO.Compression
 		/// </summary>
 		public void Load(long limit, bool restorePosition = true)
 		{
-			mmxzw stream = item.ArchiveDirectory.knmzg;
+			mmxzw stream = item.ArchiveDirectory.ArchiveStream;
 			long position = stream.Position;
 
 			try
@@ -191,23 +191,23 @@ namespace Rebex.IO.Compression
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
 						"Local file header refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
-				if (stream.fqgix() != Signature)
+				if (stream.ReadUInt32() != Signature)
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
 						"Offset to a local file header refers to an invalid position.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
 				version = (wubco)stream.ReadByte(); hostSystem = (HostSystem)stream.ReadByte();
-				flags = (zxqru)stream.twemq(); method = (CompressionMethod)stream.twemq();
-				dosTime = stream.fqgix();
-				crc32 = stream.fqgix();
-				compressedLength = stream.fqgix();
-				uncompressedLength = stream.fqgix();
-				nameLength = stream.twemq(); extraLength = stream.twemq();
+				flags = (zxqru)stream.ReadUInt16(); method = (CompressionMethod)stream.ReadUInt16();
+				dosTime = stream.ReadUInt32();
+				crc32 = stream.ReadUInt32();
+				compressedLength = stream.ReadUInt32();
+				uncompressedLength = stream.ReadUInt32();
+				nameLength = stream.ReadUInt16(); extraLength = stream.ReadUInt16();
 
 				if (stream.Position + nameLength > limit) throw new ZipException("Invalid or corrupted ZIP archive.",
 					new ZipException("File name length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.Path, null));
 
 				nameBytes = new byte[nameLength];
-				stream.uqpnm(nameBytes, 0, nameLength);
+				stream.ReadFully(nameBytes, 0, nameLength);
 
 				if (stream.Position + extraLength > limit) throw new ZipException("Invalid or corrupted ZIP archive.",
 					new ZipException("Extra field length refers beyond the Local file header.", ArchiveProblemType.CorruptedArchive, item.Path, null));
@@ -329,7 +329,7 @@ namespace Rebex.IO.Compression
 			// Length is zero when there is no descriptor, and nothing is written.
 			if (dataDescriptor.Length <= 0) return;
 
-			item.ArchiveDirectory.knmzg.Seek(DataEnd, System.IO.SeekOrigin.Begin);
+			item.ArchiveDirectory.ArchiveStream.Seek(DataEnd, System.IO.SeekOrigin.Begin);
 			dataDescriptor.Write(Archive.ArchiveStream);
 
 			if (Archive.IsLogEnabled(LogLevel.Debug))
@@ -375,26 +375,26 @@ namespace Rebex.IO.Compression
 
 			mmxzw stream = Archive.ArchiveStream;
 
-			stream.sigqx(Signature);
+			stream.WriteUInt32(Signature);
 			stream.WriteByte((byte)version); stream.WriteByte((byte)hostSystem);
-			stream.lsted((ushort)flags); stream.lsted((ushort)method);
-			stream.sigqx(dosTime);
+			stream.WriteUInt16((ushort)flags); stream.WriteUInt16((ushort)method);
+			stream.WriteUInt32(dosTime);
 
 			// With bit 3 set, CRC and sizes go into the descriptor, so zeros are written here.
 			if (((ushort)flags & 8) > 0)
 			{
 				// Has Data descriptor = must write zeroes instead
-				stream.sigqx(0); stream.sigqx(0); stream.sigqx(0);
+				stream.WriteUInt32(0); stream.WriteUInt32(0); stream.WriteUInt32(0);
 			}
 			else
 			{
-				stream.sigqx(crc32);
-				stream.sigqx(CompressedLengthField);
-				stream.sigqx(UncompressedLengthField);
+				stream.WriteUInt32(crc32);
+				stream.WriteUInt32(CompressedLengthField);
+				stream.WriteUInt32(UncompressedLengthField);
 			}
 
-			stream.lsted(nameLength);
-			stream.lsted(extraLength);
+			stream.WriteUInt16(nameLength);
+			stream.WriteUInt16(extraLength);
 			stream.Write(nameBytes, 0, nameLength);
 			
 			if (extraLength > 0)
