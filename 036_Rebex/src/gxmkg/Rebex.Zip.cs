@@ -91,7 +91,7 @@ namespace gxmkg
 		{
 			if (length == 0) return;
 
-			stream.uqpnm(rawData, 0, length);
+			stream.ReadFully(rawData, 0, length);
 
 			int offset = 0;
 			while (offset < length) {

@@ -77,7 +77,7 @@ namespace gxmkg
 
         public override int Read(byte[] buffer, int offset, int count)
         {
-            vkvjq();
+            ThrowIfClosed();
             if (streamMode != OpenMode.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
@@ -162,7 +162,7 @@ namespace gxmkg
 
         public override void Write(byte[] buffer, int offset, int count)
         {
-            vkvjq();
+            ThrowIfClosed();
             if (streamMode != OpenMode.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
@@ -236,7 +236,7 @@ namespace gxmkg
 
         public override void Flush()
         {
-            vkvjq();
+            ThrowIfClosed();
             if (streamMode == OpenMode.Write)
             {
                 base.Flush();
@@ -252,7 +252,7 @@ namespace gxmkg
         {
             get
             {
-                vkvjq();
+                ThrowIfClosed();
                 return false;
             }
         }

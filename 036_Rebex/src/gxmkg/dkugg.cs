@@ -15,7 +15,7 @@ namespace gxmkg
 
 		public void flsmz()
 		{
-			vkvjq();
+			ThrowIfClosed();
 		}
 	}
 }

@@ -28,13 +28,13 @@ namespace gxmkg {
 
             directory = owner;
             directory.ArchiveStream.Seek(offset, SeekOrigin.Begin);
-            if (LocatorSignature != directory.ArchiveStream.fqgix()) {
+            if (LocatorSignature != directory.ArchiveStream.ReadUInt32()) {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Cannot find ZIP64 end-of-central-directory record.", ArchiveProblemType.CorruptedArchive));
             }
 
-            diskNumber = directory.ArchiveStream.fqgix();
-            xglna = directory.ArchiveStream.wujrn();
-            totalDisks = directory.ArchiveStream.fqgix();
+            diskNumber = directory.ArchiveStream.ReadUInt32();
+            xglna = directory.ArchiveStream.ReadInt64();
+            totalDisks = directory.ArchiveStream.ReadUInt32();
 
             // A non-zero disk number or more than one disk means a spanned archive, which is
             // refused.
@@ -52,14 +52,14 @@ namespace gxmkg {
                 return false;
             }
             owner.ArchiveStream.Seek(offset, SeekOrigin.Begin);
-            return LocatorSignature == owner.ArchiveStream.fqgix();
+            return LocatorSignature == owner.ArchiveStream.ReadUInt32();
         }
 
         public void sewyw() {
-            directory.ArchiveStream.sigqx(LocatorSignature);
-            directory.ArchiveStream.sigqx(diskNumber);
-            directory.ArchiveStream.rojxk(xglna);
-            directory.ArchiveStream.sigqx(totalDisks);
+            directory.ArchiveStream.WriteUInt32(LocatorSignature);
+            directory.ArchiveStream.WriteUInt32(diskNumber);
+            directory.ArchiveStream.WriteInt64(xglna);
+            directory.ArchiveStream.WriteUInt32(totalDisks);
         }
     }
 }

@@ -116,7 +116,7 @@ namespace gxmkg
 
         public override int Read(byte[] buffer, int offset, int count)
         {
-            vkvjq();
+            ThrowIfClosed();
             if (streamMode != OpenMode.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
@@ -206,7 +206,7 @@ namespace gxmkg
 
         public override void Write(byte[] buffer, int offset, int count)
         {
-            vkvjq();
+            ThrowIfClosed();
             if (streamMode != OpenMode.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
@@ -294,7 +294,7 @@ namespace gxmkg
 
         public override void Flush()
         {
-            vkvjq();
+            ThrowIfClosed();
             if (streamMode == OpenMode.Write)
             {
                 base.Flush();
@@ -310,7 +310,7 @@ namespace gxmkg
         {
             get
             {
-                vkvjq();
+                ThrowIfClosed();
                 return false;
             }
         }

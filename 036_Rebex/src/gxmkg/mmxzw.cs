@@ -31,9 +31,9 @@ namespace gxmkg
 		/// Reads a 2-byte value from the stream.
 		/// </summary>
 		/// <returns></returns>
-		public UInt16 twemq()
+		public UInt16 ReadUInt16()
 		{
-			this.paowz(2);
+			this.FillWorkBuffer(2);
 			// Values are little-endian: bytes 0x34 and 0x12 give 0x1234.
 			return (System.UInt16)(this.workBuffer[0] | this.workBuffer[1] << 8);
 		}
@@ -42,7 +42,7 @@ namespace gxmkg
 		/// </summary>
 		/// <param name="buffer"></param>
 		/// <returns></returns>
-		public static System.Int32 pvqzm(byte[] buffer)
+		public static System.Int32 ToInt32(byte[] buffer)
 		{
 			// The result is signed; a top byte of 0x80 or more yields a negative Int32, which
 			// callers cast to UInt32.
@@ -52,25 +52,25 @@ namespace gxmkg
 		/// Reads a 4-byte value from the stream.
 		/// </summary>
 		/// <returns></returns>
-		public UInt32 fqgix()
+		public UInt32 ReadUInt32()
 		{
-			this.paowz(4);
-			return (UInt32)mmxzw.pvqzm(this.workBuffer);
+			this.FillWorkBuffer(4);
+			return (UInt32)mmxzw.ToInt32(this.workBuffer);
 		}
 		/// <summary>
 		/// Reads a 4-byte value from the stream without throwing an exception if the end of the stream has been reached.
 		/// </summary>
 		/// <returns>False if the end of the stream has been reached, true otherwise.</returns>
-		public Boolean lzruk(out UInt32 value)
+		public Boolean TryReadUInt32(out UInt32 value)
 		{
 			// A short read, including one of one to three bytes, reports end of stream instead of
 			// throwing.
-			if (this.pszkm(this.workBuffer, 0, 4) != 4)
+			if (this.ReadUpTo(this.workBuffer, 0, 4) != 4)
 			{
 				value = 0;
 				return false;
 			}
-			value = (UInt32)mmxzw.pvqzm(this.workBuffer);
+			value = (UInt32)mmxzw.ToInt32(this.workBuffer);
 			return true;
 		}
 		/// <summary>
@@ -79,7 +79,7 @@ namespace gxmkg
 		/// <param name="v1"></param>
 		/// <param name="v2"></param>
 		/// <returns></returns>
-		public static System.Int64 povsk(System.UInt32 v1, System.UInt32 v2)
+		public static System.Int64 ToInt64(System.UInt32 v1, System.UInt32 v2)
 		{
 			// The first value is the low half: v1 = 1 and v2 = 2 give 0x0000000200000001.
 			return v1 | (System.Int64)v2 << 32;
@@ -88,11 +88,11 @@ namespace gxmkg
 		/// Reads a 8-byte value from the stream.
 		/// </summary>
 		/// <returns></returns>
-		public Int64 wujrn()
+		public Int64 ReadInt64()
 		{
-			System.UInt32 v1 = this.fqgix();
-			System.UInt32 v2 = this.fqgix();
-			return mmxzw.povsk(
+			System.UInt32 v1 = this.ReadUInt32();
+			System.UInt32 v2 = this.ReadUInt32();
+			return mmxzw.ToInt64(
 				v1,
 				v2);
 		}
@@ -100,7 +100,7 @@ namespace gxmkg
 		/// Writes 2 bytes to the stream.
 		/// </summary>
 		/// <param name="value"></param>
-		public void lsted(System.UInt16 value)
+		public void WriteUInt16(System.UInt16 value)
 		{
 			this.workBuffer[0] = (byte)value;
 			this.workBuffer[1] = (byte)(value >> 8);
@@ -110,7 +110,7 @@ namespace gxmkg
 		/// Writes 4 bytes to the stream.
 		/// </summary>
 		/// <param name="value"></param>
-		public void sigqx(System.UInt32 value)
+		public void WriteUInt32(System.UInt32 value)
 		{
 			this.workBuffer[0] = (byte)value;
 			this.workBuffer[1] = (byte)(value >> 8);
@@ -122,7 +122,7 @@ namespace gxmkg
 		/// Writes 8 bytes to the stream.
 		/// </summary>
 		/// <param name="value"></param>
-		public void rojxk(System.Int64 value)
+		public void WriteInt64(System.Int64 value)
 		{
 			this.workBuffer[0] = (byte)value;
 			this.workBuffer[1] = (byte)(value >> 8);
@@ -140,7 +140,7 @@ namespace gxmkg
 		/// <param name="original"></param>
 		/// <param name="length"></param>
 		/// <returns></returns>
-		public String xixch(out byte[] original, Int32 length, System.Text.Encoding encoding)
+		public String ReadStringAndBytes(out byte[] original, Int32 length, System.Text.Encoding encoding)
 		{
 			// Zero length returns an empty string and a null original array, not an empty one.
 			if (length == 0)
@@ -149,14 +149,14 @@ namespace gxmkg
 				return string.Empty;
 			}
 			original = new byte[length];
-			this.uqpnm(original, 0, length);
+			this.ReadFully(original, 0, length);
 			return encoding.GetString(original, 0, length);
 		}
 		/// <summary>
 		/// Reads string from the stream.
 		/// </summary>
 		/// <param name="length"></param>
-		public String htvec(System.Int32 length, System.Text.Encoding encoding)
+		public String ReadString(System.Int32 length, System.Text.Encoding encoding)
 		{
 			if (length == 0)
 				return string.Empty;
@@ -164,7 +164,7 @@ namespace gxmkg
 			// overwritten by the next read.
 			if (this.workBuffer.Length < length)
 				this.workBuffer = new byte[length];
-			this.uqpnm(this.workBuffer, 0, length);
+			this.ReadFully(this.workBuffer, 0, length);
 			return encoding.GetString(this.workBuffer, 0, length);
 		}
 		/// <summary>
@@ -174,12 +174,12 @@ namespace gxmkg
 		/// <param name="startOffset">The offset from which to start.</param>
 		/// <param name="maxSearchLength">The maximum length to search.</param>
 		/// <returns>A long value specifying the offset from the beginning of a stream.</returns>
-		public Int64 mzdrk(UInt32 signature, Int64 startOffset, Int64 maxSearchLength)
+		public Int64 FindSignatureBackward(UInt32 signature, Int64 startOffset, Int64 maxSearchLength)
 		{
 			this.Seek(startOffset, System.IO.SeekOrigin.Begin);
 			// The four bytes at the start offset are checked first so an exact hit needs no
 			// backward scan.
-			UInt32 result = this.fqgix();
+			UInt32 result = this.ReadUInt32();
 			if (signature == result)
 				return startOffset;
 			if (this.workBuffer.Length < mmxzw.MaxSearchBufferLength)
@@ -204,7 +204,7 @@ namespace gxmkg
 					maxSearchLength = 0;
 				}
 				this.Seek(startOffset, System.IO.SeekOrigin.Begin);
-				this.paowz((int)length);
+				this.FillWorkBuffer((int)length);
 				for (int i = (int)length - 1; i >= 0; i--)
 				{
 					// Bytes are shifted in from the end of the chunk so the rolling value always

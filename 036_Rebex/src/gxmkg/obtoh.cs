@@ -21,7 +21,7 @@ namespace gxmkg
 		/// <summary>
 		/// Bytes left between the position and the end.
 		/// </summary>
-		public long ayycs
+		public long Remaining
 		{
 			get { return Length - Position; }
 		}
@@ -29,7 +29,7 @@ namespace gxmkg
 		/// <summary>
 		/// Reads up to count bytes, as many as the stream still holds; returns how many were read.
 		/// </summary>
-		protected int pszkm(byte[] buffer, int offset, int count)
+		protected int ReadUpTo(byte[] buffer, int offset, int count)
 		{
 			int total = 0;
 			while (total < count)
@@ -45,18 +45,18 @@ namespace gxmkg
 		/// <summary>
 		/// Reads exactly count bytes; a stream that ends before is an error.
 		/// </summary>
-		public void uqpnm(byte[] buffer, int offset, int count)
+		public void ReadFully(byte[] buffer, int offset, int count)
 		{
-			if (pszkm(buffer, offset, count) != count)
+			if (ReadUpTo(buffer, offset, count) != count)
 				throw new EndOfStreamException("Unexpected end of stream.");
 		}
 
 		/// <summary>
 		/// Reads exactly count bytes into the work buffer.
 		/// </summary>
-		protected void paowz(int count)
+		protected void FillWorkBuffer(int count)
 		{
-			uqpnm(workBuffer, 0, count);
+			ReadFully(workBuffer, 0, count);
 		}
 	}
 }

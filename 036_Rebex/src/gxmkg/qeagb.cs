@@ -59,17 +59,17 @@ namespace gxmkg {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Offset in ZIP64 end-of-central-directory record refers to illegal position.", ArchiveProblemType.CorruptedArchive));
             }
 
-            if (RecordSignature != directory.ArchiveStream.fqgix()) {
+            if (RecordSignature != directory.ArchiveStream.ReadUInt32()) {
                 // When the offset does not point at the signature, a scan back from the last
                 // possible start is made before giving up.
-                recordStart = directory.ArchiveStream.mzdrk(RecordSignature, lastStart, lastStart - offset);
+                recordStart = directory.ArchiveStream.FindSignatureBackward(RecordSignature, lastStart, lastStart - offset);
                 if (recordStart < 0) {
                     throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("ZIP archive doesn't contain ZIP64 end-of-central-directory record.", ArchiveProblemType.CorruptedArchive));
                 }
             }
 
             // read record
-            recordSize = directory.ArchiveStream.wujrn();
+            recordSize = directory.ArchiveStream.ReadInt64();
             if (recordSize < 44) {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Size in ZIP64 end-of-central-directory record is invalid.", ArchiveProblemType.CorruptedArchive));
             }
@@ -77,12 +77,12 @@ namespace gxmkg {
             madeByHost = (HostSystem)directory.ArchiveStream.ReadByte();
             gcsuv = (wubco)directory.ArchiveStream.ReadByte();
             neededHost = (HostSystem)directory.ArchiveStream.ReadByte();
-            diskNumber = directory.ArchiveStream.fqgix();
-            centralDirectoryDisk = directory.ArchiveStream.fqgix();
-            sjldd = directory.ArchiveStream.wujrn();
-            vhsdh = directory.ArchiveStream.wujrn();
-            ddwjl = directory.ArchiveStream.wujrn();
-            nabhp = directory.ArchiveStream.wujrn();
+            diskNumber = directory.ArchiveStream.ReadUInt32();
+            centralDirectoryDisk = directory.ArchiveStream.ReadUInt32();
+            sjldd = directory.ArchiveStream.ReadInt64();
+            vhsdh = directory.ArchiveStream.ReadInt64();
+            ddwjl = directory.ArchiveStream.ReadInt64();
+            nabhp = directory.ArchiveStream.ReadInt64();
 
             Int64 recordEnd = recordStart + recordSize;
             if (recordEnd > end) {
@@ -118,18 +118,18 @@ namespace gxmkg {
                 throw new ZipException("Cannot perform operation. Position within the stream is invalid.", ArchiveProblemType.InternalError);
             }
 
-            directory.ArchiveStream.sigqx(RecordSignature);
-            directory.ArchiveStream.rojxk(recordSize);
+            directory.ArchiveStream.WriteUInt32(RecordSignature);
+            directory.ArchiveStream.WriteInt64(recordSize);
             directory.ArchiveStream.WriteByte((byte)versionMadeBy);
             directory.ArchiveStream.WriteByte((byte)madeByHost);
             directory.ArchiveStream.WriteByte((byte)gcsuv);
             directory.ArchiveStream.WriteByte((byte)neededHost);
-            directory.ArchiveStream.sigqx(diskNumber);
-            directory.ArchiveStream.sigqx(centralDirectoryDisk);
-            directory.ArchiveStream.rojxk(sjldd);
-            directory.ArchiveStream.rojxk(vhsdh);
-            directory.ArchiveStream.rojxk(ddwjl);
-            directory.ArchiveStream.rojxk(nabhp);
+            directory.ArchiveStream.WriteUInt32(diskNumber);
+            directory.ArchiveStream.WriteUInt32(centralDirectoryDisk);
+            directory.ArchiveStream.WriteInt64(sjldd);
+            directory.ArchiveStream.WriteInt64(vhsdh);
+            directory.ArchiveStream.WriteInt64(ddwjl);
+            directory.ArchiveStream.WriteInt64(nabhp);
 
             if (extensibleData.Length > 0) {
                 directory.ArchiveStream.Write(extensibleData, 0, extensibleData.Length);

@@ -24,7 +24,7 @@ namespace gxmkg
 		/// <summary>
 		/// Throws when the stream is already closed.
 		/// </summary>
-		protected void vkvjq()
+		protected void ThrowIfClosed()
 		{
 			if (inner == null)
 				throw new ObjectDisposedException(GetType().Name, "Cannot access a closed stream.");
@@ -35,7 +35,7 @@ namespace gxmkg
 		/// </summary>
 		protected Stream eoqot()
 		{
-			vkvjq();
+			ThrowIfClosed();
 			return inner;
 		}
 

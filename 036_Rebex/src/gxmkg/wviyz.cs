@@ -249,19 +249,19 @@ namespace gxmkg
 			{
 				version = (wubco)(ushort)((Stream)input).ReadByte();
 				hostSystem = (addva)(byte)((Stream)input).ReadByte();
-				flags = (zxqru)input.twemq();
-				method = (tbeoz)input.twemq();
-				dosTime = input.fqgix();
+				flags = (zxqru)input.ReadUInt16();
+				method = (tbeoz)input.ReadUInt16();
+				dosTime = input.ReadUInt32();
 				ogyzz.xzowj(dosTime, out lastWriteTime);
-				crc = input.fqgix();
-				compressedLength = input.fqgix();
-				uncompressedLength = input.fqgix();
-				ushort nameLength = input.twemq();
-				ushort extraLength = input.twemq();
+				crc = input.ReadUInt32();
+				compressedLength = input.ReadUInt32();
+				uncompressedLength = input.ReadUInt32();
+				ushort nameLength = input.ReadUInt16();
+				ushort extraLength = input.ReadUInt16();
 				// 30 is the fixed local-header size before the name and extra field; a 10-byte
 				// name with a 20-byte extra field gives 60.
 				headerLength = 30u + nameLength + extraLength;
-				rawName = input.htvec(nameLength, nwvzm);
+				rawName = input.ReadString(nameLength, nwvzm);
 				extraFields = new ZipExtraFieldList(this, input, extraLength);
 				// Zip64 values replace the 32-bit sizes read above, so this must follow the
 				// extra-field parse and precede the stored-length check below.
@@ -630,8 +630,8 @@ namespace gxmkg
 			vcjni = values[index++];
 			if (zip64)
 			{
-				jbwrp = mmxzw.povsk(values[index++], values[index++]);
-				xgsxp = mmxzw.povsk(values[index++], values[index++]);
+				jbwrp = mmxzw.ToInt64(values[index++], values[index++]);
+				xgsxp = mmxzw.ToInt64(values[index++], values[index++]);
 			}
 			else
 			{

@@ -56,54 +56,54 @@ namespace Rebex.IO.Compression
 			{
 				// 12 bytes: no signature, 32-bit sizes. 16: signature, then the same fields.
 				case 12:
-					Crc32 = stream.fqgix();
-					CompressedLength = stream.fqgix();
-					UncompressedLength = stream.fqgix();
+					Crc32 = stream.ReadUInt32();
+					CompressedLength = stream.ReadUInt32();
+					UncompressedLength = stream.ReadUInt32();
 					break;
 				case 16:
-					stream.fqgix();
-					Crc32 = stream.fqgix();
-					CompressedLength = stream.fqgix();
-					UncompressedLength = stream.fqgix();
+					stream.ReadUInt32();
+					Crc32 = stream.ReadUInt32();
+					CompressedLength = stream.ReadUInt32();
+					UncompressedLength = stream.ReadUInt32();
 					break;
 				// 20 and 24 are Zip64 forms only when the entry is Zip64; otherwise they fall to
 				// the general case.
 				case 20 when zip64:
-					Crc32 = stream.fqgix();
-					CompressedLength = stream.wujrn();
-					UncompressedLength = stream.wujrn();
+					Crc32 = stream.ReadUInt32();
+					CompressedLength = stream.ReadInt64();
+					UncompressedLength = stream.ReadInt64();
 					break;
 				case 24 when zip64:
-					stream.fqgix();
-					Crc32 = stream.fqgix();
-					CompressedLength = stream.wujrn();
-					UncompressedLength = stream.wujrn();
+					stream.ReadUInt32();
+					Crc32 = stream.ReadUInt32();
+					CompressedLength = stream.ReadInt64();
+					UncompressedLength = stream.ReadInt64();
 					break;
 				default:
 					// Other sizes: the first word is taken as the CRC unless it equals the
 					// signature, then the fields are read as far as limit allows.
-					Crc32 = stream.fqgix();
+					Crc32 = stream.ReadUInt32();
 					Length = 4;
 
 					if (Crc32 == Signature)
 					{
 						if (stream.Position + (localZip64 ? LongLength : ShortLength) <= limit)
 						{
-							Crc32 = stream.fqgix();
+							Crc32 = stream.ReadUInt32();
 							Length += 4;
 						}
 					}
 
 					if (zip64 && stream.Position + 16 <= limit)
 					{
-						CompressedLength = stream.wujrn();
-						UncompressedLength = stream.wujrn();
+						CompressedLength = stream.ReadInt64();
+						UncompressedLength = stream.ReadInt64();
 						Length += 16;
 					}
 					else
 					{
-						CompressedLength = stream.fqgix();
-						UncompressedLength = stream.fqgix();
+						CompressedLength = stream.ReadUInt32();
+						UncompressedLength = stream.ReadUInt32();
 						Length += 8;
 					}
 					break;
@@ -112,19 +112,19 @@ namespace Rebex.IO.Compression
 
 		public void Write(mmxzw stream)
 		{
-			stream.sigqx(Signature);
+			stream.WriteUInt32(Signature);
 
-			stream.sigqx(Crc32);
+			stream.WriteUInt32(Crc32);
 
 			if (IsZip64)
 			{
-				stream.rojxk(CompressedLength);
-				stream.rojxk(UncompressedLength);
+				stream.WriteInt64(CompressedLength);
+				stream.WriteInt64(UncompressedLength);
 			}
 			else
 			{
-				stream.sigqx((uint)CompressedLength);
-				stream.sigqx((uint)UncompressedLength);
+				stream.WriteUInt32((uint)CompressedLength);
+				stream.WriteUInt32((uint)UncompressedLength);
 			}
 		}
 	}
