@@ -261,13 +261,13 @@ namespace gxmkg {
 					for (int index = 0; index < items.Count; index++) {
 						// With jrldy set, items whose zdzav check fails are reported rather than
 						// queued, with the reason depending on UsesPkwareStrongEncryption.
-						if (jrldy && !items[index].fawnw.zdzav(true)) {
+						if (jrldy && !items[index].Entry.zdzav(true)) {
 							string sourcePath = yrvon(folder.selwy, items[index].Name, true);
 							string targetPath = yrvon(folder.wyjle, items[index].Name, false);
 
 							lbqkw.norug((svlgq)items[index], sourcePath, targetPath);
 
-							string reason = items[index].fawnw.UsesPkwareStrongEncryption ? "This file uses PKWARE's proprietary encryption algorithm." : "Item type or compression method or encryption method is not supported.";
+							string reason = items[index].Entry.UsesPkwareStrongEncryption ? "This file uses PKWARE's proprietary encryption algorithm." : "Item type or compression method or encryption method is not supported.";
 							var error = gqdhi(ovhae.Format("Item cannot be extracted ('{0}'): {1}", sourcePath, reason), null, jmhxd.CannotExtract);
 
 							sdoha skipAction;

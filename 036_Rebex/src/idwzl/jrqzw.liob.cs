@@ -220,7 +220,7 @@ namespace idwzl
         {
             // The full item count is returned whether or not enumeration happens, so callers can
             // use this method just to count.
-            ZipItemCollection items = zipArchive.spwym(pathContext.hmvdn);
+            ZipItemCollection items = zipArchive.GetDirectoryItems(pathContext.hmvdn);
 
             if (enumerate)
             {
@@ -235,7 +235,7 @@ namespace idwzl
                     for (i = 0; i < items.Count; i++)
                     {
                         // check if we can read the contents
-                        if (downloading && !items[i].fawnw.zdzav(true))
+                        if (downloading && !items[i].Entry.zdzav(true))
                         {
                             // cannot unpack, issue exception
 
@@ -250,7 +250,7 @@ namespace idwzl
 
                             // The message distinguishes the PKWARE proprietary encryption case
                             // from other unsupported types and methods.
-                            string what = items[i].fawnw.UsesPkwareStrongEncryption ?
+                            string what = items[i].Entry.UsesPkwareStrongEncryption ?
                                 "This file uses PKWARE's proprietary encryption algorithm." :
                                 "Item type or compression method or encryption method is not supported.";
 
