@@ -228,13 +228,13 @@ namespace Ftp.Internal
 						case 'm':
 							try
 							{
-								long l = long.Parse(line.Substring(factStart+1, i-factStart-1));
+								long time = long.Parse(line.Substring(factStart+1, i-factStart-1));
 								// Seconds from 0001-01-01 to 1970-01-01; adding it converts the
 								// Unix seconds to DateTime ticks, e.g. 0 becomes
 								// 621355968000000000 ticks (treated as UTC by ToLocalTime).
 								const long TickOffset = 62135596800L;
-								l = (l+TickOffset)*TimeSpan.TicksPerSecond;
-								lastModified = new DateTime(l).ToLocalTime();
+								time = (time+TickOffset)*TimeSpan.TicksPerSecond;
+								lastModified = new DateTime(time).ToLocalTime();
 							}
 							catch
 							{

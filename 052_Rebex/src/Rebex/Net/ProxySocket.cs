@@ -377,12 +377,12 @@ namespace Rebex.Net
             base.Connect( _proxy, timeout );
             Send( System.Text.Encoding.ASCII.GetBytes( connectReq ) );
 
-            byte[] bb = new byte[ 16 ];
+            byte[] buffer = new byte[ 16 ];
             // The first 12 bytes hold the status line prefix, e.g. "HTTP/1.1 200", enough to check
             // the version and status code.
-            Receive( bb, 12, timeout );
+            Receive( buffer, 12, timeout );
 
-            string reply = System.Text.Encoding.ASCII.GetString( bb, 0, 12 );
+            string reply = System.Text.Encoding.ASCII.GetString( buffer, 0, 12 );
             if ( reply.Substring( 0, 5 ) != "HTTP/" )
                 throw new ProxySocketException( FtpResource.GetString( "Socket.Http.InvalidResponse" ));
 
@@ -398,8 +398,8 @@ namespace Rebex.Net
             {
                 if ( Available > 0 )
                 {
-                    int read = Receive( bb, 1, SocketFlags.None);
-                    reply += System.Text.Encoding.ASCII.GetString( bb, 0, read );
+                    int read = Receive( buffer, 1, SocketFlags.None);
+                    reply += System.Text.Encoding.ASCII.GetString( buffer, 0, read );
 
                     if ( !Connected )
                         throw new ProxySocketException( FtpResource.GetString( "Socket.ClosedTooSoon" ) );
@@ -570,13 +570,13 @@ namespace Rebex.Net
 
         public override EndPoint Listen( ProxySocket controlSocket, int timeout )
         {
-            ProxySocks4Socket ps4s = controlSocket as ProxySocks4Socket;
-            if ( ps4s == null )
+            ProxySocks4Socket socks4Socket = controlSocket as ProxySocks4Socket;
+            if ( socks4Socket == null )
                 throw new ProxySocketException( FtpResource.GetString( "Socket.Socks4.InvalidControlSocket" ) );
 
             // BIND (command 2) names the server already reached through the control socket, so
             // that socket must also be a SOCKS4 one and connected.
-            IPEndPoint localEndPoint = Connect( 2, ps4s._remoteEndPoint.Address.Address, ps4s._remoteEndPoint.Port, null, timeout );
+            IPEndPoint localEndPoint = Connect( 2, socks4Socket._remoteEndPoint.Address.Address, socks4Socket._remoteEndPoint.Port, null, timeout );
             // A zero address or port in the BIND reply is replaced with the proxy's own.
             if ( localEndPoint.Address.Address == 0 )
                 localEndPoint.Address.Address = _proxy.Address.Address;
@@ -878,13 +878,13 @@ namespace Rebex.Net
 
         public override EndPoint Listen( ProxySocket controlSocket, int timeout )
         {
-            ProxySocks5Socket ps5s = controlSocket as ProxySocks5Socket;
-            if ( ps5s == null )
+            ProxySocks5Socket socks5Socket = controlSocket as ProxySocks5Socket;
+            if ( socks5Socket == null )
                 throw new ProxySocketException( FtpResource.GetString( "Socket.Socks5.InvalidControlSocket" ));
 
             // Bind uses the target stored by the control socket, so Connect must have run on that
             // socket first.
-            return Connect( 2, ps5s._address, ps5s._port, ps5s._serverName, timeout );
+            return Connect( 2, socks5Socket._address, socks5Socket._port, socks5Socket._serverName, timeout );
         }
 
         public override void Accept( int timeout )
