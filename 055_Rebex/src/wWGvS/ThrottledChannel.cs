@@ -69,13 +69,13 @@ namespace wWGvS {
             return maxBlockSize;
         }
 
-        private void SetSpeed(int value, Direction what) {
+        private void SetSpeed(int value, Direction direction) {
             if (value < 0)
                 throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("value", value, "Argument is out of range of valid values.");
             // Both 0 and int.MaxValue mean unlimited and return the direction to full 65536-byte
             // blocks.
             if (value == 0 || value == int.MaxValue) {
-                switch (what) {
+                switch (direction) {
                     case Direction.Read:
                         _maximumReadSpeed = 0;
                         _nextReadBlockTime = 0;
@@ -90,7 +90,7 @@ namespace wWGvS {
                         break;
                 }
             } else {
-                switch (what) {
+                switch (direction) {
                     case Direction.Read:
                         _maximumReadSpeed = value;
                         long bytesPerSecond = (long)value * 1024L;
@@ -112,9 +112,9 @@ namespace wWGvS {
             }
         }
 
-        private long WaitForNextBlock(Direction what) {
+        private long WaitForNextBlock(Direction direction) {
             long nextBlockTime;
-            switch (what) {
+            switch (direction) {
                 case Direction.Read:
                     nextBlockTime = _nextReadBlockTime;
                     break;
@@ -139,8 +139,8 @@ namespace wWGvS {
                     return now;
                 // The schedule is never ahead by more than one block time unless the tick counter
                 // wrapped; in that case the schedule restarts from the current time.
-                if (value > (what == Direction.Read ? _milisecondsPerReadBlock : _milisecondsPerWriteBlock)) {
-                    if (what == Direction.Read)
+                if (value > (direction == Direction.Read ? _milisecondsPerReadBlock : _milisecondsPerWriteBlock)) {
+                    if (direction == Direction.Read)
                         _nextReadBlockTime = now;
                     else
                         _nextWriteBlockTime = now;
@@ -148,8 +148,7 @@ namespace wWGvS {
                 }
                 // Sleeps one millisecond less than the remaining time, and Sleep(0) only yields,
                 // so the loop wakes in time and checks again.
-                int tmp = Math.Max((int)(value / 0xFFFFFFFFL) - 1, 0);
-                Thread.Sleep(tmp);
+                Thread.Sleep(Math.Max((int)(value / 0xFFFFFFFFL) - 1, 0));
             }
         }
 
@@ -159,10 +158,10 @@ namespace wWGvS {
 
         // When the transfer is more than half a second late, the next block time is reset.
 
-        private void UpdateNextBlockTime(Direction what, long beganWait, int count, int count2) {
+        private void UpdateNextBlockTime(Direction direction, long beganWait, int count, int blockSize) {
             long nextBlockTime;
             long milisecondsPerBlock;
-            switch (what) {
+            switch (direction) {
                 case Direction.Read:
                     nextBlockTime = _nextReadBlockTime;
                     milisecondsPerBlock = _milisecondsPerReadBlock;
@@ -179,7 +178,7 @@ namespace wWGvS {
                 return;
 
             // update timeout for next write
-            milisecondsPerBlock = milisecondsPerBlock * count / count2;
+            milisecondsPerBlock = milisecondsPerBlock * count / blockSize;
             nextBlockTime += milisecondsPerBlock;
 
             // when time is late (more than half a second) set the new next block time
@@ -189,7 +188,7 @@ namespace wWGvS {
             if (lateTime > 500)
                 nextBlockTime = beganWait + milisecondsPerBlock;
 
-            switch (what) {
+            switch (direction) {
                 case Direction.Read:
                     _nextReadBlockTime = nextBlockTime;
                     break;
