@@ -1494,9 +1494,9 @@ namespace Rebex.Net
 
 				var queue = new Queue();
 
-				long sent = 0;
-				int lastUp = Environment.TickCount;
-				long speed = 0;
+				long bytesPerSecond = 0;
+				int lastTick = Environment.TickCount;
+				long lastReportedBytes = 0;
 
 				// the progress total is based on the local stream, not on the remote file size
 				long total;
@@ -1520,7 +1520,7 @@ namespace Rebex.Net
 				}
 
 				// raise with total, but without time or anything magical
-				RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, 0, total, remotePath, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+				RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, 0, total, remotePath, sourcePathForLogging, ref lastReportedBytes, ref bytesPerSecond, ref lastTick);
 
 				try
 				{
@@ -1587,14 +1587,14 @@ namespace Rebex.Net
 								bytesWritten++;
 								remoteOffset++;
 
-								RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, bytesWritten, total, remotePath, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+								RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, bytesWritten, total, remotePath, sourcePathForLogging, ref lastReportedBytes, ref bytesPerSecond, ref lastTick);
 								toRead = 0;
 							}
 						}
 
 						if (toRead == 0)
 						{
-							RaiseTransferProgress(signal.State, SftpTransferState.Uploading, true, bytesWritten, total, remotePath, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+							RaiseTransferProgress(signal.State, SftpTransferState.Uploading, true, bytesWritten, total, remotePath, sourcePathForLogging, ref lastReportedBytes, ref bytesPerSecond, ref lastTick);
 							return bytesWritten;
 						}
 
@@ -1636,7 +1636,7 @@ namespace Rebex.Net
 						bytesWritten += toRead;
 						remoteOffset += toRead;
 
-						RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, bytesWritten, total, remotePath, sourcePathForLogging, ref speed, ref sent, ref lastUp);
+						RaiseTransferProgress(signal.State, SftpTransferState.Uploading, false, bytesWritten, total, remotePath, sourcePathForLogging, ref lastReportedBytes, ref bytesPerSecond, ref lastTick);
 					}
 				}
 				finally
@@ -1739,9 +1739,9 @@ namespace Rebex.Net
 
 				var queue = new Queue();
 
-				long bytesReadTotal = 0;
-				int lastUp = Environment.TickCount;
-				long speed = 0;
+				long bytesPerSecond = 0;
+				int lastTick = Environment.TickCount;
+				long lastReportedBytes = 0;
 
 				Rebex.Net.SftpOpenMode f = Rebex.Net.SftpOpenMode.Read;
 				if ((_options & SftpOptions.UseReadWriteModeForDownloads) != 0)
@@ -1770,7 +1770,7 @@ namespace Rebex.Net
 				}
 
 				// raise with total, but without time or anything magical
-				RaiseTransferProgress(signal.State, SftpTransferState.Downloading, false, 0, total, remotePath, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+				RaiseTransferProgress(signal.State, SftpTransferState.Downloading, false, 0, total, remotePath, targetPathForLogging, ref lastReportedBytes, ref bytesPerSecond, ref lastTick);
 
 				try
 				{
@@ -1843,7 +1843,7 @@ namespace Rebex.Net
 
 						if (toRead == 0)
 						{
-							RaiseTransferProgress(signal.State, SftpTransferState.Downloading, true, bytesRead, total, remotePath, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+							RaiseTransferProgress(signal.State, SftpTransferState.Downloading, true, bytesRead, total, remotePath, targetPathForLogging, ref lastReportedBytes, ref bytesPerSecond, ref lastTick);
 							return bytesRead;
 						}
 						else
@@ -1856,7 +1856,7 @@ namespace Rebex.Net
 							throw rri.Error;
 						}
 
-						RaiseTransferProgress(signal.State, SftpTransferState.Downloading, false, bytesRead, total, remotePath, targetPathForLogging, ref speed, ref bytesReadTotal, ref lastUp);
+						RaiseTransferProgress(signal.State, SftpTransferState.Downloading, false, bytesRead, total, remotePath, targetPathForLogging, ref lastReportedBytes, ref bytesPerSecond, ref lastTick);
 
 						// a short read: drain the outstanding requests and continue right after the received data
 						if (rri.Count != toRead)
