@@ -183,7 +183,7 @@ namespace ImapInternals
                 if (callback == null) return;
 
                 // NULL, !NULL -> !NULL (create ssl debug info handler)
-                _tlsCallback = new TlsDebugEventHandler(CallResourceDataEvents);
+                _tlsCallback = new TlsDebugEventHandler(TlsCallback);
                 _tls.DebugLevel = level;
                 _tls.Debug += _tlsCallback;
             }
@@ -208,7 +208,7 @@ namespace ImapInternals
         /// Forwards TLS debug events with the Imap object as sender; the handler is read into a
         /// local once, so a concurrent change cannot null it between the check and the call.
         /// </summary>
-        private void CallResourceDataEvents(object sender, TlsDebugEventArgs e)
+        private void TlsCallback(object sender, TlsDebugEventArgs e)
         {
             TlsDebugEventHandler handler = this._tlsDebugEvent;
 
