@@ -2,11 +2,11 @@ using System;
 
 namespace alvodor
 {
-    internal static class dlhxw
+    internal static class GraphContentUtils
     {
         // == public API ==================================================================================================
 
-        public static bool lnbyd(string contentType)
+        public static bool IsJsonContentType(string contentType)
         {
             if (string.IsNullOrEmpty(contentType))
                 return true;
@@ -15,12 +15,12 @@ namespace alvodor
             contentType = contentType.TrimStart();
 
             // compared with OrdinalIgnoreCase
-            if (!contentType.StartsWith(dlhxw.jmbih, StringComparison.OrdinalIgnoreCase))
+            if (!contentType.StartsWith(GraphContentUtils.JsonContentType, StringComparison.OrdinalIgnoreCase))
                 return false;
 
             // length ensures there is no space before ';'
-            if (contentType.Length == dlhxw.jmbih.Length || contentType[dlhxw.jmbih.Length] == ';' ||
-                char.IsWhiteSpace(contentType[dlhxw.jmbih.Length]))
+            if (contentType.Length == GraphContentUtils.JsonContentType.Length || contentType[GraphContentUtils.JsonContentType.Length] == ';' ||
+                char.IsWhiteSpace(contentType[GraphContentUtils.JsonContentType.Length]))
             {
                 return true;
             }
@@ -31,20 +31,20 @@ namespace alvodor
         // == internals ===================================================================================================
 
         // json content type
-        private const string jmbih = "application/json";
+        private const string JsonContentType = "application/json";
 
         /// <summary>
         /// Null or empty gives one shared empty array that callers must not change.
         /// </summary>
-        internal static byte[] hwktn(string base64)
+        internal static byte[] FromBase64String(string base64)
         {
             if (string.IsNullOrEmpty(base64))
-                return xpvcd;
+                return EmptyByteArray;
 
             return System.Convert.FromBase64String(base64);
         }
 
         // empty result for missing data
-        private static readonly byte[] xpvcd = new byte[0];
+        private static readonly byte[] EmptyByteArray = new byte[0];
     }
 }

@@ -5,11 +5,11 @@ namespace alvodor
     /// <summary>
     /// Mail Body Content-Type, Importance and Flag Status.
     /// </summary>
-    internal static class emece
+    internal static class GraphMapping
     {
         // Mail Body Content-Type.
 
-        public static bool uhqyl(Rebex.Net.GraphBodyContentType contentType)
+        public static bool TryMapBodyContentType(Rebex.Net.GraphBodyContentType contentType)
         {
             switch (contentType)
             {
@@ -27,7 +27,7 @@ namespace alvodor
         /// Builds a Prefer header value; Default has no value and throws, so callers must resolve
         /// it first.
         /// </summary>
-        public static string ckbbt(GraphBodyContentType contentType)
+        public static string MapBodyContentType(GraphBodyContentType contentType)
         {
             switch (contentType)
             {
@@ -44,19 +44,19 @@ namespace alvodor
 
         // Mail Importance.
 
-        public static Rebex.Net.GraphImportance mqeyt(string str)
+        public static Rebex.Net.GraphImportance MapImportance(string importance)
         {
-            if (str == null)
+            if (importance == null)
             {
                 return Rebex.Net.GraphImportance.Normal;
             }
 
-            if (str.Equals("low", System.StringComparison.OrdinalIgnoreCase))
+            if (importance.Equals("low", System.StringComparison.OrdinalIgnoreCase))
             {
                 return Rebex.Net.GraphImportance.Low;
             }
 
-            if (str.Equals("high", System.StringComparison.OrdinalIgnoreCase))
+            if (importance.Equals("high", System.StringComparison.OrdinalIgnoreCase))
             {
                 return Rebex.Net.GraphImportance.High;
             }
@@ -67,7 +67,7 @@ namespace alvodor
         /// <summary>
         /// Values outside the enum are written as "normal".
         /// </summary>
-        public static string jzanm(Rebex.Net.GraphImportance importance)
+        public static string MapMailPriority(Rebex.Net.GraphImportance importance)
         {
             switch (importance)
             {
@@ -83,7 +83,7 @@ namespace alvodor
             }
         }
 
-        public static bool pepbt(Rebex.Net.GraphImportance importance)
+        public static bool TryMapImportance(Rebex.Net.GraphImportance importance)
         {
             switch (importance)
             {
@@ -99,19 +99,19 @@ namespace alvodor
 
         // Mail Flag Status.
 
-        public static Rebex.Net.GraphFlagStatus yetnw(string str)
+        public static Rebex.Net.GraphFlagStatus MapFlagStatus(string followUpFlag)
         {
-            if (str == null)
+            if (followUpFlag == null)
             {
                 return Rebex.Net.GraphFlagStatus.None;
             }
 
-            if (str.Equals("complete", System.StringComparison.OrdinalIgnoreCase))
+            if (followUpFlag.Equals("complete", System.StringComparison.OrdinalIgnoreCase))
             {
                 return Rebex.Net.GraphFlagStatus.Completed;
             }
 
-            if (str.Equals("flagged", System.StringComparison.OrdinalIgnoreCase))
+            if (followUpFlag.Equals("flagged", System.StringComparison.OrdinalIgnoreCase))
             {
                 return Rebex.Net.GraphFlagStatus.Flagged;
             }
@@ -122,9 +122,9 @@ namespace alvodor
         /// <summary>
         /// None and unknown values are written as "notFlagged".
         /// </summary>
-        public static string numtp(Rebex.Net.GraphFlagStatus readStatus)
+        public static string MapFollowUpFlag(Rebex.Net.GraphFlagStatus status)
         {
-            switch (readStatus)
+            switch (status)
             {
                 case GraphFlagStatus.Completed:
                     return "complete";
@@ -138,7 +138,7 @@ namespace alvodor
             }
         }
 
-        public static bool bmukc(Rebex.Net.GraphFlagStatus flagStatus)
+        public static bool TryMapFlagStatus(Rebex.Net.GraphFlagStatus flagStatus)
         {
             switch (flagStatus)
             {

@@ -3,11 +3,11 @@ using System;
 
 namespace swhhl
 {
-	internal static class uslmg
+	internal static class GraphContentUtils
 	{
 		#region Constants
 
-		private const String krtbo = "application/json";
+		private const String JsonContentType = "application/json";
 
 		#endregion
 
@@ -16,7 +16,7 @@ namespace swhhl
 		/// <summary>
 		/// A missing content type counts as JSON.
 		/// </summary>
-		public static Boolean awgas(String contentType)
+		public static Boolean IsJsonContentType(String contentType)
 		{
 			// make no structural contentType, e.g. application/json; charset=utf-8
 			if (String.IsNullOrEmpty(contentType))
@@ -25,21 +25,21 @@ namespace swhhl
 			contentType = contentType.TrimStart();
 
 			// check for application/json
-			if (!contentType.StartsWith(krtbo, StringComparison.OrdinalIgnoreCase))
+			if (!contentType.StartsWith(JsonContentType, StringComparison.OrdinalIgnoreCase))
 				return false;
 
 			// be sure that it's not application/jsonbad fake header
 			// eat chars in header value e.g. ";" and space after content type
 			// sample could be "application/json; charset=UTF-8""
-			if (contentType.Length == krtbo.Length
-				|| contentType[krtbo.Length] == ';'
-				|| Char.IsWhiteSpace(contentType[krtbo.Length]))
+			if (contentType.Length == JsonContentType.Length
+				|| contentType[JsonContentType.Length] == ';'
+				|| Char.IsWhiteSpace(contentType[JsonContentType.Length]))
 				return true;
 
 			return false;
 		}
 
-		internal static Byte[] jqvma(String value)
+		internal static Byte[] FromBase64String(String value)
 		{
 			// Null or empty input returns one shared empty array and is not passed to the Base64
 			// decoder.
