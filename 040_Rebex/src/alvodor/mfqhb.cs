@@ -9,51 +9,51 @@ namespace alvodor
     /// </summary>
     internal class mfqhb : System.IO.TextWriter
     {
-        private System.IO.StreamWriter helia;
-        private System.IO.TextWriter fsnga;
-        private System.Text.Encoding pljed;
+        private System.IO.StreamWriter writer;
+        private System.IO.TextWriter additionalWriter;
+        private System.Text.Encoding encoding;
 
         public override System.Text.Encoding Encoding
         {
-            get { return this.pljed; }
+            get { return this.encoding; }
         }
 
         /// <summary>
-        /// writer may be null; the calls below then only write to the stream.
+        /// additionalWriter may be null; the calls below then only write to the stream.
         /// </summary>
-        public mfqhb(System.IO.Stream stream, System.Text.Encoding encoding, System.IO.TextWriter writer)
+        public mfqhb(System.IO.Stream stream, System.Text.Encoding encoding, System.IO.TextWriter additionalWriter)
         {
-            this.helia = new System.IO.StreamWriter(stream, encoding);
-            this.pljed = encoding;
-            this.fsnga = writer;
+            this.writer = new System.IO.StreamWriter(stream, encoding);
+            this.encoding = encoding;
+            this.additionalWriter = additionalWriter;
         }
 
         public override void Flush()
         {
-            this.helia.Flush();
-            if (this.fsnga != null)
-                this.fsnga.Flush();
+            this.writer.Flush();
+            if (this.additionalWriter != null)
+                this.additionalWriter.Flush();
         }
 
         public override void Write(char value)
         {
-            this.helia.Write(value);
-            if (this.fsnga != null)
-                this.fsnga.Write(value);
+            this.writer.Write(value);
+            if (this.additionalWriter != null)
+                this.additionalWriter.Write(value);
         }
 
         public override void Write(char[] buffer, int index, int count)
         {
-            this.helia.Write(buffer, index, count);
-            if (this.fsnga != null)
-                this.fsnga.Write(buffer, index, count);
+            this.writer.Write(buffer, index, count);
+            if (this.additionalWriter != null)
+                this.additionalWriter.Write(buffer, index, count);
         }
 
         public override void Write(string value)
         {
-            this.helia.Write(value);
-            if (this.fsnga != null)
-                this.fsnga.Write(value);
+            this.writer.Write(value);
+            if (this.additionalWriter != null)
+                this.additionalWriter.Write(value);
         }
 
         /// <summary>
@@ -63,9 +63,9 @@ namespace alvodor
         {
             if (disposing)
             {
-                this.helia.Close();
-                if (this.fsnga != null)
-                    this.fsnga.Close();
+                this.writer.Close();
+                if (this.additionalWriter != null)
+                    this.additionalWriter.Close();
             }
         }
     }

@@ -31,13 +31,13 @@ namespace swhhl
 
         #region Constructor
 
-        public jkbxs(Stream stream, Encoding encoding, TextWriter txt) 
+        public jkbxs(Stream stream, Encoding encoding, TextWriter additionalWriter) 
         {
 			// The stream writer belongs to this object, so disposing it also closes the underlying
 			// stream.
 			this.writer = new StreamWriter(stream, encoding);
 			this.encoding = encoding;
-			this.additionalWriter = txt;
+			this.additionalWriter = additionalWriter;
 		}
 		#endregion
 
