@@ -147,8 +147,8 @@ namespace Rebex.Net
                     try
                     {
                         this.PrepareGetRequest((string)this.urlBuilder.InitializeUser());
-                        string reader = await this.DoRequestAsync(null).ConfigureAwait(false);
-                        user = UserInfoParser.Parse(reader);
+                        string response = await this.DoRequestAsync(null).ConfigureAwait(false);
+                        user = UserInfoParser.Parse(response);
 
                         authenticated = true;
                     }
@@ -259,10 +259,10 @@ namespace Rebex.Net
             this.urlBuilder.InitializeUser().Resource("mailFolders", folderId.Id, null);
             this.PrepareGetRequest((string)this.urlBuilder);
 
-            var reader = await this.DoRequestAsync(null)
+            var response = await this.DoRequestAsync(null)
                 .ConfigureAwait(false);
 
-            return new GraphFolderInfo(FolderInfoParser.Parse(reader));
+            return new GraphFolderInfo(FolderInfoParser.Parse(response));
         }
 
         private async Task<GraphFolderCollection> GetFoldersCoreAsync(GraphFolderId folderId, GraphPageView pageView)
@@ -281,10 +281,10 @@ namespace Rebex.Net
             this.urlBuilder.Parameter("includeHiddenFolders=true", null, null).PageView(pageView ?? GraphPageView.Default);
             this.PrepareGetRequest((string)this.urlBuilder);
 
-            var reader = await this.DoRequestAsync(null)
+            var response = await this.DoRequestAsync(null)
                 .ConfigureAwait(false);
 
-            var folders = FolderListParser.Parse(reader);
+            var folders = FolderListParser.Parse(response);
 
             var res = new GraphFolderCollection();
 
@@ -342,10 +342,10 @@ namespace Rebex.Net
             RequestBody dataToSend = new RequestBody();
             RequestBodyWriter.WriteString(dataToSend, jsonBody);
 
-            var reader = await this.DoRequestAsync(dataToSend)
+            var response = await this.DoRequestAsync(dataToSend)
                 .ConfigureAwait(false);
 
-            return new GraphFolderInfo(FolderInfoParser.Parse(reader));
+            return new GraphFolderInfo(FolderInfoParser.Parse(response));
         }
     }
 }

@@ -64,8 +64,7 @@ namespace Rebex.Net
 			var content = await DoRequestAsync(wrapper).ConfigureAwait(false);
 			var dictionary = GraphMessageParser.Parse(content, GraphMessageFields.Default);
 
-			var result = new GraphMessageInfo(dictionary);
-			return result;
+			return new GraphMessageInfo(dictionary);
 		}
 
 		/// <summary>
