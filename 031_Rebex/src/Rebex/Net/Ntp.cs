@@ -65,9 +65,9 @@ namespace Rebex.Net
 		internal static object NtpAsyncOperation(object target, Enum operation, object[] args)
 		{
 			Ntp client = (Ntp)target;
-			switch ((ntps)operation)
+			switch ((NtpOperation)operation)
 			{
-				case ntps.GetTimeOp:
+				case NtpOperation.GetTimeOp:
 					return client.QueryResponse();
 				default:
 					throw new InvalidOperationException("Invalid asynchronous method.");
@@ -76,18 +76,18 @@ namespace Rebex.Net
 
 		internal new IAsyncResult BeginGetTime(AsyncCallback asyncCallback, object asyncState)
 		{
-			return BeginAsync(false, this, ntps.GetTimeOp, asyncCallback, asyncState);
+			return BeginAsync(false, this, NtpOperation.GetTimeOp, asyncCallback, asyncState);
 		}
 
 		internal new NtpResponse EndGetTime(IAsyncResult asyncResult)
 		{
-			return (NtpResponse)EndAsync(asyncResult, this, "GetTime", ntps.GetTimeOp);
+			return (NtpResponse)EndAsync(asyncResult, this, "GetTime", NtpOperation.GetTimeOp);
 		}
 
 		/// <summary>
 		/// Operations of this client.
 		/// </summary>
-		private enum ntps
+		private enum NtpOperation
 		{
 			GetTimeOp
 		}

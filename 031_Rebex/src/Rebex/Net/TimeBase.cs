@@ -9,10 +9,8 @@ using System.Threading.Tasks;
 using lagni;
 using rjjck = przdo.vdyep;
 using ahhdn = przdo.syofb;
-using ixtnh = przdo.NetworkHelper;
-using adgom = Rebex.StringUtil;
-using iihic = idwzl.OperationDispatcher;
-using yecuk = Rebex.ThreadedAsyncResult;
+using NetworkHelper = przdo.NetworkHelper;
+using OperationDispatcher = idwzl.OperationDispatcher;
 
 namespace Rebex.Net
 {
@@ -124,7 +122,7 @@ namespace Rebex.Net
 		{
 			// Operations of this class's own enum are run here; every other operation enum is
 			// handed to Ntp.
-			if (operation.GetType() == typeof(times))
+			if (operation.GetType() == typeof(TimeOperation))
 				return TimeAsyncOperation(target, operation, args);
 
 			return Ntp.NtpAsyncOperation(target, operation, args);
@@ -139,7 +137,7 @@ namespace Rebex.Net
 			if (client != null)
 				return client.StartOperation(taskBased, operation, callback, state, args);
 
-			var result = new yecuk(taskBased, new yecuk.OperationCallback(CallAsyncOperation), null, operation, null, callback, state, args);
+			var result = new ThreadedAsyncResult(taskBased, new ThreadedAsyncResult.OperationCallback(CallAsyncOperation), null, operation, null, callback, state, args);
 			result.Start();
 			return result;
 
@@ -151,10 +149,10 @@ namespace Rebex.Net
 		private bool
 			isBusy;
 
-		private yecuk
+		private ThreadedAsyncResult
 			pendingResult;
 
-		private iihic
+		private OperationDispatcher
 			synchronizationContext;
 
 		private IAsyncResult StartOperation(bool taskBased, Enum operation, AsyncCallback callback, object state, params object[] args)
@@ -168,13 +166,13 @@ namespace Rebex.Net
 
 				try
 				{
-					var result = new yecuk(taskBased, new yecuk.OperationCallback(CallAsyncOperation), this, operation, null, callback, state, args);
+					var result = new ThreadedAsyncResult(taskBased, new ThreadedAsyncResult.OperationCallback(CallAsyncOperation), this, operation, null, callback, state, args);
 					isBusy = true;
 					pendingResult = result;
 
 					// Captured under the lock before the operation starts, so it is already set
 					// when the operation runs.
-					synchronizationContext = iihic.ForCurrentThread();
+					synchronizationContext = OperationDispatcher.ForCurrentThread();
 
 					result.Start();
 
@@ -194,7 +192,7 @@ namespace Rebex.Net
 
 		internal static object EndAsyncCore(IAsyncResult asyncResult, TimeBase client, string methodName, out Exception error, params Enum[] operations)
 		{
-			var result = yecuk.End(asyncResult, (object)client, methodName, operations);
+			var result = ThreadedAsyncResult.End(asyncResult, (object)client, methodName, operations);
 
 			// Busy state is released even when the operation failed, so the client can start
 			// another call.
@@ -472,7 +470,7 @@ namespace Rebex.Net
 		/// <param name="ex">The exception.</param>
 		internal void ThrowSocketError(SocketException ex)
 		{
-			int code = ixtnh.GetErrorCode(ex);
+			int code = NetworkHelper.GetErrorCode(ex);
 
 			switch (code)
 			{
@@ -487,7 +485,7 @@ namespace Rebex.Net
 				case ConnectionRefusedError:
 					throw CreateException("Connection could not be established. The server at '" + this.remoteEndPoint + "' is probably down.", ex);
 				default:
-					throw CreateException(ixtnh.GetErrorMessage(code, ex.Message), ex);
+					throw CreateException(NetworkHelper.GetErrorMessage(code, ex.Message), ex);
 			}
 		}
 
@@ -543,20 +541,20 @@ namespace Rebex.Net
 		internal IPEndPoint GetIPEndPoint(string hostname, int port)
 		{
 			// A literal address is tried first; DNS is used only when that yields nothing.
-			var endpoint = ixtnh.ParseIPEndPoint(hostname, port);
+			var endpoint = NetworkHelper.ParseIPEndPoint(hostname, port);
 			if (endpoint != null)
 				return endpoint;
 
-			var entry = ixtnh.GetHostEntry(hostname);
+			var entry = NetworkHelper.GetHostEntry(hostname);
 			// A name that resolves to no address is reported as a time error rather than an empty
 			// endpoint.
 			if (entry.AddressList.Length == 0)
 			{
-				string message = adgom.Format("Host {0} has no IP address.", (object)hostname);
+				string message = StringUtil.Format("Host {0} has no IP address.", (object)hostname);
 				throw CreateException(message, null);
 			}
 
-			return ixtnh.GetPreferredEndPoint(entry, port);
+			return NetworkHelper.GetPreferredEndPoint(entry, port);
 		}
 
 		#endregion
@@ -617,11 +615,11 @@ namespace Rebex.Net
 		private static object TimeAsyncOperation(object target, Enum operation, object[] args)
 		{
 			TimeBase client = (TimeBase)target;
-			switch ((times)operation)
+			switch ((TimeOperation)operation)
 			{
-				case times.GetTimeOp:
+				case TimeOperation.GetTimeOp:
 					return client.GetTimeCore();
-				case times.SynchronizeSystemClockOp:
+				case TimeOperation.SynchronizeSystemClockOp:
 					client.SynchronizeSystemClockCore();
 					return null;
 				default:
@@ -630,34 +628,34 @@ namespace Rebex.Net
 		}
 		#endregion
 
-		private static Task<TResult> AsyncTaskOperation<TResult, TInnerResult>(TimeBase client, times operation, TaskToResult<TResult, TInnerResult> convertValue, object state, params object[] args)
+		private static Task<TResult> AsyncTaskOperation<TResult, TInnerResult>(TimeBase client, TimeOperation operation, TaskToResult<TResult, TInnerResult> convertValue, object state, params object[] args)
 		{
 			var tcs = new TaskCompletionSource<TResult>(state);
 
 			bool observeException = RequiresExceptionObservation(client, operation);
 			// This callback sets the task's result, cancellation or fault. Conversion and End
 			// failures are caught too, so the task always completes.
-			AsyncCallback ar = delegate (IAsyncResult asyncResult)
+			AsyncCallback callback = delegate (IAsyncResult asyncResult)
 			{
 				try
 				{
 					Exception ex;
 					// A null method name is passed because the task path has no matching public
 					// End method.
-					var res = EndAsyncCore(asyncResult, client, null, out ex, operation);
+					var result = EndAsyncCore(asyncResult, client, null, out ex, operation);
 					if (ex == null)
 					{
-						TResult conv;
+						TResult converted;
 						if (convertValue != null)
 						{
-							conv = convertValue((TInnerResult)res);
+							converted = convertValue((TInnerResult)result);
 						}
 						else
 						{
-							conv = (TResult)res;
+							converted = (TResult)result;
 						}
 
-						tcs.TrySetResult(conv);
+						tcs.TrySetResult(converted);
 					}
 					else if (ex is OperationCanceledException)
 					{
@@ -688,12 +686,12 @@ namespace Rebex.Net
 			};
 
 			// The returned IAsyncResult is discarded; completion comes only through the callback.
-			BeginAsync(true, client, operation, ar, state, args);
+			BeginAsync(true, client, operation, callback, state, args);
 
 			return tcs.Task;
 		}
 
-		private static Task<TResult> AsyncTaskOperation<TResult>(TimeBase client, times operation, object state, params object[] args)
+		private static Task<TResult> AsyncTaskOperation<TResult>(TimeBase client, TimeOperation operation, object state, params object[] args)
 		{
 			return AsyncTaskOperation<TResult, TResult>(client, operation, null, state, args);
 		}
@@ -713,7 +711,7 @@ namespace Rebex.Net
 			return BeginAsync(
 				false,
 				this,
-				times.GetTimeOp,
+				TimeOperation.GetTimeOp,
 				asyncCallback,
 				asyncState
 			);
@@ -729,7 +727,7 @@ namespace Rebex.Net
 		{
 			return AsyncTaskOperation<DateTime>(
 				this,
-				times.GetTimeOp,
+				TimeOperation.GetTimeOp,
 				state
 			);
 		}
@@ -746,7 +744,7 @@ namespace Rebex.Net
 				asyncResult,
 				this,
 				"GetTime",
-				times.GetTimeOp
+				TimeOperation.GetTimeOp
 			);
 		}
 
@@ -771,7 +769,7 @@ namespace Rebex.Net
 			return BeginAsync(
 				false,
 				this,
-				times.SynchronizeSystemClockOp,
+				TimeOperation.SynchronizeSystemClockOp,
 				asyncCallback,
 				asyncState
 			);
@@ -798,7 +796,7 @@ namespace Rebex.Net
 
 			return AsyncTaskOperation<object>(
 				this,
-				times.SynchronizeSystemClockOp,
+				TimeOperation.SynchronizeSystemClockOp,
 				state
 			);
 		}
@@ -813,7 +811,7 @@ namespace Rebex.Net
 				asyncResult,
 				this,
 				"SynchronizeSystemClock",
-				times.SynchronizeSystemClockOp
+				TimeOperation.SynchronizeSystemClockOp
 			);
 		}
 		#endregion
@@ -821,7 +819,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Operations supported by this Client.
 		/// </summary>
-		private enum times
+		private enum TimeOperation
 		{
 			/// <summary>
 			/// The GetTime() method.
