@@ -61,7 +61,7 @@ namespace Rebex.Net
 		/// Used for every numeric field, not only months. Returns -1 unless the text is 1 to 4
 		/// digits, so the value never exceeds 9999.
 		/// </summary>
-		static int ParseNumericMonth(string number)
+		static int ParseNumber(string number)
 		{
 			if (number.Length < 1 || number.Length > 4)
 			{
@@ -94,8 +94,8 @@ namespace Rebex.Net
 			{
 				return null;
 			}
-			int hours = ParseNumericMonth(daytime.Substring(1, 2));
-			int minutes = ParseNumericMonth(daytime.Substring(3, 2));
+			int hours = ParseNumber(daytime.Substring(1, 2));
+			int minutes = ParseNumber(daytime.Substring(3, 2));
 			if (hours < 0 || hours > 23)
 			{
 				return null;
@@ -194,9 +194,9 @@ namespace Rebex.Net
 			{
 				return null;
 			}
-			int year = ParseNumericMonth(field[0]);
-			int month = ParseNumericMonth(field[1]);
-			int day = ParseNumericMonth(field[2]);
+			int year = ParseNumber(field[0]);
+			int month = ParseNumber(field[1]);
+			int day = ParseNumber(field[2]);
 			if (year < 0 || year > 99)
 			{
 				return null;
@@ -221,8 +221,8 @@ namespace Rebex.Net
 			{
 				return double.NaN;
 			}
-			int integer = ParseNumericMonth(parts[0]);
-			int fraction = ParseNumericMonth(parts[1]);
+			int integer = ParseNumber(parts[0]);
+			int fraction = ParseNumber(parts[1]);
 			if (integer < 0 || integer > 999)
 			{
 				return double.NaN;
@@ -255,9 +255,9 @@ namespace Rebex.Net
 			{
 				return false;
 			}
-			int hours = ParseNumericMonth(parts[0]);
-			int minutes = ParseNumericMonth(parts[1]);
-			int seconds = ParseNumericMonth(parts[2]);
+			int hours = ParseNumber(parts[0]);
+			int minutes = ParseNumber(parts[1]);
+			int seconds = ParseNumber(parts[2]);
 			if (hours < 0 || hours > 23)
 			{
 				return false;
@@ -353,7 +353,7 @@ namespace Rebex.Net
 				{
 					// Numbers fill fields by position. The first is the day, the second the year,
 					// and later ones up to 99 are ignored.
-					int number = ParseNumericMonth(item);
+					int number = ParseNumber(item);
 					if (number >= 0)
 					{
 						if (day == 0)
@@ -444,7 +444,7 @@ namespace Rebex.Net
 					{
 						int offset = TryParseTimeZone(item);
 						// int.MinValue marks an unknown zone name.
-						if (offset > -2147483648)
+						if (offset > int.MinValue)
 						{
 							zone = new TimeSpan(offset, 0, 0);
 							continue;

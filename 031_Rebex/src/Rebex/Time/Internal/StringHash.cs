@@ -8,18 +8,18 @@ namespace Rebex.Time.Internal
 	{
 		internal static uint Compute(string value)
 		{
-			uint num = 0u;
+			uint hash = 0u;
 			// Null returns 0.
 			if (value != null)
 			{
-				num = 2166136261u;
+				hash = 2166136261u;
 				for (int i = 0; i < value.Length; i++)
 				{
 					// Hashes UTF-16 chars, not bytes; unchecked uint arithmetic wraps modulo 2^32.
-					num = (uint)(value[i] ^ num) * 16777619u;
+					hash = (value[i] ^ hash) * 16777619u;
 				}
 			}
-			return num;
+			return hash;
 		}
 	}
 }
