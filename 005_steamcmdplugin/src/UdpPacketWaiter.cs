@@ -34,8 +34,8 @@ public sealed class UdpPacketWaiter(IPAddress binding, int Port, Func<byte[], bo
 		{
 			// Reads a 16-bit little-endian length from bytes 1 and 2, e.g. 0x10, 0x01 gives 16 +
 			// 256 = 272.
-			int num = packet[1] + (packet[2] << 8);
-			if (num > 0 && num <= 509)
+			int length = packet[1] + (packet[2] << 8);
+			if (length > 0 && length <= 509)
 			{
 				return true;
 			}

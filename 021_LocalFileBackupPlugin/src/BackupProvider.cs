@@ -726,8 +726,7 @@ namespace LocalFileBackupPlugin
                 return RunningTask.FailureReason("The bucket name must only contain lower case letters (a-z), numbers (0-9), periods (.) and hyphens (-).");
             }
 
-            var task = tasks.CreateTask("Downloading Backup from S3", toDownload.Name, false, true).RunAsync(DownloadFromS3Async(toDownload, bucketName, RemoveRemoteCopy));
-            return task;
+            return tasks.CreateTask("Downloading Backup from S3", toDownload.Name, false, true).RunAsync(DownloadFromS3Async(toDownload, bucketName, RemoveRemoteCopy));
         }
 
         private Func<RunningTask, Task> DownloadFromS3Async(BackupManifest toDownload, string bucketName, bool RemoveRemoteCopy = false)
