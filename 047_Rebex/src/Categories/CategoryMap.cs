@@ -20,23 +20,23 @@ public class CategoryMap {
   /// algorithms, without the modern macro.
   /// </summary>
   public string[] GetLeafItems(string name) => System.Linq.Enumerable.ToArray(
-      System.Linq.Enumerable.Where(categories[name], q => !categories.ContainsKey(q)));
+      System.Linq.Enumerable.Where(categories[name], item => !categories.ContainsKey(item)));
 
   /// <summary>
   /// Entries that are keys are replaced by their expanded contents and duplicates are removed.
   /// Anything else passes through unchanged.
   /// </summary>
   public string[] Expand(string[] items) {
-    var a = new System.Collections.Generic.List<string>();
+    var result = new System.Collections.Generic.List<string>();
 
-    foreach (var d in items) {
-      if (categories.ContainsKey(d))
-        a.AddRange(Expand(categories[d]));
+    foreach (var item in items) {
+      if (categories.ContainsKey(item))
+        result.AddRange(Expand(categories[item]));
       else
-        a.Add(d);
+        result.Add(item);
     }
 
-    return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Distinct(a));
+    return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Distinct(result));
   }
 
   /// <summary>
@@ -44,21 +44,21 @@ public class CategoryMap {
   /// ["__MODERN", "foo"] against Encryption gives the nine modern ciphers and ["foo"].
   /// </summary>
   public (string[], string[]) Classify(string[] items) {
-    var a = new System.Collections.Generic.List<string>();
-    var b = new System.Collections.Generic.List<string>();
+    var known = new System.Collections.Generic.List<string>();
+    var unknown = new System.Collections.Generic.List<string>();
 
-    foreach (var c in items) {
-      if (categories.ContainsKey(c))
-        a.AddRange(Expand(categories[c]));
+    foreach (var item in items) {
+      if (categories.ContainsKey(item))
+        known.AddRange(Expand(categories[item]));
       else {
-        if (System.Linq.Enumerable.Any(categories.Values, x => System.Linq.Enumerable.Contains(x, c)))
-          a.Add(c);
+        if (System.Linq.Enumerable.Any(categories.Values, entries => System.Linq.Enumerable.Contains(entries, item)))
+          known.Add(item);
         else
-          b.Add(c);
+          unknown.Add(item);
       }
     }
 
-    return (a.ToArray(), b.ToArray());
+    return (known.ToArray(), unknown.ToArray());
   }
 
   /// <summary>
@@ -66,5 +66,5 @@ public class CategoryMap {
   /// AllMacro, is reported as unknown.
   /// </summary>
   public string[] GetUnknown(string[] items) => System.Linq.Enumerable.ToArray(
-      System.Linq.Enumerable.Where(items, z => System.Linq.Enumerable.All(categories.Values, x => !System.Linq.Enumerable.Contains(x, z))));
+      System.Linq.Enumerable.Where(items, item => System.Linq.Enumerable.All(categories.Values, entries => !System.Linq.Enumerable.Contains(entries, item))));
 }
