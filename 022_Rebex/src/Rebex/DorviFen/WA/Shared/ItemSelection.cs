@@ -147,15 +147,15 @@ namespace Rebex.DorviFen.WA.Shared
             {
                 if (obj != null)
                 {
-                    int num = ((this.Tag == 2) ? 2 : ((this.Tag != 1) ? 0 : 1));
-                    int num2 = ((obj.Tag == 2) ? 2 : ((obj.Tag != 1) ? 0 : 1));
-                    if (num == num2)
+                    int thisTag = ((this.Tag == 2) ? 2 : ((this.Tag != 1) ? 0 : 1));
+                    int otherTag = ((obj.Tag == 2) ? 2 : ((obj.Tag != 1) ? 0 : 1));
+                    if (thisTag == otherTag)
                     {
                         if (this is SomeSelected someSelected)
                         {
                             // This cast cannot fail, because equal tags mean obj is also
                             // SomeSelected.
-                            SomeSelected other = (SomeSelected)(object)obj;
+                            SomeSelected other = (SomeSelected)obj;
                             // Lists compare element by element with F#'s generic comparer, and a
                             // list that is a prefix of a longer one orders first. Ordering
                             // SomeSelected values needs the elements to be comparable at runtime.
@@ -166,7 +166,7 @@ namespace Rebex.DorviFen.WA.Shared
                     // Cases order by tag, so NoneSelected < AllSelected < SomeSelected. For
                     // example, NoneSelected against any SomeSelected gives 0 - 2 = -2, so callers
                     // should rely only on the sign.
-                    return num - num2;
+                    return thisTag - otherTag;
                 }
                 return 1;
             }
@@ -195,24 +195,24 @@ namespace Rebex.DorviFen.WA.Shared
             ItemSelection<T> other = (ItemSelection<T>)obj;
             if (this != null)
             {
-                if ((ItemSelection<T>)obj != null)
+                if (other != null)
                 {
-                    int num = ((this.Tag == 2) ? 2 : ((this.Tag != 1) ? 0 : 1));
-                    int num2 = ((other.Tag == 2) ? 2 : ((other.Tag != 1) ? 0 : 1));
-                    if (num == num2)
+                    int thisTag = ((this.Tag == 2) ? 2 : ((this.Tag != 1) ? 0 : 1));
+                    int otherTag = ((other.Tag == 2) ? 2 : ((other.Tag != 1) ? 0 : 1));
+                    if (thisTag == otherTag)
                     {
                         if (this is SomeSelected someSelected)
                         {
-                            SomeSelected someSelected2 = (SomeSelected)(object)other;
-                            return someSelected.item.CompareTo(someSelected2.item, comp);
+                            SomeSelected otherSelected = (SomeSelected)other;
+                            return someSelected.item.CompareTo(otherSelected.item, comp);
                         }
                         return 0;
                     }
-                    return num - num2;
+                    return thisTag - otherTag;
                 }
                 return 1;
             }
-            if ((ItemSelection<T>)obj != null)
+            if (other != null)
             {
                 return -1;
             }
@@ -224,16 +224,15 @@ namespace Rebex.DorviFen.WA.Shared
         {
             if (this != null)
             {
-                int num = 0;
+                int tag = 0;
                 if (this is SomeSelected someSelected)
                 {
-                    num = 2;
+                    tag = 2;
                     // For SomeSelected the tag 2 is mixed in as (2 << 6) + (2 >> 2) = 128 + 0 =
                     // 128, so the hash is the list's hash + 128 - 1640531527, wrapping on overflow
                     // because C# arithmetic is unchecked by default. The two cases without a list
                     // hash to their tags, 0 and 1.
-                    num = -1640531527 + (someSelected.item.GetHashCode(comp) + ((num << 6) + (num >> 2)));
-                    return num;
+                    return -1640531527 + (someSelected.item.GetHashCode(comp) + ((tag << 6) + (tag >> 2)));
                 }
                 return Tag;
             }
@@ -255,19 +254,19 @@ namespace Rebex.DorviFen.WA.Shared
             {
                 if (obj != null)
                 {
-                    int num = ((this.Tag == 2) ? 2 : ((this.Tag != 1) ? 0 : 1));
-                    int num2 = ((obj.Tag == 2) ? 2 : ((obj.Tag != 1) ? 0 : 1));
+                    int thisTag = ((this.Tag == 2) ? 2 : ((this.Tag != 1) ? 0 : 1));
+                    int otherTag = ((obj.Tag == 2) ? 2 : ((obj.Tag != 1) ? 0 : 1));
                     // Tags are compared before any list. SomeSelected with an empty list therefore
                     // never equals NoneSelected, and SomeSelected listing every item never equals
                     // AllSelected.
-                    if (num == num2)
+                    if (thisTag == otherTag)
                     {
                         if (this is SomeSelected someSelected)
                         {
-                            SomeSelected someSelected2 = (SomeSelected)(object)obj;
+                            SomeSelected otherSelected = (SomeSelected)obj;
                             // List elements are compared with the caller's comparer instead of the
                             // default used by Equals(ItemSelection<T>).
-                            return someSelected.item.Equals(someSelected2.item, comp);
+                            return someSelected.item.Equals(otherSelected.item, comp);
                         }
                         return true;
                     }
@@ -281,11 +280,10 @@ namespace Rebex.DorviFen.WA.Shared
         /// <summary>Equals(object) implementation.</summary>
         public bool Equals(object obj, IEqualityComparer comp)
         {
-            ItemSelection<T> lhs = this;
             // Anything that is not an ItemSelection<T>, including null, is unequal.
             if (obj is ItemSelection<T> rhs)
             {
-                return lhs.Equals(rhs, comp);
+                return Equals(rhs, comp);
             }
             return false;
         }
@@ -297,16 +295,16 @@ namespace Rebex.DorviFen.WA.Shared
             {
                 if (obj != null)
                 {
-                    int num = ((this.Tag == 2) ? 2 : ((this.Tag != 1) ? 0 : 1));
-                    int num2 = ((obj.Tag == 2) ? 2 : ((obj.Tag != 1) ? 0 : 1));
-                    if (num == num2)
+                    int thisTag = ((this.Tag == 2) ? 2 : ((this.Tag != 1) ? 0 : 1));
+                    int otherTag = ((obj.Tag == 2) ? 2 : ((obj.Tag != 1) ? 0 : 1));
+                    if (thisTag == otherTag)
                     {
                         if (this is SomeSelected someSelected)
                         {
-                            SomeSelected someSelected2 = (SomeSelected)(object)obj;
+                            SomeSelected otherSelected = (SomeSelected)obj;
                             // Lists are equal only with the same elements in the same order, so
                             // [a; b] differs from [b; a] and duplicates count.
-                            return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpList<T>>(someSelected.item, someSelected2.item);
+                            return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<FSharpList<T>>(someSelected.item, otherSelected.item);
                         }
                         return true;
                     }
