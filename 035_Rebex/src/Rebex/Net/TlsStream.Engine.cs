@@ -493,7 +493,7 @@ namespace Rebex.Net
 		private readonly Stream _stream;
 		private readonly EndPoint _localEndPoint;
 		private readonly EndPoint _remoteEndPoint;
-		private int _timeout = -1;
+		private int _timeout = System.Threading.Timeout.Infinite;
 		private bool _closed;
 
 		public StreamProtocolIO(Stream stream, EndPoint localEndPoint, EndPoint remoteEndPoint)
@@ -577,7 +577,7 @@ namespace Rebex.Net
 		private readonly TlsConnectionEnd _end;
 		private TlsParameters _parameters;
 		private IX509Certificate _peerCertificate;
-		private int _writeTimeout = -1;
+		private int _writeTimeout = System.Threading.Timeout.Infinite;
 
 		protected TlsStreamProtocol(ProtocolIO io, TlsConnectionEnd end)
 		{

@@ -91,7 +91,7 @@ namespace Rebex.Net
 			/// <summary>
 			/// -1 means wait without limit, matching Timeout.Infinite.
 			/// </summary>
-			private const int s_default = -1;        // Infinite
+			private const int s_default = Timeout.Infinite;
 
 			public int Read
 			{
@@ -594,9 +594,7 @@ namespace Rebex.Net
 
 			try
 			{
-				var count2 = _protocol!.Read(buffer, offset, count);
-
-				return count2;
+				return _protocol!.Read(buffer, offset, count);
 			}
 			catch (TlsException exception)
 			{
@@ -625,15 +623,15 @@ namespace Rebex.Net
 
 			try
 			{
-				var www = MemUtils.AsMemory(buffer, offset, count);
+				var remaining = MemUtils.AsMemory(buffer, offset, count);
 
 				// The protocol may accept fewer bytes than offered, so the loop keeps writing the
 				// rest until the whole range is sent; a zero count writes nothing.
-				while (www.Length > 0)
+				while (remaining.Length > 0)
 				{
-					var num = _protocol!.Write(www);
+					var written = _protocol!.Write(remaining);
 
-					www = www.Slice(num);
+					remaining = remaining.Slice(written);
 				}
 			}
 			catch (TlsException exception)
@@ -1041,9 +1039,7 @@ namespace Rebex.Net
 		{
 			try
 			{
-				var count = await _protocol!.ReadAsync(buffer).ConfigureAwait(false);
-
-				return count;
+				return await _protocol!.ReadAsync(buffer).ConfigureAwait(false);
 			}
 			catch (TlsException exception)
 			{
@@ -1060,9 +1056,9 @@ namespace Rebex.Net
 				// only after every byte has been handed to the protocol.
 				while (buffer.Length > 0)
 				{
-					var num = await _protocol!.WriteAsync(buffer).ConfigureAwait(false);
+					var written = await _protocol!.WriteAsync(buffer).ConfigureAwait(false);
 
-					buffer = buffer.Slice(num);
+					buffer = buffer.Slice(written);
 				}
 			}
 			catch (TlsException exception)
@@ -1263,7 +1259,7 @@ namespace Rebex.Net
 
 				// A socket error code of 10060 is treated as a timeout, after SocketUtils maps the
 				// socket exception to a Win32 error code.
-				if (cur is SocketException socketException && SocketUtils.ToWin32Error(socketException) == 10060)
+				if (cur is SocketException socketException && SocketUtils.ToWin32Error(socketException) == (int)SocketError.TimedOut)
 					throw new TimeoutException("The operation has timed out.", socketException);
 			}
 		}
@@ -1272,7 +1268,7 @@ namespace Rebex.Net
 		{
 			// Accepted values are -1 (infinite), 0, or at least 1000 milliseconds; for example 500
 			// or -2 throws, while 0, 1000 and 30000 are stored.
-			if (value < -1 || (value > 0 && value < 1000))
+			if (value < Timeout.Infinite || (value > 0 && value < 1000))
 				throw ExceptionUtils.CreateArgumentOutOfRangeException(nameof(value), value, "Timeout is out of range of valid values.");
 
 			lock (_syncObject)
