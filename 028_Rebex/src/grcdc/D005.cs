@@ -396,7 +396,7 @@ namespace grcdc
 			}
 		}
 
-		int sssou.nnqpm => exitCode;
+		int sssou.ExitCode => exitCode;
 
 		protected void SetExitCode(int code)
 		{
@@ -428,13 +428,13 @@ namespace grcdc
 			server.tnhzv(session, ex);
 		}
 
-		bool sssou.vlheg => running;
+		bool sssou.IsRunning => running;
 
 		/// <summary>
 		/// The terminal must be captured before the thread starts, because the streams and line
 		/// editing read it.
 		/// </summary>
-		void sssou.ugmgc()
+		void sssou.Execute()
 		{
 			terminal = context.mkbqg;
 			running = true;
@@ -445,18 +445,18 @@ namespace grcdc
 			thread.Start();
 		}
 
-		void sssou.qtydj()
+		void sssou.Cancel()
 		{
 			stopRequested = true;
 		}
 
-		void sssou.cmwmd()
+		void sssou.Abort()
 		{
 			closed = true;
 			OnClosing();
 		}
 
-		bool sssou.quiyv(int timeout)
+		bool sssou.Wait(int timeout)
 		{
 			return finishedEvent.WaitOne(timeout, false);
 		}

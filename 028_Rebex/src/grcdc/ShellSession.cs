@@ -161,8 +161,8 @@ namespace grcdc
 		{
 			// The exit handler is attached before the process starts, so an early exit is not
 			// missed.
-			mainProcess.njchi += OnProcessExited;
-			mainProcess.ugmgc();
+			mainProcess.Ended += OnProcessExited;
+			mainProcess.Execute();
 		}
 
 		Stream fccli.iwnqy()
@@ -269,11 +269,11 @@ namespace grcdc
 			try
 			{
 				currentProcess = process;
-				process.ugmgc();
+				process.Execute();
 				// Waits with no time limit. currentProcess is set only for this call, so that
 				// stopping the session can reach the process.
-				process.quiyv(-1);
-				return process.nnqpm;
+				process.Wait(-1);
+				return process.ExitCode;
 			}
 			finally
 			{
@@ -461,10 +461,10 @@ namespace grcdc
 			sssou process = currentProcess;
 			if (process != null)
 			{
-				process.qtydj();
+				process.Cancel();
 			}
-			mainProcess.qtydj();
-			bool stopped = mainProcess.quiyv(1000);
+			mainProcess.Cancel();
+			bool stopped = mainProcess.Wait(1000);
 			inputPipe.kijdq();
 			lock (syncRoot)
 			{
@@ -483,9 +483,9 @@ namespace grcdc
 			}
 			if (process != null)
 			{
-				process.cmwmd();
+				process.Abort();
 			}
-			mainProcess.cmwmd();
+			mainProcess.Abort();
 		}
 
 		private void OnProcessExited(object sender, EventArgs e)
@@ -504,12 +504,12 @@ namespace grcdc
 				{
 					errorPipe.avtfz.Close();
 				}
-				exitCode = mainProcess.nnqpm;
+				exitCode = mainProcess.ExitCode;
 				last = activeWriters == 0;
 			}
 			if (last)
 			{
-				channel.ztdvk(mainProcess.nnqpm);
+				channel.ztdvk(mainProcess.ExitCode);
 			}
 		}
 

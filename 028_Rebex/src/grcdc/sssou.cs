@@ -3,22 +3,22 @@ using System;
 namespace grcdc
 {
     /// <summary>
-    /// njchi is raised without event data.
+    /// Ended is raised without event data.
     /// </summary>
     internal interface sssou
 	{
-		int nnqpm { get; }
+		int ExitCode { get; }
 
-		bool vlheg { get; }
+		bool IsRunning { get; }
 
-		void ugmgc();
+		void Execute();
 
-		bool quiyv(int value);
+		bool Wait(int timeout);
 
-		void qtydj();
+		void Cancel();
 
-		void cmwmd();
+		void Abort();
 
-		event EventHandler njchi;
+		event EventHandler Ended;
     }
 }

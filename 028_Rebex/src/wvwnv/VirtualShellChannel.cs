@@ -134,15 +134,15 @@ internal class VirtualShellChannel : izjmk, pczks {
 					this.errorPipe.flswx.Close();
 				}
 
-				this.exitCode = new int?(this.mainProcess.kaqhc);
+				this.exitCode = new int?(this.mainProcess.ExitCode);
 				noSenders = this.activeSenders == 0;
 			}
 
 			if(noSenders) {
-				this.channel.tpiek(new int?(this.mainProcess.kaqhc));
+				this.channel.tpiek(new int?(this.mainProcess.ExitCode));
 			}
 		};
-		this.mainProcess.vqooc();
+		this.mainProcess.Execute();
 	}
 
 	Stream pczks.bptpi() {
@@ -313,11 +313,11 @@ internal class VirtualShellChannel : izjmk, pczks {
 		this.inputWriter.Close();
 		sfrxn child = this.childProcess;
 		if(child != null) {
-			child.lsgup();
+			child.Cancel();
 		}
 
-		this.mainProcess.lsgup();
-		bool flag = this.mainProcess.krdbj(1000);
+		this.mainProcess.Cancel();
+		bool flag = this.mainProcess.Wait(1000);
 		this.inputPipe.sydmu();
 		obj = this.syncRoot;
 		lock(obj) {
@@ -332,10 +332,10 @@ internal class VirtualShellChannel : izjmk, pczks {
 
 		if(!flag) {
 			if(child != null) {
-				child.tndvk();
+				child.Abort();
 			}
 
-			this.mainProcess.tndvk();
+			this.mainProcess.Abort();
 		}
 	}
 
@@ -362,10 +362,10 @@ internal class VirtualShellChannel : izjmk, pczks {
 		int result;
 		try {
 			this.childProcess = process;
-			process.vqooc();
+			process.Execute();
 			// Blocks with no timeout; childProcess is held so that an abort can stop it meanwhile.
-			process.krdbj(-1);
-			result = process.kaqhc;
+			process.Wait(-1);
+			result = process.ExitCode;
 		} finally {
 			this.childProcess = null;
 		}

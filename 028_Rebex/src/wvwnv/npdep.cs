@@ -73,7 +73,7 @@ namespace wvwnv
         /// </summary>
         private bool skipLineFeed;
 
-        int sfrxn.kaqhc => exitCode;
+        int sfrxn.ExitCode => exitCode;
 
         protected void togfx(int code)
         {
@@ -154,9 +154,9 @@ namespace wvwnv
             services.lqqit(sessionState, error);
         }
 
-        bool sfrxn.voueo => isRunning;
+        bool sfrxn.IsRunning => isRunning;
 
-        void sfrxn.vqooc()
+        void sfrxn.Execute()
         {
             terminal = context.ajtyr;
             isRunning = true;
@@ -169,18 +169,18 @@ namespace wvwnv
             processThread.Start();
         }
 
-        void sfrxn.lsgup()
+        void sfrxn.Cancel()
         {
             isClosing = true;
         }
 
-        void sfrxn.tndvk()
+        void sfrxn.Abort()
         {
             isShutDown = true;
             nuxkq();
         }
 
-        bool sfrxn.krdbj(int timeout)
+        bool sfrxn.Wait(int timeout)
         {
             return finished.WaitOne(timeout, exitContext: false);
         }
@@ -270,7 +270,7 @@ namespace wvwnv
         }
 
         /// <summary>
-        /// Every read and write goes through this check, so tndvk stops the worker at its next I/O
+        /// Every read and write goes through this check, so Abort stops the worker at its next I/O
         /// call.
         /// </summary>
         protected void iqnub()

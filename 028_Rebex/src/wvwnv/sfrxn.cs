@@ -12,12 +12,12 @@ namespace wvwnv
 	/// </summary>
 	internal interface sfrxn
 	{
-		int kaqhc { get; }
-		bool voueo { get; }
-		void vqooc();
-		bool krdbj(int p0);
-		void lsgup();
-		void tndvk();
+		int ExitCode { get; }
+		bool IsRunning { get; }
+		void Execute();
+		bool Wait(int timeout);
+		void Cancel();
+		void Abort();
 		event EventHandler vchbo;
 	}
 }
