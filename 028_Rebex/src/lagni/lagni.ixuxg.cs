@@ -5,13 +5,13 @@ namespace lagni
 	/// </summary>
 	internal interface ixuxg
 	{
-		void zztzh(string p0, params object[] p1);
+		void zztzh(string format, params object[] args);
 
-		void uuniz(string p0, params object[] p1);
+		void uuniz(string format, params object[] args);
 
-		void vzfwz(object p0);
+		void vzfwz(object value);
 
-		void brkhn(object p0);
+		void brkhn(object value);
 
 		void pnmjh();
 	}

@@ -11,8 +11,8 @@ namespace wvwnv
     {
         int vtowk { get; }
         string dwgli { get; }
-        void nryyh(string p0, int p1, int p2);
-        void puooq(udegh channel, string p1);
+        void nryyh(string terminalType, int columns, int rows);
+        void puooq(udegh channel, string commandLine);
         void lmdvr(byte[] data, int offset, int count);
         void cweci();
         void gfudk();

@@ -15,8 +15,8 @@ namespace Rebex.Net.Protocols.Ssh
 		/// Window size offered to the client, taken from the input pipe capacity in EFM.
 		/// </summary>
 		int WF { get; }
-		void JF(string I, int D, int A);
-		void QF(UEA I, string D);
+		void JF(string terminalType, int columns, int rows);
+		void QF(UEA channel, string commandLine);
 		void NF();
 		/// <summary>
 		/// Client data arrives here in order; ZF signals the client sent no more and EF forces
@@ -34,8 +34,8 @@ namespace Rebex.Net.Protocols.Ssh
 	internal interface HNA
 	{
 		object M();
-		BZA V(string I, string D);
-		bool R(string I, int D, Action<BZA> A);
+		BZA V(string serviceName, string userName);
+		bool R(string host, int port, Action<BZA> callback);
 	}
 	internal enum JEA
 	{
@@ -45,14 +45,14 @@ namespace Rebex.Net.Protocols.Ssh
 	}
 	internal interface KNA
 	{
-		bool M(string I, string D);
-		bool V(string I, string D, EndPoint A, SshPublicKey M);
-		HNA R(string I, string D, EndPoint A);
-		HNA R(string I, string D, EndPoint A, SshPublicKey M);
-		HNA R(string I, string D, EndPoint A, string M);
-		VEA U(string I, string D, EndPoint A);
-		bool B(string I, EndPoint D, string A, string M);
-		string[] L(string I, string D, EndPoint A);
+		bool M(string serviceName, string userName);
+		bool V(string serviceName, string userName, EndPoint remoteEndPoint, SshPublicKey publicKey);
+		HNA R(string serviceName, string userName, EndPoint remoteEndPoint);
+		HNA R(string serviceName, string userName, EndPoint remoteEndPoint, SshPublicKey publicKey);
+		HNA R(string serviceName, string userName, EndPoint remoteEndPoint, string password);
+		VEA U(string serviceName, string userName, EndPoint remoteEndPoint);
+		bool B(string serviceName, EndPoint remoteEndPoint, string userName, string password);
+		string[] L(string serviceName, string userName, EndPoint remoteEndPoint);
 	}
 	internal interface NEA
 	{
@@ -82,7 +82,7 @@ namespace Rebex.Net.Protocols.Ssh
 	internal interface PZA
 	{
 		ZZA A();
-		KNA M(PEA I);
+		KNA M(PEA session);
 	}
 	internal enum QEA
 	{
@@ -113,20 +113,20 @@ namespace Rebex.Net.Protocols.Ssh
 		bool VD { get; }
 		int RD { get; }
 		int UD { get; }
-		int XD(byte[] I, int D, int A);
+		int XD(byte[] buffer, int offset, int count);
 		void BD();
 		/// <summary>
 		/// A null exit code means none is reported.
 		/// </summary>
-		void LD(int? I);
+		void LD(int? exitCode);
 		void GD();
 		string KD { get; }
 	}
 	internal interface VEA
 	{
-		void U(out string I, out string D, out string[] A, out bool[] M);
+		void U(out string name, out string instruction, out string[] prompts, out bool[] echo);
 		HNA B();
-		bool L(string[] I);
+		bool L(string[] responses);
 		void O();
 	}
 	/// <summary>
@@ -138,23 +138,23 @@ namespace Rebex.Net.Protocols.Ssh
 		DateTime OD { get; }
 		long HD { get; }
 		long CD { get; }
-		int XD(int I, byte[] D, int A, int M);
-		void TD(BZA I, string D);
+		int XD(int dataType, byte[] buffer, int offset, int count);
+		void TD(BZA subsystem, string context);
 		BZA WD { get; }
 	}
 	internal interface ZZA
 	{
 		string[] V();
-		HashingAlgorithm R(string I);
-		bool U(int I, out DiffieHellmanParameters D);
+		HashingAlgorithm R(string algorithmName);
+		bool U(int keySize, out DiffieHellmanParameters parameters);
 		int[] B();
 		string[] L();
-		NZA O(string I);
+		NZA O(string algorithmName);
 		string[] C();
-		OGM T(string I, bool D);
+		OGM T(string algorithmName, bool direction);
 		string[] J();
-		HashingAlgorithm Q(string I, out int D);
+		HashingAlgorithm Q(string algorithmName, out int keyLength);
 		string[] N();
-		EZA Z(string I, bool D);
+		EZA Z(string algorithmName, bool direction);
 	}
 }
