@@ -80,7 +80,7 @@ namespace przdo
 				{
 					// 10058 is the Windows socket error code for a socket that has been shut down,
 					// reported here when the socket is already disposed.
-					error = new SocketException(10058);
+					error = new SocketException(NetworkHelper.Shutdown);
 				}
 				catch (SocketException ex)
 				{
