@@ -5,7 +5,7 @@ namespace algut;
 /// <summary>
 /// The numbering has gaps at 5, 12 and 13. The values are fixed codes, so do not compact them.
 /// </summary>
-internal enum jysrg : int
+internal enum SshDisconnectReason : int
 {
 	ofrkc = 1,
 	rioxb = 2,

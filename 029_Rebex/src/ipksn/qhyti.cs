@@ -3,7 +3,7 @@ namespace ipksn
 	/// <summary>
 	/// Represents reason of connection request rejection.
 	/// </summary>
-	internal enum qhyti : int
+	internal enum SshDisconnectReason : int
 	{
 		zslbj = 1,
 		aodtl,

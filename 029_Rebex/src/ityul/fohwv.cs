@@ -3,7 +3,7 @@ namespace ityul
     /// <summary>
     /// Values 5, 12 and 13 are skipped, so these numbers cannot be used as dense array indexes.
     /// </summary>
-    internal enum fohwv : int
+    internal enum SshDisconnectReason : int
     {
         actpv = 1,
         nuxut = 2,

@@ -1,6 +1,6 @@
 namespace juqbu
 {
-    enum gzrnf
+    enum SshDisconnectReason
     {
         mqore = 1,
         omyxh = 2,

@@ -1,9 +1,9 @@
 namespace rpolm
 {
     /// <summary>
-    /// Starts at 1 and skips 5, 12 and 13; default(symjr) is 0, which is not a named member.
+    /// Starts at 1 and skips 5, 12 and 13; default(SshDisconnectReason) is 0, which is not a named member.
     /// </summary>
-    internal enum symjr
+    internal enum SshDisconnectReason
     {
         vmxoy = 1,
         ntlkd = 2,

@@ -3,7 +3,7 @@ namespace sjqkt;
 /// <summary>
 /// Integer codes with gaps at 5, 12 and 13. The value 0 is unnamed.
 /// </summary>
-internal enum datyl : int
+internal enum SshDisconnectReason : int
 {
 	bwxlw = 1,
 	nqgbm = 2,
