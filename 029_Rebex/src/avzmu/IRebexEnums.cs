@@ -101,7 +101,7 @@ namespace avzmu
     /// The byte backing caps members at 255. uqcde = 254 is listed among the small values, but
     /// sorting by declaration order does not sort by value.
     /// </summary>
-    internal enum kzcxb : byte
+    internal enum TlsHandshakeType : byte
     {
         lpznx = 0,
         omtqh = 1,

@@ -174,8 +174,8 @@ namespace avzmu
 
     internal interface imfqw
     {
-        bool tkpcp(qedfe p0, qedfe p1, kzcxb p2);
-        bool knpnz(iqrzf p0, iqrzf p1, kzcxb p2);
+        bool tkpcp(qedfe p0, qedfe p1, TlsHandshakeType p2);
+        bool knpnz(iqrzf p0, iqrzf p1, TlsHandshakeType p2);
         bool mncvd(iqrzf p0, iqrzf p1, rtloi p2);
     }
 

@@ -10,20 +10,20 @@ namespace fenronix
 
         xmfen<hsdar> uarsd(CertificateChain chain);
 
-        uzhgg rkola(Certificate forCert, IEnumerable<vywez> signatureSchemes, xmfen<byte> dataToSign, kyrnp peerType);
+        uzhgg rkola(Certificate forCert, IEnumerable<TlsSignatureScheme> signatureSchemes, xmfen<byte> dataToSign, kyrnp peerType);
 
         pdhfa<CertificateChain> pfmgp(xmfen<hsdar> certificates);
 
-        bool yizgv(Certificate certificate, xmfen<byte> signedContent, vywez signatureScheme, xmfen<byte> signature, kyrnp peerType);
+        bool yizgv(Certificate certificate, xmfen<byte> signedContent, TlsSignatureScheme signatureScheme, xmfen<byte> signature, kyrnp peerType);
 
         pdhfa<CertificateChain> nqehq(xmfen<DistinguishedName> distinguishedNames);
 
-        pdhfa<CertificateChain> ckadh(xmfen<CertificateChain> alternativeChains, xmfen<vywez> certificateSigAlgs, xmfen<vywez> signatureSchemes);
+        pdhfa<CertificateChain> ckadh(xmfen<CertificateChain> alternativeChains, xmfen<TlsSignatureScheme> certificateSigAlgs, xmfen<TlsSignatureScheme> signatureSchemes);
 
         Rebex.Net.TlsCertificateAcceptance ilcaw(CertificateChain serverChain, orqhq settings);
 
-        bool wpcnj(vywez scheme);
+        bool wpcnj(TlsSignatureScheme scheme);
 
-        bool qbkfj(CertificateChain chain, vywez signature);
+        bool qbkfj(CertificateChain chain, TlsSignatureScheme signature);
     }
 }

@@ -4,7 +4,7 @@ namespace fenronix
     /// The values are ushort. Each one splits into a high and a low byte: 1025 is 0x0401, 1281 is
     /// 0x0501, 1537 is 0x0601 and 2052 is 0x0804.
     /// </summary>
-    internal enum vywez : ushort
+    internal enum TlsSignatureScheme : ushort
     {
         zustf = 0,
         ctxwf = 1025,

@@ -3,7 +3,7 @@ namespace ipksn
 	/// <summary>
 	/// Digital signature algorithms defined in RFC 8446.
 	/// </summary>
-	internal enum hsieq : ushort
+	internal enum TlsSignatureScheme : ushort
 	{
 		/// <summary>
 		/// Represents no encapsulated signature.

@@ -120,7 +120,7 @@ namespace ityul
         public static bool qnzca(vsxja<fwmjj> result, bdqfm context)
         {
             return result.lfygw(error
-                    => true, (fwmjj deserializedMsg) => deserializedMsg.mjzum.cvuaj != pysln.gxkim);
+                    => true, (fwmjj deserializedMsg) => deserializedMsg.mjzum.cvuaj != TlsHandshakeType.gxkim);
         }
 
         private static vsxja<thluv> CreateTransitionError(gvvcr initialState, gvvcr targetState, fwmjj message)

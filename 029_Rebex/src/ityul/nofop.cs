@@ -8,9 +8,9 @@ namespace ityul
     /// </summary>
     internal interface nofop
     {
-        bool agzum(aogws first, aogws second, pysln type);
+        bool agzum(aogws first, aogws second, TlsHandshakeType type);
 
-        bool amzon(gvvcr first, gvvcr second, pysln type);
+        bool amzon(gvvcr first, gvvcr second, TlsHandshakeType type);
 
         bool rjdyj(gvvcr first, gvvcr second, fwmjj message);
     }

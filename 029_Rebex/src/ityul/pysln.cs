@@ -3,7 +3,7 @@ namespace ityul
     /// <summary>
     /// Sparse byte values; 254 sits out of order among the others.
     /// </summary>
-    internal enum pysln : byte
+    internal enum TlsHandshakeType : byte
     {
         egwjh = 0,
         cncor = 1,

@@ -354,21 +354,21 @@ namespace jmfbx
 
         ueuia<rtkmq> uzhnz(CertificateChain p0);
 
-        nugaf cpkxc(Certificate p0, IEnumerable<yewfv> p1, ueuia<byte> p2, tkyye p3);
+        nugaf cpkxc(Certificate p0, IEnumerable<TlsSignatureScheme> p1, ueuia<byte> p2, tkyye p3);
 
         afrvy<CertificateChain> ndxqj(ueuia<rtkmq> p0);
 
-        bool jebzv(Certificate p0, ueuia<byte> p1, yewfv p2, ueuia<byte> p3, tkyye p4);
+        bool jebzv(Certificate p0, ueuia<byte> p1, TlsSignatureScheme p2, ueuia<byte> p3, tkyye p4);
 
         afrvy<CertificateChain> wcdtz(ueuia<DistinguishedName> p0);
 
-        afrvy<CertificateChain> rfqkh(ueuia<CertificateChain> p0, ueuia<yewfv> p1, ueuia<yewfv> p2);
+        afrvy<CertificateChain> rfqkh(ueuia<CertificateChain> p0, ueuia<TlsSignatureScheme> p1, ueuia<TlsSignatureScheme> p2);
 
         Rebex.Net.TlsCertificateAcceptance syzfy(CertificateChain p0, ktxjb p1);
 
-        bool exbap(yewfv p0);
+        bool exbap(TlsSignatureScheme p0);
 
-        bool wfson(CertificateChain p0, yewfv p1);
+        bool wfson(CertificateChain p0, TlsSignatureScheme p1);
     }
 
     /// <summary>

@@ -4,7 +4,7 @@ namespace jmfbx
     /// Each value packs two bytes, e.g. 1025 is 0x0401 and 2052 is 0x0804; keep the pairs when
     /// adding members.
     /// </summary>
-    internal enum yewfv : ushort
+    internal enum TlsSignatureScheme : ushort
     {
         isesk = 0,
         kbiwq = 1025,

@@ -3,7 +3,7 @@ namespace sjqkt;
 /// <summary>
 /// Byte codes with gaps. jjpmq is 254, and 111 to 118 form a contiguous run.
 /// </summary>
-internal enum bwndt : byte
+internal enum TlsHandshakeType : byte
 {
 	jwfzi = 0,
 	lszpi = 1,

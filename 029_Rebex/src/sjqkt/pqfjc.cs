@@ -5,9 +5,9 @@ namespace sjqkt;
 /// </summary>
 internal interface pqfjc
 {
-	bool ortoe(tbede p0, tbede p1, bwndt p2);
+	bool ortoe(tbede p0, tbede p1, TlsHandshakeType p2);
 
-	bool evlbg(wbxzp p0, wbxzp p1, bwndt p2);
+	bool evlbg(wbxzp p0, wbxzp p1, TlsHandshakeType p2);
 
 	bool qkqnv(wbxzp p0, wbxzp p1, akarl p2);
 }

@@ -13,7 +13,7 @@ namespace tjfzh
     /// <summary>
     /// Byte-backed with gaps and a high value 254; values are not in numeric order.
     /// </summary>
-    internal enum qiswl : byte
+    internal enum TlsHandshakeType : byte
     {
         /// <summary>
         /// gotfo at 254 sits between lower values; do not assume declaration order is numeric.

@@ -17,11 +17,11 @@ namespace tjfzh
     {
 
         /// <summary>
-        /// Returns a boolean for the pair under qiswl p2.
+        /// Returns a boolean for the pair under TlsHandshakeType p2.
         /// </summary>
-        global::System.Boolean sphnx(suuha p0, suuha p1, qiswl p2);
+        global::System.Boolean sphnx(suuha p0, suuha p1, TlsHandshakeType p2);
 
-        global::System.Boolean anvia(lqods p0, lqods p1, qiswl p2);
+        global::System.Boolean anvia(lqods p0, lqods p1, TlsHandshakeType p2);
 
         global::System.Boolean ksdkj(lqods p0, lqods p1, cgxsa p2);
     }

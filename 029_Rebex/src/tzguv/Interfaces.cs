@@ -256,8 +256,8 @@ namespace tzguv {
     }
 
     internal interface eojup {
-        bool ggrrd(nbmmx p0, nbmmx p1, iqupq p2);
-        bool vrtgi(dtvms p0, dtvms p1, iqupq p2);
+        bool ggrrd(nbmmx p0, nbmmx p1, TlsHandshakeType p2);
+        bool vrtgi(dtvms p0, dtvms p1, TlsHandshakeType p2);
         bool agngl(dtvms p0, dtvms p1, viqmj p2);
     }
 

@@ -269,7 +269,7 @@ namespace tzguv {
     /// Byte-based, so every value must stay in 0..255; 254 is listed before 111, and order has no
     /// meaning.
     /// </summary>
-    internal enum iqupq : byte {
+    internal enum TlsHandshakeType : byte {
         rwlyv = 0,
         jlxnv = 1,
         gzlsd = 2,
