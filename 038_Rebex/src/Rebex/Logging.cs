@@ -1,7 +1,4 @@
 using System;
-using jlkih = Rebex.LogLevel;
-using volqe = Rebex.ILogWriter;
-using xuyjz = Rebex.ILog;
 using duwnn = swhhl.xrddm;
 using hniya = przdo.wxuft;
 using ntdzt = swhhl.lxxiy;
@@ -16,7 +13,7 @@ namespace Rebex
 	///   Logger used by a component. Forwards messages to the shared logger
 	///   together with the type and trace flags identifying the component.
 	/// </summary>
-	internal class ComponentLogger : duwnn, volqe, xuyjz
+	internal class ComponentLogger : duwnn, ILogWriter, ILog
 	{
 		#region Logger scope structures
 
@@ -46,7 +43,7 @@ namespace Rebex
 		/// Forwards to the owning ComponentLogger with its own type, trace flags and optional
 		/// message prefix. It never talks to the underlying logger directly.
 		/// </summary>
-		private class RelatedLogger : duwnn, volqe, xuyjz
+		private class RelatedLogger : duwnn, ILogWriter, ILog
 		{
 			private readonly ComponentLogger _logger;
 			private readonly Type _type;
@@ -63,38 +60,38 @@ namespace Rebex
 				this._filterKeys = filterKeys;
 			}
 
-			public jlkih Level { get { return _logger.jadfm; } }
+			public LogLevel Level { get { return _logger.jadfm; } }
 
-			jlkih volqe.Level { get { return _logger.jadfm; } set { ((volqe)_logger).Level = value; } }
+			LogLevel ILogWriter.Level { get { return _logger.jadfm; } set { ((ILogWriter)_logger).Level = value; } }
 
-			public void Write(jlkih level, string subj, string message)
+			public void Write(LogLevel level, string subj, string message)
 			{
 				if (Prepare(ref level, ref message))
 					_logger.WriteTo(level, _type, _traceFlags, subj, message);
 			}
 
-			void volqe.Write(jlkih level, Type type, int traceFlags, string subj, string message)
+			void ILogWriter.Write(LogLevel level, Type type, int traceFlags, string subj, string message)
 			{
 				Write(level, subj, message);
 			}
 
-			public void Write(jlkih level, string subj, string message, byte[] data, int offset, int length)
+			public void Write(LogLevel level, string subj, string message, byte[] data, int offset, int length)
 			{
 				if (Prepare(ref level, ref message))
 					_logger.WriteTo(level, _type, _traceFlags, subj, message, data, offset, length);
 			}
 
-			void volqe.Write(jlkih level, Type type, int traceFlags, string subj, string message, byte[] data, int offset, int length)
+			void ILogWriter.Write(LogLevel level, Type type, int traceFlags, string subj, string message, byte[] data, int offset, int length)
 			{
 				Write(level, subj, message, data, offset, length);
 			}
 
-			private bool Prepare(ref jlkih level, ref string message)
+			private bool Prepare(ref LogLevel level, ref string message)
 			{
 				// With key filtering on, level Info is rewritten to Debug before the threshold
 				// check, so the check and the write both use the replaced level.
-				if (level == jlkih.Info && _filterKeys)
-					level = jlkih.Debug;
+				if (level == LogLevel.Info && _filterKeys)
+					level = LogLevel.Debug;
 
 				// The level is always read from the owning ComponentLogger, so a change there
 				// applies at once to every related logger.
@@ -115,35 +112,35 @@ namespace Rebex
 		private readonly Type _type;
 		private readonly int _traceFlags;
 		private bool _isHidden;
-		private volqe _logger;
+		private ILogWriter _logger;
 		private bool _dataHidingDisabled;
 		private const string NoSubject = "";
 
-		public volqe Logger { get { return this._logger; } set { this._logger = value; } }
+		public ILogWriter Logger { get { return this._logger; } set { this._logger = value; } }
 		public Type LoggerClass { get { return this._type; } }
 		public int TraceFlags { get { return this._traceFlags; } }
-		public static xuyjz NullLogger { get { return _nullLogger; } }
+		public static ILog NullLogger { get { return _nullLogger; } }
 		public bool IsDataHidden { get { return this._isHidden; } }
 		public bool DataHidingDisabled { get { return this._dataHidingDisabled; } set { this._dataHidingDisabled = value; } }
 
-		public jlkih jadfm
+		public LogLevel jadfm
 		{
 			get
 			{
-				volqe logger = this.Logger;
+				ILogWriter logger = this.Logger;
 				if (logger != null)
 					return logger.Level;
 				// With no logger attached, the level reads as Off.
-				return jlkih.Off;
+				return LogLevel.Off;
 			}
 		}
 
 		/// <summary>
 		/// The level always comes from the wrapped logger. Setting it through the interface throws.
 		/// </summary>
-		jlkih volqe.Level { get { return jadfm; } set { throw new InvalidOperationException("Unable to change log level."); } }
+		LogLevel ILogWriter.Level { get { return jadfm; } set { throw new InvalidOperationException("Unable to change log level."); } }
 
-		jlkih xuyjz.Level { get { return jadfm; } }
+		LogLevel ILog.Level { get { return jadfm; } }
 
 		#endregion
 
@@ -157,14 +154,14 @@ namespace Rebex
 		/// <param name="type">Type identifying class using this instance.</param>
 		/// <param name="traceFlags">Flags specifying extra data used for tracing.</param>
 		/// <param name="logger">Logger shared by all classes in this component.</param>
-		public ComponentLogger(Type type, int? traceFlags, volqe logger = null)
+		public ComponentLogger(Type type, int? traceFlags, ILogWriter logger = null)
 		{
 			this.Logger = logger;
 			this._type = type;
 			this._traceFlags = traceFlags ?? 0;
 		}
 
-		public void duujh(jlkih level, string subj, string message)
+		public void duujh(LogLevel level, string subj, string message)
 		{
 			// Null type and flags make WriteTo fall back to this instance's type and trace flags.
 			WriteTo(level, null, null, subj, message);
@@ -174,39 +171,39 @@ namespace Rebex
 		/// The type and traceFlags passed through the interface are ignored. This instance's own
 		/// values are always used.
 		/// </summary>
-		void volqe.Write(jlkih level, Type type, int traceFlags, string subj, string message)
+		void ILogWriter.Write(LogLevel level, Type type, int traceFlags, string subj, string message)
 		{
 			WriteTo(level, null, null, subj, message);
 		}
 
-		public void qhpxe(jlkih level, string subj, string message, byte[] data, int offset, int length)
+		public void qhpxe(LogLevel level, string subj, string message, byte[] data, int offset, int length)
 		{
 			WriteTo(level, null, null, subj, message, data, offset, length);
 		}
 
-		void volqe.Write(jlkih level, Type type, int traceFlags, string subj, string message, byte[] data, int offset, int length)
+		void ILogWriter.Write(LogLevel level, Type type, int traceFlags, string subj, string message, byte[] data, int offset, int length)
 		{
 			WriteTo(level, null, null, subj, message, data, offset, length);
 		}
 
-		void xuyjz.Write(jlkih level, string subj, string message)
+		void ILog.Write(LogLevel level, string subj, string message)
 		{
 			duujh(level, subj, message);
 		}
 
-		void xuyjz.Write(jlkih level, string subj, string message, byte[] data, int offset, int length)
+		void ILog.Write(LogLevel level, string subj, string message, byte[] data, int offset, int length)
 		{
 			qhpxe(level, subj, message, data, offset, length);
 		}
 
-		public void Write(jlkih level, string message)
+		public void Write(LogLevel level, string message)
 		{
 			WriteTo(level, null, null, "", message);
 		}
 
 		#region Support
 
-		private void WriteTo(jlkih level, Type type, int? traceFlags, string subj, string message)
+		private void WriteTo(LogLevel level, Type type, int? traceFlags, string subj, string message)
 		{
 			var logger = this.Logger;
 			// The message is dropped when no logger is attached or when the level is below the
@@ -215,7 +212,7 @@ namespace Rebex
 				logger.Write(level, type ?? this._type, traceFlags ?? this._traceFlags, subj, message);
 		}
 
-		private void WriteTo(jlkih level, Type type, int? traceFlags, string subj, string message, byte[] data, int offset, int length)
+		private void WriteTo(LogLevel level, Type type, int? traceFlags, string subj, string message, byte[] data, int offset, int length)
 		{
 			var logger = this.Logger;
 			if (logger != null && logger.Level <= level)
@@ -223,7 +220,7 @@ namespace Rebex
 				// While hiding, messages at Debug or lower are sent as text only, with the bytes
 				// replaced by their count. For example, "Received: " with a length of 16 becomes
 				// "Received: (16 hidden bytes)." Higher levels still pass the data through.
-				if (_isHidden && level <= jlkih.Debug)
+				if (_isHidden && level <= LogLevel.Debug)
 				{
 					message = StringUtil.Format("{0} ({1} hidden bytes).", message.TrimEnd(), length);
 					logger.Write(level, type ?? this._type, traceFlags ?? this._traceFlags, subj, message);
@@ -244,22 +241,22 @@ namespace Rebex
 			else return new DataHidingScope(this);
 		}
 
-		public volqe CreateRelated()
+		public ILogWriter CreateRelated()
 		{
 			return new RelatedLogger(this, this._type, this._traceFlags, null, false);
 		}
 
-		public volqe CreateRelated(Type type, int? traceFlags)
+		public ILogWriter CreateRelated(Type type, int? traceFlags)
 		{
 			return new RelatedLogger(this, type ?? this._type, traceFlags ?? this._traceFlags, null, false);
 		}
 
-		public volqe CreateRelated(string prefix)
+		public ILogWriter CreateRelated(string prefix)
 		{
 			return new RelatedLogger(this, this._type, this._traceFlags, prefix, false);
 		}
 
-		public volqe CreateRelatedFilterKeys()
+		public ILogWriter CreateRelatedFilterKeys()
 		{
 			return new RelatedLogger(this, this._type, this._traceFlags, null, true);
 		}
@@ -280,20 +277,20 @@ namespace Rebex
 
 	#region Null logger classes
 
-	internal class NullLogWriter : hniya, xuyjz
+	internal class NullLogWriter : hniya, ILog
 	{
 		private NullLogWriter()
 		{
 			// The level is fixed at Off when the single shared Instance is created. All writes
 			// are discarded.
-			this.Level = jlkih.Off;
+			this.Level = LogLevel.Off;
 		}
 
-		public void Write(jlkih level, string subj, string message)
+		public void Write(LogLevel level, string subj, string message)
 		{
 		}
 
-		public void Write(jlkih level, string subj, string message, byte[] data, int offset, int length)
+		public void Write(LogLevel level, string subj, string message, byte[] data, int offset, int length)
 		{
 		}
 

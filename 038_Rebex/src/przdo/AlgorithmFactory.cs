@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using hqzuc = Rebex.Security.Cryptography.AsymmetricAlgorithmProviderKind;
-using rlhjo = Rebex.Security.AlgorithmSupport;
+using AsymmetricAlgorithmProviderKind = Rebex.Security.Cryptography.AsymmetricAlgorithmProviderKind;
+using AlgorithmSupport = Rebex.Security.AlgorithmSupport;
 
 namespace przdo
 {
@@ -57,20 +57,20 @@ namespace przdo
 			return null;
 		}
 
-		public static rlhjo GetSupportLevel(string name)
+		public static AlgorithmSupport GetSupportLevel(string name)
 		{
 			if (name == null)
 			{
-				return rlhjo.None;
+				return AlgorithmSupport.None;
 			}
 			// The two prefix checks answer before any resolver or platform lookup runs.
 			if (name.StartsWith(bg.ck(7705), StringComparison.OrdinalIgnoreCase))
 			{
-				return rlhjo.Full;
+				return AlgorithmSupport.Full;
 			}
 			if (name.StartsWith(bg.ck(7709), StringComparison.OrdinalIgnoreCase))
 			{
-				return rlhjo.Full;
+				return AlgorithmSupport.Full;
 			}
 			// Custom resolvers are consulted only while nlgdm.xmtxv is false, matching
 			// TryCreateAlgorithm.
@@ -78,25 +78,25 @@ namespace przdo
 			{
 				if (ResolveCustom(name) != null)
 				{
-					return rlhjo.Full;
+					return AlgorithmSupport.Full;
 				}
 				if (name.Equals(bg.ck(7902), StringComparison.OrdinalIgnoreCase))
 				{
-					return rlhjo.Full;
+					return AlgorithmSupport.Full;
 				}
 			}
 			if (olhpg.mxhfi(name))
 			{
-				return rlhjo.Full;
+				return AlgorithmSupport.Full;
 			}
 			if (xrpcj.ozbut)
 			{
-				return rlhjo.None;
+				return AlgorithmSupport.None;
 			}
 			// On OS major versions below 6, the answer is always yvgnc without asking jsxqw.
 			if (Environment.OSVersion.Version.Major < 6)
 			{
-				return rlhjo.None;
+				return AlgorithmSupport.None;
 			}
 			return jsxqw.undyd(name);
 		}
@@ -147,22 +147,22 @@ namespace przdo
 			return algorithm;
 		}
 
-		public static itggd CreateAlgorithm(string name, hqzuc source)
+		public static itggd CreateAlgorithm(string name, AsymmetricAlgorithmProviderKind source)
 		{
 			itggd algorithm;
 			switch (source)
 			{
-				case hqzuc.Any:
+				case AsymmetricAlgorithmProviderKind.Any:
 					return CreateAlgorithm(name);
 				// Tries hvcsl first, then kuzbd.
-				case hqzuc.Managed:
+				case AsymmetricAlgorithmProviderKind.Managed:
 					algorithm = hvcsl.tdory(name);
 					if (algorithm == null)
 					{
 						algorithm = kuzbd.sckqn(name);
 					}
 					break;
-				case hqzuc.BCrypt:
+				case AsymmetricAlgorithmProviderKind.BCrypt:
 					algorithm = paief.cleoe(name);
 					break;
 				default:

@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using HashingAlgorithmId = Rebex.Security.Cryptography.HashingAlgorithmId;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
-using vwlot = Rebex.Security.Certificates.KeyUses;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using KeyUses = Rebex.Security.Certificates.KeyUses;
+using DistinguishedName = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo
 {
 	public class CertificateInfo
 	{
 		private byte[] serialNumber;
-		private xdiuk subject;
+		private DistinguishedName subject;
 		private DateTime effectiveDate;
 		private DateTime expirationDate;
 		private string mailAddress;
@@ -21,7 +21,7 @@ namespace przdo
 		/// <summary>
 		/// Default key usage combines these two flags; replace the whole value to change it.
 		/// </summary>
-		private vwlot usage = vwlot.DigitalSignature | vwlot.KeyEncipherment;
+		private KeyUses usage = KeyUses.DigitalSignature | KeyUses.KeyEncipherment;
 		private string[] extendedUsage = new string[0];
 		private ueepd extensions = new ueepd();
 		private yvfis policies = new yvfis();
@@ -69,7 +69,7 @@ namespace przdo
 			this.SetSerialNumber(new henaf(value).ihtaf);
 		}
 
-		public vwlot Usage
+		public KeyUses Usage
 		{
 			get
 			{
@@ -81,7 +81,7 @@ namespace przdo
 			}
 		}
 
-		public xdiuk Subject
+		public DistinguishedName Subject
 		{
 			get
 			{

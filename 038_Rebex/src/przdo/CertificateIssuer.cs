@@ -8,9 +8,8 @@ using AsymmetricKeyAlgorithmId = Rebex.Security.Cryptography.AsymmetricKeyAlgori
 using HashingAlgorithmId = Rebex.Security.Cryptography.HashingAlgorithmId;
 using KeyAlgorithm = Rebex.Security.Certificates.KeyAlgorithm;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
-using vwlot = Rebex.Security.Certificates.KeyUses;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
-using hsvlk = przdo.CertificateRevocationList;
+using KeyUses = Rebex.Security.Certificates.KeyUses;
+using DistinguishedName = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo
 {
@@ -46,7 +45,7 @@ namespace przdo
 		private static vvfjp IssueByCertificate(vvfjp issuer, CertificateInfo info, ltojo publicKey, SignatureHashAlgorithm? hashAlgorithm)
 		{
 			nkvkv signer = new nkvkv(issuer, hashAlgorithm);
-			xdiuk issuerName = issuer.yxket();
+			DistinguishedName issuerName = issuer.yxket();
 			byte[] authorityKeyId = issuer.ubwhb();
 			// An empty issuer key identifier is treated as absent so no empty authority key
 			// identifier extension is written.
@@ -81,7 +80,7 @@ namespace przdo
 		{
 			nkvkv signer = new nkvkv(key, hashAlgorithm);
 			ltojo publicKey = key.fkiib();
-			xdiuk issuerName = info.Subject;
+			DistinguishedName issuerName = info.Subject;
 			return CreateCertificate(signer, publicKey, issuerName, info, null);
 		}
 
@@ -155,7 +154,7 @@ namespace przdo
 			}
 		}
 
-		private static vvfjp CreateCertificate(nkvkv signer, ltojo publicKey, xdiuk issuerName, CertificateInfo info, byte[] authorityKeyId)
+		private static vvfjp CreateCertificate(nkvkv signer, ltojo publicKey, DistinguishedName issuerName, CertificateInfo info, byte[] authorityKeyId)
 		{
 			if (signer == null)
 			{
@@ -178,8 +177,8 @@ namespace przdo
 			// always yields the same identifier.
 			byte[] keyId = kudfu.avtsp(HashingAlgorithmId.SHA1, publicKey.uhlsp());
 			byte[] serialNumber = info.GetSerialNumber();
-			xdiuk subject = info.Subject;
-			vwlot usage = info.Usage;
+			DistinguishedName subject = info.Subject;
+			KeyUses usage = info.Usage;
 			string[] extendedUsage = info.GetExtendedUsage();
 			DateTime effectiveDate = info.EffectiveDate;
 			DateTime expirationDate = info.ExpirationDate;
@@ -219,7 +218,7 @@ namespace przdo
 			extensions.Add(dllyv.smcif(usage));
 			// Basic constraints are added only when this usage flag is set, and they always mark
 			// the subject as an authority.
-			if ((usage & vwlot.KeyCertSign) != 0)
+			if ((usage & KeyUses.KeyCertSign) != 0)
 			{
 				BasicConstraints basicConstraints = new BasicConstraints(true, info.PathLengthConstraint);
 				SetExtension(extensions, new dllyv(new dyuiq(bg.ck(29072)), true, qiytt.dznqq(basicConstraints)));
@@ -310,7 +309,7 @@ namespace przdo
 			}
 		}
 
-		public static hsvlk IssueRevocationList(vvfjp issuer, SignatureHashAlgorithm hashAlgorithm, RevocationListInfo info, IEnumerable revokedCertificates)
+		public static CertificateRevocationList IssueRevocationList(vvfjp issuer, SignatureHashAlgorithm hashAlgorithm, RevocationListInfo info, IEnumerable revokedCertificates)
 		{
 			if (issuer == null)
 			{
@@ -332,7 +331,7 @@ namespace przdo
 			{
 				throw new dacgo(bg.ck(9074));
 			}
-			return new hsvlk(signer, issuer, thisUpdate, nextUpdate, revokedCertificates);
+			return new CertificateRevocationList(signer, issuer, thisUpdate, nextUpdate, revokedCertificates);
 		}
 
 		/// <summary>

@@ -1,5 +1,5 @@
 using System;
-using jvmqm = Rebex.LogLevel;
+using LogLevel = Rebex.LogLevel;
 
 namespace przdo
 {
@@ -12,19 +12,19 @@ namespace przdo
 	{
 		// Private data
 		                      private object      syncRoot              ;
-		                      private jvmqm currentMessageType ;
+		                      private LogLevel currentMessageType ;
 		                      private bool        useColors = false     ;
 
 		
 		/// <summary>Initializes a new console logger.</summary>
-		/// <remarks>The logger logs messages up to <see cref="jvmqm.Info"/>.</remarks>
-		public ConsoleLogger() : this( jvmqm.Info )
+		/// <remarks>The logger logs messages up to <see cref="LogLevel.Info"/>.</remarks>
+		public ConsoleLogger() : this( LogLevel.Info )
 		{
 		}
 		
 		/// <summary>Initializes a new console logger.</summary>
 		/// <param name="logLevel">Maximal priority of routinely logged messages</param>
-		public ConsoleLogger( jvmqm logLevel )
+		public ConsoleLogger( LogLevel logLevel )
 		{
 			// Stores the level in the base-class field that both overrides compare against;
 			// messages below it are dropped before any locking or formatting.
@@ -57,10 +57,10 @@ namespace przdo
 		/// <param name="sourceIndex">Message source index</param>
 		/// <param name="text">Message text</param>
 		/// <param name="details">Message details or null</param>
-		public override void Write( jvmqm messageType , Type source, int sourceIndex, string text, string details )
+		public override void Write( LogLevel messageType , Type source, int sourceIndex, string text, string details )
 		{
 			// do not parse the message if it's not going to be logged anyways
-			if ( messageType < Level || messageType == jvmqm.Off )
+			if ( messageType < Level || messageType == LogLevel.Off )
 			{
 				return;
 			}
@@ -79,7 +79,7 @@ namespace przdo
 				{
 					// Resetting in finally means a throwing base call cannot leave a stale type
 					// that would color later output.
-					currentMessageType = jvmqm.Info;
+					currentMessageType = LogLevel.Info;
 				}
 			}
 		}
@@ -93,10 +93,10 @@ namespace przdo
 		/// <param name="buffer">Buffer containing the raw data.</param>
 		/// <param name="offset">Start of the data in the buffer.</param>
 		/// <param name="count">Number of bytes to write starting at offset.</param>
-		public override void Write( jvmqm messageType , Type source, int sourceIndex, string title, string details, byte[] buffer, int offset, int count )
+		public override void Write( LogLevel messageType , Type source, int sourceIndex, string title, string details, byte[] buffer, int offset, int count )
 		{
 			// do not parse the message if it's not going to be logged anyways
-			if ( messageType < Level || messageType == jvmqm.Off )
+			if ( messageType < Level || messageType == LogLevel.Off )
 			{
 				return;
 			}
@@ -114,7 +114,7 @@ namespace przdo
 				finally
 				{
 					// Restored even on failure so the next write starts from the default type.
-					currentMessageType = jvmqm.Info;
+					currentMessageType = LogLevel.Info;
 				}
 			}
 		}
@@ -156,10 +156,10 @@ namespace przdo
                         // Unlisted message types fall back to Gray, the same color as dgbne.
                         Console.ForegroundColor = currentMessageType switch
                         {
-                            jvmqm.Error => ConsoleColor.Red,
-                            jvmqm.Info => ConsoleColor.White,
-                            jvmqm.Debug => ConsoleColor.Gray,
-                            jvmqm.Verbose => ConsoleColor.DarkGreen,
+                            LogLevel.Error => ConsoleColor.Red,
+                            LogLevel.Info => ConsoleColor.White,
+                            LogLevel.Debug => ConsoleColor.Gray,
+                            LogLevel.Verbose => ConsoleColor.DarkGreen,
                             _ => ConsoleColor.Gray
                         };
                     }

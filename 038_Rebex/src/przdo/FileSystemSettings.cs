@@ -1,5 +1,5 @@
 using System;
-using lppqo = Rebex.ILogWriter;
+using ILogWriter = Rebex.ILogWriter;
 
 namespace przdo {
     /// <summary>
@@ -10,7 +10,7 @@ namespace przdo {
         private readonly idwzl.jfetv<FileSystemSettings.SettingsState> state = new idwzl.jfetv<FileSystemSettings.SettingsState>();
         public FileSystemSettings() {
             string textOption = string.Empty;
-            lppqo handler = null;
+            ILogWriter handler = null;
             // Defaults: Option5 true, every other flag false, no handler, empty text, not locked.
             state.zzape(new FileSystemSettings.SettingsState(false, false, false, false, false, handler, true, textOption, false, false, false));
         }
@@ -77,7 +77,7 @@ namespace przdo {
                 });
             }
         }
-        public lppqo Handler {
+        public ILogWriter Handler {
             get {
                 return CurrentState.Handler;
             }
@@ -186,7 +186,7 @@ namespace przdo {
             private bool option2;
             private bool option4;
             private bool option1;
-            private lppqo handler;
+            private ILogWriter handler;
             private bool option5;
             private string textOption;
             private bool option6;
@@ -201,7 +201,7 @@ namespace przdo {
             /// IsLocked is assigned last so that the setters above run before the lock takes
             /// effect.
             /// </summary>
-            public SettingsState(bool option1Value, bool option2Value, bool option3Value, bool option4Value, bool hasHandlerValue, lppqo handlerValue, bool option5Value, string textOptionValue, bool option6Value, bool option7Value, bool isLockedValue) {
+            public SettingsState(bool option1Value, bool option2Value, bool option3Value, bool option4Value, bool hasHandlerValue, ILogWriter handlerValue, bool option5Value, string textOptionValue, bool option6Value, bool option7Value, bool isLockedValue) {
                 Option1 = option1Value;
                 Option2 = option2Value;
                 Option3 = option3Value;
@@ -259,7 +259,7 @@ namespace przdo {
                     hasHandler = value;
                 }
             }
-            public lppqo Handler {
+            public ILogWriter Handler {
                 get {
                     return handler;
                 }

@@ -1,4 +1,4 @@
-using vjist = Rebex.IO.FileSetMatchMode;
+using FileSetMatchMode = Rebex.IO.FileSetMatchMode;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -325,7 +325,7 @@ namespace przdo
 			}
 		}
 
-		public virtual bool IsMatch(string path, vjist kind)
+		public virtual bool IsMatch(string path, FileSetMatchMode kind)
 		{
 			if (path == null)
 			{
@@ -353,7 +353,7 @@ namespace przdo
 			global::System.Collections.Generic.List<Regex> excludes;
 			switch (kind)
 			{
-			case vjist.MatchFile:
+			case FileSetMatchMode.MatchFile:
 				// The bare current-folder path is never a file or folder match; only the traverse
 				// case gives it meaning.
 				if (normalized.Length == 1 && normalized[0] == '.')
@@ -368,7 +368,7 @@ namespace przdo
 				includes = this.fileIncludes;
 				excludes = this.fileExcludes;
 				break;
-			case vjist.MatchDirectory:
+			case FileSetMatchMode.MatchDirectory:
 				if (normalized.Length == 1 && normalized[0] == '.')
 				{
 					return false;
@@ -376,7 +376,7 @@ namespace przdo
 				includes = this.directoryIncludes;
 				excludes = this.directoryExcludes;
 				break;
-			case vjist.TraverseDirectory:
+			case FileSetMatchMode.TraverseDirectory:
 				if (normalized.Length == 1 && normalized[0] == '.')
 				{
 					// The root is walked whenever at least one include is stored, whatever the
@@ -437,7 +437,7 @@ namespace przdo
 				throw Rebex.FileSystemHelper.CreateDirectoryException(global::bg.ck(36594), new object[] { this.basePath });
 			}
 			global::Rebex.IO.Tracking.LocalItemCollection items = new global::Rebex.IO.Tracking.LocalItemCollection();
-			if (this.IsMatch(global::bg.ck(22393), vjist.TraverseDirectory))
+			if (this.IsMatch(global::bg.ck(22393), FileSetMatchMode.TraverseDirectory))
 			{
 				this.CollectItems(items, root);
 			}
@@ -450,7 +450,7 @@ namespace przdo
 			for (int i = 0; i < entries.Length; i++)
 			{
 				global::Rebex.IO.Tracking.LocalItem file = entries[i];
-				bool isMatch = this.IsMatch(file.Path, vjist.MatchFile);
+				bool isMatch = this.IsMatch(file.Path, FileSetMatchMode.MatchFile);
 				if (isMatch)
 				{
 					items.Add(file);
@@ -463,7 +463,7 @@ namespace przdo
 				// The item count taken before recursing shows whether the subfolder added any
 				// descendants.
 				int count = items.Count;
-				bool traverse = this.IsMatch(subdirectory.Path, vjist.TraverseDirectory);
+				bool traverse = this.IsMatch(subdirectory.Path, FileSetMatchMode.TraverseDirectory);
 				if (traverse)
 				{
 					this.CollectItems(items, subdirectory);
@@ -475,7 +475,7 @@ namespace przdo
 				{
 					// With parent directories included, a folder that contributed children is
 					// added even when it does not match its own directory pattern.
-					bool addDirectory = childrenAdded || (this.IncludeMatchedDirectories && this.IsMatch(subdirectory.Path, vjist.MatchDirectory));
+					bool addDirectory = childrenAdded || (this.IncludeMatchedDirectories && this.IsMatch(subdirectory.Path, FileSetMatchMode.MatchDirectory));
 					if (addDirectory)
 					{
 						// Inserting at the saved count places the folder in front of its own
@@ -488,7 +488,7 @@ namespace przdo
 					// Without parent directories, the folder must still match a directory pattern
 					// even when children were added.
 					bool candidate = childrenAdded || this.IncludeMatchedDirectories;
-					bool addDirectory = candidate && this.IsMatch(subdirectory.Path, vjist.MatchDirectory);
+					bool addDirectory = candidate && this.IsMatch(subdirectory.Path, FileSetMatchMode.MatchDirectory);
 					if (addDirectory)
 					{
 						items.Insert(count, subdirectory);

@@ -5,13 +5,11 @@ using System.Reflection;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using wlvdq = przdo.RsaEncryptionParameters;
-using vjdwp = przdo.AlgorithmFactory;
-using nvhnt = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
+using ISignVerifyMessage = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
 
 namespace przdo
 {
-    internal class elpqy : ehhym, ydybv, nvhnt, iwgxc, khwqg, cqjvo, IDisposable
+    internal class elpqy : ehhym, ydybv, ISignVerifyMessage, iwgxc, khwqg, cqjvo, IDisposable
     {
         private readonly string algorithmName;
         private readonly HashingAlgorithmId hashAlgorithm;
@@ -144,7 +142,7 @@ namespace przdo
 
         public bool czgvy(rsjjs parameters)
         {
-            return parameters.squse == hgueb.krpni;
+            return parameters.Padding == hgueb.krpni;
         }
 
         /// <summary>
@@ -157,11 +155,11 @@ namespace przdo
             {
                 throw new CryptographicException(bg.ck(1056));
             }
-            if (parameters.squse != hgueb.krpni)
+            if (parameters.Padding != hgueb.krpni)
             {
                 throw new CryptographicException(bg.ck(12951));
             }
-            hash = AdjustHash(hash, jhege.lvamg(parameters.udkfl));
+            hash = AdjustHash(hash, jhege.lvamg(parameters.HashAlgorithm));
             return (byte[])CallMethod(methods.uwygt, bg.ck(3092), hash);
         }
 
@@ -171,11 +169,11 @@ namespace przdo
             {
                 throw new CryptographicException(bg.ck(1163));
             }
-            if (parameters.squse != hgueb.krpni)
+            if (parameters.Padding != hgueb.krpni)
             {
                 throw new CryptographicException(bg.ck(12951));
             }
-            hash = AdjustHash(hash, jhege.lvamg(parameters.udkfl));
+            hash = AdjustHash(hash, jhege.lvamg(parameters.HashAlgorithm));
             return (bool)CallMethod(methods.iwanz, bg.ck(4014), hash, signature);
         }
 
@@ -517,7 +515,7 @@ namespace przdo
         /// <summary>
         /// Uses a fallback signer when one applies, otherwise signs with the private key directly.
         /// </summary>
-        byte[] srfxg.hlykq(byte[] data, wlvdq parameters)
+        byte[] srfxg.hlykq(byte[] data, RsaEncryptionParameters parameters)
         {
             EnsurePrivateKey();
             if(GetSigner(parameters) is srfxg signatureProvider){
@@ -530,12 +528,12 @@ namespace przdo
         /// Always reports support, because any scheme the main key cannot handle is routed to a
         /// fallback.
         /// </summary>
-        bool srfxg.crzzt(wlvdq parameters)
+        bool srfxg.crzzt(RsaEncryptionParameters parameters)
         {
             return true;
         }
 
-        byte[] srfxg.svxef(byte[] data, wlvdq parameters)
+        byte[] srfxg.svxef(byte[] data, RsaEncryptionParameters parameters)
         {
             srfxg verifier = GetVerifier(parameters);
             if (verifier == null)
@@ -592,7 +590,7 @@ namespace przdo
         /// A fallback is used only for RSA and only when the private key itself rejects the
         /// parameters.
         /// </summary>
-        private srfxg GetSigner(wlvdq parameters)
+        private srfxg GetSigner(RsaEncryptionParameters parameters)
         {
             if (keyAlgorithm != AsymmetricKeyAlgorithmId.RSA)
             {
@@ -617,9 +615,9 @@ namespace przdo
             }
             // MD5SHA1 is substituted only with the phvmj padding. With any other padding, null is
             // returned, which sends the call back to the private key.
-            if (parameters.udkfl == SignatureHashAlgorithm.MD5SHA1)
+            if (parameters.HashAlgorithm == SignatureHashAlgorithm.MD5SHA1)
             {
-                if (parameters.squse != hgueb.phvmj)
+                if (parameters.Padding != hgueb.phvmj)
                 {
                     return null;
                 }
@@ -675,7 +673,7 @@ namespace przdo
             }
             if (result == null)
             {
-                result = CreateFromPrivateKey(privateKey, Factories.Fallback ?? (Factories.Fallback = new Func<string, itggd>(vjdwp.CreateFallbackAlgorithm)), bg.ck(59334));
+                result = CreateFromPrivateKey(privateKey, Factories.Fallback ?? (Factories.Fallback = new Func<string, itggd>(AlgorithmFactory.CreateFallbackAlgorithm)), bg.ck(59334));
                 privateFallback = result;
             }
             return result;
@@ -685,7 +683,7 @@ namespace przdo
         {
             if (privateMd5Sha1 == null)
             {
-                privateMd5Sha1 = CreateFromPrivateKey(privateKey, Factories.Md5Sha1 ?? (Factories.Md5Sha1 = new Func<string, itggd>(vjdwp.CreateAlternativeAlgorithm)), bg.ck(59379));
+                privateMd5Sha1 = CreateFromPrivateKey(privateKey, Factories.Md5Sha1 ?? (Factories.Md5Sha1 = new Func<string, itggd>(AlgorithmFactory.CreateAlternativeAlgorithm)), bg.ck(59379));
             }
             return privateMd5Sha1;
         }
@@ -701,9 +699,9 @@ namespace przdo
             {
                 return null;
             }
-            if (parameters.udkfl == SignatureHashAlgorithm.MD5SHA1)
+            if (parameters.HashAlgorithm == SignatureHashAlgorithm.MD5SHA1)
             {
-                if (parameters.squse != hgueb.phvmj)
+                if (parameters.Padding != hgueb.phvmj)
                 {
                     return null;
                 }
@@ -712,7 +710,7 @@ namespace przdo
             return GetPublicFallback(parameters) as ydybv;
         }
 
-        private srfxg GetVerifier(wlvdq parameters)
+        private srfxg GetVerifier(RsaEncryptionParameters parameters)
         {
             if (keyAlgorithm != AsymmetricKeyAlgorithmId.RSA)
             {
@@ -781,7 +779,7 @@ namespace przdo
             }
             if (result == null)
             {
-                result = CreateFromPublicKey(key, Factories.Fallback ?? (Factories.Fallback = new Func<string, itggd>(vjdwp.CreateFallbackAlgorithm)), bg.ck(59334));
+                result = CreateFromPublicKey(key, Factories.Fallback ?? (Factories.Fallback = new Func<string, itggd>(AlgorithmFactory.CreateFallbackAlgorithm)), bg.ck(59334));
                 publicFallback = result;
             }
             return result;
@@ -791,7 +789,7 @@ namespace przdo
         {
             if (publicMd5Sha1 == null)
             {
-                publicMd5Sha1 = CreateFromPublicKey(key, Factories.Md5Sha1 ?? (Factories.Md5Sha1 = new Func<string, itggd>(vjdwp.CreateAlternativeAlgorithm)), bg.ck(59379));
+                publicMd5Sha1 = CreateFromPublicKey(key, Factories.Md5Sha1 ?? (Factories.Md5Sha1 = new Func<string, itggd>(AlgorithmFactory.CreateAlternativeAlgorithm)), bg.ck(59379));
             }
             return publicMd5Sha1;
         }

@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using dhyri = Rebex.Utils.StringOrByteArray;
-using gruif = Rebex.Security.Cryptography.PBKDF1;
+using StringOrByteArray = Rebex.Utils.StringOrByteArray;
+using PBKDF1 = Rebex.Security.Cryptography.PBKDF1;
 
 namespace przdo
 {
@@ -526,7 +526,7 @@ namespace przdo
 		/// block in bytes, so a 128-bit block gives a 16-byte salt. The same salt must go both into
 		/// the key derivation and into the stored parameters.
 		/// </summary>
-		public EncryptedPrivateKeyInfo(bbaen privateKey, dhyri password, dyuiq cipherOid, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)
+		public EncryptedPrivateKeyInfo(bbaen privateKey, StringOrByteArray password, dyuiq cipherOid, Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm)
 		{
 			using (rshtq cipher = new rshtq(cipherOid.coxkm))
 			{
@@ -556,7 +556,7 @@ namespace przdo
 		/// derivation, 64-bit key and block) hold unless the scheme identifier overrides them. An
 		/// unknown identifier throws.
 		/// </summary>
-		public byte[] Decrypt(dhyri password)
+		public byte[] Decrypt(StringOrByteArray password)
 		{
 			Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm = Rebex.Security.Cryptography.HashingAlgorithmId.SHA1;
 			rshtq cipher = null;
@@ -664,7 +664,7 @@ namespace przdo
 			switch (derivation)
 			{
 			case EncryptedPrivateKeyInfo.KeyDerivation.Pkcs5V1:
-				using (gruif deriveBytes = new gruif(hashAlgorithm, password, salt, iterations))
+				using (PBKDF1 deriveBytes = new PBKDF1(hashAlgorithm, password, salt, iterations))
 				{
 					// PKCS#5 v1 derivation yields 16 bytes: bytes 0 to 7 are the key and bytes 8
 					// to 15 are the IV. The key is therefore always 8 bytes on this path.

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using kuyzf = Rebex.IO.FileSystem.Internal.IReadOnlyExtendedProperties;
+using IReadOnlyExtendedProperties = Rebex.IO.FileSystem.Internal.IReadOnlyExtendedProperties;
 
 namespace przdo
 {
@@ -11,7 +11,7 @@ namespace przdo
 	/// </summary>
 	/// <remarks>Extended property notes: Original FS extended properties should be mapped to VFS extended properties starting with '___Rebex.Vfs' string
 	/// in its value.</remarks>
-	internal class VirtualExtendedProperties: IEnumerable, kuyzf
+	internal class VirtualExtendedProperties: IEnumerable, IReadOnlyExtendedProperties
 	{
 		/// <summary>
 		/// Start of entry name in <see cref="VirtualExtendedProperties"/> where original filesystem extended properties are stored.

@@ -3,8 +3,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using wlvdq = przdo.RsaEncryptionParameters;
-using mxuft = Rebex.Utils.Interop.PinnedByteArraySpan;
+using PinnedByteArraySpan = Rebex.Utils.Interop.PinnedByteArraySpan;
 
 namespace przdo
 {
@@ -220,7 +219,7 @@ namespace przdo
 		//
 		public override bool czgvy(rsjjs signatureAlgorithm)
 		{
-			switch (signatureAlgorithm.squse)
+			switch (signatureAlgorithm.Padding)
 			{
 				case hgueb.krpni:
 					if (keyAlgorithm == KeyAlgorithm.RSA)
@@ -237,10 +236,10 @@ namespace przdo
 			// A DSA key here signs only with SHA-1, as the 40-byte signature check needs.
 			if (keyAlgorithm == KeyAlgorithm.DSA)
 			{
-				return signatureAlgorithm.udkfl == SignatureHashAlgorithm.SHA1;
+				return signatureAlgorithm.HashAlgorithm == SignatureHashAlgorithm.SHA1;
 			}
 
-			switch (signatureAlgorithm.udkfl)
+			switch (signatureAlgorithm.HashAlgorithm)
 			{
 				case SignatureHashAlgorithm.SHA256:
 				case SignatureHashAlgorithm.SHA384:
@@ -251,7 +250,7 @@ namespace przdo
 			}
 
 			// Any other hash is supported only if it has a CryptoAPI identifier.
-			return gbhla(signatureAlgorithm.udkfl) != 0;
+			return gbhla(signatureAlgorithm.HashAlgorithm) != 0;
 		}
 
 		//
@@ -264,7 +263,7 @@ namespace przdo
 			if (keyKind != KeyKind.ContainerKey)
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(61001));
 
-			var hashAlgorithm = signatureAlgorithm.udkfl;
+			var hashAlgorithm = signatureAlgorithm.HashAlgorithm;
 			var hashAlgorithmId = gbhla(hashAlgorithm);
 
 			CheckSignatureAlgorithm(signatureAlgorithm, hashAlgorithm, hashAlgorithmId);
@@ -334,7 +333,7 @@ namespace przdo
 		//
 		public virtual bool eumbn(byte[] hash, byte[] signature, rsjjs signatureAlgorithm)
 		{
-			var hashAlgorithm = signatureAlgorithm.udkfl;
+			var hashAlgorithm = signatureAlgorithm.HashAlgorithm;
 			int hashAlgorithmId = gbhla(hashAlgorithm);
 
 			CheckSignatureAlgorithm(signatureAlgorithm, hashAlgorithm, hashAlgorithmId);
@@ -342,7 +341,7 @@ namespace przdo
 			var hashHandle = nint.Zero;
 			try
 			{
-				int result = oadlc.CryptCreateHash(providerHandle, gbhla(signatureAlgorithm.udkfl), IntPtr.Zero, oadlc.ctyuo, out hashHandle);
+				int result = oadlc.CryptCreateHash(providerHandle, gbhla(signatureAlgorithm.HashAlgorithm), IntPtr.Zero, oadlc.ctyuo, out hashHandle);
 				var message = bg.ck(61062);
 				oadlc.etuvo(result, message);
 
@@ -401,7 +400,7 @@ namespace przdo
 		//
 		// Checks whether the encryption padding is supported
 		//
-		public override bool crzzt(wlvdq padding)
+		public override bool crzzt(RsaEncryptionParameters padding)
 		{
 			if (keyAlgorithm != KeyAlgorithm.RSA)
 				return false;
@@ -425,7 +424,7 @@ namespace przdo
 		//
 		// Decrypt a block of data
 		//
-		public override byte[] hlykq(byte[] data, wlvdq padding)
+		public override byte[] hlykq(byte[] data, RsaEncryptionParameters padding)
 		{
 			if (keyKind != KeyKind.ContainerKey)
 			{
@@ -481,7 +480,7 @@ namespace przdo
 		//
 		// Encrypt a block of data
 		//
-		public byte[] qbfmu(byte[] data, wlvdq padding)
+		public byte[] qbfmu(byte[] data, RsaEncryptionParameters padding)
 		{
 			if (data == null)
 			{
@@ -504,7 +503,7 @@ namespace przdo
 			// output-sized buffer before the second call.
 			Array.Copy(data, rgbEncryptedData, data.Length);
 
-			var buffer = (mxuft)new Rebex.ArrayView<byte>(rgbEncryptedData);
+			var buffer = (PinnedByteArraySpan)new Rebex.ArrayView<byte>(rgbEncryptedData);
 			int previous_length = data.Length;
 			try
 			{
@@ -569,7 +568,7 @@ namespace przdo
 			// CRYPT_VERIFYCONTEXT
 			oadlc.etuvo(oadlc.CryptAcquireContext(out providerHandle, null, providerName, providerType, 4026531840u), bg.ck(61373));
 
-			mxuft buffer = (mxuft)new Rebex.ArrayView<byte>(keyBlob);
+			PinnedByteArraySpan buffer = (PinnedByteArraySpan)new Rebex.ArrayView<byte>(keyBlob);
 			try
 			{
 				oadlc.etuvo(oadlc.CryptImportKey(providerHandle, buffer.ToPtr(), buffer.Length, IntPtr.Zero, oadlc.ctyuo, out keyHandle), bg.ck(60483));
@@ -583,7 +582,7 @@ namespace przdo
 		//
 		// Gets the CryptoAPI flags for the encryption padding
 		//
-		private int GetEncryptionFlags(wlvdq padding)
+		private int GetEncryptionFlags(RsaEncryptionParameters padding)
 		{
 			if (keyAlgorithm != KeyAlgorithm.RSA)
 			{
@@ -629,7 +628,7 @@ namespace przdo
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(31828));
 			}
 
-			switch (signatureAlgorithm.squse)
+			switch (signatureAlgorithm.Padding)
 			{
 				case hgueb.krpni:
 					if (keyAlgorithm != KeyAlgorithm.RSA)

@@ -3,7 +3,7 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 using Rebex.Security.Cryptography;
-using dhyri = Rebex.Utils.StringOrByteArray;
+using StringOrByteArray = Rebex.Utils.StringOrByteArray;
 
 namespace przdo
 {
@@ -20,7 +20,7 @@ namespace przdo
 		private readonly int iterations;
 		private readonly byte purpose;
 
-		public asniw(HashingAlgorithmId algorithm, dhyri password, byte[] salt, int iterations, int purpose)
+		public asniw(HashingAlgorithmId algorithm, StringOrByteArray password, byte[] salt, int iterations, int purpose)
 		{
 			switch (algorithm)
 			{

@@ -5,16 +5,12 @@ using System.Collections;
 using System.Collections.Generic;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using rocjl = Rebex.Security.Cryptography.Pkcs.CertificateRevocationListStatus;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
-using inpam = przdo.SignatureParameters;
-using vwlot = Rebex.Security.Certificates.KeyUses;
-using lbsiz = przdo.BasicConstraints;
-using jvmqm = Rebex.LogLevel;
-using wgbsj = Rebex.ILog;
-using twimi = Rebex.Security.Cryptography.Pkcs.RevocationReason;
-using fzofl = Rebex.Security.Cryptography.Pkcs.RevocationCheckStatus;
-using foftg = Rebex.Security.Cryptography.Pkcs.ReasonFlags;
+using CertificateRevocationListStatus = Rebex.Security.Cryptography.Pkcs.CertificateRevocationListStatus;
+using LogLevel = Rebex.LogLevel;
+using ILog = Rebex.ILog;
+using RevocationReason = Rebex.Security.Cryptography.Pkcs.RevocationReason;
+using RevocationCheckStatus = Rebex.Security.Cryptography.Pkcs.RevocationCheckStatus;
+using ReasonFlags = Rebex.Security.Cryptography.Pkcs.ReasonFlags;
 
 namespace przdo
 {
@@ -48,7 +44,7 @@ namespace przdo
 						// Plain certificates become entries keyed by their serial number and get
 						// the default reason value; ready-made entries keep their own date and
 						// reason.
-						entry = new RevokedCertificate(certificate.szodr(), now, twimi.Unspecified);
+						entry = new RevokedCertificate(certificate.szodr(), now, RevocationReason.Unspecified);
 						this.tbsCertList.RevokedCertificates.Add(entry);
 					} else
 						throw new CryptographicException(bg.ck(9105));
@@ -133,7 +129,7 @@ namespace przdo
 		{
 			return qiytt.dznqq(this);
 		}
-		public xdiuk Issuer {
+		public DistinguishedName Issuer {
 			get { return this.tbsCertList.Issuer; }
 		}
 		public DateTime ThisUpdate {
@@ -182,7 +178,7 @@ namespace przdo
 		}
 		internal bool VerifySignature(vvfjp issuer)
 		{
-			inpam parameters = new inpam() { Format = SignatureFormat.Pkcs, HashAlgorithm = this.signatureAlgorithm.qltju(true) };
+			SignatureParameters parameters = new SignatureParameters() { Format = SignatureFormat.Pkcs, HashAlgorithm = this.signatureAlgorithm.qltju(true) };
 			return issuer.snsho(this.tbsData.jkawh, this.signature.qgelj, parameters);
 		}
 		internal IssuingDistributionPoint GetIssuingDistributionPoint()
@@ -210,7 +206,7 @@ namespace przdo
 			fcgca.bktbh(keyId, extension.pncij);
 			return keyId.osbsw;
 		}
-		internal rocjl Validate(vvfjp issuer, DateTime? validationTime, bool checkThisUpdate, wgbsj logger)
+		internal CertificateRevocationListStatus Validate(vvfjp issuer, DateTime? validationTime, bool checkThisUpdate, ILog logger)
 		{
 			if (validationTime.HasValue) {
 				// Unspecified times are rejected, because the comparisons below need a known time
@@ -223,56 +219,56 @@ namespace przdo
 					throw new ArgumentException(bg.ck(8299), bg.ck(8207));
 				}
 			}
-			rocjl result = rocjl.Valid;
+			CertificateRevocationListStatus result = CertificateRevocationListStatus.Valid;
 			if (validationTime.HasValue) {
 				DateTime time = xrpcj.knyod(validationTime.Value);
 				// The ThisUpdate check is optional. The NextUpdate check always applies, and an
 				// absent NextUpdate counts as ThisUpdate plus one day.
 				if (checkThisUpdate && time < xrpcj.knyod(ThisUpdate))
-					result |= rocjl.TimeNotValid;
+					result |= CertificateRevocationListStatus.TimeNotValid;
 				if (xrpcj.knyod(NextUpdate) < time)
-					result |= rocjl.TimeNotValid;
+					result |= CertificateRevocationListStatus.TimeNotValid;
 			}
 			result |= this.ValidateIssuer(issuer, logger);
 			return result;
 		}
-		internal rocjl ValidateIssuer(vvfjp issuer, wgbsj logger)
+		internal CertificateRevocationListStatus ValidateIssuer(vvfjp issuer, ILog logger)
 		{
-			rocjl result = 0;
+			CertificateRevocationListStatus result = 0;
 			byte[] authorityKeyId = GetAuthorityKeyIdentifier();
 			byte[] issuerKeyId = issuer.ubwhb();
 			// When the list carries an authority key identifier, only the key identifier is
 			// compared; the issuer name is checked only when that extension is absent.
 			if (authorityKeyId != null) {
 				if (!henaf.ydvld(authorityKeyId, issuerKeyId))
-					result |= rocjl.IssuerMismatch;
+					result |= CertificateRevocationListStatus.IssuerMismatch;
 			} else if (this.Issuer != null && !this.Issuer.Equals(issuer.yxket()))
-					result |= rocjl.IssuerMismatch;
+					result |= CertificateRevocationListStatus.IssuerMismatch;
 			using (IEnumerator<dllyv> extensions = this.Extensions.ngktd()) {
 				while (extensions.MoveNext()) {
 					dllyv extension = extensions.Current;
 					// Any critical extension other than the issuing distribution point is reported
 					// as unsupported.
 					if (extension.kdwyw && extension.sozax != bg.ck(8317))
-						result |= rocjl.UnknownCriticalExtension;
+						result |= CertificateRevocationListStatus.UnknownCriticalExtension;
 				}
 			}
 			// The list's ThisUpdate must fall inside the issuer certificate's validity period.
 			if (xrpcj.knyod(this.ThisUpdate) < xrpcj.knyod(issuer.omyjr()) || xrpcj.knyod(this.ThisUpdate) > xrpcj.knyod(issuer.qyktv()))
-				result |= rocjl.WrongCrlUpdateTime;
+				result |= CertificateRevocationListStatus.WrongCrlUpdateTime;
 			// The issuer's key usage must include the flag tested here. Each failed check adds its
 			// own flag instead of stopping, so the result reports every problem found.
-			if ((issuer.ccogw() & vwlot.CrlSign) == 0)
-				result |= rocjl.WrongIssuerUsage;
+			if ((issuer.ccogw() & KeyUses.CrlSign) == 0)
+				result |= CertificateRevocationListStatus.WrongIssuerUsage;
 			if (logger != null)
-				logger.Write(jvmqm.Debug, bg.ck(8254), bg.ck(8226));
+				logger.Write(LogLevel.Debug, bg.ck(8254), bg.ck(8226));
 			if (this.VerifySignature(issuer)) {
 				if (logger != null)
-					logger.Write(jvmqm.Debug, bg.ck(8254), bg.ck(8411));
+					logger.Write(LogLevel.Debug, bg.ck(8254), bg.ck(8411));
 			} else {
-				result |= rocjl.SignatureNotValid;
+				result |= CertificateRevocationListStatus.SignatureNotValid;
 				if (logger != null)
-					logger.Write(jvmqm.Error, bg.ck(8254), bg.ck(8435));
+					logger.Write(LogLevel.Error, bg.ck(8254), bg.ck(8435));
 			}
 			IssuingDistributionPoint point = GetIssuingDistributionPoint();
 			if (point != null) {
@@ -286,9 +282,9 @@ namespace przdo
 				if (point.OnlyContainsAttributeCertificates)
 					flagCount++;
 				if (flagCount > 1)
-					result |= rocjl.Malformed;
+					result |= CertificateRevocationListStatus.Malformed;
 				else if (point.OnlyContainsAttributeCertificates)
-					result |= rocjl.Malformed;
+					result |= CertificateRevocationListStatus.Malformed;
 			}
 			return result;
 		}
@@ -297,7 +293,7 @@ namespace przdo
 			IssuingDistributionPoint point = GetIssuingDistributionPoint();
 			if (point != null) {
 				bool critical;
-				lbsiz constraints = certificate.eibdr(out critical);
+				BasicConstraints constraints = certificate.eibdr(out critical);
 				// With no constraints extension, a certificate counts as an end-entity: it stays
 				// in scope for user-only lists but is out of scope for CA-only lists.
 				if (point.OnlyContainsUserCertificates && constraints != null && constraints.IsAuthority)
@@ -330,11 +326,11 @@ namespace przdo
 			// Order matters: issuer mismatch is reported before scope, and scope before the serial
 			// lookup.
 			if ((this.Issuer != null) && !this.Issuer.Equals(certificate.nmoql()))
-				return new RevocationCheckResult(fzofl.IssuerMismatch);
-			if (!this.IsInScope(certificate)) return new RevocationCheckResult(fzofl.NotSuitable);
+				return new RevocationCheckResult(RevocationCheckStatus.IssuerMismatch);
+			if (!this.IsInScope(certificate)) return new RevocationCheckResult(RevocationCheckStatus.NotSuitable);
 			RevokedCertificate entry = this.FindRevokedCertificate(certificate);
 			if (entry == null)
-				return new RevocationCheckResult(fzofl.NotRevoked);
+				return new RevocationCheckResult(RevocationCheckStatus.NotRevoked);
 			return new RevocationCheckResult(entry);
 		}
 		void xhzls.egoam(ydwri tag, bool constructed, int index)
@@ -413,7 +409,7 @@ namespace przdo
 		public ltose SignatureAlgorithm {
 			get { return this.signatureAlgorithm; }
 		}
-		public xdiuk Issuer {
+		public DistinguishedName Issuer {
 			get { return this.issuer.lurus; }
 		}
 		public DateTime ThisUpdate {
@@ -523,10 +519,10 @@ namespace przdo
 		private henaf serialNumber;
 		private lwaal revocationDate;
 		private ueepd extensions;
-		private twimi? reason;
+		private RevocationReason? reason;
 		private const string ReasonCodeOid = "2.5.29.21";
 		internal RevokedCertificate() { }
-		public RevokedCertificate(byte[] serial, DateTime date, twimi reasonCode)
+		public RevokedCertificate(byte[] serial, DateTime date, RevocationReason reasonCode)
 		{
 			this.serialNumber = new henaf(serial);
 			this.revocationDate = new lwaal(date);
@@ -535,7 +531,7 @@ namespace przdo
 			// value.
 			this.extensions.Add(new dllyv(new dyuiq(bg.ck(8515)), false, new okmzr(new byte[] { (byte)reasonCode }).nrozr()));
 		}
-		public RevokedCertificate(int serial, DateTime date, twimi reasonCode) : this(new henaf(serial).ihtaf, date, reasonCode) { }
+		public RevokedCertificate(int serial, DateTime date, RevocationReason reasonCode) : this(new henaf(serial).ihtaf, date, reasonCode) { }
 		public byte[] GetSerialNumber()
 		{
 			return this.serialNumber.ihtaf;
@@ -560,14 +556,14 @@ namespace przdo
 				return this.extensions;
 			}
 		}
-		public twimi GetReason()
+		public RevocationReason GetReason()
 		{
 			if (this.reason.HasValue)
 				return this.reason.Value;
 			bool critical;
-			return ReadReason(out critical) ?? twimi.Unspecified;
+			return ReadReason(out critical) ?? RevocationReason.Unspecified;
 		}
-		private twimi? ReadReason(out bool critical)
+		private RevocationReason? ReadReason(out bool critical)
 		{
 			critical = false;
 			if (this.extensions == null)
@@ -583,7 +579,7 @@ namespace przdo
 				critical = false;
 				return null;
 			}
-			return (twimi)value[2];
+			return (RevocationReason)value[2];
 		}
 		void xhzls.egoam(ydwri tag, bool constructed, int index)
 		{
@@ -638,18 +634,18 @@ namespace przdo
 	public class RevocationCheckResult
 	{
 		private RevokedCertificate revokedCertificate;
-		private fzofl status;
-		public fzofl Status {
+		private RevocationCheckStatus status;
+		public RevocationCheckStatus Status {
 			get { return this.status; }
 			private set { this.status = value; }
 		}
 		public DateTime? RevocationDate {
 			get { return revokedCertificate != null ? new DateTime?(revokedCertificate.RevocationDate) : null; }
 		}
-		public twimi? Reason {
-			get { return revokedCertificate != null ? new twimi?(revokedCertificate.GetReason()) : null; }
+		public RevocationReason? Reason {
+			get { return revokedCertificate != null ? new RevocationReason?(revokedCertificate.GetReason()) : null; }
 		}
-		internal RevocationCheckResult(fzofl value)
+		internal RevocationCheckResult(RevocationCheckStatus value)
 		{
 			this.Status = value;
 		}
@@ -657,7 +653,7 @@ namespace przdo
 		{
 			// Only revoked results carry an entry; for other statuses the date and reason are
 			// null.
-			this.Status = fzofl.Revoked;
+			this.Status = RevocationCheckStatus.Revoked;
 			this.revokedCertificate = entry;
 		}
 	}
@@ -709,8 +705,8 @@ namespace przdo
 		public bool OnlyContainsAttributeCertificates {
 			get { return onlyContainsAttributeCerts != null && onlyContainsAttributeCerts.ybvfu(); }
 		}
-		public foftg OnlySomeReasons {
-			get { return onlySomeReasons == null ? default(foftg) : (foftg)onlySomeReasons.rdiin(); }
+		public ReasonFlags OnlySomeReasons {
+			get { return onlySomeReasons == null ? default(ReasonFlags) : (ReasonFlags)onlySomeReasons.rdiin(); }
 		}
 		void xhzls.egoam(ydwri tag, bool constructed, int index)
 		{

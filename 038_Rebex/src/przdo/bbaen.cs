@@ -5,18 +5,9 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using Rebex.Security.Cryptography;
-using fmsom = przdo.DsaDomainParameters;
-using dhyri = Rebex.Utils.StringOrByteArray;
-using gruif = Rebex.Security.Cryptography.PBKDF1;
-using rvnyz = przdo.OpenSshPrivateKeyFormat;
-using oggxm = przdo.EncryptedPrivateKeyInfo;
-using qdrwb = przdo.DsaPrivateKey;
-using yzubu = przdo.KeyFormatProbe;
-using vwlot = Rebex.Security.Certificates.KeyUses;
-using klfpq = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
-using xsdcj = Rebex.Security.Cryptography.Hashing.Argon2.ArgonType;
+using StringOrByteArray = Rebex.Utils.StringOrByteArray;
+using KeyUses = Rebex.Security.Certificates.KeyUses;
 using Rebex.Security.Cryptography.Hashing.Argon2;
-using vjdwp = przdo.AlgorithmFactory;
 namespace przdo {
 public class bbaen : ckohx, xhzls {
 private const HashingAlgorithmId OpenSslKeyDerivationHash = HashingAlgorithmId.MD5;
@@ -110,7 +101,7 @@ henaf p = new henaf(parameters.P, false);
 henaf q = new henaf(parameters.Q, false);
 henaf g = new henaf(parameters.G, false);
 henaf x = new henaf(parameters.X, false);
-fmsom domain = new fmsom(p, q, g);
+DsaDomainParameters domain = new DsaDomainParameters(p, q, g);
 keyAlgorithm = new ltose(new dyuiq(bg.ck(6629)), qiytt.dznqq(domain));
 privateKey = new iwlcz(x.nrozr( ));
 dsaY = mzwzo.wojkx(parameters.Y);
@@ -141,17 +132,17 @@ attributes = new gjesq( );
 attributes.Add(new vneac((dyuiq)bg.ck(29086), new byte[][] {usageBits.natnx( )}));
 }
 }
-internal vwlot bjfip( ) {
+internal KeyUses bjfip( ) {
 if (attributes == null)
-return (vwlot)0;
+return (KeyUses)0;
 vneac attribute = attributes[bg.ck(29086)];
 if (attribute == null)
-return (vwlot)0;
+return (KeyUses)0;
 if (attribute.dgozy.Count == 0)
-return (vwlot)0;
+return (KeyUses)0;
 zvujo usageBits = new zvujo( );
 fcgca.bktbh(usageBits, attribute.dgozy[0]);
-return (vwlot)usageBits.rdiin( );
+return (KeyUses)usageBits.rdiin( );
 }
 public static bbaen khbfi(Rebex.Security.Certificates.KeyAlgorithm algorithm) {
 return baxlx(algorithm, 0);
@@ -253,8 +244,8 @@ case AsymmetricKeyAlgorithmId.ECDH:
 string curve = jhege.vgaia(algorithm);
 if (curve == null)
 throw new System.Security.Cryptography.CryptographicException(bg.ck(11402));
-// A key whose usage bits include vwlot.KeyAgreement is reported under ECDH, not ECDSA.
-if ((bjfip( ) & vwlot.KeyAgreement) != 0) {
+// A key whose usage bits include KeyUses.KeyAgreement is reported under ECDH, not ECDSA.
+if ((bjfip( ) & KeyUses.KeyAgreement) != 0) {
 algorithmId = AsymmetricKeyAlgorithmId.ECDH;
 }
 return jhege.dyooa(algorithmId, curve, 0, true);
@@ -400,7 +391,7 @@ return parameters;
 }
 byte[] y = null;
 if (!xrpcj.ngwcg || xrpcj.eypsd) {
-itggd provider = vjdwp.TryCreateAlgorithm(bwlee( ));
+itggd provider = AlgorithmFactory.TryCreateAlgorithm(bwlee( ));
 if (provider != null) {
 ehhym providerKey = provider.beycr(this);
 using (providerKey as System.IDisposable) {
@@ -563,12 +554,12 @@ public byte[] cgqwf( ) {
 return qiytt.dznqq(this);
 }
 public void czqqq(System.IO.Stream output, string password, Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat format) {
-SaveCore(output, new dhyri(password), format);
+SaveCore(output, new StringOrByteArray(password), format);
 }
 protected void myljy(System.IO.Stream output, byte[] password, Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat format) {
-SaveCore(output, new dhyri(password), format);
+SaveCore(output, new StringOrByteArray(password), format);
 }
-private void SaveCore(System.IO.Stream output, dhyri password, Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat format) {
+private void SaveCore(System.IO.Stream output, StringOrByteArray password, Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat format) {
 if (output == null)
 throw new System.ArgumentNullException(bg.ck(24012));
 switch (format) {
@@ -579,7 +570,7 @@ case Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat.OpenSsh:
 SaveOpenSshLegacy(output, password);
 return;
 case Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat.NewOpenSsh:
-byte[] data = new rvnyz( ).Save(this, password);
+byte[] data = new OpenSshPrivateKeyFormat( ).Save(this, password);
 output.Write(data, 0, data.Length);
 return;
 case Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat.Putty:
@@ -596,9 +587,9 @@ throw new NotSupportedException(bg.ck(54366) + format.ToString( ) + bg.ck(54386)
 }
 }
 public void ngmfn(string path, string password, Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat format) {
-SaveToFile(path, new dhyri(password), format);
+SaveToFile(path, new StringOrByteArray(password), format);
 }
-private void SaveToFile(string path, dhyri password, Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat format) {
+private void SaveToFile(string path, StringOrByteArray password, Rebex.Security.Cryptography.Pkcs.PrivateKeyFormat format) {
 if (path == null)
 throw new System.ArgumentNullException(bg.ck(54369));
 System.IO.Stream output = gcjxi.xuxwz(path);
@@ -616,20 +607,20 @@ output.Dispose();
 public void dqito(System.IO.Stream output, string password, dyuiq encryptionAlgorithm) {
 if (output == null)
 throw new System.ArgumentNullException(bg.ck(24012));
-SavePkcs8(output, new dhyri(password), encryptionAlgorithm, HashingAlgorithmId.SHA1, true);
+SavePkcs8(output, new StringOrByteArray(password), encryptionAlgorithm, HashingAlgorithmId.SHA1, true);
 }
-private void SavePkcs8(System.IO.Stream output, dhyri password, dyuiq encryptionAlgorithm, HashingAlgorithmId prfAlgorithm, bool base64) {
+private void SavePkcs8(System.IO.Stream output, StringOrByteArray password, dyuiq encryptionAlgorithm, HashingAlgorithmId prfAlgorithm, bool base64) {
 xhzls content;
 string label;
 // Without a password the key itself is written with an empty label; otherwise it is wrapped in
-// oggxm for encryption.
+// EncryptedPrivateKeyInfo for encryption.
 if (password.IsNull) {
 content = this;
 label = "";
 } else {
 if (encryptionAlgorithm == null)
 throw new System.ArgumentNullException(bg.ck(54382));
-content = new oggxm(this, password, encryptionAlgorithm, prfAlgorithm);
+content = new EncryptedPrivateKeyInfo(this, password, encryptionAlgorithm, prfAlgorithm);
 label = bg.ck(54274);
 }
 byte[] data = qiytt.dznqq(content);
@@ -646,7 +637,7 @@ data = qhzro.evpra.GetBytes(text.ToString( ));
 }
 output.Write(data, 0, data.Length);
 }
-private void SaveOpenSshLegacy(System.IO.Stream output, dhyri password) {
+private void SaveOpenSshLegacy(System.IO.Stream output, StringOrByteArray password) {
 if (output == null)
 throw new System.ArgumentNullException(bg.ck(24012));
 AsymmetricKeyAlgorithmId algorithmId = keyAlgorithm.ejffg( );
@@ -657,7 +648,7 @@ label = bg.ck(6494);
 key = new aamda(ocduh( ));
 } else if (algorithmId == AsymmetricKeyAlgorithmId.DSA) {
 label = bg.ck(6466);
-key = new qdrwb(plqga( ));
+key = new DsaPrivateKey(plqga( ));
 } else {
 throw new System.Security.Cryptography.CryptographicException(bg.ck(54488));
 }
@@ -700,7 +691,7 @@ throw new System.Security.Cryptography.CryptographicException(bg.ck(54551) + key
 }
 }
 }
-private void SavePutty(System.IO.Stream output, dhyri password, int formatVersion) {
+private void SavePutty(System.IO.Stream output, StringOrByteArray password, int formatVersion) {
 if (output == null)
 throw new System.ArgumentNullException(bg.ck(24012));
 string algorithmName = zjnkd;
@@ -732,7 +723,7 @@ privateBlob = privateWriter.xneiw( );
 publicBlob = GetPuttyPublicBlob(algorithmName);
 privateBlob = GetPuttyPrivateBlob( );
 }
-xsdcj argonType = xsdcj.Argon2id;
+ArgonType argonType = ArgonType.Argon2id;
 int argonMemory = 8192;
 int argonPasses = 13;
 int argonParallelism = 1;
@@ -833,7 +824,7 @@ return result;
 }
 private static byte[] ComputePuttyMac(byte[] key, string algorithmName, byte[] publicBlob, byte[] privateBlob, string encryptionName, HashingAlgorithmId macAlgorithm, byte[] commentBytes) {
 kudfu hmac = new kudfu(macAlgorithm);
-hmac.paeqs = klfpq.HMAC;
+hmac.paeqs = HashingAlgorithmKeyMode.HMAC;
 hmac.bivhf(key);
 lhecm hash = hmac.eqnbb( );
 UpdateHash(true, hash, qhzro.evpra.GetBytes(algorithmName));
@@ -937,12 +928,12 @@ ejjys(stream, password);
 /// <param name="input">The System.IO.Stream from which it reads the private key</param>
 /// <param name="password">Key passphrase.</param>
 public void ejjys(System.IO.Stream input, string password) {
-LoadCore(input, new dhyri(password));
+LoadCore(input, new StringOrByteArray(password));
 }
 protected void rlgne(System.IO.Stream input, byte[] password) {
-LoadCore(input, new dhyri(password));
+LoadCore(input, new StringOrByteArray(password));
 }
-private void LoadCore(System.IO.Stream input, dhyri password) {
+private void LoadCore(System.IO.Stream input, StringOrByteArray password) {
 if (input == null)
 throw new System.ArgumentNullException(bg.ck(23852));
 // Input is read into a fixed 32767-byte buffer; filling it completely counts as too large, so the
@@ -963,7 +954,7 @@ Rebex.Security.Certificates.KeyAlgorithm algorithm;
 if (data[0] != 48) {
 data = oghza(data, length, out format, out algorithm, out header);
 length = data.Length;
-} else if (!yzubu.TryDetect(data, length, out format, out algorithm, out header)) {
+} else if (!KeyFormatProbe.TryDetect(data, length, out format, out algorithm, out header)) {
 throw new System.Security.Cryptography.CryptographicException(bg.ck(53967));
 }
 switch (format) {
@@ -1033,7 +1024,7 @@ throw new System.Security.Cryptography.CryptographicException(bg.ck(53995));
 byte[] key;
 // Derives the key with one round of the OpenSSL-style derivation, using the first 8 IV bytes as
 // salt; the saver uses the same hash and salt so the files round-trip.
-using (gruif deriver = new gruif(OpenSslKeyDerivationHash, password, salt, 1)) {
+using (PBKDF1 deriver = new PBKDF1(OpenSslKeyDerivationHash, password, salt, 1)) {
 key = deriver.GetBytes(cipher.lcnfy / 8);
 }
 data = DecryptCore(data, 0, length, key, iv, cipher);
@@ -1055,7 +1046,7 @@ keyAlgorithm = new ltose(new dyuiq(bg.ck(6503)), new phgfl( ).nrozr( ));
 keyAlgorithmCopy = null;
 privateKey = new iwlcz(data, 0, length);
 } else if (algorithm == Rebex.Security.Certificates.KeyAlgorithm.DSA) {
-qdrwb dsaKey = new qdrwb( );
+DsaPrivateKey dsaKey = new DsaPrivateKey( );
 fcgca.qjbrq(dsaKey, data, 0, length);
 keyAlgorithm = dsaKey.GetAlgorithm( );
 keyAlgorithmCopy = null;
@@ -1073,7 +1064,7 @@ return;
 case msrap.arppj:
 case msrap.iwiob:
 if (format == msrap.arppj) {
-oggxm encryptedKey = new oggxm( );
+EncryptedPrivateKeyInfo encryptedKey = new EncryptedPrivateKeyInfo( );
 fcgca.qjbrq(encryptedKey, data, 0, length);
 data = encryptedKey.Decrypt(password);
 length = data.Length;
@@ -1083,7 +1074,7 @@ fcgca.qjbrq(pkcs8Key, data, 0, length);
 Assign(pkcs8Key);
 return;
 case msrap.ntgap:
-bbaen openSshKey = new rvnyz( ).Load(data, password);
+bbaen openSshKey = new OpenSshPrivateKeyFormat( ).Load(data, password);
 Assign(openSshKey);
 return;
 case msrap.gyitj:
@@ -1191,7 +1182,7 @@ catch (Exception ex) {
 throw new System.Security.Cryptography.CryptographicException(bg.ck(54073), ex);
 }
 }
-private void LoadPutty(System.IO.TextReader reader, dhyri password) {
+private void LoadPutty(System.IO.TextReader reader, StringOrByteArray password) {
 version = new henaf(0);
 attributes = null;
 publicKeyBits = null;
@@ -1203,7 +1194,7 @@ byte[] privateBlob = null;
 byte[] mac = null;
 byte[] commentBytes = null;
 byte[] argonSalt = null;
-System.Nullable<xsdcj> argonType = null;
+System.Nullable<ArgonType> argonType = null;
 int argonMemory = -1;
 int argonPasses = -1;
 int argonParallelism = -1;
@@ -1243,11 +1234,11 @@ privateBlob = ReadPuttyBase64Lines(reader, value);
 mac = roihn.qzwtp(value);
 } else if (name == bg.ck(53322) && formatVersion == 3) {
 if (value == bg.ck(53352))
-argonType = xsdcj.Argon2id;
+argonType = ArgonType.Argon2id;
 else if (value == bg.ck(53265))
-argonType = xsdcj.Argon2i;
+argonType = ArgonType.Argon2i;
 else if (value == bg.ck(53273))
-argonType = xsdcj.Argon2d;
+argonType = ArgonType.Argon2d;
 else
 throw new System.Security.Cryptography.CryptographicException(bg.ck(53249));
 } else if (name == bg.ck(54198) && formatVersion == 3) {
@@ -1330,7 +1321,7 @@ keyAlgorithmCopy = null;
 byte[] encoded = qiytt.dznqq(rsaKey);
 privateKey = new iwlcz(encoded, 0, encoded.Length);
 } else if (algorithmName == bg.ck(7689)) {
-qdrwb dsaKey = new qdrwb(publicReader, privateReader);
+DsaPrivateKey dsaKey = new DsaPrivateKey(publicReader, privateReader);
 keyAlgorithm = dsaKey.GetAlgorithm( );
 keyAlgorithmCopy = null;
 privateKey = dsaKey.GetPrivateKeyData( );
@@ -1442,7 +1433,7 @@ encryptor.Dispose();
 }
 }
 }
-private static byte[] EncryptOpenSshLegacy(byte[] data, dhyri password, out byte[] iv) {
+private static byte[] EncryptOpenSshLegacy(byte[] data, StringOrByteArray password, out byte[] iv) {
 using (rshtq cipher = new rshtq(bg.ck(6380))) {
 cipher.lmyhl = System.Security.Cryptography.CipherMode.CBC;
 cipher.atppe = System.Security.Cryptography.PaddingMode.PKCS7;
@@ -1451,7 +1442,7 @@ cipher.atppe = System.Security.Cryptography.PaddingMode.PKCS7;
 cipher.lcnfy = 192;
 cipher.ltwft();
 iv = cipher.fqajk();
-using (gruif deriver = new gruif(OpenSslKeyDerivationHash, password, iv, 1)) {
+using (PBKDF1 deriver = new PBKDF1(OpenSslKeyDerivationHash, password, iv, 1)) {
 cipher.uhurd(deriver);
 using (System.Security.Cryptography.ICryptoTransform encryptor = cipher.flhlc()) {
 return encryptor.TransformFinalBlock(data, 0, data.Length);

@@ -1,4 +1,4 @@
-using vwlot = Rebex.Security.Certificates.KeyUses;
+using KeyUses = Rebex.Security.Certificates.KeyUses;
 
 namespace przdo
 {
@@ -7,13 +7,13 @@ namespace przdo
 	/// </summary>
 	public class dllyv : xhzls
 	{
-		private gqlkt vjxip;
+		private gqlkt oid;
 
-		private fwwts adwho;
+		private fwwts critical;
 
-		private iwlcz fznjq;
+		private iwlcz value;
 
-		private byte[] ekzda;
+		private byte[] valueCopy;
 
 		public dllyv(string oid, bool critical, byte[] value) : this(new dyuiq(oid), critical, value)
 		{
@@ -21,12 +21,12 @@ namespace przdo
 
 		internal dllyv(dyuiq oid, bool critical, byte[] value)
 		{
-			this.vjxip = new gqlkt(oid);
+			this.oid = new gqlkt(oid);
 			if (critical)
 			{
-				this.adwho = new fwwts(critical);
+				this.critical = new fwwts(critical);
 			}
-			this.fznjq = new iwlcz(value);
+			this.value = new iwlcz(value);
 		}
 
 		internal dllyv()
@@ -45,47 +45,47 @@ namespace przdo
 			return new dllyv(new dyuiq("2.5.29.37"), critical, qiytt.dznqq(sequence));
 		}
 
-		public static dllyv smcif(vwlot flags)
+		public static dllyv smcif(KeyUses flags)
 		{
 			zvujo bits = dllyv.EncodeFlags(flags);
 			return new dllyv(new dyuiq("2.5.29.15"), true, bits.natnx());
 		}
 
-		private static zvujo EncodeFlags(vwlot flags)
+		private static zvujo EncodeFlags(KeyUses flags)
 		{
 			// Only the low 16 bits are encoded. bitCount is the highest flag present (set to 1 by
 			// bit 128); later checks overwrite earlier ones, so order matters.
 			int value = (int)flags & 65535;
 			int bitCount = (((int)flags & 128) != 0) ? 1 : 0;
-			if ((flags & vwlot.NonRepudiation) != 0)
+			if ((flags & KeyUses.NonRepudiation) != 0)
 			{
 				bitCount = 2;
 			}
-			if ((flags & vwlot.KeyEncipherment) != 0)
+			if ((flags & KeyUses.KeyEncipherment) != 0)
 			{
 				bitCount = 3;
 			}
-			if ((flags & vwlot.DataEncipherment) != 0)
+			if ((flags & KeyUses.DataEncipherment) != 0)
 			{
 				bitCount = 4;
 			}
-			if ((flags & vwlot.KeyAgreement) != 0)
+			if ((flags & KeyUses.KeyAgreement) != 0)
 			{
 				bitCount = 5;
 			}
-			if ((flags & vwlot.KeyCertSign) != 0)
+			if ((flags & KeyUses.KeyCertSign) != 0)
 			{
 				bitCount = 6;
 			}
-			if ((flags & vwlot.CrlSign) != 0)
+			if ((flags & KeyUses.CrlSign) != 0)
 			{
 				bitCount = 7;
 			}
-			if ((flags & vwlot.EncipherOnly) != 0)
+			if ((flags & KeyUses.EncipherOnly) != 0)
 			{
 				bitCount = 8;
 			}
-			if ((flags & vwlot.DecipherOnly) != 0)
+			if ((flags & KeyUses.DecipherOnly) != 0)
 			{
 				bitCount = 9;
 			}
@@ -110,7 +110,7 @@ namespace przdo
 		{
 			get
 			{
-				return this.vjxip.exzla.coxkm;
+				return this.oid.exzla.coxkm;
 			}
 		}
 
@@ -118,7 +118,7 @@ namespace przdo
 		{
 			get
 			{
-				bool flag = this.adwho == null;
+				bool flag = this.critical == null;
 				bool result;
 				if (flag)
 				{
@@ -127,7 +127,7 @@ namespace przdo
 				else
 				{
 					// Absent flag object means not critical.
-					result = this.adwho.ybvfu();
+					result = this.critical.ybvfu();
 				}
 				return result;
 			}
@@ -137,13 +137,13 @@ namespace przdo
 		{
 			get
 			{
-				if (this.ekzda == null)
+				if (this.valueCopy == null)
 				{
 					// Copied once and cached, so callers all share this copy while the stored
 					// value stays untouched.
-					this.ekzda = (byte[])this.fznjq.ihtaf.Clone();
+					this.valueCopy = (byte[])this.value.ihtaf.Clone();
 				}
-				return this.ekzda;
+				return this.valueCopy;
 			}
 		}
 
@@ -157,25 +157,25 @@ namespace przdo
 			switch (index)
 			{
 			case 0:
-				this.vjxip = new gqlkt();
-				return this.vjxip;
+				this.oid = new gqlkt();
+				return this.oid;
 			case 1:
 				// At position 1 a tag of 1 is the critical flag; anything else is taken as the
 				// value, which then makes position 2 ignored.
 				if ((int)tag == 1)
 				{
-					this.adwho = new fwwts();
-					return this.adwho;
+					this.critical = new fwwts();
+					return this.critical;
 				}
-				this.fznjq = new iwlcz();
-				return this.fznjq;
+				this.value = new iwlcz();
+				return this.value;
 			case 2:
-				if (this.fznjq != null)
+				if (this.value != null)
 				{
 					return null;
 				}
-				this.fznjq = new iwlcz();
-				return this.fznjq;
+				this.value = new iwlcz();
+				return this.value;
 			default:
 				return null;
 			}
@@ -191,21 +191,21 @@ namespace przdo
 
 		void xhzls.xshbp(qiytt writer)
 		{
-			if (this.adwho != null)
+			if (this.critical != null)
 			{
 				writer.upmga(new xhzls[]
 				{
-					this.vjxip,
-					this.adwho,
-					this.fznjq
+					this.oid,
+					this.critical,
+					this.value
 				});
 			}
 			else
 			{
 				writer.upmga(new xhzls[]
 				{
-					this.vjxip,
-					this.fznjq
+					this.oid,
+					this.value
 				});
 			}
 		}

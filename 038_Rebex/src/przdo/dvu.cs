@@ -1,7 +1,5 @@
 using System;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
-using inpam = przdo.SignatureParameters;
-using pjjnv = przdo.AsnListBase;
+using DistinguishedName = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo
   {
@@ -110,7 +108,7 @@ namespace przdo
         void xhzls . xshbp (przdo . qiytt writer ) { writer . dkvkm () ; writer . upmga (new xhzls [] {nonce ,icvLength}) ; writer . rntko () ; }
       }
 
-    public class bcaxa :  pjjnv , xhzls
+    public class bcaxa :  AsnListBase , xhzls
       {
         private readonly System . Collections . Generic . List < mklxp > items;
         /// <summary>
@@ -246,7 +244,7 @@ namespace przdo
 
     internal class xgknw : xhzls
       {
-        public xgknw (vvfjp certificate ,xdiuk issuerName , Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithmId )
+        public xgknw (vvfjp certificate ,DistinguishedName issuerName , Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithmId )
           { hashAlgorithm = ltose . kpeeu (hashAlgorithmId ,true ); certificateHash = new iwlcz (certificate . osssq (hashAlgorithmId ) ) ; issuerSerial = new zqdpg (issuerName ,certificate . szodr () ) ; }
 
         public xgknw () { }
@@ -278,7 +276,7 @@ namespace przdo
         /// <summary>
         /// The issuer is stored as a single-name collection holding issuerName.
         /// </summary>
-        public zqdpg (xdiuk issuerName , byte [] serial ) { issuer = new ghion () ; issuer . Add (new ptsgi (issuerName ) ) ; serialNumber = new henaf (serial ) ; }
+        public zqdpg (DistinguishedName issuerName , byte [] serial ) { issuer = new ghion () ; issuer . Add (new ptsgi (issuerName ) ) ; serialNumber = new henaf (serial ) ; }
 
         public ghion  vtajl {get { return issuer ; }
 
@@ -340,7 +338,7 @@ namespace przdo
           { privateKey = signingKey ; signatureAlgorithm = signingKey . rnfye (hashAlgorithm ); signatureFormat = signingKey . ejwoe != Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId.EdDsa ? Rebex.Security.Cryptography.SignatureFormat.X509 : Rebex.Security.Cryptography.SignatureFormat.Direct; }
 
         public byte[] kneuw (byte[] data )
-          { inpam parameters = new inpam () ; Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithm = signatureAlgorithm . qltju (true ) ; parameters . Format = this . signatureFormat ; parameters . HashAlgorithm = hashAlgorithm ; return certificate != null ? certificate . vjkmi (data, parameters) : privateKey.euekk (data, parameters); }
+          { SignatureParameters parameters = new SignatureParameters () ; Rebex . Security . Cryptography . HashingAlgorithmId hashAlgorithm = signatureAlgorithm . qltju (true ) ; parameters . Format = this . signatureFormat ; parameters . HashAlgorithm = hashAlgorithm ; return certificate != null ? certificate . vjkmi (data, parameters) : privateKey.euekk (data, parameters); }
 
 
 
@@ -354,7 +352,7 @@ namespace przdo
 
     internal class kaxsl : xhzls
       {
-        internal kaxsl (wcoer signer , xdiuk issuerName , byte [] serial , xdiuk subjectName , ltojo publicKey ,
+        internal kaxsl (wcoer signer , DistinguishedName issuerName , byte [] serial , DistinguishedName subjectName , ltojo publicKey ,
               ueepd extensions , System . DateTime validFrom , System . DateTime validTo )
           {
             // The body is encoded once, and those exact bytes are both signed and kept in rawBody.
@@ -383,11 +381,11 @@ namespace przdo
 
         }
 
-        public xdiuk  cknii {get { return body . fgitc ; }
+        public DistinguishedName  cknii {get { return body . fgitc ; }
 
         }
 
-        public xdiuk  ayaug {get { return body . omgkr ; }
+        public DistinguishedName  ayaug {get { return body . omgkr ; }
 
         }
 
@@ -413,7 +411,7 @@ namespace przdo
           () { return kudfu . avtsp (signatureAlgorithm . qltju (true ) ,rawBody . jkawh ) ; }
 
         public bool  zzgfd (vvfjp certificate )
-          { inpam parameters = new inpam () ; parameters . Format = Rebex . Security . Cryptography . SignatureFormat . Pkcs ; parameters . HashAlgorithm = signatureAlgorithm . qltju (true ) ; return certificate . snsho (rawBody . jkawh ,signature . qgelj ,parameters ); }
+          { SignatureParameters parameters = new SignatureParameters () ; parameters . Format = Rebex . Security . Cryptography . SignatureFormat . Pkcs ; parameters . HashAlgorithm = signatureAlgorithm . qltju (true ) ; return certificate . snsho (rawBody . jkawh ,signature . qgelj ,parameters ); }
 
         public byte []  feorv () { return mzwzo . wojkx (signature . qgelj ) ; }
 
@@ -441,7 +439,7 @@ namespace przdo
 
     internal class rlnbe : xhzls
       {
-        internal rlnbe (xdiuk issuerName , byte [] serial , xdiuk subjectName , ltojo publicKey , ltose algorithm ,dsemg validityPeriod )
+        internal rlnbe (DistinguishedName issuerName , byte [] serial , DistinguishedName subjectName , ltojo publicKey , ltose algorithm ,dsemg validityPeriod )
           { issuer = new eofjd (issuerName ) ; serialNumber = new henaf (serial ,false ) ; subject = new eofjd (subjectName ) ; publicKeyInfo = publicKey ; signatureAlgorithm = algorithm ; validity = validityPeriod ; version = new henaf (2 ) ; }
 
         internal rlnbe () { }
@@ -454,11 +452,11 @@ namespace przdo
 
         }
 
-        public xdiuk  fgitc {get { return issuer . lurus ; }
+        public DistinguishedName  fgitc {get { return issuer . lurus ; }
 
         }
 
-        public xdiuk  omgkr {get { return subject . lurus ; }
+        public DistinguishedName  omgkr {get { return subject . lurus ; }
 
         }
 

@@ -1,19 +1,19 @@
 using System.Security.Cryptography;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using DistinguishedName = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo {
     /// <summary>
     /// DER-encoded name held as raw bytes. The parsed name is rebuilt after decoding.
     /// </summary>
     internal class eofjd : mklxp {
-        private xdiuk name;
+        private DistinguishedName name;
         public eofjd() {
         }
-        public eofjd(xdiuk value) : base(value.ToArray()) {
+        public eofjd(DistinguishedName value) : base(value.ToArray()) {
             name = value;
         }
 
-        public xdiuk lurus { get {
+        public DistinguishedName lurus { get {
                 return name;
             }
         }
@@ -26,7 +26,7 @@ namespace przdo {
         }
         public override void qqtyr() {
             base.qqtyr();
-            name = new xdiuk(jkawh);
+            name = new DistinguishedName(jkawh);
         }
     }
 }

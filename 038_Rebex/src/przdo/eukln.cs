@@ -1,7 +1,7 @@
 // Written from its callers (ltfaq, nlgdm, AlgorithmFactory): the Diffie-Hellman key algorithm base.
 using System;
 using System.Security.Cryptography;
-using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
+using DiffieHellmanParameters = Rebex.Security.Cryptography.DiffieHellmanParameters;
 
 namespace przdo
 {
@@ -24,11 +24,11 @@ namespace przdo
 
 		public abstract int KeySize { get; }
 
-		public abstract void wthwq(qqbse parameters);
+		public abstract void wthwq(DiffieHellmanParameters parameters);
 
 		public abstract void aqpym(int keySize);
 
-		public abstract qqbse ysrpq(bool remainPublic);
+		public abstract DiffieHellmanParameters ysrpq(bool remainPublic);
 
 		public abstract byte[] kndil(byte[] otherPublicKey);
 

@@ -1,7 +1,7 @@
 // Written from its callers (ltfaq, nlgdm): a plain stand-in for the Diffie-Hellman key of Windows' CryptoAPI, which this platform has not.
 using System;
 using System.Security.Cryptography;
-using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
+using DiffieHellmanParameters = Rebex.Security.Cryptography.DiffieHellmanParameters;
 
 namespace przdo
 {
@@ -42,7 +42,7 @@ namespace przdo
 			get { return 0; }
 		}
 
-		public override void wthwq(qqbse parameters)
+		public override void wthwq(DiffieHellmanParameters parameters)
 		{
 			throw new PlatformNotSupportedException();
 		}
@@ -52,7 +52,7 @@ namespace przdo
 			throw new PlatformNotSupportedException();
 		}
 
-		public override qqbse ysrpq(bool remainPublic)
+		public override DiffieHellmanParameters ysrpq(bool remainPublic)
 		{
 			throw new PlatformNotSupportedException();
 		}

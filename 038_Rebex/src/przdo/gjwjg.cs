@@ -3,7 +3,6 @@ using System;
 using System.Numerics;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
-using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
 
 namespace przdo
 {
@@ -33,7 +32,7 @@ namespace przdo
 			get { return modulusLength * 8; }
 		}
 
-		public override void wthwq(qqbse parameters)
+		public override void wthwq(DiffieHellmanParameters parameters)
 		{
 			if (parameters.P == null || parameters.G == null)
 			{
@@ -63,18 +62,18 @@ namespace przdo
 
 		public override void aqpym(int keySize)
 		{
-			qqbse group = new DiffieHellmanParametersCache().GetDiffieHellmanParameters(keySize);
+			DiffieHellmanParameters group = new DiffieHellmanParametersCache().GetDiffieHellmanParameters(keySize);
 			group.X = eoaxg(keySize);
 			wthwq(group);
 		}
 
-		public override qqbse ysrpq(bool remainPublic)
+		public override DiffieHellmanParameters ysrpq(bool remainPublic)
 		{
 			if (modulusLength == 0)
 			{
 				throw new CryptographicException("No Diffie-Hellman key.");
 			}
-			qqbse result = new qqbse { P = ToBytes(p, modulusLength), G = ToBytes(g, 0), Y = ToBytes(y, modulusLength) };
+			DiffieHellmanParameters result = new DiffieHellmanParameters { P = ToBytes(p, modulusLength), G = ToBytes(g, 0), Y = ToBytes(y, modulusLength) };
 			if (!remainPublic && hasPrivateValue)
 			{
 				result.X = ToBytes(x, 0);

@@ -2,7 +2,6 @@ using Rebex;
 using Rebex.Security.Cryptography;
 using System;
 using System.Security.Cryptography;
-using nvhnt = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
 
 namespace przdo {
     internal static class haxeg {

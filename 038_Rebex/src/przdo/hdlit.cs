@@ -1,5 +1,5 @@
 using System;
-using ffmtn = Rebex.IO.FileSystemItem;
+using FileSystemItem = Rebex.IO.FileSystemItem;
 
 // ReSharper disable CheckNamespace
 
@@ -9,7 +9,7 @@ namespace przdo
     /// Placeholder item holding only a path, a name and a length. Its timestamps are always null
     /// and IsLink is always false.
     /// </summary>
-    internal class hdlit : ffmtn
+    internal class hdlit : FileSystemItem
     {
         private readonly string fullPath;
         private readonly string name;

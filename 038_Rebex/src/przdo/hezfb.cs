@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 
 using Rebex.Security.Cryptography;
-using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
 
 namespace przdo
 {
@@ -36,12 +35,12 @@ namespace przdo
 			throw new NotSupportedException();
 		}
 
-		public static qqbse khtvm(byte[] blob)
+		public static DiffieHellmanParameters khtvm(byte[] blob)
 		{
 			return wited(blob, isPrivate: false);
 		}
 
-		public static qqbse dfyux(byte[] blob)
+		public static DiffieHellmanParameters dfyux(byte[] blob)
 		{
 			return wited(blob, isPrivate: true);
 		}
@@ -55,7 +54,7 @@ namespace przdo
 		/// Reads a Diffie-Hellman blob: magic, key length, then prime, generator and public value,
 		/// each of that length, and the private value last when present.
 		/// </summary>
-		private static qqbse wited(byte[] blob, bool isPrivate)
+		private static DiffieHellmanParameters wited(byte[] blob, bool isPrivate)
 		{
 			if (blob == null)
 			{
@@ -94,7 +93,7 @@ namespace przdo
 
 			publicValue = mzwzo.riqoi(publicValue);
 
-			qqbse result = new qqbse
+			DiffieHellmanParameters result = new DiffieHellmanParameters
 			{
 				P = prime,
 
@@ -119,7 +118,7 @@ namespace przdo
 		/// With neither flag set, only the parameters are written, under a third magic and with the
 		/// total size written first.
 		/// </summary>
-		public static byte[] eghan(qqbse parameters, bool isPrivateKey, bool isPublicKey)
+		public static byte[] eghan(DiffieHellmanParameters parameters, bool isPrivateKey, bool isPublicKey)
 		{
 			bool isParametersOnly = !isPrivateKey && !isPublicKey;
 
@@ -196,7 +195,7 @@ namespace przdo
 		/// Normalises every field to the width of the trimmed prime, trimming longer values and
 		/// padding shorter ones, so each fits its slot in the blob.
 		/// </summary>
-		private static void kedwy(ref qqbse parameters, bool isPrivateKey, bool isPublicKey)
+		private static void kedwy(ref DiffieHellmanParameters parameters, bool isPrivateKey, bool isPublicKey)
 		{
 			byte[] prime = mzwzo.riqoi(parameters.P);
 

@@ -1,21 +1,21 @@
 using System;
 using Rebex.Security.Cryptography;
-using qowod = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
-using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
+using BCryptAsymmetricAlgorithmTag = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
+using BCryptAlgorithmName = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 
 namespace przdo {
     internal class hnlmq {
         [xueel]
-        private hcjgi xnxfr;
+        private BCryptAlgorithmName xnxfr;
         /// <summary>
         /// Describes an algorithm by name, kind and id. The name must be non-empty, and the id must
         /// be a defined enum value.
         /// </summary>
-        public hnlmq(string name, qowod algorithmTag, hcjgi algorithmName, AsymmetricKeyAlgorithmId algorithmId) {
+        public hnlmq(string name, BCryptAsymmetricAlgorithmTag algorithmTag, BCryptAlgorithmName algorithmName, AsymmetricKeyAlgorithmId algorithmId) {
             if (string.IsNullOrEmpty(name)) {
                 throw new ArgumentException(bg.ck(21189));
             }
-            // The hcjgi value is checked only when algorithmTag is zero, and then it must be one of two
+            // The BCryptAlgorithmName value is checked only when algorithmTag is zero, and then it must be one of two
             // allowed values.
             if (algorithmTag == 0) {
                 if (!IsSupportedKind(algorithmName)) {
@@ -32,22 +32,22 @@ namespace przdo {
             // gigsw is always derived from algorithmTag and is never set on its own.
             gigsw = Rebex.Security.Cryptography.Asymmetric.ECCngHelper.ToGenericTag(algorithmTag);
         }
-        private static bool IsSupportedKind(hcjgi algorithmName) {
-            return algorithmName.Equals(hcjgi.Rsa) || algorithmName.Equals(hcjgi.Dsa);
+        private static bool IsSupportedKind(BCryptAlgorithmName algorithmName) {
+            return algorithmName.Equals(BCryptAlgorithmName.Rsa) || algorithmName.Equals(BCryptAlgorithmName.Dsa);
         }
         public string lmuka {
             get;
             private set;
         }
-        public qowod vvbew {
+        public BCryptAsymmetricAlgorithmTag vvbew {
             get;
             private set;
         }
-        public qowod gigsw {
+        public BCryptAsymmetricAlgorithmTag gigsw {
             get;
             private set;
         }
-        public hcjgi vinut {
+        public BCryptAlgorithmName vinut {
             get {
                 return xnxfr;
             }

@@ -7,9 +7,8 @@ using System.ComponentModel;
 using System.Security.Cryptography;
 
 namespace przdo;
-using wlvdq = przdo.RsaEncryptionParameters;
 using HashAlgorithm = System.Security.Cryptography.HashAlgorithm;
-using fgujb = tzguv.MD5SHA1;
+using MD5SHA1 = tzguv.MD5SHA1;
 using zcvtf = przdo.DigestInfo;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
@@ -234,7 +233,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 					SHA256 => "6bae53672f1b88ff1053743c3b1a0b99", 
 					SHA384 => "6293a92c700675ab79cbfbad12cf4e9e", 
 					SHA512 => "c345ab4eee34fc6a24c84700cac79cd4", 
-					fgujb => "578a69ae3cd328d69d4f7a5ee2f635b5", 
+					MD5SHA1 => "578a69ae3cd328d69d4f7a5ee2f635b5", 
 					_ => throw new CryptographicException("ee91bd05c9f2cd16b82767f178535468"), 
 				};
 			}
@@ -449,7 +448,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	/// <summary>
 	/// Only PKCS#1 v1.5 and OAEP encryption padding are accepted, matching CheckPadding.
 	/// </summary>
-	bool srfxg.crzzt(wlvdq parameters)
+	bool srfxg.crzzt(RsaEncryptionParameters parameters)
 	{
 		return parameters.Padding switch
 		{
@@ -509,12 +508,12 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		return humkz(ouyua);
 	}
 
-	byte[] srfxg.hlykq(byte[] data, wlvdq parameters)
+	byte[] srfxg.hlykq(byte[] data, RsaEncryptionParameters parameters)
 	{
 		return DecryptBuffer(data, parameters);
 	}
 
-	private byte[] DecryptBuffer(byte[] buffer, wlvdq padding)
+	private byte[] DecryptBuffer(byte[] buffer, RsaEncryptionParameters padding)
 	{
 		if (buffer == null)
 		{
@@ -538,15 +537,15 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 
 	public byte[] aaenb(byte[] buffer)
 	{
-		return DecryptBuffer(buffer, wlvdq.DefaultPkcs1);
+		return DecryptBuffer(buffer, RsaEncryptionParameters.DefaultPkcs1);
 	}
 
-	byte[] srfxg.svxef(byte[] data, wlvdq parameters)
+	byte[] srfxg.svxef(byte[] data, RsaEncryptionParameters parameters)
 	{
 		return EncryptBuffer(data, parameters);
 	}
 
-	private byte[] EncryptBuffer(byte[] buffer, wlvdq padding)
+	private byte[] EncryptBuffer(byte[] buffer, RsaEncryptionParameters padding)
 	{
 		if (buffer == null)
 		{
@@ -571,7 +570,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		return mzwzo.xnrdn(obaks(array), length);
 	}
 
-	private static void CheckPadding(wlvdq padding, out bool useOaep)
+	private static void CheckPadding(RsaEncryptionParameters padding, out bool useOaep)
 	{
 		switch (padding.Padding)
 		{
@@ -588,7 +587,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 
 	public byte[] yxchv(byte[] buffer)
 	{
-		return EncryptBuffer(buffer, wlvdq.DefaultPkcs1);
+		return EncryptBuffer(buffer, RsaEncryptionParameters.DefaultPkcs1);
 	}
 
 	/// <summary>
@@ -597,7 +596,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	/// </summary>
 	bool ydybv.czgvy(rsjjs parameters)
 	{
-		return parameters.squse switch
+		return parameters.Padding switch
 		{
 			hgueb.mslzw => true, 
 			hgueb.phvmj => true, 
@@ -620,10 +619,10 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 
 	private bool VerifyWithPadding(byte[] bufferHash, byte[] signature, rsjjs padding)
 	{
-		return padding.squse switch
+		return padding.Padding switch
 		{
-			hgueb.phvmj => VerifyPkcs1(this, bufferHash, padding.udkfl.ToString(), signature), 
-			hgueb.mslzw => new hxnto(new kudfu(jhege.lvamg(padding.udkfl)), new cqbew(new kudfu(jhege.lvamg(padding.tmbiz))), padding.avauh).iswkj(this, bufferHash, signature), 
+			hgueb.phvmj => VerifyPkcs1(this, bufferHash, padding.HashAlgorithm.ToString(), signature), 
+			hgueb.mslzw => new hxnto(new kudfu(jhege.lvamg(padding.HashAlgorithm)), new cqbew(new kudfu(jhege.lvamg(padding.MaskHashAlgorithm))), padding.SaltLength).iswkj(this, bufferHash, signature), 
 			_ => throw new CryptographicException("583d517cf58a5c65a3eb70aa7b39b94b"), 
 		};
 	}
@@ -703,10 +702,10 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 
 	private byte[] SignWithPadding(byte[] bufferHash, rsjjs padding)
 	{
-		return padding.squse switch
+		return padding.Padding switch
 		{
-			hgueb.phvmj => SignPkcs1(this, bufferHash, padding.udkfl.ToString()), 
-			hgueb.mslzw => new hxnto(new kudfu(jhege.lvamg(padding.udkfl)), new cqbew(new kudfu(jhege.lvamg(padding.tmbiz))), padding.avauh).pnfsl(this, bufferHash), 
+			hgueb.phvmj => SignPkcs1(this, bufferHash, padding.HashAlgorithm.ToString()), 
+			hgueb.mslzw => new hxnto(new kudfu(jhege.lvamg(padding.HashAlgorithm)), new cqbew(new kudfu(jhege.lvamg(padding.MaskHashAlgorithm))), padding.SaltLength).pnfsl(this, bufferHash), 
 			_ => throw new CryptographicException("583d517cf58a5c65a3eb70aa7b39b94b"), 
 		};
 	}

@@ -1,6 +1,6 @@
 using System;
 using System.Security.Cryptography;
-using olnpx = Rebex.Security.Certificates.AuthorityInfoAccessMethod;
+using AuthorityInfoAccessMethod = Rebex.Security.Certificates.AuthorityInfoAccessMethod;
 
 namespace przdo
 {
@@ -16,7 +16,7 @@ namespace przdo
 
 		private ptsgi accessLocation;
 
-		internal olnpx jfhjj
+		internal AuthorityInfoAccessMethod jfhjj
 		{
 			get
 			{
@@ -26,13 +26,13 @@ namespace przdo
 				string oid = methodOid;
 				if (oid == bg.ck(30024))
 				{
-					return olnpx.Ocsp;
+					return AuthorityInfoAccessMethod.Ocsp;
 				}
 				if (!(oid == bg.ck(30079)))
 				{
-					return olnpx.Unknown;
+					return AuthorityInfoAccessMethod.Unknown;
 				}
-				return olnpx.CaIssuers;
+				return AuthorityInfoAccessMethod.CaIssuers;
 			}
 		}
 
@@ -57,7 +57,7 @@ namespace przdo
 		/// <summary>
 		/// Only ewlol and ylemb can be built; any other method value throws in jnnss.
 		/// </summary>
-		internal iaeca(olnpx method, string location)
+		internal iaeca(AuthorityInfoAccessMethod method, string location)
 		{
 			accessMethod = new gqlkt(jnnss(method));
 			accessLocation = new ptsgi(location, wdxqu.javzg);
@@ -65,20 +65,20 @@ namespace przdo
 
 		public static iaeca oufsy(string location)
 		{
-			return new iaeca(olnpx.Ocsp, location);
+			return new iaeca(AuthorityInfoAccessMethod.Ocsp, location);
 		}
 
 		public static iaeca kucpq(string location)
 		{
-			return new iaeca(olnpx.CaIssuers, location);
+			return new iaeca(AuthorityInfoAccessMethod.CaIssuers, location);
 		}
 
-		private static string jnnss(olnpx method)
+		private static string jnnss(AuthorityInfoAccessMethod method)
 		{
 			return method switch
 			{
-				olnpx.Ocsp => bg.ck(30024), 
-				olnpx.CaIssuers => bg.ck(30079), 
+				AuthorityInfoAccessMethod.Ocsp => bg.ck(30024), 
+				AuthorityInfoAccessMethod.CaIssuers => bg.ck(30079), 
 				_ => throw khwxb.sirmd(bg.ck(29970), method, bg.ck(20859)), 
 			};
 		}

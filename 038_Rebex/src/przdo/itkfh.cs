@@ -16,12 +16,12 @@ namespace przdo
 
 		public override bool czgvy(rsjjs parameters)
 		{
-			if (parameters.squse != hgueb.krpni)
+			if (parameters.Padding != hgueb.krpni)
 			{
 				return false;
 			}
 
-			switch (parameters.udkfl)
+			switch (parameters.HashAlgorithm)
 			{
 				case SignatureHashAlgorithm.MD5:
 				case SignatureHashAlgorithm.SHA1:

@@ -3,13 +3,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using rlhjo = Rebex.Security.AlgorithmSupport;
-using wlvdq = przdo.RsaEncryptionParameters;
-using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
-using pfcpi = Rebex.Security.Cryptography.KeyDerivationParameters;
-using fjuzh = przdo.HashInfo;
-using mphtf = przdo.SignatureInfo;
-using npwsm = przdo.SignatureHashInfo;
+using AlgorithmSupport = Rebex.Security.AlgorithmSupport;
 
 namespace przdo {
     /// <summary>
@@ -20,7 +14,7 @@ namespace przdo {
         private ubmwx.gtemk keyHandle;
         private readonly int keySize;
         private readonly string algorithmName;
-        private static readonly Func<SupportQuery, rlhjo> supportResolver;
+        private static readonly Func<SupportQuery, AlgorithmSupport> supportResolver;
         private static readonly Lazy<bool> keyAgreementSupported;
         private static readonly Lazy<bool> keyDerivationSupported;
         private static readonly ubmwx.gtemk emptyKeyHandle;
@@ -149,7 +143,7 @@ namespace przdo {
             plczf();
             hvnwd(evvzf.rlfio(privateKeyInfo));
         }
-        public virtual bool crzzt(wlvdq parameters) {
+        public virtual bool crzzt(RsaEncryptionParameters parameters) {
             return false;
         }
         /// <summary>
@@ -286,7 +280,7 @@ namespace przdo {
         }
         protected virtual void ehwix(ubmwx.gtemk p0, object p1) {
         }
-        protected virtual xlyvk azrab(byte[] peerPublicKey) {
+        protected virtual KeyMaterialDeriver azrab(byte[] peerPublicKey) {
             if (peerPublicKey == null) {
                 throw new ArgumentNullException(bg.ck(61519));
             }
@@ -303,7 +297,7 @@ namespace przdo {
             }
             return new mqewh(keyHandle, peerHandle);
         }
-        protected virtual byte[] opgty(byte[] data, wlvdq parameters) {
+        protected virtual byte[] opgty(byte[] data, RsaEncryptionParameters parameters) {
             if (data == null) {
                 throw new ArgumentNullException(bg.ck(31870));
             }
@@ -316,7 +310,7 @@ namespace przdo {
             ubmwx.bhcgr encrypt = DelegateCache.Encrypt ?? (DelegateCache.Encrypt = ubmwx.BCryptEncrypt);
             return Transform(data, parameters, encrypt);
         }
-        protected byte[] bbqmh(byte[] data, wlvdq parameters) {
+        protected byte[] bbqmh(byte[] data, RsaEncryptionParameters parameters) {
             if (data == null) {
                 throw new ArgumentNullException(bg.ck(31870));
             }
@@ -329,20 +323,20 @@ namespace przdo {
         protected virtual void jgbzk(byte[] privateBlob) {
             ubmwx.hwjqn(ubmwx.BCryptImportKeyPair((ubmwx.pneyq) algorithm.midfm, emptyKeyHandle, GetPrivateImportBlobType(), out keyHandle, privateBlob, privateBlob.Length, 0));
         }
-        private byte[] Transform(byte[] data, wlvdq parameters, ubmwx.bhcgr cryptFunction) {
+        private byte[] Transform(byte[] data, RsaEncryptionParameters parameters, ubmwx.bhcgr cryptFunction) {
             // This hash id is rejected before any padding is built.
             if (parameters.HashAlgorithm == HashingAlgorithmId.SHA224) {
                 throw new CryptographicException(bg.ck(61565));
             }
             bool oaep = parameters.Padding == upfup.aaxnz;
-            fjuzh oaepInfo;
+            HashInfo oaepInfo;
             if (oaep) {
                 // OAEP here needs the mask hash to equal the label hash, since only one hash goes
                 // into the padding structure.
                 if (parameters.MaskHashAlgorithm != parameters.HashAlgorithm) {
                     throw new CryptographicException(bg.ck(61494));
                 }
-                oaepInfo = new fjuzh(parameters.HashAlgorithm, parameters.Label);
+                oaepInfo = new HashInfo(parameters.HashAlgorithm, parameters.Label);
             } else {
                 oaepInfo = null;
             }
@@ -430,53 +424,53 @@ namespace przdo {
         }
         private PaddingInfo CreateSignaturePadding(rsjjs parameters) {
             // An unset padding scheme (-1) sends no padding structure and flags 0 to CNG.
-            if ((int) parameters.squse == -1) {
+            if ((int) parameters.Padding == -1) {
                 return new PaddingInfo(null, nint.Zero, 0u);
             }
-            if (parameters.udkfl == SignatureHashAlgorithm.SHA224) {
+            if (parameters.HashAlgorithm == SignatureHashAlgorithm.SHA224) {
                 throw new CryptographicException(bg.ck(61582));
             }
             // PKCS#1 v1.5 padding uses flag 2, and PSS padding uses flag 8.
-            if (parameters.squse == hgueb.phvmj) {
-                npwsm pkcs1Padding = new npwsm(parameters.udkfl);
+            if (parameters.Padding == hgueb.phvmj) {
+                SignatureHashInfo pkcs1Padding = new SignatureHashInfo(parameters.HashAlgorithm);
                 return new PaddingInfo(pkcs1Padding, pkcs1Padding.GetNativePointer(), 0x00000002u);
             }
             // PSS here needs the MGF hash to equal the signature hash, since only one hash goes
             // into the padding structure.
-            if (parameters.udkfl != parameters.tmbiz) {
+            if (parameters.HashAlgorithm != parameters.MaskHashAlgorithm) {
                 throw new CryptographicException(bg.ck(61762));
             }
-            mphtf pssPadding = new mphtf(parameters.udkfl, parameters.avauh);
+            SignatureInfo pssPadding = new SignatureInfo(parameters.HashAlgorithm, parameters.SaltLength);
             return new PaddingInfo(pssPadding, pssPadding.GetNativePointer(), 0x00000008u);
         }
         /// <summary>
         /// Returns yvgnc when the platform check fails or the name is not known. Names with the
         /// given prefix give mhecl when the key agreement probe fails.
         /// </summary>
-        private static rlhjo ResolveSupport(SupportQuery query) {
+        private static AlgorithmSupport ResolveSupport(SupportQuery query) {
             if (!nlgdm.yghyc) {
-                return rlhjo.None;
+                return AlgorithmSupport.None;
             }
             string name = query.Name;
             if (rdrqi.hbtgb(name, false) == null) {
-                return rlhjo.None;
+                return AlgorithmSupport.None;
             }
             if (name.StartsWith(bg.ck(61701), StringComparison.Ordinal)) {
                 if (!cohob()) {
-                    return rlhjo.Partial;
+                    return AlgorithmSupport.Partial;
                 }
             }
-            return rlhjo.Full;
+            return AlgorithmSupport.Full;
         }
         private static bool TestKeyAgreement() {
-            return RunKeyAgreementTest(new pfcpi {
+            return RunKeyAgreementTest(new KeyDerivationParameters {
                 KeyDerivationFunction = bg.ck(13645)
             });
         }
         private static bool TestKeyDerivation() {
             // Probes key derivation with fixed parameters: value 0x0303, SHA-256, a fixed label,
             // and 32 bytes from nlgdm.gpdqm.
-            return RunKeyAgreementTest(new pfcpi {
+            return RunKeyAgreementTest(new KeyDerivationParameters {
                 KeyDerivationFunction = bg.ck(61711),
                 Version = 0x0303,
                 HashAlgorithm = HashingAlgorithmId.SHA256,
@@ -488,7 +482,7 @@ namespace przdo {
         /// Runs a full agreement between two freshly generated keys. Only a CryptographicException
         /// counts as unsupported, and any other exception is passed on.
         /// </summary>
-        private static bool RunKeyAgreementTest(pfcpi parameters) {
+        private static bool RunKeyAgreementTest(KeyDerivationParameters parameters) {
             rdrqi testAlgorithm = rdrqi.hbtgb(bg.ck(8082), false);
             if (testAlgorithm == null) {
                 return false;
@@ -497,7 +491,7 @@ namespace przdo {
                 using (xuaei first = new xuaei(testAlgorithm)) {
                     using (xuaei second = new xuaei(testAlgorithm)) {
                         byte[] publicKeyBlob = second.ngtvv().uhlsp();
-                        using (xlyvk agreement = first.tofbg(publicKeyBlob)) {
+                        using (KeyMaterialDeriver agreement = first.tofbg(publicKeyBlob)) {
                             agreement.DeriveKeyMaterial(parameters);
                             return true;
                         }
@@ -515,8 +509,8 @@ namespace przdo {
             if (!cohob()) {
                 return null;
             }
-            using (xlyvk agreement = azrab(peerPublicKey)) {
-                pfcpi parameters = new pfcpi { KeyDerivationFunction = bg.ck(13645) };
+            using (KeyMaterialDeriver agreement = azrab(peerPublicKey)) {
+                KeyDerivationParameters parameters = new KeyDerivationParameters { KeyDerivationFunction = bg.ck(13645) };
                 byte[] secret = agreement.DeriveKeyMaterial(parameters);
                 // The secret from CNG is reversed in place before it is returned, so callers get
                 // it in the opposite byte order.
@@ -531,7 +525,7 @@ namespace przdo {
         protected virtual byte[] smvys(byte[] peerPublicKey) {
             throw new CryptographicException(bg.ck(61742));
         }
-        internal static rlhjo undyd(string name) {
+        internal static AlgorithmSupport undyd(string name) {
             SupportQuery query = new SupportQuery(name, nlgdm.xmtxv);
             return supportResolver(query);
         }

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
+using BCryptAlgorithmName = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 
 namespace przdo
 {
@@ -9,16 +9,16 @@ namespace przdo
 		private readonly ubmwx.pneyq handle;
 
 		[xueel]
-		private hcjgi algorithmId;
+		private BCryptAlgorithmName algorithmId;
 
 		private bool disposed;
 
-		public khxja(hcjgi algorithm)
+		public khxja(BCryptAlgorithmName algorithm)
 			: this(algorithm, 0u)
 		{
 		}
 
-		public khxja(hcjgi algorithm, uint flags)
+		public khxja(BCryptAlgorithmName algorithm, uint flags)
 		{
 			algorithmId = algorithm;
 			// Opening the provider throws through hwjqn on a failing status, so a constructed

@@ -1,5 +1,4 @@
 using Rebex.Security.Certificates;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 namespace przdo;
 /// <summary>
 /// Identifies the responder either by name or by key hash; only one of the two is set, by whichever
@@ -12,7 +11,7 @@ internal kqarh()
 {
 return;
 }
-public kqarh(xdiuk name)
+public kqarh(DistinguishedName name)
 {
 byName = new eofjd(name);
 }

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using uuupn = idwzl.ChunkedMemoryStream;
+using ChunkedMemoryStream = idwzl.ChunkedMemoryStream;
 
 namespace przdo {
     /// <summary>
@@ -34,7 +34,7 @@ namespace przdo {
             contentType = type;
             content = data;
         }
-        internal ktqdy(uuupn data) {
+        internal ktqdy(ChunkedMemoryStream data) {
             contentType = new dyuiq(bg.ck(11363));
             content = new yygcf(data);
         }

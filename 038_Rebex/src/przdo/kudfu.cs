@@ -2,9 +2,7 @@ using System;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 using HashAlgorithm = System.Security.Cryptography.HashAlgorithm;
-using klfpq = Rebex.Security.Cryptography.HashingAlgorithmKeyMode;
-using dxpkb = przdo.DigestHashAlgorithm;
-using vqoyd = tzguv.MD5SHA1;
+using MD5SHA1 = tzguv.MD5SHA1;
 
 namespace przdo
 {
@@ -20,7 +18,7 @@ namespace przdo
 
 		private bool allowUnsafe;
 
-		private klfpq mode;
+		private HashingAlgorithmKeyMode mode;
 
 		private byte[] key;
 
@@ -51,7 +49,7 @@ namespace przdo
 			key = (byte[])value.Clone();
 		}
 
-		public klfpq paeqs
+		public HashingAlgorithmKeyMode paeqs
 		{
 			get
 			{
@@ -170,7 +168,7 @@ namespace przdo
 
 		/// <summary>
 		/// Returns the platform SHA-2 when it exists; if the platform throws
-		/// PlatformNotSupportedException it falls back to the managed dxpkb, except in restricted
+		/// PlatformNotSupportedException it falls back to the managed DigestHashAlgorithm, except in restricted
 		/// mode without unsafe, which throws.
 		/// </summary>
 		private static HashAlgorithm CreatePlatformSha2(HashingAlgorithmId algorithm, bool allowUnsafe)
@@ -200,7 +198,7 @@ namespace przdo
 			}
 			if (unsupported)
 			{
-				return new dxpkb(algorithm);
+				return new DigestHashAlgorithm(algorithm);
 			}
 			return null;
 		}
@@ -216,7 +214,7 @@ namespace przdo
 		/// </summary>
 		internal HashAlgorithm frtwl(bool allowRandomKey)
 		{
-			if (mode == default(klfpq))
+			if (mode == default(HashingAlgorithmKeyMode))
 			{
 				if (key != null)
 				{
@@ -224,7 +222,7 @@ namespace przdo
 				}
 				return adepe(algorithm, allowUnsafe);
 			}
-			if (mode != klfpq.HMAC)
+			if (mode != HashingAlgorithmKeyMode.HMAC)
 			{
 				throw new CryptographicException(bg.ck(14201));
 			}
@@ -238,10 +236,10 @@ namespace przdo
 			HashAlgorithm hashAlgorithm = algorithm switch
 			{
 				HashingAlgorithmId.SHA1 => hasKey ? new HMACSHA1(key) : new HMACSHA1(), 
-				HashingAlgorithmId.SHA256 => (!nlgdm.zazgr) ? (hasKey ? ((HashAlgorithm)new HMACSHA256(key)) : ((HashAlgorithm)new HMACSHA256())) : null, 
-				HashingAlgorithmId.SHA384 => (!nlgdm.zazgr && !xrpcj.zzkvt) ? (hasKey ? ((HashAlgorithm)new HMACSHA384(key)) : ((HashAlgorithm)new HMACSHA384())) : null, 
-				HashingAlgorithmId.SHA512 => nlgdm.zazgr ? null : (xrpcj.zzkvt ? null : (hasKey ? ((HashAlgorithm)new HMACSHA512(key)) : ((HashAlgorithm)new HMACSHA512()))), 
-				HashingAlgorithmId.MD5 => nlgdm.zazgr ? null : (hasKey ? ((HashAlgorithm)new HMACMD5(key)) : ((HashAlgorithm)new HMACMD5())), 
+				HashingAlgorithmId.SHA256 => (!nlgdm.AllowOnlyFipsAlgorithms) ? (hasKey ? ((HashAlgorithm)new HMACSHA256(key)) : ((HashAlgorithm)new HMACSHA256())) : null, 
+				HashingAlgorithmId.SHA384 => (!nlgdm.AllowOnlyFipsAlgorithms && !xrpcj.zzkvt) ? (hasKey ? ((HashAlgorithm)new HMACSHA384(key)) : ((HashAlgorithm)new HMACSHA384())) : null, 
+				HashingAlgorithmId.SHA512 => nlgdm.AllowOnlyFipsAlgorithms ? null : (xrpcj.zzkvt ? null : (hasKey ? ((HashAlgorithm)new HMACSHA512(key)) : ((HashAlgorithm)new HMACSHA512()))), 
+				HashingAlgorithmId.MD5 => nlgdm.AllowOnlyFipsAlgorithms ? null : (hasKey ? ((HashAlgorithm)new HMACMD5(key)) : ((HashAlgorithm)new HMACMD5())), 
 				_ => null, 
 			};
 			if (hashAlgorithm == null)
@@ -300,20 +298,20 @@ namespace przdo
 				case HashingAlgorithmId.MD5:
 					return new svieq(true);
 				case HashingAlgorithmId.SHA224:
-					return new dxpkb(algorithm);
+					return new DigestHashAlgorithm(algorithm);
 				}
 			}
 			switch (algorithm)
 			{
 			case HashingAlgorithmId.SHA224:
-				return new dxpkb(algorithm);
+				return new DigestHashAlgorithm(algorithm);
 			case (HashingAlgorithmId)9:
-				return new vqoyd();
+				return new MD5SHA1();
 			case HashingAlgorithmId.MD4:
 				return new neyld();
 			case HashingAlgorithmId.MD5:
-				// Under zazgr MD5 uses the managed class instead of the platform one.
-				if (nlgdm.zazgr)
+				// Under AllowOnlyFipsAlgorithms MD5 uses the managed class instead of the platform one.
+				if (nlgdm.AllowOnlyFipsAlgorithms)
 				{
 					return new svieq(true);
 				}

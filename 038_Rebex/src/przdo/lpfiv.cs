@@ -1,18 +1,12 @@
-using ucegz = Rebex.Security.Certificates.CertificateCollection;
-using zofjc = przdo.CertificateRevocationListCollection;
+using CertificateCollection = Rebex.Security.Certificates.CertificateCollection;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
-using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
-using hsvlk = przdo.CertificateRevocationList;
-using zoeur = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
-using jgicb = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
-using uiuxi = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
-using hkqkm = Rebex.Internal.ValidationOptions;
-using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
-using uuupn = idwzl.ChunkedMemoryStream;
+using ICertificateFinder = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using KeyUsageCheckType = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
+using ChunkedMemoryStream = idwzl.ChunkedMemoryStream;
 
 namespace przdo
 {
@@ -29,7 +23,7 @@ namespace przdo
 		/// <value>
 		/// <c>true</c> if this instance emulates S/MIME behavior; otherwise, <c>false</c>.
 		/// </value>
-		public nvtyi yplgz
+		public ICertificateFinder yplgz
 		{
 			get
 			{
@@ -113,7 +107,7 @@ namespace przdo
 
 		[NonSerialized]
 		
-		private nvtyi m_mode;
+		private ICertificateFinder m_mode;
 
 		[NonSerialized]
 		
@@ -207,9 +201,9 @@ namespace przdo
 		/// Gets a collection of digital signatures attached to the message.
 		/// </summary>
 		/// <value>
-		/// A <see cref="ucegz"/> object containing all signatures attached to the message.
+		/// A <see cref="CertificateCollection"/> object containing all signatures attached to the message.
 		/// </value>
-		public ucegz hqtoc
+		public CertificateCollection hqtoc
 		{
 			get
 			{
@@ -223,7 +217,7 @@ namespace przdo
 		/// <value>
 		/// Certificates attached to the message.
 		/// </value>
-		public zofjc rgebf
+		public CertificateRevocationListCollection rgebf
 		{
 			get
 			{
@@ -426,7 +420,7 @@ namespace przdo
 			rshtq env = this.m_encapsulatedContent.ojwon();
 			env.ykccs(encoding);
 
-			if (env.rltmu)
+			if (env.IsAead)
 			{
 				byte[] iv = this.m_iv != null ? this.m_iv.ihtaf : new byte[0];
 
@@ -450,17 +444,17 @@ namespace przdo
 		/// <exception cref="System.Security.Cryptography.CryptographicException">Verification fails.</exception>
 		public void lnfmj()
 		{
-			wcffg(zoeur.Cms);
+			wcffg(KeyUsageCheckType.Cms);
 		}
 
-		internal void wcffg(zoeur p0)
+		internal void wcffg(KeyUsageCheckType p0)
 		{
 			if (this.m_isEncrypted)
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(11668));
 
 			CheckSigners(p0, true);
 
-			uuupn outstream = null;
+			ChunkedMemoryStream outstream = null;
 
 			using (rshtq secobj = this.ksbbm())
 			{
@@ -484,7 +478,7 @@ namespace przdo
 				}
 
 
-				if (secobj.rltmu)
+				if (secobj.IsAead)
 				{
 					// This branch is for algorithms that take the raw attribute bytes along with
 					// the whole content in memory. The same bytes must be supplied again when
@@ -493,7 +487,7 @@ namespace przdo
 					byte[] content = this.m_encapsulatedContent.dodla().fyldo();
 					System.ArraySegment<byte> enc = secobj.iyatl((Rebex.ArrayView<byte>)content, keepingInfo);
 
-					outstream = new uuupn();
+					outstream = new ChunkedMemoryStream();
 					outstream.Write(enc.Array, enc.Offset, enc.Count);
 				}
 				else
@@ -525,18 +519,18 @@ namespace przdo
 		/// <exception cref="System.Security.Cryptography.CryptographicException">Padding is invalid or message was already decrypted.</exception>
 		public void tiaon()
 		{
-			ianzx(zoeur.Cms);
+			ianzx(KeyUsageCheckType.Cms);
 		}
 
 
-		internal void ianzx(zoeur p0)
+		internal void ianzx(KeyUsageCheckType p0)
 		{
 			if (!this.m_isEncrypted)
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(10855));
 
 			CheckSigners(p0, false);
 
-			uuupn outstream = null;
+			ChunkedMemoryStream outstream = null;
 
 			// The security object is created before the try block, so it is disposed even when the
 			// null check or decryption throws.
@@ -548,14 +542,14 @@ namespace przdo
 					throw new System.Security.Cryptography.CryptographicException(bg.ck(11706));
 
 
-				if (secobj.rltmu)
+				if (secobj.IsAead)
 				{
 					Rebex.ArrayView<byte> keepingInfo = this.GetKeepingInformation();
 					byte[] content = this.m_encapsulatedContent.dodla().fyldo();
 					System.ArraySegment<byte> enccontent = 
 						secobj.ewmkx((Rebex.ArrayView<byte>)content, keepingInfo, null);
 
-					outstream = new uuupn();
+					outstream = new ChunkedMemoryStream();
 					outstream.Write(enccontent.Array, enccontent.Offset, enccontent.Count);
 				}
 				else
@@ -591,18 +585,18 @@ namespace przdo
 		/// information the check passes. If at least one does, at least one of them must be
 		/// acceptable, or the call throws.
 		/// </summary>
-		private void CheckSigners(zoeur level, bool encrypting)
+		private void CheckSigners(KeyUsageCheckType level, bool encrypting)
 		{
 			Func<okfcb, vvfjp, bool> isAcceptable;
 
 			switch(level)
 			{
-				case zoeur.NoCheck : 
+				case KeyUsageCheckType.NoCheck : 
 					return;
-				case zoeur.Cms : 
+				case KeyUsageCheckType.Cms : 
 					isAcceptable = (signer, info) => signer.yfyku();
 					break;
-				case zoeur.SMime :
+				case KeyUsageCheckType.SMime :
 					isAcceptable = (signer, info) =>
 					{
 						if (!signer.yfyku())
@@ -659,7 +653,7 @@ namespace przdo
 		/// TransformBlock. The first read that ends mid-block, or returns nothing, is passed to
 		/// TransformFinalBlock, so padding is applied or removed exactly once.
 		/// </summary>
-		private static uuupn TransformStream(System.Security.Cryptography.ICryptoTransform cipher, System.IO.Stream contentStream)
+		private static ChunkedMemoryStream TransformStream(System.Security.Cryptography.ICryptoTransform cipher, System.IO.Stream contentStream)
 		{
 			// The chunk holds as many whole blocks as fit in 32768 bytes. With a 16-byte block
 			// this is 2048 blocks, or 32768 bytes. With a 24-byte block it is 1365 blocks, or
@@ -670,7 +664,7 @@ namespace przdo
 			byte[] contentBuffer = new byte[bufferSize*cipher.OutputBlockSize];
 
 
-			uuupn memoryStream = new uuupn();
+			ChunkedMemoryStream memoryStream = new ChunkedMemoryStream();
 
 			int count = urcik.gxpld(contentStream, bcontent, 0, bcontent.Length);
 
@@ -1150,7 +1144,7 @@ namespace przdo
 					this.m_algorithmsAndCertificates.jfkgl.Add(algorithms.Current);
 			}
 
-			using (IEnumerator<hsvlk> certificates = tocopy.m_algorithmsAndCertificates.mgjvo.ngktd())
+			using (IEnumerator<CertificateRevocationList> certificates = tocopy.m_algorithmsAndCertificates.mgjvo.ngktd())
 			{
 				while (certificates.MoveNext())
 					this.m_algorithmsAndCertificates.mgjvo.Add(certificates.Current);
@@ -1270,7 +1264,7 @@ namespace przdo
 			{
 				// The content type follows from the algorithm: enveloping algorithms produce the
 				// enveloped type, and all other algorithms produce the plain content type.
-				this.Reset(null, enveloping.rltmu ? (przdo.dyuiq)bg.ck(10943) : //this is enveloped content
+				this.Reset(null, enveloping.IsAead ? (przdo.dyuiq)bg.ck(10943) : //this is enveloped content
 				(przdo.dyuiq)bg.ck(11008));//this is content for signatures or encryption
 
 				//nonsigned information
@@ -1292,7 +1286,7 @@ namespace przdo
 				enveloping.yvhth();//new random initialization vector
 
 				//enveloping
-				if (enveloping.rltmu)
+				if (enveloping.IsAead)
 				{
 					// pkcs-7 envelope
 					this.m_isEnveloped = true;
@@ -1334,7 +1328,7 @@ namespace przdo
 	internal class zrwow
 		: xhzls
 	{
-		public ucegz jfkgl
+		public CertificateCollection jfkgl
 		{
 			get
 			{
@@ -1342,7 +1336,7 @@ namespace przdo
 			}
 		}
 
-		public zofjc mgjvo
+		public CertificateRevocationListCollection mgjvo
 		{
 			get
 			{
@@ -1416,9 +1410,9 @@ namespace przdo
 			encoder.zdqgz(ydwri.ghauf, items);
 		}
 
-		private ucegz m_digestAlgorithms = new ucegz();
+		private CertificateCollection m_digestAlgorithms = new CertificateCollection();
 
-		private zofjc m_certificates = new zofjc();
+		private CertificateRevocationListCollection m_certificates = new CertificateRevocationListCollection();
 
 	}
 }

@@ -3,15 +3,8 @@ using System.Runtime.Versioning;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using inpam = przdo.SignatureParameters;
-using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
-using hqzuc = Rebex.Security.Cryptography.AsymmetricAlgorithmProviderKind;
-using rlhjo = Rebex.Security.AlgorithmSupport;
-using ydopx = Rebex.Security.Cryptography.AsymmetricKeyFormat;
-using vjdwp = przdo.AlgorithmFactory;
-using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
-using sjbhw = przdo.SignatureFormatConverter;
-using nvhnt = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
+using AlgorithmSupport = Rebex.Security.AlgorithmSupport;
+using ISignVerifyMessage = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
 
 namespace przdo;
 
@@ -27,11 +20,11 @@ public class ltfaq : IDisposable
 
     private vyfjo keyContainer;
 
-    private hqzuc providerHint;
+    private AsymmetricAlgorithmProviderKind providerHint;
 
     public static void dvazb(Func<string, object> factory)
     {
-        vjdwp.RegisterResolver(factory);
+        AlgorithmFactory.RegisterResolver(factory);
     }
 
     internal ltfaq cazgu()
@@ -65,7 +58,7 @@ public class ltfaq : IDisposable
     public bool btsxm => isPublic;
 
     /// <summary>A hint for the underlying provider on how to create new key instances.</summary>
-    internal hqzuc wickj
+    internal AsymmetricAlgorithmProviderKind wickj
     {
         get
         {
@@ -192,7 +185,7 @@ public class ltfaq : IDisposable
     {
         try
         {
-            return vjdwp.CreateAlgorithm(algorithmKey, wickj);
+            return AlgorithmFactory.CreateAlgorithm(algorithmKey, wickj);
         }
         catch (NotSupportedException innerException)
         {
@@ -205,7 +198,7 @@ public class ltfaq : IDisposable
         itggd provider = null;
         // With this hint an alternative lookup is tried first. The general provider registry is
         // the fallback when that lookup finds nothing.
-        if (wickj == hqzuc.Any)
+        if (wickj == AsymmetricAlgorithmProviderKind.Any)
         {
             provider = fxvya.ntues(algorithmKey);
         }
@@ -320,7 +313,7 @@ public class ltfaq : IDisposable
     }
 
     /// <summary>Imports an ECDH/ECDsa public/private key and assigns it to this instance.</summary>
-    public void pdztk(qqbse parameters)
+    public void pdztk(DiffieHellmanParameters parameters)
     {
         CheckState(throwIfNotReady: false);
         ReleaseAlgorithm();
@@ -341,7 +334,7 @@ public class ltfaq : IDisposable
     /// <param name="curve">Curve name or OID, or <c>null</c>.</param>
     /// <param name="data">Encoded key.</param>
     /// <param name="format">Format of the encoded key.</param>
-    public void xlxwj(AsymmetricKeyAlgorithmId algorithm, string curve, byte[] data, ydopx format)
+    public void xlxwj(AsymmetricKeyAlgorithmId algorithm, string curve, byte[] data, AsymmetricKeyFormat format)
     {
         CheckState(throwIfNotReady: false);
         ReleaseAlgorithm();
@@ -350,7 +343,7 @@ public class ltfaq : IDisposable
         // read as an encoded private key.
         if (algorithm == AsymmetricKeyAlgorithmId.RSA || algorithm == AsymmetricKeyAlgorithmId.DSA)
         {
-            if (format != ydopx.RawPrivateKey)
+            if (format != AsymmetricKeyFormat.RawPrivateKey)
             {
                 throw new CryptographicException(bg.ck(1894));
             }
@@ -368,7 +361,7 @@ public class ltfaq : IDisposable
 
         switch (format)
         {
-            case ydopx.ECPrivateKey:
+            case AsymmetricKeyFormat.ECPrivateKey:
                 if (algorithm != AsymmetricKeyAlgorithmId.ECDsa && algorithm != AsymmetricKeyAlgorithmId.ECDH)
                 {
                     throw new CryptographicException(bg.ck(1894));
@@ -377,7 +370,7 @@ public class ltfaq : IDisposable
                 privateKey = new bbaen(umufh.ohcqu(data, curve), algorithm);
                 jzegs(privateKey);
                 return;
-            case ydopx.RawPrivateKey:
+            case AsymmetricKeyFormat.RawPrivateKey:
                 if (algorithm != AsymmetricKeyAlgorithmId.EdDsa)
                 {
                     throw new CryptographicException(bg.ck(1894));
@@ -386,7 +379,7 @@ public class ltfaq : IDisposable
                 privateKey = bbaen.kaueo(data);
                 jzegs(privateKey);
                 return;
-            case ydopx.RawPublicKey:
+            case AsymmetricKeyFormat.RawPublicKey:
                 {
                     // Public-only import builds the key from the algorithm identifier and curve
                     // with size 0, and uses the data as the raw public key bytes.
@@ -401,10 +394,10 @@ public class ltfaq : IDisposable
 
     public static bool iuydv(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize)
     {
-        return zllfz(algorithm, curve, keySize) == rlhjo.Full;
+        return zllfz(algorithm, curve, keySize) == AlgorithmSupport.Full;
     }
 
-    internal static rlhjo zllfz(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize)
+    internal static AlgorithmSupport zllfz(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize)
     {
         string text = jhege.dyooa(algorithm, curve, keySize, forGeneration: false);
         // For this algorithm identifier, size 0 means the default and is accepted. Otherwise the
@@ -415,28 +408,28 @@ public class ltfaq : IDisposable
         {
             if (keySize == 0)
             {
-                return rlhjo.Full;
+                return AlgorithmSupport.Full;
             }
 
             if (keySize >= 512 && keySize <= nlgdm.qgolg())
             {
-                return rlhjo.Full;
+                return AlgorithmSupport.Full;
             }
 
             if (emyjp.grhzo(keySize))
             {
-                return rlhjo.Full;
+                return AlgorithmSupport.Full;
             }
 
-            return rlhjo.None;
+            return AlgorithmSupport.None;
         }
 
         if (text != null)
         {
-            return vjdwp.GetSupportLevel(text);
+            return AlgorithmFactory.GetSupportLevel(text);
         }
 
-        return rlhjo.None;
+        return AlgorithmSupport.None;
     }
 
     internal static bool lzeen()
@@ -446,23 +439,23 @@ public class ltfaq : IDisposable
             return true;
         }
 
-        return vjdwp.GetSupportLevel(bg.ck(8082)) == rlhjo.Full;
+        return AlgorithmFactory.GetSupportLevel(bg.ck(8082)) == AlgorithmSupport.Full;
     }
 
     /// <summary>Creates a new DSA key pair with the specified key length.</summary>
     /// <param name="keySize">Key length in bits.</param>
     /// <returns>A DSA key loaded with a randomly generated public/private key pair.</returns>
-    public static qqbse qyzrc(int keySize)
+    public static DiffieHellmanParameters qyzrc(int keySize)
     {
-        return bahjo(keySize, hqzuc.Any);
+        return bahjo(keySize, AsymmetricAlgorithmProviderKind.Any);
     }
 
-    internal static qqbse bahjo(int keySize, hqzuc hint)
+    internal static DiffieHellmanParameters bahjo(int keySize, AsymmetricAlgorithmProviderKind hint)
     {
         // Unless the hint forces one of the two explicit generators, a dedicated generator is
         // tried first. When that generator is unavailable, one hint makes this a hard failure
         // instead of falling back.
-        if (hint != hqzuc.CryptoApi && hint != hqzuc.Managed)
+        if (hint != AsymmetricAlgorithmProviderKind.CryptoApi && hint != AsymmetricAlgorithmProviderKind.Managed)
         {
             using (tgrbq generator = emyjp.rkggl(keySize))
             {
@@ -470,26 +463,26 @@ public class ltfaq : IDisposable
                 {
                     // The private part is cleared on every returned result, in both the
                     // dedicated-generator path and the fallback path.
-                    qqbse result = generator.wtgih(remainPublic: false);
+                    DiffieHellmanParameters result = generator.wtgih(remainPublic: false);
                     result.Y = null;
                     return result;
                 }
             }
 
-            if (hint == hqzuc.BCrypt)
+            if (hint == AsymmetricAlgorithmProviderKind.BCrypt)
             {
                 throw new CryptographicException(bg.ck(1995));
             }
         }
 
         eukln provider;
-        if (hint == hqzuc.CryptoApi)
+        if (hint == AsymmetricAlgorithmProviderKind.CryptoApi)
         {
             provider = new febfa(keySize);
         }
-        else if (hint == hqzuc.Managed)
+        else if (hint == AsymmetricAlgorithmProviderKind.Managed)
         {
-            provider = vjdwp.GetDefaultProvider();
+            provider = AlgorithmFactory.GetDefaultProvider();
         }
         else if (febfa.uztwe(keySize))
         {
@@ -497,13 +490,13 @@ public class ltfaq : IDisposable
         }
         else
         {
-            provider = vjdwp.GetDefaultProvider();
+            provider = AlgorithmFactory.GetDefaultProvider();
         }
 
         try
         {
             provider.aqpym(keySize);
-            qqbse result2 = provider.ysrpq(remainPublic: false);
+            DiffieHellmanParameters result2 = provider.ysrpq(remainPublic: false);
             result2.Y = null;
             return result2;
         }
@@ -515,7 +508,7 @@ public class ltfaq : IDisposable
 
     /// <summary>Creates a new key pair with the specified key length.</summary>
     /// <param name="keySize">Key length in bits.</param>
-    internal static qqbse zyayc(int keySize)
+    internal static DiffieHellmanParameters zyayc(int keySize)
     {
         return new DiffieHellmanParametersCache().GetDiffieHellmanParameters(keySize);
     }
@@ -594,7 +587,7 @@ public class ltfaq : IDisposable
         throw new CryptographicException(bg.ck(1056));
     }
 
-    internal byte[] czfvx(byte[] hash, inpam algorithm)
+    internal byte[] czfvx(byte[] hash, SignatureParameters algorithm)
     {
         if (hash == null)
         {
@@ -602,12 +595,12 @@ public class ltfaq : IDisposable
         }
 
         CheckState(throwIfNotReady: true);
-        inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
+        SignatureParameters.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
         if (keyAlgorithm is ydybv signer)
         {
             byte[] signature = signer.lmrji(hash, parameters);
             signature = NormalizeSignature(signature);
-            return sjbhw.ConvertToFormat(keyAlgorithm, signature, format);
+            return SignatureFormatConverter.ConvertToFormat(keyAlgorithm, signature, format);
         }
 
         throw new CryptographicException(bg.ck(1056));
@@ -627,7 +620,7 @@ public class ltfaq : IDisposable
     /// <param name="algorithm">Signature algorithm definition or null for the default: RSA PKCS#1 v1.5 for RSA, DSA PKCS#11 for DSA, ECDSA white-paper for ECDSA, EdDSA from RFC 8032 for EdDSA.</param>
     /// <returns>The signature in RSA encoded as PKCS#1 v1.5 (aka PKCS#1 block type 01), DSA encoded as PKCS#11 (aka
     /// R+S), ECDSA encoded with white-paper format (aka R+S), or EdDSA encoded as defined in RFC 8032.</returns>
-    public byte[] euekk(byte[] data, inpam algorithm)
+    public byte[] euekk(byte[] data, SignatureParameters algorithm)
     {
         if (data == null)
         {
@@ -635,13 +628,13 @@ public class ltfaq : IDisposable
         }
 
         CheckState(throwIfNotReady: true);
-        inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
+        SignatureParameters.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
         // Algorithms that must sign the whole message, such as EdDSA, take this path when the
         // algorithm object supports it. Everything else hashes the data first and signs the hash.
-        if (parameters.squse == hgueb.krpni && keyAlgorithm is nvhnt dataSigner)
+        if (parameters.Padding == hgueb.krpni && keyAlgorithm is ISignVerifyMessage dataSigner)
         {
             byte[] signature = dataSigner.SignMessage(data, hashAlgorithm);
-            return sjbhw.ConvertToFormat(keyAlgorithm, signature, format);
+            return SignatureFormatConverter.ConvertToFormat(keyAlgorithm, signature, format);
         }
 
         if (keyAlgorithm is ydybv hashSigner)
@@ -649,7 +642,7 @@ public class ltfaq : IDisposable
             byte[] hash = kudfu.avtsp(hashAlgorithm, data);
             byte[] signature = hashSigner.lmrji(hash, parameters);
             signature = NormalizeSignature(signature);
-            return sjbhw.ConvertToFormat(keyAlgorithm, signature, format);
+            return SignatureFormatConverter.ConvertToFormat(keyAlgorithm, signature, format);
         }
 
         throw new CryptographicException(bg.ck(1270));
@@ -698,7 +691,7 @@ public class ltfaq : IDisposable
         return signature;
     }
 
-    internal bool ilzhb(byte[] hash, byte[] signature, inpam algorithm)
+    internal bool ilzhb(byte[] hash, byte[] signature, SignatureParameters algorithm)
     {
         if (hash == null)
         {
@@ -711,13 +704,13 @@ public class ltfaq : IDisposable
         }
 
         CheckState(throwIfNotReady: true);
-        inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
+        SignatureParameters.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
         if (keyAlgorithm is ydybv verifier)
         {
             // The signature is converted from the requested encoding into the raw form before
             // normalization and verification. This is the reverse of the conversion done when
             // signing.
-            signature = sjbhw.ConvertFromFormat(keyAlgorithm, signature, format);
+            signature = SignatureFormatConverter.ConvertFromFormat(keyAlgorithm, signature, format);
             signature = NormalizeSignature(signature);
             return verifier.fhldt(hash, signature, parameters);
         }
@@ -730,7 +723,7 @@ public class ltfaq : IDisposable
         return ucjzr(data, signature, null);
     }
 
-    public bool ucjzr(byte[] data, byte[] signature, inpam algorithm)
+    public bool ucjzr(byte[] data, byte[] signature, SignatureParameters algorithm)
     {
         if (data == null)
         {
@@ -743,16 +736,16 @@ public class ltfaq : IDisposable
         }
 
         CheckState(throwIfNotReady: true);
-        inpam.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
-        if (parameters.squse == hgueb.krpni && keyAlgorithm is nvhnt dataVerifier)
+        SignatureParameters.Resolve(algorithm, keyAlgorithm.tdogy, keyAlgorithm.KeySize, out var format, out var hashAlgorithm, out var parameters);
+        if (parameters.Padding == hgueb.krpni && keyAlgorithm is ISignVerifyMessage dataVerifier)
         {
-            signature = sjbhw.ConvertFromFormat(keyAlgorithm, signature, format);
+            signature = SignatureFormatConverter.ConvertFromFormat(keyAlgorithm, signature, format);
             return dataVerifier.VerifyMessage(data, hashAlgorithm, signature);
         }
 
         if (keyAlgorithm is ydybv hashVerifier)
         {
-            signature = sjbhw.ConvertFromFormat(keyAlgorithm, signature, format);
+            signature = SignatureFormatConverter.ConvertFromFormat(keyAlgorithm, signature, format);
             signature = NormalizeSignature(signature);
             byte[] hash = kudfu.avtsp(hashAlgorithm, data);
             return hashVerifier.fhldt(hash, signature, parameters);
@@ -856,7 +849,7 @@ public class ltfaq : IDisposable
         return secret;
     }
 
-    public xlyvk ahugt(byte[] otherPublicKey)
+    public KeyMaterialDeriver ahugt(byte[] otherPublicKey)
     {
         CheckState(throwIfNotReady: true);
         if (keyAlgorithm is qfgcc agreement)

@@ -7,8 +7,6 @@ using System.Security.Cryptography.X509Certificates;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using fmsom = przdo.DsaDomainParameters;
-using yzubu = przdo.KeyFormatProbe;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 namespace przdo
@@ -64,7 +62,7 @@ namespace przdo
 			henaf G = new henaf(parameters.G, false);
 			henaf Y = new henaf(parameters.Y, false);
 
-			fmsom parms = new fmsom(P, Q, G);
+			DsaDomainParameters parms = new DsaDomainParameters(P, Q, G);
 
 			keyAlgorithm = new ltose(
 				new dyuiq(bg.ck(6629)),
@@ -534,7 +532,7 @@ namespace przdo
 			// length.
 			if (buff[0] == 0x30)
 			{
-				if (!yzubu.TryDetect(buff, len, out format, out malg, out header))
+				if (!KeyFormatProbe.TryDetect(buff, len, out format, out malg, out header))
 				{
 					throw new CryptographicException(bg.ck(56965));
 				}

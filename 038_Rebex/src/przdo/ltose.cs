@@ -1,5 +1,3 @@
-using inpam = przdo.SignatureParameters;
-using fmsom = przdo.DsaDomainParameters;
 
 namespace przdo;
 
@@ -428,7 +426,7 @@ public class ltose : xhzls {
         return (Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId)(-1);
     }
 
-    internal inpam qfwqf(Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm) {
+    internal SignatureParameters qfwqf(Rebex.Security.Cryptography.HashingAlgorithmId hashAlgorithm) {
         Rebex.Security.Cryptography.SignaturePaddingScheme padding;
         // The PSS identifier is checked before the key-type switch, even though igluu also reports
         // RSA for it, because PSS needs different padding.
@@ -455,7 +453,7 @@ public class ltose : xhzls {
             }
         }
 
-        inpam signatureParameters;
+        SignatureParameters signatureParameters;
         if (padding == Rebex.Security.Cryptography.SignaturePaddingScheme.Pss) {
             llgsx pss = ReadPssParameters();
             if (pss != null) {
@@ -474,7 +472,7 @@ public class ltose : xhzls {
             }
         }
         else {
-            signatureParameters = new inpam();
+            signatureParameters = new SignatureParameters();
             signatureParameters.HashAlgorithm = hashAlgorithm;
             signatureParameters.Format = Rebex.Security.Cryptography.SignatureFormat.Pkcs;
             signatureParameters.PaddingScheme = padding;
@@ -642,7 +640,7 @@ public class ltose : xhzls {
             throw new System.Security.Cryptography.CryptographicException(bg.ck(14802));
         }
 
-        return fmsom.ParseParameters(encoded);
+        return DsaDomainParameters.ParseParameters(encoded);
     }
 
     void xhzls.egoam(ydwri tag, bool constructed, int index) {
@@ -708,7 +706,7 @@ public class ltose : xhzls {
 
     internal ltose(rshtq cipher) {
         string oid = null;
-        bool authenticated = cipher.rltmu;
+        bool authenticated = cipher.IsAead;
         bool cbc = cipher.lmyhl == System.Security.Cryptography.CipherMode.CBC;
         switch (cipher.yihug) {
             case Rebex.Security.Cryptography.SymmetricKeyAlgorithmId.TripleDES: {

@@ -1,7 +1,7 @@
 // Written from its callers (rshtq.CreateTransform): the Windows BCrypt provider path; no BCrypt code stands in the sources, so it refuses.
 using System;
 using System.Security.Cryptography;
-using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
+using BCryptAlgorithmName = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 
 namespace przdo
 {
@@ -15,7 +15,7 @@ namespace przdo
 		{
 		}
 
-		internal static mloxn hfqre(hcjgi algorithm, CipherMode mode)
+		internal static mloxn hfqre(BCryptAlgorithmName algorithm, CipherMode mode)
 		{
 			return null;
 		}

@@ -1,8 +1,8 @@
 using System;
 using System.Security.Cryptography;
 using ParameterList = Rebex.Utils.LightList<przdo.pxgnu, Rebex.Utils.NullStorageAllocator<przdo.pxgnu>>;
-using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
-using pfcpi = Rebex.Security.Cryptography.KeyDerivationParameters;
+using KeyMaterialDeriver = Rebex.Security.Cryptography.KeyMaterialDeriver;
+using KeyDerivationParameters = Rebex.Security.Cryptography.KeyDerivationParameters;
 
 namespace przdo
 {
@@ -10,7 +10,7 @@ namespace przdo
     /// Derives key material from a secret agreed between the private key handle and the peer's
     /// public key handle. Each derivation agrees a fresh secret.
     /// </summary>
-    class mqewh : xlyvk
+    class mqewh : KeyMaterialDeriver
     {
         readonly ubmwx.gtemk privateKeyHandle;
         readonly ubmwx.gtemk publicKeyHandle;
@@ -40,7 +40,7 @@ namespace przdo
         /// The KDF name selects the derivation. Any unrecognised name throws
         /// CryptographicException.
         /// </summary>
-        public override byte[] DeriveKeyMaterial(pfcpi key) {
+        public override byte[] DeriveKeyMaterial(KeyDerivationParameters key) {
             string kdf = key.KeyDerivationFunction;
 
             if (kdf == bg.ck(13690)) {
@@ -68,7 +68,7 @@ namespace przdo
             }
         }
 
-        private byte[] DeriveHmac(pfcpi key) {
+        private byte[] DeriveHmac(KeyDerivationParameters key) {
             using (ubmwx.rtscn secret = AgreeSecret()) {
                 bool hasHmacKey = key.HmacKey != null && key.HmacKey.Length != 0;
                 // The array is sized to exactly the parameters that will be added, so each Count
@@ -95,7 +95,7 @@ namespace przdo
             }
         }
 
-        private byte[] DeriveTlsPrf(pfcpi key) {
+        private byte[] DeriveTlsPrf(KeyDerivationParameters key) {
             // TLS PRF requires a label and a seed. Both are checked before any secret is agreed.
             if (key.Label == null || key.Label.Length == 0) {
                 throw new CryptographicException(bg.ck(64970));
@@ -147,7 +147,7 @@ namespace przdo
             }
         }
 
-        private byte[] DeriveHash(pfcpi key) {
+        private byte[] DeriveHash(KeyDerivationParameters key) {
             using (ubmwx.rtscn secret = AgreeSecret()) {
                 int count = CountHashAlgorithm(key) + CountPrepend(key) + CountAppend(key);
                 if (count == 0) {
@@ -164,35 +164,35 @@ namespace przdo
             }
         }
 
-        private int CountAppend(pfcpi key) {
+        private int CountAppend(KeyDerivationParameters key) {
             return key.SecretAppend != null && key.SecretAppend.Length != 0 ? 1 : 0;
         }
 
-        private int CountPrepend(pfcpi key) {
+        private int CountPrepend(KeyDerivationParameters key) {
             return key.SecretPrepend != null && key.SecretPrepend.Length != 0 ? 1 : 0;
         }
 
-        private int CountHashAlgorithm(pfcpi key) {
+        private int CountHashAlgorithm(KeyDerivationParameters key) {
             // The default value means no hash algorithm is set, and the parameter is then left
             // out.
             return key.HashAlgorithm != default ? 1 : 0;
         }
 
-        private static void AddAppend(pfcpi key, ref ParameterList list) {
+        private static void AddAppend(KeyDerivationParameters key, ref ParameterList list) {
             if (key.SecretAppend != null && key.SecretAppend.Length != 0) {
                 pxgnu append = new pxgnu(ubmwx.sahra.wtzny, key.SecretAppend);
                 list.Add(append);
             }
         }
 
-        private static void AddPrepend(pfcpi key, ref ParameterList list) {
+        private static void AddPrepend(KeyDerivationParameters key, ref ParameterList list) {
             if (key.SecretPrepend != null && key.SecretPrepend.Length != 0) {
                 pxgnu prepend = new pxgnu(ubmwx.sahra.eacmp, key.SecretPrepend);
                 list.Add(prepend);
             }
         }
 
-        private static void AddHashAlgorithm(pfcpi key, ref ParameterList list) {
+        private static void AddHashAlgorithm(KeyDerivationParameters key, ref ParameterList list) {
             if (key.HashAlgorithm != default) {
                 pxgnu hashAlgorithm = new pxgnu(ubmwx.sahra.ynxsx, key.HashAlgorithm.ToString());
                 list.Add(hashAlgorithm);

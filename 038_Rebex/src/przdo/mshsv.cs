@@ -1,18 +1,17 @@
-using ucegz = Rebex.Security.Certificates.CertificateCollection;
-using zofjc = przdo.CertificateRevocationListCollection;
+using CertificateCollection = Rebex.Security.Certificates.CertificateCollection;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
-using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
-using tieyg = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
-using zoeur = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
-using jgicb = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
-using uiuxi = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
-using hkqkm = Rebex.Internal.ValidationOptions;
-using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
+using ICertificateFinder = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using SignatureValidationStatus = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
+using KeyUsageCheckType = Rebex.Security.Cryptography.Pkcs.KeyUsageCheckType;
+using CertificateIncludeOption = Rebex.Security.Cryptography.Pkcs.CertificateIncludeOption;
+using SignatureOptions = Rebex.Security.Cryptography.Pkcs.SignatureOptions;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
+using CertificateChainEngine = Rebex.Security.Certificates.CertificateChainEngine;
 
 namespace przdo
 {
@@ -33,7 +32,7 @@ namespace przdo
 		private xudsv encapsulatedContent;
 
 		[NonSerialized]
-		private jgicb certificateMode;
+		private CertificateIncludeOption certificateMode;
 
 		[NonSerialized]
 		private ktqdy content;
@@ -44,13 +43,13 @@ namespace przdo
 		/// </summary>
 		internal dyuiq fnnwq { get { return encapsulatedContent.hgwua.exzla; } }
 
-		public jgicb clvqz
+		public CertificateIncludeOption clvqz
 		{
 			get { return certificateMode; }
 			set { certificateMode = value; }
 		}
 
-		public nvtyi pbofl
+		public ICertificateFinder pbofl
 		{
 			get { return signatureAlgorithm; }
 			set
@@ -80,12 +79,12 @@ namespace przdo
 
 		public bool ajzts { get { return this.usePssPadding; } set { this.usePssPadding = value; } }
 
-		public ucegz cpvvl
+		public CertificateCollection cpvvl
 		{
 			get { return this.certificates; }
 		}
 
-		public zofjc flexi
+		public CertificateRevocationListCollection flexi
 		{
 			get { return this.revocationLists; }
 		}
@@ -178,19 +177,19 @@ namespace przdo
 
 		public void tzpfn()
 		{
-			waajx(default(uiuxi), zoeur.Cms);
+			waajx(default(SignatureOptions), KeyUsageCheckType.Cms);
 		}
 
 		/// <summary>
 		/// Ensures all automatically computed values are up to date and prepares message container for further modification of individual
 		/// certificates and attributes.
 		/// </summary>
-		public void gzlpt(uiuxi p0)
+		public void gzlpt(SignatureOptions p0)
 		{
-			waajx(p0, zoeur.Cms);
+			waajx(p0, KeyUsageCheckType.Cms);
 		}
 
-		internal void waajx(uiuxi options, zoeur mode)
+		internal void waajx(SignatureOptions options, KeyUsageCheckType mode)
 		{
 			// Signers that have already signed are skipped, and only pending ones are updated.
 			for (int i = 0; i < signers.Count; i++)
@@ -204,26 +203,26 @@ namespace przdo
 
 		public yeubt kuohm()
 		{
-			return rzcpd(false, hkqkm.None, vbnqk.Auto, zoeur.Cms);
+			return rzcpd(false, ValidationOptions.None, CertificateChainEngine.Auto, KeyUsageCheckType.Cms);
 		}
 
-		public yeubt uwmwp(bool p0, hkqkm p1)
+		public yeubt uwmwp(bool p0, ValidationOptions p1)
 		{
-			return rzcpd(p0, p1, vbnqk.Auto, zoeur.Cms);
+			return rzcpd(p0, p1, CertificateChainEngine.Auto, KeyUsageCheckType.Cms);
 		}
 
-		public yeubt zrnxs(bool p0, hkqkm p1, vbnqk p2)
+		public yeubt zrnxs(bool p0, ValidationOptions p1, CertificateChainEngine p2)
 		{
-			return rzcpd(p0, p1, p2, zoeur.Cms);
+			return rzcpd(p0, p1, p2, KeyUsageCheckType.Cms);
 		}
 
-		internal yeubt rzcpd(bool p0, hkqkm p1, vbnqk p2, zoeur p3)
+		internal yeubt rzcpd(bool p0, ValidationOptions p1, CertificateChainEngine p2, KeyUsageCheckType p3)
 		{
 			// Verification with no signers is an error rather than an empty success.
 			if (signers.Count == 0)
 				throw new CryptographicException(bg.ck(56244));
 
-			yeubt result = new yeubt(default(tieyg));
+			yeubt result = new yeubt(default(SignatureValidationStatus));
 
 			using (IEnumerator<ognws> signer = signers.ngktd())
 			{
@@ -264,7 +263,7 @@ namespace przdo
 		/// <param name="detached"><B>true</B> to not include the message content within PKCS#7 SignedData structure, <B>false</B> to always include the message content.</param>
 		public mshsv(ktqdy contentInfo, bool detached)
 		{
-			this.certificateMode = jgicb.ExcludeRoot;
+			this.certificateMode = CertificateIncludeOption.ExcludeRoot;
 			this.signatureAlgorithm = unhqm.nqcwq;
 
 			// ResetStructure replaces every collection, so content and the detached flag must be
@@ -281,17 +280,17 @@ namespace przdo
 			// A container without a content type cannot be written or identified, so it is
 			// rejected early.
 			if (contentInfo.dnrfc == null) throw new ArgumentException(bg.ck(11243), bg.ck(11258));
-			this.certificateMode = jgicb.ExcludeRoot;
+			this.certificateMode = CertificateIncludeOption.ExcludeRoot;
 			this.signatureAlgorithm = unhqm.nqcwq;
 
 			this.ResetStructure(contentInfo);
 		}
 
 		[NonSerialized]
-		private zofjc revocationLists;
+		private CertificateRevocationListCollection revocationLists;
 
 		[NonSerialized]
-		private ucegz certificates;
+		private CertificateCollection certificates;
 		[NonSerialized]
 		private nhazb signers;
 
@@ -318,11 +317,11 @@ namespace przdo
 			// In any mode other than nquzg the certificate set is rebuilt from the signers, which
 			// discards certificates that were added by hand. In the default mode it is only
 			// cleared.
-			if (this.certificateMode != jgicb.LeaveExisting
+			if (this.certificateMode != CertificateIncludeOption.LeaveExisting
 				&& this.signers.Count > 0)
 			{
 				this.certificates.Clear();
-				if (this.certificateMode != default(jgicb))
+				if (this.certificateMode != default(CertificateIncludeOption))
 					for (i = 0; i < this.signers.Count; i++)
 					{
 						this.signers[i].kxbrb(this.certificates, this.certificateMode);
@@ -461,8 +460,8 @@ namespace przdo
 			this.signers = new nhazb(this);
 			this.digestAlgorithms = new vsefs();
 			this.digests = new System.Collections.ArrayList();
-			this.revocationLists = new zofjc();
-			this.certificates = new ucegz();
+			this.revocationLists = new CertificateRevocationListCollection();
+			this.certificates = new CertificateCollection();
 			this.contentInfo = contentInfo;
 		}
 
@@ -523,7 +522,7 @@ namespace przdo
 		}
 
 		[NonSerialized]
-		private nvtyi signatureAlgorithm;
+		private ICertificateFinder signatureAlgorithm;
 		[NonSerialized]
 		private bool generateNewSigningTime;
 		[NonSerialized]
@@ -548,7 +547,7 @@ namespace przdo
 				// CRLs as [1].
 				case 0x10000: return new hvhvh(this.certificates, 0, ydwri.pundl);
 				case 0x10001:
-					this.revocationLists = new zofjc();
+					this.revocationLists = new CertificateRevocationListCollection();
 					return new hvhvh(this.revocationLists, 1, ydwri.pundl);
 			}
 			return null;

@@ -17,7 +17,7 @@ namespace przdo
 		{
 			// A disposed key throws even when only asked about support.
 			plczf();
-			return parameters.squse == hgueb.krpni && parameters.udkfl != SignatureHashAlgorithm.MD5SHA1;
+			return parameters.Padding == hgueb.krpni && parameters.HashAlgorithm != SignatureHashAlgorithm.MD5SHA1;
 		}
 
 		public virtual byte[] lmrji(byte[] hash, rsjjs parameters)

@@ -1,10 +1,6 @@
 using System;
 using System.IO;
 using Rebex.IO;
-using bknrk = Rebex.IO.BatchOperationStep;
-using xmjub = Rebex.IO.TraversingState;
-using uoabl = Rebex.IO.DeleteProgressState;
-using bjdik = Rebex.IO.TransferProgressState;
 
 namespace przdo
 {
@@ -14,84 +10,84 @@ namespace przdo
 		/// Maps each accepted value one-to-one; a default value maps to the default result, and any
 		/// other unlisted value throws ArgumentException.
 		/// </summary>
-		public static xmjub cnljl(bknrk value)
+		public static TraversingState cnljl(BatchOperationStep value)
 		{
 			switch (value)
 			{
-				case default(bknrk):
-					return default(xmjub);
-				case bknrk.HierarchyRetrievalStarted:
-					return xmjub.HierarchyRetrieving;
-				case bknrk.HierarchyRetrieved:
-					return xmjub.HierarchyRetrieved;
+				case default(BatchOperationStep):
+					return default(TraversingState);
+				case BatchOperationStep.HierarchyRetrievalStarted:
+					return TraversingState.HierarchyRetrieving;
+				case BatchOperationStep.HierarchyRetrieved:
+					return TraversingState.HierarchyRetrieved;
 			}
-			if (value != bknrk.DirectoryRetrievalStarted)
+			if (value != BatchOperationStep.DirectoryRetrievalStarted)
 			{
-				if (value == bknrk.DirectoryRetrieved)
+				if (value == BatchOperationStep.DirectoryRetrieved)
 				{
-					return xmjub.DirectoryRetrieved;
+					return TraversingState.DirectoryRetrieved;
 				}
 				throw new ArgumentException(bg.ck(40507), bg.ck(40642));
 			}
-			return xmjub.DirectoryRetrieving;
+			return TraversingState.DirectoryRetrieving;
 		}
 
 		/// <summary>
 		/// Accepts only the default and five listed values; anything else throws ArgumentException.
 		/// </summary>
-		public static uoabl nndcl(bknrk value)
+		public static DeleteProgressState nndcl(BatchOperationStep value)
 		{
 			switch (value)
 			{
-				case default(bknrk):
-					return default(uoabl);
-				case bknrk.FileProcessingStarted:
-					return uoabl.FileDeleting;
-				case bknrk.DirectoryProcessingStarted:
-					return uoabl.DirectoryProcessing;
+				case default(BatchOperationStep):
+					return default(DeleteProgressState);
+				case BatchOperationStep.FileProcessingStarted:
+					return DeleteProgressState.FileDeleting;
+				case BatchOperationStep.DirectoryProcessingStarted:
+					return DeleteProgressState.DirectoryProcessing;
 			}
-			if (value != bknrk.FileDeleted)
+			if (value != BatchOperationStep.FileDeleted)
 			{
-				if (value != bknrk.DirectoryDeleted)
+				if (value != BatchOperationStep.DirectoryDeleted)
 				{
-					if (value == bknrk.TransferCompleted)
+					if (value == BatchOperationStep.TransferCompleted)
 					{
-						return uoabl.DeleteCompleted;
+						return DeleteProgressState.DeleteCompleted;
 					}
 					throw new ArgumentException(bg.ck(40507), bg.ck(40642));
 				}
-				return uoabl.DirectoryDeleted;
+				return DeleteProgressState.DirectoryDeleted;
 			}
-			return uoabl.FileDeleted;
+			return DeleteProgressState.FileDeleted;
 		}
 
 		/// <summary>
 		/// Accepts the default and five listed values; every other value throws ArgumentException.
 		/// </summary>
-		public static bjdik vfasu(bknrk value)
+		public static TransferProgressState vfasu(BatchOperationStep value)
 		{
 			switch (value)
 			{
-				case default(bknrk):
-					return default(bjdik);
-				case bknrk.FileProcessingStarted:
-					return bjdik.FileTransferring;
-				case bknrk.FileTransferred:
-					return bjdik.FileTransferred;
+				case default(BatchOperationStep):
+					return default(TransferProgressState);
+				case BatchOperationStep.FileProcessingStarted:
+					return TransferProgressState.FileTransferring;
+				case BatchOperationStep.FileTransferred:
+					return TransferProgressState.FileTransferred;
 			}
-			if (value != bknrk.DirectoryProcessingStarted)
+			if (value != BatchOperationStep.DirectoryProcessingStarted)
 			{
-				if (value != bknrk.FileDataBlockProcessed)
+				if (value != BatchOperationStep.FileDataBlockProcessed)
 				{
-					if (value == bknrk.TransferCompleted)
+					if (value == BatchOperationStep.TransferCompleted)
 					{
-						return bjdik.TransferCompleted;
+						return TransferProgressState.TransferCompleted;
 					}
 					throw new ArgumentException(bg.ck(40507), bg.ck(40642));
 				}
-				return bjdik.DataBlockProcessed;
+				return TransferProgressState.DataBlockProcessed;
 			}
-			return bjdik.DirectoryProcessing;
+			return TransferProgressState.DirectoryProcessing;
 		}
 
 		public static string kotga(string text, string oldValue, string newValue)

@@ -1,9 +1,8 @@
 namespace przdo;
 
-using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
-using vhzez = Rebex.Utils.IGetSetOption;
-using vjdwp = przdo.AlgorithmFactory;
-using hqzuc = Rebex.Security.Cryptography.AsymmetricAlgorithmProviderKind;
+using DiffieHellmanParameters = Rebex.Security.Cryptography.DiffieHellmanParameters;
+using IGetSetOption = Rebex.Utils.IGetSetOption;
+using AsymmetricAlgorithmProviderKind = Rebex.Security.Cryptography.AsymmetricAlgorithmProviderKind;
 public static class nlgdm {
    internal const int gspmb = 0;
    private static bool? fipsOnlyOverride;
@@ -22,7 +21,7 @@ public static class nlgdm {
    const string IntrinsicsFunctionsEnabledOption = "IntrinsicsFunctionsEnabled";
    const string OldReinterpretCastEnabledOption = "OldReinterpretCastEnabled";
    const int CalgSha1 = 0x8008;
-   internal static bool zazgr => System.Security.Cryptography.CryptoConfig.AllowOnlyFipsAlgorithms;
+   internal static bool AllowOnlyFipsAlgorithms => System.Security.Cryptography.CryptoConfig.AllowOnlyFipsAlgorithms;
 
    /// <summary>
    /// On first read the value is taken from the platform FIPS policy. An explicit set overrides it
@@ -31,7 +30,7 @@ public static class nlgdm {
    public static bool xmtxv {
       get {
          if (!fipsOnlyOverride.HasValue) {
-            fipsOnlyOverride = zazgr;
+            fipsOnlyOverride = AllowOnlyFipsAlgorithms;
          }
 
          return fipsOnlyOverride.Value;
@@ -190,7 +189,7 @@ public static class nlgdm {
          return false;
       }
    }
-   internal static ehhym iexhc(qqbse key, hqzuc provider) {
+   internal static ehhym iexhc(DiffieHellmanParameters key, AsymmetricAlgorithmProviderKind provider) {
       eukln result = null;
       if (key.P == null) {
          throw new System.Security.Cryptography.CryptographicException(bg.ck(3678));
@@ -200,9 +199,9 @@ public static class nlgdm {
       int keySize = modulus.Length * 8;
       string reason = bg.ck(3599);
       // Provider choice runs in a fixed order: the first path when it is requested or allowed by
-      // default, then the febfa path, then vjdwp. An explicit provider that fails throws instead
+      // default, then the febfa path, then AlgorithmFactory. An explicit provider that fails throws instead
       // of falling through to the next one.
-      if (provider == hqzuc.BCrypt || (provider == default(hqzuc) && jsxqw.cohob())) {
+      if (provider == AsymmetricAlgorithmProviderKind.BCrypt || (provider == default(AsymmetricAlgorithmProviderKind) && jsxqw.cohob())) {
          tgrbq cngKey = emyjp.rkggl(keySize);
          if (cngKey != null) {
             try {
@@ -215,7 +214,7 @@ public static class nlgdm {
             }
          }
 
-         if (provider == hqzuc.BCrypt) {
+         if (provider == AsymmetricAlgorithmProviderKind.BCrypt) {
             throw new System.Security.Cryptography.CryptographicException(bg.ck(3697));
          }
       }
@@ -223,14 +222,14 @@ public static class nlgdm {
       if (!xmtxv) {
          if (key.X == null) {
             // Outside FIPS-only mode, a key with no fwcni gets a copy carrying a generated eukln
-            // value. The caller's qqbse object is left untouched.
+            // value. The caller's DiffieHellmanParameters object is left untouched.
             if (xrpcj.kamdl || !xrpcj.eypsd) {
-               key = new qqbse { P = key.P, G = key.G, X = eukln.eoaxg(keySize) };
+               key = new DiffieHellmanParameters { P = key.P, G = key.G, X = eukln.eoaxg(keySize) };
             }
          }
       }
 
-      if (provider == default(hqzuc) || provider == hqzuc.CryptoApi) {
+      if (provider == default(AsymmetricAlgorithmProviderKind) || provider == AsymmetricAlgorithmProviderKind.CryptoApi) {
          bool? usable;
          // cngUsable has three states: null means not probed yet, and false disables this path for
          // the whole process. It is read and written under cngLock so concurrent callers see the
@@ -310,12 +309,12 @@ public static class nlgdm {
             }
          }
 
-         if (provider == hqzuc.CryptoApi) {
+         if (provider == AsymmetricAlgorithmProviderKind.CryptoApi) {
             throw new System.Security.Cryptography.CryptographicException(bg.ck(3911));
          }
       }
 
-      // FIPS-only mode never reaches the vjdwp fallback.
+      // FIPS-only mode never reaches the AlgorithmFactory fallback.
       if (xmtxv) {
          throw new System.Security.Cryptography.CryptographicException(bg.ck(3840));
       }
@@ -325,7 +324,7 @@ public static class nlgdm {
          throw new System.Security.Cryptography.CryptographicException(bg.ck(3994) + keySize.ToString() + bg.ck(4025) + reason);
       }
       else {
-         result = vjdwp.GetDefaultProvider();
+         result = AlgorithmFactory.GetDefaultProvider();
          result.wthwq(key);
          return result;
       }
@@ -361,7 +360,7 @@ public static class nlgdm {
    internal static bool wovub(System.Security.Cryptography.DSAParameters parameters) {
       return parameters.X != null && parameters.X.Length != 0;
    }
-   internal static bool smnlc(qqbse key) {
+   internal static bool smnlc(DiffieHellmanParameters key) {
       return key.X != null && key.X.Length != 0;
    }
    internal static bool zlmtg(System.Security.Cryptography.RSA rsa, byte[] hash, string hashAlgorithm, byte[] signature) {
@@ -735,7 +734,7 @@ public static class nlgdm {
    static readonly System.Collections.Concurrent.ConcurrentDictionary<string, object> verifiedAssemblies = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
    public static void llrdc(object instance, string name, object value) {
       // A null instance with a recognised name sets a process-wide option. Any other combination
-      // is passed to a vhzez instance, or throws when the instance is not one.
+      // is passed to a IGetSetOption instance, or throws when the instance is not one.
       if (instance == null && name != null) {
          if (name == bg.ck(3398)) {
             string key = value as string;
@@ -804,7 +803,7 @@ public static class nlgdm {
          }
       }
 
-      if (instance is vhzez target) {
+      if (instance is IGetSetOption target) {
          target.SetOption(name, value);
       }
       else {
@@ -833,7 +832,7 @@ public static class nlgdm {
          }
       }
 
-      if (instance is vhzez target) {
+      if (instance is IGetSetOption target) {
          return target.GetOption(name);
       }
       else {

@@ -7,10 +7,7 @@ using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using Rebex.Security.Certificates;
-using gahjz = Rebex.Security.Certificates.CertificateFindOptions;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
-using pzrzk = swhhl.HGlobalBuffer;
-using qpyti = Rebex.Security.Certificates.CertificateFindType;
+using HGlobalBuffer = swhhl.HGlobalBuffer;
 
 namespace przdo
 {
@@ -411,7 +408,7 @@ namespace przdo
             // item's certificate directly.
             if (this.storeHandle != IntPtr.Zero)
             {
-                foreach (vvfjp item in this.fhond(gahjz.None))
+                foreach (vvfjp item in this.fhond(CertificateFindOptions.None))
                     collection.Add(item.gxlnb());
             }
             else
@@ -670,15 +667,15 @@ namespace przdo
         #endregion // Public methods
         #region Query + helper methods
 
-        private static bool MatchesFilter(vvfjp certificate, gahjz filter)
+        private static bool MatchesFilter(vvfjp certificate, CertificateFindOptions filter)
         {
-            if ((filter & gahjz.IsTimeValid) != 0)
+            if ((filter & CertificateFindOptions.IsTimeValid) != 0)
             {
                 if (!certificate.qgijx())
                     return false;
             }
 
-            if ((filter & gahjz.HasPrivateKey) != 0)
+            if ((filter & CertificateFindOptions.HasPrivateKey) != 0)
             {
                 if (!certificate.xpxvs())
                     return false;
@@ -692,20 +689,20 @@ namespace przdo
 
             // From here only the two usage bits of the filter count. Other filter bits never cause
             // a rejection.
-            filter &= gahjz.ClientAuthentication | gahjz.ServerAuthentication;
-            gahjz usage = gahjz.None;
+            filter &= CertificateFindOptions.ClientAuthentication | CertificateFindOptions.ServerAuthentication;
+            CertificateFindOptions usage = CertificateFindOptions.None;
 
             for (int i = 0; i < enhancedKeyUsages.Length; i++)
             {
                 switch (enhancedKeyUsages[i])
                 {
                     // Server and client authentication each set their own bit.
-                    case "1.3.6.1.5.5.7.3.1": usage |= gahjz.ServerAuthentication; break;
-                    case "1.3.6.1.5.5.7.3.2": usage |= gahjz.ClientAuthentication; break;
+                    case "1.3.6.1.5.5.7.3.1": usage |= CertificateFindOptions.ServerAuthentication; break;
+                    case "1.3.6.1.5.5.7.3.2": usage |= CertificateFindOptions.ClientAuthentication; break;
                     // The any-purpose usage satisfies both usage bits.
                     case "2.5.29.37.0":
-                        usage |= gahjz.ServerAuthentication;
-                        usage |= gahjz.ClientAuthentication;
+                        usage |= CertificateFindOptions.ServerAuthentication;
+                        usage |= CertificateFindOptions.ClientAuthentication;
                         break;
                 }
 
@@ -719,7 +716,7 @@ namespace przdo
             return ((filter & usage) == filter);
         }
 
-        private void CollectBySubject(List<vvfjp> results, string subject, gahjz filter)
+        private void CollectBySubject(List<vvfjp> results, string subject, CertificateFindOptions filter)
         {
             this.CheckDisposed();
 
@@ -744,7 +741,7 @@ namespace przdo
             }
         }
 
-        private void CollectByCertificate(List<vvfjp> results, vvfjp target, gahjz filter)
+        private void CollectByCertificate(List<vvfjp> results, vvfjp target, CertificateFindOptions filter)
         {
             if (this.storeHandle != IntPtr.Zero)
             {
@@ -769,7 +766,7 @@ namespace przdo
             }
         }
 
-        private void CollectBySubjectName(List<vvfjp> results, xdiuk name, byte[] keyId, gahjz filter)
+        private void CollectBySubjectName(List<vvfjp> results, DistinguishedName name, byte[] keyId, CertificateFindOptions filter)
         {
             if (this.storeHandle != IntPtr.Zero)
             {
@@ -797,7 +794,7 @@ namespace przdo
             }
         }
 
-        private void CollectBySerialNumber(qpyti issuer, byte[] serialNumber, List<vvfjp> results, gahjz filter)
+        private void CollectBySerialNumber(CertificateFindType issuer, byte[] serialNumber, List<vvfjp> results, CertificateFindOptions filter)
         {
             if (storeHandle != IntPtr.Zero)
             {
@@ -838,7 +835,7 @@ namespace przdo
         /// <b>serialNumber</b> argument is a null reference.</exception>
         /// <exception cref="dacgo">
         /// There is a problem with the certificate store</exception>
-        public vvfjp[] wabik(qpyti issuer, byte[] serialNumber, gahjz filter)
+        public vvfjp[] wabik(CertificateFindType issuer, byte[] serialNumber, CertificateFindOptions filter)
         {
             if (serialNumber == null)
                 throw new ArgumentNullException(bg.ck(23599));
@@ -860,12 +857,12 @@ namespace przdo
         /// <b>subjectDN</b> argument is a null reference.</exception>
         /// <exception cref="dacgo">
         /// There is a problem with the certificate store</exception>
-        public vvfjp[] wppfg(xdiuk subjectDN, gahjz filter)
+        public vvfjp[] wppfg(DistinguishedName subjectDN, CertificateFindOptions filter)
         {
             if (subjectDN == null)
                 throw new ArgumentNullException("subjectDN");
 
-            return FindBySubjectNames(new xdiuk[] { subjectDN }, null, filter);
+            return FindBySubjectNames(new DistinguishedName[] { subjectDN }, null, filter);
         }
 
         /// <summary>
@@ -881,14 +878,14 @@ namespace przdo
         /// <b>subjectKeyId</b> argument is a null reference.</exception>
         /// <exception cref="dacgo">
         /// There is a problem with the certificate store</exception>
-        public vvfjp[] anlxi(xdiuk subjectDN, byte[] subjectKeyId, gahjz filter)
+        public vvfjp[] anlxi(DistinguishedName subjectDN, byte[] subjectKeyId, CertificateFindOptions filter)
         {
             if (subjectDN == null)
                 throw new ArgumentNullException("subjectDN");
             if (subjectKeyId == null)
                 throw new ArgumentNullException("subjectKeyId");
 
-            return FindBySubjectNames(new xdiuk[] { subjectDN }, subjectKeyId, filter);
+            return FindBySubjectNames(new DistinguishedName[] { subjectDN }, subjectKeyId, filter);
         }
 
         /// <summary>
@@ -903,7 +900,7 @@ namespace przdo
         /// <b>subjectDNList</b> argument is a null reference.</exception>
         /// <exception cref="dacgo">
         /// There is a problem with the certificate store</exception>
-        public vvfjp[] dmfls(xdiuk[] subjectDNList, gahjz filter)
+        public vvfjp[] dmfls(DistinguishedName[] subjectDNList, CertificateFindOptions filter)
         {
             if (subjectDNList == null)
                 throw new ArgumentNullException("subjectDNList");
@@ -924,7 +921,7 @@ namespace przdo
         /// <b>subjectKeyId</b> argument is a null reference.</exception>
         /// <exception cref="dacgo">
         /// There is a problem with the certificate store</exception>
-        public vvfjp[] ohvvk(xdiuk[] subjectDNList, byte[] subjectKeyId, gahjz filter)
+        public vvfjp[] ohvvk(DistinguishedName[] subjectDNList, byte[] subjectKeyId, CertificateFindOptions filter)
         {
             if (subjectDNList == null)
                 throw new ArgumentNullException("subjectDNList");
@@ -934,7 +931,7 @@ namespace przdo
             return FindBySubjectNames(subjectDNList, subjectKeyId, filter);
         }
 
-        private vvfjp[] FindBySubjectNames(xdiuk[] subjectDNList, byte[] subjectKeyId, gahjz filter)
+        private vvfjp[] FindBySubjectNames(DistinguishedName[] subjectDNList, byte[] subjectKeyId, CertificateFindOptions filter)
         {
             // A null or empty list yields an empty array, not an exception.
             if (subjectDNList == null || subjectDNList.Length == 0)
@@ -969,7 +966,7 @@ namespace przdo
         /// <b>certificate</b> argument is a null reference.</exception>
         /// <exception cref="dacgo">
         /// There is a problem with the certificate store</exception>
-        public vvfjp[] ulbfc(vvfjp certificate, gahjz filter)
+        public vvfjp[] ulbfc(vvfjp certificate, CertificateFindOptions filter)
         {
             if (certificate == null)
                 throw new ArgumentNullException(bg.ck(28841));
@@ -986,7 +983,7 @@ namespace przdo
         /// <returns>
         /// All certificates in the certificate store that match the specified filter.
         /// </returns>
-        public vvfjp[] fhond(gahjz filter)
+        public vvfjp[] fhond(CertificateFindOptions filter)
         {
             var results = new List<vvfjp>();
             CollectBySubject(results, null, filter);
@@ -1002,7 +999,7 @@ namespace przdo
         /// </returns>
         public vvfjp[] zdqkm(string subject)
         {
-            return utrmv(subject, gahjz.None);
+            return utrmv(subject, CertificateFindOptions.None);
         }
 
         /// <summary>
@@ -1017,7 +1014,7 @@ namespace przdo
         /// <b>subject</b> argument is a null reference.</exception>
         /// <exception cref="dacgo">
         /// There is a problem with the certificate store</exception>
-        public vvfjp[] utrmv(string subject, gahjz filter)
+        public vvfjp[] utrmv(string subject, CertificateFindOptions filter)
         {
             if (subject == null)
                 throw new ArgumentNullException(bg.ck(31155));
@@ -1027,7 +1024,7 @@ namespace przdo
             return results.ToArray();
         }
 
-        private static xdiuk[] ExpandSubjectNames(xdiuk[] subjectDNList)
+        private static DistinguishedName[] ExpandSubjectNames(DistinguishedName[] subjectDNList)
         {
             nlulb store;
             try
@@ -1043,8 +1040,8 @@ namespace przdo
                 return subjectDNList;
             }
 
-            List<xdiuk> allNames = new List<xdiuk>(subjectDNList);
-            List<xdiuk> pendingNames = new List<xdiuk>(subjectDNList);
+            List<DistinguishedName> allNames = new List<DistinguishedName>(subjectDNList);
+            List<DistinguishedName> pendingNames = new List<DistinguishedName>(subjectDNList);
 
             List<vvfjp> found = new List<vvfjp>();
             // The expansion runs at most 16 rounds. Each round looks up certificates issued to the
@@ -1057,13 +1054,13 @@ namespace przdo
                 for (int j = 0; j < pendingNames.Count; j++)
                 {
                     // Only certificates within their validity period feed the expansion.
-                    store.CollectBySubjectName(found, pendingNames[j], null, gahjz.IsTimeValid);
+                    store.CollectBySubjectName(found, pendingNames[j], null, CertificateFindOptions.IsTimeValid);
                 }
 
                 pendingNames.Clear();
                 for (int j = 0; j < found.Count; j++)
                 {
-                    xdiuk subjectName = found[j].yxket();
+                    DistinguishedName subjectName = found[j].yxket();
 
                     // Names already collected are skipped, so each subject is searched at most
                     // once.
@@ -1094,7 +1091,7 @@ namespace przdo
             // the export only writes the required size into the first slot. The second call then
             // fills a buffer of that size. Both blobs use the layout [length, one pointer
             // wide][data pointer][data...].
-            using (var sizeBlob = new pzrzk(2 * IntPtr.Size))
+            using (var sizeBlob = new HGlobalBuffer(2 * IntPtr.Size))
             {
                 int exportFlags = PfxExportFlags;
 
@@ -1138,7 +1135,7 @@ namespace przdo
 
                 // A single allocation holds both the header and the data. For example, a 1000-byte
                 // export on a 64-bit process needs 1000 + 16 = 1016 bytes.
-                using (var dataBlob = new pzrzk(size + 2 * IntPtr.Size))
+                using (var dataBlob = new HGlobalBuffer(size + 2 * IntPtr.Size))
                 {
                     dataBlob.WriteInt32(0, size);
                     // The data pointer aims just past the two header slots, at offset 16 on 64-bit
@@ -1181,12 +1178,12 @@ namespace przdo
             keysetOptions &= (KeySetOptions)~0x8000;
 
             nint storeHandle = IntPtr.Zero;
-            pzrzk pfxBlob = null;
+            HGlobalBuffer pfxBlob = null;
             try
             {
                 // Uses the same [length][pointer][data] blob layout as export. The PFX bytes are
                 // copied right after the two header slots.
-                pfxBlob = new pzrzk(cert.Length + 2 * IntPtr.Size);
+                pfxBlob = new HGlobalBuffer(cert.Length + 2 * IntPtr.Size);
                 pfxBlob.WriteInt32(0, cert.Length);
                 pfxBlob.WriteIntPtr(IntPtr.Size, new IntPtr(pfxBlob.GetPointer().ToInt64() + 2 * IntPtr.Size));
                 pfxBlob.CopyFrom(cert, 0, cert.Length, 2 * IntPtr.Size);
@@ -1389,7 +1386,7 @@ namespace przdo
         {
             // Finds every stored copy matching the certificate, so duplicates are all deleted. An
             // empty result is a no-op.
-            vvfjp[] removed = this.ulbfc(certificate, gahjz.None);
+            vvfjp[] removed = this.ulbfc(certificate, CertificateFindOptions.None);
             if (removed.Length == 0)
                 return;
 
@@ -1436,7 +1433,7 @@ namespace przdo
             }
         }
 
-        private void CollectNativeBySubject(List<vvfjp> results, string subject, gahjz filter)
+        private void CollectNativeBySubject(List<vvfjp> results, string subject, CertificateFindOptions filter)
         {
             nint hCertContext = IntPtr.Zero;
 
@@ -1485,7 +1482,7 @@ namespace przdo
         {
             // Reads the pointer stored three pointer widths into the native certificate context
             // and uses it as the search target. A zero pointer throws.
-            var certInfo = pzrzk.ReadIntPtr(target.vjkzz, 3 * IntPtr.Size);
+            var certInfo = HGlobalBuffer.ReadIntPtr(target.vjkzz, 3 * IntPtr.Size);
 
             if (certInfo == IntPtr.Zero)
                 throw new CryptographicException(bg.ck(25746));
@@ -1493,7 +1490,7 @@ namespace przdo
             return certInfo;
         }
 
-        private void CollectNativeByCertificate(List<vvfjp> results, vvfjp target, gahjz filter)
+        private void CollectNativeByCertificate(List<vvfjp> results, vvfjp target, CertificateFindOptions filter)
         {
             nint hCertContext = IntPtr.Zero;
             // Fetched before the try, so a failure here leaves nothing to free.
@@ -1530,10 +1527,10 @@ namespace przdo
             }
         }
 
-        private void CollectNativeBySubjectName(List<vvfjp> results, xdiuk name, byte[] keyId, gahjz filter)
+        private void CollectNativeBySubjectName(List<vvfjp> results, DistinguishedName name, byte[] keyId, CertificateFindOptions filter)
         {
             nint hCertContext = IntPtr.Zero;
-            pzrzk blob;
+            HGlobalBuffer blob;
 
             if (keyId == null)
             {
@@ -1552,7 +1549,7 @@ namespace przdo
                 // The slots hold: the value 1 in slot 0, then the name length and pointer, then
                 // the key id length and pointer. On 64-bit the header is 40 bytes, so a 20-byte
                 // name and an 8-byte key id occupy bytes 40..59 and 60..67.
-                blob = new pzrzk(5 * IntPtr.Size + subjectName.Length + keyId.Length);
+                blob = new HGlobalBuffer(5 * IntPtr.Size + subjectName.Length + keyId.Length);
                 blob.WriteInt32(0, 1);
                 blob.WriteInt32(IntPtr.Size, subjectName.Length);
                 blob.WriteIntPtr(2 * IntPtr.Size, new IntPtr(blob.GetPointer().ToInt64() + 5 * IntPtr.Size));
@@ -1609,12 +1606,12 @@ namespace przdo
             }
         }
 
-        private void CollectNativeBySerialNumber(qpyti issuer, byte[] serialNumber, List<vvfjp> results, gahjz filter)
+        private void CollectNativeBySerialNumber(CertificateFindType issuer, byte[] serialNumber, List<vvfjp> results, CertificateFindOptions filter)
         {
             nint hCertContext = IntPtr.Zero;
             // Blob layout is [length][pointer][serial bytes]. For an 8-byte serial on 64-bit it is
             // 24 bytes.
-            var blob = new pzrzk(serialNumber.Length + 2 * IntPtr.Size);
+            var blob = new HGlobalBuffer(serialNumber.Length + 2 * IntPtr.Size);
             blob.WriteInt32(0, serialNumber.Length);
             blob.WriteIntPtr(IntPtr.Size, new IntPtr(blob.GetPointer().ToInt64() + 2 * IntPtr.Size));
             blob.CopyFrom(serialNumber, 0, serialNumber.Length, 2 * IntPtr.Size);
@@ -1659,7 +1656,7 @@ namespace przdo
         {
             // Enumeration takes a snapshot through an unfiltered query. Changes made afterwards
             // are not reflected.
-            return ((IEnumerable<vvfjp>)this.fhond(gahjz.None)).GetEnumerator();
+            return ((IEnumerable<vvfjp>)this.fhond(CertificateFindOptions.None)).GetEnumerator();
         }
 
         IEnumerator IEnumerable.GetEnumerator()

@@ -3,13 +3,10 @@ using System.Security.Cryptography;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using wlvdq = przdo.RsaEncryptionParameters;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
-using oclel = Rebex.Security.Certificates.CertificateChain;
-using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
-using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
-using vvttx = Rebex.Security.Certificates.CertificateEngine;
-using vwlot = Rebex.Security.Certificates.KeyUses;
+using SubjectIdentifierType = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using ICertificateFinder = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using KeyUses = Rebex.Security.Certificates.KeyUses;
 
 namespace przdo
 {
@@ -25,7 +22,7 @@ namespace przdo
 		private iwlcz encryptedKey;
 		private byte[] keyValue;
 
-		private oclel keyInfo;
+		private CertificateChain keyInfo;
 		/// <summary>
 		/// Initializes a new instance of this class that contains no symmetric key data.
 		/// </summary>
@@ -36,7 +33,7 @@ namespace przdo
 		/// Initializes a new instance of the <see cref="nmmvj" /> class for the given recipient key.
 		/// </summary>
 		/// <param name="key">The recipient key.</param>
-		public nmmvj(vvfjp key) : this(key, null, wtroi.IssuerAndSerialNumber)
+		public nmmvj(vvfjp key) : this(key, null, SubjectIdentifierType.IssuerAndSerialNumber)
 		{
 		}
 
@@ -45,7 +42,7 @@ namespace przdo
 		/// </summary>
 		/// <param name="key">The recipient key.</param>
 		/// <param name="desiredAlgorithm">The key encryption algorithm this key is meant for.</param>
-		public nmmvj(vvfjp key, wtroi desiredAlgorithm) : this(key, null, desiredAlgorithm)
+		public nmmvj(vvfjp key, SubjectIdentifierType desiredAlgorithm) : this(key, null, desiredAlgorithm)
 		{
 		}
 
@@ -54,7 +51,7 @@ namespace przdo
 		/// </summary>
 		/// <param name="key">The recipient key.</param>
 		/// <param name="desiredParameters">Additional key encryption options.</param>
-		public nmmvj(vvfjp key, uqxql desiredParameters) : this(key, desiredParameters, wtroi.IssuerAndSerialNumber)
+		public nmmvj(vvfjp key, uqxql desiredParameters) : this(key, desiredParameters, SubjectIdentifierType.IssuerAndSerialNumber)
 		{
 		}
 
@@ -64,7 +61,7 @@ namespace przdo
 		/// <param name="key">The recipient key.</param>
 		/// <param name="desiredParameters">Additional key encryption options.</param>
 		/// <param name="desiredAlgorithm">The key encryption algorithm this key is meant for.</param>
-		public nmmvj(vvfjp key, uqxql desiredParameters, wtroi desiredAlgorithm)
+		public nmmvj(vvfjp key, uqxql desiredParameters, SubjectIdentifierType desiredAlgorithm)
 		{
 			if (key == null)
 				throw new ArgumentNullException(bg.ck(57103));
@@ -74,10 +71,10 @@ namespace przdo
 			// position according to this number.
 			switch (desiredAlgorithm)
 			{
-				case wtroi.IssuerAndSerialNumber:
+				case SubjectIdentifierType.IssuerAndSerialNumber:
 					versionNumber = 0;
 					break;
-				case wtroi.SubjectKeyIdentifier:
+				case SubjectIdentifierType.SubjectKeyIdentifier:
 					versionNumber = 2;
 					break;
 				default:
@@ -88,7 +85,7 @@ namespace przdo
 				throw new CryptographicException(bg.ck(57341));
 
 			int keySize = key.gbeoe();
-			wlvdq paramsOnly;
+			RsaEncryptionParameters paramsOnly;
 			// Fills in default padding for the key size when none is given; only the two padding
 			// kinds below are supported.
 			uqxql.dymex(desiredParameters, AsymmetricKeyAlgorithmId.RSA, keySize, null, out paramsOnly);
@@ -108,7 +105,7 @@ namespace przdo
 
 			this.version = new henaf(versionNumber);
 			this.keyEncryptionOid = new ovqij(key, desiredAlgorithm);
-			this.keyInfo = vvttx.GetCurrentOrDefault().BuildChain(key);
+			this.keyInfo = CertificateEngine.GetCurrentOrDefault().BuildChain(key);
 		}
 
 		/// <summary>
@@ -227,12 +224,12 @@ namespace przdo
 		}
 
 		/// <summary>
-		/// Gets the <see cref="oclel" /> structure containing information about
+		/// Gets the <see cref="CertificateChain" /> structure containing information about
 		/// a symmetric key lock.
 		/// </summary>
-		/// <seealso cref="oclel" />
+		/// <seealso cref="CertificateChain" />
 		/// <value>The key lock information.</value>
-		public override oclel odheh
+		public override CertificateChain odheh
 		{
 			get
 			{
@@ -245,9 +242,9 @@ namespace przdo
 			}
 		}
 
-		internal override void ggluh(nlulb array, nvtyi elementType)
+		internal override void ggluh(nlulb array, ICertificateFinder elementType)
 		{
-			oclel elem = this.keyEncryptionOid.iqnar(array, elementType);
+			CertificateChain elem = this.keyEncryptionOid.iqnar(array, elementType);
 
 			if (elem != null)
 			{
@@ -345,7 +342,7 @@ namespace przdo
 			if (pack == null)
 				return true;
 
-			return (pack.ccogw() & vwlot.KeyEncipherment) != 0;
+			return (pack.ccogw() & KeyUses.KeyEncipherment) != 0;
 		}
 
 		void xhzls.egoam(ydwri tag, bool flag, int index)
@@ -372,7 +369,7 @@ namespace przdo
 				switch (index)
 				{
 					case 1:
-						keyEncryptionOid = new ovqij(wtroi.IssuerAndSerialNumber);
+						keyEncryptionOid = new ovqij(SubjectIdentifierType.IssuerAndSerialNumber);
 						return keyEncryptionOid.jjobp();
 					case 2:
 						keyEncryptionAlgorithm = new ltose();
@@ -390,7 +387,7 @@ namespace przdo
 				switch (index)
 				{
 					case 0x10000:
-						keyEncryptionOid = new ovqij(wtroi.SubjectKeyIdentifier);
+						keyEncryptionOid = new ovqij(SubjectIdentifierType.SubjectKeyIdentifier);
 						return keyEncryptionOid.jjobp();
 					case 1:
 						keyEncryptionAlgorithm = new ltose();

@@ -3,7 +3,7 @@ using System.Security.Cryptography;
 using System.Text;
 using Rebex;
 using Rebex.Security.Cryptography;
-using dhyri = Rebex.Utils.StringOrByteArray;
+using StringOrByteArray = Rebex.Utils.StringOrByteArray;
 
 namespace przdo
 {
@@ -67,7 +67,7 @@ namespace przdo
         {
         }
 
-        internal odkcl(HashingAlgorithmId algorithm, dhyri password, byte[] salt, int iterations)
+        internal odkcl(HashingAlgorithmId algorithm, StringOrByteArray password, byte[] salt, int iterations)
             : this(algorithm, password.GetArray(qhzro.cnqpz), salt, iterations)
         {
         }

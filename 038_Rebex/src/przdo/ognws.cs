@@ -878,7 +878,7 @@ namespace przdo
 			HashingAlgorithmId hashAlgorithm;
 			rsjjs signatureParameters;
 			SignatureParameters.Resolve(parameters, keyAlgorithm, keySize, out format, out hashAlgorithm, out signatureParameters);
-			hgueb padding = signatureParameters.squse;
+			hgueb padding = signatureParameters.Padding;
 			switch (format)
 			{
 			case default(SignatureFormat):

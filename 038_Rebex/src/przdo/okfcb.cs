@@ -1,7 +1,7 @@
 using System.Security.Cryptography;
 using Rebex;
-using oclel = Rebex.Security.Certificates.CertificateChain;
-using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using CertificateChain = Rebex.Security.Certificates.CertificateChain;
+using ICertificateFinder = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 namespace przdo
@@ -33,12 +33,12 @@ namespace przdo
 			get;
 		}
 
-		public abstract oclel odheh
+		public abstract CertificateChain odheh
 		{
 			get;
 		}
 
-		internal abstract void ggluh(nlulb array, nvtyi elementType);
+		internal abstract void ggluh(nlulb array, ICertificateFinder elementType);
 
 		internal abstract byte[] ptxxm(bool clearAny);
 

@@ -3,7 +3,7 @@ namespace przdo;
 using System.Security.Cryptography;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using rlhjo = Rebex.Security.AlgorithmSupport;
+using AlgorithmSupport = Rebex.Security.AlgorithmSupport;
 
 /// <summary>
 /// Builds key-exchange objects from an algorithm name by way of a descriptor that is looked up once
@@ -24,7 +24,7 @@ internal class paief : itggd
 	/// </summary>
 	public static itggd? cleoe(string naming)
 	{
-		if (jsxqw.undyd(naming) == default(rlhjo))
+		if (jsxqw.undyd(naming) == default(AlgorithmSupport))
 		{
 			return null;
 		}

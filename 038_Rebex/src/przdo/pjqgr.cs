@@ -2,10 +2,7 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
-using ghnj = Rebex.Security.Cryptography.HashingAlgorithmId;
-using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
-using pfcpi = Rebex.Security.Cryptography.KeyDerivationParameters;
-using uzlpv = Rebex.Net.TlsProtocol;
+using TlsProtocol = Rebex.Net.TlsProtocol;
 
 namespace przdo {
 	/// <summary>
@@ -135,7 +132,7 @@ namespace przdo {
 		/// </summary>
 		/// <param name="publicPoint"><b>Q<sub>S</sub></b> public point on the curve</param>
 		/// <returns>The shared secret.</returns>
-		public xlyvk tofbg(byte[] publicPoint) {
+		public KeyMaterialDeriver tofbg(byte[] publicPoint) {
 			// kndil either returns a secret or throws, so the KeyDerivation path below is reached
 			// only if it returns null.
 			byte[] rawSecret = kndil(publicPoint);
@@ -177,7 +174,7 @@ namespace przdo {
 			}
 		}
 
-		private class KeyDerivation : xlyvk {
+		private class KeyDerivation : KeyMaterialDeriver {
 			private readonly ECDiffieHellman algorithm;
 			private readonly ECDiffieHellmanPublicKey otherPublicKey;
 
@@ -194,7 +191,7 @@ namespace przdo {
 			/// The method string picks hash, HMAC or TLS derivation; any other method, or a TLS
 			/// version other than the two listed, throws NotSupportedException.
 			/// </summary>
-			public override byte[] DeriveKeyMaterial(pfcpi parameters) {
+			public override byte[] DeriveKeyMaterial(KeyDerivationParameters parameters) {
 				if (parameters == null)
 					throw new ArgumentNullException(bg.ck(3496));
 				string method = parameters.KeyDerivationFunction;
@@ -206,8 +203,8 @@ namespace przdo {
 				{
 					switch (parameters.Version)
 					{
-						case (int)uzlpv.TLS10:
-						case (int)uzlpv.TLS11:
+						case (int)TlsProtocol.TLS10:
+						case (int)TlsProtocol.TLS11:
 							return algorithm.DeriveKeyTls(otherPublicKey, parameters.Label, parameters.Seed);
 					}
 				}

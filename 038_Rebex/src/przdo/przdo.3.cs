@@ -3,11 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Net;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
-using oclel = Rebex.Security.Certificates.CertificateChain;
-using tieyg = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
-using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
-using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using DistinguishedName = Rebex.Security.Certificates.DistinguishedName;
+using CertificateChain = Rebex.Security.Certificates.CertificateChain;
+using SignatureValidationStatus = Rebex.Security.Cryptography.Pkcs.SignatureValidationStatus;
+using SubjectIdentifierType = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using ICertificateFinder = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
 
 namespace przdo {
 	/// <summary>
@@ -238,9 +238,9 @@ namespace przdo {
 	/// cleared.
 	/// </summary>
 	public class yeubt {
-		private tieyg status;
+		private SignatureValidationStatus status;
 		private Rebex.Security.Certificates.ValidationStatus validationStatus;
-		public tieyg gxjmh {
+		public SignatureValidationStatus gxjmh {
 			get {
 				return status;
 			}
@@ -253,17 +253,17 @@ namespace przdo {
 		public bool xbdge {
 			get {
 				// Valid only while no flag at all is set.
-				return status == default(tieyg);
+				return status == default(SignatureValidationStatus);
 			}
 		}
-		internal void ihnjl(tieyg flags) {
+		internal void ihnjl(SignatureValidationStatus flags) {
 			status = status | flags;
 		}
 		internal void lwhhi(Rebex.Security.Certificates.ValidationStatus value) {
 			validationStatus |= value;
 			// Any non-zero certificate status also marks the overall result as failed.
 			if (value != 0) {
-				status |= tieyg.CertificateNotValid;
+				status |= SignatureValidationStatus.CertificateNotValid;
 			}
 		}
 		internal void sfwzz(yeubt other) {
@@ -275,10 +275,10 @@ namespace przdo {
 			// A failed sub-result marks the overall result as failed, while its status bits are
 			// merged regardless.
 			if (result.ybbbl == false) {
-				status |= tieyg.CertificateNotValid;
+				status |= SignatureValidationStatus.CertificateNotValid;
 			}
 		}
-		internal yeubt(tieyg status = default(tieyg)) {
+		internal yeubt(SignatureValidationStatus status = default(SignatureValidationStatus)) {
 			this.status = status;
 		}
 	}
@@ -431,8 +431,8 @@ namespace przdo {
 			}
 			return list.ToArray();
 		}
-		public xdiuk[] bfbls() {
-			List<xdiuk> list = new List<xdiuk>();
+		public DistinguishedName[] bfbls() {
+			List<DistinguishedName> list = new List<DistinguishedName>();
 			using (IEnumerator<ptsgi> e = ngktd()) {
 				while (e.MoveNext()) {
 					ptsgi item = e.Current;
@@ -486,7 +486,7 @@ namespace przdo {
 			this.kind = kind;
 			data = new pkoif(ydwri.qlwdv, qhzro.evpra, name);
 		}
-		public ptsgi(xdiuk name) {
+		public ptsgi(DistinguishedName name) {
 			kind = wdxqu.wjqsh;
 			data = new eofjd(name);
 		}
@@ -494,7 +494,7 @@ namespace przdo {
 			kind = wdxqu.zlxnq;
 			data = new iwlcz(address.GetAddressBytes());
 		}
-		public xdiuk uzumx() {
+		public DistinguishedName uzumx() {
 			if (kind != wdxqu.wjqsh) {
 				return null;
 			}
@@ -629,7 +629,7 @@ namespace przdo {
 	/// </summary>
 	public class ovqij: ckohx {
 		[NonSerialized]
-		private wtroi kind;
+		private SubjectIdentifierType kind;
 		[NonSerialized]
 		private yrrok issuerSerial;
 		[NonSerialized]
@@ -640,16 +640,16 @@ namespace przdo {
 		private byte[] serialNumberCache;
 		[NonSerialized]
 		private byte[] keyIdCache;
-		internal ovqij(wtroi kind) {
+		internal ovqij(SubjectIdentifierType kind) {
 			this.kind = kind;
 			switch (this.kind) {
-			case wtroi.IssuerAndSerialNumber:
+			case SubjectIdentifierType.IssuerAndSerialNumber:
 				issuerSerial = new yrrok();
 				break;
-			case wtroi.SubjectKeyIdentifier:
+			case SubjectIdentifierType.SubjectKeyIdentifier:
 				keyId = new iwlcz();
 				break;
-			case wtroi.PublicKey:
+			case SubjectIdentifierType.PublicKey:
 				otherIdentifier = new qimsy();
 				break;
 			default:
@@ -661,15 +661,15 @@ namespace przdo {
 		/// Identifier of a certificate in the given form; a public-key form can't be taken from
 		/// a certificate. The kind is set only once the identifier is built.
 		/// </summary>
-		internal ovqij(vvfjp certificate, wtroi kind) {
+		internal ovqij(vvfjp certificate, SubjectIdentifierType kind) {
 			switch (kind) {
-			case wtroi.IssuerAndSerialNumber:
+			case SubjectIdentifierType.IssuerAndSerialNumber:
 				issuerSerial = new yrrok(certificate.nmoql(), certificate.szodr());
 				break;
-			case wtroi.SubjectKeyIdentifier:
+			case SubjectIdentifierType.SubjectKeyIdentifier:
 				keyId = new iwlcz(certificate.ubwhb(), false);
 				break;
-			case wtroi.PublicKey:
+			case SubjectIdentifierType.PublicKey:
 				throw new NotSupportedException("A public-key identifier can't be taken from a certificate.");
 			default:
 				throw new ArgumentException(bg.ck(57120), bg.ck(21592));
@@ -678,25 +678,25 @@ namespace przdo {
 		}
 		internal ovqij(yrrok issuerSerial) {
 			this.issuerSerial = issuerSerial;
-			kind = wtroi.IssuerAndSerialNumber;
+			kind = SubjectIdentifierType.IssuerAndSerialNumber;
 		}
 		internal ovqij(iwlcz keyId) {
 			this.keyId = keyId;
-			kind = wtroi.SubjectKeyIdentifier;
+			kind = SubjectIdentifierType.SubjectKeyIdentifier;
 		}
 		internal ovqij(qimsy otherIdentifier) {
 			this.otherIdentifier = otherIdentifier;
-			kind = wtroi.PublicKey;
+			kind = SubjectIdentifierType.PublicKey;
 		}
 		internal xhzls jjobp() {
 			switch (kind) {
-			case wtroi.IssuerAndSerialNumber:
+			case SubjectIdentifierType.IssuerAndSerialNumber:
 				return issuerSerial;
-			case wtroi.SubjectKeyIdentifier:
+			case SubjectIdentifierType.SubjectKeyIdentifier:
 				// The key identifier is written with context tag 0 and the other form with tag 1,
 				// while issuer-and-serial stays untagged.
 				return new hvhvh(keyId, 0, ydwri.nkxnm);
-			case wtroi.PublicKey:
+			case SubjectIdentifierType.PublicKey:
 				return new hvhvh(otherIdentifier, 1, ydwri.ghauf);
 			default:
 				break;
@@ -709,19 +709,19 @@ namespace przdo {
 		/// </summary>
 		internal ewzha bczmt() {
 			switch (kind) {
-			case wtroi.IssuerAndSerialNumber:
+			case SubjectIdentifierType.IssuerAndSerialNumber:
 				return new ewzha(issuerSerial);
-			case wtroi.SubjectKeyIdentifier:
+			case SubjectIdentifierType.SubjectKeyIdentifier:
 				return new ewzha(keyId);
 			}
 			return null;
 		}
-		public wtroi rpuhe {
+		public SubjectIdentifierType rpuhe {
 			get {
 				return kind;
 			}
 		}
-		public xdiuk woxfz {
+		public DistinguishedName woxfz {
 			get {
 				if (issuerSerial == null) {
 					return null;
@@ -769,8 +769,8 @@ namespace przdo {
 				return otherIdentifier.ykvmp;
 			}
 		}
-		internal oclel iqnar(nlulb context, nvtyi resolver) {
-			oclel result = null;
+		internal CertificateChain iqnar(nlulb context, ICertificateFinder resolver) {
+			CertificateChain result = null;
 			if (resolver != null) {
 				result = resolver.Find(this, context);
 			}
@@ -790,11 +790,11 @@ namespace przdo {
 		private henaf serialNumber;
 		public yrrok() {
 		}
-		public yrrok(xdiuk issuer, byte[] serialNumber) {
+		public yrrok(DistinguishedName issuer, byte[] serialNumber) {
 			this.issuer = new eofjd(issuer);
 			this.serialNumber = new henaf(serialNumber);
 		}
-		public xdiuk hksgs {
+		public DistinguishedName hksgs {
 			get {
 				return issuer.lurus;
 			}

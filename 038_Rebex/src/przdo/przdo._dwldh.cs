@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Security;
 
 using przdo;
-using wlvdq = przdo.RsaEncryptionParameters;
 
 #nullable disable
 namespace przdo
@@ -137,12 +136,12 @@ namespace przdo
             }
         }
 
-        internal static void dymex(uqxql parameters, Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId keyAlgorithm, int keySize, int? dataLength, out wlvdq padding)
+        internal static void dymex(uqxql parameters, Rebex.Security.Cryptography.AsymmetricKeyAlgorithmId keyAlgorithm, int keySize, int? dataLength, out RsaEncryptionParameters padding)
         {
             if (parameters == null)
             {
                 // Without parameters, the default padding is used.
-                padding = wlvdq.DefaultPkcs1;
+                padding = RsaEncryptionParameters.DefaultPkcs1;
                 return;
             }
             Rebex.Security.Cryptography.EncryptionPaddingScheme scheme = parameters.iwchr;
@@ -150,7 +149,7 @@ namespace przdo
             {
                 case Rebex.Security.Cryptography.EncryptionPaddingScheme.Pkcs1:
                 case Rebex.Security.Cryptography.EncryptionPaddingScheme.Default:
-                    padding = wlvdq.DefaultPkcs1;
+                    padding = RsaEncryptionParameters.DefaultPkcs1;
                     return;
                 case Rebex.Security.Cryptography.EncryptionPaddingScheme.Oaep:
                     {
@@ -180,7 +179,7 @@ namespace przdo
                         // The data length is checked only after both hashes are resolved, so an
                         // unknown hash is reported before an oversized input.
                         pmgqk(parameters, keyAlgorithm, keySize, dataLength, (string message) => new CryptographicException(message));
-                        padding = new wlvdq(upfup.aaxnz, hashAlgorithm, maskHashAlgorithm, parameters.zihvm);
+                        padding = new RsaEncryptionParameters(upfup.aaxnz, hashAlgorithm, maskHashAlgorithm, parameters.zihvm);
                         return;
                     }
                 default:

@@ -2,7 +2,7 @@ namespace przdo;
 
 using System.Collections;
 using System.Security.Cryptography;
-using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
+using SubjectIdentifierType = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
 
 /// <summary>
 /// One recipient's encrypted key, identified either by a plain recipient identifier or by a key
@@ -118,7 +118,7 @@ internal class kezmc : xhzls
             case 0:
                 if (this.keyIdentifier is not null)
                     return this.encryptedKey = new iwlcz();
-                this.recipientId = new ovqij(wtroi.IssuerAndSerialNumber);
+                this.recipientId = new ovqij(SubjectIdentifierType.IssuerAndSerialNumber);
                 return this.recipientId.jjobp();
             case 1:
                 if (this.keyIdentifier is not null)

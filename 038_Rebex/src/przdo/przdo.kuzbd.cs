@@ -411,11 +411,11 @@ namespace przdo
         {
             // This reports support only for SHA-1 combined with the hgueb.krpni setting; every
             // other combination returns false.
-            if (parameters.udkfl != Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
+            if (parameters.HashAlgorithm != Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
             {
                 return false;
             }
-            if (parameters.squse != hgueb.krpni)
+            if (parameters.Padding != hgueb.krpni)
             {
                 return false;
             }
@@ -429,11 +429,11 @@ namespace przdo
 
         bool ydybv.fhldt(byte[] hash, byte[] signature, rsjjs parameters)
         {
-            if (parameters.udkfl != Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
+            if (parameters.HashAlgorithm != Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
             {
                 throw new CryptographicException(bg.ck(6355));
             }
-            if (parameters.squse != hgueb.krpni)
+            if (parameters.Padding != hgueb.krpni)
             {
                 throw new CryptographicException(bg.ck(2553));
             }

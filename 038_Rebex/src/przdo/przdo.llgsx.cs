@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
-using inpam = przdo.SignatureParameters;
 
 
 /// <summary>
@@ -27,10 +26,10 @@ internal class llgsx : xhzls
     /// </summary>
     public llgsx(rsjjs paddingScheme)
     {
-        HashingAlgorithmId hashAlgorithm = global::przdo.jhege.lvamg(paddingScheme.udkfl);
-        HashingAlgorithmId mgfHashAlgorithm = global::przdo.jhege.lvamg(paddingScheme.tmbiz);
+        HashingAlgorithmId hashAlgorithm = global::przdo.jhege.lvamg(paddingScheme.HashAlgorithm);
+        HashingAlgorithmId mgfHashAlgorithm = global::przdo.jhege.lvamg(paddingScheme.MaskHashAlgorithm);
 
-        if (hashAlgorithm == HashingAlgorithmId.SHA1 && hashAlgorithm == mgfHashAlgorithm && paddingScheme.avauh == 20)
+        if (hashAlgorithm == HashingAlgorithmId.SHA1 && hashAlgorithm == mgfHashAlgorithm && paddingScheme.SaltLength == 20)
             return;
 
         this.hashAlgorithmIdentifier = ltose.kpeeu(hashAlgorithm, false);
@@ -46,7 +45,7 @@ internal class llgsx : xhzls
             throw new InvalidOperationException(bg.ck(6355));
 
         this.maskGenAlgorithmIdentifier = new ltose((dyuiq)bg.ck(56760), qiytt.dznqq(hash));
-        this.saltLength = new henaf(paddingScheme.avauh);
+        this.saltLength = new henaf(paddingScheme.SaltLength);
     }
 
     /// <summary>
@@ -77,9 +76,9 @@ internal class llgsx : xhzls
         fcgca.jkthr(ydwri.ghauf, tag, includeTag);
     }
 
-    public inpam wlonw()
+    public SignatureParameters wlonw()
     {
-        return new inpam
+        return new SignatureParameters
         {
             HashAlgorithm = this.GetHashAlgorithm(),
             MgfHashAlgorithm = this.GetMaskHashAlgorithm(),

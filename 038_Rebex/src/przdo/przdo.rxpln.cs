@@ -2,9 +2,9 @@ namespace przdo;
 
 using System.Collections;
 using System.Security.Cryptography;
-using oclel = Rebex.Security.Certificates.CertificateChain;
-using nvtyi = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
-using vwlot = Rebex.Security.Certificates.KeyUses;
+using CertificateChain = Rebex.Security.Certificates.CertificateChain;
+using ICertificateFinder = Rebex.Security.Cryptography.Pkcs.ICertificateFinder;
+using KeyUses = Rebex.Security.Certificates.KeyUses;
 
 /// <summary>
 /// Recipient entry that reaches the content key through key agreement: one originator key and a
@@ -20,7 +20,7 @@ public class rxpln : okfcb, xhzls
     private ltose keyEncryptionAlgorithmCopy;
     private akwrc recipientEncryptedKeys;
     private kezmc selectedKey;
-    private oclel identityHints;
+    private CertificateChain identityHints;
     private byte[] encryptedKey;
 
     #region Constructors, fields
@@ -100,14 +100,14 @@ public class rxpln : okfcb, xhzls
     /// Chooses one encrypted key: the first whose first identity hint passes xpxvs wins at once;
     /// otherwise the first key with any hint; otherwise the first key at all.
     /// </summary>
-    internal override void ggluh(nlulb operationStep, nvtyi context)
+    internal override void ggluh(nlulb operationStep, ICertificateFinder context)
     {
         global::przdo.kezmc lastKey = null;
-        oclel bestIdentityHint = null;
+        CertificateChain bestIdentityHint = null;
         for (int i = 0; i < this.recipientEncryptedKeys.Count; i++)
         {
             global::przdo.kezmc key = this.recipientEncryptedKeys[i];
-            oclel identityHint = key.xglio.iqnar(operationStep, context);
+            CertificateChain identityHint = key.xglio.iqnar(operationStep, context);
             if (identityHint is not null && identityHint.Count > 0)
             {
                 if (identityHint[0].xpxvs())
@@ -163,7 +163,7 @@ public class rxpln : okfcb, xhzls
         }
     }
 
-    public override oclel odheh
+    public override CertificateChain odheh
     {
         get { return (this.identityHints is not null && this.identityHints.Count > 0) ? this.identityHints : null; }
     }
@@ -177,7 +177,7 @@ public class rxpln : okfcb, xhzls
         if (descriptor is null)
             return true;
 
-        return (descriptor.ccogw() & vwlot.KeyAgreement) != 0;
+        return (descriptor.ccogw() & KeyUses.KeyAgreement) != 0;
     }
 
     #region xhzls interface

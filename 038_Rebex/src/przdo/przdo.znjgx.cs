@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
-using wlvdq = przdo.RsaEncryptionParameters;
 
 /// <summary>
 /// OAEP parameters; each absent field stands for SHA-1, and an absent label means no label.
@@ -24,7 +23,7 @@ internal class znjgx : xhzls
     /// Hashes equal to SHA-1 are left out so the written parameters keep the defaults; the mask
     /// hash follows the main hash when unset.
     /// </summary>
-    public znjgx(wlvdq paddingScheme)
+    public znjgx(RsaEncryptionParameters paddingScheme)
     {
         if (paddingScheme is null)
             throw new ArgumentNullException(bg.ck(56828));

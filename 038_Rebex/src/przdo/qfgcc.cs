@@ -1,5 +1,5 @@
 // Written from its callers (ltfaq, jsxqw) and implementer (pjqgr): a key that hands out a deriver of key material.
-using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
+using KeyMaterialDeriver = Rebex.Security.Cryptography.KeyMaterialDeriver;
 
 namespace przdo
 {
@@ -8,6 +8,6 @@ namespace przdo
 	/// </summary>
 	internal interface qfgcc
 	{
-		xlyvk tofbg(byte[] otherPublicKey);
+		KeyMaterialDeriver tofbg(byte[] otherPublicKey);
 	}
 }

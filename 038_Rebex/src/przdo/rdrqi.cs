@@ -4,10 +4,10 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Rebex.Security.Cryptography;
-using cxinh = Rebex.Security.Cryptography.Cng.BCryptAlgorithmTraits;
-using qowod = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
-using tuzcr = Rebex.Security.Cryptography.Cng.BCryptAlgorithmCapability;
-using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
+using BCryptAlgorithmTraits = Rebex.Security.Cryptography.Cng.BCryptAlgorithmTraits;
+using BCryptAsymmetricAlgorithmTag = Rebex.Security.Cryptography.Cng.BCryptAsymmetricAlgorithmTag;
+using BCryptAlgorithmCapability = Rebex.Security.Cryptography.Cng.BCryptAlgorithmCapability;
+using BCryptAlgorithmName = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 namespace przdo;
  /// <summary>
  /// Cached descriptor for one public-key algorithm name: its key algorithm, hash settings, allowed
@@ -71,7 +71,7 @@ namespace przdo;
     private set { hashInfo = value; }
   }
 
-  public hcjgi bfhfa => urcvl.vinut;
+  public BCryptAlgorithmName bfhfa => urcvl.vinut;
 
   public AsymmetricKeyAlgorithmId zeuqp => urcvl.wnihq;
 
@@ -83,7 +83,7 @@ namespace przdo;
   /// <summary>
   /// Usage must have at least one flag set; the three capability flags are read from it bit by bit.
   /// </summary>
-  public rdrqi(hnlmq algorithm, bpafo hash, Func<rdrqi, jsxqw> creator, tuzcr usage)
+  public rdrqi(hnlmq algorithm, bpafo hash, Func<rdrqi, jsxqw> creator, BCryptAlgorithmCapability usage)
   {
     if (algorithm == null)
     {
@@ -98,16 +98,16 @@ namespace przdo;
       throw new ArgumentNullException(bg.ck(61857));
     }
     // A zero usage would leave the descriptor unable to sign, exchange keys or encrypt.
-    if (usage == default(tuzcr))
+    if (usage == default(BCryptAlgorithmCapability))
     {
       throw new ArgumentException(bg.ck(61868));
     }
     urcvl = algorithm;
     gyqzs = hash;
     factory = creator;
-    pbsru = ((usage & tuzcr.DigitalSignature) != 0);
-    wfobj = ((usage & tuzcr.DeriveKey) != 0);
-    ervwn = ((usage & tuzcr.EncryptDecrypt) != 0);
+    pbsru = ((usage & BCryptAlgorithmCapability.DigitalSignature) != 0);
+    wfobj = ((usage & BCryptAlgorithmCapability.DeriveKey) != 0);
+    ervwn = ((usage & BCryptAlgorithmCapability.EncryptDecrypt) != 0);
     lazyParameters = new Lazy<khxja>(CreateParameters, LazyThreadSafetyMode.ExecutionAndPublication);
   }
 
@@ -172,7 +172,7 @@ namespace przdo;
   /// Resolves the name taken from source; an empty source (minbz) is rejected rather than looked
   /// up.
   /// </summary>
-  public static rdrqi sbghv(cxinh source)
+  public static rdrqi sbghv(BCryptAlgorithmTraits source)
   {
     if (source == null)
     {
@@ -224,17 +224,17 @@ namespace przdo;
 
   private static rdrqi CreateRsa(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7705), qowod.None, hcjgi.Rsa, AsymmetricKeyAlgorithmId.RSA), hash, odric.lfhgt, tuzcr.DigitalSignature | tuzcr.EncryptDecrypt);
+    return new rdrqi(new hnlmq(bg.ck(7705), BCryptAsymmetricAlgorithmTag.None, BCryptAlgorithmName.Rsa, AsymmetricKeyAlgorithmId.RSA), hash, odric.lfhgt, BCryptAlgorithmCapability.DigitalSignature | BCryptAlgorithmCapability.EncryptDecrypt);
   }
 
   private static rdrqi CreateDiffieHellman(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7729), qowod.DiffieHellmanTag, hcjgi.Dh, AsymmetricKeyAlgorithmId.DiffieHellman), hash, odric.rlqyg, tuzcr.DeriveKey);
+    return new rdrqi(new hnlmq(bg.ck(7729), BCryptAsymmetricAlgorithmTag.DiffieHellmanTag, BCryptAlgorithmName.Dh, AsymmetricKeyAlgorithmId.DiffieHellman), hash, odric.rlqyg, BCryptAlgorithmCapability.DeriveKey);
   }
 
   private static rdrqi CreateDsa(bpafo hash)
   {
-    return new rdrqi(new hnlmq(bg.ck(7709), qowod.None, hcjgi.Dsa, AsymmetricKeyAlgorithmId.DSA), hash, odric.filds, tuzcr.DigitalSignature);
+    return new rdrqi(new hnlmq(bg.ck(7709), BCryptAsymmetricAlgorithmTag.None, BCryptAlgorithmName.Dsa, AsymmetricKeyAlgorithmId.DSA), hash, odric.filds, BCryptAlgorithmCapability.DigitalSignature);
   }
 
   private static bpafo ParseHash(string name)
@@ -294,7 +294,7 @@ namespace przdo;
     hnlmq item = found.zqxrh();
     rdrqi value = null;
     // ECDSA descriptors are signing-only.
-    tuzcr usage = tuzcr.DigitalSignature;
+    BCryptAlgorithmCapability usage = BCryptAlgorithmCapability.DigitalSignature;
     if (name == bg.ck(8038))
     {
       value = new rdrqi(item, bpafo.getea(item, aarbj.bmtnd), odric.ccbat, usage);
@@ -370,7 +370,7 @@ namespace przdo;
     hnlmq item = found.zqxrh();
     rdrqi value = null;
     // ECDH descriptors are key-exchange-only.
-    tuzcr usage = tuzcr.DeriveKey;
+    BCryptAlgorithmCapability usage = BCryptAlgorithmCapability.DeriveKey;
     if (name == bg.ck(8082))
     {
       value = new rdrqi(item, bpafo.getea(item, aarbj.bmtnd), odric.kgblc, usage);
@@ -458,19 +458,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8038))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8038), qowod.DsaTag, hcjgi.ECDsaP256, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8038), BCryptAsymmetricAlgorithmTag.DsaTag, BCryptAlgorithmName.ECDsaP256, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '3':
               if (text == bg.ck(7950))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7950), qowod.DsaTag, hcjgi.ECDsaP384, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7950), BCryptAsymmetricAlgorithmTag.DsaTag, BCryptAlgorithmName.ECDsaP384, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '5':
               if (text == bg.ck(8150))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8150), qowod.DsaTag, hcjgi.ECDsaP521, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8150), BCryptAsymmetricAlgorithmTag.DsaTag, BCryptAlgorithmName.ECDsaP521, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
           }
@@ -481,19 +481,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8107))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8107), qowod.GenericDsaTag, hcjgi.ECDSABrainpoolP256R1, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8107), BCryptAsymmetricAlgorithmTag.GenericDsaTag, BCryptAlgorithmName.ECDSABrainpoolP256R1, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '3':
               if (text == bg.ck(7238))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7238), qowod.GenericDsaTag, hcjgi.ECDSABrainpoolP384R1, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7238), BCryptAsymmetricAlgorithmTag.GenericDsaTag, BCryptAlgorithmName.ECDSABrainpoolP384R1, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
             case '5':
               if (text == bg.ck(7293))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7293), qowod.GenericDsaTag, hcjgi.ECDSABrainpoolP512R1, AsymmetricKeyAlgorithmId.ECDsa);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7293), BCryptAsymmetricAlgorithmTag.GenericDsaTag, BCryptAlgorithmName.ECDSABrainpoolP512R1, AsymmetricKeyAlgorithmId.ECDsa);
               }
               break;
           }
@@ -501,13 +501,13 @@ namespace przdo;
         case 20:
           if (text == bg.ck(7906))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(7906), qowod.GenericDsaTag, hcjgi.EcdsaSecP256K1, AsymmetricKeyAlgorithmId.ECDsa);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(7906), BCryptAsymmetricAlgorithmTag.GenericDsaTag, BCryptAlgorithmName.EcdsaSecP256K1, AsymmetricKeyAlgorithmId.ECDsa);
           }
           break;
         case 21:
           if (text == bg.ck(65038))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(65038), qowod.GenericDsaTag, hcjgi.Ecdsa25519, AsymmetricKeyAlgorithmId.ECDsa);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(65038), BCryptAsymmetricAlgorithmTag.GenericDsaTag, BCryptAlgorithmName.Ecdsa25519, AsymmetricKeyAlgorithmId.ECDsa);
           }
           break;
       }
@@ -530,19 +530,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(8082))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8082), qowod.DiffieHellmanTag, hcjgi.ECDiffieHellmanP256, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8082), BCryptAsymmetricAlgorithmTag.DiffieHellmanTag, BCryptAlgorithmName.ECDiffieHellmanP256, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '3':
               if (text == bg.ck(8065))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8065), qowod.DiffieHellmanTag, hcjgi.ECDiffieHellmanP384, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8065), BCryptAsymmetricAlgorithmTag.DiffieHellmanTag, BCryptAlgorithmName.ECDiffieHellmanP384, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '5':
               if (text == bg.ck(8116))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(8116), qowod.DiffieHellmanTag, hcjgi.ECDiffieHellmanP521, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(8116), BCryptAsymmetricAlgorithmTag.DiffieHellmanTag, BCryptAlgorithmName.ECDiffieHellmanP521, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
           }
@@ -553,19 +553,19 @@ namespace przdo;
             case '2':
               if (text == bg.ck(7216))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7216), qowod.GenericECDHTag, hcjgi.ECDHBrainpoolP256R1, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7216), BCryptAsymmetricAlgorithmTag.GenericECDHTag, BCryptAlgorithmName.ECDHBrainpoolP256R1, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '3':
               if (text == bg.ck(7214))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7214), qowod.GenericECDHTag, hcjgi.ECDHBrainpoolP384R1, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7214), BCryptAsymmetricAlgorithmTag.GenericECDHTag, BCryptAlgorithmName.ECDHBrainpoolP384R1, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
             case '5':
               if (text == bg.ck(7364))
               {
-                return (krgyz<hnlmq>)new hnlmq(bg.ck(7364), qowod.GenericECDHTag, hcjgi.ECDHBrainpoolP512R1, AsymmetricKeyAlgorithmId.ECDH);
+                return (krgyz<hnlmq>)new hnlmq(bg.ck(7364), BCryptAsymmetricAlgorithmTag.GenericECDHTag, BCryptAlgorithmName.ECDHBrainpoolP512R1, AsymmetricKeyAlgorithmId.ECDH);
               }
               break;
           }
@@ -573,13 +573,13 @@ namespace przdo;
         case 20:
           if (text == bg.ck(7881))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(7881), qowod.GenericECDHTag, hcjgi.Ecdh25519, AsymmetricKeyAlgorithmId.ECDH);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(7881), BCryptAsymmetricAlgorithmTag.GenericECDHTag, BCryptAlgorithmName.Ecdh25519, AsymmetricKeyAlgorithmId.ECDH);
           }
           break;
         case 19:
           if (text == bg.ck(8190))
           {
-            return (krgyz<hnlmq>)new hnlmq(bg.ck(8190), qowod.GenericECDHTag, hcjgi.EcdhSecP256K1, AsymmetricKeyAlgorithmId.ECDH);
+            return (krgyz<hnlmq>)new hnlmq(bg.ck(8190), BCryptAsymmetricAlgorithmTag.GenericECDHTag, BCryptAlgorithmName.EcdhSecP256K1, AsymmetricKeyAlgorithmId.ECDH);
           }
           break;
       }

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using wlvdq = przdo.RsaEncryptionParameters;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 /// <summary>
@@ -74,7 +73,7 @@ internal class rgbla : zummr
 		return false;
 	}
 
-	public override bool crzzt(wlvdq hashAlgorithm)
+	public override bool crzzt(RsaEncryptionParameters hashAlgorithm)
 	{
 		if (!(gvtmm is RSA))
 		{
@@ -115,7 +114,7 @@ internal class rgbla : zummr
 		}
 	}
 
-	public override byte[] svxef(byte[] data, wlvdq padding)
+	public override byte[] svxef(byte[] data, RsaEncryptionParameters padding)
 	{
 		RSA rSA = gvtmm as RSA;
 		if (rSA != null && padding.TryGetPadding(out RSAEncryptionPadding encryptionPadding))
@@ -125,7 +124,7 @@ internal class rgbla : zummr
 		return base.svxef(data, padding);
 	}
 
-	public override byte[] hlykq(byte[] data, wlvdq padding)
+	public override byte[] hlykq(byte[] data, RsaEncryptionParameters padding)
 	{
 		RSA rSA = gvtmm as RSA;
 		if (rSA != null && padding.TryGetPadding(out RSAEncryptionPadding encryptionPadding))
@@ -141,21 +140,21 @@ internal class rgbla : zummr
 		{
 			// PSS (mslzw) takes its own route for the known implementation: support depends only
 			// on whether zicqt can map it to a platform padding and hash.
-			if (signatureHashAlgorithm.squse == hgueb.mslzw && IsKnownImplementation())
+			if (signatureHashAlgorithm.Padding == hgueb.mslzw && IsKnownImplementation())
 			{
 				return signatureHashAlgorithm.zicqt(out _, out _);
 			}
-			if (!IsSupportedHash(signatureHashAlgorithm.udkfl))
+			if (!IsSupportedHash(signatureHashAlgorithm.HashAlgorithm))
 			{
 				return false;
 			}
-			return signatureHashAlgorithm.squse == hgueb.phvmj;
+			return signatureHashAlgorithm.Padding == hgueb.phvmj;
 		}
 		if (gvtmm is DSA)
 		{
-			if (signatureHashAlgorithm.squse == hgueb.krpni)
+			if (signatureHashAlgorithm.Padding == hgueb.krpni)
 			{
-				return signatureHashAlgorithm.udkfl == Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1;
+				return signatureHashAlgorithm.HashAlgorithm == Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1;
 			}
 			return false;
 		}
@@ -166,21 +165,21 @@ internal class rgbla : zummr
 	{
 		if (gvtmm is RSA rSA)
 		{
-			if (signatureHashAlgorithm.squse == hgueb.mslzw
+			if (signatureHashAlgorithm.Padding == hgueb.mslzw
 				&& signatureHashAlgorithm.zicqt(out RSASignaturePadding padding,
 					out HashAlgorithmName alg))
 			{
 				return rSA.SignHash(hash, alg, padding);
 			}
-			if (signatureHashAlgorithm.squse != hgueb.phvmj)
+			if (signatureHashAlgorithm.Padding != hgueb.phvmj)
 			{
 				throw new CryptographicException(bg.ck(60696));
 			}
-			if (!IsSupportedHash(signatureHashAlgorithm.udkfl))
+			if (!IsSupportedHash(signatureHashAlgorithm.HashAlgorithm))
 			{
 				throw new CryptographicException(bg.ck(60890));
 			}
-			Rebex.Security.Certificates.SignatureHashAlgorithm hashAlgorithm = signatureHashAlgorithm.udkfl;
+			Rebex.Security.Certificates.SignatureHashAlgorithm hashAlgorithm = signatureHashAlgorithm.HashAlgorithm;
 			// MD5SHA1 has no platform hash name, so it always goes through nlgdm, even for the
 			// known implementation. The enum name is used as the platform hash name.
 			if (IsKnownImplementation() && hashAlgorithm != Rebex.Security.Certificates.SignatureHashAlgorithm.MD5SHA1)
@@ -193,11 +192,11 @@ internal class rgbla : zummr
 		// checked before signing.
 		if (gvtmm is DSA dSA)
 		{
-			if (signatureHashAlgorithm.udkfl != Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
+			if (signatureHashAlgorithm.HashAlgorithm != Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
 			{
 				throw new CryptographicException(bg.ck(60820));
 			}
-			if (signatureHashAlgorithm.squse != hgueb.krpni)
+			if (signatureHashAlgorithm.Padding != hgueb.krpni)
 			{
 				throw new CryptographicException(bg.ck(12951));
 			}
@@ -216,19 +215,19 @@ internal class rgbla : zummr
 			signature = mzwzo.xnrdn(signature, keySize);
 			// The platform padding route is taken only when zicqt can map the algorithm. Otherwise
 			// the scheme must be phvmj.
-			if (signatureHashAlgorithm.squse == hgueb.mslzw && signatureHashAlgorithm.zicqt(out RSASignaturePadding padding, out HashAlgorithmName alg))
+			if (signatureHashAlgorithm.Padding == hgueb.mslzw && signatureHashAlgorithm.zicqt(out RSASignaturePadding padding, out HashAlgorithmName alg))
 			{
 				return rSA.VerifyHash(hash, signature, alg, padding);
 			}
-			if (signatureHashAlgorithm.squse != hgueb.phvmj)
+			if (signatureHashAlgorithm.Padding != hgueb.phvmj)
 			{
 				throw new CryptographicException(bg.ck(12951));
 			}
-			if (!IsSupportedHash(signatureHashAlgorithm.udkfl))
+			if (!IsSupportedHash(signatureHashAlgorithm.HashAlgorithm))
 			{
 				throw new CryptographicException(bg.ck(60890));
 			}
-			Rebex.Security.Certificates.SignatureHashAlgorithm hashAlgorithm = signatureHashAlgorithm.udkfl;
+			Rebex.Security.Certificates.SignatureHashAlgorithm hashAlgorithm = signatureHashAlgorithm.HashAlgorithm;
 			if (IsKnownImplementation() && hashAlgorithm != Rebex.Security.Certificates.SignatureHashAlgorithm.MD5SHA1)
 			{
 				return rSA.VerifyHash(hash, signature, new HashAlgorithmName(hashAlgorithm.ToString()), RSASignaturePadding.Pkcs1);
@@ -237,11 +236,11 @@ internal class rgbla : zummr
 		}
 		if (gvtmm is DSA dSA)
 		{
-			if (signatureHashAlgorithm.udkfl != Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
+			if (signatureHashAlgorithm.HashAlgorithm != Rebex.Security.Certificates.SignatureHashAlgorithm.SHA1)
 			{
 				throw new CryptographicException(bg.ck(60820));
 			}
-			if (signatureHashAlgorithm.squse != hgueb.krpni)
+			if (signatureHashAlgorithm.Padding != hgueb.krpni)
 			{
 				throw new CryptographicException(bg.ck(12951));
 			}

@@ -1,4 +1,4 @@
-// Moved unchanged from Rebex.Common.dll.decompiled.cs (xrpcj and others call it); afmuv/euinp joined on their readable twins.
+// Moved unchanged from Rebex.Common.dll.decompiled.cs (xrpcj and others call it); afmuv/Unit joined on their readable twins.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -7,7 +7,7 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
 using Rebex.Tasks;
-using euinp = Rebex.Unit;
+using Unit = Rebex.Unit;
 
 namespace przdo
 {
@@ -57,7 +57,7 @@ namespace przdo
 
 		private static readonly Action<Task, object> setTaskResultCallback = (task, state) => ((TaskCompletionSource<Task>)state).TrySetResult(task);
 
-		private static readonly Type markerType = typeof(euinp);
+		private static readonly Type markerType = typeof(Unit);
 
 		static rlpyr()
 		{

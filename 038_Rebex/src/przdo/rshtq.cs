@@ -2,12 +2,12 @@ using System;
 using System.Globalization;
 using System.Security.Cryptography;
 using SymmetricKeyAlgorithmId = Rebex.Security.Cryptography.SymmetricKeyAlgorithmId;
-using hcjgi = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
+using BCryptAlgorithmName = Rebex.Security.Cryptography.Cng.BCryptAlgorithmName;
 using SymmetricKeyAlgorithmIdExt = Rebex.Security.Cryptography.SymmetricKeyAlgorithmIdExt;
-using rletj = Rebex.Security.Cryptography.IAeadDecryptor;
-using poick = Rebex.Security.Cryptography.IAeadEncryptor;
-using rrsrg = tzguv.TwofishManaged;
-using fuhee = tzguv.ArcFourManaged;
+using IAeadDecryptor = Rebex.Security.Cryptography.IAeadDecryptor;
+using IAeadEncryptor = Rebex.Security.Cryptography.IAeadEncryptor;
+using TwofishManaged = tzguv.TwofishManaged;
+using ArcFourManaged = tzguv.ArcFourManaged;
 
 namespace przdo
 {
@@ -49,7 +49,7 @@ namespace przdo
 		/// <value>The symmetric key algorithm algorithm.</value>
 		public SymmetricKeyAlgorithmId yihug => algorithm;
 
-		internal bool rltmu => isAead;
+		internal bool IsAead => isAead;
 
 		/// <summary>
 		/// Gets or sets the block size in bits.
@@ -264,7 +264,7 @@ namespace przdo
 		{
 			// AEAD modes get a 12-byte nonce regardless of block size; other modes get one block,
 			// for example 16 bytes for a 128-bit AES block.
-			int length = rltmu ? 12 : dxzgb / 8;
+			int length = IsAead ? 12 : dxzgb / 8;
 			iv = nlgdm.gpdqm(length);
 		}
 
@@ -319,7 +319,7 @@ namespace przdo
 			// any other setting falls through to a SymmetricAlgorithm instance.
 			if (nlgdm.yghyc && algorithm == SymmetricKeyAlgorithmId.AES && blockSize == 128 && padding == PaddingMode.None)
 			{
-				mloxn provider = mloxn.hfqre(hcjgi.Aes, cipherMode);
+				mloxn provider = mloxn.hfqre(BCryptAlgorithmName.Aes, cipherMode);
 				if (provider != null)
 				{
 					ntjry factory = provider.gawvf();
@@ -352,7 +352,7 @@ namespace przdo
 
 		internal ArraySegment<byte> ewmkx(Rebex.ArrayView<byte> input, Rebex.ArrayView<byte> associatedData, string errorMessage = null)
 		{
-			rletj cipher = null;
+			IAeadDecryptor cipher = null;
 			if (isAead)
 			{
 				if (algorithm == SymmetricKeyAlgorithmId.AES)
@@ -403,7 +403,7 @@ namespace przdo
 
 		internal ArraySegment<byte> iyatl(Rebex.ArrayView<byte> input, Rebex.ArrayView<byte> associatedData)
 		{
-			poick cipher = null;
+			IAeadEncryptor cipher = null;
 			if (isAead)
 			{
 				if (algorithm == SymmetricKeyAlgorithmId.AES)
@@ -517,7 +517,7 @@ namespace przdo
 				switch (algorithm)
 				{
 				case SymmetricKeyAlgorithmId.Twofish:
-					result = new rrsrg(useManaged);
+					result = new TwofishManaged(useManaged);
 					break;
 				case SymmetricKeyAlgorithmId.ArcTwo:
 				{
@@ -525,7 +525,7 @@ namespace przdo
 					// The platform RC2 is used only when the effective key size is unset (0) or
 					// equals the key size; otherwise xtdjz is created so that EffectiveKeySize can
 					// be set.
-					if ((effectiveKeySize == 0 || effectiveKeySize == keySize) && !nlgdm.zazgr && (!xrpcj.tfnqe || xrpcj.cqzbk))
+					if ((effectiveKeySize == 0 || effectiveKeySize == keySize) && !nlgdm.AllowOnlyFipsAlgorithms && (!xrpcj.tfnqe || xrpcj.cqzbk))
 					{
 						rc2 = RC2.Create();
 					}
@@ -538,7 +538,7 @@ namespace przdo
 					break;
 				}
 				case SymmetricKeyAlgorithmId.ArcFour:
-					result = new fuhee(useManaged);
+					result = new ArcFourManaged(useManaged);
 					break;
 				case SymmetricKeyAlgorithmId.Blowfish:
 					result = new hrfum(useManaged);
@@ -736,7 +736,7 @@ namespace przdo
 				switch (p0)
 				{
 				case SymmetricKeyAlgorithmId.DES:
-					return !nlgdm.zazgr;
+					return !nlgdm.AllowOnlyFipsAlgorithms;
 				case SymmetricKeyAlgorithmId.AES:
 				case SymmetricKeyAlgorithmId.Twofish:
 				case SymmetricKeyAlgorithmId.ArcTwo:

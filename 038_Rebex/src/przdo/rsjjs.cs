@@ -9,17 +9,17 @@ namespace przdo
 	/// </summary>
 	internal class rsjjs : jksjq
 	{
-		internal readonly SignatureHashAlgorithm udkfl;
-		internal readonly SignatureHashAlgorithm tmbiz;
-		internal readonly hgueb squse;
-		internal readonly int avauh;
+		internal readonly SignatureHashAlgorithm HashAlgorithm;
+		internal readonly SignatureHashAlgorithm MaskHashAlgorithm;
+		internal readonly hgueb Padding;
+		internal readonly int SaltLength;
 
 		internal rsjjs(SignatureHashAlgorithm hashAlgorithm, SignatureHashAlgorithm mgfHashAlgorithm, hgueb padding, int saltLength)
 		{
-			udkfl = hashAlgorithm;
-			tmbiz = mgfHashAlgorithm;
-			squse = padding;
-			avauh = saltLength;
+			HashAlgorithm = hashAlgorithm;
+			MaskHashAlgorithm = mgfHashAlgorithm;
+			Padding = padding;
+			SaltLength = saltLength;
 		}
 
 		/// <summary>
@@ -39,11 +39,11 @@ namespace przdo
 		{
 			get
 			{
-				if (squse == hgueb.mslzw && tmbiz != udkfl)
+				if (Padding == hgueb.mslzw && MaskHashAlgorithm != HashAlgorithm)
 				{
 					return true;
 				}
-				return udkfl == SignatureHashAlgorithm.SHA224;
+				return HashAlgorithm == SignatureHashAlgorithm.SHA224;
 			}
 		}
 
@@ -56,7 +56,7 @@ namespace przdo
 			padding = null;
 			hashName = default(System.Security.Cryptography.HashAlgorithmName);
 			int hashSize;
-			switch (udkfl)
+			switch (HashAlgorithm)
 			{
 				case SignatureHashAlgorithm.MD5: hashName = System.Security.Cryptography.HashAlgorithmName.MD5; hashSize = 16; break;
 				case SignatureHashAlgorithm.SHA1: hashName = System.Security.Cryptography.HashAlgorithmName.SHA1; hashSize = 20; break;
@@ -65,13 +65,13 @@ namespace przdo
 				case SignatureHashAlgorithm.SHA512: hashName = System.Security.Cryptography.HashAlgorithmName.SHA512; hashSize = 64; break;
 				default: return false;
 			}
-			switch (squse)
+			switch (Padding)
 			{
 				case hgueb.phvmj:
 					padding = System.Security.Cryptography.RSASignaturePadding.Pkcs1;
 					return true;
 				case hgueb.mslzw:
-					if (tmbiz != udkfl || avauh != hashSize)
+					if (MaskHashAlgorithm != HashAlgorithm || SaltLength != hashSize)
 					{
 						return false;
 					}

@@ -1,5 +1,5 @@
 using System.Security.Cryptography;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using DistinguishedName = Rebex.Security.Certificates.DistinguishedName;
 
 namespace przdo {
     /// <summary>
@@ -18,7 +18,7 @@ namespace przdo {
             // the data holds.
             version = new henaf(0);
         }
-        public xdiuk fbulm { get {
+        public DistinguishedName fbulm { get {
                 return subject.lurus;
             }
             set {

@@ -1,5 +1,4 @@
 // Written from its callers (ltfaq) and implementers (hvcsl, zummr, uftva): a key that encrypts and decrypts.
-using wlvdq = przdo.RsaEncryptionParameters;
 
 namespace przdo
 {
@@ -8,10 +7,10 @@ namespace przdo
 	/// </summary>
 	internal interface srfxg
 	{
-		bool crzzt(wlvdq parameters);
+		bool crzzt(RsaEncryptionParameters parameters);
 
-		byte[] hlykq(byte[] data, wlvdq parameters);
+		byte[] hlykq(byte[] data, RsaEncryptionParameters parameters);
 
-		byte[] svxef(byte[] data, wlvdq parameters);
+		byte[] svxef(byte[] data, RsaEncryptionParameters parameters);
 	}
 }

@@ -5,10 +5,9 @@ using System.Security.Cryptography;
 using System.Text;
 using Rebex;
 using Rebex.Security.Cryptography;
-using dhyri = Rebex.Utils.StringOrByteArray;
-using kxwvv = Rebex.Security.Cryptography.CtrTransform;
+using StringOrByteArray = Rebex.Utils.StringOrByteArray;
 using ljopc = wjmaq.ChaCha20;
-using wlqen = Rebex.Security.Cryptography.Symmetric.ChaCha20ImplementationType;
+using ChaCha20ImplementationType = Rebex.Security.Cryptography.Symmetric.ChaCha20ImplementationType;
 using wfywc = idwzl.Poly1305Base;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
@@ -41,7 +40,7 @@ namespace przdo
 		/// Parses a binary OpenSSH private key: magic, cipher name, KDF name and options, key
 		/// count, public blob, encrypted private section, then an optional 16-byte tag.
 		/// </summary>
-		public bbaen Load(byte[] data, dhyri password)
+		public bbaen Load(byte[] data, StringOrByteArray password)
 		{
 			snwfy reader = new snwfy(data);
 			if (reader.ixowa() != bg.ck(51388))
@@ -87,7 +86,7 @@ namespace przdo
 					cipher.ykccs(key);
 					// CTR decryption runs over a single ECB-mode block cipher with the derived IV
 					// acting as the counter.
-					using (kxwvv transform = new kxwvv(cipher.flhlc(), iv))
+					using (CtrTransform transform = new CtrTransform(cipher.flhlc(), iv))
 					{
 						byte[] output = new byte[encrypted.Length];
 						transform.TransformBlock(encrypted, 0, encrypted.Length, output, 0);
@@ -109,7 +108,7 @@ namespace przdo
 			}
 		}
 
-		public byte[] Save(bbaen key, dhyri password)
+		public byte[] Save(bbaen key, StringOrByteArray password)
 		{
 			return Save(key, password, null);
 		}
@@ -118,7 +117,7 @@ namespace przdo
 		/// An empty password writes an unencrypted file. Otherwise a null cipherName picks a
 		/// default depending on the nlgdm and xrpcj flags.
 		/// </summary>
-		public byte[] Save(bbaen key, dhyri password, string cipherName)
+		public byte[] Save(bbaen key, StringOrByteArray password, string cipherName)
 		{
 			bool encrypt = !password.IsNullOrEmpty;
 			if (!encrypt)
@@ -217,7 +216,7 @@ namespace przdo
 		/// bcrypt output is split as key followed by IV. For example, AES-256-CBC takes 32 + 16 =
 		/// 48 bytes, while GCM takes key + 12.
 		/// </summary>
-		private static void DeriveKeyAndIv(dhyri password, byte[] salt, int rounds, rshtq cipher, out byte[] key, out byte[] iv)
+		private static void DeriveKeyAndIv(StringOrByteArray password, byte[] salt, int rounds, rshtq cipher, out byte[] key, out byte[] iv)
 		{
 			int keyLength;
 			int ivLength;
@@ -231,7 +230,7 @@ namespace przdo
 				break;
 			default:
 				keyLength = cipher.lcnfy / 8;
-				ivLength = ((!cipher.rltmu) ? (cipher.dxzgb / 8) : 12);
+				ivLength = ((!cipher.IsAead) ? (cipher.dxzgb / 8) : 12);
 				break;
 			}
 			zxjmb kdf = new zxjmb(password.GetArray(qhzro.cnqpz), salt, rounds, keyLength + ivLength);
@@ -247,7 +246,7 @@ namespace przdo
 			}
 		}
 
-		private static void DeriveKeyFromKdf(dhyri password, string kdfName, byte[] kdfOptions, rshtq cipher, out byte[] key, out byte[] iv)
+		private static void DeriveKeyFromKdf(StringOrByteArray password, string kdfName, byte[] kdfOptions, rshtq cipher, out byte[] key, out byte[] iv)
 		{
 			// With KDF "none" the key and IV stay null, so this only fits together with cipher
 			// "none".
@@ -313,7 +312,7 @@ namespace przdo
 			byte[] mainKey = new byte[32];
 			Array.Copy(key, 0, mainKey, 0, 32);
 			byte[] nonce = new byte[12];
-			using ljopc chaCha = ljopc.Create(mainKey, nonce, 0, wlqen.Unspecified);
+			using ljopc chaCha = ljopc.Create(mainKey, nonce, 0, ChaCha20ImplementationType.Unspecified);
 			byte[] polyKey = new byte[32];
 			chaCha.Transform(new byte[32], 0, 32, polyKey, 0);
 			byte[] mac;

@@ -1,6 +1,6 @@
 // Written from its callers (ltfaq, nlgdm, odric): a plain stand-in for the CNG (bcrypt) Diffie-Hellman key of Windows, which this platform has not.
 using System.Security.Cryptography;
-using qqbse = Rebex.Security.Cryptography.DiffieHellmanParameters;
+using DiffieHellmanParameters = Rebex.Security.Cryptography.DiffieHellmanParameters;
 
 namespace przdo
 {
@@ -20,12 +20,12 @@ namespace przdo
 			return false;
 		}
 
-		internal void fufzn(qqbse parameters)
+		internal void fufzn(DiffieHellmanParameters parameters)
 		{
 			throw new CryptographicException("CNG Diffie-Hellman keys are not available on this platform.");
 		}
 
-		internal qqbse wtgih(bool remainPublic)
+		internal DiffieHellmanParameters wtgih(bool remainPublic)
 		{
 			throw new CryptographicException("CNG Diffie-Hellman keys are not available on this platform.");
 		}

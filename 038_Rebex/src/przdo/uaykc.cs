@@ -1,7 +1,6 @@
 using System;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
-using ghnj = Rebex.Security.Cryptography.HashingAlgorithmId;
 
 namespace przdo {
 	/// <summary>
@@ -93,7 +92,7 @@ namespace przdo {
 		public override bool czgvy(rsjjs hashParameters) {
 			// Only one hash parameter kind is accepted; signing and verifying throw for any other
 			// kind instead of returning false.
-			return hashParameters.squse == hgueb.krpni;
+			return hashParameters.Padding == hgueb.krpni;
 		}
 
 		/// <summary>
@@ -102,7 +101,7 @@ namespace przdo {
 		/// <param name="hash">Data hash.</param>
 		/// <param name="hashParameters">Hashing algorithm parameters</param>
 		public override byte[] lmrji(byte[] hash, rsjjs hashParameters) {
-			if (hashParameters.squse != hgueb.krpni)
+			if (hashParameters.Padding != hgueb.krpni)
 				throw new CryptographicException(bg.ck(12951));
 			// The hash is signed as given; its length and algorithm are not checked against the
 			// curve here.
@@ -116,7 +115,7 @@ namespace przdo {
 		/// <param name="signature">Signature to verify.</param>
 		/// <param name="hashParameters">Hashing algorithm parameters</param>
 		public override bool fhldt(byte[] hash, byte[] signature, rsjjs hashParameters) {
-			if (hashParameters.squse != hgueb.krpni)
+			if (hashParameters.Padding != hgueb.krpni)
 				throw new CryptographicException(bg.ck(12951));
 			return ((ECDsa)gvtmm).VerifyHash(hash, signature);
 		}

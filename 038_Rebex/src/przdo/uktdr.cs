@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using vvttx = Rebex.Security.Certificates.CertificateEngine;
-using oclel = Rebex.Security.Certificates.CertificateChain;
-using rbgdp = Rebex.Security.Certificates.ChainValidationParameters;
-using vbnqk = Rebex.Security.Certificates.CertificateChainEngine;
-using hkqkm = Rebex.Internal.ValidationOptions;
+using CertificateChain = Rebex.Security.Certificates.CertificateChain;
+using ChainValidationParameters = Rebex.Security.Certificates.ChainValidationParameters;
+using CertificateChainEngine = Rebex.Security.Certificates.CertificateChainEngine;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
 
 namespace przdo
 {
@@ -54,7 +54,7 @@ namespace przdo
 			rdzlg.hdkkk(certificate, encoding, firstFlag, secondFlag, thirdFlag);
 		}
 
-		public override oclel BuildChain(vvfjp signer, IEnumerable<vvfjp> extraCertificates)
+		public override CertificateChain BuildChain(vvfjp signer, IEnumerable<vvfjp> extraCertificates)
 		{
 			bool isMissing = signer == null;
 			if (isMissing)
@@ -77,7 +77,7 @@ namespace przdo
 			}
 		}
 
-		internal override oclel BuildChainFromStore(vvfjp signer, nlulb certificates)
+		internal override CertificateChain BuildChainFromStore(vvfjp signer, nlulb certificates)
 		{
 			bool isMissing = signer == null;
 			if (isMissing)
@@ -85,13 +85,13 @@ namespace przdo
 				throw new ArgumentNullException("signerCert");
 			}
 			this.LogBuilding(signer);
-			oclel result = oclel.BuildFrom(signer, certificates, oclel.GetDefaultEngine());
+			CertificateChain result = CertificateChain.BuildFrom(signer, certificates, CertificateChain.GetDefaultEngine());
 			// The alternative is built only when the first attempt found no root, and it replaces
 			// the result only if it holds strictly more certificates.
 			bool tryAlternative = xrpcj.cqzbk && result.RootCertificate == null;
 			if (tryAlternative)
 			{
-				oclel alternative = oclel.BuildFrom(signer, certificates, vbnqk.CurrentUser);
+				CertificateChain alternative = CertificateChain.BuildFrom(signer, certificates, CertificateChainEngine.CurrentUser);
 				bool isBetter = alternative.Count > result.Count;
 				if (isBetter)
 				{
@@ -102,7 +102,7 @@ namespace przdo
 			return result;
 		}
 
-		public override zledm Validate(oclel recipient, rbgdp decrypter)
+		public override zledm Validate(CertificateChain recipient, ChainValidationParameters decrypter)
 		{
 			bool isMissing = recipient == null;
 			if (isMissing)
@@ -110,7 +110,7 @@ namespace przdo
 				throw new ArgumentNullException("recipient");
 			}
 			// With no parameters, no validation options and no server name are used.
-			hkqkm contentEncryptionAlgorithm;
+			ValidationOptions contentEncryptionAlgorithm;
 			string publicKeyAlgorithmName;
 			bool hasDecrypter = decrypter != null;
 			if (hasDecrypter)
@@ -120,11 +120,11 @@ namespace przdo
 			}
 			else
 			{
-				contentEncryptionAlgorithm = hkqkm.None;
+				contentEncryptionAlgorithm = ValidationOptions.None;
 				publicKeyAlgorithmName = null;
 			}
 			this.LogValidating(recipient);
-			zledm result = recipient.Validate(publicKeyAlgorithmName, contentEncryptionAlgorithm, oclel.GetDefaultEngine());
+			zledm result = recipient.Validate(publicKeyAlgorithmName, contentEncryptionAlgorithm, CertificateChain.GetDefaultEngine());
 			this.LogValidated(recipient, result);
 			return result;
 		}

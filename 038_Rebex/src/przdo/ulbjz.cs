@@ -181,15 +181,15 @@ namespace przdo
             switch (keyAlgorithm)
             {
                 case AsymmetricKeyAlgorithmId.RSA:
-                    // RSA accepts two padding kinds. For the second, the two hash fields (udkfl
-                    // and tmbiz) must be equal, or the request is refused.
-                    switch (parameters.squse)
+                    // RSA accepts two padding kinds. For the second, the two hash fields (HashAlgorithm
+                    // and MaskHashAlgorithm) must be equal, or the request is refused.
+                    switch (parameters.Padding)
                     {
                         case hgueb.phvmj:
                             break;
 
                         case hgueb.mslzw:
-                            if (parameters.udkfl != parameters.tmbiz)
+                            if (parameters.HashAlgorithm != parameters.MaskHashAlgorithm)
                                 return false;
                             break;
 
@@ -202,10 +202,10 @@ namespace przdo
                 case AsymmetricKeyAlgorithmId.DSA:
                 case AsymmetricKeyAlgorithmId.ECDsa:
                     // DSA and ECDSA take only the single signature format krpni, and never MD5.
-                    if (parameters.squse != hgueb.krpni)
+                    if (parameters.Padding != hgueb.krpni)
                         return false;
 
-                    if (parameters.udkfl == SignatureHashAlgorithm.MD5)
+                    if (parameters.HashAlgorithm == SignatureHashAlgorithm.MD5)
                         return false;
 
                     break;
@@ -216,7 +216,7 @@ namespace przdo
 
             // The hash must also be one of these five. Other values, including MD5SHA1, make the
             // method return false.
-            switch (parameters.udkfl)
+            switch (parameters.HashAlgorithm)
             {
                 case SignatureHashAlgorithm.MD5:
                 case SignatureHashAlgorithm.SHA1:
@@ -233,7 +233,7 @@ namespace przdo
         {
             xxtdd();
 
-            switch (parameters.udkfl)
+            switch (parameters.HashAlgorithm)
             {
                 // MD5SHA1 is refused up front, before any padding buffer is allocated.
                 case SignatureHashAlgorithm.MD5SHA1:
@@ -249,11 +249,11 @@ namespace przdo
 
                 if (keyAlgorithm == AsymmetricKeyAlgorithmId.RSA)
                 {
-                    if (parameters.squse == hgueb.phvmj)
+                    if (parameters.Padding == hgueb.phvmj)
                     {
                         // Builds a UTF-16 string from the enum name plus a suffix. It is passed to
                         // NCrypt as the hash algorithm identifier.
-                        byte[] array = System.Text.Encoding.Unicode.GetBytes($"{parameters.udkfl}{bg.ck(19092)}");
+                        byte[] array = System.Text.Encoding.Unicode.GetBytes($"{parameters.HashAlgorithm}{bg.ck(19092)}");
 
                         // alignment - String buffer needs to align to sizeof(void*)
                         HGlobalBuffer buffer = new HGlobalBuffer(IntPtr.Size + array.Length);
@@ -272,14 +272,14 @@ namespace przdo
                         // PSS.
                         flags = 2;
                     }
-                    else if (parameters.squse == hgueb.mslzw)
+                    else if (parameters.Padding == hgueb.mslzw)
                     {
                         // PSS needs the two hash fields to match, the same rule the capability
                         // check applies.
-                        if (parameters.udkfl != parameters.tmbiz)
+                        if (parameters.HashAlgorithm != parameters.MaskHashAlgorithm)
                             throw new CryptographicException(bg.ck(61762));
 
-                        SignatureInfo pssInfo = new SignatureInfo(parameters.udkfl, parameters.avauh);
+                        SignatureInfo pssInfo = new SignatureInfo(parameters.HashAlgorithm, parameters.SaltLength);
                         paddingOwner = pssInfo;
                         paddingInfo = (IntPtr)pssInfo;
                         flags = 8;
@@ -289,7 +289,7 @@ namespace przdo
                         throw new CryptographicException(bg.ck(12951));
                     }
                 }
-                else if (parameters.squse == hgueb.krpni)
+                else if (parameters.Padding == hgueb.krpni)
                 {
                     // DSA and ECDSA signing uses no padding structure and no flags.
                     paddingInfo = IntPtr.Zero;

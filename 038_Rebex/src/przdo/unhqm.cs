@@ -1,8 +1,6 @@
 // Written from its callers (ovqij.iqnar, mshsv, lpfiv): the certificate finder a signer's identifier falls back on.
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography.Pkcs;
-using oclel = Rebex.Security.Certificates.CertificateChain;
-using wtroi = Rebex.Security.Cryptography.Pkcs.SubjectIdentifierType;
 
 namespace przdo
 {
@@ -22,13 +20,13 @@ namespace przdo
 				this.searchSystemStores = searchSystemStores;
 			}
 
-			public oclel Find(ovqij subjectIdentifier, nlulb additionalStore)
+			public CertificateChain Find(ovqij subjectIdentifier, nlulb additionalStore)
 			{
 				if (subjectIdentifier == null)
 				{
 					return null;
 				}
-				oclel chain = additionalStore == null ? null : FindIn(additionalStore, subjectIdentifier, additionalStore);
+				CertificateChain chain = additionalStore == null ? null : FindIn(additionalStore, subjectIdentifier, additionalStore);
 				if (chain != null || !searchSystemStores)
 				{
 					return chain;
@@ -51,17 +49,17 @@ namespace przdo
 				return null;
 			}
 
-			private static oclel FindIn(nlulb searched, ovqij subjectIdentifier, nlulb additionalStore)
+			private static CertificateChain FindIn(nlulb searched, ovqij subjectIdentifier, nlulb additionalStore)
 			{
 				foreach (vvfjp certificate in searched)
 				{
 					bool found;
 					switch (subjectIdentifier.rpuhe)
 					{
-					case wtroi.IssuerAndSerialNumber:
+					case SubjectIdentifierType.IssuerAndSerialNumber:
 						found = subjectIdentifier.woxfz.Equals(certificate.nmoql()) && henaf.ydvld(henaf.khres(certificate.szodr()), henaf.khres(subjectIdentifier.inrsu));
 						break;
-					case wtroi.SubjectKeyIdentifier:
+					case SubjectIdentifierType.SubjectKeyIdentifier:
 						found = henaf.ydvld(certificate.ubwhb(), subjectIdentifier.ofjdb);
 						break;
 					default:
@@ -70,7 +68,7 @@ namespace przdo
 					}
 					if (found)
 					{
-						return oclel.BuildFrom(certificate, additionalStore);
+						return CertificateChain.BuildFrom(certificate, additionalStore);
 					}
 				}
 				return null;

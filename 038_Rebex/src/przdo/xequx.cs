@@ -1,6 +1,5 @@
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
-using inpam = przdo.SignatureParameters;
 
 
 namespace przdo
@@ -26,7 +25,7 @@ namespace przdo
 			{
 				verifier.agwce( keyInfo.cqunu );
 
-				var parameters = new inpam();
+				var parameters = new SignatureParameters();
 				// The true argument is passed here, while ComputeDigest passes false.
 				parameters.HashAlgorithm = this.signatureAlgorithm.qltju( true );
 

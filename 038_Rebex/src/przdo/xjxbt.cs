@@ -1,4 +1,4 @@
-using ucegz = Rebex.Security.Certificates.CertificateCollection;
+using CertificateCollection = Rebex.Security.Certificates.CertificateCollection;
 namespace przdo;
 /// <summary>
 /// Signature block: algorithm and value are required; certificates [0] are optional.
@@ -7,7 +7,7 @@ internal class xjxbt : xhzls
 {
 private ltose signatureAlgorithm;
 private zvujo signatureValue;
-private ucegz certificates;
+private CertificateCollection certificates;
 internal xjxbt()
 {
 return;
@@ -32,7 +32,7 @@ return signatureValue;
 // Context [0] holds a certificate list wrapped in an explicit tag.
 if (tag == 65536)
 {
-certificates = new ucegz(false);
+certificates = new CertificateCollection(false);
 return new wvjhr(certificates, 0);
 }
 return null;

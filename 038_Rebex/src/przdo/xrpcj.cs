@@ -8,7 +8,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Threading;
 using System.Globalization;
-using mvyls = Rebex.TimeComparisonGranularity;
+using TimeComparisonGranularity = Rebex.TimeComparisonGranularity;
 using System.Runtime.CompilerServices;
 using System.Reflection;
 
@@ -547,7 +547,7 @@ internal static class xrpcj
 	/// Compares two <see cref="Nullable{DateTime}"/> with the specified precision. Handles various
 	/// <see cref="DateTime.Kind"/> by converting both values to universal time when their kinds differ.
 	/// </summary>
-	public static int? gqqkn(DateTime? first, DateTime? second, mvyls precision)
+	public static int? gqqkn(DateTime? first, DateTime? second, TimeComparisonGranularity precision)
 	{
 		if (first.HasValue)
 		{
@@ -568,24 +568,24 @@ internal static class xrpcj
 
 				switch (precision)
 				{
-					case mvyls.Seconds:
+					case TimeComparisonGranularity.Seconds:
 						// Rebuilding from the date and time parts drops the sub-second ticks.
 						// Values that differ only in milliseconds compare as equal.
 						left = new DateTime(left.Year, left.Month, left.Day, left.Hour, left.Minute, left.Second);
 						right = new DateTime(right.Year, right.Month, right.Day, right.Hour, right.Minute, right.Second);
 						break;
-					case mvyls.TwoSeconds:
+					case TimeComparisonGranularity.TwoSeconds:
 						// Clearing bit 0 rounds the second down to an even value, so 12:00:37 and
 						// 12:00:36 compare equal. This gives two-second precision.
 						left = new DateTime(left.Year, left.Month, left.Day, left.Hour, left.Minute, left.Second & ~1);
 						right = new DateTime(right.Year, right.Month, right.Day, right.Hour, right.Minute, right.Second & ~1);
 						break;
-					case mvyls.Days:
+					case TimeComparisonGranularity.Days:
 						// disable time checking
 						left = left.Date;
 						right = right.Date;
 						break;
-					case mvyls.None:
+					case TimeComparisonGranularity.None:
 						break;
 					default:
 						throw khwxb.sirmd(bg.ck(21930), precision, bg.ck(21078));

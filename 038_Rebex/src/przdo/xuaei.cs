@@ -1,5 +1,5 @@
 // Written from its callers (odric.kgblc, jsxqw's key agreement probe, ltfaq.ahugt through qfgcc): the CNG (bcrypt) elliptic-curve Diffie-Hellman key.
-using xlyvk = Rebex.Security.Cryptography.KeyMaterialDeriver;
+using KeyMaterialDeriver = Rebex.Security.Cryptography.KeyMaterialDeriver;
 
 namespace przdo
 {
@@ -21,7 +21,7 @@ namespace przdo
 		/// <summary>
 		/// A deriver of key material from the secret agreed with the other party's public point.
 		/// </summary>
-		public xlyvk tofbg(byte[] otherPublicKey)
+		public KeyMaterialDeriver tofbg(byte[] otherPublicKey)
 		{
 			return azrab(otherPublicKey);
 		}

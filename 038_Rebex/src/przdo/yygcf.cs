@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using uuupn = idwzl.ChunkedMemoryStream;
+using ChunkedMemoryStream = idwzl.ChunkedMemoryStream;
 
 namespace przdo
 {
@@ -10,7 +10,7 @@ namespace przdo
 	/// </summary>
 	internal class yygcf : cpnij, xhzls
 	{
-		private uuupn content;
+		private ChunkedMemoryStream content;
 
 		/// <summary>
 		/// Creates a new default instance.
@@ -32,7 +32,7 @@ namespace przdo
 			{
 				throw new ArgumentNullException(bg.ck(23599));
 			}
-			content = new uuupn();
+			content = new ChunkedMemoryStream();
 			content.Write(bytes, 0, bytes.Length);
 		}
 
@@ -40,7 +40,7 @@ namespace przdo
 		/// Initializes a new instance of the OctetStringBuilder class.
 		/// </summary>
 		/// <param name="buffer">Memory buffer to use instead of copy.</param>
-		public yygcf(uuupn buffer)
+		public yygcf(ChunkedMemoryStream buffer)
 			: base(ydwri.nkxnm)
 		{
 			content = buffer;
@@ -57,7 +57,7 @@ namespace przdo
 			fcgca.jkthr(ydwri.nkxnm, resolution, primitive);
 			// A fresh buffer replaces the old one, so a builder from wkklv made earlier keeps the
 			// old bytes.
-			content = new uuupn();
+			content = new ChunkedMemoryStream();
 			base.egoam(resolution, primitive, tag);
 		}
 

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using Rebex.Security.Certificates;
-using hkqkm = Rebex.Internal.ValidationOptions;
+using ValidationOptions = Rebex.Internal.ValidationOptions;
 
 
 namespace przdo
@@ -45,9 +45,9 @@ namespace przdo
 			status |= statusFlags;
 		}
 
-		internal void wtfpg(vvfjp certificate, string serverName, hkqkm options)
+		internal void wtfpg(vvfjp certificate, string serverName, ValidationOptions options)
 		{
-			if ((options & hkqkm.IgnoreServerNameMismatch) != 0)
+			if ((options & ValidationOptions.IgnoreServerNameMismatch) != 0)
 				return;
 
 			if (MatchesHostName(certificate, serverName) == false)

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using pzrzk = swhhl.HGlobalBuffer;
-using wlvdq = przdo.RsaEncryptionParameters;
+using HGlobalBuffer = swhhl.HGlobalBuffer;
 
 namespace przdo {
 	internal static class edfki {
@@ -226,9 +225,9 @@ namespace przdo {
 
 		public abstract byte[] lmrji(byte[] hash, rsjjs parameters);
 
-		public abstract bool crzzt(wlvdq parameters);
+		public abstract bool crzzt(RsaEncryptionParameters parameters);
 
-		public abstract byte[] hlykq(byte[] data, wlvdq parameters);
+		public abstract byte[] hlykq(byte[] data, RsaEncryptionParameters parameters);
 
 		protected void xxtdd() {
 			if (disposed) {
@@ -534,7 +533,7 @@ namespace przdo {
 				}
 				throw new System.Security.Cryptography.CryptographicException(roihn.ihwnc(bg.ck(38467), Marshal.GetLastWin32Error()));
 			}
-			using (pzrzk buffer = new pzrzk(size)) {
+			using (HGlobalBuffer buffer = new HGlobalBuffer(size)) {
 				int result = oadlc.CertGetCertificateContextProperty(context, 2, buffer.GetPointer(), out size);
 				if (result == 0) {
 					if (throwOnError == false) {

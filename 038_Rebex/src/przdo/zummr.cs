@@ -7,7 +7,6 @@ using System.Security.Cryptography;
 using Rebex;
 using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
-using wlvdq = przdo.RsaEncryptionParameters;
 using CryptographicException = System.Security.Cryptography.CryptographicException;
 
 internal abstract class zummr : glcld, ehhym, srfxg, ydybv, khwqg
@@ -84,17 +83,17 @@ internal abstract class zummr : glcld, ehhym, srfxg, ydybv, khwqg
 	/// Base defaults report nothing as supported and throw from every operation. Subclasses
 	/// override only what their key type can do.
 	/// </summary>
-	public override bool crzzt(wlvdq hashAlgorithm)
+	public override bool crzzt(RsaEncryptionParameters hashAlgorithm)
 	{
 		return false;
 	}
 
-	public virtual byte[] svxef(byte[] data, wlvdq padding)
+	public virtual byte[] svxef(byte[] data, RsaEncryptionParameters padding)
 	{
 		throw new CryptographicException(bg.ck(1292));
 	}
 
-	public override byte[] hlykq(byte[] data, wlvdq padding)
+	public override byte[] hlykq(byte[] data, RsaEncryptionParameters padding)
 	{
 		throw new CryptographicException(bg.ck(1500));
 	}

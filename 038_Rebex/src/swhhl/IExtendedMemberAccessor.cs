@@ -2,15 +2,15 @@ namespace swhhl {
     using Rebex.Security.Authentication;
     using Rebex.Security.Certificates;
     using Rebex.Security.Cryptography;
-    using ntvjs = Rebex.IO.FileSystem.Internal.IVfsNode;
+    using IVfsNode = Rebex.IO.FileSystem.Internal.IVfsNode;
 
     internal interface IExtendedMemberAccessor : IMemberAccessor {
         #region Methods
 
         /// <summary>
-        /// Unlike SetValue, takes an ntvjs and returns an ntvjs instead of returning void.
+        /// Unlike SetValue, takes an IVfsNode and returns an IVfsNode instead of returning void.
         /// </summary>
-        ntvjs WithValue<T>(ntvjs target, string name, T value);
+        IVfsNode WithValue<T>(IVfsNode target, string name, T value);
 
         #endregion Methods
     }

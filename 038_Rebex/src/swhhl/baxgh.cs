@@ -4,7 +4,7 @@ using Rebex.Security.Certificates;
 using Rebex.Security.Cryptography;
 using pvqbv = przdo.ehhym;
 using pygxh = przdo.khwqg;
-using rxkaf = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
+using ISignVerifyMessage = Rebex.Security.Cryptography.Interfaces.ISignVerifyMessage;
 using uqomr = przdo.itggd;
 using kklmx = przdo.jhege;
 using bribj = przdo.mzwzo;
@@ -20,7 +20,7 @@ namespace swhhl
 	/// <summary>
 	/// Represents an Edwards-curve digital signature algorithm with Curve25519 and SHA-512.
 	/// </summary>
-	internal class baxgh : pvqbv, pygxh, rxkaf
+	internal class baxgh : pvqbv, pygxh, ISignVerifyMessage
 	{
 		/// <summary>
 		/// Ed25519 keys are always 32 bytes. gdqng also requires the parsed key size to equal this
@@ -142,7 +142,7 @@ namespace swhhl
 
 		#region signing
 
-		byte[] rxkaf.SignMessage(byte[] message, HashingAlgorithmId hashAlgorithm)
+		byte[] ISignVerifyMessage.SignMessage(byte[] message, HashingAlgorithmId hashAlgorithm)
 		{
 			// Ed25519 fixes the hash, so any other requested hash is refused rather than ignored.
 			if (hashAlgorithm != HashingAlgorithmId.SHA512)
@@ -199,7 +199,7 @@ namespace swhhl
 			return sig;
 		}
 
-		bool rxkaf.VerifyMessage(byte[] message, HashingAlgorithmId hashAlgorithm, byte[] signature)
+		bool ISignVerifyMessage.VerifyMessage(byte[] message, HashingAlgorithmId hashAlgorithm, byte[] signature)
 		{
 			if (hashAlgorithm != HashingAlgorithmId.SHA512)
 				throw new CryptographicException("Only SHA-512 is supported.");

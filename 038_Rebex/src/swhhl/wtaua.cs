@@ -3,14 +3,14 @@ namespace swhhl
     using Rebex.IO.FileSystem;
     using System;
     using System.IO;
-    using ntvjs = Rebex.IO.FileSystem.Internal.IVfsNode;
-    using ogdrp = Rebex.IO.FileSystem.Internal.VfsContentStream;
+    using IVfsNode = Rebex.IO.FileSystem.Internal.IVfsNode;
+    using VfsContentStream = Rebex.IO.FileSystem.Internal.VfsContentStream;
 
     [nrxir]
     internal static class wtaua
     {
         [nrxir]
-        public static Stream qrbrq(Stream originalStream, ntvjs vfsNode, NodeContent content)
+        public static Stream qrbrq(Stream originalStream, IVfsNode vfsNode, NodeContent content)
         {
             if (originalStream == null)
             {
@@ -20,8 +20,8 @@ namespace swhhl
             {
                 throw new ArgumentNullException("vfsNode");
             }
-            // A stream that is already an ogdrp is returned as is, so it is never wrapped twice.
-            return (originalStream as ogdrp ?? new ogdrp(originalStream, content, vfsNode));
+            // A stream that is already an VfsContentStream is returned as is, so it is never wrapped twice.
+            return (originalStream as VfsContentStream ?? new VfsContentStream(originalStream, content, vfsNode));
         }
     }
 }

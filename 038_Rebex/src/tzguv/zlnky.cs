@@ -1,7 +1,7 @@
 using System;
-using jlkih = Rebex.LogLevel;
-using volqe = Rebex.ILogWriter;
-using xuyjz = Rebex.ILog;
+using LogLevel = Rebex.LogLevel;
+using ILogWriter = Rebex.ILogWriter;
+using ILog = Rebex.ILog;
 using duwnn = swhhl.xrddm;
 
 namespace tzguv
@@ -11,23 +11,23 @@ namespace tzguv
 	/// </summary>
 	internal static class zlnky
 	{
-		public static bool bvvht(this xuyjz logger, jlkih level)
+		public static bool bvvht(this ILog logger, LogLevel level)
 		{
 			// Enabled when the threshold Level is at or below level, so lower thresholds log more.
 			return logger.Level <= level;
 		}
 
-		public static bool wzvod(this duwnn logger, jlkih level)
+		public static bool wzvod(this duwnn logger, LogLevel level)
 		{
 			return logger.bvvht(level);
 		}
 
-		public static bool ojvox(this volqe logger, jlkih level)
+		public static bool ojvox(this ILogWriter logger, LogLevel level)
 		{
 			return logger.Level <= level;
 		}
 
-		public static void bfsyh(this xuyjz logger, jlkih level, string area, string format, object arg0)
+		public static void bfsyh(this ILog logger, LogLevel level, string area, string format, object arg0)
 		{
 			if (logger.Level <= level)
 			{
@@ -36,7 +36,7 @@ namespace tzguv
 			}
 		}
 
-		public static void vcagb(this xuyjz logger, jlkih level, string area, string format, object arg0, object arg1)
+		public static void vcagb(this ILog logger, LogLevel level, string area, string format, object arg0, object arg1)
 		{
 			if (logger.Level <= level)
 			{
@@ -45,7 +45,7 @@ namespace tzguv
 			}
 		}
 
-		public static void zrygp(this xuyjz logger, jlkih level, string area, string format, params object[] args)
+		public static void zrygp(this ILog logger, LogLevel level, string area, string format, params object[] args)
 		{
 			if (logger.Level <= level)
 			{
@@ -54,7 +54,7 @@ namespace tzguv
 			}
 		}
 
-		public static void qjxtn(this xuyjz logger, jlkih level, string area, Func<string> messageFactory)
+		public static void qjxtn(this ILog logger, LogLevel level, string area, Func<string> messageFactory)
 		{
 			// The factory runs only when the level passes, which skips costly message building
 			// otherwise.
@@ -64,7 +64,7 @@ namespace tzguv
 			}
 		}
 
-		public static void zetuh(this xuyjz logger, jlkih level, string area, string message, Rebex.ArrayView<byte> data)
+		public static void zetuh(this ILog logger, LogLevel level, string area, string message, Rebex.ArrayView<byte> data)
 		{
 			if (logger.Level <= level)
 			{
@@ -72,7 +72,7 @@ namespace tzguv
 			}
 		}
 
-		public static void jjadu(this xuyjz logger, jlkih level, string area, string message, Exception exception)
+		public static void jjadu(this ILog logger, LogLevel level, string area, string message, Exception exception)
 		{
 			if (logger.Level <= level)
 			{

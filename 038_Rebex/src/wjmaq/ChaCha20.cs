@@ -2,10 +2,10 @@ using System;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
-using dfiek = Rebex.Security.Cryptography.ChaCha.ChaCha20Avx2;
-using ejxmj = Rebex.Security.Cryptography.ChaCha.ChaCha20AdvSimd;
+using ChaCha20Avx2 = Rebex.Security.Cryptography.ChaCha.ChaCha20Avx2;
+using ChaCha20AdvSimd = Rebex.Security.Cryptography.ChaCha.ChaCha20AdvSimd;
 using kvlrm = przdo.nlgdm;
-using qrkmn = Rebex.Security.Cryptography.Symmetric.ChaCha20ImplementationType;
+using ChaCha20ImplementationType = Rebex.Security.Cryptography.Symmetric.ChaCha20ImplementationType;
 
 namespace wjmaq
 {
@@ -151,7 +151,7 @@ namespace wjmaq
         /// null input throws at input.Length before any cipher is created.
         /// </summary>
         public static byte[] Process(byte[] key, int counter, byte[] nonce,
-    byte[] input, qrkmn acceleration = qrkmn.Unspecified)
+    byte[] input, ChaCha20ImplementationType acceleration = ChaCha20ImplementationType.Unspecified)
         {
             byte[] output = new byte[input.Length];
             // The cipher is disposed as soon as the single Transform call returns, so each call
@@ -169,7 +169,7 @@ namespace wjmaq
         /// the first keystream block of this key and nonce pair.
         /// </summary>
         public static byte[] CreatePoly1305Key(byte[] key, byte[] nonce,
-            qrkmn acceleration = qrkmn.Unspecified)
+            ChaCha20ImplementationType acceleration = ChaCha20ImplementationType.Unspecified)
         {
             using (var cipher = Create(key, nonce,
                                           0, acceleration))
@@ -189,50 +189,50 @@ namespace wjmaq
         /// <returns></returns>
         /// <exception cref="ArgumentOutOfRangeException"></exception>
         public static ChaCha20 Create(byte[] key, byte[] nonce, int counter,
-    qrkmn acceleration = qrkmn.Unspecified)
+    ChaCha20ImplementationType acceleration = ChaCha20ImplementationType.Unspecified)
         {
             // Automatic mode tries the hdvsm path first, then srhik only on little-endian hosts,
             // and otherwise falls back to vonqg, so it never throws for lack of hardware support.
             switch (acceleration)
             {
-                case qrkmn.Unspecified:
+                case ChaCha20ImplementationType.Unspecified:
                     if (qdmku.hdvsm)
                     {
-                        return new dfiek(key, nonce, counter);
+                        return new ChaCha20Avx2(key, nonce, counter);
                     }
                     if (qdmku.srhik)
                     {
                         if (BitConverter.IsLittleEndian)
                         {
-                            return new ejxmj(key, nonce, counter);
+                            return new ChaCha20AdvSimd(key, nonce, counter);
                         }
                         return new vonqg(key, nonce, counter);
                     }
                     return new vonqg(key, nonce, counter);
-                case qrkmn.Managed:
+                case ChaCha20ImplementationType.Managed:
                     return new vonqg(key, nonce, counter);
                 // Forcing luwkg throws when hdvsm is false instead of quietly falling back to the
                 // portable path.
-                case qrkmn.Avx2:
+                case ChaCha20ImplementationType.Avx2:
                     if (qdmku.hdvsm)
                     {
-                        return new dfiek(key, nonce, counter);
+                        return new ChaCha20Avx2(key, nonce, counter);
                     }
                     throw new CryptographicException(az.bp(649));
                 // Forcing yaolv needs both srhik and a little-endian host, and either one missing
                 // raises the same error.
-                case qrkmn.Arm:
+                case ChaCha20ImplementationType.Arm:
                     if (!qdmku.srhik)
                     {
                         throw new CryptographicException(az.bp(883));
                     }
                     if (BitConverter.IsLittleEndian)
                     {
-                        return new ejxmj(key, nonce, counter);
+                        return new ChaCha20AdvSimd(key, nonce, counter);
                     }
                     throw new CryptographicException(az.bp(883));
                 // Any value outside the four handled members is rejected, including an undefined
-                // number cast to qrkmn.
+                // number cast to ChaCha20ImplementationType.
                 default:
                     throw new ArgumentOutOfRangeException(az.bp(982));
             }

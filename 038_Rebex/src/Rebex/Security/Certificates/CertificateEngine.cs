@@ -1,9 +1,7 @@
 using przdo;
 using System;
 using System.Collections.Generic;
-using jvmqm = Rebex.LogLevel;
-using lppqo = Rebex.ILogWriter;
-using yxbur = swhhl.LogProxy;
+using LogProxy = swhhl.LogProxy;
 
 namespace Rebex.Security.Certificates
 {
@@ -13,11 +11,11 @@ namespace Rebex.Security.Certificates
 	/// </summary>
 	public abstract class CertificateEngine
 	{
-		private readonly yxbur logger;
+		private readonly LogProxy logger;
 
 		private static CertificateEngine current;
 
-		internal yxbur Logger
+		internal LogProxy Logger
 		{
 			get
 			{
@@ -25,7 +23,7 @@ namespace Rebex.Security.Certificates
 			}
 		}
 
-		public virtual lppqo LogWriter
+		public virtual ILogWriter LogWriter
 		{
 			get
 			{
@@ -76,7 +74,7 @@ namespace Rebex.Security.Certificates
 			{
 				type = typeof(CertificateEngine);
 			}
-			this.logger = new yxbur(type, default(int?), null);
+			this.logger = new LogProxy(type, default(int?), null);
 		}
 
 		public static CertificateEngine GetCurrent()
@@ -113,14 +111,14 @@ namespace Rebex.Security.Certificates
 			}
 		}
 
-		internal void WriteLog(jvmqm level, string format, params object[] args)
+		internal void WriteLog(LogLevel level, string format, params object[] args)
 		{
 			LogExtensions.WriteFormat(this.logger, level, bg.ck(32128), format, args);
 		}
 
 		internal void LogBuilding(vvfjp certificate)
 		{
-			this.WriteLog(jvmqm.Debug, bg.ck(32133), new object[]
+			this.WriteLog(LogLevel.Debug, bg.ck(32133), new object[]
 			{
 				certificate.gpzmn()
 			});
@@ -128,7 +126,7 @@ namespace Rebex.Security.Certificates
 
 		internal void LogBuilt(vvfjp certificate, CertificateChain chain)
 		{
-			this.WriteLog(jvmqm.Debug, bg.ck(31313), new object[]
+			this.WriteLog(LogLevel.Debug, bg.ck(31313), new object[]
 			{
 				certificate.gpzmn(),
 				chain.Count,
@@ -138,7 +136,7 @@ namespace Rebex.Security.Certificates
 
 		internal void LogValidating(CertificateChain chain)
 		{
-			this.WriteLog(jvmqm.Debug, bg.ck(31259), new object[]
+			this.WriteLog(LogLevel.Debug, bg.ck(31259), new object[]
 			{
 				(chain.LeafCertificate != null) ? chain.LeafCertificate.gpzmn() : bg.ck(31269)
 			});
@@ -146,7 +144,7 @@ namespace Rebex.Security.Certificates
 
 		internal void LogValidated(CertificateChain chain, zledm result)
 		{
-			this.WriteLog(jvmqm.Debug, bg.ck(31447), new object[]
+			this.WriteLog(LogLevel.Debug, bg.ck(31447), new object[]
 			{
 				(chain.LeafCertificate != null) ? chain.LeafCertificate.gpzmn() : bg.ck(31269),
 				result.ybbbl,

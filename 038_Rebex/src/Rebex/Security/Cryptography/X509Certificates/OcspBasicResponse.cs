@@ -4,8 +4,6 @@ using System.Security.Cryptography;
 using przdo;
 using Rebex.Security.Certificates;
 using CertificateSigner = przdo.nkvkv;
-using inpam = przdo.SignatureParameters;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
 
 namespace Rebex.Security.Cryptography.X509Certificates;
 
@@ -35,7 +33,7 @@ internal class OcspBasicResponse : xhzls
 	{
 	}
 
-	public OcspBasicResponse(CertificateSigner signer, xdiuk responder, DateTime producedAt, OcspResponseExtensions extensions, OcspSingleResponse[] responses)
+	public OcspBasicResponse(CertificateSigner signer, DistinguishedName responder, DateTime producedAt, OcspResponseExtensions extensions, OcspSingleResponse[] responses)
 	{
 		// The response data is encoded once; those exact bytes are signed and kept.
 		_responseData = new OcspResponseData(responder, producedAt, extensions, responses);
@@ -51,7 +49,7 @@ internal class OcspBasicResponse : xhzls
 	/// </summary>
 	public bool VerifyData(vvfjp certificate)
 	{
-		inpam parameters = new inpam();
+		SignatureParameters parameters = new SignatureParameters();
 		parameters.Format = SignatureFormat.Pkcs;
 		parameters.HashAlgorithm = _signatureAlgorithm.qltju(true);
 		return certificate.snsho(_rawResponseData.jkawh, _signature.qgelj, parameters);

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using przdo;
-using xdiuk = Rebex.Security.Certificates.DistinguishedName;
+using DistinguishedName = Rebex.Security.Certificates.DistinguishedName;
 
 namespace Rebex.Security.Cryptography.X509Certificates;
 
@@ -29,7 +29,7 @@ internal class OcspResponseData : xhzls
 	{
 	}
 
-	public OcspResponseData(xdiuk responder, DateTime producedAt, OcspResponseExtensions extensions, OcspSingleResponse[] responses)
+	public OcspResponseData(DistinguishedName responder, DateTime producedAt, OcspResponseExtensions extensions, OcspSingleResponse[] responses)
 	{
 		_responderId = new mklxp(responder.ToArray());
 		_responderTag = 1;
