@@ -8,12 +8,12 @@ namespace przdo
 	/// </summary>
 	internal struct ymwwe
 	{
-		public ymwwe(X509Certificate2 certificate, bbaen encoding)
+		public ymwwe(X509Certificate2 certificate, bbaen privateKey)
 		{
-			this.jlnzy = certificate;
-			this.epqxe = encoding;
-			this.cnoxe = certificate.GetRawCertData();
-			this.hkvwb = niaat.hentj(certificate);
+			this.certificate = certificate;
+			this.privateKey = privateKey;
+			this.rawData = certificate.GetRawCertData();
+			this.rawSubjectName = niaat.hentj(certificate);
 		}
 
 		public vvfjp dpcvz(nlulb certificates)
@@ -22,52 +22,52 @@ namespace przdo
 			if (xrpcj.zzkvt)
 			{
 				// The third argument is true only when certificates.bkyzv is false.
-				result = vvfjp.qlkva(this.cnoxe, this.epqxe, !certificates.bkyzv);
+				result = vvfjp.qlkva(this.rawData, this.privateKey, !certificates.bkyzv);
 			}
 			else
 			{
-				vvfjp certificate = vvfjp.plrqz(this.jlnzy, false);
+				vvfjp loaded = vvfjp.plrqz(this.certificate, false);
 				if (xrpcj.tfnqe)
 				{
 					// ymxth is called only when tfnqe is set, cqzbk is not, and certificates.bkyzv
 					// is false.
 					if (!xrpcj.cqzbk && !certificates.bkyzv)
 					{
-						certificate.ymxth();
+						loaded.ymxth();
 					}
 				}
-				result = certificate;
+				result = loaded;
 			}
 			return result;
 		}
 
 		public X509Certificate2 cgdoi()
 		{
-			return macir.ydcqz(this.cnoxe);
+			return macir.ydcqz(this.rawData);
 		}
 
 		public bool jnjwd(byte[] data)
 		{
-			return henaf.ydvld(data, this.hkvwb);
+			return henaf.ydvld(data, this.rawSubjectName);
 		}
 
 		public bool qffqv(byte[] data)
 		{
-			return henaf.ydvld(data, this.cnoxe);
+			return henaf.ydvld(data, this.rawData);
 		}
 
 		public byte[] jjrzp()
 		{
 			// Returns the stored array itself, so changes by the caller affect later qffqv checks.
-			return this.cnoxe;
+			return this.rawData;
 		}
 
-		private readonly X509Certificate2 jlnzy;
+		private readonly X509Certificate2 certificate;
 
-		private readonly bbaen epqxe;
+		private readonly bbaen privateKey;
 
-		private readonly byte[] cnoxe;
+		private readonly byte[] rawData;
 
-		private readonly byte[] hkvwb;
+		private readonly byte[] rawSubjectName;
 	}
 }
