@@ -311,8 +311,8 @@ namespace bovsh
 				invalidCharsEnabled = value;
 				if (value)
 				{
-					crwzx = wsuma.pkjmt;
-					pktlr = wsuma.musuj;
+					crwzx = wsuma.InvalidNameChars;
+					pktlr = wsuma.InvalidPathChars;
 				}
 				else
 				{

@@ -101,9 +101,9 @@ namespace gxmkg
 						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
 
-				ushort id = ijbbq.rhfhl(rawData, ref offset);			// extra field signature
+				ushort id = ijbbq.ReadUInt16(rawData, ref offset);			// extra field signature
 
-				ushort fieldLength = ijbbq.rhfhl(rawData, ref offset);		// extra field data length
+				ushort fieldLength = ijbbq.ReadUInt16(rawData, ref offset);		// extra field data length
 
 				if (offset + fieldLength > length)
 					throw new ZipException("Invalid or corrupted ZIP archive.",
@@ -428,20 +428,20 @@ namespace gxmkg
 
 				if (zipItem.IsCentralDirectoryHeader) {			// central
 					if (length == 0x1C) {
-						uncompressedSize = ijbbq.bhfox(data, ref offset);		// 64b signed integer
-						compressedSize	= ijbbq.bhfox(data, ref offset);
-						headerOffset = ijbbq.bhfox(data, ref offset);
-						diskNumber = ijbbq.lotfi(data, ref offset);			// 32b unsigned integer
+						uncompressedSize = ijbbq.ReadInt64(data, ref offset);		// 64b signed integer
+						compressedSize	= ijbbq.ReadInt64(data, ref offset);
+						headerOffset = ijbbq.ReadInt64(data, ref offset);
+						diskNumber = ijbbq.ReadUInt32(data, ref offset);			// 32b unsigned integer
 						return;
 					}
 					else if (length == 0x18) {
-						uncompressedSize = ijbbq.bhfox(data, ref offset);
-						compressedSize	= ijbbq.bhfox(data, ref offset);
-						headerOffset = ijbbq.bhfox(data, ref offset);
+						uncompressedSize = ijbbq.ReadInt64(data, ref offset);
+						compressedSize	= ijbbq.ReadInt64(data, ref offset);
+						headerOffset = ijbbq.ReadInt64(data, ref offset);
 						return;
 					}
 					else if (length == 0x04) {
-						diskNumber = ijbbq.lotfi(data, ref offset);
+						diskNumber = ijbbq.ReadUInt32(data, ref offset);
 						return;
 					}
 					else {
@@ -453,7 +453,7 @@ namespace gxmkg
 								throw new ZipException("Invalid or corrupted ZIP archive.",
 									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
-							uncompressedSize = ijbbq.bhfox(data, ref offset);
+							uncompressedSize = ijbbq.ReadInt64(data, ref offset);
 							length -= 8;
 						}
 						if (zipItem.CompressedLength32 == 0xFFFFFFFF) {
@@ -461,7 +461,7 @@ namespace gxmkg
 								throw new ZipException("Invalid or corrupted ZIP archive.",
 									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
-							compressedSize = ijbbq.bhfox(data, ref offset);
+							compressedSize = ijbbq.ReadInt64(data, ref offset);
 							length -= 8;
 						}
 						if (zipItem.LocalHeaderOffset32 == 0xFFFFFFFF) {
@@ -469,7 +469,7 @@ namespace gxmkg
 								throw new ZipException("Invalid or corrupted ZIP archive.",
 									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
-							headerOffset = ijbbq.bhfox(data, ref offset);
+							headerOffset = ijbbq.ReadInt64(data, ref offset);
 							length -= 8;
 						}
 						if (zipItem.DiskNumber == 0xFFFF) {
@@ -477,19 +477,19 @@ namespace gxmkg
 								throw new ZipException("Invalid or corrupted ZIP archive.",
 									new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 
-							diskNumber = ijbbq.lotfi(data, ref offset);
+							diskNumber = ijbbq.ReadUInt32(data, ref offset);
 							length -= 4;
 						}
 					}
 				}
 				else {		// local
 					if (length == 0x10) {
-						uncompressedSize = ijbbq.bhfox(data, ref offset);		// 64b signed integer
-						compressedSize = ijbbq.bhfox(data, ref offset);
+						uncompressedSize = ijbbq.ReadInt64(data, ref offset);		// 64b signed integer
+						compressedSize = ijbbq.ReadInt64(data, ref offset);
 						return;
 					}
 					else if (length == 0x08) {
-						long value = ijbbq.bhfox(data, ref offset);
+						long value = ijbbq.ReadInt64(data, ref offset);
 						// A single 8-byte value in a local header belongs to whichever size is
 						// marked 0xFFFFFFFF; with both marked, one value cannot cover them.
 						if (zipItem.UncompressedLength32 == 0xFFFFFFFF && zipItem.CompressedLength32 != 0xFFFFFFFF) {
@@ -542,19 +542,19 @@ namespace gxmkg
 			public override void Write(byte[] buffer, ref int offset)
 			{
 				Offset = offset;
-				ijbbq.lctdc(Zip64FieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
+				ijbbq.WriteUInt16(Zip64FieldId, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)(Length - 4), buffer, ref offset);
 				if (uncompressedSize != null) {
-					ijbbq.rshcl((long)uncompressedSize, buffer, ref offset);
+					ijbbq.WriteInt64((long)uncompressedSize, buffer, ref offset);
 				}
 				if (compressedSize != null) {
-					ijbbq.rshcl((long)compressedSize, buffer, ref offset);
+					ijbbq.WriteInt64((long)compressedSize, buffer, ref offset);
 				}
 				if (headerOffset != null) {
-					ijbbq.rshcl((long)headerOffset, buffer, ref offset);
+					ijbbq.WriteInt64((long)headerOffset, buffer, ref offset);
 				}
 				if (diskNumber != null) {
-					ijbbq.cdtaw((uint)diskNumber, buffer, ref offset);
+					ijbbq.WriteUInt32((uint)diskNumber, buffer, ref offset);
 				}
 
 				IsDirty = false;
@@ -621,15 +621,15 @@ namespace gxmkg
 				while (length >= 0x04) {
 					if (HasSignature == false) {
 						// data signature
-						if (Signature != ijbbq.lotfi(data, ref offset)) return;		// none
+						if (Signature != ijbbq.ReadUInt32(data, ref offset)) return;		// none
 						HasSignature = true;
 
 						length -= 0x04;
 						if (length < 0x04) break;
 					}
 
-					ushort tag = ijbbq.rhfhl(data, ref offset);			// empty extra field signature
-					ushort tagLength = ijbbq.rhfhl(data, ref offset);			// empty extra field data length
+					ushort tag = ijbbq.ReadUInt16(data, ref offset);			// empty extra field signature
+					ushort tagLength = ijbbq.ReadUInt16(data, ref offset);			// empty extra field data length
 
 					length -= 0x04;
 					if (tagLength > length) {
@@ -669,13 +669,13 @@ namespace gxmkg
 			public override void Write(byte[] buffer, ref int offset)
 			{
 				Offset = offset;
-				ijbbq.lctdc(PaddingFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
-				ijbbq.cdtaw(Signature, buffer, ref offset);
+				ijbbq.WriteUInt16(PaddingFieldId, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)(Length - 4), buffer, ref offset);
+				ijbbq.WriteUInt32(Signature, buffer, ref offset);
 
 				if (EmptySpaceLength > 0) {
-					ijbbq.lctdc(EmptySpaceTag, buffer, ref offset);
-					ijbbq.lctdc(EmptySpaceLength, buffer, ref offset);
+					ijbbq.WriteUInt16(EmptySpaceTag, buffer, ref offset);
+					ijbbq.WriteUInt16(EmptySpaceLength, buffer, ref offset);
 
 					// ignoring actual data for now
 					offset += EmptySpaceLength;
@@ -808,8 +808,8 @@ namespace gxmkg
 						new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 					}
 
-					ushort tag = ijbbq.rhfhl(data, ref offset);			// attribute tag
-					ushort tagLength = ijbbq.rhfhl(data, ref offset);			// attribute size
+					ushort tag = ijbbq.ReadUInt16(data, ref offset);			// attribute tag
+					ushort tagLength = ijbbq.ReadUInt16(data, ref offset);			// attribute size
 
 					if (offset + tagLength > end) {
 						throw new ZipException("Invalid or corrupted ZIP archive.",
@@ -842,7 +842,7 @@ namespace gxmkg
 
 			private static DateTime? ReadFileTime(byte[] data, ref int offset)
 			{
-				long fileTime = ijbbq.bhfox(data, ref offset);
+				long fileTime = ijbbq.ReadInt64(data, ref offset);
 
 				// A zero file time means the value is not set.
 				return (fileTime != 0) ? (DateTime?)DateTime.FromFileTime(fileTime) : null;
@@ -864,13 +864,13 @@ namespace gxmkg
 			public override void Write(byte[] buffer, ref int offset)
 			{
 				Offset = offset;
-				ijbbq.lctdc(NtfsFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
-				ijbbq.cdtaw(0x00000000, buffer, ref offset);
+				ijbbq.WriteUInt16(NtfsFieldId, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)(Length - 4), buffer, ref offset);
+				ijbbq.WriteUInt32(0x00000000, buffer, ref offset);
 
 				if (timesLength > 0) {
-					ijbbq.lctdc(TimeTag, buffer, ref offset);
-					ijbbq.lctdc((ushort)timesLength, buffer, ref offset);
+					ijbbq.WriteUInt16(TimeTag, buffer, ref offset);
+					ijbbq.WriteUInt16((ushort)timesLength, buffer, ref offset);
 
 					if (HasLastModified) WriteFileTime(lastModified, buffer, ref offset);
 
@@ -892,10 +892,10 @@ namespace gxmkg
 			{
 				if (value != null && value != DateTime.MinValue) {
 					DateTime time = (DateTime)value;
-					ijbbq.rshcl(time.ToFileTime(), buffer, ref offset);
+					ijbbq.WriteInt64(time.ToFileTime(), buffer, ref offset);
 				}
 				else {
-					ijbbq.rshcl(0, buffer, ref offset);
+					ijbbq.WriteInt64(0, buffer, ref offset);
 				}
 			}
 		}
@@ -939,9 +939,9 @@ namespace gxmkg
 
 				// source extra field data length == 2
 				// data integrity is not checked
-				ijbbq.rhfhl(data, ref offset);							// original extra field data length
+				ijbbq.ReadUInt16(data, ref offset);							// original extra field data length
 
-				switch ((hfnbd)ijbbq.rhfhl(data, ref offset)) {		// algorithm
+				switch ((hfnbd)ijbbq.ReadUInt16(data, ref offset)) {		// algorithm
 					case hfnbd.setnh:
 						Algorithm = EncryptionAlgorithm.Aes128;
 						break;
@@ -956,8 +956,8 @@ namespace gxmkg
 						break;
 				}
 
-				Strength = ijbbq.rhfhl(data, ref offset);						// strength
-				KeyLength =	(fsqwo)ijbbq.rhfhl(data, ref offset);		// key length
+				Strength = ijbbq.ReadUInt16(data, ref offset);						// strength
+				KeyLength =	(fsqwo)ijbbq.ReadUInt16(data, ref offset);		// key length
 
 				offset += (length - 8);
 			}
@@ -971,12 +971,12 @@ namespace gxmkg
 					Array.Copy(parent.rawData, Offset + 0x0C, buffer, offset + 0x0C, (Length - 0x0C));
 				}
 				Offset = offset;
-				ijbbq.lctdc(StrongEncryptionFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
-				ijbbq.lctdc(0x02, buffer, ref offset);
-				ijbbq.lctdc((ushort)Algorithm, buffer, ref offset);
-				ijbbq.lctdc((ushort)Strength, buffer, ref offset);
-				ijbbq.lctdc((ushort)KeyLength, buffer, ref offset);
+				ijbbq.WriteUInt16(StrongEncryptionFieldId, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)(Length - 4), buffer, ref offset);
+				ijbbq.WriteUInt16(0x02, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)Algorithm, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)Strength, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)KeyLength, buffer, ref offset);
 				// Jumps past the copied bytes so the next field follows this one.
 				offset = Offset + Length;	// skip unknown part of the extra field
 
@@ -1033,8 +1033,8 @@ namespace gxmkg
 
 				byte[] data = owner.rawData;
 
-				vendorVersion = ijbbq.rhfhl(data, ref offset);					// vendor version
-				ushort vendor = ijbbq.rhfhl(data, ref offset);			// vendor ID ("AE")
+				vendorVersion = ijbbq.ReadUInt16(data, ref offset);					// vendor version
+				ushort vendor = ijbbq.ReadUInt16(data, ref offset);			// vendor ID ("AE")
 				byte strengthCode = data[offset++];								// encryption strength
 
 				// The strength byte is read only under the "AE" vendor id; any other vendor leaves
@@ -1056,7 +1056,7 @@ namespace gxmkg
 					}
 				}
 
-				compressionMethod = (CompressionMethod)ijbbq.rhfhl(data, ref offset);		// compression method
+				compressionMethod = (CompressionMethod)ijbbq.ReadUInt16(data, ref offset);		// compression method
 
 				offset += (length - 0x07);
 
@@ -1071,20 +1071,20 @@ namespace gxmkg
 					Array.Copy(parent.rawData, Offset + 0x0B, buffer, offset + 0x0B, (Length - 0x0B));
 				}
 				Offset = offset;
-				ijbbq.lctdc(AesFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
-				ijbbq.lctdc(vendorVersion, buffer, ref offset);
+				ijbbq.WriteUInt16(AesFieldId, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)(Length - 4), buffer, ref offset);
+				ijbbq.WriteUInt16(vendorVersion, buffer, ref offset);
 				switch (algorithm) {
 					case EncryptionAlgorithm.Aes128:
-						ijbbq.lctdc(VendorId, buffer, ref offset);
+						ijbbq.WriteUInt16(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x01;
 						break;
 					case EncryptionAlgorithm.Aes192:
-						ijbbq.lctdc(VendorId, buffer, ref offset);
+						ijbbq.WriteUInt16(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x02;
 						break;
 					case EncryptionAlgorithm.Aes256:
-						ijbbq.lctdc(VendorId, buffer, ref offset);
+						ijbbq.WriteUInt16(VendorId, buffer, ref offset);
 						buffer[offset++] = 0x03;
 						break;
 					// ecaiv writes no vendor id or strength byte; the skip to Offset + Length keeps
@@ -1094,7 +1094,7 @@ namespace gxmkg
 					default:
 						throw new ZipException("Cannot perform operation. Invalid encryption algorithm.", ArchiveProblemType.InternalError);
 				}
-				ijbbq.lctdc((ushort)compressionMethod, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)compressionMethod, buffer, ref offset);
 				offset = Offset + Length;	// skip unknown part of the extra field
 
 				IsDirty = false;
@@ -1179,11 +1179,11 @@ namespace gxmkg
 				int start = offset;
 				byte[] data = owner.rawData;
 
-				crc = ijbbq.lotfi(data, ref offset);
-				Mode =	ijbbq.rhfhl(data, ref offset);
-				SizeOrDevice = ijbbq.lotfi(data, ref offset);
-				UserId = ijbbq.rhfhl(data, ref offset);
-				GroupId = ijbbq.rhfhl(data, ref offset);
+				crc = ijbbq.ReadUInt32(data, ref offset);
+				Mode =	ijbbq.ReadUInt16(data, ref offset);
+				SizeOrDevice = ijbbq.ReadUInt32(data, ref offset);
+				UserId = ijbbq.ReadUInt16(data, ref offset);
+				GroupId = ijbbq.ReadUInt16(data, ref offset);
 
 				// Tolerates a length field that is 4 short: the field counts if it ends exactly at
 				// the block end or leaves at least 4 bytes after it for a possibly uncounted CRC
@@ -1236,17 +1236,17 @@ namespace gxmkg
 			public override void Write(byte[] buffer, ref int offset)
 			{
 				Offset = offset;
-				ijbbq.lctdc(UnixFieldId, buffer, ref offset);
-				ijbbq.lctdc((ushort)(Length - 4), buffer, ref offset);
+				ijbbq.WriteUInt16(UnixFieldId, buffer, ref offset);
+				ijbbq.WriteUInt16((ushort)(Length - 4), buffer, ref offset);
 				// The CRC covers the bytes after it, so it is filled in only after they are
 				// written.
 				offset = offset + 4;		// placeholder for CRC-32 value
 				int dataStart = offset;
 
-				ijbbq.lctdc(Mode, buffer, ref offset);
-				ijbbq.cdtaw(SizeOrDevice, buffer, ref offset);
-				ijbbq.lctdc(UserId, buffer, ref offset);
-				ijbbq.lctdc(GroupId, buffer, ref offset);
+				ijbbq.WriteUInt16(Mode, buffer, ref offset);
+				ijbbq.WriteUInt32(SizeOrDevice, buffer, ref offset);
+				ijbbq.WriteUInt16(UserId, buffer, ref offset);
+				ijbbq.WriteUInt16(GroupId, buffer, ref offset);
 
 				if (LinkPath.Length > 0) {
 					byte[] path = parent.item.NameEncoding.GetBytes(LinkPath);
@@ -1259,7 +1259,7 @@ namespace gxmkg
 				crc = (uint)~checksum.Value;
 
 				int crcOffset = dataStart - 4;		// go back to the placeholder to write the CRC
-				ijbbq.cdtaw(crc, buffer, ref crcOffset);
+				ijbbq.WriteUInt32(crc, buffer, ref crcOffset);
 
 				IsDirty = false;
 			}

@@ -411,7 +411,7 @@ namespace Rebex.IO.Compression {
       }
       entry.ArchiveDirectory.Archive.StartOperation();
       try {
-        entry.ArchiveDirectory.MoveItem(this, kmyje.iuxtu(entry.NormalizedPath, newName));
+        entry.ArchiveDirectory.MoveItem(this, kmyje.ReplaceLastSegment(entry.NormalizedPath, newName));
       } finally {
         entry.ArchiveDirectory.Archive.FinishOperation();
       }
@@ -678,7 +678,7 @@ namespace gxmkg {
     /// directory, unlike a path that is not found at all.
     /// </summary>
     public ZipItemCollection GetDirectoryItems(string path) {
-      var normalized = kmyje.cfcqq(archive.Archive.Options, path, false);
+      var normalized = kmyje.SanitizePath(archive.Archive.Options, path, false);
       if (normalized.Length == 0) {
         return root.ChildItems;
       }
@@ -693,7 +693,7 @@ namespace gxmkg {
       return directory.ChildItems;
     }
     public ZipItem FindItem(string path) {
-      var normalized = kmyje.cfcqq(archive.Archive.Options, path, false);
+      var normalized = kmyje.SanitizePath(archive.Archive.Options, path, false);
       if (normalized.Length == 0) {
         return root.Item;
       }

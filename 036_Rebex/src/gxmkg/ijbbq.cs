@@ -8,32 +8,32 @@ namespace gxmkg
 	/// </summary>
 	internal static class ijbbq
 	{
-		public static ushort rhfhl(byte[] buffer, ref int pos)
+		public static ushort ReadUInt16(byte[] buffer, ref int pos)
 		{
 			return ctuek.kslye(buffer, ref pos);
 		}
 
-		public static uint lotfi(byte[] buffer, ref int pos)
+		public static uint ReadUInt32(byte[] buffer, ref int pos)
 		{
 			return ctuek.vjfal(buffer, ref pos);
 		}
 
-		public static long bhfox(byte[] buffer, ref int pos)
+		public static long ReadInt64(byte[] buffer, ref int pos)
 		{
 			return ctuek.cerag(buffer, ref pos);
 		}
 
-		public static void lctdc(ushort value, byte[] buffer, ref int pos)
+		public static void WriteUInt16(ushort value, byte[] buffer, ref int pos)
 		{
 			ctuek.fezxk(value, buffer, ref pos);
 		}
 
-		public static void cdtaw(uint value, byte[] buffer, ref int pos)
+		public static void WriteUInt32(uint value, byte[] buffer, ref int pos)
 		{
 			ctuek.wkqvf(value, buffer, ref pos);
 		}
 
-		public static void rshcl(long value, byte[] buffer, ref int pos)
+		public static void WriteInt64(long value, byte[] buffer, ref int pos)
 		{
 			ctuek.tiibz(value, buffer, ref pos);
 		}
@@ -42,7 +42,7 @@ namespace gxmkg
 		/// Copies zero bytes from a shared cache buffer that only grows up to 1024 bytes. For
 		/// example, length 3000 uses chunks of 1024+1024+952.
 		/// </summary>
-		public static void czhnt(int length, byte[] outbuf, ref int pos)
+		public static void WriteZeros(int length, byte[] outbuf, ref int pos)
 		{
 			// caching filled-up buffer
 			byte[] cachebuf = zeroBuffer;
@@ -67,7 +67,7 @@ namespace gxmkg
 			}
 		}
 
-		public static void eytga(byte[] arr, int start, int end, byte b)
+		public static void Fill(byte[] arr, int start, int end, byte b)
 		{
 			ctuek.hfhpg(arr, start, end, b);
 		}

@@ -23,9 +23,9 @@ namespace gxmkg
 		/// <param name="path">The path to sanitize.</param>
 		/// <param name="isDirectory">True if the path is directory.</param>
 		/// <returns></returns>
-		public static string cfcqq(wxlup metrics, string path, bool isDirectory)
+		public static string SanitizePath(wxlup metrics, string path, bool isDirectory)
 		{
-			return ipzyt(metrics, path, '/', isDirectory);
+			return SanitizePathWithSeparator(metrics, path, '/', isDirectory);
 		}
 
 		/// <summary>
@@ -36,7 +36,7 @@ namespace gxmkg
 		/// <param name="separator">Raplacement for path separator.</param>
 		/// <param name="isDirectory">True if the path is directory.</param>
 		/// <returns></returns>
-		public static string ipzyt(wxlup metrics, string path, char separator, bool isDirectory)
+		public static string SanitizePathWithSeparator(wxlup metrics, string path, char separator, bool isDirectory)
 		{
 			// Picks the dot-resolving sanitizer or the plain one, depending on the container
 			// metrics.
@@ -278,7 +278,7 @@ namespace gxmkg
 		/// </summary>
 		/// <param name="path"></param>
 		/// <returns></returns>
-		public static string irokc(string path)
+		public static string GetLastSegment(string path)
 		{
 			// Only '/' counts as a separator here, so the path is expected to be sanitized
 			// already.
@@ -295,7 +295,7 @@ namespace gxmkg
 		/// </summary>
 		/// <param name="path"></param>
 		/// <returns></returns>
-		public static string pabme(string path)
+		public static string GetParentPath(string path)
 		{
 			int i = path.LastIndexOf('/');
 
@@ -311,7 +311,7 @@ namespace gxmkg
 		/// <param name="originalPath"></param>
 		/// <param name="updatedLastSegment"></param>
 		/// <returns></returns>
-		public static string iuxtu(string originalPath, string updatedLastSegment)
+		public static string ReplaceLastSegment(string originalPath, string updatedLastSegment)
 		{
 			int i = originalPath.LastIndexOf('/');
 
@@ -324,7 +324,7 @@ namespace gxmkg
 		/// <summary>
 		/// Gets a value indicating whether the given string contains at least one unicode character.
 		/// </summary>
-		public static bool ysvnu(string s)
+		public static bool ContainsUnicode(string s)
 		{
 			for (int i = 0; i < s.Length; i++)
 			{
@@ -342,7 +342,7 @@ namespace gxmkg
 		/// Gets the file attributes from the full path on given ZIP file.
 		/// </summary>
 		/// <returns></returns>
-		public static System.IO.FileAttributes ibkib(string path, bool supported)
+		public static System.IO.FileAttributes GetFileAttributes(string path, bool supported)
 		{
 			// Returns None when there is no path or attributes are not supported, without touching
 			// the file system.
@@ -368,18 +368,18 @@ namespace gxmkg
 		/// <summary>
 		/// Directory separator, which is also valid separator for ZIP folder structure.
 		/// </summary>
-		public static readonly char[] hxtxx = new char[] { PlatformUtils.DirectorySeparatorChar, PlatformUtils.AltDirectorySeparatorChar };
+		public static readonly char[] DirectorySeparators = new char[] { PlatformUtils.DirectorySeparatorChar, PlatformUtils.AltDirectorySeparatorChar };
 
 		/// <summary>
 		/// Collection of unsorted invalid characters in a relative path of an entry in a ZIP file, which can not be used
 		/// on file systems, where separator for directory levels is slash (or backslash) and on Windows.
 		/// </summary>
-		public static readonly char[] pkjmt = Array.FindAll(PlatformUtils.GetInvalidFileNameChars(), ch => Array.IndexOf(hxtxx, ch) < 0);
+		public static readonly char[] InvalidNameChars = Array.FindAll(PlatformUtils.GetInvalidFileNameChars(), ch => Array.IndexOf(DirectorySeparators, ch) < 0);
 
 		/// <summary>
 		/// Collection of unsorted invalid characters in a relative path of an entry in a ZIP file, which can not be used
 		/// on file systems, where the separator for directory levels is only slash.
 		/// </summary>
-		public static readonly char[] musuj = PlatformUtils.GetInvalidPathChars();
+		public static readonly char[] InvalidPathChars = PlatformUtils.GetInvalidPathChars();
 	}
 }

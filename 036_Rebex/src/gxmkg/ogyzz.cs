@@ -4,13 +4,13 @@ namespace gxmkg
 {
 	internal static class ogyzz
 	{
-		public static uint wtmrn(DateTime time)
+		public static uint ToDosDateTime(DateTime time)
 		{
 			// Clamps to the DOS range 1980 through 2107 so the year fits in 7 bits.
-			if (time < gzlhl)
-				time = gzlhl;
-			else if (time > zesic)
-				time = zesic;
+			if (time < MinDosDate)
+				time = MinDosDate;
+			else if (time > MaxDosDate)
+				time = MaxDosDate;
 
 			return (uint)(((time.Year - 1980) << 25)
 				| (time.Month << 21)
@@ -20,7 +20,7 @@ namespace gxmkg
 				| (time.Second >> 1));
 		}
 
-		public static bool xzowj(uint value, out DateTime time)
+		public static bool TryFromDosDateTime(uint value, out DateTime time)
 		{
 			int year = (int)(value >> 25) + 1980;
 			int month = (int)(value >> 21) & 15;
@@ -43,8 +43,8 @@ namespace gxmkg
 			return true;
 		}
 
-		public static readonly DateTime gzlhl = new DateTime(1980, 1, 1, 0, 0, 0, 0);
+		public static readonly DateTime MinDosDate = new DateTime(1980, 1, 1, 0, 0, 0, 0);
 
-		public static readonly DateTime zesic = new DateTime(2107, 12, 31, 23, 59, 58, 0);
+		public static readonly DateTime MaxDosDate = new DateTime(2107, 12, 31, 23, 59, 58, 0);
 	}
 }

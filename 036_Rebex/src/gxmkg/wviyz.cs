@@ -252,7 +252,7 @@ namespace gxmkg
 				flags = (zxqru)input.ReadUInt16();
 				method = (tbeoz)input.ReadUInt16();
 				dosTime = input.ReadUInt32();
-				ogyzz.xzowj(dosTime, out lastWriteTime);
+				ogyzz.TryFromDosDateTime(dosTime, out lastWriteTime);
 				crc = input.ReadUInt32();
 				compressedLength = input.ReadUInt32();
 				uncompressedLength = input.ReadUInt32();
@@ -479,7 +479,7 @@ namespace gxmkg
 				}
 				// The sentinel from DOS-time conversion and DateTime.MinValue both mean "no usable
 				// time", so null is returned.
-				if (!(lastWriteTime == ogyzz.gzlhl) && !(lastWriteTime == DateTime.MinValue))
+				if (!(lastWriteTime == ogyzz.MinDosDate) && !(lastWriteTime == DateTime.MinValue))
 				{
 					return lastWriteTime;
 				}
@@ -519,7 +519,7 @@ namespace gxmkg
 			{
 				if (path == null)
 				{
-					path = kmyje.cfcqq(owner.grapg, rawName, false);
+					path = kmyje.SanitizePath(owner.grapg, rawName, false);
 					// An entry whose name reduces to an empty path is given "_" when the archive
 					// options ask for it.
 					if (path.Length == 0 && owner.grapg.sapgy)
@@ -537,7 +537,7 @@ namespace gxmkg
 			{
 				if (name == null)
 				{
-					name = kmyje.irokc(ppipm);
+					name = kmyje.GetLastSegment(ppipm);
 				}
 				return name;
 			}

@@ -400,7 +400,7 @@ namespace gxmkg {
 				}
 				// The sentinel value from ogyzz means there is no time, and it is reported as
 				// DateTime.MinValue.
-				if (this.lastWriteTime == ogyzz.gzlhl) {
+				if (this.lastWriteTime == ogyzz.MinDosDate) {
 					return DateTime.MinValue;
 				}
 				return this.lastWriteTime;
@@ -415,7 +415,7 @@ namespace gxmkg {
 					}
 					this.extraFields.NtfsField.LastModified = new DateTime?(value);
 					if (this.IsStored) {
-						this.dosDateTime = ogyzz.wtmrn(value);
+						this.dosDateTime = ogyzz.ToDosDateTime(value);
 						this.LocalHeader.UpdateModifiedTime(value, this.DosDateTime);
 						this.UpdateExtraFieldLength();
 					}
@@ -529,7 +529,7 @@ namespace gxmkg {
 		{
 			get {
 				if (this.normalizedPath == null) {
-					this.normalizedPath = kmyje.cfcqq(this.ArchiveDirectory.Archive.Options, this.path, false);
+					this.normalizedPath = kmyje.SanitizePath(this.ArchiveDirectory.Archive.Options, this.path, false);
 					// A path that normalizes to empty becomes "_" when the option is set, so the
 					// item still has a name.
 					if (this.normalizedPath.Length == 0 && this.archive.Archive.Options.sapgy) {
@@ -566,7 +566,7 @@ namespace gxmkg {
 		{
 			get {
 				if (this.fileName == null) {
-					this.fileName = kmyje.irokc(this.NormalizedPath);
+					this.fileName = kmyje.GetLastSegment(this.NormalizedPath);
 				}
 				return this.fileName;
 			}
@@ -666,7 +666,7 @@ namespace gxmkg {
 
 		public static yurvf CreateDirectory(qyouw owner, string itemPath, rbbzq info)
 		{
-			itemPath = kmyje.cfcqq(owner.Archive.Options, itemPath, false);
+			itemPath = kmyje.SanitizePath(owner.Archive.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, true, info);
 			item.InitializeDirectory();
 			return item;
@@ -674,7 +674,7 @@ namespace gxmkg {
 
 		public static yurvf CreateFile(qyouw owner, string itemPath, ggqgh zip64Mode, CompressionMethod method, rbbzq info, zxqru itemFlags, wubco version, FileAttributes attributes)
 		{
-			itemPath = kmyje.cfcqq(owner.Archive.Options, itemPath, false);
+			itemPath = kmyje.SanitizePath(owner.Archive.Options, itemPath, false);
 			yurvf item = new yurvf(owner, itemPath, false, info);
 			item.InitializeHeader(zip64Mode, method, itemFlags, version, attributes);
 			return item;
@@ -725,7 +725,7 @@ namespace gxmkg {
 			flags = (zxqru)archive.ArchiveStream.ReadUInt16();
 			compressionMethod = (CompressionMethod)archive.ArchiveStream.ReadUInt16();
 			dosDateTime = archive.ArchiveStream.ReadUInt32();
-			ogyzz.xzowj(dosDateTime, out lastWriteTime);
+			ogyzz.TryFromDosDateTime(dosDateTime, out lastWriteTime);
 			crc32 = archive.ArchiveStream.ReadUInt32();
 			compressedLength = archive.ArchiveStream.ReadUInt32();
 			uncompressedLength = archive.ArchiveStream.ReadUInt32();
@@ -892,10 +892,10 @@ namespace gxmkg {
 			RaiseVersionNeeded(version);
 			flags = itemFlags;
 			compressionMethod = method;
-			dosDateTime = ogyzz.wtmrn(lastWriteTime);
+			dosDateTime = ogyzz.ToDosDateTime(lastWriteTime);
 			// The UTF-8 flag is set when the path or comment needs it; this must happen before the
 			// lengths below are computed in that encoding.
-			if (kmyje.ysvnu(path) || kmyje.ysvnu(comment)) {
+			if (kmyje.ContainsUnicode(path) || kmyje.ContainsUnicode(comment)) {
 				flags |= zxqru.jzaki;
 			}
 			int byteCount = nwvzm.GetByteCount(path);

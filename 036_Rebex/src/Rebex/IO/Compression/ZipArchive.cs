@@ -775,7 +775,7 @@ namespace Rebex.IO.Compression
 		{
 			if (path == null || path.Length == 0) return Options.gdmvq;
 
-			string normalized = wsuma.ipzyt(Options, path, Options.cftwd[0], true);
+			string normalized = wsuma.SanitizePathWithSeparator(Options, path, Options.cftwd[0], true);
 			// A trailing separator in the input is kept, so a directory path stays a directory
 			// after normalization.
 			if (normalized.Length > 0 && path.Length > 0 && Array.IndexOf(Options.cftwd, path[path.Length - 1]) >= 0)
@@ -892,7 +892,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckAddArguments(string pathOrMask, string archiveDirectoryPath, TraversalMode mode, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
-			CheckPathOrMask("sourcePathOrMask", pathOrMask, mode, wsuma.hxtxx);
+			CheckPathOrMask("sourcePathOrMask", pathOrMask, mode, wsuma.DirectorySeparators);
 			CheckCanAdd(archiveDirectoryPath, transferMethod, action);
 		}
 
@@ -1886,7 +1886,7 @@ namespace Rebex.IO.Compression
 				// A target ending in a separator means a directory, so the source file name is
 				// appended to it. For example, moving "a/b.txt" to "c/" gives "c/b.txt".
 				if (toPath[toPath.Length - 1] == '/' || toPath[toPath.Length - 1] == '\\') toPath += Path.GetFileName(fromPath);
-				toPath = wsuma.cfcqq(options, toPath, false);
+				toPath = wsuma.SanitizePath(options, toPath, false);
 				archiveDirectory.MoveItem(item, toPath);
 			}
 			finally
@@ -2503,7 +2503,7 @@ namespace Rebex.IO.Compression
 				}
 				else
 				{
-					attributes = wsuma.ibkib(sourcePath, options.hwrps);
+					attributes = wsuma.GetFileAttributes(sourcePath, options.hwrps);
 					switch (method)
 					{
 						case CompressionMethod.NoCompression:
@@ -3559,7 +3559,7 @@ namespace Rebex.IO.Compression
 		private static tmgqa AddToArchive(string zipFilePath, string sourcePathOrMask, string archiveDirectoryPath, TraversalMode mode, TransferMethod transferMethod, ActionOnExistingFiles action, bool reserved)
 		{
 			// kontrola parametru
-			CheckArchivePathAndMask(zipFilePath, "sourcePathOrMask", sourcePathOrMask, mode, wsuma.hxtxx);
+			CheckArchivePathAndMask(zipFilePath, "sourcePathOrMask", sourcePathOrMask, mode, wsuma.DirectorySeparators);
 			if (archiveDirectoryPath != null)
 			{
 				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");

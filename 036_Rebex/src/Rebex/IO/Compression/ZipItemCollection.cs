@@ -101,7 +101,7 @@ namespace Rebex.IO.Compression
 				if (Count == 0) return null;
 				// The path is normalized with the archive's options on every lookup, so it matches
 				// the stored keys.
-				string key = kmyje.cfcqq(this[0].Entry.ArchiveDirectory.Archive.Options, path, false); // slow but less problematic (lifetime, consistency)
+				string key = kmyje.SanitizePath(this[0].Entry.ArchiveDirectory.Archive.Options, path, false); // slow but less problematic (lifetime, consistency)
 
 				return (ZipItem)items.kkccq(key);
 			}
