@@ -11,10 +11,10 @@ namespace gxmkg {
     internal class cwofc {
 
         private const uint LocatorSignature = 0x07064b50;
-        public const Int64 uabye = 20;
+        public const Int64 Length = 20;
 
         private uint diskNumber;
-        public long xglna;
+        public long RecordOffset;
         private uint totalDisks;
 
         private readonly kymwi directory;
@@ -33,7 +33,7 @@ namespace gxmkg {
             }
 
             diskNumber = directory.ArchiveStream.ReadUInt32();
-            xglna = directory.ArchiveStream.ReadInt64();
+            RecordOffset = directory.ArchiveStream.ReadInt64();
             totalDisks = directory.ArchiveStream.ReadUInt32();
 
             // A non-zero disk number or more than one disk means a spanned archive, which is
@@ -47,7 +47,7 @@ namespace gxmkg {
         /// Probes for the locator signature; a negative offset means no room before the end record,
         /// so false without reading.
         /// </summary>
-        public static Boolean kiaka(kymwi owner, Int64 offset) {
+        public static Boolean Exists(kymwi owner, Int64 offset) {
             if (offset < 0) {
                 return false;
             }
@@ -55,10 +55,10 @@ namespace gxmkg {
             return LocatorSignature == owner.ArchiveStream.ReadUInt32();
         }
 
-        public void sewyw() {
+        public void Write() {
             directory.ArchiveStream.WriteUInt32(LocatorSignature);
             directory.ArchiveStream.WriteUInt32(diskNumber);
-            directory.ArchiveStream.WriteInt64(xglna);
+            directory.ArchiveStream.WriteInt64(RecordOffset);
             directory.ArchiveStream.WriteUInt32(totalDisks);
         }
     }

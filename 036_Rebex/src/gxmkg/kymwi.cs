@@ -87,10 +87,10 @@ internal class kymwi
             {
                 zip64Record = new qeagb(this);
             }
-            zip64Record.sjldd = diskEntryCount;
-            zip64Record.vhsdh = totalEntryCount;
-            zip64Record.ddwjl = centralDirectorySize;
-            zip64Record.nabhp = centralDirectoryOffset;
+            zip64Record.DiskEntryCount = diskEntryCount;
+            zip64Record.TotalEntryCount = totalEntryCount;
+            zip64Record.CentralDirectorySize = centralDirectorySize;
+            zip64Record.CentralDirectoryOffset = centralDirectoryOffset;
             return zip64Record;
         }
     }
@@ -107,7 +107,7 @@ internal class kymwi
             {
                 zip64Locator = new cwofc(this);
             }
-            zip64Locator.xglna = CentralDirectoryEnd;
+            zip64Locator.RecordOffset = CentralDirectoryEnd;
             return zip64Locator;
         }
     }
@@ -214,7 +214,7 @@ internal class kymwi
     public long CentralDirectoryEnd => CentralDirectoryPosition + CentralDirectorySize;
 
     /// <summary>
-    /// Where the plain end record starts. With the extension, the extension record (bmonv bytes)
+    /// Where the plain end record starts. With the extension, the extension record (TotalLength bytes)
     /// and the 20-byte locator come first.
     /// </summary>
     public long EndRecordPosition
@@ -223,7 +223,7 @@ internal class kymwi
         {
             if (RequiresZip64)
             {
-                return CentralDirectoryEnd + Zip64Record.bmonv + 20;
+                return CentralDirectoryEnd + Zip64Record.TotalLength + cwofc.Length;
             }
             return CentralDirectoryEnd;
         }
@@ -358,17 +358,17 @@ internal class kymwi
                 hasExtraData = true;
             }
             // The locator, if present, occupies the 20 bytes right before the end record.
-            locatorPosition = recordPosition - 20;
+            locatorPosition = recordPosition - cwofc.Length;
             // The extension is read either when a field holds its all-ones marker or when a
             // locator is detected anyway. Its 64-bit values replace the 16- and 32-bit ones.
-            if (RequiresZip64 || cwofc.kiaka(this, locatorPosition))
+            if (RequiresZip64 || cwofc.Exists(this, locatorPosition))
             {
                 zip64Locator = new cwofc(this, locatorPosition);
-                zip64Record = new qeagb(this, zip64Locator.xglna, locatorPosition);
-                diskEntryCount = zip64Record.sjldd;
-                totalEntryCount = zip64Record.vhsdh;
-                centralDirectorySize = zip64Record.ddwjl;
-                centralDirectoryOffset = zip64Record.nabhp;
+                zip64Record = new qeagb(this, zip64Locator.RecordOffset, locatorPosition);
+                diskEntryCount = zip64Record.DiskEntryCount;
+                totalEntryCount = zip64Record.TotalEntryCount;
+                centralDirectorySize = zip64Record.CentralDirectorySize;
+                centralDirectoryOffset = zip64Record.CentralDirectoryOffset;
             }
             if (diskEntryCount != totalEntryCount)
             {
@@ -387,7 +387,7 @@ internal class kymwi
             }
             else
             {
-                ArchiveStart = locatorPosition - zip64Record.bmonv - CentralDirectorySize - CentralDirectoryOffset;
+                ArchiveStart = locatorPosition - zip64Record.TotalLength - CentralDirectorySize - CentralDirectoryOffset;
             }
             // A negative prefix means the recorded size and offset point outside the stream.
             if (ArchiveStart < 0)
@@ -415,7 +415,7 @@ internal class kymwi
             {
                 throw new ZipException("Unable to save file without the Zip64 extension (archive is too large).", ArchiveProblemType.OperationFailure);
             }
-            Zip64Record.hbmic(Zip64Locator);
+            Zip64Record.Write(Zip64Locator);
         }
         if (ArchiveStream.Position != EndRecordPosition)
         {
@@ -451,7 +451,7 @@ internal class kymwi
     /// </summary>
     public void CheckVersion()
     {
-        wubco version = ((zip64Record == null) ? wubco.uutcj : zip64Record.gcsuv);
+        wubco version = ((zip64Record == null) ? wubco.uutcj : zip64Record.VersionNeeded);
         if ((ushort)version > 45)
         {
             string message = ((version == wubco.ylvsh) ? "This file uses PKWARE's proprietary encryption algorithm." : StringUtil.Format("This file uses unsupported features introduced in ZIP format version '{0}'.", (int)(ushort)version));

@@ -12,38 +12,38 @@ namespace gxmkg {
     internal class qeagb {
 
         private const UInt32 RecordSignature = 0x06064b50;
-        public const Int64 dupdi = 56;
+        public const Int64 FixedLength = 56;
         private readonly kymwi directory;
 
-        public readonly Int64 bmonv;
+        public readonly Int64 TotalLength;
 
         private Int64 recordSize;
         private wubco versionMadeBy;
         private HostSystem madeByHost;
-        public wubco gcsuv;
+        public wubco VersionNeeded;
         private HostSystem neededHost;
         private UInt32 diskNumber;
         private UInt32 centralDirectoryDisk;
 
-        public Int64 sjldd;
-        public Int64 vhsdh;
-        public Int64 ddwjl;
-        public Int64 nabhp;
+        public Int64 DiskEntryCount;
+        public Int64 TotalEntryCount;
+        public Int64 CentralDirectorySize;
+        public Int64 CentralDirectoryOffset;
 
         private byte[] extensibleData;
 
         public qeagb(kymwi owner) {
             directory = owner;
-            bmonv = dupdi;
+            TotalLength = FixedLength;
             // The stored size excludes the 4-byte signature and the 8-byte size field itself, so
             // 56 - 12 = 44.
-            recordSize = dupdi - 12;
+            recordSize = FixedLength - 12;
             versionMadeBy = wubco.nfbyt;
-            gcsuv = wubco.nfbyt;
-            sjldd = owner.DiskEntryCount;
-            vhsdh = owner.TotalEntryCount;
-            ddwjl = owner.CentralDirectorySize;
-            nabhp = owner.CentralDirectoryOffset;
+            VersionNeeded = wubco.nfbyt;
+            DiskEntryCount = owner.DiskEntryCount;
+            TotalEntryCount = owner.TotalEntryCount;
+            CentralDirectorySize = owner.CentralDirectorySize;
+            CentralDirectoryOffset = owner.CentralDirectoryOffset;
             extensibleData = new Byte[0];
         }
 
@@ -53,7 +53,7 @@ namespace gxmkg {
             directory.ArchiveStream.Seek(offset, SeekOrigin.Begin);
 
             Int64 recordStart = offset;
-            Int64 lastStart = end - dupdi; // -4(header)-8(head-size)-44(mandatory)
+            Int64 lastStart = end - FixedLength; // -4(header)-8(head-size)-44(mandatory)
 
             if (offset > lastStart) {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Offset in ZIP64 end-of-central-directory record refers to illegal position.", ArchiveProblemType.CorruptedArchive));
@@ -75,23 +75,23 @@ namespace gxmkg {
             }
             versionMadeBy = (wubco)directory.ArchiveStream.ReadByte();
             madeByHost = (HostSystem)directory.ArchiveStream.ReadByte();
-            gcsuv = (wubco)directory.ArchiveStream.ReadByte();
+            VersionNeeded = (wubco)directory.ArchiveStream.ReadByte();
             neededHost = (HostSystem)directory.ArchiveStream.ReadByte();
             diskNumber = directory.ArchiveStream.ReadUInt32();
             centralDirectoryDisk = directory.ArchiveStream.ReadUInt32();
-            sjldd = directory.ArchiveStream.ReadInt64();
-            vhsdh = directory.ArchiveStream.ReadInt64();
-            ddwjl = directory.ArchiveStream.ReadInt64();
-            nabhp = directory.ArchiveStream.ReadInt64();
+            DiskEntryCount = directory.ArchiveStream.ReadInt64();
+            TotalEntryCount = directory.ArchiveStream.ReadInt64();
+            CentralDirectorySize = directory.ArchiveStream.ReadInt64();
+            CentralDirectoryOffset = directory.ArchiveStream.ReadInt64();
 
             Int64 recordEnd = recordStart + recordSize;
             if (recordEnd > end) {
                 throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Size in ZIP64 end-of-central-directory record refers beyond the valid position range.", ArchiveProblemType.CorruptedArchive));
             }
 
-            if (recordEnd == end || (recordEnd + 12 == end && recordSize == dupdi - 12)) {
+            if (recordEnd == end || (recordEnd + 12 == end && recordSize == FixedLength - 12)) {
                 extensibleData = new Byte[0];
-                bmonv = dupdi;
+                TotalLength = FixedLength;
             } else {
                 // A trailing 12 bytes are taken into the record when 12 or more remain before
                 // end.
@@ -99,22 +99,22 @@ namespace gxmkg {
                     recordEnd += 12;
                 }
 
-                bmonv = recordEnd - recordStart;
+                TotalLength = recordEnd - recordStart;
 
                 // sanity check (otherwise we may allocate a lot of RAM)
-                if (bmonv - dupdi > 8388608) {
+                if (TotalLength - FixedLength > 8388608) {
                     throw new ZipException("ZIP64 end-of-central-directory record is too long.", ArchiveProblemType.UnsupportedFeature);
                 }
 
-                recordSize = bmonv - 12;
-                extensibleData = new Byte[bmonv - dupdi];
+                recordSize = TotalLength - 12;
+                extensibleData = new Byte[TotalLength - FixedLength];
                 directory.ArchiveStream.ReadExactly(extensibleData, 0, extensibleData.Length);
             }
         }
 
-        public void hbmic(cwofc locator) {
+        public void Write(cwofc locator) {
             // The record must be written exactly where the locator says it starts.
-            if (directory.ArchiveStream.Position != locator.xglna) {
+            if (directory.ArchiveStream.Position != locator.RecordOffset) {
                 throw new ZipException("Cannot perform operation. Position within the stream is invalid.", ArchiveProblemType.InternalError);
             }
 
@@ -122,14 +122,14 @@ namespace gxmkg {
             directory.ArchiveStream.WriteInt64(recordSize);
             directory.ArchiveStream.WriteByte((byte)versionMadeBy);
             directory.ArchiveStream.WriteByte((byte)madeByHost);
-            directory.ArchiveStream.WriteByte((byte)gcsuv);
+            directory.ArchiveStream.WriteByte((byte)VersionNeeded);
             directory.ArchiveStream.WriteByte((byte)neededHost);
             directory.ArchiveStream.WriteUInt32(diskNumber);
             directory.ArchiveStream.WriteUInt32(centralDirectoryDisk);
-            directory.ArchiveStream.WriteInt64(sjldd);
-            directory.ArchiveStream.WriteInt64(vhsdh);
-            directory.ArchiveStream.WriteInt64(ddwjl);
-            directory.ArchiveStream.WriteInt64(nabhp);
+            directory.ArchiveStream.WriteInt64(DiskEntryCount);
+            directory.ArchiveStream.WriteInt64(TotalEntryCount);
+            directory.ArchiveStream.WriteInt64(CentralDirectorySize);
+            directory.ArchiveStream.WriteInt64(CentralDirectoryOffset);
 
             if (extensibleData.Length > 0) {
                 directory.ArchiveStream.Write(extensibleData, 0, extensibleData.Length);
@@ -137,11 +137,11 @@ namespace gxmkg {
 
             // The count check comes after the record is written, so the stream already holds it
             // when this throws.
-            if (vhsdh > Int32.MaxValue) {
+            if (TotalEntryCount > Int32.MaxValue) {
                 throw new ZipException("Too many entries in the ZIP archive.", ArchiveProblemType.UnsupportedFeature);
             }
 
-            locator.sewyw();
+            locator.Write();
         }
     }
 }
