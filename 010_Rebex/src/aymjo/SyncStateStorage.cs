@@ -34,7 +34,7 @@ namespace aymjo
 		/// Find a recursion storage item in dictionary based on key.
 		/// </summary>
 		/// <param name="breakerKey"></param>
-		public vtgxn<TA, TR> dlezb<TA, TR>(object breakerKey)
+		public vtgxn<TA, TR> FindBreaker<TA, TR>(object breakerKey)
 		{
 			bmodj item;
 			breakers.TryGetValue(breakerKey, out item);
@@ -46,7 +46,7 @@ namespace aymjo
 		/// Remove a breaker from the list because we're about to dispose it.
 		/// </summary>
 		/// <param name="breakerKey"></param>
-		public void iivcr(object breakerKey)
+		public void RemoveBreaker(object breakerKey)
 		{
 			bmodj iem;
 			breakers.TryRemove(breakerKey, out iem);
@@ -56,7 +56,7 @@ namespace aymjo
 		/// Obtain a new recursion storage item associated with <paramref name="breakerKey"/>.
 		/// Returns a new instance of the item with already associated recursion breaker.
 		/// </summary>
-		public vtgxn<TA, TR> kyozw<TA, TR>(object breakerKey, Func<TA, TR> recursionBrFunc)
+		public vtgxn<TA, TR> GetOrCreateBreaker<TA, TR>(object breakerKey, Func<TA, TR> recursionBrFunc)
 		{
 			vtgxn<TA, TR> newStorItem;
 
@@ -67,7 +67,7 @@ namespace aymjo
 			{
                 // A breaker found here is returned as is, so recursionBrFunc is ignored for an
                 // existing key.
-                var item = this.dlezb<TA, TR>(breakerKey);
+                var item = this.FindBreaker<TA, TR>(breakerKey);
                 if (item != null)
                 {
                     return item;
@@ -93,10 +93,10 @@ namespace aymjo
 		/// <summary>
 		/// Create/access storage item.
 		/// </summary>
-		public vtgxn<TA, TR> jtwlh<TA, TR>(object breakerKey)
+		public vtgxn<TA, TR> GetOrCreateBreaker<TA, TR>(object breakerKey)
 		{
 			// Passing null selects the break function that throws with the key text.
-			return this.kyozw<TA, TR>(breakerKey, null);
+			return this.GetOrCreateBreaker<TA, TR>(breakerKey, null);
 		}
 
 		/// <inheritdoc />
@@ -118,7 +118,7 @@ namespace aymjo
 		/// Unlike instantiated wrapper <see cref="wrijy"/>,
 		/// this PropertyStore is global to a whole CLR app domain.
 		/// </summary>
-		public static stfyc fftlg
+		public static stfyc Global
 		{
 			get
 			{
@@ -143,7 +143,7 @@ namespace aymjo
 		/// </param>
 		/// <param name="breakerKey">Key to access infromations with.</param>
 		/// <returns>Wrapped function with recursion breaking support.</returns>
-		public static Func<vtgxn<TA, TR>, TA, TR> ckliy<TA, TR>(this Func<TA, TR> func, stfyc storage, object breakerKey)
+		public static Func<vtgxn<TA, TR>, TA, TR> WrapWithBreaker<TA, TR>(this Func<TA, TR> func, stfyc storage, object breakerKey)
 		{
 			if (func == null)
 				throw new ArgumentNullException("func");
@@ -220,7 +220,7 @@ namespace aymjo
 				if (b == false)
 				{
 					// we're leaving uppermost recursive call...
-					storage.iivcr(breakerKey);
+					storage.RemoveBreaker(breakerKey);
 				}
 			}
 		}
@@ -236,14 +236,12 @@ namespace aymjo
 		/// <param name="originalFunc">The wrapped user function.</param>
 		/// <param name="breakerKey">Reference to the recursion breaker storage for a particular function.</param>
 		/// <returns>The user function wrapped in recursion breaker.</returns>
-		public static Func<T0, T1> resxi<T0, T1>(this Func<T0, T1> originalFunc, object breakerKey)
+		public static Func<T0, T1> WithRecursionBreaker<T0, T1>(this Func<T0, T1> originalFunc, object breakerKey)
 		{
-			var originalFunc2 = originalFunc;
-			var breakerKey2 = breakerKey;
 			// Recursive calls return default(T1) rather than throwing.
 			Func<T0, T1> breakRecursionFunc = var => default(T1);
 
-			return originalFunc2.kommy(breakerKey2, breakRecursionFunc);
+			return originalFunc.WithRecursionBreaker(breakerKey, breakRecursionFunc);
 		}
 
 		/// <summary>
@@ -255,7 +253,7 @@ namespace aymjo
 		/// <param name="breakerKey">Reference to the recursion breaker storage for a particular function.</param>
 		/// <param name="breakRecursionFunc">Function to use when recursion is detected.</param>
 		/// <returns>The user function wrapped in recursion breaker.</returns>
-		public static Func<T0, T1> kommy<T0, T1>(this Func<T0, T1> originalFunc, object breakerKey, Func<T0, T1> breakRecursionFunc)
+		public static Func<T0, T1> WithRecursionBreaker<T0, T1>(this Func<T0, T1> originalFunc, object breakerKey, Func<T0, T1> breakRecursionFunc)
 		{
 			if (originalFunc == null)
 				throw new ArgumentNullException("originalFunc");
@@ -268,11 +266,11 @@ namespace aymjo
 
 			// Created or found once, when wrapping, and reused by every call of the returned
 			// function.
-			var breaker = fftlg.kyozw(breakerKey, breakRecursionFunc);
+			var breaker = Global.GetOrCreateBreaker(breakerKey, breakRecursionFunc);
 
 			// After the outermost call removes the key, later calls keep using this breaker
 			// without it being stored.
-			return var => originalFunc.ckliy(fftlg, breakerKey)(breaker, var);
+			return var => originalFunc.WrapWithBreaker(Global, breakerKey)(breaker, var);
 		}
 
 		private static TR InvokeWithBreaker2<TA, TA2, TR>(Func<TA, TA2, TR> func, stfyc storage, object breakerKey, vtgxn<TA, TR> breaker, TA var, TA2 var2)
@@ -291,7 +289,7 @@ namespace aymjo
 				if (b == false)
 				{
 					// we're leaving uppermost recursive call...
-					storage.iivcr(breakerKey);
+					storage.RemoveBreaker(breakerKey);
 				}
 			}
 		}

@@ -172,7 +172,7 @@ namespace aymjo
                 // The key joins path, method and thread id, so the same method on the same node is
                 // detected as recursion only within one thread.
                 string key = yvbhm.ezcuh(RecursionKeyFormat, node.cwevv, methodName, System.Threading.Thread.CurrentThread.ManagedThreadId);
-                var guard = recursionPolicy.kyozw<ghsrh, TR>(key, fallback);
+                var guard = recursionPolicy.GetOrCreateBreaker<ghsrh, TR>(key, fallback);
                 return guardedMethod.Invoke(guard, node, key);
             };
         }
@@ -188,7 +188,7 @@ namespace aymjo
             return (node, argument) =>
             {
                 string key = yvbhm.ezcuh(RecursionKeyFormat, node.cwevv, methodName, System.Threading.Thread.CurrentThread.ManagedThreadId);
-                var guard = recursionPolicy.jtwlh<TNode, TR>(key);
+                var guard = recursionPolicy.GetOrCreateBreaker<TNode, TR>(key);
                 return guardedMethod.Invoke(guard, node, argument, key);
             };
         }
