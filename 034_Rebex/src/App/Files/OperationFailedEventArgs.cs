@@ -55,11 +55,11 @@ namespace App.Files
 		/// <summary>
 		/// The second attributes value becomes SecondaryAttributes, and Path starts unset.
 		/// </summary>
-		internal OperationFailedEventArgs(Exception e, ItemAttributes x, ItemAttributes y)
+		internal OperationFailedEventArgs(Exception error, ItemAttributes attributes, ItemAttributes secondaryAttributes)
 		{
-			this.error = e;
-			this.attributes = x;
-			this.secondaryAttributes = y;
+			this.error = error;
+			this.attributes = attributes;
+			this.secondaryAttributes = secondaryAttributes;
 		}
 	}
 }
