@@ -54,7 +54,7 @@ namespace Ftp.Internal
 
 		/// <summary>
 		/// With an FtpSite, FtpUser or FtpOpen proxy the socket goes to the proxy at
-		/// core.Host/core.Port. Every other proxy type connects to serverName/serverPort. If the
+		/// proxySettings.Host/proxySettings.Port. Every other proxy type connects to serverName/serverPort. If the
 		/// connect fails, the socket is closed and the exception is rethrown.
 		/// </summary>
 		public FtpControlConnection(Rebex.Net.Ftp ftp, ISocketFactory factory, string serverName, int serverPort)
@@ -63,13 +63,13 @@ namespace Ftp.Internal
 			if (factory != null)
 				_socket = factory.CreateSocket();
 			else
-				_socket = ftp.core.createDefaultSocket( null );
+				_socket = ftp.proxySettings.createDefaultSocket( null );
 			_ftp = ftp;
 
 			// connect to proxy server
-			string host = ftp.core.Host;
-			int port = ftp.core.Port;
-			switch (ftp.core.ProxyType)
+			string host = ftp.proxySettings.Host;
+			int port = ftp.proxySettings.Port;
+			switch (ftp.proxySettings.ProxyType)
 			{
 				case FtpProxyType.FtpSite:
 				case FtpProxyType.FtpUser:

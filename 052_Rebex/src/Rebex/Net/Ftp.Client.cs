@@ -85,12 +85,12 @@ namespace Rebex.Net
 		private FtpTransferType? _serverTransferType;
 		private DataConnectionStream _lastData;
 
-		internal FtpProxySettings core;
+		internal FtpProxySettings proxySettings;
 
 		/// <summary>
 		/// The proxy that the control connection goes through (none by default); the data connections go direct.
 		/// </summary>
-		public FtpProxySettings Proxy => core;
+		public FtpProxySettings Proxy => proxySettings;
 		internal FtpDataSocketFactory DataSocketFactory;
 		internal FtpServerType serverType;
 		internal int serverVersion;
@@ -112,7 +112,7 @@ namespace Rebex.Net
 		private void Initialize()
 		{
 			_encoding = Encoding.UTF8;
-			core = new FtpProxySettings();
+			proxySettings = new FtpProxySettings();
 			DataSocketFactory = new FtpDataSocketFactory();
 			serverType = FtpServerType.Unknown;
 			logKey = System.Threading.Interlocked.Increment(ref _instances);
