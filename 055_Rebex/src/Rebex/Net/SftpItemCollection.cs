@@ -418,7 +418,7 @@ namespace Rebex.Net
 			if (regExp == null)
 				throw new ArgumentNullException("regExp");
 
-			ArrayList al = new ArrayList();
+			ArrayList names = new ArrayList();
 
 			lock (_itemList)
 			{
@@ -428,11 +428,11 @@ namespace Rebex.Net
 					// The regex is applied to the item name only, and it matches directories as
 					// well as files.
 					if (regExp.Match(item.Name).Success)
-						al.Add(item.Name);
+						names.Add(item.Name);
 				}
 			}
 
-			return (string[])al.ToArray(typeof(string));
+			return (string[])names.ToArray(typeof(string));
 		}
 
 		/// <summary>
@@ -459,8 +459,7 @@ namespace Rebex.Net
 			if (searchPattern.IndexOfAny(Sftp.InvalidRemotePathChars) >= 0)
 				throw new ArgumentException("Illegal characters in mask.", "searchPattern");
 
-			Regex r = wWGvS.PathHelper.WildcardToRegex(searchPattern, caseSensitive);
-			return GetFiles(r);
+			return GetFiles(wWGvS.PathHelper.WildcardToRegex(searchPattern, caseSensitive));
 		}
 
 		/// <summary>
