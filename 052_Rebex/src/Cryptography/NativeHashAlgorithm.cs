@@ -37,7 +37,7 @@ namespace Cryptography
 			this._length = length;
 			// PROV_RSA_FULL with CRYPT_VERIFYCONTEXT gives a context without a key container,
 			// which is enough for hashing and random bytes.
-			if (NativeHashAlgorithm.CryptAcquireContext(out this._provider, null, null, 1, 4026531840U) == 0)
+			if (NativeHashAlgorithm.CryptAcquireContext(out this._provider, null, null, PROV_RSA_FULL, CRYPT_VERIFYCONTEXT) == 0)
 			{
 				throw new CryptoException(string.Format("Unable to acquire context ({0}).", Marshal.GetLastWin32Error()));
 			}
@@ -119,7 +119,7 @@ namespace Cryptography
 			this._used = true;
 			byte[] array = new byte[this._length];
 			int hashLength = array.Length;
-			if (NativeHashAlgorithm.CryptGetHashParam(this._hash, 2, array, ref hashLength, 0) == 0)
+			if (NativeHashAlgorithm.CryptGetHashParam(this._hash, HP_HASHVAL, array, ref hashLength, 0) == 0)
 			{
 				throw new CryptoException(string.Format("Unable to get hash value ({0}).", Marshal.GetLastWin32Error()));
 			}

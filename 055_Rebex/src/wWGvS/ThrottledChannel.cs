@@ -80,13 +80,13 @@ namespace wWGvS {
                         _maximumReadSpeed = 0;
                         _nextReadBlockTime = 0;
                         _milisecondsPerReadBlock = 0;
-                        _maxReadBlockSize = 65536;
+                        _maxReadBlockSize = MaxReadBlockSize;
                         break;
                     case Direction.Write:
                         _maximumWriteSpeed = 0;
                         _nextWriteBlockTime = 0;
                         _milisecondsPerWriteBlock = 0;
-                        _maxWriteBlockSize = 65536;
+                        _maxWriteBlockSize = MaxWriteBlockSize;
                         break;
                 }
             } else {

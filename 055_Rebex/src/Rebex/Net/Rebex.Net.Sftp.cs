@@ -1484,7 +1484,7 @@ namespace Rebex.Net
 				int maxWriteRequests;
 				if ((_options & SftpOptions.DisableTransferQueue) == 0)
 				{
-					maxWriteRequests = 4;
+					maxWriteRequests = UploadQueueLength;
 				}
 				else
 				{
@@ -1513,7 +1513,7 @@ namespace Rebex.Net
 					total = length;
 				}
 
-				int maxBlockSize = 28672;
+				int maxBlockSize = UploadBufferSize;
 				if ((_options & SftpOptions.UseSmallPackets) != 0)
 				{
 					maxBlockSize = 4096;
@@ -1726,7 +1726,7 @@ namespace Rebex.Net
 				int maxReadRequests;
 				if ((_options & SftpOptions.DisableTransferQueue) == 0)
 				{
-					maxReadRequests = 4;
+					maxReadRequests = DownloadQueueLength;
 				}
 				else
 				{
@@ -1779,7 +1779,7 @@ namespace Rebex.Net
 
 					while (true)
 					{
-						int numberOfBytesToRequest = 28672;
+						int numberOfBytesToRequest = DownloadBufferSize;
 						if ((_options & SftpOptions.UseLargeBuffers) != 0)
 						{
 							numberOfBytesToRequest = DownloadBufferSizeLarge;
