@@ -255,21 +255,21 @@ namespace Rebex.Net
         static internal string _PortString(System.Net.EndPoint endpoint, bool eprt)
         {
             // assert: endpoint can receive data
-            System.Net.IPEndPoint epip = endpoint as System.Net.IPEndPoint;
-            if (epip == null)
+            System.Net.IPEndPoint ipEndPoint = endpoint as System.Net.IPEndPoint;
+            if (ipEndPoint == null)
             {
                 throw new FtpException("Unable to transfer data because the FTP control channel is running over a non-TCP socket.", FtpExceptionStatus.OperationFailure);
             }
 
-            int port = epip.Port;
-            byte[] IpBytes = epip.Address.GetAddressBytes();
+            int port = ipEndPoint.Port;
+            byte[] IpBytes = ipEndPoint.Address.GetAddressBytes();
             // IPv6 always gets EPRT regardless of the flag; any other non-IPv4 address falls
             // through to PORT 0,0,0,0.
             if (IpBytes.Length != 4)
             {
-                if (epip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
+                if (ipEndPoint.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6)
                 {
-                    string v6address = epip.Address.ToString();
+                    string v6address = ipEndPoint.Address.ToString();
                     // The scope suffix after '%' is removed so the address text fits the EPRT
                     // format.
                     int scopeDelimiter = v6address.IndexOf('%');
@@ -286,7 +286,7 @@ namespace Rebex.Net
             }
             else if(eprt) {
                 return string.Format("EPRT |1|{0}|{1}|",
-                    epip.Address,
+                    ipEndPoint.Address,
                     port);
             }
             
@@ -360,18 +360,18 @@ namespace Rebex.Net
                         continue;
 
                     // 5. should be in format 000.000.000.000.000.000
-                    string[] xr = input.Split('.');
-                    if (xr.Length != 6)
+                    string[] octets = input.Split('.');
+                    if (octets.Length != 6)
                         continue;
 
                     // 6. convert that to the IP
                     try
                     {
                         // IPEndPoint(long) reads the address in network order from the low byte
-                        // up, so xr[0] is the first octet; a byte.Parse failure skips the token.
-                        uint ip = (uint)(byte.Parse(xr[0]) + (byte.Parse(xr[1]) << 8) + (byte.Parse(xr[2]) << 16) + (byte.Parse(xr[3]) << 24));
-                        // The port is xr[4]*256 + xr[5], e.g. 4,210 gives 1234.
-                        int port = ((byte.Parse(xr[4]) << 8) + byte.Parse(xr[5]));
+                        // up, so octets[0] is the first octet; a byte.Parse failure skips the token.
+                        uint ip = (uint)(byte.Parse(octets[0]) + (byte.Parse(octets[1]) << 8) + (byte.Parse(octets[2]) << 16) + (byte.Parse(octets[3]) << 24));
+                        // The port is octets[4]*256 + octets[5], e.g. 4,210 gives 1234.
+                        int port = ((byte.Parse(octets[4]) << 8) + byte.Parse(octets[5]));
                         connectedIP = new System.Net.IPEndPoint((long)ip, port);
                     }
                     catch
