@@ -39,15 +39,15 @@ namespace wWGvS
 			// The entry count comes from the server; each entry is read in sequence, so a count
 			// exceeding the buffer fails inside the reader.
 			uint count_ = reader.ReadUInt32();
-			ArrayList al = new ArrayList();
+			ArrayList items = new ArrayList();
 			for ( int i = 0; i < count_; i++ )
 			{
 				// Every entry is decoded with the negotiated version and the workaround flag,
 				// which both change the attribute layout.
 				SftpItem si = new SftpItem( reader, version, workaroundWsFtp );
-				al.Add( si );
+				items.Add( si );
 			}
-			_items = (SftpItem[]) al.ToArray( typeof( SftpItem) );
+			_items = (SftpItem[]) items.ToArray( typeof( SftpItem) );
 		}
 
 		public override string ToString()

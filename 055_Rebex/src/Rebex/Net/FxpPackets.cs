@@ -73,9 +73,9 @@ namespace Rebex.Net
 		/// </summary>
 		internal static void Write(EnhancedMemoryStream output, long v)
 		{
-			UInt64 v2 = (UInt64)v;
-			Write(output, (uint)(v2 >> 32));
-			Write(output, (uint)(v2 & 0xFFFFFFFF));
+			UInt64 unsignedValue = (UInt64)v;
+			Write(output, (uint)(unsignedValue >> 32));
+			Write(output, (uint)(unsignedValue & 0xFFFFFFFF));
 		}
 
 		/// <summary>
@@ -129,8 +129,8 @@ namespace Rebex.Net
 		/// </summary>
 		internal static void Write(EnhancedMemoryStream output, string value)
 		{
-			byte[] value2 = output.Encoding.GetBytes(value);
-			Write(output, value2, false);
+			byte[] bytes = output.Encoding.GetBytes(value);
+			Write(output, bytes, false);
 		}
 
 		/// <summary>
