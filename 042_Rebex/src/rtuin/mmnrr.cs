@@ -2,21 +2,21 @@ namespace rtuin {
   /// <summary>
   /// Fixed message texts; the format strings expect the arguments listed with each.
   /// </summary>
-  internal class mmnrr {
+  internal class ErrorMessages {
     /// <summary>
     /// Ews object was disposed.
     /// </summary>
-    public const string skbml = "Ews object was disposed.";
+    public const string ObjectDisposed = "Ews object was disposed.";
 
     /// <summary>
     /// At least one search parameter must be specified.
     /// </summary>
-    public const string sgfve = "At least one search parameter must be specified.";
+    public const string NoSearchParameter = "At least one search parameter must be specified.";
 
     /// <summary>
     /// Lower bound is greater that upper bound.
     /// </summary>
-    public const string ftunc = "Lower bound is greater that upper bound.";
+    public const string LowerBoundGreaterThanUpperBound = "Lower bound is greater that upper bound.";
 
     /// <summary>
     /// {0} failed: {1}
@@ -25,7 +25,7 @@ namespace rtuin {
     /// 0 = operation name
     /// 1 = message
     /// </remarks>
-    public const string qvzhv = "{0} failed: {1}";
+    public const string MethodFailed = "{0} failed: {1}";
 
     /// <summary>
     /// Executing {0} method.
@@ -33,7 +33,7 @@ namespace rtuin {
     /// <remarks>
     /// 0 = operation name
     /// </remarks>
-    public const string rvsrh = "Executing {0} method.";
+    public const string ExecutingMethod = "Executing {0} method.";
 
     /// <summary>
     /// {0} succeeded.
@@ -41,16 +41,16 @@ namespace rtuin {
     /// <remarks>
     /// 0 = operation name
     /// </remarks>
-    public const string uaznp = "{0} succeeded.";
+    public const string MethodSucceeded = "{0} succeeded.";
 
     /// <summary>
     /// Authentication method '{0}' is not token-based.
     /// </summary>
-    public const string cqxqc = "Authentication method '{0}' is not token-based.";
+    public const string AuthenticationNotTokenBased = "Authentication method '{0}' is not token-based.";
 
     /// <summary>
     /// Private constructor so the class is used only for its constants.
     /// </summary>
-    private mmnrr() { }
+    private ErrorMessages() { }
   }
 }

@@ -5,10 +5,10 @@ namespace rtuin {
   /// Per-type cache of shared items keyed by string; each closed TItem gets its own static
   /// dictionary.
   /// </summary>
-  internal class qhgcb<TItem> where TItem : class {
+  internal class TypedFactoryRegistrator<TItem> where TItem : class {
     private static Dictionary<System.Type, Dictionary<string, TItem>> cache = new Dictionary<System.Type, Dictionary<string, TItem>>();
 
-    public static T yjdcw<T>(string key) where T : TItem {
+    public static T Get<T>(string key) where T : TItem {
       // One lock guards both the outer and the inner dictionaries.
       lock (cache) {
         Dictionary<string, TItem> values;
@@ -24,7 +24,7 @@ namespace rtuin {
       }
     }
 
-    public static void fnlot(TItem item, string key) {
+    public static void Register(TItem item, string key) {
       lock (cache) {
         Dictionary<string, TItem> values;
         // Items are filed under their runtime type, so a lookup must name that exact type.
@@ -44,7 +44,7 @@ namespace rtuin {
     /// <summary>
     /// Removes every cached item of every type.
     /// </summary>
-    public static void hhfim() {
+    public static void Clear() {
       lock (cache) {
         foreach (Dictionary<string, TItem> values in cache.Values) {
           values.Clear();

@@ -1,12 +1,12 @@
 namespace rtuin {
-  internal class tjugs : qhgcb<jwizo> {
+  internal class tjugs : TypedFactoryRegistrator<jwizo> {
     public static T dcvcu<T>(string key) where T : jwizo {
-      return yjdcw<T>(key);
+      return Get<T>(key);
     }
 
     public static void bxkbt(jwizo id) {
       // Items are cached under this value alone; a null value maps to the empty key.
-      fnlot(id, id.nhipb);
+      Register(id, id.nhipb);
     }
   }
 }

@@ -1,12 +1,12 @@
 namespace rtuin {
-  internal class wdrjs : qhgcb<oniah> {
+  internal class wdrjs : TypedFactoryRegistrator<oniah> {
     public static T pbdvx<T>(string key) where T : oniah {
-      return yjdcw<T>(key);
+      return Get<T>(key);
     }
 
     public static void qcusm(oniah id) {
       // The key is the two values joined by '/'.
-      fnlot(id, id.rzbac + "/" + id.roqst);
+      Register(id, id.rzbac + "/" + id.roqst);
     }
   }
 }
