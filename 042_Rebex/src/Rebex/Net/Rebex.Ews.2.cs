@@ -172,38 +172,38 @@ namespace Rebex.Net
 			// allowed and yields an empty list.
 			if (response.RootFolder == null) throw new EwsException("Folder missing in response.", EwsExceptionStatus.UnexpectedResponse);
 
-			var arr = response.RootFolder.Folders;
-			if (arr == null) throw new EwsException("Folders missing in response.", EwsExceptionStatus.UnexpectedResponse);
+			var responseFolders = response.RootFolder.Folders;
+			if (responseFolders == null) throw new EwsException("Folders missing in response.", EwsExceptionStatus.UnexpectedResponse);
 
 			// Folders are indexed by id so each folder's parent chain can be walked inside this
 			// result set.
 			Dictionary<string, EwsFolder> folders = new Dictionary<string, EwsFolder>();
 			// Dictionary.Add throws ArgumentException if the response contains the same folder id
 			// twice.
-			foreach (EwsFolder c in arr) folders.Add(c.FolderId.Id, c);
+			foreach (EwsFolder folder in responseFolders) folders.Add(folder.FolderId.Id, folder);
 
 			List<EwsFolderInfo> infos = new List<EwsFolderInfo>();
 			// The result follows dictionary enumeration order, which is not guaranteed to match
 			// the order the server returned.
-			foreach (EwsFolder f in folders.Values)
+			foreach (EwsFolder folder in folders.Values)
 			{
-				string fullname = f.DisplayName;
-				EwsFolder p = f;
+				string fullname = folder.DisplayName;
+				EwsFolder parent = folder;
 				// The walk prepends each ancestor's display name until it reaches a parent that is
 				// not in the result. The requested parent folder is not part of the FindFolder
 				// result, so paths are relative to it. For example, with parent P containing B,
 				// and B containing C, C's full name is "B/C" and B's is "B".
 				while (true)
 				{
-					// When the id is not found, TryGetValue sets p to null, and that ends the
+					// When the id is not found, TryGetValue sets parent to null, and that ends the
 					// loop.
-					folders.TryGetValue(p.ParentFolderId.Id, out p);
-					if (p == null) break;
+					folders.TryGetValue(parent.ParentFolderId.Id, out parent);
+					if (parent == null) break;
 					// Names are joined with "/" and nothing is escaped, so a display name that
 					// contains "/" cannot be told apart from a nesting level.
-					fullname = p.DisplayName + "/" + fullname;
+					fullname = parent.DisplayName + "/" + fullname;
 				}
-				EwsFolderInfo info = new EwsFolderInfo(fullname, f);
+				EwsFolderInfo info = new EwsFolderInfo(fullname, folder);
 				infos.Add(info);
 			}
 
@@ -342,9 +342,9 @@ namespace Rebex.Net
 			// No folder is created here. The given id is resolved with an IdOnly GetFolder
 			// request, and the server's id is returned, which can differ from the input when the
 			// input was given by name.
-			var fi = await GetFolderInfoAsync(folderId, EwsBaseShape.IdOnly).ConfigureAwait(false);
+			var folderInfo = await GetFolderInfoAsync(folderId, EwsBaseShape.IdOnly).ConfigureAwait(false);
 
-			return fi.Id;
+			return folderInfo.Id;
 		}
 
 		/// <summary>
@@ -405,8 +405,7 @@ namespace Rebex.Net
 			var message = GetSingleResponseMessage<EwsItemInfoResponseMessage>(response.ResponseMessages);
 			// The change key is kept with the id, so the result identifies this particular version
 			// of the item.
-			EwsItemId itemId = new EwsItemId(message.ItemId.Id, message.ItemId.ChangeKey);
-			return itemId;
+			return new EwsItemId(message.ItemId.Id, message.ItemId.ChangeKey);
 		}
 
 

@@ -6,9 +6,9 @@ namespace Rebex.Exchange.Internal
     /// </summary>
     class SensitivityChoicesParser
     {
-        public static Rebex.Exchange.SensitivityChoicesType Parse(string p0)
+        public static Rebex.Exchange.SensitivityChoicesType Parse(string value)
         {
-            switch ( p0 )
+            switch ( value )
             {
                 // "Normal" is an explicit code. Null, empty and lowercase strings do not map to
                 // it; they throw an InvalidOperationException that names the value.
@@ -21,7 +21,7 @@ namespace Rebex.Exchange.Internal
                 case "Confidential":
                     return Rebex.Exchange.SensitivityChoicesType.Confidential;
                 default:
-                    throw new System.InvalidOperationException( StringUtil.Format("Could not parse string enum value '{0}' to enum type 'SensitivityChoicesType'.", (object)p0 ) );
+                    throw new System.InvalidOperationException( StringUtil.Format("Could not parse string enum value '{0}' to enum type 'SensitivityChoicesType'.", (object)value ) );
             }
         }
     }
