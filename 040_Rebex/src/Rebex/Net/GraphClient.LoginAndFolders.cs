@@ -320,11 +320,11 @@ namespace Rebex.Net
             for (int i = 0; i < displayName.Length; i++)
             {
                 char c = displayName[i];
-                int val = c;
+                int code = c;
 
-                if (val < ' ' || val >= 127 || c == '"' || c == '\\')
+                if (code < ' ' || code >= 127 || c == '"' || c == '\\')
                 {
-                    this.rawRequestBuffer.AppendFormat(CultureInfo.InvariantCulture, "\\u{0:x4}", val);
+                    this.rawRequestBuffer.AppendFormat(CultureInfo.InvariantCulture, "\\u{0:x4}", code);
                 }
                 else
                 {
