@@ -142,17 +142,17 @@ namespace Rebex.Net
 		/// <summary>
 		/// Reads the response of the specified request as a string.
 		/// </summary>
-		private async Task<string> ReadResponseAsync(RawHttpResponse request)
+		private async Task<string> ReadResponseAsync(RawHttpResponse response)
 		{
-			return await request.ReadContentAsync().ConfigureAwait(false);
+			return await response.ReadContentAsync().ConfigureAwait(false);
 		}
 
 		/// <summary>
 		/// Closes the specified request.
 		/// </summary>
-		private async Task CloseRequestAsync(RawHttpResponse request)
+		private async Task CloseRequestAsync(RawHttpResponse response)
 		{
-			await request.CloseAsync().ConfigureAwait(false);
+			await response.CloseAsync().ConfigureAwait(false);
 		}
 
 		/// <summary>
