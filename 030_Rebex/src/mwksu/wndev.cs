@@ -5,15 +5,15 @@ namespace mwksu {
     using System.Text;
 
 
-    internal static class wndev {
+    internal static class PromptParser {
         private static readonly Regex promptPattern;
 
 
 
-        static wndev() {
+        static PromptParser() {
             // Matches prompts like "admin@host:~/src$ " and "admin@host ~/src$ "; VAR captures the
             // variable part and may be empty.
-            wndev.promptPattern = new Regex(JoinAlternatives(new List<string>{"[^@]+@[^:]+:(?<VAR>.*)[$#>] ?",
+            PromptParser.promptPattern = new Regex(JoinAlternatives(new List<string>{"[^@]+@[^:]+:(?<VAR>.*)[$#>] ?",
                                                           "[^@]+@[^ ]+\\ (?<VAR>.*)[$#>] ?"}));
         }
         
@@ -38,8 +38,8 @@ namespace mwksu {
         /// "admin@host:~/src$ " yields "regex:admin@host:.*\$\ ". A prompt that does not match is
         /// returned as "string:" plus the prompt.
         /// </summary>
-        public static string qnjbd(string prompt) {
-            var match = wndev.promptPattern.Match(prompt);
+        public static string ToLocationPattern(string prompt) {
+            var match = PromptParser.promptPattern.Match(prompt);
             var group = match.Groups["VAR"];
 
             
