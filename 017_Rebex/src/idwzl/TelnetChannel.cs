@@ -487,13 +487,13 @@ namespace idwzl
 			if (terminalName == null || terminalName.Trim().Length == 0)
 				terminalName = DefaultTerminalName;
 
-			logger = telnet.nopup.hitvw((Type)null, id);
+			logger = telnet.Logger.hitvw((Type)null, id);
 
 			if (mode != SslMode.None)
 			{
 				if ((parameters.Version & TlsVersion.SSL30) != 0)
 				{
-					TlsSocket.oxllb(telnet.nopup, null);
+					TlsSocket.oxllb(telnet.Logger, null);
 				}
 			}
 
@@ -664,7 +664,7 @@ namespace idwzl
 
 		private void LogException(Exception error)
 		{
-			if (owner.nopup.Level <= LogLevel.Error)
+			if (owner.Logger.Level <= LogLevel.Error)
 				WriteLog(LogLevel.Error, error.ToString());
 		}
 

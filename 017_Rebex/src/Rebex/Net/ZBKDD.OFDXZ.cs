@@ -62,7 +62,7 @@ namespace Rebex.Net {
         /// <summary>
         /// Gets logger instance for internal purposes.
         /// </summary>
-        internal Rebex.ComponentLogger nopup {
+        internal Rebex.ComponentLogger Logger {
             get {
                 return this.logger;
             }

@@ -683,7 +683,7 @@ namespace Rebex.TerminalEmulation
 		/// </summary>
 		void LogException(Exception ex)
 		{
-			if (parent.nopup.jadfm <= LogLevel.Error)
+			if (parent.Logger.jadfm <= LogLevel.Error)
 				LogText(LogLevel.Error, ex.ToString());
 		}
 
