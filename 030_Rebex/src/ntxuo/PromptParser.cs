@@ -61,15 +61,15 @@ namespace ntxuo
       // Example: "user@host:~/src$ " gives VAR "~/src", and the result is "regex:user@host:.*\$\
       // ", so any directory matches. Input without a known prompt shape becomes "string:" followed
       // by the raw text.
-      Match m = PromptParser.promptRegex.Match(prompt);
-      if (m.Success)
+      Match match = PromptParser.promptRegex.Match(prompt);
+      if (match.Success)
       {
-        var g = m.Groups["VAR"];
-        if (g.Success)
+        var group = match.Groups["VAR"];
+        if (group.Success)
         {
-          string s1 = prompt.Substring(0, g.Index);
-          string s2 = prompt.Substring(g.Index + g.Length);
-          return string.Format("regex:{0}.*{1}", Regex.Escape(s1), Regex.Escape(s2));
+          string prefix = prompt.Substring(0, group.Index);
+          string suffix = prompt.Substring(group.Index + group.Length);
+          return string.Format("regex:{0}.*{1}", Regex.Escape(prefix), Regex.Escape(suffix));
         }
       }
       return "string:" + prompt;
