@@ -4,14 +4,14 @@ using System.Security.Cryptography;
 using System.IO;
 using System.Threading.Tasks;
 using Rebex.Security.Cryptography;
-using isqbt = Rebex.Security.FileEncryptionAlgorithm;
-using uoyic = Rebex.Security.KeyDerivationAlgorithm;
+using FileEncryptionAlgorithm = Rebex.Security.FileEncryptionAlgorithm;
+using KeyDerivationAlgorithm = Rebex.Security.KeyDerivationAlgorithm;
 using zhzwb = przdo.rshtq;
-using gasda = Rebex.ThreadedAsyncResult;
-using xfinc = Rebex.AsyncMethodAttribute;
-using ytawz = Rebex.FileSystemHelper;
+using ThreadedAsyncResult = Rebex.ThreadedAsyncResult;
+using AsyncMethodAttribute = Rebex.AsyncMethodAttribute;
+using FileSystemHelper = Rebex.FileSystemHelper;
 using wpcsg = przdo.khwxb;
-using shyef = Rebex.StringUtil;
+using StringUtil = Rebex.StringUtil;
 
 namespace tvxml
 {
@@ -27,7 +27,7 @@ namespace tvxml
     {
         private const long HeaderMagic = 706948407395772785L;
         private const int BufferSize = 4096;
-        private isqbt symmetricAlgorithm;
+        private FileEncryptionAlgorithm symmetricAlgorithm;
         private int? keySize;
         private int? ivSize;
         private int iterations;
@@ -50,21 +50,21 @@ namespace tvxml
 	        {
 		        return owner.StartInstanceOperation(forTask, operation, callback, state, parameters);
 	        }
-	        gasda asyncResult = new gasda(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new gasda.OperationCallback(FileEncryption.RunOperation)), null, operation, null, callback, state, parameters);
+	        ThreadedAsyncResult asyncResult = new ThreadedAsyncResult(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new ThreadedAsyncResult.OperationCallback(FileEncryption.RunOperation)), null, operation, null, callback, state, parameters);
 	        asyncResult.Start();
 	        return asyncResult;
         }
 
         private IAsyncResult StartInstanceOperation(bool forTask, FileEncryption.Operation operation, AsyncCallback callback, object state, params object[] parameters)
         {
-	        gasda asyncResult = new gasda(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new gasda.OperationCallback(FileEncryption.RunOperation)), this, operation, null, callback, state, parameters);
+	        ThreadedAsyncResult asyncResult = new ThreadedAsyncResult(forTask, FileEncryption.RunnerCache.runner ?? (FileEncryption.RunnerCache.runner = new ThreadedAsyncResult.OperationCallback(FileEncryption.RunOperation)), this, operation, null, callback, state, parameters);
 	        asyncResult.Start();
 	        return asyncResult;
         }
 
         private static object GetResult(IAsyncResult asyncResult, FileEncryption owner, string methodName, out Exception error, params Enum[] operations)
         {
-	        gasda completed = gasda.End(asyncResult, owner, methodName, operations);
+	        ThreadedAsyncResult completed = ThreadedAsyncResult.End(asyncResult, owner, methodName, operations);
 	        error = completed.WorkerException;
 	        return completed.Result;
         }
@@ -85,7 +85,7 @@ namespace tvxml
 	        return false;
         }
 
-        [xfinc]
+        [AsyncMethod]
         public void DecryptFile(string sourcePath, string targetPath)
         {
 	        this.CheckFiles(sourcePath, targetPath);
@@ -94,7 +94,7 @@ namespace tvxml
 
         private void DecryptFileInternal(string sourcePath, string targetPath)
         {
-	        using (Stream stream = ytawz.Open(sourcePath))
+	        using (Stream stream = FileSystemHelper.Open(sourcePath))
 	        {
 		        using (Stream stream2 = this.CreateCryptoStream(stream, FileEncryption.Mode.Decrypt))
 		        {
@@ -106,7 +106,7 @@ namespace tvxml
 	        }
         }
 
-        [xfinc]
+        [AsyncMethod]
         public void DecryptFile(Stream sourceStream, Stream targetStream)
         {
 	        FileEncryption.CheckStreams(sourceStream, targetStream);
@@ -121,7 +121,7 @@ namespace tvxml
 	        }
         }
 
-        [xfinc]
+        [AsyncMethod]
         public void EncryptFile(string sourcePath, string targetPath)
         {
 	        this.CheckFiles(sourcePath, targetPath);
@@ -139,7 +139,7 @@ namespace tvxml
 	        }
         }
 
-        [xfinc]
+        [AsyncMethod]
         public void EncryptFile(Stream sourceStream, Stream targetStream)
         {
 	        FileEncryption.CheckStreams(sourceStream, targetStream);
@@ -172,7 +172,7 @@ namespace tvxml
         /// <summary>
         /// Gets or sets the symmetric algorithm for encryption or decryption.
         /// </summary>
-        public isqbt SymmetricAlgorithm
+        public FileEncryptionAlgorithm SymmetricAlgorithm
         {
 	        get
 	        {
@@ -272,7 +272,7 @@ namespace tvxml
         /// <param name="password">The password.</param>
         public void SetPassword(byte[] password)
         {
-	        this.SetPassword(password, uoyic.Rfc2898);
+	        this.SetPassword(password, KeyDerivationAlgorithm.Rfc2898);
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace tvxml
         /// <param name="password">The password.</param>
         public void SetPassword(string password)
         {
-	        this.SetPassword(password, uoyic.Rfc2898);
+	        this.SetPassword(password, KeyDerivationAlgorithm.Rfc2898);
         }
 
         /// <summary>
@@ -289,7 +289,7 @@ namespace tvxml
         /// </summary>
         /// <param name="password">The password.</param>
         /// <param name="derivingType">The deriving algorithm for a key from a password.</param>
-        public void SetPassword(byte[] password, uoyic derivingType)
+        public void SetPassword(byte[] password, KeyDerivationAlgorithm derivingType)
         {
 	        if (password == null)
 	        {
@@ -303,7 +303,7 @@ namespace tvxml
         /// </summary>
         /// <param name="password">The password.</param>
         /// <param name="derivingType">The deriving algorithm for a key from a password.</param>
-        public void SetPassword(string password, uoyic derivingType)
+        public void SetPassword(string password, KeyDerivationAlgorithm derivingType)
         {
 	        if (password == null)
 	        {
@@ -320,7 +320,7 @@ namespace tvxml
 		        throw new InvalidOperationException("Password must be set prior to cryptographic operation.");
 	        }
 	        this.passwordKey.ResetSalt();
-	        if (this.symmetricAlgorithm == default(isqbt))
+	        if (this.symmetricAlgorithm == default(FileEncryptionAlgorithm))
 	        {
 		        StrongEncryptionSettings settings = new StrongEncryptionSettings();
 		        settings.KeySize = this.keySize.GetValueOrDefault(settings.KeySize);
@@ -360,13 +360,13 @@ namespace tvxml
 
         private void CheckFiles(string sourcePath, string targetPath)
         {
-	        if (!ytawz.IsItemExisting(sourcePath))
+	        if (!FileSystemHelper.IsItemExisting(sourcePath))
 	        {
 		        throw new FileNotFoundException("Source file not found.");
 	        }
-	        if (ytawz.IsItemExisting(targetPath) && !this.overwriteFiles)
+	        if (FileSystemHelper.IsItemExisting(targetPath) && !this.overwriteFiles)
 	        {
-		        throw new InvalidOperationException(shyef.Format("Target file '{0}' already exists.", targetPath));
+		        throw new InvalidOperationException(StringUtil.Format("Target file '{0}' already exists.", targetPath));
 	        }
         }
 
@@ -404,7 +404,7 @@ namespace tvxml
 			        this.passwordKey.Salt = salt;
 			        return;
 		        }
-		        throw new NotSupportedException(shyef.Format("Encryption mode '{0}' is not supported.", mode));
+		        throw new NotSupportedException(StringUtil.Format("Encryption mode '{0}' is not supported.", mode));
 	        }
         }
 
@@ -433,7 +433,7 @@ namespace tvxml
 	        case FileEncryption.Mode.Decrypt:
 		        return new CryptoStream(stream, transform, CryptoStreamMode.Read);
 	        default:
-		        throw new NotSupportedException(shyef.Format("Encryption mode '{0}' is not supported.", mode));
+		        throw new NotSupportedException(StringUtil.Format("Encryption mode '{0}' is not supported.", mode));
 	        }
         }
 
@@ -462,28 +462,28 @@ namespace tvxml
 			        result = cipher.izeda();
 			        break;
 		        default:
-			        throw new NotSupportedException(shyef.Format("Encryption mode '{0}' is not supported.", mode));
+			        throw new NotSupportedException(StringUtil.Format("Encryption mode '{0}' is not supported.", mode));
 		        }
 		        return result;
 	        }
         }
 
-        private static zhzwb CreateCipher(isqbt algorithm)
+        private static zhzwb CreateCipher(FileEncryptionAlgorithm algorithm)
         {
 	        SymmetricKeyAlgorithmId symmetricKeyAlgorithmId;
 	        switch (algorithm)
 	        {
-	        case isqbt.AesCbc:
+	        case FileEncryptionAlgorithm.AesCbc:
 		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.AES;
 		        break;
-	        case isqbt.TwofishCbc:
+	        case FileEncryptionAlgorithm.TwofishCbc:
 		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.Twofish;
 		        break;
-	        case isqbt.TripleDesCbc:
+	        case FileEncryptionAlgorithm.TripleDesCbc:
 		        symmetricKeyAlgorithmId = SymmetricKeyAlgorithmId.TripleDES;
 		        break;
 	        default:
-		        throw new NotSupportedException(shyef.Format("Symmetric algorithm '{0}' is not supported.", algorithm));
+		        throw new NotSupportedException(StringUtil.Format("Symmetric algorithm '{0}' is not supported.", algorithm));
 	        }
 	        return new zhzwb(symmetricKeyAlgorithmId);
         }
@@ -497,13 +497,13 @@ namespace tvxml
         {
 	        FileEncryption.FileErrorContext context = new FileEncryption.FileErrorContext();
 	        context.path = path;
-	        return ytawz.Open(context.path, mode, access, FileShare.Read, new ytawz.IOExceptionFactory(context.CreateException));
+	        return FileSystemHelper.Open(context.path, mode, access, FileShare.Read, new FileSystemHelper.IOExceptionFactory(context.CreateException));
         }
 
         private static object RunOperation(object source, Enum operation, object[] parameters)
         {
 	        FileEncryption encryption = (FileEncryption)source;
-	        switch ((FileEncryption.Operation)(object)operation)
+	        switch ((FileEncryption.Operation)operation)
 	        {
 	        case FileEncryption.Operation.DecryptFile:
 		        encryption.DecryptFileInternal((string)parameters[0], (string)parameters[1]);
@@ -681,7 +681,7 @@ namespace tvxml
 			EncryptStream
 		}
 
-		private delegate T0 ResultConverter<out T0, T1>(T1 source);
+		private delegate TResult ResultConverter<out TResult, TInnerResult>(TInnerResult source);
 
 		private sealed class FileErrorContext
 		{
@@ -699,15 +699,15 @@ namespace tvxml
 
 		private static class RunnerCache
 		{
-			public static gasda.OperationCallback runner;
+			public static ThreadedAsyncResult.OperationCallback runner;
 		}
 
-		private sealed class TaskCompletionState<T0, T1>
+		private sealed class TaskCompletionState<TResult, TInnerResult>
 		{
 			public FileEncryption owner;
 			public FileEncryption.Operation operation;
-			public FileEncryption.ResultConverter<T0, T1> converter;
-			public TaskCompletionSource<T0> completionSource;
+			public FileEncryption.ResultConverter<TResult, TInnerResult> converter;
+			public TaskCompletionSource<TResult> completionSource;
 			public bool observeException;
 
 			internal void OnCompleted(IAsyncResult asyncResult)
@@ -721,14 +721,14 @@ namespace tvxml
 					});
 					if (ex == null)
 					{
-						T0 result;
+						TResult result;
 						if (this.converter != null)
 						{
-							result = this.converter((T1)arg);
+							result = this.converter((TInnerResult)arg);
 						}
 						else
 						{
-							result = (T0)((object)arg);
+							result = (TResult)arg;
 						}
 						this.completionSource.TrySetResult(result);
 					}
@@ -745,9 +745,9 @@ namespace tvxml
 				{
 					this.completionSource.TrySetCanceled();
 				}
-				catch (Exception ex2)
+				catch (Exception ex)
 				{
-					this.completionSource.TrySetException(ex2);
+					this.completionSource.TrySetException(ex);
 				}
 				if (this.observeException)
 				{

@@ -3,10 +3,10 @@ using System.Text;
 using System.Security.Cryptography;
 
 using Rebex.Security.Cryptography;
-using uoyic = Rebex.Security.KeyDerivationAlgorithm;
-using hnxfo = Rebex.EncodingTools;
-using rzwlg = Rebex.Security.Cryptography.CryptoHelper;
-using izjto = CryptoCore.Pbkdf2Helper;
+using KeyDerivationAlgorithm = Rebex.Security.KeyDerivationAlgorithm;
+using EncodingTools = Rebex.EncodingTools;
+using CryptoHelper = Rebex.Security.Cryptography.CryptoHelper;
+using Pbkdf2Helper = CryptoCore.Pbkdf2Helper;
 
 namespace tvxml
 {
@@ -15,15 +15,15 @@ namespace tvxml
 		internal const int SaltLength = 40;
 		private byte[] salt;
 		private byte[] password;
-		private uoyic derivingType;
+		private KeyDerivationAlgorithm derivingType;
 		private int iterationCount;
 		private HashingAlgorithmId hashAlgorithm;
 		
-		public PasswordKeyDeriver(string password, uoyic derivingType) : this(hnxfo.UTF8.GetBytes(password), derivingType)
+		public PasswordKeyDeriver(string password, KeyDerivationAlgorithm derivingType) : this(EncodingTools.UTF8.GetBytes(password), derivingType)
 		{
 		}
 		
-		public PasswordKeyDeriver(byte[] password, uoyic derivingType)
+		public PasswordKeyDeriver(byte[] password, KeyDerivationAlgorithm derivingType)
 		{
 			this.Password = password;
 			this.DerivingType = derivingType;
@@ -42,7 +42,7 @@ namespace tvxml
 			{
 				if (this.salt == null)
 				{
-					this.salt = rzwlg.GetRandomBytes(40);
+					this.salt = CryptoHelper.GetRandomBytes(40);
 				}
 				return this.salt;
 			}
@@ -64,7 +64,7 @@ namespace tvxml
 			}
 		}
 
-		public uoyic DerivingType
+		public KeyDerivationAlgorithm DerivingType
 		{
 			get
 			{
@@ -102,9 +102,9 @@ namespace tvxml
 		
 		public byte[] DeriveKey(int length)
 		{
-			if (this.DerivingType == uoyic.Rfc2898)
+			if (this.DerivingType == KeyDerivationAlgorithm.Rfc2898)
 			{
-				return izjto.DeriveBytes(this.Password, this.Salt, this.IterationCount, this.HashAlgorithm, length);
+				return Pbkdf2Helper.DeriveBytes(this.Password, this.Salt, this.IterationCount, this.HashAlgorithm, length);
 			}
 			throw new ArgumentException("Algorithm for deriving key is not supported", "algorithm");
 		}

@@ -2,7 +2,7 @@ using System;
 using System.Security.Cryptography;
 using Rebex.Security.Cryptography;
 using wpcsg = przdo.khwxb;
-using shyef = Rebex.StringUtil;
+using StringUtil = Rebex.StringUtil;
 
 namespace tvxml
 {
@@ -115,7 +115,7 @@ namespace tvxml
 			{
 			case HashingAlgorithmId.MD4:
 			case HashingAlgorithmId.SHA224:
-				throw new ArgumentException(shyef.Format("The '{0}' algorithm is not supported.", algorithm), "value");
+				throw new ArgumentException(StringUtil.Format("The '{0}' algorithm is not supported.", algorithm), "value");
 			default:
 				throw wpcsg.sirmd(paramName, algorithm, "Argument is out of range of valid values.");
 			case HashingAlgorithmId.SHA1:

@@ -8,8 +8,8 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using izjto = CryptoCore.Pbkdf2Helper;
-using rzwlg = Rebex.Security.Cryptography.CryptoHelper;
+using Pbkdf2Helper = CryptoCore.Pbkdf2Helper;
+using CryptoHelper = Rebex.Security.Cryptography.CryptoHelper;
 
 namespace tvxml
 {
@@ -56,7 +56,7 @@ namespace tvxml
 		private void CreateTransform(byte[] salt)
 		{
 			int keyLength = settings.KeySize / 8;
-			byte[] keys = izjto.DeriveBytes(password, salt, settings.IterationsCount, settings.HashAlgorithm, 2 * keyLength);
+			byte[] keys = Pbkdf2Helper.DeriveBytes(password, salt, settings.IterationsCount, settings.HashAlgorithm, 2 * keyLength);
 			byte[] dataKey = new byte[keyLength];
 			byte[] tweakKey = new byte[keyLength];
 			Array.Copy(keys, 0, dataKey, 0, keyLength);
@@ -78,7 +78,7 @@ namespace tvxml
 			unit = new byte[unitSize];
 			if (write)
 			{
-				byte[] salt = rzwlg.GetRandomBytes(PasswordKeyDeriver.SaltLength);
+				byte[] salt = CryptoHelper.GetRandomBytes(PasswordKeyDeriver.SaltLength);
 				inner.Write(salt, 0, salt.Length);
 				CreateTransform(salt);
 				HeaderSerializer serializer = new HeaderSerializer();

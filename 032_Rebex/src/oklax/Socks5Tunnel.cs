@@ -30,7 +30,7 @@ namespace oklax
     {
       this.ssh.Log(Rebex.LogLevel.Info, "SSH", "Closing tunnel {0} (SOCKS5).", new object[1]
       {
-        (object) this.id
+        this.id
       });
       this.channel.Dispose();
     }
