@@ -1,7 +1,7 @@
 using zgsig = przdo.yanmq;
 using emvyp = przdo.uotis;
 using lbkdb = przdo.gmpnf;
-using eiolo = Rebex.TerminalEmulation.TelnetShellChannel;
+using TelnetShellChannel = Rebex.TerminalEmulation.TelnetShellChannel;
 namespace sjqkt
 {
     /// <summary>
@@ -21,11 +21,11 @@ namespace sjqkt
     internal class TelnetShell : Rebex.TerminalEmulation.Shell
     {
         /// <summary>
-        /// The shell channel gets null, -1, -1 and channel options 3 as fixed values, and only the
+        /// The shell channel gets null, -1, -1 and Shell | Terminal options as fixed values, and only the
         /// socket factory, Telnet object, SSL mode and TLS parameters come from the caller.
         /// </summary>
         internal TelnetShell(Rebex.Net.ISocketFactory socketFactory, Rebex.Net.Telnet telnet, Rebex.Net.SslMode sslMode, Rebex.Net.TlsParameters tlsParameters)
-            : base(new eiolo(socketFactory, telnet, sslMode, tlsParameters, null, -1, -1, (Rebex.TerminalEmulation.ShellChannelOptions)3))
+            : base(new TelnetShellChannel(socketFactory, telnet, sslMode, tlsParameters, null, -1, -1, Rebex.TerminalEmulation.ShellChannelOptions.Shell | Rebex.TerminalEmulation.ShellChannelOptions.Terminal))
         {
             // Copies the timeout from the Telnet object once, when the shell is built, so changing
             // telnet.Timeout afterwards does not change this shell's timeout.

@@ -17,12 +17,12 @@ namespace Rebex.TerminalEmulation
 		/// <summary>
 		/// Selection mode value of a stream (line by line) selection.
 		/// </summary>
-		private const TextSelectionMode StreamSelection = 0;
+		private const TextSelectionMode StreamSelection = TextSelectionMode.Standard;
 
 		/// <summary>
 		/// Text styles that prevent a space from being painted as a plain background fill.
 		/// </summary>
-		private const TextStyle SpecialSpaceStyles = (TextStyle)12;
+		private const TextStyle SpecialSpaceStyles = TextStyle.Underline | TextStyle.Blink;
 
 		/// <summary>
 		/// Synchronization lock.
