@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests.Part008;
 
-// Scp against Debian's sshd and its scp (OpenSSH 8.0 and later refuse a folder sent as ".", issue 40).
+// Scp against Debian's sshd and its scp (OpenSSH 8.0 and later refuse a folder sent as ".").
 public class OpenSshScpTests
 {
 	[Fact]
