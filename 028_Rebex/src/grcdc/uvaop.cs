@@ -40,10 +40,10 @@ namespace grcdc
             byte[] clientKey;
             byte[] serverKey;
             ubxhu(init, out clientKey, out serverKey);
-            byte[] hostKeyData = shulb.fzwre();
+            byte[] hostKeyData = shulb.GetPublicKey();
             byte[] signature;
             nemet(hostKeyData, clientKey, serverKey);
-            signature = shulb.werhe(momde);
+            signature = shulb.CreateSignature(momde);
             hwjms reply = new hwjms(hostKeyData, serverKey, signature);
             hajvx.vovua(reply, null);
             return false;

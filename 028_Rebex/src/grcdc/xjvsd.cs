@@ -21,12 +21,12 @@ namespace grcdc
 				this.algorithmName = algorithmName;
 			}
 
-			public byte[] fzwre()
+			public byte[] GetPublicKey()
 			{
 				return ((yptjb)key).qmgsx(algorithmName);
 			}
 
-			public byte[] werhe(byte[] data)
+			public byte[] CreateSignature(byte[] data)
 			{
 				return key.ouiqf(data, algorithmName, false);
 			}
