@@ -576,18 +576,18 @@ namespace gxmkg
 		{
 			int last = -1;
 			uint[] values = new uint[8];
-			values[++last] = reader.fqgix();
-			values[++last] = reader.fqgix();
-			values[++last] = reader.fqgix();
-			values[++last] = reader.fqgix();
-			values[++last] = reader.fqgix();
-			values[++last] = reader.fqgix();
+			values[++last] = reader.ReadUInt32();
+			values[++last] = reader.ReadUInt32();
+			values[++last] = reader.ReadUInt32();
+			values[++last] = reader.ReadUInt32();
+			values[++last] = reader.ReadUInt32();
+			values[++last] = reader.ReadUInt32();
 			int index = 0;
 			// If the first word is the descriptor signature, one more word is read so the same
 			// number of fields stays available after skipping it.
 			if (values[0] == 134695760)
 			{
-				values[++last] = reader.fqgix();
+				values[++last] = reader.ReadUInt32();
 				index++;
 			}
 			if (zip64)
