@@ -11,8 +11,8 @@ namespace Rebex.Commands
 	{
 		int RF { get; }
 		bool UF { get; }
-		void XF(System.IO.Stream I, System.IO.Stream D, System.IO.Stream A);
-		bool BF(int I);
+		void XF(System.IO.Stream input, System.IO.Stream output, System.IO.Stream error);
+		bool BF(int millisecondsTimeout);
 		void LF();
 		void GF();
 		event EventHandler Q;
@@ -29,8 +29,8 @@ namespace Rebex.Commands
 		string KF { get; set; }
 		Dictionary<string, string> YF { get; }
 		FPA OF { get; }
-		int HF(CNA I);
-		bool CF(string I);
+		int HF(CNA command);
+		bool CF(string command);
 	}
 	/// <summary>
 	/// Factory that builds a command for a session from a command line.

@@ -23,23 +23,23 @@ namespace Rebex.IO
 	/// </summary>
 	internal interface MPA
 	{
-		BPA O(string I, string D);
-		BPA C(string I, StorageMode D, HPA A);
-		void T(BPA I);
-		JPA J(BPA I);
-		int Q(BPA I, byte[] D, int A, int M);
-		void N(BPA I, byte[] D, int A, int M);
-		long Z(BPA I, StorageSeekOrigin D, long A);
-		void DD(string I);
-		void FD(string I);
-		void AD(string I);
-		JPA MD(string I);
-		void SD(BPA I, JPA D);
-		void SD(string I, JPA D);
-		void VD(string I, string D);
+		BPA O(string path, string filter);
+		BPA C(string path, StorageMode mode, HPA access);
+		void T(BPA handle);
+		JPA J(BPA handle);
+		int Q(BPA handle, byte[] buffer, int offset, int count);
+		void N(BPA handle, byte[] buffer, int offset, int count);
+		long Z(BPA handle, StorageSeekOrigin origin, long offset);
+		void DD(string path);
+		void FD(string path);
+		void AD(string path);
+		JPA MD(string path);
+		void SD(BPA handle, JPA info);
+		void SD(string path, JPA info);
+		void VD(string path, string newPath);
 		PPA RD();
-		string UD(string I);
-		string XD(string I, string D);
+		string UD(string path);
+		string XD(string path, string name);
 	}
 	internal enum OPA
 	{
@@ -88,7 +88,7 @@ namespace Rebex.IO
 	/// </summary>
 	internal interface SPA : MPA
 	{
-		void T(BPA I, bool D);
+		void T(BPA handle, bool notify);
 	}
 	/// <summary>
 	/// Item attribute flags; D marks an item hidden from listings unless hidden items are shown.

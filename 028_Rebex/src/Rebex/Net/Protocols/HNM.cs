@@ -52,7 +52,7 @@ namespace Rebex.Net.Protocols
 	/// </summary>
 	internal interface HZA
 	{
-		string O(UFM I, string D);
+		string O(UFM setting, string defaultValue);
 		SPA C();
 		string T();
 		object J { get; }
@@ -60,17 +60,17 @@ namespace Rebex.Net.Protocols
 		/// <summary>
 		/// Returns true when the command is handled, giving back its exit code and command object.
 		/// </summary>
-		bool N(TNA I, JNA D, string A, CommandLineParser M, out int V, out CNA R);
+		bool N(TNA context, JNA output, string name, CommandLineParser parser, out int exitCode, out CNA command);
 		Encoding Z();
-		void DD(Rebex.Net.Protocols.Ssh.UEA I, Exception D);
-		void FD(LogLevel I, string D, params object[] A);
+		void DD(Rebex.Net.Protocols.Ssh.UEA channel, Exception error);
+		void FD(LogLevel level, string format, params object[] args);
 	}
 	internal interface JNA
 	{
-		void KF(string I, params object[] D);
-		void YF(string I, params object[] D);
-		void KF(object I);
-		void YF(object I);
+		void KF(string format, params object[] args);
+		void YF(string format, params object[] args);
+		void KF(object value);
+		void YF(object value);
 		void YF();
 	}
 	/// <summary>
