@@ -37,16 +37,16 @@ namespace Rebex.Net.Protocols.Ssh
 			B = 8;
 		}
 
-		public FRI(FRI U, HashingAlgorithm C, System.Security.Cryptography.ICryptoTransform I)
+		public FRI(FRI previous, HashingAlgorithm macAlgorithm, System.Security.Cryptography.ICryptoTransform cipher)
 		{
-			this.U = U.U;
-			this.C = U.C;
-			M = U.M;
-			this.I = I;
-			B = I.InputBlockSize;
+			this.U = previous.U;
+			this.C = previous.C;
+			M = previous.M;
+			this.I = cipher;
+			B = cipher.InputBlockSize;
 			// Before encryption the block size is 8; the first read covers at least 8 bytes.
 			T = Math.Max(B, 8);
-			Z = C.CreateTransform();
+			Z = macAlgorithm.CreateTransform();
 			N = Z.HashSize / 8;
 		}
 

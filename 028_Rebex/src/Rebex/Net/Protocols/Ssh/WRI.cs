@@ -5,7 +5,7 @@ namespace Rebex.Net.Protocols.Ssh
 	/// </summary>
 	internal abstract class WRI
 	{
-		public abstract bool U(SshPublicKey U);
+		public abstract bool U(SshPublicKey key);
 
 		protected WRI()
 		{

@@ -8,7 +8,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Initializes a new instance by reading from the specified message.
         /// </summary>
-        public GKN(Rebex.IO.PX N)
+        public GKN(Rebex.IO.PX input)
             : base(YDM.B)
         {
         }
@@ -24,7 +24,7 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Writes the packet into a <see cref="Rebex.IO.PX"/> instance.
         /// </summary>
-        protected override void DA(Rebex.IO.PX N)
+        protected override void DA(Rebex.IO.PX output)
         {
         }
     }

@@ -24,28 +24,28 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Initializes a new instance by reading from the specified message.
         /// </summary>
-        public NDM(PX N)
+        public NDM(PX input)
             : base(YDM.U)
         {
             try
             {
                 // The 16-byte random cookie comes first and is read raw, without a length prefix,
                 // so its size must match what the constructor below generates.
-                cookie = N.AD(16);
-                kexAlgorithms = ReadNameList(N);
-                serverHostKeyAlgorithms = ReadNameList(N);
-                encryptionAlgorithmsClientToServer = ReadNameList(N);
-                encryptionAlgorithmsServerToClient = ReadNameList(N);
-                macAlgorithmsClientToServer = ReadNameList(N);
-                macAlgorithmsServerToClient = ReadNameList(N);
-                compressionAlgorithmsClientToServer = ReadNameList(N);
-                compressionAlgorithmsServerToClient = ReadNameList(N);
-                languagesClientToServer = ReadNameList(N);
-                languagesServerToClient = ReadNameList(N);
-                firstKexPacketFollows = N.FD() != 0;
+                cookie = input.AD(16);
+                kexAlgorithms = ReadNameList(input);
+                serverHostKeyAlgorithms = ReadNameList(input);
+                encryptionAlgorithmsClientToServer = ReadNameList(input);
+                encryptionAlgorithmsServerToClient = ReadNameList(input);
+                macAlgorithmsClientToServer = ReadNameList(input);
+                macAlgorithmsServerToClient = ReadNameList(input);
+                compressionAlgorithmsClientToServer = ReadNameList(input);
+                compressionAlgorithmsServerToClient = ReadNameList(input);
+                languagesClientToServer = ReadNameList(input);
+                languagesServerToClient = ReadNameList(input);
+                firstKexPacketFollows = input.FD() != 0;
                 // The trailing reserved uint is consumed so the whole payload is parsed, but its
                 // value is discarded.
-                uint reserved = N.TD();
+                uint reserved = input.TD();
             }
             catch (System.Exception e)
             {
@@ -83,33 +83,33 @@ namespace Rebex.Net.Protocols.Ssh.Packets
         /// <summary>
         /// Writes the packet into a <see cref="Rebex.IO.PX"/> instance.
         /// </summary>
-        protected override void DA(PX N)
+        protected override void DA(PX output)
         {
             // Field order here must mirror the read constructor exactly, since the peer parses
             // positionally.
             for (int i = 0; i < cookie.Length; i++)
-                N.UD(cookie[i]);
-            N.UD(string.Join(",", kexAlgorithms));
-            N.UD(string.Join(",", serverHostKeyAlgorithms));
-            N.UD(string.Join(",", encryptionAlgorithmsClientToServer));
-            N.UD(string.Join(",", encryptionAlgorithmsServerToClient));
-            N.UD(string.Join(",", macAlgorithmsClientToServer));
-            N.UD(string.Join(",", macAlgorithmsServerToClient));
-            N.UD(string.Join(",", compressionAlgorithmsClientToServer));
-            N.UD(string.Join(",", compressionAlgorithmsServerToClient));
-            N.UD(string.Join(",", languagesClientToServer));
-            N.UD(string.Join(",", languagesServerToClient));
-            N.UD(firstKexPacketFollows);
+                output.UD(cookie[i]);
+            output.UD(string.Join(",", kexAlgorithms));
+            output.UD(string.Join(",", serverHostKeyAlgorithms));
+            output.UD(string.Join(",", encryptionAlgorithmsClientToServer));
+            output.UD(string.Join(",", encryptionAlgorithmsServerToClient));
+            output.UD(string.Join(",", macAlgorithmsClientToServer));
+            output.UD(string.Join(",", macAlgorithmsServerToClient));
+            output.UD(string.Join(",", compressionAlgorithmsClientToServer));
+            output.UD(string.Join(",", compressionAlgorithmsServerToClient));
+            output.UD(string.Join(",", languagesClientToServer));
+            output.UD(string.Join(",", languagesServerToClient));
+            output.UD(firstKexPacketFollows);
             // The reserved field is always written as zero.
-            N.UD(0);
+            output.UD(0);
         }
 
         /// <summary>
         /// Reads a name-list: one string of comma-separated names.
         /// </summary>
-        private static string[] ReadNameList(PX N)
+        private static string[] ReadNameList(PX input)
         {
-            return N.ZD().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            return input.ZD().Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         /// <summary>
