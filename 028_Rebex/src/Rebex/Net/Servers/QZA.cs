@@ -162,8 +162,8 @@ namespace Rebex.Net.Servers
 			string[] ZZA.L()
 			{
 				SshParameters sshParameters = host.Parameters;
-				SshHostKeyAlgorithm sshHostKeyAlgorithm = SshHostKeyAlgorithm.None;
-				SshHostKeyAlgorithm sshHostKeyAlgorithm2 = SshHostKeyAlgorithm.None;
+				SshHostKeyAlgorithm keyAlgorithms = SshHostKeyAlgorithm.None;
+				SshHostKeyAlgorithm certifiedKeyAlgorithms = SshHostKeyAlgorithm.None;
 				using (IEnumerator<SshPrivateKey> enumerator = server.Keys.GetEnumerator())
 				{
 					SshPrivateKey sshPrivateKey;
@@ -173,21 +173,21 @@ namespace Rebex.Net.Servers
 						global::przdo.vvfjp certificate = sshPrivateKey.GetCertificate();
 						if (certificate == null)
 						{
-							sshHostKeyAlgorithm |= sshPrivateKey.KeyAlgorithm;
+							keyAlgorithms |= sshPrivateKey.KeyAlgorithm;
 							continue;
 						}
 						switch (certificate.voalp)
 						{
 						case Rebex.Security.Certificates.KeyAlgorithm.RSA:
-							sshHostKeyAlgorithm2 |= SshHostKeyAlgorithm.RSA;
+							certifiedKeyAlgorithms |= SshHostKeyAlgorithm.RSA;
 							break;
 						case Rebex.Security.Certificates.KeyAlgorithm.DSA:
-							sshHostKeyAlgorithm2 |= SshHostKeyAlgorithm.DSS;
+							certifiedKeyAlgorithms |= SshHostKeyAlgorithm.DSS;
 							break;
 						}
 					}
 				}
-				return sshParameters.YD(fips: false, sshHostKeyAlgorithm, sshHostKeyAlgorithm2);
+				return sshParameters.YD(fips: false, keyAlgorithms, certifiedKeyAlgorithms);
 			}
 
 			NZA ZZA.O(string algorithmName)

@@ -119,11 +119,11 @@ namespace Rebex.Security.Cryptography
 
 				// the result of encrypting the counter blocks now acts as the key stream. Xor it with the input.
 
-				int i2;
+				int index;
 				// XOR with the key stream makes encryption and decryption the same operation.
-				for (i2 = 0; i2 < blockCount; i2++)
+				for (index = 0; index < blockCount; index++)
 				{
-					outputBuffer[outputOffset++] = (byte) (inputBuffer[inputOffset++] ^ m_buffer[i2]);
+					outputBuffer[outputOffset++] = (byte) (inputBuffer[inputOffset++] ^ m_buffer[index]);
 				}
 
 				inputCount -= blockCount;
