@@ -8,6 +8,6 @@ namespace lwble
 		/// <summary>
 		/// Takes an efbcl value.
 		/// </summary>
-		void fbhxe(efbcl vertex);
+		void fbhxe(efbcl mode);
 	}
 }
