@@ -21,7 +21,7 @@ internal class ServerStateHolder
     {
         lock (syncRoot)
         {
-            if ((int)state == 101) return false;
+            if (state == FtpState.Closed) return false;
             if (state == FtpState.Closing)
                 if (newState != FtpState.Closed)
                     return false;
