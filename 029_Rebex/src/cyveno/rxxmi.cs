@@ -6,7 +6,7 @@ namespace cyveno
     /// The input type is contravariant, so an instance taking a base type can serve a more derived
     /// one. The async, sync and bool members take the same pair of arguments.
     /// </summary>
-    internal interface rxxmi<in T0> : xzdfe
+    internal interface rxxmi<in T0> : IDataFlowNode
     {
         #region Dependencies
 

@@ -7,19 +7,19 @@ namespace cyveno
     /// This describes a node with child nodes, a settable name, start and stop calls, fault
     /// reporting and a completion task.
     /// </summary>
-    internal interface xzdfe
+    internal interface IDataFlowNode
     {
         #region Dependencies
 
-        IEnumerable<xzdfe> gkfzl { get; }
-        string nahbk { get; set; }
-        void iqfax();
-        void revfi();
-        void mivoq(System.Exception exception);
+        IEnumerable<IDataFlowNode> NextNodes { get; }
+        string Name { get; set; }
+        void Start();
+        void Complete();
+        void SetFaulted(System.Exception exception);
         /// <summary>
         /// This completes when the node finishes.
         /// </summary>
-        Task vedpp { get; }
+        Task Completed { get; }
         #endregion
 
     }
