@@ -3,10 +3,10 @@ namespace ipksn
 	/// <summary>
 	/// Describes a private key to be used for different SSH protocols.
 	/// </summary>
-	internal interface qgjcu
+	internal interface IPrivateKeySource
 	{
-		string zowvv { get; }
+		string Name { get; }
 		string irhsw();
-		Rebex.Net.SshPrivateKey nndsj();
+		Rebex.Net.SshPrivateKey GetPrivateKey();
 	}
 }

@@ -8,10 +8,10 @@ namespace ityul
     /// <summary>
     /// Supplies a name, a string and an SSH private key.
     /// </summary>
-    internal interface nhtgi
+    internal interface IPrivateKeySource
     {
-        string cyewv { get; }
+        string Name { get; }
         string yqdhr();
-        SshPrivateKey xense();
+        SshPrivateKey GetPrivateKey();
     }
 }

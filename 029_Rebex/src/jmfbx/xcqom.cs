@@ -5,10 +5,10 @@ namespace jmfbx
     /// <summary>
     /// Supplies a name, a string and a Rebex SSH private key.
     /// </summary>
-    internal interface xcqom
+    internal interface IPrivateKeySource
     {
-        string liixp { get; }
+        string Name { get; }
         string ljdgh();
-        SshPrivateKey bjdwk();
+        SshPrivateKey GetPrivateKey();
     }
 }

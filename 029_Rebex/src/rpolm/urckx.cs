@@ -2,10 +2,10 @@ using Rebex.Net;
 
 namespace rpolm
 {
-    internal interface urckx
+    internal interface IPrivateKeySource
     {
-        string xepxq { get; }
+        string Name { get; }
         string wfgkm();
-        SshPrivateKey pstok();
+        SshPrivateKey GetPrivateKey();
     }
 }
