@@ -10,7 +10,7 @@ internal interface lgpoz : dvtka
 {
 	zrafm fpduh {get;}
 
-	ooqxh fozic {get;}
+	TlsContentType fozic {get;}
 
 	yvzfy dpiui {get;}
 

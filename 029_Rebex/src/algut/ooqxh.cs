@@ -5,7 +5,7 @@ namespace algut;
 /// <summary>
 /// Byte codes 20–23, with mwncv = 0 as the unset value.
 /// </summary>
-internal enum ooqxh : byte
+internal enum TlsContentType : byte
 {
 	mwncv = 0,
 	sbsyx = 20,

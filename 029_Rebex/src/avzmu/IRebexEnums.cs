@@ -244,7 +244,7 @@ namespace avzmu
         pupew = 768
     }
 
-    internal enum rgzmo : byte
+    internal enum ContentType : byte
     {
         yxpqv = 20,
         uvygs = 21,

@@ -3,7 +3,7 @@ namespace belreno
     /// <summary>
     /// byte-backed; jcgzn is 0x14 (20), so ysxnh, mwugy and ttijd are 21, 22 and 23.
     /// </summary>
-    enum guxva : byte
+    enum ContentType : byte
     {
         jcgzn = 0x14,
 

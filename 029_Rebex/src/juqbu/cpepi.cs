@@ -1,6 +1,6 @@
 namespace juqbu
 {
-    enum cpepi : byte
+    enum ContentType : byte
     {
         oxqbh = 20,
         omruj = 21,

@@ -1,6 +1,6 @@
 namespace juqbu
 {
-    enum gnkpi : byte
+    enum TlsContentType : byte
     {
         hiqlk = 0,
         nuokn = 20,

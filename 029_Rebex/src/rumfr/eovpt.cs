@@ -5,7 +5,7 @@ using System.Security;
 namespace rumfr
 {
 	/// <summary>
-	/// Adds 0 as an unset value ahead of the record-type numbers 20 to 23 used in tjrvg.
+	/// Adds 0 as an unset value ahead of the record-type numbers 20 to 23 used in ContentType.
 	/// </summary>
 	internal enum whdok : byte
 	{

@@ -3,7 +3,7 @@ namespace sjqkt;
 /// <summary>
 /// Byte codes 20 to 23. The value 0 is unnamed.
 /// </summary>
-internal enum lvyvl : byte
+internal enum ContentType : byte
 {
 	sysqb = 20,
 	zjvga = 21,

@@ -4,7 +4,7 @@ namespace xrrxl {
     /// Backed by byte, so each member value fits in a single byte. The members are the consecutive
     /// values 20 to 23.
     /// </summary>
-    internal enum neztf : byte {
+    internal enum ContentType : byte {
 
         bvotq = 20,
 
