@@ -6,7 +6,7 @@ namespace algut;
 /// Consecutive values from 769, with bdrvm = 0 as the unset value. The underlying type is ushort to
 /// match a 16-bit field.
 /// </summary>
-internal enum joitx : ushort
+internal enum TlsProtocolVersion : ushort
 {
 	bdrvm = 0,
 	zbrnx = 769,

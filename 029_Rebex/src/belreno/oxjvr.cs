@@ -3,7 +3,7 @@ namespace belreno
     /// <summary>
     /// ushort-backed: 0x0301 is 769 and 0x0304 is 772; lcboh.dgbwy takes this as its version.
     /// </summary>
-    enum oxjvr : ushort
+    enum TlsProtocolVersion : ushort
     {
         fvxlt = 0x0000,
 

@@ -3,7 +3,7 @@ namespace egurq
 	/// <summary>
 	/// 0, then 769 through 772.
 	/// </summary>
-	internal enum mfsqe : ushort
+	internal enum TlsProtocolVersion : ushort
 	{
 		xrvdj = 0,
 		gcsyk = 769,

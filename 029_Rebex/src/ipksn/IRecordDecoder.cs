@@ -8,6 +8,6 @@ internal interface IRecordDecoder {
     /// Variant that takes an explicit decoding state instead of deriving one from the context.
     /// </summary>
     jjjtk<loqrj> DecodeWithState(fouyj<byte> data, rphrn context,
-                fxplo state, amlje<srmkd> cipherSuite, ISequenceNumberGenerator sequence);
+                TlsProtocolVersion state, amlje<srmkd> cipherSuite, ISequenceNumberGenerator sequence);
 }
 }

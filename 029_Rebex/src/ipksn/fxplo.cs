@@ -3,7 +3,7 @@ namespace ipksn
 	/// <summary>
 	/// Represents TLS protocol version.
 	/// </summary>
-	internal enum fxplo : ushort
+	internal enum TlsProtocolVersion : ushort
 	{
 		vkewl = 0,
 		/// <summary>

@@ -9,6 +9,6 @@ namespace ityul
     internal interface fqyli
     {
         vsxja<jgbau> fobqm(pwext<byte> data, hhqeb contentType, ujybb<ksfud> protection, ISequenceNumberGenerator sequence);
-        vsxja<jgbau> laumv(pwext<byte> data, hhqeb contentType, anwux header, ujybb<ksfud> protection, ISequenceNumberGenerator sequence);
+        vsxja<jgbau> laumv(pwext<byte> data, hhqeb contentType, TlsProtocolVersion header, ujybb<ksfud> protection, ISequenceNumberGenerator sequence);
     }
 }

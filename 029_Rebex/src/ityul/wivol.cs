@@ -4,7 +4,7 @@ namespace ityul {
 	/// <summary>
 	/// Values are 16-bit wire codes; zero is the default.
 	/// </summary>
-	internal enum anwux : ushort {
+	internal enum TlsProtocolVersion : ushort {
 		bfzzv = 0x0000,
 		krtsn = 0x0301,
 		lkuop = 0x0302,

@@ -3,7 +3,7 @@ namespace juqbu
     /// <summary>
     /// Values are 16-bit, so they fit a two-byte field.
     /// </summary>
-    enum fhdil : ushort
+    enum TlsProtocolVersion : ushort
     {
         zuiiw = 0,
         vwqvo = 0x0301,

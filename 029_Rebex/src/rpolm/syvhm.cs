@@ -3,7 +3,7 @@ namespace rpolm
     /// <summary>
     /// The ushort backing fits 16 bits; the non-zero values are consecutive, 769 to 772.
     /// </summary>
-    internal enum syvhm : ushort
+    internal enum TlsProtocolVersion : ushort
     {
         vxqqs = 0,
         oywas = 769,

@@ -11,7 +11,7 @@ namespace tjfzh
     using global::System.Threading;
     using global::System.IO;
     /// <summary>
-    /// Two ways to produce an ougih; zejbh adds a tiuvc argument.
+    /// Two ways to produce an ougih; zejbh adds a TlsProtocolVersion argument.
     /// </summary>
     internal interface smvlz
     {
@@ -21,7 +21,7 @@ namespace tjfzh
         /// </summary>
         npypk<ougih> rzrol(zuogi<global::System.Byte> p0, rgsvx p1, ueabr<eulct> p2, nygmn p3);
 
-        npypk<ougih> zejbh(zuogi<global::System.Byte> p0, rgsvx p1, tiuvc p2, ueabr<eulct> p3, nygmn p4);
+        npypk<ougih> zejbh(zuogi<global::System.Byte> p0, rgsvx p1, TlsProtocolVersion p2, ueabr<eulct> p3, nygmn p4);
 
     }
 }

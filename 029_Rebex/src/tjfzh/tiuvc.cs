@@ -13,7 +13,7 @@ namespace tjfzh
     /// <summary>
     /// UInt16-backed; bweku is zero and the others run 769 to 772.
     /// </summary>
-    internal enum tiuvc : ushort
+    internal enum TlsProtocolVersion : ushort
     {
         bweku = 0, zzcnn = 769, nmtig = 770, cswrn = 771, ujbwt = 772
     }

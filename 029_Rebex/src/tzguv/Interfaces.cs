@@ -23,7 +23,7 @@ namespace tzguv {
 
     internal interface bdtig {
         bhtsr<bfzkh> gtcwa(fccyb<byte> p0, yephv p1, nrbdj<sllxj> p2, swqac p3);
-        bhtsr<bfzkh> gkpkz(fccyb<byte> p0, yephv p1, elleq p2, nrbdj<sllxj> p3, swqac p4);
+        bhtsr<bfzkh> gkpkz(fccyb<byte> p0, yephv p1, TlsProtocolVersion p2, nrbdj<sllxj> p3, swqac p4);
     }
 
     /// <summary>

@@ -119,7 +119,7 @@ namespace tzguv {
     /// <summary>
     /// Two-byte wire values, major byte then minor byte; for example 0x0303 is 3.3.
     /// </summary>
-    internal enum elleq : ushort {
+    internal enum TlsProtocolVersion : ushort {
         /// <summary>
         /// Zero stands for no version.
         /// </summary>
