@@ -18,10 +18,10 @@ namespace idwzl
         /// <summary>
         /// Provides the shared instance.
         /// </summary>
-        public static txcll pirpl { get { return hnsct; } }
+        public static txcll pirpl { get { return instance; } }
         /// <summary>
         /// Created by the static initializer, so every reader sees the same object.
         /// </summary>
-        private static txcll hnsct = new txcll();
+        private static txcll instance = new txcll();
     }
 }

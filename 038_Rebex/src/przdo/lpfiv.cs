@@ -447,12 +447,12 @@ namespace przdo
 			wcffg(KeyUsageCheckType.Cms);
 		}
 
-		internal void wcffg(KeyUsageCheckType p0)
+		internal void wcffg(KeyUsageCheckType usageCheck)
 		{
 			if (this.m_isEncrypted)
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(11668));
 
-			CheckSigners(p0, true);
+			CheckSigners(usageCheck, true);
 
 			ChunkedMemoryStream outstream = null;
 
@@ -523,12 +523,12 @@ namespace przdo
 		}
 
 
-		internal void ianzx(KeyUsageCheckType p0)
+		internal void ianzx(KeyUsageCheckType usageCheck)
 		{
 			if (!this.m_isEncrypted)
 				throw new System.Security.Cryptography.CryptographicException(bg.ck(10855));
 
-			CheckSigners(p0, false);
+			CheckSigners(usageCheck, false);
 
 			ChunkedMemoryStream outstream = null;
 
