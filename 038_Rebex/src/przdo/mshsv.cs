@@ -216,7 +216,7 @@ namespace przdo
 			return rzcpd(p0, p1, p2, KeyUsageCheckType.Cms);
 		}
 
-		internal yeubt rzcpd(bool p0, ValidationOptions p1, CertificateChainEngine p2, KeyUsageCheckType p3)
+		internal yeubt rzcpd(bool signatureOnly, ValidationOptions options, CertificateChainEngine mode, KeyUsageCheckType subjectSource)
 		{
 			// Verification with no signers is an error rather than an empty success.
 			if (signers.Count == 0)
@@ -228,7 +228,7 @@ namespace przdo
 			{
 				while (signer.MoveNext())
 				{
-					yeubt signerResult = signer.Current.yphly(p0, p1, p2, p3);
+					yeubt signerResult = signer.Current.yphly(signatureOnly, options, mode, subjectSource);
 					result.sfwzz(signerResult);
 				}
 			}
