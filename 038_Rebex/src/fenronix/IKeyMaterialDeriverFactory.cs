@@ -7,6 +7,6 @@ namespace fenronix
 		/// <summary>
 		/// Builds a KeyMaterialDeriver from byte-array input.
 		/// </summary>
-		KeyMaterialDeriver Create(byte[] p0);
+		KeyMaterialDeriver Create(byte[] secret);
 	}
 }

@@ -7,6 +7,6 @@ namespace fenronix
 	{
 		void Release();
 
-		void Attach(ILinkedResource p0);
+		void Attach(ILinkedResource other);
 	}
 }
