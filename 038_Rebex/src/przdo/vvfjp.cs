@@ -316,8 +316,8 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	private void CheckRsaKeyMatches(RSAParameters parameters)
 	{
-		RSAParameters rSAParameters = icouu();
-		if (!(henaf.ydvld(rSAParameters.Exponent, parameters.Exponent) && henaf.ydvld(rSAParameters.Modulus, parameters.Modulus)))
+		RSAParameters ownParameters = icouu();
+		if (!(henaf.ydvld(ownParameters.Exponent, parameters.Exponent) && henaf.ydvld(ownParameters.Modulus, parameters.Modulus)))
 		{
 			throw new CryptographicException(bg.ck(29284));
 		}
@@ -325,10 +325,10 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	private void CheckDsaKeyMatches(DSAParameters parameters)
 	{
-		DSAParameters dSAParameters = sqroz();
+		DSAParameters ownParameters = sqroz();
 		// J is compared only when both sides carry it, because it is optional in DSA parameters
 		// and often absent.
-		if (!henaf.ydvld(dSAParameters.P, parameters.P) || !henaf.ydvld(dSAParameters.Q, parameters.Q) || !henaf.ydvld(dSAParameters.G, parameters.G) || (dSAParameters.J != null && parameters.J != null && !henaf.ydvld(dSAParameters.J, parameters.J)) || !henaf.ydvld(dSAParameters.Y, parameters.Y))
+		if (!henaf.ydvld(ownParameters.P, parameters.P) || !henaf.ydvld(ownParameters.Q, parameters.Q) || !henaf.ydvld(ownParameters.G, parameters.G) || (ownParameters.J != null && parameters.J != null && !henaf.ydvld(ownParameters.J, parameters.J)) || !henaf.ydvld(ownParameters.Y, parameters.Y))
 		{
 			throw new CryptographicException(bg.ck(29284));
 		}
@@ -797,25 +797,25 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 				{
 				case KeyAlgorithm.RSA:
 				{
-					using RSA rSA = RSA.Create();
-					rSA.ImportParameters(keyData.ocduh());
-					using X509Certificate2 x509Certificate = publicCertificate.CopyWithPrivateKey(rSA);
-					data = x509Certificate.Export(X509ContentType.Pfx, password);
+					using RSA rsa = RSA.Create();
+					rsa.ImportParameters(keyData.ocduh());
+					using X509Certificate2 withPrivateKey = publicCertificate.CopyWithPrivateKey(rsa);
+					data = withPrivateKey.Export(X509ContentType.Pfx, password);
 					break;
 				}
 				case KeyAlgorithm.DSA:
 				{
-					using DSA dSA = DSA.Create();
-					dSA.ImportParameters(keyData.plqga());
-					using X509Certificate2 x509Certificate2 = publicCertificate.CopyWithPrivateKey(dSA);
-					data = x509Certificate2.Export(X509ContentType.Pfx, password);
+					using DSA dsa = DSA.Create();
+					dsa.ImportParameters(keyData.plqga());
+					using X509Certificate2 withPrivateKey = publicCertificate.CopyWithPrivateKey(dsa);
+					data = withPrivateKey.Export(X509ContentType.Pfx, password);
 					break;
 				}
 				case KeyAlgorithm.ECDsa:
 				{
-					using ECDsa eCDsa = ECDsa.Create(haxeg.desyb(keyData.qqzmc()));
-					using X509Certificate2 x509Certificate3 = publicCertificate.CopyWithPrivateKey(eCDsa);
-					data = x509Certificate3.Export(X509ContentType.Pfx, password);
+					using ECDsa ecdsa = ECDsa.Create(haxeg.desyb(keyData.qqzmc()));
+					using X509Certificate2 withPrivateKey = publicCertificate.CopyWithPrivateKey(ecdsa);
+					data = withPrivateKey.Export(X509ContentType.Pfx, password);
 					break;
 				}
 				default:
@@ -1250,9 +1250,9 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 				list.Add(item);
 			}
 			IPAddress[] ipAddresses = names.qvrbn();
-			foreach (IPAddress iPAddress in ipAddresses)
+			foreach (IPAddress address in ipAddresses)
 			{
-				list.Add(iPAddress.ToString());
+				list.Add(address.ToString());
 			}
 			// DNS names and IP addresses together make up the result. If the SAN has neither and
 			// is marked critical (kdwyw), the result is empty; otherwise it falls back to the
@@ -1541,7 +1541,7 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 
 	internal DSAParameters sdvpl(byte[] algorithmParameters)
 	{
-		DSAParameters dSAParameters = DsaDomainParameters.ParseParameters(algorithmParameters);
+		DSAParameters parameters = DsaDomainParameters.ParseParameters(algorithmParameters);
 		byte[] publicKey = rlaou();
 		if (publicKey == null || publicKey.Length == 0)
 		{
@@ -1549,9 +1549,9 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 		}
 		// The public key bit string holds the encoded DSA Y integer; skbjn decodes it, and
 		// kuzbd.wjmwg then processes the whole parameter set.
-		dSAParameters.Y = henaf.skbjn(publicKey).ihtaf;
-		dSAParameters = kuzbd.wjmwg(dSAParameters);
-		return dSAParameters;
+		parameters.Y = henaf.skbjn(publicKey).ihtaf;
+		parameters = kuzbd.wjmwg(parameters);
+		return parameters;
 	}
 
 	/// <summary>
@@ -2122,15 +2122,15 @@ public sealed class vvfjp : IDisposable, npedv, xhzls
 	{
 	}
 
-	void xhzls.egoam(ydwri owner, bool flag, int value)
+	void xhzls.egoam(ydwri tag, bool isConstructed, int length)
 	{
 		decoder = new mklxp();
-		decoder.egoam(owner, flag, value);
+		decoder.egoam(tag, isConstructed, length);
 	}
 
-	xhzls xhzls.rledk(ydwri owner, bool flag, int value)
+	xhzls xhzls.rledk(ydwri tag, bool isConstructed, int index)
 	{
-		return decoder.rledk(owner, flag, value);
+		return decoder.rledk(tag, isConstructed, index);
 	}
 
 	void xhzls.vszwr(byte[] buffer, int offset, int count)

@@ -11,11 +11,11 @@ namespace Rebex.Security.Certificates
 		{
 		}
 
-		internal CertificateCollection(bool option) : base((ydwri)(option ? 17 : 16))
+		internal CertificateCollection(bool asSet) : base(asSet ? ydwri.pundl : ydwri.ghauf)
 		{
 		}
 
-		xhzls xhzls.rledk(ydwri kind, bool flag, int level)
+		xhzls xhzls.rledk(ydwri tag, bool isConstructed, int index)
 		{
 			vvfjp certificate = new vvfjp();
 			base.chbin.Add(certificate);
