@@ -883,7 +883,7 @@ namespace przdo
 		/// <summary>
 		/// Tag 4 is the ASN.1 OCTET STRING tag, which the salt must use.
 		/// </summary>
-		private const ydwri OctetStringTag = (ydwri)4;
+		private const ydwri OctetStringTag = ydwri.nkxnm;
 		private ltose prf;
 		private bool complete;
 		public byte[] GetSalt()

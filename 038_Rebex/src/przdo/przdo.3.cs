@@ -524,7 +524,7 @@ namespace przdo {
 		public void egoam(ydwri type, bool constructed, int tag) {
 			// Tags arrive offset by 65536 for context-specific tags, so subtracting it yields the
 			// choice number used as the alternative-name kind (e.g. tag 65538 becomes kind 2).
-			fcgca.jkthr((ydwri)(-1), type, constructed);
+			fcgca.jkthr(ydwri.jauzs, type, constructed);
 			kind = (wdxqu)(tag - 65536);
 			switch (kind) {
 			case wdxqu.wkmbz:
@@ -950,7 +950,7 @@ namespace przdo {
 		/// select the key identifier and the other form.
 		/// </summary>
 		void xhzls.egoam(ydwri type, bool constructed, int tag) {
-			fcgca.jkthr((ydwri)(-1), type, constructed);
+			fcgca.jkthr(ydwri.jauzs, type, constructed);
 			switch (tag) {
 			case 0:
 				element = issuerSerial = new yrrok();
