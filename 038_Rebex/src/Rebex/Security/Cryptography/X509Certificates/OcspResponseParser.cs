@@ -98,10 +98,10 @@ public partial class OcspResponse
 			{
 				Certificate[] certificates = embeddedCertificates.ToArray();
 				ChainVerifier chainVerifier = new ChainVerifier(certificates);
-				ValidationResult result2 = chainVerifier.Validate(ValidationOptions.SkipRevocationCheck);
-				if (!result2.ybbbl)
+				ValidationResult chainResult = chainVerifier.Validate(ValidationOptions.SkipRevocationCheck);
+				if (!chainResult.ybbbl)
 				{
-					writer.WriteFormat(LogLevel.Debug, "OCSP", "Ignoring delegated OCSP signer - chain is not valid (0x{0:X8} - {1}).", result2.wuwxl, result2.dbeca);
+					writer.WriteFormat(LogLevel.Debug, "OCSP", "Ignoring delegated OCSP signer - chain is not valid (0x{0:X8} - {1}).", chainResult.wuwxl, chainResult.dbeca);
 					break;
 				}
 			}
