@@ -155,7 +155,7 @@ namespace Rebex.IO.Compression {
         return entry.NativePath;
       }
     }
-    internal override string ywuyd {
+    internal override string NormalizedPath {
       get {
         return entry.nkdze;
       }
@@ -394,7 +394,7 @@ namespace Rebex.IO.Compression {
       if (newName.Length == 0) {
         throw new System.ArgumentException("Name cannot be empty.", "newName");
       }
-      if (newName.IndexOfAny(entry.ArchiveDirectory.Archive.Options.crwzx) >= 0) {
+      if (newName.IndexOfAny(entry.ArchiveDirectory.Archive.Options.InvalidChars) >= 0) {
         throw new System.ArgumentException("Name contains invalid character.", "newName");
       }
       if (entry.ArchiveDirectory.Archive.yewvb) {
@@ -865,7 +865,7 @@ namespace gxmkg {
     /// </summary>
     public eqghk() {
       currentCloseMode = ArchiveStreamCloseMode.Close;
-      rzgix = wxlup.notru();
+      rzgix = wxlup.CreateDefault();
     }
     internal static eqghk FromCloseMode(ArchiveStreamCloseMode closeMode) {
       eroee.CheckStreamCloseMode(closeMode, "closeMode");

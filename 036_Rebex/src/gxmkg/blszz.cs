@@ -32,7 +32,7 @@ namespace gxmkg
 
 		public abstract bool fmzzi { get; }
 
-		internal abstract string ywuyd { get; }
+		internal abstract string NormalizedPath { get; }
 
 		public abstract DateTime? LastWriteTime { get; set; }
 

@@ -15,7 +15,7 @@ namespace gxmkg
 		/// </summary>
 		private static icrgl instance;
 
-		internal static icrgl xzlqj
+		internal static icrgl Default
 		{
 			get
 			{
@@ -30,7 +30,7 @@ namespace gxmkg
 			// Entries of the same type are ordered by name; otherwise by rank, so lower ranks come
 			// first in the archive.
 			if (x.xyzzk == y.xyzzk)
-				return string.Compare(x.ywuyd, y.ywuyd, StringComparison.CurrentCulture);
+				return string.Compare(x.NormalizedPath, y.NormalizedPath, StringComparison.CurrentCulture);
 
 			return Comparer<int>.Default.Compare(GetTypeRank(x.xyzzk), GetTypeRank(y.xyzzk));
 		}
@@ -57,11 +57,11 @@ namespace gxmkg
 		/// Adapts a comparer of a derived entry type; a cast throws if the list holds another
 		/// subtype.
 		/// </summary>
-		internal class rqllo<T0> : IComparer<blszz> where T0 : blszz
+		internal class TypedComparerAdapter<T0> : IComparer<blszz> where T0 : blszz
 		{
 			private IComparer<T0> innerComparer;
 
-			public rqllo(IComparer<T0> comparer)
+			public TypedComparerAdapter(IComparer<T0> comparer)
 			{
 				innerComparer = comparer;
 			}
@@ -72,11 +72,11 @@ namespace gxmkg
 			}
 		}
 
-		internal class ipwtu : IComparer<blszz>
+		internal class NonGenericComparerAdapter : IComparer<blszz>
 		{
 			private IComparer innerComparer;
 		
-			public ipwtu(IComparer comparer)
+			public NonGenericComparerAdapter(IComparer comparer)
 			{
 				innerComparer = comparer;
 			}

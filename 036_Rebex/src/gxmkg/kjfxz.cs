@@ -221,7 +221,7 @@ namespace gxmkg {
 
         /// <summary>
         /// An existing entry that is not vfvho is only reused when it refers to the same item (same
-        /// ywuyd); otherwise null means not found.
+        /// NormalizedPath); otherwise null means not found.
         /// </summary>
         protected override npepx krpwo(string path, npepx existing) {
             var found = archive.FindItem(path, false);
@@ -238,7 +238,7 @@ namespace gxmkg {
                 throw new ohgxq("Invalid item.", sycyk.InternalError);
             }
 
-            if (existingItem.ywuyd == found.ywuyd) {
+            if (existingItem.NormalizedPath == found.NormalizedPath) {
                 return new npepx((svlgq)existingItem, existingItem.Name, path);
             }
 
@@ -311,7 +311,7 @@ namespace gxmkg {
 
 		protected override char[] wpjjm {
 			get {
-				return archive.Options.crwzx;
+				return archive.Options.InvalidChars;
 			}
 		}
 

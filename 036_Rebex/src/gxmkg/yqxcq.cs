@@ -24,15 +24,15 @@ namespace gxmkg
 
 		internal yqxcq(IEnumerable<blszz> values) : this()
 		{
-			jrnsk(values);
+			AddEntries(values);
 		}
 
 		internal yqxcq(blszz value) : this(1)
 		{
-			btchu(value);
+			AddEntry(value);
 		}
 
-		internal IList<blszz> yxanq
+		internal IList<blszz> Entries
 		{
 			get { return entries; }
 		}
@@ -40,7 +40,7 @@ namespace gxmkg
 		/// <summary>
 		/// Gets or sets value indicating whether the collection is case sensitive. The collection must be empty.
 		/// </summary>
-		internal bool lwfcb
+		internal bool CaseSensitive
 		{
 			get { return caseSensitive; }
 			// The comparer is changed in place, so existing keys would hash differently; for that
@@ -69,16 +69,16 @@ namespace gxmkg
 			get { return true; }
 		}
 
-		public void kkmwe()
+		public void Sort()
 		{
 			// Default sort: by entry type rank, then by name using the current culture.
-			entries.Sort(icrgl.xzlqj);
+			entries.Sort(icrgl.Default);
 		}
 
-		public void ucdtg(IComparer<blszz> comparer)
+		public void Sort(IComparer<blszz> comparer)
 		{
 			if (comparer == null)
-				entries.Sort(icrgl.xzlqj);
+				entries.Sort(icrgl.Default);
 			else
 				entries.Sort(comparer);
 		}
@@ -86,12 +86,12 @@ namespace gxmkg
 		/// <summary>
 		/// A non-generic comparer is wrapped so List.Sort can use it.
 		/// </summary>
-		public void mvpga(IComparer comparer)
+		public void Sort(IComparer comparer)
 		{
 			if (comparer == null)
-				entries.Sort(icrgl.xzlqj);
+				entries.Sort(icrgl.Default);
 			else
-				entries.Sort(new icrgl.ipwtu(comparer));
+				entries.Sort(new icrgl.NonGenericComparerAdapter(comparer));
 		}
 
 		#region IList<Entry> members
@@ -166,7 +166,7 @@ namespace gxmkg
 
 		#endregion
 
-		internal blszz kkccq(string name)
+		internal blszz FindByName(string name)
 		{
 			blszz retVal;
 			if (entriesByName.TryGetValue(name, out retVal))
@@ -181,19 +181,19 @@ namespace gxmkg
 		/// </summary>
 		private void AddToIndex(blszz value)
 		{
-			if (entriesByName.ContainsKey(value.ywuyd))
+			if (entriesByName.ContainsKey(value.NormalizedPath))
 				return;
 
-			entriesByName.Add(value.ywuyd, value);
+			entriesByName.Add(value.NormalizedPath, value);
 		}
 
-		internal void btchu(blszz value)
+		internal void AddEntry(blszz value)
 		{
 			entries.Add(value);
 			AddToIndex(value);
 		}
 
-		internal void jrnsk(IEnumerable<blszz> values)
+		internal void AddEntries(IEnumerable<blszz> values)
 		{
 			// The values are enumerated twice, once for the list and once for the index, so a
 			// one-shot sequence would leave the index empty.
@@ -206,13 +206,13 @@ namespace gxmkg
 		/// Removing by name can drop the index entry of another entry with the same name, while it
 		/// remains in the list.
 		/// </summary>
-		internal void rxnrp(blszz value)
+		internal void RemoveEntry(blszz value)
 		{
 			entries.Remove(value);
-			entriesByName.Remove(value.ywuyd);
+			entriesByName.Remove(value.NormalizedPath);
 		}
 
-		internal void ntwmh()
+		internal void ClearEntries()
 		{
 			entries.Clear();
 			entriesByName.Clear();

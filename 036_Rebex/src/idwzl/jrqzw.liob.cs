@@ -76,7 +76,7 @@ namespace idwzl
 
         protected override char[] cwkdx
         {
-            get { return zipArchive.Options.crwzx; }
+            get { return zipArchive.Options.InvalidChars; }
         }
 
         protected override bool qkimp
@@ -200,7 +200,7 @@ namespace idwzl
             // With a base item, the lookup succeeds only when it resolves to the same archive
             // entry as the base, and then the base item itself is returned under the requested
             // path.
-            if (item.ywuyd == zi.ywuyd)
+            if (item.NormalizedPath == zi.NormalizedPath)
                 return new tbuhz(item, item.Name, path);
 
             return null;

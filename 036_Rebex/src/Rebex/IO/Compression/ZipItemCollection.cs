@@ -34,7 +34,7 @@ namespace Rebex.IO.Compression
 		}
 
 		/// <summary>Returns underlying <see cref="T:System.Collections.Generic.List`1" />.</summary>
-		protected internal IList<blszz> InnerList { get { return items.yxanq; } }
+		protected internal IList<blszz> InnerList { get { return items.Entries; } }
 
 		#region Internal
 		internal static ZipItemCollection Create(bool flag)
@@ -50,8 +50,8 @@ namespace Rebex.IO.Compression
 		}
 
 		bool Flag {
-			get { return items.lwfcb; }
-			set { items.lwfcb = value; }
+			get { return items.CaseSensitive; }
+			set { items.CaseSensitive = value; }
 		}
 		#endregion
 
@@ -67,28 +67,28 @@ namespace Rebex.IO.Compression
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="ALL"]/*'/>
 		public void Sort()
 		{
-			items.kkmwe();
+			items.Sort();
 		}
 
 		/// <exclude />
 		[EditorBrowsable(EditorBrowsableState.Never), Browsable(false)]
 		public void Sort(IComparer<blszz> comparer)
 		{
-			items.ucdtg(comparer);
+			items.Sort(comparer);
 		}
 
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="IComparer"]/*'/>
 		public void Sort(IComparer comparer)
 		{
-			items.mvpga((System.Collections.IComparer)comparer);
+			items.Sort((System.Collections.IComparer)comparer);
 		}
 
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="IComparer&lt;FzipItem&gt;"]/*'/>
 		public void Sort(IComparer<ZipItem> comparer)
 		{
 			// A null comparer gives the default sort instead of failing.
-			if (comparer == null) items.kkmwe();
-			else items.ucdtg(new icrgl.rqllo<ZipItem>(comparer));
+			if (comparer == null) items.Sort();
+			else items.Sort(new icrgl.TypedComparerAdapter<ZipItem>(comparer));
 		}
 		#endregion
 
@@ -103,7 +103,7 @@ namespace Rebex.IO.Compression
 				// the stored keys.
 				string key = kmyje.SanitizePath(this[0].Entry.ArchiveDirectory.Archive.Options, path, false); // slow but less problematic (lifetime, consistency)
 
-				return (ZipItem)items.kkccq(key);
+				return (ZipItem)items.FindByName(key);
 			}
 		}
 
@@ -163,21 +163,21 @@ namespace Rebex.IO.Compression
 
 		internal void AddItem(ZipItem item)
 		{
-			items.btchu(item);
+			items.AddEntry(item);
 		}
 
-		internal void RemoveItem(ZipItem item) { items.rxnrp(item); }
+		internal void RemoveItem(ZipItem item) { items.RemoveEntry(item); }
 
 		internal void ClearItems()
 		{
-			items.ntwmh();
+			items.ClearEntries();
 		}
 
 		internal ZipItemCollection Clone()
 		{
 			var copy = Create(Flag);
 			// Copies the item references and Flag; the items themselves are shared.
-			copy.items.jrnsk(InnerList); return copy;
+			copy.items.AddEntries(InnerList); return copy;
 		}
 	}
 }
