@@ -31,7 +31,7 @@ public class ZipArchiveTests
 		Set("compressionMethod", CompressionMethod.Deflate);
 		Set("syncRoot", new object());
 		Set("logger", new ComponentLogger(typeof(ZipArchive), 1));
-		Set("options", bovsh.qqxew.notru());
+		Set("options", bovsh.qqxew.CreateDefault());
 		Set("readOnly", !stream.CanWrite);
 		Set("archiveStream", new gxmkg.mmxzw(stream, true));
 		Set("archiveDirectory", new gxmkg.qyouw(zip, stream.Length == 0));

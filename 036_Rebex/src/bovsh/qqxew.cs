@@ -300,7 +300,7 @@ namespace bovsh
 			}
 		}
 
-		internal bool qbsxo
+		internal bool InvalidCharsEnabled
 		{
 			get
 			{
@@ -311,13 +311,13 @@ namespace bovsh
 				invalidCharsEnabled = value;
 				if (value)
 				{
-					crwzx = wsuma.InvalidNameChars;
-					pktlr = wsuma.InvalidPathChars;
+					InvalidChars = wsuma.InvalidNameChars;
+					CheckedChars = wsuma.InvalidPathChars;
 				}
 				else
 				{
-					crwzx = new char[0];
-					pktlr = cftwd;
+					InvalidChars = new char[0];
+					CheckedChars = SeparatorChars;
 				}
 			}
 		}
@@ -335,7 +335,7 @@ namespace bovsh
 				{
 					if (PlatformUtils.DirectorySeparatorChar == '\\')
 					{
-						cftwd = new char[2]
+						SeparatorChars = new char[2]
 						{
 							'\\',
 							'/'
@@ -343,7 +343,7 @@ namespace bovsh
 					}
 					else
 					{
-						cftwd = new char[2]
+						SeparatorChars = new char[2]
 						{
 							'/',
 							'\\'
@@ -352,26 +352,26 @@ namespace bovsh
 				}
 				else
 				{
-					cftwd = new char[1]
+					SeparatorChars = new char[1]
 					{
 						'/'
 					};
 				}
-				if (!qbsxo)
+				if (!InvalidCharsEnabled)
 				{
-					pktlr = cftwd;
+					CheckedChars = SeparatorChars;
 				}
-				gdmvq = cftwd[0].ToString();
+				DirectorySeparator = SeparatorChars[0].ToString();
 			}
 		}
 
 		// Written from its caller (ZipLocalHeader.Load): which local header fields are checked
 		// against the central directory.
-		internal Rebex.IO.Compression.ZipLocalHeaderVerificationModes ydctw { get; set; }
+		internal Rebex.IO.Compression.ZipLocalHeaderVerificationModes LocalHeaderVerification { get; set; }
 
 		private Stack<StringBuilder> builderPool = new Stack<StringBuilder>();
 
-		internal string gdmvq
+		internal string DirectorySeparator
 		{
 			get
 			{
@@ -383,7 +383,7 @@ namespace bovsh
 			}
 		}
 
-		internal char[] cftwd
+		internal char[] SeparatorChars
 		{
 			get
 			{
@@ -395,7 +395,7 @@ namespace bovsh
 			}
 		}
 
-		internal char[] crwzx
+		internal char[] InvalidChars
 		{
 			get
 			{
@@ -407,7 +407,7 @@ namespace bovsh
 			}
 		}
 
-		internal char[] pktlr
+		internal char[] CheckedChars
 		{
 			get
 			{
@@ -432,16 +432,16 @@ namespace bovsh
 			fodft = fourthOptionValue;
 			rkais = (pathFlags & pgnwo.aljyo) != 0;
 			sapgy = (pathFlags & pgnwo.flfre) != 0;
-			qbsxo = (pathFlags & pgnwo.jjsir) != 0;
+			InvalidCharsEnabled = (pathFlags & pgnwo.jjsir) != 0;
 			favyo = (pathFlags & pgnwo.zrnwp) != 0;
 			ggknv = compressionLevelValue;
 			dvpev = encoding;
 			zngxl = pathModeValue;
 			tinix = qeuol.qspqi;
-			ydctw = Rebex.IO.Compression.ZipLocalHeaderVerificationModes.All;
+			LocalHeaderVerification = Rebex.IO.Compression.ZipLocalHeaderVerificationModes.All;
 		}
 
-		internal static pgnwo ehhxc()
+		internal static pgnwo DefaultPathFlags()
 		{
 			pgnwo flags = pgnwo.flfre | pgnwo.jjsir;
 			if (PlatformUtils.DirectorySeparatorChar == '\\' || PlatformUtils.AltDirectorySeparatorChar == '\\')
@@ -451,17 +451,17 @@ namespace bovsh
 			return flags;
 		}
 
-		internal static qqxew notru()
+		internal static qqxew CreateDefault()
 		{
-			return ydxkd(ehhxc());
+			return Create(DefaultPathFlags());
 		}
 
-		internal static qqxew ydxkd(pgnwo pathFlags)
+		internal static qqxew Create(pgnwo pathFlags)
 		{
 			return new qqxew(default(LinkProcessingMode), default(MoveMode), (PlatformUtils.IsCompactFramework || PlatformUtils.IsUniversalWindows) ? default(ItemDateTimes) : ItemDateTimes.All, false, true, false, true, pathFlags, 5, EncodingTools.GetEncoding("windows-1252"), acjsf.qawpv, npdqo.tytbq);
 		}
 
-		internal StringBuilder xncxt()
+		internal StringBuilder RentBuilder()
 		{
 			lock (builderPool)
 			{
@@ -473,7 +473,7 @@ namespace bovsh
 			}
 		}
 
-		internal void qhjkb(StringBuilder builder)
+		internal void ReturnBuilder(StringBuilder builder)
 		{
 			lock (builderPool)
 			{

@@ -63,7 +63,7 @@ namespace bovsh
 			}
 			kvihj.mzklx(closeMode, "closeMode");
 			syncLock = new qscts();
-			options = qqxew.notru();
+			options = qqxew.CreateDefault();
 			archiveStream = new ahldh(zipStream, closeMode == ebppw.LeaveOpen);
 		}
 

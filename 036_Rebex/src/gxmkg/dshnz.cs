@@ -42,13 +42,13 @@ namespace gxmkg {
 
         protected override char[] pyyqe {
             get {
-                return archiveSettings.cftwd;
+                return archiveSettings.SeparatorChars;
             }
         }
 
         protected override string lscto {
             get {
-                return archiveSettings.gdmvq;
+                return archiveSettings.DirectorySeparator;
             }
         }
     }

@@ -60,14 +60,14 @@ namespace gxmkg
 			if (path.Length == 0)
 				return path;
 
-			StringBuilder build = metrics.xncxt();
+			StringBuilder build = metrics.RentBuilder();
 			bool hasContent = false;
 
 			for (int i = 0; i < path.Length; i++)
 			{
 				char currchar = path[i];
 
-				if (Array.IndexOf(metrics.cftwd, currchar) >= 0)
+				if (Array.IndexOf(metrics.SeparatorChars, currchar) >= 0)
 				{
 					// Separator.
 					if (hasContent)
@@ -90,7 +90,7 @@ namespace gxmkg
 
 			// The builder comes from the metrics and is handed back here, so it must not be used
 			// after this call.
-			metrics.qhjkb(build);
+			metrics.ReturnBuilder(build);
 
 			return result;
 		}
@@ -108,7 +108,7 @@ namespace gxmkg
 			// list.
 			if (preserveUnicode && Array.IndexOf(PlatformUtils.DirectorySeparators, ch) >= 0)
 				return ch;
-			if (metrics.crwzx.Length != 0 && Array.IndexOf(metrics.crwzx, ch) >= 0)
+			if (metrics.InvalidChars.Length != 0 && Array.IndexOf(metrics.InvalidChars, ch) >= 0)
 				return '_';
 			return ch;
 		}
@@ -128,7 +128,7 @@ namespace gxmkg
 			if (path.Length == 0)
 				return path;
 
-			StringBuilder build = metrics.xncxt();
+			StringBuilder build = metrics.RentBuilder();
 			EntryPathParserState state = EntryPathParserState.Begin;
 
 			// Holds the builder length after each separator that was written, so ".." can cut back
@@ -138,7 +138,7 @@ namespace gxmkg
 			for (int i = 0; i < path.Length; i++)
 			{
 				char curr = path[i];
-				bool isDirSep = (Array.IndexOf(metrics.cftwd, curr) >= 0);
+				bool isDirSep = (Array.IndexOf(metrics.SeparatorChars, curr) >= 0);
 
 				switch (state)
 				{
@@ -232,7 +232,7 @@ namespace gxmkg
 			if (build.Length == 0)
 			{
 				// ZIP filename cannot be zero-length.
-				metrics.qhjkb(build);
+				metrics.ReturnBuilder(build);
 				return string.Empty;
 			}
 
@@ -253,7 +253,7 @@ namespace gxmkg
 					if (levels.Count == 1)
 					{
 						// we are in the root of the archive
-						metrics.qhjkb(build);
+						metrics.ReturnBuilder(build);
 						return string.Empty;
 					}
 
@@ -268,7 +268,7 @@ namespace gxmkg
 
 			string retVal = build.ToString();
 
-			metrics.qhjkb(build);
+			metrics.ReturnBuilder(build);
 
 			return retVal;
 		}

@@ -47,7 +47,7 @@ namespace gxmkg
 		/// <param name="archivePath">The path to the zip file to create.</param>
 		public void arxpy(string sourcePath, vyoqn options, string archivePath)
 		{
-			dshnz files = new dshnz(wxlup.notru(), sourcePath, options, hjwht.Add);
+			dshnz files = new dshnz(wxlup.CreateDefault(), sourcePath, options, hjwht.Add);
 			jpgid(files.akoyj, archivePath);
 		}
 		/// <summary>

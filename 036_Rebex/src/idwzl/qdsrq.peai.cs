@@ -67,11 +67,11 @@ namespace idwzl
         /// <summary>
         /// Gets the list of path delimiters.
         /// </summary>
-        protected override char[] izhpm { get { return archiveOptions.cftwd; } }
+        protected override char[] izhpm { get { return archiveOptions.SeparatorChars; } }
 
         /// <summary>
         /// Gets the single default delimiter.
         /// </summary>
-        protected override string ugjlk { get { return archiveOptions.gdmvq; } }
+        protected override string ugjlk { get { return archiveOptions.DirectorySeparator; } }
     }
 }

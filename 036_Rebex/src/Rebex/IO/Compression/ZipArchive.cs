@@ -327,7 +327,7 @@ namespace Rebex.IO.Compression
 			logger = new ComponentLogger(GetType(), instanceId, settings.dfhvl ?? fhjsr);
 
 			// rozsirene moznosti
-			options = settings.rzgix ?? qqxew.notru();
+			options = settings.rzgix ?? qqxew.CreateDefault();
 
 			// nastavujeme read-only flag
 			readOnly = !zipStream.CanWrite;
@@ -773,17 +773,17 @@ namespace Rebex.IO.Compression
 
 		internal string NormalizeArchivePath(string path)
 		{
-			if (path == null || path.Length == 0) return Options.gdmvq;
+			if (path == null || path.Length == 0) return Options.DirectorySeparator;
 
-			string normalized = wsuma.SanitizePathWithSeparator(Options, path, Options.cftwd[0], true);
+			string normalized = wsuma.SanitizePathWithSeparator(Options, path, Options.SeparatorChars[0], true);
 			// A trailing separator in the input is kept, so a directory path stays a directory
 			// after normalization.
-			if (normalized.Length > 0 && path.Length > 0 && Array.IndexOf(Options.cftwd, path[path.Length - 1]) >= 0)
+			if (normalized.Length > 0 && path.Length > 0 && Array.IndexOf(Options.SeparatorChars, path[path.Length - 1]) >= 0)
 			{
-				normalized += Options.cftwd[0];
+				normalized += Options.SeparatorChars[0];
 			}
 
-			return Options.cftwd[0] + normalized;
+			return Options.SeparatorChars[0] + normalized;
 		}
 
 		private kmvhp CreateItemSource(PathPatternSet set)
@@ -873,7 +873,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckDeleteArguments(string pathOrMask, TraversalMode mode, ArchiveSaveAction action)
 		{
-			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd);
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.SeparatorChars);
 			CheckCanDelete(action);
 		}
 
@@ -907,8 +907,8 @@ namespace Rebex.IO.Compression
 			if (disposed) throw new ObjectDisposedException(ObjectName, "ZipArchive object was already disposed.");
 			if (archiveDirectoryPath != null)
 			{
-				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(StringUtil.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archiveDirectoryPath");
-				if (archiveDirectoryPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
+				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(StringUtil.Format("Path cannot be empty (use '{0}' for the root directory).", Options.DirectorySeparator), "archiveDirectoryPath");
+				if (archiveDirectoryPath.IndexOfAny(options.InvalidChars) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
 			vbegm.CheckTransferMethod(transferMethod, "transferMethod");
 			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
@@ -917,7 +917,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckExtractArguments(string pathOrMask, string targetDirectoryPath, TraversalMode mode, TransferMethod transferMethod, ActionOnExistingFiles action)
 		{
-			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd);
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.SeparatorChars);
 			CheckCanExtract(targetDirectoryPath, transferMethod, action);
 		}
 
@@ -938,7 +938,7 @@ namespace Rebex.IO.Compression
 
 		private void CheckGetItemsArguments(string pathOrMask, TraversalMode mode, ArchiveItemTypes types)
 		{
-			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.cftwd, true);
+			CheckPathOrMask("archivePathOrMask", pathOrMask, mode, Options.SeparatorChars, true);
 			CheckItemTypes(types);
 		}
 
@@ -1638,7 +1638,7 @@ namespace Rebex.IO.Compression
 		{
 			if (p0 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
 			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
-			if (p0.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
+			if (p0.IndexOfAny(options.InvalidChars) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			if (readOnly) throw new InvalidOperationException("Cannot create directory because the ZIP archive is not open for writing.");
 
 			StartOperation();
@@ -1902,13 +1902,13 @@ namespace Rebex.IO.Compression
 			if (fromPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "fromPath");
 			if (toPath == null) throw new ArgumentNullException("toPath", @"Path cannot be null.");
 			if (toPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "toPath");
-			if (toPath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "toPath");
+			if (toPath.IndexOfAny(options.InvalidChars) >= 0) throw new ArgumentException(@"Illegal characters in path.", "toPath");
 			if (readOnly) throw new InvalidOperationException(@"Cannot move or rename items because the ZIP archive is not open for writing.");
 		}
 
 		public tmgqa rsgro(string p0)
 		{
-			return frztu(p0, Options.gdmvq);
+			return frztu(p0, Options.DirectorySeparator);
 		}
 
 		[AsyncMethodAttribute(EventBasedStyle = true)]
@@ -1934,7 +1934,7 @@ namespace Rebex.IO.Compression
 				archiveFilePath = NormalizeArchivePath(archiveFilePath);
 				// An archive path ending in the separator means a directory, so the source file
 				// name is appended to it.
-				if (archiveFilePath[archiveFilePath.Length - 1] == Options.cftwd[0]) archiveFilePath += Path.GetFileName(sourceFilePath);
+				if (archiveFilePath[archiveFilePath.Length - 1] == Options.SeparatorChars[0]) archiveFilePath += Path.GetFileName(sourceFilePath);
 
 				// inicializace
 				operationResult = new tmgqa();
@@ -1976,8 +1976,8 @@ namespace Rebex.IO.Compression
 			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
 			if (archivePath != null)
 			{
-				if (archivePath.Trim().Length == 0) throw new ArgumentException(StringUtil.Format("Path cannot be empty (use '{0}' for the root directory).", Options.gdmvq), "archivePath");
-				if (archivePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archivePath");
+				if (archivePath.Trim().Length == 0) throw new ArgumentException(StringUtil.Format("Path cannot be empty (use '{0}' for the root directory).", Options.DirectorySeparator), "archivePath");
+				if (archivePath.IndexOfAny(options.InvalidChars) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archivePath");
 			}
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
 			// The comparison ignores case, so the archive cannot add its own file, even when the
@@ -2037,7 +2037,7 @@ namespace Rebex.IO.Compression
 			if (!input.CanRead) throw new InvalidOperationException(@"Input stream is not opened for reading.");
 			if (archiveFilePath == null) throw new ArgumentNullException("archiveFilePath", @"Path cannot be null.");
 			if (archiveFilePath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveFilePath");
-			if (archiveFilePath.IndexOfAny(options.crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveFilePath");
+			if (archiveFilePath.IndexOfAny(options.InvalidChars) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveFilePath");
 			if (archiveFilePath[archiveFilePath.Length - 1] == '/' || archiveFilePath[archiveFilePath.Length - 1] == '\\') throw new ArgumentException(StringUtil.Format("Invalid path to a file ('{0}').", archiveFilePath), "archiveFilePath");
 			if (readOnly) throw new InvalidOperationException(@"Cannot add files because the ZIP archive is not open for writing.");
 			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
@@ -2107,7 +2107,7 @@ namespace Rebex.IO.Compression
 			{
 				try
 				{
-					if (archiveDirectoryPath == null) archiveDirectoryPath = Options.gdmvq; // default value
+					if (archiveDirectoryPath == null) archiveDirectoryPath = Options.DirectorySeparator; // default value
 					// In streaming mode, pending changes are written out before new entries are
 					// appended.
 					if (SavesImmediately) SaveArchive(ArchiveOperation.Add, ArchiveSaveAction.Shrink, false);
@@ -2603,7 +2603,7 @@ namespace Rebex.IO.Compression
 				if (item == null) throw new ZipException(StringUtil.Format("Could not find a part of the archive path ('{0}').", archiveFilePath), ArchiveProblemType.ItemNotFound, archiveFilePath, targetPath);
 				if (item.IsDirectory) throw new InvalidOperationException(StringUtil.Format("Cannot extract directory to a file ('{0}'). Use the ZipArchive.Extract method instead.", archiveFilePath));
 				if (!item.IsFile) throw new InvalidOperationException(StringUtil.Format("Cannot extract item other than file to a file ('{0}').", archiveFilePath));
-				if (targetPath[targetPath.Length - 1] == Options.cftwd[0]) targetPath += item.Name;
+				if (targetPath[targetPath.Length - 1] == Options.SeparatorChars[0]) targetPath += item.Name;
 
 				// rozbaleni zaznamu
 				return ExtractItemToFile(item, ref targetPath, action);
@@ -2664,17 +2664,17 @@ namespace Rebex.IO.Compression
 
 		public tmgqa uyldh(string p0)
 		{
-			return fxqpy(Options.gdmvq, p0, TraversalMode.Recursive, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
+			return fxqpy(Options.DirectorySeparator, p0, TraversalMode.Recursive, TransferMethod.Copy, ActionOnExistingFiles.ThrowException);
 		}
 
 		public tmgqa hsgmx(string p0, ActionOnExistingFiles p1)
 		{
-			return fxqpy(Options.gdmvq, p0, TraversalMode.Recursive, TransferMethod.Copy, p1);
+			return fxqpy(Options.DirectorySeparator, p0, TraversalMode.Recursive, TransferMethod.Copy, p1);
 		}
 
 		public tmgqa qacjx(string p0, TransferMethod p1, ActionOnExistingFiles p2)
 		{
-			return fxqpy(Options.gdmvq, p0, TraversalMode.Recursive, p1, p2);
+			return fxqpy(Options.DirectorySeparator, p0, TraversalMode.Recursive, p1, p2);
 		}
 
 		public tmgqa ynizf(string p0, string p1)
@@ -3224,7 +3224,7 @@ namespace Rebex.IO.Compression
 		{
 			// kontrola parametru
 			CheckGetItemsArguments(p0, p1, p2);
-			if (p0 == null) p0 = options.gdmvq; // default value
+			if (p0 == null) p0 = options.DirectorySeparator; // default value
 
 			return GetItemsCore(CreateItemSource(p0, p1, ArchiveOperation.GetItems), p2);
 		}
@@ -3497,7 +3497,7 @@ namespace Rebex.IO.Compression
 			if (p0.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "zipFilePath");
 			if (p1 == null) throw new ArgumentNullException("archiveDirectoryPath", @"Path cannot be null.");
 			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
-			if (p1.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
+			if (p1.IndexOfAny(qqxew.CreateDefault().InvalidChars) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.ReadWrite))
 			{
 				archive.wgbxl(p1);
@@ -3522,7 +3522,7 @@ namespace Rebex.IO.Compression
 		public static tmgqa rvevf(string p0, string p1, TraversalMode p2, ArchiveSaveAction p3)
 		{
 			// kontrola parametru
-			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p2, qqxew.notru().cftwd);
+			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p2, qqxew.CreateDefault().SeparatorChars);
 			kvihj.CheckSaveAction(p3, "action");
 
 			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.ReadWrite))
@@ -3539,7 +3539,7 @@ namespace Rebex.IO.Compression
 			if (p1.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "fromPath");
 			if (p2 == null) throw new ArgumentNullException("toPath", @"Path cannot be null.");
 			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "toPath");
-			if (p2.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "toPath");
+			if (p2.IndexOfAny(qqxew.CreateDefault().InvalidChars) >= 0) throw new ArgumentException(@"Illegal characters in path.", "toPath");
 			using (ZipArchive archive = new ZipArchive(p0, ArchiveOpenMode.Open, ArchiveAccessMode.ReadWrite))
 			{
 				archive.jofey(p1, p2);
@@ -3563,7 +3563,7 @@ namespace Rebex.IO.Compression
 			if (archiveDirectoryPath != null)
 			{
 				if (archiveDirectoryPath.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "archiveDirectoryPath");
-				if (archiveDirectoryPath.IndexOfAny(qqxew.notru().crwzx) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
+				if (archiveDirectoryPath.IndexOfAny(qqxew.CreateDefault().InvalidChars) >= 0) throw new ArgumentException(@"Illegal characters in path.", "archiveDirectoryPath");
 			}
 			kvihj.CheckActionOnExistingFiles(action, "defaultActionOnExistingFiles");
 
@@ -3580,7 +3580,7 @@ namespace Rebex.IO.Compression
 
 		public static tmgqa sdfgj(string p0, string p1, TransferMethod p2, ActionOnExistingFiles p3)
 		{
-			return btxqb(p0, qqxew.notru().gdmvq, p1, TraversalMode.Recursive, p2, p3);
+			return btxqb(p0, qqxew.CreateDefault().DirectorySeparator, p1, TraversalMode.Recursive, p2, p3);
 		}
 
 		public static tmgqa jyhib(string p0, string p1, string p2)
@@ -3591,7 +3591,7 @@ namespace Rebex.IO.Compression
 		public static tmgqa btxqb(string p0, string p1, string p2, TraversalMode p3, TransferMethod p4, ActionOnExistingFiles p5)
 		{
 			// kontrola vstupu
-			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p3, qqxew.notru().cftwd);
+			CheckArchivePathAndMask(p0, "archivePathOrMask", p1, p3, qqxew.CreateDefault().SeparatorChars);
 			if (p2 == null) throw new ArgumentNullException("targetDirectoryPath", @"Path cannot be null.");
 			if (p2.Trim().Length == 0) throw new ArgumentException(@"Path cannot be empty.", "targetDirectoryPath");
 			kvihj.CheckActionOnExistingFiles(p5, "defaultActionOnExistingFiles");
@@ -3883,7 +3883,7 @@ namespace Rebex.IO.Compression
 		{
 			// kontrola parametru
 			CheckGetItemsArguments(p0, p1, p2);
-			if (p0 == null) p0 = options.gdmvq; // default value
+			if (p0 == null) p0 = options.DirectorySeparator; // default value
 
 			return StartTask<ZipItemCollection>(this, WorkingMethod.GetItems, p3, CreateItemSource(p0, p1, ArchiveOperation.GetItems), p2);
 		}

@@ -242,7 +242,7 @@ namespace Rebex.IO.Compression
 
 				// Which local and central fields are compared depends on options set on the
 				// archive; each check can be turned off.
-				ZipLocalHeaderVerificationModes checks = item.Archive.Options.ydctw;
+				ZipLocalHeaderVerificationModes checks = item.Archive.Options.LocalHeaderVerification;
 
 				if ((checks & ZipLocalHeaderVerificationModes.Crc) != 0 && crc32 != item.Crc)
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException(
