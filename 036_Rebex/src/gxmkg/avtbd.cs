@@ -23,11 +23,11 @@ namespace gxmkg
         private bool writeCompleted;
         private bool closed;
 
-        protected abstract void bnytr(byte[] input, int inputOffset, int count, byte[] output, int outputOffset);
+        protected abstract void Transform(byte[] input, int inputOffset, int count, byte[] output, int outputOffset);
 
-        protected abstract byte[] fauid();
+        protected abstract byte[] CreateHeader();
 
-        protected abstract byte[] apkez();
+        protected abstract byte[] CreateFooter();
 
         public avtbd(Stream inner, OpenMode mode, bool leaveOpen) : base(inner, leaveOpen)
         {
@@ -53,7 +53,7 @@ namespace gxmkg
         {
             if (header == null)
             {
-                header = fauid();
+                header = CreateHeader();
             }
             int length = Math.Min(header.Length - headerPosition, count);
             Array.Copy(header, headerPosition, output, offset, length);
@@ -67,7 +67,7 @@ namespace gxmkg
             {
                 // Footer is built only on first use, after every data byte has gone through the
                 // transform, so a MAC footer covers all the data.
-                footer = apkez();
+                footer = CreateFooter();
             }
             int length = Math.Min(footer.Length - footerPosition, count);
             Array.Copy(footer, footerPosition, output, offset, length);
@@ -126,7 +126,7 @@ namespace gxmkg
                         length = base.Read(workBuffer, 0, length);
                         if (length > 0)
                         {
-                            bnytr(workBuffer, 0, length, buffer, offset);
+                            Transform(workBuffer, 0, length, buffer, offset);
                             offset += length;
                             count -= length;
                             total += length;
@@ -184,7 +184,7 @@ namespace gxmkg
             writeCompleted = false;
             while (count > 0)
             {
-                int length = jvwtg(buffer, offset, count);
+                int length = WriteStep(buffer, offset, count);
                 offset += length;
                 count -= length;
             }
@@ -195,7 +195,7 @@ namespace gxmkg
         /// Does one step of the write sequence and returns how many input bytes it used. The header
         /// and footer steps return the byte count they wrote, not input used.
         /// </summary>
-        protected int jvwtg(byte[] data, int offset, int count)
+        protected int WriteStep(byte[] data, int offset, int count)
         {
             int length = 0;
             switch (state)
@@ -212,7 +212,7 @@ namespace gxmkg
                 case State.Data:
                 {
                     length = Math.Min(count, workBuffer.Length);
-                    bnytr(data, offset, length, workBuffer, 0);
+                    Transform(data, offset, length, workBuffer, 0);
                     base.Write(workBuffer, 0, length);
                     offset += length;
                     count -= length;
@@ -296,7 +296,7 @@ namespace gxmkg
                     state = State.Footer;
                     // With a count of 0 only the footer step runs; the work buffer is passed as a
                     // placeholder for the input.
-                    jvwtg(workBuffer, 0, 0);
+                    WriteStep(workBuffer, 0, 0);
                 }
             }
             base.xodxv();

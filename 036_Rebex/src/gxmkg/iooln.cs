@@ -27,15 +27,15 @@ namespace gxmkg
 
         private State state;
 
-        protected abstract void ydrfa(byte[] input, int inputOffset, int count, byte[] output, int outputOffset);
+        protected abstract void Transform(byte[] input, int inputOffset, int count, byte[] output, int outputOffset);
 
-        protected abstract int iyvab { get; }
+        protected abstract int HeaderLength { get; }
 
-        protected abstract int wyozi { get; }
+        protected abstract int FooterLength { get; }
 
-        protected abstract void srzfq(byte[] data, int offset, int count);
+        protected abstract void CheckHeader(byte[] data, int offset, int count);
 
-        protected abstract void udeke(byte[] data, int offset, int count);
+        protected abstract void CheckFooter(byte[] data, int offset, int count);
 
         protected iooln(Stream inner, OpenMode mode, long length, bool leaveOpen) : base(inner, leaveOpen)
         {
@@ -56,7 +56,7 @@ namespace gxmkg
         /// Fills exactly count bytes from the inner source or throws, so a short header or footer
         /// is an error and never a partial read.
         /// </summary>
-        protected void poiob(byte[] data, int offset, int count)
+        protected void ReadFromInner(byte[] data, int offset, int count)
         {
             if (ctuek.gxpld(eoqot(), data, offset, count) < count)
             {
@@ -66,27 +66,27 @@ namespace gxmkg
 
         private void ProcessHeader()
         {
-            srzfq(header, 0, header.Length);
+            CheckHeader(header, 0, header.Length);
             state = State.Data;
         }
 
         private void ProcessFooter()
         {
-            udeke(footer, 0, footer.Length);
+            CheckFooter(footer, 0, footer.Length);
             state = State.Finished;
         }
 
         private void ReadHeader()
         {
-            header = new byte[iyvab];
-            poiob(header, 0, header.Length);
+            header = new byte[HeaderLength];
+            ReadFromInner(header, 0, header.Length);
             headerLength = header.Length;
         }
 
         private void ReadFooter()
         {
-            footer = new byte[wyozi];
-            poiob(footer, 0, footer.Length);
+            footer = new byte[FooterLength];
+            ReadFromInner(footer, 0, footer.Length);
             footerLength = footer.Length;
         }
 
@@ -94,7 +94,7 @@ namespace gxmkg
         {
             if (header == null)
             {
-                header = new byte[iyvab];
+                header = new byte[HeaderLength];
             }
             int length = Math.Min(header.Length - headerLength, count);
             Array.Copy(data, offset, header, headerLength, length);
@@ -106,7 +106,7 @@ namespace gxmkg
         {
             if (footer == null)
             {
-                footer = new byte[wyozi];
+                footer = new byte[FooterLength];
             }
             int length = Math.Min(footer.Length - footerLength, count);
             Array.Copy(data, offset, footer, footerLength, length);
@@ -137,7 +137,7 @@ namespace gxmkg
             // Stops once the footer has been checked; later reads return 0.
             while (count > 0 && state != State.Finished)
             {
-                int length = ookoi(buffer, offset, count);
+                int length = ReadStep(buffer, offset, count);
                 offset += length;
                 count -= length;
                 total += length;
@@ -149,7 +149,7 @@ namespace gxmkg
         /// Does one step of the read sequence and returns plain bytes produced; the header and
         /// footer steps return 0.
         /// </summary>
-        protected int ookoi(byte[] output, int offset, int count)
+        protected int ReadStep(byte[] output, int offset, int count)
         {
             int length = 0;
             switch (state)
@@ -160,7 +160,7 @@ namespace gxmkg
                     ProcessHeader();
                     // Length left for data is the total minus header and footer. Example: 1000
                     // total with an 18-byte header and 10-byte footer leaves 972.
-                    remaining -= iyvab + wyozi;
+                    remaining -= HeaderLength + FooterLength;
                     // With no data bytes the footer is read and checked at once, so an empty entry
                     // is still authenticated.
                     if (remaining == 0)
@@ -182,7 +182,7 @@ namespace gxmkg
                     {
                         throw new CryptographicException("Not enough data within the encrypted stream.");
                     }
-                    ydrfa(workBuffer, 0, length, output, offset);
+                    Transform(workBuffer, 0, length, output, offset);
                     remaining -= length;
                     // Footer is checked as soon as the last data byte is decrypted, so the Read
                     // call that hands over the last byte also verifies the MAC.
@@ -242,7 +242,7 @@ namespace gxmkg
                         if (headerLength == header.Length)
                         {
                             ProcessHeader();
-                            remaining -= iyvab + wyozi;
+                            remaining -= HeaderLength + FooterLength;
                         }
                         // Checked even while the header is still incomplete; remaining changes
                         // only once the header is done.
@@ -257,7 +257,7 @@ namespace gxmkg
                         // Chunk never passes the data end, so bytes after it in the same call fall
                         // through to the footer step.
                         length = (int)Math.Min(Math.Min(count, workBuffer.Length), remaining);
-                        ydrfa(buffer, offset, length, workBuffer, 0);
+                        Transform(buffer, offset, length, workBuffer, 0);
                         offset += length;
                         count -= length;
                         remaining -= length;

@@ -45,7 +45,7 @@ namespace gxmkg
             saltLength = keyLength >> 1;
             // Length must hold at least header and footer: 10 + 10 = 20 bytes for the 16-byte key,
             // 28 for the 32-byte key.
-            if (length < iyvab + wyozi)
+            if (length < HeaderLength + FooterLength)
             {
                 throw new CryptographicException("Encrypted data is too short.");
             }
@@ -54,21 +54,21 @@ namespace gxmkg
             // wrong password fails before any Read.
             if (base.CanRead)
             {
-                ookoi(null, 0, 0);
+                ReadStep(null, 0, 0);
             }
         }
 
-        protected override int iyvab
+        protected override int HeaderLength
         {
             get { return saltLength + 2; }
         }
 
-        protected override int wyozi
+        protected override int FooterLength
         {
             get { return 10; }
         }
 
-        protected override void ydrfa(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
+        protected override void Transform(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
         {
             // MAC is fed the ciphertext before decryption, matching the encrypting side.
             mac.Process(input, inputOffset, count);
@@ -78,9 +78,9 @@ namespace gxmkg
             }
         }
 
-        protected override void srzfq(byte[] data, int offset, int count)
+        protected override void CheckHeader(byte[] data, int offset, int count)
         {
-            if (count != iyvab)
+            if (count != HeaderLength)
             {
                 throw new InvalidOperationException("Header data has invalid length.");
             }
@@ -102,9 +102,9 @@ namespace gxmkg
             password = null;
         }
 
-        protected override void udeke(byte[] data, int offset, int count)
+        protected override void CheckFooter(byte[] data, int offset, int count)
         {
-            if (count != wyozi)
+            if (count != FooterLength)
             {
                 throw new InvalidOperationException("Footer data has invalid length.");
             }

@@ -28,11 +28,11 @@ namespace gxmkg
             cipher.TransformBlock(header, 10, 2, header, 10);
             if (base.CanWrite)
             {
-                jvwtg(null, 0, 0);
+                WriteStep(null, 0, 0);
             }
         }
 
-        protected override void bnytr(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
+        protected override void Transform(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
         {
             if (cipher.TransformBlock(input, inputOffset, count, output, outputOffset) != count)
             {
@@ -40,7 +40,7 @@ namespace gxmkg
             }
         }
 
-        protected override byte[] fauid()
+        protected override byte[] CreateHeader()
         {
             return header;
         }
@@ -48,7 +48,7 @@ namespace gxmkg
         /// <summary>
         /// Empty footer: this format carries no authentication code.
         /// </summary>
-        protected override byte[] apkez()
+        protected override byte[] CreateFooter()
         {
             return new byte[0];
         }

@@ -61,11 +61,11 @@ namespace gxmkg
             // verifier.
             if (base.CanWrite)
             {
-                jvwtg(null, 0, 0);
+                WriteStep(null, 0, 0);
             }
         }
 
-        protected override void bnytr(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
+        protected override void Transform(byte[] input, int inputOffset, int count, byte[] output, int outputOffset)
         {
             if (cipher.TransformBlock(input, inputOffset, count, output, outputOffset) != count)
             {
@@ -75,12 +75,12 @@ namespace gxmkg
             mac.Process(output, outputOffset, count);
         }
 
-        protected override byte[] fauid()
+        protected override byte[] CreateHeader()
         {
             return header;
         }
 
-        protected override byte[] apkez()
+        protected override byte[] CreateFooter()
         {
             byte[] hash = mac.GetHash();
             if (hash.Length < 10)
