@@ -13,7 +13,7 @@ namespace gxmkg
     {
         private gsgiu Encoder
         {
-            get { return (gsgiu) ejoek; }
+            get { return (gsgiu) Codec; }
         }
 
         /// <summary>
@@ -36,24 +36,24 @@ namespace gxmkg
         {
             // Header fields are set after the base constructor has built the encoder, since the
             // Encoder property casts the base codec.
-            Encoder.urlbk = fileName;
-            Encoder.bxjbz = modified;
-            Encoder.jqqux = comment;
+            Encoder.FileName = fileName;
+            Encoder.LastModified = modified;
+            Encoder.Comment = comment;
         }
 
         public string nymtq
         {
-            get { return Encoder.urlbk; }
+            get { return Encoder.FileName; }
         }
 
         public DateTime? izzhw
         {
-            get { return Encoder.bxjbz; }
+            get { return Encoder.LastModified; }
         }
 
         public string imcmi
         {
-            get { return Encoder.jqqux; }
+            get { return Encoder.Comment; }
         }
 
         /// <summary>
@@ -69,23 +69,23 @@ namespace gxmkg
         /// </summary>
         public void lgbrd(string fileName, DateTime? modified, string comment)
         {
-            ulvov.flsmz();
-            if (dgqfz != OpenMode.Write)
+            Inner.flsmz();
+            if (Mode != OpenMode.Write)
             {
                 throw new NotSupportedException("The stream is not opened for writing.");
             }
             // Flag is false while the member is switched and set back to true only after the new
             // header is written; an exception on the way leaves it false.
-            ngetl = false;
+            Idle = false;
             // Current output is finished before the encoder is reset, so the old member is
             // complete before the new header is written.
-            svqwb();
-            Encoder.pyvfh();
-            Encoder.urlbk = fileName;
-            Encoder.bxjbz = modified;
-            Encoder.jqqux = comment;
-            Encoder.hadxg(ulvov);
-            ngetl = true;
+            FinishBlock();
+            Encoder.StartNewMember();
+            Encoder.FileName = fileName;
+            Encoder.LastModified = modified;
+            Encoder.Comment = comment;
+            Encoder.WriteHeader(Inner);
+            Idle = true;
         }
     }
 }

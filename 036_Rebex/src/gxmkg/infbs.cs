@@ -24,22 +24,22 @@ namespace gxmkg
         private readonly byte[] workBuffer;
         private readonly ICompressor codec;
 
-        internal ICompressor rwdjq
+        internal ICompressor Codec
         {
             get { return codec; }
         }
 
-        internal dkugg jqnqj
+        internal dkugg BaseStream
         {
             get { return baseStream; }
         }
 
-        internal OpenMode jsfpk
+        internal OpenMode StreamMode
         {
             get { return streamMode; }
         }
 
-        internal byte[] lxsqs
+        internal byte[] WorkBuffer
         {
             get { return workBuffer; }
         }

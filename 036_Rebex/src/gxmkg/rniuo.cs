@@ -35,13 +35,13 @@ namespace gxmkg
 
 		public const int hytzk = 6;
 
-		internal ICompressor ejoek => codec;
+		internal ICompressor Codec => codec;
 
-		internal dkugg ulvov => inner;
+		internal dkugg Inner => inner;
 
-		internal OpenMode dgqfz => mode;
+		internal OpenMode Mode => mode;
 
-		internal bool ngetl
+		internal bool Idle
 		{
 			get
 			{
@@ -263,7 +263,7 @@ namespace gxmkg
 			}
 		}
 
-		internal void svqwb()
+		internal void FinishBlock()
 		{
 			codec.SetInput(workBuffer, 0, 0, BlockFlag.FinalBlock);
 			WriteOutput();
@@ -335,7 +335,7 @@ namespace gxmkg
 				// mid-write, so a broken write does not emit a trailer.
 				if (CanWrite && idle)
 				{
-					svqwb();
+					FinishBlock();
 				}
 				((Stream)inner).Close();
 			}

@@ -730,11 +730,11 @@ namespace gxmkg
 					// Deflate can read past the end of its data; unread bytes are subtracted from
 					// the compressed count and handed back to the reader so the descriptor after
 					// them is read correctly.
-					if (inflater != null && inflater.rwdjq.uhtgd == hcyyp.Finish)
+					if (inflater != null && inflater.Codec.uhtgd == hcyyp.Finish)
 					{
-						int unused = inflater.rwdjq.pyvfh();
+						int unused = inflater.Codec.pyvfh();
 						compressedRead -= unused;
-						archive.kpnjw.qhixc(inflater.lxsqs, compressedCounter.ymdxt - unused, unused);
+						archive.kpnjw.qhixc(inflater.WorkBuffer, compressedCounter.ymdxt - unused, unused);
 					}
 					if (entry.pjeva)
 					{

@@ -14,7 +14,7 @@ namespace gxmkg
     {
         private bwqir Decoder
         {
-            get { return (bwqir) rwdjq; }
+            get { return (bwqir) Codec; }
         }
 
         public xlsdq(Stream inner, OpenMode mode) : base(inner, mode, CompressionFormat.Gzip, CompressionMethod.Deflate)
@@ -23,17 +23,17 @@ namespace gxmkg
 
         public string mybrn
         {
-            get { return Decoder.qkrdx; }
+            get { return Decoder.FileName; }
         }
 
         public DateTime? gfmsb
         {
-            get { return Decoder.mugrl; }
+            get { return Decoder.LastModified; }
         }
 
         public string qtzox
         {
-            get { return Decoder.hgtmj; }
+            get { return Decoder.Comment; }
         }
 
         /// <summary>
@@ -41,19 +41,19 @@ namespace gxmkg
         /// </summary>
         public bool qzvjp()
         {
-            jqnqj.flsmz();
-            if (jsfpk != OpenMode.Read)
+            BaseStream.flsmz();
+            if (StreamMode != OpenMode.Read)
             {
                 throw new NotSupportedException("The stream is not opened for reading.");
             }
             // Allowed only when the decoder reports it is between members, that is just after
             // opening or after Read has returned no data.
-            if (!Decoder.vdoul)
+            if (!Decoder.IsBetweenMembers)
             {
                 throw new InvalidOperationException(
                     "The method can be called only when the stream was just opened or when the Read method returns no data.");
             }
-            return Decoder.yizev(jqnqj, lxsqs);
+            return Decoder.StartNextMember(BaseStream, WorkBuffer);
         }
     }
 }
