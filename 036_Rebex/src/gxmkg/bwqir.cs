@@ -28,9 +28,9 @@ namespace gxmkg
         private int inputEnd;
         private int unused;
 
-        public string qkrdx { get; private set; }
-        public DateTime? mugrl { get; private set; }
-        public string hgtmj { get; private set; }
+        public string FileName { get; private set; }
+        public DateTime? LastModified { get; private set; }
+        public string Comment { get; private set; }
 
         public CompressorState State
         {
@@ -40,7 +40,7 @@ namespace gxmkg
         /// <summary>
         /// True between members: before any data of a member, or once a member has ended.
         /// </summary>
-        public bool vdoul
+        public bool IsBetweenMembers
         {
             get { return !started || state == CompressorState.Finish; }
         }
@@ -104,7 +104,7 @@ namespace gxmkg
         /// Starts the next member: from the bytes left over after the last one, or else from the
         /// stream. Returns false when the stream has no more data.
         /// </summary>
-        public bool yizev(Stream stream, byte[] buffer)
+        public bool StartNextMember(Stream stream, byte[] buffer)
         {
             int left = 0;
             byte[] rest = input;
@@ -134,9 +134,9 @@ namespace gxmkg
             crc.Reset();
             length = 0;
             unused = 0;
-            qkrdx = null;
-            mugrl = null;
-            hgtmj = null;
+            FileName = null;
+            LastModified = null;
+            Comment = null;
         }
 
         private void TakeHeader(byte[] buffer, int offset, int count)
@@ -187,9 +187,9 @@ namespace gxmkg
             if (pending.Count < pos)
                 return -1;
             uint time = (uint) (pending[4] | (pending[5] << 8) | (pending[6] << 16) | (pending[7] << 24));
-            qkrdx = name;
-            hgtmj = comment;
-            mugrl = time == 0 ? (DateTime?) null : DateTimeOffset.FromUnixTimeSeconds(time).LocalDateTime;
+            FileName = name;
+            Comment = comment;
+            LastModified = time == 0 ? (DateTime?) null : DateTimeOffset.FromUnixTimeSeconds(time).LocalDateTime;
             return pos;
         }
 

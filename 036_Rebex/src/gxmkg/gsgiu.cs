@@ -9,8 +9,8 @@ using System.Text;
 namespace gxmkg
 {
     /// <summary>
-    /// Encodes gzip members (RFC 1952): the header with the file name (urlbk), modification time
-    /// (bxjbz) and comment (jqqux) when set, the deflated input, and the trailer with the CRC-32 and
+    /// Encodes gzip members (RFC 1952): the header with the file name (FileName), modification time
+    /// (LastModified) and comment (Comment) when set, the deflated input, and the trailer with the CRC-32 and
     /// the length of the input.
     /// </summary>
     internal class gsgiu : ICompressor
@@ -24,9 +24,9 @@ namespace gxmkg
         private uint length;
         private CompressorState state = CompressorState.NewInput;
 
-        public string urlbk { get; set; }
-        public DateTime? bxjbz { get; set; }
-        public string jqqux { get; set; }
+        public string FileName { get; set; }
+        public DateTime? LastModified { get; set; }
+        public string Comment { get; set; }
 
         public gsgiu(int level)
         {
@@ -41,7 +41,7 @@ namespace gxmkg
         /// <summary>
         /// Starts a new member: the next output begins with a new header.
         /// </summary>
-        public void pyvfh()
+        public void StartNewMember()
         {
             deflater.Reset();
             crc.Reset();
@@ -56,7 +56,7 @@ namespace gxmkg
         /// <summary>
         /// Writes the member's header to the stream now instead of before the first output.
         /// </summary>
-        public void hadxg(Stream output)
+        public void WriteHeader(Stream output)
         {
             byte[] header = BuildHeader();
             output.Write(header, 0, header.Length);
@@ -66,11 +66,11 @@ namespace gxmkg
         private byte[] BuildHeader()
         {
             var header = new MemoryStream();
-            int flags = (urlbk != null ? 8 : 0) | (jqqux != null ? 16 : 0);
-            uint time = bxjbz.HasValue ? (uint)Math.Max(0, new DateTimeOffset(bxjbz.Value).ToUnixTimeSeconds()) : 0;
+            int flags = (FileName != null ? 8 : 0) | (Comment != null ? 16 : 0);
+            uint time = LastModified.HasValue ? (uint)Math.Max(0, new DateTimeOffset(LastModified.Value).ToUnixTimeSeconds()) : 0;
             header.Write(new byte[] { 0x1F, 0x8B, 8, (byte)flags, (byte)time, (byte)(time >> 8), (byte)(time >> 16), (byte)(time >> 24), 0, 0xFF }, 0, 10);
             // names and comments are ISO 8859-1, ended by a zero byte
-            foreach (string text in new[] { urlbk, jqqux })
+            foreach (string text in new[] { FileName, Comment })
             {
                 if (text == null)
                     continue;
