@@ -11,37 +11,37 @@ namespace idwzl
 		/// </summary>
 		private static byte[] zeroBuffer;
 
-		public static ushort ieuoj(byte[] buffer, ref int offset)
+		public static ushort ReadUInt16(byte[] buffer, ref int offset)
 		{
 			return yaalf.kslye(buffer, ref offset);
 		}
 
-		public static uint mkdus(byte[] buffer, ref int offset)
+		public static uint ReadUInt32(byte[] buffer, ref int offset)
 		{
 			return yaalf.vjfal(buffer, ref offset);
 		}
 
-		public static long bshgl(byte[] buffer, ref int offset)
+		public static long ReadInt64(byte[] buffer, ref int offset)
 		{
 			return yaalf.cerag(buffer, ref offset);
 		}
 
-		public static void wspvj(ushort value, byte[] buffer, ref int offset)
+		public static void WriteUInt16(ushort value, byte[] buffer, ref int offset)
 		{
 			yaalf.fezxk(value, buffer, ref offset);
 		}
 
-		public static void luqcy(uint value, byte[] buffer, ref int offset)
+		public static void WriteUInt32(uint value, byte[] buffer, ref int offset)
 		{
 			yaalf.wkqvf(value, buffer, ref offset);
 		}
 
-		public static void pqowc(long value, byte[] buffer, ref int offset)
+		public static void WriteInt64(long value, byte[] buffer, ref int offset)
 		{
 			yaalf.tiibz(value, buffer, ref offset);
 		}
 
-		public static void grdzh(int count, byte[] buffer, ref int offset)
+		public static void WriteZeros(int count, byte[] buffer, ref int offset)
 		{
 			byte[] zeros = zeroBuffer;
 			if (zeros == null)
@@ -69,7 +69,7 @@ namespace idwzl
 			}
 		}
 
-		public static void tafjg(byte[] buffer, int offset, int count, byte value)
+		public static void Fill(byte[] buffer, int offset, int count, byte value)
 		{
 			yaalf.hfhpg(buffer, offset, count, value);
 		}

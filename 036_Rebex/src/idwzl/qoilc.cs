@@ -71,8 +71,8 @@ namespace idwzl
 				{
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 				}
-				UInt16 id = gtipg.ieuoj(data, ref offset);
-				UInt16 fieldLength = gtipg.ieuoj(data, ref offset);
+				UInt16 id = gtipg.ReadUInt16(data, ref offset);
+				UInt16 fieldLength = gtipg.ReadUInt16(data, ref offset);
 				if (offset + fieldLength > size)
 				{
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
@@ -378,22 +378,22 @@ namespace idwzl
 				{
 					if (size == 28)
 					{
-						originalSize = gtipg.bshgl(buffer, ref position);
-						compressedSize = gtipg.bshgl(buffer, ref position);
-						headerOffset = gtipg.bshgl(buffer, ref position);
-						diskNumber = gtipg.mkdus(buffer, ref position);
+						originalSize = gtipg.ReadInt64(buffer, ref position);
+						compressedSize = gtipg.ReadInt64(buffer, ref position);
+						headerOffset = gtipg.ReadInt64(buffer, ref position);
+						diskNumber = gtipg.ReadUInt32(buffer, ref position);
 						return;
 					}
 					if (size == 24)
 					{
-						originalSize = gtipg.bshgl(buffer, ref position);
-						compressedSize = gtipg.bshgl(buffer, ref position);
-						headerOffset = gtipg.bshgl(buffer, ref position);
+						originalSize = gtipg.ReadInt64(buffer, ref position);
+						compressedSize = gtipg.ReadInt64(buffer, ref position);
+						headerOffset = gtipg.ReadInt64(buffer, ref position);
 						return;
 					}
 					if (size == 4)
 					{
-						diskNumber = gtipg.mkdus(buffer, ref position);
+						diskNumber = gtipg.ReadUInt32(buffer, ref position);
 						return;
 					}
 					if (itemHeader.ypkop == UInt32.MaxValue)
@@ -402,7 +402,7 @@ namespace idwzl
 						{
 							throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 						}
-						originalSize = gtipg.bshgl(buffer, ref position);
+						originalSize = gtipg.ReadInt64(buffer, ref position);
 						size -= 8;
 					}
 					if (itemHeader.veicd == UInt32.MaxValue)
@@ -411,7 +411,7 @@ namespace idwzl
 						{
 							throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 						}
-						compressedSize = gtipg.bshgl(buffer, ref position);
+						compressedSize = gtipg.ReadInt64(buffer, ref position);
 						size -= 8;
 					}
 					if (itemHeader.ahvro == UInt32.MaxValue)
@@ -420,7 +420,7 @@ namespace idwzl
 						{
 							throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 						}
-						headerOffset = gtipg.bshgl(buffer, ref position);
+						headerOffset = gtipg.ReadInt64(buffer, ref position);
 						size -= 8;
 					}
 					if (itemHeader.kzljy == UInt16.MaxValue)
@@ -429,7 +429,7 @@ namespace idwzl
 						{
 							throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 						}
-						diskNumber = gtipg.mkdus(buffer, ref position);
+						diskNumber = gtipg.ReadUInt32(buffer, ref position);
 						size -= 4;
 					}
 				}
@@ -440,13 +440,13 @@ namespace idwzl
 					// sizes.
 					if (size == 16)
 					{
-						originalSize = gtipg.bshgl(buffer, ref position);
-						compressedSize = gtipg.bshgl(buffer, ref position);
+						originalSize = gtipg.ReadInt64(buffer, ref position);
+						compressedSize = gtipg.ReadInt64(buffer, ref position);
 						return;
 					}
 					if (size == 8)
 					{
-						Int64 value = gtipg.bshgl(buffer, ref position);
+						Int64 value = gtipg.ReadInt64(buffer, ref position);
 						if (itemHeader.ypkop == UInt32.MaxValue && itemHeader.veicd != UInt32.MaxValue)
 						{
 							originalSize = value;
@@ -500,23 +500,23 @@ namespace idwzl
 			public override void pqmvd(byte[] buffer, ref int position)
 			{
 				rpvhf = position;
-				gtipg.wspvj(Zip64FieldId, buffer, ref position);
-				gtipg.wspvj((UInt16)(oangm - 4), buffer, ref position);
+				gtipg.WriteUInt16(Zip64FieldId, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)(oangm - 4), buffer, ref position);
 				if (originalSize != null)
 				{
-					gtipg.pqowc(originalSize.Value, buffer, ref position);
+					gtipg.WriteInt64(originalSize.Value, buffer, ref position);
 				}
 				if (compressedSize != null)
 				{
-					gtipg.pqowc(compressedSize.Value, buffer, ref position);
+					gtipg.WriteInt64(compressedSize.Value, buffer, ref position);
 				}
 				if (headerOffset != null)
 				{
-					gtipg.pqowc(headerOffset.Value, buffer, ref position);
+					gtipg.WriteInt64(headerOffset.Value, buffer, ref position);
 				}
 				if (diskNumber != null)
 				{
-					gtipg.luqcy(diskNumber.Value, buffer, ref position);
+					gtipg.WriteUInt32(diskNumber.Value, buffer, ref position);
 				}
 				uyzyn = false;
 			}
@@ -587,7 +587,7 @@ namespace idwzl
 				{
 					if (!ygoyn)
 					{
-						if (PaddingSignature != gtipg.mkdus(buffer, ref position))
+						if (PaddingSignature != gtipg.ReadUInt32(buffer, ref position))
 						{
 							return;
 						}
@@ -598,8 +598,8 @@ namespace idwzl
 							break;
 						}
 					}
-					UInt16 tagId = gtipg.ieuoj(buffer, ref position);
-					UInt16 tagLength = gtipg.ieuoj(buffer, ref position);
+					UInt16 tagId = gtipg.ReadUInt16(buffer, ref position);
+					UInt16 tagLength = gtipg.ReadUInt16(buffer, ref position);
 					size -= 4;
 					if (tagLength > size)
 					{
@@ -638,13 +638,13 @@ namespace idwzl
 			public override void pqmvd(byte[] buffer, ref int position)
 			{
 				rpvhf = position;
-				gtipg.wspvj(PaddingFieldId, buffer, ref position);
-				gtipg.wspvj((UInt16)(oangm - 4), buffer, ref position);
-				gtipg.luqcy(PaddingSignature, buffer, ref position);
+				gtipg.WriteUInt16(PaddingFieldId, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)(oangm - 4), buffer, ref position);
+				gtipg.WriteUInt32(PaddingSignature, buffer, ref position);
 				if (lvtqc > 0)
 				{
-					gtipg.wspvj(EmptySpaceTagId, buffer, ref position);
-					gtipg.wspvj(lvtqc, buffer, ref position);
+					gtipg.WriteUInt16(EmptySpaceTagId, buffer, ref position);
+					gtipg.WriteUInt16(lvtqc, buffer, ref position);
 					// The empty-space bytes are skipped, not written; the buffer is freshly
 					// allocated, so they stay zero.
 					position += lvtqc;
@@ -776,8 +776,8 @@ namespace idwzl
 					{
 						throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 					}
-					UInt16 tagId = gtipg.ieuoj(buffer, ref position);
-					UInt16 tagLength = gtipg.ieuoj(buffer, ref position);
+					UInt16 tagId = gtipg.ReadUInt16(buffer, ref position);
+					UInt16 tagLength = gtipg.ReadUInt16(buffer, ref position);
 					if (position + tagLength > end)
 					{
 						throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
@@ -831,7 +831,7 @@ namespace idwzl
 
 			private static DateTime? ReadFileTime(byte[] buffer, ref int position)
 			{
-				Int64 fileTime = gtipg.bshgl(buffer, ref position);
+				Int64 fileTime = gtipg.ReadInt64(buffer, ref position);
 				// A zero file time means the time is absent.
 				if (fileTime == 0)
 				{
@@ -843,13 +843,13 @@ namespace idwzl
 			public override void pqmvd(byte[] buffer, ref int position)
 			{
 				rpvhf = position;
-				gtipg.wspvj(NtfsFieldId, buffer, ref position);
-				gtipg.wspvj((UInt16)(oangm - 4), buffer, ref position);
-				gtipg.luqcy(0, buffer, ref position);
+				gtipg.WriteUInt16(NtfsFieldId, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)(oangm - 4), buffer, ref position);
+				gtipg.WriteUInt32(0, buffer, ref position);
 				if (timesLength > 0)
 				{
-					gtipg.wspvj(TimesTagId, buffer, ref position);
-					gtipg.wspvj((UInt16)timesLength, buffer, ref position);
+					gtipg.WriteUInt16(TimesTagId, buffer, ref position);
+					gtipg.WriteUInt16((UInt16)timesLength, buffer, ref position);
 					if (pdanq)
 					{
 						WriteFileTime(modified, buffer, ref position);
@@ -877,11 +877,11 @@ namespace idwzl
 			{
 				if (time != null && time != DateTime.MinValue)
 				{
-					gtipg.pqowc(((DateTime)time).ToFileTime(), buffer, ref position);
+					gtipg.WriteInt64(((DateTime)time).ToFileTime(), buffer, ref position);
 				}
 				else
 				{
-					gtipg.pqowc(0, buffer, ref position);
+					gtipg.WriteInt64(0, buffer, ref position);
 				}
 			}
 		}
@@ -911,8 +911,8 @@ namespace idwzl
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 				}
 				byte[] buffer = owner.data;
-				gtipg.ieuoj(buffer, ref position);
-				UInt16 algorithmId = gtipg.ieuoj(buffer, ref position);
+				gtipg.ReadUInt16(buffer, ref position);
+				UInt16 algorithmId = gtipg.ReadUInt16(buffer, ref position);
 				switch ((vncaw)algorithmId)
 				{
 					case vncaw.wnrtm:
@@ -928,8 +928,8 @@ namespace idwzl
 						efecq = EncryptionAlgorithm.Unknown;
 						break;
 				}
-				pjzsz = gtipg.ieuoj(buffer, ref position);
-				pusrl = (mepkc)gtipg.ieuoj(buffer, ref position);
+				pjzsz = gtipg.ReadUInt16(buffer, ref position);
+				pusrl = (mepkc)gtipg.ReadUInt16(buffer, ref position);
 				position += size - 8;
 			}
 
@@ -943,12 +943,12 @@ namespace idwzl
 					Array.Copy(owner.data, rpvhf + 12, buffer, position + 12, oangm - 12);
 				}
 				rpvhf = position;
-				gtipg.wspvj(StrongEncryptionFieldId, buffer, ref position);
-				gtipg.wspvj((UInt16)(oangm - 4), buffer, ref position);
-				gtipg.wspvj(2, buffer, ref position);
-				gtipg.wspvj((UInt16)efecq, buffer, ref position);
-				gtipg.wspvj((UInt16)pjzsz, buffer, ref position);
-				gtipg.wspvj((UInt16)pusrl, buffer, ref position);
+				gtipg.WriteUInt16(StrongEncryptionFieldId, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)(oangm - 4), buffer, ref position);
+				gtipg.WriteUInt16(2, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)efecq, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)pjzsz, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)pusrl, buffer, ref position);
 				// Jump to the field end so the trailing bytes copied above are not overwritten or
 				// lost.
 				position = rpvhf + oangm;
@@ -990,8 +990,8 @@ namespace idwzl
 					throw new ZipException("Invalid or corrupted ZIP archive.", new ZipException("Corrupted extra field in ZIP item header.", ArchiveProblemType.CorruptedArchive));
 				}
 				byte[] buffer = owner.data;
-				version = gtipg.ieuoj(buffer, ref position);
-				UInt16 vendor = gtipg.ieuoj(buffer, ref position);
+				version = gtipg.ReadUInt16(buffer, ref position);
+				UInt16 vendor = gtipg.ReadUInt16(buffer, ref position);
 				byte strength = buffer[position++];
 				switch (vendor)
 				{
@@ -1013,7 +1013,7 @@ namespace idwzl
 						}
 						break;
 				}
-				method = (CompressionMethod)gtipg.ieuoj(buffer, ref position);
+				method = (CompressionMethod)gtipg.ReadUInt16(buffer, ref position);
 				position += size - 7;
 			}
 
@@ -1027,21 +1027,21 @@ namespace idwzl
 				}
 
 				rpvhf = position;
-				gtipg.wspvj(AesFieldId, buffer, ref position);
-				gtipg.wspvj((UInt16)(oangm - 4), buffer, ref position);
-				gtipg.wspvj(version, buffer, ref position);
+				gtipg.WriteUInt16(AesFieldId, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)(oangm - 4), buffer, ref position);
+				gtipg.WriteUInt16(version, buffer, ref position);
 				switch (algorithm)
 				{
 					case EncryptionAlgorithm.Aes128:
-						gtipg.wspvj(VendorId, buffer, ref position);
+						gtipg.WriteUInt16(VendorId, buffer, ref position);
 						buffer[position++] = 0x01;
 						break;
 					case EncryptionAlgorithm.Aes192:
-						gtipg.wspvj(VendorId, buffer, ref position);
+						gtipg.WriteUInt16(VendorId, buffer, ref position);
 						buffer[position++] = 0x02;
 						break;
 					case EncryptionAlgorithm.Aes256:
-						gtipg.wspvj(VendorId, buffer, ref position);
+						gtipg.WriteUInt16(VendorId, buffer, ref position);
 						buffer[position++] = 0x03;
 						break;
 					default:
@@ -1051,7 +1051,7 @@ namespace idwzl
 					case EncryptionAlgorithm.Zip20:
 						break;
 				}
-				gtipg.wspvj((UInt16)method, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)method, buffer, ref position);
 				position = rpvhf + oangm;
 				uyzyn = false;
 			}
@@ -1170,11 +1170,11 @@ namespace idwzl
 			{
 				int start = position;
 				byte[] buffer = owner.data;
-				crc = gtipg.mkdus(buffer, ref position);
-				rkpxl = gtipg.ieuoj(buffer, ref position);
-				ipxis = gtipg.mkdus(buffer, ref position);
-				vhsoy = gtipg.ieuoj(buffer, ref position);
-				ivudb = gtipg.ieuoj(buffer, ref position);
+				crc = gtipg.ReadUInt32(buffer, ref position);
+				rkpxl = gtipg.ReadUInt16(buffer, ref position);
+				ipxis = gtipg.ReadUInt32(buffer, ref position);
+				vhsoy = gtipg.ReadUInt16(buffer, ref position);
+				ivudb = gtipg.ReadUInt16(buffer, ref position);
 				// A short Unix field may be extended by 4 bytes only when it ends exactly at the
 				// block end or leaves at least 4 bytes after it; otherwise reading past it would
 				// run into the next field's header.
@@ -1230,16 +1230,16 @@ namespace idwzl
 			public override void pqmvd(byte[] buffer, ref int position)
 			{
 				rpvhf = position;
-				gtipg.wspvj(UnixFieldId, buffer, ref position);
-				gtipg.wspvj((UInt16)(oangm - 4), buffer, ref position);
+				gtipg.WriteUInt16(UnixFieldId, buffer, ref position);
+				gtipg.WriteUInt16((UInt16)(oangm - 4), buffer, ref position);
 				// The CRC slot is skipped here and filled in last, once the bytes it covers have
 				// been written.
 				position += 4;
 				int crcStart = position;
-				gtipg.wspvj(rkpxl, buffer, ref position);
-				gtipg.luqcy(ipxis, buffer, ref position);
-				gtipg.wspvj(vhsoy, buffer, ref position);
-				gtipg.wspvj(ivudb, buffer, ref position);
+				gtipg.WriteUInt16(rkpxl, buffer, ref position);
+				gtipg.WriteUInt32(ipxis, buffer, ref position);
+				gtipg.WriteUInt16(vhsoy, buffer, ref position);
+				gtipg.WriteUInt16(ivudb, buffer, ref position);
 				if (hcubo.Length > 0)
 				{
 					byte[] linkBytes = owner.header.jctuj.GetBytes(hcubo);
@@ -1252,7 +1252,7 @@ namespace idwzl
 				// Step back over the skipped 4 bytes so the CRC lands just before the data it
 				// covers.
 				crcStart -= 4;
-				gtipg.luqcy(crc, buffer, ref crcStart);
+				gtipg.WriteUInt32(crc, buffer, ref crcStart);
 				uyzyn = false;
 			}
 		}
