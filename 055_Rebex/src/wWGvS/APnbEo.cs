@@ -16,7 +16,7 @@ namespace wWGvS
 	/// <summary>
 	/// Implements the SFTP packet protocol used by the <see cref="T:Rebex.Net.Sftp"/> object.
 	/// </summary>
-	internal class APnbEo
+	internal class SftpSession
 	{
 		/// <summary>
 		/// Initial capacity of the receive buffer. EnsureReceived doubles it as needed, so it only
@@ -133,13 +133,13 @@ namespace wWGvS
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="APnbEo"/> class.
+		/// Initializes a new instance of the <see cref="SftpSession"/> class.
 		/// </summary>
 		/// <param name="sftp">Associated <see cref="Sftp"/> instance.</param>
 		/// <param name="encoding">Encoding to be used to encode names and paths.</param>
 		/// <param name="brand">Server brand.</param>
 		/// <param name="options">SFTP client options.</param>
-		public APnbEo(Rebex.Net.Sftp sftp, Encoding encoding, Rebex.Net.SftpServerBrand brand, SftpOptions options)
+		public SftpSession(Rebex.Net.Sftp sftp, Encoding encoding, Rebex.Net.SftpServerBrand brand, SftpOptions options)
 		{
 			// For these brands the caller's encoding is replaced with UTF-8. Only WsFtp also sets
 			// the flag that makes the encoding setter ignore later changes.
@@ -199,7 +199,7 @@ namespace wWGvS
 			// point.
 			ReceivePacket(out response);
 
-			_sftp.BeDVqP(request.GetType(), response);
+			_sftp.ReportResponseRead(request.GetType(), response);
 
 			CheckResponse(response, typeof(VersionMessage));
 			_version = (VersionMessage)response;
@@ -250,7 +250,7 @@ namespace wWGvS
 					break;
 			}
 
-			_sftp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Using SFTP v{0}{1}.", _version.Version, platform);
+			_sftp.Log(LogLevel.Info, Rebex.Net.LogArea.Info, "Using SFTP v{0}{1}.", _version.Version, platform);
 
 			return serverType;
 		}
@@ -379,7 +379,7 @@ namespace wWGvS
 			// already wrote the data to the output stream.
 			var result = ReceiveResponse(requestId);
 
-			_sftp.BeDVqP(typeof(SftpReadPacket), result);
+			_sftp.ReportResponseRead(typeof(SftpReadPacket), result);
 
 			var status = result as StatusMessage;
 			if (status != null && status.Code == StatusEof)
@@ -427,7 +427,7 @@ namespace wWGvS
 		{
 			var result = ReceiveResponse(requestId);
 
-			_sftp.BeDVqP(typeof(SftpWritePacket), result);
+			_sftp.ReportResponseRead(typeof(SftpWritePacket), result);
 
 			CheckResponse(result, null);
 		}
@@ -563,7 +563,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the RMDIR request packet, waits for a reply and checks it.
 		/// </summary>
-		public void bXzdYz(string pathname)
+		public void RemoveDirectory(string pathname)
 		{
 			var requestId = NextRequestId();
 			SftpRemoveDirPacket request = new SftpRemoveDirPacket(requestId, pathname);
@@ -589,7 +589,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the REMOVE request packet, waits for a reply and checks it.
 		/// </summary>
-		public void BQYzPz(string pathname)
+		public void RemoveFile(string pathname)
 		{
 			var requestId = NextRequestId();
 			SftpRemovePacket request = new SftpRemovePacket(requestId, pathname);
@@ -615,7 +615,7 @@ namespace wWGvS
 		/// <summary>
 		/// Sends the READLINK request packet, waits for NAME reply and returns the Sftp path stored in it.
 		/// </summary>
-		public string CEymXbZ(string pathname)
+		public string ReadLink(string pathname)
 		{
 			var requestId = NextRequestId();
 			SftpReadLinkPacket request = new SftpReadLinkPacket(requestId, pathname);
@@ -641,7 +641,7 @@ namespace wWGvS
 		/// Sends the REALPATH
 		/// request packet, waits for NAME reply and returns the Sftp path stored in it. Null reference is returned when the requested path does not exist.
 		/// </summary>
-		public string cqzixOZ(string pathname)
+		public string GetRealPath(string pathname)
 		{
 			var requestId = NextRequestId();
 			SftpRealPathPacket request = new SftpRealPathPacket(requestId, pathname);
@@ -797,7 +797,7 @@ namespace wWGvS
 
 			var response = ReceiveResponse(id);
 
-			_sftp.BeDVqP(request.GetType(), response);
+			_sftp.ReportResponseRead(request.GetType(), response);
 
 			return response;
 		}
@@ -949,7 +949,7 @@ namespace wWGvS
 							SftpExceptionStatus.ServerProtocolViolation);
 					}
 
-					_sftp.BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Received invalid SFTP data, ignoring {0} bytes.", _receivedBytes);
+					_sftp.Log(LogLevel.Info, Rebex.Net.LogArea.Info, "Received invalid SFTP data, ignoring {0} bytes.", _receivedBytes);
 					_receivedBytes = 0;
 					continue;
 				}

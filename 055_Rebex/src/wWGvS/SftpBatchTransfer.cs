@@ -16,12 +16,12 @@ namespace wWGvS
 	internal class SftpBatchTransfer : BatchTransferEngine
 	{
 		Rebex.Net.Sftp _sftp;
-		Rebex.Net.Sftp.AYPecc _abortSignal;
+		Rebex.Net.Sftp.AbortSignal _abortSignal;
 		SftpBatchTransferProblemDetectedEventHandler _batchTransferProblemDetected;
 		SftpBatchTransferProgressEventHandler _batchTransferProgress;
 		char[] _invalidRemoteFileNameChars;
 
-		public SftpBatchTransfer(Rebex.Net.Sftp sftp, Rebex.Net.Sftp.AYPecc abortSignal, SftpBatchTransferProblemDetectedEventHandler batchTransferProblemDetected, SftpBatchTransferProgressEventHandler batchTransferProgress)
+		public SftpBatchTransfer(Rebex.Net.Sftp sftp, Rebex.Net.Sftp.AbortSignal abortSignal, SftpBatchTransferProblemDetectedEventHandler batchTransferProblemDetected, SftpBatchTransferProgressEventHandler batchTransferProgress)
 			: base()
 		{
 			_sftp = sftp;
@@ -285,7 +285,7 @@ namespace wWGvS
 			try
 			{
 				// -1 means no length limit, so the transfer runs to the end of the source.
-				return _sftp.cqcMbi(flags, _abortSignal, remotePath, localPath, remoteOffset, localOffset, -1);
+				return _sftp.PutFileInternal(flags, _abortSignal, remotePath, localPath, remoteOffset, localOffset, -1);
 			}
 			catch (IOException ex)
 			{
@@ -322,7 +322,7 @@ namespace wWGvS
 		{
 			try
 			{
-				return _sftp.CipxfYZ(fileMode, _abortSignal, remotePath, localPath, remoteOffset, localOffset, -1);
+				return _sftp.GetFileInternal(fileMode, _abortSignal, remotePath, localPath, remoteOffset, localOffset, -1);
 			}
 			catch (IOException ex)
 			{

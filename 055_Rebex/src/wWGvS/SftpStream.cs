@@ -234,7 +234,7 @@ namespace wWGvS
 
 		// internal
 
-		private readonly APnbEo _sftp;
+		private readonly SftpSession _sftp;
 		
 		private long _offset;
 		private SftpHandle _handle;
@@ -249,7 +249,7 @@ namespace wWGvS
 				throw new ObjectDisposedException("SftpStream");
 		}
 
-		internal SftpStream(APnbEo sftp, SftpHandle handle, Rebex.Net.SftpOpenMode mode)
+		internal SftpStream(SftpSession sftp, SftpHandle handle, Rebex.Net.SftpOpenMode mode)
 		{
 			if (sftp == null)
 				throw new ArgumentNullException("sftp");

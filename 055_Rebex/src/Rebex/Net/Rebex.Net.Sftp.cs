@@ -65,7 +65,7 @@ namespace Rebex.Net
 
 		private readonly ArrayList _transfers = new ArrayList();
 
-		private wWGvS.APnbEo _ftp;
+		private wWGvS.SftpSession _ftp;
 		private string _currentPath;
 		private Rebex.Net.SftpServerBrand _serverBrand;
 
@@ -280,7 +280,7 @@ namespace Rebex.Net
 				var level = (message is wWGvS.SftpReadPacket || message is wWGvS.SftpWritePacket) ? LogLevel.Debug : LogLevel.Info;
 				if (LogWriter.Level <= level)
 				{
-					BYnLei(level, Rebex.Net.LogArea.Command, message.ToString());
+					Log(level, Rebex.Net.LogArea.Command, message.ToString());
 				}
 			}
 
@@ -290,7 +290,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void BeDVqP(Type requestType, wWGvS.SftpMessage response)
+		internal void ReportResponseRead(Type requestType, wWGvS.SftpMessage response)
 		{
 			if (LogWriter == null && _responseRead == null)
 			{
@@ -301,7 +301,7 @@ namespace Rebex.Net
 			if (requestType == typeof(wWGvS.SftpWritePacket))
 			{
 				var packet = (response as wWGvS.StatusMessage);
-				if (packet.Code == (uint)wWGvS.AOJPmH.Success)
+				if (packet.Code == (uint)wWGvS.SftpStatusCode.Success)
 				{
 					logLevel = LogLevel.Debug;
 				}
@@ -316,7 +316,7 @@ namespace Rebex.Net
 
 			if (LogWriter != null && LogWriter.Level <= logLevel)
 			{
-				BYnLei(logLevel, Rebex.Net.LogArea.Response, response.ToString());
+				Log(logLevel, Rebex.Net.LogArea.Response, response.ToString());
 			}
 
 			if (_responseRead != null)
@@ -325,7 +325,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void BYnLei(LogLevel level, Rebex.Net.LogArea area, string message, byte[] buffer, int offset, int length)
+		internal void Log(LogLevel level, Rebex.Net.LogArea area, string message, byte[] buffer, int offset, int length)
 		{
 			if (LogWriter != null && LogWriter.Level <= level)
 			{
@@ -333,7 +333,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void BYnLei(LogLevel level, Rebex.Net.LogArea area, string format, params object[] args)
+		internal void Log(LogLevel level, Rebex.Net.LogArea area, string format, params object[] args)
 		{
 			if (LogWriter != null && LogWriter.Level <= level)
 			{
@@ -440,7 +440,7 @@ namespace Rebex.Net
 
 		private string GetRealDirectoryPath(string path)
 		{
-			string full = _ftp.cqzixOZ(path);
+			string full = _ftp.GetRealPath(path);
 
 			if (full == null)
 			{
@@ -582,7 +582,7 @@ namespace Rebex.Net
 			}
 			catch (Exception ex)
 			{
-				BYnLei(LogLevel.Error, Rebex.Net.LogArea.Info, "Error while shutting down the SSH session: {0}", ex);
+				Log(LogLevel.Error, Rebex.Net.LogArea.Info, "Error while shutting down the SSH session: {0}", ex);
 			}
 
 			ISocket socket = _socket;
@@ -646,7 +646,7 @@ namespace Rebex.Net
 		{
 			if (LogWriter != null)
 			{
-				BYnLei(LogLevel.Error, Rebex.Net.LogArea.Info, ex.ToString());
+				Log(LogLevel.Error, Rebex.Net.LogArea.Info, ex.ToString());
 			}
 
 			if (_state == SftpState.Disposed && !(ex is ObjectDisposedException))
@@ -724,7 +724,7 @@ namespace Rebex.Net
 			return result;
 		}
 
-		private IAsyncResult BeginOperation(AsyncCallback callback, object state, string name, Delegate invoke, AYPecc signal, params object[] parameters)
+		private IAsyncResult BeginOperation(AsyncCallback callback, object state, string name, Delegate invoke, AbortSignal signal, params object[] parameters)
 		{
 			if (parameters == null)
 			{
@@ -797,11 +797,11 @@ namespace Rebex.Net
 			bool found = false;
 			lock (_sync)
 			{
-				foreach (AYPecc each in _transfers)
+				foreach (AbortSignal each in _transfers)
 				{
 					if (state == null || each.State == state)
 					{
-						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Operation [{0}] scheduled to abort.", each.Id);
+						Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Operation [{0}] scheduled to abort.", each.Id);
 						each.Aborting = true;
 						found = true;
 					}
@@ -809,7 +809,7 @@ namespace Rebex.Net
 			}
 			if (!found)
 			{
-				BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Not aborting, state not found.");
+				Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Not aborting, state not found.");
 			}
 		}
 
@@ -888,13 +888,13 @@ namespace Rebex.Net
 					factory = new Proxy();
 				}
 
-				BYnLei(
+				Log(
 					LogLevel.Info, Rebex.Net.LogArea.Info, "Connecting to {0}:{1} using {2} {3}.", serverName, serverPort,
 					Name, base.GetType().Assembly.GetName().Version);
 
 				if (_factory != null)
 				{
-					BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Using proxy {0}.", _factory);
+					Log(LogLevel.Info, Rebex.Net.LogArea.Info, "Using proxy {0}.", _factory);
 				}
 
 				var socket = factory.CreateSocket();
@@ -945,9 +945,9 @@ namespace Rebex.Net
 				_ownsSession = true;
 				_connected = true;
 
-				BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Server: {0}", session.ServerIdentification);
-				BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Fingerprint: {0}", session.Fingerprint);
-				BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Cipher info: {0}", session.Cipher);
+				Log(LogLevel.Info, Rebex.Net.LogArea.Info, "Server: {0}", session.ServerIdentification);
+				Log(LogLevel.Info, Rebex.Net.LogArea.Info, "Fingerprint: {0}", session.Fingerprint);
+				Log(LogLevel.Info, Rebex.Net.LogArea.Info, "Cipher info: {0}", session.Cipher);
 
 				DetectServerBrand();
 
@@ -1104,14 +1104,14 @@ namespace Rebex.Net
 				case Rebex.Net.SftpServerBrand.WeOnlyDo2:
 					break;
 				default:
-					string path = _ftp.cqzixOZ(".");
+					string path = _ftp.GetRealPath(".");
 					if (path == null)
 					{
-						BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Unable to determine current directory.", path);
+						Log(LogLevel.Info, Rebex.Net.LogArea.Info, "Unable to determine current directory.", path);
 						break;
 					}
 
-					BYnLei(LogLevel.Info, Rebex.Net.LogArea.Info, "Current directory is '{0}'.", path);
+					Log(LogLevel.Info, Rebex.Net.LogArea.Info, "Current directory is '{0}'.", path);
 					path = path.TrimEnd('/');
 					if (path.Length > 0)
 					{
@@ -1269,7 +1269,7 @@ namespace Rebex.Net
 			_channelThrottle.MaxReadSpeed = _maxDownloadSpeed;
 			_channelThrottle.MaxWriteSpeed = _maxUploadSpeed;
 
-			_ftp = new wWGvS.APnbEo(this, _encoding, _serverBrand, _options);
+			_ftp = new wWGvS.SftpSession(this, _encoding, _serverBrand, _options);
 			_ftp.Timeout = _timeout;
 
 			SftpServerType eff;
@@ -1385,7 +1385,7 @@ namespace Rebex.Net
 					_socket = socket;
 					_connected = true;
 
-					_ftp = new wWGvS.APnbEo(this, _encoding, Rebex.Net.SftpServerBrand.Unknown, _options);
+					_ftp = new wWGvS.SftpSession(this, _encoding, Rebex.Net.SftpServerBrand.Unknown, _options);
 					_ftp.Timeout = _timeout;
 
 					SftpServerType eff = _ftp.Initialize(_socket);
@@ -1414,7 +1414,7 @@ namespace Rebex.Net
 
 		#region File transfer (send/receive)
 
-		internal long cqcMbi(Rebex.Net.SftpOpenMode mode, AYPecc signal, string remotePath, System.IO.Stream sourceStream, long remoteOffset, long length)
+		internal long PutFileInternal(Rebex.Net.SftpOpenMode mode, AbortSignal signal, string remotePath, System.IO.Stream sourceStream, long remoteOffset, long length)
 		{
 			if (remotePath == null)
 			{
@@ -1449,7 +1449,7 @@ namespace Rebex.Net
 			}
 
 			bool allowAbort = false;
-			wWGvS.APnbEo ftp;
+			wWGvS.SftpSession ftp;
 
 			try
 			{
@@ -1461,7 +1461,7 @@ namespace Rebex.Net
 					if (signal == null)
 					{
 						allowAbort = true;
-						signal = new AYPecc(null);
+						signal = new AbortSignal(null);
 						_transfers.Add(signal);
 					}
 					remotePath = GetAbsolutePath(remotePath);
@@ -1489,7 +1489,7 @@ namespace Rebex.Net
 				else
 				{
 					maxWriteRequests = 0;
-					BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Request queuing disabled.");
+					Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Request queuing disabled.");
 				}
 
 				var queue = new Queue();
@@ -1539,7 +1539,7 @@ namespace Rebex.Net
 						{
 							if (signal.Aborting)
 							{
-								BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
+								Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 								throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted, bytesWritten);
 							}
 						}
@@ -1674,7 +1674,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal long CipxfYZ(AYPecc signal, string remotePath, System.IO.Stream outputStream, long remoteOffset, long length)
+		internal long GetFileInternal(AbortSignal signal, string remotePath, System.IO.Stream outputStream, long remoteOffset, long length)
 		{
 			if (remotePath == null)
 			{
@@ -1705,7 +1705,7 @@ namespace Rebex.Net
 			}
 
 			bool allowAbort = false;
-			wWGvS.APnbEo ftp;
+			wWGvS.SftpSession ftp;
 
 			try
 			{
@@ -1717,7 +1717,7 @@ namespace Rebex.Net
 					if (signal == null)
 					{
 						allowAbort = true;
-						signal = new AYPecc(null);
+						signal = new AbortSignal(null);
 						_transfers.Add(signal);
 					}
 					remotePath = GetAbsolutePath(remotePath);
@@ -1731,7 +1731,7 @@ namespace Rebex.Net
 				else
 				{
 					maxReadRequests = 0;
-					BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Request queuing disabled.");
+					Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Request queuing disabled.");
 				}
 
 				bool textModeConversion = (_transferType == SftpTransferType.Ascii && _serverType == SftpServerType.Unix);
@@ -1796,7 +1796,7 @@ namespace Rebex.Net
 						{
 							if (signal.Aborting)
 							{
-								BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
+								Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 								target.Suspended = true; // don't write completions
 								throw new SftpException("The operation was aborted.", null, SftpExceptionStatus.OperationAborted, bytesRead);
 							}
@@ -1889,7 +1889,7 @@ namespace Rebex.Net
 
 					while (queue.Count > 0)
 					{
-						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Waiting for {0} outstanding read requests to arrive.", queue.Count);
+						Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Waiting for {0} outstanding read requests to arrive.", queue.Count);
 						wWGvS.ReadRequest rri = (wWGvS.ReadRequest)queue.Dequeue();
 						ftp.GetReadLength(rri.RequestId);
 					}
@@ -1944,7 +1944,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -1971,11 +1971,11 @@ namespace Rebex.Net
 			}
 		}
 
-		private SftpItem OpenDirectory(wWGvS.APnbEo ftp, string path, Regex mask, out wWGvS.SftpHandle handle)
+		private SftpItem OpenDirectory(wWGvS.SftpSession ftp, string path, Regex mask, out wWGvS.SftpHandle handle)
 		{
 			if (_serverBrand == Rebex.Net.SftpServerBrand.WsFtp)
 			{
-				path = ftp.cqzixOZ(path);
+				path = ftp.GetRealPath(path);
 				if (path == null) throw new SftpException(NoSuchFileStatus, "No such directory.");
 			}
 
@@ -1997,7 +1997,7 @@ namespace Rebex.Net
 			throw new SftpException(errRsp);
 		}
 
-		private bool ProcessListItem(out bool abort, string name, SftpItem item, string rawLine, SftpListItemReceivedEventHandler handler, AYPecc signal, Regex mask)
+		private bool ProcessListItem(out bool abort, string name, SftpItem item, string rawLine, SftpListItemReceivedEventHandler handler, AbortSignal signal, Regex mask)
 		{
 			if (signal != null)
 			{
@@ -2005,7 +2005,7 @@ namespace Rebex.Net
 				{
 					if (signal.Aborting)
 					{
-						BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
+						Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Aborting operation.");
 						throw new SftpException("The operation was aborted.", SftpExceptionStatus.OperationAborted);
 					}
 				}
@@ -2031,9 +2031,9 @@ namespace Rebex.Net
 			return true;
 		}
 
-		internal SftpItemCollection GetListInternal(string path, Regex mask, AYPecc signal)
+		internal SftpItemCollection GetListInternal(string path, Regex mask, AbortSignal signal)
 		{
-			wWGvS.APnbEo ftp;
+			wWGvS.SftpSession ftp;
 			bool allowAbort = false;
 
 			try
@@ -2046,7 +2046,7 @@ namespace Rebex.Net
 					if (signal == null)
 					{
 						allowAbort = true;
-						signal = new AYPecc(null);
+						signal = new AbortSignal(null);
 						_transfers.Add(signal);
 					}
 
@@ -2142,9 +2142,9 @@ namespace Rebex.Net
 			}
 		}
 
-		internal string[] GetRawListInternal(string path, Regex mask, AYPecc signal)
+		internal string[] GetRawListInternal(string path, Regex mask, AbortSignal signal)
 		{
-			wWGvS.APnbEo ftp;
+			wWGvS.SftpSession ftp;
 			bool allowAbort = false;
 
 			try
@@ -2157,7 +2157,7 @@ namespace Rebex.Net
 					if (signal == null)
 					{
 						allowAbort = true;
-						signal = new AYPecc(null);
+						signal = new AbortSignal(null);
 						_transfers.Add(signal);
 					}
 
@@ -2246,9 +2246,9 @@ namespace Rebex.Net
 			}
 		}
 
-		internal string[] GetNameListInternal(string path, Regex mask, AYPecc signal)
+		internal string[] GetNameListInternal(string path, Regex mask, AbortSignal signal)
 		{
-			wWGvS.APnbEo ftp;
+			wWGvS.SftpSession ftp;
 			bool allowAbort = false;
 
 			try
@@ -2261,7 +2261,7 @@ namespace Rebex.Net
 					if (signal == null)
 					{
 						allowAbort = true;
-						signal = new AYPecc(null);
+						signal = new AbortSignal(null);
 						_transfers.Add(signal);
 					}
 
@@ -2375,7 +2375,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -2384,7 +2384,7 @@ namespace Rebex.Net
 					remotePath = GetAbsolutePath(remotePath);
 				}
 
-				ftp.BQYzPz(remotePath);
+				ftp.RemoveFile(remotePath);
 			}
 			catch (SocketException ex)
 			{
@@ -2453,7 +2453,7 @@ namespace Rebex.Net
 						// some servers fail to stat directories; try to open the directory instead
 						if (_serverBrand == Rebex.Net.SftpServerBrand.GlobalScapeOld || _serverBrand == Rebex.Net.SftpServerBrand.AxwaySecureTransport)
 						{
-							BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Trying SSH_FXP_STAT problem workaround.");
+							Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Trying SSH_FXP_STAT problem workaround.");
 							wWGvS.StatusMessage statpackerr;
 							wWGvS.SftpHandle rootink = _ftp.OpenDirectory(remotePath, false, out statpackerr);
 							if (rootink == null)
@@ -2511,7 +2511,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -2567,7 +2567,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -2576,7 +2576,7 @@ namespace Rebex.Net
 					remotePath = GetAbsolutePath(remotePath);
 				}
 
-				ftp.bXzdYz(remotePath);
+				ftp.RemoveDirectory(remotePath);
 			}
 			catch (SocketException ex)
 			{
@@ -2611,7 +2611,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -2620,7 +2620,7 @@ namespace Rebex.Net
 					remotePath = GetAbsolutePath(remotePath);
 				}
 
-				remotePath = ftp.CEymXbZ(remotePath);
+				remotePath = ftp.ReadLink(remotePath);
 				if (remotePath == null)
 				{
 					throw new SftpException(NoSuchFileStatus, "No such directory.");
@@ -2673,7 +2673,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -2729,7 +2729,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -2777,7 +2777,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -2823,7 +2823,7 @@ namespace Rebex.Net
 
 			try
 			{
-				wWGvS.APnbEo ftp;
+				wWGvS.SftpSession ftp;
 				lock (_sync)
 				{
 					EnsureAuthenticated();
@@ -2875,7 +2875,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void bRwYQrZ(AYPecc signal, string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
+		internal void PutFilesInternal(AbortSignal signal, string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
 		{
 			if (localPath == null)
 			{
@@ -2917,7 +2917,7 @@ namespace Rebex.Net
 				if (signal == null)
 				{
 					isMultiRunnable = true;
-					signal = new AYPecc(null);
+					signal = new AbortSignal(null);
 					_transfers.Add(signal);
 				}
 			}
@@ -2939,7 +2939,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal void bTGgmEZ(AYPecc signal, string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
+		internal void GetFilesInternal(AbortSignal signal, string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
 		{
 			if (remotePath == null)
 			{
@@ -2981,7 +2981,7 @@ namespace Rebex.Net
 				if (signal == null)
 				{
 					isMultiRunnable = true;
-					signal = new AYPecc(null);
+					signal = new AbortSignal(null);
 					_transfers.Add(signal);
 				}
 			}
@@ -3196,7 +3196,7 @@ namespace Rebex.Net
 
 		#region Local file transfers
 
-		internal long cqcMbi(Rebex.Net.SftpOpenMode mode, AYPecc signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length)
+		internal long PutFileInternal(Rebex.Net.SftpOpenMode mode, AbortSignal signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length)
 		{
 			if (localPath == null)
 			{
@@ -3231,7 +3231,7 @@ namespace Rebex.Net
 				{
 					input.Seek(localOffset, SeekOrigin.Begin);
 				}
-				return cqcMbi(mode, signal, remotePath, input, remoteOffset, length);
+				return PutFileInternal(mode, signal, remotePath, input, remoteOffset, length);
 			}
 			finally
 			{
@@ -3242,7 +3242,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal long CipxfYZ(FileMode mode, AYPecc signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length)
+		internal long GetFileInternal(FileMode mode, AbortSignal signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length)
 		{
 			if (remotePath == null)
 			{
@@ -3303,7 +3303,7 @@ namespace Rebex.Net
 					throw new SftpException("Local path is not a file path or you do not have permission to access it.", ex, SftpExceptionStatus.OperationFailure);
 				}
 
-				return CipxfYZ(signal, remotePath, output, remoteOffset, length);
+				return GetFileInternal(signal, remotePath, output, remoteOffset, length);
 			}
 			finally
 			{
@@ -3341,62 +3341,62 @@ namespace Rebex.Net
 
 		public long PutFile(System.IO.Stream sourceStream, string remotePath)
 		{
-			return cqcMbi(Rebex.Net.SftpOpenMode.Truncate, null, remotePath, sourceStream, 0, -1);
+			return PutFileInternal(Rebex.Net.SftpOpenMode.Truncate, null, remotePath, sourceStream, 0, -1);
 		}
 
 		public long PutFile(string localPath, string remotePath)
 		{
-			return cqcMbi(Rebex.Net.SftpOpenMode.Truncate, null, remotePath, localPath, 0, 0, -1);
+			return PutFileInternal(Rebex.Net.SftpOpenMode.Truncate, null, remotePath, localPath, 0, 0, -1);
 		}
 
 		public long PutFile(System.IO.Stream sourceStream, string remotePath, long remoteOffset, long length)
 		{
-			return cqcMbi(Rebex.Net.SftpOpenMode.None, null, remotePath, sourceStream, remoteOffset, length);
+			return PutFileInternal(Rebex.Net.SftpOpenMode.None, null, remotePath, sourceStream, remoteOffset, length);
 		}
 
 		public long PutFile(string localPath, string remotePath, long localOffset, long remoteOffset, long length)
 		{
-			return cqcMbi(Rebex.Net.SftpOpenMode.None, null, remotePath, localPath, remoteOffset, localOffset, length);
+			return PutFileInternal(Rebex.Net.SftpOpenMode.None, null, remotePath, localPath, remoteOffset, localOffset, length);
 		}
 
 		public void PutFiles(string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
 		{
-			bRwYQrZ(null, localPath, remoteDirectoryPath, transferOptions, existingFileMode);
+			PutFilesInternal(null, localPath, remoteDirectoryPath, transferOptions, existingFileMode);
 		}
 
 		public void PutFiles(string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions)
 		{
-			bRwYQrZ(null, localPath, remoteDirectoryPath, transferOptions, SftpActionOnExistingFiles.ThrowException);
+			PutFilesInternal(null, localPath, remoteDirectoryPath, transferOptions, SftpActionOnExistingFiles.ThrowException);
 		}
 
 		public long GetFile(string remotePath, System.IO.Stream outputStream)
 		{
-			return CipxfYZ(null, remotePath, outputStream, 0, -1);
+			return GetFileInternal(null, remotePath, outputStream, 0, -1);
 		}
 
 		public long GetFile(string remotePath, string localPath)
 		{
-			return CipxfYZ(FileMode.Create, null, remotePath, localPath, 0, 0, -1);
+			return GetFileInternal(FileMode.Create, null, remotePath, localPath, 0, 0, -1);
 		}
 
 		public long GetFile(string remotePath, System.IO.Stream outputStream, long remoteOffset, long length)
 		{
-			return CipxfYZ(null, remotePath, outputStream, remoteOffset, length);
+			return GetFileInternal(null, remotePath, outputStream, remoteOffset, length);
 		}
 
 		public long GetFile(string remotePath, string localPath, long remoteOffset, long localOffset, long length)
 		{
-			return CipxfYZ(FileMode.OpenOrCreate, null, remotePath, localPath, remoteOffset, localOffset, length);
+			return GetFileInternal(FileMode.OpenOrCreate, null, remotePath, localPath, remoteOffset, localOffset, length);
 		}
 
 		public void GetFiles(string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode)
 		{
-			bTGgmEZ(null, remotePath, localDirectoryPath, transferOptions, existingFileMode);
+			GetFilesInternal(null, remotePath, localDirectoryPath, transferOptions, existingFileMode);
 		}
 
 		public void GetFiles(string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions)
 		{
-			bTGgmEZ(null, remotePath, localDirectoryPath, transferOptions, SftpActionOnExistingFiles.ThrowException);
+			GetFilesInternal(null, remotePath, localDirectoryPath, transferOptions, SftpActionOnExistingFiles.ThrowException);
 		}
 
 		public SftpItemCollection GetList()
@@ -3409,7 +3409,7 @@ namespace Rebex.Net
 			return GetListInternal(path, null);
 		}
 
-		internal SftpItemCollection GetListInternal(string path, AYPecc signal)
+		internal SftpItemCollection GetListInternal(string path, AbortSignal signal)
 		{
 			Regex mask = null;
 			if (path != null)
@@ -3494,7 +3494,7 @@ namespace Rebex.Net
 			{
 				if (_serverBrand == Rebex.Net.SftpServerBrand.AxwaySecureTransport)
 				{
-					BYnLei(LogLevel.Debug, Rebex.Net.LogArea.Info, "Trying SSH_FXP_STAT problem workaround.");
+					Log(LogLevel.Debug, Rebex.Net.LogArea.Info, "Trying SSH_FXP_STAT problem workaround.");
 					wWGvS.StatusMessage error;
 					wWGvS.SftpHandle handle = _ftp.OpenDirectory(remotePath, false, out error);
 					if (handle == null)
@@ -3569,7 +3569,7 @@ namespace Rebex.Net
 
 				_encoding = value;
 
-				wWGvS.APnbEo ftp = _ftp;
+				wWGvS.SftpSession ftp = _ftp;
 				if (ftp != null)
 				{
 					ftp.Encoding = value;
@@ -3871,7 +3871,7 @@ namespace Rebex.Net
 				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
 
-			AYPecc signal = new AYPecc(state);
+			AbortSignal signal = new AbortSignal(state);
 			return BeginOperation(callback, state, "GetRawList", new GetRawListCall(GetRawListInternal), signal, new object[] { path, mask, signal });
 		}
 
@@ -3896,7 +3896,7 @@ namespace Rebex.Net
 				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
 
-			AYPecc signal = new AYPecc(state);
+			AbortSignal signal = new AbortSignal(state);
 			return BeginOperation(callback, state, "GetList", new GetListCall(GetListInternal), signal, new object[] { path, mask, signal });
 		}
 
@@ -3921,7 +3921,7 @@ namespace Rebex.Net
 				path = SftpItemCollection.GetFilter(path, out mask, _serverType == SftpServerType.Unix);
 			}
 
-			AYPecc signal = new AYPecc(state);
+			AbortSignal signal = new AbortSignal(state);
 			return BeginOperation(callback, state, "GetNameList", new GetNameListCall(GetNameListInternal), signal, new object[] { path, mask, signal });
 		}
 
@@ -4191,8 +4191,8 @@ namespace Rebex.Net
 				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("length", length, "Argument is out of range of valid values.");
 			}
 
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "PutFile", new PutStreamCall(cqcMbi), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "PutFile", new PutStreamCall(PutFileInternal), signal,
 				new object[] { Rebex.Net.SftpOpenMode.None, signal, remotePath, sourceStream, remoteOffset, length });
 		}
 
@@ -4235,8 +4235,8 @@ namespace Rebex.Net
 				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("length", length, "Argument is out of range of valid values.");
 			}
 
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "PutFile", new PutLocalFileCall(cqcMbi), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "PutFile", new PutLocalFileCall(PutFileInternal), signal,
 				new object[] { Rebex.Net.SftpOpenMode.None, signal, remotePath, localPath, remoteOffset, localOffset, length });
 		}
 
@@ -4259,8 +4259,8 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "PutFile", new PutStreamCall(cqcMbi), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "PutFile", new PutStreamCall(PutFileInternal), signal,
 				new object[] { Rebex.Net.SftpOpenMode.Truncate, signal, remotePath, sourceStream, 0L, -1L });
 		}
 
@@ -4291,8 +4291,8 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "remotePath");
 			}
 
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "PutFile", new PutLocalFileCall(cqcMbi), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "PutFile", new PutLocalFileCall(PutFileInternal), signal,
 				new object[] { Rebex.Net.SftpOpenMode.Truncate, signal, remotePath, localPath, 0L, 0L, -1L });
 		}
 
@@ -4324,8 +4324,8 @@ namespace Rebex.Net
 				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("remoteOffset", remoteOffset, "Argument is out of range of valid values.");
 			}
 
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "GetFile", new GetStreamCall(CipxfYZ), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "GetFile", new GetStreamCall(GetFileInternal), signal,
 				new object[] { signal, remotePath, outputStream, remoteOffset, length });
 		}
 
@@ -4364,8 +4364,8 @@ namespace Rebex.Net
 				throw Rebex.ExceptionUtils.CreateArgumentOutOfRangeException("localOffset", localOffset, "Argument is out of range of valid values.");
 			}
 
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "GetFile", new GetLocalFileCall(CipxfYZ), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "GetFile", new GetLocalFileCall(GetFileInternal), signal,
 				new object[] { FileMode.OpenOrCreate, signal, remotePath, localPath, remoteOffset, localOffset, length });
 		}
 
@@ -4388,8 +4388,8 @@ namespace Rebex.Net
 				throw new ArgumentNullException("outputStream", "Stream cannot be null.");
 			}
 
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "GetFile", new GetStreamCall(CipxfYZ), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "GetFile", new GetStreamCall(GetFileInternal), signal,
 				new object[] { signal, remotePath, outputStream, 0L, -1L });
 		}
 
@@ -4420,8 +4420,8 @@ namespace Rebex.Net
 				throw new ArgumentException("Path cannot be empty.", "localPath");
 			}
 
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "GetFile", new GetLocalFileCall(CipxfYZ), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "GetFile", new GetLocalFileCall(GetFileInternal), signal,
 				new object[] { FileMode.Create, signal, remotePath, localPath, 0L, 0L, -1L });
 		}
 
@@ -4432,8 +4432,8 @@ namespace Rebex.Net
 
 		public IAsyncResult BeginPutFiles(string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode, AsyncCallback callback, object state)
 		{
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "PutFiles", new PutFilesCall(bRwYQrZ), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "PutFiles", new PutFilesCall(PutFilesInternal), signal,
 				new object[] { signal, localPath, remoteDirectoryPath, transferOptions, existingFileMode });
 		}
 
@@ -4444,8 +4444,8 @@ namespace Rebex.Net
 
 		public IAsyncResult BeginGetFiles(string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode, AsyncCallback callback, object state)
 		{
-			AYPecc signal = new AYPecc(state);
-			return BeginOperation(callback, state, "GetFiles", new GetFilesCall(bTGgmEZ), signal,
+			AbortSignal signal = new AbortSignal(state);
+			return BeginOperation(callback, state, "GetFiles", new GetFilesCall(GetFilesInternal), signal,
 				new object[] { signal, remotePath, localDirectoryPath, transferOptions, existingFileMode });
 		}
 
@@ -4599,7 +4599,7 @@ namespace Rebex.Net
 
 		#region Nested types
 
-		internal class AYPecc
+		internal class AbortSignal
 		{
 			private bool _aborting;
 			private readonly object _state;
@@ -4623,7 +4623,7 @@ namespace Rebex.Net
 				get { return _state; }
 			}
 
-			public AYPecc(object state)
+			public AbortSignal(object state)
 			{
 				_id = Interlocked.Increment(ref GlobalId);
 				_state = state;
@@ -4632,29 +4632,29 @@ namespace Rebex.Net
 
 		private class TransferOperation : wWGvS.AsyncMethodResult
 		{
-			private AYPecc _signal;
+			private AbortSignal _signal;
 
-			public AYPecc Signal
+			public AbortSignal Signal
 			{
 				get { return _signal; }
 			}
 
-			public TransferOperation(AYPecc signal, string name, Delegate invoke, AsyncCallback callback, object state, params object[] parameters)
+			public TransferOperation(AbortSignal signal, string name, Delegate invoke, AsyncCallback callback, object state, params object[] parameters)
 				: base(name, invoke, callback, state, parameters)
 			{
 				_signal = signal;
 			}
 		}
 
-		private delegate long PutLocalFileCall(Rebex.Net.SftpOpenMode mode, AYPecc signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length);
-		private delegate void GetFilesCall(AYPecc signal, string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode);
-		private delegate long PutStreamCall(Rebex.Net.SftpOpenMode mode, AYPecc signal, string remotePath, System.IO.Stream sourceStream, long remoteOffset, long length);
-		private delegate string[] GetNameListCall(string path, Regex mask, AYPecc signal);
-		private delegate void PutFilesCall(AYPecc signal, string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode);
-		private delegate long GetStreamCall(AYPecc signal, string remotePath, System.IO.Stream outputStream, long remoteOffset, long length);
-		private delegate SftpItemCollection GetListCall(string path, Regex mask, AYPecc signal);
-		private delegate long GetLocalFileCall(FileMode mode, AYPecc signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length);
-		private delegate string[] GetRawListCall(string path, Regex mask, AYPecc signal);
+		private delegate long PutLocalFileCall(Rebex.Net.SftpOpenMode mode, AbortSignal signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length);
+		private delegate void GetFilesCall(AbortSignal signal, string remotePath, string localDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode);
+		private delegate long PutStreamCall(Rebex.Net.SftpOpenMode mode, AbortSignal signal, string remotePath, System.IO.Stream sourceStream, long remoteOffset, long length);
+		private delegate string[] GetNameListCall(string path, Regex mask, AbortSignal signal);
+		private delegate void PutFilesCall(AbortSignal signal, string localPath, string remoteDirectoryPath, SftpBatchTransferOptions transferOptions, SftpActionOnExistingFiles existingFileMode);
+		private delegate long GetStreamCall(AbortSignal signal, string remotePath, System.IO.Stream outputStream, long remoteOffset, long length);
+		private delegate SftpItemCollection GetListCall(string path, Regex mask, AbortSignal signal);
+		private delegate long GetLocalFileCall(FileMode mode, AbortSignal signal, string remotePath, string localPath, long remoteOffset, long localOffset, long length);
+		private delegate string[] GetRawListCall(string path, Regex mask, AbortSignal signal);
 
 		#endregion
 	}
