@@ -44,7 +44,7 @@ namespace Ftp.Internal
 			{
 				return new FileSystemEntry(null, remotePath, remotePath, false, false, true, 0, DateTime.MinValue);
 			}
-			FtpItem item = _ftp.jr(remotePath, false);
+			FtpItem item = _ftp.GetItemInfo(remotePath, false);
 			if (item == null)
 				return null;
 			// On upload the remote side is the target, so its separators are used to split the
@@ -159,7 +159,7 @@ namespace Ftp.Internal
 
 		protected override void CreateRemoteDirectory(string remotePath, string localPath)
 		{
-			_ftp.jq(remotePath);
+			_ftp.CreateDirectoryForBatch(remotePath);
 		}
 
 		/// <exclude/>
@@ -176,14 +176,14 @@ namespace Ftp.Internal
 				try
 				{
 					// Reset in finally, so a failed transfer does not leave it set.
-					_ftp.qt = true;
+					_ftp.InBatchStep = true;
 					if (localOffset > 0)
 						stream.Seek(localOffset, SeekOrigin.Begin);
-					return _ftp.jz("STOR", remotePath, stream, remoteOffset, -1).Length;
+					return _ftp.UploadInternal("STOR", remotePath, stream, remoteOffset, -1).Length;
 				}
 				finally
 				{
-					_ftp.qt = false;
+					_ftp.InBatchStep = false;
 				}
 			}
 		}
@@ -215,12 +215,12 @@ namespace Ftp.Internal
 				}
 				// Set only after the local file opens; the finally still resets it if opening
 				// throws.
-				_ftp.qt = true;
-				return _ftp.ka("RETR " + remotePath, stream, remoteOffset);
+				_ftp.InBatchStep = true;
+				return _ftp.DownloadInternal("RETR " + remotePath, stream, remoteOffset);
 			}
 			finally
 			{
-				_ftp.qt = false;
+				_ftp.InBatchStep = false;
 				if (stream != null)
 					stream.Close();
 			}
@@ -287,7 +287,7 @@ namespace Ftp.Internal
 		/// <exclude/>
 		protected override void CheckAborted()
 		{
-			_ftp.im();
+			_ftp.CheckStillConnected();
 		}
 
 		/// <exclude/>
@@ -309,12 +309,12 @@ namespace Ftp.Internal
 		{
 			try
 			{
-				_ftp.qt = true;
+				_ftp.InBatchStep = true;
 				return _ftp.GetList(remoteDirectory);
 			}
 			finally
 			{
-				_ftp.qt = false;
+				_ftp.InBatchStep = false;
 			}
 		}
 		

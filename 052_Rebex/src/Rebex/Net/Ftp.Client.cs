@@ -458,7 +458,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Checked between the steps of a batch transfer: the client must still be connected.
 		/// </summary>
-		internal void im()
+		internal void CheckStillConnected()
 		{
 			if (_control == null)
 				throw new FtpException("The operation was aborted: not connected to the server.", FtpExceptionStatus.OperationAborted);
@@ -467,7 +467,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Set while a batch transfer runs one of its own steps (a listing, an upload, a download).
 		/// </summary>
-		internal bool qt;
+		internal bool InBatchStep;
 
 		/// <summary>
 		/// Raised by a batch transfer for each problem (an existing file ...): the handler chooses what is done.
@@ -525,7 +525,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Makes a remote folder (MKD), for a batch transfer.
 		/// </summary>
-		internal void jq(string remotePath)
+		internal void CreateDirectoryForBatch(string remotePath)
 		{
 			CreateDirectory(remotePath);
 		}
@@ -534,7 +534,7 @@ namespace Rebex.Net
 		/// The item of a remote path, from the listing of its folder; null when there is none (unless
 		/// failIfNotFound).
 		/// </summary>
-		internal FtpItem jr(string remotePath, bool failIfNotFound)
+		internal FtpItem GetItemInfo(string remotePath, bool failIfNotFound)
 		{
 			string path = remotePath.TrimEnd('/');
 			int slash = path.LastIndexOf('/');
@@ -712,13 +712,13 @@ namespace Rebex.Net
 		/// </summary>
 		public long GetFile(string remotePath, Stream outputStream, long remoteOffset = 0)
 		{
-			return ka("RETR " + remotePath, outputStream, remoteOffset);
+			return DownloadInternal("RETR " + remotePath, outputStream, remoteOffset);
 		}
 
 		/// <summary>
 		/// Downloads the data of a transfer command (RETR path) into the stream, from the given offset (REST).
 		/// </summary>
-		internal long ka(string command, Stream outputStream, long remoteOffset)
+		internal long DownloadInternal(string command, Stream outputStream, long remoteOffset)
 		{
 			using (DownloadStream data = OpenData(new DownloadStream(this, _lastData, command, remoteOffset), command, remoteOffset, FtpTransferState.Downloading))
 			{
@@ -764,7 +764,7 @@ namespace Rebex.Net
 		/// Uploads the stream (at most length bytes of it; -1: all) with a transfer command (STOR, APPE) to the
 		/// remote path, at the given offset of the remote file (REST).
 		/// </summary>
-		internal UploadResult jz(string command, string remotePath, Stream inputStream, long remoteOffset, long length)
+		internal UploadResult UploadInternal(string command, string remotePath, Stream inputStream, long remoteOffset, long length)
 		{
 			return new UploadResult { Length = Upload(inputStream, command + " " + remotePath, remotePath, remoteOffset, length) };
 		}
