@@ -44,7 +44,7 @@ namespace garrito
             // The existence check is repeated after generation because creating the key can take
             // long enough for either file to appear in the meantime; without the second check an
             // existing file could be overwritten even though Overwrite was not set.
-            var certificate = eniak.CreateSelfSigned(cliOptions.Subject, cliOptions.KeyAlgorithm, cliOptions.KeySize, cliOptions.Hash, cliOptions.Months, cliOptions.AlternativeHostnames);
+            var certificate = SelfSignedCertificate.CreateSelfSigned(cliOptions.Subject, cliOptions.KeyAlgorithm, cliOptions.KeySize, cliOptions.Hash, cliOptions.Months, cliOptions.AlternativeHostnames);
             // double test in case files are created between test/generated
             if (!cliOptions.Overwrite && AnyFileExists(pfxPath, crtPath))
                 return;

@@ -22,18 +22,18 @@ namespace garrito
     /// <summary>
     /// A self-signed certificate with its private key.
     /// </summary>
-    public sealed class eniak : IDisposable
+    public sealed class SelfSignedCertificate : IDisposable
     {
         private readonly X509Certificate2 certificate;
 
-        private eniak(X509Certificate2 certificate) => this.certificate = certificate;
+        private SelfSignedCertificate(X509Certificate2 certificate) => this.certificate = certificate;
 
         /// <summary>
         /// Makes a certificate for <paramref name="subject"/> valid for <paramref name="months"/> months from now, for
         /// server authentication, with the subject's host name and <paramref name="alternativeHostnames"/> (a comma
         /// list) as its alternative names.
         /// </summary>
-        public static eniak CreateSelfSigned(string subject, string keyAlgorithm, int keySize, string hash, int months, string alternativeHostnames)
+        public static SelfSignedCertificate CreateSelfSigned(string subject, string keyAlgorithm, int keySize, string hash, int months, string alternativeHostnames)
         {
             if (string.IsNullOrWhiteSpace(subject))
                 throw new ArgumentException("The subject is empty.", nameof(subject));
@@ -90,7 +90,7 @@ namespace garrito
                 }
                 request.CertificateExtensions.Add(names.Build());
                 var now = DateTimeOffset.Now;
-                return new eniak(request.CreateSelfSigned(now.AddMinutes(-5), now.AddMonths(months)));
+                return new SelfSignedCertificate(request.CreateSelfSigned(now.AddMinutes(-5), now.AddMonths(months)));
             }
         }
 
