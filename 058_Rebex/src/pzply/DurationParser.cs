@@ -17,7 +17,7 @@ public class DurationParser
 	{
 		try
 		{
-			cxddx durationPart = new cxddx(part);
+			DurationPart durationPart = new DurationPart(part);
 			TimeSpan partLength = durationPart.MeasureFrom(start);
 			return total.Add(partLength);
 		}

@@ -5,12 +5,12 @@ using System.Text.RegularExpressions;
 
 namespace pzply;
 
-internal class cxddx
+internal class DurationPart
 {
 	private readonly int count;
 	private readonly char unit;
 
-	public cxddx(string part)
+	public DurationPart(string part)
 	{
 		Match match = Regex.Match(part ?? "", @"^(\d+)([dhms])$", RegexOptions.IgnoreCase);
 		if (!match.Success || !int.TryParse(match.Groups[1].Value, out count))

@@ -8,7 +8,7 @@ using Rebex.Net;
 
 namespace uvvnq
 {
-	internal static class pzpfr
+	internal static class SupportedSshAlgorithms
 	{
 		public static string[] GetEncryptionAlgorithms() => SshSupport.GetAllEncryptionAlgorithms();
 

@@ -25,10 +25,10 @@ namespace uvvnq {
 		/// name to the base list.
 		/// </summary>
 		static SshSectionYamlValidator() {
-			allowedEncryptionAlgorithms = pzpfr.GetEncryptionAlgorithms().Concat(new string[] { af.av(21270) }).ToArray();
-			allowedMacAlgorithms = pzpfr.GetMacAlgorithms();
-			allowedKexAlgorithms = pzpfr.GetKeyExchangeAlgorithms().Concat(new string[] { af.av(21366) }).ToArray();
-			allowedHostKeyAlgorithms = pzpfr.GetHostKeyAlgorithms().Concat(new string[] { af.av(21278) }).ToArray();
+			allowedEncryptionAlgorithms = SupportedSshAlgorithms.GetEncryptionAlgorithms().Concat(new string[] { af.av(21270) }).ToArray();
+			allowedMacAlgorithms = SupportedSshAlgorithms.GetMacAlgorithms();
+			allowedKexAlgorithms = SupportedSshAlgorithms.GetKeyExchangeAlgorithms().Concat(new string[] { af.av(21366) }).ToArray();
+			allowedHostKeyAlgorithms = SupportedSshAlgorithms.GetHostKeyAlgorithms().Concat(new string[] { af.av(21278) }).ToArray();
 		}
 
 		/// <summary>

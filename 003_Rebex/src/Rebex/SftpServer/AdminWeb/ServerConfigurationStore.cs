@@ -344,7 +344,7 @@ namespace Rebex.SftpServer.AdminWeb.Models.Configuration
 
 	/// <summary>
 	/// The algorithms the server can be set to: 029's SshSupport lists, which the server's ssh section validator checks
-	/// against (uvvnq.pzpfr).
+	/// against (uvvnq.SupportedSshAlgorithms).
 	/// </summary>
 	public static class SupportedAlgorithms
 	{
