@@ -151,11 +151,11 @@ namespace Rebex.Net
 
 				if (uniqueId != null)
 				{
-					messages.uqycm(uniqueId, null, null, fields, splitKeepHeaders);
+					messages.AddOrUpdateByUniqueId(uniqueId, null, null, fields, splitKeepHeaders);
 				}
 				else
 				{
-					messages.tybia(number, null, null, fields, splitKeepHeaders);
+					messages.AddOrUpdateBySequenceNumber(number, null, null, fields, splitKeepHeaders);
 				}
 
 				bool allAttributesProcessed = true;
@@ -270,11 +270,11 @@ namespace Rebex.Net
 
 					if (uniqueId != null)
 					{
-						messages.uqycm(uniqueId, key, value, fields, splitKeepHeaders);
+						messages.AddOrUpdateByUniqueId(uniqueId, key, value, fields, splitKeepHeaders);
 					}
 					else
 					{
-						messages.tybia(number, key, value, fields, splitKeepHeaders);
+						messages.AddOrUpdateBySequenceNumber(number, key, value, fields, splitKeepHeaders);
 					}
 				}
 			}

@@ -65,7 +65,7 @@ namespace Rebex.Net
 		}
 
 		// registers a message known by its sequence number (a null key only registers it), then stores one FETCH item
-		internal void tybia(int sequenceNumber, string key, object value, ImapListFields fields, bool ignoreUnparsableHeaders)
+		internal void AddOrUpdateBySequenceNumber(int sequenceNumber, string key, object value, ImapListFields fields, bool ignoreUnparsableHeaders)
 		{
 			ImapMessageInfo info = Find(sequenceNumber);
 			if (info == null)
@@ -77,7 +77,7 @@ namespace Rebex.Net
 		}
 
 		// the same for a message known by its unique ID (UIDONLY's UIDFETCH lines)
-		internal void uqycm(string uniqueId, string key, object value, ImapListFields fields, bool ignoreUnparsableHeaders)
+		internal void AddOrUpdateByUniqueId(string uniqueId, string key, object value, ImapListFields fields, bool ignoreUnparsableHeaders)
 		{
 			ImapMessageInfo info = Find(uniqueId);
 			if (info == null)
