@@ -245,7 +245,7 @@ namespace Pop3Client
 		}
 
 		// receive some data (at least one byte), return received data length
-		public int Read(BytePackingStream stream, bool multiline)
+		public int Read(DestuffingStream stream, bool multiline)
 		{
 			int readLength;
 

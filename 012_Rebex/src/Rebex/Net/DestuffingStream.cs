@@ -8,7 +8,7 @@ namespace Rebex.Net
     /// Receives server data line by line, removes the dot added by dot-stuffing and detects the
     /// lone-dot line that ends the data.
     /// </summary>
-    internal class BytePackingStream : LineReceiver
+    internal class DestuffingStream : LineReceiver
     {
         private readonly Stream _inner;
         private long _written;
@@ -23,7 +23,7 @@ namespace Rebex.Net
             get { return _fixInvalidEndings; }
         }
 
-        public BytePackingStream(Stream inner)
+        public DestuffingStream(Stream inner)
         {
             _inner = inner;
         }

@@ -1474,7 +1474,7 @@ namespace Rebex.Net
 
 				// wrap network stream to nice-unpacked stream
 				// ('+OK' already read, final '.' NOT read)
-				BytePackingStream newOutput = new BytePackingStream(output);
+				DestuffingStream newOutput = new DestuffingStream(output);
 				// Repair of broken line endings is only asked for when the greeting names the
 				// server version that needs it.
 				newOutput.FixInvalidEndings = _fixInvalidEndings;
