@@ -29,7 +29,7 @@ namespace ntxuo
 		{
 		}
 
-		public override void njdyk(char character, int x, int y, ypjxf font, kytcl style, DisplayColor foreground, DisplayColor background)
+		public override void njdyk(char character, int x, int y, DisplayFont font, kytcl style, DisplayColor foreground, DisplayColor background)
 		{
 		}
 
@@ -55,7 +55,7 @@ namespace ntxuo
 			return new SimpleDisplayColor(color);
 		}
 
-		public override ypjxf jdivy(phzww fontInfo)
+		public override DisplayFont jdivy(phzww fontInfo)
 		{
 			// No font is created. Callers receive null.
 			return null;

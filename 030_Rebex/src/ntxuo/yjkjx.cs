@@ -13,7 +13,7 @@ namespace ntxuo
 
 		public abstract void rvezm(DisplayColor brush, int x, int y, int width, int height);
 
-		public abstract void njdyk(char character, int x, int y, ypjxf font, kytcl style, DisplayColor foreground, DisplayColor background);
+		public abstract void njdyk(char character, int x, int y, DisplayFont font, kytcl style, DisplayColor foreground, DisplayColor background);
 
 		public void Dispose()
 		{
@@ -45,7 +45,7 @@ namespace ntxuo
 
 		public abstract DisplayColor fucuh(Color color);
 
-		public abstract ypjxf jdivy(phzww fontInfo);
+		public abstract DisplayFont jdivy(phzww fontInfo);
 
 		/// <summary>
 		/// Defaults to false. Subclasses override it to report true.

@@ -3,19 +3,19 @@ using System;
 namespace ntxuo
 {
 	/// <summary>
-	/// Font contract with two size values. Both Dispose and lemgl do nothing unless overridden.
+	/// Font contract with two size values. Both Dispose and Refresh do nothing unless overridden.
 	/// </summary>
-	internal abstract class ypjxf : IDisposable
+	internal abstract class DisplayFont : IDisposable
 	{
-		public abstract int heodf { get; }
+		public abstract int CellWidth { get; }
 
-		public abstract int hesal { get; }
+		public abstract int CellHeight { get; }
 
 		public virtual void Dispose()
 		{
 		}
 
-		public virtual void lemgl()
+		public virtual void Refresh()
 		{
 		}
 	}

@@ -23,7 +23,7 @@ internal class aboxx : ybxpf
     char character,
     int x,
     int y,
-    ynemc font,
+    DisplayFont font,
     ofsaa attributes,
     DisplayColor foreground,
     DisplayColor background)
@@ -54,5 +54,5 @@ internal class aboxx : ybxpf
   /// <summary>
   /// There is no font; callers get null back.
   /// </summary>
-  public override ynemc apmwm(yfqwy fontInfo) => null;
+  public override DisplayFont apmwm(yfqwy fontInfo) => null;
 }

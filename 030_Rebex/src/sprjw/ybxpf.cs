@@ -45,14 +45,14 @@ internal abstract class ybxpf : IDisposable
     char character,
     int x,
     int y,
-    ynemc font,
+    DisplayFont font,
     ofsaa attributes,
     DisplayColor foreground,
     DisplayColor background);
 
   public abstract DisplayColor dlcif(Color color);
 
-  public abstract ynemc apmwm(yfqwy fontInfo);
+  public abstract DisplayFont apmwm(yfqwy fontInfo);
 
   public void Dispose()
   {

@@ -6,17 +6,17 @@ namespace sprjw;
 /// <summary>
 /// Font metrics base exposing two integer measures, with do-nothing disposal hooks.
 /// </summary>
-internal abstract class ynemc : IDisposable
+internal abstract class DisplayFont : IDisposable
 {
-  public abstract int pzziv { get; }
+  public abstract int CellWidth { get; }
 
-  public abstract int qjbfv { get; }
+  public abstract int CellHeight { get; }
 
   public virtual void Dispose()
   {
   }
 
-  public virtual void ubhob()
+  public virtual void Refresh()
   {
   }
 }
