@@ -8,6 +8,6 @@ namespace swhhl
         /// Format takes two builders; callers can check IsEnabled before calling it.
         /// </summary>
         bool IsEnabled { get; }
-        void Format(StringBuilder p0, StringBuilder p1);
+        void Format(StringBuilder input, StringBuilder output);
     }
 }
