@@ -38,7 +38,7 @@ namespace Rebex.TerminalEmulation
 
 		private bool connected;
 
-		private readonly Channel log;
+		private readonly Channel channel;
 
 		private readonly TerminalOptions options;
 
@@ -98,10 +98,10 @@ namespace Rebex.TerminalEmulation
 		{
 			this.syncRoot = new object();
 			this.connected = true;
-			this.log = new Channel();
-			this.log.SetChannel(channel);
+			this.channel = new Channel();
+			this.channel.SetChannel(channel);
 			this.options = new TerminalOptions();
-			this.log.SetOptions(this.options);
+			this.channel.SetOptions(this.options);
 			this.outputTranslator = new EscapeSequenceDetector(this.options);
 			this.echoTranslator = new EscapeSequenceDetector(this.options);
 			// An AwaitingPrompt channel starts at -3, so the first Prompt-mode SendCommand reads
@@ -248,7 +248,7 @@ namespace Rebex.TerminalEmulation
 
 		public void Close()
 		{
-			this.log.Close();
+			this.channel.Close();
 			this.connected = false;
 		}
 
@@ -271,7 +271,7 @@ namespace Rebex.TerminalEmulation
 					this.exitCode = Shell.ParseExitCode(text);
 				}
 			}
-			return this.log.GetExitCode(this.exitCode);
+			return this.channel.GetExitCode(this.exitCode);
 		}
 
 		protected void DetectKnownShell()
@@ -623,7 +623,7 @@ namespace Rebex.TerminalEmulation
 							this.ReadInternal(false, null);
 							if (this.responseEnd != 0)
 							{
-								if (this.log.Poll(1000) >= 0)
+								if (this.channel.Poll(1000) >= 0)
 								{
 									throw new TerminalException(TerminalExceptionStatus.ProcessingError, "Unable to process command.");
 								}
@@ -776,7 +776,7 @@ namespace Rebex.TerminalEmulation
 				{
 					if (translator.IsCursorMoveUp)
 					{
-						skip = this.log.TerminalWidth * translator.CursorMoveUp;
+						skip = this.channel.TerminalWidth * translator.CursorMoveUp;
 						if (i + 1 < data.Length && (data[i + 1] == '\r' || data[i + 1] == '\b'))
 						{
 							i++;
@@ -829,7 +829,7 @@ namespace Rebex.TerminalEmulation
 
 		private void Send(string text, bool strip)
 		{
-			this.log.Send(text);
+			this.channel.Send(text);
 			this.Receive(strip);
 		}
 
@@ -840,16 +840,16 @@ namespace Rebex.TerminalEmulation
 		private int Receive(bool strip)
 		{
 			bool stripNow = this.stripEscapes && strip;
-			int available = this.log.Poll(1000);
+			int available = this.channel.Poll(1000);
 			if (available > 0)
 			{
 				if (!stripNow && !this.outputTranslator.IsInEscapeSequence)
 				{
-					available = this.log.Receive(this.buffer);
+					available = this.channel.Receive(this.buffer);
 				}
 				else
 				{
-					available = this.log.Receive(this.rawBuffer);
+					available = this.channel.Receive(this.rawBuffer);
 					string text;
 					// When escapes are not being stripped, the tail of a sequence cut off in an
 					// earlier read is still skipped, so that it does not leak into the buffer.
@@ -1132,7 +1132,7 @@ namespace Rebex.TerminalEmulation
 			try
 			{
 				this.lastActivity = Environment.TickCount;
-				this.log.Log(LogLevel.Debug, "Reading response character (timeout: {0} ms).", new object[] { this.timeout });
+				this.channel.Log(LogLevel.Debug, "Reading response character (timeout: {0} ms).", new object[] { this.timeout });
 				while (true)
 				{
 					// CR is held back. CR LF is returned as '\n', and a CR at the end of the
@@ -1202,7 +1202,7 @@ namespace Rebex.TerminalEmulation
 					}
 					if (received == 0 && this.timeout > 0 && Environment.TickCount - this.lastActivity > this.timeout)
 					{
-						this.log.Log(LogLevel.Info, "Response reading timed out after {0} ms.", new object[] { this.timeout });
+						this.channel.Log(LogLevel.Info, "Response reading timed out after {0} ms.", new object[] { this.timeout });
 						throw new TerminalException(TerminalExceptionStatus.Timeout, "Response reading timed out.");
 					}
 					Thread.Sleep(0);
@@ -1256,7 +1256,7 @@ namespace Rebex.TerminalEmulation
 				}
 				jikdl.QuestionPromptDetector matcher = jikdl.QuestionPromptDetector.Create(this.options, questionPrompts);
 				this.lastActivity = Environment.TickCount;
-				this.log.Log(LogLevel.Debug, "Reading response (timeout: {0} ms).", new object[] { this.timeout });
+				this.channel.Log(LogLevel.Debug, "Reading response (timeout: {0} ms).", new object[] { this.timeout });
 				int position = 0;
 				while (true)
 				{
@@ -1272,7 +1272,7 @@ namespace Rebex.TerminalEmulation
 						// The wait is shorter after a prompt or marker match than after a question
 						// prompt. If more data does arrive, the search restarts.
 						int settleTime = this.promptMatched ? ShortSettleTime : LongSettleTime;
-						if (this.log.Poll(settleTime * 1000) > 0)
+						if (this.channel.Poll(settleTime * 1000) > 0)
 						{
 							this.responseEnd = -2;
 							continue;
@@ -1325,7 +1325,7 @@ namespace Rebex.TerminalEmulation
 					{
 						if (this.timeout > 0 && Environment.TickCount - this.lastActivity > this.timeout)
 						{
-							this.log.Log(LogLevel.Info, "Response reading timed out after {0} ms.", new object[] { this.timeout });
+							this.channel.Log(LogLevel.Info, "Response reading timed out after {0} ms.", new object[] { this.timeout });
 							throw new TerminalException(TerminalExceptionStatus.Timeout, "Response reading timed out.");
 						}
 						Thread.Sleep(0);
@@ -1371,7 +1371,7 @@ namespace Rebex.TerminalEmulation
 
 		public void SendBreak(int breakLength)
 		{
-			this.log.SendBreak(breakLength);
+			this.channel.SendBreak(breakLength);
 		}
 
 		private string NormalizeResponse(string text, bool lineMode)
