@@ -94,13 +94,13 @@ namespace tvxml
 
         private void DecryptFileInternal(string sourcePath, string targetPath)
         {
-	        using (Stream stream = FileSystemHelper.Open(sourcePath))
+	        using (Stream sourceFile = FileSystemHelper.Open(sourcePath))
 	        {
-		        using (Stream stream2 = this.CreateCryptoStream(stream, FileEncryption.Mode.Decrypt))
+		        using (Stream decrypted = this.CreateCryptoStream(sourceFile, FileEncryption.Mode.Decrypt))
 		        {
-			        using (Stream stream3 = this.CreateTargetFile(targetPath))
+			        using (Stream targetFile = this.CreateTargetFile(targetPath))
 			        {
-				        this.CopyStream(stream2, stream3);
+				        this.CopyStream(decrypted, targetFile);
 			        }
 		        }
 	        }
@@ -130,11 +130,11 @@ namespace tvxml
 
         private void EncryptFileInternal(string sourcePath, string targetPath)
         {
-	        using (Stream stream = this.OpenFile(sourcePath, FileMode.Open, FileAccess.Read))
+	        using (Stream sourceFile = this.OpenFile(sourcePath, FileMode.Open, FileAccess.Read))
 	        {
-		        using (Stream stream2 = this.CreateTargetFile(targetPath))
+		        using (Stream targetFile = this.CreateTargetFile(targetPath))
 		        {
-			        this.EncryptStreamInternal(stream, stream2);
+			        this.EncryptStreamInternal(sourceFile, targetFile);
 		        }
 	        }
         }

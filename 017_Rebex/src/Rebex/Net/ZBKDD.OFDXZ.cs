@@ -152,26 +152,26 @@ namespace Rebex.Net {
                 // This is a lock-free add. Combine builds a new delegate, and CompareExchange
                 // publishes it only if no other thread changed the field meanwhile. Otherwise the
                 // loop retries with the fresh value, so a concurrent add or remove is never lost.
-                System.EventHandler<SslCertificateValidationEventArgs> val = this.validatingCertificate;
-                System.EventHandler<SslCertificateValidationEventArgs> val2;
+                System.EventHandler<SslCertificateValidationEventArgs> current = this.validatingCertificate;
+                System.EventHandler<SslCertificateValidationEventArgs> expected;
                 do {
-                    val2 = val;
-                    System.EventHandler<SslCertificateValidationEventArgs> val3 = ((System.EventHandler<SslCertificateValidationEventArgs>)(System.Delegate.Combine(val2, value)));
-                    val = System.Threading.Interlocked.CompareExchange(ref this.validatingCertificate, val3, val2);
+                    expected = current;
+                    System.EventHandler<SslCertificateValidationEventArgs> updated = ((System.EventHandler<SslCertificateValidationEventArgs>)(System.Delegate.Combine(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.validatingCertificate, updated, expected);
                 }
-                while ((val != val2));
+                while ((current != expected));
             }
             remove {
                 // This is the lock-free remove, mirroring add. The loop repeats until the exchange
                 // sees the same delegate it started from.
-                System.EventHandler<SslCertificateValidationEventArgs> val = this.validatingCertificate;
-                System.EventHandler<SslCertificateValidationEventArgs> val2;
+                System.EventHandler<SslCertificateValidationEventArgs> current = this.validatingCertificate;
+                System.EventHandler<SslCertificateValidationEventArgs> expected;
                 do {
-                    val2 = val;
-                    System.EventHandler<SslCertificateValidationEventArgs> val3 = ((System.EventHandler<SslCertificateValidationEventArgs>)(System.Delegate.Remove(val2, value)));
-                    val = System.Threading.Interlocked.CompareExchange(ref this.validatingCertificate, val3, val2);
+                    expected = current;
+                    System.EventHandler<SslCertificateValidationEventArgs> updated = ((System.EventHandler<SslCertificateValidationEventArgs>)(System.Delegate.Remove(expected, value)));
+                    current = System.Threading.Interlocked.CompareExchange(ref this.validatingCertificate, updated, expected);
                 }
-                while ((val != val2));
+                while ((current != expected));
             }
         }
         

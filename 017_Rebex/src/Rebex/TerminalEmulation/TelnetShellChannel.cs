@@ -1503,9 +1503,9 @@ namespace Rebex.TerminalEmulation
 						ts = NegotiateOption(c);
 						OptionHandler h1 = TelnetInputState == InputState.WONT ? ts.WillOptionHandler : ts.DoOptionHandler;
 
-						string c1 = TelnetInputState == InputState.WONT ? "WON'T" : "DON'T";
+						string commandName = TelnetInputState == InputState.WONT ? "WON'T" : "DON'T";
 
-						Log(LogLevel.Debug, "Received {0} option for: {1} (0x{2:X2}).", c1, h1.Name, h1.Code);
+						Log(LogLevel.Debug, "Received {0} option for: {1} (0x{2:X2}).", commandName, h1.Name, h1.Code);
 						if (h1.State == OptionState.ACTIVE)
 						{
 							RefuseOption(h1);

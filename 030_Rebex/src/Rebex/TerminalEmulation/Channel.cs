@@ -271,7 +271,7 @@ namespace Rebex.TerminalEmulation
 
                 _bufferCount += recvCount;
 
-                int received2 = 0;
+                int charsReceived = 0;
 
                 for (int startOffset = 0; startOffset < _bufferCount; )
                 {
@@ -285,7 +285,7 @@ namespace Rebex.TerminalEmulation
                             int n = Math.Min(_bufferCount - startOffset, _byteToChar.Length);
                             recvCount = _decoder.GetChars(_buffer, startOffset, n, _byteToChar, 0, false);
                             received.Append(_byteToChar, 0, recvCount);
-                            received2 += recvCount;
+                            charsReceived += recvCount;
                             startOffset += n;
                             continue;
 
@@ -319,15 +319,15 @@ namespace Rebex.TerminalEmulation
                             // _bufferCount at 2.
                             if (startOffset + recvCount - 1 >= _bufferCount)
                             {
-                                int n1 = _bufferCount - startOffset;
-                                Array.Copy(_buffer, startOffset, _buffer, 0, n1);
-                                _bufferCount = n1;
-                                return received2;
+                                int pendingCount = _bufferCount - startOffset;
+                                Array.Copy(_buffer, startOffset, _buffer, 0, pendingCount);
+                                _bufferCount = pendingCount;
+                                return charsReceived;
                             }
 
                             int charCount = _encoding.GetChars(_buffer, startOffset, recvCount, _byteToChar, 0);
                             received.Append(_byteToChar, 0, charCount);
-                            received2 += charCount;
+                            charsReceived += charCount;
                             startOffset += recvCount;
 
                             continue;
@@ -340,11 +340,11 @@ namespace Rebex.TerminalEmulation
                     }
 
                     received.Append(c);
-                    received2++;
+                    charsReceived++;
                 }
 
                 _bufferCount = 0;
-                return received2;
+                return charsReceived;
             }
         }
 

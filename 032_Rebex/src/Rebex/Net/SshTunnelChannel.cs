@@ -120,9 +120,9 @@ namespace Rebex.Net
 						ReportError("Error while proxying data", ex);
 					CloseSocket();
 				}
-				catch (System.Exception ex2)
+				catch (System.Exception closeError)
 				{
-					ReportError("Error while closing socket", ex2);
+					ReportError("Error while closing socket", closeError);
 				}
 			}
 		}
