@@ -290,9 +290,7 @@ namespace Rebex.Net
 			/// </summary>
 			private static int DecDigit(BufferSlice<byte> slice, int start)
 			{
-				byte x0 = slice[start];
-			
-				char c0 = (char)x0;
+				char c0 = (char)slice[start];
 				char c1 = (char)slice[start + 1];
 				if (c0 != ' ' && !char.IsDigit(c0))
 					return -1;
