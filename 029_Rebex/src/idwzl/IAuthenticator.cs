@@ -1,8 +1,8 @@
-using hyohg = System.Threading.CancellationToken;
+using CancellationToken = System.Threading.CancellationToken;
 using Rebex;
 using Rebex.Security.Cryptography;
 using Rebex.Net;
-using uasit = System.Threading.Tasks.Task;
+using Task = System.Threading.Tasks.Task;
 
 namespace idwzl
 {
@@ -17,9 +17,9 @@ namespace idwzl
 
 		string MethodName { get; }
 
-		uasit Authenticate(hyohg request);
+		Task Authenticate(CancellationToken request);
 
-		uasit Cancel();
+		Task Cancel();
 
 		ILogWriter LogWriter { get; set; }
 	}

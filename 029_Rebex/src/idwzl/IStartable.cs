@@ -1,4 +1,4 @@
-using uasit = System.Threading.Tasks.Task;
+using Task = System.Threading.Tasks.Task;
 namespace idwzl
 {
 	/// <summary>
@@ -7,8 +7,8 @@ namespace idwzl
 	internal interface IStartable
 	{
 
-		uasit Start(object state);
+		Task Start(object state);
 
-		uasit Stop();
+		Task Stop();
 	}
 }

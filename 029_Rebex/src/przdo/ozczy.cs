@@ -1,5 +1,5 @@
 using System;
-using ffmtn = Rebex.IO.FileSystemItem;
+using FileSystemItem = Rebex.IO.FileSystemItem;
 
 namespace przdo
 {
@@ -7,7 +7,7 @@ namespace przdo
     {
         private readonly string jreka;
 
-        private readonly ffmtn item;
+        private readonly FileSystemItem item;
 
         private bool vzbbs;
 
@@ -31,7 +31,7 @@ namespace przdo
 			}
 		}
 
-        public ffmtn Item
+        public FileSystemItem Item
 		{
 			get
 			{
@@ -69,7 +69,7 @@ namespace przdo
 			}
 		}
 
-		public ozczy(string p0, ffmtn p1)
+		public ozczy(string p0, FileSystemItem p1)
 		{
 			jreka = p0;
 			item = p1;
@@ -78,7 +78,7 @@ namespace przdo
 		/// <summary>
 		/// Only this internal overload sets jatke; through the public one it stays null.
 		/// </summary>
-		internal ozczy(string p0, ffmtn p1, object p2)
+		internal ozczy(string p0, FileSystemItem p1, object p2)
 		{
 			jreka = p0;
 			item = p1;

@@ -7,13 +7,10 @@ using mqnbr;
 using Rebex.IO;
 using Rebex.Net;
 using Rebex.Security.Cryptography;
-using ieapg = Rebex.Security.Cryptography.AsymmetricKeyAlgorithm;
 using emwfc = przdo.vvfjp;
-using unpnd = Rebex.Security.Certificates.CertificateChain;
-using ybdtp = Rebex.Security.Cryptography.Pkcs.PublicKeyInfo;
-using fjfkb = Rebex.Net.SshFingerprint;
-using ngqnp = przdo.SignatureParameters;
-using kvxid = Rebex.Security.Cryptography.AsymmetricKeyFormat;
+using CertificateChain = Rebex.Security.Certificates.CertificateChain;
+using PublicKeyInfo = Rebex.Security.Cryptography.Pkcs.PublicKeyInfo;
+using SignatureParameters = przdo.SignatureParameters;
 using CertificateKeyAlgorithm = Rebex.Security.Certificates.KeyAlgorithm;
 using SignatureHashAlgorithm = Rebex.Security.Certificates.SignatureHashAlgorithm;
 
@@ -28,11 +25,11 @@ namespace Rebex.Net
 	public class SshPublicKey
 	{
 		private string comment;
-		private fjfkb fingerprint;
+		private SshFingerprint fingerprint;
 		private byte[] keyData;
-		internal ieapg asymmetricKey;
+		internal AsymmetricKeyAlgorithm asymmetricKey;
 		internal emwfc certificate;
-		internal unpnd certificateChain;
+		internal CertificateChain certificateChain;
 
 		private const string Ssh2Begin = "---- BEGIN SSH2 PUBLIC KEY ----";
 		private const string Ssh2End = "---- END SSH2 PUBLIC KEY ----";
@@ -118,7 +115,7 @@ namespace Rebex.Net
 
 			this.KeyAlgorithmName = GetKeyAlgorithmName(certificate);
 			this.certificate = certificate;
-			this.certificateChain = unpnd.BuildFrom(certificate);
+			this.certificateChain = CertificateChain.BuildFrom(certificate);
 			this.keyData = certificate.cdrgx();
 		}
 
@@ -127,7 +124,7 @@ namespace Rebex.Net
 		/// </summary>
 		/// <param name="chain">Certificate chain containing the public key.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="chain"/> is null.</exception>
-		public SshPublicKey(unpnd chain)
+		public SshPublicKey(CertificateChain chain)
 		{
 			if (chain == null)
 			{
@@ -145,18 +142,18 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
-		/// Initializes a new instance of the <b>SshPublicKey</b> class from <see cref="ybdtp"/>.
+		/// Initializes a new instance of the <b>SshPublicKey</b> class from <see cref="PublicKeyInfo"/>.
 		/// </summary>
 		/// <param name="publicKeyInfo">Public key info.</param>
 		/// <exception cref="ArgumentNullException"><paramref name="publicKeyInfo"/> is null.</exception>
-		public SshPublicKey(ybdtp publicKeyInfo)
+		public SshPublicKey(PublicKeyInfo publicKeyInfo)
 		{
 			if (publicKeyInfo == null)
 			{
 				throw new ArgumentNullException("publicKeyInfo");
 			}
 
-			var algorithm = new ieapg();
+			var algorithm = new AsymmetricKeyAlgorithm();
 			algorithm.ImportKey(publicKeyInfo);
 			this.ConvertAndAssign(algorithm);
 		}
@@ -171,14 +168,14 @@ namespace Rebex.Net
 			{
 				throw new ArgumentNullException("algorithm");
 			}
-			this.ConvertAndAssign(ieapg.Wrap(algorithm, false));
+			this.ConvertAndAssign(AsymmetricKeyAlgorithm.Wrap(algorithm, false));
 		}
 
 		/// <summary>
 		/// Initializes a new instance of the <b>SshPublicKey</b> class with the specified algorithm.
 		/// </summary>
 		/// <param name="algorithm">The algorithm holding the key.</param>
-		public SshPublicKey(ieapg algorithm)
+		public SshPublicKey(AsymmetricKeyAlgorithm algorithm)
 		{
 			if (algorithm == null)
 			{
@@ -189,7 +186,7 @@ namespace Rebex.Net
 			if (algorithm.HasPrivateKey)
 			{
 				var temp = algorithm.GetPublicKey();
-				algorithm = new ieapg();
+				algorithm = new AsymmetricKeyAlgorithm();
 				algorithm.ImportKey(temp);
 			}
 
@@ -200,7 +197,7 @@ namespace Rebex.Net
 		/// The algorithm name must be set before encoding, because EncodeSshPublicKey switches on
 		/// KeyAlgorithmName.
 		/// </summary>
-		void ConvertAndAssign(ieapg algorithm)
+		void ConvertAndAssign(AsymmetricKeyAlgorithm algorithm)
 		{
 			var algorithmName = this.ConvertPublicKeyInfo(algorithm);
 			this.KeyAlgorithmName = algorithmName;
@@ -212,9 +209,9 @@ namespace Rebex.Net
 		{
 			if (publicKeyInfoFormat)
 			{
-				var asn = new ybdtp();
+				var asn = new PublicKeyInfo();
 				asn.Load(new MemoryStream(buffer, false));
-				var algorithm = new ieapg();
+				var algorithm = new AsymmetricKeyAlgorithm();
 
 				algorithm.ImportKey(asn);
 				this.ConvertAndAssign(algorithm);
@@ -417,7 +414,7 @@ namespace Rebex.Net
 			}
 		}
 
-		internal string ConvertPublicKeyInfo(ieapg key)
+		internal string ConvertPublicKeyInfo(AsymmetricKeyAlgorithm key)
 		{
 			switch (key.Algorithm)
 			{
@@ -528,7 +525,7 @@ namespace Rebex.Net
 		/// <summary>
 		/// Gets the fingerprint of the key.
 		/// </summary>
-		public fjfkb Fingerprint
+		public SshFingerprint Fingerprint
 		{
 			get {
 				// The fingerprint is computed once from the key bytes and cached. Later changes to
@@ -537,7 +534,7 @@ namespace Rebex.Net
 				{
 					byte[] fingerprintBytes;
 					fingerprintBytes = this.GetBytes();
-					this.fingerprint = fjfkb.FromBytes(fingerprintBytes);
+					this.fingerprint = SshFingerprint.FromBytes(fingerprintBytes);
 				}
 
 				return this.fingerprint;
@@ -553,9 +550,9 @@ namespace Rebex.Net
 		}
 
 		/// <summary>
-		/// Gets underlying <see cref="unpnd"/>.
+		/// Gets underlying <see cref="CertificateChain"/>.
 		/// </summary>
-		public unpnd GetCertificateChain()
+		public CertificateChain GetCertificateChain()
 		{
 			// Returns null for keys that were not built from a certificate. Otherwise it returns
 			// the stored chain, or builds one from the single certificate.
@@ -567,7 +564,7 @@ namespace Rebex.Net
 			{
 				return this.certificateChain;
 			}
-			return unpnd.BuildFrom(this.certificate);
+			return CertificateChain.BuildFrom(this.certificate);
 		}
 
 		/// <summary>
@@ -633,11 +630,11 @@ namespace Rebex.Net
 		/// <summary>
 		/// Returns the public key info of this key.
 		/// </summary>
-		public ybdtp GetPublicKeyInfo()
+		public PublicKeyInfo GetPublicKeyInfo()
 		{
 			if (this.certificate != null)
 			{
-				return ybdtp.Decode(przdo.qiytt.dznqq(this.certificate.deegy()));
+				return PublicKeyInfo.Decode(przdo.qiytt.dznqq(this.certificate.deegy()));
 			}
 			else
 			{
@@ -1052,7 +1049,7 @@ namespace Rebex.Net
 		/// before verifying with SHA-1, so r and s each take 20 bytes. Anything longer than 40
 		/// bytes is rejected outright.
 		/// </summary>
-		static bool VerifyDsaSignature(ieapg key, byte[] value, byte[] signature)
+		static bool VerifyDsaSignature(AsymmetricKeyAlgorithm key, byte[] value, byte[] signature)
 		{
 			int signatureSize = signature.Length;
 			if (signatureSize > 40)
@@ -1099,7 +1096,7 @@ namespace Rebex.Net
 			return false;
 		}
 
-		private static string DecodeSshPublicKey(byte[] buf, out ieapg key, out emwfc certificate)
+		private static string DecodeSshPublicKey(byte[] buf, out AsymmetricKeyAlgorithm key, out emwfc certificate)
 		{
 			try
 			{
@@ -1118,7 +1115,7 @@ namespace Rebex.Net
 							Exponent = input.ReadBigInt(),
 							Modulus = input.ReadBigInt()
 						};
-						key = new ieapg();
+						key = new AsymmetricKeyAlgorithm();
 						key.ImportKey(publicKey);
 						certificate = null;
 						return header;
@@ -1133,7 +1130,7 @@ namespace Rebex.Net
 							G = input.ReadBigInt(),
 							Y = input.ReadBigInt()
 						};
-						key = new ieapg();
+						key = new AsymmetricKeyAlgorithm();
 						key.ImportKey(publicKey);
 						certificate = null;
 						return header;
@@ -1153,10 +1150,10 @@ namespace Rebex.Net
 					case "ssh-ed25519":
 					{
 						var publicKey = input.ReadBlock();
-						key = new ieapg();
+						key = new AsymmetricKeyAlgorithm();
 						// Ed25519 reads the raw key string without the mpint handling that RSA and
 						// DSA use.
-						key.ImportKey(AsymmetricKeyAlgorithmId.EdDsa, "Ed25519", publicKey, (kvxid)2);
+						key.ImportKey(AsymmetricKeyAlgorithmId.EdDsa, "Ed25519", publicKey, AsymmetricKeyFormat.RawPublicKey);
 						certificate = null;
 						return header;
 					}
@@ -1214,7 +1211,7 @@ namespace Rebex.Net
 				throw ubalp.vbvzl.CreateArgumentException("Unsupported signature hash algorithm", signatureAlgorithm, "signatureAlgorithm");
 			}
 
-			var format = new ngqnp
+			var format = new SignatureParameters
 			{
 				Format = SignatureFormat.Raw,
 				HashAlgorithm = algorithmId
@@ -1336,7 +1333,7 @@ namespace Rebex.Net
 				}
 
 				// Read collection of X.509 certificates
-				var chain = new unpnd();
+				var chain = new CertificateChain();
 				for (; count > 0; count--)
 				{
 					var cert = new emwfc(input.ReadBlock());
