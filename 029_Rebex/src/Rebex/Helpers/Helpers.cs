@@ -172,17 +172,17 @@ namespace Rebex.Helpers
 						LazyVars._rng.GetBytes(LazyVars._randomBuffer);
 						LazyVars._randomBufferAvailableBytes = RandomBufferLength;
 					}
-					int num = count;
-					if (num > LazyVars._randomBufferAvailableBytes)
+					int copyCount = count;
+					if (copyCount > LazyVars._randomBufferAvailableBytes)
 					{
-						num = LazyVars._randomBufferAvailableBytes;
+						copyCount = LazyVars._randomBufferAvailableBytes;
 					}
 					// Bytes are taken from the pool in order, from index 1024 minus the available
 					// count, and each pool byte is handed out once.
-					Array.Copy(LazyVars._randomBuffer, RandomBufferLength - LazyVars._randomBufferAvailableBytes, buffer, offset, num);
-					count -= num;
-					offset += num;
-					LazyVars._randomBufferAvailableBytes -= num;
+					Array.Copy(LazyVars._randomBuffer, RandomBufferLength - LazyVars._randomBufferAvailableBytes, buffer, offset, copyCount);
+					count -= copyCount;
+					offset += copyCount;
+					LazyVars._randomBufferAvailableBytes -= copyCount;
 				}
 			}
 		}

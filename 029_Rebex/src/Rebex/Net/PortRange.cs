@@ -41,7 +41,7 @@ namespace Rebex.Net
 					nextSimple = from;
 
 				// randomize
-				int num = nextSimple;
+				int port = nextSimple;
 				if (from != to)
 				{
 					int n = to + 1 - from;
@@ -50,24 +50,24 @@ namespace Rebex.Net
 					for (int i = 0; i < 32; i++)
 					{
 						// stop if not used recently
-						if (Array.IndexOf(s_numbers, num) < 0)
+						if (Array.IndexOf(s_numbers, port) < 0)
 							break;
 
 						// Random.Next() is never negative, so the pick stays in [from, to]. With
 						// from=5000 and to=5009, n=10 and the port is 5000..5009.
-						num = from + s_random.Next() % n;
+						port = from + s_random.Next() % n;
 					}
 				}
 
 				// This can step one past 'to'. The range check above resets it to 'from' on the
 				// next call.
-				nextSimple = num + 1;
+				nextSimple = port + 1;
 
 				// remember
-				s_numbers[s_index] = num;
+				s_numbers[s_index] = port;
 				s_index = (s_index + 1) % s_numbers.Length;
 
-				return num;
+				return port;
 			}
 		}
 

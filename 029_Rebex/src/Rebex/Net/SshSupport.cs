@@ -1438,11 +1438,11 @@ namespace Rebex.Net
             return result;
         }
 
-        internal int ComputeSendingThreshold(int size, string panswer)
+        internal int ComputeSendingThreshold(int size, string peerAnswer)
         {
             // When the peer's answer carries the strict server indicator, the threshold is raised
             // to at least 2097152 bytes (2 MiB). Otherwise the given size is returned unchanged.
-            if (panswer.IndexOf("kex-strict-s-v00@openssh.com", StringComparison.Ordinal) >= 0)
+            if (peerAnswer.IndexOf("kex-strict-s-v00@openssh.com", StringComparison.Ordinal) >= 0)
             {
                 return Math.Max(size, 2097152);
             }
