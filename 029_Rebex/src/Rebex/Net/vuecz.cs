@@ -458,7 +458,7 @@ namespace Rebex.Net
 		/// <returns>C-like representation of this <see cref="ConnectionInfo"/>.</returns>
 		public nf_lib.CONNMGR_CONNECTIONINFO ToCLikeStructure()
 		{
-			nf_lib.CONNMGR_CONNECTIONINFO struc = new nf_lib.CONNMGR_CONNECTIONINFO()
+			return new nf_lib.CONNMGR_CONNECTIONINFO()
 			{
 				cbSize = Marshal.SizeOf(typeof(nf_lib.CONNMGR_CONNECTIONINFO)),
 				bDisabled = Convert.ToInt32(_disabled),
@@ -474,7 +474,6 @@ namespace Rebex.Net
 				ulMinRcvBw = _ulMinRcvBw,
 				uMsg = _uMsg,
 			};
-			return struc;
 		}
 	}
 }
