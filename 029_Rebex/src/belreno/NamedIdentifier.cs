@@ -38,7 +38,7 @@ namespace belreno {
             return @this.Name;
         }
         public override string ToString() {
-            return string.Format("Name: {0}", (object)Name);
+            return string.Format("Name: {0}", Name);
         }
     }
 }

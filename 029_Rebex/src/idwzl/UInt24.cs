@@ -41,15 +41,13 @@ namespace idwzl
         {
             // Explicit because bits above 24 are dropped: 0x01123456 becomes 0x123456, and -1
             // becomes 0xFFFFFF (16777215).
-            UInt24 uint24 = new UInt24((byte)val, (byte)(val >> 8), (byte)(val >> 16));
-            return uint24;
+            return new UInt24((byte)val, (byte)(val >> 8), (byte)(val >> 16));
         }
 
         public static implicit operator UInt24(ushort val)
         {
             // Implicit because every ushort fits; the high byte is always 0.
-            UInt24 uint24 = new UInt24((byte)val, (byte)(val >> 8), 0);
-            return uint24;
+            return new UInt24((byte)val, (byte)(val >> 8), 0);
         }
 
         /// <summary>

@@ -269,8 +269,7 @@ namespace Rebex.Net
 						_pos += 2; // skip current char AND escaped char
 						break;
 					case '"': // QUOTE, closing
-						var value = _text.Substring(start, ((_persistQuotes ? ++_pos : _pos++) - start));
-						return value;
+						return _text.Substring(start, ((_persistQuotes ? ++_pos : _pos++) - start));
 					default: // text
 						_pos++;
 						break;
