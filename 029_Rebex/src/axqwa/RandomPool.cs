@@ -14,7 +14,7 @@ namespace axqwa {
 
     private RandomPool() {
       this.generator = Rebex.Security.Cryptography.CryptoHelper.CreateRandomNumberGenerator();
-      this.pool = new byte[4096];
+      this.pool = new byte[BufferSize];
     }
 
     public static RandomPool Create() {
@@ -29,7 +29,7 @@ namespace axqwa {
       while (count > 0) {
         if (this.available == 0) {
           this.generator.GetBytes(this.pool);
-          this.available = 4096;
+          this.available = BufferSize;
         }
 
         int chunk = count;
@@ -38,7 +38,7 @@ namespace axqwa {
         }
 
         // Unused bytes are at the end of the pool; with 100 left, copying starts at index 3996.
-        System.Array.Copy((System.Array) this.pool, 4096 - this.available, (System.Array) buffer, offset, chunk);
+        System.Array.Copy(this.pool, BufferSize - this.available, buffer, offset, chunk);
         count -= chunk;
         offset += chunk;
         this.available -= chunk;

@@ -11,8 +11,8 @@ namespace Rebex.Networking
 		/// <summary>
 		/// Past the end both return EndOfInput, and Read does not advance.
 		/// </summary>
-		public char Current => this.position < this.text.Length ? this.text[this.position] : (char)65535;
-		public char Read() => this.position < this.text.Length ? this.text[this.position++] : (char)65535;
+		public char Current => this.position < this.text.Length ? this.text[this.position] : EndOfInput;
+		public char Read() => this.position < this.text.Length ? this.text[this.position++] : EndOfInput;
 		public void SkipWhitespace()
 		{
 			while (this.position < this.text.Length)
