@@ -745,16 +745,16 @@ namespace hlyiy
         {
             get
             {
-                OperatingSystem oSVersion = Environment.OSVersion;
-                if (oSVersion.Platform == PlatformID.Win32NT)
+                OperatingSystem osVersion = Environment.OSVersion;
+                if (osVersion.Platform == PlatformID.Win32NT)
                 {
-                    if (oSVersion.Version.Major > 6)
+                    if (osVersion.Version.Major > 6)
                     {
                         return true;
                     }
-                    if (oSVersion.Version.Major == 6)
+                    if (osVersion.Version.Major == 6)
                     {
-                        return oSVersion.Version.Minor >= 2;
+                        return osVersion.Version.Minor >= 2;
                     }
                 }
                 return false;
@@ -765,10 +765,10 @@ namespace hlyiy
         {
             get
             {
-                OperatingSystem oSVersion = Environment.OSVersion;
-                if (oSVersion.Platform == PlatformID.Win32NT && oSVersion.Version.Major == 6)
+                OperatingSystem osVersion = Environment.OSVersion;
+                if (osVersion.Platform == PlatformID.Win32NT && osVersion.Version.Major == 6)
                 {
-                    return oSVersion.Version.Minor == 0;
+                    return osVersion.Version.Minor == 0;
                 }
                 return false;
             }
@@ -960,11 +960,10 @@ namespace hlyiy
                 uint currentTick = (uint)tickCount;
                 // The read, compare and update of lastTickCount and tickTotal must happen under
                 // one lock. Otherwise two callers could each add the same interval to the total.
-                object obj = tickLock;
                 bool lockTaken = false;
                 try
                 {
-                    Monitor.Enter(obj, ref lockTaken);
+                    Monitor.Enter(tickLock, ref lockTaken);
                     // Environment.TickCount is cast to uint so the 32-bit wrap can be handled: if
                     // the new value is below the last one, 2^32 is added. For example, last
                     // 4294967290 and current 5 give 4294967296 + 5 - 4294967290 = 11 ms elapsed.
@@ -983,7 +982,7 @@ namespace hlyiy
                 {
                     if (lockTaken)
                     {
-                        Monitor.Exit(obj);
+                        Monitor.Exit(tickLock);
                     }
                 }
             }

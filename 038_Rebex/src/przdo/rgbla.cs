@@ -116,20 +116,20 @@ internal class rgbla : zummr
 
 	public override byte[] svxef(byte[] data, RsaEncryptionParameters padding)
 	{
-		RSA rSA = gvtmm as RSA;
-		if (rSA != null && padding.TryGetPadding(out RSAEncryptionPadding encryptionPadding))
+		RSA rsa = gvtmm as RSA;
+		if (rsa != null && padding.TryGetPadding(out RSAEncryptionPadding encryptionPadding))
 		{
-			return rSA.Encrypt(data, encryptionPadding);
+			return rsa.Encrypt(data, encryptionPadding);
 		}
 		return base.svxef(data, padding);
 	}
 
 	public override byte[] hlykq(byte[] data, RsaEncryptionParameters padding)
 	{
-		RSA rSA = gvtmm as RSA;
-		if (rSA != null && padding.TryGetPadding(out RSAEncryptionPadding encryptionPadding))
+		RSA rsa = gvtmm as RSA;
+		if (rsa != null && padding.TryGetPadding(out RSAEncryptionPadding encryptionPadding))
 		{
-			return rSA.Decrypt(data, encryptionPadding);
+			return rsa.Decrypt(data, encryptionPadding);
 		}
 		return base.hlykq(data, padding);
 	}

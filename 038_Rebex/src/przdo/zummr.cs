@@ -201,22 +201,22 @@ internal abstract class zummr : glcld, ehhym, srfxg, ydybv, khwqg
 		case AsymmetricKeyAlgorithmId.RSA:
 		{
 			RSAParameters parameters = privateKey.ocduh();
-			using (RSACryptoServiceProvider rSACryptoServiceProvider = new RSACryptoServiceProvider(cspParameters))
+			using (RSACryptoServiceProvider provider = new RSACryptoServiceProvider(cspParameters))
 			{
 				// In this mode persistence is turned off while the parameters are imported and
 				// switched on afterwards, so the container is written once with the imported key.
 				if (!xrpcj.zzkvt)
 				{
-					rSACryptoServiceProvider.PersistKeyInCsp = true;
-					rSACryptoServiceProvider.ImportParameters(parameters);
+					provider.PersistKeyInCsp = true;
+					provider.ImportParameters(parameters);
 				}
 				else
 				{
-					rSACryptoServiceProvider.PersistKeyInCsp = false;
-					rSACryptoServiceProvider.ImportParameters(parameters);
-					rSACryptoServiceProvider.PersistKeyInCsp = true;
+					provider.PersistKeyInCsp = false;
+					provider.ImportParameters(parameters);
+					provider.PersistKeyInCsp = true;
 				}
-				return tqnvk(rSACryptoServiceProvider.CspKeyContainerInfo);
+				return tqnvk(provider.CspKeyContainerInfo);
 			}
 		}
 		case AsymmetricKeyAlgorithmId.DSA:
@@ -229,24 +229,24 @@ internal abstract class zummr : glcld, ehhym, srfxg, ydybv, khwqg
 				cspParameters.ProviderType = 13;
 				cspParameters.ProviderName = bg.ck(173);
 			}
-			DSAParameters parameters2 = privateKey.zztey();
-			using (DSACryptoServiceProvider dSACryptoServiceProvider = new DSACryptoServiceProvider(cspParameters))
+			DSAParameters dsaParameters = privateKey.zztey();
+			using (DSACryptoServiceProvider provider = new DSACryptoServiceProvider(cspParameters))
 			{
 				if (!xrpcj.zzkvt)
 				{
-					dSACryptoServiceProvider.PersistKeyInCsp = true;
-					dSACryptoServiceProvider.ImportParameters(parameters2);
+					provider.PersistKeyInCsp = true;
+					provider.ImportParameters(dsaParameters);
 				}
 				else
 				{
-					dSACryptoServiceProvider.PersistKeyInCsp = false;
-					dSACryptoServiceProvider.ImportParameters(parameters2);
-					dSACryptoServiceProvider.PersistKeyInCsp = true;
+					provider.PersistKeyInCsp = false;
+					provider.ImportParameters(dsaParameters);
+					provider.PersistKeyInCsp = true;
 					// Calls a non-public member found by name through reflection. It fails at run
 					// time if the provider type has no such member.
-					dSACryptoServiceProvider.GetType().InvokeMember(bg.ck(60737), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, dSACryptoServiceProvider, new object[2] { dSACryptoServiceProvider, EventArgs.Empty });
+					provider.GetType().InvokeMember(bg.ck(60737), BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.InvokeMethod, null, provider, new object[2] { provider, EventArgs.Empty });
 				}
-				return tqnvk(dSACryptoServiceProvider.CspKeyContainerInfo);
+				return tqnvk(provider.CspKeyContainerInfo);
 			}
 		}
 		// Only RSA and DSA keys can be stored in a container.
