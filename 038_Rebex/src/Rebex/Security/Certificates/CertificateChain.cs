@@ -157,12 +157,12 @@ namespace Rebex.Security.Certificates
 				throw new ArgumentNullException(bg.ck(29488));
 			}
 			FileStream fileStream = gcjxi.oaaqf(path);
-			byte[] array = new byte[fileStream.Length];
+			byte[] data = new byte[fileStream.Length];
 			// Reads the whole file into memory in one go; ReadExactly throws if the stream ends
 			// before Length bytes arrive.
-			fileStream.ReadExactly(array, 0, array.Length);
+			fileStream.ReadExactly(data, 0, data.Length);
 			fileStream.Close();
-			return CertificateChain.LoadPfx(array, password, options);
+			return CertificateChain.LoadPfx(data, password, options);
 		}
 
 		public static CertificateChain LoadPfx(byte[] data, string password, KeySetOptions options)
@@ -281,29 +281,29 @@ namespace Rebex.Security.Certificates
 			}
 			// Input is capped at 1048576 bytes (1 MiB). A first byte of 48 (0x30, a DER SEQUENCE
 			// tag) means binary; anything else is decoded as text with a label that must match.
-			byte[] array = nlgdm.kruit(input, 1048576);
-			if (array.Length == 0)
+			byte[] data = nlgdm.kruit(input, 1048576);
+			if (data.Length == 0)
 			{
 				throw new dacgo(bg.ck(32198));
 			}
-			if (array[0] != 48)
+			if (data[0] != 48)
 			{
-				string text;
+				string label;
 				try
 				{
-					array = PemFormat.Decode(array, array.Length, out text);
+					data = PemFormat.Decode(data, data.Length, out label);
 				}
 				catch (FormatException ex)
 				{
 					throw new dacgo(ex.Message, ex);
 				}
-				if (text != bg.ck(31941))
+				if (label != bg.ck(31941))
 				{
-					throw new dacgo(bg.ck(31951) + text + bg.ck(31974));
+					throw new dacgo(bg.ck(31951) + label + bg.ck(31974));
 				}
 			}
 			mshsv pkcs7 = new mshsv();
-			pkcs7.yzygu(array);
+			pkcs7.yzygu(data);
 			CertificateChain chain = new CertificateChain();
 			for (int i = 0; i < pkcs7.cpvvl.Count; i++)
 			{

@@ -31,10 +31,10 @@ namespace Rebex.Security.Certificates
 			{
 				return false;
 			}
-			byte[] array = certificate.cdrgx();
+			byte[] encoded = certificate.cdrgx();
 			for (int i = 0; i < base.Count; i++)
 			{
-				if (henaf.ydvld(array, base[i].cdrgx()))
+				if (henaf.ydvld(encoded, base[i].cdrgx()))
 				{
 					return true;
 				}
