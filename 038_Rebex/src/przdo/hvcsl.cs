@@ -221,8 +221,8 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 
 	private static string GetHashAlgorithmName(object algorithm)
 	{
-		byte[] array = algorithm as byte[];
-		if (array == null)
+		byte[] digest = algorithm as byte[];
+		if (digest == null)
 		{
 			if (algorithm is HashAlgorithm)
 			{
@@ -243,7 +243,7 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 			// The algorithm is inferred from the digest length alone, so any two hashes of equal
 			// length map to the same name. The 36-byte case maps to the name that fmpac turns into
 			// null, meaning no DigestInfo wrapping.
-			switch (array.Length)
+			switch (digest.Length)
 			{
 			case 16:
 				return "0c3b81bb116c10d9459803bb0086506b";
@@ -553,21 +553,21 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		}
 		CheckPadding(padding, out bool useOaep);
 		int length = (KeySizeValue + 7) / 8;
-		byte[] array;
+		byte[] padded;
 		if (useOaep)
 		{
 			kudfu hashAlgorithm = new kudfu(padding.HashAlgorithm);
 			kudfu maskHashAlgorithm = new kudfu(padding.MaskHashAlgorithm);
 			idkad oaep = new idkad(hashAlgorithm, new cqbew(maskHashAlgorithm));
-			array = oaep.tvrfz(length, buffer, 0, buffer.Length, padding.Label);
+			padded = oaep.tvrfz(length, buffer, 0, buffer.Length, padding.Label);
 		}
 		else
 		{
-			array = PadPkcs1(length, buffer, 2);
+			padded = PadPkcs1(length, buffer, 2);
 		}
 		// The ciphertext is sized to the key length in bytes, so short integer results keep a
 		// fixed width.
-		return mzwzo.xnrdn(obaks(array), length);
+		return mzwzo.xnrdn(obaks(padded), length);
 	}
 
 	private static void CheckPadding(RsaEncryptionParameters padding, out bool useOaep)
@@ -726,20 +726,20 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 	{
 		_ = data ?? throw new ArgumentNullException("data");
 		dyuiq digestAlgorithm = fmpac(algorithm);
-		byte[] array;
+		byte[] payload;
 		// A null digest identifier means the data goes into the padding as-is. Otherwise it is
 		// wrapped in an encoded DigestInfo, so the size limit in PadPkcs1 applies to the wrapped
 		// length.
 		if (digestAlgorithm == null)
 		{
-			array = data;
+			payload = data;
 		}
 		else
 		{
-			array = qiytt.dznqq(new zcvtf(digestAlgorithm, data));
+			payload = qiytt.dznqq(new zcvtf(digestAlgorithm, data));
 		}
 		int length = (key.KeySize + 7) / 8;
-		return key.oqqvx(PadPkcs1(length, array, 1));
+		return key.oqqvx(PadPkcs1(length, payload, 1));
 	}
 
 	public byte[] nrvxs(byte[] lqxfd, string algorithm)
@@ -761,8 +761,8 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		{
 			throw new ArgumentNullException("signature");
 		}
-		byte[] array = hash.ComputeHash(rgb);
-		return idmjv(array, GetHashAlgorithmName(hash), signature);
+		byte[] digest = hash.ComputeHash(rgb);
+		return idmjv(digest, GetHashAlgorithmName(hash), signature);
 	}
 
 	public byte[] xullq(byte[] rgb, HashAlgorithm hash)
@@ -775,8 +775,8 @@ public class @hvcsl : RSA, ehhym, ydybv, srfxg, khwqg
 		{
 			throw new ArgumentNullException("rg");
 		}
-		byte[] array = hash.ComputeHash(rgb);
-		return nrvxs(array, GetHashAlgorithmName(hash));
+		byte[] digest = hash.ComputeHash(rgb);
+		return nrvxs(digest, GetHashAlgorithmName(hash));
 	}
 
 	protected override void Dispose(bool disposing)
