@@ -637,10 +637,10 @@ namespace przdo
             {
                 throw new CryptographicException(bg.ck(59138) + description + bg.ck(59346), innerException);
             }
-            string text = keyPair.bwlee();
+            string algorithmKey = keyPair.bwlee();
             // A null factory means no fallback exists for this key type, and the caller then uses
             // the original key.
-            itggd factory = getFactory(text);
+            itggd factory = getFactory(algorithmKey);
             if (factory == null)
             {
                 return null;
@@ -750,8 +750,8 @@ namespace przdo
             {
                 throw new CryptographicException(bg.ck(59386) + description + bg.ck(59346), innerException);
             }
-            string text = publicKey.cyypg();
-            itggd factory = getFactory(text);
+            string algorithmKey = publicKey.cyypg();
+            itggd factory = getFactory(algorithmKey);
             if (factory == null)
             {
                 return null;

@@ -399,12 +399,12 @@ public class ltfaq : IDisposable
 
     internal static AlgorithmSupport zllfz(AsymmetricKeyAlgorithmId algorithm, string curve, int keySize)
     {
-        string text = jhege.dyooa(algorithm, curve, keySize, forGeneration: false);
+        string algorithmKey = jhege.dyooa(algorithm, curve, keySize, forGeneration: false);
         // For this algorithm identifier, size 0 means the default and is accepted. Otherwise the
         // size must fall between 512 and the platform maximum, or be accepted by the second check.
         // Other algorithms are decided by the provider registry, and an unmapped combination is
         // unsupported.
-        if (text == bg.ck(7729))
+        if (algorithmKey == bg.ck(7729))
         {
             if (keySize == 0)
             {
@@ -424,9 +424,9 @@ public class ltfaq : IDisposable
             return AlgorithmSupport.None;
         }
 
-        if (text != null)
+        if (algorithmKey != null)
         {
-            return AlgorithmFactory.GetSupportLevel(text);
+            return AlgorithmFactory.GetSupportLevel(algorithmKey);
         }
 
         return AlgorithmSupport.None;
@@ -857,8 +857,8 @@ public class ltfaq : IDisposable
             return agreement.tofbg(otherPublicKey);
         }
 
-        byte[] array = xpxas(otherPublicKey);
-        if (array == null)
+        byte[] secret = xpxas(otherPublicKey);
+        if (secret == null)
         {
             throw new CryptographicException(bg.ck(1450));
         }
@@ -869,12 +869,12 @@ public class ltfaq : IDisposable
             // modulus byte length as the target size, so the secret handed to the hashing wrapper
             // has a fixed length whatever the raw agreement produced.
             int value = whxjt();
-            array = mzwzo.uzdlr(array, value);
+            secret = mzwzo.uzdlr(secret, value);
         }
 
         // The derived secret is wrapped together with a hash algorithm chosen from the key's
         // algorithm name, for later key derivation.
         HashingAlgorithmId hashAlgorithm = jhege.pkpzz(qxtac);
-        return new sjyza(array, hashAlgorithm);
+        return new sjyza(secret, hashAlgorithm);
     }
 }
