@@ -83,7 +83,7 @@ namespace aymjo
 					throw new FileSystemUnboundedRecursiveCallException(breakerKey.ToString());
 				};
 
-			newStorItem = breakerFactory.lhgck(recursionBrFunc);
+			newStorItem = breakerFactory.CreateBreaker(recursionBrFunc);
             // When two threads race, TryAdd keeps the first, but each thread still uses the
             // breaker it created.
             breakers.TryAdd(breakerKey, (bmodj)newStorItem);
@@ -204,7 +204,7 @@ namespace aymjo
 			bool b;
 			TR r;
 			// Returns early without decrementing the count, and nothing in these wrappers ever
-			// calls italc.
+			// calls Leave.
 			if (EnterBreaker(breaker, var, out b, out r))
 				return r;
 
@@ -312,12 +312,12 @@ namespace aymjo
 			if (breaker == null)
 				throw new ArgumentNullException("breaker");
 
-			breaker.vrsqu();
+			breaker.Enter();
 
 			// are we in the recursion?
-			unwind = breaker.fyntp();
+			unwind = breaker.IsRecursive();
 
-			var r = breaker.jdfip(arg);
+			var r = breaker.Call(arg);
 			// When marked, the real function is skipped and the break result returned in its
 			// place.
 			if (r.IsSuccessful)

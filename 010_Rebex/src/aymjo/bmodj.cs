@@ -3,15 +3,15 @@ using System;
 namespace aymjo
 {
     /// <summary>
-    /// Disposable contract; it is the base of vtgxn, which adds jdfip.
+    /// Disposable contract; it is the base of vtgxn, which adds Call.
     /// </summary>
     internal interface bmodj : IDisposable
     {
-        void vrsqu();
-        void italc();
-        int kmemm();
-        void owdai();
-        void dvhwh(string description);
-        bool fyntp();
+        void Enter();
+        void Leave();
+        int GetCallCount();
+        void Break();
+        void Break(string description);
+        bool IsRecursive();
     }
 }

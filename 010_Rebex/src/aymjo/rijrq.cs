@@ -25,12 +25,12 @@ namespace aymjo
 		/// <typeparam name="TR">Return type of the original function.</typeparam>
 		/// <param name="recurseBreakFn">User function to use when recursion is detected.</param>
 		/// <returns>New instance of recursion breaker.</returns>
-		public vtgxn<TA, TR> lhgck<TA, TR>(Func<TA, TR> recurseBreakFn)
+		public vtgxn<TA, TR> CreateBreaker<TA, TR>(Func<TA, TR> recurseBreakFn)
 		{
 			if (recurseBreakFn == null)
 			{
 				// ReSharper disable once IntroduceOptionalParameters.Global
-				return aztbk<TA, TR>();
+				return CreateThrowingBreaker<TA, TR>();
 			}
 
 			// A null recurseBreakFn gives a breaker that throws on recursion.
@@ -43,7 +43,7 @@ namespace aymjo
 		/// <typeparam name="TA">Argument type of the original function.</typeparam>
 		/// <typeparam name="TR">Return type of the original function.</typeparam>
 		/// <returns>New instance of recursion breaker.</returns>
-		public vtgxn<TA, TR> aztbk<TA, TR>()
+		public vtgxn<TA, TR> CreateThrowingBreaker<TA, TR>()
 		{
 			return new rcspa<TA, TR>();
 		}
@@ -85,7 +85,7 @@ namespace aymjo
 				// default(T1).
 				recurseBreakFn = recurseBreakFn ?? (argument =>
 					{
-						owdai();
+						Break();
 
 						return default(T1);
 					});
@@ -108,9 +108,9 @@ namespace aymjo
 			/// <summary>
 			/// After entering a recursive call.
 			/// </summary>
-			public void vrsqu()
+			public void Enter()
 			{
-				// Callers must pair each vrsqu with italc; only calls with both keep fyntp
+				// Callers must pair each Enter with Leave; only calls with both keep IsRecursive
 				// accurate.
 				callCount++;
 			}
@@ -118,7 +118,7 @@ namespace aymjo
 			/// <summary>
 			/// Before leaving a recursive call.
 			/// </summary>
-			public void italc()
+			public void Leave()
 			{
 				callCount--;
 			}
@@ -127,7 +127,7 @@ namespace aymjo
 			/// Get number of recursive calls to a breaking routine.
 			/// </summary>
 			/// <returns>Number of recursive calls.</returns>
-			public int kmemm()
+			public int GetCallCount()
 			{
 				return callCount;
 			}
@@ -137,10 +137,10 @@ namespace aymjo
 			/// If the result is marked to unwind, the routine should avoid doing any avoidable
 			/// calls to the routine Enter is breaking.
 			/// </summary>
-			public Rebex.FileSystem.OperationResult<T1> jdfip(T0 argument)
+			public Rebex.FileSystem.OperationResult<T1> Call(T0 argument)
 			{
 				// we're in the recursion, run the breaking func
-				if (fyntp())
+				if (IsRecursive())
 				{
 					// The returned sgudh is marked to unwind, carrying the break function's
 					// result.
@@ -154,22 +154,22 @@ namespace aymjo
 			/// <summary>
 			/// Break recursion by throwing the exception.
 			/// </summary>
-			public void owdai()
+			public void Break()
 			{
-				dvhwh(string.Empty);
+				Break(string.Empty);
 			}
 
 			/// <summary>
 			/// Break recursion by throwing the exception.
 			/// </summary>
 			/// <param name="description">Optional exception description.</param>
-			public void dvhwh(string description)
+			public void Break(string description)
 			{
 				description = description ?? string.Empty;
 
 				// throw meaningful exception (yet monotonous) to quickly find
 				// out where's the recursion
-				if (fyntp())
+				if (IsRecursive())
 				{
 					// Thrown only while inside recursion; at depth one this is a no-op.
 					throw new FileSystemUnboundedRecursiveCallException(description);
@@ -180,7 +180,7 @@ namespace aymjo
 			/// Check if inside recursive call.
 			/// </summary>
 			/// <returns>TRUE if inside the recursial call.</returns>
-			public bool fyntp()
+			public bool IsRecursive()
 			{
 				// One active call is normal; a second nested call counts as recursion, e.g. counts
 				// 1 gives false, 2 gives true.
