@@ -7,7 +7,7 @@ namespace aymjo
         /// <summary>
         /// Typed read by string key, paired with an untyped write by key.
         /// </summary>
-        T uhpur<T>(string key);
-        void wenpb(string key, object value);
+        T GetValue<T>(string key);
+        void SetValue(string key, object value);
     }
 }
