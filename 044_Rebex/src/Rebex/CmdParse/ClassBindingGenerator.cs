@@ -177,8 +177,7 @@ namespace Rebex.CmdParse
             {
                 if (_tokens.TryPopOfType<Token, ValueToken>(out var vt))
                 {
-                    var temp = ValueBinding(vt, attr);
-                    result.MergeWith(temp);
+                    result.MergeWith(ValueBinding(vt, attr));
                 }
                 else
                 {
@@ -193,10 +192,9 @@ namespace Rebex.CmdParse
             }
             // Every value token left after all positional slots are filled is reported as an
             // error.
-            while (_tokens.TryPopOfType<Token, ValueToken>(out var vt1))
+            while (_tokens.TryPopOfType<Token, ValueToken>(out var extraValue))
             {
-                var temp = BindingResult.Error(_type, new ExtraneousValueError(vt1.Value));
-                result.MergeWith(temp);
+                result.MergeWith(BindingResult.Error(_type, new ExtraneousValueError(extraValue.Value)));
             }
             return result;
         }
@@ -212,8 +210,8 @@ namespace Rebex.CmdParse
                         return BindingResult.Error(_type, new VerbMismatchError(v.Name, vt.Value));
                     }
                     return BindingResult.Ok(_type, new NopBinder(BinderScoreVerb));
-                case VariableVerbAttribute v1:
-                    return BindingResult.Ok(_type, new PropertyBinder(v1.Property!, vt.Value, BinderScoreVerb));
+                case VariableVerbAttribute variableVerb:
+                    return BindingResult.Ok(_type, new PropertyBinder(variableVerb.Property!, vt.Value, BinderScoreVerb));
                 default:
                     throw new NotSupportedException();
             }
@@ -227,8 +225,7 @@ namespace Rebex.CmdParse
 
                 if (_tokens.TryPopOfType<Token, ValueToken>(out var vt))
                 {
-                    var temp = VerbBinding(vt, verbAttr);
-                    result.MergeWith(temp);
+                    result.MergeWith(VerbBinding(vt, verbAttr));
                 }
                 else
                 {

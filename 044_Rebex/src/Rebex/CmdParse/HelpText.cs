@@ -32,9 +32,9 @@ namespace Rebex.CmdParse
                     case VerbAttribute v:
                         builder.AppendWord(v.Name);
                         break;
-                    case VariableVerbAttribute v1:
+                    case VariableVerbAttribute variableVerb:
                         builder.Append('<');
-                        builder.Append(v1.Name);
+                        builder.Append(variableVerb.Name);
                         builder.Append("> ");
                         break;
                     default:
