@@ -33,10 +33,9 @@ namespace Rebex.CmdParse
 				return Convert(s => System.Convert.ChangeType(s, targetType, CultureInfo.InvariantCulture), tokens, out result);
 
 			// enums
-			Type enumType = targetType;
 			// Enum names match case-insensitively, so "Red" and "red" give the same value.
-			if (enumType.IsEnum)
-				return Convert(s => Enum.Parse(enumType, s, true), tokens, out result);
+			if (targetType.IsEnum)
+				return Convert(s => Enum.Parse(targetType, s, true), tokens, out result);
 
 			// booleans
 			if (targetType == typeof(bool))
@@ -71,10 +70,9 @@ namespace Rebex.CmdParse
 				return Convert(IPAddress.Parse, tokens, out result);
 
 			// array
-			Type arrayType = targetType;
-			if (arrayType.IsArray)
+			if (targetType.IsArray)
 			{
-				Type elementType = arrayType.GetElementType();
+				Type elementType = targetType.GetElementType();
 
 				// handle char[] as string
 				if (elementType == typeof(char))
@@ -92,40 +90,39 @@ namespace Rebex.CmdParse
 				// we don't know the array size
 				// so just read values until we run out
 				// and then convert the list to an array of correct type
-				List<object> l = new List<object>();
+				List<object> elements = new List<object>();
 				while (true)
 				{
 					// Reads elements until no value token is left; a Failed element fails the whole
 					// array, and an element that pops no token (a plain bool) ends the loop.
 					int countBefore = tokens.Count;
-					ConvertResult elemResult = Convert(tokens, targetProperty, elementType, out object aElem);
+					ConvertResult elemResult = Convert(tokens, targetProperty, elementType, out object element);
 					if (elemResult == ConvertResult.NoTokenLeft)
 						break;
 					if (elemResult == ConvertResult.Failed)
 						return ConvertResult.Failed;
-					l.Add(aElem);
+					elements.Add(element);
 					if (tokens.Count == countBefore)
 						break;
 				}
 
 				// convert to array of element type
-				Array resultArray = Array.CreateInstance(elementType ?? throw new InvalidOperationException($"Element type of {arrayType} is null"), l.Count);
+				Array resultArray = Array.CreateInstance(elementType ?? throw new InvalidOperationException($"Element type of {targetType} is null"), elements.Count);
 				for (int i = 0; i < resultArray.Length; i++)
-					resultArray.SetValue(l[i], i);
+					resultArray.SetValue(elements[i], i);
 				result = resultArray;
 				return ConvertResult.Ok;
 			}
 
 			// collections and interfaces
-			Type collectionType = targetType;
-			if (collectionType.IsGenericType && _listTypes.Contains(collectionType.GetGenericTypeDefinition()))
+			if (targetType.IsGenericType && _listTypes.Contains(targetType.GetGenericTypeDefinition()))
 			{
 				// Every supported interface is satisfied by a List<T> built from the converted
 				// array, for example IEnumerable<int> from int[].
-				Type listType = typeof(List<>).MakeGenericType(collectionType.GenericTypeArguments);
+				Type listType = typeof(List<>).MakeGenericType(targetType.GenericTypeArguments);
 				// Reports Ok even when no value was present, giving an empty list; a Failed element
 				// fails the list as it fails the array.
-				if (Convert(tokens, targetProperty, collectionType.GenericTypeArguments[0].MakeArrayType(), out object values) == ConvertResult.Failed)
+				if (Convert(tokens, targetProperty, targetType.GenericTypeArguments[0].MakeArrayType(), out object values) == ConvertResult.Failed)
 					return ConvertResult.Failed;
 				result = Activator.CreateInstance(listType, values);
 				return ConvertResult.Ok;
@@ -147,13 +144,12 @@ namespace Rebex.CmdParse
 			}
 
 			// nullables
-			Type nullableType = targetType;
-			Type nullableValueType = Nullable.GetUnderlyingType(nullableType);
+			Type nullableValueType = Nullable.GetUnderlyingType(targetType);
 			if (nullableValueType is object)
 			{
 				ConvertResult res = Convert(tokens, targetProperty, nullableValueType, out object nullableValue);
 				if (res== ConvertResult.Ok)
-					result = Activator.CreateInstance(nullableType, nullableValue);
+					result = Activator.CreateInstance(targetType, nullableValue);
 				return res;
 			}
 
