@@ -28,7 +28,7 @@ namespace Rebex.CmdParse
                 throw new ArgumentNullException(nameof(type));
             }
 
-            var tt = type.GetTypeInfo();
+            var typeInfo = type.GetTypeInfo();
             var ret = new OptionClassMetadata(type);
             var verbAttrTemp = new List<VerbAttributeBase>();
             var valueAttrTemp = new List<ValueAttribute>();
@@ -36,9 +36,9 @@ namespace Rebex.CmdParse
 
             // Fixed verbs are taken from the class itself. Variable verbs come from properties,
             // and both are merged and sorted by Index.
-            verbAttrTemp.AddRange(tt.GetCustomAttributes<VerbAttribute>());
+            verbAttrTemp.AddRange(typeInfo.GetCustomAttributes<VerbAttribute>());
 
-            foreach (var p in tt.GetProperties())
+            foreach (var p in typeInfo.GetProperties())
             {
                 foreach (var v in p.GetCustomAttributes<VariableVerbAttribute>())
                 {

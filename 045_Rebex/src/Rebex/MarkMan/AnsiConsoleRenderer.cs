@@ -323,8 +323,8 @@ internal class AnsiConsoleRenderer : RendererBase
 
         EnsureIndent();
 
-        var style2 = new Style(fgColor, decoration: decoration);
-        var markup = new Markup(text, style2);
+        var markupStyle = new Style(fgColor, decoration: decoration);
+        var markup = new Markup(text, markupStyle);
         Console.Write(markup);
 
         // The escaped text may be longer than what is shown, so the column advances by the raw

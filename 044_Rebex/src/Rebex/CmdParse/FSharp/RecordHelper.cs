@@ -42,15 +42,15 @@ public static class RecordHelper
         // Assumes exactly one public constructor; Single throws otherwise.
         var ctr = t.GetConstructors().Single();
         var ctps = ctr.GetParameters();
-        var nv = new object[ctps.Length];
-        for (var i = 0; i < nv.Length; i++)
+        var arguments = new object[ctps.Length];
+        for (var i = 0; i < arguments.Length; i++)
         {
             var ctp = ctps[i];
             // Reference-type parameters get null and value types their default instance, so every
             // field starts empty.
-            nv[i] = ctp.ParameterType.IsInterface || ctp.ParameterType.IsClass ? null : Activator.CreateInstance(ctp.ParameterType);
+            arguments[i] = ctp.ParameterType.IsInterface || ctp.ParameterType.IsClass ? null : Activator.CreateInstance(ctp.ParameterType);
         }
 
-        return ctr.Invoke(nv);
+        return ctr.Invoke(arguments);
     }
 }
