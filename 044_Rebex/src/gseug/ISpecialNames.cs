@@ -3,7 +3,7 @@ namespace gseug
     /// <summary>
     /// Defines some special names within the command line parser.
     /// </summary>
-    internal static class ISpecialNames
+    internal static class SpecialNames
     {
         /// <summary>
         /// The long flag indicator.
