@@ -203,8 +203,7 @@ namespace Rebex.Net
 					// contains "/" cannot be told apart from a nesting level.
 					fullname = parent.DisplayName + "/" + fullname;
 				}
-				EwsFolderInfo info = new EwsFolderInfo(fullname, folder);
-				infos.Add(info);
+				infos.Add(new EwsFolderInfo(fullname, folder));
 			}
 
 			return infos;

@@ -21,7 +21,7 @@ namespace Rebex.Exchange.Internal
                 case "Confidential":
                     return Rebex.Exchange.SensitivityChoicesType.Confidential;
                 default:
-                    throw new System.InvalidOperationException( StringUtil.Format("Could not parse string enum value '{0}' to enum type 'SensitivityChoicesType'.", (object)value ) );
+                    throw new System.InvalidOperationException( StringUtil.Format("Could not parse string enum value '{0}' to enum type 'SensitivityChoicesType'.", value ) );
             }
         }
     }
