@@ -376,9 +376,9 @@ namespace sjqkt
         /// Throws only when the delete rule denies the node's path; otherwise the inner delete goes
         /// ahead.
         /// </summary>
-        private void OnNodeDeleting(object sender, dkkfz<atzyw> e)
+        private void OnNodeDeleting(object sender, ValueEventArgs<atzyw> e)
         {
-            if (this.behavior.DenyDelete(e.irjol.xximb))
+            if (this.behavior.DenyDelete(e.Value.xximb))
             {
                 this.OnModification(sender, e);
             }
@@ -387,9 +387,9 @@ namespace sjqkt
         /// <summary>
         /// A node with no parent gives no parent path to test, so it is always refused.
         /// </summary>
-        private void OnNodeCreating(object sender, dkkfz<atzyw> e)
+        private void OnNodeCreating(object sender, ValueEventArgs<atzyw> e)
         {
-            if (e.irjol.hgpop == null || this.behavior.DenyCreate(e.irjol.hgpop.xximb, e.irjol))
+            if (e.Value.hgpop == null || this.behavior.DenyCreate(e.Value.hgpop.xximb, e.Value))
             {
                 this.OnModification(sender, e);
             }
@@ -425,9 +425,9 @@ namespace sjqkt
         /// Item1 is the node being saved and Item2 its new content; the save rule sees the node's
         /// path and that content.
         /// </summary>
-        private void OnContentSaving(object sender, dkkfz<Tuple<atzyw, NodeContent>> e)
+        private void OnContentSaving(object sender, ValueEventArgs<Tuple<atzyw, NodeContent>> e)
         {
-            if (this.behavior.DenySaveContent(e.irjol.Item1.xximb, e.irjol.Item2))
+            if (this.behavior.DenySaveContent(e.Value.Item1.xximb, e.Value.Item2))
             {
                 this.OnModification(sender, e);
             }
@@ -565,8 +565,8 @@ namespace sjqkt
     {
         private const string AlreadyRegisteredMessage = "VFS provider already registered for protocol {0}.";
         private const string NotRegisteredMessage = "VFS provider is not registered for protocol {0}.";
-        private static readonly tgjfe<string, ftkuq> providers = new tgjfe<string, ftkuq>(StringComparer.OrdinalIgnoreCase, 8);
-        private static readonly tgjfe<Guid, Lazy<jyykh>> lazyProviders = new tgjfe<Guid, Lazy<jyykh>>(null, 8);
+        private static readonly WeakValueCache<string, ftkuq> providers = new WeakValueCache<string, ftkuq>(StringComparer.OrdinalIgnoreCase, 8);
+        private static readonly WeakValueCache<Guid, Lazy<jyykh>> lazyProviders = new WeakValueCache<Guid, Lazy<jyykh>>(null, 8);
         private static readonly vlcpe defaultInstance = new nepbg();
 
         /// <summary>
@@ -607,13 +607,13 @@ namespace sjqkt
         public static ftkuq FindProvider(string protocolName)
         {
             ftkuq provider;
-            if (VfsProviderRegistry.providers.mezmr(protocolName, out provider))
+            if (VfsProviderRegistry.providers.TryGetValue(protocolName, out provider))
             {
                 return provider;
             }
 
             VfsProviderRegistry.CreatePendingProviders();
-            VfsProviderRegistry.providers.mezmr(protocolName, out provider);
+            VfsProviderRegistry.providers.TryGetValue(protocolName, out provider);
             return provider;
         }
 
@@ -633,7 +633,7 @@ namespace sjqkt
                 throw new ArgumentNullException("vfsProviderBase");
             }
 
-            if (VfsProviderRegistry.providers.rribj(protocolName) || !VfsProviderRegistry.providers.xpwvk(protocolName, vfsProviderBase))
+            if (VfsProviderRegistry.providers.ContainsKey(protocolName) || !VfsProviderRegistry.providers.TryAdd(protocolName, vfsProviderBase))
             {
                 throw new ArgumentException(okgsh.hbwtj(VfsProviderRegistry.AlreadyRegisteredMessage, (object)protocolName), "protocolName");
             }
@@ -652,7 +652,7 @@ namespace sjqkt
 
             VfsProviderRegistry.CreatePendingProviders();
             ftkuq provider;
-            VfsProviderRegistry.providers.pfhry(protocolName, out provider);
+            VfsProviderRegistry.providers.TryRemove(protocolName, out provider);
         }
 
         public static bool NodeExists(kpyfk nodePath)
@@ -670,8 +670,8 @@ namespace sjqkt
         /// </summary>
         public static void Clear()
         {
-            VfsProviderRegistry.providers.hflxl();
-            VfsProviderRegistry.lazyProviders.hflxl();
+            VfsProviderRegistry.providers.Clear();
+            VfsProviderRegistry.lazyProviders.Clear();
         }
 
         /// <summary>
@@ -680,13 +680,13 @@ namespace sjqkt
         public static IEnumerable<string> GetProtocolNames()
         {
             VfsProviderRegistry.CreatePendingProviders();
-            return VfsProviderRegistry.providers.nptzw;
+            return VfsProviderRegistry.providers.Keys;
         }
 
         internal static IEnumerable<ftkuq> GetProviders()
         {
             VfsProviderRegistry.CreatePendingProviders();
-            return VfsProviderRegistry.providers.bqvht;
+            return VfsProviderRegistry.providers.Values;
         }
 
         public static vlcpe DefaultInstance
@@ -708,7 +708,7 @@ namespace sjqkt
                 throw new ArgumentNullException("lazyCustomFsProvider");
             }
 
-            VfsProviderRegistry.lazyProviders.xpwvk(Guid.NewGuid(), lazyCustomFsProvider);
+            VfsProviderRegistry.lazyProviders.TryAdd(Guid.NewGuid(), lazyCustomFsProvider);
         }
 
         /// <summary>
@@ -717,17 +717,17 @@ namespace sjqkt
         /// </summary>
         private static void CreatePendingProviders()
         {
-            if (VfsProviderRegistry.lazyProviders.phhiy == 0)
+            if (VfsProviderRegistry.lazyProviders.Count == 0)
             {
                 return;
             }
 
-            if (!VfsProviderRegistry.lazyProviders.dfntg)
+            if (!VfsProviderRegistry.lazyProviders.IsEmpty)
             {
-                foreach (KeyValuePair<Guid, Lazy<jyykh>> current in VfsProviderRegistry.lazyProviders.thfla())
+                foreach (KeyValuePair<Guid, Lazy<jyykh>> current in VfsProviderRegistry.lazyProviders.ToArray())
                 {
                     Lazy<jyykh> lazy;
-                    VfsProviderRegistry.lazyProviders.pfhry(current.Key, out lazy);
+                    VfsProviderRegistry.lazyProviders.TryRemove(current.Key, out lazy);
                     if (!current.Value.IsValueCreated)
                     {
                         // A failing factory is swallowed so the rest still run. The failed entry
@@ -744,7 +744,7 @@ namespace sjqkt
                 }
             }
 
-            VfsProviderRegistry.lazyProviders.jvqxb();
+            VfsProviderRegistry.lazyProviders.Purge();
         }
     }
 

@@ -9,7 +9,7 @@ namespace sjqkt
     /// <summary>
     /// Dictionary whose values are held weakly, so entries can outlive their targets until purged.
     /// </summary>
-    internal class tgjfe<T0, T1> where T1 : class
+    internal class WeakValueCache<T0, T1> where T1 : class
     {
         private readonly int cleanupMask;
 
@@ -17,7 +17,7 @@ namespace sjqkt
 
         private readonly ConcurrentDictionary<T0, WeakReference> entries;
 
-        public tgjfe(IEqualityComparer<T0> comparer = null, int cleanupInterval = 8)
+        public WeakValueCache(IEqualityComparer<T0> comparer = null, int cleanupInterval = 8)
         {
             // Used as a bit mask, so the interval must be a power of two; with the default 8,
             // cleanup runs on every eighth add.
@@ -44,17 +44,17 @@ namespace sjqkt
             }
         }
 
-        public int opkdx
+        public int AliveCount
         {
             get
             {
-                // Alive and total counts can differ because collected entries stay until jvqxb
+                // Alive and total counts can differ because collected entries stay until Purge
                 // runs.
-                return Enumerable.Count<KeyValuePair<T0, WeakReference>>(this.entries, tgjfe<T0, T1>.isAlive);
+                return Enumerable.Count<KeyValuePair<T0, WeakReference>>(this.entries, WeakValueCache<T0, T1>.isAlive);
             }
         }
 
-        public int phhiy
+        public int Count
         {
             get
             {
@@ -62,23 +62,23 @@ namespace sjqkt
             }
         }
 
-        public bool dfntg
+        public bool IsEmpty
         {
             get
             {
-                return this.opkdx == 0;
+                return this.AliveCount == 0;
             }
         }
 
-        public ICollection<T0> nptzw
+        public ICollection<T0> Keys
         {
             get
             {
-                return new List<T0>(this.entries.Where(tgjfe<T0, T1>.isAlive).Select(kv => kv.Key).ToArray());
+                return new List<T0>(this.entries.Where(WeakValueCache<T0, T1>.isAlive).Select(kv => kv.Key).ToArray());
             }
         }
 
-        public ICollection<T1> bqvht
+        public ICollection<T1> Values
         {
             get
             {
@@ -86,7 +86,7 @@ namespace sjqkt
             }
         }
 
-        public bool xpwvk(T0 key, T1 value)
+        public bool TryAdd(T0 key, T1 value)
         {
             // Reset on reaching int.MaxValue keeps the counter from wrapping negative; the reset
             // is a plain write and can race with other increments.
@@ -94,18 +94,18 @@ namespace sjqkt
             if (count == int.MaxValue)
                 this.addCounter = 0;
             if ((count & this.cleanupMask) == 0)
-                this.jvqxb();
+                this.Purge();
             // Returns false for an existing key even if its target is dead, so such a key blocks
             // re-adding until cleanup removes it.
             return this.entries.TryAdd(key, new WeakReference(value));
         }
 
-        public bool rribj(T0 key)
+        public bool ContainsKey(T0 key)
         {
             return this.entries.ContainsKey(key);
         }
 
-        public bool pfhry(T0 key, out T1 value)
+        public bool TryRemove(T0 key, out T1 value)
         {
             if (!this.entries.TryRemove(key, out var reference))
             {
@@ -117,7 +117,7 @@ namespace sjqkt
             return value != null;
         }
 
-        public bool mezmr(T0 key, out T1 value)
+        public bool TryGetValue(T0 key, out T1 value)
         {
             if (!this.entries.TryGetValue(key, out var reference))
             {
@@ -128,17 +128,17 @@ namespace sjqkt
             return value != null;
         }
 
-        public void hflxl()
+        public void Clear()
         {
             this.entries.Clear();
         }
 
-        public System.Collections.Generic.KeyValuePair<T0, T1>[] thfla()
+        public System.Collections.Generic.KeyValuePair<T0, T1>[] ToArray()
         {
             return this.entries.Select(kv => new KeyValuePair<T0, T1>(kv.Key, kv.Value.Target as T1)).Where(kv => kv.Value != null).ToArray();
         }
 
-        public T1 shjxl(T0 key, Func<T0, WeakReference> valueFactory)
+        public T1 GetOrAdd(T0 key, Func<T0, WeakReference> valueFactory)
         {
             if (valueFactory == null)
                 throw new ArgumentNullException("valueFactory");
@@ -146,23 +146,23 @@ namespace sjqkt
             return this.entries.GetOrAdd(key, (T0 k) => valueFactory(k)).Target as T1;
         }
 
-        public T1 ylzic(T0 key, T1 value)
+        public T1 GetOrAdd(T0 key, T1 value)
         {
             // May return null if the existing entry's target was collected, even though a new
             // value was passed.
             return this.entries.GetOrAdd(key, new WeakReference(value)).Target as T1;
         }
 
-        public KeyValuePair<T0, WeakReference>[] yrjva()
+        public KeyValuePair<T0, WeakReference>[] ToReferenceArray()
         {
             return this.entries.ToArray();
         }
 
-        public void jvqxb()
+        public void Purge()
         {
             // ConcurrentDictionary allows removal while enumerating; each entry's target is read
             // once, so liveness can change during the sweep.
-            foreach (KeyValuePair<T0, WeakReference> keyValuePair in this.entries.Where(tgjfe<T0, T1>.isDead))
+            foreach (KeyValuePair<T0, WeakReference> keyValuePair in this.entries.Where(WeakValueCache<T0, T1>.isDead))
             {
                 WeakReference weakReference;
                 this.entries.TryRemove(keyValuePair.Key, out weakReference);
