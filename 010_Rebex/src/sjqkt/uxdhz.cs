@@ -8,11 +8,11 @@ namespace sjqkt
     /// Thread-safe registry mapping an event key to a combined multicast delegate; callbacks fire
     /// when a key gains its first handler or loses its last one.
     /// </summary>
-    internal class uxdhz : IDisposable
+    internal class EventHandlerRegistrar : IDisposable
     {
         private readonly ConcurrentDictionary<object, Delegate> handlers;
 
-        public uxdhz()
+        public EventHandlerRegistrar()
         {
             this.handlers = new ConcurrentDictionary<object, Delegate>();
         }
@@ -22,7 +22,7 @@ namespace sjqkt
             this.handlers.Clear();
         }
 
-        public void bxzwk(object eventKey, Delegate handler, Action onFirstAdded = null)
+        public void Register(object eventKey, Delegate handler, Action onFirstAdded = null)
         {
             // A no-op default lets the callback be invoked unconditionally below.
             onFirstAdded ??= delegate { };
@@ -34,7 +34,7 @@ namespace sjqkt
                 onFirstAdded();
         }
 
-        public void dliys(object eventKey, Delegate handler, Action onLastRemoved = null)
+        public void Unregister(object eventKey, Delegate handler, Action onLastRemoved = null)
         {
             onLastRemoved ??= delegate { };
             if (eventKey == null)
@@ -45,14 +45,14 @@ namespace sjqkt
                 onLastRemoved();
         }
 
-        public THandler qsxbj<THandler>(object eventKey) where THandler : class
+        public THandler GetHandler<THandler>(object eventKey) where THandler : class
         {
             if (eventKey == null)
                 throw new ArgumentNullException("eventKey");
             return this.GetHandler(eventKey) as THandler;
         }
 
-        public System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<object, Delegate>> bbavp()
+        public System.Collections.Generic.IEnumerable<System.Collections.Generic.KeyValuePair<object, Delegate>> GetAll()
         {
             // Snapshot into an array so callers can enumerate while handlers are added or removed
             // concurrently.
@@ -83,7 +83,7 @@ namespace sjqkt
         {
             bool wasEmpty = false;
             // Removal never deletes the key: an absent key is added with null and an emptied key
-            // keeps a null value, which is why bbavp filters out null entries.
+            // keeps a null value, which is why GetAll filters out null entries.
             this.handlers.AddOrUpdate(eventKey, (Delegate)null, (k, oldVal) =>
             {
                 Delegate delCombined = Delegate.Remove(oldVal, handler);
