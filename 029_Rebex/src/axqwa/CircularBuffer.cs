@@ -35,13 +35,13 @@ namespace axqwa {
         this.length += count;
         int tailSpace = this.buffer.Length - writeIndex;
         if (count <= tailSpace) {
-          System.Array.Copy((System.Array) data, offset, (System.Array) this.buffer, writeIndex, count);
+          System.Array.Copy(data, offset, this.buffer, writeIndex, count);
           return;
         }
 
         // Wrapped write: the first part fills to the array end, the rest continues at index 0.
-        System.Array.Copy((System.Array) data, offset, (System.Array) this.buffer, writeIndex, tailSpace);
-        System.Array.Copy((System.Array) data, offset + tailSpace, (System.Array) this.buffer, 0, count - tailSpace);
+        System.Array.Copy(data, offset, this.buffer, writeIndex, tailSpace);
+        System.Array.Copy(data, offset + tailSpace, this.buffer, 0, count - tailSpace);
       }
     }
 
@@ -55,14 +55,14 @@ namespace axqwa {
 
         int tailData = this.buffer.Length - this.readIndex;
         if (count <= tailData) {
-          System.Array.Copy((System.Array) this.buffer, this.readIndex, (System.Array) data, offset, count);
+          System.Array.Copy(this.buffer, this.readIndex, data, offset, count);
           this.readIndex = (this.readIndex + count) % this.buffer.Length;
         } else {
-          System.Array.Copy((System.Array) this.buffer, this.readIndex, (System.Array) data, offset, tailData);
+          System.Array.Copy(this.buffer, this.readIndex, data, offset, tailData);
           // After a wrapped read, the new readIndex equals the number of bytes taken from the
           // array start.
           this.readIndex = count - tailData;
-          System.Array.Copy((System.Array) this.buffer, 0, (System.Array) data, offset + tailData, this.readIndex);
+          System.Array.Copy(this.buffer, 0, data, offset + tailData, this.readIndex);
         }
 
         this.length -= count;

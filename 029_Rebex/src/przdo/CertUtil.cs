@@ -113,7 +113,7 @@ namespace przdo
 
 		public override void Release()
 		{
-			((IDisposable)hashAlgorithm).Dispose();
+			hashAlgorithm.Dispose();
 		}
 	}
 }

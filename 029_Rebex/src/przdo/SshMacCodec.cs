@@ -46,7 +46,7 @@ namespace przdo
         public override void Dispose()
         {
             if (mac != null)
-                ((IDisposable)mac).Dispose();
+                mac.Dispose();
 
             base.Dispose();
         }
