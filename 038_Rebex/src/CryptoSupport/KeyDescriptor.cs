@@ -49,8 +49,7 @@ namespace CryptoSupport
       if (!size.HasValue)
         return true;
       size = this.KeySize;
-      int num = 0;
-      return size.GetValueOrDefault() <= num & size.HasValue;
+      return size.GetValueOrDefault() <= 0 & size.HasValue;
     }
 
     public override string ToString() => Rebex.StringUtil.Format(StringTable.Get(62444), (object) this.Algorithm, (object) this.ParameterName, (object) this.KeySize);

@@ -210,10 +210,10 @@ namespace przdo
                 charCount += missing;
             }
 
-            byte[] array;
+            byte[] decoded;
             try
             {
-                array = Convert.FromBase64CharArray(chars, 0, charCount);
+                decoded = Convert.FromBase64CharArray(chars, 0, charCount);
             }
             catch (FormatException innerException)
             {
@@ -222,7 +222,7 @@ namespace przdo
                 throw exceptionFilter != null ? exceptionFilter(innerException) : innerException;
             }
 
-            inner.Write(array, 0, array.Length);
+            inner.Write(decoded, 0, decoded.Length);
             // Reset only after the inner write succeeds, so a failure leaves the characters still
             // buffered.
             charCount = 0;

@@ -202,28 +202,28 @@ namespace przdo
             // Latin-1 and the server named no charset.
             userName = EncodeCredential(userName);
             password = EncodeCredential(password);
-            string text = userName + bg.ck(849) + realm + bg.ck(849) + password;
-            byte[] hash = md5.ftxuz(ToLatin1Bytes(text));
+            string credentials = userName + bg.ck(849) + realm + bg.ck(849) + password;
+            byte[] hash = md5.ftxuz(ToLatin1Bytes(credentials));
             if (string.Compare(algorithm, bg.ck(855), StringComparison.OrdinalIgnoreCase) == 0)
             {
                 if (http)
                 {
-                    text = ToHex(hash) + bg.ck(849) + nonce + bg.ck(849) + cnonce;
+                    credentials = ToHex(hash) + bg.ck(849) + nonce + bg.ck(849) + cnonce;
                 }
                 else
                 {
-                    text = ToLatin1String(hash) + bg.ck(849) + nonce + bg.ck(849) + cnonce;
+                    credentials = ToLatin1String(hash) + bg.ck(849) + nonce + bg.ck(849) + cnonce;
                 }
 
                 if (authzid.Length > 0)
                 {
-                    text = text + bg.ck(849) + authzid;
+                    credentials = credentials + bg.ck(849) + authzid;
                 }
 
-                hash = md5.ftxuz(ToLatin1Bytes(text));
+                hash = md5.ftxuz(ToLatin1Bytes(credentials));
             }
 
-            text = ToHex(hash);
+            credentials = ToHex(hash);
             string clientA2 = null;
             string serverA2 = null;
             string qopLower = qop.ToLower(CultureInfo.InvariantCulture);
@@ -246,11 +246,11 @@ namespace przdo
             serverA2 = ToHex(hash);
             // The client digest and the expected server proof differ only in their second hash:
             // the server string leaves out the method.
-            string digest = text + bg.ck(849) + nonce + bg.ck(849) + nonceCount + bg.ck(849) + cnonce + bg.ck(849) + qop +
+            string digest = credentials + bg.ck(849) + nonce + bg.ck(849) + nonceCount + bg.ck(849) + cnonce + bg.ck(849) + qop +
    bg.ck(849) + clientA2;
             hash = md5.ftxuz(ToLatin1Bytes(digest));
             digest = ToHex(hash);
-            expectedServerResponse = text + bg.ck(849) + nonce + bg.ck(849) + nonceCount + bg.ck(849) + cnonce + bg.ck(849) + qop + bg.ck(849) +
+            expectedServerResponse = credentials + bg.ck(849) + nonce + bg.ck(849) + nonceCount + bg.ck(849) + cnonce + bg.ck(849) + qop + bg.ck(849) +
                   serverA2;
             hash = md5.ftxuz(ToLatin1Bytes(expectedServerResponse));
             expectedServerResponse = ToHex(hash);

@@ -41,9 +41,9 @@ namespace przdo
 			}
 			else
 			{
-				byte[] text = password.GetArray(Encoding.BigEndianUnicode);
-				this.password = new byte[text.Length + 2];
-				text.CopyTo(this.password, 0);
+				byte[] passwordBytes = password.GetArray(Encoding.BigEndianUnicode);
+				this.password = new byte[passwordBytes.Length + 2];
+				passwordBytes.CopyTo(this.password, 0);
 			}
 			this.salt = salt ?? new byte[0];
 			this.iterations = iterations;

@@ -23,19 +23,19 @@ namespace przdo
 
 		internal byte[] pdilx(byte[] key, byte[] salt, int cost, byte[] text)
 		{
-			byte[] array = new byte[text.Length];
+			byte[] output = new byte[text.Length];
 			// Works on a copy so the shared initial text is never changed.
-			Array.Copy(text, array, text.Length);
+			Array.Copy(text, output, text.Length);
 			jkilz cipher = jkilz.pfhmt(key, salt, cost);
 			for (int i = 0; i < 64; i++)
 			{
 				// Encrypts in 8-byte blocks; text length must be a multiple of 8.
-				for (int j = 0; j < array.Length; j += 8)
+				for (int j = 0; j < output.Length; j += 8)
 				{
-					cipher.tyqog(array, j, array, j);
+					cipher.tyqog(output, j, output, j);
 				}
 			}
-			return array;
+			return output;
 		}
 	}
 }
