@@ -165,20 +165,20 @@ namespace przdo
 			endsWithSeparator = (path[path.Length - 1] == separator);
 			// Trimming separators leaves an empty text for a bare root, which never counts as a
 			// dot path.
-			string text = path.Trim(separator);
-			switch (text.Length)
+			string trimmed = path.Trim(separator);
+			switch (trimmed.Length)
 			{
 				case 0:
 					isDotPath = false;
 					break;
 				default:
-					isDotPath = (text.EndsWith(separator + bg.ck(22393), StringComparison.Ordinal) || text.EndsWith(separator + bg.ck(21927), StringComparison.Ordinal));
+					isDotPath = (trimmed.EndsWith(separator + bg.ck(22393), StringComparison.Ordinal) || trimmed.EndsWith(separator + bg.ck(21927), StringComparison.Ordinal));
 					break;
 				case 1:
-					isDotPath = (text[0] == '.');
+					isDotPath = (trimmed[0] == '.');
 					break;
 				case 2:
-					isDotPath = text.Equals(bg.ck(21927), StringComparison.Ordinal);
+					isDotPath = trimmed.Equals(bg.ck(21927), StringComparison.Ordinal);
 					break;
 			}
 			return path;
