@@ -567,7 +567,7 @@ namespace sjqkt
         private const string NotRegisteredMessage = "VFS provider is not registered for protocol {0}.";
         private static readonly WeakValueCache<string, ftkuq> providers = new WeakValueCache<string, ftkuq>(StringComparer.OrdinalIgnoreCase, 8);
         private static readonly WeakValueCache<Guid, Lazy<jyykh>> lazyProviders = new WeakValueCache<Guid, Lazy<jyykh>>(null, 8);
-        private static readonly vlcpe defaultInstance = new nepbg();
+        private static readonly IValueFormatter defaultInstance = new nepbg();
 
         /// <summary>
         /// The path's protocol picks the provider. A path with vrtbk set is refused before lookup,
@@ -689,7 +689,7 @@ namespace sjqkt
             return VfsProviderRegistry.providers.Values;
         }
 
-        public static vlcpe DefaultInstance
+        public static IValueFormatter DefaultInstance
         {
             get
             {

@@ -13,17 +13,17 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
 {
       private sealed partial class izhhm
     {
-        internal dkkfz<Tuple<atzyw, NodeContentParameters, NodeContent>> ylqtk(
+        internal ValueEventArgs<Tuple<atzyw, NodeContentParameters, NodeContent>> ylqtk(
           Tuple<atzyw, NodeContentParameters> unused)
         {
             // Builds its entry from the stored node, parameters and content and ignores the
             // argument it is passed.
-            return new dkkfz<Tuple<atzyw, NodeContentParameters, NodeContent>>(Tuple.Create<atzyw, NodeContentParameters, NodeContent>(this.zpcxr, this.lufdg, this.vwqpn));
+            return new ValueEventArgs<Tuple<atzyw, NodeContentParameters, NodeContent>>(Tuple.Create<atzyw, NodeContentParameters, NodeContent>(this.zpcxr, this.lufdg, this.vwqpn));
         }
 
-        internal dkkfz<Tuple<atzyw, NodeContentParameters, NodeContent>> lflhq(NodeContent content)
+        internal ValueEventArgs<Tuple<atzyw, NodeContentParameters, NodeContent>> lflhq(NodeContent content)
         {
-            return new dkkfz<Tuple<atzyw, NodeContentParameters, NodeContent>>(Tuple.Create<atzyw, NodeContentParameters, NodeContent>(this.zpcxr, this.lufdg, content));
+            return new ValueEventArgs<Tuple<atzyw, NodeContentParameters, NodeContent>>(Tuple.Create<atzyw, NodeContentParameters, NodeContent>(this.zpcxr, this.lufdg, content));
         }
 
         internal NodeContent ngyej(NodeContent unused)
@@ -40,9 +40,9 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
 
         public swytz nduxr;
 
-        internal dkkfz<jmdqe> jvwmd(object unused)
+        internal ValueEventArgs<jmdqe> jvwmd(object unused)
         {
-            return new dkkfz<jmdqe>(this.lzwlj);
+            return new ValueEventArgs<jmdqe>(this.lzwlj);
         }
 
         internal jmdqe qmccl(jmdqe unused)
@@ -89,16 +89,16 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.lfokx.buhrc(this.yoiws);
         }
 
-        internal dkkfz<Tuple<atzyw, atzyw>> ztdfd(Tuple<atzyw, atzyw> unused)
+        internal ValueEventArgs<Tuple<atzyw, atzyw>> ztdfd(Tuple<atzyw, atzyw> unused)
         {
             // The entry records the moved node together with ummfa, which is only assigned outside
             // these methods.
-            return new dkkfz<Tuple<atzyw, atzyw>>(Tuple.Create<atzyw, atzyw>(this.ynjlb, this.ummfa));
+            return new ValueEventArgs<Tuple<atzyw, atzyw>>(Tuple.Create<atzyw, atzyw>(this.ynjlb, this.ummfa));
         }
 
-        internal dkkfz<Tuple<atzyw, atzyw>> boaqb(atzyw node)
+        internal ValueEventArgs<Tuple<atzyw, atzyw>> boaqb(atzyw node)
         {
-            return new dkkfz<Tuple<atzyw, atzyw>>(Tuple.Create<atzyw, atzyw>(node, this.ynjlb));
+            return new ValueEventArgs<Tuple<atzyw, atzyw>>(Tuple.Create<atzyw, atzyw>(node, this.ynjlb));
         }
 
         internal atzyw rrajr(atzyw unused)
@@ -129,14 +129,14 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.nyvun = this.gtkmk.ynhxq(this.mysoi, this.vsqtz, this.ztpfv);
         }
 
-        internal dkkfz<Tuple<kpyfk, atzyw, atzyw>> ojksp(Tuple<atzyw, atzyw> unused)
+        internal ValueEventArgs<Tuple<kpyfk, atzyw, atzyw>> ojksp(Tuple<atzyw, atzyw> unused)
         {
-            return new dkkfz<Tuple<kpyfk, atzyw, atzyw>>(Tuple.Create<kpyfk, atzyw, atzyw>(this.ztpfv, this.mysoi, this.vsqtz));
+            return new ValueEventArgs<Tuple<kpyfk, atzyw, atzyw>>(Tuple.Create<kpyfk, atzyw, atzyw>(this.ztpfv, this.mysoi, this.vsqtz));
         }
 
-        internal dkkfz<Tuple<atzyw, atzyw>> pcuzm(atzyw node)
+        internal ValueEventArgs<Tuple<atzyw, atzyw>> pcuzm(atzyw node)
         {
-            return new dkkfz<Tuple<atzyw, atzyw>>(Tuple.Create<atzyw, atzyw>(node, this.mysoi));
+            return new ValueEventArgs<Tuple<atzyw, atzyw>>(Tuple.Create<atzyw, atzyw>(node, this.mysoi));
         }
 
         internal atzyw vptpc(atzyw unused)
@@ -157,15 +157,15 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.zyusz.aonya(this.seomz);
         }
 
-        internal dkkfz<Tuple<atzyw, kpyfk>> ejafu(atzyw unused)
+        internal ValueEventArgs<Tuple<atzyw, kpyfk>> ejafu(atzyw unused)
         {
             // The undo entry pairs the node with kpyfk.wwqtd in place of a computed path.
-            return new dkkfz<Tuple<atzyw, kpyfk>>(Tuple.Create<atzyw, kpyfk>(this.seomz, kpyfk.wwqtd));
+            return new ValueEventArgs<Tuple<atzyw, kpyfk>>(Tuple.Create<atzyw, kpyfk>(this.seomz, kpyfk.wwqtd));
         }
 
-        internal dkkfz<Tuple<atzyw, kpyfk>> pmlky(kpyfk path)
+        internal ValueEventArgs<Tuple<atzyw, kpyfk>> pmlky(kpyfk path)
         {
-            return new dkkfz<Tuple<atzyw, kpyfk>>(Tuple.Create<atzyw, kpyfk>(this.seomz, path));
+            return new ValueEventArgs<Tuple<atzyw, kpyfk>>(Tuple.Create<atzyw, kpyfk>(this.seomz, path));
         }
 
         internal kpyfk ctsct(kpyfk unused)
@@ -186,9 +186,9 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.xasos.zlmyw(this.ystwe, this.fhepj);
         }
 
-        internal dkkfz<Tuple<atzyw, atzyw>> gcedh(atzyw node)
+        internal ValueEventArgs<Tuple<atzyw, atzyw>> gcedh(atzyw node)
         {
-            return new dkkfz<Tuple<atzyw, atzyw>>(Tuple.Create<atzyw, atzyw>(node, this.ystwe));
+            return new ValueEventArgs<Tuple<atzyw, atzyw>>(Tuple.Create<atzyw, atzyw>(node, this.ystwe));
         }
 
         internal atzyw bszqx(atzyw node)
@@ -218,12 +218,12 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.nlaxt.liqbq(this.abnar);
         }
 
-        internal dkkfz<Tuple<atzyw, NodeAttributes>> uutwf(
+        internal ValueEventArgs<Tuple<atzyw, NodeAttributes>> uutwf(
           Tuple<atzyw, NodeAttributes> unused)
         {
             // The entry pairs igybl with the new attributes, while kudgs applies those attributes
             // to abnar.
-            return new dkkfz<Tuple<atzyw, NodeAttributes>>(Tuple.Create<atzyw, NodeAttributes>(this.igybl, this.nvppm));
+            return new ValueEventArgs<Tuple<atzyw, NodeAttributes>>(Tuple.Create<atzyw, NodeAttributes>(this.igybl, this.nvppm));
         }
 
         internal atzyw kudgs(atzyw unused)
@@ -246,10 +246,10 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.wqdir.kanvx(this.xtqdf, this.lhhuo);
         }
 
-        internal dkkfz<Tuple<atzyw, NodeTimeInfo>> poflw(
+        internal ValueEventArgs<Tuple<atzyw, NodeTimeInfo>> poflw(
           Tuple<atzyw, NodeTimeInfo> unused)
         {
-            return new dkkfz<Tuple<atzyw, NodeTimeInfo>>(Tuple.Create<atzyw, NodeTimeInfo>(this.klftc, this.lhhuo));
+            return new ValueEventArgs<Tuple<atzyw, NodeTimeInfo>>(Tuple.Create<atzyw, NodeTimeInfo>(this.klftc, this.lhhuo));
         }
 
         internal atzyw hdxvc(atzyw unused)
@@ -272,10 +272,10 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.rcyiy.uydpf(this.pjsbv, this.gxfwf);
         }
 
-        internal dkkfz<Tuple<atzyw, NodeContent>> prktd(
+        internal ValueEventArgs<Tuple<atzyw, NodeContent>> prktd(
           Tuple<atzyw, NodeContent> unused)
         {
-            return new dkkfz<Tuple<atzyw, NodeContent>>(Tuple.Create<atzyw, NodeContent>(this.hdhoh, this.gxfwf));
+            return new ValueEventArgs<Tuple<atzyw, NodeContent>>(Tuple.Create<atzyw, NodeContent>(this.hdhoh, this.gxfwf));
         }
 
         internal atzyw jmczj(atzyw unused)
@@ -349,18 +349,18 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.nsnfn.sdbcu(this.gedgq, this.gldfp);
         }
 
-        internal dkkfz<Tuple<atzyw, string, object>> ylzsx(
+        internal ValueEventArgs<Tuple<atzyw, string, object>> ylzsx(
           Tuple<atzyw, string> unused)
         {
             // The entry built before the value is read carries a null value slot; kzgmb builds the
             // same key with the value that was read.
-            return new dkkfz<Tuple<atzyw, string, object>>(Tuple.Create<atzyw, string, object>(this.gedgq, this.gldfp, (object)null));
+            return new ValueEventArgs<Tuple<atzyw, string, object>>(Tuple.Create<atzyw, string, object>(this.gedgq, this.gldfp, (object)null));
         }
 
-        internal dkkfz<Tuple<atzyw, string, object>> kzgmb(
+        internal ValueEventArgs<Tuple<atzyw, string, object>> kzgmb(
           object value)
         {
-            return new dkkfz<Tuple<atzyw, string, object>>(Tuple.Create<atzyw, string, object>(this.gedgq, this.gldfp, value));
+            return new ValueEventArgs<Tuple<atzyw, string, object>>(Tuple.Create<atzyw, string, object>(this.gedgq, this.gldfp, value));
         }
 
         internal object nlmrj(object unused)
@@ -385,26 +385,26 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
             this.mlxns.zaose(this.msgle, this.orteb, (object)this.qivkf);
         }
 
-        internal dkkfz<Tuple<atzyw, string, object>> rtbkm(
+        internal ValueEventArgs<Tuple<atzyw, string, object>> rtbkm(
           Tuple<atzyw, string, object> unused)
         {
-            return new dkkfz<Tuple<atzyw, string, object>>(Tuple.Create<atzyw, string, object>(this.msgle, this.orteb, this.lwqpn));
+            return new ValueEventArgs<Tuple<atzyw, string, object>>(Tuple.Create<atzyw, string, object>(this.msgle, this.orteb, this.lwqpn));
         }
 
-        internal object adwxg(dkkfz<Tuple<atzyw, string, object>> entry)
+        internal object adwxg(ValueEventArgs<Tuple<atzyw, string, object>> entry)
         {
             // Keeps the value of the matched entry so that nulvc can later hand back the same
             // value without another lookup.
-            this.lwqpn = entry.irjol.Item3;
+            this.lwqpn = entry.Value.Item3;
             return this.lwqpn;
         }
 
-        internal dkkfz<Tuple<atzyw, string>> pzoyp(object unused)
+        internal ValueEventArgs<Tuple<atzyw, string>> pzoyp(object unused)
         {
-            return new dkkfz<Tuple<atzyw, string>>(Tuple.Create<atzyw, string>(this.msgle, this.orteb));
+            return new ValueEventArgs<Tuple<atzyw, string>>(Tuple.Create<atzyw, string>(this.msgle, this.orteb));
         }
 
-        internal object nulvc(dkkfz<Tuple<atzyw, string>> unused)
+        internal object nulvc(ValueEventArgs<Tuple<atzyw, string>> unused)
         {
             return this.lwqpn;
         }

@@ -4,18 +4,18 @@ namespace sjqkt {
     /// <summary>
     /// Event data whose value can be replaced by a handler; the flag records whether that happened.
     /// </summary>
-    internal class dkkfz<T> : EventArgs {
+    internal class ValueEventArgs<T> : EventArgs {
 
         private T value;
 
         private bool changed;
 
-        public dkkfz(T value) {
+        public ValueEventArgs(T value) {
             this.value = value;
-            this.uzryh = false;
+            this.IsChanged = false;
         }
 
-        public bool uzryh {
+        public bool IsChanged {
             get {
                 return changed;
             }
@@ -24,19 +24,19 @@ namespace sjqkt {
             }
         }
 
-        public T irjol {
+        public T Value {
             get {
                 return value;
             }
             // Any assignment marks the value changed, even when the new value equals the old one.
             set {
                 this.value = value;
-                ryzze();
+                MarkChanged();
             }
         }
 
-        public virtual void ryzze() {
-            uzryh = true;
+        public virtual void MarkChanged() {
+            IsChanged = true;
         }
     }
 }
