@@ -9,7 +9,7 @@ namespace sjqkt {
 
         private const string ContextKey = "FspOperationContext_Key";
 
-        private static urdfn storage;
+        private static IPropertyBag storage;
 
         private bool combinedFlag;
 
@@ -63,7 +63,7 @@ namespace sjqkt {
             }
         }
 
-        public static urdfn guvwp {
+        public static IPropertyBag guvwp {
             get {
                 return storage;
             }
@@ -89,7 +89,7 @@ namespace sjqkt {
         /// the current context to the wrong one.
         /// </summary>
         public void Dispose() {
-            storage.ycrhq(ContextKey, vadzs);
+            storage.SetValue(ContextKey, vadzs);
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace sjqkt {
         }
 
         private static jpmti GetCurrent() {
-            return guvwp.ucakn<jpmti>(ContextKey);
+            return guvwp.GetValue<jpmti>(ContextKey);
         }
 
         private static bool IsCurrentCombined() {
@@ -167,7 +167,7 @@ namespace sjqkt {
         }
 
         private static void SetCurrent(jpmti context) {
-            storage.ycrhq(ContextKey, context);
+            storage.SetValue(ContextKey, context);
         }
     }
 }

@@ -4,10 +4,10 @@ using Rebex.IO.FileSystem.Notifications;
 namespace sjqkt
 {
 	/// <summary>
-	/// Disposable chain whose oywhk gives the next element.
+	/// Disposable chain whose Parent gives the next element.
 	/// </summary>
-	internal interface qtahv : IDisposable
+	internal interface IScope : IDisposable
 	{
-		qtahv oywhk { get; }
+		IScope Parent { get; }
 	}
 }

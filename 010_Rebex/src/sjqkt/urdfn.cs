@@ -5,10 +5,10 @@ namespace sjqkt
 	/// <summary>
 	/// Disposable store of values by string key.
 	/// </summary>
-	internal interface urdfn : IDisposable
+	internal interface IPropertyBag : IDisposable
 	{
-		void ycrhq(string key, object value);
+		void SetValue(string key, object value);
 
-		T ucakn<T>(string key);
+		T GetValue<T>(string key);
 	}
 }

@@ -6,8 +6,8 @@ namespace sjqkt
 	/// <summary>
 	/// Produces a name for a key; used here to generate default drive names.
 	/// </summary>
-	internal interface vlcpe
+	internal interface IValueFormatter
 	{
-		string sjxap<T>(T value);
+		string Format<T>(T value);
 	}
 }
