@@ -29,7 +29,7 @@ namespace kkyzm
                 {
                     throw new ArgumentNullException(go.hd(551));
                 }
-                xeafv xeafv = new xeafv
+                xeafv result = new xeafv
                 {
                     value1 = first,
                     value2 = second,
@@ -39,11 +39,11 @@ namespace kkyzm
                 string lower = type.ToLower(CultureInfo.InvariantCulture);
                 if (lower == go.hd(557))
                 {
-                    xeafv.typeName = go.hd(517);
+                    result.typeName = go.hd(517);
                 }
                 else if (lower == go.hd(552))
                 {
-                    xeafv.typeName = go.hd(512);
+                    result.typeName = go.hd(512);
                 }
                 else
                 {
@@ -51,9 +51,9 @@ namespace kkyzm
                     {
                         throw new ArgumentException(go.hd(541), go.hd(551));
                     }
-                    xeafv.typeName = go.hd(534);
+                    result.typeName = go.hd(534);
                 }
-                return xeafv;
+                return result;
             }
         }
         /// <summary>

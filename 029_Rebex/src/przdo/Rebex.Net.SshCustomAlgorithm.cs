@@ -20,50 +20,50 @@ namespace przdo
 		}
 
 		/// <summary>
-		/// p0 is required and is compared case-insensitively, with invariant culture, against three
+		/// type is required and is compared case-insensitively, with invariant culture, against three
 		/// accepted values; any other value throws. The other arguments are stored as given, null
 		/// included.
 		/// </summary>
-		public static tynix ofnke(string p0, string p1, string p2, string p3, string p4)
+		public static tynix ofnke(string type, string first, string second, string third, string fourth)
 		{
-			if (p0 == null)
+			if (type == null)
 			{
 				throw new ArgumentNullException(global::gp.he(32612));
 			}
-			tynix tynix = new tynix
+			tynix result = new tynix
 			{
-				value1 = p1,
-				value2 = p2,
-				value3 = p3,
-				value4 = p4
+				value1 = first,
+				value2 = second,
+				value3 = third,
+				value4 = fourth
 			};
-			string lower = p0.ToLower(System.Globalization.CultureInfo.InvariantCulture);
+			string lower = type.ToLower(System.Globalization.CultureInfo.InvariantCulture);
 			if (lower == global::gp.he(32638))
 			{
-				tynix.typeName = global::gp.he(32582);
+				result.typeName = global::gp.he(32582);
 			}
 			else if (lower == global::gp.he(32635))
 			{
-				tynix.typeName = global::gp.he(32579);
+				result.typeName = global::gp.he(32579);
 			}
 			else if (lower == global::gp.he(32589))
 			{
-				tynix.typeName = global::gp.he(32597);
+				result.typeName = global::gp.he(32597);
 			}
 			else
 			{
 				throw new ArgumentException(global::gp.he(31918), global::gp.he(32612));
 			}
-			return tynix;
+			return result;
 		}
 
 		/// <summary>
-		/// Index 0 returns the normalized p0 value and 1 to 4 return p1 to p4 in order. Any other
+		/// Index 0 returns the normalized type value and 1 to 4 return first to fourth in order. Any other
 		/// index yields null.
 		/// </summary>
-		public object umtvr(int p0)
+		public object umtvr(int index)
 		{
-			return p0 switch
+			return index switch
 			{
 				0 => typeName, 
 				1 => value1, 

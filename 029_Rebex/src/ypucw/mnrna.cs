@@ -20,9 +20,9 @@ namespace ypucw
         /// <summary>
         /// The text is stored as given, including null.
         /// </summary>
-        public mnrna(string p0)
+        public mnrna(string text)
         {
-            text = p0;
+            this.text = text;
         }
     }
 }
