@@ -26,14 +26,14 @@ namespace rumfr
 
 		void ubags(string p0, int p1);
 
-		int plgai(byte[] p0, int p1, int p2, SocketFlags p3);
+		int plgai(byte[] buffer, int offset, int count, SocketFlags socketFlags);
 
-		int pfqnk(byte[] p0, int p1, int p2, SocketFlags p3);
+		int pfqnk(byte[] buffer, int offset, int count, SocketFlags socketFlags);
 
 		/// <summary>
 		/// Takes the standard SocketShutdown direction.
 		/// </summary>
-		void bgaln(SocketShutdown p0);
+		void bgaln(SocketShutdown how);
 
 		void efqus();
 	}
