@@ -11,12 +11,12 @@ namespace sjqkt {
   internal const string ctemd="One of the methods ConvertToRFileSystem/CreateReadOnlyFileSystem must be called only once for every instance of the implementor.";
   private const string DisplayName="RFileSystem";
   /// <summary>
-  /// Separate key types, passed to sjxap, keep mounted-drive and standard-drive name generation
+  /// Separate key types, passed to Format, keep mounted-drive and standard-drive name generation
   /// distinct.
   /// </summary>
   private static readonly ategr mountedDriveKey;
   private static readonly zjwkz standardDriveKey;
-  private static readonly vlcpe driveNameGenerator;
+  private static readonly IValueFormatter driveNameGenerator;
   private static readonly kdarw<sqxqz>pendingInitialization;
   private readonly Guid instanceId;
   private readonly jvkis<FileSystemNotifier>notifierHolder;
@@ -291,7 +291,7 @@ namespace sjqkt {
     qvbpp.tlqof-=value;
    }
   }
-  event EventHandler<dkkfz<jmdqe>> wwtzl.rkyck {
+  event EventHandler<ValueEventArgs<jmdqe>> wwtzl.rkyck {
    add {
     qvbpp.rkyck+=value;
    }
@@ -299,7 +299,7 @@ namespace sjqkt {
     qvbpp.rkyck-=value;
    }
   }
-  event EventHandler<dkkfz<jmdqe>> wwtzl.jdecz {
+  event EventHandler<ValueEventArgs<jmdqe>> wwtzl.jdecz {
    add {
     qvbpp.jdecz+=value;
    }
@@ -315,7 +315,7 @@ namespace sjqkt {
     qvbpp.atnbc-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<IEnumerable<kpyfk>, IEnumerable<atzyw>>>> wwtzl.glnmj {
+  event EventHandler<ValueEventArgs<Tuple<IEnumerable<kpyfk>, IEnumerable<atzyw>>>> wwtzl.glnmj {
    add {
     qvbpp.glnmj+=value;
    }
@@ -323,7 +323,7 @@ namespace sjqkt {
     qvbpp.glnmj-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<IEnumerable<kpyfk>, IEnumerable<atzyw>>>> wwtzl.vqenk {
+  event EventHandler<ValueEventArgs<Tuple<IEnumerable<kpyfk>, IEnumerable<atzyw>>>> wwtzl.vqenk {
    add {
     qvbpp.vqenk+=value;
    }
@@ -339,7 +339,7 @@ namespace sjqkt {
     qvbpp.cjsfe-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<kpyfk, atzyw>>> wwtzl.aouiu {
+  event EventHandler<ValueEventArgs<Tuple<kpyfk, atzyw>>> wwtzl.aouiu {
    add {
     qvbpp.aouiu+=value;
    }
@@ -347,7 +347,7 @@ namespace sjqkt {
     qvbpp.aouiu-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<kpyfk, atzyw>>> wwtzl.qprzh {
+  event EventHandler<ValueEventArgs<Tuple<kpyfk, atzyw>>> wwtzl.qprzh {
    add {
     qvbpp.qprzh+=value;
    }
@@ -363,7 +363,7 @@ namespace sjqkt {
     qvbpp.ahtwx-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, bool>>> wwtzl.pbowb {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, bool>>> wwtzl.pbowb {
    add {
     qvbpp.pbowb+=value;
    }
@@ -371,7 +371,7 @@ namespace sjqkt {
     qvbpp.pbowb-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, bool>>> wwtzl.shgns {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, bool>>> wwtzl.shgns {
    add {
     qvbpp.shgns+=value;
    }
@@ -387,7 +387,7 @@ namespace sjqkt {
     qvbpp.gtlyt-=value;
    }
   }
-  event EventHandler<dkkfz<atzyw>> wwtzl.fcnfl {
+  event EventHandler<ValueEventArgs<atzyw>> wwtzl.fcnfl {
    add {
     qvbpp.fcnfl+=value;
    }
@@ -395,7 +395,7 @@ namespace sjqkt {
     qvbpp.fcnfl-=value;
    }
   }
-  event EventHandler<dkkfz<atzyw>> wwtzl.beqiv {
+  event EventHandler<ValueEventArgs<atzyw>> wwtzl.beqiv {
    add {
     qvbpp.beqiv+=value;
    }
@@ -411,7 +411,7 @@ namespace sjqkt {
     qvbpp.oibhk-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<string, atzyw>>> wwtzl.fkdlm {
+  event EventHandler<ValueEventArgs<Tuple<string, atzyw>>> wwtzl.fkdlm {
    add {
     qvbpp.fkdlm+=value;
    }
@@ -419,7 +419,7 @@ namespace sjqkt {
     qvbpp.fkdlm-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, atzyw>>> wwtzl.lgzol {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, atzyw>>> wwtzl.lgzol {
    add {
     qvbpp.lgzol+=value;
    }
@@ -435,7 +435,7 @@ namespace sjqkt {
     qvbpp.ghhpy-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, kpyfk>>> wwtzl.smgss {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, kpyfk>>> wwtzl.smgss {
    add {
     qvbpp.smgss+=value;
    }
@@ -443,7 +443,7 @@ namespace sjqkt {
     qvbpp.smgss-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, kpyfk>>> wwtzl.rdtql {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, kpyfk>>> wwtzl.rdtql {
    add {
     qvbpp.rdtql+=value;
    }
@@ -459,7 +459,7 @@ namespace sjqkt {
     qvbpp.ruifb-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<kpyfk, atzyw, atzyw>>> wwtzl.jtzxy {
+  event EventHandler<ValueEventArgs<Tuple<kpyfk, atzyw, atzyw>>> wwtzl.jtzxy {
    add {
     qvbpp.jtzxy+=value;
    }
@@ -467,7 +467,7 @@ namespace sjqkt {
     qvbpp.jtzxy-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, atzyw>>> wwtzl.jattz {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, atzyw>>> wwtzl.jattz {
    add {
     qvbpp.jattz+=value;
    }
@@ -483,7 +483,7 @@ namespace sjqkt {
     qvbpp.zdzoa-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, atzyw>>> wwtzl.cvxrh {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, atzyw>>> wwtzl.cvxrh {
    add {
     qvbpp.cvxrh+=value;
    }
@@ -491,7 +491,7 @@ namespace sjqkt {
     qvbpp.cvxrh-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, atzyw>>> wwtzl.vkygn {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, atzyw>>> wwtzl.vkygn {
    add {
     qvbpp.vkygn+=value;
    }
@@ -507,7 +507,7 @@ namespace sjqkt {
     qvbpp.gpzzm-=value;
    }
   }
-  event EventHandler<dkkfz<atzyw>> wwtzl.juxzk {
+  event EventHandler<ValueEventArgs<atzyw>> wwtzl.juxzk {
    add {
     qvbpp.juxzk+=value;
    }
@@ -515,7 +515,7 @@ namespace sjqkt {
     qvbpp.juxzk-=value;
    }
   }
-  event EventHandler<dkkfz<atzyw>> wwtzl.lckym {
+  event EventHandler<ValueEventArgs<atzyw>> wwtzl.lckym {
    add {
     qvbpp.lckym+=value;
    }
@@ -531,7 +531,7 @@ namespace sjqkt {
     qvbpp.ozvro-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeContent>>> wwtzl.dvvzg {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeContent>>> wwtzl.dvvzg {
    add {
     qvbpp.dvvzg+=value;
    }
@@ -539,7 +539,7 @@ namespace sjqkt {
     qvbpp.dvvzg-=value;
    }
   }
-  event EventHandler<dkkfz<atzyw>> wwtzl.jartx {
+  event EventHandler<ValueEventArgs<atzyw>> wwtzl.jartx {
    add {
     qvbpp.jartx+=value;
    }
@@ -555,7 +555,7 @@ namespace sjqkt {
     qvbpp.gapbw-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeAttributes>>> wwtzl.mtkgl {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeAttributes>>> wwtzl.mtkgl {
    add {
     qvbpp.mtkgl+=value;
    }
@@ -563,7 +563,7 @@ namespace sjqkt {
     qvbpp.mtkgl-=value;
    }
   }
-  event EventHandler<dkkfz<atzyw>> wwtzl.ymcve {
+  event EventHandler<ValueEventArgs<atzyw>> wwtzl.ymcve {
    add {
     qvbpp.ymcve+=value;
    }
@@ -579,7 +579,7 @@ namespace sjqkt {
     qvbpp.svsfc-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, string, object>>> wwtzl.dskmv {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, string, object>>> wwtzl.dskmv {
    add {
     qvbpp.dskmv+=value;
    }
@@ -587,7 +587,7 @@ namespace sjqkt {
     qvbpp.dskmv-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, string, object>>> wwtzl.cmgbh {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, string, object>>> wwtzl.cmgbh {
    add {
     qvbpp.cmgbh+=value;
    }
@@ -603,7 +603,7 @@ namespace sjqkt {
     qvbpp.rrzzn-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, string, object>>> wwtzl.mouyy {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, string, object>>> wwtzl.mouyy {
    add {
     qvbpp.mouyy+=value;
    }
@@ -611,7 +611,7 @@ namespace sjqkt {
     qvbpp.mouyy-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, string>>> wwtzl.qyarl {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, string>>> wwtzl.qyarl {
    add {
     qvbpp.qyarl+=value;
    }
@@ -627,7 +627,7 @@ namespace sjqkt {
     qvbpp.wlutt-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeTimeInfo>>> wwtzl.jvsep {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeTimeInfo>>> wwtzl.jvsep {
    add {
     qvbpp.jvsep+=value;
    }
@@ -635,7 +635,7 @@ namespace sjqkt {
     qvbpp.jvsep-=value;
    }
   }
-  event EventHandler<dkkfz<atzyw>> wwtzl.xqfun {
+  event EventHandler<ValueEventArgs<atzyw>> wwtzl.xqfun {
    add {
     qvbpp.xqfun+=value;
    }
@@ -651,7 +651,7 @@ namespace sjqkt {
     qvbpp.uform-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, long>>> wwtzl.vjfnx {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, long>>> wwtzl.vjfnx {
    add {
     qvbpp.vjfnx+=value;
    }
@@ -659,7 +659,7 @@ namespace sjqkt {
     qvbpp.vjfnx-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, long>>> wwtzl.aslrb {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, long>>> wwtzl.aslrb {
    add {
     qvbpp.aslrb+=value;
    }
@@ -675,7 +675,7 @@ namespace sjqkt {
     qvbpp.zmnbl-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeAttributes>>> wwtzl.rnpam {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeAttributes>>> wwtzl.rnpam {
    add {
     qvbpp.rnpam+=value;
    }
@@ -683,7 +683,7 @@ namespace sjqkt {
     qvbpp.rnpam-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeAttributes>>> wwtzl.yczem {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeAttributes>>> wwtzl.yczem {
    add {
     qvbpp.yczem+=value;
    }
@@ -699,7 +699,7 @@ namespace sjqkt {
     qvbpp.gezdc-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeTimeInfo>>> wwtzl.biwio {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeTimeInfo>>> wwtzl.biwio {
    add {
     qvbpp.biwio+=value;
    }
@@ -707,7 +707,7 @@ namespace sjqkt {
     qvbpp.biwio-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeTimeInfo>>> wwtzl.nejqk {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeTimeInfo>>> wwtzl.nejqk {
    add {
     qvbpp.nejqk+=value;
    }
@@ -723,7 +723,7 @@ namespace sjqkt {
     qvbpp.wtpub-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeType, IEnumerable<atzyw>>>> wwtzl.ddqda {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeType, IEnumerable<atzyw>>>> wwtzl.ddqda {
    add {
     qvbpp.ddqda+=value;
    }
@@ -731,7 +731,7 @@ namespace sjqkt {
     qvbpp.ddqda-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeType, IEnumerable<atzyw>>>> wwtzl.bhble {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeType, IEnumerable<atzyw>>>> wwtzl.bhble {
    add {
     qvbpp.bhble+=value;
    }
@@ -747,7 +747,7 @@ namespace sjqkt {
     qvbpp.hwghf-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeContentParameters, NodeContent>>> wwtzl.yplgm {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeContentParameters, NodeContent>>> wwtzl.yplgm {
    add {
     qvbpp.yplgm+=value;
    }
@@ -755,7 +755,7 @@ namespace sjqkt {
     qvbpp.yplgm-=value;
    }
   }
-  event EventHandler<dkkfz<Tuple<atzyw, NodeContentParameters, NodeContent>>> wwtzl.zadqm {
+  event EventHandler<ValueEventArgs<Tuple<atzyw, NodeContentParameters, NodeContent>>> wwtzl.zadqm {
    add {
     qvbpp.zadqm+=value;
    }
@@ -843,14 +843,14 @@ namespace sjqkt {
   /// </summary>
   public static jyykh lawee(FileSystemProviderSettings settings) {
    settings=settings??FileSystemProviderSettings.Default;
-   return CreateStandard(driveNameGenerator.sjxap<zjwkz>(standardDriveKey), settings);
+   return CreateStandard(driveNameGenerator.Format<zjwkz>(standardDriveKey), settings);
   }
   public static jyykh nzssw(string driveName, FileSystemProviderSettings settings) {
    settings=settings??FileSystemProviderSettings.Default;
    return CreateStandard(driveName, settings);
   }
   public static jyykh npvkk() {
-   return skqid(driveNameGenerator.sjxap<ategr>(mountedDriveKey));
+   return skqid(driveNameGenerator.Format<ategr>(mountedDriveKey));
   }
   public static jyykh skqid(string driveName) {
    return CreateMounted(driveName, FileSystemProviderSettings.Default, false);
@@ -861,7 +861,7 @@ namespace sjqkt {
   /// </summary>
   public static jyykh wmjxu(FileSystemProviderSettings settings) {
    settings=settings??FileSystemProviderSettings.Default;
-   return CreateMounted((string.IsNullOrEmpty(settings.DriveName)?driveNameGenerator.sjxap<ategr>(mountedDriveKey):settings.DriveName), settings, true);
+   return CreateMounted((string.IsNullOrEmpty(settings.DriveName)?driveNameGenerator.Format<ategr>(mountedDriveKey):settings.DriveName), settings, true);
   }
   /// <summary>
   /// The settings are copied once. The mounted drive, with an empty initial member list, is built

@@ -333,7 +333,7 @@ namespace sjqkt
 
 		private static string GetDefaultDriveName()
 		{
-			return mnvtl.driveNameGenerator.sjxap<mnvtl.DriveNameKey>(mnvtl.driveNameKey);
+			return mnvtl.driveNameGenerator.Format<mnvtl.DriveNameKey>(mnvtl.driveNameKey);
 		}
 
 		/// <summary>
@@ -366,7 +366,7 @@ namespace sjqkt
 
 		private static readonly object mountLock = new object();
 
-		private static readonly vlcpe driveNameGenerator = new raerp();
+		private static readonly IValueFormatter driveNameGenerator = new raerp();
 
 		private class DriveNameKey
 		{

@@ -4,22 +4,22 @@ namespace sjqkt {
     /// <summary>
     /// Forwards name generation to the given generator, by default the global one.
     /// </summary>
-    internal class raerp : vlcpe {
+    internal class raerp : IValueFormatter {
 
-        private readonly vlcpe generator;
+        private readonly IValueFormatter generator;
 
         public raerp() : this(nictg.cbdgf) {
         }
 
-        public raerp(vlcpe globalProtocolNameGenerator) {
+        public raerp(IValueFormatter globalProtocolNameGenerator) {
             if (globalProtocolNameGenerator == null) {
                 throw new ArgumentNullException($"globalProtocolNameGenerator");
             }
             this.generator = globalProtocolNameGenerator;
         }
 
-        public string sjxap<TA>(TA value) {
-            return this.generator.sjxap<TA>(value);
+        public string Format<TA>(TA value) {
+            return this.generator.Format<TA>(value);
         }
     }
 }

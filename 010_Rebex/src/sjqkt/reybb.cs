@@ -51,7 +51,7 @@ namespace sjqkt
 
             return new aizjg(
                 this,
-                source.sjxap(Marker.Instance));
+                source.Format(Marker.Instance));
         }
         /// <summary>
         /// Unlike file copies, this one also carries over tgyrx, passed in the isRoot position.

@@ -67,53 +67,53 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, System.IDisp
     /// kxexw and yjynb take the same handler type, so the compiler cannot catch a handler attached
     /// to the wrong one of the two.
     /// </summary>
-    public event System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> kxexw
+    public event System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> kxexw
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h1 = xmtsa;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h1 = xmtsa;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref xmtsa, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h1 = xmtsa;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h1 = xmtsa;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref xmtsa, h3, h2);
             } while ((object)h1 != h2);
         }
     }
 
-    public event System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> yjynb
+    public event System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> yjynb
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h1 = dluxm;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h1 = dluxm;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref dluxm, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h1 = dluxm;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h1 = dluxm;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, bool>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, bool>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref dluxm, h3, h2);
             } while ((object)h1 != h2);
         }
@@ -153,53 +153,53 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, System.IDisp
     /// wkncq, rwfvp, gqiky and vcluy share one handler type. Swapping which of them a subscriber
     /// uses still compiles.
     /// </summary>
-    public event System.EventHandler<dkkfz<atzyw>> wkncq
+    public event System.EventHandler<ValueEventArgs<atzyw>> wkncq
     {
         add
         {
-            System.EventHandler<dkkfz<atzyw>> h2;
-            System.EventHandler<dkkfz<atzyw>> h1 = blrqm;
+            System.EventHandler<ValueEventArgs<atzyw>> h2;
+            System.EventHandler<ValueEventArgs<atzyw>> h1 = blrqm;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<atzyw>> h3 = (System.EventHandler<dkkfz<atzyw>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<atzyw>> h3 = (System.EventHandler<ValueEventArgs<atzyw>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref blrqm, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<atzyw>> h2;
-            System.EventHandler<dkkfz<atzyw>> h1 = blrqm;
+            System.EventHandler<ValueEventArgs<atzyw>> h2;
+            System.EventHandler<ValueEventArgs<atzyw>> h1 = blrqm;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<atzyw>> h3 = (System.EventHandler<dkkfz<atzyw>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<atzyw>> h3 = (System.EventHandler<ValueEventArgs<atzyw>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref blrqm, h3, h2);
             } while ((object)h1 != h2);
         }
     }
 
-    public event System.EventHandler<dkkfz<atzyw>> rwfvp
+    public event System.EventHandler<ValueEventArgs<atzyw>> rwfvp
     {
         add
         {
-            System.EventHandler<dkkfz<atzyw>> h2;
-            System.EventHandler<dkkfz<atzyw>> h1 = owtzu;
+            System.EventHandler<ValueEventArgs<atzyw>> h2;
+            System.EventHandler<ValueEventArgs<atzyw>> h1 = owtzu;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<atzyw>> h3 = (System.EventHandler<dkkfz<atzyw>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<atzyw>> h3 = (System.EventHandler<ValueEventArgs<atzyw>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref owtzu, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<atzyw>> h2;
-            System.EventHandler<dkkfz<atzyw>> h1 = owtzu;
+            System.EventHandler<ValueEventArgs<atzyw>> h2;
+            System.EventHandler<ValueEventArgs<atzyw>> h1 = owtzu;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<atzyw>> h3 = (System.EventHandler<dkkfz<atzyw>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<atzyw>> h3 = (System.EventHandler<ValueEventArgs<atzyw>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref owtzu, h3, h2);
             } while ((object)h1 != h2);
         }
@@ -236,29 +236,29 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, System.IDisp
     }
 
     /// <summary>
-    /// This is the only event whose argument wraps a Tuple&lt;string, atzyw&gt; in dkkfz.
+    /// This is the only event whose argument wraps a Tuple&lt;string, atzyw&gt; in ValueEventArgs.
     /// </summary>
-    public event System.EventHandler<dkkfz<System.Tuple<string, atzyw>>> qrevv
+    public event System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>> qrevv
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<string, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<string, atzyw>>> h1 = aaajh;
+            System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>> h1 = aaajh;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<string, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<string, atzyw>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref aaajh, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<string, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<string, atzyw>>> h1 = aaajh;
+            System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>> h1 = aaajh;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<string, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<string, atzyw>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<string, atzyw>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref aaajh, h3, h2);
             } while ((object)h1 != h2);
         }
@@ -268,27 +268,27 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, System.IDisp
     /// myosm, necft, rpazg and tszpu share one handler type, so a mix-up between them still
     /// compiles.
     /// </summary>
-    public event System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> myosm
+    public event System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> myosm
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h1 = frjai;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h1 = frjai;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref frjai, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h1 = frjai;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h1 = frjai;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref frjai, h3, h2);
             } while ((object)h1 != h2);
         }
@@ -323,53 +323,53 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, System.IDisp
     /// <summary>
     /// ebver and saniz share one handler type, so a mix-up between them still compiles.
     /// </summary>
-    public event System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> ebver
+    public event System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> ebver
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h1 = ndbjm;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h1 = ndbjm;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref ndbjm, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h1 = ndbjm;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h1 = ndbjm;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref ndbjm, h3, h2);
             } while ((object)h1 != h2);
         }
     }
 
-    public event System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> saniz
+    public event System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> saniz
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h1 = aymca;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h1 = aymca;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref aymca, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h1 = aymca;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h1 = aymca;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, kpyfk>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, kpyfk>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref aymca, h3, h2);
             } while ((object)h1 != h2);
         }
@@ -408,53 +408,53 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, System.IDisp
     /// This is the only event with a three-part tuple, and its kpyfk part comes first, unlike the
     /// kpyfk tuples of ebver and saniz, where it comes second.
     /// </summary>
-    public event System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>> edzlr
+    public event System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>> edzlr
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>> h1 = zeybd;
+            System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>> h1 = zeybd;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref zeybd, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>> h1 = zeybd;
+            System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>> h1 = zeybd;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<kpyfk, atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<kpyfk, atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref zeybd, h3, h2);
             } while ((object)h1 != h2);
         }
     }
 
-    public event System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> necft
+    public event System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> necft
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h1 = fjpdw;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h1 = fjpdw;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref fjpdw, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h1 = fjpdw;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h1 = fjpdw;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref fjpdw, h3, h2);
             } while ((object)h1 != h2);
         }
@@ -486,53 +486,53 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, System.IDisp
         }
     }
 
-    public event System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> rpazg
+    public event System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> rpazg
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h1 = iwabv;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h1 = iwabv;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref iwabv, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h1 = iwabv;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h1 = iwabv;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref iwabv, h3, h2);
             } while ((object)h1 != h2);
         }
     }
 
-    public event System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> tszpu
+    public event System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> tszpu
     {
         add
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h1 = jssop;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h1 = jssop;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref jssop, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h2;
-            System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h1 = jssop;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h2;
+            System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h1 = jssop;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<dkkfz<System.Tuple<atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>> h3 = (System.EventHandler<ValueEventArgs<System.Tuple<atzyw, atzyw>>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref jssop, h3, h2);
             } while ((object)h1 != h2);
         }
@@ -564,53 +564,53 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, System.IDisp
         }
     }
 
-    public event System.EventHandler<dkkfz<atzyw>> gqiky
+    public event System.EventHandler<ValueEventArgs<atzyw>> gqiky
     {
         add
         {
-            System.EventHandler<dkkfz<atzyw>> h2;
-            System.EventHandler<dkkfz<atzyw>> h1 = fsokd;
+            System.EventHandler<ValueEventArgs<atzyw>> h2;
+            System.EventHandler<ValueEventArgs<atzyw>> h1 = fsokd;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<atzyw>> h3 = (System.EventHandler<dkkfz<atzyw>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<atzyw>> h3 = (System.EventHandler<ValueEventArgs<atzyw>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref fsokd, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<atzyw>> h2;
-            System.EventHandler<dkkfz<atzyw>> h1 = fsokd;
+            System.EventHandler<ValueEventArgs<atzyw>> h2;
+            System.EventHandler<ValueEventArgs<atzyw>> h1 = fsokd;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<atzyw>> h3 = (System.EventHandler<dkkfz<atzyw>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<atzyw>> h3 = (System.EventHandler<ValueEventArgs<atzyw>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref fsokd, h3, h2);
             } while ((object)h1 != h2);
         }
     }
 
-    public event System.EventHandler<dkkfz<atzyw>> vcluy
+    public event System.EventHandler<ValueEventArgs<atzyw>> vcluy
     {
         add
         {
-            System.EventHandler<dkkfz<atzyw>> h2;
-            System.EventHandler<dkkfz<atzyw>> h1 = cefdq;
+            System.EventHandler<ValueEventArgs<atzyw>> h2;
+            System.EventHandler<ValueEventArgs<atzyw>> h1 = cefdq;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<atzyw>> h3 = (System.EventHandler<dkkfz<atzyw>>)System.Delegate.Combine(h2, value);
+                System.EventHandler<ValueEventArgs<atzyw>> h3 = (System.EventHandler<ValueEventArgs<atzyw>>)System.Delegate.Combine(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref cefdq, h3, h2);
             } while ((object)h1 != h2);
         }
         remove
         {
-            System.EventHandler<dkkfz<atzyw>> h2;
-            System.EventHandler<dkkfz<atzyw>> h1 = cefdq;
+            System.EventHandler<ValueEventArgs<atzyw>> h2;
+            System.EventHandler<ValueEventArgs<atzyw>> h1 = cefdq;
             do
             {
                 h2 = h1;
-                System.EventHandler<dkkfz<atzyw>> h3 = (System.EventHandler<dkkfz<atzyw>>)System.Delegate.Remove(h2, value);
+                System.EventHandler<ValueEventArgs<atzyw>> h3 = (System.EventHandler<ValueEventArgs<atzyw>>)System.Delegate.Remove(h2, value);
                 h1 = System.Threading.Interlocked.CompareExchange(ref cefdq, h3, h2);
             } while ((object)h1 != h2);
         }

@@ -69,31 +69,31 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
     }
 
     /// <summary>
-    /// Same payload as nezwh but wrapped in dkkfz rather than vwgpy. The two wrappers are distinct
+    /// Same payload as nezwh but wrapped in ValueEventArgs rather than vwgpy. The two wrappers are distinct
     /// types, so a handler written for one cannot be attached to the other.
     /// </summary>
-    public event EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>> sihpc
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>> sihpc
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler = sdkld;
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler = sdkld;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref sdkld, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler = sdkld;
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler = sdkld;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeContent>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref sdkld, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
@@ -104,28 +104,28 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
     /// ubriv, zbbxq and kwver have exactly the same handler type. The compiler will accept a
     /// handler attached to the wrong one of the three, so check the event name when subscribing.
     /// </summary>
-    public event EventHandler<dkkfz<atzyw>> ubriv
+    public event EventHandler<ValueEventArgs<atzyw>> ubriv
     {
         add
         {
-            EventHandler<dkkfz<atzyw>>? eventHandler = lvmau;
-            EventHandler<dkkfz<atzyw>>? eventHandler2;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler = lvmau;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<atzyw>>? eventHandler3 = (EventHandler<dkkfz<atzyw>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<atzyw>>? eventHandler3 = (EventHandler<ValueEventArgs<atzyw>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref lvmau, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<atzyw>>? eventHandler = lvmau;
-            EventHandler<dkkfz<atzyw>>? eventHandler2;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler = lvmau;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<atzyw>>? eventHandler3 = (EventHandler<dkkfz<atzyw>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<atzyw>>? eventHandler3 = (EventHandler<ValueEventArgs<atzyw>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref lvmau, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
@@ -164,56 +164,56 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
         }
     }
 
-    public event EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>> ljojf
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>> ljojf
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler = wadel;
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler = wadel;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref wadel, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler = wadel;
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler = wadel;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeAttributes>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref wadel, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
     }
 
-    public event EventHandler<dkkfz<atzyw>> zbbxq
+    public event EventHandler<ValueEventArgs<atzyw>> zbbxq
     {
         add
         {
-            EventHandler<dkkfz<atzyw>>? eventHandler = oijnl;
-            EventHandler<dkkfz<atzyw>>? eventHandler2;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler = oijnl;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<atzyw>>? eventHandler3 = (EventHandler<dkkfz<atzyw>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<atzyw>>? eventHandler3 = (EventHandler<ValueEventArgs<atzyw>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref oijnl, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<atzyw>>? eventHandler = oijnl;
-            EventHandler<dkkfz<atzyw>>? eventHandler2;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler = oijnl;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<atzyw>>? eventHandler3 = (EventHandler<dkkfz<atzyw>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<atzyw>>? eventHandler3 = (EventHandler<ValueEventArgs<atzyw>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref oijnl, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
@@ -221,7 +221,7 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
     }
 
     /// <summary>
-    /// Payload pairs the node with a string. This vwgpy form has a dkkfz counterpart in mrwfo.
+    /// Payload pairs the node with a string. This vwgpy form has a ValueEventArgs counterpart in mrwfo.
     /// </summary>
     public event EventHandler<vwgpy<Tuple<atzyw, string>>> legfb
     {
@@ -255,56 +255,56 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
     /// stmgy, budbg and fdehw share one handler type, and llykv has the same tuple under vwgpy. The
     /// object item may be null, so handlers must not assume a value is present.
     /// </summary>
-    public event EventHandler<dkkfz<Tuple<atzyw, string, object?>>> stmgy
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>> stmgy
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler = ahatz;
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler = ahatz;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, string, object?>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref ahatz, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler = ahatz;
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler = ahatz;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, string, object?>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref ahatz, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
     }
 
-    public event EventHandler<dkkfz<Tuple<atzyw, string, object?>>> budbg
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>> budbg
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler = wujwd;
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler = wujwd;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, string, object?>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref wujwd, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler = wujwd;
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler = wujwd;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, string, object?>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref wujwd, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
@@ -339,28 +339,28 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
         }
     }
 
-    public event EventHandler<dkkfz<Tuple<atzyw, string, object?>>> fdehw
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>> fdehw
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler = pessf;
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler = pessf;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, string, object?>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref pessf, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler = pessf;
-            EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler = pessf;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, string, object?>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, string, object?>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref pessf, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
@@ -371,28 +371,28 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
     /// Each accessor reads and exchanges bavqw only. Mixing up fields between events would make a
     /// subscription land on a different event.
     /// </summary>
-    public event EventHandler<dkkfz<Tuple<atzyw, string>>> mrwfo
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, string>>> mrwfo
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, string>>>? eventHandler = bavqw;
-            EventHandler<dkkfz<Tuple<atzyw, string>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string>>>? eventHandler = bavqw;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, string>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, string>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, string>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, string>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref bavqw, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, string>>>? eventHandler = bavqw;
-            EventHandler<dkkfz<Tuple<atzyw, string>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string>>>? eventHandler = bavqw;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, string>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, string>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, string>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, string>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref bavqw, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
@@ -400,7 +400,7 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
     }
 
     /// <summary>
-    /// Payload pairs the node with a NodeTimeInfo value. fzdho carries the same tuple under dkkfz.
+    /// Payload pairs the node with a NodeTimeInfo value. fzdho carries the same tuple under ValueEventArgs.
     /// </summary>
     public event EventHandler<vwgpy<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>> qcovo
     {
@@ -430,56 +430,56 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
         }
     }
 
-    public event EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>> fzdho
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>> fzdho
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler = vzrmt;
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler = vzrmt;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref vzrmt, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler = vzrmt;
-            EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler = vzrmt;
+            EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, Rebex.IO.FileSystem.NodeTimeInfo>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref vzrmt, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
     }
 
-    public event EventHandler<dkkfz<atzyw>> kwver
+    public event EventHandler<ValueEventArgs<atzyw>> kwver
     {
         add
         {
-            EventHandler<dkkfz<atzyw>>? eventHandler = llaaw;
-            EventHandler<dkkfz<atzyw>>? eventHandler2;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler = llaaw;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<atzyw>>? eventHandler3 = (EventHandler<dkkfz<atzyw>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<atzyw>>? eventHandler3 = (EventHandler<ValueEventArgs<atzyw>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref llaaw, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<atzyw>>? eventHandler = llaaw;
-            EventHandler<dkkfz<atzyw>>? eventHandler2;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler = llaaw;
+            EventHandler<ValueEventArgs<atzyw>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<atzyw>>? eventHandler3 = (EventHandler<dkkfz<atzyw>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<atzyw>>? eventHandler3 = (EventHandler<ValueEventArgs<atzyw>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref llaaw, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
@@ -515,59 +515,59 @@ internal abstract partial class swytz : wwtzl, ftkuq, gbwxv, ylroc, IDisposable,
     }
 
     /// <summary>
-    /// kosvk and kzxyd share the handler type dkkfz of a node and a long, so the compiler cannot
+    /// kosvk and kzxyd share the handler type ValueEventArgs of a node and a long, so the compiler cannot
     /// catch a handler attached to the wrong one.
     /// </summary>
-    public event EventHandler<dkkfz<Tuple<atzyw, long>>> kosvk
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, long>>> kosvk
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler = pkymy;
-            EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler = pkymy;
+            EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, long>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, long>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref pkymy, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler = pkymy;
-            EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler = pkymy;
+            EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, long>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, long>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref pkymy, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
     }
 
-    public event EventHandler<dkkfz<Tuple<atzyw, long>>> kzxyd
+    public event EventHandler<ValueEventArgs<Tuple<atzyw, long>>> kzxyd
     {
         add
         {
-            EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler = qmnrq;
-            EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler = qmnrq;
+            EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, long>>>)Delegate.Combine(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, long>>>)Delegate.Combine(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref qmnrq, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);
         }
         remove
         {
-            EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler = qmnrq;
-            EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler2;
+            EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler = qmnrq;
+            EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler2;
             do
             {
                 eventHandler2 = eventHandler;
-                EventHandler<dkkfz<Tuple<atzyw, long>>>? eventHandler3 = (EventHandler<dkkfz<Tuple<atzyw, long>>>)Delegate.Remove(eventHandler2, value);
+                EventHandler<ValueEventArgs<Tuple<atzyw, long>>>? eventHandler3 = (EventHandler<ValueEventArgs<Tuple<atzyw, long>>>)Delegate.Remove(eventHandler2, value);
                 eventHandler = Interlocked.CompareExchange(ref qmnrq, eventHandler3, eventHandler2);
             }
             while ((object)eventHandler != eventHandler2);

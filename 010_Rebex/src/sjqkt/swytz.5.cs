@@ -13,9 +13,9 @@ namespace sjqkt
         /// null check and the call cannot cause a NullReferenceException. The other raise methods
         /// follow the same rule.
         /// </summary>
-        protected virtual void ngdot(dkkfz<Tuple<atzyw, atzyw>> args)
+        protected virtual void ngdot(ValueEventArgs<Tuple<atzyw, atzyw>> args)
         {
-            EventHandler<dkkfz<Tuple<atzyw, atzyw>>> handler = jssop;
+            EventHandler<ValueEventArgs<Tuple<atzyw, atzyw>>> handler = jssop;
             if (handler != null)
             {
                 handler(this, args);
@@ -44,18 +44,18 @@ namespace sjqkt
             }
         }
 
-        protected virtual void lxgwd(dkkfz<Tuple<atzyw, string, object>> args)
+        protected virtual void lxgwd(ValueEventArgs<Tuple<atzyw, string, object>> args)
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object>>> handler = ahatz;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object>>> handler = ahatz;
             if (handler != null)
             {
                 handler(this, args);
             }
         }
 
-        protected virtual void tbkee(dkkfz<Tuple<atzyw, string, object>> args)
+        protected virtual void tbkee(ValueEventArgs<Tuple<atzyw, string, object>> args)
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object>>> handler = wujwd;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object>>> handler = wujwd;
             if (handler != null)
             {
                 handler(this, args);
@@ -71,18 +71,18 @@ namespace sjqkt
             }
         }
 
-        protected virtual void gqnwt(dkkfz<Tuple<atzyw, string, object>> args)
+        protected virtual void gqnwt(ValueEventArgs<Tuple<atzyw, string, object>> args)
         {
-            EventHandler<dkkfz<Tuple<atzyw, string, object>>> handler = pessf;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string, object>>> handler = pessf;
             if (handler != null)
             {
                 handler(this, args);
             }
         }
 
-        protected virtual void ksnba(dkkfz<Tuple<atzyw, string>> args)
+        protected virtual void ksnba(ValueEventArgs<Tuple<atzyw, string>> args)
         {
-            EventHandler<dkkfz<Tuple<atzyw, string>>> handler = bavqw;
+            EventHandler<ValueEventArgs<Tuple<atzyw, string>>> handler = bavqw;
             if (handler != null)
             {
                 handler(this, args);
@@ -111,9 +111,9 @@ namespace sjqkt
             }
         }
 
-        protected virtual void ubuhx(dkkfz<Tuple<atzyw, NodeTimeInfo>> args)
+        protected virtual void ubuhx(ValueEventArgs<Tuple<atzyw, NodeTimeInfo>> args)
         {
-            EventHandler<dkkfz<Tuple<atzyw, NodeTimeInfo>>> handler = ljvfy;
+            EventHandler<ValueEventArgs<Tuple<atzyw, NodeTimeInfo>>> handler = ljvfy;
             if (handler != null)
             {
                 handler(this, args);
@@ -129,9 +129,9 @@ namespace sjqkt
             }
         }
 
-        protected virtual void hyuet(dkkfz<Tuple<atzyw, NodeTimeInfo>> args)
+        protected virtual void hyuet(ValueEventArgs<Tuple<atzyw, NodeTimeInfo>> args)
         {
-            EventHandler<dkkfz<Tuple<atzyw, NodeTimeInfo>>> handler = fouxm;
+            EventHandler<ValueEventArgs<Tuple<atzyw, NodeTimeInfo>>> handler = fouxm;
             if (handler != null)
             {
                 handler(this, args);
@@ -1156,10 +1156,10 @@ namespace sjqkt
             private const string UnknownErrorMessage = "Unknown error";
 
             public static jwcbk<TPreview, TSurrogate, TComplete, TResult> aunee<TPreview, TSurrogate, TComplete, TResult>(
-                TResult result, Action before, vwgpy<TPreview> preview, Func<TPreview, dkkfz<TSurrogate>> toSurrogate,
-                Func<dkkfz<TSurrogate>, TResult> fromSurrogate, Func<TResult, dkkfz<TComplete>> toComplete,
-                Func<dkkfz<TComplete>, TResult> fromComplete, Action<vwgpy<TPreview>> raisePreview,
-                Action<dkkfz<TSurrogate>> raiseSurrogate, Action<dkkfz<TComplete>> raiseComplete, Func<TResult, TResult> outOfChain,
+                TResult result, Action before, vwgpy<TPreview> preview, Func<TPreview, ValueEventArgs<TSurrogate>> toSurrogate,
+                Func<ValueEventArgs<TSurrogate>, TResult> fromSurrogate, Func<TResult, ValueEventArgs<TComplete>> toComplete,
+                Func<ValueEventArgs<TComplete>, TResult> fromComplete, Action<vwgpy<TPreview>> raisePreview,
+                Action<ValueEventArgs<TSurrogate>> raiseSurrogate, Action<ValueEventArgs<TComplete>> raiseComplete, Func<TResult, TResult> outOfChain,
                 Func<bool> usePreview = null)
             {
                 return new jwcbk<TPreview, TSurrogate, TComplete, TResult>(result, before, preview, toSurrogate, fromSurrogate,
@@ -1215,13 +1215,13 @@ namespace sjqkt
             private T3               jpgis;
             private Action           baxdx;
             private vwgpy<T0>        nixeo;
-            private Func<T0, dkkfz<T1>> imyyp;
-            private Func<dkkfz<T1>, T3> xvfco;
-            private Func<T3, dkkfz<T2>> valuh;
-            private Func<dkkfz<T2>, T3> sonwf;
+            private Func<T0, ValueEventArgs<T1>> imyyp;
+            private Func<ValueEventArgs<T1>, T3> xvfco;
+            private Func<T3, ValueEventArgs<T2>> valuh;
+            private Func<ValueEventArgs<T2>, T3> sonwf;
             private Action<vwgpy<T0>>   ofqmq;
-            private Action<dkkfz<T1>>   iazmk;
-            private Action<dkkfz<T2>>   dinod;
+            private Action<ValueEventArgs<T1>>   iazmk;
+            private Action<ValueEventArgs<T2>>   dinod;
             private Func<T3, T3>        jtouo;
         }
     }

@@ -12,13 +12,13 @@ public jwcbk(
 T3 defaultResult,
 System.Action prepare,
 vwgpy<T0> request,
-System.Func<T0, dkkfz<T1>> createBeforeArgs,
-System.Func<dkkfz<T1>, T3> getBeforeResult,
-System.Func<T3, dkkfz<T2>> createAfterArgs,
-System.Func<dkkfz<T2>, T3> getAfterResult,
+System.Func<T0, ValueEventArgs<T1>> createBeforeArgs,
+System.Func<ValueEventArgs<T1>, T3> getBeforeResult,
+System.Func<T3, ValueEventArgs<T2>> createAfterArgs,
+System.Func<ValueEventArgs<T2>, T3> getAfterResult,
 System.Action<vwgpy<T0>> raiseStarting,
-System.Action<dkkfz<T1>> raiseBefore,
-System.Action<dkkfz<T2>> raiseAfter,
+System.Action<ValueEventArgs<T1>> raiseBefore,
+System.Action<ValueEventArgs<T2>> raiseAfter,
 System.Func<T3, T3> execute,
 System.Func<bool> shouldDefer = null)
 {
@@ -61,25 +61,25 @@ get { return nixeo; }
 private set { nixeo = value; }
 }
 
-public System.Func<T0, dkkfz<T1>> CreateBeforeArgs
+public System.Func<T0, ValueEventArgs<T1>> CreateBeforeArgs
 {
 get { return imyyp; }
 private set { imyyp = value; }
 }
 
-public System.Func<dkkfz<T1>, T3> GetBeforeResult
+public System.Func<ValueEventArgs<T1>, T3> GetBeforeResult
 {
 get { return xvfco; }
 private set { xvfco = value; }
 }
 
-public System.Func<T3, dkkfz<T2>> CreateAfterArgs
+public System.Func<T3, ValueEventArgs<T2>> CreateAfterArgs
 {
 get { return valuh; }
 private set { valuh = value; }
 }
 
-public System.Func<dkkfz<T2>, T3> GetAfterResult
+public System.Func<ValueEventArgs<T2>, T3> GetAfterResult
 {
 get { return sonwf; }
 private set { sonwf = value; }
@@ -91,13 +91,13 @@ get { return ofqmq; }
 private set { ofqmq = value; }
 }
 
-public System.Action<dkkfz<T1>> RaiseBefore
+public System.Action<ValueEventArgs<T1>> RaiseBefore
 {
 get { return iazmk; }
 private set { iazmk = value; }
 }
 
-public System.Action<dkkfz<T2>> RaiseAfter
+public System.Action<ValueEventArgs<T2>> RaiseAfter
 {
 get { return dinod; }
 private set { dinod = value; }
@@ -150,13 +150,13 @@ throw new FileSystemOperationCanceledException(prjzb);
 }
 }
 
-dkkfz<T1> beforeArgs = CreateBeforeArgs(request.irjol);
+ValueEventArgs<T1> beforeArgs = CreateBeforeArgs(request.irjol);
 // Before is raised even when raiseEvents is false; only Starting and After depend on it.
 RaiseBefore(beforeArgs);
-// When beforeArgs.uzryh is set, the Before handler's result is used and Execute is skipped;
+// When beforeArgs.IsChanged is set, the Before handler's result is used and Execute is skipped;
 // otherwise Execute receives DefaultResult.
-result = beforeArgs.uzryh ? GetBeforeResult(beforeArgs) : Execute(result);
-dkkfz<T2> afterArgs = CreateAfterArgs(result);
+result = beforeArgs.IsChanged ? GetBeforeResult(beforeArgs) : Execute(result);
+ValueEventArgs<T2> afterArgs = CreateAfterArgs(result);
 if (raiseEvents)
 {
 RaiseAfter(afterArgs);

@@ -149,20 +149,20 @@ namespace sjqkt
 
 		public event EventHandler<vwgpy<object>> oeaso;
 
-		public event EventHandler<dkkfz<jmdqe>> agjkd;
+		public event EventHandler<ValueEventArgs<jmdqe>> agjkd;
 
-		public event EventHandler<dkkfz<jmdqe>> rwlid;
+		public event EventHandler<ValueEventArgs<jmdqe>> rwlid;
 
 		public event EventHandler<vwgpy<IEnumerable<kpyfk>>> asbfk;
 
-		public event EventHandler<dkkfz<Tuple<IEnumerable<kpyfk>, IEnumerable<atzyw>>>> ajxvg;
+		public event EventHandler<ValueEventArgs<Tuple<IEnumerable<kpyfk>, IEnumerable<atzyw>>>> ajxvg;
 
-		public event EventHandler<dkkfz<Tuple<IEnumerable<kpyfk>, IEnumerable<atzyw>>>> taqpt;
+		public event EventHandler<ValueEventArgs<Tuple<IEnumerable<kpyfk>, IEnumerable<atzyw>>>> taqpt;
 
 		public event EventHandler<vwgpy<kpyfk>> gzcqp;
 
-		public event EventHandler<dkkfz<Tuple<kpyfk, atzyw>>> hpena;
+		public event EventHandler<ValueEventArgs<Tuple<kpyfk, atzyw>>> hpena;
 
-		public event EventHandler<dkkfz<Tuple<kpyfk, atzyw>>> eoyzj;
+		public event EventHandler<ValueEventArgs<Tuple<kpyfk, atzyw>>> eoyzj;
 	}
 }
