@@ -7,18 +7,18 @@ namespace sjqkt
 	/// <summary>
 	/// Disposable object with count and state operations.
 	/// </summary>
-	internal interface hblaz : IDisposable
+	internal interface IRecursionBreaker : IDisposable
 	{
-		void ilpeo();
+		void Leave();
 
-		void cjorr(string value);
+		void ThrowIfRecursive(string value);
 
-		bool zdtoj();
+		bool IsRecursive();
 
-		int xgema();
+		int GetDepth();
 
-		void pbhft();
+		void Enter();
 
-		void pwauo();
+		void ThrowIfRecursive();
 	}
 }

@@ -24,7 +24,7 @@ namespace sjqkt
         /// Tracks call depth for one guarded function; depth 1 is the outermost call and anything
         /// deeper counts as recursion.
         /// </summary>
-        private class RecursionBreaker<T0, T1> : oxnjj<T0, T1>, hblaz, IDisposable
+        private class RecursionBreaker<T0, T1> : oxnjj<T0, T1>, IRecursionBreaker, IDisposable
         {
             private const int depthNone = 0;
 
@@ -38,11 +38,11 @@ namespace sjqkt
 
             public RecursionBreaker(Func<T0, T1> breakFunc)
             {
-                // Without a break function, recursion throws through pwauo instead of returning a
+                // Without a break function, recursion throws through ThrowIfRecursive instead of returning a
                 // value.
                 Func<T0, T1> func = breakFunc ?? (arg =>
                 {
-                    this.pwauo();
+                    this.ThrowIfRecursive();
                     return default(T1);
                 });
                 // Assigns a static shared by every breaker of the same type pair; it always
@@ -59,17 +59,17 @@ namespace sjqkt
             {
             }
 
-            public void pbhft()
+            public void Enter()
             {
                 this.depth++;
             }
 
-            public void ilpeo()
+            public void Leave()
             {
                 this.depth--;
             }
 
-            public int xgema()
+            public int GetDepth()
             {
                 return this.depth;
             }
@@ -78,25 +78,25 @@ namespace sjqkt
             {
                 // Only a nested call (depth above 1) runs the break function; the outermost call
                 // gets a not-handled result so the real function runs.
-                if (this.zdtoj())
+                if (this.IsRecursive())
                     return this.guardedFunc(arg);
                 return RecursionBreaker<T0, T1>.passThrough(arg);
             }
 
-            public void pwauo()
+            public void ThrowIfRecursive()
             {
-                this.cjorr(string.Empty);
+                this.ThrowIfRecursive(string.Empty);
             }
 
-            public void cjorr(string message)
+            public void ThrowIfRecursive(string message)
             {
                 string text = message ?? string.Empty;
                 // Throws only when nested, so calling this at depth 0 or 1 does nothing.
-                if (this.zdtoj())
+                if (this.IsRecursive())
                     throw new Rebex.IO.FileSystem.FileSystemUnboundedRecursiveCallException(text);
             }
 
-            public bool zdtoj()
+            public bool IsRecursive()
             {
                 return this.depth > 1;
             }

@@ -7,7 +7,7 @@ namespace sjqkt
 	/// <summary>
 	/// Adds keyed lookup returning items for a key.
 	/// </summary>
-	internal interface oxnjj<TKey, TItem> : hblaz, IDisposable
+	internal interface oxnjj<TKey, TItem> : IRecursionBreaker, IDisposable
 	{
 		nnjrz<TItem> jzlng(TKey key);
 	}

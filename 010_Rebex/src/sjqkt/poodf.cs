@@ -123,8 +123,8 @@ namespace sjqkt
                 throw new ArgumentNullException("breaker");
             // Depth is never decremented on this path; removing the breaker from storage is what
             // resets it for later top-level calls.
-            breaker.pbhft();
-            nested = breaker.zdtoj();
+            breaker.Enter();
+            nested = breaker.IsRecursive();
             nnjrz<TR> outcome = breaker.jzlng(arg);
             if (outcome.lgbdl)
             {

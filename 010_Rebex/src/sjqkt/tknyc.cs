@@ -11,14 +11,14 @@ namespace sjqkt
     {
         private readonly jqvgi breakerFactory;
 
-        private ConcurrentDictionary<object, hblaz> breakers;
+        private ConcurrentDictionary<object, IRecursionBreaker> breakers;
 
         public tknyc(jqvgi recursionBreakerFactory)
         {
             if (recursionBreakerFactory == null)
                 throw new ArgumentNullException("recursionBreakerFactory");
             this.breakerFactory = recursionBreakerFactory;
-            this.breakers = new ConcurrentDictionary<object, hblaz>();
+            this.breakers = new ConcurrentDictionary<object, IRecursionBreaker>();
         }
 
         public oxnjj<TA, TR> afhyx<TA, TR>(object breakerKey)
@@ -47,7 +47,7 @@ namespace sjqkt
             oxnjj<TA, TR> created = this.breakerFactory.mqgqa(breakRecursionFunc);
             // Check-then-add is not atomic: two racing callers may each create a breaker, and the
             // loser's TryAdd fails so it returns an unstored instance with its own depth.
-            this.breakers.TryAdd(breakerKey, (hblaz)created);
+            this.breakers.TryAdd(breakerKey, (IRecursionBreaker)created);
             return created;
         }
 
@@ -58,7 +58,7 @@ namespace sjqkt
 
         public void Dispose()
         {
-            ConcurrentDictionary<object, hblaz> local = this.breakers;
+            ConcurrentDictionary<object, IRecursionBreaker> local = this.breakers;
             // Clearing the field first makes later use fail instead of touching a cleared map; a
             // second Dispose is a no-op.
             this.breakers = null;
