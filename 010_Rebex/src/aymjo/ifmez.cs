@@ -8,7 +8,7 @@ namespace aymjo
 	/// <summary>
 	/// Helper collection for storing event delegates.
 	/// </summary>
-	internal class ifmez : IDisposable
+	internal class EventHandlerRegistrar : IDisposable
     {
 		/// <summary>
 		/// One combined multicast delegate per key; a key with no handlers left may keep a null
@@ -17,9 +17,9 @@ namespace aymjo
 		private readonly ConcurrentDictionary<object, Delegate> handlers;
 
 		/// <summary>
-		/// Initializes a new instance of the <see cref="ifmez"/> class.
+		/// Initializes a new instance of the <see cref="EventHandlerRegistrar"/> class.
 		/// </summary>
-		public ifmez()
+		public EventHandlerRegistrar()
         {
 		    handlers = new ConcurrentDictionary<object, Delegate>();
         }
@@ -34,7 +34,7 @@ namespace aymjo
 		/// Store the handler so that it can be retrieved later on.
 		/// It's not an actual C# event, it's just a helper to emulate the event behavior.
 		/// </summary>
-		public void flgca(
+		public void Register(
 			object eventKey,
 			Delegate addHandler,
 		    Action onStartedHandling = null)
@@ -57,7 +57,7 @@ namespace aymjo
 		/// Removes a stored event handler.
 		/// It's not an actual C# event, it's just a helper to emulate the event behavior.
 		/// </summary>
-		public void vlamx(object eventKey, Delegate removeHandler, Action onStoppedHandling = null)
+		public void Unregister(object eventKey, Delegate removeHandler, Action onStoppedHandling = null)
         {
 			if (onStoppedHandling == null)
 				onStoppedHandling = () => { };
@@ -77,7 +77,7 @@ namespace aymjo
 		/// Get stored event handler.
 		/// Read-only.
 		/// </summary>
-		public THandler uulcx<THandler>(object eventKey)
+		public THandler GetHandler<THandler>(object eventKey)
 			where THandler : class
 		{
 			if (eventKey == null)
@@ -89,7 +89,7 @@ namespace aymjo
 		}
 
 		// Copies the collection to build a snapshot.
-		public IEnumerable<KeyValuePair<object, Delegate>> nakzm()
+		public IEnumerable<KeyValuePair<object, Delegate>> GetAll()
         {
 		    // Returns an array copy, so callers can enumerate while other threads add or remove.
 		    return handlers.ToArray();
@@ -110,8 +110,7 @@ namespace aymjo
 				// first.
 				isFirst = existingValue == null;
 				// ReSharper disable once PossibleNullReferenceException
-				var combinedValue = Delegate.Combine(existingValue, handler);
-				return combinedValue;
+				return Delegate.Combine(existingValue, handler);
 			});
 
 			return isFirst;

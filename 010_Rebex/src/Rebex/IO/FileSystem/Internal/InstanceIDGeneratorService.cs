@@ -63,8 +63,7 @@ namespace Rebex.IO.FileSystem.Internal
 		{
 			// Interlocked keeps type IDs distinct when generators are created on several threads
 			// at once; the first ID is 1 because the field starts at 0.
-			var id = System.Threading.Interlocked.Increment(ref lastTypeID);
-			return id;
+			return System.Threading.Interlocked.Increment(ref lastTypeID);
 		}
 
 		private abstract class IDGenerator
@@ -101,8 +100,7 @@ namespace Rebex.IO.FileSystem.Internal
 				var index = this.NextIndex();
 				// For example, the third instance of the second type seen, named Folder, gets
 				// "Folder_2_3".
-				var id = String.Format(IDFormat, typeName, this.typeID, index);
-				return id;
+				return String.Format(IDFormat, typeName, this.typeID, index);
 			}
 
 			/// <summary>
