@@ -29,7 +29,7 @@ namespace aymjo
 
 		private bool disposed;
 
-		private ifmez handlers;
+		private EventHandlerRegistrar handlers;
 
 		private cuxuu backingNode;
 
@@ -496,7 +496,7 @@ namespace aymjo
 				// The handler is stored first so that layers attached later get it through
 				// AttachHandlers. It is then added directly to each layer that is current now. The
 				// same pattern applies to every event below.
-				handlers.flgca(tzeiu.wkarm, value, null);
+				handlers.Register(tzeiu.wkarm, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.adidk += value;
@@ -506,7 +506,7 @@ namespace aymjo
 			{
 				// Removal mirrors add. The handler is taken out of the store, so future layers
 				// will not get it, and it is also removed from each current layer.
-				handlers.vlamx(tzeiu.wkarm, value, null);
+				handlers.Unregister(tzeiu.wkarm, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.adidk -= value;
@@ -518,7 +518,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.ctvwx, value, null);
+				handlers.Register(tzeiu.ctvwx, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.flgxz += value;
@@ -526,7 +526,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.ctvwx, value, null);
+				handlers.Unregister(tzeiu.ctvwx, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.flgxz -= value;
@@ -538,7 +538,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.uvlmu, value, null);
+				handlers.Register(tzeiu.uvlmu, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.avzsv += value;
@@ -546,7 +546,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.uvlmu, value, null);
+				handlers.Unregister(tzeiu.uvlmu, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.avzsv -= value;
@@ -558,7 +558,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.adeuo, value, null);
+				handlers.Register(tzeiu.adeuo, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.yvtsw += value;
@@ -566,7 +566,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.adeuo, value, null);
+				handlers.Unregister(tzeiu.adeuo, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.yvtsw -= value;
@@ -578,7 +578,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.tmxnk, value, null);
+				handlers.Register(tzeiu.tmxnk, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.bzcwc += value;
@@ -586,7 +586,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.tmxnk, value, null);
+				handlers.Unregister(tzeiu.tmxnk, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.bzcwc -= value;
@@ -598,7 +598,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.jguzv, value, null);
+				handlers.Register(tzeiu.jguzv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.slmvd += value;
@@ -606,7 +606,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.jguzv, value, null);
+				handlers.Unregister(tzeiu.jguzv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.slmvd -= value;
@@ -618,7 +618,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.eldbu, value, null);
+				handlers.Register(tzeiu.eldbu, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.xlxzh += value;
@@ -626,7 +626,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.eldbu, value, null);
+				handlers.Unregister(tzeiu.eldbu, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.xlxzh -= value;
@@ -638,7 +638,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.tmxnk, value, null);
+				handlers.Register(tzeiu.tmxnk, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.rmnla += value;
@@ -646,7 +646,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.tmxnk, value, null);
+				handlers.Unregister(tzeiu.tmxnk, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.rmnla -= value;
@@ -658,7 +658,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.jguzv, value, null);
+				handlers.Register(tzeiu.jguzv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.mvmrq += value;
@@ -666,7 +666,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.jguzv, value, null);
+				handlers.Unregister(tzeiu.jguzv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.mvmrq -= value;
@@ -678,7 +678,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.guash, value, null);
+				handlers.Register(tzeiu.guash, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.nbqjv += value;
@@ -686,7 +686,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.guash, value, null);
+				handlers.Unregister(tzeiu.guash, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.nbqjv -= value;
@@ -698,7 +698,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.dzupe, value, null);
+				handlers.Register(tzeiu.dzupe, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.uevzn += value;
@@ -706,7 +706,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.dzupe, value, null);
+				handlers.Unregister(tzeiu.dzupe, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.uevzn -= value;
@@ -718,7 +718,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.rdrui, value, null);
+				handlers.Register(tzeiu.rdrui, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jguix += value;
@@ -726,7 +726,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.rdrui, value, null);
+				handlers.Unregister(tzeiu.rdrui, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jguix -= value;
@@ -738,7 +738,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.ioyac, value, null);
+				handlers.Register(tzeiu.ioyac, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jjapw += value;
@@ -746,7 +746,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.ioyac, value, null);
+				handlers.Unregister(tzeiu.ioyac, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jjapw -= value;
@@ -758,7 +758,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.wlrhx, value, null);
+				handlers.Register(tzeiu.wlrhx, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.csspi += value;
@@ -766,7 +766,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.wlrhx, value, null);
+				handlers.Unregister(tzeiu.wlrhx, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.csspi -= value;
@@ -778,7 +778,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.tcvun, value, null);
+				handlers.Register(tzeiu.tcvun, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.fhyep += value;
@@ -786,7 +786,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.tcvun, value, null);
+				handlers.Unregister(tzeiu.tcvun, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.fhyep -= value;
@@ -798,7 +798,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.nwdjx, value, null);
+				handlers.Register(tzeiu.nwdjx, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ijhxb += value;
@@ -806,7 +806,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.nwdjx, value, null);
+				handlers.Unregister(tzeiu.nwdjx, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ijhxb -= value;
@@ -818,7 +818,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.cpoyi, value, null);
+				handlers.Register(tzeiu.cpoyi, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.nbhha += value;
@@ -826,7 +826,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.cpoyi, value, null);
+				handlers.Unregister(tzeiu.cpoyi, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.nbhha -= value;
@@ -838,7 +838,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.fqdms, value, null);
+				handlers.Register(tzeiu.fqdms, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ilvwk += value;
@@ -846,7 +846,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.fqdms, value, null);
+				handlers.Unregister(tzeiu.fqdms, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ilvwk -= value;
@@ -858,7 +858,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.jmjsa, value, null);
+				handlers.Register(tzeiu.jmjsa, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ocxpn += value;
@@ -866,7 +866,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.jmjsa, value, null);
+				handlers.Unregister(tzeiu.jmjsa, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ocxpn -= value;
@@ -878,7 +878,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.woypd, value, null);
+				handlers.Register(tzeiu.woypd, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.glhhp += value;
@@ -886,7 +886,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.woypd, value, null);
+				handlers.Unregister(tzeiu.woypd, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.glhhp -= value;
@@ -898,7 +898,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.azngn, value, null);
+				handlers.Register(tzeiu.azngn, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.qerkf += value;
@@ -906,7 +906,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.azngn, value, null);
+				handlers.Unregister(tzeiu.azngn, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.qerkf -= value;
@@ -918,7 +918,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.xvczp, value, null);
+				handlers.Register(tzeiu.xvczp, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.cwwqe += value;
@@ -926,7 +926,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.xvczp, value, null);
+				handlers.Unregister(tzeiu.xvczp, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.cwwqe -= value;
@@ -938,7 +938,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.ctpxo, value, null);
+				handlers.Register(tzeiu.ctpxo, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.gdzyh += value;
@@ -946,7 +946,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.ctpxo, value, null);
+				handlers.Unregister(tzeiu.ctpxo, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.gdzyh -= value;
@@ -958,7 +958,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.yrjvv, value, null);
+				handlers.Register(tzeiu.yrjvv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.eepob += value;
@@ -966,7 +966,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.yrjvv, value, null);
+				handlers.Unregister(tzeiu.yrjvv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.eepob -= value;
@@ -978,7 +978,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.vybdt, value, null);
+				handlers.Register(tzeiu.vybdt, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ziplv += value;
@@ -986,7 +986,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.vybdt, value, null);
+				handlers.Unregister(tzeiu.vybdt, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ziplv -= value;
@@ -998,7 +998,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.umfzd, value, null);
+				handlers.Register(tzeiu.umfzd, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.lolkh += value;
@@ -1006,7 +1006,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.umfzd, value, null);
+				handlers.Unregister(tzeiu.umfzd, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.lolkh -= value;
@@ -1018,7 +1018,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.bmyyu, value, null);
+				handlers.Register(tzeiu.bmyyu, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.sldet += value;
@@ -1026,7 +1026,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.bmyyu, value, null);
+				handlers.Unregister(tzeiu.bmyyu, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.sldet -= value;
@@ -1038,7 +1038,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.gsoff, value, null);
+				handlers.Register(tzeiu.gsoff, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.hoiyg += value;
@@ -1046,7 +1046,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.gsoff, value, null);
+				handlers.Unregister(tzeiu.gsoff, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.hoiyg -= value;
@@ -1058,7 +1058,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.rjrcv, value, null);
+				handlers.Register(tzeiu.rjrcv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.dumra += value;
@@ -1066,7 +1066,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.rjrcv, value, null);
+				handlers.Unregister(tzeiu.rjrcv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.dumra -= value;
@@ -1078,7 +1078,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.zrxrk, value, null);
+				handlers.Register(tzeiu.zrxrk, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.gdcec += value;
@@ -1086,7 +1086,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.zrxrk, value, null);
+				handlers.Unregister(tzeiu.zrxrk, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.gdcec -= value;
@@ -1098,7 +1098,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.eshij, value, null);
+				handlers.Register(tzeiu.eshij, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.vgvug += value;
@@ -1106,7 +1106,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.eshij, value, null);
+				handlers.Unregister(tzeiu.eshij, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.vgvug -= value;
@@ -1118,7 +1118,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.ilczn, value, null);
+				handlers.Register(tzeiu.ilczn, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.rkimg += value;
@@ -1126,7 +1126,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.ilczn, value, null);
+				handlers.Unregister(tzeiu.ilczn, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.rkimg -= value;
@@ -1138,7 +1138,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.cnnfb, value, null);
+				handlers.Register(tzeiu.cnnfb, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.eaqeg += value;
@@ -1146,7 +1146,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.cnnfb, value, null);
+				handlers.Unregister(tzeiu.cnnfb, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.eaqeg -= value;
@@ -1158,7 +1158,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.hsusg, value, null);
+				handlers.Register(tzeiu.hsusg, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.uqvzn += value;
@@ -1166,7 +1166,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.hsusg, value, null);
+				handlers.Unregister(tzeiu.hsusg, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.uqvzn -= value;
@@ -1178,7 +1178,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.ubjfr, value, null);
+				handlers.Register(tzeiu.ubjfr, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.tbqvp += value;
@@ -1186,7 +1186,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.ubjfr, value, null);
+				handlers.Unregister(tzeiu.ubjfr, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.tbqvp -= value;
@@ -1198,7 +1198,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.ixlbm, value, null);
+				handlers.Register(tzeiu.ixlbm, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.uuqar += value;
@@ -1206,7 +1206,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.ixlbm, value, null);
+				handlers.Unregister(tzeiu.ixlbm, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.uuqar -= value;
@@ -1218,7 +1218,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.uoenv, value, null);
+				handlers.Register(tzeiu.uoenv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.wtrjh += value;
@@ -1226,7 +1226,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.uoenv, value, null);
+				handlers.Unregister(tzeiu.uoenv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.wtrjh -= value;
@@ -1238,7 +1238,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.bixrs, value, null);
+				handlers.Register(tzeiu.bixrs, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.nisht += value;
@@ -1246,7 +1246,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.bixrs, value, null);
+				handlers.Unregister(tzeiu.bixrs, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.nisht -= value;
@@ -1258,7 +1258,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.vqflb, value, null);
+				handlers.Register(tzeiu.vqflb, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jsxcf += value;
@@ -1266,7 +1266,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.vqflb, value, null);
+				handlers.Unregister(tzeiu.vqflb, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jsxcf -= value;
@@ -1278,7 +1278,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.blutn, value, null);
+				handlers.Register(tzeiu.blutn, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.iuybd += value;
@@ -1286,7 +1286,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.blutn, value, null);
+				handlers.Unregister(tzeiu.blutn, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.iuybd -= value;
@@ -1298,7 +1298,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.xnhey, value, null);
+				handlers.Register(tzeiu.xnhey, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.cyaga += value;
@@ -1306,7 +1306,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.xnhey, value, null);
+				handlers.Unregister(tzeiu.xnhey, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.cyaga -= value;
@@ -1318,7 +1318,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.yalmn, value, null);
+				handlers.Register(tzeiu.yalmn, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.krhen += value;
@@ -1326,7 +1326,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.yalmn, value, null);
+				handlers.Unregister(tzeiu.yalmn, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.krhen -= value;
@@ -1338,7 +1338,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.uxcbt, value, null);
+				handlers.Register(tzeiu.uxcbt, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.syuqr += value;
@@ -1346,7 +1346,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.uxcbt, value, null);
+				handlers.Unregister(tzeiu.uxcbt, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.syuqr -= value;
@@ -1358,7 +1358,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.lvaov, value, null);
+				handlers.Register(tzeiu.lvaov, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ttatu += value;
@@ -1366,7 +1366,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.lvaov, value, null);
+				handlers.Unregister(tzeiu.lvaov, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.ttatu -= value;
@@ -1378,7 +1378,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.rheqc, value, null);
+				handlers.Register(tzeiu.rheqc, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.nrqsq += value;
@@ -1386,7 +1386,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.rheqc, value, null);
+				handlers.Unregister(tzeiu.rheqc, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.nrqsq -= value;
@@ -1398,7 +1398,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.oroun, value, null);
+				handlers.Register(tzeiu.oroun, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jkizi += value;
@@ -1406,7 +1406,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.oroun, value, null);
+				handlers.Unregister(tzeiu.oroun, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jkizi -= value;
@@ -1418,7 +1418,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.gtfzm, value, null);
+				handlers.Register(tzeiu.gtfzm, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.szbit += value;
@@ -1426,7 +1426,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.gtfzm, value, null);
+				handlers.Unregister(tzeiu.gtfzm, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.szbit -= value;
@@ -1438,7 +1438,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.krtht, value, null);
+				handlers.Register(tzeiu.krtht, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.yhlyd += value;
@@ -1446,7 +1446,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.krtht, value, null);
+				handlers.Unregister(tzeiu.krtht, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.yhlyd -= value;
@@ -1458,7 +1458,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.pqyda, value, null);
+				handlers.Register(tzeiu.pqyda, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.oqmxm += value;
@@ -1466,7 +1466,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.pqyda, value, null);
+				handlers.Unregister(tzeiu.pqyda, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.oqmxm -= value;
@@ -1478,7 +1478,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.etnyz, value, null);
+				handlers.Register(tzeiu.etnyz, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.qjnbw += value;
@@ -1486,7 +1486,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.etnyz, value, null);
+				handlers.Unregister(tzeiu.etnyz, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.qjnbw -= value;
@@ -1498,7 +1498,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.ujupf, value, null);
+				handlers.Register(tzeiu.ujupf, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.xyxnd += value;
@@ -1506,7 +1506,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.ujupf, value, null);
+				handlers.Unregister(tzeiu.ujupf, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.xyxnd -= value;
@@ -1518,7 +1518,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.usqxr, value, null);
+				handlers.Register(tzeiu.usqxr, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.avwfm += value;
@@ -1526,7 +1526,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.usqxr, value, null);
+				handlers.Unregister(tzeiu.usqxr, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.avwfm -= value;
@@ -1538,7 +1538,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.pnxwa, value, null);
+				handlers.Register(tzeiu.pnxwa, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jipdk += value;
@@ -1546,7 +1546,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.pnxwa, value, null);
+				handlers.Unregister(tzeiu.pnxwa, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.jipdk -= value;
@@ -1558,7 +1558,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.anptv, value, null);
+				handlers.Register(tzeiu.anptv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.dafhr += value;
@@ -1566,7 +1566,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.anptv, value, null);
+				handlers.Unregister(tzeiu.anptv, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.dafhr -= value;
@@ -1578,7 +1578,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.zihsh, value, null);
+				handlers.Register(tzeiu.zihsh, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.scktq += value;
@@ -1586,7 +1586,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.zihsh, value, null);
+				handlers.Unregister(tzeiu.zihsh, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.scktq -= value;
@@ -1598,7 +1598,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.bmuwu, value, null);
+				handlers.Register(tzeiu.bmuwu, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.fctgd += value;
@@ -1606,7 +1606,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.bmuwu, value, null);
+				handlers.Unregister(tzeiu.bmuwu, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.fctgd -= value;
@@ -1618,7 +1618,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.qcpke, value, null);
+				handlers.Register(tzeiu.qcpke, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.htmbn += value;
@@ -1626,7 +1626,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.qcpke, value, null);
+				handlers.Unregister(tzeiu.qcpke, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.htmbn -= value;
@@ -1638,7 +1638,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.gupxx, value, null);
+				handlers.Register(tzeiu.gupxx, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.xjhel += value;
@@ -1646,7 +1646,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.gupxx, value, null);
+				handlers.Unregister(tzeiu.gupxx, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.xjhel -= value;
@@ -1658,7 +1658,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.wpqvb, value, null);
+				handlers.Register(tzeiu.wpqvb, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.oomjc += value;
@@ -1666,7 +1666,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.wpqvb, value, null);
+				handlers.Unregister(tzeiu.wpqvb, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.oomjc -= value;
@@ -1678,7 +1678,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.flgca(tzeiu.fghjs, value, null);
+				handlers.Register(tzeiu.fghjs, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.cqgoc += value;
@@ -1686,7 +1686,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.vlamx(tzeiu.fghjs, value, null);
+				handlers.Unregister(tzeiu.fghjs, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.cqgoc -= value;
@@ -1747,7 +1747,7 @@ namespace aymjo
 			resolverHolder = new qjcda<hhnbh>(null);
 			nameGenerator = new ixuxf();
 			layersHolder = new qjcda<IEnumerable<cuxuu>>(Enumerable.Empty<cuxuu>());
-			handlers = new ifmez();
+			handlers = new EventHandlerRegistrar();
 			disposed = false;
 		}
 
@@ -1804,7 +1804,7 @@ namespace aymjo
 			}
 			// Every handler registered so far is copied onto each new layer. A subscriber that
 			// joined before the layer existed still receives that layer's events.
-			IEnumerable<KeyValuePair<object, Delegate>> layerHandlersFrom = handlers.nakzm();
+			IEnumerable<KeyValuePair<object, Delegate>> layerHandlersFrom = handlers.GetAll();
 			Action<cuxuu> action = delegate(cuxuu layer)
 			{
 				dyvuy.kxdse(layer, layerHandlersFrom);
@@ -1821,7 +1821,7 @@ namespace aymjo
 			}
 			// The same full handler set is removed from each layer that left the resolver, so it
 			// stops raising into this root.
-			IEnumerable<KeyValuePair<object, Delegate>> layerHandlersFrom = handlers.nakzm();
+			IEnumerable<KeyValuePair<object, Delegate>> layerHandlersFrom = handlers.GetAll();
 			Action<cuxuu> action = delegate(cuxuu layer)
 			{
 				dyvuy.qkncv(layer, layerHandlersFrom);
