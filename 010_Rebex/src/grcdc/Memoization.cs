@@ -118,9 +118,9 @@ namespace grcdc
             nested = memo.sgwkz();
 
             var boxed = memo.mkbvy(arg);
-            if (boxed.dlohd)
+            if (boxed.Found)
             {
-                result = boxed.lypub;
+                result = boxed.Value;
                 return true;
             }
 

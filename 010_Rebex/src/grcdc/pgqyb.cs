@@ -8,12 +8,12 @@ namespace grcdc
 	{
 		public pgqyb(bool found, T value)
 		{
-			this.dlohd = found;
-			this.lypub = value;
+			this.Found = found;
+			this.Value = value;
 		}
 
-		public bool dlohd { get; }
+		public bool Found { get; }
 
-		public T lypub { get; }
+		public T Value { get; }
 	}
 }
