@@ -935,7 +935,7 @@ namespace grcdc
 			// arrays, so no argument lines are written.
 			for (int i = 0; i < array.Length; i++)
 			{
-				stringBuilder.Append(array[i].fjmrr);
+				stringBuilder.Append(array[i].Name);
 				stringBuilder.Append(k.z(2855));
 				grcdc.ktxjz.gxevb(stringBuilder, arguments[i]);
 				stringBuilder.AppendLine();

@@ -18,7 +18,7 @@ namespace grcdc {
 		/// <summary>
 		/// Gets the name of the item found in the folder.
 		/// </summary>
-		public string fjmrr {
+		public string Name {
 			get { return itemName; }
 		}
 
