@@ -18,12 +18,12 @@ namespace hqclv
             this.result = result;
         }
 
-        public bool hzdya
+        public bool HasResult
         {
             get { return this.hasResult; }
         }
 
-        public T jorjl
+        public T Result
         {
             get { return this.result; }
         }

@@ -2,21 +2,21 @@ namespace vfowy
 {
     using System;
 
-    internal class betsu<T> : EventArgs
+    internal class ValueEventArgs<T> : EventArgs
     {
         private T value;
         /// <summary>
-        /// Set by nkcir; never cleared once set.
+        /// Set by MarkChanged; never cleared once set.
         /// </summary>
         private bool changed;
 
-        public betsu(T value)
+        public ValueEventArgs(T value)
         {
             this.value = value;
-            this.fwepr = false;
+            this.IsChanged = false;
         }
 
-        public bool fwepr
+        public bool IsChanged
         {
             get
             { 
@@ -29,7 +29,7 @@ namespace vfowy
             }
         }
 
-        public T xkdws
+        public T Value
         {
             get
             { 
@@ -40,16 +40,16 @@ namespace vfowy
             set
             { 
                 this.value = value;
-                this.nkcir(); 
+                this.MarkChanged(); 
             }
         }
 
         /// <summary>
         /// Virtual, so subclasses can react when the value is replaced.
         /// </summary>
-        public virtual void nkcir()
+        public virtual void MarkChanged()
         {
-            this.fwepr = true;
+            this.IsChanged = true;
         }
     }
 }
