@@ -546,7 +546,7 @@ internal class ReadOnlyDecorator : ddich
     /// </summary>
     private void OnInnerNodeDeleting(object sender, nnlvb<ntvjs> e)
     {
-        if (this.behavior.IsNodeDeletionProhibited(e.yqwla.cysun))
+        if (this.behavior.IsNodeDeletionProhibited(e.Value.cysun))
         {
             // Reuses the common handler only to throw the read-only exception.
             this.OnInnerWriteAttempt(sender, e);
@@ -561,8 +561,8 @@ internal class ReadOnlyDecorator : ddich
     {
         // A node without a parent is always refused; otherwise the creation delegate decides using
         // the parent's path.
-        if (!(e.yqwla.sxsph == null)
-            && !this.behavior.IsNodeCreationProhibited(e.yqwla.sxsph.cysun, e.yqwla))
+        if (!(e.Value.sxsph == null)
+            && !this.behavior.IsNodeCreationProhibited(e.Value.sxsph.cysun, e.Value))
         {
             return;
         }
@@ -607,7 +607,7 @@ internal class ReadOnlyDecorator : ddich
     private void OnInnerContentWriting(object sender, nnlvb<nmnsq<ntvjs, NodeContent>> e)
     {
         // Checks the node's path together with the new content, like the direct write overloads.
-        if (this.behavior.IsContentWriteProhibited(e.yqwla.xabiw.cysun, e.yqwla.naawg))
+        if (this.behavior.IsContentWriteProhibited(e.Value.xabiw.cysun, e.Value.naawg))
         {
             this.OnInnerWriteAttempt(sender, e);
         }

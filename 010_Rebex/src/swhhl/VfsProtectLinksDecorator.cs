@@ -44,15 +44,15 @@ namespace swhhl {
 
         private void OnNodePairEvent(System.Object sender, zfupr<nmnsq<ntvjs, ntvjs>> e) {
             // For node pairs only xabiw is checked, so the other node of the pair may be a link.
-            ThrowIfLink(e.yqwla.xabiw);
+            ThrowIfLink(e.Value.xabiw);
         }
 
         private void OnNamedNodeEvent(System.Object sender, zfupr<nmnsq<String, ntvjs>> e) {
-            ThrowIfLink(e.yqwla.naawg);
+            ThrowIfLink(e.Value.naawg);
         }
 
         private void OnNodeEvent(System.Object sender, zfupr<ntvjs> e) {
-            ntvjs node = e.yqwla;
+            ntvjs node = e.Value;
             // A link node is let through when waolr.oiscy accepts it; every other link makes the
             // operation fail.
             if (node.tbypv && waolr.oiscy(node)) {

@@ -3,7 +3,7 @@ using System;
 namespace swhhl
 {
     /// <summary>
-    /// Event argument whose value can be replaced by a handler; toesu records whether that
+    /// Event argument whose value can be replaced by a handler; IsChanged records whether that
     /// happened.
     /// </summary>
     internal class nnlvb<T0> : EventArgs
@@ -15,20 +15,20 @@ namespace swhhl
         {
             this.currentValue = newValue;
             // A freshly built argument starts unchanged even though it holds a value.
-            this.toesu = false;
+            this.IsChanged = false;
         }
 
-        public bool toesu
+        public bool IsChanged
         { get { return this.isChanged; } private set { this.isChanged = value; } }
 
-        public T0 yqwla
+        public T0 Value
         {
             get
             { return currentValue; }
             set
             {
                 currentValue = value;
-                this.yryec();
+                this.MarkChanged();
             }
         }
         
@@ -36,9 +36,9 @@ namespace swhhl
         /// Virtual so derived arguments can mark the change differently; the setter calls it after
         /// storing the value.
         /// </summary>
-        public virtual void yryec()
+        public virtual void MarkChanged()
         {
-            this.toesu = true;
+            this.IsChanged = true;
         }
     }
 }

@@ -729,10 +729,10 @@ namespace swhhl
         static private void msjil(nnlvb<sghhr<ntvjs, Rebex.IO.FileSystem.NodeContentParameters, Rebex.IO.FileSystem.NodeContent>> p0)
         {
             // When izixi is set, it gets the qbboc node; with no izixi nothing happens.
-            if (p0.yqwla.izixi != null)
+            if (p0.Value.izixi != null)
             {
-                var node = p0.yqwla.qbboc;
-                p0.yqwla.izixi.bttxu(node);
+                var node = p0.Value.qbboc;
+                p0.Value.izixi.bttxu(node);
             }
         }
 

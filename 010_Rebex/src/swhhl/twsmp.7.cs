@@ -206,20 +206,20 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 			zfupr<T0> starting = bwotg;
 			if (notify) {
 				qywpl.Invoke(starting);
-				// A starting handler can set basms to cancel; the operation then stops before any
+				// A starting handler can set Canceled to cancel; the operation then stops before any
 				// before notification or work, and the caller sees
 				// FileSystemOperationCanceledException.
-				if (starting.basms) {
+				if (starting.Canceled) {
 					throw new Rebex.IO.FileSystem.FileSystemOperationCanceledException(rlqff);
 				}
 			}
 			// The before arguments are built from the payload of the same starting object, so
 			// changes a starting handler made to that payload flow into the before stage.
-			nnlvb<T1> before = opuyn.Invoke(starting.yqwla);
+			nnlvb<T1> before = opuyn.Invoke(starting.Value);
 			bzmgv.Invoke(before);
-			// If the before handler set toesu, its supplied result replaces the operation and
+			// If the before handler set IsChanged, its supplied result replaces the operation and
 			// urvcb never runs; otherwise urvcb receives bymqd as its input.
-			result = before.toesu ? uvrnb.Invoke(before) : urvcb.Invoke(result);
+			result = before.IsChanged ? uvrnb.Invoke(before) : urvcb.Invoke(result);
 			nnlvb<T2> after = sscvr.Invoke(result);
 			if (notify) {
 				vxtnl.Invoke(after);
@@ -415,11 +415,11 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal System.Collections.Generic.IEnumerable<ntvjs> chrpa(nnlvb<sghhr<ntvjs, Rebex.IO.FileSystem.NodeType, System.Collections.Generic.IEnumerable<ntvjs>>> wrapper) {
-			return wrapper.yqwla.izixi;
+			return wrapper.Value.izixi;
 		}
 
 		internal System.Collections.Generic.IEnumerable<ntvjs> flwqt(nnlvb<sghhr<ntvjs, Rebex.IO.FileSystem.NodeType, System.Collections.Generic.IEnumerable<ntvjs>>> wrapper) {
-			return wrapper.yqwla.izixi;
+			return wrapper.Value.izixi;
 		}
 	}
 
@@ -533,7 +533,7 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal ntvjs helyj(nnlvb<ntvjs> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal nnlvb<ntvjs> ibuyi(ntvjs node) {
@@ -541,7 +541,7 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal ntvjs jhdpr(nnlvb<ntvjs> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal nnlvb<ntvjs> fcdxd(ntvjs node) {
@@ -549,7 +549,7 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal ntvjs edolk(nnlvb<ntvjs> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal nnlvb<ntvjs> fvxnb(ntvjs node) {
@@ -557,73 +557,73 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal ntvjs bhftj(nnlvb<ntvjs> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal bool elmqs(nnlvb<nmnsq<ntvjs, bool>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal bool ueeis(nnlvb<nmnsq<ntvjs, bool>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal void uyuoj() {
 		}
 
 		internal ntvjs zzssv(nnlvb<nmnsq<ghgjg, ntvjs>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal ntvjs jmijm(nnlvb<nmnsq<ghgjg, ntvjs>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal long vnows(nnlvb<nmnsq<ntvjs, long>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal long mbmoy(nnlvb<nmnsq<ntvjs, long>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal Rebex.IO.FileSystem.NodeAttributes lomxx(nnlvb<nmnsq<ntvjs, Rebex.IO.FileSystem.NodeAttributes>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal Rebex.IO.FileSystem.NodeAttributes tcghc(nnlvb<nmnsq<ntvjs, Rebex.IO.FileSystem.NodeAttributes>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal Rebex.IO.FileSystem.NodeTimeInfo pevbv(nnlvb<nmnsq<ntvjs, Rebex.IO.FileSystem.NodeTimeInfo>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal Rebex.IO.FileSystem.NodeTimeInfo bkium(nnlvb<nmnsq<ntvjs, Rebex.IO.FileSystem.NodeTimeInfo>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal System.Collections.Generic.IEnumerable<ntvjs> pfaon(nnlvb<nmnsq<System.Collections.Generic.IEnumerable<ghgjg>, System.Collections.Generic.IEnumerable<ntvjs>>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal System.Collections.Generic.IEnumerable<ntvjs> wompc(nnlvb<nmnsq<System.Collections.Generic.IEnumerable<ghgjg>, System.Collections.Generic.IEnumerable<ntvjs>>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal Rebex.IO.FileSystem.NodeContent xcews(nnlvb<sghhr<ntvjs, Rebex.IO.FileSystem.NodeContentParameters, Rebex.IO.FileSystem.NodeContent>> wrapper) {
-			return wrapper.yqwla.izixi;
+			return wrapper.Value.izixi;
 		}
 
 		internal Rebex.IO.FileSystem.NodeContent lyctd(nnlvb<sghhr<ntvjs, Rebex.IO.FileSystem.NodeContentParameters, Rebex.IO.FileSystem.NodeContent>> wrapper) {
-			return wrapper.yqwla.izixi;
+			return wrapper.Value.izixi;
 		}
 
 		internal void dgwuq() {
 		}
 
 		internal nvojl qeobu(nnlvb<nvojl> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal nnlvb<nvojl> bzszy(nvojl directory) {
@@ -631,31 +631,31 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal nvojl sgvmr(nnlvb<nvojl> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal ntvjs xxywb(nnlvb<nmnsq<ntvjs, ntvjs>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal ntvjs smjui(nnlvb<nmnsq<ntvjs, ntvjs>> wrapper) {
-			return wrapper.yqwla.xabiw;
+			return wrapper.Value.xabiw;
 		}
 
 		internal ntvjs mrmjt(nnlvb<sghhr<ghgjg, ntvjs, ntvjs>> wrapper) {
-			return wrapper.yqwla.oiseh;
+			return wrapper.Value.oiseh;
 		}
 
 		internal ntvjs vrarz(nnlvb<nmnsq<ntvjs, ntvjs>> wrapper) {
-			return wrapper.yqwla.xabiw;
+			return wrapper.Value.xabiw;
 		}
 
 		internal ghgjg fvqzu(nnlvb<nmnsq<ntvjs, ghgjg>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal ghgjg yrdjd(nnlvb<nmnsq<ntvjs, ghgjg>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal nnlvb<nmnsq<string, ntvjs>> lqjhk(nmnsq<string, ntvjs> pair) {
@@ -663,15 +663,15 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal ntvjs uwfyc(nnlvb<nmnsq<string, ntvjs>> wrapper) {
-			return wrapper.yqwla.naawg;
+			return wrapper.Value.naawg;
 		}
 
 		internal ntvjs gycqa(nnlvb<nmnsq<ntvjs, ntvjs>> wrapper) {
-			return wrapper.yqwla.xabiw;
+			return wrapper.Value.xabiw;
 		}
 
 		internal ntvjs opcro(nnlvb<nmnsq<ntvjs, Rebex.IO.FileSystem.NodeAttributes>> wrapper) {
-			return wrapper.yqwla.xabiw;
+			return wrapper.Value.xabiw;
 		}
 
 		internal nnlvb<ntvjs> thlih(ntvjs node) {
@@ -679,11 +679,11 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal ntvjs ewpgk(nnlvb<ntvjs> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal ntvjs ehhac(nnlvb<nmnsq<ntvjs, Rebex.IO.FileSystem.NodeTimeInfo>> wrapper) {
-			return wrapper.yqwla.xabiw;
+			return wrapper.Value.xabiw;
 		}
 
 		internal nnlvb<ntvjs> ufxdo(ntvjs node) {
@@ -691,11 +691,11 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal ntvjs oltbv(nnlvb<ntvjs> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal ntvjs xhcls(nnlvb<nmnsq<ntvjs, Rebex.IO.FileSystem.NodeContent>> wrapper) {
-			return wrapper.yqwla.xabiw;
+			return wrapper.Value.xabiw;
 		}
 
 		internal nnlvb<ntvjs> tmnhd(ntvjs node) {
@@ -703,7 +703,7 @@ internal abstract partial class twsmp : lynia, jqsat, fbpdf, ybjns, System.IDisp
 		}
 
 		internal ntvjs hxdlj(nnlvb<ntvjs> wrapper) {
-			return wrapper.yqwla;
+			return wrapper.Value;
 		}
 
 		internal void nyjak(pixos item) {

@@ -391,12 +391,12 @@ namespace swhhl {
 
 			internal object axcwv(nnlvb<sghhr<ntvjs, string, object>> p0)
 			{
-				return p0.yqwla.izixi;
+				return p0.Value.izixi;
 			}
 
 			internal object yglur(nnlvb<sghhr<ntvjs, string, object>> p0)
 			{
-				return p0.yqwla.izixi;
+				return p0.Value.izixi;
 			}
 		}
 
@@ -424,7 +424,7 @@ namespace swhhl {
 			/// </summary>
 			internal object rlnld(nnlvb<sghhr<ntvjs, string, object>> p0)
 			{
-				qrokd = p0.yqwla.izixi;
+				qrokd = p0.Value.izixi;
 				return qrokd;
 			}
 

@@ -1,16 +1,16 @@
 namespace swhhl {
     /// <summary>
-    /// Value wrapper with a one-way mark: the flag starts false and vdphu only ever sets it to
+    /// Value wrapper with a one-way mark: the flag starts false and Cancel only ever sets it to
     /// true.
     /// </summary>
     internal class zfupr<T0> : nnlvb<T0> {
         private bool isMarked;
 
         public zfupr(T0 value) : base(value) {
-            basms = false;
+            Canceled = false;
         }
 
-        public bool basms {
+        public bool Canceled {
             get {
                 return isMarked;
             }
@@ -20,8 +20,8 @@ namespace swhhl {
             }
         }
 
-        public void vdphu() {
-            basms = true;
+        public void Cancel() {
+            Canceled = true;
         }
     }
 }
