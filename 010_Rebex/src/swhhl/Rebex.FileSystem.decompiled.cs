@@ -47,7 +47,7 @@ namespace swhhl
 			}
 			Initialize();
 			// The name comes from nameGenerator, so Initialize must run first.
-			fileSystemName = nameGenerator.fgdip<oxcvg>(this);
+			fileSystemName = nameGenerator.Format<oxcvg>(this);
 			resolverHolder.iwlww(resolver);
 		}
 

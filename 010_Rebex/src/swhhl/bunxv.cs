@@ -177,7 +177,7 @@ namespace swhhl
             }
 
             // The chain is materialized into an array first so that disposing providers cannot
-            // disturb the qguno walk while it is running.
+            // disturb the Parent walk while it is running.
             ewpsa[] providers = yzjwh.rldjs<ewpsa>(EnumerateProviderChain(physicalFileSystemProvider));
             // Finds the innermost dxcsg in the chain. Only providers after that index are
             // disposed; the dxcsg entries themselves and everything outside them are left alone.
@@ -190,9 +190,9 @@ namespace swhhl
 
         static IEnumerable<ewpsa> EnumerateProviderChain(ewpsa first)
         {
-            // Follows qguno links until a null link; the first provider is always yielded. A cycle
-            // in qguno would make this loop endless.
-            for (ewpsa fs = first; fs != null; fs = fs.qguno)
+            // Follows Parent links until a null link; the first provider is always yielded. A cycle
+            // in Parent would make this loop endless.
+            for (ewpsa fs = first; fs != null; fs = fs.Parent)
             {
                 yield return fs;
             }

@@ -4,7 +4,7 @@ namespace swhhl {
 	/// Keyed value store that must be disposed.
 	/// </summary>
 	interface cetri : IDisposable {
-		T cgext<T>(string key);
-		void xdxzp(string key, object value);
+		T GetValue<T>(string key);
+		void SetValue(string key, object value);
 	}
 }

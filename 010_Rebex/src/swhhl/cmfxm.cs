@@ -3,6 +3,6 @@ namespace swhhl {
 	/// Generates a name for the given owner.
 	/// </summary>
 	interface cmfxm {
-		string fgdip<TA>(TA owner);
+		string Format<TA>(TA owner);
 	}
 }

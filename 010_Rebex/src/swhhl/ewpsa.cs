@@ -1,10 +1,10 @@
 using System;
 namespace swhhl {
 	/// <summary>
-	/// Disposable item that exposes another ewpsa through qguno.
+	/// Disposable item that exposes another ewpsa through Parent.
 	/// </summary>
 	interface ewpsa : IDisposable {
-		ewpsa qguno {
+		ewpsa Parent {
 			get;
 		}
 

@@ -274,7 +274,7 @@ namespace swhhl {
 		}
 		
 		static string GetDefaultDriveName() {
-			return driveNameGenerator.fgdip(driveNameOwner);
+			return driveNameGenerator.Format(driveNameOwner);
 		}
 		
 		static void AttachProvider(jqsat provider, jqsat mountedProvider) {

@@ -12,7 +12,7 @@ namespace swhhl
 			this.values = new ravpu<Dictionary<string, object>>(() => new Dictionary<string, object>());
 		}
 
-		public T cgext<T>(string key)
+		public T GetValue<T>(string key)
 		{
 			// Reading never forces the store into existence; a missing key or untouched bag gives
 			// default(T), and a wrong type fails the cast.
@@ -28,7 +28,7 @@ namespace swhhl
 			return (T)((object)value);
 		}
 
-		public void xdxzp(string key, object value)
+		public void SetValue(string key, object value)
 		{
 			this.values.ybkup[key] = value;
 		}

@@ -70,7 +70,7 @@ namespace swhhl
         /// </summary>
         public void Dispose()
         {
-            contextStorage.xdxzp(ContextKey, this.cgfgv);
+            contextStorage.SetValue(ContextKey, this.cgfgv);
         }
         
         /// <summary>
@@ -180,7 +180,7 @@ namespace swhhl
 
         private static ojsfk GetCurrent()
         {
-            return itpul.cgext<ojsfk>(ContextKey);
+            return itpul.GetValue<ojsfk>(ContextKey);
         }
         
         private static bool CurrentHasWriteAccess()
@@ -191,7 +191,7 @@ namespace swhhl
 
         private static void SetCurrent(ojsfk context)
         {
-            contextStorage.xdxzp(ContextKey, context);
+            contextStorage.SetValue(ContextKey, context);
         }
     }
 }

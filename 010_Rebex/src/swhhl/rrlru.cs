@@ -24,9 +24,9 @@ namespace swhhl
             this.innerGenerator = globalProtocolNameGenerator;
         }
 
-        public string fgdip<TA>(TA otherFactoryProduct)
+        public string Format<TA>(TA otherFactoryProduct)
         {
-            return this.innerGenerator.fgdip(otherFactoryProduct);
+            return this.innerGenerator.Format(otherFactoryProduct);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace swhhl {
         /// </summary>
         public jqsat joweu() {
             rrlru builder = new rrlru();
-            return new qefsy(this, builder.fgdip<ProviderKey>(ProviderKey.Instance));
+            return new qefsy(this, builder.Format<ProviderKey>(ProviderKey.Instance));
         }
         /// <summary>
         /// Copies name, provider, attributes, flag, time info and tag under a new parent; children

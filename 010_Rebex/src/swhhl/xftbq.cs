@@ -54,7 +54,7 @@ namespace swhhl {
             generatorsByType = new bynag<Type, NameGenerator>();
         }
 
-        public string fgdip<TA>(TA implementor) {
+        public string Format<TA>(TA implementor) {
             if (implementor == null) {
                 throw new ArgumentNullException("implementor");
             }

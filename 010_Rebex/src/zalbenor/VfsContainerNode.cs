@@ -63,7 +63,7 @@ namespace zalbenor
             plgta builder = new plgta();
             // The single Marker instance is passed to the builder so every call uses the same
             // marker object.
-            return new papbw(this, builder.ktkcp<Marker>(Marker.Instance));
+            return new papbw(this, builder.Format<Marker>(Marker.Instance));
         }
 
         /// <summary>

@@ -1255,7 +1255,7 @@ namespace zalbenor
 		public static cywyr hmhak(eudhq p0)
 		{
 			p0 = p0 ?? eudhq.rqlmu;
-			return doine(lnign.ktkcp<urmlo>(ffkun), p0);
+			return doine(lnign.Format<urmlo>(ffkun), p0);
 		}
 
 		public static cywyr jkqwq(string p0, eudhq p1)
@@ -1266,7 +1266,7 @@ namespace zalbenor
 
 		public static cywyr favbj()
 		{
-			return zdvbe(lnign.ktkcp<zuhbj>(lfdaf));
+			return zdvbe(lnign.Format<zuhbj>(lfdaf));
 		}
 
 		public static cywyr zdvbe(string p0)
@@ -1281,7 +1281,7 @@ namespace zalbenor
 		public static cywyr uwbrf(eudhq p0)
 		{
 			p0 = p0 ?? eudhq.rqlmu;
-			return maajy(string.IsNullOrEmpty(p0.sslyu) ? lnign.ktkcp<zuhbj>(lfdaf) : p0.sslyu, p0, true);
+			return maajy(string.IsNullOrEmpty(p0.sslyu) ? lnign.Format<zuhbj>(lfdaf) : p0.sslyu, p0, true);
 		}
 
 		/// <summary>

@@ -655,7 +655,7 @@ namespace zalbenor
         {
             // The common id is derived from a private marker type, so no other code can produce
             // the same key by accident.
-            return PathResolver.ktkcp(CommonPathKey);
+            return PathResolver.Format(CommonPathKey);
         }
 
         private static void MountContainer(fgqyg container, fgqyg linkData)

@@ -13,13 +13,13 @@ namespace zalbenor
         /// </summary>
         /// <param name="key">Key of registered value in the stream.</param>
         /// <returns>The value associated with a given key.</returns>
-        T gkoel<T>(string key);
+        T GetValue<T>(string key);
 
         /// <summary>
         /// Stores a value defined by a key in the current virtual file and thus will be persisted.
         /// </summary>
         /// <param name="key">Key for values to be stored under.</param>
         /// <param name="value">Value to be associated with the given key.</param>
-        void bamrp(string key, object value);
+        void SetValue(string key, object value);
     }
 }

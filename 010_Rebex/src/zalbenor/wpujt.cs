@@ -12,6 +12,6 @@ namespace zalbenor
         /// </summary>
         /// <param name="knownFolderId">Known folder ID to takePropertyKey</param>
         /// <returns>Property name string.</returns>
-        string ktkcp<TA>(TA knownFolderId);
+        string Format<TA>(TA knownFolderId);
     }
 }
