@@ -333,7 +333,7 @@ namespace draralor
         
         private void OnDeleting(object sender, knoka<mjaeq> e)
         {
-            if (decoratorBehavior.DeleteNode(e.xzhvu.uspbh))
+            if (decoratorBehavior.DeleteNode(e.Value.uspbh))
                 RejectChange(sender, e);
         }
         
@@ -342,7 +342,7 @@ namespace draralor
         /// </summary>
         private void OnParentNodeEvent(object sender, knoka<mjaeq> e)
         {   // A node without a parent is always rejected.
-            if (e.xzhvu.ztjlc == null || decoratorBehavior.MoveNode(e.xzhvu.ztjlc.uspbh, e.xzhvu))
+            if (e.Value.ztjlc == null || decoratorBehavior.MoveNode(e.Value.ztjlc.uspbh, e.Value))
                 RejectChange(sender, e);
         }
         
@@ -374,7 +374,7 @@ namespace draralor
         /// </summary>
         private void OnContentChanging(object sender, knoka<Tuple<mjaeq, NodeContent>> e)
         {
-            if (decoratorBehavior.SetContent(e.xzhvu.Item1.uspbh, e.xzhvu.Item2))
+            if (decoratorBehavior.SetContent(e.Value.Item1.uspbh, e.Value.Item2))
                 RejectChange(sender, e);
         }
         

@@ -414,9 +414,9 @@ namespace draralor
 		/// </summary>
 		private static void ipvpd(knoka<Tuple<mjaeq, NodeContentParameters, NodeContent>> e)
 		{
-			var content = e.xzhvu.Item3;
+			var content = e.Value.Item3;
 			if (content != null)
-				content.kpkji(e.xzhvu.Item1);
+				content.kpkji(e.Value.Item1);
 		}
 
 

@@ -366,7 +366,7 @@ namespace draralor
 
         private static mjaeq mnbqs(knoka<mjaeq> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private static knoka<mjaeq> bszzf(mjaeq node)
@@ -376,7 +376,7 @@ namespace draralor
 
         private static mjaeq qansk(knoka<mjaeq> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private static knoka<mjaeq> ibhln(mjaeq node)
@@ -386,7 +386,7 @@ namespace draralor
 
         private static mjaeq dpqcb(knoka<mjaeq> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private static knoka<mjaeq> icskq(mjaeq node)
@@ -396,29 +396,29 @@ namespace draralor
 
         private static mjaeq jaktn(knoka<mjaeq> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private static bool zjqkm(knoka<Tuple<mjaeq, bool>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static bool egaql(knoka<Tuple<mjaeq, bool>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static IEnumerable<mjaeq> jzmgy<TNode>(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeType, IEnumerable<mjaeq>>> args)
             where TNode : class, mjaeq
         {
-            return args.xzhvu.Item3;
+            return args.Value.Item3;
         }
 
         private static IEnumerable<mjaeq> dslel<TNode>(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeType, IEnumerable<mjaeq>>> args)
             where TNode : class, mjaeq
         {
-            return args.xzhvu.Item3;
+            return args.Value.Item3;
         }
 
         private static void xwypj()
@@ -427,62 +427,62 @@ namespace draralor
 
         private static mjaeq yzoiw(knoka<Tuple<dxtkw, mjaeq>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static mjaeq pqufl(knoka<Tuple<dxtkw, mjaeq>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static long zlxyj(knoka<Tuple<mjaeq, long>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static long woars(knoka<Tuple<mjaeq, long>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static Rebex.IO.FileSystem.NodeAttributes iqmlm(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeAttributes>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static Rebex.IO.FileSystem.NodeAttributes rogiq(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeAttributes>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static Rebex.IO.FileSystem.NodeTimeInfo ckaao(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeTimeInfo>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static Rebex.IO.FileSystem.NodeTimeInfo essuv(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeTimeInfo>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static IEnumerable<mjaeq> sfhuz(knoka<Tuple<IEnumerable<dxtkw>, IEnumerable<mjaeq>>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static IEnumerable<mjaeq> svnuo(knoka<Tuple<IEnumerable<dxtkw>, IEnumerable<mjaeq>>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static Rebex.IO.FileSystem.NodeContent iwhxb(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeContentParameters, Rebex.IO.FileSystem.NodeContent>> args)
         {
-            return args.xzhvu.Item3;
+            return args.Value.Item3;
         }
 
         private static Rebex.IO.FileSystem.NodeContent indve(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeContentParameters, Rebex.IO.FileSystem.NodeContent>> args)
         {
-            return args.xzhvu.Item3;
+            return args.Value.Item3;
         }
 
         private static void bklpi()
@@ -491,7 +491,7 @@ namespace draralor
 
         private static arifr okwkf(knoka<arifr> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private static knoka<arifr> ewfwz(arifr directory)
@@ -501,7 +501,7 @@ namespace draralor
 
         private static arifr cirmu(knoka<arifr> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private arifr wblth(arifr directory)
@@ -511,32 +511,32 @@ namespace draralor
 
         private static mjaeq gdczf(knoka<Tuple<mjaeq, mjaeq>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static mjaeq qpwpu(knoka<Tuple<mjaeq, mjaeq>> args)
         {
-            return args.xzhvu.Item1;
+            return args.Value.Item1;
         }
 
         private static mjaeq itsml(knoka<Tuple<dxtkw, mjaeq, mjaeq>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static mjaeq iycpk(knoka<Tuple<mjaeq, mjaeq>> args)
         {
-            return args.xzhvu.Item1;
+            return args.Value.Item1;
         }
 
         private static dxtkw lqkyy(knoka<Tuple<mjaeq, dxtkw>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static dxtkw awqbi(knoka<Tuple<mjaeq, dxtkw>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static knoka<Tuple<string, mjaeq>> zyshb(Tuple<string, mjaeq> item)
@@ -546,17 +546,17 @@ namespace draralor
 
         private static mjaeq khxfo(knoka<Tuple<string, mjaeq>> args)
         {
-            return args.xzhvu.Item2;
+            return args.Value.Item2;
         }
 
         private static mjaeq paqcr(knoka<Tuple<mjaeq, mjaeq>> args)
         {
-            return args.xzhvu.Item1;
+            return args.Value.Item1;
         }
 
         private static mjaeq iqeal(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeAttributes>> args)
         {
-            return args.xzhvu.Item1;
+            return args.Value.Item1;
         }
 
         private static knoka<mjaeq> xzwiw(mjaeq node)
@@ -566,12 +566,12 @@ namespace draralor
 
         private static mjaeq qseaf(knoka<mjaeq> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private static mjaeq tyugu(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeTimeInfo>> args)
         {
-            return args.xzhvu.Item1;
+            return args.Value.Item1;
         }
 
         private static knoka<mjaeq> jblka(mjaeq node)
@@ -581,12 +581,12 @@ namespace draralor
 
         private static mjaeq abxav(knoka<mjaeq> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private static mjaeq kaigq(knoka<Tuple<mjaeq, Rebex.IO.FileSystem.NodeContent>> args)
         {
-            return args.xzhvu.Item1;
+            return args.Value.Item1;
         }
 
         private static knoka<mjaeq> jrppl(mjaeq node)
@@ -596,17 +596,17 @@ namespace draralor
 
         private static mjaeq acjkl(knoka<mjaeq> args)
         {
-            return args.xzhvu;
+            return args.Value;
         }
 
         private static object rcwzu<T>(knoka<Tuple<mjaeq, string, object>> args)
         {
-            return args.xzhvu.Item3;
+            return args.Value.Item3;
         }
 
         private static object rfjhi<T>(knoka<Tuple<mjaeq, string, object>> args)
         {
-            return args.xzhvu.Item3;
+            return args.Value.Item3;
         }
 
         private static void hetak(pyjhy node)

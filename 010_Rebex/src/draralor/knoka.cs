@@ -9,12 +9,12 @@ namespace draralor
 	internal class knoka<T> : EventArgs
 	{
 		/// <summary>
-		/// Backing field for <see cref="xzhvu" />.
+		/// Backing field for <see cref="Value" />.
 		/// </summary>
 		private T value;
 
 		/// <summary>
-		/// Backing field for <see cref="spoji" />.
+		/// Backing field for <see cref="IsChanged" />.
 		/// </summary>
 		private bool isChanged;
 
@@ -24,16 +24,16 @@ namespace draralor
 		/// <param name="value">Initial value.</param>
 		public knoka(T value)
 		{
-			// Assigns the field directly rather than through xzhvu, so a new instance reports no
+			// Assigns the field directly rather than through Value, so a new instance reports no
 			// change.
 			this.value = value;
-			this.spoji = false;
+			this.IsChanged = false;
 		}
 
 		/// <summary>
 		/// Gets whether the value has been changed.
 		/// </summary>
-		public bool spoji
+		public bool IsChanged
 		{
 			get
 			{
@@ -49,7 +49,7 @@ namespace draralor
 		/// <summary>
 		/// Gets or sets the value. Setting the value marks it as changed.
 		/// </summary>
-		public T xzhvu
+		public T Value
 		{
 			get
 			{
@@ -60,17 +60,17 @@ namespace draralor
 			{
 				this.value = value;
 				// Any assignment counts as a change, even when the same value is assigned again.
-				this.gidnu();
+				this.MarkChanged();
 			}
 		}
 
 		/// <summary>
 		/// Marks the value as changed.
 		/// </summary>
-		public virtual void gidnu()
+		public virtual void MarkChanged()
 		{
 			// Virtual, so a subclass can react each time the value is replaced.
-			this.spoji = true;
+			this.IsChanged = true;
 		}
 	}
 }

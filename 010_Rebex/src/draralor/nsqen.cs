@@ -978,15 +978,15 @@ namespace draralor {
 
         /// <summary>
         /// Builds the write-back action for oljsd arguments. If the converted arguments were built
-        /// and handlers set tgqhj on them, cafgr is called on the inner arguments, so the inner
+        /// and handlers set Canceled on them, Cancel is called on the inner arguments, so the inner
         /// system sees what the wrapper's subscribers decided. If the Lazy was never built, nothing
         /// is copied.
         /// </summary>
         protected static System.Action pwrzs<TEventArgs>(oljsd<TEventArgs> p0, System.Lazy<oljsd<TEventArgs>> p1) {
             return () => {
                 if (p1.IsValueCreated) {
-                    if (p1.Value.tgqhj) {
-                        p0.cafgr();
+                    if (p1.Value.Canceled) {
+                        p0.Cancel();
                     }
                 }
             };
@@ -1032,14 +1032,14 @@ namespace draralor {
 
         /// <summary>
         /// Builds the write-back action for knoka arguments. If the converted arguments were built
-        /// and spoji is set, their xzhvu is copied into the inner arguments. The copied value is in
+        /// and IsChanged is set, their Value is copied into the inner arguments. The copied value is in
         /// this wrapper's alias view and is not converted back.
         /// </summary>
         protected static System.Action hqafu<TArgs>(knoka<TArgs> p0, System.Lazy<knoka<TArgs>> p1) {
             return () => {
                 if (p1.IsValueCreated) {
-                    if (p1.Value.spoji) {
-                        p0.xzhvu = p1.Value.xzhvu;
+                    if (p1.Value.IsChanged) {
+                        p0.Value = p1.Value.Value;
                     }
                 }
             };
@@ -1051,7 +1051,7 @@ namespace draralor {
         protected virtual void qubvi(object p0, oljsd<mjaeq> p1) {
             System.Lazy<oljsd<mjaeq>> jalwv;
             jalwv = new System.Lazy<oljsd<mjaeq>>(() => {
-                mjaeq zepvq = p1.xzhvu;
+                mjaeq zepvq = p1.Value;
                 mjaeq vibjc = qhgxt(zepvq);
                 return new oljsd<mjaeq>(vibjc);
             });
@@ -1073,9 +1073,9 @@ namespace draralor {
         protected virtual void pqehn<TValue>(object p0, knoka<System.Tuple<mjaeq, TValue>> p1, System.Func<knoka<System.Tuple<mjaeq, TValue>>, knoka<System.Tuple<mjaeq, TValue>>> p2 = null) {
             System.Lazy<knoka<System.Tuple<mjaeq, TValue>>> jalwv;
             jalwv = new System.Lazy<knoka<System.Tuple<mjaeq, TValue>>>(() => {
-                mjaeq zepvq = p1.xzhvu.Item1;
+                mjaeq zepvq = p1.Value.Item1;
                 mjaeq vibjc = qhgxt(zepvq);
-                knoka<System.Tuple<mjaeq, TValue>> ifewg = new knoka<System.Tuple<mjaeq, TValue>>(System.Tuple.Create(vibjc, p1.xzhvu.Item2));
+                knoka<System.Tuple<mjaeq, TValue>> ifewg = new knoka<System.Tuple<mjaeq, TValue>>(System.Tuple.Create(vibjc, p1.Value.Item2));
                 return (p2 ?? vzlda<TValue>)(ifewg);
             });
             vzhrd(p0, jalwv, hqafu(p1, jalwv));
@@ -1087,8 +1087,8 @@ namespace draralor {
         /// </summary>
         protected virtual void stecs(object p0, knoka<System.Tuple<mjaeq, mjaeq>> p1) {
             System.Lazy<knoka<System.Tuple<mjaeq, mjaeq>>> jalwv;
-            mjaeq uibtf = p1.xzhvu.Item1;
-            mjaeq lspnh = p1.xzhvu.Item2;
+            mjaeq uibtf = p1.Value.Item1;
+            mjaeq lspnh = p1.Value.Item2;
             jalwv = new System.Lazy<knoka<System.Tuple<mjaeq, mjaeq>>>(() => {
                 mjaeq zepvq = qhgxt(uibtf);
                 mjaeq wsvdp = qhgxt(lspnh);
@@ -1104,7 +1104,7 @@ namespace draralor {
         protected virtual void ooqcm(object p0, knoka<mjaeq> p1) {
             System.Lazy<knoka<mjaeq>> jalwv;
             jalwv = new System.Lazy<knoka<mjaeq>>(() => {
-                mjaeq zepvq = p1.xzhvu;
+                mjaeq zepvq = p1.Value;
                 mjaeq c = qhgxt(zepvq);
                 return new knoka<mjaeq>(c);
             });
@@ -1118,9 +1118,9 @@ namespace draralor {
         protected virtual void foxmo<TValue>(object p0, oljsd<System.Tuple<mjaeq, TValue>> p1) {
             System.Lazy<oljsd<System.Tuple<mjaeq, TValue>>> jalwv;
             jalwv = new System.Lazy<oljsd<System.Tuple<mjaeq, TValue>>>(() => {
-                mjaeq uibtf = p1.xzhvu.Item1;
+                mjaeq uibtf = p1.Value.Item1;
                 mjaeq c = qhgxt(uibtf);
-                return new oljsd<System.Tuple<mjaeq, TValue>>(System.Tuple.Create(c, p1.xzhvu.Item2));
+                return new oljsd<System.Tuple<mjaeq, TValue>>(System.Tuple.Create(c, p1.Value.Item2));
             });
             vzhrd(p0, jalwv, pwrzs(p1, jalwv));
         }
@@ -1132,9 +1132,9 @@ namespace draralor {
         protected virtual void yvlfb<TT1, TT2>(object p0, knoka<System.Tuple<mjaeq, TT1, TT2>> p1) {
             System.Lazy<knoka<System.Tuple<mjaeq, TT1, TT2>>> jalwv;
             jalwv = new System.Lazy<knoka<System.Tuple<mjaeq, TT1, TT2>>>(() => {
-                mjaeq uibtf = p1.xzhvu.Item1;
+                mjaeq uibtf = p1.Value.Item1;
                 mjaeq c = qhgxt(uibtf);
-                return new knoka<System.Tuple<mjaeq, TT1, TT2>>(System.Tuple.Create(c, p1.xzhvu.Item2, p1.xzhvu.Item3));
+                return new knoka<System.Tuple<mjaeq, TT1, TT2>>(System.Tuple.Create(c, p1.Value.Item2, p1.Value.Item3));
             });
             vzhrd(p0, jalwv, hqafu(p1, jalwv));
         }
@@ -1145,9 +1145,9 @@ namespace draralor {
         protected virtual void leuag<TT1, TT2>(object p0, oljsd<System.Tuple<mjaeq, TT1, TT2>> p1) {
             System.Lazy<oljsd<System.Tuple<mjaeq, TT1, TT2>>> jalwv;
             jalwv = new System.Lazy<oljsd<System.Tuple<mjaeq, TT1, TT2>>>(() => {
-                mjaeq uibtf = p1.xzhvu.Item1;
+                mjaeq uibtf = p1.Value.Item1;
                 mjaeq c = qhgxt(uibtf);
-                return new oljsd<System.Tuple<mjaeq, TT1, TT2>>(System.Tuple.Create(c, p1.xzhvu.Item2, p1.xzhvu.Item3));
+                return new oljsd<System.Tuple<mjaeq, TT1, TT2>>(System.Tuple.Create(c, p1.Value.Item2, p1.Value.Item3));
             });
             vzhrd(p0, jalwv, pwrzs(p1, jalwv));
         }
@@ -1348,8 +1348,8 @@ namespace draralor {
         private void rzcpp(object p0, knoka<arifr> p1) {
             System.Lazy<knoka<arifr>> pjunn;
             pjunn = new System.Lazy<knoka<arifr>>(() => {
-                arifr ljhle = p1.xzhvu;
-                if (ljhle != null && object.ReferenceEquals(p1.xzhvu, qlskf)) {
+                arifr ljhle = p1.Value;
+                if (ljhle != null && object.ReferenceEquals(p1.Value, qlskf)) {
                     return new knoka<arifr>(zjnyy());
                 }
                 return p1;
@@ -1362,7 +1362,7 @@ namespace draralor {
         /// no subscriber exists.
         /// </summary>
         private void phcuh(object p0, oljsd<System.Collections.Generic.IEnumerable<dxtkw>> p1) {
-            dxtkw[] aszxf = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(p1.xzhvu, fgpiw));
+            dxtkw[] aszxf = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(p1.Value, fgpiw));
             System.Lazy<oljsd<System.Collections.Generic.IEnumerable<dxtkw>>> jalwv;
             jalwv = new System.Lazy<oljsd<System.Collections.Generic.IEnumerable<dxtkw>>>(() => new oljsd<System.Collections.Generic.IEnumerable<dxtkw>>(aszxf));
             vzhrd(uhcyf.ladqh, jalwv, pwrzs(p1, jalwv));
@@ -1378,8 +1378,8 @@ namespace draralor {
         /// null.
         /// </summary>
         private void udlih(object p0, knoka<System.Tuple<System.Collections.Generic.IEnumerable<dxtkw>, System.Collections.Generic.IEnumerable<mjaeq>>> p1) {
-            System.Collections.Generic.IEnumerable<dxtkw> zuzjb = System.Linq.Enumerable.Select(p1.xzhvu.Item1, fgpiw);
-            System.Collections.Generic.IEnumerable<mjaeq> vewks = (p1.xzhvu.Item2 == null) ? null : System.Linq.Enumerable.Select(p1.xzhvu.Item2, qhgxt);
+            System.Collections.Generic.IEnumerable<dxtkw> zuzjb = System.Linq.Enumerable.Select(p1.Value.Item1, fgpiw);
+            System.Collections.Generic.IEnumerable<mjaeq> vewks = (p1.Value.Item2 == null) ? null : System.Linq.Enumerable.Select(p1.Value.Item2, qhgxt);
             System.Lazy<knoka<System.Tuple<System.Collections.Generic.IEnumerable<dxtkw>, System.Collections.Generic.IEnumerable<mjaeq>>>> jalwv;
             jalwv = new System.Lazy<knoka<System.Tuple<System.Collections.Generic.IEnumerable<dxtkw>, System.Collections.Generic.IEnumerable<mjaeq>>>>(() => new knoka<System.Tuple<System.Collections.Generic.IEnumerable<dxtkw>, System.Collections.Generic.IEnumerable<mjaeq>>>(System.Tuple.Create(zuzjb, vewks)));
             vzhrd(p0, jalwv, hqafu(p1, jalwv));
@@ -1392,7 +1392,7 @@ namespace draralor {
         private void jnird(object p0, oljsd<dxtkw> p1) {
             System.Lazy<oljsd<dxtkw>> jalwv;
             jalwv = new System.Lazy<oljsd<dxtkw>>(() => {
-                dxtkw lkbae = fgpiw(p1.xzhvu);
+                dxtkw lkbae = fgpiw(p1.Value);
                 return new oljsd<dxtkw>(lkbae);
             });
             vzhrd(uhcyf.gbwcn, jalwv, pwrzs(p1, jalwv));
@@ -1409,8 +1409,8 @@ namespace draralor {
         private void feqtl(object p0, knoka<System.Tuple<dxtkw, mjaeq>> p1) {
             System.Lazy<knoka<System.Tuple<dxtkw, mjaeq>>> pjunn;
             pjunn = new System.Lazy<knoka<System.Tuple<dxtkw, mjaeq>>>(() => {
-                dxtkw ghfnx = fgpiw(p1.xzhvu.Item1);
-                mjaeq zepvq = qhgxt(p1.xzhvu.Item2);
+                dxtkw ghfnx = fgpiw(p1.Value.Item1);
+                mjaeq zepvq = qhgxt(p1.Value.Item2);
                 return new knoka<System.Tuple<dxtkw, mjaeq>>(System.Tuple.Create(ghfnx, zepvq));
             });
             vzhrd(p0, pjunn, hqafu(p1, pjunn));
@@ -1431,8 +1431,8 @@ namespace draralor {
         private void kyxvf(object p0, knoka<System.Tuple<mjaeq, bool>> p1) {
             System.Lazy<knoka<System.Tuple<mjaeq, bool>>> pjunn;
             pjunn = new System.Lazy<knoka<System.Tuple<mjaeq, bool>>>(() => {
-                mjaeq zepvq = qhgxt(p1.xzhvu.Item1);
-                return new knoka<System.Tuple<mjaeq, bool>>(System.Tuple.Create(zepvq, p1.xzhvu.Item2));
+                mjaeq zepvq = qhgxt(p1.Value.Item1);
+                return new knoka<System.Tuple<mjaeq, bool>>(System.Tuple.Create(zepvq, p1.Value.Item2));
             });
             vzhrd(p0, pjunn, hqafu(p1, pjunn));
         }
@@ -1455,7 +1455,7 @@ namespace draralor {
         private void ccjsh(object p0, knoka<mjaeq> p1) {
             System.Lazy<knoka<mjaeq>> pjunn;
             pjunn = new System.Lazy<knoka<mjaeq>>(() => {
-                mjaeq zepvq = qhgxt(p1.xzhvu);
+                mjaeq zepvq = qhgxt(p1.Value);
                 mjaeq c = zepvq;
                 return new knoka<mjaeq>(c);
             });
@@ -1472,8 +1472,8 @@ namespace draralor {
         private void upndo(object p0, oljsd<System.Tuple<string, mjaeq>> p1) {
             System.Lazy<oljsd<System.Tuple<string, mjaeq>>> jalwv;
             jalwv = new System.Lazy<oljsd<System.Tuple<string, mjaeq>>>(() => {
-                mjaeq zepvq = qhgxt(p1.xzhvu.Item2);
-                return new oljsd<System.Tuple<string, mjaeq>>(System.Tuple.Create(p1.xzhvu.Item1, zepvq));
+                mjaeq zepvq = qhgxt(p1.Value.Item2);
+                return new oljsd<System.Tuple<string, mjaeq>>(System.Tuple.Create(p1.Value.Item1, zepvq));
             });
             vzhrd(uhcyf.lkoqz, jalwv, pwrzs(p1, jalwv));
         }
@@ -1481,8 +1481,8 @@ namespace draralor {
         private void ggunj(object p0, knoka<System.Tuple<string, mjaeq>> p1) {
             System.Lazy<knoka<System.Tuple<string, mjaeq>>> jalwv;
             jalwv = new System.Lazy<knoka<System.Tuple<string, mjaeq>>>(() => {
-                mjaeq zepvq = qhgxt(p1.xzhvu.Item2);
-                return new knoka<System.Tuple<string, mjaeq>>(System.Tuple.Create(p1.xzhvu.Item1, zepvq));
+                mjaeq zepvq = qhgxt(p1.Value.Item2);
+                return new knoka<System.Tuple<string, mjaeq>>(System.Tuple.Create(p1.Value.Item1, zepvq));
             });
             vzhrd(uhcyf.khoza, jalwv, hqafu(p1, jalwv));
         }
@@ -1509,8 +1509,8 @@ namespace draralor {
         private void hpfnb(object p0, knoka<System.Tuple<mjaeq, dxtkw>> p1) {
             System.Lazy<knoka<System.Tuple<mjaeq, dxtkw>>> pjunn;
             pjunn = new System.Lazy<knoka<System.Tuple<mjaeq, dxtkw>>>(() => {
-                mjaeq zepvq = p1.xzhvu.Item1;
-                dxtkw vjikw = fgpiw(p1.xzhvu.Item2);
+                mjaeq zepvq = p1.Value.Item1;
+                dxtkw vjikw = fgpiw(p1.Value.Item2);
                 return new knoka<System.Tuple<mjaeq, dxtkw>>(System.Tuple.Create(zepvq, vjikw));
             });
             vzhrd(uhcyf.kfqwk, pjunn, hqafu(p1, pjunn));
@@ -1521,12 +1521,12 @@ namespace draralor {
         }
 
         /// <summary>
-        /// Same as stecs, but for oljsd arguments with the tgqhj write-back.
+        /// Same as stecs, but for oljsd arguments with the Canceled write-back.
         /// </summary>
         private void bmhel(object p0, oljsd<System.Tuple<mjaeq, mjaeq>> p1) {
             System.Lazy<oljsd<System.Tuple<mjaeq, mjaeq>>> pjunn;
-            mjaeq uibtf = p1.xzhvu.Item1;
-            mjaeq lspnh = p1.xzhvu.Item2;
+            mjaeq uibtf = p1.Value.Item1;
+            mjaeq lspnh = p1.Value.Item2;
             pjunn = new System.Lazy<oljsd<System.Tuple<mjaeq, mjaeq>>>(() => {
                 mjaeq zepvq = qhgxt(uibtf);
                 mjaeq nlbwn = qhgxt(lspnh);
@@ -1541,9 +1541,9 @@ namespace draralor {
         /// </summary>
         private void jsfnw(object p0, knoka<System.Tuple<dxtkw, mjaeq, mjaeq>> p1) {
             System.Lazy<knoka<System.Tuple<dxtkw, mjaeq, mjaeq>>> pjunn;
-            mjaeq aktxr = p1.xzhvu.Item2;
-            mjaeq lspnh = p1.xzhvu.Item3;
-            dxtkw qouem = p1.xzhvu.Item1;
+            mjaeq aktxr = p1.Value.Item2;
+            mjaeq lspnh = p1.Value.Item3;
+            dxtkw qouem = p1.Value.Item1;
             pjunn = new System.Lazy<knoka<System.Tuple<dxtkw, mjaeq, mjaeq>>>(() => {
                 mjaeq xkhgb = qhgxt(aktxr);
                 mjaeq wsvdp = qhgxt(lspnh);
@@ -1692,9 +1692,9 @@ namespace draralor {
         private void znduk(object p0, knoka<System.Tuple<mjaeq, Rebex.IO.FileSystem.NodeType, System.Collections.Generic.IEnumerable<mjaeq>>> p1) {
             System.Lazy<knoka<System.Tuple<mjaeq, Rebex.IO.FileSystem.NodeType, System.Collections.Generic.IEnumerable<mjaeq>>>> jalwv;
             jalwv = new System.Lazy<knoka<System.Tuple<mjaeq, Rebex.IO.FileSystem.NodeType, System.Collections.Generic.IEnumerable<mjaeq>>>>(() => {
-                mjaeq c = qhgxt(p1.xzhvu.Item1);
-                Rebex.IO.FileSystem.NodeType d = p1.xzhvu.Item2;
-                System.Collections.Generic.IEnumerable<mjaeq> vewks = (p1.xzhvu.Item3 == null) ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(p1.xzhvu.Item3, qhgxt));
+                mjaeq c = qhgxt(p1.Value.Item1);
+                Rebex.IO.FileSystem.NodeType d = p1.Value.Item2;
+                System.Collections.Generic.IEnumerable<mjaeq> vewks = (p1.Value.Item3 == null) ? null : System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(p1.Value.Item3, qhgxt));
                 return new knoka<System.Tuple<mjaeq, Rebex.IO.FileSystem.NodeType, System.Collections.Generic.IEnumerable<mjaeq>>>(System.Tuple.Create(c, d, vewks));
             });
             vzhrd(p0, jalwv, hqafu(p1, jalwv));

@@ -1,7 +1,7 @@
 namespace draralor
 {
     /// <summary>
-    /// Wraps a value together with a flag that is cleared on creation and raised by <see cref="cafgr"/>.
+    /// Wraps a value together with a flag that is cleared on creation and raised by <see cref="Cancel"/>.
     /// </summary>
     internal class oljsd<T0> : knoka<T0>
     {
@@ -14,18 +14,18 @@ namespace draralor
         public oljsd(T0 value)
             : base(value)
         {
-            tgqhj = false;
+            Canceled = false;
         }
 
-        public bool tgqhj
+        public bool Canceled
         {
             get { return flag; }
             private set { flag = value; }
         }
 
-        public void cafgr()
+        public void Cancel()
         {
-            tgqhj = true;
+            Canceled = true;
         }
     }
 }
