@@ -301,7 +301,7 @@ namespace Rebex.Net
 			if (requestType == typeof(wWGvS.SftpWritePacket))
 			{
 				var packet = (response as wWGvS.StatusMessage);
-				if (packet.Code == (uint)wWGvS.SftpStatusCode.Success)
+				if (packet.Code == (uint)Rebex.Net.Protocols.SftpStatusCode.Ok)
 				{
 					logLevel = LogLevel.Debug;
 				}
@@ -350,7 +350,8 @@ namespace Rebex.Net
 			}
 		}
 
-		private void RaiseTransferProgress(object id, SftpTransferState state, bool force, long bytesTransferred, long bytesTotal, string remotePath, string localPath, ref long lastReportedBytes, ref long bytesPerSecond, ref int lastTick)
+		private void RaiseTransferProgress(object id, SftpTransferState state, bool force, long bytesTransferred, long bytesTotal, string remotePath,
+			string localPath, ref long lastReportedBytes, ref long bytesPerSecond, ref int lastTick)
 		{
 			if (_transferProgress == null)
 			{
