@@ -160,7 +160,8 @@ public sealed class GenericModuleTests : IDisposable
 	[Fact]
 	public void TemplatesKeepBlocksForAllPlatformsAndNegatedBlocksOfOthers()
 	{
-		Assert.Equal("-log -nographics", settings.App.GetTemplatedValue("{{All:-log}} {{!Windows:-nographics}}{{!Linux:-windowed}}", SupportedOS.Linux));
+		Assert.Equal("-log -nographics",
+			settings.App.GetTemplatedValue("{{All:-log}} {{!Windows:-nographics}}{{!Linux:-windowed}}", SupportedOS.Linux));
 	}
 
 	[Fact]

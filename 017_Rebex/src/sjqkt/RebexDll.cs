@@ -21,11 +21,12 @@ namespace sjqkt
     internal class TelnetShell : Rebex.TerminalEmulation.Shell
     {
         /// <summary>
-        /// The shell channel gets null, -1, -1 and Shell | Terminal options as fixed values, and only the
-        /// socket factory, Telnet object, SSL mode and TLS parameters come from the caller.
+        /// The shell channel gets null, -1, -1 and Shell | Terminal options as fixed values, and only
+        /// the socket factory, Telnet object, SSL mode and TLS parameters come from the caller.
         /// </summary>
         internal TelnetShell(Rebex.Net.ISocketFactory socketFactory, Rebex.Net.Telnet telnet, Rebex.Net.SslMode sslMode, Rebex.Net.TlsParameters tlsParameters)
-            : base(new TelnetShellChannel(socketFactory, telnet, sslMode, tlsParameters, null, -1, -1, Rebex.TerminalEmulation.ShellChannelOptions.Shell | Rebex.TerminalEmulation.ShellChannelOptions.Terminal))
+            : base(new TelnetShellChannel(socketFactory, telnet, sslMode, tlsParameters, null, -1, -1,
+                Rebex.TerminalEmulation.ShellChannelOptions.Shell | Rebex.TerminalEmulation.ShellChannelOptions.Terminal))
         {
             // Copies the timeout from the Telnet object once, when the shell is built, so changing
             // telnet.Timeout afterwards does not change this shell's timeout.

@@ -42,7 +42,7 @@ namespace tvxml
 			{
 				if (this.salt == null)
 				{
-					this.salt = CryptoHelper.GetRandomBytes(40);
+					this.salt = CryptoHelper.GetRandomBytes(SaltLength);
 				}
 				return this.salt;
 			}

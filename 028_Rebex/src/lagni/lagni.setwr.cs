@@ -34,7 +34,7 @@ namespace lagni
 		/// Returns false and keeps the state if it is Closed, if Closing would go anywhere but
 		/// Closed, or if Starting is asked from a non-zero state.
 		/// </summary>
-		public bool TryUpdate(FtpState state)
+		public bool TryUpdate(FtpState newState)
 		{
 			lock (this.lockObj)
 			{
@@ -42,15 +42,15 @@ namespace lagni
 				{
 					return false;
 				}
-				if (this.state == FtpState.Closing && state != FtpState.Closed)
+				if (this.state == FtpState.Closing && newState != FtpState.Closed)
 				{
 					return false;
 				}
-				if (state == FtpState.Starting && this.state != FtpState.Initializing)
+				if (newState == FtpState.Starting && this.state != FtpState.Initializing)
 				{
 					return false;
 				}
-				this.state = state;
+				this.state = newState;
 			}
 			return true;
 		}

@@ -23,7 +23,8 @@ namespace idwzl {
 		/// Waits up to dwTimeout milliseconds and writes the final state to pdwStatus.
 		/// </summary>
 		[DllImport("CellCore.dll", EntryPoint = "ConnMgrEstablishConnectionSync", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern int ConnMgrEstablishConnectionSync(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection, uint dwTimeout, ref nf_lib.ConnMgrStatus pdwStatus);
+		public static extern int ConnMgrEstablishConnectionSync(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection,
+			uint dwTimeout, ref nf_lib.ConnMgrStatus pdwStatus);
 
 		[DllImport("CellCore.dll", EntryPoint = "ConnMgrReleaseConnection", CharSet = CharSet.Unicode, SetLastError = true)]
 		public static extern int ConnMgrReleaseConnection(IntPtr phConnection, int cache);

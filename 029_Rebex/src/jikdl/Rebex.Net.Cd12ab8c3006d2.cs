@@ -117,7 +117,8 @@ namespace jikdl
 		public static extern int ConnMgrEstablishConnection(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection);
 
 		[DllImport("CellCore.dll", CharSet = CharSet.Unicode, SetLastError = true)]
-		public static extern int ConnMgrEstablishConnectionSync(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection, uint dwTimeout, ref nf_lib.ConnMgrStatus pdwStatus);
+		public static extern int ConnMgrEstablishConnectionSync(ref nf_lib.CONNMGR_CONNECTIONINFO pConnInfo, ref IntPtr phConnection,
+			uint dwTimeout, ref nf_lib.ConnMgrStatus pdwStatus);
 
 		[DllImport("CellCore.dll", CharSet = CharSet.Unicode, SetLastError = true)]
 		public static extern int ConnMgrReleaseConnection(IntPtr phConnection, int cache);

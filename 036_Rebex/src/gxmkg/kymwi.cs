@@ -317,7 +317,8 @@ internal class kymwi
             }
             // Searches backwards from the last possible record start. The window of 65535 allows
             // for a comment of maximum length after the record.
-            recordPosition = ArchiveStream.FindSignatureBackward(EndOfCentralDirectorySignature, ArchiveStream.Length - EndOfCentralDirectoryLength, MaxUInt16Value);
+            recordPosition = ArchiveStream.FindSignatureBackward(EndOfCentralDirectorySignature,
+                ArchiveStream.Length - EndOfCentralDirectoryLength, MaxUInt16Value);
             if (recordPosition < 0)
             {
                 // Before reporting a missing central directory, checks for the two header bytes

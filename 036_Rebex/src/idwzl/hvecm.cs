@@ -235,10 +235,12 @@ namespace idwzl
         /// <summary>Characters a local file name cannot hold.</summary>
         internal static readonly char[] invalidFileNameChars = PlatformUtils.GetInvalidFileNameChars();
 
-        private const ArchiveProblemActions ItemReactions = ArchiveProblemActions.Skip | ArchiveProblemActions.Retry | ArchiveProblemActions.Cancel | ArchiveProblemActions.ThrowException;
+        private const ArchiveProblemActions ItemReactions = ArchiveProblemActions.Skip | ArchiveProblemActions.Retry |
+            ArchiveProblemActions.Cancel | ArchiveProblemActions.ThrowException;
 
-        private const ArchiveProblemActions ExistingReactions = ArchiveProblemActions.Skip | ArchiveProblemActions.Overwrite | ArchiveProblemActions.OverwriteIfOlder |
-            ArchiveProblemActions.OverwriteIfDifferentSize | ArchiveProblemActions.OverwriteIfDifferentChecksum | ArchiveProblemActions.Rename | ArchiveProblemActions.Cancel |
+        private const ArchiveProblemActions ExistingReactions = ArchiveProblemActions.Skip | ArchiveProblemActions.Overwrite |
+            ArchiveProblemActions.OverwriteIfOlder | ArchiveProblemActions.OverwriteIfDifferentSize |
+            ArchiveProblemActions.OverwriteIfDifferentChecksum | ArchiveProblemActions.Rename | ArchiveProblemActions.Cancel |
             ArchiveProblemActions.ThrowException;
 
         protected wsixu jfdem = new wsixu(TransferAction.Listing);

@@ -202,28 +202,28 @@ namespace przdo
             // Latin-1 and the server named no charset.
             userName = EncodeCredential(userName);
             password = EncodeCredential(password);
-            string credentials = userName + bg.ck(849) + realm + bg.ck(849) + password;
-            byte[] hash = md5.ftxuz(ToLatin1Bytes(credentials));
+            string a1 = userName + bg.ck(849) + realm + bg.ck(849) + password;
+            byte[] hash = md5.ftxuz(ToLatin1Bytes(a1));
             if (string.Compare(algorithm, bg.ck(855), StringComparison.OrdinalIgnoreCase) == 0)
             {
                 if (http)
                 {
-                    credentials = ToHex(hash) + bg.ck(849) + nonce + bg.ck(849) + cnonce;
+                    a1 = ToHex(hash) + bg.ck(849) + nonce + bg.ck(849) + cnonce;
                 }
                 else
                 {
-                    credentials = ToLatin1String(hash) + bg.ck(849) + nonce + bg.ck(849) + cnonce;
+                    a1 = ToLatin1String(hash) + bg.ck(849) + nonce + bg.ck(849) + cnonce;
                 }
 
                 if (authzid.Length > 0)
                 {
-                    credentials = credentials + bg.ck(849) + authzid;
+                    a1 = a1 + bg.ck(849) + authzid;
                 }
 
-                hash = md5.ftxuz(ToLatin1Bytes(credentials));
+                hash = md5.ftxuz(ToLatin1Bytes(a1));
             }
 
-            credentials = ToHex(hash);
+            a1 = ToHex(hash);
             string clientA2 = null;
             string serverA2 = null;
             string qopLower = qop.ToLower(CultureInfo.InvariantCulture);
@@ -246,11 +246,11 @@ namespace przdo
             serverA2 = ToHex(hash);
             // The client digest and the expected server proof differ only in their second hash:
             // the server string leaves out the method.
-            string digest = credentials + bg.ck(849) + nonce + bg.ck(849) + nonceCount + bg.ck(849) + cnonce + bg.ck(849) + qop +
+            string digest = a1 + bg.ck(849) + nonce + bg.ck(849) + nonceCount + bg.ck(849) + cnonce + bg.ck(849) + qop +
    bg.ck(849) + clientA2;
             hash = md5.ftxuz(ToLatin1Bytes(digest));
             digest = ToHex(hash);
-            expectedServerResponse = credentials + bg.ck(849) + nonce + bg.ck(849) + nonceCount + bg.ck(849) + cnonce + bg.ck(849) + qop + bg.ck(849) +
+            expectedServerResponse = a1 + bg.ck(849) + nonce + bg.ck(849) + nonceCount + bg.ck(849) + cnonce + bg.ck(849) + qop + bg.ck(849) +
                   serverA2;
             hash = md5.ftxuz(ToLatin1Bytes(expectedServerResponse));
             expectedServerResponse = ToHex(hash);

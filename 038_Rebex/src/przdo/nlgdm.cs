@@ -734,7 +734,7 @@ public static class nlgdm {
    static readonly System.Collections.Concurrent.ConcurrentDictionary<string, object> verifiedAssemblies = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
    public static void llrdc(object instance, string name, object value) {
       // A null instance with a recognised name sets a process-wide option. Any other combination
-      // is passed to a IGetSetOption instance, or throws when the instance is not one.
+      // is passed to an IGetSetOption instance, or throws when the instance is not one.
       if (instance == null && name != null) {
          if (name == bg.ck(3398)) {
             string key = value as string;

@@ -20,7 +20,7 @@ namespace swhhl
             {
                 throw new ArgumentNullException("vfsNode");
             }
-            // A stream that is already an VfsContentStream is returned as is, so it is never wrapped twice.
+            // A stream that is already a VfsContentStream is returned as is, so it is never wrapped twice.
             return (originalStream as VfsContentStream ?? new VfsContentStream(originalStream, content, vfsNode));
         }
     }

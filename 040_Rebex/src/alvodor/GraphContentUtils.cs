@@ -19,7 +19,8 @@ namespace alvodor
                 return false;
 
             // length ensures there is no space before ';'
-            if (contentType.Length == GraphContentUtils.JsonContentType.Length || contentType[GraphContentUtils.JsonContentType.Length] == ';' ||
+            if (contentType.Length == GraphContentUtils.JsonContentType.Length ||
+                contentType[GraphContentUtils.JsonContentType.Length] == ';' ||
                 char.IsWhiteSpace(contentType[GraphContentUtils.JsonContentType.Length]))
             {
                 return true;

@@ -168,12 +168,13 @@ namespace Rebex.Net
                     if (rest.Length >= 3 && rest[0] == '[')
                     {
                         int closeBracket = rest.IndexOf(']');
-                        // closeBracket greater than 1 requires a non-empty code between brackets; an empty
-                        // "[]" is left in the description.
+                        // closeBracket greater than 1 requires a non-empty code between brackets;
+                        // an empty "[]" is left in the description.
                         if (closeBracket > 1)
                         {
                             // Skips the bracket and the following space. For "[READ-WRITE] done",
-                            // closeBracket is 11 and the description starts at index 13, giving "done".
+                            // closeBracket is 11 and the description starts at index 13, giving
+                            // "done".
                             if (rest.Length > closeBracket + 1)
                                 _description = rest.Substring(closeBracket + 2);
                             else
@@ -181,7 +182,8 @@ namespace Rebex.Net
                             // Rebuilds the bracketed part as an untagged line, for example "* OK
                             // [READ-WRITE]", so FindLine can locate it by code and optional code
                             // like any other line.
-                            lines.Add(String.Format(CultureInfo.InvariantCulture, "* {0} {1}", _rawCode, rest.Substring(0, closeBracket + 1)));
+                            lines.Add(String.Format(CultureInfo.InvariantCulture, "* {0} {1}", _rawCode,
+                                rest.Substring(0, closeBracket + 1)));
                             hasOptionalCode = true;
                         }
                     }

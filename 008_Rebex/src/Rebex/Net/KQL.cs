@@ -224,7 +224,8 @@ namespace Rebex.Net
 					count = localFile.Read( buffer, 0, count );
 					// Running out of data before the announced length is reached is an error,
 					// because the peer expects exactly that many bytes.
-					if ( count == 0 && length >= 0 ) throw new ScpException( "Local file changed while uploading.", ScpExceptionStatus.OperationFailure );
+					if ( count == 0 && length >= 0 )
+						throw new ScpException( "Local file changed while uploading.", ScpExceptionStatus.OperationFailure );
 				}
 
 				if ( count == 0 )

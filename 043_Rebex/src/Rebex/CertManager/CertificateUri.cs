@@ -717,7 +717,9 @@ namespace Rebex.CertManager
 						for (int l = 0; l < chains.Count; l++)
 						{
 							Certificate root = chains[l].RootCertificate;
-							if (root == null || (!this.RootThumbprint.EqualsIgnoreCase(root.mnfjg) && !this.RootThumbprint.EqualsIgnoreCase(root.wkjrn())))
+							if (root == null
+								|| (!this.RootThumbprint.EqualsIgnoreCase(root.mnfjg)
+									&& !this.RootThumbprint.EqualsIgnoreCase(root.wkjrn())))
 							{
 								chains[l].Dispose();
 								// l-- keeps the scan on the element that shifted into this slot.

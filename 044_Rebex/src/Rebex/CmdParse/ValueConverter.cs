@@ -122,7 +122,8 @@ namespace Rebex.CmdParse
 				Type listType = typeof(List<>).MakeGenericType(targetType.GenericTypeArguments);
 				// Reports Ok even when no value was present, giving an empty list; a Failed element
 				// fails the list as it fails the array.
-				if (Convert(tokens, targetProperty, targetType.GenericTypeArguments[0].MakeArrayType(), out object values) == ConvertResult.Failed)
+				if (Convert(tokens, targetProperty, targetType.GenericTypeArguments[0].MakeArrayType(), out object values)
+					== ConvertResult.Failed)
 					return ConvertResult.Failed;
 				result = Activator.CreateInstance(listType, values);
 				return ConvertResult.Ok;

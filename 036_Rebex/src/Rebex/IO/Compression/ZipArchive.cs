@@ -589,30 +589,36 @@ namespace Rebex.IO.Compression
 					case WorkingMethod.AddFile:
 					case WorkingMethod.AddStream:
 					case WorkingMethod.AddItems:
-						context.Complete<ZipAddCompletedEventArgs>(synchronous, archive.OnAddCompleted, new ZipAddCompletedEventArgs(transferResult, error, canceled));
+						context.Complete<ZipAddCompletedEventArgs>(synchronous, archive.OnAddCompleted,
+							new ZipAddCompletedEventArgs(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.ExtractFile:
 					case WorkingMethod.ExtractToStream:
 					case WorkingMethod.ExtractItems:
-						context.Complete<ZipExtractCompletedEventArgs>(synchronous, archive.OnExtractCompleted, new ZipExtractCompletedEventArgs(transferResult, error, canceled));
+						context.Complete<ZipExtractCompletedEventArgs>(synchronous, archive.OnExtractCompleted,
+							new ZipExtractCompletedEventArgs(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.Move:
-						context.Complete<ZipMoveCompletedEventArgs>(synchronous, archive.OnMoveCompleted, new ZipMoveCompletedEventArgs(error, canceled));
+						context.Complete<ZipMoveCompletedEventArgs>(synchronous, archive.OnMoveCompleted,
+							new ZipMoveCompletedEventArgs(error, canceled));
 						break;
 
 					case WorkingMethod.DeleteFile:
 					case WorkingMethod.DeleteItems:
-						context.Complete<ZipDeleteCompletedEventArgs>(synchronous, archive.OnDeleteCompleted, new ZipDeleteCompletedEventArgs(transferResult, error, canceled));
+						context.Complete<ZipDeleteCompletedEventArgs>(synchronous, archive.OnDeleteCompleted,
+							new ZipDeleteCompletedEventArgs(transferResult, error, canceled));
 						break;
 
 					case WorkingMethod.Save:
-						context.Complete<ZipSaveCompletedEventArgs>(synchronous, archive.OnSaveCompleted, new ZipSaveCompletedEventArgs(error, canceled));
+						context.Complete<ZipSaveCompletedEventArgs>(synchronous, archive.OnSaveCompleted,
+							new ZipSaveCompletedEventArgs(error, canceled));
 						break;
 
 					case WorkingMethod.GetItems:
-						context.Complete<ZipGetItemsCompletedEventArgs>(synchronous, archive.OnGetItemsCompleted, new ZipGetItemsCompletedEventArgs(items, error, canceled));
+						context.Complete<ZipGetItemsCompletedEventArgs>(synchronous, archive.OnGetItemsCompleted,
+							new ZipGetItemsCompletedEventArgs(items, error, canceled));
 						break;
 
 					default:
@@ -1550,7 +1556,8 @@ namespace Rebex.IO.Compression
 				}
 
 				LogFormat(LogLevel.Verbose, "ZIP archive saved (zip-start={0}; EOCD-pos={1}; zip-end={2}; stream-len={3}).",
-					archiveDirectory.EndRecord.ArchiveStart, archiveDirectory.EndRecord.EndRecordPosition, archiveDirectory.EndRecord.ArchiveEnd, ArchiveStream.Length);
+					archiveDirectory.EndRecord.ArchiveStart, archiveDirectory.EndRecord.EndRecordPosition,
+					archiveDirectory.EndRecord.ArchiveEnd, ArchiveStream.Length);
 				return true;
 			}
 			finally

@@ -80,7 +80,7 @@ namespace Rebex.IO.Compression
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="IComparer"]/*'/>
 		public void Sort(IComparer comparer)
 		{
-			items.Sort((System.Collections.IComparer)comparer);
+			items.Sort(comparer);
 		}
 
 		/// <include file='docs.xml' path='fzip/FzipItemCollection.Sort/overload[@name="IComparer&lt;FzipItem&gt;"]/*'/>

@@ -672,7 +672,7 @@ namespace Rebex.EWS.Schema {
 							string value = string.Empty;
 							if (!reader.IsEmptyElement) {
 								reader.Read ();
-								value = (string)reader.Value;
+								value = reader.Value;
 							}
 							values.Add (value);
 							break;
