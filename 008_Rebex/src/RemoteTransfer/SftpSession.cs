@@ -584,8 +584,8 @@ namespace RemoteTransfer
         public void CreateDirectory(string path, TransferContext context)
         {
             uint requestId = NextRequestId();
-            // send SSH_FXP_RMDIR
-            var request = new RmdirRequest(requestId, path);
+            // send SSH_FXP_MKDIR
+            var request = new MkdirRequest(requestId, path, version);
 
             var reply = Request(request, requestId, context);
             CheckReply(reply, null);
