@@ -74,9 +74,10 @@ namespace norleno
                                                                 | Rebex.Net.TlsCipherSuite.DHE_RSA_WITH_CHACHA20_POLY1305_SHA256;
 
         /// <summary>
-        /// Suites using MD5, 40- or 56-bit export ciphers, single DES, or anonymous DH. It leaves
-        /// out RC4_128_SHA and 3DES suites, so removing only this set still allows those.
-        /// LegacyRsaAndAnonymous holds them for the RSA and DH_anon families.
+        /// Suites using MD5, 40- or 56-bit export ciphers or single DES, the two such DH_anon suites
+        /// included. It leaves out RC4_128_SHA and 3DES suites, so removing only this set still
+        /// allows those. LegacyRsaAndAnonymous holds them for the RSA and DH_anon families. The
+        /// DH_anon AES suites stay too; DiffieHellman holds every anonymous suite.
         /// </summary>
         public const Rebex.Net.TlsCipherSuite Weak = Rebex.Net.TlsCipherSuite.RSA_EXPORT_WITH_RC4_40_MD5
                                                                 | Rebex.Net.TlsCipherSuite.RSA_WITH_RC4_128_MD5

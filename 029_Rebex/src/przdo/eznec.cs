@@ -552,14 +552,12 @@ namespace przdo {
                         // The expected client Finished is computed before the client's Finished is
                         // appended, matching what the client signed.
                         this.clientFinished = keys.bkkjk(transcript, Rebex.Net.TlsConnectionEnd.Client);
+                        if (!mzwzo.jyfup((ArrayView<byte>)this.clientFinished, (ArrayView<byte>)finished.eeqzm)) {
+                            throw new rgezs(qgxwh.DecryptError, global::gp.he(54473));
+                        }
                         // When resuming, the server already sent its Finished while processing the
-                        // ClientHello. The client's Finished is then not compared here; this side
-                        // only finalises state.
+                        // ClientHello, so this side only finalises state.
                         if (!resuming) {
-                            if (!mzwzo.jyfup((ArrayView<byte>)this.clientFinished, (ArrayView<byte>)finished.eeqzm)) {
-                                throw new rgezs(qgxwh.DecryptError, global::gp.he(54473));
-                            }
-
                             hilnq changeCipherSpec;
                             changeCipherSpec = hilnq.zzvvx;
                             this.SendMessage(changeCipherSpec);

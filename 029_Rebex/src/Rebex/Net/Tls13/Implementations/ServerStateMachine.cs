@@ -13,7 +13,7 @@ namespace Rebex.Net.Tls13.Implementations
 		/// <summary>
 		/// Failed transmission returns a failure with no transition to Completed.
 		/// </summary>
-		protected override Outcome<Transition> ProcessInternal(StateData stateData)
+		protected override Outcome<Transition> ServerAction(ServerStateData stateData)
 		{
 			return from output in Transmit(stateData)
 			       let nextState = stateFactory.Create(this, ProcessingStage.Completed, protocol)
