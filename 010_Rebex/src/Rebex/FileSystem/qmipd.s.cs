@@ -123,9 +123,9 @@ namespace Rebex.FileSystem
         public static void SetCreationTimeUtc(string path, DateTime value)
         {
             // This forwards to the local setter, which gives the same result because
-            // ToUniversalTime leaves Utc values unchanged. A value of Unspecified kind, however,
-            // is treated as local time.
-            SetCreationTime(path, value);
+            // ToUniversalTime leaves Utc values unchanged. A value of Unspecified kind is first
+            // marked as Utc so it is not shifted.
+            SetCreationTime(path, value.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(value, DateTimeKind.Utc) : value);
         }
 
         /// <inheritdoc cref="IFileBase.SetLastAccessTime(string, DateTime)"/>
@@ -139,7 +139,7 @@ namespace Rebex.FileSystem
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void SetLastAccessTimeUtc(string path, DateTime value)
         {
-            SetLastAccessTime(path, value);
+            SetLastAccessTime(path, value.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(value, DateTimeKind.Utc) : value);
         }
 
         /// <inheritdoc cref="IFileBase.SetLastWriteTime(string, DateTime)"/>
@@ -153,7 +153,7 @@ namespace Rebex.FileSystem
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public static void SetLastWriteTimeUtc(string path, DateTime value)
         {
-            SetLastWriteTime(path, value);
+            SetLastWriteTime(path, value.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(value, DateTimeKind.Utc) : value);
         }
 
         /// <summary>
