@@ -545,10 +545,11 @@ namespace Rebex.IO.FileSystem.Internal
                 var namer = targetNode.MakeFileName((TT)parentNode);
 
                 // Directory naming is requested only for targets that are not files, so file
-                // targets get only the file-name step above.
-                if (!targetNode.IsFile())
+                // targets get only the file-name step above. Both go on the node that the first
+                // step bound to the parent, not on the detached target.
+                if (!namer.IsFile())
                 {
-                    var dir = targetNode.MakeDirectoryName();
+                    var dir = namer.MakeDirectoryName();
                 }
             }
         }
