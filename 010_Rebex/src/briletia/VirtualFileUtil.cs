@@ -66,17 +66,20 @@ namespace briletia
         /// The Utc setters forward to the local ones, which is correct because ToUniversalTime
         /// leaves a Utc-kind value unchanged.
         /// </summary>
-        public static void SetCreationTimeUtc(string path, DateTime time) => global::briletia.VirtualFileUtil.SetCreationTime(path, time);
+        public static void SetCreationTimeUtc(string path, DateTime time) =>
+            global::briletia.VirtualFileUtil.SetCreationTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
 
         public static void SetLastAccessTime(string path, DateTime time) =>
             global::briletia.VirtualFileUtil.UpdateNode(path, (global::briletia.eylkk node) => node.vycac(node.bqzwt.pihky(time.ToUniversalTime())));
 
-        public static void SetLastAccessTimeUtc(string path, DateTime time) => global::briletia.VirtualFileUtil.SetLastAccessTime(path, time);
+        public static void SetLastAccessTimeUtc(string path, DateTime time) =>
+            global::briletia.VirtualFileUtil.SetLastAccessTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
 
         public static void SetLastWriteTime(string path, DateTime time) =>
             global::briletia.VirtualFileUtil.UpdateNode(path, (global::briletia.eylkk node) => node.vycac(node.bqzwt.qcyvt(time.ToUniversalTime())));
 
-        public static void SetLastWriteTimeUtc(string path, DateTime time) => global::briletia.VirtualFileUtil.SetLastWriteTime(path, time);
+        public static void SetLastWriteTimeUtc(string path, DateTime time) =>
+            global::briletia.VirtualFileUtil.SetLastWriteTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
 
         private static DateTime GetTime(string path, Func<global::briletia.eylkk, DateTime> selector)
         {

@@ -83,7 +83,7 @@ namespace grcdc
         {
             // The Utc variants reuse the local setter, since ToUniversalTime leaves a value whose
             // Kind is Utc unchanged.
-            VirtualFileTimes.SetCreationTime(path, time);
+            VirtualFileTimes.SetCreationTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
         }
 
         public static void SetLastAccessTime(string path, DateTime time)
@@ -93,7 +93,7 @@ namespace grcdc
 
         public static void SetLastAccessTimeUtc(string path, DateTime time)
         {
-            VirtualFileTimes.SetLastAccessTime(path, time);
+            VirtualFileTimes.SetLastAccessTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
         }
 
         public static void SetLastWriteTime(string path, DateTime time)
@@ -103,7 +103,7 @@ namespace grcdc
 
         public static void SetLastWriteTimeUtc(string path, DateTime time)
         {
-            VirtualFileTimes.SetLastWriteTime(path, time);
+            VirtualFileTimes.SetLastWriteTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ internal static class VirtualFileTimes
 	/// </summary>
 	public static void SetCreationTimeUtc(string path, DateTime time)
 	{
-		SetCreationTime(path, time);
+		SetCreationTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
 	}
 
 	public static void SetLastAccessTime(string path, DateTime time)
@@ -90,7 +90,7 @@ internal static class VirtualFileTimes
 
 	public static void SetLastAccessTimeUtc(string path, DateTime time)
 	{
-		SetLastAccessTime(path, time);
+		SetLastAccessTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
 	}
 
 	public static void SetLastWriteTime(string path, DateTime time)
@@ -100,7 +100,7 @@ internal static class VirtualFileTimes
 
 	public static void SetLastWriteTimeUtc(string path, DateTime time)
 	{
-		SetLastWriteTime(path, time);
+		SetLastWriteTime(path, time.Kind == DateTimeKind.Unspecified ? DateTime.SpecifyKind(time, DateTimeKind.Utc) : time);
 	}
 
 	/// <summary>
