@@ -51,8 +51,9 @@ namespace brjca
                 license.sevjh();
                 var ctx = pivad.ymqak<zazlb>(kernel);
                 // A level given on the command line overrides the configured one for the logger
-                // built below.
-                if (logLevel.HasValue) ctx.jezcx.bmzuy.xdctg = logLevel.Value;
+                // built below; a configuration without a minimum-level section (see wrfuj) has
+                // none to override.
+                if (logLevel.HasValue) ctx.jezcx.bmzuy?.xdctg = logLevel.Value;
                 // The existing logger is flushed and closed before it is replaced so buffered
                 // events are not lost.
                 Serilog.Log.CloseAndFlush();

@@ -24,9 +24,10 @@ namespace Rebex.SftpServer.AdminWeb.Cli
                     if (str3 != null)
                         throw Exceptions.FileAlreadyExists("The output file " + str3 + " already exists. To overwrite the file, use the --" + "overwrite" + " option.");
                 }
-                // The .crt file is written in PFX format protected by the given password.
+                // The .crt file is written in PFX format protected by the given password, and the
+                // .key file's private key under the same password.
                 certificateGenerator.SaveCertificate(str1, StoreType.Pfx, options.Password);
-                certificateGenerator.SavePrivateKey(str2, StoreType.Pem);
+                certificateGenerator.SavePrivateKey(str2, StoreType.Pem, options.Password);
                 CliLog.Default.WriteInfo("Generated " + options.KeyAlgorithm.ToUpper() + " certificate stored in: " + str1);
             }
         }

@@ -93,7 +93,7 @@ namespace Rebex.SftpServer.AdminWeb.Controllers
         }
 
         [HttpPost]
-        public async void Logout()
+        public async Task Logout()
         {
             await this.signInManager.SignOutAsync();
 
