@@ -41,4 +41,34 @@ public partial class StartTests
 			Directory.Delete(work, true);
 		}
 	}
+
+	/// <summary>
+	/// A user added with "--access Write" puts a file, but the server refuses to list the folder, whose mapping gives no Read.
+	/// </summary>
+	[Fact]
+	public void WriteOnlyUserPutsAFileAndIsRefusedAListing()
+	{
+		string name = "w" + Guid.NewGuid().ToString("N").Substring(0, 12);
+		string root = Directory.CreateTempSubdirectory().FullName;
+		string work = Directory.CreateTempSubdirectory().FullName;
+		Assert.Null(Run("user", "add", "--password", "secret", "--root", root, "--access", "Write", name));
+		try
+		{
+			File.WriteAllText(Path.Combine(work, "hello.txt"), "hello over sftp");
+			using var container = ContainerSetup.CreateContainer(new settings());
+			using (StartServer(container, out int port))
+			{
+				var (_, output) = Sftp(port, name, work, "put hello.txt\nls\n");
+
+				Assert.Equal("hello over sftp", File.ReadAllText(Path.Combine(root, "hello.txt")));
+				Assert.Contains("remote readdir(\"/\"): Permission denied", output);
+			}
+		}
+		finally
+		{
+			Run("user", "delete", name);
+			Directory.Delete(root, true);
+			Directory.Delete(work, true);
+		}
+	}
 }

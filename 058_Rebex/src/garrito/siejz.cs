@@ -63,7 +63,8 @@ namespace garrito
             if (CheckRight(FileSystemOperation.Create, FileAccessRights.Write, ref requested) &&
                 CheckRight(FileSystemOperation.Overwrite, FileAccessRights.Write | FileAccessRights.Delete, ref requested) &&
                 CheckRight(FileSystemOperation.Truncate, FileAccessRights.Write, ref requested) &&
-                CheckRight(FileSystemOperation.Append, FileAccessRights.Write, ref requested))
+                CheckRight(FileSystemOperation.Append, FileAccessRights.Write, ref requested) &&
+                CheckRight(FileSystemOperation.List, FileAccessRights.Read, ref requested))
             {
                 return CheckRight(FileSystemOperation.Read, FileAccessRights.Read, ref requested);
             }

@@ -195,11 +195,10 @@ public class HostKeyGenerator
 				keySize = 4096;
 				break;
 
-			// 512 and 1024 only log a message and are still returned, not rejected.
+			// 512 and 1024 are refused, as the message says.
 			case 512:
 			case 1024:
-				jmrgw.yazan.brbek("RSA keys smaller than 2048 ar no longer supported. Use a larger key or another type of key.");
-				break;
+				throw jsbob.cdalg<NotSupportedException>(new NotSupportedException("RSA keys smaller than 2048 are no longer supported. Use a larger key or another type of key."));
 
 			case 2048:
 			case 4096:

@@ -36,13 +36,8 @@ public class LocalAccessRules
             case FileServerAction.SetAttributes:
                 return fileAccess.HasFlag(FileAccessRights.Delete);
             case FileServerAction.List:
-                // Listing is judged by the parent directory's Read right, not by the listed path's
-                // own mapping.
-                var parentDir = GetParentPath(path);
-                // The root has no parent, so listing the root is always allowed.
-                if (parentDir == null)
-                    return true;
-                return FindMapping(parentDir, localUserData.ccber).FileAccess.HasFlag(FileAccessRights.Read);
+                // Listing is judged by the listed path's own mapping, as reading it is.
+                return fileAccess.HasFlag(FileAccessRights.Read);
             case FileServerAction.CreateDir:
             case FileServerAction.OpenWrite:
                 return fileAccess.HasFlag(FileAccessRights.Write);
