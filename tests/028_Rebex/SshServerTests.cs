@@ -195,4 +195,38 @@ public class SshServerTests
 			Directory.Delete(dir, true);
 		}
 	}
+
+	// A client that sends more than the largest packet (128 KB) without a line feed where its version line is due is
+	// disconnected at once, not buffered and rescanned until a timeout.
+	[Fact]
+	public void ClientSendingNoLineFeedIsDisconnectedAtThePacketLimit()
+	{
+		string dir = Directory.CreateTempSubdirectory("ssh-server-").FullName;
+		int port = FreePort();
+		var server = StartServer(port, dir);
+		try
+		{
+			using var client = new TcpClient();
+			client.Connect(IPAddress.Loopback, port);
+			var stream = client.GetStream();
+			stream.ReadTimeout = 20000;
+			byte[] data = new byte[128 * 1024 + 1];
+			System.Array.Fill(data, (byte)'a');
+			stream.Write(data);
+			try
+			{
+				while (stream.Read(data) > 0)
+				{
+				}
+			}
+			catch (IOException e) when (e.InnerException is SocketException { SocketErrorCode: SocketError.ConnectionReset })
+			{
+			}
+		}
+		finally
+		{
+			server.Stop();
+			Directory.Delete(dir, true);
+		}
+	}
 }

@@ -856,6 +856,10 @@ namespace ekzwm
 			}
 			if (!found)
 			{
+				if (receiveBuffer.ldslq > 131072)
+				{
+					throw new ghcil(fatal: true, mmsez.xjici, "Invalid welcome message.");
+				}
 				ReceiveAtLeast(receiveBuffer.ldslq + 1);
 				return;
 			}

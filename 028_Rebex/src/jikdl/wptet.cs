@@ -869,6 +869,7 @@ namespace jikdl
 
 			if (!found)
 			{
+				if (receiveBuffer.hjdlb > 131072) throw new iowsr(true, egtpw.tqtqj, "Invalid welcome message.");
 				Receive(receiveBuffer.hjdlb + 1);
 				return;
 			}

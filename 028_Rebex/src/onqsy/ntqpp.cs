@@ -933,6 +933,10 @@ namespace onqsy
 			}
 			if (!found)
 			{
+				if (this.receiveBuffer.rfart > 131072)
+				{
+					throw new pcpvh(true, sbpgt.vupyh, b.q(382));
+				}
 				this.BeginReceive(this.receiveBuffer.rfart + 1);
 				return;
 			}

@@ -916,6 +916,10 @@ namespace wvwnv
 			}
 			if (!found)
 			{
+				if (this.receiveBuffer.cawme > this.uiqlq)
+				{
+					throw new SshException(true, vwajm.ttaih, "Invalid welcome message.");
+				}
 				// No LF yet, so ask for one byte more than is buffered.
 				this.ReceiveMore(this.receiveBuffer.cawme + 1);
 				return;

@@ -749,6 +749,8 @@ namespace Rebex.Net.Protocols.Ssh
 			// we haven't read the whole header version yet
 			if (lineEnd == inputBuffer.PE)
 			{
+				if (inputBuffer.PE > 131072)
+					throw new HKN(true, TFN.M, "Invalid welcome message.");
 				// Asking for PE + 1 bytes means at least one more byte must arrive before scanning
 				// again. Each rescan starts at position 0.
 				ReceiveData(inputBuffer.PE + 1);
