@@ -69,7 +69,7 @@ public static class VerbInvokerExtension
         // The certificate is written before the key, so a failure saving the key can leave only
         // the certificate on disk.
         cert.Save(cf, CertBackupFormat.Pfx, cm.Password);
-        cert.SavePrivateKey(kf, CertBackupFormat.PrivateKeyPem);
+        cert.SavePrivateKey(kf, CertBackupFormat.PrivateKeyPem, cm.Password);
 
         ConsoleOutput.Instance.MarkupLine(
             $"Saved {cm.KeyAlgorithm} certificate and key file to: {cf} (certificate)"
