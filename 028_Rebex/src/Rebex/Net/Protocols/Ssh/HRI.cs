@@ -8,7 +8,7 @@ using Rebex.Security.Cryptography;
 namespace Rebex.Net.Protocols.Ssh
 {
 	/// <summary>
-	/// Server side of the Curve25519 exchange; a single client packet completes it.
+	/// Server side of the elliptic-curve exchange (the NIST curves and Curve25519); a single client packet completes it.
 	/// </summary>
 	internal class HRI : BRI
 	{
@@ -63,7 +63,7 @@ namespace Rebex.Net.Protocols.Ssh
 			AsymmetricKeyAlgorithm asymmetricKeyAlgorithm = new AsymmetricKeyAlgorithm();
 			try
 			{
-				asymmetricKeyAlgorithm.GenerateKey(AsymmetricKeyAlgorithmId.Curve25519, XC);
+				asymmetricKeyAlgorithm.GenerateKey(AsymmetricKeyAlgorithmId.ECDH, XC);
 				C = U.GB();
 				I = asymmetricKeyAlgorithm.J();
 				V = asymmetricKeyAlgorithm.IC(C);
