@@ -23,7 +23,7 @@ namespace aymjo
         /// Directories are checked before files, so a path that reports both resolves as a
         /// directory. Returns null when neither exists.
         /// </summary>
-        protected override NodeBase GetChild(string name, DirectoryNode parent) { var k = parent.Path.AddPathPart(name); if (this.DirectoryExists(k) != false) return this.GetDirectoryChild(name, parent); if (this.FileExists(k) != false) return this.GetFileChild(name, parent); return null; } protected abstract DirectoryNode GetFileChild(string name, DirectoryNode parent); protected abstract IEnumerable<DirectoryNode> GetChildDirectories(DirectoryNode parent); protected abstract IEnumerable<FileNode> GetChildFiles(DirectoryNode parent);
+        protected override NodeBase GetChild(string name, DirectoryNode parent) { var k = parent.Path.AddPathPart(name); if (this.DirectoryExists(k) != false) return this.GetDirectoryChild(name, parent); if (this.FileExists(k) != false) return this.GetFileChild(name, parent); return null; } protected abstract NodeBase GetFileChild(string name, DirectoryNode parent); protected abstract IEnumerable<DirectoryNode> GetChildDirectories(DirectoryNode parent); protected abstract IEnumerable<FileNode> GetChildFiles(DirectoryNode parent);
         /// <summary>
         /// Union drops duplicates by default equality, and files are listed before directories. A
         /// NodeType with neither flag yields an empty sequence.
@@ -35,10 +35,10 @@ namespace aymjo
         /// </summary>
         protected override bool Exists(NodePath path, NodeType nodeType) { var k = false; if (IncludesDirectories(nodeType) != false) k = this.DirectoryExists(path); if (k != false) return true; if (IncludesFiles(nodeType) != false) k = this.FileExists(path); return k; }
         /// <summary>
-        /// Flag tests on the raw enum value: 4 selects files and 2 selects directories. A value
+        /// Flag tests on the raw enum value: 2 selects files and 4 selects directories. A value
         /// with both bits set, such as 6, passes both tests.
         /// </summary>
-        protected static bool IncludesFiles(NodeType nodeType) { return ((int)nodeType & 4) == 4; } protected static bool IncludesDirectories(NodeType nodeType) { return ((int)nodeType & 2) == 2; }
+        protected static bool IncludesFiles(NodeType nodeType) { return ((int)nodeType & 2) == 2; } protected static bool IncludesDirectories(NodeType nodeType) { return ((int)nodeType & 4) == 4; }
         /// <summary>
         /// Directories report length 0 unless a subclass overrides this.
         /// </summary>
@@ -48,6 +48,6 @@ namespace aymjo
         protected abstract bool FileExists(NodePath path); protected abstract bool DirectoryExists(NodePath path);
         protected abstract long GetFileLength(FileNode file);
         protected abstract NodeContent GetFileContent(FileNode file, NodeContentParameters contentParameters);
-        protected abstract NodeBase GetDirectoryChild(string name, DirectoryNode parent);
+        protected abstract DirectoryNode GetDirectoryChild(string name, DirectoryNode parent);
     }
 }

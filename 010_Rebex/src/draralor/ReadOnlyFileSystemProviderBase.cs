@@ -47,12 +47,12 @@ namespace draralor
             // takes this branch.
             if (this.DirectoryExists(path))
             {
-                return this.GetNodeChild(name, parent);
+                return this.GetDirectoryChild(name, parent);
             }
 
             if (this.FileExists(path))
             {
-                return this.GetDirectoryChild(name, parent);
+                return this.GetNodeChild(name, parent);
             }
 
             // A name that exists as neither returns null rather than throwing.

@@ -192,8 +192,8 @@ namespace zalbenor
         }
 
         /// <summary>
-        /// Note the flag pairing differs from upxuw: sjfqo selects the link test and zvcnb the
-        /// directory test here, while upxuw uses them the other way round.
+        /// The flag pairing matches upxuw: zvcnb selects the link test and sjfqo the directory
+        /// test.
         /// </summary>
         protected override bool rovgn(gbyuk path, zwnbw type)
         {
@@ -201,12 +201,12 @@ namespace zalbenor
 
             if (oklfi(type))
             {
-                result = mpqsb(path);
+                result = kfmjb(path);
             }
 
             if (!result && mdonj(type))
             {
-                result = kfmjb(path);
+                result = mpqsb(path);
             }
 
             return result;
