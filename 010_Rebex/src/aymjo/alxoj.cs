@@ -578,7 +578,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.Register(tzeiu.tmxnk, value, null);
+				handlers.Register(tzeiu.fcecd, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.bzcwc += value;
@@ -586,7 +586,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.Unregister(tzeiu.tmxnk, value, null);
+				handlers.Unregister(tzeiu.fcecd, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.bzcwc -= value;
@@ -598,7 +598,7 @@ namespace aymjo
 		{
 			add
 			{
-				handlers.Register(tzeiu.jguzv, value, null);
+				handlers.Register(tzeiu.okdie, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.slmvd += value;
@@ -606,7 +606,7 @@ namespace aymjo
 			}
 			remove
 			{
-				handlers.Unregister(tzeiu.jguzv, value, null);
+				handlers.Unregister(tzeiu.okdie, value, null);
 				qlfed.ycxbk(Layers, delegate(cuxuu layer)
 				{
 					layer.slmvd -= value;

@@ -239,13 +239,13 @@ namespace draralor
 		{
 			add
 			{
-				eventHandlers.plhbk(uhcyf.kfqgb, value, null);
+				eventHandlers.plhbk(uhcyf.fcecd, value, null);
 				AttachedFileSystems.jfciu(fileSystem => fileSystem.wdcsg += value);
 			}
 
 			remove
 			{
-				eventHandlers.unnlj(uhcyf.kfqgb, value, null);
+				eventHandlers.unnlj(uhcyf.fcecd, value, null);
 				AttachedFileSystems.jfciu(fileSystem => fileSystem.wdcsg -= value);
 			}
 		}
@@ -254,13 +254,13 @@ namespace draralor
 		{
 			add
 			{
-				eventHandlers.plhbk(uhcyf.tnmpt, value, null);
+				eventHandlers.plhbk(uhcyf.okdie, value, null);
 				AttachedFileSystems.jfciu(fileSystem => fileSystem.urlbn += value);
 			}
 
 			remove
 			{
-				eventHandlers.unnlj(uhcyf.tnmpt, value, null);
+				eventHandlers.unnlj(uhcyf.okdie, value, null);
 				AttachedFileSystems.jfciu(fileSystem => fileSystem.urlbn -= value);
 			}
 		}
@@ -284,8 +284,6 @@ namespace draralor
 		{
 			add
 			{
-				// This shares the registry key kfqgb with fmuxc. The pairs yltem/fhafy share tnmpt
-				// in the same way.
 				eventHandlers.plhbk(uhcyf.kfqgb, value, null);
 				AttachedFileSystems.jfciu(fileSystem => fileSystem.skdtr += value);
 			}

@@ -463,13 +463,13 @@ namespace grcdc
 		{
 			add
 			{
-				handlers.mswsy(sredm.yzywa, value, null);
+				handlers.mswsy(sredm.fcecd, value, null);
 				sources.zsorp(_ => _.pzvre += value);
 			}
 
 			remove
 			{
-				handlers.pihin(sredm.yzywa, value, null);
+				handlers.pihin(sredm.fcecd, value, null);
 				sources.zsorp(_ => _.pzvre -= value);
 			}
 		}
@@ -478,13 +478,13 @@ namespace grcdc
 		{
 			add
 			{
-				handlers.mswsy(sredm.pxgee, value, null);
+				handlers.mswsy(sredm.okdie, value, null);
 				sources.zsorp(_ => _.uxbdv += value);
 			}
 
 			remove
 			{
-				handlers.pihin(sredm.pxgee, value, null);
+				handlers.pihin(sredm.okdie, value, null);
 				sources.zsorp(_ => _.uxbdv -= value);
 			}
 		}

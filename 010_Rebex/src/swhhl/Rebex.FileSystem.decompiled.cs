@@ -499,12 +499,12 @@ namespace swhhl
 		{
 			add
 			{
-				eventStore.cfskk(klbup.cmtzx, value, null);
+				eventStore.cfskk(klbup.fcecd, value, null);
 				uhyjs.zubyg<lynia>(FileSystems, fileSystem => fileSystem.syjvh += value);
 			}
 			remove
 			{
-				eventStore.yzahz(klbup.cmtzx, value, null);
+				eventStore.yzahz(klbup.fcecd, value, null);
 				uhyjs.zubyg<lynia>(FileSystems, fileSystem => fileSystem.syjvh -= value);
 			}
 		}
@@ -513,12 +513,12 @@ namespace swhhl
 		{
 			add
 			{
-				eventStore.cfskk(klbup.fuavi, value, null);
+				eventStore.cfskk(klbup.okdie, value, null);
 				uhyjs.zubyg<lynia>(FileSystems, fileSystem => fileSystem.uuccs += value);
 			}
 			remove
 			{
-				eventStore.yzahz(klbup.fuavi, value, null);
+				eventStore.yzahz(klbup.okdie, value, null);
 				uhyjs.zubyg<lynia>(FileSystems, fileSystem => fileSystem.uuccs -= value);
 			}
 		}

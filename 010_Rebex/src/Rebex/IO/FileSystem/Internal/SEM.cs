@@ -509,12 +509,12 @@ namespace Rebex.IO.FileSystem.Internal
 		{
 			add
 			{
-				_subscriptions.I(GZM.D, value, null);
+				_subscriptions.I(GZM.Q, value, null);
 				LC.M(LoadedProviders, provider => provider.WM += value);
 			}
 			remove
 			{
-				_subscriptions.Q(GZM.D, value, null);
+				_subscriptions.Q(GZM.Q, value, null);
 				LC.M(LoadedProviders, provider => provider.WM -= value);
 			}
 		}
@@ -523,12 +523,12 @@ namespace Rebex.IO.FileSystem.Internal
 		{
 			add
 			{
-				_subscriptions.I(GZM.C, value, null);
+				_subscriptions.I(GZM.L, value, null);
 				LC.M(LoadedProviders, provider => provider.AM += value);
 			}
 			remove
 			{
-				_subscriptions.Q(GZM.C, value, null);
+				_subscriptions.Q(GZM.L, value, null);
 				LC.M(LoadedProviders, provider => provider.AM -= value);
 			}
 		}
