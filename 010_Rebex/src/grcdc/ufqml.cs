@@ -91,7 +91,7 @@ namespace grcdc {
           return;
         }
 
-        grcdc.zbwcj.zsorp(children.Where(child => child.tsopm.Equals(originalNode.tsopm)), child => children.hmxah(child));
+        grcdc.zbwcj.zsorp(children.Where(child => child.tsopm.Equals(originalNode.tsopm)).ToArray(), child => children.hmxah(child));
       } while (!this.childrenByPath.TryUpdate(parentPath, children, children));
     }
     public bool qefpf(grcdc.figwy path) {

@@ -156,7 +156,7 @@ namespace sjqkt
 					break;
 
 				//remove item
-				cbffl.wkbus( direntList.Where( x => x.xximb.Equals( p0.xximb ) ), x => direntList.wasuc( x ) );
+				cbffl.wkbus( direntList.Where( x => x.xximb.Equals( p0.xximb ) ).ToArray( ), x => direntList.wasuc( x ) );
 
 				//overwrite key
 			} while ( !this.directoryEntries.TryUpdate( p0.xximb.avvxn, direntList, direntList ) );
