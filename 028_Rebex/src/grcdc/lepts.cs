@@ -545,19 +545,17 @@ namespace grcdc {
         {
             switch (name) {
                 case SftpChannelBufferSizeKey:
-                    // SftpChannelBufferSize is the only key whose property matches its name. The
-                    // other keys return whatever property the switch pairs them with.
                     return pvbtk;
                 case FileSystemErrorLogLevelKey:
-                    return queud;
+                    return qpgac;
                 case SftpReadPermissionsKey:
-                    return hiwlx;
+                    return queud;
                 case SftpWritePermissionsKey:
-                    return fkjqv;
+                    return hiwlx;
                 case AllowAuthenticationWithAnyKeyKey:
                     return fnpte;
                 case SftpDirectoryPermissionsKey:
-                    return qpgac;
+                    return fkjqv;
                 default:
                     return base.dkymt(name);
             }
@@ -572,22 +570,22 @@ namespace grcdc {
                     pvbtk = ToInt32(value);
                     break;
                 case FileSystemErrorLogLevelKey:
-                    queud = ToInt32(value);
+                    // A value of the wrong type, or null, falls back to the constructor default
+                    // sdmxk.qyfhw.
+                    qpgac = value is scnxi ? (scnxi)value : sdmxk.qyfhw;
                     break;
                 case SftpReadPermissionsKey:
-                    hiwlx = ToInt32(value);
+                    queud = ToInt32(value);
                     break;
                 case SftpWritePermissionsKey:
-                    fkjqv = ToInt32(value);
+                    hiwlx = ToInt32(value);
                     break;
                 case AllowAuthenticationWithAnyKeyKey:
                     // Anything that is not a boxed Boolean, including null, is stored as false.
                     fnpte = value is Boolean && (Boolean)value;
                     break;
                 case SftpDirectoryPermissionsKey:
-                    // A value of the wrong type, or null, falls back to the constructor default
-                    // sdmxk.qyfhw.
-                    qpgac = value is scnxi ? (scnxi)value : sdmxk.qyfhw;
+                    fkjqv = ToInt32(value);
                     break;
                 default:
                     base.obuzz(name, value);
