@@ -300,7 +300,7 @@ namespace grcdc {
                 if (wantReply)
                     SendMessage(pxzqr.hljiv);
 
-                return false;
+                return true;
             }
 
             lock (syncRoot) {
@@ -435,7 +435,7 @@ namespace grcdc {
                             }
                             break;
 
-                        case "env":
+                        case "exec":
                             if (StartSubsystem(null, request.ykieb, request.neepf)) {
                                 return;
                             }
