@@ -27,7 +27,8 @@ namespace grcdc
                 }
 
                 var fullPath = this.ufnrm(this.xiijw, path);
-                stream = this.kleqa.jtqfd(fullPath, xjbtw.Create, chmbc.Write);
+                stream = this.kleqa.jtqfd(fullPath, this.teasq.rngcn > 0 ? xjbtw.OpenOrCreate : xjbtw.Create,
+                    chmbc.Write);
                 // The offset is applied before the data connection opens, so the write begins at
                 // it rather than at zero.
                 if (this.teasq.rngcn > 0)
