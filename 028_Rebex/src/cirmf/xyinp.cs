@@ -37,13 +37,13 @@ namespace cirmf
         private byte[]? initialSessionId;
         public byte[]? CurSessId => initialSessionId;
         public bool IsStrictKex => strictRekey;
-        public xyinp(wzqot allAlgs, wtfpz connection, jngoi role, string agreedCipher, bool isFirstKex)
+        public xyinp(wzqot allAlgs, wtfpz connection, jngoi role, string agreedCipher, bool strictKex)
         {
             AllAlgs = allAlgs;
             Connection = connection;
             Role = role;
             AgreedCipher = agreedCipher;
-            strictRekey = isFirstKex;
+            strictRekey = strictKex;
         }
         public oahrh LocalKeyListSet()
         {
@@ -92,7 +92,8 @@ namespace cirmf
             clientHashPre = pivot.ktekz();
             pivot.fbhme();
             // The ext-info and strict-KEX flags are read only on the first exchange (no session id
-            // yet); later rekeys keep the earlier values.
+            // yet); later rekeys keep the earlier values, the strict one as passed to the
+            // constructor.
             if (Connection.ebngh == null)
             {
                 wantsExtensionInfo = serverKex.hfbnp(clientKex);
