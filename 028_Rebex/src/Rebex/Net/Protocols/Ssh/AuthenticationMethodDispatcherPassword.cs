@@ -167,6 +167,10 @@ namespace Rebex.Net.Protocols.Ssh
 							}
 						}
 
+						// A failure without partial success rejects the credentials last sent.
+						if (!sub.PartialSuccess && (_passwordTried || _publicKeyTried))
+							throw new SshException(true, DisconnectReason.NoMoreAuthMethodsAvailable, "Authentication failed, invalid credentials.");
+
 						// The server still lists a method not yet tried, so it wants several
 						// methods and the client cannot supply the missing one.
 						if (_passwordTried && !_publicKeyTried && publicKeyAllowed)

@@ -156,8 +156,9 @@ namespace Rebex.Net.Protocols.Ssh
 		{
 			if (keyboardInteractiveSent) keyboardInteractiveDone = true;
 			XIM failure = new XIM(reader);
-			// On a failure, the partial-success flag is checked only when strict failure is
-			// already set. In this code that flag never becomes true, so the check does not run.
+			// Here the partial-success flag is checked only when strict failure is already set.
+			// In this code that flag never becomes true, so this check does not run; the flag is
+			// read again below once no method is left to try.
 			if (!strictFailure) strictFailure = false;
 			else if (!failure.HA) throw new AFM(true, ODM.J, "Authentication failed, invalid credentials.");
 
@@ -237,6 +238,7 @@ namespace Rebex.Net.Protocols.Ssh
 			}
 
 			// credentials were requested before (or canceled), other method(s) not supported 
+			if (!failure.HA && (passwordSent || publicKeySent)) throw new AFM(true, ODM.J, "Authentication failed, invalid credentials.");
 			if (passwordSent && !publicKeySent && publickey) throw new AFM(true, ODM.J, "Authentication failed, public key authentication is required in addition to password.");
 			if (publicKeySent && !passwordSent && passwordAllowed) throw new AFM(true, ODM.J, "Authentication failed, password authentication is required in addition to public key.");
 			if (passwordAllowed && !passwordSent) throw new AFM(true, ODM.J, "Authentication failed, password is required.");
