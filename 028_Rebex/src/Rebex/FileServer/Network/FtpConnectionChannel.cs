@@ -43,9 +43,9 @@ namespace Rebex.FileServer.Network
 
 		public long BytesRecieved { get; private set; }
 
-		public bool IsClosed { get; private set; }
+		public bool IsSecured { get; private set; }
 
-		public bool HasClosed { get; private set; }
+		public bool WasSecured { get; private set; }
 
 		public FtpConnectionChannel(Socket socket, bool useTls, FileServerSettings settings, bool isDataChannel, FtpConnectionOperationsNotifier opNotifier, Logger logger, CancellationToken ct)
 		{
@@ -91,8 +91,8 @@ namespace Rebex.FileServer.Network
 			var streamHandler = this.tlsHandler;
 			if (streamHandler == null)
 				throw new FtpLogicException("Cannot make handshake for channel whose streamhandler hasn't been allocated", this.isDataChannel);
-			if (this.IsClosed)
-				throw new FtpLogicException("Cannot call " + nameof(InitAsync) + " after the channel was closed", this.isDataChannel);
+			if (this.IsSecured)
+				throw new FtpLogicException("Cannot call " + nameof(InitAsync) + " after the channel was secured", this.isDataChannel);
 			if (handshake.Length == 0)
 				throw new FtpLogicException("Cannot make handshake with an empty payload", this.isDataChannel);
 			// setup TLS
@@ -100,10 +100,10 @@ namespace Rebex.FileServer.Network
 			// WaitAsync(ct) stops waiting when the token is cancelled; it does not abort the
 			// handshake that is already running.
 			await streamHandler.SwitchToTlsSocketAsync().WaitAsync(ct).ConfigureAwait(false);
-			// After a successful handshake both flags are set, and IsClosed is what TrySendAsync
+			// After a successful handshake both flags are set, and IsSecured is what TrySendAsync
 			// checks before draining.
-			this.IsClosed = true;
-			this.HasClosed = true;
+			this.IsSecured = true;
+			this.WasSecured = true;
 			this.opNotifier.RegisterDataOperation(this.isDataChannel ? ChannelType.Passive : ChannelType.Active);
 		}
 
@@ -186,9 +186,9 @@ namespace Rebex.FileServer.Network
 			}).ConfigureAwait(false);
 			if (result != SendOperationResult.Success)
 				return result;
-			// Draining happens only when IsClosed is true; otherwise the result of the shutdown
+			// Draining happens only when IsSecured is true; otherwise the result of the shutdown
 			// alone is returned.
-			if (!this.IsClosed)
+			if (!this.IsSecured)
 				return result;
 			int ms = (int)this.ioTimeout.TotalMilliseconds;
 			// The deadline is computed from TickCount; subtracting two TickCount values stays
