@@ -18,10 +18,10 @@ namespace sgekf
     internal class TelnetSessionShell : Rebex.TerminalEmulation.Shell
     {
         /// <summary>
-        /// The two -1 arguments and the null are passed through unchanged. XON/XOFF flow control
-        /// and local echo are fixed for every session this shell opens.
+        /// The two -1 arguments and the null are passed through unchanged. Every session this shell
+        /// opens is a shell channel with a terminal.
         /// </summary>
-        internal TelnetSessionShell(Rebex.Net.ISocketFactory socketFactory, Rebex.Net.Telnet telnet, Rebex.Net.SslMode sslMode, Rebex.Net.TlsParameters tlsParameters) : base(new teyyq(socketFactory, telnet, sslMode, tlsParameters, null, -1, -1, Rebex.TerminalEmulation.ShellChannelOptions.EnableXonXoff | Rebex.TerminalEmulation.ShellChannelOptions.LocalEcho))
+        internal TelnetSessionShell(Rebex.Net.ISocketFactory socketFactory, Rebex.Net.Telnet telnet, Rebex.Net.SslMode sslMode, Rebex.Net.TlsParameters tlsParameters) : base(new teyyq(socketFactory, telnet, sslMode, tlsParameters, null, -1, -1, Rebex.TerminalEmulation.ShellChannelOptions.Shell | Rebex.TerminalEmulation.ShellChannelOptions.Terminal))
         {
             // The timeout is copied once at construction, so later changes to telnet.Timeout do
             // not reach this shell.
