@@ -123,6 +123,10 @@ namespace ntcst
                     // These checks run only when no method can still be tried, so the message
                     // names the method the server still lists but the credentials could not
                     // provide.
+                    if (!failure.axcmp && (passwordTried || publicKeyTried))
+                    {
+                        throw new SshException(true, fkgzs.lcinu, "Authentication failed, invalid credentials.");
+                    }
                     if (((passwordTried && !publicKeyTried)) && publicKeyAllowed)
                     {
                         throw new SshException(true, fkgzs.lcinu, "Authentication failed, public key authentication is required in addition to password.");

@@ -135,6 +135,8 @@ internal class SshClientAuthenticator : SshAuthenticator
 
             // Checked after every attempt is exhausted, so the message names the method still
             // missing: for example password sent, public key allowed but no key available.
+            if (!failure.oeiso && (passwordUsed || publicKeyUsed))
+                throw new svfwb(true, mewtz.lnzmj, "Authentication failed, invalid credentials.");
             if (passwordUsed && !publicKeyUsed && publicKeyAllowed)
                 throw new svfwb(true, mewtz.lnzmj, "Authentication failed, public key authentication is required in addition to password.");
             if (publicKeyUsed && !passwordUsed && passwordAllowed)

@@ -185,6 +185,9 @@ namespace Rebex.Net.Protocols.Ssh
 
 					// These checks run only when no method could be sent, and choose the message
 					// that best explains which credential was missing.
+					if (!userauthFailure._isPartialSuccess && (_passwordSent || _publicKeySent))
+						throw new ZWG(true, XWG.R, "Authentication failed, invalid credentials.");
+
 					if (_passwordSent && !_publicKeySent && isPublicKeySupported)
 						throw new ZWG(true, XWG.R, "Authentication failed, public key authentication is required in addition to password.");
 
