@@ -14,10 +14,9 @@ namespace aymjo
 			// The handler is copied to a local first so that a handler unsubscribing on another
 			// thread cannot leave a null between the check and the call.
 			var k = this.vlejq;
-			if (k == null) return;
-			k(this, p0);
-			// carhg runs only when a handler is attached; with no subscribers the method returns
-			// before reaching it.
+			if (k != null) k(this, p0);
+			// carhg runs with or without a handler, as in sgpkj; after a handler, so content it
+			// placed in Item3 is the one linked.
 			carhg(p0);
 		}
 		// ========= aebeg:kmrab
