@@ -99,7 +99,9 @@ public class OpenSshTests : IDisposable
 		using (var session = new SshSession())
 		{
 			session.Connect("127.0.0.1", Port);
-			Assert.Throws<SshException>(() => session.Authenticate(Environment.UserName, "wrong"));
+			// The server offers public key and password; the client has no key, so the failure is the rejected password.
+			var error = Assert.Throws<SshException>(() => session.Authenticate(Environment.UserName, "wrong"));
+			Assert.Contains("invalid credentials", error.Message);
 		}
 		using (var session = new SshSession())
 		{
@@ -107,16 +109,6 @@ public class OpenSshTests : IDisposable
 			Assert.Throws<SshException>(() => session.Authenticate(Environment.UserName, SshPrivateKey.Generate(SshHostKeyAlgorithm.ED25519)));
 		}
 	}
-	[Fact]
-	public void AWrongPasswordIsReportedAsInvalidCredentials()
-	{
-		// The server offers public key and password; the client has no key, so the failure is the rejected password.
-		using var session = new SshSession();
-		session.Connect("127.0.0.1", Port);
-		var error = Assert.Throws<SshException>(() => session.Authenticate(Environment.UserName, "wrong"));
-		Assert.Contains("invalid credentials", error.Message);
-	}
-
 	// 3 MB each way: more than the channel windows, so both sides must wait for window adjustments.
 	[Fact]
 	public void ExecChannelStreamsBeyondTheWindowBothWays()
