@@ -131,13 +131,13 @@ namespace Rebex.Net.Tls13.HandshakeProtocol.ConnectionStates.Client
 
         /// <summary>
         /// A PSK handshake skips the server certificate and goes straight to waiting for Finished;
-        /// otherwise the certificate is expected next.
+        /// otherwise a CertificateRequest or the certificate is expected next.
         /// </summary>
         private IHandshakeConnectionState selectNewState(ServerHelloMessage serverHelloMessage)
         {
             if (usingPskMode(serverHelloMessage))
-                return HandshakeConnectionStateFactory.CreateState(this, HandshakeState.ClientWaitForPskFinished, ScopedServices);
-            return HandshakeConnectionStateFactory.CreateState(this, HandshakeState.ClientWaitForCertificate, ScopedServices);
+                return HandshakeConnectionStateFactory.CreateState(this, HandshakeState.ClientWaitForFinished, ScopedServices);
+            return HandshakeConnectionStateFactory.CreateState(this, HandshakeState.ClientWaitForCertificateRequestOrCertificate, ScopedServices);
         }
 
         /// <summary>
