@@ -7,8 +7,8 @@ using Rebex.Utils;
 namespace Rebex.Net.Tls13.Compatibility.Handshake
 {
 	/// <summary>
-	/// Serves already-buffered bytes to readers before reading from the real channel, and holds
-	/// back sends while the switch is on.
+	/// Serves already-buffered bytes to readers before reading from the real channel, and drops
+	/// the first send unless immediate sending was allowed.
 	/// </summary>
 	internal class PrependRecordChannelDecorator : IChannel, ISendChannel, IChannelLifecycle, IDisposable, IAsyncDisposable, IReceiveChannel
 	{
@@ -66,8 +66,8 @@ namespace Rebex.Net.Tls13.Compatibility.Handshake
 
 		public Task<int> SendAsync(ArraySegment<byte> data)
 		{
-			// When the switch is on, the data is reported as fully sent but never reaches the real
-			// channel.
+			// The first send turns the switch on and is reported as fully sent without reaching the
+			// real channel; later sends, and every send after AllowImmediateSend, are forwarded.
 			if (!AllowImmediateSend())
 			{
 				return _realChannel.SendAsync(data);

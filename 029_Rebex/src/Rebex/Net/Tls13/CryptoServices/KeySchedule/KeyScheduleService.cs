@@ -297,9 +297,9 @@ namespace Rebex.Net.Tls13.CryptoServices.KeySchedule
 				inactiveDecryptor, secrets, hashingAlgorithmId, cipherSuite,
 				nextKeySchedule, recordCounter);
 
-			// The new result now owns the application encryptor, so appSecrets is told it has lost
-			// it. Without this, disposing appSecrets could also dispose the encryptor that this
-			// result still uses.
+			// The new result only borrows the application encryptor: appSecrets, which
+			// ActivateFullAppSecrets makes the active schedule, stays its owner, so disposing this
+			// result leaves the encryptor in use.
 			result.NotifyEncryptorAdopted();
 			return result;
 		}
