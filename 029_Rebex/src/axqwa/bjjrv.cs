@@ -260,7 +260,7 @@ namespace axqwa
             cvgth<byte> truncatedClientHello = clientHello.oqqif;
             // The binder covers the transcript up to a ClientHello truncated before its binders.
             // That message is added in truncated form, because the binder cannot cover itself.
-            return istpz().Aggregate(cvgth<byte>.ikpqp, (cvgth<byte> transcript, xfdmg message) => (message.gjztj.nbtwo != bcrsz.ycsna || !message.Equals((object)clientHello)) ? fsdpy.xhdmo(transcript, context.rrdrx) : fsdpy.xhdmo(transcript, truncatedClientHello));
+            return istpz().Aggregate(cvgth<byte>.ikpqp, (cvgth<byte> transcript, xfdmg message) => (message.gjztj.nbtwo != bcrsz.ycsna || !message.Equals((object)clientHello)) ? fsdpy.xhdmo(transcript, message.rrdrx) : fsdpy.xhdmo(transcript, truncatedClientHello));
         }
 
         private xyeyp<nyoey> DeriveHandshakeSecret(mcnao context, ugmod<tnktn> keyShare, nyoey earlySecret)

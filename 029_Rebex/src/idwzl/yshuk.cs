@@ -261,12 +261,12 @@ namespace idwzl
 			{
 				// For PSK binders the ClientHello is hashed only up to the binders, so that
 				// message contributes its truncated bytes. Every other message contributes
-				// context.ihcbd.
+				// its own ihcbd.
 				if (message.pdjqu.ljdnk == hbord.biuym && message.Equals((object)clientHello))
 				{
 					return pncid.wihis<byte>(data, truncatedClientHello);
 				}
-				return pncid.wihis<byte>(data, context.ihcbd);
+				return pncid.wihis<byte>(data, message.ihcbd);
 			});
 			return result;
 		}

@@ -261,7 +261,7 @@ namespace przdo
 				{
 					return huafr.htpmq(transcript, truncatedClientHello);
 				}
-				return huafr.htpmq(transcript, context.uatbs);
+				return huafr.htpmq(transcript, message.uatbs);
 			});
 		}
 		private nhffi<yhxoa> DeriveHandshakeSecret(djnym context, yhxoa earlySecret)

@@ -304,7 +304,7 @@ namespace Rebex.Net.Servers.Tls
 				(transcript, message) =>
 					message.Header.Type == HandshakeType.ClientHello && message.Equals(lastClientHello)
 						? BufferExtensions.Concat(transcript, truncatedClientHello)
-						: BufferExtensions.Concat(transcript, clientHelloData.MessageBytes));
+						: BufferExtensions.Concat(transcript, message.MessageBytes));
 		}
 
 		private AsyncWorker<KeySchedule> CreateHandshakeKeySchedule(ClientHelloData clientHelloData, KeySchedule earlyKeySchedule)

@@ -236,14 +236,14 @@ namespace Rebex.Net.Servers.Tls
 			ReadOnlyArray<byte> truncatedClientHello = lastClientHello.TruncatedBytes;
 			// Walks the transcript and puts the last ClientHello's truncated bytes in its place,
 			// so the binder covers that hello without its binder list. Every other transcript
-			// message contributes clientHello.HandshakeBytes, not its own bytes.
+			// message contributes its own bytes.
 			return GetTranscriptMessages().Aggregate(ReadOnlyArray<byte>.Empty, (ReadOnlyArray<byte> accumulated, HandshakeMessageData message) =>
 			{
 				if (message.Header.MessageType == TlsHandshakeType.ClientHello && message.Equals(lastClientHello))
 				{
 					return ReadOnlyArray.Concat(accumulated, truncatedClientHello);
 				}
-				return ReadOnlyArray.Concat(accumulated, clientHello.HandshakeBytes);
+				return ReadOnlyArray.Concat(accumulated, message.HandshakeBytes);
 			});
 		}
 
