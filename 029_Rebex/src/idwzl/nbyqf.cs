@@ -237,6 +237,12 @@ namespace idwzl
 
 		private async System.Threading.Tasks.Task<uasit> RunShutdownAsync(Func<uasit> p0)
 		{
+			// After dispose the lock is disposed too; the callers ran shutdown before dispose, so
+			// a repeated close returns that completion, as a repeated dispose returns its own.
+			if (state == veaso.lvcrn)
+			{
+				return shutdownCompletion.cuyyz;
+			}
 			await stateLock.bydmd().ConfigureAwait(false);
 			try
 			{
