@@ -48,9 +48,9 @@ namespace TlsCore {
 				throw new ArgumentException(@"Invalid newPublicKey", nameof(newPublicKey));
 			}
 
-			// The new key shares this key's asymmetric key object, so disposing either one
-			// disposes it for both.
-			return new EcdhExchangeKey(this.namedCurve, this.CryptoKey, newPublicKey);
+			// The new key shares this key's asymmetric key object, so it is marked shared and
+			// disposing it leaves the object to this key.
+			return new EcdhExchangeKey(this.namedCurve, this.CryptoKey, newPublicKey) { IsShared = true };
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace TlsCore {
 	{
 		/// <summary>
 		/// Wraps a raw public value and, optionally, an asymmetric key. The key is released on
-		/// dispose, and Dispose runs the release only once.
+		/// dispose unless it is shared, and Dispose runs the release only once.
 		/// </summary>
 		[InternalState]
 		private ArrayView<byte> handshakeMessage;
@@ -176,10 +176,10 @@ namespace TlsCore {
 		{
 			if (disposing)
 			{
-				// The key is released only when one is present; a pseudo-null key needs no
-				// dispose.
+				// The key is released only when one is present and not shared; a pseudo-null key
+				// needs no dispose, and a shared one is released by its owner.
 				PseudoNullable<AsymmetricKeyAlgorithm> key = this.CryptoKey;
-				if (!key.IsPseudoNull)
+				if (!key.IsPseudoNull && !this.IsShared)
 				{
 					this.CryptoKey.GetValue().Dispose();
 				}
