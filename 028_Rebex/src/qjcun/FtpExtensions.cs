@@ -300,8 +300,8 @@ namespace qjcun
             return WhenCompletedCore(task, fin);
         }
         /// <summary>
-        /// fin runs only when awaiting the task throws. After a successful run it is not called. A
-        /// caught exception is not rethrown.
+        /// fin runs once the task completes: with the exception when awaiting it throws, else with
+        /// null. A caught exception is not rethrown.
         /// </summary>
         private static async Task WhenCompletedCore(Task task, Action<Task, Exception> fin)
 		{
@@ -312,7 +312,9 @@ namespace qjcun
 			catch (Exception ex)
 			{
 				fin(task, ex);
+				return;
 			}
+			fin(task, null);
 		}
 
         /// <summary>
