@@ -61,11 +61,11 @@ namespace grcdc
                 }
             }
 
-            // A separator at index 0 gives an empty directory and drops the leading separator from
+            // A separator at index 0 gives the root directory and drops the leading separator from
             // the file name. With no separator at all, the whole path is the file name.
             if (separatorIndex <= 0)
             {
-                directory = string.Empty;
+                directory = (separatorIndex == 0) ? path.Substring(0, 1) : string.Empty;
                 fileName = (separatorIndex == 0) ? path.Substring(1) : path;
                 return;
             }

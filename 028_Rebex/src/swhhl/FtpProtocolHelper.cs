@@ -91,11 +91,11 @@ namespace swhhl
 					separatorIndex = alternateIndex;
 				}
 			}
-			// A separator at index 0 yields an empty directory and drops the leading separator
-			// from the name, as does no separator at all, so "/x" and "x" both give "x".
+			// A separator at index 0 yields the root directory and drops the leading separator
+			// from the name; no separator at all yields an empty directory. "/x" and "x" both give "x".
 			if (separatorIndex <= 0)
 			{
-				directory = string.Empty;
+				directory = (separatorIndex == 0) ? path.Substring(0, 1) : string.Empty;
 				fileName = ((separatorIndex == 0) ? path.Substring(1) : path);
 				return;
 			}

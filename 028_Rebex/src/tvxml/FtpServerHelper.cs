@@ -138,11 +138,11 @@ namespace tvxml
 				}
 			}
 
-			// A separator at index 0 yields an empty directory part rather than the root, so "/x*"
-			// gives "" and "x*". With no separator the whole path is the name.
+			// A separator at index 0 yields the root as directory part, so "/x*" gives "/" and
+			// "x*". With no separator the whole path is the name.
 			if (index <= 0)
 			{
-				directoryPath = string.Empty;
+				directoryPath = index == 0 ? path.Substring(0, 1) : string.Empty;
 				fileName = index == 0 ? path.Substring(1) : path;
 				return;
 			}

@@ -128,12 +128,11 @@ namespace xaaom
 					lastDelimPos = alDelimPos;
 			}
 
-			// Position 0 means a single leading delimiter, so the path becomes empty rather than
-			// the root.
+			// Position 0 means a single leading delimiter, so the path becomes the root.
 			if (lastDelimPos <= 0)
 			{
 				// split on *?.txt or /*?.txt
-				path = string.Empty;
+				path = lastDelimPos == 0 ? parameters.Substring(0, 1) : string.Empty;
 				mask = lastDelimPos == 0
 					? parameters.Substring(1) // mask is /*?.txt or /dir/ => *?.txt or dir/
 					: parameters; // mask is *?.txt => *?.txt
