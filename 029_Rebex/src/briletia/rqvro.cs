@@ -4,10 +4,12 @@ using System.IO;
 namespace briletia{internal class rxucm:iggdd{int clientVersion;byte[]clientRandom;byte[]sessionId;byte[]cipherSuites;byte[]compressionMethods;byte[]serverNameBytes;bool?renegotiationInfo;readonly int minHelloSize;
 /// <summary>
 /// When a minimum size is set and the message falls short, it grows by at least 4 bytes, because
-/// padding is written as an extension with its own 4-byte header. For example, a 250-byte message
-/// with a minimum of 260 becomes 260, and one with a minimum of 252 becomes 254.
+/// padding is written as an extension with its own 4-byte header, and by 6 when no other extension
+/// is present, because the 2-byte extensions length then comes with it. For example, a 250-byte
+/// message with a minimum of 260 becomes 260, and one with a minimum of 252 becomes 254 (256 when
+/// padding is the only extension).
 /// </summary>
-public override int jtwam{get{int size=qxttc;if(size>=minHelloSize){return size;}return System.Math.Max(minHelloSize,size+4);}}
+public override int jtwam{get{int size=qxttc;if(size>=minHelloSize){return size;}return System.Math.Max(minHelloSize,size+(serverNameBytes==null&&tzmpn==null?6:4));}}
 /// <summary>
 /// The fixed 42 bytes are the 4-byte header, 2-byte version, 32-byte random and the 1+2+1 length
 /// prefixes. The server name adds 9 bytes of framing: type, extension length, list length, name
@@ -46,10 +48,10 @@ public byte[]unwkq(){ekhih<byte>extension=rtdlo(kfyny.imyud,false);if(!extension
 public bool rcpuz(){ekhih<byte>extension=rtdlo(kfyny.xqcfq,true);if(extension.phksg==2&&extension[0]==0){return extension[1]==0;}return false;}
 /// <summary>
 /// Padding must be found before the base header is written, because it comes from the size
-/// properties. The extensions length prefix is written whenever a name, extensions or padding is
-/// present.
+/// properties, less the extensions length prefix when padding alone needs one. That prefix is
+/// written whenever a name, extensions or padding is present.
 /// </summary>
-public override void iafxr(byte[]buffer,int offset){int padding=jtwam-qxttc;base.iafxr(buffer,offset);buffer[offset+4]=(byte)((clientVersion>>8)&255);buffer[offset+5]=(byte)(clientVersion&255);offset+=6;clientRandom.CopyTo(buffer,offset);offset+=clientRandom.Length;buffer[offset]=(byte)sessionId.Length;sessionId.CopyTo(buffer,offset+1);offset+=1+sessionId.Length;buffer[offset]=(byte)(cipherSuites.Length>>8);buffer[offset+1]=(byte)(cipherSuites.Length&255);cipherSuites.CopyTo(buffer,offset+2);offset+=2+cipherSuites.Length;buffer[offset]=(byte)compressionMethods.Length;compressionMethods.CopyTo(buffer,offset+1);offset+=1+compressionMethods.Length;if(serverNameBytes!=null||tzmpn!=null||padding>0){int n=(serverNameBytes==null?0:serverNameBytes.Length+9)+(tzmpn==null?0:tzmpn.Length)+padding;buffer[offset]=(byte)(n>>8);buffer[offset+1]=(byte)(n&255);offset+=2;}if(serverNameBytes!=null){int x=serverNameBytes.Length;buffer[offset]=0;buffer[offset+1]=0;buffer[offset+2]=(byte)((x+5)>>8);buffer[offset+3]=(byte)((x+5)&255);buffer[offset+4]=(byte)((x+3)>>8);buffer[offset+5]=(byte)((x+3)&255);buffer[offset+6]=0;buffer[offset+7]=(byte)(x>>8);buffer[offset+8]=(byte)(x&255);serverNameBytes.CopyTo(buffer,offset+9);offset+=9+serverNameBytes.Length;}if(tzmpn!=null){tzmpn.CopyTo(buffer,offset);offset+=tzmpn.Length;}if(padding>0){using(eduit writer=hjglb.bcdhd.lreke(ebgyg.ijgvc<byte>(buffer,offset))){vfnct.dpvqb(writer,padding);}}}
+public override void iafxr(byte[]buffer,int offset){int padding=jtwam-qxttc;if(padding>0&&serverNameBytes==null&&tzmpn==null){padding-=2;}base.iafxr(buffer,offset);buffer[offset+4]=(byte)((clientVersion>>8)&255);buffer[offset+5]=(byte)(clientVersion&255);offset+=6;clientRandom.CopyTo(buffer,offset);offset+=clientRandom.Length;buffer[offset]=(byte)sessionId.Length;sessionId.CopyTo(buffer,offset+1);offset+=1+sessionId.Length;buffer[offset]=(byte)(cipherSuites.Length>>8);buffer[offset+1]=(byte)(cipherSuites.Length&255);cipherSuites.CopyTo(buffer,offset+2);offset+=2+cipherSuites.Length;buffer[offset]=(byte)compressionMethods.Length;compressionMethods.CopyTo(buffer,offset+1);offset+=1+compressionMethods.Length;if(serverNameBytes!=null||tzmpn!=null||padding>0){int n=(serverNameBytes==null?0:serverNameBytes.Length+9)+(tzmpn==null?0:tzmpn.Length)+padding;buffer[offset]=(byte)(n>>8);buffer[offset+1]=(byte)(n&255);offset+=2;}if(serverNameBytes!=null){int x=serverNameBytes.Length;buffer[offset]=0;buffer[offset+1]=0;buffer[offset+2]=(byte)((x+5)>>8);buffer[offset+3]=(byte)((x+5)&255);buffer[offset+4]=(byte)((x+3)>>8);buffer[offset+5]=(byte)((x+3)&255);buffer[offset+6]=0;buffer[offset+7]=(byte)(x>>8);buffer[offset+8]=(byte)(x&255);serverNameBytes.CopyTo(buffer,offset+9);offset+=9+serverNameBytes.Length;}if(tzmpn!=null){tzmpn.CopyTo(buffer,offset);offset+=tzmpn.Length;}if(padding>0){using(eduit writer=hjglb.bcdhd.lreke(ebgyg.ijgvc<byte>(buffer,offset))){vfnct.dpvqb(writer,padding);}}}
 /// <summary>
 /// Legacy form: each cipher spec is 3 bytes, and only specs whose first byte is 0 are kept, as
 /// their 2 low bytes. The challenge is right-aligned into a 32-byte random, so a 16-byte challenge

@@ -36,10 +36,11 @@ namespace przdo
 			var length = ymbgl;
 
 			if (length >= minimumLength) return length;
-			var padded = length + 4;
+			var padded = length + (serverNameBytes == null && junaf == null ? 6 : 4);
 
-			// Padding adds at least four bytes so the padding block has room for its own header;
-			// for example ymbgl 500 with minimumLength 512 gives 512, and ymbgl 510 gives 514.
+			// Padding adds at least four bytes so the padding block has room for its own header,
+			// and six when it also brings the 2-byte extensions length; for example ymbgl 500 with
+			// minimumLength 512 gives 512, and ymbgl 510 gives 514 (516 with no other extension).
 			return Math.Max(minimumLength, padded);
 		} }
 
@@ -205,6 +206,8 @@ namespace przdo
 		public override void cqehq(byte[] p0, int p1)
 		{
 			int np = this.annko - this.ymbgl;
+			// ymbgl does not count the extensions length that padding alone brings.
+			if (np > 0 && serverNameBytes == null && junaf == null) np -= 2;
 
 			base.cqehq(p0, p1);
 
