@@ -37,13 +37,13 @@ internal class uvrwn : uucuq, IEquatable<uvrwn>
     private ushort dataLength;
 
     public uvrwn(grzng<byte> data, nqscu messageType)
-        : base(rwvrz.wxgbz, data, messageType)
+        : base(rwvrz.jtqal, data, messageType)
     {
         parse();
     }
 
     public uvrwn(grzng<xdiuk> names, nqscu messageType)
-        : base(rwvrz.wxgbz, messageType)
+        : base(rwvrz.jtqal, messageType)
     {
         // A names list flagged kmqvk is refused.
         if (names.kmqvk)
