@@ -142,10 +142,10 @@ internal sealed class AsyncSemaphore : IDisposable
 				return rlpyr.ehaej;
 			}
 			afmuv<object> waiter = new afmuv<object>();
-			// Registered before the waiter is queued; if the token cancels in between,
-			// CancelWaiter blocks on the lock and runs after Add.
-			CancellationTokenRegistration registration = cancellationToken.Register(cancelWaiter, waiter);
+			// Queued before the token is registered, so a token that cancels meanwhile has CancelWaiter
+			// (run inline by Register, or blocked on the lock) remove the queued waiter.
 			waiters.Add(waiter);
+			CancellationTokenRegistration registration = cancellationToken.Register(cancelWaiter, waiter);
 			Task<object> task = waiter.vhnpo;
 			bakru.goxty(task, disposeRegistration, registration);
 			return task;

@@ -166,9 +166,9 @@ namespace Rebex.AsyncHelpers
 				}
 
 				var tcs = new PreventInliningTaskCompletionSource<object>();
-				var ctr = cancellationToken.Register( waitCancelAction, tcs );
-
 				_waitingTasksQueue.Add( tcs );
+
+				var ctr = cancellationToken.Register( waitCancelAction, tcs );
 
 				var task = tcs.Task;
 				// The registration is disposed once the wait ends in any way (acquired, cancelled
