@@ -29,7 +29,7 @@ namespace Rebex.Security.Cryptography.Cng
 		}
 
 		public ManagedBCryptAuthenticatedCipherModeInfo(byte[] nounce)
-			: this(nounce, null, 0)
+			: this(nounce, new byte[16], 0)
 		{
 		}
 
