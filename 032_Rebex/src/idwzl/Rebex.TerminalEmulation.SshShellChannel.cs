@@ -200,24 +200,23 @@ namespace idwzl
         }
 
         /// <summary>
-        /// The value is true only when the mode is exactly RaiseEvent; any mix of other flags reads
-        /// as false.
+        /// The value is true only when the mode is exactly Mixed; any other flags read as false.
         /// </summary>
         public override bool TreatExtendedDataAsNormal
         {
             get
             {
-                return channel.ExtendedDataMode == Rebex.Net.SshChannelExtendedDataMode.RaiseEvent;
+                return channel.ExtendedDataMode == Rebex.Net.SshChannelExtendedDataMode.Mixed;
             }
             set
             {
                 if (value)
                 {
-                    channel.ExtendedDataMode = Rebex.Net.SshChannelExtendedDataMode.RaiseEvent;
+                    channel.ExtendedDataMode = Rebex.Net.SshChannelExtendedDataMode.Mixed;
                 }
                 else
                 {
-                    channel.ExtendedDataMode = Rebex.Net.SshChannelExtendedDataMode.Mixed;
+                    channel.ExtendedDataMode = Rebex.Net.SshChannelExtendedDataMode.Ignore;
                 }
             }
         }
