@@ -140,6 +140,30 @@ public class ZipArchiveTests
 	}
 
 	[Fact]
+	public void OverwriteOlderReplacesAnOlderEntryWithANewerFile()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "zipolder-" + Guid.NewGuid().ToString("N") + ".txt");
+		try
+		{
+			File.WriteAllText(path, "old");
+			File.SetLastWriteTimeUtc(path, new DateTime(2020, 1, 2, 3, 4, 6, DateTimeKind.Utc));
+			var zip = OpenBehindLicenceCheck(new MemoryStream());
+			zip.tvlqz(path, "/a.txt", ActionOnExistingFiles.ThrowException);
+
+			File.WriteAllText(path, "new");
+			File.SetLastWriteTimeUtc(path, new DateTime(2021, 1, 2, 3, 4, 6, DateTimeKind.Utc));
+			zip.tvlqz(path, "/a.txt", ActionOnExistingFiles.OverwriteOlder);
+			var extracted = new MemoryStream();
+			zip.zpygy("/a.txt", extracted);
+			Assert.Equal("new", Encoding.ASCII.GetString(extracted.ToArray()));
+		}
+		finally
+		{
+			File.Delete(path);
+		}
+	}
+
+	[Fact]
 	public void DeletingOneOfTwoNamesThatDifferOnlyInCaseKeepsTheOther()
 	{
 		var ms = new MemoryStream();

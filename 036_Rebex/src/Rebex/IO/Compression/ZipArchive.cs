@@ -2213,7 +2213,7 @@ namespace Rebex.IO.Compression
 									if (existing.Length == ((FileSystemItem) fileInfo).Length) return;
 									break;
 								case ActionOnExistingFiles.OverwriteOlder:
-									int? comparison = PlatformUtils.CompareTimes(existing.LastWriteTime, ((FileSystemItem) fileInfo).LastWriteTime, TimeComparisonGranularity.TwoSeconds);
+									int? comparison = PlatformUtils.CompareTimes(((FileSystemItem) fileInfo).LastWriteTime, existing.LastWriteTime, TimeComparisonGranularity.TwoSeconds);
 									// A null comparison (timestamps that cannot be compared) is
 									// not <= 0, so the item is overwritten in that case.
 									if (comparison <= 0) return;
