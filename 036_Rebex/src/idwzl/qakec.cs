@@ -190,7 +190,7 @@ namespace idwzl
 		{
 			if (extraFields.pmfrp != null && extraFields.pmfrp.losgp)
 			{
-				extraFields.pmfrp.iykxu = time;
+				extraFields.pmfrp.xlmay = time;
 				modified = true;
 			}
 		}

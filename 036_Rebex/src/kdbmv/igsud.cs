@@ -447,7 +447,7 @@ namespace kdbmv
 		}
 
 		/// <summary>
-		/// Sets last modification time (UTC).
+		/// Sets last access time (UTC).
 		/// </summary>
 		/// <param name="time">New time.</param>
 		public void ljhkg(System.Nullable<System.DateTime> time)
@@ -457,14 +457,14 @@ namespace kdbmv
 			{
 				if (extraFields.fcgbm.urpiq)
 				{
-					extraFields.fcgbm.hstpj = time;
+					extraFields.fcgbm.xregx = time;
 					this.changed = true;
 				}
 			}
 		}
 
 		/// <summary>
-		/// Sets last access time (UTC).
+		/// Sets creation time (UTC).
 		/// </summary>
 		/// <param name="time">New time.</param>
 		public void zxaob(System.Nullable<System.DateTime> time)

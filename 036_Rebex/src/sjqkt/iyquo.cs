@@ -191,7 +191,7 @@ namespace sjqkt {
 
 		public void xswte(DateTime? time){
 			if(this.extraFields.hzcng != null && this.extraFields.hzcng.jqeeu){
-				this.extraFields.hzcng.tehwc = time;
+				this.extraFields.hzcng.tgvdi = time;
 				this.isModified = true;
 			}
 		}

@@ -229,7 +229,7 @@ namespace Rebex.Zip
 		{
 			if (extraFields.TimeField != null && extraFields.TimeField.HasExtendedTime)
 			{
-				extraFields.TimeField.LastWriteTime = time;
+				extraFields.TimeField.LastAccessTime = time;
 				modified = true;
 			}
 		}

@@ -273,7 +273,7 @@ namespace Rebex.IO.Compression
 			{
 				if (_ee.N.PB)
 				{
-					_ee.N.BB = newCreationTime;
+					_ee.N.YB = newCreationTime;
 					_isDirty = true;
 				}
 			}

@@ -298,7 +298,7 @@ namespace Rebex.IO.Compression
 			{
 				if (m_extraFields.EV.JE)
 				{
-					m_extraFields.EV.LE = time;
+					m_extraFields.EV.GE = time;
 					m_saveData = true;
 				}
 			}

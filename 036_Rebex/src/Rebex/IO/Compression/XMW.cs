@@ -339,7 +339,7 @@ namespace Rebex.IO.Compression
             {
                 if (timeField.UC)
                 {
-                    timeField.MC = time;
+                    timeField.FC = time;
                     this.modified = true;
                 }
             }
