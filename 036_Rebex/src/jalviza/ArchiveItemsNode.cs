@@ -23,10 +23,9 @@ namespace jalviza {
                 case ArchiveOperation.Delete:
                     base.bwoqt(path, mode, TransferAction.Delete);
                     break;
-                // Listing entries is registered as a Copy transfer action, since there is no
-                // dedicated listing action.
+                // Listing entries is registered as the Listing transfer action.
                 case ArchiveOperation.GetItems:
-                    base.bwoqt(path, mode, TransferAction.Copy);
+                    base.bwoqt(path, mode, TransferAction.Listing);
                     break;
                 default:
                     // Any value other than Add, Extract, Delete or GetItems is rejected here,
