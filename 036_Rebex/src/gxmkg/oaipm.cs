@@ -28,9 +28,9 @@ namespace gxmkg
 			{
 				symmetricAlgorithm.lmyhl = System.Security.Cryptography.CipherMode.ECB;
 				symmetricAlgorithm.atppe = System.Security.Cryptography.PaddingMode.None;
-				// The AES key size in bits is tied to the block size argument, so 16 gives 128 and
-				// 32 gives 256.
-				symmetricAlgorithm.lcnfy = blockSize * 8;
+				// The block size argument is in bytes and the cipher's block size in bits, so 16
+				// gives 128; the key size follows the key's own length.
+				symmetricAlgorithm.dxzgb = blockSize * 8;
 				symmetricAlgorithm.ykccs(key);
 
 				encryptor = symmetricAlgorithm.flhlc();
